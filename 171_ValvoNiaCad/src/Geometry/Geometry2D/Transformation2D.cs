@@ -237,14 +237,12 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         #region Public Methods
 
         /// <summary>
-        /// Performs shallow copy of this 2D transformation.
+        /// Copies this 2D transformation, matrix included.
         /// </summary>
-        /// <returns>Shallow copy of this 2D transformation</returns>
+        /// <returns>Copy of this 2D transformation</returns>
         public override object Clone()
         {
-            // MemberwiseClone copies the reference to the matrix, so a change made to the clone's
-            // matrix in place shows up in the original as well.
-            return MemberwiseClone();
+            return base.Clone();
         }
         #endregion Public Methods
         #region operators
