@@ -124,12 +124,12 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         #region Public Methods
 
         /// <summary>
-        /// Performs shallow copy of this 2D translation.
+        /// Copies this 2D translation, matrix included.
         /// </summary>
-        /// <returns>Shallow copy of this 2D translation</returns>
+        /// <returns>Copy of this 2D translation</returns>
         public override object Clone()
         {
-            return MemberwiseClone();
+            return base.Clone();
         }
         #endregion Public Methods
         #region 2D transformations
