@@ -145,8 +145,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 
 		public override object Clone()
 		{
-            // Returns a memberwise copy of this instance.
-            return MemberwiseClone();
+            return base.Clone();
 		}
 
 		#endregion
