@@ -41,7 +41,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         /// </summary>
         public override object Clone()
         {
-            return MemberwiseClone();
+            return base.Clone();
         }
     }
 }
