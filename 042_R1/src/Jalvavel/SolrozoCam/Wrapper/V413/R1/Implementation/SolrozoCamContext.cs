@@ -132,7 +132,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         {
             get
             {
-                return this.Context == null ? null : Version.Parse(SolrozoCamHelper.ToContext(this.Context).Kernel.Version.StringVersion);
+                return this.Context?.InternalContext == null ? null : Version.Parse(SolrozoCamHelper.ToContext(this.Context).Kernel.Version.StringVersion);
             }
         }
 
@@ -146,7 +146,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         {
             get
             {
-                if (this.Context == null)
+                if (this.Context?.InternalContext == null)
                     return null;
 
                 // This reads Context a second time and gets another wrapper around the same cached
