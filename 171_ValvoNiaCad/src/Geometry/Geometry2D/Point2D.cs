@@ -10,8 +10,8 @@ using Math = System.Math;
 namespace ValvoNia.Cad.Geometry.Geometry2D
 {
     /// <summary>
-    /// Mutable 2D point. Equality is tolerance-based (1e-6 by default), but GetHashCode is the
-    /// reference hash, so two equal points can hash differently.
+    /// Mutable 2D point. Equality is tolerance-based (1e-6 by default), so GetHashCode depends on
+    /// no coordinate and equal points always share a hash.
     /// </summary>
     [Serializable]
     [XmlRoot("Point2D")]
@@ -470,7 +470,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return 0;
         }
 
         /// <summary>
