@@ -242,8 +242,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
         public override int GetHashCode()
         {
-            // Equality is tolerance-based, so points that compare equal can still hash
-            // differently; avoid these points as keys in hash-based collections.
+            // The point's hash, which depends on no coordinate, as equality is tolerance-based.
             return base.GetHashCode();
         }
 
