@@ -208,9 +208,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 							try
 							{
 								string fileDest = Path.Combine(folderDest, fileName);
-								// For a UNC path the root is the server and share, so this checks
-								// that the share can be reached before copying.
-								if (System.IO.Directory.Exists(Path.GetPathRoot(fileDest)))
+								// This checks that the target folder can be reached before copying.
+								if (System.IO.Directory.Exists(Path.GetDirectoryName(fileDest)))
 								{
 									// An existing file at the target is overwritten.
 									File.Copy(fileToExport, fileDest, true);
