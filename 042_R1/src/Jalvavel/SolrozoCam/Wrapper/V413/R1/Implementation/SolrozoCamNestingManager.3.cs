@@ -112,10 +112,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                                 try
                                 {
                                     string savepath = Path.Combine(customPath, fileName);
-                                    // Only the drive or root of the target path is checked. A
-                                    // missing subfolder surfaces as an exception from File.Copy
-                                    // and is only logged.
-                                    if (Directory.Exists(Path.GetPathRoot(savepath)))
+                                    // The target folder is checked before copying; other File.Copy
+                                    // errors are only logged.
+                                    if (Directory.Exists(Path.GetDirectoryName(savepath)))
                                     {
                                         // Overwrites an existing file in the custom folder.
                                         File.Copy(fullPath, savepath, true);
