@@ -171,9 +171,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                     try
                                     {
                                         string sharedFile = Path.Combine(sharedPath, fileName);
-                                        // Only the root of the shared path is checked. An existing
-                                        // file of the same name is overwritten.
-                                        if (System.IO.Directory.Exists(Path.GetPathRoot(sharedFile)))
+                                        // The shared folder is checked. An existing file of the same
+                                        // name is overwritten.
+                                        if (System.IO.Directory.Exists(Path.GetDirectoryName(sharedFile)))
                                         {
                                             File.Copy(localPath, sharedFile, true);
                                             continue;
