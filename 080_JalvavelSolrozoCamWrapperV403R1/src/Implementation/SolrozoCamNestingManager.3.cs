@@ -148,8 +148,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                 // Construct the destination path by appending the destination folder and file name
                                 destinationPath = Path.Combine(destinationDocPath, fileName);
 
-                                // If destinationDocPath root not exist, we do not try anything.
-                                if (System.IO.Directory.Exists(Path.GetPathRoot(destinationPath)))
+                                // If destinationDocPath does not exist, we do not try anything.
+                                if (System.IO.Directory.Exists(Path.GetDirectoryName(destinationPath)))
                                 {
                                     // Copy the file from the source to the destination
                                     File.Copy(sourcePath, destinationPath, true);
