@@ -204,11 +204,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                 try
                                 {
                                     string exportFileName = Path.Combine(folderExport, git);
-                                    // This checks the share root before copying, so an unreachable
-                                    // share is reported as a message and logged rather than
+                                    // This checks the target folder before copying, so an unreachable
+                                    // folder is reported as a message and logged rather than
                                     // thrown. The copy overwrites any existing file at the
                                     // destination.
-                                    if(Directory.Exists(Path.GetPathRoot(exportFileName)))
+                                    if(Directory.Exists(Path.GetDirectoryName(exportFileName)))
                                         File.Copy(fileName, exportFileName, true);
                                     else
                                     {
