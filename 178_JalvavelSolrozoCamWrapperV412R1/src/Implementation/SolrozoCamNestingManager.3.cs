@@ -141,11 +141,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                             try
                             {
                                 string destPath = Path.Combine(outputPath, fileName);
-                                // For a UNC path, GetPathRoot returns the server and share, so
-                                // this checks that the share is reachable, not the target folder.
-                                // A missing subfolder then makes File.Copy throw, and that is only
-                                // logged.
-                                if (Directory.Exists(Path.GetPathRoot(destPath)))
+                                // The target folder is checked, so a missing subfolder is reported
+                                // like an unreachable share.
+                                if (Directory.Exists(Path.GetDirectoryName(destPath)))
                                     File.Copy(pdfPath, destPath, true);
                                 else
                                 {
