@@ -241,7 +241,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 // not found is reported and skipped.
                 if (long.TryParse(nestPart.Guid, out long guid))
                 {
-                    IEntity entity = context.EntityManager.GetEntity(guid, "Tube profile");
+                    IEntity entity = context.EntityManager.GetEntity(guid, EntityReferenceTube);
                     if (entity == null)
                     {
                         RaiseSolrozoCAMError(String.Format("The Reference Tube with guid : {0} was not found in workshop : {1}", guid, materialData.WsName));
@@ -797,8 +797,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 foreach (INestingTube nestingTube in nestingTubes)
                 {
                     solrozoCamNestingTubeList.Add(new ImplementationSolrozoCam.NestingTube(nestingTube));
-                    // Each call deletes every .ctn file already in the directory before writing
-                    // its own. After the loop only the last nesting's file is left.
+                    // Each call deletes only an existing .ctn file of the same name before writing
+                    // its own, so every nesting's file is kept.
                     NestingTubeDrawingUpdate(context, tubeWsDir, nestingTube);
                 }
             }
@@ -837,10 +837,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
                     plateNesting.Multiplicity = 1;
                     List<PnNestResult> partSetList = plateNesting.NestResults.ToList();
-                    // NestResults are rebuilt from the positions before CopyPositions runs. This
-                    // order matters because the copy consumes the quantities in partSetList.
-                    plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
+                    // NestResults are rebuilt from the positions after CopyPositions runs, so they
+                    // match the redistributed positions. The copy consumes the quantities in partSetList.
                     plateNesting.Positions = CopyPositions(plateNesting.Positions, partSetList);
+                    plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                     // Records the original multiplicity on the stock plate once the nesting itself
                     // is reduced to a single bar.
                     plateNesting.StockPlate.TotalUsedQuantity = multiplicity;
@@ -1574,7 +1574,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             else
             {
                 var di = new DirectoryInfo(tubeWsPath);
-                FileInfo[] files = di.GetFiles("*.ctn");
+                FileInfo[] files = di.GetFiles(nestingTube.NestingTubeEntity.GetFieldValueAsString("NC_INPUT_FILE_NAME") + ".ctn");
                 for (var i = 0; i < files.Length; i++)
                 {
                     files[i].Delete();
