@@ -65,5 +65,43 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
                 Variables.SetEntryAssembly(null);
             }
         }
+
+        /// <summary>
+        /// A round part drawn on a 4.0.1 engine: its full-circle contour reaches the drafter with the circle's centre.
+        /// </summary>
+        [Fact]
+        public void ARoundPartDrawnOnAFourZeroOneEngineGivesTheDrafterTheCircleCentre()
+        {
+            EngineVersionTests.RegisterEngine("4.0.1.1000");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+                string model = "PRT" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var machine = engine.EntityManager.CreateEntity("_CUT_MACHINE_TYPE");
+                machine.Save();
+                var part = engine.EntityManager.CreateEntity("_MACHINABLE_PART");
+                part.Save();
+
+                var cam = new Cam3D(Cam3DType.Part);
+                var toolings = new PartToolings();
+                cam.Toolings.Parts.Add(toolings);
+                toolings.Add(new PartContour(PartContourType.Outline, PartPlane.Top, new Path3D(new ICurve3D[] { new Circle3D(100, 50, 0, 40) })));
+
+                var drafter = new Jalvavel.SolrozoCam.Wrapper.Drafter.SolrozoCamDrafter { CutMachineId = machine.Id32 };
+                drafter.Init();
+                Assert.True(drafter.DrawPart(new SolrozoCamContext(model).Context, part.Id32, cam, new SolrozoCamDrafterToolingGrants(),
+                    new List<StartingPoint>(), _ => { }, out _, resetPart: true));
+
+                var circle = Assert.Single(Assert.Single(Actcut.ActcutModelManager.DrafterModule.Saved["PART" + part.Id32].Profiles).Elements);
+                Assert.Equal(new[] { 100.0, 50.0, 40.0 }, new[] { circle.CenterX, circle.CenterY, circle.Radius });
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
     }
 }
