@@ -133,13 +133,12 @@ namespace Jalvavel.Interfaces.Plm.Common
                 if (nestingContours != null)
                     nestingToolings.AddRange(nestingContours);
             }
-            // Copied before duplicate removal so nestingToolings still holds every operation,
-            // including the shared cuts.
-            nestingDistinctToolings = nestingToolings.ToList();
+            // Copied before duplicate removal, sorted by position, so nestingToolings still holds
+            // every operation, including the shared cuts.
+            nestingDistinctToolings = nestingToolings.OrderBy(t => t.Item2).ToList();
 
             DistinctBreaks(quadrantType);
-            // Sorted by the position value after the distinct pass, which has already copied the
-            // unsorted list.
+            // Sorted by the position value after the distinct pass.
             nestingToolings = nestingToolings.OrderBy(t => t.Item2).ToList();
         }
 
@@ -224,8 +223,7 @@ namespace Jalvavel.Interfaces.Plm.Common
                     foreach (var pr in pToRemove)
                         nestingDistinctToolings.Remove(pr);
 
-                    // Re-sorted by position only when at least two breaks exist; otherwise the
-                    // distinct list keeps the category order it was built in.
+                    // Re-sorted by position after the removals.
                     nestingDistinctToolings = nestingDistinctToolings.OrderBy(t => t.Item2).ToList();
                 }
             }
