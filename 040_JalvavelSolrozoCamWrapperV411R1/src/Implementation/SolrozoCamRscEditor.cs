@@ -653,13 +653,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
         /// <summary>
         /// Returns true when the stored value differs from compareValue, and writes compareValue
-        /// when fixing. The stored value must be boxed as exactly T0. For instance, a boxed int
-        /// read as long, or null read as a value type, throws, and the exception reaches the
-        /// caller's catch.
+        /// when fixing. The stored value must be boxed as exactly T0, or be null, which reads as
+        /// default(T0). For instance, a boxed int read as long throws, and the exception reaches
+        /// the caller's catch.
         /// </summary>
         private bool CheckMachineParameterValueWithType<T0>(bool fixError, ICutMachineResource resource, string parameterName, T0 compareValue)
         {
-            T0 parameterValue = (T0)resource.GetSimpleParameterValue(parameterName);
+            object storedValue = resource.GetSimpleParameterValue(parameterName);
+            T0 parameterValue = storedValue == null ? default(T0) : (T0)storedValue;
             bool result = !EqualityComparer<T0>.Default.Equals(compareValue, parameterValue);
 
             if (fixError && result)
