@@ -45,7 +45,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         /// </summary>
         private bool SetSimpleParameter<T>(bool onlyTest, ICutMachineResource resource, string parameter, T newValue)
         {
-            var value = (T) resource.GetSimpleParameterValue(parameter);
+            var storedValue = resource.GetSimpleParameterValue(parameter);
+            var value = storedValue == null ? default(T) : (T) storedValue;
             var isSettingNeeded = !EqualityComparer<T>.Default.Equals(newValue, value);
 
             if (!onlyTest)
