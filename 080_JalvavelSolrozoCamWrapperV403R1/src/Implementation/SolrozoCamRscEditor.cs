@@ -559,13 +559,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         }
 
         /// <summary>
-        /// The stored value is cast straight to T. This works for a null value with reference
-        /// types, but for value types such as long or bool a missing parameter throws
-        /// NullReferenceException. A value stored as a different type throws InvalidCastException.
+        /// The stored value is cast straight to T; a missing parameter reads as default(T). A value
+        /// stored as a different type throws InvalidCastException.
         /// </summary>
         private bool CheckSimpleParameterValue<T>(bool fix, ICutMachineResource cutMachineResource, string key, T defaultValue)
         {
-            T value = (T)cutMachineResource.GetSimpleParameterValue(key);
+            object storedValue = cutMachineResource.GetSimpleParameterValue(key);
+            T value = storedValue == null ? default(T) : (T)storedValue;
             bool changed = !EqualityComparer<T>.Default.Equals(defaultValue, value);
 
             if (fix && changed)
