@@ -648,7 +648,8 @@ public partial class SolrozoCamRscEditor : SolrozoCamBase, ISolrozoCamRscEditor
         // The cast unboxes straight to T. The stored value must be exactly T, such as bool or long
         // (which is why the caller passes 1L), or null. An int stored against a long request
         // throws InvalidCastException, and the caller's catch block ends the whole check.
-        T currentValue = (T)cutResource.GetSimpleParameterValue(key);
+        object storedValue = cutResource.GetSimpleParameterValue(key);
+        T currentValue = storedValue == null ? default(T) : (T)storedValue;
         // A missing parameter reads as default(T), for example false or 0. It therefore counts as
         // an error whenever the wanted value differs from that default.
         bool result = !EqualityComparer<T>.Default.Equals(value, currentValue);
