@@ -584,9 +584,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private bool CheckAndFixMachineParameter<T>(bool fixError, ICutMachineResource pCutMachineResource, string parameterName, T defaultValue)
         {
             // The cast throws when the stored value has another type than T, for example a boxed
-            // int compared against 1L; a null value casts to default(T) for value types only if T
-            // is nullable, otherwise it throws too.
-            T param = (T)pCutMachineResource.GetSimpleParameterValue(parameterName);
+            // int compared against 1L; a parameter not set yet reads as default(T).
+            object storedValue = pCutMachineResource.GetSimpleParameterValue(parameterName);
+            T param = storedValue == null ? default(T) : (T)storedValue;
             bool isDifferent = !EqualityComparer<T>.Default.Equals(defaultValue, param);
             if (fixError && isDifferent)
             {
