@@ -99,7 +99,8 @@ namespace ValvoNia.Cad.Geometry.Array
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equality is within a tolerance, so only the number of rows, which must match, is hashed.
+            return Rows;
         }
 
         public override string ToString()
