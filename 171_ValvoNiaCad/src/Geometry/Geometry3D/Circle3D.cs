@@ -431,7 +431,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equality is within a tolerance, so all circles share one hash code.
+            return 0;
         }
 
         public override string ToString()
