@@ -510,12 +510,12 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         }
 
         /// <summary>
-        /// The hash is the reference hash, while equality compares endpoints. Two equal segments
-        /// can get different hashes in hash-based collections.
+        /// Equality compares endpoints within a tolerance, in either order, so all segments share
+        /// one hash code.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return 0;
         }
 
         public override string ToString()
