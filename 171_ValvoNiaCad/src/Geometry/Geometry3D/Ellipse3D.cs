@@ -611,7 +611,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
         public override int GetHashCode()
         {
-          return base.GetHashCode();
+          // Equality is within a tolerance, so all ellipses share one hash code.
+          return 0;
         }
         #endregion
     }
