@@ -629,9 +629,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         }
         public override int GetHashCode()
         {
-            // The hash comes from the base ellipse, while equality is tolerance based. Arcs equal
-            // within 0.0001 are not guaranteed to hash the same.
-            return base.GetHashCode();
+            // Equality is within a tolerance, so all arcs share one hash code.
+            return 0;
         }
         #endregion
     }
