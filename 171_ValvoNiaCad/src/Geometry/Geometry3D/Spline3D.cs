@@ -284,10 +284,16 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 		/// </summary>
 		public void Reverse()
         {
-            // Control points and knots are both reversed in place. The knot values themselves are
-            // not remapped.
+            // Control points and knots are both reversed in place, and the knots are mirrored so
+            // they stay non-decreasing.
             this.controlPoints.Reverse();
             this.knotVectors.Reverse();
+            if (this.knotVectors.Count > 0)
+            {
+                double knotSum = this.knotVectors[0] + this.knotVectors[this.knotVectors.Count - 1];
+                for (int i = 0; i < this.knotVectors.Count; i++)
+                    this.knotVectors[i] = knotSum - this.knotVectors[i];
+            }
         }
 
         /// <summary>
