@@ -273,7 +273,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                             // Only the first layout that yields a non-empty name sets the returned
                             // value, so the method returns the machine the layouts used before the
                             // change, not newCutMachine.
-                            cutMachineName = nesting?.NestingProperty?.CutMachineEntity?.DefaultValue;
+                            cutMachineName = nesting?.NestingProperty?.CutMachineEntity?.DefaultValue ?? string.Empty;
                         }
                         mgr.ChangeNestingMachine(transaction, nesting.NestingEntity, data, ref messageList);
                         string nestingName = nesting.NestingEntity.GetFieldValueAsString("nestingName");
