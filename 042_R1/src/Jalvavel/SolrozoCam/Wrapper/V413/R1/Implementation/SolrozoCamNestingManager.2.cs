@@ -160,7 +160,7 @@ public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNesti
 			// null value keeps the search going.
 			if (result == string.Empty)
 			{
-				result = nesting?.NestingProperty?.CutMachineEntity?.DefaultValue;
+				result = nesting?.NestingProperty?.CutMachineEntity?.DefaultValue ?? string.Empty;
 			}
 			nestingManager.ChangeNestingMachine(transaction, nesting.NestingEntity, changeNestingMachineData, ref errorMessageList);
 			string nestingName = nesting.NestingEntity.GetFieldValueAsString(StringResources.GetString(35883));
