@@ -169,8 +169,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         foreach (Nesting nesting in o.NestingList)
         {
           // The returned value is the previous machine's DefaultValue taken from the first nesting
-          // only. If that value is null, str1 stops being empty, so later nestings never overwrite
-          // it.
+          // that has one; a null value leaves str1 empty, so the next nesting is read.
           if (str1 == string.Empty)
           {
             string str2;
@@ -191,7 +190,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 str2 = cutMachineEntity == null ? (string) null : cutMachineEntity.DefaultValue;
               }
             }
-            str1 = str2;
+            str1 = str2 ?? string.Empty;
           }
           // All nestings share one transaction and one newMachineData built for the new machine's
           // default condition for this material.
