@@ -218,7 +218,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     if (metFileName == string.Empty)
                     {
-                        metFileName = nesting?.NestingProperty?.CutMachineEntity?.DefaultValue;
+                        metFileName = nesting?.NestingProperty?.CutMachineEntity?.DefaultValue ?? string.Empty;
                     } 
                     nestingManager.ChangeNestingMachine(transaction, nesting.NestingEntity, changeNestingMachineData, ref errorMessageList);
                     var nestingName = nesting.NestingEntity.GetFieldValueAsString(@"Name");
