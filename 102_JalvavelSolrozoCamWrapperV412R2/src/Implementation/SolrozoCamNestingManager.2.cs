@@ -318,12 +318,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                 foreach (Actcut.NestingManager.Nesting nesting in nestingEngine.NestingList)
                 {
-                    // Only the first nesting's machine is recorded. If that value is null, coll
-                    // stays null, since null is not equal to String.Empty, and the next nesting's
-                    // value is then read.
+                    // The first nesting with a machine is recorded. A null value is kept as
+                    // String.Empty, so the next nesting's value is then read.
                     if (coll == String.Empty)
                     {
-                        coll = nesting?.NestingProperty?.CutMachineEntity?.DefaultValue;
+                        coll = nesting?.NestingProperty?.CutMachineEntity?.DefaultValue ?? String.Empty;
                     }
 
                     // Errors reported in bradavanErr are not checked, so the result file is deleted
