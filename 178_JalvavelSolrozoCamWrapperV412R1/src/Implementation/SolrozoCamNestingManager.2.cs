@@ -247,11 +247,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     IErrorMessageList messageList = null;
                     foreach (Nesting item in nestingEngine.NestingList)
                     {
-                        // Only the first nesting sets the value. Once it is assigned, even to
-                        // null, it no longer equals string.Empty and is never read again.
+                        // The first nesting with a machine sets the value; a missing one leaves it
+                        // empty, so the next nesting is read.
                         if (cutMachineOfLamiera == string.Empty)
                         {
-                            cutMachineOfLamiera = item != null && item.NestingProperty != null && item.NestingProperty.CutMachineEntity != null ? item.NestingProperty.CutMachineEntity.DefaultValue : null;
+                            cutMachineOfLamiera = item != null && item.NestingProperty != null && item.NestingProperty.CutMachineEntity != null ? item.NestingProperty.CutMachineEntity.DefaultValue ?? string.Empty : string.Empty;
                         }
 
                         actcutNestingManager.ChangeNestingMachine(transaction, item.NestingEntity, param, ref messageList);
