@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using Jalvavel.Cad.Geometry;
+using Jalvavel.Cad.Geometry.Curves;
+using Jalvavel.Cad.Geometry.Surfaces;
+using Jalvavel.Cad.Geometry.Transformations;
+using Xunit;
+
+namespace CadGeometryTests
+{
+    public class SurfaceAndTransformTests
+    {
+        [Fact]
+        public void SplineThroughThreeDPoints_WeighsThemOne()
+        {
+            var spline = new Spline(1, new List<Point3D> { new Point3D(0, 0, 0), new Point3D(4, 0, 0) }, new List<double> { 0, 0, 1, 1 });
+
+            Assert.Equal(new Point3D(2, 0, 0), spline.PointAt(0.5));
+        }
+    }
+}
