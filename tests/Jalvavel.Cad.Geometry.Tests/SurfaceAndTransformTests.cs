@@ -17,5 +17,14 @@ namespace CadGeometryTests
 
             Assert.Equal(new Point3D(2, 0, 0), spline.PointAt(0.5));
         }
+
+        [Fact]
+        public void CircleIsInAParallelPlane_OnlyWhereThatPlaneRuns()
+        {
+            var circle = new Circle(new Point3D(0, 0, 5), 1);
+
+            Assert.False(circle.IsInPlane(new PlanarSurface(new Point3D(0, 0, -5), Vector3D.AxisZ)));
+            Assert.True(circle.IsInPlane(new PlanarSurface(new Point3D(0, 0, 5), Vector3D.NegativeAxisZ)));
+        }
     }
 }
