@@ -26,5 +26,11 @@ namespace CadGeometryTests
             Assert.False(circle.IsInPlane(new PlanarSurface(new Point3D(0, 0, -5), Vector3D.AxisZ)));
             Assert.True(circle.IsInPlane(new PlanarSurface(new Point3D(0, 0, 5), Vector3D.NegativeAxisZ)));
         }
+
+        [Fact]
+        public void QuarterTurn_HasTheAngleHalfPi()
+        {
+            Assert.Equal(Math.PI / 2, new Rotation(Vector3D.AxisZ, Math.PI / 2).GetAngle(), 9);
+        }
     }
 }
