@@ -32,5 +32,12 @@ namespace CadGeometryTests
         {
             Assert.Equal(Math.PI / 2, new Rotation(Vector3D.AxisZ, Math.PI / 2).GetAngle(), 9);
         }
+
+        [Fact]
+        public void VectorBelowXY_HasANegativeAngleFromXY()
+        {
+            Assert.Equal(-Math.PI / 4, new Vector3D(1, 0, -1).AngleFromXY, 9);
+            Assert.Equal(Math.PI / 4, new Vector3D(1, 0, 1).AngleFromXY, 9);
+        }
     }
 }
