@@ -39,5 +39,16 @@ namespace CadGeometryTests
             Assert.Equal(-Math.PI / 4, new Vector3D(1, 0, -1).AngleFromXY, 9);
             Assert.Equal(Math.PI / 4, new Vector3D(1, 0, 1).AngleFromXY, 9);
         }
+
+        [Fact]
+        public void ClonedTransformation_MovesWithoutMovingTheOriginal()
+        {
+            var original = new Transformation();
+            var clone = (Transformation)original.Clone();
+
+            clone.Translation = new Translation(new Vector3D(5, 0, 0));
+
+            Assert.True(original.IsIdentity());
+        }
     }
 }
