@@ -50,5 +50,13 @@ namespace CadGeometryTests
 
             Assert.True(original.IsIdentity());
         }
+
+        [Fact]
+        public void PointsEqualWithinTolerance_AreOneKeyOfAHashSet()
+        {
+            var points = new HashSet<Point3D> { new Point3D(0, 0, 0) };
+
+            Assert.Contains(new Point3D(1e-7, 0, 0), points);
+        }
     }
 }
