@@ -133,9 +133,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 
                     case CurveType.Circle:
                         var circle = (ValvoNia.Cad.Geometry.Geometry3D.Circle3D)o;
-                        // For a circle the end point fills the center/x-end slots of AddElement,
-                        // so the meaning of those arguments depends on the element type.
-                        AddElement(circle.StartPoint.X, circle.StartPoint.Y, circle.Radius, circle.EndPoint.X, circle.EndPoint.Y, toolingDef, toolBias);
+                        // For a circle the circle's center fills the center slots of AddElement.
+                        AddElement(circle.StartPoint.X, circle.StartPoint.Y, circle.Radius, circle.Center.X, circle.Center.Y, toolingDef, toolBias);
                         break;
                 }
 
