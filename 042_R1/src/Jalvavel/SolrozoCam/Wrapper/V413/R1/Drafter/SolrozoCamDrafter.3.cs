@@ -164,14 +164,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                         break;
                     case ValvoNia.Cad.Geometry.CurveType.Circle:
                         var circle = (Circle3D)curve;
-                        // For a circle the start and end points are passed where an arc would pass
-                        // its end point and centre.
+                        // For a circle the start point and the centre are passed where an arc would
+                        // pass its end point and centre.
                         this.AddCutElement(
                             ((Point2D)circle.StartPoint).X,
                             ((Point2D)circle.StartPoint).Y,
                             circle.Radius,
-                            ((Point2D)circle.EndPoint).X,
-                            ((Point2D)circle.EndPoint).Y,
+                            ((Point2D)circle.Center).X,
+                            ((Point2D)circle.Center).Y,
                             toolName,
                             toolDepth);
                         break;
