@@ -135,10 +135,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 				else if (curveType == CurveType.Circle)
 				{
 					Circle3D circle = (Circle3D)curve;
-					// For a circle, the start and end points are passed in the slots that arcs use
-					// for the end point and the centre.
+					// For a circle, the start point is passed in the slots that arcs use for the end
+					// point, and the circle's centre in the centre slots.
 					this.AddElement(((Point2D)circle.StartPoint).X, ((Point2D)circle.StartPoint).Y,
-						circle.Radius, ((Point2D)circle.EndPoint).X, ((Point2D)circle.EndPoint).Y, comment,
+						circle.Radius, ((Point2D)circle.Center).X, ((Point2D)circle.Center).Y, comment,
 						toolDepth);
 				}
 				// The element walk must follow the same order as the AddElement calls, so each
