@@ -138,10 +138,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     case CurveType.Circle:
 
                         Circle3D circleCurve = (Circle3D)curve;
-                        // For a full circle the end point is passed in the center slots; the
-                        // profile receives the start point, the radius and that point as given by
-                        // the curve.
-                        this.AddElements(((Point2D)circleCurve.StartPoint).X, ((Point2D)circleCurve.StartPoint).Y, circleCurve.Radius, ((Point2D)circleCurve.EndPoint).X, ((Point2D)circleCurve.EndPoint).Y, parameterCut, angle);
+                        // For a full circle the profile receives the start point, the radius and
+                        // the circle's center.
+                        this.AddElements(((Point2D)circleCurve.StartPoint).X, ((Point2D)circleCurve.StartPoint).Y, circleCurve.Radius, ((Point2D)circleCurve.Center).X, ((Point2D)circleCurve.Center).Y, parameterCut, angle);
                         break;
                 }
 
