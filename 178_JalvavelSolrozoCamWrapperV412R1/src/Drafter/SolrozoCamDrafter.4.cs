@@ -114,9 +114,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                         break;
                     case CurveType.Circle:
                         var circle = (Circle3D)curve;
-                        // For a circle the end point is passed in the centre arguments. This
-                        // differs from the arc case, so keep the argument order as it is.
-                        AddCurveToProfile(((Point2D)circle.StartPoint).X, ((Point2D)circle.StartPoint).Y, circle.Radius, ((Point2D)circle.EndPoint).X, ((Point2D)circle.EndPoint).Y, toolingCode2, profileDepth2);
+                        // For a circle, the centre arguments carry the circle's centre.
+                        AddCurveToProfile(((Point2D)circle.StartPoint).X, ((Point2D)circle.StartPoint).Y, circle.Radius, ((Point2D)circle.Center).X, ((Point2D)circle.Center).Y, toolingCode2, profileDepth2);
                         break;
                 }
 
