@@ -44,16 +44,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     case CurveType.Segment:
                         {
                             var segment = (ValvoNia.Cad.Geometry.Geometry3D.Segment3D)curve;
-                            // Exact X/Y equality with no tolerance; the 0.01 tolerance applies
-                            // only to the later merge step.
-                            spIndex = startPoints2D.IndexOf(startPoints2D.Find(sp => sp.X == ((Point2D)curve.StartPoint).X && sp.Y == ((Point2D)curve.StartPoint).Y));
+                            // Exact X/Y equality at the float precision of the start points, with
+                            // no tolerance; the 0.01 tolerance applies only to the later merge step.
+                            spIndex = startPoints2D.IndexOf(startPoints2D.Find(sp => sp.X == (float)((Point2D)curve.StartPoint).X && sp.Y == (float)((Point2D)curve.StartPoint).Y));
 
                             // Segments get a second try against their 2D projection when the 3D
                             // start point finds no match.
                             if (spIndex == -1)
                             {
                                 var segment2D = (ValvoNia.Cad.Geometry.Geometry2D.Segment2D)curve.ToCurve2D();
-                                spIndex = startPoints2D.IndexOf(startPoints2D.Find(sp => sp.X == ((Point2D)segment2D.StartPoint).X && sp.Y == ((Point2D)segment2D.StartPoint).Y));
+                                spIndex = startPoints2D.IndexOf(startPoints2D.Find(sp => sp.X == (float)((Point2D)segment2D.StartPoint).X && sp.Y == (float)((Point2D)segment2D.StartPoint).Y));
                             }
 
                             break;
@@ -61,13 +61,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                     case CurveType.Arc:
                         {
                             var arc = (Arc3D)curve;
-                            spIndex = startPoints2D.IndexOf(startPoints2D.Find(sp => sp.X == ((Point2D)curve.StartPoint).X && sp.Y == ((Point2D)curve.StartPoint).Y));
+                            spIndex = startPoints2D.IndexOf(startPoints2D.Find(sp => sp.X == (float)((Point2D)curve.StartPoint).X && sp.Y == (float)((Point2D)curve.StartPoint).Y));
                             break;
                         }
                     case CurveType.Circle:
                         {
                             var circle = (Circle3D)curve;
-                            spIndex = startPoints2D.IndexOf(startPoints2D.Find(sp => sp.X == ((Point2D)curve.StartPoint).X && sp.Y == ((Point2D)curve.StartPoint).Y));
+                            spIndex = startPoints2D.IndexOf(startPoints2D.Find(sp => sp.X == (float)((Point2D)curve.StartPoint).X && sp.Y == (float)((Point2D)curve.StartPoint).Y));
                             break;
                         }
                 }
