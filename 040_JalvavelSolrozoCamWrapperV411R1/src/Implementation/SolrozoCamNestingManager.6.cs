@@ -150,6 +150,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             }
 
             string outErrorMessage = string.Empty;
+            int countBefore = nestingEngine.NestingList.Count();
             foreach (IEntity nesting in nestingList)
             {
                 try
@@ -166,10 +167,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 }
             }
 
-            // The engine's list is compared with this definition's entity count, but on later
-            // calls it also holds nestings from earlier definitions, so the flag can be set even
-            // when nothing failed here.
-            nestingNumberDiffer = nestingEngine.NestingList.Count() != (int) nestingList.Count;
+            // Only the nestings added for this definition are compared with its entity count; the
+            // engine also holds nestings from earlier definitions.
+            nestingNumberDiffer = nestingEngine.NestingList.Count() - countBefore != (int) nestingList.Count;
             myListNesting = nestingEngine.NestingList.ToList();
             return myListNesting;
         }
