@@ -256,6 +256,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 }
 
                 string error = null;
+                int countBefore = nestingManager.NestingList.Count();
                 foreach (var item in bradavanNesting)
                 {
                     // A nesting that fails to load is logged and reported, and the loop goes on
@@ -273,10 +274,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     }
                 }
 
-                // The engine is shared across calls, so NestingList holds nestings added by
-                // earlier calls too; after a second call this count usually differs from this
-                // call's lookup, which sets isUpdate.
-                isUpdate = nestingManager.NestingList.Count() != bradavanNesting.Count;
+                // The engine is shared across calls, so only the nestings added by this call are
+                // compared with this call's lookup.
+                isUpdate = nestingManager.NestingList.Count() - countBefore != bradavanNesting.Count;
 
                 listResult = nestingManager.NestingList.ToList();
             }
