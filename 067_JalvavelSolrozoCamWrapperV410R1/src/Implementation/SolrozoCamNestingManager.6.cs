@@ -39,6 +39,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     // every later support type passed in by reference.
                     nestingEngine.Init(_solrozoCamContext.Context.ToContext(), nestingsEntity.First());
                 }
+                int countBefore = nestingEngine.NestingList.Count();
                 foreach (IEntity nestingEntity in nestingsEntity)
                 {
                     try
@@ -53,10 +54,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         RaiseSolrozoMessageEvent($"Exception when processing nesting (ID:{nestingEntity.DefaultValue}). Please check the log file.");
                     }
                 }
-                // The engine can hold nestings from earlier calls on the same engine, so its count
-                // is compared with this support type's entity count only; any difference, from a
-                // failed AddNesting or from earlier content, reports the list as modified.
-                resultModify = nestingEngine.NestingList.Count() != nestingsEntity.Count;
+                // The engine can hold nestings from earlier calls on the same engine, so only the
+                // nestings added here are compared with this support type's entity count; a failed
+                // AddNesting reports the list as modified.
+                resultModify = nestingEngine.NestingList.Count() - countBefore != nestingsEntity.Count;
 
                 nestings = nestingEngine.NestingList.ToList();
             }
