@@ -50,6 +50,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                 }
 
+                int countBefore = nestingEngine.NestingList.Count();
                 foreach (var agdEntity in agdEntities)
                 {
                     try
@@ -66,10 +67,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     }
                 }
 
-                // The engine is shared across calls, so NestingList also holds nestings added by
-                // earlier stages. For example, with 3 from an earlier stage and 2 here, the count
-                // is 5 against 2, and the flag is true.
-                nestingLinkEnabled = (nestingEngine.NestingList.Count() != agdEntities.Count);
+                // The engine is shared across calls, so only the nestings this stage added are
+                // compared with its entity count.
+                nestingLinkEnabled = (nestingEngine.NestingList.Count() - countBefore != agdEntities.Count);
 
                 nestingList = nestingEngine.NestingList.ToList();
             }
