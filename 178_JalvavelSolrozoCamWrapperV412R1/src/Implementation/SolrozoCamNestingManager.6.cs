@@ -212,6 +212,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 nestingEngine.Init(solrozoCamContext.Context.ToContext(), nestingEntities.First());
             }
 
+            int countBefore = nestingEngine.NestingList.Count();
             foreach (IEntity nestingEntity in nestingEntities)
             {
                 try
@@ -227,10 +228,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 }
             }
 
-            // The flag is true when the engine's nesting count differs from the number of entities
-            // found in this call. The engine's list includes nestings added in earlier calls that
-            // shared it.
-            isUseSrchName = nestingEngine.NestingList.Count() != nestingEntities.Count;
+            // The flag is true when the nestings this call added differ in number from the entities
+            // it found. The engine's list also includes nestings added in earlier calls.
+            isUseSrchName = nestingEngine.NestingList.Count() - countBefore != nestingEntities.Count;
             cutNestingList = nestingEngine.NestingList.ToList();
 
             return cutNestingList;
