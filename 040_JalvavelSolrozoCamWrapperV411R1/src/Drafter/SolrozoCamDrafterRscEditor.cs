@@ -193,7 +193,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                         // wins. Drills whose parent name has the spindle-location indicator in its
                         // first three characters are skipped.
                         bool isCandidate = hole == null && lastDiameter <= drill.Diameter
-                            && !drill.Parent.Name.StartsWith(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix.Substring(0, 3), StringComparison.Ordinal);
+                            && drill.Parent?.Name.StartsWith(SolrozoCamConstants.CuttingToolInfo.ToolConnectPrefix.Substring(0, 3), StringComparison.Ordinal) != true;
                         // When a hole is given, isCandidate is always false, so only the ident
                         // match can select a tool.
                         if (isCandidate || drill.IdentString.ToString() == (hole == null ? null : hole.ToolCode))
