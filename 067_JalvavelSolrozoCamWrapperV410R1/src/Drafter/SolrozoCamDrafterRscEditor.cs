@@ -212,7 +212,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                     // With no hole, this keeps the drill with the largest diameter whose parent
                     // name does not start with "HD-"; ties go to the later tool. With a hole, the
                     // first drill whose ident equals the hole's tool code wins.
-                    if ((hole == null && diameter <= Drill.Diameter && !Drill.Parent.Name.StartsWith("HD-", StringComparison.Ordinal)) || Drill.IdentString.ToString() == hole?.ToolCode)
+                    if ((hole == null && diameter <= Drill.Diameter && Drill.Parent?.Name.StartsWith("HD-", StringComparison.Ordinal) != true) || Drill.IdentString.ToString() == hole?.ToolCode)
                     {
                         diameter = Drill.Diameter;
                         toolnumber = Drill.IdentString.ToString();
