@@ -193,7 +193,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
           var drillingTool = tool as ARsc40.Tool_Drill;
           // With no hole, drills are skipped when the first three characters of their parent's
           // name contain the RC type name.
-          if (drillingTool != null && ((hole == null && biggerDiameter <= drillingTool.Diameter && !drillingTool.Parent.Name.StartsWith("TPT", StringComparison.Ordinal)) || drillingTool.IdentString.ToString() == hole?.ToolCode))
+          if (drillingTool != null && ((hole == null && biggerDiameter <= drillingTool.Diameter && drillingTool.Parent?.Name.StartsWith("TPT", StringComparison.Ordinal) != true) || drillingTool.IdentString.ToString() == hole?.ToolCode))
           {
             biggerDiameter = drillingTool.Diameter;
             result = drillingTool.IdentString.ToString();
