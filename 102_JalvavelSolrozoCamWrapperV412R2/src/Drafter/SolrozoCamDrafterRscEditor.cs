@@ -216,7 +216,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             continue;
           }
           // The parent name matches when "UU" starts at its first or second character.
-          if (mSize <= ((ARsc40.Tool_Drill)mTool).Diameter && ((ARsc40.Tool_Drill)mTool).Parent.Name.IndexOf("UU", StringComparison.Ordinal) is 0 or 1)//현재 주어진 홀보다 큰 경우 
+          if (mSize <= ((ARsc40.Tool_Drill)mTool).Diameter && ((ARsc40.Tool_Drill)mTool).Parent?.Name.IndexOf("UU", StringComparison.Ordinal) is 0 or 1)//현재 주어진 홀보다 큰 경우 
           {
 
           }
