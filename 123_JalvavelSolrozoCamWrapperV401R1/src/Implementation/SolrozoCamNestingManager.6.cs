@@ -49,6 +49,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     nestEngine.Init(solrozoCamContext.Context.ToContext(), sheetModelEntityList.First());
                 }
 
+                int countBefore = nestEngine.NestingList.Count();
                 foreach (IEntity entity in sheetModelEntityList)
                 {
                     try
@@ -64,8 +65,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     }
                 }
 
-                // check if ever nesting is valid
-                allNestingsAreValid = !(nestEngine.NestingList.Count() == sheetModelEntityList.Count);
+                // check if ever nesting is valid; the engine may hold nestings of earlier lookups
+                allNestingsAreValid = !(nestEngine.NestingList.Count() - countBefore == sheetModelEntityList.Count);
 
                 nestList = nestEngine.NestingList.ToList();
             }
