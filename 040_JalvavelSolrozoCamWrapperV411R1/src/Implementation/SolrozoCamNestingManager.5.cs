@@ -165,8 +165,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     // Snapshot taken before NestResults is rebuilt from the positions, so each
                     // copy below is made from the original results and not from the rebuilt list.
                     List<PnNestResult> nestResults = plateNesting.NestResults?.ToList() ?? new List<PnNestResult>();
-                    plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                     plateNesting.Positions = CopyPositions(plateNesting.Positions, nestResults);
+                    plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                     // The stock plate records the whole run as TotalUsedQuantity while each
                     // exploded plate consumes one sheet.
                     plateNesting.StockPlate.TotalUsedQuantity = multiplicity;
