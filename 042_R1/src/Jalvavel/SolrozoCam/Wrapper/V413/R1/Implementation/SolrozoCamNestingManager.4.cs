@@ -274,8 +274,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                         // The original results are captured before NestResults is rebuilt from
                         // positions, so each copy is built from the same source list.
                         nestResults = plate.NestResults?.ToList() ?? new List<PnNestResult>();
-                        plate.NestResults = SolrozoHelper.PositionsToNestResults(plate.Positions);
                         plate.Positions = CopyPositions(plate.Positions, nestResults);
+                        plate.NestResults = SolrozoHelper.PositionsToNestResults(plate.Positions);
                         // The shared stock keeps the full repeat count as TotalUsedQuantity while
                         // each plate counts as one use. With Multiplicity 3, TotalUsedQuantity is
                         // 3 and UsedQuantity is 1.
