@@ -84,10 +84,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         // Positions, because CopyPositions needs them as the source for every
                         // copy, including the first.
                         srcNestResults = enviroNesting.NestResults?.ToList() ?? new List<PnNestResult>();
-                        enviroNesting.NestResults = SolrozoHelper.PositionsToNestResults(enviroNesting.Positions);
                         enviroNesting.StockPlate.UsedQuantity = 1; //Force to 1 since we are creating a list Of Plateschedules. //
                         enviroNesting.Multiplicity = 1; // Force to 1 //
                         enviroNesting.Positions = this.CopyPositions(enviroNesting.Positions, srcNestResults);
+                        enviroNesting.NestResults = SolrozoHelper.PositionsToNestResults(enviroNesting.Positions);
 
                         #endregion
 
