@@ -84,8 +84,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         resList = plateNesting.NestResults.ToList();
                         // NestResults is rebuilt from the positions placed on the first sheet, so
                         // the first entry lists only the parts of that sheet.
-                        plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                         plateNesting.Positions = CopyPositions(plateNesting.Positions, resList);
+                        plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                         plateNesting.StockPlate.TotalUsedQuantity = firstSheetUsedCount;
                         plateNesting.StockPlate.UsedQuantity = 1;
 
