@@ -192,8 +192,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                 // the positions. Every CopyPositions call in the loop works from
                                 // this original list, not from the rebuilt one.
                                 copy = plateNesting.NestResults?.ToList() ?? new List<Jalvavel.Solrozo.Base.Model.PnNestResult>();
-                                plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                                 plateNesting.Positions = CopyPositions(plateNesting.Positions, copy);
+                                plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                             }
 
                             List<PnPosition> positionListCopy = CopyPositions(plateNesting.Positions, copy);
