@@ -147,8 +147,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         // The old results are kept before NestResults is rebuilt from the
                         // positions, because CopyPositions needs them.
                         var nestResults = plateNesting.NestResults.ToList();
-                        plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                         plateNesting.Positions = CopyPositions(plateNesting.Positions, nestResults);
+                        plateNesting.NestResults = SolrozoHelper.PositionsToNestResults(plateNesting.Positions);
                         // The original nesting now stands for one sheet out of the total, e.g.
                         // multiplicity 3 gives TotalUsedQuantity 3 and UsedQuantity 1, plus two
                         // copies with Index 1 and 2.
