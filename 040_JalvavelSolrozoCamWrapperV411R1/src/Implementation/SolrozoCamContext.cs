@@ -92,7 +92,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		{
 			get
 			{
-				if (Context == null)
+				if (Context?.InternalContext == null)
 					return null;
 				return Version.Parse(SolrozoCamHelper.ToContext(Context).Kernel.Version.StringVersion);
 			}
@@ -103,7 +103,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			get
 			{
 
-				if (Context == null) return null;
+				if (Context?.InternalContext == null) return null;
 
 				var ctxt = Context;
 
