@@ -126,7 +126,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             get
             {
-                if (Context == null)
+                if (Context?.InternalContext == null)
                     return null;
 
                 var context = Context;
