@@ -111,7 +111,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             get
             {
-                if (Context == null)
+                if (Context?.InternalContext == null)
                 {
                     return null;
                 }
@@ -127,7 +127,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         {
             get
             {
-                if (Context == null)
+                if (Context?.InternalContext == null)
                 {
                     return null;
                 }
