@@ -88,7 +88,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             get
             {
-                if (Context == null)
+                if (Context?.InternalContext == null)
                 {
                     return null;
                 }
@@ -103,7 +103,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             get
             {
-                if (Context == null)
+                if (Context?.InternalContext == null)
                 {
                     return null;
                 }
