@@ -13,6 +13,13 @@ namespace NormeLin.Tests
         }
 
         [Fact]
+        public void An_ampersand_or_a_space_in_the_city_stays_inside_the_map_query()
+        {
+            var url = SearchEngine.GetLocationUrl("Saint Denis", "France", "2 Rue A&B", "");
+            Assert.Equal("https://maps.google.com/maps?q=2+Rue+A%26B+Saint+Denis+France", url);
+        }
+
+        [Fact]
         public void No_link_is_built_when_every_part_is_blank()
         {
             Assert.Null(SearchEngine.GetLocationUrl(" ", null, "", null));
