@@ -192,8 +192,10 @@ namespace Jalvavel.Cad.Lib.Metadata
             if (ReferenceEquals(this, other)) return true;
 
             if (Sets?.Count == other.Sets?.Count && SetNames.SequenceEqual(other.SetNames))
-                return AsDictionary is Dictionary<string, object> a && other.AsDictionary is Dictionary<string, object> b
-                    && a.Count == b.Count && a.All(p => b.TryGetValue(p.Key, out object v) && object.Equals(p.Value, v));
+            {
+                Dictionary<string, object> a = AsDictionary, b = other.AsDictionary;
+                return a.Count == b.Count && a.All(p => b.TryGetValue(p.Key, out object v) && object.Equals(p.Value, v));
+            }
             else
                 return false;
         }
