@@ -114,8 +114,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             catch (Exception)
             {
 
-                // A failed Init leaves _Drafter null. The Draw and Open paths then return false,
-                // and TryOpenMachinablePart tries Init again on its next call.
+                // A failed Init leaves _Drafter null. TryOpenMachinablePart and TryOpenOffcut try
+                // Init again on their next call, and the Draw and Open paths return false when it
+                // fails again.
                 _Drafter = null;
             }
         }
