@@ -35,7 +35,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
                 // Ratio that scales p1's equation to p2's normal length so the D terms can be
                 // compared directly.
                 double lambda = p2.Normal.Length / p1.Normal.Length;
-                if (p1.Normal.X * p2.Normal.X + p1.Normal.Y * p2.Normal.Y + p1.Normal.Z * p2.Normal.Z < 0)
+                if (Vector3D.Dot(p1.Normal, p2.Normal) < 0)
                     lambda = -lambda;
 
                 // The sign of lambda follows the normals' orientation, so the D terms are
@@ -94,7 +94,7 @@ namespace Jalvavel.Cad.Geometry.Helpers
             if (Vector3D.AreColinear(p1.Normal, p2.Normal, precision))
             {
                 double lambda = p2.Normal.Length / p1.Normal.Length;
-                if (p1.Normal.X * p2.Normal.X + p1.Normal.Y * p2.Normal.Y + p1.Normal.Z * p2.Normal.Z < 0)
+                if (Vector3D.Dot(p1.Normal, p2.Normal) < 0)
                     lambda = -lambda;
 
                 // Here D is compared with its sign, as in AreCoincident.
