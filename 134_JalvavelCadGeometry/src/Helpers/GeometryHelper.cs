@@ -30,8 +30,8 @@ namespace Jalvavel.Cad.Geometry.Helpers
             double t = Vector3D.Dot(v, pt);
             if (t <= 0)
                 return pt.Length;
-            if (t >= v.Length * v.Length)
-                return new Vector3D(p0 - segment.EndPoint).Length;
+            if (t >= v.LengthSquared)
+                return Point3D.Distance(p0, segment.EndPoint);
 
             // |v × pt| is the parallelogram area and dividing by the base |v| leaves its height,
             // the distance to the infinite line through the segment; points projecting beyond an
