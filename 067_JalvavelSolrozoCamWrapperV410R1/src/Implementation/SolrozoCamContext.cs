@@ -126,9 +126,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         {
             get
             {
-                if (Context?.InternalContext == null)
-                    return null;
-
                 var context = Context;
                 if (context?.InternalContext == null)
                     return null;
