@@ -43,7 +43,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 			// Orienting the rebuilt path may reorder segments, so each oriented curve is paired
 			// with the original curve that has the same end points.
 			path.Orient(true);
-			int i = 0;
 			foreach (ICurve3D cur in path.Curves)
 			{
 				ICurve3D ct = cur;
@@ -63,7 +62,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
 						}
 					}
 				}
-				i++;
 			}
 			return list;
 		}
