@@ -72,14 +72,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
         private static void SetSolrozoBundle(IEntity nestItem, string solrozoBundle, Encoder mEncoder)
         {
-            try
-            {
-                // A null bundle clears the field; any failure while writing it is passed on to the
-                // caller.
-                nestItem.SetFieldValue(ValdevikSolrozoCamCustomFields.OF_NPaqSolrozo, (solrozoBundle ?? string.Empty).ToASCII(mEncoder));
-            }
-            catch (Exception)
-            { throw; }
+            // A null bundle clears the field; any failure while writing it is passed on to the
+            // caller.
+            nestItem.SetFieldValue(ValdevikSolrozoCamCustomFields.OF_NPaqSolrozo, (solrozoBundle ?? string.Empty).ToASCII(mEncoder));
         }
 
         /// <summary> set all item modified data in wpm entity</summary>
