@@ -251,7 +251,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         // empty, so the next nesting is read.
                         if (cutMachineOfLamiera == string.Empty)
                         {
-                            cutMachineOfLamiera = item != null && item.NestingProperty != null && item.NestingProperty.CutMachineEntity != null ? item.NestingProperty.CutMachineEntity.DefaultValue ?? string.Empty : string.Empty;
+                            cutMachineOfLamiera = item?.NestingProperty?.CutMachineEntity?.DefaultValue ?? string.Empty;
                         }
 
                         actcutNestingManager.ChangeNestingMachine(transaction, item.NestingEntity, param, ref messageList);
