@@ -179,18 +179,14 @@ public class NestingToolingData
             }
         }
 
-        // Copied before breaks are deduplicated, so the distinct list starts as the full set,
-        // sorted by position, while nestingToolings keeps every break.
-        nestingDistinctToolings = nestingToolings.OrderBy((t) =>
-        {
-            return t.Item2;
-        }).ToList();
-        DistinctBreaks(quadrantType);
-        // The main list is sorted by position after the copy.
+        // Sorted by position, then copied before breaks are deduplicated, so the distinct list
+        // starts as the full sorted set while nestingToolings keeps every break.
         nestingToolings = nestingToolings.OrderBy((t) =>
         {
             return t.Item2;
         }).ToList();
+        nestingDistinctToolings = nestingToolings.ToList();
+        DistinctBreaks(quadrantType);
     }
 
     /// <summary>

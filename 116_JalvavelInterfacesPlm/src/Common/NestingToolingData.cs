@@ -133,13 +133,12 @@ namespace Jalvavel.Interfaces.Plm.Common
                 if (nestingContours != null)
                     nestingToolings.AddRange(nestingContours);
             }
-            // Copied before duplicate removal, sorted by position, so nestingToolings still holds
-            // every operation, including the shared cuts.
-            nestingDistinctToolings = nestingToolings.OrderBy(t => t.Item2).ToList();
+            // Sorted by position, then copied before duplicate removal so nestingToolings still
+            // holds every operation, including the shared cuts.
+            nestingToolings = nestingToolings.OrderBy(t => t.Item2).ToList();
+            nestingDistinctToolings = nestingToolings.ToList();
 
             DistinctBreaks(quadrantType);
-            // Sorted by the position value after the distinct pass.
-            nestingToolings = nestingToolings.OrderBy(t => t.Item2).ToList();
         }
 
         /// <summary>
