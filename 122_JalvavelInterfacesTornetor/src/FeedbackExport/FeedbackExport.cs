@@ -181,14 +181,7 @@ namespace Jalvavel.Interfaces.Tornetor.FeedbackExport
                         foreach (FeedbackExportElement el in fdbData)
                         {
                             Cmd.CommandText = el.CreateINSERTStatement();
-                            try
-                            {
-                                Cmd.ExecuteNonQuery();
-                            }
-                            catch (OverflowException)
-                            {
-                                throw;
-                            }
+                            Cmd.ExecuteNonQuery();
                         }
 
                         Trans.Commit();
@@ -224,14 +217,7 @@ namespace Jalvavel.Interfaces.Tornetor.FeedbackExport
                         foreach (FeedbackExportNestingElement el in fdbData)
                         {
                             Cmd.CommandText = el.CreateINSERTStatement();
-                            try
-                            {
-                                Cmd.ExecuteNonQuery();
-                            }
-                            catch (OverflowException)
-                            {
-                                throw;
-                            }
+                            Cmd.ExecuteNonQuery();
                         }
 
                         Trans.Commit();
