@@ -235,7 +235,7 @@ namespace Jalvavel.Interfaces.Tornetor.ProjectExport
                                                   .ThenBy(m => m.MatNam))
                     {
                         var str = ele.ComNam + "|" + ele.DwgNam + "|" + ele.CliCod + "|" + ele.CudNam + "|" + ele.ComFin + "|" + ele.PceSrc + "|" + ele.PrfNam + "|" + ele.MatNam + "|" +
-                                    ele.WgtTot.ToString("F", CultureInfo.InvariantCulture).Replace(",", ".");
+                                    ele.WgtTot.ToString("F", CultureInfo.InvariantCulture);
 
                         // Detail rows carry the part name, quantity and comment. Other rows leave
                         // these fields empty so the column count stays the same.
