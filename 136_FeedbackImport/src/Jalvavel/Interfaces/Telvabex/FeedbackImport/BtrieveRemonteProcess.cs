@@ -302,8 +302,8 @@ namespace Jalvavel.Interfaces.Telvabex.FeedbackImport
 
                     OnLog(LogEventType.Information, "Ajout des fiches dans la base de données...", "");
                     // ok stays false once any batch has failed to save.
-                    ok = FeedbackBulkCopy() && !saveFailed;
-                    saveFailed = !ok;
+                    saveFailed |= !FeedbackBulkCopy();
+                    ok = !saveFailed;
                     OnLog(LogEventType.Information, string.Format("Traitement terminé en {0}", (sw.Elapsed - ts).ToString()), "");
                     // Forces large batch datasets to be collected before the next batch is read.
                     GC.Collect();
