@@ -23,16 +23,12 @@ namespace NormeLin {
             // Any exception from func, including a null item or a null string field in an overload
             // below, is passed on to the caller, so the procedure never sees an empty or partial
             // table in place of the batch.
-            try {
-                List<SqlDataRecord> dataRecordList = new List<SqlDataRecord>();
-                foreach(T item in list) {
-                    SqlDataRecord record = func(item);
-                    dataRecordList.Add(record);
-                }
-                return dataRecordList;
-            } catch {
-                throw;
+            List<SqlDataRecord> dataRecordList = new List<SqlDataRecord>();
+            foreach(T item in list) {
+                SqlDataRecord record = func(item);
+                dataRecordList.Add(record);
             }
+            return dataRecordList;
         }
 
         /// <summary>
