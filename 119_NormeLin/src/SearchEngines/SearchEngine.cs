@@ -147,17 +147,17 @@ namespace NormeLin.SearchEngines
             if (ManageAddresses)
             {
                 if (!String.IsNullOrWhiteSpace(address1))
-                    valueList.Add(Uri.EscapeDataString(address1).Replace("%20", "+"));
+                    valueList.Add(EncodeQueryValue(address1));
 
                 if (!String.IsNullOrWhiteSpace(address2))
-                    valueList.Add(Uri.EscapeDataString(address2).Replace("%20", "+"));
+                    valueList.Add(EncodeQueryValue(address2));
             }
 
             if (!String.IsNullOrWhiteSpace(city))
-                valueList.Add(Uri.EscapeDataString(city).Replace("%20", "+"));
+                valueList.Add(EncodeQueryValue(city));
 
             if (!String.IsNullOrWhiteSpace(country))
-                valueList.Add(Uri.EscapeDataString(country).Replace("%20", "+"));
+                valueList.Add(EncodeQueryValue(country));
 
 
             // With no usable parts no URL is built at all, rather than a bare query with an empty
@@ -172,6 +172,14 @@ namespace NormeLin.SearchEngines
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// Escapes a query value, with spaces written as '+'.
+        /// </summary>
+        private static string EncodeQueryValue(string value)
+        {
+            return Uri.EscapeDataString(value).Replace("%20", "+");
         }
     }
 }
