@@ -174,11 +174,9 @@ namespace Jalvavel.Forms
 							}
 							catch (System.Net.Sockets.SocketException)
 							{
-								selectedIp = null;
 							}
 							catch (ArgumentException)
 							{
-								selectedIp = null;
 							}
 							if (selectedIp != null)
 							{
