@@ -96,8 +96,9 @@ namespace NormeLin.Base.Contact
 
                 tblResult = new Contact_Table(siqTable);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                Log.WriteLog(ex, "Contact_Factory.GetAll", "", false);
                 tblResult = null;
             }
 
@@ -128,8 +129,9 @@ namespace NormeLin.Base.Contact
 
                 tblResult = new Contact_Table(siqTable);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                Log.WriteLog(ex, "Contact_Factory.GetByCliId", "", false);
                 tblResult = null;
             }
 
@@ -187,8 +189,9 @@ namespace NormeLin.Base.Contact
 
                 tblResult = new Contact_Table(siqTable);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                Log.WriteLog(ex, "Contact_Factory.GetByCustomerId", "", false);
                 tblResult = null;
             }
 
@@ -232,8 +235,9 @@ namespace NormeLin.Base.Contact
 
                 tblResult = new Contact_Table(siqTable);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                Log.WriteLog(ex, "Contact_Factory.GetByComId", "", false);
                 tblResult = null;
             }
 
@@ -267,8 +271,9 @@ namespace NormeLin.Base.Contact
 
                 tblResult = new Contact_Table(siqTable);
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                Log.WriteLog(ex, "Contact_Factory.GetByIds", "", false);
                 tblResult = null;
             }
 
