@@ -159,6 +159,10 @@ public static partial class Contract_Factory
                 CMD += "    AND " + virtualFilter;
             }
         }
+        if (companyCount)
+        {
+            CMD += " GROUP BY CNT_ID, CNT_VER, CNT_REV, CNT_NAM, CNT_DES, CNT_VIR, CPY_CNT.ABR_NAM, CONTRACT.CNT_ID";
+        }
 
         return CMD;
     }
@@ -382,7 +386,7 @@ public static partial class Contract_Factory
         SP_DataTable data = null;
 
         cmd = @"SELECT  CONTRACT.* FROM CONTRACT";
-        cmd += " WHERE CNT_ID IN (SELECT TOP 50 CNT_ID FROM COMPONENT WHERE COM_ID IN ( SELECT item FROM @IDS )) AND CNT_REV=0 ORDER BY CNT_NAM";
+        cmd += " WHERE CNT_ID IN (SELECT CNT_ID FROM COMPONENT WHERE COM_ID IN ( SELECT item FROM @IDS )) AND CNT_REV=0 ORDER BY CNT_NAM";
         selectCommand = cnxObject.GetCommand(cmd);
         if (cnxObject is ConnectionMsSqlBase)
         {
@@ -597,6 +601,7 @@ public static partial class Contract_Factory
         else
         {
             sRequete += "SELECT DISTINCT PAR_TYP FROM #PART_LIST# (NOLOCK)" + Environment.NewLine;
+            sRequete += "WHERE 1=1" + Environment.NewLine;
         }
 
         if ((DWG_ID == -1) && (ASS_ID == -1))
@@ -718,6 +723,7 @@ public static partial class Contract_Factory
         else
         {
             sRequete += "SELECT DISTINCT PAR_TYP FROM #PART_LIST# (NOLOCK)" + Environment.NewLine;
+            sRequete += "WHERE 1=1" + Environment.NewLine;
         }
 
         if (FAS_ID != -1)
@@ -1041,7 +1047,7 @@ public static partial class Contract_Factory
             cmdText += " ON PART_INFO_EFFECTIVE.PCE_ID=PART.PCE_ID" + Environment.NewLine;
             cmdText += "LEFT JOIN TOOLING_STEP ON TOOLING_STEP.PCE_ID=PART.PCE_ID" + Environment.NewLine;
             cmdText += "LEFT JOIN TOOLING ON TOOLING.TLG_ID=TOOLING_STEP.TLG_ID" + Environment.NewLine;
-            cmdText += "WHERE PART.CNT_ID IN(" + string.Join("," ,idList) + ") AND TOOLING.CPY_ID=@CPY_ID" + Environment.NewLine;
+            cmdText += "WHERE PART.CNT_ID IN(" + (idList.Count > 0 ? string.Join(",", idList) : "NULL") + ") AND TOOLING.CPY_ID=@CPY_ID" + Environment.NewLine;
             cmdText += "GROUP BY PART_INFO_EFFECTIVE.EXT_DIA," + Tools.PartWeight.DbField("PART_INFO_EFFECTIVE", false);
 
             cmd = connection.GetCommand(cmdText);
