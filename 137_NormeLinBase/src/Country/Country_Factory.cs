@@ -113,14 +113,15 @@ namespace NormeLin.Base.Country
                 // and parameter list always go together.
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@CTY_ID", DbType.String, ctyId);
                 SP_DataTable dtDataTable = null;
-                // The adapter for the cities query overwrites the shared country adapter, so a
-                // later Save uses this command's adapter.
-                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dtDataTable);
+                // The adapter for the cities query is not kept, so the shared country adapter
+                // stays the one used by a later Save.
+                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dtDataTable);
                 return dtDataTable;
             }
-            catch
+            catch (Exception e)
             {
-                // Any error returns null with nothing logged, unlike GetByIds.
+                // Any error is logged and returns null, as in GetByIds.
+                Log.WriteLog(e);
                 return null;
             }
         }
