@@ -48,11 +48,9 @@ namespace NormeLin.Base.Customer
 			// newline so that concatenating the five columns gives one line per address part.
 			text = text + string.Format("case when NULLIF(MFT_VAL.MFT_VAL_ADR_1,'') is null then '' else MFT_VAL.MFT_VAL_ADR_1{0} end as Mft_Val_Adr_1,", Environment.NewLine);
 			text = text + string.Format("case when NULLIF(MFT_VAL.MFT_VAL_ADR_2,'') is null then '' else case when (MFT_VAL.MFT_VAL_ADR_1 is null OR MFT_VAL.MFT_VAL_ADR_1 = '') then MFT_VAL.MFT_VAL_ADR_2{0} else {0}+MFT_VAL.MFT_VAL_ADR_2 end end as Mft_Val_Adr_2,", Environment.NewLine);
-			// These "all earlier lines blank" tests need the earlier lines to be either all null
-			// or all empty, so a mix of null and '' takes the newline-prefixed branch.
-			text = text + string.Format("case when NULLIF(MFT_VAL.MFT_VAL_ADR_3,'') is null then '' else case when (MFT_VAL.MFT_VAL_ADR_1 is null AND MFT_VAL.MFT_VAL_ADR_2 is null) OR (MFT_VAL.MFT_VAL_ADR_1 = '' AND MFT_VAL.MFT_VAL_ADR_2 = '') then MFT_VAL.MFT_VAL_ADR_3{0} else {0}+MFT_VAL.MFT_VAL_ADR_3 end end as Mft_Val_Adr_3,", Environment.NewLine);
-			text = text + string.Format("case when NULLIF(MFT_VAL.MFT_VAL_ADR_4,'') is null then '' else case when (MFT_VAL.MFT_VAL_ADR_1 is null AND MFT_VAL.MFT_VAL_ADR_2 is null AND MFT_VAL.MFT_VAL_ADR_3 is null) OR (MFT_VAL.MFT_VAL_ADR_1 = '' AND MFT_VAL.MFT_VAL_ADR_2 = '' AND MFT_VAL.MFT_VAL_ADR_3 = '') then MFT_VAL.MFT_VAL_ADR_4{0} else {0}+MFT_VAL.MFT_VAL_ADR_4 end end as Mft_Val_Adr_4,", Environment.NewLine);
-			text = text + string.Format("case when NULLIF(MFT_VAL.MFT_VAL_ADR_5,'') is null then '' else case when (MFT_VAL.MFT_VAL_ADR_1 is null AND MFT_VAL.MFT_VAL_ADR_2 is null AND MFT_VAL.MFT_VAL_ADR_3 is null AND MFT_VAL.MFT_VAL_ADR_4 is null) OR (MFT_VAL.MFT_VAL_ADR_1 = '' AND MFT_VAL.MFT_VAL_ADR_2 = '' AND MFT_VAL.MFT_VAL_ADR_3 = '' AND MFT_VAL.MFT_VAL_ADR_4 = '') then MFT_VAL.MFT_VAL_ADR_5{0} else {0}+MFT_VAL.MFT_VAL_ADR_5 end end as Mft_Val_Adr_5,", Environment.NewLine);
+			text = text + string.Format("case when NULLIF(MFT_VAL.MFT_VAL_ADR_3,'') is null then '' else case when NULLIF(MFT_VAL.MFT_VAL_ADR_1,'') is null AND NULLIF(MFT_VAL.MFT_VAL_ADR_2,'') is null then MFT_VAL.MFT_VAL_ADR_3{0} else {0}+MFT_VAL.MFT_VAL_ADR_3 end end as Mft_Val_Adr_3,", Environment.NewLine);
+			text = text + string.Format("case when NULLIF(MFT_VAL.MFT_VAL_ADR_4,'') is null then '' else case when NULLIF(MFT_VAL.MFT_VAL_ADR_1,'') is null AND NULLIF(MFT_VAL.MFT_VAL_ADR_2,'') is null AND NULLIF(MFT_VAL.MFT_VAL_ADR_3,'') is null then MFT_VAL.MFT_VAL_ADR_4{0} else {0}+MFT_VAL.MFT_VAL_ADR_4 end end as Mft_Val_Adr_4,", Environment.NewLine);
+			text = text + string.Format("case when NULLIF(MFT_VAL.MFT_VAL_ADR_5,'') is null then '' else case when NULLIF(MFT_VAL.MFT_VAL_ADR_1,'') is null AND NULLIF(MFT_VAL.MFT_VAL_ADR_2,'') is null AND NULLIF(MFT_VAL.MFT_VAL_ADR_3,'') is null AND NULLIF(MFT_VAL.MFT_VAL_ADR_4,'') is null then MFT_VAL.MFT_VAL_ADR_5{0} else {0}+MFT_VAL.MFT_VAL_ADR_5 end end as Mft_Val_Adr_5,", Environment.NewLine);
 			text = text + "CLI_MFT_LNK.CLI_MFT_LNK_NUM Mft_Val_Num," + Environment.NewLine;
 			text = text + "CLI_MFT_LNK.CLI_MFT_LNK_LINK Mft_Val_Link" + Environment.NewLine;
 			text = text + "FROM [V_CLIENT_TRANSPORTEUR_V2] CLI" + Environment.NewLine;
@@ -73,8 +71,15 @@ namespace NormeLin.Base.Customer
 			SP_DataTable sp_DataTable = null;
 			Customer_Factory.qc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(text, ref sp_DataTable);
 			// CLI_ID is made the primary key so the table can be searched by id; a customer with
-			// several address links yields duplicate keys, which the DataTable rejects when the
-			// key is set.
+			// several address links keeps only its first row.
+			HashSet<object> cliIds = new HashSet<object>();
+			foreach (DataRow dataRow in sp_DataTable.Rows.Cast<DataRow>().ToList())
+			{
+				if (!cliIds.Add(dataRow["CLI_ID"]))
+				{
+					sp_DataTable.Rows.Remove(dataRow);
+				}
+			}
 			sp_DataTable.PrimaryKey = new DataColumn[]
 			{
 				sp_DataTable.Columns["CLI_ID"]
@@ -89,8 +94,7 @@ namespace NormeLin.Base.Customer
 		public static Customer_Table GetAllWithNestingInfo(int cpyId, MefArchiveStatusFilter archiveStatusFilter, List<MefStatusFilter> statusFilter, bool onlyStockError = false)
 		{
 			string text = string.Empty;
-			// The text declares @MTES but never sets @CpyId, which is referenced below; the
-			// command runs as built, with no parameters added.
+			// The text declares @MTES; @CpyId, referenced below, is passed as a parameter.
 			text = text + "DECLARE @MTES AS MODINTERNETTABLETYPE" + Environment.NewLine;
 			text += "SELECT";
 			text = text + Environment.NewLine + "COALESCE(MASTER_ASS.MEF_ASS_NUM, MEF.MEF_NUM, 'NON_RENSEIGNE') CLI_MEF_NUM";
@@ -100,13 +104,14 @@ namespace NormeLin.Base.Customer
 			text = text + Environment.NewLine + ",CLI.CLI_DES";
 			text = text + Environment.NewLine + ",CLI.CLI_LVL";
 			text = text + Environment.NewLine + ",CLI.CLI_COD_ERP_1 CLI_COD_ERP";
-			// A single -1 entry adds no status condition. The appended text is placed after the
-			// last SELECT column, before FROM, so it becomes part of that column expression.
+			// A single -1 entry adds no status condition. The condition text is collected here
+			// and appended to the WHERE clause at the end.
+			string mefFilter = string.Empty;
 			if (statusFilter.Count == 1 && (int)statusFilter[0] == -1)
 			{
 				if (archiveStatusFilter != MefArchiveStatusFilter.Null)
 				{
-					text += string.Format(" AND MEF.CPY_ID_MEF = {0} {1} ", cpyId, EnumHelper.NewMefStateConditionFromArchiveStatus(archiveStatusFilter));
+					mefFilter += string.Format(" AND MEF.CPY_ID_MEF = {0} {1} ", cpyId, EnumHelper.NewMefStateConditionFromArchiveStatus(archiveStatusFilter));
 				}
 			}
 			else if (statusFilter.Count >= 1 && (int)statusFilter[0] != -1)
@@ -118,7 +123,7 @@ namespace NormeLin.Base.Customer
 				{
 					bradavanStatus.Add((int)s);
 				});
-				text += string.Format(" AND MEF.CPY_ID_MEF = {0} AND MEF_STA IN ({1}) ", cpyId, string.Join(",", bradavanStatus));
+				mefFilter += string.Format(" AND MEF.CPY_ID_MEF = {0} AND MEF.MEF_STA IN ({1}) ", cpyId, string.Join(",", bradavanStatus));
 			}
 			text += Environment.NewLine;
 			text = text + "FROM [V_CLIENT_TRANSPORTEUR_V3] CLI" + Environment.NewLine;
@@ -129,7 +134,7 @@ namespace NormeLin.Base.Customer
 				text = text + "LEFT OUTER JOIN" + Environment.NewLine;
 				text = text + "(" + Environment.NewLine;
 				text = text + "	SELECT APP_NAM_OBJ, CPY_ID_MEF, CASE WHEN APP_NAM_OBJ = 'Customer' THEN APP_ID_OBJ ELSE CASE WHEN APP_ID_LNK = 0 THEN MEF_CREATED_BY END END APP_ID_OBJ, " + Environment.NewLine;
-				text = text + "	 APP_NAM_LNK, APP_ID_LNK, APP_NAM_MOD, APP_ID_MOD, APP_ID_MOD, MEF_NUM, MEF_STA, MEF_ID_POR" + Environment.NewLine;
+				text = text + "	 APP_NAM_LNK, APP_ID_LNK, APP_NAM_MOD, APP_ID_MOD, MEF_NUM, MEF_STA, MEF_ID_POR" + Environment.NewLine;
 				text = text + "	FROM" + Environment.NewLine;
 				text = text + "	(" + Environment.NewLine;
 				text = text + "		SELECT APP_NAM_OBJ, A.CPY_ID_MEF, CASE WHEN APP_NAM_MOD = 'MefEntry' THEN APP_ID_MOD END APP_ID_OBJ," + Environment.NewLine;
@@ -159,7 +164,7 @@ namespace NormeLin.Base.Customer
 			text = text + "LEFT OUTER JOIN" + Environment.NewLine;
 			text = text + "(" + Environment.NewLine;
 			text = text + "	SELECT APP_NAM_OBJ, CPY_ID_MEF, CASE WHEN APP_NAM_OBJ = 'Customer' THEN APP_ID_OBJ ELSE CASE WHEN APP_ID_LNK = 0 THEN MEF_CREATED_BY END END APP_ID_OBJ, " + Environment.NewLine;
-			text = text + "	 APP_NAM_LNK, APP_ID_LNK, APP_NAM_MOD, APP_ID_MOD, APP_ID_MOD, MEF_NUM, MEF_STA, MEF_ID_POR, MEF_ID" + Environment.NewLine;
+			text = text + "	 APP_NAM_LNK, APP_ID_LNK, APP_NAM_MOD, APP_ID_MOD, MEF_NUM, MEF_STA, MEF_ID_POR, MEF_ID" + Environment.NewLine;
 			text = text + "	FROM" + Environment.NewLine;
 			text = text + "	(" + Environment.NewLine;
 			text = text + "		SELECT APP_NAM_OBJ, A.CPY_ID_MEF, CASE WHEN APP_NAM_MOD = 'MefEntry' THEN APP_ID_MOD END APP_ID_OBJ," + Environment.NewLine;
@@ -193,10 +198,13 @@ namespace NormeLin.Base.Customer
 			text += Environment.NewLine;
 			text = text + "WHERE" + Environment.NewLine;
 			text = text + "1=1" + Environment.NewLine;
+			text = text + mefFilter + Environment.NewLine;
 			SP_DataTable normeLinTable = null;
 			// The adapter is not stored in qc, so Save afterwards uses the adapter left by an
 			// earlier loader.
-			ConnexionManager.PlmMain.GetSPTableEtDataAdapter(text, ref normeLinTable);
+			DbCommand cmd = ConnexionManager.PlmMain.GetCommand(text);
+			ConnexionManager.PlmMain.AddParameter(cmd, "@CpyId", DbType.Int32, cpyId);
+			ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
 			return new Customer_Table(normeLinTable);
 		}
 
