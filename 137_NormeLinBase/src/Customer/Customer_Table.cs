@@ -145,7 +145,7 @@ namespace NormeLin.Base.Customer {
                                 // values are read from the row keys such as CLI_ADD1. The
                                 // parameter names below must follow the placeholders, not the row
                                 // keys.
-                                requete += "CLI_ADDRESS1 = @CLI_ADDRESS1" + System.Environment.NewLine;
+                                requete += ",CLI_ADDRESS1 = @CLI_ADDRESS1" + System.Environment.NewLine;
                             }
                             if (row.Row.ContainProperty("CLI_ADD2"))
                             {
@@ -189,9 +189,9 @@ namespace NormeLin.Base.Customer {
                                 command.CommandText = requete;
                             }
 
-                            // @CLI_UID is added whenever the row holds a uid, in both branches
-                            // above.
-                            if (row[ECustomer.CLI_UID].IsNullOrDbNull() == false)
+                            // @CLI_UID is added whenever the row holds a uid and the command does
+                            // not already carry it.
+                            if (row[ECustomer.CLI_UID].IsNullOrDbNull() == false && command.Parameters.Contains("@CLI_UID") == false)
                             {
                                 ConnexionManager.PlmMain.AddIntParameter(command, "@CLI_UID", row[ECustomer.CLI_UID].ToInt32(0));
                             }
