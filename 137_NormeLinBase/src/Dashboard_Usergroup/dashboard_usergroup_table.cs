@@ -69,9 +69,10 @@ namespace NormeLin.Base.Dashboard_Usergroup
         }
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            // Fills a caller-supplied table instead of returning a new one, while still refreshing
-            // the shared adapter.
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(ed.azm(171020), ref re));
+            // Fills a caller-supplied table instead of returning a new one; its adapter is kept
+            // apart from the shared one.
+            System.Data.Common.DbDataAdapter daLocal = null;
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(ed.azm(171020), ref daLocal));
         }
 
         public static void DeleteAll()
