@@ -90,7 +90,8 @@ namespace NormeLin.Base.Delivery
                                 , DLV_DATE
                                 , DLV_CMT1
                                 , DLV_CMT2
-                                , DLV_CMT3);
+                                , DLV_CMT3
+                                , DLV_TOTAL_AMOUNT);
 
             base.CreateAllStandardColumn();
 
