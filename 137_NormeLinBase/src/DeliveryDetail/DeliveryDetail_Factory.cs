@@ -131,11 +131,11 @@ namespace NormeLin.Base.DeliveryDetail
 
                     if (dlvId != null)
                     {
-                        sCmd += "@dlvId";
+                        sCmd += "@dlvId, ";
                     }
                     else
                     {
-                        sCmd += " ";
+                        sCmd += "@dlvIds, ";
                     }
 
                     sCmd += "@date";
