@@ -158,8 +158,9 @@ namespace NormeLin.Base.DeliveryDetailProject
             }
             catch (Exception ex)
             {
-                // Errors are only logged, so a failed release is invisible to the caller.
+                // Errors are logged and then passed on to the caller.
                 Log.WriteLog(ex);
+                throw;
             }
         }
 
@@ -212,9 +213,10 @@ namespace NormeLin.Base.DeliveryDetailProject
             }
             catch (Exception ex)
             {
-                // Errors, including a connector other than SQL Server, are logged and swallowed,
-                // so the update may silently not happen.
+                // Errors, including a connector other than SQL Server, are logged and passed on
+                // to the caller.
                 Log.WriteLog(ex);
+                throw;
             }
         }
 	}
