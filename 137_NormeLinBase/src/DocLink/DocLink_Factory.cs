@@ -79,10 +79,10 @@ namespace NormeLin.Base.DocLink
             catch
             {
                 Debug.WriteLine("GetByIds " + sCmd);
+                throw;
             }
             
-            // Every failure ends here with a table built from null, so callers cannot tell an
-            // error from no links.
+            // Failures are rethrown above, so this is not reached.
             return new DocLink_Table(null);
         }
 
@@ -117,8 +117,7 @@ namespace NormeLin.Base.DocLink
                         db.AddIdListParameter(pCmd, new HashSet<int>(docIds), "@DlkDocNum");
                         break;
                     default:
-                        // Non SQL Server connections are rejected, but the catch below turns this
-                        // into an empty result.
+                        // Non SQL Server connections are rejected.
                         throw new ArgumentOutOfRangeException(@"Other database are not supported");
                 }
                 #endregion
@@ -132,6 +131,7 @@ namespace NormeLin.Base.DocLink
             catch
             {
                 Debug.WriteLine("GetByIds " + sCmd);
+                throw;
             }
             
             return new DocLink_Table(null);
@@ -170,6 +170,7 @@ namespace NormeLin.Base.DocLink
             catch
             {
                 Debug.WriteLine("GetByIds " + sCmd);
+                throw;
             }
 
             return new DocLink_Table(null);
@@ -232,9 +233,9 @@ namespace NormeLin.Base.DocLink
             catch
             {
                 Debug.WriteLine("DocLink.GetForEntity " + cmdText);
+                throw;
             }
-            // This overload returns null on failure, while the other readers return an
-            // empty-wrapped table, so callers must check for null.
+            // Failures are rethrown above, so this is not reached.
             return null;
         }
 
@@ -280,6 +281,7 @@ namespace NormeLin.Base.DocLink
             catch
             {
                 Debug.WriteLine("DocLink.GetByIdFileState " + sCmd);
+                throw;
             }
 
             return new DocLink_Table(null);
@@ -318,6 +320,7 @@ namespace NormeLin.Base.DocLink
             catch
             {
                 Debug.WriteLine("DocLink.GetByIdFileState " + sCmd);
+                throw;
             }
 
             return new DocLink_Table(null);
@@ -448,6 +451,7 @@ namespace NormeLin.Base.DocLink
             catch
             {
                 Debug.WriteLine("GetByElements " + sCmd);
+                throw;
             }
 
             return null;
@@ -595,8 +599,7 @@ namespace NormeLin.Base.DocLink
                 System.Data.Common.DbCommand pCmd = cnxObject.GetCommand(cmdText);
 
                 // Only a SQL Server connection can carry the two table-valued parameters. Any
-                // other connection throws, and the catch below turns that into a return of 0 with
-                // deletedDocNums null.
+                // other connection throws.
                 if (cnxObject is ConnectionMsSqlBase conn)
                 {
                     conn.AddIntIntListParameter(pCmd, "@DlkInputDocCpy", inputdocNumCpy);
@@ -626,6 +629,7 @@ namespace NormeLin.Base.DocLink
             catch
             {
                 Debug.WriteLine("DocLink.GetCommandToDlkLinksDelete " + cmdText);
+                throw;
             }
 
             deletedDocNums = null;
