@@ -571,7 +571,9 @@ namespace NormeLin.Base.Document
             string tempFilePath = null;
             if (string.IsNullOrWhiteSpace(outputDir))
             {
-                tempFilePath = Path.ChangeExtension(Path.GetTempFileName(), Path.GetExtension(dr.DOC_NAM_ORIG.ToString()));
+                string tempName = Path.GetTempFileName();
+                File.Delete(tempName);
+                tempFilePath = Path.ChangeExtension(tempName, Path.GetExtension(dr.DOC_NAM_ORIG.ToString()));
             }
             else
             {
@@ -642,7 +644,7 @@ namespace NormeLin.Base.Document
             commandAsString += ed.azm(229981) + Environment.NewLine;
             commandAsString += ed.azm(230372) + Environment.NewLine;
             commandAsString += ed.azm(230391) + column + ed.azm(230208) + Environment.NewLine;
-            dbCmd = ConnexionManager.Default.GetCommand(commandAsString);
+            dbCmd = ConnexionManager.PlmMain.GetCommand(commandAsString);
             ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref spTable);
             Document_Table documentTable = new Document_Table(spTable);
             // The first row of the count result is read directly. If that query returns no rows,
@@ -899,7 +901,7 @@ namespace NormeLin.Base.Document
             try
             {
                 int docNum = Convert.ToInt32(filterexp);
-                Document_Factory.LoadByCpyIdDocNum(tblDocument,cpyId, docNum);
+                Document_Factory.LoadByCpyIdDocNum(tblDocument,cpyId, docNum, cnxObject);
 
                 return docNum;
             }
