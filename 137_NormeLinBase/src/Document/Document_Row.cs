@@ -291,6 +291,9 @@ namespace NormeLin.Base.Document
 				// Loading with revert false and the default read mode takes the content from the
 				// management folder, not from the database.
 				this.LoadContentToMemory(false);
+				if ((IsDocLoaded == false)) {
+					return false;
+				}
 			}
 
 			// Ok si le contenu n'est pas null. Dans se cas on retourne false.
@@ -306,7 +309,7 @@ namespace NormeLin.Base.Document
 				// tail; the length check after the write trims it.
 				fileStream = new FileStream(file.FullName, FileMode.OpenOrCreate);
 			} else {
-				fileStream = new FileStream(file.FullName, FileMode.Create);
+				fileStream = new FileStream(file.FullName, FileMode.CreateNew);
 			}
 
 			// Try to write an array into the file and finally close the file.
