@@ -151,7 +151,6 @@ namespace NormeLin.Base.Document
 
       sql = "";
 
-      sql += "DECLARE @NEW_DOC_NUM INT" + Environment.NewLine;
       sql += "    SET NOCOUNT ON" + Environment.NewLine;
       // Takes the application lock for documents before numbering, so two inserts cannot pick the
       // same number.
@@ -208,9 +207,9 @@ namespace NormeLin.Base.Document
 
       dbCommand.CommandText = sql;
 
-        // A revision of 0 marks a new document, so its GUID is read back from the command instead
-        // of being sent.
-        if (row.ToSpRow<Document_Row>().DOC_REV.ToInt32(0) == 0) { dbCommand.Parameters["@DOC_GUID"].Direction = ParameterDirection.Output; }
+        // A revision of 0 marks a new document, so its GUID is sent and read back from the
+        // command.
+        if (row.ToSpRow<Document_Row>().DOC_REV.ToInt32(0) == 0) { dbCommand.Parameters["@DOC_GUID"].Direction = ParameterDirection.InputOutput; }
         //recuperation du DOC_NUM
         System.Data.SqlClient.SqlParameter p = (System.Data.SqlClient.SqlParameter)dbCommand.CreateParameter();
       // Output parameter bound to DOC_NUM, so the number chosen on the server is written back into
