@@ -281,8 +281,8 @@ namespace NormeLin.Base.Employee
         /// <summary>
         /// Rebuilds both list columns of the row. It reads the comma-separated ids, adds any ids in
         /// addedIdList, and looks up each name in lutTable by primary key. Ids that are unparsable,
-        /// duplicated or missing from lutTable are dropped. Output is sorted by id and joined with
-        /// ';'. For example, "7,3,7,x" with 3 and 7 present becomes ids "3;7" and names
+        /// duplicated or missing from lutTable are dropped. Output is sorted by id; ids are joined
+        /// with ',' and names with ';'. For example, "7,3,7,x" with 3 and 7 present becomes ids "3,7" and names
         /// "Name3;Name7". If no name is found, both columns are left untouched.
         /// </summary>
         public static void SetNamListForIdList(Employee_Row row, DataTable lutTable, string idListColumnName, string namListColumnName, string namColumnName, int[] addedIdList = null, bool initIdList = false)
@@ -340,7 +340,7 @@ namespace NormeLin.Base.Employee
                     coNameList += item.Value.Trim();
 
                     if (coIdList != string.Empty)
-                        coIdList += ";";
+                        coIdList += ",";
                     coIdList += item.Key.ToString();
                 }
 
@@ -442,7 +442,7 @@ namespace NormeLin.Base.Employee
                     query.AppendLine($"FROM [dbo].[{Employee.EMPLOYEE_TABLE}]");
                     // The DATEDIFF pair keeps mood rows whose day lies between @StartDate and
                     // @EndDate, both inclusive, ignoring the time of day.
-                    query.AppendLine($"LEFT JOIN [dbo].{EmpMood.EMPMOOD_TABLE} ON DATEDIFF(DAY, [Date], @StartDate) >= 0 AND DATEDIFF(DAY, [Date], @EndDate) <= 0");
+                    query.AppendLine($"LEFT JOIN [dbo].{EmpMood.EMPMOOD_TABLE} ON DATEDIFF(DAY, [Date], @StartDate) <= 0 AND DATEDIFF(DAY, [Date], @EndDate) >= 0");
                     query.AppendLine($" AND Mn_EmpId = [Emp_Id]");
                     query.AppendLine($" LEFT JOIN [dbo].{EmpMood_Item.EMPMOOD_ITEM_TABLE} ON EmpMood_Item.Mn_Id = [EmpMood].Mn_Id");
 
