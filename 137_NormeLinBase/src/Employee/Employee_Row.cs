@@ -717,6 +717,9 @@ namespace NormeLin.Base.Employee
             set
             {
                 _nbWorkingDays = value;
+                NotifyPropertyChanged("NbWorkingDays");
+                NotifyPropertyChanged("Rate");
+                NotifyPropertyChanged("Average_MOOD");
                 NotifyPropertyChanged("StarStyle");
                 NotifyPropertyChanged("MaximusTooltip");
             }
