@@ -260,7 +260,7 @@ namespace NormeLin.Base.Employee
                 {
                     // The extra time is split in proportion to each row's duration. With durations
                     // of 100 and 300 and 60 extra seconds, the rows get 15 and 45.
-                    emp.COM_EXTRA_DUR = emp.COM_DUR.ToDouble(0) / totalCompDur * extraSeconds;
+                    emp.COM_EXTRA_DUR = totalCompDur == 0 ? 0 : emp.COM_DUR.ToDouble(0) / totalCompDur * extraSeconds;
                 }
             }
         }
