@@ -382,7 +382,7 @@ namespace NormeLin.Base.EnumTable
             cmdText += Environment.NewLine;
             // The id set is passed as one list parameter and expanded on the server, so the text
             // does not grow with the number of ids.
-            cmdText += "where ((SELF_JOIN(?lenum_ids))not IS NULL) AND e.ENUM_ID in (SELECT Entry FROM SELF_JOIN(?lenum_ids))";
+            cmdText += "where ((SELF_JOIN(?lenum_ids)) IS NOT NULL) AND e.ENUM_ID in (SELECT Entry FROM SELF_JOIN(?lenum_ids))";
             cmdText += Environment.NewLine;
             cmdText += "and (e.ENUM_LICENSES IS NULL OR e.ENUM_LICENSES&?lic=0)";
             cmdText += Environment.NewLine;
@@ -416,9 +416,8 @@ namespace NormeLin.Base.EnumTable
         public static void DeleteAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            // The table name here differs from the one counted and described elsewhere, so each
-            // call targets its own named source.
-            cnxObject.DeleteAll("TAB_Enum");
+            // The table name here is the same as the one counted and described elsewhere.
+            cnxObject.DeleteAll("T_ENUM");
         }
 
         /// <summary>
