@@ -6,7 +6,7 @@ namespace NormeLin.Base.Enums
     {
         /// <summary>
         /// Returns a WHERE clause that starts with " WHERE ", so callers add it after a query that
-        /// has none; any other filter value gives a bare " WHERE ".
+        /// has none; any other filter value gives an empty string.
         /// </summary>
         public static string NewMefStateConditionFromArchiveStatus(this MefArchiveStatusFilter mefArchiveStateFilter)
         {
@@ -25,6 +25,10 @@ namespace NormeLin.Base.Enums
 
                 case MefArchiveStatusFilter.Archived:
                     mefState += " MEF.MEF_STA = " + 60 + " ";
+                    break;
+
+                default:
+                    mefState = string.Empty;
                     break;
             };
 
