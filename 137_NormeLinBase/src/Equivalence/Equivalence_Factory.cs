@@ -135,9 +135,10 @@ namespace NormeLin.Base.Equivalence
                             PRF_ID , PRF_ID_EQUIV
                             FROM [KNOWLEDGE_BASE].[MATERIAL_EQUIVALENCE]
                             WHERE com_id = @COM_ID ";
-                sql += @" AND CPY_ID = @CPY_ID ORDER BY PRI_EQU ACS ";
+                sql += @" AND CPY_ID = @CPY_ID ORDER BY EQU_PRI ASC ";
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sql);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@COM_ID", DbType.Int32, comid);
+                ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
                 SP_DataTable ds = null;
                 _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref ds);
                 Equivalence_Table result = new Equivalence_Table(ds);
@@ -251,9 +252,10 @@ namespace NormeLin.Base.Equivalence
                             PRF_ID , PRF_ID_EQUIV
                             FROM [KNOWLEDGE_BASE].[MATERIAL_EQUIVALENCE]
                             WHERE com_id = @COM_ID ";
-                sql += " AND CPY_ID = @CPY_ID ORDER BY PRI_EQU ASC";
+                sql += " AND CPY_ID = @CPY_ID ORDER BY EQU_PRI ASC";
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sql);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@COM_ID", DbType.Int32, comid);
+                ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
                 SP_DataTable ds = null;
                 _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref ds);
                 Equivalence_Table result = new Equivalence_Table(ds);
@@ -640,7 +642,7 @@ namespace NormeLin.Base.Equivalence
                 sql += ", SK_SHEET_STOCK.[KEY_DATE_LIV] as SS_LIV ";
                 sql += ", MAT_MATERIAU_PAR_PROFIL.[PRF_ID] as MP_PRF_ID";
                 sql += ", PRF.[PRF_DESIGNATION] as PRF_LIB ";
-                sql += ", PRFF.[PRFFAM_ID] as PRF_FAM_ID";
+                sql += ", PRFFAM.[PRFFAM_ID] as PRF_FAM_ID";
                 sql += ", PRFFAM.PRFFAM_LIBELLE as PRF_FAM_LIB ";
                 sql += " FROM [KNOWLEDGE_BASE].[MATERIALS] as MAT ";
                 sql += " JOIN KNOWLEDGE_BASE.MATCLA as MATNM ON MATNM.MATCLA_ID = MAT.MATCLA_ID_FI ";
@@ -658,7 +660,6 @@ namespace NormeLin.Base.Equivalence
                 sql += ", KNOWLEDGE_BASE.LINK_MATERIAL_COMPANY as LINK";
                 sql += ", KNOWLEDGE_BASE.LINK_PROFILE_COMPANY as LINKPRF";
                 sql += ", KNOWLEDGE_BASE.COMPANY as CPY ";
-                sql += ", KNOWLEDGE_BASE.MAT_STOCK_KEY as SK_STOCK ";
                 sql += ", KNOWLEDGE_BASE.MAT_SHEET_STOCK_KEY as SK_SHEET_STOCK ";
                 sql += ", KNOWLEDGE_BASE.MAT_FOURNISSEUR as FOU ";
                 sql += ",KNOWLEDGE_BASE.MAT_STOCK_KEY_PAR_COMPANY as MSKC ";
@@ -699,13 +700,13 @@ namespace NormeLin.Base.Equivalence
                 sql += "LEFT JOIN MEL.MASTERELEM_MATERIAUX as MELMAT ON MELMAT.MAT_ID = MAT.MAT_ID ";
                 sql += "LEFT JOIN MEL.MASTERELEM_PARAMETRES as MELPRM ON MELMAT.MEL_ID = MELPRM.MEL_ID ";
                 sql += "LEFT JOIN MEL.PARAMETRE as MELPRA ON MELPRA.PRM_ID = MELPRM.PRM_ID ";
-                sql += "INNER JOIN [KNOWLEDGE_BASE].MAT_STOCK_KEY as STOCK ON STOCK.MAT_ID = MAT.MAT_ID AND STOCK.CPY_ID = @CPY_ID";
+                sql += "INNER JOIN [KNOWLEDGE_BASE].MAT_STOCK_KEY as STOCK ON STOCK.MAT_ID = MAT.MAT_ID AND STOCK.CPY_ID = @CPY_ID ";
                 sql += "INNER JOIN KNOWLEDGE_BASE.MAT_MATERIAU_PAR_PROFIL as MP ON MP.MAT_ID = MAT.MAT_ID ";
                 sql += "INNER JOIN KNOWLEDGE_BASE.PROFILES as PRF ON PRF.PRF_ID = MP.PRF_ID ";
                 sql += "INNER JOIN KNOWLEDGE_BASE.LINK_MATERIAL_COMPANY as LINK ON LINK.MAT_ID = MAT.MAT_ID";
                 sql += " AND LINK.CPY_ID = @CPY_ID";
                 sql += " LEFT JOIN KNOWLEDGE_BASE.LINK_PROFILE_COMPANY as LINKPRF ON LINKPRF.PRF_ID = PRF.PRF_ID ";
-                sql += " AND LINKPRF.CPY_ID = @CPY_ID";
+                sql += " AND LINKPRF.CPY_ID = @CPY_ID ";
                 // on tiens compte des delai de livraison
                 sql += "INNER JOIN [KNOWLEDGE_BASE].MATERIAL_DELAY as DELAIS ON DELAIS.MAT_ID = MAT.MAT_ID AND DELAIS.MAT_STA_ID = 6 ";
                 sql += "AND DELAIS.MAT_DEL_ID = (SELECT MAX([MAT_DEL_ID]) FROM [KNOWLEDGE_BASE].MATERIAL_DELAY WHERE MATERIAL_DELAY.MAT_ID = MAT.MAT_ID AND MATERIAL_DELAY.MAT_STA_ID = 6) ";
@@ -768,7 +769,7 @@ namespace NormeLin.Base.Equivalence
         public static void CopieMaterialForCompany(int cpyIdSrc, int cpyIdDest)
         {
             DbCommand cmd;
-            string sql = @"KNOWLEDGE_BASE].[USP_COPY_CPY_MAT_EQUIV";
+            string sql = @"[KNOWLEDGE_BASE].[USP_COPY_CPY_MAT_EQUIV]";
             cmd = ConnexionManager.PlmMain.GetCommand(sql);
             cmd.CommandType = CommandType.StoredProcedure;
             ConnexionManager.PlmMain.AddParameter(cmd, "@SOURCE_CPY_ID", DbType.Int32, cpyIdSrc);
