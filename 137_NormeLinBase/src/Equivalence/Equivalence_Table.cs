@@ -272,7 +272,7 @@ namespace NormeLin.Base.Equivalence
                             }
 
                             /* Permet de retrouver tout les anciens profils à partir d'un nouveau profil */
-                            lignes = equivalenceProfileTable.SelectDataRows(Equivalence_Column._NOMENCLATURE_ID1 + "=" + prfId.ToString() + " AND " + Equivalence_Column._ID_DESTINATION + "=" + matId.ToString());
+                            lignes = equivalenceProfileTable.SelectDataRows(Equivalence_Column._ID_DESTINATION + "=" + prfId.ToString());
 
                             for (int i = 0; i < lignes.Length; i++)
                             {
