@@ -69,8 +69,8 @@ namespace NormeLin.Base.ExecutionClass
 		/// <returns>Table filtrée ou table null s'il y a une erreur</returns>
 		public static ExecutionClass_Table GetByNamAndCpyId( string EXC_CLS_NAM, int cpyId)
 		{		
-			// Any failure (connection, bad regular expression, command error) is swallowed, and
-			// the caller gets null instead of an exception.
+			// Any failure (connection, command error) is swallowed, and the caller gets null
+			// instead of an exception.
 			try
 			{
 				DbCommand cmd=null;
@@ -80,13 +80,12 @@ namespace NormeLin.Base.ExecutionClass
 				SP_DataTable sptbl=null;
 
 		
-				// The name goes through REGEXP, not equality, so it is read as a regular
-				// expression: "A.1" also matches "AB1". The results come sorted by the order
-				// column within the company.
+				// The name is compared by equality, so it is matched as plain text. The results
+				// come sorted by the order column within the company.
 				string sRequete=@"SELECT *
 							FROM plm.EXECUTION_CLASS 
 							WHERE CPY_ID = @CPY_ID 
-							AND (EXC_CLS_NAM REGEXP @EXC_CLS_NAM) 
+							AND (EXC_CLS_NAM = @EXC_CLS_NAM) 
 							ORDER BY CPY_ID, EXC_CLS_ORD;" + System.Environment.NewLine;
 
 		
