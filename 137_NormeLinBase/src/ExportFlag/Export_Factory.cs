@@ -57,6 +57,7 @@ namespace NormeLin.Base.ExportFlag
             SP_DataTable dt = null;
             sqlSelect += " SELECT DISTINCT TBL_NAME AS 'TABLES_TABLE_NAME' " + System.Environment.NewLine;
             sqlSelect += "FROM EXPORT_FLAG " + System.Environment.NewLine;
+            sqlSelect += " INNER JOIN TABLES ON XFG_TBL_NAME = TBL_NAME " + System.Environment.NewLine;
             // @ID_LIST is read as a table with an ID column, so the list is sent as one table
             // parameter rather than expanded into literals.
             sqlSelect += " where TBL_NAME = @CHR_ID and XFG_ROW_ID in (SELECT ID FROM @ID_LIST) " + System.Environment.NewLine;
