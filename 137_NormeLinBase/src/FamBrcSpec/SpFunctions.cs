@@ -197,17 +197,19 @@ namespace NormeLin.Base.FamBrcSpec
 			DbCommand command = ConnexionManager.PlmMain.GetCommand("Select Enum_VAL_NUM, ENUM_VAL_LIB from EnumVal	Where ENUM_ID = @ENUM_ID");
 			ConnexionManager.PlmMain.AddParameter(command, "@ENUM_ID", DbType.Int32, enumId);
 
-			DbDataReader reader = command.ExecuteReader();
-			if (reader.HasRows)
+			using (DbDataReader reader = command.ExecuteReader())
 			{
-				while (reader.Read())
+				if (reader.HasRows)
 				{
-					// A repeated Enum_VAL_NUM within one ENUM_ID makes Add throw, and the reader
-					// is then not closed.
-					dictEnums.Add(reader.GetInt32(0), reader.GetString(1));
+					while (reader.Read())
+					{
+						// A repeated Enum_VAL_NUM within one ENUM_ID makes Add throw, and the reader
+						// is then closed when the using block is left.
+						dictEnums.Add(reader.GetInt32(0), reader.GetString(1));
+					}
 				}
+				reader.Close();
 			}
-			reader.Close();
 			return dictEnums;
 		}
 
