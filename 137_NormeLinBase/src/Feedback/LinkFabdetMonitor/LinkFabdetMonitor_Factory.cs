@@ -6,7 +6,7 @@ namespace NormeLin.Base.Feedback.LinkFabdetMonitor
 {
     /// <summary>
     /// All lookups read from PlmMain, while the detailed query runs on Default; saving always goes
-    /// through PlmMain with the adapter from whichever lookup ran last.
+    /// through PlmMain with the adapter from whichever PlmMain lookup ran last.
     /// </summary>
     public static class LinkFabdetMonitor_Factory
     {
@@ -59,9 +59,9 @@ namespace NormeLin.Base.Feedback.LinkFabdetMonitor
             DbCommand cmd = ConnexionManager.Default.GetCommand(sCommand);
             ConnexionManager.Default.AddIntParameter(cmd, global::ed.azm(570832), lnkId);
             SP_DataTable dt = null;
-            // Replaces the shared adapter with one built for this joined query, so a Save that
-            // follows works from it.
-            m_oAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+            // Leaves the shared adapter untouched, so a Save that follows still works from the
+            // last PlmMain lookup.
+            ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
             return new LinkFabdetMonitor_Table(dt);
         }
         public static void DeleteAll()
@@ -73,7 +73,7 @@ namespace NormeLin.Base.Feedback.LinkFabdetMonitor
             return ConnexionManager.PlmMain.GetRowCount(global::ed.azm(580804));
         }
         /// <summary>
-        /// Needs one of the Get methods above to have run first, otherwise no adapter is set.
+        /// Needs one of the PlmMain Get methods above to have run first, otherwise no adapter is set.
         /// </summary>
         public static void Save(LinkFabdetMonitor_Table tblLinkFabdetMonitor)
         {
