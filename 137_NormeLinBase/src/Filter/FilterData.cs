@@ -178,7 +178,7 @@ namespace NormeLin.Base.Filter
             sql += "     (" + Environment.NewLine;
             // A carriage with no car_label is taken as attached and carries the label of its
             // carriage type instead.
-            sql += "        SELECT label, carriage_keynb, carriage_ident FROM carr JOIN [TABLES_CARTYPES]  ON carr.car_type = [TABLES_CARTYPES].car_typ_ident WHERE carr.car_label IS NULL" + Environment.NewLine;
+            sql += "        SELECT carr.car_type, label, carriage_keynb, carriage_ident FROM carr JOIN [TABLES_CARTYPES]  ON carr.car_type = [TABLES_CARTYPES].car_typ_ident WHERE carr.car_label IS NULL" + Environment.NewLine;
             sql += "     )" + Environment.NewLine;
             sql += "," + Environment.NewLine;
             sql += "plop AS" + Environment.NewLine;
@@ -194,7 +194,7 @@ namespace NormeLin.Base.Filter
             sql += "," + Environment.NewLine;
             sql += "carr_joined AS" + Environment.NewLine;
             sql += "     (" + Environment.NewLine;
-            sql += "        SELECT car_type, label, carriage_keynb, carriage_ident FROM plop JOIN carr_attached ON plop.dest = carr_attached.carriage_ident" + Environment.NewLine;
+            sql += "        SELECT source, car_type, label, carriage_keynb, carriage_ident FROM plop JOIN carr_attached ON plop.dest = carr_attached.carriage_ident" + Environment.NewLine;
             sql += "     )" + Environment.NewLine;
             sql += "SELECT Pkg.pkg_keynb as key_nb, frame, openside_sys, ral, car_coding, dimensions, upper_surface, packag_type, intermediate_individual_packaging,final_individual_packaging, probable_length," + Environment.NewLine;
             // The LEFT JOINs keep packages that have no attached carriage; their carriage columns
@@ -238,7 +238,11 @@ namespace NormeLin.Base.Filter
                 // Only transfers whose carriage and package belong to the company, or to company
                 // 0, are kept. Company 0 rows are therefore shared by every company.
                 sql += " tmp AS (SELECT sto_source, sto_dest FROM [TABLES_STORAGE_TRANSFERS] WHERE sto_dest IN (SELECT carriage_ident FROM[TABLES_CARRIAGES] WHERE car_company in ({0}, 0)) AND sto_source" + Environment.NewLine;
-                sql += "\t   IN (SELECT pkg_ident FROM[TABLES_PACKAGES] WHERE pkg_company in ({0}, 0)))" + Environment.NewLine;
+                sql += "\t   IN (SELECT pkg_ident FROM[TABLES_PACKAGES] WHERE pkg_company in ({0}, 0)))," + Environment.NewLine;
+            }
+            else
+            {
+                sql += " tmp AS (SELECT sto_source, sto_dest FROM [TABLES_STORAGE_TRANSFERS])," + Environment.NewLine;
             }
             // Packages flagged pkg_sys are tied to their carriage directly through the carriage
             // column. Other packages count only when a storage transfer links them to the
@@ -313,7 +317,7 @@ namespace NormeLin.Base.Filter
             sql += "     )" + Environment.NewLine;
             sql += ", tmp3 AS" + Environment.NewLine;
             sql += "     (" + Environment.NewLine;
-            sql += "        SELECT * FROM tmp JOIN [TABLES_DRAWINGS] ON ( reference = soc2743_dwg)" + Environment.NewLine;
+            sql += "        SELECT tmp.* FROM tmp JOIN [TABLES_DRAWINGS] ON ( reference = soc2743_dwg)" + Environment.NewLine;
             sql += "     )" + Environment.NewLine;
             sql += ", tmp4 AS" + Environment.NewLine;
             sql += "     (" + Environment.NewLine;
@@ -352,12 +356,12 @@ namespace NormeLin.Base.Filter
             sql += "            (SELECT" + Environment.NewLine;
             sql += "                jb2.job_keynb AS assembly_keynb," + Environment.NewLine;
             sql += "                jb2.job_label AS assembly_label," + Environment.NewLine;
-            sql += "                jb2.* FROM [TABLES_JOBS] AS jb2 WHERE job_type=" + (int)Job_type.Assembly + " AND job_delete='N')";
+            sql += "                jb2.* FROM [TABLES_JOBS] AS jb2 WHERE job_type=" + (int)Job_type.Assembly + " AND job_delete='N'";
             // The supplier filter is applied only for a positive company id.
             if (cpyId > 0)
                 sql += " AND job_supplier={0}";
 
-            sql += "," + Environment.NewLine;
+            sql += ")," + Environment.NewLine;
             sql += " r_supp AS (SELECT wrk_wrk, wrk_label FROM [TABLES_WORKSHOPS])" + Environment.NewLine;
             sql += ", r_work AS (SELECT * FROM [TABLES_JOBS] WHERE job_type = 18)" + Environment.NewLine;
             sql += ", site as (SELECT sit_ident, sit_label, wrk_wrk, site FROM [TABLES_SITES] JOIN r_supp ON r_supp.wrk_wrk = sit_company WHERE sit_delete = 'N')" + Environment.NewLine;
@@ -411,7 +415,7 @@ namespace NormeLin.Base.Filter
             
             sql += "SELECT"+ Environment.NewLine;
             sql += "sit_ident as site_keynb," + Environment.NewLine;
-	        sql += "*" + Environment.NewLine;
+	        sql += (cpyId > 0 ? "tmp.*" : "*") + Environment.NewLine;
             sql += " FROM tmp JOIN tmp2 ON tmp.sit_company = tmp2.job_company WHERE tmp2.job_type = " + (int)Job_type.Workstation + Environment.NewLine;
             // With a company id, sites owned by CompanyID.SP are added to the list, since UNION
             // also drops duplicate rows.
@@ -614,7 +618,7 @@ namespace NormeLin.Base.Filter
             string sql = "";
             sql += "WITH " + Environment.NewLine;
             sql += "tablesT AS(" + Environment.NewLine;
-            sql += "SELECT * FROM [TABLES_TRANSMITTALS] WHERE tsl_type = @type" + Environment.NewLine;
+            sql += "SELECT * FROM [TABLES_TRANSMITTALS]" + Environment.NewLine;
             // As with packages, the permission joins are added only for a positive company id.
             if (cpyId > 0 )
             {
@@ -626,6 +630,7 @@ namespace NormeLin.Base.Filter
                     "                                  WHERE ((ace_mod = 2 AND mbs_from IN (SELECT wug_usr FROM [SECURITY_USER_MEMBERSHIPS] WHERE wug_usr = mbs_from AND wug_wrk = {0})) OR(ace_mod = 1 AND mbs_from = @userId))" +
                     Environment.NewLine;
             }
+            sql += (cpyId > 0 ? " AND" : " WHERE") + " tsl_type = @type" + Environment.NewLine;
 
             sql += " )" + Environment.NewLine;
             // Every row is tagged with @keySpId as its company, whatever company the transmittal
@@ -699,7 +704,7 @@ namespace NormeLin.Base.Filter
                                     LEFT JOIN [SECURITY_WORKGROUPS] as w ON w.wkg_ident = mmbsp.wug_wrk
                                     LEFT JOIN [TABLES_PROJECTS] as p ON p.prj_project = w.wkg_ident
                     )
-                SELECT usr_label, prj_project, CASE WHEN employee_join_proj.dsg_designer IS NULL THEN TRUE ELSE FALSE END AS dsg_sys, * FROM employee_join_proj JOIN g_dsg ON employee_join_proj.prj_project = g_dsg.dsg_project WHERE employee_join_proj.wkg_special = FALSE
+                SELECT employee_join_proj.usr_label, prj_project, CASE WHEN g_dsg.dsg_designer IS NULL THEN TRUE ELSE FALSE END AS dsg_sys, su.* FROM employee_join_proj JOIN g_dsg ON employee_join_proj.prj_project = g_dsg.dsg_project JOIN [SECURITY_USERS] AS su ON su.usr_Ident = employee_join_proj.usr_Ident WHERE employee_join_proj.wkg_special = FALSE
                 UNION
                 SELECT usr_label, NULL, FALSE AS dsg_sys, * FROM [SECURITY_USERS]
                 ORDER BY usr_sys DESC;
