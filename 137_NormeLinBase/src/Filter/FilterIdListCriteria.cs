@@ -65,16 +65,20 @@ namespace NormeLin.Base.Filter
         public override void CopyFrom(FilterCriteria otherCriteria)
         {
             // The base copy runs first, so if the source is unchecked this instance clears its own
-            // values before the merge.
+            // values before the copy.
             base.CopyFrom(otherCriteria);
+            if (!ReferenceEquals(otherCriteria, this))
+            {
+                values.Clear();
+            }
             // The cast throws InvalidCastException if the other criteria is of a different kind.
             using (SortedSet<int>.Enumerator enumerator = ((FilterIdListCriteria)otherCriteria).Values.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
                     int value = enumerator.Current;
-                    // Values are merged, not replaced: existing entries that are absent from the
-                    // source are kept. SortedSet.Add already ignores duplicates.
+                    // Values are replaced: existing entries were cleared above, so only the
+                    // source entries remain. SortedSet.Add already ignores duplicates.
                     if (!Values.Contains(value))
                     {
                         Values.Add(value);
