@@ -112,9 +112,10 @@ namespace NormeLin.Base.Filter
             UseStartDate = periodCriteria.UseStartDate;
             UseEndDate = periodCriteria.UseEndDate;
             // The dates are copied after base.CopyFrom, so they overwrite any reset done when
-            // Check was turned off; PeriodType is not copied.
+            // Check was turned off.
             StartDate = periodCriteria.StartDate;
             EndDate = periodCriteria.EndDate;
+            PeriodType = periodCriteria.PeriodType;
         }
     }
 }
