@@ -129,7 +129,7 @@ namespace NormeLin.Base.Group_ForUsers
                 strQuery += "and    GROUP_DATA.GROUPD_ID = GROUP_FOR_USERS.GROUPD_ID " + Environment.NewLine;
                 strQuery += "and    USERS.CPY_ID = COMPANY.CPY_ID" + Environment.NewLine;
                 strQuery += "and    USERS.USR_ID = GROUP_FOR_USERS.USR_ID" + Environment.NewLine;
-                strQuery += "and    (@CPYID = '%' or COMPANY.CPY_ID = @CPYID)" + Environment.NewLine;
+                strQuery += "and    (@CPYID = 0 or COMPANY.CPY_ID = @CPYID)" + Environment.NewLine;
             }
 
             strQuery += " order by GROUP_DATA.GROUPD_NAM" + Environment.NewLine;
@@ -196,7 +196,7 @@ namespace NormeLin.Base.Group_ForUsers
                               "select distinct USR_FUNCTIONS ,TECH_USERS.CPY_ID from USERS,TECH_USERS where USERS.USR_ID = TECH_USERS.USR_ID and USERS.USR_ID = @IDUSER \r\n" +
                               ") \r\n" +
                               "" +
-                              "select GROUP_FOR_USERS.CPY_ID ," +
+                              "select distinct GROUP_FOR_USERS.CPY_ID ," +
                               "COMPANY.CPY_NAM " +
                               "from COMPANY,GROUP_FOR_USERS,GROUP_DATA,user_function \r\n" +
                               "where COMPANY.CPY_ID = user_function.CPY_ID " +
@@ -298,8 +298,8 @@ namespace NormeLin.Base.Group_ForUsers
                 req += "union" + Environment.NewLine;
                 req += "select distinct USR_FUNCTIONS ,TECH_USERS.CPY_ID from USERS,TECH_USERS where USERS.USR_ID = TECH_USERS.USR_ID and USERS.USR_ID = " + CurrentUser.ID + Environment.NewLine;
                 req += ")" + Environment.NewLine;
-                if (!CurrentCompany.Multi) req += "select (case  when (select 1 from user_function where USR_FUNCTIONS in (0,1) and CPY_ID = " + CurrentCompany.ID + ") > 0 then 1 else 0 end)";
-                else req += "select (case  when (select 1 from user_function where USR_FUNCTIONS in (0,1)) > 0 then 1 else 0 end)";
+                if (!CurrentCompany.Multi) req += "select (case  when (select count(*) from user_function where USR_FUNCTIONS in (0,1) and CPY_ID = " + CurrentCompany.ID + ") > 0 then 1 else 0 end)";
+                else req += "select (case  when (select count(*) from user_function where USR_FUNCTIONS in (0,1)) > 0 then 1 else 0 end)";
 
                 // A null or unconvertible result becomes -1 and gives false, as does anything
                 // other than 1.
