@@ -22,7 +22,7 @@ namespace NormeLin.Base.Group_ForUsers
 			sChampId = "";
 			CreateColumn();
 			// Composite key of group and user, so a user appears at most once per group.
-			CreateKey("GFU_Id_Group", "GFU_Id_User");
+			CreateKey("UGR_ID", "USR_ID");
 			// Marks these names as standard columns of the table description.
 			CreateStandardColumn("Id", "skf_InfoCpltQuestion", "EmailCC", "EmailCCI");
 		}
