@@ -51,8 +51,8 @@ namespace NormeLin.Base.Holidays
 			}
 			catch
 			{
-				// Any failure returns null instead of throwing, so callers must check for null.
-				tblHolidays = null;
+				// Any failure is passed on to the caller.
+				throw;
 			}
 			return tblHolidays;
 		}
@@ -79,8 +79,8 @@ namespace NormeLin.Base.Holidays
 			}
 			catch
 			{
-				// Any failure returns null instead of throwing.
-				tblHolidays = null;
+				// Any failure is passed on to the caller.
+				throw;
 			}
 			return tblHolidays;
 		}
@@ -108,8 +108,8 @@ namespace NormeLin.Base.Holidays
 			}
 			catch
 			{
-				// Any failure returns null instead of throwing.
-				tblHolidays = null;
+				// Any failure is passed on to the caller.
+				throw;
 			}
 			return tblHolidays;
 		}
@@ -173,7 +173,7 @@ namespace NormeLin.Base.Holidays
         /// </summary>
         public static Dictionary<int, HolidayIdDateName> YearsHolidaysById(int idSoc, int year)
         {
-            // GetByCPY_ID returns null on failure, and the next select is made on this result
+            // GetByCPY_ID throws on failure, so the next select is made on this result
             // without a check.
             var hTable = GetByCPY_ID(idSoc);
             var dict = new Dictionary<int, HolidayIdDateName>();
