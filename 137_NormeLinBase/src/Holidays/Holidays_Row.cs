@@ -230,10 +230,11 @@ namespace NormeLin.Base.Holidays
 				// as they are.
 				if (value.ToString() != Preview.ToString())
 				{
-					var newDate = Convert.ToDateTime(value);
-					this["HLD_YEAR"] = newDate.Year;
-					this["HLD_MON"] = newDate.Month;
-					this["HLD_DAY"] = newDate.Day;
+					var empty = value.IsNullOrDbNull() || value.ToString().Length == 0;
+					var newDate = empty ? DateTime.MinValue : Convert.ToDateTime(value);
+					this["HLD_YEAR"] = empty ? (object)DBNull.Value : newDate.Year;
+					this["HLD_MON"] = empty ? (object)DBNull.Value : newDate.Month;
+					this["HLD_DAY"] = empty ? (object)DBNull.Value : newDate.Day;
 					NotifyPropertyChanged("HLD_MON");
 					NotifyPropertyChanged("HLD_DAY");
 					NotifyPropertyChanged("HLD_YEAR");
@@ -446,9 +447,9 @@ namespace NormeLin.Base.Holidays
 
 					if (columnName == "HLD_YEAR")
 					{
-						// The year counts as present only when year, month and offset are all
+						// The year counts as present only when year and month are both
 						// filled in.
-						if (this["HLD_YEAR"].IsNullOrDbNull() == false && this["HLD_MON"].IsNullOrDbNull() == false && this["HLD_OFS"].IsNullOrDbNull() == false)
+						if (this["HLD_YEAR"].IsNullOrDbNull() == false && this["HLD_MON"].IsNullOrDbNull() == false)
 						{
 							return null;
 						}
@@ -457,7 +458,7 @@ namespace NormeLin.Base.Holidays
 
 					if (columnName == "HLD_MON")
 					{
-						if (this["HLD_YEAR"].IsNullOrDbNull() == false && this["HLD_MON"].IsNullOrDbNull() == false && this["HLD_OFS"].IsNullOrDbNull() == false)
+						if (this["HLD_MON"].IsNullOrDbNull() == false)
 						{
 							if (this["HLD_DAY"].IsNullOrDbNull() == false)
 							{
