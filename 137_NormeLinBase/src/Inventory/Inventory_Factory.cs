@@ -90,11 +90,11 @@ namespace NormeLin.Base.Inventory
                 // appends nothing and no tracking filter is added.
                 if (trackingIds != null && trackingIds.Count > 0)
                 {
-                    trackingArgument = "@TRACKING_IDS";
+                    trackingArgument = " AND I.TRK_ID IN (SELECT * FROM @TRACKING_IDS)";
                 }
 
-                // The tracking filter is appended directly after "@CPY_ID" with no joining SQL
-                // text around it. The inner joins drop any inventory row that lacks a matching
+                // The tracking filter is appended after "@CPY_ID" as an AND clause on I.TRK_ID.
+                // The inner joins drop any inventory row that lacks a matching
                 // company, tracking, reference, location, storage, pile, type or unit. Users come
                 // from a left join, so their names may be null.
                 string sqlStatement = @"
