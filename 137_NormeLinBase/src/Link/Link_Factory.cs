@@ -49,7 +49,7 @@ namespace NormeLin.Base.Link
             if (type == ValvoNia.Base.Enums.LinkType.ProjectExport && exludeProjectManager)
             {
                 plop += "AND\r\n";
-                plop += "s.[ECC_stp_Type] <> 14\r\n";
+                plop += "l.[ECC_lnk_file_Assembler] <> 14\r\n";
             }
 
             if (lnkListException != null)
