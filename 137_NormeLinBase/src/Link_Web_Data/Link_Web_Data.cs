@@ -52,7 +52,7 @@ namespace NormeLin.Base.Link_Web_Data
                     String sRet = (String)ConversionFunctions.ByteToString((Byte[])this["LWD_SEND"]);
                     if (string.IsNullOrEmpty(sRet) == false)
                     {
-                        if (sRet[0] == 167)
+                        if (sRet[0] == '1')
                             sRet = ConversionFunctions.ByteToString(ConversionFunctions.ByteUnzip(((Byte[])this["LWD_SEND"]).Skip(1).ToArray()));
                         return sRet;
                     }
@@ -84,7 +84,7 @@ namespace NormeLin.Base.Link_Web_Data
                     String sRet = (String)ConversionFunctions.ByteToString((Byte[])this["LWD_RESPONSE"]);
                     if (string.IsNullOrEmpty(sRet) == false)
                     {
-                        if (sRet[0] == 167)
+                        if (sRet[0] == '1')
                             sRet = ConversionFunctions.ByteToString(ConversionFunctions.ByteUnzip(((Byte[])this["LWD_RESPONSE"]).Skip(1).ToArray()));
                         return sRet;
                     }
@@ -124,7 +124,9 @@ namespace NormeLin.Base.Link_Web_Data
             get
             {
                 LinkWDataActionType action;
-                Enum.TryParse<LinkWDataActionType>(LWD_TYPE.ToString(), out action);
+                String code = LWD_TYPE.ToString();
+                if (Enum.TryParse<LinkWDataActionType>(code, out action) == false)
+                    action = Enum.GetValues(typeof(LinkWDataActionType)).Cast<LinkWDataActionType>().FirstOrDefault(t => t.ToString().Substring(0, 1) == code);
                 return action;
             }
             set
