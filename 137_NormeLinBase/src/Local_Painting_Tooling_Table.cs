@@ -47,7 +47,7 @@ Painting_Tooling
                 {
                     string sqlExec = "SELECT * FROM PAINTING_TOOLING" + Environment.NewLine;
                     sqlExec += "WHERE PNT_ID = @PNT_ID";
-                    sqlExec += " or PAINTING.COM_ID=@COM_ID";
+                    sqlExec += " AND PNT_ID IN (SELECT PAINTING.PNT_ID FROM PAINTING WHERE PAINTING.COM_ID=@COM_ID)";
                     sqlExec += " ORDER BY PNT_ID";
                     sqlExec += Environment.NewLine;
                     DbCommand command = ConnexionManager.PlmMain.GetCommand(sqlExec);
