@@ -400,9 +400,9 @@ namespace NormeLin.Base.Location
 
             if (cnxObject is ConnectionMsSqlBase sql)
             {
-                // Deletes from the LocationSterilizer table keyed by LOC_ID, not from Location;
+                // Deletes from the Location table keyed by LOC_ID;
                 // returns the count reported by DeleteByIds.
-                return sql.DeleteByIds("LocationSterilizer", "LOC_ID", locationIds.ToArray());
+                return sql.DeleteByIds("Location", "LOC_ID", locationIds.ToArray());
             }
             throw new ArgumentOutOfRangeException("Only MSSQL is implented");
         }
