@@ -86,8 +86,9 @@ namespace NormeLin.Base.Lock
             // loop.
             var l_LocKey = key.Clone(); // localisation des données de la clé si key est changé par le traitement
 
-            // Every exit from this loop is a return. Retry and any other unhandled answer start
-            // the whole check again, including re-reading the lock table.
+            // Every exit from this loop is a return. Retry, and any answer other than Cancel to
+            // the visualization prompt, start the whole check again, including re-reading the
+            // lock table.
             while (true)
             {
                 Lock_Table lockTable = null;
@@ -197,20 +198,21 @@ namespace NormeLin.Base.Lock
                 else
                     OnActionAsking(arg);
                 LockMessageResult res = arg.Result;
-                // None is treated as a refusal, as are Abort and Cancel. With no handler at all,
-                // OnActionAsking sets Cancel, so the call fails.
-                if (res == LockMessageResult.Abort || res == LockMessageResult.Cancel || res == LockMessageResult.None)
+                // Every answer other than Ignore or Retry is treated as a refusal, including None
+                // and an acknowledgement. With no handler at all, OnActionAsking sets Cancel, so
+                // the call fails.
+                if (res != LockMessageResult.Ignore && res != LockMessageResult.Retry)
                 {
                     //abort 
                     Lock_Factory.Save(lockTable, cnxObject);
                     return Verrou.ErrorLocked;
                 }
 
-                // Ignore places a read-only visualization lock. AddLock gets no connection here,
-                // so the connection GUID is taken from ConnexionManager.PlmMain.
+                // Ignore places a read-only visualization lock. AddLock gets the caller's
+                // connection, or ConnexionManager.PlmMain when none was passed.
                 if (res == LockMessageResult.Ignore)
                 {
-                    lockRow = AddLock(lockTable, tableName, programName, key, LockType.Visualization, machineId: machineId);
+                    lockRow = AddLock(lockTable, tableName, programName, key, LockType.Visualization, cnxObject, machineId);
 
                     lockTable.NewRow(lockRow);
                     Lock_Factory.Save(lockTable, cnxObject);
@@ -512,8 +514,7 @@ namespace NormeLin.Base.Lock
         public static bool CanDeletePhaseElement(Lock lockSet)
         {
             int lockId = -1;
-            // The existing lock supplies table and program. The id -1 is the value used to build
-            // the key on each pass.
+            // The existing lock supplies table, program, level and id.
             return CanDeletePhaseElement(Level.Unknown, null, lockSet, -1, out lockId);
         }
         #region overload with different order of parameters
@@ -896,6 +897,27 @@ namespace NormeLin.Base.Lock
                 programName = lockSet.Prg;
                 condkey = lockSet.Table;
                 type = lockSet.LockType;
+                id = Convert.ToInt32(lockSet.Key.Key1);
+                switch (condkey)
+                {
+                    case "CNT_CNTEXT":
+                        level = Level.ContractStructure;
+                        break;
+                    case "COM_COMEXT":
+                        level = Level.ComponentStructure;
+                        break;
+                    case "PHS_PHSEXT":
+                        level = Level.PhaseStructure;
+                        break;
+                    case "PCE_PCEEXT":
+                        level = Level.PieceStructure;
+                        break;
+                    case "TSK_TSKEXT":
+                        level = Level.Task;
+                        break;
+                    default:
+                        break;
+                }
             }
             else // l'enregistrement n'est pas déjà vérrouillé (pas de visuAction préalable) par exemple suppression ordonnée en même temps qu'une création
             {
