@@ -123,7 +123,16 @@ namespace NormeLin.Base.Lock
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + Key1.GetHashCode();
+                hash = hash * 31 + Key2.GetHashCode();
+                hash = hash * 31 + Key3.GetHashCode();
+                hash = hash * 31 + Key4.GetHashCode();
+                hash = hash * 31 + Key5.GetHashCode();
+                return hash;
+            }
         }
         /// <summary>
         /// Two keys are equal when all five parts match with ordinal string comparison, so case
