@@ -1454,9 +1454,9 @@ namespace NormeLin.Base.Lock
             sSQL = sSQL + "LEFT JOIN Piece PCE ON PCE.PCE_ID = Lock.LCK_PCE_ID   " + Environment.NewLine;
 
             // Selects locks whose joined contract, commitment, document, assembly and piece rows
-            // are all missing, so that no parent record remains for the lock. Each absent id
-            // becomes an empty string before the pieces are concatenated and compared with ''.
-            sSQL = sSQL + "WHERE ISNULL(CNT_ID,'')||ISNULL(COM_ID,'')||ISNULL(DWG_ID,'')||ISNULL(ASS_ID,'')||ISNULL(PCE_ID,'') = '' " + Environment.NewLine;
+            // are all missing, so that no parent record remains for the lock. Each joined id is
+            // tested for NULL.
+            sSQL = sSQL + "WHERE CNT_ID IS NULL AND COM_ID IS NULL AND DWG_ID IS NULL AND ASS_ID IS NULL AND PCE_ID IS NULL " + Environment.NewLine;
             sSQL = sSQL + ")" + Environment.NewLine;
             // Removes the list rows tied to type 5 locks whose recorded session id no longer
             // appears in sp_spid. The lock rows themselves are left in place by this statement.
