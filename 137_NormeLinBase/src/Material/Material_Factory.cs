@@ -83,7 +83,7 @@ namespace NormeLin.Base.Material
                 sCommande += "WHERE " + System.Environment.NewLine;
                 if (matIdList.Count > 0)
                 {
-                    sCommande += " MATERIAL.MAT_NAM IN" + System.Environment.NewLine;
+                    sCommande += " MATERIAL.MAT_ID IN" + System.Environment.NewLine;
                     sCommande += "  ( " + System.Environment.NewLine;
 
                     var bFirst = true;
@@ -92,7 +92,7 @@ namespace NormeLin.Base.Material
                         if (bFirst == false) {
                             sCommande += " , " + System.Environment.NewLine;
                         }
-                        sCommande += val.Trim();
+                        sCommande += int.TryParse(val.Trim(), out int matId) ? matId.ToString() : "-1";
                         bFirst = false;
                     }
                     sCommande += System.Environment.NewLine + " ) ";
@@ -418,7 +418,8 @@ namespace NormeLin.Base.Material
                         AND MATERIAL_COMPANY.COM_COM_ID = @COM_COM_ID".If(askForCompanyName));
                 }
 
-                strQuery += @"
+                strQuery += tryGetAsUniqueIdParam.HasValue ? @"
+                    AND MATERIAL_STATE = 0" : @"
                     WHERE MATERIAL_STATE = 0";
 
                 var requestCommand = cnxObject.GetCommand(strQuery);
