@@ -101,9 +101,9 @@ namespace NormeLin.Base.Material
 
                 foreach (Material_Row material in this)
                 {
-                    // Only a changed description on a row already marked Modified counts; new rows
+                    // Only a changed density on a row already marked Modified counts; new rows
                     // are skipped.
-                    if (IsFieldUpdate(material.DataRow, Material_Table.Description.Fields.MAT_DES))
+                    if (IsFieldUpdate(material.DataRow, Material_Table.Description.Fields.MAT_DENS))
                         if (material.State == DataRowState.Modified)
                         {
                             materialused = -1;
