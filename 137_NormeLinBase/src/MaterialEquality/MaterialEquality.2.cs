@@ -90,8 +90,8 @@ namespace NormeLin.Base.MaterialEquality
         public static List<MaterialEquality> ListFromTable(MaterialEquality_Table sourceTable)
         {
 
-            // Builds groups in a single pass over the rows. A row joins only the first group that
-            // shares an id with it, so two groups that a later row links stay separate.
+            // Builds groups in a single pass over the rows. A row joins the first group that
+            // shares an id with it, and any other group that the row links is merged into it.
             List<MaterialEquality> materialEqualityTableList = new List<MaterialEquality>();
             int mat1;
             int mat2;
@@ -119,6 +119,17 @@ namespace NormeLin.Base.MaterialEquality
                     if (!materialEqualityTableRow.BradavanMaterialId.Contains(mat2))
                     {
                         materialEqualityTableRow.BradavanMaterialId.Add(mat2);
+                    }
+                    foreach (MaterialEquality other in materialEqualityTableList.Where(me => me != materialEqualityTableRow && me.BradavanMaterialId.Any(m => m == mat1 || m == mat2)).ToList())
+                    {
+                        foreach (int id in other.BradavanMaterialId)
+                        {
+                            if (!materialEqualityTableRow.BradavanMaterialId.Contains(id))
+                            {
+                                materialEqualityTableRow.BradavanMaterialId.Add(id);
+                            }
+                        }
+                        materialEqualityTableList.Remove(other);
                     }
 
                 }
