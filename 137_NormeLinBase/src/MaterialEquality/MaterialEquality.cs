@@ -71,7 +71,7 @@ namespace NormeLin.Base.MaterialEquality
             // otherwise the method returns null.
             if (rows is object && rows.Length == 1)
             {
-                return rows[0]["MAT_ID"].ToInt32();
+                return (rows[0]["MAT_ID1"].ToInt32() == matId ? rows[0]["MAT_ID2"] : rows[0]["MAT_ID1"]).ToInt32();
             }
 
             return null;
