@@ -85,9 +85,10 @@ namespace NormeLin.Base.Material_Cod
                 wa = cnxObject.GetSPTableEtDataAdapter(command, ref normeLin);
                 return new Material_Cod_Table(normeLin);
             }
-            catch
+            catch (Exception ex)
             {
                 // Any failure gives null rather than an exception, so callers must check for null.
+                Log.WriteLog(ex, "", "", false);
                 return null;
             }
         }
@@ -331,9 +332,9 @@ LEFT JOIN MAT ON MAT.MAT_COD_ID = MAT_COD.MAT_COD_ID AND MAT_COD.CPY_ID = MAT.CP
         public static DbCommand GetCommandForMaterialCodesAndProfile(HashSet<NedInfo> bradavanNedInfos)
         {
             DbCommand command;
-            // The profile query already ends with a WHERE, so this text adds a second WHERE clause
-            // after it.
-            string query = GetQueryForProfile() + Environment.NewLine + "WHERE MAT_COD.CPY_ID = @196718";
+            // The profile query already ends with a WHERE, so this text adds a further condition
+            // to it.
+            string query = GetQueryForProfile() + Environment.NewLine + "AND mc.CPY_ID = @196718";
 
             command = ConnexionManager.PlmMain.GetCommand(query);
             ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntIntIntFloatListParameter(command, "@196422", bradavanNedInfos);
