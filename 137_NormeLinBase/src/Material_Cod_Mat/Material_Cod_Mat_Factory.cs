@@ -35,12 +35,12 @@ namespace NormeLin.Base.Material_Cod_Mat
 		{
 			try
 			{
-				var sql = "SELECT * FROM MATERIAL_COD_MAT" + System.Environment.NewLine;
+				var sql = "SELECT * FROM MATIERES_COD_MATIERES" + System.Environment.NewLine;
 				DbCommand cmd;
 				Material_Cod_Mat_Table retrievedTable;
 				SP_DataTable dt = null;
 				{
-					sql += "WHERE MAT_COD_ID IN (SELECT MAT_COD_ID FROM MATERIAL_COD_CPY WHERE MAT_COD_CPY.MAT_COD_ID = @MAT_COD_ID)" + System.Environment.NewLine;
+					sql += "WHERE MAT_COD_ID IN (SELECT MAT_COD_ID FROM MATERIAL_COD_CPY WHERE MATERIAL_COD_CPY.MAT_COD_ID = @MAT_COD_ID)" + System.Environment.NewLine;
 					sql += "AND MAT_ID IN (SELECT MAT_ID FROM MATERIAL_CPY WHERE MAT_ID = MATIERES_COD_MATIERES.MAT_ID)" + System.Environment.NewLine;
 					cmd = ConnexionManager.PlmMain.GetCommand(sql);
 					ConnexionManager.PlmMain.AddParameter(cmd, "@MAT_COD_ID", DbType.Int32, matCodId);
@@ -51,8 +51,9 @@ namespace NormeLin.Base.Material_Cod_Mat
 				}
 			}
 
-			catch
+			catch (Exception ex)
 			{
+				Log.WriteLog(ex);
 				return null;
 			}
 		}
