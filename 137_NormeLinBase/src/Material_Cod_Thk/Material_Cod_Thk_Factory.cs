@@ -2,6 +2,7 @@ using System.Data;
 using System;
 using System.Data.Common;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace NormeLin.Base.Material_Cod_Thk
@@ -46,8 +47,8 @@ namespace NormeLin.Base.Material_Cod_Thk
         public static Material_Cod_Thk_Table GetTblEmpty()
         {
             // The id -1 is passed to get no rows, only the table layout. That layout comes from
-            // material_cod_nom, not material_cod_thk.
-            return new Material_Cod_Thk_Table(ConnexionManager.PlmMain.GetSPById("mat_cod_id", "material_cod_nom", -1, ref wb));
+            // material_cod_thk.
+            return new Material_Cod_Thk_Table(ConnexionManager.PlmMain.GetSPById("material_cod_thk", "MCTH_ID", -1, ref wb));
         }
 
 
@@ -178,9 +179,9 @@ namespace NormeLin.Base.Material_Cod_Thk
                 Material_Cod_Thk_Table dtDest = null;
                 var dt = new SP_DataTable();
                 // Each thickness becomes a "(value)" row of a VALUES list built into the SQL text.
-                // An empty set gives "VALUES ()", which fails and returns null. A decimal comma
-                // from the culture splits values.
-                var thkLines = string.Join(", ", thicknesses.Select(thk => string.Format("({0})", thk)));
+                // An empty set gives "VALUES ()", which fails and returns null. Values are
+                // written with the invariant culture.
+                var thkLines = string.Join(", ", thicknesses.Select(thk => string.Format(CultureInfo.InvariantCulture, "({0})", thk)));
                 var query = @"SELECT [MCTH_ID]
       ,[MAT_COD_ID]
       ,[MCTH_THK]
