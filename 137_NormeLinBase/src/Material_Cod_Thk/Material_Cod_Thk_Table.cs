@@ -1,4 +1,5 @@
 using System.Data;
+using System.Globalization;
 
 namespace NormeLin.Base.Material_Cod_Thk
 {
@@ -30,11 +31,11 @@ namespace NormeLin.Base.Material_Cod_Thk
             // A match counts only when exactly one row fits. Zero or duplicate links both give
             // null. The thickness is formatted into the filter text, so it must print in a form
             // the DataTable expression parser reads as a number.
-            if (SelectDataRows($"MAT_COD_ID = {matCodId} AND MCTH_THK = {thickness}").Length == 1)
+            if (SelectDataRows($"MAT_COD_ID = {matCodId} AND MCTH_THK = {thickness.ToString(CultureInfo.InvariantCulture)}").Length == 1)
             {
                 // The same filter is run a second time here to fetch the row that was already
                 // counted above.
-                return SelectDataRows($"MAT_COD_ID = {matCodId} AND MCTH_THK = {thickness}")[0].ToSpRow<Material_Cod_Thk_Row>();
+                return SelectDataRows($"MAT_COD_ID = {matCodId} AND MCTH_THK = {thickness.ToString(CultureInfo.InvariantCulture)}")[0].ToSpRow<Material_Cod_Thk_Row>();
             }
             else
             {
@@ -115,9 +116,9 @@ namespace NormeLin.Base.Material_Cod_Thk
         /// <param name="thickness"></param>
         public void RemoveThickness(double thickness)
         {
-            // The thickness is formatted with the current culture. A culture that writes a decimal
-            // comma produces a filter that does not parse.
-            var bradavanDrMatThkToRemove = SelectDataRows("MCTH_THK=" + thickness.ToString());
+            // The thickness is formatted with the invariant culture, so the filter always reads
+            // it as a number.
+            var bradavanDrMatThkToRemove = SelectDataRows("MCTH_THK=" + thickness.ToString(CultureInfo.InvariantCulture));
             if (bradavanDrMatThkToRemove != null)
             {
                 foreach (var drMatThkToRemove in bradavanDrMatThkToRemove)
