@@ -47,7 +47,7 @@ namespace NormeLin.Base.Material_Cod_Typ
         {
             Material_Cod_Typ_Table result;
 
-            // Any failure, including a connection error, is swallowed without logging and turns
+            // Any failure, including a connection error, is logged and turns
             // into a null result; s4dAdapter keeps its previous value in that case.
             try
             {
@@ -63,8 +63,9 @@ namespace NormeLin.Base.Material_Cod_Typ
                 result = new Material_Cod_Typ_Table(dt);
 
             }
-            catch
+            catch (Exception e)
             {
+                Log.WriteLog(e);
                 result = null;
             }
 
@@ -94,8 +95,9 @@ namespace NormeLin.Base.Material_Cod_Typ
                 result = new Material_Cod_Typ_Table(dt);
 
             }
-            catch
+            catch (Exception e)
             {
+                Log.WriteLog(e);
                 result = null;
             }
 
