@@ -95,7 +95,7 @@ namespace NormeLin.Base.Material_StrictView
 
             try
             {
-                string strQuery = "SELECT ZSP_NAM, PRF_ID, RFU_LIC, FMO_DATV" + System.Environment.NewLine;
+                string strQuery = "SELECT TMFS.ZSP_NAM, TMFS.PRF_ID, TMFS.RFU_LIC, TMFS.FMO_DATV" + System.Environment.NewLine;
                 // Profile 0 and the profiles in P_QSEL_PROFILE() both get FMO_DATV 0, while other
                 // non-zero profiles get 1. When the rows are otherwise equal, UNION merges the
                 // first two branches.
@@ -121,7 +121,7 @@ namespace NormeLin.Base.Material_StrictView
                 strQuery = strQuery + "	LEFT JOIN T_PROFILE_PRF TPRF ON TPRF.PRF_ID = TMOS.PRF_ID" + System.Environment.NewLine;
                 strQuery = strQuery + "	LEFT JOIN T_RFULI_RFU YRFU ON YRFU.RFU_LIC = TMOS.RFU_LIC";
                 // Rows are ordered by profile, then name, then licence.
-                strQuery = strQuery + " ORDER BY PRF_ID, ZSP_NAM, RFU_LIC";
+                strQuery = strQuery + " ORDER BY TMFS.PRF_ID, TMFS.ZSP_NAM, TMFS.RFU_LIC";
 
                 cmd = ConnexionManager.PlmMain.GetCommand(strQuery);
                 // The adapter is replaced by the one built for this query, so Save writes through
