@@ -71,7 +71,8 @@ namespace NormeLin.Base.Matprofupd
 
             DbCommand cmd;
 
-            cmd = ConnexionManager.PlmMain.GetCommand(query);
+            cmd = ConnexionManager.PlmMain.GetCommand(query.Trim());
+            cmd.CommandType = CommandType.StoredProcedure;
 
             ConnexionManager.PlmMain.AddIntParameter(cmd, "CompanyId", key.CompanyId);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "EntityId", key.EntityId);
@@ -215,7 +216,7 @@ namespace NormeLin.Base.Matprofupd
             query += "INNER JOIN COMPANY ON CPY_OWNER = COMPANY.CPY_ID" + Environment.NewLine;
             // The id is an int, so concatenating it into the query cannot inject text.
             if (cpyId > 0)
-                query += " WHERE CPY_ID = " + cpyId.ToString() + System.Environment.NewLine;
+                query += " WHERE MATPROFUPD.CPY_ID = " + cpyId.ToString() + System.Environment.NewLine;
 
             query += "GROUP BY CPY_OWNER,CPY_DESIGNER,CPY_USED" + Environment.NewLine;
 
