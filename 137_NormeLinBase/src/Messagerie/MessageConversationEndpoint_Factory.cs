@@ -29,8 +29,7 @@ namespace NormeLin.Base.Messagerie
 
 
         /// <summary>
-        /// Returns every conversation/endpoint link, or null when the query fails for any reason,
-        /// since all exceptions are swallowed.
+        /// Returns every conversation/endpoint link; a failing query throws to the caller.
         /// </summary>
         public static MessageConversationEndpoint_Table GetAll()
         {
@@ -57,7 +56,7 @@ namespace NormeLin.Base.Messagerie
             }
             catch
             {
-                msgConversationEndPointTable = null;
+                throw;
             }
 
             return msgConversationEndPointTable;
@@ -84,14 +83,14 @@ namespace NormeLin.Base.Messagerie
                 // same MEP_ID column get distinct names. These names must match the ones given to
                 // AddParameter below.
                 cmdTxt.AppendFormat(@"Where " + MessageConversationEndpoint_Table.Description.Alias + @".{0} = @{0}{1}", MessageConversationEndpoint_Table.Description.Fields.MEP_ID, MessageConversationEndpoint_Table.Description.IdEndpointSuffixe.Producer).AppendLine();
-                cmdTxt.AppendFormat(@"And " + MessageConversationEndpoint_Table.Description.Alias + @".{0} = @{0}{1}", MessageConversationEndpoint_Table.Description.Fields.MEP_ID, MessageConversationEndpoint_Table.Description.IdEndpointSuffixe.Consumer).AppendLine();
+                cmdTxt.AppendFormat(@"And exists ( Select 1 From {2} MCEX Where MCEX.{3} = " + MessageConversationEndpoint_Table.Description.Alias + @".{3} And MCEX.{0} = @{0}{1} )", MessageConversationEndpoint_Table.Description.Fields.MEP_ID, MessageConversationEndpoint_Table.Description.IdEndpointSuffixe.Consumer, MessageConversationEndpoint_Table.Description.Name, MessageConversationEndpoint_Table.Description.Fields.MCN_ID).AppendLine();
 
                 // SQL gives AND precedence over OR, so the extra clauses read as (A and B) or (C
                 // and D), not as one chained condition.
                 if (isConversationGroup is false)
                 {
                     cmdTxt.AppendFormat(@"Or " + MessageConversationEndpoint_Table.Description.Alias + @".{0} = @{0}{1}", MessageConversationEndpoint_Table.Description.Fields.MEP_ID, MessageConversationEndpoint_Table.Description.IdEndpointSuffixe.Consumer).AppendLine();
-                    cmdTxt.AppendFormat(@"And " + MessageConversationEndpoint_Table.Description.Alias + @".{0} = @{0}{1}", MessageConversationEndpoint_Table.Description.Fields.MEP_ID, MessageConversationEndpoint_Table.Description.IdEndpointSuffixe.Producer);
+                    cmdTxt.AppendFormat(@"And exists ( Select 1 From {2} MCEX Where MCEX.{3} = " + MessageConversationEndpoint_Table.Description.Alias + @".{3} And MCEX.{0} = @{0}{1} )", MessageConversationEndpoint_Table.Description.Fields.MEP_ID, MessageConversationEndpoint_Table.Description.IdEndpointSuffixe.Producer, MessageConversationEndpoint_Table.Description.Name, MessageConversationEndpoint_Table.Description.Fields.MCN_ID);
                 }
                 else
                 {
