@@ -34,7 +34,7 @@ namespace NormeLin.Base.Messagerie
             // composite key below.
             this.nomTable = MessageConversationEndpoint_Table.Description.Name;
             this.CreateColumn(
-                MessageConversationEndpoint_Table.Description.Fields.MCN_ID
+                MessageConversationEndpoint_Table.Description.Fields.MGP_ID
              );
             // The key spans MCN_ID and MEP_ID together, so a pair must be unique while each value
             // alone may repeat.
