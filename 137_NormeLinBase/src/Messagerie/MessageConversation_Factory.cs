@@ -53,7 +53,7 @@ namespace NormeLin.Base.Messagerie
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
