@@ -53,8 +53,9 @@ namespace NormeLin.Base.Messagerie
                 // Builds "Insert into MESSAGE_CONVERSATION (MCN_ID) Values" followed on the next
                 // line by the parenthesised value list.
                 sbRequete.AppendFormat("Insert into {0} ({1}) Values", this.nomTable, sChampId).AppendLine();
-                sbRequete.AppendFormat("({0})", this.nomTable).AppendLine();
+                sbRequete.AppendFormat("(@{0})", sChampId).AppendLine();
                 cmd = ConnexionManager.PlmMain.GetCommand(sbRequete.ToString());
+                ConnexionManager.PlmMain.AddParameter(cmd, sChampId, row.Row[sChampId]);
             }
 
             return cmd;
