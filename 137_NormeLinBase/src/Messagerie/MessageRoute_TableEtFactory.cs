@@ -34,7 +34,7 @@ namespace NormeLin.Base.Messagerie
             nomTable = Description.Name;
 
 
-            base.CreateColumn(Description.Fields.MSG_ID);
+            base.CreateColumn(Description.Fields.MRE_DATE);
             // The composite key means one route row per message and endpoint pair; a duplicate
             // pair breaks the key.
             base.CreateKey(Description.Fields.MSG_ID, Description.Fields.MEP_ID);
@@ -63,7 +63,7 @@ namespace NormeLin.Base.Messagerie
         /// <summary>
         /// Get all message routes
         /// </summary>
-        /// <returns>The message route table, or null when loading failed</returns>
+        /// <returns>The message route table; a failing query throws to the caller</returns>
         public static MessageRoute_Table GetAll()
         {
             DbCommand cmd = null;
@@ -88,7 +88,7 @@ namespace NormeLin.Base.Messagerie
             }
             catch
             {
-                table = null;
+                throw;
             }
             return table;
         }
