@@ -76,6 +76,10 @@ namespace NormeLin.Base.Messagerie
             }
 
             var sqlQry = "SELECT * FROM WS_FeedBackConfig WHERE FbkParName IN(" + string.Join(", ", placeholders) + ") ";
+            if (wsIdFilter != -1)
+            {
+                sqlQry += "AND WsId = @wsId ";
+            }
 
             System.Data.Common.DbCommand cmd = cnxObject.GetCommand(sqlQry);
             for (var i = 0; i < paramNames.Length; i++)
