@@ -39,16 +39,16 @@ namespace NormeLin.Base.Messagerie
             // Left join, so workstations without camera configuration are still returned. For each
             // workstation, the subquery packs its WS_CncConfig rows (feedbackConfig, wsConfig,
             // wsModel) into one JSON array.
-            sqlQry += "LEFT JOIN (SELECT WsId, JSON_QUERY((SELECT feedbackConfig 'feedbackConfig', wsConfig 'wsConfig', wsModel 'wsModel' FROM WS_CncConfig THIS WHERE WS_CncConfig.WsId = THIS.WsId FOR JSON PATH)) 'FeedbackConfig' FROM WS_CncConfig) As Camera ON Camera.WsId = POSImgSt.WsId" + Environment.NewLine;
+            sqlQry += "LEFT JOIN (SELECT WsId, JSON_QUERY((SELECT feedbackConfig 'feedbackConfig', wsConfig 'wsConfig', wsModel 'wsModel' FROM WS_CncConfig THIS WHERE WS_CncConfig.WsId = THIS.WsId FOR JSON PATH)) 'FeedbackConfig' FROM (SELECT DISTINCT WsId FROM WS_CncConfig) WS_CncConfig) As Camera ON Camera.WsId = POSImgSt.WsId" + Environment.NewLine;
+
+            sqlQry += "WHERE POSImgSt.CpyId = @cpyId" + Environment.NewLine;
 
             if (getWSConfig)
             {
-                sqlQry += "WHERE POSImgSt.WsTypId > 0 AND POSImgSt.WsTypId <= 15" + Environment.NewLine;
+                sqlQry += "AND POSImgSt.WsTypId > 0 AND POSImgSt.WsTypId <= 15" + Environment.NewLine;
             }
 
-            sqlQry += "AND POSImgSt.CpyId = @cpyId" + Environment.NewLine;
-
-            if (getWSConfig)
+            if (empId != -1)
             {
                 sqlQry += "AND EmpId = @empId" + Environment.NewLine;
             }
@@ -76,7 +76,7 @@ namespace NormeLin.Base.Messagerie
                             bool condition = true;
                             if (pegaso)
                             {
-                                if (dtr["WsTypId"].ToInt32() != 0 || dtr["WsTypId"].ToInt32() != 4)
+                                if (dtr["WsTypId"].ToInt32() != 0 && dtr["WsTypId"].ToInt32() != 4)
                                 {
                                     condition = false;
                                 }
@@ -97,11 +97,11 @@ namespace NormeLin.Base.Messagerie
                                         continue;
                                     }
 
-                                    wsItem = new MessageWS_Item(wsId, wsName, wsTypId, wsType.Icon32.ToBitmap());
+                                    wsItem = new MessageWS_Item(wsId, wsName, cpyId, wsType.Icon32.ToBitmap());
                                 }
                                 else
                                 {
-                                    wsItem = new MessageWS_Item(wsId, wsName, wsTypId, null);
+                                    wsItem = new MessageWS_Item(wsId, wsName, cpyId, null);
                                 }
 
                                 if (getWSConfig)
