@@ -56,7 +56,7 @@ namespace NormeLin.Base.Messagerie
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
