@@ -101,7 +101,7 @@ namespace NormeLin.Base.Module
                 strSQLRequest = strSQLRequest + "" + CurrentCompany.ID + Environment.NewLine;
             }
             strSQLRequest = strSQLRequest + "" + Environment.NewLine;
-            strSQLRequest = strSQLRequest + "AND (Sp_Vue_Menu_NonAdmin_2.MOD_ID = " + CurrentCompany.ID + ")" + Environment.NewLine;
+            strSQLRequest = strSQLRequest + "AND (Sp_Vue_Menu_NonAdmin_2.MOD_ID IN (SELECT MOD_ID FROM SP_VUE_MODULE_UserGroup WHERE MOD_NAME = @MOD_NAME))" + Environment.NewLine;
             strSQLRequest = strSQLRequest + "" + Environment.NewLine;
             strSQLRequest = strSQLRequest + "" + Environment.NewLine;
             // Adds the forced startup function values, or "(0)" when none is forced.
@@ -272,9 +272,24 @@ namespace NormeLin.Base.Module
             SP_DataTable dtableAuto = GetMenuCategoryByUserGroupForStartup(null);
             if (dtableAuto != null)
             {
+                Dictionary<int, string> dicoName = new Dictionary<int, string>();
+                DbDataReader dr = drAllModule();
+                try
+                {
+                    while (dr.Read())
+                    {
+                        dicoName[Convert.ToInt32(dr["MOD_ID"])] = dr["MOD_NAME"].ToString();
+                    }
+                }
+                finally
+                {
+                    dr.Close();
+                    dr.Dispose();
+                }
                 for (int i = 0; i < dtableAuto.Rows.Count; i++)
                 {
-                    dicoLabel.Add(dtableAuto.Rows[i]["Sp_Module.MOD_ID"].ToInt32(), dtableAuto.Rows[i]["Sp_Module.MOD_NAME"].ToString());
+                    int idModule = dtableAuto.Rows[i]["MOD_ID"].ToInt32();
+                    dicoLabel.Add(idModule, dicoName.ContainsKey(idModule) ? dicoName[idModule] : string.Empty);
                 }
             }
             return dicoLabel;
