@@ -98,7 +98,7 @@ namespace NormeLin.Base.Nestbar_Type
             string sqlAsk = "";
             try
             {
-                sqlAsk += "SELECT NESTBAR_TYPE"+ System.Environment.NewLine;
+                sqlAsk += "SELECT BAR_TYP_ID, BAR_TYP_NAM" + System.Environment.NewLine;
                 sqlAsk += "FROM NESTBAR_TYPE" + System.Environment.NewLine;
                 sqlAsk += "WHERE BAR_TYP_ID IN @IdList" + System.Environment.NewLine;
 
