@@ -206,10 +206,10 @@ namespace NormeLin.Base.Operation
         public static DbDataReader GetReaderForOperationsPlan(DateTime startDate, DateTime endDate, int employeeId = -1, int projectId = -1
             , int contractId = -1)
         {
-            // cpyId, status and showCompany keep their defaults here. contractId is not passed to
-            // the query builder, yet it is still bound below when it is not -1.
+            // cpyId, status and showCompany keep their defaults here. contractId is passed to
+            // the query builder and bound below when it is not -1.
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(GetQueryForOperationsPlan(startDate, endDate,
-                                                                                            employeeId: employeeId, projectId: projectId));
+                                                                                            employeeId: employeeId, projectId: projectId, contractId: contractId));
 
             if (startDate != DateTime.MinValue && endDate != DateTime.MaxValue)
             {
