@@ -34,12 +34,14 @@ namespace NormeLin.Base.Operation
         if (this[dat.azm(80090)].ToInt32(0) != value.ToInt32(0))
         {
           // The scheduling-level lookup is done before the new value is stored. The plan level is
-          // copied only when the lookup returns a row; otherwise the previous level stays.
+          // copied when the lookup returns a row; otherwise it is cleared.
           var dtComLevel = Project_Factory.GetProjectsWithProductionSchedulingLevel(CurrentCompany.ID,
             value.ToInt32(0));
           this[dat.azm(80070)] = value;
           if (dtComLevel.Rows.Count > 0)
             COM_PLAN_MGT_LVL = dtComLevel.Rows[0][dat.azm(80116)];
+          else
+            COM_PLAN_MGT_LVL = DBNull.Value;
         }
       }
     }
@@ -440,8 +442,8 @@ namespace NormeLin.Base.Operation
       get
       {
         // Mirrors the workstation check above: once input is done, a null or 0 edited workstation
-        // is an error.
-        if (INPUT_DONE && (this.editWS_ID == null || this.editWS_ID.Value == 0))
+        // is an error when the field is mandatory.
+        if (INPUT_DONE && this.IsMandatoryField(dat.azm(81688)) && (this.editWS_ID == null || this.editWS_ID.Value == 0))
           return true;
         return false;
       }
