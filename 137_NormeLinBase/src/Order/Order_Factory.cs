@@ -109,7 +109,7 @@ namespace NormeLin.Base.Order
                 req += "LEFT OUTER JOIN COM_COMPANY C ON C.COM_ID = ORD.COM_ID_CUSTOMER" + Environment.NewLine;
                 // An order with no CPY_ID of its own is attributed through its customer company's
                 // CPY_ID.
-                req += "WHERE (ORD.CPY_ID IS NULL AND C.CPY_ID = @CPY_ID) OR (ORD.CPY_ID = @CPY_ID)" + Environment.NewLine;
+                req += "WHERE ((ORD.CPY_ID IS NULL AND C.CPY_ID = @CPY_ID) OR (ORD.CPY_ID = @CPY_ID))" + Environment.NewLine;
                 if (ordStatusFilter != OrderStatusFilter.None)
                 {
                     var ordStatus = ordStatusFilter.ToOrderStatusList();
@@ -142,7 +142,7 @@ namespace NormeLin.Base.Order
             {
                 string req = "SELECT ORD.*, CPY.CPY_NAME FROM ORD_ORDER ORD " + Environment.NewLine;
                 // This inner join repeats an order once for each detail line.
-                req += "INNER JOIN ODT_ORDER_DETAIL ODT ON ORD_ID = ORD.ORD_ID" + Environment.NewLine;
+                req += "INNER JOIN ODT_ORDER_DETAIL ODT ON ODT.ORD_ID = ORD.ORD_ID" + Environment.NewLine;
                 req += "LEFT OUTER JOIN COM_COMPANY C ON C.COM_ID = ORD.COM_ID_CUSTOMER" + Environment.NewLine;
                 req += "LEFT OUTER JOIN CPY_COMPANY CPY ON CPY.CPY_ID = ORD.CPY_ID" + Environment.NewLine;
                 req += "WHERE (C.CNT_ID = @CNT_ID OR ORD.CNT_ID = @CNT_ID)" + Environment.NewLine;
@@ -401,9 +401,9 @@ namespace NormeLin.Base.Order
                     string req = "";
                     if (withProgressPercentage)
                     {
-                        // The rest of this cast expression is in the next statement. Keep the two
+                        // The alias of this cast expression is in the next statement. Keep the two
                         // parts in step when editing.
-                        req += "select cast(ORD.ORD_ID ";
+                        req += "select cast(ORD.ORD_ID as int) ";
                     }
                     else
                     {
@@ -522,7 +522,7 @@ namespace NormeLin.Base.Order
                         condition += Environment.NewLine + "			and orders.ORD_AUTO_NUMBER = sub.str2";
                         condition += Environment.NewLine + "            and orders.CPY_ID = @CPY_ID";
                         //Nécessaire notament si l'order est importé via le excel lu par erp plm, sinon on a pas un ord_auto_number
-                        condition += Environment.NewLine + "         	or (sub.str2 is null and sub.str1 = orders.ord_NUMBER)" + Environment.NewLine;
+                        condition += Environment.NewLine + "         	or (sub.str2 is null and sub.str1 = orders.ord_NUMBER and orders.CPY_ID = @CPY_ID)" + Environment.NewLine;
                     }
                     else
                     {
@@ -672,7 +672,7 @@ namespace NormeLin.Base.Order
             if (cnxObject == null) { cnxObject = ConnexionManager.Default; }
             string req = $@"SELECT ORD.* FROM ORD_ORDER ORD
                 INNER JOIN ODT_ORDER_DETAIL ODT ON ODT.ORD_ID = ORD.ORD_ID
-                {(staIds.Count > 1 ? "INNER JOIN @staIds x ON x.str1 = ODT.STA_ID" : "")}
+                {(staIds.Count > 1 ? "INNER JOIN (Select traESB_S.control.value('.', 'int') as STA_ID From @staIds.nodes('/int') AS traESB_S(control)) x ON x.STA_ID = ODT.STA_ID WHERE 1 = 1" : "")}
                 {(staIds.Count == 1 ? "WHERE ODT.STA_ID = @StaId " : "")} 
                 and ORD.CPY_ID = @CpyId 
                 and ORD.ORD_START_DATE >= @startDate and ORD.ORD_START_DATE < @endDate
@@ -790,9 +790,9 @@ namespace NormeLin.Base.Order
                         cnxObject.AddIntParameter(cmd, "OrdApprovalStatus", 0);
                     }
                     cnxObject.AddDateTimeParameter(cmd, "OrdLastEditDate", DateTime.Now);
-                    // The editor defaults to the current company id. A parametered connection
+                    // The editor defaults to the current user id. A parametered connection
                     // replaces it with its user id, even when that is 0.
-                    int? lastPersonId = CurrentCompany.ID > 0 ? (int?)CurrentCompany.ID : (int?)null;
+                    int? lastPersonId = CurrentUser.ID > 0 ? (int?)CurrentUser.ID : (int?)null;
                     if (cnxObject is ParametredConnectionMsSql parametredCnx)
                     {
                         lastPersonId = parametredCnx.UsrId;
@@ -1179,8 +1179,8 @@ namespace NormeLin.Base.Order
             }
             if (spe)
             {
-                req += "cross apply (SELECT Spes.* FROM STA_STOCK Spes" + Environment.NewLine; //Avec spe
-                req += "           join ODT_ORDER_DETAIL SPE_ODT on SPE_ODT.SPE_ID = Spes.STA_ID" + Environment.NewLine;
+                req += "cross apply (SELECT Spes.* FROM SPE_SPECIFICATION Spes" + Environment.NewLine; //Avec spe
+                req += "           join ODT_ORDER_DETAIL SPE_ODT on SPE_ODT.SPE_ID = Spes.SPE_ID" + Environment.NewLine;
                 req += "           where SPE_ODT.ORD_ID = orders.ORD_ID" + Environment.NewLine;
                 req += "           for json auto" + Environment.NewLine;
                 req += "          ) Spes (SPE_DETAIL)" + Environment.NewLine;
