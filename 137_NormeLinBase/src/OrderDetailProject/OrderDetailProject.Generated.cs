@@ -255,9 +255,9 @@ namespace NormeLin.Base.OrderDetailProject
 			{
 				string command = "SELECT op.*" + Environment.NewLine;
 				command += "FROM [OrderDetailProject] AS op" + Environment.NewLine;
-				// This filters on ODP_ID even though the method name refers to order detail ids.
-				// The results match GetOrderDetailProjectsByIds.
-				command += "WHERE op.[ODP_ID] IN (@orderDetList)";
+				// This filters on ODT_ID, the order line id, as the method name says.
+				// The results match GetByOrderDetIds.
+				command += "WHERE op.[ODT_ID] IN (@orderDetList)";
 
 				System.Data.Common.DbCommand cmd = cnxObject.GetCommand(command);
 
