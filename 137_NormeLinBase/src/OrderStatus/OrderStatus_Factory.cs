@@ -67,9 +67,9 @@ namespace NormeLin.Base.OrderStatus
             {
                var myCommand = cnxObject.GetCommand(sReq);
 
-               // The id count is passed to the bulk function and the ids travel in the @Ids
-               // parameter; newest statuses come first, ties ordered by status.
-               sReq += $" WHERE [ORD_ID] IN (SELECT [FIRST_ID] FROM [udfBulkNVarcharInt32]({orderIds.Length}) ) " +
+               // The ids travel in the @Ids parameter passed to the bulk function; newest
+               // statuses come first, ties ordered by status.
+               sReq += $" WHERE [ORD_ID] IN (SELECT [FIRST_ID] FROM [udfBulkNVarcharInt32](@Ids) ) " +
                   $"ORDER BY [ORS_DATE] DESC, [ORS_STATUS]{Environment.NewLine}";
 
                // The command is rebuilt because the one made above still holds the query without
