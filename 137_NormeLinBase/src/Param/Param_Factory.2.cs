@@ -373,7 +373,7 @@ namespace NormeLin.Base.Param
                 {
                     ConnexionManager.PlmMain.AddParameter(dbCommand, "@PARAM_NAME", DbType.String, paramName);
                     DbDataReader dbDataReader = ConnexionManager.PlmMain.GetReader(dbCommand);
-                    result = dbDataReader.HasRows;
+                    result = dbDataReader.Read() && System.Convert.ToInt32(dbDataReader[0]) > 0;
                     dbDataReader.Close();
                 }
             }
