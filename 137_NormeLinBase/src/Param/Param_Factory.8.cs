@@ -24,8 +24,7 @@ namespace NormeLin.Base.Param
             if (Company.Company_Factory.GetAll(null).Count <= 1) return;
 
             string strReqTbl = azm(229727);
-            pComTbl = ConnexionManager.PlmMain.GetCommand(strReqTbl);
-
+            using (pComTbl = ConnexionManager.PlmMain.GetCommand(strReqTbl))
             using (DbDataReader dbReader = ConnexionManager.PlmMain.GetReader(pComTbl))
             {
                 while (dbReader.Read())
@@ -222,17 +221,17 @@ namespace NormeLin.Base.Param
                         string strTmp = this[azm(70439)].ToString();
                         string strFieldName = null;
                         string strFieldValue = null;
-                        // Columns are replaced in table order, so when one column name is the
-                        // start of another, the shorter name replaced first can cut into the
-                        // longer placeholder.
-                        for (int j = 0; j < base.DataRow.Table.Columns.Count; j++)
+                        // Columns are replaced longest name first, so a shorter name that is the
+                        // start of another cannot cut into the longer placeholder.
+                        DataColumn[] cols = ColumnsLongestFirst();
+                        for (int j = 0; j < cols.Length; j++)
                         {
-                            strFieldName = base.DataRow.Table.Columns[j].ColumnName;
+                            strFieldName = cols[j].ColumnName;
                             //valeur du champ
                             {
                                 // A DBNull field turns into an empty string here, so its
                                 // placeholder is removed rather than left in place.
-                                strFieldValue = base.DataRow[base.DataRow.Table.Columns[j]].ToString();
+                                strFieldValue = base.DataRow[cols[j]].ToString();
                                 //remplace par la valeur
                                 strTmp = strTmp.Replace(azm(70456) + strFieldName, strFieldValue);
                             }
@@ -260,12 +259,13 @@ namespace NormeLin.Base.Param
                         string strTmp = this[azm(70120)].ToString();
                         string strFieldName = null;
                         string strFieldValue = null;
-                        for (int j = 0; j < base.DataRow.Table.Columns.Count; j++)
+                        DataColumn[] cols = ColumnsLongestFirst();
+                        for (int j = 0; j < cols.Length; j++)
                         {
-                            strFieldName = base.DataRow.Table.Columns[j].ColumnName;
+                            strFieldName = cols[j].ColumnName;
                             //valeur du champ
                             {
-                                strFieldValue = base.DataRow[base.DataRow.Table.Columns[j]].ToString();
+                                strFieldValue = base.DataRow[cols[j]].ToString();
                                 //remplace par la valeur
                                 strTmp = strTmp.Replace(azm(70052) + strFieldName, strFieldValue);
                             }
@@ -283,6 +283,14 @@ namespace NormeLin.Base.Param
         public Param_Row(DataRow dtRow) : base(dtRow) { }
 
         public Param_Row(DataTable dt) : base(dt) { }
+
+        private DataColumn[] ColumnsLongestFirst()
+        {
+            DataColumn[] cols = new DataColumn[base.DataRow.Table.Columns.Count];
+            base.DataRow.Table.Columns.CopyTo(cols, 0);
+            Array.Sort(cols, (a, b) => b.ColumnName.Length.CompareTo(a.ColumnName.Length));
+            return cols;
+        }
 
         public override void SetDefaultValue()
         {
