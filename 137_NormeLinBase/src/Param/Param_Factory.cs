@@ -19,7 +19,7 @@ namespace NormeLin.Base.Param {
 		/// </sumary>
 		public static DbDataReader GetCategorie() {
 			// Returns each enabled category once.
-			var oCmd = ConnexionManager.PlmMain.GetCommand("SELECT DISTINCT Category FROM [PlmWorker].[dbo].[Param] WHERE Enable = True");
+			var oCmd = ConnexionManager.PlmMain.GetCommand("SELECT DISTINCT Category FROM [PlmWorker].[dbo].[Param] WHERE Enable = 1");
 
 			return ConnexionManager.PlmMain.GetReader(oCmd);
 		}
