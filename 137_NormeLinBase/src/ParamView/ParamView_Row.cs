@@ -901,7 +901,8 @@ namespace NormeLin.Base.ParamView
         {
             if (
                 e.PropertyName == "Val" ||
-                e.PropertyName == "NamEssence"
+                e.PropertyName == "NamEssence" ||
+                e.PropertyName == "Enabled"
             )
             {
                 // Any change to the parent's value can enable or disable this row, so it is
@@ -978,8 +979,8 @@ namespace NormeLin.Base.ParamView
 
             if (enabledOld != this.enabled)
             {
-                // Children listen to this row's PropertyChanged, but they re-evaluate only on
-                // "Val" and "NamEssence", not on "Enabled".
+                // Children listen to this row's PropertyChanged and re-evaluate on "Val",
+                // "NamEssence" and "Enabled".
                 OnPropertyChanged("Enabled");
             }
         }
