@@ -130,7 +130,7 @@ public class ParamView_Table : ValvoNia.Base.Collections.SortableBindingList<Par
     #endregion
     #region IDisposable Membres
     /// <summary>
-    /// Does not unhook the AfterCancel handler, so the shared table still holds a reference to this
+    /// Unhooks the AfterCancel handler, so the shared table no longer holds a reference to this
     /// view.
     /// </summary>
     public void Dispose()
@@ -139,6 +139,7 @@ public class ParamView_Table : ValvoNia.Base.Collections.SortableBindingList<Par
         {
             this.dataView.Dispose();
             this.dataView = null;
+            this.paramTable.AfterCancel -= new EventHandler(On_paramTable_AfterCancel);
             this.paramTable = null;
             this.cpyNam = null;
         }
