@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using ValvoNia.Base;
 using NormeLin;
 
@@ -63,9 +64,9 @@ namespace NormeLin.Base.PlateBizLen
 
         public PlateBizLen_Row[] FindBizLen(double length, double width)
         {
-            // Numbers go into the filter text through the current culture; under a culture with a
-            // comma decimal separator a value such as 2.5 makes an invalid expression.
-            DataRow[] rows = base.SelectDataRows(String.Format("[PLBL_LEN] = {0} AND [PLBL_WDT] = {1}", length, width));
+            // Numbers go into the filter text through the invariant culture so the decimal
+            // separator is always a point.
+            DataRow[] rows = base.SelectDataRows(String.Format(CultureInfo.InvariantCulture, "[PLBL_LEN] = {0} AND [PLBL_WDT] = {1}", length, width));
             if (rows.Length>0)
             {
                 return rows.ToSpRow<PlateBizLen_Row>();
@@ -76,10 +77,10 @@ namespace NormeLin.Base.PlateBizLen
         
         public PlateBizLen_Row FindBizLen(double length, double width, double? thickness)
 		{
-			string criteria = String.Format("[PLBL_LEN] = {0} AND [PLBL_WDT] = {1}", length, width);
+			string criteria = String.Format(CultureInfo.InvariantCulture, "[PLBL_LEN] = {0} AND [PLBL_WDT] = {1}", length, width);
 			if (thickness != null)
 			{
-				criteria += String.Format(" AND [PLBL_THK] = {0}", thickness.Value);
+				criteria += String.Format(CultureInfo.InvariantCulture, " AND [PLBL_THK] = {0}", thickness.Value);
 			}
 			else criteria += " AND [PLBL_THK] IS NULL";
 			DataRow[] rows = base.SelectDataRows(criteria);
@@ -116,7 +117,7 @@ namespace NormeLin.Base.PlateBizLen
         public void RemoveLength(double length)
         {
             // Removes every row with this length whatever its width or thickness.
-            DataRow[] rows = base.SelectDataRows("[PLBL_LEN] = " + length.ToString());
+            DataRow[] rows = base.SelectDataRows("[PLBL_LEN] = " + length.ToString(CultureInfo.InvariantCulture));
             if (rows!=null)
             {
                 foreach (DataRow row in rows)
@@ -129,7 +130,7 @@ namespace NormeLin.Base.PlateBizLen
         public void RemoveWidth(double width)
         {
             // Removes every row with this width whatever its length or thickness.
-            DataRow[] rows = base.SelectDataRows("[PLBL_WDT] = " + width.ToString());
+            DataRow[] rows = base.SelectDataRows("[PLBL_WDT] = " + width.ToString(CultureInfo.InvariantCulture));
             if (rows!=null)
             {
                 foreach (DataRow row in rows)
