@@ -565,13 +565,18 @@ namespace NormeLin.Base.PlateBizLen {
 
             if (Exclusion.ContainsKey(combo))
             {
+                bool hadThicknesses = Exclusion[combo].Count > 0;
                 foreach (var thickness in thicknesses)
                 {
                     Exclusion[combo].Remove(thickness);
                     // Lifting an exclusion is announced as ThicknessAdded, one event per listed
                     // thickness, even if it was not in the set. If the set becomes empty, the
-                    // combination counts as wholly excluded again.
+                    // exclusion entry is dropped so the combination is no longer excluded.
                     OnThicknessAdded(this, length, width, thickness);
+                }
+                if (hadThicknesses && Exclusion[combo].Count == 0)
+                {
+                    Exclusion.Remove(combo);
                 }
             }
         }
