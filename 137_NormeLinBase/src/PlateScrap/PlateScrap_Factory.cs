@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.Common;
 using ValvoNia.Base;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Base.PlateScrap
@@ -13,9 +14,22 @@ namespace NormeLin.Base.PlateScrap
     public static class PlateScrap_Factory
     {
         /// <summary>
-        /// Shared by every read method, so Save uses whichever adapter was filled last.
+        /// Adapter filled last, used by Save for a table that no read method returned.
         /// </summary>
         static DbDataAdapter adapter;
+
+        static readonly ConditionalWeakTable<PlateScrap_Table, DbDataAdapter> adapters = new ConditionalWeakTable<PlateScrap_Table, DbDataAdapter>();
+
+        private static PlateScrap_Table Track(PlateScrap_Table table, DbDataAdapter tableAdapter)
+        {
+            adapter = tableAdapter;
+            if (table != null && tableAdapter != null)
+            {
+                adapters.Remove(table);
+                adapters.Add(table, tableAdapter);
+            }
+            return table;
+        }
 
         #region Méthodes
 
@@ -29,7 +43,9 @@ namespace NormeLin.Base.PlateScrap
         /// </returns>
         public static PlateScrap_Table GetAll()
         {
-            return new PlateScrap_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(199487), ref adapter));
+            DbDataAdapter tableAdapter = null;
+            PlateScrap_Table table = new PlateScrap_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(199487), ref tableAdapter));
+            return Track(table, tableAdapter);
         }
 
         #endregion
@@ -45,7 +61,9 @@ namespace NormeLin.Base.PlateScrap
             }
             // Any missing connection falls back to the default one, and the shared adapter is
             // replaced.
-            return new PlateScrap_Table(cnxObject.GetSPById(ed.azm(199443), ed.azm(205564), iIdPlateScrap, ref adapter, ""));
+            DbDataAdapter tableAdapter = null;
+            PlateScrap_Table table = new PlateScrap_Table(cnxObject.GetSPById(ed.azm(199443), ed.azm(205564), iIdPlateScrap, ref tableAdapter, ""));
+            return Track(table, tableAdapter);
         }
 
         #endregion
@@ -69,8 +87,8 @@ namespace NormeLin.Base.PlateScrap
                 comm = cnxObject.GetCommand(requete);
                 // The company id is passed as an Int32 parameter.
                 cnxObject.AddParameter(comm, ed.azm(212648), DbType.Int32, cpyId);
-                adapter = cnxObject.GetSPTableEtDataAdapter(comm, ref dt);
-                plateScrapTable = new PlateScrap_Table(dt);
+                DbDataAdapter tableAdapter = cnxObject.GetSPTableEtDataAdapter(comm, ref dt);
+                plateScrapTable = Track(new PlateScrap_Table(dt), tableAdapter);
             }catch (Exception)
             {
                 plateScrapTable = null;
@@ -92,7 +110,12 @@ namespace NormeLin.Base.PlateScrap
         public static void Save(PlateScrap_Table tblPlateScrap)
         {
            
-            ConnexionManager.PlmMain.SaveTable(adapter, tblPlateScrap);
+            DbDataAdapter tableAdapter;
+            if (tblPlateScrap == null || !adapters.TryGetValue(tblPlateScrap, out tableAdapter))
+            {
+                tableAdapter = adapter;
+            }
+            ConnexionManager.PlmMain.SaveTable(tableAdapter, tblPlateScrap);
         }
 
         /// <summary>
