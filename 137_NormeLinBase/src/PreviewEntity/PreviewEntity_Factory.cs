@@ -33,9 +33,8 @@ public static class PreviewEntity_Factory
 
     public static bool InsertBitmap(string preGuid, int preId, PreviewEntityType preTyp, Bitmap bmp)
     {
-        // The insert only runs when the delete removed at least one row, so a record with no
-        // stored image yet is not inserted and false is returned.
-        if (DeleteBitmap(preGuid, preId, preTyp))
+        // Any image already stored for the record is removed first, then the new one is inserted.
+        DeleteBitmap(preGuid, preId, preTyp);
         {
             var compressedbmp = bmp;
             byte[] bts = null;
@@ -59,8 +58,6 @@ public static class PreviewEntity_Factory
             // True only if the database reports at least one affected row.
             return Sqlinsert.ExecuteNonQuery() > 0;
         }
-
-        return false;
     }
 
 
@@ -77,8 +74,7 @@ public static class PreviewEntity_Factory
         ConnexionManager.PlmMain.AddParameter(Sqldelete, "@pre_typ", DbType.Int32, (int)preTyp);
         ConnexionManager.PlmMain.AddParameter(Sqldelete, "@pre_guid", DbType.String, preGuid);
         ConnexionManager.PlmMain.AddParameter(Sqldelete, "@pre_id", DbType.Int32, preId);
-        // Returns false when no row matched the guid, id and type triple; callers treat that the
-        // same as a failure.
+        // Returns false when no row matched the guid, id and type triple.
         return Sqldelete.ExecuteNonQuery() > 0;
     }
 
