@@ -27,25 +27,21 @@ namespace NormeLin.Base.PriceEnquiryDetail
         public static PriceEnquiryDetail_Table GetAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            // The procedure is named for PRICE_ENQUIRY, yet its rows are wrapped as detail rows,
-            // so its columns must match the detail table's layout.
-            var tbl = new PriceEnquiryDetail_Table(cnxObject.GetSPAll("API_GET_PRICE_ENQUIRY_ALL", ref _da));
+            var tbl = new PriceEnquiryDetail_Table(cnxObject.GetSPAll("PRICE_ENQUIRY_DETAIL", ref _da));
             return tbl;
         }
 
         public static PriceEnquiryDetail_Table GetById(int idPriceEnquiryDetail, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            // The output parameter is named for the enquiry table, not the detail table. It has to
-            // match the procedure's declared name exactly.
-            var tbl = new PriceEnquiryDetail_Table(cnxObject.GetSPById("API_GET_PRICE_ENQUIRY_BY_ID", "@out_tbl_PRICE_ENQUIRY", idPriceEnquiryDetail, ref _da));
+            var tbl = new PriceEnquiryDetail_Table(cnxObject.GetSPById("PRICE_ENQUIRY_DETAIL", "PEND_ID", idPriceEnquiryDetail, ref _da));
             return tbl;
         }
 
         public static PriceEnquiryDetail_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            var tbl = new PriceEnquiryDetail_Table(cnxObject.GetEmptyDataTable("PRICE_ENQUIRY", ref _da));
+            var tbl = new PriceEnquiryDetail_Table(cnxObject.GetEmptyDataTable("PRICE_ENQUIRY_DETAIL", ref _da));
             return tbl;
         }
 
@@ -149,9 +145,9 @@ namespace NormeLin.Base.PriceEnquiryDetail
                     return tbl;
                 }
             }
-            catch
+            catch (Exception e)
             {
-                // ignored
+                Log.WriteLog(e);
             }
 
             return null;
@@ -215,15 +211,15 @@ namespace NormeLin.Base.PriceEnquiryDetail
         public static void DeleteAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            // This wipes the PRICE_ENQUIRY table named here, not PRICE_ENQUIRY_DETAIL.
-            cnxObject.DeleteAll("PRICE_ENQUIRY");
+            // This wipes the PRICE_ENQUIRY_DETAIL table named here.
+            cnxObject.DeleteAll("PRICE_ENQUIRY_DETAIL");
         }
 
         public static int NbEnregistrement(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            // The count is taken from PRICE_ENQUIRY, not from the detail table.
-            return cnxObject.GetRowCount("PRICE_ENQUIRY");
+            // The count is taken from the detail table.
+            return cnxObject.GetRowCount("PRICE_ENQUIRY_DETAIL");
         }
 
         #endregion
@@ -371,12 +367,13 @@ namespace NormeLin.Base.PriceEnquiryDetail
                     return cnxObject.ExecDbCommandNonQuery(cmd);
                 }
 
-                // -1 covers null or empty input, an unsupported connection and any failure, all
-                // without logging. It does not mean zero rows.
+                // -1 covers null or empty input, an unsupported connection and any failure; failures
+                // are logged. It does not mean zero rows.
                 return -1;
             }
-            catch
+            catch (Exception e)
             {
+                Log.WriteLog(e);
                 return -1;
             }
         }
