@@ -429,6 +429,12 @@ namespace NormeLin.Base.Product
             query = query + "  LEFT JOIN ASSEMBLY ON ASM_ID=@idAssembly" + Environment.NewLine;
             query = query + "  WHERE DWG_ID = @idDrawing" + Environment.NewLine;
             query = query + "END" + Environment.NewLine;
+            query = query + "SELECT PRJ_NOM AS [Name], @idProject AS id, DRAWING.DWG_NAME AS dname, @idDrawing AS drwid," + Environment.NewLine;
+            query = query + "       ASSEMBLY.ASM_NAME AS adname, @idAssembly AS adid" + Environment.NewLine;
+            query = query + "  FROM PROJECT" + Environment.NewLine;
+            query = query + "  LEFT JOIN DRAWING ON DRAWING.DWG_ID=@idDrawing" + Environment.NewLine;
+            query = query + "  LEFT JOIN ASSEMBLY ON ASM_ID=@idAssembly" + Environment.NewLine;
+            query = query + "  WHERE PRJ_ID = @idProject" + Environment.NewLine;
 
             DbCommand cmd = ConnexionManager.Default.GetCommand(query);
 
@@ -450,9 +456,9 @@ namespace NormeLin.Base.Product
             {
                 SP_DataTable reader = null;
 
-                // The script returns no result set of its own, so reading row 0 for the names and
-                // ids below depends on the command producing one. Any failure here, including an
-                // empty result, leaves success false. The rows already inserted stay in place.
+                // The script ends with a select that returns the names and ids read from row 0
+                // below. Any failure here, including an empty result, leaves success false. The
+                // rows already inserted stay in place.
                 ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref reader,false,false);
 
                 // The three elements are updated in this order, so if a later read fails, the
