@@ -309,9 +309,7 @@ namespace NormeLin.Base.Product
         /// </summary>
         public object FAM_NAME
         {
-            // The getter reads FFAM_NAM but the setter writes FAM_NAME, so a value that is set is
-            // not what the getter returns.
-            get { return this["FFAM_NAM"]; }
+            get { return this["FAM_NAME"]; }
             set { this["FAM_NAME"] = value; }
         }
 
@@ -320,7 +318,7 @@ namespace NormeLin.Base.Product
         /// </summary>
         public object FAM_DIM_COUNT
         {
-            get { return this["FFAM_DIM_COUNT"]; }
+            get { return this["FAM_DIM_COUNT"]; }
             set { this["FAM_DIM_COUNT"] = value; }
         }
 
@@ -329,7 +327,7 @@ namespace NormeLin.Base.Product
         /// </summary>
         public object FAM_MAJO
         {
-            get { return this["FFAM_MAJO"]; }
+            get { return this["FAM_MAJO"]; }
             set { this["FAM_MAJO"] = value; }
         }
 
