@@ -178,8 +178,7 @@ namespace NormeLin.Base.Product
             // The base step runs first, before any records are queued.
             base.OnBeforeSave();
             // Holds the part-usage test result: -1 means not yet tested. It is kept across
-            // companies and across later rows, and is cleared only when a row's UNI_ID has
-            // changed.
+            // companies and is cleared for each modified row.
             int intUsedInPart = -1;
             // Without a MatprofUpdTable, saving queues no update records.
             if (MatprofUpdTable != null)
@@ -189,10 +188,7 @@ namespace NormeLin.Base.Product
                     // Only modified rows queue records. Added and deleted products are skipped.
                     if (currentRow.State == DataRowState.Modified)
                     {
-                        if (IsFieldUpdate(currentRow.DataRow, "UNI_ID"))
-                        {
-                            intUsedInPart = -1; // Remise à jour pour le prochain check
-                        }
+                        intUsedInPart = -1;
                         // Companies are loaded once and kept for the lifetime of this table.
                         // Companies added later are not seen by later saves.
                         if (CompanyRows == null)
