@@ -45,31 +45,27 @@ namespace NormeLin.Base.ProductDimension
 
         public static ProductDimension_Table GetByProductWithPositiveNonCommercial(int idProduct, int idProject, int idContract, ConnectionFlavorBase cnxObject = null)
         {
-            string procedureFilter = string.Empty;
             string contractFilter = string.Empty;
             int idFilter = 0;
             if (idProject > 0)
             {
-                procedureFilter = "ACTS_PRODUCT_DIMENSION_GetByIdProductAndIdProject";
                 idFilter = idProject;
             }
             else if (idContract > 0)
             {
-                procedureFilter = "ACTS_PRODUCT_DIMENSION_GetByIdProductAndIdContractAndIdProject";
                 idFilter = idContract;
             }
             if (idFilter > 0)
             {
                 contractFilter = " AND PCT_ID = @PCT_ID ";
             }
-            // The chosen name and contract condition are appended straight after the WHERE clause,
+            // The contract condition is appended straight after the WHERE clause,
             // so the query text changes with the ids passed in.
-            string text = "SELECT * FROM ACTS_PRODUCT_DIMENSION PDM JOIN ACTS_PRODUCT PRD ON PDM.PRD_IDTEXT = PRD.PRD_IDTEXT WHERE PDM.PRD_IDTEXT = @PRD_IDTEXT AND PDM_VERIF_VALID > 0 " + procedureFilter + contractFilter;
+            string text = "SELECT * FROM ACTS_PRODUCT_DIMENSION PDM JOIN ACTS_PRODUCT PRD ON PDM.PRD_IDTEXT = PRD.PRD_IDTEXT WHERE PDM.PRD_IDTEXT = @PRD_IDTEXT AND PDM_VERIF_VALID > 0 " + contractFilter;
             if (idFilter > 0)
             {
-                // idFilter is bound as @PDM_NONCOMMERCIAL, while the appended condition names
-                // @PCT_ID.
-                return new ProductDimension_Table(ConnexionManager.PlmMain.GetSP(ref adapter, text, "@PRD_IDTEXT", idProduct, "@PDM_NONCOMMERCIAL", idFilter));
+                // idFilter is bound as @PCT_ID, the name the appended condition uses.
+                return new ProductDimension_Table(ConnexionManager.PlmMain.GetSP(ref adapter, text, "@PRD_IDTEXT", idProduct, "@PCT_ID", idFilter));
             }
             return new ProductDimension_Table(ConnexionManager.PlmMain.GetSP(ref adapter, text, "@PRD_IDTEXT", idProduct));
         }
@@ -81,7 +77,7 @@ namespace NormeLin.Base.ProductDimension
         /// </summary>
         public static ProductDimension_Table GetBookingError()
         {
-            string text = "SELECT * FROM ACTS_PRODUCT_DIMENSION JOIN (SELECT PDM_ID AS PDM_GROUP_ID,sum(RBK_QTY) AS BOOKED FROM [Acts_RESERVATION_BOOKING] WHERE RBK.RBK_DATE_END >= GETDATE() AND RBK.RBK_DATE_BEGIN <= GETDATE() GROUP BY PDM_ID) AS BOOK ON PDM_ID = PDM_GROUP_ID WHERE ISNULL(BOOK.BOOKED,0) > PDM_QTY ORDER BY CONVERT(int,ISNULL(PDM_LEN,0)),CONVERT(int,ISNULL(PDM_WDT,0)),PDM_QTY DESC";
+            string text = "SELECT * FROM ACTS_PRODUCT_DIMENSION JOIN (SELECT PDM_ID AS PDM_GROUP_ID,sum(RBK_QTY) AS BOOKED FROM [Acts_RESERVATION_BOOKING] RBK WHERE RBK.RBK_DATE_END >= GETDATE() AND RBK.RBK_DATE_BEGIN <= GETDATE() GROUP BY PDM_ID) AS BOOK ON PDM_ID = PDM_GROUP_ID WHERE ISNULL(BOOK.BOOKED,0) > PDM_QTY ORDER BY CONVERT(int,ISNULL(PDM_LEN,0)),CONVERT(int,ISNULL(PDM_WDT,0)),PDM_QTY DESC";
             return new ProductDimension_Table(ConnexionManager.PlmMain.GetSP(ref adapter, text, new object[0]));
         }
 
