@@ -53,8 +53,8 @@ namespace NormeLin.Base.ProductDimension
         protected override void SetDescription()
         {
             this.nomTable = "PRODUCT_DIMENSION";
-            // The id field is named ID_PDM, while TABLE_ID is PDM_ID.
-            this.sChampId = "ID_PDM";
+            // The id field is PDM_ID, matching TABLE_ID.
+            this.sChampId = "PDM_ID";
             this.CreateColumn("PRD_ID", "PDM_LEN", "PDM_WDT", "PDM_QTY_MAX", "PDM_QTY_MIN", "PDM_QTY_ALR", "PDM_OOS", "PDM_STD");
             // Called with no columns, so no explicit composite key is declared, unlike
             // ProductDimensionStock_Table.
