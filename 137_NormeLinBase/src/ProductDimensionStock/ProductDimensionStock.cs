@@ -228,8 +228,8 @@ namespace NormeLin.Base.ProductDimensionStock
             // The LEFT JOINs keep stock rows that have no storage or location, leaving their names
             // null. Only rows with IS_ACTIVE = 1 are returned.
             var sSQL = @"SELECT *,ST.STR_NAM, LT.LOC_NAM FROM PRODUCT_DIMENSION_STOCK LEFT JOIN STORAGE_TBL ST on PRODUCT_DIMENSION_STOCK.STR_ID = st.STR_ID LEFT JOIN LOCATION_TBL LT ON PRODUCT_DIMENSION_STOCK.LOC_ID = LT.LOC_ID WHERE IS_ACTIVE = 1 AND PDM_ID = @PDM_ID";
-            // Always runs on PlmMain, so the cnxObject resolved above is never used.
-            return new ProductDimensionStock_Table(ConnexionManager.PlmMain.GetSP(ref AdapterProductDimensionStock, sSQL, "@PDM_ID", idProductDimension));
+            // Runs on the cnxObject resolved above.
+            return new ProductDimensionStock_Table(cnxObject.GetSP(ref AdapterProductDimensionStock, sSQL, "@PDM_ID", idProductDimension));
         }
 
 
