@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.Diagnostics;
 
 namespace NormeLin.Base.Prof_Mat
 {
@@ -112,9 +114,10 @@ namespace NormeLin.Base.Prof_Mat
                 rf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 t = new Prof_Mat_Table(tbl);
             }
-            catch
+            catch (Exception ex)
             {
-                // Errors are swallowed and reported only as null.
+                // Errors are traced and reported to the caller as null.
+                Trace.TraceError(ex.ToString());
                 return null;
             }
             return t;
@@ -140,8 +143,9 @@ namespace NormeLin.Base.Prof_Mat
                 rf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 t = new Prof_Mat_Table(tbl);
             }
-            catch
+            catch (Exception ex)
             {
+                Trace.TraceError(ex.ToString());
                 return null;
             }
             return t;
@@ -169,8 +173,9 @@ namespace NormeLin.Base.Prof_Mat
                 rf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 t = new Prof_Mat_Table(tbl);
             }
-            catch
+            catch (Exception ex)
             {
+                Trace.TraceError(ex.ToString());
                 return null;
             }
             return t;
@@ -202,8 +207,9 @@ namespace NormeLin.Base.Prof_Mat
                 rf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 t = new Prof_Mat_Table(tbl);
             }
-            catch
+            catch (Exception ex)
             {
+                Trace.TraceError(ex.ToString());
                 return null;
             }
             return t;
