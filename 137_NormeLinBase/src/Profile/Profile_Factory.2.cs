@@ -364,6 +364,7 @@ DISTINCT PRF.PRF_ID AS PRF_ID
                 sql += ") tab ON tab.PrfID = prf.PRF_ID" + Environment.NewLine;
                 sql += "LEFT JOIN PRF_MOLD mold ON tab.PRF_MOLD_ID = mold.PRF_MOLD_ID" + Environment.NewLine;
                 sql += "LEFT JOIN PRF_SET_GEN setG ON prf.PRF_SET_GEN_ID = setG.PRF_SET_GEN_ID" + Environment.NewLine;
+                sql += "LEFT JOIN PRF_TYP typ ON prf.PRF_TYP_ID = typ.PRF_TYP_ID" + Environment.NewLine;
                 cmd = ConnexionManager.PlmMain.GetCommand(sql);
                 // The records must match the server table type int_table_type.
                 ConnexionManager.PlmMain.AddTableParameter(cmd, "@ids", partList, "int_table_type");
