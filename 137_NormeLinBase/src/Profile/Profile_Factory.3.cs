@@ -332,8 +332,8 @@ namespace NormeLin.Base.Profile
             //Déclarations des variables			
             string sQuery = "SELECT PROFILE.ID AS auoDefaultOracle FROM PROFILE" + Environment.NewLine;
             sQuery += "INNER JOIN PROF_DIMENSION ON PROFILE.FK_TEX_ID = PROF_DIMENSION.ID" + Environment.NewLine;
-            // ADIM_T passes only when ADIM_T - @M1 < 1 and ADIM_T + @M2 > 1; with @M2 fixed at 1
-            // the second test reduces to ADIM_T > 0. With a tolerance of 0.2 an ADIM_T of 1.1
+            // ADIM_T passes only when ADIM_T - @M1 < 1 and ADIM_T + @M2 > 1; with @M2 equal to the
+            // tolerance the second test reduces to ADIM_T > 1 - tolerance. With a tolerance of 0.2 an ADIM_T of 1.1
             // passes and 1.3 does not.
             sQuery += "WHERE ((PROF_DIMENSION.ADIM_T - @M1) < 1) AND ((PROF_DIMENSION.ADIM_T + @M2) > 1)" + Environment.NewLine;
 
@@ -361,7 +361,7 @@ namespace NormeLin.Base.Profile
 
             // Both parameters are added after the text is complete; they are bound by name, so @M2
             // going in before @M1 does not matter.
-            cnxObject.AddParameter(cmd, "@M2", DbType.Double, 1d);
+            cnxObject.AddParameter(cmd, "@M2", DbType.Double, ValvoNia.Base.Param.MebToleranceT);
             cnxObject.AddParameter(cmd, "@M1", DbType.Double, ValvoNia.Base.Param.MebToleranceT);
 
             return cnxObject.GetReader(cmd);
