@@ -21,6 +21,7 @@ namespace NormeLin.Base.Profile
             // one follows the same rule.
             if (cnxObject is null) cnxObject = ConnexionManager.Default;
             string cmdStr = @"SELECT NCMUDA FROM PRF_IPN" + Environment.NewLine;
+            cmdStr = cmdStr + @"WHERE PRFI = " + prfI.ToString() + Environment.NewLine;
             cmdStr = cmdStr + @"UNION " + Environment.NewLine;
             cmdStr = cmdStr + @"SELECT HST FROM PRF_UPN" + Environment.NewLine;
             cmdStr = cmdStr + @"WHERE PRFI = " + prfI.ToString();
@@ -144,9 +145,10 @@ namespace NormeLin.Base.Profile
             cmdStr = cmdStr + @"UNION " + Environment.NewLine;
             cmdStr = cmdStr + @"SELECT PRFI, SUBSTRING(NCMUDA,2,Len(NCMUDA)-1) as NCM,  " + Environment.NewLine;
             cmdStr = cmdStr + @"NCMUDA as Profil, 'IPV' as Category, PNOIPN, HAT as MAT  " + Environment.NewLine;
-            // This last branch has no WHERE clause, so every PRF_IPV row is returned whatever @h
-            // and @a are.
+            // This last branch is filtered on @h and @a like the other branches.
             cmdStr = cmdStr + @"FROM dbo.PRF_IPV " + Environment.NewLine;
+            cmdStr = cmdStr + @"WHERE ABS( HST - @h) < @prec " + Environment.NewLine;
+            cmdStr = cmdStr + @"AND ABS( BST - @a) < @prec " + Environment.NewLine;
             // The union is wrapped in a derived table so the ORDER BY applies to the combined
             // rows. UNION also removes rows that are exact duplicates across branches.
             cmdStr = cmdStr + @") TEMP ORDER BY Category";
