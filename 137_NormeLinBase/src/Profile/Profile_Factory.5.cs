@@ -75,19 +75,20 @@ namespace NormeLin.Base.Profile
                     sql += " ON LINK_PROFIL_PARENT.LPP_ID = PRF_PROFIL.LPP_ID ";
                     addwhere = " AND (LINK_PROFIL_PARENT.LPP_TYPE = @LPP_TYPE) ";
                 }
-                sql += " WHERE ";
                 if (styp != string.Empty || cpyId > 0)
-                    sql += " PRF_PROFIL.COM_ID_EQU IN (";
+                    sql += " WHERE PRF_PROFIL.COM_ID_EQU IN (";
                 if (styp != string.Empty)
                 {
-                    sql += " SELECT LINK_PROFIL_PARENT.COM_ID ";
-                    addwhere = " AND LINK_PROFIL_PARENT.LPP_TYPE = @LPP_TYPE) ";
+                    sql += " SELECT LPP_EQU.COM_ID FROM LINK_PROFIL_PARENT AS LPP_EQU WHERE LPP_EQU.LPP_TYPE = @LPP_TYPE";
+                    if (cpyId > 0)
+                        sql += " AND LPP_EQU.COM_ID IN (";
+                    addwhere = ") ";
                 }
                 if (cpyId > 0)
                     sql += "SELECT PCE_ID FROM WCS_PIECE WHERE COM_ID = @COM_ID) ";
 
                 // The pieces are assembled as the select, the join and where fragments, then the
-                // type filter.
+                // closing of the type sub-select.
                 sql = "SELECT DISTINCT PRF_ID,PRF_PROFIL.COM_ID FROM PRF_PROFIL " + sql + addwhere + " ORDER BY PRF_ID";
                 DbCommand cmd = cnxObject.GetCommand(sql);
                 // Each parameter is added only when its filter is in the SQL, so the two
@@ -237,8 +238,8 @@ namespace NormeLin.Base.Profile
         {
             var enumProfile_Category = profileCategory.ToProfileCategory();
             CCam cam = null;
-            // The buffer is decoded only for plates and only when Param.Surface is false.
-            if (enumProfile_Category.IsPlate() && Param.Surface == false)
+            // The buffer is decoded only for plates.
+            if (enumProfile_Category.IsPlate())
             {
                 cam = new CCam();
                 cam.FromByteZip(camBuffer);
