@@ -230,14 +230,14 @@ namespace NormeLin.Base.Profile
             return false;
         }
         /// <summary>
-        /// Loads name, A, B and PRC of profiles whose name matches the pattern a.
+        /// Loads all columns of profiles whose name matches the pattern a.
         /// </summary>
         static Profile_Table mk(string a)
         {
             SP_DataTable d = null;
-            DbCommand cmd = ConnexionManager.PlmMain.GetCommand("SELECT PRF_NAM, PRF_A, PRF_B, PRF_PRC FROM " + ConnexionManager.Schema + "T_PRF_PRO WHERE PRF_NAM LIKE " + ConnexionManager.Prefix + "Catprofil");
-            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref d);
+            DbCommand cmd = ConnexionManager.PlmMain.GetCommand("SELECT * FROM " + ConnexionManager.Schema + "T_PRF_PRO WHERE PRF_NAM LIKE " + ConnexionManager.Prefix + "Catprofil");
             ConnexionManager.PlmMain.AddParameter(cmd, "Catprofil", a);
+            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref d);
             return new Profile_Table(d);
 
         }
@@ -254,14 +254,15 @@ namespace NormeLin.Base.Profile
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
+            DbDataReader oDr = null;
             try
             {
                 DbCommand cmd = cnxObject.GetCommand("SELECT COUNT(1) CNT, MIN(PRF_ID) PRF_ID, MIN(PRF_PRC) PRF_PRC FROM " + ConnexionManager.Schema + "T_PRF_PRO WHERE PRF_NAM = " + ConnexionManager.Prefix + "ProfileName");
                 cnxObject.AddParameter(cmd, "ProfileName", DbType.String, profileName);
-                DbDataReader oDr = cnxObject.GetReader(cmd);
-                // An aggregate query normally yields one row, so bOldProfile is true only when the
-                // reader returns nothing at all.
-                bool bOldProfile = !oDr.Read();
+                oDr = cnxObject.GetReader(cmd);
+                // An aggregate query normally yields one row, so bOldProfile is true when no row
+                // holds this name.
+                bool bOldProfile = !oDr.Read() || Convert.ToInt32(oDr["CNT"]) == 0;
                 // Exactly one row with this name means the profile already exists and its id is
                 // returned with state AlreadyExist.
                 if (bOldProfile != true && Convert.ToInt32(oDr["CNT"]) == 1)
@@ -276,7 +277,7 @@ namespace NormeLin.Base.Profile
                 else
                 {
                     if (bOldProfile == false)
-                        profileId = ObjectExtensions.ToInt32(oDr["PRF_ID"], 0);
+                        profileId = ObjectExtensions.ToInt32(oDr["PRF_ID"], -1);
 
                     oDr.Close();
                     oDr.Dispose();
@@ -295,9 +296,9 @@ namespace NormeLin.Base.Profile
                         {
                             //le profil existe pas
                             profilAutoName = oDr["PRF_NAM"].ToString();
-                            // A row is built only when automatic creation is asked for and the
-                            // reader returned no row; when a row was read but its count was not 1,
-                            // only the template name and the first id are returned.
+                            // A row is built only when automatic creation is asked for and no
+                            // row holds this name; when several rows hold it, only the template
+                            // name and the first id are returned.
                             if (creationAuto == true && bOldProfile == true)
                             {
                                 bool bInInch = Convert.ToBoolean(oDr["PRF_UNI"]);
@@ -406,9 +407,12 @@ namespace NormeLin.Base.Profile
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (oDr != null)
+                    oDr.Dispose();
                 profilAutoName = null;
+                error = ex.Message;
             }
             return profileAutoState;
         }
