@@ -32,6 +32,7 @@ namespace NormeLin.Base.Profile
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
             //---
             Profile_Row profileRow = null;
+            System.Data.Common.DbDataReader drPrfAuto = null;
 
             try
             {
@@ -47,7 +48,7 @@ namespace NormeLin.Base.Profile
                     // The template row is stored under the prefix followed by the config table
                     // suffix, e.g. the template for TE000 names is looked up under TE000 plus that
                     // suffix.
-                    var drPrfAuto = GetProfileAutoDataReader(sPrefix + Globals.ProfileAutoConfigTableName, cnxObject);
+                    drPrfAuto = GetProfileAutoDataReader(sPrefix + Globals.ProfileAutoConfigTableName, cnxObject);
 
                     int iNbParam = default(int);
                     string sBradavanParam = default(string);
@@ -58,7 +59,7 @@ namespace NormeLin.Base.Profile
 
                         //-  Reconstituer le profil.
                         //   On doit extraire les parametres contenus ds le prefixe
-                        bool bMetric = Convert.ToBoolean(drPrfAuto[Names.PRF_UNI.ToString()]);
+                        bool bMetric = !Convert.ToBoolean(drPrfAuto[Names.PRF_UNI.ToString()]);
 
                         char[] stringSeparators = GetProfileAutoSeparator();
                         string[] asTmp = sDimObtenu.Split(stringSeparators);
@@ -145,8 +146,8 @@ namespace NormeLin.Base.Profile
                         }
                     }
 
-                    // Runs whether or not a row was built, but an exception thrown before this
-                    // point skips it, leaving the reader open.
+                    // Runs whether or not a row was built; an exception thrown before this
+                    // point has the reader disposed in the catch below.
                     drPrfAuto.Close();
                     drPrfAuto.Dispose();
                 }
@@ -154,6 +155,7 @@ namespace NormeLin.Base.Profile
             }
             catch
             {
+                drPrfAuto?.Dispose();
             }
 
             return profileRow;
