@@ -333,11 +333,11 @@ namespace NormeLin.Base.Profile
             // The length is rounded up to a tabulated multiple only when it is positive and its
             // count of multiples stays within seuil. Example: lenght 1450, multiple 500, seuil 5
             // gives a truncated count of 2, which is under the threshold. The count then rounds to
-            // 3, so the result is limits[2] * 500. A rounded count of 0 or one beyond the array
-            // length would index outside limits.
+            // 3, so the result is limits[2] * 500. A rounded count of 0 uses limits[0]; one beyond
+            // the array length would index outside limits.
             if (lenght > 0.0 && (int)(lenght / multiple) <= seuil)
             {
-                return limits[(int)ValvoNia.Base.Tools.Math.Round(lenght / multiple, 0, false) - 1] * multiple;
+                return limits[System.Math.Max(1, (int)ValvoNia.Base.Tools.Math.Round(lenght / multiple, 0, false)) - 1] * multiple;
             }
             return lenght;
         }
