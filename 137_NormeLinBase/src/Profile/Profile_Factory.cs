@@ -307,8 +307,8 @@ namespace NormeLin.Base.Profile
                 requete = Resources.QPrf + Environment.NewLine;
                 requete += "WHERE PRF_ID=@PRF_ID" + Environment.NewLine;
 
-                // cnxObject has no fallback to a default connection here. A null argument fails on
-                // this call, and the catch turns that into a null row too.
+                // A null cnxObject falls back to the main connection.
+                if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
                 cmd = cnxObject.GetCommand(requete);
                 cnxObject.AddIntParameter(cmd, "PRF_ID", prfId);
 
