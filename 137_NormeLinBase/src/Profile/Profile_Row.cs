@@ -1017,7 +1017,7 @@ namespace NormeLin.Base.Profile
 
             List<int> res = new List<int>();
             Col = 0;
-            Lg = 0;
+            Lg = 1;
 
             // Un dimensionnement minimum du paquet est necessaire
             if (Width > 0 && Height > 0)
@@ -1030,9 +1030,8 @@ namespace NormeLin.Base.Profile
                     // Tube rond
                     case 'F':
                         Col = (int)(Width / (this.PRF_H.ToDouble()));
-                        // For single bars (barUni), Lg stays 0, so _Create_col_list only gives a
-                        // list in rectangular mode... and in free mode its total is 0, so the list
-                        // is empty.
+                        // For single bars (barUni), Lg stays 1, so _Create_col_list lists a
+                        // single row.
                         if (barUni != true)
                             Lg = (int)(Height / (this.PRF_H.ToDouble()));
 
@@ -1273,6 +1272,8 @@ namespace NormeLin.Base.Profile
                     // Tube rond
                     case 'F':
                         nbBarWidth = (int)(widthParam / (this.PRF_H.ToDouble()));
+                        if (nbBarWidth == 0)
+                            return;
                         if (nbBar < nbBarWidth)
                         {
                             nbBarWidth = nbBar;
@@ -1288,8 +1289,7 @@ namespace NormeLin.Base.Profile
                         {
                             nbBarWidth = (int)(widthParam / (this.PRF_H.ToDouble()));
                         }
-                        // If widthParam is smaller than PRF_H, nbBarWidth is 0 here and this
-                        // division gives an infinite result.
+                        // nbBarWidth is at least 1 here.
                         nbBarHeight = (int)System.Math.Ceiling((double)nbBar / nbBarWidth);
                         return;
 
@@ -1307,6 +1307,8 @@ namespace NormeLin.Base.Profile
                         }
 
                         nbBarWidth = (int)(widthParam / (max));
+                        if (nbBarWidth == 0)
+                            return;
 
                         if (nbBar < nbBarWidth)
                         {
@@ -1326,6 +1328,8 @@ namespace NormeLin.Base.Profile
                     // Profilés en U
                     case 'A': case 'N': case 'T':
                         nbBarWidth = (int)(widthParam / (this.PRF_H.ToDouble()));
+                        if (nbBarWidth == 0)
+                            return;
                         if (nbBar < nbBarWidth)
                         {
                             nbBarWidth = nbBar;
@@ -1442,6 +1446,8 @@ namespace NormeLin.Base.Profile
                     // Profilés en I
                     case 'B': case 'C':
                         nbBarWidth = (int)(widthParam / (this.PRF_H.ToDouble()));
+                        if (nbBarWidth == 0)
+                            return;
 
                         if (nbBar < nbBarWidth)
                         {
@@ -1582,7 +1588,7 @@ namespace NormeLin.Base.Profile
                     case 'E':
                         l_Width = this.PRF_B.ToDouble();
                         l_Height = this.PRF_H.ToDouble();
-                        if (l_Width > l_Height)
+                        if (l_Width < l_Height)
                         {
                             l_Width = this.PRF_H.ToDouble();
                             l_Height = this.PRF_B.ToDouble();
