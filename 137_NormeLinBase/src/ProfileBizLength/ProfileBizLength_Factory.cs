@@ -15,9 +15,9 @@ namespace NormeLin.Base.ProfileBizLength
         static private DbDataAdapter _adapter;
 
         /// <summary>
-        /// Returns null on any failure. The SQL BETWEEN includes both ends, unlike _range, which
-        /// excludes the upper bound and treats 0 as no limit. A row with an upper bound of 0
-        /// therefore only passes here when the value is 0.
+        /// Returns null on any failure. Like _range, the SQL includes the lower bound, excludes the
+        /// upper bound and treats 0 as no limit. A row with an upper bound of 0
+        /// therefore passes here for any value from its lower bound.
         /// </summary>
         public static ProfileBizLength_Table GetByCat(NormeLin.Base.Profile.Profile_Row profileRow)
         {
@@ -26,21 +26,21 @@ namespace NormeLin.Base.ProfileBizLength
                 string query = "SELECT * FROM ProfileBizLength" + Environment.NewLine;
                 query += "   WHERE 1 = 1" + Environment.NewLine;
                 query += "       And PBL_PRF_CAT = $PBL_PRF_CAT" + Environment.NewLine;
-                query += "       And $PBL_PRF_H BETWEEN PBL_PRF_H1 And PBL_PRF_H2" + Environment.NewLine;
-                query += "       And $PBL_PRF_B BETWEEN PBL_PRF_B1 And PBL_PRF_B2" + Environment.NewLine;
-                query += "       And $PBL_PRF_A BETWEEN PBL_PRF_A1 And PBL_PRF_A2" + Environment.NewLine;
-                query += "       And $PBL_PRF_E BETWEEN PBL_PRF_E1 And PBL_PRF_E2" + Environment.NewLine;
+                query += "       And PBL_PRF_H1 <= $PBL_PRF_H And ($PBL_PRF_H < PBL_PRF_H2 Or PBL_PRF_H2 = 0)" + Environment.NewLine;
+                query += "       And PBL_PRF_B1 <= $PBL_PRF_B And ($PBL_PRF_B < PBL_PRF_B2 Or PBL_PRF_B2 = 0)" + Environment.NewLine;
+                query += "       And PBL_PRF_A1 <= $PBL_PRF_A And ($PBL_PRF_A < PBL_PRF_A2 Or PBL_PRF_A2 = 0)" + Environment.NewLine;
+                query += "       And PBL_PRF_E1 <= $PBL_PRF_E And ($PBL_PRF_E < PBL_PRF_E2 Or PBL_PRF_E2 = 0)" + Environment.NewLine;
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(query);
                 SP_DataTable dt = null;
-                // The table is filled here, before the parameters below are added, so the query
-                // runs before they are bound.
-                _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
                 // Only the first character of the category is sent.
                 ConnexionManager.PlmMain.AddParameter(cmd, "PBL_PRF_CAT", DbType.AnsiStringFixedLength, profileRow.PRF_CAT.ToString()[0]);
                 ConnexionManager.PlmMain.AddParameter(cmd, "PBL_PRF_H", DbType.Double, profileRow.PRF_H.ZeroSiNull());
                 ConnexionManager.PlmMain.AddParameter(cmd, "PBL_PRF_B", DbType.Double, profileRow.PRF_B.ZeroSiNull());
                 ConnexionManager.PlmMain.AddParameter(cmd, "PBL_PRF_A", DbType.Double, profileRow.PRF_A.ZeroSiNull());
                 ConnexionManager.PlmMain.AddParameter(cmd, "PBL_PRF_E", DbType.Double, profileRow.PRF_E.ZeroSiNull());
+                // The table is filled here, after the parameters above are added, so the query
+                // runs with them bound.
+                _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new ProfileBizLength_Table(dt);
             }
             catch
@@ -96,9 +96,9 @@ namespace NormeLin.Base.ProfileBizLength
 
         static public ProfileBizLength_Table GetAll()
         {
-            // Selects PBL only, so the range and length columns used for matching stay empty in
+            // Selects every column, so the key, range and length columns are present in
             // the returned table.
-            string query = "Select PBL from ProfileBizLength";
+            string query = "Select * from ProfileBizLength";
             return new ProfileBizLength_Table(ConnexionManager.PlmMain.GetSPAll(query,ref _adapter));
         }
 
