@@ -64,12 +64,11 @@ namespace NormeLin.Base.ProfileEquality
 			    dt = cnxObject.GetSPAll("SELECT * from vw_PROFILE_EQUALITIES", ref cmdProfileEqualityAdapter);
 
                 tblProfileEquality_Factory = new ProfileEquality_Table(dt);
-				// Profile ids and names in the view may be null; PRF_NAM1 still becomes the
-				// primary key, so two rows with the same first-profile name make this fail and the
-				// method returns null.
+				// Profile ids and names in the view may be null; PRF_ID1, the inch profile,
+				// becomes the primary key that FindEquality looks up.
 				dt.Columns["PRF_ID1"].AllowDBNull = true;
                 dt.Columns["PRF_NAM1"].AllowDBNull = true;
-                dt.PrimaryKey = new DataColumn[] { dt.Columns["PRF_NAM1"] };
+                dt.PrimaryKey = new DataColumn[] { dt.Columns["PRF_ID1"] };
 			}
 			catch
 			{
@@ -158,14 +157,14 @@ namespace NormeLin.Base.ProfileEquality
         public static void DeleteAll(ConnectionFlavorBase cnxObject = null)
 		{
 			if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            // This clears and counts ProfilesFinishingMaterials, not ProfilesEquality.
-            cnxObject.DeleteAll("ProfilesFinishingMaterials");
+            // This clears ProfilesEquality.
+            cnxObject.DeleteAll("ProfilesEquality");
 		}
 
         public static int NbEnregistrement(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return cnxObject.GetRowCount("ProfilesFinishingMaterials");
+            return cnxObject.GetRowCount("ProfilesEquality");
         }
 
         public static void Save(ProfileEquality_Table tblProfileEquality, ConnectionFlavorBase cnxObject = null)
@@ -181,10 +180,10 @@ namespace NormeLin.Base.ProfileEquality
         /// </summary>
         public static void AddProfileEquality(HashSet<PartSelectionCriteria> bradavanProfileMaterial)
         {   
-            // GetAll may return null on a failed query, in which case Count throws.
+            // GetAll may return null on a failed query, in which case nothing is added.
             ProfileEquality_Table tblPE = ProfileEquality_Factory.GetAll();
             List<PartSelectionCriteria> toAdd = new List<PartSelectionCriteria>();
-            if (tblPE.Count() > 0)
+            if (tblPE != null && tblPE.Count() > 0)
             {
                 foreach (var criteria in bradavanProfileMaterial)
                 {
