@@ -254,7 +254,7 @@ namespace NormeLin.Base.ProfileEquality
                     bradavanFilter += " OR ";
                 }
 
-                bradavanFilter += "(PRF_ID = " + (pRF_ID is null ? null : pRF_ID.ToString()) + " AND MAT_ID = " + item.ToString();
+                bradavanFilter += "(PRF_ID = " + (pRF_ID is null ? null : pRF_ID.ToString()) + " AND MAT_ID = " + item.ToString() + ")";
             }
 
             //filtre profile
@@ -277,6 +277,8 @@ namespace NormeLin.Base.ProfileEquality
                 {
                     bradavanFilter += " OR PRF_ID = " + item + " AND MAT_ID = " + itemMat;
                 }
+
+                bradavanFilter += ")";
             }
 
             if (bradavanFilter != string.Empty)
