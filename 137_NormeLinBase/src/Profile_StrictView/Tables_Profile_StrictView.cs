@@ -37,18 +37,18 @@ namespace NormeLin.Base.Profile_StrictView
         /// </summary>
         protected override void SetDescription()
         {
-            // This table has no single identifier column. Rows are keyed by PRS_NAM only.
+            // This table has no single identifier column. Rows are keyed by PRS_NAM and PRF_ID.
             nomTable = "T_X_STRICTVIEW_TPR";
             sChampId = "";
 
             CreateColumn(new string[] {
-                "PRF_ID",
                 "FEP_DATV"
                 });
 
-            // PRS_NAM is the key, so each name can appear only once in the loaded table.
+            // PRS_NAM and PRF_ID form the key, so a name can appear once for each of its profiles.
             CreateKey(new string[] {
-                "PRS_NAM"
+                "PRS_NAM",
+                "PRF_ID"
                 });
 
             CreateStandardColumn(new string[] {
