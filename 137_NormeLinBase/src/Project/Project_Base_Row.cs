@@ -187,7 +187,7 @@ namespace NormeLin.Base.Project
                         }
                     }
                 }
-                else if (this[P.MAT_ID] != System.DBNull.Value && this[P.MAT_NAM] != null)
+                else if (this[P.MAT_ID] != System.DBNull.Value && this[P.MAT_ID] != null)
                 {
                     this[P.MAT_ID] = System.DBNull.Value;
                     OnPropertyChanged(P.MAT_ID);
