@@ -81,10 +81,8 @@ namespace NormeLin.Base.Project
             if (criteria.TargetModule == ComponentSearchTargetModule.FabricationJob)
             {
                 sql += "  and info.NOMENCL_ID in (" + Environment.NewLine;
-                // Only the first 100 NOMENCL_ID values of the job are used to filter. For a job
-                // with 250 entries, 150 are ignored, and top without an order by does not say
-                // which 100 are kept.
-                sql += string.Format("	select top({0}) NOMENCL_ID from @JOB_NOMENCL)", 100) + Environment.NewLine;
+                // Every NOMENCL_ID value of the job is used to filter.
+                sql += "	select NOMENCL_ID from @JOB_NOMENCL)" + Environment.NewLine;
             }
             if (!string.IsNullOrWhiteSpace(cond))
                 sql += cond;
@@ -133,11 +131,10 @@ namespace NormeLin.Base.Project
             sql += "declare @JOB_NOMENCL table (NOMENCL_ID int primary key);" + Environment.NewLine;
             if (criteria.TargetModule == ComponentSearchTargetModule.FabricationJob)
             {
-                // Unlike the assembly search, the two job tables are inserted separately with no
-                // union, so a NOMENCL_ID present in both for the same job violates the primary key
-                // of @JOB_NOMENCL and stops the batch.
-                sql += "insert into @JOB_NOMENCL (NOMENCL_ID) select NOMENCL_ID from CA_JOB_NOMENCL where JOBS_ID = @JOBS_ID;" + Environment.NewLine;
-                sql += "insert into @JOB_NOMENCL (NOMENCL_ID) select NOMENCL_ID from CA_JOB_NOMENCL_GROUPS where JOBS_ID = @JOBS_ID;" + Environment.NewLine;
+                // As in the assembly search, the union removes NOMENCL_ID values present in both
+                // job tables before the single insert, so the primary key of @JOB_NOMENCL holds.
+                sql += "insert into @JOB_NOMENCL (NOMENCL_ID) select NOMENCL_ID from CA_JOB_NOMENCL where JOBS_ID = @JOBS_ID" + Environment.NewLine;
+                sql += "	union select NOMENCL_ID from CA_JOB_NOMENCL_GROUPS where JOBS_ID = @JOBS_ID;" + Environment.NewLine;
             }
             sql += "with INFOS as (" + Environment.NewLine;
             sql += "	select" + Environment.NewLine;
@@ -171,7 +168,7 @@ namespace NormeLin.Base.Project
             if (criteria.TargetModule == ComponentSearchTargetModule.FabricationJob)
             {
                 sql += "  and info.NOMENCL_ID in (" + Environment.NewLine;
-                sql += string.Format("	select top({0}) NOMENCL_ID from @JOB_NOMENCL)", 100) + Environment.NewLine;
+                sql += "	select NOMENCL_ID from @JOB_NOMENCL)" + Environment.NewLine;
             }
             if (!string.IsNullOrWhiteSpace(cond))
                 sql += cond;
@@ -216,8 +213,8 @@ namespace NormeLin.Base.Project
             sql += "declare @JOB_NOMENCL table (NOMENCL_ID int primary key);" + Environment.NewLine;
             if (criteria.TargetModule == ComponentSearchTargetModule.FabricationJob)
             {
-                sql += "insert into @JOB_NOMENCL (NOMENCL_ID) select NOMENCL_ID from CA_JOB_NOMENCL where JOBS_ID = @JOBS_ID;" + Environment.NewLine;
-                sql += "insert into @JOB_NOMENCL (NOMENCL_ID) select NOMENCL_ID from CA_JOB_NOMENCL_GROUPS where JOBS_ID = @JOBS_ID;" + Environment.NewLine;
+                sql += "insert into @JOB_NOMENCL (NOMENCL_ID) select NOMENCL_ID from CA_JOB_NOMENCL where JOBS_ID = @JOBS_ID" + Environment.NewLine;
+                sql += "	union select NOMENCL_ID from CA_JOB_NOMENCL_GROUPS where JOBS_ID = @JOBS_ID;" + Environment.NewLine;
             }
             sql += "with INFOS as (" + Environment.NewLine;
             sql += "	select" + Environment.NewLine;
@@ -250,7 +247,7 @@ namespace NormeLin.Base.Project
             if (criteria.TargetModule == ComponentSearchTargetModule.FabricationJob)
             {
                 sql += "  and info.NOMENCL_ID in (" + Environment.NewLine;
-                sql += string.Format("	select top({0}) NOMENCL_ID from @JOB_NOMENCL)", 100) + Environment.NewLine;
+                sql += "	select NOMENCL_ID from @JOB_NOMENCL)" + Environment.NewLine;
             }
             if (!string.IsNullOrWhiteSpace(cond))
                 sql += cond;
@@ -303,8 +300,8 @@ namespace NormeLin.Base.Project
             sql += "declare @JOB_NOMENCL table (NOMENCL_ID int primary key);" + Environment.NewLine;
             if (criteria.TargetModule == ComponentSearchTargetModule.FabricationJob)
             {
-                sql += "insert into @JOB_NOMENCL (NOMENCL_ID) select NOMENCL_ID from CA_JOB_NOMENCL where JOBS_ID = @JOBS_ID;" + Environment.NewLine;
-                sql += "insert into @JOB_NOMENCL (NOMENCL_ID) select NOMENCL_ID from CA_JOB_NOMENCL_GROUPS where JOBS_ID = @JOBS_ID;" + Environment.NewLine;
+                sql += "insert into @JOB_NOMENCL (NOMENCL_ID) select NOMENCL_ID from CA_JOB_NOMENCL where JOBS_ID = @JOBS_ID" + Environment.NewLine;
+                sql += "	union select NOMENCL_ID from CA_JOB_NOMENCL_GROUPS where JOBS_ID = @JOBS_ID;" + Environment.NewLine;
             }
             sql += "with INFOS as (" + Environment.NewLine;
             sql += "	select" + Environment.NewLine;
@@ -340,7 +337,7 @@ namespace NormeLin.Base.Project
             if (criteria.TargetModule == ComponentSearchTargetModule.FabricationJob)
             {
                 sql += "  and info.NOMENCL_ID in (" + Environment.NewLine;
-                sql += string.Format("	select top({0}) NOMENCL_ID from @JOB_NOMENCL)", 100) + Environment.NewLine;
+                sql += "	select NOMENCL_ID from @JOB_NOMENCL)" + Environment.NewLine;
             }
             if (!string.IsNullOrWhiteSpace(cond))
                 sql += cond;
