@@ -126,19 +126,16 @@ namespace NormeLin.Base.Project
             {
 
                 string searchPattern = filter.GetSearchPattern();
-                // Exact mode rewrites the SQL text itself, not the pattern. Every % is removed and
-                // [ becomes [[], and _ becomes [_] unless the pattern is the bare "%". For
+                // Exact mode rewrites the pattern, not the SQL text: unless the pattern is the
+                // bare "%" (match all), every % is removed, [ becomes [[] and _ becomes [_]. For
                 // example, "a[b_c" becomes "a[[]b[_]c".
-                if (filter.ExactSearch)
+                if (filter.ExactSearch && searchPattern != "%")
                 {
-                    query = query.Replace("%", string.Empty);
+                    searchPattern = searchPattern.Replace("%", string.Empty);
                     // This runs before the _ replacement, so the [ added by "[_]" is not bracketed
                     // again.
-                    query = query.Replace("[", "[[]");
-                    if (searchPattern != "%")
-                    {
-                        query = query.Replace("_", "[_]");
-                    }
+                    searchPattern = searchPattern.Replace("[", "[[]");
+                    searchPattern = searchPattern.Replace("_", "[_]");
                 }
 
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(query.ToTrim());
@@ -268,7 +265,7 @@ namespace NormeLin.Base.Project
                 sqlquery.AppendLine(@" COALESCE(valprecisionkg, ( SELECT TOP 1 masse FROM OL_HIS_Etude WHERE IDENS IN ");
                 sqlquery.AppendLine(" (SELECT TOP 1 IDEtude FROM  OL_Etude as e  inner join OL_Groupe  as G2 on e.IDGROUPEETU = G2.IDGROUPE and e.ideg = g2.IDUTILISAT ");
                 sqlquery.AppendLine(" WHERE ideg = 1028 and  e.idgroupeetu = CONCEPT.IDGROUPE )");
-                sqlquery.AppendLine(" and ideg = 1025) and valeurvalide = 1),0) as WEIGHT,");
+                sqlquery.AppendLine(" and ideg = 1025 and valeurvalide = 1),0) as WEIGHT,");
 
                 // The column set depends on this flag: guid1 to guid4 (CAD names, NULL when
                 // absent) versus a single GUID1 column. Readers must branch on it too.
