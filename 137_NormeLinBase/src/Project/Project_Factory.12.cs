@@ -207,7 +207,7 @@ namespace NormeLin.Base.Project
             }
             else
             {
-                oComQry = oComQry + "SELECT DISTINCT TOP (1) COM_ID AS Id, COM_Code AS Code, COM_Name AS Label, COM_ID, ";
+                oComQry = oComQry + "SELECT DISTINCT TOP (1) COM_ID AS Id, OperateurCode AS Code, Label, COM_ID, ";
             }
 
             oComQry = oComQry + "CSC_Id_L01, CSC_Id_L02, CSC_Id_L03, CSC_Id_L04, CSC_Id_L05, CSC_Id_L06, ";
