@@ -35,7 +35,7 @@ namespace NormeLin.Base.Project
             strBuilder.AppendLine($"SELECT prj.{Db.C_PRJ__RES_ID}, 0 {Db.C_XPHA_USE_FBK_TYP_FCT_COEFF}, 0 {Db.CS_XPHA_USE_FBK_TYP},");
             strBuilder.AppendLine($"res.{Db.C_RES_LSTNAME},res.{Db.C_RES_FSTNAME},prj.{Db.C_PRJ_NUMBER}, count(*) as {Db.C_NUMBER_PHA} ");
             strBuilder.AppendLine($"FROM {Db.T_PROJECT} prj INNER JOIN {Db.T_PHASE} pha on prj.{Db.C_PRJ_ID} = pha.{Db.C_PRJ_ID} INNER JOIN {Db.T_RESOURCE} res on prj.{Db.C_PRJ__RES_ID} = res.{Db.C_RES_ID}");
-            strBuilder.AppendLine($"WHERE prj.{Db.C_CPY_ID} = @{Db.P_CPY_ID} AND prj.{Db.C_RES_ID}= @{Db.P_COM_ID} AND pha.{Db.C_XPHA_USE_FBK_TYP} = 1");
+            strBuilder.AppendLine($"WHERE prj.{Db.C_CPY_ID} = @{Db.P_CPY_ID} AND prj.{Db.C_PRJ__RES_ID}= @{Db.P_COM_ID} AND pha.{Db.C_XPHA_USE_FBK_TYP} = 1");
             // Grouping includes the level column, which is not selected, so one project can yield
             // several rows per branch if grouped rows differ on it.
             strBuilder.AppendLine($"group by prj.{Db.C_PRJ__RES_ID}, prj.{Db.C_XPRJ_PC_AV_MT_LV_ID}, res.{Db.C_RES_LSTNAME},res.{Db.C_RES_FSTNAME},prj.{Db.C_PRJ_NUMBER} ");
@@ -44,7 +44,7 @@ namespace NormeLin.Base.Project
             strBuilder.AppendLine($"SELECT prj.{Db.C_PRJ__RES_ID}, 100 {Db.C_XPHA_USE_FBK_TYP_FCT_COEFF}, 1 {Db.C_BOOL_VALUE},");
             strBuilder.AppendLine($"res.{Db.C_RES_LSTNAME},res.{Db.C_RES_FSTNAME},prj.{Db.C_PRJ_NUMBER}, count(*) as {Db.C_NUMBER_PHA} ");
             strBuilder.AppendLine($"FROM {Db.T_PROJECT} prj INNER JOIN {Db.T_PHASE} pha on prj.{Db.C_PRJ_ID} = pha.{Db.C_PRJ_ID} INNER JOIN {Db.T_RESOURCE} res on prj.{Db.C_PRJ__RES_ID} = res.{Db.C_RES_ID}");
-            strBuilder.AppendLine($"WHERE prj.{Db.C_CPY_ID} = @{Db.P_CPY_ID} AND prj.{Db.C_RES_ID}= @{Db.P_COM_ID} AND pha.{Db.C_XPHA_USE_FBK_TYP} = 0");
+            strBuilder.AppendLine($"WHERE prj.{Db.C_CPY_ID} = @{Db.P_CPY_ID} AND prj.{Db.C_PRJ__RES_ID}= @{Db.P_COM_ID} AND pha.{Db.C_XPHA_USE_FBK_TYP} = 0");
             strBuilder.AppendLine($"group by prj.{Db.C_PRJ__RES_ID}, prj.{Db.C_XPRJ_PC_AV_MT_LV_ID}, res.{Db.C_RES_LSTNAME},res.{Db.C_RES_FSTNAME},prj.{Db.C_PRJ_NUMBER} ");
             // Sorting by project number then flag puts each project's two rows next to each other.
             strBuilder.AppendLine($"order by prj.{Db.C_PRJ_NUMBER}, {Db.CS_XPHA_USE_FBK_TYP}");
@@ -71,12 +71,12 @@ namespace NormeLin.Base.Project
             // coefficient 0, flag 0 gets coefficient 100.
             strBuilder.AppendLine($"SELECT prj.{Db.C_PRJ__RES_ID}, 0 {Db.C_XPRJ_PC_AV_MT_USE_FBK_TYP_FCT_COEFF}, 0 as {Db.C_BOOL_VALUE}, res.{Db.C_RES_LSTNAME}, res.{Db.C_RES_FSTNAME}, prj.{Db.C_PRJ_NUMBER}, count(*) as {Db.C_NUMBER_JOB} ");
             strBuilder.AppendLine($"FROM {Db.T_PROJECT} prj INNER JOIN {Db.T_JOB} job on prj.{Db.C_PRJ_ID} = job.{Db.C_PRJ_ID} INNER JOIN {Db.T_RESOURCE} res on prj.{Db.C_PRJ__RES_ID} = res.{Db.C_RES_ID}");
-            strBuilder.AppendLine($"WHERE prj.{Db.C_CPY_ID} = @{Db.P_CPY_ID} AND prj.{Db.C_RES_ID}= @{Db.P_COM_ID} AND job.{Db.C_XJOB_USE_FBK_TYP} = 1");
+            strBuilder.AppendLine($"WHERE prj.{Db.C_CPY_ID} = @{Db.P_CPY_ID} AND prj.{Db.C_PRJ__RES_ID}= @{Db.P_COM_ID} AND job.{Db.C_XJOB_USE_FBK_TYP} = 1");
             strBuilder.AppendLine($"group by prj.{Db.C_PRJ__RES_ID}, prj.{Db.C_XPRJ_PC_AV_MT_LV_ID}, res.{Db.C_RES_LSTNAME}, res.{Db.C_RES_FSTNAME}, prj.{Db.C_PRJ_NUMBER} ");
             strBuilder.AppendLine($"UNION ALL ");
             strBuilder.AppendLine($"SELECT prj.{Db.C_PRJ__RES_ID}, 100 {Db.C_XPRJ_PC_AV_MT_USE_FBK_TYP_FCT_COEFF}, 1 as {Db.C_BOOL_VALUE}, res.{Db.C_RES_LSTNAME}, res.{Db.C_RES_FSTNAME}, prj.{Db.C_PRJ_NUMBER}, count(*) as {Db.C_NUMBER_JOB} ");
             strBuilder.AppendLine($"FROM {Db.T_PROJECT} prj INNER JOIN {Db.T_JOB} job on prj.{Db.C_PRJ_ID} = job.{Db.C_PRJ_ID} INNER JOIN {Db.T_RESOURCE} res on prj.{Db.C_PRJ__RES_ID} = res.{Db.C_RES_ID}");
-            strBuilder.AppendLine($"WHERE prj.{Db.C_CPY_ID} = @{Db.P_CPY_ID} AND prj.{Db.C_RES_ID}= @{Db.P_COM_ID} AND job.{Db.C_XJOB_USE_FBK_TYP} = 0");
+            strBuilder.AppendLine($"WHERE prj.{Db.C_CPY_ID} = @{Db.P_CPY_ID} AND prj.{Db.C_PRJ__RES_ID}= @{Db.P_COM_ID} AND job.{Db.C_XJOB_USE_FBK_TYP} = 0");
             strBuilder.AppendLine($"group by prj.{Db.C_PRJ__RES_ID}, prj.{Db.C_XPRJ_PC_AV_MT_LV_ID}, res.{Db.C_RES_LSTNAME}, res.{Db.C_RES_FSTNAME}, prj.{Db.C_PRJ_NUMBER} ");
             strBuilder.AppendLine($"order by prj.{Db.C_PRJ_NUMBER}, {Db.CS_BOOL_VALUE}");
             myCmd = ConnexionManager.PlmMain.GetCommand(strBuilder.ToString());
@@ -126,9 +126,9 @@ namespace NormeLin.Base.Project
 
             StringBuilder strBuilder = new StringBuilder();
 
-            // Every selected column is a constant, so rows carry placeholder values only; each
-            // matching project still yields one row.
-            strBuilder.AppendLine($"SELECT 0 Col, 0 prj_id, '' {Db.CS_PRJ_NUMBER}, '' {Db.CS_XPRJ_PC_AV_MT_LV},'' {Db.CS_PRJ_NAME}, '' {Db.CS_DATE_SITUATION}");
+            // The id and number come from the project, the other columns are placeholders; each
+            // matching project yields one row.
+            strBuilder.AppendLine($"SELECT 0 Col, prj.{Db.C_PRJ_ID}, prj.{Db.C_PRJ_NUMBER} {Db.CS_PRJ_NUMBER}, '' {Db.CS_XPRJ_PC_AV_MT_LV},'' {Db.CS_PRJ_NAME}, '' {Db.CS_DATE_SITUATION}");
             strBuilder.AppendLine($"FROM {Db.T_PROJECT} prj");
             strBuilder.AppendLine("WHERE 1 = 1");
 
@@ -149,9 +149,7 @@ namespace NormeLin.Base.Project
             if (comId > 0) { ConnexionManager.PlmMain.AddIntParameter(myCmd, Db.P_COM_ID, comId); }
 
             _myDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCmd, ref projectTab, false);
-            // The key uses Db.C_PRJ_ID while the query aliases a constant column as prj_id; this
-            // only resolves if that constant names the same column, otherwise Columns returns
-            // null.
+            // The key uses Db.C_PRJ_ID, the project id column selected by the query.
             projectTab.PrimaryKey = new DataColumn[] { projectTab.Columns[Db.C_PRJ_ID] };
 
             return projectTab;
@@ -248,7 +246,7 @@ namespace NormeLin.Base.Project
                 + "     ELSE 0\r\n"
                 + "END + 2 * CASE WHEN ((pointart.POINARTLAR + pointart.POINARTHAU)>0) THEN ((pointart.POINARTLAR + pointart.POINARTHAU) / pointart.POINARTCOEF)\r\n"
                 + "     ELSE 0\r\n"
-                + "END ELSE CASE WHEN ((pointart.POINARTLAR + pointart.POINARTHAU)>0) THEN (2 * (pointart.POINARTLAR + pointart.POINARTHAU) / pointart.POINARTCOEF)\r\n"
+                + "END END ELSE CASE WHEN ((pointart.POINARTLAR + pointart.POINARTHAU)>0) THEN (2 * (pointart.POINARTLAR + pointart.POINARTHAU) / pointart.POINARTCOEF)\r\n"
                 + "     ELSE 0 END END nbassembly\r\n"
                 + "from  assembly\r\n"
                 + "inner join XV_ART_ASSEMBLYS_ACTIVES asmbarre on asmbarre.assemblyid=assembly.assemblyid\r\n"
