@@ -111,8 +111,9 @@ namespace NormeLin.Base.Project
             {
                 ProjectInfos o_Itm = new ProjectInfos();
                 // GetInfosForProject can return null for a project missing from the chosen
-                // database, and the next line dereferences the result.
+                // database; such a project is skipped.
                 o_Itm = GetInfosForProject(row.COM_ID.ToInt32(0), fromArchive, false);
+                if (o_Itm == null) continue;
                 o_Itm.TheoreticalWeight = row.COM_PDS.ToDouble(0);
 
                 // Set the provisionnal weight in Project Info
@@ -270,7 +271,7 @@ AND COM_CHB_ID_LaunchingPhase = @pm_3
                 ConnexionManager.PlmMain.AddParameter(o_Cmd, "@pm_0", DbType.Int32, nesId);
 
                 // The reader stays null if GetCommand or GetReader throws, and the finally block
-                // then dereferences it.
+                // then skips closing it.
                 r_MyReader = null;
                 r_MyReader = ConnexionManager.PlmMain.GetReader(o_Cmd);
 
@@ -282,8 +283,11 @@ AND COM_CHB_ID_LaunchingPhase = @pm_3
             }
             finally
             {
-                r_MyReader.Close();
-                r_MyReader.Dispose();
+                if (r_MyReader != null)
+                {
+                    r_MyReader.Close();
+                    r_MyReader.Dispose();
+                }
             }
 
             return bradavanRes;
