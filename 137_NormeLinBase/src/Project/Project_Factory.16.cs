@@ -275,7 +275,7 @@ namespace NormeLin.Base.Project
         {
             string strRqt = "";
             // Un projet de niveau mère ne doit pas être prototype
-            strRqt = @"SELECT " + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage + ".ccom_id FROM " + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage + " ";
+            strRqt = @"SELECT COUNT(" + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage + ".ccom_id) FROM " + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage + " ";
             strRqt += @" INNER JOIN component ON component.ccom_id = " + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage + ".ccom_id";
             strRqt += @" WHERE component." + constComponentsVar.Prototype + " = 0"
 
@@ -307,11 +307,12 @@ namespace NormeLin.Base.Project
 
             DbCommand cmd;
 
-            strRqt = @"SELECT ccom_id FROM " + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage;
+            strRqt = @"SELECT COUNT(" + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage + ".ccom_id) FROM " + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage;
             strRqt += @" INNER JOIN component ON component.ccom_id = " + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage + ".ccom_id ";
             strRqt += @" WHERE component." + constComponentsVar.Prototype + " = 1 ";
 
 
+            strRqt += @"AND " + Constantes.constNomVueDonneePublique_AssemblagePreAssemblage + ".ccom_id = @pm_ccom_id ";
             strRqt += @"AND component.ccom_std = 0 AND component.cpy_id=component.ccom_faa_cpy_id; ";
 
             cmd = ConnexionManager.PlmMain.GetCommand(strRqt);
@@ -333,10 +334,11 @@ namespace NormeLin.Base.Project
             DbCommand cmd;
 
             string strRequete = sRequeteProjectForRevision(iComId.ToString(), iNumRevMin.ToString(), Constantes.constFuturePossessionVariableRequete);
-            ConnexionManager.PlmMain.GetCommand(strRequete);
+            cmd = ConnexionManager.PlmMain.GetCommand(strRequete);
+            ConnexionManager.PlmMain.ExecDbCommandNonQuery(cmd, false);
 
             // creation de la table en fonction des revisions spécifiées
-            strRequete = sRequeteProjectForRevision(iComId.ToString(), iNumRevMin.ToString(), Constantes.constFuturePossessionVariableRequete);
+            strRequete = sRequeteProjectForRevision(iComId.ToString(), iNumRevMax.ToString(), Constantes.constFuturePossessionVariableRequete);
             cmd = ConnexionManager.PlmMain.GetCommand(strRequete);
             ConnexionManager.PlmMain.ExecDbCommandNonQuery(cmd, false);
         }
