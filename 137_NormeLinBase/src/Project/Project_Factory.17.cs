@@ -131,7 +131,7 @@ namespace NormeLin.Base.Project
             request += @"    FROM   [MetCathSte]" + Environment.NewLine;
             request += @"    WHERE  [MetCathSte].[PartId] = @id" + Environment.NewLine;
             command = ConnexionManager.PlmMain.GetCommand(request);
-            ConnexionManager.PlmMain.AddParameter(command, @"@CompanyId", DbType.Int32, cpyId);
+            ConnexionManager.PlmMain.AddParameter(command, @"@cpyId", DbType.Int32, cpyId);
             return command;
         }
 
