@@ -39,6 +39,15 @@ namespace NormeLin.Base.Project
             return com;
         }
 
+        private static string AddConditionsBeforeOrderBy(string query, string conditions)
+        {
+            int pos = query.LastIndexOf("ORDER BY", StringComparison.Ordinal);
+            string head = query.Substring(0, pos);
+            if (head.IndexOf("WHERE ", StringComparison.Ordinal) < 0)
+                head += "WHERE 1 = 1" + System.Environment.NewLine;
+            return head + conditions + query.Substring(pos);
+        }
+
 
         /// <summary>
         /// Returns only a join fragment, not a full query. It must be appended after a FROM on
@@ -57,20 +66,20 @@ namespace NormeLin.Base.Project
         
 
         /// <summary>
-        /// Appends a type condition to the company list. The leading "--" text ends at the line
+        /// Adds a type condition to the company list. The leading "--" text ends at the line
         /// break, so the And clause after it is still live SQL.
         /// </summary>
         public static string sRequeteIdNamProjectWithPhaseForCompany(int iIdCompany)
         {
-            string com = sRequeteIdNamProjectForCompany(iIdCompany) + " --DEV_TYPE: Project with Phase 2" + System.Environment.NewLine
-                + "And DEV_TYPE = 2 --Standard" + System.Environment.NewLine;
+            string com = AddConditionsBeforeOrderBy(sRequeteIdNamProjectForCompany(iIdCompany), " --DEV_TYPE: Project with Phase 2" + System.Environment.NewLine
+                + "And DEV_TYPE = 2 --Standard" + System.Environment.NewLine);
             return com;
         }
 
         public static string RequeteIdNamProjectWithoutStdProject(int cpyId)
         {
-            return sRequeteIdNamProjectForCompany(cpyId) + " --PRJ_TYPE: Projet" + System.Environment.NewLine
-                + "And DEV_TYPE in (0, 1) --Projet, Projet Client Standard" + System.Environment.NewLine;
+            return AddConditionsBeforeOrderBy(sRequeteIdNamProjectForCompany(cpyId), " --PRJ_TYPE: Projet" + System.Environment.NewLine
+                + "And DEV_TYPE in (0, 1) --Projet, Projet Client Standard" + System.Environment.NewLine);
         }
 
         public static string RequeteIdNamProjectWithoutStdProjectAndStatutNormal(int cpyId)
@@ -80,10 +89,10 @@ namespace NormeLin.Base.Project
             // The type and status conditions are added only when drawing status is enabled.
             // Otherwise the plain company list is returned unchanged.
             if (Param.DrawingStatus)
-                command += "And DEV_TYPE in (" + (int)ProjectTypeEnum.NormalProject + ")" + System.Environment.NewLine
+                command = AddConditionsBeforeOrderBy(command, "And DEV_TYPE in (" + (int)ProjectTypeEnum.NormalProject + ")" + System.Environment.NewLine
                         + "And DEV_PRDSTATUS in (" + (int)DevisPrdStatus.IN_PROGRESS + ") --= 20" + System.Environment.NewLine
                         + "And DEV_STATUS_Production in (" + (int)DevisStatusProduction.PR_IN_PRODUCTION + ", " + (int)DevisStatusProduction.PR_ARCHIVEES + ") --=50, 60" +
-                        System.Environment.NewLine;
+                        System.Environment.NewLine);
 
             return command;
         }
@@ -94,9 +103,9 @@ namespace NormeLin.Base.Project
 
             // Unlike the method above, these conditions are always added, and production status
             // must be exactly "in production", with archived projects excluded.
-            command += "And DEV_TYPE in (" + (int)ProjectTypeEnum.NormalProject + ")" + System.Environment.NewLine
+            command = AddConditionsBeforeOrderBy(command, "And DEV_TYPE in (" + (int)ProjectTypeEnum.NormalProject + ")" + System.Environment.NewLine
                         + "And DEV_PRDSTATUS = " + (int)DevisPrdStatus.IN_PROGRESS + " --= 2 ==> Ne sélectionne que les projets en statuts En cours" + System.Environment.NewLine
-                        + "And DEV_STATUS_Production = " + (int)DevisStatusProduction.PR_IN_PRODUCTION + " --= 5 ==> Ne sélectionne que les projets en statuts En Production" + System.Environment.NewLine;
+                        + "And DEV_STATUS_Production = " + (int)DevisStatusProduction.PR_IN_PRODUCTION + " --= 5 ==> Ne sélectionne que les projets en statuts En Production" + System.Environment.NewLine);
 
             return command;
         }
@@ -151,10 +160,10 @@ namespace NormeLin.Base.Project
                     // the rest of the text into SQL.
                     com += "--Récupère les Projets qui contiennent des plans contenant la chaine de caractère:" + virtualFilter.Replace("\r", " ").Replace("\n", " ") + "" + System.Environment.NewLine;
                 }
-                com += "With " + System.Environment.NewLine;
                 if (virtualFilter != null && virtualFilter.ToString().Length > 0)
                 {
-                    com += "plans as" + System.Environment.NewLine
+                    com += "With " + System.Environment.NewLine
+                        + "plans as" + System.Environment.NewLine
                         + "(" + System.Environment.NewLine;
                 }
 
@@ -182,7 +191,7 @@ namespace NormeLin.Base.Project
                 }
 
 
-                com += "where prj.DEV_CPYID = " + CPY_ID.ToString() + System.Environment.NewLine;
+                com += (CNT_ID > 0 ? "and" : "where") + " prj.DEV_CPYID = " + CPY_ID.ToString() + System.Environment.NewLine;
                 if (CNT_ID > 0)
                 {
                     com += "and  prj.DEV_CNT_ID = " + CNT_ID.ToString() + System.Environment.NewLine;
@@ -217,7 +226,7 @@ namespace NormeLin.Base.Project
                         com += "		WHERE ((DEV_ARCHIVED <> 1 " + System.Environment.NewLine
                              + "Or  DEV_ARCHIVED is Null))" + System.Environment.NewLine;
                     }
-                    com += "		and RowNumber = 1" + System.Environment.NewLine
+                    com += (IncludeArchived ? "		WHERE" : "		and") + " RowNumber = 1" + System.Environment.NewLine
                        + "		) as T on DEV_ID = ProjectID " + JoinCondition.GetJoinFabdetNestdet() + System.Environment.NewLine;
                 }
                 else
@@ -248,7 +257,7 @@ namespace NormeLin.Base.Project
                         com += "		WHERE ((DEV_ARCHIVED <> 1 " + System.Environment.NewLine
                              + "Or  DEV_ARCHIVED is Null))" + System.Environment.NewLine;
                     }
-                    com += "		and RowNumber = 1" + System.Environment.NewLine
+                    com += (IncludeArchived ? "		WHERE" : "		and") + " RowNumber = 1" + System.Environment.NewLine
                        + "		) as T on DEV_ID = ProjectID" + JoinCondition.GetJoinFabdetNestdet() + System.Environment.NewLine;
                 }
 
@@ -274,9 +283,8 @@ namespace NormeLin.Base.Project
                 if (virtualFilter != null && virtualFilter.ToString().Length > 0)
                 {
                     com += "   and PLN_ID = plans.PLN_ID" + System.Environment.NewLine;
+                    com += ")" + System.Environment.NewLine;
                 }
-
-                com += ")" + System.Environment.NewLine;
             }
 
             com += System.Environment.NewLine
@@ -329,6 +337,12 @@ namespace NormeLin.Base.Project
                     + "	                INNER JOIN TJ_PCEAUT" + System.Environment.NewLine
                     + "		                ON TJ_PCEAUT.JP_ID = TJ_PCEREF.JP_ID" + System.Environment.NewLine
                     + "			                AND TJ_PCEAUT.JP_AUT = 1 AND PA_DOTID in (0,1)" + System.Environment.NewLine
+                    + "	                INNER JOIN TJ_PCECHK" + System.Environment.NewLine
+                    + "		                ON TJ_PCEAUT.JP_ID = TJ_PCECHK.JP_ID" + System.Environment.NewLine
+                    + "		                AND TJ_PCEAUT.PA_MS_ID = TJ_PCECHK.PA_MS_ID" + System.Environment.NewLine
+                    + "		                and TJ_PCEAUT.PA_RELEASE = TJ_PCECHK.PC_RELEASE" + System.Environment.NewLine
+                    + "		            inner join N_MAT" + System.Environment.NewLine
+                    + "			            on MAT_GRADE = PC_MAT_GRADE" + System.Environment.NewLine
                     + "	                WHERE QTY > 0" + System.Environment.NewLine;
 
                 // The exclusion list always ends with -1. This keeps the trailing comma after the
@@ -339,7 +353,7 @@ namespace NormeLin.Base.Project
                     com += "	                		and ELM_CAT not in (";
                     foreach (Profile_Category itm in Project_Row.ExcludedCategoryForPartChecking)
                     {
-                        com += (char)itm + ",";
+                        com += (int)itm + ",";
                     }
                     com += "-1" + System.Environment.NewLine
                         + "	                			)" + System.Environment.NewLine;
@@ -355,13 +369,7 @@ namespace NormeLin.Base.Project
                     + "		                SELECT DEV_COMID" + System.Environment.NewLine
                     + "		                FROM T_DEVIS WHERE T_DEVIS.DEV_ID = T.DEV_ID )" + System.Environment.NewLine
 
-                    + "	                INNER JOIN TJ_PCECHK" + System.Environment.NewLine
-                    + "		                ON TJ_PCEAUT.JP_ID = TJ_PCECHK.JP_ID" + System.Environment.NewLine
-                    + "		                AND TJ_PCEAUT.PA_MS_ID = TJ_PCECHK.PA_MS_ID" + System.Environment.NewLine
-                    + "		                and TJ_PCEAUT.PA_RELEASE = TJ_PCECHK.PC_RELEASE" + System.Environment.NewLine
-                    + "		            inner join N_MAT" + System.Environment.NewLine
-                    + "			            on MAT_GRADE = PC_MAT_GRADE" + System.Environment.NewLine
-                    + "	                WHERE (((TJ_PCEAUT.PA_LAST_UPDATE_QTY > PC_LAST_UPDATE_QTY)" + System.Environment.NewLine
+                    + "	                AND (((TJ_PCEAUT.PA_LAST_UPDATE_QTY > PC_LAST_UPDATE_QTY)" + System.Environment.NewLine
                     + "				            OR(PC_LAST_UPDATE_QTY IS null)" + System.Environment.NewLine
                     + "				            OR(ELM_QTE <> QTY)" + System.Environment.NewLine
                     + "			              )" + System.Environment.NewLine
@@ -372,7 +380,7 @@ namespace NormeLin.Base.Project
 
             // TOP 1 keeps the subquery scalar even when the project is linked to the company
             // through several JDEV_ASSCOM rows.
-            com += ", (select top 1 DEV_ARCHIVED  from T_DEVIS as b inner join JDEV_ASSCOM on JDEV_DEVID = b.dev_id where  JDEV_ASSCOMID = " + CPY_ID.ToString() + " and b.DEV_ID = a.DEV_ID) as DEV_ARCHIVED " + System.Environment.NewLine
+            com += ", (select top 1 DEV_ARCHIVED  from T_DEVIS as b inner join JDEV_ASSCOM on JDEV_DEVID = b.dev_id where  JDEV_ASSCOMID = " + CPY_ID.ToString() + " and b.DEV_ID = T.DEV_ID) as DEV_ARCHIVED " + System.Environment.NewLine
             + ", (select DEV_CODE From T_DEVISCODE where DEV_CODE_ID = T.DEV_CODE_ID) as DEV_CODE" + System.Environment.NewLine
             + ",dev_code_id as SP_DEV_CODE";
 
@@ -387,7 +395,7 @@ namespace NormeLin.Base.Project
             // so a project with more than one such row still yields a single name.
             if (WithCliNam)
             {
-                com += ", (select a.jdev_comid from JDEV_ASSCOM as a where a.JDEV_DEVID = T.DEV_ID and a.JDEV_ASSCOMN_TYPE = 1) as CUST_COMID" + System.Environment.NewLine
+                com += ", (select top 1 a.jdev_comid from JDEV_ASSCOM as a where a.JDEV_DEVID = T.DEV_ID and a.JDEV_ASSCOMN_TYPE = 1) as CUST_COMID" + System.Environment.NewLine
                   + ", (select top 1 b.CPY_NAM from T_COMPANY as b inner join JDEV_ASSCOM on (b.CPY_ID = JDEV_COMID) where JDEV_DEVID = T.DEV_ID and JDEV_ASSCOMN_TYPE = 1) as CUST_NAM" + System.Environment.NewLine;
             }
 
@@ -488,7 +496,7 @@ namespace NormeLin.Base.Project
 
             }
 
-            com += "where  DEV_CPYID = " + CPY_ID.ToString() + System.Environment.NewLine;
+            com += (CNT_ID > 0 ? "and" : "where") + "  DEV_CPYID = " + CPY_ID.ToString() + System.Environment.NewLine;
             if (CNT_ID > 0)
             {
                 com += "and  prj.DEV_CNT_ID = " + CNT_ID.ToString() + System.Environment.NewLine;
@@ -540,7 +548,7 @@ namespace NormeLin.Base.Project
                     com += "		WHERE ((DEV_ARCHIVED <> 1 " + System.Environment.NewLine
                          + "Or  DEV_ARCHIVED is Null))" + System.Environment.NewLine;
                 }
-                com += "		and RowNumber = 1" + System.Environment.NewLine
+                com += (IncludeArchived ? "		WHERE" : "		and") + " RowNumber = 1" + System.Environment.NewLine
                    + "		) as T on DEV_ID = ProjectID" + JoinCondition.GetJoinFabdetNestdet() + System.Environment.NewLine;
 
             }
@@ -572,7 +580,7 @@ namespace NormeLin.Base.Project
                     com += "		WHERE ((DEV_ARCHIVED <> 1 " + System.Environment.NewLine
                          + "Or  DEV_ARCHIVED is Null))" + System.Environment.NewLine;
                 }
-                com += "		and RowNumber = 1" + System.Environment.NewLine
+                com += (IncludeArchived ? "		WHERE" : "		and") + " RowNumber = 1" + System.Environment.NewLine
                    + "		) as T on DEV_ID = ProjectID" + JoinCondition.GetJoinFabdetNestdet() + System.Environment.NewLine;
 
 
@@ -670,32 +678,31 @@ namespace NormeLin.Base.Project
 
                 com += ") AS TJ_NSTELM" + System.Environment.NewLine;
                 com += "GROUP BY DEV_ID" + System.Environment.NewLine;
-                com += "," + System.Environment.NewLine;
                 com += ") as FB on FB.DEV_ID = T.DEV_ID" + System.Environment.NewLine;
             }
+
+            // Left outer join so that projects without a code row are still listed.
+            com += "Left Outer join T_DEVISCODE as sp on sp.DEV_CODE_ID = T.DEV_CODE_ID" + System.Environment.NewLine;
 
             // Only -1 disables a filter here. A COM_ID of 0 still adds DEV_COMID = 0, and a
             // customer id takes precedence over the company and contract pair.
             if (COM_ID != -1)
             {
-                com += "	AND DEV_COMID = " + COM_ID.ToString() + System.Environment.NewLine;
+                com += "	WHERE DEV_COMID = " + COM_ID.ToString() + System.Environment.NewLine;
             }
             else if (CPY_ID != -1 && CNT_ID != -1)
             {
-                com += " and DEV_CPYID = " + CPY_ID.ToString() + System.Environment.NewLine;
+                com += " WHERE DEV_CPYID = " + CPY_ID.ToString() + System.Environment.NewLine;
                 com += "and DEV_CNT_ID = " + CNT_ID.ToString() + System.Environment.NewLine;
             }
             else if (CPY_ID == -1 && CNT_ID != -1)
             {
-                com += "and DEV_CNT_ID = " + CNT_ID.ToString() + System.Environment.NewLine;
+                com += "WHERE DEV_CNT_ID = " + CNT_ID.ToString() + System.Environment.NewLine;
             }
             else if (CPY_ID != -1 && CNT_ID == -1)
             {
-                com += " and DEV_CPYID = " + CPY_ID.ToString() + System.Environment.NewLine;
+                com += " WHERE DEV_CPYID = " + CPY_ID.ToString() + System.Environment.NewLine;
             }
-
-            // Left outer join so that projects without a code row are still listed.
-            com += "Left Outer join T_DEVISCODE as sp on sp.DEV_CODE_ID = T.DEV_CODE_ID" + System.Environment.NewLine;
 
             // Newest projects first, by creation date.
             com += "Order by sortdate desc --PRO_DATCREAT inverse" + System.Environment.NewLine;
