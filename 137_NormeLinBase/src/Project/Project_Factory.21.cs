@@ -466,7 +466,7 @@ using Param = ValvoNia.Base.Param;
         public static bool ProjectElementHaveLock(int comId)
         {
             // Ids of zero or below are rejected before any query runs.
-            if (comId <= 0) throw new ArgumentOutOfRangeException("comId n'est pas valide");
+            if (comId <= 0) throw new ArgumentOutOfRangeException(nameof(comId), "comId n'est pas valide");
             object result;
             var request = string.Empty;
             request += "SELECT COUNT(*) AS N_ARTICLE FROM " + Environment.NewLine;
