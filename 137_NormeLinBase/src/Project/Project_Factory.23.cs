@@ -115,10 +115,9 @@ namespace NormeLin.Base.Project
                 sbCommand += string.Format("UPDATE dbo.Project SET Calcul_Prod = {0};", 1) + Environment.NewLine;
             }
             sbCommand += $"-------------------------------------------------------------------------------------------------------------------------{Environment.NewLine}";
-            // The returned text ends with a lone comment-close token and opens no block comment of
-            // its own, so callers embed it after text that leaves a block comment open or accept
-            // it as written; changing this line alters how every embedding query parses.
-            sbCommand += $"*/";
+            // The returned text ends with a line break and opens no block comment of its own, so
+            // callers can embed it as a complete statement batch.
+            sbCommand += Environment.NewLine;
             return sbCommand;
         }
 
@@ -159,8 +158,9 @@ namespace NormeLin.Base.Project
             if (connection == null) connection = ConnexionManager.PlmMain;
 
             var sbCommand = $"/* PROJECT PROJECTSTATE*/{Environment.NewLine}";
-            // Uses the full recalculation variant of the closed-state query.
-            sbCommand += QueryProjectClosedState() + Environment.NewLine;
+            // Uses the full recalculation variant of the closed-state query only when ids are
+            // supplied, since that variant references @pBradavanId.
+            sbCommand += QueryProjectClosedState(bradavanId != null && bradavanId.Count > 0) + Environment.NewLine;
             sbCommand += $"-------------------------------------------------------------------------------------------------------------------------{Environment.NewLine}";
 
             cmd = connection.GetCommand(sbCommand);
