@@ -31,9 +31,9 @@ namespace NormeLin.Base.Project
 
             SP_DataTable dt = null;
             var sRequeteGetById =
-                $"SELECT{"COM_NAM".If(contract)}{",SRCS_COM_ID".If(addComSrcIds)}{"".If(contract)}" + Environment.NewLine;
+                $"SELECT COM_NAM{",SRCS_COM_ID".If(addComSrcIds)}{"".If(contract)}" + Environment.NewLine;
             if (addComSrcIds)
-                sRequeteGetById += ",COM_ID";
+                sRequeteGetById += ",PROJET.COM_ID";
 
             sRequeteGetById += @",COM_ACTIF
 ,COM_ARCHIVE,COM_ARCHIVAGE_DATE,COM_ARCHIVE_DATE_FORCE,COM_ARCHIVE_ENCOURS,COM_BUDGET_HT
@@ -111,7 +111,7 @@ TUB_TYPE_DERO ,TUB_URL_DGN1 ,TUB_URL_DGN2 ,TUB_URL_DGN3,TUB_ZONE_CHGT_MULTIPLE" 
             SP_DataTable dt = null;
 
             var sRequeteGet =
-                $"SELECT{"COM_NAM"}{""}" + Environment.NewLine;
+                $"SELECT {"COM_NAM"}{""}" + Environment.NewLine;
 
             sRequeteGet += @",COM_ACTIF
             ,COM_ARCHIVE,COM_ARCHIVAGE_DATE,COM_ARCHIVE_DATE_FORCE,COM_ARCHIVE_ENCOURS,COM_BUDGET_HT
