@@ -288,8 +288,8 @@ namespace NormeLin.Base.Project
                 // status again.
                 sqlCmd += " and ((prj.Prj_standard = 8836 and prj.Prj_StatusBonita = 20) or (prj.Prj_standard = 8993 and prj.Prj_StatusBonita = 20 and prj.Prj_Fk_Cfgpackaging_Id <> 200000) or (prj.Prj_standard = 8993 and prj.Prj_StatusBonita = 40) or (prj.Prj_IsTemplate = 8836 and prj.Prj_IsValidate = 8993))" + Environment.NewLine;
 
-                //REJECTED AND ARCHIVED   
-                sqlCmd += " and prj.Prj_StatusBonita <> 20 and prj.Prj_StatusBonita <> 60 " + Environment.NewLine;
+                //ARCHIVED   
+                sqlCmd += " and prj.Prj_StatusBonita <> 60 " + Environment.NewLine;
                 sqlCmd += " order by prj.Prj_num " + Environment.NewLine;
 
 
