@@ -115,9 +115,10 @@ namespace NormeLin.Base.Project
                         whereClause += " AND pro_type IN (" + string.Join(",", listDs.Select(ds => (int)ds)) + ")";
                     }
                 }
-                // Types 0 and 3 are always left out, whatever filter is passed. The query text
-                // never uses @pCpyId, so this method returns projects of every company, not only
-                // cpyId.
+                // A positive cpyId keeps only the projects of that company; -1 keeps every company.
+                if (cpyId > 0)
+                    whereClause += " AND pro_cpy_id = @pCpyId";
+                // Types 0 and 3 are always left out, whatever filter is passed.
                 string requestString = "SELECT pro_id, pro_nom, pro_type, pro_cpy_id, pro_pro_id FROM projet WHERE pro_type NOT IN (" + string.Join(",", new int[] { 0, 3 }) + ")" + whereClause + " ORDER BY UPPER(pro_nom)";
                 dbCommand = cnxObject.GetCommand(requestString);
                 cnxObject.AddIntParameter(dbCommand, "@pCpyId", cpyId);
