@@ -59,7 +59,7 @@ public static partial class Project_Factory
 	{
 		SP_DataTable sP_DataTable = null;
 		DbCommand command = null;
-		string sqlString = "SELECT * from PROJECT INNER JOIN  DRAWING on DRAWING.DWG_PROJ_ID = PROJECT.PROJ_PRJ_ID where  DRAWING.STATUS = @DWG_STATUS AND PROJECT.PROJ_CPY_ID = @CPY_ID  GROUP BY PROJECT.PROJ_NAME;";
+		string sqlString = "SELECT * from PROJECT where PROJECT.PROJ_PRJ_ID IN (SELECT DRAWING.DWG_PROJ_ID FROM DRAWING where DRAWING.STATUS = @DWG_STATUS) AND PROJECT.PROJ_CPY_ID = @CPY_ID;";
 		command = ConnexionManager.PlmMain.GetCommand(sqlString);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", cpyId);
 		// The status is sent as the enum's integer value, so the DRAWING.STATUS comparison depends
@@ -88,9 +88,9 @@ public static partial class Project_Factory
 	{
 		SP_DataTable sP_DataTable = null;
 		DbCommand command = null;
-		// Same PROJ_COD_IMA and drawing-status exclusions as the unclosed-project query, but
-		// joined directly to DRAWING instead of using a subquery.
-		string sqlString = "SELECT	*\r\nfrom PROJECT\r\nINNER Join DRAWING ON DRAWING.DWG_PROJ_ID = PROJECT.PROJ_PRJ_ID\r\nWHERE (\r\n    PROJ_COD_IMA  <> 3 AND \r\n    PROJ_COD_IMA  != 5 and \r\n    PROJ_COD_IMA  != 6 and \r\n    PROJ_COD_IMA  != 9 and \r\n    PROJ_COD_IMA  != 0 and \r\n    DRAWING.STATUS <> 'ANNULE' and \r\n    DRAWING.STATUS <> 'SUPPRIME'\r\n) and PROJECT.PROJ_CPY_ID = @CPY_ID GROUP BY PROJ_NAME";
+		// Same PROJ_COD_IMA and drawing-status exclusions as the unclosed-project query, with the
+		// drawing-status filter applied through a subquery on DRAWING.
+		string sqlString = "SELECT	*\r\nfrom PROJECT\r\nWHERE (\r\n    PROJ_COD_IMA  <> 3 AND \r\n    PROJ_COD_IMA  != 5 and \r\n    PROJ_COD_IMA  != 6 and \r\n    PROJ_COD_IMA  != 9 and \r\n    PROJ_COD_IMA  != 0 and \r\n    PROJ_PRJ_ID IN (SELECT DRAWING.DWG_PROJ_ID FROM DRAWING WHERE \r\n    DRAWING.STATUS <> 'ANNULE' and \r\n    DRAWING.STATUS <> 'SUPPRIME')\r\n) and PROJECT.PROJ_CPY_ID = @CPY_ID";
 		command = ConnexionManager.PlmMain.GetCommand(sqlString);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", cpyId);
 		ConnexionManager.PlmMain.AddIntParameter(command, "@CODE_CLIENT", 60);
