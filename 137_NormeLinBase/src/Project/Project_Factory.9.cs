@@ -28,9 +28,8 @@ namespace NormeLin.Base.Project
             selectText += "left outer join projectpartphase ph on ph.id = pp.idprojectpartphase " + Environment.NewLine;
             selectText += "left outer join projectpartindicators pi  on pi.idprojectpartcomponent = pp.id " + Environment.NewLine;
             selectText += "left outer join measureUnit g on g.id = pi.idmeasureunit " + Environment.NewLine;
-            // This guard drops every row as soon as any drawing anywhere has an empty idref, not
-            // only the drawing on this row.
-            selectText += "where (select count(idref) from Drawing d where d.idref = '') = 0 " + Environment.NewLine;
+            // This guard drops only the rows whose own drawing has an empty idref.
+            selectText += "where dr.idref <> '' " + Environment.NewLine;
             // The exclusion list below applies only when a drawing list is passed. Without one,
             // the only drawing filter is a non-null idref.
             if (bridadorDrawing != null)
