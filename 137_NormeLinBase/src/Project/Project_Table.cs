@@ -127,8 +127,8 @@ namespace NormeLin.Base.Project
                 string commandText;
                 Project_Row tmp = (Project_Row)row.Row;
                 // Source links are saved through the update command only when ProjectSourceList is
-                // a column of the row and has changed.
-                if ((tmp).ContainProperty("ProjectSourceList") && IsFieldUpdate(row, "ProjectSourceList"))
+                // a column of the row, has changed and is not null.
+                if ((tmp).ContainProperty("ProjectSourceList") && IsFieldUpdate(row, "ProjectSourceList") && tmp.ProjectSourceList != null)
                 {
                     // The base builder may return no command when no stored column changed; a bare
                     // command keyed on the original COM_ID is then built so the source list is
@@ -281,6 +281,7 @@ namespace NormeLin.Base.Project
                 // detaches it, so each save notifies at most once.
                 if (upd != null && upd.Count > 0)
                 {
+                    Database.OnSaveOK -= new SP_Database.SaveOK(OnSaveOK);
                     Database.OnSaveOK += new SP_Database.SaveOK(OnSaveOK);
                 }
             }
