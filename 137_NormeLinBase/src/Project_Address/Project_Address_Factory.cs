@@ -63,9 +63,9 @@ namespace NormeLin.Base.Project_Address
 			text = text + "WHERE L.CpyId IN (" + Environment.NewLine;
 			text = text + "SELECT * FROM @Ids)" + Environment.NewLine;
 			text = text + "ORDER BY A.CAD_DES" + Environment.NewLine;
-			DbCommand selectCommand = ConnexionManager.PlmMain.GetCommand(text);
+			DbCommand selectCommand = cnxObject.GetCommand(text);
 			cnxObject.AddIntListParameter(selectCommand, "@Ids", comIds);
-			Project_Address_Factory.mAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(selectCommand, ref dataTable);
+			Project_Address_Factory.mAdapter = cnxObject.GetSPTableEtDataAdapter(selectCommand, ref dataTable);
 			return new Project_Address_Table(dataTable);
 		}
 
@@ -99,14 +99,14 @@ namespace NormeLin.Base.Project_Address
 		/// </summary>
 		public static string sRequeteComAddresses(int comId, bool isSubcontractor)
 		{
-			string text = "CAD_CT2 IN (SELECT Title FROM Project_Type WHERE TypCod = " + Traduction.TradWord("Company") + " AND Service = " + comId.ToString() + ")";
+			string text = "CAD_CT2 IN (SELECT Title FROM Project_Type WHERE TypCod = '" + Traduction.TradWord("Company") + "' AND Service = " + comId.ToString() + ")";
 			if (isSubcontractor)
 			{
 				// OR 1=0 is always false, so the subcontractor flag leaves the filter's result
 				// unchanged.
 				text = text + " OR 1=0" + Environment.NewLine;
 			}
-			string text2 = "SELECT COUNT(*) FROM Project_Address WHERE " + text + ")";
+			string text2 = "SELECT COUNT(*) FROM Project_Address WHERE (" + text + ")";
 			if (ConnexionManager.PlmMain.GetCommand(text2).ExecuteScalar().ToInt32(0) > 0)
 			{
 				return text;
