@@ -91,9 +91,8 @@ namespace NormeLin.Base.Project_Fbk_Typ
 
             SP_DataTable dataTable = null;
 
-            // Everything after the double dash is a SQL comment, so this query returns every row
-            // and the @CPY_ID parameter added below has no effect on the result.
-            query = @"select * from PROJECT.PFB_TYP --where CPY_ID =@CPY_ID";
+            // Only the rows of the company bound to the @CPY_ID parameter added below are returned.
+            query = @"select * from PROJECT.PFB_TYP where CPY_ID =@CPY_ID";
 
             cmd = cnxObject.GetCommand(query);
             // The parameter is built through PlmMain even when cnxObject is another connection;
@@ -779,13 +778,12 @@ or convert(datetime,DetailWihTimeIn.tim_wit_tri,108) <> convert(datetime,DetailW
             this["PFB_DUR"] = 0d;
         }
         /// <summary>
-        /// The getter reads PST_ID but the setter writes FDB_TYP_ID, so a value set here is not the
-        /// value read back.
+        /// The getter and the setter both use PST_ID, so a value set here is the value read back.
         /// </summary>
         public object ID
         {
             get { return this["PST_ID"]; }
-            set { this["FDB_TYP_ID"] = value; }
+            set { this["PST_ID"] = value; }
         }
         /// <summary>
         /// This row has no date; both accessors throw, in line with ManageDate returning false on
