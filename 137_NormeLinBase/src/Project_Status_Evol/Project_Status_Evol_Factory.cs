@@ -37,7 +37,7 @@ namespace NormeLin.Base.Project_Status_Evol
                 Environment.NewLine,
                 "RIGHT OUTER JOIN PROJECTS",
                 Environment.NewLine,
-                "RIGHT OUTER JOIN PROJECT_STATUS_EVOL ON PROJECTS.COM_CAT = PROJECT_STATUS_EVOL.COM_CAT",
+                "RIGHT OUTER JOIN PROJECT_STATUS_EVOL ON PROJECTS.PRO_ID = PROJECT_STATUS_EVOL.PRO_ID",
                 Environment.NewLine,
                 "LEFT OUTER JOIN USERS ON PROJECT_STATUS_EVOL.USR_ID = USERS.USR_ID ON com_lib.COM_CAT = PROJECT_STATUS_EVOL.COM_CAT",
                 Environment.NewLine,
@@ -71,7 +71,7 @@ namespace NormeLin.Base.Project_Status_Evol
             // Unlike GetByProjectId, this filters on PROJECT_STATUS_EVOL.PRO_ID directly, without
             // joining PROJECTS.
             string szQuery = "SELECT PROJECT_STATUS_EVOL.PSE_ID,@COM_ID AS COM_ID,PROJECT_STATUS_EVOL.COM_CAT,PROJECT_STATUS_EVOL.COM_REV,"
-                + Environment.NewLine + "com_lib.COM_COM AS COM_LIB,PROJECT_STATUS_EVOL.COM_CAT_LIB,PROJECT_STATUS_EVOL.USR_ID,USERS.USR_NAM"
+                + Environment.NewLine + "com_lib.COM_COM AS COM_LIB,PROJECT_STATUS_EVOL.COM_CAT_LIB,PROJECT_STATUS_EVOL.USR_ID,USERS.USR_NAM,PROJECT_STATUS_EVOL.PRO_ID"
                 + Environment.NewLine + "FROM COM_LIBELLES com_lib"
                 + Environment.NewLine + "RIGHT OUTER JOIN PROJECT_STATUS_EVOL"
                 + Environment.NewLine + "LEFT OUTER JOIN USERS ON PROJECT_STATUS_EVOL.USR_ID = USERS.USR_ID ON com_lib.COM_CAT = PROJECT_STATUS_EVOL.COM_CAT"
