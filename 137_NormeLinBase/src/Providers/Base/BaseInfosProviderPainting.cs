@@ -45,7 +45,7 @@ namespace NormeLin.Base.Providers.Base
 
             // This follows the same flow as ManageMaterial, keyed on PNT_ID. A delete alone skips
             // the batch and uses DeleteByIds.
-            if (hasPaintingToCreate || hasPaintingToUpdate || hasPaintingToolingToDelete)
+            if (hasPaintingToCreate || hasPaintingToUpdate || hasPaintingToolingToAdd || hasPaintingToolingToDelete)
             {
                 Painting.Painting_Table t_painting = null;
                 Painting_Tooling.Painting_Tooling_Table t_paintingTooling = null;
