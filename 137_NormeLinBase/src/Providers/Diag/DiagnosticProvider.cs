@@ -71,13 +71,12 @@ namespace NormeLin.Base.Providers.Diag
 						else
 						{
 							// The script returns a fixed message instead of failing when
-							// sp_Version is absent. That fallback column is unnamed, so reading
-							// "ver_sys_version" throws, and the catch turns it into an Error
-							// entry.
+							// sp_Version is absent. That fallback column is unnamed, so the
+							// first column is read by position.
 							using (var reader = Connection.GetCommand("SET NOCOUNT ON	if (object_id ('sp_Version') is null) select 'No record of installation available' else select top 1 ver_sys_version from ver_version order by ver_id DESC").ExecuteReader())
 							{
 								if (reader.Read())
-									diagnostics.Add(new Diagnostic { Message = sqlVersion + Resources.ArkDataResources.JSON_DIAG_DB_ARK_VERSION + reader["ver_sys_version"].ToString() });
+									diagnostics.Add(new Diagnostic { Message = sqlVersion + Resources.ArkDataResources.JSON_DIAG_DB_ARK_VERSION + reader[0].ToString() });
 							}
 						}
 					}
@@ -99,8 +98,8 @@ namespace NormeLin.Base.Providers.Diag
 		}
 
 		/// <summary>
-		/// Writes a "General" parameter for company 0. The value is written before the "error"
-		/// prefix check, so a rejected value is already stored when the exception is thrown.
+		/// Writes a "General" parameter for company 0. The value is checked for the "error"
+		/// prefix before it is written, so a rejected value is never stored.
 		/// </summary>
 		public bool UpdateGeneralStringParamValue(string paramName, string paramValue)
 		{
@@ -110,11 +109,11 @@ namespace NormeLin.Base.Providers.Diag
 			if (paramValue == null)
 				throw new ArgumentNullException("paramValue");
 
-			var retVal = Param_Factory.EcritParam(0, paramName, "General", paramValue, Connection);
-
 			// The prefix test ignores case, so "Error", "ERROR:" and "error" are all rejected.
 			if (!string.IsNullOrWhiteSpace(paramValue) && paramValue.ToLower().StartsWith("error"))
 				throw new ArgumentOutOfRangeException("paramValue");
+
+			var retVal = Param_Factory.EcritParam(0, paramName, "General", paramValue, Connection);
 
 			return retVal;
 		}
