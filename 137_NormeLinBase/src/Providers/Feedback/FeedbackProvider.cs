@@ -77,7 +77,7 @@ namespace NormeLin.Base.Providers.Feedback
 					// SQL Server error 2627 is a unique-key violation; it is turned into a
 					// Duplicate business error, and all other database errors propagate unchanged.
 					if (sqlEx.Number == 2627) //Duplicate value
-						throw new LogicException(Model.Enums.ErrorCode.Duplicate, ex.Message, ex.MessageDetail, sqlEx.InnerException);
+						throw new LogicException(Model.Enums.ErrorCode.Duplicate, ex.Message, ex.MessageDetail, sqlEx);
 					else
 						throw;
 				}
