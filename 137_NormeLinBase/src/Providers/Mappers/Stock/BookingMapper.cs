@@ -165,7 +165,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// Writes the full state of the booking into an existing row. Storage and location columns
         /// are only written when Location is set, and the tracking column only when Tracking is
         /// set. When they are absent, the row keeps its earlier values. PLO_ID, by contrast, is
-        /// always written and becomes null when PlateOffcut is null.
+        /// always written and falls back to PlateOffcutId when PlateOffcut is null.
         /// </summary>
         internal static void BookingToBookingRow(this IBooking booking, Booking_Row bookingRow)
         {
@@ -195,9 +195,9 @@ namespace NormeLin.Base.Providers.Mappers.Stock
             {
                 bookingRow.TRK_ID = booking.Tracking.Id;
             }
-            // The ?. operator makes a missing PlateOffcut write null, clearing any earlier plate
-            // offcut id.
-            bookingRow.PLO_ID = booking.PlateOffcut?.Id;
+            // A missing PlateOffcut falls back to the booking's flat PlateOffcutId, so a booking
+            // mapped without the nested objects keeps its plate offcut id.
+            bookingRow.PLO_ID = booking.PlateOffcut?.Id ?? booking.PlateOffcutId;
         }
 
         /// <summary>
