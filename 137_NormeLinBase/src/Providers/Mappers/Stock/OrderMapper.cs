@@ -210,7 +210,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
                 order.Statuses = OrderStatusTableToOrderStatusesList(orderStatusesTable);
 
                 // stock articles
-                if (null != stockArticleTable && 0 < stockArticleTable.Count)
+                if (null != stockArticleTable && 0 < stockArticleTable.Count && null != order.Details)
                 {
                     foreach (Logic.Objects.Stock.OrderDetail d in order.Details)
                     {
