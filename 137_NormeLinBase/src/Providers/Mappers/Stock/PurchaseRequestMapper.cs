@@ -167,13 +167,13 @@ namespace NormeLin.Base.Providers.Mappers.Stock
                     logicObject.Statuses = PurchaseRequestStatusTableToPurchaseRequestStatusesList(purchaseRequestStatusesTable);                    
                 }
 
-                if (stockArticleTable != null && stockArticleTable.Count > 0)
+                if (stockArticleTable != null && stockArticleTable.Count > 0 && logicObject.Details != null)
                 {
                     foreach(var detail in logicObject.Details)
                     {
-                        // When a stock article table is passed, Details is iterated, so a detail
-                        // table must also have been mapped; with an ExpandMode lacking
-                        // ExpandDetail, or an empty detail table, Details can be null here. Each
+                        // When a stock article table is passed and Details has been mapped,
+                        // Details is iterated; with an ExpandMode lacking ExpandDetail, or an
+                        // empty detail table, Details is null and the loop is skipped. Each
                         // detail's StockArticle is replaced by the row found by primary key, and a
                         // detail whose id has no match gets whatever the mapper returns for a
                         // missing row.
@@ -471,7 +471,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         /// <returns>Liste de Jalvavel.Logic.Objects.PurchaseRequestDetail</returns>
         internal static Jalvavel.Logic.Objects.Stock.PurchaseRequestDetailList PurchaseRequestDetailTableToPurchaseRequestDetailsList(PurchaseRequestDetail_Table purchaseRequestDetailsTable)
         {
-            // A null or empty table gives a null list, and the caller then iterates Details.
+            // A null or empty table gives a null list.
             Jalvavel.Logic.Objects.Stock.PurchaseRequestDetailList logicObjectList = null;
             if (purchaseRequestDetailsTable != null)
             {
