@@ -7,7 +7,7 @@ namespace NormeLin.Base.Providers
 {
     public class ProviderModule: ProviderBase, IProviderModule
     {
-        private readonly object locker = new ();
+        private static readonly object locker = new ();
         public ProviderModule(IDbParams db) : base(db)
         {
         }
@@ -18,7 +18,7 @@ namespace NormeLin.Base.Providers
         /// </summary>
         public void Load()
         {
-            lock (this.locker)
+            lock (locker)
             {
                 try
                 {
