@@ -65,30 +65,35 @@ namespace NormeLin.Base.Providers.Stock
 
             DeliveryDetailProject deliveryDetailProjectCreated = null;
 
-            DeliveryDetailProject_Row deliveryDetailProjectRow;
-
-            // Store the DeliveryDetailProject in the DataTable
-            deliveryDetailProjectRow = NormeLin.Base.Providers.Mappers.Stock.DeliveryMapper.DeliveryDetailProjectToNewDeliveryDetailProjectRow(
-                deliveryDetailProject, this.currentDeliveryDetailProjectTable);
-
-            // The row goes into the current table, so a batch opened by the caller collects every
-            // queued row before its single save.
-            this.currentDeliveryDetailProjectTable.NewRow(deliveryDetailProjectRow);
-
-            // Saves and maps back only on the single-row path. The batched path in
-            // CreateDeliveryDetailProjects saves all rows at once after queuing them.
-            if (createTableIfNotBegan == true)
+            try
             {
-                NormeLin.Base.DeliveryDetailProject.DeliveryDetailProject_Factory.Save(this.currentDeliveryDetailProjectTable, this.Connection);
+                DeliveryDetailProject_Row deliveryDetailProjectRow;
 
-                // GetFirst is the created row when this call opened a new empty table, because
-                // that table then holds only this row.
-                deliveryDetailProjectCreated = NormeLin.Base.Providers.Mappers.Stock.DeliveryMapper.DeliveryDetailProjectRowToDeliveryDetailProject(this.currentDeliveryDetailProjectTable.GetFirst());
+                // Store the DeliveryDetailProject in the DataTable
+                deliveryDetailProjectRow = NormeLin.Base.Providers.Mappers.Stock.DeliveryMapper.DeliveryDetailProjectToNewDeliveryDetailProjectRow(
+                    deliveryDetailProject, this.currentDeliveryDetailProjectTable);
+
+                // The row goes into the current table, so a batch opened by the caller collects every
+                // queued row before its single save.
+                this.currentDeliveryDetailProjectTable.NewRow(deliveryDetailProjectRow);
+
+                // Saves and maps back only on the single-row path. The batched path in
+                // CreateDeliveryDetailProjects saves all rows at once after queuing them.
+                if (createTableIfNotBegan == true)
+                {
+                    NormeLin.Base.DeliveryDetailProject.DeliveryDetailProject_Factory.Save(this.currentDeliveryDetailProjectTable, this.Connection);
+
+                    // GetFirst is the created row when this call opened a new empty table, because
+                    // that table then holds only this row.
+                    deliveryDetailProjectCreated = NormeLin.Base.Providers.Mappers.Stock.DeliveryMapper.DeliveryDetailProjectRowToDeliveryDetailProject(this.currentDeliveryDetailProjectTable.GetFirst());
+                }
             }
-
-            if (applyAtEnd == true)
+            finally
             {
-                EndCreateDeliveryDetailProjects();
+                if (applyAtEnd == true)
+                {
+                    EndCreateDeliveryDetailProjects();
+                }
             }
 
             return deliveryDetailProjectCreated;
@@ -202,7 +207,7 @@ namespace NormeLin.Base.Providers.Stock
                         spDB.Add(deliveryDetailProjectTable);//2
                         // Detail rows depend on the delivery row. The SP_Database save order
                         // follows these dependencies, so parents are written before children.
-                        spDB.AddDependency(deliveryDetailTable, new[] {"DLD_ID"}, deliveryTable, new[] { "DLD_ID" }, "");
+                        spDB.AddDependency(deliveryDetailTable, new[] {"DLV_ID"}, deliveryTable, new[] { "DLV_ID" }, "");
 
                         spDB.Add(deliveryDetailTable);//3
                         // Allocation rows depend on detail rows, which makes the order delivery,
@@ -275,7 +280,7 @@ namespace NormeLin.Base.Providers.Stock
                     var sqlException = (SqlException)spException.BaseException;
                     if (sqlException.Number == 2627)
                         throw new LogicException(ErrorCode.DUPLICATE_KEY, spException.Message, spException.MessageDetail,
-                            sqlException.InnerException);
+                            sqlException);
                 }
                 throw spException;
             }
@@ -326,7 +331,7 @@ namespace NormeLin.Base.Providers.Stock
                     // Same duplicate-key translation as in CreateDelivery.
                     if (sqlException.Number == 2627)
                         throw new LogicException(ErrorCode.DUPLICATE_KEY, spException.Message, spException.MessageDetail,
-                            sqlException.InnerException);
+                            sqlException);
                 }
                 throw spException;
             }
@@ -363,21 +368,25 @@ namespace NormeLin.Base.Providers.Stock
                 // Opening the batch first makes InternalCreateDeliveryDetailProject add to this
                 // table instead of opening and closing its own.
                 BeginCreateDeliveryDetailProjects();
-
-                foreach (var requestDel in deliveryDetailProjects)
+                try
                 {
-                    // With false the row is only queued, and the save happens once below.
-                    InternalCreateDeliveryDetailProject(requestDel, false);
+                    foreach (var requestDel in deliveryDetailProjects)
+                    {
+                        // With false the row is only queued, and the save happens once below.
+                        InternalCreateDeliveryDetailProject(requestDel, false);
+                    }
+
+                    NormeLin.Base.DeliveryDetailProject.DeliveryDetailProject_Factory.Save(this.currentDeliveryDetailProjectTable, this.Connection);
+
+                    // Récupération de la liste des DLP créés
+                    deliveryDetailProjectCreatedList = NormeLin.Base.Providers.Mappers.Stock.DeliveryMapper.DeliveryDetailProjectTableToDeliveryDetailProjectsList(
+                                                                                                                this.currentDeliveryDetailProjectTable);
                 }
-
-                NormeLin.Base.DeliveryDetailProject.DeliveryDetailProject_Factory.Save(this.currentDeliveryDetailProjectTable, this.Connection);
-
-                // Récupération de la liste des DLP créés
-                deliveryDetailProjectCreatedList = NormeLin.Base.Providers.Mappers.Stock.DeliveryMapper.DeliveryDetailProjectTableToDeliveryDetailProjectsList(
-                                                                                                            this.currentDeliveryDetailProjectTable);
-
-                // Fermeture de la currentTable
-                EndCreateDeliveryDetailProjects();
+                finally
+                {
+                    // Fermeture de la currentTable
+                    EndCreateDeliveryDetailProjects();
+                }
             }
 
             if (deliveryDetailProjectCreatedList == null)
@@ -510,7 +519,7 @@ namespace NormeLin.Base.Providers.Stock
                     // Same duplicate-key translation as in CreateDelivery.
                     if (sqlException.Number == 2627)
                         throw new LogicException(ErrorCode.DUPLICATE_KEY, spException.Message, spException.MessageDetail,
-                            sqlException.InnerException);
+                            sqlException);
                 }
                 throw spException;
             }
