@@ -151,10 +151,10 @@ namespace NormeLin.Base.Providers.Base
             bool hasMaterialCodeMaterialToAdd = materialManager.MaterialCodeMaterialIdToAddList?.Any() == true;
             bool hasMaterialCodeMaterialToDelete = materialManager.MaterialCodeMaterialIdToDeleteList?.Any() == true;
 
-            // Work through the batched table save when there is something to create, update, or
-            // unlink. A plain delete of materials on its own goes to the direct delete in the else
+            // Work through the batched table save when there is something to create, update, link
+            // or unlink. A plain delete of materials on its own goes to the direct delete in the else
             // branch.
-            if (hasMaterialToCreate || hasMaterialToUpdate || hasMaterialCodeMaterialToDelete)
+            if (hasMaterialToCreate || hasMaterialToUpdate || hasMaterialCodeMaterialToAdd || hasMaterialCodeMaterialToDelete)
             {
                 Material.Material_Table t_material = null;
                 Material_Cod_Mat.Material_Cod_Mat_Table t_materialCodeMaterial = null;
@@ -337,9 +337,8 @@ namespace NormeLin.Base.Providers.Base
             bool hasMaterialCodeMaterialTypeToAdd = materialTypeManager.MaterialCodeMaterialTypeIdToAddList?.Any() == true;
             bool hasMaterialCodeMaterialTypeToDelete = materialTypeManager.MaterialCodeMaterialTypeIdToDeleteList?.Any() == true;
 
-            // This follows the same flow as ManageMaterial, keyed on MAT_TYP_ID. Adding links
-            // alone does not enter this branch.
-            if (hasMaterialTypeToCreate || hasMaterialTypeToUpdate || hasMaterialCodeMaterialTypeToDelete)
+            // This follows the same flow as ManageMaterial, keyed on MAT_TYP_ID.
+            if (hasMaterialTypeToCreate || hasMaterialTypeToUpdate || hasMaterialCodeMaterialTypeToAdd || hasMaterialCodeMaterialTypeToDelete)
             {
                 Material_Typ.Material_Typ_Table t_materialType = null;
                 Material_Cod_Typ.Material_Cod_Typ_Table t_materialCodeMaterialType = null;
@@ -535,7 +534,7 @@ namespace NormeLin.Base.Providers.Base
 
             // This follows the same flow as ManageMaterial. The treatment's tooling links are
             // keyed on TRT_ID.
-            if (hasTreatmentToCreate || hasTreatmentToUpdate || hasTreatmentToolingToDelete)
+            if (hasTreatmentToCreate || hasTreatmentToUpdate || hasTreatmentToolingToAdd || hasTreatmentToolingToDelete)
             {
                 Treatment.Treatment_Table t_treatment = null;
                 Treatment_Tooling.Treatment_Tooling_Table t_treatmentTooling = null;
