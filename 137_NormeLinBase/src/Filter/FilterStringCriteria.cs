@@ -70,9 +70,9 @@ namespace NormeLin.Base.Filter
         public override void CopyFrom(FilterCriteria otherCriteria)
         {
             base.CopyFrom(otherCriteria);
-            // Only Text is copied; PeriodType keeps its current value, and the cast throws if the
-            // source is another kind of criteria.
+            // The cast throws if the source is another kind of criteria.
             Text = ((FilterStringCriteria)otherCriteria).Text;
+            PeriodType = ((FilterStringCriteria)otherCriteria).PeriodType;
         }
     }
 }
