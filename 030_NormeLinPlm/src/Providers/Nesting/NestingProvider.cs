@@ -229,7 +229,7 @@ namespace NormeLin.Plm.Providers.Nesting
                     switch (ex.Number)
                     {
                         case 2627:
-                            throw new LogicException(ErrorCode.DatabaseUniqueKeyViolation, e.Message, e.MessageDetail, ex.InnerException);
+                            throw new LogicException(ErrorCode.DatabaseUniqueKeyViolation, e.Message, e.MessageDetail, ex);
                     }
                 throw;
             }
@@ -713,7 +713,7 @@ namespace NormeLin.Plm.Providers.Nesting
                         // Same handling as for nesting stocks: 2627 maps to
                         // DatabaseUniqueKeyViolation and anything else is rethrown.
                         case 2627:
-                            throw new LogicException(ErrorCode.DatabaseUniqueKeyViolation, e.Message, e.MessageDetail, ex.InnerException);
+                            throw new LogicException(ErrorCode.DatabaseUniqueKeyViolation, e.Message, e.MessageDetail, ex);
                     }
                 throw;
             }
@@ -790,7 +790,7 @@ namespace NormeLin.Plm.Providers.Nesting
                         // Same handling as for nesting stocks: 2627 maps to
                         // DatabaseUniqueKeyViolation and anything else is rethrown.
                         case 2627:
-                            throw new LogicException(ErrorCode.DatabaseUniqueKeyViolation, e.Message, e.MessageDetail, ex.InnerException);
+                            throw new LogicException(ErrorCode.DatabaseUniqueKeyViolation, e.Message, e.MessageDetail, ex);
                     }
                 throw;
             }
