@@ -120,7 +120,7 @@ namespace NormeLin.Base.Providers.Base
                     // database error is rethrown unchanged.
                     if (sqlEx1.Number == 2627)
                     {
-                        throw new LogicException(Model.Enums.ErrorCode.SQLUniqueConstraintException, sqlEx.Message, sqlEx.MessageDetail, sqlEx1.InnerException);
+                        throw new LogicException(Model.Enums.ErrorCode.SQLUniqueConstraintException, sqlEx.Message, sqlEx.MessageDetail, sqlEx1);
 
                     }
                 }
