@@ -62,7 +62,7 @@ namespace NormeLin.Base.Providers.Base
                     // as an already existing serial number.
                     if (exception.Number == 2627)
                     {
-                        throw new LogicException(ErrorCode.Stock_SerialAlreadyExist, ex.Message, ex.MessageDetail, exception.InnerException);
+                        throw new LogicException(ErrorCode.Stock_SerialAlreadyExist, ex.Message, ex.MessageDetail, exception);
                     }
                 }
 
