@@ -204,7 +204,7 @@ namespace NormeLin.Base.Providers.Stock
                     // Duplicate error number 2627
                     if (sqlEx.Number == 2627)
                     {
-                        throw new Jalvavel.Logic.Objects.Exceptions.LogicException(ErrorCode.ObjectAlreadyExists, ex.Message, ex.MessageDetail, sqlEx.InnerException);
+                        throw new Jalvavel.Logic.Objects.Exceptions.LogicException(ErrorCode.ObjectAlreadyExists, ex.Message, ex.MessageDetail, sqlEx);
                     }
                 }
                 
