@@ -148,7 +148,7 @@ namespace NormeLin.Base.Providers.Stock
                     // Every other SQL error number falls through to the rethrow below.
                     if (sqlException.Number == (int)SqlServerErrorCodes.UniqueKeyViolation)
                     {
-                        throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException.InnerException);
+                        throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException);
                     }
                 }
 
@@ -377,7 +377,7 @@ namespace NormeLin.Base.Providers.Stock
                     SqlException sqlException = (SqlException)databaseException.BaseException;
                     if (sqlException.Number == (int)SqlServerErrorCodes.UniqueKeyViolation)
                     {
-                        throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException.InnerException);
+                        throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException);
                     }
                 }
 
@@ -548,7 +548,7 @@ namespace NormeLin.Base.Providers.Stock
                                 SqlException sqlException = (SqlException)databaseException.BaseException;
                                 if (sqlException.Number == (int)SqlServerErrorCodes.UniqueKeyViolation)
                                 {
-                                    throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException.InnerException);
+                                    throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException);
                                 }
                             }
                             throw databaseException;
@@ -841,7 +841,7 @@ namespace NormeLin.Base.Providers.Stock
                             SqlException sqlException = (SqlException)databaseException.BaseException;
                             if (sqlException.Number == (int)SqlServerErrorCodes.UniqueKeyViolation)
                             {
-                                throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException.InnerException);
+                                throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException);
                             }
                         }
                         throw databaseException;
@@ -1020,7 +1020,7 @@ namespace NormeLin.Base.Providers.Stock
                     SqlException sqlException = (SqlException)databaseException.BaseException;
                     if (sqlException.Number == (int)SqlServerErrorCodes.UniqueKeyViolation)
                     {
-                        throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException.InnerException);
+                        throw new LogicException(ErrorCode.ExceptionDuplicate, databaseException.Message, databaseException.MessageDetail, sqlException);
                     }
                 }
                 throw databaseException;
