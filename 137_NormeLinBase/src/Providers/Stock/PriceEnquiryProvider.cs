@@ -483,7 +483,7 @@ namespace NormeLin.Base.Providers.Stock
                         var sqlError = (SqlException)ex.BaseException;
                         //unique constraint error raise error code 2627
                         if (sqlError.Number == 2627)
-                            throw new LogicException(ErrorCode.PriceResponseAlreadyExist, ex.Message, ex.MessageDetail, sqlError.InnerException);
+                            throw new LogicException(ErrorCode.PriceResponseAlreadyExist, ex.Message, ex.MessageDetail, sqlError);
                     }
                 }
                 throw ex;
