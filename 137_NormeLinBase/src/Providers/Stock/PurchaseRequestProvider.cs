@@ -66,7 +66,7 @@ namespace NormeLin.Base.Providers.Stock
                     // from other database failures.
                     if (sqlEx.Number == 2627)
                     {
-                        throw new LogicException(ErrorCode.UNIQUE_KEY_CONFLICT, ex.Message, ex.MessageDetail, sqlEx.InnerException);
+                        throw new LogicException(ErrorCode.UNIQUE_KEY_CONFLICT, ex.Message, ex.MessageDetail, sqlEx);
                     }
                 }
                 // Any other database error propagates; leaving the using block without Commit ends
@@ -243,7 +243,7 @@ namespace NormeLin.Base.Providers.Stock
 
                     if (sqlEx.Number == 2627)
                     {
-                        throw new LogicException(ErrorCode.UNIQUE_KEY_CONFLICT, ex.Message, ex.MessageDetail, sqlEx.InnerException);
+                        throw new LogicException(ErrorCode.UNIQUE_KEY_CONFLICT, ex.Message, ex.MessageDetail, sqlEx);
                     }
                 }
                 throw ex;
@@ -377,7 +377,7 @@ namespace NormeLin.Base.Providers.Stock
 
                             if (sqlEx.Number == 2627)
                             {
-                                throw new LogicException(ErrorCode.UNIQUE_KEY_CONFLICT, ex.Message, ex.MessageDetail, sqlEx.InnerException);
+                                throw new LogicException(ErrorCode.UNIQUE_KEY_CONFLICT, ex.Message, ex.MessageDetail, sqlEx);
                             }
                         }
                         throw ex;
