@@ -361,7 +361,7 @@ namespace NormeLin.Base.Providers.Stock
                         // and keeps the original message and detail.
                         case 2627:
                             throw new LogicException(ErrorCode.SP_DUPLICATE_ENTRIES, sp_SQLDatabaseException.Message,
-                                sp_SQLDatabaseException.MessageDetail, innerException.InnerException);
+                                sp_SQLDatabaseException.MessageDetail, innerException);
                     }
                 }
                 // Every other SQL error number is rethrown with its original stack trace.
