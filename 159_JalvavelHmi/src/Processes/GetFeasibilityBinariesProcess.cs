@@ -59,7 +59,9 @@ namespace Jalvavel.Hmi.Processes
             }
 
             //Get zip and temp file
-            string tempPath = Path.ChangeExtension(Path.GetTempFileName(), ".zip");
+            string tempName = Path.GetTempFileName();
+            File.Delete(tempName);
+            string tempPath = Path.ChangeExtension(tempName, ".zip");
 
             try
             {
