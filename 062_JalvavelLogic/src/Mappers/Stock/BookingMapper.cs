@@ -339,7 +339,7 @@ namespace Jalvavel.Logic.Mappers.Stock
                                          Quantity = booking.Quantity,
                                          BookingDateTime = booking.BookingDateTime,
                                          NestingId = booking.NestingId,
-                                         PlateOffcutId = booking.PlateOffcut?.Id,
+                                         PlateOffcutId = booking.PlateOffcut?.Id ?? booking.PlateOffcutId,
                                          StockArticleId = booking.StockArticleId,
                                          Status = booking.Status,
                                          LocationId = booking.Location?.Id ?? 0,
