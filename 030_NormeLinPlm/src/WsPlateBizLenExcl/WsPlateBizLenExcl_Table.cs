@@ -1,5 +1,6 @@
 using NormeLin;
 using System.Data.Common;
+using System.Globalization;
 using NormeLin.Plm.WsPlateBizLenExcl;
 
 namespace NormeLin.Plm.WsPlateBizLenExcl
@@ -40,10 +41,9 @@ namespace NormeLin.Plm.WsPlateBizLenExcl
         /// </summary>
         public WsPlateBizLenExcl_Row[] FindBizLen(int wsId, double length, double width)
         {
-            // The filter is built by string concatenation, so doubles are formatted with the
-            // current culture. A comma decimal separator would change the expression. Equality on
-            // doubles matches only exact stored values.
-            System.Data.DataRow[] selectedRows = SelectDataRows("PLBL_LEN = " + length + " AND PLBL_WDT = " + width + " AND WS_ID = " + wsId);
+            // Doubles are written into the filter with the invariant culture, so the decimal
+            // separator is always a point. Equality on doubles matches only exact stored values.
+            System.Data.DataRow[] selectedRows = SelectDataRows("PLBL_LEN = " + length.ToString(CultureInfo.InvariantCulture) + " AND PLBL_WDT = " + width.ToString(CultureInfo.InvariantCulture) + " AND WS_ID = " + wsId);
 
             if (selectedRows.Length > 0)
             {
@@ -55,12 +55,12 @@ namespace NormeLin.Plm.WsPlateBizLenExcl
 
         public WsPlateBizLenExcl_Row FindBizLen(int wsId, double length, double width, double? thickness)
         {
-            string fitler = "PLBL_LEN = "+ length + " AND PLBL_WDT = " + width + " AND WS_ID = " + wsId;
+            string fitler = "PLBL_LEN = "+ length.ToString(CultureInfo.InvariantCulture) + " AND PLBL_WDT = " + width.ToString(CultureInfo.InvariantCulture) + " AND WS_ID = " + wsId;
             if (thickness != null)
             {
                 // Length and width are repeated here, so the clause is redundant with the base
                 // filter but harmless.
-                fitler += " AND PLBL_LEN = " + length + " AND PLBL_WDT = " + width + " AND PLBL_THK = " + (double)thickness;
+                fitler += " AND PLBL_LEN = " + length.ToString(CultureInfo.InvariantCulture) + " AND PLBL_WDT = " + width.ToString(CultureInfo.InvariantCulture) + " AND PLBL_THK = " + ((double)thickness).ToString(CultureInfo.InvariantCulture);
             }
             else
             {
