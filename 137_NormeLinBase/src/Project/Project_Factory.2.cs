@@ -128,9 +128,9 @@ namespace NormeLin.Base.Project
 
         /// <summary>
         /// Builds the project list query for a company, optionally narrowed to one contract
-        /// (CNT_ID) or customer (COM_ID). With loadItemQuantity it first emits a WITH block and
-        /// later joins per-project plan, element, part, profile and machining counts; otherwise
-        /// those columns are absent or zero.
+        /// (CNT_ID) or customer (COM_ID). With loadItemQuantity it first emits the plan rows (in a
+        /// WITH block when a drawing-name filter is given) and later joins per-project plan,
+        /// element, part, profile and machining counts; otherwise those columns are absent or zero.
         /// </summary>
         public static string sRequeteGetByCpyIdCntIdComId(int CPY_ID, int CNT_ID, int COM_ID, bool OnlyProjectWithPhase, bool IncludeArchived, bool WithCliNam, string virtualFilter, bool withPceChk = false, bool loadDrawingPriority = false, bool loadItemQuantity = false)
         {
@@ -141,8 +141,9 @@ namespace NormeLin.Base.Project
 
             string com = "";
 
-            // The counts need the per-plan rows collected first, so the WITH block must come
-            // before the main select, and its closing parenthesis before "select distinct".
+            // The counts need the per-plan rows collected first, so the WITH block, emitted with a
+            // drawing-name filter, comes before the main select, and its closing parenthesis
+            // before "select distinct".
             if (loadItemQuantity)
             {
                 string virtualStatusFilter = null;
