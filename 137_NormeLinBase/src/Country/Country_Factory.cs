@@ -8,8 +8,8 @@ using ValvoNia.Base;
 namespace NormeLin.Base.Country
 {
     /// <summary>
-    /// All methods share one static adapter, and each load replaces it, so Save writes with the
-    /// adapter of the last load, not of the table passed in.
+    /// All methods share one static adapter, and each load except GetCities replaces it, so Save
+    /// writes with the adapter of the last load, not of the table passed in.
     /// </summary>
     public static class Country_Factory
     {

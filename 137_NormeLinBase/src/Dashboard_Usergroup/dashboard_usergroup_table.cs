@@ -37,8 +37,8 @@ namespace NormeLin.Base.Dashboard_Usergroup
     }
 
     /// <summary>
-    /// Loads, counts, deletes and saves dashboard–user group links; every load shares one adapter
-    /// field.
+    /// Loads, counts, deletes and saves dashboard–user group links; every load except SetAll
+    /// shares one adapter field.
     /// </summary>
     public static class Dashboard_Usergroup_Factory
     {

@@ -328,8 +328,7 @@ namespace NormeLin.Base.DocLink
 
 
 		/// <summary>
-		/// Unlike the other readers, this one does not catch failures, so database errors reach the
-		/// caller.
+		/// Failures are not caught, so database errors reach the caller.
 		/// </summary>
 		public static DocLink_Table GetForTableKeys(ConnectionMsSql cnxObject = null, IEnumerable<ITabDocLinkKeys> keys = null)
 		{
