@@ -229,7 +229,11 @@ namespace NormeLin.Base.ProductDimensionStock
             // null. Only rows with IS_ACTIVE = 1 are returned.
             var sSQL = @"SELECT *,ST.STR_NAM, LT.LOC_NAM FROM PRODUCT_DIMENSION_STOCK LEFT JOIN STORAGE_TBL ST on PRODUCT_DIMENSION_STOCK.STR_ID = st.STR_ID LEFT JOIN LOCATION_TBL LT ON PRODUCT_DIMENSION_STOCK.LOC_ID = LT.LOC_ID WHERE IS_ACTIVE = 1 AND PDM_ID = @PDM_ID";
             // Runs on the cnxObject resolved above.
-            return new ProductDimensionStock_Table(cnxObject.GetSP(ref AdapterProductDimensionStock, sSQL, "@PDM_ID", idProductDimension));
+            DbCommand cmd = cnxObject.GetCommand(sSQL);
+            cnxObject.AddParameter(cmd, "@PDM_ID", System.Data.DbType.Int32, idProductDimension);
+            SP_DataTable dt = null;
+            AdapterProductDimensionStock = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+            return new ProductDimensionStock_Table(dt);
         }
 
 
