@@ -21,12 +21,13 @@ namespace NormeLin.Base.Profile
             // one follows the same rule.
             if (cnxObject is null) cnxObject = ConnexionManager.Default;
             string cmdStr = @"SELECT NCMUDA FROM PRF_IPN" + Environment.NewLine;
-            cmdStr = cmdStr + @"WHERE PRFI = " + prfI.ToString() + Environment.NewLine;
+            cmdStr = cmdStr + @"WHERE PRFI = @prfI" + Environment.NewLine;
             cmdStr = cmdStr + @"UNION " + Environment.NewLine;
             cmdStr = cmdStr + @"SELECT HST FROM PRF_UPN" + Environment.NewLine;
             cmdStr = cmdStr + @"WHERE PRFI = " + prfI.ToString();
 
             DbCommand dbCmd = cnxObject.GetCommand(cmdStr);
+            cnxObject.AddParameter(dbCmd, "@prfI", DbType.Int32, prfI);
             cnxObject.AddParameter(dbCmd, "@prec", DbType.Double, 1.0);
             cnxObject.AddParameter(dbCmd, "@eps", DbType.Double, ValvoNia.Base.Param.MebToleranceT);
 
