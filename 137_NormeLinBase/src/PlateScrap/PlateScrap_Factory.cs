@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using ValvoNia.Base;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Base.PlateScrap
@@ -18,19 +17,6 @@ namespace NormeLin.Base.PlateScrap
         /// </summary>
         static DbDataAdapter adapter;
 
-        static readonly ConditionalWeakTable<PlateScrap_Table, DbDataAdapter> adapters = new ConditionalWeakTable<PlateScrap_Table, DbDataAdapter>();
-
-        private static PlateScrap_Table Track(PlateScrap_Table table, DbDataAdapter tableAdapter)
-        {
-            adapter = tableAdapter;
-            if (table != null && tableAdapter != null)
-            {
-                adapters.Remove(table);
-                adapters.Add(table, tableAdapter);
-            }
-            return table;
-        }
-
         #region Méthodes
 
         #region GetAll
@@ -43,9 +29,7 @@ namespace NormeLin.Base.PlateScrap
         /// </returns>
         public static PlateScrap_Table GetAll()
         {
-            DbDataAdapter tableAdapter = null;
-            PlateScrap_Table table = new PlateScrap_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(199487), ref tableAdapter));
-            return Track(table, tableAdapter);
+            return new PlateScrap_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(199487), ref adapter));
         }
 
         #endregion
@@ -61,9 +45,7 @@ namespace NormeLin.Base.PlateScrap
             }
             // Any missing connection falls back to the default one, and the shared adapter is
             // replaced.
-            DbDataAdapter tableAdapter = null;
-            PlateScrap_Table table = new PlateScrap_Table(cnxObject.GetSPById(ed.azm(199443), ed.azm(205564), iIdPlateScrap, ref tableAdapter, ""));
-            return Track(table, tableAdapter);
+            return new PlateScrap_Table(cnxObject.GetSPById(ed.azm(199443), ed.azm(205564), iIdPlateScrap, ref adapter, ""));
         }
 
         #endregion
@@ -87,8 +69,8 @@ namespace NormeLin.Base.PlateScrap
                 comm = cnxObject.GetCommand(requete);
                 // The company id is passed as an Int32 parameter.
                 cnxObject.AddParameter(comm, ed.azm(212648), DbType.Int32, cpyId);
-                DbDataAdapter tableAdapter = cnxObject.GetSPTableEtDataAdapter(comm, ref dt);
-                plateScrapTable = Track(new PlateScrap_Table(dt), tableAdapter);
+                adapter = cnxObject.GetSPTableEtDataAdapter(comm, ref dt);
+                plateScrapTable = new PlateScrap_Table(dt);
             }catch (Exception)
             {
                 plateScrapTable = null;
@@ -110,12 +92,8 @@ namespace NormeLin.Base.PlateScrap
         public static void Save(PlateScrap_Table tblPlateScrap)
         {
            
-            DbDataAdapter tableAdapter;
-            if (tblPlateScrap == null || !adapters.TryGetValue(tblPlateScrap, out tableAdapter))
-            {
-                tableAdapter = adapter;
-            }
-            ConnexionManager.PlmMain.SaveTable(tableAdapter, tblPlateScrap);
+            // A table returned by a read method is saved through the adapter that filled it.
+            ConnexionManager.PlmMain.SaveTable(tblPlateScrap?.DbDataAdapter ?? adapter, tblPlateScrap);
         }
 
         /// <summary>
