@@ -39,21 +39,13 @@ namespace NormeLin.Base.Holidays
 			Holidays_Table tblHolidays;
 			SP_DataTable dt = null;
 
-			try
-			{
-				const string sSql = "HLD_Holidays_SelByCPY_ID" + "\n";
-				
-				dbCmd = ConnexionManager.PlmMain.GetCommand(sSql);
-				ConnexionManager.PlmMain.AddParameter(dbCmd, "CPY_ID", DbType.Int32, CPY_ID);
-				// Replaces the shared adapter; a later Save uses this query's adapter.
-				m_dataAdapterHolidays = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dt);
-				tblHolidays = new Holidays_Table(dt);
-			}
-			catch
-			{
-				// Any failure is passed on to the caller.
-				throw;
-			}
+			const string sSql = "HLD_Holidays_SelByCPY_ID" + "\n";
+			
+			dbCmd = ConnexionManager.PlmMain.GetCommand(sSql);
+			ConnexionManager.PlmMain.AddParameter(dbCmd, "CPY_ID", DbType.Int32, CPY_ID);
+			// Replaces the shared adapter; a later Save uses this query's adapter.
+			m_dataAdapterHolidays = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dt);
+			tblHolidays = new Holidays_Table(dt);
 			return tblHolidays;
 		}
 
@@ -66,22 +58,14 @@ namespace NormeLin.Base.Holidays
 			Holidays_Table tblHolidays;
 			SP_DataTable dt = null;
 
-			try
-			{
-				string sSql = "HLD_Holidays_SelByCpyIdBetweenDates" + "\n";
-				
-				dbCmd = ConnexionManager.PlmMain.GetCommand(sSql);
-				ConnexionManager.PlmMain.AddParameter(dbCmd, "CPY_ID", DbType.Int32, cpyId);
-				ConnexionManager.PlmMain.AddParameter(dbCmd, "START_DATE", DbType.DateTime, startDate);
+			string sSql = "HLD_Holidays_SelByCpyIdBetweenDates" + "\n";
+			
+			dbCmd = ConnexionManager.PlmMain.GetCommand(sSql);
+			ConnexionManager.PlmMain.AddParameter(dbCmd, "CPY_ID", DbType.Int32, cpyId);
+			ConnexionManager.PlmMain.AddParameter(dbCmd, "START_DATE", DbType.DateTime, startDate);
                 ConnexionManager.PlmMain.AddParameter(dbCmd, "END_DATE", DbType.DateTime, endDate);
 			    m_dataAdapterHolidays = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dt);
-				tblHolidays = new Holidays_Table(dt);
-			}
-			catch
-			{
-				// Any failure is passed on to the caller.
-				throw;
-			}
+			tblHolidays = new Holidays_Table(dt);
 			return tblHolidays;
 		}
 
@@ -94,23 +78,15 @@ namespace NormeLin.Base.Holidays
 			Holidays_Table tblHolidays;
 			SP_DataTable dt = null;
 
-			try
-			{
-				string sSql = "HLD_Holidays_SelByScdIdBetweenDates" + "\n";
-				
-				dbCmd = ConnexionManager.PlmMain.GetCommand(sSql);
-				ConnexionManager.PlmMain.AddParameter(dbCmd, "SCD_ID", DbType.Int32, scdId);
-				ConnexionManager.PlmMain.AddParameter(dbCmd, "START_DATE", DbType.DateTime, startDate);
+			string sSql = "HLD_Holidays_SelByScdIdBetweenDates" + "\n";
+			
+			dbCmd = ConnexionManager.PlmMain.GetCommand(sSql);
+			ConnexionManager.PlmMain.AddParameter(dbCmd, "SCD_ID", DbType.Int32, scdId);
+			ConnexionManager.PlmMain.AddParameter(dbCmd, "START_DATE", DbType.DateTime, startDate);
                 ConnexionManager.PlmMain.AddParameter(dbCmd, "END_DATE", DbType.DateTime, endDate);
 			    m_dataAdapterHolidays =
-					ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dt);
-				tblHolidays = new Holidays_Table(dt);
-			}
-			catch
-			{
-				// Any failure is passed on to the caller.
-				throw;
-			}
+				ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dt);
+			tblHolidays = new Holidays_Table(dt);
 			return tblHolidays;
 		}
         /// <summary>

@@ -38,26 +38,19 @@ namespace NormeLin.Base.Messagerie
 
             SP_DataTable dt = null;
 
-            try
-            {
-                string cmdTxt = GetBasicRequest();
+            string cmdTxt = GetBasicRequest();
 
-                cmd = ConnexionManager.PlmMain.GetCommand(cmdTxt);
+            cmd = ConnexionManager.PlmMain.GetCommand(cmdTxt);
 
-                // dt is filled through the ref argument, and the adapter returned here is the one
-                // Save will use next.
-                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            // dt is filled through the ref argument, and the adapter returned here is the one
+            // Save will use next.
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
-                // The table name is set before wrapping, so the row table carries the
-                // description's name rather than whatever the provider assigned.
-                dt.TableName = MessageConversationEndpoint_Table.Description.Name;
+            // The table name is set before wrapping, so the row table carries the
+            // description's name rather than whatever the provider assigned.
+            dt.TableName = MessageConversationEndpoint_Table.Description.Name;
 
-                msgConversationEndPointTable = new MessageConversationEndpoint_Table(dt);
-            }
-            catch
-            {
-                throw;
-            }
+            msgConversationEndPointTable = new MessageConversationEndpoint_Table(dt);
 
             return msgConversationEndPointTable;
         }

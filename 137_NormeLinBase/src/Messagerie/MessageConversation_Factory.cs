@@ -37,24 +37,17 @@ namespace NormeLin.Base.Messagerie
             SP_DataTable spDt = null;
 
 
-            try
-            {
-                string strRowSql = GetQuerySql();
+            string strRowSql = GetQuerySql();
 
-                cmd = ConnexionManager.PlmMain.GetCommand(strRowSql);
+            cmd = ConnexionManager.PlmMain.GetCommand(strRowSql);
 
-                // Fills spDt through the ref parameter and keeps the returned adapter for later
-                // saves.
-                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
-                spDt.TableName = MessageConversation_Table.Description.Name;
-                dt = new MessageConversation_Table(spDt);
+            // Fills spDt through the ref parameter and keeps the returned adapter for later
+            // saves.
+            _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
+            spDt.TableName = MessageConversation_Table.Description.Name;
+            dt = new MessageConversation_Table(spDt);
 
-                return dt;
-            }
-            catch
-            {
-                throw;
-            }
+            return dt;
         }
 
         /// <summary>

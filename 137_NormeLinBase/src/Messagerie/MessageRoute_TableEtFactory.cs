@@ -69,27 +69,20 @@ namespace NormeLin.Base.Messagerie
             DbCommand cmd = null;
             MessageRoute_Table table = null;
             SP_DataTable dt = null;
-            try
-            {
-                // Despite the name this is a flat select of every route, with no filter or
-                // recursion.
-                string query = GetHierarchyQuery();
+            // Despite the name this is a flat select of every route, with no filter or
+            // recursion.
+            string query = GetHierarchyQuery();
 
-                cmd = ConnexionManager.PlmMain.GetCommand(query);
+            cmd = ConnexionManager.PlmMain.GetCommand(query);
 
 
-                adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
 
-                //Name the table
-                dt.TableName = MessageRoute_Table.Description.Name;
-                table = new MessageRoute_Table(dt);
+            //Name the table
+            dt.TableName = MessageRoute_Table.Description.Name;
+            table = new MessageRoute_Table(dt);
 
-            }
-            catch
-            {
-                throw;
-            }
             return table;
         }
 

@@ -39,25 +39,18 @@ namespace NormeLin.Base.Messagerie
             SP_DataTable spDt = null;
 
 
-            try
-            {
-                string strRowSql = GetQuerySql();
+            string strRowSql = GetQuerySql();
 
-                cmd = ConnexionManager.PlmMain.GetCommand(strRowSql);
+            cmd = ConnexionManager.PlmMain.GetCommand(strRowSql);
 
-                // Fills spDt through the ref parameter and returns the adapter later used to write
-                // changes back.
-                _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
-                // Renamed to the logical table name so Message_Table sees the expected name.
-                spDt.TableName = Message_Table.Description.Name;
-                dt = new Message_Table(spDt);
+            // Fills spDt through the ref parameter and returns the adapter later used to write
+            // changes back.
+            _dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
+            // Renamed to the logical table name so Message_Table sees the expected name.
+            spDt.TableName = Message_Table.Description.Name;
+            dt = new Message_Table(spDt);
 
-                return dt;
-            }
-            catch
-            {
-                throw;
-            }
+            return dt;
         }
 
         /// <summary>
