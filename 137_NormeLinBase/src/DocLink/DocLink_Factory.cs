@@ -81,9 +81,6 @@ namespace NormeLin.Base.DocLink
                 Debug.WriteLine("GetByIds " + sCmd);
                 throw;
             }
-            
-            // Failures are rethrown above, so this is not reached.
-            return new DocLink_Table(null);
         }
 
 
@@ -133,8 +130,6 @@ namespace NormeLin.Base.DocLink
                 Debug.WriteLine("GetByIds " + sCmd);
                 throw;
             }
-            
-            return new DocLink_Table(null);
         }
 
 
@@ -172,9 +167,6 @@ namespace NormeLin.Base.DocLink
                 Debug.WriteLine("GetByIds " + sCmd);
                 throw;
             }
-
-            return new DocLink_Table(null);
-            
         }
         /// <summary>
         /// Retourne une table de documents liés pour la pièce donnée
@@ -235,8 +227,6 @@ namespace NormeLin.Base.DocLink
                 Debug.WriteLine("DocLink.GetForEntity " + cmdText);
                 throw;
             }
-            // Failures are rethrown above, so this is not reached.
-            return null;
         }
 
 
@@ -283,8 +273,6 @@ namespace NormeLin.Base.DocLink
                 Debug.WriteLine("DocLink.GetByIdFileState " + sCmd);
                 throw;
             }
-
-            return new DocLink_Table(null);
         }
 
 
@@ -322,8 +310,6 @@ namespace NormeLin.Base.DocLink
                 Debug.WriteLine("DocLink.GetByIdFileState " + sCmd);
                 throw;
             }
-
-            return new DocLink_Table(null);
         }
 
 
@@ -452,8 +438,6 @@ namespace NormeLin.Base.DocLink
                 Debug.WriteLine("GetByElements " + sCmd);
                 throw;
             }
-
-            return null;
         }
 
 
@@ -630,9 +614,6 @@ namespace NormeLin.Base.DocLink
                 Debug.WriteLine("DocLink.GetCommandToDlkLinksDelete " + cmdText);
                 throw;
             }
-
-            deletedDocNums = null;
-            return 0;
         }
 
 
