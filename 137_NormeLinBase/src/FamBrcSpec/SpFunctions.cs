@@ -208,7 +208,6 @@ namespace NormeLin.Base.FamBrcSpec
 						dictEnums.Add(reader.GetInt32(0), reader.GetString(1));
 					}
 				}
-				reader.Close();
 			}
 			return dictEnums;
 		}
