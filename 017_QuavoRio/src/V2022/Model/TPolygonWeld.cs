@@ -49,9 +49,11 @@ namespace QuavoRio.V2022.Model
             // The caller's wrapper is unwrapped into a local; a null LogicalWeld argument throws
             // here.
             global::Tekla.Structures.Model.LogicalWeld LogicalWeld2 = LogicalWeld.Obj as global::Tekla.Structures.Model.LogicalWeld;
-            // The ref goes to the local only, so a logical weld returned by the API does not reach
-            // the caller's wrapper.
-            return (obj as global::Tekla.Structures.Model.PolygonWeld).GetLogicalWeld(ref LogicalWeld2);
+            // The ref goes to the local, and the logical weld returned by the API is then wrapped
+            // back into the caller's ref.
+            bool result = (obj as global::Tekla.Structures.Model.PolygonWeld).GetLogicalWeld(ref LogicalWeld2);
+            LogicalWeld = LogicalWeld2 == null ? null : new TLogicalWeld((object)LogicalWeld2);
+            return result;
         }
 
         public override bool Insert()
