@@ -7,15 +7,14 @@ namespace QuavoRio.V2023.Geometry3d
     public class TLineSegment : QuavoRio.Api.Geometry3d.TLineSegment
     {
         /// <summary>
-        /// The points that come back are wrapped in the shared API TPoint, not this namespace's
-        /// TPoint.
+        /// The points that come back are wrapped in this namespace's TPoint.
         /// </summary>
         public override IPoint Point1
         {
             get
             {
                 if (obj == null) { return null; }
-                return new QuavoRio.Api.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
+                return new QuavoRio.V2023.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
             }
             set
             {
@@ -28,7 +27,7 @@ namespace QuavoRio.V2023.Geometry3d
             get
             {
                 if (obj == null) { return null; }
-                return new QuavoRio.Api.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
+                return new QuavoRio.V2023.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
             }
             set
             {
