@@ -218,9 +218,8 @@ namespace QuavoRio.V2023.Model
 		/// Constructor.
 		/// </summary>
 		public TSurfaceTreatment() {
-			// Wraps a new Tekla Plane, not a SurfaceTreatment. The property casts then assume it
-			// is a SurfaceTreatment, so they depend on Plane converting to that type.
-			this.obj = new global::Tekla.Structures.Model.Plane();
+			// Wraps a new Tekla SurfaceTreatment, the type the property casts assume.
+			this.obj = new global::Tekla.Structures.Model.SurfaceTreatment();
 		}
 
 		/// <summary>
