@@ -1,6 +1,5 @@
 using System;
 using QuavoRio.V2024.Model;
-using Tekla.Structures.Catalogs;
 
 namespace QuavoRio.V2024.Model
 {
@@ -55,12 +54,12 @@ namespace QuavoRio.V2024.Model
 		}
 
 		/// <summary>
-		/// Passes null to the base, then sets obj to a MaterialItem, which is not a ClashCheckData;
-		/// the getters below would then fail their cast.
+		/// Passes null to the base and leaves obj null, so nothing is wrapped;
+		/// the getters above then return their fallback values.
 		/// </summary>
 		public TClashCheckData() : base((object)null)
 		{
-			obj = new MaterialItem();
+			obj = null;
 		}
 
 		public TClashCheckData(object obj) : base(obj) { } 
