@@ -28,9 +28,9 @@ namespace QuavoRio.V2024.Model
             add
             {
                 global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate t = count => value(count);
-                // Adding the same handler twice overwrites its map entry, leaving the first
-                // wrapper attached with no way to remove it.
-                _clashCheckDoneMap[value] = t;
+                // Adding the same handler twice combines its wrappers in one map entry, so each
+                // remove detaches one of them.
+                _clashCheckDoneMap[value] = _clashCheckDoneMap.TryGetValue(value, out var added) ? added + t : t;
                 ((global::Tekla.Structures.Model.Events)obj).ClashCheckDone += t;
             }
             remove
@@ -38,8 +38,13 @@ namespace QuavoRio.V2024.Model
                 // Removing a handler that was never added does nothing.
                 if (_clashCheckDoneMap.TryGetValue(value, out global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate modelDelegate))
                 {
-                    ((global::Tekla.Structures.Model.Events)obj).ClashCheckDone -= modelDelegate;
-                    _ = _clashCheckDoneMap.Remove(value);
+                    var wrappers = modelDelegate.GetInvocationList();
+                    var last = (global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate)wrappers[wrappers.Length - 1];
+                    ((global::Tekla.Structures.Model.Events)obj).ClashCheckDone -= last;
+                    if (wrappers.Length == 1)
+                        _ = _clashCheckDoneMap.Remove(value);
+                    else
+                        _clashCheckDoneMap[value] = modelDelegate - last;
                 }
             }
         }
@@ -54,15 +59,20 @@ namespace QuavoRio.V2024.Model
                     Api.Model.TClashCheckData tData = new Api.Model.TClashCheckData(data);
                     value(tData);
                 };
-                _clashDetectedMap[value] = t;
+                _clashDetectedMap[value] = _clashDetectedMap.TryGetValue(value, out var added) ? added + t : t;
                 ((global::Tekla.Structures.Model.Events)obj).ClashDetected += t;
             }
             remove
             {
                 if (_clashDetectedMap.TryGetValue(value, out var modelDelegate))
                 {
-                    ((global::Tekla.Structures.Model.Events)obj).ClashDetected -= modelDelegate;
-                    _ = _clashDetectedMap.Remove(value);
+                    var wrappers = modelDelegate.GetInvocationList();
+                    var last = (global::Tekla.Structures.Model.Events.ClashDetectedDelegate)wrappers[wrappers.Length - 1];
+                    ((global::Tekla.Structures.Model.Events)obj).ClashDetected -= last;
+                    if (wrappers.Length == 1)
+                        _ = _clashDetectedMap.Remove(value);
+                    else
+                        _clashDetectedMap[value] = modelDelegate - last;
                 }
             }
         }
