@@ -20,10 +20,9 @@ namespace QuavoRio.V2024.Model
             set { if (obj != null) ((global::Tekla.Structures.Model.PolygonWeld)obj).Polygon = (global::Tekla.Structures.Model.Polygon)value.Obj; }
         }
         /// <summary>
-        /// Creates no Tekla object, so the getters return null and the setters are ignored until a
-        /// weld is wrapped.
+        /// Creates and wraps a new Tekla polygon weld.
         /// </summary>
-        public TPolygonWeld() { }
+        public TPolygonWeld() : base(new global::Tekla.Structures.Model.PolygonWeld()) { }
         public TPolygonWeld(object obj) : base(obj) { }
         public override bool Delete()
         { return ((global::Tekla.Structures.Model.PolygonWeld)obj).Delete(); }
