@@ -133,9 +133,9 @@ namespace QuavoRio.V2024.Model
         #region Constructor
         public TSurfaceTreatment()
         {
-            // The parameterless form always builds a plane surface treatment, not yet inserted
+            // The parameterless form always builds a surface treatment, not yet inserted
             // into the model.
-            obj = new global::Tekla.Structures.Model.Plane();
+            obj = new global::Tekla.Structures.Model.SurfaceTreatment();
         }
 
         public TSurfaceTreatment(object obj) : base(obj)
