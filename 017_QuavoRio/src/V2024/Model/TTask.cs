@@ -121,7 +121,7 @@ namespace QuavoRio.V2024.Model
             set
             {
                 if (obj != null)
-                    ((global::Tekla.Structures.Model.Task)obj).Scenario = (global::Tekla.Structures.Model.HierarchicObject)value.Obj;
+                    ((global::Tekla.Structures.Model.Task)obj).Scenario = value != null ? (global::Tekla.Structures.Model.HierarchicObject)value.Obj : null;
             }
         }
         public virtual string Url
