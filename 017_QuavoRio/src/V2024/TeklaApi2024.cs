@@ -305,10 +305,11 @@ namespace QuavoRio.V2024
 
                     if (sIKey != null)
                     {
-                        RegistryKey yearSubKey = sIKey.OpenSubKey(versionString, false);
+                        using (sIKey)
+                        using (RegistryKey yearSubKey = sIKey.OpenSubKey(versionString, false))
                         if (yearSubKey != null)
                         {
-                            RegistryKey environmentsSubKey = yearSubKey.OpenSubKey("Environments", false);
+                            using (RegistryKey environmentsSubKey = yearSubKey.OpenSubKey("Environments", false))
                             if (environmentsSubKey != null)
                             {
                                 dllPath = environmentsSubKey.GetValue("TEMPLATE_XSDATADIR", string.Empty).ToString();
