@@ -36,7 +36,7 @@ namespace QuavoRio.V2025.Model
 			{
 				if (obj != null)
 				{
-					((TS.Model.BoltGroup)this.obj).BoltHolesAttributes = (IList<TS.Model.BoltHoleAttributes>)value;
+					((TS.Model.BoltGroup)this.obj).BoltHolesAttributes = value == null ? null : value.Select((IBoltHoleAttributes attr) => (TS.Model.BoltHoleAttributes)attr.Obj).ToList();
 				}
 			}
 		}
