@@ -90,10 +90,9 @@ namespace QuavoRio.V2025.Model
 		}
 
 		/// <summary>
-		/// This constructor stores a catalog material item, not clash data, so each property
-		/// getter's cast fails on such an instance.
+		/// This constructor stores an empty clash data object.
 		/// </summary>
-		public TClashCheckData() : base(null) { obj = new global::Tekla.Structures.Catalogs.MaterialItem(); }
+		public TClashCheckData() : base(null) { obj = new global::Tekla.Structures.Model.ClashCheckData(); }
 		public TClashCheckData(object obj) : base(obj) { }
 	}
 }
