@@ -39,9 +39,9 @@ namespace QuavoRio.V2025.Model
                 // the count unchanged.
                 global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate proxy = count =>
                     value(count);
-                // Adding the same delegate twice overwrites its entry, so only the latest proxy
-                // can later be removed and the first stays attached.
-                _clashCheckDoneMap[value] = proxy;
+                // Adding the same delegate twice combines its proxies in one entry, so each
+                // removal detaches one of them.
+                _clashCheckDoneMap[value] = _clashCheckDoneMap.TryGetValue(value, out var existing) ? existing + proxy : proxy;
                 ((global::Tekla.Structures.Model.Events)obj).ClashCheckDone += proxy;
             }
             remove
@@ -49,8 +49,14 @@ namespace QuavoRio.V2025.Model
                 // Removing a delegate that was never added is silently ignored.
                 if (_clashCheckDoneMap.TryGetValue(value, out var proxy))
                 {
-                    ((global::Tekla.Structures.Model.Events)obj).ClashCheckDone -= proxy;
-                    _clashCheckDoneMap.Remove(value);
+                    var invocations = proxy.GetInvocationList();
+                    var last = (global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate)invocations[invocations.Length - 1];
+                    ((global::Tekla.Structures.Model.Events)obj).ClashCheckDone -= last;
+                    var rest = proxy - last;
+                    if (rest == null)
+                        _clashCheckDoneMap.Remove(value);
+                    else
+                        _clashCheckDoneMap[value] = rest;
                 }
             }
         }
@@ -69,15 +75,21 @@ namespace QuavoRio.V2025.Model
 
                     value(convertedData);
                 };
-                _clashDetectedMap[value] = proxy;
+                _clashDetectedMap[value] = _clashDetectedMap.TryGetValue(value, out var existing) ? existing + proxy : proxy;
                 ((global::Tekla.Structures.Model.Events)obj).ClashDetected += proxy;
             }
             remove
             {
                 if (_clashDetectedMap.TryGetValue(value, out var proxy))
                 {
-                    ((global::Tekla.Structures.Model.Events)obj).ClashDetected -= proxy;
-                    _clashDetectedMap.Remove(value);
+                    var invocations = proxy.GetInvocationList();
+                    var last = (global::Tekla.Structures.Model.Events.ClashDetectedDelegate)invocations[invocations.Length - 1];
+                    ((global::Tekla.Structures.Model.Events)obj).ClashDetected -= last;
+                    var rest = proxy - last;
+                    if (rest == null)
+                        _clashDetectedMap.Remove(value);
+                    else
+                        _clashDetectedMap[value] = rest;
                 }
             }
         }
