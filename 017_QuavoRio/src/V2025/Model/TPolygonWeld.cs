@@ -46,9 +46,11 @@ namespace QuavoRio.V2025.Model
         public virtual bool GetLogicalWeld(ref global::QuavoRio.Api.Model.ILogicalWeld LogicalWeld)
         {
             // LogicalWeld must be non-null and wrap a Tekla LogicalWeld; the filled-in object is
-            // kept only in the local and is not written back to the caller's reference.
+            // wrapped and written back to the caller's reference.
             global::Tekla.Structures.Model.LogicalWeld logicalWeld = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-            return ((global::Tekla.Structures.Model.PolygonWeld)this.obj).GetLogicalWeld(ref logicalWeld);
+            bool result = ((global::Tekla.Structures.Model.PolygonWeld)this.obj).GetLogicalWeld(ref logicalWeld);
+            LogicalWeld = logicalWeld != null ? new TLogicalWeld((object)logicalWeld) : (global::QuavoRio.Api.Model.ILogicalWeld)null;
+            return result;
         }
 
         public override bool Insert()
