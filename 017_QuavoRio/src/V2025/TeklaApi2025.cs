@@ -412,8 +412,8 @@ namespace QuavoRio.V2025 {
                     string tklDir = string.Empty;
                     RegistryKey key = null;
                     // The 32-bit registry view is read first, and the 64-bit view only when the
-                    // key is absent there. The base key is disposed after OpenSubKey, but the
-                    // subkey it returned stays open.
+                    // key is absent there. The base key is disposed after OpenSubKey, and the
+                    // subkey it returned is disposed once it has been read below.
                     using (RegistryKey bkey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
                     {
                         key = bkey.OpenSubKey(@"Software\Tekla\Structures", false);
@@ -427,13 +427,18 @@ namespace QuavoRio.V2025 {
                     }
                     if (key != null)
                     {
-                        var tKey = key.OpenSubKey(v, false);
-                        if (tKey != null)
+                        using (key)
+                        using (var tKey = key.OpenSubKey(v, false))
                         {
-                            var tOKey = tKey.OpenSubKey("Identity", false);
-                            if (tOKey != null)
+                            if (tKey != null)
                             {
-                                tklDir = tOKey.GetValue("InstallDir", string.Empty).ToString();
+                                using (var tOKey = tKey.OpenSubKey("Identity", false))
+                                {
+                                    if (tOKey != null)
+                                    {
+                                        tklDir = tOKey.GetValue("InstallDir", string.Empty).ToString();
+                                    }
+                                }
                             }
                         }
                     }
