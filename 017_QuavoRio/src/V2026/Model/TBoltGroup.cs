@@ -40,7 +40,7 @@ namespace QuavoRio.V2026.Model
 			{
 				if (obj != null)
 				{
-					((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes = (IList<global::Tekla.Structures.Model.BoltHoleAttributes>)value;
+					((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes = value?.Select((IBoltHoleAttributes attr) => (global::Tekla.Structures.Model.BoltHoleAttributes)attr.Obj).ToList();
 				}
 			}
 		}
