@@ -10,7 +10,7 @@ namespace QuavoRio.V2026.Model
     {
         public TClashCheckData() : base((Object)null)
         {
-            obj = new global::Tekla.Structures.Catalogs.MaterialItem();
+            obj = new global::Tekla.Structures.Model.ClashCheckData();
         }
 
         public TClashCheckData(Object obj) : base(obj) { }
