@@ -37,10 +37,9 @@ namespace QuavoRio.V2026.Model
                 global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate d =
                     (count) => v(count);
                 ((global::Tekla.Structures.Model.Events)this.obj).ClashCheckDone += d;
-                // Keyed by the caller's delegate; adding the same handler twice overwrites the
-                // entry, so only the last native wrapper can later be removed and the earlier one
-                // stays attached.
-                _clashCheckDoneMap[v] = d;
+                // Keyed by the caller's delegate; adding the same handler twice combines the
+                // native wrappers in the entry, so each one can later be removed.
+                _clashCheckDoneMap[v] = _clashCheckDoneMap.TryGetValue(v, out var prev) ? prev + d : d;
             }
             remove
             {
@@ -48,10 +47,12 @@ namespace QuavoRio.V2026.Model
                 // ignored.
                 if (_clashCheckDoneMap.TryGetValue(value, out var d))
                 {
-                    ((global::Tekla.Structures.Model.Events)this.obj).ClashCheckDone -= d;
+                    var list = d.GetInvocationList();
+                    var last = (global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate)list[list.Length - 1];
+                    ((global::Tekla.Structures.Model.Events)this.obj).ClashCheckDone -= last;
                     // The map entry is dropped only after the native unsubscribe, so the wrapper
                     // is still known if that call throws.
-                    _clashCheckDoneMap.Remove(value);
+                    if (list.Length == 1) _clashCheckDoneMap.Remove(value); else _clashCheckDoneMap[value] = d - last;
                 }
             }
         }
@@ -79,17 +80,18 @@ namespace QuavoRio.V2026.Model
                     v(t);
                 };
                 ((global::Tekla.Structures.Model.Events)this.obj).ClashDetected += d;
-                // Same overwrite rule as ClashCheckDone: a duplicate add leaves the earlier
-                // wrapper attached with no way to remove it.
-                _clashDetectedMap[v] = d;
+                // Same rule as ClashCheckDone: a duplicate add combines the wrappers in the entry.
+                _clashDetectedMap[v] = _clashDetectedMap.TryGetValue(v, out var prev) ? prev + d : d;
             }
             remove
             {
                 // Unknown handlers are ignored on remove.
                 if (_clashDetectedMap.TryGetValue(value, out var d))
                 {
-                    ((global::Tekla.Structures.Model.Events)this.obj).ClashDetected -= d;
-                    _clashDetectedMap.Remove(value);
+                    var list = d.GetInvocationList();
+                    var last = (global::Tekla.Structures.Model.Events.ClashDetectedDelegate)list[list.Length - 1];
+                    ((global::Tekla.Structures.Model.Events)this.obj).ClashDetected -= last;
+                    if (list.Length == 1) _clashDetectedMap.Remove(value); else _clashDetectedMap[value] = d - last;
                 }
             }
         }
