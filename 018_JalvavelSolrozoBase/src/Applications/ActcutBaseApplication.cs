@@ -195,8 +195,11 @@ namespace Jalvavel.Solrozo.Base.Applications
             if (File.Exists(GetFullPath()))
             {
                 Log.WriteLog(LogEventType.Debug, $@"Launch program {GetFullPath()}{(arguments == null ? "" : " " + arguments)}{(waitForExitMs > 0 ? " Wait for exit max " + waitForExitMs.ToString() + " ms" : "")}");
+                if (Process != null)
+                    Process.Dispose();
                 Process = new Process();
                 Process.StartInfo.FileName = GetFullPath();
+                userClosed = false;
 
                 if (!visible)
                 {
@@ -272,12 +275,19 @@ namespace Jalvavel.Solrozo.Base.Applications
                 catch (Exception ex)
                 {
                     Log.WriteLog(ex);
+                    RaiseProcessErrorEvent(ex.Message);
                 }
             }
         }
 
         private void ShowIcon()
         {
+            if (trayIcon != null)
+            {
+                if (trayIcon.ContextMenu != null)
+                    trayIcon.ContextMenu.Dispose();
+                trayIcon.Dispose();
+            }
             trayIcon = new System.Windows.Forms.NotifyIcon();
 
             trayIcon.Visible = true;
