@@ -90,7 +90,7 @@ namespace Jalvavel.Solrozo.Base.Applications
                     // length of 2.9, the cast gives 2 and the result is 6.
                     if (gCodeLenghtsIn.Length > i)
                     {
-                        aGenericTool.Quantity *= (int)gCodeLenghtsIn[i];
+                        aGenericTool.Quantity = (int)Math.Max(Int32.MinValue, Math.Min(Int32.MaxValue, (long)aGenericTool.Quantity * (int)gCodeLenghtsIn[i]));
                     }
 
                     // Tools that end at zero or below are dropped and never merged.
