@@ -31,9 +31,9 @@ namespace Jalvavel.Solrozo.Base.Applications
 				// extra arguments true, false, 0; the string fields rely on CreateField's defaults
 				// for those.
 				formatFields.CreateField("Id_main", Traduction.TradWord("Affaire principale"), SolrozoConstants.FieldType.agiConstLongField, string.Empty, true, false, 0);
-				// The label reuses the "trigramme" translation key even though this field holds a
-				// long identifier, so changing that key's text also changes this label.
-				formatFields.CreateField("Id", Traduction.TradWord("trigramme"), SolrozoConstants.FieldType.agiConstLongField, string.Empty, true, false, 0);
+				// The label uses the "Affaire" translation key, as this field holds the long
+				// identifier of the affair.
+				formatFields.CreateField("Id", Traduction.TradWord("Affaire"), SolrozoConstants.FieldType.agiConstLongField, string.Empty, true, false, 0);
 				formatFields.CreateField("Id_behind", Traduction.TradWord("Affaire parrent"), SolrozoConstants.FieldType.agiConstLongField, string.Empty, true, false, 0);
 				formatFields.CreateField("nomEntreprise", Traduction.TradWord("Nom entreprise"), SolrozoConstants.FieldType.agiConstStringField, string.Empty);
 				formatFields.CreateField("fournisseur", Traduction.TradWord("Fournisseur"), SolrozoConstants.FieldType.agiConstStringField, string.Empty);
