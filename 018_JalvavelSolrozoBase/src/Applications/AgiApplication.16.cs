@@ -43,7 +43,7 @@ namespace Jalvavel.Solrozo.Base.Applications
 
                 partFields.Create(
                     "AGI_tW",
-                    Traduction.TradWord("Valeur de déplacement (Axe U)"),
+                    Traduction.TradWord("Valeur de déplacement (Axe W)"),
                     SolrozoConstants.FieldType.agiConstStringField,
                     String.Empty);
 
