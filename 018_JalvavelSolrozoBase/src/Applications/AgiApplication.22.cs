@@ -11,8 +11,8 @@ namespace Jalvavel.Solrozo.Base.Applications
             List<dynamic> mittelStues = null;
             foreach (dynamic current in agiNestings)
             {
-                // Comparison is resolved at run time on the dynamic Format value.
-                dynamic formatMatches = current.Format == formatKey;
+                // The nesting names its format by the format's key.
+                dynamic formatMatches = current.FormatKey == formatKey;
 
                 // A null or empty name means any name matches, so only the format is compared.
                 if (formatMatches && (string.IsNullOrEmpty(nestingName) || current.Name == nestingName))
