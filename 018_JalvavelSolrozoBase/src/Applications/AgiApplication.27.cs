@@ -28,6 +28,7 @@ namespace Jalvavel.Solrozo.Base.Applications
                 {
                     e = partSet;
                     partSet = null;
+                    continue;
                 }
 
                 if (e.IsGroup)
