@@ -48,9 +48,9 @@ namespace Jalvavel.Solrozo.Base.Applications
                             var fiSrc = new FileInfo(filePath);
                             // The file name with its extension replaced by ".DEFUSE" is used as
                             // the search pattern in the same folder as the source file.
-                            string nameDefuse = fiSrc.Name.Replace(fiSrc.Extension, ".DEFUSE");
+                            string nameDefuse = Path.GetFileNameWithoutExtension(fiSrc.Name) + ".DEFUSE";
 
-                            string[] previewFiles = Directory.GetFiles(fiSrc.DirectoryName, nameDefuse);
+                            string[] previewFiles = new[] { filePath }.Concat(Directory.GetFiles(fiSrc.DirectoryName, nameDefuse)).ToArray();
 
                             for (int i = 0; i < previewFiles.Length; i++)
                             {
@@ -78,10 +78,10 @@ namespace Jalvavel.Solrozo.Base.Applications
                                 // already exists, so the duplicate must be gone before this point.
                                 if (fiPreviewSrc.Exists)
                                 {
-                                    // When deletePreview is set, ".agi" files are deleted instead
-                                    // of being moved. The comparison is case-sensitive, so ".AGI"
-                                    // is still moved.
-                                    if (deletePreview && fiPreviewSrc.Extension == ".agi")
+                                    // When deletePreview is set, ".agi" previews are deleted instead
+                                    // of being moved; the result file itself is always moved. The
+                                    // comparison is case-sensitive, so ".AGI" is still moved.
+                                    if (deletePreview && previewFiles[i] != filePath && fiPreviewSrc.Extension == ".agi")
                                     {
                                         fiPreviewSrc.Delete();
                                     }
