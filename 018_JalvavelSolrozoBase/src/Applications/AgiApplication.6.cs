@@ -120,9 +120,8 @@ namespace Jalvavel.Solrozo.Base.Applications
                         if (nest.AdvFrontLines != null && nest.AdvFrontLines.Count > 0)
                         {
                             // frontLinesToAdd, lastPoint and pointToMove live across all
-                            // front-line elements of this nesting. A candidate point left over
-                            // from one element can therefore be flushed while the next element is
-                            // processed.
+                            // front-line elements of this nesting. A candidate point is cleared
+                            // once it is flushed at the end of a run.
                             List<AdvFrontLinePoint> frontLinesToAdd = new List<AdvFrontLinePoint>();
                             AdvFrontLinePoint lastPoint = null;
                             AdvFrontLinePoint pointToMove = null;
@@ -223,12 +222,12 @@ namespace Jalvavel.Solrozo.Base.Applications
                                             }
                                         }
                                     }
-                                    // After each run the pending point is added, but it is not
-                                    // cleared. If no new point replaces it before the next run
-                                    // ends, it can be added a second time.
+                                    // After each run the pending point is added and then
+                                    // cleared, so it is added only once.
                                     if (pointToMove != null && advFrontLine.Type == AdvFrontLineType.FrontLineCut)
                                     {
                                         frontLinesToAdd.Add(pointToMove);
+                                        pointToMove = null;
                                     }
                                 }
                             }
@@ -237,10 +236,10 @@ namespace Jalvavel.Solrozo.Base.Applications
                                 // When there are at least two points and the line rises from first
                                 // to last, a closing point at plate width is appended. It is kept
                                 // only if some collected point already has that X. Note that its X
-                                // is taken from the first point's Y.
+                                // is taken from the first point's X.
                                 if (frontLinesToAdd.Count > 1 && frontLinesToAdd.First().Y < frontLinesToAdd.Last().Y)
                                 {
-                                    AdvFrontLinePoint finalPoint = new AdvFrontLinePoint() { X = frontLinesToAdd.First().Y, Y = (double)agiNesting.Plate.Width, Cut = false };
+                                    AdvFrontLinePoint finalPoint = new AdvFrontLinePoint() { X = frontLinesToAdd.First().X, Y = (double)agiNesting.Plate.Width, Cut = false };
                                     if (frontLinesToAdd.Any(point => point.X == finalPoint.X))
                                     {
                                         frontLinesToAdd.Add(finalPoint);
