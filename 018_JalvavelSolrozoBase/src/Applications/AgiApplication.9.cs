@@ -36,9 +36,8 @@ namespace Jalvavel.Solrozo.Base.Applications
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.Load(nestingPath);
 
-                // The nesting key is put in front of the XPath, so only part nodes under that
-                // key's station are read.
-                XmlNodeList xNodes = xmlDoc.SelectNodes(string.Format("{0}//station//parts//part", agiNesting.Key));
+                // All part nodes under the station's parts in the nesting XML are read.
+                XmlNodeList xNodes = xmlDoc.SelectNodes("//station//parts//part");
 
                 foreach (XmlNode xmlNode in xNodes)
                 {
