@@ -82,8 +82,8 @@ namespace Jalvavel.Solrozo.Base.Applications
         if (process == null)
           return;
         this.processId = process.Id;
-        // A negative wait gets past this check and reaches WaitForExit.
-        if (waitForExitMs == 0)
+        // A zero or negative wait returns here without reaching WaitForExit.
+        if (waitForExitMs <= 0)
           return;
         if (visible)
         {
@@ -108,6 +108,11 @@ namespace Jalvavel.Solrozo.Base.Applications
       {
         Log.WriteLog(ex, "", "", false);
       }
+      finally
+      {
+        if (!process.EnableRaisingEvents)
+          process.Dispose();
+      }
     }
 
     /// <summary>
@@ -115,7 +120,10 @@ namespace Jalvavel.Solrozo.Base.Applications
     /// </summary>
     private void onExited(object p, EventArgs e)
     {
-      this.processExited(((Process) p).ExitCode);
+      Process process = (Process) p;
+      int code = process.ExitCode;
+      process.Dispose();
+      this.processExited(code);
     }
 
     private void processExited(int exitCode)
