@@ -30,6 +30,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
         /// and released by DisposeRscEditor.
         /// </summary>
         private static IRscEditorApplication _RscEditorApplication = null;
+        private static ActcutVersion? _RscEditorVersion = null;
         private static IRscTubeEditorApplication _RscTubeEditorApplication = null;
         private static ActcutVersion? _DefaultVersion = null;
         /// <summary>
@@ -278,13 +279,15 @@ namespace Jalvavel.Solrozo.Base.Helpers
                 {
                     Task.Run(() =>
                     {
-                        Log.WriteLog(LogEventType.Message, bw.bbk(28823) + cnxConfig.Substring(0, 15) + bw.bbk(28884));
+                        Log.WriteLog(LogEventType.Message, bw.bbk(28823) + cnxConfig.Substring(0, Math.Min(15, cnxConfig.Length)) + bw.bbk(28884));
                         Stopwatch stopwatch = new Stopwatch();
                         Log.WriteLog(LogEventType.Message, bw.bbk(28893));
                         // The proxy is stored in a static field so that DisposeAgiApplication can
                         // close it later. Each check replaces the previous proxy.
+                        DisposeAgiApplication();
                         _AgiApplicationProxy = new AgiApplicationProxy(ActcutManager.GetAgiApplicationInstance());
                         stopwatch.Start();
+                        _SolrozoCamConnectionError = false;
                         // The handler is attached only for the duration of the call, so errors
                         // from later use of the proxy do not raise the check event.
                         _AgiApplicationProxy.Error += ErrorHandler;
@@ -294,8 +297,8 @@ namespace Jalvavel.Solrozo.Base.Helpers
                         Log.WriteLog(LogEventType.Message, string.Format(bw.bbk(29116), stopwatch.ElapsedMilliseconds / 1000));
                         Log.WriteLog(LogEventType.Message, bw.bbk(29175));
                         // When no error was raised, the handler is still invoked with a final
-                        // message. That call also sets _SolrozoCamConnectionError, and nothing
-                        // shown here clears the flag again.
+                        // message. That call also sets _SolrozoCamConnectionError, which each new
+                        // check clears before it starts.
                         if (!_SolrozoCamConnectionError)
                             ErrorHandler(bw.bbk(29145));
                     });
@@ -474,11 +477,19 @@ namespace Jalvavel.Solrozo.Base.Helpers
             }
             else
             {
-                // Only the first call loads the editor. Later calls only reapply the context for a
-                // new technology.
+                // Only the first call for a version loads the editor. Later calls for the same
+                // version only reapply the context for a new technology.
+                if (_RscEditorApplication != null && actcutVersion != null && actcutVersion != _RscEditorVersion)
+                {
+                    DisposablePool.Remove(_RscEditorApplication);
+                    _RscEditorApplication.Dispose();
+                    _RscEditorApplication = null;
+                }
+
                 if (_RscEditorApplication == null)
                 {
                     _RscEditorApplication = ActcutManager.GetActcutApplication<IRscEditorApplication>(defaultTechnology, actcutVersion);
+                    _RscEditorVersion = DetectedVersion;
                     if (_RscEditorApplication != null)
                     {
                         // Registration lets the pool dispose the editor if DisposeRscEditor is
