@@ -163,7 +163,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
 
         /// <summary>
         /// Returns only the file name of the match, or null when the folder is missing or nothing
-        /// matches. Only the opening brace is stripped from the guid before it becomes the search
+        /// matches. Both braces are stripped from the guid before it becomes the search
         /// pattern.
         /// </summary>
         public static string GetPalettisingCNFileFilter(string barGuid)
@@ -173,7 +173,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
             if (Directory.Exists(directory))
             {
                 var files = Directory.GetFiles(directory,
-                   barGuid.Replace("{", "") + CommonIniBlock.PalettisingCNDefaultExt.GetValue());
+                   barGuid.Replace("{", "").Replace("}", "") + CommonIniBlock.PalettisingCNDefaultExt.GetValue());
                 if (files != null)
                 {
                     if (files.Length > 0)
