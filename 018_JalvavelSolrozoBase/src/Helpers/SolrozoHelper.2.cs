@@ -108,9 +108,9 @@ namespace Jalvavel.Solrozo.Base.Helpers
 
                 foreach (System.Xml.XmlNode barNode in doc.SelectNodes("BON/BARRE"))
                 {
-                    // If a BARRE has no PRENESTING child or no GUID attribute, this line throws
-                    // and aborts the whole loop. The null check below does not catch that case.
-                    string barGuid = barNode["PRENESTING"].Attributes["GUID"].Value;
+                    // If a BARRE has no PRENESTING child or no GUID attribute, the bar is skipped
+                    // by the null check below.
+                    string barGuid = barNode["PRENESTING"]?.Attributes["GUID"]?.Value;
                     if (barGuid == null) continue;
 
                     // The first time entry whose barGuid matches is used. Later duplicates are
@@ -118,9 +118,8 @@ namespace Jalvavel.Solrozo.Base.Helpers
                     var timeInfo = bradavanTimeInfos.FirstOrDefault(p => p.BarGuid == barGuid);
                     if (timeInfo == null) continue;
 
-                    // This also throws if LAVORAZIONI is missing. Only a missing inner PRENESTING
-                    // is skipped.
-                    var machiningNode = barNode["LAVORAZIONI"]["PRENESTING"];
+                    // A bar with no LAVORAZIONI or no PRENESTING inside it is skipped.
+                    var machiningNode = barNode["LAVORAZIONI"]?["PRENESTING"];
                     if (machiningNode == null) continue;
 
                     // A missing attribute stops the remaining writes for this bar. The values
@@ -168,10 +167,10 @@ namespace Jalvavel.Solrozo.Base.Helpers
             int minutes = (int) timeSpan.TotalMinutes;
             double molSec = timeSpan.TotalSeconds - minutes * 60;
             first = minutes.ToString();
-            // Turns the leftover seconds into tenths of a minute, not seconds. Example: 125 s
-            // gives 2 minutes and 5 s, and 5 / 6 * 10 = 8.33, so the output is "2:8".
+            // Turns the leftover seconds into hundredths of a minute, not seconds. Example: 125 s
+            // gives 2 minutes and 5 s, and 5 / 6 * 10 = 8.33, so the output is "2:08".
             double second = molSec / 6 * 10;
-            first += $":{(int) second}";
+            first += $":{(int) second:D2}";
             return first;
         }
 
