@@ -196,7 +196,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                                 // The key is the file name with its extension and all remaining
                                 // dots removed, and the value is the full name, so "A.B.nc" maps
                                 // "AB" to "A.B.nc".
-                                pgmExtension = fleInfo.Name.Replace(fleInfo.Extension, "").Replace(".", "");
+                                pgmExtension = Path.GetFileNameWithoutExtension(fleInfo.Name).Replace(".", "");
                                 pgmName = fleInfo.Name;
                                 // If two files give the same key, Add throws, the empty catch
                                 // drops that file, and the loop goes on.
