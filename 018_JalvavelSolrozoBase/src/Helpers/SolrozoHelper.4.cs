@@ -3,6 +3,7 @@ using Jalvavel.Solrozo.Base.Model;
 using Jalvavel.Solrozo.Base.Interfaces;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -146,10 +147,10 @@ namespace Jalvavel.Solrozo.Base.Helpers
                                                 var totaltime = timeInfoNode.Attributes[@"totaltime"].Value;
                                                 // Attribute values are multiplied by 60 so
                                                 // PnTimeInfo holds seconds. Example: totaltime "2.5"
-                                                // becomes 150. Parsing uses the current culture, so
+                                                // becomes 150. Parsing uses the invariant culture, so
                                                 // a value that fails to parse leaves the property at
                                                 // its default.
-                                                timeInfo.TotalTime = Convert.ToDouble(totaltime) * 60;
+                                                timeInfo.TotalTime = Convert.ToDouble(totaltime, CultureInfo.InvariantCulture) * 60;
                                             }
                                             else timeInfo.TotalTime = 0;
                                         }
@@ -159,7 +160,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                                             if (timeInfoNode.Attributes[@"cuttingtime"] != null)
                                             {
                                                 var cuttingTime = timeInfoNode.Attributes[@"cuttingtime"].Value;
-                                                timeInfo.CuttingTime = Convert.ToDouble(cuttingTime) * 60;
+                                                timeInfo.CuttingTime = Convert.ToDouble(cuttingTime, CultureInfo.InvariantCulture) * 60;
                                             }
                                             else timeInfo.CuttingTime = 0;
                                         }
@@ -169,7 +170,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                                             if (timeInfoNode.Attributes[@"markingtime"] != null)
                                             {
                                                 var drillingTime = timeInfoNode.Attributes[@"markingtime"].Value;
-                                                timeInfo.MarkingTime = Convert.ToDouble(drillingTime) * 60;
+                                                timeInfo.MarkingTime = Convert.ToDouble(drillingTime, CultureInfo.InvariantCulture) * 60;
                                             }
                                             else timeInfo.MarkingTime = 0;
                                         }
@@ -181,7 +182,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                                             {
                                                 if (timeInfoNode.Attributes[@"_timepoints"] != null)
                                                 {
-                                                    timepoints = Convert.ToDouble(timeInfoNode.Attributes[@"_timepoints"].Value);
+                                                    timepoints = Convert.ToDouble(timeInfoNode.Attributes[@"_timepoints"].Value, CultureInfo.InvariantCulture);
                                                 }
                                                 else timepoints = 0;
                                             }
@@ -190,7 +191,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                                             {
                                                 if (timeInfoNode.Attributes[@"_timecuttingholes"] != null)
                                                 {
-                                                    cuttingHolesTime = Convert.ToDouble(timeInfoNode.Attributes[@"_timecuttingholes"].Value);
+                                                    cuttingHolesTime = Convert.ToDouble(timeInfoNode.Attributes[@"_timecuttingholes"].Value, CultureInfo.InvariantCulture);
                                                 }
                                                 else cuttingHolesTime = 0;
                                             }
@@ -199,7 +200,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                                             {
                                                 if (timeInfoNode.Attributes[@"_timetop"] != null)
                                                 {
-                                                    timetop = Convert.ToDouble(timeInfoNode.Attributes[@"_timetop"].Value);
+                                                    timetop = Convert.ToDouble(timeInfoNode.Attributes[@"_timetop"].Value, CultureInfo.InvariantCulture);
                                                 }
                                                 else timetop = 0;
                                             }
