@@ -154,7 +154,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
                             var currentFlags = currentLine.Substring(currentLine.IndexOf(":") + 1).Trim().StripEnd().Split(' ');
 
                             // Contour that should be used for the drawing
-                            saveContours = importToolingCutOnly ? currentFlags != null && currentFlags.Length >= 2 && currentFlags[1].ToInt32(-1) != 1 : false;
+                            saveContours = importToolingCutOnly ? currentFlags != null && currentFlags.Length >= 2 && currentFlags[1].ToInt32(-1) != 1 : true;
 
                             // The contour is a paper template and should be use at the top of the contour list
                             isPaperTemplate = currentFlags != null && currentFlags.Length >= 3 && currentFlags[2].ToInt32(-1) == 0;
