@@ -235,10 +235,14 @@ namespace Jalvavel.Solrozo.Base.Helpers
                     {
                         if (line.StartsWith(SolrozoConstants.Commentstartstr))
                         {
-                            // A comment line matches only when its whole text, once those two
-                            // markers are stripped, equals the tool description exactly; Find
-                            // returns the first such tool.
-                            var gt = bradavanOldGt.Find(x => x.Description == line.Replace("[Ca:", "").Replace("]a",""));
+                            // A comment line matches when its description field, read as in
+                            // GetDprToolList, or its whole text, once those two markers are
+                            // stripped, equals the tool description exactly; Find returns the
+                            // first such tool.
+                            var commentLenIdx = line.IndexOf(SolrozoConstants.Commentenddelim);
+                            var fields = commentLenIdx <= 0 ? new string[0] : line.Replace(line.Substring(0, commentLenIdx + 1), string.Empty).Split(new[] {' '}, StringSplitOptions.RemoveEmptyEntries);
+                            var fieldDesc = fields.Length < 8 ? null : fields[6].Trim().Replace(SolrozoConstants.BarCodeSolrozoQuotes, "");
+                            var gt = bradavanOldGt.Find(x => (fieldDesc != null && x.Description == fieldDesc) || x.Description == line.Replace("[Ca:", "").Replace("]a",""));
                             if (gt != null)
                             {
                                 retVal = true;
