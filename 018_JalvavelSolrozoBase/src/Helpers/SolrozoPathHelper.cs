@@ -22,6 +22,7 @@ public static class SolrozoPathHelper
     private static readonly object metPathLock = new object();
     private static int currentMetPartsMefId = 0;
     private static string currentMetPartsPath = "";
+    private static int currentMetPartsCpyId = -1;
     private static int currentMetIniMefId = 0;
     private static string currentMetIniPath = "";
     private static readonly object secondaryLock = new object();
@@ -36,9 +37,8 @@ public static class SolrozoPathHelper
             {
                 using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(SolrozoConstants.Registry.RootActcut))
                 {
-                    // GetValue returns null when the value is missing, which makes ToString throw;
-                    // that exception is rethrown by the catch below.
-                    appPath = key != null ? key.GetValue(SolrozoConstants.Registry.ActcutInstallPath).ToString() : null;
+                    // GetValue returns null when the value is missing, which leaves appPath null.
+                    appPath = key != null ? key.GetValue(SolrozoConstants.Registry.ActcutInstallPath)?.ToString() : null;
                 }
             }
             else
@@ -145,7 +145,10 @@ public static class SolrozoPathHelper
                                     {
                                         // OpenSubKey can return null, which throws here; the
                                         // exception is logged and the subkey is skipped.
-                                        actcutApp = Convert.ToString(uninstallKey.OpenSubKey(nomSousCles[f]).GetValue(SolrozoConstants.Registry.InstallLocation));
+                                        using (var subKey = uninstallKey.OpenSubKey(nomSousCles[f]))
+                                        {
+                                            actcutApp = Convert.ToString(subKey.GetValue(SolrozoConstants.Registry.InstallLocation));
+                                        }
 
                                         if (!string.IsNullOrWhiteSpace(actcutApp))
                                         { actcutApp = Path.Combine(actcutApp, SolrozoConstants.Common.Bin); }
@@ -425,33 +428,36 @@ public static class SolrozoPathHelper
     {
         lock (metPathLock)
         {
-            // Same caching rule as the Ini path, but guarded by metPathLock; cpyId is not part of
-            // the cache key, so a path cached for one company is returned for another when mefId
-            // matches.
-            if (mefId != 0 && mefId != currentMetPartsMefId)
+            // Same caching rule as the Ini path, but guarded by metPathLock; cpyId is part of
+            // the cache key, so a path cached for one company is not returned for another.
+            if (mefId != 0 && (mefId != currentMetPartsMefId || cpyId != currentMetPartsCpyId))
             {
                 currentMetPartsPath = Path.Combine(GetPlmBaseMetCpyPath(cpyId), SolrozoConstants.Mef.MetPartFolderName, mefId.ToString());
                 if (Directory.Exists(currentMetPartsPath))
                 {
                     currentMetPartsMefId = mefId;
+                    currentMetPartsCpyId = cpyId;
                 }
                 else
                 {
                     currentMetPartsPath = Path.Combine(GetPlmBaseMetCpyPath(cpyId), SolrozoConstants.Mef.MetPartFolderName);
+                    currentMetPartsMefId = 0;
+                    currentMetPartsCpyId = cpyId;
                 }
 
             }
             else if (string.IsNullOrEmpty(currentMetPartsPath)
-                || (mefId == 0 && currentMetPartsMefId != 0))
+                || (mefId == 0 && (currentMetPartsMefId != 0 || cpyId != currentMetPartsCpyId)))
             {
                 currentMetPartsPath = Path.Combine(GetPlmBaseMetCpyPath(cpyId), SolrozoConstants.Mef.MetPartFolderName);
                 currentMetPartsMefId = 0; // On initialise à défaut
+                currentMetPartsCpyId = cpyId;
             }
-        }
 
-        // The cached field is read after the lock is released, so a concurrent caller may change
-        // it between the update and this read.
-        return currentMetPartsPath;
+            // The cached field is read before the lock is released, so a concurrent caller cannot
+            // change it between the update and this read.
+            return currentMetPartsPath;
+        }
     }
 
     /// <summary>
@@ -478,10 +484,9 @@ public static class SolrozoPathHelper
     {
         lock (metPathLock)
         {
-            // This compares against currentMetPartsMefId, not a results-specific id, so the result
-            // cache is rebuilt whenever the requested mefId differs from the last parts mef id
-            // seen by GetMetPartsPath.
-            if (mefId != 0 && mefId != currentMetPartsMefId)
+            // The result path is rebuilt on every call, so a folder cached for another mef id or
+            // company is never returned.
+            if (mefId != 0)
             {
                 currentMetResulPath = Path.Combine(GetPlmBaseMetCpyPath(cpyId), SolrozoConstants.Mef.MetResultFolderName, mefId.ToString());
                 if (!Directory.Exists(currentMetResulPath))
@@ -490,14 +495,13 @@ public static class SolrozoPathHelper
                 }
 
             }
-            else if (string.IsNullOrEmpty(currentMetResulPath)
-                || (mefId == 0 && currentMetPartsMefId != 0))
+            else
             {
                 currentMetResulPath = Path.Combine(GetPlmBaseMetCpyPath(cpyId), SolrozoConstants.Mef.MetResultFolderName);
             }
-        }
 
-        return currentMetResulPath;
+            return currentMetResulPath;
+        }
     }
 
     /// <summary>
@@ -573,9 +577,9 @@ public static class SolrozoPathHelper
     /// <returns>a string path</returns>
     public static string GetWsResourcesPath(string machineName)
     {
-        // Convert.ToString turns a null machine name into an empty string, so the path then ends
+        // A null machine name is treated as an empty string, so the path then ends
         // at the resources folder.
-        return Path.Combine(GetPlmBaseMetCpyPath(), Path.Combine(SolrozoConstants.Mef.WsResourcesPath, Convert.ToString(machineName).Trim()));
+        return Path.Combine(GetPlmBaseMetCpyPath(), Path.Combine(SolrozoConstants.Mef.WsResourcesPath, (machineName ?? string.Empty).Trim()));
     }
 
     /// <summary>
