@@ -37,16 +37,18 @@ namespace Jalvavel.Solrozo.Base.Interfaces
         /// </summary>
         public void OnExited(int exitCode)
         {
-            if (Exited != null)
+            Exited handler = Exited;
+            if (handler != null)
             {
-                Exited(exitCode);
+                handler(exitCode);
             }
         }
         public void OnProcessStarted(int processId)
         {
-            if (Started != null)
+            Started handler = Started;
+            if (handler != null)
             {
-                Started(processId);
+                handler(processId);
             }
         }
         /// <summary>
