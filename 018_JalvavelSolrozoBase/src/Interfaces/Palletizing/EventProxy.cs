@@ -79,10 +79,11 @@ namespace Jalvavel.Solrozo.Base.Interfaces.Palletizing
 
         public void OnExited(int exitCode)
         {
-            // Reads the field twice, so a handler removed on another thread between the check and
-            // the call can still leave a null delegate here.
-            if (this.exited != null)
-                this.exited(exitCode);
+            // Reads the field once into a local, so a handler removed on another thread between the
+            // check and the call cannot leave a null delegate here.
+            Exited handler = this.exited;
+            if (handler != null)
+                handler(exitCode);
         }
 
         #endregion
