@@ -59,6 +59,7 @@ namespace Jalvavel.Solrozo.Base.Model
     {
         public ActcutNoActiveTechnologyException() : base("Solrozo_Actcut.exe was not started, launch it and load a technology from the Ini menu !", ExceptionType.Unexpected) { }
 
-        protected ActcutNoActiveTechnologyException(SerializationInfo serializationInfo, StreamingContext streamingContext) { }
+        protected ActcutNoActiveTechnologyException(SerializationInfo serializationInfo, StreamingContext streamingContext)
+          : base(serializationInfo, streamingContext) { }
     }
 }
