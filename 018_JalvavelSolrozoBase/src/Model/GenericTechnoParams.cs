@@ -88,7 +88,7 @@ namespace Jalvavel.Solrozo.Base.Model
                 list.Add(ParamNames.SkeletonGap);
 
             // Both objects get their own copy of the names of the differing gaps. When all gaps
-            // match, neither array is touched, so an earlier list stays in place.
+            // match, both arrays are cleared.
             if (list.Count > 0)
             {
                 other.UnequalGapProperties = list.ToArray();
@@ -96,6 +96,8 @@ namespace Jalvavel.Solrozo.Base.Model
                 return false;
             }
 
+            other.UnequalGapProperties = null;
+            this.UnequalGapProperties = null;
             return true;
         }
 
