@@ -16,6 +16,6 @@ namespace Jalvavel.Solrozo.Base.Model
 
         public InvalidFileException(string details) : base(null, "File extension not valid !", details, ExceptionType.Unexpected) { }
 
-        protected InvalidFileException(SerializationInfo serializationInfo, StreamingContext streamingContext) { }
+        protected InvalidFileException(SerializationInfo serializationInfo, StreamingContext streamingContext) : base(serializationInfo, streamingContext) { }
     }
 }
