@@ -280,7 +280,7 @@ namespace Jalvavel.Solrozo.Base.Model
             // The Th slot shows the converted thickness, or the profile name when one is set, so
             // profile materials never show their thickness here.
             string[] chunks = new string[]      { this.WsName,
-                                                (string.IsNullOrEmpty(this.ProfileName))? converter.SetVal(this.Thickness) : this.ProfileName,
+                                                (string.IsNullOrEmpty(this.ProfileName))? ((converter != null) ? converter.SetVal(this.Thickness) : this.Thickness.ToString()) : this.ProfileName,
                                                 this.MaterialCode,
                                                 (string.IsNullOrEmpty(this.MaterialName)) ? string.Empty : ", MN=" + this.MaterialName,
                                                 (this.MaterialNameEquiv == null)? string.Empty : ", E=" + this.MaterialNameEquiv };
@@ -339,9 +339,9 @@ namespace Jalvavel.Solrozo.Base.Model
         public override int GetHashCode()
         {
             // Combined with XOR. A blank WsName, MaterialCode or MaterialName adds nothing, so
-            // null, empty and whitespace values hash alike. ProfileName and the equivalent id do
-            // not take part.
-            int hashCode = this.WsId.GetHashCode() ^ this.Thickness.GetHashCode();
+            // null, empty and whitespace values hash alike. ProfileName, the thickness (equal
+            // within a tolerance) and the equivalent id do not take part.
+            int hashCode = this.WsId.GetHashCode();
             if (!string.IsNullOrWhiteSpace(this.WsName))
             {
                 hashCode ^= this.WsName.GetHashCode();
