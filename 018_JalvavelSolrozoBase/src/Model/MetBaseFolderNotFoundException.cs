@@ -12,6 +12,6 @@ namespace Jalvavel.Solrozo.Base.Model
     {
         public MetBaseFolderNotFoundException() : base("Met_Base folder not found !", ExceptionType.Unexpected) { }
 
-        protected MetBaseFolderNotFoundException(SerializationInfo serializationInfo, StreamingContext streamingContext) { }
+        protected MetBaseFolderNotFoundException(SerializationInfo serializationInfo, StreamingContext streamingContext) : base(serializationInfo, streamingContext) { }
     }
 }
