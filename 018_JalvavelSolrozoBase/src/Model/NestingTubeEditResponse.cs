@@ -165,10 +165,10 @@ namespace Jalvavel.Solrozo.Base.Model
                 }
                 catch (Exception exception)
                 {
-                    // Malformed XML is only logged to the console; callers get an empty response
-                    // and cannot tell it from an empty reply.
+                    // Malformed XML is logged to the console and the exception is passed on to
+                    // the caller.
                     Console.WriteLine(exception);
-                    response = new NestingTubeEditResponse();
+                    throw;
                 }
             }
             // Never null: every path above assigns an instance.
