@@ -12,6 +12,6 @@ namespace Jalvavel.Solrozo.Base.Model
     {
         public NoStockAvailableException(string details) : base(null, "No stock available", details, ExceptionType.Unexpected) { }
 
-        protected NoStockAvailableException(SerializationInfo serializationInfo, StreamingContext streamingContext) { }
+        protected NoStockAvailableException(SerializationInfo serializationInfo, StreamingContext streamingContext) : base(serializationInfo, streamingContext) { }
     }
 }
