@@ -74,6 +74,7 @@ namespace Jalvavel.Solrozo.Base.Model
         {
         }
         protected ActcutNotFoundException(SerializationInfo serializationInfo, StreamingContext streamingContext)
+            : base(serializationInfo, streamingContext)
         {
         }
 
@@ -90,6 +91,7 @@ namespace Jalvavel.Solrozo.Base.Model
         {
         }
         protected RscEditorNotFoundException(SerializationInfo serializationInfo, StreamingContext streamingContext)
+            : base(serializationInfo, streamingContext)
         {
         }
 
@@ -106,6 +108,7 @@ namespace Jalvavel.Solrozo.Base.Model
         {
         }
         protected DrafterNotFoundException(SerializationInfo serializationInfo, StreamingContext streamingContext)
+            : base(serializationInfo, streamingContext)
         {
         }
 
