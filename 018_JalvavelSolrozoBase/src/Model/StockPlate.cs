@@ -153,7 +153,9 @@ namespace Jalvavel.Solrozo.Base.Model
 
         public override int GetHashCode()
         {
-            return (((this.StockType.GetHashCode() ^ this.ProfileId.GetHashCode()) ^ this.MaterialId.GetHashCode()) ^ this.Length.GetHashCode()) ^ this.Width.GetHashCode();
+            // Equality matches either on format reference or on fields, and those two rules can
+            // link any two plates, so no field of the plate can feed the hash consistently.
+            return 0;
         }
 
         /// <summary>
