@@ -17,6 +17,6 @@ namespace Jalvavel.Solrozo.Base.Model
                                     Traduction.TradWord("Solrozo_Actcut.exe") + " (" + technology + ") was not found...", 
                                     ExceptionType.Unexpected) { }
 
-        protected TechnologyResourcesFolderNotFoundException(SerializationInfo serializationInfo, StreamingContext streamingContext) { }
+        protected TechnologyResourcesFolderNotFoundException(SerializationInfo serializationInfo, StreamingContext streamingContext) : base(serializationInfo, streamingContext) { }
     }
 }
