@@ -182,7 +182,10 @@ namespace Jalvavel.Interfaces.GarraNix.FeedbackExport
             if ((table != null) && table.Rows.Count > 0)
             {
                 // 移动到数据第1行
-                indexRow++;
+                if (options.ExportHeader)
+                {
+                    indexRow++;
+                }
 
                 foreach (DataRow dataRow in table.Rows)
                 {
