@@ -1060,7 +1060,7 @@ namespace Jalvavel.Interfaces.GarraNix.JobImport
             this.iiSP.BackgroundStyle.Class = "DateTimeInputBackground";
             this.iiSP.BackgroundStyle.CornerType = eCornerType.Square;
             this.iiSP.ButtonFreeText.Shortcut = eShortcut.F2;
-            this.iiNormeLinBindings.Add(new Binding("Value", this.bsOptions, "SPIndex", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.iiSP.DataBindings.Add(new Binding("Value", this.bsOptions, "SPIndex", true, DataSourceUpdateMode.OnPropertyChanged));
             this.iiSP.Location = new Point(286, 95);
             this.iiSP.MinValue = -1;
             this.iiSP.Name = "iiSP";
