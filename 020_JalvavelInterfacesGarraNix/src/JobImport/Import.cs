@@ -544,15 +544,13 @@ namespace Jalvavel.Interfaces.GarraNix.JobImport {
                         try {
                             CurrentUser.ID = userId.ToInt32(sauvegardedCoId);
                             spDatabase.Save();
-                        } catch (Exception ex) {
-                            bgwImport.AddLogMessage(ex);
                         } finally {
                             CurrentUser.ID = sauvegardedCoId;
                         }
 
                         // SpDatabaseOnSaveError sets this flag and rethrows, so a failed save
-                        // skips the exit workstation step. The flag is never reset, so one failed
-                        // file also skips that step for every later file in the same run.
+                        // skips the exit workstation step. The flag is reset for each file when
+                        // its tables are initialized.
                         if (!spDatabaseInError) {
                             if (listOneOfReferences != null && listOneOfReferences.Count > 0) {
                                 // The saved tables are cleared so that the production manager can
@@ -615,15 +613,15 @@ namespace Jalvavel.Interfaces.GarraNix.JobImport {
                 } finally {
                     if (xlsFile != null)
                         xlsFile.Dispose();
+                    // The workstation parameter reader is created again for every file and
+                    // disposed when that file is done, cancelled or failed.
+                    if (wsParamGetter != null)
+                        wsParamGetter.Dispose();
+                    wsParamGetter = null;
                 }
 
                 bgwImport.ReportProgress(100, fileName);
             }
-
-            // The workstation parameter reader is created again for every file, but only the last
-            // one is disposed here.
-            if (wsParamGetter != null)
-                wsParamGetter.Dispose();
         }
 
         private void ReportProgress(int nbToDo, int nbTotal, string msg) {
@@ -724,6 +722,7 @@ namespace Jalvavel.Interfaces.GarraNix.JobImport {
                 throw new Exception(Traduction.TradWord("Outil") + " " + exitToolingName + " " + "non trouvé");
 
             spDatabase = new SP_Database(null);
+            spDatabaseInError = false;
 
             #region Tables
 
