@@ -92,9 +92,7 @@ namespace Jalvavel.Interfaces.Lorbevia.JobImport {
 						// percent; the finally still closes the connection.
 						if (e.Cancel)
 							return;
-						bgwImport.AddLogMessage(string.Format("import.cancel", new object[0]));
-						bgwImport.AddLogMessage(string.Format("import.nestingCreation", Traduction.TradWord("fabJob.nestsStart")));
-						bgwImport.AddLogMessage(string.Format("import.cancel", new object[0]));
+						bgwImport.AddLogMessage(string.Format("import.nestingCreation {0}", Traduction.TradWord("fabJob.nestsStart")));
 						MefEntity mef;
 						mef = new MefEntity();
 						//import project informations
@@ -135,13 +133,13 @@ namespace Jalvavel.Interfaces.Lorbevia.JobImport {
 								if (bgwImport.CancellationPending) {
 									creator.CancelProcess();
 								}
-								bgwImport.AddLogMessage(string.Format("import.imported", args.StatusText));
+								bgwImport.AddLogMessage(string.Format("import.imported {0}", args.StatusText));
 							};
 							FabjobCreatorResult result = creator.Run(fabargs);
 							if (result.Exceptions != null && result.Exceptions.Count > 0) {
 								bgwImport.AddLogMessage(String.Empty);
 								foreach (Exception ex in result.Exceptions) {
-									bgwImport.AddLogMessage(string.Format("import.errorReason", ex.Message));
+									bgwImport.AddLogMessage(string.Format("import.errorReason {0}", ex.Message));
 								}
 							}
 						}
