@@ -31,7 +31,7 @@ namespace Jalvavel.Interfaces.Lorbevia
       }
       catch
       {
-        return null;
+        throw;
       }
     }
 
