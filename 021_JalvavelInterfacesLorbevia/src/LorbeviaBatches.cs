@@ -48,7 +48,7 @@ namespace Jalvavel.Interfaces.Lorbevia
     public static class LorbeviaBatches_Factory
     {
         /// <summary>
-        /// A single shared adapter. Each GetAll replaces it without disposing the previous one, and
+        /// A single shared adapter. Each GetAll disposes the previous one before replacing it, and
         /// Dispose only releases the last.
         /// </summary>
         static DbDataAdapter da;
@@ -66,6 +66,7 @@ namespace Jalvavel.Interfaces.Lorbevia
 
             SP_DataTable data = null;
 
+            if (da != null) { if (da.SelectCommand != null) da.SelectCommand.Dispose(); da.Dispose(); }
             da = ConnectionSQLServer.CurrentConnection.GetAdapter(cmd, ref data);
 
             return new LorbeviaBatches_Table(data);
