@@ -7,7 +7,7 @@ namespace Jalvavel.Interfaces.Lorbevia
   public static class LorbeviaInventory_Factory
   {
     /// <summary>
-    /// Replaced on every GetAll call, so Dispose only frees the most recent adapter.
+    /// Each GetAll disposes the previous one before replacing it, and Dispose frees the last.
     /// </summary>
     private static DbDataAdapter da;
 
@@ -18,6 +18,12 @@ namespace Jalvavel.Interfaces.Lorbevia
       SP_DataTable spDT = null;
 
       // Runs without a filter and loads the whole inventory table each call.
+      if (da != null)
+      {
+        if (da.SelectCommand != null)
+          da.SelectCommand.Dispose();
+        da.Dispose();
+      }
       da = ConnectionSQLServer.CurrentConnection.GetAdapter(cmd = ConnectionSQLServer.CurrentConnection.GetCommand(query), ref spDT);
 
       return new LorbeviaInventory_Table(spDT);
