@@ -26,7 +26,7 @@ namespace Jalvavel.Interfaces.Lorbevia
                     dc.ReadOnly = false;
                 }
                 return new LorbeviaPartFeedback_Table(dt);
-            } catch { return null; }
+            } catch { throw; }
 		}
 
 		public static void Save(LorbeviaPartFeedback_Table tbl)
