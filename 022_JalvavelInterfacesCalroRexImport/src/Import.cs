@@ -117,6 +117,11 @@ namespace Jalvavel.Interfaces.CalroRex.Import
                         xmlStepOptions = new XmlDocument();
                     }
 
+                    if (File.Exists(tempCamFilePath))
+                    {
+                        File.Delete(tempCamFilePath);
+                    }
+
                     if (dlgGreatCoasterImport.RunImportFileName(xmlStepOptions, directory, fileName,
                                                                 (LinkRow != null ? LinkRow.LNK_NAM.ToString().Trim() : string.Empty),
                                                                 (LinkRow != null
@@ -139,8 +144,11 @@ namespace Jalvavel.Interfaces.CalroRex.Import
                         // Options are saved to the link row after each successful file, so
                         // converter settings survive a later failure. Any exception here is logged
                         // and the next file is still processed.
-                        LinkRow.LNK_OPT = SerializeOptions();
-                        LinkRow.Table.FactorySave();
+                        if (LinkRow != null)
+                        {
+                            LinkRow.LNK_OPT = SerializeOptions();
+                            LinkRow.Table.FactorySave();
+                        }
                     }
                 }
                 catch (Exception er)
