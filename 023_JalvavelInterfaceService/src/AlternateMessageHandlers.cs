@@ -10,9 +10,9 @@ namespace Jalvavel.InterfaceService
             HttpRequestMessage request, CancellationToken cancellationToken)
         {
             var task = base.SendAsync(request, cancellationToken);
-            return task.ContinueWith(task =>
+            return task.ContinueWith(t =>
             {
-                var response = task.Result;
+                var response = t.Result;
                 response.Headers.Add(MessageServiceRequestAction.alternate_name, MessageServiceRequestAction.alternate_value);
                 return response;
             });
