@@ -978,9 +978,9 @@ namespace Jalvavel.InterfaceService
                         UnregisterBackupConsumer();
                         UnregisterFeedbackConsumer();
 
-                        InitializeRabbitMQSvc();
                         allowFeedbackRegister = true;
                         allowBackupRegister = true;
+                        InitializeRabbitMQSvc();
                     }
                     catch (Exception exception)
                     {
@@ -1473,20 +1473,22 @@ namespace Jalvavel.InterfaceService
                                         Core.Base.Log.WriteLog(LogEventType.Information, l.br(7758) + apiLink.LNK_DLL.ToString() + l.br(7768));
                                         currentApi.MapRoutes(selfHostConfig.Routes);
                                         currentApi.Configure(selfHostConfig);
-                                        Stream docStream = currentApi.GetDocStream();
-                                        if (docStream != null)
+                                        using (Stream docStream = currentApi.GetDocStream())
                                         {
-                                            // The first plugin document becomes the root, and the
-                                            // elements of later documents are appended under it to
-                                            // form one combined XML file.
-                                            if (endPointsDataXml == null)
+                                            if (docStream != null)
                                             {
-                                                endPointsDataXml = XElement.Load(docStream);
-                                            }
-                                            else
-                                            {
-                                                foreach (XElement element in XElement.Load(docStream).Descendants())
-                                                    endPointsDataXml.Add(element);
+                                                // The first plugin document becomes the root, and the
+                                                // elements of later documents are appended under it to
+                                                // form one combined XML file.
+                                                if (endPointsDataXml == null)
+                                                {
+                                                    endPointsDataXml = XElement.Load(docStream);
+                                                }
+                                                else
+                                                {
+                                                    foreach (XElement element in XElement.Load(docStream).Elements())
+                                                        endPointsDataXml.Add(element);
+                                                }
                                             }
                                         }
 
