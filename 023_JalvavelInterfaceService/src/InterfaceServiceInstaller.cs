@@ -57,8 +57,8 @@ namespace Jalvavel.InterfaceService
             {
                 var paramFileFullPath = GetParamFileFullPath;
                 XmlSerializer deserializer = new XmlSerializer(typeof(InterfaceServiceParams));
-                TextReader reader = new StreamReader(new FileStream(paramFileFullPath, FileMode.Open));
-                parameters = (InterfaceServiceParams)deserializer.Deserialize(reader);
+                using (TextReader reader = new StreamReader(new FileStream(paramFileFullPath, FileMode.Open)))
+                    parameters = (InterfaceServiceParams)deserializer.Deserialize(reader);
 
                 if (parameters != null && parameters.SignalRPort > 0)
                     signalRPortNumber = parameters.SignalRPort;
