@@ -98,7 +98,7 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
                         //build the file
                         camAssembly.Build();
                         // The built file's presence on disk is the only success test; when it is
-                        // missing, the warning logs the grouped path instead of the selected one.
+                        // missing, the warning logs the selected path that was checked.
                         if (File.Exists(camAssembly.GetSelectedCamPath()))
                         {
                             result.Result = MessageCommandGetCamBarResult.ConvertToString(camAssembly.GetSelectedCamPath());
@@ -110,7 +110,7 @@ namespace Jalvavel.InterfaceService.MessageServiceRequest
                         {
                             result.Result = string.Empty;
                             result.Status = MessageCommandStatus.Error;
-                            Log.WriteLog(LogEventType.Warning, string.Format("La demande du camBuild n'a pas pu aboutir, le chemin {0} n'existe pas.", camAssembly.GetGroupedCamPath()), "", "");
+                            Log.WriteLog(LogEventType.Warning, string.Format("La demande du camBuild n'a pas pu aboutir, le chemin {0} n'existe pas.", camAssembly.GetSelectedCamPath()), "", "");
                         }
                     }
                     else
