@@ -98,6 +98,8 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
 
             Log.WriteLog(LogEventType.Information, "Using default production workstation ID: " + options.ProductionWsId);
 
+            var previousFeedbackId = options.LastProcessedFeedbackId;
+
             try
             {
                 Log.WriteLog(LogEventType.Information, $"Checking for new {Strings.FEEDBACK_SINGULAR}s. Starting at the last processed {Strings.FEEDBACK_SINGULAR} with the ID: {options.LastProcessedFeedbackId}.");
@@ -128,7 +130,9 @@ namespace Jalvavel.Interfaces.Taltanor.FeedbackExport
             }
             catch (Exception ex)
             {
+                options.LastProcessedFeedbackId = previousFeedbackId;
                 Log.WriteLog(ex);
+                throw;
             }
         }
 
