@@ -83,7 +83,7 @@ namespace Jalvavel.DorviLia.Loader
             var item = Find(assemblyName);
             // The types array must match a public constructor's parameter list exactly, or no
             // constructor is found.
-            var constructor = item.DorviLiaType.GetConstructor(types);
+            var constructor = item.DorviLiaType.GetConstructor(types ?? Type.EmptyTypes);
             // This only takes effect if the proxy has not been created yet, because DorviLiaItem
             // keeps the first instance it builds.
             item.SetConstructor(constructor, parameters);
