@@ -148,6 +148,7 @@ namespace Jalvavel.SolrozoCam.Loader
             // A test login stops once the user is found and never opens the UI login.
             if (testOnly)
             {
+                User.DorviLiaError -= RaiseSolrozoCAMError;
                 return true;
             }
 
