@@ -234,9 +234,15 @@ namespace Jalvavel.SolrozoCam.Loader
             Type[] array = new Type[1] { remotingContext.SolrozoCamType };
             SetSolrozoCamConstructor("ConstructTube", array, new object[] { remotingContext.SolrozoCamItem });
             RegisterEvent("ConstructTube", "SolrozoCAMError", "MachineOperationErrorEventHandler");
-            // Looks up the tube by part GUID within the given cutting machine's id.
-            obj = SolrozoCamMethod("ConstructTube", "GetTubeInCuttingMachine", partGuid, cuttingMachine.Id);
-            UnregisterEvent("ConstructTube", "SolrozoCAMError", "MachineOperationErrorEventHandler");
+            try
+            {
+                // Looks up the tube by part GUID within the given cutting machine's id.
+                obj = SolrozoCamMethod("ConstructTube", "GetTubeInCuttingMachine", partGuid, cuttingMachine.Id);
+            }
+            finally
+            {
+                UnregisterEvent("ConstructTube", "SolrozoCAMError", "MachineOperationErrorEventHandler");
+            }
             // Maps the remote object to a RemoteItem using the named Id and program-GUID members.
             return ConvertRemoteItem(obj, "Id", "PositionedCNCProgramGuid_1", null);
         }
