@@ -20,7 +20,7 @@ namespace Sp.DorviLia.Loader
             {
                 // If the returned text is not an integer, TryParse leaves the value at 0, so 0 is
                 // returned.
-                int.TryParse(DorviLiaProperty("User", "UserId").ToString(), out var value);
+                int.TryParse(DorviLiaProperty("User", "UserId")?.ToString(), out var value);
                 return value;
             }
         }
@@ -53,15 +53,21 @@ namespace Sp.DorviLia.Loader
             // handler is registered, so it is attached just before the lookup and detached right
             // after.
             RegisterEvent("DorviLia", "DorviLiaError", "RaiseDorviLiaError");
-            object obj2 = DorviLiaMethod("DorviLia", "FindUser", new object[] { remotingContext.DorviLiaItem, userName });
-            // A null result from the remote call counts as user not found.
-            if (obj2 == null)
+            try
             {
-                obj2 = false;
+                object obj2 = DorviLiaMethod("DorviLia", "FindUser", new object[] { remotingContext.DorviLiaItem, userName });
+                // A null result from the remote call counts as user not found.
+                if (obj2 == null)
+                {
+                    obj2 = false;
+                }
+                bool result = (bool)obj2;
+                return result;
             }
-            bool result = (bool)obj2;
-            UnregisterEvent("DorviLia", "DorviLiaError", "RaiseDorviLiaError");
-            return result;
+            finally
+            {
+                UnregisterEvent("DorviLia", "DorviLiaError", "RaiseDorviLiaError");
+            }
         }
 
         /// <summary>
