@@ -45,6 +45,10 @@ namespace Jalvavel.Solrozo.V36
                         {
                             Log.WriteLog(e, "", "", false);
                         }
+                        finally
+                        {
+                            Marshal.ReleaseComObject(_app);
+                        }
                     }
                 }
             }
