@@ -24,6 +24,8 @@ namespace Jalvavel.Solrozo.V36
                 foreach (var materialData in materialDataList)
                 {
                     string filePath = Path.Combine(agiOutputPath, materialData.GetFileName());
+                    if (!File.Exists(filePath))
+                        continue;
                     LoadAgiRin(filePath);
 
                     if (connection != null)
