@@ -112,8 +112,8 @@ namespace Jalvavel.Interfaces.Plm.FabJobProduction.Ein
 
         internal void ProcessFile()
         {
-            // The reader is not closed by this method.
-            System.IO.StreamReader fStreamReader = new StreamReader(fullFileName);
+            // The reader is closed when this method returns.
+            using System.IO.StreamReader fStreamReader = new StreamReader(fullFileName);
             string currentLine = fStreamReader.ReadLine(); ;
 
             // Reading stops at the end of the file or at the first empty line. Anything after a
