@@ -128,7 +128,7 @@ namespace Jalvavel.Interfaces.Stock.Peldavia.Imp2.Excel.Import {
               }
 
               workBook.Sheet = sheetIndex;
-              for (int line = options.StartLineIndex; line <= workBook.LastRow; line++) {
+              for (int line = Math.Max(options.StartLineIndex, 0); line <= workBook.LastRow; line++) {
                 if (bgwImport.CancellationPending) {
                   e.Cancel = true;
                   return;
