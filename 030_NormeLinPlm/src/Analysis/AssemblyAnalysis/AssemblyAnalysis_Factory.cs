@@ -55,8 +55,8 @@ namespace NormeLin.Plm.Analysis.AssemblyAnalysis
                 }
                 else
                 {
-                    ddv += "SELECT " + PartWeight.DbField("assBsTw", false) + ", Drawing_ID, Ass_ID,"
-                        + clause + ", Fab_ID " + Environment.NewLine;
+                    ddv += "SELECT " + PartWeight.DbField("assBsTw", false) + ", Drawing_ID, Ass_ID"
+                        + (clause != null ? ", " + clause : "") + ", Fab_ID " + Environment.NewLine;
                     ddv += "FROM " + Environment.NewLine;
                     ddv += cl + Environment.NewLine;
                 }
@@ -293,6 +293,8 @@ namespace NormeLin.Plm.Analysis.AssemblyAnalysis
             {
                 query = "SELECT nest.*, assPce_Qty as Quantity, assPce_Fab_ID as ACK" + Environment.NewLine +
                 "from T_ASSEMBLYPCE_ASP" + Environment.NewLine +
+                "join T_ASSEMBLY_ASS nest on nest.ASS_FAS_PROJECT = assPce_Pro_ID" + Environment.NewLine +
+                "and nest.ASS_FAS_DRAWINGINDEX = assPce_DwgIndex and nest.ASS_FAS_ASSINDEX = assPce_AssIndex" + Environment.NewLine +
                 "join @getInC y on y.Id = assPce_Fab_ID" + Environment.NewLine;
             }
             else
