@@ -88,9 +88,10 @@ namespace NormeLin.Plm.Analysis.AssemblyFilter
                     sqlFormulation += "C.CNT_ID = @CNT_ID" + System.Environment.NewLine;
                 }
 
-                // Grouping by ASS_ID alone collapses the several inventory rows one assembly can
-                // have into a single row.
-                sqlFormulation += "GROUP BY A.ASS_ID;" + System.Environment.NewLine;
+                // Grouping by ASS_ID and the other selected columns collapses the several inventory
+                // rows one assembly can have into a single row.
+                sqlFormulation += "GROUP BY A.ASS_ID, A.ASS_NAM, A.DWG_ID, D.DWG_NAM, A.COM_ID, C.COM_NAM, A.CPY_ID"
+                    + (cntId > 0 ? ", C.CNT_ID, N.CNT_NAM" : "") + ";" + System.Environment.NewLine;
 
                 // Parameters must be added only for placeholders present in the text, so each
                 // AddParameter uses the same test as its clause.
