@@ -42,7 +42,7 @@ namespace NormeLin.Plm.Analysis.BilanAnalysis
             // produces an empty IN list.
             if (idList == null)
             {
-                strClause += BilanAnalysisFactory.BuildClause(cntId, comId, dwgId, assId, pceId, mefId, fasId, jobId);
+                strClause += "WHERE 1 = 1 " + BilanAnalysisFactory.BuildClause(cntId, comId, dwgId, assId, pceId, mefId, fasId, jobId);
                 strClause += System.Environment.NewLine;
 
             }
@@ -54,10 +54,12 @@ namespace NormeLin.Plm.Analysis.BilanAnalysis
 
                 switch (multiSelLevel)
                 {
-                    // Drawing and any unlisted level add no WHERE clause, so the query is not
+                    // Any unlisted level adds no WHERE clause, so the query is not
                     // filtered by idList at those levels.
                     default:
+                        break;
                     case ProgressBarLevel.Drawing:
+                        strClause += "WHERE mef_dwgid in " + strIn + System.Environment.NewLine;
                         break;
                     // ProgressBarLevel.None filters on mef_cptid.
                     case ProgressBarLevel.None:
@@ -180,7 +182,7 @@ select mef_id, fdbtyp_id,SUM(estimatedTime) as estimatedTime, SUM(productionTime
 		{
 			// Builds the mass and cost balance command. At fab-job level the fab-list query is
 			// used; at every other level the query is built from the filter. The selected
-			// identifiers are bound as the list parameter @fmey_id.
+			// identifiers are bound as the list parameter @dexpce_id.
 			String sqlStr = null;
 
 			if (analysisFilterObject.Level == ProjectAnalysisFilter.Fabjob)
@@ -194,7 +196,7 @@ select mef_id, fdbtyp_id,SUM(estimatedTime) as estimatedTime, SUM(productionTime
 
 			DbCommand command = (ConnexionManager.PlmMain as ConnectionFlavorBase).GetCommand(sqlStr);
 
-			(ConnexionManager.PlmMain as ConnectionMsSqlBase).AddIntListParameter(command, "@fmey_id", analysisFilterObject.MultipleIds);
+			(ConnexionManager.PlmMain as ConnectionMsSqlBase).AddIntListParameter(command, "@dexpce_id", analysisFilterObject.MultipleIds);
 
 			// The balance query joins many views, so its timeout is raised to 300 seconds.
 			command.CommandTimeout = 300;
@@ -1236,7 +1238,7 @@ FROM cte_fab_weight as fab
             INNER JOIN Param_TechProc096_Matiere ON Param096MatId=chl_mat_cod
 
             WHERE     chlim_huid=0
-        " + nestIndClause + @")<> 0
+        " + nestIndClause + @")
 
         , cte_bd_chl AS (
             SELECT    * FROM  cte_bd_chl_096
@@ -1316,7 +1318,7 @@ FROM cte_fab_weight as fab
 
             ,cte_facturation_chl_men_poin_2 AS (
     
-                SELECT cte_facturation_chl_men_poin.mef_id,
+                SELECT TOP 100 PERCENT cte_facturation_chl_men_poin.mef_id,
                 CASE WHEN bdmen_id <> 11 And bdmen_id <>12 THEN sum(bdl_value96)/(select count(t1.bdmen_id) from cte_facturation_chl_men_poin t1 where cte_facturation_chl_men_poin.mef_id=t1.mef_id) ELSE 0 END As bdl_total, 
                 CASE WHEN bdmen_id <> 11 And bdmen_id <>12 THEN sum(bd_value96)/(select count(t1.bdmen_id) from cte_facturation_chl_men_poin t1 where cte_facturation_chl_men_poin.mef_id=t1.mef_id) ELSE 0 END As bd_total,
                 ROW_NUMBER() OVER (PARTITION BY mef_id ORDER BY mef_id, bdmen_id DESC) AS men_poin_row_number
