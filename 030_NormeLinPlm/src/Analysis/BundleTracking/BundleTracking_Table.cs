@@ -88,9 +88,8 @@ namespace NormeLin.Plm.Analysis.BundleTracking
                 query += "\r\n WHERE" + Environment.NewLine;
                 query = query + "c.CPY_STT IN " + ValvoNia.Base.Extensions.EnumExtensions.ToStringClause(projectStatus) + Environment.NewLine;
             }
-            // This AND is appended in every case, so the text is only a valid filter when the
-            // WHERE clause above was added.
-            query += "AND c.CPY_id = @CPY_ID";
+            // The company filter starts its own WHERE clause when no status clause was added.
+            query += (projectStatus.IsNull() ? "\r\n WHERE " : "AND ") + "c.CPY_id = @CPY_ID";
             return new NormeLin.Base.Project.Project_Table(ConnexionManager.PlmMain.GetSP(ref da, query, "@CPY_ID", cpyId));
         }
         /// <summary>
@@ -108,7 +107,7 @@ namespace NormeLin.Plm.Analysis.BundleTracking
                 query += "\r\n WHERE" + Environment.NewLine;
                 query = query + "c.CPY_STT IN " + ValvoNia.Base.Extensions.EnumExtensions.ToStringClause(projectStatus) + Environment.NewLine;
             }
-            query += "AND c.CPY_id = @CPY_ID";
+            query += (projectStatus.IsNull() ? "\r\n WHERE " : "AND ") + "c.CPY_id = @CPY_ID";
             return new NormeLin.Base.Contract.Contract_Table(ConnexionManager.PlmMain.GetSP(ref da, query, "@CPY_ID", cpyId));
         }
         /// <summary>
@@ -126,25 +125,25 @@ namespace NormeLin.Plm.Analysis.BundleTracking
             string whereCondition = string.Empty;
             // The code must not be null, because its Length is read directly.
             if (traceability.Length > 0)
-            { whereCondition += "\r\n c.FFC_TRA = @FFC_TRA"; }
+            { whereCondition += "\r\n b.FFC_TRA = @FFC_TRA"; }
             if (comId > 0)
             {
                 if (whereCondition.Length > 0)
                     whereCondition += "\r\n AND";
-                whereCondition += "\r\n c.COM_ID = @COM_ID";
+                whereCondition += "\r\n b.COM_ID = @COM_ID";
             }
 
             if (cntId > 0)
             {
                 if (whereCondition.Length > 0)
                     whereCondition += "\r\n AND";
-                whereCondition += "\r\n c.CNT_ID = @CNT_ID";
+                whereCondition += "\r\n b.CNT_ID = @CNT_ID";
             }
             if (tolId > 0)
             {
                 if (whereCondition.Length > 0)
                     whereCondition += "\r\n AND";
-                whereCondition += "\r\n c.TOL_ID = @TOL_ID";
+                whereCondition += "\r\n b.TOL_ID = @TOL_ID";
             }
 
             string query = "SELECT DISTINCT b.*" +
