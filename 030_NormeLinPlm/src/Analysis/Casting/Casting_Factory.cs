@@ -146,8 +146,8 @@ namespace NormeLin.Plm.Analysis.Casting
             SP_DataTable CastTab = null;
 
             var q = "set ANSI_WARNINGS OFF" + System.Environment.NewLine;
-            // @CpyId is only set for Contract, Project, Part, Phase, Job and Fabjob; for Drawing
-            // and Assembly it stays NULL when passed to fnGetItemListForAnalysis.
+            // @CpyId is only set for Contract, Project, Phase, Job and Fabjob; for Drawing,
+            // Assembly and Part it stays NULL when passed to fnGetItemListForAnalysis.
             q += "declare @CpyId int;";
             // The temporary table lives for the connection session, and the final where clause
             // keeps only rows whose job is listed in it.
@@ -159,7 +159,18 @@ namespace NormeLin.Plm.Analysis.Casting
 
             if ((itemFilter == ProjectAnalysisFilter.Contract) || itemFilter == ProjectAnalysisFilter.Project || itemFilter == ProjectAnalysisFilter.Part || itemFilter == ProjectAnalysisFilter.Phase || itemFilter == ProjectAnalysisFilter.Job)
             {
-                q += "set @CpyId = (select Cpy_id from spJob.JobContract where Ctr_id = @itmId);";
+                if (itemFilter == ProjectAnalysisFilter.Project)
+                {
+                    q += "set @CpyId = (select Cpy_id from spJob.JobContract where Ctr_id = (select Ctr_id from spProject.Project where Prj_Id = @itmId));";
+                }
+                else if (itemFilter == ProjectAnalysisFilter.Phase)
+                {
+                    q += "set @CpyId = (select Cpy_id from spJob.JobContract where Ctr_id = (select Ctr_ID from spJob.JobPhase where Phs_ID = @itmId));";
+                }
+                else if (itemFilter == ProjectAnalysisFilter.Job)
+                {
+                    q += "set @CpyId = (select Cpy_id from spJob.JobContract where Ctr_id = (select JobPhase.Ctr_ID from spJob.Jobb join spJob.JobPhase on Jobb.Phs_ID = JobPhase.Phs_ID where Jobb.Jb_ID = @itmId));";
+                }
                 q += "insert into #joblist select " + System.Environment.NewLine;
                 q += "@itmId,";
                 q += "Jb_Id from sp3Base.Job " + System.Environment.NewLine;
@@ -172,6 +183,10 @@ namespace NormeLin.Plm.Analysis.Casting
                 {
                     q += "Prj_Id in (select " + itemFilterMap[itemFilter] + "_ID from " + System.Environment.NewLine;
                     q += itemFilterMap[itemFilter] + ");";
+                }
+                else if (itemFilter == ProjectAnalysisFilter.Project)
+                {
+                    q += "Prj_Id = @itmId; ";
                 }
             }
             else
@@ -230,7 +245,7 @@ namespace NormeLin.Plm.Analysis.Casting
             q += " left join (" + System.Environment.NewLine;
             q += "select Job_ID, Casting_Id, Casting, CastingDesc, CastingSteelRef, CastingAlloy_Id, CastingInfo, CastingQty, QteNow," + System.Environment.NewLine;
             q += "CastingMarque_Id, CastingTexture_Id, CastingFond_Id, CastingLoc, CastingState," + System.Environment.NewLine;
-            q += "CastingThickness, CastingWidth, CastingLength, CastingOuterDiameter, CastingUnit, Wt1 as CastingWeight, Wt2 as 'WeightUnit', CpyId, " + System.Environment.NewLine;
+            q += "CastingThickness, CastingWidth, CastingLength, CastingOuterDiameter, CastingUnit, Wt1 as CastingWeight, Wt2 as 'WeightUnit', CpyId " + System.Environment.NewLine;
             q += "from " + System.Environment.NewLine;
             q += "fnGetItemListForAnalysis('" + itemFilter.ToString() + "', @itmId, @CpyId, 1))IL" +
                     " on" +
