@@ -56,8 +56,9 @@ namespace NormeLin.Plm.Analysis.ContractFilter
 
                 table = new ContractFilter_Table(dt);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, "ContractFilter_Factory.GetContractFilterTable : " + ex.Message);
                 table = null;
             }
             return table;
@@ -94,8 +95,9 @@ namespace NormeLin.Plm.Analysis.ContractFilter
 
                 table = new ContractFilter_Table(dt);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, "ContractFilter_Factory.GetContractFilterTableByContractIds : " + ex.Message);
                 table = null;
             }
             return table;
