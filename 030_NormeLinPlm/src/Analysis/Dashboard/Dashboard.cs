@@ -73,7 +73,7 @@ namespace NormeLin.Plm.Analysis.Dashboard {
         /// </summary>
         public static Dashboard_Table GetDefault()
         {
-            String sql = "SELECT * FROM plm_dashboard";
+            String sql = "SELECT * FROM plm_dashboard WHERE DSH_FLG = 1";
 
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sql);
             SP_DataTable sdt = null;
@@ -115,7 +115,7 @@ namespace NormeLin.Plm.Analysis.Dashboard {
                     if (force || NbEnregistrement() == 0)
                     {
                         var dashboardTable = GetDefault();
-                        // Even with force, nothing is created if a dashboard already exists.
+                        // Even with force, nothing is created if a default dashboard already exists.
                         if (dashboardTable.Count == 0)
                         {
                             // Id -1 is only used to get an empty table with the right schema, into
