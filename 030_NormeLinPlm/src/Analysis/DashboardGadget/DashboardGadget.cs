@@ -112,9 +112,8 @@ namespace NormeLin.Plm.Analysis.DashboardGadget {
         /// </summary>
         public static int NbEnregistrement()
         {
-            // Counts plm_dashboard_dashboardgadget, while the table description above uses
-            // plm_dashboard_gadget.
-            return ConnexionManager.PlmMain.GetRowCount("select Count(*) from plm_dashboard_dashboardgadget");
+            // Counts plm_dashboard_gadget, the table named in the description above.
+            return ConnexionManager.PlmMain.GetRowCount("select Count(*) from plm_dashboard_gadget");
         }
 
         public static void Save(DashboardGadget_Table tblGadget)
