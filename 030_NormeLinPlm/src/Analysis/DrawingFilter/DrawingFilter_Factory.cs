@@ -61,8 +61,9 @@ namespace NormeLin.Plm.Analysis.DrawingFilter
 
                 return new DrawingFilter_Table(dt);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, "DrawingFilter_Factory.GetDrawingFilterTable(4) : " + ex.Message);
                 return null;
             }
            
@@ -105,8 +106,9 @@ namespace NormeLin.Plm.Analysis.DrawingFilter
 
                 return new DrawingFilter_Table(dt);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(LogEventType.Error, "DrawingFilter_Factory.GetDrawingFilterTable(2) : " + ex.Message);
                 return null;
             }
         }
