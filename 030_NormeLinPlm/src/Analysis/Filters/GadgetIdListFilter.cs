@@ -37,7 +37,11 @@ namespace NormeLin.Plm.Analysis.Filters
         public void DeserialiseValue(String value)
         {
             Clear();
-            // An empty string still yields one empty entry, and each unreadable entry becomes -1;
+            if (value.Length == 0)
+            {
+                return;
+            }
+            // An empty string leaves the set empty, and each unreadable entry becomes -1;
             // the set keeps one -1 however many there are.
             String[] arr = value.Split(new char[] { ',' });
             for (Int32 i = 0; i < arr.Length; i++)
