@@ -265,7 +265,7 @@ namespace NormeLin.Plm.Analysis.Filters
                 case GadgetPeriodType.CurrentYear:
                 case GadgetPeriodType.PreviousYear:
                     prefix = Traduction.TradWord("Année");
-                    output = string.Format("{0}", startDate.Year);
+                    output = string.Format(" {0}", startDate.Year);
                     break;
 
                 case GadgetPeriodType.CurrentDay:
@@ -302,7 +302,7 @@ namespace NormeLin.Plm.Analysis.Filters
                 case GadgetPeriodType.CurrentYear:
                 case GadgetPeriodType.PreviousYear:
                     prefix = Traduction.TradWord("Année");
-                    output = string.Format("{0}", comparisonStartDate.Year);
+                    output = string.Format(" {0}", comparisonStartDate.Year);
                     break;
 
                 case GadgetPeriodType.CurrentDay:
