@@ -102,7 +102,7 @@ namespace NormeLin.Plm.Analysis.Gadget {
 
                 // Only the values pass through ToHtmlString; the percentage, the translated word
                 // and the labels go in as they are.
-                percent = "<b>" + percent + "</b>";
+                percent = "<b>" + percent + "</b><br/>";
                 percent = percent + msg + "Temps précédent: " + StringFunctions.ToHtmlString(previous) + "<br/>";
                 percent = percent + msg + "Temps actuel: " + StringFunctions.ToHtmlString(current) + "<br/>";
 
