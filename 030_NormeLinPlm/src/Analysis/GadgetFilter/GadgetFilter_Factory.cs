@@ -77,9 +77,9 @@ begin
 {Environment.NewLine}";
 				req += $@"AND T.name NOT LIKE '%[_]UTF8'
 {Environment.NewLine}";
-				// Both branches emit an SQL comment. The appended line begins with "--". The bare
-				// "--" in the else branch runs into the next appended line and comments out its
-				// TEMP exclusion.
+				// Both branches emit an SQL comment. The appended line begins with "--". The
+				// "--" in the else branch ends with its own line break, so the next appended
+				// line stays active.
 				if (gadId.HasValue)
 				{
 					req += $@"--    AND T.name LIKE '%'+(SELECT CAST(E.STRING AS NVARCHAR(100)) FROM PRIROBEX_GADGET G WHERE G.GAD_ID = {gadId.Value})+'%'
@@ -87,7 +87,7 @@ begin
 				}
 				else
 				{
-					req += "--";
+					req += $"--{Environment.NewLine}";
 				}
 				req += $@"    AND T.name NOT LIKE '%TEMP%'
 {Environment.NewLine}";
