@@ -57,7 +57,7 @@ namespace NormeLin.Plm.Analysis.GadgetFilterDef
         public static GadgetFilterDef_Table GetById(int gflId)
         {
             return new GadgetFilterDef_Table(ConnexionManager.PlmMain.GetSPById(
-                "PriroBexPs_Analysis_GadgetRegroupDef_GetbyId", "@GFL_ID", gflId, out da, string.Empty));
+                "PriroBexPs_Analysis_GadgetFilterDef_GetbyId", "@GFL_ID", gflId, out da, string.Empty));
         }
 
         public static void SetAll(SOLVEVAN_Table tbl)
