@@ -75,10 +75,11 @@ namespace NormeLin.Plm.Analysis.GadgetValues
                     adpt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref eTable);
                     return new GadgetValues_Table(eTable);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // Any failure returns null instead of throwing, so callers must check for
                     // null.
+                    ValvoNia.Base.Log.WriteLog(ex);
                     return null;
                 }
             }
