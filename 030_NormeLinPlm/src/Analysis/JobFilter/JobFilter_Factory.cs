@@ -40,15 +40,15 @@ namespace NormeLin.Plm.Analysis.JobFilter
             try
             {
                 string sqlstatement = "";
-                // With a contract selected, its name, phase and company come from joins on
-                // @COM_ID_CNT and @FAS_ID_CNT, which this method never adds to the command.
+                // With a contract selected, its name, phase and company come from joins whose
+                // phase and company are looked up from the contract given by @CNT_ID.
                 if (cntId > 0)
                 {
                     sqlstatement += "SELECT ART_TYP_COD, ART_ARCHIVED, JOB.*, CNT_NAM, FAS_NAM, COM_NAM FROM JOB";
                     sqlstatement += Environment.NewLine;
-                    sqlstatement += " INNER JOIN COM ON (COM.COM_ID = @COM_ID_CNT)";
+                    sqlstatement += " INNER JOIN COM ON (COM.COM_ID = (SELECT COM_ID FROM FAS WHERE FAS_ID = (SELECT FAS_ID FROM CNT WHERE CNT_ID = @CNT_ID)))";
                     sqlstatement += Environment.NewLine;
-                    sqlstatement += " INNER JOIN FAS ON (FAS.FAS_ID = @FAS_ID_CNT)";
+                    sqlstatement += " INNER JOIN FAS ON (FAS.FAS_ID = (SELECT FAS_ID FROM CNT WHERE CNT_ID = @CNT_ID))";
                     sqlstatement += Environment.NewLine;
                     sqlstatement += " INNER JOIN CNT ON (CNT.CNT_ID = @CNT_ID)";
                 }
@@ -135,9 +135,9 @@ namespace NormeLin.Plm.Analysis.JobFilter
             {
                 sqlstatement += "SELECT ART_TYP_COD, ART_ARCHIVED, JOB.*, CNT_NAM, FAS_NAM, COM_NAM FROM JOB ";
                 sqlstatement += Environment.NewLine;
-                sqlstatement += " INNER JOIN COM ON (COM.COM_ID = @COM_ID_CNT)";
+                sqlstatement += " INNER JOIN COM ON (COM.COM_ID = (SELECT COM_ID FROM FAS WHERE FAS_ID = (SELECT FAS_ID FROM CNT WHERE CNT_ID = @CNT_ID)))";
                 sqlstatement += Environment.NewLine;
-                sqlstatement += " INNER JOIN FAS ON (FAS.FAS_ID = @FAS_ID_CNT)";
+                sqlstatement += " INNER JOIN FAS ON (FAS.FAS_ID = (SELECT FAS_ID FROM CNT WHERE CNT_ID = @CNT_ID))";
                 sqlstatement += Environment.NewLine;
                 sqlstatement += " INNER JOIN CNT ON (CNT.CNT_ID = @CNT_ID)";
             }
