@@ -161,7 +161,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                     case eFactoryVersion.Alu:
                         sql = sql.Replace(@"##ADDITIONALGROUPEMENT",@", COM2.NCLI,REF_MAT, dbo.FFCVUC.FFCVUC_GENCOD,COM1.REF,IDCOM    ");
                         sql = sql.Replace(@"##ADDITIONALGROUPEMENT2",@", CP_NOM_CAD    ");
-                        sql = sql.Replace(@"##IDBARCLENT",@" ,CASE WHEN MAX(vuc.FFCVUC_CODE) = '00' THEN dbo.MS_GET_BAR_CUTX_CLIENT(ID_POST_OPTI,MAX(bin.FFCBIN_ATT1))  ELSE  MAX(vuc.FFCVUC_GENCOD)  END  IDBARCLENT     ");
+                        sql = sql.Replace(@"##IDBARCLENT",@" ,CASE WHEN MAX(dbo.FFCVUC.FFCVUC_CODE) = '00' THEN dbo.MS_GET_BAR_CUTX_CLIENT(ID_POST_OPTI,MAX(dbo.FFCBIN.FFCBIN_ATT1))  ELSE  MAX(dbo.FFCVUC.FFCVUC_GENCOD)  END  IDBARCLENT     ");
                         sql = sql.Replace(@"##TABINTERAFF",RootSurveyData_Factory.TabResultsARCHIVE);
                         sql = sql.Replace(@"##TABINTERAFF_DEB", RootSurveyData_Factory.TabResultsARCHIVE_DEB);
 
@@ -170,7 +170,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                     default:
                         sql = sql.Replace(@"##ADDITIONALGROUPEMENT",@"");
                     sql = sql.Replace(@"##ADDITIONALGROUPEMENT2",@"");
-                    sql = sql.Replace(@"##IDBARCLENT",@",IDBARCLENT = dbo.MS_GET_BAR_CUTX_CLIENT(ID_POST_OPTI,MAX(bin.FFCBIN_ATT1))    ");
+                    sql = sql.Replace(@"##IDBARCLENT",@",IDBARCLENT = dbo.MS_GET_BAR_CUTX_CLIENT(ID_POST_OPTI,MAX(dbo.FFCBIN.FFCBIN_ATT1))    ");
                     sql = sql.Replace(@"##TABINTERAFF",RootSurveyData_Factory.TabResults);
                     sql = sql.Replace(@"##TABINTERAFF_DEB", RootSurveyData_Factory.TabResults_DEB);
 
