@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 // Spreads the stock item's length over the quantity issued, giving an initial
                 // length per unit. A zero quantity yields 0, and that later makes the row's
                 // efficiency 0.
-                sqlQuery += "SELECT ateMvt.ID, ateMvt.WS_ID, ateMvt.NB_MVT_AFF, ateMvt.LEN_MVT_AFF, ateMvt.WDT_MVT_AFF, IIF(ateMvt.NB_MVT_AFF=0,0,tzp.LEN/ateMvt.NB_MVT_AFF) LEN_MVT_AFF_INI" + Environment.NewLine;
+                sqlQuery += "SELECT ateMvt.ID_REF ID, ateMvt.WS_ID, ateMvt.NB_MVT_AFF, ateMvt.LEN_MVT_AFF, ateMvt.WDT_MVT_AFF, IIF(ateMvt.NB_MVT_AFF=0,0,tzp.LEN/ateMvt.NB_MVT_AFF) LEN_MVT_AFF_INI" + Environment.NewLine;
 
                 sqlQuery += "FROM (" + Environment.NewLine;
                 sqlQuery += "SELECT TZP_MVT.ID ID_REF, WS.ID WS_ID, SUM(TZP_MVT_WS.NB_MVT_AFF) NB_MVT_AFF, SUM(TZP_MVT_WS.LEN) LEN_MVT_AFF, TZP_MVT_WS.WDT WDT_MVT_AFF" + Environment.NewLine;
