@@ -52,7 +52,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 sql += " WHERE CPY_ID = @cpyId" + Environment.NewLine;
                 sql += "   AND STATUT = 'TERMINATED'" + Environment.NewLine;
                 sql += "   AND START_CUT_TIME >= @startDate" + Environment.NewLine;
-                sql += "   AND START_CUT_TIME <= @enddate" + Environment.NewLine;
+                sql += "   AND START_CUT_TIME < @enddate" + Environment.NewLine;
 
                 if (idContract > 0)
                 {
@@ -72,8 +72,8 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 }
 
                 sql += " GROUP BY " + Environment.NewLine;
-                sql += "      CONTRACT_NUM  , Longeur , PRF_WDT , PRF_NAM , DESIGNATION_PRF , REFERENCE_PRF ," + Environment.NewLine;
-                sql += "      PRF_ID  , MAT_ID  , MAT_NAM , NET_WGT , COST   ##GROUPEMENTTAG" + Environment.NewLine;
+                sql += "      " + (contract ? "COM1.BCDE_REF" : "ANACOM1.CREF") + "  , dbo.MS_ARR_LNG( PRF_LEN) , PRF_WDT , CP_NOM_CAD , CP_DESIGNATION_PRF , CP_GENCOD_FINAL ," + Environment.NewLine;
+                sql += "      PRF_ID  , MAT_ID  , MAT_NAM , PRF_CPYID , TAG   ##GROUPEMENTTAG" + Environment.NewLine;
 
                 switch (Instance.Session.CurrentSession.FactoryData)
                 {
@@ -95,7 +95,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 cmd = ConnexionManager.PlmMain.GetCommand(sql);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@cpyId", DbType.Int32, cpyId);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@startDate", DbType.String, dtStart.ToString("yyyy-MM-dd 00:00:00"));
-                ConnexionManager.PlmMain.AddParameter(cmd, "@endDate", DbType.String, dtEnd.ToString("yyyy-MM-dd 00:00:00"));
+                ConnexionManager.PlmMain.AddParameter(cmd, "@endDate", DbType.String, dtEnd.Date.AddDays(1).ToString("yyyy-MM-dd 00:00:00"));
 
                 if (idContract > 0)
                 {
