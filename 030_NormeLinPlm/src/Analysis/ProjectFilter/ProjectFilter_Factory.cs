@@ -35,14 +35,15 @@ namespace NormeLin.Plm.Analysis.ProjectFilter
             try
             {
                 String commandText = "";
-                commandText += "WITH MEF_CUMUL AS" + Environment.NewLine;
+                commandText += "WITH" + Environment.NewLine;
                 // The MEF_CUMUL common table expression is only emitted when a site is given, and
                 // the join that uses it is guarded by the same test, so the two must stay in step.
                 if (cntId > 0)
                 {
-                    commandText += "(SELECT MEF_PRJ, SUM(ISNULL(MEF_QTE_BARS_TOCUT,0)) as BARS, SUM(ISNULL(MEF_QTE_LIN,0)) as CUT, SUM(ISNULL(MEF_QTE_KITTING,0)) as KITTING" + Environment.NewLine;
-                    commandText += "FROM MEF_MERGE_PROFILE WHERE MEF_CNT = @cntId GROUP BY MEF_PRJ)" + Environment.NewLine;
+                    commandText += "MEF_CUMUL AS (SELECT MEF_PRJ, SUM(ISNULL(MEF_QTE_BARS_TOCUT,0)) as BARS, SUM(ISNULL(MEF_QTE_LIN,0)) as CUT, SUM(ISNULL(MEF_QTE_KITTING,0)) as KITTING" + Environment.NewLine;
+                    commandText += "FROM MEF_MERGE_PROFILE WHERE MEF_CNT = @cntId GROUP BY MEF_PRJ)," + Environment.NewLine;
                 }
+                commandText += "CT AS (" + Environment.NewLine;
                 commandText += "SELECT P.* " + Environment.NewLine;
                 commandText += ", ISNULL(_PRJCSTCNT.CST_COUNT, 0) AS CST_COUNT" + Environment.NewLine;
                 commandText += "FROM PM_PRJ_PRJ P" + Environment.NewLine;
@@ -85,8 +86,8 @@ namespace NormeLin.Plm.Analysis.ProjectFilter
                         commandText += "AND (SELECT COUNT(Mat_ID) FROM sp.MAT_ACTIVE_View WHERE Mat_PRJ = COM_ID AND Mat_CDE in (-1,-2,2)) = 0" + Environment.NewLine;
                     }
                 }
-                // cpyId and cntId are concatenated into the SQL text as integers rather than
-                // passed as parameters, even though @cntId appears in the expression above.
+                // cpyId and cntId are concatenated into the SQL text as integers; cntId is also
+                // passed as the @cntId parameter used in the expression above.
                 commandText += "AND COM_CPY = " + cpyId + Environment.NewLine;
                 // Si Manager on vérifie les projets qu'ils ont en charge
                 if (UserInformations.UserInformation.IsProjectManager == true)
@@ -105,13 +106,13 @@ namespace NormeLin.Plm.Analysis.ProjectFilter
                 {
                     commandText += "AND COM_CNT = " + cntId;
                 }
-                // The text closes with a parenthesis and selects from CT, but no CT expression is
-                // written in this command.
+                // The text closes the CT expression opened above and selects from it.
                 commandText += @")
                 SELECT * FROM CT
                 WHERE css_CodeTechnical Not In ('NORDTOL', 'SDOD')
                 ORDER BY COM_ID";
                 dbCommand = ConnexionManager.PlmMain.GetCommand(commandText);
+                ConnexionManager.PlmMain.AddIntParameter(dbCommand, "@cntId", cntId);
                 // Stores the adapter in a static field shared by every caller, so each call
                 // replaces the adapter kept by the previous one.
                 _dbDataAdapterGetProjectFilterTableByProjectStatus = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref sp_dataTable);
@@ -140,12 +141,16 @@ namespace NormeLin.Plm.Analysis.ProjectFilter
             try
             {
                 String commandText = "";
+                commandText += "WITH MEF_CUMUL AS" + Environment.NewLine;
+                commandText += "(SELECT MEF_PRJ, SUM(ISNULL(MEF_QTE_BARS_TOCUT,0)) as BARS, SUM(ISNULL(MEF_QTE_LIN,0)) as CUT, SUM(ISNULL(MEF_QTE_KITTING,0)) as KITTING" + Environment.NewLine;
+                commandText += "FROM MEF_MERGE_PROFILE GROUP BY MEF_PRJ)," + Environment.NewLine;
+                commandText += "CT AS (" + Environment.NewLine;
                 commandText += "SELECT P.* " + Environment.NewLine;
                 // Unlike the status-based query, there is no ISNULL here, so projects without
                 // active parts get a null CST_COUNT.
                 commandText += ", _PRJCSTCNT.CST_COUNT AS CST_COUNT" + Environment.NewLine;
                 commandText += "FROM PM_PRJ_PRJ P" + Environment.NewLine;
-                // MEF_CUMUL is joined here but never defined in this command text.
+                // MEF_CUMUL is defined above over all sites and joined here.
                 commandText += "LEFT JOIN MEF_CUMUL ON MEF_CUMUL.MEF_PRJ = COM_ID" + Environment.NewLine;
                 commandText += "LEFT JOIN (SELECT CST_COM, SUM(CST_QTE) CST_COUNT FROM PM_CST_CST WHERE CST_ACT = 1 GROUP BY CST_COM) AS _PRJCSTCNT ON _PRJCSTCNT.CST_COM = P.COM_ID" + Environment.NewLine;
                 commandText += "WHERE COM_ID IN (@projectIds@) " + Environment.NewLine;
@@ -425,8 +430,8 @@ namespace NormeLin.Plm.Analysis.ProjectFilter
                 commandText += "     COM_ACT, COM_PRJ," + Environment.NewLine;
                 commandText += "     COM_INTITULE,(SELECT srf FROM dbo.CST_SRF_SRF WHERE cst_srf.srf_id = dbo.FN_DCP_DEN('partopt_ind', PAR_ID)  AND COM_CPY = "+cpyId+") as srf" + Environment.NewLine;
                 commandText += "  FROM dbo.PM_PRJ_PRJ) AS [Projet]" + Environment.NewLine;
-                // The join refers to PRJ while the derived table is aliased [Projet].
-                commandText += "    ON NomConsum.com_id = PRJ.com_id" + Environment.NewLine;
+                // The join refers to the derived table by its [Projet] alias.
+                commandText += "    ON NomConsum.com_id = [Projet].com_id" + Environment.NewLine;
                 // Set-aside is the number of bar units requested per part, leaving out bar rows
                 // whose production status is 3.
                 commandText += "   LEFT JOIN(Select  sum(BAR_NBU) as QDEMANDE, AWT_CST from MEF_BAW_BAW" + Environment.NewLine;
@@ -484,9 +489,9 @@ namespace NormeLin.Plm.Analysis.ProjectFilter
                 commandText += "        INNER JOIN dbo.MEF_BAR_BAr" + Environment.NewLine;
                 commandText += "            ON MEF_BAW_BAW.bar_BAR = MEF_BAR_BAr.bar_ID" + Environment.NewLine;
                 commandText += "            AND MEF_BAW_BAW.BAW_CPY = " + cpyId + "" + Environment.NewLine;
-                // Plain UNION drops identical (project, units) pairs, so two sources with the same
-                // bar count for a project are counted once in the total.
-                commandText += "            UNION SELECT CST_COM, dbo.MEF_TAR_TARIF_View.BAR_NBU" + Environment.NewLine;
+                // UNION ALL keeps identical (project, units) pairs, so two sources with the same
+                // bar count for a project are both counted in the total.
+                commandText += "            UNION ALL SELECT CST_COM, dbo.MEF_TAR_TARIF_View.BAR_NBU" + Environment.NewLine;
                 commandText += "FROM	MEF_TAR_TARIF_View" + Environment.NewLine;
                 commandText += "INNER JOIN"+ Environment.NewLine;
                 commandText += "(" + Environment.NewLine;
