@@ -197,17 +197,17 @@ select  @cntId=CNT_ID, @comId=COM_ID from COM where COM_ID in (select COM_ID  fr
 																(select ASS_ID from PCE where PCE_ID=@vPCE_ID)))" + Environment.NewLine;
 
 
-                    if (analysisFilterObject.Level == ProjectAnalysisFilter.Phase)
+                    if (forcedPceId > 0 && analysisFilterObject.Level == ProjectAnalysisFilter.Phase)
                         query_cnt_com_dwg_ass_else += @"
 and CNT_ID in (select CNT_ID from CNT where PJT_ID = @vCNT_ID)" + Environment.NewLine;
 
 
-                    if (analysisFilterObject.Level == ProjectAnalysisFilter.Job)
+                    if (forcedPceId > 0 && analysisFilterObject.Level == ProjectAnalysisFilter.Job)
                         query_cnt_com_dwg_ass_else += @"
 and CNT_ID in (select CNT_ID from CNT where CNT_ID = @vCNT_ID)" + Environment.NewLine;
 
 
-                    if (analysisFilterObject.LevelIsPhaseOrJob())
+                    if (forcedPceId > 0 && analysisFilterObject.LevelIsPhaseOrJob())
                         query_cnt_com_dwg_ass_else += @"
 and COM_ID in (select COM_ID from COM where COM_ID = @vCOM_ID)" + Environment.NewLine;
                 }
@@ -609,7 +609,12 @@ from CNT
             }
 
             query += @"
-where ass.ASS_ID > 0" + Environment.NewLine;
+where ass.ASS_ID > 0
+and CNT.CPY_ID = @cpyId" + Environment.NewLine;
+
+            if (analysisFilterObject.Level == ProjectAnalysisFilter.Phase || analysisFilterObject.Level == ProjectAnalysisFilter.Job)
+                query += @"
+and CNT.CNT_ID in (select PHA_ID from @phasQuery)" + Environment.NewLine;
 
             if (subcontract)
             {
@@ -627,6 +632,7 @@ and (isnull(sub.SUB_QTY, 0) > 0" + Environment.NewLine;
 
 
             System.Data.Common.DbCommand command = ConnexionManager.PlmMain.GetCommand(query);
+            ConnexionManager.PlmMain.AddIntParameter(command, "cpyId", cpyId);
 
             if (analysisFilterObject.IsMultiple() || analysisFilterObject.Level == ProjectAnalysisFilter.Fabjob)
             {
