@@ -65,10 +65,11 @@ namespace NormeLin.Plm.Analysis.SubcontractingFilter
                 var tbl = new SubcontractingFilter_Table(dt);
                 return tbl;
             }
-            catch
+            catch (Exception ex)
             {
-                // Any failure, including a connection or query error, yields null with nothing
-                // logged; callers must check for null.
+                // Any failure, including a connection or query error, is logged and yields null;
+                // callers must check for null.
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
         }
