@@ -42,7 +42,14 @@ namespace NormeLin.Plm.Archiving
             cmdText.AppendLine("  WHERE OBJECT_ID = OBJECT_ID(N'[dbo].[kCompanyProject_Restaure]') AND type in (N'P', N'PC')");
 
 
-            result = cnx.GetCommand(cmdText.ToString()).ExecuteScalar();
+            using (DbDataReader reader = cnx.GetCommand(cmdText.ToString()).ExecuteReader())
+            {
+                if (reader.Read())
+                    result = reader.GetValue(0);
+                while (reader.NextResult())
+                    if (!reader.Read() || Convert.ToInt32(reader.GetValue(0)) == 0)
+                        return false;
+            }
 
             if (result != null)
                 if (ver == result.ToString())
