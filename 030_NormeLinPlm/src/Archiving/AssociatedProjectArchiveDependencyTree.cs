@@ -61,6 +61,7 @@ namespace NormeLin.Plm.Archiving
                 // reports a warning.
                 if ((PrjTab != null) && (PrjTab.Count > 0)) { this.iComArcM = PrjTab[0].COM_ARCM.ToInt32(); }
             }
+            this.computed = true;
             return true;
         }
         public override void ClearExistingTree() { }
