@@ -327,18 +327,19 @@ namespace NormeLin.Plm.Archiving {
             lDeleteScript.AppendLine(CommonTools.GetDeleteByConditionCommand<PartChamfer_Table>(lWhereCondition.ToString()).ToString());
             lDeleteScript.AppendLine(CommonTools.GetDeleteByConditionCommand<PartBreak_Table>(lWhereCondition.ToString()).ToString());
             lDeleteScript.AppendLine(CommonTools.GetDeleteByConditionCommand<PartBlockTooling_Table>(lWhereCondition.ToString()).ToString());
+            lDeleteScript.AppendLine(CommonTools.GetDeleteByConditionCommand<SubAssembly_Item_Table>(lWhereCondition.ToString()).ToString());
 
             // SubAssembly is removed here, after all part detail rows, with the same drawing-name
             // filter.
             lDeleteScript.AppendLine(CommonTools.GetDeleteByConditionCommand<SubAssembly_Table>(lWhereCondition.ToString()).ToString());
 
             lWhereCondition.Clear();
-            lWhereCondition.AppendLine("V_ARCRP_CD like 'IDM-ETUDE[%]');");
+            lWhereCondition.AppendLine("V_ARCRP_CD like 'IDM-ETUDE[%]'");
             lWhereCondition.AppendLine("/* condition sur le filtre de l'importeur. Command CSV */ AND V_HOBJNAME like '" + V_HOBGNAME_PATTERN + "[%]';");
             lDeleteScript.AppendLine(CommonTools.GetDeleteByConditionCommand<JobDet_Table>(lWhereCondition.ToString()).ToString());
 
             lWhereCondition.Clear();
-            lWhereCondition.AppendLine("V_ARCRP_CD like 'IDM-ETUDE[%]');");
+            lWhereCondition.AppendLine("V_ARCRP_CD like 'IDM-ETUDE[%]';");
             lDeleteScript.AppendLine(CommonTools.GetDeleteByConditionCommand<Revision_Table>(lWhereCondition.ToString()).ToString());
            
             lDeleteScript.AppendLine(CommonTools.GetDeleteByConditionCommand<Equivalence_Table>(lWhereCondition.ToString()).ToString());
@@ -350,7 +351,7 @@ namespace NormeLin.Plm.Archiving {
 
             // KEYASS and KEYDWG are removed last with raw SQL, after every table that refers to
             // them.
-            lDeleteScript.AppendLine("DELETE FROM KEYASS WHERE "+ARC_COL_V_ARCRP_CD+" like 'IDM-ETUDE[%]';");
+            lDeleteScript.AppendLine("DELETE FROM KEYASS WHERE "+ARC_COL_V_ARCRP_CD+" like '" + V_ARCRP_CD_PATTERN + "';");
             lDeleteScript.AppendLine("DELETE FROM KEYDWG WHERE "+ARC_COL_V_ARCRP_CD+" like '" + V_ARCRP_CD_PATTERN + "';");
             lDeleteScript.AppendLine();
             // This update has no prefix, so it marks the production project 'R' with the finish
