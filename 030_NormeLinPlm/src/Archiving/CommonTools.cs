@@ -101,8 +101,6 @@ namespace NormeLin.Plm.Archiving
     {
       StringBuilder sb = new StringBuilder();
       T cols = new T();
-      sb.AppendFormat("truncate {0}", cols.TableName);
-      sb.AppendLine();
       sb.AppendFormat("delete {0}", cols.TableName);
       sb.AppendLine();
       sb.AppendLine(condition);
