@@ -18,10 +18,11 @@ namespace NormeLin.Plm.Archiving
         }
         /// <summary>
         /// Builds an already-computed leaf node: it does not call the base constructor that sets
-        /// self, so only the id is stored here.
+        /// self, so self and the id are stored here.
         /// </summary>
         public FeedbackFbkArchiveDependencyTree(int fbkId)
         {
+            self = ArchEntity.FeedbackFbk;
             entId = fbkId;
             computed = true;
         }
