@@ -17,11 +17,12 @@ namespace NormeLin.Plm.Archiving
 
         }
         /// <summary>
-        /// Leaf node marked as computed, so its dependencies are never looked up again; self is not
-        /// set by this constructor.
+        /// Leaf node marked as computed, so its dependencies are never looked up again; self is
+        /// set to FeedbackPnt by this constructor.
         /// </summary>
         public FeedbackPntArchiveDependencyTree(int fbkId)
         {
+            self = ArchEntity.FeedbackPnt;
             entId = fbkId;
             computed = true;
         }
