@@ -59,6 +59,7 @@ namespace NormeLin.Plm.Archiving
             if (fbkTree != null) { this.iFbs.AddRange(fbkTree); }
             pntTree = FeedbackPntArchiveDependencyTree.GetTrees4Project(this.EntId);
             if (pntTree != null) { this.iFbs.AddRange(pntTree); }
+            this.computed = true;
             return true;
         }
         /// <summary>
