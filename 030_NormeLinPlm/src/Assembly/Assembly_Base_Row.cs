@@ -365,9 +365,10 @@ namespace NormeLin.Plm.Assembly
             this.ASS_DEPTH = obj.DataRow["ASS_DEPTH", DataRowVersion.Original];
             this.ASS_WDT = obj.DataRow["ASS_WDT", DataRowVersion.Original];
             this.MAT_ID = obj.DataRow["MAT_ID", DataRowVersion.Original];
-            // This goes through the guarded setter, so it does nothing when the target table has
-            // no ASS_CMT3 column.
-            this.ASS_CMT3 = obj.DataRow["ASS_CMT3", DataRowVersion.Original];
+            // Copied only when the source row has an ASS_CMT3 column; the guarded setter skips a
+            // target table without it.
+            if (obj.ContainProperty("ASS_CMT3") == true)
+                this.ASS_CMT3 = obj.DataRow["ASS_CMT3", DataRowVersion.Original];
             this.ASS_DOC_FLG = obj.DataRow["ASS_DOC_FLG", DataRowVersion.Original];
             this.PNT_ID = obj.DataRow["PNT_ID", DataRowVersion.Original];
             // Setting the value here also clears any cached fallback class.
@@ -380,6 +381,8 @@ namespace NormeLin.Plm.Assembly
             this.TRT_ID = obj.DataRow["TRT_ID", DataRowVersion.Original];
             this.ASS_DES = obj.DataRow["ASS_DES", DataRowVersion.Original];
             this.ASS_FIN = obj.DataRow["ASS_FIN", DataRowVersion.Original];
+            this.ASS_PDS_CUST = obj.DataRow["ASS_PDS_CUST", DataRowVersion.Original];
+            this.BPR_ID = obj.DataRow["BPR_ID", DataRowVersion.Original];
         }
         #endregion Contructeur
 
