@@ -32,9 +32,9 @@ namespace NormeLin.Plm.Assembly
             }
             else
             {
-                sCmd += "select Assemblies.* from Assemblies" + Environment.NewLine;
+                sCmd += "select distinct Assemblies.* from Assemblies" + Environment.NewLine;
                 // Without a revision filter, D5 is left out of the join, so one assembly can match
-                // several links that differ only in D5 and appear more than once.
+                // several links that differ only in D5; DISTINCT keeps it to a single row.
                 sCmd += " inner join CompanyProjectLinks on "
                     + " (CompanyProjectLinks.FK_D2Id = Assemblies.FK_D2Id) and"
                     + " (CompanyProjectLinks.FK_D3Id = Assemblies.FK_D3Id) and"
@@ -56,8 +56,8 @@ namespace NormeLin.Plm.Assembly
 
             cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out spt);
             att = new Assembly_Table(spt);
-            // ID is made the primary key so callers can use Rows.Find; duplicate IDs from the
-            // D5-free join above would make this throw.
+            // ID is made the primary key so callers can use Rows.Find; the DISTINCT above keeps
+            // the IDs from the D5-free join unique.
             att.SetPrimaryKey(new string[] { "ID" });
             return att;
         }
@@ -102,8 +102,7 @@ namespace NormeLin.Plm.Assembly
             string sCmd;
             sCmd = "select Assemblies.* from Assemblies" + Environment.NewLine;
             // Subquery keeps, per ASS_NAM and the FK_D2ID..FK_D5ID tuple, the highest REVISION;
-            // joining back on these five columns selects rows at that revision only if REVISION is
-            // part of the ON clause.
+            // joining back on these five columns and REVISION keeps the rows at that revision.
             sCmd += " inner join" + Environment.NewLine;
             sCmd += " (select Assemblies.ASS_NAM," + Environment.NewLine;
             sCmd += " Assemblies.FK_D2ID," + Environment.NewLine;
@@ -118,8 +117,14 @@ namespace NormeLin.Plm.Assembly
             sCmd += " and ASSEMBLIES.FK_D3ID = QUERYMAXREV.FK_D3ID" + Environment.NewLine;
             sCmd += " and ASSEMBLIES.FK_D4ID = QUERYMAXREV.FK_D4ID" + Environment.NewLine;
             sCmd += " and ASSEMBLIES.FK_D5ID = QUERYMAXREV.FK_D5ID" + Environment.NewLine;
-            // The command text holds no @paramId placeholder, so iIdAssembly does not narrow the
-            // result as the query stands; every assembly group is returned.
+            sCmd += " and ASSEMBLIES.REVISION = QUERYMAXREV.REVISION" + Environment.NewLine;
+            sCmd += " inner join Assemblies AS ASSID ON ASSID.ASS_NAM = QUERYMAXREV.ASS_NAM" + Environment.NewLine;
+            sCmd += " and ASSID.FK_D2ID = QUERYMAXREV.FK_D2ID" + Environment.NewLine;
+            sCmd += " and ASSID.FK_D3ID = QUERYMAXREV.FK_D3ID" + Environment.NewLine;
+            sCmd += " and ASSID.FK_D4ID = QUERYMAXREV.FK_D4ID" + Environment.NewLine;
+            sCmd += " and ASSID.FK_D5ID = QUERYMAXREV.FK_D5ID" + Environment.NewLine;
+            sCmd += " where ASSID.ID = @paramId" + Environment.NewLine;
+            // @paramId narrows the result to the assembly group that iIdAssembly belongs to.
             DbCommand dbCommand = ConnexionManager.Plm(fromArchive).GetCommand(sCmd);
             ConnexionManager.Plm(fromArchive).AddParameter(dbCommand, "@paramId", DbType.Int32, iIdAssembly);
             cfr = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(dbCommand, out spt);
@@ -158,22 +163,18 @@ namespace NormeLin.Plm.Assembly
                 sCmd += "    ASSEMBLIES.RAL_ASS, ASSEMBLIES.FK_ASS_QUOTE_PART_ID, ASSEMBLIES.FK_ARS_ID, 0.0 as [FK_INVENTOR_ID], ASSEMBLIES.PLM_DAT_CRE, ASSEMBLIES.PLM_DAT_LAS_PRO, ASSEMBLIES.FK_WOR_ID," + Environment.NewLine;
                 sCmd += "    ASSEMBLIES.ASS_PRI, ASSEMBLIES.ASS_COEF, ASSEMBLIES.STA_STO_PIE, ASSEMBLIES.IDT_LEC, ASSEMBLIES.NOM_CLI, ASSEMBLIES.REP_CLI, ASSEMBLIES.POS_PIE, ASSEMBLIES.REP_GEN_MAT, ASSEMBLIES.VAL_UNI, ASSEMBLIES.FAC_ETU, ASSEMBLIES.VOL_MAT, ASSEMBLIES.DAT_REC_INF, ASSEMBLIES.DAT_MEL," + Environment.NewLine;
                 sCmd += "    ASSEMBLIES.QTE_ASS, ASSEMBLIES.FAC_ASS, ASSEMBLIES.TYP_QTE, ASSEMBLIES.ASS_GRO, ASSEMBLIES.ASS_LON, ASSEMBLIES.ASS_LAR, ASSEMBLIES.ASS_EPA, ASSEMBLIES.ASS_POI, ASSEMBLIES.ASS_LON_OUT, ASSEMBLIES.ASS_LAR_OUT, ASSEMBLIES.ASS_EPA_OUT, ASSEMBLIES.QTE_TUY, ASSEMBLIES.CLA_TUY, ASSEMBLIES.NUM_FOU, ASSEMBLIES.TYP_PRO_METH, ASSEMBLIES.STA_BLA," + Environment.NewLine;
-                sCmd += "    ASSEMBLIES.PRI_ACH, ASSEMBLIES.QTE_ACH, ASSEMBLIES.UNI_ACH, ASSEMBLIES.NUM_FOU_ACH, ASSEMBLIES.DAT_ACH" + Environment.NewLine;
+                sCmd += "    ASSEMBLIES.PRI_ACH, ASSEMBLIES.QTE_ACH, ASSEMBLIES.UNI_ACH, ASSEMBLIES.NUM_FOU_ACH, ASSEMBLIES.DAT_ACH, ASSEMBLIES.REVISION" + Environment.NewLine;
                 sCmd += "   FROM ASSEMBLIES" + Environment.NewLine;
                 sCmd += " ) as c" + Environment.NewLine;
 
-                // With GestionGuid on, Assm is not joined, yet the outer select still reads
-                // Assm.ARCHIVEID, Assm.LIFESTATEID and Assm.GUID; the query then depends on those
-                // names resolving.
-                if (!Param.GestionGuid)
-                {
-                    sCmd += " inner join Assemblies as Assm on (c.spid_ASSEMBLIES = Assm.ID)" + Environment.NewLine;
-                }
+                // Assm is always joined, since the outer select reads Assm.ARCHIVEID,
+                // Assm.LIFESTATEID and Assm.GUID.
+                sCmd += " inner join Assemblies as Assm on (c.spid_ASSEMBLIES = Assm.ID)" + Environment.NewLine;
 
                 sCmd += " WHERE fk_company_id = @paramComId" + Environment.NewLine;
                 sCmd += " AND ass_nam = @paramAssNam" + Environment.NewLine;
 
-                // The ordering is only added together with the Assm join, so which row comes first
+                // The ordering is only added when GestionGuid is off, so which row comes first
                 // is unspecified when GestionGuid is on.
                 if (!Param.GestionGuid)
                 {
@@ -265,10 +266,10 @@ namespace NormeLin.Plm.Assembly
                 sCmd += " inner join CompanyGroupLinks on" + Environment.NewLine;
 
                 // With GestionProduit on, this condition is placed directly before the next one
-                // with no "and" between them; the two are meant to be joined as one ON clause.
+                // with "and" between them, so the two form one ON clause.
                 if (Param.GestionProduit)
                 {
-                    sCmd += " (CompanyGroupLinks.FK_CompanyId = Assemblies.FK_CLI_ID)" + Environment.NewLine;
+                    sCmd += " (CompanyGroupLinks.FK_CompanyId = Assemblies.FK_CLI_ID) and" + Environment.NewLine;
                 }
 
                 sCmd += " (CompanyGroupLinks.FK_CompanyProjectsId = CompanyProjectLinks.ID)" + Environment.NewLine;
