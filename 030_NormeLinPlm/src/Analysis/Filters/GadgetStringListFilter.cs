@@ -56,11 +56,15 @@ namespace NormeLin.Plm.Analysis.Filters
         }
 
         /// <summary>
-        /// An empty string still yields one entry, so the set then holds the empty string.
+        /// An empty string leaves the set empty.
         /// </summary>
         public void DeserialiseValue(string value)
         {
             Clear();
+            if (value.Length == 0)
+            {
+                return;
+            }
 
             string[] valuesList = value.Split(',');
             int index = 0;
