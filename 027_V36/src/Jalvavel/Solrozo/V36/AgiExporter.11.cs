@@ -112,7 +112,7 @@ namespace Jalvavel.Solrozo.V36
                                                         deletedParts.Add(agiNestResult.part);
                                                         partQtys.Add(agiNestResult.PartKey, agiNestResult.part.InitialQty);
                                                     }
-                                                    else if (nestUpdateInfo.NewQty > 0 && agiNestResult.part.InitialQty != nestUpdateInfo.NewQty)
+                                                    else if (nestUpdateInfo.NewQty > 0 && agiNestResult.part.InitialQty != nestUpdateInfo.NewQty && !partQtys.ContainsKey(agiNestResult.PartKey))
                                                     {
                                                         // i is the surplus: pieces already nested beyond the
                                                         // new order quantity. For example, NestedQty 10 and
