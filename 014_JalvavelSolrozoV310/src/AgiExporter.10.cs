@@ -113,7 +113,7 @@ namespace Jalvavel.Solrozo.V310
                                             bradavanPartsToReprocess.Add(agiNestResult.part);
                                             dicPartQty.Add(agiNestResult.PartKey, agiNestResult.part.InitialQty);
                                         }
-                                        else if (nestdetUpdateInfo.NewQty > 0 && agiNestResult.part.InitialQty != nestdetUpdateInfo.NewQty)
+                                        else if (nestdetUpdateInfo.NewQty > 0 && agiNestResult.part.InitialQty != nestdetUpdateInfo.NewQty && !dicPartQty.ContainsKey(agiNestResult.PartKey))
                                         {
                                             int quantityRemaining = agiNestResult.part.NestedQty - nestdetUpdateInfo.NewQty;
                                             agiNestResult.part.InitialQty = nestdetUpdateInfo.NewQty;
