@@ -120,7 +120,7 @@ namespace Jalvavel.Solrozo.V39
                                         // quantity is taken out of the placements.
                                         toReplace.Add(agiInputNestResult.PartKey, agiInputNestResult.part.InitialQty);
                                     }
-                                    else if (agiResultInfo.NewQty > 0 && agiInputNestResult.part.InitialQty != agiResultInfo.NewQty)
+                                    else if (agiResultInfo.NewQty > 0 && agiInputNestResult.part.InitialQty != agiResultInfo.NewQty && !toReplace.ContainsKey(agiInputNestResult.PartKey))
                                     {
                                         // NestedQty 10 with NewQty 4 leaves 6 to take out. If
                                         // nothing is left, the result is -1, which marks the part
