@@ -97,7 +97,7 @@ namespace Jalvavel.Solrozo.V38
                                                         // times multiplicity, are covered.
                                                         nestResList.Add(nestResult.PartKey, nestResult.part.InitialQty);
                                                     }
-                                                    else if (ncInfo.NewQty > 0 && nestResult.part.InitialQty != ncInfo.NewQty)
+                                                    else if (ncInfo.NewQty > 0 && nestResult.part.InitialQty != ncInfo.NewQty && !nestResList.ContainsKey(nestResult.PartKey))
                                                     {
                                                         // This is the excess nested quantity to strip from
                                                         // positions. Example: 10 nested and a new quantity
