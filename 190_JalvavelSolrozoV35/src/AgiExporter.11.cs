@@ -97,7 +97,7 @@ namespace Jalvavel.Solrozo.V35
                                             agiPartResults.Add(nestResult.Part);
                                             partNameToQty.Add(nestResult.PartKey, nestResult.Part.Quantity);
                                         }
-                                        else if (nestDetInfo.NewQty > 0 && nestResult.Part.Quantity != nestDetInfo.NewQty)
+                                        else if (nestDetInfo.NewQty > 0 && nestResult.Part.Quantity != nestDetInfo.NewQty && !partNameToQty.ContainsKey(nestResult.PartKey))
                                         {
                                             // Surplus already placed on layouts, e.g. 10 nested
                                             // with a new quantity of 6 gives 4 to take back out of
