@@ -131,7 +131,7 @@ namespace Jalvavel.Solrozo.V37
                                                 // nested pieces are taken out.
                                                 partsKeysValidCount.Add(nestResult.PartKey, nestResult.part.InitialQty);
                                             }//Decrease or Increase Qty
-                                            else if (nestdetUpdateInfo.NewQty > 0 && nestResult.part.InitialQty != nestdetUpdateInfo.NewQty)
+                                            else if (nestdetUpdateInfo.NewQty > 0 && nestResult.part.InitialQty != nestdetUpdateInfo.NewQty && !partsKeysValidCount.ContainsKey(nestResult.PartKey))
                                             {
                                                 // This must be computed before InitialQty is
                                                 // overwritten on the next line. It is based on
