@@ -117,7 +117,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
 
                 sql += "	AND START_CUT_TIME >= @ddt" + Environment.NewLine;
   
-                sql += "	AND START_CUT_TIME <= @fdt" + Environment.NewLine;
+                sql += "	AND START_CUT_TIME < @fdt" + Environment.NewLine;
 
                 if (idContract > 0)
                 {
@@ -180,7 +180,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 cmd = ConnexionManager.PlmMain.GetCommand(sql);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@cpyId", DbType.Int32, cpyId);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@ddt", DbType.String, dtStart.ToString("yyyy-MM-dd 00:00:00"));
-                ConnexionManager.PlmMain.AddParameter(cmd, "@fdt", DbType.String, dtEnd.ToString("yyyy-MM-dd 00:00:00"));
+                ConnexionManager.PlmMain.AddParameter(cmd, "@fdt", DbType.String, dtEnd.Date.AddDays(1).ToString("yyyy-MM-dd 00:00:00"));
 
                 if (idContract > 0)
                 {
