@@ -61,8 +61,8 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 // the company is included except workstation 1. @ID is only bound in the first
                 // case, so this condition and the parameter block below must change together.
                 sqlQuery += "AND WS.ID " + (id > 0 ? "=@ID " : "<>1 AND WS.CPY_ID=@CPY_ID ") + Environment.NewLine;
-                // The range is half-open: dtEnd itself is excluded. Both bounds are passed as
-                // yyyy-MM-dd strings, so any time of day on the DateTime arguments is dropped.
+                // The range is half-open up to the day after dtEnd, so dtEnd's own day is included.
+                // Both bounds are passed as yyyy-MM-dd strings, so any time of day is dropped.
                 sqlQuery += "AND TZP_MVT.STAMP_COM >= @DAT1" + Environment.NewLine;
                 sqlQuery += "AND TZP_MVT.STAMP_COM < @DAT2" + Environment.NewLine;
                 sqlQuery += "AND CODE_CHANTIER IS NULL" + Environment.NewLine;
@@ -98,7 +98,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 cmd = ConnexionManager.PlmMain.GetCommand(sqlQuery);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, cpyId);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@DAT1", DbType.String, dtStart.ToString("yyyy-MM-dd"));
-                ConnexionManager.PlmMain.AddParameter(cmd, "@DAT2", DbType.String, dtEnd.ToString("yyyy-MM-dd"));
+                ConnexionManager.PlmMain.AddParameter(cmd, "@DAT2", DbType.String, dtEnd.AddDays(1).ToString("yyyy-MM-dd"));
                 if (id > 0)
                 {
                     ConnexionManager.PlmMain.AddParameter(cmd, "@ID", DbType.Int32, id);
@@ -176,7 +176,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
 
         /// <summary>
         /// Returns one row per project with summed quantity, initial length, width and weighted
-        /// efficiency for the range [dtStart, dtEnd). The efficiency formulas match the workstation
+        /// efficiency from dtStart through dtEnd's day. The efficiency formulas match the workstation
         /// report.
         /// </summary>
         public static ProjectMonitoringStock_Table GetProjectFeedBackStats(int cpyId, DateTime dtStart, DateTime dtEnd, bool contract)
@@ -228,7 +228,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 DbCommand cmdTs = ConnexionManager.PlmMain.GetCommand(sqlQuery);
                 ConnexionManager.PlmMain.AddParameter(cmdTs, "@CPY_ID", DbType.Int32, cpyId);
                 ConnexionManager.PlmMain.AddParameter(cmdTs, "@DAT1", DbType.String, dtStart.ToString("yyyy-MM-dd"));
-                ConnexionManager.PlmMain.AddParameter(cmdTs, "@DAT2", DbType.String, dtEnd.ToString("yyyy-MM-dd"));
+                ConnexionManager.PlmMain.AddParameter(cmdTs, "@DAT2", DbType.String, dtEnd.AddDays(1).ToString("yyyy-MM-dd"));
                 ism = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmdTs, ref dt, false, false);
 
                 // Only the three columns with setters on the row class are unlocked.
