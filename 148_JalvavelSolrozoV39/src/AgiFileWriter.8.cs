@@ -25,6 +25,8 @@ namespace Jalvavel.Solrozo.V39
                 foreach (MaterialData materialData in materialDataList)
                 {
                     agiFilePath = Path.Combine(agiOutputPath, materialData.GetFileName());
+                    if (!File.Exists(agiFilePath))
+                        continue;
 
                     LoadAgiRin(agiFilePath);
 
