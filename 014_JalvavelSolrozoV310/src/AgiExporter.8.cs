@@ -56,6 +56,8 @@ namespace Jalvavel.Solrozo.V310
                 {
 
                     agiFilePath = Path.Combine(agiOutputPath, materialData.GetFileName());
+                    if (!File.Exists(agiFilePath))
+                        continue;
 
 
 
