@@ -28,6 +28,8 @@ namespace Jalvavel.Solrozo.V35
             foreach (MaterialData md in materialDataList)
             {
                 agiFilePath = Path.Combine(agiOutputPath, md.GetFileName());
+                if (!File.Exists(agiFilePath))
+                    continue;
 
                 LoadAgiRin(agiFilePath);
 
