@@ -44,9 +44,19 @@ namespace Jalvavel.Solrozo.V39
 					if (list != null && list.Count > 0)
 					{
 						List<string> list2 = new List<string>();
-						foreach (AgiNesting agiNesting in agiContext.Beam)
+						var nestings = new List<AgiNesting>();
+						foreach (AgiNesting n in agiContext.Beam)
 						{
-							foreach (AgiPosition agiPosition in agiNesting.Positions)
+							nestings.Add(n);
+						}
+						foreach (AgiNesting agiNesting in nestings)
+						{
+							var positions = new List<AgiPosition>();
+							foreach (AgiPosition pos in agiNesting.Positions)
+							{
+								positions.Add(pos);
+							}
+							foreach (AgiPosition agiPosition in positions)
 							{
 								// A PartKey that converts to a positive number is matched directly
 								// against the removed keys. Any other key goes through the
