@@ -39,7 +39,7 @@ namespace QuavoRio.V2022.Model
         }
 
         /// <summary>
-        /// Maps each requested type to a type of the same name under the QuavoRio.V2022
+        /// Maps each requested type to a type of the same name under the Tekla.Structures
         /// prefix, resolved against the Tekla model assembly, and passes the resulting list on.
         /// </summary>
         public override QuavoRio.Api.Model.IModelObjectEnumerator GetAllObjectsWithType(Type[] TypeFilter)
@@ -58,19 +58,19 @@ namespace QuavoRio.V2022.Model
                 {
                     name = type.Name;
                     name_space = string.Empty;
-                    string name_prefix = "QuavoRio.V2022";
+                    string name_prefix = "Tekla.Structures";
 
-                    // Only types whose full name contains "Tekla.Structures" get the leading "T"
+                    // Only types whose full name contains "QuavoRio.Api" get the leading "I"
                     // stripped and a namespace derived; other types keep their plain Name.
-                    if (type.FullName.Contains("Tekla.Structures"))
+                    if (type.FullName.Contains("QuavoRio.Api"))
                     {
-                        if (name.Substring(0, 1) == "T")
+                        if (name.Substring(0, 1) == "I")
                             name = name.Substring(1, name.Length - 1);
 
                         name_space = type.FullName;
-                        // Example: "Tekla.Structures.Model.Beam" becomes ".Model.Beam" here and
+                        // Example: "QuavoRio.Api.Model.IBeam" becomes ".Model.IBeam" here and
                         // "Model" after the next step.
-                        name_space = name_space.Replace("Tekla.Structures", string.Empty);
+                        name_space = name_space.Replace("QuavoRio.Api", string.Empty);
                         name_space = name_space.Replace("." + type.Name, string.Empty).TrimStart('.');
                     }
 
