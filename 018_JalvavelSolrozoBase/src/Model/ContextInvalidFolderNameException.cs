@@ -21,6 +21,6 @@ namespace Jalvavel.Solrozo.Base.Model
                                Traduction.TradWord("Solrozo_Actcut.exe") + " (" + folderName + ") Folder name is invalid", 
                                ExceptionType.Unexpected) { } 
 
-        protected ContextInvalidFolderNameException(SerializationInfo serializationInfo, StreamingContext streamingContext) { } 
+        protected ContextInvalidFolderNameException(SerializationInfo serializationInfo, StreamingContext streamingContext) : base(serializationInfo, streamingContext) { } 
     }
 }
