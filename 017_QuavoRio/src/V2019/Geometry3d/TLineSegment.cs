@@ -14,10 +14,9 @@ namespace QuavoRio.V2019.Geometry3d
         {
             get
             {
-                // Returns the neutral Api TPoint, not this release's TPoint, so callers get the
-                // base wrapper type.
+                // Wraps the endpoint in this release's TPoint, which reads its coordinates.
                 if (obj != null)
-                    return new Api.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
+                    return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
                 else
                     return null;
             }
@@ -34,7 +33,7 @@ namespace QuavoRio.V2019.Geometry3d
             get
             {
                 if (obj != null)
-                    return new Api.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
+                    return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
                 else
                     return null;
             }
