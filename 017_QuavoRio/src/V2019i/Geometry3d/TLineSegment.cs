@@ -5,7 +5,7 @@ using G3d=Tekla.Structures.Geometry3d;
 namespace QuavoRio.V2019i.Geometry3d
 {
     /// <summary>
-    /// Getters return the shared Api.Geometry3d.TPoint wrapper rather than this assembly's TPoint.
+    /// Getters return this assembly's TPoint wrapper around the native endpoint.
     /// </summary>
     [Serializable]
     public class TLineSegment : Api.Geometry3d.TLineSegment
@@ -13,7 +13,7 @@ namespace QuavoRio.V2019i.Geometry3d
         public override Api.Geometry3d.IPoint Point1 {
             get {
                 return this.obj!=null
-                    ?new Api.Geometry3d.TPoint(((G3d.LineSegment)obj).Point1)
+                    ?new TPoint(((G3d.LineSegment)obj).Point1)
                     :null;
             }
             set {
@@ -23,7 +23,7 @@ namespace QuavoRio.V2019i.Geometry3d
         public override Api.Geometry3d.IPoint Point2 {
             get {
                 return this.obj!=null
-                    ?new Api.Geometry3d.TPoint(((G3d.LineSegment)obj).Point2)
+                    ?new TPoint(((G3d.LineSegment)obj).Point2)
                     :null;
             }
             set {
