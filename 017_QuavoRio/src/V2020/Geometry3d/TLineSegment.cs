@@ -14,8 +14,8 @@ namespace QuavoRio.V2020.Geometry3d
             get
             {
                 if (obj == null) return null;
-                // Wraps the endpoint in the API-level TPoint, not the V2020 TPoint.
-                return new Api.Geometry3d.TPoint(((LineSegment)obj).Point1);
+                // Wraps the endpoint in the V2020 TPoint, which reads its coordinates.
+                return new TPoint(((LineSegment)obj).Point1);
             }
             set
             {
@@ -29,7 +29,7 @@ namespace QuavoRio.V2020.Geometry3d
             get
             {
                 if (obj == null) return null;
-                return new Api.Geometry3d.TPoint(((LineSegment)obj).Point2);
+                return new TPoint(((LineSegment)obj).Point2);
             }
             set
             {
