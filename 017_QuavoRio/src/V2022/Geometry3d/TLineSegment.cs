@@ -11,8 +11,7 @@ namespace QuavoRio.V2022.Geometry3d
     public class TLineSegment : QuavoRio.Api.Geometry3d.TLineSegment
     {
         /// <summary>
-        /// The getter returns the Api-level TPoint, not this namespace's TPoint. Callers should
-        /// depend only on IPoint.
+        /// The getter returns this namespace's TPoint around the native endpoint.
         /// </summary>
         public override IPoint Point1
         {
@@ -22,7 +21,7 @@ namespace QuavoRio.V2022.Geometry3d
                 if(obj == null)
                     return null;
 
-                return new QuavoRio.Api.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
+                return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
             }
             set
             {
@@ -39,7 +38,7 @@ namespace QuavoRio.V2022.Geometry3d
                 if(obj == null)
                     return null;
 
-                return new QuavoRio.Api.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
+                return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
             }
             set
             {
