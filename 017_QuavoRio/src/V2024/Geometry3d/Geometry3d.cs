@@ -84,8 +84,8 @@ namespace QuavoRio.V2024.Geometry3d
             {
                 if (obj == default)
                     return null;
-                // Uses the API level TPoint type, as the other point wrappers in this file do.
-                return new QuavoRio.Api.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
+                // Wraps the endpoint in this version's TPoint, which reads its coordinates.
+                return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
             }
             set
             {
@@ -103,7 +103,7 @@ namespace QuavoRio.V2024.Geometry3d
             {
                 if (obj == default)
                     return null;
-                return new QuavoRio.Api.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
+                return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
             }
             set
             {
