@@ -44,14 +44,13 @@ namespace QuavoRio.V2025.Geometry3d {
     public class TLineSegment : Api.Geometry3d.TLineSegment {
 
         public override Api.Geometry3d.IPoint Point1 {
-            // Returns the base Api TPoint here, where TCoordinateSystem returns this namespace's
-            // TPoint.
-            get => obj == null ? null : new Api.Geometry3d.TPoint(((LineSegment) obj).Point1);
+            // Returns this namespace's TPoint, as TCoordinateSystem does.
+            get => obj == null ? null : new TPoint(((LineSegment) obj).Point1);
             set { if ( obj != null ) ((LineSegment) obj).Point1 = (Point) value.Obj; }
         }
 
         public override Api.Geometry3d.IPoint Point2 {
-            get => obj == null ? null : new Api.Geometry3d.TPoint(((LineSegment) obj).Point2);
+            get => obj == null ? null : new TPoint(((LineSegment) obj).Point2);
             set { if ( obj != null ) ((LineSegment) obj).Point2 = (Point) value.Obj; }
         }
 
