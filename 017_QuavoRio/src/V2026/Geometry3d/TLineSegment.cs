@@ -7,14 +7,14 @@ using Tekla = QuavoRio.Api.Geometry3d;
 namespace QuavoRio.V2026.Geometry3d
 {
     /// <summary>
-    /// Wraps a Core.LineSegment. Getters return Api TPoint wrappers, not the V2026 TPoint, so the
-    /// result's type differs from TCoordinateSystem.Origin.
+    /// Wraps a Core.LineSegment. Getters return V2026 TPoint wrappers, as TCoordinateSystem.Origin
+    /// does.
     /// </summary>
     [global::System.Serializable]
     public class TLineSegment: Api.Geometry3d.TLineSegment
     {
-        public override Api.Geometry3d.IPoint Point1 { get { return obj == null ? null : new Api.Geometry3d.TPoint(((Core.LineSegment)obj).Point1); } set { if (obj != null) ((Core.LineSegment)obj).Point1 = (Core.Point)value.Obj; } }
-        public override Api.Geometry3d.IPoint Point2 { get { return obj == null ? null : new Api.Geometry3d.TPoint(((Core.LineSegment)obj).Point2); } set { if (obj != null) ((Core.LineSegment)obj).Point2 = (Core.Point)value.Obj; } }
+        public override Api.Geometry3d.IPoint Point1 { get { return obj == null ? null : new TPoint(((Core.LineSegment)obj).Point1); } set { if (obj != null) ((Core.LineSegment)obj).Point1 = (Core.Point)value.Obj; } }
+        public override Api.Geometry3d.IPoint Point2 { get { return obj == null ? null : new TPoint(((Core.LineSegment)obj).Point2); } set { if (obj != null) ((Core.LineSegment)obj).Point2 = (Core.Point)value.Obj; } }
 
         public TLineSegment() { obj = new Core.LineSegment(); }
         public TLineSegment(Api.Geometry3d.IPoint Point1, Api.Geometry3d.IPoint Point2) { obj = new Core.LineSegment((Core.Point)Point1.Obj, (Core.Point)Point2.Obj); }
