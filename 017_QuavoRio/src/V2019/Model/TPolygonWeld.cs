@@ -11,7 +11,7 @@ namespace QuavoRio.V2019.Model
     [Serializable()]
     public class TPolygonWeld : TBaseWeld, IPolygonWeld
     {
-        public TPolygonWeld() : base() { }
+        public TPolygonWeld() : base(new global::Tekla.Structures.Model.PolygonWeld()) { }
         public TPolygonWeld(object obj) : base(obj) { }
 
         public override bool Delete()
@@ -21,12 +21,14 @@ namespace QuavoRio.V2019.Model
 
         /// <summary>
         /// The caller's wrapper must already hold a LogicalWeld; the program fills a local copy,
-        /// and that reference is not written back into LogicalWeld.
+        /// and that reference is wrapped back into LogicalWeld.
         /// </summary>
         public virtual bool GetLogicalWeld(ref ILogicalWeld LogicalWeld)
         {
             global::Tekla.Structures.Model.LogicalWeld lWeld = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-            return ((global::Tekla.Structures.Model.PolygonWeld)obj).GetLogicalWeld(ref lWeld);
+            bool result = ((global::Tekla.Structures.Model.PolygonWeld)obj).GetLogicalWeld(ref lWeld);
+            LogicalWeld = lWeld == null ? null : new TLogicalWeld((object)lWeld);
+            return result;
         }
 
         public override bool Insert()

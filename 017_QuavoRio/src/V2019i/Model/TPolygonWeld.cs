@@ -35,7 +35,7 @@ namespace QuavoRio.V2019i.Model
         /// <summary>
         /// Constructor.
         /// </summary>
-        public TPolygonWeld() : base()
+        public TPolygonWeld() : base(new global::Tekla.Structures.Model.PolygonWeld())
         {
         }
         /// <summary>
@@ -69,8 +69,11 @@ namespace QuavoRio.V2019i.Model
             // The caller must pass a wrapper whose Obj is a native LogicalWeld. A null LogicalWeld
             // throws before the native call is made.
             global::Tekla.Structures.Model.LogicalWeld LogicalWeldReturned = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-            // The return value is the native success flag.
-            return (((global::Tekla.Structures.Model.PolygonWeld)obj).GetLogicalWeld(ref LogicalWeldReturned));
+            // The return value is the native success flag; the logical weld returned is wrapped
+            // back into LogicalWeld.
+            bool result = (((global::Tekla.Structures.Model.PolygonWeld)obj).GetLogicalWeld(ref LogicalWeldReturned));
+            LogicalWeld = LogicalWeldReturned == null ? null : new TLogicalWeld((object)LogicalWeldReturned);
+            return result;
         }
 
         /// <summary>

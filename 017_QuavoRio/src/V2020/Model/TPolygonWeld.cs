@@ -27,7 +27,7 @@ namespace QuavoRio.V2020.Model
             }
         }
 
-        public TPolygonWeld() : base() { }
+        public TPolygonWeld() : base(new global::Tekla.Structures.Model.PolygonWeld()) { }
         public TPolygonWeld(object obj) : base(obj) { }
 
         public override bool Delete()
@@ -36,13 +36,15 @@ namespace QuavoRio.V2020.Model
         }
 
         /// <summary>
-        /// The logical weld's wrapped object is copied into a local so it can be passed by ref; any
-        /// replacement the library makes there does not reach the caller's wrapper.
+        /// The logical weld's wrapped object is copied into a local so it can be passed by ref; the
+        /// logical weld the library returns there is wrapped back into the caller's ref.
         /// </summary>
         public virtual bool GetLogicalWeld(ref Api.Model.ILogicalWeld LogicalWeld)
         {
             global::Tekla.Structures.Model.LogicalWeld logicalWeld = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-            return ((global::Tekla.Structures.Model.PolygonWeld)Obj).GetLogicalWeld(ref logicalWeld);
+            bool result = ((global::Tekla.Structures.Model.PolygonWeld)Obj).GetLogicalWeld(ref logicalWeld);
+            LogicalWeld = logicalWeld == null ? null : new TLogicalWeld((object)logicalWeld);
+            return result;
         }
 
         public override bool Insert()

@@ -29,6 +29,7 @@ namespace QuavoRio.V2021.Model
     }
 
     public TPolygonWeld()
+      : base(new global::Tekla.Structures.Model.PolygonWeld())
     {
     }
 
@@ -44,10 +45,12 @@ namespace QuavoRio.V2021.Model
 
     public virtual bool GetLogicalWeld(ref ILogicalWeld LogicalWeld)
     {
-      // The caller's wrapper is unwrapped into a local, so whatever the library assigns to that
-      // local is not copied back into LogicalWeld.
+      // The caller's wrapper is unwrapped into a local, and whatever the library assigns to that
+      // local is wrapped back into LogicalWeld.
       global::Tekla.Structures.Model.LogicalWeld LogicalWeld1 = (global::Tekla.Structures.Model.LogicalWeld) LogicalWeld.Obj;
-      return ((global::Tekla.Structures.Model.PolygonWeld) this.obj).GetLogicalWeld(ref LogicalWeld1);
+      bool result = ((global::Tekla.Structures.Model.PolygonWeld) this.obj).GetLogicalWeld(ref LogicalWeld1);
+      LogicalWeld = LogicalWeld1 == null ? null : new TLogicalWeld((object) LogicalWeld1);
+      return result;
     }
 
     public override bool Insert()

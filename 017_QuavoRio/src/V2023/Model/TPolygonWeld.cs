@@ -13,7 +13,7 @@ namespace QuavoRio.V2023.Model
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public TPolygonWeld() {}
+		public TPolygonWeld() : base( new global::Tekla.Structures.Model.PolygonWeld() ) {}
 		/// <summary>
 		/// Constructor
 		/// </summary>
@@ -60,9 +60,11 @@ namespace QuavoRio.V2023.Model
 			// The caller's logical weld must already wrap a Tekla LogicalWeld; a null argument
 			// throws here.
 			global::Tekla.Structures.Model.LogicalWeld LogicalWeldTekla = (global::Tekla.Structures.Model.LogicalWeld) LogicalWeld.Obj;
-			// Only the local copy is passed by ref, so any object the API assigns to it does not
-			// reach the caller's LogicalWeld.
-			return ( (global::Tekla.Structures.Model.PolygonWeld) this.obj ).GetLogicalWeld( ref LogicalWeldTekla );
+			// Only the local copy is passed by ref, so the object the API assigns to it is wrapped
+			// back into the caller's LogicalWeld.
+			bool result = ( (global::Tekla.Structures.Model.PolygonWeld) this.obj ).GetLogicalWeld( ref LogicalWeldTekla );
+			LogicalWeld = ( LogicalWeldTekla == null ) ? null : new TLogicalWeld( (object) LogicalWeldTekla );
+			return result;
 		}
 
 		/// <summary>

@@ -27,13 +27,15 @@ namespace QuavoRio.V2024.Model
         public override bool Delete()
         { return ((global::Tekla.Structures.Model.PolygonWeld)obj).Delete(); }
         /// <summary>
-        /// A copy of the wrapped LogicalWeld reference is passed by ref. If Tekla replaces that
-        /// reference, the caller's wrapper still points at the old object.
+        /// A copy of the wrapped LogicalWeld reference is passed by ref, and the logical weld that
+        /// Tekla returns in it is wrapped back into the caller's ref.
         /// </summary>
         public virtual bool GetLogicalWeld(ref QuavoRio.Api.Model.ILogicalWeld LogicalWeld)
         {
             var tmodellogicalweld = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-            return ((global::Tekla.Structures.Model.PolygonWeld)obj).GetLogicalWeld(ref tmodellogicalweld);
+            bool result = ((global::Tekla.Structures.Model.PolygonWeld)obj).GetLogicalWeld(ref tmodellogicalweld);
+            LogicalWeld = tmodellogicalweld == null ? null : new TLogicalWeld((object)tmodellogicalweld);
+            return result;
         }
         public override bool Insert()
         { return ((global::Tekla.Structures.Model.PolygonWeld)obj).Insert(); }

@@ -34,7 +34,7 @@ namespace QuavoRio.V2026.Model
 		}
 
 		public TPolygonWeld()
-		: base()
+		: base(new global::Tekla.Structures.Model.PolygonWeld())
 		{
 		}
 
@@ -56,9 +56,11 @@ namespace QuavoRio.V2026.Model
 		{
 			global::Tekla.Structures.Model.LogicalWeld tmp0_LogicalWeld;
 			// The caller's wrapper must be a TLogicalWeld or the cast throws; the filled result is
-			// written only to the local, so the caller's wrapper reference is not replaced.
+			// written to the local and then wrapped back into the caller's reference.
 			tmp0_LogicalWeld = ((TLogicalWeld)LogicalWeld).Obj as global::Tekla.Structures.Model.LogicalWeld;
-			return ((global::Tekla.Structures.Model.PolygonWeld)obj).GetLogicalWeld(ref tmp0_LogicalWeld);
+			bool result = ((global::Tekla.Structures.Model.PolygonWeld)obj).GetLogicalWeld(ref tmp0_LogicalWeld);
+			LogicalWeld = tmp0_LogicalWeld == null ? null : new TLogicalWeld((object)tmp0_LogicalWeld);
+			return result;
 		}
 
 		public override bool Insert()
