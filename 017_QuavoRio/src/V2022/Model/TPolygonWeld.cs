@@ -29,7 +29,7 @@ namespace QuavoRio.V2022.Model
             }
         }
 
-        public TPolygonWeld()
+        public TPolygonWeld() : base(new global::Tekla.Structures.Model.PolygonWeld())
         {
         }
 

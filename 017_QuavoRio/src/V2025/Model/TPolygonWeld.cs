@@ -27,7 +27,7 @@ namespace QuavoRio.V2025.Model
         }
 
         public TPolygonWeld()
-          : base()
+          : base(new global::Tekla.Structures.Model.PolygonWeld())
         {
         }
 
