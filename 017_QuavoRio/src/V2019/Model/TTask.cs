@@ -250,13 +250,12 @@ namespace QuavoRio.V2019.Model
                 }
                 return new THierarchicObject(((global::Tekla.Structures.Model.Task)base.obj).Scenario);
             }
-            // The setter unwraps value.Obj, so passing a null value while a task is wrapped
-            // throws.
+            // The setter unwraps value.Obj; a null value clears the scenario.
             set
             {
                 if (base.obj != null)
                 {
-                    ((global::Tekla.Structures.Model.Task)base.obj).Scenario = (global::Tekla.Structures.Model.HierarchicObject)value.Obj;
+                    ((global::Tekla.Structures.Model.Task)base.obj).Scenario = value != null ? (global::Tekla.Structures.Model.HierarchicObject)value.Obj : null;
                 }
             }
         }

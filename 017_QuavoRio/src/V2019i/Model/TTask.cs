@@ -195,12 +195,12 @@ namespace QuavoRio.V2019i.Model
             {
                 return ((this.obj != null) ? new THierarchicObject(((global::Tekla.Structures.Model.Task) this.obj).Scenario) : null);
             }
-            // Only obj is null-checked; a null value throws when value.Obj is read.
+            // A null value clears the scenario.
             set
             {
                 if (this.obj != null)
                 {
-                    ((global::Tekla.Structures.Model.Task) this.obj).Scenario = (global::Tekla.Structures.Model.HierarchicObject) value.Obj;
+                    ((global::Tekla.Structures.Model.Task) this.obj).Scenario = value != null ? (global::Tekla.Structures.Model.HierarchicObject) value.Obj : null;
                 }
             }
         }

@@ -231,7 +231,7 @@ namespace QuavoRio.V2020.Model
 		{
         if (obj != null)
         {
-            ((global::Tekla.Structures.Model.Task)obj).Scenario = (global::Tekla.Structures.Model.HierarchicObject)value.Obj;
+            ((global::Tekla.Structures.Model.Task)obj).Scenario = value != null ? (global::Tekla.Structures.Model.HierarchicObject)value.Obj : null;
         }
 		}
 	}

@@ -157,7 +157,7 @@ namespace QuavoRio.V2021.Model
             {
                 // Only the wrapped Obj of the value is passed on, so value must wrap a Tekla
                 // HierarchicObject or the cast throws.
-                if (!(obj is null)) ((global::Tekla.Structures.Model.Task)obj).Scenario = (global::Tekla.Structures.Model.HierarchicObject)value.Obj;
+                if (!(obj is null)) ((global::Tekla.Structures.Model.Task)obj).Scenario = value != null ? (global::Tekla.Structures.Model.HierarchicObject)value.Obj : null;
             }
         }
 

@@ -190,7 +190,7 @@ namespace QuavoRio.V2022.Model
             set
             {
                 if (obj != null)
-                    ((Tekla.Structures.Model.Task)obj).Scenario = (Tekla.Structures.Model.HierarchicObject)((IModelObject)value).Obj;
+                    ((Tekla.Structures.Model.Task)obj).Scenario = value != null ? (Tekla.Structures.Model.HierarchicObject)((IModelObject)value).Obj : null;
             }
         }
 

@@ -227,12 +227,12 @@ namespace QuavoRio.V2023.Model
 				else
 					return null;
 			}
-			// The value is cast to HierarchicObject without a null check, so passing null or a
-			// wrapper around another type throws.
+			// A null value clears the scenario; a wrapper around another type than HierarchicObject
+			// throws.
 			set
 			{
 				if(this.obj != null)
-					((Task)obj).Scenario = (HierarchicObject)value.Obj;
+					((Task)obj).Scenario = value != null ? (HierarchicObject)value.Obj : null;
 				else
 					return;
 			}

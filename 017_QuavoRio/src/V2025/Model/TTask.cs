@@ -245,9 +245,7 @@ namespace QuavoRio.V2025.Model
             }
             set
             {
-                // A null value throws NullReferenceException here, even though the getter can
-                // return null.
-                if (this.obj != null) ((TS.Task)this.obj).Scenario = (TS.HierarchicObject)value.Obj;
+                if (this.obj != null) ((TS.Task)this.obj).Scenario = value != null ? (TS.HierarchicObject)value.Obj : null;
             }
         }
 

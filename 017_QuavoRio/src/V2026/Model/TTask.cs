@@ -275,12 +275,11 @@ namespace QuavoRio.V2026.Model
 			}
 			set
 			{
-				// value is dereferenced without a check, so assigning null throws a
-				// NullReferenceException here instead of clearing the scenario.
+				// Assigning null clears the scenario.
 				if (obj != null)
 				{
 					((global::Tekla.Structures.Model.Task)obj).Scenario =
-						(global::Tekla.Structures.Model.HierarchicObject)value.Obj;
+						value != null ? (global::Tekla.Structures.Model.HierarchicObject)value.Obj : null;
 				}
 			}
 		}
