@@ -10,6 +10,6 @@ namespace QuavoRio.V2022.Model
     /// </summary>
     public abstract partial class TBoltGroup
     {
-        public virtual IList<IBoltHoleAttributes> BoltHolesAttributes { get { return this.obj == null ? null : ((global::Tekla.Structures.Model.BoltGroup)this.obj).BoltHolesAttributes.Select(attr => new TBoltHoleAttributes(attr)).Cast<IBoltHoleAttributes>().ToList(); } set { if (this.obj != null) { ((global::Tekla.Structures.Model.BoltGroup)this.obj).BoltHolesAttributes = (IList<global::Tekla.Structures.Model.BoltHoleAttributes>)value; } } }
+        public virtual IList<IBoltHoleAttributes> BoltHolesAttributes { get { return this.obj == null ? null : ((global::Tekla.Structures.Model.BoltGroup)this.obj).BoltHolesAttributes.Select(attr => new TBoltHoleAttributes(attr)).Cast<IBoltHoleAttributes>().ToList(); } set { if (this.obj != null) { ((global::Tekla.Structures.Model.BoltGroup)this.obj).BoltHolesAttributes = value == null ? null : value.Select(attr => (global::Tekla.Structures.Model.BoltHoleAttributes)attr.Obj).ToList(); } } }
     }
 }
