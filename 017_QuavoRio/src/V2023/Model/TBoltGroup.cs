@@ -29,10 +29,9 @@ namespace QuavoRio.V2023.Model
 
             set
             {
-                // The value is cast as a whole to the program's list type, so it must already be
-                // such a list; a list of wrapper objects fails the cast.
+                // Each wrapper in the value is unwrapped to the program's item it holds.
                 if (obj is null) return;
-                ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes = ((System.Collections.Generic.IList<global::Tekla.Structures.Model.BoltHoleAttributes>)value);
+                ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes = (value == null ? null : value.Select(attr => (global::Tekla.Structures.Model.BoltHoleAttributes)attr.Obj).ToList());
             }
         }
 
