@@ -158,7 +158,7 @@ namespace QuavoRio.V2024.Model
         /// incoming list itself, so it must already be a list of API hole attributes, or the cast
         /// throws.
         /// </summary>
-        public virtual IList<IBoltHoleAttributes> BoltHolesAttributes { get => obj != null ? ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes.Cast<IBoltHoleAttributes>().ToList() : null; set { if (obj != null) ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes = (IList<global::Tekla.Structures.Model.BoltHoleAttributes>)value; } }
+        public virtual IList<IBoltHoleAttributes> BoltHolesAttributes { get => obj != null ? ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes.Cast<IBoltHoleAttributes>().ToList() : null; set { if (obj != null) ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes = value == null ? null : value.Select(attr => (global::Tekla.Structures.Model.BoltHoleAttributes)attr.Obj).ToList(); } }
         public virtual bool Bolt { get => obj != null ? ((global::Tekla.Structures.Model.BoltGroup)obj).Bolt : false; set { if (obj != null) ((global::Tekla.Structures.Model.BoltGroup)obj).Bolt = value; } }
         /// <summary>
         /// The API list is handed back directly, not copied, and it is null when nothing is
