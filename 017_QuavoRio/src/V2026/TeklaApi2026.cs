@@ -393,9 +393,10 @@ namespace QuavoRio.V2026{
 				}
 
 				if(key32 != null){
-					RegistryKey version32Key = key32.OpenSubKey(keyRegistryName, false);
+					using(key32)
+					using(RegistryKey version32Key = key32.OpenSubKey(keyRegistryName, false))
 					if(version32Key != null){
-						RegistryKey policiesKey = version32Key.OpenSubKey("Policies", false);
+						using(RegistryKey policiesKey = version32Key.OpenSubKey("Policies", false))
 						if(policiesKey != null){
 							assemblyPath = policiesKey.GetValue("teklaDirectory", string.Empty).ToString();
 						}
