@@ -52,12 +52,14 @@ namespace QuavoRio.V2019.Model
 
         /// <summary>
         /// LogicalWeld must be non-null and wrap a Tekla LogicalWeld. The native call may replace
-        /// its local copy, but that result is never written back into the caller's ref argument.
+        /// its local copy, and that result is wrapped back into the caller's ref argument.
         /// </summary>
         public virtual bool GetLogicalWeld(ref ILogicalWeld LogicalWeld)
         {
             global::Tekla.Structures.Model.LogicalWeld logicalWeld = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-            return ((global::Tekla.Structures.Model.Weld)base.obj).GetLogicalWeld(ref logicalWeld);
+            bool result = ((global::Tekla.Structures.Model.Weld)base.obj).GetLogicalWeld(ref logicalWeld);
+            LogicalWeld = logicalWeld == null ? null : new TLogicalWeld((object)logicalWeld);
+            return result;
         }
 
         public override bool Insert()

@@ -43,12 +43,14 @@ namespace QuavoRio.V2019i.Model
 
         /// <summary>
         /// LogicalWeld must be non-null so its Obj can be unwrapped; the host may replace the local
-        /// reference, but that replacement is never written back to the caller's wrapper.
+        /// reference, and that replacement is wrapped back into the caller's ref.
         /// </summary>
         public virtual bool GetLogicalWeld(ref ILogicalWeld LogicalWeld)
         {
             global::Tekla.Structures.Model.LogicalWeld logicalLogicalWeld = (global::Tekla.Structures.Model.LogicalWeld) LogicalWeld.Obj;
-            return ((global::Tekla.Structures.Model.Weld) this.obj).GetLogicalWeld(ref logicalLogicalWeld);
+            bool result = ((global::Tekla.Structures.Model.Weld) this.obj).GetLogicalWeld(ref logicalLogicalWeld);
+            LogicalWeld = logicalLogicalWeld == null ? null : new TLogicalWeld((object) logicalLogicalWeld);
+            return result;
         }
 
         public override bool Insert()

@@ -64,10 +64,12 @@ namespace QuavoRio.V2020.Model
 
 		public virtual bool GetLogicalWeld(ref ILogicalWeld LogicalWeld)
 		{
-			// LogicalWeld must already wrap a Tekla LogicalWeld; the ref result only updates the
-			// local lw, not the caller's wrapper reference.
+			// LogicalWeld must already wrap a Tekla LogicalWeld; the ref result updates the local
+			// lw, which is then wrapped back into the caller's ref.
 			global::Tekla.Structures.Model.LogicalWeld lw = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-			return ((global::Tekla.Structures.Model.Weld)obj).GetLogicalWeld(ref lw);
+			bool result = ((global::Tekla.Structures.Model.Weld)obj).GetLogicalWeld(ref lw);
+			LogicalWeld = lw == null ? null : new TLogicalWeld((object)lw);
+			return result;
 		}
 
 		/// <summary>

@@ -41,14 +41,16 @@ namespace QuavoRio.V2021.Model
         }
 
         /// <summary>
-        /// Only the local copy is passed by ref, so a LogicalWeld that Tekla replaces is never
-        /// written back into the caller's LogicalWeld.
+        /// Only the local copy is passed by ref, and the LogicalWeld that Tekla leaves there is
+        /// wrapped back into the caller's LogicalWeld.
         /// </summary>
         public virtual bool GetLogicalWeld(ref Api.Model.ILogicalWeld LogicalWeld)
         {
             // LogicalWeld must already wrap a Tekla LogicalWeld; a null argument throws here.
             global::Tekla.Structures.Model.LogicalWeld LocalLogicalWeld = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-            return ((global::Tekla.Structures.Model.Weld)obj).GetLogicalWeld(ref LocalLogicalWeld);
+            bool result = ((global::Tekla.Structures.Model.Weld)obj).GetLogicalWeld(ref LocalLogicalWeld);
+            LogicalWeld = LocalLogicalWeld == null ? null : new TLogicalWeld((object)LocalLogicalWeld);
+            return result;
         }
 
         public override bool Insert()

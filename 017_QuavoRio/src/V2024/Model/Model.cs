@@ -122,14 +122,15 @@ namespace QuavoRio.V2024.Model
         }
 
         /// <summary>
-        /// The caller must pass a wrapper around a host LogicalWeld; the host fills that object,
-        /// and the ref local is not written back, so the result lives in the wrapped object, not in
-        /// a new reference.
+        /// The caller must pass a wrapper around a host LogicalWeld; the logical weld the host
+        /// leaves in the ref local is wrapped back into the caller's ref.
         /// </summary>
         public virtual bool GetLogicalWeld(ref ILogicalWeld LogicalWeld)
         {
             global::Tekla.Structures.Model.LogicalWeld l = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-            return ((global::Tekla.Structures.Model.Weld)obj).GetLogicalWeld(ref l);
+            bool result = ((global::Tekla.Structures.Model.Weld)obj).GetLogicalWeld(ref l);
+            LogicalWeld = l == null ? null : new TLogicalWeld((object)l);
+            return result;
         }
 
         /// <summary>

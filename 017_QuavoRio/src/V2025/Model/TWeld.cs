@@ -61,13 +61,15 @@ namespace QuavoRio.V2025.Model
         #region gets the corresponding logical weld object
 
         /// <summary>
-        /// LogicalWeld must hold a non-null Tekla LogicalWeld; the host fills that object, and the
-        /// ref wrapper itself is not replaced.
+        /// LogicalWeld must hold a non-null Tekla LogicalWeld; the logical weld the host leaves in
+        /// the local is wrapped back into the ref.
         /// </summary>
         public virtual bool GetLogicalWeld(ref Api.Model.ILogicalWeld LogicalWeld)
         {
             TS.LogicalWeld logicalWeld = (TS.LogicalWeld)LogicalWeld.Obj;
-            return ((TS.Weld)this.obj).GetLogicalWeld(ref logicalWeld);
+            bool result = ((TS.Weld)this.obj).GetLogicalWeld(ref logicalWeld);
+            LogicalWeld = logicalWeld == null ? null : new TLogicalWeld((object)logicalWeld);
+            return result;
         }
 
         #endregion

@@ -59,14 +59,16 @@ namespace QuavoRio.V2026.Model
 			return ((global::Tekla.Structures.Model.Weld)obj).Delete();
 		}
 		/// <summary>
-		/// LogicalWeld must wrap a Tekla LogicalWeld; the API may replace lw, but that result is
-		/// never copied back into the caller's ILogicalWeld.
+		/// LogicalWeld must wrap a Tekla LogicalWeld; the API may replace lw, and that result is
+		/// wrapped back into the caller's ILogicalWeld.
 		/// </summary>
 		public virtual bool GetLogicalWeld(ref ILogicalWeld LogicalWeld)
 		{
 			global::Tekla.Structures.Model.LogicalWeld lw =
 				(global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-			return ((global::Tekla.Structures.Model.Weld)obj).GetLogicalWeld(ref lw);
+			bool result = ((global::Tekla.Structures.Model.Weld)obj).GetLogicalWeld(ref lw);
+			LogicalWeld = lw == null ? null : new TLogicalWeld((object)lw);
+			return result;
 		}
 		public override bool Insert()
 		{
