@@ -32,6 +32,7 @@ namespace Jalvavel.Solrozo.Base.Helpers
         private static IRscEditorApplication _RscEditorApplication = null;
         private static ActcutVersion? _RscEditorVersion = null;
         private static IRscTubeEditorApplication _RscTubeEditorApplication = null;
+        private static ActcutVersion? _RscTubeEditorVersion = null;
         private static ActcutVersion? _DefaultVersion = null;
         /// <summary>
         /// This runs when the type is first used. If LocalSettings is not loaded yet, it falls back
@@ -834,11 +835,19 @@ namespace Jalvavel.Solrozo.Base.Helpers
         /// </summary>
         public static IRscTubeEditorApplication GetRscTubeEditorInstance(string defaultTechnology = null, ActcutVersion? actcutVersion = null)
         {
+            if (_RscTubeEditorApplication != null && actcutVersion != null && actcutVersion != _RscTubeEditorVersion)
+            {
+                DisposablePool.Remove(_RscTubeEditorApplication);
+                _RscTubeEditorApplication.Dispose();
+                _RscTubeEditorApplication = null;
+            }
+
             if (_RscTubeEditorApplication == null)
             {
                 // This throws if the version is not installed or the assembly file is missing. The
                 // cache then stays null and the next call tries again.
                 _RscTubeEditorApplication = ActcutManager.GetActcutApplication<IRscTubeEditorApplication>(defaultTechnology, actcutVersion);
+                _RscTubeEditorVersion = DetectedVersion;
                 if (_RscTubeEditorApplication != null)
                 {
                     DisposablePool.Add(_RscTubeEditorApplication);
