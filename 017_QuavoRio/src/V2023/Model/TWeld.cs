@@ -68,10 +68,12 @@ namespace QuavoRio.V2023.Model
 		/// </summary>
 		public virtual bool GetLogicalWeld (ref ILogicalWeld LogicalWeld)
 		{
-			// LogicalWeld must already wrap a Tekla LogicalWeld; the result is filled into that
-			// wrapped object by ref, and the wrapper reference itself is not replaced.
+			// LogicalWeld must already wrap a Tekla LogicalWeld; the logical weld the host leaves in
+			// the local is wrapped back into the ref.
 			global::Tekla.Structures.Model.LogicalWeld _LogicalWeld = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-			return ((Weld)obj).GetLogicalWeld(ref _LogicalWeld);
+			bool result = ((Weld)obj).GetLogicalWeld(ref _LogicalWeld);
+			LogicalWeld = _LogicalWeld == null ? null : new TLogicalWeld((object)_LogicalWeld);
+			return result;
 		}
 
 		/// <summary>
