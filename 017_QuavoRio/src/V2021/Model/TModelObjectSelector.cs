@@ -111,8 +111,7 @@ namespace QuavoRio.V2021.Model {
     }
 
     /// <summary>
-    /// Both corner points must wrap Tekla ContourPoint objects. The double cast goes ContourPoint
-    /// to Point, so any other wrapped point type throws InvalidCastException.
+    /// Both corner points must wrap Tekla Point objects, or the cast throws.
     /// </summary>
     public override Api.Model.IModelObjectEnumerator GetObjectsByBoundingBox(
                                Api.Geometry3d.IPoint MinPoint, Api.Geometry3d.IPoint MaxPoint) {

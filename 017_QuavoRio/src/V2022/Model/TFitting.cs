@@ -26,8 +26,7 @@ namespace QuavoRio.V2022.Model
         {
         }
         /// <summary>
-        /// These methods cast obj without a null check, so they throw on a wrapper made with the
-        /// parameterless constructor.
+        /// These methods cast obj without a null check, so they throw on a wrapper made around null.
         /// </summary>
         public override System.Boolean Delete()
         {
