@@ -78,19 +78,19 @@ namespace QuavoRio.V2019i.Model
                     Type TypeInArray = TypeFilter[i];
                     Name = TypeInArray.Name;
                     NameSpace = string.Empty;
-                    // Only types whose full name contains the native model namespace get their
-                    // leading "T" removed and a sub-namespace worked out. Other types keep their
+                    // Only types whose full name contains the Api model namespace get their
+                    // leading "I" removed and a sub-namespace worked out. Other types keep their
                     // own short name.
-                    if (TypeInArray.FullName.Contains(@"Tekla.Structures.Model"))
+                    if (TypeInArray.FullName.Contains(@"QuavoRio.Api.Model"))
                     {
-                        // Wrapper classes put a "T" in front of the native name. For example, a
-                        // short name of "TBeam" becomes "Beam".
-                        if (Name.Substring(0, 1) == "T")
+                        // Api interfaces put an "I" in front of the native name. For example, a
+                        // short name of "IBeam" becomes "Beam".
+                        if (Name.Substring(0, 1) == "I")
                             Name = Name.Substring(1, Name.Length - 1);
                         // Removes the root namespace and then the type's short name, leaving only
                         // the part in between.
                         NameSpace = TypeInArray.FullName;
-                        NameSpace = NameSpace.Replace(@"Tekla.Structures.Model", string.Empty);
+                        NameSpace = NameSpace.Replace(@"QuavoRio.Api.Model", string.Empty);
                         NameSpace = NameSpace.Replace(@"." + TypeInArray.Name, string.Empty).TrimStart('.');
                     }
                     // Type.GetType returns null when the type is not found, so unknown names fall

@@ -61,9 +61,9 @@ namespace QuavoRio.V2020.Model
                     typeName = type.Name;
                     typeNamespace = string.Empty;
 
-                    // Only types whose full name contains the Tekla model namespace get a name
+                    // Only types whose full name contains the Api model namespace get a name
                     // rewrite; any other type keeps its plain name and no namespace.
-                    if (type.FullName.Contains("Tekla.Structures.Model"))
+                    if (type.FullName.Contains("QuavoRio.Api.Model"))
                     {
 
                         //Strip the interface prefix from the type name
@@ -72,10 +72,10 @@ namespace QuavoRio.V2020.Model
                             typeName = typeName.Substring(1, typeName.Length - 1);
                         }
 
-                        // Leaves only the part between the Tekla namespace and the type name, e.g.
-                        // "Tekla.Structures.Model.UI.Picker" gives ".UI" after both replacements.
+                        // Leaves only the part between the Api namespace and the type name, e.g.
+                        // "QuavoRio.Api.Model.UI.IPicker" gives ".UI" after both replacements.
                         typeNamespace = type.FullName;
-                        typeNamespace = typeNamespace.Replace("Tekla.Structures.Model", string.Empty);
+                        typeNamespace = typeNamespace.Replace("QuavoRio.Api.Model", string.Empty);
                         typeNamespace = typeNamespace.Replace("." + type.Name, string.Empty);
                     }
 
