@@ -22,9 +22,7 @@ namespace QuavoRio.V2023.Model
                 // Returns a new list on each read, so adding to or removing from it never changes
                 // the program object; assign the property to write back.
                 if (obj is null) return null;
-                // Cast on each element only succeeds if the program's items implement
-                // IBoltHoleAttributes; otherwise enumeration throws InvalidCastException.
-                return ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes.Cast<IBoltHoleAttributes>().ToList();
+                return ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes.Select(attr => new TBoltHoleAttributes(attr)).Cast<IBoltHoleAttributes>().ToList();
             }
 
             set

@@ -154,11 +154,10 @@ namespace QuavoRio.V2024.Model
     {
         /// <summary>
         /// The getter returns a new list, so adding or removing entries on it leaves the model
-        /// object unchanged; to change holes, assign a whole list back. The setter casts the
-        /// incoming list itself, so it must already be a list of API hole attributes, or the cast
-        /// throws.
+        /// object unchanged; to change holes, assign a whole list back. The setter unwraps each
+        /// wrapper's Obj.
         /// </summary>
-        public virtual IList<IBoltHoleAttributes> BoltHolesAttributes { get => obj != null ? ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes.Cast<IBoltHoleAttributes>().ToList() : null; set { if (obj != null) ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes = value == null ? null : value.Select(attr => (global::Tekla.Structures.Model.BoltHoleAttributes)attr.Obj).ToList(); } }
+        public virtual IList<IBoltHoleAttributes> BoltHolesAttributes { get => obj != null ? ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes.Select(attr => new TBoltHoleAttributes(attr)).Cast<IBoltHoleAttributes>().ToList() : null; set { if (obj != null) ((global::Tekla.Structures.Model.BoltGroup)obj).BoltHolesAttributes = value == null ? null : value.Select(attr => (global::Tekla.Structures.Model.BoltHoleAttributes)attr.Obj).ToList(); } }
         public virtual bool Bolt { get => obj != null ? ((global::Tekla.Structures.Model.BoltGroup)obj).Bolt : false; set { if (obj != null) ((global::Tekla.Structures.Model.BoltGroup)obj).Bolt = value; } }
         /// <summary>
         /// The API list is handed back directly, not copied, and it is null when nothing is
