@@ -52,9 +52,19 @@ namespace Jalvavel.Solrozo.V35
                     if (unknownAgiPatternParts != null && unknownAgiPatternParts.Count > 0)
                     {
                         List<string> tmpParts = new List<string>();
-                        foreach (dynamic agiNesting in connection.Dprs)
+                        var agiNestings = new List<dynamic>();
+                        foreach (dynamic n in connection.Dprs)
                         {
-                            foreach (dynamic part in agiNesting.PartsList)
+                            agiNestings.Add(n);
+                        }
+                        foreach (dynamic agiNesting in agiNestings)
+                        {
+                            var parts = new List<dynamic>();
+                            foreach (dynamic p in agiNesting.PartsList)
+                            {
+                                parts.Add(p);
+                            }
+                            foreach (dynamic part in parts)
                             {
                                 if (part.Name.Count() > 0)
                                 {
