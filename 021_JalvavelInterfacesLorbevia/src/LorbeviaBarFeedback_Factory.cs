@@ -21,6 +21,12 @@ namespace Jalvavel.Interfaces.Lorbevia
         DbCommand cmd = ConnectionSQLServer.CurrentConnection.GetCommand(LorbeviaQueries.GetEmtyBarFeedback);
         SP_DataTable spDT = null;
 
+        if (da != null)
+        {
+          if (da.SelectCommand != null)
+            da.SelectCommand.Dispose();
+          da.Dispose();
+        }
         da = ConnectionSQLServer.CurrentConnection.GetSPTableEtDataAdapter(cmd, out spDT);
 
         // Columns are unlocked so rows read from the query can be edited before saving.

@@ -18,6 +18,12 @@ namespace Jalvavel.Interfaces.Lorbevia
                 System.Data.Common.DbCommand cmd;
                 NormeLin.SP_DataTable dt = null;
                 cmd = ConnectionSQLServer.CurrentConnection.GetCommand("[dbo].[LorbeviaPartFeedback_GetEmptyTable]");
+                if (da != null)
+                {
+                    if (da.SelectCommand != null)
+                        da.SelectCommand.Dispose();
+                    da.Dispose();
+                }
                 da = ConnectionSQLServer.CurrentConnection.GetSPTableEtDataAdapter(cmd, ref dt);
                 // Columns returned by the procedure may be read-only; they are opened up so that
                 // new rows can be filled in.
