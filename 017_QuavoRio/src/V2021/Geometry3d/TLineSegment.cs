@@ -12,15 +12,15 @@ namespace QuavoRio.V2021.Geometry3d {
          set { if (obj != null) ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1 = (global::Tekla.Structures.Geometry3d.Point)value.Obj; }
          get {
             if (obj == null) return null;
-            // Wraps in this assembly's TPoint, not the version-neutral Api TPoint.
-            return new QuavoRio.V2021.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
+            // Wraps the end point in this assembly's TPoint.
+            return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
          }
       }
       public override IPoint Point2 {
          set { if (obj != null) ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2 = (global::Tekla.Structures.Geometry3d.Point)value.Obj; }
          get {
             if (obj == null) return null;
-            return new QuavoRio.V2021.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
+            return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
          }
       }
       #endregion

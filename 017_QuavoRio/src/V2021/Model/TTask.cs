@@ -156,7 +156,7 @@ namespace QuavoRio.V2021.Model
             set
             {
                 // Only the wrapped Obj of the value is passed on, so value must wrap a Tekla
-                // HierarchicObject or the cast throws.
+                // HierarchicObject or the cast throws; a null value clears the scenario.
                 if (!(obj is null)) ((global::Tekla.Structures.Model.Task)obj).Scenario = value != null ? (global::Tekla.Structures.Model.HierarchicObject)value.Obj : null;
             }
         }

@@ -58,8 +58,8 @@ namespace QuavoRio.V2022.Model
 		public virtual bool GetLogicalWeld(ref ILogicalWeld LogicalWeld)
 		{
 			Tekla.Structures.Model.LogicalWeld x = (Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
-			// Only the local x is passed by reference, so a replacement object the model puts
-			// there is wrapped back into the caller's ref.
+			// x is passed by reference; the object the model leaves there is wrapped back into
+			// the caller's ref.
 			bool result = ((Tekla.Structures.Model.Weld)this.obj).GetLogicalWeld(ref x);
 			LogicalWeld = x == null ? null : new TLogicalWeld((object)x);
 			return result;

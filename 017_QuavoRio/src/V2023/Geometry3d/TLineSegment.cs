@@ -14,7 +14,7 @@ namespace QuavoRio.V2023.Geometry3d
             get
             {
                 if (obj == null) { return null; }
-                return new QuavoRio.V2023.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
+                return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point1);
             }
             set
             {
@@ -27,7 +27,7 @@ namespace QuavoRio.V2023.Geometry3d
             get
             {
                 if (obj == null) { return null; }
-                return new QuavoRio.V2023.Geometry3d.TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
+                return new TPoint(((global::Tekla.Structures.Geometry3d.LineSegment)obj).Point2);
             }
             set
             {

@@ -60,8 +60,8 @@ namespace QuavoRio.V2023.Model
 			// The caller's logical weld must already wrap a Tekla LogicalWeld; a null argument
 			// throws here.
 			global::Tekla.Structures.Model.LogicalWeld LogicalWeldTekla = (global::Tekla.Structures.Model.LogicalWeld) LogicalWeld.Obj;
-			// Only the local copy is passed by ref, so the object the API assigns to it is wrapped
-			// back into the caller's LogicalWeld.
+			// The local copy is passed by ref; the object the API leaves there is wrapped back
+			// into the caller's LogicalWeld.
 			bool result = ( (global::Tekla.Structures.Model.PolygonWeld) this.obj ).GetLogicalWeld( ref LogicalWeldTekla );
 			LogicalWeld = ( LogicalWeldTekla == null ) ? null : new TLogicalWeld( (object) LogicalWeldTekla );
 			return result;

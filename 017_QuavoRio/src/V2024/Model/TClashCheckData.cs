@@ -59,7 +59,6 @@ namespace QuavoRio.V2024.Model
 		/// </summary>
 		public TClashCheckData() : base((object)null)
 		{
-			obj = null;
 		}
 
 		public TClashCheckData(object obj) : base(obj) { } 

@@ -10,8 +10,8 @@ namespace QuavoRio.V2024.Model
     public class TEvents : Api.Model.TEvents
     {
         /// <summary>
-        /// Each caller delegate maps to the Tekla delegate wrapping it, so remove can detach the
-        /// same instance that add attached.
+        /// Each caller delegate maps to the Tekla wrapper delegates attached for it, combined when
+        /// added more than once, so remove can detach the same instances that add attached.
         /// </summary>
         private readonly Dictionary<ClashCheckDoneDelegate, global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate> _clashCheckDoneMap = new Dictionary<ClashCheckDoneDelegate, global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate>();
         private readonly Dictionary<ClashDetectedDelegate, global::Tekla.Structures.Model.Events.ClashDetectedDelegate> _clashDetectedMap = new Dictionary<ClashDetectedDelegate, global::Tekla.Structures.Model.Events.ClashDetectedDelegate>();

@@ -11,8 +11,8 @@ namespace QuavoRio.V2025.Model
     public class TEvents : Api.Model.TEvents
     {
         /// <summary>
-        /// Maps each caller delegate to the proxy actually attached, because removal must pass the
-        /// same proxy instance or the API handler stays attached.
+        /// Maps each caller delegate to the proxies actually attached, combined when added more than
+        /// once, because removal must pass the same proxy instance or the API handler stays attached.
         /// </summary>
         readonly Dictionary<ClashCheckDoneDelegate, global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate>
             _clashCheckDoneMap = new Dictionary<ClashCheckDoneDelegate, global::Tekla.Structures.Model.Events.ClashCheckDoneDelegate>();

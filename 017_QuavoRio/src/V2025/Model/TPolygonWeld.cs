@@ -49,7 +49,7 @@ namespace QuavoRio.V2025.Model
             // wrapped and written back to the caller's reference.
             global::Tekla.Structures.Model.LogicalWeld logicalWeld = (global::Tekla.Structures.Model.LogicalWeld)LogicalWeld.Obj;
             bool result = ((global::Tekla.Structures.Model.PolygonWeld)this.obj).GetLogicalWeld(ref logicalWeld);
-            LogicalWeld = logicalWeld != null ? new TLogicalWeld((object)logicalWeld) : (global::QuavoRio.Api.Model.ILogicalWeld)null;
+            LogicalWeld = logicalWeld == null ? null : new TLogicalWeld((object)logicalWeld);
             return result;
         }
 
