@@ -35,29 +35,27 @@ public static class PreviewEntity_Factory
     {
         // Any image already stored for the record is removed first, then the new one is inserted.
         DeleteBitmap(preGuid, preId, preTyp);
+        var compressedbmp = bmp;
+        byte[] bts = null;
+        using (var ms = new MemoryStream())
         {
-            var compressedbmp = bmp;
-            byte[] bts = null;
-            using (var ms = new MemoryStream())
-            {
-                compressedbmp.Save(ms, ImageFormat.Bmp);
-                // GetBuffer returns the whole internal buffer, which can be longer than the
-                // written length, so the stored bytes may carry trailing zeros after the image.
-                bts = ms.GetBuffer();
-            }
-
-            var query = "";
-            query = query + "insert into PREVIEW_ENTITY(PRE_GUID,PRE_IMG, PRE_TYP, PRE_ID)" + Environment.NewLine;
-            query = query + "                 values(@pre_guid,@pre_img, @pre_typ, @pre_id)" + Environment.NewLine;
-
-            var Sqlinsert = ConnexionManager.PlmMain.GetCommand(query);
-            ConnexionManager.PlmMain.AddParameter(Sqlinsert, "@pre_guid", DbType.String, preGuid);
-            ConnexionManager.PlmMain.AddParameter(Sqlinsert, "@pre_img", DbType.Binary, bts);
-            ConnexionManager.PlmMain.AddParameter(Sqlinsert, "@pre_typ", DbType.Int32, (int)preTyp);
-            ConnexionManager.PlmMain.AddParameter(Sqlinsert, "@pre_id", DbType.Int32, preId);
-            // True only if the database reports at least one affected row.
-            return Sqlinsert.ExecuteNonQuery() > 0;
+            compressedbmp.Save(ms, ImageFormat.Bmp);
+            // GetBuffer returns the whole internal buffer, which can be longer than the
+            // written length, so the stored bytes may carry trailing zeros after the image.
+            bts = ms.GetBuffer();
         }
+
+        var query = "";
+        query = query + "insert into PREVIEW_ENTITY(PRE_GUID,PRE_IMG, PRE_TYP, PRE_ID)" + Environment.NewLine;
+        query = query + "                 values(@pre_guid,@pre_img, @pre_typ, @pre_id)" + Environment.NewLine;
+
+        var Sqlinsert = ConnexionManager.PlmMain.GetCommand(query);
+        ConnexionManager.PlmMain.AddParameter(Sqlinsert, "@pre_guid", DbType.String, preGuid);
+        ConnexionManager.PlmMain.AddParameter(Sqlinsert, "@pre_img", DbType.Binary, bts);
+        ConnexionManager.PlmMain.AddParameter(Sqlinsert, "@pre_typ", DbType.Int32, (int)preTyp);
+        ConnexionManager.PlmMain.AddParameter(Sqlinsert, "@pre_id", DbType.Int32, preId);
+        // True only if the database reports at least one affected row.
+        return Sqlinsert.ExecuteNonQuery() > 0;
     }
 
 

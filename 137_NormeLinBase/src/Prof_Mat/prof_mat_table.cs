@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Diagnostics;
 
 namespace NormeLin.Base.Prof_Mat
 {
@@ -116,8 +115,8 @@ namespace NormeLin.Base.Prof_Mat
             }
             catch (Exception ex)
             {
-                // Errors are traced and reported to the caller as null.
-                Trace.TraceError(ex.ToString());
+                // Errors are logged and reported to the caller as null.
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
             return t;
@@ -145,7 +144,7 @@ namespace NormeLin.Base.Prof_Mat
             }
             catch (Exception ex)
             {
-                Trace.TraceError(ex.ToString());
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
             return t;
@@ -175,7 +174,7 @@ namespace NormeLin.Base.Prof_Mat
             }
             catch (Exception ex)
             {
-                Trace.TraceError(ex.ToString());
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
             return t;
@@ -209,7 +208,7 @@ namespace NormeLin.Base.Prof_Mat
             }
             catch (Exception ex)
             {
-                Trace.TraceError(ex.ToString());
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
             return t;

@@ -73,7 +73,6 @@ namespace NormeLin.Base.Profile
                 {
                     sql += " INNER JOIN LINK_PROFIL_PARENT ";
                     sql += " ON LINK_PROFIL_PARENT.LPP_ID = PRF_PROFIL.LPP_ID ";
-                    addwhere = " AND (LINK_PROFIL_PARENT.LPP_TYPE = @LPP_TYPE) ";
                 }
                 if (styp != string.Empty || cpyId > 0)
                     sql += " WHERE PRF_PROFIL.COM_ID_EQU IN (";

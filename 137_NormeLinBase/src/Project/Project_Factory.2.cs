@@ -160,9 +160,6 @@ namespace NormeLin.Base.Project
                     // one-line SQL comment. A line break left in it would end the comment and turn
                     // the rest of the text into SQL.
                     com += "--Récupère les Projets qui contiennent des plans contenant la chaine de caractère:" + virtualFilter.Replace("\r", " ").Replace("\n", " ") + "" + System.Environment.NewLine;
-                }
-                if (virtualFilter != null && virtualFilter.ToString().Length > 0)
-                {
                     com += "With " + System.Environment.NewLine
                         + "plans as" + System.Environment.NewLine
                         + "(" + System.Environment.NewLine;

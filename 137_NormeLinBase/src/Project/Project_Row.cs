@@ -597,8 +597,6 @@ namespace NormeLin.Base.Project
 
             COM_COEF_PDS_GALVA = 1;
             COM_MAJO_TYP = (int)Profile_Major_Type.PERFO;
-            // Partial equivalence follows the Param.EquivPartialDefault value written above.
-            COM_PARTIAL_EQUIV = Param.EquivPartialDefault ? 1 : 0;
 
             if (Param.BlueprintManagement)
                 COM_TTL_NUM_PATTERN = Core.Base.Param.TransmittalNumberPattern;
