@@ -71,8 +71,7 @@ namespace NormeLin.Base.Dashboard_Usergroup
         {
             // Fills a caller-supplied table instead of returning a new one; its adapter is kept
             // apart from the shared one.
-            System.Data.Common.DbDataAdapter daLocal = null;
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(ed.azm(171020), ref daLocal));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(ed.azm(171020), out _));
         }
 
         public static void DeleteAll()

@@ -705,8 +705,8 @@ namespace NormeLin.Base.Employee
         private int _nbWorkingDays;
 
         /// <summary>
-        /// Setting this changes Rate, so bindings on StarStyle and MaximusTooltip are notified as
-        /// well as the property itself.
+        /// Setting this changes Rate and Average_MOOD, so those, StarStyle and MaximusTooltip are
+        /// notified as well as the property itself.
         /// </summary>
         public int NbWorkingDays
         {

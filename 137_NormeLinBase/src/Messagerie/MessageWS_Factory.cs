@@ -76,7 +76,7 @@ namespace NormeLin.Base.Messagerie
                             bool condition = true;
                             if (pegaso)
                             {
-                                if (dtr["WsTypId"].ToInt32() != 0 && dtr["WsTypId"].ToInt32() != 4)
+                                if (wsTypId != 0 && wsTypId != 4)
                                 {
                                     condition = false;
                                 }

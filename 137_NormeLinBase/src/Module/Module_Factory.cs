@@ -289,7 +289,7 @@ namespace NormeLin.Base.Module
                 for (int i = 0; i < dtableAuto.Rows.Count; i++)
                 {
                     int idModule = dtableAuto.Rows[i]["MOD_ID"].ToInt32();
-                    dicoLabel.Add(idModule, dicoName.ContainsKey(idModule) ? dicoName[idModule] : string.Empty);
+                    dicoLabel.Add(idModule, dicoName.TryGetValue(idModule, out string name) ? name : string.Empty);
                 }
             }
             return dicoLabel;

@@ -245,40 +245,7 @@ namespace NormeLin.Base.OrderDetailProject
 		}
 		public static OrderDetailProject_Table GetOrderDetailProjectsByOrderDetailIds(HashSet<int> orderDetList, ConnectionFlavorBase cnxObject = null)
 		{
-			if (cnxObject == null)
-			{
-				cnxObject = ConnexionManager.Default;
-			}
-
-			SP_DataTable dt = null;
-			try
-			{
-				string command = "SELECT op.*" + Environment.NewLine;
-				command += "FROM [OrderDetailProject] AS op" + Environment.NewLine;
-				// This filters on ODT_ID, the order line id, as the method name says.
-				// The results match GetByOrderDetIds.
-				command += "WHERE op.[ODT_ID] IN (@orderDetList)";
-
-				System.Data.Common.DbCommand cmd = cnxObject.GetCommand(command);
-
-				if (cnxObject is ConnectionMsSqlBase mssql)
-				{
-					mssql.AddIdListParameter(cmd, orderDetList, "orderDetList");
-				}
-				else
-				{
-					throw new ArgumentOutOfRangeException("No parameter for list in this connexion type");
-				}
-
-				_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
-
-				return new OrderDetailProject_Table(dt);
-			}
-			catch (Exception ex)
-			{
-				Log.WriteLog(ex, "", "", false);
-				return null;
-			}
+			return GetByOrderDetIds(orderDetList, cnxObject);
 		}
 
 		public static OrderDetailProject_Table GetForNestingByIds(HashSet<int> odpIds, ConnectionFlavorBase cnxObject = null)
