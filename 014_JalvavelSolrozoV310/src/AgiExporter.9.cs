@@ -48,19 +48,9 @@ namespace Jalvavel.Solrozo.V310
 
                     //Remove the positions of these parts from the nestings
                     var agiNestings = context.AgiNestings;
-                    var nestings = new List<AgiNesting>();
-                    foreach (AgiNesting n in agiNestings)
+                    foreach (AgiNesting agiNesting in agiNestings.Cast<AgiNesting>().ToList())
                     {
-                        nestings.Add(n);
-                    }
-                    foreach (AgiNesting agiNesting in nestings)
-                    {
-                        var positions = new List<AgiPosition>();
-                        foreach (AgiPosition pos in agiNesting.Positions)
-                        {
-                            positions.Add(pos);
-                        }
-                        foreach (AgiPosition agiPosition in positions)
+                        foreach (AgiPosition agiPosition in agiNesting.Positions.Cast<AgiPosition>().ToList())
                         {
                             //Drop if PartKey is set and listed
                             if (agiPosition.PartKey.ToInt32() > 0)

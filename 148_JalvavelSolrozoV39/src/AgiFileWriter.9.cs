@@ -44,19 +44,9 @@ namespace Jalvavel.Solrozo.V39
 					if (list != null && list.Count > 0)
 					{
 						List<string> list2 = new List<string>();
-						var nestings = new List<AgiNesting>();
-						foreach (AgiNesting n in agiContext.Beam)
+						foreach (AgiNesting agiNesting in agiContext.Beam.Cast<AgiNesting>().ToList())
 						{
-							nestings.Add(n);
-						}
-						foreach (AgiNesting agiNesting in nestings)
-						{
-							var positions = new List<AgiPosition>();
-							foreach (AgiPosition pos in agiNesting.Positions)
-							{
-								positions.Add(pos);
-							}
-							foreach (AgiPosition agiPosition in positions)
+							foreach (AgiPosition agiPosition in agiNesting.Positions.Cast<AgiPosition>().ToList())
 							{
 								// A PartKey that converts to a positive number is matched directly
 								// against the removed keys. Any other key goes through the

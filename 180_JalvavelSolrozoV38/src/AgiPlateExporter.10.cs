@@ -49,19 +49,9 @@ namespace Jalvavel.Solrozo.V38
                 {
                     List<string> lRemovedSetKeys = new List<string>();
 
-                    var nestings = new List<AgiNesting>();
-                    foreach (AgiNesting n in agiSession.Products)
+                    foreach (AgiNesting lAgiNesting in agiSession.Products.Cast<AgiNesting>().ToList())
                     {
-                        nestings.Add(n);
-                    }
-                    foreach (AgiNesting lAgiNesting in nestings)
-                    {
-                        var positions = new List<AgiPosition>();
-                        foreach (AgiPosition pos in lAgiNesting.Positions)
-                        {
-                            positions.Add(pos);
-                        }
-                        foreach (AgiPosition lPosition in positions)
+                        foreach (AgiPosition lPosition in lAgiNesting.Positions.Cast<AgiPosition>().ToList())
                         {
                             // A position whose PartKey is a positive number is a single part. Any
                             // other key, including a non-numeric one that reads as 0, is handled

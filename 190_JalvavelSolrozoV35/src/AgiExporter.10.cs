@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using Jalvavel.Solrozo.Base;
 using Jalvavel.Solrozo.Base.Applications;
@@ -52,19 +53,9 @@ namespace Jalvavel.Solrozo.V35
                     if (unknownAgiPatternParts != null && unknownAgiPatternParts.Count > 0)
                     {
                         List<string> tmpParts = new List<string>();
-                        var agiNestings = new List<dynamic>();
-                        foreach (dynamic n in connection.Dprs)
+                        foreach (dynamic agiNesting in ((IEnumerable)connection.Dprs).Cast<dynamic>().ToList())
                         {
-                            agiNestings.Add(n);
-                        }
-                        foreach (dynamic agiNesting in agiNestings)
-                        {
-                            var parts = new List<dynamic>();
-                            foreach (dynamic p in agiNesting.PartsList)
-                            {
-                                parts.Add(p);
-                            }
-                            foreach (dynamic part in parts)
+                            foreach (dynamic part in ((IEnumerable)agiNesting.PartsList).Cast<dynamic>().ToList())
                             {
                                 if (part.Name.Count() > 0)
                                 {

@@ -56,19 +56,9 @@ namespace Jalvavel.Solrozo.V36
                     List<string> al_partKeyByCommande = new List<string>();
                     List<string> al_partKey_remove = null;
 
-                    var nestings = new List<AgiFormatCatalog.AgiNesting>();
-                    foreach (AgiFormatCatalog.AgiNesting n in connection.Nestings)
+                    foreach (AgiFormatCatalog.AgiNesting c in connection.Nestings.Cast<AgiFormatCatalog.AgiNesting>().ToList())
                     {
-                        nestings.Add(n);
-                    }
-                    foreach (AgiFormatCatalog.AgiNesting c in nestings)
-                    {
-                        var positions = new List<AgiFormatCatalog.AgiPosition>();
-                        foreach (AgiFormatCatalog.AgiPosition pos in c.Positions)
-                        {
-                            positions.Add(pos);
-                        }
-                        foreach (AgiFormatCatalog.AgiPosition nst in positions)
+                        foreach (AgiFormatCatalog.AgiPosition nst in c.Positions.Cast<AgiFormatCatalog.AgiPosition>().ToList())
                         {
                             // A positive integer PartKey means the position holds a single part.
                             // Any other key is a part set, which RemovePartFromPartSet resolves.
