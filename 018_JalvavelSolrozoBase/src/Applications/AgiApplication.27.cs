@@ -27,7 +27,6 @@ namespace Jalvavel.Solrozo.Base.Applications
                 if (e == null)
                 {
                     e = partSet;
-                    partSet = null;
                     continue;
                 }
 

@@ -26,7 +26,6 @@ public static class SolrozoPathHelper
     private static int currentMetIniMefId = 0;
     private static string currentMetIniPath = "";
     private static readonly object secondaryLock = new object();
-    private static string currentMetResulPath = "";
 
     public static string GetAppPath(ActcutVersion actcutVersion)
     {
@@ -482,26 +481,11 @@ public static class SolrozoPathHelper
     /// <returns>a string path</returns>
     public static string GetMetResulPath(int mefId = 0, int cpyId = -1)
     {
-        lock (metPathLock)
-        {
-            // The result path is rebuilt on every call, so a folder cached for another mef id or
-            // company is never returned.
-            if (mefId != 0)
-            {
-                currentMetResulPath = Path.Combine(GetPlmBaseMetCpyPath(cpyId), SolrozoConstants.Mef.MetResultFolderName, mefId.ToString());
-                if (!Directory.Exists(currentMetResulPath))
-                {
-                    currentMetResulPath = Path.Combine(GetPlmBaseMetCpyPath(cpyId), SolrozoConstants.Mef.MetResultFolderName);
-                }
-
-            }
-            else
-            {
-                currentMetResulPath = Path.Combine(GetPlmBaseMetCpyPath(cpyId), SolrozoConstants.Mef.MetResultFolderName);
-            }
-
-            return currentMetResulPath;
-        }
+        // The result path is rebuilt on every call, so a folder of another mef id or company is
+        // never returned.
+        string resultPath = Path.Combine(GetPlmBaseMetCpyPath(cpyId), SolrozoConstants.Mef.MetResultFolderName);
+        string mefResultPath = Path.Combine(resultPath, mefId.ToString());
+        return mefId != 0 && Directory.Exists(mefResultPath) ? mefResultPath : resultPath;
     }
 
     /// <summary>
