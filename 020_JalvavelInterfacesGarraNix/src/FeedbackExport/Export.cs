@@ -173,6 +173,8 @@ namespace Jalvavel.Interfaces.GarraNix.FeedbackExport
                 {
                     xlsFile.setText(indexRow, indexColumn, garraNixFileHeader.HeaderLines[0].Items[indexColumn]);
                 }
+                // 移动到数据第1行
+                indexRow++;
             }
 
             // 查词称重
@@ -181,12 +183,6 @@ namespace Jalvavel.Interfaces.GarraNix.FeedbackExport
             // 添加称重数据
             if ((table != null) && table.Rows.Count > 0)
             {
-                // 移动到数据第1行
-                if (options.ExportHeader)
-                {
-                    indexRow++;
-                }
-
                 foreach (DataRow dataRow in table.Rows)
                 {
                     int indexColumn = 0;

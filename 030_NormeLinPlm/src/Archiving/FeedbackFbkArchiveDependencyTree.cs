@@ -17,12 +17,10 @@ namespace NormeLin.Plm.Archiving
 
         }
         /// <summary>
-        /// Builds an already-computed leaf node: it does not call the base constructor that sets
-        /// self, so self and the id are stored here.
+        /// Builds an already-computed leaf node; self is set by the constructor above.
         /// </summary>
-        public FeedbackFbkArchiveDependencyTree(int fbkId)
+        public FeedbackFbkArchiveDependencyTree(int fbkId) : this()
         {
-            self = ArchEntity.FeedbackFbk;
             entId = fbkId;
             computed = true;
         }

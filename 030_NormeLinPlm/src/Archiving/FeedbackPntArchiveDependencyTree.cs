@@ -18,11 +18,10 @@ namespace NormeLin.Plm.Archiving
         }
         /// <summary>
         /// Leaf node marked as computed, so its dependencies are never looked up again; self is
-        /// set to FeedbackPnt by this constructor.
+        /// set to FeedbackPnt by the constructor above.
         /// </summary>
-        public FeedbackPntArchiveDependencyTree(int fbkId)
+        public FeedbackPntArchiveDependencyTree(int fbkId) : this()
         {
-            self = ArchEntity.FeedbackPnt;
             entId = fbkId;
             computed = true;
         }

@@ -612,7 +612,7 @@ from CNT
 where ass.ASS_ID > 0
 and CNT.CPY_ID = @cpyId" + Environment.NewLine;
 
-            if (analysisFilterObject.Level == ProjectAnalysisFilter.Phase || analysisFilterObject.Level == ProjectAnalysisFilter.Job)
+            if (analysisFilterObject.LevelIsPhaseOrJob())
                 query += @"
 and CNT.CNT_ID in (select PHA_ID from @phasQuery)" + Environment.NewLine;
 
