@@ -56,11 +56,10 @@ namespace NormeLin.Base.Providers.Stock
 			}
 
 			Tracking_Table tracking = null;
-			var trackingIdsValues = new HashSet<int>(inventories.Where(inv => inv.STA_ID.ToInt32() > 0).Select(det => det.TRK_ID.ToInt32()).Distinct());
+			var trackingIdsValues = new HashSet<int>(inventories.Where(inv => inv.TRK_ID.ToInt32() > 0).Select(det => det.TRK_ID.ToInt32()).Distinct());
 			if (trackingIdsValues.Count > 0)
 			{
-				// Tracking ids are gathered only from rows that have a stock article, so tracking
-				// on a row without one is never loaded.
+				// Tracking ids are gathered from every row that has a positive tracking id.
 				tracking = Tracking_Factory.GetByIds(trackingIdsValues, Connection);
 			}
 
@@ -82,6 +81,7 @@ namespace NormeLin.Base.Providers.Stock
 
 			if (inventoryList != null && inventoryList.Count > 0)
 			{
+				var deletedIds = inventories.Select(x => x.INV_ID.ToInt32()).Where(id => !inventoryList.Any(inv => inv.Id > 0 && inv.Id == id)).ToHashSet();
 				using (var trans = new DbTransactionManager(Connection))
 				{
 					// If any incoming item has an id, stored rows not matched by id are deleted
@@ -140,7 +140,7 @@ namespace NormeLin.Base.Providers.Stock
 					}
 
 					Tracking_Table tracking = null;
-					var trackingIdsValues = new HashSet<int>(inventories.Where(inv => inv.STA_ID.ToInt32() > 0).Select(det => det.TRK_ID.ToInt32()).Distinct());
+					var trackingIdsValues = new HashSet<int>(inventories.Where(inv => inv.TRK_ID.ToInt32() > 0).Select(det => det.TRK_ID.ToInt32()).Distinct());
 					if (trackingIdsValues.Count > 0)
 					{
 						tracking = Tracking_Factory.GetByIds(trackingIdsValues, Connection);
@@ -156,7 +156,7 @@ namespace NormeLin.Base.Providers.Stock
 					var inventoryListTmp = InventoryMapper.InventoryTableToInventoryList(inventories, sa, tracking, supplier);
 					if (inventoryListTmp is not null && inventoryListTmp.Count > 0)
 					{
-						result.AddRange(inventoryListTmp);
+						result.AddRange(inventoryListTmp.Where(inv => !deletedIds.Contains(inv.Id)));
 					}
 				}
 			}
@@ -366,8 +366,8 @@ namespace NormeLin.Base.Providers.Stock
 				stockArticle = StockArticle_Factory.GetById(inventory.StockArticleId).FirstOrDefault();
 			}
 
-			// The check reads Tracking while the lookup uses TrackingId.
-			if ((inventory.Tracking).ToInt32(-1) > 0)
+			// The tracking is reloaded when the caller gave a positive TrackingId.
+			if ((inventory.TrackingId).ToInt32(-1) > 0)
 			{
 				tracking = Tracking_Factory.GetById((inventory.TrackingId).ToInt32(-1)).FirstOrDefault();
 			}
