@@ -510,9 +510,9 @@ namespace NormeLin.Base.Providers.Stock
                                 sp_Database.Add(orderDetPrjTable);
                                 sp_Database.Add(detTable);
 
-                                // Links allocations to lines on ORT_ID, so the key a line gets on
+                                // Links allocations to lines on ODT_ID, so the key a line gets on
                                 // save can be carried over to its allocations.
-                                sp_Database.AddDependency(orderDetPrjTable, new[] { "ORT_ID" }, detTable, new[] { "ORT_ID" });
+                                sp_Database.AddDependency(orderDetPrjTable, new[] { "ODT_ID" }, detTable, new[] { "ODT_ID" });
 
                                 foreach (var det in orderDetails.Where(det => det.Id <= 0))
                                 {
@@ -1234,7 +1234,8 @@ namespace NormeLin.Base.Providers.Stock
                     orderTable = Order_Factory.GetEmptyTable(this.Connection);
                 }
 
-                SP_Database sP_Database = new SP_Database(null) { UseListConnectionsForDbcExec = true };
+                using (SP_Database sP_Database = new SP_Database(null) { UseListConnectionsForDbcExec = true })
+                {
                 sP_Database.Add(orderTable);
 
                 OrderStatus_Table orderStatusTable = null;
@@ -1314,6 +1315,7 @@ namespace NormeLin.Base.Providers.Stock
                 }
 
                 sP_Database.Save();
+                }
             }
 
         }
