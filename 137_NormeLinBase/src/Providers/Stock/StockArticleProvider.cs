@@ -62,6 +62,8 @@ namespace NormeLin.Base.Providers.Stock
                     .GetGenericCrudManager(storageThresholdManager, Connection);
             }
 
+            try
+            {
             genericStockArticleManager = GenericCrudManagerHelper
                 .GetGenericCrudManager(stockArticleManager, Connection);
 
@@ -112,9 +114,15 @@ namespace NormeLin.Base.Providers.Stock
                     storageThresholdManagerResult = genericStorageThresholdManager.Save(transaction);
                 }
             }
+            }
+            catch
+            {
+                transaction?.Dispose();
+                throw;
+            }
             
             // Commit is reached only if every Save above returned without throwing. An exception
-            // skips this block, so the transaction is never committed or disposed here.
+            // skips this block; the catch above disposes the transaction without committing it.
             if (transaction != null)
             {
                 using (transaction)
