@@ -193,12 +193,11 @@ namespace NormeLin.Base.Providers.Stock
 
                 if (hasSupplierAddressToCreate || hasSupplierAddressToUpdate)
                 {
-                    // This lookup is keyed by SupplierToUpdateList, not by
-                    // SupplierAddressToUpdateList, so it assumes both lists cover the same
-                    // suppliers.
+                    // This lookup is keyed by the supplier ids named in
+                    // SupplierAddressToUpdateList.
                     if (hasSupplierAddressToUpdate)
                     {
-                        suadTable = Supplier_Address_Factory.GetBySupplierIds(supplierManager.SupplierToUpdateList.GetKeys(), Connection); ;
+                        suadTable = Supplier_Address_Factory.GetBySupplierIds(supplierManager.SupplierAddressToUpdateList.Select(suad => suad.SupplierId).ToHashSet(), Connection); ;
                     }
                     else
                     {
@@ -206,9 +205,12 @@ namespace NormeLin.Base.Providers.Stock
                     }
 
                     database.Add(suadTable);
-                    // The link rows depend on the supplier table, so supplier rows are saved
-                    // before the links that point to them.
-                    database.AddDependency(suadTable, new string[] { "id" }, supTable, new string[] { "id" });
+                    // When supplier rows are changed, the link rows depend on the supplier table,
+                    // so supplier rows are saved before the links that point to them.
+                    if (supTable != null)
+                    {
+                        database.AddDependency(suadTable, new string[] { "id" }, supTable, new string[] { "id" });
+                    }
 
                     if (hasAddressToCreate || hasAddressToUpdate)
                     {
@@ -254,6 +256,12 @@ namespace NormeLin.Base.Providers.Stock
                     if (hasAddressToCreate)
                     {
                         throw new LogicException(ZalneBex.Enums.ErrorCode.GenericExceptionHasOccured, message: "No supplier address associate with address to create");
+                    }
+
+                    if (hasAddressToUpdate)
+                    {
+                        adrTable = Address_Factory.GetByIds(new HashSet<int>(supplierManager.AddressToUpdateList.GetKeys()), Connection);
+                        database.Add(adrTable);
                     }
                 }
 
