@@ -169,30 +169,35 @@ namespace NormeLin.Base.Providers.Stock
                 isStandAlone = BeginCreateCertificates();
             }
 
-            // The row is built against the work table, so it must exist before this point; a false
-            // result from BeginCreateCertificates is not checked here.
-            Certificate_Row certificateRow = TrackingMapper.CertificateToNewCertificateRow(certificate, certificateWorkTable);
-
-            // A certificate whose number is empty or only whitespace is not added or saved, but it
-            // is still mapped and returned, without a database id.
-            if (!string.IsNullOrWhiteSpace(certificateRow.CRT_NUMBER.ToTrimNullable()))
+            try
             {
-                certificateWorkTable.NewRow(certificateRow);
-                // The whole work table is saved after each row, so inside a batch every call also
-                // saves rows added earlier in the same table.
-                Certificate_Factory.Save(certificateWorkTable, Connection);
+                // The row is built against the work table, so it must exist before this point; a false
+                // result from BeginCreateCertificates is not checked here.
+                Certificate_Row certificateRow = TrackingMapper.CertificateToNewCertificateRow(certificate, certificateWorkTable);
+
+                // A certificate whose number is empty or only whitespace is not added or saved, but it
+                // is still mapped and returned, without a database id.
+                if (!string.IsNullOrWhiteSpace(certificateRow.CRT_NUMBER.ToTrimNullable()))
+                {
+                    certificateWorkTable.NewRow(certificateRow);
+                    // The whole work table is saved after each row, so inside a batch every call also
+                    // saves rows added earlier in the same table.
+                    Certificate_Factory.Save(certificateWorkTable, Connection);
+                }
+
+                // Mapped after Save so any value written back to the row on save is part of the
+                // returned certificate.
+                ICertificate newCertificate = TrackingMapper.CertificateRowToCertificate(certificateRow);
+
+                return newCertificate;
             }
-
-            // Mapped after Save so any value written back to the row on save is part of the
-            // returned certificate.
-            ICertificate newCertificate = TrackingMapper.CertificateRowToCertificate(certificateRow);
-
-            if (isStandAlone)
+            finally
             {
-                EndCreateCertificates();
+                if (isStandAlone)
+                {
+                    EndCreateCertificates();
+                }
             }
-
-            return newCertificate;
         }
 
         /// <summary>
@@ -830,22 +835,27 @@ namespace NormeLin.Base.Providers.Stock
                 isStandAlone = BeginCreateHeats();
             }
 
-            Heat_Row heatRow = TrackingMapper.HeatToNewHeatRow(heat, heatWorkTable);
-
-            // Unlike certificates, no field is checked: every heat is added and saved.
-            heatWorkTable.NewRow(heatRow);
-            // Saves the whole work table, so in a batch the rows added earlier are saved again
-            // along with this one.
-            Heat_Factory.Save(heatWorkTable, Connection);
-
-            IHeat newHeat = TrackingMapper.HeatRowToHeat(heatRow);
-
-            if (isStandAlone)
+            try
             {
-                EndCreateHeats();
-            }
+                Heat_Row heatRow = TrackingMapper.HeatToNewHeatRow(heat, heatWorkTable);
 
-            return newHeat;
+                // Unlike certificates, no field is checked: every heat is added and saved.
+                heatWorkTable.NewRow(heatRow);
+                // Saves the whole work table, so in a batch the rows added earlier are saved again
+                // along with this one.
+                Heat_Factory.Save(heatWorkTable, Connection);
+
+                IHeat newHeat = TrackingMapper.HeatRowToHeat(heatRow);
+
+                return newHeat;
+            }
+            finally
+            {
+                if (isStandAlone)
+                {
+                    EndCreateHeats();
+                }
+            }
         }
 
         /// <summary>
