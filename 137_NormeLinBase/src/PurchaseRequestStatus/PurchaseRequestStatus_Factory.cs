@@ -93,7 +93,7 @@ namespace NormeLin.Base.PurchaseRequestStatus
                     else
                     {
                         // With several identifiers on a connection other than MS SQL, this throws;
-                        // the catch below logs it and returns null.
+                        // the catch below logs it and throws it again.
                         throw new ArgumentOutOfRangeException($"Missing argument - {nameof(purIds)}");
                     }
 
@@ -111,9 +111,8 @@ namespace NormeLin.Base.PurchaseRequestStatus
             {
                 ValvoNia.Base.Log.WriteLog(ex);
 
-                // Any failure is logged and returned as null, so null can mean no input or an
-                // error.
-                return null;
+                // Any failure is logged and thrown again, so null only means no input.
+                throw;
             }
         }
 
