@@ -178,8 +178,9 @@ namespace NormeLin.Base.ReportBarcode
                 daDAPA = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spt);
                 dt_result = spt;
             }
-            catch
+            catch (Exception ex)
             {
+                Log.WriteLog(ex);
                 dt_result = null;
             }
             return dt_result;
