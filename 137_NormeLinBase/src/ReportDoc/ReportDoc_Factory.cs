@@ -62,12 +62,12 @@ namespace NormeLin.Base.ReportDoc
 				req               += @"	FROM[_REPORT_DOC] RDC WITH(NOLOCK) " + System.Environment.NewLine;
 				// The documents are chosen by project. Each process id is matched to its
 				// PCE_CPJ_ID through the processing join.
-				req               += @"	WHERE CPJ_KEY IN(" + System.Environment.NewLine;
+				req               += @"	WHERE CPJ_ID IN(" + System.Environment.NewLine;
 				req               += @"	SELECT PCE_CPJ_ID " + System.Environment.NewLine;
 				req               += @"		from[_PROCESS_DOUBLE_ENT]	WITH(NOLOCK)" + System.Environment.NewLine;
 				req               += @"JOIN[_PROCESSING_ENT] ON PRC_ID = PCE_PRC_ID " + System.Environment.NewLine;
 				// The id set is bound as a single list parameter named @pce_ids.
-				req               += @"WHERE PCE_ID in @pce_ids" + System.Environment.NewLine;
+				req               += @"WHERE PCE_ID in (SELECT * FROM @pce_ids)" + System.Environment.NewLine;
 				req               += @")" + System.Environment.NewLine;
 				dbCmd =            ConnexionManager.PlmMain.GetCommand(req);
 				((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(dbCmd, "@pce_ids", pceIds);
