@@ -59,11 +59,13 @@ namespace NormeLin.Base.ReportFilterUser
 		public static void DeleteGuid( string guid )
 		{
 			var req = "delete from " + Edition.ReportTableFilterUser.TableSQL + " where GUID = @guid";
-			var cmd = ConnexionManager.Default.GetCommand(req);
-			ConnexionManager.Default.AddParameter(cmd, "@guid", DbType.String, guid ?? string.Empty);
-			// Runs straight away on the default connection and ignores the number of affected
-			// rows.
-			cmd.ExecuteNonQuery();
+			using ( var cmd = ConnexionManager.Default.GetCommand(req) )
+			{
+				ConnexionManager.Default.AddParameter(cmd, "@guid", DbType.String, guid ?? string.Empty);
+				// Runs straight away on the default connection and ignores the number of affected
+				// rows.
+				cmd.ExecuteNonQuery();
+			}
 		}
 	}
 }
