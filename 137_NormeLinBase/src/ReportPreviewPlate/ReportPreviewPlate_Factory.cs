@@ -11,8 +11,8 @@ namespace NormeLin.Base.ReportPreviewPlate
 	public static class ReportPreviewPlate_Factory
 	{
 		/// <summary>
-		/// Replaced by GetReportPreviewPlateInfos as well, so a later Save uses the adapter from
-		/// that query.
+		/// Kept by GetAll and GetTblEmpty, so a later Save uses the adapter of the table
+		/// query.
 		/// </summary>
 		private static DbDataAdapter _dataAdapter;
 
@@ -88,8 +88,8 @@ namespace NormeLin.Base.ReportPreviewPlate
 				ConnexionManager.PlmMain.AddParameter(dbCmd, "@nestingId", DbType.Int32, nesId);
 				ConnexionManager.PlmMain.AddParameter(dbCmd, "@masterTyp", DbType.Int32, 0);
 				ConnexionManager.PlmMain.AddParameter(dbCmd, "@templateTyp", DbType.Int32, 1);
-				// The adapter from this query becomes the one that Save uses.
-				_dataAdapter =       ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dtb, false);
+				// The adapter from this query is not kept, so Save still uses the table adapter.
+				ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dtb, false);
 				return dtb;
 			}
 			catch ( Exception ex )
