@@ -28,8 +28,8 @@ namespace NormeLin.Base.Section
             });
             CreateStandardColumn(new[]
             {
-                "USR_IDX",
-                "USR_IDXM",
+                "USR_IDC",
+                "USR_IDM",
                 "DATC",
                 "DATM"
             });
