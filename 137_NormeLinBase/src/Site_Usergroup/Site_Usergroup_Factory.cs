@@ -74,7 +74,7 @@ namespace NormeLin.Base.Site_Usergroup
 		}
         #region Sql
         /// <summary>
-        /// Returns null on any failure and drops the exception unlogged. A usergroup linked to
+        /// Returns null on any failure and logs the exception. A usergroup linked to
         /// several companies yields rows only through this company's join.
         /// </summary>
         public static DataTable GetAllSiteForList(int cpyId)
@@ -110,6 +110,7 @@ namespace NormeLin.Base.Site_Usergroup
             }
             catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
         }
