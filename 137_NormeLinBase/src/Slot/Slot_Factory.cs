@@ -69,7 +69,7 @@ namespace NormeLin.Base.Slot
                 sb.Append(CommmandText());
                 if (!onlyLocation)
                 {
-                    sb.Append("WHERE STR.STR_ID = @STR_ID ");
+                    sb.Append("WHERE SLO.STR_ID = @STR_ID ");
                 }
 
                 DbCommand cmd = cnxObject.GetCommand(sb.ToString());
@@ -98,7 +98,7 @@ namespace NormeLin.Base.Slot
         static string CommmandText(bool wmw = false)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append("		SLO.SLO_ID, SLO_NAM, SLO.SLO_DES, SLO.SLO_ID_EXT, SLO.STR_ID, SLO.LOC_ID, ");
+            sb.Append("SELECT	SLO.SLO_ID, SLO_NAM, SLO.SLO_DES, SLO.SLO_ID_EXT, SLO.STR_ID, SLO.LOC_ID, ");
             // PAL_ID is always returned as the constant 0 here, not read from SLOT.
             sb.AppendLine("		0 AS PAL_ID 	FROM SLOT SLO");
             if ((wmw))
