@@ -35,9 +35,9 @@ namespace NormeLin.Base.SlotView
                 
                 GetSelectStatement(ref mSql);
 
-                dbCmd = ConnexionManager.PlmMain.GetCommand(mSql.ToString());
+                dbCmd = cnxObject.GetCommand(mSql.ToString());
 
-                g_dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dt);
+                g_dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref dt);
 
                 // Gives the loaded table the same name the description uses.
                 dt.TableName = SlotView_Table.Description.Name;
@@ -76,12 +76,12 @@ namespace NormeLin.Base.SlotView
                 // its trailing space and end with no WHERE clause of its own.
                 mSql.Append(" where S.STR_ID = @STR_ID");
 
-                dbCmd = ConnexionManager.PlmMain.GetCommand(mSql.ToString());
+                dbCmd = cnxObject.GetCommand(mSql.ToString());
 
                 // Passed as a typed Int32 parameter, not concatenated into the SQL text.
-                ConnexionManager.PlmMain.AddParameter(dbCmd, "@STR_ID", DbType.Int32, strId);
+                cnxObject.AddParameter(dbCmd, "@STR_ID", DbType.Int32, strId);
 
-                g_dbDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dt);
+                g_dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref dt);
 
                 dt.TableName = SlotView_Table.Description.Name;
 
