@@ -671,7 +671,7 @@ namespace NormeLin.Base.StockArticle
             // Reading with id -1 is used to get an empty table with the right schema, and it also
             // sets the shared adapter that the Save at the end of this method relies on. The
             // lookups below call other factories, which leave this adapter as it is.
-            var stockArticleTable = GetById(-1);
+            var stockArticleTable = GetById(-1, cnxObject);
 
             var stockArticle = new StockArticle_Row(stockArticleTable.GetTable());
 
@@ -735,7 +735,7 @@ namespace NormeLin.Base.StockArticle
                 cnxObject = ConnexionManager.Default;
             }
 
-            string query = "UPDATE BE_Profil SET PRF_NAM = @PRF_NAM " + Environment.NewLine;
+            string query = "UPDATE Profile SET PRF_NAM = @PRF_NAM " + Environment.NewLine;
             query = query + "WHERE PRF_ID = @PRF_ID";
 
 
