@@ -488,21 +488,10 @@ namespace NormeLin.Base.StockMovement
                 {
                     int? stmId = stmIds != null && stmIds.Count == 1 ? stmIds.First() : (int?)null;
 
-                    string from;
-                    string where;
                     // With one id, rows are filtered by STM_ID through a scalar parameter. With
-                    // several ids, the values are compared with STM_STA_ID, so they act as article
-                    // ids.
-                    if (stmId.HasValue == true)
-                    {
-                        from = "STM_ID";
-                        where = from;
-                    }
-                    else
-                    {
-                        from = "STA_ID";
-                        where = "STM_STA_ID";
-                    }
+                    // several ids, the values are compared with STM_ID through the id list.
+                    string from = "STM_STA_ID";
+                    string where = "STM_ID";
 
                     string request = string.Format(@"SELECT stm.*, vitm.ITM_ID, trk.DORREVIK_TRK_ID FROM STOCK_MOVEMENT stm
                                                                LEFT JOIN dbo.Stock_article sta on {0} = sta.STA_ID
@@ -667,13 +656,13 @@ namespace NormeLin.Base.StockMovement
                     var request = string.Empty;
                     if (hasMovements == true)
                     {
-                        request += "spGet_StockMovement_ToCreate_PMP";
+                        request += "spGet_StockMovement_ToCreate_PMP;";
                     }
 
-                    request += "spGet_StockMovement_ToUpdate_PMP_Reduce";
+                    request += "EXEC spGet_StockMovement_ToUpdate_PMP_Reduce";
                     if (hasMovements == true)
                     {
-                        request += "spGet_StockMovement_ToUpdate_PMP_Recall";
+                        request += ";EXEC spGet_StockMovement_ToUpdate_PMP_Recall";
                     }
                     request += ";";
                     var cmd = cnxObject.GetCommand(request);
