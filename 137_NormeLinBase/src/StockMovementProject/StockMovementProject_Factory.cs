@@ -41,25 +41,21 @@ namespace NormeLin.Base.StockMovementProject
             if (outputStockMovementIds != null && outputStockMovementIds.Any<int>())
             {
                 string tsqlCmd = null;
-                // The outer SELECT list is only written in pre-assembly mode; otherwise tsqlCmd
-                // starts from null, and string concatenation treats that as empty, so the text
-                // begins at FROM.
-                if (paramPreAssembly)
-                {
+                // The outer SELECT list is written in both modes.
                     tsqlCmd = "SELECT DP.[ID_DECP] DEC_ID\r\n\t\t\t\t\t\t\t , PRJ_ID\r\n                             , PRJ_NAM\r\n\t\t\t\t\t\t\t , STM_ID\r\n                             , SCP_ORD\r\n                             , COM_ID\r\n                             , SCP_TYP\r\n\t\t\t\t\t\t\t , SCP_PDS\r\n                             , QTY1 QT1\r\n                             , WGT1 WT1";
-                }
                 // PK is the cutting id followed by SCP_ORD as text, for example 12 and 3 give
                 // "123"; DISTINCT removes duplicates on this together with the other columns.
-                tsqlCmd = tsqlCmd + "\r\n   FROM (\r\nSELECT DISTINCT CAST(d.ID_DECP AS nvarchar(30)) + CAST(sp.SCP_ORD AS nvarchar(15)) PK, \r\n                        d.ID_DECP\r\n                      , ent.ENT_ID PRJ_ID\r\n                      , prj.NAME PRJ_NAM\r\n                      , STM_ID\r\n\t\t\t\t\t  , SCP_ORD\r\n                      , ISNULL(mvtprj.COM_ID, sp.COM_ID) COM_ID\r\n                      , SCP_TYP\r\n\t\t\t\t\t  , SCP_PDS\r\n                      , D.NUMBER QTY1, D.WEIGHT WGT1\r\nFROM DECOUP_PROJECT sp\r\n  INNER JOIN WCF_PROJECT prj ON prj.ID = sp.PRJ_ID\r\n  INNER JOIN INT_ENTITY ent ON ent.DAT_IMP = prj.ID\r\n  INNER JOIN DECOUP d ON d.ID_PRJ = sp.PRJ_ID AND d.ID_WRK = sp.ID_WRK\r\nLEFT JOIN (SELECT COM_ID, STM_ID, SCP_ORD FROM STOCK_MVT_PROJECT) mvtprj ON mvtprj.STM_ID = sp.STM_ID AND mvtprj.SCP_ORD = sp.SCP_ORD";
+                tsqlCmd = tsqlCmd + "\r\n   FROM (\r\nSELECT DISTINCT CAST(d.ID_DECP AS nvarchar(30)) + CAST(sp.SCP_ORD AS nvarchar(15)) PK, \r\n                        d.ID_DECP\r\n                      , ent.ENT_ID PRJ_ID\r\n                      , prj.NAME PRJ_NAM\r\n                      , sp.STM_ID\r\n\t\t\t\t\t  , sp.SCP_ORD\r\n                      , ISNULL(mvtprj.COM_ID, sp.COM_ID) COM_ID\r\n                      , SCP_TYP\r\n\t\t\t\t\t  , SCP_PDS\r\n                      , D.NUMBER QTY1, D.WEIGHT WGT1\r\nFROM DECOUP_PROJECT sp\r\n  INNER JOIN WCF_PROJECT prj ON prj.ID = sp.PRJ_ID\r\n  INNER JOIN INT_ENTITY ent ON ent.DAT_IMP = prj.ID\r\n  INNER JOIN DECOUP d ON d.ID_PRJ = sp.PRJ_ID AND d.ID_WRK = sp.ID_WRK\r\nLEFT JOIN (SELECT COM_ID, STM_ID, SCP_ORD FROM STOCK_MVT_PROJECT) mvtprj ON mvtprj.STM_ID = sp.STM_ID AND mvtprj.SCP_ORD = sp.SCP_ORD";
                 if (paramPreAssembly)
                 {
                     // The UNION branch is added only in pre-assembly mode; its columns must match
                     // the first SELECT in count and order.
                     tsqlCmd = tsqlCmd + "\r\n UNION\r\n\r\n\r\n SELECT DISTINCT CAST(dp.ID_DECP AS nvarchar(30)) + CAST(dp.SCP_ORD AS nvarchar(15)) PK, \r\n                       dp.ID_DECP\r\n                       , dp.ID_PRJ\r\n                       , prj.NAME PRJ_NAM\r\n                       , stm.STM_ID\r\n                       , dp.SCP_ORD\r\n                       , ISNULL(mvtprj.COM_ID, dp.COM_ID) COM_ID\r\n                       , dp.SCP_TYP\r\n\t\t\t\t\t   , dp.SCP_PDS\r\n                       , d.QT1, d.WT1\r\n FROM DECOUP_PROJECT dp\r\n INNER JOIN WCF_PROJECT prj ON prj.ID = dp.PRJ_ID";
+                    tsqlCmd = tsqlCmd + "\r\n LEFT JOIN (SELECT COM_ID, STM_ID, SCP_ORD FROM STOCK_MVT_PROJECT) mvtprj ON mvtprj.STM_ID = dp.STM_ID AND mvtprj.SCP_ORD = dp.SCP_ORD";
                 }
                 // The CROSS APPLY counts and weighs every DECOUP row sharing the same ID_DECP,
                 // giving QT1 and WT1 per parent cutting job.
-                tsqlCmd = tsqlCmd + "\r\n LEFT JOIN (SELECT COM_ID, STM_ID, SCP_ORD FROM STOCK_MVT_PROJECT) mvtprj ON mvtprj.STM_ID = dp.STM_ID AND mvtprj.SCP_ORD = dp.SCP_ORD ) DP \r\n\r\nCROSS APPLY (SELECT COUNT(ID_DEC) QT1, SUM(WEIGHT) WT1 FROM DECOUP WHERE ID_DECP = DP.ID_DECP) D\r\n\r\nWHERE ID_DECP IN (";
+                tsqlCmd = tsqlCmd + " ) DP \r\n\r\nCROSS APPLY (SELECT COUNT(ID_DEC) QT1, SUM(WEIGHT) WT1 FROM DECOUP WHERE ID_DECP = DP.ID_DECP) D\r\n\r\nWHERE ID_DECP IN (SELECT * FROM @IDS)";
                 DbCommand dbCommand = cnxObject.GetCommand(tsqlCmd);
                 // The id list is added as a list parameter only on SQL Server connections; any
                 // other connection type throws before the query runs.
