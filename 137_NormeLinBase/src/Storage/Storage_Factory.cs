@@ -23,11 +23,11 @@ namespace NormeLin.Base.Storage
 
 		/// <summary>
 		/// Returns SQL text only. The company id is formatted straight into the WHERE clause. The
-		/// join is on CPY_ID, so there is one row per storage and usergroup link of that company.
+		/// join is on STR_ID, so there is one row per usergroup link of each storage of that company.
 		/// </summary>
 		public static string RequestStorageForCompany(int idCompany)
 		{
-			return "SELECT   STORAGE_USERGROUP.STR_ID " + Environment.NewLine + ", STORAGE.STR_NAM " + Environment.NewLine + ", STORAGE.CPY_ID " + Environment.NewLine + ", STORAGE.STR_MAX_LEN " + Environment.NewLine + " FROM STORAGE_USERGROUP  INNER JOIN STORAGE STORAGE ON  STORAGE.CPY_ID =  STORAGE_USERGROUP.CPY_ID " + Environment.NewLine + " WHERE STORAGE.CPY_ID=" + idCompany.ToString();
+			return "SELECT   STORAGE_USERGROUP.STR_ID " + Environment.NewLine + ", STORAGE.STR_NAM " + Environment.NewLine + ", STORAGE.CPY_ID " + Environment.NewLine + ", STORAGE.STR_MAX_LEN " + Environment.NewLine + " FROM STORAGE_USERGROUP  INNER JOIN STORAGE STORAGE ON  STORAGE.STR_ID =  STORAGE_USERGROUP.STR_ID " + Environment.NewLine + " WHERE STORAGE.CPY_ID=" + idCompany.ToString();
 		}
 
 		/// <summary>
