@@ -27,8 +27,8 @@ namespace NormeLin.Base.Storage_Threshold
 				cnxObject = ConnexionManager.PlmMain;
 			}
 			SP_DataTable dt = null;
-			// The company filter is written with AND and only follows the IN clause, so a company
-			// filter without any article ids would produce a WHERE-less AND.
+			// The company filter is written with AND when it follows the IN clause, and with WHERE
+			// when there are no article ids.
 			string cmdText = string.Format(@"
 SELECT 
 	STORAGE_THRESHOLD.STT_ID, 
@@ -53,7 +53,7 @@ LEFT JOIN STORAGE
 ON STORAGE_THRESHOLD.STR_ID = STORAGE.STR_ID 
 LEFT JOIN STORAGE_LOCATION 
 ON STORAGE_THRESHOLD.LOC_ID = STORAGE_LOCATION.LOC_ID
-{0}{1}", "WHERE STORAGE_THRESHOLD.STA_ID IN (SELECT Value FROM #IdList)".If(stockArticleIds?.Count > 0), "AND STORAGE_THRESHOLD.CPY_ID = @CPY_ID".If(companyId > 0));
+{0}{1}", "WHERE STORAGE_THRESHOLD.STA_ID IN (SELECT Value FROM #IdList)".If(stockArticleIds?.Count > 0), ((stockArticleIds?.Count > 0 ? "AND" : "WHERE") + " STORAGE_THRESHOLD.CPY_ID = @CPY_ID").If(companyId > 0));
 			
             DbCommand dbCommand = cnxObject.GetCommand(cmdText);
 			// Added even when the company clause is omitted; an unused parameter is harmless.
