@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 Assert.DoesNotContain("ToolingRelation", form.dbstbSubcontractor.Requete);
 
                 manager.SelectedToolingIds = new HashSet<int> { 3, 5 };
-                Assert.Contains("ToolingRelation.ViewType = 3, ToolingRelation.ViewType = 5", form.dbstbSubcontractor.Requete);
+                Assert.Contains("(ToolingRelation.ViewType = 3 OR ToolingRelation.ViewType = 5)", form.dbstbSubcontractor.Requete);
 
                 typeof(FormSelectSubcontractorManager).GetMethod("HandleEvents", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manager, null);
                 form.btnOk.RaiseClick();

@@ -109,7 +109,7 @@ namespace NormeLin.Base.Supplier
 					// Single quotes in the translated word are doubled because the text is
 					// concatenated into the SQL; the -1 row lets callers offer an "Undefined"
 					// choice.
-					tblSubcon = tblSubcon + " UNION SELECT -1 as IdSupplier, '" + Traduction.TradWord("Undefined").Replace("'", "''") + "' as Nam" + Environment.NewLine;
+					tblSubcon = tblSubcon + " UNION SELECT '-1' as IdSupplier, '" + Traduction.TradWord("Undefined").Replace("'", "''") + "' as Nam" + Environment.NewLine;
 				}
 				tblSubcon += "ORDER BY IdSupplier,Nam" + Environment.NewLine;
 				DbCommand value = cnxObject.GetCommand(tblSubcon);
@@ -209,10 +209,10 @@ namespace NormeLin.Base.Supplier
 			string text = null;
 			if (tolIds != null)
 			{
-				// With tolIds {3, 5} this yields "ToolingRelation.ViewType = 3,
-				// ToolingRelation.ViewType = 5"; the EXISTS clause is added only when the array
+				// With tolIds {3, 5} this yields "(ToolingRelation.ViewType = 3 OR
+				// ToolingRelation.ViewType = 5)"; the EXISTS clause is added only when the array
 				// has at least one id.
-				text = string.Join(", ", tolIds.Select(id => $"ToolingRelation.ViewType = {id}"));
+				text = "(" + string.Join(" OR ", tolIds.Select(id => $"ToolingRelation.ViewType = {id}")) + ")";
 			}
 			// cpyId is written straight into the text, so this string needs no parameters when
 			// run.
@@ -242,7 +242,7 @@ namespace NormeLin.Base.Supplier
 			SP_DataTable table = null;
 			try
 			{
-				string supQuery = "SELECT DISTINCT IdSupplier,Nam FROM( SELECT s.IdSupplier, s.Nam FROM Company c LEFT JOIN MefPlanSupplier mps ON c.IdCompany = mps.IdCompany LEFT JOIN Supplier s ON mps.IdSupplier = s.IdSupplier WHERE c.IdCompany = @IdCompany) AS A";
+				string supQuery = "SELECT DISTINCT IdSupplier,Nam FROM( SELECT s.IdSupplier, s.Nam FROM Company c LEFT JOIN MefPlanSupplier mps ON c.IdCompany = mps.IdCompany LEFT JOIN Supplier s ON mps.IdSupplier = s.IdSupplier WHERE c.IdCompany = @IdCompany) AS A WHERE IdSupplier IS NOT NULL";
 				DbCommand query = cnxObject.GetCommand(supQuery);
 				cnxObject.AddIntParameter(query, "@IdCompany", cpyId);
 				dataAdapter = cnxObject.GetSPTableEtDataAdapter(query, ref table);
