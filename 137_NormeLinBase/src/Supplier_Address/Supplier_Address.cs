@@ -422,8 +422,8 @@ namespace NormeLin.Base.Supplier_Address
         {
             get
             {
-                // Only the SUP_NAM key triggers validation. Note that it checks SUAD_NAM.
-                if (columnName == "SUP_NAM")
+                // The SUAD_NAM and SUP_NAM keys trigger validation. Both check SUAD_NAM.
+                if (columnName == "SUAD_NAM" || columnName == "SUP_NAM")
                 {
                     // An empty or missing name is reported before the uniqueness check runs.
                     if (CompareFunctions.NullOrDbNull(SUAD_NAM) || string.IsNullOrEmpty(SUAD_NAM.ToString()))
@@ -479,7 +479,7 @@ namespace NormeLin.Base.Supplier_Address
             base.NotifyPropertyChanged(sProp);
             // ADR_NAM and ADR_COD are derived, so bindings to them are refreshed when the field
             // they depend on changes.
-            if (sProp == "ADR_ID")
+            if (sProp == "ADR_ID" || sProp == "SUAD_NAM")
                 NotifyPropertyChanged("ADR_NAM");
             if (sProp == "ADR_DES")
                 NotifyPropertyChanged("ADR_COD");
