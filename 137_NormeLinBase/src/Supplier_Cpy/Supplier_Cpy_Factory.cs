@@ -27,7 +27,7 @@ namespace NormeLin.Base.Supplier_Cpy
 
 		public static Supplier_Cpy_Table GetBySupId(int SUP_ID)
 		{
-			return new Supplier_Cpy_Table(ConnexionManager.PlmMain.GetSPById("SUPIDGEN", "SUPPLIER_CPY", SUP_ID, ref _DataAdapter));
+			return new Supplier_Cpy_Table(ConnexionManager.PlmMain.GetSPById("SUP_ID", "SUPPLIER_CPY", SUP_ID, ref _DataAdapter));
 		}
 
 		/// <summary>
