@@ -27,8 +27,8 @@ namespace NormeLin.Base.Supplier_Tool
 		}
 
 		/// <summary>
-		/// Builds a command without running it. The FROM clause is only added when addUndefined is
-		/// true.
+		/// Builds a command without running it. The view with undefined entries is only queried
+		/// when addUndefined is true.
 		/// </summary>
 		public static DbCommand GetCommandByTolId(int tolId, bool addUndefined = false)
 		{
@@ -38,6 +38,10 @@ namespace NormeLin.Base.Supplier_Tool
 				// The view name comes from Traduction.TradWord, so the table queried depends on
 				// that translation.
 				text = text + " FROM " + Traduction.TradWord("VUSR_SP_SUPPLIER_TOL_WITHUNDEFINED") + " WHERE TOL_ID=:ptTOL_ID" + Environment.NewLine;
+			}
+			else
+			{
+				text = text + " FROM VSP_SUPPLIER_TOOL WHERE TOL_ID=:ptTOL_ID" + Environment.NewLine;
 			}
 			DbCommand command = ConnexionManager.PlmMain.GetCommand(text);
 			ConnexionManager.PlmMain.AddIntParameter(command, "ptTOL_ID", tolId);
