@@ -55,7 +55,7 @@ namespace NormeLin.Base {
             var command = ConnexionManager.PlmMain.GetCommand(sqlCmd);
             ConnexionManager.PlmMain.AddParameter(command, "@TELEMETRY_TYPE", DbType.Int32,(int)telemetryType);
             ConnexionManager.PlmMain.AddParameter(command, "@TELEMETRY_KEY", DbType.String, telemetryKey);
-            ConnexionManager.PlmMain.AddParameter(command, "@START_DATE", DbType.DateTime, startDate);
+            ConnexionManager.PlmMain.AddParameter(command, "@TELEMETRY_VALUE", DbType.DateTime, startDate);
             try {
                 ConnexionManager.PlmMain.ExecDbCommandNonQuery(command, false);
             } catch(Exception exception) {
