@@ -180,8 +180,8 @@ namespace NormeLin.Base.ToolMill
             this[DB.CPY_ID] = CurrentUser.ID;
             this[DB.CPY_ID] = CurrentCompany.ID;
             ExistInFile = Param.FALSE;
-            // Sets BRADAVAN_UTI to a date while CRE_UTI gets a user id.
-            this[DB.BRADAVAN_UTI] = DateTime.Now;
+            // Sets BRADAVAN_UTI and CRE_UTI to the current user id.
+            this[DB.BRADAVAN_UTI] = CurrentUser.ID;
             this[DB.CRE_UTI] = CurrentUser.ID;
             ExistInDatabase = Param.FALSE;
             this[DB.CRE_DAT] = DateTime.Now;
