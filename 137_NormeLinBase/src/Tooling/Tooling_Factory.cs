@@ -124,7 +124,7 @@ namespace NormeLin.Base.Tooling
                 }
                 else
                 {
-                    sSelectCommandText += "INNER JOIN TOOLING_COMPANY ON TOC_TCR_ID = TOC_ID" + Environment.NewLine;
+                    sSelectCommandText += "INNER JOIN TOOLING_COMPANY ON TOC_TCR_ID = TCR_ID AND TOC_CPY_ID = @cpyid" + Environment.NewLine;
                     sSelectCommandText += "INNER JOIN TOOLING ON TOOLING.TOL_COR = TOLCOR.TCR_ID" + Environment.NewLine;
                     sSelectCommandText += "where TCR_ID = " + iIdCorrespo.ToString() + Environment.NewLine;
                 }
@@ -135,6 +135,8 @@ namespace NormeLin.Base.Tooling
                     sSelectCommandText += "AND TOL_COR IN (SELECT TOC_TCR_ID FROM TOOLING_COMPANY WHERE TOC_CPY_ID = " + CurrentCompany.ID.ToString() + ")";
                 }
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sSelectCommandText);
+                if (CurrentCompany.Multi)
+                    ConnexionManager.PlmMain.AddIntParameter(cmd, "cpyid", CurrentCompany.ID);
                 odaTooling = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sptTooling);
 
                 tblTooling = new Tooling_Table(sptTooling);
@@ -414,7 +416,7 @@ AND T.TOL_MAC = {(int)Usinage.PEINTURE}";
             }
             catch
             {
-                return false;
+                return true;
             }            
         }
 
@@ -695,7 +697,7 @@ WHERE TOL_ID = (@tolid)
 
         /// <summary>
         /// Lists the current company's tooling ids whose machining type is in the fixed set, in
-        /// ascending id order. The reader is handed over unclosed.
+        /// ascending id order. The reader is closed once read.
         /// </summary>
         public static List<int> GetCutToolingForCurrentCompany()
         {
@@ -710,12 +712,13 @@ WHERE TOL_ID = (@tolid)
             sRequete += ",65543,262151,131079";
             sRequete += ")" + Environment.NewLine + "ORDER BY TOL_ID";
 
-            System.Data.Common.DbDataReader drrTooling = ConnexionManager.PlmMain.GetReader(sRequete);
-
             List<int> bradavanTypeUsiCote = new List<int>();
 
-            while (drrTooling.Read())
-                bradavanTypeUsiCote.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drrTooling["TOL_ID"], 0));
+            using (System.Data.Common.DbDataReader drrTooling = ConnexionManager.PlmMain.GetReader(sRequete))
+            {
+                while (drrTooling.Read())
+                    bradavanTypeUsiCote.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drrTooling["TOL_ID"], 0));
+            }
 
             return bradavanTypeUsiCote;
         }
@@ -734,12 +737,13 @@ WHERE TOL_ID = (@tolid)
             sRequete += ",131086,65550";
             sRequete += "))" + Environment.NewLine + "OR (TOL_ID in (1))" + Environment.NewLine + "ORDER BY TOL_ID";
 
-            System.Data.Common.DbDataReader drrTooling = ConnexionManager.PlmMain.GetReader(sRequete);
-
             List<int> bradavanTypeUsiCote = new List<int>();
 
-            while (drrTooling.Read())
-                bradavanTypeUsiCote.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drrTooling["TOL_ID"], 0));
+            using (System.Data.Common.DbDataReader drrTooling = ConnexionManager.PlmMain.GetReader(sRequete))
+            {
+                while (drrTooling.Read())
+                    bradavanTypeUsiCote.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drrTooling["TOL_ID"], 0));
+            }
 
             return bradavanTypeUsiCote;
         }
