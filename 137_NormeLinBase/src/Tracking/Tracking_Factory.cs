@@ -175,18 +175,17 @@ namespace NormeLin.Base.Tracking
             SP_DataTable tb = null;
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
 
-            // Only the conditions whose filter is above zero are added, and each one except width
-            // ends in AND. If width is zero but an earlier filter is set, the text ends in a
-            // dangling AND. If every filter is zero, it ends in an empty WHERE.
+            // Only the conditions whose filter is above zero are added, and each one ends in AND.
+            // The text always closes with 1 = 1, so with every filter zero all rows match.
             string cmdText = string.Format(@"SELECT *
                 FROM Tracking
-                WHERE {0}{1}{2}{3}{4}{5}{6}", (prfId > 0 ? "PRF_ID = @PrfId AND" + System.Environment.NewLine : ""),
+                WHERE {0}{1}{2}{3}{4}{5}{6}1 = 1", (prfId > 0 ? "PRF_ID = @PrfId AND" + System.Environment.NewLine : ""),
                         (matId > 0 ? "MAT_ID = @MatId AND" + System.Environment.NewLine : ""),
                         (trtId > 0 ? "TRT_ID = @TrtId AND" + System.Environment.NewLine : ""),
                         (prdId > 0 ? "PRD_ID = @PrdId AND" + System.Environment.NewLine : ""),
                         (cpyId > 0 ? "CPY_ID = @CpyId AND" + System.Environment.NewLine : ""),
                         (length > 0 ? "TRK_LENGTH = @Length AND" + System.Environment.NewLine : ""),
-                        (width > 0 ? "TRK_WIDTH = @Width" + System.Environment.NewLine : ""));
+                        (width > 0 ? "TRK_WIDTH = @Width AND" + System.Environment.NewLine : ""));
 
             cmd = cnxObject.GetCommand(cmdText);
             // Every parameter is added even when its condition was left out of the text, so the
@@ -225,8 +224,8 @@ namespace NormeLin.Base.Tracking
 	                                [TRK_REFERENCE],[TRK_IN_STOCK],[C_USER],[C_CREATION] ,[U_USER],[U_UPDATE]
                                 FROM Tracking trk"
                                 + Environment.NewLine
-                                + $@"WHERE (trk.TRK_LENGTH >= @Length AND {strDimensionCond})"
-                                + $@"AND trk.LOC_ID_CURRENT = @LocationId"
+                                + $@"WHERE (trk.TRK_LENGTH >= @Length AND {strDimensionCond}"
+                                + $@"trk.LOC_ID_CURRENT = @LocationId)"
                                 + $@"{Environment.NewLine}AND NOT EXISTS sp_Tracking_CheckIfTrackingAlreadyInAMG(TRK_ID)"
                                 + $@"{Environment.NewLine}AND NOT EXISTS (SELECT TOP 1 * FROM NomenclatureTrackingDetail WHERE TRK_ID = trk.TRK_ID) "
                                 + $@"{(trackingListFilter.WithPlateOffcutDetail ? "" : "AND NOT EXISTS (SELECT * FROM PlateOffcutDetail WHERE TRK_ID = trk.TRK_ID)")}";
@@ -491,8 +490,9 @@ namespace NormeLin.Base.Tracking
         public static void DeleteCertificateReference(int crtId, ConnectionFlavorBase cnxObject = null)
         {
             // Goes through the single-id branch, so the procedure ending in _By_Certificate_Id is
-            // used. The returned table is null when the read throws, and the loop then fails.
+            // used. The returned table is null when the read throws, and nothing is then changed.
             Tracking_Table tblTracking = Tracking_Factory.GetByCertificateIds(new HashSet<int> { crtId }, cnxObject);
+            if (tblTracking == null) return;
 
             foreach (Tracking_Row r in tblTracking)
             {
