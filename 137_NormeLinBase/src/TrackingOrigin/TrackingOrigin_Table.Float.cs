@@ -96,15 +96,17 @@ namespace NormeLin.Base.TrackingOrigin
                 cnxObject = ConnexionManager.Default;
 
             // STRING_SPLIT requires a SQL Server database at compatibility level 130 or above.
-            DbCommand cmd = cnxObject.GetCommand("DELETE FROM TRACKING_ORIGIN WHERE TRK_ID_ORIGIN IN (SELECT * FROM STRING_SPLIT(@trk_ids))");
-            if (cnxObject is ConnectionMsSqlBase cnxMsSql)
-                cnxMsSql.AddIntListParameter(cmd, "@trk_ids", trkIds);
-            else
-                throw new ArgumentOutOfRangeException("long list not supported by sql provider");
+            using (DbCommand cmd = cnxObject.GetCommand("DELETE FROM TRACKING_ORIGIN WHERE TRK_ID_ORIGIN IN (SELECT * FROM STRING_SPLIT(@trk_ids))"))
+            {
+                if (cnxObject is ConnectionMsSqlBase cnxMsSql)
+                    cnxMsSql.AddIntListParameter(cmd, "@trk_ids", trkIds);
+                else
+                    throw new ArgumentOutOfRangeException("long list not supported by sql provider");
 
-            int nRes = cmd.ExecuteNonQuery();
+                int nRes = cmd.ExecuteNonQuery();
 
-            return nRes;
+                return nRes;
+            }
         }
     }
 
