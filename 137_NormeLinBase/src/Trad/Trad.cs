@@ -238,7 +238,7 @@ namespace NormeLin.Base.Trad
             }
             // The key must match TRAD_CLE exactly. The caller owns the returned reader and must
             // close it.
-            requete += "WHERE  (TRAD_CLE = @pLIB) AND (@pLANG = :Langue)" + Environment.NewLine;
+            requete += "WHERE  (TRAD.TRAD_CLE = @pLIB) AND (TRAD.TRAD_LANG = @pLANG)" + Environment.NewLine;
             requete += "ORDER BY TRAD_CLE";
             var cmd = cnxObject.GetCommand(requete);
             cnxObject.AddParameter(cmd, "@pLIB", System.Data.DbType.String, lib);
@@ -293,18 +293,18 @@ namespace NormeLin.Base.Trad
         }
 
         /// <summary>
-        /// The keys are bound as a single list parameter for the IN clause. The return value comes
-        /// from ExecuteScalar, not from a count of updated rows, and any exception gives 0.
+        /// The keys are bound as a single list parameter for the IN clause. The return value is
+        /// the count of updated rows, and any exception gives 0.
         /// </summary>
         public static int SetTradMobile(string[] feedbackMobileTrads)
         {
-            string s_SQL = "UPDATE SP_TRAD SET TRAD_MOBILE = 1 WHERE TRAD_CLE IN @FeedbackMobileTrads";
+            string s_SQL = "UPDATE SP_TRAD SET TRAD_MOBILE = 1 WHERE TRAD_CLE IN (SELECT * FROM @FeedbackMobileTrads)";
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(s_SQL);
             ConnexionManager.PlmMain.AddStringListParameter(cmd, "@FeedbackMobileTrads", feedbackMobileTrads);
 
             try
             {
-                return cmd.ExecuteScalar().ToInt32();
+                return cmd.ExecuteNonQuery();
             }
             catch
             {
