@@ -79,6 +79,9 @@ namespace NormeLin.Base.TradUser
             catch (Exception) {
                 return 0;
             }
+            finally {
+                objCommand.Dispose();
+            }
         }
         /// <summary>
         /// Call GetAll first: the adapter it fills is the one used here to write the rows back.
