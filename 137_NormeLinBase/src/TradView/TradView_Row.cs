@@ -162,6 +162,7 @@ public class TradView_Row : IReadOnlyPropertyObject, INotifyPropertyChanged, IDi
                 tradRow.TRAD_CLE_FE = Cle_FE;
 
             _KEY_FE = Cle_FE;
+            OnPropertyChanged(nameof(KEY_FE));
 
             #endregion
         }
@@ -228,6 +229,7 @@ public class TradView_Row : IReadOnlyPropertyObject, INotifyPropertyChanged, IDi
                     tradRow.TRAD_MOBILE = Mobile ? 1 : 0;
 
                 _MOBILE = Mobile;
+                OnPropertyChanged(nameof(MOBILE));
             }
 
             #endregion
