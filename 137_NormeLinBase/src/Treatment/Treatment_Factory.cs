@@ -147,8 +147,9 @@ namespace NormeLin.Base.Treatment
                 Treatment_Factory.adptr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 res = new Treatment_Table(tbl);
             }
-            catch
+            catch (Exception ex)
             {
+                Log.WriteLog(ex, "erreur sur le GetByIds", "", false);
                 res = null;
             }
             return res;
@@ -202,8 +203,9 @@ namespace NormeLin.Base.Treatment
                 Treatment_Factory.adptr = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 res = new Treatment_Table(tbl);
             }
-            catch
+            catch (Exception ex)
             {
+                Log.WriteLog(ex, "erreur sur le GetByNam", "", false);
                 res = null;
             }
             return res;
@@ -266,7 +268,9 @@ namespace NormeLin.Base.Treatment
 
             try
             {
-                return ConnexionManager.Default.GetCommand(query);
+                DbCommand cmd = ConnexionManager.Default.GetCommand(query);
+                ConnexionManager.PlmMain.AddIntListParameter(cmd, "@idList", idList.ToList());
+                return cmd;
             }
             catch (Exception ex)
             {
