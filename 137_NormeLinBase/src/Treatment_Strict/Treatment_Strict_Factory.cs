@@ -36,7 +36,7 @@ namespace NormeLin.Base.Treatment_Strict
 
                 retour = new Treatment_Strict_Table(dtRetour);
             }
-            catch { retour = null; }
+            catch { throw; }
 
 
             return retour;
