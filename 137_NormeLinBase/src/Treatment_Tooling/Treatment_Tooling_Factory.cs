@@ -57,7 +57,7 @@ namespace NormeLin.Base.Treatment_Tooling
                 adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dtTb);
                 tblTrtTooling = new Treatment_Tooling_Table(dtTb);
             }
-            catch { tblTrtTooling = null; }
+            catch (Exception ex) { Log.WriteLog(ex); tblTrtTooling = null; }
             return tblTrtTooling;
         }
 
