@@ -46,7 +46,7 @@ namespace NormeLin.Base.Ugr_Function
       // At least one identifier is required. A login made only of whitespace counts as missing.
       if (string.IsNullOrWhiteSpace(userLogin) && userId <= 0)
         throw new ArgumentException("Au moins userId ou userLogin doivent être renseignés.", nameof (rightsArgs));
-      if (!string.IsNullOrEmpty(userLogin))
+      if (!string.IsNullOrEmpty(userLogin) && userId <= 0)
         str1 = "and u.USER_ACTIVE = 1 and u.USER_LOGIN = @userLogin";
       SP_DataTable dt = null;
       // The placeholders map as follows: {0} is the login filter, {1} through {4} are optional
@@ -62,7 +62,7 @@ namespace NormeLin.Base.Ugr_Function
                      "{3}" + Environment.NewLine + 
                      "{4}" + Environment.NewLine + 
                      "WHERE uf.UFC_DEL_DATE IS NULL " + Environment.NewLine + 
-                     "AND u.EMPLOYEE_ID = @userId " + Environment.NewLine + 
+                     (userId > 0 ? "AND u.EMPLOYEE_ID = @userId " : "") + Environment.NewLine + 
                      "{0} {5} {7}",
                      str1,
                      "INNER JOIN EMP_EMPLOYEES u ON u.EMPLOYEE_ID = uf.UFC_USER_ID AND u.EMPLOYEE_ID > 0 ".If(rightsArgs.ExpandMode.HasFlag(RightsExpandMode.Employees)),
@@ -111,8 +111,8 @@ namespace NormeLin.Base.Ugr_Function
       int companyId = rightsArgs.CompanyId;
       if (string.IsNullOrWhiteSpace(employeeBadge) && employeeId <= 0)
         throw new ArgumentException("Au moins userId ou userLogin doivent être renseignés.", nameof (rightsArgs));
-      if (!string.IsNullOrEmpty(employeeBadge))
-        str1 = "and u.USER_ACTIVE = 1 and u.USER_LOGIN = @userLogin";
+      if (!string.IsNullOrEmpty(employeeBadge) && employeeId <= 0)
+        str1 = "and u.USER_ACTIVE = 1 and u.EMPLOYEE_BADGE = @userLogin";
       SP_DataTable dt = null;
       string str2 = string.Format("SELECT uf.*, f.FCT_NAME, f.FCT_FCM_ID, f.FCT_TYPE, fm.FCM_CODE, u.EMPLOYEE_BADGE USER_LOGIN, uf.UFC_COMPANY_ID, uf.UFC_USER_ID " + Environment.NewLine + 
                      "FROM UGR_FUNCTION uf  " + Environment.NewLine + 
@@ -123,7 +123,7 @@ namespace NormeLin.Base.Ugr_Function
                      "{3}" + Environment.NewLine + 
                      "{4}" + Environment.NewLine + 
                      "WHERE uf.UFC_DEL_DATE IS NULL " + Environment.NewLine + 
-                     "AND u.EMPLOYEE_ID = @userId " + Environment.NewLine + 
+                     (employeeId > 0 ? "AND u.EMPLOYEE_ID = @userId " : "") + Environment.NewLine + 
                      "{0} {5} {7}",
                      str1,
                      "INNER JOIN EMP_EMPLOYEES u ON u.EMPLOYEE_ID = uf.UFC_USER_ID AND u.EMPLOYEE_ID > 0 ".If(rightsArgs.ExpandMode.HasFlag(RightsExpandMode.Employees)),
