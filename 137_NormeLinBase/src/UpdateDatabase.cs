@@ -188,9 +188,9 @@ namespace NormeLin.Base
                                     var keyStr = StringToRowFilter(tradValue);
                                     var feKeyStr = StringToRowFilter(feKey);
                                     var translationStr = StringToRowFilter(translation);
-                                    if (dataTable.SelectDataRows("NOM = '" + langValue.ToString() + "' AND OPERATOR = '" + StringFunctions.StringToRowFilter(tradValue) + "'").Length > 0
+                                    if (dataTable.SelectDataRows("LANGUE = '" + langValue.ToString() + "' AND OPERATOR = '" + StringFunctions.StringToRowFilter(tradValue) + "'").Length > 0
                                         || existingKeys.Contains(tradValue))
-                                        appendQuery(string.Format("UPDATE X_TRAD_SN SET PHRASE = {0}, EOPERATOR = {2}, MOBILE = {3}, TRADUIT = {1} WHERE NOM = '{4}' AND OPERATOR = {5}", translationStr, translated, feKeyStr, mobile, langValue, keyStr));
+                                        appendQuery(string.Format("UPDATE X_TRAD_SN SET PHRASE = {0}, EOPERATOR = {2}, MOBILE = {3}, TRADUIT = {1} WHERE LANGUE = '{4}' AND OPERATOR = {5}", translationStr, translated, feKeyStr, mobile, langValue, keyStr));
                                     else
                                     {
                                         // Each new ID is MAX(ID)+1 computed when the statement
@@ -204,7 +204,7 @@ namespace NormeLin.Base
                                                 // After an insert, rows in every other language with
                                                 // the same NOM are updated with the key text and
                                                 // marked untranslated.
-                                                appendQuery(string.Format("UPDATE X_TRAD_SN SET LANGUAGE_TRAD = {0}, PHRASE = {2}, EOPERATOR = {3}, MOBILE = {4}, TRADUIT = NULL WHERE NOM = {1}", langItem.Value, keyStr, keyStr, feKeyStr, mobile));
+                                                appendQuery(string.Format("UPDATE X_TRAD_SN SET LANGUAGE_TRAD = {0}, PHRASE = {2}, EOPERATOR = {3}, MOBILE = {4}, TRADUIT = NULL WHERE NOM = {1} AND LANGUE = {0}", langItem.Value, keyStr, keyStr, feKeyStr, mobile));
                                             }
                                         }
                                     }
