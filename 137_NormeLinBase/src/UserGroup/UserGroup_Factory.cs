@@ -110,11 +110,10 @@ namespace NormeLin.Base.UserGroup
             // The inner join on MASTER_FILE drops any group whose MFC_ID has no project. That
             // includes the default value -1, unless a row with that id exists.
             sbCommandText.AppendLine(@"from USERS inner join USR_GRP on USERS.USR_ID = USR_GRP.USR_ID inner join USERGROUP on USERGROUP.UGR_ID = USR_GRP.UGR_ID inner join CPY_CONTACTS on CPY_CONTACTS.USR_ID = USERS.USR_ID inner join MASTER_FILE on USERGROUP.MFC_ID = MASTER_FILE.MFC_ID");
-            // The excludes parameter is added to the command, but the SQL text never refers to it.
-            // The list therefore filters nothing.
+            // The excludes parameter lists the group ids that are left out of the result.
             sbCommandText.AppendLine(@"where (CPY_CONTACTS.CPY_ID = -1 or CPY_CONTACTS.CPY_ID = ");
             sbCommandText.AppendLine(iCompany.ToString());
-            sbCommandText.AppendLine(@") order by USERGROUP.UGR_NAM");
+            sbCommandText.AppendLine(@") and USERGROUP.UGR_ID not in (select * from @excludes) order by USERGROUP.UGR_NAM");
             // This overload always uses the PlmMain connection and returns an unexecuted command
             // that the caller runs and owns.
             command = ConnexionManager.PlmMain.GetCommand(sbCommandText.ToString());
