@@ -79,9 +79,9 @@ namespace NormeLin.Base.UserGroup
 
         public override void SetDefaultValue() 
         {
-            // The default writes the number 0 into the name column and -1 into the project, which
+            // The default writes the number 0 into the admin flag column and -1 into the project, which
             // means no project is linked.
-            this["UGR_NAM"] = 0;
+            this["UGR_ADM"] = 0;
             MFC_ID = -1;
         }
     }
