@@ -108,7 +108,7 @@ namespace NormeLin.Base.Users.Credential
                 else
                     ldapPath = $@"LDAP://<SID={sid.Value}>";
 
-                var directoryEntry = new DirectoryEntry(ldapPath);
+                using (var directoryEntry = new DirectoryEntry(ldapPath))
 
                 if (directoryEntry != null)
                 {
