@@ -99,7 +99,7 @@ namespace NormeLin.Base.Users
             cmdText += "       TBSTBUSER.thumb_image_path,                       " + Environment.NewLine;
             cmdText += "       TBSTBUSER.thumb_image_datas,                      " + Environment.NewLine;
             cmdText += "       TBSTBUSER.is_visible                              " + Environment.NewLine;
-            cmdText += " FROM TBSTBUSER";
+            cmdText += " FROM TBSTBUSER where is_visible = 1";
 
             cmdselect = cnxObject.GetCommand( cmdText );
             fp = cnxObject.GetSPTableEtDataAdapter( cmdselect, ref tblUsers );
@@ -280,6 +280,7 @@ namespace NormeLin.Base.Users
                     cmdSelectById = cnxObject.GetCommand( selectBase + " where usr_sid =@usrSID" );
                     cnxObject.AddParameter( cmdSelectById, "@userDomain", DbType.String, wantedInfo.UserDomain.Name );
                     cnxObject.AddParameter( cmdSelectById, "@guid", DbType.String, wantedInfo.UserDomainGuid.ToString() );
+                    cnxObject.AddParameter( cmdSelectById, "@usrSID", DbType.String, wantedInfo.UserDomain.Name + @"\" + wantedInfo.UserDomainGuid.ToString() );
                 }
                 else
                 {
