@@ -606,7 +606,7 @@ namespace NormeLin.Base.View_StockLevel
                 // The offcut id is bound only on the offcut branch, the same as at 258.
                 cnxObject.AddIntParameter(requeteSql, ed.azm(282849), stockLevelFilter.PlateOffcutId);
             }
-            else
+            else if (stockLevelFilter.Tolerance.ToDouble(0) == 0)
             {
                 // For a null or zero tolerance, the exact length and width are bound as given.
                 if (stockLevelFilter.Length > 0)
