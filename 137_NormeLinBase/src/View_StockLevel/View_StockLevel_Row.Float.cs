@@ -146,15 +146,15 @@ namespace NormeLin.Base.View_StockLevel
         {
             get
             {
-                // The casts are unboxing conversions, so STOCK_QTY and BOOKED_QTY must hold boxed
-                // doubles; a DBNull or other numeric type in either cell throws
-                // InvalidCastException.
+                // The casts are unboxing conversions, so STOCK_QTY and a non-null BOOKED_QTY must
+                // hold boxed doubles; a DBNull STOCK_QTY or other numeric type in either cell throws
+                // InvalidCastException. A null or absent BOOKED_QTY counts as zero booked.
                 if (!this.ContainProperty("AVAILABLE_QTY"))
                     return DBNull.Value;
                 else if (!this.ContainProperty("STOCK_QTY"))
                     return DBNull.Value;
                 else
-                    return (double)(this.STOCK_QTY) - (double)(this.BOOKED_QTY);
+                    return (double)(this.STOCK_QTY) - (this.BOOKED_QTY is DBNull ? 0d : (double)(this.BOOKED_QTY));
             }
         }
 
