@@ -60,7 +60,7 @@ namespace GarteVia.Cn.API
             {
                 Log.WriteLog(LogEventType.Information, $"{nameof(ServiceDiscovery)} - Unadvertise service...");
                 serviceDiscovery.Unadvertise();
-                Dispose();
+                serviceDiscovery.Dispose();
             }
 
             Log.WriteLog(LogEventType.Information, $"{nameof(CncService)} - Shut down process completed.");
