@@ -84,6 +84,8 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
                 {
                     BrararoFile file = new BrararoFile(filePath[i]);
                     file.Lire();
+                    try
+                    {
                     List<CCam> prof = file.ConvertToCam(options);
                     // Descending order on the PIERGAUCHEBOUT head value, compared as text, so "9"
                     // sorts before "10".
@@ -103,7 +105,11 @@ namespace Jalvavel.Interfaces.Plm.Brararo.Imp1
                         temp.Ecrire_Entite_In_File(camFileName, true);
                         idx++;
                     }
-                    file.CloseFile();
+                    }
+                    finally
+                    {
+                        file.CloseFile();
+                    }
                     // The source is deleted only after its parts are written and the file is
                     // closed, so a failed conversion leaves it on disk.
                     if (options.DeleteImportedFiles) File.Delete(filePath[i]);
