@@ -59,8 +59,8 @@ namespace ElnoRa.Data.Alridex.Analysis
                     // A stored number that is not defined in the enum still casts without error
                     // and is returned as it stands.
                     value = (BundleTrackingFilter)Convert.ToInt32(value1);
-                    // A saved Contract choice is replaced by Tooling when Param.Contract is false.
-                    if (!Param.Contract && value == BundleTrackingFilter.Contract)
+                    // A saved Contract choice is replaced by Tooling when Param.Contract is true.
+                    if (Param.Contract && value == BundleTrackingFilter.Contract)
                     {
                         value = BundleTrackingFilter.Tooling;
                     }
