@@ -101,9 +101,9 @@ namespace ElnoRa.Data.Alridex.Analysis
                 try
                 {
                     value = (ProjectAnalysisFilter)Convert.ToInt32(value1);
-                    // A saved None is dropped when Param.Contract is false; a parse failure or an
+                    // A saved None is dropped when Param.Contract is true; a parse failure or an
                     // Int32 overflow also gives null.
-                    if (!Param.Contract && value == ProjectAnalysisFilter.None)
+                    if (Param.Contract && value == ProjectAnalysisFilter.None)
                     {
                         value = null;
                     }
