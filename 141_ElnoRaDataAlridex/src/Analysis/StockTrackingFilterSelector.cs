@@ -53,8 +53,8 @@ namespace ElnoRa.Data.Alridex.Analysis
                 {
                     // A number outside the enum casts without error and is returned as it stands.
                     value = (StockTrackingFilter)Convert.ToInt32(value1);
-                    // A saved Contract choice becomes None when Param.Contract is false.
-                    if (!Param.Contract && value == StockTrackingFilter.Contract)
+                    // A saved Contract choice becomes None when Param.Contract is true.
+                    if (Param.Contract && value == StockTrackingFilter.Contract)
                     {
                         value = StockTrackingFilter.None;
                     }
