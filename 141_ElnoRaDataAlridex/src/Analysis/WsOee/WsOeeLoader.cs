@@ -70,12 +70,22 @@ namespace ElnoRa.Data.Alridex.Analysis.WsOee
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@WS_ID",wsId);
 
             r = cmd.ExecuteReader();
-            // Only the first row is read, and the columns are taken positionally; the group order
-            // of the two names is not fixed by the query, and if no row matches both values stay
-            // zero.
-            if (r.Read())
+            // Each row is matched by its name, so the group order does not matter; if no row
+            // matches both values stay zero.
+            try
             {
-                ret = Tuple.Create(r[0].ToDouble(), r[1].ToDouble());
+                while (r.Read())
+                {
+                    if (r[0].ToString() == "WS_PROG")
+                        ret = Tuple.Create(r[1].ToDouble(), ret.Item2);
+                    else if (r[0].ToString() == "WS_UNPROD")
+                        ret = Tuple.Create(ret.Item1, r[1].ToDouble());
+                }
+            }
+            finally
+            {
+                r.Dispose();
+                cmd.Dispose();
             }
             return ret;
         }
