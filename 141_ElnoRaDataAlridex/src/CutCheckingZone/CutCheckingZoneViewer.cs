@@ -182,9 +182,9 @@ namespace ElnoRa.Data.Alridex.CutCheckingZone
             e.Graphics.InterpolationMode = InterpolationMode.Bicubic;
 
             // The width and height shrink by one so DrawRectangle's right and bottom edges stay
-            // inside the area. This is based on the clip rectangle, not the client area, so a
-            // partial invalidation draws the strip at the scale of the clip region.
-            Rectangle rectangle = new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+            // inside the area. This is based on the client area, so a partial invalidation
+            // draws the strip at the same scale as a full repaint.
+            Rectangle rectangle = new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width - 1, ClientRectangle.Height - 1);
 
             if (DrawBackground)
             {
@@ -194,7 +194,7 @@ namespace ElnoRa.Data.Alridex.CutCheckingZone
             Rectangle finalRect;
             if (DrawBorder)
             {
-                Pen border = new Pen(Color.LightGray);
+                Pen border = Pens.LightGray;
                 e.Graphics.DrawRectangle(border, rectangle);
                 // The border takes one pixel on each side, so zones are drawn inside it. Example:
                 // a 100x20 rectangle gives a 98x18 inner area starting at X+1.
