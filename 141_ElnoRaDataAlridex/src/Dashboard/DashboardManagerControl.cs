@@ -52,11 +52,14 @@ namespace ElnoRa.Data.Alridex.Dashboard
 
         public void LoadDashBoards(int cpyId, bool forceDefault = false)
         {
-            // Guards against re-entry, e.g. from a handler raised during loading. If loading
-            // throws, the flag stays true and every later call throws here.
+            // Guards against re-entry, e.g. from a handler raised during loading. The flag is
+            // cleared in the finally block, also when loading throws.
             if (_isloading == true) throw new InvalidOperationException(_isloading.ToString() + " ==> Loading is in progress");
             _cpyId = cpyId;
             _isloading = true;
+            bool updating = false;
+            try
+            {
             Dashboard_Factory.CreateDefaultDashboard(forceDefault);
             // Handlers are detached before the tabs are cleared so that clearing raises no
             // selection events; they are reattached below, just before the new tabs are added.
@@ -73,6 +76,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
             _stripTab.SelectedTabChanged += this._stripTab_SelectedTabChanged;
             // Tab insertions and the initial selection are batched until EndUpdate.
             _stripTab.BeginUpdate();
+            updating = true;
             var drTab = this.Data.DashboardTable.SelectDataRows(string.Empty, "DSH_ID ASC");
             // Rows come id ascending (plm_dashboard holds no ordinal) but are walked backwards while
             // each tab is inserted at index 0, so the tabs end up in id order. Example: ids 1,2,3
@@ -95,9 +99,9 @@ namespace ElnoRa.Data.Alridex.Dashboard
                 //sets the compléted event handler
                 foreach (DashboardControl dashboardCtrl in _dashboardControls)
                 {
-                    // AddTabCadDashboard already subscribed this handler, so each dashboard is
-                    // subscribed twice and a finished dashboard runs the handler twice; the second
-                    // call finds its id gone and leaves the list unchanged.
+                    // AddTabCadDashboard already subscribed this handler; it is removed first so
+                    // each dashboard is subscribed once.
+                    dashboardCtrl.Completed -= _CadDashboardControl_Completed;
                     dashboardCtrl.Completed += _CadDashboardControl_Completed;
                     dashboardCtrl.LoadDashboard(_cpyId);//loads the data engine for dashboard
                 }
@@ -105,9 +109,13 @@ namespace ElnoRa.Data.Alridex.Dashboard
 
             if (_stripTab.Tabs.Count > 0)
                 _stripTab.SelectedTab = _stripTab.Tabs[0];
-            _stripTab.EndUpdate();
-
-            _isloading = false;
+            }
+            finally
+            {
+                if (updating)
+                    _stripTab.EndUpdate();
+                _isloading = false;
+            }
         }
         /// <summary>
         /// Changes the gadget settings
