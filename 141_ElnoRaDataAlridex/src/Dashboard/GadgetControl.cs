@@ -98,12 +98,13 @@ namespace ElnoRa.Data.Alridex.Dashboard
                     {
                         if (DashboardManagerControl != null)
                             this.DashboardManagerControl.CurrentGadgetSetting = this;
-                        gadgetSettingControl1.Focus();
                     }
                     this.SuspendLayout();
                     pnlGadget.Visible = !m_SettingIsOpen;
                     gadgetSettingControl1.Visible = m_SettingIsOpen;
                     this.ResumeLayout();
+                    if (m_SettingIsOpen)
+                        gadgetSettingControl1.Focus();
                 }
             }
         }
@@ -199,6 +200,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
 
             SP_Traduction.TradControlRecursive(chartControl1);
             this.m_DashboardManagerControl = dashboardManagerControl;
+            m_LoadingFirstTime = true;
             this.m_Data = m_DashboardManagerControl.Data;
             this.btStatus.Tooltip = Traduction.TradWord(this.btStatus.Tooltip);
             m_Dga = dashboardGadgetRow;
@@ -239,6 +241,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
                 }
                 // Disables the status button and starts the wait animation; DisplayResult turns
                 // them back on when loading ends.
+                m_GadgetLoaderArgs = null;
                 ChartLoading(false);
                 if (m_Gad.GadgetType != GadgetType.Histogram)
                 {
@@ -343,13 +346,19 @@ namespace ElnoRa.Data.Alridex.Dashboard
                 {
                     RunGadgetLoader();
                 }
+                else
+                    ChartLoading(true);
             }
             catch (Exception e)
             {
-                // Other exceptions are swallowed and no load is started; m_OutputMessage only
+                // Other exceptions are shown and no load is started; m_OutputMessage only
                 // marks invalid parameters, which makes DisplayFilterText hide the filter labels.
                 if (e is GadgetInvalidParametersException)
                     m_OutputMessage = "No recording can be launched.";
+                else
+                    MessageBox.Show(e);
+                m_GadgetLoaderArgs = null;
+                ChartLoading(true);
             }
         }
         private ValvoNia.Base.Enums.GadgetComparison HistogramComparison
@@ -426,8 +435,8 @@ namespace ElnoRa.Data.Alridex.Dashboard
                         m_DoingComparison = false;
                     }
 
-                    // A cancelled refresh returns before the loader starts, leaving the arguments
-                    // built so far for the next load.
+                    // A cancelled refresh returns before the loader starts; the next load
+                    // rebuilds the arguments.
                     if (tokenCancel.Token.IsCancellationRequested)
                     {
                         return;
@@ -437,6 +446,8 @@ namespace ElnoRa.Data.Alridex.Dashboard
                 {
                     RunGadgetLoader();
                 }
+                else
+                    ChartLoading(true);
 
             }
             catch (Exception exception)
@@ -444,6 +455,10 @@ namespace ElnoRa.Data.Alridex.Dashboard
                 chartControl1.ClearAllCharts();
                 if (exception is GadgetInvalidParametersException)
                     m_OutputMessage = "No recording can be launched.";
+                else
+                    MessageBox.Show(exception);
+                m_GadgetLoaderArgs = null;
+                ChartLoading(true);
             }
         }
         #endregion
@@ -452,6 +467,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
         {
             if (tokenCancel == null)
                 tokenCancel = new CancellationTokenSource();
+            var loaderArgs = m_GadgetLoaderArgs;
 
             settings_IsCanceledEvent = new ManualResetEvent(false);
             // The loader runs on its own task; the outer task waits on settings_IsCanceledEvent,
@@ -465,7 +481,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
                 m_GadgetLoader.ProgressChanged += m_GadgetLoader_ProgressChanged;
                 m_GadgetLoader.Log += m_GadgetLoader_Log;
                 m_GadgetLoader.Completed += M_GadgetLoader_Completed;
-                return m_GadgetLoader.Run(m_GadgetLoaderArgs);
+                return m_GadgetLoader.Run(loaderArgs);
             }));
             // Passing tokenCancel.Token here means a cancel before this task starts marks it
             // canceled without starting the loader task; a cancel while it waits is raised by
@@ -815,6 +831,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
             {
                 HideFilterLabels();
             }
+            m_LoadingFirstTime = false;
             if (m_Settings.Filters.ContainsKey(StartDateFilterKey) && m_Settings.Filters.ContainsKey(EndDateFilterKey))
             {
                 if (m_Plist1 != null && m_Plist2 != null)
@@ -825,9 +842,9 @@ namespace ElnoRa.Data.Alridex.Dashboard
                 else if (m_Gad.GadgetType == GadgetType.Histogram)
                 {
                     string temp = string.Format("{0} : {1}", m_ComparisonList.GetByValue((int)HistogramComparison).TradText, m_Settings.Filters.StartEndDateFilter.GetComparisonPeriodText());
-                    // This adds a leading ", " when text is still empty.
-                    text = text + ", " + temp;
-                    tempText = tempText + ", " + temp;
+                    // A separator is added only after existing text.
+                    text = text != string.Empty ? text + ", " + temp : temp;
+                    tempText = tempText != string.Empty ? tempText + ", " + temp : temp;
                 }
             }
 
@@ -869,7 +886,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
         /// </summary>
         private void btStatus_Click(object sender, System.EventArgs e)
         {
-            if (m_Settings.Filters.HasComparisonFilters())
+            if (btStatus.Enabled && m_Settings.Filters.HasComparisonFilters())
             {
                 m_Settings.Filters.CalcNextDates();
                 m_Reset = true;
@@ -882,7 +899,7 @@ namespace ElnoRa.Data.Alridex.Dashboard
         /// </summary>
         private void btStatus_Click_1(object sender, System.EventArgs e)
         {
-            if (m_Settings.Filters.HasComparisonFilters())
+            if (btStatus.Enabled && m_Settings.Filters.HasComparisonFilters())
             {
                 m_Settings.Filters.CalcPreviousDates();
                 m_Reset = true;
