@@ -30,7 +30,7 @@ namespace ElnoRa.Data.Alridex.Tests
                 Assert.Equal("Production", group.Text);
                 Assert.Equal(new[] { "Weight", "Time" }, group.Nodes.Cast<Node>().Select(n => n.Text));
                 Assert.Equal("thumbup.png", group.Nodes[0].Cells[1].Images.ImageKey);
-                Assert.Equal("{0}" + 0.5.ToString("P0"), group.Nodes[0].Cells[1].Text);
+                Assert.Equal(0.5.ToString("P0"), group.Nodes[0].Cells[1].Text);
                 Assert.Equal("thumbdown.png", group.Nodes[1].Cells[1].Images.ImageKey);
 
                 // A blank group counts as none: the indicator hangs from the legend, and no change is a warning.

@@ -263,9 +263,9 @@ namespace ElnoRa.Data.Alridex.Dashboard
             double? percent = null;
             
             percent = indicator.GetPercent();        
-            // The cell text is the literal "{0}" followed by the indicator's percent string, and
-            // the cell is rendered with text markup enabled.
-            cell.Text = "{0}" + indicator.GetPercentString();                 
+            // The cell text is the indicator's percent string, and the cell is rendered with text
+            // markup enabled.
+            cell.Text = indicator.GetPercentString();                 
             cell.StyleNormal = this.valueStyle;                   
             
             cell.TextMarkupEnabled = true;
@@ -324,6 +324,10 @@ namespace ElnoRa.Data.Alridex.Dashboard
             if ((disposing == true)) {
                 if ((this.components != null)) {
                     this.components.Dispose();
+                }
+                if ((this.superTooltip != null)) {
+                    this.superTooltip.Dispose();
+                    this.superTooltip = null;
                 }
             }
             base.Dispose(disposing);
