@@ -481,6 +481,8 @@ namespace ElnoRa.Data.Alridex.Drafter
             // example, a thickness of 10 gives 15.
             float grad = (float)(1.5 * FaceThickness);
 
+            if (chamfers == null || chamfers.Count == 0) { return; }
+
             Path2D curve = null;
 
             // Types without a case here leave curve null and draw nothing.
@@ -550,7 +552,11 @@ namespace ElnoRa.Data.Alridex.Drafter
                 // FillPath closes the figure from the last point back to (grad, 0), so the
                 // builders do not add that closing segment.
                 G.FillPath(Brushes.DarkGray, gp);
-                G.DrawPath(new Pen(Color.Black, 2), gp);
+                using (Pen pen = new Pen(Color.Black, 2))
+                {
+                    G.DrawPath(pen, gp);
+                }
+                gp.Dispose();
                 panel.ResumeLayout();
             }
         }
@@ -751,7 +757,7 @@ namespace ElnoRa.Data.Alridex.Drafter
                 listPhwPoint2D.Add(new Point2D(0, chamfers.First().HeelPosition));
                 listPhwPoint2D.Add(new Point2D(0, chamfers.First().HeelPosition + chamfers.First().HeelHeight));
                 // The top slope reads its angle from tbAngle, not from the model.
-                var tanAngle1 = Math.Tan(Utility.DegreesToRadians(tbAngle.Value.Value)) * Math.Abs(FaceThickness - chamfers.First().HeelPosition - chamfers.First().HeelHeight);
+                var tanAngle1 = Math.Tan(Utility.DegreesToRadians(tbAngle.Value ?? 0)) * Math.Abs(FaceThickness - chamfers.First().HeelPosition - chamfers.First().HeelHeight);
                 listPhwPoint2D.Add(new Point2D((float)tanAngle1, (float)FaceThickness));
             }
             listPhwPoint2D.Add(new Point2D((float)grad, (float)FaceThickness));
