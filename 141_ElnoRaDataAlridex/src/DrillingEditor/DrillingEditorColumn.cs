@@ -80,9 +80,9 @@ namespace ElnoRa.Data.Alridex.DrillingEditor
             }
             set
             {
-                // Accepts DrillingEditorCell or any base type of it, because the check runs
-                // IsAssignableFrom from the template's type; null is let through to the base.
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(DrillingEditorCell)))
+                // Accepts DrillingEditorCell or any type derived from it, because the check runs
+                // IsAssignableFrom from DrillingEditorCell; null is let through to the base.
+                if (value != null && !typeof(DrillingEditorCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("DrillingEditorColumn only accepts DrillingEditorCell");
                 }
