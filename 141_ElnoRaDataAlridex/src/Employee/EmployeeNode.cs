@@ -66,8 +66,7 @@ namespace ElnoRa.Data.Alridex.Employee
         }
 
         /// <summary>
-        /// Only EXPIRING and EXPIRED change the cell; any other level leaves the previous image and
-        /// tooltip in place.
+        /// Only EXPIRING and EXPIRED show an image and tooltip; any other level clears them.
         /// </summary>
         private void setExpiry(ExpiryLevel a)
         {
@@ -80,6 +79,10 @@ namespace ElnoRa.Data.Alridex.Employee
                 case ExpiryLevel.Expired:
                     cellExpiriy.Images.Image = Resources.Error16x16.ToBitmap();
                     cellExpiriy.Tooltip = Traduction.TradWord("Visa(s) expiré(s)");
+                    break;
+                default:
+                    cellExpiriy.Images.Image = null;
+                    cellExpiriy.Tooltip = "";
                     break;
             }
         }
