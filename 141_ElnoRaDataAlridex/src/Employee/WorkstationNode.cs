@@ -65,7 +65,7 @@ namespace ElnoRa.Data.Alridex.Employee
 
             if (dataChanged == null || dataChanged.Source == SourceChanged.LinkRow)
             {
-                if (this.LinkRow != null)
+                if (this.LinkRow != null && cellCost != null)
                 {
                     // Only the inter-service approval and operator flags are shown here, not the
                     // regular flag.
