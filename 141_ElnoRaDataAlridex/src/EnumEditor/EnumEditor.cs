@@ -260,7 +260,7 @@ namespace ElnoRa.Data.Alridex.EnumEditor
                 {
                     this.selectedItems = value;
                     this.RefreshText();
-                    this.OnPropertyChanged("SelectedITeators");
+                    this.OnPropertyChanged("SelectedItems");
                 }
             }
         }
@@ -356,6 +356,12 @@ namespace ElnoRa.Data.Alridex.EnumEditor
         /// <param name="e">Arguments de l'évènement</param>
         private void OnClearDatasource(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            if (this.readOnly)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             // Going through the property clears the text and raises PropertyChanged only if a
             // selection existed. SelectionChanged below is raised on every clear, even when
             // nothing was selected.
@@ -407,7 +413,7 @@ namespace ElnoRa.Data.Alridex.EnumEditor
 
             // Any result other than OK, including the None set in PopupLoad, keeps the previous
             // selection untouched.
-            if (this.panelEditor.DialogResult == System.Windows.Forms.DialogResult.OK)
+            if (!this.readOnly && this.panelEditor.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 if (this.panelEditor.SelectedItems != null)
                 {
