@@ -230,8 +230,10 @@ namespace ElnoRa.Data.Alridex.EnumEditor
 		{
 			if (e.Control && e.KeyCode == System.Windows.Forms.Keys.A)
 			{
-				foreach (Node n in advTree1.Nodes)
-					advTree1.SelectedNodes.Add(n);
+				if (MultiSelect)
+					foreach (Node n in advTree1.Nodes)
+						if (!n.IsSelected)
+							advTree1.SelectedNodes.Add(n);
 
 				// Stops Ctrl+A from also reaching the tree's own key handling.
 				e.SuppressKeyPress = true;
