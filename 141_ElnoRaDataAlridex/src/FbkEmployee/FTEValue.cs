@@ -63,7 +63,7 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked((IdFbt * 397) ^ Time.GetHashCode());
         }
 
         /// <summary>
