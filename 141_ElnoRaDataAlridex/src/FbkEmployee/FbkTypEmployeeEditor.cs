@@ -166,6 +166,12 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
         /// <param name="e">CancelEventArgs</param>
         private void OnButtonClearClick(object sender, CancelEventArgs e)
         {
+            if (this.readOnly)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             if (this.Value != null)
             {
                 var copy = this.Value.Copy();
@@ -198,6 +204,11 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
         /// <param name="e">EventArgs</param>
         private void OnPopupClose(object sender, EventArgs e)
         {
+            if (this.readOnly)
+            {
+                return;
+            }
+
             // Validate first so any pending edit in the panel is committed before its value is
             // read.
             this.editor.Validate();
