@@ -23,6 +23,7 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
             set
             {
                 values = value;
+                OnPropertyChanged(nameof(Values));
             }
         }
 
@@ -36,6 +37,7 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
             set
             {
                 this.defaultToString = value;
+                OnPropertyChanged(nameof(DefaultToString));
             }
         }
 
@@ -49,6 +51,7 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
             set
             {
                 maxTimeDefault = value;
+                OnPropertyChanged(nameof(MaxTimeDefault));
             }
         }
         public bool IsDefaultValue
@@ -61,6 +64,7 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
             set
             {
                 this.isDefaultValue = value;
+                OnPropertyChanged(nameof(IsDefaultValue));
             }
         }
 
@@ -74,6 +78,7 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
             set
             {
                 this.idFbtDefault = value;
+                OnPropertyChanged(nameof(IdFbtDefault));
             }
         }
 
@@ -87,6 +92,7 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
             set
             {
                 fbkTypIds = value;
+                OnPropertyChanged(nameof(FbkTypIds));
             }
         }
 
@@ -115,9 +121,9 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
                 // Entries whose IdFbt equals IdFbtDefault are left out of the text.
                 if(Values[id].IdFbt != IdFbtDefault)
                 {
-                    value += Values[id];
-                    if(id<Values.Count-1)
+                    if(value.Length > 0)
                         value +=" | ";
+                    value += Values[id];
                 }
             }
             return  value;
@@ -154,9 +160,9 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
             {
                 if (Values[id].IdFbt != IdFbtDefault)
                 {
-                    sReturn += Values[id];
-                    if (id < Values.Count - 1)
+                    if (sReturn.Length > 0)
                         sReturn += " / ";
+                    sReturn += Values[id];
                 }
             }
             // The joined text is replaced by DefaultToString when there are no entries or when
