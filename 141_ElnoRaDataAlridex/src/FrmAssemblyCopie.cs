@@ -80,7 +80,7 @@ namespace ElnoRa.Data.Alridex
             {
                 this.Cursor = Cursors.WaitCursor;
                 this.btnOk.Enabled = false;
-                this.bgwAssemblyCopy.RunWorkerAsync();
+                this.bgwAssemblyCopy.RunWorkerAsync(new object[] { dbstDestPlan.ValeurCleInt, dbstDestPlan.Text.Trim(), dbstSourceAssembly.ValeurCleInt, dbstSourceAssembly.Text.Trim(), txbDestNom.Text.Trim(), siiIndice.Value });
             }
         }
 
@@ -169,23 +169,34 @@ namespace ElnoRa.Data.Alridex
             e.Result = null;
             try
             {
-                // These controls are read from the worker thread, so the form must not be changed
-                // while the copy runs; OK stays disabled until completion.
-                ContractElement destination = new ContractElement(Level.Level2, Convert.ToInt32(dbstDestPlan.ValeurCleInt), ProjectGuid.Null, dbstDestPlan.Text.Trim());
+                // The field values are read on the UI thread before the worker starts; OK stays
+                // disabled until completion.
+                object[] saisie = (object[])e.Argument;
+                if (this.bgwAssemblyCopy.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+                ContractElement destination = new ContractElement(Level.Level2, Convert.ToInt32(saisie[0]), ProjectGuid.Null, (string)saisie[1]);
 
                 // A null selection copies the assembly picked in the source field, a single
                 // selected element copies that element with the typed name and index, and several
                 // elements keep their own names and the index held in each Tag.
                 if (this._recette == null)
-                    Contract_Factory.CopieContractElements(new ContractElement(Level.Level3, Convert.ToInt32(dbstSourceAssembly.ValeurCleInt), ProjectGuid.Null, dbstSourceAssembly.Text.Trim()), destination, txbDestNom.Text.Trim(), siiIndice.Value, false);
+                    Contract_Factory.CopieContractElements(new ContractElement(Level.Level3, Convert.ToInt32(saisie[2]), ProjectGuid.Null, (string)saisie[3]), destination, (string)saisie[4], Convert.ToInt32(saisie[5]), false);
                 else if (this._recette.Count == 1)
-                    Contract_Factory.CopieContractElements(this._recette[0].Level4, destination, txbDestNom.Text.Trim(), siiIndice.Value, false);
+                    Contract_Factory.CopieContractElements(this._recette[0].Level4, destination, (string)saisie[4], Convert.ToInt32(saisie[5]), false);
                 else
                 {
                     // All elements go to the same destination drawing, one call each; if one call
                     // throws, the ones before it stay copied and the rest are skipped.
                     for (int i = 0; i < this._recette.Count; i++)
                     {
+                        if (this.bgwAssemblyCopy.CancellationPending)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
                         Contract_Factory.CopieContractElements(this._recette[i].Level4, destination, _recette[i].Level4.Name, Convert.ToInt32(this._recette[i].Tag), false);
                     }
                 }
@@ -202,6 +213,8 @@ namespace ElnoRa.Data.Alridex
         private void bgwAssemblyCopy_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             this.Cursor = Cursors.Arrow;
+            if (e.Cancelled || this.bgwAssemblyCopy.CancellationPending)
+                return;
             // On failure the dialog stays open and OK is re-enabled, so the user can retry.
             if (e.Result != null)
             {
@@ -358,9 +371,9 @@ namespace ElnoRa.Data.Alridex
                 {
                     this.dbstSourceProjet.Requete = Project_Factory.sRequeteIdNamProjectForCompany(CurrentCompany.ID, true);
                     this.dbstSourcePlan.Requete = NormeLin.Plm.Drawing.Drawing_Factory.sRequeteIdNamForProject(projectSource.ID, true);
-                    this.dbstSourceAssembly.Requete = NormeLin.Plm.Assembly.Assembly_Factory.sRequeteIdNamForProject(drawingSource.ID, true);
+                    this.dbstSourceAssembly.Requete = NormeLin.Plm.Assembly.Assembly_Factory.sRequeteIdNamForProject(projectSource.ID, true);
                     this.dbstDestProjet.Requete = Project_Factory.sRequeteIdNamProjectForCompany(CurrentCompany.ID, true);
-                    this.dbstSourcePlan.Requete = NormeLin.Plm.Drawing.Drawing_Factory.sRequeteIdNamForProject(projectSource.ID, true);
+                    this.dbstDestPlan.Requete = NormeLin.Plm.Drawing.Drawing_Factory.sRequeteIdNamForProject(projectSource.ID, true);
 
                     // Utilisateur à choisi un projet source
                     this.dbstSourceProjet.ValeurCleInt = projectSource.ID;
@@ -446,9 +459,9 @@ namespace ElnoRa.Data.Alridex
 
                     this.dbstSourceProjet.Requete = Project_Factory.sRequeteIdNamProjectForCompany(CurrentCompany.ID, true);
                     this.dbstSourcePlan.Requete = NormeLin.Plm.Drawing.Drawing_Factory.sRequeteIdNamForProject(elements[0].Level2.ID, true);
-                    this.dbstSourceAssembly.Requete = NormeLin.Plm.Assembly.Assembly_Factory.sRequeteIdNamForProject(elements[0].Level3.ID, true);
+                    this.dbstSourceAssembly.Requete = NormeLin.Plm.Assembly.Assembly_Factory.sRequeteIdNamForProject(elements[0].Level2.ID, true);
                     this.dbstDestProjet.Requete = Project_Factory.sRequeteIdNamProjectForCompany(CurrentCompany.ID, true);
-                    this.dbstSourcePlan.Requete = NormeLin.Plm.Drawing.Drawing_Factory.sRequeteIdNamForProject(elements[0].Level2.ID, true);
+                    this.dbstDestPlan.Requete = NormeLin.Plm.Drawing.Drawing_Factory.sRequeteIdNamForProject(elements[0].Level2.ID, true);
                     // Called explicitly because setting keys here may not have passed through the
                     // handlers that enable OK.
                     ValideSaisi();
