@@ -299,7 +299,7 @@ namespace ElnoRa.Data.Alridex
 		{
 			if(e.KeyData==Keys.Escape)
 				this.CloseButton_Click(this, new EventArgs());
-			else if(e.KeyData==Keys.Return)
+			else if(e.KeyData==Keys.Return && !bwCopie.IsBusy)
 				this.CreateButton_Click(this, new EventArgs());
 		}
 
