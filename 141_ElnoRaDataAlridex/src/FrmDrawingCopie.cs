@@ -215,7 +215,12 @@ namespace ElnoRa.Data.Alridex
                             {
                                 // A one-element selection behaves like a single copy: the typed
                                 // name and the quantity field apply.
-                                Contract_Factory.CopieContractElements(this._contractElementDefCollection[0].Level3, cibleCe, drawingCible.Text.Trim(), qte, false, null, -1);
+                                // The drawing chosen in drawingSource is used when it differs from
+                                // the selected element.
+                                ContractElement sourceCe = this._contractElementDefCollection[0].Level3;
+                                int idSource = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drawingSource.ValeurCleInt, -1);
+                                if (idSource != -1 && idSource != sourceCe.ID) sourceCe = new ContractElement(Level.Drawing, idSource, ProjectGuid.Null, drawingSource.Text.Trim());
+                                Contract_Factory.CopieContractElements(sourceCe, cibleCe, drawingCible.Text.Trim(), qte, false, null, -1);
                             }
                             else
                             {
@@ -446,7 +451,7 @@ namespace ElnoRa.Data.Alridex
                   if (projectSource == null) throw new Exception(_Def.EXCEPTION.EXCEPTION_INITIALISATION_NULL + "projectSource");
                   if (drawingSource == null) throw new Exception(_Def.EXCEPTION.EXCEPTION_INITIALISATION_NULL + "drawingSource");
 
-                  if (projectSource.ID != -1 && projectSource.ID != -1)
+                  if (projectSource.ID != -1 && drawingSource.ID != -1)
                   {
                         this.projectCible.Requete = Project_Factory.sRequeteIdNamProjectForCompany(CurrentCompany.ID, true);
 
