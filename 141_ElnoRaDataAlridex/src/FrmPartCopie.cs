@@ -82,7 +82,7 @@ namespace ElnoRa.Data.Alridex
 				// error, since success closes the form.
 				this.btnOk.Enabled = false;
 				this.Cursor = Cursors.WaitCursor;
-				this.bgwCopy.RunWorkerAsync();
+				this.bgwCopy.RunWorkerAsync(new object[] { this.txtTargetAssembly.ValeurCleInt, this.txtTargetAssembly.Text.Trim(), this.txtSourcePart.ValeurCleInt, this.txtSourcePart.Text.Trim(), this.txtNewName.Text.Trim(), this.txtQuantity.Value });
 			}
 		}
 		private void BtnCancel_Click(object sender, System.EventArgs e)
@@ -92,8 +92,8 @@ namespace ElnoRa.Data.Alridex
 				this.DialogResult = DialogResult.Cancel;
 				if (this.bgwCopy.IsBusy)
 				{
-					// Cancellation is only requested; DoWork never checks CancellationPending, so
-					// a running copy goes on to the end after the form closes.
+					// Cancellation is only requested; DoWork checks CancellationPending before
+					// copying, so a copy already under way goes on to the end after the form closes.
 					this.bgwCopy.CancelAsync();
 				}
 				this.Close();
@@ -198,14 +198,19 @@ namespace ElnoRa.Data.Alridex
 		private void BgwCopy_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
 			ContractElement sourcePart = null;
-			// Built from the control values on the worker thread, so the target assembly must not
-			// change while the copy runs; the button is disabled but the search boxes stay
-			// editable.
-			ContractElement targetAssembly = new ContractElement(ValvoNia.Base.Enums.Level.Assembly, System.Convert.ToInt32(this.txtTargetAssembly.ValeurCleInt), ValvoNia.Base.ProjectGuid.Null, this.txtTargetAssembly.Text.Trim());
+			object[] values = (object[])e.Argument;
+			if (this.bgwCopy.CancellationPending)
+			{
+				e.Cancel = true;
+				return;
+			}
+			// Built from the control values read on the UI thread when the copy was started, so
+			// later edits to the search boxes do not change the target assembly.
+			ContractElement targetAssembly = new ContractElement(ValvoNia.Base.Enums.Level.Assembly, System.Convert.ToInt32(values[0]), ValvoNia.Base.ProjectGuid.Null, (string)values[1]);
 			if (this._elements == null)
 			{
-				sourcePart = new ContractElement(ValvoNia.Base.Enums.Level.Part, System.Convert.ToInt32(this.txtSourcePart.ValeurCleInt), ValvoNia.Base.ProjectGuid.Null, this.txtSourcePart.Text.Trim());
-				NormeLin.Base.Contract.Contract_Factory.CopieContractElements(sourcePart, targetAssembly, this.txtNewName.Text.Trim(), this.txtQuantity.Value, false, null, -1);
+				sourcePart = new ContractElement(ValvoNia.Base.Enums.Level.Part, System.Convert.ToInt32(values[2]), ValvoNia.Base.ProjectGuid.Null, (string)values[3]);
+				NormeLin.Base.Contract.Contract_Factory.CopieContractElements(sourcePart, targetAssembly, (string)values[4], System.Convert.ToInt32(values[5]), false, null, -1);
 			}
 			else
 			{
@@ -213,9 +218,9 @@ namespace ElnoRa.Data.Alridex
 				// element, so any edits to name, quantity or source part made in the dialog apply.
 				if (this._elements.Count == 1)
 				{
-					ContractElement singlePart = new ContractElement(ValvoNia.Base.Enums.Level.Part, System.Convert.ToInt32(this.txtSourcePart.ValeurCleInt), ValvoNia.Base.ProjectGuid.Null, this.txtSourcePart.Text.Trim());
-					// Unlike the null-collection path, the name is passed without trimming.
-					NormeLin.Base.Contract.Contract_Factory.CopieContractElements(singlePart, targetAssembly, this.txtNewName.Text, this.txtQuantity.Value, false, null, -1);
+					ContractElement singlePart = new ContractElement(ValvoNia.Base.Enums.Level.Part, System.Convert.ToInt32(values[2]), ValvoNia.Base.ProjectGuid.Null, (string)values[3]);
+					// As in the null-collection path, the name is passed trimmed.
+					NormeLin.Base.Contract.Contract_Factory.CopieContractElements(singlePart, targetAssembly, (string)values[4], System.Convert.ToInt32(values[5]), false, null, -1);
 				}
 				else
 				{
@@ -294,6 +299,10 @@ namespace ElnoRa.Data.Alridex
 			{
 				MessageBox.Show(new NormeLin.SP_SQLDatabaseException(e.Error));
 				this.btnOk.Enabled = true;
+				return;
+			}
+			if (e.Cancelled || this.DialogResult == DialogResult.Cancel)
+			{
 				return;
 			}
 			this.DialogResult = DialogResult.OK;
