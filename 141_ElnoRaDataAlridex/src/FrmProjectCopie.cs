@@ -98,8 +98,10 @@ namespace ElnoRa.Data.Alridex
                 // The button stays disabled until the worker completes. On failure it is enabled
                 // again; on success the form closes.
                 btn_Process.Enabled = false;
+                btn_Cancel.Enabled = false;
                 this.Cursor = Cursors.WaitCursor;
-                bgw_CopieProject.RunWorkerAsync();
+                bgw_CopieProject.RunWorkerAsync(new object[] { ctrl_ProjectSource.ValeurCleInt, ctrl_ProjectSource.Text.Trim(),
+                    ctrl_ContractDestination.ValeurCleInt, ctrl_ContractDestination.Text.Trim(), ctrl_NameProjectCopy.Text.Trim(), checkItemImageCopy.Checked });
             }
         }
 
@@ -136,8 +138,8 @@ namespace ElnoRa.Data.Alridex
                 num = System.Convert.ToInt32(ctrl_ContractSource.ValeurCle);
             if (ShowContract == false)
             {
-                // In company-only mode this query gets num, which is the contract key or -1.
-                ctrl_ProjectSource.Requete = Project_Factory.sRequeteIdNamProjectForCompany(num, true);
+                // In company-only mode this query gets the current company id.
+                ctrl_ProjectSource.Requete = Project_Factory.sRequeteIdNamProjectForCompany(CurrentCompany.ID, true);
             }
             else
             {
@@ -195,20 +197,21 @@ namespace ElnoRa.Data.Alridex
             e.Result = null;
             try
             {
-                ContractElement source = new ContractElement(ValvoNia.Base.Enums.Level.Project, System.Convert.ToInt32(ctrl_ProjectSource.ValeurCleInt),
-                                                             ProjectGuid.Null, ctrl_ProjectSource.Text.Trim());
+                object[] args = (object[])e.Argument;
+                ContractElement source = new ContractElement(ValvoNia.Base.Enums.Level.Project, System.Convert.ToInt32(args[0]),
+                                                             ProjectGuid.Null, (string)args[1]);
                 ContractElement target = null;
                 if (ShowContract)
                 {
-                    target = new ContractElement(ValvoNia.Base.Enums.Level.Contract, System.Convert.ToInt32(ctrl_ContractDestination.ValeurCleInt),
-                                                 ProjectGuid.Null, ctrl_ContractDestination.Text.Trim());
+                    target = new ContractElement(ValvoNia.Base.Enums.Level.Contract, System.Convert.ToInt32(args[2]),
+                                                 ProjectGuid.Null, (string)args[3]);
                 }
                 else
                 {
                     // Without contracts the copy target is Level.Null with key -1 and an empty name.
                     target = new ContractElement(ValvoNia.Base.Enums.Level.Null, -1, ProjectGuid.Null, "");
                 }
-                Contract_Factory.CopieContractElements(source, target, ctrl_NameProjectCopy.Text.Trim(), 1, checkItemImageCopy.Checked);
+                Contract_Factory.CopieContractElements(source, target, (string)args[4], 1, (bool)args[5]);
             }
             catch (Exception ex)
             {
@@ -225,6 +228,7 @@ namespace ElnoRa.Data.Alridex
                 // enabled again so the user can retry.
                 MessageBox.Show(new NormeLin.SP_SQLDatabaseException(e.Result as Exception));
                 btn_Process.Enabled = true;
+                btn_Cancel.Enabled = true;
             }
             else
             {
@@ -271,9 +275,9 @@ namespace ElnoRa.Data.Alridex
             {
                 ctrl_ContractDestination.Requete = Contract_Factory.sRequeteIdContract();
                 ctrl_ContractSource.Requete = ctrl_ContractDestination.Requete;
-                // This reads ctrl_ContractSource before contractSource.ID is assigned to it below,
-                // so the query is built from the key the control already held.
-                ctrl_ProjectSource.Requete = Project_Factory.sRequeteIdNamProjectForContractAndCompany(System.Convert.ToInt32(ctrl_ContractSource.ValeurCle), CurrentCompany.ID);
+                // The project query is built from contractSource.ID, which is assigned to the
+                // contract controls below.
+                ctrl_ProjectSource.Requete = Project_Factory.sRequeteIdNamProjectForContractAndCompany(contractSource.ID, CurrentCompany.ID);
                 ctrl_ContractSource.ValeurCleInt = contractSource.ID;
                 ctrl_ContractDestination.ValeurCleInt = contractSource.ID;
                 ctrl_ProjectSource.ValeurCleInt = projectSource.ID;
