@@ -100,7 +100,13 @@ namespace ElnoRa.Data.Alridex
                         // was passed to the constructor; its arguments carry the list but no
                         // connection.
                         if (mRaiseEndLoad)
-                            mControl.Invoke(new Action<LateLoadingDataRequiredEventArgs>(OnEndLoad), new LateLoadingDataRequiredEventArgs(lTable, null));
+                        {
+                            try
+                            {
+                                mControl.Invoke(new Action<LateLoadingDataRequiredEventArgs>(OnEndLoad), new LateLoadingDataRequiredEventArgs(lTable, null));
+                            }
+                            catch { }
+                        }
                     }
                 }
             }
@@ -279,8 +285,9 @@ namespace ElnoRa.Data.Alridex
                                             // The existing sort is removed first and the same
                                             // descriptions are then applied again, forcing the
                                             // list to reorder with the new values.
+                                            var lDescriptions = new ListSortDescriptionCollection(sortableBindingList.SortDescriptions.Cast<ListSortDescription>().ToArray());
                                             sortableBindingList.RemoveSort();
-                                            sortableBindingList.ApplySort(sortableBindingList.SortDescriptions);
+                                            sortableBindingList.ApplySort(lDescriptions);
                                         }));
                                 }
                             }
