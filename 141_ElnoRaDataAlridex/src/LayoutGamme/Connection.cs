@@ -332,12 +332,15 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 					float dimens = this.layout.Font.SizeInPoints * a * 1.4f;
 					// The badge text grows with the zoom: 1.4 times the layout font size, times
 					// the scale factor.
-					Font font = new Font(new Font(this.layout.Font.FontFamily, dimens), FontStyle.Bold);
+					Font baseFont = new Font(this.layout.Font.FontFamily, dimens);
+					Font font = new Font(baseFont, FontStyle.Bold);
+					baseFont.Dispose();
 					SizeF stringSize = g.MeasureString(myString, font);
 					PointF pos = new PointF(center.X - stringSize.Width / 2, center.Y - stringSize.Height / 2);
 					RectangleF stringRectangle = new RectangleF(pos, stringSize);
 
 					g.DrawString(myString, font, Brushes.White, stringRectangle.Location);
+					font.Dispose();
 				}
 			}
 
@@ -357,6 +360,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 			pen2blackChild.Dispose();
 			brushPath.Dispose();
 			brushPathB.Dispose();
+			arrowPath.Dispose();
 		}
 
 		public bool HitTest(PointF p) {
