@@ -15,7 +15,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme.ItemList
     /// <summary>
     /// Display row for one machine in the supervision view. Only setters that compare before
     /// assigning raise PropertyChanged, and they raise it only on a real change. Plain setters and
-    /// all computed properties never notify, so bound displays see their new values only when they
+    /// computed properties other than CapacityFormatted never notify, so bound displays see their new values only when they
     /// refresh for some other reason.
     /// </summary>
     public partial class WSSupervisorData : INotifyPropertyChanged
@@ -213,7 +213,8 @@ namespace ElnoRa.Data.Alridex.LayoutGamme.ItemList
                 if (capacity != value)
                 {
                     capacity = value;
-                    OnPropertyChanged("CapacityImage");
+                    OnPropertyChanged("Capacity");
+                    OnPropertyChanged("CapacityFormatted");
                 }
             }
         }
