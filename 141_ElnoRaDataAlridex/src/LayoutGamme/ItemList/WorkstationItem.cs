@@ -229,8 +229,17 @@ namespace ElnoRa.Data.Alridex.LayoutGamme.ItemList
             {
                 // The image is squared to 32 pixels before conversion to an icon handle, for
                 // example a 64 by 48 bitmap becomes 32 by 32.
-                var hicon = new Bitmap(img.MakeSquare(32)).GetHicon();
-                this.Icon = Icon.FromHandle(hicon);
+                using (var square = img.MakeSquare(32))
+                using (var bmp = new Bitmap(square))
+                {
+                    var hicon = bmp.GetHicon();
+                    using (var tmp = Icon.FromHandle(hicon))
+                    {
+                        this.Icon = (Icon)tmp.Clone();
+                    }
+                    ValvoNia.Base.Tools.WinApi.DestroyIcon(hicon);
+                }
+                img.Dispose();
             }
             else
             {
