@@ -368,6 +368,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     OnConnectionDoubleClic(connection);
 
             }
+            base.OnMouseDoubleClick(e);
 
 
         }
