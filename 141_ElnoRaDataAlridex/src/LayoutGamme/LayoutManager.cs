@@ -183,10 +183,11 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             // Sorting by bookmark number puts the items in display order before any renumbering.
             // Bookmarks are expected to run 1..n without gaps.
             listText = listText.OrderBy(l => l.WorkstationViewRow.WsRow.WS_BKMRK.ToInt32()).ToList();
-            // When the count differs from the highest number, there are gaps or duplicates, and
-            // the bookmarks are rewritten as 1..n in sorted order. For example, bookmarks 2, 5 and
-            // 9 become 1, 2 and 3. This changes the rows themselves, not copies.
-            if (listText.Count != listText.Max(w => w.WorkstationViewRow.WsRow.WS_BKMRK.ToInt32()))
+            // When the count differs from the highest number or a number repeats, there are gaps
+            // or duplicates, and the bookmarks are rewritten as 1..n in sorted order. For example,
+            // bookmarks 2, 5 and 9 become 1, 2 and 3. This changes the rows themselves, not copies.
+            if (listText.Count != listText.Max(w => w.WorkstationViewRow.WsRow.WS_BKMRK.ToInt32())
+                || listText.Select(w => w.WorkstationViewRow.WsRow.WS_BKMRK.ToInt32()).Distinct().Count() != listText.Count)
             {
                 var i = 1;
                 foreach (var text in listText)
