@@ -199,6 +199,13 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 // The flag is cleared on every paint, so the anchor square shows only while mouse
                 // handlers keep setting it and repainting.
                 selected = false;
+
+                threadBorder.Dispose();
+                penBorderConnectorArea.Dispose();
+                brushConnectorArea.Dispose();
+                brushConnectorAreaSelected.Dispose();
+                graphicsPath.Dispose();
+                graphicsPathConnectorArea.Dispose();
             }
         }
 
@@ -309,11 +316,11 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 layout.CurrentWorksation = null;
             }
 
-            // The grab point is only recorded when the press lands inside the anchor zone; a press
-            // anywhere else leaves it empty.
+            // The grab point is only recorded when the press lands outside the anchor zone; a press
+            // on the anchor zone leaves it empty.
             if (boxLocation == Point.Empty)
             {
-                if (connector.AnchorZone.Contains(e.Location))
+                if (!connector.AnchorZone.Contains(e.Location))
                 {
                     boxLocation = new Point(e.X, e.Y);
                 }
