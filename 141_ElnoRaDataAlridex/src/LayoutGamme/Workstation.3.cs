@@ -160,9 +160,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                 newCheckBox = new CheckBoxZone(zoneControlManager);
 
 
-                // Starts checked; when the flag has a value, the data change handler later sets
-                // the real state.
-                newCheckBox.CheckedValue = true;
+                // Starts checked when the flag has no value; otherwise shows the stored state.
+                newCheckBox.CheckedValue = workstationItem.WorkstationViewRow.ToolingLinkCollection[e.NewIndex].GrpFabEnabled.IsNullOrDbNull()
+                    || workstationItem.WorkstationViewRow.ToolingLinkCollection[e.NewIndex].GrpFabEnabled.ToString().Trim() == TOL_GrpFabEnabled_True;
                 newCheckBox.Visible = GetCheckBoxVisibility(workstationItem.WorkstationViewRow.ToolingLinkCollection[e.NewIndex]);
                 newCheckBox.Enabled = GetCheckBoxEnability();
                 newCheckBox.CheckedChanged += OnCheckBoxTimeGrpFabChanged;
@@ -277,9 +277,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             index = checkBoxZones.IndexOf(cbTrs);
             if (index < 0)
                 return;
-            // The flag is written back only in Read mode; clicks in other modes change the box but
+            // The flag is written back only in Setting mode; clicks in other modes change the box but
             // not the data.
-            if (layout.Mode != WorkflowMode.Read)
+            if (layout.Mode != WorkflowMode.Setting)
                 return;
             // A link whose flag is null never gets a value from the checkbox, matching the rule
             // that hides its box.
