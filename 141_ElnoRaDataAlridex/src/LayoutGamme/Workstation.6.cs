@@ -39,7 +39,10 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 
                 bool alreadySelected = false;
 
-                layout.Focus();
+                if (layout != null)
+                {
+                    layout.Focus();
+                }
                 this.Focus();
 
                 if (layout != null)
@@ -248,7 +251,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             base.OnMouseMove(e);
             this.mouseOver = true;
 
-            if (!layout.ReadOnly)
+            if (layout != null && !layout.ReadOnly)
             {
                 if (layout.Mode == WorkflowMode.Plant)
                 {
