@@ -26,7 +26,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 			
 				base.ScaleControl(factor, BoundsSpecified.Location);
 
-			else
+			if ((specified & BoundsSpecified.Size) != BoundsSpecified.None)
 			{
 				// The zoom is cumulative: two successive scalings by 1.25 and 0.8 bring it back to
 				// its starting value. Only the width factor is used, so non-uniform scaling is
