@@ -166,6 +166,11 @@ namespace ElnoRa.Data.Alridex.MacroEditor
             {
                 // Clearing goes through the Value setter so the handler is detached and "Value" is
                 // raised.
+                if (_readOnly)
+                {
+                    clearEventArgs.Cancel = true;
+                    return;
+                }
                 Value = null;
             };
 		}
