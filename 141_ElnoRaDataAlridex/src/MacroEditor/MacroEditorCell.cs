@@ -97,7 +97,7 @@ namespace ElnoRa.Data.Alridex.MacroEditor
             DataGridViewAdvancedBorderStyle advancedBorderStyle, 
             DataGridViewPaintParts paintParts)
         {
-            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+            base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue == null ? string.Empty : formattedValue.ToString(), errorText, cellStyle, advancedBorderStyle, paintParts);
         }
 
         /// <summary>
@@ -115,8 +115,9 @@ namespace ElnoRa.Data.Alridex.MacroEditor
             // The base call still runs for its side effects on the cell style; its result is
             // discarded.
             base.GetFormattedValue(new MacroValue(), rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
-            // The display text is the value's ToString, or an empty string when the value is null.
-            return value == null ? string.Empty : value.ToString (); 
+            // The formatted value is the MacroValue itself; Paint draws its ToString, or an empty
+            // string when the value is null.
+            return value; 
         }
 
         private HorizontalAlignment TranslateAlignment(DataGridViewContentAlignment alignment)
