@@ -23,7 +23,7 @@ namespace ElnoRa.Data.Alridex.MacroEditor
 				// type-checked.
 				if (value != null)
 				{ // Ensure that the cell used for the template is a MacroEditorCell.
-					if (!value.GetType().IsAssignableFrom(typeof(MacroEditorCell)))
+					if (!typeof(MacroEditorCell).IsAssignableFrom(value.GetType()))
 					{
 						throw new InvalidCastException("Must be a MacroEditorCell");
 					}
