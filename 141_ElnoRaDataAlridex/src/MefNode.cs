@@ -27,6 +27,7 @@ namespace ElnoRa.Data.Alridex
         /// again; Update clears it when the node is collapsed.
         /// </summary>
         private bool loaded = false;
+        private bool _reloadPending = false;
         #endregion
         #region Properties
         public Element Fabjob
@@ -94,6 +95,12 @@ namespace ElnoRa.Data.Alridex
         private void LoadChildren()
         //==========================
         {
+            if (_worker.IsBusy)
+            {
+                _reloadPending = true;
+                return;
+            }
+
             OnBeginLoad();
 
             _worker.RunWorkerAsync();
@@ -166,7 +173,35 @@ namespace ElnoRa.Data.Alridex
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         //===============================================================
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show(new NormeLin.SP_SQLDatabaseException(e.Error));
+            }
+            else if (_mefs != null)
+            {
+                for (int i = this.Nodes.Count - 1; i >= 0; i--)
+                {
+                    bool found = false;
+                    foreach (DataRow row in _mefs.Rows)
+                    {
+                        if (GetNodeNestingName(row) == this.Nodes[i].Name)
+                        {
+                            found = true;
+                            break;
+                        }
+                    }
+                    if (!found)
+                        this.Nodes.RemoveAt(i);
+                }
+            }
+
             OnEndLoad();
+
+            if (_reloadPending)
+            {
+                _reloadPending = false;
+                LoadChildren();
+            }
         }
 
         //==================================================
