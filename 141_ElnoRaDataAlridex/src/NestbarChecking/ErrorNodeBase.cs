@@ -130,13 +130,13 @@ namespace ElnoRa.Data.Alridex.NestbarChecking
             // an open error shows the action label with image 0 and can be clicked.
             if (this.Ctrl)
             {
-                m_checkButton.Text = Traduction.TradWord("Corriger") + " " + this.Dat.ToString() + " " + Traduction.TradWord("de l'utilisateur") + " " + this.UsrNam.ToString();
+                m_checkButton.Text = Traduction.TradWord("Corrigé") + " " + this.Dat.ToString() + " " + Traduction.TradWord("de l'utilisateur") + " " + this.UsrNam.ToString();
                 this.ImageIndex = 1;
                 m_checkButton.Enabled = false;
             }
             else
             {
-                m_checkButton.Text = Traduction.TradWord("Corrigé");
+                m_checkButton.Text = Traduction.TradWord("Corriger");
                 this.ImageIndex = 0;
                 m_checkButton.Enabled = true;
             }
