@@ -33,9 +33,6 @@ namespace ElnoRa.Data.Alridex.NestbarChecking
            : base(nestbarErrorList, nestbarPbSuiviRow)
 
         {
-            // The type list is loaded and translated once per node, so each node pays that cost.
-            this._NestbarErrorTypes = NestbarErrorTypeCollection.GetAll();
-            this._NestbarErrorTypes.DoTrad();
         }
 
         /// <summary>
@@ -70,6 +67,11 @@ namespace ElnoRa.Data.Alridex.NestbarChecking
         /// <returns></returns>
         protected override String GetTextForTyp(int typ)
         {
+            if (this._NestbarErrorTypes == null)
+            {
+                this._NestbarErrorTypes = NestbarErrorTypeCollection.GetAll();
+                this._NestbarErrorTypes.DoTrad();
+            }
             // The lookup uses the Typ property of this row, not the typ argument.
             var typ1 = this._NestbarErrorTypes.GetByValue(Typ.ToInt32());
             if (typ1 != null)
