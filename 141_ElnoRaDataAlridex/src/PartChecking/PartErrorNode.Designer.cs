@@ -68,7 +68,7 @@ namespace ElnoRa.Data.Alridex.PartChecking
                 _errorTypes.DoTrad();
             }
 
-            var errorType = _errorTypes.GetByValue(Typ.ToInt32(0));
+            var errorType = _errorTypes.GetByValue(typ.ToInt32(0));
 
             return errorType != null ? errorType.TradText : Traduction.TradWord(15985);
         }
