@@ -763,7 +763,7 @@ namespace ElnoRa.Data.Alridex
                     this._startDateTime.Visible = true;
                     this._startDateTime.CustomFormat = string.Format("{0} {1}", Variables.Culture.DateTimeFormat.ShortDatePattern, Variables.Culture.DateTimeFormat.LongTimePattern);
                     this._endDateTime.Visible = true;
-                    this._endDateTime.Enabled = false;
+                    this._endDateTime.Enabled = true;
                 }
             }
 
