@@ -100,6 +100,8 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
 					AssignmentsString = resouceItem.Content.ToString();
 					SetDates();
 				}
+				else
+					AssignmentsString = string.Empty;
 			}
 			else
 				AssignmentsString = string.Empty;
