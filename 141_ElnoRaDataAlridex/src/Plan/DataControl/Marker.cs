@@ -54,24 +54,35 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
 
         public static ImageSource ToImageSource(this Icon icon)
         {
-            var bitmap = icon.ToBitmap();
-            // GetHbitmap creates a GDI handle that the caller must release.
-            IntPtr hBitmap = bitmap.GetHbitmap();
-
-            ImageSource wpfBitmap = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                 hBitmap,
-                 IntPtr.Zero,
-                 System.Windows.Int32Rect.Empty,
-                 System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-
-            // Frees the GDI handle after WPF has copied the pixels; failure throws with the last
-            // Win32 error.
-            if (!DeleteObject(hBitmap))
+            using (var bitmap = icon.ToBitmap())
             {
-                throw new System.ComponentModel.Win32Exception();
-            }
+                // GetHbitmap creates a GDI handle that the caller must release.
+                IntPtr hBitmap = bitmap.GetHbitmap();
 
-            return wpfBitmap;
+                ImageSource wpfBitmap;
+                try
+                {
+                    wpfBitmap = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+                         hBitmap,
+                         IntPtr.Zero,
+                         System.Windows.Int32Rect.Empty,
+                         System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                }
+                catch
+                {
+                    DeleteObject(hBitmap);
+                    throw;
+                }
+
+                // Frees the GDI handle after WPF has copied the pixels; failure throws with the last
+                // Win32 error.
+                if (!DeleteObject(hBitmap))
+                {
+                    throw new System.ComponentModel.Win32Exception();
+                }
+
+                return wpfBitmap;
+            }
         }
     }
 }
