@@ -100,9 +100,10 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
         {
             base.OnPropertyChanged(propertyName);
 
-            // Only MinStart and MinFinish changes trigger a recheck here; the other bounds are
+            // MinStart, MinFinish, Start and Finish changes trigger a recheck here; the other bounds are
             // rechecked explicitly in ResetBinding.
-            if (propertyName == MinStartPropertyName || propertyName == MinFinishPropertyName)
+            if (propertyName == MinStartPropertyName || propertyName == MinFinishPropertyName
+                || propertyName == "Start" || propertyName == "Finish")
                 RecalculateMinMaxErrorState();
         }
 
