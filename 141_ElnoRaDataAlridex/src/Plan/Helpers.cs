@@ -314,9 +314,8 @@ namespace ElnoRa.Data.Alridex.Plan
                 if(timeLinePageChanging != null) timeLinePageChanging(calendarView, new TimeLinePageChangingEventArgs(calendarView.TimeLineViewStartDate, calendarView.TimeLineViewEndDate, newTimeLinePageStart, newTimeLinePageFinish));
                 calendarView.TimeLineViewStartDate = newTimeLinePageStart;
                 calendarView.TimeLineViewEndDate = newTimeLinePageFinish;
-                // These arguments are read after the assignments, so their old values are already
-                // the new range.
-                if (timeLinePageChanged != null) timeLinePageChanged(calendarView, new TimelinePageChangedEventArgs(calendarView.TimeLineViewStartDate, calendarView.TimeLineViewEndDate, 
+                // The old range comes from the values saved before the assignments.
+                if (timeLinePageChanged != null) timeLinePageChanged(calendarView, new TimelinePageChangedEventArgs(oldTimelinePageStart, oldTimelinePageFinish, 
                     newTimeLinePageStart, newTimeLinePageFinish));
             }
         }
