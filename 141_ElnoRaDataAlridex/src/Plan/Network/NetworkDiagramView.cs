@@ -197,11 +197,14 @@ namespace ElnoRa.Data.Alridex.Plan.Network
             }
             else
             {
-                // Turning highlighting off resets only the items and dependencies reported as
-                // critical at this moment.
-                foreach (NetworkPredecessorItem dependency in WpfControl.GetCriticalDependencies())
-                    SetDependencyIsCriticalPathHighlighted(dependency, false);
-                foreach (NetworkDiagramItem item in WpfControl.GetCriticalItems()) SetTaskIsCriticalPathHighlighted(item, false);
+                // Turning highlighting off resets every task and dependency to the default stroke.
+                foreach (NetworkDiagramItem item in WpfControl.ManagedItems)
+                {
+                    SetTaskIsCriticalPathHighlighted(item, false);
+                    if (item.Predecessors != null)
+                        foreach (NetworkPredecessorItem dependency in item.Predecessors)
+                            SetDependencyIsCriticalPathHighlighted(dependency, false);
+                }
             }
         }
     }
