@@ -285,17 +285,17 @@ namespace ElnoRa.Data.Alridex.Plan
             }
             if (descendants.Contains(ResourceTypeEx.Vehicle))
             {
-                // Vehicles and sites may only sit under Undef ancestors. A proper superset of
-                // {Undef} means some other type is above, for example {Undef, Site} refuses a
-                // vehicle.
-                if (ancestry.IsProperSupersetOf(new HashSet<ResourceTypeEx> { ResourceTypeEx.Undef }))
+                // Vehicles and sites may only sit under Undef ancestors. Any ancestry that is not
+                // a subset of {Undef} means some other type is above, for example {Undef, Site}
+                // refuses a vehicle.
+                if (!ancestry.IsSubsetOf(new HashSet<ResourceTypeEx> { ResourceTypeEx.Undef }))
                 {
                     return false;
                 }
             }
             if (descendants.Contains(ResourceTypeEx.Site))
             {
-                if (ancestry.IsProperSupersetOf(new HashSet<ResourceTypeEx> { ResourceTypeEx.Undef }))
+                if (!ancestry.IsSubsetOf(new HashSet<ResourceTypeEx> { ResourceTypeEx.Undef }))
                 {
                     return false;
                 }
@@ -304,7 +304,7 @@ namespace ElnoRa.Data.Alridex.Plan
             // beyond {Undef, Site}.
             if (descendants.Contains(ResourceTypeEx.Department))
             {
-                if (ancestry.IsProperSupersetOf(new HashSet<ResourceTypeEx> { ResourceTypeEx.Undef, ResourceTypeEx.Site }))
+                if (!ancestry.IsSubsetOf(new HashSet<ResourceTypeEx> { ResourceTypeEx.Undef, ResourceTypeEx.Site }))
                 {
                     return false;
                 }
