@@ -173,7 +173,7 @@ namespace ElnoRa.Data.Alridex.Plan.Schedule {
 				// its text from ResourceHeaderColumnText instead of its own header, so once
 				// translated it no longer matches on a later pass. Columns whose header is not a
 				// string keep their header as is.
-				if (c.Header.ToString() == "Resource") {
+				if (c.Header?.ToString() == "Resource") {
 					c.Header = Traduction.TradWord(this.ResourceHeaderColumnText);
 				} else {
 					var str = c.Header as string;
