@@ -162,7 +162,7 @@ namespace ElnoRa.Data.Alridex.Plan.Schedule
         {
             // ToArray hands out a new array, so a caller editing the result does not change the
             // stored list.
-            get { return visibleRessourceList.ToArray(); }
+            get { return visibleRessourceList == null ? null : visibleRessourceList.ToArray(); }
             set
             {
                 // The comparison ignores order, so setting the same names in another order neither
@@ -176,7 +176,7 @@ namespace ElnoRa.Data.Alridex.Plan.Schedule
                     // the current model are added. For example, ["A","Z"] against owners A and B
                     // displays just A.
                     if (!(visibleRessourceList == null))
-                        calendarView.DisplayedOwners.AddRange(intersectAvecOwners(visibleRessourceList));
+                        calendarView.DisplayedOwners.AddRange(intersectAvecOwners(visibleRessourceList) ?? new string[0]);
                 }
             }
         }
@@ -202,8 +202,9 @@ namespace ElnoRa.Data.Alridex.Plan.Schedule
                     // This caches the new model's owner keys. intersectAvecOwners filters every
                     // visible-resource list against this cache, so it must be rebuilt on each
                     // model change.
-                    ressourcesListAccordingToTheCalendarModel = new string[calendarView.CalendarModel.Owners.Count];
-                    for (i = 0; i < calendarView.CalendarModel.Owners.Count; ++i)
+                    int ownerCount = calendarView.CalendarModel == null ? 0 : calendarView.CalendarModel.Owners.Count;
+                    ressourcesListAccordingToTheCalendarModel = new string[ownerCount];
+                    for (i = 0; i < ownerCount; ++i)
                         ressourcesListAccordingToTheCalendarModel[i] = calendarView.CalendarModel.Owners[i].Key;
 
                     // Only while no visible list has been given yet are all owners of the model
