@@ -210,8 +210,11 @@ namespace ElnoRa.Data.Alridex.Plan
                             item = previewFinish;
                         else
                             foreach (var existingItem in existingItems)
-                                if (oldItem.DisplayedText == existingItem.DisplayedText)
+                                if (oldItem.DisplayedText == existingItem.DisplayedText && !diagramItems.Contains(existingItem))
+                                {
                                     item = existingItem;
+                                    break;
+                                }
                         if (item != null)
                         {
                             diagramItems.Add(item);
@@ -390,6 +393,8 @@ namespace ElnoRa.Data.Alridex.Plan
         {
             if (disposing)
             {
+                if (this.taskTable != null)
+                    this.taskTable.ListChanged -= taskTable_ListChanged;
                 if (components != null)
                 {
                     components.Dispose();
