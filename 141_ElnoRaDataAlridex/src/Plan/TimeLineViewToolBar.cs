@@ -303,7 +303,7 @@ namespace ElnoRa.Data.Alridex.Plan
             // 
             this.ButtonToday.Icon = Resources.Today;
             this.ButtonToday.Name = "ButtonToday";
-            this.ButtonToday.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.AltDown);
+            this.ButtonToday.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.AltUp);
             this.ButtonToday.Text = "";
             this.ButtonToday.Tooltip = "Ajout lien d\'après manque";
             this.ButtonToday.Click += new System.EventHandler(this.ButtonToday_Click);

@@ -86,6 +86,8 @@ namespace DevComponents.DotNetBar
         CtrlShiftD,
         CtrlL,
         CtrlU,
-        CtrlJ
+        CtrlJ,
+        // The today button's shortcut on 141's timeline tool bar (TimeLineViewToolBar).
+        AltUp
     }
 }
