@@ -73,12 +73,14 @@ namespace ElnoRa.Data.Alridex
         }
         private void processThread( object args )
         {
-            if ( thread2List != null )
+            var map = thread2List;
+            if ( map != null )
             {
                 var table = ( ( object[] )args )[ 0 ] as IList;
                 // Records which thread is working on this table. The entry is removed again in the
                 // finally block.
-                thread2List[ table ] = Thread.CurrentThread;
+                lock ( map )
+                    map[ table ] = Thread.CurrentThread;
                 var onlyUnnloaded = ( bool )( ( object[] )args )[ 1 ];
 
                 ConnectionMsSql connection = null;
@@ -88,15 +90,16 @@ namespace ElnoRa.Data.Alridex
 
                     // Flux data
                     var e = new DataReqiredEventArgs( table, connection );
-                    // Exceptions from DataReqired handlers are swallowed. Loading continues with
+                    // Exceptions from DataReqired handlers are logged. Loading continues with
                     // whatever e.Data holds at that point.
                     try
                     {
                         OnDataReqired( e );
 
                     }
-                    catch
+                    catch ( Exception ex )
                     {
+                        Log.WriteLog( ex, "" );
 
                     }
                     IList selectRows = table;
@@ -223,8 +226,8 @@ namespace ElnoRa.Data.Alridex
                     // screen thread.
                     if ( cancel )
                         cancel = false;
-                    if ( thread2List != null )
-                        thread2List.Remove( table );
+                    lock ( map )
+                        map.Remove( table );
                     OnProgressCompleted( table );
                     if ( connection != null )
                         connection.CloseConnection( );
