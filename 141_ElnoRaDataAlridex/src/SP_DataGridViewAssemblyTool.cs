@@ -405,6 +405,7 @@ namespace ElnoRa.Data.Alridex
                         if (this.previousToolingId > 0)
                         {
                             base.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = this.previousToolingId;
+                            num = this.previousToolingId;
                         }
                     }
                     if (!this.usedToolingIds.Contains(num))
