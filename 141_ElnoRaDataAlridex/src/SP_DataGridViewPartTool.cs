@@ -438,6 +438,7 @@ namespace ElnoRa.Data.Alridex
                     // A row left with no tool (TOL_ID null or -1) is discarded on leave, so
                     // unfinished new rows never stay in the table.
                     if (this.Rows[e.RowIndex].Cells[PartTool_Row.cFLD_TOL_ID].Value == null
+                        || this.Rows[e.RowIndex].Cells[PartTool_Row.cFLD_TOL_ID].Value == DBNull.Value
                         || Convert.ToInt32(this.Rows[e.RowIndex].Cells[PartTool_Row.cFLD_TOL_ID].Value) == -1)
                     {
                         // The current row is removed only when the binding source position and the
@@ -459,9 +460,9 @@ namespace ElnoRa.Data.Alridex
             int oldId;
             if (this.Columns[e.ColumnIndex] is DbSearchTextBoxColumn)
             {
-                // This cast assumes the search cell always holds an int. A null or DBNull value
-                // here throws.
-                oldId = (int)this.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                // A null or DBNull value in the search cell is read as -1, meaning no tool.
+                oldId = (this.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null || this.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == DBNull.Value)
+                    ? -1 : (int)this.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                 _OldId = oldId;
                 // The tool being replaced is taken out of the used lists before the new pick, so
                 // it is offered again in the search and is not counted twice.
@@ -501,7 +502,8 @@ namespace ElnoRa.Data.Alridex
             {
                 // Other cells are not editable until column 0 holds a non-negative id, so values
                 // cannot be typed on a row with no tool.
-                if ((int)this.Rows[e.RowIndex].Cells[0].Value < 0)
+                if (this.Rows[e.RowIndex].Cells[0].Value == null || this.Rows[e.RowIndex].Cells[0].Value == DBNull.Value
+                    || (int)this.Rows[e.RowIndex].Cells[0].Value < 0)
                 {
                     e.Cancel = true;
                 }
@@ -528,11 +530,11 @@ namespace ElnoRa.Data.Alridex
                             this.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = _OldId;
                             newId = _OldId;
                         }
-                        if (!_ListeToolsUsedSelectedThisSessionObsolescence.Contains(newId))
+                        if (newId >= 0 && !_ListeToolsUsedSelectedThisSessionObsolescence.Contains(newId))
                         {
                             _ListeToolsUsedSelectedThisSessionObsolescence.Add(newId);
                         }
-                        if (_GestionGroupeProfile)
+                        if (_GestionGroupeProfile && newId >= 0)
                         {
                             if (_PartView_Row != null)
                             {
@@ -587,10 +589,8 @@ namespace ElnoRa.Data.Alridex
             _PartView_Row.GetPartRow().UpdateTolCodList();
             _PartView_Row.GetPartRow().SetGrpProfil(_PartView_Row.PartViewTable.GetPartTable().DsGrpProfilAuto, _Profile_Row, _poids, false, false);
 
-            // Both sides are typed as object, so this compares references, not values. A boxed
-            // GRP_ID that equals the earlier value but is a different box still counts as a change
-            // and clears GrpProfilForced.
-            if ((object)_PartView_Row.GetPartRow().GRP_ID != _WakeValGrpFabBefore)
+            // The values are compared, so only a real change of group clears GrpProfilForced.
+            if (!object.Equals((object)_PartView_Row.GetPartRow().GRP_ID, _WakeValGrpFabBefore))
             {
                 _PartView_Row.GetPartRow().GrpProfilForced = false;
             }
