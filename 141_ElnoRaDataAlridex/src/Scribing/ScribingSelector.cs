@@ -32,6 +32,9 @@ namespace ElnoRa.Data.Alridex.Scribing
                 if (_selectedCategory != value)
                 {
                     _selectedCategory = value;
+                    // The hovered section and its pop-up belong to the previous drawing.
+                    _Flyout.Close();
+                    _sectionDisponible = null;
                     // Redrawing needs options to read from. Changing the category before
                     // ProfilesOptions is set only stores the value.
                     if (_ProfileScribingOptions != null)
@@ -105,22 +108,28 @@ namespace ElnoRa.Data.Alridex.Scribing
                     // Circles are stored with their centre in StartPoint, so the bounding square
                     // runs from centre minus radius to centre plus radius, swept a full 360
                     // degrees.
+                    using (Pen pen = new Pen(Color.Black, (float)dpi.GetX(3)))
+                    {
                     if (item.Radius > 0)
-                        g.DrawArc(new Pen(Color.Black, (float)dpi.GetX(3)), new RectangleF((float)(item.StartPoint.X - item.Radius), (float)(item.StartPoint.Y - item.Radius), (float)(2 * item.Radius), (float)(2 * item.Radius)), 0, 360);
+                        g.DrawArc(pen, new RectangleF((float)(item.StartPoint.X - item.Radius), (float)(item.StartPoint.Y - item.Radius), (float)(2 * item.Radius), (float)(2 * item.Radius)), 0, 360);
                     else
-                        g.DrawLine(new Pen(Color.Black, (float)dpi.GetX(3)), item.StartPoint,
+                        g.DrawLine(pen, item.StartPoint,
                            item.EndPoint);
+                    }
                 }
 
                 // Editable edges are drawn after the black reference outline so their state
                 // colours sit on top of it.
                 foreach (Section item in _Sections)
                 {
+                    using (Pen pen = new Pen(item.Color, (float)dpi.GetX(item.LineSize)))
+                    {
                     if (item.Radius > 0)
-                        g.DrawArc(new Pen(item.Color, (float)dpi.GetX(item.LineSize)), new RectangleF((float)(item.StartPoint.X - item.Radius), (float)(item.StartPoint.Y - item.Radius), (float)(2 * item.Radius), (float)(2 * item.Radius)), 0, 360);
+                        g.DrawArc(pen, new RectangleF((float)(item.StartPoint.X - item.Radius), (float)(item.StartPoint.Y - item.Radius), (float)(2 * item.Radius), (float)(2 * item.Radius)), 0, 360);
                     else
-                        g.DrawLine(new Pen(item.Color, (float)dpi.GetX(item.LineSize)), item.StartPoint,
+                        g.DrawLine(pen, item.StartPoint,
                                    item.EndPoint);
+                    }
                 }
             }
         }
@@ -297,7 +306,23 @@ namespace ElnoRa.Data.Alridex.Scribing
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                _CheckBoxScribingPanel.PropertyChanged -= _CheckBoxScribingPanel_PropertyChanged;
+                _Flyout.Dispose();
+                _CheckBoxScribingPanel.Dispose();
+            }
             base.Dispose(disposing);
+        }
+
+        private void _ClearSections(List<Section> sections)
+        {
+            foreach (Section item in sections)
+            {
+                Controls.Remove(item);
+                item.Dispose();
+            }
+            sections.Clear();
         }
 
         public void RefreshDrawing()
@@ -309,7 +334,7 @@ namespace ElnoRa.Data.Alridex.Scribing
             // scaled. With Width 400 and Height 490, the profile origin lands at (200, 245).
             Path2D selectedCat = _ProfileScribingOptions.GetFullPath(_selectedCategory);
 
-            _Sections.Clear();
+            _ClearSections(_Sections);
 
             selectedCat.Scale(new Scale2D(dpiManager.XFactor, dpiManager.YFactor));
 
@@ -326,11 +351,14 @@ namespace ElnoRa.Data.Alridex.Scribing
                 _Sections[index].ScribingLine = _ProfileScribingOptions.GetLine(_selectedCategory, index);
 
             }
+            // A hovered section is replaced by the new section at the same index.
+            if (_sectionDisponible != null)
+                _sectionDisponible = _LastIndex < _Sections.Count ? _Sections[_LastIndex] : null;
 
             List<Path2D> p = _ProfileScribingOptions.GetOptimizedPath(_selectedCategory, null, false, 10);
             // The black outline comes from a second, optimized path set. Clicking never hits it,
             // because it is not part of _Sections.
-            _DrawingSections.Clear();
+            _ClearSections(_DrawingSections);
 
             foreach (Path2D curve in p)
             {
