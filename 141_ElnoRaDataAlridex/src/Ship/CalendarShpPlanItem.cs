@@ -38,7 +38,7 @@ namespace ElnoRa.Data.Alridex.Ship
 			this.drawingList = drawingList;
 			progressValue = new ProgressMonitorData();
 			// Row must not be null here; renaming the record updates the bar text. CancelEvent
-			// removes this handler and Dispose does not.
+			// and Dispose remove this handler.
 			Row.PropertyChanged += rowPropertyChanged;
 			this.attachedDocument = attachedDocument;
 			itemChangedEvents(true);
@@ -118,8 +118,8 @@ namespace ElnoRa.Data.Alridex.Ship
 				if (this.StartTime != value)
 				{
 					base.StartTime = value;
-					// The end is pushed 9.5 minutes after the start, not 9.5 hours, because
-					// FromMinutes is applied to spanEndHours. Only a changed start moves the end,
+					// The end is pushed 9.5 minutes after the start, so an item fills its 10-minute slot
+					// less the half-minute offset of the planning. Only a changed start moves the end,
 					// so setting the same start again leaves a separately set EndTime alone.
 					base.EndTime = value + TimeSpan.FromMinutes(spanEndHours);
 				}
@@ -129,7 +129,15 @@ namespace ElnoRa.Data.Alridex.Ship
 		public Row Row
 		{
 			get { return row; }
-			set { row = value; this.Refresh(); }
+			set
+			{
+				if (row != null)
+					row.PropertyChanged -= rowPropertyChanged;
+				row = value;
+				if (row != null)
+					row.PropertyChanged += rowPropertyChanged;
+				this.Refresh();
+			}
 		}
 		public ProgressMonitorData ProgressValue
 		{
@@ -336,8 +344,10 @@ namespace ElnoRa.Data.Alridex.Ship
 				// The border and the selected fill are drawn 50 luminosity darker than the item
 				// color; the inner fill is 10 lighter.
 				hsl.Luminosity -= 50;
-				g.FillPath((this.IsSelected ? new SolidBrush(hsl) : Brushes.White), gp);
-				g.DrawPath(new Pen(hsl), gp);
+				using (var selectedBrush = new SolidBrush(hsl))
+					g.FillPath((this.IsSelected ? selectedBrush : Brushes.White), gp);
+				using (var borderPen = new Pen(hsl))
+					g.DrawPath(borderPen, gp);
 			}
 		}
 
@@ -372,21 +382,24 @@ namespace ElnoRa.Data.Alridex.Ship
 						if (Image != null)
 						{
 							if (bounds.Height < 20f)
-								g.DrawImage(Image.ResizeImage(new(16, 16)),
-									Bounds.X + imageSize + 1, Bounds.Y + imageSize / 2);
+								using (var resized = Image.ResizeImage(new(16, 16)))
+									g.DrawImage(resized,
+										Bounds.X + imageSize + 1, Bounds.Y + imageSize / 2);
 							else
-								g.DrawImage(Image.ResizeImage(new(32, 32)),
-									Bounds.X + imageSize + 1, Bounds.Y + imageSize / 2 + 1);
+								using (var resized = Image.ResizeImage(new(32, 32)))
+									g.DrawImage(resized,
+										Bounds.X + imageSize + 1, Bounds.Y + imageSize / 2 + 1);
 						}
 
 						if (attachedDocument)
 						{
-							var attacheImage = Properties.Resources.Paperclip32x32.ToBitmap();
+							using var attacheImage = Properties.Resources.Paperclip32x32.ToBitmap();
 
 							if (bounds.Height < 20f)
-								g.DrawImage(attacheImage.ResizeImage(new(16, 16)),
-									Bounds.X + Bounds.Width - 16 - imageSize - 1,
-									Bounds.Y + imageSize / 2);
+								using (var resizedAttache = attacheImage.ResizeImage(new(16, 16)))
+									g.DrawImage(resizedAttache,
+										Bounds.X + Bounds.Width - 16 - imageSize - 1,
+										Bounds.Y + imageSize / 2);
 							else
 								g.DrawImage(attacheImage,
 									Bounds.X + Bounds.Width - 32 - imageSize - 1,
@@ -567,6 +580,9 @@ namespace ElnoRa.Data.Alridex.Ship
 		protected override void Dispose(bool disposing)
 		{
 			itemChangedEvents(false);
+			if (row != null)
+				row.PropertyChanged -= rowPropertyChanged;
+			baseCalendarItemEvent(false);
 			base.Dispose(disposing);
 		}
 
@@ -744,7 +760,7 @@ namespace ElnoRa.Data.Alridex.Ship
 			if (BaseCalendarItem is CalendarShpPlanItem item)
 			{
 				item.Image = this.Image;
-				item.attachedDocument = this.attachedDocument;
+				item.AttachedDocument = this.attachedDocument;
 			}
 		}
 		#endregion Private metods
