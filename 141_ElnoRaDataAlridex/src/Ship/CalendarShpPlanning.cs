@@ -121,7 +121,7 @@ namespace ElnoRa.Data.Alridex.Ship
         {
             foreach (DayOfWeek item in System.Enum.GetValues(typeof(DayOfWeek)))
             {
-                dicDays[item].Item1.Visible = calendarView1.SelectedView == eCalendarView.Day;
+                dicDays[item].Item1.Visible = false;
             }
         }
 
