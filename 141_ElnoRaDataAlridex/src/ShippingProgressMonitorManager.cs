@@ -39,6 +39,11 @@ namespace ElnoRa.Data.Alridex
         private Dictionary<IList, Thread> tables = new Dictionary<IList, Thread>();
 
         /// <summary>
+        /// Verrou d'accès à tables
+        /// </summary>
+        private readonly object m_tablesLock = new object();
+
+        /// <summary>
         /// Boolean d'abord du thread actif
         /// </summary>
         private bool m_abord = false;
@@ -168,6 +173,15 @@ namespace ElnoRa.Data.Alridex
             return new Thread(new ParameterizedThreadStart(this.LoadAllValues)) { Priority = ThreadPriority.Lowest };
         }
 
+        private bool IsOwner(IList list)
+        {
+            lock (m_tablesLock)
+            {
+                Thread owner;
+                return (tables != null) && tables.TryGetValue(list, out owner) && owner == System.Threading.Thread.CurrentThread;
+            }
+        }
+
         /// <summary>
         /// Charge tous les valeurs de binding que contient la liste et l'affiche dans les listes
         /// </summary>
@@ -232,7 +246,7 @@ namespace ElnoRa.Data.Alridex
                         // Only the thread registered for this list may bind. A newer load for the
                         // same list or an abort replaces or removes the entry, and this older
                         // thread then stops producing bars.
-                        if (System.Threading.Thread.CurrentThread == tables[list])
+                        if (IsOwner(list))
                             OnBind(list, data.Value, data.Key, type, superpose, subRow);
                     }
                 }
@@ -241,9 +255,10 @@ namespace ElnoRa.Data.Alridex
                     // During an abort AbordLoading has already removed this list's entry.
                     // Otherwise the entry is dropped here so a later SetProgress(IList) can start
                     // a fresh load of the same list.
-                    if (tables != null)
-                        if (!m_abord)
-                            tables.Remove(list);
+                    lock (m_tablesLock)
+                        if (tables != null)
+                            if (!m_abord && IsOwner(list))
+                                tables.Remove(list);
 
                     // ProgressCompleted is raised whether the load finished, threw or was aborted,
                     // because it sits in the finally block.
@@ -267,7 +282,7 @@ namespace ElnoRa.Data.Alridex
                 return;
             // This is checked again on entry because the binding loop can run long after the check
             // in LoadAllValues.
-            if (System.Threading.Thread.CurrentThread != tables[list])
+            if (!IsOwner(list))
                 return;
             UnitConverter uc = new ValvoNia.Base.Tools.UnitConverter();
             uc.SP_Unite = Param.Unite;
@@ -276,7 +291,7 @@ namespace ElnoRa.Data.Alridex
             {
                 // The owner is re-checked before each row so an abort or restart stops the binding
                 // between two rows rather than at the end of the list.
-                if (tables[list] != System.Threading.Thread.CurrentThread)
+                if (!IsOwner(list))
                     return;
 
                 SOLVEVAN_ProgressMonitorRow row = list[k] as SOLVEVAN_ProgressMonitorRow;
@@ -359,7 +374,7 @@ namespace ElnoRa.Data.Alridex
                         StockType stock = stocksTypes.GetByItem(row2[ProgressMonitorData.Stock].ToInt32(-1));
 
                         values.Values.Add(new ProgressMonitorValue(stock.Color.ToArgb(),
-                                                              (float)(100d * (double)achvQty / (double)totQty),
+                                                              (float)(totQty != 0 ? 100d * (double)achvQty / (double)totQty : 0d),
                                                               stock.TradText,
                                                               null));
                     }
@@ -466,7 +481,7 @@ namespace ElnoRa.Data.Alridex
                                 // The first row gives the overall share, e.g. 40 deleted of 200
                                 // gives 20. That value stays in nbr so the later rows can split
                                 // it.
-                                percentage = ((float)nbr / (float)totQty) * 100f;
+                                percentage = totQty != 0 ? ((float)nbr / (float)totQty) * 100f : 0f;
                                 values_Nbr = new ProgressMonitorValues(string.Format("{0} : {1}", Traduction.TradWord("stockage"), totQty.ToString()), percentage, dataRow["TypeProgMon"].ToInt32(0), dataRow["TypeProgMonTrad"].ToString());
                                 // The deleted bars are always superposed, whatever the Superpose
                                 // setting for this key.
@@ -478,7 +493,8 @@ namespace ElnoRa.Data.Alridex
                                 // Later rows split the overall share by their PTG part of their
                                 // own deleted count, e.g. nbr 40, total 200, PTG 10, deleted 40
                                 // gives 0.2 × 0.25 × 100 = 5.
-                                percentage = (((float)nbr / (float)totQty)) * ((float)dataRow["PTG"].ToInt32(0) / ((float)(dataRow["DELETED_MAND_INCOM_ALL"].ToInt32(0)))) * 100f;
+                                int deleted = dataRow["DELETED_MAND_INCOM_ALL"].ToInt32(0);
+                                percentage = (totQty != 0 && deleted != 0) ? (((float)nbr / (float)totQty)) * ((float)dataRow["PTG"].ToInt32(0) / ((float)deleted)) * 100f : 0f;
                                 values_Nbr.Values.Add(new ProgressMonitorValue(dataRow["TypeProgMon"].ToInt32(0), percentage, dataRow["TypeProgMonTrad"].ToString(), null));
                             }
                         }
@@ -517,7 +533,7 @@ namespace ElnoRa.Data.Alridex
 
         private void VerifLoadView(IList list, string propertyName)
         {
-            if (System.Threading.Thread.CurrentThread != tables[list])
+            if (!IsOwner(list))
                 return;
             int i = 0;
 
@@ -611,15 +627,22 @@ namespace ElnoRa.Data.Alridex
                         if (tables.Count > 0)
                             while (tables.Count > 0)
                             {
-                                IList list = tables.Keys.First();
-                                //first key
-                                if (list == null)
-                                    continue;
-                                Thread thread = tables[list];
-                                // The entry is removed before the thread is aborted. The thread's
-                                // finally block, which sees m_abord set, then leaves the
-                                // dictionary alone.
-                                tables.Remove(list);
+                                IList list;
+                                Thread thread;
+                                lock (m_tablesLock)
+                                {
+                                    if (tables.Count == 0)
+                                        break;
+                                    list = tables.Keys.First();
+                                    //first key
+                                    if (list == null)
+                                        continue;
+                                    thread = tables[list];
+                                    // The entry is removed before the thread is aborted. The thread's
+                                    // finally block, which sees m_abord set, then leaves the
+                                    // dictionary alone.
+                                    tables.Remove(list);
+                                }
                                 if (thread == null)
                                     continue;
                                 if (!thread.IsAlive)
@@ -661,8 +684,9 @@ namespace ElnoRa.Data.Alridex
                         {
                             Thread loadingThread = this.LoadingThread();
                             loadingThread.Name = "Affichage de progression pour la row : " + table.GetType().FullName;
-                            if (tables != null)
-                                tables.Add(table, loadingThread);
+                            lock (m_tablesLock)
+                                if (tables != null)
+                                    tables.Add(table, loadingThread);
                             loadingThread.Start(table);
                         }
                     }
@@ -679,7 +703,8 @@ namespace ElnoRa.Data.Alridex
             // running return at its next check.
             this.AbordLoading();
             appelMarquee = null;
-            tables = null;
+            lock (m_tablesLock)
+                tables = null;
             m_form = null;
         }
 
@@ -693,7 +718,8 @@ namespace ElnoRa.Data.Alridex
             if (m_abord)
                 return false;
 
-            return (tables != null) && tables.ContainsKey(table);
+            lock (m_tablesLock)
+                return (tables != null) && tables.ContainsKey(table);
         }
 
         /// <summary>
@@ -704,7 +730,8 @@ namespace ElnoRa.Data.Alridex
             if (m_abord)
                 return false;
 
-            return (tables != null) && (tables.Count > 0);
+            lock (m_tablesLock)
+                return (tables != null) && (tables.Count > 0);
         }
 
         /// <summary>
