@@ -21,6 +21,7 @@ namespace ElnoRa.Data.Alridex
         protected ColumnHeader chWs;
         protected Node companyNode;
         protected CancellationTokenSource cancelTokenSource;
+        private Task loadTask;
         protected UnitConverter converter;
         #endregion //Membres
 
@@ -231,14 +232,23 @@ namespace ElnoRa.Data.Alridex
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 this.EnableWaitAnim = true;
                 this.Nodes.Clear();
+                if (this.cancelTokenSource != null)
+                    this.cancelTokenSource.Cancel();
                 // A new source on every call, so Cancel only affects the most recent load.
                 this.cancelTokenSource = new CancellationTokenSource();
+                Task previousTask = this.loadTask;
                 // The work item only loads data on a pool thread; nothing here touches controls,
                 // so the tree is built later on the UI thread.
                 Task task = new Task(delegate()
                 {
+                    if (previousTask != null)
+                    {
+                        try { previousTask.Wait(); }
+                        catch (AggregateException) { }
+                    }
                     this.LoadWorkstations(parameters);
                 }, this.cancelTokenSource.Token);
+                this.loadTask = task;
                 // The continuation runs on the scheduler captured here, so Load must be called
                 // from the UI thread. If the token is cancelled before it runs, the continuation
                 // is skipped: the tree stays empty, the wait cursor and animation stay on, and
