@@ -45,7 +45,7 @@ namespace ElnoRa.Data.Alridex.Subcontracting
             this.AddNewButton(
                         SubcontractingGrouping.Subcontractors,
                         (Icon)resources.GetObject(SubcontractingGrouping.Subcontractors.ToString()),
-                        DevComponents.DotNetBar.eShortcut.AltF3,
+                        DevComponents.DotNetBar.eShortcut.CtrlShiftF3,
                         false);
             this.AddNewButton(
                         SubcontractingGrouping.Projects,
