@@ -477,8 +477,8 @@ namespace ElnoRa.Data.Alridex
                     // (e.g. 2 rows give 56); from four rows on it is capped at 150 and scrolls.
                     if (dt != null && dt.Rows.Count < 4)
                     {
-                        GalleryContainer.DefaultSize = new Size(VentilationItemWidth, dt.Rows.Count * 28);
-                        GalleryContainer.PopupGallerySize = new Size(VentilationItemWidth, dt.Rows.Count * 28);
+                        GalleryContainer.DefaultSize = new Size(VentilationItemWidth, Math.Max(dt.Rows.Count, 1) * 28);
+                        GalleryContainer.PopupGallerySize = new Size(VentilationItemWidth, Math.Max(dt.Rows.Count, 1) * 28);
                     }
                     else
                     {
