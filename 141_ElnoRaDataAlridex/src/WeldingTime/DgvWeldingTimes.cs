@@ -153,7 +153,9 @@ namespace ElnoRa.Data.Alridex.WeldingTime
 
             base.OnMouseClick(e);
 
+            ColumnHeaderMouseClick -= DgvWeldingTimes_ColumnHeaderMouseClick;
             ColumnHeaderMouseClick += DgvWeldingTimes_ColumnHeaderMouseClick;
+            RowHeaderMouseClick -= DgvWeldingTimes_RowHeaderMouseClick;
             RowHeaderMouseClick += DgvWeldingTimes_RowHeaderMouseClick;
 
         }
