@@ -50,7 +50,7 @@ namespace ElnoRa.Data.Alridex.WeldingTime
         /// <summary>
         /// Obtient ou définit si la copie de cellule est autorisée
         /// </summary>
-        [Category("SelbeRel"), Browsable(true), DefaultValue(true), Description("Indique si la copie de cellule est autorisée.")]
+        [Category("SelbeRel"), Browsable(true), DefaultValue(false), Description("Indique si la copie de cellule est autorisée.")]
         public bool CopyAllowed
         {
             get { return mCopyAllowed; }
@@ -201,9 +201,8 @@ namespace ElnoRa.Data.Alridex.WeldingTime
                 mWeldingTimeList.AddLength(txtL.SP_Val);
                 if (mTxtX.Enabled == false)
                     mTxtX.Enabled = true;
-                // The thickness input is reset here, not the length input, so the entered length
-                // stays in txtL.
-                mTxtX.Reset();
+                // The length input is reset here, so the typed thickness stays in mTxtX.
+                txtL.Reset();
             }
         }
 
