@@ -127,7 +127,7 @@ namespace Jalvavel.Interfaces.Cymerel.Export
                     elem.SpCar.HeatNumber = elem.SpSca.HeatNumber;
 
                     elem.SpCar.HeatNumberEst = elem.SpSca.HeatNumberEst;
-                    elem.SpCar.Code = CymerelHelperClass.ComputeInfinityCode(barInfo.Profile, materialCode, barInfo.ScrapLength.Value,
+                    elem.SpCar.Code = CymerelHelperClass.ComputeInfinityCode(barInfo.Profile, materialCode, barInfo.ScrapLength == null ? 0.0d : barInfo.ScrapLength.Value,
                         isRoundPrf);
                     elem.SpCar.Quality = elem.SpSca.Quality;
                     elem.SpCar.Profile = elem.SpSca.Profile;
@@ -341,7 +341,7 @@ namespace Jalvavel.Interfaces.Cymerel.Export
 
         /// <summary>
         /// Looks up the stock weight for a heat number, rounded to whole units. With no table or
-        /// rows it returns 0; when no row matches it falls back to the given old weight if there is
+        /// rows, or when no row matches, it falls back to the given old weight if there is
         /// one, otherwise 0. Exceptions are logged and give 0.
         /// </summary>
         private double GetULWeight(DataTable table, string heatNumber, double? OldULWheeat = null)
@@ -349,7 +349,7 @@ namespace Jalvavel.Interfaces.Cymerel.Export
             if (table == null || table.Rows.Count == 0)
             {
                 Log.WriteLog(LogEventType.Warning, Resources.DataAccessLines[0xfc] + heatNumber);
-                return 0.0d;
+                return OldULWheeat ?? 0.0d;
             }
 
             var newULWheeat = 0.0d;
