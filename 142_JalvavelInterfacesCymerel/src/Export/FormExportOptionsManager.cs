@@ -75,14 +75,14 @@ namespace Jalvavel.Interfaces.Cymerel.Export {
                // Overwrites the loaded header so the newly saved file is marked as a resend.
                feedbackData.Header = "Result of export and resend";
 
-               // Both files are deleted before the data check, so they are gone even when the data
-               // turns out to be empty and nothing is saved or sent.
-               File.Delete(fileName);
-               File.Delete(responseJson);
-
                if (!feedbackData.HasValidData()) {
                   return;
                }
+
+               // Both files are deleted after the data check, so they are kept when the data
+               // turns out to be empty and nothing is saved or sent.
+               File.Delete(fileName);
+               File.Delete(responseJson);
 
                // Saved once before sending and again afterwards with the response, so a copy
                // exists even if sending fails.
@@ -92,7 +92,7 @@ namespace Jalvavel.Interfaces.Cymerel.Export {
 
                if (json != null) {
                   var response = string.Empty;
-                  if (CymerelHelperClass.SendFeedbackData(exportOptions.UrlName, json, out response, out err)) {
+                  if (!CymerelHelperClass.SendFeedbackData(exportOptions.UrlName, json, out response, out err)) {
                      MessageBox.Show(err, "Send failed", MessageBoxButtons.OK, MessageBoxIcon.Information);
                   }
 
