@@ -73,7 +73,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExport
                 DataGridViewSelectedRowCollection selectedRow = base.Form.dgvBrowse.SelectedRow;
                 if ((selectedRow != null) && (selectedRow.Count > 0))
                 {
-                    this.retVal = base.Form.dgvBrowse.SelectedRow[0].Cells["ID_WORK"].Value.ToString();
+                    this.retVal = base.Form.dgvBrowse.SelectedRow[0].Cells["UNIVERSAL_ID"].Value.ToString();
                     base.Form.DialogResult = DialogResult.OK;
                 }
             }
