@@ -275,6 +275,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Jalvavel.Interfaces.Cymerel.Properties.Resources.CtHoGBMMSVBr, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
             finally
             {
@@ -877,7 +878,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
 
         /// <summary>
         /// Adds one list row per part returned for the project. A part whose row number is 0,
-        /// meaning it is not in the selection, stops the fill with an error.
+        /// meaning it is not in the selection, is skipped.
         /// </summary>
         private bool FillParts()
         {
@@ -926,8 +927,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
 
                     if (row == 0)
                     {
-                        MessageBox.Show(Jalvavel.Interfaces.Cymerel.Properties.Resources.fNTmGCYaGLdpEoHAv, Jalvavel.Interfaces.Cymerel.Properties.Resources.pnooWqWvfwhMCdkiqL, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return false;
+                        continue;
                     }
 
                     drNew[Jalvavel.Interfaces.Cymerel.Properties.Resources.tshQlSKpfG] = comId;
@@ -963,8 +963,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
             }
             finally
             {
-                // The reader is closed on every path, including the early return for a part
-                // outside the selection.
+                // The reader is closed on every path, including the error path.
                 if (dr != null)
                 {
                     dr.Close();
@@ -1019,10 +1018,11 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
             // The CAM file is read from the fixed temp export path that ExportCAM just produced.
             string camFullPath = Path.Combine(Variables.TempDirectory, Variables.TempExportCamFileName);
 
+            CCam cam = null;
             try
             {
                 {
-                    CCam cam = new CCam(camFullPath);
+                    cam = new CCam(camFullPath);
                     cam.SetPos(0L);
                     cam.Open();
                     while (cam.LitNextEntite())
@@ -1081,6 +1081,14 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
             {
                 MessageBox.Show(ex.Message, Jalvavel.Interfaces.Cymerel.Properties.Resources.WcDecCBBqHTtcGw, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
+            }
+            finally
+            {
+                if (cam != null)
+                {
+                    cam.CloseFile();
+                    cam = null;
+                }
             }
 
             return true;
