@@ -59,10 +59,10 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
                     return null;
                 }
                 Cursor.Current = Cursors.WaitCursor;
-                // The limits are fetched again only when the code differs from the last one.
+                // The limits are fetched again when none are held or the code differs from the last one.
                 // Asking twice for the same code reuses dataFIL, even if that earlier load failed
                 // and left it empty.
-                if (string.IsNullOrEmpty(strCurrentCLI) || strCurrentCLI != codeCLI)
+                if (dataFIL == null || string.IsNullOrEmpty(strCurrentCLI) || strCurrentCLI != codeCLI)
                 {
                     strCurrentCLI = codeCLI;
                     LoadDataFIL();
@@ -269,9 +269,9 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
                 dataFIL.Clear();
             }
             string method = "Packing/GetFornitureByCode?codiceCLI=cod";
-            // Replace swaps every occurrence of "cod", which includes the one inside "codiceCLI".
-            // The code is also inserted into the query string without URL encoding.
-            method = method.Replace("cod", strCurrentCLI);
+            // Replace swaps only the value after "=", leaving the parameter name "codiceCLI" intact.
+            // The code is inserted into the query string without URL encoding.
+            method = method.Replace("=cod", "=" + strCurrentCLI);
             WaBaseData waBaseData = new WaBaseData("", 0, method, false, null, null) {
                 UserName = CymerelHelperClass.GetBearerCode(false) };
             using (WaEntryPointCaller wepc = new WaEntryPointCaller(waBaseData, false, WaEntryPointCaller.AuthMethod.Bearer))
