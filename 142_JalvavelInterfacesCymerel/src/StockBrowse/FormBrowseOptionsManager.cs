@@ -44,16 +44,18 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
         /// </summary>
         private void BtnSelPathClick(object o, EventArgs a)
         {
-            // The folder dialog is not disposed here.
-            var fdlg = new FolderBrowserDialog();
-            fdlg.SelectedPath = importOptions.FilePath;
-            if (fdlg.ShowDialog() == DialogResult.OK)
+            // The folder dialog is disposed when the using block ends.
+            using (var fdlg = new FolderBrowserDialog())
             {
-                string selpath = fdlg.SelectedPath;
-                // The new path is written both to the text box and to the options object, so they
-                // stay in step without waiting for the binding to push the value back.
-                Form.tbPath.Text = selpath;
-                importOptions.FilePath = selpath;
+                fdlg.SelectedPath = importOptions.FilePath;
+                if (fdlg.ShowDialog() == DialogResult.OK)
+                {
+                    string selpath = fdlg.SelectedPath;
+                    // The new path is written both to the text box and to the options object, so they
+                    // stay in step without waiting for the binding to push the value back.
+                    Form.tbPath.Text = selpath;
+                    importOptions.FilePath = selpath;
+                }
             }
         }
     }
