@@ -139,7 +139,7 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
                 // field already starts with ConfigFileName. The file is therefore ConfigFileName
                 // twice plus the user ID, which gives each user their own cache in the configured
                 // folder.
-                this.strFileCache = Path.Combine(this.options.FilePath, CymerelStrings.ConfigFileName + this.strExtensionCacheFile);
+                this.strFileCache = Path.Combine(this.options.FilePath ?? Path.GetTempPath(), CymerelStrings.ConfigFileName + this.strExtensionCacheFile);
 
                 if (!File.Exists(this.strFileCache))
                 {
@@ -152,10 +152,11 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
                 }
                 else
                 {
-                    this.dataSetCache = new DataSet();
+                    this.BuildDataSet();
+                    this.dataSetCache.Tables[CymerelStrings.ConfigTableInfo].Rows.Clear();
                     // An existing cache is loaded as it is, with no check of its release number or
                     // creation date against currentCacheRelease.
-                    this.dataSetCache.ReadXml(this.strFileCache);
+                    this.dataSetCache.ReadXml(this.strFileCache, XmlReadMode.IgnoreSchema);
                 }
             }
 
@@ -410,11 +411,13 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 // Any exception, including one thrown by WriteXml or by a null Length or Weight
-                // value, ends in false without a message. The outer finally still restores the
-                // cursor.
+                // value, is kept in LastException, shown to the user, and ends in false. The outer
+                // finally still restores the cursor.
+                this.LastException = ex;
+                MessageBox.Show(ex.Message, CymerelStrings.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             finally
