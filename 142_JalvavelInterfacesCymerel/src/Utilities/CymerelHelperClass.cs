@@ -194,15 +194,10 @@ namespace Jalvavel.Interfaces.Cymerel.Utilities
 		{
 			string contents = JsonConvert.SerializeObject(fdbExport, Newtonsoft.Json.Formatting.Indented);
 			// TimeStamp is the only part of the name, so two exports with the same stamp overwrite
-			// each other. Write errors are swallowed silently.
+			// each other. A failure writing the data file reaches the caller; text file write
+			// errors are swallowed silently.
 			string path = Path.Combine(exportFolder, "FeedbackData_" + fdbExport.TimeStamp + ".cymerel");
-			try
-			{
-				File.WriteAllText(path, contents);
-			}
-			catch
-			{
-			}
+			File.WriteAllText(path, contents);
 			if (!string.IsNullOrEmpty(strAddMessage))
 			{
 				path = Path.Combine(exportFolder, "FeedbackData_" + fdbExport.TimeStamp + ".txt");
