@@ -243,13 +243,13 @@ namespace Jalvavel.Forms.Data
             else
             {
                 // Passes when the application version is equal to or newer than the minimum.
-                // Because minor is compared whenever major is at least the minimum, 6.0.0 against
-                // a minimum of 5.3.0 still fails here.
+                // Minor and build are compared only when all higher parts are equal, so 6.0.0
+                // against a minimum of 5.3.0 passes.
                 if (Variables.VersionApplication.Major < dbMajor ||
-                    (Variables.VersionApplication.Major >= dbMajor &&
+                    (Variables.VersionApplication.Major == dbMajor &&
                      Variables.VersionApplication.Minor < dbMinor ||
-                    Variables.VersionApplication.Major >= dbMajor &&
-                     Variables.VersionApplication.Minor >= dbMinor &&
+                    Variables.VersionApplication.Major == dbMajor &&
+                     Variables.VersionApplication.Minor == dbMinor &&
                      Variables.VersionApplication.Build < dbBuild))
                 {
                     Log.WriteLog(LogEventType.Information, "Fenetre MEssage CheckVersionWaCnc", "", "");
