@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Data
             }
             if (allChecked)
             {
-                this.CheckParentFromChild(nodes);
+                nodes.Parent.SetChecked(true, eTreeAction.Code);
             }
         }
 
@@ -421,9 +421,9 @@ namespace Jalvavel.Forms.Data
                             if (current.Checked)
                             {
                                 // The tag is built as "mtr" followed by the reader's fifth column,
-                                // so skipping four characters drops that prefix and one more. With
-                                // "mtr" plus "12345" the integer parsed is 2345.
-                                backupToSteelProcessArgs.NestingIdList.Add(current.TagString.Substring(4).ToInt32());
+                                // so skipping three characters drops that prefix. With "mtr" plus
+                                // "12345" the integer parsed is 12345.
+                                backupToSteelProcessArgs.NestingIdList.Add(current.TagString.Substring(3).ToInt32());
                             }
                         }
                     }
@@ -611,7 +611,8 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// The nesting tree is fetched only once. Later toggles reuse nestingRoot.
+        /// The nesting tree is fetched once and reused by later toggles; after a failed fetch nestingRoot
+        /// is null, so the next toggle fetches it again.
         /// </summary>
         private void ChangeNestingMode()
         {
@@ -945,8 +946,8 @@ namespace Jalvavel.Forms.Data
                 foreach (DataRow dataRow2 in this.DataTableFilter(dataRow["BATCH_NAME"].ToString(), key, sP_DataTable).Rows)
                 {
                     Node treeNode = new Node();
-                    // DataTableFilter copies only the "_CODE", "_NAME" and FABJOBS_DATE_END
-                    // columns, so a "_ID" lookup needs that column in the filtered table.
+                    // DataTableFilter copies the "_ID", "_CODE", "_NAME" and FABJOBS_DATE_END
+                    // columns.
                     treeNode.Name = dataRow2[key + "_ID"].ToString().Trim();
                     treeNode.Text = dataRow2[key + "_CODE"].ToString().Trim();
                     bool flag = dataRow2["FABJOBS_DATE_END"].ToInt32() == 60;
@@ -972,13 +973,14 @@ namespace Jalvavel.Forms.Data
 
         /// <summary>
         /// This returns a new table with the rows of dataTable whose BATCH_NAME equals nameCompare,
-        /// keeping three columns. It is empty when nothing matches.
+        /// keeping four columns. It is empty when nothing matches.
         /// </summary>
         private DataTable DataTableFilter(string nameCompare, string key, DataTable dataTable)
         {
             DataTable dataTable2 = new DataTable();
-            dataTable2.Columns.AddRange(new DataColumn[3]
+            dataTable2.Columns.AddRange(new DataColumn[4]
             {
+                new DataColumn(key + "_ID"),
                 new DataColumn(key + "_CODE"),
                 new DataColumn(key + "_NAME"),
                 new DataColumn("FABJOBS_DATE_END")
@@ -988,6 +990,7 @@ namespace Jalvavel.Forms.Data
                 if (dataRow2["BATCH_NAME"].ToString() == nameCompare)
                 {
                     DataRow dataRow = dataTable2.NewRow();
+                    dataRow[key + "_ID"] = dataRow2[key + "_ID"];
                     dataRow[key + "_CODE"] = dataRow2[key + "_CODE"];
                     dataRow[key + "_NAME"] = dataRow2[key + "_NAME"];
                     dataRow["FABJOBS_DATE_END"] = dataRow2["FABJOBS_DATE_END"];
@@ -999,6 +1002,17 @@ namespace Jalvavel.Forms.Data
 
         private void OnNestingFetched(Task task)
         {
+            if (task.IsFaulted)
+            {
+                this.nestingRoot = null;
+                this.nodeToSelect = null;
+                this.form.chkBackupMet.Enabled = true;
+                this.form.btnSelectNesting.Enabled = true;
+                this.form.btnOk.Enabled = true;
+                this.form.tvData.UseWaitCursor = false;
+                ElnoRa.MessageBox.Show(task.Exception.GetBaseException());
+                return;
+            }
             this.form.tvData.Nodes.Add(this.nestingRoot);
             this.form.chkBackupMet.Enabled = true;
             this.form.btnSelectNesting.Enabled = true;
