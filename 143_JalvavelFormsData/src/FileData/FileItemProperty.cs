@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 
 namespace Jalvavel.Forms.Data.FileData
 {
@@ -52,7 +53,7 @@ namespace Jalvavel.Forms.Data.FileData
                     // A null or non-numeric Value fails TryParse, so the column still gets a
                     // literal 0 instead of failing the statement.
                     if (double.TryParse(Value, out doubleValue))
-                        return doubleValue.ToString();
+                        return doubleValue.ToString(CultureInfo.InvariantCulture);
                     return 0.ToString();
                 case DbType.Int32:
                     int intValue = 0;
