@@ -307,6 +307,11 @@ namespace Jalvavel.Forms.Data
                 catch (Exception ex)
                 {
                     ElnoRa.MessageBox.Show(ex);
+                    // The transaction was rolled back, so the generic rows are dropped and the
+                    // profile table is reloaded before the next attempt.
+                    foreach (GenericProfile profile in this.GenericProfiles)
+                        profile.ClearRow();
+                    this.profileTable = NormeLin.Base.Profile.Profile_Factory.GetAll((ConnectionFlavorBase) null);
                 }
             }
             else
@@ -534,6 +539,8 @@ namespace Jalvavel.Forms.Data
             }
 
             public void AddDim(ProfileDim dim, int value) => this.m_DimList.Add(new Tuple<ProfileDim, int>(dim, value));
+
+            public void ClearRow() => this.m_Row = null;
 
             private static void FillProfileRow(
               Profile_Row row,
