@@ -69,14 +69,14 @@ namespace Jalvavel.Forms.Data
         public FormDataCheckerManager(bool fixTechno)
         {
             m_logFont = this.Form.lvwLog.Font;
-            m_fixTechno = true;
+            m_fixTechno = fixTechno;
         }
         #endregion
 
         #region Protected Methods
 
         /// <summary>
-        /// Cancels any running work and drops the queue so later log calls start a new one. In fix
+        /// Cancels any running work and swaps in an empty queue, so pending lines are dropped. In fix
         /// mode it then hides the registry warning on the parent ribbon form and resets its tag;
         /// any failure there is swallowed.
         /// </summary>
@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Data
             if (m_cancellationTokenSource != null)
                 m_cancellationTokenSource.Cancel();
 
-            m_queue = null;
+            m_queue = new ConcurrentQueue<ListViewItem>();
             
             this.Form.lvwLog.Clear();
 
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Data
         {
             if (this.Form != null)
             {
-                if (this.Form.Disposing == false)
+                if (this.Form.Disposing == false && this.Form.IsDisposed == false)
                 {
                     this.Form.Invoke(new MethodInvoker(action));
                 }
@@ -595,7 +595,7 @@ namespace Jalvavel.Forms.Data
                         }
                         finally
                         {
-                            if (this.m_processTask != null)
+                            if (this.m_processTask != null && this.m_processTask.IsCompleted)
                             {
                                 this.m_processTask.Dispose();
                             }
@@ -619,7 +619,7 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// Runs on the inner worker task. The thread is named after the process, which shows up in
+        /// Runs on the inner worker task. An unnamed thread is named after the process, which shows up in
         /// debuggers and thread-based logs.
         /// </summary>
         private void Analyze(Type type)
@@ -629,9 +629,16 @@ namespace Jalvavel.Forms.Data
 
             if (m_currentProcess != null)
             {
-                Thread.CurrentThread.Name = m_currentProcess.Name;
-                m_currentProcess.Analyze();
-                ReleaseProcess(m_currentProcess);
+                if (Thread.CurrentThread.Name == null)
+                    Thread.CurrentThread.Name = m_currentProcess.Name;
+                try
+                {
+                    m_currentProcess.Analyze();
+                }
+                finally
+                {
+                    ReleaseProcess(m_currentProcess);
+                }
             }
         }
 
@@ -641,9 +648,16 @@ namespace Jalvavel.Forms.Data
 
             if (this.m_currentProcess != null)
             {
-                Thread.CurrentThread.Name = this.m_currentProcess.Name;
-                this.m_currentProcess.Fix();
-                ReleaseProcess(m_currentProcess);
+                if (Thread.CurrentThread.Name == null)
+                    Thread.CurrentThread.Name = this.m_currentProcess.Name;
+                try
+                {
+                    this.m_currentProcess.Fix();
+                }
+                finally
+                {
+                    ReleaseProcess(m_currentProcess);
+                }
             }
         }
 
