@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Data
             else
             {
                 var p = (string.IsNullOrWhiteSpace(selectedAPIEndPoint.Port)) ? "13102" : selectedAPIEndPoint.Port.Trim();
-                return $"internet://{host}:{p}";
+                return $"net.tcp://{host}:{p}";
             }
         }
 
@@ -222,10 +222,11 @@ namespace Jalvavel.Forms.Data
             // again, does not get each event twice.
             ConfigurationClient.ReportSearchProgress -= new ProgressChangedEventHandler(DataBaseServicesManager_ReportSearchProgress);
             ConfigurationClient.ReportSearchEnd -= new RunWorkerCompletedEventHandler(ConfigurationClient_ReportSearchEnd);
-            // A cancelled search leaves the previous qq in place and still closes the BeginUpdate
+            // A cancelled or failed search leaves the previous qq in place and still closes the BeginUpdate
             // opened in RetrieveServices, so the list view is not left frozen.
-            if (e.Cancelled)
+            if (e.Cancelled || e.Error != null)
             {
+                this.Form.slvServices.ListView.EnableMessageOverlay = false;
                 this.Form.slvServices.EndUpdate();
                 this.Form.slvServices.Refresh();
                 return;

@@ -87,13 +87,13 @@ namespace Jalvavel.Forms.Data.Tests
         }
 
         [Fact]
-        public void A_backend_service_gets_an_https_address_and_a_configuration_service_an_internet_one_with_their_default_ports()
+        public void A_backend_service_gets_an_https_address_and_a_configuration_service_a_net_tcp_one_with_their_default_ports()
         {
             var backend = new MDNSService { HostName = "srv", IsBackendService = true, Port = " 8443 " };
             var config = new MDNSService { HostName = "srv", IsBackendService = false };
 
             Assert.Equal("https://127.0.0.1:8443/", FormServicesManager.GetFormattedBackendUrl(backend, "127.0.0.1"));
-            Assert.Equal("internet://srv:13102", FormServicesManager.GetFormattedBackendUrl(config));
+            Assert.Equal("net.tcp://srv:13102", FormServicesManager.GetFormattedBackendUrl(config));
         }
 
         [Fact]
