@@ -101,9 +101,12 @@ namespace Jalvavel.Forms.Data
                                 priorityNode.Nodes.Add(keyValuePair.Value);
                             }
                         }
-                        // The nesting subtree is enabled for every checked link, even one without
-                        // saved nesting options.
-                        nodes.Nodes[0].Enabled = true;
+                        // The nesting subtree, which only cycle links have, is enabled for every
+                        // checked link, even one without saved nesting options.
+                        if (nodes.Nodes.Count > 0)
+                        {
+                            nodes.Nodes[0].Enabled = true;
+                        }
                         this.sz(nodes);
                         num1++;
                     }
