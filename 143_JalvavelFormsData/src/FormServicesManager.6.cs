@@ -47,14 +47,14 @@ namespace Jalvavel.Forms.Data
                     )
                 {
                     // The installer must sit next to the executable. If it is absent, both flags
-                    // are cleared, yet the install button is still enabled below.
+                    // are cleared and the install button stays disabled.
                     if (File.Exists(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, ServiceKeys.ToolsInstallerFileName)) == false)
                     {
                         SetError(this.Form.gpActiver, "Le programme d'installation des services est introuvable.", true);
                         _rabbitOptionInstalledFinish = _rabbitOptionEnabledFinish = false;
                     }
                     this.Form.btnRabbitDeploy.Enabled = false;
-                    this.Form.btnRabbitInstall.Enabled = true;
+                    this.Form.btnRabbitInstall.Enabled = File.Exists(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, ServiceKeys.ToolsInstallerFileName));
                 }
                 else
                 {
@@ -153,9 +153,14 @@ namespace Jalvavel.Forms.Data
             //if active si nécessaire
             if (SpRabbitServerName.Contains(ServiceKeys.InstanceSuffix))
                 machineName += ServiceKeys.InstanceSuffix;
-            // This is a prefix test, so "PC1.domain" matches machine "PC1". It is case-sensitive,
-            // and "PC10" also matches "PC1".
-            return (SpRabbitServerName.StartsWith(machineName));
+            // This is a prefix test, so "PC1.domain" matches machine "PC1". It ignores case,
+            // and "PC10" does not match "PC1".
+            if (!SpRabbitServerName.StartsWith(machineName, StringComparison.OrdinalIgnoreCase))
+                return false;
+            if (SpRabbitServerName.Length == machineName.Length)
+                return true;
+            char next = SpRabbitServerName[machineName.Length];
+            return !(char.IsLetterOrDigit(next) || next == '-' || next == '_');
 
         }
         /// <summary>
