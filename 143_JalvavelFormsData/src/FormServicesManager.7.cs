@@ -40,7 +40,15 @@ namespace Jalvavel.Forms.Data
 					// Exited is raised only because EnableRaisingEvents is set. The handler runs
 					// on a thread-pool thread, not the UI thread.
 					process.Exited += new EventHandler(this.SrvBusAsscistantExited);
-					process.Start();
+					try
+					{
+						process.Start();
+					}
+					catch
+					{
+						process.Dispose();
+						throw;
+					}
 				}
 				catch (Exception exception)
 				{
@@ -64,6 +72,10 @@ namespace Jalvavel.Forms.Data
 					this.connectToRabbitMQ();
 					this.UpdateConnectionState(false);
 				}));
+			}
+			if (process != null)
+			{
+				process.Dispose();
 			}
 		}
 		private void base_Form_txRabbitServerName_TextChanged(object s, EventArgs e)
