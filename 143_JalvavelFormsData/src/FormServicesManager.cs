@@ -121,14 +121,18 @@ namespace Jalvavel.Forms.Data
                         try
                         {
                             // If loading the configuration or the GUI throws, the error is
-                            // swallowed and the details panel keeps its previous enabled state.
+                            // shown and the details panel is disabled.
                             LoadServiceConfiguration(qu);
 
                             loadBaseGUI(qu);
 
                             this.Form.stcServiceDetails.Enabled = true;
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            this.Form.stcServiceDetails.Enabled = false;
+                            ElnoRa.Data.MessageBox.Show(ex);
+                        }
                     }
                     finally { this.Form.Cursor = Cursors.Arrow; }
                 }
@@ -159,7 +163,11 @@ namespace Jalvavel.Forms.Data
 
                                 this.Form.stcServiceDetails.Enabled = true;
                             }
-                            catch { return; }
+                            catch (Exception ex)
+                            {
+                                this.Form.stcServiceDetails.Enabled = false;
+                                ElnoRa.Data.MessageBox.Show(ex);
+                            }
                         }
                         finally { this.Form.Cursor = Cursors.Arrow; }
                     }
