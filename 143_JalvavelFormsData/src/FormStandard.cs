@@ -73,6 +73,7 @@ public partial class FormStandard : SpUserControl, IConfigSavingContainer
     public ButtonItem tsBtnMessage;
 
     internal bool m_ActiveKey2 = true;
+    private Point? m_LblInfosLocation;
 
     [Browsable(false)]
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -156,7 +157,15 @@ public partial class FormStandard : SpUserControl, IConfigSavingContainer
             // no empty row is left.
             if (!m_ActiveKey2)
             {
+                if (m_LblInfosLocation == null)
+                {
+                    m_LblInfosLocation = lblInfos.Location;
+                }
                 lblInfos.Location = new Point(lblCle1.Location.X, lblCle1.Location.Y);
+            }
+            else if (m_LblInfosLocation.HasValue)
+            {
+                lblInfos.Location = m_LblInfosLocation.Value;
             }
             Invalidate();
         }
@@ -262,12 +271,15 @@ public partial class FormStandard : SpUserControl, IConfigSavingContainer
     {
         // Key fields stop raising validation so focus moving during teardown does not run their
         // Validating logic on a form that is going away.
-        ecCle0.CausesValidation = false;
-        ecCle1.CausesValidation = false;
-        // This cleanup runs whether or not disposing is true. Bars are disposed before items, each
+        if (disposing)
+        {
+            ecCle0.CausesValidation = false;
+            ecCle1.CausesValidation = false;
+        }
+        // This cleanup runs only when disposing is true. Bars are disposed before items, each
         // collection is cleared after its loop, then every dock site and parent reference is
         // dropped.
-        if (barManager != null)
+        if (disposing && barManager != null)
         {
             if (barManager.Bars != null)
             {
