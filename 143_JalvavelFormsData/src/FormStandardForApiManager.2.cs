@@ -176,8 +176,8 @@ namespace Jalvavel.Forms.Data
 
                     Form.SuspendLayout();
                     Form.Cursor = Cursors.WaitCursor;
-                    // A cancel exception leaves through NewOpenCancel, which resets the cursor but
-                    // does not resume layout.
+                    // A cancel exception resumes layout in the handler below and leaves through
+                    // NewOpenCancel, which resets the cursor.
                     OpenOrNew();
                     // The guard is there because OpenOrNew may leave Form null, and the same check
                     // is made in the handler below.
@@ -190,6 +190,10 @@ namespace Jalvavel.Forms.Data
                 }
                 catch (CancelBaseException ex)
                 {
+                    if (Form != null)
+                    {
+                        Form.ResumeLayout();
+                    }
                     NewOpenCancel(ex);
                 }
                 catch (Exception Err)
