@@ -370,13 +370,13 @@ namespace Jalvavel.Forms.Data
                     !string.IsNullOrWhiteSpace(deletedData.DataName))
                 {
                     // With no second label the single-key layout is used. That format string has
-                    // one placeholder, so the Label is shown and the DataName argument is not
+                    // one placeholder, so the DataName is shown and the Label argument is not
                     // used.
                     if (string.IsNullOrEmpty(deletedData.Label2) &&
                         string.IsNullOrWhiteSpace(deletedData.Label2))
                     {
                         message += string.Format(
-                            "?\r\n\"\r\n{0}\r\n\"",
+                            "?\r\n\"\r\n{1}\r\n\"",
                             deletedData.Label,
                             deletedData.DataName);
                     }
