@@ -285,7 +285,8 @@ namespace Jalvavel.Forms.Data
 
                 // The first bar whose content was added with AddToExisting makes the whole site's
                 // document manager the target.
-                if (Form.DockingExtender.GetSpDockProperties(c.Controls[0].Controls[0]).ShareMode ==
+                if (c.Controls.Count > 0 && c.Controls[0].Controls.Count > 0 &&
+                    Form.DockingExtender.GetSpDockProperties(c.Controls[0].Controls[0]).ShareMode ==
                     AutoDocShareMode.AddToExisting)
                     return ds.GetDocumentUIManager();
             }
