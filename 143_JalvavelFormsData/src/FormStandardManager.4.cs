@@ -290,8 +290,10 @@ namespace Jalvavel.Forms.Data
                                         return false;
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    Log.WriteLog(LogEventType.Exception, ex.Message, "", "");
+                                    ElnoRa.MessageBox.Show(ex.Message, "ERP", SP_Message_Image.Information, MessageBoxButtons.OK);
                                     return false;
                                 }
                             case DialogResult.No:
