@@ -369,6 +369,7 @@ namespace Jalvavel.Forms.Data
             {
                 // A cancellation does not release the manager; the cancelled open or new action is
                 // undone and the form is set up again.
+                Form.ResumeLayout();
                 CancelException(ex);
             }
             catch (ApiException ex)
