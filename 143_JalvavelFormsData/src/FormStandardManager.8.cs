@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Data
                     {
                         message += $"\n\n'{dataToDelete.Label}' : '{dataToDelete.DataName}'";
 
-                        message += $"\n'{dataToDelete.Label2}' : {dataToDelete.DataName2}'";
+                        message += $"\n'{dataToDelete.Label2}' : '{dataToDelete.DataName2}'";
                     }
                     else
                         message += $"\n\n'{dataToDelete.Label}' : '{dataToDelete.DataName}'";
@@ -118,9 +118,10 @@ namespace Jalvavel.Forms.Data
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
                     Action_Cancel();
+                    System.Windows.Forms.MessageBox.Show(ex.Message, Traduction.TradWord("Suppression"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -196,12 +197,14 @@ namespace Jalvavel.Forms.Data
             if (!((ContainerControl)Form).Validate())
                 return;
 
+            bool movedForward = false;
             try
             {
                 if (GetNextHistoryPosition() != null)
                 {
                     // Position moves before the state is applied, the reverse of undo.
                     MoveToNextHistoryPosition();
+                    movedForward = true;
 
                     UndoRedo();
 
@@ -210,8 +213,11 @@ namespace Jalvavel.Forms.Data
                 else
                     Enable_BtnRedo(false);
             }
-            catch
+            catch (Exception ex)
             {
+                if (movedForward)
+                    MoveToPreviousHistoryPosition();
+                Log.WriteLog(LogEventType.Information, "Redo échoué", ex.Message, "");
             }
         }
         /// <summary>
