@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Data {
             // 
             // chbIp
             // 
-            this.checkBoxX1.BackgroundStyle.CornerType = eCornerType.Square;
+            this.chbIp.BackgroundStyle.CornerType = eCornerType.Square;
             this.chbIp.CheckBoxStyle = eCheckBoxStyle.RadioButton;
             this.chbIp.Checked = true;
             this.chbIp.CheckState = CheckState.Checked;
