@@ -65,33 +65,40 @@ namespace Jalvavel.Forms.Data.Link.Exceptions
 
             // Ajouter les HashCodes des membres
             if (this.MEF_NAM != null)
-                hash ^= this.MEF_NAM.GetHashCode();
+                hash ^= FieldHash(this.MEF_NAM);
 
             if (this.PRF_NAM != null)
-                hash ^= this.PRF_NAM.GetHashCode();
+                hash ^= FieldHash(this.PRF_NAM);
 
             if (this.MAT_NAM != null)
-                hash ^= this.MAT_NAM.GetHashCode();
+                hash ^= FieldHash(this.MAT_NAM);
 
             if (this.TRT_NOM != null)
-                hash ^= this.TRT_NOM.GetHashCode();
+                hash ^= FieldHash(this.TRT_NOM);
 
             if (this.NST_LEN != null)
-                hash ^= this.NST_LEN.GetHashCode();
+                hash ^= FieldHash(this.NST_LEN);
 
             if (this.NST_WDT != null)
-                hash ^= this.NST_WDT.GetHashCode();
+                hash ^= FieldHash(this.NST_WDT);
 
             if (this.NST_LOC != null)
-                hash ^= this.NST_LOC.GetHashCode();
+                hash ^= FieldHash(this.NST_LOC);
 
             if (this.NST_STR != null)
-                hash ^= this.NST_STR.GetHashCode();
+                hash ^= FieldHash(this.NST_STR);
 
             if (this.NST_CST != null)
-                hash ^= this.NST_CST.GetHashCode();
+                hash ^= FieldHash(this.NST_CST);
 
             return hash;
+        }
+
+        // Hashes the same text form that == compares; empty text adds nothing, like null.
+        private static int FieldHash(object value)
+        {
+            string text = Convert.ToString(value);
+            return string.IsNullOrEmpty(text) ? 0 : text.GetHashCode();
         }
 
         #endregion
