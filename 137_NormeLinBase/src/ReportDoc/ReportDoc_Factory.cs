@@ -13,7 +13,7 @@ namespace NormeLin.Base.ReportDoc
 	public static class ReportDoc_Factory
 	{
 		/// <summary>
-		/// Replaced by GetReportDocInfos as well, so a later Save uses the adapter from that query.
+		/// Kept by GetAll and GetTblEmpty, so a later Save uses the adapter of the table query.
 		/// </summary>
 		private static DbDataAdapter _dataAdapter;
 
@@ -71,8 +71,8 @@ namespace NormeLin.Base.ReportDoc
 				req               += @")" + System.Environment.NewLine;
 				dbCmd =            ConnexionManager.PlmMain.GetCommand(req);
 				((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(dbCmd, "@pce_ids", pceIds);
-				// The adapter from this query becomes the one that Save uses.
-				_dataAdapter =     ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dtb, false);
+				// The adapter from this query is not kept, so Save still uses the table adapter.
+				ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dtb, false);
 				return dtb;
 			}
 			catch ( Exception ex )
