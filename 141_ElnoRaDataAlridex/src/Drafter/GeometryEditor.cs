@@ -406,29 +406,29 @@ namespace ElnoRa.Data.Alridex.Drafter
                         {
                             ValvoNia.Cad.Geometry.Geometry2D.Arc2D arc = curve as ValvoNia.Cad.Geometry.Geometry2D.Arc2D;
                             // Screen Y grows downward, so Y is flipped against
-                            // e.ClipRectangle.Height and the rectangle top is Center.Y + Radius.
+                            // the panel's client height and the rectangle top is Center.Y + Radius.
                             // GDI+ angles run clockwise, so drawing starts at the negated end
                             // angle. Example: an arc from 0° to 90° is drawn from -90° with a
                             // sweep of 90°.
-                            RectangleF rectArc = new RectangleF((float)arc.Center.X - (float)arc.Radius, (float)(e.ClipRectangle.Height - (arc.Center.Y + arc.Radius)), (float)curve.CircleRadius * 2, (float)curve.CircleRadius * 2);
+                            RectangleF rectArc = new RectangleF((float)arc.Center.X - (float)arc.Radius, (float)(this.pnlPreview.ClientSize.Height - (arc.Center.Y + arc.Radius)), (float)curve.CircleRadius * 2, (float)curve.CircleRadius * 2);
                             float sweepAngle = (float)((Arc2D)curve).AngleInDegrees;
                             e.Graphics.DrawArc(scndPenLocal, rectArc, -(float)((Arc2D)curve).EndAngleInDegrees, sweepAngle);
                         }
                         else if (curve.CurveType == CurveType.Circle)
                         {
                             ValvoNia.Cad.Geometry.Geometry2D.Circle2D circle = curve as ValvoNia.Cad.Geometry.Geometry2D.Circle2D;
-                            RectangleF rectCircle = new RectangleF((float)(circle.Center.X - circle.Radius), (float)(e.ClipRectangle.Height - (circle.Center.Y + circle.Radius)), (float)curve.CircleRadius * 2, (float)curve.CircleRadius * 2);
+                            RectangleF rectCircle = new RectangleF((float)(circle.Center.X - circle.Radius), (float)(this.pnlPreview.ClientSize.Height - (circle.Center.Y + circle.Radius)), (float)curve.CircleRadius * 2, (float)curve.CircleRadius * 2);
                             e.Graphics.DrawArc(scndPenLocal, rectCircle, 0, 360);
                         }
                         else
                         {
-                            PointF point1 = new PointF((float)curve.StartPoint.X, (float)(e.ClipRectangle.Height - curve.StartPoint.Y));
-                            PointF point2 = new PointF((float)curve.EndPoint.X, (float)(e.ClipRectangle.Height - curve.EndPoint.Y));
+                            PointF point1 = new PointF((float)curve.StartPoint.X, (float)(this.pnlPreview.ClientSize.Height - curve.StartPoint.Y));
+                            PointF point2 = new PointF((float)curve.EndPoint.X, (float)(this.pnlPreview.ClientSize.Height - curve.EndPoint.Y));
                             e.Graphics.DrawLine(scndPenLocal, point1, point2);
                         }
                         Point2D center = curve.PointAt(0.5);
                         Font font = this.pnlPreview.Font;
-                        PointF pointCurveId = new PointF((float)center.X, (e.ClipRectangle.Height - (float)center.Y));
+                        PointF pointCurveId = new PointF((float)center.X, (this.pnlPreview.ClientSize.Height - (float)center.Y));
                         if (font != null)
                         {
                             // The label uses the same index as the tree's Id column.
