@@ -222,7 +222,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             base.OnMouseMove(e);
             selected = true;
 
-            if (!layout.ReadOnly)
+            if (layout != null && !layout.ReadOnly)
             {
                 if (layout.Mode != WorkflowMode.Filled)
                 {
@@ -266,9 +266,9 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             selected = true;
 
             layout = Parent as Layout;
-            layout.Focus();
             if (layout != null)
             {
+                layout.Focus();
                 // The links captured here are what OnLocationChanged repaints. Until the first
                 // mouse press the collection is empty, so moving the node repaints no links.
                 links = layout.Connections[this];
@@ -329,7 +329,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
                     boxLocation = Point.Empty;
                 }
 
-                if (!layout.ScaleAction) Refresh();
+                if (layout != null && !layout.ScaleAction) Refresh();
             }
 
             base.OnMouseDown(e);
