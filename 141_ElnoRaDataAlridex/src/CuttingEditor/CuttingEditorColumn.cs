@@ -24,9 +24,8 @@ namespace ElnoRa.Data.Alridex.CuttingEditor
             }
             set
             {
-                // Only CuttingEditorCell or a base type of it passes; a derived cell type is
-                // rejected because the test runs from the value's type to CuttingEditorCell.
-                if ((value != null) && !value.GetType().IsAssignableFrom(typeof(CuttingEditorCell)))
+                // Only CuttingEditorCell or a type derived from it passes.
+                if ((value != null) && !typeof(CuttingEditorCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be a CuttingEditorCell.");
                 }
