@@ -26,7 +26,7 @@ namespace ElnoRa.Data.Alridex.ChamferEditor
                 // message is thrown.
                 if (value != null)
                 {
-                    if (!value.GetType().IsAssignableFrom(typeof(ChamferEditorCell)))
+                    if (!typeof(ChamferEditorCell).IsAssignableFrom(value.GetType()))
                     {
                         throw new InvalidCastException("Error_CellTemplate_MustBe_ChamferEditorCell");
                     }
