@@ -16,7 +16,7 @@ namespace ElnoRa.Data.Alridex.Stock.HeatListEditor {
     public override DataGridViewCell CellTemplate {
       get => base.CellTemplate;
       set {
-        if (value != null && !value.GetType().IsAssignableFrom(typeof(HeatListEditorCell)))
+        if (value != null && !typeof(HeatListEditorCell).IsAssignableFrom(value.GetType()))
           throw new InvalidCastException("Must be a HeatListEditorColumn");
         base.CellTemplate = value;
       }
