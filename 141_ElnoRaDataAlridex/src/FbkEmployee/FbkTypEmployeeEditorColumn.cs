@@ -49,10 +49,9 @@ namespace ElnoRa.Data.Alridex.FbkEmployee
             {
                 if (value != null)
                 {
-                    // The check only passes when the template's type can accept a
-                    // FbkTypEmployeeEditorCell, i.e. the cell type itself or one of its base
-                    // types; a derived cell type fails it.
-                    if (!value.GetType().IsAssignableFrom(typeof(FbkTypEmployeeEditorCell)))
+                    // The check only passes for the FbkTypEmployeeEditorCell type itself or a type
+                    // derived from it.
+                    if (!typeof(FbkTypEmployeeEditorCell).IsAssignableFrom(value.GetType()))
                     {
                         throw new InvalidCastException();
                     }
