@@ -72,8 +72,7 @@ namespace ElnoRa.Data.Alridex.NestbarChecking
                 this._NestbarErrorTypes = NestbarErrorTypeCollection.GetAll();
                 this._NestbarErrorTypes.DoTrad();
             }
-            // The lookup uses the Typ property of this row, not the typ argument.
-            var typ1 = this._NestbarErrorTypes.GetByValue(Typ.ToInt32());
+            var typ1 = this._NestbarErrorTypes.GetByValue(typ.ToInt32());
             if (typ1 != null)
                 return typ1.TradText;
             return ValvoNia.Base.Traduction.TradWord("Inconnu");
