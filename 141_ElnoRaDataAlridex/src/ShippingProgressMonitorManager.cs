@@ -200,12 +200,15 @@ namespace ElnoRa.Data.Alridex
                     DataReqiredEventArgs args = new DataReqiredEventArgs(list, cnx);
                     try
                     {
-                        // Exceptions from DataReqired handlers are swallowed. Loading continues
+                        // Exceptions from DataReqired handlers are logged. Loading continues
                         // with whatever entries the handlers had put into args.Data before the
                         // failure.
                         OnDataRequired(args);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        Log.WriteLog(ex, "Plm.ShippingProgressMonitorManager.LoadAllValues", "", false);
+                    }
 
                     // First pass: every row gets an empty ProgressMonitorData for every key before
                     // any query runs. Bars from an earlier load are cleared even if the query for
