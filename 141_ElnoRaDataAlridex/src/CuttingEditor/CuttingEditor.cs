@@ -290,6 +290,12 @@ namespace ElnoRa.Data.Alridex.CuttingEditor
         /// <param name="e">Cancellable event.</param>
         private void OnButtonClearClick(object sender, CancelEventArgs e)
         {
+            if (this.readOnly)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             // Goes through the Value setter, so the text clears and a Value change is raised.
             this.Value = null;
         }
@@ -327,6 +333,11 @@ namespace ElnoRa.Data.Alridex.CuttingEditor
         /// <param name="e">The event data.</param>
         private void OnPopupClose(object sender, EventArgs e)
         {
+            if (this.readOnly)
+            {
+                return;
+            }
+
             // Validate runs first so pending input in the panel is committed before its value is
             // read.
             this.panelEditor.Validate();
