@@ -74,6 +74,12 @@ namespace ElnoRa.Data.Alridex.DrillingEditor
 
         private void OnButtonClearClick(object sender, CancelEventArgs args)
         {
+            if (this.readOnly)
+            {
+                args.Cancel = true;
+                return;
+            }
+
             // A hole taken from CAD cannot be cleared. Cancelling the event leaves both the value
             // and the text unchanged.
             if ((this.Value == null) || !this.Value.CadDrilling)
@@ -106,6 +112,11 @@ namespace ElnoRa.Data.Alridex.DrillingEditor
 
         private void OnPopupClose(object sender, EventArgs args)
         {
+            if (this.readOnly)
+            {
+                return;
+            }
+
             this.panelEditor.Validate();
             // An edit is accepted only when the panel value exists, is either a delete marker or
             // has a known hole type, and passes IsDrillingCorrect. The copy keeps later panel
@@ -380,8 +391,8 @@ namespace ElnoRa.Data.Alridex.DrillingEditor
             {
                 if (this.readOnly != value)
                 {
-                    // This flag is separate from base.ReadOnly, which stays true. Changing it only
-                    // raises ReadOnly.
+                    // This flag is separate from base.ReadOnly, which stays true; while it is set,
+                    // the clear button and the popup leave the value unchanged.
                     this.readOnly = value;
                     this.OnPropertyChanged("ReadOnly");
                 }
