@@ -48,9 +48,7 @@ namespace GarteVia.API
 			{
 				Log.WriteLog(LogEventType.Information, ResourceStrings.LookupString(25632), "", "");
 				serviceDiscovery.Unadvertise();
-				// This disposes the service itself, not serviceDiscovery, and runs only when
-				// discovery was created.
-				base.Dispose();
+				serviceDiscovery.Dispose();
 			}
 			Log.WriteLog(LogEventType.Information, ResourceStrings.LookupString(25722), "", "");
 			base.OnStop();
