@@ -79,8 +79,8 @@ namespace ElnoRa.Data.Alridex.ChamferEditor
         #region ReadOnly
 
         /// <summary>
-        /// This flag only raises PropertyChanged. Typing is always blocked by base.ReadOnly, which
-        /// the constructor sets.
+        /// While this flag is set, the clear button and the popup leave the value unchanged. Typing
+        /// is always blocked by base.ReadOnly, which the constructor sets.
         /// </summary>
         bool _ReadOnly;
         /// <summary>
@@ -290,6 +290,12 @@ namespace ElnoRa.Data.Alridex.ChamferEditor
         /// </summary>
         void ChamferEditor_ButtonClearClick(object sender, CancelEventArgs e)
         {
+            if (_ReadOnly)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             if (Value != null)
             {
                 Value = null;
@@ -321,6 +327,11 @@ namespace ElnoRa.Data.Alridex.ChamferEditor
         void ChamferEditor_PopupClose(object sender, EventArgs e)
         {
             editorPanel.ResetOnOutsideClick();
+            if (_ReadOnly)
+            {
+                return;
+            }
+
             editorPanel.Validate();
 
             if (editorPanel.Value != null && editorPanel.Value.ChamferType != ChamferModificationType.Unknown)
