@@ -169,6 +169,12 @@ namespace ElnoRa.Data.Alridex.Stock.HeatListEditor
         #region METHODES
         private void HeatListEditor_ButtonClearClick(object sender, CancelEventArgs e)
         {
+            if (this._readOnly)
+            {
+                e.Cancel = true;
+                return;
+            }
+
             // Clearing an empty value is cancelled, so no change notification is raised.
             if (this.Value != null)
             {
@@ -216,6 +222,10 @@ namespace ElnoRa.Data.Alridex.Stock.HeatListEditor
         /// <param name="e"></param>
         void HeatListEditor_PopupClose(object sender, EventArgs e)
         {
+            if (this._readOnly)
+            {
+                return;
+            }
 
             // Validating first commits any pending edit in the panel before its value is read.
             this.HeatListEditorPanel.Validate();
