@@ -241,7 +241,7 @@ namespace ElnoRa.Data.Alridex
             // 
             this._buttonCurrent.Icon = global::ElnoRa.Data.Alridex.Plan.Resources.Today;
             this._buttonCurrent.Name = "_buttonCurrent";
-            this._buttonCurrent.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.AltDownArrow);
+            this._buttonCurrent.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.AltUp);
             this._buttonCurrent.Tooltip = "Semaine courante";
             this._buttonCurrent.Click += new System.EventHandler(this._buttonCurrent_Click);
             this._buttonCurrent.Visible = _showCurrentButton;
