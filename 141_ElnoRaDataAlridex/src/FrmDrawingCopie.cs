@@ -128,7 +128,7 @@ namespace ElnoRa.Data.Alridex
                   {
                         BtnOk.Enabled = false;
                         Cursor = Cursors.WaitCursor;
-                        _backgroundWorker.RunWorkerAsync();
+                        _backgroundWorker.RunWorkerAsync(new object[] { projectCible.ValeurCleInt, projectCible.Text.Trim(), drawingSource.ValeurCleInt, drawingSource.Text.Trim(), drawingCible.Text.Trim(), edtQuantity.Value });
                   }
             }
 
@@ -195,19 +195,20 @@ namespace ElnoRa.Data.Alridex
                   // OnCopyFinished would then throw.
                   try
                   {
+                        object[] saisie = (object[])e.Argument;
                         // Without plan quantities every copy is made once. With them, the
                         // single-copy paths use the quantity field.
                         int qte = 1;
-                        if (Param.bQuantitePlan) qte = edtQuantity.Value;
+                        if (Param.bQuantitePlan) qte = Convert.ToInt32(saisie[5]);
 
                         // The target is always addressed at project level (LEVEL2). The drawing
                         // name is passed separately to each copy call.
-                        ContractElement cibleCe = new ContractElement(Level.Project, Convert.ToInt32(projectCible.ValeurCleInt), ProjectGuid.Null, projectCible.Text.Trim());
+                        ContractElement cibleCe = new ContractElement(Level.Project, Convert.ToInt32(saisie[0]), ProjectGuid.Null, (string)saisie[1]);
                         if (this._contractElementDefCollection == null)
                         {
                             // With no collection, the source drawing is the one chosen in
                             // drawingSource and the copy gets the typed target name.
-                            Contract_Factory.CopieContractElements(new ContractElement(Level.Drawing, Convert.ToInt32(drawingSource.ValeurCleInt), ProjectGuid.Null, drawingSource.Text.Trim()), cibleCe, drawingCible.Text.Trim(), qte, false, null, -1);
+                            Contract_Factory.CopieContractElements(new ContractElement(Level.Drawing, Convert.ToInt32(saisie[2]), ProjectGuid.Null, (string)saisie[3]), cibleCe, (string)saisie[4], qte, false, null, -1);
                         }
                         else
                         {
@@ -218,9 +219,9 @@ namespace ElnoRa.Data.Alridex
                                 // The drawing chosen in drawingSource is used when it differs from
                                 // the selected element.
                                 ContractElement sourceCe = this._contractElementDefCollection[0].Level3;
-                                int idSource = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(drawingSource.ValeurCleInt, -1);
-                                if (idSource != -1 && idSource != sourceCe.ID) sourceCe = new ContractElement(Level.Drawing, idSource, ProjectGuid.Null, drawingSource.Text.Trim());
-                                Contract_Factory.CopieContractElements(sourceCe, cibleCe, drawingCible.Text.Trim(), qte, false, null, -1);
+                                int idSource = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(saisie[2], -1);
+                                if (idSource != -1 && idSource != sourceCe.ID) sourceCe = new ContractElement(Level.Drawing, idSource, ProjectGuid.Null, (string)saisie[3]);
+                                Contract_Factory.CopieContractElements(sourceCe, cibleCe, (string)saisie[4], qte, false, null, -1);
                             }
                             else
                             {
