@@ -287,7 +287,7 @@ namespace ElnoRa.Data.Alridex
 			this.Cursor=Cursors.WaitCursor;
 
 			// launch
-			bwCopie.RunWorkerAsync();
+			bwCopie.RunWorkerAsync(new object[] { tbName.Text, iiCopies.Value, ckParamAuto.Checked });
 
 		}
 		private void CloseButton_Click(object sender, EventArgs e)
@@ -309,9 +309,10 @@ namespace ElnoRa.Data.Alridex
             Part_Table oTable = null;
             Profile_Table oPrTable = null;
             Material_Table oMtTable = null;
-            // Read here on the worker thread; the box keeps its value because the create button
-            // stays disabled until the work completes.
-            string sName = tbName.Text;
+            // Read on the UI thread when the copy was started, so later edits to the form do not
+            // change what is copied.
+            object[] args = (object[])e.Argument;
+            string sName = (string)args[0];
 			
 		// Each source element is copied with the same copy count and auto-setting choice;
 		// _insertelement ends equal to the number of source elements processed, not the number of
@@ -323,7 +324,7 @@ namespace ElnoRa.Data.Alridex
                 if (_defeltsSource.Count > 1)
                     sName = _defeltsSource[iCount].GetSelectedElement().Name;
 
-				Contract_Factory.CopieContractElements(_defeltsSource[iCount].GetSelectedElement(), _eltDest, sName, (int)iiCopies.Value,ckParamAuto.Checked,null,-1);
+				Contract_Factory.CopieContractElements(_defeltsSource[iCount].GetSelectedElement(), _eltDest, sName, System.Convert.ToInt32(args[1]),(bool)args[2],null,-1);
                 _insertelement++;
                 iCount++;
             }
