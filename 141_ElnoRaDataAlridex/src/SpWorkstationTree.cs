@@ -232,8 +232,7 @@ namespace ElnoRa.Data.Alridex
                 this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                 this.EnableWaitAnim = true;
                 this.Nodes.Clear();
-                if (this.cancelTokenSource != null)
-                    this.cancelTokenSource.Cancel();
+                this.Cancel();
                 // A new source on every call, so Cancel only affects the most recent load.
                 this.cancelTokenSource = new CancellationTokenSource();
                 Task previousTask = this.loadTask;

@@ -474,7 +474,8 @@ namespace ElnoRa.Data.Alridex
                         ((Ventilation.SubItems[0].SubItems[i] as LabelItem)).Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                     }
                     // Up to three rows, the gallery is sized to fit them exactly at 28 pixels each
-                    // (e.g. 2 rows give 56); from four rows on it is capped at 150 and scrolls.
+                    // (e.g. 2 rows give 56; an empty table still gets one row's 28); from four rows on it is
+                    // capped at 150 and scrolls.
                     if (dt != null && dt.Rows.Count < 4)
                     {
                         GalleryContainer.DefaultSize = new Size(VentilationItemWidth, Math.Max(dt.Rows.Count, 1) * 28);

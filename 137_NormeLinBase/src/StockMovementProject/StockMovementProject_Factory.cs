@@ -40,9 +40,7 @@ namespace NormeLin.Base.StockMovementProject
             SP_DataTable dt = null;
             if (outputStockMovementIds != null && outputStockMovementIds.Any<int>())
             {
-                string tsqlCmd = null;
-                // The outer SELECT list is written in both modes.
-                    tsqlCmd = "SELECT DP.[ID_DECP] DEC_ID\r\n\t\t\t\t\t\t\t , PRJ_ID\r\n                             , PRJ_NAM\r\n\t\t\t\t\t\t\t , STM_ID\r\n                             , SCP_ORD\r\n                             , COM_ID\r\n                             , SCP_TYP\r\n\t\t\t\t\t\t\t , SCP_PDS\r\n                             , QTY1 QT1\r\n                             , WGT1 WT1";
+                string tsqlCmd = "SELECT DP.[ID_DECP] DEC_ID\r\n\t\t\t\t\t\t\t , PRJ_ID\r\n                             , PRJ_NAM\r\n\t\t\t\t\t\t\t , STM_ID\r\n                             , SCP_ORD\r\n                             , COM_ID\r\n                             , SCP_TYP\r\n\t\t\t\t\t\t\t , SCP_PDS\r\n                             , QTY1 QT1\r\n                             , WGT1 WT1";
                 // PK is the cutting id followed by SCP_ORD as text, for example 12 and 3 give
                 // "123"; DISTINCT removes duplicates on this together with the other columns.
                 tsqlCmd = tsqlCmd + "\r\n   FROM (\r\nSELECT DISTINCT CAST(d.ID_DECP AS nvarchar(30)) + CAST(sp.SCP_ORD AS nvarchar(15)) PK, \r\n                        d.ID_DECP\r\n                      , ent.ENT_ID PRJ_ID\r\n                      , prj.NAME PRJ_NAM\r\n                      , sp.STM_ID\r\n\t\t\t\t\t  , sp.SCP_ORD\r\n                      , ISNULL(mvtprj.COM_ID, sp.COM_ID) COM_ID\r\n                      , SCP_TYP\r\n\t\t\t\t\t  , SCP_PDS\r\n                      , D.NUMBER QTY1, D.WEIGHT WGT1\r\nFROM DECOUP_PROJECT sp\r\n  INNER JOIN WCF_PROJECT prj ON prj.ID = sp.PRJ_ID\r\n  INNER JOIN INT_ENTITY ent ON ent.DAT_IMP = prj.ID\r\n  INNER JOIN DECOUP d ON d.ID_PRJ = sp.PRJ_ID AND d.ID_WRK = sp.ID_WRK\r\nLEFT JOIN (SELECT COM_ID, STM_ID, SCP_ORD FROM STOCK_MVT_PROJECT) mvtprj ON mvtprj.STM_ID = sp.STM_ID AND mvtprj.SCP_ORD = sp.SCP_ORD";

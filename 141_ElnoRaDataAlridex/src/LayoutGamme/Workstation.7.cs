@@ -20,8 +20,8 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
         /// <param name="specified"></param>
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
 		{
-			// A move only rescales the location; any other scaling changes the zoom and rebuilds
-			// all sizes, so a pure relocation never alters the zoom.
+			// X or Y rescales the location; Width or Height changes the zoom and rebuilds all
+			// sizes, so a pure relocation never alters the zoom.
 			if (specified.HasFlag(BoundsSpecified.X) || specified.HasFlag(BoundsSpecified.Y))
 			
 				base.ScaleControl(factor, BoundsSpecified.Location);

@@ -164,13 +164,13 @@ namespace ElnoRa.Data.Alridex.MacroEditor
 
 			this.ButtonClearClick += (clearSender, clearEventArgs) => 
             {
-                // Clearing goes through the Value setter so the handler is detached and "Value" is
-                // raised.
                 if (_readOnly)
                 {
                     clearEventArgs.Cancel = true;
                     return;
                 }
+                // Clearing goes through the Value setter so the handler is detached and "Value" is
+                // raised.
                 Value = null;
             };
 		}

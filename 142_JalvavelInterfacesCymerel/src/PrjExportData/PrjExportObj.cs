@@ -1087,7 +1087,6 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
                 if (cam != null)
                 {
                     cam.CloseFile();
-                    cam = null;
                 }
             }
 

@@ -138,7 +138,7 @@ namespace Jalvavel.Interfaces.Cymerel.StockBrowse
                 // The cache name is ConfigFileName followed by strExtensionCacheFile, and that
                 // field already starts with ConfigFileName. The file is therefore ConfigFileName
                 // twice plus the user ID, which gives each user their own cache in the configured
-                // folder.
+                // folder, or in the temp folder when none is set.
                 this.strFileCache = Path.Combine(this.options.FilePath ?? Path.GetTempPath(), CymerelStrings.ConfigFileName + this.strExtensionCacheFile);
 
                 if (!File.Exists(this.strFileCache))

@@ -87,7 +87,7 @@ namespace DevComponents.DotNetBar
         CtrlL,
         CtrlU,
         CtrlJ,
-        // The today button's shortcut on 141's timeline tool bar (TimeLineViewToolBar).
+        // The today/current-period button's shortcut on 141's TimeLineViewToolBar and PeriodToolBar.
         AltUp
     }
 }

@@ -103,7 +103,7 @@ namespace ElnoRa.Data.Alridex.Plan.DataControl
             // MinStart, MinFinish, Start and Finish changes trigger a recheck here; the other bounds are
             // rechecked explicitly in ResetBinding.
             if (propertyName == MinStartPropertyName || propertyName == MinFinishPropertyName
-                || propertyName == "Start" || propertyName == "Finish")
+                || propertyName == nameof(Start) || propertyName == nameof(Finish))
                 RecalculateMinMaxErrorState();
         }
 
