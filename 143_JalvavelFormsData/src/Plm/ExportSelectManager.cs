@@ -322,13 +322,12 @@ namespace Jalvavel.Forms.Data.Plm
                             // Récéption des paramétres de l'UC
                             XmlDocument xmldoc = XmlHelper.GetXmlDocument(lr.LNK_OPT.ToString());
 
+                            ElnoRa.Link.DllFile.GetDllFile(Path.Combine(Variables.InterfaceFolder, lr.LNK_DLL.ToString()), null).OpenConfig(xmldoc, lr.LNK_TYP.ToEnumType<ElnoRa.Link.DllFileType>(), lr.LNK_NAM.ToString(), lr.CPY_ID.ToInt32(0));
+
                             // Mise à jour (en BD) du paramétrage de lateral
+                            lr.LNK_OPT = XmlHelper.SetXmlDocument(xmldoc);
                             if (lr.State != System.Data.DataRowState.Unchanged)
                             {
-                                lr.LNK_OPT = XmlHelper.SetXmlDocument(xmldoc);
-
-                                ElnoRa.Link.DllFile.GetDllFile(Path.Combine(Variables.InterfaceFolder, lr.LNK_DLL.ToString()), null).OpenConfig(xmldoc, lr.LNK_TYP.ToEnumType<ElnoRa.Link.DllFileType>(), lr.LNK_NAM.ToString(), lr.CPY_ID.ToInt32(0));
-
                                 lr.Table.FactorySave(true);
                             }
                         }
@@ -504,7 +503,10 @@ namespace Jalvavel.Forms.Data.Plm
             // path in OptionsClick still handles that case.
             if (this.form.btnOptions.Enabled)
                 if (GetLinkExport(_LinkTable.FindPrimaryKey(Convert.ToInt32(this.form.lvExport.ListView.SelectedItems[0].SubItems[2].Text))) is ILinkExport ilinkProcessor)
+                {
                     this.form.btnOptions.Enabled = ilinkProcessor.HasOptions;
+                    (ilinkProcessor as IDisposable)?.Dispose();
+                }
         }
         #endregion
 
@@ -537,7 +539,7 @@ namespace Jalvavel.Forms.Data.Plm
             if (_Config["Size"] != null)
             {
                 Size s = (Size)_Config["Size"];
-                if (s != Size.Empty && s.Width > this.form.MinimumSize.Width && s.Height > this.form.MaximumSize.Height)
+                if (s != Size.Empty && s.Width > this.form.MinimumSize.Width && s.Height > this.form.MinimumSize.Height)
                     this.form.Size = s;
             }
         }
@@ -571,7 +573,7 @@ namespace Jalvavel.Forms.Data.Plm
             _Config.AddProperty("Size", typeof(Size));
             _Config.OnBeforeSave += SaveConfig;
 
-            _Config.AddProperty("CheckedListViewErrorsDataset", typeof(string));
+            _Config.AddProperty("CheckedListViewExport", typeof(string));
 
             _Config.OnInit += OnCheckBoxLoadConfig;
             _Config.Init();
