@@ -218,8 +218,8 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 						messageContent.IssuerId = this.CurrentUser.Id;
 						messageContent.Issuer = this.CurrentUser.Name;
 						messageContent.IssuerType = this.CurrentUser.Type;
-						// The message is added to the history before publishing, so a failed
-						// publish still leaves it in the list.
+						// The message is added to the history before publishing and removed
+						// again if the publish fails.
 						this._MessagesV2.Add(messageContent);
 						BaseItem baseItem = this._DragDropInfo;
 						int currentConversationId;
@@ -247,6 +247,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 						{
 							this.ErrorMessage = Traduction.TradWord("Le serveur de message est injoignable");
 							this.BrokerUnreachable = true;
+							this._MessagesV2.Remove(messageContent);
 						}
 						else
 						{
