@@ -315,7 +315,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 {
                     // MessageGroup is used here without a null check. It is only reached with a
                     // non-null row, which line 240 finds only when MessageGroup exists.
-                    foreach (var item in MessageGroup.Where(l => l.MGP_PID == messageGroup.MGP_ID))
+                    foreach (var item in MessageGroup.Where(l => object.Equals(l.MGP_PID, messageGroup.MGP_ID)))
                     {
                         routingKey = item.GetRoutingKey();
                         if (!string.IsNullOrEmpty(routingKey))
@@ -334,7 +334,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 }
                 else
                 {
-                    foreach (var item in MessageGroup.Where(l => l.MGP_ID == messageGroup.MGP_PID))
+                    foreach (var item in MessageGroup.Where(l => object.Equals(l.MGP_ID, messageGroup.MGP_PID)))
                     {
                         routingKey = item.GetRoutingKey();
                         if (!string.IsNullOrEmpty(routingKey))
