@@ -248,12 +248,12 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                         StringBuilder str = new StringBuilder();
 
                         str.Append("Deleted != true and ");
-                        // Both bounds hold the same day string, so the filter keeps only undeleted
-                        // groups whose DateCreated compares within today. The date is taken when
+                        // The bounds are today and tomorrow, so the filter keeps only undeleted
+                        // groups whose DateCreated falls within today. The date is taken when
                         // the setter runs, so the filter is not refreshed if the control stays
                         // open past midnight.
                         str.AppendFormat("DateCreated >= '{0}' and ", DateTime.Now.ToString("yyyy-MM-dd"));
-                        str.AppendFormat("DateCreated <= '{0}'", DateTime.Now.ToString("yyyy-MM-dd"));
+                        str.AppendFormat("DateCreated < '{0}'", DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"));
 
                         // The filter is set on the table itself, so every other view bound to this
                         // same table sees the same restriction.
@@ -375,7 +375,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                         // Like _UserId, _EmployeeId is read at assignment time and must be set
                         // first. -1 skips the exclusion.
                         if (_EmployeeId != -1)
-                            _Employees.Filter = string.Format("{0} and EmployeId <> {1}", _Employees.Filter, _EmployeeId);
+                            _Employees.Filter = string.Format("({0}) and EmployeId <> {1}", _Employees.Filter, _EmployeeId);
 
                         bsEmployees.DataSource = _Employees;
                     }
