@@ -177,6 +177,8 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             // (11,11) with size 13x13.
             int size = Math.Max((cellImage.Images.Image.Width + 2) / 2, (cellImage.Images.Image.Height + 2) / 2);
             graphics.DrawImage(badge, new RectangleF(cellImage.Images.Image.Width - size, cellImage.Images.Image.Height - size, size, size));
+            graphics.Dispose();
+            badge.Dispose();
         }
 
         private string FormatMessage(MessageContent message, bool isOwnMessage)
