@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Data
                 }
 
                 if (base.Form.cbSaveConfig.Checked)
-                    SpConfiguration.SetAttribute(Constants.SP_LastCompanyId, CurrentCompany.ID.ToString(), true);
+                    SpConfiguration.SetAttribute(Constants.SP_LastCompanyId, Convert.ToInt32(base.Form.lvCompany.SelectedItems[0].ImageKey).ToString(), true);
                 base.Form.DialogResult = System.Windows.Forms.DialogResult.OK;
             }
         }
