@@ -171,14 +171,14 @@ namespace Jalvavel.Forms.Data
 
             #region Net Install
 
-            Cells[InstallColumnName].ReadOnly = _ServicesDescription.Working || !_ServicesDescription.IsExeDeployed || !_ServicesDescription.IsInstalledInWindows;
+            Cells[InstallColumnName].ReadOnly = _ServicesDescription.Working || !_ServicesDescription.IsExeDeployed || _ServicesDescription.IsInstalledInWindows;
 
             #endregion
 
 
             #region Uninstall
 
-            Cells[InstallColumnName].ReadOnly = _ServicesDescription.Working || !_ServicesDescription.IsExeDeployed || !_ServicesDescription.IsInstalledInWindows;
+            Cells[InstallColumnName].ReadOnly = Cells[InstallColumnName].ReadOnly && (_ServicesDescription.Working || !_ServicesDescription.IsExeDeployed || !_ServicesDescription.IsInstalledInWindows);
 
             #endregion
 
@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Data
 
             #region Stop
 
-            Cells[RunningColumnName].ReadOnly = _ServicesDescription.Working || !_ServicesDescription.IsExeDeployed || _ServicesDescription.IsInstalledInWindows;
+            Cells[RunningColumnName].ReadOnly = Cells[RunningColumnName].ReadOnly && (_ServicesDescription.Working || !_ServicesDescription.IsExeDeployed || !_ServicesDescription.Running || !_ServicesDescription.IsInstalledInWindows);
 
             #endregion
 
