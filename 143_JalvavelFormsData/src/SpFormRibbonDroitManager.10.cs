@@ -183,9 +183,9 @@ namespace Jalvavel.Forms.Data
             sSID = "";
             domaineUserName = "";
             userName = "";
+            SelectUserManager manager = null;
             try
             {
-                SelectUserManager manager = null;
                 Log.WriteLog(LogEventType.NORMAL, "Passage par la méthode DoLogin_Administration", "DoLogin_Administration", "");
                 domaineUserName = SpConfiguration.GetAttribute("domainauth", true);
                 userName = SpConfiguration.GetAttribute("userwindows", true);
@@ -270,7 +270,6 @@ namespace Jalvavel.Forms.Data
                     }
                     Log.WriteLog(LogEventType.NORMAL, "Fin de SetSslProtocol", "DoLogin_Administration", "");
                 }
-                manager.Dispose();
             }
             catch (Exception exception)
             {
@@ -279,6 +278,10 @@ namespace Jalvavel.Forms.Data
             }
             finally
             {
+                if (manager != null)
+                {
+                    manager.Dispose();
+                }
                 // On failure, cancel or exception, the user who was current before the attempt is
                 // put back. On success, administrator rights are recomputed for the new user.
                 if (!flag2)
