@@ -125,8 +125,9 @@ namespace Jalvavel.Forms.Data
 			}
 			frmMessage.Display(mtpId, mgpId, conversationID, message, messageContents, routeReply, false);
 			frmMessage.Form.Focus();
-			// The handler is added on every call, so a composer form reused across several calls
-			// has aru attached once per call.
+			// The handler is detached before being added, so a composer form reused across several
+			// calls has aru attached only once.
+			frmMessage.Form.FormClosed -= aru;
 			frmMessage.Form.FormClosed += aru;
 		}
 
@@ -165,6 +166,7 @@ namespace Jalvavel.Forms.Data
 			{
 				frmMessage.Form.Hide();
 			}
+			frmDialogMessage.Form.FormClosed -= arv;
 			frmDialogMessage.Form.FormClosed += arv;
 		}
 
@@ -329,8 +331,9 @@ namespace Jalvavel.Forms.Data
 			if (!string.IsNullOrWhiteSpace(text2))
 			{
 				text2 = Tools.DecryptAndUncompress(text2);
-				// The handler is attached on every call. It removes itself only on the error that
-				// matches ck.bhx(400).
+				// Any earlier attachment is removed first, so the handler is attached once. It removes
+				// itself only on the error that matches ck.bhx(400).
+				ActcutManager.CheckSolrozoCamConnectionErrorEvent -= OnCheckSolrozoCamConnectionError;
 				ActcutManager.CheckSolrozoCamConnectionErrorEvent += OnCheckSolrozoCamConnectionError;
 				string text3 = ActcutManager.CheckConnection(text2);
 				if (Param.PlateNestingAppName != text3)
