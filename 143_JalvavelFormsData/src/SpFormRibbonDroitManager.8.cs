@@ -188,7 +188,7 @@ namespace Jalvavel.Forms.Data
                     // by these strings, through a create method, then given Id -1 and the current
                     // user's ID. A wrong name makes the lookup return null and the next call
                     // throw.
-                    object parameter = Activator.CreateInstance("ParameterAssemblyName", "ParameterTypeName");
+                    object parameter = Activator.CreateInstance("ParameterAssemblyName", "ParameterTypeName").Unwrap();
                     parameter = parameter.GetType().GetMethod("ParameterCreateMethod").Invoke(parameter, new object[0]);
                     parameter.GetType().GetProperty("ParameterIdProperty").SetValue(parameter, -1, null);
                     parameter.GetType().GetProperty("ParameterUserIdProperty").SetValue(parameter, CurrentUser.ID, null);
