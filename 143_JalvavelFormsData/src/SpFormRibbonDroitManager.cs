@@ -153,7 +153,11 @@ namespace Jalvavel.Forms.Data
 		{
 			// DPI is read once at construction, so a later change of display scaling does not
 			// resize the ribbon until the form is rebuilt.
-			float dpiY = ((Control)Form).CreateGraphics().DpiY;
+			float dpiY;
+			using (System.Drawing.Graphics graphics = ((Control)Form).CreateGraphics())
+			{
+				dpiY = graphics.DpiY;
+			}
 			// Windows Forms lays out at 96 DPI, so this is the scale factor: at 144 DPI it is 1.5,
 			// and a ribbon designed 150 pixels high becomes 225.
 			double num = dpiY / 96d;
