@@ -26,6 +26,7 @@ namespace Jalvavel.Forms.Data
 			}
 			if (cancelableEventSourceArgs.Source == eEventSource.Keyboard)
 			{
+				cancelableEventSourceArgs.Cancel = true;
 				return;
 			}
 			servicesDescription = (base.EditorCell.GridRow.Tag as ServicesDescription);
