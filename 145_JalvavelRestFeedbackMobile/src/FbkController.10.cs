@@ -29,7 +29,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     {
 
         //static storage of mime boundary.  Gets reset every time the service is restarted.
-        private static string boundary;
+        private static string boundary = Guid.NewGuid().ToString();
 
 
        // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
@@ -298,6 +298,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                     {
                         response.Content = multiPartFormData;
                         response.Content.Headers.ContentType = new MediaTypeHeaderValue("multipart/form-data");
+                        response.Content.Headers.ContentType.Parameters.Add(new NameValueHeaderValue("boundary", "\"" + boundary + "\""));
                     }
                 }
                 catch (SpFeedbackMobileBusinessException bEx)
@@ -313,7 +314,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                     // A new response replaces the 200 prepared earlier, so any multipart content
                     // built before the exception is dropped.
                     response = new HttpResponseMessage(HttpStatusCode.InternalServerError);
-                    response.ReasonPhrase = erri.Message;
+                    response.ReasonPhrase = erri.Message.Replace("\r", " ").Replace("\n", " ");
                 }
 
                 return response;
