@@ -40,8 +40,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                 // A new service is created for each call with the caller's token, so no state is
                 // shared between requests.
                 FeedbackMobileService service = new FeedbackMobileService(AuthToken);
-                // The boundary field is never assigned in the code shown, so this passes null;
-                // MultipartFormDataContent then generates its own random boundary for each
+                // The boundary is the one generated when the service starts, shared by every
                 // response.
                 MultipartFormDataContent multiPart = new MultipartFormDataContent(boundary);
                 List<Document> documents = service.GetNestingDocument(nesBarId, companyId, null);
@@ -58,10 +57,12 @@ namespace Jalvavel.Rest.FeedbackMobile
                 if (documents.Count > 0)
                 {
                     result.Content = multiPart;
-                    // Replacing the Content-Type drops the boundary parameter that
-                    // MultipartFormDataContent set, so a client reading this header alone cannot
-                    // split the parts.
+                    // The Content-Type is set again and keeps the boundary parameter that
+                    // MultipartFormDataContent set, so a client reading this header can split the
+                    // parts.
+                    NameValueHeaderValue boundaryParam = result.Content.Headers.ContentType.Parameters.First(p => p.Name == "boundary");
                     result.Content.Headers.ContentType = new MediaTypeHeaderValue("multipart/form-data");
+                    result.Content.Headers.ContentType.Parameters.Add(boundaryParam);
                 }
             }
             catch (SpFeedbackMobileBusinessException ex)
@@ -75,7 +76,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                 // failing call can be traced.
                 WriteLog(LogEventType.Error, "GetNestingDocuments " + employeeId.ToString() + " " + companyId.ToString() + " " + nesBarId.ToString() + " " + e.Message);
                 result = new HttpResponseMessage(System.Net.HttpStatusCode.InternalServerError);
-                result.ReasonPhrase = e.Message;
+                result.ReasonPhrase = e.Message.Replace("\r", " ").Replace("\n", " ");
             }
             return result;
         }
