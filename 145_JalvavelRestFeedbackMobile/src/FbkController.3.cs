@@ -248,7 +248,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                 {
                     // The operation type id is included so failed saves can be traced to the
                     // operation that was being reported.
-                    Log.WriteLog(LogEventType.Error, "Controller - SaveOperation error " + operation.OperationTypeId + ex.Message);
+                    Log.WriteLog(LogEventType.Error, "Controller - SaveOperation error " + operation?.OperationTypeId + ex.Message);
                     jsonResult.data = null;
                     jsonResult.status = JsonResult<string>.Status.Error.ToString();
                     jsonResult.message = ex.Message;
