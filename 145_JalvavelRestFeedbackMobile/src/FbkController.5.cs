@@ -146,9 +146,9 @@ namespace Jalvavel.Rest.FeedbackMobile
             }
             catch (Exception e)
             {
-                // This dereferences operation, so a null body turns into a second exception thrown
-                // from inside the catch block, escaping the JSON wrapper entirely.
-                Log.WriteLog(LogEventType.Error, "CancelTrackingForOperation : " + operation.Id + e.Message);
+                // A null body is logged as "null" in place of the id, so the log call itself cannot
+                // throw from inside the catch block.
+                Log.WriteLog(LogEventType.Error, "CancelTrackingForOperation : " + (operation == null ? "null" : operation.Id.ToString()) + e.Message);
                 jRes.status = JsonResult<String>.Status.Error.ToString();
                 jRes.message = e.Message;
                 jRes.data = null;
