@@ -105,12 +105,12 @@ namespace Jalvavel.Rest.FeedbackMobile
         }
 
         /// <summary>
-        /// Bars counterpart of JoinTrackingJobParts. It is registered under the operation id
-        /// "JoinTrackingJobParts", the same as the parts action, so the generated Swagger document
-        /// holds two operations with one id.
+        /// Bars counterpart of JoinTrackingJobParts. It is registered under its own operation id
+        /// "JoinTrackingJobBars", so the generated Swagger document
+        /// holds one operation per id.
         /// </summary>
         [HttpGet]
-        [SwaggerOperation("JoinTrackingJobParts", Tags = new[] { "Feedback Service" })]
+        [SwaggerOperation("JoinTrackingJobBars", Tags = new[] { "Feedback Service" })]
         /// <summary>
         /// This method is used to start bar tracking for the job which is beginning to work.
         /// </summary>
