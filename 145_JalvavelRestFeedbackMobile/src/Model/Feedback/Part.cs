@@ -44,11 +44,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback
         public int ComId { get; set; }
 
         /// <summary>
-        /// The Description reuses the ComId name, so tools that read descriptions show the same
-        /// label for both members.
+        /// The Description carries this member's own name, so tools that read descriptions show
+        /// a label distinct from ComId.
         /// </summary>
         [DataMember]
-        [Description(nameof(ComId))]
+        [Description(nameof(ComName))]
         public string ComName { get; set; }
 
         [DataMember]
