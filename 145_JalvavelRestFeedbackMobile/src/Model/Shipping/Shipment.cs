@@ -47,7 +47,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Shipping
         /// Id transport associé au format chaine
         /// </summary>
         [DataMember, Description("Identifiant du transport associé, au format chaine.")]
-        public string CarriageIdStr { get { return CarriageId.ToString(); } }
+        public string CarriageIdStr { get { return CarriageId.ToString(); } private set { } }
         /// <summary>
         /// Name transport associé.
         /// </summary>
