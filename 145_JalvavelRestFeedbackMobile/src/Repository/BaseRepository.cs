@@ -104,13 +104,13 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     operation.EmployeeId = empId;
                 }
             }
-            if (String.IsNullOrWhiteSpace(operation.EmployeeName))
+            if (String.IsNullOrWhiteSpace(operation.EmployeeName) && operation.EmployeeId.HasValue)
             {
                 // 1. Try with cached service without override of language code
                 // to eval the value in the fbk configuration context.
                 // We did not wanted to override only access DB every time...
                 var empService = new EmployeeServiceCached();
-                // EmployeeId.Value throws if EmployeeId is still null at this point, which happens
+                // The lookup is skipped if EmployeeId is still null at this point, which happens
                 // when both it and empId were 0 or null.
                 Employee connectedEmployee = empService.GetEmployeeById(operation.EmployeeId.Value);
                 if (connectedEmployee != null)
@@ -120,7 +120,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             }
             // The cached service did not supply a name, so the name is read straight from the
             // Employee table on the session connection.
-            if (string.IsNullOrWhiteSpace(operation.EmployeeName))
+            if (string.IsNullOrWhiteSpace(operation.EmployeeName) && operation.EmployeeId.HasValue)
             {
                 Employee_Row row = Employee_Factory.GetById(operation.EmployeeId.Value, this.sqlConnection).GetFirst();
                 if (row != null)
@@ -493,8 +493,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         public Jalvavel.Rest.FeedbackMobile.Model.Shipping.Document GetDocument(int cpyId, int docNum, int revision, string[] docTypes = null)
         {
             Jalvavel.Rest.FeedbackMobile.Model.Shipping.Document result = null;
-            // Always queries revision 0. The revision argument is not passed to the query.
-            Document_Table table = Document_Factory.GetByCpyIdDocNum(cpyId, docNum, 0, this.sqlConnection);
+            // Queries the requested revision.
+            Document_Table table = Document_Factory.GetByCpyIdDocNum(cpyId, docNum, revision, this.sqlConnection);
             if (table != null && table.Count > 0)
             {
                 var tableRow = table.First();
@@ -575,10 +575,14 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             {
                 if (wsTable != null)
                 {
-                    // First, not FirstOrDefault, so an id in the set that has no matching Ws row
-                    // throws here. An id of 0, produced by ToInt32(0) on an empty WS_ID, ends up
+                    // FirstOrDefault, so an id in the set that has no matching Ws row
+                    // is skipped here. An id of 0, produced by ToInt32(0) on an empty WS_ID, ends up
                     // the same way unless a workstation 0 exists.
-                    var wsRow = wsTable.First(wr => wr.WS_ID.ToInt32(0) == wsId);
+                    var wsRow = wsTable.FirstOrDefault(wr => wr.WS_ID.ToInt32(0) == wsId);
+                    if (wsRow == null)
+                    {
+                        continue;
+                    }
                     Workstation ws = new Workstation();
 
                     FillWorkstation(empId, ws, wsRow);
