@@ -91,7 +91,10 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
             // The attendance-analysis setting is read from the session employee's configuration,
             // not from empId's. With no configuration it stays false.
-            configFbk = new EmployeeServiceCached().GetConfigurationFbk(empSession.Employee.Id);
+            if (empSession != null)
+            {
+                configFbk = new EmployeeServiceCached().GetConfigurationFbk(empSession.Employee.Id);
+            }
             if(configFbk != null)
             {
                 employeeAttendanceAnalysis = configFbk.EmployeeAttendanceAnalysis;
