@@ -317,7 +317,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
         public void SaveGuidsForChecking(int empId, int jobId, Part part)
         {
             // on supprime les guids déjà enregistrés
-            CheckingProductionGuid_Factory.DeleteByJobId(jobId);
+            if (part.GuidParts == null || !part.GuidParts.Any())
+                CheckingProductionGuid_Factory.DeleteByJobId(jobId);
 
             if (part.GuidParts != null)
             {
@@ -340,6 +341,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     // Values sent by the mobile client are written onto the row loaded from the
                     // database, and that merged row is what builds the assembly guid table.
                     row = Mappers.PartToRow(part, row);
+                    // on supprime les guids déjà enregistrés
+                    CheckingProductionGuid_Factory.DeleteByJobId(jobId);
                     var table = CheckingProductionGuid_Factory.SetAssemblyGuids(jobId, row);
                     CheckingProductionGuid_Factory.Save(table);
                 }
