@@ -88,10 +88,13 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                     FillWorkstation(empId, workstation, workstationR);
 
                     // If neither the workstation nor any ancestor has an assignment, empWs is
-                    // still null here and reading its rights throws.
-                    workstation.FbkRight = empWs.EMW_FBK.ToBoolean();
+                    // still null here and the rights keep their default values.
+                    if (empWs != null)
+                    {
+                        workstation.FbkRight = empWs.EMW_FBK.ToBoolean();
 
-                    workstation.OpeRight = empWs.EMW_OPE.ToBoolean();
+                        workstation.OpeRight = empWs.EMW_OPE.ToBoolean();
+                    }
                 }
             }
             var hasPartsProcessing = false;
