@@ -347,9 +347,13 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // stored WindowsCulture; an unknown culture name throws here.
             var cultureInfo = new System.Globalization.CultureInfo(culture);
             culture = cultureInfo.ToString();
-            // FirstOrDefault gives null when no language has this culture, and the next line then
-            // throws a NullReferenceException.
+            // FirstOrDefault gives null when no language has this culture, and null is then
+            // returned.
             Core.Base.TradCombos.Language langage = LanguageCollection.GetAll().FirstOrDefault(x => x.WindowsCulture == culture);
+            if (langage == null)
+            {
+                return null;
+            }
 
             // Add Language enum label
             var labelLang = Trad_Factory.GetStringTradLangCle((Langue)langage.Value, langage.Text, sqlConnection);
