@@ -61,10 +61,10 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 catch (SP_SQLDatabaseException ex)
                 {
                     // Only the database error message "22025" becomes a duplicate-name business
-                    // error for the client; any other SP_SQLDatabaseException is caught here too,
-                    // and the method goes on to read the row's id.
+                    // error for the client; any other SP_SQLDatabaseException is rethrown.
                     if (ex.Message.Equals("22025"))
                         throw new Rest.FeedbackMobile.FeedbackException.SpFeedbackMobileBusinessException(ERROR_CSTS.DUPLICATE_NAME);
+                    throw;
                 }
 
                 package.PackageId = pacRow.PKG_ID.ToInt32();
@@ -149,6 +149,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // client.
                 if (ex.Message.Equals("10803"))
                     throw new Rest.FeedbackMobile.FeedbackException.SpFeedbackMobileBusinessException(ERROR_CSTS.DUPLICATE_NAME);
+                throw;
             }
             // The carriage is read back by its new id, so the result holds the generated name and
             // the stored values.
