@@ -65,11 +65,12 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // in.
                 databaseToUpdate.dbcExecBeforeFirstTable.AddRange(Carriage_Factory.GetCommandDeleteByCarIdsSentOrDelivered(forgetIds));
                 databaseToUpdate.Add(table);
-                // The status, vehicle and shipment link deletes use the full requested id list,
-                // including ids that were not found for this company.
-                databaseToUpdate.dbcExecBeforeFirstTable.Add(CarriageStatus_Factory.GetCommandDeleteByCarIds(carIds));
-                databaseToUpdate.dbcExecBeforeFirstTable.Add(CarriageVehicle_Factory.GetCommandDeleteByCarIds(carIds));
-                databaseToUpdate.dbcExecBeforeFirstTable.Add(CarriageShp_Factory.GetCommandDeleteByCarIds(carIds));
+                // The status, vehicle and shipment link deletes use only the ids found for this
+                // company.
+                List<int> foundIds = deleteIds.Concat(forgetIds).ToList();
+                databaseToUpdate.dbcExecBeforeFirstTable.Add(CarriageStatus_Factory.GetCommandDeleteByCarIds(foundIds));
+                databaseToUpdate.dbcExecBeforeFirstTable.Add(CarriageVehicle_Factory.GetCommandDeleteByCarIds(foundIds));
+                databaseToUpdate.dbcExecBeforeFirstTable.Add(CarriageShp_Factory.GetCommandDeleteByCarIds(foundIds));
                 // One save call runs the queued commands and then the table changes.
                 databaseToUpdate.Save();
             }
@@ -100,6 +101,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 {
                     throw new SpFeedbackMobileBusinessException(ERROR_CSTS.DUPLICATE_NAME);
                 }
+                throw;
             }
         }
 
@@ -140,6 +142,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 {
                     throw new SpFeedbackMobileBusinessException(ERROR_CSTS.DUPLICATE_NAME);
                 }
+                throw;
             }
         }
 
