@@ -62,8 +62,14 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // queued tables commit at once.
             if (!transac)
             {
-                transacTable.Save();
-                transacTable.Dispose();
+                try
+                {
+                    transacTable.Save();
+                }
+                finally
+                {
+                    transacTable.Dispose();
+                }
             }
         }
 
@@ -298,8 +304,14 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
             if (!transac)
             {
-                transacTable.Save();
-                transacTable.Dispose();
+                try
+                {
+                    transacTable.Save();
+                }
+                finally
+                {
+                    transacTable.Dispose();
+                }
             }
         }
 
