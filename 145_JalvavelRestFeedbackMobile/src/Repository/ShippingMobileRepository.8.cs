@@ -154,13 +154,14 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                         docSize = (int)targetStream.Length;
                     }
                     byte[] docSha = null;
-                    // The copy left the stream at its end; it is rewound before hashing when it
-                    // can seek. A stream that cannot seek is hashed from its current position.
+                    // The copy left the stream at its end; it is rewound when it can seek. The
+                    // hash is computed from the written file, so it covers the full content.
                     if (documentStream.CanSeek)
                         documentStream.Position = 0;
                     using (var sha256 = SHA256.Create())
+                    using (var writtenStream = new FileStream(targetFilePath, FileMode.Open, FileAccess.Read))
                     {
-                        docSha = sha256.ComputeHash(documentStream);
+                        docSha = sha256.ComputeHash(writtenStream);
                     }
 
                     docRow.DOC_SHA = docSha;
@@ -203,7 +204,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 }
                 // The handler runs just before the transaction scope completes, so files are saved
                 // only if the database work is about to commit.
-                db.BeforeTransactionScopeCompleted += (manager, args) => { documentOperationManager.SaveFiles(targetFilePath); };
+                db.BeforeTransactionScopeCompleted += (manager, args) => { documentOperationManager?.SaveFiles(targetFilePath); };
                 db.Save();
             }
             return resultDoc;
