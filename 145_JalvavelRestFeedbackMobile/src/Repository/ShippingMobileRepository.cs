@@ -78,10 +78,10 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // If the top of the chain is reached with no match, ewRow stays null.
                 while(ewRow == null && wsRowToCheck.WS_PID != DBNull.Value)
                 {
-                    // The lookup runs before moving to the parent, so each pass checks the current
-                    // row and then steps up one level.
-                    ewRow = tEmpWs.FirstOrDefault(ew => ew.WS_ID.Equals(wsRowToCheck.WS_ID) && ew.TOO_ID.Equals(wsRowToCheck.TOO_ID));
+                    // Each pass steps up one level and then checks that parent row, so the top
+                    // ancestor is checked too.
                     wsRowToCheck = NormeLin.Plm.Ws.Ws_Factory.GetById(wsRowToCheck.WS_PID.ToInt32(), sqlConnection).FirstOrDefault();
+                    ewRow = tEmpWs.FirstOrDefault(ew => ew.WS_ID.Equals(wsRowToCheck.WS_ID) && ew.TOO_ID.Equals(wsRowToCheck.TOO_ID));
                 }
                 Workstation ws = new Workstation();
                 ws.Id = wsId;
@@ -170,11 +170,12 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 catch (SP_SQLDatabaseException e)
                 {
                     // A duplicate-name error from the save procedure becomes a business error; any
-                    // other database error of this type is swallowed and execution continues.
+                    // other database error of this type is rethrown.
                     if (e.Message.Equals(Constants.SQL_SERVICE_PROCEDURE_DUPLICATION))
                     {
                         throw new SpFeedbackMobileBusinessException(ERROR_CSTS.DUPLICATE_NAME);
                     }
+                    throw;
                 }
                 // Read after Save so the id assigned by the database is returned to the caller,
                 // along with the name actually stored, automatic or supplied.
