@@ -62,6 +62,11 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
                 row = vt.FirstOrDefault(r => r.PCS_ID.ToInt32(0) == chpDetRow.PCS_ID.ToInt32(0));
 
+                if (row == null)
+                {
+                    continue;
+                }
+
                 Model.Feedback.Bundle singleBundle = Mappers.FbkRowToBundle(row);
 
                 // The company is resolved from the workstation of the mapped bundle, because the
