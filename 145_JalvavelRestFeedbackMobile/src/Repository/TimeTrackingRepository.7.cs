@@ -67,7 +67,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 }
                 else
                 {
-                    foreach (View_Feedback_Man_Row feedbackRow in feedbackTable.Where(row => guidWorkstationsId.Contains(row.WS_ID.ToInt32())))
+                    foreach (View_Feedback_Man_Row feedbackRow in feedbackTable.Where(row => !guidWorkstationsId.Contains(row.WS_ID.ToInt32())))
                         viewFeedbackManForFeedbackManualEmpty.AddRow(feedbackRow, false);
 
                     if (viewFeedbackManForFeedbackManualEmpty != null)
