@@ -197,11 +197,10 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 foundExistingJob = taJobs.FirstOrDefault(j => j.PCS_ID.ToInt32() == firstProdEntity.PcsId && j.SB_ID.ToInt32() == prodEntities.CustomerCodeId);
 
             var trackingStatus = firstProdEntity.TimeTrackingInfo.TimeTrackingStatus;
-            // Value is read without a null check, so every start request must carry a tracking job
-            // id and prod id on its first entity, even on a first tracking; a missing one throws
-            // InvalidOperationException.
-            int jobId = firstProdEntity.TimeTrackingInfo.TimeTrackingJobId.Value;
-            int prodId = firstProdEntity.TimeTrackingInfo.TimeTrackingProdId.Value;
+            // A missing tracking job id or prod id on the first entity (as on a first tracking)
+            // is read as 0.
+            int jobId = firstProdEntity.TimeTrackingInfo.TimeTrackingJobId.GetValueOrDefault();
+            int prodId = firstProdEntity.TimeTrackingInfo.TimeTrackingProdId.GetValueOrDefault();
             bool skipNewJobCreation = false;
             // Only a PartialStop status lets an existing job be reused, and only when that job's
             // CHJ_ACT is 2; any other status or CHJ_ACT value falls through to the
