@@ -26,7 +26,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 // and the read below throws.
                 actualLanguage = LanguageCollection.GetAll().FirstOrDefault(lge => lge.WindowsCulture == "en");
             }
-            Translations = new Dictionary<string, string>();
+            var translations = new Dictionary<string, string>();
             var result = new Dictionary<string, string>();
             using (var dr = Data.Base.Trad.Trad_Factory.drTradCleTradMessForLangue(actualLanguage.Value, true, null))
             {
@@ -34,11 +34,12 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 {
                     // Keys are trimmed and upper-cased, so two database keys differing only in
                     // case or spaces make Add throw.
-                    Translations.Add(Traduction.ToUpperForTrad(dr[Data.Base.Trad.Trad_Field.TRAD_CLE.ToString()].ToString().Trim()), dr[Data.Base.Trad.Trad_Field.TRAD_MESS.ToString()].ToString());
+                    translations.Add(Traduction.ToUpperForTrad(dr[Data.Base.Trad.Trad_Field.TRAD_CLE.ToString()].ToString().Trim()), dr[Data.Base.Trad.Trad_Field.TRAD_MESS.ToString()].ToString());
                 }
             }
 
-            foreach (var s in Translations)
+            Translations = translations;
+            foreach (var s in translations)
             {
                 string value;
                 // Stripping and folding characters can map two keys to the same simplified key,
