@@ -86,11 +86,11 @@ namespace Jalvavel.Rest.FeedbackMobile
         {
             c.SingleApiVersion("v1", "Jalvavel.Rest.FeedbackMobile").Description("API for your Stamping solution using SpirIT");
             // The format placeholder receives the application base directory, resolving to the
-            // bin\REST.xml path under the executable folder.
+            // bin\REST.xml path under that directory.
             c.IncludeXmlComments(string.Format(xmlDocPath, AppDomain.CurrentDomain.BaseDirectory));
         }
 
-        string xmlDocPath = Core.Variables.ExecutableFolder + @"{0}bin\REST.xml";
+        string xmlDocPath = @"{0}bin\REST.xml";
 
         [SuppressMessage("Reliability", "CA2000:VideDsjetsAvantPertedePortee", Justification = "<En attente>")]
         public override bool NeedProtection
