@@ -18,9 +18,18 @@ namespace Jalvavel.Rest.FeedbackMobile.Security
 
         public override void OnAuthorization(HttpActionContext filterContext)
         {
-            var authToken = filterContext.Request.Headers.GetValues("Authorization").FirstOrDefault();
-            var token = Encoding.UTF8.GetString(Convert.FromBase64String(authToken));
-            var dev = token.Split(':')[3];
+            string dev;
+            try
+            {
+                var authToken = filterContext.Request.Headers.GetValues("Authorization").FirstOrDefault();
+                var token = Encoding.UTF8.GetString(Convert.FromBase64String(authToken));
+                dev = token.Split(':')[3];
+            }
+            catch (Exception)
+            {
+                filterContext.Response = filterContext.Request.CreateErrorResponse(HttpStatusCode.Unauthorized, authenticationError);
+                return;
+            }
 
             if (dev.Contains("MOBILELINKS"))
             {
@@ -33,6 +42,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Security
             else
             {
                 Log.WriteLog(LogEventType.Error, "wrong deviceName might be cached, please refresh application/browser on the deviceName", string.Empty, string.Empty);
+                filterContext.Response = filterContext.Request.CreateErrorResponse(HttpStatusCode.Unauthorized, authenticationError);
             }
         }
     }
