@@ -264,12 +264,12 @@ namespace Jalvavel.Rest.FeedbackMobile.Service
                 };
                 
                 // When both the front file and the "_B" back file exist, the one with the later
-                // last-access time is shown. Files that do not exist are dropped first, so an
+                // last-write time is shown. Files that do not exist are dropped first, so an
                 // empty list gives null and takes the exception branch below.
                 var emfPlateProtoFile =
                     emfPlateProtoPaths
                     .Where(fi => fi != null && fi.Exists)
-                    .OrderByDescending(fi => fi.LastAccessTime)
+                    .OrderByDescending(fi => fi.LastWriteTime)
                     .FirstOrDefault();
 
                 if (emfPlateProtoFile != null)
