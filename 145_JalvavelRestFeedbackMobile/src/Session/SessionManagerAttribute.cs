@@ -36,11 +36,13 @@ namespace Jalvavel.Rest.FeedbackMobile.Session
 
 		protected override void HandleUnauthorizedRequest(HttpActionContext actionContext)
 		{
+			object error;
+			var message = actionContext.Request.Properties.TryGetValue(typeof(SessionManagerAttribute).FullName, out error) ? (string)error : authenticationError;
 			actionContext.Response = new HttpResponseMessage
 			{
 				StatusCode = HttpStatusCode.Unauthorized,
-				Content = new StringContent(authenticationError),
-				ReasonPhrase = authenticationError
+				Content = new StringContent(message),
+				ReasonPhrase = message
 			};
 
 		}
@@ -124,14 +126,14 @@ namespace Jalvavel.Rest.FeedbackMobile.Session
 				}
 				else
 				{
-					authenticationError = authError;
+					actionContext.Request.Properties[typeof(SessionManagerAttribute).FullName] = authError;
 				}
 			}
 			catch(SpFeedbackMobileBusinessException ex)
 			{
 				// Cas des erreurs gerée sure le token
 				Log.WriteLog(LogEventType.DEBUG,"Erreur FeedbackMobile: " + ex.Message);
-				authenticationError = ex.Message;
+				actionContext.Request.Properties[typeof(SessionManagerAttribute).FullName] = ex.Message;
 			}
 			catch (BusinessException ex)
 			{
@@ -139,7 +141,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Session
 				// on envoi le code erreur
 				if (ex.ErrorMessageType == BusinessErrorMessage.ERREUR)
 				{
-					authenticationError = ex.ErrorMessageType.GetTradEnumKeyWord();
+					actionContext.Request.Properties[typeof(SessionManagerAttribute).FullName] = ex.ErrorMessageType.GetTradEnumKeyWord();
 				}
 			}
 			catch(Exception ex)
