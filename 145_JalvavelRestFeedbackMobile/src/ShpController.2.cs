@@ -56,7 +56,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             catch (Exception ex)
             {
                 Log.WriteLog(LogEventType.Exception,
-                    "shp/CreateShipment error: empId " + empId + " shipmentId " + shipment.ShipmentId + " " + ex.Message);
+                    "shp/CreateShipment error: empId " + empId + " shipmentId " + shipment?.ShipmentId + " " + ex.Message);
 
                 response.status = JsonResult<Shipment>.Status.Error.ToString();
                 response.message = ex.Message;
@@ -92,7 +92,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             catch (Exception ex)
             {
                 Log.WriteLog(LogEventType.Exception,
-                    "shp/CreatePackage error: empId " + empId + " packageId " + package.PackageId + " " + ex.Message);
+                    "shp/CreatePackage error: empId " + empId + " packageId " + package?.PackageId + " " + ex.Message);
 
                 response.status = JsonResult<Package>.Status.Error.ToString();
                 response.message = ex.Message;
@@ -127,7 +127,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             catch (Exception ex)
             {
                 Log.WriteLog(LogEventType.Exception,
-                    "shp/CreateCarriage error: empId " + empId + " carriageId " + carriage.CarriageId + " " + ex.Message);
+                    "shp/CreateCarriage error: empId " + empId + " carriageId " + carriage?.CarriageId + " " + ex.Message);
 
                 response.status = JsonResult<Carriage>.Status.Error.ToString();
                 response.message = ex.Message;
@@ -169,7 +169,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             catch (Exception ex)
             {
                 Log.WriteLog(LogEventType.Exception,
-                    "shp/DeleteShipments error: empId " + empId + " shipmentIds " + string.Join(",", shipmentIds) + " " + ex.Message);
+                    "shp/DeleteShipments error: empId " + empId + " shipmentIds " + string.Join(",", shipmentIds ?? new List<int>()) + " " + ex.Message);
 
                 response.status = JsonResult<string>.Status.Error.ToString();
                 response.message = ex.Message;
@@ -205,7 +205,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             catch (Exception ex)
             {
                 Log.WriteLog(LogEventType.Exception,
-                    "shp/DeletePackages error: empId " + empId + " packageIds " + string.Join(",", packageIds) + " " + ex.Message);
+                    "shp/DeletePackages error: empId " + empId + " packageIds " + string.Join(",", packageIds ?? new List<int>()) + " " + ex.Message);
 
                 response.status = JsonResult<string>.Status.Error.ToString();
                 response.message = ex.Message;
@@ -241,7 +241,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             catch (Exception ex)
             {
                 Log.WriteLog(LogEventType.Exception,
-                    "shp/DeleteCarriages error: empId " + empId + " carriageIds " + string.Join(",", carriageIds) + " " + ex.Message);
+                    "shp/DeleteCarriages error: empId " + empId + " carriageIds " + string.Join(",", carriageIds ?? new List<int>()) + " " + ex.Message);
 
                 response.status = JsonResult<string>.Status.Error.ToString();
                 response.message = ex.Message;
