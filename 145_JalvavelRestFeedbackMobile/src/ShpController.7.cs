@@ -57,7 +57,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                     // The content type is set explicitly with the same boundary the content was
                     // built with, so the client can split the parts.
                     result.Content.Headers.ContentType =
-                    new MediaTypeHeaderValue("multipart/form-data; boundary=" + boundary);
+                    MediaTypeHeaderValue.Parse("multipart/form-data; boundary=" + boundary);
                     documents = null;
                     GC.Collect();
                 }
@@ -74,7 +74,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                 // Unexpected exceptions are logged with the ids before the 500 is built.
                 Log.WriteLog(LogEventType.Error, $"Error in Documents API GetCarriageImages : EmpId = {employeeId} | companyId = {companyId} | carriageId = {carriageId} " + ex.Message);
                 result = new HttpResponseMessage(HttpStatusCode.InternalServerError);
-                result.ReasonPhrase = ex.Message;
+                result.ReasonPhrase = ex.Message.Replace("\r", " ").Replace("\n", " ");
             }
             return result;
         }
@@ -174,7 +174,7 @@ namespace Jalvavel.Rest.FeedbackMobile
                     }
                     result.Content = multiFormDataContent;
                     result.Content.Headers.ContentType =
-                    new MediaTypeHeaderValue("multipart/form-data; boundary=" + boundary);
+                    MediaTypeHeaderValue.Parse("multipart/form-data; boundary=" + boundary);
                     documents = null;
                     GC.Collect();
                 }
@@ -189,7 +189,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             {
                 Log.WriteLog(LogEventType.Error, $"Error in Documents API GetPackageImages : EmpId = {employeeId} | CompanyId = {companyId} | PackageId = {packageId}" + ex.Message);
                 result = new HttpResponseMessage(HttpStatusCode.InternalServerError);
-                result.ReasonPhrase = ex.Message;
+                result.ReasonPhrase = ex.Message.Replace("\r", " ").Replace("\n", " ");
             }
             return result;
         }
