@@ -17,6 +17,8 @@ namespace Jalvavel.Rest.FeedbackMobile {
             System.Diagnostics.Trace.WriteLine("Path :" + path);
 
             var response = new HttpResponseMessage();
+            if (!File.Exists(path))
+                throw new HttpResponseException(HttpStatusCode.NotFound);
             var content = File.ReadAllBytes(path);
             response.Content = new ByteArrayContent(content);
             response.Content.Headers.ContentType = ContentType(url);
