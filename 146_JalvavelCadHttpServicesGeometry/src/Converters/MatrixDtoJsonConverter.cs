@@ -20,7 +20,7 @@ public class MatrixDtoJsonConverter : JsonConverter<MatrixDto>
         if (firstRow.ValueKind != JsonValueKind.Undefined)
         {
             // The column count comes from the first row only; every later row must have at least
-            // as many entries, and a longer row runs past the array bounds.
+            // as many entries, and a longer row is rejected as invalid.
             cols = root.EnumerateArray().First().GetArrayLength();
         }
 
@@ -33,6 +33,11 @@ public class MatrixDtoJsonConverter : JsonConverter<MatrixDto>
         foreach (JsonElement rowElement in root.EnumerateArray())
         {
             int colIndex = 0;
+            if (rowElement.GetArrayLength() > cols)
+            {
+                throw new JsonException("Matrix row has more entries than the first row.");
+            }
+
             foreach (JsonElement colElement in rowElement.EnumerateArray())
             {
                 // GetDouble throws when an entry is not a number.
