@@ -18,7 +18,7 @@ public class PathDtoValidator : AbstractValidator<PathDto>
         IValidator<SplineDto> splineDtoValidator)
     {
         RuleFor(path => path.Curves)
-            .NotNull()
+            .NotEmpty()
             .WithMessage(Resources.Errors.AtLeastOneCurveMessage);
 
         // A null element matches no case below, so only NotNull reports it.
