@@ -7,11 +7,11 @@ public class PlanarSurfaceDtoValidator : AbstractValidator<PlanarSurfaceDto>
 {
     public PlanarSurfaceDtoValidator(IValidator<CoordinateSystemDto> coordinateSystemDtoValidator)
     {
-        // WithMessage follows SetValidator, so this message may also replace nested
-        // coordinate-frame messages, not only the null check.
+        // WithMessage follows NotNull, so this message applies only to the null check,
+        // not to nested coordinate-frame messages.
         RuleFor(surface => surface.CS)
             .NotNull()
-            .SetValidator(coordinateSystemDtoValidator)
-            .WithMessage(Resources.Errors.CoordinateSystemNotNull);
+            .WithMessage(Resources.Errors.CoordinateSystemNotNull)
+            .SetValidator(coordinateSystemDtoValidator);
     }
 }
