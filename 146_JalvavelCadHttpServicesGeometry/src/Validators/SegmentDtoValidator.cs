@@ -16,13 +16,13 @@ namespace Jalvavel.Cad.HttpServices.Geometry.Validators
             // Both endpoints follow the same rule, so a segment passes only when neither is null.
             RuleFor(segment => segment.StartPoint)
                 .NotNull()
-                .SetValidator(new Point3DDtoValidator())
-                .WithMessage("Start point cannot be null");
+                .WithMessage("Start point cannot be null")
+                .SetValidator(new Point3DDtoValidator());
 
             RuleFor(segment => segment.EndPoint)
                 .NotNull()
-                .SetValidator(new Point3DDtoValidator())
-                .WithMessage("End point cannot be null");
+                .WithMessage("End point cannot be null")
+                .SetValidator(new Point3DDtoValidator());
         }
     }
 }
