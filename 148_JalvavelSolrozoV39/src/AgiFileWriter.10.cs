@@ -50,14 +50,14 @@ namespace Jalvavel.Solrozo.V39
                         if (agiContext != null)
                         {
                             bradavanPartKey = null;
-                            metFile = SolrozoPathHelper.GetMetResulPath() + "met.met";
+                            metFile = SolrozoPathHelper.GetMetResulPath();
 
                             foreach (MaterialData logicalMat in bradavanMaterialData)
                             {
                                 // Only the material whose met result path plus file name equals
                                 // this AGI file supplies part keys. If none matches, bradavanPartKey
                                 // stays null and only the NewQty rules apply.
-                                if (metFile + logicalMat.GetFileName() != strAgiFile)
+                                if (Path.Combine(metFile, logicalMat.GetFileName()) != strAgiFile)
                                     continue;
 
                                 bradavanPartKey = GetPartKeys(logicalMat, agiContext);
@@ -261,7 +261,7 @@ namespace Jalvavel.Solrozo.V39
                                         // path matches the current AGI file.
                                         DateTime agiFileDate = GetAgiFileDate(logicalMat);
 
-                                        if (metFile + logicalMat.GetFileName() != strAgiFile)
+                                        if (Path.Combine(metFile, logicalMat.GetFileName()) != strAgiFile)
                                             continue;
 
                                         logicalMat.PlateNestings.ForEach((PlateNesting _plateNesting) =>
