@@ -38,17 +38,22 @@ namespace Jalvavel.Solrozo.V39
                         {
                             isOpened = OpenDocument(agiFilePath, out document);
 
+                            if (!isOpened)
+                            {
+                                return;
+                            }
+
                             if (clampTemplate == null)
                             {
                                 clampTemplate = document.AddClampTemplate(templatePath);
                             }
+                        }
 
-                            // If the clamp template cannot be added, this nesting's zones are
-                            // skipped.
-                            if (clampTemplate == null)
-                            {
-                                continue;
-                            }
+                        // If the clamp template cannot be added, this nesting's zones are
+                        // skipped.
+                        if (clampTemplate == null)
+                        {
+                            continue;
                         }
 
                         foreach (var zone in nesting.Zones)
