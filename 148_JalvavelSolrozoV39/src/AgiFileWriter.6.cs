@@ -39,9 +39,10 @@ namespace Jalvavel.Solrozo.V39
                         if (CancelPending)
                             break;
 
+                        global::Nester.Document nestDocument = null;
                         try
                         {
-                            global::Nester.Document nestDocument =
+                            nestDocument =
                                 (global::Nester.Document)Activator.CreateInstance(
                                     Marshal.GetTypeFromCLSID(new Guid("A2B26DFF-2272-4479-8C72-DA44EB0AB09D")));
                             // With nester optimization on, the file is optimized and saved in
@@ -140,6 +141,18 @@ namespace Jalvavel.Solrozo.V39
 
                                 RaiseBeforePathFinderEvent(agiInputFile, materialData);
 
+                                if (app != null)
+                                {
+                                    try
+                                    {
+                                        app.Application.Close();
+                                    }
+                                    finally
+                                    {
+                                        Marshal.FinalReleaseComObject(app);
+                                        app = null;
+                                    }
+                                }
                                 // The document class is looked up by its CLSID, so the application
                                 // must be registered on this machine.
                                 app = (PathFinder.Document)Activator.CreateInstance(
@@ -163,6 +176,11 @@ namespace Jalvavel.Solrozo.V39
                         {
                             // Runs whether the batch succeeded or failed, so the next batch does
                             // not start on state left by this one.
+                            if (nestDocument != null)
+                            {
+                                Marshal.FinalReleaseComObject(nestDocument);
+                                nestDocument = null;
+                            }
                             if (agiContext != null)
                                 InvokeDynamicMember(agiContext, ResourceStrings.Lookup(13021));
                         }
@@ -180,7 +198,7 @@ namespace Jalvavel.Solrozo.V39
                 finally
                 {
                     // The PathFinder instance is only the one from the last batch that reached it.
-                    // Instances from earlier batches are replaced without being closed here.
+                    // Instances from earlier batches are closed before being replaced.
                     if (app != null)
                         try
                         {
