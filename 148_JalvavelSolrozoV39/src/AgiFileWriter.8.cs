@@ -42,19 +42,21 @@ namespace Jalvavel.Solrozo.V39
                     {
                         Log.WriteLog(LogEventType.MessageGUI, agiContext.Formats.Count + ResourceStrings.Lookup(12693));
 
-                        // Keys are visited in dictionary order, so with chained mappings (5→7 and
-                        // 7→9) a format renamed to 7 may be renamed again to 9 if key 7 comes
-                        // later.
+                        // Keys are visited in dictionary order; formats already renamed are skipped,
+                        // so with chained mappings (5→7 and 7→9) a format renamed to 7 is not
+                        // renamed again to 9.
+                        var renamedFormats = new HashSet<AgiFormatCatalog.AgiFormat>();
                         foreach (int oldFormatId in newFormatsIds.Keys)
                         {
                             foreach (AgiFormatCatalog.AgiFormat format in agiContext.Formats)
                             {
-                                if (format.Identifier != oldFormatId.ToString())
+                                if (format.Identifier != oldFormatId.ToString() || renamedFormats.Contains(format))
                                 {
                                     continue;
                                 }
 
                                 format.Identifier = newFormatsIds[oldFormatId].ToString();
+                                renamedFormats.Add(format);
 
                                 Log.WriteLog(LogEventType.MessageGUI, string.Format("Change format Id:{0} by {1}", oldFormatId, newFormatsIds[oldFormatId]), "", "");
 
