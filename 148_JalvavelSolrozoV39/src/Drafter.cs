@@ -912,6 +912,7 @@ namespace Jalvavel.Solrozo.V39
             for (int i = 0; i < drafterProcess.Length; i++)
             {
                 drafterProcess[i].Kill();
+                drafterProcess[i].WaitForExit();
             }
 
             drafter = (Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("031AAE20-03C1-11D4-A227-00103CDCFC1B")));
