@@ -135,60 +135,67 @@ namespace Jalvavel.Solrozo.V39
             if (toolType == ToolType.Unknow)
                 return toolClass;
 
-            InitializeRscEditor();
-
-            if (activeTecno == null)
-                return toolClass;
-
-            // Several code pairs can map to one tool type; all are searched and the result carries
-            // over between them.
-            foreach (var SolrozoTool in SolrozoConstants.ToolCodes.GetByType(toolType))
+            try
             {
-                ToolClass toolClass2 = activeTecno.ToolClassList.GetByCodeMainCode(SolrozoTool.Code, SolrozoTool.MainCode);
-                if (toolClass2 != null && toolClass2.ToolList != null)
-                {
-                    foreach (dynamic item in toolClass2.ToolList)
-                    {
-                        // Items are dynamic because the tool list mixes drill, marking and tap
-                        // tools; entries without a class tool or with another class code are
-                        // skipped.
-                        if ((item == null) || (item.ClassTool == null) || item.ClassTool.Code != SolrozoTool.ClassToolCode)
-                            continue;
+                InitializeRscEditor();
 
-                        if (item is Tool_Drill toolDrill)
+                if (activeTecno == null)
+                    return toolClass;
+
+                // Several code pairs can map to one tool type; all are searched and the result carries
+                // over between them.
+                foreach (var SolrozoTool in SolrozoConstants.ToolCodes.GetByType(toolType))
+                {
+                    ToolClass toolClass2 = activeTecno.ToolClassList.GetByCodeMainCode(SolrozoTool.Code, SolrozoTool.MainCode);
+                    if (toolClass2 != null && toolClass2.ToolList != null)
+                    {
+                        foreach (dynamic item in toolClass2.ToolList)
                         {
-                            // A drill matches only when its ident string equals the planned
-                            // description and the diameters differ by at most 0.1; e.g. 8.05
-                            // matches a planned 8.0, 8.2 does not.
-                            if ((toolDrill.IdentString != plmTool.Description) || (Math.Abs(toolDrill.Diameter - plmTool.Diameter) > 0.1))
+                            // Items are dynamic because the tool list mixes drill, marking and tap
+                            // tools; entries without a class tool or with another class code are
+                            // skipped.
+                            if ((item == null) || (item.ClassTool == null) || item.ClassTool.Code != SolrozoTool.ClassToolCode)
+                                continue;
+
+                            if (item is Tool_Drill toolDrill)
                             {
+                                // A drill matches only when its ident string equals the planned
+                                // description and the diameters differ by at most 0.1; e.g. 8.05
+                                // matches a planned 8.0, 8.2 does not.
+                                if ((toolDrill.IdentString != plmTool.Description) || (Math.Abs(toolDrill.Diameter - plmTool.Diameter) > 0.1))
+                                {
+                                    continue;
+                                }
+                            }
+                            else if (item is Tool_Marking toolMarking)
+                            {
+                                // A marking tool matches on ident string alone and is returned at
+                                // once, ignoring diameter.
+                                if (toolMarking.IdentString == plmTool.Description)
+                                {
+                                    return item;
+                                }
                                 continue;
                             }
-                        }
-                        else if (item is Tool_Marking toolMarking)
-                        {
-                            // A marking tool matches on ident string alone and is returned at
-                            // once, ignoring diameter.
-                            if (toolMarking.IdentString == plmTool.Description)
+                            else if (item is Tool_Tap toolTap)
                             {
-                                return item;
+                                if ((toolTap.IdentString != plmTool.Description) || (Math.Abs(toolTap.Diameter - plmTool.Diameter) > 0.1))
+                                {
+                                    continue;
+                                }
                             }
-                            continue;
+                            // The last matching drill or tap wins, so with duplicates in the tool list
+                            // the later entry is returned.
+                            toolClass = item;
                         }
-                        else if (item is Tool_Tap toolTap)
-                        {
-                            if ((toolTap.IdentString != plmTool.Description) || (Math.Abs(toolTap.Diameter - plmTool.Diameter) > 0.1))
-                            {
-                                continue;
-                            }
-                        }
-                        // The last matching drill or tap wins, so with duplicates in the tool list
-                        // the later entry is returned.
-                        toolClass = item;
                     }
                 }
+                return toolClass;
             }
-            return toolClass;
+            finally
+            {
+                RestoreCurrentDirectory();
+            }
         }
 
         public override string GetUserParameter(string parameterKey)
@@ -317,15 +324,22 @@ namespace Jalvavel.Solrozo.V39
 
         public override bool IsToolPresent(string identString)
         {
-            InitializeRscEditor();
-            if (activeTecno != null)
+            try
             {
-                var tool = activeTecno.Turret.GetToolByIdentString(identString);
-                // Presence means the tool is mounted on the turret of the active technology,
-                // matched by ident string.
-                return tool != null;
+                InitializeRscEditor();
+                if (activeTecno != null)
+                {
+                    var tool = activeTecno.Turret.GetToolByIdentString(identString);
+                    // Presence means the tool is mounted on the turret of the active technology,
+                    // matched by ident string.
+                    return tool != null;
+                }
+                return false;
             }
-            return false;
+            finally
+            {
+                RestoreCurrentDirectory();
+            }
         }
 
         public override List<string> GetCutMachineList(bool forceReload)
@@ -333,8 +347,15 @@ namespace Jalvavel.Solrozo.V39
             // Without forceReload nothing happens; the method always returns null.
             if (forceReload)
             {
-                DisposeRscEditor();
-                InitializeRscEditor();
+                try
+                {
+                    DisposeRscEditor();
+                    InitializeRscEditor();
+                }
+                finally
+                {
+                    RestoreCurrentDirectory();
+                }
             }
             return null;
         }
