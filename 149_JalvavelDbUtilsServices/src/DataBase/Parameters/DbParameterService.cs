@@ -217,7 +217,7 @@ public partial class DbParameterService : IDbParameterService
       // Values outside 0 to 19 are rejected before the cast, because the two enums share numbering
       // only across that range.
       if (value < 0 || value > 19)
-        throw new ArgumentNullException(nameof (doubleType));
+        throw new ArgumentOutOfRangeException(nameof (doubleType));
       return (ParameterDoubleType) value;
     }
 
@@ -270,7 +270,7 @@ public partial class DbParameterService : IDbParameterService
           IReadOnlyList<(int, string)> rows = await _parameterRepository.GetResultTableQueryResult(item, companyId, cancellationToken);
           int order = 0;
           foreach ((int id, string name) in rows)
-            values.Add(new ChoiceListValue(id, keys != null && keys.ContainsKey(name) ? keys[name].ToString() : name, order++, id));
+            values.Add(new ChoiceListValue(id, keys != null && keys.ContainsKey(name.ToUpper()) ? keys[name.ToUpper()].ToString() : name, order++, id));
         }
         // An enum id missing from the collection leaves values null, so no parameter is created
         // and the method returns null.
