@@ -234,7 +234,7 @@ namespace Jalvavel.DbUtils.Services.DataBase.Translations.WorkUnit.ImportKeys
                     {
                         foreach (var (key, message) in translationsForLanguage)
                         {
-                            (var l, var k) = (language, (string)key);
+                            (var l, var k) = (language, ((string)key).Trim().ToUpper());
                             if (entitiesByLanguageAndKey.ContainsKey((l, k)))
                             {
                                 var t = entitiesByLanguageAndKey[(l, k)];
