@@ -51,6 +51,7 @@ namespace Jalvavel.Run
         private static void Main(string[] args)
         {
             Application.CurrentCulture = ValvoNia.Base.Variables.Culture;
+            int exitCode = 0;
             try
             {
                 ValvoNia.UI.Variables.InitStyle();
@@ -72,12 +73,15 @@ namespace Jalvavel.Run
 
                     Run();
                 }
+                else
+                    exitCode = 1;
             }
             catch (Exception e)
             {
-                // Any failure during setup or the run is only logged. Control still falls through
-                // to cleanup, and the process exits with code 0.
+                // Any failure during setup or the run is logged. Control still falls through
+                // to cleanup, and the process exits with a non-zero code.
                 LogEx(e.Message);
+                exitCode = 1;
             }
             if (displayMode == DisplayMode.Console)
             {
@@ -91,7 +95,7 @@ namespace Jalvavel.Run
             Log.EndSession();
             // Exit stops the pipe and calls Environment.Exit, so foreground threads left running
             // do not keep the process alive.
-            Exit(0);
+            Exit(exitCode);
         }
 
         public static string Name
