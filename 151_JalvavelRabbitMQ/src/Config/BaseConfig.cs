@@ -88,7 +88,24 @@ namespace Jalvavel.RabbitMQ.Config
                     {
                         // _channel is assigned before this call, so the Model reads inside it
                         // return this channel rather than recursing.
-                        InitializationInfrasctructure();
+                        try
+                        {
+                            InitializationInfrasctructure();
+                        }
+                        catch
+                        {
+                            var failedChannel = _channel;
+                            _channel = null;
+                            try
+                            {
+                                failedChannel.Dispose();
+                            }
+                            catch (Exception e)
+                            {
+                                Log.WriteLog(e);
+                            }
+                            throw;
+                        }
                     }
                 }
                 return this._channel;
