@@ -29,11 +29,11 @@ namespace Jalvavel.RabbitMQ.Helper
             if (setting != null)
             {
                 consummer = new Consumer(setting, false);
-                // The handler is attached only after registration succeeds. It returns false when
+                // The handler is attached before registration starts consuming. It returns false when
                 // no configuration is found for the vhost or when registration fails.
+                consummer.MessageReceived += consummer_MessageReceived;
                 if (consummer.RegisterConsummer() == true)
                 {
-                    consummer.MessageReceived += consummer_MessageReceived;
                     registerResult = true;
                 }
             }
@@ -147,7 +147,7 @@ namespace Jalvavel.RabbitMQ.Helper
             {
                 // 其他診斷
 
-                string errorLine = string.Format(@"vhost '{0}'  !  Workstation {1} - ", MessageCommandCategory.Workstation.ToString(), wsId);
+                string errorLine = string.Format(@"vhost '{0}'  !  Workstation {1} - ", vhostName, wsId);
 
                 // Set logger
                 Log.WriteLog(LogEventType.Warning, Traduction.TradWord("Send command error") + ". " + errorLine, "", "");
