@@ -383,6 +383,8 @@ namespace Jalvavel.RabbitMQ.Helper
                     };
 
                     tb.NewRow(tbEndPointRow);
+
+                    messageEndPoint.Id = tbEndPointRow.MEP_ID.ToInt32();
                 }
                 else
                     throw new Exception("Type invalide !");
@@ -587,6 +589,9 @@ namespace Jalvavel.RabbitMQ.Helper
 
                 int consumerGroupId = messageConversation.ConsumerGroup?.PlmId ?? -1;
 
+                messageConversation.Id = tbConversationRow.MCN_ID.ToInt32(-1);
+                messageConversation.IdGroup = consumerGroupId;
+
                 // The group link row is written only for a new conversation. When the conversation
                 // was found through the group, that link already exists.
                 if (messageConversation.ConsumerGroup != null &&
@@ -672,7 +677,7 @@ namespace Jalvavel.RabbitMQ.Helper
                 #endregion InsertConsumerGroupRelation
             }
 
-            // Only reached when a link was found. New conversations return earlier without setting
+            // Only reached when a link was found. New conversations return earlier, after setting
             // the id.
             messageConversation.Id = conversationEndpointRow.MCN_ID.ToInt32(-1);
             messageConversation.IdGroup  = conversationEndpointRow.MGP_ID.ToInt32(-1);
