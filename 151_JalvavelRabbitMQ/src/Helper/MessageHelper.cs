@@ -66,8 +66,8 @@ namespace Jalvavel.RabbitMQ.Helper
 				bool isLast = false;
 				double percent = 0d;
 				// The loop stops after the first failed publish, because success is AND-ed with
-				// each result. An exception while publishing is logged and leaves success
-				// unchanged, so the next chunk is still tried.
+				// each result. An exception while publishing is logged and also counts as a
+				// failure, so no further chunk is tried.
 				while (success)
 				{
 					if (remaining <= 0)
@@ -119,6 +119,7 @@ namespace Jalvavel.RabbitMQ.Helper
 					catch (Exception ex)
 					{
 						Log.WriteLog(ex);
+						success = false;
 					}
 				}
 			}
