@@ -39,9 +39,9 @@ namespace Jalvavel.RabbitMQ.Helper
                 exchange = _baseConfig.ExchangeName;
                 if (string.IsNullOrEmpty(exchange))
                 {
-                    // First throws when no exchange is named "default", so that case raises here
-                    // rather than returning false.
-                    exchange = _baseConfig.ModelBaseConfig.Exchanges?.First(item => item.Name == "default")?.Name;
+                    // When no exchange is named "default", exchange stays null and Publish
+                    // returns false.
+                    exchange = _baseConfig.ModelBaseConfig.Exchanges?.FirstOrDefault(item => item.Name == "default")?.Name;
                 }
             }
 
