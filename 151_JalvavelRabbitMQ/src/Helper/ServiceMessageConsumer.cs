@@ -26,13 +26,22 @@ namespace Jalvavel.RabbitMQ.Helper
             var endpoint = MessageHelper.GetPlmCommandConfig(PlmVHostAppName, endpointCategory, endpointName);
             if (endpoint != null)
             {
-                // A new registration replaces the field without disposing or unsubscribing any
-                // earlier consumer.
+                // A new registration unsubscribes and disposes any earlier consumer first.
+                if (Consumer != null)
+                {
+                    Consumer.MessageReceived -= OnMessageReceived;
+                    Consumer.Dispose();
+                }
                 Consumer = new Consumer(endpoint, false);
+                Consumer.MessageReceived += OnMessageReceived;
                 if (Consumer.RegisterConsummer())
                 {
-                    Consumer.MessageReceived += OnMessageReceived;
                     result = true;
+                }
+                else
+                {
+                    Consumer.Dispose();
+                    Consumer = null;
                 }
             }
             return result;
@@ -48,7 +57,7 @@ namespace Jalvavel.RabbitMQ.Helper
                 CommandReceived.Invoke(this, data);
                 // Acknowledgement happens only after all handlers succeed; if one throws, the
                 // message stays unacknowledged and the error is only logged.
-                Consumer.MessageAcknowledge(data.DeliveryTag, true);
+                ((sender as Consumer) ?? Consumer).MessageAcknowledge(data.DeliveryTag, true);
             }
             catch(Exception ex)
             { 
