@@ -179,8 +179,8 @@ namespace Jalvavel.Interfaces.Pronest.Feedback.File
                 }
                 table.Rows.Add(row);
             }
-            // The bulk target is RW.Plasma.Nestings.TableName, not Raw.TableName.
-            customConnection.SaveBulk(table, RW.Plasma.Nestings.TableName);
+            // The bulk target is Raw.TableName, the table created by CheckDataBase.
+            customConnection.SaveBulk(table, Raw.TableName);
         }
 
         /// <summary>
