@@ -302,8 +302,8 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
 														{
 															Log.WriteLog(Enums.LogEventType.Info, string.Format("Mise à jour du plat ({0})", this.feedbacks.Feedback.Rows.Count), this.Name, "");
 															string message = "";
-															// A failed update is logged and swallowed, so the
-															// steps below, including the commit, still run.
+															// A failed update is logged and rethrown, so the
+															// steps below, including the commit, are skipped.
 															bool flag17 = this.feedbacks.UpdateDB(ref message, ConnexionManager.PlmMain, 30) != UpdateError.None;
 															if (flag17)
 																throw new Exception(message);
@@ -311,6 +311,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
 														catch (Exception exception)
 														{
 															Log.WriteLog(exception, string.Format("Mise à jour du plat ({0})", this.feedbacks.Feedback.Rows.Count), this.Name, false);
+															throw;
 														}
 													}
 													this.feedbacks = null;
@@ -360,8 +361,9 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
 						}
 						catch (Exception exception2)
                         {
-							// Any failure is logged only; LastException is not set here.
+							// Any failure is logged and kept in LastException.
 							Log.WriteLog(exception2, "", this.Name, false);
+							this.LastException = exception2;
 						}
 					}
 					else
@@ -445,6 +447,7 @@ namespace Jalvavel.Interfaces.Pronest.Feedback
 				throw new ProtectException((string)null);
 			this.m_parameters = parameters;
 			this.m_fileNames = filePath;
+			this.LastException = null;
 			// The worker is created once and reused; calling Run again while it is still busy
 			// makes RunWorkerAsync throw.
 			bool flag2 = this.m_backgroundWorker == null;
