@@ -301,11 +301,14 @@ namespace Jalvavel.Interfaces.Pronest.JobImport.File
                 for (int columIndex = 0; columIndex < PartColumnsNames.Length; columIndex++)
                 {
                     string partColumnName = PartColumnsNames[columIndex];
-                    // Column names that never appear in the report are left out of the map.
+                    // Column names that never appear in the header row are left out of the map.
                     if (headersLocation.ContainsKey(partColumnName))
                     {
-                        int columnIndex = CellLocation.GetColumns(headersLocation[partColumnName], headerRowIndex).Min();
-                        columnNamesIndex.Add(partColumnName, columnIndex);
+                        IEnumerable<int> headerColumns = CellLocation.GetColumns(headersLocation[partColumnName], headerRowIndex);
+                        if (headerColumns.Any())
+                        {
+                            columnNamesIndex.Add(partColumnName, headerColumns.Min());
+                        }
                     }
                 }
                 return new PartColumnHeader(headerRowIndex, columnNamesIndex);
