@@ -139,7 +139,7 @@ namespace Jalvavel.Interfaces.Pronest.JobImport
             ds.Tables.Add(part);
             ds.Tables.Add(project);
             // The relation links each planning row to its project through PRO_ID.
-            ds.Relations.Add(URI.PROJECT_PART, part.Columns[Planification_Row.PRO_ID], project.Columns[Project_Row.PRO_ID]);
+            ds.Relations.Add(URI.PROJECT_PART, project.Columns[Project_Row.PRO_ID], part.Columns[Planification_Row.PRO_ID]);
 
             if (_partInfoDictionaryBookmark.ContainsKey(projectNumber))
                 _partInfoDictionaryBookmark[projectNumber] = ds;
