@@ -40,7 +40,7 @@ public abstract class AddItemsCommandHandler<TAddItemsCommandDto, TResponseDto, 
 
   public async Task<Result<ItemsResponseDto<TResponseDto>>> Handle(TAddItemsCommandDto command, CancellationToken cancellationToken)
   {
-    var result = await AddItems(command.DataList, cancellationToken);
+    var result = await AddItems(command.List, cancellationToken);
 
     if (result.IsFailure) return Result.Failure<ItemsResponseDto<TResponseDto>>(result.Error);
 
