@@ -17,7 +17,7 @@ public class DatabaseHealthCheck(IDbContext dbContext) : IHealthCheck
         {
             await connection.OpenAsync(cancellationToken);
             using var command = connection.CreateCommand();
-            command.CommandText = nameof(DbConnection.State);
+            command.CommandText = "SELECT 1";
             command.CommandType = System.Data.CommandType.Text;
             var result = await command.ExecuteScalarAsync(cancellationToken);
             // Healthy only when the scalar result's text parses as the integer 1. Null or any
