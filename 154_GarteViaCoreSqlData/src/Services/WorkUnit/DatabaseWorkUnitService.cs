@@ -49,13 +49,53 @@ public class DatabaseWorkUnitService(
 			taskQueue.SetCanceled(task.task);
 			return;
 		}
-		var result = await task.task.Run(progressReporter, task.cancellationToken);
-		logger.LogInformation($"{task.id} :Completed Job");
-		// Error is checked before cancellation, so a failed unit is recorded as failed even if the
-		// token was also cancelled meanwhile.
-		if(result.Type == WorkUnitResultType.Error)
+		try
 		{
-			logger.LogInformation($"{task.id} :Failed");
+			var result = await task.task.Run(progressReporter, task.cancellationToken);
+			logger.LogInformation($"{task.id} :Completed Job");
+			// Error is checked before cancellation, so a failed unit is recorded as failed even if the
+			// token was also cancelled meanwhile.
+			if(result.Type == WorkUnitResultType.Error)
+			{
+				logger.LogInformation($"{task.id} :Failed");
+				if(transaction != null)
+				{
+					logger.LogInformation($"{task.id} :Start Rollback of Transaction");
+					await transaction.RollbackAsync();
+					logger.LogInformation($"{task.id} :Complete Rollback of Transaction");
+					await transaction.DisposeAsync();
+				}
+				taskQueue.SetFailed(task.task, result);
+			}
+			else if(result.Type == WorkUnitResultType.Cancelled || task.cancellationToken.IsCancellationRequested)
+			{
+				logger.LogInformation($"{task.id} :Was Canceled");
+				if(transaction != null)
+				{
+					logger.LogInformation($"{task.id} :Start Rollback of Transaction");
+					await transaction.RollbackAsync();
+					logger.LogInformation($"{task.id} :Complete Rollback of Transaction");
+					await transaction.DisposeAsync();
+				}
+				taskQueue.SetCanceled(task.task);
+			}
+			else
+			{
+				logger.LogInformation($"{task.id} :Completed");
+				if(transaction != null)
+				{
+					logger.LogInformation($"{task.id} :Start Commit of Transaction");
+					// Commit honours the token, unlike rollback, so a late cancellation can abort the
+					// commit itself.
+					await transaction.CommitAsync(task.cancellationToken);
+					logger.LogInformation($"{task.id} :Complete Commit of Transaction");
+					await transaction.DisposeAsync();
+				}
+				taskQueue.SetCompleted(task.task, result);
+			}
+		}
+		catch (Exception ex)
+		{
 			if(transaction != null)
 			{
 				logger.LogInformation($"{task.id} :Start Rollback of Transaction");
@@ -63,33 +103,12 @@ public class DatabaseWorkUnitService(
 				logger.LogInformation($"{task.id} :Complete Rollback of Transaction");
 				await transaction.DisposeAsync();
 			}
-			taskQueue.SetFailed(task.task, result);
-		}
-		else if(result.Type == WorkUnitResultType.Cancelled || task.cancellationToken.IsCancellationRequested)
-		{
-			logger.LogInformation($"{task.id} :Was Canceled");
-			if(transaction != null)
+			if(ex is OperationCanceledException)
 			{
-				logger.LogInformation($"{task.id} :Start Rollback of Transaction");
-				await transaction.RollbackAsync();
-				logger.LogInformation($"{task.id} :Complete Rollback of Transaction");
-				await transaction.DisposeAsync();
+				taskQueue.SetCanceled(task.task);
+				return;
 			}
-			taskQueue.SetCanceled(task.task);
-		}
-		else
-		{
-			logger.LogInformation($"{task.id} :Completed");
-			if(transaction != null)
-			{
-				logger.LogInformation($"{task.id} :Start Commit of Transaction");
-				// Commit honours the token, unlike rollback, so a late cancellation can abort the
-				// commit itself.
-				await transaction.CommitAsync(task.cancellationToken);
-				logger.LogInformation($"{task.id} :Complete Commit of Transaction");
-				await transaction.DisposeAsync();
-			}
-			taskQueue.SetCompleted(task.task, result);
+			throw;
 		}
 	}
 }
