@@ -103,6 +103,7 @@ namespace Jalvavel.Processes.Base
                         myParam.Result.DicTimes = new Dictionary<Tuple<int, int>, double>();
 
                         int vNbEmpty = 0;
+                        int vCurrentComponent = 0;
                         int vFirstCol = 0;
                         bool vHeaderDone = false;
                         vWkbk.Sheet = 0;
@@ -120,6 +121,8 @@ namespace Jalvavel.Processes.Base
                                     if (C == 0)
                                     {
                                         vHashComponents.Add(vId);
+                                        vCurrentComponent = vId;
+                                        vHeaderDone = vHash.Count > 0;
                                         vAdd = true;
                                     }
                                     else if (!vHeaderDone)
@@ -138,11 +141,11 @@ namespace Jalvavel.Processes.Base
                                             value = value.Replace(",", ".");
                                     }
                                     double vTime = value.ToDouble();
-                                    if ((vTime > 0) && vHash.Count > 0 && vHashComponents.Count > 0)
+                                    if ((vTime > 0) && vHash.Count > 0 && vHashComponents.Count > 0 && C >= vFirstCol && C - vFirstCol < vHash.Count)
                                     {
                                         vNbEmpty = 0;
                                         int vIdComponent = vHash.ToList()[C - vFirstCol];
-                                        myParam.Result.DicTimes.Add(Tuple.Create(vHashComponents.Last(), vIdComponent), vTime * 3600); // In second
+                                        myParam.Result.DicTimes[Tuple.Create(vCurrentComponent, vIdComponent)] = vTime * 3600; // In second
                                         vHeaderDone = true;
                                     }
                                     else
