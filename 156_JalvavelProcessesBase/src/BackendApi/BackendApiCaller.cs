@@ -154,8 +154,11 @@ namespace Jalvavel.Processes.Base.BackendApi
 
                 // This client is built before any token is cached, so the login request carries no
                 // Authorization header, only the rights and accept headers.
-                BackendApiClientBase.ApiClient apiClient = new BackendApiClientBase.ApiClient(GetHttpClient());
-                LoginResponse loginResponse= apiClient.Login(new BackendApiClientBase.LoginParams
+                LoginResponse loginResponse;
+                using (HttpClient loginClient = GetHttpClient())
+                {
+                BackendApiClientBase.ApiClient apiClient = new BackendApiClientBase.ApiClient(loginClient);
+                loginResponse= apiClient.Login(new BackendApiClientBase.LoginParams
                 {
                     Username = req.Username,
                     Password = password,
@@ -164,6 +167,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                     
                 });
                 
+                }
                 if (loginResponse != null)
                 {
                     if (!string.IsNullOrWhiteSpace(loginResponse.AccessToken))
@@ -257,19 +261,21 @@ namespace Jalvavel.Processes.Base.BackendApi
 
             if (req is BackendApiUserGrant)
             {
-                // This checks the instance password field, not strPwd, so strPwd is sent only when
-                // the instance also holds a password.
-                if (!string.IsNullOrWhiteSpace(pw))
+                // This checks strPwd, so a password is sent only when one is supplied.
+                if (!string.IsNullOrWhiteSpace(strPwd))
                 {
                     password = ((BackendApiUserGrant)req).Password;
                     domain = ((BackendApiUserGrant)req).Domain;
                 }
             }
 
-            BackendApiClientBase.ApiClient apiClient = new BackendApiClientBase.ApiClient(GetHttpClient());
+            LoginResponse loginResponse;
+            using (HttpClient loginClient = GetHttpClient())
+            {
+            BackendApiClientBase.ApiClient apiClient = new BackendApiClientBase.ApiClient(loginClient);
 
 
-            LoginResponse loginResponse = apiClient.Login(new BackendApiClientBase.LoginParams
+            loginResponse = apiClient.Login(new BackendApiClientBase.LoginParams
             {
                 Username = req.Username,
                 Password = password,
@@ -278,6 +284,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 
             });
 
+            }
                // The response is returned as is and is never cached, so this does not change
                // IsLoggedIn.
                return loginResponse;
