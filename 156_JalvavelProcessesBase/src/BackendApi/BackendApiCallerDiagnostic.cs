@@ -37,6 +37,8 @@ namespace Jalvavel.Processes.Base.BackendApi
 			using (var httpClient = GetHttpClient())
 			{
 				var client = new LocalParamApiClient(httpClient);
+				client.SetServer(serverAddress);
+				client.SetPort(webApiPort);
 				return client.Patch(locParams);
 			}
 		}
