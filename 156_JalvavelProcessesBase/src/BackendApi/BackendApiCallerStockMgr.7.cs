@@ -413,9 +413,10 @@ namespace Jalvavel.Processes.Base.BackendApi
                 }
                 catch (Exception ex)
                 {
-                    // Save failures are logged and not rethrown; a null return is the only sign
-                    // the save did not complete, so callers must check it.
+                    // Save failures are logged and rethrown so callers see that the save did
+                    // not complete.
                     Log.WriteLog(ex);
+                    throw;
                 }
 
                 return retVal;
