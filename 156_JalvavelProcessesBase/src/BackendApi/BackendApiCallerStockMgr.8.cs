@@ -45,7 +45,7 @@ namespace Jalvavel.Processes.Base.BackendApi
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
@@ -89,7 +89,7 @@ namespace Jalvavel.Processes.Base.BackendApi
             }
             catch
             {
-                return 0;
+                throw;
             }
         }
 
@@ -114,7 +114,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                 }
                 return null;
             }
-            catch
+            catch (ApiException ex) when (ex.StatusCode == System.Net.HttpStatusCode.NotFound)
             {
                 return null;
             }
@@ -140,7 +140,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                 }
                 return null;
             }
-            catch
+            catch (ApiException ex) when (ex.StatusCode == System.Net.HttpStatusCode.NotFound)
             {
                 return null;
             }
