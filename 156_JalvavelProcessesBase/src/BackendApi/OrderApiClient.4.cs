@@ -34,10 +34,10 @@ public partial class OrderApiClient : BackendApiClientBase
             queryValues["employeeId"] = System.Uri.EscapeDataString(ConvertToString(employeeId, System.Globalization.CultureInfo.InvariantCulture));
         if (orderIds != null)
         {
-            // Each id is meant to add its own "orderIds" entry, so the query would repeat the key
-            // once per id, and the server reads them back as a list. An empty sequence adds
-            // nothing.
-            foreach (var item_ in orderIds) queryValues.Add("orderIds", System.Uri.EscapeDataString(ConvertToString(item_, System.Globalization.CultureInfo.InvariantCulture)));
+            // Each id after the first is appended to the single "orderIds" value with its own key,
+            // so the query repeats the key once per id, and the server reads them back as a list.
+            // An empty sequence adds nothing.
+            foreach (var item_ in orderIds) queryValues["orderIds"] = (queryValues.TryGetValue("orderIds", out var existing_) ? existing_ + "&orderIds=" : string.Empty) + System.Uri.EscapeDataString(ConvertToString(item_, System.Globalization.CultureInfo.InvariantCulture));
         }
 
         // 177 answers this call on order/updatestatus (the versioned route written here was another version's). The
