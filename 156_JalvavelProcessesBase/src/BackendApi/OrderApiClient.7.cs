@@ -186,12 +186,56 @@ namespace Jalvavel.Processes.Base.BackendApi
         public async System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.OrderDto>> GetOrdersByTrackingsAsync(ZalneBex.Enums.Stock.OrderStatusFilter? orderStatusFilter, ZalneBex.Enums.Stock.OrderExpandMode? orderExpandMode, ZalneBex.Enums.Stock.OrderDetailExpandMode? orderDetailExpandMode, ZalneBex.Enums.Stock.TrackingExpandMode? trackingExpandMode, ZalneBex.Enums.Stock.CertificateExpandMode? certificateExpandMode, ZalneBex.Enums.Stock.DeliveryExpandMode? deliveryExpandMode, ZalneBex.Enums.Stock.DeliveryDetailExpandMode? deliveryDetailExpandMode, ZalneBex.Enums.Stock.StockArticleExpandMode? stockArticleExpandMode, ZalneBex.Enums.Base.ProductExpandMode? productExpandMode, System.Collections.Generic.IEnumerable<int> trackingIds, System.Threading.CancellationToken cancellationToken)
         {
             var urlBuilder = new System.Text.StringBuilder();
-            // Only trackingIds is written into the URL. The status filter and expand-mode
-            // arguments are never appended, so their values do not reach the server from this
-            // method.
+            // The status filter and expand-mode arguments are added only when non-null, followed
+            // by the tracking ids.
             urlBuilder.Append(aju.lbq(11802));
+            if (orderStatusFilter != null)
+            {
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12105))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(orderStatusFilter, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+            }
+
+            if (orderExpandMode != null)
+            {
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12187))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(orderExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+            }
+
+            if (orderDetailExpandMode != null)
+            {
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12171))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(orderDetailExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+            }
+
+            if (trackingExpandMode != null)
+            {
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12213))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(trackingExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+            }
+
+            if (certificateExpandMode != null)
+            {
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(12194))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(certificateExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+            }
+
+            if (deliveryExpandMode != null)
+            {
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11785))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(deliveryExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+            }
+
+            if (deliveryDetailExpandMode != null)
+            {
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11830))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(deliveryDetailExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+            }
+
+            if (stockArticleExpandMode != null)
+            {
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11852))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(stockArticleExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+            }
+
+            if (productExpandMode != null)
+            {
+                urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11888))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(productExpandMode, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075));
+            }
+
             // A null trackingIds sends no tracking parameters. An empty sequence does the same,
-            // and in both cases the trim below then cuts the base path.
+            // and in both cases, with no other parameter set, the trim below then cuts the base path.
             if (trackingIds != null)
             {
                 // The same parameter name is repeated once per id, in enumeration order, and
@@ -201,7 +245,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                 { urlBuilder.Append(System.Uri.EscapeDataString(aju.lbq(11831))).Append(aju.lbq(12077)).Append(System.Uri.EscapeDataString(ConvertToString(item, System.Globalization.CultureInfo.InvariantCulture))).Append(aju.lbq(12075)); }
             }
 
-            // Same single-character trim as in GetOrdersAsync. With no ids, it removes the last
+            // Same single-character trim as in GetOrdersAsync. With no parameters, it removes the last
             // character of the base path.
             urlBuilder.Length--;
 
