@@ -139,6 +139,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                 {
                     var urlBuilder_0 = new System.Text.StringBuilder();
 
+                    urlBuilder_0.Append("api/PriceEnquiry/ImportPrices?");
                     urlBuilder_0.Append(System.Uri.EscapeDataString(nameof(priceEnquiryId))).Append("=").Append(System.Uri.EscapeDataString(ConvertToString(priceEnquiryId, System.Globalization.CultureInfo.InvariantCulture))).Append("&");
                     urlBuilder_0.Append(System.Uri.EscapeDataString(nameof(supplierId))).Append("=").Append(System.Uri.EscapeDataString(ConvertToString(supplierId, System.Globalization.CultureInfo.InvariantCulture))).Append("&");
                     urlBuilder_0.Append(System.Uri.EscapeDataString(nameof(languageNumber))).Append("=").Append(System.Uri.EscapeDataString(ConvertToString(languageNumber, System.Globalization.CultureInfo.InvariantCulture))).Append("&");
