@@ -175,11 +175,10 @@ namespace Jalvavel.Processes.Base.BackendApi {
 		{
 			var client_ = this._httpClient;
 			var disposeClient_ = false;
+			// This request message is disposed in the outer finally block below.
+			var request_ = new global::System.Net.Http.HttpRequestMessage();
 			try
 			{
-				// This request message is not in a using block, so it is never disposed here,
-				// unlike in FindBackendAsync.
-				var request_ = new global::System.Net.Http.HttpRequestMessage();
 				request_.Method = new global::System.Net.Http.HttpMethod(global::aju.lbq(20470));
 				request_.Headers.Accept.Add(global::System.Net.Http.Headers.MediaTypeWithQualityHeaderValue.Parse(global::aju.lbq(20471)));
 				// Each header is added with the converted value even when the argument is null, so
@@ -199,9 +198,9 @@ namespace Jalvavel.Processes.Base.BackendApi {
 				if (purchaseRequestByStockArticleExpandMode != null) {
 					stringBuilder_.Append(global::System.Uri.EscapeDataString(global::aju.lbq(20477))).Append(global::aju.lbq(20453)).Append(global::System.Uri.EscapeDataString(ConvertToString(purchaseRequestByStockArticleExpandMode, global::System.Globalization.CultureInfo.InvariantCulture))).Append(global::aju.lbq(20454));
 				}
-				// When the expand mode is null the builder is empty and setting Length to -1
-				// throws ArgumentOutOfRangeException, so callers must pass an expand mode.
-				stringBuilder_.Length--;
+				// When the expand mode is null the builder is empty and is left as it is.
+				if (stringBuilder_.Length > 0)
+					stringBuilder_.Length--;
 
 				var url_ = stringBuilder_.ToString();
 				request_.RequestUri = new global::System.Uri(url_, global::System.UriKind.RelativeOrAbsolute);
@@ -266,6 +265,7 @@ namespace Jalvavel.Processes.Base.BackendApi {
 			}
 			finally
 			{
+				request_.Dispose();
 				if (disposeClient_)
 					client_.Dispose();
 			}
