@@ -89,7 +89,7 @@ namespace Jalvavel.Processes.Base.BackendService
                     return responseResult;
             }
 
-            return null;
+            return base.GetResponse();
         }
     }
 }
