@@ -144,13 +144,16 @@ namespace Jalvavel.Processes.Base.BackendService {
             var isDevelopment = false;
             try
             {
-                var diagnosticClient = new DiagnosticClient(this.GetHttpClient(accessToken));
-                var info = diagnosticClient.GetDiagnosticInfo();
-                // Only a successful response whose Environment is exactly "Development"
-                // (case-sensitive) sets the flag; anything else counts as non-development.
-                isDevelopment = info?.IsSuccess == true && info?.Content != null
-                    ? info.Content.Environment == "Development"
-                    : false;
+                using (var diagnosticHttpClient = this.GetHttpClient(accessToken))
+                {
+                    var diagnosticClient = new DiagnosticClient(diagnosticHttpClient);
+                    var info = diagnosticClient.GetDiagnosticInfo();
+                    // Only a successful response whose Environment is exactly "Development"
+                    // (case-sensitive) sets the flag; anything else counts as non-development.
+                    isDevelopment = info?.IsSuccess == true && info?.Content != null
+                        ? info.Content.Environment == "Development"
+                        : false;
+                }
             }
             catch
             {
@@ -168,34 +171,37 @@ namespace Jalvavel.Processes.Base.BackendService {
                     plmPass = loginAsUser.UserPassword;
             }
 
-            var tokenClient = new TokenClient(this.GetHttpClient(""));
-
-            var query = new GetTokenQueryDto
+            using (var tokenHttpClient = this.GetHttpClient(""))
             {
-                UserName = grant.UserName,
-                UserPassword = plmPass,
-                SessionId = string.Empty,
-            };
+                var tokenClient = new TokenClient(tokenHttpClient);
 
-            var tokenResponse = tokenClient.GetToken(query, isDevelopment);
-            // Error and failure responses all end in null, so the caller cannot tell them apart
-            // from a diagnostic exception.
-            if (tokenResponse?.IsSuccess == true)
-            {
-                if (tokenResponse.Content == null)
-                    throw new InvalidOperationException("Authentication challenge failed: No content response.");
+                var query = new GetTokenQueryDto
+                {
+                    UserName = grant.UserName,
+                    UserPassword = plmPass,
+                    SessionId = string.Empty,
+                };
 
-                return  tokenResponse.Content;
-            }
-            else if (tokenResponse?.IsError == true)
-            {
+                var tokenResponse = tokenClient.GetToken(query, isDevelopment);
+                // Error and failure responses all end in null, so the caller cannot tell them apart
+                // from a diagnostic exception.
+                if (tokenResponse?.IsSuccess == true)
+                {
+                    if (tokenResponse.Content == null)
+                        throw new InvalidOperationException("Authentication challenge failed: No content response.");
+
+                    return  tokenResponse.Content;
+                }
+                else if (tokenResponse?.IsError == true)
+                {
+                    return null;
+                }
+                else if (tokenResponse?.IsSuccess == false)
+                {
+                    return null;
+                }
                 return null;
             }
-            else if (tokenResponse?.IsSuccess == false)
-            {
-                return null;
-            }
-            return null;
         }
 
         /// <summary>
@@ -211,21 +217,24 @@ namespace Jalvavel.Processes.Base.BackendService {
 
                 try
                 {
-                    var diagnosticClient = new DiagnosticClient(this.GetHttpClient(isLoggedIn.accessToken));
-                    var diagnosticResponse = diagnosticClient.GetDiagnosticInfo();
-                    // The environment must be known before requesting a token, so a diagnostic
-                    // error aborts the sign-in and returns that response.
-                    if (diagnosticResponse?.IsSuccess == true && diagnosticResponse?.Content != null)
+                    using (var diagnosticHttpClient = this.GetHttpClient(isLoggedIn.accessToken))
                     {
-                        isDevelopment = diagnosticResponse.Content.Environment == "Development";
-                    }
-                    else if (diagnosticResponse?.IsError == true)
-                    {
-                        return (false, string.Empty, diagnosticResponse);
-                    }
-                    else if (diagnosticResponse?.IsSuccess == false)
-                    {
-                        return (false, string.Empty, diagnosticResponse);
+                        var diagnosticClient = new DiagnosticClient(diagnosticHttpClient);
+                        var diagnosticResponse = diagnosticClient.GetDiagnosticInfo();
+                        // The environment must be known before requesting a token, so a diagnostic
+                        // error aborts the sign-in and returns that response.
+                        if (diagnosticResponse?.IsSuccess == true && diagnosticResponse?.Content != null)
+                        {
+                            isDevelopment = diagnosticResponse.Content.Environment == "Development";
+                        }
+                        else if (diagnosticResponse?.IsError == true)
+                        {
+                            return (false, string.Empty, diagnosticResponse);
+                        }
+                        else if (diagnosticResponse?.IsSuccess == false)
+                        {
+                            return (false, string.Empty, diagnosticResponse);
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -242,46 +251,49 @@ namespace Jalvavel.Processes.Base.BackendService {
                         plmPass = loginAsUser.UserPassword;
                 }
 
-                var tokenClient = new TokenClient(this.GetHttpClient(""));
-
-                var query = new GetTokenQueryDto
+                using (var tokenHttpClient = this.GetHttpClient(""))
                 {
-                    UserName = grant.UserName,
-                    UserPassword = plmPass,
-                    SessionId = string.Empty,
-                };
+                    var tokenClient = new TokenClient(tokenHttpClient);
 
-                // Leaves all three if-branches unmatched when tokenResponse is null; control then
-                // falls through and returns the failed isLoggedIn result.
-                var tokenResponse = tokenClient.GetToken(query, isDevelopment);
-                if (tokenResponse?.IsSuccess == true)
-                {
-                    if (tokenResponse.Content == null)
-                        return (false, string.Empty, new BackendServiceResponse<string>(new InvalidOperationException("Authentication challenge failed: No content response.")));
-
-                    var content = tokenResponse.Content;
-
-                    var tokenCache = new CacheToken
+                    var query = new GetTokenQueryDto
                     {
-                        AccessToken = content.AccessToken,
-                        AccessTokenExpiration = content.ExpiresIn.ToLocalTime(),
-                        RefreshToken = content.RefreshToken,
-                        isDevelopment = isDevelopment
+                        UserName = grant.UserName,
+                        UserPassword = plmPass,
+                        SessionId = string.Empty,
                     };
-                    // A default policy sets no expiry, so the entry stays until removed or
-                    // evicted; token lifetime is checked against AccessTokenExpiration instead.
-                    var cacheItemPolicy = new CacheItemPolicy();
-                    Variables.BackendCache.Set(LoginString(), tokenCache, cacheItemPolicy);
 
-                    return (true, content.AccessToken, null);
-                }
-                else if (tokenResponse?.IsError == true)
-                {
-                    return (false, string.Empty, tokenResponse);
-                }
-                else if (tokenResponse?.IsSuccess == false)
-                {
-                    return (false, string.Empty, tokenResponse);
+                    // Leaves all three if-branches unmatched when tokenResponse is null; control then
+                    // falls through and returns the failed isLoggedIn result.
+                    var tokenResponse = tokenClient.GetToken(query, isDevelopment);
+                    if (tokenResponse?.IsSuccess == true)
+                    {
+                        if (tokenResponse.Content == null)
+                            return (false, string.Empty, new BackendServiceResponse<string>(new InvalidOperationException("Authentication challenge failed: No content response.")));
+
+                        var content = tokenResponse.Content;
+
+                        var tokenCache = new CacheToken
+                        {
+                            AccessToken = content.AccessToken,
+                            AccessTokenExpiration = content.ExpiresIn.ToLocalTime(),
+                            RefreshToken = content.RefreshToken,
+                            isDevelopment = isDevelopment
+                        };
+                        // A default policy sets no expiry, so the entry stays until removed or
+                        // evicted; token lifetime is checked against AccessTokenExpiration instead.
+                        var cacheItemPolicy = new CacheItemPolicy();
+                        Variables.BackendCache.Set(LoginString(), tokenCache, cacheItemPolicy);
+
+                        return (true, content.AccessToken, null);
+                    }
+                    else if (tokenResponse?.IsError == true)
+                    {
+                        return (false, string.Empty, tokenResponse);
+                    }
+                    else if (tokenResponse?.IsSuccess == false)
+                    {
+                        return (false, string.Empty, tokenResponse);
+                    }
                 }
             }
 
@@ -296,39 +308,42 @@ namespace Jalvavel.Processes.Base.BackendService {
         {
             try
             {
-                var tokenClient = new TokenClient(this.GetHttpClient(""));
-
-                var query = new RefreshTokenQueryDto
+                using (var tokenHttpClient = this.GetHttpClient(""))
                 {
-                    AccessToken = tokenCache.AccessToken,
-                    RefreshToken = tokenCache.RefreshToken,
-                };
+                    var tokenClient = new TokenClient(tokenHttpClient);
 
-                // Reuses the environment flag recorded at sign-in.
-                var tokenResponse = tokenClient.RefreshToken(query, tokenCache.isDevelopment);
-                if (tokenResponse?.IsSuccess == true)
-                {
-                    if (tokenResponse.Content == null)
-                        throw new InvalidOperationException("Authentication renewal failed: No content response.");
+                    var query = new RefreshTokenQueryDto
+                    {
+                        AccessToken = tokenCache.AccessToken,
+                        RefreshToken = tokenCache.RefreshToken,
+                    };
 
-                    var content = tokenResponse.Content;
+                    // Reuses the environment flag recorded at sign-in.
+                    var tokenResponse = tokenClient.RefreshToken(query, tokenCache.isDevelopment);
+                    if (tokenResponse?.IsSuccess == true)
+                    {
+                        if (tokenResponse.Content == null)
+                            throw new InvalidOperationException("Authentication renewal failed: No content response.");
 
-                    tokenCache.AccessToken = content.AccessToken;
-                    tokenCache.RefreshToken = content.RefreshToken;
-                    tokenCache.AccessTokenExpiration = content.ExpiresIn.ToLocalTime();
+                        var content = tokenResponse.Content;
 
-                    var cacheItemPolicy = new CacheItemPolicy();
-                    Variables.BackendCache.Set(LoginString(), tokenCache, cacheItemPolicy);
+                        tokenCache.AccessToken = content.AccessToken;
+                        tokenCache.RefreshToken = content.RefreshToken;
+                        tokenCache.AccessTokenExpiration = content.ExpiresIn.ToLocalTime();
 
-                    return (true, tokenCache.AccessToken, null);
-                }
-                else
-                {
-                    // Lösche den Token-Cache für diesen Aufrufer, wenn ein Refresh fehl schlägt.
-                    Variables.BackendCache?.Remove(LoginString());
-                    // With a null response the message is just ": ", since both parts concatenate
-                    // as empty.
-                    return (false, string.Empty, new InvalidOperationException(string.Concat(tokenResponse?.StatusCode, ": ", tokenResponse?.ReasonPhrase)));
+                        var cacheItemPolicy = new CacheItemPolicy();
+                        Variables.BackendCache.Set(LoginString(), tokenCache, cacheItemPolicy);
+
+                        return (true, tokenCache.AccessToken, null);
+                    }
+                    else
+                    {
+                        // Lösche den Token-Cache für diesen Aufrufer, wenn ein Refresh fehl schlägt.
+                        Variables.BackendCache?.Remove(LoginString());
+                        // With a null response the message is just ": ", since both parts concatenate
+                        // as empty.
+                        return (false, string.Empty, new InvalidOperationException(string.Concat(tokenResponse?.StatusCode, ": ", tokenResponse?.ReasonPhrase)));
+                    }
                 }
             }
             catch (Exception ex)
