@@ -37,7 +37,7 @@ namespace Jalvavel.Processes.Base.BackendService
                     Login = CurrentUser.Login,
                     Domain = user?.USR_AD.ToStringValue(),
                     Password = string.IsNullOrWhiteSpace(user?.USR_AD.ToStringValue())
-                        ? user.USR_PWD.ToStringValue()
+                        ? user?.USR_PWD.ToStringValue()
                         : user.GetADCustomKey()
                 };
             }
