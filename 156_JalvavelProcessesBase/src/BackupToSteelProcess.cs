@@ -294,8 +294,8 @@ namespace Jalvavel.Processes.Base
                 OnLog(WmaLogEvent.EVENT_PROCESS, "Création du fichier de sauvegarde", "");
                 {
                     // The empty spbak template in the program's ini directory, when present,
-                    // replaces the copy in the base folder. Copy errors are ignored, so an older
-                    // copy already in the base folder is used as is.
+                    // replaces the copy in the base folder. Copy errors are ignored when an older
+                    // copy already in the base folder can be used as is; otherwise they are raised.
                     string sBakFile = Path.Combine(Param.sBaseFolder, Files.RootParameters.BakFile);
                     try
                     {
@@ -324,6 +324,8 @@ namespace Jalvavel.Processes.Base
                     }
                     catch
                     {
+                        if (!File.Exists(sBakFile))
+                            throw;
                     }
 
                     sqlServer = new PlmServer(Variables.RootParameters.ServerName);
@@ -593,9 +595,9 @@ namespace Jalvavel.Processes.Base
 
             var allFiles = rootDir.GetFiles("*", SearchOption.AllDirectories).ToList();
 
-            // The second scan adds every ".md" file a second time, so such files appear twice in
-            // allFiles and can be listed twice in the XML.
-            allFiles.AddRange(rootDir.GetFiles("*.md", SearchOption.AllDirectories));
+            // The second scan adds only ".md" files not already collected, so each file appears
+            // once in allFiles and in the XML.
+            allFiles.AddRange(rootDir.GetFiles("*.md", SearchOption.AllDirectories).Where(md => !allFiles.Any(f => f.FullName == md.FullName)).ToList());
 
             var zippedFiles = new List<FileInfo>();
 
@@ -667,6 +669,7 @@ namespace Jalvavel.Processes.Base
             // A progress value of -1 is passed at the start, before any real percentage is
             // reported.
             OnProgressChanged(-1, Traduction.TradWord("COMPACTAGE"), null);
+            string configTempDir = null;
 
             try
             {
@@ -761,8 +764,9 @@ namespace Jalvavel.Processes.Base
                                 string almametZipFile = Path.Combine(args.BackupFolder, args.BackupSolrozoCamExt + ".SolrozoMet"); // Règle de nommage <prj-folder2>.SolrozoMet
 
                                 // File.Move throws if the target already exists, so an old
-                                // "<ext>.SolrozoMet" left in the folder makes the compression step
-                                // fail.
+                                // "<ext>.SolrozoMet" left in the folder is removed first.
+                                if (File.Exists(almametZipFile))
+                                    File.Delete(almametZipFile);
                                 File.Move(almametSaveFile, almametZipFile);
 
                                 sevenZipWrapper.AddFile(almametZipFile, string.Empty);
@@ -890,10 +894,8 @@ namespace Jalvavel.Processes.Base
                                                 }
                                             }
 
-                                            // Assembly files are searched only when the project
-                                            // has an "fbj" directory. The "ass" lookup sits inside
-                                            // that check, so an "ass" folder without "fbj" is
-                                            // never searched.
+                                            // Assembly files are searched in the project's "fbj"
+                                            // and "ass" directories, each one when it exists.
                                             foreach (var assemblyId in plateNestingInfosByProject.Select(dr => dr[Files.Nesting.ass_id].ToString()).Distinct())
                                             {
                                                 var path = Path.Combine(projectDirInfo.FullName, "fbj");
@@ -901,13 +903,13 @@ namespace Jalvavel.Processes.Base
                                                 {
                                                     foreach (var file in Directory.GetFiles(path, assemblyId + "*"))
                                                         sevenZipWrapper.AddFile(file, prefix + "fbj");
+                                                }
 
-                                                    path = Path.Combine(projectDirInfo.FullName, "ass");
-                                                    if (Directory.Exists(path))
-                                                    {
-                                                        foreach (var file in Directory.GetFiles(path, assemblyId + "*"))
-                                                            sevenZipWrapper.AddFile(file, prefix + "ass");
-                                                    }
+                                                path = Path.Combine(projectDirInfo.FullName, "ass");
+                                                if (Directory.Exists(path))
+                                                {
+                                                    foreach (var file in Directory.GetFiles(path, assemblyId + "*"))
+                                                        sevenZipWrapper.AddFile(file, prefix + "ass");
                                                 }
                                             }
 
@@ -982,6 +984,7 @@ namespace Jalvavel.Processes.Base
                             Guid guid = Guid.NewGuid();
                             string dirTemp = Path.Combine(tempPath, guid.ToString());
                             Directory.CreateDirectory(dirTemp);
+                            configTempDir = dirTemp;
 
                             //sauvegarde du fichier config dans un répertoire temp.
                             string sBakFile = Path.Combine(dirTemp, Path.GetFileName(args.PlmConfigFilePath));
@@ -1000,6 +1003,8 @@ namespace Jalvavel.Processes.Base
             }
             finally
             {
+                if (configTempDir != null && Directory.Exists(configTempDir))
+                    Directory.Delete(configTempDir, true);
                 OnProgressChanged(100, Traduction.TradWord("COMPACTAGE"), null);
             }
         }
@@ -1012,8 +1017,8 @@ namespace Jalvavel.Processes.Base
             if (fileInfo.Exists)
             {
                 var customerFtp = new CustomerFtpManager(args.GetCustomerName());
-                // The loop runs at most once, because every path ends in break or throw. Any mode
-                // other than off or test throws before anything is uploaded.
+                // The loop runs at most once, because every path ends in break. The off mode
+                // leaves the loop before anything is uploaded.
                 while (true)
                 {
                     if (customerFtp.Load(out string errorMessage, out CustomerFtpFile[] customerFtpFiles) == false)
@@ -1030,8 +1035,11 @@ namespace Jalvavel.Processes.Base
                         case InternetMode.Test:
                             OnLog(WmaLogEvent.EVENT_PROCESS, "  → Uploading-Mode TEST", "");
                             break;
-                        default: throw new InvalidOperationException("Mode internet");
+                        default: break;
                     }
+
+                    if (customerFtp.Mode == InternetMode.NotInternet)
+                        break;
 
                     ProgressChangedEventHandler cl_transferFtp_ProgressChanged = (s, e) =>
                     {
