@@ -76,7 +76,7 @@ namespace Jalvavel.Processes.Base
                     OnProgressChanged(-1, "Téléchargememt depuis le serveur Fabrikam...");
                     downlFile(UrlToUse.Http);
                 }
-                catch (Exception _ex) { OnProgressChanged(-1, _ex.Message); }
+                catch (Exception _ex) { OnProgressChanged(-1, _ex.Message); throw; }
             }
         }
 
@@ -86,6 +86,7 @@ namespace Jalvavel.Processes.Base
             vFtpinfo = FtpInfo.LoadForCrystalDownloader();
             if (vFtpinfo != null)
                 return true;
+            error = "Impossible de charger les paramètres FTP pour le téléchargement de Crystal Reports.";
             return false;
         }
 
@@ -192,8 +193,8 @@ namespace Jalvavel.Processes.Base
                     while (readCount > 0)
                     {
                         outputStream.Write(buffer, 0, readCount);
-                        readCount = ftpStream.Read(buffer, 0, BUFFER_SIZE);
                         byteRead += readCount;
+                        readCount = ftpStream.Read(buffer, 0, BUFFER_SIZE);
                         quantumPercent = (int)Math.Round((byteRead / (double)totalBytes) * 100);
 
                         if (prevQuantumPercent != quantumPercent)
