@@ -16,6 +16,7 @@ namespace Jalvavel.Processes.Base.Interfaces.BeltaDex
         #region Members
         private RunParam<BeltaDexFileProcessArgs, BeltaDexFileProcessResult> param;
         private System.Data.Common.DbCommand dbCommand;
+        private List<Exception> exceptions;
         #endregion
 
         #region Constructor
@@ -71,17 +72,18 @@ namespace Jalvavel.Processes.Base.Interfaces.BeltaDex
 
             OnLog(LogEventType.Information, Text + " OnRun()", "");
 
-            // Nothing in this method adds to this list, so the copy into Result below never
-            // happens here.
-            List<Exception> exceptions = null;
+            // Exceptions reported by the converter are collected in this list and copied into
+            // Result below.
+            exceptions = null;
 
             OnStarted(ValvoNia.Base.Traduction.TradWord(Resources.InitProcess));
+
+            string tmpFilePath = null;
 
             try
             {
                 Init();
 
-                string tmpFilePath = null;
 
                 // FilePath takes precedence; DataToProcess is used only when no path is given.
                 // When both are blank, the run still completes without converting anything.
@@ -106,15 +108,15 @@ namespace Jalvavel.Processes.Base.Interfaces.BeltaDex
                     file.ConvertToCam(param.Args.TmpCamFilePath);
 
                     if (exceptions != null && exceptions.Count > 0)
-                        param.Result.Exceptions = new List<Exception>(exceptions);
+                        param.Result = new BeltaDexFileProcessResult { Exceptions = new List<Exception>(exceptions) };
                     
                     // The handler is removed only when ConvertToCam returns normally; if it
                     // throws, the file keeps the subscription.
                     file.OnMessage -= file_OnMessage;
                 }
 
-                // The temp file is deleted only on the success path; an exception thrown during
-                // conversion skips this and leaves the file behind. A failed delete is logged and
+                // The temp file is deleted here on the success path, and in the catch block when
+                // an exception is thrown. A failed delete is logged and
                 // does not abort the run.
                 if (!string.IsNullOrWhiteSpace(tmpFilePath))
                 {
@@ -131,6 +133,14 @@ namespace Jalvavel.Processes.Base.Interfaces.BeltaDex
             catch (Exception ex)
             {
                 OnLog(ex, AppsResources.ProcessError + Text + "'");
+                if (!string.IsNullOrWhiteSpace(tmpFilePath))
+                {
+                    try
+                    {
+                        File.Delete(tmpFilePath);
+                    }
+                    catch (Exception ex2) { ValvoNia.Base.Log.WriteLog(ex2); }
+                }
                 OnAborted(ex);
             }
         }
@@ -143,6 +153,9 @@ namespace Jalvavel.Processes.Base.Interfaces.BeltaDex
             if (e.Exception != null)
             {
                 OnLog(e.Exception, "");
+                if (exceptions == null)
+                    exceptions = new List<Exception>();
+                exceptions.Add(e.Exception);
             }
             else
                 OnLog(e.Type, e.Message, e.Value);
