@@ -120,7 +120,10 @@ namespace Jalvavel.Processes.Base.Link
             }
 
             // Duplicate ids may accumulate here; the Get methods remove them when reading.
-            _mefIds.AddRange(cuttingSheetImportInfos.MefIds);
+            if (cuttingSheetImportInfos._mefIds != null)
+            {
+                _mefIds.AddRange(cuttingSheetImportInfos._mefIds);
+            }
         }
     }
 
