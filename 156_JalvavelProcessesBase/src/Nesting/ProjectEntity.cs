@@ -177,6 +177,15 @@ namespace Jalvavel.Processes.Base.Nesting
             Comment4 = clone.Comment4;
             InternalQuantityEmpty = clone.InternalQuantityEmpty;
             JobComment = clone.JobComment;
+            ProfileCat = clone.ProfileCat;
+            ProductName = clone.ProductName;
+            ProductId = clone.ProductId;
+            DeliveryDate = clone.DeliveryDate;
+            AssemblyGuid = clone.AssemblyGuid;
+            PartGuid = clone.PartGuid;
+            KeydiId = clone.KeydiId;
+            KeyriId = clone.KeyriId;
+            LanId = clone.LanId;
         }
 
         /// <summary>
