@@ -27,8 +27,14 @@ namespace Jalvavel.Hmi.FncConvertion
         {
             CFnc fnc = new CFnc(fncFilePath);
 
-            fnc.Read();
-            fnc.CloseFile();
+            try
+            {
+                fnc.Read();
+            }
+            finally
+            {
+                fnc.CloseFile();
+            }
 
             return FncFile2HmiJson(fnc, preview, autoMarkingHeatnumberPlaceholder, autoMarkingSupplierPlaceholder, stockManagement, addProductionRow, energy, matName);
         }
@@ -79,9 +85,9 @@ namespace Jalvavel.Hmi.FncConvertion
 
                 pieces.Add(hmiPiece);
 
-                if (hmiPiece.ProfileType == ProfileType.P ||
-                    hmiPiece.ProfileType == ProfileType.G ||
-                    hmiPiece.ProfileType == ProfileType.K)
+                if (hmiPiece.ProfileType != ProfileType.P &&
+                    hmiPiece.ProfileType != ProfileType.G &&
+                    hmiPiece.ProfileType != ProfileType.K)
                     isProfile = true;
             }
 
