@@ -126,7 +126,7 @@ namespace Jalvavel.Hmi.FncConvertion
                             COD = ((PartBlockBase)mark).COD,
                             HeadCycle = headCycle,
                             ProbeCode = probeCode,
-                            DeltaY = mark.Dw,
+                            DeltaY = mark.Dw * uni,
                             IsHeatNumberMarking = segment.Kind == SubstKind.HeatNumber,
                             IsSupplierMarking = segment.Kind == SubstKind.Supplier
                         }
@@ -154,7 +154,7 @@ namespace Jalvavel.Hmi.FncConvertion
 
                     list.Add(newOp);
                     // increment coordinates for the next operation (segment) in the string
-                    double incr = fontWidth * segment.Value.Length;
+                    double incr = fontWidth * segment.Value.Length / uni;
                     x += incr * System.Math.Cos(angle);
                     y += incr * System.Math.Sin(angle);
 
