@@ -28,7 +28,7 @@ namespace Jalvavel.Hmi.FncConvertion
             // A non-zero Dw sets the Y delta and forces both heads to run the slot.
             if (slotBlock.Dw != 0)
             {
-                op.Attributes.DeltaY = slotBlock.Dw;
+                op.Attributes.DeltaY = slotBlock.Dw * uni;
                 op.Attributes.HeadCycle = HeadCycle.BothHead;
             }
 
