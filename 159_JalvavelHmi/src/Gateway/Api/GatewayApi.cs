@@ -65,7 +65,7 @@ namespace Jalvavel.Hmi.Gateway.Api
         {
            // A null configuration is rejected before merging.
            if (configuration == null)
-              throw new ArgumentNullException(nameof(Configuration));
+              throw new ArgumentNullException(nameof(configuration));
 
            Configuration = Jalvavel.Hmi.Gateway.Client.Configuration.MergeConfigurations(
                Jalvavel.Hmi.Gateway.Client.GlobalConfiguration.Instance,
