@@ -245,7 +245,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                 if (this.Attributes != null)
                     hashCode = (hashCode * 59) + this.Attributes.GetHashCode();
                 if (this.AdditionalItems != null)
-                    hashCode = (hashCode * 59) + this.AdditionalItems.GetHashCode();
+                    foreach (var item in this.AdditionalItems)
+                        hashCode = (hashCode * 59) + (item != null ? item.GetHashCode() : 0);
                 return hashCode;
             }
         }
@@ -377,7 +378,7 @@ namespace Jalvavel.Hmi.Gateway.Model
                                 if (prfType == SectionType.UPR)
                                     result.Add(PartPlane.LowerHat | PartPlane.Right);
                                 else
-                                    result.Add(PartPlane.UpperHat | PartPlane.Left);
+                                    result.Add(PartPlane.UpperHat | PartPlane.Right);
                                 break;
                             case "XD":
                                 result.Add(PartPlane.Right);
@@ -525,6 +526,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                                 {
                                     holing.Process = PartHoleProcess.Laser;
                                     Api.Model.ToolDetails tool = GetToolDetail();
+                                    if (tool == null)
+                                        break;
                                     if(!string.IsNullOrEmpty(tool.Code))
                                     {
                                         string tmpCode = tool.Code.Substring(tool.Code.IndexOf('-') + 1);
@@ -707,6 +710,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                         }
                         else if (Math.Abs(this.AdditionalItems[j].Attributes.Radius) > 0)
                         {
+                            tmpP = Arc2D.GetCenter(new Point2D(this.AdditionalItems[j].Attributes.X, this.AdditionalItems[j].Attributes.Y), tmp0, -this.AdditionalItems[j].Attributes.Radius);
+                            tmpCenter = GetPoint3D(tmpP.X, tmpP.Y, partProfile.GetProfile(), partPlane);
                             tmpC = new Arc3D(tmpCenter, tmp, tmp2, 0.1);
                         }
                         else
@@ -777,7 +782,7 @@ namespace Jalvavel.Hmi.Gateway.Model
             (PartPlane, PlanarSurface, bool)? fc = faces.FirstOrDefault(p => p.Item3);
             // The first face that contains the whole path becomes the plane. When no face
             // qualifies, the Left plane set earlier is kept.
-            if (fc.HasValue)
+            if (fc.HasValue && fc.Value.Item3)
             {
                 partTooling.Plane = fc.Value.Item1;
             }
