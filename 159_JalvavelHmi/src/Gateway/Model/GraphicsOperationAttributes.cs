@@ -502,6 +502,7 @@ namespace Jalvavel.Hmi.Gateway.Model
             sb.Append("  DeltaW: ").Append(DeltaW).Append("\n");
             sb.Append("  DeltaK: ").Append(DeltaK).Append("\n");
             sb.Append("  MacroName: ").Append(MacroName).Append("\n");
+            sb.Append("  MacroPosition: ").Append(MacroPosition).Append("\n");
             // The lettered values are printed in the same A through T order as they are declared.
             sb.Append("  A: ").Append(A).Append("\n");
             sb.Append("  B: ").Append(B).Append("\n");
@@ -535,9 +536,9 @@ namespace Jalvavel.Hmi.Gateway.Model
             sb.Append("  MarkAngle: ").Append(MarkAngle).Append("\n");
             sb.Append("  Depth: ").Append(Depth).Append("\n");
             sb.Append("  CounterSinkAngle: ").Append(CounterSinkAngle).Append("\n");
-            // The text ends with the timestamp-style field and a closing brace line.
+            // The text ends with the timestamp-style field, the code field and a closing brace line.
             sb.Append("  TS: ").Append(TS).Append("\n");
-            sb.Append("  TS: ").Append(TS).Append("\n");
+            sb.Append("  COD: ").Append(COD).Append("\n");
             sb.Append("}\n");
             return sb.ToString();
         }
@@ -665,6 +666,11 @@ namespace Jalvavel.Hmi.Gateway.Model
                     this.MacroName == input.MacroName ||
                     (this.MacroName != null &&
                     this.MacroName.Equals(input.MacroName))
+                ) && 
+                (
+                    this.MacroPosition == input.MacroPosition ||
+                    (this.MacroPosition != null &&
+                    this.MacroPosition.Equals(input.MacroPosition))
                 ) && 
                 (
                     this.A == input.A ||
