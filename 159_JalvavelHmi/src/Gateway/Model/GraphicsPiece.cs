@@ -237,7 +237,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                 // A profile code that does not convert to an integer falls back to id 0. If the
                 // lookup returns null, calling GenerateCam3dProfile on it throws.
                 profile = getProfileInfoFromId((Attributes.ProgarlaVel).ToInt32(0)).GenerateCam3dProfile(ProgarlaVelLocal);
-                resultingCam3D.BaseData.Profiles.Add(profile);
+                if (profile != null)
+                    resultingCam3D.BaseData.Profiles.Add(profile);
             }
 
             if (profile != null)
