@@ -56,14 +56,17 @@ namespace Jalvavel.Hmi.Gateway.Model
 
         /// <summary>Gets the cart lineup offset.</summary>
         /// <value>The lineup offset.</value>
+        [JsonProperty(s_lineupOffsetJsonProperty)]
         public float? LineupOffset => m_lineupOffset;
 
         /// <summary>Gets the cart lineup lenght.</summary>
         /// <value>The lineup lenght.</value>
+        [JsonProperty(s_lineupLenghtJsonProperty)]
         public float? LineupLenght => m_lineupLenght;
 
         /// <summary>Gets the cart work areas distance.</summary>
         /// <value>The work areas distance.</value>
+        [JsonProperty(s_workAreasDistanceJsonProperty)]
         public float? WorkAreasDistance => m_workAreasDistance;
     }
 }
