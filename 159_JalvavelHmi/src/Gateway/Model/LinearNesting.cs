@@ -278,8 +278,8 @@ namespace Jalvavel.Hmi.Gateway.Model
             unchecked // Overflow is fine, just wrap
             {
                 int hashCode = 41;
-                // Collections use their reference hash. Equal objects holding different list
-                // instances can therefore hash differently.
+                // Collections add the hashes of their entries in order, so equal objects holding
+                // different list instances hash alike.
                 hashCode = (hashCode * 59) + Id.GetHashCode();
                 if (StockItem != null)
                 {
@@ -287,15 +287,18 @@ namespace Jalvavel.Hmi.Gateway.Model
                 }
                 if (NestingItems != null)
                 {
-                    hashCode = (hashCode * 59) + NestingItems.GetHashCode();
+                    foreach (var item in NestingItems)
+                        hashCode = (hashCode * 59) + (item != null ? item.GetHashCode() : 0);
                 }
                 if (Attributes != null)
                 {
-                    hashCode = (hashCode * 59) + Attributes.GetHashCode();
+                    foreach (var attribute in Attributes)
+                        hashCode = (hashCode * 59) + (attribute != null ? attribute.GetHashCode() : 0);
                 }
                 if (GroupAttributes != null)
                 {
-                    hashCode = (hashCode * 59) + GroupAttributes.GetHashCode();
+                    foreach (var group in GroupAttributes)
+                        hashCode = (hashCode * 59) + group.GetHashCode();
                 }
                 hashCode = (hashCode * 59) + MaxSchedulableQuantity.GetHashCode();
                 if (ProcessingError != null)
@@ -466,7 +469,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                 // that name finds it and does not add it twice.
                 profile = getProfileInfoFromId(ProgarlaVel).GenerateCam3dProfile(profileName);
 
-                resultingCam3D.BaseData.Profiles.Add(profile);
+                if (profile != null)
+                    resultingCam3D.BaseData.Profiles.Add(profile);
             }
 
             // The stock, the cuts and the part are only built when a profile exists and the stock
@@ -619,9 +623,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                             }
 
                             SymmetryType symmetry = SymmetryType.None;
-                            // GroupAttributes is dereferenced without a null check, so it must be
-                            // set whenever there are piece items.
-                            if (GroupAttributes.Count > 0)
+                            // Without GroupAttributes the piece keeps no symmetry.
+                            if (GroupAttributes != null && GroupAttributes.Count > 0)
                             {
                                 // The check compares the group count with GroupId but then looks
                                 // up by GroupId as a string key. It only works if the keys are
