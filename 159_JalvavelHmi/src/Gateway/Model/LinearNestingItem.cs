@@ -160,7 +160,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                     this.CodeGenerators == input.CodeGenerators ||
                     (this.CodeGenerators != null &&
                     input.CodeGenerators != null &&
-                    this.CodeGenerators.SequenceEqual(input.CodeGenerators))
+                    this.CodeGenerators.Count == input.CodeGenerators.Count &&
+                    !this.CodeGenerators.Except(input.CodeGenerators).Any())
                 ) &&
                 (
                     this.SuggestedFormat == input.SuggestedFormat ||
@@ -202,12 +203,11 @@ namespace Jalvavel.Hmi.Gateway.Model
                 // reference field is skipped rather than folded in as zero.
                 int hashCode = 41;
                 hashCode = (hashCode * 59) + this.LinkId.GetHashCode();
-                // CodeGenerators adds its reference hash, not a hash of its entries. Two items
-                // that are Equals through SequenceEqual but hold different dictionary instances
-                // can therefore produce different hash codes, and hash-based lookups keyed on this
-                // type depend on that.
+                // CodeGenerators adds an order-independent hash of its entries, so two items that
+                // are Equals produce the same hash code even when they hold different dictionary
+                // instances.
                 if (this.CodeGenerators != null)
-                    hashCode = (hashCode * 59) + this.CodeGenerators.GetHashCode();
+                    hashCode = (hashCode * 59) + this.CodeGenerators.Aggregate(0, (h, kv) => h + (kv.Key.GetHashCode() ^ kv.Value.GetHashCode()));
                 if (this.SuggestedFormat != null)
                     hashCode = (hashCode * 59) + this.SuggestedFormat.GetHashCode();
                 hashCode = (hashCode * 59) + this.GroupId.GetHashCode();
