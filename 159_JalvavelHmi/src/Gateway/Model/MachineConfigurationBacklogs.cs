@@ -144,7 +144,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                     hashCode = hashCode * 59 + this.MaxRecords.GetHashCode();
 
                 if (this.Timers != null)
-                    hashCode = hashCode * 59 + this.Timers.GetHashCode();
+                    foreach (var timer in this.Timers)
+                        hashCode = hashCode * 59 + (timer != null ? timer.GetHashCode() : 0);
 
                 return hashCode;
             }
