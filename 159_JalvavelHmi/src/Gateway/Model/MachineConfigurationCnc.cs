@@ -223,9 +223,9 @@ namespace Jalvavel.Hmi.Gateway.Model
                 // The member order here is part of the result. Reordering these steps changes
                 // every hash code.
                 if (this.Axes != null)
-                    hashCode = hashCode * 59 + this.Axes.GetHashCode();
+                    hashCode = hashCode * 59 + ListHashCode(this.Axes);
                 if (this.AxisGroups != null)
-                    hashCode = hashCode * 59 + this.AxisGroups.GetHashCode();
+                    hashCode = hashCode * 59 + ListHashCode(this.AxisGroups);
                 if (this.EtherCAT != null)
                     hashCode = hashCode * 59 + this.EtherCAT.GetHashCode();
                 if (this.Fanuc != null)
@@ -241,6 +241,17 @@ namespace Jalvavel.Hmi.Gateway.Model
                 if (this.Log != null)
                     hashCode = hashCode * 59 + this.Log.GetHashCode();
                 return hashCode;
+            }
+        }
+
+        private static int ListHashCode<T>(List<T> list)
+        {
+            unchecked
+            {
+                int hash = 41;
+                foreach (var item in list)
+                    hash = hash * 59 + (item == null ? 0 : item.GetHashCode());
+                return hash;
             }
         }
 
