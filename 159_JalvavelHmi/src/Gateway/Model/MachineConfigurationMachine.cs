@@ -321,10 +321,10 @@ namespace Jalvavel.Hmi.Gateway.Model
                 // example, with only DoppiaSlitta set to true, the result is 41 * 59 + 1 = 2420.
                 // Reordering these steps changes every hash value.
                 int hashCode = 41;
-                // Lists and dictionaries contribute their own GetHashCode, which for these
-                // collection types depends on the instance and not its contents.
+                // Lists and dictionaries contribute a hash of their entries in order, so equal
+                // contents give equal hashes.
                 if (this.Consoles != null)
-                    hashCode = hashCode * 59 + this.Consoles.GetHashCode();
+                    hashCode = hashCode * 59 + SequenceHash(this.Consoles);
                 if (this.DoppiaSlitta != null)
                     hashCode = hashCode * 59 + this.DoppiaSlitta.GetHashCode();
                 if (this.FixedWire != null)
@@ -332,19 +332,19 @@ namespace Jalvavel.Hmi.Gateway.Model
                 if (this.GantryMode != null)
                     hashCode = hashCode * 59 + this.GantryMode.GetHashCode();
                 if (this.Operatons != null)
-                    hashCode = hashCode * 59 + this.Operatons.GetHashCode();
+                    hashCode = hashCode * 59 + SequenceHash(this.Operatons);
                 if (this.ProbeCodes != null)
-                    hashCode = hashCode * 59 + this.ProbeCodes.GetHashCode();
+                    hashCode = hashCode * 59 + SequenceHash(this.ProbeCodes);
                 if (this.Profiles != null)
-                    hashCode = hashCode * 59 + this.Profiles.GetHashCode();
+                    hashCode = hashCode * 59 + SequenceHash(this.Profiles);
                 if (this.ProgramTypes != null)
-                    hashCode = hashCode * 59 + this.ProgramTypes.GetHashCode();
+                    hashCode = hashCode * 59 + SequenceHash(this.ProgramTypes);
                 if (this.ToolTypes != null)
-                    hashCode = hashCode * 59 + this.ToolTypes.GetHashCode();
+                    hashCode = hashCode * 59 + SequenceHash(this.ToolTypes);
                 if (this.OrderingType != null)
                     hashCode = hashCode * 59 + this.OrderingType.GetHashCode();
                 if (this.SkippedToolTypes != null)
-                    hashCode = hashCode * 59 + this.SkippedToolTypes.GetHashCode();
+                    hashCode = hashCode * 59 + SequenceHash(this.SkippedToolTypes);
                 if (this.CarriageType != null)
                     hashCode = hashCode * 59 + this.CarriageType.GetHashCode();
                 if (this.Type != null)
@@ -354,6 +354,17 @@ namespace Jalvavel.Hmi.Gateway.Model
                 if (this.Log != null)
                     hashCode = hashCode * 59 + this.Log.GetHashCode();
                 return hashCode;
+            }
+        }
+
+        private static int SequenceHash<T>(IEnumerable<T> items)
+        {
+            unchecked
+            {
+                int hash = 17;
+                foreach (var item in items)
+                    hash = hash * 31 + (item == null ? 0 : item.GetHashCode());
+                return hash;
             }
         }
 
