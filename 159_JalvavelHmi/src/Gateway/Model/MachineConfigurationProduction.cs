@@ -129,6 +129,11 @@ public class MachineConfigurationProduction : IEquatable<MachineConfigurationPro
                 ProcessingNextProgram == input.ProcessingNextProgram ||
                 (ProcessingNextProgram != null &&
                 ProcessingNextProgram.Equals(input.ProcessingNextProgram))
+            ) &&
+            (
+                Handling == input.Handling ||
+                (Handling != null &&
+                Handling.Equals(input.Handling))
             );
     }
 
@@ -154,6 +159,8 @@ public class MachineConfigurationProduction : IEquatable<MachineConfigurationPro
                 hashCode = (hashCode * 59) + ReservePrograms.GetHashCode();
             if (ProcessingNextProgram != null)
                 hashCode = (hashCode * 59) + ProcessingNextProgram.GetHashCode();
+            if (Handling != null)
+                hashCode = (hashCode * 59) + Handling.GetHashCode();
             return hashCode;
         }
     }
