@@ -126,7 +126,7 @@ namespace Jalvavel.Hmi.Gateway.Model
             var hashCode = 41;
             {
                 if (Fonts != null)
-                    hashCode = hashCode * 59 + Fonts.GetHashCode();
+                    hashCode = hashCode * 59 + Fonts.Aggregate(0, (h, f) => h * 31 + (f == null ? 0 : f.GetHashCode()));
 
                 if (FontsDefinitionFileName != null)
                     hashCode = hashCode * 59 + FontsDefinitionFileName.GetHashCode();
