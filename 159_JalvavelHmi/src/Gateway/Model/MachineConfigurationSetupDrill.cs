@@ -57,7 +57,8 @@ namespace Jalvavel.Hmi.Gateway.Model {
                 if (AngularUnitType != null)
                     hashCode = hashCode * 59 + AngularUnitType.GetHashCode();
                 if (Units != null)
-                    hashCode = hashCode * 59 + Units.GetHashCode();
+                    foreach (var unit in Units)
+                        hashCode = hashCode * 59 + (unit != null ? unit.GetHashCode() : 0);
                 return hashCode;
             }
         }
