@@ -218,10 +218,11 @@ namespace Jalvavel.Hmi.Gateway.Model {
                     hashCode = (hashCode * 59) + this.CuttingHeadModel.GetHashCode();
                 if (this.Auto != null)
                     hashCode = (hashCode * 59) + this.Auto.GetHashCode();
-                // This mixes in the list object's own hash code, not a hash built from its
-                // elements.
+                // This mixes in each torch's hash code in list order, not the list object's own
+                // hash code.
                 if (this.Torches != null)
-                    hashCode = (hashCode * 59) + this.Torches.GetHashCode();
+                    foreach (var torch in this.Torches)
+                        hashCode = (hashCode * 59) + (torch == null ? 0 : torch.GetHashCode());
                 return hashCode;
             }
         }
