@@ -127,7 +127,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                 // A null property is skipped rather than hashed, so with both null the result
                 // stays at the seed 41.
                 if (Units != null)
-                    hashCode = hashCode * 59 + Units.GetHashCode();
+                    foreach (var unit in Units)
+                        hashCode = hashCode * 59 + (unit != null ? unit.GetHashCode() : 0);
                 if (Reajet != null)
                     hashCode = hashCode * 59 + Reajet.GetHashCode();
                 return hashCode;
