@@ -164,7 +164,9 @@ namespace Jalvavel.Hmi.Gateway.Model
                 (
                     CharacterPositionOnDisk == input.CharacterPositionOnDisk ||
                     CharacterPositionOnDisk != null &&
-                    CharacterPositionOnDisk.Equals(input.CharacterPositionOnDisk)
+                    input.CharacterPositionOnDisk != null &&
+                    CharacterPositionOnDisk.Count == input.CharacterPositionOnDisk.Count &&
+                    !CharacterPositionOnDisk.Except(input.CharacterPositionOnDisk).Any()
                 )
                 &&
                 (
@@ -222,8 +224,8 @@ namespace Jalvavel.Hmi.Gateway.Model
 
             if (CharacterPositionOnDisk != null)
             {
-                // This adds the dictionary's own hash code, not a hash of its entries.
-                hashCode = hashCode * 59 + CharacterPositionOnDisk.GetHashCode();
+                // This adds an order-independent hash of the dictionary's entries.
+                hashCode = hashCode * 59 + CharacterPositionOnDisk.Aggregate(0, (h, kv) => h + (kv.Key.GetHashCode() ^ kv.Value.GetHashCode()));
             }
 
             if (Reverse != null)
