@@ -119,9 +119,12 @@ namespace Jalvavel.Hmi.Gateway.Model
 
             if (Torches != null)
             {
-                // This uses the list's own hash code, which depends on the list instance rather
-                // than on the torches it holds.
-                hashCode = hashCode * 59 + Torches.GetHashCode();
+                // This combines the hash codes of the torches in order, so lists holding equal
+                // torches hash alike.
+                foreach (var torch in Torches)
+                {
+                    hashCode = hashCode * 59 + (torch != null ? torch.GetHashCode() : 0);
+                }
             }
 
             return hashCode;
