@@ -183,9 +183,10 @@ namespace Jalvavel.Hmi.Gateway.Model
                 hashCode = hashCode * 59 + this.ConsoleXprType.GetHashCode();
             if (this.TrueHoleModality != null)
                 hashCode = hashCode * 59 + this.TrueHoleModality.GetHashCode();
-            // This takes the hash of the list object itself, not of its elements.
+            // This combines the hashes of the torches in order, matching the element-wise comparison.
             if (this.Torches != null)
-                hashCode = hashCode * 59 + this.Torches.GetHashCode();
+                foreach (var torch in this.Torches)
+                    hashCode = hashCode * 59 + (torch != null ? torch.GetHashCode() : 0);
             if (this.Type != null)
                 hashCode = hashCode * 59 + this.Type.GetHashCode();
             if (this.Log != null)
