@@ -96,10 +96,11 @@ namespace Jalvavel.Hmi.Gateway.Model
         public override int GetHashCode()
         {
             // The same seed-and-multiply scheme as the plasma setup. With Units null the hash is
-            // always 41, and otherwise it is 41 * 59 plus the list reference's hash.
+            // always 41, and otherwise each unit's hash is folded in, in list order.
             int hashCode = 41;
             if (this.Units != null)
-                hashCode = hashCode * 59 + this.Units.GetHashCode();
+                foreach (var unit in this.Units)
+                    hashCode = unchecked(hashCode * 59 + (unit == null ? 0 : unit.GetHashCode()));
             return hashCode;
         }
 
