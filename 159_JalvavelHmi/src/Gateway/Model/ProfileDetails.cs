@@ -179,7 +179,8 @@ namespace Jalvavel.Hmi.Gateway.Model
                 if (this.ImageCode != null)
                     hashCode = (hashCode * 59) + this.ImageCode.GetHashCode();
                 if (this.AttributeGroups != null)
-                    hashCode = (hashCode * 59) + this.AttributeGroups.GetHashCode();
+                    foreach (var group in this.AttributeGroups)
+                        hashCode = (hashCode * 59) + (group != null ? group.GetHashCode() : 0);
                 return hashCode;
             }
         }
