@@ -53,7 +53,7 @@ namespace Jalvavel.Hmi.Gateway.Model {
         /// Actual ProgramID
         /// </summary>
         /// <value>Actual ProgramID</value>
-        [DataMember(Name = "ProgramId ", EmitDefaultValue = true)]
+        [DataMember(Name = "ProgramId", EmitDefaultValue = true)]
         public decimal ProgramId { get; set; }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Jalvavel.Hmi.Gateway.Model {
         /// Actual PieceID
         /// </summary>
         /// <value>Actual PieceID</value>
-        [DataMember(Name = "PieceId ", EmitDefaultValue = true)]
+        [DataMember(Name = "PieceId", EmitDefaultValue = true)]
         public decimal PieceId { get; set; }
 
         /// <summary>
