@@ -304,10 +304,11 @@ namespace Jalvavel.Hmi.Gateway.Model
                 if (this.PlantName != null)
                     hashCode = (hashCode * 59) + this.PlantName.GetHashCode();
 
-                // This uses the list's own hash, which is based on the instance, not on its
-                // elements.
+                // This folds in each element's hash in order, matching the element-wise
+                // comparison in Equals.
                 if (this.Attributes != null)
-                    hashCode = (hashCode * 59) + this.Attributes.GetHashCode();
+                    foreach (var attribute in this.Attributes)
+                        hashCode = (hashCode * 59) + (attribute == null ? 0 : attribute.GetHashCode());
 
                 hashCode = (hashCode * 59) + this.LifeColor.GetHashCode();
                 if (this.Code != null)
