@@ -535,7 +535,7 @@ public class HmiHelper : IDisposable
                     startFrom = startFrom.Value.ToUniversalTime();
                 }
 
-                filter = string.Format("timestamp gt '{0:yyyy-MM-ddTHH:mm:ss}'", startFrom.Value);
+                filter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "timestamp gt '{0:yyyy-MM-ddTHH:mm:ss}'", startFrom.Value);
             }
 
             var response = _gatewayApi.GetRTMBackLogs((int)mode, filter, 0);
@@ -638,7 +638,7 @@ public class HmiHelper : IDisposable
             {
                 // The gateway expects a day-first date with a literal T and a UTC offset, for
                 // example 05/03/2024T9:07:00.000+01:00. Hours are not zero-padded.
-                request.FromDate = startFrom.Value.ToString(@"dd/MM/yyyy\TH:mm:ss.fffzzz");
+                request.FromDate = startFrom.Value.ToString(@"dd/MM/yyyy\TH:mm:ss.fffzzz", System.Globalization.CultureInfo.InvariantCulture);
             }
 
             var response = _gatewayApi.GetAlarmLog(request);
