@@ -128,10 +128,10 @@ public class ProductionFeedback : IEquatable<ProductionFeedback>, IValidatableOb
             hashCode = (hashCode * 59) + this.RecordType.GetHashCode();
             if (this.Informations != null)
                 hashCode = (hashCode * 59) + this.Informations.GetHashCode();
-            // Uses the list's reference hash, so two equal trees with distinct lists usually hash
-            // differently, which breaks the Equals/GetHashCode contract for dictionary keys.
+            // Folds each child's hash in list order, so equal trees with distinct lists hash alike.
             if (this.Children != null)
-                hashCode = (hashCode * 59) + this.Children.GetHashCode();
+                foreach (var child in this.Children)
+                    hashCode = (hashCode * 59) + (child != null ? child.GetHashCode() : 0);
             return hashCode;
         }
     }
