@@ -65,25 +65,25 @@ namespace Jalvavel.Hmi.Models
         /// <summary>
         /// Web cut initial cut angle
         /// </summary>
-        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore), DefaultValue(double.NaN)]
         public double WebInitialAngle { get; set; } = double.NaN;
 
         /// <summary>
         /// Web cut final cut angle
         /// </summary>
-        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore), DefaultValue(double.NaN)]
         public double WebFinalAngle { get; set; } = double.NaN;
 
         /// <summary>
         /// Flanges cut initial cut angle
         /// </summary>
-        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore), DefaultValue(double.NaN)]
         public double FlangesInitialAngle { get; set; } = double.NaN;
 
         /// <summary>
         /// Flanges cut final cut angle
         /// </summary>
-        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore), DefaultValue(double.NaN)]
         public double FlangesFinalAngle { get; set; } = double.NaN;
 
         /// <summary>
@@ -95,13 +95,13 @@ namespace Jalvavel.Hmi.Models
         /// <summary>
         /// Gross weight
         /// </summary>
-        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore), DefaultValue(double.NaN)]
         public double GrossWeight { get; set; } = double.NaN;
 
         /// <summary>
         /// Net weight
         /// </summary>
-        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore)]
+        [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore), DefaultValue(double.NaN)]
         public double NetWeight { get; set; } = double.NaN;
     }
 }
