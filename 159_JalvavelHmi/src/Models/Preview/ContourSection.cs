@@ -40,7 +40,7 @@ namespace Jalvavel.Hmi.Models.Preview
                         params_s = $@"{x}, {y}";
                         // Debugger text only; drawing code reads the numeric fields, not this
                         // string.
-                        arc_s = $@", R{rx}, DIR" + (largeArcFlag > 0 ? "CCW" : "CW" + $@"-DSP{sweepFlag}");
+                        arc_s = $@", R{rx}, DIR" + (sweepFlag > 0 ? "CCW" : "CW") + $@"-DSP{largeArcFlag}";
                         break;
                     case "$EP":
                         op_s = "$EP";
