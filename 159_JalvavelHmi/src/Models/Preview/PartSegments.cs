@@ -60,12 +60,12 @@ namespace Jalvavel.Hmi.Models.Preview
             // does not surround it.
             if (!(thisBox.x < otherBox.x)) return false;
             if (!(thisBox.y < otherBox.y)) return false;
-            // Only the origin and the sizes are compared, not the far edges. For example, this box
-            // at (0,0) sized 10x10 surrounds one at (5,5) sized 8x8 even though that one reaches
+            // The far edges are compared as well. For example, this box at (0,0) sized 10x10 does
+            // not surround one at (5,5) sized 8x8, because that one reaches
             // x=13.
-            if (!(thisBox.width > otherBox.width)) return false;
+            if (!(thisBox.x + thisBox.width > otherBox.x + otherBox.width)) return false;
 
-            return thisBox.height > otherBox.height;
+            return thisBox.y + thisBox.height > otherBox.y + otherBox.height;
         }
     }
 
