@@ -32,6 +32,6 @@ namespace Jalvavel.Hmi.Models
         /// Returns or sets the machine base station number.
         /// </summary>
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore), DefaultValue(-1)]
-        public int Station { get; set; }
+        public int Station { get; set; } = -1;
     }
 }
