@@ -78,12 +78,12 @@ namespace Jalvavel.Hmi.Models
 
         private string GetAttributeDescription(AttributeDefinitionEnum attributeDefinition)
         {
-            return Attributes?.FirstOrDefault(a => a.EnumId == attributeDefinition)?.Value.CurrentValue.ToString() ?? string.Empty;
+            return Attributes?.FirstOrDefault(a => a.EnumId == attributeDefinition)?.Value.CurrentValue?.ToString() ?? string.Empty;
         }
 
         private double GetAttributeValue(AttributeDefinitionEnum attributeDefinition)
         {
-            string s = Attributes?.FirstOrDefault(a => a.EnumId == attributeDefinition)?.Value.CurrentValue.ToString() ?? "0";
+            string s = Attributes?.FirstOrDefault(a => a.EnumId == attributeDefinition)?.Value.CurrentValue?.ToString() ?? "0";
             return Convert.ToDouble(s);
         }
 
