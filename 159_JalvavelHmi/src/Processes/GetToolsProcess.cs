@@ -42,6 +42,7 @@ namespace Jalvavel.Hmi.Processes
       if(!(args is GetToolsProcessParams))
       {
         this.OnAborted(new ArgumentException(localizablestrings.ArgShouldBeNull));
+        return;
       }
 
       List<ToolDescription> toolDescs = new List<ToolDescription>();
@@ -130,7 +131,7 @@ namespace Jalvavel.Hmi.Processes
         {
           var lToolHolders = h.GetToolHolders();
           // ToDictionary throws if the controller returns two holders with the same Id.
-          dictToolHolders = lToolHolders == null ? null :
+          dictToolHolders = lToolHolders == null ? new Dictionary<int /* toolHolderId */, Gateway.Model.ToolHolderListRecord>() :
             lToolHolders.ToDictionary(toolHolder => toolHolder.Id);
         }
         else
