@@ -16,9 +16,8 @@ public enum MaterialExpandLinksDto
     [Description("Include material codes")]
     MaterialCodeMats = 1 << 1,
     /// <summary>
-    /// All is 7, so it also sets bit 4, which no member defines; a test for All therefore matches
-    /// more than MaterialType | MaterialCodeMats.
+    /// All combines MaterialType and MaterialCodeMats and sets no other bit.
     /// </summary>
     [Description("Expand all")]
-    All = 7
+    All = MaterialType | MaterialCodeMats
 }
