@@ -45,13 +45,13 @@ public class SubcontractorHttpService : DataHttpService, ISubcontractorHttpServi
             $"Subcontractors/{query.Id}", query, cancellationToken);
 
     /// <summary>
-    /// The name is placed into the path as given, with no escaping here; a name containing '/', '?'
-    /// or '#' would change the route or the query rather than stay one segment.
+    /// The name is escaped before it is placed into the path, so a name containing '/', '?'
+    /// or '#' stays one segment rather than changing the route or the query.
     /// </summary>
     public async Task<Result<GetSubcontractorByNameResponseDto>> GetByName(GetSubcontractorByNameQueryDto query,
         CancellationToken cancellationToken = default)
         => await CallEndpoint<GetSubcontractorByNameQueryDto, GetSubcontractorByNameResponseDto>(HttpMethodType.Get,
-            $"Subcontractors/ByName/{query.Name}", query, cancellationToken);
+            $"Subcontractors/ByName/{Uri.EscapeDataString(query.Name)}", query, cancellationToken);
     
 
     public async Task<Result<TemplateResponseDto<DataSubcontractorDto>>> GetTemplate(
