@@ -28,7 +28,7 @@ public enum CarriageModeDto
     /// <summary>
     /// The hauling at sea
     /// </summary>
-    [Description("Carriage")]
+    [Description("Seaway")]
     Seaway,
 
     /// <summary>
