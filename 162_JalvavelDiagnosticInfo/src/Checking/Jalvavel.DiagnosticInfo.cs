@@ -45,7 +45,7 @@ namespace Jalvavel.DiagnosticInfo.Checking
         static CheckingHelper()
         {
             dbPassword = string.Empty;
-            expectedCollation = "SQL_Latin1_General_CP1_CS_AS";
+            expectedCollation = "SQL_Latin1_General_CP1_CI_AS";
         }
         public static Tuple<string, string> GetInfoDataBase()
         {
@@ -56,10 +56,10 @@ namespace Jalvavel.DiagnosticInfo.Checking
             // read from the same place a 32-bit installer writes it; a 32-bit process already sees
             // that view through Registry.LocalMachine.
             RegistryKey baseKey = (Environment.Is64BitProcess) ? RegistryKey.OpenBaseKey(hive, RegistryView.Registry32) : Registry.LocalMachine;
-            // The key is opened writable, so reading it needs write access to that key; when the
+            // The key is opened read-only, so reading it needs only read access to that key; when the
             // key is missing or access is denied, the catch below swallows the failure and both
             // values stay null.
-            using (RegistryKey subKey = baseKey.OpenSubKey(@"SOFTWARE\Obbetro\SourceFileThermorizerPlugin\7.0", true))
+            using (RegistryKey subKey = baseKey.OpenSubKey(@"SOFTWARE\Obbetro\SourceFileThermorizerPlugin\7.0", false))
             {
                 try
                 {
@@ -416,9 +416,9 @@ namespace Jalvavel.DiagnosticInfo.Checking
                     if (rule.AccessControlType != AccessControlType.Allow)
                         continue;
 
-                    // This tests whether any full control bit is set, not all of them, so a rule
-                    // with only part of full control also passes.
-                    if (((int)rule.FileSystemRights & (int)FileSystemRights.FullControl) <= 0)
+                    // This tests whether all full control bits are set, so a rule with only part
+                    // of full control is skipped.
+                    if (((int)rule.FileSystemRights & (int)FileSystemRights.FullControl) != (int)FileSystemRights.FullControl)
                         continue;
                     // Identities that cannot be translated to an NTAccount come back as another
                     // type and are skipped.
