@@ -183,7 +183,7 @@ namespace Jalvavel.DiagnosticInfo.Checking
             IPAddress addr = Dns.GetHostAddresses(af.ms(10054))[0];
 
             try{
-                Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, type);
+                using Socket sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, type);
                 sock.Connect(addr, port);
                 if (sock.Connected)
                 {
@@ -219,9 +219,9 @@ namespace Jalvavel.DiagnosticInfo.Checking
                 {
                     if (r.LocalPorts != null)
                     { 
-                        // LocalPorts is a string, so this is a substring test. For example, port
-                        // 433 also matches a rule whose LocalPorts is "1433".
-                        if(r.LocalPorts.Contains(port.ToString()))
+                        // LocalPorts is a comma-separated list of ports and ranges, and each entry
+                        // is compared with the port.
+                        if(portListed(r.LocalPorts, port))
                         {
                             // Protocol and direction must both match, so an inbound rule never
                             // satisfies an outbound check.
@@ -251,6 +251,20 @@ namespace Jalvavel.DiagnosticInfo.Checking
             }
             catch(Exception)
             {
+            }
+            return false;
+        }
+
+        private static bool portListed(string localPorts, int port)
+        {
+            foreach (var entry in localPorts.Split(','))
+            {
+                var bounds = entry.Trim().Split('-');
+                int low, high;
+                if (bounds.Length == 1 && int.TryParse(bounds[0].Trim(), out low) && low == port)
+                    return true;
+                if (bounds.Length == 2 && int.TryParse(bounds[0].Trim(), out low) && int.TryParse(bounds[1].Trim(), out high) && port >= low && port <= high)
+                    return true;
             }
             return false;
         }
@@ -345,6 +359,7 @@ namespace Jalvavel.DiagnosticInfo.Checking
                         // Standard output is read to the end before standard error, and the error
                         // text is appended after it.
                         string StdOutput = SR.ReadToEnd() + SE.ReadToEnd();
+                        Proc.WaitForExit();
                         var exitCode = Proc.ExitCode;
 
                         // netstat on Windows ends lines with CRLF, so a split on "\r\n" gives one
@@ -375,7 +390,7 @@ namespace Jalvavel.DiagnosticInfo.Checking
                                     Protocol = pathol.Contains("]") == true ? string.Format(af.ms(15836), parts[1]) //IPv6
                                                                           : string.Format(af.ms(16182), parts[1]),  //IPv4
                                     PortNumber = pathol.Split(':')[1],
-                                    ProcessName = parts[1] == af.ms(16323) ? GetProcById(Convert.ToInt16(parts[4])) : GetProcById(Convert.ToInt16(parts[5])),
+                                    ProcessName = parts[1] == af.ms(16323) ? GetProcById(Convert.ToInt32(parts[4])) : GetProcById(Convert.ToInt32(parts[5])),
                                 });
                             }
                         }
