@@ -39,10 +39,12 @@ namespace Jalvavel.DiagnosticInfo.Checking
                 byte[] bCommand = new byte[] { 0x02 };
                 // Receive blocks for at most 10 seconds. Without a reply it throws, and the check
                 // reports Error.
-                Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ReceiveTimeout = 10000 };
-                s.Connect(sBase, 1434);
-                s.Send(bCommand);
-                s.Receive(bItem);
+                using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ReceiveTimeout = 10000 })
+                {
+                    s.Connect(sBase, 1434);
+                    s.Send(bCommand);
+                    s.Receive(bItem);
+                } // end using
             } // end try
             catch (Exception ex)
             {
