@@ -681,7 +681,8 @@ namespace Jalvavel.DiagnosticInfo
                         throw new CheckingException(CheckingState.Error, "Impossible de trouver la version du dossier RMS dans la dans la base de données.");
 
                     Version baseVersion = null;
-                    Version.TryParse(baseVersionStr, out baseVersion);
+                    if (!Version.TryParse(baseVersionStr, out baseVersion))
+                        throw new CheckingException(CheckingState.Error, "La version du dossier RMS dans la base de données est invalide : " + baseVersionStr);
 
                     RMSVersion = new Version(baseVersion.Major, baseVersion.Minor, 0, 0);
                 }
