@@ -7,7 +7,7 @@ namespace NetFwTypeLib
     {
         int CurrentProfileTypes { get; }
         /// <summary>Whether the firewall is enabled for the given profiles (FirewallEnabled).</summary>
-        bool this[NET_FW_PROFILE_TYPE2_ profileTypes] { get; }
+        bool get_FirewallEnabled(NET_FW_PROFILE_TYPE2_ profileTypes);
         bool get_BlockAllInboundTraffic(NET_FW_PROFILE_TYPE2_ profileTypes);
         NET_FW_ACTION_ get_DefaultInboundAction(NET_FW_PROFILE_TYPE2_ profileTypes);
         NET_FW_ACTION_ get_DefaultOutboundAction(NET_FW_PROFILE_TYPE2_ profileTypes);

@@ -125,10 +125,10 @@ namespace Jalvavel.DiagnosticInfo.Windows.Firewall
         /// </summary>
         public bool Enabled
         {
-            // Reads through the interop indexer with the captured profile bitmask.
+            // Reads through the interop accessor with the captured profile bitmask.
             get
             {
-                return _policy[_profile];
+                return _policy.get_FirewallEnabled(_profile);
             }
         }
 
