@@ -68,13 +68,11 @@ namespace Jalvavel.Interfaces.Dalsanix.FabjobExport.File
         {
             get
             {
-                return timeStamp.ToString("dd/MM/yyyy");
+                return timeStamp.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
             }
             set
             {
-                // No format provider is given, so parsing uses the current culture's date
-                // separator.
-                if (DateTime.TryParseExact(value, "dd/MM/yyyy", null, System.Globalization.DateTimeStyles.None, out DateTime tmp))
+                if (DateTime.TryParseExact(value, "dd/MM/yyyy", CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime tmp))
                 {
                     // Keeps the hour and minute already set, so Date and Heure can be read in
                     // either order.
