@@ -127,15 +127,17 @@ namespace Jalvavel.Interfaces.Dalsanix.NestingExport
                         // Both tables are added to a DataSet so GetChildRows can match parts to
                         // bars by STB_NES_ID.
                         ds.Tables.Add(barTable);
-                        ds.Tables.Add(barItemsTable);
-                        ds.Relations.Add("barItemRelation", barTable.Columns["STB_NES_ID"], barItemsTable.Columns["STB_NES_ID"]);
+                        var nestingItemsTable = barItemsTable.Copy();
+                        ds.Tables.Add(nestingItemsTable);
+                        ds.Relations.Add("barItemRelation", barTable.Columns["STB_NES_ID"], nestingItemsTable.Columns["STB_NES_ID"], false);
 
-                        // Project and drawing names come from the first bar item row and are
-                        // applied to the whole nesting.
-                        nesting.ProjectName = barItemsTable.Rows[0]["NS_PJ_CODE"].ToTrimmedString();
+                        // Project and drawing names come from the first bar item row of this
+                        // nesting's bars and are applied to the whole nesting.
+                        var firstItemRow = barTable.Rows.Cast<DataRow>().SelectMany(r => r.GetChildRows("barItemRelation")).FirstOrDefault();
+                        nesting.ProjectName = firstItemRow?["NS_PJ_CODE"].ToTrimmedString();
                         var statTable = Nestdet_Factory.GetNestDetStatForDalsanixNestingExport(id);
                         nesting.Name = barTable.Rows[0]["STB_NES_NAME"].ToTrimmedString();
-                        nesting.DrawingName = barItemsTable.Rows[0]["NS_DRG_CODE"].ToTrimmedString();
+                        nesting.DrawingName = firstItemRow?["NS_DRG_CODE"].ToTrimmedString();
 
                         foreach (DataRow barRow in barTable.Rows)
                         {
@@ -176,8 +178,8 @@ namespace Jalvavel.Interfaces.Dalsanix.NestingExport
                             }
 
                             nestingBar.ProfileName = profileName;
-                            var fileProfile = barRow["PRF_ID"].ToTrimmedString();
-                            nestingBar.ProfileCategory = FileHelper.GetProfile(fileProfile.ToEnumType<Profile_Category>());
+                            var fileProfile = profileTable.FirstOrDefault(p => p.PRF_ID.ToInt32(0) == barRow["STB_PRF_ID"].ToInt32(0));
+                            nestingBar.ProfileCategory = FileHelper.GetProfile(fileProfile?.PRF_CAT.ToProfileCategory() ?? default(Profile_Category));
                             nestingBar.Depot = barRow["STB_DP_CODE"].ToTrimmedString();
                             nestingBar.MaterialName = barRow["STB_MT_CODE"].ToTrimmedString();
 
@@ -351,7 +353,7 @@ namespace Jalvavel.Interfaces.Dalsanix.NestingExport
             {
                 fileNameForm.Load();
                 fileNameForm.SelectedFileName = defaultFileName;
-                fileNameForm.FileExtension = "*.xml";
+                fileNameForm.FileExtension = ".xml";
                 result = fileNameForm.ShowDialog();
                 fileName = fileNameForm.SelectedFileName;
             }
