@@ -167,7 +167,7 @@ namespace Jalvavel.Interfaces.Dalsanix.NestingExport
 				// Null or blank input leaves the extension empty.
 				if (!string.IsNullOrWhiteSpace(value)) {
 					if (!value.StartsWith(".")) {
-						eVal = string.Format("*{0}", value.Trim());
+						eVal = string.Format(".{0}", value.Trim());
 					} else {
 						eVal = value.Trim();
 					}
