@@ -61,16 +61,18 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
 
         private void BtnDebugClick (object sender, EventArgs e)
         {
-            OpenFileDialog ofd = new OpenFileDialog ();
-            ofd.Title = "Choisir le fichier contenant le XML";
-            ofd.Filter = "Fichier XML (*.xml)|*.xml";
-            ofd.InitialDirectory = "";
-            ofd.CheckFileExists = true;
-            if (ofd.ShowDialog () == DialogResult.OK)
+            using (OpenFileDialog ofd = new OpenFileDialog ())
             {
-                // A cancelled file dialog leaves xmlDebug as it was, which starts as an empty
-                // string.
-                this.xmlDebug = System.IO.File.ReadAllText (ofd.FileName);
+                ofd.Title = "Choisir le fichier contenant le XML";
+                ofd.Filter = "Fichier XML (*.xml)|*.xml";
+                ofd.InitialDirectory = "";
+                ofd.CheckFileExists = true;
+                if (ofd.ShowDialog () == DialogResult.OK)
+                {
+                    // A cancelled file dialog leaves xmlDebug as it was, which starts as an empty
+                    // string.
+                    this.xmlDebug = System.IO.File.ReadAllText (ofd.FileName);
+                }
             }
         }
 
@@ -108,8 +110,8 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
 
         private void FormKeyDown (object sender, KeyEventArgs e)
         {
-            // Keys.Cancel is matched exactly, so the key with any modifier does not cancel.
-            if (e.KeyData == Keys.Cancel)
+            // Keys.Escape is matched exactly, so the key with any modifier does not cancel.
+            if (e.KeyData == Keys.Escape)
             {
                 this.Form.btnCancel.RaiseClick ();
             }
