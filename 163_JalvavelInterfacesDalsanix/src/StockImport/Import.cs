@@ -254,7 +254,7 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
                     {
                         response = GetBars(parameters.Item2.SelectedStockType, parameters.Item2.SelectedProjectName, requestedEntitiesList, loc, form);
                         // La valeur récupérée par la requete correspond au warehouse
-                        if (response != null && response.Obj != null && response.Obj.Context != null && response.Obj.Context.Warehouse != loc)
+                        if (response == null || response.Obj == null || (response.Obj.Context != null && response.Obj.Context.Warehouse != loc))
                             continue;
 
                         #region Header
@@ -738,14 +738,19 @@ namespace Jalvavel.Interfaces.Dalsanix.StockImport
 
                 #endregion
 
+                DivaltoServiceSoapClient wsSoapClient = null;
                 try
                 {
-                    DivaltoServiceSoapClient wsSoapClient = new DivaltoServiceSoapClient(myBindingHttp, myEndpoingHttp);
+                    wsSoapClient = new DivaltoServiceSoapClient(myBindingHttp, myEndpoingHttp);
 
                     response = wsSoapClient.WebServiceDiva("getStockBarTypeByFreeContext", WebServiceParam);
+                    wsSoapClient.Close();
                 }
                 catch (Exception e)
                 {
+                    if (wsSoapClient != null)
+                        wsSoapClient.Abort();
+
                     if (CurrentUser.IsUserSelbeRel)
                     {
                         form.AddLogMessage("Erreur lors de l'appel au WS : " + e.Message);
