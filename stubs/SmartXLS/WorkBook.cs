@@ -920,6 +920,12 @@ namespace SmartXLS
         }
 
         /// <summary>The stand-in cannot write the binary .xls format.</summary>
+        public void write(string fileName)
+        {
+            throw new NotSupportedException("The SmartXLS stand-in cannot write .xls workbooks.");
+        }
+
+        /// <summary>The stand-in cannot write the binary .xls format.</summary>
         public void write(Stream stream)
         {
             throw new NotSupportedException("The SmartXLS stand-in cannot write .xls workbooks.");

@@ -131,8 +131,8 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb1.Excel
                 }
 
                 // The FeedbackId of the last row returned becomes the starting point for the next
-                // run; a value that cannot be converted gives 0.
-                options.LastProcessedFeedbackId = ObjectExtensions.ToInt32(rows.Rows[rows.Rows.Count - 1]["FeedbackId"], 0);
+                // run once the file is written; a value that cannot be converted gives 0.
+                var lastFeedbackId = ObjectExtensions.ToInt32(rows.Rows[rows.Rows.Count - 1]["FeedbackId"], 0);
 
                 // The name carries a yyMMddHHmmss timestamp, so two runs within the same second
                 // produce the same path.
@@ -141,8 +141,7 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb1.Excel
                 if (options.Format == InterfaceFileFormat.XLS)
                 {
                     sPath = System.IO.Path.ChangeExtension(sPath, "XLS");
-                    workbook.writeXLSX(sPath);
-                    return;
+                    workbook.write(sPath);
                 }
                 else if (options.Format == InterfaceFileFormat.CSV)
                 {
@@ -150,6 +149,12 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb1.Excel
                     // char.Parse throws unless CSVSeparator is exactly one character long.
                     workbook.WriteCSV(sPath, char.Parse(options.CSVSeparator), false);
                 }
+                else
+                {
+                    sPath = System.IO.Path.ChangeExtension(sPath, "XLSX");
+                    workbook.writeXLSX(sPath);
+                }
+                options.LastProcessedFeedbackId = lastFeedbackId;
             }
         }
 
