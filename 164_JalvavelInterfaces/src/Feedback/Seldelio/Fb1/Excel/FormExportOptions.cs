@@ -139,7 +139,7 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb1.Excel {
             // 
             this.tbCSVSeparator.Border.Class = "TextBoxBorder";
             this.tbCSVSeparator.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.tbCSVSeparator.DataBindings.Add(new System.Windows.Forms.Binding("SelectedText", this.bsOptions, "CSVSeparator", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.tbCSVSeparator.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.bsOptions, "CSVSeparator", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // lblLastId
             // 
