@@ -148,9 +148,9 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb2.Excel
 
             if (dtFeedbacks != null && dtFeedbacks.Rows.Count > 0)
             {
-                // The cursor advances to the last row's NFBKCSL before the file is written, so a
-                // failure later in the run still skips these rows next time.
-                options.LastProcessedFeedbackId = dtFeedbacks.Rows[dtFeedbacks.Rows.Count - 1]["NFBKCSL"].ToInt32(0);
+                // The last row's NFBKCSL is kept here; the cursor advances to it only after the
+                // file is written, so a failed run exports these rows again next time.
+                var lastFeedbackId = dtFeedbacks.Rows[dtFeedbacks.Rows.Count - 1]["NFBKCSL"].ToInt32(0);
 
                 Fb2Info fb2Info = null;
                 List<Fb2Info> fb2InfoOrdered = new List<Fb2Info>();
@@ -350,6 +350,7 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb2.Excel
                 switch (options.Format)
                 {
                     case InterfaceFileFormat.XLSX:
+                    default:
                         path = Path.ChangeExtension(path, ".xlsx");
                         workbook.writeXLSX(path);
                         break;
@@ -360,6 +361,7 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb2.Excel
                         workbook.WriteCSV(path, char.Parse(options.CSVSeparator), false);
                         break;
                 }
+                options.LastProcessedFeedbackId = lastFeedbackId;
 
                 
             }
