@@ -445,6 +445,7 @@ namespace Jalvavel.Interfaces.Job.Seldelio.Imp2.Excel
 							}
 							catch
 							{
+								throw;
 							}
 						}
 						finally
