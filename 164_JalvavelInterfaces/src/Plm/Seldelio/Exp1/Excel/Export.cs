@@ -247,7 +247,7 @@ public class Export : IProjectExportInterface, ILinkExport, ILinkObject, IFabric
 
                     ds.Tables.Add(nestBars);
                     ds.Tables.Add(items);
-                    ds.Relations.Add("rel1", nestBars.Columns["ID"], items.Columns["ID"]);
+                    ds.Relations.Add("rel1", nestBars.Columns["ID"], items.Columns["ID"], false);
 
                     // Only set from the first non-empty order when no job machine was given; later
                     // orders do not change it.
@@ -293,7 +293,7 @@ public class Export : IProjectExportInterface, ILinkExport, ILinkObject, IFabric
                         myBook.setText(iRow, colIndex++, nestingReference);
 
                         // Ecriture de l'id bon d'atelier
-                        myBook.setText(iRow, colIndex++, nestBaseRow["ID"].ToString().Trim());
+                        myBook.setText(iRow, colIndex++, nestingId.ToString());
 
                         // Ecriture de la longueur utile
                         myBook.setText(iRow, colIndex++, this.GetMeasureString(nestBaseRow["NBA_BAR_LENGTH"].ToDouble(0) - (nestBaseRow["CPL_LEN"].ToDouble(0) + nestBaseRow["CPR_LEN"].ToDouble(0))));
@@ -427,7 +427,8 @@ public class Export : IProjectExportInterface, ILinkExport, ILinkObject, IFabric
 
                     // The tables are reused on the next pass, so the data set is released once
                     // this order is done.
-                    ds.Clear();
+                    ds.Relations.Clear();
+                    ds.Tables.Clear();
                     ds.Dispose();
                     ds = null;
                 }
@@ -445,19 +446,19 @@ public class Export : IProjectExportInterface, ILinkExport, ILinkObject, IFabric
                 for (var i = 0; i < header.HeaderLines[0].Items.Count; i++)
                     myBook.setText(0, i, header.HeaderLines[0].Items[i]);
 
-                // ChangeExtension below replaces the text after the last dot; since "-xls" has no
-                // dot, the extension is appended.
+                // The extension is appended below, so the name is kept whole even when the project
+                // code contains a dot.
                 var filePath = Path.Combine(exportFolderPath, $"{projectReference}-xls");
  
                 // Sauvegarde du fichier excel
                 switch (this.options.Format)
                 {
                     case InterfaceFileFormat.xlsx:
-                        filePath = Path.ChangeExtension(filePath, "xlsx");
+                        filePath += ".xlsx";
                         myBook.writeXLSX(filePath);
                         break;
                     case InterfaceFileFormat.CSV:
-                        filePath = Path.ChangeExtension(filePath, "csv");
+                        filePath += ".csv";
                         // Char.Parse throws unless the separator is exactly one character.
                         myBook.WriteCSV(filePath, Char.Parse(this.options.CSVSeparator), false);
                         break;
