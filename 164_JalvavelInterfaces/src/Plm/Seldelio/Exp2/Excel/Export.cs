@@ -405,7 +405,7 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
 
             if (!System.IO.File.Exists(camPath))
             {
-                throw new System.IO.FileNotFoundException(Traduction.TradWord("Le fichier {camPath} n'existe pas."), camPath);
+                throw new System.IO.FileNotFoundException(Traduction.TradWord("Le fichier {camPath} n'existe pas.").Replace("{camPath}", camPath), camPath);
             }
 
             var rowIndex = 0;
@@ -415,7 +415,8 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
             // The file is read from the start.
             acam.SetPos(0L);
             acam.Open();
-
+            try
+            {
             while (acam.LitNextEntite())
             {
                 if (acam.type == CamEntitee.CAM_PIECE)
@@ -604,8 +605,12 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
                     }
                 }
             }
-            acam.CloseFile();
-            acam.Libere();
+            }
+            finally
+            {
+                acam.CloseFile();
+                acam.Libere();
+            }
             acam = null;
             if (listPartObjs.Count > 0)
             {
@@ -758,6 +763,8 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
                 }
             }
 
+            try
+            {
             foreach (var key in wkBookStates.Keys)
             {
                 // The file name carries the order key and the time to the minute, so two runs for
@@ -766,17 +773,24 @@ namespace Jalvavel.Interfaces.Plm.Seldelio.Exp2.Excel
                 switch (options.Format)
                 {
                     case InterfaceFileFormat.Excel:
-                        path = System.IO.Path.ChangeExtension(path, "xlsx");
+                        path += ".xlsx";
                         wkBookStates[key].WorkBook.writeXLSX(path);
                         break;
                     case InterfaceFileFormat.CSV:
-                        path = System.IO.Path.ChangeExtension(path, "csv");
+                        path += ".csv";
                         // char.Parse throws unless the separator is exactly one character.
                         wkBookStates[key].WorkBook.WriteCSV(path, char.Parse(options.CSVSeparator), false);
                         break;
                 }
-                // Each workbook is disposed after it is written, whatever the format.
-                wkBookStates[key].WorkBook.Dispose();
+            }
+            }
+            finally
+            {
+                // Each workbook is disposed once writing ends, whatever the format or outcome.
+                foreach (var state in wkBookStates.Values)
+                {
+                    state.WorkBook.Dispose();
+                }
             }
             wkBookStates.Clear();
             wkBookStates = null;
