@@ -143,12 +143,12 @@ public class BackendService : SqlBackendBase
 				{
 					if (references?.Count > 0)
 					{
-						// Round i starts backends that declare exactly i references, so one with
-						// fewer dependencies starts before one with more, e.g. no references in
-						// round 0 and two in round 2.
-						for (int i = 0; i < backendCache.Count; i++)
+						// Round i starts backends whose longest chain of declared references is i
+						// long, so a backend starts after the backends it references, e.g. no
+						// references in round 0.
+						for (int i = 0; i <= backendCache.Count; i++)
 						{
-							List<string> foundApplications = references.Keys.Where(r => references[r].Count == i).ToList();
+							List<string> foundApplications = references.Keys.Where(r => StartRound(r, references, new HashSet<string>()) == i).ToList();
 							// With no backend free of references nothing can start, so the method
 							// returns without starting any.
 							if (i == 0 && foundApplications.Count == 0)
@@ -224,6 +224,30 @@ public class BackendService : SqlBackendBase
 				}
 			}
 		}
+	}
+
+	/// <summary>
+	/// Gets the start round of a backend: 0 without references, otherwise one more than the deepest known reference.
+	/// </summary>
+	private static int StartRound(string application, Dictionary<string, List<string>> references, HashSet<string> visiting)
+	{
+		if (!references.TryGetValue(application, out List<string>? refs) || refs.Count == 0)
+		{
+			return 0;
+		}
+
+		visiting.Add(application);
+		int deepest = 0;
+		foreach (string refApplication in refs)
+		{
+			if (references.ContainsKey(refApplication) && !visiting.Contains(refApplication))
+			{
+				deepest = Math.Max(deepest, StartRound(refApplication, references, visiting));
+			}
+		}
+
+		visiting.Remove(application);
+		return deepest + 1;
 	}
 
 	/// <summary>
