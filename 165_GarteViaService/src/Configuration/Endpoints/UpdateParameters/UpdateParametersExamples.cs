@@ -3,7 +3,6 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.OpenApi.Any;
 using Microsoft.OpenApi.Models;
 using GarteVia.Core.Endpoints;
-using Jalvavel.Single.Cryptography;
 
 namespace GarteVia.Service.Configuration.Endpoints.UpdateParameters;
 
@@ -31,9 +30,9 @@ public partial class UpdateParametersExamples : EndpointExamples<UpdateParameter
 
             var host = configuration["sp-remote-host"] ?? String.Empty; 
             var port = configuration["sp-remote-port"] ?? String.Empty; 
-            var apiKey = !String.IsNullOrEmpty(configuration["sp-remote-api-key"]) ? Vigenere.Decrypt(configuration["sp-remote-api-key"]!): String.Empty; 
-            var username = !String.IsNullOrEmpty(configuration["sp-remote-username"]) ? Vigenere.Decrypt(configuration["sp-remote-username"]!) : String.Empty; 
-            var password = configuration["sp-remote-password"] ?? "{!NO PASSWORD!}"; 
+            var apiKey = !String.IsNullOrEmpty(configuration["sp-remote-api-key"]) ? "********" : String.Empty; 
+            var username = !String.IsNullOrEmpty(configuration["sp-remote-username"]) ? "********" : String.Empty; 
+            var password = configuration["sp-remote-password"] != null ? "********" : "{!NO PASSWORD!}"; 
             
             value = new OpenApiObject
             {
@@ -70,8 +69,8 @@ public partial class UpdateParametersExamples : EndpointExamples<UpdateParameter
 
             var host = configuration["sp-remote-host"] ?? String.Empty; 
             var port = configuration["sp-remote-port"] ?? String.Empty; 
-            var apiKey = !String.IsNullOrEmpty(configuration["sp-remote-api-key"]) ? Vigenere.Decrypt(configuration["sp-remote-api-key"]!): String.Empty; 
-            var username = configuration["sp-remote-username"] ?? "{!NO USERNAME!}"; 
+            var apiKey = !String.IsNullOrEmpty(configuration["sp-remote-api-key"]) ? "********" : String.Empty; 
+            var username = configuration["sp-remote-username"] != null ? "********" : "{!NO USERNAME!}"; 
 
             value = new OpenApiObject
             {
@@ -87,8 +86,8 @@ public partial class UpdateParametersExamples : EndpointExamples<UpdateParameter
                     ["host"] = new OpenApiString(host),
                     ["port"] = new OpenApiString(port),
                     ["apiKey"] = new OpenApiString(apiKey),
-                    ["username"] = new OpenApiString(String.Empty),
-                    ["password"] = new OpenApiString(username)
+                    ["username"] = new OpenApiString(username),
+                    ["password"] = new OpenApiString(String.Empty)
                 }
             };
             Summary = "Empty password";
