@@ -176,6 +176,9 @@ namespace GarteVia.Service.Pages
                         return Forbid();
                 }
 
+                // Cancelling does not depend on the values posted in the form
+                ModelState.Clear();
+
                 if (ModelState.IsValid == false)
                 {
                         logger.LogWarning("Model state is not valid");
