@@ -62,7 +62,7 @@ public class SupplierHttpService : DataHttpService, ISupplierHttpService
 	
 		=> await CallEndpoint<GetSupplierByNameQueryDto, GetSupplierByNameResponseDto>(
 			HttpMethodType.Get,
-			"suppliers/by-name/" + query.Name,
+			"suppliers/by-name/" + Uri.EscapeDataString(query.Name),
 			query,
 			cancellationToken: cancellationToken);
 
