@@ -153,8 +153,9 @@ namespace GarteVia.Service.Pages
                 return Forbid();
             }
 
-            // Cancel runs the same validation as Update, so an empty field keeps the user on the
-            // page instead of leaving.
+            // Cancelling does not depend on the values posted in the form
+            ModelState.Clear();
+
             if (!ModelState.IsValid)
             {
                 logger.LogWarning("LicenseServerModel::OnPostCancel, Model statement its not valid");
