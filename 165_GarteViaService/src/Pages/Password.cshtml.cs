@@ -109,8 +109,9 @@ public class PasswordModel : BaseModel
 
         base.OnPost();
 
-        // Bound properties are validated on every handler, so Cancel also needs all three password
-        // fields to pass, including the strength and match rules.
+        // Cancelling does not depend on the values posted in the form
+        ModelState.Clear();
+
         if (!ModelState.IsValid)
         {
             _logger.LogWarning("Model values are invalid");
