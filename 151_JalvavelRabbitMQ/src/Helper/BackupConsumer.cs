@@ -115,7 +115,7 @@ namespace Jalvavel.RabbitMQ.Helper
 
         /// <summary>
         /// Returns false when no backup configuration exists or the underlying consumer fails to
-        /// register; the handler is attached only on success.
+        /// register; the handler is attached before consuming starts.
         /// </summary>
         public bool RegisterConsummer()
         {
@@ -128,10 +128,10 @@ namespace Jalvavel.RabbitMQ.Helper
                 // The second argument is false, and this class acknowledges each delivery
                 // explicitly after the database write.
                 _backupConsumer = new Consumer(config, false);
+                _backupConsumer.MessageReceived += OnBackupMessageReceived;
 
                 if (_backupConsumer.RegisterConsummer())
                 {
-                    _backupConsumer.MessageReceived += OnBackupMessageReceived;
                     result = true;
                 }
             }
