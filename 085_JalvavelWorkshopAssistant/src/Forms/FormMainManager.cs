@@ -1094,12 +1094,10 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 if (plmCustomerTopicConfig != null)
                 {
                     consumer = new Consumer(plmCustomerTopicConfig, true);
-                    // The handler is attached only when registration succeeds. A failed consumer
-                    // is still kept in the field and disposed on the next call.
-                    if (consumer.RegisterConsummer())
-                    {
-                        consumer.MessageReceived += new EventHandler(this.consumer_MessageReceived);
-                    }
+                    // The handler is attached before consuming starts. A failed consumer is still
+                    // kept in the field and disposed on the next call.
+                    consumer.MessageReceived += new EventHandler(this.consumer_MessageReceived);
+                    consumer.RegisterConsummer();
                 }
             }
         }
