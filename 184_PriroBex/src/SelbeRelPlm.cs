@@ -393,11 +393,11 @@ namespace PriroBex
                 {
                     _consumer = new Consumer(topicConfig, true);
                     _messages = new Dictionary<long, RabbitMQMessageEvent>();
-                    // The handler is attached and the message form closed only when registration
-                    // succeeds.
+                    // The handler is attached before consuming starts; the message form is closed
+                    // only when registration succeeds.
+                    _consumer.MessageReceived += OnMessageReceived;
                     if (_consumer.RegisterConsummer())
                     {
-                        _consumer.MessageReceived += OnMessageReceived;
                         frmMessage?.Close();
                     }
                 }
