@@ -1305,10 +1305,8 @@ namespace Jalvavel.InterfaceService
                         Core.Base.Log.WriteLog(LogEventType.Debug, l.br(3356));
 
                         feedbackConfig = new ServiceMessageConsumer(l.br(3342));
-                        if (feedbackConfig.RegisterConsumer(MessageCommandCategory.ServiceConfig, l.br(3340)))
-                        {
-                            feedbackConfig.CommandReceived += SvcCommunicationConsumerCommandReceived;
-                        }
+                        feedbackConfig.CommandReceived += SvcCommunicationConsumerCommandReceived;
+                        feedbackConfig.RegisterConsumer(MessageCommandCategory.ServiceConfig, l.br(3340));
                     }
         }
 
@@ -1358,10 +1356,8 @@ namespace Jalvavel.InterfaceService
                         serviceRequestConsumer = new ServiceMessageConsumer(l.br(3474));
                         try
                         {
-                            if (serviceRequestConsumer.RegisterConsumer(MessageCommandCategory.ServiceRequest, l.br(3488)))
-                            {
-                                serviceRequestConsumer.CommandReceived += ServiceRequestConsumerCommandReceived;
-                            }
+                            serviceRequestConsumer.CommandReceived += ServiceRequestConsumerCommandReceived;
+                            serviceRequestConsumer.RegisterConsumer(MessageCommandCategory.ServiceRequest, l.br(3488));
                         }
                         catch (Exception exc)
                         {
