@@ -43,10 +43,10 @@ namespace Jalvavel.Processes.Plm.BaseMessageCommand
                 if (tmpSvcMessageConsumerCmd == null)
                 {
                     tmpSvcMessageConsumerCmd = new ServiceMessageConsumer("WebAPI");
+                    tmpSvcMessageConsumerCmd.CommandReceived += SvcCommunicationConsumerCommandReceived;
 
                     if (tmpSvcMessageConsumerCmd.RegisterConsumer(messageCommandCategory, wsId.ToString()))
                     {
-                        tmpSvcMessageConsumerCmd.CommandReceived += SvcCommunicationConsumerCommandReceived;
                         reassemblied = true;
                     }
                     else if(tryActivateCncService)
