@@ -58,7 +58,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                 }
             }
 
-            return null;
+            return base.GetResponse();
         }
 
         public ApiException(string message, int statusCode, string response, IReadOnlyDictionary<string, IEnumerable<string>> headers, TResult result, Exception innerException)
