@@ -215,26 +215,26 @@ namespace Jalvavel.Interfaces.Feedback.Seldelio.Fb3.Excel.Export
 					++row;
 				}
 				// Takes the id of the last row returned, so the next run starts after it only if
-				// the rows come back in ascending id order.
-				this.options.LastProcessedFeedbackId = lines[lines.Count - 1]["FAC_CFE_ID"].ToInt32(0);
+				// the rows come back in ascending id order; the cursor moves once the file is written.
+				int lastFeedbackId = lines[lines.Count - 1]["FAC_CFE_ID"].ToInt32(0);
 
 				InterfaceFileFormat format = this.options.Format;
 
-				// Any format other than XLSX or CSV writes no file, but the processed id has
-				// still advanced.
-				if (format == InterfaceFileFormat.XLSX)
+				// Any format other than CSV writes an XLSX file.
+				if (format != InterfaceFileFormat.CSV)
 				{
 					path = Path.Combine(exportFolderPath, string.Format(@"{0} {1}", @"ExportFeedbacAR", DateTime.Now.ToString(@"yyyy-MM-dd-HH-mm-ss")));
 					path = Path.ChangeExtension(path, ".xlsx");
 					workbook.writeXLSX(path);
 				}
-				else if (format == InterfaceFileFormat.CSV)
+				else
 				{
 					path = Path.Combine(exportFolderPath, string.Format(@"{0} {1}", @"ExportFeedbacAR", DateTime.Now.ToString(@"yyyy-MM-dd-HH-mm-ss")));
 					path = Path.ChangeExtension(path, ".csv");
 					// char.Parse throws unless the separator is exactly one character.
 					workbook.WriteCSV(path, char.Parse(this.options.CSVSeparator), false);
 				}
+				this.options.LastProcessedFeedbackId = lastFeedbackId;
 			}
 		}
 
