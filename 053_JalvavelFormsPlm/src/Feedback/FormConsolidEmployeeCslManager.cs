@@ -95,7 +95,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         private void _OnKeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == Keys.Cancel)
+            if (e.KeyData == Keys.Escape)
             {
                 this.Form.btnCancel.RaiseClick();
             }
