@@ -150,7 +150,7 @@ namespace Jalvavel.Hmi.FncConvertion
 			// Zero or negative Dw, NP values are treated as absent and not copied.
 			if (hole.Dw > 0)
 			{
-				hmiModel.Attributes.DeltaY = hole.Dw;
+				hmiModel.Attributes.DeltaY = hole.Dw * uni;
 			}
 			if (hole.NP > 0)
 			{
