@@ -333,22 +333,22 @@ namespace Jalvavel.Hmi.FncConvertion
             //Deltas
             if (path.Dw > 0)
             {
-                op.DeltaY = path.Dw;
+                op.DeltaY = path.Dw * uni;
             }
 
             if (path.Dj > 0)
             {
-                op.Delta2Y = path.Dj;
+                op.Delta2Y = path.Dj * uni;
             }
 
             if (path.Dk > 0)
             {
-                op.Delta3Y = path.Dk;
+                op.Delta3Y = path.Dk * uni;
             }
 
             if (path.Dl > 0)
             {
-                op.Delta4Y = path.Dl;
+                op.Delta4Y = path.Dl * uni;
             }
         }
 
