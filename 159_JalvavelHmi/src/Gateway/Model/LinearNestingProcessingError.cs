@@ -113,10 +113,11 @@ namespace Jalvavel.Hmi.Gateway.Model
                 // value.
                 if (this.LocalizationKey != null)
                     hashCode = (hashCode * 59) + this.LocalizationKey.GetHashCode();
-                // This hash comes from the dictionary's default object hash code and does not
-                // reflect its entries.
+                // The dictionary adds the hashes of its entries in order, matching the
+                // element-wise comparison in Equals.
                 if (this.Arguments != null)
-                    hashCode = (hashCode * 59) + this.Arguments.GetHashCode();
+                    foreach (var argument in this.Arguments)
+                        hashCode = (hashCode * 59) + argument.GetHashCode();
                 return hashCode;
             }
         }
