@@ -197,12 +197,14 @@ namespace Jalvavel.Hmi.Gateway.Model
                 hashCode = (hashCode * 59) + this.ProfileTypeId.GetHashCode();
                 hashCode = (hashCode * 59) + this.MaterialTypeId.GetHashCode();
                 hashCode = (hashCode * 59) + this.IsFake.GetHashCode();
-                // Lists add their own GetHashCode, which comes from List<T> and not from the
-                // elements.
+                // Lists add the hashes of their elements in order, matching the element-wise
+                // comparison in Equals.
                 if (this.Groups != null)
-                    hashCode = (hashCode * 59) + this.Groups.GetHashCode();
+                    foreach (var group in this.Groups)
+                        hashCode = (hashCode * 59) + (group != null ? group.GetHashCode() : 0);
                 if (this.ProfileAttributes != null)
-                    hashCode = (hashCode * 59) + this.ProfileAttributes.GetHashCode();
+                    foreach (var attribute in this.ProfileAttributes)
+                        hashCode = (hashCode * 59) + (attribute != null ? attribute.GetHashCode() : 0);
               return hashCode;
           }
         }
