@@ -45,6 +45,7 @@ namespace Jalvavel.Hmi.Processes
             if (args == null)
             {
                 OnAborted(new ArgumentException(Const.GetMachineConfigExceptionOnGetFullBinaries));
+                return;
             }
 
             //Clear folder
@@ -95,6 +96,8 @@ namespace Jalvavel.Hmi.Processes
                 {
                     ////Start
                     process.Start();
+                    process.BeginOutputReadLine();
+                    process.BeginErrorReadLine();
                     process.WaitForExit();
                     if (process.ExitCode != 0)
                     {
@@ -102,7 +105,7 @@ namespace Jalvavel.Hmi.Processes
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is FeasibilityBinariesNotFoundException))
             {
                 throw new FeasibilityBinariesNotFoundException(FeasibilityBinariesNotFoundException.ReasonEnum.FailedAndNoPreviousProvided, ex);
             }
