@@ -35,6 +35,7 @@ namespace Jalvavel.Hmi.Processes
             if (args == null)
             {
                 OnAborted(new ArgumentException(Const.GetMachineConfigExceptionParams));
+                return;
             }
 
             MachineConfiguration machineConfiguration = null;
