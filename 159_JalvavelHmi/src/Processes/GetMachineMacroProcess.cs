@@ -31,14 +31,26 @@ namespace Jalvavel.Hmi.Processes
 			CloseOnEnd = true;
 			var prm = param.Args as GetMachineMacroProcessParams;
 			if (prm == null)
+			{
 				OnAborted(new ArgumentException("Params invalides"));
+				return;
+			}
 
 			if (prm.ImagesFolder == null)
+			{
 				OnAborted(new ArgumentException("Params invalides", nameof(prm.ImagesFolder)));
+				return;
+			}
 			if (prm.MacroSubFolders == null)
+			{
 				OnAborted(new ArgumentException("Params invalides", nameof(prm.MacroSubFolders)));
+				return;
+			}
 			if (prm.RasterSize.IsEmpty)
+			{
 				OnAborted(new ArgumentException("Params invalides", nameof(prm.RasterSize)));
+				return;
+			}
 
 			MachineMacrosConfiguration? machineMacroConfiguration = null;
 			using HmiHelper hmi = new(prm.Ip, null, null, null, HmiServiceLifecycleStage.Prod);
