@@ -176,8 +176,14 @@ namespace Jalvavel.Processes.Plm.Minosse
                 else
                 {
                     CFnc f = new CFnc(TimeLogFilePath);
-                    f.Read();
-                    f.CloseFile();
+                    try
+                    {
+                        f.Read();
+                    }
+                    finally
+                    {
+                        f.CloseFile();
+                    }
                     if (f != null)
                     {
                         if (f.Bars != null)
