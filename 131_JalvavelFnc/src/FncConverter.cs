@@ -102,8 +102,14 @@ namespace Jalvavel.Fnc
             if (File.Exists(fncPath))
             {
                 var fnc = new CFnc(fncPath);
-                fnc.Read();
-                fnc.CloseFile();
+                try
+                {
+                    fnc.Read();
+                }
+                finally
+                {
+                    fnc.CloseFile();
+                }
                 return ToCam3D(fnc);
             }
             return null;
