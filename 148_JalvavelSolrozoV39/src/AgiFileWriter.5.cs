@@ -148,7 +148,7 @@ namespace Jalvavel.Solrozo.V39
                                             // With Multiplicity above 1, every nesting on the link
                                             // takes the new stage. Otherwise only nestings with
                                             // the same Name are updated, and if none match,
-                                            // nothing is added.
+                                            // the plate is added.
                                             if (plateNesting.Multiplicity > 1)
                                             {
                                                 foreach (var p in plateNestingsSameLink)
@@ -159,6 +159,11 @@ namespace Jalvavel.Solrozo.V39
                                             else
                                             {
                                                 plateNestingsSameLink = materialData.PlateNestings.Where(p => p.Name == plateNesting.Name).ToList();
+
+                                                if (plateNestingsSameLink.Count == 0)
+                                                {
+                                                    materialData.AddPlateNesting(plateNesting);
+                                                }
 
                                                 foreach (var p in plateNestingsSameLink)
                                                 {
