@@ -35,7 +35,7 @@ namespace Jalvavel.Solrozo.V39
                         dictionary.Add(item.RinPart.Key, item2);
                     }
                 }
-                int num = ((materialData.PlateNestings != null) ? materialData.PlateNestings.Max((PlateNesting plate) => plate.Index) : 0);
+                int num = ((materialData.PlateNestings != null && materialData.PlateNestings.Count > 0) ? materialData.PlateNestings.Max((PlateNesting plate) => plate.Index) : 0);
                 // The counter starts past both the highest index and the plate count, so with
                 // three plates and a top index of 7 the first new number is 9.
                 num = 1 + Math.Max(materialData.PlateNestings?.Count ?? 0, num + 1);
