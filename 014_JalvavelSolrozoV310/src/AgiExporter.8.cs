@@ -84,7 +84,9 @@ namespace Jalvavel.Solrozo.V310
 
 
                             // Each old id renames at most the first format carrying it, because
-                            // the inner loop breaks after one match.
+                            // the inner loop breaks after one match. A format already renamed is
+                            // skipped, so with chained mappings (5→7 and 7→9) it is not renamed twice.
+                            var renamedFormats = new HashSet<AgiModels.AgiFormat>();
                             foreach (int formatId in newFormatsIds.Keys)
 
                             {
@@ -95,11 +97,12 @@ namespace Jalvavel.Solrozo.V310
 
                                     // Identifiers are stored as strings, so the int key is
                                     // compared through ToString; "07" would not match key 7.
-                                    if (agiFormat.Identifier == formatId.ToString())
+                                    if (agiFormat.Identifier == formatId.ToString() && !renamedFormats.Contains(agiFormat))
 
                                     {
 
                                         agiFormat.Identifier = newFormatsIds[formatId].ToString(); ;
+                                        renamedFormats.Add(agiFormat);
 
                                         Log.WriteLog(LogEventType.Trace, String.Format("Id {0} cambiado por {1}", formatId, newFormatsIds[formatId]));
 
