@@ -1010,6 +1010,7 @@ namespace Jalvavel.Solrozo.V310
 			for (int index = 0; index < processesByName.Length; ++index)
 			{
 				processesByName[index].Kill();
+				processesByName[index].WaitForExit();
 			}
 
 			_drafter = (Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("B416013E-F49F-486C-88F7-E2A4C0EB6AC2")));
