@@ -160,69 +160,76 @@ namespace Jalvavel.Solrozo.V310
 			// it.
 			if (toolType == ToolType.Unknow)
 				return toolSelected;
-			InitializeRscEditor();
-			// Get techno
-			if (currentTechno != null)
+			try
 			{
-				// Get tool codes list for the given tool type
-				foreach (ActcutToolCodes toolCodes in SolrozoConstants.ToolCodes.GetByType(toolType))
-                {
-                    ARsc34.ToolClass currentToolClass = currentTechno.ToolClassList.GetByCodeMainCode(toolCodes.Code, toolCodes.MainCode);
-                    if (currentToolClass != null)
+				InitializeRscEditor();
+				// Get techno
+				if (currentTechno != null)
+				{
+					// Get tool codes list for the given tool type
+					foreach (ActcutToolCodes toolCodes in SolrozoConstants.ToolCodes.GetByType(toolType))
                     {
-                        if (currentToolClass.ToolList != null)
+                        ARsc34.ToolClass currentToolClass = currentTechno.ToolClassList.GetByCodeMainCode(toolCodes.Code, toolCodes.MainCode);
+                        if (currentToolClass != null)
                         {
-                            foreach (dynamic tool in currentToolClass.ToolList)
+                            if (currentToolClass.ToolList != null)
                             {
-
-                                // The class code must match, not just the class being found by
-                                // code and main code; a null tool or tool class is skipped rather
-                                // than failing the search.
-                                if (tool == null || tool.ToolClass == null || tool.ToolClass.ClassToolCode != toolCodes.ClassToolCode)
-                                    continue;
-
-                                ARsc34.Tool_Drill toolident = tool as ARsc34.Tool_Drill;
-                                if (toolident == null)
+                                foreach (dynamic tool in currentToolClass.ToolList)
                                 {
-                                    ARsc34.Tool_Marking toolmarking = tool as ARsc34.Tool_Marking;
-                                    if (toolmarking != null)
+
+                                    // The class code must match, not just the class being found by
+                                    // code and main code; a null tool or tool class is skipped rather
+                                    // than failing the search.
+                                    if (tool == null || tool.ToolClass == null || tool.ToolClass.ClassToolCode != toolCodes.ClassToolCode)
+                                        continue;
+
+                                    ARsc34.Tool_Drill toolident = tool as ARsc34.Tool_Drill;
+                                    if (toolident == null)
                                     {
-                                        if (toolmarking.IdentString != plmTool.Description)
-                                            continue;
-                                        // A marking tool matches on its ident string alone, with
-                                        // no diameter check, and is returned at once instead of
-                                        // letting later candidates override it.
-                                        return tool;
+                                        ARsc34.Tool_Marking toolmarking = tool as ARsc34.Tool_Marking;
+                                        if (toolmarking != null)
+                                        {
+                                            if (toolmarking.IdentString != plmTool.Description)
+                                                continue;
+                                            // A marking tool matches on its ident string alone, with
+                                            // no diameter check, and is returned at once instead of
+                                            // letting later candidates override it.
+                                            return tool;
+                                        }
+                                        ARsc34.Tool_Tap tooltap = tool as ARsc34.Tool_Tap;
+                                        if (tooltap != null)
+                                        {
+                                            // Diameters are compared with a 0.1 tolerance, so 10.05
+                                            // matches a requested 10.0 but 10.2 does not.
+                                            if (tooltap.IdentString != plmTool.Description || (Math.Abs(tooltap.Diameter - plmTool.Diameter) > 0.1))
+                                                continue;
+                                        }
+
                                     }
-                                    ARsc34.Tool_Tap tooltap = tool as ARsc34.Tool_Tap;
-                                    if (tooltap != null)
+                                    else
                                     {
-                                        // Diameters are compared with a 0.1 tolerance, so 10.05
-                                        // matches a requested 10.0 but 10.2 does not.
-                                        if (tooltap.IdentString != plmTool.Description || (Math.Abs(tooltap.Diameter - plmTool.Diameter) > 0.1))
+                                        if (toolident.IdentString != plmTool.Description)
+                                            continue;
+                                        if ((Math.Abs(toolident.Diameter - plmTool.Diameter) > 0.1))
                                             continue;
                                     }
 
+                                    // Only reached for drills and taps that matched, or for tools of
+                                    // any other type with a matching class code; the loop keeps going,
+                                    // so the last match across all code entries wins.
+                                    toolSelected = tool;
                                 }
-                                else
-                                {
-                                    if (toolident.IdentString != plmTool.Description)
-                                        continue;
-                                    if ((Math.Abs(toolident.Diameter - plmTool.Diameter) > 0.1))
-                                        continue;
-                                }
-
-                                // Only reached for drills and taps that matched, or for tools of
-                                // any other type with a matching class code; the loop keeps going,
-                                // so the last match across all code entries wins.
-                                toolSelected = tool;
                             }
                         }
                     }
-                }
 				
+				}
+				return toolSelected;
 			}
-			return toolSelected;
+			finally
+			{
+				RestoreCurrentDirectory();
+			}
 		}
 
 		public override String GetUserParameter(String parameterKey)
@@ -357,14 +364,21 @@ namespace Jalvavel.Solrozo.V310
         }
 		public override Boolean IsToolPresent(String identString)
 		{
-			InitializeRscEditor();
-			if (currentTechno != null)
+			try
 			{
-                dynamic currentToolClass = currentTechno.Turret.GetToolByIdentString(identString);
-				// Returns true only when the turret holds a tool with this ident string.
-				return (currentToolClass != null);
+				InitializeRscEditor();
+				if (currentTechno != null)
+				{
+                    dynamic currentToolClass = currentTechno.Turret.GetToolByIdentString(identString);
+					// Returns true only when the turret holds a tool with this ident string.
+					return (currentToolClass != null);
+				}
+				return false;
 			}
-			return false;
+			finally
+			{
+				RestoreCurrentDirectory();
+			}
 		}
         public override List<String> GetCutMachineList(bool forceReload = false)
         {
@@ -372,8 +386,15 @@ namespace Jalvavel.Solrozo.V310
             {
 				// Disposing first makes initialization create a fresh COM instance and reload
 				// everything from disk.
-				this.DisposeRscEditor();
-				this.InitializeRscEditor();
+				try
+				{
+					this.DisposeRscEditor();
+					this.InitializeRscEditor();
+				}
+				finally
+				{
+					RestoreCurrentDirectory();
+				}
             }
             
             // No machine list is produced; the call only serves to force a reload.
