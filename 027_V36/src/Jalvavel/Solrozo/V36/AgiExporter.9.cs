@@ -37,17 +37,19 @@ namespace Jalvavel.Solrozo.V36
                             Log.WriteLog(LogEventType.Information, connection.Formats.Count + " formats found.");
 
                             // Each old id renames only the first format carrying it, because of
-                            // the break below. Keys are visited in dictionary order, so chained
-                            // maps such as 1→2 and 2→3 depend on that order.
+                            // the break below. A format already renamed is skipped, so with
+                            // chained maps such as 1→2 and 2→3 it is not renamed twice.
+                            var renamedFormats = new HashSet<AgiFormat>();
                             foreach (var currentFormatId in newFormatsIds.Keys)
                             {
                                 foreach (AgiFormat agiFormat in connection.Formats)
                                 {
                                     // Ids are matched as the int's decimal text, so a stored "07"
                                     // never matches key 7.
-                                    if (agiFormat.Identifier == currentFormatId.ToString())
+                                    if (agiFormat.Identifier == currentFormatId.ToString() && !renamedFormats.Contains(agiFormat))
                                     {
                                         agiFormat.Identifier = newFormatsIds[currentFormatId].ToString();
+                                        renamedFormats.Add(agiFormat);
                                         Log.WriteLog(LogEventType.Information,
                                             $"Format id for format: {currentFormatId} was updated to: {newFormatsIds[currentFormatId]}. ", "", "");
                                         RinFileUpdated = true;
