@@ -802,6 +802,7 @@ namespace Jalvavel.Solrozo.V36
             foreach (var t in instances)
             {
                 t.Kill();
+                t.WaitForExit();
             }
 
             document = (global::Drafter.Document)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("{F255B56B-338A-11D5-A44C-00D0B745B728}")));
