@@ -169,44 +169,51 @@ namespace Jalvavel.Solrozo.V36
             if (toolType == ValvoNia.Base.Enums.ToolType.Unknow)
                 return DrillFound;
 
-            InitializeRscEditor();
-
-            if (activeTechnology != null)
+            try
             {
-                var actCutToolCodes = Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes.GetByType(toolType);
-                foreach (var actCutToolCode in actCutToolCodes)
-                {
-                    var classToolMain = activeTechnology.ToolClassList.GetByCodeMainCode(actCutToolCode.Code, actCutToolCode.MainCode);
-                    if (classToolMain != null && classToolMain.ToolList != null)
-                        foreach (dynamic classTool in classToolMain.ToolList)
-                            if (classTool != null && classTool.ToolClass != null && classTool.ToolClass.Code == actCutToolCode.ClassToolCode)
-                            {
-                                switch (classTool)
-                                {
-                                    case ARsc34.Tool_Drill tDrill:
-                                        // Drills match on the exact ident string and a diameter
-                                        // within 0.1; for example 5.95 matches 6.0 but 5.85 does
-                                        // not.
-                                        if (tDrill.IdentString != plmTool.Description || Math.Abs(tDrill.Diameter - plmTool.Diameter) > 0.1)
-                                            continue;
-                                        break;
-                                    case ARsc34.Tool_Marking tMarking:
-                                        if (tMarking.IdentString != plmTool.Description)
-                                            continue;
-                                        // A marking tool returns on the first match, unlike drills
-                                        // and taps, which keep scanning.
-                                        return classTool;
-                                    case ARsc34.Tool_Tap tTap:
-                                        if (tTap.IdentString != plmTool.Description || Math.Abs(tTap.Diameter - plmTool.Diameter) > 0.1)
-                                            continue;
-                                        break;
-                                }
-                                DrillFound = classTool;
-                            }
-                }
-            }
+                InitializeRscEditor();
 
-            return DrillFound;
+                if (activeTechnology != null)
+                {
+                    var actCutToolCodes = Jalvavel.Solrozo.Base.SolrozoConstants.ToolCodes.GetByType(toolType);
+                    foreach (var actCutToolCode in actCutToolCodes)
+                    {
+                        var classToolMain = activeTechnology.ToolClassList.GetByCodeMainCode(actCutToolCode.Code, actCutToolCode.MainCode);
+                        if (classToolMain != null && classToolMain.ToolList != null)
+                            foreach (dynamic classTool in classToolMain.ToolList)
+                                if (classTool != null && classTool.ToolClass != null && classTool.ToolClass.Code == actCutToolCode.ClassToolCode)
+                                {
+                                    switch (classTool)
+                                    {
+                                        case ARsc34.Tool_Drill tDrill:
+                                            // Drills match on the exact ident string and a diameter
+                                            // within 0.1; for example 5.95 matches 6.0 but 5.85 does
+                                            // not.
+                                            if (tDrill.IdentString != plmTool.Description || Math.Abs(tDrill.Diameter - plmTool.Diameter) > 0.1)
+                                                continue;
+                                            break;
+                                        case ARsc34.Tool_Marking tMarking:
+                                            if (tMarking.IdentString != plmTool.Description)
+                                                continue;
+                                            // A marking tool returns on the first match, unlike drills
+                                            // and taps, which keep scanning.
+                                            return classTool;
+                                        case ARsc34.Tool_Tap tTap:
+                                            if (tTap.IdentString != plmTool.Description || Math.Abs(tTap.Diameter - plmTool.Diameter) > 0.1)
+                                                continue;
+                                            break;
+                                    }
+                                    DrillFound = classTool;
+                                }
+                    }
+                }
+
+                return DrillFound;
+            }
+            finally
+            {
+                RestoreCurrentDirectory();
+            }
 
         }
 
@@ -331,24 +338,38 @@ namespace Jalvavel.Solrozo.V36
 
         public override bool IsToolPresent(string identString)
         {
-            InitializeRscEditor();
-
-            if (activeTechnology != null)
+            try
             {
-                // Checks only the turret of the active technology, not the whole tool class list.
-                var tool = activeTechnology.Turret.GetToolByIdentString(identString);
-                return tool != null;
-            }
+                InitializeRscEditor();
 
-            return false;
+                if (activeTechnology != null)
+                {
+                    // Checks only the turret of the active technology, not the whole tool class list.
+                    var tool = activeTechnology.Turret.GetToolByIdentString(identString);
+                    return tool != null;
+                }
+
+                return false;
+            }
+            finally
+            {
+                RestoreCurrentDirectory();
+            }
         }
 
         public override List<string> GetCutMachineList(bool forceReload)
         {
             if (forceReload)
             {
-                DisposeRscEditor();
-                InitializeRscEditor();
+                try
+                {
+                    DisposeRscEditor();
+                    InitializeRscEditor();
+                }
+                finally
+                {
+                    RestoreCurrentDirectory();
+                }
             }
 
             // Returns null on every path, so callers get no machine list. Calling it with
