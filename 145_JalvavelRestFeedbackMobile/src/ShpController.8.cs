@@ -22,9 +22,10 @@ namespace Jalvavel.Rest.FeedbackMobile
     {
 
         /// <summary>
-        /// Static fields shared by every request; no method of this controller reads them.
+        /// Static fields shared by every request; the boundary separates the parts of the image
+        /// responses.
         /// </summary>
-        private static string boundary = "";
+        private static string boundary = Guid.NewGuid().ToString();
         private static string[] imagesTypes = new string[] { "", "", "" };
 
         /// <summary>
