@@ -206,7 +206,7 @@ namespace Jalvavel.Rest.FeedbackMobile {
                 result = new HttpResponseMessage(HttpStatusCode.InternalServerError);
                 // The exception message goes into the status line reason phrase, so it must be a
                 // single line without control characters.
-                result.ReasonPhrase = exp.Message;
+                result.ReasonPhrase = exp.Message.Replace("\r", " ").Replace("\n", " ");
             }
 
             return (result);
