@@ -229,7 +229,7 @@ namespace Jalvavel.Rest.FeedbackMobile
             }
             catch (Exception ex)
             {
-                Log.WriteLog(LogEventType.Error, "ShpController - SaveShipment - Employee Id " + empId.ToString() + "- Shipment Id ( 0 for New ) : " + shipment.ShipmentId + ex.Message);
+                Log.WriteLog(LogEventType.Error, "ShpController - SaveShipment - Employee Id " + empId.ToString() + "- Shipment Id ( 0 for New ) : " + shipment?.ShipmentId + ex.Message);
                 result.status = JsonResult<string>.Status.Error.ToString();
                 result.data = null;
                 result.message = ex.Message;
