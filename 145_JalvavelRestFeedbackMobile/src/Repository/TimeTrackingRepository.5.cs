@@ -106,8 +106,12 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
                 {
                     row = getForFormFeedbackManual.FirstOrDefault(fbk => fbk.PART_KEYRI_ID.ToInt32() == chpDetRow.KEYRI_ID.ToInt32()); // Une entité de la rangée
                 }
-                // FirstOrDefault returns null when no feedback row matches, and the row is then
-                // dereferenced just below.
+                // FirstOrDefault returns null when no feedback row matches, and that detail is
+                // then skipped.
+                if (row == null)
+                {
+                    continue;
+                }
                 var newPart2 = Mappers.FbkRowToPart(row);
 
                 // IsMaster is set only when both the assembly and piece ids are positive;
@@ -167,6 +171,10 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             foreach (var chpDetRow in checkingProductionDetailTable)
             {
                 var row = getForFormFeedbackManual.FirstOrDefault(fbk => fbk.PART_KEYRI_ID.ToInt32() == chpDetRow.KEYRI_ID.ToInt32());
+                if (row == null)
+                {
+                    continue;
+                }
                 var newBar = Mappers.FbkRowToBar(row);
                 newBar.Comment = chpDetRow.CHD_DES.ToString();
                 // The company id is taken from the feedback row's workstation so an offline store
