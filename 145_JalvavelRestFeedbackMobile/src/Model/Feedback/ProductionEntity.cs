@@ -152,7 +152,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Model.Feedback
         /// Indique si il y a une erreur métier en cours
         /// </summary>
         [DataMember]
-        public bool HasError { get { return MefError != null; } }
+        public bool HasError { get { return MefError != null; } private set { } }
 
         /// <summary>
         /// Commentaire
