@@ -69,5 +69,15 @@ namespace Jalvavel.Rest.FeedbackMobile.Tests
 
             Assert.Equal(HttpStatusCode.Unauthorized, context.Response.StatusCode);
         }
+
+        [Fact]
+        public void SignInCheckRefusesADeviceItDoesNotKnow()
+        {
+            var context = Context("http://127.0.0.1:8001/Auth/CONNECTION/LOGOUT/B42", "Authorization", Token("MOBILECHK"));
+
+            new AuthAuthorizeAttribute().OnAuthorization(context);
+
+            Assert.Equal(HttpStatusCode.Unauthorized, context.Response?.StatusCode);
+        }
     }
 }
