@@ -14,8 +14,8 @@ public class PolygonizePathValidator : AbstractValidator<PolygonizePathQueryDto>
 	public PolygonizePathValidator(IValidator<PathDto> pathDtoValidator)
 	{
 		RuleFor(x => x.Path)
-			.NotNull()
-			.SetValidator(pathDtoValidator).WithMessage(Messages.ValidationError);
+			.NotNull().WithMessage(Messages.ValidationError)
+			.SetValidator(pathDtoValidator);
 		
 		// Chordal error must be strictly positive; zero or negative values are rejected.
 		RuleFor(x => x.ChordalError)
