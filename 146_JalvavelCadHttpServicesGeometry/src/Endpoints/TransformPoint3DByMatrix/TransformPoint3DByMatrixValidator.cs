@@ -18,13 +18,13 @@ public class TransformPoint3DByMatrixValidator : AbstractValidator<TransformPoin
 		// Point and matrix are each checked for null first, then by their own validator; a failure
 		// here reports the shared validation error message.
 		RuleFor(x => x.Point3D)
-			.NotNull()
-			.SetValidator(point3DDtoValidator).WithMessage(Messages.ValidationError);
+			.NotNull().WithMessage(Messages.ValidationError)
+			.SetValidator(point3DDtoValidator);
 
 		// A missing matrix fails here, since the parameterless query constructor leaves both
 		// properties null.
 		RuleFor(x => x.Matrix)
-			.NotNull()
-			.SetValidator(matrixDtoValidator).WithMessage(Messages.ValidationError);
+			.NotNull().WithMessage(Messages.ValidationError)
+			.SetValidator(matrixDtoValidator);
 	}
 }
