@@ -32,7 +32,7 @@ namespace Jalvavel.Solrozo.V38
                         dictionary.Add(item.RinPart.Key, text);
                     }
                 }
-                if (materialData.PlateNestings != null)
+                if (materialData.PlateNestings != null && materialData.PlateNestings.Count > 0)
                 {
                     j = materialData.PlateNestings.Max((PlateNesting plate) => plate.Index);
                 }
