@@ -34,15 +34,19 @@ namespace Jalvavel.Solrozo.V38
                     if (agiSession != null && agiSession.Formats.Count > 0)
                     {
                         Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, agiSession.Formats.Count + "Sobrescribiendo formatos");
+                        // A format already renamed is skipped, so with chained mappings (5→7 and
+                        // 7→9) a format renamed to 7 is not renamed again to 9.
+                        var renamedFormats = new HashSet<AgiFormat>();
                         foreach (var newFormatsId in newFormatsIds.Keys)
                         {
                             foreach (AgiFormat format in agiSession.Formats)
                             {
-                                if (format.Identifier != newFormatsId.ToString()) continue;
+                                if (format.Identifier != newFormatsId.ToString() || renamedFormats.Contains(format)) continue;
 
                                 Log.WriteLog(LogEventType.Debug, $"Sobrescribiendo formato; Anterior: {newFormatsId}; Nuevo: {newFormatsIds[newFormatsId]};", "", "");
 
                                 format.Identifier = newFormatsIds[newFormatsId].ToString();
+                                renamedFormats.Add(format);
 
                                 agiFileUpdated = true;
                                 // Only the first format whose identifier matches a key is renamed;
