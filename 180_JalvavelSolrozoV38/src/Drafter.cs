@@ -890,6 +890,7 @@ namespace Jalvavel.Solrozo.V38
             for (int k = 0; k < myProcesses.Length; k++)
             {
                 myProcesses[k].Kill();
+                myProcesses[k].WaitForExit();
             }
             document = new global::Drafter.Document();
             return document != null;
