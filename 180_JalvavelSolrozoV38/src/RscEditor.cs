@@ -164,47 +164,54 @@ namespace Jalvavel.Solrozo.V38
 
             // Loads the COM application on first use. Later calls reload the active techno, so
             // every lookup sees current database contents.
-            this.InitializeRscEditor();
-            if (this.theActiveTechno != null)
+            try
             {
-                foreach (ActcutToolCodes toolCode in SolrozoConstants.ToolCodes.GetByType(type))
+                this.InitializeRscEditor();
+                if (this.theActiveTechno != null)
                 {
-                    ActcutInterop.ToolClass toolClass = this.theActiveTechno.ToolClassList.GetByCodeMainCode(toolCode.Code, toolCode.MainCode);
-                    if (toolClass != null && toolClass.ToolList != null)
-                        foreach (dynamic tools in toolClass.ToolList)
-                        {
-                            // Entries are read through dynamic, so the null checks and the
-                            // ClassToolCode comparison run late-bound. This skips tools whose
-                            // class code differs from the requested code.
-                            if (tools == null || tools.Tool == null || tools.Tool.ClassToolCode != toolCode.ClassToolCode)
-                                continue;
-
-                            if (tools is ActcutInterop.Tool_Drill)
+                    foreach (ActcutToolCodes toolCode in SolrozoConstants.ToolCodes.GetByType(type))
+                    {
+                        ActcutInterop.ToolClass toolClass = this.theActiveTechno.ToolClassList.GetByCodeMainCode(toolCode.Code, toolCode.MainCode);
+                        if (toolClass != null && toolClass.ToolList != null)
+                            foreach (dynamic tools in toolClass.ToolList)
                             {
-                                // Matches the description exactly and the diameter within 0.1, so
-                                // 10.05 matches a requested 10.0 but 10.2 does not.
-                                if ((tools as ActcutInterop.Tool_Drill).IdentString != plmTool.Description || Math.Abs((tools as ActcutInterop.Tool_Drill).Diameter - plmTool.Diameter) > 0.1)
-                                    continue;
-                            }
-                            else if (tools is ActcutInterop.Tool_Marking)
-                            {
-                                if ((tools as ActcutInterop.Tool_Marking).IdentString != plmTool.Description)
+                                // Entries are read through dynamic, so the null checks and the
+                                // ClassToolCode comparison run late-bound. This skips tools whose
+                                // class code differs from the requested code.
+                                if (tools == null || tools.Tool == null || tools.Tool.ClassToolCode != toolCode.ClassToolCode)
                                     continue;
 
-                                return tools;
-                            }
-                            else if (tools is ActcutInterop.Tool_Tap)
-                            {
-                                if ((tools as ActcutInterop.Tool_Tap).IdentString != plmTool.Description || Math.Abs((tools as ActcutInterop.Tool_Tap).Diameter - plmTool.Diameter) > 0.1)
-                                    continue;
-                            }
+                                if (tools is ActcutInterop.Tool_Drill)
+                                {
+                                    // Matches the description exactly and the diameter within 0.1, so
+                                    // 10.05 matches a requested 10.0 but 10.2 does not.
+                                    if ((tools as ActcutInterop.Tool_Drill).IdentString != plmTool.Description || Math.Abs((tools as ActcutInterop.Tool_Drill).Diameter - plmTool.Diameter) > 0.1)
+                                        continue;
+                                }
+                                else if (tools is ActcutInterop.Tool_Marking)
+                                {
+                                    if ((tools as ActcutInterop.Tool_Marking).IdentString != plmTool.Description)
+                                        continue;
 
-                            ToolClass = tools;
-                        }
+                                    return tools;
+                                }
+                                else if (tools is ActcutInterop.Tool_Tap)
+                                {
+                                    if ((tools as ActcutInterop.Tool_Tap).IdentString != plmTool.Description || Math.Abs((tools as ActcutInterop.Tool_Tap).Diameter - plmTool.Diameter) > 0.1)
+                                        continue;
+                                }
+
+                                ToolClass = tools;
+                            }
+                    }
                 }
-            }
 
-            return ToolClass;
+                return ToolClass;
+            }
+            finally
+            {
+                this.RestoreCurrentDirectory();
+            }
         }
 
         public override string GetUserParameter(string parameterKey)
@@ -353,14 +360,21 @@ namespace Jalvavel.Solrozo.V38
         /// </summary>
         public override bool IsToolPresent(string identString)
         {
-            this.InitializeRscEditor();
-            if (this.theActiveTechno != null)
+            try
             {
-                // Only tools mounted in the turret of the active techno count as present.
-                return this.theActiveTechno.Turret.GetToolByIdentString(identString) != null;
-            }
+                this.InitializeRscEditor();
+                if (this.theActiveTechno != null)
+                {
+                    // Only tools mounted in the turret of the active techno count as present.
+                    return this.theActiveTechno.Turret.GetToolByIdentString(identString) != null;
+                }
 
-            return false;
+                return false;
+            }
+            finally
+            {
+                this.RestoreCurrentDirectory();
+            }
         }
 
         /// <summary>
@@ -371,8 +385,15 @@ namespace Jalvavel.Solrozo.V38
         {
             if (forceReload)
             {
-                DisposeRscEditor();
-                InitializeRscEditor();
+                try
+                {
+                    DisposeRscEditor();
+                    InitializeRscEditor();
+                }
+                finally
+                {
+                    this.RestoreCurrentDirectory();
+                }
             }
 
             return null;
