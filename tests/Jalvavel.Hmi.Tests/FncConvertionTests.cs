@@ -8,6 +8,7 @@ using Jalvavel.Fnc.PartBlock;
 using Jalvavel.Hmi.Models;
 using Xunit;
 using FncFile = Jalvavel.Hmi.FncConvertion.File;
+using Mill = Jalvavel.Hmi.FncConvertion.Mill;
 
 namespace Jalvavel.Hmi.Tests
 {
@@ -114,6 +115,42 @@ namespace Jalvavel.Hmi.Tests
             Assert.Equal(ProgramType.LinearNesting, program.ProgramType);
             Assert.Equal(6000, program.Attributes.Length);
             Assert.Equal(2, program.RelatedPieces.Single().Attributes.RepetitionsNumber);
+        }
+
+        [Theory]
+        [InlineData("I", true)]
+        [InlineData("P", false)]
+        public void Only_profile_pieces_bring_the_profile_list(string category, bool listed)
+        {
+            var part = new PartEntity();
+            part.Head.Contract = "C1";
+            part.Head.Drawing = "D1";
+            part.Head.Mark = "M1";
+            part.Head.ProfilCode = category;
+            part.Head.Profil = "IPE200";
+            part.Head.Material = "S355";
+            part.Head.Unite = FncUnit.Millimeter;
+            part.Head.Lp = 1000;
+            part.Head.Sa = 200;
+            part.Head.Ta = 10;
+            part.Head.Quantity = 1;
+            var fnc = new CFnc();
+            fnc.Parts.Add(part);
+
+            var objects = FncFile.FncFile2HmiJson(fnc, "");
+
+            Assert.Equal(listed, objects.OfType<ProfileObjectList>().Any());
+        }
+
+        [Fact]
+        public void A_milling_in_inches_is_converted_to_millimetres()
+        {
+            var op = Mill.Fnc2HmiMill(new PieceObject(), new MillBlock { X = 1, Y = 2, A = 3, EC = 0.5 }, 25.4, true);
+
+            Assert.Equal(25.4, op.Attributes.X, 6);
+            Assert.Equal(50.8, op.Attributes.Y, 6);
+            Assert.Equal(76.2, op.Attributes.A, 6);
+            Assert.Equal(12.7, op.Attributes.Depth, 6);
         }
     }
 }
