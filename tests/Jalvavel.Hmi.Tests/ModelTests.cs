@@ -35,5 +35,14 @@ namespace Jalvavel.Hmi.Tests
             Assert.DoesNotContain("PreHoleDiameter", json);
             Assert.DoesNotContain("NaN", json);
         }
+
+        [Fact]
+        public void A_square_cut_angle_is_sent_as_zero_and_an_unset_angle_is_left_out()
+        {
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(new PieceAttributes { WebInitialAngle = 0 });
+
+            Assert.Contains("\"WebInitialAngle\":0.0", json);
+            Assert.DoesNotContain("WebFinalAngle", json);
+        }
     }
 }
