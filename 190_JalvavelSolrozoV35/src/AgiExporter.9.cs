@@ -41,19 +41,22 @@ namespace Jalvavel.Solrozo.V35
                         Log.WriteLog(LogEventType.Info, connection.Formats.Count + " formats found");
 
                         // Each old id renames at most one format, the first whose identifier
-                        // matches; later duplicates keep the old id.
+                        // matches; later duplicates keep the old id. A format already renamed is
+                        // skipped, so with chained mappings (5→7 and 7→9) it is not renamed twice.
+                        var renamedFormats = new HashSet<AgiFormat>();
                         foreach (int key in newFormatsIds.Keys)
                         {
                             foreach (AgiFormat format in connection.Formats)
                             {
                                 // Identifiers are compared as text, so an identifier "007" does
                                 // not match key 7.
-                                if (format.Identifier != key.ToString())
+                                if (format.Identifier != key.ToString() || renamedFormats.Contains(format))
                                 {
 
                                     continue;
                                 }
                                 format.Identifier = newFormatsIds[key].ToString();
+                                renamedFormats.Add(format);
                                 Log.WriteLog(LogEventType.Info, String.Format("Connot find format with id: {0}  replace it with: {1}", key, newFormatsIds[key]), "", "");
                                 result = true;
                                 break;
