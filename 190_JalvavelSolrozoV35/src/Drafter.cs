@@ -832,6 +832,7 @@ namespace Jalvavel.Solrozo.V35
             for (int j = 0; j < runningInstances.Length; j++)
             {
                 runningInstances[j].Kill();
+                runningInstances[j].WaitForExit();
             }
 
             _drafter = (Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("6F3BC1E8-9C8F-41F6-99FA-92107A90A3F9")));
