@@ -207,64 +207,71 @@ namespace Jalvavel.Solrozo.V35
 
             Object res = null;
 
-            InitializeRscEditor();
-            toolType = plmTool.Type ?? ToolType.Unknow;
-            if (toolType == ToolType.Unknow) return res;
-
-            if (actTechno != null)
+            try
             {
-                foreach (var card in SolrozoConstants.ToolCodes.GetByType(toolType))
+                InitializeRscEditor();
+                toolType = plmTool.Type ?? ToolType.Unknow;
+                if (toolType == ToolType.Unknow) return res;
+
+                if (actTechno != null)
                 {
-                    var toolclasses = actTechno.ToolClassList.GetByCodeMainCode(card.Code, card.MainCode);
-                    if (toolclasses != null)
+                    foreach (var card in SolrozoConstants.ToolCodes.GetByType(toolType))
                     {
-                        // Check next to find a usable tool
-                        if (toolclasses.ToolList != null)
+                        var toolclasses = actTechno.ToolClassList.GetByCodeMainCode(card.Code, card.MainCode);
+                        if (toolclasses != null)
                         {
-
-                            foreach (dynamic actTool in toolclasses.ToolList)
+                            // Check next to find a usable tool
+                            if (toolclasses.ToolList != null)
                             {
-                                // Entries whose class code differs from the card's are skipped,
-                                // even inside a class that matched by code and main code.
-                                if (actTool == null || actTool.ToolClass == null || actTool.ToolClass.ClassCode != card.ClassToolCode) continue;
 
-                                var drillTool = actTool as Tool_Drill;
-                                if (drillTool != null)
+                                foreach (dynamic actTool in toolclasses.ToolList)
                                 {
-                                    if (drillTool.IdentString != plmTool.Description) continue;
-                                    // Diameters match within 0.1, so 10.05 matches 10.0 but 10.2
-                                    // does not.
-                                    if (Math.Abs(drillTool.Diameter - plmTool.Diameter) > 0.1) continue;
-                                }
-                                else
-                                {
-                                    var markingTool = actTool as Tool_Marking;
-                                    if (markingTool != null)
+                                    // Entries whose class code differs from the card's are skipped,
+                                    // even inside a class that matched by code and main code.
+                                    if (actTool == null || actTool.ToolClass == null || actTool.ToolClass.ClassCode != card.ClassToolCode) continue;
+
+                                    var drillTool = actTool as Tool_Drill;
+                                    if (drillTool != null)
                                     {
-                                        if (markingTool.IdentString != plmTool.Description) continue;
-                                        // A marking tool returns its first match immediately.
-                                        // Every other kind keeps looping, so the last matching
-                                        // tool in the list wins.
-                                        return actTool;
+                                        if (drillTool.IdentString != plmTool.Description) continue;
+                                        // Diameters match within 0.1, so 10.05 matches 10.0 but 10.2
+                                        // does not.
+                                        if (Math.Abs(drillTool.Diameter - plmTool.Diameter) > 0.1) continue;
+                                    }
+                                    else
+                                    {
+                                        var markingTool = actTool as Tool_Marking;
+                                        if (markingTool != null)
+                                        {
+                                            if (markingTool.IdentString != plmTool.Description) continue;
+                                            // A marking tool returns its first match immediately.
+                                            // Every other kind keeps looping, so the last matching
+                                            // tool in the list wins.
+                                            return actTool;
+                                        }
+
+                                        var tapTool = actTool as Tool_Tap;
+                                        if (tapTool != null)
+                                        {
+                                            if (tapTool.IdentString != plmTool.Description || Math.Abs(tapTool.Diameter - plmTool.Diameter) > 0.1) continue;
+                                        }
                                     }
 
-                                    var tapTool = actTool as Tool_Tap;
-                                    if (tapTool != null)
-                                    {
-                                        if (tapTool.IdentString != plmTool.Description || Math.Abs(tapTool.Diameter - plmTool.Diameter) > 0.1) continue;
-                                    }
+                                    // Tools that are neither drill, marking nor tap are accepted on
+                                    // class code alone.
+                                    res = actTool;
                                 }
-
-                                // Tools that are neither drill, marking nor tap are accepted on
-                                // class code alone.
-                                res = actTool;
                             }
                         }
                     }
                 }
-            }
 
-            return res;
+                return res;
+            }
+            finally
+            {
+                RestoreCurrentDirectory();
+            }
         }
 
 
@@ -421,17 +428,24 @@ namespace Jalvavel.Solrozo.V35
 
         public override bool IsToolPresent(String identString)
         {
-            InitializeRscEditor();
-            if (actTechno != null)
+            try
             {
-                // Only tools mounted in the turret count; a tool stored in the technology but not
-                // mounted returns false.
-                var tool = actTechno.Turret.GetToolByIdentString(identString);
-                return (tool != null);
+                InitializeRscEditor();
+                if (actTechno != null)
+                {
+                    // Only tools mounted in the turret count; a tool stored in the technology but not
+                    // mounted returns false.
+                    var tool = actTechno.Turret.GetToolByIdentString(identString);
+                    return (tool != null);
+                }
+                else
+                {
+                    return false;
+                }
             }
-            else
+            finally
             {
-                return false;
+                RestoreCurrentDirectory();
             }
         }
 
@@ -442,8 +456,15 @@ namespace Jalvavel.Solrozo.V35
             // technology. The method returns null either way.
             if (forceReload)
             {
-                DisposeRscEditor();
-                InitializeRscEditor();
+                try
+                {
+                    DisposeRscEditor();
+                    InitializeRscEditor();
+                }
+                finally
+                {
+                    RestoreCurrentDirectory();
+                }
             }
 
             return null;
