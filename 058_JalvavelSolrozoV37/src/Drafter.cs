@@ -700,6 +700,7 @@ namespace Jalvavel.Solrozo.V37
 				for (int i = 0; i < processesByName.Length; i++)
 				{
 					processesByName[i].Kill();
+					processesByName[i].WaitForExit();
 				}
 			}
 			_drafterApp = (global::Drafter.Document)System.Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("E12A8EDF-4313-4A9E-903A-7F6E7E7440FD")));// new Drafter.Document();
