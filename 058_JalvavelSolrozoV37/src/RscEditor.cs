@@ -165,55 +165,62 @@ namespace Jalvavel.Solrozo.V37
             type = toolType.GetValueOrDefault(ToolType.Unknow);
             if (type == ToolType.Unknow) { return o; }
 
-            InitializeRscEditor();
-            if (_activeTechnoObject != null)
+            try
             {
-                foreach (var toolClassItem in SolrozoConstants.ToolCodes.GetByType(type))
+                InitializeRscEditor();
+                if (_activeTechnoObject != null)
                 {
-                    var toolClass = _activeTechnoObject.ToolClassList.GetByCodeMainCode(toolClassItem.Code, toolClassItem.MainCode);
-                    if (toolClass != null)
+                    foreach (var toolClassItem in SolrozoConstants.ToolCodes.GetByType(type))
                     {
-                        if (toolClass.ToolList != null)
+                        var toolClass = _activeTechnoObject.ToolClassList.GetByCodeMainCode(toolClassItem.Code, toolClassItem.MainCode);
+                        if (toolClass != null)
                         {
-                            // Entries are dynamic because one list holds drill, tap, marking and
-                            // other tool kinds; only those whose Comment carries the matching
-                            // ClassToolCode are candidates.
-                            foreach (dynamic t in toolClass.ToolList)
+                            if (toolClass.ToolList != null)
                             {
-                                if (t != null && t.Comment != null && t.Comment.ClassToolCode == toolClassItem.ClassToolCode)
+                                // Entries are dynamic because one list holds drill, tap, marking and
+                                // other tool kinds; only those whose Comment carries the matching
+                                // ClassToolCode are candidates.
+                                foreach (dynamic t in toolClass.ToolList)
                                 {
-                                    if (t is Tool_Drill drill)
+                                    if (t != null && t.Comment != null && t.Comment.ClassToolCode == toolClassItem.ClassToolCode)
                                     {
-                                        // A drill matches only when its ident equals the
-                                        // description and its diameter is within 0.1 of the
-                                        // requested one, so 10.05 against 10.0 matches while 10.2
-                                        // does not.
-                                        if (drill.IdentString != plmTool.Description || Math.Abs(drill.Diameter - plmTool.Diameter) > 0.1) { continue; }
-                                    }
-                                    else if (t is Tool_Marking marking)
-                                    {
-                                        // A marking tool is matched on ident alone and returned at
-                                        // once, so no later class code can override it.
-                                        if (marking.IdentString != plmTool.Description) { continue; }
+                                        if (t is Tool_Drill drill)
+                                        {
+                                            // A drill matches only when its ident equals the
+                                            // description and its diameter is within 0.1 of the
+                                            // requested one, so 10.05 against 10.0 matches while 10.2
+                                            // does not.
+                                            if (drill.IdentString != plmTool.Description || Math.Abs(drill.Diameter - plmTool.Diameter) > 0.1) { continue; }
+                                        }
+                                        else if (t is Tool_Marking marking)
+                                        {
+                                            // A marking tool is matched on ident alone and returned at
+                                            // once, so no later class code can override it.
+                                            if (marking.IdentString != plmTool.Description) { continue; }
 
-                                        return t;
+                                            return t;
+                                        }
+                                        else if (t is Tool_Tap tap)
+                                        {
+                                            if (tap.IdentString != plmTool.Description || Math.Abs(tap.Diameter - plmTool.Diameter) > 0.1) { continue; }
+                                        }
+                                        // Drills, taps and tools of other kinds that pass the checks
+                                        // are only remembered, so the last match across all class
+                                        // codes wins rather than the first.
+                                        o = t;
                                     }
-                                    else if (t is Tool_Tap tap)
-                                    {
-                                        if (tap.IdentString != plmTool.Description || Math.Abs(tap.Diameter - plmTool.Diameter) > 0.1) { continue; }
-                                    }
-                                    // Drills, taps and tools of other kinds that pass the checks
-                                    // are only remembered, so the last match across all class
-                                    // codes wins rather than the first.
-                                    o = t;
                                 }
                             }
                         }
                     }
                 }
-            }
 
-            return o;
+                return o;
+            }
+            finally
+            {
+                RestoreCurrentDirectory();
+            }
         }
 
         public override string GetUserParameter(string parameterKey)
@@ -354,16 +361,23 @@ namespace Jalvavel.Solrozo.V37
 
         public override bool IsToolPresent(string identString)
         {
-            InitializeRscEditor();
-
-            if (_activeTechnoObject != null)
+            try
             {
-                // Only tools loaded in the turret count, not every tool defined in the technology.
-                var tool = _activeTechnoObject.Turret.GetToolByIdentString(identString);
-                return tool != null;
-            }
+                InitializeRscEditor();
 
-            return false;
+                if (_activeTechnoObject != null)
+                {
+                    // Only tools loaded in the turret count, not every tool defined in the technology.
+                    var tool = _activeTechnoObject.Turret.GetToolByIdentString(identString);
+                    return tool != null;
+                }
+
+                return false;
+            }
+            finally
+            {
+                RestoreCurrentDirectory();
+            }
         }
 
         public override List<string> GetCutMachineList(bool forceReload)
@@ -372,8 +386,15 @@ namespace Jalvavel.Solrozo.V37
             {
                 // A forced reload recreates the COM connection from scratch; the method returns
                 // null in every case.
-                DisposeRscEditor();
-                InitializeRscEditor();
+                try
+                {
+                    DisposeRscEditor();
+                    InitializeRscEditor();
+                }
+                finally
+                {
+                    RestoreCurrentDirectory();
+                }
             }
 
             return null;
