@@ -363,9 +363,7 @@ namespace Jalvavel.Forms.Data.Link
                 // A value that fails to parse stays Empty and leaves the designer size unchanged.
                 if (size != System.Windows.Size.Empty)
                 {
-                    // The width is compared with MinimumSize, but the height is compared with
-                    // MaximumSize.
-                    if (size.Width > form.MinimumSize.Width && size.Height > form.MaximumSize.Height)
+                    if (size.Width > form.MinimumSize.Width && size.Height > form.MinimumSize.Height)
                     {
                         form.Size = new Size((int)size.Width, (int)size.Height);
                     }
