@@ -38,5 +38,29 @@ namespace Jalvavel.Solrozo.Versions.Tests
             Assert.Equal(0, saved.Load(path, true, "Authentication-None"));
             Assert.Equal(new[] { "40", "12" }, saved.Formats.ConvertAll(f => f.Identifier));
         }
+
+        [Fact]
+        public void ChainedIdsRenameEachFormatOnce()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "SolrozoV38ChainedIdsTests");
+            Directory.CreateDirectory(Path.Combine(folder, SolrozoConstants.Common.Bin));
+            string keyPath = SolrozoConstants.Registry.Uninstall + SolrozoConstants.Common.Software
+                             + SolrozoConstants.Registry.ActcutVersion + ActcutVersion.Actcut38.GetDescription();
+            using (var key = Registry.LocalMachine.CreateSubKey(keyPath))
+                key.SetValue(SolrozoConstants.Registry.InstallLocation, folder);
+            var md = new MaterialData(null) { WsName = "LASER1", Thickness = 10, MaterialCode = "S355" };
+            string path = Path.Combine(folder, md.GetFileName());
+            var file = new RinRecord();
+            file.Formats.Add(new AgiFormat { Key = "F1", Identifier = "5" });
+            file.Formats.Add(new AgiFormat { Key = "F2", Identifier = "7" });
+            file.Save(true, path);
+
+            using (var exporter = new AgiPlateExporter())
+                exporter.UpdateFormatsIds(new List<MaterialData> { md }, folder, new Dictionary<int, int> { { 5, 7 }, { 7, 9 } });
+
+            var saved = new RinRecord();
+            Assert.Equal(0, saved.Load(path, true, "Authentication-None"));
+            Assert.Equal(new[] { "7", "9" }, saved.Formats.ConvertAll(f => f.Identifier));
+        }
     }
 }
