@@ -32,9 +32,8 @@ namespace GarteVia.Service.Pages
                 return RedirectToPage("/Index");
             } 
 
-            // The returned task is not awaited, so the redirect is built before sign-out
-            // completes.
-            HttpContext.SignOutAsync(AuthenticationBehavior.Cookie);
+            // The sign-out completes before the redirect is built.
+            HttpContext.SignOutAsync(AuthenticationBehavior.Cookie).GetAwaiter().GetResult();
 
             TempData["MessageDialog"] = $"Login successfully";            
             
