@@ -353,7 +353,7 @@ public class UserModel : BaseModel
 
         _logger.LogTrace($"{DeleteEvent}{UserName}");
 
-        if (UserName == User.Identity.Name)
+        if (String.Equals(UserName, User.Identity.Name, StringComparison.OrdinalIgnoreCase))
         {
             _logger.LogWarning(AttemptingToDeleteOwnItemWarning, UserName);
             TempData[Alerts.DangerMessageTitle] = $"Cannot delete own User '{UserName}'";
@@ -369,8 +369,8 @@ public class UserModel : BaseModel
             return RedirectToPage(Paths.USERS);
         }
 
+        UserName = userSettings.UserName;
         _parameters.Dashboard.Users.Remove(userSettings);
-        _parameters.Save();
 
         var administratorRole = _parameters.Dashboard.Roles.Find(r => r.Role == UserRole.Administrator);
 
@@ -401,6 +401,8 @@ public class UserModel : BaseModel
                 scalarRole.Users.Remove(UserName);
             }
         }
+
+        _parameters.Save();
 
         _logger.LogInformation(RecordIsDeletedEvent);
         TempData[Alerts.SuccessMessageTitle] = RecordIsDeletedEvent;
