@@ -176,7 +176,7 @@ public class UsersModel : Models.BaseModel
         }
         logger.LogTrace("Delete User {Username}", username);
 
-        return RedirectToPage(Frontend.Pages.Index, Frontend.GenericPages.Roles, new { username });
+        return RedirectToPage(Frontend.Pages.Users);
     }
     #endregion
 }
