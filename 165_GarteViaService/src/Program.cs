@@ -63,9 +63,9 @@ namespace GarteVia.Service
             // 1. Initialize NLog EARLY to catch Startup/Config errors
             LoggingOptions? logger = null;
             var assembly = Assembly.GetEntryAssembly();
-            // Logging is set up only when the entry assembly is not named ProgramName; otherwise
+            // Logging is set up only when the entry assembly is named ProgramName; otherwise
             // _nLog stays null and every later log call is skipped.
-            if (assembly?.GetName().Name != ProgramName)
+            if (assembly?.GetName().Name == ProgramName)
             {
                 // Logging Configuration
                 logger = new LoggingOptions
@@ -168,9 +168,10 @@ namespace GarteVia.Service
                     Protocol = protocol,
                     RootUrl = url,
                     Description = description,
-                    IsGateway = false,
+                    IsGateway = isGateway,
+                    // The installed service starts without arguments; outside a service manager this does nothing.
                     AsWindowsService = true,
-                    BindOnlyLocalhost = false,
+                    BindOnlyLocalhost = bindOnlyLocalhost,
                 };
                 
                 // Create stand-alone service

@@ -72,7 +72,7 @@ public static class LoggingManager
         consoleTarget.RowHighlightingRules.Add(
             new ConsoleRowHighlightingRule
             {
-                Condition = "registeredServiceType != null",
+                Condition = "'${event-properties:registeredServiceType}' != ''",
                 BackgroundColor = ConsoleOutputColor.NoChange,
                 ForegroundColor = ConsoleOutputColor.DarkGray,
             }
@@ -81,7 +81,7 @@ public static class LoggingManager
         consoleTarget.RowHighlightingRules.Add(
             new ConsoleRowHighlightingRule
             {
-                Condition = "implementationType != null",
+                Condition = "'${event-properties:implementationType}' != ''",
                 BackgroundColor = ConsoleOutputColor.NoChange,
                 ForegroundColor = ConsoleOutputColor.DarkGray,
             }
