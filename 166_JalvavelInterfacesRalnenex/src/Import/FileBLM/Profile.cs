@@ -78,7 +78,7 @@ namespace Jalvavel.Interfaces.Ralnenex.Import.FileBLM
                         lenA = lenB / 4.0;
                 }
             }
-            else if (tmp.Contains("H"))
+            else if (tmp.Contains("H") && tmp.Left(5) != "UMCNA")
             {
                 // Sizes are read as LenB x LenH x LenA in that order.
                 var tmpSplit = tmp.Split(new char[] { ' ', 'X' }, StringSplitOptions.RemoveEmptyEntries);
