@@ -40,8 +40,8 @@ namespace Jalvavel.Interfaces.Ralnenex.Import
 		void ChBLMCheckedChanged(object sender, EventArgs e)
 		{
 			// Checking BLM locks the unit and notch controls, as neither applies to BLM files.
-			// This can re-enable the unit picker even when a default unit is forced.
-			Form.upImportUnit.Enabled = !Form.chBLM.Checked;
+			// The unit picker stays locked while a default unit is forced.
+			Form.upImportUnit.Enabled = !Form.chBLM.Checked && !Param.UniteDefaut;
 			Form.notchTransformOptionsControl.Enabled = !Form.chBLM.Checked;
 		}
 
