@@ -162,7 +162,7 @@ public static class ParameterExtensions
     {
         return new SqlParameter(parameterName, SqlDbType.NVarChar)
         {
-            Value = value
+            Value = (object)value ?? DBNull.Value
         };
     }
     
