@@ -130,14 +130,15 @@ namespace ElnoRa.Graphics.Cad
 
         /// <summary>
         /// Pass throwUpdate false to change the checkbox from code without raising VisibleChanged.
-        /// If value equals the current state, no change event fires, so the flag stays false until
-        /// the next change.
+        /// The flag is reset to true once the checkbox has been set, whether or not a change event fired.
         /// </summary>
         public void CheckNode(bool value, bool throwUpdate = true)
         {
             this.throwEvent = throwUpdate;
 
             ((DevComponents.DotNetBar.Controls.CheckBoxX)this.Cells[2].HostedControl).Checked = value;
+
+            this.throwEvent = true;
         }
 
         /// <summary>
