@@ -121,13 +121,14 @@ namespace ElnoRa.Graphics.Cad
         }
 
         /// <summary>
-        /// If value equals the current state, the handler does not run and _throwEvent stays false
-        /// until the next change.
+        /// If value equals the current state, the handler does not run and _throwEvent is restored
+        /// here after the assignment.
         /// </summary>
         public void CheckNode(bool value, bool throwUpdate = true)
         {
             this._throwEvent = throwUpdate;
             ((CheckBoxX)this.Cells[2].HostedControl).Checked = value;
+            this._throwEvent = true;
         }
     }
 }
