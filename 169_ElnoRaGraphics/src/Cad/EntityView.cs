@@ -177,6 +177,11 @@ namespace ElnoRa.Graphics.Cad
                     // white byEntity entity, so this call also changes the entity.
                     if (this.block != null && this.block.Item1 != "Block1")
                     {
+                        if (ReferenceEquals(this.block.Item2, entity))
+                        {
+                            // The block reference itself has no outer block to take a colour from.
+                            return entity.Color;
+                        }
                         if (this.block.Item2 != null)
                         {
                             // Resolves recursively on the block reference, so its own byLayer or
