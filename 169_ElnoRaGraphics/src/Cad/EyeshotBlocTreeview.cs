@@ -87,7 +87,10 @@ namespace ElnoRa.Graphics.Cad
 					BlockNode blockNode = ((DevComponents.AdvTree.AdvTree)spTreeView).SelectedNodes[i] as BlockNode;
 					// The last node passes true so only that call triggers the redraw; passing
 					// true for every node would refresh the viewport once per selected block.
-					blockNode.CheckNode(!blockNode.Visible, i == count - 1);
+					if (blockNode != null)
+					{
+						blockNode.CheckNode(!blockNode.Visible, i == count - 1);
+					}
 				}
 				((DevComponents.AdvTree.AdvTree)spTreeView).EndUpdate();
 			}
