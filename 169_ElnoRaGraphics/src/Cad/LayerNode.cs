@@ -141,9 +141,12 @@ namespace ElnoRa.Graphics.Cad
             using (System.Drawing.Graphics drawing = System.Drawing.Graphics.FromImage(bitmap))
             {
                 #region
-                Pen pen = new Pen(Color.Black);
-                drawing.DrawRectangle(pen, 0, 0, width, height);
-                drawing.FillRectangle(new SolidBrush(this.dxfLayer.Color), 1, 1, width - 1, height - 1); 
+                using (Pen pen = new Pen(Color.Black))
+                using (SolidBrush brush = new SolidBrush(this.dxfLayer.Color))
+                {
+                    drawing.DrawRectangle(pen, 0, 0, width, height);
+                    drawing.FillRectangle(brush, 1, 1, width - 1, height - 1);
+                }
                 #endregion
             }
             return bitmap;
