@@ -147,6 +147,7 @@ namespace ElnoRa.Graphics.Dimensioning
             this.controlDimensioning.BtnLinearParallelDimensioning.Click -= new System.EventHandler(this.BtnLinearParallelDimensioning_Click);
             this.controlDimensioning.BtnAngularDimensioning.Click -= new System.EventHandler(this.BtnAngularDimensioning_Click);
             this.controlDimensioning.BtnRadialDimensioning.Click -= new System.EventHandler(this.BtnRadialDimensioning_Click);
+            this.controlDimensioning.BtnAutoDimensioning.Click -= new System.EventHandler(this.BtnAutoDimensioning_Click);
             this.controlToClear.BtnClearAll.Click -= new System.EventHandler(this.BtnClearAll_Click);
             this.controlToClear.BtnDeleteByClick.Click -= new System.EventHandler(this.BtnDeleteByClick_Click);
             this.controlToOptions.BtnOptionsDimensioning.Click -= new System.EventHandler(this.BtnOptionsDimensioning_Click);
@@ -391,6 +392,7 @@ namespace ElnoRa.Graphics.Dimensioning
                             this.Enabled = true;
                             this.Refresh();
                             this.m_ActiveViewport = c.ActiveViewport;
+                            this.m_ActiveDimensioning.DimensioningActionChanged -= new System.EventHandler(this.OnDimensioningActionChanged);
                             this.m_ActiveDimensioning.DimensioningActionChanged += new System.EventHandler(this.OnDimensioningActionChanged);
                             // Each viewport keeps its own snap and display flags, so the toggle
                             // buttons are reloaded from the new viewport rather than carried over.
@@ -474,6 +476,11 @@ namespace ElnoRa.Graphics.Dimensioning
         protected override void Dispose(bool disposing)
         {
             this.UnsubscribeButtonEvents();
+            this.GraphicControl = null;
+            if (this.m_ActiveDimensioning != null)
+            {
+                this.m_ActiveDimensioning.DimensioningActionChanged -= new System.EventHandler(this.OnDimensioningActionChanged);
+            }
             base.Dispose(disposing);
         }
 
