@@ -109,6 +109,7 @@ namespace ElnoRa.Graphics.Drafter.DrafterInput
 
             buttonValidateAngle.Click -= new EventHandler(buttonValidateAngle_Click);
             buttonCancelCenter.Click -= new EventHandler(SendValue);
+            buttonCancel.Click -= new EventHandler(buttonCancel_Click);
             buttonCancelPoint1.Click -= new EventHandler(buttonCancelPoint_Click);
             angleMeasureInput.PropertyChanged -= new PropertyChangedEventHandler(MeasureInput_PropertyChanged);
             pointYMeasureInput.KeyEnterPressed -= new EventHandler(SendValue);
