@@ -289,16 +289,8 @@ namespace ElnoRa.Graphics
                             // Every viewport writes to this same path. Each pass overwrites the
                             // previous copy and then opens its own.
                             var outputFile = Variables.TempDirectory + "\\" + "CAD.stl";
-                            // CreateText truncates any existing file at this path before writing.
-                            using (StreamWriter outputWriter = File.CreateText(outputFile))
-                            {
-                                using (StreamReader inputReader = File.OpenText(cadFile.FilePath))
-                                {
-                                    // The whole source is read into memory as text and written
-                                    // back out as text.
-                                    outputWriter.Write(inputReader.ReadToEnd());
-                                }
-                            }
+                            // The copy overwrites any existing file at this path, byte for byte.
+                            File.Copy(cadFile.FilePath, outputFile, true);
                             // Passing a file path makes the shell open it with whatever
                             // application is associated with its extension.
                             Process.Start(outputFile);
