@@ -110,7 +110,7 @@ namespace ElnoRa.Graphics
 
 							menu.MnuOptionsViewsView2.Enabled = canSetRight12And34;
 
-							menu.MnuOptionsViewsView2View3D.Enabled = options.ViewportOptions.OptionsEyeshot.ActivateMultiViewports;
+							menu.MnuOptionsViewsView2View3D.Enabled = canSetRight12And34;
 							menu.MnuOptionsViewsView2View3D.Checked = options.ViewportOptions.OptionsEyeshot.View2 == ViewType._3D;
 
 							menu.MnuOptionsViewsView2ViewTop.Enabled = canSetRight12And34;
