@@ -38,8 +38,8 @@ namespace ElnoRa.Graphics {
                     // Every subitem must be a ButtonItem, because the foreach casts each one and
                     // throws InvalidCastException on any other item type.
                     foreach (ButtonItem item in menu.MnuViewports.SubItems) {
-                        if (item.Name.Contains("MnuViewports-Tabs"))
-                            if (!item.Name.Contains("MnuViewports-Tab"))
+                        if (item.Name.Contains("Mnu_Strip_Tab_"))
+                            if (!item.Name.Contains("_Setting"))
                                 item.Click -= MnuViewportsTabClick;
                     }
                 }
