@@ -460,10 +460,10 @@ namespace ElnoRa.Graphics
                 {
                     ViewportEyeshot v = (ViewportEyeshot)viewport;
                     ChangeView(options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ScreenshotView, viewport);
-                    // The raster is taken at this control's Size, not the viewport's. For example,
-                    // with a 1200x800 control holding a 600x800 viewport, a 1200x800 image is
+                    // The raster is taken at the viewport's Size, not this control's. For example,
+                    // with a 1200x800 control holding a 600x800 viewport, a 600x800 image is
                     // requested.
-                    v.CopyToClipboardRaster(Size, true, options.ViewportOptions.OptionsEyeshot.UseHardwareAcceleration);
+                    v.CopyToClipboardRaster(v.Size, true, options.ViewportOptions.OptionsEyeshot.UseHardwareAcceleration);
                 }
 
 
@@ -473,7 +473,7 @@ namespace ElnoRa.Graphics
                     {
                         var v = (ViewportEyeshot2D)viewport;
                         ChangeView(options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ScreenshotView, viewport);
-                        v.CopyToClipboardRaster(Size, true, options.ViewportOptions.OptionsEyeshot.UseHardwareAcceleration);
+                        v.CopyToClipboardRaster(v.Size, true, options.ViewportOptions.OptionsEyeshot.UseHardwareAcceleration);
                     }
 
                     return;
