@@ -292,18 +292,24 @@ namespace ElnoRa.Graphics
                             }
                             if (stepConverter != null)
                             {
-                                stepConverter.Run();
-                                // The file is opened only if the converter produced it, so a
-                                // failed conversion opens nothing.
-                                if (File.Exists(stepFile))
+                                try
                                 {
-                                    Process.Start(stepFile);
+                                    stepConverter.Run();
+                                    // The file is opened only if the converter produced it, so a
+                                    // failed conversion opens nothing.
+                                    if (File.Exists(stepFile))
+                                    {
+                                        Process.Start(stepFile);
+                                    }
                                 }
-                                // The converter is disposed and cleared per viewport so a viewport
-                                // with an unsupported object type never reruns the previous
-                                // converter.
-                                stepConverter.Dispose();
-                                stepConverter = null;
+                                finally
+                                {
+                                    // The converter is disposed and cleared per viewport so a viewport
+                                    // with an unsupported object type never reruns the previous
+                                    // converter.
+                                    stepConverter.Dispose();
+                                    stepConverter = null;
+                                }
                             }
                         }
                     }
