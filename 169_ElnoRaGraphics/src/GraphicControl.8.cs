@@ -18,7 +18,8 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
         // display the call does nothing, and the menu check and stored option stay as they were.
         if (activeViewport.EngineType == EngineType.EyeshotUltimate && activeViewport.DisplayType == DisplayType.Display3D)
         {
-            menu.MnuOptionsSystemIcon.Checked = showIcon;
+            if (menu is not null)
+                menu.MnuOptionsSystemIcon.Checked = showIcon;
             // Always true inside this branch, because the outer condition already requires
             // Display3D.
             if (activeViewport.DisplayType == DisplayType.Display3D)
@@ -42,7 +43,8 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
         IGraphicViewport activeViewport = GetActivatedViewport();
         if (activeViewport.EngineType == EngineType.EyeshotUltimate)
         {
-            menu.MnuOptionsToolbar.Checked = showToolbar;
+            if (menu is not null)
+                menu.MnuOptionsToolbar.Checked = showToolbar;
             if (activeViewport.DisplayType == DisplayType.Display2D)
                 options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ShowToolbar = showToolbar;
             else if (activeViewport.DisplayType == DisplayType.Display3D)
@@ -66,7 +68,8 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
         IGraphicViewport activeViewport = GetActivatedViewport();
         if (activeViewport.EngineType == EngineType.EyeshotUltimate && activeViewport.DisplayType == DisplayType.Display3D)
         {
-            menu.MnuOptionsViewCube.Checked = showCube;
+            if (menu is not null)
+                menu.MnuOptionsViewCube.Checked = showCube;
             // Always true here, because the outer condition already requires Display3D.
             if (activeViewport.DisplayType == DisplayType.Display3D)
                 options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowViewCube = showCube;
@@ -85,7 +88,8 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
         IGraphicViewport activeViewport = GetActivatedViewport();
         if (activeViewport.EngineType == EngineType.EyeshotUltimate)
         {
-            menu.MnuOptionsDebug.Checked = showDebug;
+            if (menu is not null)
+                menu.MnuOptionsDebug.Checked = showDebug;
             if (activeViewport.DisplayType == DisplayType.Display2D)
                 options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ShowDebugInfo = showDebug;
             else if (activeViewport.DisplayType == DisplayType.Display3D)
@@ -139,8 +143,7 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
                 options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode = mode;
             else if (activeViewport.DisplayType == DisplayType.Display2D)
                 options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.SolidsMode = mode;
-            // Here menu may be null, while SetSystemIcon, SetToolbar, SetDebugInfo and the
-            // deformed and machined setters dereference it without a check.
+            // Here menu may be null.
             if (menu is not null)
             {
                 if (options.ControlOptions.MenuOptions.Enabled)
@@ -207,7 +210,8 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
         IGraphicViewport activeViewport = GetActivatedViewport();
         if (activeViewport.EngineType == EngineType.EyeshotUltimate)
         {
-            menu.MnuCommandsModelingShowDeformed.Checked = showDeformed;
+            if (menu is not null)
+                menu.MnuCommandsModelingShowDeformed.Checked = showDeformed;
             if (activeViewport.DisplayType == DisplayType.Display3D)
                 options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowDeformedSolids = showDeformed;
             else if (activeViewport.DisplayType == DisplayType.Display2D)
@@ -225,7 +229,8 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
         IGraphicViewport activeViewport = GetActivatedViewport();
         if (activeViewport.EngineType == EngineType.EyeshotUltimate)
         {
-            menu.MnuCommandsModelingShowMachined.Checked = showMachined;
+            if (menu is not null)
+                menu.MnuCommandsModelingShowMachined.Checked = showMachined;
             if (activeViewport.DisplayType == DisplayType.Display3D)
                 options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMachinedSolids = showMachined;
             else if (activeViewport.DisplayType == DisplayType.Display2D)
