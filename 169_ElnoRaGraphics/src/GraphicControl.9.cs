@@ -237,7 +237,7 @@ namespace ElnoRa.Graphics
 
             // The tooling flag is only stored for 2D or 3D displays. On other display types the
             // menu checkmarks are still updated and the viewports still refreshed.
-            if (viewport.EngineType == EngineType.EyeshotUltimate)
+            if (viewport != null && viewport.EngineType == EngineType.EyeshotUltimate)
             {
                 if (viewport.DisplayType == DisplayType.Display2D)
                     options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions
@@ -286,11 +286,12 @@ namespace ElnoRa.Graphics
         {
             IGraphicViewport viewport = GetActivatedViewport();
 
-            if (viewport.EngineType == EngineType.EyeshotUltimate)
+            if (viewport != null && viewport.EngineType == EngineType.EyeshotUltimate)
             {
                 // The checkmark is set before the display type is checked, so it changes even when
                 // neither the 2D nor the 3D options are written.
-                menu.MnuCommandsModelingActivateOutlines.Checked = activateOutlines;
+                if (menu != null)
+                    menu.MnuCommandsModelingActivateOutlines.Checked = activateOutlines;
 
                 // The 3D and 2D options are stored apart, so a change made on a 3D viewport does
                 // not affect 2D viewports, and the other way round.
@@ -318,11 +319,12 @@ namespace ElnoRa.Graphics
         {
             IGraphicViewport viewport = GetActivatedViewport();
 
-            if (viewport.EngineType == EngineType.EyeshotUltimate)
+            if (viewport != null && viewport.EngineType == EngineType.EyeshotUltimate)
             {
                 // As for outlines, the checkmark follows the requested value for every display
                 // type, and the option is only written for 2D or 3D.
-                menu.MnuCommandsModelingActivateInlines.Checked = activateInlines;
+                if (menu != null)
+                    menu.MnuCommandsModelingActivateInlines.Checked = activateInlines;
 
                 if (viewport.DisplayType == DisplayType.Display3D)
                     options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateInlines =
@@ -346,11 +348,12 @@ namespace ElnoRa.Graphics
         {
             IGraphicViewport viewport = GetActivatedViewport();
 
-            if (viewport.EngineType == EngineType.EyeshotUltimate)
+            if (viewport != null && viewport.EngineType == EngineType.EyeshotUltimate)
             {
                 // The breaks checkmark is updated first, following the same order as the other
                 // individual setters.
-                menu.MnuCommandsModelingActivateBreaks.Checked = activateBreaks;
+                if (menu != null)
+                    menu.MnuCommandsModelingActivateBreaks.Checked = activateBreaks;
 
                 if (viewport.DisplayType == DisplayType.Display3D)
                     options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateBreaks =
@@ -374,11 +377,12 @@ namespace ElnoRa.Graphics
         {
             IGraphicViewport viewport = GetActivatedViewport();
 
-            if (viewport.EngineType == EngineType.EyeshotUltimate)
+            if (viewport != null && viewport.EngineType == EngineType.EyeshotUltimate)
             {
                 // The holes checkmark and option follow the same pattern; a refresh of all
                 // viewports completes the change.
-                menu.MnuCommandsModelingActivateHoles.Checked = activateHoles;
+                if (menu != null)
+                    menu.MnuCommandsModelingActivateHoles.Checked = activateHoles;
 
                 if (viewport.DisplayType == DisplayType.Display3D)
                     options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateHoles =
