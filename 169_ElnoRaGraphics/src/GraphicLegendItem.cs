@@ -94,12 +94,19 @@ namespace ElnoRa.Graphics
             return other is GraphicLegendItem && this == (GraphicLegendItem)other;
         }
         /// <summary>
-        /// Returns the reference-based hash, so two items that compare equal can have different
-        /// hashes; hash-based collections will not treat them as the same key.
+        /// Returns a hash built from label, color and symbol, so two items that compare equal
+        /// have the same hash.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (label == null ? 0 : label.GetHashCode());
+                hash = hash * 31 + color.GetHashCode();
+                hash = hash * 31 + symbol.GetHashCode();
+                return hash;
+            }
         }    
     }
 }
