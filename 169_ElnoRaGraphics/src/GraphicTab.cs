@@ -211,6 +211,7 @@ namespace ElnoRa.Graphics
 		protected internal void AddViewport(IGraphicViewport viewport)
 		{
 			if (viewport == null) { throw new ArgumentNullException("viewport"); }
+			if (viewports == null) { viewports = new Dictionary<ViewportType, IGraphicViewport>(); }
 			// One viewport per type. A second one of the same type is rejected before any events
 			// are hooked, so the rejected one is left untouched.
 			if (viewports.ContainsKey(viewport.Type)) { throw new InvalidOperationException("viewport"); }
@@ -228,8 +229,9 @@ namespace ElnoRa.Graphics
 			if (viewports.ContainsKey(viewport.Type))
 			{
 				viewports.Remove(viewport.Type);
+				if (currentViewport == viewport.Type) { currentViewport = ViewportType.Unknown; }
 				// The dictionary is dropped once it is empty. After that, every lookup returns
-				// null, and AddViewport needs the dictionary to exist.
+				// null, and AddViewport creates the dictionary again.
 				if (viewports.Count == 0) { viewports = null; }
 				UnhandleViewportEvents(viewport);
 				viewport.Dispose();
@@ -275,9 +277,9 @@ namespace ElnoRa.Graphics
 					currentViewport = type;
 					IGraphicViewport viewport = GetCurrentViewport();
 					// The requested type has no viewport here, so currentViewport is reset to
-					// Unknown through Deactivate.
+					// Unknown.
 					if (viewport != null) { viewport.ShowViewport(); }
-					else { Deactivate(); }
+					else { Deactivate(); currentViewport = ViewportType.Unknown; }
 				}
 			}
 			else { Deactivate(); }
