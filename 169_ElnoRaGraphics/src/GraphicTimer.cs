@@ -155,12 +155,12 @@ namespace ElnoRa.Graphics
         // throw the event to the GraphicsTimerElapsed delegate
         private void ThrowElapsedEvent(ElapsedEventArgs ev)
         {
-            if (this.delGraphicsTimerElapsed != null)
+            GraphicTimerElapsedEventHandler handler = this.delGraphicsTimerElapsed;
+            if (handler != null)
             {
                 // The args carry whatever graphic is linked when the timer fires, which may be
                 // null. Handlers must check it before use.
-                this.
-                delGraphicsTimerElapsed(this,
+                handler(this,
                 new GraphicTimerElapsedEventArgs(ev, this.graphic));
             }
         }
