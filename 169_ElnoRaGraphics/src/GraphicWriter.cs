@@ -75,8 +75,14 @@ namespace ElnoRa.Graphics
 
                 xDocument.Add(root);
 
-                xDocument.Save(_fileName);
-                MessageBox.Show("Impossibile salvare il file disegno:", "Database");
+                try
+                {
+                    xDocument.Save(_fileName);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Impossibile salvare il file disegno:" + ex.Message, "Database");
+                }
             }
         }
 
