@@ -104,7 +104,7 @@ namespace ElnoRa.Graphics.Options
                     reader.Read();
                     if (reader.Name == "Parameter" && reader.IsStartElement() && !reader.IsEmptyElement)
                     {
-                        reader.Read();  // move to first real content
+                        reader.MoveToContent();  // stay on the first Parameter
                         while (reader.Name == "Parameter" && reader.IsStartElement())
                         {
                             string key = string.Empty;
@@ -130,8 +130,8 @@ namespace ElnoRa.Graphics.Options
                                     VisibleFaces[param] = value;
                             }
                         }
-                        // Closes the first Parameter-level end tag left after the loop; the next
-                        // call then closes VisibleFaces.
+                        // Closes the VisibleFaces end tag left after the loop; the next
+                        // call then closes the enclosing element.
                         reader.ReadEndElement();
                     }
                     else
