@@ -231,11 +231,12 @@ namespace ElnoRa.Graphics.Options
             set
             {
                 this.representation = value;
-                // Bindings listen for these two names, not for "Representation", so a control
-                // bound directly to Representation or RepresentationValue receives no notification
-                // from this setter.
+                // Some bindings listen for these two names, so they are raised alongside
+                // Representation and RepresentationValue.
                 this.OnPropertyChanged("RepresentationAbsolu");
                 this.OnPropertyChanged("RepresentationRelatif");
+                this.OnPropertyChanged("Representation");
+                this.OnPropertyChanged("RepresentationValue");
             }
         }
 
