@@ -148,9 +148,9 @@ namespace ElnoRa.Graphics.Options
                         case Profile_Category._6:
                         case Profile_Category.R: c = profileRepresentationMode.Substring(19, 1); break;
                         case Profile_Category.Empty: c = profileRepresentationMode.Substring(20, 1); break;
-                        // An unlisted category is given "o", so it resolves to Structure, unlike
+                        // An unlisted category yields an empty code, so it resolves to Line, like
                         // GetProfileOrigin, which falls back on its default.
-                        default: c = "o"; break;
+                        default: c = ""; break;
                     }
                     // Only the character "o" selects Structure. Every other character at that
                     // position gives Line.
