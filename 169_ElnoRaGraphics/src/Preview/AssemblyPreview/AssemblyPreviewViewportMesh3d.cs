@@ -162,7 +162,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
 
                         foreach (PartGraphics partGraphics in prGraphics.Entities)
                         {
-                            if (partGraphics.Mesh == null)
+                            if (partGraphics.Mesh == null && !Param.ComplexPartManagement)
                             {
                                 noPart = true;
                             }
@@ -170,11 +170,10 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                             // Mode complexe.
                             if (Param.ComplexPartManagement)
                             {
-                                // In complex part management this assignment overwrites the flag
-                                // on every part, so only the last part decides whether NoPart is
-                                // reported; a part is counted as present if it has either a mesh
+                                // In complex part management any missing part sets the flag;
+                                // a part is counted as present if it has either a mesh
                                 // or a profile Brep.
-                                noPart = partGraphics.Mesh == null && partGraphics.PartProfileBrep == null;
+                                noPart |= partGraphics.Mesh == null && partGraphics.PartProfileBrep == null;
                             }
 
                             if (partGraphics.Error != null)
@@ -252,7 +251,7 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                     exception = new GraphicException(EntityErrorType.WrongData, "");
                 }
 
-                if (noData)
+                else if (noData)
                 {
                     exception = new GraphicException(EntityErrorType.NoData, "");
                 }
@@ -265,11 +264,12 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                     exception = new GraphicException(EntityErrorType.None, "");
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 ClearViewport(false);
                 status = ModelerStatus.Completed;
                 EndModeler();
+                exception = new GraphicException(EntityErrorType.ModelingError, ex, "");
             }
         }
 
