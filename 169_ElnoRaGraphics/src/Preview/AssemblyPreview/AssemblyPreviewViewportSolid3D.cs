@@ -183,11 +183,12 @@ namespace ElnoRa.Graphics.Preview.AssemblyPreview
                 else if (errorExist)
                     exception = new GraphicException(EntityErrorType.ErrorGraphic, "");
             }
-            catch
+            catch (Exception ex)
             {
                 ClearViewport(false);
                 status = ModelerStatus.Completed;
                 EndModeler();
+                exception = new GraphicException(EntityErrorType.ProcessingError, ex, "");
             }
         }
         protected override void WorkUnitCompleted()
