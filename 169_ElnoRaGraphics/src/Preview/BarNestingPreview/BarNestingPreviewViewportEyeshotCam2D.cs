@@ -240,8 +240,10 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
                     return;
                 }     
             }
-            catch
+            catch (Exception ex)
             {
+                this.exception = new g.GraphicException(g.EntityErrorType.ModelerFailure, ex);
+
                 this.ClearViewport(false);
 
                 this.status = ModelerStatus.Completed;
