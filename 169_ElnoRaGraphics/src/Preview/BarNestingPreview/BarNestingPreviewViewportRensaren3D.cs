@@ -17,6 +17,8 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
 
         #region Properties
 
+        private bool firstLayerRemoved;
+
         public new BarNestingPreviewWorkUnitRensaren3D WorkUnit
         {
             get
@@ -85,9 +87,13 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
                 Layers.Add(Settings.ChuteThreeBottomColorLayerId, Color.Green);
             }
 
-            // The first layer is removed after the adds, so the result depends on which layer sits
-            // at index 0 at that point.
-            Layers.RemoveAt(0);
+            // The first layer is removed after the adds on the first call only, so the result
+            // depends on which layer sits at index 0 at that point.
+            if (!firstLayerRemoved)
+            {
+                Layers.RemoveAt(0);
+                firstLayerRemoved = true;
+            }
         }
 
         protected override void BuildWorkUnit()
