@@ -27,6 +27,8 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
     [DesignTimeVisible(false)]
     public class BarNestingPreviewViewportSolid3D : ViewportSolid3D
     {
+        private bool firstLayerRemoved;
+
         /// <summary>
         /// The cast throws if workUnit is ever set to any other type.
         /// </summary>
@@ -88,7 +90,12 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
             // Drops whatever layer sits at index 0 after the base setup and the additions above.
             // Every layer added here is appended, so the removal never hits one of them, but any
             // change to the base order changes which layer is lost.
-            Layers.RemoveAt(0);
+            // On the first call only, so a later call keeps the layers it ensured.
+            if (!firstLayerRemoved)
+            {
+                Layers.RemoveAt(0);
+                firstLayerRemoved = true;
+            }
         }
 
         protected override void SetLightSettings()
@@ -302,9 +309,11 @@ namespace ElnoRa.Graphics.Preview.BarNestingPreview
                     exception = new GraphicException(EntityErrorType.NoEntity, "");
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                ClearViewport(false); status = ModelerStatus.Completed; EndModeler();
+                ClearViewport(false);
+                exception = new GraphicException(EntityErrorType.ReadFailed, ex, "");
+                status = ModelerStatus.Completed; EndModeler();
             }
         }
 
