@@ -222,8 +222,9 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
                     exception = new GraphicException(EntityErrorType.WrongParameter, "");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                exception = new GraphicException(EntityErrorType.Exception, ex, "");
                 ClearViewport(false);
                 status = ModelerStatus.Completed;
                 EndModeler();
