@@ -111,10 +111,11 @@ namespace ElnoRa.Graphics.Preview.NestingStockPreview
         else if (stockGraphics == null)
           exception = new Jalvavel.Graphics.GraphicException(EntityErrorType.NotDefined);
       }
-      catch
+      catch (Exception ex)
       {
         // Unlike the EMF viewport there is no finally block, so every path must end the modeler
         // itself.
+        exception = new Jalvavel.Graphics.GraphicException(EntityErrorType.UnableWorkEntity, ex);
         ClearViewport(false);
         status = ModelerStatus.Completed;
         EndModeler();
