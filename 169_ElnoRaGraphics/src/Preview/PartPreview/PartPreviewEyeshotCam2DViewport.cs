@@ -227,7 +227,8 @@ namespace ElnoRa.Graphics.Preview.PartPreview {
                     exception = new GraphicException(EntityErrorType.PARTDATANOTAVAILABLE, "");
                 }
             }
-            catch (Exception) {
+            catch (Exception ex) {
+                exception = new GraphicException(EntityErrorType.MODELERFAILURE, ex, "");
                 ClearViewport(false);
                 status = ModelerStatus.Completed;
                 EndModeler();
