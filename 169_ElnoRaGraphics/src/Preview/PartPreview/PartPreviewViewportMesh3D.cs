@@ -237,8 +237,9 @@ namespace ElnoRa.Graphics.Preview.PartPreview
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				this.exception = new GraphicException(Jalvavel.Graphics.EntityErrorType.UnknowError, ex, "");
 				this.ClearViewport(false);
 				this.status = ModelerStatus.Completed;
 				this.EndModeler();
