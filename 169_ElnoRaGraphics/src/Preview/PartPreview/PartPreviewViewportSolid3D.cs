@@ -271,8 +271,9 @@ else
     }
 
 }
-catch
+catch (Exception ex)
 {
+exception = new GraphicException(EntityErrorType.EngineError, ex, string.Empty);
 // Any failure leaves an empty viewport with the modeler completed, so the pane is never left in a
 // modeling state.
 ClearViewport(false);
@@ -360,6 +361,7 @@ legend.Items.Add(item);
 }
 
             }
+        }
 
             // Results of an aborted pass are discarded without raising completion or refreshing.
             if (isAborting)
@@ -367,7 +369,6 @@ legend.Items.Add(item);
                 ResetModeler();
                 return;
             }
-        }
 
                 OnModelerCompleted();
 
