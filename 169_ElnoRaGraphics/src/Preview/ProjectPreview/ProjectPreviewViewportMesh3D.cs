@@ -109,9 +109,9 @@ namespace ElnoRa.Graphics.Preview.ProjectPreview
                         {
                             // Without complex part management one part without a mesh is enough to
                             // make parts false for the whole project.
-                            if (item.Mesh == null) parts = false;
-                            if (Param.ComplexPartManagement)
-                                parts = ((item.Mesh == null && item.PartProfileBrep == null) ? false : true);
+                            if (item.Mesh == null && !Param.ComplexPartManagement) parts = false;
+                            if (Param.ComplexPartManagement && item.Mesh == null && item.PartProfileBrep == null)
+                                parts = false;
                             if (item.Error != null) errors = true;
                         }
                     }
@@ -160,8 +160,9 @@ namespace ElnoRa.Graphics.Preview.ProjectPreview
                 else if (!parts) exception = new GraphicException(EntityErrorType.Parts, "");
                 else if (errors) exception = new GraphicException(EntityErrorType.ErrorsOutProcess, "");
             }
-            catch
+            catch (Exception e)
             {
+                exception = new GraphicException(EntityErrorType.Create, e, "");
                 ClearViewport(false);
                 status = ModelerStatus.Completed;
                 EndModeler();
