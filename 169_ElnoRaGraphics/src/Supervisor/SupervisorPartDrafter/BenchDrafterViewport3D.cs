@@ -169,19 +169,18 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                 // These errors are set after modelling has started, so the scene may still be
                 // drawn. A missing entity list takes priority over a missing mesh, and a missing
                 // mesh over an entity error.
-                if (graphics != null)
-                    if (graphics.Type != ObjectType.Bench)
-                        exception = new GraphicException(EntityErrorType.ExpectObjectTypeBench);
-
-                if (!haveEntities)
+                if (graphics != null && graphics.Type != ObjectType.Bench)
+                    exception = new GraphicException(EntityErrorType.ExpectObjectTypeBench);
+                else if (!haveEntities)
                     exception = new GraphicException(EntityErrorType.ExpectObjectEntities);
                 else if (missingMesh)
                     exception = new GraphicException(EntityErrorType.ExpectEntityMesh);
                 else if (haveError)
                     exception = new GraphicException(EntityErrorType.ExpectEntityNoError);
             }
-            catch
+            catch (Exception e)
             {
+                exception = new GraphicException(EntityErrorType.IncorrectEntityBox, e);
                 ClearViewport(false);
                 status = ModelerStatus.Completed;
                 EndModeler();
@@ -272,12 +271,12 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                         return;
                                     }
                                 }
+                                // Rebuilt on every read so conveyors from an earlier run are
+                                // not placed twice. These entities are only listed here; the
+                                // scene gets block references for them below.
+                                allConvoyorFoot = new List<Entity>();
                                 if (WorkUnit.Rolls != null && WorkUnit.Rolls.Count > 0)
                                 {
-                                    // Rebuilt on every read so conveyors from an earlier run are
-                                    // not placed twice. These entities are only listed here; the
-                                    // scene gets block references for them below.
-                                    allConvoyorFoot = new List<Entity>();
                                     foreach (var key in WorkUnit.Rolls.Keys)
                                     {
                                         if (WorkUnit.Rolls[key] != null)
@@ -318,11 +317,11 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                     ResetModeler();
                                     return;
                                 }
+                                result = new List<Entity>();
                                 if (WorkUnit.Parts != null && WorkUnit.Parts.Count > 0)
                                 {
                                     // Parts go both into the scene and into the result list that
                                     // drives the overlay labels.
-                                    result = new List<Entity>();
                                     foreach (var key in WorkUnit.Parts.Keys)
                                     {
                                         if (WorkUnit.Parts[key] != null)
