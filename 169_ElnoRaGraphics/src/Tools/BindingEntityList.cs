@@ -72,8 +72,11 @@ namespace ElnoRa.Graphics.Tools
 
         public new void Remove(Entity item)
         {
+            int index = IndexOf(item);
+            if (index < 0)
+                return;
             if (ListChanging != null)
-                ListChanging(this, new BindingEntityListSelectionChangedEventArgs(ListChangedType.ItemDeleted, new List<Entity>(), new List<Entity> { item }, IndexOf(item)));
+                ListChanging(this, new BindingEntityListSelectionChangedEventArgs(ListChangedType.ItemDeleted, new List<Entity>(), new List<Entity> { item }, index));
             base.Remove(item);
             if (ListChanged != null)
                 ListChanged(this, new BindingEntityListSelectionChangedEventArgs(ListChangedType.ItemDeleted, new List<Entity>(), new List<Entity> { item }, -1));
