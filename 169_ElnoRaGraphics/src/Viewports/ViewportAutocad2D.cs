@@ -160,7 +160,7 @@ namespace ElnoRa.Graphics.Viewports
             base.SetBoundingBoxSettings();
 
             // Set visibility for bounding box
-            if (manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowBoundingBox)
+            if (manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ShowBoundingBox)
                 ShowBoundingBox();
             else
                 HideBoundingBox();
@@ -212,7 +212,7 @@ namespace ElnoRa.Graphics.Viewports
 
         protected override void SetCameraSettings(int vptIndex)
         {
-            Viewports[vptIndex].Camera.ProjectionMode = projectionType.Perspective; // Set the kind of view
+            Viewports[vptIndex].Camera.ProjectionMode = projectionType.Orthographic; // Set the kind of view
 
         }
 
@@ -294,23 +294,23 @@ namespace ElnoRa.Graphics.Viewports
                     }
 
                     // Remove listener on current toolbar buttons
-                    if (ActiveViewport != null)
+                    if (vp != null)
                     {
-                        if (ActiveViewport.ToolBar != null)
+                        if (vp.ToolBar != null)
                         {
-                            if (ActiveViewport.ToolBar.Buttons != null)
+                            if (vp.ToolBar.Buttons != null)
                             {
-                                if (ActiveViewport.ToolBar.Buttons.Count > 0)
+                                if (vp.ToolBar.Buttons.Count > 0)
                                 {
-                                    for (var i = 0; i < ActiveViewport.ToolBar.Buttons.Count; i++)
+                                    for (var i = 0; i < vp.ToolBar.Buttons.Count; i++)
                                     {
-                                        if (ActiveViewport.ToolBar.Buttons[i] != null)
+                                        if (vp.ToolBar.Buttons[i] != null)
                                         {
-                                            // The click handler is removed from the active
-                                            // viewport's current buttons before the new list is
+                                            // The click handler is removed from the viewport's
+                                            // current buttons before the new list is
                                             // assigned, so a button kept across rebuilds does not
                                             // end up with two subscriptions.
-                                            ActiveViewport.ToolBar.Buttons[i].Click -= ViewportToolBarButtonClickHandler;
+                                            vp.ToolBar.Buttons[i].Click -= ViewportToolBarButtonClickHandler;
                                         }
                                     }
 
@@ -321,24 +321,24 @@ namespace ElnoRa.Graphics.Viewports
 
                     // Add new toolbar buttons
                     ToolBarButtonList tbbl = new ToolBarButtonList(vp.ToolBars[0], tbbArray);
-                    // Handlers are attached after the assignment, so they go on the active
+                    // Handlers are attached after the assignment, so they go on the
                     // viewport's buttons as they stand after the rebuild.
                     vp.ToolBars[0].Buttons = tbbl;
 
                     // Add listener on new toolbar buttons
-                    if (ActiveViewport != null)
+                    if (vp != null)
                     {
-                        if (ActiveViewport.ToolBar != null)
+                        if (vp.ToolBar != null)
                         {
-                            if (ActiveViewport.ToolBar.Buttons != null)
+                            if (vp.ToolBar.Buttons != null)
                             {
-                                if (ActiveViewport.ToolBar.Buttons.Count > 0)
+                                if (vp.ToolBar.Buttons.Count > 0)
                                 {
-                                    for (var i = 0; i < ActiveViewport.ToolBar.Buttons.Count; i++)
+                                    for (var i = 0; i < vp.ToolBar.Buttons.Count; i++)
                                     {
-                                        if (ActiveViewport.ToolBar.Buttons[i] != null)
+                                        if (vp.ToolBar.Buttons[i] != null)
                                         {
-                                            ActiveViewport.ToolBar.Buttons[i].Click += ViewportToolBarButtonClickHandler;
+                                            vp.ToolBar.Buttons[i].Click += ViewportToolBarButtonClickHandler;
                                         }
                                     }
 
