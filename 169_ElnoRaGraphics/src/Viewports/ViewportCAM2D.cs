@@ -160,7 +160,7 @@ namespace ElnoRa.Graphics.Viewports
 
             // The clip area is filled before drawing because OnPaintBackground is empty and
             // nothing else clears the old image.
-            pe.Graphics.FillRectangle(new SolidBrush(backgroundColor), pe.ClipRectangle);
+            using (SolidBrush brush = new SolidBrush(backgroundColor)) pe.Graphics.FillRectangle(brush, pe.ClipRectangle);
           
             if (this.cam != null && !string.IsNullOrEmpty(this.cam.CamString))
             {
@@ -172,10 +172,10 @@ namespace ElnoRa.Graphics.Viewports
                 {
                     // Any drawing failure is swallowed and the area is refilled, so a bad record
                     // shows a plain background instead of a partial drawing.
-                    pe.Graphics.FillRectangle(new SolidBrush(backgroundColor), pe.ClipRectangle);
+                    using (SolidBrush brush = new SolidBrush(backgroundColor)) pe.Graphics.FillRectangle(brush, pe.ClipRectangle);
                 }
             }
-            else pe.Graphics.FillRectangle(new SolidBrush(backgroundColor), pe.ClipRectangle);
+            else using (SolidBrush brush = new SolidBrush(backgroundColor)) pe.Graphics.FillRectangle(brush, pe.ClipRectangle);
         }
 
         /// <summary>
