@@ -316,9 +316,9 @@ namespace ElnoRa.Graphics.Viewports
             var radDimWithTextOverride = radDimWithoutTextOverride;
 
             // radDimWithTextOverride is the same object as radDimWithoutTextOverride, so this sets
-            // one arrowhead size, 10% of the distance from the point on the circle to the third
-            // pick. A pick 5 units away gives an arrowhead of 0.5.
-            radDimWithTextOverride.ArrowheadSize = radDimWithoutTextOverride.ArrowheadSize = 0.1 * new Line(points[1].Item1, points[2].Item1).Length();
+            // one arrowhead size, 10% of the picked radius, from the centre to the point on the
+            // circle. A radius of 5 gives an arrowhead of 0.5.
+            radDimWithTextOverride.ArrowheadSize = radDimWithoutTextOverride.ArrowheadSize = 0.1 * new Line(points[0].Item1, points[1].Item1).Length();
 
             radDimWithoutTextOverride.TextOverride = null;
 
