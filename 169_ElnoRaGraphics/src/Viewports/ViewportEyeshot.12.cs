@@ -135,12 +135,13 @@ namespace ElnoRa.Graphics.Viewports
                         }
                     }
                 }
-                // Resets the width set to 2 above. If an exception is thrown, the catch skips this
-                // line and the width stays at 2.
+                // Resets the width set to 2 above. If an exception is thrown, the catch resets it
+                // instead.
                 RenderContext.SetLineSize(1, true, false);
             }
             catch (Exception except)
             {
+                RenderContext.SetLineSize(1, true, false);
                 // Exceptions are stored in exception rather than rethrown, so one failed overlay
                 // frame does not abort the paint.
                 exception = new Jalvavel.Graphics.GraphicException(Jalvavel.Graphics.EntityErrorType.Draw, except, "");
@@ -181,9 +182,8 @@ namespace ElnoRa.Graphics.Viewports
                     {
                         Point2D pnBasePt = WorldToScreen(ark[0].Item1);
                         Point2D pnFirstPt = WorldToScreen(ark[1].Item1);
-                        // Only the base point is checked for null; pnFirstPt is used without a
-                        // check.
-                        if (pnBasePt != null)
+                        // Both the base point and pnFirstPt are checked for null.
+                        if (pnBasePt != null && pnFirstPt != null)
                         {
                             Plane plane = new Plane(new Point3D(0, 0, 0), new Vector3D(1, 0, 0), new Vector3D(0, 1, 0));
                             Point3D ptNewLine;
@@ -200,6 +200,7 @@ namespace ElnoRa.Graphics.Viewports
             }
             catch (Exception except)
             {
+                RenderContext.SetLineSize(1, true, false);
                 exception = new Jalvavel.Graphics.GraphicException(Jalvavel.Graphics.EntityErrorType.Draw, except, "");
             }
         }
@@ -262,7 +263,7 @@ namespace ElnoRa.Graphics.Viewports
                 // When no entity is hit, the method never falls through to the entity loop.
                 return;
             }
-            foreach (int id in ids)
+            foreach (int id in ids.OrderByDescending(i => i))
             {
                 if (id >= 0 && id < Entities.Count)
                 {
@@ -279,8 +280,8 @@ namespace ElnoRa.Graphics.Viewports
                             {
                                 if (DimensioningBlocksReferences.ContainsKey(guid))
                                 {
-                                    // RemoveAt shifts later indices down, so any later ids in this
-                                    // same loop can point at a different entity.
+                                    // RemoveAt shifts later indices down; ids are visited from
+                                    // highest to lowest so the remaining ones stay valid.
                                     Entities.RemoveAt(id);
                                     Blocks.Remove(cast.BlockName);
                                     DimensioningBlocksReferences.Remove(guid);
