@@ -114,7 +114,7 @@ namespace ElnoRa.Graphics.Viewports
                 List<Entity> angularE = block.Entities.Where(e => e.GetType().Equals(typeof(devDept.Eyeshot.Entities.AngularDim))).ToList();
                 List<Entity> radialE = block.Entities.Where(e => e.GetType().Equals(typeof(devDept.Eyeshot.Entities.RadialDim))).ToList();
 
-                if (linearE.Count > 0)
+                if (linearE.Count > 0 && ActiveViewport != null)
                     foreach (Label label in ActiveViewport.Labels)
                     {
                         if (label.LabelData == null)
@@ -134,7 +134,7 @@ namespace ElnoRa.Graphics.Viewports
                         break;
                     }
 
-                if (angularE.Count > 0)
+                if (angularE.Count > 0 && ActiveViewport != null)
                 {
                     // Expects a label whose LabelData matches the block name; if there is none,
                     // indexing the empty list throws.
@@ -148,7 +148,7 @@ namespace ElnoRa.Graphics.Viewports
                     l.Regen(RenderContext, 1f);
                 }
 
-                if (radialE.Count > 0)
+                if (radialE.Count > 0 && ActiveViewport != null)
                 {
                     LeaderAndText l = ActiveViewport.Labels.Where(x => x.LabelData != null && (x.LabelData.ToString().Equals(block.Name))).ToList()[0] as LeaderAndText;
 
