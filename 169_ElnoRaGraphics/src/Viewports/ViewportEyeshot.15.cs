@@ -313,8 +313,10 @@ namespace ElnoRa.Graphics.Viewports
             }
 
             // Coincident points within 0.0001 are rejected before the three-point constructor is
-            // called. Only the center-pt1 and pt1-pt2 pairs are checked.
-            if (center != null && pt1 != null && pt2 != null && Point3D.Distance(center, pt1) > 0.0001 && Point3D.Distance(pt1, pt2) > 0.0001)
+            // called. All three pairs are checked, and collinear points are rejected as well.
+            if (center != null && pt1 != null && pt2 != null && Point3D.Distance(center, pt1) > 0.0001 && Point3D.Distance(pt1, pt2) > 0.0001
+                && Point3D.Distance(center, pt2) > 0.0001
+                && Vector3D.Cross(new Vector3D(center, pt1), new Vector3D(center, pt2)).Length > 0.0001)
             {
                 Circle circle = new Circle(center, pt1, pt2);
 
