@@ -221,10 +221,15 @@ namespace ElnoRa.Graphics.Viewports
             switch (aql.Count)
             {
                 case 3:
-                    composite = new CompositeCurve(new ICurve[] { });
+                    var arc3D = Create3DArc();
                     // With three points Create3DArc may still return null (coincident or collinear
-                    // points), which is then added to the list.
-                    composite.CurveList.Add(Create3DArc());
+                    // points), in which case no composite is built.
+                    if (arc3D == null)
+                    {
+                        break;
+                    }
+                    composite = new CompositeCurve(new ICurve[] { });
+                    composite.CurveList.Add(arc3D);
                     break;
                 default:
                     break;
@@ -325,8 +330,11 @@ namespace ElnoRa.Graphics.Viewports
                 // 1e-3), the positive side faces the mouse; otherwise the offset must go to the
                 // negative side.
                 var offset2 = curve.Offset(distance, Vector3D.AxisZ, 1e-2, true).FirstOrDefault();
-                offset2.Project(point, out t);
-                closestPoint = offset2.PointAt(t);
+                if (offset2 != null)
+                {
+                    offset2.Project(point, out t);
+                    closestPoint = offset2.PointAt(t);
+                }
                 try
                 {
                     if (closestPoint.DistanceTo(point) > 1e-3)
