@@ -132,7 +132,7 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
 
          DrawArrow(WorldToScreen(direction0.StartPoint), WorldToScreen(direction0.EndPoint), 6);
 
-         Font dimensionFont = new("Meiryo UI", 10, FontStyle.Bold);
+         using Font dimensionFont = new("Meiryo UI", 10, FontStyle.Bold);
 
          // The label goes 20 past the arrow tip along the same line, so the text does not sit on
          // the arrowhead.
@@ -201,14 +201,14 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
          AnalysisInternal();
 
          // aqo accumulates every alignment applied so far. Each new transformation is multiplied
-         // onto the previous ones in order.
+         // on the left of the previous ones, so it applies after them.
          if (aqo == null)
          {
             aqo = transformation;
          }
          else
          {
-            aqo *= transformation;
+            aqo = transformation * aqo;
          }
 
          ((IGraphicDraft)this).EnableDraft(DraftMode.None);
