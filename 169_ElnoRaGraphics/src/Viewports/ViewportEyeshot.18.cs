@@ -33,11 +33,12 @@ namespace ElnoRa.Graphics.Viewports
                 {
                     // With only the pivot placed, the preview follows the assisted cursor; once a
                     // second point exists, that point fixes the angle instead.
-                    prev = assistedMouseLocation.Clone() as Point3D;
+                    prev = assistedMouseLocation?.Clone() as Point3D;
                     if (_GraphicalPoint.Count is 2)
                     {
                         prev = _GraphicalPoint.Last();
                     }
+                    if (prev == null) return;
 
                     // Vector from the pivot to the tracked point: the difference gives pivot minus
                     // point, so Reverse flips it to point toward the cursor before its XY angle is
@@ -139,7 +140,7 @@ namespace ElnoRa.Graphics.Viewports
         {
             // Coordinates are shown only while a drafting tool is active.
             if (draftMode == DraftMode.Null) return;
-            Font f = new Font("Arial", 8, FontStyle.Regular);
+            using Font f = new Font("Arial", 8, FontStyle.Regular);
 
             Point3D ptInter = default;
             // The snapped or constrained location wins when present; otherwise the raw mouse
@@ -174,7 +175,7 @@ namespace ElnoRa.Graphics.Viewports
             // Labels sit this many world units outside the geometry so they do not overlap the
             // solids.
             double offset = 50;
-            Font f = new Font("Arial", 10, FontStyle.Bold);
+            using Font f = new Font("Arial", 10, FontStyle.Bold);
 
             var textColor = GetOverlayTextColor();
             var solids = Entities.Where(e => e is Solid).ToList();
