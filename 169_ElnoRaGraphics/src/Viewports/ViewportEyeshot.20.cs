@@ -223,10 +223,10 @@ namespace ElnoRa.Graphics.Viewports
                     buttons[i] = tb[i];
 
                 // Remove previous events
-                if (this.ActiveViewport?.ToolBar?.Buttons?.Count > 0)
-                    for (var i = 0; i < this.ActiveViewport.ToolBar.Buttons.Count; i++)
-                        if (this.ActiveViewport.ToolBar.Buttons[i] != null)
-                            this.ActiveViewport.ToolBar.Buttons[i].Click -= this.ViewportToolBarButtonClickHandler;
+                if (vpt?.ToolBar?.Buttons?.Count > 0)
+                    for (var i = 0; i < vpt.ToolBar.Buttons.Count; i++)
+                        if (vpt.ToolBar.Buttons[i] != null)
+                            vpt.ToolBar.Buttons[i].Click -= this.ViewportToolBarButtonClickHandler;
 
                 // Load toolbars
                 var toolBar = new ToolBarButtonList(vpt.ToolBars[0], buttons);
@@ -234,10 +234,10 @@ namespace ElnoRa.Graphics.Viewports
                 vpt.ToolBars[0].Buttons = toolBar;
 
                 // Add events to buttons
-                if (this.ActiveViewport?.ToolBar?.Buttons?.Count > 0)
-                    for (var i = 0; i < this.ActiveViewport.ToolBar.Buttons.Count; i++)
-                        if (this.ActiveViewport.ToolBar.Buttons[i] != null)
-                            this.ActiveViewport.ToolBar.Buttons[i].Click += this.ViewportToolBarButtonClickHandler;
+                if (vpt?.ToolBar?.Buttons?.Count > 0)
+                    for (var i = 0; i < vpt.ToolBar.Buttons.Count; i++)
+                        if (vpt.ToolBar.Buttons[i] != null)
+                            vpt.ToolBar.Buttons[i].Click += this.ViewportToolBarButtonClickHandler;
 
                 // Refresh toolbar
                 try
