@@ -29,48 +29,49 @@ namespace ElnoRa.Graphics.Viewports
             {
                 // Statistics are refreshed before every draw, so the overlay always reflects the
                 // current frame.
-                UpdateDebugInfo();
+                if (debug != null) { UpdateDebugInfo(); }
 
                 // The block is anchored 160 px from the right edge. The y value decreases for each
                 // line, and every step of 10, 14 or 16 matches the font size of the line just
                 // drawn.
                 int x = this.Width - 160;
                 int y = 200;
-                // UpdateDebugInfo above dereferences debug before this check, so this null test
-                // does not protect that call.
+                // UpdateDebugInfo above is only called when debug is set; this null test guards
+                // the drawing below.
                 if (debug != null)
+                    using (Font titleFont = new Font("Arial", 10, FontStyle.Bold), lineFont = new Font("Arial", 8, FontStyle.Regular))
                 {
                     // Info frames
-                    DrawText(x, y, "Info frames :", new Font("Arial", 10, FontStyle.Bold),
+                    DrawText(x, y, "Info frames :", titleFont,
                         textColor, System.Drawing.ContentAlignment.TopLeft);
                     y -= 14; DrawText(x, y, "Current FPS : " + this.debug.Frames.CurrentFps.ToString("f1"),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft);
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft);
                     y -= 10; DrawText(x, y, "Worst FPS : " + this.debug.Frames.WorstFps.ToString("f1"),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft);
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft);
                     y -= 10; DrawText(x, y, "Best FPS : " + this.debug.Frames.BestFps.ToString("f1"),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft);
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft);
 
                     // Info viewports
-                    y -= 16; DrawText(x, y, "Info viewports :", new Font("Arial", 10, FontStyle.Bold),
+                    y -= 16; DrawText(x, y, "Info viewports :", titleFont,
                         textColor, System.Drawing.ContentAlignment.TopLeft);
                     y -= 14; DrawText(x, y, "Nombre de vues : " + this.debug.Viewports.NbViews.ToString(),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft);
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft);
                     y -= 10; DrawText(x, y, "Largeur : " + this.debug.Viewports.Width.ToString(),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft);
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft);
                     y -= 10; DrawText(x, y, "Hauteur : " + this.debug.Viewports.Height.ToString(),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft);
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft);
 
                     // Info entities
-                    y -= 16; DrawText(x, y, "Info entities :", new Font("Arial", 10, FontStyle.Bold),
+                    y -= 16; DrawText(x, y, "Info entities :", titleFont,
                         textColor, System.Drawing.ContentAlignment.TopLeft);
                     y -= 14; DrawText(x, y, "Nombre d'entities : " + this.debug.Entities.NbEntities.ToString(),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft); 
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft); 
                     y -= 10; DrawText(x, y, "Nombre de solides : " + this.debug.Entities.NbSolids.ToString(),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft);
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft);
                     y -= 10; DrawText(x, y, "Nombre de triangles : " + this.debug.Entities.NbTriangles.ToString(),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft);
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft);
                     y -= 10; DrawText(x, y, "Temps d'éxecution (ms) : " + this.debug.Entities.NbMilliseconds.ToString(),
-                        new Font("Arial", 8, FontStyle.Regular), textColor, System.Drawing.ContentAlignment.TopLeft);
+                        lineFont, textColor, System.Drawing.ContentAlignment.TopLeft);
                 }
             }
         }
@@ -85,6 +86,7 @@ namespace ElnoRa.Graphics.Viewports
             Color textColor = GetOverlayTextColor();
 
             if (exception != null)
+                using (Font titleFont = new Font("Arial", 10, FontStyle.Bold), lineFont = new Font("Arial", 9, FontStyle.Bold))
             {
                 // The 20 px steps below the bottom edge stack the lines: title, type or message,
                 // details, then the inner type and inner message at 70 and 90.
@@ -94,26 +96,26 @@ namespace ElnoRa.Graphics.Viewports
                     // This overload also passes a second colour alongside red, unlike the
                     // following lines.
                     DrawText(10, this.Height - 10, Traduction.TradWord("GraphicException"),
-                        new Font("Arial", 10, FontStyle.Bold), Color.Red, textColor, System.Drawing.ContentAlignment.TopLeft);
+                        titleFont, Color.Red, textColor, System.Drawing.ContentAlignment.TopLeft);
                     DrawText(10, this.Height - 30, Traduction.TradWord(Traduction.GetTradEnumKeyWord<EntityErrorType>(graphicException.ErrorType)),
-                        new Font("Arial", 9, FontStyle.Bold), Color.Red, System.Drawing.ContentAlignment.TopLeft);
-                    DrawText(10, this.Height - 50, graphicException.Details, new Font("Arial", 9, FontStyle.Bold),
+                        lineFont, Color.Red, System.Drawing.ContentAlignment.TopLeft);
+                    DrawText(10, this.Height - 50, graphicException.Details, lineFont,
                         Color.Red, System.Drawing.ContentAlignment.TopLeft);
                 }
                 else
                 {
                     DrawText(10, this.Height - 10, exception.GetType().ToString(),
-                        new Font("Arial", 10, FontStyle.Bold), Color.Red, textColor, System.Drawing.ContentAlignment.TopLeft);
-                    DrawText(10, this.Height - 30, exception.Message, new Font("Arial", 9, FontStyle.Bold),
+                        titleFont, Color.Red, textColor, System.Drawing.ContentAlignment.TopLeft);
+                    DrawText(10, this.Height - 30, exception.Message, lineFont,
                         Color.Red, System.Drawing.ContentAlignment.TopLeft);
                 }
 
                 // Inner
                 if (exception.InnerException != null)
                 {
-                    DrawText(10, this.Height - 70, exception.InnerException.GetType().ToString(), new Font("Arial", 9, FontStyle.Bold),
+                    DrawText(10, this.Height - 70, exception.InnerException.GetType().ToString(), lineFont,
                         Color.Red, System.Drawing.ContentAlignment.TopLeft);
-                    DrawText(10, this.Height - 90, exception.InnerException.Message, new Font("Arial", 9, FontStyle.Bold),
+                    DrawText(10, this.Height - 90, exception.InnerException.Message, lineFont,
                         Color.Red, System.Drawing.ContentAlignment.TopLeft);
                 }
             }
@@ -152,7 +154,7 @@ namespace ElnoRa.Graphics.Viewports
                     // If "Times New Roman" is not installed, GDI+ substitutes another family, and
                     // its name no longer matches the requested one. In that case the Arial set of
                     // code points is used instead.
-                    if (!(new Font(fontname, 10).FontFamily.Name == fontname)) { serif = false; }
+                    using (Font probe = new Font(fontname, 10)) if (!(probe.FontFamily.Name == fontname)) { serif = false; }
                     string symbol = string.Empty;
                     Font font;
                     switch (item.Symbol)
@@ -194,7 +196,8 @@ namespace ElnoRa.Graphics.Viewports
                     if (!string.IsNullOrEmpty(item.Label))
                     {
                         DrawText(100 + x, 20 + y, symbol, font, item.Color, System.Drawing.ContentAlignment.TopLeft);
-                        DrawText(120 + x, 20 + y, item.Label, new Font("Arial", size, FontStyle.Bold),
+                        using (Font labelFont = new Font("Arial", size, FontStyle.Bold))
+                        DrawText(120 + x, 20 + y, item.Label, labelFont,
                             textColor, System.Drawing.ContentAlignment.TopLeft);
 
                         i++;
@@ -213,6 +216,7 @@ namespace ElnoRa.Graphics.Viewports
                             else if (legend.Items.Count == 2) { y = 20; }
                         }
                     }
+                    font.Dispose();
                 }
             }
         }
