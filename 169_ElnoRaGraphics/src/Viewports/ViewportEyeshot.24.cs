@@ -59,9 +59,9 @@ namespace ElnoRa.Graphics.Viewports
             viewport.CoordinateSystemIcon.LabelAxisZ = "Z";
 
             viewport.CoordinateSystemIcon.LabelColorName = Color.Black;
-            // The origin label of the coordinate system icon is set to the literal "X", the same
-            // text as the X axis label.
-            viewport.CoordinateSystemIcon.LabelOrigin = "X";
+            // The origin label of the coordinate system icon uses the same translated text as the
+            // origin symbol.
+            viewport.CoordinateSystemIcon.LabelOrigin = Traduction.TradWord("O", "o");
 
             viewport.CoordinateSystemIcon.ArrowColorX = Color.FromArgb(70, 70, 70);
             viewport.CoordinateSystemIcon.ArrowColorY = Color.FromArgb(70, 70, 70);
