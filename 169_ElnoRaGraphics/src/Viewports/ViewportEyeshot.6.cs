@@ -147,6 +147,10 @@ namespace ElnoRa.Graphics.Viewports
                     }
                     // Listeners are notified on every update, whether or not a point was found and
                     // whether or not it differs from the last one.
+                    if (currentPoint == null)
+                    {
+                        this.currentSnapPoint = null;
+                    }
                     this.OnSnapPointChanged();
                     // This is skipped if an exception occurs above, which leaves the "sn" layer
                     // visible.
@@ -164,8 +168,8 @@ namespace ElnoRa.Graphics.Viewports
                 finally
                 {
                     // If no type matched, or an exception was thrown before a match, the current
-                    // snap point is cleared here. Note that this happens after OnSnapPointChanged
-                    // has already run, so listeners may see the previous point on a miss.
+                    // snap point is cleared here. On a miss it was already cleared before
+                    // OnSnapPointChanged ran, so listeners do not see the previous point.
                     if (currentPoint == null)
                     {
                         this.currentSnapPoint = null;
