@@ -263,7 +263,7 @@ namespace ElnoRa.Graphics.Viewports
                         // geometry, so Regen must run before this line.
                         content = GetLinearDimensioningLabel(dimGeometry.Vertices[1], dimGeometry.Vertices[5]);
                         // If point is not perpendicular place the arrows outside
-                        if (dimGeometry.Vertices[1].DistanceTo(dimGeometry.Vertices[2]) != dimGeometry.Vertices[3].DistanceTo(dimGeometry.Vertices[5]))
+                        if (Math.Abs(dimGeometry.Vertices[1].DistanceTo(dimGeometry.Vertices[2]) - dimGeometry.Vertices[3].DistanceTo(dimGeometry.Vertices[5])) > manager.Options.ViewportOptions.OptionsEyeshot.Tolerance)
                         {
                             dimGeometry.ArrowsLocation = elementPositionType.Outside;
                             labelPos = dimGeometry.Vertices[8];
