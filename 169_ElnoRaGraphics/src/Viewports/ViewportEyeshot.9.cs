@@ -113,7 +113,7 @@ namespace ElnoRa.Graphics.Viewports
                                     // 0° nor 180° gives a plane for an arc, so only a label is
                                     // drawn at the vertex, and the tool resets without raising the
                                     // three-point event.
-                                    if (vecbegin == vecEnd)
+                                    if (IsParallel(vecbegin, vecEnd) && Vector3D.Dot(vecbegin, vecEnd) > 0)
                                     {
                                         DisplayAngularDimensioning(ark[0].Item1, 0);
                                         ActionMode = DefaultActionMode;
@@ -124,7 +124,7 @@ namespace ElnoRa.Graphics.Viewports
                                         }
                                         return;
                                     }
-                                    else if (vecMiddle == vecEnd)
+                                    else if (IsParallel(vecMiddle, vecEnd) && Vector3D.Dot(vecMiddle, vecEnd) > 0)
                                     {
                                         DisplayAngularDimensioning(ark[0].Item1, 180);
                                         ActionMode = DefaultActionMode;
@@ -160,7 +160,11 @@ namespace ElnoRa.Graphics.Viewports
                 case 3:
                         // The three picked points set the plane on which the placement click is
                         // projected.
-                        Plane plane = new Plane(ark[0].Item1, ark[1].Item1, ark[2].Item1);
+                        Vector3D arm1 = new Vector3D(ark[0].Item1, ark[1].Item1);
+                        Vector3D arm2 = new Vector3D(ark[0].Item1, ark[2].Item1);
+                        arm1.Normalize();
+                        arm2.Normalize();
+                        Plane plane = IsParallel(arm1, arm2) ? null : new Plane(ark[0].Item1, ark[1].Item1, ark[2].Item1);
 
                         if (plane != null)
                         {
@@ -198,6 +202,11 @@ namespace ElnoRa.Graphics.Viewports
 
         private void DisplayAngularDimensioningAndreset()
         { DisplayAngularDimensioning(ark); }
+
+        private bool IsParallel(Vector3D a, Vector3D b)
+        {
+            return Vector3D.Cross(a, b).Length <= manager.Options.ViewportOptions.OptionsEyeshot.Tolerance;
+        }
 
         /// <summary>
         /// Builds the angular dimension from the vertex and the two arm points in points. The arc
