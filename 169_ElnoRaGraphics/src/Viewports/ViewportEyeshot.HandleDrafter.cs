@@ -15,6 +15,8 @@ namespace ElnoRa.Graphics.Viewports
 {
     public abstract partial class ViewportEyeshot : Engines.EyeshotEngine, IGraphicViewport
     {
+        private bool filletPreview;
+
         /// <summary>
         /// Returns an empty list, or exactly [arc, lineE, lineF] in that order. Callers rely on
         /// that count and order.
@@ -32,8 +34,8 @@ namespace ElnoRa.Graphics.Viewports
                     if (currentSnapPoint != null)
                     {
                         var drawLineResult = FindCornerLines(currentSnapPoint);
-                        var lineE = drawLineResult.Item1;
-                        var lineF = drawLineResult.Item2;
+                        var lineE = filletPreview && drawLineResult.Item1 != null ? drawLineResult.Item1.Clone() as Line : drawLineResult.Item1;
+                        var lineF = filletPreview && drawLineResult.Item2 != null ? drawLineResult.Item2.Clone() as Line : drawLineResult.Item2;
 
                         // Both lines must exist and each must be longer than the corner value.
                         // Otherwise the result stays empty.
@@ -154,7 +156,16 @@ namespace ElnoRa.Graphics.Viewports
         /// </summary>
         private void TryChangesSnapArc()
         {
-            var entities = TryFillet();
+            filletPreview = true;
+            List<Entity> entities;
+            try
+            {
+                entities = TryFillet();
+            }
+            finally
+            {
+                filletPreview = false;
+            }
             if (entities != null && entities.Count == 3)
             {
                 if (entities[0] is Arc)
@@ -234,8 +245,8 @@ namespace ElnoRa.Graphics.Viewports
                         if (mouseLocation != null)
                         {
                             var drawLineResult = FindCornerLines(currentSnapPoint);
-                            var lineE = drawLineResult.Item1;
-                            var lineF = drawLineResult.Item2;
+                            var lineE = filletPreview && drawLineResult.Item1 != null ? drawLineResult.Item1.Clone() as Line : drawLineResult.Item1;
+                            var lineF = filletPreview && drawLineResult.Item2 != null ? drawLineResult.Item2.Clone() as Line : drawLineResult.Item2;
 
                             if (lineE != null && lineF != null && lineE.Length() > cornerValue && lineF.Length() > cornerValue)
                             {
@@ -316,12 +327,21 @@ namespace ElnoRa.Graphics.Viewports
         }
 
         /// <summary>
-        /// Preview for the picking variant. Each call runs TryFilletPicking again, which moves the
-        /// line end points again.
+        /// Preview for the picking variant. Each call runs TryFilletPicking again, on copies of
+        /// the lines.
         /// </summary>
         private void TryChangesSnapArcPicking()
         {
-            var entities = TryFilletPicking();
+            filletPreview = true;
+            List<Entity> entities;
+            try
+            {
+                entities = TryFilletPicking();
+            }
+            finally
+            {
+                filletPreview = false;
+            }
             if (entities != null && entities.Count == 3)
             {
                 if (entities[0] is Arc)
