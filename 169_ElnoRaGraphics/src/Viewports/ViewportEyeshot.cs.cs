@@ -69,9 +69,9 @@ namespace ElnoRa.Graphics.Viewports
                         foreach (Entity current in list)
                         {
                             current.LayerName = "UserBoxSelection";
-                            // Line type comes from the layer, so edges follow the dashed blue
-                            // layer style rather than carrying their own.
-                            current.LineTypeMethod = colorMethodType.byLayer;
+                            // Each edge carries the dashed line type itself, while its colour
+                            // still follows the blue layer.
+                            current.LineTypeMethod = colorMethodType.byEntity;
                             current.LineTypeName = "UserBoxSelection";
                         }
 
