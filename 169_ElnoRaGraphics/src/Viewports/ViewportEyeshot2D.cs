@@ -94,7 +94,7 @@ namespace ElnoRa.Graphics.Viewports
         protected override void SetBoundingBoxSettings()
         {
             base.SetBoundingBoxSettings();
-            if (this.manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowBoundingBox)
+            if (this.manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ShowBoundingBox)
                 this.ShowBoundingBox();
             else
                 this.HideBoundingBox();
@@ -212,19 +212,19 @@ namespace ElnoRa.Graphics.Viewports
 
                         buttons[i] = buttonsTmp[i];
                     }
-                    if (this.ActiveViewport != null && this.ActiveViewport.ToolBar != null && this.ActiveViewport.ToolBar.Buttons != null && this.ActiveViewport.ToolBar.Buttons.Count > 0)
+                    if (vpt != null && vpt.ToolBar != null && vpt.ToolBar.Buttons != null && vpt.ToolBar.Buttons.Count > 0)
                     {
-                        for (int j = 0; j < this.ActiveViewport.ToolBar.Buttons.Count; j++)
-                            if (this.ActiveViewport.ToolBar.Buttons[j] != null)
-                                this.ActiveViewport.ToolBar.Buttons[j].Click -= this.ViewportToolBarButtonClickHandler;
+                        for (int j = 0; j < vpt.ToolBar.Buttons.Count; j++)
+                            if (vpt.ToolBar.Buttons[j] != null)
+                                vpt.ToolBar.Buttons[j].Click -= this.ViewportToolBarButtonClickHandler;
                     }
                     ToolBarButtonList buttonsCorpstatef = new ToolBarButtonList(vpt.ToolBars[0], buttons);
                     vpt.ToolBars[0].Buttons = buttonsCorpstatef; // Use a ToolBarButtonList as collection of buttons
-                    if (this.ActiveViewport != null && this.ActiveViewport.ToolBar != null && this.ActiveViewport.ToolBar.Buttons != null && this.ActiveViewport.ToolBar.Buttons.Count > 0)
+                    if (vpt != null && vpt.ToolBar != null && vpt.ToolBar.Buttons != null && vpt.ToolBar.Buttons.Count > 0)
                     {
-                        for (int j = 0; j < this.ActiveViewport.ToolBar.Buttons.Count; j++)
-                            if (this.ActiveViewport.ToolBar.Buttons[j] != null)
-                                this.ActiveViewport.ToolBar.Buttons[j].Click += this.ViewportToolBarButtonClickHandler;
+                        for (int j = 0; j < vpt.ToolBar.Buttons.Count; j++)
+                            if (vpt.ToolBar.Buttons[j] != null)
+                                vpt.ToolBar.Buttons[j].Click += this.ViewportToolBarButtonClickHandler;
                     }
                     try
                     {
@@ -282,7 +282,7 @@ namespace ElnoRa.Graphics.Viewports
 
         public override void SetDefaultView(int vptIndex)
         {
-            this.Viewports[vptIndex].SetView(viewType.BackIso);
+            this.Viewports[vptIndex].SetView(viewType.Top);
         }
         #endregion
 
