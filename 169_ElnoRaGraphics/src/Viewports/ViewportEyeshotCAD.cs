@@ -171,8 +171,10 @@ public abstract class ViewportEyeshotCAD : ViewportEyeshot, IGraphicEyeshotCADMo
                 exception = new GraphicException(EntityErrorType.NoGraphics);
             }
         }
-        catch
+        catch (Exception ex)
         {
+            exception = ex;
+
             ClearViewport(false);
 
             status = ModelerStatus.Completed;
