@@ -278,11 +278,12 @@ namespace ElnoRa.Graphics.Viewports
             }
         }
         /// <summary>
-        /// Each call subscribes to the new tab manager's GraphicsChanged. Unsubscribing happens
-        /// only in Dispose, through the tab held at that time.
+        /// Each call unsubscribes from the previous tab manager's GraphicsChanged and subscribes to
+        /// the new one. Dispose unsubscribes through the tab held at that time.
         /// </summary>
         public void SetTab(GraphicTab tab)
         {
+            UnhandleManagerEvents();
             this.tab = tab;
             HandleManagerEvents();
         }
@@ -453,6 +454,7 @@ namespace ElnoRa.Graphics.Viewports
                 bitmap = new Bitmap(size.Width, size.Height);
                 DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
                 Clipboard.SetImage(bitmap);
+                bitmap.Dispose();
             }
         }
         /// <summary>
