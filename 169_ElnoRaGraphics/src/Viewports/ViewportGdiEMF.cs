@@ -31,7 +31,7 @@ namespace ElnoRa.Graphics.Viewports
         {
             // Clearing the file first makes later paints skip drawing the metafile.
             file = null;
-            base.ClearViewport();
+            base.ClearViewport(clearModel);
         }
 
         protected virtual void DrawEMF(System.Drawing.Graphics graphics, Rectangle clipRectangle)
@@ -50,10 +50,16 @@ namespace ElnoRa.Graphics.Viewports
                         // 200x200 area scales by 0.5 to 200x100, placed at (0, 50).
                         float scale = Math.Min((float)controlSize.Width / imageSize.Width, (float)controlSize.Height / imageSize.Height);
                         Size scaledSize = new Size((int)(imageSize.Width * scale), (int)(imageSize.Height * scale));
-                        Point position = new Point((controlSize.Width - scaledSize.Width) / 2, (controlSize.Height - scaledSize.Height) / 2);
+                        Point position = new Point(clipRectangle.X + (controlSize.Width - scaledSize.Width) / 2, clipRectangle.Y + (controlSize.Height - scaledSize.Height) / 2);
 
-                        graphics.DrawImage(image, new Rectangle(position, scaledSize));
-                        image.Dispose();
+                        try
+                        {
+                            graphics.DrawImage(image, new Rectangle(position, scaledSize));
+                        }
+                        finally
+                        {
+                            image.Dispose();
+                        }
                         image = null;
                     }
                 }
@@ -75,12 +81,13 @@ namespace ElnoRa.Graphics.Viewports
             {
                 try
                 {
-                    DrawEMF(pe.Graphics, pe.ClipRectangle);
+                    DrawEMF(pe.Graphics, ClientRectangle);
                 }
                 catch
                 {
                     // Failed to draw EMF
-                    pe.Graphics.FillRectangle(new SolidBrush(backgroundColor), pe.ClipRectangle); // Default empty background
+                    using (var brush = new SolidBrush(backgroundColor))
+                        pe.Graphics.FillRectangle(brush, pe.ClipRectangle); // Default empty background
                 }
             }
         }
