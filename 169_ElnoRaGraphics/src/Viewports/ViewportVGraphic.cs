@@ -213,11 +213,12 @@ namespace ElnoRa.Graphics.Viewports
 
 
         /// <summary>
-        /// Calling this more than once subscribes to the new manager without unsubscribing from the
-        /// previous one. Dispose only unhooks the manager of the current tab.
+        /// Each call unsubscribes from the previous tab's manager and subscribes to the new one.
+        /// Dispose unhooks the manager of the current tab.
         /// </summary>
         public void SetTab(GraphicTab tab)
         {
+            UnhandleManagerEvents();
             this.tab = tab;
             HandleManagerEvents();            
         }
@@ -390,12 +391,14 @@ namespace ElnoRa.Graphics.Viewports
             {
                 if (size.Height > 0)
                 {
-                    Bitmap bitmap = new Bitmap(size.Width, size.Height);
-                    // Renders the control into a bitmap of the requested size. Any area beyond the
-                    // control's own size stays blank.
-                    DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                    using (Bitmap bitmap = new Bitmap(size.Width, size.Height))
+                    {
+                        // Renders the control into a bitmap of the requested size. Any area beyond the
+                        // control's own size stays blank.
+                        DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
 
-                    Clipboard.SetImage(bitmap);
+                        Clipboard.SetImage(bitmap);
+                    }
                 }
             }
         }
