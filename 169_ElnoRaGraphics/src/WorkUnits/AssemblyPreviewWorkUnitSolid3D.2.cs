@@ -139,11 +139,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                     // The flag is derived from the solid actually chosen, not from
                                     // ShowDeformedSolids. A part whose deformed lookups all fell
                                     // back to a plain solid is therefore marked as not deformed.
-                                    // The flag is only added once, so a later run with other
-                                    // options keeps the first value.
-                                    if (m_FastPartProfileDictionary[li_Key] != null)
-                                        if (!m_DeformedIndicationDictionary.ContainsKey(li_Key))
-                                            m_DeformedIndicationDictionary.Add(li_Key, (m_FastPartProfileDictionary[li_Key] as SolidData).ItemData.Deformation == DeformationState.Deformed);
+                                    // The flag is set on every run, so a later run with other
+                                    // options takes the new value.
+                                    m_DeformedIndicationDictionary[li_Key] = (m_FastPartProfileDictionary[li_Key] != null) && ((m_FastPartProfileDictionary[li_Key] as SolidData).ItemData.Deformation == DeformationState.Deformed);
 
                                     // Cancellation is checked between every feature category so
                                     // that a long assembly can be stopped part-way. The
