@@ -284,8 +284,11 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 // the preview stays consistent.
                                                 if (!this.km[key] || (machiningData.ElementData.Subtype != ElementSubtype.Area))
                                                 {
-                                                    v.Color = ((devDept.Eyeshot.Entities.Entity)this.lc[key]).Color;
-                                                    v.ColorMethod = ((devDept.Eyeshot.Entities.Entity)this.lc[key]).ColorMethod;
+                                                    if (this.lc[key] != null)
+                                                    {
+                                                        v.Color = ((devDept.Eyeshot.Entities.Entity)this.lc[key]).Color;
+                                                        v.ColorMethod = ((devDept.Eyeshot.Entities.Entity)this.lc[key]).ColorMethod;
+                                                    }
                                                     this.lc[key] = v;
                                                 }
                                                 if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowOutlines)
