@@ -97,7 +97,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 // The colour method is set before the colour, and
                                                 // only for elements with a non-empty colour; others
                                                 // keep the colour the solid came with.
-                                                millingSolid.ColorMethod = colorMethodType.byLayer;
+                                                millingSolid.ColorMethod = colorMethodType.byEntity;
                                                 millingSolid.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
@@ -159,7 +159,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         {
                                             if (solidData.ElementData.Color != Color.Empty)
                                             {
-                                                millingSolid.ColorMethod = colorMethodType.byLayer;
+                                                millingSolid.ColorMethod = colorMethodType.byEntity;
                                                 millingSolid.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
