@@ -144,7 +144,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     // ln is recreated on every call, the same way as lm.
                     ln = new Dictionary<int, List<Entity>>();
 
-                    foreach (int level in ku.Keys)
+                    foreach (int level in kz.Keys)
                     {
                         if (!ln.ContainsKey(level))
                         {
