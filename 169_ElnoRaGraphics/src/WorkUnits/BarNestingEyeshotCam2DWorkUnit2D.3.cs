@@ -208,13 +208,14 @@ namespace ElnoRa.Graphics.WorkUnits
 										Tuple<LineType, Segment3D>> hiddenLines = part.GetHiddenLines(plane);
 									if (hiddenLines != null)
 									{
+										bool transformed = false;
 										foreach (PartContour tooling in part.GetToolings().Contours)
 										{
 											if (tooling.Type == PartContourType.Outline && tooling.Plane == plane)
 											{
 												foreach (Tuple<LineType, Segment3D> hiddenLine in hiddenLines)
 												{
-													if (transformation != null)
+													if (transformation != null && !transformed)
 													{
 														// TransformBy changes the segment held in the list
 														// returned by GetHiddenLines.
@@ -226,8 +227,11 @@ namespace ElnoRa.Graphics.WorkUnits
 													// as plain.
 													bool isRedLine = hiddenLine.Item1 == LineType.RedLine;
 
-													CompositeCurve mark = (tooling.GetGeometryPlane2D(oi, oj,
-														hiddenLine.Item2.ToPath().Clone() as Path3D)).ToPath3D(0).ToCompositeCurve();
+													var markGeometry = tooling.GetGeometryPlane2D(oi, oj,
+														hiddenLine.Item2.ToPath().Clone() as Path3D);
+													if (markGeometry == null)
+														continue;
+													CompositeCurve mark = markGeometry.ToPath3D(0).ToCompositeCurve();
 
 													mark.EntityData = tooling.Cam3DMetadata;
 													// Hidden-line marks take the id -1, so they carry no
@@ -235,6 +239,7 @@ namespace ElnoRa.Graphics.WorkUnits
 													addContourEntity(mark, -1, ToolingType.BarNesting, toolingName,
 														plane, isRedLine, part);
 												}
+												transformed = true;
 											}
 										}
 									}
