@@ -195,6 +195,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         // The tt dictionary only receives an empty list per face. Strings are
                         // never added to it here.
                         Font font = new Font("Arial", 8);
+                        font.Dispose();
                         if (!tt.ContainsKey(t.Plane))
                             tt.Add(t.Plane, new List<string>());
                         var center = box.MidPoint.X;
