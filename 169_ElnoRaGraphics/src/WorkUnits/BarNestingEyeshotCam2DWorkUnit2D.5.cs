@@ -29,7 +29,7 @@ namespace ElnoRa.Graphics.WorkUnits
 					{
 						leadcuts = new Dictionary<int, List<Entity>>();
 					}
-					Font lblFont = new Font(Resources.YL(6867), 8, FontStyle.Bold);
+					using (Font lblFont = new Font(Resources.YL(6867), 8, FontStyle.Bold))
 					foreach (PartLeadcut pt in part.GetToolings().Leadcuts)
 					{
 						// A tooling is drawn only when its face is listed as visible, marked
@@ -175,7 +175,7 @@ namespace ElnoRa.Graphics.WorkUnits
 					{
 						folds = new Dictionary<int, List<Entity>>();
 					}
-					Font lblFont = new Font(Resources.YL(6913), 10);
+					using (Font lblFont = new Font(Resources.YL(6913), 10))
 					foreach (PartFold pt in part.GetToolings().Folds)
 					{
 						if (FaceVisibility.VisibleFaces.ContainsKey(pt.Plane) &&
@@ -193,7 +193,7 @@ namespace ElnoRa.Graphics.WorkUnits
 								// positive bends.
 								if (pt.Angle < 0)
 								{
-									cc1.LineTypeMethod = colorMethodType.byLayer;
+									cc1.LineTypeMethod = colorMethodType.byEntity;
 									cc1.LineTypeName = Resources.YL(6920);
 								}
 								cc1.EntityData = pt.Cam3DMetadata;
