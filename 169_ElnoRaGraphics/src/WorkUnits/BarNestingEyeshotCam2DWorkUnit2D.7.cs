@@ -26,6 +26,7 @@ namespace ElnoRa.Graphics.WorkUnits
 					if (graphicsMetadata == null)
 					{
 						graphicsMetadata = new ValvoNia.Cad.Graphics.GraphicsMetadata();
+						entity.EntityData = graphicsMetadata;
 					}
 					graphicsMetadata.Add(global::eu.bst(5754), this.op);
 					graphicsMetadata.Add(global::eu.bst(5736), this.oq);
@@ -40,11 +41,11 @@ namespace ElnoRa.Graphics.WorkUnits
 					global::devDept.Eyeshot.Control.Workspace viewport = this.viewport;
 					if (viewport.LineTypes.Contains(global::eu.bst(6075)))
 					{
-						entity.LineTypeMethod = global::devDept.Eyeshot.Entities.colorMethodType.byLayer;
+						entity.LineTypeMethod = global::devDept.Eyeshot.Entities.colorMethodType.byEntity;
 						entity.LineTypeName = global::eu.bst(6075);
 						if (toolingType == ToolingType.Bore || toolingType == ToolingType.BendInformationText || toolingType == ToolingType.MarkingLine || toolingType == ToolingType.LeadCut || toolingType == ToolingType.MillingCut || toolingType == ToolingType.Fold)
 						{
-							entity.ColorMethod = global::devDept.Eyeshot.Entities.colorMethodType.byLayer;
+							entity.ColorMethod = global::devDept.Eyeshot.Entities.colorMethodType.byEntity;
 							if (LocalSettings.GraphicOptions.Style2D == ValvoNia.Cad.Graphics.GraphicStyle.Plain)
 							{
 								entity.Color = global::System.Drawing.Color.LightGray;
@@ -345,7 +346,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			switch (symmetryType)
 			{
 			case SymmetryType.X:
-				part.Rotate(RotationType.Y90, out transformation, true);
+				part.Rotate(RotationType.X180, out transformation, true);
 				break;
 			case SymmetryType.Y:
 				part.Rotate(RotationType.Z180, out transformation, true);
