@@ -61,13 +61,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         if (!I_Profile.IsEqualToProfileT(T_Profile, 0.0001))
                                         {
                                             var newT_Profile = I_Profile.GetEquivalentTProfile();
-                                            // The part's own T dimensions are kept, rounded to two
-                                            // decimals, on top of the equivalent T profile, e.g.
+                                            // The equivalent T profile's dimensions, with the
+                                            // part's own height, are rounded to two decimals, e.g.
                                             // 12.3456 becomes 12.35.
-                                            newT_Profile.E = Math.Round(T_Profile.E, 2);
+                                            newT_Profile.E = Math.Round(newT_Profile.E, 2);
                                             newT_Profile.H = Math.Round(T_Profile.H, 2);
-                                            newT_Profile.A = Math.Round(T_Profile.A, 2);
-                                            newT_Profile.B = Math.Round(T_Profile.B, 2);
+                                            newT_Profile.A = Math.Round(newT_Profile.A, 2);
+                                            newT_Profile.B = Math.Round(newT_Profile.B, 2);
                                             // The new profile is registered in the base data
                                             // before the part refers to its Id.
                                             this.ob.BaseData.Profiles.Add(newT_Profile);
