@@ -475,7 +475,7 @@ namespace ElnoRa.Graphics.WorkUnits
         {
             // When there is no stock, the profile fields keep their previous values and firstDraw
             // stays true.
-            if (currentCam3D.Optimizing.Stocks != null && currentCam3D.Optimizing.Stocks.Count > 0)
+            if (currentCam3D.Optimizing?.Stocks != null && currentCam3D.Optimizing.Stocks.Count > 0)
             {
                 NestingStock stock = currentCam3D.Optimizing.Stocks.GetFirst();
                 if (stock != null)
