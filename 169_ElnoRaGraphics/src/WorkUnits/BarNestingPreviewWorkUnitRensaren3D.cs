@@ -52,7 +52,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                 foreach (var portion in solid0.Portions)
                 {
-                    for (int i = 0; i < portion.Faces.Count() - 1; i++)
+                    for (int i = 0; i < portion.Faces.Count(); i++)
                     {
                         try
                         {
@@ -77,8 +77,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                 line2.LineWeight = 5;
                                 line2.Color = Color.FromArgb(255, 40, 40, 40);
 
-                                line2.ColorMethod = colorMethodType.byLayer;
-                                line2.LineWeightMethod = colorMethodType.byLayer;
+                                line2.ColorMethod = colorMethodType.byEntity;
+                                line2.LineWeightMethod = colorMethodType.byEntity;
 
                                 var xx1 = Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency;
 
