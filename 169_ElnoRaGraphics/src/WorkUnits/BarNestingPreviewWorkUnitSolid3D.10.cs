@@ -80,7 +80,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 // color the solid gave them.
                                 if (s.ElementData.Color != Color.Empty)
                                 {
-                                    ioEntity.ColorMethod = colorMethodType.byLayer;
+                                    ioEntity.ColorMethod = colorMethodType.byEntity;
                                     ioEntity.Color = s.ElementData.Color;
 
                                     if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
