@@ -116,7 +116,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         // The number of bodies copied is the count of bodies stored for the bar,
                         // and each copy goes into the same index of the piece's list, so the piece
                         // list is expected to hold at least as many slots as the bar has bodies.
-                        for (int barEntityId = 0; barEntityId < this._DictionBarAvailableEntity[pieceId].Count; barEntityId++)
+                        for (int barEntityId = 0; this._DictionBarAvailableEntity != null && this._DictionBarAvailableEntity.ContainsKey(pieceId) && this._DictionBarAvailableEntity[pieceId] != null && barEntityId < this._DictionBarAvailableEntity[pieceId].Count; barEntityId++)
                         {
                             entity = null;
                             if (this._DictionBarAvailableEntity != null)
@@ -410,9 +410,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                 // the colour it got from the solid.
                                 if (this._Body.ElementData.Color != Color.Empty)
                                 {
-                                    // byLayer is set here while Color is also assigned; the method
-                                    // is kept as written.
-                                    this._entity.ColorMethod = colorMethodType.byLayer;
+                                    // byEntity is set so that the assigned Color is the one drawn.
+                                    this._entity.ColorMethod = colorMethodType.byEntity;
                                     this._entity.Color = this._Body.ElementData.Color;
                                     if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                         this._entity.Color = Color.FromArgb(127, this._entity.Color);
