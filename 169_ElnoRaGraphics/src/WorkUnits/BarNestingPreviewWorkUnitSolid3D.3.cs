@@ -304,6 +304,7 @@ namespace ElnoRa.Graphics.WorkUnits
                             // solid unchanged.
                             _solid.ColorMethod = _solid.ColorMethod;
                             _solid.Color = _solid.Color;
+                        }
 
                             // solid transparent
                             foreach (int _id in abb.Keys)
@@ -323,7 +324,6 @@ namespace ElnoRa.Graphics.WorkUnits
                                     return;
                                 }
                             }
-                        }
                     }
                 }
             }
@@ -369,11 +369,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                     {
                                         if (_sd.ElementData.Color != Color.Empty)
                                         {
-                                            // Every solid collected so far for the cutting is
-                                            // recoloured, not only the ones just added. As a
-                                            // result, the last SolidData with a non-empty colour
-                                            // decides the colour of the whole cutting.
-                                            foreach (Solid _s in abo[cuttingId])
+                                            // Only the solids just added for this SolidData are
+                                            // recoloured, so each keeps its own element colour.
+                                            foreach (Solid _s in _solid)
                                             {
                                                 _s.ColorMethod = colorMethodType.byEntity;
                                                 _s.Color = _sd.ElementData.Color;
