@@ -89,6 +89,7 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
                                 // If the subtraction returns null, the previous solid stays at
                                 // this index, so one failed subtraction does not empty the slot.
                                 abo[no][index] = resultSolid;
+                                solid = resultSolid;
                             }
 
 
@@ -326,7 +327,7 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
                 if(booleanData != null &&
                    booleanData.ElementData.Color != Color.Empty)
                 {
-                    solid.ColorMethod = colorMethodType.byLayer;
+                    solid.ColorMethod = colorMethodType.byEntity;
                     solid.Color = booleanData.ElementData.Color;
 
 
