@@ -215,7 +215,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 {
                                     foreach (var closingSolid in abp[precastId])
                                     {
-                                        closingSolid.ColorMethod = colorMethodType.byLayer;
+                                        closingSolid.ColorMethod = colorMethodType.byEntity;
                                         closingSolid.Color = solid_collection_data.Solids[i].ElementData.Color;
 
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
