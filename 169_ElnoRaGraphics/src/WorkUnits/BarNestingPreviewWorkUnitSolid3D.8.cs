@@ -338,7 +338,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                         // colour and colour method.
                                                                         if (solidData.ElementData.Color != System.Drawing.Color.Empty)
                                                                         {
-                                                                            entity.ColorMethod = colorMethodType.byLayer;
+                                                                            entity.ColorMethod = colorMethodType.byEntity;
                                                                             entity.Color = solidData.ElementData.Color;
 
                                                                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
@@ -357,7 +357,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                             // transparency.
                                                                             if (viewport.LineTypes.Contains("nest_virtual_item"))
                                                                             {
-                                                                                entity.LineTypeMethod = colorMethodType.byLayer;
+                                                                                entity.LineTypeMethod = colorMethodType.byEntity;
                                                                                 entity.LineTypeName = "nest_virtual_item";
                                                                                 entity.Color = System.Drawing.Color.LightGray;
                                                                             }
