@@ -270,7 +270,16 @@ namespace ElnoRa.Graphics.WorkUnits
 
             // The base class runs before the mode is read, and any failure there is not stored in
             // the exception field but leaves the method.
-            base.DoWork(worker, doWorkEventArgs);
+            try
+            {
+                base.DoWork(worker, doWorkEventArgs);
+            }
+            catch
+            {
+                if (Thread.CurrentThread.Name == "Bar nesting work unit solid 3D")
+                    ThreadPool.RemoveThread(Thread.CurrentThread);
+                throw;
+            }
 
             try
             {
@@ -381,7 +390,7 @@ namespace ElnoRa.Graphics.WorkUnits
             // Collections are only cleared when starting over or on the first partial step; in the
             // last partial step everything built by the first step must stay, otherwise the end
             // modeling would find null collections.
-            if (mode == ModelingMode.None || mode == ModelingMode.PartialFirstStep)
+            if (mode == ModelingMode.None || mode == ModelingMode.Full || mode == ModelingMode.PartialFirstStep)
             {
                 //Initialize collections
                 _beamStockSolidCollectionData = null;
