@@ -262,7 +262,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
             isRunning = false;
 
-            // An abort only reaches this point if no IsCanceled call consumed the flag first. When
+            // An abort keeps its flag until this point. When
             // there is no abort and no exception, the run is completed, even if the modeling steps
             // returned early.
             if (!isAborting && exception == null)
@@ -356,12 +356,10 @@ namespace ElnoRa.Graphics.WorkUnits
         /// <returns></returns>
         protected virtual bool IsCanceled()
         {
-            // This clears isAborting as it reports the abort. A later WorkCompleted then sees
-            // isAborting false and raises WorkUnitCompleted or WorkUnitFailed instead of
-            // WorkUnitAborted.
+            // This leaves isAborting set as it reports the abort. A later WorkCompleted then sees
+            // isAborting true, raises WorkUnitAborted and clears the flag.
             if (base.Cancelled(worker, doWorkEventArgs) || isAborting)
             {
-                isAborting = false;
                 return true;
             }
 
@@ -557,6 +555,7 @@ namespace ElnoRa.Graphics.WorkUnits
             //CALCULANDO EL TOTAL DE ELEMENTOS PARA ACTUALIZAR LA BARRA
             pgbTotal += cadFile.GraphicsTextStyles?.Count > 0 ? cadFile.GraphicsTextStyles.Count : 0;
             pgbTotal += cadFile.GraphicsLineTypes?.Count > 0 ? cadFile.GraphicsLineTypes.Count : 0;
+            pgbTotal += cadFile.GraphicsMaterials?.Count > 0 ? cadFile.GraphicsMaterials.Count : 0;
             pgbTotal += cadFile.GraphicsLayers?.Count > 0 ? cadFile.GraphicsLayers.Count : 0;
             pgbTotal += cadFile.GraphicsBlocks?.Count > 0 ? cadFile.GraphicsBlocks.Count : 0;
             pgbTotal += cadFile.GraphicsEntities?.Count > 0 ? cadFile.GraphicsEntities.Count : 0;
