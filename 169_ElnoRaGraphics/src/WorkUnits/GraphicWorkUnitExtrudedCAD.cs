@@ -132,6 +132,7 @@ namespace ElnoRa.Graphics.WorkUnits
             leadcutGraphics = null;
             toolings = null;
             holeLegends = null;
+            holeLegendGraphics = null;
             error = null;
         }
 
@@ -695,7 +696,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // because LightGreen marks an outline for defaults.
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                outline.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                outline.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 outline.Color = data.ElementData.Color;
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     outline.Color = Color.FromArgb(255/2, outline.Color);
@@ -749,7 +750,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         {
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                outline.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                outline.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 outline.Color = data.ElementData.Color;
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     outline.Color = Color.FromArgb(255/2, outline.Color);
@@ -804,7 +805,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         {
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                outline.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                outline.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 outline.Color = data.ElementData.Color;
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     outline.Color = Color.FromArgb(255/2, outline.Color);
@@ -859,7 +860,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         {
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                outline.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                outline.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 outline.Color = data.ElementData.Color;
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     outline.Color = Color.FromArgb(255/2, outline.Color);
@@ -912,6 +913,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                     if (IsCanceled()) return;
                     bool finished = true;
+                    int failedTopFlange = 0;
 
 
 
@@ -935,6 +937,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         if (!EyeshotHelper.GetSolidByUnion(part, topFlangeOutline, out currentUnknown))
                         {
                             finished = false;
+                            failedTopFlange = topFlangeOutlines.IndexOf(topFlangeOutline);
                             break;
                         }
 
@@ -978,6 +981,9 @@ namespace ElnoRa.Graphics.WorkUnits
                     foreach (var backWebOutline in backWebOutlines ?? new List<Solid>())
                     {
                         Solid currentUnknown = null;
+
+                        if (ReferenceEquals(backWebOutline, backWebOutlines[0]) && (frontWebOutlines == null || frontWebOutlines.Count == 0))
+                            continue;
 
                         if (backWebOutline.Color == Color.LightGreen || part.Color == Color.LightGreen)
                         {
@@ -1030,9 +1036,9 @@ namespace ElnoRa.Graphics.WorkUnits
                     {
 
                         // This is the second pass for the top flanges. Failures now go to unknown
-                        // instead of stopping the pass. Flanges that joined before the break are
-                        // passed to the union again.
-                        foreach (var topFlangeOutline in topFlangeOutlines?? new List<Solid>())
+                        // instead of stopping the pass. The pass resumes at the flange whose union
+                        // failed.
+                        foreach (var topFlangeOutline in topFlangeOutlines.GetRange(failedTopFlange, topFlangeOutlines.Count - failedTopFlange))
                         {
                             Solid currentUnknown = null;
 
@@ -1084,16 +1090,15 @@ namespace ElnoRa.Graphics.WorkUnits
                 }
                 // The profile color comes from the first entry of each web collection. The back
                 // web color is applied last, so it wins when both collections carry a non-empty
-                // color. Solids[0] is read without a count check, so each collection that is
-                // present needs at least one entry.
+                // color. A collection without entries is skipped.
                 if (part != null)
                 {
-                    if (frontWebOutlinesGraphics != null)
+                    if (frontWebOutlinesGraphics != null && frontWebOutlinesGraphics.Solids != null && frontWebOutlinesGraphics.Solids.Count > 0)
                     {
                         Color? color = frontWebOutlinesGraphics.Solids[0].ElementData.Color;
                         if (color.HasValue && color.Value != Color.Empty)
                         {
-                            part.ColorMethod = colorMethodType.byLayer; //profile color
+                            part.ColorMethod = colorMethodType.byEntity; //profile color
                             part.Color = frontWebOutlinesGraphics.Solids[0].ElementData.Color;
                             // With transparency on, alpha becomes 255/2 = 127 and the RGB value is
                             // kept. This is roughly half opacity.
@@ -1101,12 +1106,12 @@ namespace ElnoRa.Graphics.WorkUnits
                                 part.Color = Color.FromArgb(255/2, part.Color);
                         }
                     }
-                    if (backWebOutlinesGraphics != null)
+                    if (backWebOutlinesGraphics != null && backWebOutlinesGraphics.Solids != null && backWebOutlinesGraphics.Solids.Count > 0)
                     {
                         Color? color = backWebOutlinesGraphics.Solids[0].ElementData.Color;
                         if (color.HasValue && color.Value != Color.Empty)
                         {
-                            part.ColorMethod = colorMethodType.byLayer; //profile color
+                            part.ColorMethod = colorMethodType.byEntity; //profile color
                             part.Color = backWebOutlinesGraphics.Solids[0].ElementData.Color;
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                 part.Color = Color.FromArgb(255/2, part.Color);
@@ -1232,7 +1237,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             toolings.Add(tool);
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                tool.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                tool.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 tool.Color = data.ElementData.Color; 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     tool.Color = Color.FromArgb(255/2, tool.Color);
@@ -1466,7 +1471,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             toolings.Add(tool);
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                tool.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                tool.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 tool.Color = data.ElementData.Color;
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     tool.Color = Color.FromArgb(255/2, tool.Color);
@@ -1524,7 +1529,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             toolings.Add(tool);
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                tool.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                tool.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 tool.Color = data.ElementData.Color;
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     tool.Color = Color.FromArgb(255/2, tool.Color);
@@ -1581,7 +1586,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             toolings.Add(tool);
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                tool.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                tool.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 tool.Color = data.ElementData.Color;
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     tool.Color = Color.FromArgb(255/2, tool.Color);
@@ -1638,7 +1643,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             toolings.Add(tool);
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                tool.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                tool.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 tool.Color = data.ElementData.Color;
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     tool.Color = Color.FromArgb(255/2, tool.Color);
@@ -1697,7 +1702,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             toolings.Add(tool);
                                             if (data.ElementData.Color != Color.Empty)
                                             {
-                                                tool.ColorMethod = colorMethodType.byLayer; //debug draw color
+                                                tool.ColorMethod = colorMethodType.byEntity; //debug draw color
                                                 tool.Color = data.ElementData.Color;
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                                     tool.Color = Color.FromArgb(255/2, tool.Color);
