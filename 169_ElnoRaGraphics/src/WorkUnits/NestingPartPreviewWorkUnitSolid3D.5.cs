@@ -44,7 +44,7 @@ namespace ElnoRa.Graphics.WorkUnits
 										this.rx.Add(scriber);
 										if (solidData.ElementData.Color != Color.Empty)
 										{
-											scriber.ColorMethod = colorMethodType.byLayer;
+											scriber.ColorMethod = colorMethodType.byEntity;
 											scriber.Color = solidData.ElementData.Color;
 											if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
 											{
@@ -59,7 +59,7 @@ namespace ElnoRa.Graphics.WorkUnits
 										// otherwise they keep their element colour.
 										if (solidData.ElementData.IsVirtual && this.viewport.LineTypes.Contains("OutExclusions"))
 										{
-											scriber.LineTypeMethod = colorMethodType.byLayer;
+											scriber.LineTypeMethod = colorMethodType.byEntity;
 											scriber.LineTypeName = "OutExclusions";
 											scriber.Color = Color.LightGray;
 										}
@@ -92,7 +92,7 @@ namespace ElnoRa.Graphics.WorkUnits
 										this.rx.Add(extruder);
 										if (solidData.ElementData.Color != Color.Empty)
 										{
-											extruder.ColorMethod = colorMethodType.byLayer;
+											extruder.ColorMethod = colorMethodType.byEntity;
 											extruder.Color = solidData.ElementData.Color;
 											if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
 											{
@@ -180,7 +180,7 @@ namespace ElnoRa.Graphics.WorkUnits
 										this.rz.Add(millingEnt);
 										if (solidData.ElementData.Color != Color.Empty)
 										{
-											millingEnt.ColorMethod = colorMethodType.byLayer;
+											millingEnt.ColorMethod = colorMethodType.byEntity;
 											millingEnt.Color = solidData.ElementData.Color;
 											if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
 											{
@@ -192,7 +192,7 @@ namespace ElnoRa.Graphics.WorkUnits
 										// when it is registered in the viewport.
 										if (solidData.ElementData.IsVirtual && this.viewport.LineTypes.Contains("ExclusionsPocketingFromBorders"))
 										{
-											millingEnt.LineTypeMethod = colorMethodType.byLayer;
+											millingEnt.LineTypeMethod = colorMethodType.byEntity;
 											millingEnt.LineTypeName = "ExclusionsPocketingFromBorders";
 											millingEnt.Color = Color.LightGray;
 										}
@@ -218,7 +218,7 @@ namespace ElnoRa.Graphics.WorkUnits
 										this.rz.Add(extruder);
 										if (solidData.ElementData.Color != Color.Empty)
 										{
-											extruder.ColorMethod = colorMethodType.byLayer;
+											extruder.ColorMethod = colorMethodType.byEntity;
 											extruder.Color = solidData.ElementData.Color;
 											if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
 											{
