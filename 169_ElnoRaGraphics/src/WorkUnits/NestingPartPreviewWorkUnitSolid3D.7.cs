@@ -61,7 +61,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 // its default colour.
                                 if (solidData.ElementData.Color != Color.Empty)
                                 {
-                                    body.ColorMethod = colorMethodType.byLayer;
+                                    body.ColorMethod = colorMethodType.byEntity;
                                     body.Color = solidData.ElementData.Color;
 
                                     if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
@@ -81,7 +81,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 {
                                     if (viewport.LineTypes.Contains(eu.bst(3397)))
                                     {
-                                        body.LineTypeMethod = colorMethodType.byLayer;
+                                        body.LineTypeMethod = colorMethodType.byEntity;
                                         body.LineTypeName = eu.bst(3397);
                                         body.Color = Color.LightGray;
                                     }
