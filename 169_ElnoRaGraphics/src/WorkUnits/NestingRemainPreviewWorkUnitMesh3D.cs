@@ -164,7 +164,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     // An empty colour keeps whatever colour the mesh was given on creation.
                     if (MeshData.ElementData.Color != System.Drawing.Color.Empty)
                     {
-                        mesh.ColorMethod = colorMethodType.byLayer;
+                        mesh.ColorMethod = colorMethodType.byEntity;
                         mesh.Color = MeshData.ElementData.Color;
                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                         {
