@@ -242,7 +242,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         // An empty colour keeps the mesh's default colour method and colour.
                         if (_profileItemMeshData.ElementData.Color != Color.Empty)
                         {
-                            _profileItem.ColorMethod = colorMethodType.byLayer;
+                            _profileItem.ColorMethod = colorMethodType.byEntity;
                             _profileItem.Color       = _profileItemMeshData.ElementData.Color;
 
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
