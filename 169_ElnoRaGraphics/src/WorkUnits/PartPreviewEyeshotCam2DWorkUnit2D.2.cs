@@ -443,7 +443,15 @@ bool flag = this.part.GetToolings().Contours != null;
                                 // The segment is passed as a cloned path, so the object handed to
                                 // the projection is not the one held in the hiddenLines list.
                                 Path2D geometryPlane2D = current.GetGeometryPlane2D(this.useTransformation, this.reverseNegativeView, current2.Item2.ToPath().Clone() as Path3D);
+                                if (geometryPlane2D == null)
+                                {
+                                    continue;
+                                }
                                 CompositeCurve compositeCurve = geometryPlane2D.ToPath3D(0.0).ToCompositeCurve();
+                                if (compositeCurve == null)
+                                {
+                                    continue;
+                                }
                                 compositeCurve.EntityData = current.Cam3DMetadata;
                                 // Hidden lines carry id -1 rather than a contour or counter id.
                                 this.AddEntity(compositeCurve, -1, ToolingType.Outline, "HiddenLineEntities", plane, isCareful);
