@@ -48,10 +48,10 @@ namespace ElnoRa.Graphics.WorkUnits
 					List<double> measureDisplay = new List<double>();
 					foreach (var item in measuresWeb[plane])
 					{
-						if (!measureDisplay.Contains(item))
+						if (!measureDisplay.Contains(Math.Abs(item)))
 						{
-							// The duplicate check tests the raw value, but the absolute value is
-							// stored, so a negative value can still add a duplicate.
+							// The duplicate check tests the absolute value, which is what is
+							// stored, so a value and its negative are added once.
 							measureDisplay.Add(Math.Abs(item));
 						}
 					}
@@ -88,19 +88,20 @@ namespace ElnoRa.Graphics.WorkUnits
 					List<double> filteredMeasures = new List<double>();
 					for (int i = 0; i < measureDisplay.Count; i++)
 					{
-						// The last hole position is never compared. With fewer than two holes no
-						// value passes, so the unfiltered list is kept below.
-						for (int j = 0; j < measuresHoles.Count - 1; j++)
+						// If no value passes, the unfiltered list is kept below.
+						bool keep = true;
+						for (int j = 0; j < measuresHoles.Count; j++)
 						{
-							// A value is kept if it lies farther than the tolerance from any one
-							// hole, not from all of them.
-							if (Math.Abs(measureDisplay[i] - measuresHoles[j]) > maxDif)
+							// A value is kept only if it lies farther than the tolerance from
+							// every hole.
+							if (Math.Abs(measureDisplay[i] - measuresHoles[j]) <= maxDif)
 							{
-								if (!filteredMeasures.Contains(measureDisplay[i]))
-								{
-									filteredMeasures.Add(measureDisplay[i]);
-								}
+								keep = false;
 							}
+						}
+						if (keep && !filteredMeasures.Contains(measureDisplay[i]))
+						{
+							filteredMeasures.Add(measureDisplay[i]);
 						}
 					}
 
@@ -121,7 +122,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
 			foreach (PartPlane plane in measuresFlanges.Keys)
 			{
-				if (measuresFlanges != null)
+				if (measuresFlanges[plane] != null)
 				{
 					List<Tuple<devDept.Geometry.Point2D, double>> measureDisplay = new List<Tuple<devDept.Geometry.Point2D, double>>();
 					List<Tuple<devDept.Geometry.Point2D, double>> measures = new List<Tuple<devDept.Geometry.Point2D, double>>();
@@ -176,9 +177,10 @@ namespace ElnoRa.Graphics.WorkUnits
 					}
 
 					// The loop stops before the last entry, so it is checked here against the
-					// final reference. This needs at least one entry, because Last throws on an
+					// final reference. It is skipped for an empty list, because Last throws on an
 					// empty list.
-					if (Math.Abs(Math.Round(measLast.X - measures.Last().Item1.X, 0)) < maxDif &&
+					if (measures.Count > 0 &&
+						Math.Abs(Math.Round(measLast.X - measures.Last().Item1.X, 0)) < maxDif &&
 						measLast.Y == measures.Last().Item1.Y)
 					{
 						measures.Remove(measures.Last());
