@@ -293,7 +293,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // type.
                                             if (fold.Angle < 0)
                                             {
-                                                commandCircle.LineTypeMethod = colorMethodType.byLayer;
+                                                commandCircle.LineTypeMethod = colorMethodType.byEntity;
 
                                                 commandCircle.LineTypeName = "Dashed";
                                             }
