@@ -45,7 +45,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     Font fc = new Font("Arial", 8, FontStyle.Bold);
                     // Default symbol; the switch below replaces it per chamfer type and side.
                     // Types and sides not matched keep this one.
-                    Bitmap bmp = new Bitmap(Resources.chanf0.ToBitmap(), 16, 16);
+                    Bitmap bmp = ToSymbol(Resources.chanf0);
 
                     foreach (PartChamfer ch in part.GetToolings().Chamfers)
                     {
@@ -87,53 +87,53 @@ namespace ElnoRa.Graphics.WorkUnits
                                     {
                                         case PartChamferType.Symmetric:
                                             if (ch.Side == PartChamferSide.Front)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_V_Top.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_V_Top);
                                             else if (ch.Side == PartChamferSide.Back)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_V_Bottom.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_V_Bottom);
                                             break;
 
                                         case PartChamferType.Y:
                                             if (ch.Side == PartChamferSide.Front)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_Y_Top.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_Y_Top);
                                             else if (ch.Side == PartChamferSide.Back)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_Y_Bottom.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_Y_Bottom);
                                             break;
 
                                         case PartChamferType.X:
-                                            imageLabel.Image = new Bitmap(Resources.chanf_X.ToBitmap(), 16, 16);
+                                            imageLabel.Image = ToSymbol(Resources.chanf_X);
                                             break;
 
                                         case PartChamferType.K:
-                                            imageLabel.Image = new Bitmap(Resources.chanf_K.ToBitmap(), 16, 16);
+                                            imageLabel.Image = ToSymbol(Resources.chanf_K);
                                             break;
 
                                         case PartChamferType.BevelPrep:
                                             if (ch.Side == PartChamferSide.Front)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_BevelPrep_Top.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_BevelPrep_Top);
                                             else if (ch.Side == PartChamferSide.Back)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_BevelPrep_Bottom.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_BevelPrep_Bottom);
                                             break;
 
                                         case PartChamferType.JPrep:
                                             if (ch.Side == PartChamferSide.Front)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_JPrep_Top.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_JPrep_Top);
                                             else if (ch.Side == PartChamferSide.Back)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_JPrep_Bottom.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_JPrep_Bottom);
                                             break;
 
                                         case PartChamferType.YJPrep:
                                             if (ch.Side == PartChamferSide.Front)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_YJPrep_Top.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_YJPrep_Top);
                                             else if (ch.Side == PartChamferSide.Back)
-                                                imageLabel.Image = new Bitmap(Resources.chanf_YJPrep_Bottom.ToBitmap(), 16, 16);
+                                                imageLabel.Image = ToSymbol(Resources.chanf_YJPrep_Bottom);
                                             break;
 
                                         case PartChamferType.KRPrep:
-                                            imageLabel.Image = new Bitmap(Resources.chanf_KR.ToBitmap(), 16, 16);
+                                            imageLabel.Image = ToSymbol(Resources.chanf_KR);
                                             break;
 
                                         case PartChamferType.SevenTwo:
-                                            imageLabel.Image = new Bitmap(Resources.chanf_7_2.ToBitmap(), 16, 16);
+                                            imageLabel.Image = ToSymbol(Resources.chanf_7_2);
                                             break;
                                         default:
                                             break;
@@ -149,6 +149,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // Example: ARGB(128, 0, 0, 0) becomes ARGB(255, 255, 255,
                                         // 255). This runs after the switch so it acts on the image
                                         // finally chosen for the label.
+                                        if (imageLabel.Image == bmp)
+                                            imageLabel.Image = new Bitmap(bmp);
                                         for (int col = 0; col < imageLabel.Image.Height; col++)
                                             for (int lig = 0; lig < imageLabel.Image.Width; lig++)
                                             {
@@ -192,6 +194,12 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
                 }
             }
+        }
+
+        private static Bitmap ToSymbol(Icon icon)
+        {
+            using (Bitmap source = icon.ToBitmap())
+                return new Bitmap(source, 16, 16);
         }
 
         #endregion
