@@ -272,14 +272,22 @@ namespace ElnoRa.Graphics.WorkUnits
                     // Waiting on the token lets Abort cancel the token source and unblock this
                     // wait with an OperationCanceledException, which DoWork's catch records as the
                     // exception.
-                    task.Wait(TokenSource.Token);
+                    try
+                    {
+                        task.Wait(TokenSource.Token);
+                    }
+                    catch (AggregateException)
+                    {
+                        TokenSource.Token.ThrowIfCancellationRequested();
+                    }
 
                     // If the first load produced no cam3D or did not finish, a second load runs
-                    // only when the part carries CAM data; a fresh token source is needed because
-                    // the earlier one may already be cancelled.
+                    // only when the part carries CAM data; the new token source is linked to the
+                    // earlier one so that an Abort already sent also stops the second load.
                     if ((this.cam3D == null || task.Status != TaskStatus.RanToCompletion) && this.partGraphics.CAM != (Jalvavel.Graphics.GraphicsData.CamData)null)
                     {
-                        TokenSource = new System.Threading.CancellationTokenSource();
+                        TokenSource = System.Threading.CancellationTokenSource.CreateLinkedTokenSource(TokenSource.Token);
+                        TokenSource.Token.ThrowIfCancellationRequested();
                         task = new System.Threading.Tasks.Task(this.loadCam3D, TokenSource.Token);
                         task.Start();
                         task.Wait(TokenSource.Token);
