@@ -209,10 +209,10 @@ namespace ElnoRa.Graphics.WorkUnits
 					bool gauche = row.Gauche;
 					bool droite = row.Droite;
 				}
-				else
+				else if (option.ListRowDim.Where(l => l.Category.Equals(string.Empty)).ToList().Count > 0)
 				{
 					// When no row matches the category, the row with an empty Category is used as
-					// the fallback; if that row is also absent, indexing [0] throws.
+					// the fallback; if that row is also absent, the all-true defaults are kept.
 					RowDim row = option.ListRowDim.Where(l => l.Category.Equals(string.Empty)).ToList()[0];
 					ame = row.Ame;
 					ameArriere = row.AmeArriere;
