@@ -82,12 +82,12 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // A modified item's old entities are deleted before
                                             // its new ones are added. Without this step both
                                             // versions would be shown.
-                                            DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
+                                            DeleteEntities(solidData.ElementData, ToolingType.Draft);
                                         }
                                         else if (solidData.ElementData.DifferentialType == DifferentialType.Removed)
                                         {
                                             // Removed items are only deleted and never redrawn.
-                                            DeleteEntities(solidData.ElementData, ToolingType.Leadcut);
+                                            DeleteEntities(solidData.ElementData, ToolingType.Draft);
                                             continue;
                                         }
                                     }
