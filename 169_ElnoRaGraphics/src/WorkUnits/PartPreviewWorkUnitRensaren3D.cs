@@ -104,8 +104,8 @@ namespace ElnoRa.Graphics.WorkUnits
                     if (graphicsObject.Part != null)
                     {
                         // partGraphics stays null unless the graphics is a part with entities and
-                        // part data; the background task then reads partGraphics.CAM3D and fails,
-                        // and cam3D stays null.
+                        // part data; the background task then finds no machining data, and cam3D
+                        // stays null.
                         partGraphics = graphicsObject.Part;
                     }
                 }
@@ -118,7 +118,7 @@ namespace ElnoRa.Graphics.WorkUnits
             // source project.
             generateCam3DTask = new Task(() =>
             {
-                cam3Ddata = partGraphics.CAM3D;
+                cam3Ddata = partGraphics?.CAM3D;
 
                 if (cam3Ddata != null)
                 {
