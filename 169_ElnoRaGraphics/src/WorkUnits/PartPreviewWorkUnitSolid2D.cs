@@ -910,6 +910,8 @@ namespace ElnoRa.Graphics.WorkUnits
 
                     if (profileItems != null)
                     {
+                        Part = null;
+
                         foreach (var profileItem in profileItems)
                         {
                             if (Part == null)
@@ -1860,7 +1862,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         // With no such layer, colour and layer are left as they are.
                         if (Viewport.Layers.Contains(layerName))
                         {
-                            entity.ColorMethod = colorMethodType.byLayer;
+                            entity.ColorMethod = colorMethodType.byEntity;
                             entity.Color = solidData.ElementData.Color != Color.Empty ? solidData.ElementData.Color : Viewport.Layers[layerName].Color;
                             entity.LayerName = layerName;
                         }
@@ -1870,7 +1872,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         {
                             if (Viewport.LineTypes.Contains("Hidden"))
                             {
-                                entity.LineTypeMethod = colorMethodType.byLayer;
+                                entity.LineTypeMethod = colorMethodType.byEntity;
                                 entity.LineTypeName = "Hidden";
                             }
                         }
@@ -2068,6 +2070,7 @@ namespace ElnoRa.Graphics.WorkUnits
             // whose dictionaries were never built are skipped inside AddToolingEntities.
             AddToolingEntities(view, ToolingType.Scribing);
             AddToolingEntities(view, ToolingType.Hole);
+            AddToolingEntities(view, ToolingType.Macro);
             AddToolingEntities(view, ToolingType.Milling);
             AddToolingEntities(view, ToolingType.Label);
             AddToolingEntities(view, ToolingType.ToolPath);
