@@ -70,7 +70,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                                         if (scribing.ElementData.Color != Color.Empty)
                                                         {
-                                                            entity.ColorMethod = colorMethodType.byLayer;
+                                                            entity.ColorMethod = colorMethodType.byEntity;
                                                             entity.Color = scribing.ElementData.Color;
 
                                                             if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
@@ -90,8 +90,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             // grey is not applied either.
                                                             if (Viewport.LineTypes.Contains("Hiden_Line"))
                                                             {
-                                                                entity.LineTypeMethod = colorMethodType.byLayer;
+                                                                entity.LineTypeMethod = colorMethodType.byEntity;
                                                                 entity.LineTypeName = "Hiden_Line";
+                                                                entity.ColorMethod = colorMethodType.byEntity;
                                                                 entity.Color = Color.LightGray;
                                                             }
                                                         }
@@ -131,7 +132,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                                         if (scribing.ElementData.Color != Color.Empty)
                                                         {
-                                                            entity.ColorMethod = colorMethodType.byLayer;
+                                                            entity.ColorMethod = colorMethodType.byEntity;
                                                             entity.Color = scribing.ElementData.Color;
 
                                                             if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
@@ -255,7 +256,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                                         if (milling.ElementData.Color != Color.Empty)
                                                         {
-                                                            entity.ColorMethod = colorMethodType.byLayer;
+                                                            entity.ColorMethod = colorMethodType.byEntity;
                                                             entity.Color = milling.ElementData.Color;
 
                                                             if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
@@ -272,8 +273,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             // viewport has this line type.
                                                             if (Viewport.LineTypes.Contains("Hiden_Line"))
                                                             {
-                                                                entity.LineTypeMethod = colorMethodType.byLayer;
+                                                                entity.LineTypeMethod = colorMethodType.byEntity;
                                                                 entity.LineTypeName = "Hiden_Line";
+                                                                entity.ColorMethod = colorMethodType.byEntity;
                                                                 entity.Color = Color.LightGray;
                                                             }
                                                         }
@@ -307,7 +309,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                                         if (milling.ElementData.Color != Color.Empty)
                                                         {
-                                                            entity.ColorMethod = colorMethodType.byLayer;
+                                                            entity.ColorMethod = colorMethodType.byEntity;
                                                             entity.Color = milling.ElementData.Color;
 
                                                             if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
