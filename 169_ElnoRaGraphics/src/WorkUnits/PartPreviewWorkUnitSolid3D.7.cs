@@ -69,10 +69,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         foreach (Entity entity in entities)
                                                         {
                                                             Entity leadcut = entity;
-                                                            leadcuts.Add(leadcut);
                                                             if (d.ElementData.Color != System.Drawing.Color.Empty)
                                                             {
-                                                                leadcut.ColorMethod = colorMethodType.byLayer;
+                                                                leadcut.ColorMethod = colorMethodType.byEntity;
                                                                 leadcut.Color = d.ElementData.Color;
                                                                 if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
                                                                 {
@@ -90,7 +89,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                 // solid line and its element colour.
                                                                 if (this.viewport.LineTypes.Contains("Dotted"))
                                                                 {
-                                                                    leadcut.LineTypeMethod = colorMethodType.byLayer;
+                                                                    leadcut.LineTypeMethod = colorMethodType.byEntity;
                                                                     leadcut.LineTypeName = "Dotted";
                                                                     // Grey is set after the element colour and
                                                                     // transparency, so it replaces both, alpha included.
@@ -152,10 +151,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     foreach (Entity entity in entities)
                                                     {
                                                         Entity toolpath = entity;
-                                                        _toolpaths.Add(toolpath);
                                                         if (d.ElementData.Color != System.Drawing.Color.Empty)
                                                         {
-                                                            toolpath.ColorMethod = colorMethodType.byLayer;
+                                                            toolpath.ColorMethod = colorMethodType.byEntity;
                                                             toolpath.Color = d.ElementData.Color;
                                                             if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
                                                             {
@@ -169,7 +167,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             // is drawn like a real one.
                                                             if (this.viewport.LineTypes.Contains("Dashed"))
                                                             {
-                                                                toolpath.LineTypeMethod = colorMethodType.byLayer;
+                                                                toolpath.LineTypeMethod = colorMethodType.byEntity;
                                                                 toolpath.LineTypeName = "Dashed";
                                                                 toolpath.Color = System.Drawing.Color.LightGray;
                                                             }
@@ -238,10 +236,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     {
                                                         foreach (var marking in marknesh)
                                                         {
-                                                            _markings.Add((Entity)marking);
                                                             if (d.ElementData.Color != System.Drawing.Color.Empty)
                                                             {
-                                                                ((Entity)marking).ColorMethod = colorMethodType.byLayer;
+                                                                ((Entity)marking).ColorMethod = colorMethodType.byEntity;
                                                                 ((Entity)marking).Color = d.ElementData.Color;
                                                                 if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
                                                                 {
@@ -301,10 +298,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         foreach (Entity entity in entities)
                                                         {
                                                             Entity marking = entity;
-                                                            _markings.Add(marking);
                                                             if (d.ElementData.Color != System.Drawing.Color.Empty)
                                                             {
-                                                                marking.ColorMethod = colorMethodType.byLayer;
+                                                                marking.ColorMethod = colorMethodType.byEntity;
                                                                 marking.Color = d.ElementData.Color;
                                                                 if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
                                                                 {
