@@ -67,7 +67,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // whatever colour GetEntities3D gave it.
                                         if (solidData.ElementData.Color != Color.Empty)
                                         { 
-                                            item.ColorMethod = colorMethodType.byLayer;
+                                            item.ColorMethod = colorMethodType.byEntity;
                                             item.Color = solidData.ElementData.Color;
                                             if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                             {
@@ -84,7 +84,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // like ordinary ones.
                                             if (this.viewport.LineTypes.Contains("Pointié"))
                                             {
-                                                item.LineTypeMethod = colorMethodType.byLayer;
+                                                item.LineTypeMethod = colorMethodType.byEntity;
                                                 item.LineTypeName = "Pointié";
                                                 // This overrides the element colour and the
                                                 // transparent alpha set above, so virtual items
