@@ -231,7 +231,7 @@ namespace ElnoRa.Graphics.WorkUnits
         
         protected override void FastMainToolpathLinesCutting(CalculatedRouLoadProcessWrapPartWithSolidModel executableSolid3D)
         {
-            if (!viewport.Layers.Contains("Toolpath"))
+            if (viewport.Layers.Contains("Toolpath"))
             {
                 if(executableSolid3D.ELoadProcess == ValvoNia.Cnc.Items.Processes.eLoadProcess.Milling)
                 {
