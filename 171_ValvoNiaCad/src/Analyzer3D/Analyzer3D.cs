@@ -70,10 +70,11 @@ namespace ValvoNia.Cad.Analyzer3D
                 positionAnalyzer = new PositionAnalyzer(brep);
 
                 /// Start with a profile analyzer and after with a tooling analyzer              
+                ProfileAnalyzer currentProfileAnalyzer = new ProfileAnalyzer(brep, positionAnalyzer, analyzerOptions.ProfileAnalyzerOptions);
+                profileAnalyzer = currentProfileAnalyzer;
                 Thread analyzeThread = new Thread(() =>
                 {
-                    profileAnalyzer = new ProfileAnalyzer(brep, positionAnalyzer, analyzerOptions.ProfileAnalyzerOptions);
-                    profileAnalyzer.RunAnalysis(profile);
+                    currentProfileAnalyzer.RunAnalysis(profile);
                 });
                 analyzeThread.Start();
                 // The wait is limited to MaximumAnalysisTime seconds, but the thread is not
@@ -81,8 +82,8 @@ namespace ValvoNia.Cad.Analyzer3D
                 // read.
                 analyzeThread.Join((int)analyzerOptions.ProfileAnalyzerOptions.MaximumAnalysisTime * 1000);
 
-                // profileAnalyzer is assigned inside the thread, so it can still be null here if
-                // the thread has not reached that line before the timeout.
+                // profileAnalyzer is assigned before the thread starts, so it always belongs to
+                // this run.
                 if (profileAnalyzer.ProfileRecoverList != null)
                 {
                     // ToList iterates over a snapshot, because the list may still be changing on
