@@ -168,9 +168,9 @@ namespace ValvoNia.Cad.Analyzer3D
             foreach (int face in profileRecover.ProfileAnalyzer.CylindricalSurfaces)
             {
                 CylindricalSurface cyl = profileRecover.ProfileAnalyzer.Surfaces[face].Clone() as CylindricalSurface;
-                // This is an exact vector comparison, with no tolerance. A cylinder whose axis is
-                // only almost parallel to the extrusion direction is skipped.
-                if (cyl.Plane.AxisZ != normalAxis && cyl.Plane.AxisZ != (normalAxis * (-1.0)))
+                // The axis is compared with a small tolerance. A cylinder whose axis is not
+                // parallel to the extrusion direction is skipped.
+                if (!Vector3D.AreCoincident(cyl.Plane.AxisZ, normalAxis, 0.001) && !Vector3D.AreOpposite(cyl.Plane.AxisZ, normalAxis, 0.001))
                     continue;
 
                 if (zxSurface != null)
