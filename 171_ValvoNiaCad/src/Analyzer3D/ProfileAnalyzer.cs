@@ -459,8 +459,6 @@ namespace ValvoNia.Cad.Analyzer3D
                         this.cylindricalSurfaces.Add(i);
 
                         var cylindricalSurface = surface as CylindricalSurface;
-                        this.cylindricalAxes.Add(cylindricalSurface.Plane.AxisX);
-                        this.cylindricalAxes.Add(cylindricalSurface.Plane.AxisY);
                         Vector3D axisX = cylindricalSurface.Plane.AxisX;
                         Vector3D axisY = cylindricalSurface.Plane.AxisY;
 
@@ -473,13 +471,15 @@ namespace ValvoNia.Cad.Analyzer3D
                             if (coincidentX || oppositeX)
                             {
                                 addAxisX = false;
-                                break;
                             }
                             bool coincidentY = Vector3D.AreCoincident(knownAxis, axisY);
                             bool oppositeY = Vector3D.AreOpposite(knownAxis, axisY);
                             if (coincidentY || oppositeY)
                             {
                                 addAxisY = false;
+                            }
+                            if (!addAxisX && !addAxisY)
+                            {
                                 break;
                             }
                         }
