@@ -231,9 +231,9 @@ namespace ValvoNia.Cad.Analyzer3D
                 return;
             }
 
-            // When the frame normals are perpendicular, the intersection lists and hole counts are
-            // never built and stay null. All validators then run with no probe data.
-            if (!_isFramePerpendicular)
+            // The intersection lists and hole counts are built only when the frame normals are
+            // perpendicular. Otherwise they stay null.
+            if (_isFramePerpendicular)
             {
                 if (_validators.Count > 0)
                 {
@@ -654,19 +654,19 @@ namespace ValvoNia.Cad.Analyzer3D
                         break;
                     case IntersectionPosition.Left:
                         hole.Translate(_frame.NormZX * -toleranceZX / 4);
-                        hole2.Translate(_frame.NormZX * -toleeranceXY / 4);
+                        hole2.Translate(_frame.NormZX * -toleranceZX / 4);
                         break;
                     case IntersectionPosition.TopLeft:
                         hole.Translate(_frame.NormXY * toleeranceXY / 4);
                         hole2.Translate(_frame.NormXY * toleeranceXY / 4);
                         hole.Translate(_frame.NormZX * -toleranceZX / 4);
-                        hole2.Translate(_frame.NormZX * -toleeranceXY / 4);
+                        hole2.Translate(_frame.NormZX * -toleranceZX / 4);
                         break;
                     case IntersectionPosition.BottomLeft:
                         hole.Translate(_frame.NormXY * -toleeranceXY / 4);
                         hole.Translate(_frame.NormZX * -toleranceZX / 4);
                         hole2.Translate(_frame.NormXY * -toleeranceXY / 4);
-                        hole2.Translate(_frame.NormZX * -toleeranceXY / 4);
+                        hole2.Translate(_frame.NormZX * -toleranceZX / 4);
                         break;
                     case IntersectionPosition.TopRight:
                         hole.Translate(_frame.NormXY * toleeranceXY / 4);
