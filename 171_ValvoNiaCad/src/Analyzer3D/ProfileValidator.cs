@@ -73,8 +73,8 @@ namespace ValvoNia.Cad.Analyzer3D
         /// </summary>
         public void RunAnalysis()
         {
-            state = ValidatorState.Running;
             if (cancellationToken) return;
+            state = ValidatorState.Running;
 
             #region Profile Preliminary Geometric Test
 
@@ -192,8 +192,8 @@ namespace ValvoNia.Cad.Analyzer3D
         }
 
         /// <summary>
-        /// forcedProfile is raised before the type check, so it stays set even when the profile is
-        /// rejected and this.profile keeps its previous value. GetTransformation then centers on
+        /// forcedProfile is raised before the type check, so it stays set when the profile is
+        /// rejected while a previous profile exists, and this.profile keeps that value. GetTransformation then centers on
         /// the nominal height and width of this.profile.
         /// </summary>
         public void ForceProfile(Profile profile)
@@ -205,6 +205,7 @@ namespace ValvoNia.Cad.Analyzer3D
             }
             else
             {
+                if (this.profile == null) forcedProfile = false;
                 state = ValidatorState.Terminated;
                 resultType = ValidatorResult.Impossible;
                 return;
