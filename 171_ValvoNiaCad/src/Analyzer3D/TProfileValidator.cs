@@ -153,7 +153,7 @@ namespace ValvoNia.Cad.Analyzer3D
 
                     // A flange face that is neither parallel nor antiparallel to NormZX is sloped,
                     // so the profile becomes T2. Its measured sizes are copied over, and any
-                    // values the T1 profile held beyond H, B, A and E are dropped.
+                    // values the T1 profile held beyond H, B, A, E and the unit are dropped.
                     if (SectionSubType == SectionSubType.T1)
                         if (!devDept.Geometry.Vector3D.AreCoincident(profileRecover.Frame.NormZX, ps.Plane.AxisZ, 0.001))
                             if (!devDept.Geometry.Vector3D.AreOpposite(profileRecover.Frame.NormZX, ps.Plane.AxisZ, 0.001))
@@ -165,6 +165,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                 profile.B = t1.B;
                                 profile.A = t1.A;
                                 profile.E = t1.E;
+                                profile.Unit = t1.Unit;
                             }
 
                     // The segment is stretched 99999 units each way so that the point distance
@@ -229,8 +230,8 @@ namespace ValvoNia.Cad.Analyzer3D
                     devDept.Eyeshot.Entities.CylindricalSurface cylindricalSurface = profileRecover.ProfileAnalyzer.Surfaces[cylIndex].Clone() as devDept.Eyeshot.Entities.CylindricalSurface;
 
                     // Only cylinders whose axis points along webDir, in either direction, can be
-                    // web fillets. The comparison is exact, with no tolerance.
-                    if (cylindricalSurface.Plane.AxisZ != webDir && cylindricalSurface.Plane.AxisZ != (webDir * -1))
+                    // web fillets. The comparison uses a 0.001 tolerance.
+                    if (!devDept.Geometry.Vector3D.AreCoincident(cylindricalSurface.Plane.AxisZ, webDir, 0.001) && !devDept.Geometry.Vector3D.AreOpposite(cylindricalSurface.Plane.AxisZ, webDir, 0.001))
                         continue;
 
                     var cylEdges = cylindricalSurface.ExtractEdges().Select(e => e.EdgeIndex).ToList();
@@ -240,15 +241,15 @@ namespace ValvoNia.Cad.Analyzer3D
                     // face.
                     if (intersect != null && intersect.Count != 0)
                     {
-                        // The two radii are tracked as a pair. Because minCylRadius starts at 0,
-                        // the else branch can never lower it. It becomes nonzero only when a
-                        // larger radius pushes the previous maximum down.
+                        // The two radii are tracked as a pair. A radius below the maximum becomes
+                        // the minimum when no minimum is set yet or when it is smaller. A larger
+                        // radius also pushes the previous maximum down.
                         if (cylindricalSurface.Radius > maxCylRadius)
                         {
                             minCylRadius = maxCylRadius;
                             maxCylRadius = cylindricalSurface.Radius;
                         }
-                        else if (cylindricalSurface.Radius < minCylRadius)
+                        else if (cylindricalSurface.Radius < maxCylRadius && (minCylRadius == 0 || cylindricalSurface.Radius < minCylRadius))
                         {
                             minCylRadius = cylindricalSurface.Radius;
                         }
@@ -258,8 +259,8 @@ namespace ValvoNia.Cad.Analyzer3D
 
             }
 
-            // Two distinct fillet radii make the profile T2 with R and R2. Otherwise the cast to
-            // T1_Profile assumes the profile was never switched to T2 in the loop above.
+            // Two distinct fillet radii make the profile T2 with R and R2. Otherwise R is set on
+            // the profile as it is, T1 or T2 after the loop above.
             if (minCylRadius > 0)
             {
                 profile = new Cam3D.BaseData.T2_Profile()
@@ -268,10 +269,13 @@ namespace ValvoNia.Cad.Analyzer3D
                     B = profile.B,
                     A = profile.A,
                     E = profile.E,
+                    Unit = profile.Unit,
                     R = maxCylRadius,
                     R2 = minCylRadius
                 };
             }
+            else if (profile is Cam3D.BaseData.T2_Profile)
+                ((Cam3D.BaseData.T2_Profile)profile).R = maxCylRadius;
             else
                 ((Cam3D.BaseData.T1_Profile)profile).R = maxCylRadius;
             this.profile = profile;
