@@ -237,9 +237,9 @@ namespace ValvoNia.Cad.Analyzer3D
                                             }
                                         }
 
-                                        // This assumes lcham is not null; for non-plate sections
-                                        // it is still read here.
-                                        var lcxh = lcham.Select(c => c.Item1).ToList();
+                                        // When lcham is null an empty chamfer list is used; for
+                                        // non-plate sections it is still read here.
+                                        var lcxh = lcham?.Select(c => c.Item1).ToList() ?? new List<PartChamfer>();
 
                                         retc = new CompositeCurve(Array.Empty<ICurve>());
                                         xpl = pp.GetFace(pln).GetPlane().ToPlane();
@@ -255,7 +255,7 @@ namespace ValvoNia.Cad.Analyzer3D
                             }
                         }
 
-                        if (ps.Type == SectionType.I || ps.Type == SectionType.T)
+                        if (ps.Type == SectionType.I || ps.Type == SectionType.T || ps.Type == SectionType.BF)
                         {
                             if (pln == PartPlane.FrontWeb || pln == PartPlane.BackWeb)
                             {
