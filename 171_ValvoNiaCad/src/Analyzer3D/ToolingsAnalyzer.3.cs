@@ -168,8 +168,9 @@ namespace ValvoNia.Cad.Analyzer3D
                                     // not shift the indexes still to be removed. The sort above is
                                     // needed for this, because GetPath3D may report the indexes in
                                     // any order.
-                                    for (int ci = lChamferRemoveIndexes.Count - 1; ci >= 0; ci--)
-                                        lFinalChamfers.RemoveAt(lChamferRemoveIndexes[ci]);
+                                    if (lFinalChamfers.Count > 0)
+                                        for (int ci = lChamferRemoveIndexes.Count - 1; ci >= 0; ci--)
+                                            lFinalChamfers.RemoveAt(lChamferRemoveIndexes[ci]);
 
                                     List<PartChamfer> lMergeChamfers = null;
 
