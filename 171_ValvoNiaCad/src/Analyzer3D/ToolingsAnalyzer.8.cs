@@ -49,7 +49,7 @@ namespace ValvoNia.Cad.Analyzer3D
                     // Samples the current curve at t = 0.1, 0.2, ... 0.9 and stops at the first
                     // sample that yields a usable edge, or at the break for a full circle. The
                     // bound below 1.0 keeps the sample off the end point.
-                    while (inde == -1 && ti > 0.0 && ti < 1.0)
+                    while (inde == -1 && ti > 0.0 && Math.Round(ti, 1) < 1.0)
                     {
                         var point = cc.PointAt(ti);
                         var deriv = cc.TangentAt(ti);
