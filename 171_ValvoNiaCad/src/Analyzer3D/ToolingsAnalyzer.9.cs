@@ -46,12 +46,12 @@ namespace ValvoNia.Cad.Analyzer3D
                                 List<int> indexes = pChamfer.CurvesId;
                                 var cpChamfersFW = cpChamfers[PartPlane.FrontWeb];
                                 bool touch = false;
-                                // k walks the front web tuples in step with the foreach, so each
-                                // tuple is read through its own index k; for the k-th tuple to
-                                // exist, Item1 and Item2 need more than k entries.
+                                // k walks every chamfer list of each front web tuple, and
+                                // Item1[k] holds the reference curves of Item2[k].
                                 int k = 0;
                                 foreach (var item in cpChamfersFW)
                                 {
+                                    for (k = 0; k < item.Item2.Count && !touch; k++)
                                     // The removals and inserts below change this list, which is
                                     // only safe because the loop breaks straight after them.
                                     for (int l = 0; l < item.Item2[k].Count; l++)
@@ -207,9 +207,9 @@ namespace ValvoNia.Cad.Analyzer3D
                             plane = PartPlane.BackWeb;
                         // Curves on no face are dropped.
                         if (plane == PartPlane.Unknown) continue;
-                        // This cast expects a CompositeCurve; connected pieces are merged, and
+                        // Only a CompositeCurve is merged; connected pieces are merged, and
                         // only a result of exactly one curve replaces the original.
-                        var curves = Utility.GetConnectedCurves((curve as CompositeCurve).CurveList);
+                        var curves = curve is CompositeCurve compositeCurve ? Utility.GetConnectedCurves(compositeCurve.CurveList) : null;
                         if (curves != null && curves.Length == 1)
                             curve = curves[0];
                         if (curve == null) continue;
