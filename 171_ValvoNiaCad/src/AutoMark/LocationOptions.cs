@@ -64,6 +64,7 @@ using ProfileCategory = Base.Enums.Profile_Category;
    {
       // A default face the Null profile type does not allow is reset to that type's default.
       if ( ! ProfileType.Null.GetFaces ( ).ToHashSet ( ).Contains ( DefaultFace ) ) { DefaultFace = ProfileType.Null.GetDefaultFace ( ); }
+      if ( ProfileTypes == null ) { ProfileTypes = new ProfileFaceOptions [ 0 ]; }
       if ( ProfileTypes != null )
       {
          HashSet<ProfileType>        found   = new ( );
