@@ -140,6 +140,7 @@ namespace ValvoNia.Cad.Autocad
                 // Middle alignments shift by half the height, bottom alignments by the full
                 // height, and top alignments not at all.
                 partMarking.Point.Y -= buffer * Math.Cos(Geometry.Utility.DegreesToRadians(partMarking.Angle));
+                partMarking.Point.X += buffer * Math.Sin(Geometry.Utility.DegreesToRadians(partMarking.Angle));
 
                 // On the back web the text is seen mirrored. The anchor is moved one text height
                 // across, and the angle is negated.
@@ -271,8 +272,8 @@ namespace ValvoNia.Cad.Autocad
                         break;
 
                     case CamHoleType.P_OBLONG:
-                        drillingValue.Diameter = ((Geometry.Geometry3D.Arc3D)tooling.Path3D.GetCurvesByType()[Geometry.CurveType.Arc][0]).Radius;
-                        drillingValue.V0 = tooling.Path3D.BoundingBox.Width - drillingValue.Diameter;
+                        drillingValue.Diameter = ((Geometry.Geometry3D.Arc3D)tooling.Path3D.GetCurvesByType()[Geometry.CurveType.Arc][0]).Radius * 2;
+                        drillingValue.V0 = tooling.Path3D.BoundingBox.Width;
                         break;
 
                     case CamHoleType.P_LAMAGE:
