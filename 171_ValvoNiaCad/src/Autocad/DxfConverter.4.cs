@@ -68,9 +68,8 @@ namespace ValvoNia.Cad.Autocad
                                 // loop walks, so the pre-drill is exported as an ordinary hole,
                                 // provided it is enabled.
                                 p.AddTooling(tapHole);
-                                // The pre-hole size is written to the first option, which is
-                                // assumed to be the tapping one matched above.
-                                hol.Options.First().PreHoleDiameter = tap.PreHoleDiameter;
+                                // The pre-hole size is written to the tapping option matched above.
+                                hol.GetOption(PartHoleOptionType.Tapping).PreHoleDiameter = tap.PreHoleDiameter;
                             }
                         }
                     }
@@ -252,13 +251,22 @@ namespace ValvoNia.Cad.Autocad
 
             var l2 = new List<DxfEntity>();
 
+            double scale = opts.Scale;
+            if (opts.UnitType == DxfExportUnitType.Imperial)
+                scale *= 1 / 25.4;
+            if (opts.UnitType == DxfExportUnitType.Default && p.Part.Unit == Unite.Imperial)
+                scale *= 1 / 25.4;
+
+            var x = p.Path3D.Curves[0].StartPoint.X * scale;
+            var y = p.Path3D.Curves[0].StartPoint.Y * scale;
+
             // ByPoint gives a single point. Any other pointing type draws a cross.
             if (opts.PointingType == DxfExportPointingType.ByPoint)
             {
                 var d = new DxfEntity();
-                // Pointing holes ignore the export scale and unit conversion, so their position
-                // stays in the part's raw coordinates while other toolings are scaled.
-                d.EyeShotEntity = new devDept.Eyeshot.Entities.Point(p.Path3D.Curves[0].StartPoint.X, p.Path3D.Curves[0].StartPoint.Y);
+                // The pointing position follows the export scale and unit conversion like other
+                // toolings.
+                d.EyeShotEntity = new devDept.Eyeshot.Entities.Point(x, y);
                 d.EyeShotEntity.Color = clr;
                 d.EyeShotEntity.ColorMethod = colorMethodType.byLayer;
                 d.EyeShotEntity.LayerName = l.EyeShotLayer.Name;
@@ -273,23 +281,23 @@ namespace ValvoNia.Cad.Autocad
                 // The cross is two lines of PointingLength each, centred on the hole start: with
                 // length 4 at (10, 10), the vertical arm runs from (10, 12) to (10, 8).
                 var p1 = new Point3D(
-                    p.Path3D.Curves[0].StartPoint.X,
-                    p.Path3D.Curves[0].StartPoint.Y + opts.PointingLength / 2
+                    x,
+                    y + opts.PointingLength / 2
                 );
 
                 var p2 = new Point3D(
-                    p.Path3D.Curves[0].StartPoint.X + opts.PointingLength / 2,
-                    p.Path3D.Curves[0].StartPoint.Y
+                    x + opts.PointingLength / 2,
+                    y
                 );
 
                 var p3 = new Point3D(
-                    p.Path3D.Curves[0].StartPoint.X,
-                    p.Path3D.Curves[0].StartPoint.Y - opts.PointingLength / 2
+                    x,
+                    y - opts.PointingLength / 2
                 );
 
                 var p4 = new Point3D(
-                    p.Path3D.Curves[0].StartPoint.X - opts.PointingLength / 2,
-                    p.Path3D.Curves[0].StartPoint.Y
+                    x - opts.PointingLength / 2,
+                    y
                 );
 
                 var d = new DxfEntity();
