@@ -40,7 +40,7 @@ namespace ValvoNia.Cad.Autocad
                         // that name, the rule can never match.
                         var layer = dxfLayers.Where(l => l.Name == opt.LayerName).FirstOrDefault();
 
-                        if (layer != null && layer.Id == entity.LayerId && opt.Color == entity.Color)
+                        if (layer != null && layer.Id == entity.LayerId && opt.Color.ToArgb() == entity.Color.ToArgb())
                             return new Tuple<DxfPlane, DxfToolingType>(opt.Plane, opt.Tooling);
                     }
                     else
