@@ -46,7 +46,7 @@ namespace ValvoNia.Cad.Autocad
 								{
 									longestFaceId = i;
 								}
-								else if (part.Faces[i].Toolings[part.Faces[i].OutlineId].Path3D.BoundingBox.Xmax > part.Faces[longestFaceId].Toolings[part.Faces[longestFaceId].OutlineId].Path3D.BoundingBox.Xmax)
+								else if (part.Faces[i].Toolings[part.Faces[i].OutlineId].Path3D.BoundingBox.Xmax - xmin > part.Faces[longestFaceId].Toolings[part.Faces[longestFaceId].OutlineId].Path3D.BoundingBox.Xmax)
 								{
 									longestFaceId = i;
 								}
@@ -273,7 +273,7 @@ namespace ValvoNia.Cad.Autocad
 									var curve3D = EyeshotHelper.FromICurve(curvesArray[i]);
 									// Arcs are added without Reverse, so only lines and other
 									// curves get flipped here.
-									if (!(curvesArray[i] is devDept.Eyeshot.Entities.Arc))
+									if (curve3D != null && !(curvesArray[i] is devDept.Eyeshot.Entities.Arc))
 									{
 										curve3D.Reverse();
 									}
