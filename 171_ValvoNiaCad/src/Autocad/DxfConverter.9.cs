@@ -289,7 +289,7 @@ namespace ValvoNia.Cad.Autocad
 
                                     // Outlines and toolings whose V0 is already set are never
                                     // taken as the partner circle.
-                                    if (o2.IsExternalOutline || o2.ToolingProperties.DrillOptions != null && o2.ToolingProperties.DrillOptions.V0 >= 0.01)
+                                    if (o2.IsExternalOutline || o2.ToolingProperties?.DrillOptions != null && o2.ToolingProperties.DrillOptions.V0 >= 0.01)
                                         continue;
 
                                     // Two circles count as concentric when their bounding-box
@@ -376,7 +376,7 @@ namespace ValvoNia.Cad.Autocad
                     // mode.
                     DxfLayer dxfLayer =  layers.Where(l => l.Name == opt.LayerName).FirstOrDefault(); 
                 
-                    if (manual && (dxfLayer != null && dxfLayer.Id == entity.LayerId ) &&  entity.Color == opt.Color)
+                    if (manual && (dxfLayer != null && dxfLayer.Id == entity.LayerId ) &&  entity.Color.ToArgb() == opt.Color.ToArgb())
                     {
                         return opt.Target;
                     }
@@ -388,7 +388,7 @@ namespace ValvoNia.Cad.Autocad
                 }
                 else
                 {
-                    if (manual && opt.Color == entity.Color)
+                    if (manual && opt.Color.ToArgb() == entity.Color.ToArgb())
                     {
                         return opt.Target;
                     }
