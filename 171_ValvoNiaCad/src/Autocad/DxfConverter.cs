@@ -23,7 +23,7 @@ namespace ValvoNia.Cad.Autocad
                     ToCam3D(part, Param.Unpolygonize);
                 }
 
-                if (dxf.Parts.Count > 0)
+                if (dxf.Parts.Count > 1)
                 {
                     var result = new Cam3D.Cam3D(Cam3DType.Import);
 
