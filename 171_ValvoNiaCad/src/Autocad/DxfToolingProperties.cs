@@ -67,16 +67,16 @@ namespace ValvoNia.Cad.Autocad
             }
 
             // Any object that is not a DxfToolingProperties, null included, sorts first.
-            return -1;
+            return 1;
         }
 
         public object Clone() => new DxfToolingProperties(this);
 
         public override int GetHashCode()
         {
-            // Kept coarse so values Equals treats as equal hash alike. For example an angle of
-            // 90.00001 or 90 both give the same integer part.
-            return (DrillOptions?.DrillingTypeInt ?? 0) + FoldingAngle.ToInt32();
+            // Kept coarse so values Equals treats as equal hash alike. The angle is left out,
+            // since Equals compares it with a tolerance that no rounding can match.
+            return DrillOptions?.DrillingTypeInt ?? 0;
         }
 
         public override bool Equals(object obj)
