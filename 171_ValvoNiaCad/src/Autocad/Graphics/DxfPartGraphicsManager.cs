@@ -1334,10 +1334,11 @@ namespace ValvoNia.Cad.Autocad.Graphics
 
                 foreach (PartHole o in part.Cam3D.Toolings.Parts.PartToolings.FirstOrDefault().Holes)
                 {
-                    // Only holes with a non-zero sloped angle are built here, at high precision.
+                    // Only holes with a sloped angle of at least 0.01 in magnitude are built here,
+                    // at high precision.
                     // Straight holes are left to GetFastHoleToolingSolids, which builds them at
                     // low precision.
-                    if (Math.Abs(o.SlopedAngle) > 0)
+                    if (Math.Abs(o.SlopedAngle) >= 0.01)
                     {
                         List<SolidData> contents = o.GetSolids(PrecisionType.High, false);
 
