@@ -5,8 +5,8 @@ using System.Runtime.CompilerServices;
 namespace ValvoNia.Cad.Autocad
 {
 	/// <summary>
-	/// Serializable applies to the fields only; the PropertyChanged event is a field-like event, so
-	/// any subscriber is serialized along with the row.
+	/// Serializable applies to the fields only; the PropertyChanged event's backing field is not
+	/// serialized, so subscribers are not stored with the row.
 	/// </summary>
 	[Serializable()]
 	public class HeaderValueRow : INotifyPropertyChanged, ICloneable
@@ -42,9 +42,10 @@ namespace ValvoNia.Cad.Autocad
 		/// </summary>
 		public object Clone()
 		{
-			// A shallow copy, so the clone starts with the same PropertyChanged subscribers as the
-			// original.
-			return this.MemberwiseClone();
+			// A shallow copy; the clone starts with no PropertyChanged subscribers.
+			HeaderValueRow clone = (HeaderValueRow)this.MemberwiseClone();
+			clone.PropertyChanged = null;
+			return clone;
 		}
 
 		#endregion //Methods
@@ -111,6 +112,7 @@ namespace ValvoNia.Cad.Autocad
 
 		#region INotifyPropertyChanged Members
 
+		[field: NonSerialized]
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		/// <summary>
