@@ -39,6 +39,7 @@ namespace ValvoNia.Cad
                     var serializer = new XmlSerializer(typeof(CadLocalSettingsOptions));
                     using (var reader = new StringReader(data))
                     {
+                        CreateNew();
                         var opts = serializer.Deserialize(reader) as CadLocalSettingsOptions;
 
                         if (opts != null)
