@@ -326,11 +326,12 @@ namespace ValvoNia.Cad
                                             {
                                                 if (cadConverter.IsConverter())
                                                 {
-                                                    // Keyed by the requested type rather than the
-                                                    // converter's FileType. A second converter in the
-                                                    // same assembly makes Add throw, and the empty catch
-                                                    // hides that, so the call returns null.
-                                                    convertersCache.Add(fileType, type);
+                                                    // Keyed by the converter's own FileType. The first
+                                                    // class found for a type wins.
+                                                    if (!convertersCache.ContainsKey(cadConverter.FileType))
+                                                    {
+                                                        convertersCache.Add(cadConverter.FileType, type);
+                                                    }
                                                 }
                                             }
                                         }
