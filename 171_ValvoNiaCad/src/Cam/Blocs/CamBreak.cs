@@ -105,7 +105,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             // A level whose two values are both zero writes nothing, so an empty table gives an
             // empty string.
             if (cut[0, 0] != 0 || cut[0, 1] != 0)
-                buffer = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{1}", cut[0, 0], cut[0, 1]);
+                buffer = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1}", cut[0, 0], cut[0, 1]);
 
             if (cut[1, 0] != 0 || cut[1, 1] != 0)
             {
@@ -118,7 +118,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         {
             string output = string.Empty;
             if (cut[0, 0] != 0 || cut[0, 1] != 0)
-                output = string.Format(CultureInfo.InvariantCulture, "PF{1}", cut[0, 0], cut[0, 1]);
+                output = string.Format(CultureInfo.InvariantCulture, "PF{0} {1}", cut[0, 0], cut[0, 1]);
             // The flange part is appended after the web part, with no separator between them.
             if (cut[1, 0] != 0 || cut[1, 1] != 0)
             {
