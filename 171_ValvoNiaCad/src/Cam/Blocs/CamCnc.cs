@@ -94,7 +94,7 @@ namespace ValvoNia.Cad.Cam.Blocs
       string[] entity;
       char[] delim1 = { ',' };
       // At most five fields; a line with only three keeps method file and quantity unset, and one
-      // with four throws on items[4].
+      // with four keeps quantity unset.
       items = buffer.Split(delim1, 5);
       _cnc = items[0].Trim();                         // Id du cn
       _desc = items[1].Trim();                        // Description
@@ -105,7 +105,7 @@ namespace ValvoNia.Cad.Cam.Blocs
       uni = Convert.ToInt32(entity[1]);               // bit field
       if (items.Length > 3) {
         _cote = items[3];                               // METHOD_FILE
-        Qty = Convert.ToInt32(items[4]);                // QTY_PER_UNIT
+        if (items.Length > 4) Qty = Convert.ToInt32(items[4]); // QTY_PER_UNIT
       }
     }
     public override void Printf(ref string buffer)
@@ -160,8 +160,8 @@ namespace ValvoNia.Cad.Cam.Blocs
       usi = src.usi;
       qte = src.qte;
       uni = src.uni;
-      // The raw field is copied to skip a double encoding round trip.
-      _cote = src._cote;
+      // The method file is copied through the accessor like the id and description.
+      Mef = src.Mef;
       Qty = src.Qty;
       WsId = src.WsId;
     }
