@@ -563,13 +563,13 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// <summary>Surcharge de l'operateur strictement supérieur</summary>
         /// <param name="cmp1">premier objet à tester</param>
         /// <param name="cmp2">second objet à tester</param>
-        /// <returns>vrai si l'objet 1 n'est pas strictement inférieur à l'objet 2</returns>
+        /// <returns>vrai si l'objet 1 est strictement supérieur à l'objet 2</returns>
         public static bool operator >(CamGrugeage cmp1, CamGrugeage cmp2)
         {
-            // This is the negation of <, so it also returns true when niv, debfin and htbas are
-            // all equal. Two instances with the same ordering keys give true for > in both
+            // This is < with the operands swapped, so it returns false when niv, debfin and htbas
+            // are all equal. Two instances with the same ordering keys give false for > in both
             // directions.
-            return (!(cmp1 < cmp2));
+            return (cmp2 < cmp1);
         }
         #endregion
     }
