@@ -94,25 +94,24 @@ namespace ValvoNia.Cad.Cam.Blocs
         }
 
         /// <summary>
-        /// Writing separates fields with spaces, not the commas Scanf expects, so Printf output
-        /// does not parse back through Scanf.
+        /// Records are written comma separated, as Scanf expects.
         /// </summary>
         public override void Printf(ref String buffer)
         {
             switch (type)
             {
                 case CamGuidType.Assembly:
-                    buffer = String.Format("{0} {1} {2} {3}", guidAssemblage, guidPart, "ASSEMBLY", SerialisationMatrice(matrice));
+                    buffer = String.Format("{0},{1},{2},{3}", guidAssemblage, guidPart, "ASSEMBLY", SerialisationMatrice(matrice));
                     break;
                 case CamGuidType.Part:
-                    buffer = String.Format("{0} {1} {2} {3}", guidAssemblage, guidPart, "PART", SerialisationMatrice(matrice));
+                    buffer = String.Format("{0},{1},{2},{3}", guidAssemblage, guidPart, "PART", SerialisationMatrice(matrice));
                     break;
                 case CamGuidType.Import:
-                    buffer = String.Format("{0} {1} {2} {3}", guidAssemblage, guidPart, "IMPORT", SerialisationMatrice(matrice));
+                    buffer = String.Format("{0},{1},{2},{3}", guidAssemblage, guidPart, "IMPORT", SerialisationMatrice(matrice));
                     break;
                 case CamGuidType.NotSet:
-                    // NotSet writes empty type and matrix fields, which leaves trailing spaces.
-                    buffer = String.Format("{0} {1} {2} {3}", guidAssemblage, guidPart, "", "");
+                    // NotSet writes empty type and matrix fields.
+                    buffer = String.Format("{0},{1},{2},{3}", guidAssemblage, guidPart, "", "");
                     break;
                 default:
                     break;
@@ -151,12 +150,11 @@ namespace ValvoNia.Cad.Cam.Blocs
         }
 
         /// <summary>
-        /// The base hash is used while Equals compares field values, so two equal records can hash
-        /// differently in a dictionary or set.
+        /// The hash combines the same fields that Equals compares.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (guidAssemblage?.GetHashCode() ?? 0) ^ ((guidPart?.GetHashCode() ?? 0) * 31) ^ type.GetHashCode();
         }
 
         private void DeSerialisationMatrice(String buffer)
