@@ -227,7 +227,7 @@ namespace ValvoNia.Cad.Cam.Blocs{
             Probe = camHole.Probe;
             Cod = camHole.Cod;
             Process = camHole.Process;
-            this.HoleType = HoleType.Undefined;
+            this.HoleType = camHole.HoleType;
             TrueHole = camHole.TrueHole;
             slopedAngleStart = camHole.SlopedAngleStart;
             slopedAngle = camHole.SlopedAngle;
@@ -597,7 +597,7 @@ namespace ValvoNia.Cad.Cam.Blocs{
         public static bool operator >(CamHole cmp1, CamHole cmp2){
             if (cmp1 < cmp2)
                 return false;
-            return true;
+            return cmp2 < cmp1;
         }
     }
 }
