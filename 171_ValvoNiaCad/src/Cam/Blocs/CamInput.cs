@@ -97,6 +97,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         {
             // Creates an empty properties object for the type, so the fields hold their defaults
             // until set.
+            this.encoder = encoder;
             InputType = type;
         }
         /// <summary>
@@ -297,11 +298,11 @@ namespace ValvoNia.Cad.Cam.Blocs
                         double cea = Math.AbsRound(contour.EndAngle, 2);
                         CamInputArcProperties prop = GetProperties<CamInputArcProperties>();
 
-                        if (ccx == prop.X
-                            && ccy == prop.Y
-                            && cr == prop.Radius
-                            && csa == prop.StartAngle
-                            && cea == prop.EndAngle)
+                        if (ccx == Math.AbsRound(prop.X, 2)
+                            && ccy == Math.AbsRound(prop.Y, 2)
+                            && cr == Math.AbsRound(prop.Radius, 2)
+                            && csa == Math.AbsRound(prop.StartAngle, 2)
+                            && cea == Math.AbsRound(prop.EndAngle, 2))
                         {
                             return contour;
                         }
