@@ -113,9 +113,8 @@ namespace ValvoNia.Cad.Cam.Blocs
             if (sep.Length > 27) V6 = ConversionFunctions.StringToDouble(sep[27]);
             if (sep.Length > 28) V7 = ConversionFunctions.StringToDouble(sep[28]);
             if (sep.Length > 29) LeadInType = ConversionFunctions.StringToInt(sep[29]);
-            // Read as an integer although written as a double through CamReel, so a fractional
-            // lead-in dimension loses its fraction when the line is read back.
-            if (sep.Length > 30) LeadInDim = ConversionFunctions.StringToInt(sep[30]);
+            // Read as a double to match the value written through CamReel.
+            if (sep.Length > 30) LeadInDim = ConversionFunctions.StringToDouble(sep[30]);
             if (sep.Length > 31) LeadOutType = ConversionFunctions.StringToInt(sep[31]);
             if (sep.Length > 32) LeadOutDim = ConversionFunctions.StringToDouble(sep[32]);
             if (sep.Length > 33) LeadInAuto = ConversionFunctions.StringToInt(sep[33]);  
