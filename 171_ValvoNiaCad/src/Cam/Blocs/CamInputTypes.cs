@@ -308,7 +308,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// </summary>
         public override void Printf(ref string buffer)
         {
-            buffer = string.Format("{0} {1} {2} {3} {4} {5} {6:F2} {7} {8} {9} {10}", (int)Type, (int)level, x.ToString(format: "F2", provider: CultureInfo.InvariantCulture), y.ToString(format: "F2", provider: CultureInfo.InvariantCulture), z.ToString("F2", CultureInfo.InvariantCulture), angle.ToString("F2", CultureInfo.InvariantCulture), text, height.ToString("F6", CultureInfo.InvariantCulture), ((int)process).ToString(CultureInfo.InvariantCulture), ((int)status).ToString(CultureInfo.InvariantCulture), ((int)processQuality).ToString(CultureInfo.InvariantCulture), ((int)typeMarking).ToString(CultureInfo.InvariantCulture));
+            buffer = string.Format("{0} {1} {2} {3} {4} {5} {6},{7} {8} {9} {10} {11}", (int)Type, (int)level, x.ToString(format: "F2", provider: CultureInfo.InvariantCulture), y.ToString(format: "F2", provider: CultureInfo.InvariantCulture), z.ToString("F2", CultureInfo.InvariantCulture), angle.ToString("F2", CultureInfo.InvariantCulture), text, height.ToString("F6", CultureInfo.InvariantCulture), ((int)process).ToString(CultureInfo.InvariantCulture), ((int)status).ToString(CultureInfo.InvariantCulture), ((int)processQuality).ToString(CultureInfo.InvariantCulture), ((int)typeMarking).ToString(CultureInfo.InvariantCulture));
         }
     }
 }
