@@ -250,6 +250,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
                 JobNam           = null;
                 DwgNam           = null;
                 AssNam           = null;
+                posId            = -1;
             }
             else {
                 char[] separator2 = new char[1] { ',' };
@@ -329,11 +330,18 @@ namespace ValvoNia.Cad.Cam.Blocs {
         }
 
         /// <summary>
-        /// Still uses the base hash, so two items that Equals reports as equal may hash
-        /// differently; keep this in mind before using items as dictionary keys.
+        /// Built from values that Equals compares, so two items that Equals reports as equal
+        /// hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + (ComNam == null ? 0 : ComNam.GetHashCode());
+                hash = hash * 31 + (PceNam == null ? 0 : PceNam.GetHashCode());
+                hash = hash * 31 + Quantity;
+                hash = hash * 31 + posId;
+                return hash;
+            }
         }
 
         public override bool Equals(object obj) {
