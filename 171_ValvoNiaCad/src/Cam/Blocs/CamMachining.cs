@@ -13,7 +13,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         private CamMachiningUnit unit;
         private String name = String.Empty;
         private String comment = String.Empty;
-        private String description;
+        private String description = String.Empty;
         private double price;
         private Usinage correspondence;
         private double baseQuantity;
@@ -178,10 +178,10 @@ namespace ValvoNia.Cad.Cam.Blocs
             // Fewer than five comma fields, or a second field without a space, throws
             // IndexOutOfRangeException below.
             String[] splittedBuffer = buffer.Split(new char[] { ',' }, 5);
-            String[] splittedBufferName = splittedBuffer[1].Split(tmpChar, 2);
-            // Numeric tail is space-separated; price, base quantity and correspondence are
+            String[] splittedBufferName = splittedBuffer[1].Trim().Split(tmpChar, 2);
+            // Numeric tail is space- or comma-separated; price, base quantity and correspondence are
             // required, the rest optional.
-            String[] splittedBufferQuantityUnit = splittedBuffer[4].Split(tmpChar, 8);
+            String[] splittedBufferQuantityUnit = splittedBuffer[4].Trim().Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
             Name = splittedBuffer[0].Trim();
             Quantity = ConversionFunctions.StringToInt(splittedBufferName[0]);
             Unit = (CamMachiningUnit)System.Convert.ToInt32(splittedBufferName[1]);
@@ -292,6 +292,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             Quantity2 = src.Quantity2;
             Quantity3 = src.Quantity3;
             Quantity4 = src.Quantity4;
+            DoNotMachine = src.DoNotMachine;
         }
 
         /// <summary>
