@@ -179,13 +179,13 @@ namespace ValvoNia.Cad.Cam.Blocs
         }
 
         /// <summary>
-        /// Writes ten space-separated fields with the invariant culture, so decimals always use a
+        /// Writes the fields separated by spaces, with a comma between text and height, using the invariant culture, so decimals always use a
         /// dot. The enums are written as integers so that Scanf can read them back. Text containing
         /// spaces is written as is.
         /// </summary>
         public override void Printf(ref string buffer)
         {
-            buffer = String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4} {5} {6} {7} {8} {9}", X, Y, Z, Angle, Text, Height, (int)Process, (int)Status, (int)ProcessQuality, (int)Type);
+            buffer = String.Format(CultureInfo.InvariantCulture, "{0} {1} {2} {3} {4},{5} {6} {7} {8} {9}", X, Y, Z, Angle, Text, Height, (int)Process, (int)Status, (int)ProcessQuality, (int)Type);
         }
         public override string ToString()
         {
@@ -432,7 +432,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             return cmp1.Status != cmp2.Status && cmp1.Status < cmp2.Status;
         }
         /// <summary>
-        /// Strictly greater means not less and not equal by Equals. Because Equals ignores Height
+        /// Strictly greater means the second mark is less than the first. Because Equals ignores Height
         /// and Type, two marks that differ only there are neither greater nor less.
         /// </summary>
         public static bool operator >(CamMark cmp1, CamMark cmp2)
@@ -441,7 +441,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             {
                 return false;
             }
-            if (cmp1 != cmp2)
+            if (cmp2 < cmp1)
             {
                 return true;
             }
