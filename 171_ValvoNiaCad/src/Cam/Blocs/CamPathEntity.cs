@@ -794,8 +794,8 @@ namespace ValvoNia.Cad.Cam.Blocs
                         Nullable<Edge> el = IsPointOut(boudingBox, tpF);
 
                         // IsPointOut gives null both for inside points and for points off the box,
-                        // so two such straight points also match here and get trimmed.
-                        if (eT == el && tpI.Radius == 0 && tpF.Radius == 0)
+                        // so a null result never counts as a match here.
+                        if (eT != null && eT == el && tpI.Radius == 0 && tpF.Radius == 0)
                         {
                             del.Add(tpF);
                         }
@@ -822,7 +822,7 @@ namespace ValvoNia.Cad.Cam.Blocs
                         Nullable<Edge> el = IsPointOut(boudingBox, tpD);
                         Nullable<Edge> eT = IsPointOut(boudingBox, tpP2);
 
-                        if (el == eT && tpD.Radius == 0 && tpP2.Radius == 0)
+                        if (el != null && el == eT && tpD.Radius == 0 && tpP2.Radius == 0)
                         {
                             del.Add(tpP2);
                         }
