@@ -87,17 +87,20 @@ namespace ValvoNia.Cad.Cam.Blocs
 		}
 
 		/// <summary>
-		/// Calls Equals on the left operand, so a null left side throws rather than returning
-		/// false.
+		/// Calls Equals on the left operand when it is not null; two null operands are equal.
 		/// </summary>
 		public static bool operator ==(CamPercage cmp1, CamPercage cmp2)
 		{
+			if ((object)cmp1 == null)
+			{
+				return (object)cmp2 == null;
+			}
 			return cmp1.Equals(cmp2);
 		}
 
 		public static bool operator !=(CamPercage cmp1, CamPercage cmp2)
 		{
-			return !cmp1.Equals(cmp2);
+			return !(cmp1 == cmp2);
 		}
 
 		/// <summary>
@@ -118,11 +121,11 @@ namespace ValvoNia.Cad.Cam.Blocs
 		}
 
 		/// <summary>
-		/// Defined as the negation of &lt;, so two tied entries are each greater than the other.
+		/// Defined as &lt; with the operands swapped, so neither of two tied entries is greater.
 		/// </summary>
 		public static bool operator >(CamPercage cmp1, CamPercage cmp2)
 		{
-			return !(cmp1 < cmp2);
+			return cmp2 < cmp1;
 		}
 
 		private Niveau _niv;
