@@ -85,12 +85,18 @@ namespace ValvoNia.Cad.Cam.Blocs
         }
 
         /// <summary>
-        /// Equal items may return different hash codes here, so they do not group reliably as keys
-        /// in hashed collections.
+        /// Built from the same three values that Equals compares, so equal items share a hash code.
         /// </summary>
         public override int GetHashCode ()
         {
-            return base.GetHashCode ();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + posId.GetHashCode ();
+                hash = hash * 31 + order.GetHashCode ();
+                hash = hash * 31 + linearLocation.GetHashCode ();
+                return hash;
+            }
         }
 
         public override bool Equals ( object obj )
