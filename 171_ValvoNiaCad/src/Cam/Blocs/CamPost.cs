@@ -97,7 +97,8 @@ namespace ValvoNia.Cad.Cam.Blocs
 
         public override int GetHashCode ()
         {
-            return base.GetHashCode ();
+            int h = ( this.cle == null ) ? 0 : this.cle.GetHashCode ();
+            return unchecked ( h * 31 + ( ( this.val == null ) ? 0 : this.val.GetHashCode () ) );
         }
 
         public override bool Equals ( object obj )
@@ -167,7 +168,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             }
 
             // Return true if the fields match:
-            return cmp1.cle.ToLower () == cmp2.cle.ToLower () && cmp1.val.ToLower () == cmp2.val.ToLower ();
+            return string.Compare ( cmp1.cle, cmp2.cle, true ) == 0 && string.Compare ( cmp1.val, cmp2.val, true ) == 0;
         }
 
 
