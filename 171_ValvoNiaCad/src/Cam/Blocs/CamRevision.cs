@@ -228,8 +228,8 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// </summary>
         public static bool operator > ( CamRevision cmp1, CamRevision cmp2 )
         {
-            // Defined as not less, so two equal revisions give true for >.
-            if ( cmp1 < cmp2 )
+            // Defined as the second being less than the first, so two equal revisions give false for >.
+            if ( !( cmp2 < cmp1 ) )
             {
                 return false;
             }
