@@ -143,9 +143,9 @@ namespace ValvoNia.Cad.Cam.Blocs
                     if (buf[3] != null) A1 = ConversionFunctions.StringToDouble(buf[3]);
                     if (buf[4] != null) E1 = ConversionFunctions.StringToDouble(buf[4]);
                     if (buf[5] != null) R1 = ConversionFunctions.StringToDouble(buf[5]);
-                    // Unlike the other fields, R2 is assigned without a null check, so a line with
-                    // fewer than seven tokens hands a null to StringToDouble here.
-                    R2 = ConversionFunctions.StringToDouble(buf[6]);
+                    // Like the other fields, R2 keeps its prior value when a line has fewer than
+                    // seven tokens.
+                    if (buf[6] != null) R2 = ConversionFunctions.StringToDouble(buf[6]);
                     break;
                 case 3:
                     buf = CCam.space_separation(buffer, 6, true);
