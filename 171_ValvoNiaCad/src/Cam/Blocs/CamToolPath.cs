@@ -36,6 +36,7 @@ namespace ValvoNia.Cad.Cam.Blocs
 
         public CamToolPath(CamToolPath camToolPath)
         {
+            niv = camToolPath.niv;
             CopyFrom(camToolPath);
         }
 
@@ -214,7 +215,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         }
 
         /// <summary>
-        /// Copies every field but niv, which the copy constructor therefore leaves at its default.
+        /// Copies every field but niv, which the copy constructor sets on its own.
         /// </summary>
         public void CopyFrom(CamToolPath toolpath)
         {
