@@ -70,16 +70,20 @@ namespace ValvoNia.Cad.Cam.Blocs
 		}
 
 		/// <summary>
-		/// Calls Equals on the left operand, so a null left side throws.
+		/// Calls Equals on the left operand when it is not null; two null operands are equal.
 		/// </summary>
 		public static bool operator ==(Cam_Trusquin cmp1, Cam_Trusquin cmp2)
 		{
+			if ((object)cmp1 == null)
+			{
+				return (object)cmp2 == null;
+			}
 			return cmp1.Equals(cmp2);
 		}
 
 		public static bool operator !=(Cam_Trusquin cmp1, Cam_Trusquin cmp2)
 		{
-			return !cmp1.Equals(cmp2);
+			return !(cmp1 == cmp2);
 		}
 
 		/// <summary>
@@ -95,11 +99,11 @@ namespace ValvoNia.Cad.Cam.Blocs
 		}
 
 		/// <summary>
-		/// The negation of &lt;, so equal entries also count as greater.
+		/// The mirror of &lt;, so equal entries count as neither greater nor less.
 		/// </summary>
 		public static bool operator >(Cam_Trusquin cmp1, Cam_Trusquin cmp2)
 		{
-			return !(cmp1 < cmp2);
+			return cmp2 < cmp1;
 		}
 
 		private Niveau _niv;
