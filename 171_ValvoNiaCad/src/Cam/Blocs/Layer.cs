@@ -23,13 +23,13 @@ namespace ValvoNia.Cad.Cam.Blocs
             _value = value;
         }
         /// <summary>
-        /// Only a lowercase "p" is removed before parsing, so "p12" gives 12, while "P0012", the
-        /// form ToString writes, fails to parse and yields 0. Text that does not parse at all also
+        /// A "p" or "P" prefix is removed before parsing, so "p12" gives 12 and "P0012", the
+        /// form ToString writes, gives 12. Text that does not parse at all also
         /// yields 0, and a null value throws.
         /// </summary>
         public Layer(string value)
         {
-            if (Int32.TryParse(value.Replace("p", ""), out int result))
+            if (Int32.TryParse(value.Replace("p", "").Replace("P", ""), out int result))
             {
                 _value = result;
             }
