@@ -182,13 +182,9 @@ public class PasswordModel : BaseModel
             // Apply login
             HttpContext.User = result.Principal;
 
-            // Delete currently existing session ?
-            HttpContext.Response.Cookies.Delete(Util.LoginCookieName);
-
             // Now we check password
             var changePasswordResult = await _backendUserService.UpdatePassword(userClaims.Identity!.Name!, this.OldPassword, this.NewPassword1);
-            // By this point the login cookie deletion is already on the response, so it is sent
-            // whether the update fails or succeeds.
+            // The login cookie is only deleted once the update has succeeded.
             if (changePasswordResult.IsFailure)
             {
                 // User here is the gateway principal set above, so the logged name comes from that
@@ -199,6 +195,9 @@ public class PasswordModel : BaseModel
             }
 
             // Else, if successful
+            // Delete currently existing session ?
+            HttpContext.Response.Cookies.Delete(Util.LoginCookieName);
+
             _logger.LogInformation("User {Username} change password succeeded", User.Identity!.Name);
             TempData["AlertSuccess"] = "Your changed password succeeded";
 
