@@ -21,17 +21,17 @@ namespace ElnoRa.Graphics
         public void SetActivationScribings(bool activateScribings)
         {
             // Acts only on the activated viewport, whose engine and display type pick the branch.
-            // The result is dereferenced straight away, so an activated viewport must exist when
-            // this is called.
+            // Without an activated viewport the call does nothing.
             IGraphicViewport viewport = GetActivatedViewport();
             // Only EyeshotUltimate is handled. For any other engine type the call does nothing:
             // the menu tick, the option and the views all stay as they were.
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
                     // The tick is set before the display type is checked. It therefore follows the
                     // requested value even when the display type matches neither case below.
-                    menu.MnuCommandsModelingActivateScribings.Checked = activateScribings;
+                    if (menu != null)
+                        menu.MnuCommandsModelingActivateScribings.Checked = activateScribings;
                     // A display type other than 3D or 2D leaves the stored option unchanged. The
                     // tick above and the redraw below still happen.
                     switch (viewport.DisplayType)
@@ -55,11 +55,12 @@ namespace ElnoRa.Graphics
             // Same pattern as for scribings: tick, option for the active display type, then
             // redraw, all only for EyeshotUltimate.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
                     // The tick is set whatever the display type, as for scribings.
-                    menu.MnuCommandsModelingActivateMarkings.Checked = activateMarkings;
+                    if (menu != null)
+                        menu.MnuCommandsModelingActivateMarkings.Checked = activateMarkings;
                     switch (viewport.DisplayType)
                     {
                         case DisplayType.Display3D:
@@ -79,10 +80,11 @@ namespace ElnoRa.Graphics
         {
             // Same pattern as for scribings, applied to lead cuts.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
-                    menu.MnuCommandsModelingActivateLeadcuts.Checked = activateLeadcuts;
+                    if (menu != null)
+                        menu.MnuCommandsModelingActivateLeadcuts.Checked = activateLeadcuts;
                     switch (viewport.DisplayType)
                     {
                         case DisplayType.Display3D:
@@ -102,10 +104,11 @@ namespace ElnoRa.Graphics
         {
             // Same pattern as for scribings, applied to toolpaths.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
-                    menu.MnuCommandsModelingActivateToolpaths.Checked = activateToolpaths;
+                    if (menu != null)
+                        menu.MnuCommandsModelingActivateToolpaths.Checked = activateToolpaths;
                     switch (viewport.DisplayType)
                     {
                         case DisplayType.Display3D:
@@ -125,10 +128,11 @@ namespace ElnoRa.Graphics
         {
             // Same pattern as for scribings, applied to macros.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
-                    menu.MnuCommandsModelingActivateMacros.Checked = activateMacros;
+                    if (menu != null)
+                        menu.MnuCommandsModelingActivateMacros.Checked = activateMacros;
                     switch (viewport.DisplayType)
                     {
                         case DisplayType.Display3D:
@@ -148,10 +152,11 @@ namespace ElnoRa.Graphics
         {
             // Same pattern as for scribings, applied to chamfers.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
-                    menu.MnuCommandsModelingActivateChamfers.Checked = activateChamfers;
+                    if (menu != null)
+                        menu.MnuCommandsModelingActivateChamfers.Checked = activateChamfers;
                     switch (viewport.DisplayType)
                     {
                         case DisplayType.Display3D:
@@ -171,10 +176,11 @@ namespace ElnoRa.Graphics
         {
             // Same pattern as for scribings, applied to folds.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
-                    menu.MnuCommandsModelingActivateFolds.Checked = activateFolds;
+                    if (menu != null)
+                        menu.MnuCommandsModelingActivateFolds.Checked = activateFolds;
                     switch (viewport.DisplayType)
                     {
                         case DisplayType.Display3D:
@@ -194,10 +200,11 @@ namespace ElnoRa.Graphics
         {
             // Same pattern as for scribings, applied to pocketings.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
-                    menu.MnuCommandsModelingActivatePocketings.Checked = activatePocketings;
+                    if (menu != null)
+                        menu.MnuCommandsModelingActivatePocketings.Checked = activatePocketings;
                     switch (viewport.DisplayType)
                     {
                         case DisplayType.Display3D:
@@ -218,7 +225,7 @@ namespace ElnoRa.Graphics
             // One flag switches the display of all tooling outlines at once. Unlike the other
             // setters, the option is stored before any menu tick is touched.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
                     {
@@ -234,8 +241,8 @@ namespace ElnoRa.Graphics
                                 break;
                         }
 
-                        // This is the only setter here that guards against a missing menu. The
-                        // ticks are updated only when a menu exists and menu options are enabled.
+                        // The ticks are updated only when a menu exists and menu options are
+                        // enabled.
                         if (menu != null)
                         {
                             if (options.ControlOptions.MenuOptions.Enabled)
@@ -272,12 +279,13 @@ namespace ElnoRa.Graphics
             // Switches outlines alone. This changes only the outlines tick, so the ticks set
             // together by SetShowToolings may no longer agree afterwards.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
                     // The tick is set before the display-type check, so it follows the requested
                     // value even when no option is stored.
-                    menu.MnuCommandsModelingShowSolidsOutlines.Checked = showSolidsOutlines;
+                    if (menu != null)
+                        menu.MnuCommandsModelingShowSolidsOutlines.Checked = showSolidsOutlines;
                     switch (viewport.DisplayType)
                     {
                         case DisplayType.Display3D:
@@ -298,12 +306,13 @@ namespace ElnoRa.Graphics
             // Switches inlines alone, with the same effect on the other ticks as the outline
             // setter.
             IGraphicViewport viewport = GetActivatedViewport();
-            switch (viewport.EngineType)
+            switch (viewport?.EngineType)
             {
                 case EngineType.EyeshotUltimate:
                     // The tick is set before the display-type check, as in the other single-item
                     // setters.
-                    menu.MnuCommandsModelingShowSolidsInlines.Checked = showSolidsInlines;
+                    if (menu != null)
+                        menu.MnuCommandsModelingShowSolidsInlines.Checked = showSolidsInlines;
                     switch (viewport.DisplayType)
                     {
                         case DisplayType.Display3D:
