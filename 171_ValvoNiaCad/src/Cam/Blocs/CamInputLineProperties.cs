@@ -97,10 +97,8 @@ namespace ValvoNia.Cad.Cam.Blocs
             if (sep.Length > 25) V6 = ConversionFunctions.StringToDouble(sep[25]);
             if (sep.Length > 26) V7 = ConversionFunctions.StringToDouble(sep[26]);
             if (sep.Length > 27) LeadInType = ConversionFunctions.StringToInt(sep[27]);
-            // LeadInDim is parsed as an integer even though it is a double and is written with
-            // CamReel, so a fractional lead-in dimension does not come back unchanged after a
-            // write and read.
-            if (sep.Length > 28) LeadInDim = ConversionFunctions.StringToInt(sep[28]);
+            // Read as a double to match the value written through CamReel.
+            if (sep.Length > 28) LeadInDim = ConversionFunctions.StringToDouble(sep[28]);
             if (sep.Length > 29) LeadOutType = ConversionFunctions.StringToInt(sep[29]);
             if (sep.Length > 30) LeadOutDim = ConversionFunctions.StringToDouble(sep[30]);
             if (sep.Length > 31) LeadInAuto = ConversionFunctions.StringToInt(sep[31]);  
