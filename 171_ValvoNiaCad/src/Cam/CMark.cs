@@ -42,10 +42,8 @@ namespace ValvoNia.Cad.Cam
 
         public static bool operator > (CMark cmp1, CMark cmp2)
         {
-            // This means "not less than": marks with equal x are greater in both orders.
-            if (cmp1 < cmp2)
-                return false;
-            return true;
+            // The mirror of <: marks with equal x are neither greater nor less.
+            return cmp2 < cmp1;
         }
 
         public static bool operator == (CMark cmp1, CMark cmp2)
