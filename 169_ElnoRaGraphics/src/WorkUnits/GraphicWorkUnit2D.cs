@@ -332,15 +332,11 @@ namespace ElnoRa.Graphics.WorkUnits
         /// <returns>True if cancel or should be aborted.</returns>
         protected virtual bool IsCanceled()
         {
-            // A pending abort is consumed here. The first check that sees it returns true and
-            // clears isAborting, so later checks return false unless the worker itself is
-            // cancelled.
+            // A pending abort is kept here, so every later check returns true as well.
             if (Cancelled(worker, doWorkEventArgs) || isAborting)
             {
-                // WorkCompleted chooses between the aborted and completed events by isAborting. If
-                // the abort is seen here first, the flag is already cleared and the job can end as
-                // completed or failed instead of aborted.
-                isAborting = false;
+                // WorkCompleted chooses between the aborted and completed events by isAborting and
+                // clears the flag.
                 return true;
             }
             return false;
