@@ -433,12 +433,9 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// </summary>
 		protected virtual Boolean IsCanceled()
 		{
-			// This returns true once for each abort request, because checking clears isAborting. A
-			// caller that misses the true result will not see the abort again.
+			// An abort request is kept until WorkCompleted, so every later check returns true.
 			if (Cancelled(worker, doWorkEventArgs) || isAborting)
 			{
-				isAborting = false;
-
 				return true;
 			}
 
