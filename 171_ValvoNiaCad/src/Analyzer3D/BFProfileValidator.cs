@@ -193,10 +193,9 @@ namespace ValvoNia.Cad.Analyzer3D
                 CylindricalSurface cylindricalSurface = profileRecover.ProfileAnalyzer.Surfaces[i].Clone() as CylindricalSurface;
 
                 // Only cylinders whose axis is parallel to the profile direction (either sense)
-                // count as section fillets. The vectors are compared with != rather than a
-                // tolerance, so an axis that is only nearly parallel is skipped.
-                if (cylindricalSurface.Plane.AxisZ != normal)
-                   if (cylindricalSurface.Plane.AxisZ != (normal * (-1)))
+                // count as section fillets. The vectors are compared with a 0.001 tolerance.
+                if (!Vector3D.AreCoincident(cylindricalSurface.Plane.AxisZ, normal, 0.001))
+                   if (!Vector3D.AreOpposite(cylindricalSurface.Plane.AxisZ, normal, 0.001))
                        continue;
 
                 // When a web thickness was found, the radius is taken from a cylinder that meets
