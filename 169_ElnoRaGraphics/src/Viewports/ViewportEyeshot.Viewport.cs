@@ -125,6 +125,7 @@ namespace ElnoRa.Graphics.Viewports
         /// <summary>Manager events are attached once the tab is known, because GetEventArgs reads the tab.</summary>
         public void SetTab(GraphicTab tab)
         {
+            UnhandleManagerEvents();
             this.tab = tab;
             HandleManagerEvents();
         }
@@ -185,6 +186,7 @@ namespace ElnoRa.Graphics.Viewports
                 Bitmap bitmap = new Bitmap(size.Width, size.Height);
                 DrawToBitmap(bitmap, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
                 Clipboard.SetImage(bitmap);
+                bitmap.Dispose();
             }
         }
 
@@ -264,8 +266,9 @@ namespace ElnoRa.Graphics.Viewports
                     EndModeler();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                exception = new GraphicException(EntityErrorType.Unknown, ex);
                 ClearViewport(true);
                 status = ModelerStatus.Completed;
                 EndModeler();
