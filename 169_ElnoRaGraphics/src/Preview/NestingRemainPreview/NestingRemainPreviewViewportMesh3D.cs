@@ -17,6 +17,8 @@ namespace ElnoRa.Graphics.Preview.NestingRemainPreview
     {
         #region Properties
 
+        private bool firstLayerRemoved;
+
         /// <summary>
         ///     Gets the Work Unit instance with the respective operations for the viewport entities creation.
         /// </summary>
@@ -64,7 +66,12 @@ namespace ElnoRa.Graphics.Preview.NestingRemainPreview
             // Adds the Remain layer used by ReadWorkUnit, then removes whatever sits at index 0;
             // removing before adding would drop a different layer.
             if (!Layers.Contains("Remain")) Layers.Add("Remain", System.Drawing.Color.Gray);
-            Layers.RemoveAt(0);
+            // On the first call only, so a later call keeps the layers it ensured.
+            if (!firstLayerRemoved)
+            {
+                Layers.RemoveAt(0);
+                firstLayerRemoved = true;
+            }
         }
 
         /// <summary>
