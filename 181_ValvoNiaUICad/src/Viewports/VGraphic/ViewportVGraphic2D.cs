@@ -232,7 +232,7 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
 			base.OnPaint(pe);			
 			// The background is filled on every paint before any native drawing, because
 			// OnPaintBackground does nothing.
-			pe.Graphics.FillRectangle(new SolidBrush(backgroundColor), pe.ClipRectangle);
+			using (SolidBrush brush = new SolidBrush(backgroundColor)) pe.Graphics.FillRectangle(brush, pe.ClipRectangle);
 			if (!String.IsNullOrEmpty(CamString))
 			{
 				try
@@ -241,12 +241,12 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
 				}
 				catch
 				{
-					pe.Graphics.FillRectangle(new SolidBrush(backgroundColor), pe.ClipRectangle);
+					using (SolidBrush brush = new SolidBrush(backgroundColor)) pe.Graphics.FillRectangle(brush, pe.ClipRectangle);
 				}
 			}
 			else
 			{
-				pe.Graphics.FillRectangle(new SolidBrush(backgroundColor), pe.ClipRectangle);
+				using (SolidBrush brush = new SolidBrush(backgroundColor)) pe.Graphics.FillRectangle(brush, pe.ClipRectangle);
 			}
 
 		}
