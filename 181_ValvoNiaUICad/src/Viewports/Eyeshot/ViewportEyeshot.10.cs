@@ -190,10 +190,10 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                     }
 
                     // first remove event handlering
-                    if (ActiveViewport != null && ActiveViewport.ToolBar != null && ActiveViewport.ToolBar.Buttons != null && ActiveViewport.ToolBar.Buttons.Count > 0)
-                        for (int i = 0; i < ActiveViewport.ToolBar.Buttons.Count; ++i)
-                            if (ActiveViewport.ToolBar.Buttons[i] != null)
-                                ActiveViewport.ToolBar.Buttons[i].Click -= new ToolBarButton.ClickEventHandler(ViewportToolBarButtonClickHandler);
+                    if (viewport != null && viewport.ToolBar != null && viewport.ToolBar.Buttons != null && viewport.ToolBar.Buttons.Count > 0)
+                        for (int i = 0; i < viewport.ToolBar.Buttons.Count; ++i)
+                            if (viewport.ToolBar.Buttons[i] != null)
+                                viewport.ToolBar.Buttons[i].Click -= new ToolBarButton.ClickEventHandler(ViewportToolBarButtonClickHandler);
 
                     // The handlers around this line are detached before the button list is swapped
                     // and attached after it. Click handlers are then never added twice, even if
@@ -202,10 +202,10 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                     viewport.ToolBars[0].Buttons = toolBarButtons;
 
                     // and after, add event handler
-                    if (ActiveViewport != null && ActiveViewport.ToolBar != null && ActiveViewport.ToolBar.Buttons != null && ActiveViewport.ToolBar.Buttons.Count > 0)
-                        for (int i = 0; i < ActiveViewport.ToolBar.Buttons.Count; ++i)
-                            if (ActiveViewport.ToolBar.Buttons[i] != null)
-                                ActiveViewport.ToolBar.Buttons[i].Click += new ToolBarButton.ClickEventHandler(ViewportToolBarButtonClickHandler);
+                    if (viewport != null && viewport.ToolBar != null && viewport.ToolBar.Buttons != null && viewport.ToolBar.Buttons.Count > 0)
+                        for (int i = 0; i < viewport.ToolBar.Buttons.Count; ++i)
+                            if (viewport.ToolBar.Buttons[i] != null)
+                                viewport.ToolBar.Buttons[i].Click += new ToolBarButton.ClickEventHandler(ViewportToolBarButtonClickHandler);
 
                     // Any failure while compiling the UI elements is swallowed, so a bad toolbar
                     // build leaves the viewport usable but gives no error.
