@@ -180,7 +180,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                         {
                             // Each edge takes the dashed line type by name, so the pattern comes
                             // from the line type added above.
-                            item.LineTypeMethod = colorMethodType.byLayer;
+                            item.LineTypeMethod = colorMethodType.byEntity;
                             item.LineTypeName = GraphicModelerConstants.EYESHOT_BOUNDINGBOX_NAME;
                         }
 
