@@ -147,9 +147,9 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 			activeViewport.CoordinateSystemIcon.LabelAxisY = "Y";
 			activeViewport.CoordinateSystemIcon.LabelAxisZ = "Z";
 			activeViewport.CoordinateSystemIcon.LabelColorName = Color.Black;
-			// The origin label of the corner icon is "X", while the origin symbol uses a
-			// translated word.
-			activeViewport.CoordinateSystemIcon.LabelOrigin = "X";
+			// The origin label of the corner icon uses the same translated word as the origin
+			// symbol.
+			activeViewport.CoordinateSystemIcon.LabelOrigin = Traduction.TradWord( "OriginWordSymbol", "Origine" );
 			activeViewport.CoordinateSystemIcon.ArrowColorX = Color.FromArgb( 70, 70, 70 );
 			activeViewport.CoordinateSystemIcon.ArrowColorY = Color.FromArgb( 70, 70, 70 );
 			activeViewport.CoordinateSystemIcon.ArrowColorZ = Color.Red;
