@@ -2065,8 +2065,9 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
         public void SetTab(GraphicTab tab)
         {
             // The tab must be set before subscribing to the manager events, because
-            // HandleManagerEvents reads the manager through the tab. Calling this again with a new
-            // tab subscribes again without unsubscribing from the old one.
+            // HandleManagerEvents reads the manager through the tab. The old tab's manager is
+            // unhooked first.
+            UnhandleManagerEvents();
             this.tab = tab; // Sets parent tab.
             HandleManagerEvents(); // Handles control manager events.
         }
