@@ -310,6 +310,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
         /// <param name="tab">The tab to set.</param>
         public void SetTab(GraphicTab tab)
         {
+            UnhandleManagerEvents();
             this.tab = tab;
             // Manager events are hooked up only after the tab is set, because GetEventArgs reads
             // the tab name.
