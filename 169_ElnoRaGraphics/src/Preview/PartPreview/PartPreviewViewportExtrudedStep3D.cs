@@ -176,8 +176,9 @@ namespace ElnoRa.Graphics.Preview.PartPreview
                 else if (part == null)
                     exception = new GraphicException(EntityErrorType.Empty);
             }
-            catch
+            catch (Exception ex)
             {
+                exception = new GraphicException(EntityErrorType.Unknown, ex);
                 ClearViewport(false);
                 status = ModelerStatus.Completed;
                 EndModeler();
