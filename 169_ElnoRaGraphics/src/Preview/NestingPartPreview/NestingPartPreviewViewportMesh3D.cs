@@ -181,8 +181,9 @@ namespace ElnoRa.Graphics.Preview.NestingPartPreview
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				exception = new GraphicException(EntityErrorType.Unknown, ex);
 				ClearViewport(false);
 				status = ModelerStatus.Completed;
 				EndModeler();
