@@ -472,7 +472,7 @@ namespace ElnoRa.Graphics.WorkUnits
 									{
 										continue;
 									}
-									entity.ColorMethod = colorMethodType.byLayer;
+									entity.ColorMethod = colorMethodType.byEntity;
 									entity.Color = solidData.ElementData.Color;
 									if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
 									{
@@ -631,7 +631,7 @@ namespace ElnoRa.Graphics.WorkUnits
 									{
 										continue;
 									}
-									entity.ColorMethod = colorMethodType.byLayer;
+									entity.ColorMethod = colorMethodType.byEntity;
 									entity.Color = solidData.ElementData.Color;
 									if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
 									{
@@ -660,7 +660,7 @@ namespace ElnoRa.Graphics.WorkUnits
 									{
 										continue;
 									}
-									entity.ColorMethod = colorMethodType.byLayer;
+									entity.ColorMethod = colorMethodType.byEntity;
 									entity.Color = solidData.ElementData.Color;
 									if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
 									{
