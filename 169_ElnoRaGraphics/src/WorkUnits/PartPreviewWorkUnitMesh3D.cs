@@ -905,7 +905,7 @@ namespace ElnoRa.Graphics.WorkUnits
                             // set by GetMesh, and transparency is not applied to it.
                             if (meshData.ElementData.Color != Color.Empty)
                             {
-                                mesh.ColorMethod = colorMethodType.byLayer;
+                                mesh.ColorMethod = colorMethodType.byEntity;
                                 mesh.Color = meshData.ElementData.Color;
 
                                 // Transparency keeps the RGB values and sets alpha to 127, about
@@ -969,7 +969,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // same object, so it sees the change.
                                             if (solidData.ElementData.Color != Color.Empty)
                                             {
-                                                entity.ColorMethod = colorMethodType.byLayer;
+                                                entity.ColorMethod = colorMethodType.byEntity;
                                                 entity.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
@@ -1028,7 +1028,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                             if (solidData.ElementData.Color != Color.Empty)
                                             {
-                                                entity.ColorMethod = colorMethodType.byLayer;
+                                                entity.ColorMethod = colorMethodType.byEntity;
                                                 entity.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
@@ -1043,7 +1043,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 if (viewport.LineTypes.Contains("Solid_scribing") == true)
                                                 {
-                                                    entity.LineTypeMethod = colorMethodType.byLayer;
+                                                    entity.LineTypeMethod = colorMethodType.byEntity;
                                                     entity.LineTypeName = "Solid_scribing";
                                                     entity.Color = Color.LightGray;
                                                 }
@@ -1097,7 +1097,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                             if (solidData.ElementData.Color != Color.Empty)
                                             {
-                                                entity.ColorMethod = colorMethodType.byLayer;
+                                                entity.ColorMethod = colorMethodType.byEntity;
                                                 entity.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
@@ -1111,7 +1111,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 if (viewport.LineTypes.Contains("Solid_divre") == true)
                                                 {
-                                                    entity.LineTypeMethod = colorMethodType.byLayer;
+                                                    entity.LineTypeMethod = colorMethodType.byEntity;
                                                     entity.LineTypeName = "Solid_divre";
                                                     entity.Color = Color.LightGray;
                                                 }
@@ -1165,7 +1165,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                             if (solidData.ElementData.Color != Color.Empty)
                                             {
-                                                entity.ColorMethod = colorMethodType.byLayer;
+                                                entity.ColorMethod = colorMethodType.byEntity;
                                                 entity.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
@@ -1178,7 +1178,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 if (viewport.LineTypes.Contains("Solid_usin") == true)
                                                 {
-                                                    entity.LineTypeMethod = colorMethodType.byLayer;
+                                                    entity.LineTypeMethod = colorMethodType.byEntity;
                                                     entity.LineTypeName = "Solid_usin";
                                                     entity.Color = Color.LightGray;
                                                 }
@@ -1235,7 +1235,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                             if (solidData.ElementData.Color != Color.Empty)
                                             {
-                                                entity.ColorMethod = colorMethodType.byLayer;
+                                                entity.ColorMethod = colorMethodType.byEntity;
                                                 entity.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
@@ -1248,7 +1248,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 if (viewport.LineTypes.Contains("Solid_leadcut") == true)
                                                 {
-                                                    entity.LineTypeMethod = colorMethodType.byLayer;
+                                                    entity.LineTypeMethod = colorMethodType.byEntity;
                                                     entity.LineTypeName = "Solid_leadcut";
                                                     entity.Color = Color.LightGray;
                                                 }
@@ -1302,7 +1302,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                             if (solidData.ElementData.Color != Color.Empty)
                                             {
-                                                entity.ColorMethod = colorMethodType.byLayer;
+                                                entity.ColorMethod = colorMethodType.byEntity;
                                                 entity.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
@@ -1315,7 +1315,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 if (viewport.LineTypes.Contains("Solid_cmin1") == true)
                                                 {
-                                                    entity.LineTypeMethod = colorMethodType.byLayer;
+                                                    entity.LineTypeMethod = colorMethodType.byEntity;
                                                     entity.LineTypeName = "Solid_cmin1";
                                                     entity.Color = Color.LightGray;
                                                 }
@@ -1369,7 +1369,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                             if (solidData.ElementData.Color != Color.Empty)
                                             {
-                                                entity.ColorMethod = colorMethodType.byLayer;
+                                                entity.ColorMethod = colorMethodType.byEntity;
                                                 entity.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
@@ -1433,7 +1433,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                             if (solidData.ElementData.Color != Color.Empty)
                                             {
-                                                entity.ColorMethod = colorMethodType.byLayer;
+                                                entity.ColorMethod = colorMethodType.byEntity;
                                                 entity.Color = solidData.ElementData.Color;
 
                                                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency == true)
@@ -1446,7 +1446,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 if (viewport.LineTypes.Contains("Solid_jonc") == true)
                                                 {
-                                                    entity.LineTypeMethod = colorMethodType.byLayer;
+                                                    entity.LineTypeMethod = colorMethodType.byEntity;
                                                     entity.LineTypeName = "Solid_jonc";
                                                     entity.Color = Color.LightGray;
                                                 }
