@@ -4,6 +4,7 @@ using System.Linq;
 using ValvoNia.Base.Enums;
 using ValvoNia.Cad.Cam;
 using ValvoNia.Cad.Cam.Blocs;
+using ValvoNia.Cad.Geometry.Geometry2D;
 using Xunit;
 
 namespace ValvoNia.Cad.Tests
@@ -150,6 +151,17 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(5.6, shape.E, 6);
             Assert.Equal(6000, shape.Length, 6);
             Assert.Equal(53.8, shape.Sect, 6);
+        }
+
+        [Fact]
+        public void OpenStraightPathInsideTheBox_KeepsItsPointsWhenClipped()
+        {
+            List<CamPathEntity> entities = CamPathEntity.GetPathEntity(
+                Path("100 100 0", "200 100 0", "200 200 0"), new BoundingBox2D(0, 0, 1000, 500));
+
+            Assert.Single(entities);
+            Assert.Equal(new[] { "100,100", "200,100", "200,200" },
+                entities[0].Path.Select(p => p.X + "," + p.Y).ToArray());
         }
     }
 }
