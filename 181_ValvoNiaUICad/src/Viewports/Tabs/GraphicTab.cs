@@ -696,6 +696,11 @@ namespace ValvoNia.UI.Cad.Viewports.Tabs
                 throw new ArgumentNullException("viewport");
             }
 
+            if (this.viewports == null) 
+            {
+                this.viewports = new List<IGraphicViewport>();
+            }
+
             if (this.viewports.Contains(viewport)) 
             {
                 throw new InvalidOperationException("viewport");
@@ -724,8 +729,14 @@ namespace ValvoNia.UI.Cad.Viewports.Tabs
             {
                 this.viewports.Remove(viewport);
 
+                if (this.currentViewport == viewport) 
+                {
+                    this.currentViewport = null;
+                }
+
                 // When the last viewport is removed the list becomes null, and the lookups,
-                // GetCurrentViewport and Dispose all treat that the same as an empty tab.
+                // GetCurrentViewport and Dispose all treat that the same as an empty tab;
+                // AddViewport creates the list again.
                 if (this.viewports.Count == 0) 
                 {
                     this.viewports = null;
