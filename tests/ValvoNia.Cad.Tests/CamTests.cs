@@ -163,5 +163,17 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(new[] { "100,100", "200,100", "200,200" },
                 entities[0].Path.Select(p => p.X + "," + p.Y).ToArray());
         }
+
+        [Fact]
+        public void MachiningLine_WrittenByToString_ReadsBack()
+        {
+            CamMachining machining = new CamMachining(null, "SAW,2 1,cut,plate,12.5 1 3 4 0 0 0 1");
+
+            CamMachining back = new CamMachining(null, machining.ToString());
+
+            Assert.Equal(machining, back);
+            Assert.Equal(4, back.Quantity1, 6);
+            Assert.True(back.DoNotMachine);
+        }
     }
 }
