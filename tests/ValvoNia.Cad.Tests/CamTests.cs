@@ -175,5 +175,18 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(4, back.Quantity1, 6);
             Assert.True(back.DoNotMachine);
         }
+
+        [Fact]
+        public void GuidLine_WrittenByPrintf_ReadsBack()
+        {
+            CamGuid guid = new CamGuid("A1,P1,PART,1 0 0 10 0 1 0 20 0 0 1 30 0 0 0 1");
+            string line = string.Empty;
+            guid.Printf(ref line);
+
+            CamGuid back = new CamGuid(line);
+
+            Assert.Equal(guid, back);
+            Assert.Equal(30, back.Matrice.Values[2, 3], 6);
+        }
     }
 }
