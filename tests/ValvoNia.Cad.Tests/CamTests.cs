@@ -188,5 +188,18 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(guid, back);
             Assert.Equal(30, back.Matrice.Values[2, 3], 6);
         }
+
+        [Fact]
+        public void MarkLine_WrittenByPrintf_ReadsBack()
+        {
+            CamMark mark = new CamMark(Niveau.AME, "100 50 0 0 A12,2.5 0 0 0 0");
+            string line = string.Empty;
+            mark.Printf(ref line);
+
+            CamMark back = new CamMark(Niveau.AME, line);
+
+            Assert.Equal("A12", back.Text);
+            Assert.Equal(2.5, back.Height, 6);
+        }
     }
 }
