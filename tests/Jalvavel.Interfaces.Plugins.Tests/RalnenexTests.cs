@@ -125,5 +125,15 @@ namespace Jalvavel.Interfaces.Plugins.Tests
                 Assert.Equal(50.8, h.Y, 6);
             });
         }
+
+        [Fact]
+        public void A_pipe_name_with_a_schedule_drops_its_prefix_and_reads_its_sizes()
+        {
+            var profile = new BomFile.Profile("UMCNA4 X 2 X SCH40");
+
+            Assert.Equal("4 X 2 X SCH40", profile.Name);
+            Assert.Equal(101.6, profile.LenB, 6);
+            Assert.Equal(50.8, profile.LenH, 6);
+        }
     }
 }
