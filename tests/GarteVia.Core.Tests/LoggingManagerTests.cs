@@ -1,0 +1,17 @@
+using GarteVia.Core.Loggers;
+using NLog.Targets;
+using Xunit;
+
+namespace GarteViaCoreTests
+{
+    public class LoggingManagerTests
+    {
+        [Fact]
+        public void The_logging_configuration_of_a_program_start_builds_its_console_target()
+        {
+            var config = LoggingManager.GetLoggingConfiguration(new LoggingOptions { ApplicationName = "GarteVia.Service" });
+
+            Assert.Contains(config.AllTargets, t => t is ColoredConsoleTarget);
+        }
+    }
+}
