@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using ElnoRa.Graphics.Preview;
 using ElnoRa.Graphics.Preview.PartPreview;
@@ -67,6 +68,25 @@ namespace ElnoRa.Graphics.Tests
 
                 Assert.IsType<NotSupportedException>(error.InnerException);
                 Assert.Contains("AddPlates", error.InnerException.Message);
+            }
+        }
+
+        // Flange measures of one face that has none (an empty list) and of one face left without a list.
+        [Fact]
+        public void Flange_measures_of_a_face_with_an_empty_or_no_list_draw_nothing()
+        {
+            using (var control = new PreviewControl())
+            {
+                var unit = new PartPreviewEyeshotCam2DWorkUnit2D(new PartPreviewEyeshotCam2DViewport(new PartPreviewManager(control)));
+                typeof(PartPreviewEyeshotCam2DWorkUnit2D).GetMethod("InitializeData", Private).Invoke(unit, null);
+                Set(unit, "part", PlateWithHole());
+                var flanges = new Dictionary<PartPlane, List<Tuple<devDept.Geometry.Point2D, double>>>
+                {
+                    { PartPlane.FrontWeb, new List<Tuple<devDept.Geometry.Point2D, double>>() },
+                    { PartPlane.TopFlange, null },
+                };
+
+                typeof(PartPreviewEyeshotCam2DWorkUnit2D).GetMethod("AddMeasures", Private).Invoke(unit, new object[] { new Dictionary<PartPlane, List<double>>(), flanges });
             }
         }
     }
