@@ -198,7 +198,7 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
         }
 
         /// <summary>
-        /// Equal only when every part compares equal with ==. Any mismatch, a null argument or a
+        /// Equal only when every part compares equal with Equals. Any mismatch, a null argument or a
         /// non-weld argument gives false.
         /// </summary>
         public override bool Equals(object obj)
@@ -214,21 +214,21 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
                 return false;
             }
 
-            if (identity == bWeld.Identity)
+            if (object.Equals(identity, bWeld.Identity))
             {
-                if (tail == bWeld.Tail)
+                if (object.Equals(tail, bWeld.Tail))
                 {
-                    if (attribute == bWeld.Attribute)
+                    if (object.Equals(attribute, bWeld.Attribute))
                     {
-                        if (shape == bWeld.Shape)
+                        if (object.Equals(shape, bWeld.Shape))
                         {
-                            if (aboveLine == bWeld.AboveLine)
+                            if (object.Equals(aboveLine, bWeld.AboveLine))
                             {
-                                if (belowLine == bWeld.belowLine)
+                                if (object.Equals(belowLine, bWeld.belowLine))
                                 {
-                                    if (abovePoints == bWeld.AbovePoints)
+                                    if (object.Equals(abovePoints, bWeld.AbovePoints))
                                     {
-                                        if (belowPoints == bWeld.BelowPoints)
+                                        if (object.Equals(belowPoints, bWeld.BelowPoints))
                                         {
                                             return true;
                                         }
@@ -245,7 +245,7 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return identity == null ? 0 : identity.GetHashCode();
         }
     }
 }
