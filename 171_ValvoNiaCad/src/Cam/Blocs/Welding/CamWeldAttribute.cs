@@ -69,7 +69,8 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
         /// <summary>
         /// Expects the prefix followed by four fields: length, around, shop and AISC. Field 0 is
         /// skipped because CamWeld has already routed the line by it. Each flag reads a nonzero int
-        /// as true, so "1,0,1" gives around = true, shop = false, AISC = true.
+        /// as true, so "1,0,1" gives around = true, shop = false, AISC = true; the AISC flag also
+        /// reads the bool text Printf writes.
         /// </summary>
         public void Scanf(string buffer)
         {
@@ -96,7 +97,8 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
 
             if (result[4] != null)
             {
-                useAiscSymbol = (ConversionFunctions.StringToInt(result[4]) != 0);
+                bool aisc;
+                useAiscSymbol = Boolean.TryParse(result[4].Trim(), out aisc) ? aisc : (ConversionFunctions.StringToInt(result[4]) != 0);
             }
         }
 
@@ -162,7 +164,11 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            int hash = length.GetHashCode();
+            hash = (hash * 397) ^ aroundWeld.GetHashCode();
+            hash = (hash * 397) ^ shopWeld.GetHashCode();
+            hash = (hash * 397) ^ useAiscSymbol.GetHashCode();
+            return hash;
         }
     }
 
