@@ -18,5 +18,18 @@ namespace ValvoNia.Cad.Tests
             Assert.True(back.UseAiscSymbol);
             Assert.Equal(attribute, back);
         }
+
+        [Fact]
+        public void IdentityLineWithoutGuid_ReadsTheWeldNumber()
+        {
+            CamWeldIdentity identity = new CamWeldIdentity();
+
+            identity.Scanf("1,W1,A1,P1,PLATE,P2,FRAME,A2,17");
+
+            Assert.Equal("W1", identity.WeldID);
+            Assert.Equal("A2", identity.WeldedAssemblyID);
+            Assert.Equal("17", identity.WeldNumber);
+            Assert.Equal("", identity.WeldGUID);
+        }
     }
 }

@@ -179,7 +179,7 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
                     weldNumber = result[8];
                 }
 
-                if (result[9] != null)
+                if (result.Length > 9 && result[9] != null)
                 {
                     weldGUID = result[9];
                 }
@@ -304,7 +304,18 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return string.Concat(new string[]
+            {
+                weldID, ",",
+                weldNumber, ",",
+                weldGUID, ",",
+                assemblyID, ",",
+                partID, ",",
+                weldedPartName, ",",
+                weldedPartID, ",",
+                weldedAssemblyName, ",",
+                weldedAssemblyID
+            }).GetHashCode();
         }
     }
 
