@@ -31,5 +31,18 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal("17", identity.WeldNumber);
             Assert.Equal("", identity.WeldGUID);
         }
+
+        [Fact]
+        public void LineRecord_ReadsBackItsTextFieldsWithoutQuotes()
+        {
+            CamWeldLine line = new CamWeldLine(CamWeldType.ABOVELINE) { Type = "FILLET", Size = 6, Contour = "FLUSH", Finish = "GRIND" };
+            CamWeldLine back = new CamWeldLine(CamWeldType.UNKNOW);
+
+            back.Scanf(line.ToString());
+
+            Assert.Equal("FILLET", back.Type);
+            Assert.Equal("GRIND", back.Finish);
+            Assert.Equal(line.ToString(), back.ToString());
+        }
     }
 }

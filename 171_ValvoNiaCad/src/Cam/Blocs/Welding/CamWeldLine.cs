@@ -1,3 +1,4 @@
+using System.Globalization;
 using ValvoNia.Base.Tools;
 
 #pragma warning disable 0169, 1591
@@ -130,13 +131,12 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
             if(args[0] != null)
                 prefixe = (CamWeldType) ConversionFunctions.StringToInt(args[0]);
 
-            // Printf writes the text fields in double quotes, and this assigns them as read,
-            // quotes included.
+            // Printf writes the text fields in double quotes, and this strips them.
             if(args[1] != null)
-                prefix = args[1];
+                prefix = args[1].Trim('"');
 
             if(args[2] != null)
-                type = args[2];
+                type = args[2].Trim('"');
 
             if(args[3] != null)
                 size = ConversionFunctions.StringToDouble(args[3]);
@@ -147,10 +147,10 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
 
             // The record order is contour then finish, the reverse of the field declaration order.
             if(args[5] != null)
-                contour = args[5];
+                contour = args[5].Trim('"');
 
             if(args[6] != null)
-                finish = args[6];
+                finish = args[6].Trim('"');
 
             if(args[7] != null)
                 rootFace = ConversionFunctions.StringToDouble(args[7]);
@@ -168,10 +168,9 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
         /// </summary>
         public void Printf(ref string buffer)
         {
-            // Numbers use the current culture, so a culture with a decimal comma adds extra commas
-            // and the record no longer splits back into the same ten fields.
+            // Numbers use the invariant culture, so the record splits back into the same ten fields.
             if(prefixe == CamWeldType.ABOVELINE || prefixe == CamWeldType.BELOWLINE)
-                buffer = string.Format("{0},\"{1}\",\"{2}\",{3},{4},\"{5}\",\"{6}\",{7},{8},{9}", (int)prefixe, prefix, type, size, angle, contour, finish, rootFace, effectiveThroat, rootOpening);
+                buffer = string.Format(CultureInfo.InvariantCulture, "{0},\"{1}\",\"{2}\",{3},{4},\"{5}\",\"{6}\",{7},{8},{9}", (int)prefixe, prefix, type, size, angle, contour, finish, rootFace, effectiveThroat, rootOpening);
         }
 
         public override string ToString()
@@ -208,12 +207,17 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
         }
 
         /// <summary>
-        /// Returns the reference-based hash while Equals compares values, so two equal lines can
-        /// hash differently in a dictionary or set.
+        /// Hashes the prefixe, prefix and type values, so two value-equal lines hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = (int)prefixe;
+                hash = hash * 31 + (prefix == null ? 0 : prefix.GetHashCode());
+                hash = hash * 31 + (type == null ? 0 : type.GetHashCode());
+                return hash;
+            }
         }
 
         #endregion
