@@ -77,14 +77,16 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
         }
 
         /// <summary>
-        /// Appends to the incoming buffer. Each point is written with its own prefixe and no
-        /// separator between points, so two points give "1,0,0,01,2,0,0" followed by one CRLF.
+        /// Appends to the incoming buffer. Each point is written with its own prefixe and a CRLF
+        /// between points, so two points give "1,0,0,0", CRLF, "1,2,0,0" followed by one CRLF.
         /// </summary>
         public void Printf(ref string buffer)
         {
             var str = "";
             foreach(var pt in bradavanPoint)
             {
+                if (str.Length > 0)
+                    buffer = buffer + "\r\n";
                 str = string.Format("{0},{1},{2},{3}", (int)prefixe, pt.X, pt.Y, pt.Z);
                 buffer = buffer + str;
             }
