@@ -107,9 +107,9 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
             var strSplitter = new char[1] { ',' };
             var args        = buffer.Split(strSplitter, 8);
 
-            // Kept as read, including the double quotes Printf writes around it.
+            // The double quotes Printf writes around it are removed.
             if(args[1] != null)
-                intermittentType = args[1];
+                intermittentType = args[1].Trim('"');
 
             // The increment amounts are parsed as integers and the lengths and pitches as doubles,
             // matching the field types.
