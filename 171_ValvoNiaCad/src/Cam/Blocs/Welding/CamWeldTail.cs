@@ -97,7 +97,7 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked(((ndtInspection ?? "").GetHashCode() * 31 + (processType ?? "").GetHashCode()) * 31 + (referenceText ?? "").GetHashCode());
         }
 
     }
