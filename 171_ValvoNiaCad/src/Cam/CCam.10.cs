@@ -173,7 +173,7 @@ namespace ValvoNia.Cad.Cam
                                                                                     {
                                                                                         double z3 = 0, z4 = 0;
                                                                                         // On calcule l'intersection de la ligne de marquage avec les inlines
-                                                                                        if (Profile.Type == SectionType.B || Profile.Type == SectionType.RO)
+                                                                                        if (Profile.Type == SectionType.B || Profile.Type == SectionType.RO || Profile.Type == SectionType.RU)
                                                                                         {
                                                                                             z3 = c.Contour.BoundingBox.Min.Z;
                                                                                             z4 = c.Contour.BoundingBox.Max.Z;
@@ -289,30 +289,30 @@ namespace ValvoNia.Cad.Cam
                                     if (plateLength.ContainsKey(PartPlane.TopFlange))
                                     {
                                         // FirstOrDefault on a set with no entries would give 0,
-                                        // which then becomes the minimum. Here every created set
-                                        // has at least one entry.
-                                        topFlangeLen = plateLength[PartPlane.TopFlange].FirstOrDefault();
+                                        // which then becomes the minimum. An empty set gives
+                                        // double.MaxValue instead.
+                                        topFlangeLen = plateLength[PartPlane.TopFlange].DefaultIfEmpty(double.MaxValue).First();
                                     }
                                     if (plateLength.ContainsKey(PartPlane.FrontWeb))
                                     {
                                         // For B, RO and RU the front web takes the place of the
-                                        // top flange. For B the back web then overwrites it, so
-                                        // the back web wins when both exist.
+                                        // top flange. For B the back web is then combined with it,
+                                        // so the shorter one is kept when both exist.
                                         if (Profile.Type == SectionType.B || Profile.Type == SectionType.RO || Profile.Type == SectionType.RU)
                                         {
-                                            topFlangeLen = plateLength[PartPlane.FrontWeb].FirstOrDefault();
+                                            topFlangeLen = plateLength[PartPlane.FrontWeb].DefaultIfEmpty(double.MaxValue).First();
                                         }
                                     }
                                     double bottomFlangeLen = double.MaxValue;
                                     if (plateLength.ContainsKey(PartPlane.BottomFlange))
                                     {
-                                        bottomFlangeLen = plateLength[PartPlane.BottomFlange].FirstOrDefault();
+                                        bottomFlangeLen = plateLength[PartPlane.BottomFlange].DefaultIfEmpty(double.MaxValue).First();
                                     }
                                     if (plateLength.ContainsKey(PartPlane.BackWeb))
                                     {
                                         if (Profile.Type == SectionType.B)
                                         {
-                                            topFlangeLen = plateLength[PartPlane.BackWeb].FirstOrDefault();
+                                            topFlangeLen = Math.Min(topFlangeLen, plateLength[PartPlane.BackWeb].DefaultIfEmpty(double.MaxValue).First());
                                         }
                                     }
                                     double minLen = Math.Min(topFlangeLen, bottomFlangeLen);
