@@ -53,6 +53,8 @@ namespace ValvoNia.Cad.Cam
                         // This is the arc length. A radius of 10 over 90° gives π × 10 × 90 / 180
                         // ≈ 15.71.
                         Distance += Math.PI * Point.Radius * Angle / 180;
+                        // The record after an arc is its end point, which the arc already
+                        // reaches, so it only becomes the last point.
                         i++;
                     }
                     else
@@ -171,10 +173,10 @@ namespace ValvoNia.Cad.Cam
                     EndAngle = Line;
                 }
 
-                // A start angle above 0 and an end angle near 0 means the arc ends after a full
-                // turn, so the end is read as 360.
-                if (StartAngle > 0 && Math.Abs(EndAngle) < 0.1)
-                    EndAngle = 360;
+                // An arc that crosses 0° is unwrapped. A start of 350 and an end of 10 becomes 350
+                // to 370, which is 20°.
+                if (StartAngle > EndAngle)
+                    EndAngle += 360;
 
                 Angle = Math.Abs(EndAngle - StartAngle);
                 if (Math.Abs(Angle) < 0.1) Angle = 360;
