@@ -103,7 +103,7 @@ namespace ValvoNia.Cad.Cam
                                 }
                                 else if (type == CamInputType.IN_ARC)
                                 {
-                                    CamInputLineProperties properties = this.Input[i].GetProperties<CamInputLineProperties>();
+                                    CamInputArcProperties properties = this.Input[i].GetProperties<CamInputArcProperties>();
                                     properties.Process = (int)contour.Process;
                                 }
                                 return true;
