@@ -372,12 +372,12 @@ namespace ValvoNia.Cad.Cam
                                             {
                                                 continue;
                                             }
-                                            macroOperation.f = (int)aileSupRef;
+                                            macroOperation.f = (int)aileInfRef;
                                             continue;
                                         }
                                         else
                                         {
-                                            macroOperation.f = (int)aileSupRef;
+                                            macroOperation.f = (int)aileInfRef;
                                             continue;
                                         }
                                 }
