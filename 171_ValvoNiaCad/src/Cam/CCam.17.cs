@@ -127,9 +127,8 @@ namespace ValvoNia.Cad.Cam
             var l_ = new List<CamContour>();
             if (traiteOutline)
             {
-                // An Outline with two or fewer elements is not processed, but it is still cleared
-                // below, so such an outline ends up empty. Inline has the same behaviour at one
-                // element or fewer.
+                // An Outline with two or fewer elements is not processed and is left as it is.
+                // Inline has the same behaviour at one element or fewer.
                 if (this.Outline.Count > 2)
                 {
                     for (int i = 0; i < this.Outline.Count; i++)
@@ -148,7 +147,7 @@ namespace ValvoNia.Cad.Cam
                         }
                     }
                 }
-                Outline.Clear();
+                if (this.Outline.Count > 2) Outline.Clear();
                 for (int i = 0; i < l.Count; i++)
                 {
                     Outline.Add(l[i]);
@@ -178,7 +177,7 @@ namespace ValvoNia.Cad.Cam
                         }
                     }
                 }
-                Inline.Clear();
+                if (this.Inline.Count > 1) Inline.Clear();
                 for (int i = 0; i < l.Count; i++)
                 {
                     Inline.Add(l[i]);
