@@ -44,6 +44,7 @@ namespace ValvoNia.Cad.Cam
                 // flag stays set for the rest of the level. Runs closed after that point are then
                 // not copied straight to cLines.
                 bool chanfer = false;
+                int levelStart = cLines.Count;
                 List<CamContour> part = new List<CamContour>();
                 // Set per run when polygonising added points, so the arcs can be rebuilt after the
                 // offset.
@@ -103,6 +104,7 @@ namespace ValvoNia.Cad.Cam
                     // Clearing part here leaves the last stored run untouched, because listParts
                     // holds copies.
                     part.Clear();
+                    cLines.RemoveRange(levelStart, cLines.Count - levelStart);
 
                     for (int p = 0; p < listParts.Count; p++)
                     {
@@ -426,10 +428,10 @@ namespace ValvoNia.Cad.Cam
                                             {
                                                 arc2 = place.Clone() as Point2D;
                                                 // The points from j+2 up to x are cut off by the new
-                                                // end corner and queued as copies.
+                                                // end corner and queued for removal.
                                                 for (int k = j + 2; k < x + 1; k++)
                                                 {
-                                                    PartRemove.Add(part[k % part.Count].Clone() as CamContour);
+                                                    PartRemove.Add(part[k % part.Count]);
                                                 }
                                                 break;
                                             }
