@@ -285,7 +285,7 @@ namespace ValvoNia.Cad.Cam
                             case 70:
                                 {
                                     G.a = anl[ind[iv + 1]].x - anl[ind[iv + 3]].x;
-                                    G.b = Shape.H - anl[ind[iv + 2]].y;
+                                    G.b = Shape.H - anl[ind[iv + 1]].y;
                                     G.c = anl[ind[iv + 2]].y - anl[ind[iv + 3]].y;
                                     // r is negated here, but the Math.Abs applied after the switch
                                     // cancels the sign.
@@ -375,10 +375,10 @@ namespace ValvoNia.Cad.Cam
                             case 95:
                                 {
                                     G.a = anl[ind[iv + 1]].x;
-                                    // These lines index anl directly by iv + 6 and iv + 5 rather
-                                    // than through ind, unlike the neighbouring reads.
-                                    G.b = anl[iv + 6].y;
-                                    G.c = anl[ind[iv + 4]].y - anl[iv + 5].y;
+                                    // These lines read vertices iv + 6 and iv + 5 through ind,
+                                    // like the neighbouring reads.
+                                    G.b = anl[ind[iv + 6]].y;
+                                    G.c = anl[ind[iv + 4]].y - anl[ind[iv + 5]].y;
                                     G.r = anl[ind[iv + 1]].r;
                                     int i = 0;
                                     while (i < tab_figure[ifg].str.Length && tab_figure[ifg].str[i] < 'a')
