@@ -201,5 +201,14 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal("A12", back.Text);
             Assert.Equal(2.5, back.Height, 6);
         }
+
+        [Fact]
+        public void Length_ArcAcrossZeroDegrees_CountsItsShortSweep()
+        {
+            // Radius 10 about the origin, from 350° round to 10°: a 20° arc.
+            List<ICamContour> path = new List<ICamContour> { new CamContour(Niveau.AME, "9.848 -1.736 0"), new CamContour(Niveau.AME, "0 0 0 10 350 10") };
+
+            Assert.Equal(Math.PI * 10 * 20 / 180, CCam.Length(path), 6);
+        }
     }
 }

@@ -51,9 +51,9 @@ namespace ValvoNia.Cad.Cam
                         {
                             // The arc length is pi*R*sweep/180. A zero sweep counts as a full
                             // circle, e.g. R=5 gives 31.42.
-                            var angle = Math.Abs(ca.EndAngle - ca.StartAngle);
-                            if (angle == 0)
-                                angle = 360;
+                            var angle = ca.EndAngle - ca.StartAngle;
+                            while (angle <= 0)
+                                angle += 360;
                             num += Math.PI * ca.Radius * angle / 180;
                         }
                         else
@@ -81,13 +81,14 @@ namespace ValvoNia.Cad.Cam
             while (i < c.Count)
             {
                 lastPoly = i;
+                prevDirect = true;
                 while (i < c.Count && !c[i].GetEnd())
                 {
                     if (c[i].Radius != 0)
                     {
-                        angle = Math.Abs(c[i].EndAngle - c[i].StartAngle);
-                        if (angle == 0)
-                            angle = 360;
+                        angle = c[i].EndAngle - c[i].StartAngle;
+                        while (angle <= 0)
+                            angle += 360;
                         perimeter += Math.PI * c[i].Radius * angle / 180;
                         prevDirect = true;
                     }
