@@ -85,9 +85,9 @@ namespace ValvoNia.Cad.Cam
                     double a = 0; // coefficient directeur de la droite
                     double b = 0; // ordonnée à l'origine
 
-                    // The slope stays 0 when the chord is horizontal or vertical, so the bisector
-                    // slope computed next becomes -1/0, an infinity, and the bisector intercept
-                    // follows from it.
+                    // The slope stays 0 when the chord is horizontal or vertical. This slope and
+                    // the bisector intercept below are not used for the centre, which is found
+                    // from the bisector given as two points.
                     if (p.X - old.X != 0 && p.Y - old.Y != 0)
                     {
                         a = (p.Y - old.Y) / (p.X - old.X); // coefficient directeur de la droite
@@ -116,7 +116,8 @@ namespace ValvoNia.Cad.Cam
                     double yC = p.Y; // coordonée en Y du point d'arrivée
 
                     int int1;
-                    // The bisector is passed as two points, at x = xC and at x = old.X, and the
+                    // The bisector is passed as two points, the chord midpoint and that midpoint
+                    // moved along the chord's perpendicular, and the
                     // circle is centred on the arrival point; the centre found lies on the
                     // bisector at distance |Radius| from the arrival point, so it is also at that
                     // distance from the start.
@@ -124,10 +125,10 @@ namespace ValvoNia.Cad.Cam
                                                  ref yD1,
                                                  ref xD2,
                                                  ref yD2,
-                                                 xC,
-                                                 a * xC + b,
-                                                 old.X,
-                                                 old.X * a + b,
+                                                 midX,
+                                                 midY,
+                                                 midX - (p.Y - old.Y),
+                                                 midY + (p.X - old.X),
                                                  xC,
                                                  yC,
                                                  p.Radius);
@@ -138,9 +139,9 @@ namespace ValvoNia.Cad.Cam
                         double c2 = (xC - old.X) * (yD2 - old.Y) - (yC - old.Y) * (xD2 - old.X);
 
                         // A positive Radius keeps the first solution only when it is on the left
-                        // of the chord (c1 >= 0); a negative Radius keeps it only when the second
-                        // solution is not on the left.
-                        if ((p.Radius > 0 && c1 < 0) || (p.Radius < 0 && c2 > 0))
+                        // of the chord (c1 >= 0); a negative Radius keeps it only when it is not
+                        // on the left (c1 <= 0).
+                        if ((p.Radius > 0 && c1 < 0) || (p.Radius < 0 && c1 > 0))
                         {
                             xD1 = xD2;
                             yD1 = yD2;
@@ -170,12 +171,15 @@ namespace ValvoNia.Cad.Cam
                         }
 
                         // fleche = r * (1 - cos(angle/2 * pi/180));
-                        for (; r * (1 - Math.Cos((angle / 2.0) * Math.PI / 180.0)) > fleche; angle /= 2.0)
+                        for (; Math.Abs(r) * (1 - Math.Cos((angle / 2.0) * Math.PI / 180.0)) > fleche; angle /= 2.0)
                         {
 
                         }
 
                         // on calcul le nombre de segments de l'arc
+                        for (; delta <= 0; delta += 360)
+                        {
+                        }
                         double numberSide = delta / angle;
 
                         // on polygonise en fonction du nombre de segments défini
@@ -305,14 +309,15 @@ namespace ValvoNia.Cad.Cam
             if (pente == double.MaxValue)
             {
                 // A vertical line meets the circle only when its X lies within [xc-r, xc+r].
-                if (ordonnee < xc - r || ordonnee > xc + r)
+                if (ordonnee < xc - Math.Abs(r) || ordonnee > xc + Math.Abs(r))
                 {
                     return 0; // aucun point d'intersection
                 }
 
                 xA = xB = x0;
-                // On a vertical line radical stays 0, so the return further down gives 1 even when
-                // yA and yB are two distinct points.
+                // On a vertical line radical holds r^2 - (xc - x)^2, which is 0 only when the line
+                // is tangent.
+                radical = r * r - Math.Pow(xc - ordonnee, 2.0);
                 yA = yc + Math.Sqrt(r * r - Math.Pow(xc - ordonnee, 2.0));
                 yB = yc - Math.Sqrt(r * r - Math.Pow(xc - ordonnee, 2.0));
             }
