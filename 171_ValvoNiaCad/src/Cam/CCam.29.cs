@@ -116,7 +116,7 @@ namespace ValvoNia.Cad.Cam
                                 a3 = modulo360(cnt[i].EndAngle);
                                 // a3 is moved above a2 so that the loop below always has an
                                 // increasing range to cover.
-                                if (a3 < a2)
+                                if (a3 < a2 - 1E-06)
                                 {
                                     a3 += 360.0;
                                 }
@@ -435,10 +435,11 @@ namespace ValvoNia.Cad.Cam
             q.Y = (c.niv == Niveau.AME || c.niv == Niveau.AME_ARRIERE) ? c.Y - dy : c.Y;
             q.Z = (c.niv == Niveau.AILE_SUP || c.niv == Niveau.AILE_INF) ? c.Z - dy : c.Z;
             q.Radius = c.Dia / 2.0;
-            // The arc angles follow V1, so each end arc turns 180 degrees from one side edge to
-            // the other.
-            q.StartAngle = 90 + c.V1;
-            q.EndAngle = 270 + c.V1;
+            // The arc angles follow V1, mirrored on faces whose second axis is reversed, so each
+            // end arc turns 180 degrees from one side edge to the other.
+            double va = (c.niv == Niveau.AME_ARRIERE || c.niv == Niveau.AILE_SUP) ? -c.V1 : c.V1;
+            q.StartAngle = 90 + va;
+            q.EndAngle = 270 + va;
             q.Process = c.Process == HoleProcess.Milling ? ContourProcess.Milling : ContourProcess.Normal;
             res.Add(q);
             CamContour v = new CamContour();
@@ -463,8 +464,8 @@ namespace ValvoNia.Cad.Cam
             camContour.Radius = c.Dia / 2.0;
             // The end angle here is smaller than the start angle. Polygonise adds 360 to the
             // sweep, so this arc still covers 180 degrees.
-            camContour.StartAngle = 270 + c.V1;
-            camContour.EndAngle = 90 + c.V1;
+            camContour.StartAngle = 270 + va;
+            camContour.EndAngle = 90 + va;
             camContour.Process = ((c.Process == HoleProcess.Milling) ? ContourProcess.Milling : ContourProcess.Normal);
             CamContour item = camContour;
             res.Add(item);
