@@ -44,19 +44,22 @@ namespace ValvoNia.Cad.Cam
             int i = 0;
             int curretPos;
 
-            // Splits on CR LF first and falls back to a lone CR only when no CR LF is left at or
-            // after the current position. Text after the last line break is never added to the
-            // list.
-            while ((curretPos = cam_buffer.IndexOf(CstFile.CST_CR_LF, i)) >= 0 || (curretPos = cam_buffer.IndexOf(CstFile.CST_CR, i)) >= 0)
+            // Splits at each CR, taking a CR LF pair as one break. Text after the last line
+            // break is added as the final line.
+            while ((curretPos = cam_buffer.IndexOf(CstFile.CST_CR, i, StringComparison.Ordinal)) >= 0)
             {
                 listString.Add(cam_buffer.Substring(i, curretPos - i));
                 // Moves past the first break character. The extra step below skips the second
                 // character of a CR LF pair.
                 i = curretPos + 1;
-                if (cam_buffer.IndexOf(CstFile.CST_CR_LF, i) >= 0)
+                if (string.CompareOrdinal(cam_buffer, curretPos, CstFile.CST_CR_LF, 0, CstFile.CST_CR_LF.Length) == 0)
                 {
-                    i++;
+                    i = curretPos + CstFile.CST_CR_LF.Length;
                 }
+            }
+            if (i < cam_buffer.Length)
+            {
+                listString.Add(cam_buffer.Substring(i));
             }
 
             // The returned type comes from the first underscore comment line. Parsing stops at the
