@@ -104,9 +104,9 @@ namespace ValvoNia.Cad.Cam
                     }
                     else if(Shape.Reference == Origine.Org_4 || Shape.Reference == Origine.Org_5 || Shape.Reference == Origine.Org_6)
                     {
-                        // Origins 4/5/6 double the flange size before adding the offset. For
-                        // example, size 200 with offset 30 gives 430.
-                        result = 2 * result + flangeOffset;
+                        // Origins 4/5/6 halve the flange size before adding the offset. For
+                        // example, size 200 with offset 30 gives 130.
+                        result = result / 2 + flangeOffset;
                     }
                     else if (Shape.Reference == Origine.Org_7 || Shape.Reference == Origine.Org_8 || Shape.Reference == Origine.Org_9)
                     {
