@@ -68,20 +68,20 @@ namespace ValvoNia.Cad.Cam
 						q = contour.Clone() as CamContour;
 						// Start and end points are taken from the clones, so the contour itself
 						// stays unchanged.
-						p.X += contour.X + contour.X * Math.Cos(contour.StartAngle);
-						q.X += contour.X + contour.X * Math.Cos(contour.EndAngle);
+						p.X = contour.X + contour.Radius * Math.Cos(contour.StartAngle * Math.PI / 180);
+						q.X = contour.X + contour.Radius * Math.Cos(contour.EndAngle * Math.PI / 180);
 
 						if (contour.niv == Niveau.AME ||
 							contour.niv == Niveau.AME_ARRIERE)
 						{
-							p.Y += contour.Y + contour.Y * Math.Cos(contour.StartAngle);
-							q.Y += contour.Y + contour.Y * Math.Cos(contour.EndAngle);
+							p.Y = contour.Y + contour.Radius * Math.Sin(contour.StartAngle * Math.PI / 180);
+							q.Y = contour.Y + contour.Radius * Math.Sin(contour.EndAngle * Math.PI / 180);
 
-							// The start or end point whose difference from the last line end is
-							// smaller picks both the written end point and the code: the start
-							// point gives G02, the end point keeps G03.
-							if (Math.Sqrt(Math.Pow(c.X - p.X - (c.Y - p.Y), 2))
-								< Math.Sqrt(Math.Pow(c.X - q.X - (c.Y - q.Y), 2)))
+							// The arc starts at the last line end, so the start or end point
+							// farther from it is the written end point and picks the code: the
+							// start point gives G02, the end point keeps G03.
+							if (Math.Sqrt(Math.Pow(c.X - p.X, 2) + Math.Pow(c.Y - p.Y, 2))
+								> Math.Sqrt(Math.Pow(c.X - q.X, 2) + Math.Pow(c.Y - q.Y, 2)))
 							{
 								r = p;
 								n = "G02";
@@ -96,11 +96,11 @@ namespace ValvoNia.Cad.Cam
 						else
 						{
 							// Same as the web branch, but Z stands in for Y.
-							p.Z += contour.Z + contour.Z * Math.Cos(contour.StartAngle);
-							q.Z += contour.Z + contour.Z * Math.Cos(contour.EndAngle);
+							p.Z = contour.Z + contour.Radius * Math.Sin(contour.StartAngle * Math.PI / 180);
+							q.Z = contour.Z + contour.Radius * Math.Sin(contour.EndAngle * Math.PI / 180);
 
-							if (Math.Sqrt(Math.Pow(c.X - p.X - (c.Z - p.Z), 2))
-								< Math.Sqrt(Math.Pow(c.X - q.X - (c.Z - q.Z), 2)))
+							if (Math.Sqrt(Math.Pow(c.X - p.X, 2) + Math.Pow(c.Z - p.Z, 2))
+								> Math.Sqrt(Math.Pow(c.X - q.X, 2) + Math.Pow(c.Z - q.Z, 2)))
 							{
 								r = p;
 								n = "G02";
