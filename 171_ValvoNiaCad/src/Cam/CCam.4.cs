@@ -36,6 +36,7 @@ namespace ValvoNia.Cad.Cam
                         if (sLine.Substring(0, 1) == ";")
                         {
                             cam_entite = CamEntitee.CAM_UNKNOW;
+                            sLine = sLine.Substring(1);
                             if (sLine.Length >= "BLOCK".Length)
                             {
                                 if (sLine.Substring(0, "BLOCK".Length) == "BLOCK")
@@ -137,34 +138,34 @@ namespace ValvoNia.Cad.Cam
                         // header are discarded, so m_List holds only the current header and the
                         // lines after it.
                         m_List.Clear();
-                        if (Line.Length >= "BLOCK".Length)
+                        if (Line.Length >= "BLOCK".Length + 1)
                         {
-                            if (Line.Substring(0, "BLOCK".Length) == "BLOCK")
+                            if (Line.Substring(1, "BLOCK".Length) == "BLOCK")
                                 cam_entite = CamEntitee.CAM_PIECE;
                         }
-                        if (Line.Length >= "BOLT".Length)
+                        if (Line.Length >= "BOLT".Length + 1)
                         {
-                            if (Line.Substring(0, "BOLT".Length) == "BOLT")
+                            if (Line.Substring(1, "BOLT".Length) == "BOLT")
                                 cam_entite = CamEntitee.CAM_BOLT;
                         }
-                        if (Line.Length >= "PLATE".Length)
+                        if (Line.Length >= "PLATE".Length + 1)
                         {
-                            if (Line.Substring(0, "PLATE".Length) == "PLATE")
+                            if (Line.Substring(1, "PLATE".Length) == "PLATE")
                                 cam_entite = CamEntitee.CAM_BAR;
                         }
-                        if (Line.Length >= "Drill".Length)
+                        if (Line.Length >= "Drill".Length + 1)
                         {
-                            if (Line.Substring(0, "Drill".Length) == "Drill")
+                            if (Line.Substring(1, "Drill".Length) == "Drill")
                                 cam_entite = CamEntitee.CAM_JOB;
                         }
-                        if (Line.Length >= "REVISION".Length)
+                        if (Line.Length >= "REVISION".Length + 1)
                         {
-                            if (Line.Substring(0, "REVISION".Length) == "REVISION")
+                            if (Line.Substring(1, "REVISION".Length) == "REVISION")
                                 cam_entite = CamEntitee.CAM_REVISION;
                         }
-                        if (Line.Length >= "STOCK".Length)
+                        if (Line.Length >= "STOCK".Length + 1)
                         {
-                            if (Line.Substring(0, "STOCK".Length) == "STOCK")
+                            if (Line.Substring(1, "STOCK".Length) == "STOCK")
                                 cam_entite = CamEntitee.CAM_STOCK;
                         }
 
