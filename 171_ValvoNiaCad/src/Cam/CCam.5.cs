@@ -324,11 +324,10 @@ namespace ValvoNia.Cad.Cam
             while (true)
             {
                 int crlf;
-                if ((crlf = entete.IndexOf("\r\n", cur)) >= 0 || (crlf = entete.IndexOf("\n", cur)) >= 0)
+                if ((crlf = entete.IndexOf("\n", cur)) >= 0)
                 {
-                    buffer.Add(entete.Substring(cur, crlf - cur));
+                    buffer.Add(entete.Substring(cur, (crlf > cur && entete[crlf - 1] == '\r' ? crlf - 1 : crlf) - cur));
                     cur = crlf + 1;
-                    if (entete.IndexOf("\r\n", cur) >= 0) cur++;
                 }
                 else
                 {
@@ -385,7 +384,7 @@ namespace ValvoNia.Cad.Cam
                 else st = new FileStream(PathDeCopie, FileMode.Create);
                 using (st)
                 {
-                    st.Write(tableau, 0, tableau.Length - 1);
+                    st.Write(tableau, 0, tableau.Length);
                     st.Close();
                 }
                 return true;
