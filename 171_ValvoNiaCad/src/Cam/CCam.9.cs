@@ -116,8 +116,8 @@ namespace ValvoNia.Cad.Cam
 						case 'T': car = (char)((int)car + 48); break;
 					}
 
-					ind[str.Length] = (char)k;
-					str[str.Length] = car;
+					ind[Array.IndexOf(str, '\0')] = (char)k;
+					str[Array.IndexOf(str, '\0')] = car;
 				}
 
 				int nb_fig = str.Length;
@@ -127,19 +127,20 @@ namespace ValvoNia.Cad.Cam
 				char[] temp;
 				int _position;
 
-				while((_string == "HDMIOMD") && (this.str.Length != 0) && (nb_fig > 0))
+				while(("HDMIOMD".IndexOf((char)this.Shape.Category) != - 1) && (this.str.Length != 0) && (nb_fig > 0))
 				{
+					_string = new string(this.str);
 					for(k = 0; k < NB_FIGURE; k++) {
 						temp = null;
 						if((_position = _string.IndexOf(tab_figure[k].str)) != - 1)
-							temp = tab_figure[k].str.Substring(_position).ToCharArray();
+							temp = _string.Substring(_position).ToCharArray();
 						else
 							temp = null;
 						if(temp != null) {
 							if(dbg(niv, k, (temp.Length - str.Length))) {
 								ProcessFigure(niv, k, (temp.Length - str.Length));
 								string temp2 = new string(temp);
-								temp2.CopyTo(tab_figure[k].str.Length, temp, 0, ((temp.Length - tab_figure[k].str.Length)) + 1);
+								temp2.CopyTo(tab_figure[k].str.Length, temp, 0, (temp.Length - tab_figure[k].str.Length));
 
 								string temp3 = new string(this.ind);
 								temp3.CopyTo((temp.Length - str.Length) + tab_figure[k].str.Length, this.ind, (temp.Length - str.Length), ((temp.Length - tab_figure[k].str.Length)) + 1);
@@ -150,7 +151,7 @@ namespace ValvoNia.Cad.Cam
 						}
 					}
 					if(k >= NB_FIGURE) {
-						k = str.Length;
+						k = Array.IndexOf(this.str, '\0');
 						this.str[k + 1] = '\0';
 						this.ind[k] = this.ind[0];
 						string temp2 = new string(this.ind);
@@ -233,7 +234,7 @@ namespace ValvoNia.Cad.Cam
 						this.Break.cut[1, 1] = 0;
 				}
 				if(Grugeage[i].typ == 1)
-					if((Grugeage[i].sstyp > 4) || (Grugeage[i].sstyp < 9))
+					if((Grugeage[i].sstyp > 4) && (Grugeage[i].sstyp < 9))
 						this.Break.cut[1, Convert.ToInt32(Grugeage[i].debfin == 'F')] = 0;
 
 				double t;
