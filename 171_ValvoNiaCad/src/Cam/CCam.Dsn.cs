@@ -126,9 +126,9 @@ namespace ValvoNia.Cad.Cam
 			//-------Découpes---------
 			CamGrugeage camGrugeage = new CamGrugeage();
 			// Numbers 0 and 1 are already used by the edge contours that dbe gets from a boolean
-			// below. Free internal contours (holes, slots) are numbered from 2 so they never merge
-			// into those.
-			int noContour = 2;
+			// below. Free internal contours (holes, slots) are numbered from 3 so they never merge
+			// into those, nor into the fixed contour 2 used by line cuts.
+			int noContour = 3;
 			double y1 = 0d;
 			int yFac = 0;
 			double granularity = 0;
@@ -1643,21 +1643,24 @@ namespace ValvoNia.Cad.Cam
 								{
 									fin_cou.Add(new CamContour(niveau, -inter_x, inter_y, 0d));
 								}
-								else if (camC1.Radius > 0)
+								else
 								{
-									camCon.X *= -1;
-									fin_cou.Add(new CamContour(camCon));
+									if (camC1.Radius > 0)
+									{
+										camCon.X *= -1;
+										fin_cou.Add(new CamContour(camCon));
+									}
+									else
+									{
+										if (camC1.Radius > 0)
+										{
+											camC1.X *= -1;
+											fin_cou.Add(new CamContour(camC1));
+										}
+										camCon.X *= -1;
+										fin_cou.Add(new CamContour(camCon));
+									}
 								}
-							}
-							else
-							{
-								if (camC1.Radius > 0)
-								{
-									camC1.X *= -1;
-									fin_cou.Add(new CamContour(camC1));
-								}
-								camCon.X *= -1;
-								fin_cou.Add(new CamContour(camCon));
 							}
 						}
 					}
@@ -1790,7 +1793,7 @@ namespace ValvoNia.Cad.Cam
 						this.dav(Niv.AILE_INF, i - 1, ref camC1);
 						this.dav(Niv.AILE_INF, i, ref camCon);
 						if (camCon.Y == camC1.Y) continue;
-						if ((camCon.Y >= 0 && camC1.Y <= 0) || (camCon.Y <= 0 && camC1.Y >= 0))
+						if ((camCon.Y + Shape.B >= 0 && camC1.Y + Shape.B <= 0) || (camCon.Y + Shape.B <= 0 && camC1.Y + Shape.B >= 0))
 						{
 							// Same crossing test on the lower flange, against its root line at Y =
 							// -B.
@@ -1841,7 +1844,7 @@ namespace ValvoNia.Cad.Cam
 						this.daw(Niv.AILE_INF, i - 1, ref camC1);
 						this.daw(Niv.AILE_INF, i, ref camCon);
 						if (camCon.Y == camC1.Y) continue;
-						if ((camCon.Y >= 0 && camC1.Y <= 0) || (camCon.Y <= 0 && camC1.Y >= 0))
+						if ((camCon.Y + Shape.B >= 0 && camC1.Y + Shape.B <= 0) || (camCon.Y + Shape.B <= 0 && camC1.Y + Shape.B >= 0))
 						{
 							c = (-Shape.B * (camC1.X - camCon.X) - (camC1.X * camCon.Y - camCon.X * camC1.Y)) / (camC1.Y - camCon.Y);
 							if ((camC1.X - c) * (camCon.X - c) + (camC1.Y + Shape.B) * (camCon.Y + Shape.B) <= 1e-8)
