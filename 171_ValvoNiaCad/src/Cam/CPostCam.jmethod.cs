@@ -549,7 +549,7 @@ namespace ValvoNia.Cad.Cam
 			if ( Shape.Category == Base.Enums.Profile_Category.QSPEC
 				|| Shape.Category == Base.Enums.Profile_Category.ISO
 				|| Shape.Category == Base.Enums.Profile_Category.RCT
-				|| ( Shape.Category == Base.Enums.Profile_Category.CSEC && prf_cat [ 19 ] == 'O' )) {
+				|| ( Shape.Category == Base.Enums.Profile_Category.CSEC && prf_cat.Length > 19 && prf_cat [ 19 ] == 'O' )) {
 				// Gusset-type parts are rotated onto their base edge. Each drive side fixes a
 				// corner origin and the signs rx/ry. _base is cleared here so that only a BASE key
 				// in the post block can select an edge.
