@@ -137,15 +137,14 @@ namespace ValvoNia.Cad.Cam
             }
             set
             {
-                // The write side is not the inverse of the getter. The getter expects an integer
-                // and returns TUBE only for 1, but the setter stores "~TUBE" or "~NONE", which
-                // Convert.ToInt32 cannot parse when read back.
-                string str = "~TUBE";
+                // The setter stores an integer so the getter can read it back: 1 for the tube
+                // group and 0 for any other stock type.
+                string str = "0";
                 // The tube group here is TUBE, TUBE_FREE, ROUND and ROUND_FREE. All other stock
                 // types, PROFILE included, take the other branch.
                 if (value == StockType.TUBE || value == StockType.TUBE_FREE || value == StockType.ROUND || value == StockType.ROUND_FREE)
                 {
-                    str = "~NONE";
+                    str = "1";
                 }
                 this.WriteHead("BarTyp", str);
             }
