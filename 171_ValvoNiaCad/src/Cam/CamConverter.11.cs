@@ -200,16 +200,16 @@ namespace ValvoNia.Cad.Cam
                                                     {
                                                         // curvesId is keyed by the index of the curve in the
                                                         // contour. If two segments match the same curve,
-                                                        // Dictionary.Add throws, so each curve may hold only
+                                                        // the first one keeps it, so each curve holds only
                                                         // one chamfer.
-                                                        curvesId.Add(index_curve, curve.Item1);
+                                                        if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                         finded = true;
                                                         break;
 
                                                     }
                                                     else if (crv.StartPoint.Equals(curve.Item3) && crv.EndPoint.Equals(curve.Item2))
                                                     {
-                                                        curvesId.Add(index_curve, curve.Item1);
+                                                        if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                         finded = true;
                                                         break;
                                                     }
@@ -226,13 +226,13 @@ namespace ValvoNia.Cad.Cam
                                                     {
                                                         if (crv.StartPoint.Equals(curve.Item2, 1E-2) && crv.EndPoint.Equals(curve.Item3, 1E-2))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
                                                         else if (crv.StartPoint.Equals(curve.Item3, 1E-2) && crv.EndPoint.Equals(curve.Item2, 1E-2))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
@@ -247,13 +247,13 @@ namespace ValvoNia.Cad.Cam
                                                     {
                                                         if (crv.StartPoint.Equals(curve.Item2, 1E-1) && crv.EndPoint.Equals(curve.Item3, 1E-1))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
                                                         else if (crv.StartPoint.Equals(curve.Item3, 1E-1) && crv.EndPoint.Equals(curve.Item2, 1E-1))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
@@ -268,13 +268,13 @@ namespace ValvoNia.Cad.Cam
                                                     {
                                                         if (crv.StartPoint.Equals(curve.Item2, 0.5) && crv.EndPoint.Equals(curve.Item3, 0.5))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
                                                         else if (crv.StartPoint.Equals(curve.Item3, 0.5) && crv.EndPoint.Equals(curve.Item2, 0.5))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
@@ -289,13 +289,13 @@ namespace ValvoNia.Cad.Cam
                                                     {
                                                         if (crv.StartPoint.Equals(curve.Item2, 2d) && crv.EndPoint.Equals(curve.Item3, 2d))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
                                                         else if (crv.StartPoint.Equals(curve.Item3, 2d) && crv.EndPoint.Equals(curve.Item2, 2d))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
@@ -310,13 +310,13 @@ namespace ValvoNia.Cad.Cam
                                                     {
                                                         if (crv.StartPoint.Equals(curve.Item2, 3d) && crv.EndPoint.Equals(curve.Item3, 3d))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
                                                         else if (crv.StartPoint.Equals(curve.Item3, 3d) && crv.EndPoint.Equals(curve.Item2, 3d))
                                                         {
-                                                            curvesId.Add(index_curve, curve.Item1);
+                                                            if (!curvesId.ContainsKey(index_curve)) curvesId.Add(index_curve, curve.Item1);
                                                             finded = true;
                                                             break;
                                                         }
