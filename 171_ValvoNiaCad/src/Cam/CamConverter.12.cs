@@ -50,7 +50,7 @@ namespace ValvoNia.Cad.Cam
 			List<Tuple<PartChamfer, Point3D, Point3D>> chamfers = null;
 
 			// Contours form closed groups in order; each group ends at the next contour flagged
-			// End on the selected level, or at the last contour of the list when none is flagged,
+			// End on the selected level, or at the last contour on that level when none is flagged,
 			// and yields one chamfer list in the result.
 			foreach (var contour in allContours)
 			{
@@ -79,11 +79,17 @@ namespace ValvoNia.Cad.Cam
 
 					if (groupEnd == null)
 					{
-						// With no End flag the group runs to the last contour of the list even if
-						// that contour is on another level; its index is then never reached by a
-						// matching contour, so that group is not added to the result.
-						groupEnd = allContours[allContours.Count - 1];
-						groupEndIndex = allContours.Count - 1;
+						// With no End flag the group runs to the last contour of the list that is
+						// on the selected level.
+						for (var j = allContours.Count - 1; j >= index; j--)
+						{
+							if (!level.HasValue || allContours[j].niv == level.Value)
+							{
+								groupEnd = allContours[j];
+								groupEndIndex = j;
+								break;
+							}
+						}
 					}
 
 					chamfers = new List<Tuple<PartChamfer, Point3D, Point3D>>();
