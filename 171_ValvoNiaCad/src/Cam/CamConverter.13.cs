@@ -112,9 +112,11 @@ namespace ValvoNia.Cad.Cam
                         rp.TransformBy(new Translation3D(new Vector3D(-1 * offset.Offset)).Matrix);
                     }
 
-                    // A null point means the hole cannot be placed on this profile. res stays
-                    // allocated but without reference points, geometry or type.
+                    // A null point means the hole cannot be placed on this profile, and no hole
+                    // is returned.
                     Point3D pt = Cam3DHelper.GetCam3DPoint(rp, profile, true, plane, radius);
+                    if (pt is null)
+                        res = null;
                     if (pt is object)
                     {
                         res.RefPoints = new PartHoleRefPoints(res, plane, hplane, pt);
@@ -190,8 +192,7 @@ namespace ValvoNia.Cad.Cam
                                 res.Width = Math.Round(hole.V1, 2) - res.Diameter;
                                 res.Angle = Math.Round(hole.V2, 2);
                                 res.Depth = Math.Round(hole.V4, 2);
-                                // Quality is never set in this branch, so this check sees only the
-                                // value PartHole starts with.
+                                res.Quality = hole.TrueHole == 1 ? PartHoleQuality.HighDefinition : PartHoleQuality.Normal;
                                 if (res.Quality == PartHoleQuality.HighDefinition)
                                     res.Process = PartHoleProcess.Cutting;
 
