@@ -493,7 +493,7 @@ namespace ValvoNia.Cad.Cam
                                 }
                             default:
                                 {
-                                    ps.Process = PartScribingProcess.Undefined;
+                                    ps.Type = PartScribingType.Undefined;
                                     break;
                                 }
                         }
