@@ -125,9 +125,8 @@ namespace ValvoNia.Cad.Cam
                                     }
                                     if (profile != null)
                                     {
-                                        // This updates the first profile item in the list, not
-                                        // necessarily the one added above.
-                                        cam.ProfileItems.PartProfileItems.GetFirst().ProfileId = profile.Id;
+                                        // This updates the profile item added above for this part.
+                                        ppi.ProfileId = profile.Id;
                                         //change length and width from Shape unless a coefficient is given in the head
                                         bool hasCoeff = ccam.Head != null && ccam.Head.Count > 0
                                             && !string.IsNullOrEmpty(ccam.ReadHead("Coeff"));
@@ -135,14 +134,14 @@ namespace ValvoNia.Cad.Cam
                                         {
                                             // Length is rounded to 2 digits, so 1234.5678 becomes
                                             // 1234.57.
-                                            cam.ProfileItems.PartProfileItems.GetFirst().Length = ValvoNia.Base.Tools.Math.Round(ccam.Shape.Length, 2, false);
+                                            ppi.Length = ValvoNia.Base.Tools.Math.Round(ccam.Shape.Length, 2, false);
                                             if (p.GetProfileItem().ProfileType == ProfileType.Plate)
                                             {
                                                 // Width comes from the shape only for plates, and
                                                 // only when the head gives no UY value.
                                                 if (string.IsNullOrEmpty(ccam.ReadHead("UY")))
                                                 {
-                                                    cam.ProfileItems.PartProfileItems.GetFirst().Width = ValvoNia.Base.Tools.Math.Round(ccam.Shape.Width, 2, false);
+                                                    ppi.Width = ValvoNia.Base.Tools.Math.Round(ccam.Shape.Width, 2, false);
                                                 }
                                             }
                                         }
