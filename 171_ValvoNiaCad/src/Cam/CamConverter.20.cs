@@ -230,10 +230,10 @@ namespace ValvoNia.Cad.Cam
 						}
 
 						// A segment can span two consecutive arcs of the same radius. When it
-						// does, the first curve of the range is the second arc, so iref is j + 1.
+						// does, the first curve of the range is the first arc, so iref is j.
 						if (c.CurveType == CurveType.Arc && cNext.CurveType == CurveType.Arc && ((c.StartPoint.Equals(pt1, 1e-1) && cNext.EndPoint.Equals(pt2, 1e-1)) || (c.EndPoint.Equals(pt2, 1e-1) && cNext.StartPoint.Equals(pt1, 1e-1))) && Math.Abs(rad) > 1e-2 && Math.Abs(((Arc3D)c).Radius - Math.Abs(rad)) < 1e-2 && Math.Abs(((Arc3D)cNext).Radius - Math.Abs(rad)) < 1e-2)
 						{
-							iref = (j + 1);
+							iref = j;
 
 							break;
 						}
@@ -300,9 +300,11 @@ namespace ValvoNia.Cad.Cam
 							}
 						}
 
+						// A last segment over two arcs ends on the second arc, so iend is j + 1
+						// unless that arc is curve 0.
 						if (c.CurveType == CurveType.Arc && cNext.CurveType == CurveType.Arc && ((c.StartPoint.Equals(pt1, 1e-1) && cNext.EndPoint.Equals(pt2, 1e-1)) || (c.EndPoint.Equals(pt2, 1e-1) && cNext.StartPoint.Equals(pt1, 1e-1))) && Math.Abs(rad) > 1e-2 && Math.Abs(((Arc3D)c).Radius - Math.Abs(rad)) < 1e-2 && Math.Abs(((Arc3D)cNext).Radius - Math.Abs(rad)) < 1e-2)
 						{
-							iend = j;
+							iend = j < path.Curves.Count - 1 ? j + 1 : j;
 
 							break;
 						}
