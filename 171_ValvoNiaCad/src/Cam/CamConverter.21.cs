@@ -171,7 +171,7 @@ namespace ValvoNia.Cad.Cam
         /// <summary>
         /// Moves the part so that its chosen reference point becomes the origin. Plates take the
         /// first point of their first contour. Other profiles take the reference origin of the CAM
-        /// shape. Any exception leaves the part in whatever state it reached.
+        /// shape. Any exception is passed on to the caller, and the part stays in whatever state it reached.
         /// </summary>
         private static void SetPartOrigin(Part pPart, CCam pCam)
         {
@@ -323,7 +323,7 @@ namespace ValvoNia.Cad.Cam
                     }
                 }
             }
-            catch { }
+            catch { throw; }
 
         }
 
