@@ -98,9 +98,9 @@ namespace ValvoNia.Cad.Cam
 
                                 // The 0.0001 margin lets a hole whose depth equals the measured
                                 // thickness, give or take rounding, still count as through.
-                                // Example: thickness 10 becomes 10.0001, so a depth of 10.00005 is
+                                // Example: thickness 10 becomes 9.9999, so a depth of 9.99995 is
                                 // sent as 0.
-                                var thickness = profile.GetThickness(point, 0, hole.RefPoints.Plane, false) + 0.0001;
+                                var thickness = profile.GetThickness(point, 0, hole.RefPoints.Plane, false) - 0.0001;
 
                                 camHole.Cod = hole.ToolCode;
 
@@ -202,7 +202,7 @@ namespace ValvoNia.Cad.Cam
                                         camHole.V1 = hole.Width + hole.Diameter;
                                         camHole.V2 = hole.Angle;
                                         camHole.V3 = hole.Diameter / 2;
-                                        // A depth that reaches the local thickness (plus 0.0001)
+                                        // A depth that reaches the local thickness (minus 0.0001)
                                         // is written as 0, so a through cut is never given a
                                         // partial depth; the same rule applies to every depth
                                         // field below.
