@@ -475,12 +475,14 @@ namespace ValvoNia.Cad.Cam
 
                                             camPath3.Radius = ValvoNia.Base.Tools.Math.Round(arc.Radius, 6, false);
 
-                                            // This half of the long arc takes its sign with plain
-                                            // IsTrigo() on the back web. The end point below tests
-                                            // IsTrigo against the back web or top flange plane
-                                            // instead, so the rules for the two halves differ and
-                                            // must be kept as they are.
-                                            if (arc.IsTrigo() && niv == Niveau.AME_ARRIERE)
+                                            // This half of the long arc takes its sign with the
+                                            // same plane rules as the end point below, so both
+                                            // halves turn the same way.
+                                            if (!arc.IsTrigo(Cam3DHelper.GetPlane(PartPlane.BackWeb)) && niv == Niveau.AME_ARRIERE)
+                                            {
+                                                camPath3.Radius *= -1;
+                                            }
+                                            else if (!arc.IsTrigo(Cam3DHelper.GetPlane(PartPlane.TopFlange)) && niv == Niveau.AILE_SUP)
                                             {
                                                 camPath3.Radius *= -1;
                                             }
