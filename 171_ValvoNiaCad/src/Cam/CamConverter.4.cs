@@ -45,9 +45,9 @@ namespace ValvoNia.Cad.Cam
                 {
                     int QteOfAssembly = 1;
                     string qteOfAssemblyStr = cCam.ReadHead(CCam.iQteOfProject);
-                    // A missing, non-numeric or out-of-range quantity falls back to 1. A parsed
-                    // zero or negative value is kept.
-                    if (string.IsNullOrEmpty(qteOfAssemblyStr) || !int.TryParse(qteOfAssemblyStr, out QteOfAssembly))
+                    // A missing, non-numeric, out-of-range or zero quantity falls back to 1. A
+                    // parsed negative value is kept.
+                    if (string.IsNullOrEmpty(qteOfAssemblyStr) || !int.TryParse(qteOfAssemblyStr, out QteOfAssembly) || QteOfAssembly == 0)
                     {
                         QteOfAssembly = 1;
                     }
@@ -78,8 +78,7 @@ namespace ValvoNia.Cad.Cam
                     assemb.Drawings.Add(assemblyDrawing);
                     // Integer division of the drawing quantity by the assembly quantity, truncated
                     // toward zero: 10 / 4 gives 2 and 3 / 5 gives 0. A header assembly quantity of
-                    // 0 parses successfully and reaches this line, which then throws
-                    // DivideByZeroException.
+                    // 0 has already fallen back to 1 above, so the divisor is never zero.
                     PartAssembly partAssembly = new PartAssembly(assemb.Id, QteOfDraw / QteOfAssembly);
                     part.Assemblies.Add(partAssembly);
                 }
