@@ -152,7 +152,7 @@ namespace ValvoNia.Cad.Cam
             {
                 A = Math.Round(a.A, 2, false),
                 B = Math.Round(a.B, 2, false),
-                E = Math.Round(a.A, 2, false),
+                E = Math.Round(a.E, 2, false),
                 H = Math.Round(a.H, 2, false),
                 R = Math.Round(a.R, 2, false),
             };
