@@ -71,7 +71,6 @@ namespace ValvoNia.Cad.Cam
               if (!pPath3D.IsTrigo())
               {
                 pPath3D.Orient(true);
-                pPathList.Add(pPath3D);
               }
             }
           }
@@ -105,7 +104,6 @@ namespace ValvoNia.Cad.Cam
                 if (!pPath3D.IsTrigo())
                 {
                   pPath3D.Orient(true);
-                  pPathList.Add(pPath3D);
                 }
               }
             }
@@ -243,7 +241,7 @@ namespace ValvoNia.Cad.Cam
                           {
                             pPath.TransformBy(new Translation3D(new Vector3D(pCircle0.Center - pCircle1.Center)));
                             Circle3D pCircle;
-                            for (int i = 0; i < part.GetToolings().Contours[0].Contour.Curves.Count; i++)
+                            for (int i = 0; i < pPath.Curves.Count; i++)
                             {
                               pCircle = pPath.Curves[i] as Circle3D;
                               if (pCircle != null)
