@@ -156,8 +156,8 @@ namespace ValvoNia.Cad.Cam
 						{
 							// Counts only the outline (cut) contours lying on this level. The nth
 							// such contour of the part is paired with the nth list computed for
-							// the level, so both must come in the same order and the list must be
-							// at least as long.
+							// the level, so both must come in the same order. Contours beyond the
+							// length of the list are skipped.
 							int iIndex = -1;
 							foreach (PartContour objPartContour in objContourPart)
 							{
@@ -168,6 +168,8 @@ namespace ValvoNia.Cad.Cam
 									continue;
 
 								iIndex++;
+								if (iIndex >= objContourByPlane.Count)
+									break;
 
 								List<Tuple<PartChamfer, Point3D, Point3D>> objChamferCuts = objDicoContourWithChamfer[objPlane][iIndex];
 								if (objChamferCuts != null && objChamferCuts.Count > 0)
@@ -219,7 +221,8 @@ namespace ValvoNia.Cad.Cam
 													if (objCurve3D.StartPoint.Equals(tupChamferCut.Item2, 0.01) && objCurve3D.EndPoint.Equals(tupChamferCut.Item3, 0.01))
 													{
 														bChamferFind = true;
-														dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
+														if (!dicoPartChamfer.ContainsKey(iIndexCurve))
+															dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
 														continue;
 													}
 
@@ -227,7 +230,8 @@ namespace ValvoNia.Cad.Cam
 														objCurve3D.EndPoint.Equals(tupChamferCut.Item2, 0.01))
 													{
 														bChamferFind = true;
-														dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
+														if (!dicoPartChamfer.ContainsKey(iIndexCurve))
+															dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
 														continue;
 													}
 												}
@@ -241,7 +245,8 @@ namespace ValvoNia.Cad.Cam
 													if (objCurve3D.StartPoint.Equals(tupChamferCut.Item2, 0.1) && objCurve3D.EndPoint.Equals(tupChamferCut.Item3, 0.1))
 													{
 														bChamferFind = true;
-														dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
+														if (!dicoPartChamfer.ContainsKey(iIndexCurve))
+															dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
 														continue;
 													}
 
@@ -249,7 +254,8 @@ namespace ValvoNia.Cad.Cam
 														objCurve3D.EndPoint.Equals(tupChamferCut.Item2, 0.1))
 													{
 														bChamferFind = true;
-														dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
+														if (!dicoPartChamfer.ContainsKey(iIndexCurve))
+															dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
 														continue;
 													}
 												}
@@ -263,7 +269,8 @@ namespace ValvoNia.Cad.Cam
 													if (objCurve3D.StartPoint.Equals(tupChamferCut.Item2, 0.5) && objCurve3D.EndPoint.Equals(tupChamferCut.Item3, 0.5))
 													{
 														bChamferFind = true;
-														dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
+														if (!dicoPartChamfer.ContainsKey(iIndexCurve))
+															dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
 														continue;
 													}
 
@@ -271,7 +278,8 @@ namespace ValvoNia.Cad.Cam
 														objCurve3D.EndPoint.Equals(tupChamferCut.Item2, 0.5))
 													{
 														bChamferFind = true;
-														dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
+														if (!dicoPartChamfer.ContainsKey(iIndexCurve))
+															dicoPartChamfer.Add(iIndexCurve, tupChamferCut.Item1);
 														continue;
 													}
 												}
@@ -279,10 +287,10 @@ namespace ValvoNia.Cad.Cam
 										}
 									}
 
-									// Curve indexes are listed in the order their chamfers were
-									// matched, which follows the chamfer list rather than the
-									// order of the curves.
+									// Curve indexes are sorted so that they follow the order of
+									// the curves.
 									List<int> bradavanCurveIndex = new List<int>(dicoPartChamfer.Keys);
+									bradavanCurveIndex.Sort();
 									int iFirstIndexToStart = 0;
 									int iIndexTo = bradavanCurveIndex.Count - 1;
 									// When curve 0 is chamfered, a run of equal chamfers may wrap
