@@ -65,8 +65,8 @@ namespace ValvoNia.Cad.Cam
         private static List<List<ICurve3D>> GetCriInterractionProfile(IEnumerable<ICamContour> pass, Profile profile, Niveau? niv, bool mirror = false, bool clockwise = false)
         {
             // Builds one curve list per run of contours. A run starts at the first matching
-            // contour and ends at the next matching contour flagged End, or at the last contour
-            // when none is flagged. Each contour becomes a segment or arc from the previous
+            // contour and ends at the next matching contour flagged End, or at the last matching
+            // contour when none is flagged. Each contour becomes a segment or arc from the previous
             // contour's point, tagged with that previous contour's technology, status and tool.
             AngleInDegreesInterval startAngleInDegrees = default;
 
@@ -134,11 +134,18 @@ namespace ValvoNia.Cad.Cam
                         }
 
                         // No End contour after this point, so the run is closed by the last
-                        // contour of the whole list, even if that contour is on another level.
+                        // contour of the whole list that is on the requested level.
                         if (lastContour == null)
                         {
-                            lastContour = contours[contours.Count - 1];
-                            ime = contours.Count - 1;
+                            for (int k = contours.Count - 1; k >= ims; k--)
+                            {
+                                if (niv == null || contours[k].niv == niv.Value)
+                                {
+                                    lastContour = contours[k];
+                                    ime = k;
+                                    break;
+                                }
+                            }
                         }
 
                         if (ims > -1 && ime > -1)
