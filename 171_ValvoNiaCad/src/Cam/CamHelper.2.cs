@@ -285,13 +285,17 @@ namespace ValvoNia.Cad.Cam
       if ((cpe.FirstPoint.Chamfer & PathChamfer.CompensationRight) == PathChamfer.CompensationRight)
       {
         if (trigo)
+        {
+          olIsOn = false;
           return masterSurfaceList2;
+        }
         return masterSurfaceList1;
       }
       if ((cpe.FirstPoint.Chamfer & PathChamfer.CompensationLeft) == PathChamfer.CompensationLeft)
       {
         if (trigo)
           return masterSurfaceList1;
+        olIsOn = false;
         return masterSurfaceList2;
       }
       // With no compensation flag the larger enclosed area wins, and ties go to the first
