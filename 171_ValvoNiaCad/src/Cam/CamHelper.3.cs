@@ -458,9 +458,9 @@ namespace ValvoNia.Cad.Cam
                     {
                         inline.Add(c);
                     }
-                    // The end flag is set on the inline only when the outline has points; with an
+                    // The end flag is set on the inline only when the inline has points; with an
                     // empty inline this would fail on index -1.
-                    if (outline.Count > 0)
+                    if (inline.Count > 0)
                     {
                         inline[inline.Count - 1].SetEnd(true);
                     }
