@@ -170,12 +170,11 @@ namespace ValvoNia.Cad.Cam
                     }
                 }
 
-                // Only the selected levels were collected above, so paths and contours on
-                // unselected faces do not survive the rebuild. Path3D is cleared and not refilled
-                // here.
-                cam.Path.Clear();
-                cam.Outline.Clear();
-                cam.Inline.Clear();
+                // Only the selected levels were collected above, so only their paths and contours
+                // are replaced. Path3D is cleared and not refilled here.
+                RemoveSelected(cam.Path, web, topFlange, bottomFlange, backWeb);
+                RemoveSelected(cam.Outline, web, topFlange, bottomFlange, backWeb);
+                RemoveSelected(cam.Inline, web, topFlange, bottomFlange, backWeb);
                 cam.Path3D.Clear();
 
                 cam.Outline.AddRange(allOutline);
@@ -253,16 +252,16 @@ namespace ValvoNia.Cad.Cam
             // dans tous les cas
             for (int index = cam.Scribing.Count - 1; index >= 0; index--)
             {
-                if (cam.Scribing[index].Type == ScribingType.Cut)
+                if (cam.Scribing[index].Type == ScribingType.Cut && IsSelected(cam.Scribing[index].niv, web, topFlange, bottomFlange, backWeb))
                     cam.Scribing.RemoveAt(index);
             }
             cam.Scribing.AddRange(allPath);
 
-            // Outline and inline contours are replaced by the rebuilt lists, which hold only the
-            // selected faces.
-            cam.Outline.Clear();
+            // Outline and inline contours of the selected faces are replaced by the rebuilt lists,
+            // which hold only the selected faces.
+            RemoveSelected(cam.Outline, web, topFlange, bottomFlange, backWeb);
             cam.Outline.AddRange(allOutline);
-            cam.Inline.Clear();
+            RemoveSelected(cam.Inline, web, topFlange, bottomFlange, backWeb);
             cam.Inline.AddRange(allInline);
         }
 
@@ -330,6 +329,20 @@ namespace ValvoNia.Cad.Cam
                 }
             }
             return resul;
+        }
+
+        private static bool IsSelected(Niveau niv, bool web, bool topFlange, bool bottomFlange, bool backWeb)
+        {
+            return niv == Niveau.AME && web || niv == Niveau.AILE_SUP && topFlange || niv == Niveau.AILE_INF && bottomFlange || niv == Niveau.AME_ARRIERE && backWeb;
+        }
+
+        private static void RemoveSelected<T>(IList<T> list, bool web, bool topFlange, bool bottomFlange, bool backWeb) where T : CamBNiv
+        {
+            for (int index = list.Count - 1; index >= 0; index--)
+            {
+                if (IsSelected(list[index].niv, web, topFlange, bottomFlange, backWeb))
+                    list.RemoveAt(index);
+            }
         }
         #endregion
     }
