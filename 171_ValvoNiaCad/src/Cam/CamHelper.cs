@@ -276,7 +276,7 @@ namespace ValvoNia.Cad.Cam
                     side = 2;
                 else if ((p.Y == -CamPce.Shape.H) && (ptNext.Y >= -(CamPce.Shape.H - CamPce.Shape.E)))
                     side = 3;
-                else if ((ptNext.Y == -CamPce.Shape.H) && (ptNext.Y >= -(CamPce.Shape.H - CamPce.Shape.E)))
+                else if ((ptNext.Y == -CamPce.Shape.H) && (p.Y >= -(CamPce.Shape.H - CamPce.Shape.E)))
                     side = 4;
 
                 if (side > 0)
