@@ -117,9 +117,9 @@ namespace ValvoNia.Cad.Cam
                             endPointNextsegment = contourSegments[i + 1];
                         }
 
-                        // The next segment's single arc point is returned only when there is
-                        // exactly one; otherwise its end point is used.
-                        if (endPointNextsegment.ArcPoints != null && endPointNextsegment.ArcPoints.Count == 1)
+                        // The next segment's first arc point is returned when it has any;
+                        // otherwise its end point is used.
+                        if (endPointNextsegment.ArcPoints != null && endPointNextsegment.ArcPoints.Count > 0)
                         {
                             return endPointNextsegment.ArcPoints.First().Clone() as CamContour;
                         }
