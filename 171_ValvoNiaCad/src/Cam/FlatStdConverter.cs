@@ -1158,7 +1158,7 @@ namespace ValvoNia.Cad.Cam
                                 {
                                     Param.CutAngleMin = -Math.Abs(Param.MacroNotchAngleMax);
                                 }
-                                if (Math.Abs(Param.MacroNotchAngleMax) < Param.CutAngleMax)
+                                if (Math.Abs(Param.MacroNotchAngleMax) > Param.CutAngleMax)
                                 {
                                     Param.CutAngleMax = Math.Abs(Param.MacroNotchAngleMax);
                                 }
