@@ -26,9 +26,10 @@ namespace ValvoNia.Cad.Cam
         /// </summary>
         public static ProfileDescription GetProfileDescription(Profile profile)
         {
-            ProfileDescription profileDescription = new ProfileDescription(profile.GetProfileCategory(), profile.Unit);
+            ProfileDescription profileDescription = null;
             if (profile != null)
             {
+                profileDescription = new ProfileDescription(profile.GetProfileCategory(), profile.Unit);
                 // Each case casts to the concrete class that belongs to the section type or
                 // subtype. A profile whose Type or SubType does not match its runtime class throws
                 // InvalidCastException here.
