@@ -53,6 +53,7 @@ namespace ValvoNia.Cad.Cam.ToolingValue
 			{
 				if (m_ChamferSide == value) return;
 				m_ChamferSide = value;
+				OnPropertyChanged(nameof(ChamferSide));
 			}
 		}
 
@@ -574,7 +575,7 @@ namespace ValvoNia.Cad.Cam.ToolingValue
 
 		public bool HaveAngle2Value()
 		{
-			return GetAngleText(m_ChamferType) != null;
+			return GetAngle2Text(m_ChamferType) != null;
 		}
 
 		public bool HaveHeelHeightValue()
