@@ -238,10 +238,8 @@ namespace ValvoNia.Cad.Cam.ToolingValue
         public static bool operator >(CuttingValue val1, CuttingValue val2)
         {
 
-            // Equality includes Side, so when only Side differs this falls through to "<", which
-            // returns false, and ">" then reports true even though CompareTo sees the angles as
-            // equal.
-            if (val1 == val2)
+            // Equal angles are not greater, whatever the Side, matching the ordering used by "<".
+            if (val1 == val2 || (val1.WebAngle == val2.WebAngle && val1.FlangeAngle == val2.FlangeAngle))
             {
                 return false;
             }
