@@ -722,9 +722,9 @@ namespace ValvoNia.Cad.Cam
                             {
                                 if (polyDict[key].Count == 4)
                                 {
-                                    if (Math.Abs(key) > 0.01 || Math.Abs(cam.Shape.Length - key) > 0.01)
+                                    if (Math.Abs(key) < 0.01 || Math.Abs(cam.Shape.Length - key) < 0.01)
                                     {
-                                        pathIsAllContour = false;
+                                        pathIsAllContour = true;
                                     }
                                 }
 
