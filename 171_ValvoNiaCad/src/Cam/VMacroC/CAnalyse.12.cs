@@ -69,7 +69,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         // A group whose first and last points coincide within 0.001 is closed. One
                         // duplicate endpoint is dropped so the loop is not traced twice. Which end
                         // goes depends on chamfers and on which neighbour is not an arc.
-                        if (Math.Abs(alig[0].X - ctr1.X) < 0.001 && Math.Abs(alig[0].Y - ctr1.Y) < 0.001 && Math.Abs(alig[0].Z - ctr1.Z) < 0.001)
+                        if (alig.Count > 1 && Math.Abs(alig[0].X - ctr1.X) < 0.001 && Math.Abs(alig[0].Y - ctr1.Y) < 0.001 && Math.Abs(alig[0].Z - ctr1.Z) < 0.001)
                         {
                             if (alig[0].Chamfer == ContourChamfer.None && ctr1.Chamfer == ContourChamfer.None)
                             {
@@ -744,6 +744,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                             contour3D.Add(ctr1);
                         }
                         alig.Clear();
+                        b_long = false;
                     }
                     ce.AddRange(contour3D);
                     contour3D.Clear();
