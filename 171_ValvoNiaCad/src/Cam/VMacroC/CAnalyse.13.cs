@@ -302,18 +302,18 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 for (i = 0; i < this.Cam.Macro.Count; i++)
                 {
                     // Macro names mark an end as already handled. Note the cross-mapping: FL2US
-                    // sets the FL1 flag and FL1US sets the FL2 flag. IndexOf > 0 ignores a match
-                    // at position 0.
-                    if (this.Cam.Macro[i].nom.IndexOf("FL2US") > 0)
+                    // sets the FL1 flag and FL1US sets the FL2 flag. A match anywhere in the name
+                    // counts, including at position 0.
+                    if (this.Cam.Macro[i].nom.IndexOf("FL2US") >= 0)
                     {
                         angleFL1 = true;
                     }
-                    else if (this.Cam.Macro[i].nom.IndexOf("FL1US") > 0)
+                    else if (this.Cam.Macro[i].nom.IndexOf("FL1US") >= 0)
                     {
                         angleFL2 = true;
                     }
                     // FL1FX or FL2FX marks both ends as handled.
-                    if ((this.Cam.Macro[i].nom.IndexOf("FL1FX") > 0) || (this.Cam.Macro[i].nom.IndexOf("FL2FX") > 0))
+                    if ((this.Cam.Macro[i].nom.IndexOf("FL1FX") >= 0) || (this.Cam.Macro[i].nom.IndexOf("FL2FX") >= 0))
                     {
                         angleFL1 = angleFL2 = true;
                     }
@@ -324,11 +324,11 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 }
                 for (i = 0; i < this.Cam.Notch.Count; i++)
                 {
-                    if (this.Cam.Notch[i].nom.IndexOf("FL2US") > 0)
+                    if (this.Cam.Notch[i].nom.IndexOf("FL2US") >= 0)
                     {
                         angleFL1 = true;
                     }
-                    if (this.Cam.Notch[i].nom.IndexOf("FL1US") > 0)
+                    if (this.Cam.Notch[i].nom.IndexOf("FL1US") >= 0)
                     {
                         angleFL2 = true;
                     }
