@@ -58,8 +58,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
 										// Strict bounds on x and y, plus a tolerance where the
 										// edge is vertical or horizontal. Points exactly on a
 										// slanted edge's bounding box edge are rejected.
-										bool onSegment = (((x > current.X && x < next.X) || Math.Abs(x - current.X) < 0.1) && ((y > current.Y && y < next.Y) || Math.Abs(y - current.Y) < 0.01))
-											|| (((x < current.X && x > next.X) || Math.Abs(x - current.X) < 0.1) && ((y < current.Y && y > next.Y) || Math.Abs(y - current.Y) < 0.01));
+										bool onSegment = (((x > current.X && x < next.X) || (x < current.X && x > next.X) || Math.Abs(x - current.X) < 0.1)
+											&& ((y > current.Y && y < next.Y) || (y < current.Y && y > next.Y) || Math.Abs(y - current.Y) < 0.01));
 										if (onSegment)
 										{
 											double distCurrent = Math.Sqrt(Math.Pow(x - current.X, 2.0) + Math.Pow(y - current.Y, 2.0));
@@ -283,7 +283,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 				CamMacro camMacro = Cam.Macro[macroIndex];
 				// Macros named with "OP" carry their length position in a; ROUNDHEEL carries it in
 				// e. Other macros keep their values.
-				bool shiftA = camMacro.nom.Left(3) == "OP" && camMacro.nom != "ROUNDHEEL";
+				bool shiftA = camMacro.nom.Left(2) == "OP" && camMacro.nom != "ROUNDHEEL";
 				if (shiftA)
 				{
 					camMacro.a += ValDecalage;
