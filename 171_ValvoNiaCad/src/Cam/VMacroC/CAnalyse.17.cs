@@ -450,7 +450,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 				camMacro.a = macro.a;
 				camMacro.b = macro.b;
 				camMacro.c = macro.c;
-				camMacro.d = macro.a;
+				camMacro.d = macro.b;
 				camMacro.e = macro.f;
 				camMacro.f = macro.g;
 				camMacro.h = macro.g;
