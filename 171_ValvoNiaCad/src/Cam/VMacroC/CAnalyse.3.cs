@@ -251,7 +251,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                     case 66:
                                     case 70:
                                           cgru.a = anl[ind[p + 1]].X-anl[ind[p + 3]].X;
-                                          cgru.b = Cam.Shape.H-anl[ind[p + 2]].Y;
+                                          cgru.b = Cam.Shape.H-anl[ind[p + 1]].Y;
                                           cgru.c = anl[ind[p + 2]].Y - anl[ind[p + 3]].Y;
                                           cgru.r = -anl[ind[p + 1]].Radius;
                                           for (k = 0; k < Cam.tab_figure[num].str.Length; k++)
