@@ -180,6 +180,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 VMacroTrace.Write("Start Figure Research");
                 Niveau niv = Niveau.AME;
                 int a = 0;
+                anl.Clear();
                 nb_anl = 0;
                 // The outline is walked as runs of consecutive points on the same level, and each
                 // run is turned into analysis points.
@@ -1253,13 +1254,13 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 for (int b = 0; b < Cam.Macro.Count; b++)
                 {
                     macro = new CamMacro(Cam.Macro[b]);
-                    if (Cam.Macro[b].nom.Left(4).StartsWith("MA-INF-INF-LIK"))
+                    if (Cam.Macro[b].nom.StartsWith("MA-INF-INF-LIK"))
                     {
                         gpl_mac = false;
                         if (!gpl_mac)
                             continue;
                     }
-                    if (Cam.Macro[b].nom.Left(4).StartsWith("MA-SUP-SUP-LIK"))
+                    if (Cam.Macro[b].nom.StartsWith("MA-SUP-SUP-LIK"))
                     {
                         gpl_macro = false;
                         if (!gpl_macro)
@@ -1341,7 +1342,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 bool gpl = false;
                 for (int b = 0; b < Cam.Macro.Count; b++)
                 {
-                    if (Cam.Macro[b].nom == "MA----SUP-SUP-CP" || Cam.Macro[b].nom == "MA---INF-INF-NP" || Cam.Macro[b].nom == "C-F-SUP-CB" || Cam.Macro[b].nom == "C-L-SUP-CB")
+                    if (Cam.Macro[b].nom == "MA----SUP-SUP-CP" || Cam.Macro[b].nom == "MA----INF-INF-NP" || Cam.Macro[b].nom == "C-F-SUP-CB" || Cam.Macro[b].nom == "C-L-SUP-CB")
                     {
                         gpl = true;
                         break;
@@ -1443,7 +1444,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                             {
                                 if (cu[i].a < Cam.Macro[j].a)
                                 {
-                                    Cam.Macro[j] = cu[i];
+                                    Cam.Macro.Insert(j, cu[i]);
                                     break;
                                 }
                                 else
@@ -1485,7 +1486,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                             {
                                 if (cut[i].a < Cam.Macro[j].a)
                                 {
-                                    Cam.Macro[j] = cut[i];
+                                    Cam.Macro.Insert(j, cut[i]);
                                     break;
                                 }
                                 else
@@ -1759,8 +1760,10 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         }
                     }
 
-                    if (macro.nom.Contains("_HD"))
-                        macro.nom.Remove(macro.nom.IndexOf('*'), 1);
+                    if (macro.nom.Contains("_HD") && macro.nom.IndexOf('*') >= 0)
+                        macro.nom = macro.nom.Remove(macro.nom.IndexOf('*'), 1);
+
+                    Cam.Macro[i] = macro;
 
                     if (offset > 0)
                     {
@@ -1986,6 +1989,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     {
                         redo = true;
                         Cam = endamAsIs;
+                        _Cam.Libere();
+                        _Cam.Lire(endamAsIs.ToString());
                         VMacro.macro_sciage = 0;
                     }
                 }
