@@ -137,7 +137,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             if (niv == Niveau.AILE_SUP && begining)
             {
                 if (cat == "ext")
-                    ret = Math.Abs(anl[ind[p]].Y) - this.Cam.Shape.B / 2.0 < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 1]].Y) - this.Cam.Shape.B / 2.0 < VMacro.M_PRECISION && Math.Abs(anl[ind[p]].X - anl[ind[p + 1]].X) < VMacro.M_PRECISION;
+                    ret = Math.Abs(Math.Abs(anl[ind[p]].Y) - this.Cam.Shape.B / 2.0) < VMacro.M_PRECISION && Math.Abs(Math.Abs(anl[ind[p + 1]].Y) - this.Cam.Shape.B / 2.0) < VMacro.M_PRECISION && Math.Abs(anl[ind[p]].X - anl[ind[p + 1]].X) < VMacro.M_PRECISION;
                 if (cat == "int_autre")
                     ret = Math.Abs(anl[ind[p]].Y - this.Cam.Shape.B) < VMacro.M_PRECISION && anl[ind[p + 1]].Y < VMacro.M_PRECISION && Math.Abs(anl[ind[p]].X - anl[ind[p + 1]].X) < VMacro.M_PRECISION;
                 if (cat == "extM")
