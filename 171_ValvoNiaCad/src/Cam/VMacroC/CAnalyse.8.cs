@@ -203,7 +203,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     // is neither 3 nor 9. The point p must also be higher than p + 2 and p + 3.
                     // The height limit here is H, not B, because the face is the web.
                     returnned = cat == Categorie.OxycoupageArrondi ?
-                        (((niv != Niveau.AILE_SUP && niv != Niveau.AILE_INF) || (niv == Niveau.AME_ARRIERE && VMacro.Oxycoupage != 3 && VMacro.Oxycoupage != 9)) && anl[ind[p]].X < anl[ind[p + 1]].X && anl[ind[p + 3]].X < anl[ind[p + 2]].X && anl[ind[p]].X < anl[ind[p + 2]].X && chaine.Length == 4
+                        (((niv != Niveau.AILE_SUP && niv != Niveau.AILE_INF && niv != Niveau.AME_ARRIERE) || (niv == Niveau.AME_ARRIERE && VMacro.Oxycoupage != 3 && VMacro.Oxycoupage != 9)) && anl[ind[p]].X < anl[ind[p + 1]].X && anl[ind[p + 3]].X < anl[ind[p + 2]].X && anl[ind[p]].X < anl[ind[p + 2]].X && chaine.Length == 4
                         && anl[ind[p]].Y > anl[ind[p + 2]].Y && anl[ind[p]].Y > anl[ind[p + 3]].Y
                         && Math.Abs(anl[ind[p]].X - anl[ind[p + 1]].X) < this.Cam.Shape.Length
                         && Math.Abs(anl[ind[p]].Y - anl[ind[p + 3]].Y) < this.Cam.Shape.H) :
@@ -352,6 +352,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     // segments that lie exactly on an axis take the first two branches. Any tilt,
                     // however small, falls into the range branches.
                     var angle = Math.Atan2(anl[ind[p + 2]].X - anl[ind[p + 3]].X, anl[ind[p + 2]].Y - anl[ind[p + 3]].Y) * 180 / Math.PI;
+                    if (angle < 0)
+                        angle += 360;
                     if (angle == 0 || angle == 180)
                         returnned = (niv == Niveau.AME_ARRIERE || niv == Niveau.AME || niv == Niveau.AILE_SUP || niv == Niveau.AILE_INF || niv == Niveau.AME_FOND) && Math.Abs(anl[ind[p]].X - anl[ind[p + 1]].X) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 2]].X - anl[ind[p + 3]].X) < VMacro.M_PRECISION &&
                                  Math.Abs(anl[ind[p]].Y - anl[ind[p + 14]].Y) < VMacro.M_PRECISION && Math.Abs(anl[ind[p + 8]].Y - anl[ind[p + 9]].Y) < VMacro.M_PRECISION;
