@@ -481,7 +481,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 
                 // A name starting with 8051 is renamed to 8141, keeping the rest of the name.
                 if ((macro.nom.Left(4) == "8051")) macro.nom = "8141" + macro.nom.Substring(4);
-                else if (macro.nom.Left(5) == "8141")
+                else if (macro.nom.Left(4) == "8141")
                 {
                     StringBuilder tmp = new StringBuilder(macro.nom);
                     tmp[3] = 'A';
