@@ -90,7 +90,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                             this.aa = 0.0;
                             break;
                     }
-                    this.un_point(Niveau.AILE_SUP, this.edge, this.macro.a, this.macro.b / 2.0 - this.macro.r, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                    this.un_point(Niveau.AILE_SUP, this.edge, this.macro.a, this.y + (double)this.sgn * (this.macro.b / 2.0 - this.macro.r), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                     this.un_point(Niveau.AILE_SUP, this.edge, this.macro.a - this.macro.r, this.y + (double)this.sgn * (this.macro.b / 2.0 - this.macro.r), this.macro.r, this.ad, this.aa, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                     this.un_point(Niveau.AILE_SUP, this.edge, this.macro.a - this.macro.r, this.y + (double)this.sgn * (this.macro.b / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 }
