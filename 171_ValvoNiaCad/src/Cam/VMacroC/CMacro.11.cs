@@ -56,9 +56,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			{
 				return;
 			}
-			// Any edge other than 0 marks ends 1 and 2, including edge 3, unlike the edge 0 or 3
-			// test used for the face data below.
-			if (edge != 0)
+			// Edges other than 0 and 3 mark ends 1 and 2, matching the edge 0 or 3 test used for
+			// the face data below.
+			if (edge != 0 && edge != 3)
 			{
 				bInteraction1 = (bInteraction2 = true);
 			}
@@ -269,9 +269,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			}
 			if (macro.r > 0.0)
 			{
-				// Unlike the other points, this arc centre adds y, so it moves with y while its
-				// matching r < 0 point does not.
-				un_point((Niveau)niv, 3 - edge, macro.r, y + Cam.Shape.H - (macro.b + macro.r), macro.r, ad, aa, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				// Like its matching r < 0 point, this arc centre does not add y.
+				un_point((Niveau)niv, 3 - edge, macro.r, Cam.Shape.H - (macro.b + macro.r), macro.r, ad, aa, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 			}
 			if (macro.r < 0.0)
 			{
