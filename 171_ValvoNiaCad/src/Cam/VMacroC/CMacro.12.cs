@@ -179,8 +179,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
           chanfrein = GetStandardChamferUsiFromValue(macro.beta, 0.0, 0.0, macro.b, Cam.Shape.A);
 
           this.face[3].usiDeb = chanfrein;
-          this.face[3].v0Deb = macro.alpha;
-          this.face[3].v2Deb = macro.a;
+          this.face[3].v0Deb = macro.beta;
+          this.face[3].v2Deb = macro.b;
         }
         else
         {
@@ -195,8 +195,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
           chanfrein = GetStandardChamferUsiFromValue(macro.beta, 0.0, 0.0, macro.b, Cam.Shape.A);
 
           this.face[3].usiFin = chanfrein;
-          this.face[3].v0Fin = macro.alpha;
-          this.face[3].v2Fin = macro.a;
+          this.face[3].v0Fin = macro.beta;
+          this.face[3].v2Fin = macro.b;
         }
       }
     }
