@@ -88,9 +88,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 // h=5, f=45 gives x=5.
                 un_point((Niveau)niv, edge, macro.h * Math.Tan((double)macro.f / 180.0 * 3.141592653589793), y + (double)sgn * macro.b, 0.0, 0.0, 0.0, (ValvoNia.Cad.Cam.Blocs.ContourChamfer)RefInterne, macro.f, macro.g, macro.i, macro.h);
             }
-            // Unlike the first notch, any positive s, even below 0.01, takes this branch. Angles
+            // As with the first notch, only s above 0.01 takes this branch. Angles
             // here are the return-side counterparts of the first notch.
-            if (macro.s > 0.0)
+            if (macro.s > 0.01)
             {
                 switch (edge)
                 {
@@ -212,7 +212,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             un_point((Niveau)niv, edge, macro.b, y + (double)sgn * (macro.c - macro.r), macro.r, ad, aa, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             un_point((Niveau)niv, edge, macro.b, y + (double)sgn * macro.c, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             un_point((Niveau)niv, edge, macro.e, y + (double)sgn * macro.c, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-            un_point((Niveau)niv, edge, 0.0, y + (double)sgn * macro.c + macro.f, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+            un_point((Niveau)niv, edge, 0.0, y + (double)sgn * (macro.c + macro.f), 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             // Each half stops at mid-height H/2, where the other half meets it.
             un_point((Niveau)niv, edge, 0.0, y + (double)sgn * Cam.Shape.H / 2.0, 0.0, 0.0, 0.0, ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             // From here on the second half is drawn from the mirrored edge (0↔3, 1↔2). It must
