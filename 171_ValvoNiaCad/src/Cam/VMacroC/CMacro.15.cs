@@ -251,6 +251,7 @@ internal partial class CMacro
         this.bInteraction3 = this.bInteraction0 = true;
       else
         this.bInteraction2 = this.bInteraction1 = true;
+      return;
     }
     else
     {
@@ -365,9 +366,9 @@ internal partial class CMacro
         this.un_point(Niveau.AILE_SUP, 3 - this.edge, this.macro.e, -(Cam.Shape.B - this.macro.f + this.macro.s), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
       }
       this.un_point(Niveau.AILE_SUP, 3 - this.edge, this.macro.e, -(Cam.Shape.B - Cam.Shape.A + this.macro.k), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-      // The upper flange's closing point uses the signed end shift here, while the lower flange's
-      // closing point uses its absolute value.
-      this.un_point(Niveau.AILE_SUP, this.edge, this.macro.e + offsetEnd, -Cam.Shape.B, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+      // The upper flange's closing point uses the absolute end shift, like the lower flange's
+      // closing point.
+      this.un_point(Niveau.AILE_SUP, this.edge, this.macro.e + Math.Abs(offsetEnd), -Cam.Shape.B, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
       this.un_point(Niveau.AILE_INF, this.edge, this.macro.a + Math.Abs(offsetStart), 0.0, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
       this.un_point(Niveau.AILE_INF, this.edge, this.macro.a, -(Cam.Shape.A - this.macro.j), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
       if (this.macro.b > 0.0)
@@ -422,13 +423,13 @@ internal partial class CMacro
         this.un_point(Niveau.AILE_INF, this.edge, this.macro.l, -(this.macro.b + this.macro.l), this.macro.l, this.ad, this.aa, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
         this.un_point(Niveau.AILE_INF, this.edge, 0.0, -(this.macro.b + this.macro.l), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
       }
-      // The lower flange's m arc has no f > 0 test, so it is drawn whenever g and h are both zero.
+      // As on the upper flange, the m arc is drawn only when f is positive and g and h are both zero.
       if (this.macro.g > 0.0 || this.macro.h > 0.0)
       {
         this.un_point(Niveau.AILE_INF, this.edge, 0.0, -(Cam.Shape.B - this.macro.f - this.macro.g), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
         this.un_point(Niveau.AILE_INF, this.edge, this.macro.h, -(Cam.Shape.B - this.macro.f), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
       }
-      else
+      else if (this.macro.f > 0.0)
       {
         switch (this.edge)
         {
@@ -475,8 +476,8 @@ internal partial class CMacro
       this.un_point(Niveau.AILE_INF, this.edge, this.macro.e, -(Cam.Shape.B - Cam.Shape.A + this.macro.k), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
       this.un_point(Niveau.AILE_INF, 3 - this.edge, this.macro.e + Math.Abs(offsetEnd), -Cam.Shape.B, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
     }
-    // The web and back-of-web points below run after either branch, for every cut that passes the
-    // category check.
+    // The web and back-of-web points below run after the general branch; the joined branch emits
+    // its own and returns.
     int chamfer = this.GetStandardChamferUsiFromValue(this.macro.alpha, 0.0, 0.0, this.macro.j, Cam.Shape.A);
     this.un_point(Niveau.AME, this.edge, this.macro.a + Math.Abs(offsetStart), this.y + 0.0, 0.0, 0.0, 0.0, (ContourChamfer) chamfer, this.macro.alpha, this.macro.j, 0.0, 0.0);
     if (this.macro.p > 0.0 && this.macro.n > 0.0)
