@@ -119,15 +119,17 @@ namespace ValvoNia.Cad.Cam.VMacroC
             if (Cam == null)
                 return;
             bool top;
-            // ad and aa are set only for edges 0 and 1. For any other edge, the previous values
-            // are used.
+            // ad and aa are set for edges 0 and 3 and for edges 1 and 2, matching the x mirroring
+            // below. For any other edge, the previous values are used.
             switch (edge)
             {
                 case 0:
+                case 3:
                     ad = 270;
                     aa = 90;
                     break;
                 case 1:
+                case 2:
                     ad = 90;
                     aa = 270;
                     break;
