@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             double num;
             double num2;
 
-            un_point((Niveau)niv, edge, macro.f + macro.h, 0.0, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+            un_point((Niveau)niv, edge, macro.f + macro.h, y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             un_point((Niveau)niv, edge, macro.f + macro.h, y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             un_point((Niveau)niv, edge, macro.f, y + sgn * macro.g, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             un_point((Niveau)niv, edge, 0.0, y + sgn * macro.i, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
@@ -61,8 +61,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     break;
             }
 
-            // Any edge other than 0, including 3, sets interaction flags 1 and 2.
-            if (edge == 0)
+            // Edges 0 and 3 set interaction flags 0 and 3; any other edge sets flags 1 and 2.
+            if (edge == 0 || edge == 3)
             {
                 bInteraction0 = true;
                 bInteraction3 = true;
