@@ -3272,8 +3272,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                             }
                                             if (face[1].xf > Cam.Shape.Length)
                                             {
-                                                x1 += Math.Abs(face[1].xf);
-                                                face[1].xd = 0;
+                                                x1 -= face[1].xf - Cam.Shape.Length;
+                                                face[1].xf = Cam.Shape.Length;
                                             }
                                         }
                                     }
@@ -3292,6 +3292,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                                 face[0].xf = x1 + Cam.Shape.Length - x3;
                                 face[3].xf = x1 + Cam.Shape.Length + x4;
                             }
+                            break;
                         }
                     }
                 }
@@ -3417,7 +3418,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     lire_entraxe((Niveau)nn2, nn3, ref elt);
                     var casserole = new CamContour();
                     int idx = nn3 - 1;
-                    if (nn3 < 0) idx = nbEntraxe - 1;
+                    if (idx < 0) idx = nbEntraxe - 1;
                     lire_entraxe((Niveau)nn2, idx, ref casserole);
                     if (elt.Z == 0)
                         un_contour(Cam, (Niveau)nn2, elt.X, elt.Y, elt.Radius, elt.StartAngle, elt.EndAngle, elt.End, casserole.Chamfer, casserole.V0, casserole.V1, casserole.V2, casserole.V3);
