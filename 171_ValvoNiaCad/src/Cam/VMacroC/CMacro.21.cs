@@ -289,22 +289,22 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 return;
             }
             // True when the sign of alpha and the mirrored-edge state disagree. On edges 1/2,
-            // alpha is negated in place. This changes macro.alpha for every later use, so calling
-            // this method again flips it back.
-            if ((this.macro.alpha > 0) ^ ((edge == 1) || (edge == 2)))
+            // a local copy of alpha is negated, so macro.alpha keeps its value for later uses.
+            var alpha = this.macro.alpha;
+            if ((alpha > 0) ^ ((edge == 1) || (edge == 2)))
             {
                 if ((edge == 1) || (edge == 2))
                 {
-                    this.macro.alpha *= -1;
+                    alpha *= -1;
                 }
                 // The chamfer code is derived from e, f, h, g and the flange thickness. The
                 // argument order differs from the order passed to un_point afterwards.
                 int chamfer = GetStandardChamferUsiFromValue(this.macro.e, this.macro.f, this.macro.h, this.macro.g, Cam.Shape.E);
-                un_point(Niveau.AILE_SUP, edge, (Cam.Shape.B * Math.Tan(this.macro.alpha * Math.PI / 180)), (-Cam.Shape.B / 2), 0, 0, 0, (ContourChamfer)chamfer, this.macro.e, this.macro.f, this.macro.g, this.macro.h);
+                un_point(Niveau.AILE_SUP, edge, (Cam.Shape.B * Math.Tan(alpha * Math.PI / 180)), (-Cam.Shape.B / 2), 0, 0, 0, (ContourChamfer)chamfer, this.macro.e, this.macro.f, this.macro.g, this.macro.h);
                 un_point(Niveau.AILE_SUP, (3 - edge), 0, (Cam.Shape.B / 2), 0, 0, 0, ContourChamfer.None);
                 chamfer = GetStandardChamferUsiFromValue(this.macro.a, this.macro.b, this.macro.d, this.macro.c, Cam.Shape.E);
                 un_point(Niveau.AILE_INF, edge, 0, Cam.Shape.B / 2, 0, 0, 0, (ContourChamfer)chamfer, this.macro.a, this.macro.b, this.macro.c, this.macro.d);
-                un_point(Niveau.AILE_INF, (3 - edge), Cam.Shape.B * Math.Tan(this.macro.alpha * Math.PI / 180), -Cam.Shape.B / 2, 0, 0, 0, ContourChamfer.None);
+                un_point(Niveau.AILE_INF, (3 - edge), Cam.Shape.B * Math.Tan(alpha * Math.PI / 180), -Cam.Shape.B / 2, 0, 0, 0, ContourChamfer.None);
             }
             else
             {
