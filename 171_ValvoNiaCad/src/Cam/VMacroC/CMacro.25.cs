@@ -231,9 +231,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
 				double garlavelB = macro.j - macro.r - macro.k;
 				double garlavelC = 2.0 * macro.r - macro.b;
 				double discriminant = garlavelB * garlavelB - 4.0 * garlavelA * garlavelC;
-				// Unlike SubType80, the discriminant is not wrapped in Math.Abs here, so a
-				// negative value makes Math.Sqrt return NaN and the arc point becomes NaN.
-				double root = (-garlavelB + Math.Sqrt(discriminant)) / (2.0 * garlavelA);
+				// As in SubType80, Math.Abs under the root keeps Sqrt from returning NaN when
+				// the discriminant is slightly negative.
+				double root = (-garlavelB + Math.Sqrt(Math.Abs(discriminant))) / (2.0 * garlavelA);
 				double absRoot = Math.Abs(root);
 				double angle = 2.0 * Math.Atan(absRoot);
 				double arcX = macro.i - macro.r + macro.r * Math.Sin(angle);
@@ -269,7 +269,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 				double garlavelB = macro.c - macro.r - macro.d;
 				double garlavelC = 2.0 * macro.r - macro.b;
 				double discriminant = garlavelB * garlavelB - 4.0 * garlavelA * garlavelC;
-				double root = (-garlavelB + Math.Sqrt(discriminant)) / (2.0 * garlavelA);
+				double root = (-garlavelB + Math.Sqrt(Math.Abs(discriminant))) / (2.0 * garlavelA);
 				double absRoot = Math.Abs(root);
 				double angle = 2.0 * Math.Atan(absRoot);
 				x1 = macro.a - macro.r + macro.r * Math.Sin(angle);
