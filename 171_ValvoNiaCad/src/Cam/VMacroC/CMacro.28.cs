@@ -176,6 +176,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             }
             else
             {
+                face[1].usiFin = GetStandardChamferUsiFromValue(macro.m, macro.h, macro.o, macro.n, Cam.Shape.E);
                 face[1].v0Fin = macro.m;
                 face[1].v1Fin = macro.h;
                 face[1].v2Fin = macro.n;
@@ -265,7 +266,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             {
                 macro.alpha = Math.Abs(macro.alpha);
                 un_point(Niveau.AME, edge, Cam.Shape.H * Math.Tan(macro.alpha * Math.PI / 180), y, 0, 0, 0, (ContourChamfer)co, Math.Abs(macro.beta), Math.Abs(macro.beta));
-                un_point(Niveau.AME, edge, (Cam.Shape.H - macro.a - macro.c) * Math.Tan(macro.alpha * Math.PI / 180), y + (sgn * (Cam.Shape.H - macro.a - macro.c)));
+                un_point(Niveau.AME, edge, (macro.a + macro.c) * Math.Tan(macro.alpha * Math.PI / 180), y + (sgn * (Cam.Shape.H - macro.a - macro.c)));
                 un_point(Niveau.AME, edge, macro.a * Math.Tan(macro.alpha * Math.PI / 180) + macro.b - (macro.c * Math.Tan(macro.alpha * Math.PI / 180)), y + (sgn * (Cam.Shape.H - macro.d - macro.c)));
                 un_point(Niveau.AME, edge, macro.a * Math.Tan(macro.alpha * Math.PI / 180) + macro.b, y + (sgn * (Cam.Shape.H - macro.d)));
                 un_point(Niveau.AME, edge, (macro.a * Math.Tan(macro.alpha * Math.PI / 180)), y + (sgn * (Cam.Shape.H - macro.a)), 0, 0, 0, (ContourChamfer)co, Math.Abs(macro.beta), Math.Abs(macro.beta));
