@@ -300,7 +300,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 int contourChamfer = GetStandardChamferUsiFromValue(macro.e, macro.f, macro.h, macro.g, Cam.Shape.E);
                 un_point(Niveau.AILE_SUP, edge, macro.n + (Cam.Shape.E - macro.h - macro.g) * Math.Tan(macro.a * Math.PI / 180.0), -Cam.Shape.B / 2.0, 0, 0, 0, (global::ValvoNia.Cad.Cam.Blocs.ContourChamfer)contourChamfer, macro.e, macro.f, macro.g, macro.h);
                 un_point(Niveau.AILE_SUP, edge, 0, -Cam.Shape.B / 2.0 + macro.j, 0, 0, 0, (global::ValvoNia.Cad.Cam.Blocs.ContourChamfer)contourChamfer, macro.e, macro.f, macro.g, macro.h);
-                un_point(Niveau.AILE_SUP, 3 - edge, macro.k + (Cam.Shape.E - macro.g - macro.g) * Math.Tan(macro.a * Math.PI / 180.0), Cam.Shape.B / 2.0, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
+                un_point(Niveau.AILE_SUP, 3 - edge, macro.k + (Cam.Shape.E - macro.h - macro.g) * Math.Tan(macro.a * Math.PI / 180.0), Cam.Shape.B / 2.0, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                 contourChamfer = GetStandardChamferUsiFromValue(macro.a, macro.b, macro.d, macro.c, Cam.Shape.E);
                 un_point(Niveau.AILE_INF, edge, macro.k + (Cam.Shape.E - macro.c - macro.d) * Math.Tan(macro.a * Math.PI / 180.0), Cam.Shape.B / 2.0, 0, 0, 0, (global::ValvoNia.Cad.Cam.Blocs.ContourChamfer)contourChamfer, macro.a, macro.b, macro.c, macro.d);
                 un_point(Niveau.AILE_INF, edge, 0, -Cam.Shape.B / 2.0 + macro.j, 0, 0, 0, (global::ValvoNia.Cad.Cam.Blocs.ContourChamfer)contourChamfer, macro.a, macro.b, macro.c, macro.d);
