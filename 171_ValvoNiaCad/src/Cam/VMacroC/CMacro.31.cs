@@ -43,12 +43,12 @@ namespace ValvoNia.Cad.Cam.VMacroC
             // The same o, n, p, q values set the chamfer type and are then passed to the point in
             // the order o, n, q, p.
             int usi = GetStandardChamferUsiFromValue(macro.o, macro.n, macro.p, macro.q, Cam.Shape.A);
-            un_point(Niveau.AME, edge, 0, y + sgn * macro.d + macro.l, 0, 0, 0, (ContourChamfer)usi, macro.o, macro.n, macro.q, macro.p);
-            un_point(Niveau.AME, edge, 0, y + sgn * Cam.Shape.H - macro.b - macro.f, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
-            un_point(Niveau.AME, edge, macro.e, y + sgn * Cam.Shape.H - macro.b, 0, 0, 0, (macro.m > 0) ? ContourChamfer.Radius : 0, macro.m, macro.m, 0, Cam.Shape.A / 2.0);
+            un_point(Niveau.AME, edge, 0, y + sgn * (macro.d + macro.l), 0, 0, 0, (ContourChamfer)usi, macro.o, macro.n, macro.q, macro.p);
+            un_point(Niveau.AME, edge, 0, y + sgn * (Cam.Shape.H - macro.b - macro.f), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
+            un_point(Niveau.AME, edge, macro.e, y + sgn * (Cam.Shape.H - macro.b), 0, 0, 0, (macro.m > 0) ? ContourChamfer.Radius : 0, macro.m, macro.m, 0, Cam.Shape.A / 2.0);
 
-            un_point(Niveau.AME, edge, macro.a, y + sgn * Cam.Shape.H - macro.b, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
-            un_point(Niveau.AME, edge, macro.a, y + sgn * Cam.Shape.H - Cam.Shape.E, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
+            un_point(Niveau.AME, edge, macro.a, y + sgn * (Cam.Shape.H - macro.b), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
+            un_point(Niveau.AME, edge, macro.a, y + sgn * (Cam.Shape.H - Cam.Shape.E), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
 
             // The reset is repeated for the h step so that a zero h gives no offset.
             u1x = 0;
@@ -56,9 +56,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 u1x = macro.h * Math.Tan(macro.beta * Math.PI / 180);
 
 
-            un_point(Niveau.AME, edge, macro.a + u1x, y + sgn * Cam.Shape.H - Cam.Shape.E, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
-            un_point(Niveau.AME, edge, macro.a, y + sgn * Cam.Shape.H - Cam.Shape.E + macro.h, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
-            un_point(Niveau.AME, edge, macro.a, y + sgn * Cam.Shape.H - Cam.Shape.E + macro.h + macro.g, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
+            un_point(Niveau.AME, edge, macro.a + u1x, y + sgn * (Cam.Shape.H - Cam.Shape.E), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
+            un_point(Niveau.AME, edge, macro.a, y + sgn * (Cam.Shape.H - Cam.Shape.E + macro.h), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
+            un_point(Niveau.AME, edge, macro.a, y + sgn * (Cam.Shape.H - Cam.Shape.E + macro.h + macro.g), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             unite = Cam.Shape.E - macro.h - macro.g;
             u1x = unite * Math.Tan(macro.alpha * Math.PI / 180);
             // The closing point goes to the opposite edge (3 - edge), which links this profile to
@@ -232,7 +232,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 un_point((Niveau)niv, edge, macro.l * Math.Tan(Math.Abs(macro.alpha) * Math.PI / 180), y + sgn * Cam.Shape.E, 0, 0, 0, (ContourChamfer)iusi, macro.beta, macro.alpha, macro.s, macro.l);
                 un_point((Niveau)niv, edge, macro.l * Math.Tan(Math.Abs(macro.alpha) * Math.PI / 180), y + sgn * (macro.i + Cam.Shape.E), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
                 un_point((Niveau)niv, edge, 0, y + sgn * (macro.i + Cam.Shape.E), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
-                un_point((Niveau)niv, edge, 0, y + sgn * (macro.i - Cam.Shape.E), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
+                un_point((Niveau)niv, edge, 0, y + sgn * (Cam.Shape.H - macro.i - Cam.Shape.E), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
                 un_point((Niveau)niv, edge, macro.l * Math.Tan(Math.Abs(macro.alpha) * Math.PI / 180), y + sgn * (Cam.Shape.H - macro.i - Cam.Shape.E), 0, 0, 0, (ContourChamfer)iusi, macro.beta, macro.alpha, macro.s, macro.l);
                 un_point((Niveau)niv, edge, macro.l * Math.Tan(Math.Abs(macro.alpha) * Math.PI / 180), y + sgn * (Cam.Shape.H - Cam.Shape.E), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
                 un_point((Niveau)niv, edge, macro.d * Math.Tan(Math.Abs(macro.b) * Math.PI / 180), y + sgn * (Cam.Shape.H - Cam.Shape.E), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
