@@ -138,13 +138,13 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 // A bevel angle of atan(a / b) on face 1. b must not be 0.
                 if ((edge == 0 | edge ==3))
                 {
-                    face[0].usiDeb = 1;
+                    face[1].usiDeb = 1;
                     face[1].v0Deb = Math.Atan(macro.a / macro.b) * 180 / Math.PI;
 
                 }
                 else
                 {
-                    face[0].usiFin = 1;
+                    face[1].usiFin = 1;
                     face[1].v0Fin = Math.Atan(macro.a / macro.b) * 180 / Math.PI;
                 }
 
