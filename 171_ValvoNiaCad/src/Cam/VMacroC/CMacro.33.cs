@@ -261,9 +261,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
         internal void DrawGroup1SubType138(CCam Cam)
         {
             // Tan(Atan(x)) returns x, so num2 is a/b times the half width e/2 widened by A *
-            // tan(alpha); num does the same with c / (H - b).
+            // tan(alpha); num does the same with c / (B - b).
             double num2 = System.Math.Tan(System.Math.Atan(macro.a / macro.b)) * (macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180));
-            double num = System.Math.Tan(System.Math.Atan(macro.c / (Cam.Shape.H - macro.b))) * (macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180));
+            double num = System.Math.Tan(System.Math.Atan(macro.c / (Cam.Shape.B - macro.b))) * (macro.e / 2 + Cam.Shape.A * System.Math.Tan(macro.alpha * 3.1415926535897931 / 180));
             un_point(Niveau.AILE_SUP, edge, macro.a, y + (double)sgn * (0 - Cam.Shape.B), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             // The points at x = d carry a chamfer flag and angle only when alpha is positive; the
             // two slanted points next to them are left plain.
@@ -300,7 +300,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 face[0].usiDeb = Convert.ToInt32(macro.a > 0);
                 face[0].v0Deb = System.Math.Atan(macro.a / macro.b) * 180 / 3.1415926535897931;
                 face[3].usiDeb = Convert.ToInt32(macro.c > 0);
-                // The depth here is B - b, while num above divides c by H - b.
+                // The depth here is B - b, as num above also divides c by B - b.
                 face[3].v0Deb = System.Math.Atan(macro.c / (Cam.Shape.B - macro.b)) * 180 / 3.1415926535897931;
                 return;
             }
