@@ -69,7 +69,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			// Only the X result of GetArcCenter is kept. Y is overwritten on the next line with
 			// the plate's E level.
 			GetArcCenter(ref largeCenterX, ref largeCenterY, tangentX, tangentY, endX, endY, Math.Abs(macro.r));
-			largeCenterY = y + (double)sgn * Cam.Shape.E;
+			largeCenterY = Cam.Shape.E;
 			// The large arc shares its angle at the tangent point with the small arc. This keeps
 			// the two arcs joined without a gap.
 			if (edge == 0 || edge == 3)
@@ -132,7 +132,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			// The endpoints are passed in the reverse order to the lower arc, because the contour
 			// runs through the mirrored arc the other way.
 			GetArcCenter(ref largeCenterX, ref largeCenterY, endX, endY, tangentX, tangentY, Math.Abs(macro.r));
-			largeCenterY = y + (double)sgn * (Cam.Shape.H - Cam.Shape.E);
+			largeCenterY = Cam.Shape.H - Cam.Shape.E;
 			if (edge == 0 || edge == 3)
 			{
 				largeStart = smallEnd;
