@@ -217,7 +217,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     // distance across the flange, which is B/2 ± A/2. For example, B = 200, A = 10
                     // and beta = 45° shift the near side by 105. The sign of the shift flips
                     // between the two edge pairs.
-                    un_point(Niveau.AILE_SUP, edge, macro.i - macro.j + (Cam.Shape.B / 2.0 + Cam.Shape.A / 2.0) * Math.Tan(macro.beta * Math.PI / 180.0) + (Cam.Shape.E - macro.l - macro.m) * Math.Tan(macro.n * Math.PI / 180.0), y + (double)sgn * (-Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, (ContourChamfer)num10, macro.n, macro.o, macro.m, macro.l);
+                    un_point(Niveau.AILE_SUP, edge, macro.i - macro.j + (Cam.Shape.B / 2.0 + Cam.Shape.A / 2.0) * Math.Tan(macro.beta * Math.PI / 180.0) + (Cam.Shape.E - macro.l - macro.m) * Math.Tan(macro.n * Math.PI / 180.0), y + (double)sgn * (-Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, (ContourChamfer)num10, macro.n, macro.o, macro.l, macro.m);
                     un_point(Niveau.AILE_SUP, 3 - edge, macro.i - macro.j - (Cam.Shape.B / 2.0 - Cam.Shape.A / 2.0) * Math.Tan(macro.beta * Math.PI / 180.0) + (Cam.Shape.E - macro.l - macro.m) * Math.Tan(macro.n * Math.PI / 180.0), y + (double)sgn * (Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                     num10 = GetStandardChamferUsiFromValue(macro.g, macro.h, macro.e, macro.f, Cam.Shape.E);
                     un_point(Niveau.AILE_INF, edge, macro.a - macro.c - (Cam.Shape.B / 2.0 - Cam.Shape.A / 2.0) * Math.Tan(macro.beta * Math.PI / 180.0) + (Cam.Shape.E - macro.e - macro.f) * Math.Tan(macro.g * Math.PI / 180.0), y + (double)sgn * (Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, (ContourChamfer)num10, macro.g, macro.h, macro.e, macro.f);
@@ -225,8 +225,6 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 }
                 else
                 {
-                    // On this edge pair the last two chamfer values are passed as l, m. The other
-                    // pair passes m, l.
                     un_point(Niveau.AILE_SUP, edge, macro.i - macro.j - (Cam.Shape.B / 2.0 + Cam.Shape.A / 2.0) * Math.Tan(macro.beta * Math.PI / 180.0) + (Cam.Shape.E - macro.l - macro.m) * Math.Tan(macro.n * Math.PI / 180.0), y + (double)sgn * (-Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, (ContourChamfer)num10, macro.n, macro.o, macro.l, macro.m);
                     un_point(Niveau.AILE_SUP, 3 - edge, macro.i - macro.j + (Cam.Shape.B / 2.0 - Cam.Shape.A / 2.0) * Math.Tan(macro.beta * Math.PI / 180.0) + (Cam.Shape.E - macro.l - macro.m) * Math.Tan(macro.n * Math.PI / 180.0), y + (double)sgn * (Cam.Shape.B / 2.0), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                     num10 = GetStandardChamferUsiFromValue(macro.g, macro.h, macro.e, macro.f, Cam.Shape.E);
@@ -263,8 +261,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
             {
                 un_point((Niveau)niv, edge, 0.0, y + (double)sgn * (Cam.Shape.H - macro.b), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             }
-            // The last point is always written on edge 1, whatever the current edge is.
-            un_point((Niveau)niv, 1, 0.0, y + (double)sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+            // The last point is written on the mirrored edge (3 - edge).
+            un_point((Niveau)niv, 3 - edge, 0.0, y + (double)sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
         }
     }
 }

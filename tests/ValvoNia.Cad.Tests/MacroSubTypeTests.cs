@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam.Blocs;
+using Xunit;
+
+namespace ValvoNia.Cad.Tests
+{
+    /// <summary>
+    /// Contours traced by the sub-type routines of CMacro (VMacroC). CMacro and CCam fill tables
+    /// through the hidden strings in their constructors, so both are taken uninitialised and given
+    /// the fields that GenereContour sets before it calls a routine: the web level (niv 0) on edge 0
+    /// (y = 0, sgn = 1) or edge 2 (y = H, sgn = -1).
+    /// </summary>
+    public class MacroSubTypeTests
+    {
+        private const double H = 300, E = 10.7, A = 7.1, Length = 1000;
+        private static readonly Type MacroType = typeof(CCam).Assembly.GetType("ValvoNia.Cad.Cam.VMacroC.CMacro");
+
+        private static void Set(object o, string name, object value) =>
+            MacroType.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+
+        private static List<CamContour> Get(object o, string name) =>
+            (List<CamContour>)MacroType.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        // Runs one routine and gives back its corner points ("coin") and inner points ("entraxe"),
+        // with the level-0 mirroring of un_point undone so that Y reads as drawn.
+        private static (List<CamContour> coin, List<CamContour> entraxe) Draw(string routine, int edge, CamMacro values)
+        {
+            var cam = (CCam)FormatterServices.GetUninitializedObject(typeof(CCam));
+            cam.Shape = new CamShape { H = H, B = 150, A = A, E = E, Length = Length };
+            object m = FormatterServices.GetUninitializedObject(MacroType);
+            Type faceType = MacroType.GetField("face", BindingFlags.NonPublic | BindingFlags.Instance).FieldType.GetElementType();
+            Array faces = Array.CreateInstance(faceType, 4);
+            for (int i = 0; i < 4; i++) faces.SetValue(Activator.CreateInstance(faceType, true), i);
+            Set(m, "face", faces);
+            Set(m, "coin", new List<CamContour>());
+            Set(m, "entraxe", new List<CamContour>());
+            Set(m, "macro", values);
+            Set(m, "categ", "");
+            Set(m, "niv", 0);
+            Set(m, "num_entr", 2);
+            Set(m, "edge", edge);
+            Set(m, "y", edge < 2 ? 0.0 : H);
+            Set(m, "sgn", edge < 2 ? 1 : -1);
+            MacroType.GetMethod(routine, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m, new object[] { cam });
+            List<CamContour> Unmirror(List<CamContour> points) =>
+                points.Select(p => p.niv == Niveau.AME ? new CamContour(p.niv, p.X, -p.Y, p.Z, p.Radius, p.StartAngle, p.EndAngle) : p).ToList();
+            return (Unmirror(Get(m, "coin")), Unmirror(Get(m, "entraxe")));
+        }
+
+        private static double Distance(CamContour p, CamContour q) => Math.Sqrt((p.X - q.X) * (p.X - q.X) + (p.Y - q.Y) * (p.Y - q.Y));
+
+        [Fact]
+        public void SlopedEndCut_ClosesOnTheMirroredEdge()
+        {
+            // Sub-type 161 drawn on edge 0 ends at height H on edge 3, the same beam end.
+            var (coin, _) = Draw("DrawGroup1SubType161", 0, new CamMacro { a = 50, b = 20, r = 5 });
+
+            Assert.Equal(H, coin.Last().Y, 9);
+            Assert.Equal(3, coin.Last().Z);
+        }
+    }
+}
