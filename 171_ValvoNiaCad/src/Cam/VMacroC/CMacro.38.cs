@@ -25,7 +25,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             {
                 // A non-zero bevel turns on the interaction flags for the two edges on the side
                 // being cut.
-                if (edge == 0)
+                if (edge == 0 || edge == 3)
                     bInteraction0 = bInteraction3 = true;
                 else
                     bInteraction1 = bInteraction2 = true;
