@@ -73,7 +73,7 @@ namespace ValvoNia.Cad.Cam.VMacroC {
 				{
 					if(!specialShape)
 					{
-						un_point((Niveau)niv,edge,macro.b+macro.c,sgn*(Cam.Shape.H-macro.d),0d,0d,0d,ContourChamfer.None,0d,0d,0d,0d);
+						un_point((Niveau)niv,edge,macro.b+macro.c,y+sgn*(Cam.Shape.H-macro.d),0d,0d,0d,ContourChamfer.None,0d,0d,0d,0d);
 					}
 					else
 					{
