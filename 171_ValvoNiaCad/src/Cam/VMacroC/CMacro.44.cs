@@ -250,24 +250,24 @@ namespace ValvoNia.Cad.Cam.VMacroC
             {
                 if (edge == 0 || edge == 3)
                 {
-                    un_point((Niveau)niv, edge, macro.d + Cam.Shape.E * Math.Tan(Math.Abs(macro.alpha) * 3.141592653589793 / 180.0), y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-                    un_point((Niveau)niv, edge, macro.d, y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                    un_point((Niveau)niv, edge, macro.b + Cam.Shape.E * Math.Tan(Math.Abs(macro.alpha) * 3.141592653589793 / 180.0), y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                    un_point((Niveau)niv, edge, macro.b, y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 }
                 else
                 {
-                    un_point((Niveau)niv, edge, macro.d, y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-                    un_point((Niveau)niv, edge, macro.d + Cam.Shape.E * Math.Tan(Math.Abs(macro.alpha) * 3.141592653589793 / 180.0), y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                    un_point((Niveau)niv, edge, macro.b, y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                    un_point((Niveau)niv, edge, macro.b + Cam.Shape.E * Math.Tan(Math.Abs(macro.alpha) * 3.141592653589793 / 180.0), y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 }
             }
             else if (edge == 0 || edge == 3)
             {
-                un_point((Niveau)niv, edge, macro.d, y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-                un_point((Niveau)niv, edge, macro.d + Cam.Shape.E * Math.Tan(Math.Abs(macro.alpha) * 3.141592653589793 / 180.0), y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                un_point((Niveau)niv, edge, macro.b, y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                un_point((Niveau)niv, edge, macro.b + Cam.Shape.E * Math.Tan(Math.Abs(macro.alpha) * 3.141592653589793 / 180.0), y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             }
             else
             {
-                un_point((Niveau)niv, edge, macro.d + Cam.Shape.E * Math.Tan(Math.Abs(macro.alpha) * 3.141592653589793 / 180.0), y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-                un_point((Niveau)niv, edge, macro.d, y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                un_point((Niveau)niv, edge, macro.b + Cam.Shape.E * Math.Tan(Math.Abs(macro.alpha) * 3.141592653589793 / 180.0), y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                un_point((Niveau)niv, edge, macro.b, y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             }
             // Unlike the first branch, this radius profile also adds the point at depth E on the
             // line c - r before the arc.
