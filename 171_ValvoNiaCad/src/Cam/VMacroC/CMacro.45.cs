@@ -229,7 +229,7 @@ internal partial class CMacro
                     face[2].v3Fin = 0.0;
                 }
             }
-            else if (categ == "VMACROsens_horaire_H3B0L0")
+            if (categ == "VMACROsens_horaire_H3B0L0")
             {
                 // The chamfer angle is given in degrees, equal to atan(b / c), and stays 0 unless
                 // c is positive.
