@@ -170,9 +170,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 this.un_point(Niveau.AILE_INF, this.edge, num3 + this.macro.c + this.macro.i, Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 this.un_point(Niveau.AILE_INF, 3 - this.edge, num3 + this.macro.c + this.macro.k, -Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             }
-            // In this branch the sign of alpha is not tested. The edge group alone decides which
-            // flange point takes the B * tan(|alpha|) shift.
-            bool flag12 = this.edge == 0 || this.edge == 3;
+            // The edge group and the sign of alpha together decide which flange point takes the
+            // B * tan(|alpha|) shift, as in the type 0 branch.
+            bool flag12 = (this.edge == 0 || this.edge == 3) == (this.macro.alpha >= 0.0);
             if (flag12)
             {
                 int standardChamferUsiFromValue3 = this.GetStandardChamferUsiFromValue(this.macro.f, this.macro.e, this.macro.g, this.macro.h, Cam.Shape.E);
