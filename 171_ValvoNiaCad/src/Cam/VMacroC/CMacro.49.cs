@@ -111,11 +111,11 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 // Same construction for the second corner near the opposite flange, using a and s
                 // instead of i and k, and b instead of j.
                 webSpan1 = macro.a - macro.l - macro.c - macro.r;
-                hypotenuse = System.Math.Sqrt(macro.k * macro.k + webSpan1 * webSpan1);
+                hypotenuse = System.Math.Sqrt(macro.s * macro.s + webSpan1 * webSpan1);
                 tangent1 = System.Math.Sqrt(hypotenuse * hypotenuse - macro.r * macro.r);
-                shift1 = ((macro.k + macro.r) * (macro.k + macro.r) + webSpan1 * webSpan1 - tangent1 * tangent1) / (2 * tangent1 - 2 * webSpan1);
+                shift1 = ((macro.s + macro.r) * (macro.s + macro.r) + webSpan1 * webSpan1 - tangent1 * tangent1) / (2 * tangent1 - 2 * webSpan1);
                 base1 = webSpan1 + shift1;
-                halfAngle1 = System.Math.Atan((macro.k + macro.r) / base1) / 2;
+                halfAngle1 = System.Math.Atan((macro.s + macro.r) / base1) / 2;
                 angle1 = 3.141592653589793 - (1.5707963267948966 - halfAngle1) * 2;
                 offsetY1 = macro.r * System.Math.Cos(angle1);
                 offsetX1 = macro.r * System.Math.Sin(angle1);
