@@ -232,8 +232,9 @@ new List<CamContour>() };
                             // now precedes it, with its sign flipped, because the arc is run the
                             // other way. The new first point gets 0. Example: radii [0, 5, -3]
                             // become [0, 3, -5].
+                            double rp = outlineGrouped.Radius;
                             outlineGrouped.Radius = hp;
-                            hp = -copy[p].Radius;
+                            hp = -rp;
                             if ((int)outlineGrouped.Chamfer >= 98304)
                                 outlineGrouped.Chamfer -= 163840;
                             else if ((int)outlineGrouped.Chamfer >= 65536)
