@@ -18,7 +18,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 					num8 = 0.0;
 				}
 				double num9 = Math.Atan(this.macro.c / this.macro.d);
-				if (this.macro.f == 0.0)
+				if (this.macro.d == 0.0)
 				{
 					num9 = 0.0;
 				}
@@ -177,7 +177,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 					num18 = 0.0;
 				}
 				double num19 = Math.Atan(this.macro.c / this.macro.d);
-				if (this.macro.f == 0.0)
+				if (this.macro.d == 0.0)
 				{
 					num19 = 0.0;
 				}
