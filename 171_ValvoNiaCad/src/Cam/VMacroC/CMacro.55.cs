@@ -74,7 +74,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 un_point((Niveau)niv, edge, 0.0, y + (double)sgn * (Cam.Shape.H - Cam.Shape.E + macro.g + macro.f));
                 // The last point uses the opposite edge (3 − edge), so the closing segment lies on
                 // the far side of the profile.
-                un_point((Niveau)niv, 3 - edge, (Cam.Shape.E - macro.g - macro.f) * Math.Tan(Math.Abs(macro.e) * Math.PI / 180.0), y + (double)sgn * Cam.Shape.H);
+                un_point((Niveau)niv, 3 - edge, (Cam.Shape.E - macro.g - macro.f) * Math.Tan(Math.Abs(macro.d) * Math.PI / 180.0), y + (double)sgn * Cam.Shape.H);
 
                 // Edges 0 and 3 record the settings as the start-of-bar chamfer (Deb). Edges 1 and
                 // 2 fall through and record them as the end-of-bar chamfer (Fin).
