@@ -210,15 +210,15 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     // num2, not this line.
                     this.face[1].v0Deb = Math.Atan(this.macro.a / this.macro.b) * 180.0 / Math.PI;
                     this.face[2].usiDeb = Convert.ToInt32(this.macro.c > 0.0);
-                    // The value stored here is num2 exactly as computed above, not converted the
-                    // way face[1].v0Deb is.
-                    this.face[2].v0Deb = num2;
+                    // The value stored here is num2 converted to degrees, the same unit as
+                    // face[1].v0Deb.
+                    this.face[2].v0Deb = num2 * 180.0 / Math.PI;
                     return;
                 }
                 this.face[1].usiFin = Convert.ToInt32(this.macro.a > 0.0);
                 this.face[1].v0Fin = Math.Atan(this.macro.a / this.macro.b) * 180.0 / Math.PI;
                 this.face[2].usiFin = Convert.ToInt32(this.macro.c > 0.0);
-                this.face[2].v0Fin = num2;
+                this.face[2].v0Fin = num2 * 180.0 / Math.PI;
                 return;
             }
             // These are the same two angles as in the type-0 branch. The same zero-input rule
@@ -383,13 +383,13 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 // degrees, or NaN when a is also zero.
                 this.face[2].v0Deb = Math.Atan(this.macro.a / this.macro.b) * 180.0 / Math.PI;
                 this.face[1].usiDeb = Convert.ToInt32(this.macro.c > 0.0);
-                this.face[1].v0Deb = num28;
+                this.face[1].v0Deb = num28 * 180.0 / Math.PI;
                 return;
             }
             this.face[2].usiFin = Convert.ToInt32(this.macro.a > 0.0);
             this.face[2].v0Fin = Math.Atan(this.macro.a / this.macro.b) * 180.0 / Math.PI;
             this.face[1].usiFin = Convert.ToInt32(this.macro.c > 0.0);
-            this.face[1].v0Fin = num28;
+            this.face[1].v0Fin = num28 * 180.0 / Math.PI;
         }
 
     }
