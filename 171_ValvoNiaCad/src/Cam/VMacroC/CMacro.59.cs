@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             CMacroVar.st_ValueUsi[] tValue;
             int i;
 
-            if (edge == 0)
+            if (edge == 0 || edge == 3)
                 bInteraction0 = bInteraction3 = true;
             else
                 bInteraction1 = bInteraction2 = true;
