@@ -337,10 +337,12 @@ namespace ValvoNia.Cad.Cam.VMacroC
            x3 = inStruct.line2.point1.X; x4 = inStruct.line2.point2.X;
            y3 = inStruct.line2.point1.Y; y4 = inStruct.line2.point2.Y;
            X0 = Y0 = 0;
-           // The return value is ignored. If the lines are parallel or the corner lies outside a
-           // segment, X0/Y0 may stay at 0,0 or hold an unchecked point, and the arc is still
-           // computed from them.
-           Intersection_Line_Line(ref X0, ref Y0, x1, y1, x2, y2, x3, y3, x4, y4, true);
+           // Parallel lines have no corner, and a non-zero code is returned. The corner may lie
+           // outside either segment, and the arc is still computed from it.
+           if (!Intersection_Line_Line(ref X0, ref Y0, x1, y1, x2, y2, x3, y3, x4, y4, false))
+           {
+               return -1;
+           }
 
 
            // tangent points 1 and 2
