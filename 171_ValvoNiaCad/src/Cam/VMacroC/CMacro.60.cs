@@ -187,9 +187,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     face[1].usiFin = (macro.c > 0) ? 2 : 0;
                     face[1].v1Fin = System.Math.Atan(macro.c / (Cam.Shape.H - macro.e)) * 180 / Math.PI;
                     face[2].usiFin = System.Convert.ToInt32((macro.a > 0));
-                    // On this end the angle divides by H - d, whereas the start end above divides
-                    // by d.
-                    face[2].v0Fin = System.Math.Atan(macro.a / (Cam.Shape.H - macro.d)) * 180 / Math.PI;
+                    // On this end the angle divides by d, as on the start end above.
+                    face[2].v0Fin = System.Math.Atan(macro.a / macro.d) * 180 / Math.PI;
                 }
             }
             else
