@@ -346,7 +346,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 }
                 else
                 {
-                    un_point((Niveau)(niv), edge, macro.a + macro.b, (Cam.Shape.H - macro.c), 0, 0, 0, chamferTypeA1, chamferAngleValueC, chamferAngleValueD, 0, 0);
+                    un_point((Niveau)(niv), edge, macro.a + macro.b, (Cam.Shape.H - macro.e), 0, 0, 0, chamferTypeA1, chamferAngleValueC, chamferAngleValueD, 0, 0);
                 }
 
                 un_point((Niveau)(niv), (3 - edge), macro.a + macro.d, Cam.Shape.H, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
