@@ -151,10 +151,10 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 un_point((Niveau)niv, edge, b2, b3, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             }
 
-            // beta is the edge slope in radians. It stays 0 when b is 0, which also means no
-            // division by a zero a happens in that case.
+            // beta is the edge slope in radians. It stays 0 when a is 0, so no division by a
+            // zero a happens in that case.
             double beta = 0;
-            if (macro.b != 0)
+            if (macro.a != 0)
                 beta = Math.Atan((macro.d - macro.b) / macro.a);
             // alpha2 is half the angle between the slanted edge and the vertical; the s fillet is
             // tangent to both at distance s * tan(alpha2). For beta = 0 and s = 4, a = 4.
@@ -363,11 +363,15 @@ namespace ValvoNia.Cad.Cam.VMacroC
             un_point(Niveau.AME, edge, macro.a, y, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             un_point(Niveau.AME, edge, macro.a, y + sgn * (macro.b - macro.r), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             // The web corner fillet is only drawn for category 2. In other categories the contour
-            // keeps the square corner at b - r.
+            // keeps a square corner at b.
             if (categ == "2" && macro.r > 0)
             {
                 un_point(Niveau.AME, edge, macro.a - macro.r, y + sgn * (macro.b - macro.r), macro.r, ad, aa, ContourChamfer.None, 0, 0, 0, 0);
                 un_point(Niveau.AME, edge, macro.a - macro.r, y + sgn * macro.b, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
+            }
+            else if (macro.r > 0)
+            {
+                un_point(Niveau.AME, edge, macro.a, y + sgn * macro.b, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             }
             un_point(Niveau.AME, edge, macro.e, y + sgn * macro.b, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             // When e is 0 the chamfer point would collapse onto x = 0, so no extra point is added.
