@@ -63,5 +63,25 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(H, coin.Last().Y, 9);
             Assert.Equal(3, coin.Last().Z);
         }
+
+        [Fact]
+        public void SlopedCutFillet_EndsOnItsArc()
+        {
+            // Sub-type 21: vertical edge at a = 50 up to b = 20, then a slope up to d = 40, rounded with r = 5.
+            var (coin, _) = Draw("DrawGroup2WebSubType21", 0, new CamMacro { a = 50, b = 20, d = 40, e = 10, r = 5 });
+
+            int arc = coin.FindIndex(p => p.Radius == 5);
+            Assert.Equal(5, Distance(coin[arc + 1], coin[arc]), 6);
+        }
+
+        [Fact]
+        public void NotchStep_KeepsItsClosingStepWhenEIsZero()
+        {
+            // Sub-type 18 with e = 0 and a step c = 6 above d = 40 at x = 0.
+            var (coin, _) = Draw("DrawGroup2WebSubType18", 0, new CamMacro { a = 60, b = 80, c = 6, d = 40, f = 30, r = 2, s = 3 });
+
+            Assert.Equal(0, coin.Last().X, 9);
+            Assert.Equal(46, coin.Last().Y, 9);
+        }
     }
 }

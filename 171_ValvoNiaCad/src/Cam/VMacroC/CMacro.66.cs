@@ -92,9 +92,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 this.un_point((Niveau) this.niv, this.edge, this.macro.f - (this.macro.r * Math.Tan(this.a1 / 2.0 * 3.1415926535897931 / 180.0)), this.y + (this.sgn * (this.macro.d - this.macro.r)), this.macro.r, this.ad, this.aa, Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 this.un_point((Niveau) this.niv, this.edge, this.macro.f - (this.macro.r * Math.Tan(this.a1 / 2.0 * 3.1415926535897931 / 180.0)), this.y + (this.sgn * this.macro.d), 0.0, 0.0, 0.0, Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 this.un_point((Niveau) this.niv, this.edge, this.macro.e, this.y + (this.sgn * this.macro.d), 0.0, 0.0, 0.0, Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-                // With e = 0 the previous point already lies on x = 0, so the closing point would
-                // repeat it and is skipped.
-                if (this.macro.e != 0.0)
+                // With e = 0 and c = 0 the previous point already lies at (0, d), so the closing
+                // point would repeat it and is skipped.
+                if ((this.macro.e != 0.0) || (this.macro.c != 0.0))
                 {
                     this.un_point((Niveau) this.niv, this.edge, 0.0, this.y + (this.sgn * (this.macro.d + this.macro.c)), 0.0, 0.0, 0.0, Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 }
@@ -308,7 +308,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 this.un_point((Niveau) this.niv, this.edge, this.macro.a, this.y, 0.0, 0.0, 0.0, Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 this.un_point((Niveau) this.niv, this.edge, this.macro.a, this.y + (this.sgn * (this.macro.b - (this.macro.r * Math.Tan(halfAngle)))), 0.0, 0.0, 0.0, Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 double tangent = this.macro.r * Math.Tan(halfAngle);
-                double offsetY = tangent * Math.Tan(slope);
+                double offsetY = tangent * Math.Sin(slope);
                 double offsetX = tangent * Math.Cos(slope);
                 double radiusCos = this.macro.r * Math.Cos(slope);
                 double radiusSin = this.macro.r * Math.Sin(slope);
@@ -384,7 +384,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         break;
 
                     case 3:
-                        this.ad = Angle_2_Points(x1, y1, x2, y2) + 270.0;
+                        this.ad = 360.0 - Angle_2_Points(x1, y1, x2, y2);
                         this.aa = 90.0;
                         break;
                 }
