@@ -78,8 +78,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
             un_point((Niveau)niv, edge, 0.0, y + (double)sgn * macro.d, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 
             double V0Deb = 0.0;
-            // Same conversion as SubType23 but over c: a=30, c=30 gives 45.
-            double V1Deb = Math.Atan(macro.a / macro.c) * 180.0 / Math.PI;
+            // Same conversion as SubType23 with the run a-b over c: a=30, b=0, c=30 gives 45.
+            double V1Deb = Math.Atan((macro.a - macro.b) / macro.c) * 180.0 / Math.PI;
             double V2Deb = 0.0;
             double V3Deb = 0.0;
             int usiDeb = 2;
