@@ -83,5 +83,18 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(0, coin.Last().X, 9);
             Assert.Equal(46, coin.Last().Y, 9);
         }
+
+        [Fact]
+        public void RoundedVTip_TouchesBothSidesOfTheV()
+        {
+            // Sub-type 32: a V of width 20 whose tip lies 20 past the web face A, rounded with s = 3.
+            var (_, entraxe) = Draw("DrawGroup2WebSubType32", 0, new CamMacro { a = 20, b = 10, c = A + 20, d = 100, s = 3 });
+
+            int arc = entraxe.FindIndex(p => p.Radius == 3);
+            CamContour tangent = entraxe[arc - 1], centre = entraxe[arc];
+            // The tangent point lies on the side from (90, A) to the tip (100, A + 20).
+            Assert.Equal(20.0 / 10.0, (A + 20 - tangent.Y) / (100 - tangent.X), 6);
+            Assert.Equal(3, Distance(tangent, centre), 6);
+        }
     }
 }

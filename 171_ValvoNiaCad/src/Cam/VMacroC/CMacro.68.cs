@@ -211,7 +211,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             }
             // a1 is half the opening angle of the V, kept in radians. a2 is the distance from the
             // tip back to where the fillet touches each side.
-            a1 = Math.Atan((macro.c - Cam.Shape.A) / (macro.a / 2.0));
+            a1 = Math.Atan((macro.a / 2.0) / (macro.c - Cam.Shape.A));
             a2 = macro.s / Math.Tan(a1);
             short level = 1;
             // The XOR picks level 2 for edge 2 or edge 3, and level 1 for edge 0 or edge 1.
