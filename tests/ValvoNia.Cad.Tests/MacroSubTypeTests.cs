@@ -96,5 +96,28 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(20.0 / 10.0, (A + 20 - tangent.Y) / (100 - tangent.X), 6);
             Assert.Equal(3, Distance(tangent, centre), 6);
         }
+
+        [Fact]
+        public void CutOutRelief_ApexLiesOnBothQuarterArcs()
+        {
+            // Sub-type 37 with s = 5: the relief between the two quarter arcs of radius 5.
+            var (_, entraxe) = Draw("DrawGroup2WebSubType37", 0, new CamMacro { a = 100, b = 20, c = 60, r = 2, s = 5 });
+
+            int first = entraxe.FindIndex(p => p.Radius == 5);
+            CamContour apex = entraxe[first + 1], second = entraxe[first + 2];
+            Assert.Equal(5, second.Radius);
+            Assert.Equal(5, Distance(apex, entraxe[first]), 6);
+            Assert.Equal(5, Distance(apex, second), 6);
+        }
+
+        [Fact]
+        public void CutOutTriangleOnTheFarEdge_PointsIntoTheProfileLikeItsBase()
+        {
+            // Sub-type 37 with no s on edge 2: base line b = 20 below H, apex i = 8 further in.
+            var (_, entraxe) = Draw("DrawGroup2WebSubType37", 2, new CamMacro { a = 100, b = 20, c = 60, r = 2, h = 5, i = 8 });
+
+            double middle = Length - 100 - 60 + 30;
+            Assert.Equal(new[] { H - 28, H - 28 }, entraxe.Where(p => Math.Abs(p.X - middle) < 1e-9).Select(p => p.Y).ToArray());
+        }
     }
 }

@@ -20,8 +20,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
             double num = 0;
             // When macro.b is above Shape.E, the arc of radius r is clipped at height b, and num
             // is the angle in degrees where it crosses that line. Example: r = 20 and b - E = 10
-            // give asin(0.5) = 30 degrees. If b - E exceeds r, Asin returns NaN.
-            if (macro.b > Cam.Shape.E)
+            // give asin(0.5) = 30 degrees. If b - E exceeds r, the arc does not reach that line
+            // and num stays 0.
+            if (macro.b > Cam.Shape.E && macro.b - Cam.Shape.E <= macro.r)
             {
                 num = Math.Asin((macro.b - Cam.Shape.E) / macro.r) * 180 / Math.PI;
             }
@@ -260,16 +261,16 @@ namespace ValvoNia.Cad.Cam.VMacroC
             {
                 un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0 - macro.s, y + sgn * macro.b, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0 - macro.s, y + sgn * (macro.b + macro.s), macro.s, 0.0, 90.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-                un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0, y + sgn * macro.b, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0, y + sgn * (macro.b + macro.s), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0 + macro.s, y + sgn * (macro.b + macro.s), macro.s, 90.0, 180.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0 + macro.s, y + sgn * macro.b, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             }
             else
             {
                 un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0 - macro.h, y + sgn * macro.b, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-                // Here i is added after the sgn term, so it is not mirrored with sgn.
-                un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0, y + sgn * macro.b + macro.i, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-                un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0, y + sgn * macro.b + macro.i, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                // Here i is added inside the sgn term, so it is mirrored with sgn.
+                un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0, y + sgn * (macro.b + macro.i), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0, y + sgn * (macro.b + macro.i), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c / 2.0 + macro.h, y + sgn * macro.b, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             }
             un_entraxe((Niveau)niv, Convert.ToInt32(edge < 2), x + macro.c - macro.r, y + sgn * macro.b, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
