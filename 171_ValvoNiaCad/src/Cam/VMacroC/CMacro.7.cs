@@ -85,7 +85,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 // The interval is built in degrees only when blnInDegree is set, and is converted
                 // to radians before being stored.
                 if (blnInDegree == true)
-                    ArcRes.Domain = Utility.DegreesToRadians(new AngleInDegreesInterval(dArcStart, dArcEnd));
+                    ArcRes.Domain = Utility.DegreesToRadians(new AngleInDegreesInterval(dArcStart * 180.0 / Math.PI, dArcEnd * 180.0 / Math.PI));
                 else
                     ArcRes.Domain = new AngleInRadiansInterval(dArcStart, dArcEnd);
                 return true;
@@ -134,8 +134,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 ArcResult.Center.X = center.X;
                 ArcResult.Center.Y = center.Y;
                 ArcResult.Radius = Arc.Radius;
-                // The values here are in degrees even though the interval type is in radians.
-                ArcResult.Domain = new AngleInRadiansInterval(beginAngle, endAngle);
+                // The values here are in degrees and are converted to radians before being stored.
+                ArcResult.Domain = Utility.DegreesToRadians(new AngleInDegreesInterval(beginAngle, endAngle));
                 // With OnlyMirrorAngle the domain is mirrored but the centre stays where the
                 // source arc had it.
                 if (OnlyMirrorAngle == true)
@@ -146,9 +146,10 @@ namespace ValvoNia.Cad.Cam.VMacroC
             }
             else
             {
-                // For a full circle only the centre moves; this assignment rebinds the local
-                // parameter only, and changing Center edits the source arc itself.
-                ArcResult = Arc;
+                // For a full circle only the centre moves; radius and domain are copied from the
+                // source arc, which is left untouched.
+                ArcResult.Radius = Arc.Radius;
+                ArcResult.Domain = Arc.Domain;
                 ArcResult.Center.X = center.X;
                 ArcResult.Center.Y = center.Y;
             }
