@@ -276,7 +276,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			un_point(flange, this.edge, macro.a + macro.i, -Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 			// The intermediate flange points are written only when i or f is non-zero, so the
 			// flange cut can stay a single straight line.
-			if (macro.i > 0.0)
+			if (macro.i != 0.0)
 			{
 				un_point(flange, this.edge, macro.a, -macro.h, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 			}
