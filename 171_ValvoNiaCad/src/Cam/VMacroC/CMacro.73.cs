@@ -1016,10 +1016,14 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 }
             }
 
-            // When s is non-zero, the outline ends with a quarter-arc of radius s, centred at (s,
-            // b + s), and then reaches x = 0 at b + s. When s is zero, it ends with a straight
-            // line through e to x = 0 at b + d.
-            if (macro.s != 0.0)
+            // Outside the notch case, when s is non-zero, the outline ends with a quarter-arc of
+            // radius s, centred at (s, b + s), and then reaches x = 0 at b + s. When s is zero, it
+            // ends with a straight line through e to x = 0 at b + d.
+            if ((macro.j > 0.0) && (macro.k < 0.0))
+            {
+                // The notch branch has already closed the outline to x = 0.
+            }
+            else if (macro.s != 0.0)
             {
                 switch (edge)
                 {
