@@ -182,15 +182,15 @@ namespace ValvoNia.Cad.Cam.VMacroC
 					un_point((Niveau)niv, edge, macro.a - macro.c, y + sgn * (Cam.Shape.E - macro.f), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				}
 				un_point((Niveau)niv, edge, macro.a - macro.c + macro.f * Math.Tan(macro.h * Math.PI / 180.0), y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				un_point((Niveau)niv, edge, x4, Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				un_point((Niveau)niv, edge, x4, y + sgn * Cam.Shape.E, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				un_point((Niveau)niv, edge, x4, y + sgn * (Cam.Shape.E + macro.p), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				// In this branch macro.p is added to raw Y without sgn, so the shift goes in the
-				// same direction on either side.
-				un_point((Niveau)niv, edge, x1, y1 + macro.p, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				un_point((Niveau)niv, edge, x2, y2 + macro.p, macro.s, startAngle1, endAngle1, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				un_point((Niveau)niv, edge, x3, y3 + macro.p, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				un_point((Niveau)niv, edge, centerX, centerY + macro.p, macro.r, startAngle2, endAngle2, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
-				un_point((Niveau)niv, edge, x4, y4 + macro.p, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				// In this branch macro.p is added with sgn, so the shift follows the side of the
+				// web like the point before it.
+				un_point((Niveau)niv, edge, x1, y1 + sgn * macro.p, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				un_point((Niveau)niv, edge, x2, y2 + sgn * macro.p, macro.s, startAngle1, endAngle1, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				un_point((Niveau)niv, edge, x3, y3 + sgn * macro.p, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				un_point((Niveau)niv, edge, centerX, centerY + sgn * macro.p, macro.r, startAngle2, endAngle2, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+				un_point((Niveau)niv, edge, x4, y4 + sgn * macro.p, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 				un_point((Niveau)niv, edge, (Cam.Shape.E + macro.b) * Math.Tan(Math.Abs(macro.beta) * Math.PI / 180.0), y + sgn * (Cam.Shape.E + macro.b), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 			}
 			else
