@@ -106,8 +106,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         alpha2 = 180 + arc1.EndAngleInDegrees;
                         break;
                     case 3:
-                        alpha1 = arc1.EndAngleInDegrees;
-                        alpha2 = arc1.EndAngleInDegrees - 180;
+                        alpha1 = 360 - arc1.EndAngleInDegrees;
+                        alpha2 = 360 - arc1.StartAngleInDegrees;
                         break;
                 }
 
