@@ -16,8 +16,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
             if (niv == 0)
             {
                 // macro.i picks the face: 0 gives the web only, 1 gives Niveau 3 only, and 2 gives
-                // both. With 2, both faces use the same num_entr, because the counter only
-                // advances once, at the end.
+                // both. With 2, the counter advances between the two faces, so each face gets its
+                // own num_entr.
                 if (sstyp == jm.fwd(88079) && (macro.i == 0d || macro.i == 2d))
                 {
                     // Each point is a local (u, v) point rotated by alpha about the centre (e, f):
@@ -73,6 +73,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 // face.
                 if (sstyp == jm.fwd(88079) && (macro.i == 1d || macro.i == 2d))
                 {
+                    if (macro.i == 2d)
+                        num_entr++;
                     // This must stay point-for-point in step with the web sequence above. Any
                     // change to one trace needs the same change in the other.
                     un_entraxe((Niveau)3, num_entr, macro.e + macro.a / 2.0 * Math.Cos(macro.alpha * Math.PI / 180.0) + macro.b / 2.0 * Math.Sin(macro.alpha * Math.PI / 180.0), Cam.Shape.B - (macro.f - macro.b / 2.0 * Math.Cos(macro.alpha * Math.PI / 180.0) + macro.a / 2.0 * Math.Sin(macro.alpha * Math.PI / 180.0)), 0.0, 0.0, 0.0, Blocs.ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
