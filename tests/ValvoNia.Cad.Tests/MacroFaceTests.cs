@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using ValvoNia.Cad.Cam;
+using ValvoNia.Cad.Cam.Blocs;
+using Xunit;
+
+namespace ValvoNia.Cad.Tests
+{
+    /// <summary>
+    /// CMacro (VMacroC) routines drawn on a face other than the near web side: the far edge of the
+    /// web, a flange level, both flanges. CMacro and CCam fill tables through the hidden strings in
+    /// their constructors, so both are taken uninitialised and given the fields that GenereContour
+    /// sets before it calls a routine.
+    /// </summary>
+    public class MacroFaceTests
+    {
+        private const double H = 300, B = 150, E = 10.7, A = 7.1, Length = 1000;
+        private static readonly Type MacroType = typeof(CCam).Assembly.GetType("ValvoNia.Cad.Cam.VMacroC.CMacro");
+
+        private static void Set(object o, string name, object value) =>
+            MacroType.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+
+        // Runs one routine; gives back its corner points ("coin") and inner points ("entraxe"), with
+        // the web's mirrored Y (un_point, un_entraxe) read back as drawn.
+        private static (List<CamContour> coin, List<CamContour> entraxe) Draw(string routine, int niv, int edge, double y, int sgn, CamMacro values)
+        {
+            var cam = (CCam)FormatterServices.GetUninitializedObject(typeof(CCam));
+            cam.Shape = new CamShape { H = H, B = B, A = A, E = E, Length = Length };
+            object m = FormatterServices.GetUninitializedObject(MacroType);
+            Type faceType = MacroType.GetField("face", BindingFlags.NonPublic | BindingFlags.Instance).FieldType.GetElementType();
+            Array faces = Array.CreateInstance(faceType, 4);
+            for (int i = 0; i < 4; i++) faces.SetValue(Activator.CreateInstance(faceType, true), i);
+            var coin = new List<CamContour>();
+            var entraxe = new List<CamContour>();
+            Set(m, "face", faces);
+            Set(m, "coin", coin);
+            Set(m, "entraxe", entraxe);
+            Set(m, "macro", values);
+            Set(m, "categ", "");
+            Set(m, "niv", niv);
+            Set(m, "num_entr", 2);
+            Set(m, "edge", edge);
+            Set(m, "y", y);
+            Set(m, "sgn", sgn);
+            Set(m, "dim", niv == 0 ? H : B);
+            MacroType.GetMethod(routine, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m, new object[] { cam });
+            List<CamContour> AsDrawn(List<CamContour> points) =>
+                points.Select(p => p.niv == Niveau.AME ? new CamContour(p.niv, p.X, -p.Y, p.Z, p.Radius, p.StartAngle, p.EndAngle) : p).ToList();
+            return (AsDrawn(coin), AsDrawn(entraxe));
+        }
+
+        private static double Distance(CamContour p, CamContour q) => Math.Sqrt((p.X - q.X) * (p.X - q.X) + (p.Y - q.Y) * (p.Y - q.Y));
+
+        [Fact]
+        public void SlottedHoleGridFromTheFarEdge_KeepsEachCornerArcBetweenItsTangentPoints()
+        {
+            // Sub-type 26 on a beam: 2 by 2 grid of 40 x 20 holes with corners r = 5, drawn from y = H
+            // downwards.
+            var (_, entraxe) = Draw("DrawGroup3SubType26", 0, 2, H, -1, new CamMacro { a = 100, b = 50, c = 40, d = 20, e = 80, f = 60, g = 1, h = 1, r = 5 });
+
+            var arcs = Enumerable.Range(0, entraxe.Count).Where(i => entraxe[i].Radius == 5).ToList();
+            Assert.Equal(16, arcs.Count);
+            Assert.All(arcs, i =>
+            {
+                Assert.Equal(5, Distance(entraxe[i - 1], entraxe[i]), 6);
+                Assert.Equal(5, Distance(entraxe[i + 1], entraxe[i]), 6);
+            });
+        }
+    }
+}
