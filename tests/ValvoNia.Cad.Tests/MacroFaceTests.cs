@@ -69,5 +69,15 @@ namespace ValvoNia.Cad.Tests
                 Assert.Equal(5, Distance(entraxe[i + 1], entraxe[i]), 6);
             });
         }
+
+        [Fact]
+        public void HexagonNotchOnTheTopFlange_IsCutInThatFlange()
+        {
+            // Sub-type 29 on level 1, with sharp corners.
+            var (_, entraxe) = Draw("DrawGroup3SubType29", 1, 0, -B / 2, 1, new CamMacro { a = 200, b = 75, c = 40, d = 50, e = 20 });
+
+            Assert.Equal(6, entraxe.Count);
+            Assert.All(entraxe, p => Assert.Equal(Niveau.AILE_SUP, p.niv));
+        }
     }
 }

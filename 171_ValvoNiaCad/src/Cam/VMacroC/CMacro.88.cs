@@ -12,7 +12,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 	{
 		internal void DrawGroup3SubType29(CCam Cam)
         {
-            double num = 0.0;
+            double num = (double)niv;
 			double num3 = y;
 			double num4 = (double)sgn;
 			double num5 = 0.0;
@@ -56,7 +56,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 				// minus the point's direction from the centre.
 				num5 = 360.0 - Angle_2_Points(arc.tangentPoint2.X, arc.tangentPoint2.Y, arc.center.X, arc.center.Y);
 				num6 = 360.0 - Angle_2_Points(arc.tangentPoint1.X, arc.tangentPoint1.Y, arc.center.X, arc.center.Y);
-				// num stays 0, so every point goes to level 0, whatever niv holds.
+				// num holds niv, so every point goes to the macro's level.
 				un_entraxe((Niveau)num, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y);
 				un_entraxe((Niveau)num, num_entr, arc.center.X, arc.center.Y, macro.r, num5, num6);
 				un_entraxe((Niveau)num, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y);
