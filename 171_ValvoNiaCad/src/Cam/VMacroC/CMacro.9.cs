@@ -541,8 +541,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 {
                     if (isTrue2)
                     {
-                        // On this num == 1 path, ad and aa are set but no arc point is emitted.
-                        // Only the tangent end at 572 follows.
+                        // On this num == 1 path, the arc point is emitted about (xc, yc), as on
+                        // the first face. The tangent end at 572 follows.
                         if (num == 1)
                         {
                             switch (edge)
@@ -568,6 +568,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
 
                                     break;
                             }
+
+                            un_point((Niveau)niv, edge, xc, y + sgn * yc, macro.r, ad, aa);
                         }
                         else
                         {
