@@ -136,7 +136,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             un_point(Niveau.AME, 0, Cam.Shape.H * Math.Tan(System.Math.Abs(macro.alpha) * System.Math.PI / 180), 0, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             un_point(Niveau.AME, 1, 0, 0, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             un_point(Niveau.AME, 2, Cam.Shape.H * Math.Tan(Math.Abs(macro.alpha) * System.Math.PI / 180), Cam.Shape.H, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
-            alpha = Math.Atan(macro.a / ((Cam.Shape.Length - macro.a) * Math.Tan(Math.Abs(macro.alpha))));
+            alpha = Math.Atan(macro.a / ((Cam.Shape.Length - macro.a) * Math.Tan(Math.Abs(macro.alpha) * System.Math.PI / 180))) * 180 / System.Math.PI;
             un_entraxe(Niveau.AME, num_entr, 0, Cam.Shape.H, 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
             // Tangent point where the straight edge meets the arc of radius r at depth a.
             un_entraxe(Niveau.AME, num_entr, macro.a * Math.Tan(System.Math.Abs(macro.alpha) * System.Math.PI / 180) - macro.r * Math.Sin(System.Math.Abs(macro.alpha) * System.Math.PI / 180), Cam.Shape.H - (macro.a - macro.r * Math.Cos(System.Math.Abs(macro.alpha) * System.Math.PI / 180)), 0, 0, 0, ContourChamfer.None, 0, 0, 0, 0);
