@@ -27,7 +27,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             un_entraxe(Niveau.AME, num_entr, macro.f, (Cam.Shape.H / 2 - n1 * (macro.b / 2)), 0, 0, 0, ContourChamfer.None);
 
             x = 0;
-            y = Cam.Shape.H / 2 - macro.b / 2;
+            y = Cam.Shape.H / 2 - n1 * (macro.b / 2);
 
             // The loop runs TC+1 times and leaves early through a break once a notch segment
             // reaches the end line at x = Length or the margin line at x = Length - g. The last
