@@ -127,10 +127,10 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			this.un_entraxe(Niveau.AILE_SUP, this.num_entr, (Cam.Shape.Length - this.macro.a) - (this.macro.e / 2d) - ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.beta) * Math.PI) / 180d))), Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
 			this.un_entraxe(Niveau.AILE_SUP, this.num_entr, (Cam.Shape.Length - this.macro.a) - (this.macro.e / 2d) + ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.beta) * Math.PI) / 180d))), -Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
 			this.num_entr += 1;
-			// The matching line at the final head4, which is where the lower trace stopped,
+			// The matching line at a1, which is where the lower trace stopped,
 			// inclined by the angle q.
-			this.un_entraxe(Niveau.AILE_SUP, this.num_entr, head4 - ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.q) * Math.PI) / 180d))), Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
-			this.un_entraxe(Niveau.AILE_SUP, this.num_entr, head4 + ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.q) * Math.PI) / 180d))), -Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
+			this.un_entraxe(Niveau.AILE_SUP, this.num_entr, this.a1 - ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.q) * Math.PI) / 180d))), Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
+			this.un_entraxe(Niveau.AILE_SUP, this.num_entr, this.a1 + ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.q) * Math.PI) / 180d))), -Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
 			this.num_entr += 1;
 
 			// The upper trace starts again from Length - a, mirrored about the web. Heights become
@@ -212,13 +212,13 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			this.un_entraxe(Niveau.AME, this.num_entr, this.a1, Cam.Shape.H, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
 
 			this.num_entr += 1;
-			// The lower flange lines take the axes of the upper trace, with no e/2 shift. They
-			// reuse head4 from the end of the upper trace.
+			// The lower flange lines take the axes of the upper trace, with no e/2 shift. The
+			// second one lies at a1, where the upper trace stopped.
 			this.un_entraxe(Niveau.AILE_INF, this.num_entr, (Cam.Shape.Length - this.macro.a) - ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.beta) * Math.PI) / 180d))), Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
 			this.un_entraxe(Niveau.AILE_INF, this.num_entr, (Cam.Shape.Length - this.macro.a) + ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.beta) * Math.PI) / 180d))), -Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
 			this.num_entr += 1;
-			this.un_entraxe(Niveau.AILE_INF, this.num_entr, head4 - ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.q) * Math.PI) / 180d))), Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
-			this.un_entraxe(Niveau.AILE_INF, this.num_entr, head4 + ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.q) * Math.PI) / 180d))), -Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
+			this.un_entraxe(Niveau.AILE_INF, this.num_entr, this.a1 - ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.q) * Math.PI) / 180d))), Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
+			this.un_entraxe(Niveau.AILE_INF, this.num_entr, this.a1 + ((this.macro.b / 2d) * Math.Tan(((Math.Abs(this.macro.q) * Math.PI) / 180d))), -Cam.Shape.B / 2d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
 			this.num_entr += 1;
 		}
 	}
