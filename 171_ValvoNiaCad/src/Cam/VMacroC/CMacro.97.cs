@@ -123,7 +123,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             un_contour(pCam, Niveau.AME, dblX - macro.a, dblY + macro.d, macro.b, 0, macro.c);
             double dblK = macro.e * Math.Sin(rad);
             double dblL = macro.b * Math.Sin(rad);
-            un_contour(pCam, Niveau.AME, dblK, dblY + macro.d + dblL);
+            un_contour(pCam, Niveau.AME, dblX - dblC + dblK, dblY + macro.d + dblL);
             un_contour(pCam, Niveau.AME, dblX - dblC, dblY + dblG);
             un_contour(pCam, Niveau.AME, dblX - dblD, dblY + dblH);
             un_contour(pCam, Niveau.AME, dblX - macro.a + macro.b * Math.Cos(rad) + (macro.a - macro.b) * Math.Cos(rad), dblY + macro.d + macro.b * Math.Sin(rad) + (macro.a - macro.b) * Math.Sin(rad));
