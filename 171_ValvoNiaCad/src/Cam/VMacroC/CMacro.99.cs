@@ -44,7 +44,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     : base(arc2D.Center)
                 {
                     Radius = arc2D.Radius;
-                    Domain = new AngleInDegreesInterval(arc2D.Domain.T0, arc2D.Domain.T1);
+                    Domain = new AngleInDegreesInterval(arc2D.Domain.T0 * 180.0 / Math.PI, arc2D.Domain.T1 * 180.0 / Math.PI);
                 }
             #endregion
 
@@ -67,7 +67,10 @@ namespace ValvoNia.Cad.Cam.VMacroC
 
                 public override object Clone()
                 {
-                    return new Point2DCMacro(this);
+                    Point2DCMacro clone = new Point2DCMacro(this);
+                    clone.Radius = Radius;
+                    clone.Domain = Domain;
+                    return clone;
                 }
 
             #endregion
