@@ -178,7 +178,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             // Only the x of the computed centre is kept. The y is overwritten next so the large
             // arc is centred on the flange line.
             GetArcCenter(ref c2X, ref c2Y, arcFromX, arcFromY, p3X, p3Y, Math.Abs(this.macro.r));
-            c2Y = this.y + (double)this.sgn * Cam.Shape.E;
+            c2Y = Cam.Shape.E;
             double i1X = 0.0;
             double i1Y = 0.0;
             double i2X = 0.0;
@@ -186,7 +186,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             // The bevel line runs from the bottom (offset, y) to the top, where it is shifted by H
             // * tan(alpha). It is tested against the large arc so the arc can be cut short where
             // the bevel crosses it.
-            int hits = CCam.IntersectionDroiteArc(ref i1X, ref i1Y, ref i2X, ref i2Y, offset + 0.0, this.y, offset + Cam.Shape.H * Math.Tan(this.macro.alpha * 3.1415926535897931 / 180.0), this.y + (double)this.sgn * Cam.Shape.H, c2X, c2Y, this.macro.r);
+            int hits = CCam.IntersectionDroiteArc(ref i1X, ref i1Y, ref i2X, ref i2Y, offset + 0.0, this.y, offset + Cam.Shape.H * Math.Tan(this.macro.alpha * 3.1415926535897931 / 180.0), this.y + (double)this.sgn * Cam.Shape.H, c2X, this.y + (double)this.sgn * c2Y, this.macro.r);
             if (hits > 0)
             {
                 // Crossings that lie entirely past p3, on the side already outside the notch, do
@@ -269,8 +269,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
             // The end points are passed in the reverse order from the first notch, because this
             // arc is traversed in the other direction.
             GetArcCenter(ref c2X, ref c2Y, p3X, p3Y, arcFromX, arcFromY, Math.Abs(this.macro.r));
-            c2Y = this.y + (double)this.sgn * (Cam.Shape.H - Cam.Shape.E);
-            hits = CCam.IntersectionDroiteArc(ref i1X, ref i1Y, ref i2X, ref i2Y, offset + 0.0, this.y, offset + Cam.Shape.H * Math.Tan(this.macro.alpha * 3.1415926535897931 / 180.0), this.y + (double)this.sgn * Cam.Shape.H, c2X, c2Y, this.macro.r);
+            c2Y = Cam.Shape.H - Cam.Shape.E;
+            hits = CCam.IntersectionDroiteArc(ref i1X, ref i1Y, ref i2X, ref i2Y, offset + 0.0, this.y, offset + Cam.Shape.H * Math.Tan(this.macro.alpha * 3.1415926535897931 / 180.0), this.y + (double)this.sgn * Cam.Shape.H, c2X, this.y + (double)this.sgn * c2Y, this.macro.r);
             if (hits > 0)
             {
                 if (((this.edge == 0 || this.edge == 3) && i1X <= p3X && i2X <= p3X) || ((this.edge == 1 || this.edge == 2) && i1X >= p3X && i2X >= p3X))
