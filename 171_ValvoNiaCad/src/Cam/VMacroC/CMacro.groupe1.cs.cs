@@ -228,14 +228,14 @@ internal partial class CMacro
             face[1].usiDeb = GetStandardChamferUsiFromValue(macro.e, macro.f, macro.h, macro.g, Cam.Shape.E);
             face[1].v0Deb = macro.e;
             face[1].v1Deb = macro.f;
-            face[1].v2Deb = macro.h;
-            face[1].v3Deb = macro.g;
+            face[1].v2Deb = macro.g;
+            face[1].v3Deb = macro.h;
 
             face[2].usiDeb = GetStandardChamferUsiFromValue(macro.a, macro.b, macro.d, macro.c, Cam.Shape.E);
             face[2].v0Deb = macro.a;
             face[2].v1Deb = macro.b;
             // For face 2 the width and height go into v2/v3 in the order c,d while the standard
-            // lookup gets d,c; face 1 stores h,g in the same order as the lookup.
+            // lookup gets d,c; face 1 follows the same pattern and stores g,h.
             face[2].v2Deb = macro.c;
             face[2].v3Deb = macro.d;
         }
@@ -246,8 +246,8 @@ internal partial class CMacro
 
             face[1].v0Fin = macro.e;
             face[1].v1Fin = macro.f;
-            face[1].v2Fin = macro.h;
-            face[1].v3Fin = macro.g;
+            face[1].v2Fin = macro.g;
+            face[1].v3Fin = macro.h;
 
             face[2].usiFin = GetStandardChamferUsiFromValue(macro.a, macro.b, macro.d, macro.c, Cam.Shape.E);
 
