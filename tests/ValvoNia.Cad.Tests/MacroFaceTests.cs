@@ -79,5 +79,16 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(6, entraxe.Count);
             Assert.All(entraxe, p => Assert.Equal(Niveau.AILE_SUP, p.niv));
         }
+
+        [Fact]
+        public void EndCutOnTheFarEdge_StartsOnThatEdge()
+        {
+            // Sub-type 108 on edge 2 (y = H, drawn downwards): the web notch starts at the corner (0, H).
+            var (coin, _) = Draw("DrawGroup1SubType108", 0, 2, H, -1, new CamMacro { a = 20, b = 40, r = 200 });
+
+            Assert.Equal(0, coin[0].X, 9);
+            Assert.Equal(H, coin[0].Y, 9);
+            Assert.Equal(H - E, coin[1].Y, 9);
+        }
     }
 }

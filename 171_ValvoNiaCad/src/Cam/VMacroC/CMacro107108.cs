@@ -314,7 +314,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             // arc.
             var dblh = macro.r * (1 - Math.Cos(i));
 
-            un_point(Niveau.AME, edge, 0, 0);
+            un_point(Niveau.AME, edge, 0, y);
             un_point(Niveau.AME, edge, 0, y + sgn * Cam.Shape.E);
             un_point(Niveau.AME, edge, macro.a + dblh, y + sgn * Cam.Shape.E);
             un_point(Niveau.AME, edge, macro.a + dblh, y + sgn * (Cam.Shape.H - Cam.Shape.E));
