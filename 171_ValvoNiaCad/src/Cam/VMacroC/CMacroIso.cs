@@ -177,9 +177,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
 
             if (updwnFlag == 0)
             {
-                if (macro.beta > 0)
+                if (macro.alpha > 0)
                     updwnFlagB = 1;
-                if (macro.beta < 0)
+                if (macro.alpha < 0)
                     updwnFlagB = 2;
                 un_point(Niveau.AILE_SUP, 3 % 4 - edge, (double)(0), (double)(Cam.Shape.B / 2.0), (double)(0), (double)(0), (double)(0), ContourChamfer.None, (double)(0), (double)(0), (double)(0), (double)(0));
                 un_point(Niveau.AILE_SUP, 0 % 4 + edge, (double)(Cam.Shape.B * Math.Tan(Math.Abs((double)macro.alpha) * Math.PI / 180)), -(double)(Cam.Shape.B / 2.0), (double)(0), (double)(0), (double)(0), (ContourChamfer)updwnFlagA, (double)(Ang), (double)(Ang), (double)(0), (double)(0));
@@ -192,9 +192,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
             }
             else
             {
-                if (macro.beta > 0)
+                if (macro.alpha > 0)
                     updwnFlagB = 1;
-                if (macro.beta < 0)
+                if (macro.alpha < 0)
                     updwnFlagB = 2;
                 un_point(Niveau.AILE_SUP, 3 % 4 - edge, (double)(Cam.Shape.B * Math.Tan(Math.Abs((double)macro.alpha) * Math.PI / 180)), (double)(Cam.Shape.B / 2.0), (double)(0), (double)(0), (double)(0), ContourChamfer.None, (double)(0), (double)(0), (double)(0), (double)(0));
                 un_point(Niveau.AILE_SUP, 0 % 4 + edge, (double)(0), -(double)(Cam.Shape.B / 2.0), (double)(0), (double)(0), (double)(0), (ContourChamfer)updwnFlagA, (double)(Ang), (double)(Ang), (double)(0), (double)(0));
