@@ -47,7 +47,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 lowerY = macro.a - macro.r * Math.Sqrt(1.0 - (a1 - macro.b) * (a1 - macro.b) / (macro.c * macro.c));
                 // This approximates the elliptic cut by a circle through three points: the two
                 // chord ends and the ellipse's rightmost point (b + c, a).
-                CAnalyse.Center3Points(topX, y + sgn * (macro.a - chordOffset), macro.b + macro.c, y + sgn * macro.a, webOffset, y + sgn * (macro.a + chordOffset), out centerX, out centerY);
+                CAnalyse.Center3Points(webOffset, y + sgn * (macro.a - chordOffset), macro.b + macro.c, y + sgn * macro.a, webOffset, y + sgn * (macro.a + chordOffset), out centerX, out centerY);
                 // The arc is built with a tolerance of 0.01 only so that its start and end angles
                 // can be read.
                 arc = new Arc2D(new Point2D(centerX, centerY), new Point2D(webOffset, y + sgn * (macro.a - chordOffset)), new Point2D(webOffset, y + sgn * (macro.a + chordOffset)), 0.01);
