@@ -90,5 +90,23 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(H, coin[0].Y, 9);
             Assert.Equal(H - E, coin[1].Y, 9);
         }
+
+        [Fact]
+        public void BevelledEndCut_CutsBothFlangesAlongTheSameLine()
+        {
+            // Sub-type 60 with the end turned by alpha one way and the other: at each flange edge
+            // (y = -B/2 and B/2) the lower flange is cut where the upper one is.
+            foreach (double alpha in new[] { 10.0, -10.0 })
+            {
+                var (coin, _) = Draw("DrawGroup1SubType60", 0, 0, 0, 1, new CamMacro { m = 100, alpha = alpha });
+
+                foreach (double side in new[] { -B / 2, B / 2 })
+                {
+                    double top = coin.Single(p => p.niv == Niveau.AILE_SUP && p.Y == side).X;
+                    double bottom = coin.Single(p => p.niv == Niveau.AILE_INF && p.Y == side).X;
+                    Assert.Equal(top, bottom, 9);
+                }
+            }
+        }
     }
 }

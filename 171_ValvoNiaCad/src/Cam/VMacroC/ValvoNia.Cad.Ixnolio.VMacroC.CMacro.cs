@@ -47,8 +47,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     // carries the preparation.
                     this.un_point(Niveau.AILE_SUP, 3 - this.edge, this.macro.m + (Cam.Shape.B / 2.0 - Cam.Shape.A / 2.0) * Math.Tan(Math.Abs(this.macro.alpha) * 3.141592653589793 / 180.0), Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                     chamfer = this.GetStandardChamferUsiFromValue(this.macro.a, this.macro.b, this.macro.d, this.macro.c, Cam.Shape.E);
-                    this.un_point(Niveau.AILE_INF, this.edge, this.macro.m + (Cam.Shape.B / 2.0 + Cam.Shape.A / 2.0) * Math.Tan(Math.Abs(this.macro.alpha) * 3.141592653589793 / 180.0), Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, (ContourChamfer)chamfer, this.macro.a, this.macro.b, this.macro.c, this.macro.d);
-                    this.un_point(Niveau.AILE_INF, 3 - this.edge, this.macro.m - (Cam.Shape.B / 2.0 - Cam.Shape.A / 2.0) * Math.Tan(Math.Abs(this.macro.alpha) * 3.141592653589793 / 180.0), -Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
+                    this.un_point(Niveau.AILE_INF, this.edge, this.macro.m + (Cam.Shape.B / 2.0 - Cam.Shape.A / 2.0) * Math.Tan(Math.Abs(this.macro.alpha) * 3.141592653589793 / 180.0), Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, (ContourChamfer)chamfer, this.macro.a, this.macro.b, this.macro.c, this.macro.d);
+                    this.un_point(Niveau.AILE_INF, 3 - this.edge, this.macro.m - (Cam.Shape.B / 2.0 + Cam.Shape.A / 2.0) * Math.Tan(Math.Abs(this.macro.alpha) * 3.141592653589793 / 180.0), -Cam.Shape.B / 2.0, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 }
                 else
                 {
@@ -363,8 +363,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 }
                 this.un_point(Niveau.AME, 3 - this.edge, this.macro.e + this.macro.f - lowerTangent, this.macro.h, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 // The chamfer at point e uses the web thickness A and the values alpha, beta, l
-                // and k. alpha and beta are then passed in radians to Math.Tan below, not
-                // converted from degrees as elsewhere.
+                // and k. alpha and beta are in degrees and are converted to radians for
+                // Math.Tan below, as elsewhere.
                 int chamfer = this.GetStandardChamferUsiFromValue(this.macro.alpha, this.macro.beta, this.macro.l, this.macro.k, Cam.Shape.A);
                 this.un_point(Niveau.AME, 3 - this.edge, this.macro.e, this.macro.h, 0.0, 0.0, 0.0, (ContourChamfer)chamfer, this.macro.alpha, this.macro.beta, this.macro.k, this.macro.l);
                 this.un_point(Niveau.AME, 3 - this.edge, this.macro.a, Cam.Shape.H - this.macro.d, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
@@ -420,8 +420,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 this.un_point(Niveau.AME, this.edge, this.macro.a + this.macro.b + this.macro.c, Cam.Shape.H, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
                 // a1 and a2 are the bevel run-outs across the web thickness. a2 is computed but
                 // not used in the marks below.
-                this.a1 = Math.Abs((Cam.Shape.A - this.macro.l - this.macro.k) * Math.Tan(this.macro.alpha));
-                this.a2 = Math.Abs(this.macro.l * Math.Tan(this.macro.beta));
+                this.a1 = Math.Abs((Cam.Shape.A - this.macro.l - this.macro.k) * Math.Tan(this.macro.alpha * 3.141592653589793 / 180.0));
+                this.a2 = Math.Abs(this.macro.l * Math.Tan(this.macro.beta * 3.141592653589793 / 180.0));
                 // For the far-end edges, the positions are measured back from the part length.
                 if (this.edge == 1 || this.edge == 2)
                 {
