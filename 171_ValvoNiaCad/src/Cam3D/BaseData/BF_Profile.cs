@@ -80,11 +80,11 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             if (values != null && values.Length > 0)
             {
                 h = (values.Length > 0) ? values[0] : 0;
-                b = (values.Length > 1) ? values[1] : 1;
-                a = (values.Length > 2) ? values[2] : 2;
-                r = (values.Length > 3) ? values[3] : 3;
-                alpha = (values.Length > 4) ? values[4] : 4;
-                c = (values.Length > 5) ? values[5] : 5;
+                b = (values.Length > 1) ? values[1] : b;
+                a = (values.Length > 2) ? values[2] : a;
+                r = (values.Length > 3) ? values[3] : r;
+                alpha = (values.Length > 4) ? values[4] : alpha;
+                c = (values.Length > 5) ? values[5] : c;
             }
         }
 
