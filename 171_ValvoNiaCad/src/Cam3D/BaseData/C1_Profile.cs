@@ -45,9 +45,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
       if (values != null)
         if (values.Length > 0) {
           this.h = values.Length >= 1 ? values[0] : 0;
-          this.b = values.Length >= 2 ? values[1] : 1;
-          this.a = values.Length >= 3 ? values[2] : 2;
-          this.r = values.Length >= 4 ? values[3] : 3;
+          this.b = values.Length >= 2 ? values[1] : this.b;
+          this.a = values.Length >= 3 ? values[2] : this.a;
+          this.r = values.Length >= 4 ? values[3] : this.r;
         }
     }
 
@@ -115,10 +115,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
         case PartPlane.BackWeb:
         case PartPlane.FrontWeb:
           if (useRealProfile) {
-            // For web faces the distance is measured along Z. For example, with b = 80, a = 6 and
-            // r = 8 the limit is 40 - 14 = 26, so a point at Z = 20 with radius 5 reaches 25,
-            // stays under the limit and gets a.
-            if (point.Z + radius <= (b / 2 - GetWebThickness(true))) {
+            // For web faces |Y| is used, so both ends of the web share one limit. With h = 200,
+            // a = 6 and r = 8 a tool edge must stay at or below 100 - 14 = 86 to count as plain web.
+            if (Math.Abs(point.Y) + radius <= h / 2 - GetMaxFlangeThickness(true)) {
               th = GetFlangeThickness(false);
             } else {
               th = GetMaxFlangeThickness(true);
@@ -130,9 +129,10 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
         case PartPlane.TopFlange:
         case PartPlane.BottomFlange:
           if (useRealProfile) {
-            // For flange faces |Y| is used, so both flanges share one limit. With h = 200, a = 6
-            // and r = 8 a tool edge must stay at or below 100 - 14 = 86 to count as plain flange.
-            if (Math.Abs(point.Y) + radius <= h / 2 - GetMaxFlangeThickness(true)) {
+            // For flange faces the distance is measured along Z. For example, with b = 80, a = 6 and
+            // r = 8 the limit is 40 - 14 = 26, so a point at Z = 20 with radius 5 reaches 25,
+            // stays under the limit and gets a.
+            if (point.Z + radius <= (b / 2 - GetWebThickness(true))) {
               th = GetWebThickness(false);
             } else {
               th = GetWebThickness(true);
@@ -455,15 +455,15 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
       // The strip is as tall as the larger of r and a, so the thicker corner zone is covered
       // whichever dominates. edgeGap shrinks the strip on both of its long edges as well as in X.
       if (this.r > this.a) {
-        path3D.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, this.h / 2.0 - edgeGap, this.a / 2.0, length - edgeGap, this.h / 2.0 - edgeGap, this.a / 2.0));
-        path3D.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, this.h / 2.0 - edgeGap, this.a / 2.0, length - edgeGap, this.h / 2.0 - this.r + edgeGap, this.a / 2.0));
-        path3D.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, this.h / 2.0 - this.r + edgeGap, this.a / 2.0, 0.0 + edgeGap, this.h / 2.0 - this.r + edgeGap, this.a / 2.0));
-        path3D.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, this.h / 2.0 - this.r + edgeGap, this.a / 2.0, 0.0 + edgeGap, this.h / 2.0 - edgeGap, this.a / 2.0));
+        path3D.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, this.h / 2.0 - edgeGap, this.b / 2.0, length - edgeGap, this.h / 2.0 - edgeGap, this.b / 2.0));
+        path3D.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, this.h / 2.0 - edgeGap, this.b / 2.0, length - edgeGap, this.h / 2.0 - this.r + edgeGap, this.b / 2.0));
+        path3D.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, this.h / 2.0 - this.r + edgeGap, this.b / 2.0, 0.0 + edgeGap, this.h / 2.0 - this.r + edgeGap, this.b / 2.0));
+        path3D.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, this.h / 2.0 - this.r + edgeGap, this.b / 2.0, 0.0 + edgeGap, this.h / 2.0 - edgeGap, this.b / 2.0));
       } else {
-        path3D.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, this.h / 2.0 - edgeGap, this.a / 2.0, length - edgeGap, this.h / 2.0 - edgeGap, this.a / 2.0));
-        path3D.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, this.h / 2.0 - edgeGap, this.a / 2.0, length - edgeGap, this.h / 2.0 - this.a + edgeGap, this.a / 2.0));
-        path3D.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, this.h / 2.0 - this.a + edgeGap, this.a / 2.0, 0.0 + edgeGap, this.h / 2.0 - this.a + edgeGap, this.a / 2.0));
-        path3D.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, this.h / 2.0 - this.a + edgeGap, this.a / 2.0, 0.0 + edgeGap, this.h / 2.0 - edgeGap, this.a / 2.0));
+        path3D.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, this.h / 2.0 - edgeGap, this.b / 2.0, length - edgeGap, this.h / 2.0 - edgeGap, this.b / 2.0));
+        path3D.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, this.h / 2.0 - edgeGap, this.b / 2.0, length - edgeGap, this.h / 2.0 - this.a + edgeGap, this.b / 2.0));
+        path3D.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, this.h / 2.0 - this.a + edgeGap, this.b / 2.0, 0.0 + edgeGap, this.h / 2.0 - this.a + edgeGap, this.b / 2.0));
+        path3D.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, this.h / 2.0 - this.a + edgeGap, this.b / 2.0, 0.0 + edgeGap, this.h / 2.0 - edgeGap, this.b / 2.0));
       }
       path3D.Round(precision);
       extrudedSolid1.Face = new Face3D(path3D);
@@ -526,20 +526,20 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
       ToolingSolid toolingSolid2 = new ToolingSolid(PartPlane.BackWeb);
       toolingSolid2.ToolingType = ToolingSolidType.FaceThicknessTooling;
       ExtrudedSolid extrudedSolid2 = new ExtrudedSolid();
-      // The second strip extrudes toward -Z, which is the opposite direction from the first.
-      extrudedSolid2.Extrusion = new Vector3D(0.0, 0.0, -this.GetWebThickness(false));
+      // The second strip also starts on the inner web surface and extrudes toward +Z, like the first.
+      extrudedSolid2.Extrusion = new Vector3D(0.0, 0.0, this.GetWebThickness(false));
       extrudedSolid2.Extrusion.Round(precision, false);
       Path3D path3D1 = new Path3D();
       if (this.r > this.a) {
-        path3D1.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, -this.h / 2.0 + edgeGap, -this.a / 2.0, length - edgeGap, -this.h / 2.0 + edgeGap, -this.a / 2.0));
-        path3D1.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, -this.h / 2.0 + edgeGap, -this.a / 2.0, length - edgeGap, -this.h / 2.0 + this.r - edgeGap, -this.a / 2.0));
-        path3D1.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, -this.h / 2.0 + this.r - edgeGap, -this.a / 2.0, 0.0 + edgeGap, -this.h / 2.0 + this.r - edgeGap, -this.a / 2.0));
-        path3D1.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, -this.h / 2.0 + this.r - edgeGap, -this.a / 2.0, 0.0 + edgeGap, -this.h / 2.0 + edgeGap, -this.a / 2.0));
+        path3D1.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, -this.h / 2.0 + edgeGap, this.b / 2.0 - this.a, length - edgeGap, -this.h / 2.0 + edgeGap, this.b / 2.0 - this.a));
+        path3D1.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, -this.h / 2.0 + edgeGap, this.b / 2.0 - this.a, length - edgeGap, -this.h / 2.0 + this.r - edgeGap, this.b / 2.0 - this.a));
+        path3D1.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, -this.h / 2.0 + this.r - edgeGap, this.b / 2.0 - this.a, 0.0 + edgeGap, -this.h / 2.0 + this.r - edgeGap, this.b / 2.0 - this.a));
+        path3D1.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, -this.h / 2.0 + this.r - edgeGap, this.b / 2.0 - this.a, 0.0 + edgeGap, -this.h / 2.0 + edgeGap, this.b / 2.0 - this.a));
       } else {
-        path3D1.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, -this.h / 2.0 + edgeGap, -this.a / 2.0, length - edgeGap, -this.h / 2.0 + edgeGap, -this.a / 2.0));
-        path3D1.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, -this.h / 2.0 + edgeGap, -this.a / 2.0, length - edgeGap, -this.h / 2.0 + this.a - edgeGap, -this.a / 2.0));
-        path3D1.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, -this.h / 2.0 + this.a - edgeGap, -this.a / 2.0, 0.0 + edgeGap, -this.h / 2.0 + this.a - edgeGap, -this.a / 2.0));
-        path3D1.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, -this.h / 2.0 + this.a - edgeGap, -this.a / 2.0, 0.0 + edgeGap, -this.h / 2.0 + edgeGap, -this.a / 2.0));
+        path3D1.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, -this.h / 2.0 + edgeGap, this.b / 2.0 - this.a, length - edgeGap, -this.h / 2.0 + edgeGap, this.b / 2.0 - this.a));
+        path3D1.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, -this.h / 2.0 + edgeGap, this.b / 2.0 - this.a, length - edgeGap, -this.h / 2.0 + this.a - edgeGap, this.b / 2.0 - this.a));
+        path3D1.Curves.Add((ICurve3D)new Segment3D(length - edgeGap, -this.h / 2.0 + this.a - edgeGap, this.b / 2.0 - this.a, 0.0 + edgeGap, -this.h / 2.0 + this.a - edgeGap, this.b / 2.0 - this.a));
+        path3D1.Curves.Add((ICurve3D)new Segment3D(0.0 + edgeGap, -this.h / 2.0 + this.a - edgeGap, this.b / 2.0 - this.a, 0.0 + edgeGap, -this.h / 2.0 + edgeGap, this.b / 2.0 - this.a));
       }
       path3D1.Round(precision);
       extrudedSolid2.Face = new Face3D(path3D1);
