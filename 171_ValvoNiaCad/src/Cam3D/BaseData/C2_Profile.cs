@@ -207,8 +207,8 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 curves.Add(new Segment3D(0, A, B, 0, -A, B));
                 curves.Add(new Segment3D(0, -A, B, 0, -A, -B));
             } else {
-                // The real outline starts where the outer bottom-left corner arc ends, so that
-                // this arc can close the loop last.
+                // The real outline starts where the outer bottom-left corner ends, so that this
+                // corner can close the loop last.
                 if (C2 > C) {
                     curves.Add(new Segment3D(0, -A + rw, -B, 0, -A + C2, -B));
                     curves.Add(new Segment3D(0, -A + C2, -B, 0, -A + C2, -B + C));
@@ -218,7 +218,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                     if (R > 0) curves.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, -A + C + R, -B + C + R), R, Math.PI, Math.PI + Math.PI / 2));
                     curves.Add(new Segment3D(0, -A + C, -B + C + R, 0, -A + C, B - C - R));
                 } else {
-                    curves.Add(new Segment3D(0, -A + R, -B, 0, -A + C, -B));
+                    curves.Add(new Segment3D(0, -A, -B, 0, -A + C, -B));
                     curves.Add(new Segment3D(0, -A + C, -B, 0, -A + C, B - C - R));
                 }
 
@@ -237,17 +237,17 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                     curves.Add(new Segment3D(0, A - C2, -B, 0, A - rw, -B));
                 } else {
                     curves.Add(new Segment3D(0, A - C, B - C - R, 0, A - C, -B));
-                    curves.Add(new Segment3D(0, A - C, -B, 0, A - R, -B));
+                    curves.Add(new Segment3D(0, A - C, -B, 0, A, -B));
                 }
-                // The outer corners use rw. With R = 0 and C > 0 they are still rounded with
-                // radius C.
-                if (rw > 0) curves.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, A - rw, -B + rw), rw, Math.PI / 2, Math.PI));
-                curves.Add(new Segment3D(0, A, -B + rw, 0, A, B - rw));
+                // The outer corners use rw, on the open side only when a lip is drawn. With R = 0
+                // and C > 0 they are still rounded with radius C.
+                if (rw > 0 && C2 > C) curves.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, A - rw, -B + rw), rw, Math.PI / 2, Math.PI));
+                curves.Add(new Segment3D(0, A, C2 > C ? -B + rw : -B, 0, A, B - rw));
                 if (rw > 0) curves.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, A - rw, B - rw), rw, 0, Math.PI / 2));
                 curves.Add(new Segment3D(0, A - rw, B, 0, -A + rw, B));
                 if (rw > 0) curves.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, -A + rw, B - rw), rw, Math.PI * 1.5, Math.PI * 2));
-                curves.Add(new Segment3D(0, -A, B - rw, 0, -A, -B + rw));
-                if (rw > 0) curves.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, -A + rw, -B + rw), rw, Math.PI, Math.PI * 1.5));
+                curves.Add(new Segment3D(0, -A, B - rw, 0, -A, C2 > C ? -B + rw : -B));
+                if (rw > 0 && C2 > C) curves.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, -A + rw, -B + rw), rw, Math.PI, Math.PI * 1.5));
             }
 
             // Rounding the whole path to precision removes tiny gaps left by the arc end points.
@@ -633,16 +633,16 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             // follows a.
             if (r > a) {
                 // For example, h = 200, r = 10 and edgeGap = 1 spans Y from 99 down to 91.
-                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, (a) / 2, length - edgeGap, h / 2 - edgeGap, (a) / 2));
-                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, (a) / 2, length - edgeGap, h / 2 - r + edgeGap, (a) / 2));
-                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - r + edgeGap, (a) / 2, 0 + edgeGap, h / 2 - r + edgeGap, (a) / 2));
-                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - r + edgeGap, (a) / 2, 0 + edgeGap, h / 2 - edgeGap, (a) / 2));
+                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, (b) / 2, length - edgeGap, h / 2 - edgeGap, (b) / 2));
+                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, (b) / 2, length - edgeGap, h / 2 - r + edgeGap, (b) / 2));
+                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - r + edgeGap, (b) / 2, 0 + edgeGap, h / 2 - r + edgeGap, (b) / 2));
+                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - r + edgeGap, (b) / 2, 0 + edgeGap, h / 2 - edgeGap, (b) / 2));
 
             } else {
-                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, (a) / 2, length - edgeGap, h / 2 - edgeGap, (a) / 2));
-                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, (a) / 2, length - edgeGap, h / 2 - a + edgeGap, (a) / 2));
-                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - a + edgeGap, (a) / 2, 0 + edgeGap, h / 2 - a + edgeGap, (a) / 2));
-                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - a + edgeGap, (a) / 2, 0 + edgeGap, h / 2 - edgeGap, (a) / 2));
+                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, (b) / 2, length - edgeGap, h / 2 - edgeGap, (b) / 2));
+                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, (b) / 2, length - edgeGap, h / 2 - a + edgeGap, (b) / 2));
+                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - a + edgeGap, (b) / 2, 0 + edgeGap, h / 2 - a + edgeGap, (b) / 2));
+                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - a + edgeGap, (b) / 2, 0 + edgeGap, h / 2 - edgeGap, (b) / 2));
             }
             path.Round(precision);
 
@@ -706,9 +706,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             // A lip deeper than the wall moves the strip plane to Z = b/2 - c.
             if (c > a) {
                 path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, b / 2 - c, length - edgeGap, h / 2 - edgeGap, b / 2 - c));
-                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, b / 2 - c, length - edgeGap, h / 2 - r + edgeGap, b / 2 - c));
-                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - r + edgeGap, b / 2 - c, 0 + edgeGap, h / 2 - r + edgeGap, b / 2 - c));
-                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - r + edgeGap, b / 2 - c, 0 + edgeGap, h / 2 - edgeGap, b / 2 - c));
+                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, b / 2 - c, length - edgeGap, h / 2 - c + edgeGap, b / 2 - c));
+                path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - c + edgeGap, b / 2 - c, 0 + edgeGap, h / 2 - c + edgeGap, b / 2 - c));
+                path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - c + edgeGap, b / 2 - c, 0 + edgeGap, h / 2 - edgeGap, b / 2 - c));
 
             } else {
                 path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, b / 2 - a, length - edgeGap, h / 2 - edgeGap, b / 2 - a));
@@ -725,12 +725,13 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             #endregion
 
             #region Bottom
-            // The bottom strip sits at Z = -a/2 and extrudes toward negative Z.
+            // The bottom strip sits on the same plane as the top strip and also extrudes toward
+            // positive Z.
             ToolingSolid toolingSolidBottom = new ToolingSolid(PartPlane.BackWeb);
             toolingSolidBottom.ToolingType = ToolingSolidType.FaceThicknessTooling;
 
             ExtrudedSolid extrudedSolidBottom = new ExtrudedSolid();
-            extrudedSolidBottom.Extrusion = new Vector3D(0, 0, -GetWebThickness(false));
+            extrudedSolidBottom.Extrusion = new Vector3D(0, 0, GetWebThickness(false));
             extrudedSolidBottom.Extrusion.Round(precision, false);
 
             Path3D pathBottom = new Path3D();
@@ -738,15 +739,15 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             // With a lip deeper than the wall, the strip height follows c. For example, c = 20 and
             // edgeGap = 1 spans 18 above -h/2 + 1.
             if (c > a) {
-                pathBottom.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + edgeGap, -a / 2, length - edgeGap, -h / 2 + edgeGap, -a / 2));
-                pathBottom.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + edgeGap, -a / 2, length - edgeGap, -h / 2 + c - edgeGap, -a / 2));
-                pathBottom.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + c - edgeGap, -a / 2, 0 + edgeGap, -h / 2 + c - edgeGap, -a / 2));
-                pathBottom.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + c - edgeGap, -a / 2, 0 + edgeGap, -h / 2 + edgeGap, -a / 2));
+                pathBottom.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + edgeGap, b / 2 - c, length - edgeGap, -h / 2 + edgeGap, b / 2 - c));
+                pathBottom.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + edgeGap, b / 2 - c, length - edgeGap, -h / 2 + c - edgeGap, b / 2 - c));
+                pathBottom.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + c - edgeGap, b / 2 - c, 0 + edgeGap, -h / 2 + c - edgeGap, b / 2 - c));
+                pathBottom.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + c - edgeGap, b / 2 - c, 0 + edgeGap, -h / 2 + edgeGap, b / 2 - c));
             } else {
-                pathBottom.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + edgeGap, -a / 2, length - edgeGap, -h / 2 + edgeGap, -a / 2));
-                pathBottom.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + edgeGap, -a / 2, length - edgeGap, -h / 2 + a - edgeGap, -a / 2));
-                pathBottom.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + a - edgeGap, -a / 2, 0 + edgeGap, -h / 2 + a - edgeGap, -a / 2));
-                pathBottom.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + a - edgeGap, -a / 2, 0 + edgeGap, -h / 2 + edgeGap, -a / 2));
+                pathBottom.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + edgeGap, b / 2 - a, length - edgeGap, -h / 2 + edgeGap, b / 2 - a));
+                pathBottom.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + edgeGap, b / 2 - a, length - edgeGap, -h / 2 + a - edgeGap, b / 2 - a));
+                pathBottom.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + a - edgeGap, b / 2 - a, 0 + edgeGap, -h / 2 + a - edgeGap, b / 2 - a));
+                pathBottom.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + a - edgeGap, b / 2 - a, 0 + edgeGap, -h / 2 + edgeGap, b / 2 - a));
             }
             pathBottom.Round(precision);
 
