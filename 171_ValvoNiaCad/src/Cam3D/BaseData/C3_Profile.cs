@@ -90,15 +90,14 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             {
                 if (values.Length > 0)
                 {
-                    // Missing trailing values fall back to their index, so b = 1, a = 2, r = 3, c
-                    // = 4 and c1 = 5 when the array is short. A null or empty array keeps the
-                    // zeros set by the parameterless constructor.
+                    // Missing trailing values fall back to zero when the array is short. A null
+                    // or empty array keeps the zeros set by the parameterless constructor.
                     h = (values.Length > 0) ? values[0] : 0;
-                    b = (values.Length > 1) ? values[1] : 1;
-                    a = (values.Length > 2) ? values[2] : 2;
-                    r = (values.Length > 3) ? values[3] : 3;
-                    c = (values.Length > 4) ? values[4] : 4;
-                    c1 = (values.Length > 5) ? values[5] : 5;
+                    b = (values.Length > 1) ? values[1] : 0;
+                    a = (values.Length > 2) ? values[2] : 0;
+                    r = (values.Length > 3) ? values[3] : 0;
+                    c = (values.Length > 4) ? values[4] : 0;
+                    c1 = (values.Length > 5) ? values[5] : 0;
                 }
             }
         }
@@ -254,7 +253,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             // each flange runs straight to its free edge at Z = -b.
             if (c > a)
             {
-                if (c1 > 0)
+                if (c1 > a)
                 {
                     pathCurves.Add(new Segment3D(new Point3D(0, -h + r, -b), new Point3D(0, -h + c - r, -b)));
                     if (r > 0)
@@ -293,8 +292,8 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 pathCurves.Add(new Segment3D(new Point3D(0, h - a, b - a - r), new Point3D(0, h - a, -b + a + r)));
                 if (r > 0)
                     pathCurves.Add(new Arc3D(PlanarSurface.ZY, new Point3D(0, h - a - r, -b + a + r), r, Math.PI / 2.0, Math.PI));
-                // This side tests c1 > a, while the opposite lip tests c1 > 0. For 0 < c1 <= a the
-                // two lips are drawn differently.
+                // This side tests c1 > a, as does the opposite lip, so both lips are drawn the
+                // same way.
                 if (c1 > a)
                 {
                     pathCurves.Add(new Segment3D(new Point3D(0, h - a - r, -b + a), new Point3D(0, h - c + a + r, -b + a)));
