@@ -45,8 +45,8 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             if (values != null && values.Length != 0)
             {
                 this.h = values.Length >= 1 ? values[0] : 0;
-                this.b = values.Length >= 2 ? values[1] : 1;
-                this.a = values.Length >= 3 ? values[2] : 2;
+                this.b = values.Length >= 2 ? values[1] : 0;
+                this.a = values.Length >= 3 ? values[2] : 0;
             }
         }
         public C_Profile(C_Profile clone) : base(clone)
@@ -651,7 +651,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             toolSolid.ToolingType = ToolingSolidType.FaceThicknessTooling;
             rotatedSolid = new ExtrudedSolid();
 
-            rotatedSolid.Extrusion = new Vector3D(0, 0, -this.GetWebThickness(false));
+            rotatedSolid.Extrusion = new Vector3D(0, 0, this.GetWebThickness(false));
             rotatedSolid.Extrusion.Round(precision, false);
 
             p1 = new Path3D();
