@@ -163,9 +163,10 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override int GetHashCode()
         {
-            // Hashing comes from the base, while equality compares fields, so equal categories may
-            // hash differently in hashed collections.
-            return base.GetHashCode();
+            // Hashing uses the same label and description that decide equality, so equal
+            // categories hash alike in hashed collections.
+            var hash = comCatNam == null ? 0 : comCatNam.GetHashCode();
+            return hash * 31 + (comCatDes == null ? 0 : comCatDes.GetHashCode());
         }
     }
 }
