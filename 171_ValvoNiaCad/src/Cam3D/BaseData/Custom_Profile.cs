@@ -105,10 +105,13 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
 
 		public override bool IsEqual(Profile otherProfile, double precision = .0001) {
 			if (otherProfile is Custom_Profile other) {
-				// Compares list references, not contents, so two profiles with equal but separate
-				// path lists are never equal.
-				if (path3D != other.path3D)
+				// Compares the path lists item by item; a null list counts as an empty one.
+				int count = path3D?.Count ?? 0;
+				if (count != (other.path3D?.Count ?? 0))
 					return false;
+				for (int i = 0; i < count; i++)
+					if (!Equals(path3D[i], other.path3D[i]))
+						return false;
 
 				return Math.Abs(a - other.A) < precision;
 			}
