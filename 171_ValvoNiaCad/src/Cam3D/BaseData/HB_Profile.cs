@@ -54,9 +54,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
 		public override double GetHeight()
 		{
-			// Face height plus the rise of the two slanted edges: H·sin30 = H/2, so the result
-			// equals H/cos30. For H = 100 this gives 50 + 57.735 = 107.735.
-			return (H * System.Math.Sin(Utility.DegreesToRadians( 30))) + GetFaceHeight();
+			// Face height plus the rise of the two slanted edges: 2·faceH·sin30 = faceH, so the result
+			// equals H/cos30. For H = 100 this gives 57.735 + 57.735 = 115.470.
+			return (2 * GetFaceHeight() * System.Math.Sin(Utility.DegreesToRadians( 30))) + GetFaceHeight();
 		}
 
 		public double GetFaceHeight()
@@ -94,7 +94,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 		/// <summary>
 		/// The outline lies in the YZ plane at X = 0: two flat faces at Z = ±width/2, each faceH
 		/// tall, closed by apexes at Y = ±height/2. For H = 100, face height is 57.735 and height
-		/// is 28.868 + 57.735 = 86.603.
+		/// is 115.470.
 		/// </summary>
 		protected internal override Face3D GetContour(bool useRealProfile, double precision = 1e-6)
 		{
