@@ -59,16 +59,15 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             {
                 if (values.Length > 0)
                 {
-                    // Missing trailing values fall back to their own index (1.0, 2.0 ... 6.0)
-                    // rather than to zero, so a short array still yields non-zero dimensions. An
-                    // empty or null array keeps the zeros set by the default constructor.
+                    // Missing trailing values fall back to zero. An empty or null array keeps the
+                    // zeros set by the default constructor.
                     this.h = (values.Length > 0) ? values[0] : 0.0;
-                    this.b = (values.Length > 1) ? values[1] : 1.0;
-                    this.a = (values.Length > 2) ? values[2] : 2.0;
-                    this.e = (values.Length > 3) ? values[3] : 3.0;
-                    this.r = (values.Length > 4) ? values[4] : 4.0;
-                    this.r1 = (values.Length > 5) ? values[5] : 5.0;
-                    this.prc = (values.Length > 6) ? values[6] : 6.0;
+                    this.b = (values.Length > 1) ? values[1] : 0.0;
+                    this.a = (values.Length > 2) ? values[2] : 0.0;
+                    this.e = (values.Length > 3) ? values[3] : 0.0;
+                    this.r = (values.Length > 4) ? values[4] : 0.0;
+                    this.r1 = (values.Length > 5) ? values[5] : 0.0;
+                    this.prc = (values.Length > 6) ? values[6] : 0.0;
                 }
             }
         }
