@@ -223,7 +223,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
     /// </summary>
     public override T_Profile GetEquivalentTProfile()
     {
-      return new T1_Profile(new double[] { H = h, C = b, A = a, E = e1 });
+      return new T1_Profile(new double[] { h, b, a, e1 });
     }
 
 
@@ -320,10 +320,10 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             vAxisY = Vector3D.AxisY;
             break;
           case PartPlane.TopFlange:
-            // The origin is the top flange edge at Z = C/2 + C1, with local Y pointing along -Z
-            // across the flange. This origin uses +C1, while the contour and the top tooling
-            // solids shift the top flange by -C1.
-            origin = new Point3D(0.0, halfHeight, (this.C / 2.0) + this.C1);
+            // The origin is the top flange edge at Z = C/2 - C1, with local Y pointing along -Z
+            // across the flange. This origin uses -C1, matching the shift used by the contour and
+            // the top tooling solids.
+            origin = new Point3D(0.0, halfHeight, (this.C / 2.0) - this.C1);
             vAxisY = Vector3D.NegativeAxisZ;
             break;
           case PartPlane.BottomFlange:
