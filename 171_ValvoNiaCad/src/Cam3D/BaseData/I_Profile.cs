@@ -107,12 +107,11 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 			{
 				if (values.Length != 0)
 				{
-					// When fewer than four values are given, the missing dimensions fall back to
-					// the literals shown here, not to 0.
+					// When fewer than four values are given, the missing dimensions fall back to 0.
 					h = values.Length > 0 ? values[0] : 0;
-					b = values.Length > 1 ? values[1] : 1;
-					a = values.Length > 2 ? values[2] : 2;
-					e = values.Length > 3 ? values[3] : 3;
+					b = values.Length > 1 ? values[1] : 0;
+					a = values.Length > 2 ? values[2] : 0;
+					e = values.Length > 3 ? values[3] : 0;
 				}
 			}
 		}
@@ -229,10 +228,13 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 						return Math.Abs(otro.R) < precision;
 					}
 					
-					// Any T_Profile that is not a T1_Profile is treated as a T2_Profile here, and
-					// all five of its radius and PRC values must be zero.
-					var otro2 = (T2_Profile)otherProfile;
-					return Math.Abs(otro2.R) < precision && Math.Abs(otro2.R1) < precision && Math.Abs(otro2.R2) < precision && Math.Abs(otro2.PRC) < precision && Math.Abs(otro2.PRC1) < precision;
+					// For a T2_Profile, all five of its radius and PRC values must be zero. A plain
+					// T_Profile has no radius values, so matching dimensions are enough.
+					if (otherProfile is T2_Profile otro2)
+					{
+						return Math.Abs(otro2.R) < precision && Math.Abs(otro2.R1) < precision && Math.Abs(otro2.R2) < precision && Math.Abs(otro2.PRC) < precision && Math.Abs(otro2.PRC1) < precision;
+					}
+					return true;
 				}
 			}
 			return false;
@@ -1214,9 +1216,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 			tSolids.Add(solid1);
 			solid2 = new ToolingSolid(PartPlane.BackWeb);
 			solid2.ToolingType = ToolingSolidType.FaceThicknessTooling;
-			// This solid lies at -a/2 but extrudes by -a, so it points away from the web, unlike
-			// the upper back web band, which extrudes by +a.
-			extruded2.Extrusion = new Vector3D(0, 0, -GetWebThickness(false));
+			// This solid lies at -a/2 and extrudes by +a through the web, like the upper back web
+			// band.
+			extruded2.Extrusion = new Vector3D(0, 0, GetWebThickness(false));
 			extruded2.Extrusion.Round(precision);
 			var profile2 = new Path3D();
 			profile2.Curves.Add(new Segment3D(0 + f2 + edgeGap, -h / 2 + edgeGap, -a / 2, length - f1 - edgeGap, -h / 2 + edgeGap, -a / 2));
