@@ -451,27 +451,27 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             // Example: r = 10, a = 8 covers h/2 - 10 to h/2, each side narrowed by edgeGap.
             if (r > a)
             {
-                // This solid sits at Z = a/2, not on the front face at b/2 that the other
-                // front-web solids use.
-                pthEFF.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, a / 2,
-                    length - edgeGap, h / 2 - edgeGap, a / 2));
-                pthEFF.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, a / 2,
-                    length - edgeGap, h / 2 - r + edgeGap, a / 2));
-                pthEFF.Curves.Add(new Segment3D(length - edgeGap, h / 2 - r + edgeGap, a / 2,
-                    0 + edgeGap, h / 2 - r + edgeGap, a / 2));
-                pthEFF.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - r + edgeGap, a / 2,
-                    0 + edgeGap, h / 2 - edgeGap, a / 2));
+                // This solid sits on the front face at Z = b/2, like the other front-web
+                // solids.
+                pthEFF.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, b / 2,
+                    length - edgeGap, h / 2 - edgeGap, b / 2));
+                pthEFF.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, b / 2,
+                    length - edgeGap, h / 2 - r + edgeGap, b / 2));
+                pthEFF.Curves.Add(new Segment3D(length - edgeGap, h / 2 - r + edgeGap, b / 2,
+                    0 + edgeGap, h / 2 - r + edgeGap, b / 2));
+                pthEFF.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - r + edgeGap, b / 2,
+                    0 + edgeGap, h / 2 - edgeGap, b / 2));
             }
             else
             {
-                pthEFF.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, a / 2,
-                    length - edgeGap, h / 2 - edgeGap, a / 2));
-                pthEFF.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, a / 2,
-                    length - edgeGap, h / 2 - a + edgeGap, a / 2));
-                pthEFF.Curves.Add(new Segment3D(length - edgeGap, h / 2 - a + edgeGap, a / 2,
-                    0 + edgeGap, h / 2 - a + edgeGap, a / 2));
-                pthEFF.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - a + edgeGap, a / 2,
-                    0 + edgeGap, h / 2 - edgeGap, a / 2));
+                pthEFF.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, b / 2,
+                    length - edgeGap, h / 2 - edgeGap, b / 2));
+                pthEFF.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, b / 2,
+                    length - edgeGap, h / 2 - a + edgeGap, b / 2));
+                pthEFF.Curves.Add(new Segment3D(length - edgeGap, h / 2 - a + edgeGap, b / 2,
+                    0 + edgeGap, h / 2 - a + edgeGap, b / 2));
+                pthEFF.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - a + edgeGap, b / 2,
+                    0 + edgeGap, h / 2 - edgeGap, b / 2));
             }
             pthEFF.Round(precision);
             ES.Face = new Face3D(pthEFF);
