@@ -332,7 +332,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 {
                     // The inner corner moves to where the rotated leg meets the inner face of the
                     // upright leg.
-                    H1 = intersect.X - a;
+                    H1 = intersect.X - a / Math.Cos(angleProfile);
                 }
 
 
