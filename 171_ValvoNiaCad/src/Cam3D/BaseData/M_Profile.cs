@@ -619,7 +619,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
                 ToolingSolid solid = new ToolingSolid(PartPlane.BackWeb);
                 solid.ToolingType = ToolingSolidType.FaceThicknessTooling;
                 ExtrudedSolid extrude = new ExtrudedSolid();
-                extrude.Extrusion = new Vector3D(0, 0, -this.GetWebThickness(false));
+                extrude.Extrusion = new Vector3D(0, 0, +this.GetWebThickness(false));
                 extrude.Extrusion.Round(precision);
                 Path3D sketch = new Path3D();
                 if (this.r > this.a) {
@@ -702,7 +702,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
                 ToolingSolid solid = new ToolingSolid(PartPlane.BottomFlange);
                 solid.ToolingType = ToolingSolidType.FaceThicknessTooling;
                 ExtrudedSolid extrude = new ExtrudedSolid();
-                extrude.Extrusion = new Vector3D(0, -this.GetFlangeThickness(false), 0);
+                extrude.Extrusion = new Vector3D(0, this.GetFlangeThickness(false), 0);
                 extrude.Extrusion.Round(precision);
                 Path3D sketch = new Path3D();
                 if (this.r > this.a) {
@@ -725,7 +725,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData {
                 ToolingSolid solid = new ToolingSolid(PartPlane.BottomFlange);
                 solid.ToolingType = ToolingSolidType.FaceThicknessTooling;
                 ExtrudedSolid extrude = new ExtrudedSolid();
-                extrude.Extrusion = new Vector3D(0, -this.GetFlangeThickness(false), 0);
+                extrude.Extrusion = new Vector3D(0, this.GetFlangeThickness(false), 0);
                 extrude.Extrusion.Round(precision);
                 Path3D sketch = new Path3D();
                 if (this.r > this.a) {
