@@ -201,9 +201,16 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
     public override int GetHashCode()
     {
-      // Hashing goes by the base item rather than the compared fields, so equal materials are not
-      // guaranteed to hash alike.
-      return base.GetHashCode();
+      // Hashing goes by the compared fields, so equal materials hash alike.
+      unchecked
+      {
+        int hash = 17;
+        hash = (hash * 31) + (this.name != null ? this.name.GetHashCode() : 0);
+        hash = (hash * 31) + (this.description != null ? this.description.GetHashCode() : 0);
+        hash = (hash * 31) + this.density.GetHashCode();
+        hash = (hash * 31) + this.materialTypeId.GetHashCode();
+        return hash;
+      }
     }
 
     /// <summary>
