@@ -184,9 +184,15 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
     public override int GetHashCode()
     {
-      // Hashing goes by the base item rather than the compared fields, so equal types are not
-      // guaranteed to hash alike.
-      return base.GetHashCode();
+      // Hashing goes by the compared fields, so equal types hash alike.
+      unchecked
+      {
+        int hash = 17;
+        hash = (hash * 31) + (this.name != null ? this.name.GetHashCode() : 0);
+        hash = (hash * 31) + (this.description != null ? this.description.GetHashCode() : 0);
+        hash = (hash * 31) + this.type.GetHashCode();
+        return hash;
+      }
     }
 
     /// <summary>
