@@ -68,10 +68,10 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         public bool Equals(Painting other) { return this == other; }
         public override bool Equals(object other) { return other is Painting && this == (Painting)other; }
         /// <summary>
-        /// The hash comes from the base type, not from the compared values, so equal paintings may
-        /// hash differently in dictionaries and sets.
+        /// The hash comes from the compared values, so equal paintings hash alike in dictionaries
+        /// and sets.
         /// </summary>
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { unchecked { int hash = 17; hash = hash * 31 + (this.name != null ? this.name.GetHashCode() : 0); hash = hash * 31 + (this.description != null ? this.description.GetHashCode() : 0); hash = hash * 31 + (this.thickness == 0 ? 0 : this.thickness.GetHashCode()); return hash; } }
         /// <summary>
         /// Returns null when the painting belongs to no Cam3D item, and an empty list when no part
         /// refers to it.
