@@ -315,9 +315,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         public Product(string name)
             : this()
         {
-            // This writes the field directly and skips the Name setter, so key and isKeyDefined
-            // are not updated from this name here.
-            this.name = name;
+            // This goes through the Name setter, so key and isKeyDefined are updated from this
+            // name here.
+            Name = name;
         }
 
         /// <summary>
