@@ -18,8 +18,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
       // Every Y below is written as y + sgn·(...), so sgn mirrors the contour across the y line.
       double piecenterx = y, piecentery = sgn;
 
-      // HautStoc is always 0 here. It offsets every Y and also gives the level passed as
-      // (Niveau)0.
+      // HautStoc is always 0 here. It offsets every Y; the points go to the macro's level.
       double HautStoc = 0;
       //********* création des lignes pour calcul des tangentes
       ang = macro.alpha;
@@ -69,12 +68,12 @@ namespace ValvoNia.Cad.Cam.VMacroC
 
         // Each call emits tangent point 1, then the arc centre with its radius and angles, then
         // tangent point 2. This order gives a line, an arc, and a line.
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
       }
       else
-        un_entraxe((Niveau)HautStoc, num_entr, macro.a + a1, piecenterx + piecentery * (HautStoc + dim - macro.b + b1), 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, macro.a + a1, piecenterx + piecentery * (HautStoc + dim - macro.b + b1), 0, 0, 0);
 
       //*************   FIN Maj Bas         
       if (macro.r != 0)
@@ -93,15 +92,15 @@ namespace ValvoNia.Cad.Cam.VMacroC
         angle2 = 360 - Angle_2_Points(arc.tangentPoint2.X, arc.tangentPoint2.Y, arc.center.X, arc.center.Y);
         angle1 = 360 - Angle_2_Points(arc.tangentPoint1.X, arc.tangentPoint1.Y, arc.center.X, arc.center.Y);
 
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
         //*************   FIN Maj Droite  
 
       }
       else
       {
-        un_entraxe((Niveau)HautStoc, num_entr, macro.a + xchanf + a2, piecenterx + piecentery * (HautStoc + dim - macro.b + ychanf - b2), 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, macro.a + xchanf + a2, piecenterx + piecentery * (HautStoc + dim - macro.b + ychanf - b2), 0, 0, 0);
       }
 
       if (macro.r != 0)
@@ -120,13 +119,13 @@ namespace ValvoNia.Cad.Cam.VMacroC
         angle2 = 360 - Angle_2_Points(arc.tangentPoint2.X, arc.tangentPoint2.Y, arc.center.X, arc.center.Y);
         angle1 = 360 - Angle_2_Points(arc.tangentPoint1.X, arc.tangentPoint1.Y, arc.center.X, arc.center.Y);
 
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
       }
       else
       {
-        un_entraxe((Niveau)HautStoc, num_entr, macro.a - xchanf + a2, piecenterx + piecentery * (HautStoc + dim - macro.b - ychanf - b2), 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, macro.a - xchanf + a2, piecenterx + piecentery * (HautStoc + dim - macro.b - ychanf - b2), 0, 0, 0);
       }
 
       if (macro.r != 0)
@@ -144,14 +143,14 @@ namespace ValvoNia.Cad.Cam.VMacroC
         GetArcFromIntersectingLines(Cam, lines, out arc);
         angle2 = 360 - Angle_2_Points(arc.tangentPoint2.X, arc.tangentPoint2.Y, arc.center.X, arc.center.Y);
         angle1 = 360 - Angle_2_Points(arc.tangentPoint1.X, arc.tangentPoint1.Y, arc.center.X, arc.center.Y);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
         //*************   FIN Maj Haut                      
       }
       else
       {
-        un_entraxe((Niveau)HautStoc, num_entr, macro.a - a1, piecenterx + piecentery * (HautStoc + dim - macro.b - b1), 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, macro.a - a1, piecenterx + piecentery * (HautStoc + dim - macro.b - b1), 0, 0, 0);
       }
       if (macro.r != 0)
       {
@@ -169,14 +168,14 @@ namespace ValvoNia.Cad.Cam.VMacroC
         angle2 = 360 - Angle_2_Points(arc.tangentPoint2.X, arc.tangentPoint2.Y, arc.center.X, arc.center.Y);
         angle1 = 360 - Angle_2_Points(arc.tangentPoint1.X, arc.tangentPoint1.Y, arc.center.X, arc.center.Y);
 
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
         //*************   FIN Maj Haut Gauche                            
       }
       else
       {
-        un_entraxe((Niveau)HautStoc, num_entr, macro.a - xchanf - a2, piecenterx + piecentery * (HautStoc + dim - macro.b - ychanf + b2), 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, macro.a - xchanf - a2, piecenterx + piecentery * (HautStoc + dim - macro.b - ychanf + b2), 0, 0, 0);
       }
       // On the sixth corner, line2 ends at the first vertex (a + a1, b1), which closes the
       // hexagon.
@@ -196,13 +195,13 @@ namespace ValvoNia.Cad.Cam.VMacroC
         angle2 = 360 - Angle_2_Points(arc.tangentPoint2.X, arc.tangentPoint2.Y, arc.center.X, arc.center.Y);
         angle1 = 360 - Angle_2_Points(arc.tangentPoint1.X, arc.tangentPoint1.Y, arc.center.X, arc.center.Y);
 
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
-        un_entraxe((Niveau)HautStoc, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint1.X, arc.tangentPoint1.Y, 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, arc.center.X, arc.center.Y, macro.r, angle2, angle1);
+        un_entraxe((Niveau)niv, num_entr, arc.tangentPoint2.X, arc.tangentPoint2.Y, 0, 0, 0);
       }
       else
       {
-        un_entraxe((Niveau)HautStoc, num_entr, macro.a + xchanf - a2, piecenterx + piecentery * (HautStoc + dim - macro.b + ychanf + b2), 0, 0, 0);
+        un_entraxe((Niveau)niv, num_entr, macro.a + xchanf - a2, piecenterx + piecentery * (HautStoc + dim - macro.b + ychanf + b2), 0, 0, 0);
       }
       // num_entr is incremented only once, so all six sides and fillets share one entry number.
       num_entr++;
