@@ -45,15 +45,14 @@ namespace ValvoNia.Cad.Cam.VMacroC
                     {
                         un_point(Niveau.AILE_SUP, edge, arc2D.EndPoint.X, arc2D.EndPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         // Edges 0 and 3 take the arc angles as computed. Edges 1 and 2 shift both
-                        // angles by 180 even though the values are in radians; the bottom flange
-                        // uses -180 at the matching place.
+                        // angles by 180 degrees; the bottom flange uses -180 at the matching place.
                         if (edge == 0 || edge == 3)
                         {
-                            un_point(Niveau.AILE_SUP, edge, arc2D.Center.X, arc2D.Center.Y, macro.r, arc2D.StartAngleInRadians, arc2D.EndAngleInRadians, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
+                            un_point(Niveau.AILE_SUP, edge, arc2D.Center.X, arc2D.Center.Y, macro.r, arc2D.StartAngleInDegrees, arc2D.EndAngleInDegrees, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         }
                         else
                         {
-                            un_point(Niveau.AILE_SUP, edge, arc2D.Center.X, arc2D.Center.Y, macro.r, arc2D.StartAngleInRadians + 180.0, arc2D.EndAngleInRadians + 180.0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
+                            un_point(Niveau.AILE_SUP, edge, arc2D.Center.X, arc2D.Center.Y, macro.r, arc2D.StartAngleInDegrees + 180.0, arc2D.EndAngleInDegrees + 180.0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         }
 
                         un_point(Niveau.AILE_SUP, edge, arc2D.StartPoint.X, arc2D.StartPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
@@ -64,11 +63,11 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         un_point(Niveau.AILE_SUP, edge, arc2D.StartPoint.X, arc2D.StartPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         if (edge == 0 || edge == 3)
                         {
-                            un_point(Niveau.AILE_SUP, edge, arc2D.Center.X, arc2D.Center.Y, macro.r, arc2D.StartAngleInRadians, arc2D.EndAngleInRadians, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
+                            un_point(Niveau.AILE_SUP, edge, arc2D.Center.X, arc2D.Center.Y, macro.r, arc2D.StartAngleInDegrees, arc2D.EndAngleInDegrees, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         }
                         else
                         {
-                            un_point(Niveau.AILE_SUP, edge, arc2D.Center.X, arc2D.Center.Y, macro.r, arc2D.StartAngleInRadians + 180.0, arc2D.EndAngleInRadians + 180.0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
+                            un_point(Niveau.AILE_SUP, edge, arc2D.Center.X, arc2D.Center.Y, macro.r, arc2D.StartAngleInDegrees + 180.0, arc2D.EndAngleInDegrees + 180.0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         }
 
                         un_point(Niveau.AILE_SUP, edge, arc2D.EndPoint.X, arc2D.EndPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
@@ -141,11 +140,11 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         un_point(Niveau.AILE_INF, edge, arc2D2.StartPoint.X, arc2D2.StartPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         if (edge == 0 || edge == 3)
                         {
-                            un_point(Niveau.AILE_INF, edge, arc2D2.Center.X, arc2D2.Center.Y, macro.r, arc2D2.StartAngleInRadians, arc2D2.EndAngleInRadians, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
+                            un_point(Niveau.AILE_INF, edge, arc2D2.Center.X, arc2D2.Center.Y, macro.r, arc2D2.StartAngleInDegrees, arc2D2.EndAngleInDegrees, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         }
                         else
                         {
-                            un_point(Niveau.AILE_INF, edge, arc2D2.Center.X, arc2D2.Center.Y, macro.r, arc2D2.StartAngleInRadians - 180.0, arc2D2.EndAngleInRadians - 180.0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
+                            un_point(Niveau.AILE_INF, edge, arc2D2.Center.X, arc2D2.Center.Y, macro.r, arc2D2.StartAngleInDegrees - 180.0, arc2D2.EndAngleInDegrees - 180.0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         }
 
                         un_point(Niveau.AILE_INF, edge, arc2D2.EndPoint.X, arc2D2.EndPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
@@ -156,11 +155,11 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         un_point(Niveau.AILE_INF, edge, arc2D2.EndPoint.X, arc2D2.EndPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         if (edge == 0 || edge == 3)
                         {
-                            un_point(Niveau.AILE_INF, edge, arc2D2.Center.X, arc2D2.Center.Y, macro.r, arc2D2.StartAngleInRadians, arc2D2.EndAngleInRadians, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
+                            un_point(Niveau.AILE_INF, edge, arc2D2.Center.X, arc2D2.Center.Y, macro.r, arc2D2.StartAngleInDegrees, arc2D2.EndAngleInDegrees, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         }
                         else
                         {
-                            un_point(Niveau.AILE_INF, edge, arc2D2.Center.X, arc2D2.Center.Y, macro.r, arc2D2.StartAngleInRadians - 180.0, arc2D2.EndAngleInRadians - 180.0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
+                            un_point(Niveau.AILE_INF, edge, arc2D2.Center.X, arc2D2.Center.Y, macro.r, arc2D2.StartAngleInDegrees - 180.0, arc2D2.EndAngleInDegrees - 180.0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
                         }
 
                         un_point(Niveau.AILE_INF, edge, arc2D2.StartPoint.X, arc2D2.StartPoint.Y, 0, 0, 0, global::ValvoNia.Cad.Cam.Blocs.ContourChamfer.None, 0, 0, 0, 0);
