@@ -246,8 +246,8 @@ internal partial class CMacro
       // line is reached.
       if (this.categ == jm.fwd(88565))
         this.bIntersectionAmeArriere = true;
-      // Edge 0 marks faces 0 and 3 as touched. Every other edge value marks faces 1 and 2.
-      if (this.edge == 0)
+      // Edges 0 and 3 mark faces 0 and 3 as touched. Every other edge value marks faces 1 and 2.
+      if (this.edge == 0 || this.edge == 3)
         this.bInteraction3 = this.bInteraction0 = true;
       else
         this.bInteraction2 = this.bInteraction1 = true;
@@ -512,7 +512,7 @@ internal partial class CMacro
     this.un_point(Niveau.AME_ARRIERE, 3 - this.edge, this.macro.e + offsetEnd, this.y + this.sgn * -Cam.Shape.H, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
     if (this.categ == jm.fwd(88565))
       this.bIntersectionAmeArriere = true;
-    if (this.edge == 0)
+    if (this.edge == 0 || this.edge == 3)
       this.bInteraction3 = this.bInteraction0 = true;
     else
       this.bInteraction2 = this.bInteraction1 = true;
