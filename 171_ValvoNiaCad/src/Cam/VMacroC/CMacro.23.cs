@@ -202,8 +202,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
             this.un_point(Niveau.AME, this.edge, macro.r - macro.a, this.y, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AME, 3 - this.edge, macro.r - macro.a, this.y + this.sgn * Cam.Shape.H, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 
-            // Edge 0 marks ends 0 and 3. Every other edge value marks ends 1 and 2.
-            if (this.edge == 0)
+            // Edges 0 and 3 mark ends 0 and 3. Every other edge value marks ends 1 and 2.
+            if (this.edge == 0 || this.edge == 3)
             {
                 this.bInteraction0 = true;
                 this.bInteraction3 = true;
@@ -318,9 +318,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
             this.un_point(Niveau.AILE_INF, this.edge, macro.d, this.y + this.sgn * -(Cam.Shape.B - macro.f), 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
             this.un_point(Niveau.AILE_INF, 3 - this.edge, 0.0, this.y + this.sgn * -Cam.Shape.B, 0.0, 0.0, 0.0, ContourChamfer.None, 0.0, 0.0, 0.0, 0.0);
 
-            // As in the circular notch, edge 0 flags ends 0 and 3, and any other edge flags ends 1
-            // and 2.
-            if (this.edge == 0)
+            // As in the circular notch, edges 0 and 3 flag ends 0 and 3, and any other edge flags
+            // ends 1 and 2.
+            if (this.edge == 0 || this.edge == 3)
             {
                 this.bInteraction0 = true;
                 this.bInteraction3 = true;
