@@ -32,9 +32,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			un_point(Niveau.AILE_SUP, 3 - edge, a1, y + 0);
 			un_point(Niveau.AILE_INF, edge, a1, y + 0, usi: (ContourChamfer)aK, v0: macro.alpha, v2: macro.a);
 			un_point(Niveau.AILE_INF, 3 - edge, a1, y + sgn * -Cam.Shape.B);
-			// When edge is 0, interactions 0 and 3 are set. For any other edge, 1 and 2 are set.
-			// Flags are only ever set here, never cleared.
-			if (edge == 0)
+			// When edge is 0 or 3, interactions 0 and 3 are set. For any other edge, 1 and 2 are
+			// set. Flags are only ever set here, never cleared.
+			if (edge == 0 || edge == 3)
 			{
 				bInteraction0 = true;
 				bInteraction3 = true;
@@ -79,7 +79,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			un_point(Niveau.AILE_INF, edge, macro.a + macro.e, y + sgn * (Cam.Shape.B / 2));
 			un_point(Niveau.AILE_INF, edge, macro.a, y + sgn * (-Cam.Shape.B / 2 + macro.g));
 			un_point(Niveau.AILE_INF, 3 - edge, macro.a + macro.f, y + sgn * (-Cam.Shape.B / 2));
-			if (edge == 0)
+			if (edge == 0 || edge == 3)
 			{
 				bInteraction0 = true;
 				bInteraction3 = true;
@@ -125,7 +125,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			un_point(Niveau.AILE_INF, edge, macro.a + macro.e, y + sgn * (Cam.Shape.B / 2));
 			un_point(Niveau.AILE_INF, edge, macro.a, y + sgn * (-Cam.Shape.B / 2 + macro.g));
 			un_point(Niveau.AILE_INF, 3 - edge, macro.a + macro.f, y + sgn * (-Cam.Shape.B / 2));
-			if (edge == 0)
+			if (edge == 0 || edge == 3)
 			{
 				bInteraction0 = true;
 				bInteraction3 = true;
@@ -168,7 +168,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 			un_point(Niveau.AILE_INF, edge, macro.a + macro.e, y + sgn * (Cam.Shape.B / 2));
 			un_point(Niveau.AILE_INF, edge, macro.a, y + sgn * (-Cam.Shape.B / 2 + macro.g));
 			un_point(Niveau.AILE_INF, 3 - edge, macro.a + macro.f, y + sgn * (-Cam.Shape.B / 2));
-			if (edge == 0)
+			if (edge == 0 || edge == 3)
 			{
 				bInteraction0 = true;
 				bInteraction3 = true;
