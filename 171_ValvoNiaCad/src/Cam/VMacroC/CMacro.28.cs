@@ -311,8 +311,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
             // interact with it.
             bIntersectionAmeArriere = true;
 
-            // Edge 0 marks edges 3 and 0 and returns early. Every other edge marks edges 2 and 1.
-            if (edge == 0)
+            // Edges 0 and 3 mark edges 3 and 0 and return early. Every other edge marks edges 2
+            // and 1.
+            if (edge == 0 || edge == 3)
             {
                 bInteraction3 = true;
                 bInteraction0 = true;
