@@ -169,10 +169,10 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 }
             }
 
-            // These flags mark which corners and faces this macro has already claimed. Edge 0 sets
-            // flags 0 and 3; every other edge sets 1 and 2.
+            // These flags mark which corners and faces this macro has already claimed. Edges 0 and
+            // 3 set flags 0 and 3; every other edge sets 1 and 2.
             bIntersectionAmeArriere = true;
-            if (edge == 0)
+            if (edge == 0 || edge == 3)
             {
                 bInteraction3 = (bInteraction0 = true);
             }
