@@ -69,8 +69,8 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 un_point(Niveau.AILE_INF, 3 - edge, t, y + sgn * (-Cam.Shape.B / 2), 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
             }
 
-            // Edges other than 0 flag sides 1 and 2. Edge 0 flags sides 0 and 3.
-            if (edge != 0)
+            // Edges other than 0 and 3 flag sides 1 and 2. Edges 0 and 3 flag sides 0 and 3.
+            if (edge != 0 && edge != 3)
             {
                 bInteraction2 = (bInteraction1 = true);
                 return;
@@ -99,7 +99,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             un_point(Niveau.AILE_INF, edge, 0d, 0d, 0d, 0d, 0d, (ContourChamfer)num, macro.alpha, macro.beta, macro.c, macro.d);
             un_point(Niveau.AILE_INF, 3 - edge, macro.b, y + (double)sgn * (-Cam.Shape.B / 2), 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
 
-            if (edge != 0)
+            if (edge != 0 && edge != 3)
             {
                 bInteraction2 = (bInteraction1 = true);
             }
