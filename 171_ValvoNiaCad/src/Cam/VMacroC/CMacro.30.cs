@@ -19,9 +19,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
             // arc is drawn.
             double t = macro.r - System.Math.Sqrt(System.Math.Pow(macro.r, 2) - System.Math.Pow(Cam.Shape.B / 2, 2));
 
-            // Web outline: start at the origin, run in to the flange thickness E, across depth
-            // macro.a, and back out at H - E, leaving both flanges uncut on the web level.
-            un_point(Niveau.AME, edge, 0d, 0d, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
+            // Web outline: start at the base position y, run in to the flange thickness E, across
+            // depth macro.a, and back out at H - E, leaving both flanges uncut on the web level.
+            un_point(Niveau.AME, edge, 0d, y, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
             un_point(Niveau.AME, edge, 0d, y + sgn * Cam.Shape.E, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
             un_point(Niveau.AME, edge, macro.a, y + sgn * Cam.Shape.E, 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
             un_point(Niveau.AME, edge, macro.a, y + sgn * (Cam.Shape.H - Cam.Shape.E), 0d, 0d, 0d, ContourChamfer.None, 0d, 0d, 0d, 0d);
