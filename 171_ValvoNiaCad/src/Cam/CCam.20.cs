@@ -579,6 +579,7 @@ namespace ValvoNia.Cad.Cam
                     // into dLines.
                     List<List<CamContour>> listParts1 = new List<List<CamContour>>();
                     chanfer = false;
+                    int reverseStart = dLines.Count;
                     part = new List<CamContour>();
 
                     List<CamContour> d = Inline;
@@ -623,6 +624,7 @@ namespace ValvoNia.Cad.Cam
                     if ((chanfer))
                     {
                         part.Clear();
+                        dLines.RemoveRange(reverseStart, dLines.Count - reverseStart);
 
                         for (int pd = 0; pd < listParts1.Count; pd++)
                         {
