@@ -111,7 +111,7 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
             buffer = String.Concat(new string[] 
             {
                 Convert.ToInt32(prefixe).ToString(), ",", 
-                length.ToString(), ",", 
+                length.ToString(System.Globalization.CultureInfo.InvariantCulture), ",", 
                 Convert.ToInt32(aroundWeld).ToString(), ",", 
                 Convert.ToInt32(shopWeld).ToString(),",",
                 useAiscSymbol.ToString()
