@@ -134,12 +134,12 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
         }
 
         /// <summary>
-        /// Always writes, unlike CamWeldLine, and replaces the buffer. Numbers follow the current
-        /// culture, so a decimal comma splits one value into two fields on reading.
+        /// Always writes, unlike CamWeldLine, and replaces the buffer. Numbers use the invariant
+        /// culture, so the record splits back into the same eight fields.
         /// </summary>
         public void Printf(ref string buffer)
         {
-            buffer = string.Format("{0},\"{1}\",{2},{3},{4},{5},{6},{7}", (int)prefixe, intermittentType, aboveIncrementAmount, aboveLength, abovePitch, belowIncrementAmount, belowLength, belowPitch);
+            buffer = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},\"{1}\",{2},{3},{4},{5},{6},{7}", (int)prefixe, intermittentType, aboveIncrementAmount, aboveLength, abovePitch, belowIncrementAmount, belowLength, belowPitch);
         }
 
         public override string ToString()
