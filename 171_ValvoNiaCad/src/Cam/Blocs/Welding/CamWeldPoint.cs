@@ -87,7 +87,7 @@ namespace ValvoNia.Cad.Cam.Blocs.Welding
             {
                 if (str.Length > 0)
                     buffer = buffer + "\r\n";
-                str = string.Format("{0},{1},{2},{3}", (int)prefixe, pt.X, pt.Y, pt.Z);
+                str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3}", (int)prefixe, pt.X, pt.Y, pt.Z);
                 buffer = buffer + str;
             }
             // The line end is added even when the list is empty, so an empty point gives just
