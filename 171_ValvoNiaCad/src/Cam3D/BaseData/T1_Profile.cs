@@ -39,7 +39,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 b = values.Length >= 2 ? values[1] : 1;
                 a = values.Length >= 3 ? values[2] : 2;
                 e = values.Length >= 4 ? values[3] : 3;
-                r = values.Length >= 5 ? values[4] : 4;
+                r = values.Length >= 5 ? values[4] : 0;
             }
         }
 
