@@ -172,11 +172,12 @@ namespace ValvoNia.Cad.Cam
                                 // Only inline contours on the plane of the current level are used,
                                 // and index2 counts them in order. The n-th such contour is paired
                                 // with the n-th list for that level, so both sides must keep the
-                                // same order and count, or the index runs past the end of the
-                                // list.
+                                // same order. Contours beyond the length of the list are skipped.
                                 if (contour.Type == PartContourType.Inline && contour.Plane == CamHelper.GetPlane(item))
                                 {
                                     index2++;
+                                    if (index2 >= gimized[item].Count)
+                                        break;
 
                                     List<Tuple<PartChamfer, Point3D, Point3D>> currentCurves = gimized[item][index2];
                                     if (currentCurves != null && currentCurves.Count > 0)
@@ -326,11 +327,10 @@ namespace ValvoNia.Cad.Cam
                                             }
                                         }
 
-                                        // The keys follow the order in which chamfers were added,
-                                        // not the order of the curves. Contiguity checks further
-                                        // down compare neighbouring keys, so they assume the
-                                        // segments arrive in curve order.
+                                        // The keys are sorted so that they follow the order of the
+                                        // curves, which the contiguity checks further down assume.
                                         List<int> keys = new List<int>(curvesId.Keys);
+                                        keys.Sort();
 
                                         bool lastCut = false;
                                         int j = -1;
