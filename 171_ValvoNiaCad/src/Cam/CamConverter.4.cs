@@ -97,10 +97,9 @@ namespace ValvoNia.Cad.Cam
                     double length = 0.0;
                     if (double.TryParse(sPartLength, out length))
                     {
-                        // The length is written to the first part profile item, while the plate
-                        // width below uses part.GetProfileItem(). Both assume the model holds at
-                        // least one profile item.
-                        cam3D.ProfileItems.PartProfileItems.GetFirst().Length = ValvoNia.Base.Tools.Math.Round(length, 2, false);
+                        // The length is written to the part's own profile item, like the plate
+                        // width below. Both assume the part has a profile item.
+                        part.GetPartProfileItem().Length = ValvoNia.Base.Tools.Math.Round(length, 2, false);
                     }
                 }
 
