@@ -482,9 +482,9 @@ namespace NormeLin.Plm.PartTool
                                         {
                                             if (ctrNext.Radius != 0)
                                             {
-                                                dSize = Math.Abs((double)(ctrNext.EndAngle - ctrNext.StartAngle));
-                                                if (dSize == 0)
-                                                    dSize = 360;
+                                                dSize = (double)(ctrNext.EndAngle - ctrNext.StartAngle);
+                                                while (dSize <= 0)
+                                                    dSize += 360;
 
                                                 dQT2 = dQT2 + (float)(Math.PI * ctrNext.Radius * dSize / 180);
                                                 iCont = iCont + 1;
@@ -522,9 +522,9 @@ namespace NormeLin.Plm.PartTool
                                         {
                                             if (ctrNext.Radius != 0)
                                             {
-                                                dSize = Math.Abs((double)(ctrNext.EndAngle - ctrNext.StartAngle));
-                                                if (dSize == 0)
-                                                    dSize = 360; //circle
+                                                dSize = (double)(ctrNext.EndAngle - ctrNext.StartAngle);
+                                                while (dSize <= 0)
+                                                    dSize += 360; //circle
 
                                                 dQT2 = dQT2 + (float)(Math.PI * ctrNext.Radius * dSize / 180);
                                                 iCont = iCont + 1;
