@@ -28,9 +28,7 @@ namespace ValvoNia.Cad.Cam
 
             foreach (T value in list)
             {
-                // && binds tighter than ||, so each level is kept only with its own flag. Items of
-                // any other level, such as UNKNOW, are never returned.
-                if (value.niv == Niveau.AME && web || value.niv == Niveau.AILE_SUP && topFlange || value.niv == Niveau.AILE_INF && bottomFlange || value.niv == Niveau.AME_ARRIERE && backWeb)
+                if (IsSelected(value.niv, web, topFlange, bottomFlange, backWeb))
                 {
                     List<T>? sublist = null;
                     if (dico.ContainsKey(value.niv))
@@ -333,6 +331,8 @@ namespace ValvoNia.Cad.Cam
 
         private static bool IsSelected(Niveau niv, bool web, bool topFlange, bool bottomFlange, bool backWeb)
         {
+            // && binds tighter than ||, so each level is kept only with its own flag. Items of
+            // any other level, such as UNKNOW, are never selected.
             return niv == Niveau.AME && web || niv == Niveau.AILE_SUP && topFlange || niv == Niveau.AILE_INF && bottomFlange || niv == Niveau.AME_ARRIERE && backWeb;
         }
 
