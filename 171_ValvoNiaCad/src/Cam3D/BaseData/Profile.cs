@@ -968,11 +968,12 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                         // makes the profiles differ.
                         var val1 = propInfo.GetValue(this);
                         var val2 = otherPropInfo.GetValue(otherProfile);
-                        // Only double values are compared, within precision. Any property of
-                        // another type, including Name, returns false even when the two values are
-                        // equal. For example, with precision 1E-4, Section values of 12.34561 and
+                        // Double values are compared within precision and string values, such as
+                        // Name, must be equal. Any property of another type returns false even when
+                        // the two values are equal. For example, with precision 1E-4, Section values of 12.34561 and
                         // 12.34565 match, and 12.3456 against 12.3458 do not.
                         if (val1 is double && val2 is double && Math.Abs(val1.ToDouble() - val2.ToDouble()) < precision) continue;
+                        if (val1 is string && val2 is string && (string)val1 == (string)val2) continue;
                         return false;
                     }
                     else if (propInfo != otherPropInfo) return false;
@@ -1159,10 +1160,17 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override int GetHashCode()
         {
-            // The hash comes from the base class and not from the fields that == compares, so
-            // equal profiles can give different hashes. Keep this in mind before using profiles as
+            // The hash comes from the fields that == compares, so equal profiles give equal
+            // hashes. Keep this in mind before using profiles as
             // dictionary keys.
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + type.GetHashCode();
+                hash = hash * 31 + subType.GetHashCode();
+                hash = hash * 31 + (name != null ? name.GetHashCode() : 0);
+                return hash;
+            }
         }
         #endregion
 
