@@ -272,7 +272,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         #region Constructors
 
         public ProfileGroup() :
-            base(ItemType.Material)
+            base(ItemType.ProfileGroup)
         {
             name = String.Empty;
             description = String.Empty;
@@ -281,7 +281,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         public ProfileGroup(string name) :
             this()
         {
-            this.name = name;
+            Name = name;
         }
 
         public ProfileGroup(ProfileGroup clone) :
@@ -388,7 +388,13 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (Name != null ? Name.GetHashCode() : 0);
+                hash = hash * 31 + (Description != null ? Description.GetHashCode() : 0);
+                return hash;
+            }
         }
 
         #endregion
