@@ -464,16 +464,16 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             ToolingSolid rectangularTool = new ToolingSolid(PartPlane.BottomFlange);
             rectangularTool.ToolingType = ToolingSolidType.All;
             ExtrudedSolid rectangularSolid = new ExtrudedSolid();
-            // The extrusion direction is +Y with a depth of H/2. The path below lies in y = H/2.
+            // The extrusion direction is +Y with a depth of H/2. The path below lies in y = -H/2.
             rectangularSolid.Extrusion = new Vector3D(0, GetHeight() / 2, 0);
             rectangularSolid.Extrusion.Round(precision);
             double maxGap = System.Math.Max(edgeGap, wsGap);
             Path3D path = new Path3D();
             // profilo semplice
-            path.Curves.Add(new Segment3D(0 + edgeGap, h / 2, h / 2 - maxGap, length - edgeGap, h / 2, h / 2 - maxGap));
-            path.Curves.Add(new Segment3D(length - edgeGap, h / 2, h / 2 - maxGap, length - edgeGap, h / 2, -h / 2 + maxGap));
-            path.Curves.Add(new Segment3D(length - edgeGap, h / 2, -h / 2 + maxGap, 0 + edgeGap, h / 2, -h / 2 + maxGap));
-            path.Curves.Add(new Segment3D(0 + edgeGap, h / 2, -h / 2 + maxGap, 0 + edgeGap, h / 2, h / 2 - maxGap));
+            path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2, h / 2 - maxGap, length - edgeGap, -h / 2, h / 2 - maxGap));
+            path.Curves.Add(new Segment3D(length - edgeGap, -h / 2, h / 2 - maxGap, length - edgeGap, -h / 2, -h / 2 + maxGap));
+            path.Curves.Add(new Segment3D(length - edgeGap, -h / 2, -h / 2 + maxGap, 0 + edgeGap, -h / 2, -h / 2 + maxGap));
+            path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2, -h / 2 + maxGap, 0 + edgeGap, -h / 2, h / 2 - maxGap));
 
             path.Round(precision);
             rectangularSolid.Face = new Face3D(path);
@@ -606,7 +606,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             ExtrudedSolid rectangularSolid = new ExtrudedSolid();
 
             // creo lo spessore Bottom flange del profilo
-            rectangularSolid.Extrusion = new Vector3D(0, -GetFlangeThickness(false), 0);
+            rectangularSolid.Extrusion = new Vector3D(0, GetFlangeThickness(false), 0);
             rectangularSolid.Extrusion.Round(precision);
             Path3D path = new Path3D();
             // profilo semplice
