@@ -380,10 +380,10 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
             double gap = System.Math.Max(edgeGap, wsGap); // Gap del profilo
             Path3D path = new Path3D();
-            path.Curves.Add(new Segment3D(0.0 + edgeGap, h / 2.0, h / 2.0 - gap, length - edgeGap, h / 2.0, h / 2.0 - gap));
-            path.Curves.Add(new Segment3D(length - edgeGap, h / 2.0, h / 2.0 - gap, length - edgeGap, h / 2.0, -h / 2.0 + gap));
-            path.Curves.Add(new Segment3D(length - edgeGap, h / 2.0, -h / 2.0 + gap, 0.0 + edgeGap, h / 2.0, -h / 2.0 + gap));
-            path.Curves.Add(new Segment3D(0.0 + edgeGap, h / 2.0, -h / 2.0 + gap, 0.0 + edgeGap, h / 2.0, h / 2.0 - gap));
+            path.Curves.Add(new Segment3D(0.0 + edgeGap, -h / 2.0, h / 2.0 - gap, length - edgeGap, -h / 2.0, h / 2.0 - gap));
+            path.Curves.Add(new Segment3D(length - edgeGap, -h / 2.0, h / 2.0 - gap, length - edgeGap, -h / 2.0, -h / 2.0 + gap));
+            path.Curves.Add(new Segment3D(length - edgeGap, -h / 2.0, -h / 2.0 + gap, 0.0 + edgeGap, -h / 2.0, -h / 2.0 + gap));
+            path.Curves.Add(new Segment3D(0.0 + edgeGap, -h / 2.0, -h / 2.0 + gap, 0.0 + edgeGap, -h / 2.0, h / 2.0 - gap));
             path.Round(precision);
             solid.Face = new Face3D(path);
             tSolid.Solid = solid;
@@ -510,7 +510,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             ToolingSolid tSolid = new ToolingSolid(PartPlane.BottomFlange);
             tSolid.ToolingType = ToolingSolidType.FaceThicknessTooling;
             ExtrudedSolid solid = new ExtrudedSolid();
-            solid.Extrusion = new Vector3D(0, -GetFlangeThickness(false), 0);
+            solid.Extrusion = new Vector3D(0, GetFlangeThickness(false), 0);
             solid.Extrusion.Round(precision);
 
             Path3D path = new Path3D();
