@@ -358,7 +358,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             toolingSolids.Add(throughToolingFrontWeb);
 
             // BackWeb toolings alınıyor
-            ToolingSolid throughToolingBackWeb = new ToolingSolid(PartPlane.TopFlange);
+            ToolingSolid throughToolingBackWeb = new ToolingSolid(PartPlane.InternalTopFlange);
             throughToolingBackWeb.ToolingType = ToolingSolidType.All;
 
             ExtrudedSolid solidBackWeb = new ExtrudedSolid();
