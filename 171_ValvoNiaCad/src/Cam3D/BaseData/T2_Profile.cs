@@ -41,14 +41,14 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             if (values != null && values.Length > 0)
             {
                 H = values.Length > 0 ? values[0] : 0;
-                B = values.Length > 1 ? values[1] : 1;
-                A = values.Length > 2 ? values[2] : 2;
-                E = values.Length > 3 ? values[3] : 3;
-                r = values.Length > 4 ? values[4] : 4;
-                r1 = values.Length > 5 ? values[5] : 5;
-                r2 = values.Length > 6 ? values[6] : 6;
-                prc = values.Length > 7 ? values[7] : 7;
-                prc1 = values.Length > 8 ? values[8] : 8;
+                B = values.Length > 1 ? values[1] : B;
+                A = values.Length > 2 ? values[2] : A;
+                E = values.Length > 3 ? values[3] : E;
+                r = values.Length > 4 ? values[4] : r;
+                r1 = values.Length > 5 ? values[5] : r1;
+                r2 = values.Length > 6 ? values[6] : r2;
+                prc = values.Length > 7 ? values[7] : prc;
+                prc1 = values.Length > 8 ? values[8] : prc1;
             }
 
         }
@@ -380,12 +380,12 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             List<ToolingSolid> solids = new List<ToolingSolid>();
 
 
-            double normZ = PRC / 100;
+            double normZ = PRC1 / 100;
             double radius = GetFlangeRadius();
             double webRadius = GetWebRadius();
             double normX = 1 / Math.Sqrt(1 + normZ * normZ);
             // The flange tip fillet is kept clear by its tangent length projected onto Z. normZ is
-            // taken here from PRC, while the contour uses PRC1 for the flange slope.
+            // taken here from PRC1, the same flange slope the contour uses.
             double offset = Math.Max((edgeGap + radius * normX), wsGap);
 
 
@@ -439,7 +439,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             List<ToolingSolid> solids = new List<ToolingSolid>();
 
 
-            double normZ = PRC / 100;
+            double normZ = PRC1 / 100;
             double radius = GetFlangeRadius();
             double webRadius = GetWebRadius();
             double normX = 1 / Math.Sqrt(1 + normZ * normZ);
