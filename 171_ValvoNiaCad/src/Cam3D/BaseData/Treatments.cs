@@ -160,12 +160,11 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             description = string.Empty;
         }
         /// <summary>
-        /// Assigns the field directly, bypassing the setter, so the key is not updated from this
-        /// name.
+        /// Assigns through the Name setter, so a non-empty name also becomes the key.
         /// </summary>
         public Treatment(string name) : this()
         {
-            this.name = name;
+            Name = name;
         }
         /// <summary>
         /// Only name and description are copied here; Name is not reassigned, so the key comes only
@@ -215,12 +214,14 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             return other is Treatment && this == (Treatment)other;
         }
         /// <summary>
-        /// The base hash is used while equality is by value, so two equal treatments may hash
-        /// differently and can be missed as dictionary or set keys.
+        /// The hash is built from Name and Description, matching the value equality.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                return ((Name?.GetHashCode() ?? 0) * 397) ^ (Description?.GetHashCode() ?? 0);
+            }
         }
         /// <summary>
         /// Returns null, not an empty list, when the treatment is not attached to a Cam3D item.
