@@ -144,12 +144,17 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             return other is Typology && this == (Typology)other;
         }
         /// <summary>
-        /// The base hash does not follow value equality, so equal typologies may not collide in
-        /// hashed collections.
+        /// Hashes label and description, so equal typologies collide in hashed collections.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (comTypNam == null ? 0 : comTypNam.GetHashCode());
+                hash = hash * 31 + (comTypDes == null ? 0 : comTypDes.GetHashCode());
+                return hash;
+            }
         }
     }
 }
