@@ -460,9 +460,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             ToolingSolid tooling2 = new ToolingSolid(PartPlane.BackWeb);
             tooling2.ToolingType = ToolingSolidType.FaceThicknessTooling;
             ExtrudedSolid solid2 = new ExtrudedSolid();
-            // The second strip extrudes in -Z, the opposite way to the first, which extrudes in
-            // +Z.
-            solid2.Extrusion = new Vector3D(0, 0, -GetWebThickness(false));
+            // The second strip extrudes in +Z, the same way as the first, through the web
+            // material.
+            solid2.Extrusion = new Vector3D(0, 0, GetWebThickness(false));
             // Rounds extrusion to avoid machining error
             solid2.Extrusion.Round(precision);
             Path3D path2 = new Path3D();
