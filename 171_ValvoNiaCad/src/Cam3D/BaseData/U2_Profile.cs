@@ -696,8 +696,8 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 
 		/// <summary>
 		/// Two strips on the web's inner plane, one at each end of the height. Each covers the
-		/// flange thickness E plus the radius R, reduced by edgeGap, and the strips are extruded in
-		/// opposite directions. wsGap is not used here.
+		/// flange thickness E plus the radius R, reduced by edgeGap, and both strips are extruded
+		/// outward through the web. wsGap is not used here.
 		/// </summary>
 		protected override List<ToolingSolid> GetBackWebFaceThicknessToolingSolids(double length, double edgeGap = 0.0, double precision = 1E-06, List<PartBreak> breaks = null)
 		{
@@ -729,7 +729,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
 			ToolingSolid toolingSolidB = new ToolingSolid(PartPlane.BackWeb);
 			toolingSolidB.ToolingType = ToolingSolidType.FaceThicknessTooling;
 			ExtrudedSolid extrudedB = new ExtrudedSolid();
-			extrudedB.Extrusion = new Vector3D(0.0, 0.0, -this.GetWebThickness(false));
+			extrudedB.Extrusion = new Vector3D(0.0, 0.0, this.GetWebThickness(false));
 			extrudedB.Extrusion.Round(precision);
 			Path3D pathB = new Path3D();
 			pathB.Curves.Add(new Segment3D(
