@@ -597,17 +597,17 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             {
                 // The first strip runs from h/2 - edgeGap down to h/2 - r + edgeGap, so a larger
                 // edgeGap narrows it from both sides.
-                _path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, a / 2, length - edgeGap, h / 2 - edgeGap, a / 2));
-                _path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, a / 2, length - edgeGap, h / 2 - r + edgeGap, a / 2));
-                _path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - r + edgeGap, a / 2, 0 + edgeGap, h / 2 - r + edgeGap, a / 2));
-                _path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - r + edgeGap, a / 2, 0 + edgeGap, h / 2 - edgeGap, a / 2));
+                _path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, b / 2, length - edgeGap, h / 2 - edgeGap, b / 2));
+                _path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, b / 2, length - edgeGap, h / 2 - r + edgeGap, b / 2));
+                _path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - r + edgeGap, b / 2, 0 + edgeGap, h / 2 - r + edgeGap, b / 2));
+                _path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - r + edgeGap, b / 2, 0 + edgeGap, h / 2 - edgeGap, b / 2));
             }
             else
             {
-                _path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, a / 2, length - edgeGap, h / 2 - edgeGap, a / 2));
-                _path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, a / 2, length - edgeGap, h / 2 - e + edgeGap, a / 2));
-                _path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - e + edgeGap, a / 2, 0 + edgeGap, h / 2 - e + edgeGap, a / 2));
-                _path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - e + edgeGap, a / 2, 0 + edgeGap, h / 2 - edgeGap, a / 2));
+                _path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - edgeGap, b / 2, length - edgeGap, h / 2 - edgeGap, b / 2));
+                _path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - edgeGap, b / 2, length - edgeGap, h / 2 - e + edgeGap, b / 2));
+                _path.Curves.Add(new Segment3D(length - edgeGap, h / 2 - e + edgeGap, b / 2, 0 + edgeGap, h / 2 - e + edgeGap, b / 2));
+                _path.Curves.Add(new Segment3D(0 + edgeGap, h / 2 - e + edgeGap, b / 2, 0 + edgeGap, h / 2 - edgeGap, b / 2));
 
             }
 
@@ -654,8 +654,8 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         }
 
         /// <summary>
-        /// Two strips, as on the front web. The first is extruded +Z and the second -Z, each
-        /// following the direction given to its own solid.
+        /// Two strips, as on the front web. Both lie on the inner web face and are extruded +Z,
+        /// each following the direction given to its own solid.
         /// </summary>
         protected override List<ToolingSolid> GetBackWebFaceThicknessToolingSolids(double length, double edgeGap = 0.0,
             double precision = 1e-6, List<PartBreak> breaks = null)
@@ -695,24 +695,24 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             _solid = new ToolingSolid(PartPlane.BackWeb);
             _solid.ToolingType = ToolingSolidType.FaceThicknessTooling;
             _extruded = new Jalvavel.Graphics.Solids.ExtrudedSolid();
-            _extruded.Extrusion = new Vector3D(0, 0, -GetWebThickness(false));
+            _extruded.Extrusion = new Vector3D(0, 0, GetWebThickness(false));
             _extruded.Extrusion.Round(precision);
 
             _path = new Path3D();
 
             if (r > e)
             {
-                _path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + edgeGap, -a / 2, length - edgeGap, -h / 2 + edgeGap, -a / 2));
-                _path.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + edgeGap, -a / 2, length - edgeGap, -h / 2 + r - edgeGap, -a / 2));
-                _path.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + r - edgeGap, -a / 2, 0 + edgeGap, -h / 2 + r - edgeGap, -a / 2));
-                _path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + r - edgeGap, -a / 2, 0 + edgeGap, -h / 2 + edgeGap, -a / 2));
+                _path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + edgeGap, b / 2 - a, length - edgeGap, -h / 2 + edgeGap, b / 2 - a));
+                _path.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + edgeGap, b / 2 - a, length - edgeGap, -h / 2 + r - edgeGap, b / 2 - a));
+                _path.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + r - edgeGap, b / 2 - a, 0 + edgeGap, -h / 2 + r - edgeGap, b / 2 - a));
+                _path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + r - edgeGap, b / 2 - a, 0 + edgeGap, -h / 2 + edgeGap, b / 2 - a));
             }
             else
             {
-                _path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + edgeGap, -a / 2, length - edgeGap, -h / 2 + edgeGap, -a / 2));
-                _path.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + edgeGap, -a / 2, length - edgeGap, -h / 2 + e - edgeGap, -a / 2));
-                _path.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + e - edgeGap, -a / 2, 0 + edgeGap, -h / 2 + e - edgeGap, -a / 2));
-                _path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + e - edgeGap, -a / 2, 0 + edgeGap, -h / 2 + edgeGap, -a / 2));
+                _path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + edgeGap, b / 2 - a, length - edgeGap, -h / 2 + edgeGap, b / 2 - a));
+                _path.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + edgeGap, b / 2 - a, length - edgeGap, -h / 2 + e - edgeGap, b / 2 - a));
+                _path.Curves.Add(new Segment3D(length - edgeGap, -h / 2 + e - edgeGap, b / 2 - a, 0 + edgeGap, -h / 2 + e - edgeGap, b / 2 - a));
+                _path.Curves.Add(new Segment3D(0 + edgeGap, -h / 2 + e - edgeGap, b / 2 - a, 0 + edgeGap, -h / 2 + edgeGap, b / 2 - a));
             }
 
             _path.Round(precision);
