@@ -706,8 +706,8 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             return output;
         }
         /// <summary>
-        /// These are the same two strips as on the front web, placed at z = B/2 - A. The first
-        /// strip is extruded toward +Z and the second toward -Z, so their extrusion signs differ.
+        /// These are the same two strips as on the front web, placed at z = B/2 - A. Both strips
+        /// are extruded toward +Z, through the web to the outer face.
         /// </summary>
         protected override List<ToolingSolid> GetBackWebFaceThicknessToolingSolids(double length, double edgeGap = 0, double precision = 1E-06, List<PartBreak> breaks = null)
         {
@@ -735,7 +735,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 ToolingSolid toolingSolid = new ToolingSolid(PartPlane.BackWeb);
                 toolingSolid.ToolingType = ToolingSolidType.FaceThicknessTooling;
                 ExtrudedSolid solid = new ExtrudedSolid();
-                solid.Extrusion = new Vector3D(0, 0, -this.GetWebThickness(false));
+                solid.Extrusion = new Vector3D(0, 0, this.GetWebThickness(false));
                 solid.Extrusion.Round(precision, false);
 
                 Geometry.Geometry3D.Path3D pathCurves = new Path3D();
