@@ -104,15 +104,15 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             // set to zero.
             if (values != null && values.Length != 0)
             {
-                // Values are read in order H, B, A, E, C, R, R1. The fallbacks 0 to 6 can never be
-                // used, since any value count below n already gives an index below n.
-                h = values.Length >= 1 ? values[0] : 0;
-                b = values.Length >= 2 ? values[1] : 1;
-                a = values.Length >= 3 ? values[2] : 2;
-                e = values.Length >= 4 ? values[3] : 3;
-                c = values.Length >= 5 ? values[4] : 4;
-                r = values.Length >= 6 ? values[5] : 5;
-                r1 = values.Length >= 7 ? values[6] : 6;
+                // Values are read in order H, B, A, E, C, R, R1. Any value not supplied keeps the
+                // default set by the default constructor.
+                h = values.Length >= 1 ? values[0] : h;
+                b = values.Length >= 2 ? values[1] : b;
+                a = values.Length >= 3 ? values[2] : a;
+                e = values.Length >= 4 ? values[3] : e;
+                c = values.Length >= 5 ? values[4] : c;
+                r = values.Length >= 6 ? values[5] : r;
+                r1 = values.Length >= 7 ? values[6] : r1;
             }
         }
 
@@ -510,9 +510,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                     //TANGENT
                     else
                     {
-                        // This fallback centres on (B - E) while the matching branch above centres
-                        // on (B - E - A/2); the two give different arcs.
-                        Arc3D a = new Arc3D(PlanarSurface.ZY, new Point3D(0, -difBy2, B - E), E, 0, Math.PI / 2);
+                        // This fallback centres on (B - E - A/2), the same as the matching branch
+                        // above.
+                        Arc3D a = new Arc3D(PlanarSurface.ZY, new Point3D(0, -difBy2, B - E - ewby2), E, 0, Math.PI / 2);
                         curves.Add(a);
                     }
                 }
