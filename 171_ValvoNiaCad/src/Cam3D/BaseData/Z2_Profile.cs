@@ -57,11 +57,11 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 // the leading entries, so Z2_Profile(200, 80, 6) sets h, b and a and leaves e, c
                 // and r untouched.
                 h = (values.Length > 0) ? values[0] : 0;
-                b = (values.Length > 1) ? values[1] : 1;
-                a = (values.Length > 2) ? values[2] : 2;
-                e = (values.Length > 3) ? values[3] : 3;
-                c = (values.Length > 4) ? values[4] : 4;
-                r = (values.Length > 5) ? values[5] : 5;
+                b = (values.Length > 1) ? values[1] : b;
+                a = (values.Length > 2) ? values[2] : a;
+                e = (values.Length > 3) ? values[3] : e;
+                c = (values.Length > 4) ? values[4] : c;
+                r = (values.Length > 5) ? values[5] : r;
             }
         }
 
@@ -215,10 +215,10 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 case PartPlane.BackWeb:
                     if (useRealProfile)
                     {
-                        // Web points are compared against the top flange only. With h = 200, a = 6
+                        // Web points are compared against both flanges. With h = 200, a = 6
                         // and r = 8 the limit is 100 - 14 = 86. A point at Y = 80 with radius 5
                         // reaches 85 and gets a, while Y = 82 reaches 87 and gets a + r.
-                        if (point.Y + radius <= ((h / 2) - GetMaxFlangeThickness(true)))
+                        if ((point.Y + radius <= ((h / 2) - GetMaxFlangeThickness(true))) && (point.Y - radius >= (-(h / 2) + GetMaxFlangeThickness(true))))
                         {
                             t = GetWebThickness(false);
                         }
@@ -387,7 +387,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         {
             List<ToolingSolid> solids = new List<ToolingSolid>();
             ToolingSolid solid = new ToolingSolid(PartPlane.BackWeb);
-            solid.ToolingType = ToolingSolidType.All;
+            solid.ToolingType = ToolingSolidType.SurfaceTooling;
             ExtrudedSolid extruded = new ExtrudedSolid();
             // Extrudes the back web face, placed at Z = -a/2, in positive Z toward the front face.
             extruded.Extrusion = new Vector3D(0, 0, GetWebThickness(false));
