@@ -229,9 +229,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
       }
       else
       {
-        l.Add(new Segment3D(0, -Y + T, Z + RT, 0, -Y + T, W));
-        l.Add(new Segment3D(0, -Y + T, W, 0, -Y, W));
-        l.Add(new Segment3D(0, -Y, W, 0, -Y, -Z + RT));
+        l.Add(new Segment3D(0, -Y + T, Z + RT, 0, -Y + T, W - Z));
+        l.Add(new Segment3D(0, -Y + T, W - Z, 0, -Y, W - Z));
+        l.Add(new Segment3D(0, -Y, W - Z, 0, -Y, -Z + RT));
       }
       if (RT > 0)
       {
