@@ -313,10 +313,10 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                             zAxis = Vector3D.AxisX;
                             break;
                         case PartPlane.BottomFlange:
-                            // The bottom flange origin uses -B + A/2 on Z, while GetContour puts
-                            // the bottom flange on positive Z (up to B - A/2). Any change to the
+                            // The bottom flange origin uses -A/2 on Z, matching GetContour, which
+                            // puts the bottom flange on positive Z (up to B - A/2). Any change to the
                             // face origins should be checked against the contour.
-                            origin = new Point3D(0, -hh, -GetBottomWidth() + GetWebThickness(false) / 2.0);
+                            origin = new Point3D(0, -hh, -GetWebThickness(false) / 2.0);
                             yAxis = Vector3D.AxisZ;
                             zAxis = Vector3D.AxisX;
                             break;
@@ -430,7 +430,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                 ret = new List<ToolingSolid>();
 
             ToolingSolid sts = new ToolingSolid(PartPlane.BackWeb);
-            sts.ToolingType = ToolingSolidType.All;
+            sts.ToolingType = ToolingSolidType.SurfaceTooling;
             ExtrudedSolid tms = new ExtrudedSolid();
             tms.Extrusion = new Vector3D(0, 0, GetWebThickness(false));
             tms.Extrusion.Round(precision);
