@@ -136,18 +136,19 @@ namespace ValvoNia.Cad.Cam3D
                                     if (handlePoint1 is not null && handlePoint2 is not null)
                                     {
                                         //Если плоскость не задана, берём плоскость плоского пути, а для незамкнутого или неплоского пути - плоскость предыдущей дуги
-                                        if (plane is null && (path3D.IsOpened || path3D.IsPlanar(out plane) == false))
-                                            plane = prevArc.Plane;
-                                        arc = new Arc3D(plane.Clone() as PlanarSurface,
+                                        PlanarSurface arcPlane = plane;
+                                        if (arcPlane is null && (path3D.IsOpened || path3D.IsPlanar(out arcPlane) == false))
+                                            arcPlane = prevArc.Plane;
+                                        arc = new Arc3D(arcPlane.Clone() as PlanarSurface,
                                         prevArc.Center.Clone() as Point3D,
                                         handlePoint1.Clone() as Point3D,
                                         handlePoint2.Clone() as Point3D);
                                         // If the source arc's plane normal is opposite to the
                                         // chosen plane, the ends are swapped so the merged arc
                                         // keeps its sweep under the flipped normal.
-                                        if (Vector3D.AreOpposite(plane.Normal, (curve as Arc3D).Plane.Normal))
+                                        if (Vector3D.AreOpposite(arcPlane.Normal, (curve as Arc3D).Plane.Normal))
                                             //Чтобы не срабатывала ошибка, когда дуги имеют противоположные плоскости, создаём предыдущую дугу заново
-                                            arc = new Arc3D(plane.Clone() as PlanarSurface,
+                                            arc = new Arc3D(arcPlane.Clone() as PlanarSurface,
                                             prevArc.Center.Clone() as Point3D,
                                             handlePoint2.Clone() as Point3D,
                                             handlePoint1.Clone() as Point3D);
