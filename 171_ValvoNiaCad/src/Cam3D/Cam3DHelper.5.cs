@@ -180,8 +180,8 @@ namespace ValvoNia.Cad.Cam3D
 										{
 											backOption.Diameter = pHole.Diameter;
 
-											backOption.Diameter = pHole.Diameter
-												+ 2.0 * (backOption.Depth * Math.Tan(Geometry.Utility.DegreesToRadians(chamfer.Angle)));
+											pHole.Diameter = pHole.Diameter
+												- 2.0 * (backOption.Depth * Math.Tan(Geometry.Utility.DegreesToRadians(chamfer.Angle)));
 										}
 
 										pHole.Options.Add(backOption);
