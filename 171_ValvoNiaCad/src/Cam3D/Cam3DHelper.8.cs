@@ -261,9 +261,9 @@ namespace ValvoNia.Cad.Cam3D
         {
             Transformation3D trans = new Identity3D();
 
-            // A zero axis returns the identity; a non-zero axis that is not exactly X, Y or Z
-            // gives a unit matrix with no flip.
-            if (axis != Point3D.Origin)
+            // An unset flip or a zero axis returns the identity; a non-zero axis that is not
+            // exactly X, Y or Z gives a unit matrix with no flip.
+            if (flip && axis != Point3D.Origin)
             {
                 Geometry.Array.Matrix mat = Geometry.Array.Matrix.Identity(4);
 
