@@ -86,9 +86,9 @@ namespace ValvoNia.Cad.Cam3D
                     {
                         normalUnit = true;
 
-                        // With a tolerance of 0.001, the normal is reversed unless it already
-                        // points opposite to the extrusion direction.
-                        if (!Vector3D.AreOpposite(normal, positiveExtrusion, 0.001))
+                        // With a tolerance of 0.001, the normal is reversed only when it points
+                        // along the extrusion direction; a perpendicular normal is kept.
+                        if (Vector3D.AreCoincident(normal, positiveExtrusion, 0.001))
                             normal.Reverse();
                     }
                 }
