@@ -213,6 +213,7 @@ namespace ValvoNia.Cad.Cam3D
             // item.
             this.fromList = true;
             this.AddRange(list);
+            this.fromList = false;
             if(itemParent != null)
             {
                 ItemParent = itemParent;
@@ -307,8 +308,8 @@ namespace ValvoNia.Cad.Cam3D
                 // below is still raised.
                 if (hashSetCam3DId.Contains(item.Id) == false)
                 {
-                    // Lists built from an existing List<T> leave each item's parent as it was, so
-                    // the items stay linked to their original owner.
+                    // Items added while a list is built from an existing List<T> keep their parent
+                    // as it was, so they stay linked to their original owner.
                     if (fromList == false)
                     {
                         item.ItemParent = this;
@@ -321,6 +322,7 @@ namespace ValvoNia.Cad.Cam3D
             else
             {
                 // Inserting a null item empties the whole list instead of adding anything.
+                hashSetCam3DId.Clear();
                 base.ClearItems();
             }
             
@@ -354,19 +356,21 @@ namespace ValvoNia.Cad.Cam3D
 
         protected override void SetItem(int index, T item)
         {
-            // Here the position, not the next free number, becomes the Id of an unnumbered item,
-            // and the new Id is not recorded in the duplicate set.
+            // Here the position, not the next free number, becomes the Id of an unnumbered item.
             ItemIdValidate(item, index);
 
             if (item != null)
             {
                 item.ItemParent = this;
 
+                hashSetCam3DId.Remove(this[index].Id);
                 base.SetItem(index, item);
+                hashSetCam3DId.Add(item.Id);
             }
             else
             {
                 // As with insertion, setting a null item clears the list.
+                hashSetCam3DId.Clear();
                 base.ClearItems();
             }
 
