@@ -516,8 +516,8 @@ namespace ValvoNia.Cad.Cam3D
         && item is ICam3DItemView<U>)
       {
 
-          // The view is fetched at subscribe time. If an item's view is later replaced via
-          // SetViewItem, the old view stays subscribed and the new one is not.
+          // The view is fetched at subscribe time. SetViewItem unsubscribes the old view and
+          // subscribes the new one when an item's view is replaced.
           U view = ((ICam3DItemView<U>)item).GetView();
         if (view is INotifyPropertyChanged)
           ((INotifyPropertyChanged)view).PropertyChanged += this.ItemViewPropertyChanged;
@@ -622,9 +622,9 @@ namespace ValvoNia.Cad.Cam3D
           if (eType == ListChangedType.ItemAdded)
             this.AddItem(e.NewIndex);
 
-          // supprimer l'element
+          // ItemDeleted is raised after the element was removed: only its handlers are detached
           if (eType == ListChangedType.ItemDeleted)
-            this.DeleteItem(e.NewIndex);
+            this.UnhandleItemEvents(this.RemovedItem);
 
       }//end of not null
 
@@ -926,9 +926,10 @@ namespace ValvoNia.Cad.Cam3D
       if (isView)
       {//Recuperation du view a l'index donnee
         ICam3DItemView<U> itemForView = (ICam3DItemView<U>)item;
-        // The new view is not subscribed here. Change notices from it only arrive after
-        // HandleItemEvents runs on the item again.
+        // The old view is unsubscribed and the new view is subscribed in its place.
+        this.UnhandleItemEvents(item);
         itemForView.SetView(view);
+        this.HandleItemEvents(item);
       }
 
     }//end of SetViewItem
