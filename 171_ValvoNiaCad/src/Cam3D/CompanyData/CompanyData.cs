@@ -129,9 +129,9 @@ namespace ValvoNia.Cad.Cam3D.CompanyData
                     return false;
                 }
 
-                // The casts to object make this a reference check on each child, not a value
-                // comparison of the child lists.
-                if ((object)left.Items[i] != (object)right.Items[i])
+                // Each child is compared through its Equals, giving a value comparison of the
+                // child lists.
+                if (!object.Equals(left.Items[i], right.Items[i]))
                 {
                     return false;
                 }
