@@ -55,8 +55,8 @@ namespace ValvoNia.Cad.Cam3D.CompanyData
         public FeedbackType(string name)
             : this()
         {
-            // Assigns the field directly, so the key is not updated as the Name setter would do.
-            this.name = name;
+            // Assigns through the Name setter, so the key is updated as well.
+            this.Name = name;
         }
 
         public FeedbackType(FeedbackType clone)
