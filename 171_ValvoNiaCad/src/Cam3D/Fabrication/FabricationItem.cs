@@ -194,9 +194,10 @@ namespace ValvoNia.Cad.Cam3D.Fabrication
         public FabricationItem(FabricationItem clone) : base(clone)
         {
             // The copy constructor does not initialise fields itself. A null or empty source
-            // string therefore leaves the copy's field at its default (null), not string.Empty.
+            // comment therefore leaves the copy's comment at its default (null), not string.Empty.
             this.drawingId = clone.DrawingId;
             this.assemblyId = clone.AssemblyId;
+            this.internalAssemblyGuid = clone.InternalAssemblyGuid;
             // Strings are immutable, so Clone returns the same instance. This only copies the
             // reference.
             if ((string.IsNullOrEmpty(clone.InternalAssemblyGuid) == false))
@@ -204,6 +205,7 @@ namespace ValvoNia.Cad.Cam3D.Fabrication
                 this.internalAssemblyGuid = (string)clone.InternalAssemblyGuid.Clone();
             }
             this.partId = clone.PartId;
+            this.internalPartGuid = clone.InternalPartGuid;
             if ((string.IsNullOrEmpty(clone.InternalPartGuid) == false))
             {
                 this.internalPartGuid = (string)clone.InternalPartGuid.Clone();
