@@ -184,11 +184,16 @@ namespace ValvoNia.Cad.Cam3D.Fabrication
         /// <param name="clone">the clone.</param>
         public FabricationJob(FabricationJob clone) : base(clone)
         {
-            // Only non-empty strings are copied. The rest stay null instead of string.Empty. Name
-            // is written to the field directly, so the setter's key logic does not run here.
+            // Only non-empty strings are copied. An empty name is kept as is; the other fields
+            // stay null instead of string.Empty. Name is written to the field directly, so the
+            // setter's key logic does not run here.
             if ((string.IsNullOrEmpty(clone.Name) == false))
             {
                 this.name = (string)clone.Name.Clone();
+            }
+            else
+            {
+                this.name = clone.Name;
             }
             if ((string.IsNullOrEmpty(clone.Description) == false))
             {
@@ -281,8 +286,8 @@ namespace ValvoNia.Cad.Cam3D.Fabrication
         /// <returns>32 bits hash code.</returns>
         public override int GetHashCode()
         {
-            // The base hash does not follow the name-based equality above.
-            return base.GetHashCode();
+            // The hash follows the name-based equality above.
+            return (this.name == null) ? 0 : this.name.GetHashCode();
         }
         #endregion
     }
