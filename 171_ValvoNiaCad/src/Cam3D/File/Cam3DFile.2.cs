@@ -55,7 +55,7 @@ namespace ValvoNia.Cad.Cam3D.File {
                 return InitDebugSaveTo();
         }
         public string SaveDefaultTo(Cam3DFileOptions options, bool header = true) {
-            return SaveDebugTo(options, header, true, false);
+            return SaveDebugTo(options, header, false, false);
         }
         private string SaveDebugTo(Cam3DFileOptions options, bool header = true, bool debugOnly = false, bool debuggerOptions = false) {
             Cam3DSerializer<Cam3DFile> serializer = null;
