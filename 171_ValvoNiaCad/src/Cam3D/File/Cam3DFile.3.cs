@@ -119,7 +119,7 @@ public sealed partial class Cam3DFile : ICam3DFile
         }
         // The algorithm comes from jm.fwd(37786). HashAlgorithm.Create returns null for an unknown
         // name, and the next call would then throw.
-        var algorithm = HashAlgorithm.Create(jm.fwd(37786));
+        using var algorithm = HashAlgorithm.Create(jm.fwd(37786));
         var bytes = new UnicodeEncoding().GetBytes(s);
         var hash = algorithm.ComputeHash(bytes);
         s = string.Empty;
