@@ -8,7 +8,7 @@ namespace ValvoNia.Cad.Cam3D.File
 	[Flags]
 	public enum Cam3DFileToolingsEntity
 	{
-		All = 0x_0_0000_2001,
+		All = 0x_0_0000_7FFF,
 		None = 0x_0_0000_0000,
 		PartTooling = 0x_0_0000_0001,
 		PartContour = 0x_0_0000_0002,
