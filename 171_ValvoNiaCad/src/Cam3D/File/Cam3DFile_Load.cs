@@ -55,7 +55,7 @@ namespace ValvoNia.Cad.Cam3D.File
                     {
                         if (cam3Dx.Cam3DString[0].Length > 6)
                         {
-                            if (cam3Dx.Cam3DString[0].ToString(0, 7) == "$XMLTRACE$")
+                            if (cam3Dx.Cam3DString[0].ToString().StartsWith("$XMLTRACE$", StringComparison.Ordinal))
                             {
                                 debug = true;
                             }
@@ -126,6 +126,10 @@ namespace ValvoNia.Cad.Cam3D.File
                                 {
                                     cam3Dx2 = (_Cam3D)internalException.Item;
                                     cam3Dx2.Log = internalException.Details;
+                                }
+                                else
+                                {
+                                    result = false;
                                 }
                             }
                             else
@@ -293,7 +297,7 @@ namespace ValvoNia.Cad.Cam3D.File
                     {
                         if (cam3Dx.Cam3DString[0].Length > 6)
                         {
-                            if (cam3Dx.Cam3DString[0].ToString(0, 7) == "$XMLTRACE$")
+                            if (cam3Dx.Cam3DString[0].ToString().StartsWith("$XMLTRACE$", StringComparison.Ordinal))
                             {
                                 debug = true;
                             }
@@ -445,7 +449,7 @@ namespace ValvoNia.Cad.Cam3D.File
                         string cncPartRootName = typeof(_CncPart).GetXmlRootName();
                         if (cam3Dx.Cam3DString[0].Length > 6)
                         {
-                            if (cam3Dx.Cam3DString[0].ToString(0, 8) == "$XMLTRACE:" + cncPartRootName.Left(8))
+                            if (cam3Dx.Cam3DString[0].ToString().StartsWith("$XMLTRACE:" + cncPartRootName.Left(8), StringComparison.Ordinal))
                             {
                                 debug = true;
                             }
