@@ -70,9 +70,9 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart.Geometry
         /// <returns></returns>
         public override string ToString()
         {
-            // Throws if Center is null, which happens on a default-constructed circle or one read
-            // from XML with no Center element.
-            return "Center: " + this.Center.ToString() + " - Radius: " + this.Radius.ToString("F3");
+            // Center is null on a default-constructed circle or one read from XML with no Center
+            // element; it is then shown as empty.
+            return "Center: " + this.Center?.ToString() + " - Radius: " + this.Radius.ToString("F3");
         }
 
         #endregion Methods
