@@ -222,7 +222,7 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
 		}
 
 
-		public bool ShouldSerializeBottomFlangeWidthGapGap()
+		public bool ShouldSerializeBottomFlangeWidthGap()
 		{
 			if (this.BottomFlangeWidthGap == null)
 				return false;
