@@ -56,11 +56,11 @@ namespace ValvoNia.Cad.Cam3D.File.CncPart
         /// <param name="plane"></param>
         public _CncPoint(Point3D point3D, UOM unit, PartPlane plane = PartPlane.Unknown)
         {
-            // X and Y go through ToMetricOrImperial but Z only through ToMetric, so Z is converted
-            // differently from X and Y for the same unit.
+            // X, Y and Z all go through ToMetricOrImperial, so they are converted the same way
+            // for the same unit.
             this.X = Utility.Round(point3D.X.ToMetricOrImperial(unit));
             this.Y = Utility.Round(point3D.Y.ToMetricOrImperial(unit));
-            this.Z = Utility.Round(point3D.Z.ToMetric(unit));
+            this.Z = Utility.Round(point3D.Z.ToMetricOrImperial(unit));
 
             // Flattens the point onto the working plane: the section faces zero Y, Top and Bottom
             // zero Z, while the web faces and Unknown keep all three coordinates.
