@@ -428,8 +428,7 @@ namespace ValvoNia.Cad.Cam3D.File.Default.BaseData
 		}
 
 		/// <summary>
-		/// Z2 and Z3 map C to C. In Z1 and the default branch, E is assigned twice and the second
-		/// assignment wins, so the buffer holds the source E and not C.
+		/// Every subtype maps C to C and E to E.
 		/// </summary>
 		private static _Z_Profile ToZProfile(Profile profile)
 		{
@@ -442,7 +441,7 @@ namespace ValvoNia.Cad.Cam3D.File.Default.BaseData
 				_Z1_Profile.A = z1_Profile.A;
 				_Z1_Profile.B = z1_Profile.B;
 				_Z1_Profile.H = z1_Profile.H;
-				_Z1_Profile.E = z1_Profile.C;
+				_Z1_Profile.C = z1_Profile.C;
 				_Z1_Profile.E = z1_Profile.E;
 				_Z1_Profile.R = z1_Profile.R;
 				_Z1_Profile.R1 = z1_Profile.R1;
@@ -480,7 +479,7 @@ namespace ValvoNia.Cad.Cam3D.File.Default.BaseData
 				_Z_Profile.A = z_Profile.A;
 				_Z_Profile.B = z_Profile.B;
 				_Z_Profile.H = z_Profile.H;
-				_Z_Profile.E = z_Profile.C;
+				_Z_Profile.C = z_Profile.C;
 				_Z_Profile.E = z_Profile.E;
 				result = _Z_Profile;
 				break;
