@@ -67,6 +67,7 @@ namespace ValvoNia.Cad.Cam3D.File.Default.CompanyData
                     // Order is copied as stored and the list keeps file order; entries are not
                     // sorted by it here.
                     feedbackType.Order = bufferFeedbackType.Order;
+                    feedbackType.Color = bufferFeedbackType.Color;
 
                     cam3D.CompanyData.FeedbackTypes.Add(feedbackType);
                 }
