@@ -36,8 +36,8 @@ namespace ValvoNia.Cad.Cam3D.File.Default.Lotting
         }
 
         /// <summary>
-        /// Jobs are written with id, name, description and compositions only; PhaseId, Commentary,
-        /// MaxWeight and DeliveryDate keep the buffer defaults.
+        /// Jobs are written with id, name, description, PhaseId, Commentary, MaxWeight,
+        /// DeliveryDate and compositions.
         /// </summary>
         internal static void WriteJobs(Cam3D cam3D, _Cam3D buffer)
         {
@@ -54,6 +54,10 @@ namespace ValvoNia.Cad.Cam3D.File.Default.Lotting
                     bufferJob.Id = job.Id;
                     bufferJob.Name = job.Name;
                     bufferJob.Description = job.Description;
+                    bufferJob.PhaseId = job.PhaseId;
+                    bufferJob.MaxWeight = job.MaxWeight;
+                    bufferJob.DeliveryDate = job.DeliveryDate;
+                    bufferJob.Commentary = job.Commentary;
 
                     // A job without compositions keeps Compositions null, which omits the
                     // JobCompositions element.
@@ -63,13 +67,14 @@ namespace ValvoNia.Cad.Cam3D.File.Default.Lotting
 
                         foreach (JobComposition composition in job.Compositions)
                         {
-                            // Commentary of a composition is not copied and stays empty.
+                            // Commentary of a composition is copied with the other fields.
                             _JobComposition bufferComposition = new _JobComposition();
                             bufferComposition.Id = composition.Id;
                             bufferComposition.DrawingId = composition.DrawingId;
                             bufferComposition.AssemblyId = composition.AssemblyId;
                             bufferComposition.PartId = composition.PartId;
                             bufferComposition.Quantity = composition.Quantity;
+                            bufferComposition.Commentary = composition.Commentary;
 
                             bufferJob.Compositions.Add(bufferComposition);
                         }
