@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
@@ -93,10 +94,10 @@ namespace ValvoNia.Cad.Cam3D.File.Default.Toolings
 
                                 if (!string.IsNullOrEmpty(svalue))
                                 {
-                                    // Parsing uses the current culture, so a comma-decimal culture
-                                    // reads text written elsewhere differently. On failure the
-                                    // value stays zero, so the entry is dropped.
-                                    double.TryParse(svalue, out value);
+                                    // A comma or point decimal separator is accepted whatever the
+                                    // current culture. On failure the value stays zero, so the
+                                    // entry is dropped.
+                                    double.TryParse(svalue.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 
                                 }
 
@@ -137,8 +138,8 @@ namespace ValvoNia.Cad.Cam3D.File.Default.Toolings
             {
                 writer.WriteStartElement("Parameter");
                 writer.WriteAttributeString("name", key);
-                // Uses the current culture, the same as ReadXml, so text written under one culture
-                // may not read back under another.
+                // Uses the current culture; ReadXml accepts either a comma or a point as the
+                // decimal separator.
                 writer.WriteString(Convert.ToString(parameters[key]));
                 writer.WriteEndElement();
             }
