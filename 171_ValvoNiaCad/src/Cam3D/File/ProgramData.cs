@@ -78,11 +78,14 @@ namespace ValvoNia.Cad.Cam3D.File
             {
                 if (reader.IsStartElement())
                 {
+                    if (reader.IsEmptyElement)
+                    {
+                        reader.Read();
+                        return;
+                    }
                     reader.Read();
                     // Each child element name becomes a key and its text the value. The loop stops
-                    // at the Parameters end tag. A repeated child name throws from Dictionary.Add,
-                    // and an empty Parameters element can leave the loop looking for a closing tag
-                    // that was never written.
+                    // at the Parameters end tag. A repeated child name throws from Dictionary.Add.
                     while (reader.Name != "Parameters")
                     {
                         string name = reader.Name;
