@@ -220,6 +220,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                         tooling = assembly.ItemCam3D.Toolings.Assemblies.FindByAssemblyId(assembly.Id);
 
                         #region Setting Entities
+                        if (structure is not null) structure.Dispose();
                         structure = new ProjectPreviewGraphics();
                         #region Cleaning Project Object
                         // A modelling error is noted on the structure instead of being thrown. The
