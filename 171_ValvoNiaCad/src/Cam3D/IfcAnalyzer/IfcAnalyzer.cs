@@ -233,12 +233,13 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                             // Groups geometries by guid. A blank guid becomes the empty-string
                             // key, so all unnamed geometries share one list.
                             partGeometries = new Dictionary<string, List<PartGeometry3D>>();
+                            Dispose();
                             cadObjects = new Dictionary<string, IfcObject>();
                             foreach (PartGeometry geom in geometries)
                             {
                                 if (geom.Geometry != null)
                                 {
-                                    string guid = (string)geom.Guid.Clone();
+                                    string guid = (string)geom.Guid?.Clone();
                                     if (string.IsNullOrEmpty(guid))
                                     {
                                         guid = string.Empty;
@@ -324,7 +325,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                                                             // pass. The order matters: AnalyzePart needs the
                                                                             // profile type, and AnalyzeAssembly needs the
                                                                             // tooling analyzer that AnalyzePart creates.
-                                                                            if (i == 0 || (n > 0 && n != ReferenceCadObject.Solids.Count))
+                                                                            if (n == 0 || n != ReferenceCadObject.Solids.Count)
                                                                             {
                                                                                 AnalyzeProfile();
                                                                                 AnalyzePart();
