@@ -170,6 +170,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                 || partPlane == PartPlane.TopFlange || partPlane == PartPlane.BottomFlange)
             {
                 List<PartTooling> toolingsForPlane = new List<PartTooling>();
+                List<Path3D> outlinePaths = new List<Path3D>();
                 // plano geométrico
                 devDept.Geometry.Plane plane = new devDept.Geometry.Plane(point, normal);
 
@@ -216,8 +217,9 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                                 path3Ds.Add(path3D);
 
                                 // la pieza base
-                                if (i == 0)
+                                if (path3Ds.Count == 1)
                                 {
+                                    outlinePaths.Add(path3Ds[0]);
                                     PartContour partContour = new PartContour(PartContourType.Outline, partPlane, path3Ds[0]);
                                     partContour.Origin = ToolingOrigin.Analyzed;
                                     partContour.Process = PartContourProcess.Undefined;
@@ -270,6 +272,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                             // stage.
                             if (xminKey > xMax)
                             {
+                                outlinePaths.Add(sortedPaths[xminKey]);
                                 PartContour partContour = new PartContour(PartContourType.Outline, partPlane, sortedPaths[xminKey]);
                                 partContour.Origin = ToolingOrigin.Analyzed;
                                 partContour.Process = PartContourProcess.Undefined;
@@ -286,9 +289,13 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                         if (outlineSolides < path3Ds.Count)
                         {
                             // si hay más áreas de las conocidas
-                            for (int posicion = outlineSolides; posicion < path3Ds.Count; posicion++)
+                            for (int posicion = 0; posicion < path3Ds.Count; posicion++)
                             {
                                 Path3D path3D = path3Ds[posicion];
+                                if (outlinePaths.Contains(path3D))
+                                {
+                                    continue;
+                                }
 
                                 PartContour partContour = new PartContour(PartContourType.Inline, partPlane, path3D);
                                 partContour.Origin = ToolingOrigin.Analyzed;
