@@ -142,7 +142,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                     IEnumerable<Face3D> faces = ValvoNia.Cad.Graphics.EyeshotHelper.GetFaces(item);
                     if (this.refFaces != null && this.refFaces.Count > 0)
                     {
-                        // An item with no faces is accepted as matching.
+                        // An item with no faces does not match.
                         if (faces != null && faces.Count() > 0)
                         {
                             // 2. Check faces count
@@ -230,7 +230,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                         }
                         else
                         {
-                            return true;
+                            return false;
                         }
                     }
                 }
@@ -252,8 +252,8 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
 
         /// <summary>
         /// Tries half turns about X, Y and Z, then quarter turns about X and -Y, then combined
-        /// quarter-turn rotations; the first that matches is returned. If none matches, the last
-        /// rotation tried is returned, not identity.
+        /// quarter-turn rotations; the first that matches is returned. If none matches, identity
+        /// is returned.
         /// </summary>
         internal override Matrix ComputeItemMatrix(Solid item)
         {
@@ -331,6 +331,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
                     }
                 }
             }
+            trans = new Transformation3D();
             return trans.Matrix;
         }
 
