@@ -62,7 +62,7 @@ namespace ValvoNia.Cad.Cam3D.IfcAnalyzer
             {
 
                 case PartPlane.FrontWeb:
-                    return new Point3D(point.X, point.Y, Profile.GetWidth() / 2);
+                    return new Point3D(point.X, point.Y, Profile.GetWebThickness(false) / 2);
 
                 case PartPlane.TopFlange:
                     return new Point3D(point.X, Profile.GetHeight() / 2, point.Z);
