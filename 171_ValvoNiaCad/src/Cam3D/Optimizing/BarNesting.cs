@@ -512,8 +512,8 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                             data.Solid = plane;
                             data.ElementData.Type = ElementType.MainBar;
                             data.ElementData.Subtype = ElementSubtype.BarEndCut;
-                            // The element data precision is set to High here as well.
-                            data.ElementData.Precision = PrecisionType.High;
+                            // The element data precision is set to Low for the simplified contour.
+                            data.ElementData.Precision = PrecisionType.Low;
                             data.ElementData.Id = this.id;
                             data.ElementData.Color = Color.Yellow;
                             data.ElementData.IsVirtual = false;
