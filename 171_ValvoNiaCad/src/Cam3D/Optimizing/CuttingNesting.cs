@@ -117,12 +117,12 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
         }
 
         /// <summary>
-        /// profileItemId is not copied here, so a copy keeps the base default and GetProfileItem on
-        /// it may return null.
+        /// profileItemId is copied here, so GetProfileItem on a copy finds the same profile item.
         /// </summary>
         public CuttingNesting(CuttingNesting clone) : base(clone)
         {
             this.Order = clone.Order;
+            this.profileItemId = clone.ProfileItemId;
             this.quantity = clone.Quantity;
             this.nestingId = clone.NestingId;
             this.stockId = clone.StockId;
@@ -174,11 +174,19 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
             return other is CuttingNesting && this == (CuttingNesting)other;
         }
         /// <summary>
-        /// The hash comes from the base class, not from the four fields compared above.
+        /// The hash comes from the four fields compared above.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                var hash = 17;
+                hash = hash * 31 + NestingId;
+                hash = hash * 31 + Order;
+                hash = hash * 31 + StockId;
+                hash = hash * 31 + Quantity;
+                return hash;
+            }
         }
 
         #endregion
