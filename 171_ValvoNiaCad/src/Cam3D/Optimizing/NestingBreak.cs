@@ -188,9 +188,16 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
 
         public override int GetHashCode()
         {
-            // Uses the base hash, not the four fields that == compares, so two equal breaks may
-            // hash differently in a dictionary or hash set.
-            return base.GetHashCode();
+            // Combines the four fields that == compares, so equal breaks hash alike.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + type.GetHashCode();
+                hash = hash * 31 + side.GetHashCode();
+                hash = hash * 31 + (webAngle == 0.0 ? 0 : webAngle.GetHashCode());
+                hash = hash * 31 + (flangeAngle == 0.0 ? 0 : flangeAngle.GetHashCode());
+                return hash;
+            }
         }
 
         #endregion Methods
