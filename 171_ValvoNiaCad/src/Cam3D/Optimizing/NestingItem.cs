@@ -200,7 +200,10 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
 
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      unchecked
+      {
+        return ((order * 31) + nestingPartId) * 31 + quantity;
+      }
     }
 
     #endregion Methods
