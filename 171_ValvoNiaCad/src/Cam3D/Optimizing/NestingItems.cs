@@ -228,8 +228,8 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
 		}
 		public override int GetHashCode()
 		{
-			// The hash comes from the base list, not from InternalGuid.
-			return base.GetHashCode();
+			// The hash comes from InternalGuid, matching equality.
+			return internalGuid?.GetHashCode() ?? 0;
 		}
 
 		#endregion Constructors
@@ -379,9 +379,9 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
 								double position = 0;
 
 								CuttingNesting? cuttingNesting = item.GetCuttingNesting();
-								// cuttingNesting is dereferenced here without a null check, so an
-								// item with no cutting nesting throws instead of returning the
-								// origin.
+								// An item with no cutting nesting reports the origin.
+								if (cuttingNesting == null)
+									return Point3D.Origin;
 								int currentID = cuttingNesting.Id;
 								bool isSubbar = cuttingNesting.IsSubbar;
 
