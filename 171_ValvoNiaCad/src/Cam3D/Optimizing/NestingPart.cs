@@ -70,6 +70,7 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
 			jobId = clone.JobId;
 			quantity = clone.Quantity;
 			if (!string.IsNullOrEmpty(clone.Guid)) guid = (string)clone.Guid.Clone();
+			else guid = clone.Guid;
 		}
 
 		public override object Clone()
