@@ -136,19 +136,29 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
             this.materialId = clone.MaterialId;
             this.treatmentId = clone.TreatmentId;
 
-            // Strings are copied only when non-empty. For a null or empty source, the field keeps
-            // the value it has after the base constructor, not the source's empty string.
+            // Strings are cloned only when non-empty. A null or empty source value is copied as
+            // is.
             if (!String.IsNullOrEmpty(clone.Comment1))
                 this.comment1 = (String)clone.Comment1.Clone();
+            else
+                this.comment1 = clone.Comment1;
             if (!String.IsNullOrEmpty(clone.Comment2))
                 this.comment2 = (String)clone.Comment2.Clone();
+            else
+                this.comment2 = clone.Comment2;
             if (!String.IsNullOrEmpty(clone.Guid))
                 this.guid = (String)clone.Guid.Clone();
+            else
+                this.guid = clone.Guid;
             if (!String.IsNullOrEmpty(clone.Filename))
                 this.filename = (String)clone.Filename.Clone();
+            else
+                this.filename = clone.Filename;
             this.symmetry = clone.Symmetry;
             if (!String.IsNullOrEmpty(clone.TrackingID))
                 this.trackingId = (String)clone.TrackingID.Clone();
+            else
+                this.trackingId = clone.TrackingID;
         }
 
         public override object Clone()
@@ -200,11 +210,23 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
         }
 
         /// <summary>
-        /// Hashing is delegated to the base class and does not use the fields compared by ==.
+        /// Hashing uses the same fields that are compared by ==.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + this.nestingId;
+                hash = hash * 31 + this.profileItemId;
+                hash = hash * 31 + this.quantity;
+                hash = hash * 31 + this.unit.GetHashCode();
+                hash = hash * 31 + this.materialId;
+                hash = hash * 31 + (this.guid == null ? 0 : this.guid.GetHashCode());
+                hash = hash * 31 + this.treatmentId;
+                hash = hash * 31 + this.symmetry.GetHashCode();
+                return hash;
+            }
         }
 
 
