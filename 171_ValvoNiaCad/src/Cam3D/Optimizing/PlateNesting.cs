@@ -41,6 +41,7 @@ public sealed class PlateNesting : CuttingNesting, ICloneable , IEquatable<Plate
     {
 		// The base constructor has already copied the shared nesting data; only the Guid is
 		// handled here.
+		guid = string.Empty;
 		if (string.IsNullOrEmpty(clone.Guid))
 		   return;
 		guid = (string)clone.Guid.Clone();
