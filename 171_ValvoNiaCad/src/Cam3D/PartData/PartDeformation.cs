@@ -468,7 +468,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
                             {
                                 // A flat state given curves reuses the folded state's nodes. The
                                 // path is then built in the flat frame, because the fold rotations
-                                // below run whatever the state.
+                                // below only run in the folded state.
                                 if (deformation.IsValid())
                                 {
                                     // The two ends are placed first. Fold points are then inserted
@@ -589,7 +589,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
                                         for (int i = deformation.NbItems - 1; i >= 0; i--)
                                         {
                                             PartDeformationItem node = deformation.DeformationItems[i];
-                                            if (node.ToolingId > -1)
+                                            if (state == PartDeformationState.Deformed && node.ToolingId > -1)
                                             {
                                                 PartTooling tooling = part.GetToolings().GetItemById(node.ToolingId);
                                                 if (tooling != null)
@@ -697,9 +697,9 @@ namespace ValvoNia.Cad.Cam3D.PartData
             if (part != null)
             {
                 ProfileItem profileItem = part.GetProfileItem();
-                // The profile is read through profileItem before its null check. The check below
-                // then only guards the profile.
-                Profile profile = profileItem.GetProfile();
+                // The profile is read only when profileItem exists. The check below then guards
+                // both.
+                Profile profile = profileItem?.GetProfile();
                 if (profileItem != null && profile != null)
                 {
                     Face3D defaultFace = profileItem.GetFace(PartPlane.FrontWeb);
@@ -842,7 +842,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
             if (part != null)
             {
                 ProfileItem profileItem = part.GetProfileItem();
-                Profile profile = profileItem.GetProfile();
+                Profile profile = profileItem?.GetProfile();
                 if (profileItem != null && profile != null)
                 {
                     if (IsValid())
@@ -1323,7 +1323,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
                             d3 = profileItem.Length;
                             break;
                         case PartDeformationState.Deformed:
-                            Path3D contour = (Path3D)(profileItem.GetDefaultContour().Clone());
+                            Path3D contour = (Path3D)(profileItem.GetDefaultContour()?.Clone());
                             BoundingBox3D box1 = null;
                             if (profileItem.ProfileType == ProfileType.Plate)
                             {
@@ -1334,7 +1334,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
                                 }
                             }
                             double beta;
-                            if (GetOrientation(out beta))
+                            if (contour != null && GetOrientation(out beta))
                             {
                                 if (beta != 0)
                                 {
@@ -1379,7 +1379,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
                             d3 = profileItem.Width;
                             break;
                         case PartDeformationState.Deformed:
-                            Path3D contour = (Path3D)(profileItem.GetDefaultContour().Clone());
+                            Path3D contour = (Path3D)(profileItem.GetDefaultContour()?.Clone());
                             BoundingBox3D box1 = null;
                             if (profileItem.ProfileType == ProfileType.Plate)
                             {
@@ -1390,7 +1390,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
                                 }
                             }
                             double beta;
-                            if (GetOrientation(out beta))
+                            if (contour != null && GetOrientation(out beta))
                             {
                                 if (beta != 0)
                                 {
@@ -1419,7 +1419,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
         /// Splits the folded part into rectangles, one per span between neighbouring nodes, with
         /// the full aligned width, then maps them back into the contour's orientation. Spans of
         /// zero or negative length are skipped, so the face count can be lower than NbItems - 1.
-        /// The flat state and mixed orientations defer to GetFaces.
+        /// The flat state defers to GetFaces, and mixed orientations give an empty list.
         /// </summary>
         public List<Face2D> GetProfileItemFaces()
         {
@@ -1435,12 +1435,12 @@ namespace ValvoNia.Cad.Cam3D.PartData
                         case PartDeformationState.Undeformed:
                             return GetFaces();
                         case PartDeformationState.Deformed:
-                            Path3D contour = (Path3D)(profileItem.GetDefaultContour().Clone());
+                            Path3D contour = (Path3D)(profileItem.GetDefaultContour()?.Clone());
                             BoundingBox3D box1 = null;
                             double length = GetProfileItemLength();
                             double width1 = GetProfileItemWidth();
                             double beta;
-                            if (GetOrientation(out beta))
+                            if (contour != null && GetOrientation(out beta))
                             {
                                 if (beta != 0)
                                 {
@@ -1489,7 +1489,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
                             }
                             else
                             {
-                                return GetFaces();
+                                return faces;
                             }
                             break;
                     }
