@@ -213,7 +213,10 @@ namespace ValvoNia.Cad.Cam3D.PartData
                 unitConverter = new UnitConverter();
                 unitConverter.SP_Nb_Decimale = 2;
                 unitConverter.SP_Type = MeasurementType.Distance;
-                unitConverter.SP_Unite = part.Unit;
+                if (part != null)
+                {
+                    unitConverter.SP_Unite = part.Unit;
+                }
             }
 
             // For the Message detail type the text comes from the message field instead, so the
@@ -244,7 +247,7 @@ namespace ValvoNia.Cad.Cam3D.PartData
 
                         PartTooling tooling = null;
 
-                        if (toolingId > -1)
+                        if (toolingId > -1 && part != null)
                         {
                              tooling = part.GetToolings().GetItemById(toolingId);
                         }
