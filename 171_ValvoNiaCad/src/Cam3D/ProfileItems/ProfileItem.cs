@@ -101,12 +101,12 @@ namespace ValvoNia.Cad.Cam3D.ProfileItems
         #endregion Clone Methods
         /// <summary>
         /// Items are equal only when their Type matches and their ProfileType is Plate or Beam.
-        /// Unknown profile types never compare equal, even when both sides are identical. The
+        /// Unknown profile types compare equal only to the same instance, even when values match. The
         /// ProfileType comes from the left operand only.
         /// </summary>
         public static bool operator ==(ProfileItem left, ProfileItem right)
         {
-            if (((object)left == null) && ((object)right == null))
+            if ((object)left == (object)right)
                 return true;
             if ((object)left == null)
                 return false;
@@ -150,9 +150,8 @@ namespace ValvoNia.Cad.Cam3D.ProfileItems
 
         public override int GetHashCode()
         {
-            // The hash comes from the base list and not from the fields compared in ==, so equal
-            // items can hash differently in dictionaries and sets.
-            return base.GetHashCode();
+            // The hash comes from the type and length, which every equal pair shares in ==.
+            return ((int)this.type * 397) ^ this.length.GetHashCode();
         }
 
         #region Section methods
