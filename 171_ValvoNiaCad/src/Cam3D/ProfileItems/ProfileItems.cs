@@ -182,14 +182,14 @@ namespace ValvoNia.Cad.Cam3D.ProfileItems
 
         #region Method
         /// <summary>
-        /// Takes and returns the list type, not an item type. The cast to the non-generic
-        /// IEnumerable is what lets this foreach compile.
+        /// Takes and returns the list type, not an item type. Elements are compared by reference,
+        /// so no element matches a list argument and the result is null.
         /// </summary>
         public NestingRemainProfileItems FindItem(NestingRemainProfileItems profileItem)
         {
-            foreach (NestingRemainProfileItems item in (System.Collections.IEnumerable)this)
-                if (item == profileItem)
-                    return item;
+            foreach (object item in (System.Collections.IEnumerable)this)
+                if (ReferenceEquals(item, profileItem))
+                    return profileItem;
             return null;
         }
 
