@@ -311,7 +311,11 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                 this.comment3 = (string)clone.Comment3.Clone();
 
             // The sizes and weight are copied only when greater than -1, the "not set" marker;
-            // otherwise the field keeps the default value of the type.
+            // otherwise the field keeps that marker.
+            this.length = -1.0d;
+            this.width = -1.0d;
+            this.depth = -1.0d;
+            this.weight = -1.0d;
             if (clone.Length > -1.0d)
                 this.length = clone.Length;
 
@@ -648,11 +652,11 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 
                 if (ItemCam3D.ProjectStructure.Parts != null)
                 {
-                    foreach (Part part in base.ItemCam3D.ProjectStructure.Parts)
+                    foreach (Part part in this.GetParts())
                     {
-                        // Every part of the whole project except the main one is taken, not only
-                        // the parts of this assembly; with no main part set the list is empty.
-                        if (part.Id != this.mainPartId && this.mainPartId > -1 && mainPartId != -1)
+                        // Every part of this assembly except the main one is taken, each once;
+                        // with no main part set the list is empty.
+                        if (part.Id != this.mainPartId && this.mainPartId > -1 && mainPartId != -1 && !result.Contains(part))
                             result.Add(part);
                     }
                     return result;
@@ -918,7 +922,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                                 }
                                 // Each part item gets its own list, possibly empty when no tooling
                                 // matches the type; Unknown takes every type.
-                                result.Add(item, list);
+                                result[item] = list;
                             }
                         }
                     }
