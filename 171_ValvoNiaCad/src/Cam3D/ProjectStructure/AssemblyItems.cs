@@ -44,7 +44,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         public AssemblyItem FindByInternalGuidString(string intGuid)
         {
             foreach (AssemblyItem assemblyItem in this)
-                if (assemblyItem.GetGUID().InternalGuid == intGuid)
+                if (assemblyItem.GetGUID() != null && assemblyItem.GetGUID().InternalGuid == intGuid)
                     return assemblyItem;
             return null;
         }
