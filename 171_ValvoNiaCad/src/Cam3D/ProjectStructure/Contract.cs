@@ -349,12 +349,13 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             if (ItemCam3D is null)
                 return null;
             var _l = new List<Drawing>();
+            var _ps = GetProjects();
             foreach(Drawing d in ((Cam3D)ItemCam3D).ProjectStructure.Drawings)
             {
                 // Entries with a negative ProjectId are skipped before the id comparison.
                 if (d.ProjectId > -1)
                 {
-                    if (d.ProjectId == id)
+                    if (_ps.Exists(p => p.Id == d.ProjectId))
                     {
                         _l.Add(d);
                     }
@@ -370,11 +371,12 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         {
             if (ItemCam3D is null)
                 return null;
+            var _ps = GetProjects();
             foreach(Drawing d in ((Cam3D)ItemCam3D).ProjectStructure.Drawings)
             {
                 if(d.ProjectId > -1)
                 {
-                    if (d.ProjectId == id)
+                    if (_ps.Exists(p => p.Id == d.ProjectId))
                     {
                         if(d.Name == drawingName)
                             return d;
