@@ -117,8 +117,8 @@ public sealed class Drawing : Cam3DList<ICam3DItem>,
     /// </summary>
     /// <param name="name">drawingName</param>
     public Drawing(string name) : this() {
-        // Sets the field directly, so the key logic in the Name setter does not run.
-        this.name = name;
+        // Sets the name through the Name setter, so the key logic runs.
+        Name = name;
     }
     /// <summary>
     /// Copy constructor
@@ -189,10 +189,10 @@ public sealed class Drawing : Cam3DList<ICam3DItem>,
     }
     #endregion IEquatable<>
     /// <summary>
-    /// The hash comes from the base class, not from Name and Description.
+    /// The hash comes from Name and Description, matching equality.
     /// </summary>
     public override int GetHashCode() {
-        return base.GetHashCode();
+        return unchecked((Name?.GetHashCode() ?? 0) * 31 + (Description?.GetHashCode() ?? 0));
     }
     public override void Dispose() {
         if (view != null) {
