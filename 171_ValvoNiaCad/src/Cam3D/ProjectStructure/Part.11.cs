@@ -173,9 +173,8 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         #region Transformation
 
         /// <summary>
-        /// GetTransformations() makes sure this part has an entry. The count test only checks this
-        /// part's entry, but Clear then empties the whole shared Transformations collection,
-        /// including every other part's entries.
+        /// GetTransformations() makes sure this part has an entry. Only this part's entry is
+        /// emptied; other parts' entries in the shared Transformations collection are kept.
         /// </summary>
         public void ClearAllTransformations ()
         {
@@ -184,7 +183,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                 var transformations = GetTransformations();
                 if ((transformations != null) && transformations.Count > 0)
                 {
-                    ItemCam3D.PartData.Transformations.Clear();
+                    transformations.Clear();
                 }
             }
         }
