@@ -108,12 +108,10 @@ public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam
                     }
                 }
 
-                // Only a Symmetry bit unlocks the whole chain below, so a request without it (for
-                // example Offset alone) applies nothing while still running both chamfer passes.
-                // When it is set, every kind is applied in fixed order: symmetries, rotations,
-                // origins, quadrants, offsets. Swapping the order changes the result, since a
-                // mirror before a rotation differs from the reverse.
-                if((transformation & TransformationType.Symmetry) == TransformationType.Symmetry)
+                // Each kind is applied only when its bit is set in the request, in fixed order:
+                // symmetries, rotations, origins, quadrants, offsets. Swapping the order changes
+                // the result, since a mirror before a rotation differs from the reverse.
+                if(transformation != TransformationType.Default)
                 {
                     // (list) Symmetry
                     List<Cam3DItemSymmetry> symmetries = GetSymmetries();
@@ -122,7 +120,8 @@ public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam
                     List<Cam3DItemQuadrant> quadrants;
                     List<Cam3DItemOffset> offsets;
 
-                    if(symmetries != null && symmetries.Count > 0)
+                    if((transformation & TransformationType.Symmetry) == TransformationType.Symmetry
+                       && symmetries != null && symmetries.Count > 0)
                     {
                         // every Symmetry transformation
                         foreach(Cam3DItemSymmetry symmetry in symmetries)
@@ -139,7 +138,8 @@ public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam
                     // (list) Rotation
                     rotations = GetRotations();
 
-                    if(rotations != null && rotations.Count > 0)
+                    if((transformation & TransformationType.Rotation) == TransformationType.Rotation
+                       && rotations != null && rotations.Count > 0)
                     {
                         // every Rotation transformation
                         foreach(Cam3DItemRotation rotation in rotations)
@@ -156,7 +156,8 @@ public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam
                     // (list) Origin
                     origins = GetOrigins();
 
-                    if(origins != null && origins.Count > 0)
+                    if((transformation & TransformationType.Origin) == TransformationType.Origin
+                       && origins != null && origins.Count > 0)
                     {
                         // every Origin transformation
                         foreach(Cam3DItemOrigin origin in origins)
@@ -173,7 +174,8 @@ public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam
                     // (list) Quadrant
                     quadrants = GetQuadrants();
 
-                    if(quadrants != null && quadrants.Count > 0)
+                    if((transformation & TransformationType.Quadrant) == TransformationType.Quadrant
+                       && quadrants != null && quadrants.Count > 0)
                     {
                         // every Quadrant transformation
                         foreach(Cam3DItemQuadrant quadrant in quadrants)
@@ -190,7 +192,8 @@ public sealed partial class Part : Cam3DList<ICam3DItem>, IEquatable<Part>, ICam
                     // (list) Offset
                     offsets = GetOffsets();
 
-                    if(offsets != null && offsets.Count > 0)
+                    if((transformation & TransformationType.Offset) == TransformationType.Offset
+                       && offsets != null && offsets.Count > 0)
                     {
                         // every Offset transformation
                         foreach(Cam3DItemOffset offset in offsets)
