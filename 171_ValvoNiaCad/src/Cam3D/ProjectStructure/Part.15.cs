@@ -92,8 +92,8 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                 if (pt.GetListCurve3D().Exists(c => c.CurveType == CurveType.Arc))
                     Contour = pt as PartContour;
                 // Contour is null until an arc tooling has been seen, so a leading tooling without
-                // arcs reaches this check with nothing assigned.
-                if (Contour.Id == idPos)
+                // arcs skips this check while nothing is assigned.
+                if (Contour != null && Contour.Id == idPos)
                     return Contour;
             }
             return Contour;
