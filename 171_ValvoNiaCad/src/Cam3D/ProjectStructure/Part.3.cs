@@ -378,11 +378,11 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                                         {
                                             checkContain = true;
 
-                                            // With exactly three points, where the first two form
-                                            // a contour edge, the remaining span is the second to
-                                            // the third point. It is added here because the loop
-                                            // ends after i = 0.
-                                            if (pts.Count == 3)
+                                            // When this edge is followed by only one more point,
+                                            // the remaining span is the edge's second point to the
+                                            // last point. It is added here because the loop ends
+                                            // before stepping back to it.
+                                            if (i + 2 == pts.Count - 1)
                                             {
                                                 segment = new Segment3D(new Point3D(pts[i + 1].X, pts[i + 1].Y, pts[i + 1].Z),
                                                     new Point3D(pts[i + 2].X, pts[i + 2].Y, pts[i + 2].Z));
