@@ -91,8 +91,8 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         /// </summary>
         public void UpdateGraphics()
         {
-            // Any exception from the graphics manager is swallowed; callers then see null graphics
-            // instead of an error.
+            // Any exception from the graphics manager is traced and not rethrown; callers then see
+            // null graphics instead of an error.
             try
             {
                 // The cached graphics are cleared first, so a failed or empty rebuild leaves null
@@ -104,8 +104,9 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                     this.graphics = (PartObject)graphicsObject;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
             }
         }
 
