@@ -438,8 +438,8 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         {
             bool isMainPart = true;
             // GetAssemblies returns null when there are no assemblies or no ItemCam3D, and this
-            // loop would then throw.
-            foreach (Assembly assembly in this.GetAssemblies())
+            // loop then treats it as an empty list.
+            foreach (Assembly assembly in this.GetAssemblies() ?? new List<Assembly>())
             {
                 // Assembly Name : if empty then it will take all the assemblies
                 if (string.IsNullOrEmpty(assemblyName) || (!string.IsNullOrEmpty(assemblyName) && assembly.Name == assemblyName))
@@ -464,12 +464,11 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         {
             bool isMainPart = false;
             bool IsOtherMainPart = false;
-            foreach (Assembly assembly in this.GetAssemblies())
+            foreach (Assembly assembly in this.GetAssemblies() ?? new List<Assembly>())
             {
-                // GetMainPart is called without a null check here, unlike in IsMainPart, so an
-                // assembly without a main part throws. This compares against the field id, while
-                // IsMainPart compares against Id.
-                if (assembly.GetMainPart().Id == this.id)
+                // An assembly without a main part counts as having another main part. This
+                // compares against the field id, while IsMainPart compares against Id.
+                if (assembly.GetMainPart() != null && assembly.GetMainPart().Id == this.id)
                 {
                     isMainPart = true;
                 }
