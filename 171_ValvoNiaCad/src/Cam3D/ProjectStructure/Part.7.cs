@@ -162,16 +162,16 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                                         Segment3D curve = (Segment3D)scr.Path.Curves[0];
                                         Point3D p1, p2;
                                         PlaneLineIntersectionType intersectPoint, intersectPoint2;
-                                        if (curve.StartPoint.Y < curve.EndPoint.Y)
+                                        if (scr.Plane == PartPlane.FrontWeb ? curve.StartPoint.Y < curve.EndPoint.Y : curve.StartPoint.Z < curve.EndPoint.Z)
                                         {
-                                            intersectPoint = PlanarSurface.Intersection(plane, new Line3D(curve), out p1);
-                                            intersectPoint2 = PlanarSurface.Intersection(plane2, new Line3D(curve), out p2);
+                                            intersectPoint = PlanarSurface.Intersection(plane2, new Line3D(curve), out p1);
+                                            intersectPoint2 = PlanarSurface.Intersection(plane, new Line3D(curve), out p2);
                                         }
                                         else
                                         {
                                             p2 = null; p1 = null;
-                                            intersectPoint = PlanarSurface.Intersection(plane, new Line3D(curve), out p2);
-                                            intersectPoint2 = PlanarSurface.Intersection(plane2, new Line3D(curve), out p1);
+                                            intersectPoint = PlanarSurface.Intersection(plane, new Line3D(curve), out p1);
+                                            intersectPoint2 = PlanarSurface.Intersection(plane2, new Line3D(curve), out p2);
                                         }
                                         if (intersectPoint == PlaneLineIntersectionType.UniquePoint)
                                         {
@@ -228,7 +228,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                                 continue;
                             }
 
-                            PartChamfer chamfer = chamfers.Where(c => c.Type == PartChamferType.V && c.CurvesId.Contains(nextIndex)).FirstOrDefault();
+                            PartChamfer chamfer = chamfers.Where(c => (c.Type == PartChamferType.V || c.Type == PartChamferType.Variable) && c.CurvesId.Contains(nextIndex)).FirstOrDefault();
                             if (chamfer?.CurvesId?.Count > 1 || (chamfer?.Type != PartChamferType.V && chamfer?.Type != PartChamferType.Variable))
                             {
                                 chamfer = null;
@@ -243,7 +243,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                                 PartChamfer varChamfer = new PartChamfer(PartChamferType.Variable, PartChamferSide.None);
                                 varChamfer.ContourId = outline.Id;
                                 varChamfer.CurvesId.Add(i);
-                                int sideMultiplier = (chamfer.Side == PartChamferSide.Top) ? 1 : -1;
+                                int sideMultiplier = (chamfer.Side == PartChamferSide.Top || chamfer.Type == PartChamferType.Variable) ? 1 : -1;
                                 varChamfer.Angle = 0;
                                 varChamfer.Angle2 = sideMultiplier * chamfer.Angle;
                                 this.AddTooling(varChamfer, -1);
@@ -265,7 +265,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                                 }
                                 else
                                 {
-                                    int sideMultiplier = (chamfer.Side == PartChamferSide.Top) ? 1 : -1; // Manda in angle2
+                                    int sideMultiplier = (chamfer.Side == PartChamferSide.Top || chamfer.Type == PartChamferType.Variable) ? 1 : -1; // Manda in angle2
                                     prevChamfer.Angle2 = sideMultiplier * chamfer.Angle;
                                 }
                             }
