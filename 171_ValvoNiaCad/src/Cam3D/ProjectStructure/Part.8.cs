@@ -78,7 +78,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure{
         public PartCam GenerateCam(){
            string camString = string.Empty;
 
-            // Any exception from the conversion is swallowed and ends in a null result, the same
+            // Any exception from the conversion is logged and ends in a null result, the same
             // as when createCam is false or the conversion returns null.
             try{
                 // Versuche, die CAM-Datei zu erzeugen
@@ -89,7 +89,9 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure{
                     camString = cameraFile.ToString();
                 }
             }
-            catch{}
+            catch (Exception ex){
+                Log.WriteLog(ex, "GenerateCam: CAM conversion failed for part " + this.id, "", false);
+            }
 
             // Falls camString nicht null oder leer
             if (!string.IsNullOrEmpty(camString)){
