@@ -357,9 +357,8 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         /// <param name="name"></param>
         public Part(string name) : this()
         {
-            // Assigns the field directly rather than the Name property, so the key and
-            // isKeyDefined are not updated here.
-            this.name = name;
+            // Assigns through the Name property, so the key and isKeyDefined follow the name.
+            this.Name = name;
         }
         ///Copy constructor
         public Part(Part clone) : base(clone)
@@ -500,13 +499,12 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         }
 
         /// <summary>
-        /// The hash comes from the base list and not from Name or profile, so two parts that
-        /// compare equal can still hash differently; keep this in mind before using Part as a
-        /// dictionary or set key.
+        /// The hash comes from Name, which equality also compares, so two parts that compare
+        /// equal always hash the same.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.name != null ? this.name.GetHashCode() : 0;
         }
 
         #endregion
