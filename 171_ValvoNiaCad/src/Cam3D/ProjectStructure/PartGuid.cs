@@ -100,12 +100,19 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             return other is PartGuid && this == (PartGuid)other;
         }
         /// <summary>
-        /// The hash comes from the base type, not from the four fields compared above, so equal
-        /// objects may hash differently in hash-based collections.
+        /// The hash comes from the four fields compared above, so equal objects hash alike in
+        /// hash-based collections.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = this.assemblyItemId;
+                hash = hash * 31 + (this.internalGuid == null ? 0 : this.internalGuid.GetHashCode());
+                hash = hash * 31 + (this.externalGuid == null ? 0 : this.externalGuid.GetHashCode());
+                hash = hash * 31 + (this.externalId == null ? 0 : this.externalId.GetHashCode());
+                return hash;
+            }
         }
         #endregion
 
@@ -131,16 +138,17 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         public AssemblyItem GetAssemblyItem()
         {
             // Only assembly bodies (id above -1) resolve to an AssemblyItem. GetAssembly can
-            // return null, and that is not checked before AssemblyItems is read.
+            // return null, and that is checked before AssemblyItems is read.
             if (this.assemblyItemId > -1)
             {
                 PartItem pi = this.GetPartItem();
                 if (pi != null)
                 {
                     PartAssembly pa = pi.GetPartAssembly();
-                    if (pa != null)
+                    var assembly = pa != null ? pa.GetAssembly() : null;
+                    if (assembly != null)
                     {
-                        foreach (AssemblyItem ai in pa.GetAssembly().AssemblyItems)
+                        foreach (AssemblyItem ai in assembly.AssemblyItems)
                         {
                             if (ai.Id == this.assemblyItemId)
                                 return ai;
