@@ -240,7 +240,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             {
                 Assembly assembly = partAssembly.GetAssembly();
 
-                if (assembly.AssemblyItems != null)
+                if (assembly != null && assembly.AssemblyItems != null)
                 {
                     List<AssemblyItem> assemblyItems = new List<AssemblyItem>();
 
