@@ -82,36 +82,21 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             return result;
         }
 
-        /// <summary>
-        /// The cache maps an assembly id to item ids. It is filled once per id and never cleared,
-        /// so items added or relinked later are not seen.
-        /// </summary>
-        Dictionary<int, List<int>> dicAssemblyId = new Dictionary<int, List<int>>();
         public List<PartItem> FindByAssembly(int assemblyId)
         {
             List<PartItem> items = new List<PartItem>();
             if (this.Count > 0)
             {
-                // Every id gets a cache entry, even one with no matches, so a later call with that
-                // id skips the scan.
-                if (!dicAssemblyId.ContainsKey(assemblyId))
+                // The links are read on every call, so items added or relinked later are seen.
+                foreach (PartItem pItem in this)
                 {
-                    dicAssemblyId[assemblyId] = new List<int>();
-
-                    foreach (PartItem pItem in this)
-                    {
-                        PartAssembly pa = pItem.GetPartAssembly();
-                        if (pa != null)
-                            if (pa.AssemblyId == assemblyId)
-                                dicAssemblyId[assemblyId].Add(pItem.Id);
-                    }
+                    PartAssembly pa = pItem.GetPartAssembly();
+                    if (pa != null)
+                        if (pa.AssemblyId == assemblyId)
+                            items.Add(pItem);
                 }
-                if (dicAssemblyId[assemblyId].Count > 0)
-                {
-                    foreach (var item in dicAssemblyId[assemblyId])
-                        items.Add(this[item]);
+                if (items.Count > 0)
                     return items;
-                }
                 else
                     return null;
             }
