@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using ValvoNia.Base;
 using System;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 
 namespace ValvoNia.Cad.Cam3D.ProjectStructure
 {
@@ -234,12 +235,16 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         }
 
         /// <summary>
-        /// Uses the base hash while equality compares links, so two equal entries may give
-        /// different hashes in dictionaries and sets.
+        /// Combines the part hash with the identity hashes of both links, matching equality.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = (this.Part != null) ? this.Part.GetHashCode() : 0;
+                hash = (hash * 31) + RuntimeHelpers.GetHashCode(this.PartAssembly);
+                return (hash * 31) + RuntimeHelpers.GetHashCode(this.AssemblyDrawing);
+            }
         }
 
         /// <summary>
