@@ -49,9 +49,9 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
 
             if (structure != null)
             {
-                // PartAssembly and AssemblyDrawing are dereferenced without a null check, so a
-                // structure here must carry both links even when the linked items are absent.
-                if (structure.PartAssembly.GetAssembly() != null)
+                // PartAssembly and AssemblyDrawing may be absent; a missing link leaves the
+                // matching view unset.
+                if (structure.PartAssembly?.GetAssembly() != null)
                 {
                     Assembly = structure.PartAssembly.GetAssembly().GetView();
                     // Each subscription here is undone in Clear before the child view is disposed,
@@ -59,7 +59,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
                     Assembly.PropertyChanged += AssemblyPropertyChanged;
                 }
 
-                if (structure.AssemblyDrawing.GetDrawing() != null)
+                if (structure.AssemblyDrawing?.GetDrawing() != null)
                 {
                     Drawing = structure.AssemblyDrawing.GetDrawing().GetView();
                     Drawing.PropertyChanged += DrawingPropertyChanged;
