@@ -99,11 +99,10 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         {
             foreach (PartStructure structureItem in this)
             {
-                // Throws if an entry has no part assembly or assembly drawing, since both are
-                // dereferenced without a null check.
-                if (structureItem.PartAssembly.GetAssembly().Name == assemblyName)
+                // Entries whose part assembly or assembly drawing link has no target are skipped.
+                if (structureItem.PartAssembly.GetAssembly()?.Name == assemblyName)
                 {
-                    if (structureItem.AssemblyDrawing.GetDrawing().Name == drawingName)
+                    if (structureItem.AssemblyDrawing.GetDrawing()?.Name == drawingName)
                     {
                         return structureItem;
                     }
@@ -137,7 +136,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             {
                 this.view = new PartStructuresView(this, filter);
             }
-            else if (this.view.IsFiltered == false || this.view.IsFiltered == true && view.Filter != filter)
+            else if (this.view.IsFiltered == false && !string.IsNullOrEmpty(filter) || this.view.IsFiltered == true && view.Filter != filter)
             {
                 this.view = new PartStructuresView(this, filter);
             }
