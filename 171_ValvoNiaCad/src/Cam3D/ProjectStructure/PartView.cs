@@ -317,10 +317,10 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             args.ItemsChanged.Add(new ItemViewPropertyChanged(nameof(Toolings), Id, oldToolingView.Id, GraphicsItemOperation.Remove, oldToolingView.ToolingType));
             Item.ConvertTooling(oldToolingView.Item, newToolingView.Item);
             args.ItemsChanged.Add(new ItemViewPropertyChanged(nameof(Toolings), Id, newToolingView.Id, GraphicsItemOperation.Add, newToolingView.ToolingType));
-            // The list view is rebuilt over the item's current toolings. The previous view is not
-            // disposed or unsubscribed, and the new one has no ListChanged or PropertyChanged
-            // handlers attached.
-            toolings = new PartToolingsView(Item.GetToolings(), "");
+            // The list view is rebuilt over the item's current toolings. The previous view is
+            // unsubscribed and disposed, and the new one gets the ListChanged and PropertyChanged
+            // handlers.
+            SetToolingsView(new PartToolingsView(Item.GetToolings(), ""));
             OnPropertyChanged(nameof(Toolings), args);
         }
         /// <summary>
@@ -331,14 +331,26 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         {
             Item.RemoveTooling(tooling.Item);
             PartToolingsView _toolings = new PartToolingsView(Item.GetToolings(), "");
-            toolings = _toolings;
+            SetToolingsView(_toolings);
         }
         public void AddToolingWithoutPropertyChanged(PartToolingView tooling)
         {
             // The -1 is passed as the position argument to Part.AddTooling.
             Item.AddTooling(tooling.Item, -1);
             PartToolingsView _toolings = new PartToolingsView(Item.GetToolings(), "");
-            toolings = _toolings;
+            SetToolingsView(_toolings);
+        }
+        private void SetToolingsView(PartToolingsView newToolings)
+        {
+            if (toolings != null)
+            {
+                toolings.ListChanged -= ToolingsListChanged;
+                toolings.PropertyChanged -= ToolingsPropertyChanged;
+                toolings.Dispose();
+            }
+            toolings = newToolings;
+            toolings.ListChanged += ToolingsListChanged;
+            toolings.PropertyChanged += ToolingsPropertyChanged;
         }
         public void UpdateToolingView(PartToolingView tooling)
         {
