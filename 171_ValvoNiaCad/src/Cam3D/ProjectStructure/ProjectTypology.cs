@@ -106,11 +106,15 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
             return other is ProjectTypology && this == (ProjectTypology)other;
         }
         /// <summary>
-        /// The hash comes from the base, not from the fields used for equality, so equal typologies
-        /// may hash differently in dictionaries.
+        /// The hash comes from name, description and typologyId, the fields used for equality.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = typologyId;
+                hash = hash * 31 + (name != null ? name.GetHashCode() : 0);
+                hash = hash * 31 + (description != null ? description.GetHashCode() : 0);
+                return hash;
+            }
         }
         /// <summary>
         /// Assumes the parent, when set, is a Project. Any other type throws InvalidCastException.
