@@ -561,7 +561,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 										else
 										{
 											// if the end falls inside the current line element
-											subsegment.EndPoint = subsegment.StartPoint + segment.Direction * (lineShape.Length - after);
+											subsegment.EndPoint = subsegment.StartPoint + segment.Direction * (weldSegment.Item2 - weldSegment.Item1 - after);
 											before += segment.Length;
 										}
 
@@ -625,6 +625,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 						if (!isAbove)
 						{
 							initialOffset += lineShape.Weld.shapeAboveLine.Length;
+							start = initialOffset;
 						}
 					}
 
