@@ -135,7 +135,7 @@ public class AssemblyWeldSymbol : ICloneable, IEquatable<AssemblyWeldSymbol>
 		{
 			return false;
 		}
-		return true;
+		return left.partId == right.partId && left.partItemId == right.partItemId && left.face == right.face && object.Equals(left.location, right.location) && left.arrow == right.arrow;
 	}
 
 	public static bool operator !=(AssemblyWeldSymbol left, AssemblyWeldSymbol right)
@@ -162,6 +162,7 @@ public class AssemblyWeldSymbol : ICloneable, IEquatable<AssemblyWeldSymbol>
 
 	public override int GetHashCode()
 	{
-		return base.GetHashCode();
+		// The location is left out: points compare with a tolerance.
+		return partId ^ partItemId ^ (int)face ^ (int)arrow;
 	}
 }
