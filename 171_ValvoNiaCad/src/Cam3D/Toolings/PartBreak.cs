@@ -213,7 +213,14 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = this.type.GetHashCode();
+                hash = (hash * 397) ^ this.side.GetHashCode();
+                hash = (hash * 397) ^ this.webAngle.GetHashCode();
+                hash = (hash * 397) ^ this.flangeAngle.GetHashCode();
+                return hash;
+            }
         }
         /// <summary>
         /// Adds the break fields after the base metadata. Every entry except "Key" is prefixed with
@@ -248,7 +255,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 }
             }
 
-            Profile profile = profileItem.GetProfile();
+            Profile profile = profileItem?.GetProfile();
 
             if (profile != null)
             {
@@ -602,7 +609,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 }
             }
 
-            Profile profile = profileItem.GetProfile();
+            Profile profile = profileItem?.GetProfile();
 
             if (profile != null)
             {
@@ -963,7 +970,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 profileItem = part.GetProfileItem();
             }
 
-            Profile profile = profileItem.GetProfile();
+            Profile profile = profileItem?.GetProfile();
 
             if (profile != null)
             {
@@ -2056,10 +2063,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length - verticalOffset, -halfHeight, halfWidth, length, -halfHeight, -halfWidth));
 
-                                                        // From here on, several Back-end calls pass
-                                                        // Param.ToolingEdgeGap directly, so allowZeroAngle
-                                                        // does not reset their gap to 0.
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2092,7 +2096,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         Path3D contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length - (horizontalOffset + verticalOffset), halfHeight, -halfWidth, length - horizontalOffset, halfHeight, halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.TopFlange, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.TopFlange, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2117,7 +2121,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length - negativeSideTotalOffset, halfHeight, halfWidth, length - negativeSideOffset, -halfHeight, halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.FrontWeb, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.FrontWeb, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2142,7 +2146,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length, -halfHeight, halfWidth, length - verticalOffset, -halfHeight, -halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2169,7 +2173,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         Path3D contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length, halfHeight, -halfWidth, length - verticalOffset, halfHeight, halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.TopFlange, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.TopFlange, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2194,7 +2198,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length - positiveSideOffset, halfHeight, halfWidth, length - positiveSideTotalOffset, -halfHeight, halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.FrontWeb, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.FrontWeb, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2219,7 +2223,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length - (horizontalOffset + verticalOffset), -halfHeight, halfWidth, length - horizontalOffset, -halfHeight, -halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2253,7 +2257,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                             contour.Curves.Add(new Segment3D(length - horizontalOffset, halfHeight, -halfWidth, length - (horizontalOffset + verticalOffset), halfHeight, halfWidth));
                                                         }
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.TopFlange, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.TopFlange, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2285,7 +2289,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                             contour.Curves.Add(new Segment3D(length - positiveSideTotalOffset, halfHeight, halfWidth, length - positiveSideOffset, -halfHeight, halfWidth));
                                                         }
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.FrontWeb, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.FrontWeb, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2310,7 +2314,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length - verticalOffset, -halfHeight, halfWidth, length, -halfHeight, -halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2337,7 +2341,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         Path3D contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length - verticalOffset, halfHeight, -halfWidth, length, halfHeight, halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.TopFlange, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.TopFlange, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2362,7 +2366,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length - negativeSideOffset, halfHeight, halfWidth, length - negativeSideTotalOffset, -halfHeight, halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.FrontWeb, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.FrontWeb, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
@@ -2387,7 +2391,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                         contour = new Path3D();
                                                         contour.Curves.Add(new Segment3D(length - horizontalOffset, -halfHeight, halfWidth, length - (horizontalOffset + verticalOffset), -halfHeight, -halfWidth));
 
-                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, Param.ToolingEdgeGap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
+                                                        toolingFaces = profile.GetToolingFaces(profileItem.Length, gap, PartPlane.BottomFlange, ToolingSolidType.SurfaceTooling);
 
                                                         if (toolingFaces != null && toolingFaces.Count > 0)
                                                         {
