@@ -85,12 +85,12 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             return (other is PartCambering) && (this == (PartCambering)other);
         }
         /// <summary>
-        /// The hash comes from the base, not from deflection, so two instances equal by deflection
-        /// may hash differently in dictionaries and sets.
+        /// The hash comes from deflection, so two instances equal by deflection
+        /// hash the same in dictionaries and sets.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.deflection.GetHashCode();
         }
         #endregion
     }
