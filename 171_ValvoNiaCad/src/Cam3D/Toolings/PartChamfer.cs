@@ -574,11 +574,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
                     bottom = this.radius * Math.Cos(Utility.DegreesToRadians(this.angle));
 
-                    // When heel, position and arc already fill the thickness, no depth is left for
+                    // When heel and arc already fill the thickness, no depth is left for
                     // the slope. Its width is then forced to 0 instead of turning negative.
-                    if (thickness - (this.heelHeight + this.heelPosition + secondFlat) > 0)
+                    if (thickness - (this.heelHeight + secondFlat) > 0)
                     {
-                        top = (thickness - this.heelHeight - this.heelPosition - secondFlat)
+                        top = (thickness - this.heelHeight - secondFlat)
                                         * Math.Tan(Utility.DegreesToRadians(this.angle));
                     }
                     else
@@ -1025,7 +1025,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         break;
                     case PartChamferType.YJPrep:
                         // For YJPrep, the second bevel lies on the side opposite Side. It is built
-                        // from angle2 when Side is Top, and from angle when Side is Bottom.
+                        // from angle2 on either side.
                         if (side == PartChamferSide.Top)
                         {
                             if (angle2 > 0 && heelPosition > 0)
@@ -1048,9 +1048,9 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         }
                         else
                         {
-                            if (angle > 0 && this.heelPosition > 0)
+                            if (angle2 > 0 && this.heelPosition > 0)
                             {
-                                bottom = (this.heelPosition + o) * Math.Tan(Utility.DegreesToRadians(angle));
+                                bottom = (this.heelPosition + o) * Math.Tan(Utility.DegreesToRadians(angle2));
 
                                 inner.Curves.Add(new Segment3D(0, 0, o, beamCoeff * bottom, 0, o));
                                 inner.Curves.Add(new Segment3D(beamCoeff * bottom, 0, o, 0, 0, -heelPosition));
