@@ -144,6 +144,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			type = clone.Type;
 			process = clone.Process;
 			plane = clone.Plane;
+			toolCode = clone.ToolCode;
 			if (clone.Contour != null) contour = (Path3D)clone.Contour.Clone();
 		}
 		
@@ -190,11 +191,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 		}
 
 		/// <summary>
-		/// The hash comes from the base and not from the compared fields.
+		/// The hash comes from type, plane and process, which are all compared.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return type.GetHashCode() ^ (plane.GetHashCode() << 8) ^ (process.GetHashCode() << 16);
 		}
 
 		public override void UpdateMetadata()
@@ -308,12 +309,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 								Segment3D segmentB = (Segment3D)curveB;
 								segmentB.StartPoint = point.Clone() as Point3D;
 							}
+							else continue;
 
-							//* Update other curve ids since we are adding a curve.
+							//* Update curve ids since we are adding a curve.
 							foreach (var c in GetChamfers())
 							{
-								if (c == chamfer) continue;
-
 								for (int j = 0; j < c.CurvesId?.Count; j++)
 								{
 									if (c.CurvesId[j] > curveId) c.CurvesId[j]++;
@@ -358,9 +358,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 				if (part != null) profileItem = part.GetProfileItem();
 			}
 
-			// There is no null check here. With no profile item passed and no part, this call
-			// throws.
-			Profile profile = profileItem.GetProfile();
+			// With no profile item passed and no part, there is no profile and nothing is built.
+			Profile profile = profileItem?.GetProfile();
 
 			if (profile != null && profile.Type != SectionType.Unknown)
 			{
@@ -369,8 +368,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 					//* Default
 					if (profile.Type == SectionType.Plate)
 					{
-						PlateProfileItemGraphicsManager profileItemGraphicsManager = new PlateProfileItemGraphicsManager(profileItem);
-
+						using (PlateProfileItemGraphicsManager profileItemGraphicsManager = new PlateProfileItemGraphicsManager(profileItem))
 						if (profileItemGraphicsManager != null)
 						{
 							Vector3D normal = Vector3D.NegativeAxisZ;
@@ -422,7 +420,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 						// used.
 						normal = this.Contour.GetNormal();
 						normal = Cam3DHelper.GetNormal(this.plane);
-						normal.Reverse();
+						if (normal != null) normal.Reverse();
 
 						if (normal != null) 
 						{
@@ -872,7 +870,6 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 																	int numberOfRemove = doNotAjustThis - i - 1;
 																	if (i > doNotAjustThis)
 																		numberOfRemove += response.Curves.Count;
-																	bool overTheLimit = i > doNotAjustThis;
 
 																	for (int k = 0; k < numberOfRemove; k++)
 																	{
@@ -881,7 +878,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 																		// curve at a time.
 																		int indexOfCurveToRemove = (i + 1) % response.Curves.Count;
 																		response.Curves.RemoveAt(indexOfCurveToRemove);
-																		if (overTheLimit)
+																		if (indexOfCurveToRemove < i)
 																		{
 																			// When the removed curves sit before i
 																			// (wrap-around), i is decremented so it keeps
@@ -898,7 +895,6 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 																	int numberOfRemove = i - doNotAjustThis - 1;
 																	if (doNotAjustThis > i)
 																		numberOfRemove += response.Curves.Count;
-																	bool overTheLimit = i > doNotAjustThis;
 
 																	for (int k = 0; k < numberOfRemove; k++)
 																	{
@@ -908,7 +904,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 																			indexOfCurveToRemove = response.Curves.Count - 1;
 																		}
 																		response.Curves.RemoveAt(indexOfCurveToRemove);
-																		if (overTheLimit)
+																		if (indexOfCurveToRemove < i)
 																		{
 																			i--;
 																		}
@@ -1016,9 +1012,9 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 												{
 													// A new run resets the list, so an id that shows up
 													// again after a gap keeps only its last run. The
-													// check is latestChamferId > 0, so a chamfer with id
-													// 0 never gathers more than one curve.
-													if ((latestChamferId > 0) && (latestChamferId == chamferId))
+													// check is latestChamferId >= 0, so a chamfer with id
+													// 0 gathers its whole run too.
+													if ((latestChamferId >= 0) && (latestChamferId == chamferId))
 													{
 														if (chamfer.CurvesId == null || chamfer.CurvesId.Count == 0) chamfer.CurvesId = new List<Int32>();
 														chamfer.CurvesId.Add(i);
