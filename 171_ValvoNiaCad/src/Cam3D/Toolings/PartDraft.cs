@@ -132,7 +132,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             List<PartSolid3D> partGeometries = new List<PartSolid3D>();
 
             // With no profile item given, the one from the owning part is used; if there is no
-            // part it stays null and the next call fails on it.
+            // part it stays null and an empty list is returned.
             if (profileItem == null) // Custom size
             {
                 Part part = GetPart();
@@ -141,7 +141,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     profileItem = part.GetProfileItem();
             }
 
-            Profile profile = profileItem.GetProfile();
+            Profile profile = profileItem?.GetProfile();
             if (profile != null)
             {
                 // Custom profiles produce no draft geometry, so an empty list is returned for
