@@ -351,8 +351,9 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 }
             }
 
-            // The reference line is built even without options, but only for circular holes.
-            if (this.geometry == PartHoleGeometry.Circle)
+            // The reference line is built even without options, but only for circular holes with a
+            // profile.
+            if (this.geometry == PartHoleGeometry.Circle && profile != null)
             {
                 Path3D reference = this.GetReferenceLine()?.ToPath();
 
@@ -377,12 +378,17 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
                     if (get2DGeometries)
                     {
-                        // Unlike the hole outline, a null projection here is not caught and fails.
-                        contour = this.GetGeometryPlane2D(
+                        // As for the hole outline, the 3D reference is kept when the projection
+                        // returns null.
+                        Path2D projected = this.GetGeometryPlane2D(
                             useTransformations,
                             reverseNegativeView,
                             contour
-                        ).ToPath3D().Clone() as Path3D;
+                        );
+                        if (projected != null)
+                        {
+                            contour = projected.ToPath3D().Clone() as Path3D;
+                        }
                     }
 
                     planarCurve.Contour = contour;
