@@ -296,7 +296,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 					bool enabled = true;
 					if (this.Options != null ? this.Options.Count > 0 : false)
 					{
-						if (profileItem.ProfileType == ProfileType.Plate || profile.Type == SectionType.B)
+						if ((profileItem != null && profileItem.ProfileType == ProfileType.Plate) || (profile != null && profile.Type == SectionType.B))
 						{
 							if (this.RefPoints.Plane == PartPlane.FrontWeb)
 							{
