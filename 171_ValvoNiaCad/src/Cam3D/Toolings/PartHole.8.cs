@@ -136,8 +136,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     }
                     else
                     {
-                        cutDistX = diam;
-                        cutDistY = diam;
+                        cutDistX = length - diam;
+                        cutDistY = width - diam;
                     }
                 }
                 // Target size uses this hole's own length and width plus its diameter, i.e. the
