@@ -281,14 +281,15 @@ namespace ValvoNia.Cad.Cam3D.Toolings
       this.process = clone.Process;
       this.quality = clone.Quality;
       this.toolNumber = clone.ToolNumber;
-      // Throws if the source ToolCode is null.
-      this.toolCode = (string)clone.ToolCode.Clone();
+      this.unitQty = clone.UnitQuantity;
+      // A null source ToolCode stays null.
+      this.toolCode = (string)clone.ToolCode?.Clone();
       this.simplifyingOptions = clone.SimplifyingOptions;
       if (clone.Parameters != null)
       {
-        // Always four slots. A source array longer than four throws, and a shorter one leaves the
-        // remaining slots at 0.
-        parameters = new double[4];
+        // At least four slots. A source array longer than four is copied whole, and a shorter one
+        // leaves the remaining slots at 0.
+        parameters = new double[Math.Max(4, clone.Parameters.Length)];
         for (int pon = 0; pon < clone.Parameters.Length; pon++)
           parameters[pon] = clone.Parameters[pon];
       }
