@@ -305,7 +305,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return plane.GetHashCode() ^ (reference.GetHashCode() << 8) ^ (mode.GetHashCode() << 16);
         }
 
         /// <summary>
@@ -685,8 +685,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             {
                 for (int j = pointList.GetLowerBound(1); j <= num1; j++)
                 {
-                    // Each cell must already be a point. A null cell would throw here.
-                    pointList[i, j].TransformBy(transformation.Matrix);
+                    // Cells that are not yet filled are skipped.
+                    pointList[i, j]?.TransformBy(transformation.Matrix);
                 }
             }
             updatePointList = false;
