@@ -552,9 +552,14 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// </returns>
         public override int GetHashCode()
         {
-            // ReSharper disable BaseObjectGetHashCodeCallInGetHashCode
-            return base.GetHashCode();
-            // ReSharper restore BaseObjectGetHashCodeCallInGetHashCode
+            unchecked
+            {
+                var hash = plane.GetHashCode();
+                hash = hash * 397 ^ group;
+                hash = hash * 397 ^ sequence;
+                hash = hash * 397 ^ process.GetHashCode();
+                return hash;
+            }
         }
 
         #endregion
@@ -745,9 +750,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     profileItem = part.GetProfileItem();
                 }
             }
-            // profileItem is used without a null check; a leadcut with no part and no profile item
-            // passed in would throw here.
-            var profile = profileItem.GetProfile();
+            // A leadcut with no part and no profile item passed in gives no solids.
+            var profile = profileItem?.GetProfile();
             if (profile != null)
             {
                 // Flat bars, leadcuts with no curves and leadcuts with an unknown plane give no
@@ -918,9 +922,9 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                             newSolid.Id = solid.Id;
                                                             newSolid.Solid.Face = (Face3D) solid.Solid.Face.Clone();
                                                             newSolid.Solid.Face.Outline = (Path3D) editablePath.Clone();
-                                                            // Without a face transformation, newPlane stays null
-                                                            // and the new solid has no plane.
-                                                            newSolid.Solid.Plane = newPlane;
+                                                            // Without a face transformation, the new solid keeps
+                                                            // the plane of the original solid.
+                                                            newSolid.Solid.Plane = newPlane ?? solid.Solid.Plane;
                                                             geometries.Add(newSolid);
                                                         }
                                                     }
