@@ -337,7 +337,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 }
             }
 
-            return false;
+            return chamferList.Count != list.Count;
         }
         /// <summary>
         /// The checks run in order and stop at the first failure, so later errors are not reported
