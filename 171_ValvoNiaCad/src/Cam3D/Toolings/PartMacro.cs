@@ -201,12 +201,21 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         }
 
         /// <summary>
-        /// The hash comes from the base class while equality is by value, so equal macros can hash
-        /// differently in sets or dictionaries.
+        /// The hash is built from the same values that equality compares, so equal macros hash
+        /// alike in sets or dictionaries.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (this.Name != null ? this.Name.GetHashCode() : 0);
+                hash = hash * 31 + this.Process.GetHashCode();
+                hash = hash * 31 + this.Status.GetHashCode();
+                hash = hash * 31 + this.Type.GetHashCode();
+                hash = hash * 31 + (this.Parameters != null ? this.Parameters.Count : 0);
+                return hash;
+            }
         }
 
         public override void UpdateMetadata()
@@ -228,9 +237,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         {
             var xmlSerializer = new Cam3DSerializer<PartMacroParameters>();
 
-            // Encoded as ASCII, so any non-ASCII character in the XML becomes '?' before it is
-            // parsed.
-            MemoryStream stream = new MemoryStream(new ASCIIEncoding().GetBytes(xml));
+            // Encoded as UTF-8, so non-ASCII characters in the XML are kept when it is parsed.
+            MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(xml));
 
             try
             {
@@ -503,10 +511,10 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             {
                 return PartMacro.CutCountForSawingMacro(
                     this.name,
-                    this.parameters["RR1_L"],
                     this.parameters["RR1_A"],
-                    this.parameters["RR2_L"],
+                    this.parameters["RR1_L"],
                     this.parameters["RR2_A"],
+                    this.parameters["RR2_L"],
                     this.parameters["RI_A"],
                     this.GetPart().GetProfile().GetHeight());
             }
@@ -522,10 +530,10 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         {
             if (this.IsSawingMacro())
             {
-                // The flag passed as isFinal is true only for this one exact name. It is not tied
-                // to the sawing names that IsSawingMacro accepts.
+                // The flag passed as isFinal is true for the final-end sawing name, matched the
+                // same way IsSawingMacro matches names.
                 return PartMacro.CutAnglesForSawingMacro(
-                    (this.name == "SURF-b34be-4168-be44-170bf7173c0"),
+                    (PartMacro.GetSawingMacroNameForPosition(PartMacroPosition.Final).Trim().ToUpper() == this.name.Trim().ToUpper()),
                     this.parameters["RR1_A"],
                     this.parameters["RR1_L"],
                     this.parameters["RR2_A"],
@@ -1157,7 +1165,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
         /// <summary>
         /// Prefixes are tested in the order 3, 2, 3, then 4 characters. A name shorter than a
-        /// prefix being tested throws ArgumentOutOfRangeException instead of returning Undefined.
+        /// prefix being tested does not match that prefix.
         /// </summary>
         public static PartMacroGroup GetGroup(string name)
         {
@@ -1167,24 +1175,24 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             {
                 #region New Architecture Macros
 
-                if (name.Substring(0, 3).ToUpperInvariant() == MacroManager.GroupPrefix1)
+                if (name.Length >= 3 && name.Substring(0, 3).ToUpperInvariant() == MacroManager.GroupPrefix1)
                 {
                     return PartMacroGroup.Group1;
                 }
 
-                if (name.Substring(0, 2).ToUpperInvariant() == MacroManager.GroupPrefix2
+                if (name.Length >= 2 && (name.Substring(0, 2).ToUpperInvariant() == MacroManager.GroupPrefix2
                     || name.Substring(0, 2).ToUpperInvariant() == MacroManager.GroupPrefix3
-                    || name.Substring(0, 2).ToUpperInvariant() == MacroManager.GroupPrefix4)
+                    || name.Substring(0, 2).ToUpperInvariant() == MacroManager.GroupPrefix4))
                 {
                     return PartMacroGroup.Group2;
                 }
 
-                if (name.Substring(0, 3).ToUpperInvariant() == MacroManager.GroupPrefix5)
+                if (name.Length >= 3 && name.Substring(0, 3).ToUpperInvariant() == MacroManager.GroupPrefix5)
                 {
                     return PartMacroGroup.Group3;
                 }
 
-                if (name.Substring(0, 4).ToUpperInvariant() == MacroManager.GroupPrefix6)
+                if (name.Length >= 4 && name.Substring(0, 4).ToUpperInvariant() == MacroManager.GroupPrefix6)
                 {
                     return PartMacroGroup.Group4;
                 }
