@@ -3,6 +3,7 @@ using ValvoNia.Cad.Cam3D.Xml;
 using ValvoNia.Cad.Macro;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using System.Xml.Schema;
@@ -140,6 +141,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			{
 				if (reader.IsStartElement()) 
 				{
+					if (reader.IsEmptyElement)
+					{
+						reader.Read();
+						return;
+					}
 					reader.Read();
 					if (reader.Name == "Parameters") 
 					{
@@ -170,7 +176,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 										// A value that fails to parse stays 0.0 and is then
 										// dropped.
 										if (!string.IsNullOrEmpty(str))
-											double.TryParse(str, out value);
+											double.TryParse(str.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 
 										// Zero-valued entries are never loaded, so a setting saved
 										// as 0 reads back as absent. A repeated key throws here.
@@ -198,19 +204,19 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 		}
 
 		/// <summary>
-		/// Writes no Parameters wrapper, while ReadXml expects one between the root and the
-		/// ParameterValue elements.
+		/// Writes the Parameters wrapper inside the root element, and the ParameterValue elements
+		/// in it, as ReadXml expects.
 		/// </summary>
 		public virtual void WriteXml(System.Xml.XmlWriter writer)
 		{
-			writer.WriteStartElement(nameof(PartMacroParameters));
+			writer.WriteStartElement("Parameters");
 
 			foreach (string key in parameters.Keys)
 			{
 				writer.WriteStartElement("ParameterValue");
 				writer.WriteAttributeString("key", key);
-				// Convert.ToString uses the current culture while double.TryParse in ReadXml also
-				// does, so a file is read back correctly only under a matching culture.
+				// Uses the current culture; ReadXml accepts either a comma or a point as the
+				// decimal separator.
 				writer.WriteString(Convert.ToString(this.parameters[key]));
 				writer.WriteEndElement();
 			}
