@@ -619,11 +619,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             Profile profile = profileItem != null ? profileItem.GetProfile() : null;
             if (profile != null && profile.Type != SectionType.Unknown)
             {
-                // Unlike Get3DGeometries, this writes the default of 1 back into the depth field.
-                // Once display models have been built, Check no longer reports NullDepth for this
-                // milling.
+                // As in Get3DGeometries, a zero depth is replaced by 1 only for the display models.
+                // The stored depth is left at 0, so Check still reports NullDepth.
+                double actualDepth = this.depth;
                 if (this.depth == 0)
-                    this.depth = 1;
+                    actualDepth = 1;
 
                 if (this.path != null)
                 {
@@ -657,7 +657,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                             geo.Face = new Face3D((Path3D)this.path.Clone());
                             geo.Face.Round(precision);
                             geo.Extrusion = Cam3DHelper.GetNormal(this.plane);
-                            geo.Extrusion.Length *= -1.0 * this.depth;
+                            geo.Extrusion.Length *= -1.0 * actualDepth;
                             geo.Extrusion.Round(precision, true);
 
                             geometries.Add(geo);
