@@ -78,12 +78,12 @@ namespace ValvoNia.Cad.Cam3D.Toolings
             return (other is PartShortening) && (this == (PartShortening)other);
         }
         /// <summary>
-        /// The hash comes from the base, not from amount, so instances equal by amount may hash
-        /// differently in hashed collections.
+        /// The hash comes from amount, so instances equal by amount hash the same in hashed
+        /// collections.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.amount.GetHashCode();
         }
         #endregion
     }
