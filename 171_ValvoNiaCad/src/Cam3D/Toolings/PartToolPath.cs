@@ -317,7 +317,14 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = this.plane.GetHashCode();
+                hash = hash * 397 ^ this.group;
+                hash = hash * 397 ^ this.sequence;
+                hash = hash * 397 ^ this.process.GetHashCode();
+                return hash;
+            }
         }
 
         #endregion
@@ -343,7 +350,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     profileItem = part.GetProfileItem();
             }
 
-            Profile? profile = profileItem.GetProfile();
+            Profile? profile = profileItem?.GetProfile();
             
             // No solid is produced unless the profile has a non-default type, the path has at
             // least one curve and the plane is known. Otherwise an empty list comes back, never
