@@ -133,8 +133,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                 return false;
             }
             // Equality is delegated to the concrete type's operator, chosen by ToolingType. A
-            // ToolingType that does not match the runtime type makes the cast throw. Weld,
-            // ToolPath and unknown types are never equal, not even to themselves.
+            // ToolingType that does not match the runtime type makes the cast throw. Weld and
+            // ToolPath are equal only to themselves; unknown types are never equal.
             if (left.ToolingType == right.ToolingType)
             {
                 switch (left.ToolingType)
@@ -165,7 +165,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                         return (PartUnmappedTooling)left == (PartUnmappedTooling)right;
                     case ToolingType.Weld:
                     case ToolingType.ToolPath:
-                        break;
+                        return ReferenceEquals(left, right);
                     default:
                         break;
                 }
@@ -808,7 +808,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         {
             var clone = (PartTooling)Clone();
             // Check matrix
-            if (matrix != null)
+            if (matrix != null && clone.Path3D != null)
             {
                 // Transform
                 clone.Path3D.TransformBy(new Transformation3D(matrix));
@@ -1082,8 +1082,11 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         {
             if (Part != null)
             {
-                // Path3D is not null-checked here, unlike the other Apply methods.
-                Path3D.TransformBy(Cam3DHelper.GetPartAxisFlipTransformation(axis, flip));
+                // Path3D is null-checked here, as in the other Apply methods.
+                if (Path3D != null)
+                {
+                    Path3D.TransformBy(Cam3DHelper.GetPartAxisFlipTransformation(axis, flip));
+                }
                 // Each axis overwrites the single flip slot, so after flipping X then Y only the Y
                 // flag stays stored, although both flips were applied to the path.
                 if (axis == Vector3D.AxisX)
