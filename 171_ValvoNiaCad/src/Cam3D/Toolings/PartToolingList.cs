@@ -662,8 +662,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 			 
 		}
 		/// <summary>
-		/// Drafts, returning null when none is found. Unlike the other getters, each entry of this
-		/// list is cast to PartDraft before its items are enumerated.
+		/// Drafts across all parts, built the same way as Breaks, with null when none is found.
 		/// </summary>
 		public System.Collections.Generic.List<PartDraft> Drafts
 		{
@@ -677,15 +676,16 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 				{
 					while (enumerator.MoveNext())
 					{
-						var enumerator1 = ((PartDraft)enumerator.Current).GetEnumerator();
+						var enumerator1 = ((PartToolings)enumerator.Current).GetEnumerator();
 						try
 						{
 							while (enumerator1.MoveNext())
 							{
-								partDraft = (PartDraft)enumerator1.Current;
+								PartTooling partTooling = (PartTooling)enumerator1.Current;
 							
-								if (partDraft.ToolingType == ToolingType.Draft)
+								if (partTooling.ToolingType == ToolingType.Draft)
 								{
+									partDraft = (PartDraft)partTooling;
 									col = partDraft;
 									retVal.Add(col);
 								}
