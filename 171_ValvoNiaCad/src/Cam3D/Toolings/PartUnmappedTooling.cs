@@ -58,7 +58,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// Copy constructor
         /// </summary>
         /// <param name="clone"></param>
-        public PartUnmappedTooling(PartUnmappedTooling clone)
+        public PartUnmappedTooling(PartUnmappedTooling clone) : base(clone)
         {
             // Copies name, description and instance count from the source.
             this.name = clone.Name;
