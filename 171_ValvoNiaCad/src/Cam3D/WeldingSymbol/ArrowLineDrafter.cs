@@ -62,7 +62,11 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
 
             Enabled ?
 
-                Math.Abs(this.point.Y) :
+                Manager.Location is ArrowLocation.Right && Manager.Symbol.Bbox is BoundingBox2D bbox ?
+
+                    Math.Abs(bbox.Max.Y - this.point.Y) :
+
+                    Math.Abs(this.point.Y) :
 
                 0;
 
@@ -71,8 +75,8 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
             BoundingBox2D bbox = default;
             ArrowLocation loc = default;
 
-            // A zero height, meaning a point on the reference line axis, gives no box even when
-            // the width is not zero.
+            // A zero height, meaning a point level with the height origin (the reference line axis,
+            // or the symbol top edge on the right), gives no box even when the width is not zero.
             if (Enabled && height > 0)
             {
                 bbox = new BoundingBox2D(new(0, 0), new(this.width, this.height));
