@@ -68,9 +68,9 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 List<Path2D> list = new List<Path2D>();
                 if (Manager.Symbol.AboveLine != null)
                 {
-                    // This compares WeldLine references, not their Type values as GetHeight does,
-                    // so the two methods can disagree on whether a dashed line is drawn.
-                    if (Manager.Symbol.BelowLine == null || Manager.Symbol.AboveLine.WeldLine != Manager.Symbol.BelowLine.WeldLine)
+                    // This compares WeldLine Type values, as GetHeight does, so the two methods
+                    // agree on whether a dashed line is drawn.
+                    if (Manager.Symbol.BelowLine == null || Manager.Symbol.AboveLine.WeldLine == null || Manager.Symbol.BelowLine.WeldLine == null || Manager.Symbol.AboveLine.WeldLine.Type != Manager.Symbol.BelowLine.WeldLine.Type)
                     {
                         // The solid line runs along the top edge of the box and the dashed line
                         // along the bottom edge, which is why GetHeight reserves vertical space.
