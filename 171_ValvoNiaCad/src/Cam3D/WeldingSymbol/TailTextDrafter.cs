@@ -77,10 +77,9 @@ namespace ValvoNia.Cad.Cam3D.WeldingSymbol
                 }
                 if (!string.IsNullOrEmpty(Tail.ReferenceText))
                 {
-                    // Splitting on both CR and LF characters turns a CRLF into an empty entry
-                    // between the two parts. That entry still counts toward the height, but no
-                    // curves are drawn for it.
-                    string[] array = Tail.ReferenceText.Split(Environment.NewLine.ToCharArray());
+                    // Splitting on CRLF, CR or LF gives one entry per line. An empty line still
+                    // counts toward the height, but no curves are drawn for it.
+                    string[] array = Tail.ReferenceText.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
                     index = 0;
                     while (index < array.Length)
                     {
