@@ -183,9 +183,9 @@ namespace ValvoNia.Cad.Cam3D.Xml
 				catch
 				{
 					xml = new List<StringBuilder>();
-					xml.Add(builder);
-					// Clearing the builder also empties the element just added to the list,
-					// because the list holds that same builder rather than a copy.
+					xml.Add(new StringBuilder(builder.ToString()));
+					// Clearing the builder leaves the element just added to the list intact,
+					// because the list holds a copy rather than that same builder.
 					builder.Clear();
 				}
 
