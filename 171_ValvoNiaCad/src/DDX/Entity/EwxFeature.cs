@@ -536,7 +536,7 @@ namespace ValvoNia.Cad.DDX.Entity
                     {
                         width_partial_lenght += Math.Abs(height_partial_lenght);
 
-                        double alfa2 = Math.Atan2(macro.Parameters["H1"], macro.Parameters["DS"]);
+                        double alfa2 = Math.Atan2(macro.Parameters["H1"], macro.Parameters["DRS"]);
                         angle_1 = width_partial_lenght / Math.Tan(alfa2);
                     }
                 }
