@@ -113,7 +113,7 @@ namespace ValvoNia.Cad.Dstv
 			{
 				// On adapte le path en 2D pour le convertir en points
 				F2::Path2D path = tooling.GetGeometryPlane2D();
-				path.AdjustCurves();
+				path?.AdjustCurves();
 				if (path != null)
 				{
 					if (path.Curves?.Count > 0)
