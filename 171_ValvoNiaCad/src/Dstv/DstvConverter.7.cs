@@ -232,7 +232,7 @@ namespace ValvoNia.Cad.Dstv
                 {
                   foreach (PartContour partContour in partContourList)
                   {
-                    if (partContour.Status != ToolingStatus.DoNotMachine)
+                    if (partContour.Status != ToolingStatus.DoNotMachine && partContour.Type != PartContourType.Inline)
                     {
                       if (partContour.Path3D != null && partContour.Path3D.Curves != null && partContour.Path3D.Curves.Count > 0)
                       {
@@ -322,15 +322,15 @@ namespace ValvoNia.Cad.Dstv
                       }
                     }
                   }
-                  // Inline contours are picked by type, not by plane. As with the outlines, the
+                  // Inline contours are picked by type and by the current plane. As with the outlines, the
                   // rebuilt part's list replaces the original when part1 has contours.
                   if (options.Toolings.Contours.InlinesEnabled)
                   {
                     List<PartContour> list = (List<PartContour>) null;
                     if (part.GetToolings() != null && ((Collection<PartTooling>) part.GetToolings()).Count > 0 && part.GetToolings().Contours != null && part.GetToolings().Contours.Count > 0)
-                      list = part.GetToolings().Contours.Where<PartContour>((Func<PartContour, bool>) (c => c.Type == PartContourType.Inline)).ToList<PartContour>();
+                      list = part.GetToolings().Contours.Where<PartContour>((Func<PartContour, bool>) (c => c.Type == PartContourType.Inline && c.Plane == plane)).ToList<PartContour>();
                     if (part1 != (Part) null && part1.GetToolings() != null && ((Collection<PartTooling>) part1.GetToolings()).Count > 0 && part1.GetToolings().Contours != null && part1.GetToolings().Contours.Count > 0)
-                      list = part1.GetToolings().Contours.Where<PartContour>((Func<PartContour, bool>) (c => c.Type == PartContourType.Inline)).ToList<PartContour>();
+                      list = part1.GetToolings().Contours.Where<PartContour>((Func<PartContour, bool>) (c => c.Type == PartContourType.Inline && c.Plane == plane)).ToList<PartContour>();
                     if (list != null && list.Count > 0)
                     {
                       foreach (PartContour partContour in list)
