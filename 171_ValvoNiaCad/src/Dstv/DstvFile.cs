@@ -173,6 +173,10 @@ namespace ValvoNia.Cad.Dstv
 			{
 				fileName = (string)clone.FilePath.Clone();
 			}
+
+			dstvCollection.AddRange(clone.dstvCollection);
+			options = clone.options;
+			units = clone.units;
 		}
 
 		#endregion
@@ -599,6 +603,10 @@ namespace ValvoNia.Cad.Dstv
 				// after EN adds no empty part, because EN resets niveau.
 				if (niveau != DstvEntitee.DSTV_UNKNOW)
 				{
+					if (niveau != DstvEntitee.DSTV_EN)
+					{
+						AjouteEntiteDstv(liste, niveau);
+					}
 					element.CheckTDim();
 					dstvCollection.Add(element);
 				}
