@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
+using System.Globalization;
 
 using ValvoNia.Base.Tools;
 
@@ -227,7 +228,7 @@ namespace ValvoNia.Cad.Dstv.Entity
                         // is the contour type. When whitespace ends the field instead, these stay
                         // at their previous values. A number that does not parse sets the field to
                         // 0.
-                        double.TryParse(accept, out this.x);
+                        double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.x);
 
                         if (Enum.IsDefined(typeof(DstvRef), (int)readChar))
                         {
@@ -237,7 +238,7 @@ namespace ValvoNia.Cad.Dstv.Entity
                         break;
 
                     case DstvParameter.Y:
-                        double.TryParse(accept, out this.y);
+                        double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.y);
 
                         if (Enum.IsDefined(typeof(DstvContourType), (int)readChar))
                         {
@@ -247,23 +248,23 @@ namespace ValvoNia.Cad.Dstv.Entity
                         break;
 
                     case DstvParameter.R:
-                        double.TryParse(accept, out this.r);
+                        double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.r);
                         break;
 
                     case DstvParameter.W1:
-                        double.TryParse(accept, out this.w1);
+                        double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.w1);
                         break;
 
                     case DstvParameter.Y1:
-                        double.TryParse(accept, out this.y1);
+                        double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.y1);
                         break;
 
                     case DstvParameter.W2:
-                        double.TryParse(accept, out this.w2);
+                        double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.w2);
                         break;
 
                     case DstvParameter.Y2:
-                        double.TryParse(accept, out this.y2);
+                        double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.y2);
                         break;
                 }
 
@@ -277,27 +278,32 @@ namespace ValvoNia.Cad.Dstv.Entity
             // field the parser had reached.
             if (accept.Length > 0 && parameter == DstvParameter.Y)
             {
-                double.TryParse(accept, out this.y);
+                double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.y);
             }
 
             else if (accept.Length > 0 && parameter == DstvParameter.R)
             {
-                double.TryParse(accept, out this.r);
+                double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.r);
+            }
+
+            else if (accept.Length > 0 && parameter == DstvParameter.W1)
+            {
+                double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.w1);
             }
 
             else if (accept.Length > 0 && parameter == DstvParameter.Y1)
             {
-                double.TryParse(accept, out this.y1);
+                double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.y1);
             }
 
             else if (accept.Length > 0 && parameter == DstvParameter.W2)
             {
-                double.TryParse(accept, out this.w2);
+                double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.w2);
             }
 
             else if (accept.Length > 0 && parameter == DstvParameter.Y2)
             {
-                double.TryParse(accept, out this.y2);
+                double.TryParse(accept, NumberStyles.Float, CultureInfo.InvariantCulture, out this.y2);
             }
         }
 
@@ -353,7 +359,7 @@ namespace ValvoNia.Cad.Dstv.Entity
 
             foreach (var par in sb)
             {
-                sbResult.AppendFormat(par.Item1, par.Item2);
+                sbResult.AppendFormat(CultureInfo.InvariantCulture, par.Item1, par.Item2);
             }
 
             writer.WriteLine(sbResult.ToString());
