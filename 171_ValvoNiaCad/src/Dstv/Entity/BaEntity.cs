@@ -301,6 +301,8 @@ namespace ValvoNia.Cad.Dstv.Entity
                         break;
                     case 6:
                         var ul = value;
+                        if (ul.Length == 0)
+                            break;
                         // A leading 'E' is read as 'R', so "EX" is looked up as "RX" in the steps
                         // below.
                         if (ul[0] == 'E')
@@ -408,7 +410,7 @@ namespace ValvoNia.Cad.Dstv.Entity
 
             writer.WriteLine("$PROFIL_HAUTEUR_AME {0}", this.Profil_height);
             writer.WriteLine("$PROFIL_LARGEUR_SEMELLE {0}", this.Flange_width);
-            writer.WriteLine("$ EPAISSEUR_SEMELLE {0}", this.Flange_thick);
+            writer.WriteLine("$EPAISSEUR_SEMELLE {0}", this.Flange_thick);
             writer.WriteLine("$EPAISSEUR_AME {0}", this.Web_thick);
 
             writer.WriteLine("$PROFIL_RAYON {0}", this.Radius);
