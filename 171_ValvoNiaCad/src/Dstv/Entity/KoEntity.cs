@@ -183,17 +183,17 @@ namespace ValvoNia.Cad.Dstv.Entity
 
             ll.Add(new Tuple<string, object>(" ", new string(' ', 2)));
 
-            ll.Add(new Tuple<string, object>(" ", (char)this.Niv));
+            ll.Add(new Tuple<string, object>("{0}", (char)this.Niv));
 
             ll.Add(new Tuple<string, object>(" ", new string(' ', 1)));
 
             ll.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(this.X, dstv.DigitNumber, false)));
 
-            ll.Add(new Tuple<string, object>(" ", (char)this.Ref));
+            ll.Add(new Tuple<string, object>("{0}", (char)this.Ref));
 
             ll.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(this.Y, dstv.DigitNumber, false)));
 
-            ll.Add(new Tuple<string, object>(" ", (char)this.Typ));
+            ll.Add(new Tuple<string, object>("{0}", (char)this.Typ));
 
             ll.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(this.R, dstv.DigitNumber, false)));
 
