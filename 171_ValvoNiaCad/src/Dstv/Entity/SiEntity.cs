@@ -166,13 +166,13 @@ namespace ValvoNia.Cad.Dstv.Entity
 
             ll.Add(new Tuple<string, object>(" ", new string(' ', 2)));
 
-            ll.Add(new Tuple<string, object>(" ", (char)Niv));
+            ll.Add(new Tuple<string, object>("{0}", (char)Niv));
 
             ll.Add(new Tuple<string, object>(" ", new string(' ', 1)));
 
             ll.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(X, dstv.DigitNumber, false)));
 
-            ll.Add(new Tuple<string, object>(" ", (char)_ref));
+            ll.Add(new Tuple<string, object>("{0}", (char)_ref));
 
             ll.Add(new Tuple<string, object>(dstv.FloatFormat, ValvoNia.Base.Tools.Math.Round(Y, dstv.DigitNumber, false)));
 
@@ -184,9 +184,9 @@ namespace ValvoNia.Cad.Dstv.Entity
 
             ll.Add(new Tuple<string, object>(dstv.IntFormat, ValvoNia.Base.Tools.Math.Round(H, dstv.DigitNumber, false)));
 
-            ll.Add(new Tuple<string, object>(" ", Typ));
+            ll.Add(new Tuple<string, object>("{0}", Typ));
 
-            ll.Add(new Tuple<string, object>(" ", Lib));
+            ll.Add(new Tuple<string, object>("{0}", Lib));
 
             StringBuilder sb = new StringBuilder();
             foreach (var item in ll)
