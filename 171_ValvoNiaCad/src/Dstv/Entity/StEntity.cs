@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using ValvoNia.Base.Tools;
 using Convert = System.Convert;
@@ -195,61 +196,61 @@ namespace ValvoNia.Cad.Dstv.Entity
                         string[] v = s.Split(',');
                         if (v.Length == 1)
                         {
-                            // Parsing uses the current culture, so a comma decimal separator in
+                            // Parsing uses the invariant culture, so a comma decimal separator in
                             // the file would be read as the length/saw split above instead.
-                            double.TryParse(s, out this.length);
+                            double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.length);
                         } else
                         {
                             if (v.Length == 2)
                             {
-                                double.TryParse(v[0], out this.length);
-                                double.TryParse(v[1], out this.length_saw);
+                                double.TryParse(v[0], NumberStyles.Float, CultureInfo.InvariantCulture, out this.length);
+                                double.TryParse(v[1].Trim().TrimStart('S'), NumberStyles.Float, CultureInfo.InvariantCulture, out this.length_saw);
                             }
                             break;
                         }break;
 
                     case 9:
-                        double.TryParse(s, out this.profil_height);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.profil_height);
                         break;
 
                     case 10:
-                        double.TryParse(s, out this.flange_width);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.flange_width);
                         break;
 
                     case 11:
-                        double.TryParse(s, out this.flange_thick);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.flange_thick);
                         break;
 
                     case 12:
-                        double.TryParse(s, out this.web_thick);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.web_thick);
                         break;
 
                     case 13:
-                        double.TryParse(s, out this.radius);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.radius);
                         break;
 
                     case 14:
-                        double.TryParse(s, out this.weight);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.weight);
                         break;
 
                     case 15:
-                        double.TryParse(s, out this.paint);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.paint);
                         break;
 
                     case 16:
-                        double.TryParse(s, out this.web_startcut);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.web_startcut);
                         break;
 
                     case 17:
-                        double.TryParse(s, out this.web_endcut);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.web_endcut);
                         break;
 
                     case 18:
-                        double.TryParse(s, out this.flange_startcut);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.flange_startcut);
                         break;
 
                     case 19:
-                        double.TryParse(s, out this.flange_endcut);
+                        double.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out this.flange_endcut);
                         break;
 
                     case 20:
@@ -367,55 +368,55 @@ namespace ValvoNia.Cad.Dstv.Entity
                         // Rounding uses AkDigitNumber decimals, and the result is formatted with
                         // StFloatFormat. The saw length is appended as ",S<value>" only when it is
                         // non-zero, so a zero saw length never appears.
-                        writer.Write("  " + dstv.StFloatFormat, Math.Round(this.length, dstv.AkDigitNumber, false));
+                        writer.Write(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.length, dstv.AkDigitNumber, false)));
                         if (this.length_saw != 0)
-                            writer.Write(",S" + Math.Round(this.length_saw, dstv.AkDigitNumber, false).ToString());
+                            writer.Write(",S" + Math.Round(this.length_saw, dstv.AkDigitNumber, false).ToString(CultureInfo.InvariantCulture));
                         writer.WriteLine("");
 
                         break;
 
                     case 12:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.profil_height, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.profil_height, dstv.AkDigitNumber, false)));
                         break;
 
                     case 13:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.flange_width, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.flange_width, dstv.AkDigitNumber, false)));
                         break;
 
                     case 14:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.flange_thick, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.flange_thick, dstv.AkDigitNumber, false)));
                         break;
 
                     case 15:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.web_thick, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.web_thick, dstv.AkDigitNumber, false)));
                         break;
 
                     case 16:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.radius, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.radius, dstv.AkDigitNumber, false)));
                         break;
 
                     case 17:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.weight, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.weight, dstv.AkDigitNumber, false)));
                         break;
 
                     case 18:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.paint, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.paint, dstv.AkDigitNumber, false)));
                         break;
 
                     case 19:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.web_startcut, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.web_startcut, dstv.AkDigitNumber, false)));
                         break;
 
                     case 20:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.web_endcut, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.web_endcut, dstv.AkDigitNumber, false)));
                         break;
 
                     case 21:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.flange_startcut, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.flange_startcut, dstv.AkDigitNumber, false)));
                         break;
 
                     case 22:
-                        writer.WriteLine("  " + dstv.StFloatFormat, Math.Round(this.flange_endcut, dstv.AkDigitNumber, false));
+                        writer.WriteLine(string.Format(CultureInfo.InvariantCulture, "  " + dstv.StFloatFormat, Math.Round(this.flange_endcut, dstv.AkDigitNumber, false)));
                         break;
 
                     case 23:
