@@ -115,13 +115,12 @@ namespace ValvoNia.Cad.Dstv.Export
         public DstvBarMachineName MachineName
         {
             get { return _machineName; }
-            set { if (_machineName != value) { _machineName = value; OnPropertyChanged("MachineName"); } }
+            set { if (_machineName != value) { _machineName = value; OnPropertyChanged("MachineName"); OnPropertyChanged("MachineNameValue"); OnPropertyChanged("HasCustomMachineName"); } }
         }
 
         /// <summary>
-        /// Integer view of MachineName. Like PathManagement, the setter of MachineName does not
-        /// notify this name or HasCustomMachineName, so bindings on them go stale after a direct
-        /// change.
+        /// Integer view of MachineName. The setter of MachineName also notifies this name and
+        /// HasCustomMachineName, so bindings on them stay current after a direct change.
         /// </summary>
         [XmlIgnore]
         public int MachineNameValue
