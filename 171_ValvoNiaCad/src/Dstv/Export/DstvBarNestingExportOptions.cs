@@ -94,12 +94,12 @@ namespace ValvoNia.Cad.Dstv.Export
         public DstvR90WritingMode R90WritingMode
         {
             get { return _r90WritingMode; }
-            set { if (_r90WritingMode != value) { _r90WritingMode = value; OnPropertyChanged("R90WritingMode"); } }
+            set { if (_r90WritingMode != value) { _r90WritingMode = value; OnPropertyChanged("R90WritingMode"); OnPropertyChanged("R90WritingModeValue"); } }
         }
 
         /// <summary>
-        /// Integer view of R90WritingMode, not serialized. R90WritingMode raises only its own name,
-        /// so bindings on this one are not refreshed by a direct enum change.
+        /// Integer view of R90WritingMode, not serialized. R90WritingMode also raises this name,
+        /// so bindings on this one are refreshed by a direct enum change.
         /// </summary>
         [XmlIgnore]
         public int R90WritingModeValue
