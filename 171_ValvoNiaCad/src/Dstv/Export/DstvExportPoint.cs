@@ -116,9 +116,9 @@ namespace ValvoNia.Cad.Dstv.Export
         /// </summary>
         public override int GetHashCode()
         {
-            // This hash is per instance, so two points that compare equal usually hash differently
-            // and will not match as keys in a Dictionary or HashSet.
-            return base.GetHashCode();
+            // Equality uses a tolerance, so no coordinate-based hash can agree with it; a constant
+            // hash keeps points that compare equal in the same bucket of a Dictionary or HashSet.
+            return 0;
         }
     }
 }
