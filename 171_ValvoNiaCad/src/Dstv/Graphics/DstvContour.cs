@@ -245,8 +245,8 @@ namespace ValvoNia.Cad.Dstv.Graphics
                                                 side = ValvoNia.Cad.Cam3D.PartChamferSide.None;
                                                 y1 = p1.Chamfer.Y1;
                                                 // w takes the positive width when W1 > 0 and W2 < 0;
-                                                // in every other sign combination w is W2 taken with
-                                                // its sign, and only w1 is made absolute.
+                                                // in every other sign combination w is the absolute
+                                                // value of W2 and w1 the absolute value of W1.
                                                 if (p1.Chamfer.W1 > 0 && p1.Chamfer.W2 < 0)
                                                 {
                                                     w = p1.Chamfer.W1;
@@ -254,7 +254,7 @@ namespace ValvoNia.Cad.Dstv.Graphics
                                                 }
                                                 else
                                                 {
-                                                    w = p1.Chamfer.W2;
+                                                    w = Math.Abs(p1.Chamfer.W2);
                                                     w1 = Math.Abs(p1.Chamfer.W1);
                                                 }
                                             }
