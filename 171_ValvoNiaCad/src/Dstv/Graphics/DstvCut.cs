@@ -150,7 +150,8 @@ namespace ValvoNia.Cad.Dstv.Graphics
                                 break;
                             // For Both, web and flange offsets add up, so the quadrilateral
                             // reaches num1 + num2 along the part. Only the sign pair decides the
-                            // branch; a zero angle on either side falls through to the last case.
+                            // branch; a zero angle beside a positive one takes the positive pair,
+                            // otherwise it falls through to the last case.
                             case PartBreakType.Both:
                                 if (this.webAngle > 0.0 && this.flangeAngle < 0.0)
                                 {
@@ -171,7 +172,7 @@ namespace ValvoNia.Cad.Dstv.Graphics
                                     contour.Curves.Add((ICurve3D)new Segment3D(num1 + num2, length2, 0.0, 0.0, length2, 0.0));
                                     break;
                                 }
-                                if (this.webAngle > 0.0 && this.flangeAngle > 0.0)
+                                if (this.webAngle >= 0.0 && this.flangeAngle >= 0.0)
                                 {
                                     contour.Curves.Add((ICurve3D)new Segment3D(0.0, 0.0, length1, 0.0, 0.0, 0.0));
                                     contour.Curves.Add((ICurve3D)new Segment3D(0.0, 0.0, 0.0, num1 + num2, 0.0, 0.0));
@@ -232,7 +233,7 @@ namespace ValvoNia.Cad.Dstv.Graphics
                                     contour.Curves.Add((ICurve3D)new Segment3D(length3 - num1, 0.0, 0.0, length3, 0.0, 0.0));
                                     break;
                                 }
-                                if (this.webAngle > 0.0 && this.flangeAngle > 0.0)
+                                if (this.webAngle >= 0.0 && this.flangeAngle >= 0.0)
                                 {
                                     contour.Curves.Add((ICurve3D)new Segment3D(length3, length2, length1, length3, length2, 0.0));
                                     contour.Curves.Add((ICurve3D)new Segment3D(length3, length2, 0.0, length3 - num1, length2, 0.0));
