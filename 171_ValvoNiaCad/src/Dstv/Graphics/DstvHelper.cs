@@ -98,8 +98,7 @@ namespace ValvoNia.Cad.Dstv.Graphics
                     p.Z = dstvY;
                     if (prf.Code_prf == DstvProfil.PRF_T)
                     {
-                        // For PRF_T the top flange offset uses Web_thick, while the bottom flange
-                        // offset uses Flange_thick.
+                        // For PRF_T the top and bottom flange offsets both use Web_thick.
                         p.Y = prf.Profil_height / 2.0 + prf.Web_thick / 2.0;
                     }
                     else if (prf.Code_prf == DstvProfil.PRF_L)
@@ -116,7 +115,7 @@ namespace ValvoNia.Cad.Dstv.Graphics
                         p.Z = dstvY;
                         if (prf.Code_prf == DstvProfil.PRF_T)
                         {
-                            p.Y = prf.Profil_height / 2.0 - prf.Flange_thick / 2.0;
+                            p.Y = prf.Profil_height / 2.0 - prf.Web_thick / 2.0;
                         }
                         else
                         {
