@@ -622,12 +622,12 @@ namespace ValvoNia.Cad.Dstv.Graphics
 
                     holes = null;
 
-                    // The inner circle has radius (Profil_height - Flange_thick) / 2. For example,
-                    // a height of 100 and a thickness of 10 give radius 45. When the thickness is
-                    // not less than the height, no inner circle is made.
-                    if (_Db.StEntity.Profil_height - _Db.StEntity.Flange_thick > 0)
+                    // The inner circle has radius (Profil_height - 2 * Flange_thick) / 2. For example,
+                    // a height of 100 and a thickness of 10 give radius 40. When twice the thickness
+                    // is not less than the height, no inner circle is made.
+                    if (_Db.StEntity.Profil_height - 2 * _Db.StEntity.Flange_thick > 0)
                     {
-                        ValvoNia.Cad.Geometry.Geometry3D.Path3D aux = new ValvoNia.Cad.Geometry.Geometry3D.Path3D(new Circle3D(PlanarSurface.YZ, new Point3D(0, _Db.StEntity.Profil_height / 2, _Db.StEntity.Profil_height / 2), (_Db.StEntity.Profil_height - _Db.StEntity.Flange_thick) / 2), false);
+                        ValvoNia.Cad.Geometry.Geometry3D.Path3D aux = new ValvoNia.Cad.Geometry.Geometry3D.Path3D(new Circle3D(PlanarSurface.YZ, new Point3D(0, _Db.StEntity.Profil_height / 2, _Db.StEntity.Profil_height / 2), (_Db.StEntity.Profil_height - 2 * _Db.StEntity.Flange_thick) / 2), false);
 
                         holes = new List<ValvoNia.Cad.Geometry.Geometry3D.Path3D>();
 
