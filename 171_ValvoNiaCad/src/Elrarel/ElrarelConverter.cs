@@ -188,7 +188,7 @@ namespace ValvoNia.Cad.Elrarel
             {
                 // With no breaks a single default cut is still written, so the cut list is never
                 // empty after a successful call.
-                if (part.GetToolings().Breaks != null && part.GetToolings().Breaks.Count != 0)
+                if (part.GetToolings() != null && part.GetToolings().Breaks != null && part.GetToolings().Breaks.Count != 0)
                 {
                     foreach (PartBreak asm in part.GetToolings().Breaks)
                     {
