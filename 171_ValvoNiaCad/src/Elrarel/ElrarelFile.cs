@@ -491,12 +491,15 @@ namespace ValvoNia.Cad.Elrarel
                     // A status of "???" means no material is assigned to the part.
                     if (elrarel.Header.Status != "???")
                     {
-                        Material material = new Material();
-                        material.Name = elrarel.Header.Status;
-                        // A material is added only when the collection does not already contain
-                        // it. The part still takes the id of the newly built instance.
-                        if (!cam3D.BaseData.Materials.Contains(material))
+                        // A material with the same name is reused when the collection already
+                        // contains one. Otherwise a new material is built and added.
+                        Material material = cam3D.BaseData.Materials.FirstOrDefault(m => m.Name == elrarel.Header.Status);
+                        if (material == null)
+                        {
+                            material = new Material();
+                            material.Name = elrarel.Header.Status;
                             cam3D.BaseData.Materials.Add(material);
+                        }
                         part.MaterialId = material.Id;
                     }
 
