@@ -54,6 +54,7 @@ namespace ValvoNia.Cad.Elrarel.Export
                 slotType = value;
 
                 OnPropertyChanged(nameof(SlotType));
+                OnPropertyChanged(nameof(IsExtremities));
             }
         }
 
