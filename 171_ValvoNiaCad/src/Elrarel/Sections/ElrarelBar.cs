@@ -2,6 +2,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.Toolings;
 using System.Linq;
 using System.IO;
+using System.Globalization;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using ValvoNia.Cad.Cam3D.Optimizing;
 
@@ -73,9 +74,9 @@ namespace ValvoNia.Cad.Elrarel.Sections
             PartQty = barNestingItem.Quantity;
             // The buffer is appended, not replaced, and no line break is added. Calling this twice
             // on one instance writes two records on one line. The length goes through "F", so 6000
-            // becomes "6000.00" in the current culture.
+            // becomes "6000.00" in the invariant culture.
             buffer += string.Format("{0},{1},{2},{3},{4},{5},{6:D1},{7}", BarNum, Project, Drawing, Part, Machine,
-               PartQty, BarLength.ToString("F"), BarQty);
+               PartQty, BarLength.ToString("F", CultureInfo.InvariantCulture), BarQty);
 
 
         }
