@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
@@ -59,10 +60,10 @@ namespace ValvoNia.Cad.Elrarel.Sections
                                             _Y = curve.StartPoint.Y;
 
                                             // Each point line is a tab, the face number, X, then
-                                            // Y. Example: "\t1,10.5,0". Numbers use the current
-                                            // culture, so a comma decimal separator would add
-                                            // extra fields.
-                                            _buffer += string.Format("\t{0},{1},{2}\r\n",
+                                            // Y. Example: "\t1,10.5,0". Numbers use the invariant
+                                            // culture, so the decimal separator is always a
+                                            // dot.
+                                            _buffer += string.Format(CultureInfo.InvariantCulture, "\t{0},{1},{2}\r\n",
                                                 (int)_face, _X, _Y);
                                         }
                                         _X = curve.EndPoint.X;
@@ -70,7 +71,7 @@ namespace ValvoNia.Cad.Elrarel.Sections
 
                                         // The end point of every curve is written. For a closed
                                         // outline the last point repeats the first.
-                                        _buffer += string.Format("\t{0},{1},{2}\r\n",
+                                        _buffer += string.Format(CultureInfo.InvariantCulture, "\t{0},{1},{2}\r\n",
                                             (int)_face, _X, _Y);
                                         i++;
                                     }
@@ -116,8 +117,8 @@ namespace ValvoNia.Cad.Elrarel.Sections
                 point = new Point3D();
                 // A line with fewer than three fields throws IndexOutOfRangeException. A
                 // non-numeric field throws FormatException.
-                point.X = double.Parse(token[1]);
-                point.Y = double.Parse(token[2]);
+                point.X = double.Parse(token[1], CultureInfo.InvariantCulture);
+                point.Y = double.Parse(token[2], CultureInfo.InvariantCulture);
                 OutlinePoints.Add(point);
             }
         }
