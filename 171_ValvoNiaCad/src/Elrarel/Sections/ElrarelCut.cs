@@ -252,8 +252,9 @@ namespace ValvoNia.Cad.Elrarel.Sections
         {
             try
             {
-                // cutText is a field that keeps growing, so a second WriteTo on the same instance
-                // writes the earlier lines again before the new ones.
+                // cutText is rebuilt on every call, so a second WriteTo on the same instance
+                // writes only the current values.
+                this.cutText = string.Empty;
                 this.cutText += string.Format("ShfX1 = {0}\n", this.FrontShiftX);
                 this.cutText += string.Format("Agl1 = {0}\n", this.FrontAngle);
                 this.cutText += string.Format("ShfX2 = {0}\n", this.BackShiftX);
