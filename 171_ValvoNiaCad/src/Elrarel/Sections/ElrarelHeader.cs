@@ -312,9 +312,9 @@ namespace ValvoNia.Cad.Elrarel.Sections
                             ExQuantity = columnInic2;
                             break;
                         case "LengthAB":
-                            // double.Parse uses the current culture, while WriteTo writes Length
-                            // with the invariant culture; it throws on text it cannot parse.
-                            Length = double.Parse(columnInic2);
+                            // double.Parse uses the invariant culture, as WriteTo does when it
+                            // writes Length; it throws on text it cannot parse.
+                            Length = double.Parse(columnInic2, CultureInfo.InvariantCulture);
                             break;
                         default:
                             break;
