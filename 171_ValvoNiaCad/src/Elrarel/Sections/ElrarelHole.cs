@@ -206,8 +206,9 @@ namespace ValvoNia.Cad.Elrarel.Sections
                     fnj = hole.Diameter;
                     pathContour3D = hole.GetContour(true);
                     pathContour2D = hole.GetGeometryPlane2D(true, false, pathContour3D);
-                    // The circular hole is written from its left edge, half a diameter left of the
-                    // middle. Example: middle X 100 with diameter 22 is written at X 89.
+                    // A circle's MidPoint is its start point, half a diameter right of the
+                    // middle, so taking half the diameter off gives the middle that the import
+                    // reads. Example: middle X 100 with diameter 22 is written at X 100.
                     centreD = new Point2D(pathContour2D.MidPoint.X - hole.Diameter / 2, pathContour2D.MidPoint.Y);
 
                     #region Trou Ovale
