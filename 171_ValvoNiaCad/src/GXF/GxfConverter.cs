@@ -492,7 +492,10 @@ namespace ValvoNia.Cad.GXF
                         var blockClone = blockStructure.Clone() as StructureItem;
 
                         blockClone.Id = gxf.Structure.Count;
+                        blockClone.ParentId = structureParent.Id;
+                        blockClone.Matrix.Clear();
                         gxf.Structure.Add(blockClone);
+                        blockStructure = blockClone;
 
                         // Le parent est commun donc la méthode similaire mais n'insert pas l'entité
                         structureParent.ChildrenIds.Add(blockClone.Id);
@@ -513,7 +516,7 @@ namespace ValvoNia.Cad.GXF
                 if (blockStructure != null)
                 {
                     // Every reference appends its own transformation, so a block placed three
-                    // times ends with three matrices on one structure item. A second reference
+                    // times under one parent ends with three matrices on one structure item. A second reference
                     // under the same parent adds no new item, only a matrix.
                     blockStructure.Matrix.Add(((BlockReference)e).Transformation.Matrix);
                 }
