@@ -111,11 +111,11 @@ namespace ValvoNia.Cad.Geometry
             // Ends on opposite sides of zero.
             if (t0 < 0 && t1 >= 0 || t0 >= 0 && t1 < 0)
             {
-                // A full-turn sweep starting below -2π is shifted so it starts at 0 instead of
+                // A full-turn sweep starting below zero is shifted so it starts at 0 instead of
                 // wrapping each end separately.
-                if (t0 < -FullAngle && t1 < 0 && IsIncreasing && Math.Abs(Length - FullAngle) < Quantisation)
+                if (t0 < 0 && t1 >= 0 && IsIncreasing && Math.Abs(Length - FullAngle) < Quantisation)
                 {
-                    double tempCounterClockWiseOverlap = t0 + FullAngle;
+                    double tempCounterClockWiseOverlap = -t0;
                     t1 = t1 + tempCounterClockWiseOverlap;
                     t0 = t0 + tempCounterClockWiseOverlap;
                 }
@@ -354,7 +354,7 @@ namespace ValvoNia.Cad.Geometry
                 }
                 else
                 {
-                    intervals.Add(new AngleInRadiansInterval(0, t1));
+                    intervals.Add(new AngleInRadiansInterval(this.IsDecreasing ? 0 : t0, t1));
                 }
             }
         }
