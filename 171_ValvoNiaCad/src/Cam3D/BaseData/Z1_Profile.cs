@@ -282,9 +282,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
                     else
                     {
                         // On a web face, a tool whose far edge passes into the flange-plus-fillet
-                        // band below H/2 sees the web plus both fillets (2R + A). Example: H =
-                        // 200, E = 10, R = 8 puts the limit at Y = 82.
-                        if (point.Y + radius > h / 2 - GetMaxFlangeThickness(true))
+                        // band of either flange sees the web plus both fillets (2R + A). Example: H =
+                        // 200, E = 10, R = 8 puts the limits at Y = 82 and Y = -82.
+                        if (point.Y + radius > h / 2 - GetMaxFlangeThickness(true) || point.Y - radius < -h / 2 + GetMaxFlangeThickness(true))
                             thickness = GetWebThickness(true);
                         else
                             thickness = GetWebThickness(false);
@@ -590,9 +590,7 @@ namespace ValvoNia.Cad.Cam3D.BaseData
             List<ToolingSolid> junctionPlanes = new List<ToolingSolid>();
             //Solid
             ToolingSolid toolingSolid = new ToolingSolid(PartPlane.BackWeb);
-            // The back web surface solid is tagged All, unlike the SurfaceTooling tag on the front
-            // web.
-            toolingSolid.ToolingType = ToolingSolidType.All;
+            toolingSolid.ToolingType = ToolingSolidType.SurfaceTooling;
             ExtrudedSolid solid = new ExtrudedSolid();
             solid.Extrusion = new Vector3D(0, 0, GetWebThickness(false));
             solid.Extrusion.Round(precision, false);
