@@ -125,9 +125,9 @@ namespace ValvoNia.Cad.Cam3D.BaseData
         case PartPlane.BackWeb:
           if (useRealProfile)
           {
-            // Web points below H/2 - (A + R) get thickness A; nearer the flange, the fillet adds
-            // R. Example: H = 200, A = 3, R = 4 gives a limit of 93.
-            if (point.Y + radius <= H / 2 - GetMaxFlangeThickness(true))
+            // Web points within +-(H/2 - (A + R)) get thickness A; nearer either flange, the
+            // fillet adds R. Example: H = 200, A = 3, R = 4 gives limits of 93 and -93.
+            if (point.Y + radius <= H / 2 - GetMaxFlangeThickness(true) && point.Y - radius >= -H / 2 + GetMaxFlangeThickness(true))
               result = GetWebThickness(false);
             else
               result = GetWebThickness(true);
