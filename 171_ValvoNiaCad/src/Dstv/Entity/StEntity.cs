@@ -169,9 +169,10 @@ namespace ValvoNia.Cad.Dstv.Entity
                         break;
 
                     case 7:
-                        // An empty line throws IndexOutOfRangeException here, since s[0] is read
-                        // without a length check. A code starting with 'E' is rewritten so that
-                        // its first character becomes 'P'.
+                        // An empty line leaves the profile code unchanged. A code starting with
+                        // 'E' is rewritten so that its first character becomes 'P'.
+                        if (s.Length == 0)
+                            break;
                         if (s[0] == 'E')
                             s = "PRF_U";
                         // The profile code is matched by the numeric value of its first character.
