@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -194,39 +195,39 @@ namespace ValvoNia.Cad.Dstv.Entity
                     }
                     break;
                 case 1:
-                    // TryParse writes 0 to the field on failure and uses the current culture. A
-                    // locale that uses a comma as the decimal separator will not accept "10.5".
-                    double.TryParse(foundValue, out x);
+                    // TryParse writes 0 to the field on failure. It uses the invariant culture, so
+                    // "10.5" is read the same on every system.
+                    double.TryParse(foundValue, NumberStyles.Float, CultureInfo.InvariantCulture, out x);
                     if (Enum.IsDefined(typeof(DstvRef), (int)mainChar))
                     {
                         this._ref = (DstvRef)Enum.ToObject(typeof(DstvRef), (int)mainChar);
                     }
                     break;
                 case 2:
-                    double.TryParse(foundValue, out y);
+                    double.TryParse(foundValue, NumberStyles.Float, CultureInfo.InvariantCulture, out y);
                     if (Enum.IsDefined(typeof(DstvHoleType), (int)mainChar))
                     {
                         this.typ = (DstvHoleType)Enum.ToObject(typeof(DstvHoleType), (int)mainChar);
                     }
                     break;
                 case 3:
-                    double.TryParse(foundValue, out d);
+                    double.TryParse(foundValue, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
                     break;
                 case 4:
-                    double.TryParse(foundValue, out t);
+                    double.TryParse(foundValue, NumberStyles.Float, CultureInfo.InvariantCulture, out t);
                     if (Enum.IsDefined(typeof(DstvSlotType), (int)mainChar))
                     {
                         this.slot = (DstvSlotType)Enum.ToObject(typeof(DstvSlotType), (int)mainChar);
                     }
                     break;
                 case 5:
-                    double.TryParse(foundValue, out b);
+                    double.TryParse(foundValue, NumberStyles.Float, CultureInfo.InvariantCulture, out b);
                     break;
                 case 6:
-                    double.TryParse(foundValue, out h);
+                    double.TryParse(foundValue, NumberStyles.Float, CultureInfo.InvariantCulture, out h);
                     break;
                 case 7:
-                    double.TryParse(foundValue, out w);
+                    double.TryParse(foundValue, NumberStyles.Float, CultureInfo.InvariantCulture, out w);
                     break;
                 // Columns beyond the eighth are ignored.
                 default:
@@ -277,7 +278,7 @@ namespace ValvoNia.Cad.Dstv.Entity
                 StringBuilder valueString = new StringBuilder();
                 foreach (var value in items)
                 {
-                    valueString.AppendFormat(value.Item1, value.Item2);
+                    valueString.AppendFormat(CultureInfo.InvariantCulture, value.Item1, value.Item2);
                 }
                 writer.WriteLine(valueString.ToString());
             }
