@@ -5,6 +5,7 @@ using ValvoNia.Cad.Macro.Ini;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -149,19 +150,19 @@ namespace ValvoNia.Cad.Dstv.Entity
                             niv = (DstvNiv)Enum.ToObject(typeof(DstvNiv), (int)char.ToLower(c));
                         break;
                     case 1:
-                        double.TryParse(value, out x);
+                        double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out x);
                         // The terminator itself becomes the reference. When it is whitespace and
                         // not a defined DstvRef, Ref keeps its previous value.
                         if (Enum.IsDefined(typeof(DstvRef), (int)c))
                             _ref = (DstvRef)Enum.ToObject(typeof(DstvRef), (int)c);
                         break;
                     case 2:
-                        double.TryParse(value, out y);
+                        double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out y);
                         if (Enum.IsDefined(typeof(DstvContourType), (int)c))
                             typ = (DstvContourType)Enum.ToObject(typeof(DstvContourType), (int)c);
                         break;
                     case 3:
-                        double.TryParse(value, out r);
+                        double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out r);
                         break;
                 }
                 actif++;
@@ -170,7 +171,7 @@ namespace ValvoNia.Cad.Dstv.Entity
             // The last value, R, usually has no terminator after it. It is picked up here only if
             // exactly X and Y were consumed before it.
             if (value.Length > 0 && actif == 3)
-                double.TryParse(value, out r);
+                double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out r);
         }
         /// <summary>
         /// Emits the fields in the same order Read consumes them. Numbers are rounded to
@@ -199,7 +200,7 @@ namespace ValvoNia.Cad.Dstv.Entity
 
             StringBuilder sb = new StringBuilder();
             foreach (var item in ll)
-                sb.AppendFormat(item.Item1, item.Item2);
+                sb.AppendFormat(CultureInfo.InvariantCulture, item.Item1, item.Item2);
 
             writer.WriteLine(sb.ToString());
         }
