@@ -5,6 +5,7 @@ using ValvoNia.Cad.Macro.Ini;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -134,20 +135,20 @@ namespace ValvoNia.Cad.Dstv.Entity
                             niv = (DstvNiv)Enum.ToObject(typeof(DstvNiv), (int)char.ToLower(c));
                         break;
                     case 1:
-                        double.TryParse(value, out x);
+                        double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out x);
                         if (Enum.IsDefined(typeof(DstvRef), (int)c))
                             _ref = (DstvRef)Enum.ToObject(typeof(DstvRef), (int)c);
                         break;
                     case 2:
-                        double.TryParse(value, out y);
+                        double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out y);
                         break;
                     case 3:
-                        double.TryParse(value, out w);
+                        double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out w);
                         break;
                     // The terminator after the height is kept as the type only when it is a
                     // letter. Otherwise, Typ stays ' ' or keeps its earlier value.
                     case 4:
-                        double.TryParse(value, out h);
+                        double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out h);
                         if (char.IsLetter(c))
                             typ = c;
                         break;
@@ -190,7 +191,7 @@ namespace ValvoNia.Cad.Dstv.Entity
 
             StringBuilder sb = new StringBuilder();
             foreach (var item in ll)
-                sb.AppendFormat(item.Item1, item.Item2);
+                sb.AppendFormat(CultureInfo.InvariantCulture, item.Item1, item.Item2);
 
             writer.WriteLine(sb.ToString());
         }
