@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text;
 
@@ -76,27 +77,27 @@ namespace ValvoNia.Cad.Dstv.Entity
             string[] sp = buffer.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
             if (sp.Length != 0)
             {
-                double.TryParse(sp[0], out x1);
+                double.TryParse(sp[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x1);
             }
             if (sp.Length > 1)
             {
-                double.TryParse(sp[1], out y1);
+                double.TryParse(sp[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y1);
             }
             if (sp.Length > 2)
             {
-                double.TryParse(sp[2], out x2);
+                double.TryParse(sp[2], NumberStyles.Float, CultureInfo.InvariantCulture, out x2);
             }
             if (sp.Length > 3)
             {
-                double.TryParse(sp[3], out y2);
+                double.TryParse(sp[3], NumberStyles.Float, CultureInfo.InvariantCulture, out y2);
             }
             if (sp.Length > 4)
             {
-                double.TryParse(sp[4], out ang);
+                double.TryParse(sp[4], NumberStyles.Float, CultureInfo.InvariantCulture, out ang);
             }
             if (sp.Length > 5)
             {
-                double.TryParse(sp[5], out r);
+                double.TryParse(sp[5], NumberStyles.Float, CultureInfo.InvariantCulture, out r);
             }
         }
 
@@ -124,7 +125,7 @@ namespace ValvoNia.Cad.Dstv.Entity
             StringBuilder valueString = new StringBuilder();
             foreach (var item in items)
             {
-                valueString.AppendFormat(item.Item1, item.Item2);
+                valueString.AppendFormat(CultureInfo.InvariantCulture, item.Item1, item.Item2);
             }
             writer.WriteLine(valueString.ToString());
         }
