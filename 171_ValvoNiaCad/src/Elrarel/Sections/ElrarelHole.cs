@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using ValvoNia.Cad.Elrarel.Import;
 using ValvoNia.Cad.Elrarel.Export;
 using ValvoNia.Cad.Geometry.Geometry2D;
@@ -242,7 +243,7 @@ namespace ValvoNia.Cad.Elrarel.Sections
                                 fnl = 0;
                             }
                             //sp5.0 pour le format Aprom@v le typeOfWork des slots n'existent pas
-                            fno = string.Format("{0};{1};{2}", fnk, fnl, fnm);
+                            fno = string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", fnk, fnl, fnm);
                         }
                         else if (options.Slots.SlotType == SlotExportType.Chamber)
                         {
@@ -352,14 +353,14 @@ namespace ValvoNia.Cad.Elrarel.Sections
         {
             try
             {
-
+                fnp = string.Empty;
 
                 // A slot string takes priority over two centres; two lines are written only when
                 // the second centre differs from the default point.
                 if (SlotTypeOfWork != null)
                 {
                     // Coordinates are written as absolute values, so sign is lost on export.
-                    fnp += string.Format(Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X) , System.Math.Abs(Centre1.Y) , Diameter, SlotTypeOfWork);
+                    fnp += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X) , System.Math.Abs(Centre1.Y) , Diameter, SlotTypeOfWork);
                 }
                 else
                 {
@@ -367,21 +368,21 @@ namespace ValvoNia.Cad.Elrarel.Sections
                     // at the origin would be taken as absent.
                     if (Centre2 != new Point3D())
                     {
-                        fnp += string.Format(Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
-                        fnp += string.Format(Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre2.X), System.Math.Abs(Centre2.Y), Diameter, TypeOfWork);
+                        fnp += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
+                        fnp += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre2.X), System.Math.Abs(Centre2.Y), Diameter, TypeOfWork);
 
                         
                     }
                     else
                     {
-                        fnp += string.Format(Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
+                        fnp += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
                     }
                 
                  
                 
                 }
-                // The line buffer is an instance field that only grows, so calling WriteTo twice
-                // on one instance writes the first lines again.
+                // The line buffer is rebuilt on every call, so a second WriteTo on one instance
+                // writes only the current lines.
                 writer.Write(fnp);
             }
             catch (Exception ex)
@@ -403,14 +404,14 @@ namespace ValvoNia.Cad.Elrarel.Sections
             fnt = new PartMarking();
 
             // Fields are read by position: face, X, Y, diameter, work code, then for SLT slot
-            // fields at 5 to 7. Parsing uses the current culture, so the decimal separator must
-            // not be a comma or the split breaks the numbers.
+            // fields at 5 to 7. Numbers are parsed with the invariant culture, as WriteTo writes
+            // them, so a decimal point never splits a field.
             String[] parameters = buffer.Split(',');
 
             fni = int.Parse(parameters[0]);
-            double positionX = double.Parse(parameters[1]);
-            double positionY = double.Parse(parameters[2]);
-            fnj = double.Parse(parameters[3]);
+            double positionX = double.Parse(parameters[1], CultureInfo.InvariantCulture);
+            double positionY = double.Parse(parameters[2], CultureInfo.InvariantCulture);
+            fnj = double.Parse(parameters[3], CultureInfo.InvariantCulture);
             fnn = parameters[4];
 
             fns.RefPoints.Reference = PartHoleReference.Middle;
@@ -478,12 +479,12 @@ namespace ValvoNia.Cad.Elrarel.Sections
                 fns.Geometry = PartHoleGeometry.Slotted;
 
                 //SP8.0 Port hole slot
-                if (double.Parse(parameters[5]) < 0.0001)
+                if (double.Parse(parameters[5], CultureInfo.InvariantCulture) < 0.0001)
                 {
-                    fns.Length = double.Parse(parameters[6]);
+                    fns.Length = double.Parse(parameters[6], CultureInfo.InvariantCulture);
                     // The file angle is turned by 90 degrees here, so an angle of 0 in the file
                     // gives a slot angle of 90.
-                    fns.Angle = 90 + double.Parse(parameters[7]);
+                    fns.Angle = 90 + double.Parse(parameters[7], CultureInfo.InvariantCulture);
                     if (fns.Plane == PartPlane.FrontWeb)
                     {
                         // The file position is a slot end; moving by half the length along the
@@ -500,21 +501,21 @@ namespace ValvoNia.Cad.Elrarel.Sections
                 }
                 else
                 {
-                    fns.Length = double.Parse(parameters[5]);
+                    fns.Length = double.Parse(parameters[5], CultureInfo.InvariantCulture);
                     // Two angle conventions: 180 minus the file angle on the front web, 360 minus
                     // it on other faces. Note the front web branch then moves along the raw file
                     // angle, not the converted one.
-                    fns.Angle = 180 - double.Parse(parameters[7]);
+                    fns.Angle = 180 - double.Parse(parameters[7], CultureInfo.InvariantCulture);
                     if (fns.Plane != PartPlane.FrontWeb)
                     {
-                        fns.Angle = 360 - double.Parse(parameters[7]);
+                        fns.Angle = 360 - double.Parse(parameters[7], CultureInfo.InvariantCulture);
                         positionX = positionX + (fns.Length / 2 * Math.Cos(fns.Angle * Math.PI / 180));
                         positionY = positionY - (fns.Length / 2 * Math.Sin(fns.Angle * Math.PI / 180));
                     }
                     else
                     {
-                        positionX = positionX + (fns.Length / 2 * Math.Cos(double.Parse(parameters[7]) * Math.PI / 180));
-                        positionY = positionY - (fns.Length / 2 * Math.Sin(double.Parse(parameters[7]) * Math.PI / 180));
+                        positionX = positionX + (fns.Length / 2 * Math.Cos(double.Parse(parameters[7], CultureInfo.InvariantCulture) * Math.PI / 180));
+                        positionY = positionY - (fns.Length / 2 * Math.Sin(double.Parse(parameters[7], CultureInfo.InvariantCulture) * Math.PI / 180));
                     }
                 }
 
