@@ -1794,7 +1794,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                                             deformedGeometry.Solid.Face = (Face3D)geometry.Solid.Face.Clone();
                                                                             deformedGeometry.Solid.Extrusion = (Path3D)outline3D.Clone();
                                                                             deformedGeometry.Solid.ReverseNormal = geometry.Solid.ReverseNormal;
-                                                                            deformedGeometry.Solid.Plane = plane;
+                                                                            deformedGeometry.Solid.Plane = plane ?? geometry.Solid.Plane;
 
                                                                             geometries.Add(deformedGeometry);
                                                                         }
