@@ -463,7 +463,8 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                                         plane = new PlanarSurface(planarSurfacePlane.Point, planeNormalPath.ToVector());
                                                                     }
 
-                                                                    // Without a transformation the plane stays null.
+                                                                    // Without a transformation the solid keeps the plane
+                                                                    // of the original marking.
                                                                     // Without a normal the extrusion is not set.
                                                                     var solid = new PartSolid3D(markingTooling.Type);
 
@@ -475,7 +476,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 
                                                                     solid.Solid.Face = new ValvoNia.Cad.Geometry.Geometry3D.Face3D(path3D);
                                                                     solid.Id = markingTooling.Id;
-                                                                    solid.Solid.Plane = plane;
+                                                                    solid.Solid.Plane = plane ?? markingTooling.Solid.Plane;
                                                                     deformedSolids.Add(solid);
                                                                     // This break leaves only the switch. The loop goes
                                                                     // on, so a point lying on several faces yields one
