@@ -321,10 +321,9 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                                                                                     solidData.Solid.Extrusion = (Path3D)extrusion.Clone();
                                                                                     solidData.Solid.Face = (Face3D)item.Solid.Face.Clone();
                                                                                     solidData.Id = item.Id;
-                                                                                    // normdef stays null when the face has no
-                                                                                    // transformation, so the solid is then added without
-                                                                                    // a plane.
-                                                                                    solidData.Solid.Plane = normdef;
+                                                                                    // When the face has no transformation, the solid
+                                                                                    // keeps the plane of the original scribing.
+                                                                                    solidData.Solid.Plane = normdef ?? item.Solid.Plane;
                                                                                     r.Add(solidData);
 
                                                                                 }
