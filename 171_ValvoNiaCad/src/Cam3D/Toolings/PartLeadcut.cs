@@ -2491,7 +2491,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                     profileItem = part.GetProfileItem();
                 }
             }
-            var profile = profileItem.GetProfile();
+            var profile = profileItem?.GetProfile();
             if (profile != null)
             {
                 if (profile.Type != SectionType.FB)
@@ -2549,7 +2549,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
                             profileItem = part.GetProfileItem();
                         }
                     }
-                    var profile = profileItem.GetProfile();
+                    var profile = profileItem?.GetProfile();
                     if (profile != null)
                     {
                         if (profile.Type != SectionType.FB)
