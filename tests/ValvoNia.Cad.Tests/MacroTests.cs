@@ -148,5 +148,15 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal(0.0, chamfers[0].Angle2, 9);
             Assert.Equal(0.3, chamfers[3].Angle2, 9);
         }
+
+        [Fact]
+        public void CutCountForSawingMacro_LegsFillingTheHeight_LeaveNoBaseCut()
+        {
+            // Sawn at the start of the 300 high beam: legs of 100 and 200 fill the height, so
+            // only the two angled legs are cut.
+            var macro = MacroOnBeam("serre extremidade", ("RR1_A", 30), ("RR1_L", 100), ("RR2_A", 45), ("RR2_L", 200));
+
+            Assert.Equal(2, macro.CutCountForSawingMacro());
+        }
     }
 }
