@@ -280,9 +280,8 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         public Assembly(string name)
             : this()
         {
-            // Sets the field directly, bypassing the Name setter, so the key and isKeyDefined are
-            // not updated from this name.
-            this.name = name;
+            // Sets the name through the Name setter, so the key and isKeyDefined follow it.
+            this.Name = name;
         }
 
         public Assembly(Assembly clone)
