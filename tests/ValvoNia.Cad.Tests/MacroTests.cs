@@ -4,8 +4,6 @@ using System.Linq;
 using System.Reflection;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro;
@@ -25,15 +23,7 @@ namespace ValvoNia.Cad.Tests
         // I 300 x 150 beam, web 7.1, flange 10.7, with one macro on it.
         private static PartMacro MacroOnBeam(string name, params (string, double)[] values)
         {
-            var cam3d = new Cam3D.Cam3D();
-            var profile = new I_Profile(300, 150, 7.1, 10.7);
-            var item = new PartProfileItem { Length = 1000 };
-            var part = new Part("P1");
-            cam3d.ProjectStructure.Parts.Add(part);
-            cam3d.BaseData.Profiles.Add(profile);
-            cam3d.ProfileItems.PartProfileItems.Add(item);
-            item.ProfileId = profile.Id;
-            part.ProfileItemId = item.Id;
+            var part = TestModels.PartOn(new I_Profile(300, 150, 7.1, 10.7), 1000);
             var macro = new PartMacro(name, PartMacroType.Coping);
             foreach (var (k, v) in values) macro.Parameters[k] = v;
             part.AddTooling(macro, -1);

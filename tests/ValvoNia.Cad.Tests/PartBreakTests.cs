@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using Xunit;
 
@@ -16,15 +14,7 @@ namespace ValvoNia.Cad.Tests
         {
             // I 300 x 150, 1000 long, with a back cut of 10° on web and flange. Marking lines for
             // zero-angle use no edge gap, so the top flange line runs edge to edge.
-            var cam3d = new ValvoNia.Cad.Cam3D.Cam3D();
-            var profile = new I_Profile(300, 150, 7.1, 10.7);
-            var item = new PartProfileItem { Length = 1000 };
-            var part = new Part("P1");
-            cam3d.ProjectStructure.Parts.Add(part);
-            cam3d.BaseData.Profiles.Add(profile);
-            cam3d.ProfileItems.PartProfileItems.Add(item);
-            item.ProfileId = profile.Id;
-            part.ProfileItemId = item.Id;
+            var part = TestModels.PartOn(new I_Profile(300, 150, 7.1, 10.7), 1000);
             var cut = new PartBreak(PartBreakType.Both, PartBreakSide.Back, 10, 10);
             part.AddTooling(cut, -1);
 

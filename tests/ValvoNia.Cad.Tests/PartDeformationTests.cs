@@ -1,7 +1,5 @@
 using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
-using ValvoNia.Cad.Cam3D.ProfileItems;
-using ValvoNia.Cad.Cam3D.ProjectStructure;
 using ValvoNia.Cad.Cam3D.Toolings;
 using ValvoNia.Cad.Geometry.Geometry3D;
 using Xunit;
@@ -17,15 +15,7 @@ namespace ValvoNia.Cad.Tests
         public void GetTransformation_CarriesTheFlatFaceOntoTheFoldedOne()
         {
             // L 100 x 100 x 10, 1000 long, folded by 90 degrees at X = 500.
-            var cam3d = new ValvoNia.Cad.Cam3D.Cam3D();
-            var profile = new L_Profile(100, 100, 10);
-            var item = new PartProfileItem { Length = 1000, ProfileType = ProfileType.Beam };
-            var part = new Part("P1");
-            cam3d.ProjectStructure.Parts.Add(part);
-            cam3d.BaseData.Profiles.Add(profile);
-            cam3d.ProfileItems.PartProfileItems.Add(item);
-            item.ProfileId = profile.Id;
-            part.ProfileItemId = item.Id;
+            var part = TestModels.PartOn(new L_Profile(100, 100, 10), 1000, ProfileType.Beam);
             part.AddTooling(new PartFold(new Segment3D(500, 0, 0, 500, 100, 0), 90), -1);
             part.CreateDeformations();
 
