@@ -90,9 +90,9 @@ namespace ValvoNia.Cad.Geometry
                         using (XmlWriter writer = XmlWriter.Create(ms, settings))
                         {
                             ser.Serialize(writer, face);
-                            // GetBuffer returns the stream's whole internal buffer, which can be
-                            // longer than the written length.
-                            bytes = ms.GetBuffer();
+                            writer.Flush();
+                            // ToArray copies only the written length of the stream.
+                            bytes = ms.ToArray();
                         }
                     }
                 }
