@@ -98,8 +98,12 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         /// <returns></returns>
         public object Clone()
         {
-            // Shallow copy: the clone shares the Origin and axis objects with this instance.
-            return MemberwiseClone();
+            // Deep copy: the clone gets its own Origin and axis objects.
+            CoordinateSystem2D clone = (CoordinateSystem2D)MemberwiseClone();
+            clone.origin = this.origin != null ? (Point2D)this.origin.Clone() : null;
+            clone.axisX = this.axisX != null ? (Vector2D)this.axisX.Clone() : null;
+            clone.axisY = this.axisY != null ? (Vector2D)this.axisY.Clone() : null;
+            return clone;
         }
     }
 }
