@@ -139,21 +139,28 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 
             Point2D p = new Point2D();
 
-            // h is the slope and v the y-intercept, so this divides by B and by the slope, which
-            // fails for vertical and horizontal lines.
+            if (y == 0)
+            {
+                p.X = -1 * c / x;
+                p.Y = p0.Y + offset;
+                return p;
+            }
+
+            // h is the slope and v the y-intercept; a vertical line has no slope and is handled
+            // above.
             double h = -1 * (x / y);
 
             double v = -1 * (c / y);
 
-            // Step along x so the distance from p0 along the line is offset: dx = offset *
-            // sqrt(1+h²)/h.
-            p.X = p0.X + offset * Math.Sqrt(1 + Math.Pow(h, 2)) / h;
+            // Step along x so the distance from p0 along the line is offset: dx = offset /
+            // sqrt(1+h²).
+            p.X = p0.X + offset / Math.Sqrt(1 + Math.Pow(h, 2));
 
             if (offset > 0)
                 p.Y = h * p.X + v;
             else
             {
-                p.X = p0.X - offset * Math.Sqrt(1 + Math.Pow(h, 2)) / h;
+                p.X = p0.X + offset / Math.Sqrt(1 + Math.Pow(h, 2));
                 p.Y = h * p.X + v;
             }
 
