@@ -144,7 +144,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                             // hit here replaces that curve's coincidence entry.
                             if (curve2.Intersect(curve1, precision))
                             {
-                                if (curve2 is Segment2D)
+                                if (curve2 is Segment2D && curve1 is Segment2D)
                                 {
                                     // Segment / segment only can return one intersection 
                                     Point2D point = null;
@@ -160,7 +160,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                                         dicPoints1[j].Add(point);
                                     }
                                 }
-                                else if (curve2 is Arc2D)
+                                else if (curve2 is Arc2D && curve1 is Segment2D)
                                 {
                                     System.Collections.Generic.List<Point2D> points = null;
                                     // Arc and circle crossings are computed with a fixed 0.001
@@ -185,7 +185,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                                         }
                                     }
                                 }
-                                else if (curve2 is Circle2D)
+                                else if (curve2 is Circle2D && curve1 is Segment2D)
                                 {
                                     System.Collections.Generic.List<Point2D> points = null;
                                     ArcSegmentIntersectionType result =
