@@ -778,7 +778,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                                             {
                                                 listOfpoint.RemoveAt(i);
 
-                                                continue;
+                                                break;
                                             }
                                         }
                                     }
