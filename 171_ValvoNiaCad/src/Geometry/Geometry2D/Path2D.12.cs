@@ -35,13 +35,13 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 			// + 100 = 122.
 			refPoint.X = bbx.Max.X + 2.0 * xDistance + 100.0;
 			// With an arc, the ray instead runs from the arc's midpoint through pt and beyond,
-			// with length 2 * max(Max.X, Max.Y) + 100.
+			// with a length longer than the distance from pt to any point of the bounding box.
 			if (arc != null)
 			{
 				refPoint = arc.PointAt(0.5);
 				Vector2D dir = new Vector2D(pt - refPoint);
 				dir.Normalize();
-				refPoint = pt + ((2 * Math.Max(bbx.Max.X, bbx.Max.Y) + 100.0) * dir);
+				refPoint = pt + ((Math.Abs(bbx.Max.X - pt.X) + Math.Abs(bbx.Min.X - pt.X) + Math.Abs(bbx.Max.Y - pt.Y) + Math.Abs(bbx.Min.Y - pt.Y) + 100.0) * dir);
 			}
 			#endregion
 
@@ -175,6 +175,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 						position = GetPosition(path, pt, ptPerturbate);
 						return position;
 					}
+					intersectionsCout += coincideCount / 2;
 				}
 				else
 				{
