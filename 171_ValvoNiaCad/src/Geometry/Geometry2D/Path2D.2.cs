@@ -205,9 +205,12 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         public override void
             Reverse()                  {
             #region Pattern2
-            // Flips each curve in place but keeps their order in the list.
+            // Flips each curve in place and reverses their order in the list.
             foreach (ICurve2D curve in curves)
                 curve.Reverse();
+            List<ICurve2D> reversedCurves = new List<ICurve2D>(curves);
+            reversedCurves.Reverse();
+            curves = reversedCurves;
             #endregion
         }
     }
