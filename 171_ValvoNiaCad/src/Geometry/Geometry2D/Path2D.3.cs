@@ -200,7 +200,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                         curve_second_next = this.curves[curves.Count - 1];
                     }
 
-                    // Despite the name this is the curve after curve_next, wrapping to curves[1];
+                    // Despite the name this is the curve after curve_next, wrapping round the loop;
                     // it stays null for a single curve.
                     ICurve2D curve_greater_next = null;
                     if (curves.Count > 1)
@@ -211,7 +211,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                         }
                         else
                         {
-                            curve_greater_next = this.curves[1];
+                            curve_greater_next = this.curves[(j + 1) % curves.Count];
                         }
                     }
 
