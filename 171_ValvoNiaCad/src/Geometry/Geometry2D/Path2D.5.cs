@@ -84,7 +84,6 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                     {//V2
                         if (added[start]) { continue; }
                         bool again = true;
-                        bool pastLimit = false;
                         // end is decremented before its first use, so the backward scan begins
                         // with subend == start.
                         int end = start + 1; //더하기 
@@ -99,17 +98,16 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                         {
                             again = false;
                             end--;
-                            // Stepping back below zero wraps to the last piece. pastLimit stops
-                            // the loop-closure test once a wrap has happened.
-                            if (end < 0) { pastLimit = true; end = Curves.Count - 1; }
+                            // Stepping back below zero wraps to the last piece.
+                            if (end < 0) { end = Curves.Count - 1; }
                             subend = end;
                             root_end = subend - 1;
                             // An open path has no joint before piece 0, so the backward scan stops
                             // there.
                             if (root_end < 0) { if (isOpened) { break; } else { root_end = Curves.Count - 1; } }
-                            // Coming back round to start without a wrap means every joint matched.
+                            // Coming back round to start means every joint matched.
                             // The chain is then one closed loop, which later allows a full circle.
-                            if (!pastLimit && root_end == start)
+                            if (root_end == start)
                             {
                                 // A complete loop alreay.
                                 isLoop = true;
@@ -512,7 +510,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                                         Arc2D arc2d = new Arc2D(midPoint, midPointStart, midPointEnd, 1.0);
                                         if (arc2d.Domain.Length < 0.000001)
                                         {
-                                            arc2d = new Arc2D(midPoint, midPointStart, midPointEnd, 1.0);
+                                            arc2d = new Arc2D(midPoint, midPointStart, midPointEnd, 5.0);
 
                                         }
                                         if (Point2D.Distance(tg2, arc2d.TangentAt(0), 8) > 0.0001)
