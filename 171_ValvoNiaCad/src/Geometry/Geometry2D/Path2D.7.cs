@@ -304,10 +304,10 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                     // a rounding error past it, is kept whole.
                     if (arc.Domain.Length > 3.1416926535897933)
                     {
-                        // With no earlier non-arc curve, the arc's own end point is used as the
+                        // With no earlier non-arc curve, the arc's own start point is used as the
                         // reference for which way the path runs.
                         if (p == null)
-                            p = arc.EndPoint;
+                            p = arc.StartPoint;
                         List<AngleInRadiansInterval> newIntervals = null;
                         arc.Domain.Split(out newIntervals);
                         if (newIntervals != null && newIntervals.Count > 0)
