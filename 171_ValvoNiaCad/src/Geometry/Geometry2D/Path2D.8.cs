@@ -141,7 +141,8 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                                 // The split half inherits the same data value so objectDataList
                                 // stays aligned one to one with the curves. This assumes the list
                                 // has an entry for entityIndex.
-                                objectDataList.Insert(entityIndex + 1, objectDataList[entityIndex]);
+                                if (entityIndex < objectDataList.Count)
+                                    objectDataList.Insert(entityIndex + 1, objectDataList[entityIndex]);
                                 path2D.ObjectData = objectDataList;
                             }
 
@@ -149,6 +150,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 
                             int i = entityIndex;
                             Path2D toAdd = new Path2D();
+                            List<object> rotatedData = new List<object>();
                             // Copies every curve once, wrapping past the end, so the list begins
                             // at entityIndex and keeps its order. For example, 5 curves and
                             // entityIndex 3 give the order 3,4,0,1,2.
@@ -158,6 +160,8 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                                     i = 0;
 
                                 toAdd.Curves.Add(path2D.Curves[i]);
+                                if (i < objectDataList.Count)
+                                    rotatedData.Add(objectDataList[i]);
 
                                 if (toAdd.Curves.Count == path2D.Curves.Count)
                                     add = true;
@@ -170,6 +174,8 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                             // checked on this path, which still holds the original curves.
                             if (ContainArcs())
                                 toAdd.Unpolygonize(Param.UnpolygonizeArcChordal, null);
+                            else if (objectDataList.Count == path2D.Curves.Count)
+                                ObjectData = rotatedData;
 
                             curves = toAdd.Curves;
                         }
