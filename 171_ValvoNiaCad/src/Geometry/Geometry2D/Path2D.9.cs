@@ -39,7 +39,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                         j += l3;
                         // A distance exactly at a joint uses the earlier curve, taking its tangent
                         // at fraction 1.
-                        if (l1 <= j)
+                        if (l1 <= j && l3 > 0)
                         {
                             l2 = l1 - c;
                             return Curves[i].TangentAt(l2 / l3);
