@@ -57,11 +57,11 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
             get
             {
                 double l = 0;
-                // This is the sum of each curve's squared length, not the square of the total; two
-                // segments of length 3 and 4 give 25, while Length squared is 49.
+                // This is the square of the total length; two segments of length 3 and 4 give 49,
+                // the same as Length squared.
                 for (int i = 0; i < curves.Count; i++)
-                    l += ((ICurve2D)curves[i].Clone()).LengthSquared;
-                return l;
+                    l += ((ICurve2D)curves[i].Clone()).Length;
+                return l * l;
             }
         }
 
