@@ -223,7 +223,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                         {
                             if (absoluteParam >= side1.Length + side2.Length + side3.Length && absoluteParam <= this.Length)
                             {
-                                return side4.PointAt((absoluteParam - side1.Length - side2.Length - side3.Length) / side4.Length);
+                                return side4.Length > 0 ? side4.PointAt((absoluteParam - side1.Length - side2.Length - side3.Length) / side4.Length) : new Point2D(p0);
                             }
                             else
                             {
