@@ -587,10 +587,10 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 
         public void ExtendBy(double atStart, double atEnd)
         {
-            // Each endpoint is multiplied by its factor, which scales its coordinates about the
-            // origin.
-            p0 *= atStart;
-            p1 *= atEnd;
+            // Each endpoint is moved outward along the segment direction by its amount.
+            Vector2D dir = Direction;
+            p0 = p0 + (Point2D)(dir * -atStart);
+            p1 = p1 + (Point2D)(dir * atEnd);
         }
 
         public void MoveStartPoint(double amount)
@@ -600,7 +600,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 
         public void MoveMidPoint(double amount)
         {
-            MidPoint.TransformBy(new Translation2D(Direction * amount).Matrix);
+            Translate(Direction * amount);
         }
 
         public void MoveEndPoint(double amount)
