@@ -138,14 +138,14 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 					if (compteurListparcouru < curves.Count)
 					{
 						// need to fill the missing curve in order to have a path
-						if (rev)
+						if (rev && f1 >= 0)
 						{
 							// Only reached after at least one link; the newest curve becomes the
 							// base for the next search.
 							f0 = f1;
 							f1 = -1;
 						}
-						else if (f0 == 0 && n == 0)
+						else
 						{
 							return false;
 						}
