@@ -180,8 +180,8 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                 var vector1=new Vector2D(tempM.SubMatrix(0, 0, dim-1, 1).VectorColumn(0).ToArray());
                 var vector2=new Vector2D(tempM.SubMatrix(0, 1, dim-1, 1).VectorColumn(0).ToArray());
                 // Both columns must be unit length to within 0.0001 and orthogonal. The dot
-                // product is compared exactly, so rounding noise makes this check fail.
-                if(!(Abs(vector1.Length-1)<0.0001)||!(Abs(vector2.Length-1)<0.0001)||Vector2D.Dot(vector1, vector2)!=0)
+                // product is compared to zero within the same tolerance.
+                if(!(Abs(vector1.Length-1)<0.0001)||!(Abs(vector2.Length-1)<0.0001)||!(Abs(Vector2D.Dot(vector1, vector2))<0.0001))
                 {
                     return false;
                 }
