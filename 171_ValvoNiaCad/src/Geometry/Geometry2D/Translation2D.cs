@@ -115,7 +115,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                 // translation unchanged.
                 if(value.Rows>=dim-1)
                 {
-                    Matrix matrix=Vector.ToMatrix(value);
+                    Matrix matrix=Vector.ToMatrix(value).SubMatrix(dim-1, 1);
                     this.matrix.CopyFrom(matrix, 0, 2);
                 }
             }
