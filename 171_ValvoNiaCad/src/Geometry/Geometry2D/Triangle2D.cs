@@ -354,7 +354,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
             }
             else
             {
-                Round(Math.Floor(precision));
+                Round((int)Math.Floor(precision));
             }
         }
 
