@@ -82,12 +82,9 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         {
             get
             {
-                // The projection onto the X axis keeps only the x component.
-                Vector2D v = new Vector2D(x, 0);
-                // Gives the ratio of the projected length to the full length. Length is never
-                // negative, so the result lies in [0, π/2]. For example, (3, 4) gives acos(3/5) ≈
-                // 0.927.
-                return System.Math.Acos(v.Length / Length);
+                // Gives the angle from the signs of both components, so the result lies in
+                // (-π, π]. For example, (3, 4) gives ≈ 0.927 and (-1, 0) gives π.
+                return System.Math.Atan2(y, x);
             }
         }
 
@@ -334,7 +331,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         /// <returns> True if the vector on the left is longer than the right one; false otherwise.</returns>
         public static bool operator >(Vector2D left, Vector2D right)
         {
-            return !(left < right);
+            return right < left;
         }
 
         /// <summary>
