@@ -152,7 +152,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         /// Gets arc midpoint.
         /// </summary>
         [XmlIgnore]
-        public Point3D MidPoint { get { return this.center; } }
+        public Point3D MidPoint { get { return PointAt(0.5); } }
 
         /// <summary>
         /// Gets circle radius.
@@ -438,8 +438,6 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             {
                 if (PlanarSurface.AreCoincident(p, plane))
                     return true;
-                if (PlanarSurface.AreDisjoint(p, plane))
-                    return true;
                 return false;
             }
             return false;
@@ -489,8 +487,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                 if (p != null)
                 {
                     Vector3D v1 = new Vector3D(p - center);
-                    // normal × radius vector points along increasing angle. It follows the domain
-                    // direction only when the domain is increasing.
+                    // normal × radius vector points along increasing angle, the way PointAt walks
+                    // any domain: a decreasing one wraps through 2π.
                     Vector3D v2 = Vector3D.Cross(plane.Normal, v1);
                     v2.Normalize();
                     return v2;
