@@ -211,7 +211,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                 {
                     plane = GetPlane();
                 }
-                Transformation3D transformation3D = plane.CS.FromLocalToGlobal();
+                Transformation3D transformation3D = plane.CS.FromGlobalToLocal();
                 Point3D min = (Point3D)this.Min.Clone();
                 Point3D max = (Point3D)this.Max.Clone();
                 min.TransformBy(transformation3D.Matrix);
