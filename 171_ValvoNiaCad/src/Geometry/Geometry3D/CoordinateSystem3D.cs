@@ -174,9 +174,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
             catch
             {
-                // Any failure, such as a null axis, gives the identity, hiding the error from the
-                // caller.
-                return new Transformation3D(Array.Matrix.Identity(4));
+                // Any failure, such as a null axis, is passed on to the caller.
+                throw;
             }
         }
 
@@ -194,9 +193,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                 if (backToWorld.Matrix.Inverse(out m)) return new Transformation3D(m);
                 else return new Transformation3D(Array.Matrix.Identity(4));
             }
-            catch { }
-            
-            return new Transformation3D(Array.Matrix.Identity(4));        }
+            catch { throw; }
+        }
 
         /// <summary>
         /// Ritorna la trasformazione corrispondente al cambio di coordinate dal sistema locale al WorldXY 
