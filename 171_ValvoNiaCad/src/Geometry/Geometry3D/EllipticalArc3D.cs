@@ -224,7 +224,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         [XmlIgnore]
         public new double LengthSquared { get { return Math.Pow(this.Length, 2); } }
         [XmlIgnore]
-        public Point3D MidPoint => center;
+        public Point3D MidPoint => PointAt(0.5);
         [XmlIgnore]
         public bool IsMultiCurve => false;
 
@@ -281,11 +281,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         {
             if (IsPlanar(out PlanarSurface p))
             {
-                // Returns true when the planes coincide or when PlanarSurface.AreDisjoint holds
-                // for them. Otherwise it returns false.
+                // Returns true when the planes coincide. Otherwise it returns false.
                 if (PlanarSurface.AreCoincident(p, plane))
-                    return true;
-                if (PlanarSurface.AreDisjoint(p, plane))
                     return true;
             }
             return false;
@@ -330,10 +327,11 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                 Point3D p = PointAt(t);
                 if (p != null)
                 {
-                    // The tangent is Normal × radial vector. This matches the true ellipse tangent
-                    // only when the radii are equal. It always points in the direction of
+                    // The tangent is Normal × the ellipse's in-plane normal, (cos / radiusX,
+                    // sin / radiusY) on the plane axes. It always points in the direction of
                     // increasing angle about the plane normal.
-                    Vector3D start = new Vector3D(p - this.center);
+                    double angle = this.domain.T0 + t * domain.Length;
+                    Vector3D start = this.plane.CS.AxisX * (Math.Cos(angle) / this.radiusX) + this.plane.CS.AxisY * (Math.Sin(angle) / this.radiusY);
                     // compute tangent
                     Vector3D rot = Vector3D.Cross(this.plane.Normal, start);
                     rot.Normalize();
