@@ -251,8 +251,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                                 }
                                 else
                                 {
-                                    outline2 = this.outline.ToPath2D(PlanarSurface.XZ, true);
-                                    path2 = path.ToPath2D(PlanarSurface.XZ, true);
+                                    outline2 = this.outline.ToPath2D(PlanarSurface.ZX, true);
+                                    path2 = path.ToPath2D(PlanarSurface.ZX, true);
                                 }
                             }
                         }
@@ -262,8 +262,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                             {
                                 if (Vector3D.AreOpposite(plane.Normal, Vector3D.NegativeAxisY, 0.001))
                                 {
-                                    outline2 = this.outline.ToPath2D(PlanarSurface.XZ, true);
-                                    path2 = path.ToPath2D(PlanarSurface.XZ, true);
+                                    outline2 = this.outline.ToPath2D(PlanarSurface.ZX, true);
+                                    path2 = path.ToPath2D(PlanarSurface.ZX, true);
                                 }
                                 else
                                 {
