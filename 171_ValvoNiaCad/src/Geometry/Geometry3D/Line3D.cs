@@ -163,13 +163,14 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                 {
                     // temp the same as Planar
                     Line3D surfaceIntersectionLine;
-                    // The two carrier planes decide the case: a shared line of planes is needed to
-                    // solve for a point.
+                    // The two carrier planes decide the case: a shared plane or a shared line of
+                    // planes is needed to solve for a point.
                     PlaneIntersectionType t = PlanarSurface.Intersection(plane1, plane2, out surfaceIntersectionLine);
 
                     switch (t)
                     {
                         case PlaneIntersectionType.Coincide:
+                            TryCrossing(l1, l2, out p);
                             return LineIntersectionType.UniquePoint;
                         case PlaneIntersectionType.Disjoint:
                             return LineIntersectionType.Disjoint;
@@ -197,7 +198,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                                 w2 = l2.Direction.Z;
 
                                 // These combinations of nonzero X and Y direction parts are
-                                // reported as Disjoint without solving.
+                                // solved in general form.
                                 if ((System.Math.Abs(u1) > 0.0001 && System.Math.Abs(v1) > 0.0001 && System.Math.Abs(u2) > 0.0001 && System.Math.Abs(v2) > 0.0001) ||
                                     (System.Math.Abs(u1) < 0.0001 && System.Math.Abs(v1) > 0.0001 && System.Math.Abs(u2) > 0.0001 && System.Math.Abs(v2) > 0.0001) ||
                                     (System.Math.Abs(u1) > 0.0001 && System.Math.Abs(v1) < 0.0001 && System.Math.Abs(u2) > 0.0001 && System.Math.Abs(v2) > 0.0001) ||
@@ -206,7 +207,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                                     (System.Math.Abs(u1) < 0.0001 && System.Math.Abs(v1) < 0.0001 && System.Math.Abs(u2) > 0.0001 && System.Math.Abs(v2) > 0.0001) ||
                                     (System.Math.Abs(u1) > 0.0001 && System.Math.Abs(v1) > 0.0001 && System.Math.Abs(u2) < 0.0001 && System.Math.Abs(v2) < 0.0001) ||
                                     (System.Math.Abs(u1) < 0.0001 && System.Math.Abs(v1) > 0.0001 && System.Math.Abs(u2) < 0.0001 && System.Math.Abs(v2) > 0.0001))
-                                    return LineIntersectionType.Disjoint;
+                                    return TryCrossing(l1, l2, out p) ? LineIntersectionType.UniquePoint : LineIntersectionType.Disjoint;
 
                                 // Both lines run in X and Z only; they can meet only at equal Y,
                                 // and t1, t2 come from the X and Z equations. E.g.
@@ -237,17 +238,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                                     else
                                         return LineIntersectionType.Coincide;
                                 }
-                                else if (System.Math.Abs(u1) > 0.0001)
-                                {
-                                    // Only line 1 has an X part here; t1 is chosen so its X
-                                    // matches x2.
-                                    if (System.Math.Abs(y1 - y2) > 0.0001)
-                                        return LineIntersectionType.Disjoint;
-                                    t1 = (x2 - x1) / u1;
-                                    t2 = (w1 / w2) * t1 + (z1 - z2) / w2;
-                                }
-                                else if (System.Math.Abs(v1) > 0.0001)
-                                    return LineIntersectionType.Disjoint;
+                                else if (System.Math.Abs(u1) > 0.0001 || System.Math.Abs(v1) > 0.0001)
+                                    return TryCrossing(l1, l2, out p) ? LineIntersectionType.UniquePoint : LineIntersectionType.Disjoint;
                                 else if (System.Math.Abs(u2) > 0.0001)
                                 {
                                     if (System.Math.Abs(y1 - y2) > 0.0001)
@@ -256,7 +248,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                                     t1 = (w2 / w1) * t2 + (z2 - z1) / w1;
                                 }
                                 else if (System.Math.Abs(v2) > 0.0001)
-                                    return LineIntersectionType.Disjoint;
+                                    return TryCrossing(l1, l2, out p) ? LineIntersectionType.UniquePoint : LineIntersectionType.Disjoint;
                                 else
                                 {
                                     // Both directions have no X or Y part, so the lines are
@@ -284,6 +276,38 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             }
 
             return LineIntersectionType.Disjoint;
+        }
+
+        /// <summary>
+        /// Solves P1 + t1·D1 = P2 + t2·D2 on the two coordinates with the largest determinant and
+        /// checks the third within 0.0001. p is the crossing point when true.
+        /// </summary>
+        private static bool TryCrossing(Line3D l1, Line3D l2, out Point3D p)
+        {
+            p = new Point3D();
+            Point3D s1 = l1.StartPoint, s2 = l2.StartPoint;
+            Vector3D d1 = l1.Direction, d2 = l2.Direction;
+            double[] a1 = { d1.X, d1.Y, d1.Z };
+            double[] a2 = { d2.X, d2.Y, d2.Z };
+            double[] o = { s2.X - s1.X, s2.Y - s1.Y, s2.Z - s1.Z };
+            double best = 0;
+            int bi = 0, bj = 1, bk = 2;
+            for (int k = 0; k < 3; k++)
+            {
+                int i = (k + 1) % 3, j = (k + 2) % 3;
+                double det = a2[i] * a1[j] - a1[i] * a2[j];
+                if (System.Math.Abs(det) > System.Math.Abs(best)) { best = det; bi = i; bj = j; bk = k; }
+            }
+            if (best == 0)
+                return false;
+            double t1 = (a2[bi] * o[bj] - a2[bj] * o[bi]) / best;
+            double t2 = (a1[bi] * o[bj] - a1[bj] * o[bi]) / best;
+            if (System.Math.Abs(a1[bk] * t1 - a2[bk] * t2 - o[bk]) > 0.0001)
+                return false;
+            p.X = s1.X + a1[0] * t1;
+            p.Y = s1.Y + a1[1] * t1;
+            p.Z = s1.Z + a1[2] * t1;
+            return true;
         }
     }
 }
