@@ -62,7 +62,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
 		public override string ToString()
 		{
-            return "[" + plane0.ToString() + "], [" + plane1.ToString();
+            return "[" + plane0.ToString() + "], [" + plane1.ToString() + "]";
         }
 
 		#endregion
