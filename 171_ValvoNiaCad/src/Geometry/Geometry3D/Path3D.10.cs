@@ -234,10 +234,13 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             }
             else
             {
-                // With exactly two curves, an opened path returns true without comparing end
-                // points.
+                // With exactly two curves, an opened path only needs the two curves to share
+                // some end point, in either orientation.
                 if (isOpened)
-                    return true;
+                    return curves[0].EndPoint.Equals(curves[1].StartPoint, precision) ||
+                           curves[0].EndPoint.Equals(curves[1].EndPoint, precision) ||
+                           curves[0].StartPoint.Equals(curves[1].StartPoint, precision) ||
+                           curves[0].StartPoint.Equals(curves[1].EndPoint, precision);
 
                 // Both ends of the first curve must meet one of the ends of the second curve, in
                 // either order.
