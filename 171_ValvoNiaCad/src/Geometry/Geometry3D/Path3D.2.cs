@@ -477,7 +477,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                         }
                         // Final adjustment, made once all curves are placed, for chains that start
                         // with two arcs and end with a segment. The checks read the entries of
-                        // curves at positions 0, 1 and Count - 1.
+                        // the formed chain at positions 0, 1 and Count - 1.
                         if (formedPath != null && formedPath.Count > 2)
                         {
                             if (formedPath[0] is Arc3D)
@@ -486,20 +486,20 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                                 {
                                     if ((formedPath[formedPath.Count - 1] as Segment3D) != null)
                                     {
-                                        double distance1 = Point3D.Distance(curves[0].StartPoint, curves[formedPath.Count - 1].EndPoint, 8);
-                                        double distance2 = Point3D.Distance(curves[0].EndPoint, curves[formedPath.Count - 1].StartPoint, 8);
-                                        double distance3 = Point3D.Distance(curves[0].StartPoint, curves[formedPath.Count - 1].StartPoint, 8);
-                                        double distance4 = Point3D.Distance(curves[0].EndPoint, curves[formedPath.Count - 1].EndPoint, 8);
+                                        double distance1 = Point3D.Distance(formedPath[0].StartPoint, formedPath[formedPath.Count - 1].EndPoint, 8);
+                                        double distance2 = Point3D.Distance(formedPath[0].EndPoint, formedPath[formedPath.Count - 1].StartPoint, 8);
+                                        double distance3 = Point3D.Distance(formedPath[0].StartPoint, formedPath[formedPath.Count - 1].StartPoint, 8);
+                                        double distance4 = Point3D.Distance(formedPath[0].EndPoint, formedPath[formedPath.Count - 1].EndPoint, 8);
                                         // This applies only when no end of the first curve meets
                                         // any end of the last one.
                                         if (distance1 > precision)
                                         {
                                             if (distance2 > precision && distance3 > precision && distance4 > precision)
                                             {
-                                                double distance11 = Point3D.Distance(curves[1].StartPoint, curves[formedPath.Count - 1].EndPoint, 8);
-                                                double distance21 = Point3D.Distance(curves[1].EndPoint, curves[formedPath.Count - 1].StartPoint, 8);
-                                                double distance31 = Point3D.Distance(curves[1].StartPoint, curves[formedPath.Count - 1].StartPoint, 8);
-                                                double distance41 = Point3D.Distance(curves[1].EndPoint, curves[formedPath.Count - 1].EndPoint, 8);
+                                                double distance11 = Point3D.Distance(formedPath[1].StartPoint, formedPath[formedPath.Count - 1].EndPoint, 8);
+                                                double distance21 = Point3D.Distance(formedPath[1].EndPoint, formedPath[formedPath.Count - 1].StartPoint, 8);
+                                                double distance31 = Point3D.Distance(formedPath[1].StartPoint, formedPath[formedPath.Count - 1].StartPoint, 8);
+                                                double distance41 = Point3D.Distance(formedPath[1].EndPoint, formedPath[formedPath.Count - 1].EndPoint, 8);
                                                 // The second curve does touch the last one, so it is
                                                 // moved to the front.
                                                 if (distance11 <= precision ||
@@ -519,6 +519,12 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                         }
                     }
 
+                    // A chain that mixes forward and backward steps, or has neither, is rejected
+                    // before curves is touched.
+                    if (first == second)
+                    {
+                        return false;
+                    }
                     // From here on curves is the formed chain, which is made of clones except for
                     // any piece inserted through the arc rule above.
                     curves = new List<ICurve3D>(formedPath);
@@ -531,19 +537,6 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                         for (int i = p.curves.Count - 1; i >= 0; i--)
                         {
                             curves.Add((ICurve3D)p.curves[i].Clone());
-                        }
-                    }
-                    else
-                    {
-                        // A chain that mixes forward and backward steps is rejected, but curves
-                        // has already been replaced by then.
-                        if (first && second)
-                        {
-                            return false;
-                        }
-                        else if (!first && !second)
-                        {
-                            return false;
                         }
                     }
                 }
