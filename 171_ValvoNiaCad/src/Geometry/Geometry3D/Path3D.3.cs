@@ -188,10 +188,10 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                             currentCurve = curves[0];
                         var previousCurve = curves[i - 1];
                         var beforePreviousCurve = i > 1 ? curves[i - 2] : curves[curves.Count - 1];
-                        // The next curve after the current one wraps to index 1, not 0, because
-                        // for i = Count - 1 and i = Count the current curve is already at the end
-                        // or at index 0. With a single curve there is no next curve.
-                        var nextCurve = curves.Count > 1 ? i < curves.Count - 1 ? curves[i + 1] : curves[1] : null;
+                        // The next curve after the current one wraps: for i = Count - 1 it is
+                        // index 0, and for i = Count, where the current curve is index 0, it is
+                        // index 1. With a single curve there is no next curve.
+                        var nextCurve = curves.Count > 1 ? curves[(i + 1) % curves.Count] : null;
                         if (previousCurve is Arc3D && currentCurve is Segment3D)
                         {
                             Arc3D previousarc = (Arc3D)previousCurve;
