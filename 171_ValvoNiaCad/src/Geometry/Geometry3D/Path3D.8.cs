@@ -285,10 +285,10 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 										List<Point3D> intersectionPoints = null;
 
 										// This direction lies in the path plane, perpendicular to
-										// the arc's start tangent. The line through the chord
+										// the chord. The line through the chord
 										// midpoint extends 100000 units each way so that it always
 										// crosses the full circle.
-										Vector3D perpendicular = Vector3D.Cross( s.Normal, arc.TangentAt( 0.0 ) );
+										Vector3D perpendicular = Vector3D.Cross( s.Normal, interpolationSegment.Direction );
 
 										var interpolationPerpendicularLine = new Line3D( new Segment3D( middlePoint - (Point3D)( perpendicular * 100000.0 )
 										                                                              , middlePoint + (Point3D)( perpendicular * 100000.0 ) ) );
@@ -479,9 +479,11 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 								var curve = actPath.Curves[index].Clone() as ICurve3D;
 								actPath.Curves[index] = new Segment3D( curve.StartPoint, origin );
 								actPath.Curves.Insert( index + 1, new Segment3D( origin, curve.EndPoint ) );
-								// The new second half carries the same user index as the segment
-								// it was split from, so indexes stays aligned with actPath.Curves.
-								indexes.Insert( index + 1, indexes[index] );
+								// When user indexes are present, the new second half carries the same
+								// user index as the segment it was split from, so indexes stays aligned
+								// with actPath.Curves.
+								if ( index < indexes.Count )
+									indexes.Insert( index + 1, indexes[index] );
 								actPath.ObjectData = indexes;
 							}
 
