@@ -76,11 +76,11 @@ namespace ValvoNia.Cad.Geometry.Geometry3D {
                 if (curves == null || curves.Count <= 0) return 0;
                 double value = 0;
                 for (int i = 0; i < curves.Count; i++) {
-                    // This sums each curve's squared length, which is not the square of the total:
-                    // two curves of length 3 give 9 + 9 = 18, not 36.
-                    value += ((ICurve3D)curves[i].Clone()).LengthSquared;
+                    // This sums each curve's length and squares the total: two curves of length 3
+                    // give 36.
+                    value += ((ICurve3D)curves[i].Clone()).Length;
                 }
-                return value;
+                return value * value;
             }
         }
 
@@ -171,9 +171,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D {
 
 
                         if (box == null) {
-                            // A curve with no box adds a default BoundingBox3D instead, and that
-                            // box still moves the corners.
-                            box = new BoundingBox3D();
+                            // A curve with no box is skipped and does not move the corners.
+                            continue;
                         }
 
 
