@@ -231,7 +231,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
         public static bool operator >(Point3D left, Point3D right)
         {
-            return !(left < right);
+            return right < left && !(left == right);
         }
         #endregion
 
