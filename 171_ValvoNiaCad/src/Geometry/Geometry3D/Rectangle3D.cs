@@ -79,7 +79,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         [XmlIgnore]
         public double Width => new Segment3D(p0, P1).Length;
         [XmlIgnore]
-        public double Height => new Segment3D(P1, P5).Length;
+        public double Height => new Segment3D(P5, p2).Length;
         [XmlIgnore]
         public double Depth => new Segment3D(P1, P5).Length;
 
