@@ -58,11 +58,11 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
         public virtual object Clone()
         {
-            // Object initializer sets the fields directly, bypassing the Plane setter, so the copy
-            // shares the same PlanarSurface instance; moving Point on either surface moves both.
+            // Object initializer sets the fields directly, bypassing the Plane setter; the plane is
+            // copied so that moving Point on either surface leaves the other in place.
             return new ToroidalSurface()
             {
-                plane = plane,
+                plane = plane == null ? null : (PlanarSurface)plane.Clone(),
                 majorRadius = majorRadius,
                 minorRadius = minorRadius,
             };
