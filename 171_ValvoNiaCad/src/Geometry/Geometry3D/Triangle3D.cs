@@ -98,8 +98,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             get
             {
                 Segment3D seg = new Segment3D(p0, new Segment3D(p1, p2).MidPoint);
-                seg.ExtendBy(0, 0);
-                return seg.EndPoint;
+                return seg.PointAt(2.0 / 3.0);
             }
         }
 
@@ -193,10 +192,14 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
         public virtual object Clone()
         {
-            // MemberwiseClone copies the references to p0, p1 and p2, so the clone shares its
-            // Point3D objects with the original. The TransformBy-based methods change those points
-            // in place and would therefore move both triangles.
-            return this.MemberwiseClone();
+            // MemberwiseClone copies the references to p0, p1 and p2, so the points are cloned
+            // as well. The TransformBy-based methods change points in place, and the clone must
+            // not share them with the original.
+            Triangle3D t = (Triangle3D)this.MemberwiseClone();
+            t.p0 = (Point3D)p0.Clone();
+            t.p1 = (Point3D)p1.Clone();
+            t.p2 = (Point3D)p2.Clone();
+            return t;
         }
         
         public Path3D ToPath()
