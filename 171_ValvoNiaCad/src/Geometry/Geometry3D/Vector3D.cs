@@ -19,7 +19,10 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 			get { return Point3D.Distance(this, Origin, 8); }
 			set
 			{
-				var scale = value / Length;
+				var length = Length;
+				if (length == 0)
+					return;
+				var scale = value / length;
 				var point = this * scale;
 
 				x = point.X;
@@ -270,7 +273,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
 		public static bool operator >(Vector3D left, Vector3D right)
 		{
-			return !(left < right);
+			return ((Point3D)left > right);
 		}
 
 		/// <summary>
@@ -450,11 +453,11 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         {
             isPositive = false;
 
-            if (Vector3D.Determinant(u, v, w) == 1)
+            if (Math.Abs(Vector3D.Determinant(u, v, w) - 1.0) < 0.0001)
             {
                 isPositive = true;
             }
-            else if (Vector3D.Determinant(u, v, w) == -1)
+            else if (Math.Abs(Vector3D.Determinant(u, v, w) + 1.0) < 0.0001)
             {
                 isPositive = false;
             }
