@@ -30,10 +30,10 @@ namespace ValvoNia.Cad.Geometry.Model
         /// </summary>
         public override Point3D Min
         {
-            // Half the radius is used as the extent, matching the other primitives. With radius 6
-            // at (1, 1, 0), Min is (-2, -2, 0).
-            get { return new Point3D((-radius / 2) + this.location.X, 
-                (-radius / 2) + this.location.Y, this.location.Z); }
+            // The radius is used as the extent from the axis. With radius 6
+            // at (1, 1, 0), Min is (-5, -5, 0).
+            get { return new Point3D((-radius) + this.location.X, 
+                (-radius) + this.location.Y, this.location.Z); }
         }
         /// <summary>
         /// Represents the point Cylinder with maximum values of X, Y, Z coordinates,
@@ -44,8 +44,8 @@ namespace ValvoNia.Cad.Geometry.Model
         {
             // Z runs from location.Z up to location.Z + height, so a negative height makes Max.Z
             // less than Min.Z.
-            get { return new Point3D((radius / 2) + this.location.X, 
-                (radius/2) + this.location.Y, height + this.location.Z); }
+            get { return new Point3D(radius + this.location.X, 
+                radius + this.location.Y, height + this.location.Z); }
         }
         /// <summary>
         /// CylinderSolid default constructor.
