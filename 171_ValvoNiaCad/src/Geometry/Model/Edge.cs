@@ -111,8 +111,8 @@ namespace ValvoNia.Cad.Geometry.Model
                 P0 = edge.P0;
                 P1 = edge.P1;
                 // The curve is cloned but the BRep reference is shared, so the copy still points
-                // into the same vertex list; a null Curve on the source throws here.
-                curve = (Geometry3D.ICurve3D)edge.Curve.Clone();
+                // into the same vertex list; a null Curve on the source leaves the copy's curve null.
+                curve = (Geometry3D.ICurve3D)edge.Curve?.Clone();
             }
         }
         #region Public Properties
