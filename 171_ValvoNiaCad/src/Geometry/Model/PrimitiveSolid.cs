@@ -72,7 +72,13 @@ namespace ValvoNia.Cad.Geometry.Model
         /// Base primitive solid constructor.
         /// </summary>
         public PrimitiveSolid(GeometryType geometry, int id = -1, string guid = "") 
-            : base(geometry, id, guid) { }
+            : base(geometry, id, guid)
+        {
+            this.model3DType = Model3DType.PrimitiveSolid;
+            this.location = new Point3D(0, 0, 0);
+            this.direction = Vector3D.AxisZ;
+            this.primitive = PrimitiveType.Unknown;
+        }
         /// <summary>
         /// Copy constructor of primitive.
         /// </summary>
