@@ -132,10 +132,16 @@ namespace ValvoNia.Cad.Geometry.Model
         }
 
         /// <summary>
-        /// This overload does not go through this(), so all three lists stay null and Rebuild would
-        /// throw until they are assigned.
+        /// This overload does not go through this(), so it sets the model type and the three empty
+        /// lists itself.
         /// </summary>
-        public BRep(GeometryType geometry, int id = -1, string guid = "") : base(geometry, id, guid) { }
+        public BRep(GeometryType geometry, int id = -1, string guid = "") : base(geometry, id, guid)
+        {
+            model3DType = Geometry.Model3DType.Brep;
+            vertices = new List<Point3D>();
+            edges = new List<Edge>();
+            faces = new List<Face>();
+        }
 
         /// <summary>
         /// Construye un nuevo Brep con las primitivas de los parámetros de entrada
