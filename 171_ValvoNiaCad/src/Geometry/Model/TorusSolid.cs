@@ -15,11 +15,11 @@ namespace ValvoNia.Cad.Geometry.Model
         public double MinorRadius { get { return minor; } set { minor = value; } }
 
         /// <summary>
-        /// Bounds are a cube centred on location with half-side (major + minor) / 2; for major 10
-        /// and minor 2 that gives -6 to +6 on each axis, Z included.
+        /// Bounds are a box centred on location with half-side major + minor in X and Y and minor in Z;
+        /// for major 10 and minor 2 that gives -12 to +12 in X and Y and -2 to +2 in Z.
         /// </summary>
-        public override Point3D Min { get { return new Point3D(-major / 2 - minor / 2 + location.X, -major / 2 - minor / 2 + location.Y, -major / 2 - minor / 2 + location.Z); } }
-        public override Point3D Max { get { return new Point3D(major / 2 + minor / 2 + location.X, major / 2 + minor / 2 + location.Y, major / 2 + minor / 2 + location.Z); } }
+        public override Point3D Min { get { return new Point3D(-major - minor + location.X, -major - minor + location.Y, -minor + location.Z); } }
+        public override Point3D Max { get { return new Point3D(major + minor + location.X, major + minor + location.Y, minor + location.Z); } }
 
         /// <summary>
         /// The primitive kind is set to Sphere here, so code that branches on the primitive kind
