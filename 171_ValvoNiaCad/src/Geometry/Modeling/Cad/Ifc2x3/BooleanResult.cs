@@ -48,6 +48,7 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
             // geometry with its source.
             if (clone.FirstOperand != null) { firstOperand = (GeometricRepresentationItem)clone.FirstOperand.Clone(); }
             if (clone.SecondOperand != null) { secondOperand = (GeometricRepresentationItem)clone.SecondOperand.Clone(); }
+            _operator = clone.Operator;
         }
 
         public override object Clone()
