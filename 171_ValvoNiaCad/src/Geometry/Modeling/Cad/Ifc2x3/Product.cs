@@ -577,10 +577,10 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
         public RepresentationMap(RepresentationMap clone) : base(clone)
         {
             if (clone.MappingOrigin != null)
-                mappingOrigin = clone.MappingOrigin; 
+                mappingOrigin = (Axis2Placement)clone.MappingOrigin.Clone();
 
             if (clone.MappedRepresentation != null)
-                mappedRepresentation = clone.MappedRepresentation;
+                mappedRepresentation = (Representation)clone.MappedRepresentation.Clone();
         }
 
         public override object Clone()
