@@ -59,6 +59,7 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
         /// <param name="clone">The geometry to clone</param>
         public Subedge(Subedge clone) : base(clone)
         {
+            this.mParentEdge = clone.mParentEdge;
         }
 
         #endregion
@@ -71,8 +72,8 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
         /// <returns>A clone of this geometry</returns>
         public override object Clone()
         {
-            // The copy constructor does not set mParentEdge, so a clone's ParentEdge is null
-            // whatever the source held.
+            // The copy constructor carries over mParentEdge, so a clone refers to the same
+            // parent edge as the source.
             return new Subedge(this);
         }
 
