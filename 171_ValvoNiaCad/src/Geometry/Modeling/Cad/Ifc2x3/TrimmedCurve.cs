@@ -86,7 +86,7 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
         /// </summary>
         public TrimmedCurve(TrimmedCurve clone) : base(clone)
         {
-            this.basisCurve = clone.BasisCurve;
+            this.basisCurve = clone.BasisCurve != null ? (Curve) (clone.BasisCurve.Clone()) : null;
             this.senseAgreement = clone.SenseAgreement;
             this.masterRepresentation = clone.MasterRepresentation;
             this.trim1Param = clone.Trim1Parameter;
