@@ -118,6 +118,8 @@ namespace ValvoNia.Cad.Geometry.Modeling
             if (clone.Plane != null) { plane = (PlanarSurface)clone.Plane.Clone(); }
 
             this.color = clone.color;
+            this.offset = clone.offset;
+            this.reverseNormal = clone.reverseNormal;
         }
 
         public override object Clone()
