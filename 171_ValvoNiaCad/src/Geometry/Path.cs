@@ -37,12 +37,12 @@ namespace ValvoNia.Cad.Geometry
 			this.isOpened = isOpened;
 		}
 		/// <summary>
-		/// The sequence is cast to List&lt;T&gt; and used as is, so the caller's list becomes the
-		/// path's list and gets changed by UpdateCurves.
+		/// A List&lt;T&gt; is used as is, so the caller's list becomes the path's list and gets
+		/// changed by UpdateCurves; any other sequence is copied into a new list.
 		/// </summary>
 		public Path(IEnumerable<T> curveList, bool isOpened = false): this(isOpened)
 		{
-			curves = (List<T>)curveList;
+			curves = curveList as List<T> ?? (curveList != null ? new List<T>(curveList) : null);
 			UpdateCurves(true);
 		}
 		public Path(T[] curveList, bool isOpened = false): this(isOpened)
