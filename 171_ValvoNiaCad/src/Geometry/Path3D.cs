@@ -282,8 +282,11 @@ namespace ValvoNia.Cad.Geometry
 
 			public override int GetHashCode()
 			{
-				// Uses the base hash, which does not depend on the curves compared by ==.
-				return base.GetHashCode();
+				// Built from the curve types in order, which == requires to match.
+				int h = 17;
+				if (Curves != null)
+					foreach (ICurve3D c in Curves) h = unchecked(h * 31 + c.CurveType.GetHashCode());
+				return h;
 			}
 
 			#endregion
