@@ -75,7 +75,7 @@ namespace ValvoNia.Cad.Geometry
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return (object)matrix == null ? 0 : matrix.Rows * 31 + matrix.Cols;
 		}
 
 		/// <summary>
