@@ -311,7 +311,7 @@ namespace ValvoNia.Cad.Graphics
                             {
                                 try
                                 {
-                                    foreach (var prevBrep in leftOvers)
+                                    foreach (var prevBrep in leftOvers.ToList<Brep>())
                                     {
                                         if (prevBrep.Remove(new List<Brep>() { otherBrep }, out array))
                                         {
