@@ -321,6 +321,8 @@ namespace ValvoNia.Cad.Graphics
                         if (spring == null)
                             throw new ArgumentException("Spring");
 
+                        brep = spring.ToBrep();
+
                         break;
                 }
 
