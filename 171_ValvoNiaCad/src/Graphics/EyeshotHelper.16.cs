@@ -49,7 +49,8 @@ namespace ValvoNia.Cad.Graphics
                 var curve = ToCompositeCurve(surface.Rail);
                 if (region == null || curve == null || curve.StartTangent == null)
                 {
-                    // Returns with brepEntity left unchanged and no error recorded.
+                    // Returns with an error recorded on brepEntity.
+                    brepEntity.Error = new GraphicsError(ObjectErrorType.InvalidGeometry, "");
                     return;
                 }
 
@@ -115,7 +116,7 @@ namespace ValvoNia.Cad.Graphics
                     double angle = devDept.Geometry.Vector3D.AngleBetween(normal1, curve.StartTangent);
                     if (angle != 0 && rotationAxis != null)
                     {
-                        if (rotationAxis.Length > 0.0001)
+                        if (rotationAxis.Length > 0.0001 && Math.Abs(angle - Math.PI) >= 0.0001)
                             region.Rotate(angle, rotationAxis);
                         else if (Math.Abs(angle - Math.PI) < 0.0001)
                         {
@@ -188,9 +189,17 @@ namespace ValvoNia.Cad.Graphics
                 {
                     // Runs the overload without a timeout on the thread pool. If the limit in
                     // seconds passes first, a timeout error is recorded on the base entity.
-                    var task = Task.Run(() => RemoveEntities(baseEntity, otherEntities));
+                    var work = new BRepEntity(baseEntity) { Entity = baseEntity.Entity };
+                    var task = Task.Run(() => RemoveEntities(work, otherEntities));
                     if (task.Wait(TimeSpan.FromSeconds(timeout)) == false)
                         throw new TaskCanceledException();
+                    if (work.HasError)
+                        baseEntity.Error = work.Error;
+                    if (work.Entity != baseEntity.Entity)
+                    {
+                        baseEntity.Entity = work.Entity;
+                        baseEntity.Geometry = null;
+                    }
                 }
                 else
                     return RemoveEntities(baseEntity, otherEntities);
@@ -274,7 +283,7 @@ namespace ValvoNia.Cad.Graphics
                         {
                             try
                             {
-                                foreach (var l in leftOvers)
+                                foreach (var l in leftOvers.ToList())
                                 {
                                     if (l.HasEntity == false || l.HasError == true)
                                         continue;
@@ -362,9 +371,17 @@ namespace ValvoNia.Cad.Graphics
                 {
                     // Same timeout pattern as RemoveEntities: the cut runs on the thread pool, and
                     // an error is recorded if it exceeds the given seconds.
-                    var task = Task.Run(() => CutBy(baseEntity, halfPlaneEntities));
+                    var work = new BRepEntity(baseEntity) { Entity = baseEntity.Entity };
+                    var task = Task.Run(() => CutBy(work, halfPlaneEntities));
                     if (task.Wait(TimeSpan.FromSeconds(timeout)) == false)
                         throw new TaskCanceledException();
+                    if (work.HasError)
+                        baseEntity.Error = work.Error;
+                    if (work.Entity != baseEntity.Entity)
+                    {
+                        baseEntity.Entity = work.Entity;
+                        baseEntity.Geometry = null;
+                    }
                 }
                 else
                     return CutBy(baseEntity, halfPlaneEntities);
