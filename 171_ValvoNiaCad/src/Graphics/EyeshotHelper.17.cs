@@ -45,6 +45,8 @@ namespace ValvoNia.Cad.Graphics
                     try
                     {
                         // hafplane nin dediği taraf kesilmeyecek, bunun için hafplane objesini 
+                        if (halfPlane.Entity == null || halfPlane.HasError)
+                            continue;
                         PlanarSurface plane = halfPlane.Entity.Clone() as PlanarSurface;
                         // Nudges the plane 0.001 along X, with the sign of the normal's X
                         // component, before cutting. A plane whose normal has no X component is
@@ -160,6 +162,8 @@ namespace ValvoNia.Cad.Graphics
             // own thread, which is joined synchronously.
             Thread thread = new Thread(() =>
             {
+                try
+                {
 
                 // Clearing first keeps an earlier clipboard image from being returned when nothing
                 // is rendered.
@@ -201,6 +205,11 @@ namespace ValvoNia.Cad.Graphics
                     System.Drawing.Image img = System.Windows.Forms.Clipboard.GetImage();
 
                     bmp = (Bitmap)img;
+                }
+                }
+                catch
+                {
+                    bmp = null;
                 }
             });
 
