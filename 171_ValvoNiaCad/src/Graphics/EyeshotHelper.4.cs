@@ -144,10 +144,9 @@ namespace ValvoNia.Cad.Graphics
             if (contour == null || contour.Curves?.Count == 0) throw new ArgumentException($"{nameof(planar)} is invalid !");
             try
             {
-                // The return inside the try hands back the first path's conversion directly. The
-                // result carries that path's object data, not the planar curve's, and any further
-                // paths are ignored.
-                return ToCompositeCurve(planar.Curves[0]);
+                // Only the first path is converted. The planar curve's object data, when present,
+                // replaces that path's object data, and any further paths are ignored.
+                compositeCurve = ToCompositeCurve(planar.Curves[0]);
             }
             catch (Exception ex)
             {
