@@ -77,7 +77,12 @@ namespace ValvoNia.Cad.Graphics
             // to vertices.
             foreach (Face face3d in brep3d.Faces)
             {
-               faces.Add(ToFace(face3d));
+               Brep.Face brepFace = ToFace(face3d);
+               if (brepFace == null)
+               {
+                  throw new InvalidOperationException("face3d");
+               }
+               faces.Add(brepFace);
             }
 
             if (vertices != null && vertices.Count > 0 && edges != null && edges.Count > 0 && faces != null && faces.Count > 0)
@@ -146,7 +151,7 @@ namespace ValvoNia.Cad.Graphics
       {
 
          // Returns null when the loop has no oriented edges or when any conversion throws. The
-         // caller still adds that null to the face's loop list.
+         // caller treats that null as a failed face conversion.
          if (loop3d == null || loop3d.OrientedEdges == null)
          {
             throw new ArgumentNullException("loop3d");
@@ -207,7 +212,12 @@ namespace ValvoNia.Cad.Graphics
             List<Brep.Loop> loops = new List<Brep.Loop>();
             foreach (Loop loop in face.GetLoops())
             {
-               loops.Add(ToLoop(loop));
+               Brep.Loop brepLoop = ToLoop(loop);
+               if (brepLoop == null)
+               {
+                  throw new InvalidOperationException("face");
+               }
+               loops.Add(brepLoop);
             }
 
             if (loops != null)
@@ -241,9 +251,8 @@ namespace ValvoNia.Cad.Graphics
       /// </summary>
       public static BRep FromBrep(Brep brep)
       {
-         // Converts an Eyeshot Brep back into the application's BRep. Any element whose conversion
-         // fails and returns null is still added, which keeps indices aligned but leaves null
-         // entries behind.
+         // Converts an Eyeshot Brep back into the application's BRep. A face whose conversion
+         // fails and returns null makes the whole conversion return null.
          if (brep == null)
          {
             throw new ArgumentNullException("brep");
@@ -286,16 +295,21 @@ namespace ValvoNia.Cad.Graphics
             for (int i = 0; i < facess.Length; i++)
             {
                Brep.Face face = facess[i];
-               newBRep.Faces.Add(FromFace(newBRep, face));
+               Face newFace = FromFace(newBRep, face);
+               if (newFace == null)
+               {
+                  throw new InvalidOperationException("face");
+               }
+               newBRep.Faces.Add(newFace);
             }
          }
          catch (Exception e)
          {
             Log.WriteLog(e);
+            newBRep = null;
          }
 
-         // A partly filled BRep is still returned if an exception happened partway through the
-         // loops.
+         // No BRep is returned if an exception happened partway through the loops.
          if (newBRep != null)
          {
             if (brep.EntityData != null)
@@ -435,13 +449,18 @@ namespace ValvoNia.Cad.Graphics
                Brep.Loop[] loops = face.Loops;
                for (int i = 0; i < loops.Length; i++)
                {
+                  Loop newLoop = FromLoop(brep, loops[i]);
+                  if (newLoop == null)
+                  {
+                     throw new InvalidOperationException("Face face");
+                  }
                   if (i == 0)
                   {
-                     newFace.ExternalLoop = FromLoop(brep, loops[i]);
+                     newFace.ExternalLoop = newLoop;
                   }
                   else
                   {
-                     newFace.InternalLoops.Add(FromLoop(brep, loops[i]));
+                     newFace.InternalLoops.Add(newLoop);
                   }
                }
             }
@@ -449,6 +468,7 @@ namespace ValvoNia.Cad.Graphics
          catch (Exception e)
          {
             Log.WriteLog(e);
+            newFace = null;
          }
 
          return newFace;
