@@ -251,11 +251,13 @@ namespace ValvoNia.Cad.Graphics
                                         // sums keep the piece as a separate arc.
                                         if (arc.Domain.Length + c.Domain.Length < Math.PI)
                                         {
-                                            newCurves[newCurves.Count - 1] = new Arc(arc.Plane, arc.Center, arc.Radius, arc.Domain.Length + c.Domain.Length);
+                                            newCurves[newCurves.Count - 1] = new Arc(arc.Plane, arc.Center, arc.Radius, arc.Domain.t0, arc.Domain.t1 + (arc.Domain.t1 < 0 ? -1 : 1) * c.Domain.Length);
                                         }
                                         else
                                         {
                                             newCurves.Add(c);
+                                            if (removedIndexes != null)
+                                                removedIndexes.RemoveAt(removedIndexes.Count - 1);
                                         }
                                     }
                                     else
@@ -292,7 +294,7 @@ namespace ValvoNia.Cad.Graphics
                             // If the chord midpoint lies within 0.001 of the circle, the arc is
                             // treated as flat and replaced by a straight line between its ends.
                             var mp = new devDept.Geometry.Segment3D((arc as Arc).StartPoint, (arc as Arc).EndPoint).MidPoint;
-                            if (Math.Abs((arc as Arc).Radius - Point3D.Distance((arc as Arc).Center, mp)) < 0.001)
+                            if (Math.Abs((arc as Arc).Domain.Length) < Math.PI && Math.Abs((arc as Arc).Radius - Point3D.Distance((arc as Arc).Center, mp)) < 0.001)
                                 newCurves[j] = new Line((arc as Arc).StartPoint, (arc as Arc).EndPoint);
                         }
                     }
