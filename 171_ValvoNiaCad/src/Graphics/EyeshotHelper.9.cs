@@ -406,7 +406,7 @@ namespace ValvoNia.Cad.Graphics
 
                 if (vertices.Count > 0 && edges.Count > 0 && faces.Count > 0)
                 {
-                    return new Brep(vertices.ToArray(), edges.ToArray(), faces.ToArray());
+                    return new Brep(vertices.Select(v => new Brep.Vertex(v.X, v.Y, v.Z)).ToArray(), edges.ToArray(), faces.ToArray());
                 }
 
             }
