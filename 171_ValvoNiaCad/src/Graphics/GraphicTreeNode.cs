@@ -87,11 +87,11 @@ namespace ValvoNia.Cad.Graphics
     InvalidGraphics = 4,
 
     /// <summary>
-    /// ModellingTimeout has the same value as ModellingError (1), so the two compare equal, and a
-    /// timeout stored as an integer reads back as a modelling error.
+    /// ModellingTimeout has its own value (20), distinct from every other member, so a timeout
+    /// stored as an integer reads back as a timeout.
     /// </summary>
     [TradKeyWord("Expiration temps modelisation 3D")]
-    ModellingTimeout = 1,
+    ModellingTimeout = 20,
 
     Unknown = 5,
     Error = 6,
