@@ -8,6 +8,7 @@ using ValvoNia.Cad.Ifc;
 using ValvoNia.Cad.Step;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 
 namespace ValvoNia.Cad.Graphics
@@ -101,10 +102,9 @@ namespace ValvoNia.Cad.Graphics
                             source.Add(CadFileType.CAM3D, new List<ICadObject>());
                         }
 
-                        // The setter appends rather than replaces, so the getter keeps returning
-                        // the first object in the list; assigning a second Cam3D leaves the first
-                        // one visible.
-                        source[CadFileType.CAM3D].Add(value);
+                        // The setter puts the new object first in the list, which is the entry
+                        // the getter returns.
+                        source[CadFileType.CAM3D].Insert(0, value);
                     }
                 }
             }
@@ -182,7 +182,7 @@ namespace ValvoNia.Cad.Graphics
                             source.Add(CadFileType.CAM, new List<ICadObject>());
                         }
 
-                        source[CadFileType.CAM].Add(value);
+                        source[CadFileType.CAM].Insert(0, value);
                     }
                 }
             }
@@ -230,13 +230,13 @@ namespace ValvoNia.Cad.Graphics
                             source.Add(CadFileType.CAM, new List<ICadObject>());
                         }
                         
-                        // Parses the text into a new CCam and appends it, so the getter still
-                        // reflects the first CAM entry if one already existed.
+                        // Parses the text into a new CCam and puts it first, so the getters
+                        // reflect it.
                         CCam cam = new CCam();
                         
                         cam.Lire(value);
 
-                        source[CadFileType.CAM].Add(cam);
+                        source[CadFileType.CAM].Insert(0, cam);
                     }
                 }
             }
@@ -555,10 +555,9 @@ namespace ValvoNia.Cad.Graphics
                 }
                 else
                 {
-                    // List comparison here is by reference, so two copies made by the copy
-                    // constructor hold different lists and compare unequal even when their
-                    // contents match.
-                    if (left.Source[key] != right.Source[key])
+                    // Lists are compared element by element using each object's own equality;
+                    // a null list only equals another null list.
+                    if (left.Source[key] == null || right.Source[key] == null ? left.Source[key] != right.Source[key] : !Enumerable.SequenceEqual(left.Source[key], right.Source[key]))
                     {
                         return false;
                     }
@@ -638,13 +637,12 @@ namespace ValvoNia.Cad.Graphics
         }
 
         /// <summary>
-        /// The hash comes from object identity, so it is not consistent with the value-style
-        /// equality above; instances that compare equal can hash differently in a dictionary or
-        /// set.
+        /// The hash comes from the number of source keys, so instances that compare equal hash
+        /// alike in a dictionary or set.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return source == null ? 0 : source.Count;
         }
 
         /// <summary>
