@@ -32,24 +32,24 @@ namespace ValvoNia.Cad.Graphics
 		}
 		[XmlIgnore]
 		public List<string> Keys => Values?.Count > 0 ?
-		Values?.Select(i => i.Key).ToList() : null;
+		Values?.Select(i => i.Key).ToList() : new List<string>();
 
 		[XmlIgnore]
-		public string Id => Keys.Contains(jm.fwd(9160)) ? this[jm.fwd(9160)].ToString() :
-		Keys.Contains(jm.fwd(8966)) ? this[jm.fwd(8966)].ToString() : string.Empty;
+		public string Id => Keys.Contains(jm.fwd(9160)) ? Convert.ToString(this[jm.fwd(9160)]) :
+		Keys.Contains(jm.fwd(8966)) ? Convert.ToString(this[jm.fwd(8966)]) : string.Empty;
 
 		[XmlIgnore]
 		public string Type => Keys.Contains(jm.fwd(8981)) ?
-		this[jm.fwd(8981)].ToString() : Keys.Contains(jm.fwd(9002)) ?
-		this[jm.fwd(9002)].ToString() : string.Empty;
+		Convert.ToString(this[jm.fwd(8981)]) : Keys.Contains(jm.fwd(9002)) ?
+		Convert.ToString(this[jm.fwd(9002)]) : string.Empty;
 
 
 		[XmlIgnore]
 		public string Label => Keys.Contains(jm.fwd(8996)) ?
-			this[jm.fwd(8996)].ToString() : Keys.Contains(jm.fwd(9017)) ?
-			this[jm.fwd(9017)].ToString() :
+			Convert.ToString(this[jm.fwd(8996)]) : Keys.Contains(jm.fwd(9017)) ?
+			Convert.ToString(this[jm.fwd(9017)]) :
 			Keys.Where(k => k.EndsWith(jm.fwd(9015))).LastOrDefault() is string labelKey &&
-			! string.IsNullOrEmpty(labelKey) ? this[labelKey].ToString() : string.Empty;
+			! string.IsNullOrEmpty(labelKey) ? Convert.ToString(this[labelKey]) : string.Empty;
 
 		[XmlIgnore]
 		public object this[string key]
@@ -85,8 +85,8 @@ namespace ValvoNia.Cad.Graphics
 
 		public GraphicsMetadata(GraphicsMetadata source)
 		{
-			// If the source is null or has no items, Values is left null rather than an empty
-			// list.
+			// If the source is null or has no items, Values is left as an empty list.
+			Values = new List<GraphicsMetadataItem>();
 			if (source != null)
 			{
 				if (source.Values?.Count > 0)
@@ -133,9 +133,8 @@ namespace ValvoNia.Cad.Graphics
 				return false;
 			else if (left.Values?.Count > 0)
 			{
-				// Contains relies on the item == operator, which compares Value with the object
-				// operator, so boxed numbers or other references match only when they are the same
-				// instance.
+				// Contains relies on the item == operator, which compares Key and Value with
+				// object.Equals.
 				foreach (var k in left.Values)
 					if (!right.Values.Contains(k))
 						return false;
@@ -226,7 +225,7 @@ namespace ValvoNia.Cad.Graphics
 				{
 					// Each entry takes one line of key, separator and value.
 					builder.AppendLine(entry.Key + jm.fwd(9011) +
-					                   entry.Value.ToString());
+					                   entry.Value?.ToString());
 				}
 			}
 			return builder.ToString();
@@ -321,7 +320,7 @@ namespace ValvoNia.Cad.Graphics
 				return false;
 			else if ((object)right == null)
 				return false;
-			else if (left.Key != right.Key || left.Value != right.Value)
+			else if (left.Key != right.Key || !object.Equals(left.Value, right.Value))
 				return false;
 			return true;
 		}
