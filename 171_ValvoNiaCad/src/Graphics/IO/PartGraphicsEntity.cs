@@ -270,6 +270,7 @@ namespace ValvoNia.Cad.Graphics.IO
             GraphicsSerializer serializer = null;
             MemoryStream operationalMs = null;
             Entity ent = null;
+            string restoreError = null;
 
             // The entity is decoded only when a payload exists. Otherwise the steps below still
             // create an empty wrapper from the stored metadata.
@@ -321,7 +322,10 @@ namespace ValvoNia.Cad.Graphics.IO
                             }
                         }
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        restoreError = ex.Message;
+                    }
                 }
             }
 
@@ -349,6 +353,8 @@ namespace ValvoNia.Cad.Graphics.IO
                     mEntity.Data = new GraphicsEntityData(mEntityType, mObjectType, mModellingType, mLevel, mDeformation, EntityDisplayType.Default);
                     if (mErrorType != ObjectErrorType.None)
                         mEntity.Error = new GraphicsError(mErrorType, "");
+                    else if (restoreError != null)
+                        mEntity.Error = new GraphicsError(ObjectErrorType.Exception, restoreError);
                     if (ent != null)
                     {
                         mEntity.Entity = ent;
