@@ -17,6 +17,7 @@ namespace ValvoNia.Cad.Graphics.Managers
         private Assembly _assembly;
         private GraphicsObject _itemGraphicsObject;
         List<Part> _parts;
+        private bool _partsAdded;
 
         #endregion
 
@@ -99,9 +100,12 @@ namespace ValvoNia.Cad.Graphics.Managers
             {
                 ComputeEntities();
             }
-            // Part blocks and objects are added on every call, including calls on an already built
-            // model.
-            GetGraphicsObject();
+            // Part blocks and objects are added once, on the first call.
+            if (!_partsAdded)
+            {
+                GetGraphicsObject();
+                _partsAdded = true;
+            }
 
             // Update graphics data source
             model.Datasource.Cam3D = _assembly.ItemCam3D;
