@@ -131,10 +131,14 @@ namespace ValvoNia.Cad.Graphics.Managers
 					// Reading this property builds and caches the low brep as a side effect if it
 					// is not cached yet.
 					var _brep = ProfileSectionSolidBrep;
-					if (_brep != null)
+					if (_brep != null && !_brep.HasError)
 					{
 						_mesh.CopyFrom(_brep);
 						EyeshotHelper.ToMesh(_brep, _mesh, true);
+					}
+					else
+					{
+						_mesh.Error = new GraphicsError(ObjectErrorType.InvalidGraphics);
 					}
 				}
 				catch (Exception ex) { _mesh.Error = new GraphicsError(ObjectErrorType.Exception, ex.GetType() + ": " + ex.Message); }
