@@ -46,10 +46,10 @@ namespace ValvoNia.Cad.Graphics.Managers
                 if (this.partObject != null)
                 {
                     GraphicsEntityData data = new GraphicsEntityData(EntityType.ProfileExtrusion, ObjectType, ModellingType.Curves, RepresentationLevel.Wire, DeformationState.Undeformed, EntityDisplayType.Default);
-                    if (this.partObject.HasData(data))
+                    if (this.partObject.HasData(data) && this.partObject.GetEntities(data)?.Count > 0)
                     {
                         // With caching on, an existing extrusion curve is reused; if the data key
-                        // exists but holds no entity, an empty entity is added in its place and
+                        // holds only a null entry, an empty entity is added in its place and
                         // returned without geometry, so callers must allow for that.
                         if (this.useCache)
                         {
@@ -69,7 +69,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                             return item as PlanarEntity;
                         }
                     }
-                    // Without caching, or when no data of this kind exists yet, a new curve is
+                    // Without caching, or when no entity of this kind exists yet, a new curve is
                     // built and added every time the property is read.
                     PlanarEntity entity = new PlanarEntity(data, this.part.Cam3DMetadata);
                     entity.CopyFrom(this.profileItem.Cam3DMetadata);
@@ -218,8 +218,7 @@ namespace ValvoNia.Cad.Graphics.Managers
             foreach (GraphicsEntityData key in data.Graphics[this.partObject.Id].Entities.Keys)
             {
                 // Every supplied key gets a list, even an empty one, so HasData becomes true for
-                // it and ExtrusionGeometryCurves with caching then adds an empty entity instead of
-                // building the curve.
+                // it; ExtrusionGeometryCurves still builds the curve when that list is empty.
                 if (!this.partObject.HasData(key))
                     this.partObject.Entities.Add(key, new List<GraphicsEntity>());
                 if (data.Graphics[this.partObject.Id].Entities[key].Count > 0)
