@@ -32,10 +32,10 @@ public sealed partial class PartPlateGraphicsManager : PartGraphicsManager
                 {
                     var entities = partObject.GetEntities(data);
 
-                    // Entries for this key are read from the front, so the first entity added
-                    // wins. Each rebuild appends another entity with the same key, and later ones
-                    // are never returned from cache while useCache is on.
-                    GraphicsEntity entity = entities?.FirstOrDefault();
+                    // Entries for this key are read from the end, so the most recently added
+                    // entity wins. Each rebuild appends another entity with the same key, and the
+                    // latest one is returned from cache while useCache is on.
+                    GraphicsEntity entity = entities?.LastOrDefault();
 
                     if (entity != null)
                         return entity as BRepEntity;
@@ -112,8 +112,8 @@ public sealed partial class PartPlateGraphicsManager : PartGraphicsManager
                     var entities = partObject.GetEntities(data);
 
                     // Entries for this key are read from the end, so when several exist the most
-                    // recently added one is returned. The Medium property reads from the front and
-                    // returns the first one added.
+                    // recently added one is returned. The Medium property also reads from the end
+                    // and returns the latest one added.
                     GraphicsEntity entity = entities?.LastOrDefault();
 
                     if (entity != null)
