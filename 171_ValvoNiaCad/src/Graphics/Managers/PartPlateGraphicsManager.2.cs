@@ -163,7 +163,7 @@ namespace ValvoNia.Cad.Graphics.Managers {
 		public MeshEntity DefaultContourSolidMesh {
 			get {
 				if (partObject != null) {
-					GraphicsEntityData entityData = new GraphicsEntityData(EntityType.ProfileSection, ObjectType, ModellingType.Mesh, RepresentationLevel.Unknown, DeformationState.Undeformed, EntityDisplayType.Default);
+					GraphicsEntityData entityData = new GraphicsEntityData(EntityType.DefaultContourPlate, ObjectType, ModellingType.Mesh, RepresentationLevel.Unknown, DeformationState.Undeformed, EntityDisplayType.Default);
 					if (partObject.HasData(entityData)) {
 						if (useCache) {
 							GraphicsEntity entity = partObject.GetEntities(entityData)?.FirstOrDefault();
