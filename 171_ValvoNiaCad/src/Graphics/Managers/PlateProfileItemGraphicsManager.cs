@@ -140,7 +140,7 @@ public sealed class PlateProfileItemGraphicsManager : ProfileItemGraphicsManager
                     // 1200 gives the vector (1200, 0, 0).
                     graphics.Geometry.Extrusion = new Vector3D(profileItem.Length, 0, 0);
                     graphics.Geometry.Extrusion.Round(0.01);
-                    if (graphics.Geometry.Face?.Outline?.Curves?.Count == 0)
+                    if (!(graphics.Geometry.Face?.Outline?.Curves?.Count > 0))
                     {
                         graphics.Error = new GraphicsError(ObjectErrorType.InvalidGeometry, "");
                     }
@@ -394,7 +394,7 @@ public sealed class PlateProfileItemGraphicsManager : ProfileItemGraphicsManager
                     // below the contour plane.
                     graphics.Geometry.Extrusion = new Vector3D(0, 0, -1 * profileItem.Thickness);
                     graphics.Geometry.Extrusion.Round(0.01);
-                    if (graphics.Geometry.Face?.Outline?.Curves?.Count == 0)
+                    if (!(graphics.Geometry.Face?.Outline?.Curves?.Count > 0))
                     {
                         graphics.Error = new GraphicsError(ObjectErrorType.InvalidGeometry, "");
                     }
