@@ -31,8 +31,8 @@ namespace ValvoNia.Cad.Graphics.Managers
 					if ( profileObject.HasData( entityDataKey ) )
 					{
 						// A cached extrusion is returned only when useCache is set and the first
-						// stored entity exists; otherwise a new one is built and added again under
-						// the same key.
+						// stored entity exists; otherwise a new one is built and stored under
+						// the same key, replacing any entities kept there when caching is off.
 						if ( useCache )
 						{
 							List<GraphicsEntity> tmp = profileObject.GetEntities( entityDataKey );
@@ -41,6 +41,10 @@ namespace ValvoNia.Cad.Graphics.Managers
 							{
 								return item as PlanarEntity;
 							}
+						}
+						else
+						{
+							profileObject.Entities[entityDataKey]?.Clear();
 						}
 					}
 
