@@ -455,10 +455,10 @@ namespace ValvoNia.Cad.Graphics.Model
         }
 
         /// <summary>
-        /// When the source is null, or its details are empty, details stay null rather than empty,
-        /// and a null error compares unequal to a new error with empty details.
+        /// When the source is null, the copy has no error type and empty details, like a new error.
         /// </summary>
         public GraphicsError(GraphicsError error)
+            : this()
         {
             if (error != null) {
                 type = error.Type;
@@ -512,7 +512,7 @@ namespace ValvoNia.Cad.Graphics.Model
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return type.GetHashCode() ^ (details != null ? details.GetHashCode() : 0);
         }
 
         #endregion
