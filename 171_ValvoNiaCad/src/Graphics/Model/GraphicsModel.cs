@@ -182,7 +182,7 @@ namespace ValvoNia.Cad.Graphics.Model
                 objects = null;
             }
 
-            datasource.Dispose();
+            datasource?.Dispose();
         }
 
         /// <summary>
