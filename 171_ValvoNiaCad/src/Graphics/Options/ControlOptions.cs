@@ -157,6 +157,10 @@ namespace ValvoNia.Cad.Graphics.Options
             }
             set
             {
+                if (this.viewportOptions == null)
+                {
+                    this.ViewportOptions = new ViewportOptionList();
+                }
                 var v = this.viewportOptions?.Where(c => c.Name == key)
                     .FirstOrDefault();
                 // An unknown key appends the value instead of failing.
