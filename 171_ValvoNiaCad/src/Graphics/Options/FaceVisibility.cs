@@ -153,8 +153,8 @@ namespace ValvoNia.Cad.Graphics.Options
                             if (!String.IsNullOrEmpty(tempKey))
                                 key = tempKey;
 
-                            // Parsing moves the reader forward only through ReadElementString, so
-                            // this loop continues only while each child has a non-empty Key.
+                            // Parsing moves the reader forward through ReadElementString; a child
+                            // without a non-empty Key is skipped.
                             if (!String.IsNullOrEmpty(key))
                             {
                                 PartPlane partPlaneEnum = PartPlane.Unknown;
@@ -174,6 +174,8 @@ namespace ValvoNia.Cad.Graphics.Options
                                 else
                                     this.VisibleFaces[partPlaneEnum] = value;
                             }
+                            else
+                                reader.Skip();
                         }
 
                         // Closes the wrapper "item"; the next ReadEndElement closes "this".
