@@ -139,7 +139,10 @@ namespace ValvoNia.Cad.Graphics.Options
                 if (existing != null)
                 {
                     var index = Controls.IndexOf(existing);
+                    existing.PropertyChanged -= ControlOptions_PropertyChanged;
                     Controls[index] = value;
+                    if (value != null)
+                        value.PropertyChanged += ControlOptions_PropertyChanged;
                     return;
                 }
 
