@@ -475,7 +475,7 @@ namespace ValvoNia.Cad.Graphics.Options
         /// </summary>
         private static String ColorToHEX(Color color)
         {
-            return String.Format("{0:X}{1:X}{2:X}{3:X}", color.R, color.G, color.B, color.A);
+            return String.Format("{0:X2}{1:X2}{2:X2}{3:X2}", color.R, color.G, color.B, color.A);
         }
 
         /// <summary>
