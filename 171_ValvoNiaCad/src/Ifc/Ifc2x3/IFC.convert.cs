@@ -194,7 +194,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         }
                     }
                     else
-                        throw new ConvertIFCException("DistributionElements '" + guidDistributionElement + "' without relation to 'IfcRelAggregates'");
+                        return Matrix.Identity(4);
                 }
             }
 
