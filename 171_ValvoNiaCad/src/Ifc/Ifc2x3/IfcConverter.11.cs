@@ -642,7 +642,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                         // localPlacement with parent placements.
                                         localPlacement = data.Placements[globalId];
 
-                                        if (localPlacement != null)
+                                        if (localPlacement != null && localPlacement.RelativePlacement is IfcAxis2Placement3D)
                                         {
                                             var coordinateSystem = IfcHelper.GetCoordinateSystem3D(
                                                 (IfcAxis2Placement3D)localPlacement.RelativePlacement, data,
