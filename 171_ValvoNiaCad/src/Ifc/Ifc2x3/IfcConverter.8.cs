@@ -366,6 +366,10 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                                 }
                                                             }
                                                         }
+                                                        if (ifcMaterialName == null || string.IsNullOrEmpty(ifcMaterialName.ToString().Trim()))
+                                                        {
+                                                            goto case MaterialOption.ByIfcEntity;
+                                                        }
                                                     }
                                                 }
 
