@@ -146,7 +146,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 
                 // The copy with header details is written only when the debug-tech mode flag is
                 // off and WriteCam3D is set; options is dereferenced here, so a null options
-                // object throws and is swallowed by the catch below.
+                // object throws and is caught and logged by the catch below.
                 if (!Variables.IsModeDebugTech)
                     if (options.WriteCam3D)
                     {
@@ -223,7 +223,11 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         }
                     }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ifc.AppendLog(ex.GetType() + " > ERROR: " + ex.Message);
+                Log.WriteLog(ex, "Exception | ExportIfcToCam3D > ", "UTT | Error", false);
+            }
         }
         /// <summary>
         /// Read errors from the model are logged to the IFC file log and conversion continues with
