@@ -28,10 +28,10 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
 
                 foreach (IfcRelDecomposes relation in parent.IsDecomposedBy)
                 {
-                    // Any decomposition that is not an IfcRelAggregates throws here and is caught
-                    // by the outer handler, which stops the rest of this parent's relations.
-                    IfcRelAggregates aggregates = (IfcRelAggregates)relation;
-                    if (aggregates.RelatingObject == null)
+                    // Any decomposition that is not an IfcRelAggregates is skipped, so the rest
+                    // of this parent's relations are still walked.
+                    IfcRelAggregates aggregates = relation as IfcRelAggregates;
+                    if (aggregates == null || aggregates.RelatingObject == null)
                         continue;
                     // Skips relations whose relating object is not this parent, so each child is
                     // recorded under the parent it is aggregated into.
