@@ -51,13 +51,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                         return;
                     }
 
-                    // For a non-null element typed as IfcElement this test is true, so the
-                    // aggregation walk is the path taken.
-                    if (element is IfcElement)
+                    // An element that aggregates other objects takes the aggregation walk.
+                    // Any other element is handled on its own in the else branch.
+                    if (element.IsDecomposedBy != null && element.IsDecomposedBy.Any())
                     {
                         // IsDecomposedBy lists the aggregations in which this element is the
-                        // whole. An element with no such aggregations still gets the "Found no
-                        // related objects" log line.
+                        // whole. An element whose aggregations yield no collected parts still gets
+                        // the "Found no related objects" log line.
                         if (element.IsDecomposedBy != null)
                         {
 
@@ -275,10 +275,10 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                                             catch (Exception ex)
                                                             {
 
-                                                                // This message reports the container's GlobalId, not
-                                                                // the part's. A placement failure is therefore
-                                                                // attributed to the parent element.
-                                                                log += "'" + element.GlobalId.ToString() + " ERROR: ObjectPlacement '" + Environment.NewLine;
+                                                                // This message reports the part's GlobalId, so a
+                                                                // placement failure is attributed to the part
+                                                                // itself.
+                                                                log += "'" + elementPart.GlobalId.ToString() + " ERROR: ObjectPlacement '" + Environment.NewLine;
                                                                 log += ex.GetType().ToString() + Environment.NewLine + ex.Message + Environment.NewLine;
                                                             }
 
