@@ -73,7 +73,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             if (ifcProfile.Width != null) { profile.Width = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.Width.Value), precision); }
             if (ifcProfile.FilletRadius != null) { profile.FilletRadius = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.FilletRadius.Value), precision); }
             if (ifcProfile.EdgeRadius != null) { profile.EdgeRadius = ValvoNia.Base.Tools.Math.Round(ifc.ConvertLengthMeasure(ifcProfile.EdgeRadius.Value), precision); }
-            if (ifcProfile.LegSlope!=null) { profile.LegSlope = ValvoNia.Base.Tools.Math.Round(ifc.ConvertLengthMeasure(ifcProfile.LegSlope.Value), precision); }
+            if (ifcProfile.LegSlope!=null) { profile.LegSlope = ValvoNia.Base.Tools.Math.Round((double)ifcProfile.LegSlope.Value, precision); }
             if (ifcProfile.CentreOfGravityInX != null) { profile.CentreOfGravityInX=ValvoNia.Base.Tools.Math.Round(ifc.ConvertLengthMeasure(ifcProfile.CentreOfGravityInX.Value), precision); }
             if (ifcProfile.CentreOfGravityInY != null) { profile.CentreOfGravityInY =ValvoNia.Base.Tools.Math.Round(ifc.ConvertLengthMeasure(ifcProfile.CentreOfGravityInY.Value), precision); }
             return profile;
@@ -95,7 +95,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             if (ifcProfile.EdgeRadius != null) { profile.EdgeRadius = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.EdgeRadius.Value), precision); }
             if (ifcProfile.FilletRadius != null) { profile.FilletRadius = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.FilletRadius.Value), precision); }
             if (ifcProfile.CentreOfGravityInX != null) { profile.CentreOfGravityInX = Math.Round(ifc.ConvertLengthMeasure(ifcProfile.CentreOfGravityInX.Value), precision); }
-            if (ifcProfile.FlangeSlope != null) { profile.FlangeSlope= Math.Round(ifc.ConvertLengthMeasure(ifcProfile.FlangeSlope.Value), precision); }
+            if (ifcProfile.FlangeSlope != null) { profile.FlangeSlope= Math.Round((double)ifcProfile.FlangeSlope.Value, precision); }
             return profile;
         }
 
