@@ -92,20 +92,19 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                 tShapeProfile.WebEdgeRadius = Math.Round(ifc.ConvertLengthMeasure(webEdgeRadius.Value), precision);
             }
 
-            // Both slopes go through the same ConvertLengthMeasure and rounding as the length
-            // fields.
+            // Both slopes are plane angles, so they are rounded but not converted as lengths.
             var flangeSlope = ifcProfile.FlangeSlope;
 
             if (flangeSlope.HasValue)
             {
-                tShapeProfile.FlangeSlope = Math.Round(ifc.ConvertLengthMeasure(flangeSlope.Value), precision);
+                tShapeProfile.FlangeSlope = Math.Round(flangeSlope.Value, precision);
             }
 
             var webSlope = ifcProfile.WebSlope;
 
             if (webSlope.HasValue)
             {
-                tShapeProfile.WebSlope = Math.Round(ifc.ConvertLengthMeasure(webSlope.Value), precision);
+                tShapeProfile.WebSlope = Math.Round(webSlope.Value, precision);
             }
 
             // CentreOfGravityInY is an offset inside the profile, so it is converted to model
