@@ -47,7 +47,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             // returned unchanged.
             if (conic != null)
             {
-                if (conic.Position != null)
+                if (ifcCurve.Position != null)
                 {
                     // The placement is rebuilt as the same kind as the source, 2D or 3D. Any other
                     // placement kind leaves the conic's own Position as it is.
