@@ -160,7 +160,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 Math.Round(ifc.ConvertLengthMeasure(((IfcCartesianPoint)item).Z), precision, false));
                     }
                     else if (item is IfcParameterValue)
-                        curve.Trim1Parameter = ifc.ConvertPlaneAngleMeasure((double)((IfcParameterValue)item));
+                        curve.Trim1Parameter = ifcCurve.BasisCurve is IfcConic
+                            ? ifc.ConvertPlaneAngleMeasure((double)((IfcParameterValue)item))
+                            : (double)((IfcParameterValue)item);
                 }
             }
 
@@ -184,7 +186,9 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                                 Math.Round(ifc.ConvertLengthMeasure(((IfcCartesianPoint)item).Z), precision, false));
                     }
                     else if (item is IfcParameterValue)
-                        curve.Trim2Parameter = ifc.ConvertPlaneAngleMeasure((double)((IfcParameterValue)item));
+                        curve.Trim2Parameter = ifcCurve.BasisCurve is IfcConic
+                            ? ifc.ConvertPlaneAngleMeasure((double)((IfcParameterValue)item))
+                            : (double)((IfcParameterValue)item);
                 }
             }
 
