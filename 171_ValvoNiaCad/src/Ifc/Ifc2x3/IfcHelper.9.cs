@@ -111,13 +111,13 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                     if (ifcProfile.Position.RefDirection != null)
                     {
                         var dir = new Cad.Geometry.Modeling.Cad.Ifc2x3.Direction();
-                        // The direction ratios go through the same length conversion and rounding
-                        // as the location coordinates.
-                        dir.DirectionRatios.Add(Math.Round(ifc.ConvertLengthMeasure(ifcProfile.Position.RefDirection.X), precision));
-                        dir.DirectionRatios.Add(Math.Round(ifc.ConvertLengthMeasure(ifcProfile.Position.RefDirection.Y), precision));
+                        // The direction ratios are unitless, so they are rounded without length
+                        // conversion.
+                        dir.DirectionRatios.Add(Math.Round(ifcProfile.Position.RefDirection.X, precision));
+                        dir.DirectionRatios.Add(Math.Round(ifcProfile.Position.RefDirection.Y, precision));
                         if (ifcProfile.Position.RefDirection.Dim == 3)
                         {
-                            dir.DirectionRatios.Add(Math.Round(ifc.ConvertLengthMeasure(ifcProfile.Position.RefDirection.Z), precision));
+                            dir.DirectionRatios.Add(Math.Round(ifcProfile.Position.RefDirection.Z, precision));
 
                         }
                         pos.RefDirection = dir;
@@ -229,7 +229,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             return profile;
         }
         /// <summary>
-        /// Thickness is rounded but not passed through the length conversion.
+        /// Thickness is converted to model units and rounded.
         /// </summary>
         internal static Cad.Geometry.Modeling.Cad.Ifc2x3.CenterLineProfileDef GetCenterLineProfileDef(IfcCenterLineProfileDef ifcProfile, IfcData ifc, double precision = 0.000001)
         {
@@ -238,7 +238,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                 throw new ArgumentNullException(nameof(ifcProfile));
             }
             var profile = new Cad.Geometry.Modeling.Cad.Ifc2x3.CenterLineProfileDef();
-            profile.Thickness = Math.Round((double)ifcProfile.Thickness, precision);
+            profile.Thickness = Math.Round(ifc.ConvertLengthMeasure((double)ifcProfile.Thickness), precision);
             if (ifcProfile.Curve != null)
             {
                 // The cast reaches the Curve property declared on the open-profile base type. It
