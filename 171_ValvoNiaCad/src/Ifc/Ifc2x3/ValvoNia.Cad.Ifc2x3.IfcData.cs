@@ -36,7 +36,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
             bool labelStartsWith(IfcLabel? label, string prefix) {
                 // An empty or missing label never matches. The label is upper-cased before the
                 // prefix test, so prefixes must be written in upper case to match at all.
-                return !string.IsNullOrEmpty(label) && label.HasValue && label.Value.ToString().ToUpper().StartsWith(prefix);
+                return label.HasValue && !string.IsNullOrEmpty(label.Value) && label.Value.ToString().ToUpper().StartsWith(prefix);
             }
             // When the model has no project, every index is left untouched and nothing is logged.
             if (model.IfcProject != null) {
@@ -204,7 +204,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                                                                             }
                                                                         }
                                                                     } catch (Exception ex) {
-                                                                        log = log + Environment.NewLine + "BIV guid: " + ((IfcElement)element).GlobalId + Environment.NewLine;
+                                                                        log = log + Environment.NewLine + "BIV guid: " + ((IfcElement)moreEle).GlobalId + Environment.NewLine;
                                                                         log = log + Environment.NewLine + ex.GetType() + Environment.NewLine + ex.Message + Environment.NewLine;
                                                                     }
                                                                     try {
