@@ -82,6 +82,7 @@ namespace ValvoNia.Cad.Ifc.Ifc4
                                     // The bound is added even if its loop is null or of an
                                     // unhandled type, in which case its Bound stays unset.
                                     solidFace.Bounds.Add(solidFaceBound);
+                                    solidFaceBound.Orientation = ifcBound.Orientation;
 
                                     if (ifcBound.Bound != null)
                                     {

@@ -116,7 +116,7 @@ namespace Xbim.IO
             { "IfcPolyLoop", new[] { "Polygon" } },
             { "IfcVertexLoop", new[] { "LoopVertex" } },
             { "IfcFace", new[] { "Bounds" } },
-            { "IfcFaceBound", new[] { "Bound", "-" } },
+            { "IfcFaceBound", new[] { "Bound", "Orientation" } },
             { "IfcConnectedFaceSet", new[] { "CfsFaces" } },
             { "IfcRepresentation", new[] { "ContextOfItems", "RepresentationIdentifier", "RepresentationType", "Items" } },
             { "IfcProductRepresentation", new[] { "-", "-", "Representations" } },

@@ -3,9 +3,12 @@
 namespace Xbim.Ifc2x3.TopologyResource
 {
     using Xbim.Ifc2x3.GeometryResource;
+    using Xbim.Ifc2x3.MeasureResource;
 
     public class IfcFaceBound : IfcRepresentationItem
     {
         public IfcLoop Bound { get; set; }
+
+        public IfcBoolean Orientation { get; set; }
     }
 }
