@@ -51,7 +51,7 @@ namespace ValvoNia.Cad.Ifc.Ifc4
             }
             if (res != null)
             {
-                if (res.Position != null)
+                if (ifcCurve.Position != null)
                 {
                     // The type of the source placement decides the target type: a 3D placement
                     // becomes Axis2Placement3D with location, reference direction and axis, while
