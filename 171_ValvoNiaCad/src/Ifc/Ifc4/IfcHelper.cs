@@ -16,8 +16,8 @@ namespace ValvoNia.Cad.Ifc.Ifc4 {
     internal partial class IfcHelper {
         /// <summary>
         /// Builds a right-handed system from the placement, with Y taken as Z cross X. A null
-        /// placement gives null. A missing RefDirection or Axis also gives null: GetVector3D then
-        /// returns null, Normalize throws, and the empty catch swallows it.
+        /// placement gives null. A missing RefDirection defaults to (1, 0, 0) and a missing Axis
+        /// defaults to (0, 0, 1).
         /// </summary>
         internal static CoordinateSystem3D GetCoordinateSystem3D(IfcAxis2Placement3D placement3D,
             double precision = 1e-06) {
@@ -26,8 +26,8 @@ namespace ValvoNia.Cad.Ifc.Ifc4 {
             CoordinateSystem3D system = null;
             try {
                 if (placement3D != null) {
-                    xAxis = GetVector3D(placement3D.RefDirection, precision);
-                    Vector3D zAxis = GetVector3D(placement3D.Axis, precision);
+                    xAxis = GetVector3D(placement3D.RefDirection, precision) ?? new Vector3D(1d, 0d, 0d);
+                    Vector3D zAxis = GetVector3D(placement3D.Axis, precision) ?? new Vector3D(0d, 0d, 1d);
                     // Both axes are normalized before the cross product, so Y has unit length
                     // whenever X and Z are perpendicular.
                     xAxis.Normalize();
