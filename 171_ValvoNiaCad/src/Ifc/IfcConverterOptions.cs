@@ -297,7 +297,7 @@ namespace ValvoNia.Cad.Ifc {
         /// once.
         /// </summary>
         [XmlIgnore]
-        public int CustomerValue { get { return (int)this.customer; } set { this.customer = (CustomerOption)Enum.ToObject(typeof(CustomerOption), value); } }
+        public int CustomerValue { get { return (int)this.customer; } set { this.Customer = (CustomerOption)Enum.ToObject(typeof(CustomerOption), value); } }
 
         /// <summary>
         /// Gets or sets Customer option actor role
