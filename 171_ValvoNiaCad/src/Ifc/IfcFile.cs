@@ -166,6 +166,13 @@ namespace ValvoNia.Cad.Ifc
                 {
                     // The model is assigned before the write-access and load checks. After a
                     // failed Read, IsLoaded can therefore still be true.
+                    if (this.model != null)
+                    {
+                        this.Close();
+                        this.model.Dispose();
+                        this.model = null;
+                    }
+
                     this.model = new XbimModel();
                     this.log = string.Empty;
                     string ifcfilename = (string)this.fileName.Clone();
