@@ -438,8 +438,8 @@ namespace ValvoNia.Cad.Import.Nomenclature.AdvanceSteel
                     //PartItems
                     PartItem item;
                     // The index offset is taken after the quantity is updated. For example, with
-                    // an existing 2 and qty 3, the quantity becomes 5 and the indices are 4, 5, 6.
-                    int offsetOrder = partAssembly.Quantity - 1;
+                    // an existing 2 and qty 3, the quantity becomes 5 and the indices are 2, 3, 4.
+                    int offsetOrder = partAssembly.Quantity - qty;
                     for (int i = 0; i < qty; i++)
                     {
                         item = new PartItem(offsetOrder + i, partAssembly.Id);
