@@ -65,7 +65,7 @@ namespace ValvoNia.Cad.Import.Nomenclature.Excel
                 switch (Path.GetExtension(bomFilePath).ToUpper())
                 {
                     case ".XLS":
-                        var xlsStream = new FileStream(bomFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                        using (var xlsStream = new FileStream(bomFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         this.workBook.read(xlsStream);
                         break;
                     case ".CSV":
@@ -74,12 +74,12 @@ namespace ValvoNia.Cad.Import.Nomenclature.Excel
                         if (!string.IsNullOrEmpty(this.options.CsvSperator))
                         {
                             this.workBook.CSVSeparator = char.Parse(this.options.CsvSperator);
-                            var csvStream = new FileStream(bomFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                            using (var csvStream = new FileStream(bomFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                             this.workBook.readCSV(csvStream);
                         }
                         break;
                     case ".XLSX":
-                        var xlsxStream = new FileStream(bomFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                        using (var xlsxStream = new FileStream(bomFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         this.workBook.readXLSX(xlsxStream);
                         break;
                     default:
@@ -842,17 +842,16 @@ namespace ValvoNia.Cad.Import.Nomenclature.Excel
                     {
                         ci = new AssemblyDrawing(d.Id, iQte);
                         a.Drawings.Add(ci);
-                    }
 
-                    // One AssemblyItem is added per unit of quantity on every call, even when the
-                    // AssemblyDrawing link already existed. Calling this again for the same
-                    // assembly and drawing adds more items, which lowers the per-assembly share
-                    // computed from a total part quantity.
-                    for (int i = 0; i < iQte; i++)
-                    {
-                        var node = new AssemblyItem(i, ci.Id);
-                        a.AssemblyItems.Add(node);
-                        node.Guids.Add(new AssemblyGuid());
+                        // One AssemblyItem is added per unit of quantity when the AssemblyDrawing
+                        // link is created. Calling this again for the same assembly and drawing
+                        // adds no further items.
+                        for (int i = 0; i < iQte; i++)
+                        {
+                            var node = new AssemblyItem(i, ci.Id);
+                            a.AssemblyItems.Add(node);
+                            node.Guids.Add(new AssemblyGuid());
+                        }
                     }
                 }
             }
