@@ -416,9 +416,13 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
                                                                                                                                                 .PlacementRelTo
                                                                                                                                                 .RelativePlacement);
 
-                                                                                                                                // Here an unreadable parent system means the solid
-                                                                                                                                // gets no opening placement at all. The direct-item
-                                                                                                                                // branch instead uses a default parent.
+                                                                                                                                // As in the direct-item branch, an unreadable parent
+                                                                                                                                // system falls back to a default parent.
+                                                                                                                                if (relativeCS == null)
+                                                                                                                                {
+                                                                                                                                    relativeCS = new CoordinateSystem3D();
+                                                                                                                                }
+
                                                                                                                                 if (relativeCS !=
                                                                                                                                     null)
                                                                                                                                 {
