@@ -106,7 +106,7 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
 
 								foreach (AngleInRadiansInterval interval in arcs)
 								{
-									Arc3D arc0 = new Arc3D(arc.Center, arc.Radius, interval.T0, interval.T1);
+									Arc3D arc0 = new Arc3D(arc.Plane, arc.Center, arc.Radius, interval.T0, interval.T1);
 
 									if (Point3D.Distance(arc0.StartPoint, arc0.EndPoint, 8) > 1E-06)
 									{
