@@ -89,6 +89,8 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
 		/// </summary>
 		public IfcModeler(IfcModeler clone) : base(clone)
 		{
+			part = clone.part;
+			shapeGeometry = clone.shapeGeometry;
         }
 		
 #endregion
