@@ -227,6 +227,14 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
                                     cont = false;
                                 }
                             }
+                            else
+                            {
+                                cont = false;
+                            }
+                        }
+                        else
+                        {
+                            cont = false;
                         }
                     }
                 }
