@@ -261,7 +261,7 @@ namespace Jalvavel.Graphics
             {
                 if (left.NestingItems.Count == 0 && right.NestingItems.Count == 0)
                 {
-                    return true;
+                    return left.Stock == right.Stock;
                 }
 
                 if (left.NestingItems.Count != right.NestingItems.Count)
@@ -273,7 +273,7 @@ namespace Jalvavel.Graphics
                 {
                     if (right.NestingItems.ContainsKey(nestingKey))
                     {
-                        if (left.NestingItems[nestingKey] == right.NestingItems[nestingKey])
+                        if (NestingLayersEqual(left.NestingItems[nestingKey], right.NestingItems[nestingKey]))
                         {
                             continue;
                         }
@@ -293,6 +293,54 @@ namespace Jalvavel.Graphics
         public static bool operator !=(CuttingNestingObject left, CuttingNestingObject right)
         {
             return !(left == right);
+        }
+
+        private static bool NestingLayersEqual(Dictionary<int, List<NestingItemData>> left, Dictionary<int, List<NestingItemData>> right)
+        {
+            if (left == null || right == null)
+            {
+                return left == right;
+            }
+
+            if (left.Count != right.Count)
+            {
+                return false;
+            }
+
+            foreach (int layer in left.Keys)
+            {
+                if (!right.ContainsKey(layer))
+                {
+                    return false;
+                }
+
+                List<NestingItemData> leftList = left[layer];
+                List<NestingItemData> rightList = right[layer];
+                if (leftList == null || rightList == null)
+                {
+                    if (leftList != rightList)
+                    {
+                        return false;
+                    }
+
+                    continue;
+                }
+
+                if (leftList.Count != rightList.Count)
+                {
+                    return false;
+                }
+
+                for (int i = 0; i < leftList.Count; i++)
+                {
+                    if (!object.Equals(leftList[i], rightList[i]))
+                    {
+                        return false;
+                    }
+                }
+            }
+
+            return true;
         }
 
         #endregion
