@@ -55,9 +55,8 @@ namespace Jalvavel.Graphics
         }
         public override int GetHashCode()
         {
-            // The hash comes from the base object, not the part, so equal wrappers need not share
-            // a hash; take care before using them as dictionary keys.
-            return base.GetHashCode();
+            // The hash comes from the wrapped part, matching equality; wrappers with no part share a hash.
+            return dstvPart == null ? 0 : dstvPart.GetHashCode();
         }
         #endregion
 
