@@ -155,8 +155,11 @@ namespace Jalvavel.Graphics
 
         public override int GetHashCode()
         {
-            // Reference-based hash, which does not follow the item-based equality of ==.
-            return base.GetHashCode();
+            // Hash built from the item kinds only, so entities equal under == share a hash.
+            if (graphicsItems == null) return 0;
+            int hash = graphicsItems.Count;
+            foreach (GraphicsType k in graphicsItems.Keys) hash ^= k.GetHashCode();
+            return hash;
         }
 
         public static bool operator ==(EntityGraphics left, EntityGraphics right)
