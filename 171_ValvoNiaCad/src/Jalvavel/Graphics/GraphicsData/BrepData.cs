@@ -94,7 +94,8 @@ namespace Jalvavel.Graphics.GraphicsData {
                         }
                     }
                 }
-            } catch (Exception) {
+            } catch (Exception ex) {
+                ValvoNia.Base.Log.WriteLog(ex, "BrepData.Deserialize", "BrepData.Deserialize", false);
 
             }
             return null;
