@@ -165,8 +165,10 @@ namespace Jalvavel.Graphics.GraphicsData
                     }
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                ValvoNia.Base.Log.WriteLog(ex, "DoubleData.DeserializeFromBytes", "DoubleData.DeserializeFromBytes", false);
+            }
             return data;
         }
 
