@@ -225,7 +225,19 @@ namespace Jalvavel.Graphics.GraphicsData
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            byte[] bytes = this.GetBytes();
+            if (bytes is null)
+            {
+                return 0;
+            }
+
+            int hash = 17;
+            foreach (byte value in bytes)
+            {
+                hash = unchecked((hash * 31) + value);
+            }
+
+            return hash;
         }
         #endregion
         #region Operators
