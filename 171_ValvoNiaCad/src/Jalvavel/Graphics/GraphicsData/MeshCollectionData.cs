@@ -14,7 +14,7 @@ namespace Jalvavel.Graphics.GraphicsData
     /// Class that represents a serializable collection of meshes.
     /// </summary>
     [Serializable]
-    [System.Diagnostics.DebuggerDisplay("Type={this.type}, NbSolids={this.solids.Count}")]
+    [System.Diagnostics.DebuggerDisplay("Type={this.type}, NbSolids={this.meshes.Count}")]
     public sealed class MeshCollectionData : GraphicsData, ICloneable, IEquatable<MeshCollectionData>
     {
         #region Attributes
@@ -248,6 +248,11 @@ namespace Jalvavel.Graphics.GraphicsData
             {
                 byte[] lhs = left.GetBytes();
                 byte[] rhs = right.GetBytes();
+                if (lhs is null || rhs is null)
+                {
+                    return ReferenceEquals(left, right);
+                }
+
                 return CompareFunctions.CompareByte(lhs, rhs);
             }
             else if (left is null && right is not null)
