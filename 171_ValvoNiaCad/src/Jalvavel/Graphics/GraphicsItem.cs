@@ -755,6 +755,8 @@ namespace Jalvavel.Graphics
                     case GraphicsType.TopFlangeOutlineSolid:
                     case GraphicsType.BottomFlangeOutlineSolid:
                     case GraphicsType.ToolpathToolingSolid:
+                    case GraphicsType.DraftToolingSolid:
+                    case GraphicsType.WeldToolingSolid:
                     case GraphicsType.RemainProfileSolid:
                         data = new Jalvavel.Graphics.GraphicsData.SolidData();
                         graphicsData = data.GetData(binaryData);
@@ -792,6 +794,7 @@ namespace Jalvavel.Graphics
                     case GraphicsType.BottomFlangeOutlinesSolids:
                     case GraphicsType.ToolpathToolingSolids:
                     case GraphicsType.DraftToolingSolids:
+                    case GraphicsType.WeldToolingSolids:
                     case GraphicsType.DeformedLeadcutToolingSolids:
                     case GraphicsType.RealProfileItemSolids:
                     case GraphicsType.FastProfileItemSolids:
@@ -806,9 +809,15 @@ namespace Jalvavel.Graphics
                     case GraphicsType.NestingPartImageEMF:
                     case GraphicsType.PlateNestingImageEMF:
                     case GraphicsType.NestingStockImageEMF:
-                    case GraphicsType.PartCadFile:
                     case GraphicsType.NestingRemainImageEMF:
+                    case GraphicsType.PartImageEMF:
                         data = new Jalvavel.Graphics.GraphicsData.FileData();
+                        graphicsData = data.GetData(binaryData);
+                        return;
+
+                    case GraphicsType.PartCadFile:
+                    case GraphicsType.BarCad:
+                        data = new Jalvavel.Graphics.GraphicsData.CadFileData();
                         graphicsData = data.GetData(binaryData);
                         return;
 
