@@ -16,7 +16,7 @@ namespace Jalvavel.Graphics.Items {
         /// subclass's comparison.
         /// </summary>
         public override Boolean Equals(Object other) { return other is Item && this == (Item)other; }
-        public override Int32 GetHashCode() { return base.GetHashCode(); }
+        public override Int32 GetHashCode() { return this.type.GetHashCode(); }
         /// <summary>
         /// Operators are chosen by the static type of the operands. Through Item references, only
         /// Type is compared, so any two items of one type are equal.
