@@ -25,7 +25,7 @@ namespace Jalvavel.Graphics.Items {
         public override Object Clone() { return new NestingItem(this); }
         public Boolean Equals(NestingItem other) { return this == other; }
         public override Boolean Equals(Object other) { return other is NestingItem && this == (NestingItem)other; }
-        public override Int32 GetHashCode() { return base.GetHashCode(); }
+        public override Int32 GetHashCode() { unchecked { return ((this.Type.GetHashCode() * 31 + this.itemOrder) * 31 + this.barId) * 31 + this.position; } }
         /// <summary>
         /// The (Object) casts keep the null checks from re-entering this operator.
         /// </summary>
