@@ -15,7 +15,7 @@ namespace Jalvavel.Graphics.Items {
         public override Object Clone() { return new StockItem(this); }
         public Boolean Equals(StockItem other) { return this == other; }
         public override Boolean Equals(Object other) { return other is StockItem && this == (StockItem)other; }
-        public override Int32 GetHashCode() { return base.GetHashCode(); }
+        public override Int32 GetHashCode() { return this.stockId.GetHashCode(); }
         /// <summary>
         /// The (Object) casts keep the null checks from re-entering this operator. Two nulls are
         /// equal.
