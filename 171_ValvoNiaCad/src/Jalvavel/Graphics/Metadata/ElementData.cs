@@ -225,9 +225,23 @@ namespace Jalvavel.Graphics.Metadata
 
         public override int GetHashCode()
         {
-            // Object.GetHashCode is by reference, so equal copies hash differently; hashed
-            // collections will not find an equal copy.
-            return base.GetHashCode();
+            // Combines the same fields that == compares, so equal copies hash alike; SecondaryColor
+            // is left out to match.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + id;
+                hash = hash * 31 + parentId;
+                hash = hash * 31 + color.GetHashCode();
+                hash = hash * 31 + precision.GetHashCode();
+                hash = hash * 31 + type.GetHashCode();
+                hash = hash * 31 + subtype.GetHashCode();
+                hash = hash * 31 + isVirtual.GetHashCode();
+                hash = hash * 31 + face.GetHashCode();
+                hash = hash * 31 + isSecondary.GetHashCode();
+                hash = hash * 31 + differentialType.GetHashCode();
+                return hash;
+            }
         }
         #endregion
     }
