@@ -272,8 +272,8 @@ namespace Jalvavel.Graphics
             this.benchItems = new Dictionary<int, BenchItemData>();
         }
         /// <summary>
-        /// Only the graphics dictionaries are cloned; the item dictionaries that hold the matrices
-        /// stay null on the copy.
+        /// The graphics dictionaries are cloned; the item dictionaries that hold the matrices are
+        /// copied with their entries shared.
         /// </summary>
         public BenchObject(BenchObject clone)
             : base(clone)
@@ -299,6 +299,12 @@ namespace Jalvavel.Graphics
                 foreach (int itemId in clone.Bench.Keys)
                     this.bench.Add(itemId, (PartGraphics)clone.Bench[itemId].Clone());
             }
+            if (clone.PartItems != null)
+                this.partItems = new Dictionary<int, BenchItemData>(clone.PartItems);
+            if (clone.RollItems != null)
+                this.rollItems = new Dictionary<int, BenchItemData>(clone.RollItems);
+            if (clone.BenchItems != null)
+                this.benchItems = new Dictionary<int, BenchItemData>(clone.BenchItems);
         }
         #endregion Constructors
 
@@ -343,8 +349,6 @@ namespace Jalvavel.Graphics
                 return false;
             if (right.Parts == null)
                 return false;
-            if ((left.Parts.Count == 0) && (right.Parts.Count == 0))
-                return true;
             if (left.Parts.Count != right.Parts.Count)
                 return false;
 
@@ -369,8 +373,6 @@ namespace Jalvavel.Graphics
                 return false;
             if (right.Rolls == null)
                 return false;
-            if ((left.Rolls.Count == 0) && (right.Rolls.Count == 0))
-                return true;
             if (left.Rolls.Count != right.Rolls.Count)
                 return false;
 
@@ -387,11 +389,6 @@ namespace Jalvavel.Graphics
 
                 count++;
             }
-
-            // After the per-key match the two roll dictionaries must also be the same instance, so
-            // two separate objects with equal content compare unequal here.
-            if ((object)left.Rolls != (object)right.Rolls)
-                return false;
 
             // Bench
             if ((left.Bench == null) && (right.Bench == null))
@@ -418,10 +415,6 @@ namespace Jalvavel.Graphics
 
                 count++;
             }
-
-            // The bench dictionaries are also compared by reference after their content matches.
-            if ((object)left.Bench != (object)right.Bench)
-                return false;
 
             return true;
         }
