@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace Jalvavel.Graphics
 {
     /// <summary>
-    /// Holds at most one ProfileItemGraphics; equality compares that held item by reference, not
-    /// the object itself.
+    /// Holds at most one ProfileItemGraphics; equality compares that held item with the
+    /// EntityGraphics == operator, not the object itself.
     /// </summary>
     [System.Diagnostics.DebuggerDisplay("Type={this.type}, NbEntities={this.Entities.Count}")]
     public class ProfileItemObject :  GraphicsObject, ICloneable, IEquatable<ProfileItemObject>
@@ -108,20 +108,20 @@ namespace Jalvavel.Graphics
         }
 
         /// <summary>
-        /// Equal objects share a ProfileItem but may differ in base state, so equal instances are
-        /// not guaranteed the same hash from the base.
+        /// Equality compares the held items with the EntityGraphics == operator, so the hash is
+        /// taken from the held item as well.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (this.profileItem == null) ? 0 : this.profileItem.GetHashCode();
         }
 
         #endregion
 
         #region Operators
         /// <summary>
-        /// Both null are equal; one null is not. Otherwise equal only when both hold the very same
-        /// ProfileItemGraphics instance, so a clone is never equal to its source.
+        /// Both null are equal; one null is not. Otherwise equal when the held items compare equal,
+        /// even when they are different instances.
         /// </summary>
         public static bool operator ==(ProfileItemObject left, ProfileItemObject right)
         {
@@ -134,8 +134,8 @@ namespace Jalvavel.Graphics
             if (object.ReferenceEquals(right, null))
                 return false;
 
-            // Compares with the reference equality that EntityGraphics uses for ==; two holders of
-            // null items compare equal.
+            // Compares with the == operator of EntityGraphics, which looks at the items' binary
+            // data; two holders of null items compare equal.
             return left.ProfileItem == right.ProfileItem;
         }
 
