@@ -189,29 +189,19 @@ namespace Jalvavel.Graphics
                 return false;
             }
 
-            // Once both part maps are null, or both empty, this returns true at once:
-            // AssemblyItems and Assembly are never compared in that case.
-            if ((left.Parts == null) && (right.Parts == null))
-            {
-                return true;
-            }
-
-            if ((left.Parts == null) || (right.Parts == null))
+            // When both part maps are null, or both empty, the comparison goes on to
+            // AssemblyItems and Assembly.
+            if ((left.Parts == null) != (right.Parts == null))
             {
                 return false;
             }
 
-            if ((left.Parts.Count == 0) && (right.Parts.Count == 0))
-            {
-                return true;
-            }
-
-            if (left.Parts.Count != right.Parts.Count)
+            if ((left.Parts != null) && (left.Parts.Count != right.Parts.Count))
             {
                 return false;
             }
 
-            foreach (int key in left.Parts.Keys)
+            foreach (int key in (left.Parts ?? new Dictionary<int, PartGraphics>()).Keys)
             {
                 if (right.Parts.ContainsKey(key))
                 {
@@ -229,28 +219,18 @@ namespace Jalvavel.Graphics
             }
 
             // Only reached when the part maps hold the same keys with equal values. Both item maps
-            // null, or both empty, return true here, so Assembly is then not compared.
-            if ((left.AssemblyItems == null) && (right.AssemblyItems == null))
-            {
-                return true;
-            }
-
-            if ((left.AssemblyItems == null) || (right.AssemblyItems == null))
+            // null, or both empty, still go on to compare Assembly.
+            if ((left.AssemblyItems == null) != (right.AssemblyItems == null))
             {
                 return false;
             }
 
-            if ((left.AssemblyItems.Count == 0) && (right.AssemblyItems.Count == 0))
-            {
-                return true;
-            }
-
-            if (left.AssemblyItems.Count != right.AssemblyItems.Count)
+            if ((left.AssemblyItems != null) && (left.AssemblyItems.Count != right.AssemblyItems.Count))
             {
                 return false;
             }
 
-            foreach (int key in left.AssemblyItems.Keys)
+            foreach (int key in (left.AssemblyItems ?? new Dictionary<int, AssemblyItemData>()).Keys)
             {
                 if (right.AssemblyItems.ContainsKey(key))
                 {
