@@ -163,9 +163,9 @@ namespace Jalvavel.Graphics.Solids {
             Vector3D normal;
             devDept.Eyeshot.Entities.Solid solid = null;
             normal = GetNormal();
-            // Negative: the extrusion runs against the direction, away from the side where the
+            // Positive: the extrusion runs along the direction, toward the side where the
             // cone grows.
-            vector = -1.0 * normal * height;
+            vector = normal * height;
             try {
                 solid = new devDept.Eyeshot.Entities.Region(cp).ExtrudeAsSolid(vector, tolerance);
                 if (solid != null) {
