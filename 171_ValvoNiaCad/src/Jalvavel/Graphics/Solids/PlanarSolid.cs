@@ -148,8 +148,9 @@ namespace Jalvavel.Graphics.Solids
         }
 
         /// <summary>
-        /// Throws on a null or empty path. Returns a single entity: the filled solid when filling
-        /// succeeded, otherwise the composite curve, both tagged with the metadata.
+        /// Throws on a null or empty path. Returns null when no curve converts, otherwise a single
+        /// entity: the filled solid when filling succeeded, otherwise the composite curve, both
+        /// tagged with the metadata.
         /// </summary>
         public override List<Entity> GetEntities3D(double tolerance = 0.5, Design viewport = null)
         {
@@ -194,8 +195,7 @@ namespace Jalvavel.Graphics.Solids
                 }
             }
 
-            // If no curve converts, compositeCurve stays null and the later use of it when
-            // returning entities throws a NullReferenceException.
+            // If no curve converts, compositeCurve stays null and no entities are returned.
             if (iCurves.Count() > 0)
             {
                 compositeCurve = new CompositeCurve(iCurves);
@@ -221,7 +221,7 @@ namespace Jalvavel.Graphics.Solids
             }
 
             // Return this item.
-            if (iCurves != null)
+            if (compositeCurve != null)
             {
                 List<Entity> entities = new List<Entity>();
 
