@@ -289,8 +289,8 @@ namespace Jalvavel.Graphics.Solids
         }
 
         /// <summary>
-        /// The bounding solid extrudes the outline circle a full height against the normal, so it
-        /// lies on the side opposite the direction from the center.
+        /// The bounding solid extrudes the outline circle a full height along the normal, so it
+        /// lies on the same side as the direction from the center.
         /// </summary>
         public override Solid GetBoundingBox(double tolerance = 0.5, Design viewport = null)
         {
@@ -300,7 +300,7 @@ namespace Jalvavel.Graphics.Solids
             Solid extSolid = null;
 
             normal = this.GetNormal();
-            direction = -1 * normal * this.height;
+            direction = normal * this.height;
 
             try
             {
