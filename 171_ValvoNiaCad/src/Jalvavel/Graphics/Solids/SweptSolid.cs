@@ -246,8 +246,10 @@ namespace Jalvavel.Graphics.Solids
                     // The rail is offset by half the profile width on both sides within the rail
                     // plane. For example, a profile 40 wide gives offsets of +20 and -20. A larger
                     // offset argument widens the band: an offset of 30 gives a width of 60.
-                    var curve1Curves = new CompositeCurve(curve.Offset(width / 2, plane.Normal.ToVector3D(), tolerance, true).FirstOrDefault().GetIndividualCurves());
-                    var curve2Curves = new CompositeCurve(curve.Offset(-width / 2, plane.Normal.ToVector3D(), tolerance, true).FirstOrDefault().GetIndividualCurves());
+                    var offsetCurve1 = curve.Offset(width / 2, plane.Normal.ToVector3D(), tolerance, true).FirstOrDefault();
+                    var offsetCurve2 = curve.Offset(-width / 2, plane.Normal.ToVector3D(), tolerance, true).FirstOrDefault();
+                    var curve1Curves = offsetCurve1 != null ? new CompositeCurve(offsetCurve1.GetIndividualCurves()) : null;
+                    var curve2Curves = offsetCurve2 != null ? new CompositeCurve(offsetCurve2.GetIndividualCurves()) : null;
 
                     if (curve1Curves != null && curve2Curves != null)
                     {
@@ -927,6 +929,13 @@ namespace Jalvavel.Graphics.Solids
                                         {
                                             Vector3D newMoveTo = planeRecalculated.AxisZ * diff;
                                             profile1.Translate(newMoveTo);
+                                            if (profileInside1 != null)
+                                            {
+                                                foreach (CompositeCurve curve in profileInside1)
+                                                {
+                                                    curve.Translate(newMoveTo);
+                                                }
+                                            }
                                         }
                                     }
                                 }
