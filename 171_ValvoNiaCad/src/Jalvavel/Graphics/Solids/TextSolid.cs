@@ -233,7 +233,7 @@ namespace Jalvavel.Graphics.Solids
                     // Moves multiline text up by one line pitch (height + 5) per extra line.
                     // Example: 3 lines at height 10 gives an offset of (3 - 1) * 15 = 30 along Y.
                     string[] Tab = text.Split('\n');                    
-                    devDept.Geometry.Vector3D offset = new devDept.Geometry.Vector3D(0,(Tab.Length - 1)*(height + 5),0);
+                    devDept.Geometry.Vector3D offset = EyeshotHelper.ToPlane(plane).AxisY * ((Tab.Length - 1)*(height + 5));
                     sample.Translate(offset);
                 }
                 // For a plane facing -Z the text is shifted up by its own height and turned by the
