@@ -358,8 +358,7 @@ namespace Jalvavel.Graphics.Step
 
         /// <summary>
         /// Only the first solid produced from each base profile is used. A part whose profile
-        /// yields no solid gets no entry in Solids, and the later cutting steps index Solids[id]
-        /// without checking for it.
+        /// yields no solid gets no entry in Solids, and the later cutting steps skip that part.
         /// </summary>
         private void LoadSolidsFromData()
         {
@@ -404,7 +403,7 @@ namespace Jalvavel.Graphics.Step
             {
                 foreach (int id in OutlineSolidCollections.Keys)
                 {
-                    if (OutlineSolidCollections[id] != null)
+                    if (OutlineSolidCollections[id] != null && Solids.ContainsKey(id))
                     {
                         if (OutlineSolidCollections[id].Solids != null && OutlineSolidCollections[id].Solids.Count > 0)
                         {
@@ -520,7 +519,7 @@ namespace Jalvavel.Graphics.Step
             {
                 foreach (int id in InlineSolidCollections.Keys)
                 {
-                    if (InlineSolidCollections[id] != null)
+                    if (InlineSolidCollections[id] != null && Solids.ContainsKey(id))
                     {
                         if (InlineSolidCollections[id].Solids != null && InlineSolidCollections[id].Solids.Count > 0)
                         {
@@ -567,7 +566,7 @@ namespace Jalvavel.Graphics.Step
             {
                 foreach (int id in MacroSolidCollections.Keys)
                 {
-                    if (MacroSolidCollections[id] != null)
+                    if (MacroSolidCollections[id] != null && Solids.ContainsKey(id))
                     {
                         if (MacroSolidCollections[id].Solids != null && MacroSolidCollections[id].Solids.Count > 0)
                         {
@@ -621,7 +620,7 @@ namespace Jalvavel.Graphics.Step
             {
                 foreach (int id in ChamferSolidCollections.Keys)
                 {
-                    if (ChamferSolidCollections[id] != null)
+                    if (ChamferSolidCollections[id] != null && Solids.ContainsKey(id))
                     {
                         if (ChamferSolidCollections[id].Solids != null && ChamferSolidCollections[id].Solids.Count > 0)
                         {
@@ -674,7 +673,7 @@ namespace Jalvavel.Graphics.Step
             {
                 foreach (int id in HoleSolidCollections.Keys)
                 {
-                    if (HoleSolidCollections[id] != null)
+                    if (HoleSolidCollections[id] != null && Solids.ContainsKey(id))
                     {
                         if (HoleSolidCollections[id].Solids != null && HoleSolidCollections[id].Solids.Count > 0)
                         {
@@ -813,7 +812,7 @@ namespace Jalvavel.Graphics.Step
             {
                 foreach (int id in BreakSolidCollections.Keys)
                 {
-                    if (BreakSolidCollections[id] != null)
+                    if (BreakSolidCollections[id] != null && Solids.ContainsKey(id))
                     {
                         if (BreakSolidCollections[id].Solids != null && BreakSolidCollections[id].Solids.Count > 0)
                         {
@@ -864,7 +863,7 @@ namespace Jalvavel.Graphics.Step
             {
                 foreach (int id in MillingSolidCollections.Keys)
                 {
-                    if (MillingSolidCollections[id] != null)
+                    if (MillingSolidCollections[id] != null && Solids.ContainsKey(id))
                     {
                         if (MillingSolidCollections[id].Solids != null && MillingSolidCollections[id].Solids.Count > 0)
                         {
