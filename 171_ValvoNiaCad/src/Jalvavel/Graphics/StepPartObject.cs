@@ -82,12 +82,12 @@ namespace Jalvavel.Graphics
         }
 
         /// <summary>
-        /// Equality is based on Part, not on the base hash, so two equal objects may hash
-        /// differently; keep this in mind before using these objects as dictionary keys.
+        /// Equality is based on Part, so the hash is taken from Part as well; two equal objects
+        /// hash alike and can be used as dictionary keys.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (part == null) ? 0 : part.GetHashCode();
         }
         #endregion METHODS
 
