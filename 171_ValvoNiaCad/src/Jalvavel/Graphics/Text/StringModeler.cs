@@ -163,6 +163,8 @@ namespace Jalvavel.Graphics.Text
         private IStringModeler stringModeler;
         private char element;
         private List<Path2D> paths;
+        private Size cachedSize;
+        private FontStyle cachedStyle;
 
         internal char Element
         {
@@ -199,11 +201,16 @@ namespace Jalvavel.Graphics.Text
         }
 
         /// <summary>
-        /// Style and size are read only on the first call; later calls with another font size or
-        /// style return the cached, already scaled paths.
+        /// Style and size are read when the paths are built; a later call with another font size or
+        /// style rebuilds them, otherwise the cached, already scaled paths are returned.
         /// </summary>
         protected internal virtual List<Path2D> GetCurves()
         {
+            if (Paths.Count > 0 && (cachedSize != stringModeler.FontSize || cachedStyle != stringModeler.FontStyle))
+            {
+                Paths.Clear();
+            }
+
             if (Paths.Count == 0)
             {
                 switch (stringModeler.FontStyle)
@@ -213,6 +220,8 @@ namespace Jalvavel.Graphics.Text
                 }
 
                 UpdateSize();
+                cachedSize = stringModeler.FontSize;
+                cachedStyle = stringModeler.FontStyle;
             }
 
             return Paths;
