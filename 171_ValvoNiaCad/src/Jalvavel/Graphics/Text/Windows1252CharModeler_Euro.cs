@@ -38,7 +38,7 @@ namespace Jalvavel.Graphics.Text
             Paths.Add(second);
             
             var third = new Path2D(true);
-            third.Curves.Add(new Segment2D( new Point2D(10,40), new Point2D(90,80)));
+            third.Curves.Add(new Segment2D( new Point2D(10,40), new Point2D(90,60)));
             third.UpdateCurves(true);
             Paths.Add(third);
         }
