@@ -28,9 +28,9 @@ namespace Jalvavel.Graphics.Text
                 path.Curves.Add(new Segment2D(new Point2D(10, 50), new Point2D(40, 40)));
                 path.Curves.Add(new Segment2D(new Point2D(40, 40), new Point2D(40, 20)));
                 path.Curves.Add(new Segment2D(new Point2D(40, 20), new Point2D(60, 0)));
-                // The bottom arm ends at x = 100 while the top arm starts at x = 90, so the shape
-                // is not quite symmetric.
-                path.Curves.Add(new Segment2D(new Point2D(60, 0), new Point2D(100, 0)));
+                // The bottom arm ends at x = 90, matching where the top arm starts, so the shape
+                // is symmetric.
+                path.Curves.Add(new Segment2D(new Point2D(60, 0), new Point2D(90, 0)));
                 path.UpdateCurves(true);
                 Paths.Add(path);
             }
