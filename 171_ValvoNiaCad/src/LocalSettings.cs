@@ -37,12 +37,12 @@ namespace ValvoNia.Cad
             if (GraphicsOptions != null)
             {
                 // нужно делать копию, т.к. при поулчении глобальных настроек, будут установлены их свойства для конкретного контрола
-                options["Base"] = GraphicsOptions["Base"];
+                options["Base"] = GraphicsOptions["Base"]?.Clone() as ControlOptions;
 
                 var controlOptions = GraphicsOptions[controlName] as ControlOptions;
                 if (controlOptions != null)
                 {
-                    options.Controls.Add(controlOptions);
+                    options.Controls.Add(controlOptions.Clone() as ControlOptions);
                 }
                 else // еще нет настроек отдельно для данного контрола
                 {
