@@ -74,10 +74,10 @@ namespace ValvoNia.Cad.Macro.Ini
 
         public bool Write(MacroFileType fileType, String path, bool overwriteExistingFile)
         {
-            // The existence check looks at the default file under Param.sBaseFolder, not at path.
-            // Saving to another path is refused whenever that default file exists and
+            // The existence check looks at the target path.
+            // Saving is refused whenever that target file exists and
             // overwriteExistingFile is false.
-            bool fileExist = IniFileExist(fileType);
+            bool fileExist = File.Exists(path);
             if(fileExist && !overwriteExistingFile)
                 return false;
 
