@@ -7,9 +7,10 @@ namespace ValvoNia.Cad.Macro.Ini
         private string _messageCustom;
 
         public IniMacroFileException(string messageCustom)
+            : base(messageCustom)
         {
-            // The text is kept only in MessageCustom. The base Exception is built without a
-            // message, so Message shows the framework default text.
+            // The text is kept in MessageCustom. The base Exception is built with the same
+            // message, so Message shows this text.
             this.MessageCustom = messageCustom;
         }
 
