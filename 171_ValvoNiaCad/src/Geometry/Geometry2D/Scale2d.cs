@@ -112,10 +112,10 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
             sub[1, 1] = factor;
             matrix.CopyFrom(sub, 0, 0);
             Matrix fp = new Matrix(2, 1);
-            fp[0, 0] = fixedPoint.X;
-            fp[1, 0] = fixedPoint.Y;
-            // The point's coordinates go into the translation column (column 2, rows 0 and 1)
-            // exactly as given; e.g. factor 2 and point (3, 4) give rows [2 0 3] and [0 2 4].
+            fp[0, 0] = (1 - factor) * fixedPoint.X;
+            fp[1, 0] = (1 - factor) * fixedPoint.Y;
+            // The translation column (column 2, rows 0 and 1) holds (1 - factor) times the point's
+            // coordinates; e.g. factor 2 and point (3, 4) give rows [2 0 -3] and [0 2 -4].
             matrix.CopyFrom(fp, 0, 2);
         }
 
@@ -132,9 +132,9 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
             sub[1, 1] = factor2;
             matrix.CopyFrom(sub, 0, 0);
             Matrix fp = new Matrix(2, 1);
-            fp[0, 0] = fixedPoint.X;
-            fp[1, 0] = fixedPoint.Y;
-            // As in the uniform case, X and Y are written as given into column 2, beside the
+            fp[0, 0] = (1 - factor1) * fixedPoint.X;
+            fp[1, 0] = (1 - factor2) * fixedPoint.Y;
+            // As in the uniform case, (1 - factor) times X and Y are written into column 2, beside the
             // per-axis factors on the diagonal.
             matrix.CopyFrom(fp, 0, 2);
         }
