@@ -83,9 +83,8 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         {
             get
             {
-                // Takes the absolute value of the signed maximum, not the largest magnitude. For
-                // (-5, 2) this gives 2.
-                return Math.Abs(Math.Max(this.x, this.y));
+                // Takes the largest magnitude. For (-5, 2) this gives 5.
+                return Math.Max(Math.Abs(this.x), Math.Abs(this.y));
             }
         }
 
@@ -98,9 +97,8 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         {
             get
             {
-                // Takes the absolute value of the signed minimum. For (-5, 2) this gives 5, which
-                // is larger than MaximumCoordinate.
-                return Math.Abs(Math.Min(this.x, this.y));
+                // Takes the smallest magnitude. For (-5, 2) this gives 2.
+                return Math.Min(Math.Abs(this.x), Math.Abs(this.y));
             }
         }
 
@@ -390,9 +388,8 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         /// <returns></returns>
         public static bool operator >(Point2D left, Point2D right)
         {
-            // Defined as "not less", so it returns true for identical points, and both a > b and b
-            // > a hold when a equals b.
-            return !(left < right);
+            // Defined as the mirror of <, so it returns false for identical points.
+            return right < left;
         }
 
         /// <summary>
@@ -562,9 +559,18 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         /// <returns></returns>
         public double DistanceTo(Segment2D segment)
         {
-            // GetRelativePosition equals the signed cross product divided by L². Multiplying by L
-            // gives the perpendicular distance to the supporting line, not a clamped distance to
-            // the segment.
+            // Beyond either end the distance is taken to that endpoint. Otherwise
+            // GetRelativePosition (signed cross product divided by L²) times L gives the
+            // perpendicular distance.
+            double t = GetRelativeProjectedPosition(segment);
+            if (t <= 0)
+            {
+                return Distance(this, segment.StartPoint, 0);
+            }
+            if (t >= 1)
+            {
+                return Distance(this, segment.EndPoint, 0);
+            }
             return Math.Abs(GetRelativePosition(segment) * segment.Length);
         }
 
@@ -585,9 +591,8 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                 //Si le point à les bonnes coordonnées x
                 if (segment.P0.x > segment.P1.x)
                 {
-                    // Because the distance above measures against the infinite line, these range
-                    // checks on x and y restrict the point to the segment's bounding box, widened
-                    // by precision.
+                    // These range checks on x and y restrict the point to the segment's bounding
+                    // box, widened by precision.
                     isInBetween = x >= segment.P1.x - precision && x <= segment.P0.x + precision;
                 }
                 else
@@ -842,12 +847,12 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
             double y = b.Y - a.Y;
 
             // When both coordinates are infinite, their difference is NaN. The other axis
-            // difference is then returned unsquared, so the result is not a squared distance.
+            // difference is then returned squared.
             if (double.IsNaN(x) || double.IsInfinity(x))
             {
                 if (double.IsInfinity(b.X) && double.IsInfinity(a.X))
                 {
-                    return y;
+                    return y * y;
                 }
             }
 
@@ -855,7 +860,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
             {
                 if (double.IsInfinity(b.Y) && double.IsInfinity(a.Y))
                 {
-                    return x;
+                    return x * x;
                 }
             }
 
