@@ -170,7 +170,10 @@ namespace ValvoNia.Cad.Graphics.Options
                     return;
                 }
                 var index = this.viewportOptions.IndexOf(v);
+                v.PropertyChanged -= this.OnViewportOptionPropertiesChanged;
                 this.viewportOptions[index] = value;
+                if (value != null)
+                    value.PropertyChanged += this.OnViewportOptionPropertiesChanged;
             }
         }
 
