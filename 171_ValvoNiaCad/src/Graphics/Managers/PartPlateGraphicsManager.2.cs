@@ -92,7 +92,7 @@ namespace ValvoNia.Cad.Graphics.Managers {
 						// gives a zero vector, which is flagged below.
 						extrudedEntity.Geometry.Extrusion = new Vector3D(0, 0, -1 * profileItem.Thickness);
 						extrudedEntity.Geometry.Extrusion.Round(0.01, false);
-						if (extrudedEntity.Geometry.Face.Outline?.Curves?.Count == 0)
+						if (!(extrudedEntity.Geometry.Face.Outline?.Curves?.Count > 0))
 							extrudedEntity.Error = new GraphicsError(ObjectErrorType.InvalidGeometry, "");
 						// Both checks can set Error. When both fail, the zero-extrusion error is
 						// the one kept.
