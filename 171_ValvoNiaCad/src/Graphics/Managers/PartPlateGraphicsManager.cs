@@ -124,7 +124,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                         // vector that is flagged below.
                         graphicsEntity.Geometry.Extrusion = new Vector3D(0, 0, -profileItem.Thickness);
                         graphicsEntity.Geometry.Extrusion.Round(0.01);
-                        bool flag = graphicsEntity.Geometry.Face.Outline?.Curves?.Count == 0;
+                        bool flag = !(graphicsEntity.Geometry.Face.Outline?.Curves?.Count > 0);
                         if (flag)
                         {
                             graphicsEntity.Error = new GraphicsError(ObjectErrorType.InvalidGeometry);
