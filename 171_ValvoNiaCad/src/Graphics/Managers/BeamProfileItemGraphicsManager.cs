@@ -248,7 +248,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                         // like the face. For example, a length of 2500.004 becomes 2500.00.
                         extrudedEntity.Geometry.Extrusion = new Vector3D(profileItem.Length, 0, 0);
                         extrudedEntity.Geometry.Extrusion.Round(0.01, false);
-                        if (extrudedEntity.Geometry.Face.Outline?.Curves?.Count == 0)
+                        if (!(extrudedEntity.Geometry.Face.Outline?.Curves?.Count > 0))
                         {
                             extrudedEntity.Error = new GraphicsError(ObjectErrorType.InvalidGeometry);
                         }
@@ -319,7 +319,7 @@ namespace ValvoNia.Cad.Graphics.Managers
                         }
                         extrudedEntity.Geometry.Extrusion = new Vector3D(profileItem.Length, 0, 0);
                         extrudedEntity.Geometry.Extrusion.Round(0.01, false);
-                        if (extrudedEntity.Geometry.Face.Outline?.Curves?.Count == 0)
+                        if (!(extrudedEntity.Geometry.Face.Outline?.Curves?.Count > 0))
                         {
                             extrudedEntity.Error = new GraphicsError(ObjectErrorType.InvalidGeometry);
                         }
