@@ -525,11 +525,11 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                         // The first piece whose cumulative end reaches dst holds the point. For
                         // example, pieces of length 4 and 6 with t = 0.5 give dst = 5, which is 1
                         // into the second piece, so its local fraction is 1/6.
-                        if (dst <= startLength)
+                        // A zero-length piece is passed over, so the fraction below never divides
+                        // by zero.
+                        if (dst <= startLength && length > 0)
                         {
                             localLenght = dst - previousLength;
-                            // A zero-length piece reached here gives a division by zero. This can
-                            // happen only when dst equals the cumulative length at that piece.
                             return curves[i].PointAt(localLenght / length);
                         }
 
