@@ -533,7 +533,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                         s = s + clen;
                         // With u equal to the end of a curve, that curve is used at its end point
                         // rather than the next one at its start.
-                        if (u <= s)
+                        if (u <= s && clen > 0)
                         {
                             double l = u - sum;
 
