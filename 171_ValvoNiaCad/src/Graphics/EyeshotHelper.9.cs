@@ -553,9 +553,9 @@ namespace ValvoNia.Cad.Graphics
                             s = Solid.CreateSpring(spr.Radius, spr.WireRadius, 120, 160, spr.Pitch, d, false, true);
                         }
 
-                        // The Spring case always ends here. The exception is caught below and
-                        // logged, so a spring always returns null.
-                        throw new ArgumentException(nameof(primitiveSolid.Primitive));
+                        b = s.ToBrep();
+
+                        break;
                     default:
                         break;
                 }
