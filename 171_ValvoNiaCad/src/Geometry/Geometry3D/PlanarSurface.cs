@@ -24,6 +24,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             set 
             { 
                 this.point = value; 
+                this.UpdateEquation();
             }
         }
 
@@ -37,6 +38,8 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             set 
             { 
                 this.normal = value; 
+                this.UpdateEquation();
+                this.cs = null;
             }
         }
 
@@ -393,11 +396,9 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             l = null;
             if (Vector3D.AreColinear(p1.Normal, p2.Normal, 0.001))
             {
-                // Scales p1's D to the length of p2's normal, so equations written at different
-                // scales can still match.
-                ratio = p2.Normal.Length / p1.Normal.Length;
-                if (Vector3D.Dot(p1.Normal, p2.Normal) < 0)
-                    ratio = -ratio;
+                // Scales p1's D by the signed ratio of the two equations' coefficients, so
+                // equations written at different scales or with opposite normals can still match.
+                ratio = Vector3D.Dot(p1.Equation, p2.Equation) / Vector3D.Dot(p1.Equation, p1.Equation);
                 if (Math.Abs(p2.Equation.D - p1.Equation.D * ratio) < 0.0001)
                 {
                     return PlaneIntersectionType.Coincide;
@@ -536,11 +537,9 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             double ratio;
             if (Vector3D.AreColinear(p1.Normal, p2.Normal, 0.001))
             {
-                ratio = p2.Normal.Length / p1.Normal.Length;
-                // The ratio takes the sign of the normals' orientation, so D is compared with its
-                // sign.
-                if (Vector3D.Dot(p1.Normal, p2.Normal) < 0)
-                    ratio = -ratio;
+                // The ratio of the equations' coefficients keeps its sign, so D is compared with
+                // its sign.
+                ratio = Vector3D.Dot(p1.Equation, p2.Equation) / Vector3D.Dot(p1.Equation, p1.Equation);
                 if (Math.Abs(p2.Equation.D - p1.Equation.D * ratio) < 0.0001)
                 {
                     return true;
