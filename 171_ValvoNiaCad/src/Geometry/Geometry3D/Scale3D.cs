@@ -73,10 +73,10 @@ public class Scale3D : Transformation3D, ICloneable
         matrix[2, 2] = factor;
         this.matrix.CopyFrom(matrix, 0, 0);
         value = new Matrix(3, 1);
-        value[0, 0] = fixedPoint.X;
-        value[1, 0] = fixedPoint.Y;
-        value[2, 0] = fixedPoint.Z;
-        // The fixed point's X, Y and Z go unchanged into the fourth column, rows 0 to 2.
+        value[0, 0] = (1.0 - factor) * fixedPoint.X;
+        value[1, 0] = (1.0 - factor) * fixedPoint.Y;
+        value[2, 0] = (1.0 - factor) * fixedPoint.Z;
+        // The fixed point's X, Y and Z, each times (1 - factor), go into the fourth column, rows 0 to 2.
         this.matrix.CopyFrom(value, 0, 3);
     }
 
@@ -98,9 +98,9 @@ public class Scale3D : Transformation3D, ICloneable
         matrix[2, 2] = factor3;
         this.matrix.CopyFrom(matrix, 0, 0);
         value = new Matrix(3, 1);
-        value[0, 0] = fixedPoint.X;
-        value[1, 0] = fixedPoint.Y;
-        value[2, 0] = fixedPoint.Z;
+        value[0, 0] = (1.0 - factor1) * fixedPoint.X;
+        value[1, 0] = (1.0 - factor2) * fixedPoint.Y;
+        value[2, 0] = (1.0 - factor3) * fixedPoint.Z;
         this.matrix.CopyFrom(value, 0, 3);
     }
 
