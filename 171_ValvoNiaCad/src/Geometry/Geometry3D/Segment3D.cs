@@ -525,10 +525,11 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
         public void ExtendBy(double atStart, double atEnd) 
         {
-            // Each endpoint's position vector is multiplied, so a point is scaled about the origin
-            // rather than along the segment. A factor of 1 leaves that end where it is.
-            p0 *= atStart;
-            p1 *= atEnd;
+            // Each endpoint is scaled about the opposite endpoint, so it moves along the segment's
+            // line. A factor of 1 leaves that end where it is.
+            var start = p0;
+            p0 = p1 + (p0 - p1) * atStart;
+            p1 = start + (p1 - start) * atEnd;
         }
 
         public static SegmentIntersectionType Intersection(Segment3D s1, Segment3D s2, out Point3D p)
