@@ -98,10 +98,9 @@ namespace ValvoNia.Cad.Geometry.Model
             if (face is not null)
             {
                 brep = face.BRep;
-                // A face without a surface is copied without one. ExternalLoop is dereferenced
-                // without a null check, so copying a face that lacks it throws.
+                // A face without a surface or an external loop is copied without one.
                 surface = (Geometry3D.ISurface3D)face.Surface?.Clone();
-                externalLoop = (Loop)face.ExternalLoop.Clone();
+                externalLoop = (Loop)face.ExternalLoop?.Clone();
                 if ((face.InternalLoops is not null))
                 {
                     InternalLoops = new List<Loop>();
