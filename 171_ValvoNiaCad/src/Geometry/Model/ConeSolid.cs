@@ -71,10 +71,10 @@ namespace ValvoNia.Cad.Geometry.Model
         /// </summary>
         public override Point3D Min
         {
-            // The box takes half of baseRadius as the X and Y extent, not the full radius, and it
-            // ignores the inner radii. With baseRadius 10 at the origin, Min is (-5, -5, 0).
-            get { return new Point3D((-baseRadius / 2) + this.location.X,
-                (-baseRadius / 2) + this.location.Y, this.location.Z); }
+            // The box takes baseRadius as the X and Y extent, and it ignores the inner radii. With
+            // baseRadius 10 at the origin, Min is (-10, -10, 0).
+            get { return new Point3D((-baseRadius) + this.location.X,
+                (-baseRadius) + this.location.Y, this.location.Z); }
         }
         /// <summary>
         /// Represents the point Cone with maximum values of X, Y, Z coordinates,
@@ -84,10 +84,10 @@ namespace ValvoNia.Cad.Geometry.Model
         public override Point3D Max
         {
             // The X maximum is shifted by distance, so an offset top widens the box along +X only;
-            // Y ignores distance. With topRadius 4, distance 3 and location at origin, Max.X is 5
-            // and Max.Y is 2.
-            get { return new Point3D((topRadius / 2) + this.location.X + this.distance,
-                (topRadius/2) + this.location.Y, height + this.location.Z); }
+            // Y ignores distance. With topRadius 4, distance 3 and location at origin, Max.X is 7
+            // and Max.Y is 4.
+            get { return new Point3D(topRadius + this.location.X + this.distance,
+                topRadius + this.location.Y, height + this.location.Z); }
         }
         /// <summary>
         /// ConeSolid default constructor.
