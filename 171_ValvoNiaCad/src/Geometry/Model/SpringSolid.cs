@@ -49,10 +49,10 @@ namespace ValvoNia.Cad.Geometry.Model
         public override Point3D Min
         {
             // The wire radius widens the X and Y extent but does not change Z, and pitch plays no
-            // part in the bounds. With radius 10 and wireRadius 2 at the origin, Min is (-6, -6,
+            // part in the bounds. With radius 10 and wireRadius 2 at the origin, Min is (-12, -12,
             // 0).
-            get { return new Point3D((-radius / 2) - (wireRadius / 2) + this.location.X,
-                (-radius / 2) - (wireRadius / 2) + this.location.Y, this.location.Z); }
+            get { return new Point3D((-radius) - wireRadius + this.location.X,
+                (-radius) - wireRadius + this.location.Y, this.location.Z); }
         }
         /// <summary>
         /// Represents the point Spring with maximum values of X, Y, Z coordinates,
@@ -62,8 +62,8 @@ namespace ValvoNia.Cad.Geometry.Model
         public override Point3D Max
         {
             // The top is location.Z + height; the wire thickness is not added above or below.
-            get { return new Point3D((radius / 2) + (wireRadius / 2) + this.location.X,
-                (radius / 2) + (wireRadius / 2) + this.location.Y, this.height + this.location.Z); }
+            get { return new Point3D(radius + wireRadius + this.location.X,
+                radius + wireRadius + this.location.Y, this.height + this.location.Z); }
         }
         /// <summary>
         /// SpringSolid default constructor.
