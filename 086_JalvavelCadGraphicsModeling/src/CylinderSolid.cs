@@ -23,13 +23,13 @@ namespace Jalvavel.Cad.Graphics.Modeling
 		}
 		public override PrimitiveType Primitive => PrimitiveType.Cylinder;
 		/// <summary>
-		/// The X and Y extent is half the radius either side of Location; Radius 6 at the origin
-		/// gives Min (-3, -3, 0).
+		/// The X and Y extent is the radius either side of Location; Radius 6 at the origin
+		/// gives Min (-6, -6, 0).
 		/// </summary>
-		public override Point3D Min => new(-Radius / 2 + location.X,
-			-Radius / 2 + location.Y,
+		public override Point3D Min => new(-Radius + location.X,
+			-Radius + location.Y,
 			location.Z);
-		public override Point3D Max => new(Radius / 2 + location.X, Radius / 2 + location.Y,
+		public override Point3D Max => new(Radius + location.X, Radius + location.Y,
 			Height + location.Z);
 		#endregion
 
