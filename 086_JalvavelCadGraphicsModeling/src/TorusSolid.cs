@@ -23,15 +23,15 @@ namespace Jalvavel.Cad.Graphics.Modeling
 		}
 		public override PrimitiveType Primitive => PrimitiveType.Torus;
 		/// <summary>
-		/// All three axes use the same half extent, so Z spans as wide as X and Y; MajorRadius 4,
-		/// MinorRadius 2 at the origin gives Min (-3, -3, -3).
+		/// X and Y reach MajorRadius + MinorRadius and Z reaches MinorRadius either side of
+		/// Location; MajorRadius 4, MinorRadius 2 at the origin gives Min (-6, -6, -2).
 		/// </summary>
-		public override Point3D Min => new(-MajorRadius / 2 - MinorRadius / 2 + location.X,
-			-MajorRadius / 2 - MinorRadius / 2 + location.Y,
-			-MajorRadius / 2 - MinorRadius / 2 + location.Z);
-		public override Point3D Max => new(MajorRadius / 2 + MinorRadius / 2 + location.X,
-			MajorRadius / 2 + MinorRadius / 2 + location.Y,
-			MajorRadius / 2 + MinorRadius / 2 + location.Z);
+		public override Point3D Min => new(-MajorRadius - MinorRadius + location.X,
+			-MajorRadius - MinorRadius + location.Y,
+			-MinorRadius + location.Z);
+		public override Point3D Max => new(MajorRadius + MinorRadius + location.X,
+			MajorRadius + MinorRadius + location.Y,
+			MinorRadius + location.Z);
 		#endregion
 
 		#region constructors
