@@ -47,18 +47,18 @@ namespace Jalvavel.Cad.Graphics.Modeling
 		}
 		public override PrimitiveType Primitive => PrimitiveType.Cone;
 		/// <summary>
-		/// The footprint is half the base radius either side of Location in X and Y, and runs up
-		/// from Location.Z; with BaseRadius 4 at the origin, Min is (-2, -2, 0).
+		/// The footprint is the base radius either side of Location in X and Y, and runs up
+		/// from Location.Z; with BaseRadius 4 at the origin, Min is (-4, -4, 0).
 		/// </summary>
-		public override Point3D Min => new(-BaseRadius / 2 + location.X,
-			-BaseRadius / 2 + location.Y,
+		public override Point3D Min => new(-BaseRadius + location.X,
+			-BaseRadius + location.Y,
 			location.Z);
 		/// <summary>
 		/// Distance shifts only the X extent; with BaseRadius 2, TopRadius 2, Distance 5, Height 10
-		/// at the origin, Max is (6, 1, 10).
+		/// at the origin, Max is (7, 2, 10).
 		/// </summary>
-		public override Point3D Max => new(Math.Max(BaseRadius / 2, TopRadius / 2 + Distance) + location.X,
-			Math.Max(BaseRadius, TopRadius) / 2 + location.Y,
+		public override Point3D Max => new(Math.Max(BaseRadius, TopRadius + Distance) + location.X,
+			Math.Max(BaseRadius, TopRadius) + location.Y,
 			Height + location.Z);
 		#endregion
 
