@@ -35,17 +35,17 @@ namespace Jalvavel.Cad.Graphics.Modeling
 		}
 		public override PrimitiveType Primitive => PrimitiveType.Spring;
 		/// <summary>
-		/// Half the wire radius is added to half the coil radius on each side; Radius 4, WireRadius
-		/// 2 at the origin gives Min (-3, -3, 0).
+		/// The wire radius is added to the coil radius on each side; Radius 4, WireRadius
+		/// 2 at the origin gives Min (-6, -6, 0).
 		/// </summary>
-		public override Point3D Min => new(-Radius / 2 - WireRadius / 2 + location.X,
-			-Radius / 2 - WireRadius / 2 + location.Y,
+		public override Point3D Min => new(-Radius - WireRadius + location.X,
+			-Radius - WireRadius + location.Y,
 			location.Z);
 		/// <summary>
 		/// The top follows Height, not Pitch; Pitch plays no part in the bounds.
 		/// </summary>
-		public override Point3D Max => new(Radius / 2 + WireRadius / 2 + location.X,
-			Radius / 2 + WireRadius / 2 + location.Y,
+		public override Point3D Max => new(Radius + WireRadius + location.X,
+			Radius + WireRadius + location.Y,
 			Height + location.Z);
 		#endregion
 
