@@ -97,7 +97,7 @@ namespace Jalvavel.Graphics
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (this.part == null) ? 0 : this.part.GetHashCode();
         }
         #endregion Object
         #endregion Overriden methods               
