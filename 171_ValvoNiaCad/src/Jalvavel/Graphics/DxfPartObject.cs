@@ -89,9 +89,8 @@ namespace Jalvavel.Graphics
 
         public override int GetHashCode()
         {
-            // Hash comes from the base class, not from the graphics compared by ==, so equal parts
-            // are not guaranteed matching hashes in hashed collections.
-            return base.GetHashCode();
+            // Hash comes from the graphics compared by ==, so equal parts hash alike.
+            return (partGraphics == null) ? 0 : partGraphics.GetHashCode();
         }
 
         public static bool operator ==(DxfPartObject left, DxfPartObject right)
