@@ -130,9 +130,8 @@ namespace Jalvavel.Graphics
         /// <returns>A hash code for the current <see cref="Object" />.</returns>
         public override int GetHashCode()
         {
-            // Uses the base hash while equality compares parts, so two equal objects with
-            // different instances can hash differently; hashed collections depend on this pairing.
-            return base.GetHashCode();
+            // Equality compares parts, so the hash is taken from the part as well.
+            return (this.part == null) ? 0 : this.part.GetHashCode();
         }
 
         #endregion Public methods
