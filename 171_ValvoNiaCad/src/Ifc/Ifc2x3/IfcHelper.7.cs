@@ -71,6 +71,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
                   // The bound is added even if its loop is missing or of an unhandled type, in
                   // which case Bound stays unset.
                   face.Bounds.Add(faceBound);
+                  faceBound.Orientation = ifcFaceBound.Orientation;
 
                   if (ifcFaceBound.Bound != null)
                   {
