@@ -120,6 +120,8 @@ namespace Jalvavel.Graphics.GraphicsData {
 
             byte[] bl = left.GetBytes();
             byte[] br = right.GetBytes();
+            if (bl == null || br == null)
+                return ReferenceEquals(left, right);
             return CompareFunctions.CompareByte(bl, br);
         }
 
