@@ -330,6 +330,10 @@ namespace Jalvavel.Graphics.GraphicsData
             }
             byte[] leftBytes = left.GetBytes();
             byte[] rightBytes = right.GetBytes();
+            if (leftBytes is null || rightBytes is null)
+            {
+                return ReferenceEquals(left, right);
+            }
             return CompareFunctions.CompareByte(leftBytes, rightBytes);
         }
 
