@@ -261,6 +261,11 @@ namespace Jalvavel.Graphics.GraphicsData
             {
                 byte[] lhs = left.GetBytes();
                 byte[] rhs = right.GetBytes();
+                if (lhs is null || rhs is null)
+                {
+                    return ReferenceEquals(left, right);
+                }
+
                 return CompareFunctions.CompareByte(lhs, rhs);
             }
             else if (left is null && right is not null)
