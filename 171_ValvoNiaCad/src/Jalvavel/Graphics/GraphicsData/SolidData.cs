@@ -176,6 +176,11 @@ namespace Jalvavel.Graphics.GraphicsData
 			byte[] leftByte = left.GetBytes();
 			byte[] rightByte = right.GetBytes();
 
+			if (leftByte == null || rightByte == null)
+			{
+				return ReferenceEquals(left, right);
+			}
+
 			return ValvoNia.Base.Tools.CompareFunctions.CompareByte(leftByte, rightByte);
 		}
 
