@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using ValvoNia.Cad.Geometry.Geometry3D;
+using Xunit;
+
+namespace ValvoNia.Cad.Tests
+{
+    /// <summary>
+    /// Paths of 3D curves compared and kept in hashed collections.
+    /// </summary>
+    public class Path3DTests
+    {
+        [Fact]
+        public void HashSet_FindsAnEqualPathBuiltSeparately()
+        {
+            var first = new Path3D(new Segment3D(0, 0, 0, 10, 0, 0));
+            var second = new Path3D(new Segment3D(0, 0, 0, 10, 0, 0));
+            var set = new HashSet<Path3D> { first };
+
+            Assert.Contains(second, set);
+        }
+    }
+}
