@@ -394,9 +394,11 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
           
             if (pt != null)
             {
-              // The plane through the point with the radial direction as normal cuts the ellipse
-              // plane in a line, and that line's direction is returned as the tangent.
-              Vector3D normal = new Vector3D(pt - center);
+              // The plane through the point with the ellipse's in-plane normal, (cos / radiusX,
+              // sin / radiusY) on the plane axes, cuts the ellipse plane in the tangent line, and
+              // that line's direction is returned.
+              double rad = t * 2 * System.Math.PI;
+              Vector3D normal = plane.CS.AxisX * (System.Math.Cos(rad) / radiusX) + plane.CS.AxisY * (System.Math.Sin(rad) / radiusY);
               PlanarSurface docPlane = new PlanarSurface(pt, normal);
 
               Line3D line;
@@ -448,7 +450,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             Round(d);
           }
           else
-            Round(System.Math.Floor(precision));
+            Round((int)System.Math.Floor(precision));
         }
 
         /// <summary>
@@ -524,18 +526,20 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
         public virtual void Rotate(Rotation3D rotation)
         {
-            // Only the center and the normal are carried through the rotation; the plane is then
-            // rebuilt through the new center with the rotated normal.
+            // The center and the plane's X and Y axes are carried through the rotation; the plane
+            // is then rebuilt from them, so the ellipse keeps its orientation in the plane.
             center.TransformBy(rotation.Matrix);
             plane.UpdateCS();
 
             plane.UpdateEquation();
 
-            // The normal is cloned so the rotation does not alter the old plane's vector in place.
-            Vector3D v = (Vector3D)plane.Normal.Clone();
-            v.TransformBy(rotation.Matrix);
+            // The axes are cloned so the rotation does not alter the old plane's vectors in place.
+            Vector3D ax = (Vector3D)plane.CS.AxisX.Clone();
+            Vector3D ay = (Vector3D)plane.CS.AxisY.Clone();
+            ax.TransformBy(rotation.Matrix);
+            ay.TransformBy(rotation.Matrix);
 
-            plane = new PlanarSurface(center, v);
+            plane = new PlanarSurface(center, ax, ay);
         }
 
         public virtual void Scale(Point3D fixedPoint, double factor)
