@@ -127,7 +127,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
 		[XmlIgnore]
 		public Point2D MidPoint
 		{
-			get { return center; }
+			get { return PointAt(0.5); }
 		}
 
 		[XmlIgnore]
