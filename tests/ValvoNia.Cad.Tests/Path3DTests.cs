@@ -18,5 +18,13 @@ namespace ValvoNia.Cad.Tests
 
             Assert.Contains(second, set);
         }
+
+        [Fact]
+        public void LengthSquared_OfTwoSegments_IsTheSquareOfTheWholeLength()
+        {
+            var path = new Path3D(new ICurve3D[] { new Segment3D(0, 0, 0, 3, 0, 0), new Segment3D(3, 0, 0, 3, 4, 0) });
+
+            Assert.Equal(49.0, path.LengthSquared, 6);
+        }
     }
 }
