@@ -91,8 +91,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
             get
             {
                 Segment2D cSegment = new Segment2D(p0, new Segment2D(p1, p2).MidPoint);
-                cSegment.ExtendBy(0.0, 0.0);
-                return cSegment.EndPoint;
+                return cSegment.PointAt(2.0 / 3.0);
             }
         }
 
