@@ -24,10 +24,10 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 
         #region Properties
         [XmlIgnore, JsonIgnore]
-        public override double MaximumCoordinate => System.Math.Abs(System.Math.Max(System.Math.Max(x, y), z));
+        public override double MaximumCoordinate => System.Math.Max(System.Math.Max(System.Math.Abs(x), System.Math.Abs(y)), System.Math.Abs(z));
 
         [XmlIgnore, JsonIgnore]
-        public override double MinimumCoordinate => System.Math.Abs(System.Math.Min(System.Math.Min(x, y), z));
+        public override double MinimumCoordinate => System.Math.Min(System.Math.Min(System.Math.Abs(x), System.Math.Abs(y)), System.Math.Abs(z));
 
         /// <summary>
         /// Each access builds a new instance, so a caller mutating the result does not affect later
