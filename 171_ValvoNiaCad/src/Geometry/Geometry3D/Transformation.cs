@@ -435,7 +435,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
 				// A vector shorter than 3 entries is silently ignored.
 				if (value.Rows >= this.dim - 1)
 				{
-					ValvoNia.Cad.Geometry.Array.Matrix matrix = ValvoNia.Cad.Geometry.Array.Vector.ToMatrix(value);
+					ValvoNia.Cad.Geometry.Array.Matrix matrix = ValvoNia.Cad.Geometry.Array.Vector.ToMatrix(value).SubMatrix(this.dim - 1, 1);
 					this.matrix.CopyFrom(matrix, 0, 3);
 				}
 			}
