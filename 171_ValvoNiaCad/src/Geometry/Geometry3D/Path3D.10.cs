@@ -39,7 +39,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
                         length_total_pre_curve += length_per_curve;
                         // Using <= means a point exactly on a joint between two curves takes its
                         // tangent from the end of the earlier curve.
-                        if (indexPath <= length_total_pre_curve)
+                        if (indexPath <= length_total_pre_curve && length_per_curve > 0)
                         {
                             indexCurve = indexPath - length_total_pre_curve + length_per_curve;
                             return curves[idCurve].TangentAt(indexCurve / length_per_curve);
