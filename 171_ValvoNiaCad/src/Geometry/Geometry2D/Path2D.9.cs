@@ -234,13 +234,17 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
                 }
                 else
                 {
+                    // With exactly two curves, an opened path only needs the two curves to share
+                    // some end point, in either orientation.
                     if (isOpened)
                     {
-                        return true;
+                        return curves[0].EndPoint.Equals(curves[1].StartPoint, precision) ||
+                               curves[0].EndPoint.Equals(curves[1].EndPoint, precision) ||
+                               curves[0].StartPoint.Equals(curves[1].StartPoint, precision) ||
+                               curves[0].StartPoint.Equals(curves[1].EndPoint, precision);
                     }
-                    // With exactly two curves, both ends of the first must meet some end of the
-                    // second, so two segments forming a loop pass and two joined end to end fail;
-                    // an opened path returns true before this check.
+                    // Otherwise both ends of the first must meet some end of the second, so two
+                    // segments forming a loop pass and two joined end to end fail.
                     if (curves[0].StartPoint.Equals(curves[1].StartPoint, precision) == false && curves[0].StartPoint.Equals(curves[1].EndPoint, precision) == false)
                     {
                         return false;
