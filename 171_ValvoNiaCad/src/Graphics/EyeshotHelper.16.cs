@@ -189,17 +189,7 @@ namespace ValvoNia.Cad.Graphics
                 {
                     // Runs the overload without a timeout on the thread pool. If the limit in
                     // seconds passes first, a timeout error is recorded on the base entity.
-                    var work = new BRepEntity(baseEntity) { Entity = baseEntity.Entity };
-                    var task = Task.Run(() => RemoveEntities(work, otherEntities));
-                    if (task.Wait(TimeSpan.FromSeconds(timeout)) == false)
-                        throw new TaskCanceledException();
-                    if (work.HasError)
-                        baseEntity.Error = work.Error;
-                    if (work.Entity != baseEntity.Entity)
-                    {
-                        baseEntity.Entity = work.Entity;
-                        baseEntity.Geometry = null;
-                    }
+                    RunOnWorkCopy(baseEntity, work => RemoveEntities(work, otherEntities), timeout);
                 }
                 else
                     return RemoveEntities(baseEntity, otherEntities);
@@ -354,6 +344,26 @@ namespace ValvoNia.Cad.Graphics
             return baseEntity;
         }
 
+        /// <summary>
+        /// Runs the operation on the thread pool on a copy of the base entity, so that a run that
+        /// outlasts the timeout in seconds (TaskCanceledException) leaves the base entity alone.
+        /// Otherwise the copy's error and entity go to the base entity.
+        /// </summary>
+        private static void RunOnWorkCopy(BRepEntity baseEntity, Func<BRepEntity, BRepEntity> operation, int timeout)
+        {
+            var work = new BRepEntity(baseEntity) { Entity = baseEntity.Entity };
+            var task = Task.Run(() => operation(work));
+            if (task.Wait(TimeSpan.FromSeconds(timeout)) == false)
+                throw new TaskCanceledException();
+            if (work.HasError)
+                baseEntity.Error = work.Error;
+            if (work.Entity != baseEntity.Entity)
+            {
+                baseEntity.Entity = work.Entity;
+                baseEntity.Geometry = null;
+            }
+        }
+
         /// <param name="timeout">In Seconds</param>
         public static BRepEntity CutBy(BRepEntity baseEntity, List<HalfPlaneEntity> halfPlaneEntities, int timeout = 0)
         {
@@ -371,17 +381,7 @@ namespace ValvoNia.Cad.Graphics
                 {
                     // Same timeout pattern as RemoveEntities: the cut runs on the thread pool, and
                     // an error is recorded if it exceeds the given seconds.
-                    var work = new BRepEntity(baseEntity) { Entity = baseEntity.Entity };
-                    var task = Task.Run(() => CutBy(work, halfPlaneEntities));
-                    if (task.Wait(TimeSpan.FromSeconds(timeout)) == false)
-                        throw new TaskCanceledException();
-                    if (work.HasError)
-                        baseEntity.Error = work.Error;
-                    if (work.Entity != baseEntity.Entity)
-                    {
-                        baseEntity.Entity = work.Entity;
-                        baseEntity.Geometry = null;
-                    }
+                    RunOnWorkCopy(baseEntity, work => CutBy(work, halfPlaneEntities), timeout);
                 }
                 else
                     return CutBy(baseEntity, halfPlaneEntities);
