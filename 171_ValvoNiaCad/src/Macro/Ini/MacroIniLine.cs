@@ -125,7 +125,7 @@ namespace ValvoNia.Cad.Macro.Ini
         }
 
         /// <summary>
-        /// Splits only on single spaces. Empty tokens, such as those left by repeated spaces, are
+        /// Splits only on ';'. Empty tokens, such as those left by repeated separators, are
         /// skipped.
         /// </summary>
         public void ReadLine(string line)
@@ -134,7 +134,7 @@ namespace ValvoNia.Cad.Macro.Ini
             // process entries to those already present.
             _parameters.Clear();
 
-            string[] words = line.Split(' ');
+            string[] words = line.Split(';');
 
             for (int i = 0; i < words.Length; i++)
             {
@@ -143,9 +143,9 @@ namespace ValvoNia.Cad.Macro.Ini
                 if (_txt.Length <= 0)
                     continue;
 
-                // Any token with a colon is treated as "key:value". If the key is not recognised,
+                // Any other token with a colon is treated as "key:value". If the key is not recognised,
                 // the token is dropped and does not go into the parameters.
-                if (_txt.Contains(':'))
+                if (_txt.Contains(':') && !_txt.StartsWith("MACRO GROUP:") && !_txt.StartsWith("RAYA:"))
                 {
                     // Only the first two pieces are used, so anything after a second colon is
                     // ignored.
