@@ -61,7 +61,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             t5.DrawLine(0, TopFlangeThickness, 0, 0, 0, 0, 0, 0);
             regions.Add(t5);
 
-            var t6 = new MacroRegion(PartPlane.TopFlange, OriginType.Default, t5);
+            var t6 = new MacroRegion(PartPlane.BottomFlange, OriginType.Default, t5);
             t6.DrawLine(f, -TopFlangeWidth / 2, f, TopFlangeWidth / 2, 0, 0, 0, 0);
             regions.Add(t6);
             MacroRegion a = new MacroRegion(PartPlane.FrontWeb, OriginType.Default);
