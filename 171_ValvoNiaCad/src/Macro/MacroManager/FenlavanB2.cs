@@ -17,10 +17,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 f.DrawLine(0, TopFlangeWidth / 2, A, TopFlangeWidth / 2, 0, 0, 0, 0);
                 f.DrawLine(A, TopFlangeWidth / 2, A, B, 0, 0, 0, 0);
                 f.DrawLine(A, B, C, B, 0, 0, 0, 0);
-                // The chamfer ends at y = B - C while the closing line starts at y = C, so the
-                // contour is closed only when B equals 2C.
+                // The chamfer ends at y = B - C, where the closing line starts, so the
+                // contour is closed.
                 f.DrawLine(C, B, 0, B-C, 0, 0, 0, 0);
-                f.DrawLine(0, C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
+                f.DrawLine(0, B-C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
                 regions.Add(f);
             }
             else
@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 f1.DrawLine(A, TopFlangeWidth / 2, A, -TopFlangeWidth / 2 + B, 0, 0, 0, 0);
                 f1.DrawLine(A, -TopFlangeWidth / 2 + B, C, -TopFlangeWidth / 2 + B, 0, 0, 0, 0);
                 f1.DrawLine(C, -TopFlangeWidth / 2 + B, 0, -TopFlangeWidth / 2 + B - C, 0, 0, 0, 0);
-                f1.DrawLine(0, -TopFlangeWidth / 2 + C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
+                f1.DrawLine(0, -TopFlangeWidth / 2 + B - C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
                 regions.Add(f1);
             }
             
