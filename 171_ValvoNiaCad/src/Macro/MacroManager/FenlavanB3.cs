@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 f.DrawArc(A - R, B, A, B + R, R, false, 0, 0, 0, 0);
                 f.DrawLine(A - R, B, C, B, 0, 0, 0, 0);
                 f.DrawLine(C, B, 0, B - C, 0, 0, 0, 0);
-                f.DrawLine(0, C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
+                f.DrawLine(0, B - C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
                 regions.Add(f);
             }
             else
@@ -31,7 +31,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 f1.DrawArc(A - R, -TopFlangeWidth / 2 + B, A, -TopFlangeWidth / 2 + B + R, R, false, 0, 0, 0, 0);
                 f1.DrawLine(A - R, -TopFlangeWidth / 2 + B, C, -TopFlangeWidth / 2 + B, 0, 0, 0, 0);
                 f1.DrawLine(C, -TopFlangeWidth / 2 + B, 0, -TopFlangeWidth / 2 + B - C, 0, 0, 0, 0);
-                f1.DrawLine(0, C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
+                f1.DrawLine(0, -TopFlangeWidth / 2 + B - C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
                 regions.Add(f1);
             }          
         }
