@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 f.DrawArc(A - R, B, A, B + R, R, true, 0, 0, 0, 0);
                 f.DrawLine(A - R, B, C, B, 0, 0, 0, 0);
                 f.DrawLine(C, B, 0, B - C, 0, 0, 0, 0);
-                f.DrawLine(0, C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
+                f.DrawLine(0, B - C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
                 regions.Add(f);
             }
             else
@@ -30,10 +30,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 f1.DrawLine(A, TopFlangeWidth / 2, A, -TopFlangeWidth / 2 + B + R, 0, 0, 0, 0);
                 f1.DrawArc(A - R, -TopFlangeWidth / 2 + B, A, -TopFlangeWidth / 2 + B + R, R, true, 0, 0, 0, 0);
                 f1.DrawLine(A - R, -TopFlangeWidth / 2 + B, C, -TopFlangeWidth / 2 + B, 0, 0, 0, 0);
-                // The closing line starts at y = C, so the contour closes only when the chamfer
-                // end -TopFlangeWidth/2 + B - C equals C.
+                // The closing line starts at the chamfer end -TopFlangeWidth/2 + B - C, so the
+                // contour is closed.
                 f1.DrawLine(C, -TopFlangeWidth / 2 + B, 0, -TopFlangeWidth / 2 + B - C, 0, 0, 0, 0);
-                f1.DrawLine(0, C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
+                f1.DrawLine(0, -TopFlangeWidth / 2 + B - C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
                 regions.Add(f1);
             }
         }
