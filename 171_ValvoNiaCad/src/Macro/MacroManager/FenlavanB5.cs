@@ -41,10 +41,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 region.DrawArc(A + l - d - rcos, B, A + l - d, B + rest, R, false, 0, 0, 0, 0);
 
                 region.DrawLine(A + l - d - rcos, B, C, B, 0, 0, 0, 0);
-                // This edge ends at 0, B - C while the next one starts at 0, C, so the outline
-                // only closes when those two points match.
+                // This edge ends at 0, B - C where the next one starts, so the outline
+                // closes at that point.
                 region.DrawLine(C, B, 0, B - C, 0, 0, 0, 0);
-                region.DrawLine(0, C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
+                region.DrawLine(0, B - C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
 
                 regions.Add(region);
 
@@ -53,7 +53,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             double rcos2 = R * System.Math.Cos(alfa);
 
-            double B1 = B * System.Math.Tan(alfa);
+            double B1 = ((TopFlangeWidth / 2) - B) * System.Math.Tan(alfa);
 
             double rsin2 = R * System.Math.Sin(alfa);
 
@@ -75,7 +75,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             region2.DrawLine(C, -(TopFlangeWidth / 2) + B, 0, -(TopFlangeWidth / 2) + B - C, 0, 0, 0, 0);
 
-            region2.DrawLine(0, -(TopFlangeWidth / 2) + C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
+            region2.DrawLine(0, -(TopFlangeWidth / 2) + B - C, 0, TopFlangeWidth / 2, 0, 0, 0, 0);
 
             regions.Add(region2);
         }
