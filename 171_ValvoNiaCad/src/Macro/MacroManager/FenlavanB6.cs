@@ -14,9 +14,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             MacroRegion region = new MacroRegion(PartPlane.TopFlange, OriginType.Default, TopFlangeThickness + WebRadius);
 
             // The outline starts one unit above the flange edge, so the cut clears the edge face.
-            region.DrawLine(0, TopFlangeWidth / 2 + 1, A + System.Math.Cos(alfa), (TopFlangeWidth / 2) + 1, 0, 0, 0, 0);
+            region.DrawLine(0, TopFlangeWidth / 2 + 1, A + System.Math.Tan(alfa), (TopFlangeWidth / 2) + 1, 0, 0, 0, 0);
 
-            region.DrawLine(A + System.Math.Cos(alfa), TopFlangeWidth / 2 + 1, 0, (TopFlangeWidth / 2) - B, 0, 0, 0, 0);
+            region.DrawLine(A + System.Math.Tan(alfa), TopFlangeWidth / 2 + 1, 0, (TopFlangeWidth / 2) - B, 0, 0, 0, 0);
 
             region.DrawLine(0, TopFlangeWidth / 2 - B, 0, (TopFlangeWidth / 2) + 1, 0, 0, 0, 0);
 
