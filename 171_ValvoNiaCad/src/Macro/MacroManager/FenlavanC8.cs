@@ -27,8 +27,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             mrWeb.DrawLine(0.0, 0.0 - B - C, 0.0, 0.0 - Height + B + C);
             mrWeb.DrawLine(0.0, 0.0 - Height + B + C, C, 0.0 - Height + B);
             mrWeb.DrawLine(C, 0.0 - Height + B, D + BottomFlangeThickness * Math.Tan(Math.PI / 4.0), 0.0 - Height + B);
-            mrWeb.DrawLine(D + BottomFlangeThickness * Math.Tan(Math.PI / 4.0), 0.0 - Height + B, D + BottomFlangeThickness * Math.Tan(Math.PI / 4.0), 0.0 - Height + TopFlangeThickness);
-            mrWeb.DrawLine(D + BottomFlangeThickness * Math.Tan(Math.PI / 4.0), 0.0 - Height + TopFlangeThickness, D, 0.0 - Height);
+            mrWeb.DrawLine(D + BottomFlangeThickness * Math.Tan(Math.PI / 4.0), 0.0 - Height + B, D + BottomFlangeThickness * Math.Tan(Math.PI / 4.0), 0.0 - Height + BottomFlangeThickness);
+            mrWeb.DrawLine(D + BottomFlangeThickness * Math.Tan(Math.PI / 4.0), 0.0 - Height + BottomFlangeThickness, D, 0.0 - Height);
             mrWeb.DrawLine(D, 0.0 - Height, 0.0, 0.0 - Height);
             mrWeb.DrawLine(0.0, 0.0 - Height, 0.0, 0.0);
             regions.Add(mrWeb);
