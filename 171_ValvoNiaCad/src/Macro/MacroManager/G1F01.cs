@@ -80,9 +80,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     mr1.DrawArc(arc1.StartPoint, arc1.EndPoint, arc1.Radius, false);
                     if (N != 0)
                     {
-                        mr1.DrawLine(arc1.EndPoint, arc2.EndPoint);
+                        mr1.DrawLine(arc1.EndPoint, arc2.StartPoint);
                         mr1.DrawArc(arc2.StartPoint, arc2.EndPoint, arc2.Radius, false);
-                        mr1.DrawLine(arc2.StartPoint, p5);
+                        mr1.DrawLine(arc2.EndPoint, p5);
                     }
                     else
                     {
@@ -121,7 +121,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     }
                     else
                     {
-                        mr3.DrawLine(arc3.EndPoint, p8);
+                        mr3.DrawLine(arc3.StartPoint, p8);
                         mr3.DrawLine(p8, p9);
                     }
                 }
@@ -158,7 +158,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 // thickness plus both root radii. For example, a width of 200, a web of 10 and a
                 // radius of 20 give 75 to 125.
                 mr2.DrawLine(0, BottomFlangeWidth / 2 - WebThickness / 2 - WebRadius, 0, BottomFlangeWidth / 2 + WebThickness / 2 + WebRadius);
-                mr4.DrawLine(0, BottomFlangeWidth / 2 - WebThickness / 2 - WebRadius, 0, BottomFlangeWidth / 2 + WebThickness / 2 + WebRadius);
+                mr4.DrawLine(0, TopFlangeWidth / 2 - WebThickness / 2 - WebRadius, 0, TopFlangeWidth / 2 + WebThickness / 2 + WebRadius);
 
                 regions.Add(mr1);
                 regions.Add(mr3);
@@ -204,8 +204,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 double cutX = p4.X * (p4.Y - p5.Y + 4) / (p4.Y - p5.Y);
                 mr2.DrawLine(p5.X, p5.Y, cutX, p4.Y + 4);
                 mr2.DrawLine(cutX, p4.Y + 4, 0, p4.Y + 4);
-                // Closes the small extension region back down the end edge from (0, p4.Y) to p5.
-                mr2.DrawLine(0, p4.Y, p5.X, p5.Y);
+                // Closes the small extension region back down the end edge from (0, p4.Y + 4) to p5.
+                mr2.DrawLine(0, p4.Y + 4, p5.X, p5.Y);
                 //PRVO
                 mr1.DrawLine(p1, p2);
                 if (R != 0)
