@@ -89,9 +89,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 tF.DrawLine(p18, p15);
 
                 bottomFlangeRegion.DrawLine(0, halfBottomFlangeWidth - halfWebThickness - WebRadius, 0, halfBottomFlangeWidth + halfWebThickness + WebRadius);
-                // Both marking lines are centred on half the bottom flange width, including the
-                // one on the top flange.
-                topFlangeRegion.DrawLine(0, halfBottomFlangeWidth - halfWebThickness - WebRadius, 0, halfBottomFlangeWidth + halfWebThickness + WebRadius);
+                // Each marking line is centred on half the width of its own flange.
+                topFlangeRegion.DrawLine(0, halfTopFlangeWidth - halfWebThickness - WebRadius, 0, halfTopFlangeWidth + halfWebThickness + WebRadius);
 
                 regions.Add(mf);
                 regions.Add(topWebRegion);
