@@ -215,6 +215,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
                             regions.Add(region22);
                         }
 
+                        if (region21 == null) break;
+
                         point21 = new Point2D(0, B - C / 2);
                         point22 = new Point2D(A, B - C / 2);
                         point23 = new Point2D(A + R, B - C / 2 + R);
