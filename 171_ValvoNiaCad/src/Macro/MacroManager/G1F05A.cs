@@ -23,7 +23,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 MacroRegion macroRegion8 = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft, macroRegion6);
                 MacroRegion macroRegion9 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft, Height);
                 MacroRegion macroRegion10 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
-                MacroRegion macroRegion11 = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft, macroRegion9);
+                MacroRegion macroRegion11 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, macroRegion9);
                 MacroRegion macroRegion12 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, macroRegion10);
 
                 // Only used as the third point that fixes the corner direction for the fillet, so
@@ -42,17 +42,17 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 Point2D point4 = new Point2D(A + (BottomFlangeThickness - D) * Math.Tan(ALFA * (Math.PI / 180)), 0);
                 Point2D point3 = new Point2D(A, BottomFlangeThickness - D);
                 Point2D point5 = new Point2D(A, BottomFlangeThickness - E);
-                // The bevel top is lifted 0.1 above the top flange thickness so the web region
+                // The bevel top is lifted 0.1 above the bottom flange thickness so the web region
                 // overlaps the flange line.
-                Point2D point6 = new Point2D(A + E * Math.Tan(BETA * (Math.PI / 180)), TopFlangeThickness + 0.1);
-                Point2D point7 = new Point2D(0, TopFlangeThickness + 0.1);
+                Point2D point6 = new Point2D(A + E * Math.Tan(BETA * (Math.PI / 180)), BottomFlangeThickness + 0.1);
+                Point2D point7 = new Point2D(0, BottomFlangeThickness + 0.1);
                 // The top web region starts 0.05 below Height minus bottom flange thickness, so it
                 // overlaps that line as well.
                 Point2D point8 = new Point2D(0, Height - this.BottomFlangeThickness - 0.05);
                 Point2D point9 = new Point2D(A + H * Math.Tan(G * (Math.PI / 180)), Height - this.BottomFlangeThickness - 0.05);
                 Point2D point10 = new Point2D(A, Height - BottomFlangeThickness + H);
                 Point2D point11 = new Point2D(A, Height - TopFlangeThickness + L);
-                Point2D point12 = new Point2D(A + (BottomFlangeThickness - L) * Math.Tan(F * (Math.PI / 180)), Height);
+                Point2D point12 = new Point2D(A + (TopFlangeThickness - L) * Math.Tan(F * (Math.PI / 180)), Height);
                 Point2D point13 = new Point2D(0, Height);
                 // The arc is computed even when R is zero, but it is only used in the rounded
                 // branch.
@@ -112,7 +112,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 macroRegion7.DrawLine(point4.X, point.Y, punto_2.X + point4.X - A, punto_2.Y, 0, 0, 0, 0);
                 macroRegion8.DrawLine(punto_2.X + point4.X - A, punto_2.Y, punto_1.X + point4.X - A, punto_1.Y, 0, 0, 0, 0);
 
-                macroRegion11.DrawLine(point9.X, point.Y, punto_2.X + point9.X - A, punto_2.Y, 0, 0, 0, 0);
+                macroRegion11.DrawLine(point9.X, TopFlangeWidth - point.Y, punto_2.X + point9.X - A, TopFlangeWidth - punto_2.Y, 0, 0, 0, 0);
                 // The top flange is measured from the other side, so Y values are mirrored as
                 // TopFlangeWidth - y.
                 macroRegion12.DrawLine(punto_2.X + point12.X - A, TopFlangeWidth - punto_2.Y, punto_1.X + point12.X - A, TopFlangeWidth - punto_1.Y, 0, 0, 0, 0);
