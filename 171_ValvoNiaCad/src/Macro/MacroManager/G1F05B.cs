@@ -17,7 +17,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             MacroRegion macroRegion8 = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft, macroRegion6);
             MacroRegion macroRegion9 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft, Height);
             MacroRegion macroRegion10 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
-            MacroRegion macroRegion11 = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft, macroRegion9);
+            MacroRegion macroRegion11 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, macroRegion9);
             MacroRegion macroRegion12 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, macroRegion10);
 
             // Only used to set the corner direction for the fillet at point, the top-right corner
@@ -34,13 +34,13 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point2D point4 = new Point2D(A + (BottomFlangeThickness - D) * Math.Tan(ALFA * (Math.PI / 180)), 0);
             Point2D point3 = new Point2D(A, BottomFlangeThickness - D);
             Point2D point5 = new Point2D(A, BottomFlangeThickness - E);
-            Point2D point6 = new Point2D(A + E * Math.Tan(BETA * (Math.PI / 180)), TopFlangeThickness + 0.1);
-            Point2D point7 = new Point2D(0, TopFlangeThickness + 0.1);
+            Point2D point6 = new Point2D(A + E * Math.Tan(BETA * (Math.PI / 180)), BottomFlangeThickness + 0.1);
+            Point2D point7 = new Point2D(0, BottomFlangeThickness + 0.1);
             Point2D point8 = new Point2D(0, Height - BottomFlangeThickness - 0.05);
             Point2D point9 = new Point2D(A + H * Math.Tan(G * (Math.PI / 180)), Height - BottomFlangeThickness - 0.05);
             Point2D point10 = new Point2D(A, Height - BottomFlangeThickness + H);
             Point2D point11 = new Point2D(A, Height - TopFlangeThickness + L);
-            Point2D point12 = new Point2D(A + (BottomFlangeThickness - L) * Math.Tan(F * (Math.PI / 180)), Height);
+            Point2D point12 = new Point2D(A + (TopFlangeThickness - L) * Math.Tan(F * (Math.PI / 180)), Height);
             Point2D point13 = new Point2D(0, Height);
             // The fillet goes at point, the corner between the top edge and the slanted edge, not
             // at punto_1 as in G1F05A.
@@ -100,7 +100,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             macroRegion7.DrawLine(point4.X, point.Y, punto_2.X + point4.X - A, punto_2.Y, 0, 0, 0, 0);
             macroRegion8.DrawLine(punto_2.X + point4.X - A, punto_2.Y, punto_1.X + point4.X - A, punto_1.Y, 0, 0, 0, 0);
 
-            macroRegion11.DrawLine(point9.X, point.Y, punto_2.X + point9.X - A, punto_2.Y, 0, 0, 0, 0);
+            macroRegion11.DrawLine(point9.X, TopFlangeWidth - point.Y, punto_2.X + point9.X - A, TopFlangeWidth - punto_2.Y, 0, 0, 0, 0);
             // The Y values are mirrored against TopFlangeWidth because the top flange is measured
             // from the opposite edge.
             macroRegion12.DrawLine(punto_2.X + point12.X - A, TopFlangeWidth - punto_2.Y, punto_1.X + point12.X - A, TopFlangeWidth - punto_1.Y, 0, 0, 0, 0);
