@@ -38,7 +38,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
         // gamma is the complement of BETA, in radians.
         double gamma = Math.PI / 2 - BETA * Math.PI / 180;
         double alpha = ALFA * Math.PI / 180;
-        double s = A * Math.Tan(gamma) / (A * Math.Tan(gamma) + 1 / Math.Tan(ALFA));
+        double s = A * Math.Tan(gamma) / (A * Math.Tan(gamma) + 1 / Math.Tan(alpha));
 
         var p1 = new Point2D(0, 0);
         var p2 = new Point2D(A, 0d);
