@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 // in radians.
                 double angle = Math.PI / 2 - BETA * Math.PI / 180;
                 double alfa = ALFA * Math.PI / 180;
-                double x = A * Math.Tan(angle) / (A * Math.Tan(angle) + 1 / Math.Tan(ALFA));
+                double x = A * Math.Tan(angle) / (A * Math.Tan(angle) + 1 / Math.Tan(alfa));
 
                 Point2D lp = new Point2D(0, 0);
                 // The bottom corner moves along the base by Height times tan(ALFA); with Height
