@@ -56,7 +56,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // The web slope angle is atan((X3 - X2) / Height). The R fillet tangent point is
             // pushed perpendicular to the web by R, using R·sin for X and R·cos for Y.
             Point2D r1p3 = new Point2D(X2 + offset + R * Math.Sin(Math.Atan((X3 - X2) / Height)), BottomFlangeThickness + R * Math.Cos(Math.Atan((X3 - X2) / Height)));
-            Point2D r1p4 = new Point2D(X3 - offset - R * Math.Sin(Math.Atan((X3 - X2) / Height)), Height - BottomFlangeThickness - R * Math.Cos(Math.Atan((X3 - X2) / Height)));
+            Point2D r1p4 = new Point2D(X3 - offset - R * Math.Sin(Math.Atan((X3 - X2) / Height)), Height - TopFlangeThickness - R * Math.Cos(Math.Atan((X3 - X2) / Height)));
             Point2D d2 = new Point2D(X3 - offset + R, Height - TopFlangeThickness);
             Point2D d3 = new Point2D(0, Height - TopFlangeThickness);
 
