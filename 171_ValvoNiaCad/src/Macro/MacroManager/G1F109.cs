@@ -23,8 +23,8 @@ namespace  ValvoNia.Cad.Macro.MacroManager
             // S is half the chord length where a circle of radius R crosses the flange edges. For
             // example, width 100 and R 100 give S ≈ 86.6, so the cut starts at 13.4. This needs R
             // ≥ BottomFlangeWidth/2, or Acos gets an argument out of range and returns NaN. When R
-            // is zero the division gives infinity and S is NaN.
-            double S = R * Math.Sin(Math.Acos(BottomFlangeWidth/ 2.0d/ R));
+            // is zero S is taken as zero and the straight-cut branch is used.
+            double S = R == 0 ? 0 : R * Math.Sin(Math.Acos(BottomFlangeWidth/ 2.0d/ R));
 
             Point2D pt1 = new Point2D(0,0); ;
             Point2D pt2 = new Point2D(R - S, 0); ;
