@@ -68,10 +68,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 // The plus and minus on the web thickness are swapped compared with G1F10A because
                 // the angle sign is reversed. Each flange corner is still offset from its own side
                 // of the web.
-                bf.DrawLine(0, TopFlangeWidth / 2, A + B + D + (TopFlangeWidth - WebThickness) / 2 * Math.Tan(ang), TopFlangeWidth / 2);
-                bf.DrawLine(A + B + D + (TopFlangeWidth - WebThickness) / 2 * Math.Tan(ang), TopFlangeWidth / 2, A + B + D + (TopFlangeWidth + WebThickness) / 2 * Math.Tan(-ang), -TopFlangeWidth / 2);
-                bf.DrawLine(A + B + D + (TopFlangeWidth + WebThickness) / 2 * Math.Tan(-ang), -TopFlangeWidth / 2, 0, -TopFlangeWidth / 2);
-                bf.DrawLine(0, -TopFlangeWidth / 2, 0, TopFlangeWidth / 2);
+                bf.DrawLine(0, BottomFlangeWidth / 2, A + B + D + (BottomFlangeWidth - WebThickness) / 2 * Math.Tan(ang), BottomFlangeWidth / 2);
+                bf.DrawLine(A + B + D + (BottomFlangeWidth - WebThickness) / 2 * Math.Tan(ang), BottomFlangeWidth / 2, A + B + D + (BottomFlangeWidth + WebThickness) / 2 * Math.Tan(-ang), -BottomFlangeWidth / 2);
+                bf.DrawLine(A + B + D + (BottomFlangeWidth + WebThickness) / 2 * Math.Tan(-ang), -BottomFlangeWidth / 2, 0, -BottomFlangeWidth / 2);
+                bf.DrawLine(0, -BottomFlangeWidth / 2, 0, BottomFlangeWidth / 2);
 
                 regions.Add(bf);
             }
