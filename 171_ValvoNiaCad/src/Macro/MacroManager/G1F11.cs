@@ -122,10 +122,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // The first notch crosses the full flange width at A2.X; the others stop M short of
             // the web face on each side.
             region6.DrawLine(A2.X, 0, A2.X, BottomFlangeWidth);
-            region7.DrawLine(B10.X, 0, B10.X, BottomFlangeWidth / 2 - WebThickness / 2 - M);
-            region8.DrawLine(B10.X, BottomFlangeWidth, B10.X, BottomFlangeWidth / 2 + WebThickness / 2 + M);
-            region9.DrawLine(B9.X, 0, B9.X, BottomFlangeWidth / 2 - WebThickness / 2 - M);
-            region10.DrawLine(B9.X, BottomFlangeWidth, B9.X, BottomFlangeWidth / 2 + WebThickness / 2 + M);
+            region7.DrawLine(B9.X, 0, B9.X, BottomFlangeWidth / 2 - WebThickness / 2 - M);
+            region8.DrawLine(B9.X, BottomFlangeWidth, B9.X, BottomFlangeWidth / 2 + WebThickness / 2 + M);
+            region9.DrawLine(B10.X, 0, B10.X, BottomFlangeWidth / 2 - WebThickness / 2 - M);
+            region10.DrawLine(B10.X, BottomFlangeWidth, B10.X, BottomFlangeWidth / 2 + WebThickness / 2 + M);
 
             // Runs from below the flange origin (-BottomFlangeThickness - R) to Height -
             // 3*BottomFlangeThickness - 3*R; with Height 300, thickness 10 and R 5 that spans -15
