@@ -72,11 +72,10 @@ namespace  ValvoNia.Cad.Macro.MacroManager
 
             frontWeb.DrawLine(pt10 , pt11);
 
-            // This branch checks K but draws the arc with radius R, so the pt11 to pt12 arc
-            // depends on both values.
+            // This branch checks K and draws the pt11 to pt12 arc with radius K.
             if (K != 0)
             {
-               frontWeb.DrawArc(pt11 , pt12 , R, false);
+               frontWeb.DrawArc(pt11 , pt12 , K, false);
             }
             else
             {
