@@ -28,7 +28,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point2D pointF = new Point2D(G + R, TopFlangeThickness);
             // G sits on the circle of radius R at height H above the flange face, so H must not
             // exceed R or Asin gets no real angle; with R 10 and H 6, X is G - 8.
-            Point2D pointG = new Point2D(G - R * Math.Cos(Math.Asin(H / R)), TopFlangeThickness + H);
+            Point2D pointG = new Point2D(R == 0 ? G : G - R * Math.Cos(Math.Asin(H / R)), TopFlangeThickness + H);
             Point2D pointH = new Point2D(Q, TopFlangeThickness + H);
             Point2D pointI = new Point2D(0, TopFlangeThickness + H + Q);
             Point2D pointJ = new Point2D(0, Height - TopFlangeThickness - Math.Abs(S));
