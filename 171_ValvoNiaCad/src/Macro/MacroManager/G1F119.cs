@@ -23,9 +23,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // a6 and a7 sit R from the inner corner so it can be rounded with radius R.
             Point2D a6 = new Point2D(R, BottomFlangeThickness);
             Point2D a7 = new Point2D(0, BottomFlangeThickness + R);
-            Point2D a8 = new Point2D(0, Height - BottomFlangeThickness - E - Q);
-            Point2D a9 = new Point2D(Q, Height - BottomFlangeThickness - E);
-            Point2D a10 = new Point2D(C, Height - BottomFlangeThickness - E);
+            Point2D a8 = new Point2D(0, Height - TopFlangeThickness - E - Q);
+            Point2D a9 = new Point2D(Q, Height - TopFlangeThickness - E);
+            Point2D a10 = new Point2D(C, Height - TopFlangeThickness - E);
             // Atan(E / D) is the slope of the D-by-E step; a11 backs off S along that slope so the
             // arc meets it. With E 3, D 4 and S 5, the offsets are 4 and 3. D must not be 0.
             Point2D a11 = new Point2D(C + D - S * Math.Cos(Math.Atan(E / D)), Height - TopFlangeThickness - S * Math.Sin(Math.Atan(E / D)));
