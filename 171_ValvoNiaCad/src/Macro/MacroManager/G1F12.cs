@@ -147,7 +147,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 Point2D P15 = new Point2D(0, Height - BottomFlangeThickness);
                 Point2D P16 = new Point2D(0, 0);
                 Point2D P17 = new Point2D((WebThickness - I - H) * Math.Tan(G * Math.PI / 180), 0);
-                Point2D P18 = new Point2D(0, BottomFlangeThickness - H - I);
+                Point2D P18 = new Point2D(0, WebThickness - H - I);
                 Point2D P19 = new Point2D(0, WebThickness - H);
                 Point2D P20 = new Point2D(H * Math.Tan(F * Math.PI / 180), WebThickness);
                 Point2D P21 = new Point2D(0, WebThickness);
