@@ -26,7 +26,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point2D pointF = new Point2D((R), (BottomFlangeThickness));
             Point2D pointG = new Point2D((0), (BottomFlangeThickness + R));
             Point2D pointH = new Point2D((0), (C));
-            Point2D pointI = new Point2D((D), (C + Q + R * Math.Cos(Math.Asin(D / R))));
+            Point2D pointI = new Point2D((D), (Q == 0 ? C : C + Q + Q * Math.Cos(Math.Asin(D / Q))));
             // The corner is sized with |S| whatever its sign. The sign of S only chooses how the
             // corner is drawn below.
             Point2D pointJ = new Point2D((D), (Height - TopFlangeThickness - Math.Abs(S)));
