@@ -35,7 +35,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             Point2D Point6 = new Point2D( B, this.Height - TopFlangeThickness );
 
-            Point2D Point7 = new Point2D( 0, this.Height - BottomFlangeThickness );
+            Point2D Point7 = new Point2D( 0, this.Height - TopFlangeThickness );
 
             Point2D Point8 = new Point2D( B, this.Height - TopFlangeThickness - C );
 
