@@ -21,9 +21,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             #region Flange
             {
-                // The flange cut is a single straight line across the full BottomFlangeWidth at
+                // The flange cut is a single straight line across the full TopFlangeWidth at
                 // the X where the web outline reaches the top, so both regions meet at X = A.
-                flangeMacroRegion.DrawLine(midUpPoint2.X, 0d, midUpPoint2.X, BottomFlangeWidth, 0d, 0d, 0d, 0d);
+                flangeMacroRegion.DrawLine(midUpPoint2.X, 0d, midUpPoint2.X, TopFlangeWidth, 0d, 0d, 0d, 0d);
             }
             #endregion
 
