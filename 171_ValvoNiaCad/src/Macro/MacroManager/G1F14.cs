@@ -63,12 +63,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             var pointW0_top = new Geometry.Geometry2D.Point2D(0, Height);
             var pointW1_top = new Geometry.Geometry2D.Point2D(L, Height);
-            // The top-web points are measured down from Height using BottomFlangeThickness, not
-            // TopFlangeThickness.
-            var pointW2_top = new Geometry.Geometry2D.Point2D(L, Height - BottomFlangeThickness + H);
-            var pointW3_top = new Geometry.Geometry2D.Point2D(L + H * Math.Tan((F * Math.PI) / 180), Height - BottomFlangeThickness);
-            var pointW4_top = new Geometry.Geometry2D.Point2D(L + H * Math.Tan((F * Math.PI) / 180), Height - BottomFlangeThickness - WebRadius);
-            var pointW5_top = new Geometry.Geometry2D.Point2D(0, Height - BottomFlangeThickness - WebRadius);
+            // The top-web points are measured down from Height using TopFlangeThickness.
+            var pointW2_top = new Geometry.Geometry2D.Point2D(L, Height - TopFlangeThickness + H);
+            var pointW3_top = new Geometry.Geometry2D.Point2D(L + H * Math.Tan((F * Math.PI) / 180), Height - TopFlangeThickness);
+            var pointW4_top = new Geometry.Geometry2D.Point2D(L + H * Math.Tan((F * Math.PI) / 180), Height - TopFlangeThickness - WebRadius);
+            var pointW5_top = new Geometry.Geometry2D.Point2D(0, Height - TopFlangeThickness - WebRadius);
 
             var pointA0_bottom = new Geometry.Geometry2D.Point2D(0, 0);
             var pointA1_bottom = new Geometry.Geometry2D.Point2D(I - (BottomFlangeThickness - D - C) * Math.Tan((A * Math.PI) / 180), 0);
@@ -160,7 +159,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 //Linea 5
                 middleRegion.DrawLine(pointL4_up, pointT1_up, 0, 0, 0, 0);
 
-                bottomFlangeRegion.DrawLine(I, 0d, I, TopFlangeWidth, 0d, 0d, 0d, 0d);
+                bottomFlangeRegion.DrawLine(I, 0d, I, BottomFlangeWidth, 0d, 0d, 0d, 0d);
             }
             #endregion
 
