@@ -99,10 +99,10 @@ namespace ValvoNia.Cad.Macro.MacroManager {
 			// 110.
 			lowerNotchFlange1.DrawLine(lowerNotch2.X,0,lowerNotch2.X,BottomFlangeWidth/2-WebThickness/2-M);
 			lowerNotchFlange2.DrawLine(lowerNotch2.X,BottomFlangeWidth/2+WebThickness/2+M,lowerNotch2.X,BottomFlangeWidth);
-			// The upper notch flange lines use lowerNotch2.X, not upperNotch2.X, so they land at
-			// the lower notch's X position.
-			upperNotchFlange1.DrawLine(lowerNotch2.X,0,lowerNotch2.X,BottomFlangeWidth/2-WebThickness/2-M);
-			upperNotchFlange2.DrawLine(lowerNotch2.X,BottomFlangeWidth/2+WebThickness/2+M,lowerNotch2.X,BottomFlangeWidth);
+			// The upper notch flange lines use upperNotch2.X, so they land at the upper notch's X
+			// position.
+			upperNotchFlange1.DrawLine(upperNotch2.X,0,upperNotch2.X,BottomFlangeWidth/2-WebThickness/2-M);
+			upperNotchFlange2.DrawLine(upperNotch2.X,BottomFlangeWidth/2+WebThickness/2+M,upperNotch2.X,BottomFlangeWidth);
 			regions.Add(webRegion);
 			regions.Add(flangeRegion);
 			regions.Add(lowerNotchWeb1);
