@@ -30,12 +30,12 @@ namespace ValvoNia.Cad.Macro.MacroManager {
 			var point3=new Point2D(A-C,BottomFlangeThickness-F);
 			var point4=new Point2D(A-C+F*Math.Tan(H*System.Math.PI/180.0),BottomFlangeThickness);
 			var point5=new Point2D(A-C+D,BottomFlangeThickness);
-			var point6=new Point2D(A-C+D+bottomDx,TopFlangeThickness+bottomDy);
+			var point6=new Point2D(A-C+D+bottomDx,BottomFlangeThickness+bottomDy);
 			var point7=new Point2D(A-R,BottomFlangeThickness+B);
 			var point8=new Point2D(P,BottomFlangeThickness+B);
 			var point9=new Point2D(Q,Height-BottomFlangeThickness-B);
 			var point10=new Point2D(I-R,Height-BottomFlangeThickness-B);
-			var point11=new Point2D(I-J+K+topDx,Height-TopFlangeThickness-topDy);
+			var point11=new Point2D(I-J+K+topDx,Height-BottomFlangeThickness-topDy);
 			var point12=new Point2D(I-J+K,Height-BottomFlangeThickness);
 			var point13=new Point2D(I-J+M*Math.Tan(O*System.Math.PI/180.0),Height-BottomFlangeThickness);
 			var point14=new Point2D(I-J,Height-BottomFlangeThickness+M);
