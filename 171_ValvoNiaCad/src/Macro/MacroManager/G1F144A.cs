@@ -19,9 +19,9 @@ namespace ValvoNia.Cad.Macro.MacroManager {
 			var point5=new Point2D(A,BottomFlangeThickness);
 			var point6=new Point2D(A,Height-C);
 			// This X is where the arc of radius R meets the line y = Height-C. It needs
-			// |C-TopFlangeThickness| <= R, or Asin returns NaN. When R is zero the division gives
-			// ±Infinity or NaN, yet the R = 0 branch still draws a line to this point.
-			var point7=new Point2D(A+B-R*Math.Cos(Math.Asin((C-TopFlangeThickness)/R)),Height-C);
+			// |C-TopFlangeThickness| <= R, or Asin returns NaN. When R is zero the point is
+			// taken at X = A+B, the sharp corner.
+			var point7=new Point2D(R==0?A+B:A+B-R*Math.Cos(Math.Asin((C-TopFlangeThickness)/R)),Height-C);
 			var point8=new Point2D(A+B+R,Height-TopFlangeThickness);
 			var point9=new Point2D(A+B+K*Math.Tan(I*System.Math.PI/180.0),Height-BottomFlangeThickness);
 			var point10=new Point2D(A+B,Height-BottomFlangeThickness+K);
