@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // C - TopFlangeThickness on a circle of radius R, so |C - TopFlangeThickness| must not
             // exceed R or Asin returns NaN. Example: R = 20, C - TopFlangeThickness = 12 gives 20
             // * cos(asin(0.6)) = 16, so X = A + B - 16.
-            Point2D p8 = new(A + B - R * Math.Cos(Math.Asin((C - TopFlangeThickness) / R)), C);      // D
+            Point2D p8 = new(A + B - (R != 0 ? R * Math.Cos(Math.Asin((C - TopFlangeThickness) / R)) : 0), C);      // D
             Point2D p9 = new(A + B + R, TopFlangeThickness);                                          // E
             Point2D p10 = new(A + B + K * Math.Tan((I * Math.PI) / 180), BottomFlangeThickness);    // I
             Point2D p11 = new(A + B, BottomFlangeThickness - K);            // F
