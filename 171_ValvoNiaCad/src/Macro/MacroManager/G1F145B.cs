@@ -119,7 +119,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 // This line and the next each cover one half of the flange, split at the web
                 // faces: 0 to (width - web)/2, then (width + web)/2 to width.
                 region4.DrawLine(-p10.X, 0, -p10.X, BottomFlangeWidth / 2 - WebThickness / 2);
-                region6.DrawLine(p12.X, BottomFlangeWidth / 2 + WebThickness / 2, p12.X, BottomFlangeWidth);
+                region6.DrawLine(-p10.X, BottomFlangeWidth / 2 + WebThickness / 2, -p10.X, BottomFlangeWidth);
                 regions.Add(region1);
                 regions.Add(region2);
                 regions.Add(region3);
