@@ -13,22 +13,22 @@ namespace ValvoNia.Cad.Macro.MacroManager
         protected override void Draw2D()
         {
             var web = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
-            var bottomFlange = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft,web);
+            var bottomFlange = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft,web);
             // Despite its name, this region is built on PartPlane.BottomFlange.
             var topFlange = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft);
 
-            Point2D p1 = new Point2D(0, Height - BottomFlangeThickness);
-            Point2D p2 = new Point2D(A, Height - BottomFlangeThickness);
+            Point2D p1 = new Point2D(0, Height - TopFlangeThickness);
+            Point2D p2 = new Point2D(A, Height - TopFlangeThickness);
             Point2D p3 = new Point2D(A, D);
             Point2D p4 = new Point2D(A + B - R, D);
             // The corner drops by R here, where G1F146A raises it, so the arc is drawn from p5 to
             // p4 to keep its bend direction.
             Point2D p5 = new Point2D(A + B, D - R);
-            Point2D p6 = new Point2D(A + B, TopFlangeThickness);
-            Point2D p7 = new Point2D(A + B - C, TopFlangeWidth);
-            Point2D p8 = new Point2D(0, TopFlangeWidth);
+            Point2D p6 = new Point2D(A + B, BottomFlangeThickness);
+            Point2D p7 = new Point2D(A + B - C, BottomFlangeWidth);
+            Point2D p8 = new Point2D(0, BottomFlangeWidth);
             Point2D p9 = new Point2D(0, 0);
-            Point2D p0 = new Point2D(0, TopFlangeThickness);
+            Point2D p0 = new Point2D(0, BottomFlangeThickness);
             Point2D p10 = new Point2D(A + B - C, 0);
 
             web.DrawLine(p1, p2);
@@ -41,8 +41,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             web.DrawLine(p5, p6);
             web.DrawLine(p6, p0);
             web.DrawLine(p0, p1);
-            // The flange cut uses the X of p5, which is A + B, while G1F146A uses p2.X = A.
-            bottomFlange.DrawLine(p5.X, 0, p5.X, BottomFlangeWidth);
+            // The flange cut uses the X of p2, which is A, where the web cut meets the top flange.
+            bottomFlange.DrawLine(p2.X, 0, p2.X, TopFlangeWidth);
 
             topFlange.DrawLine(p9, p10);
             // Negative E draws neither an arc nor a line, leaving the outline open between p10 and
