@@ -107,11 +107,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
                         region.DrawLine(A, -Height + BottomFlangeThickness + D, A, -Height + BottomFlangeThickness, 0, 0, 0, 0);
                         region.DrawLine(A, -Height + BottomFlangeThickness, A + B, -Height + BottomFlangeThickness, 0, 0, 0, 0);
                         // L is switched to the C chamfer before the bottom-flange corner is drawn.
-                        // It still holds this value when the top flange region below is built.
+                        // It is reset to the G chamfer before the top flange region below is built.
                         L = (TopFlangeThickness - C) * Math.Tan(ALFA * Math.PI / 180d);
                         region.DrawLine(A + B, -Height + BottomFlangeThickness, A + B, -Height + BottomFlangeThickness - C, 0, 0, 0, 0);
                         region.DrawLine(A + B, -Height + BottomFlangeThickness - C, A + B + L, -Height, 0, 0, 0, 0);
                         region.DrawLine(A + B + L, -Height, 0, -Height, 0, 0, 0, 0);
+                        L = (TopFlangeThickness - G) * Math.Tan(ALFA * Math.PI / 180d);
                         region.DrawLine(0, -Height, 0, 0, 0, 0, 0, 0);
                         regions.Add(region);
                     }
@@ -130,9 +131,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
                         {
                             region.DrawLine(TAN * (TopFlangeThickness + D + N), -TopFlangeThickness - D - N, TAN * (I), -Height + I, 0, 0, 0, 0);
                             region.DrawLine(TAN * (I), -Height + I, K, -Height + I, 0, 0, 0, 0);
-                            region.DrawLine(K, -Height + I, K, -Height - J + I, 0, 0, 0, 0);
-                            region.DrawLine(K, -Height - J + I, TAN * (I + J), -Height - J + I, 0, 0, 0, 0);
-                            region.DrawLine(TAN * (I + J), -Height - J + I, TAN * (Height - TopFlangeThickness - H - Q), -Height + BottomFlangeThickness + H + Q, 0, 0, 0, 0);
+                            region.DrawLine(K, -Height + I, K, -Height + J + I, 0, 0, 0, 0);
+                            region.DrawLine(K, -Height + J + I, TAN * (I + J), -Height + J + I, 0, 0, 0, 0);
+                            region.DrawLine(TAN * (I + J), -Height + J + I, TAN * (Height - TopFlangeThickness - H - Q), -Height + BottomFlangeThickness + H + Q, 0, 0, 0, 0);
                         }
                         else
                         {
