@@ -98,8 +98,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     regionA.DrawLine(E, -Height + BottomFlangeThickness + H, E, -Height + BottomFlangeThickness, 0, 0, 0, 0);
                     regionA.DrawLine(E, -Height + BottomFlangeThickness, E + F, -Height + BottomFlangeThickness, 0, 0, 0, 0);
                     regionA.DrawLine(E + F, -Height + BottomFlangeThickness, E + F, -Height + BottomFlangeThickness - G, 0, 0, 0, 0);
-                    regionA.DrawLine(E + F, -Height + BottomFlangeThickness - G, E + F + a, -Height, 0, 0, 0, 0);
-                    regionA.DrawLine(E + F + a, -Height, 0, -Height, 0, 0, 0, 0);
+                    var aG = (TopFlangeThickness - G) * Math.Tan(ALFA * Math.PI / 180);
+                    regionA.DrawLine(E + F, -Height + BottomFlangeThickness - G, E + F + aG, -Height, 0, 0, 0, 0);
+                    regionA.DrawLine(E + F + aG, -Height, 0, -Height, 0, 0, 0, 0);
                     regionA.DrawLine(0, -Height, 0, 0, 0, 0, 0, 0);
                     regions.Add(regionA);
                 }
