@@ -22,13 +22,14 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             // A - (A - C + D) simplifies to C - D, the horizontal run from the cope start to the
             // arc. The tangent length s2 comes from the right triangle whose hypotenuse runs to
-            // the arc centre and whose other leg is R. With C - D - R = 30, B - R = 40 and R = 10,
+            // the arc centre and whose other leg is R; the cope starts S above the flange, so the
+            // rise to the centre is B - S - R. With C - D - R = 30, B - S - R = 40 and R = 10,
             // the hypotenuse is 50 and s2 = sqrt(2500 - 100) ≈ 49.0.
-            double s2 = System.Math.Sqrt((A - (A - C + D) - R) * (A - (A - C + D) - R) + (B - R) * (B - R) - R * R);
+            double s2 = System.Math.Sqrt((A - (A - C + D) - R) * (A - (A - C + D) - R) + (B - S - R) * (B - S - R) - R * R);
             // b2 is the angle between that hypotenuse and the tangent line. It fails with NaN when
             // R exceeds the hypotenuse.
-            double b2 = System.Math.Asin(R / (System.Math.Sqrt((A - (A - C + D) - R) * (A - (A - C + D) - R) + (B - R) * (B - R))));
-            double a2 = System.Math.Asin((B - R) / (System.Math.Sqrt((A - (A - C + D) - R) * (A - (A - C + D) - R) + (B - R) * (B - R))));
+            double b2 = System.Math.Asin(R / (System.Math.Sqrt((A - (A - C + D) - R) * (A - (A - C + D) - R) + (B - S - R) * (B - S - R))));
+            double a2 = System.Math.Asin((B - S - R) / (System.Math.Sqrt((A - (A - C + D) - R) * (A - (A - C + D) - R) + (B - S - R) * (B - S - R))));
             // k and l are the tangent vector from lowerCopeStart to the point where the line meets
             // the arc, taken at angle a2 - b2.
             double k = s2 * System.Math.Cos(a2 - b2);
@@ -36,9 +37,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             // This mirrors the s2/a2/b2 block for the upper cope, using I, J, K in place of A, C,
             // D.
-            double s1 = System.Math.Sqrt((I - (I - J + K) - R) * (I - (I - J + K) - R) + (B - R) * (B - R) - R * R);
-            double b1 = System.Math.Asin(R / (System.Math.Sqrt((I - (I - J + K) - R) * (I - (I - J + K) - R) + (B - R) * (B - R))));
-            double a1 = System.Math.Asin((B - R) / (System.Math.Sqrt((I - (I - J + K) - R) * (I - (I - J + K) - R) + (B - R) * (B - R))));
+            double s1 = System.Math.Sqrt((I - (I - J + K) - R) * (I - (I - J + K) - R) + (B - S - R) * (B - S - R) - R * R);
+            double b1 = System.Math.Asin(R / (System.Math.Sqrt((I - (I - J + K) - R) * (I - (I - J + K) - R) + (B - S - R) * (B - S - R))));
+            double a1 = System.Math.Asin((B - S - R) / (System.Math.Sqrt((I - (I - J + K) - R) * (I - (I - J + K) - R) + (B - S - R) * (B - S - R))));
             double dx = s1 * System.Math.Cos(a1 - b1);
             double dy = s1 * System.Math.Sin(a1 - b1);
 
@@ -50,15 +51,15 @@ namespace ValvoNia.Cad.Macro.MacroManager
             var lowerBevelEnd = new Point2D(A - C + F * System.Math.Tan(H * System.Math.PI / 180), BottomFlangeThickness);
             var lowerBevelStart = new Point2D(A - C + (F + S) * System.Math.Tan(H * System.Math.PI / 180), BottomFlangeThickness + S);
             var lowerCopeStart = new Point2D(A - C + D, BottomFlangeThickness + S);
-            // The Y offset here is based on TopFlangeThickness, while lowerCopeStart uses
-            // BottomFlangeThickness. The two only line up when both flanges are equally thick.
-            var lowerArcStart = new Point2D(A - C + D + k, TopFlangeThickness + l);
+            // The Y offset here is based on BottomFlangeThickness + S, the same reference as
+            // lowerCopeStart, so the point lies on the tangent line from it.
+            var lowerArcStart = new Point2D(A - C + D + k, BottomFlangeThickness + S + l);
             var lowerArcEnd = new Point2D(A - R, BottomFlangeThickness + B);
             var lowerCopeEnd = new Point2D(L, BottomFlangeThickness + B);
             var upperCopeEnd = new Point2D(Q, Height - BottomFlangeThickness - B);
             var upperArcStart = new Point2D(I - R, Height - BottomFlangeThickness - B);
             // dy is subtracted because the upper cope is traced downward from the top of the web.
-            var upperArcEnd = new Point2D(I - J + K + dx, Height - TopFlangeThickness - dy);
+            var upperArcEnd = new Point2D(I - J + K + dx, Height - BottomFlangeThickness - S - dy);
             var upperCopeStart = new Point2D(I - J + K, Height - BottomFlangeThickness - S);
             var upperBevelStart = new Point2D(I - J + (F + S) * System.Math.Tan(H * System.Math.PI / 180), Height - BottomFlangeThickness - S);
             var upperBevelEnd = new Point2D(I - J + F * System.Math.Tan(H * System.Math.PI / 180), Height - BottomFlangeThickness);
@@ -130,8 +131,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // The flange line is skewed by BETA around lowerChamfer.X. Each end moves by half the
             // flange width times tan(BETA), so BETA = 0 gives a square cut.
             lowerFlange.DrawLine(lowerChamfer.X + BottomFlangeWidth / 2 * System.Math.Tan(BETA * System.Math.PI / 180), 0, lowerChamfer.X - BottomFlangeWidth / 2 * System.Math.Tan(BETA * System.Math.PI / 180), BottomFlangeWidth);
-            // The skew uses BottomFlangeWidth even though this line is drawn on the top flange.
-            upperFlange.DrawLine(upperBevelEnd.X + BottomFlangeWidth / 2 * System.Math.Tan(BETA * System.Math.PI / 180), TopFlangeWidth, upperBevelEnd.X - BottomFlangeWidth / 2 * System.Math.Tan(BETA * System.Math.PI / 180), 0);
+            // The skew uses TopFlangeWidth because this line is drawn on the top flange.
+            upperFlange.DrawLine(upperBevelEnd.X + TopFlangeWidth / 2 * System.Math.Tan(BETA * System.Math.PI / 180), TopFlangeWidth, upperBevelEnd.X - TopFlangeWidth / 2 * System.Math.Tan(BETA * System.Math.PI / 180), 0);
             // This offset segment links the flange cut to the web cope. Its Y span is
             // upperCopeEnd.Y - 2B - 2·BottomFlangeThickness, measured relative to lowerCopeEnd.
             flangeCutWeb.DrawLine(0, -lowerCopeEnd.Y, -lowerCopeEnd.X + upperCopeEnd.X, upperCopeEnd.Y - 2 * B - 2 * BottomFlangeThickness);
