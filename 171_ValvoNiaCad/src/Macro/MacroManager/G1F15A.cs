@@ -31,12 +31,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // Starts the tilted web line R*sin(ALFA) left of and R*cos(ALFA) above the bottom
             // corner, so the fillet arc ends on the tilted line.
             var pF5_up = new Geometry.Geometry2D.Point2D(tanAlpha - rTanAlphaAlpha, BottomFlangeThickness + rSinAlphaAlpha);
-            var pF14_up = new Geometry.Geometry2D.Point2D(hTApreciate + rTanAlphaAlpha, Height - BottomFlangeThickness - rSinAlphaAlpha);
+            var pF14_up = new Geometry.Geometry2D.Point2D(hTApreciate + rTanAlphaAlpha, Height - TopFlangeThickness - rSinAlphaAlpha);
 
-            // The top corner is placed below Height - BottomFlangeThickness, so the top fillet
-            // uses the bottom flange thickness.
-            var pF6_up_down = new Geometry.Geometry2D.Point2D(hTApreciate + R, Height - BottomFlangeThickness);
-            var pF13_up = new Geometry.Geometry2D.Point2D(hTApreciate, Height - BottomFlangeThickness);
+            // The top corner is placed below Height - TopFlangeThickness, so the top fillet
+            // uses the top flange thickness.
+            var pF6_up_down = new Geometry.Geometry2D.Point2D(hTApreciate + R, Height - TopFlangeThickness);
+            var pF13_up = new Geometry.Geometry2D.Point2D(hTApreciate, Height - TopFlangeThickness);
             var pF11_up = new Geometry.Geometry2D.Point2D(hTApreciate + TopFlangeThickness * Math.Tan((B * Math.PI) / 180), Height);
             var pF5 = new Geometry.Geometry2D.Point2D(0, Height);
 
