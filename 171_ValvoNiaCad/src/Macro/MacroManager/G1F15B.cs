@@ -20,14 +20,14 @@ internal sealed class G1F15B : MacroManagerBase
         var bottomShift = BottomFlangeThickness * Math.Tan(ALFA * Math.PI / 180);
 
         var leftTopPoint = new Point2D(0, Height);
-        // The top end is offset from topShift by BottomFlangeThickness times tan B, so B tilts the
+        // The top end is offset from topShift by TopFlangeThickness times tan B, so B tilts the
         // last segment before the top edge.
-        var rightPointMain = new Point2D(topShift + BottomFlangeThickness * Math.Tan(B * Math.PI / 180), Height);
-        var secondPointElibseInMainReg = new Point2D(topShift, Height - BottomFlangeThickness);
-        var centerPointRMain = new Point2D(topShift + R, Height - BottomFlangeThickness);
+        var rightPointMain = new Point2D(topShift + TopFlangeThickness * Math.Tan(B * Math.PI / 180), Height);
+        var secondPointElibseInMainReg = new Point2D(topShift, Height - TopFlangeThickness);
+        var centerPointRMain = new Point2D(topShift + R, Height - TopFlangeThickness);
         // Tangent point of the upper R arc; with ALFA = 0 it sits straight below the arc start, R
-        // under Height - BottomFlangeThickness.
-        var leftPointMain = new Point2D(topShift - R * Math.Sin(ALFA * Math.PI / 180), Height - BottomFlangeThickness - R * Math.Cos(ALFA * Math.PI / 180));
+        // under Height - TopFlangeThickness.
+        var leftPointMain = new Point2D(topShift - R * Math.Sin(ALFA * Math.PI / 180), Height - TopFlangeThickness - R * Math.Cos(ALFA * Math.PI / 180));
 
         // Mirror of leftPointMain for the lower arc, measured up from BottomFlangeThickness at the
         // same ALFA.
