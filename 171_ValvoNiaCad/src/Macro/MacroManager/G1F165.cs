@@ -36,8 +36,8 @@ internal sealed class G1F165 : MacroManagerBase
         var p3 = new Point2D(0d, this.K + this.J);
         var p4 = new Point2D((this.BottomFlangeThickness - this.K - this.J) * Math.Tan(this.ALFA * Math.PI / 180d), this.BottomFlangeThickness);
         var p5 = new Point2D(this.R, this.BottomFlangeThickness);
-        // X is fixed at 0.2 and is not derived from R.
-        var p6 = new Point2D(0.2, this.BottomFlangeThickness + this.R * Math.Cos(angle));
+        // X is R * sin(angle) on the radius-R arc; when R is zero it is fixed at 0.2.
+        var p6 = new Point2D(this.R == 0d ? 0.2 : this.R * Math.Sin(angle), this.BottomFlangeThickness + this.R * Math.Cos(angle));
         var p7 = new Point2D(this.A, this.Height);
         var p8 = new Point2D(0d, this.Height);
         var center = new Point2D(this.A, this.Height);
