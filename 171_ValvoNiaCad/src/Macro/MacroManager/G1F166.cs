@@ -146,7 +146,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             p1 = new Point2D(Height * tan + c2j + ruteInsert, hj - Height);
             p2 = new Point2D(Height * tan + cj + ruteInsert, hi - Height);
 
-            d1 = (BottomFlangeThickness - F - E) * Math.Tan(G * Math.PI / 180);
+            double d2 = (BottomFlangeThickness - F - E) * Math.Tan(G * Math.PI / 180);
             w1 = F * Math.Tan(H * Math.PI / 180);
 
             macroRegion.DrawLine(ruteInsert + (TopFlangeThickness + B) * tan, topLimit, ruteInsert + (Height - TopFlangeThickness - B) * tan, hi - Height, 0, 0, 0, 0);
@@ -157,18 +157,17 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             // A vertical drop from the fillet end to the flange level; it stays vertical even
             // though the end is slanted.
-            macroRegion.DrawLine(ptA.X, ptA.Y, ptA.X, TopFlangeThickness - Height, 0, 0, 0, 0);
-            macroRegion.DrawLine(ptA.X, TopFlangeThickness - Height, ruteInsert + (Height - TopFlangeThickness + F) * tan + w1, TopFlangeThickness - Height, 0, 0, 0, 0);
-            macroRegion.DrawLine(ruteInsert + (Height - TopFlangeThickness + F) * tan + w1, TopFlangeThickness - Height, ruteInsert + (Height - TopFlangeThickness + F) * tan, -Height + BottomFlangeThickness - F, 0, 0, 0, 0);
+            macroRegion.DrawLine(ptA.X, ptA.Y, ptA.X, BottomFlangeThickness - Height, 0, 0, 0, 0);
+            macroRegion.DrawLine(ptA.X, BottomFlangeThickness - Height, ruteInsert + (Height - TopFlangeThickness + F) * tan + w1, BottomFlangeThickness - Height, 0, 0, 0, 0);
+            macroRegion.DrawLine(ruteInsert + (Height - TopFlangeThickness + F) * tan + w1, BottomFlangeThickness - Height, ruteInsert + (Height - TopFlangeThickness + F) * tan, -Height + BottomFlangeThickness - F, 0, 0, 0, 0);
             macroRegion.DrawLine(ruteInsert + (Height - TopFlangeThickness + F) * tan, -Height + BottomFlangeThickness - F, ruteInsert + (Height - TopFlangeThickness + F + E) * tan, -Height + BottomFlangeThickness - F - E, 0, 0, 0, 0);
-            macroRegion.DrawLine(ruteInsert + (Height - TopFlangeThickness + F + E) * tan, -Height + BottomFlangeThickness - F - E, ruteInsert + (Height - TopFlangeThickness + F + E) * tan + d1, -Height, 0, 0, 0, 0);
-            macroRegion.DrawLine(ruteInsert + (Height - TopFlangeThickness + F + E) * tan + d1, -Height, 0, -Height, 0, 0, 0, 0);
+            macroRegion.DrawLine(ruteInsert + (Height - TopFlangeThickness + F + E) * tan, -Height + BottomFlangeThickness - F - E, ruteInsert + (Height - TopFlangeThickness + F + E) * tan + d2, -Height, 0, 0, 0, 0);
+            macroRegion.DrawLine(ruteInsert + (Height - TopFlangeThickness + F + E) * tan + d2, -Height, 0, -Height, 0, 0, 0, 0);
 
             macroRegion.DrawLine(0, -Height, 0, 0, 0, 0, 0, 0);
             regions.Add(macroRegion);
 
-            // Tied to the web region. Its width is d1, which by now holds the bottom chamfer
-            // value, not the top one.
+            // Tied to the web region. Its width is d1, the top chamfer value.
             MacroRegion flangeRegion = new MacroRegion(PartPlane.TopFlange, OriginType.Default, macroRegion);
             flangeRegion.DrawLine(0, TopFlangeWidth / 2, d1, TopFlangeWidth / 2, 0, 0, 0, 0);
             flangeRegion.DrawLine(d1, TopFlangeWidth / 2, d1, -TopFlangeWidth / 2, 0, 0, 0, 0);
