@@ -25,9 +25,9 @@ internal sealed class G1F16A : MacroManagerBase
         // there.
         var pointsMain_4 = new Point2D(A, C + R);
 
-        // The flange mark at X = F uses BottomFlangeWidth as its length, even though it lies on
+        // The flange mark at X = F uses TopFlangeWidth as its length, since it lies on
         // the top flange.
-        REGION_1_TOP_RECT.DrawLine(pointsMain_7.X, 0, pointsMain_7.X, BottomFlangeWidth);
+        REGION_1_TOP_RECT.DrawLine(pointsMain_7.X, 0, pointsMain_7.X, TopFlangeWidth);
 
         // Drawing main flange
         MAIN.DrawLine(pointsMain, pointsMain_2);
