@@ -97,8 +97,8 @@ internal sealed class G1F170 : MacroManagerBase
       double num13 = -this.TopFlangeThickness - this.R - this.O;
       // The slot arcs are measured from the bottom, centred at Height - T, with D as the slot
       // width and Q as its depth along x.
-      Arc2D startMacro1Arc = MacroRegion.GetArcFromLines(this.Q - this.S, -this.T + this.D / 2.0, this.Q - this.S, -this.T + this.D / 2.0 - this.S, this.Q, -this.T + this.D / 2.0 - this.S, this.S);
-      Arc2D endMacro1Arc = MacroRegion.GetArcFromLines(this.Q, -this.T - this.D / 2.0 + this.S, this.Q - this.S, -this.T - this.D / 2.0 + this.S, this.Q - this.S, -this.T - this.D / 2.0, this.S);
+      Arc2D startMacro1Arc = MacroRegion.GetArcFromLines(this.Q - this.S, -this.Height + this.T + this.D / 2.0, this.Q - this.S, -this.Height + this.T + this.D / 2.0 - this.S, this.Q, -this.Height + this.T + this.D / 2.0 - this.S, this.S);
+      Arc2D endMacro1Arc = MacroRegion.GetArcFromLines(this.Q, -this.Height + this.T - this.D / 2.0 + this.S, this.Q - this.S, -this.Height + this.T - this.D / 2.0 + this.S, this.Q - this.S, -this.Height + this.T - this.D / 2.0, this.S);
       Point2D point1 = new Point2D(num6, num10);
       Point2D point2 = new Point2D(num14, num11);
       Point2D point3 = new Point2D(num12, num13);
@@ -152,13 +152,15 @@ internal sealed class G1F170 : MacroManagerBase
       point1 = new Point2D(num6, -this.Height + num10);
       point2 = new Point2D(num14, -this.Height + num11);
       point3 = new Point2D(num12, -this.Height + num13);
-      num8 = (this.BottomFlangeThickness - this.F - this.E) * Math.Tan(this.G * Math.PI / 180.0);
+      double num7 = (this.BottomFlangeThickness - this.F - this.E) * Math.Tan(this.G * Math.PI / 180.0);
       num9 = this.F * Math.Tan(this.H * Math.PI / 180.0);
-      // The connection from the slot down to the bottom notch is added only when a slot was drawn.
-      // The no-slot edge in the else branch ends at the bottom flange thickness plus B, not at
+      // The connection from the slot down to the bottom notch is added when a slot was drawn.
+      // Otherwise the no-slot edge, which ends at the bottom flange thickness plus B, is joined to
       // num13.
       if (Math.Abs(this.T) > 0.0 && Math.Abs(this.D) > 0.0 && Math.Abs(this.Q) > 0.0)
         macro1.DrawLine(num5 + (this.Height - this.T + this.D / 2.0) * Math.Tan(num2 * Math.PI / 180.0), -this.Height + this.T - this.D / 2.0, num5 + (this.Height - num13) * Math.Tan(num2 * Math.PI / 180.0), -this.Height + num13);
+      else
+        macro1.DrawLine(num5 + (this.Height - this.BottomFlangeThickness - this.B) * Math.Tan(num2 * Math.PI / 180.0), -this.Height + this.BottomFlangeThickness + this.B, num5 + (this.Height - num13) * Math.Tan(num2 * Math.PI / 180.0), -this.Height + num13);
       macro1.DrawLine(num5 + (this.Height - num13) * Math.Tan(num2 * Math.PI / 180.0), -this.Height + num13, num12, -this.Height + num13);
       macro1.DrawArc(point2, point3, this.R);
       macro1.DrawArc(point1, point2, val);
@@ -166,8 +168,8 @@ internal sealed class G1F170 : MacroManagerBase
       macro1.DrawLine(this.A - val + num4, -this.Height + this.BottomFlangeThickness, this.A - this.C + num9 + num4, -this.Height + this.BottomFlangeThickness);
       macro1.DrawLine(this.A - this.C + num9 + num4, -this.Height + this.BottomFlangeThickness, this.A - this.C + num4, -this.Height + this.BottomFlangeThickness - this.F);
       macro1.DrawLine(this.A - this.C + num4, -this.Height + this.BottomFlangeThickness - this.F, this.A - this.C + num4, -this.Height + this.BottomFlangeThickness - this.F - this.E);
-      macro1.DrawLine(this.A - this.C + num4, -this.Height + this.BottomFlangeThickness - this.F - this.E, this.A - this.C + num8 + num4, -this.Height);
-      macro1.DrawLine(this.A - this.C + num8 + num4, -this.Height, 0.0, -this.Height);
+      macro1.DrawLine(this.A - this.C + num4, -this.Height + this.BottomFlangeThickness - this.F - this.E, this.A - this.C + num7 + num4, -this.Height);
+      macro1.DrawLine(this.A - this.C + num7 + num4, -this.Height, 0.0, -this.Height);
       macro1.DrawLine(0.0, -this.Height, 0.0, 0.0);
       this.regions.Add(macro1);
       // The top flange outline ignores num3, so its length matches the straight case even when the
