@@ -34,8 +34,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point2D start13 = new Point2D(0, BottomFlangeThickness);
             Point2D start14 = new Point2D(A, BottomFlangeThickness);
             Point2D start15 = new Point2D(0, Height);
-            Point2D start16 = new Point2D(A + C, Height);
-            Point2D start17 = new Point2D(A + C, Height - BottomFlangeThickness);
+            Point2D start16 = new Point2D(C, Height);
+            Point2D start17 = new Point2D(C, Height - BottomFlangeThickness);
             Point2D start18 = new Point2D(0, Height - BottomFlangeThickness);
 
             region1.DrawLine(start1, start2);
@@ -63,7 +63,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             region3.DrawLine(start12, start14);
             region3.DrawLine(start14, start13);
             region3.DrawLine(start13, start11);
-            // Top strip of flange thickness, A + C long.
+            // Top strip of flange thickness, C long.
             region5.DrawLine(start15, start16);
             region5.DrawLine(start16, start17);
             region5.DrawLine(start17, start18);
