@@ -81,10 +81,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     // the rectangle spans the full flange width centred on y = 0.
                     MacroRegion BottomFlange1 = new MacroRegion(PartPlane.BottomFlange, OriginType.Default, FrontWeb1);
 
-                    BottomFlange1.DrawLine(0, TopFlangeWidth / 2, C, TopFlangeWidth / 2);
-                    BottomFlange1.DrawLine(C, TopFlangeWidth / 2, C, -TopFlangeWidth / 2);
-                    BottomFlange1.DrawLine(C, -TopFlangeWidth / 2, 0, -TopFlangeWidth / 2);
-                    BottomFlange1.DrawLine(0, -TopFlangeWidth / 2, 0, TopFlangeWidth / 2);
+                    BottomFlange1.DrawLine(0, BottomFlangeWidth / 2, C, BottomFlangeWidth / 2);
+                    BottomFlange1.DrawLine(C, BottomFlangeWidth / 2, C, -BottomFlangeWidth / 2);
+                    BottomFlange1.DrawLine(C, -BottomFlangeWidth / 2, 0, -BottomFlangeWidth / 2);
+                    BottomFlange1.DrawLine(0, -BottomFlangeWidth / 2, 0, BottomFlangeWidth / 2);
 
                     regions.Add(BottomFlange1);
 
@@ -92,7 +92,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     // here.
                     MacroRegion FrontWeb2 = new MacroRegion(PartPlane.FrontWeb, OriginType.TopLeft);
                     FrontWeb2.DrawLine(0, 0, A, 0);
-                    if (Math.Abs(S) > 0 && arc2 != null)
+                    if (Math.Abs(R) > 0 && arc2 != null)
                     {
                         FrontWeb2.DrawLine(A, 0, arc2.StartPoint.X, arc2.StartPoint.Y);
                         FrontWeb2.DrawArc(arc2.EndPoint, arc2.StartPoint, arc2.Radius);
@@ -107,11 +107,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     FrontWeb2.DrawLine(0, -B, 0, 0);
                     regions.Add(FrontWeb2);
 
-                    MacroRegion BottomFlange2 = new MacroRegion(PartPlane.BottomFlange, OriginType.Default, FrontWeb2);
-                    BottomFlange2.DrawLine(0, BottomFlangeWidth / 2, A, BottomFlangeWidth / 2);
-                    BottomFlange2.DrawLine(A, BottomFlangeWidth / 2, A, -BottomFlangeWidth / 2);
-                    BottomFlange2.DrawLine(A, -BottomFlangeWidth / 2, 0, -BottomFlangeWidth / 2);
-                    BottomFlange2.DrawLine(0, -BottomFlangeWidth / 2, 0, BottomFlangeWidth / 2);
+                    MacroRegion BottomFlange2 = new MacroRegion(PartPlane.TopFlange, OriginType.Default, FrontWeb2);
+                    BottomFlange2.DrawLine(0, TopFlangeWidth / 2, A, TopFlangeWidth / 2);
+                    BottomFlange2.DrawLine(A, TopFlangeWidth / 2, A, -TopFlangeWidth / 2);
+                    BottomFlange2.DrawLine(A, -TopFlangeWidth / 2, 0, -TopFlangeWidth / 2);
+                    BottomFlange2.DrawLine(0, -TopFlangeWidth / 2, 0, TopFlangeWidth / 2);
 
                     regions.Add(BottomFlange2);
 
@@ -146,7 +146,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 
                     MacroRegion FrontWeb2 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
                     FrontWeb2.DrawLine(0, 0, A, 0);
-                    if (Math.Abs(S) > 0 && arc2 != null)
+                    if (Math.Abs(R) > 0 && arc2 != null)
                     {
                         FrontWeb2.DrawLine(A, 0, arc2.EndPoint.X, arc2.EndPoint.Y);
                         FrontWeb2.DrawArc(arc2.EndPoint, arc2.StartPoint, arc2.Radius);
