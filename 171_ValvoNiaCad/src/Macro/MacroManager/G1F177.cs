@@ -65,10 +65,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // Sagitta of an arc of radius R across the full flange width. For R 200 and width 200,
             // d2 = 200 - sqrt(40000 - 10000) ≈ 26.8. R must be at least half the flange width,
             // otherwise Sqrt returns NaN.
-            d2 = R - Math.Sqrt(R * R - BottomFlangeWidth * BottomFlangeWidth / 4);
+            d2 = R != 0 ? R - Math.Sqrt(R * R - BottomFlangeWidth * BottomFlangeWidth / 4) : 0;
             // This is the top-flange sagitta for radius S. It is measured over BottomFlangeWidth,
             // so it matches the top arc only when both flanges are equally wide.
-            d1 = S - Math.Sqrt(S * S - BottomFlangeWidth * BottomFlangeWidth / 4);
+            d1 = S != 0 ? S - Math.Sqrt(S * S - BottomFlangeWidth * BottomFlangeWidth / 4) : 0;
             wpt1 = new Point2D(0, BottomFlangeThickness);
             wpt2 = new Point2D(A, BottomFlangeThickness);
             wpt3 = new Point2D(A, B - N);
