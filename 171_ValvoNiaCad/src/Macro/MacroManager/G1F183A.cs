@@ -11,11 +11,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
         {
             if (macro.Part.GetProfile().Type == SectionType.I)
             {
-                // ALFA is negated in the macro parameters at the final end, so the flange cut
-                // leans the opposite way there. This writes back to the macro, so each call at
-                // that position flips the stored sign again.
+                // ALFA is negated at the final end, so the flange cut
+                // leans the opposite way there.
+                double alfaFlange = ALFA;
                 if (macro.GetPosition() == PartMacroPosition.Final)
-                    macro.Parameters["ALFA"] = -ALFA;
+                    alfaFlange = -ALFA;
                 MacroRegion webRegion = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
                 MacroRegion flangeRegion;
                 // This is in radians and is used directly with Tan. A B of zero divides by zero.
@@ -51,7 +51,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 flangeRegion = new MacroRegion(PartPlane.TopFlange, OriginType.Default, webRegion);
                 // This is a skewed cut through p5.X across the full flange width, offset
                 // ±(TopFlangeWidth/2)·tan(ALFA) around the centre. ALFA is in degrees.
-                flangeRegion.DrawLine(p5.X + (TopFlangeWidth / 2) * (Math.Tan(ALFA / 180 * Math.PI)), (TopFlangeWidth / 2), p5.X - (TopFlangeWidth / 2) * Math.Tan(ALFA / 180 * Math.PI), -TopFlangeWidth / 2);
+                flangeRegion.DrawLine(p5.X + (TopFlangeWidth / 2) * (Math.Tan(alfaFlange / 180 * Math.PI)), (TopFlangeWidth / 2), p5.X - (TopFlangeWidth / 2) * Math.Tan(alfaFlange / 180 * Math.PI), -TopFlangeWidth / 2);
 
 
                 regions.Add(flangeRegion);
