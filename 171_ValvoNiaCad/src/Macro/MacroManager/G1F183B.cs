@@ -15,8 +15,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
         {
             if (macro.Part.GetProfile().Type == SectionType.I)
             {
-                if (macro.GetPosition() == PartMacroPosition.Final)
-                    macro.Parameters["ALFA"] = -ALFA;
+                double alfaDeg = macro.GetPosition() == PartMacroPosition.Final ? -ALFA : ALFA;
                 MacroRegion webRegion = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
                 MacroRegion flangeRegion;
                 // This is in radians, and B of zero divides by zero.
@@ -50,7 +49,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
                 flangeRegion = new MacroRegion(PartPlane.TopFlange, OriginType.Default, webRegion);
                 // The flange cut uses the same ALFA skew around p5.X as G1F183A.
-                flangeRegion.DrawLine(p5.X + (TopFlangeWidth / 2) * (Math.Tan(ALFA / 180 * Math.PI)), (TopFlangeWidth / 2), p5.X - (TopFlangeWidth / 2) * Math.Tan(ALFA / 180 * Math.PI), -TopFlangeWidth / 2);
+                flangeRegion.DrawLine(p5.X + (TopFlangeWidth / 2) * (Math.Tan(alfaDeg / 180 * Math.PI)), (TopFlangeWidth / 2), p5.X - (TopFlangeWidth / 2) * Math.Tan(alfaDeg / 180 * Math.PI), -TopFlangeWidth / 2);
 
                 regions.Add(flangeRegion);
             }
