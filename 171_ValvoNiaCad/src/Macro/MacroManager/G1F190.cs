@@ -77,8 +77,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
 			macroRegion6.DrawLine(point2D11.X, 0.0, point2D11.X, BottomFlangeWidth);
 			// These flange cuts stop short of the web by WebThickness + M, unlike the full-width
 			// cuts on regions 5 and 6.
-			macroRegion7.DrawLine(point2D15.X, 0.0, point2D15.X, BottomFlangeWidth - WebThickness - M);
-			macroRegion8.DrawLine(point2D14.X, 0.0, point2D14.X, BottomFlangeWidth - WebThickness - M);
+			macroRegion7.DrawLine(point2D14.X, 0.0, point2D14.X, BottomFlangeWidth - WebThickness - M);
+			macroRegion8.DrawLine(point2D15.X, 0.0, point2D15.X, BottomFlangeWidth - WebThickness - M);
 			// Direction matters here: at the initial end the web line runs bottom to top, and at
 			// the other end top to bottom. BETA, ALFA, S and L are passed with the line, so
 			// swapping the endpoints reverses the path they apply to.
