@@ -78,7 +78,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             s7 = new Point2D(System.Math.Abs(this.S), Height - D);
             s8 = new Point2D(C, Height - D);
             s9 = new Point2D(C, Height - TopFlangeThickness + L + I);
-            s10 = new Point2D(C + (BottomFlangeThickness - L - I) * Math.Tan(ALFA * Math.PI / 180), Height);
+            s10 = new Point2D(C + (TopFlangeThickness - L - I) * Math.Tan(ALFA * Math.PI / 180), Height);
             s11 = new Point2D(0, Height);
             // The 0.1 offset starts the relief slot just inside the cut edge at A so the two
             // outlines overlap.
