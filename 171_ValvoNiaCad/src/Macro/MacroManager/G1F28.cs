@@ -29,9 +29,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point2D p6 = new Point2D(Math.Abs(S), Height - B);
             Point2D p7 = new Point2D(A - R, Height - B);
             Point2D p8 = new Point2D();
-            // p8 mirrors p1 at the top flange, using the same bottom-flange ratio and the same
+            // p8 mirrors p1 at the top flange, using the top-flange ratio and the same
             // fallback at A + R.
-            if ((B - BottomFlangeThickness) / R < 1) p8 = new Point2D(A + R * Math.Cos(Math.Asin((B - BottomFlangeThickness) / R)), Height - TopFlangeThickness);
+            if ((B - TopFlangeThickness) / R < 1) p8 = new Point2D(A + R * Math.Cos(Math.Asin((B - TopFlangeThickness) / R)), Height - TopFlangeThickness);
             else p8 = new Point2D(A + R, Height - TopFlangeThickness);
             Point2D p9 = new Point2D(A + C * Math.Tan(BETA * Math.PI / 180), Height - TopFlangeThickness);
             Point2D p10 = new Point2D(A, Height - TopFlangeThickness + C + D);
@@ -86,7 +86,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             else
                 webRegion.DrawLine(p5, p6, 0, 0);
             webRegion.DrawLine(p6, p7, 0, 0);
-            if ((B - BottomFlangeThickness) / R < 1)
+            if ((B - TopFlangeThickness) / R < 1)
             {
                 if (R != 0) webRegion.DrawArc(p7, p8, R, false, 0, 0, 0, 0);
             }
