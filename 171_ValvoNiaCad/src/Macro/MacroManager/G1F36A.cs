@@ -78,9 +78,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             frontWebRegion.DrawLine(A3, A4, 0, 0, 0, 0);
             frontWebRegion.DrawLine(A4, A5, 0, 0, 0, 0);
             frontWebRegion.DrawLine(A5, A6, 0, 0, 0, 0);
-            if (S != 0)
+            if (R != 0)
             {
-                frontWebRegion.DrawArc(A6, A7, this.S, false, 0, 0, 0, 0);
+                frontWebRegion.DrawArc(A6, A7, this.R, false, 0, 0, 0, 0);
             }
             frontWebRegion.DrawLine(A7, A8, 0, 0, 0, 0);
             frontWebRegion.DrawLine(A8, A0, 0, 0, 0, 0);
