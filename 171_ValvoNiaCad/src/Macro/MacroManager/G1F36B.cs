@@ -44,7 +44,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                                                      TopFlangeThickness);
             var A9 = new Geometry.Geometry2D.Point2D(0,
                                                      Height - TopFlangeThickness);
-            var A10 = new Geometry.Geometry2D.Point2D(B + A + BottomFlangeThickness * Math.Tan(BETA * Math.PI / 180),
+            var A10 = new Geometry.Geometry2D.Point2D(B + A + TopFlangeThickness * Math.Tan(BETA * Math.PI / 180),
                                                       Height);
             var A11 = new Geometry.Geometry2D.Point2D(B + A,
                                                       Height - TopFlangeThickness);
@@ -52,7 +52,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                                                       Height);
             var A13 = new Geometry.Geometry2D.Point2D(0, 0);
             var A14 = new Geometry.Geometry2D.Point2D(BottomFlangeWidth * Math.Tan(ALFA * Math.PI / 180) -
-                                                      TopFlangeThickness * Math.Tan(BETA * Math.PI / 180),
+                                                      BottomFlangeThickness * Math.Tan(BETA * Math.PI / 180),
                                                       0);
             var A15 = new Geometry.Geometry2D.Point2D(BottomFlangeWidth * Math.Tan(ALFA * Math.PI / 180),
                                                       BottomFlangeThickness);
@@ -70,9 +70,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             frontWebRegion.DrawLine(A3, A4, 0, 0, 0, 0);
             frontWebRegion.DrawLine(A4, A5, 0, 0, 0, 0);
             frontWebRegion.DrawLine(A5, A6, 0, 0, 0, 0);
-            if (S != 0)
+            if (R != 0)
             {
-                frontWebRegion.DrawArc(A7, A6, this.S, false, 0, 0, 0, 0);
+                frontWebRegion.DrawArc(A7, A6, this.R, false, 0, 0, 0, 0);
             }
             frontWebRegion.DrawLine(A7, A8, 0, 0, 0, 0);
             frontWebRegion.DrawLine(A8, A0, 0, 0, 0, 0);
@@ -95,16 +95,16 @@ namespace ValvoNia.Cad.Macro.MacroManager
                                      A1.X,
                                      BottomFlangeWidth / 2 + WebThickness / 2 + WebRadius,
                                      0, 0, 0, 0);
-            // The top flange cut uses BottomFlangeWidth for both the span and the slant, not
-            // TopFlangeWidth.
+            // The top flange cut uses TopFlangeWidth for both the span and the slant, not
+            // BottomFlangeWidth.
             topFlangeRegion.DrawLine(A11.X,
-                                     BottomFlangeWidth,
-                                     A11.X - BottomFlangeWidth * Math.Tan(ALFA * Math.PI / 180),
+                                     TopFlangeWidth,
+                                     A11.X - TopFlangeWidth * Math.Tan(ALFA * Math.PI / 180),
                                      0, 0, 0, 0, 0);
-            // This runs from (A15.X, 0) to (0, TopFlangeWidth).
+            // This runs from (A15.X, 0) to (0, BottomFlangeWidth).
             bottomFlangeRegion.DrawLine(A15.X, 0,
                                         0,
-                                        TopFlangeWidth,
+                                        BottomFlangeWidth,
                                         0, 0, 0, 0);
 
             regions.Add(frontWebRegion);
