@@ -42,9 +42,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             ValvoNia.Cad.Geometry.Geometry2D.Point2D A15 = new Geometry.Geometry2D.Point2D(A12.X, this.BottomFlangeThickness);
             ValvoNia.Cad.Geometry.Geometry2D.Point2D A16 = new Geometry.Geometry2D.Point2D(A12.X, this.O);
             ValvoNia.Cad.Geometry.Geometry2D.Point2D A17 = new Geometry.Geometry2D.Point2D(A12.X + this.N - this.Q, this.O);
-            // A18 rises from O by R even though the corner arc from A17 uses Q. The arc only fits
-            // when R equals Q.
-            ValvoNia.Cad.Geometry.Geometry2D.Point2D A18 = new Geometry.Geometry2D.Point2D(A12.X + this.N, this.O + this.R);
+            // A18 rises from O by Q, matching the corner arc from A17.
+            ValvoNia.Cad.Geometry.Geometry2D.Point2D A18 = new Geometry.Geometry2D.Point2D(A12.X + this.N, this.O + this.Q);
             ValvoNia.Cad.Geometry.Geometry2D.Point2D A19 = new Geometry.Geometry2D.Point2D(A12.X + this.N, this.Height - this.P - this.Q);
             ValvoNia.Cad.Geometry.Geometry2D.Point2D A20 = new Geometry.Geometry2D.Point2D(A12.X + this.N - this.Q, this.Height - this.P);
             ValvoNia.Cad.Geometry.Geometry2D.Point2D A21 = new Geometry.Geometry2D.Point2D(A12.X, this.Height - this.P);
