@@ -21,12 +21,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
             var pointCpBottomRight = new Point2D(E, Height - BottomFlangeThickness);
             macroRegion1.DrawLine(pointCpBottomLeft, pointCpBottomRight);
 
-            var pointE2 = new Point2D(E, Height - F + R);
+            var pointE2 = new Point2D(E, Height - F + S);
             macroRegion1.DrawLine(pointCpBottomRight, pointE2);
 
-            var pointCpBottom = new Point2D(E - R, Height - F);
-            // The arc test here uses S while its endpoints are offset by R, so S and R must agree
-            // for the outline to close.
+            var pointCpBottom = new Point2D(E - S, Height - F);
+            // The arc test here uses S and its endpoints are offset by S, so the outline closes
+            // for any S.
             if (S != 0)
             {
                 macroRegion1.DrawArc(pointCpBottom, pointE2, S);
@@ -45,7 +45,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // lines are drawn.
             if (R != 0)
             {
-                macroRegion1.DrawArc(pointCpTopLeft, pointE4, S);
+                macroRegion1.DrawArc(pointCpTopLeft, pointE4, R);
             }
 
             var pointCpTopCenter = new Point2D(B, TopFlangeThickness);
