@@ -26,9 +26,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point2D flangeStep = new Point2D(this.A + this.B, this.BottomFlangeThickness);
             Point2D lowerArcStart = new Point2D(this.A + this.B + base.R, this.BottomFlangeThickness);
             // The lower fillet of radius R is placed along the slope angle atan((Height - D -
-            // TopFlangeThickness) / C), while the other points use BottomFlangeThickness; the two
-            // agree only when both flange thicknesses are equal.
-            Point2D lowerArcEnd = new Point2D(this.A + this.B - base.R * Math.Cos(Math.Atan((this.Height - this.D - this.TopFlangeThickness) / this.C)), this.BottomFlangeThickness - base.R * Math.Sin(Math.Atan((this.Height - this.D - this.TopFlangeThickness) / this.C)));
+            // BottomFlangeThickness) / C), the same slope the other points use.
+            Point2D lowerArcEnd = new Point2D(this.A + this.B - base.R * Math.Cos(Math.Atan((this.Height - this.D - this.BottomFlangeThickness) / this.C)), this.BottomFlangeThickness - base.R * Math.Sin(Math.Atan((this.Height - this.D - this.BottomFlangeThickness) / this.C)));
             // Foot of the perpendicular onto the slope line with gradient k = (Height - D -
             // BottomFlangeThickness) / C; the factor k / (1 + k^2) is that projection. C must be
             // nonzero.
