@@ -43,11 +43,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             P2 = new Point2D(A + B + BottomFlangeThickness * Math.Tan(ALFA * Math.PI / 180.0), Height);
             P3 = new Point2D(A + B, Height - BottomFlangeThickness);
             P4 = new Point2D(A + B + R, Height - BottomFlangeThickness);
-            // The arc end is set back by R along the direction of the slope, but this angle uses
-            // TopFlangeThickness while slope uses BottomFlangeThickness; the two agree only when
-            // both thicknesses are equal.
-            P5 = new Point2D(A + B - R * Math.Cos(Math.Atan((Height - D - TopFlangeThickness) / C)),
-                             Height - BottomFlangeThickness + R * Math.Sin(Math.Atan((Height - D - TopFlangeThickness) / C)));
+            // The arc end is set back by R along the direction of the slope.
+            P5 = new Point2D(A + B - R * Math.Cos(Math.Atan(slope)),
+                             Height - BottomFlangeThickness + R * Math.Sin(Math.Atan(slope)));
             // X of the point used as the middle corner of the two S fillets; P6.Y is then taken so
             // that P6 lies on a line of gradient 1/slope through P7.
             offsetX = slope / (1.0 + slope * slope) * (D - BottomFlangeThickness + slope * (A + B));
