@@ -28,7 +28,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             MacroRegion lowerWebBevel = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
             MacroRegion bottomFlangeBevel = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft, lowerWebBevel);
             MacroRegion topWebBevel = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
-            MacroRegion topFlangeBevel = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft, topWebBevel);
+            MacroRegion topFlangeBevel = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, topWebBevel);
             Point2D point0 = new Point2D(0, BottomFlangeThickness);
             Point2D point1 = new Point2D(A + C, 0);
             // The slope over the flange thickness shifts the bevel top back by thickness times
@@ -39,9 +39,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             Point2D point5 = new Point2D(0, Height - I);
             Point2D point6 = new Point2D(F, Height - G);
-            // This shift also uses the bottom flange thickness with BETA, applied at the top
+            // This shift uses the top flange thickness with BETA, applied at the top
             // flange.
-            Point2D point7 = new Point2D(F + H - BottomFlangeThickness * Math.Tan(BETA * Math.PI / 180), Height - TopFlangeThickness);
+            Point2D point7 = new Point2D(F + H - TopFlangeThickness * Math.Tan(BETA * Math.PI / 180), Height - TopFlangeThickness);
             Point2D point8 = new Point2D(F + H, Height);
             Point2D point9 = new Point2D(0, Height - TopFlangeThickness);
 
@@ -59,7 +59,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // Both fillet arcs are computed in advance but used only when their radius is
             // non-zero; otherwise straight corners through point3 and point6 are drawn.
             Arc2D arc = MacroRegion.GetArcFromLines(point1, point3, point4, R);
-            Arc2D arc2 = MacroRegion.GetArcFromLines(point8, point6, point5, S);
+            Arc2D arc2 = MacroRegion.GetArcFromLines(point5, point6, point8, S);
             frontWeb.DrawLine(point0, point2);
             if (R != 0)
             {
@@ -100,8 +100,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // The bottom-flange cut spans only the web thickness plus the WebRadius on each side.
             bottomFlange.DrawLine(point2.X, BottomFlangeWidth / 2 - WebThickness / 2 - WebRadius, point2.X, BottomFlangeWidth / 2 + WebThickness / 2 + WebRadius);
             bottomFlangeBevel.DrawLine(point11.X, 0, point11.X - BottomFlangeWidth * Math.Tan(topFlangeAngle * Math.PI / 180), BottomFlangeWidth);
-            // The top-flange bevel repeats the bottom one's coordinates in its own paired region.
-            topFlangeBevel.DrawLine(point11.X, 0, point11.X - BottomFlangeWidth * Math.Tan(topFlangeAngle * Math.PI / 180), BottomFlangeWidth);
+            // The top flange's width axis runs the other way, so its bevel starts at the far edge
+            // to keep the bottom bevel's skew, placed at the top web bevel's edge.
+            topFlangeBevel.DrawLine(point16.X, BottomFlangeWidth, point16.X - BottomFlangeWidth * Math.Tan(topFlangeAngle * Math.PI / 180), 0);
             regions.Add(frontWeb);
             regions.Add(lowerWebBevel);
             regions.Add(topWebBevel);
