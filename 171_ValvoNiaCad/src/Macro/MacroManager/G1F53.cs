@@ -147,11 +147,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     BottomCutWeb.DrawLine(o, p);
                     BottomCutWeb.DrawLine(p, l);
                     #endregion
-                    // These Point_40..43 terms use ALFA with its sign rather than Math.Abs, so a
-                    // negative ALFA moves these corners back by BottomFlangeThickness *
+                    // These Point_40..43 terms use Math.Abs(ALFA) like the points above, so a
+                    // negative ALFA moves these corners forward by BottomFlangeThickness *
                     // tan(|ALFA|).
-                    Point2D Point_40 = new Point2D(b.X - BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180) + BottomFlangeThickness * Math.Tan(ALFA * Math.PI / 180) - R, BottomFlangeWidth);
-                    Point2D Point_41 = new Point2D(b.X + BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180) + BottomFlangeThickness * Math.Tan(ALFA * Math.PI / 180) - R, 0);
+                    Point2D Point_40 = new Point2D(b.X - BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180) + BottomFlangeThickness * Math.Tan(Math.Abs(ALFA) * Math.PI / 180) - R, BottomFlangeWidth);
+                    Point2D Point_41 = new Point2D(b.X + BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180) + BottomFlangeThickness * Math.Tan(Math.Abs(ALFA) * Math.PI / 180) - R, 0);
                     Point2D Point_42 = new Point2D(-BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180) - R, 0);
                     Point2D Point_43 = new Point2D(-BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180) - R, BottomFlangeWidth);
 
@@ -264,11 +264,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // top-flange line leans the opposite way.
             if (macro.GetPosition() == PartMacroPosition.Initial)
             {
-                TopCut_1.DrawLine(Point_12.X, 0, Point_12.X + BottomFlangeWidth * Math.Tan(BETA * Math.PI / 180), TopFlangeWidth);
+                TopCut_1.DrawLine(Point_12.X, 0, Point_12.X + TopFlangeWidth * Math.Tan(BETA * Math.PI / 180), TopFlangeWidth);
             }
             else
             {
-                TopCut_1.DrawLine(Point_12.X, 0, Point_12.X - BottomFlangeWidth * Math.Tan(BETA * Math.PI / 180), TopFlangeWidth);
+                TopCut_1.DrawLine(Point_12.X, 0, Point_12.X - TopFlangeWidth * Math.Tan(BETA * Math.PI / 180), TopFlangeWidth);
             }
 
             // Goes from -Point_02.X down to the origin, the reverse of the ALFA slope drawn in
