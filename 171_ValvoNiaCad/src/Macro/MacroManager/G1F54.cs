@@ -40,7 +40,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             {
                 regionMate = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft);
                 regionFrombot = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft, regionMate);
-                Point2D p = new Point2D(0, 0);
+                Point2D p = new Point2D(0, BottomFlangeThickness);
                 // Horizontal offset of the slanted cut across the clear web is (Height - 2 *
                 // TopFlangeThickness) * tan(C), plus R. For Height 300, TopFlangeThickness 10 and
                 // C 45, this gives 280 + R.
