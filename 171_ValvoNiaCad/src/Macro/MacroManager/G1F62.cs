@@ -88,11 +88,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
 			//
 			if (Math.Abs(y1) > 0 || Math.Abs(y) > 0)
 			{
-				var b = new MacroRegion(PartPlane.BottomFlange, OriginType.Default, r);
-				b.DrawLine(0, BottomFlangeWidth / 2, y, BottomFlangeWidth / 2);
-				b.DrawLine(y, BottomFlangeWidth / 2, y, -BottomFlangeWidth / 2);
-				b.DrawLine(y, -BottomFlangeWidth / 2, 0, -BottomFlangeWidth / 2);
-				b.DrawLine(0, -BottomFlangeWidth / 2, 0, BottomFlangeWidth / 2);
+				var b = new MacroRegion(PartPlane.TopFlange, OriginType.Default, r);
+				b.DrawLine(0, TopFlangeWidth / 2, y, TopFlangeWidth / 2);
+				b.DrawLine(y, TopFlangeWidth / 2, y, -TopFlangeWidth / 2);
+				b.DrawLine(y, -TopFlangeWidth / 2, 0, -TopFlangeWidth / 2);
+				b.DrawLine(0, -TopFlangeWidth / 2, 0, TopFlangeWidth / 2);
 				regions.Add(b);
 			}
 		}
