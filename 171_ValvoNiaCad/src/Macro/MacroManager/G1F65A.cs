@@ -66,15 +66,15 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 x: BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180),
                 y: Height - E);
 
-            // The upper corner has the same shape, with S as the arc on it but R used in the point
-            // offsets. The points and the arc radius agree only when S equals R.
+            // The upper corner has the same shape, with S as the arc on it and in the point
+            // offsets.
             Geometry2D.Point2D point_7 = new Geometry2D.Point2D(
-                x: D + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180) - R,
+                x: D + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180) - S,
                 y: Height - E);
 
             Geometry2D.Point2D point_8 = new Geometry2D.Point2D(
                 x: D + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180),
-                y: Height - E + R);
+                y: Height - E + S);
 
             // The upper notch ends at the underside of the top flange, Height -
             // TopFlangeThickness.
@@ -114,12 +114,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 y: Height);
 
             Geometry2D.Point2D point_17 = new Geometry2D.Point2D(
-                x: BottomFlangeWidth * Math.Tan(ALFA * Math.PI / 180) + BottomFlangeThickness * Math.Tan(BETA * Math.PI / 180),
-                y: Height - BottomFlangeThickness);
+                x: BottomFlangeWidth * Math.Tan(ALFA * Math.PI / 180) + TopFlangeThickness * Math.Tan(BETA * Math.PI / 180),
+                y: Height - TopFlangeThickness);
 
             Geometry2D.Point2D point_18 = new Geometry2D.Point2D(
                 x: 0,
-                y: Height - BottomFlangeThickness);
+                y: Height - TopFlangeThickness);
 
              //ridisegniamo la parte sensibile in differenti regioni
 
