@@ -109,13 +109,13 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // PtH and PtI sit on the web slopes at angles O and P, measured from the fillet
             // tangent points.
             Point2D PtH = new Point2D(C, BottomFlangeThickness + R + (A - R - C) * Math.Tan(O * Math.PI / 180));
-            Point2D PtI = new Point2D(J, Height - BottomFlangeThickness - R - (H - R - J) * Math.Tan(P * Math.PI / 180));
-            Point2D PtJ = new Point2D(H - R, Height - BottomFlangeThickness - R);
-            Point2D PtK = new Point2D(H, Height - BottomFlangeThickness);
-            Point2D PtL = new Point2D(I + K * Math.Tan(M * Math.PI / 180), Height - BottomFlangeThickness);
-            Point2D PtM = new Point2D(I, Height - BottomFlangeThickness + K);
-            Point2D PtN = new Point2D(I, Height - BottomFlangeThickness + K + L);
-            Point2D PtO = new Point2D(I + (BottomFlangeThickness - K - L) * Math.Tan(N * Math.PI / 180), Height);
+            Point2D PtI = new Point2D(J, Height - TopFlangeThickness - R - (H - R - J) * Math.Tan(P * Math.PI / 180));
+            Point2D PtJ = new Point2D(H - R, Height - TopFlangeThickness - R);
+            Point2D PtK = new Point2D(H, Height - TopFlangeThickness);
+            Point2D PtL = new Point2D(I + K * Math.Tan(M * Math.PI / 180), Height - TopFlangeThickness);
+            Point2D PtM = new Point2D(I, Height - TopFlangeThickness + K);
+            Point2D PtN = new Point2D(I, Height - TopFlangeThickness + K + L);
+            Point2D PtO = new Point2D(I + (TopFlangeThickness - K - L) * Math.Tan(N * Math.PI / 180), Height);
             Point2D PtP = new Point2D(0, Height);
             // R * ((C - J) / (PtI.Y - PtH.Y)) shifts the point along x by the inverse slope of
             // PtH-PtI times R; PtI.Y equal to PtH.Y gives a division by zero.
