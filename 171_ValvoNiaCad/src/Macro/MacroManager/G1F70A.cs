@@ -15,8 +15,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             MacroRegion FrontWeb = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
             MacroRegion TopFlange;
 
-            // p0 is used only as a direction point for building arc6.
-            Point2D p0 = new Point2D(Length, BottomFlangeThickness);
+            // p0 is used only as a direction point for building arc6. It lies on the flange edge
+            // through p11 and p12, past p11, as p10 does for arc4.
+            Point2D p0 = new Point2D(Length, BottomFlangeWidth);
             Point2D p1 = new Point2D(0, BottomFlangeThickness);
             Point2D p2 = new Point2D(A + B + C, BottomFlangeThickness);
             Point2D p3 = new Point2D(A + B + C, D);
@@ -84,7 +85,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 }
                 else
                 {
-                    TopFlange.DrawLine(arc4.EndPoint, p10);
+                    TopFlange.DrawLine(arc4.StartPoint, p10);
                     TopFlange.DrawLine(p10, arc6.EndPoint);
                     TopFlange.DrawArc(arc6.StartPoint, arc6.EndPoint, arc6.Radius, false);
                     TopFlange.DrawLine(arc6.StartPoint, p12);
