@@ -100,9 +100,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 contour.DrawLine(P8, P9); //8-9
                 if (S != 0)//если S=0 то дуги нет 
                 {
-                    contour.DrawLine(P9, AP5.StartPoint);
+                    contour.DrawLine(P9, AP5.EndPoint);
                     contour.DrawArc(AP5.StartPoint, AP5.EndPoint, AP5.Radius, false);
-                    contour.DrawLine(AP5.EndPoint, P11);
+                    contour.DrawLine(AP5.StartPoint, P11);
                 }
                 else
                 {
