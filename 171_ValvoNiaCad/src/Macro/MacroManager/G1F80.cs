@@ -92,9 +92,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             d = (base.BottomFlangeThickness - F - E) * System.Math.Tan(G * Math.PI / 180.0);
             dx = F * System.Math.Tan(H * Math.PI / 180.0);
-            // Only p_x is recomputed here. p_y keeps its top-flange value unless one of the checks
-            // below resets it.
+            // p_x and p_y are recomputed here from bottom-flange values, and the checks below may
+            // reset them.
             p_x = A - R + R * System.Math.Sin(alpha);
+            p_y = base.BottomFlangeThickness + B - R - R * System.Math.Cos(alpha);
 
             if (System.Math.Abs(R - A) < 0.0001)
             {
