@@ -23,10 +23,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point2D P4 = new Point2D(A, B + C / 2);
             Point2D P6 = new Point2D(0, B + C / 2 + D);
             Region1.DrawLine(P1, P3, 0, 0, 0, 0);
-            // When R is zero no segment joins P3 to P4, which leaves the right side of the outline
-            // open.
+            // When R is zero a straight segment joins P3 to P4, which closes the right side of the
+            // outline.
             if (R != 0)
                 Region1.DrawArc(P3, P4, R, false, 0, 0, 0, 0);
+            else
+                Region1.DrawLine(P3, P4, 0, 0, 0, 0);
             Region1.DrawLine(P4, P6, 0, 0, 0, 0);
             Region1.DrawLine(P6, P1, 0, 0, 0, 0);
 
