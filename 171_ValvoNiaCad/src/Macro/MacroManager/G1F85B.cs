@@ -41,14 +41,13 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             Point2D P1 = new Point2D(0, BottomFlangeThickness);
             Point2D P2 = new Point2D(C + D, BottomFlangeThickness);
-            // The Y coordinate is based on TopFlangeThickness, while P2 uses
-            // BottomFlangeThickness.
-            Point2D P3 = new Point2D(C + D + X1, TopFlangeThickness + Y1);
+            // The Y coordinate is based on BottomFlangeThickness, the same as P2.
+            Point2D P3 = new Point2D(C + D + X1, BottomFlangeThickness + Y1);
             Point2D P4 = new Point2D(A - R, BottomFlangeThickness + S + R);
             Point2D P5 = new Point2D(C, BottomFlangeThickness + B);
             Point2D P6 = new Point2D(C, Height - BottomFlangeThickness - J);
             Point2D P7 = new Point2D(I - R, Height - BottomFlangeThickness - K - R);
-            Point2D P8 = new Point2D(C + L + X5, Height - TopFlangeThickness - Y5);
+            Point2D P8 = new Point2D(C + L + X5, Height - BottomFlangeThickness - Y5);
             Point2D P9 = new Point2D(C + L, Height - BottomFlangeThickness);
             Point2D P10 = new Point2D(0, Height - BottomFlangeThickness);
 
