@@ -93,7 +93,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             // The slanted line runs from BottomFlangeWidth down to 0, so it is mirrored relative
             // to G1F88A.
-            topContour3.DrawLine(t0right.X - TopFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180), BottomFlangeWidth, t0right.X + TopFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180), 0);
+            topContour3.DrawLine(t0right.X - BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180), BottomFlangeWidth, t0right.X + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180), 0);
 
             leftContour.DrawLine(t5right1.X, TopFlangeWidth / 2 - WebThickness / 2 - WebRadius, t5right1.X, TopFlangeWidth / 2 + WebThickness / 2 + WebRadius);
 
