@@ -33,8 +33,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // The arc from v0 to v1 rounds the inner corner at (B, BottomFlangeWidth - A); R
             // should not exceed B or A.
             v1 = new Point2D(B, BottomFlangeWidth - A + R); 
-            v10 = new Point2D(B, TopFlangeWidth);
-            v9 = new Point2D(0, TopFlangeWidth);
+            v10 = new Point2D(B, BottomFlangeWidth);
+            v9 = new Point2D(0, BottomFlangeWidth);
 
             mainContour.DrawLine(v5, v8);
             mainContour.DrawLine(v8, v7);
