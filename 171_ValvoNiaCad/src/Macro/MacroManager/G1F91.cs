@@ -61,24 +61,24 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             //-----------------
             // 4 Region
-            arc_0 = MacroRegion.GetArcFromLines(0, DU, E, DU, E + (BottomFlangeWidth / 2 - DU) * Math.Tan(ALFArad), BottomFlangeWidth / 2, R);
+            arc_0 = MacroRegion.GetArcFromLines(0, DU, E, DU, E + (TopFlangeWidth / 2 - DU) * Math.Tan(ALFArad), TopFlangeWidth / 2, R);
             MacroRegion region_4 = new MacroRegion(PartPlane.TopFlange, OriginType.Default);
-            region_4.DrawLine(0, BottomFlangeWidth / 2, 0, DU);
+            region_4.DrawLine(0, TopFlangeWidth / 2, 0, DU);
             region_4.DrawLine(0, DU, arc_0.StartPoint.X, arc_0.StartPoint.Y);
             region_4.DrawArc(arc_0.StartPoint, arc_0.EndPoint, R, false);
-            region_4.DrawLine(arc_0.EndPoint.X, arc_0.EndPoint.Y, E + (BottomFlangeWidth / 2 - DU) * Math.Tan(ALFArad), BottomFlangeWidth / 2);
-            region_4.DrawLine(E + (BottomFlangeWidth / 2 - DU) * Math.Tan(ALFArad), BottomFlangeWidth / 2, 0, BottomFlangeWidth / 2);
+            region_4.DrawLine(arc_0.EndPoint.X, arc_0.EndPoint.Y, E + (TopFlangeWidth / 2 - DU) * Math.Tan(ALFArad), TopFlangeWidth / 2);
+            region_4.DrawLine(E + (TopFlangeWidth / 2 - DU) * Math.Tan(ALFArad), TopFlangeWidth / 2, 0, TopFlangeWidth / 2);
             regions.Add(region_4);
 
             //-----------------
             // 5 Region
-            arc_0 = MacroRegion.GetArcFromLines(P + (BottomFlangeWidth / 2 - Q) * Math.Tan(ALFArad), -BottomFlangeWidth / 2, P, -Q, 0, -Q, R);
+            arc_0 = MacroRegion.GetArcFromLines(P + (TopFlangeWidth / 2 - Q) * Math.Tan(ALFArad), -TopFlangeWidth / 2, P, -Q, 0, -Q, R);
             MacroRegion region_5 = new MacroRegion(PartPlane.TopFlange, OriginType.Default);
-            region_5.DrawLine(0, -BottomFlangeWidth / 2, 0, -Q);
+            region_5.DrawLine(0, -TopFlangeWidth / 2, 0, -Q);
             region_5.DrawLine(0, -Q, arc_0.EndPoint.X, arc_0.EndPoint.Y);
             region_5.DrawArc(arc_0.StartPoint, arc_0.EndPoint, R, false);
-            region_5.DrawLine(arc_0.StartPoint.X, arc_0.StartPoint.Y, P + (BottomFlangeWidth / 2 - Q) * Math.Tan(ALFArad), -BottomFlangeWidth / 2);
-            region_5.DrawLine(P + (BottomFlangeWidth / 2 - Q) * Math.Tan(ALFArad), -BottomFlangeWidth / 2, 0, -BottomFlangeWidth / 2);
+            region_5.DrawLine(arc_0.StartPoint.X, arc_0.StartPoint.Y, P + (TopFlangeWidth / 2 - Q) * Math.Tan(ALFArad), -TopFlangeWidth / 2);
+            region_5.DrawLine(P + (TopFlangeWidth / 2 - Q) * Math.Tan(ALFArad), -TopFlangeWidth / 2, 0, -TopFlangeWidth / 2);
             regions.Add(region_5);
 
             // Zero or negative G draws no extra cut-outs.
