@@ -20,6 +20,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // The line runs through the origin at ALFA degrees from vertical, spanning y from
             // Height to -Height; ALFA = 45 gives x from -Height to Height.
             region2.DrawLine(-Height * Math.Tan(ALFA / 180 * Math.PI), Height, Height * Math.Tan(ALFA / 180 * Math.PI), -Height);
+            regions.Add(region2);
         }
     }
 }
