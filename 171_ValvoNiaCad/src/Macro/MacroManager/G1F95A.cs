@@ -68,8 +68,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 mainRegion.DrawLine(N1, M1);
                 mainRegion.DrawLine(M1, A1);
             }
-            // Flange cut at the web contour's B1.X, across the full TopFlangeWidth.
-            topRegion.DrawLine(B1.X, 0, B1.X, TopFlangeWidth);
+            // Flange cut at the web contour's B1.X, across the full BottomFlangeWidth.
+            topRegion.DrawLine(B1.X, 0, B1.X, BottomFlangeWidth);
             regions.Add(mainRegion);
             regions.Add(topRegion);
         }
