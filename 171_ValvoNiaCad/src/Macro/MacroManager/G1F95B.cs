@@ -69,8 +69,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 mainRegion.DrawLine(K1, O1);
                 mainRegion.DrawLine(O1, P1);
             }
-            // The flange cut sits at H1.X, the x where the contour meets y = 0.
-            topRegion.DrawLine(H1.X, 0, H1.X, TopFlangeWidth);
+            // The flange cut sits at the x where the contour meets y = 0: H1.X, or K1.X for
+            // positive H.
+            topRegion.DrawLine(H > 0 ? K1.X : H1.X, 0, H > 0 ? K1.X : H1.X, BottomFlangeWidth);
             regions.Add(mainRegion);
             regions.Add(topRegion);
         }
