@@ -31,7 +31,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point2D D1X0Y0 = new Point2D(0, 0),
                 D1X1Y1 = new Point2D(Height * Math.Tan(ALFA * Math.PI / 180), 0),
                 D1X2Y2 = new Point2D(Height * Math.Tan(ALFA * Math.PI / 180), C),
-                D1X3Y3 = new Point2D(D + Height * Math.Tan(ALFA * Math.PI / 180), BottomFlangeWidth),
+                D1X3Y3 = new Point2D(D + Height * Math.Tan(ALFA * Math.PI / 180), TopFlangeWidth),
                 D1X4Y4 = new Point2D(0, TopFlangeWidth),
 
                 D2X0Y0 = new Point2D(0, 0),
@@ -51,8 +51,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 D5X3Y3 = new Point2D(D, 0),
 
                 D6X0Y0 = new Point2D(0, Height),
-                D6X1Y1 = new Point2D(B - TopFlangeThickness * (B / (TopFlangeWidth - A)), Height),
-                D6X2Y2 = new Point2D(D + Height * Math.Tan(ALFA * Math.PI / 180) - BottomFlangeThickness * (D / (BottomFlangeWidth - C)), 0),
+                D6X1Y1 = new Point2D(B - TopFlangeThickness * (B / (BottomFlangeWidth - A)), Height),
+                D6X2Y2 = new Point2D(D + Height * Math.Tan(ALFA * Math.PI / 180) - BottomFlangeThickness * (D / (TopFlangeWidth - C)), 0),
                 D6X3Y3 = new Point2D(0, 0);
 
             // Each outline is drawn point to point and ends on its first point, giving a closed
