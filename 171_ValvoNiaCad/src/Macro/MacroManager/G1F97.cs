@@ -117,7 +117,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     // so the outline still lies at X greater than or equal to 0.
                     if ( BETA < 0 )
                     {
-                        SHAPE_POINT_1 = new Point2D( 0, 0 );
+                        SHAPE_POINT_1 = new Point2D( -BottomFlangeWidth * Math.Tan( BETA * Math.PI / 180 ), 0 );
                         SHAPE_POINT_2 = new Point2D( -Height * Math.Tan( ALFA * Math.PI / 180 ) - BottomFlangeWidth * Math.Tan( BETA * Math.PI / 180 ), 0 );
                         SHAPE_POINT_3 = new Point2D( -(Height - A) * Math.Tan( ALFA * Math.PI / 180 ) - BottomFlangeWidth * Math.Tan( BETA * Math.PI / 180 ), A );
                         SHAPE_POINT_4 = new Point2D( B - (Height - A) * Math.Tan( ALFA * Math.PI / 180 ) - BottomFlangeWidth * Math.Tan( BETA * Math.PI / 180 ), D );
