@@ -76,8 +76,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             macroRegion.DrawLine(point2D15, point2D16);
             macroRegion.DrawLine(point2D16, point2D11);
 
-            // Uses point2D15.X, the web cut's far edge, where G1F99A uses point2D11.X.
-            macroRegion1.DrawLine(point2D15.X, 0.0, point2D15.X, BottomFlangeWidth);
+            // Uses point2D11.X, the web cut's start, as G1F99A does.
+            macroRegion1.DrawLine(point2D11.X, 0.0, point2D11.X, BottomFlangeWidth);
 
             regions.Add(macroRegion);
             regions.Add(macroRegion2);
