@@ -63,11 +63,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
             }
             MacroRegion front3 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
             MacroRegion topFlange3 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, front3);
-            // The fourth constructor argument differs between botFlange and botLin. botFlange uses
-            // the bottom flange thickness plus WebRadius, while botLin uses the top flange
-            // thickness plus WebRadius.
+            // The fourth constructor argument is the same for botFlange and botLin. Both use
+            // the bottom flange thickness plus WebRadius.
             MacroRegion botFlange = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, BottomFlangeThickness + WebRadius);
-            MacroRegion botLin = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, TopFlangeThickness + WebRadius);
+            MacroRegion botLin = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, BottomFlangeThickness + WebRadius);
             Point2D p1 = new Point2D(0, Height);
             Point2D p2 = new Point2D(0, Height - B);
             // The hypotenuse from p2 toward A is cut where it meets the flange thickness line.
