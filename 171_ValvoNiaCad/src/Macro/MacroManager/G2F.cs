@@ -255,7 +255,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 MacroRegion temp1 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft,
                     BottomFlangeThickness + WebRadius);
                 MacroRegion temp2 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft,
-                    TopFlangeThickness + WebRadius);
+                    BottomFlangeThickness + WebRadius);
                 Point2D p5 = new Point2D(0, D - C),
                         p4 = new Point2D(E, (B - D) * E / A + D),
                         p3 = new Point2D(A, B),
