@@ -97,10 +97,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
 			{
 				MacroRegion macroRegion4 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, macroRegion3);
 				Arc2D arcFromLines3;
+				bool reachedTop = false;
 				// When point2D11 and point2D12 are not apart by more than 0.1 in both X and Y, the
 				// vertical leg is treated as degenerate. The fillet is then taken against the line
 				// toward point2D18.
-				if (Math.Abs(point2D11.X - point2D12.X) > 0.1 && Math.Abs(point2D11.Y - point2D12.Y) > 0.1)
+				if (Math.Abs(point2D11.X - point2D12.X) > 0.1 || Math.Abs(point2D11.Y - point2D12.Y) > 0.1)
 				{
 					arcFromLines3 = MacroRegion.GetArcFromLines(point2D10, point2D11, point2D12, R);
 				}
@@ -119,6 +120,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
 						macroRegion3.DrawArc(arcFromLines3.StartPoint, arcFromLines3.EndPoint, R, false);
 						macroRegion3.DrawLine(arcFromLines3.EndPoint, point2D20);
 						macroRegion3.DrawLine(point2D20, point2D19);
+						reachedTop = true;
 					}
 					else
 					{
@@ -135,12 +137,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
 				}
 				// Only an angled ALFA cut reaches the top edge at an x offset. With ALFA equal to
 				// 0, point2D18 and point2D20 coincide at x = A.
-				if (ALFA != 0.0)
+				if (!reachedTop && ALFA != 0.0)
 				{
 					macroRegion3.DrawLine(point2D15, point2D18);
 					macroRegion3.DrawLine(point2D18, point2D19);
 				}
-				else
+				else if (!reachedTop)
 				{
 					macroRegion3.DrawLine(point2D15, point2D20);
 					macroRegion3.DrawLine(point2D20, point2D19);
