@@ -134,7 +134,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 top3.DrawLine(0, TopFlangeWidth - D, 0, TopFlangeWidth / 2 + WebThickness / 2 + B, 0, 0, 0, 0);
                 // This cut spans the web plus the root radius on both sides, centred at
                 // TopFlangeWidth / 2.
-                top4.DrawLine(0, TopFlangeWidth / 2 - WebThickness - WebRadius, 0, TopFlangeWidth / 2 + WebThickness + WebRadius, 0, 0, 0, 0);
+                top4.DrawLine(0, TopFlangeWidth / 2 - WebThickness / 2 - WebRadius, 0, TopFlangeWidth / 2 + WebThickness / 2 + WebRadius, 0, 0, 0, 0);
 
                 regions.Add(front);
                 regions.Add(front2);
