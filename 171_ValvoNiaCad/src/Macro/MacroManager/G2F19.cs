@@ -138,7 +138,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                         }
                         else
                         {
-                            webRegion.DrawLine(ar2.EndPoint, p3);
+                            webRegion.DrawLine(ar2.StartPoint, p3);
                             webRegion.DrawLine(p3, p4);
                         }
                     }
