@@ -25,9 +25,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
 			Point2D item = new Point2D(this.B, this.Height);
 			Point2D point2D7 = new Point2D(this.A, this.Height - this.BottomFlangeThickness);
 			Point2D item2 = new Point2D(this.B, this.Height - this.BottomFlangeThickness);
-			// Fillet R joins the horizontal segment at Height - D to the line down to point2D6. It
+			// Fillet R joins the horizontal segment at Height - D to the line down to point2D7. It
 			// is only drawn when R is non-zero.
-			Arc2D arcToDraw = MacroRegion.GetArcFromLines(point2D3, point2D4, point2D6, this.R);
+			Arc2D arcToDraw = MacroRegion.GetArcFromLines(point2D3, point2D4, point2D7, this.R);
 			macroRegion.DrawLine(point2D, point2D3);
 			if (this.R == 0.0)
 			{
