@@ -33,9 +33,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 Point2D B4 = new Point2D(this.A, this.TopFlangeWidth - this.H);
 
                 Point2D C0 = new Point2D(this.F, this.TopFlangeWidth - this.G);
-                // C1 is where the ALFA-degree line from C0 meets y = 0; e.g. G=0, half width 50,
+                // C1 is where the ALFA-degree line from C0 meets y = 0; e.g. a drop of 50 from C0,
                 // ALFA=45 puts it at x = F + 50.
-                Point2D C1 = new Point2D(this.F + (this.BottomFlangeWidth/2 - this.G)*Math.Tan(ALFA*Math.PI/180.0), 0);
+                Point2D C1 = new Point2D(this.F + (this.TopFlangeWidth - this.G)*Math.Tan(ALFA*Math.PI/180.0), 0);
                 Point2D D0 = new Point2D(0, 0);
 
                 // The fillets are built whether or not R and S are zero; only their points are
