@@ -25,8 +25,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             Point2D D0 = new Point2D(0, Height - BottomFlangeThickness - D - B);
             Point2D D2 = new Point2D( A, Height - BottomFlangeThickness - D - B);
-            // D1 stays at the origin when R = 0, so the tf0 line is then drawn at x = 0.
-            Point2D D1 = new Point2D();
+            // D1 equals D2 when R = 0, so the tf0 line is then drawn at x = A.
+            Point2D D1 = D2;
             // B0 is offset by E*tan(BETA) so that the edge B0-C2 makes an angle BETA with the
             // vertical; e.g. E=10, BETA=45 gives x = 10.
             Point2D B0 = new Point2D(E*Math.Tan(BETA*Math.PI/180), Height - BottomFlangeThickness);
