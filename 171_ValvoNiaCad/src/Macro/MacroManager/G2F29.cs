@@ -112,7 +112,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             lowerWeldRegion.DrawLine(point11, point8);
 
             MacroRegion lowerWeldBasement = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, lowerWeldRegion);
-            lowerWeldBasement.DrawLine(0, 0, 0, BottomFlangeWidth);
+            lowerWeldBasement.DrawLine(weldEnd.X, 0, weldEnd.X, BottomFlangeWidth);
 
             #endregion
 
