@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Arc2D newArc = MacroRegion.GetArcFromLines(StartPt, StartPt1, EndPt1, R);
 
             // With R = 0 the contour uses the sharp corner at StartPt1 instead of the arc.
-            if (R != 0)
+            if (R != 0 && newArc != null)
             {
                 Web.DrawLine(StartPt, newArc.StartPoint);
                 Web.DrawArc(newArc.StartPoint, newArc.EndPoint, newArc.Radius, false);
