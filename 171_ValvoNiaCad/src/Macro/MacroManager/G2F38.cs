@@ -17,15 +17,15 @@ namespace ValvoNia.Cad.Macro.MacroManager
     {
         protected override void Draw2D()
         {
-            MacroRegion TopFlange = new MacroRegion(PartPlane.TopFlange, OriginType.Default, BottomFlangeThickness + WebRadius);
+            MacroRegion TopFlange = new MacroRegion(PartPlane.TopFlange, OriginType.Default, TopFlangeThickness + WebRadius);
 
             // A is measured across the flange. The triangle closes back to this point on X = 0.
             Point2D Intersect = new Point2D(0, A);
             // The top point is moved along the part by the run of the ALFA slope over the distance
             // from A to the flange midline. For example, a flange width of 200, A = 40 and ALFA =
             // 45 give X = 60. ALFA near 90 makes the tangent grow without bound.
-            Point2D TopPt = new Point2D((BottomFlangeWidth / 2.0 - A) * Math.Tan(ALFA * Math.PI / 180), BottomFlangeWidth / 2.0);
-            Point2D BottomPt = new Point2D(0, BottomFlangeWidth / 2.0);
+            Point2D TopPt = new Point2D((TopFlangeWidth / 2.0 - A) * Math.Tan(ALFA * Math.PI / 180), TopFlangeWidth / 2.0);
+            Point2D BottomPt = new Point2D(0, TopFlangeWidth / 2.0);
 
             TopFlange.DrawLine(Intersect, TopPt);
             TopFlange.DrawLine(TopPt, BottomPt);
