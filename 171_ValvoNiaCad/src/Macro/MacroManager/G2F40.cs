@@ -100,7 +100,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             R_bottomFlange.DrawLine(P11, P1);
 
             // Marks the end X of the cut across the full flange width on the other plane.
-            R_web.DrawLine(P10.X, 0d, P10.X, BottomFlangeWidth);
+            R_web.DrawLine(P10.X, 0d, P10.X, TopFlangeWidth);
 
             #endregion
 
