@@ -35,8 +35,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             MacroRegion semelleHautDecind2 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, AmeDecind2);
 
             // Angles are given in degrees and converted to radians here. For example, ALFA = 45
-            // gives a tan of 1, so the point sits (TopFlangeThickness - E - D) to the left of A.
-            Point2D topPlateMacroPoint = new Point2D(A - (TopFlangeThickness - E - D) * Math.Tan(ALFA * Math.PI / 180), Height);
+            // gives a tan of 1, so the point sits (BottomFlangeThickness - E - D) to the left of A.
+            Point2D topPlateMacroPoint = new Point2D(A - (BottomFlangeThickness - E - D) * Math.Tan(ALFA * Math.PI / 180), Height);
             Point2D startPoint = new Point2D(A, Height);
             Point2D emboutissageMacroPoint = new Point2D(A, Height - BottomFlangeThickness + D + E);
             Point2D startEmboutissageMacroPoint = new Point2D(A, Height - BottomFlangeThickness + D);
@@ -136,9 +136,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             ameEnVrac2.DrawLine(endBottomPoint, endEmboutissageStartMacroPoint);
             ameEnVrac2.DrawLine(endEmboutissageStartMacroPoint, endBottomFlangeMacroPoint);
 
-            // The top-corner triangles use ALFA. Near end: the offset is (TopFlangeThickness - E -
-            // D) * tan, measured left of A. Far end: it is (BottomFlangeThickness - D - E) * tan,
-            // measured right of A + C.
+            // The top-corner triangles use ALFA. Near end: the offset is (BottomFlangeThickness -
+            // E - D) * tan, measured left of A. Far end: it is (BottomFlangeThickness - D - E) *
+            // tan, measured right of A + C.
             AmeDecind.DrawLine(topPlateMacroPoint, emboutissageMacroPoint);
             AmeDecind.DrawLine(emboutissageMacroPoint, startPoint);
             AmeDecind.DrawLine(startPoint, topPlateMacroPoint);
