@@ -141,11 +141,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
             regionBottom4.DrawLine(p18, p19);
             regionBottom4.DrawLine(p19, p20);
 
-            regionBottom.DrawLine(p25.X, 0, p25.X, BottomFlangeWidth);
-            // The two flange cuts leave a gap of WebRadius centred on BottomFlangeWidth / 2; for a
+            regionBottom.DrawLine(p25.X, 0, p25.X, TopFlangeWidth);
+            // The two flange cuts leave a gap of WebRadius centred on TopFlangeWidth / 2; for a
             // width of 100 and WebRadius 10 they run from 55 to 100 and from 0 to 45.
-            regionBottom3.DrawLine(p18.X, BottomFlangeWidth / 2 + WebRadius / 2, p18.X, BottomFlangeWidth);
-            regionBottom5.DrawLine(p18.X, 0, p18.X, BottomFlangeWidth / 2 - WebRadius / 2);
+            regionBottom3.DrawLine(p18.X, TopFlangeWidth / 2 + WebRadius / 2, p18.X, TopFlangeWidth);
+            regionBottom5.DrawLine(p18.X, 0, p18.X, TopFlangeWidth / 2 - WebRadius / 2);
 
             // Front regions are added before the flange regions that reference them.
             regions.Add(regionFront);
