@@ -54,8 +54,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             regionBase.DrawLine(p16pt, p17pt);
             regionBase.DrawLine(p17pt, p0pt);
 
-            // The flange line is drawn across BottomFlangeWidth at the x of p16.
-            region.DrawLine(p16pt.X, 0, p16pt.X, BottomFlangeWidth, 0, 0, 0, 0);
+            // The flange line is drawn across TopFlangeWidth at the x of p16.
+            region.DrawLine(p16pt.X, 0, p16pt.X, TopFlangeWidth, 0, 0, 0, 0);
 
             // Add Web region, in first layer
             regions.Add(regionBase);
