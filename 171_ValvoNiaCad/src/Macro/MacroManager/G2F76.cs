@@ -101,6 +101,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 region.DrawArc(p3, p4, R);
                 region.DrawLine(p4, p9);
             }
+            else
+            {
+                region.DrawLine(p2, p8);
+                region.DrawLine(p8, p9);
+            }
 
             region.DrawLine(p9, p10);
             region.DrawLine(p10, p14);
