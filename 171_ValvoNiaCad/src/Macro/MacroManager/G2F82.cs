@@ -19,8 +19,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             var cornerStart = new Point2D();
             var cornerEnd = new Point2D();
             var webTopInner = new Point2D(A, Height - B);
-            var webFlangeInner = new Point2D(A, Height - BottomFlangeThickness);
-            var webFlangeOuter = new Point2D(0d, Height - BottomFlangeThickness);
+            var webFlangeInner = new Point2D(A, Height - TopFlangeThickness);
+            var webFlangeOuter = new Point2D(0d, Height - TopFlangeThickness);
             var flangeOrigin = new Point2D(0, 0);
             var flangeBottomRight = new Point2D(A + C + E, 0d);
             var lowerStepOuter = new Point2D(A + C, TopFlangeWidth / 2 - F);
