@@ -30,8 +30,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             if (R == 0)
             {
                 // The point sits at height D on the line from center1Bottom to path1Bottom;
-                // BottomFlangeWidth equal to B divides by zero.
-                var bottomLeftCenter = new Point2D(A - D * A / (BottomFlangeWidth - B), D);
+                // TopFlangeWidth equal to B divides by zero.
+                var bottomLeftCenter = new Point2D(A - D * A / (TopFlangeWidth - B), D);
                 var center1Left = new Point2D(A + C, 0d);
                 web.DrawLine(center1Bottom, bottomLeftCenter);
                 web.DrawLine(bottomLeftCenter, center1Left);
