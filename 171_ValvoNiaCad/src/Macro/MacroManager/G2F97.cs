@@ -15,17 +15,21 @@ namespace ValvoNia.Cad.Macro.MacroManager
             var topFlangeWebMacroRegion = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
 
             // Both square roots need R at least as large as the offsets. Otherwise they give NaN,
-            // even when R is 0.
-            var point0 = new Point2D(D + System.Math.Sqrt(R * R - (B - C - TopFlangeThickness) * (B - C - TopFlangeThickness)),
+            // so they are skipped when R is 0.
+            var point0 = new Point2D(D + (R == 0 ? 0 : System.Math.Sqrt(R * R - (B - C - TopFlangeThickness) * (B - C - TopFlangeThickness))),
                 Height - TopFlangeThickness - C);
-            var point1 = new Point2D(0, Height - B - System.Math.Sqrt(R * R - D * D));
+            var point1 = new Point2D(0, Height - B - (R == 0 ? 0 : System.Math.Sqrt(R * R - D * D)));
             var point2 = new Point2D(0, Height - TopFlangeThickness);
             var point3 = new Point2D(A, Height - TopFlangeThickness);
 
-            // With R=0 no arc is drawn and the outline stays open between point1 and point0.
+            // With R=0 a straight line joins point1 to point0 in place of the arc.
             if (R != 0)
             {
                 topFlangeWebMacroRegion.DrawArc(point1, point0, R);
+            }
+            else
+            {
+                topFlangeWebMacroRegion.DrawLine(point1, point0);
             }
             topFlangeWebMacroRegion.DrawLine(point0, point3);
             topFlangeWebMacroRegion.DrawLine(point3, point2);
