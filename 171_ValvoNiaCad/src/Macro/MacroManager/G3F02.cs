@@ -138,14 +138,14 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 if (macro.GetCornerPosition() == PartMacroCornerPosition.BottomLeft && macro.Plane == PartPlane.BottomFlange) newAlfa = -ALFA;
                 if (newAlfa != 0)
                 {
-                    pt1 = RotatePoint(pt1, newAlfa * Math.PI / 180.0, A, BottomFlangeWidth - B);
-                    pt2 = RotatePoint(pt2, newAlfa * Math.PI / 180.0, A, BottomFlangeWidth - B);
-                    pt3 = RotatePoint(pt3, newAlfa * Math.PI / 180.0, A, BottomFlangeWidth - B);
-                    pt4 = RotatePoint(pt4, newAlfa * Math.PI / 180.0, A, BottomFlangeWidth - B);
-                    pt5 = RotatePoint(pt5, newAlfa * Math.PI / 180.0, A, BottomFlangeWidth - B);
-                    pt6 = RotatePoint(pt6, newAlfa * Math.PI / 180.0, A, BottomFlangeWidth - B);
-                    pt9 = RotatePoint(pt9, newAlfa * Math.PI / 180.0, A, BottomFlangeWidth - B);
-                    pt8 = RotatePoint(pt8, newAlfa * Math.PI / 180.0, A, BottomFlangeWidth - B);
+                    pt1 = RotatePoint(pt1, newAlfa * Math.PI / 180.0, A, TopFlangeWidth - B);
+                    pt2 = RotatePoint(pt2, newAlfa * Math.PI / 180.0, A, TopFlangeWidth - B);
+                    pt3 = RotatePoint(pt3, newAlfa * Math.PI / 180.0, A, TopFlangeWidth - B);
+                    pt4 = RotatePoint(pt4, newAlfa * Math.PI / 180.0, A, TopFlangeWidth - B);
+                    pt5 = RotatePoint(pt5, newAlfa * Math.PI / 180.0, A, TopFlangeWidth - B);
+                    pt6 = RotatePoint(pt6, newAlfa * Math.PI / 180.0, A, TopFlangeWidth - B);
+                    pt9 = RotatePoint(pt9, newAlfa * Math.PI / 180.0, A, TopFlangeWidth - B);
+                    pt8 = RotatePoint(pt8, newAlfa * Math.PI / 180.0, A, TopFlangeWidth - B);
 
                 }
                 if (R != 0)
