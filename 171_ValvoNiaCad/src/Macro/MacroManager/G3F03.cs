@@ -54,10 +54,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
 				if (Dangolo != 0)
 				{
 					// ALFA is in degrees. RotatePoint takes radians.
-					p0 = RotatePoint(p0, Dangolo * Math.PI / 180, A, BottomFlangeWidth - B);
-					p1 = RotatePoint(p1, Dangolo * Math.PI / 180, A, BottomFlangeWidth - B);
-					p2 = RotatePoint(p2, Dangolo * Math.PI / 180, A, BottomFlangeWidth - B);
-					p3 = RotatePoint(p3, Dangolo * Math.PI / 180, A, BottomFlangeWidth - B);
+					p0 = RotatePoint(p0, Dangolo * Math.PI / 180, A, Height - B);
+					p1 = RotatePoint(p1, Dangolo * Math.PI / 180, A, Height - B);
+					p2 = RotatePoint(p2, Dangolo * Math.PI / 180, A, Height - B);
+					p3 = RotatePoint(p3, Dangolo * Math.PI / 180, A, Height - B);
 				}
 
 				// With R zero the ends are straight, so the outline is a closed C by 0 rectangle
@@ -98,10 +98,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
 				if (Dangolo != 0)
 				{
-					p0 = RotatePoint(p0, Dangolo * Math.PI / 180, A, BottomFlangeWidth - B);
-					p1 = RotatePoint(p1, Dangolo * Math.PI / 180, A, BottomFlangeWidth - B);
-					p2 = RotatePoint(p2, Dangolo * Math.PI / 180, A, BottomFlangeWidth - B);
-					p3 = RotatePoint(p3, Dangolo * Math.PI / 180, A, BottomFlangeWidth - B);
+					p0 = RotatePoint(p0, Dangolo * Math.PI / 180, A, B);
+					p1 = RotatePoint(p1, Dangolo * Math.PI / 180, A, B);
+					p2 = RotatePoint(p2, Dangolo * Math.PI / 180, A, B);
+					p3 = RotatePoint(p3, Dangolo * Math.PI / 180, A, B);
 				}
 
 				if (R == 0)
