@@ -49,11 +49,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
             }
             else
             {
-                // The sharp-corner branch passes no BETA, unlike the filleted branch.
-                region.DrawLine(pt1, pt4);
-                region.DrawLine(pt4, pt3);
-                region.DrawLine(pt3, pt2);
-                region.DrawLine(pt2, pt1);
+                // The sharp-corner branch passes BETA, like the filleted branch.
+                region.DrawLine(pt1, pt4, this.BETA);
+                region.DrawLine(pt4, pt3, this.BETA);
+                region.DrawLine(pt3, pt2, this.BETA);
+                region.DrawLine(pt2, pt1, this.BETA);
             }
 
             regions.Add(region);
