@@ -52,10 +52,12 @@ internal sealed class G3F20A : MacroManagerBase
                     regions.Add(sides);
                 }
             }
+
+            return;
         }
 
-        // There is no return after the U branch, so a U section falls through to the default block
-        // as well. L returns here.
+        // The U branch returns above, so a U section does not reach the default block. L returns
+        // here.
         if (macro.Part.GetProfile().Type == SectionType.L)
         {
             var top = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft);
