@@ -56,25 +56,31 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // corners.
             if (Math.Abs(S) > 0)
             {
-                // This branch keeps the same arc direction even when upDown is -1, unlike the
-                // sharp-corner branch.
+                // With mirrored Y the arc endpoints are swapped so each arc keeps its bulge; the
+                // lug ends also invert the flag, as in the sharp-corner branch.
                 region.DrawLine(P4, P5);
                 region.DrawLine(P5, P8);
-                region.DrawArc(P8, P7, S, false);
+                if (upDown > 0) region.DrawArc(P8, P7, S, false);
+                else region.DrawArc(P7, P8, S, false);
                 region.DrawLine(P7, P12);
-                region.DrawArc(P12, P10, S, false);
+                if (upDown > 0) region.DrawArc(P12, P10, S, false);
+                else region.DrawArc(P10, P12, S, false);
                 region.DrawLine(P10, P9_1);
                 region.DrawLine(P9_1, P9);
-                region.DrawArc(P9, P9_2, R, false);
+                if (upDown > 0) region.DrawArc(P9, P9_2, R, false);
+                else region.DrawArc(P9_2, P9, R, true);
 
                 region.DrawLine(P9_2, P13);
                 region.DrawLine(P13, P15);
-                region.DrawArc(P15, P16, S, false);
+                if (upDown > 0) region.DrawArc(P15, P16, S, false);
+                else region.DrawArc(P16, P15, S, false);
                 region.DrawLine(P16, P16_1);
-                region.DrawArc(P16_1, P18, S, false);
+                if (upDown > 0) region.DrawArc(P16_1, P18, S, false);
+                else region.DrawArc(P18, P16_1, S, false);
                 region.DrawLine(P18, P19);
                 region.DrawLine(P19, P20);
-                region.DrawArc(P20, P4, R, false);
+                if (upDown > 0) region.DrawArc(P20, P4, R, false);
+                else region.DrawArc(P4, P20, R, true);
             }
 
             else
