@@ -19,8 +19,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
         protected override void Draw2D()
         {
             // On an L section, D picks the face: 0 is the front web, 1 is the top flange and 2 is
-            // both. Any other value draws nothing, and the repeat loop then never ends, because
-            // spacing stays at zero.
+            // both. Any other value draws nothing, and the repeat loop is then skipped.
             if (macro.Part.GetProfile().Type == SectionType.L)
             {
                 // The first segment runs from X = B to X = C, and each later pass moves both ends
@@ -70,9 +69,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
                     // The loop stops once the distance from the origin to an end point one pitch
                     // beyond the segment just drawn reaches Length. That segment can still go past
-                    // the part end. If A is non-zero, the vertical offset also adds to this
-                    // distance.
-                    for (double spacing = 0; spacing < Length; )
+                    // the part end. The end point is taken at Y = 0, so only its X counts.
+                    for (double spacing = 0; spacing < Length && (D == 0 || D == 1 || D == 2); )
                     {
                         MacroRegion region1 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
                         MacroRegion region2 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft);
@@ -83,7 +81,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                             point1 = new Point3D(point1.X + C, Height - A);
                             point2 = new Point3D(point2.X + C, Height - A);
 
-                            endPoint = new Point3D(point2.X + C, Height - A);
+                            endPoint = new Point3D(point2.X + C, 0);
 
                             // startPoint is still the origin here, so spacing is measured from the
                             // part's X = 0.
@@ -98,7 +96,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                             point1 = new Point3D(point1.X + C, A);
                             point2 = new Point3D(point2.X + C, A);
 
-                            endPoint = new Point3D(point2.X + C, A);
+                            endPoint = new Point3D(point2.X + C, 0);
 
 
 
@@ -111,9 +109,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                         {
                             point1 = new Point3D(point1.X + C, Height - A);
                             point2 = new Point3D(point2.X + C, Height - A);
-                            // In the both-faces case the stop test takes the flange Y (A), while
-                            // the web line is drawn at Height - A.
-                            endPoint = new Point3D(point2.X + C, A);
+                            endPoint = new Point3D(point2.X + C, 0);
 
                             spacing = Point3D.Distance(startPoint, endPoint);
 
@@ -218,8 +214,6 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     }
 
                     // If no face flag is 1, this loop still runs to Length and only adds nothing.
-                    // The stop distance mixes the end X with Height - A, so a larger Height ends
-                    // the loop sooner.
                     for (double spacing = 0; spacing < Length; )
                     {
                
@@ -229,7 +223,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                         point1 = new Point3D(point1.X + C, A);
                         point2 = new Point3D(point2.X + C, A);
 
-                        endPoint = new Point3D(point2.X + C, Height - A);
+                        endPoint = new Point3D(point2.X + C, A);
                         spacing = Point3D.Distance(point3, endPoint);
 
                         if (D == 1)
