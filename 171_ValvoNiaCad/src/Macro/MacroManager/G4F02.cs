@@ -15,7 +15,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
     class G4F02 : MacroManagerBase
     {
         /// <summary>
-        /// Removes every vertex farther than Length from startPoint, changing the caller's list in
+        /// Removes every vertex whose X lies more than Length beyond startPoint, changing the caller's list in
         /// place. Matches are gathered first because removing items from a List while enumerating
         /// it throws.
         /// </summary>
@@ -24,7 +24,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             List<Point3D> bradavanVertexNew = new List<Point3D>();
             foreach (var vertex in m_vertexList)
             {
-                if (Point3D.Distance(vertex, startPoint) > Length)
+                if (vertex.X - startPoint.X > Length)
                 {
                     bradavanVertexNew.Add(vertex);
                 }
@@ -93,8 +93,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             MacroRegion rgWeb = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
             RemoveOutLayVertices(pointStartWeb, m_vertexList);
             // The untrimmed final step is dropped and replaced by the trimmed rgWeb. If the loop
-            // added no step, this removes the first step instead, and the list is empty, so Last()
-            // throws.
+            // added no step, this removes the first step instead.
             regions.RemoveAt(regions.Count - 1);
             for (int i = 0; i < m_vertexList.Count - 1; i++)
             {
@@ -105,9 +104,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
             }
             // The line is extended flat at the Y of the last vertex still inside Length, ending
             // exactly at X = Length.
-            Point3D pointLast = new Point3D(Length, m_vertexList.Last().Y);
+            if (m_vertexList.Count > 0)
+            {
+                Point3D pointLast = new Point3D(Length, m_vertexList.Last().Y);
 
-            rgWeb.DrawLine(m_vertexList.Last(), pointLast);
+                rgWeb.DrawLine(m_vertexList.Last(), pointLast);
+            }
             regions.Add(rgWeb);
 
 
