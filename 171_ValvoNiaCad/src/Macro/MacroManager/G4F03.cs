@@ -36,7 +36,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             else
             {
                 // Point de départ pour l'aile du bas
-                Point3D start = new Point3D(A, 0);
+                Point3D start = new Point3D(0, A);
 
                 // Point de fin de section horizontale pour l'aile du bas
                 Point3D end1 = new Point3D(C, A + (C * deltaY));
@@ -69,10 +69,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
                     regionAile1.DrawLine(end1, end2, 0, 0, 0, 0);
 
-                    end3 = new Point3D(end2.X + D * Math.Cos(deltaY), end2.Y + D * Math.Sin(deltaY));
+                    end3 = new Point3D(end2.X + D * Math.Cos(Math.Atan(deltaY)), end2.Y + D * Math.Sin(Math.Atan(deltaY)));
                     // The distance from start is projected back onto the length axis and compared
                     // with Length to end the loop.
-                    nbrfois = Point3D.Distance(start, end3, 8) * Math.Cos(deltaY);
+                    nbrfois = Point3D.Distance(start, end3, 8) * Math.Cos(Math.Atan(deltaY));
 
                     regions.Add(regionAile1);
                 }
