@@ -13,9 +13,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
     {
 
         /// <summary>
-        /// Points whose distance from Origin is more than Length - F are dropped. Because this is a
-        /// straight-line distance, a point on the lower line (P3, P4) can be dropped slightly
-        /// before its X reaches that limit.
+        /// Points whose X lies more than Length - F beyond Origin are dropped.
         /// </summary>
         private void RemoveFarPoints(Point3D Origin, List<Point3D> List)
         {
@@ -24,7 +22,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             List<Point3D> itemsToRemove = new List<Point3D>();
             foreach (Point3D item in List)
             {
-                if (Point3D.Distance(item, Origin, 8) > Length - F)
+                if (item.X - Origin.X > Length - F)
                 {
                     itemsToRemove.Add(item);
                 }
@@ -109,7 +107,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 regions.Add(www2);
             }
             MacroRegion www3 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
-            // If the loop never ran (Length - F <= 0), List is empty and List.Last() below throws.
+            // If the loop never ran (Length - F <= 0), List is empty.
             RemoveFarPoints(Origin, List);
             // This removes the overshooting outline added by the last pass, which www3 redraws as
             // a trimmed version.
@@ -122,9 +120,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 }
             }
             // Conclude with last segment
-            Point3D G2 = new Point3D(Length - F, List.Last().Y);
+            if (List.Count > 0)
+            {
+                Point3D G2 = new Point3D(Length - F, List.Last().Y);
 
-            www3.DrawLine(List.Last(), G2, 0, 0, 0, 0);
+                www3.DrawLine(List.Last(), G2, 0, 0, 0, 0);
+            }
 
             regions.Add(www3);
 
@@ -133,11 +134,11 @@ namespace ValvoNia.Cad.Macro.MacroManager
             MacroRegion BottFlan = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft);
             MacroRegion www4 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
             Point3D TopFlangLeft = new Point3D(0, 0);
-            Point3D TopFlangRight = new Point3D(TopFlangeWidth * (H * Math.PI / 180), TopFlangeWidth);
+            Point3D TopFlangRight = new Point3D(TopFlangeWidth * Math.Tan(H * Math.PI / 180), TopFlangeWidth);
             TopFlan.DrawLine(TopFlangLeft, TopFlangRight, 0, 0, 0, 0);
 
-            Point3D WebLeftTop = new Point3D((TopFlangeWidth / 2 - WebThickness) * (H * Math.PI / 180), Height);
-            Point3D WebLeftBottom = new Point3D(WebLeftTop.X + Height * (G * Math.PI / 180), 0);
+            Point3D WebLeftTop = new Point3D((TopFlangeWidth / 2 - WebThickness) * Math.Tan(H * Math.PI / 180), Height);
+            Point3D WebLeftBottom = new Point3D(WebLeftTop.X + Height * Math.Tan(G * Math.PI / 180), 0);
             www4.DrawLine(WebLeftTop, WebLeftBottom, 0, 0, 0, 0);
 
             // Add flanges regions
@@ -147,8 +148,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // WebLeftBottom.X.
             regions.Add(www4);
 
-            Point3D BottomFlangLeft = new Point3D(WebLeftBottom.X - (BottomFlangeWidth / 2 - WebThickness) * (H * Math.PI / 180), BottomFlangeWidth);
-            Point3D BottomFlangRight = new Point3D(WebLeftBottom.X + (BottomFlangeWidth / 2 + WebThickness) * (H * Math.PI / 180), 0);
+            Point3D BottomFlangLeft = new Point3D(WebLeftBottom.X - (BottomFlangeWidth / 2 - WebThickness) * Math.Tan(H * Math.PI / 180), BottomFlangeWidth);
+            Point3D BottomFlangRight = new Point3D(WebLeftBottom.X + (BottomFlangeWidth / 2 + WebThickness) * Math.Tan(H * Math.PI / 180), 0);
             BottFlan.DrawLine(BottomFlangLeft, BottomFlangRight, 0, 0, 0, 0);
             regions.Add(BottFlan);
 
@@ -159,20 +160,20 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point3D BottomFlangRight2 = new Point3D(Length, 0);
             // The right end mirrors the left end. It starts at X = Length and works leftwards
             // using L and I.
-            Point3D BottomFlangLeft2 = new Point3D(Length - BottomFlangeWidth * (L * Math.PI / 180), BottomFlangeWidth);
+            Point3D BottomFlangLeft2 = new Point3D(Length - BottomFlangeWidth * Math.Tan(L * Math.PI / 180), BottomFlangeWidth);
             BottFlan2.DrawLine(BottomFlangRight2, BottomFlangLeft2, 0, 0, 0, 0);
 
-            Point3D WebRightBottom = new Point3D(Length - (TopFlangeWidth / 2 - WebThickness) * (L * Math.PI / 180), 0);
-            Point3D WebRightTop = new Point3D(WebRightBottom.X - Height * (I * Math.PI / 180), Height);
+            Point3D WebRightBottom = new Point3D(Length - (BottomFlangeWidth / 2 - WebThickness) * Math.Tan(L * Math.PI / 180), 0);
+            Point3D WebRightTop = new Point3D(WebRightBottom.X - Height * Math.Tan(I * Math.PI / 180), Height);
             www5.DrawLine(WebRightBottom, WebRightTop, 0, 0, 0, 0);
 
             regions.Add(BottFlan2);
             regions.Add(www5);
 
-            // The second top-flange line is placed from WebRightTop.X, but its widths come from
-            // BottomFlangeWidth.
-            Point3D TopFlangLeft2 = new Point3D(WebRightTop.X + (BottomFlangeWidth / 2 + WebThickness) * (L * Math.PI / 180), BottomFlangeWidth);
-            Point3D TopFlangRight2 = new Point3D(WebRightTop.X - (BottomFlangeWidth / 2 - WebThickness) * (L * Math.PI / 180), 0);
+            // The second top-flange line is placed from WebRightTop.X, and its widths come from
+            // TopFlangeWidth.
+            Point3D TopFlangLeft2 = new Point3D(WebRightTop.X + (TopFlangeWidth / 2 + WebThickness) * Math.Tan(L * Math.PI / 180), TopFlangeWidth);
+            Point3D TopFlangRight2 = new Point3D(WebRightTop.X - (TopFlangeWidth / 2 - WebThickness) * Math.Tan(L * Math.PI / 180), 0);
             TopFlan2.DrawLine(TopFlangLeft2, TopFlangRight2, 0, 0, 0, 0);
             regions.Add(TopFlan2);
         }
