@@ -36,7 +36,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             foreach (Point3D item in List)
             {
                 // Unlike G4F07, the limit here is the full Length, because there is no F offset.
-                if (Point3D.Distance(item, Origin, 8) > Length)
+                if (item.X - Origin.X > Length)
                 {
                     itemsToRemove.Add(item);
                 }
@@ -122,7 +122,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             MacroRegion www3 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
             // The trimming works as in G4F07. An empty List, caused by Length <= 0 or by every
-            // point being dropped, makes List.Last() throw.
+            // point being dropped, leaves no last segment to draw.
             RemoveFarPoints(Origin, List);
             regions.RemoveAt(regions.Count - 1);
             for (int i = 0; i < List.Count - 1; i++)
@@ -133,9 +133,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 }
             }
             // Conclude with last segment
-            Point3D W3 = new Point3D(Length, List.Last().Y);
+            if (List.Count > 0)
+            {
+                Point3D W3 = new Point3D(Length, List.Last().Y);
 
-            www3.DrawLine(List.Last(), W3, 0, 0, 0, 0);
+                www3.DrawLine(List.Last(), W3, 0, 0, 0, 0);
+            }
 
             regions.Add(www3);
         }
