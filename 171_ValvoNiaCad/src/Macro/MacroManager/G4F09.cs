@@ -118,8 +118,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
         // beam length.
         _N = new Point3D(_F.X + step, B);
 
-        // When the next slot would pass Length the front slot is skipped, but the back one below
-        // is still drawn from the unmoved points.
+        // When the next slot would pass Length the loop stops, so no further slots are drawn.
         if (Point3D.Distance(_A, _N, 8) < Length)
         {
           _C = new Point3D(_C.X + step, B);
@@ -131,6 +130,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
           frontWeb_trans.DrawArc(_D, _E, R, true);
           frontWeb_trans.DrawLine(_E, _F);
           regions.Add(frontWeb_trans);
+        }
+        else
+        {
+          break;
         }
 
         MacroRegion backWeb_trans = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
