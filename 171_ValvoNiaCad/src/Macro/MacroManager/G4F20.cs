@@ -26,7 +26,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             double X = 0;
 
-            // X is the distance from the origin to the current end point. Since y stays at A, the
+            // X is the horizontal distance from the origin to the current end point. Since y stays at A, the
             // loop stops only after the end passes Length, so C must be positive.
             while (X < this.Length)
             {
@@ -35,7 +35,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 pt2 = new Point3D(pt2.X + C, A);
                 pt3 = new Point3D(pt3.X + C, A);
 
-                X = Point3D.Distance(pt1, pt3, 8);
+                X = pt3.X;
 
                 region.DrawLine(pt2, pt3, 0, 0, 0, 0);
 
