@@ -78,7 +78,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // Each pass shifts the slot by C + B and stops once the next slot end would pass
             // Length. For example, A=100, B=50, C=200 and E=10 give a first slot from 160 to 340,
             // then one from 410 to 590.
-            while (num < this.Length)
+            while (num < this.Length && B + C > 0.0001)
             {
                 var macroRegion5 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
                 if (num < 0.0001)
@@ -97,7 +97,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 num = Point3D.Distance(pointK, new Point3D(pointI.X + C + B, Height / 2.0));
                 base.regions.Add(macroRegion5);
             }
-            while (num2 < this.Length)
+            while (num2 < this.Length && B + C > 0.0001)
             {
                 var macroRegion6 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
                 // Points are shifted before drawing, so the first cut-out here lies one pitch past
