@@ -92,10 +92,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     macroRegion8.DrawLine(pointH, pointM);
                     macroRegion8.DrawLine(pointM, pointG);
                 }
-                // pointS is (0, A), but pointN sits at flange-centre + A in Y. The Y gap of
-                // BottomFlangeWidth/2 adds to this distance, so it ends a little earlier than the
-                // X position alone would.
-                var pointN = new Point3D(pointG.X + D, BottomFlangeWidth / 2.0 + A);
+                // pointS is (0, A) and pointN shares that Y, so this distance is the X position
+                // alone.
+                var pointN = new Point3D(pointG.X + D, A);
                 num = Point3D.Distance(pointS, pointN);
                 regions.Add(macroRegion5);
                 regions.Add(macroRegion6);
