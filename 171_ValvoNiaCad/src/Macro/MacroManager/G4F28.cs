@@ -68,8 +68,6 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 }
                 macroRegion3.DrawLine(pointE, pointF);
                 macroRegion4.DrawLine(pointH, pointI);
-                macroRegion3.DrawLine(pointE, pointF);
-                macroRegion4.DrawLine(pointH, pointI);
                 var pointN = new Point3D(pointF.X + C, A);
                 num2 = Point3D.Distance(pointD, pointN);
                 if (H < 0.0001)
