@@ -59,7 +59,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 }
                 // Top edge: ramp down over B, flat over C, ramp back up over B, all offset by R
                 // below the centre line.
-                listPointsTop.Add(new Point2D(tempPointX + B + C, (-A / 2) - R));
+                listPointsTop.Add(new Point2D(tempPointX + R + B + C, (-A / 2) - R));
                 for (int pointY = intervalloFori; pointY <= B; pointY += intervalloFori)
                 {
                     var sin_1 = (A / 4) * Math.Sin(Math.PI * ((pointY / B) + 1.5)) + (A / 4);
@@ -79,7 +79,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     var sin_1 = (A / 4) * Math.Sin(Math.PI * ((pointY / B) + 1.5)) + (A / 4);
                     listPointsBottom.Add(new Point2D(tempPointX + R + (2 * B) + C - pointY, R + sin_1));
                 }
-                listPointsBottom.Add(new Point2D(tempPointX + B, (A / 2) + R));
+                listPointsBottom.Add(new Point2D(tempPointX + R + B, (A / 2) + R));
 
                 for (int pointY = intervalloFori; pointY <= B; pointY += intervalloFori)
                 {
