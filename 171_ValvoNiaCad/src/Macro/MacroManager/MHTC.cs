@@ -36,18 +36,17 @@ namespace ValvoNia.Cad.Macro.MacroManager
             }
 
 
-            // This block tests C and D but draws from A and B, so the bottom outline only has size
-            // when A and B are non-zero too.
+            // This block tests C and D and draws the bottom outline from C and D.
             if (Math.Abs(C) > 0 && Math.Abs(D) > 0)
             {
                 var r1 = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
-                r1.DrawLine(0, 0, 0, A, 0, 0, 0, 0);
-                r1.DrawLine(0, A, A * Math.Tan(B.ToRadian()), 0, 0, 0, 0, 0);
-                r1.DrawLine(A * Math.Tan(B.ToRadian()), 0, 0, 0, 0, 0, 0, 0);
+                r1.DrawLine(0, 0, 0, C, 0, 0, 0, 0);
+                r1.DrawLine(0, C, C * Math.Tan(D.ToRadian()), 0, 0, 0, 0, 0);
+                r1.DrawLine(C * Math.Tan(D.ToRadian()), 0, 0, 0, 0, 0, 0, 0);
                 regions.Add(r1);
 
                 var r2 = new MacroRegion(PartPlane.BottomFlange, OriginType.Default, r1);
-                r2.DrawLine(A * Math.Tan(B.ToRadian()), BottomFlangeWidth / 2, A * Math.Tan(B.ToRadian()), -BottomFlangeWidth / 2, 0, 0, 0, 0);
+                r2.DrawLine(C * Math.Tan(D.ToRadian()), BottomFlangeWidth / 2, C * Math.Tan(D.ToRadian()), -BottomFlangeWidth / 2, 0, 0, 0, 0);
                 regions.Add(r2);
             }
 
@@ -74,7 +73,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 var r1 = new MacroRegion(PartPlane.FrontWeb, OriginType.Default, r3);
                 // Web line height is cut short by xf at both ends, e.g. Height 300 and xf 20 give
                 // a line from 130 down to -130.
-                r1.DrawLine(A * Math.Tan(B.ToRadian()), Height / 2 - xf, A * Math.Tan(B.ToRadian()), -Height / 2 + xf, 0, 0, 0, 0);
+                r1.DrawLine(E * Math.Tan(F.ToRadian()), Height / 2 - xf, E * Math.Tan(F.ToRadian()), -Height / 2 + xf, 0, 0, 0, 0);
                 regions.Add(r1);
             }
 
@@ -97,7 +96,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 var r2 = new MacroRegion(PartPlane.BackWeb, OriginType.Default, r1);
                 // Same web trim as the E/F notch, but on the back web to match the notch on the
                 // other side of the flange.
-                r2.DrawLine(A * Math.Tan(B.ToRadian()), Height / 2 - xf, A * Math.Tan(B.ToRadian()), -Height / 2 + xf, 0, 0, 0, 0);
+                r2.DrawLine(H * Math.Tan(I.ToRadian()), Height / 2 - xf, H * Math.Tan(I.ToRadian()), -Height / 2 + xf, 0, 0, 0, 0);
                 regions.Add(r2);
             }
 
