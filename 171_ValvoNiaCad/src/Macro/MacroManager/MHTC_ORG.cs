@@ -39,9 +39,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 r1.DrawLine(points4, points1, 0);
 
                 // The flange line is placed at the web rectangle's far edge, from 0 to
-                // BottomFlangeWidth because this region uses the bottom-left origin and not the
+                // TopFlangeWidth because this region uses the bottom-left origin and not the
                 // centred default.
-                r2.DrawLine(points2.X, 0, points2.X, BottomFlangeWidth, 0, 0, 0, 0);
+                r2.DrawLine(points2.X, 0, points2.X, TopFlangeWidth, 0, 0, 0, 0);
                 regions.Add(r1);
                 regions.Add(r2);
             }
