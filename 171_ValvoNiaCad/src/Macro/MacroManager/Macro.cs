@@ -23,7 +23,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             p0 = new Point2D(0, Height - B - D);
             p1 = new Point2D(C, Height - B);
             p2 = new Point2D(A, Height - B);
-            p3 = new Point2D(A, Height - BottomFlangeThickness + E);
+            p3 = new Point2D(A, Height - TopFlangeThickness + E);
             // Tan of ALFA, converted from degrees, gives the horizontal run of the bevel over the
             // flange depth (TopFlangeThickness - E); ALFA = 45 and depth 10 put p5 10 units right
             // of A.
