@@ -26,8 +26,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
             p10 = new Point2D(A + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180) - R, Height - C);
             p11 = new Point2D(A + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180), Height - BottomFlangeThickness);
             p8 = new Point2D(BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180), E);
-            p7 = new Point2D(D + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180), E - R);
-            p9 = new Point2D(D + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180) - R, E);
+            p7 = new Point2D(D + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180), E - S);
+            p9 = new Point2D(D + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180) - S, E);
             p4 = new Point2D(p11.X, p11.Y);
             p12 = new Point2D(D + BottomFlangeWidth / 2 * Math.Tan(ALFA * Math.PI / 180), TopFlangeThickness);
             p13 = new Point2D(0, TopFlangeThickness);
