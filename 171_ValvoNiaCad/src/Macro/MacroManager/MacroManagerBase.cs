@@ -816,7 +816,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                         // outline instead of straight through the thickness. This yields one
                         // face-and-extrusion solid per curve of that outline.
                         if(!(item.LinkedRegion is null)) {
-                            if(!item.ForceDrawingAsLine) {
+                            if(!item.ForceDrawingAsLine && !(this.ConvertChamferToGeometry2D(item.LinkedRegion) is null)) {
                                 List<Tuple<ICurve2D, PartChamfer>> chamfers = this.ConvertChamferToGeometry2D(item.LinkedRegion);
                                 Path2D path2d = new Path2D();
                                 path2d.Curves.AddRange(collection: chamfers.Select(selector: i => i.Item1));
@@ -1372,11 +1372,10 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                                         Point2D point = curve.EndPoint.Clone() as Point2D;
                                         curve.TransformBy(translation);
                                         Line2D chamferExpandedLine = new Line2D(curve.EndPoint.Clone() as Point2D, point);
-                                        chamferPath.Curves.Insert(i, chamferExpandedLine);
-                                        // The second joint goes before the previous curve. When i
-                                        // is 0 it wraps to the path's end index, after the first
-                                        // insert has already grown the list.
-                                        Int32 index = i - 1;
+                                        chamferPath.Curves.Insert(i + 1, chamferExpandedLine);
+                                        // The second joint goes right before the moved end line,
+                                        // joining it to the previous curve.
+                                        Int32 index = i;
                                         if(index < 0) {
                                             index += chamferPath.Curves.Count;
                                         }
@@ -1549,7 +1548,7 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                     if(firstChamfer.EqualsProperties(newPart3dChamfer) == true) {
                         // Curve ids wrap modulo the contour size, so a chamfer can join across the
                         // last-to-first curve.
-                        if((firstChamfer.CurvesId.Last() + 1) == (newPart3dChamfer.CurvesId.First() % contourPath.Curves.Count)) {
+                        if(((firstChamfer.CurvesId.Last() + 1) % contourPath.Curves.Count) == newPart3dChamfer.CurvesId.First()) {
                             firstChamfer.CurvesId.AddRange(collection: newPart3dChamfer.CurvesId);
                         }
                         else if(firstChamfer.CurvesId.First() == (newPart3dChamfer.CurvesId.Last() + 1) % contourPath.Curves.Count) {
