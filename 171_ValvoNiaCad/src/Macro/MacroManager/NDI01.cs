@@ -130,9 +130,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             // TOP WEB
             {
-                // Drawn only when C and D are both about zero; A must then be non-zero, or B / A
-                // divides by zero.
-                if (Math.Abs(C) <= 1e-06 && Math.Abs(D) < 1e-06)
+                // Drawn only when C and D are both about zero and A is clearly non-zero, since
+                // the slope is taken from B / A.
+                if (Math.Abs(C) <= 1e-06 && Math.Abs(D) < 1e-06 && Math.Abs(A) > 1e-06)
                 {
                     //Parametri di interpolazione
                     double m = Math.Atan(B / A);
