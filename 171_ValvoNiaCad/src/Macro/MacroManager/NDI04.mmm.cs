@@ -38,8 +38,7 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // WEB REGION
             MacroRegion _frontWeb = null;
 
-            // When B is zero, _frontWeb stays null even though the flange branch below may still
-            // use it.
+            // When B is zero, _frontWeb stays null and the flange branch below is skipped.
             if (Math.Abs(B) > 0)
             {
                 _frontWeb = new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft);
@@ -56,14 +55,13 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // TOP FLANGE 
             MacroRegion _topFlangeThicknessRegion = null;
 
-            if (Math.Abs(A) > 1e-6)
+            if (Math.Abs(A) > 1e-6 && Math.Abs(B) > 0)
             {
                 double θ1 = Math.Tan(Math.PI / 4);
 
                 double θ, d;
 
-                // B * θ1 / B reduces to 1, so θ is π/4 whenever B is non-zero. When B is zero this
-                // yields NaN.
+                // B * θ1 / B reduces to 1, so θ is π/4; B is always non-zero in this branch.
                 θ = Math.Atan(B * θ1 / B);
 
                 // θ1 holds a tangent value (1), not an angle, despite its name. d = B -
