@@ -39,9 +39,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 if (I > 0 && J > 0)
                 {
                     MacroRegion regionChamferIJ3 = new MacroRegion(ValvoNia.Cad.Cam3D.PartPlane.FrontWeb, Cad.Cam3D.OriginType.BottomLeft, BottomFlangeWidth);
-                    // Starts at (-1,-1) and is not joined to the (-1,0) point at which the outline
-                    // closes.
-                    regionChamferIJ3.DrawLine(-1, -1, I, 0);
+                    // Starts at (-1,0), the point at which the outline closes.
+                    regionChamferIJ3.DrawLine(-1, 0, I, 0);
                     // Stops U short of J so the arc can round off the corner.
                     regionChamferIJ3.DrawLine(I, 0, I, J - U);
 
@@ -79,9 +78,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     // Mirror of CHAMFER 1 at the far end, shifted inward by S so it begins where
                     // CHAMFER 6's notch ends.
                     regionChamfertOP4.DrawLine(Length + 1, 0, Length - (S + O), 0);
-                    // Begins at y = -1 while the previous edge ends at y = 0, so these two edges
-                    // do not meet.
-                    regionChamfertOP4.DrawLine(Length - (S + O), -1, Length - S, P);
+                    // Begins at y = 0 where the previous edge ends.
+                    regionChamfertOP4.DrawLine(Length - (S + O), 0, Length - S, P);
                     regionChamfertOP4.DrawLine(Length - S, P, Length + 1, P);
                     regionChamfertOP4.DrawLine(Length + 1, P, Length + 1, 0);
                     regions.Add(regionChamfertOP4);
@@ -107,8 +105,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
                     else
                         regionChamfertOP6.DrawLine(Length - S, T, Length + 1, T);
 
-                    // Closes at y = -1, not at the start point (Length+1, 0).
-                    regionChamfertOP6.DrawLine(Length + 1, T, Length + 1, -1);
+                    // Closes at the start point (Length+1, 0).
+                    regionChamfertOP6.DrawLine(Length + 1, T, Length + 1, 0);
 
                     regions.Add(regionChamfertOP6);
                 }
