@@ -28,13 +28,13 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 regionWeb.DrawLine(0, 0, B, 0, 0, 0, 0, 0);
 
                 //Line: External (2)
-                regionWeb.DrawLine(B, 0, B - (Height - TopFlangeThickness) * Math.Tan(Math.PI / 4), Height - WebThickness, 0, 0, 0, 0);
+                regionWeb.DrawLine(B, 0, B - (Height - TopFlangeThickness) * Math.Tan(Math.PI / 4), Height - TopFlangeThickness, 0, 0, 0, 0);
 
                 //Line: External (3)
-                regionWeb.DrawLine(B - (Height - TopFlangeThickness) * Math.Tan(Math.PI / 4), Height - WebThickness, (TopFlangeWidth - WebThickness) / 2, Height - WebThickness, 0, 0, 0, 0);
+                regionWeb.DrawLine(B - (Height - TopFlangeThickness) * Math.Tan(Math.PI / 4), Height - TopFlangeThickness, (TopFlangeWidth - WebThickness) / 2, Height - TopFlangeThickness, 0, 0, 0, 0);
 
                 //Line: External (4)
-                regionWeb.DrawLine((TopFlangeWidth - WebThickness) / 2, Height - WebThickness, (TopFlangeWidth - WebThickness) / 2, Height, 0, 0, 0, 0);
+                regionWeb.DrawLine((TopFlangeWidth - WebThickness) / 2, Height - TopFlangeThickness, (TopFlangeWidth - WebThickness) / 2, Height, 0, 0, 0, 0);
 
                 //Line: External (5)
                 regionWeb.DrawLine((TopFlangeWidth - WebThickness) / 2, Height, 0, Height, 0, 0, 0, 0);
@@ -73,13 +73,13 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 regionWeb2.DrawLine(Length, 0, Length - B, 0, 0, 0, 0, 0);
 
                 //Line: External (2)
-                regionWeb2.DrawLine(Length - B, 0, Length - B + (Height - TopFlangeThickness) * Math.Tan(Math.PI / 4), Height - WebThickness, 0, 0, 0, 0);
+                regionWeb2.DrawLine(Length - B, 0, Length - B + (Height - TopFlangeThickness) * Math.Tan(Math.PI / 4), Height - TopFlangeThickness, 0, 0, 0, 0);
 
                 //Line: External (3)
-                regionWeb2.DrawLine(Length - B + (Height - TopFlangeThickness) * Math.Tan(Math.PI / 4), Height - WebThickness, Length - (TopFlangeWidth - WebThickness) / 2, Height - WebThickness, 0, 0, 0, 0);
+                regionWeb2.DrawLine(Length - B + (Height - TopFlangeThickness) * Math.Tan(Math.PI / 4), Height - TopFlangeThickness, Length - (TopFlangeWidth - WebThickness) / 2, Height - TopFlangeThickness, 0, 0, 0, 0);
 
                 //Line: External (4)
-                regionWeb2.DrawLine(Length - (TopFlangeWidth - WebThickness) / 2, Height - WebThickness, Length - (TopFlangeWidth - WebThickness) / 2, Height, 0, 0, 0, 0);
+                regionWeb2.DrawLine(Length - (TopFlangeWidth - WebThickness) / 2, Height - TopFlangeThickness, Length - (TopFlangeWidth - WebThickness) / 2, Height, 0, 0, 0, 0);
 
                 //Line: External (5)
                 regionWeb2.DrawLine(Length - (TopFlangeWidth - WebThickness) / 2, Height, Length, Height, 0, 0, 0, 0);
