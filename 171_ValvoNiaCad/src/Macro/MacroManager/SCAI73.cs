@@ -36,9 +36,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             sidePlate.DrawLine(A, -E - TopFlangeThickness, A - B, -E - TopFlangeThickness);
             // Equal X and Y steps of C give a 45-degree chamfer.
             sidePlate.DrawLine(A - B, -E - TopFlangeThickness, A - B - C, -C - E - TopFlangeThickness);
-            sidePlate.DrawLine(A - B - C, -C - E - TopFlangeThickness, A - B - C, -D - C - TopFlangeThickness);
-            sidePlate.DrawLine(A - B - C, -D - C - TopFlangeThickness, 0, -D - C - TopFlangeThickness);
-            sidePlate.DrawLine(0, -D - C - TopFlangeThickness, 0, 0);
+            sidePlate.DrawLine(A - B - C, -C - E - TopFlangeThickness, A - B - C, -D - C - E - TopFlangeThickness);
+            sidePlate.DrawLine(A - B - C, -D - C - E - TopFlangeThickness, 0, -D - C - E - TopFlangeThickness);
+            sidePlate.DrawLine(0, -D - C - E - TopFlangeThickness, 0, 0);
 
             regions.Add(sidePlate);
 
