@@ -135,8 +135,9 @@ namespace ValvoNia.Cad.NCX
                     }
                     project.Origin = ProjectOrigin.Ncx;
                     int projectId = 0;
-                    // A project already present is not added again, and projectId stays 0 in that
-                    // case; the drawing then also keeps id 0.
+                    // A project already present is not added again. The file holds one job, so
+                    // every bar names the project and drawing added for the first bar, whose ids
+                    // are 0, and projectId and drawingId keep that value.
                     if (!returnCam3D.ProjectStructure.Projects.Contains(project))
                     {
                         returnCam3D.ProjectStructure.Projects.Add(project);
@@ -321,11 +322,11 @@ namespace ValvoNia.Cad.NCX
                                                     break;
                                                 case PartPlane.BackWeb:
                                                     // Back web holes measure Y the opposite way, so the
-                                                    // offset is subtracted from the negative half
-                                                    // height; e.g. height 200 and Y 30 give -130.
+                                                    // offset is subtracted from the positive half
+                                                    // height; e.g. height 200 and Y 30 give 70.
                                                     hole.RefPoints = new PartHoleRefPoints(hole, hole.Plane, hole.RefPoints.Reference,
                                                         new Point3D(hole.RefPoints.PointList[0, 0].X,
-                                                            -profileCam3d.Height / 2 - hole.RefPoints.PointList[0, 0].Y, 0),
+                                                            profileCam3d.Height / 2 - hole.RefPoints.PointList[0, 0].Y, 0),
                                                         hole.RefPoints.DeltaZ);
                                                     break;
                                                 case PartPlane.TopFlange:
@@ -337,11 +338,11 @@ namespace ValvoNia.Cad.NCX
                                                             profileCam3d.Width / 2 - hole.RefPoints.PointList[0, 0].Z), hole.RefPoints.DeltaZ);
                                                     break;
                                                 case PartPlane.BottomFlange:
-                                                    // Bottom flange holes add the offset to the half
-                                                    // width; e.g. width 100 and Z 20 give 70.
+                                                    // Bottom flange holes add the offset to the negative
+                                                    // half width; e.g. width 100 and Z 20 give -30.
                                                     hole.RefPoints = new PartHoleRefPoints(hole, hole.Plane, hole.RefPoints.Reference,
                                                         new Point3D(hole.RefPoints.PointList[0, 0].X, 0,
-                                                            profileCam3d.Width / 2 + hole.RefPoints.PointList[0, 0].Z), hole.RefPoints.DeltaZ);
+                                                            -profileCam3d.Width / 2 + hole.RefPoints.PointList[0, 0].Z), hole.RefPoints.DeltaZ);
                                                     break;
                                             }
                                         }
