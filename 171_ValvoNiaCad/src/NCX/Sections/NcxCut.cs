@@ -144,14 +144,13 @@ namespace ValvoNia.Cad.NCX.Sections
             }
             if (LeftVerticalFlange && LeftHorizontalFlange)
             {
-                _CutsCam3D.RemoveAt(_CutsCam3D.Count - 1);
-                _CutsCam3D.RemoveAt(_CutsCam3D.Count - 1);
+                _CutsCam3D.RemoveAll(b => b.Side == PartBreakSide.Front);
                 PartBreak partBreak = new PartBreak();
                 partBreak.Type = PartBreakType.Both;
                 partBreak.Side = PartBreakSide.Front;
-                partBreak.WebAngle = -(90 - AngleLV);
-                partBreak.FlangeAngle = -(90 - AngleLH);
-                _CutsCam3D.Add(partBreak);
+                partBreak.WebAngle = 90 - AngleLV;
+                partBreak.FlangeAngle = 90 - AngleLH;
+                _CutsCam3D.Insert(0, partBreak);
             }
             if (RightVerticalFlange && RightHorizontalFlange)
             {
