@@ -104,7 +104,7 @@ namespace ValvoNia.Cad.NCX.Sections
                     if (string.Equals(_type, "L") && string.Equals(keyName, "WIDTH"))
                         _radius = double.Parse(workDicFields[keyName]);
                 }
-                else if (string.Equals(_type, "C"))
+                else if (string.Equals(_type, "R"))
                 {
                     if (string.Equals(keyName, "LENGTH"))
                         _diametre = double.Parse(workDicFields[keyName]);
@@ -141,7 +141,7 @@ namespace ValvoNia.Cad.NCX.Sections
                     HoleCam3D.Plane = ConvertFromNCXPlan((NCXPartPlane)_side);
                     HoleCam3D.Geometry = PartHoleGeometry.Rectangle;
                     // In a rectangle, LENGTH read into _diametre becomes the width, and WIDTH read
-                    // into _radius becomes the corner diameter.
+                    // into _slotLength becomes the length.
                     HoleCam3D.Length = _slotLength;
                     HoleCam3D.Width = _diametre;
                     HoleCam3D.Depth = nDepth;
