@@ -188,11 +188,11 @@ namespace ValvoNia.Cad.ProductionHole
                                 // counts as 2 on a single face, not 1.
                                 foreach (var plate in plates)
                                 {
-                                    // A hole already processed still adds to the count here if it
-                                    // was merged again through another hole at the same point.
-                                    if (!processedHoles.Contains(plate))
+                                    // A hole already processed is skipped here if it was merged
+                                    // again through another hole at the same point.
+                                    if (!processedHoles.Add(plate))
                                     {
-                                        processedHoles.Add(plate);
+                                        continue;
                                     }
                                     if (holesCount.ContainsKey(finalFace))
                                     {
