@@ -30,12 +30,12 @@ namespace ValvoNia.Cad.Robot
             List<Cam3D.Toolings.PartLeadcut> out_bradavan = new List<Cam3D.Toolings.PartLeadcut>();
             Cam3D.ProjectStructure.Part part = bradavan[0].GetPart();
             PartProfileItem section = part.GetPartProfileItem();
-            var m = section.Length;
-            var profile = section.GetProfile();
+            var m = section?.Length;
+            var profile = section?.GetProfile();
 
             // With clear set, every existing leadcut tooling on the part is removed first and each
             // processed leadcut is re-added below, so the part ends up holding exactly this list.
-            if (clear)
+            if (clear && profile != null && section != null)
                 part.GetToolings().ClearToolings(Cam3D.ToolingType.Leadcut);
 
             if (profile != null && section != null)
@@ -140,10 +140,14 @@ namespace ValvoNia.Cad.Robot
                                         // The lead-in may be stored in either direction; whichever
                                         // end does not touch the contour start (0.01 tolerance) is
                                         // the free end where the pre-hole goes.
+                                        double sign = -1d;
                                         if (geometry.Item2.EndPoint.Equals(leadcut.Path.StartPoint, 0.01))
                                             leadinpoints.Add(geometry.Item2.StartPoint);
                                         else
+                                        {
                                             leadinpoints.Add(geometry.Item2.EndPoint);
+                                            sign = 1d;
+                                        }
                                         if (leadinpoints[leadinpoints.Count - 1] != null)
                                         {
                                             if (leadcut.LeadInType == LeadInType.StraightWithPreHole)
@@ -154,15 +158,15 @@ namespace ValvoNia.Cad.Robot
                                                 // its centre, sits on the lead-in start. Example: a
                                                 // 10 diameter shifts the point 5 back. This assumes
                                                 // the first curve is a segment.
-                                                leadinpoints[leadinpoints.Count - 1].TransformBy(new Geo.Translation3D(segment.Direction * (-1) * options.PreHoleDiameter / 2).Matrix);
+                                                leadinpoints[leadinpoints.Count - 1].TransformBy(new Geo.Translation3D(segment.Direction * sign * options.PreHoleDiameter / 2).Matrix);
                                             }
                                             else if (leadcut.LeadInType == LeadInType.ArcWithPreHole)
                                             {
                                                 Geo.Arc3D arc = geometry.Item2.Curves[0] as Geo.Arc3D;
                                                 // Same one-radius shift for an arc lead-in, using
-                                                // the tangent at the arc start. This assumes the
+                                                // the tangent at the free end. This assumes the
                                                 // first curve is an arc.
-                                                leadinpoints[leadinpoints.Count - 1].TransformBy(new Geo.Translation3D(arc.TangentAt(0) * (-1) * options.PreHoleDiameter / 2).Matrix);
+                                                leadinpoints[leadinpoints.Count - 1].TransformBy(new Geo.Translation3D(arc.TangentAt(sign < 0d ? 0d : 1d) * sign * options.PreHoleDiameter / 2).Matrix);
                                             }
                                         }
                                     }
