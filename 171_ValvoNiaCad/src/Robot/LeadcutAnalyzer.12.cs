@@ -34,9 +34,11 @@ namespace ValvoNia.Cad.Robot
                 foreach(PartLeadcut leadcut in leadcuts)
                 {
                     Path3D originalPath = null;
+                    List<List<int>> originalChamferIds = null;
                     try
                     {
                         originalPath = (Path3D)leadcut.Path.Clone();
+                        originalChamferIds = leadcut.GetChamfers()?.Select(x => x.CurvesId == null ? null : new List<int>(x.CurvesId)).ToList();
                         Path3D updatedPath = (Path3D)leadcut.Path.Clone();
                         /*
                          * Aggiusto i Path adding the leadin and leadout geometry
@@ -184,13 +186,10 @@ namespace ValvoNia.Cad.Robot
                                                         var chamfers = leadcut.GetChamfers();
                                                         if(chamfers != null && chamfers.Count > 0)
                                                         {
-                                                            // This holds the Id of the original chamfer that
-                                                            // owned the previous entry. A chamfer's CurvesId is
-                                                            // cleared when a new run of entries for a different
-                                                            // chamfer begins, and consecutive entries are
-                                                            // appended. If a chamfer shows up again after
-                                                            // another one, its list is cleared a second time.
-                                                            int chamferCurrentId = -1;
+                                                            // A chamfer's CurvesId is cleared when its first
+                                                            // entry is met, and later entries are appended, also
+                                                            // when the chamfer shows up again after another one.
+                                                            HashSet<int> clearedChamferIds = new HashSet<int>();
                                                             for(int i = 0; i <= lista.Count - 1; i++)
                                                             {
                                                                 var curveId = lista[i];
@@ -245,11 +244,10 @@ namespace ValvoNia.Cad.Robot
                                                                                     var chamfer = chamfers[chamferId];
                                                                                     if(chamfer != null)
                                                                                     {
-                                                                                        if(chamferCurrentId == -1 || (chamferCurrentId != originalChamfer.Id))
+                                                                                        if(clearedChamferIds.Add(originalChamfer.Id))
                                                                                         {
                                                                                             chamfer.CurvesId = new List<int>();
                                                                                         }
-                                                                                        chamferCurrentId = originalChamfer.Id;
                                                                                         // mappiamo l'id del lead con quello del chamfer {PROFILE MAPPING}
                                                                                         lista[i] = chamfer.Id;
                                                                                         chamfer.CurvesId.Add(i);
@@ -398,8 +396,16 @@ namespace ValvoNia.Cad.Robot
                     {
                         // Restoring the clone taken before any change keeps the lead-in, lead-out,
                         // trim and polygonize edits local to this call. Chamfer CurvesId values
-                        // changed on the chamfer objects are not part of this restore.
+                        // are restored from the copies taken before any change.
                         leadcut.Path = originalPath;
+                        if(originalChamferIds != null)
+                        {
+                            var chamfersBack = leadcut.GetChamfers();
+                            for(int k = 0; chamfersBack != null && k < chamfersBack.Count && k < originalChamferIds.Count; k++)
+                            {
+                                chamfersBack[k].CurvesId = originalChamferIds[k];
+                            }
+                        }
                     }
                 }
 
