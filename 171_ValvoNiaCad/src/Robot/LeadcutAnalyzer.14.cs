@@ -85,10 +85,10 @@ public partial class LeadcutAnalyzer
                 switch (leadcutType)
                 {
                     case ValvoNia.Cad.Cam3D.PartLeadcutType.ChamferTop:
-                        rotation = new ValvoNia.Cad.Geometry.Geometry3D.Rotation3D(tangent, ValvoNia.Cad.Geometry.Utility.DegreesToRadians(sign * curve.StartAngle));
+                        rotation = new ValvoNia.Cad.Geometry.Geometry3D.Rotation3D(tangent, ValvoNia.Cad.Geometry.Utility.DegreesToRadians(sign * (atEnd ? curve.EndAngle : curve.StartAngle)));
                         break;
                     case ValvoNia.Cad.Cam3D.PartLeadcutType.ChamferBottom:
-                        rotation = new ValvoNia.Cad.Geometry.Geometry3D.Rotation3D(tangent, ValvoNia.Cad.Geometry.Utility.DegreesToRadians(sign * -1 * curve.StartAngle));
+                        rotation = new ValvoNia.Cad.Geometry.Geometry3D.Rotation3D(tangent, ValvoNia.Cad.Geometry.Utility.DegreesToRadians(sign * -1 * (atEnd ? curve.EndAngle : curve.StartAngle)));
                         break;
                 }
 
@@ -194,9 +194,9 @@ public partial class LeadcutAnalyzer
             return false;
         }
 
-        // With one group or none there is nothing to compare against, so the lead-cut is left
+        // With no groups there is nothing to compare against, so the lead-cut is left
         // unchanged.
-        if (leadcutGroups == null || leadcutGroups.Count <= 1)
+        if (leadcutGroups == null || leadcutGroups.Count == 0)
         {
             return false;
         }
