@@ -93,6 +93,7 @@ namespace ValvoNia.Cad.Robot
                                                                                         {
                                                                                             part.Path.Curves[i] = new Segment3D(l1.P0, l2.P0);
                                                                                         }
+                                                                                        l1 = part.Path.Curves[i] as Segment3D;
 
                                                                                         // A segment is removed only from the first or last
                                                                                         // position, so the path is not broken into a gap in
