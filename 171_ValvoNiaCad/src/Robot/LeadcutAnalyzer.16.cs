@@ -155,13 +155,13 @@ namespace ValvoNia.Cad.Robot
 
                     if (recoilGroupCuts.Exists(c => c.Type == ToolingType.Chamfer))
                     {
-                        // The Id of the first chamfer in the list is kept and written to the Web
-                        // cut below. Each member cut gets its chamfer's SystemGeneratedId instead.
+                        // The SystemGeneratedId of the first chamfer in the list is kept and written
+                        // to the Web cut below. Each member cut gets its chamfer's SystemGeneratedId.
                         var chamfer = (PartChamfer)recoilGroupCuts.First(c => c.Type == ToolingType.Chamfer).Parent.Tooling.First(c => {
                             return c.ToolingType == ToolingType.Chamfer &&
                                 ((PartChamfer)c).Perimeter == recoilGroupCuts.First(ch => ch.Type == ToolingType.Chamfer).Perimeter;
                         });
-                        currentChamferId = chamfer.Id;
+                        currentChamferId = chamfer.SystemGeneratedId;
 
                         foreach (var recoilGroupCut in recoilGroupCuts)
                         {
@@ -191,10 +191,10 @@ namespace ValvoNia.Cad.Robot
                     }
                     else
                     {
-                        // First throws here if this part has no chamfer cut on the perimeter of
+                        // chamferID is null here if this part has no chamfer cut on the perimeter of
                         // the leadcut.
-                        var chamferID = cuts.First(c => c.Type == ToolingType.Chamfer && c.Parent == leadcut.Parent && c.Perimeter == leadcut.Perimeter).Parent
-                            .Tooling.First(c => c.ToolingType == ToolingType.Chamfer && ((PartChamfer)c).Perimeter == leadcut.Perimeter);
+                        var chamferID = cuts.FirstOrDefault(c => c.Type == ToolingType.Chamfer && c.Parent == leadcut.Parent && c.Perimeter == leadcut.Perimeter)?.Parent
+                            .Tooling.FirstOrDefault(c => c.ToolingType == ToolingType.Chamfer && ((PartChamfer)c).Perimeter == leadcut.Perimeter);
 
                         foreach (var recoilGroupCut in recoilGroupCuts)
                         {
