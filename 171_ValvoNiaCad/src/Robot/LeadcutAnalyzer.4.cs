@@ -82,7 +82,7 @@ namespace ValvoNia.Cad.Robot
                                     // original path on the same reference plane.
                                     if (cut.Path.IsTrigo(rf) != leadcut.Path.IsTrigo(rf))
                                     {
-                                        cut.Path.Orient(cut.Path.IsTrigo(rf));
+                                        cut.Path.Orient(leadcut.Path.IsTrigo(rf));
                                     }
                                 }
                                 // On TopFlange and BackWeb the outer contour and every positive
