@@ -214,9 +214,10 @@ namespace ValvoNia.Cad.Robot
                                                             throw new ArgumentException(
                                                                 "AnalyzeInnerPath: innerRefinements for outer refinements");
                                                         // A refinement that cannot be tested against a hole
-                                                        // is dropped, and the break moves on to the next
-                                                        // index, which now holds the entry that followed it.
+                                                        // is dropped, and the index is stepped back so the next
+                                                        // pass tests the entry that followed it.
                                                         removedRefinements.RemoveAt(i);
+                                                        i--;
                                                         break;
                                                     }
                                                 }
