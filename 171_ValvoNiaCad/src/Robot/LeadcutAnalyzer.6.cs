@@ -188,7 +188,7 @@ namespace ValvoNia.Cad.Robot
                     {
                         // Webs before flanges: front web, back web, bottom flange, then top
                         // flange, each by ascending Y and then in input order. Faces outside these
-                        // four never reach the output.
+                        // four follow after them.
                         if (priority == Priority.WebBeforeFlanges)
                         {
                             if (groups[position][posX].ContainsKey(PartPlane.FrontWeb))
@@ -297,11 +297,23 @@ namespace ValvoNia.Cad.Robot
                                 }
                             }
                         }
+
+                        // Faces outside the handled four, or every face for any other priority,
+                        // follow by ascending Y and then in input order.
+                        foreach (var face in groups[position][posX])
+                        {
+                            if ((priority == Priority.WebBeforeFlanges || priority == Priority.FlangesBeforeWeb) && (face.Key == PartPlane.FrontWeb || face.Key == PartPlane.BackWeb || face.Key == PartPlane.BottomFlange || face.Key == PartPlane.TopFlange))
+                                continue;
+
+                            foreach (var posY in face.Value.Keys)
+                            {
+                                ordered.AddRange(face.Value[posY]);
+                            }
+                        }
                     }
                 }
 
-                // The result can be shorter than the input when a priority or face falls outside
-                // the handled cases.
+                // The result holds every input cut, whatever its face or the priority.
                 return ordered;
             }
             else
