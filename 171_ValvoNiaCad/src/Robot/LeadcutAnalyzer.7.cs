@@ -221,9 +221,9 @@ namespace ValvoNia.Cad.Robot
 					{
 						if (leadcut.Plane == PartPlane.FrontWeb || leadcut.Plane == PartPlane.BackWeb)
 						{
-							// The web check here subtracts the web thickness, not the flange
-							// thickness, and uses absolute Y, so both halves are treated alike.
-							if (Math.Abs(startPoint.Y) > profile.GetHeight() / 2.0 - webThickness && Math.Abs(endPoint.Y) < profile.GetHeight() / 2.0 - webThickness)
+							// The web check here subtracts the flange thickness and uses
+							// absolute Y, so both halves are treated alike.
+							if (Math.Abs(startPoint.Y) > profile.GetHeight() / 2.0 - flangeThickness && Math.Abs(endPoint.Y) < profile.GetHeight() / 2.0 - flangeThickness)
 							{
 								reverse = true;
 							}
