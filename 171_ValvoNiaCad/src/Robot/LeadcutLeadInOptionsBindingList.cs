@@ -33,6 +33,7 @@ namespace ValvoNia.Cad.Robot
                     // Hook each current item so edits to it are forwarded as "LeadIn".
                     foreach (var leadIn in this.leadIns)
                     {
+                        leadIn.PropertyChanged -= this.LeadIn_PropertyChanged;
                         leadIn.PropertyChanged += this.LeadIn_PropertyChanged;
                     }
                     this.leadIns.ListChanged += this.LeadIns_ListChanged;
@@ -44,15 +45,28 @@ namespace ValvoNia.Cad.Robot
         public LeadcutLeadInOptionsBindingList()
         {
             this.leadIns = new BindingList<LeadcutLeadInOptions>();
+            this.leadIns.ListChanged += this.LeadIns_ListChanged;
         }
 
         private void LeadIn_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            var leadIn = (LeadcutLeadInOptions)sender;
+            if (this.leadIns == null || !this.leadIns.Contains(leadIn))
+            {
+                leadIn.PropertyChanged -= this.LeadIn_PropertyChanged;
+                return;
+            }
             this.OnPropertyChanged("LeadIn");
         }
 
         private void LeadIns_ListChanged(object sender, ListChangedEventArgs e)
         {
+            if (e.ListChangedType == ListChangedType.ItemAdded)
+            {
+                var leadIn = this.leadIns[e.NewIndex];
+                leadIn.PropertyChanged -= this.LeadIn_PropertyChanged;
+                leadIn.PropertyChanged += this.LeadIn_PropertyChanged;
+            }
             this.OnPropertyChanged("LeadIns");
         }
 
