@@ -8,7 +8,7 @@ namespace ValvoNia.Cad.Robot
     {
         public bool CheckValidity { get => checkValidity; set { if (checkValidity != value) { checkValidity = value; OnPropertyChanged(nameof(CheckValidity)); } } } private bool checkValidity;
         public bool GroupLeadcuts { get => groupLeadcuts; set { if (groupLeadcuts != value) { groupLeadcuts = value; OnPropertyChanged(nameof(GroupLeadcuts)); } } } private bool groupLeadcuts;
-        public bool AutomaticLeadIn { get => automaticLeadIn; set { if (automaticLeadIn != value) { automaticLeadIn = value;OnPropertyChanged(nameof(AutomaticLeadIn)); } }  } private bool automaticLeadIn;
+        public bool AutomaticLeadIn { get => automaticLeadIn; set { if (automaticLeadIn != value) { automaticLeadIn = value;OnPropertyChanged(nameof(AutomaticLeadIn)); OnPropertyChanged(nameof(LeadinLocationModeLowestLengthActivated)); } }  } private bool automaticLeadIn;
         /// <summary>
         /// Changing the mode also changes LeadinLocationModeLowestLengthActivated, so both names
         /// are raised for bound views.
@@ -123,7 +123,8 @@ namespace ValvoNia.Cad.Robot
         {
             LeadcutLeadInOptionsBindingList index = leadIns;
 
-            leadIns.LeadIns = index.LeadIns;
+            if (index != null)
+                leadIns.LeadIns = index.LeadIns;
         }
 
         private void ResetDefaultLeadIns()
