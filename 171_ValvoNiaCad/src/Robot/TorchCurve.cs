@@ -287,7 +287,7 @@ namespace ValvoNia.Cad.Robot
         }
 
         /// <summary>
-        /// Value equality over all twenty-one stored members.
+        /// Value equality over all twenty-two stored members.
         /// </summary>
         public static bool operator ==(TorchCurve left, TorchCurve right)
         {
@@ -317,6 +317,7 @@ namespace ValvoNia.Cad.Robot
                 (left.EndReversedPoint == right.EndReversedPoint) &&
                 (left.BaseRadius == right.BaseRadius) &&
                 (left.CutRadius == right.CutRadius) &&
+                (left.ReversedRadius == right.ReversedRadius) &&
                 (left.StartAngle == right.StartAngle) &&
                 (left.StartDepth == right.StartDepth) &&
                 (left.StartHeel == right.StartHeel) &&
@@ -359,7 +360,17 @@ namespace ValvoNia.Cad.Robot
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = this.plane.GetHashCode();
+                hash = (hash * 397) ^ this.cutType.GetHashCode();
+                hash = (hash * 397) ^ this.group;
+                hash = (hash * 397) ^ this.compensation.GetHashCode();
+                hash = (hash * 397) ^ this.process.GetHashCode();
+                hash = (hash * 397) ^ this.isInner.GetHashCode();
+                hash = (hash * 397) ^ this.isEnabled.GetHashCode();
+                return hash;
+            }
         }
     }
 
