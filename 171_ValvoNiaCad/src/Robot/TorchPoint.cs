@@ -197,6 +197,11 @@ namespace ValvoNia.Cad.Robot
                 return false;
             }
 
+            if (left.Plane != right.Plane)
+            {
+                return false;
+            }
+
             if (left.Orientation != right.Orientation)
             {
                 return false;
@@ -271,7 +276,18 @@ namespace ValvoNia.Cad.Robot
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Only discrete fields are combined, so points that are equal always share a hash code.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + Group;
+                hash = hash * 31 + CutType.GetHashCode();
+                hash = hash * 31 + Plane.GetHashCode();
+                hash = hash * 31 + Lead.GetHashCode();
+                hash = hash * 31 + Compensation.GetHashCode();
+                hash = hash * 31 + Process.GetHashCode();
+                return hash;
+            }
         }
 
         #endregion
