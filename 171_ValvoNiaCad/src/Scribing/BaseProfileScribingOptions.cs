@@ -95,7 +95,7 @@ namespace ValvoNia.Cad.Scribing
                                 ymax = fullPath.Curves[i].StartPoint.Y;
                                 contourOrigin = i;
                             }
-                            else if (fullPath.Curves[i].StartPoint.Y > ymax && Math.Abs(fullPath.Curves[i].StartPoint.Y - ymax) > 0.0001)
+                            else if (Math.Abs(fullPath.Curves[i].StartPoint.X - xmin) <= 0.0001 && fullPath.Curves[i].StartPoint.Y > ymax && Math.Abs(fullPath.Curves[i].StartPoint.Y - ymax) > 0.0001)
                             {
                                 xmin = fullPath.Curves[i].StartPoint.X;
                                 ymax = fullPath.Curves[i].StartPoint.Y;
@@ -170,7 +170,7 @@ namespace ValvoNia.Cad.Scribing
                                 ymin = pathToOptimize.Curves[i].StartPoint.Y;
                                 contourOrigin = i;
                             }
-                            else if (pathToOptimize.Curves[i].StartPoint.Y < ymin && Math.Abs(pathToOptimize.Curves[i].StartPoint.Y - ymin) > 0.0001)
+                            else if (Math.Abs(pathToOptimize.Curves[i].StartPoint.X - xmin) <= 0.0001 && pathToOptimize.Curves[i].StartPoint.Y < ymin && Math.Abs(pathToOptimize.Curves[i].StartPoint.Y - ymin) > 0.0001)
                             {
                                 xmin = pathToOptimize.Curves[i].StartPoint.X;
                                 ymin = pathToOptimize.Curves[i].StartPoint.Y;
@@ -231,6 +231,7 @@ namespace ValvoNia.Cad.Scribing
         public virtual List<Path2D> GetOptimizedPath(Path2D pathToOptimize = null, double fixedLength = double.MinValue, bool unknownMode = false)
         {
             List<Path2D> resultPaths = new List<Path2D>();
+            bool newSubPath = false;
             try
             {
                 // A fixedLength of zero or more overrides segmentLength; the default MinValue
@@ -240,7 +241,6 @@ namespace ValvoNia.Cad.Scribing
                 {
                     optimalLength = fixedLength;
                 }
-                bool newSubPath = false;
                 if (pathToOptimize == null || pathToOptimize.Curves == null)
                 {
                     pathToOptimize = GetFullPath();
@@ -252,7 +252,7 @@ namespace ValvoNia.Cad.Scribing
                     // catch.
                     if (profile.Type != default)
                     {
-                        pathToOptimize = OrientPathToOptimize(pathToOptimize);
+                        pathToOptimize = OrientPathToOptimize((Path2D)pathToOptimize.Clone());
                     }
                     newSubPath = true;
                 }
@@ -384,9 +384,15 @@ namespace ValvoNia.Cad.Scribing
             }
             catch
             {
+                resultPaths.Clear();
                 if (pathToOptimize != null)
                 {
-                    resultPaths.Add((Path2D)pathToOptimize.Clone());
+                    Path2D path = (Path2D)pathToOptimize.Clone();
+                    if (newSubPath)
+                    {
+                        path.TransformBy(GetTransformationToRemoveCam3DOrientation());
+                    }
+                    resultPaths.Add(path);
                 }
             }
             return resultPaths;
@@ -418,6 +424,10 @@ namespace ValvoNia.Cad.Scribing
         public void SetAllLines(ScribingLineState state, bool start, bool mid, bool end)
         {
             ScribingLine[] scriblingSegments = segments;
+            if (scriblingSegments == null)
+            {
+                return;
+            }
             for (int i = 0; i < scriblingSegments.Length; i++)
             {
                 // This edits the stored element in place, which relies on ScribingLine being a
