@@ -115,13 +115,16 @@ namespace ValvoNia.Cad.Scribing
                                 int middleIndex = pathToOptimize.Curves.Count / 2;
                                 ICurve2D middle = (ICurve2D)pathToOptimize.Curves[middleIndex].Clone();
                                 tmpPath.Curves.Add(first);
-                                res.Add((Path2D)tmpPath.Clone());
+                                if (segments[0].Start)
+                                    res.Add((Path2D)tmpPath.Clone());
                                 tmpPath.Curves.Clear();
                                 tmpPath.Curves.Add(last);
-                                res.Add((Path2D)tmpPath.Clone());
+                                if (segments[0].End)
+                                    res.Add((Path2D)tmpPath.Clone());
                                 tmpPath.Curves.Clear();
                                 tmpPath.Curves.Add(middle);
-                                res.Add((Path2D)tmpPath.Clone());
+                                if (segments[0].Middle)
+                                    res.Add((Path2D)tmpPath.Clone());
                                 tmpPath.Curves.Clear();
                             }
                             else
