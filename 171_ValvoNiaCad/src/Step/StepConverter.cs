@@ -158,15 +158,13 @@ namespace ValvoNia.Cad.Step
 
                 Analyzer3DResultItem resultItem = stepPart.GetDefaultResultItem();
 
-                // When no default result exists, the first analysis result is used instead, but
-                // the block below still requires a default result, so in that case nothing past
-                // the header is converted.
+                // When no default result exists, the first analysis result is used instead.
                 if (resultItem == null)
                     resultItem = stepPart.AnalysisResult.FirstOrDefault();
 
                 if (resultItem != null)
                 {
-                    if (stepPart.GetDefaultResultItem() != null)
+                    if (resultItem != null)
                     {
                         if (Base.Param.ComplexPartManagement)
                         {
@@ -185,7 +183,7 @@ namespace ValvoNia.Cad.Step
                             }
                         }
 
-                        Transformation3D partTransformation = stepPart.GetDefaultResultItem().PartTransformation;
+                        Transformation3D partTransformation = resultItem.PartTransformation;
 
                         // Non-complex parts are brought back into their analysis frame by the
                         // inverse of the part transformation; complex parts keep their CAD
