@@ -966,7 +966,7 @@ namespace ValvoNia.Cad.Step
 		/// <summary>
 		/// This fallback gathers surfaces from each entity list and stitches them into a single
 		/// Brep per list. Unlike the Brep pass, it applies no filters, keeps the reference's scale,
-		/// and composes the reference transform before the parent.
+		/// and, like it, applies the parent transform after the reference's own.
 		/// </summary>
 		private void GetANewPartForAllMeshes(List<Entity> entities, Transformation t,
 		  Stack<BlockReference> stackBlockRef)
@@ -986,7 +986,7 @@ namespace ValvoNia.Cad.Step
 					  .FirstOrDefault();
 					if (block is null) continue;
 					Transformation trans = new(1);
-					trans = blockReference.Transformation * t;
+					trans = t * blockReference.Transformation;
 
 					Stack<BlockReference> stackBrInBr = new();
 					List<BlockReference> tmpRef = stackBlockRef.ToList();
@@ -1004,11 +1004,11 @@ namespace ValvoNia.Cad.Step
 			if (surfaces.Count > 0)
 			{
 				Brep? reconstruc = ValvoNia.Cad.Graphics.EyeshotHelper.ToBrep(surfaces);
-				reconstruc.FixTopology();
-				reconstruc.Rebuild(0, false);
-				((Entity)reconstruc).Regen(1);
 				if (reconstruc is not null)
 				{
+					reconstruc.FixTopology();
+					reconstruc.Rebuild(0, false);
+					((Entity)reconstruc).Regen(1);
 					string meshName = String.Empty;
 					if (stackBlockRef.Count > 0)
 					{
@@ -1035,7 +1035,7 @@ namespace ValvoNia.Cad.Step
 							  FileNameWithoutExtension.Length : 25;
 							meshName = FileNameWithoutExtension
 							  .Substring(0, length) + "_" 
-							   + parts.Count;
+							   + (parts.Count + 1);
 							// When a second file-named part appears, the first is renamed with
 							// "_1", giving the sequence name_1, name_2, and so on.
 							if (parts.Count == 1)
