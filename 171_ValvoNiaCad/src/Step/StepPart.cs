@@ -185,9 +185,9 @@ namespace ValvoNia.Cad.Step
                 {
                     if (analysisResult != null && analysisResult.Count > selectedResultIndex)
                     {
-                        // Unlike the index overload, this expects the result part to have a
-                        // profile.
-                        nomenclature.Profile = item.Part.GetProfile().GetView();
+                        // As in the index overload, a result part without a profile leaves the
+                        // profile null.
+                        nomenclature.Profile = item.Part.GetProfile() == null ? null : item.Part.GetProfile().GetView();
                         nomenclature.Length = item.Part.GetPartProfileItem().Length;
                         nomenclature.Width = item.Part.GetPartProfileItem().Width;
 
