@@ -136,7 +136,7 @@ namespace ValvoNia.Cad.Tests
                 "#11=PROPERTY_DEFINITION('Phase','DESIGN',#10);\n" +
                 "#12=PROPERTY_DEFINITION_REPRESENTATION(#11,#13);\n" +
                 "#13=REPRESENTATION('',(#14),#99);\n" +
-                "#14=PROPERTY_DEFINITION_REPRESENTATION('value','3');\n" +
+                "#14=DESCRIPTIVE_REPRESENTATION_ITEM('value','3');\n" +
                 "ENDSEC;\nEND-ISO-10303-21;\n";
 
             var attribute = Assert.Single(StepUserDefinedAttributeParser.Parse(step));

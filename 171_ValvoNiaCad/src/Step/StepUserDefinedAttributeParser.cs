@@ -180,7 +180,7 @@ namespace ValvoNia.Cad.Step
 
         /// <summary>
         /// Joins all parameters and scans every #id reference in them in order. It returns the
-        /// second parameter of the first referenced PROPERTY_DEFINITION_REPRESENTATION, or null if
+        /// second parameter of the first referenced DESCRIPTIVE_REPRESENTATION_ITEM, or null if
         /// there is none.
         /// </summary>
         private static string ResolveFieldValue(Instance representation, Dictionary<int, Instance> instances)
@@ -192,7 +192,7 @@ namespace ValvoNia.Cad.Step
                     continue;
                 }
 
-                if (item.Type != "PROPERTY_DEFINITION_REPRESENTATION")
+                if (item.Type != "DESCRIPTIVE_REPRESENTATION_ITEM")
                 {
                     continue;
                 }
