@@ -204,14 +204,12 @@ namespace ValvoNia.Cad.Tekla.Import.Comparers
             }
 
             /// <summary>
-            /// XOR gives the same hash whichever order the endpoints come in, as the reversed case
-            /// in Equals needs.
+            /// A constant hash puts all edges in one bucket, so Equals alone decides, in either order
+            /// and within tolerance.
             /// </summary>
             public int GetHashCode((Point3D, Point3D) edge)
             {
-                int hashV1 = edge.Item1.GetHashCode();
-                int hashV2 = edge.Item2.GetHashCode();
-                return hashV1 ^ hashV2;
+                return 0;
             }
 
             private bool AreEqual(Point3D a, Point3D b)
