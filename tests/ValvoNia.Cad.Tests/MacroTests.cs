@@ -9,6 +9,10 @@ using ValvoNia.Cad.Geometry.Geometry2D;
 using ValvoNia.Cad.Macro;
 using Xunit;
 
+// Each macro manager is one shared instance, and MacroService rebuilds its tables on every load,
+// so the test classes that draw macros run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ValvoNia.Cad.Tests
 {
     /// <summary>
@@ -21,7 +25,7 @@ namespace ValvoNia.Cad.Tests
         private const double Tol = 1e-6;
 
         // I 300 x 150 beam, web 7.1, flange 10.7, with one macro on it.
-        private static PartMacro MacroOnBeam(string name, params (string, double)[] values)
+        internal static PartMacro MacroOnBeam(string name, params (string, double)[] values)
         {
             var part = TestModels.PartOn(new I_Profile(300, 150, 7.1, 10.7), 1000);
             var macro = new PartMacro(name, PartMacroType.Coping);
@@ -30,7 +34,7 @@ namespace ValvoNia.Cad.Tests
             return macro;
         }
 
-        private static Dictionary<PartPlane, List<Tuple<Path2D, List<PartChamfer>>>> Draw(string bmpName, PartMacro macro)
+        internal static Dictionary<PartPlane, List<Tuple<Path2D, List<PartChamfer>>>> Draw(string bmpName, PartMacro macro)
         {
             MacroService.LoadMacroServices();
             var manager = typeof(MacroService).GetMethod("_GetMacroManagerBase", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { bmpName });
@@ -41,7 +45,7 @@ namespace ValvoNia.Cad.Tests
                 .Invoke(manager, new object[] { OriginType.Default, false });
         }
 
-        private static void AssertCorners(Path2D path, params double[] xy)
+        internal static void AssertCorners(Path2D path, params double[] xy)
         {
             Assert.Equal(xy.Length / 2, path.Curves.Count);
             for (int i = 0; i < path.Curves.Count; i++)
@@ -51,7 +55,7 @@ namespace ValvoNia.Cad.Tests
             }
         }
 
-        private static void AssertPoint(double x, double y, Point2D p)
+        internal static void AssertPoint(double x, double y, Point2D p)
         {
             Assert.Equal(x, p.X, 3);
             Assert.Equal(y, p.Y, 3);
