@@ -28,9 +28,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
             rgn1.DrawLine(A1, A2, 0, 0, 0, 0);
             if (this.R != 0)
             {
-                // When R is 0 the arc is skipped, but A2 and A3 still differ by B in Y, so the
-                // outline is only closed when both R and B are 0.
                 rgn1.DrawArc(A2, A3, this.R, false, 0, 0, 0, 0);
+            }
+            else
+            {
+                // A2 and A3 still differ by B in Y, so a straight line joins them.
+                rgn1.DrawLine(A2, A3, 0, 0, 0, 0);
             }
             rgn1.DrawLine(A3, A4, 0, 0, 0, 0);
             rgn1.DrawLine(A4, A5, 0, 0, 0, 0);
