@@ -22,11 +22,15 @@ namespace ValvoNia.Cad.Macro.MacroManager
             Point2D point2D5 = new Point2D(A, BottomFlangeWidth / 2 + WebThickness / 2);
             Point2D point2D6 = new Point2D(A - R, BottomFlangeWidth / 2 + WebThickness / 2 + B);
             macro.DrawLine(point2D2, point2D6);
-            // A zero radius skips the arc, leaving a gap between point2D6 and point2D5 in the
-            // outline.
+            // A zero radius draws a straight line between point2D6 and point2D5 in place of the
+            // arc.
             if (R != 0)
             {
                 macro.DrawArc(point2D5, point2D6, R);
+            }
+            else
+            {
+                macro.DrawLine(point2D6, point2D5);
             }
 
             macro.DrawLine(point2D5, point2D4);
