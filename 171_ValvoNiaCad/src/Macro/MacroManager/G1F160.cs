@@ -26,13 +26,13 @@ namespace ValvoNia.Cad.Macro.MacroManager
             new MacroRegion(PartPlane.FrontWeb, OriginType.BottomLeft, region7);
 
             // Tangent length q1 from the corner below point8 to a circle of radius R: for dx = C -
-            // D - R and dy = B - R, q1 = sqrt(dx² + dy² - R²). With dx = 30, dy = 40, R = 10:
-            // sqrt(2500 - 100) ≈ 48.99.
-            double q1 = Math.Sqrt(Math.Pow(A - (A - C + D) - R, 2) + Math.Pow(B - R, 2) - R * R);
+            // D - R and dy = B - S - R (point7 sits S above the flange), q1 = sqrt(dx² + dy² - R²).
+            // With dx = 30, dy = 40, R = 10: sqrt(2500 - 100) ≈ 48.99.
+            double q1 = Math.Sqrt(Math.Pow(A - (A - C + D) - R, 2) + Math.Pow(B - S - R, 2) - R * R);
             // t1 and t2 divide by the distance sqrt(dx² + dy²); this is zero when C - D = R and B
-            // = R, and Asin is NaN when R is larger than that distance.
-            double t1 = Math.Asin(R / Math.Sqrt(Math.Pow(A - (A - C + D) - R, 2) + Math.Pow(B - R, 2)));
-            double t2 = Math.Asin((B - R) / Math.Sqrt(Math.Pow(A - (A - C + D) - R, 2) + Math.Pow(B - R, 2)));
+            // - S = R, and Asin is NaN when R is larger than that distance.
+            double t1 = Math.Asin(R / Math.Sqrt(Math.Pow(A - (A - C + D) - R, 2) + Math.Pow(B - S - R, 2)));
+            double t2 = Math.Asin((B - S - R) / Math.Sqrt(Math.Pow(A - (A - C + D) - R, 2) + Math.Pow(B - S - R, 2)));
             // Rotating by t2 - t1 gives the tangent point where the straight edge from point7
             // meets the arc to point9.
             double deltaX3 = q1 * Math.Cos(t2 - t1);
@@ -40,9 +40,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
 
             // Same tangent construction for the top corner, using I, J and K in place of A, C and
             // D.
-            double q2 = Math.Sqrt(Math.Pow(I - (I - J + K) - R, 2) + Math.Pow(B - R, 2) - R * R);
-            double t3 = Math.Asin(R / Math.Sqrt(Math.Pow(I - (I - J + K) - R, 2) + Math.Pow(B - R, 2)));
-            double t4 = Math.Asin((B - R) / Math.Sqrt(Math.Pow(I - (I - J + K) - R, 2) + Math.Pow(B - R, 2)));
+            double q2 = Math.Sqrt(Math.Pow(I - (I - J + K) - R, 2) + Math.Pow(B - S - R, 2) - R * R);
+            double t3 = Math.Asin(R / Math.Sqrt(Math.Pow(I - (I - J + K) - R, 2) + Math.Pow(B - S - R, 2)));
+            double t4 = Math.Asin((B - S - R) / Math.Sqrt(Math.Pow(I - (I - J + K) - R, 2) + Math.Pow(B - S - R, 2)));
             double deltaX4 = q2 * Math.Cos(t4 - t3);
             double deltaY4 = q2 * Math.Sin(t4 - t3);
 
@@ -56,12 +56,12 @@ namespace ValvoNia.Cad.Macro.MacroManager
                 point5 = new Point2D(A - C + F * Math.Tan(H * Math.PI / 180), BottomFlangeThickness),
                 point6 = new Point2D(A - C + (F + S) * Math.Tan(H * Math.PI / 180), BottomFlangeThickness + S),
                 point7 = new Point2D(A - C + D, BottomFlangeThickness + S),
-                point8 = new Point2D(A - C + D + deltaX3, TopFlangeThickness + deltaY3),
+                point8 = new Point2D(A - C + D + deltaX3, BottomFlangeThickness + S + deltaY3),
                 point9 = new Point2D(A - R, BottomFlangeThickness + B),
                 point10 = new Point2D(P, BottomFlangeThickness + B),
                 point11 = new Point2D(Q, Height - BottomFlangeThickness - B),
                 point12 = new Point2D(I - R, Height - BottomFlangeThickness - B),
-                point13 = new Point2D(I - J + K + deltaX4, Height - TopFlangeThickness - deltaY4),
+                point13 = new Point2D(I - J + K + deltaX4, Height - BottomFlangeThickness - S - deltaY4),
                 point14 = new Point2D(I - J + K, Height - BottomFlangeThickness - S),
                 point15 = new Point2D(I - J + (M + S) * Math.Tan(O * Math.PI / 180), Height - BottomFlangeThickness - S),
                 point16 = new Point2D(I - J + M * Math.Tan(O * Math.PI / 180), Height - BottomFlangeThickness),
@@ -112,10 +112,10 @@ namespace ValvoNia.Cad.Macro.MacroManager
             // ±(BottomFlangeWidth / 2)·tan(BETA) at the two edges.
             region4.DrawLine(point2.X + BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180), 0,
                 point2.X - BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180), BottomFlangeWidth);
-            // The top cut uses BottomFlangeWidth for its slope but ends at TopFlangeWidth, so it
-            // is centred on point16 only when both widths are equal.
-            region6.DrawLine(point16.X + BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180), TopFlangeWidth,
-                point16.X - BottomFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180), 0);
+            // The top cut passes through point16 at mid-width and leans by BETA across
+            // TopFlangeWidth.
+            region6.DrawLine(point16.X + TopFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180), TopFlangeWidth,
+                point16.X - TopFlangeWidth / 2 * Math.Tan(BETA * Math.PI / 180), 0);
 
             // Web outlines are added before the flange cuts, which sets the order the regions are
             // handed on.
