@@ -101,8 +101,8 @@ namespace ValvoNia.Cad.Macro.MacroManager
 				res.DrawLine(p4, p5, 0, 0, 0, 0);
 				res.DrawLine(p5, p6, 0, 0, 0, 0);
 				 // Distance is measured to where the next copy's last point would fall, not to the
-				 // copy just drawn.
-				 p = new Point3D(p6.X + d, p6.Y);
+				 // copy just drawn, at start's Y so that only X counts.
+				 p = new Point3D(p6.X + d, start.Y);
 				distance = Point3D.Distance(start, p, 8);
 				regions.Add(res);
 			}
