@@ -33,9 +33,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
 				MacroRegionBottom1 = new MacroRegion(PartPlane.BottomFlange, OriginType.BottomLeft);
 				MacroRegionTop = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft);
 				MacroRegionTop1 = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft);
-				// p0 is only the reference for the length measurement; its Y does not affect the
-				// distance along X much.
-				p0 = new Point3D(0, BottomFlangeThickness / 2);
+				// p0 is only the reference for the length measurement; it shares the points' Y, so
+				// the distance is along X.
+				p0 = new Point3D(0, BottomFlangeWidth / 2);
 				p1 = new Point3D(A, BottomFlangeWidth / 2);
 				p2 = new Point3D(A + B - C, BottomFlangeWidth / 2);
 				p3 = new Point3D(A, BottomFlangeWidth / 2);
