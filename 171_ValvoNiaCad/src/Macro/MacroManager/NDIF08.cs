@@ -29,13 +29,13 @@ namespace ValvoNia.Cad.Macro.MacroManager
             regionWeb.DrawLine(0, 0, B, 0, 0, 0, 0, 0);
 
             //Line: External (2)
-            regionWeb.DrawLine(B, 0, B - (Height - topFlangeThickness) * Math.Tan(Math.PI / 6), Height - WebThickness, 0, 0, 0, 0);
+            regionWeb.DrawLine(B, 0, B - (Height - topFlangeThickness) * Math.Tan(Math.PI / 6), Height - topFlangeThickness, 0, 0, 0, 0);
 
             //Line: External (3)
-            regionWeb.DrawLine(B - (Height - topFlangeThickness) * Math.Tan(Math.PI / 6), Height - WebThickness, (TopFlangeWidth - WebThickness) / 2, Height - WebThickness, 0, 0, 0, 0);
+            regionWeb.DrawLine(B - (Height - topFlangeThickness) * Math.Tan(Math.PI / 6), Height - topFlangeThickness, (TopFlangeWidth - WebThickness) / 2, Height - topFlangeThickness, 0, 0, 0, 0);
 
             //Line: External (4)
-            regionWeb.DrawLine((TopFlangeWidth - WebThickness) / 2, Height - WebThickness, (TopFlangeWidth - WebThickness) / 2, Height, 0, 0, 0, 0);
+            regionWeb.DrawLine((TopFlangeWidth - WebThickness) / 2, Height - topFlangeThickness, (TopFlangeWidth - WebThickness) / 2, Height, 0, 0, 0, 0);
 
             //Line: External (5)
             regionWeb.DrawLine((TopFlangeWidth - WebThickness) / 2, Height, 0, Height, 0, 0, 0, 0);
@@ -43,8 +43,9 @@ namespace ValvoNia.Cad.Macro.MacroManager
             //Line: External (6)
             regionWeb.DrawLine(0, Height, 0, 0, 0, 0, 0, 0);
 
-            // The web cut stops at Height - WebThickness, and its horizontal edge sits at x =
-            // (TopFlangeWidth - WebThickness) / 2, the same x where this flange outline turns.
+            // The web cut stops under the flange at Height - topFlangeThickness, and its
+            // horizontal edge sits at x = (TopFlangeWidth - WebThickness) / 2, the same x where
+            // this flange outline turns.
             // Example: TopFlangeWidth 200, WebThickness 10 gives 95.
             MacroRegion regionFlangeTop = new MacroRegion(PartPlane.TopFlange, OriginType.BottomLeft, WebThickness + webRadius);
 
@@ -78,13 +79,13 @@ namespace ValvoNia.Cad.Macro.MacroManager
             regionWeb2.DrawLine(Length, 0, Length - B, 0, 0, 0, 0, 0);
 
             //Line: External (2)
-            regionWeb2.DrawLine(Length - B, 0, Length - B + (Height - topFlangeThickness) * Math.Tan(Math.PI / 6), Height - WebThickness, 0, 0, 0, 0);
+            regionWeb2.DrawLine(Length - B, 0, Length - B + (Height - topFlangeThickness) * Math.Tan(Math.PI / 6), Height - topFlangeThickness, 0, 0, 0, 0);
 
             //Line: External (3)
-            regionWeb2.DrawLine(Length - B + (Height - topFlangeThickness) * Math.Tan(Math.PI / 6), Height - WebThickness, Length - (TopFlangeWidth - WebThickness) / 2, Height - WebThickness, 0, 0, 0, 0);
+            regionWeb2.DrawLine(Length - B + (Height - topFlangeThickness) * Math.Tan(Math.PI / 6), Height - topFlangeThickness, Length - (TopFlangeWidth - WebThickness) / 2, Height - topFlangeThickness, 0, 0, 0, 0);
 
             //Line: External (4)
-            regionWeb2.DrawLine(Length - (TopFlangeWidth - WebThickness) / 2, Height - WebThickness, Length - (TopFlangeWidth - WebThickness) / 2, Height, 0, 0, 0, 0);
+            regionWeb2.DrawLine(Length - (TopFlangeWidth - WebThickness) / 2, Height - topFlangeThickness, Length - (TopFlangeWidth - WebThickness) / 2, Height, 0, 0, 0, 0);
 
             //Line: External (5)
             regionWeb2.DrawLine(Length - (TopFlangeWidth - WebThickness) / 2, Height, Length, Height, 0, 0, 0, 0);
