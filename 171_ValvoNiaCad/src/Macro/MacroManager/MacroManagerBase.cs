@@ -816,8 +816,8 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                         // outline instead of straight through the thickness. This yields one
                         // face-and-extrusion solid per curve of that outline.
                         if(!(item.LinkedRegion is null)) {
-                            if(!item.ForceDrawingAsLine && !(this.ConvertChamferToGeometry2D(item.LinkedRegion) is null)) {
-                                List<Tuple<ICurve2D, PartChamfer>> chamfers = this.ConvertChamferToGeometry2D(item.LinkedRegion);
+                            List<Tuple<ICurve2D, PartChamfer>> chamfers = item.ForceDrawingAsLine ? null : this.ConvertChamferToGeometry2D(item.LinkedRegion);
+                            if(!(chamfers is null)) {
                                 Path2D path2d = new Path2D();
                                 path2d.Curves.AddRange(collection: chamfers.Select(selector: i => i.Item1));
 
@@ -1375,13 +1375,8 @@ namespace ValvoNia.Cad.Macro.MacroManager {
                                         chamferPath.Curves.Insert(i + 1, chamferExpandedLine);
                                         // The second joint goes right before the moved end line,
                                         // joining it to the previous curve.
-                                        Int32 index = i;
-                                        if(index < 0) {
-                                            index += chamferPath.Curves.Count;
-                                        }
-                                        
                                         Line2D chamferExpandedLine2 = new Line2D(startPoint, curve.StartPoint.Clone() as Point2D);
-                                        chamferPath.Curves.Insert(index, chamferExpandedLine2);
+                                        chamferPath.Curves.Insert(i, chamferExpandedLine2);
                                     }
                                     break;
                                 }
