@@ -146,11 +146,13 @@ namespace ValvoNia.Cad.Tekla.Import.Comparers
 
         /// <summary>
         /// Keys are built only from each group's first part. A part with no profile or profile item
-        /// makes this throw.
+        /// gets a key with default values.
         /// </summary>
         private PartGroupKey CreateKey(ValvoNia.Cad.Cam3D.ProjectStructure.Part part)
         {
             PartGroupKey key = new PartGroupKey();
+            if (part.GetProfile() == null || part.GetProfileItem() == null)
+                return key;
             key.ProfileItemWidth = part.GetProfileItem().Width;
             key.ProfileHeight = part.GetProfile().GetHeight();
             key.ProfileType = part.GetProfile().Type;
