@@ -23,7 +23,7 @@ namespace ValvoNia.Cad.Tekla
         private Dictionary<string, List<Assembly>> _noMatchAssemblies;
         private Cam3D.Cam3D cam3D;
 
-        public Cam3D.Cam3D Cam3D { get => cam3D; set => cam3D = value; }
+        public Cam3D.Cam3D Cam3D { get => _cam3D; set => _cam3D = value; }
         public MatchPartsResult MatchPartsResult { get => _matchPartsResult; set => _matchPartsResult = value; }
         public Dictionary<string, List<Assembly>> GroupedAssemblies { get => _dtMatchAssemblies; set => _dtMatchAssemblies = value; }
 
