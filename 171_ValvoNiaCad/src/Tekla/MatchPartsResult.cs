@@ -57,7 +57,17 @@ namespace ValvoNia.Cad.Tekla
 
 		private readonly PropertiesComparer propertiesComparer;
 
-		public Cam3D.Cam3D Cam3D { get; set; }
+		public Cam3D.Cam3D Cam3D
+		{
+			get
+			{
+				return cam3D;
+			}
+			set
+			{
+				cam3D = value;
+			}
+		}
 
 		public Dictionary<string, List<string>> MatchingPartsByNames
 		{
@@ -122,6 +132,7 @@ namespace ValvoNia.Cad.Tekla
 		public MatchPartsResult()
 		{
 			cam3D = new Cam3D.Cam3D();
+			errorHandler = new ErrorHandler();
 			profileItems = new PartProfileItems();
 			brepComparer = new BrepComparer(tolerance);
 			holesComparer = new HolesComparer(tolerance);
@@ -305,7 +316,7 @@ namespace ValvoNia.Cad.Tekla
 								{
 									flag = true;
 								}
-								if (MatchByHolesAndSetNewGeometries(refPart, refHoles, part, refBrep, ref errorType, flag, true, false))
+								if (MatchByHolesAndSetNewGeometries(refPart, refHoles, part, refBrep, ref errorType, flag, true, true))
 								{
 									continue;
 								}
@@ -341,10 +352,10 @@ namespace ValvoNia.Cad.Tekla
 									}
 									if (part.GetProfile().Type == SectionType.Plate)
 									{
-										// Before the rotated-plate test the matrix is reset to the
-										// backup, so the translations are applied to the part as
-										// imported.
-										part.PartItems[0].Matrix = matrixBackup;
+										// Before the rotated-plate test the matrix and toolings are
+										// reset to the backup, so the translations are applied to
+										// the part as imported.
+										ApplyPartItem(part, toolingsBackup, matrixBackup);
 										Brep plateBrep = currentEyeshotBrep.Clone() as Brep;
 										Transformation plateTransformation = new Transformation(1.0);
 										if (MatchRotatedPlate(part, refPart, plateBrep, partHasHoles, firstTransformation, transformation, ref plateTransformation))
@@ -808,7 +819,7 @@ namespace ValvoNia.Cad.Tekla
 							{
 								for (int j = 0; j < surfaces.Count && !hasOppositeFace; j++)
 								{
-									if (j != i && surface is CylindricalSurface)
+									if (j != i && surfaces[j] is CylindricalSurface)
 									{
 										CylindricalSurface otherCylinder = surfaces[j] as CylindricalSurface;
 										double angle = Vector3D.AngleBetween(cylindricalSurface.Plane.AxisZ, otherCylinder.Plane.AxisZ);
@@ -828,7 +839,7 @@ namespace ValvoNia.Cad.Tekla
 								{
 									Surface otherSurface = surfaces[j];
 									PlanarSurface otherPlanar = null;
-									if (surface is PlanarSurface)
+									if (otherSurface is PlanarSurface)
 									{
 										otherPlanar = otherSurface as PlanarSurface;
 									}
@@ -843,10 +854,10 @@ namespace ValvoNia.Cad.Tekla
 								}
 							}
 						}
-						// Only faces with a normal that has a positive Z component are kept, so
+						// A planar face is kept only when its normal has a positive Z component, so
 						// the two opposite faces of a plate cannot both win depending on their
 						// order.
-						if (hasOppositeFace && planarSurface.Plane.AxisZ * Vector3D.AxisZ > 0.0)
+						if (hasOppositeFace && (planarSurface == null || planarSurface.Plane.AxisZ * Vector3D.AxisZ > 0.0))
 						{
 							maxArea = area;
 							largestSurface = surface;
@@ -1018,7 +1029,7 @@ namespace ValvoNia.Cad.Tekla
 			part.AddTransformation(secondOffset);
 			part.ApplyAllTransformations();
 			part.ClearAllTransformations();
-			part.PartItems[0].Matrix = part.PartItems[0].Matrix * secondInverse.Matrix * thirdTransformation3D.Matrix * transformation3D.Matrix;
+			part.PartItems[0].Matrix = part.PartItems[0].Matrix * secondInverse.Matrix * transformation3D.Matrix * thirdInverse.Matrix;
 		}
 
 		/// <summary>
@@ -1333,11 +1344,11 @@ namespace ValvoNia.Cad.Tekla
 
 		private Matrix GetEffectiveMatrix(Part part)
 		{
-			// With no assembly the matrix stays a new 4 by 4 matrix, and the box is built from it
-			// as it stands.
+			// With no assembly the part item matrix is used on its own.
 			Matrix result = new Matrix(4, 4);
 			if (part != null)
 			{
+				result = part.PartItems.First().Matrix;
 				Assembly assembly = part.GetAssemblies().FirstOrDefault();
 				if (assembly != null)
 				{
