@@ -124,8 +124,8 @@ namespace Jalvavel.Processes.Api.Link
 
                     var loadedTypes = ((ReflectionTypeLoadException)E).Types;
                     // ReflectionTypeLoadException.Types holds null in the slot of every type that
-                    // failed to load, so those slots are dropped and the loadable types are kept.
-                    Types = loadedTypes?.Where(type => type != null)?.ToArray();
+                    // failed to load; those slots and abstract types are dropped, as above.
+                    Types = loadedTypes?.Where(type => type != null && !type.IsAbstract)?.ToArray();
                     foreach (var loadedType in Types)
                     {
                         Log.WriteLog(LogEventType.Information, $@"Loaded type -{loadedType.FullName}");                            
@@ -153,7 +153,7 @@ namespace Jalvavel.Processes.Api.Link
                         {
                             dllAssembly = null;
                             this.dllAssembly = Assembly.LoadFrom(this.filePath);
-                            Types = dllAssembly.GetTypes();
+                            Types = dllAssembly.GetTypes()?.Where(ty => !ty.IsAbstract).ToArray();
                         }
                         #region Отключение обработчика | Detaching the handler
                         finally
