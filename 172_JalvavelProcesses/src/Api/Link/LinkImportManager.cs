@@ -151,9 +151,9 @@ namespace Jalvavel.Processes.Api.Link
                                                 if (formImportManager != null)
                                                 {
                                                     // The form's initial selection is taken first, and
-                                                    // it is replaced only when the dialog returns OK, so
-                                                    // on cancel the preselected files can still be
-                                                    // imported.
+                                                    // it is replaced when the dialog returns OK and
+                                                    // cleared otherwise, so nothing is imported on
+                                                    // cancel.
                                                     selectedFiles = formImportManager.SelectedFiles;
 
                                                     using (var formImportManagerInstance = formImportManager)
@@ -163,6 +163,10 @@ namespace Jalvavel.Processes.Api.Link
                                                         if (this.ImportDialogResult == DialogResult.OK)
                                                         {
                                                             selectedFiles = formImportManagerInstance.SelectedFiles;
+                                                        }
+                                                        else
+                                                        {
+                                                            selectedFiles = null;
                                                         }
                                                     }
                                                 }
@@ -317,9 +321,10 @@ namespace Jalvavel.Processes.Api.Link
                                 {
                                     var limport = linkImport as ILinkObjectForm;
 
-                                    // Here options are deserialised without a null check, unlike
-                                    // the other paths.
-                                    linkImport.DeserializeOptions(linkData.Options.ToString());
+                                    // Options are deserialised only when stored, as on the other
+                                    // paths.
+                                    if (!linkData.Options.NullOrDbNull())
+                                        linkImport.DeserializeOptions(linkData.Options.ToString());
                                     limport.ShowFormImport(linkData, parameters);
                                     // Disposed here and again in finally if the instance is
                                     // IDisposable, so Dispose is called twice.
@@ -329,7 +334,8 @@ namespace Jalvavel.Processes.Api.Link
                                 {
                                     if (linkImport is ILinkStockImport)
                                     {
-                                        (linkImport as ILinkStockImport).DeserializeOptions(linkData.Options.ToString());
+                                        if (!linkData.Options.NullOrDbNull())
+                                            (linkImport as ILinkStockImport).DeserializeOptions(linkData.Options.ToString());
                                         (linkImport as ILinkStockImport).Run(parameters);
                                     }
                                 }
