@@ -24,7 +24,7 @@ namespace Jalvavel.Interfaces.Plm.Tests
             LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.ProjectExport, (int)Common.LinkObjectInfoId.Dstv));
             Assert.Equal(typeof(Dstv.Export.Export).FullName, item.TypeObject.FullName);
 
-            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            Assert.Null(item.GetInstance());
             var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
             Assert.Equal("VelviLor.Manager", Assert.IsType<TypeInitializationException>(error.InnerException).TypeName);
         }

@@ -26,7 +26,7 @@ namespace Jalvavel.Interfaces.Plm.Tests
             LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.ProjectImport, 4));
             Assert.Equal(typeof(IfcImport).FullName, item.TypeObject.FullName);
 
-            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            Assert.Null(item.GetInstance());
             var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
             Assert.IsType<EntryPointNotFoundException>(error.InnerException);
         }

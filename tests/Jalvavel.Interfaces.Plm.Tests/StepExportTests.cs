@@ -23,7 +23,7 @@ namespace Jalvavel.Interfaces.Plm.Tests
             LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.ProjectExport, 11));
             Assert.Equal(typeof(StepExport).FullName, item.TypeObject.FullName);
 
-            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            Assert.Null(item.GetInstance());
             var error = Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(item.TypeObject));
             Assert.Equal("VelviLor.Manager", Assert.IsType<TypeInitializationException>(error.InnerException).TypeName);
         }

@@ -75,9 +75,11 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             LinkTypeObject item = Assert.Single(loader.LinkObjectCollection.GetItems(LinkType.ProjectImport, -1));
             Assert.Equal(typeof(Import).FullName, item.TypeObject.FullName);
 
-            // GetInstance fails; after the constructor's error it searches the loaded assemblies, and which error comes out
-            // depends on their order (ElnoRa's types do not all load under Mono), so the constructor is called as it calls it.
-            Assert.NotNull(Record.Exception(() => item.GetInstance()));
+            // GetInstance builds nothing; after the constructor's error it searches the loaded assemblies, which fails or not
+            // depending on their order (ElnoRa's types do not all load under Mono), so the constructor is called as it calls it.
+            object built = null;
+            Record.Exception(() => built = item.GetInstance());
+            Assert.Null(built);
             var error = Assert.Throws<TargetInvocationException>(() => System.Activator.CreateInstance(item.TypeObject));
             Assert.IsType<EntryPointNotFoundException>(error.InnerException);
         }

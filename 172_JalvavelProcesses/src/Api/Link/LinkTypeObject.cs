@@ -49,11 +49,18 @@ namespace Jalvavel.Processes.Api.Link
                     Type type = assembly.GetTypes().Where(s => s.FullName.ToUpperInvariant() == this.typeObject.FullName.ToUpperInvariant()).FirstOrDefault();
                     if (type != null)
                     {
-                        ret = Activator.CreateInstance(type) as ILinkObject;
+                        try
+                        {
+                            ret = Activator.CreateInstance(type) as ILinkObject;
+                        }
+                        catch (System.Reflection.TargetInvocationException ex)
+                        {
+                            ValvoNia.Base.Log.WriteLog(ex, "", "", false);
+                        }
                     }
                 }
             }
-            // Null when the type is not an ILinkObject or no matching type is found after a failed
+            // Null when the type is not an ILinkObject or no matching type can be built after a failed
             // construction.
             return ret;
         }
