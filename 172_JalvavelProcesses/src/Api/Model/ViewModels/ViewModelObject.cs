@@ -65,7 +65,7 @@ namespace Jalvavel.Processes.Api.Model.ViewModels
         /// </summary>
         public bool SetValue(object newValue, bool raiseEvent = true)
         {
-            if (newValue != this.prop.GetValue(vmo.ModelObject))
+            if (!object.Equals(newValue, this.prop.GetValue(vmo.ModelObject)))
             {
                 prop.SetValue(vmo.ModelObject, newValue);
                 if (raiseEvent) vmo.RaisePropertyChanged(PropertyName);
@@ -76,7 +76,7 @@ namespace Jalvavel.Processes.Api.Model.ViewModels
 
         public bool Revert()
         {
-            // Revert always raises the change notification.
+            // Revert raises the change notification whenever it writes a value.
             return this.SetValue(this.oldValue);
         }
     }
