@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
+using System.Runtime.ExceptionServices;
 using ValvoNia.Base;
 using ValvoNia.Base.Tools;
 using Enums = ValvoNia.Base.Enums;
@@ -174,7 +175,7 @@ namespace Jalvavel.Processes
                 // Uses the counters when no percent is given. For example, 3 of 8 gives 37.5,
                 // which rounds to 38, and 1 of 8 gives 12.5, which rounds to 12, because
                 // Math.Round rounds halves to even. NbTotal should be set before this call.
-                _percent = (int)Math.Round((double)_nbProcessed / _nbTotal * 100);
+                _percent = _nbTotal == 0 ? 0 : (int)Math.Round((double)_nbProcessed / _nbTotal * 100);
             }
             else
             {
@@ -194,7 +195,7 @@ namespace Jalvavel.Processes
             {
                 // Same derivation as OnProgressChanged. Only the ForceUpdate flag on the event
                 // differs.
-                _percent = (int)Math.Round((double)_nbProcessed / _nbTotal * 100);
+                _percent = _nbTotal == 0 ? 0 : (int)Math.Round((double)_nbProcessed / _nbTotal * 100);
             }
             else
             {
@@ -239,7 +240,7 @@ namespace Jalvavel.Processes
             {
                 // With no Aborted subscriber the exception leaves Run, so the caller gets no
                 // result and IsBusy has already been cleared.
-                throw ex;
+                ExceptionDispatchInfo.Capture(ex).Throw();
             }
         }
 
