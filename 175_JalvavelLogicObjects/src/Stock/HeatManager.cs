@@ -44,6 +44,7 @@ namespace Jalvavel.Logic.Objects.Stock
             ToUpdateList = new HeatKeyList();
             // Deletes hold only heat Ids, and a HashSet ignores a repeated Id.
             ToDeleteList = new HashSet<int>();
+            NeststkToUpdateList = new List<INeststk>();
         }
     }
 }
