@@ -6,10 +6,9 @@ using System.Diagnostics;
 namespace Jalvavel.Logic.Objects.Stock
 {
     /// <summary>
-    /// Debugger display shows EmployeeName, which this class does not declare, so the debugger
-    /// cannot resolve that part.
+    /// Debugger display shows the employee through the Employee property declared by this class.
     /// </summary>
-    [DebuggerDisplay("OrderId={this.OrderId}, EmployeeId={this.EmployeeId}, EmployeeName={this.EmployeeName}, Status={this.Status}")]
+    [DebuggerDisplay("OrderId={this.OrderId}, EmployeeId={this.EmployeeId}, Employee={this.Employee}, Status={this.Status}")]
     public class OrderStatus : IOrderStatus
     {
         public int OrderId { get; set; }
