@@ -4,10 +4,9 @@ using System.Diagnostics;
 namespace Jalvavel.Logic.Objects.Workstation;
 
 /// <summary>
-/// This refers to Id, but the class has only BenchID, so the debugger shows an evaluation error for
-/// that part.
+/// The debugger display shows BenchID as Id, together with Name.
 /// </summary>
-[DebuggerDisplay("Id={this.Id}, Name={this.Name}")]
+[DebuggerDisplay("Id={this.BenchID}, Name={this.Name}")]
 public class BenchData : IBenchData
 {
     /// <summary>
