@@ -149,7 +149,7 @@ namespace Jalvavel.Logic.Objects
         /// <returns>The <see cref="bool"/></returns>
         public bool Read()
         {
-            if (!string.IsNullOrWhiteSpace(FileName))
+            if (!string.IsNullOrEmpty(filePath) && Directory.Exists(filePath))
             {
                 var fInfo = new FileInfo(FileName);
                 // A file that exists always wins over the environment variables, and Read reports
