@@ -157,9 +157,12 @@ namespace TeldaRia
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
-                // Waits for a key press so the error stays visible; in an unattended install this
-                // blocks until input arrives.
-                Console.ReadLine();
+                // Waits for a key press so the error stays visible, but only when a user can
+                // interact with the session.
+                if (Environment.UserInteractive)
+                {
+                    Console.ReadLine();
+                }
             }
         }
 
