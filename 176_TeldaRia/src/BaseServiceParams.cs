@@ -179,7 +179,7 @@ namespace TeldaRia
             }
             if (recurrenceType == RecurrenceType.Weeks)
             {
-                weekRecurrenceDescription.Log();
+                WeekRecurrenceDescription.Log();
             }
             {
                 ValvoNia.Base.Log.WriteLog(LogEventType.Info, String.Format("protectionKeyServer {0}", protectionKeyServer), String.Empty, String.Empty);
@@ -213,7 +213,7 @@ namespace TeldaRia
                         builder.AppendFormat("Every {0} minutes", recurrenceInterval);
                         break;
                     case RecurrenceType.Weeks:
-                        builder.Append(weekRecurrenceDescription.ScheduleSummary);
+                        builder.Append(WeekRecurrenceDescription.ScheduleSummary);
                         break;
                 }
                 return builder.ToString();

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Runtime.Serialization;
+using System.Xml;
 using System.Xml.Serialization;
 using TeldaRia;
 using TeldaRia.ServiceParams;
@@ -41,6 +43,21 @@ namespace TeldaRiaTests
             Assert.Equal("db2", target.DbName);
             Assert.Equal("/keep", target.BackupPath);
             Assert.Equal(3, target.BackupHistoryDay);
+        }
+
+        [Fact]
+        public void WeeklyParams_ReceivedWithoutTheWeekDescriptionGiveTheDefaultSchedule()
+        {
+            // A configuration sent over the service contract may leave out the week description;
+            // the data contract serializer runs no constructor.
+            var xml = "<BaseServiceParams xmlns=\"http://schemas.datacontract.org/2004/07/TeldaRia\"><RecurrenceType>Weeks</RecurrenceType></BaseServiceParams>";
+            var serializer = new DataContractSerializer(typeof(BaseServiceParams));
+            var read = (BaseServiceParams)serializer.ReadObject(XmlReader.Create(new StringReader(xml)));
+
+            read.Log();
+
+            Assert.Equal(RecurrenceType.Weeks, read.RecurrenceType);
+            Assert.Equal("Hour: 0; Minute: 0; Monday: False; Tuesday: False; Wednesday: False; Thursday: False; Friday: False; Saturday: False; Sunday: False; ", read.ScheduleSummary);
         }
 
         [Fact]
