@@ -138,7 +138,14 @@ namespace TeldaRia.Clients
                 ChannelFactory<SolveVanServiceBase> factory = new ChannelFactory<SolveVanServiceBase>(new WSHttpBinding(), configEp);
                 // Identity is asked on the configuration endpoint of the same host, not on the
                 // discovered address, since discovery is done for the contract type I.
-                foundService = factory.CreateChannel().GetIdentity();
+                try
+                {
+                    foundService = factory.CreateChannel().GetIdentity();
+                }
+                finally
+                {
+                    factory.Abort();
+                }
 
                 // Add services to list
                 foundServices.Add(foundService, e.EndpointDiscoveryMetadata.Address);
@@ -166,6 +173,14 @@ namespace TeldaRia.Clients
             // Clear discovery client
             discoveryClient.FindCompleted -= ClientFindCompleted;
             discoveryClient.FindProgressChanged -= ClientFindProgressChanged;
+            try
+            {
+                discoveryClient.Close();
+            }
+            catch (Exception)
+            {
+                ((ICommunicationObject)discoveryClient).Abort();
+            }
             // Process compete search action
             if (onReportSearchEnd != null)
             {
