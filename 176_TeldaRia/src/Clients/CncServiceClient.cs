@@ -20,7 +20,7 @@ namespace TeldaRia.Clients
 
             // Configure channel
             ChannelFactory<SolveVanCncService> factory = new ChannelFactory<SolveVanCncService>(new BasicHttpBinding(), configEp);
-            // A new factory and channel are made per call and neither is closed here.
+            // A new factory and channel are made per call and both are closed when the call ends.
             SolveVanCncService channel = factory.CreateChannel();
             try
             {
@@ -31,6 +31,26 @@ namespace TeldaRia.Clients
                 // Rethrowing this way restarts the exception's stack trace at this line.
                 throw ex;
             }
+            finally
+            {
+                CloseOrAbort((ICommunicationObject)channel);
+                CloseOrAbort(factory);
+            }
+        }
+
+        private static void CloseOrAbort(ICommunicationObject obj)
+        {
+            try
+            {
+                if (obj.State != CommunicationState.Faulted)
+                {
+                    obj.Close();
+                    return;
+                }
+            }
+            catch (CommunicationException) { }
+            catch (TimeoutException) { }
+            obj.Abort();
         }
 
     }
