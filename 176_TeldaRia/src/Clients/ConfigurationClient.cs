@@ -165,7 +165,17 @@ namespace TeldaRia.Clients
                 criteria.Duration = TimeSpan.FromSeconds(5);
                 // Blocks the caller for up to the five second window, then queries every endpoint
                 // one by one.
-                FindResponse findResponse = client.Find(criteria);
+                FindResponse findResponse;
+                try
+                {
+                    findResponse = client.Find(criteria);
+                }
+                catch
+                {
+                    ((ICommunicationObject)client).Abort();
+                    throw;
+                }
+                client.Close();
                 if (findResponse != null)
                 {
                     HashSet<string> usefullParams = new HashSet<string>();
@@ -175,7 +185,17 @@ namespace TeldaRia.Clients
                         {
                             // Get remote Identity
                             ChannelFactory<SolveVanServiceBase> factory = new ChannelFactory<SolveVanServiceBase>(new WSHttpBinding(), ep.Address);
-                            ServiceIdentity identity = factory.CreateChannel().GetIdentity();
+                            ServiceIdentity identity;
+                            try
+                            {
+                                identity = factory.CreateChannel().GetIdentity();
+                            }
+                            catch
+                            {
+                                factory.Abort();
+                                throw;
+                            }
+                            factory.Close();
 
                             // A null or empty searchTypes keeps every service type.
                             if (searchTypes != null && searchTypes.Length > 0)
@@ -224,7 +244,16 @@ namespace TeldaRia.Clients
             {
                 // Get remote Identity
                 ChannelFactory<SolveVanServiceBase> factory = new ChannelFactory<SolveVanServiceBase>(new WSHttpBinding(), e.EndpointDiscoveryMetadata.Address);
-                foundService = factory.CreateChannel().GetIdentity();
+                try
+                {
+                    foundService = factory.CreateChannel().GetIdentity();
+                }
+                catch
+                {
+                    factory.Abort();
+                    throw;
+                }
+                factory.Close();
 
                 // Keeps one entry per machine Guid; an identity equal as a key but with a new Guid
                 // still makes Add throw, which is logged.
@@ -259,6 +288,14 @@ namespace TeldaRia.Clients
             // Clear discovery client
             discoveryClient.FindCompleted -= ClientFindCompleted;
             discoveryClient.FindProgressChanged -= ClientFindProgressChanged;
+            try
+            {
+                discoveryClient.Close();
+            }
+            catch (Exception)
+            {
+                ((ICommunicationObject)discoveryClient).Abort();
+            }
             // Process compete search action
             if (onReportSearchEnd != null)
             {
@@ -285,9 +322,11 @@ namespace TeldaRia.Clients
             { 
                 SendTimeout = TimeSpan.FromSeconds(120) 
             }, configEp);
-            // The 120 second send timeout covers slow configuration calls; the factory is not
-            // closed after use.
-            return factory.CreateChannel();
+            // The 120 second send timeout covers slow configuration calls; the factory is
+            // released when the channel closes.
+            SolveVanServiceBase channel = factory.CreateChannel();
+            ((ICommunicationObject)channel).Closed += delegate { factory.Abort(); };
+            return channel;
         }
 
         /// <summary>
@@ -298,7 +337,14 @@ namespace TeldaRia.Clients
             SolveVanServiceBase channel = CreateChannel(ep);
 
             // Throws InvalidCastException if the returned object is not a BaseServiceParams.
-            return (BaseServiceParams)channel.GetConfiguration();
+            try
+            {
+                return (BaseServiceParams)channel.GetConfiguration();
+            }
+            finally
+            {
+                CloseChannel(channel);
+            }
         }
 
         /// <summary>
@@ -308,7 +354,14 @@ namespace TeldaRia.Clients
         {
             SolveVanServiceBase channel = CreateChannel(ep);
 
-            return channel.SetConfiguration(newConf);
+            try
+            {
+                return channel.SetConfiguration(newConf);
+            }
+            finally
+            {
+                CloseChannel(channel);
+            }
         }
 
         /// <summary>
@@ -319,7 +372,30 @@ namespace TeldaRia.Clients
         {
             SolveVanServiceBase channel = CreateChannel(ep);
 
-            return channel.GetDiagnostic();
+            try
+            {
+                return channel.GetDiagnostic();
+            }
+            finally
+            {
+                CloseChannel(channel);
+            }
+        }
+
+        /// <summary>
+        /// Close a channel, aborting it when it is faulted
+        /// </summary>
+        private static void CloseChannel(SolveVanServiceBase channel)
+        {
+            ICommunicationObject communication = (ICommunicationObject)channel;
+            if (communication.State == CommunicationState.Faulted)
+            {
+                communication.Abort();
+            }
+            else
+            {
+                communication.Close();
+            }
         }
 
         /// <summary>
@@ -341,7 +417,7 @@ namespace TeldaRia.Clients
                     // which is the one replaced.
                     sourceUri.Path += baseUri.Segments[index];
                 }
-                sourceUri.Path += "/SOLVEVANConfigurationService";
+                sourceUri.Path += "SOLVEVANConfigurationService";
                 return new EndpointAddress(sourceUri.ToString());
         }
 
@@ -364,7 +440,7 @@ namespace TeldaRia.Clients
             {
                 sourceUri.Path += baseUri.Segments[index];
             }
-            sourceUri.Path += "/SOLVEVANVirtualMachineService";
+            sourceUri.Path += "SOLVEVANVirtualMachineService";
             return new EndpointAddress(sourceUri.ToString());
         }
         #endregion Methods
