@@ -17,8 +17,18 @@ namespace TeldaRia.Clients
         {
             // Configure channel
             ChannelFactory<SolveVanFeedbackService> factory = new ChannelFactory<SolveVanFeedbackService>(new BasicHttpBinding(), ep);
-            // Uses the given address as is, with no endpoint rewrite; the channel is not closed.
-            return factory.CreateChannel().ForceDataCollection();
+            // Uses the given address as is, with no endpoint rewrite; the factory and its channel are closed afterwards.
+            try
+            {
+                return factory.CreateChannel().ForceDataCollection();
+            }
+            finally
+            {
+                if (factory.State == CommunicationState.Faulted)
+                    factory.Abort();
+                else
+                    factory.Close();
+            }
         }
 
     }
