@@ -16,7 +16,14 @@ namespace TeldaRia.Clients
             EndpointAddress urlEp = ConfigurationClient.ToServiceEndpointAddress(ep);
             var cf = new ChannelFactory<SolveVanRefresh3DService>(new BasicHttpBinding(), urlEp);
             var client = cf.CreateChannel();
-            return client.PerformApplicationLevelRefresh3D();
+            try
+            {
+                return client.PerformApplicationLevelRefresh3D();
+            }
+            finally
+            {
+                cf.Abort();
+            }
         }
 
         public static Refresh3DGetStatusResponse GetStatus(EndpointAddress ep)
@@ -34,6 +41,10 @@ namespace TeldaRia.Clients
             catch (Exception exString)
             {
                 throw exString;
+            }
+            finally
+            {
+                cf.Abort();
             }
         }
 
@@ -58,12 +69,19 @@ namespace TeldaRia.Clients
                 
                 // ReadToEnd still holds the whole log in memory as one string, so streaming only
                 // keeps WCF from buffering it.
-                return new StreamReader(client.GetLogStream().LogByteStream).ReadToEnd();
+                using (var reader = new StreamReader(client.GetLogStream().LogByteStream))
+                {
+                    return reader.ReadToEnd();
+                }
 
             }
             catch (Exception exString)
             {
                 throw exString;
+            }
+            finally
+            {
+                cf.Abort();
             }
         }
     }
