@@ -131,6 +131,8 @@ namespace TeldaRia.ServiceParams
                 PrintTag = params2.PrintTag;
                 RabbitMQServer = params2.RabbitMQServer;
                 PrintAllOnStart = params2.PrintAllOnStart;
+                SecPos = params2.SecPos;
+                PrefixPack = params2.PrefixPack;
             }
         }
     }
