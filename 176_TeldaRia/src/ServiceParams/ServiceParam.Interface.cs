@@ -61,6 +61,7 @@ namespace TeldaRia.ServiceParams
                 SendToProductionIds = params2.SendToProductionIds;
                 LinkIds = params2.LinkIds;
                 AutoNestingIds = params2.AutoNestingIds;
+                SignalRPort = params2.SignalRPort;
             }
         }
 
