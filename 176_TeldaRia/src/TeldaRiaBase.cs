@@ -179,6 +179,7 @@ namespace TeldaRia
 
                 if (((config as BaseServiceParams).DbName != this.parameters.DbName)) dbParamChanged = true;
                 if (svcParams.DbServer != this.parameters.DbServer) dbParamChanged = true;
+                if (svcParams.UserName != this.parameters.UserName || svcParams.PassWord != this.parameters.PassWord) dbParamChanged = true;
 
                 if (svcParams.ProtectionKeyServer != this.parameters.ProtectionKeyServer) protectionChanged = true;
                 // This covers the recurrence type, the interval and the weekly description
@@ -735,13 +736,14 @@ namespace TeldaRia
         /// </summary>
         private bool IsRecurringTasksOK()
         {
-            // The Elapsed handler is attached only when the timer is first created, so calling
-            // this again does not add a second handler.
+            // The Elapsed handler is detached before it is attached, so calling this again does
+            // not add a second handler and a handler removed by StopRecurTimer is restored.
             if (_recurentTimer == null)
             {
                 _recurentTimer = new ScheduleTimer();
-                _recurentTimer.Elapsed += OnRecurentTimerClock;
             }
+            _recurentTimer.Elapsed -= OnRecurentTimerClock;
+            _recurentTimer.Elapsed += OnRecurentTimerClock;
 
             // Stopping and clearing jobs first makes this method safe to call again after a
             // settings change; without it old and new schedules would both fire.
