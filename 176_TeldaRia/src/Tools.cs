@@ -202,6 +202,7 @@ namespace TeldaRia
                     _RemovePortOperations(wsdlDocument, _hidden, out messageReferences);
                     _RemoveBindings(wsdlDocument, _hidden, out headerReferences);
                     _RemoveMessages(wsdlDocument, messageReferences);
+                    _RemoveMessages(wsdlDocument, headerReferences);
                     _CleanupExtensions(wsdlDocument, headerReferences);
                 }
             }
@@ -280,23 +281,25 @@ namespace TeldaRia
         {
             const string tnsPrefix = "tns:";
 
-            // Only the first extension is inspected; a soap:header placed after another extension
-            // is not found.
+            // Every extension is inspected; the first soap:header found is used.
             if (opBinding == null || opBinding.Extensions == null || opBinding.Extensions.Count <= 0)
                 return null;
 
-            XmlElement soapHeader = opBinding.Extensions[0] as XmlElement;
-            if (soapHeader != null && soapHeader.LocalName == "header"
-            && soapHeader.NamespaceURI == "http://schemas.xmlsoap.org/wsdl/soap/")
+            foreach (object extension in opBinding.Extensions)
             {
-                XmlAttribute messageAttr = soapHeader.Attributes["message"];
-                if (messageAttr != null)
+                XmlElement soapHeader = extension as XmlElement;
+                if (soapHeader != null && soapHeader.LocalName == "header"
+                && soapHeader.NamespaceURI == "http://schemas.xmlsoap.org/wsdl/soap/")
                 {
-                    string qname = messageAttr.Value;
-                    // Only names in the tns prefix are returned, with the prefix stripped so they
-                    // compare with plain message names; other prefixes give null.
-                    if (qname.StartsWith(tnsPrefix))
-                        return qname.Substring(tnsPrefix.Length);
+                    XmlAttribute messageAttr = soapHeader.Attributes["message"];
+                    if (messageAttr != null)
+                    {
+                        string qname = messageAttr.Value;
+                        // Only names in the tns prefix are returned, with the prefix stripped so they
+                        // compare with plain message names; other prefixes give null.
+                        if (qname.StartsWith(tnsPrefix))
+                            return qname.Substring(tnsPrefix.Length);
+                    }
                 }
             }
             return null;
