@@ -58,9 +58,9 @@ namespace TeldaRia.mDNS
             var txtRecords = e.Message.AdditionalRecords.Where(r => r.Type == DnsType.TXT);
             foreach (TXTRecord record in txtRecords) 
             {
-                var admin = record.Strings.Where(s => s.StartsWith("admin=")).Select(s => s.Substring(5)).FirstOrDefault();
+                var admin = record.Strings.Where(s => s.StartsWith("admin=")).Select(s => s.Substring(6)).FirstOrDefault();
                 var port = record.Strings.Where(s => s.StartsWith("port=")).Select(s => s.Substring(5)).FirstOrDefault();
-                var folder = record.Strings.Where(s => s.StartsWith("folder=")).Select(s => s.Substring(5)).FirstOrDefault();
+                var folder = record.Strings.Where(s => s.StartsWith("folder=")).Select(s => s.Substring(7)).FirstOrDefault();
                 var version = record.Strings.Where(s => s.StartsWith("ver=")).Select(s => s.Substring(4)).FirstOrDefault();
                 var hostName = record.Name.Labels.FirstOrDefault();
 
@@ -76,9 +76,9 @@ namespace TeldaRia.mDNS
                             {
                                 OnServiceDiscovered(new MDNSService
                                 {
-                                    HostName = port,
-                                    Port = folder,
-                                    ServiceName = hostName,
+                                    HostName = hostName,
+                                    Port = port,
+                                    ServiceName = folder,
                                     AdminUrl = admin,
                                     IsBackendService = version != null && version == "controller-backend"
                                 });
@@ -94,6 +94,11 @@ namespace TeldaRia.mDNS
             // Check to see if Dispose has already been called.
             if (this.disposed == false)
             {
+                if (disposing)
+                {
+                    serviceDiscovery.Dispose();
+                    multicastService.Dispose();
+                }
                 // Note disposing has been done.
                 this.disposed = true;
             }
