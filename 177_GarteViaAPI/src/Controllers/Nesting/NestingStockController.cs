@@ -81,8 +81,8 @@ namespace GarteVia.API.Controllers.Nesting
         [Swagger(HttpStatusCode.InternalServerError, null, typeof(ErrorResponse))]
         public IHttpActionResult DeleteUnusedNestingStock(int nestingId)
         {
-            // The message puts the nesting id in the "made by" slot and the caller after "of".
-            Log.WriteLog(LogEventType.TRACE, $"DELETE request made by '{nestingId}' to delete unused nestingstocks of '{contributor.Subject}'  '{contributor.Role}'", GetType().Name);
+            // The message puts the caller in the "made by" slot and the nesting id after "of".
+            Log.WriteLog(LogEventType.TRACE, $"DELETE request made by '{contributor.Subject}'  '{contributor.Role}' to delete unused nestingstocks of nesting '{nestingId}'", GetType().Name);
 
             try
             {
@@ -96,9 +96,9 @@ namespace GarteVia.API.Controllers.Nesting
                 return ExceptionContent(e, HttpStatusCode.InternalServerError);
             }
 
-            // The success message is written at ERROR level with empty extra arguments, the same
-            // as the failure message above.
-            Log.WriteLog(LogEventType.ERROR, "DELETE request nestingstocks to delete unused nestingstock succeeded.", "", "");
+            // The success message is written at TRACE level with empty extra arguments, like
+            // the failure message above.
+            Log.WriteLog(LogEventType.TRACE, "DELETE request nestingstocks to delete unused nestingstock succeeded.", "", "");
             // Always reports 1 to DeleteResult, whatever number of stocks the service removed.
             return DeleteResult(1);
         }
