@@ -84,9 +84,9 @@ namespace GarteVia.API.Controllers.Stock
         public IHttpActionResult DeleteBookings(int[] bookingIds)
         {
             int delResult = 0;
-            // Formatting an int array with {0} prints the array type name, not the ids, so this
-            // log line does not record which bookings were requested.
-            Log.WriteLog(LogEventType.Debug, String.Format("执行删除多个booking操作-->booking id: {0}\r\n请求操作用户:{1}\r\n请求操作用户权限等级:{2}", bookingIds, contributor.Subject, contributor.Role), base.GetType().Name, "");
+            // The ids are joined into one comma-separated string so this log line records which
+            // bookings were requested.
+            Log.WriteLog(LogEventType.Debug, String.Format("执行删除多个booking操作-->booking id: {0}\r\n请求操作用户:{1}\r\n请求操作用户权限等级:{2}", bookingIds != null ? String.Join(",", bookingIds) : null, contributor.Subject, contributor.Role), base.GetType().Name, "");
             try
             {
                 // A null body reaches the service as null rather than an empty set; its handling
