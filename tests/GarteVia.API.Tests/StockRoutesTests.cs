@@ -84,5 +84,13 @@ namespace GarteVia.API.Tests
             var cancel = Host.Send("POST", "/api/sp/backend/stock/delivery/cancel?companyId=3&transactionToken=", "[]", Bearer(), ("Content-Type", "application/json"), RightsOn(172, true, false, false, false));
             Assert.Equal(403, cancel.Status);
         }
+
+        [Fact]
+        public void ADeliveryPostedWithoutABodyIsABadRequest()
+        {
+            // DeliveryController: a creation whose body is empty has no delivery to log or create, and is answered 400.
+            var create = Host.Send("POST", "/api/sp/backend/stock/delivery", "", Bearer(), ("Content-Type", "application/json"), RightsOn(172, true, false, true, false));
+            Assert.Equal(400, create.Status);
+        }
     }
 }

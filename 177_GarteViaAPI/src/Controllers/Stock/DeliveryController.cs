@@ -135,10 +135,12 @@ namespace GarteVia.API.Controllers.Stock
         [SwaggerResponse(HttpStatusCode.InternalServerError, Type = typeof(ErrorResponse))]
         public IHttpActionResult CreateDelivery([FromBody] DeliveryDto delivery)
         {
-            Log.WriteLog(LogEventType.Information, $"CreateDelivery(orderId: {delivery.OrderId}) by {contributor.Subject} [{contributor.Role}]",
+            Log.WriteLog(LogEventType.Information, $"CreateDelivery(orderId: {delivery?.OrderId}) by {contributor.Subject} [{contributor.Role}]",
                 GetType().Name);
-            // Validation runs after the log line, which reads delivery.OrderId; a null body would
-            // throw there before ModelState is checked.
+            // Validation runs after the log line, which reads delivery?.OrderId; a null body is
+            // answered BadRequest before ModelState is checked.
+            if (delivery == null)
+                return BadRequest();
             if (!ModelState.IsValid)
                 return BadRequest(ModelState);
 
