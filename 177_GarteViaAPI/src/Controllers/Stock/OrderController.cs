@@ -110,7 +110,7 @@ namespace GarteVia.API.Controllers.Stock
             ProductExpandMode productExpandMode = ProductExpandMode.None
             )
         {
-            Log.WriteLog(LogEventType.Information, $"Get order list filtered by tracking id's ([{trackingIds}]) and Status {orderStatusFilter} for user {contributor.Subject} with role {contributor.Role}", GetType().Name);
+            Log.WriteLog(LogEventType.Information, $"Get order list filtered by tracking id's ([{String.Join(", ", trackingIds ?? new int[0])}]) and Status {orderStatusFilter} for user {contributor.Subject} with role {contributor.Role}", GetType().Name);
 
             List<IOrderDto> list = null;
             var tempList = orderService.GetOrders(trackingIds,
@@ -704,6 +704,7 @@ namespace GarteVia.API.Controllers.Stock
         [Route("orders/suppliers")]
         [HttpGet]
         [System.Web.Http.Authorize]
+        [ContributorAuthorize(ModuleFunctionKeys.Orders, true, false, false, false)]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(IEnumerable<SupplierDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, Type = typeof(string))]
         public IHttpActionResult GetOrderSuppliers(int companyId = -1)
