@@ -560,7 +560,7 @@ namespace GarteVia.API.Controllers.Stock
         [ContributorAuthorize(ModuleFunctionKeys.StockLevels, checkRead: true)]
         [SwaggerResponse(HttpStatusCode.OK, null, typeof(IEnumerable<StockArticleProfileCategoryDto>))]
         [SwaggerResponse(HttpStatusCode.NotFound, null, typeof(string))]
-        public IHttpActionResult GetProfilesByStockArticles(List<int> stockArticleIds)
+        public IHttpActionResult GetProfilesByStockArticles([FromUri]List<int> stockArticleIds)
         {
             Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Debug, $"Request: stockArticleIds: {String.Join(", ", stockArticleIds ?? new List<int>())} contributor: {contributor.Subject} role: {contributor.Role}", GetType().Name);
             IEnumerable<IStockArticleProfileCategoryDto> profileInfos = stockManagementService.GetProfileInfosByStockArticles(stockArticleIds?.ToHashSet());
