@@ -167,8 +167,11 @@ namespace GarteVia.API.Controllers.Stock
         [ContributorAuthorize(ModuleFunctionKeys.Certificates, false, false, true)]
         public IHttpActionResult UpdateCertificate([FromBody] CertificateDto certificate)
         {
-            // certificate.Id is read here, outside the try, so a missing request body throws
-            // before the service is called and is not turned into an ErrorResponse.
+            if (certificate == null)
+                return BadRequest();
+
+            // certificate.Id is read here, outside the try; a missing request body gives
+            // BadRequest above before the service is called.
             Log.WriteLog(LogEventType.Information, string.Format(Strings.Info_UpdateProfile, certificate.Id, contributor.Subject, contributor.Role), GetType().Name);
 
             ICertificateDto result = null;
