@@ -37,7 +37,7 @@ namespace GarteVia.API.Controllers {
 			this.logger = logger;
 		}
 
-		[Route(""), HttpGet, AllowAnonymous]
+		[Route(""), HttpGet, Authorize]
 		public IHttpActionResult GetTest() {
 			Log.WriteLog(LogEventType.Info, "Test.GetTest()", GetType().Name);
 			return Ok(Newtonsoft.Json.JsonConvert.SerializeObject(dbParams, Newtonsoft.Json.Formatting.Indented));
@@ -109,6 +109,10 @@ namespace GarteVia.API.Controllers {
 			Log.WriteLog(LogEventType.Info, $"Test.Fibo({nbIter})", GetType().Name);
 			if(nbIter <= 0) {
 				return Ok();
+			}
+			if(nbIter > 93) {
+				// F(93) is the largest Fibonacci number that fits in a ulong
+				return BadRequest();
 			}
 			ulong[] wTabUint = new ulong[nbIter + 1];
 			wTabUint[0] = 0;
