@@ -4,9 +4,11 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
+using System.Security.Claims;
 using System.Web.Http;
 using System.Web.Http.Controllers;
 using GarteVia.API.Filters;
+using Microsoft.Owin;
 using ZalneBex.Enums.Base;
 using ZalneBex.Rights;
 using Xunit;
@@ -22,11 +24,18 @@ namespace GarteVia.API.Tests
             public IHttpActionResult Put() => Ok();
         }
 
-        private static HttpActionContext ActionContext(HttpMethod method, string action, XRights rights)
+        private static HttpActionContext ActionContext(HttpMethod method, string action, XRights rights, bool signedIn = true)
         {
             var config = new HttpConfiguration();
             var request = new HttpRequestMessage(method, "http://127.0.0.1/api/sample");
             request.SetConfiguration(config);
+            // The OWIN context as the host hands it on, with the caller that a valid token signs in.
+            var owin = new OwinContext(new Dictionary<string, object>());
+            if (signedIn)
+            {
+                owin.Authentication.User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "admin") }, "Bearer"));
+            }
+            request.Properties["MS_OwinContext"] = owin;
             if (rights != null)
             {
                 request.Headers.Add("x-landetia-rights", XRights.ToBase64(rights));
@@ -63,6 +72,11 @@ namespace GarteVia.API.Tests
             var checkRead = ActionContext(HttpMethod.Put, "Put", readOnly);
             new ContributorAuthorizeAttribute(key, checkRead: true).OnAuthorization(checkRead);
             Assert.Null(checkRead.Response);
+
+            // Without a token the rights in the header count for nothing.
+            var noToken = ActionContext(HttpMethod.Get, "Get", readOnly, signedIn: false);
+            new ContributorAuthorizeAttribute(key).OnAuthorization(noToken);
+            Assert.Equal(HttpStatusCode.Forbidden, noToken.Response?.StatusCode);
         }
 
         [Fact]

@@ -60,6 +60,13 @@ namespace GarteVia.API.Filters
                 {
                     xRights = XRights.ToXRights(xr);
                     idcompany = xRights != null ? xRights.CompanyId : -1;
+                    // Rights carried in the header count only for a caller who sent a valid token.
+                    actionContext.Request.Properties.TryGetValue("MS_OwinContext", out object owin);
+                    if (xRights != null && (owin as IOwinContext)?.Authentication?.User?.Claims?.Any() != true)
+                    {
+                        xRights.Rights = null;
+                        xRights.Contributor = null;
+                    }
                 }
             }
 
