@@ -80,7 +80,7 @@ namespace GarteVia.API.Providers
                         IValidatedUser validatedUser;
                         if (!string.IsNullOrWhiteSpace(userLanguage))
                         {
-                            department = "Language";
+                            department = "Employee";
                             validatedUser = userRepository.ValidateUserCredentials(userName, userPassword, userLanguage);
                         }
                         else
