@@ -34,6 +34,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             int startingElement = 0;
             int chamferIndex = 0;
             int attackElement = 0;
+            int rotation = 0;
             List<ICurve3D> notEntryCurves = CreateContour(curveList);
 
             // Rotation only applies when some, but not all, curves are non-entry curves. If every
@@ -60,6 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                         newCurveList.Add(curveList[j]);
 
                     curveList = newCurveList;
+                    rotation = startIndex;
                 }
             }
 
@@ -131,10 +133,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 {
                     foreach (PartChamfer partChamfer in partChamfers)
                     {
-                        // Chamfers are matched by position in the rotated list, not by curve Id.
-                        // Rotating the list therefore shifts which curve each CurvesId entry hits.
+                        // Chamfers are matched by position in the original list, not by curve Id.
+                        // The rotation offset maps each element back to its original position.
                         // Only the first matching chamfer is applied.
-                        if (partChamfer.CurvesId.Contains(index))
+                        if (partChamfer.CurvesId.Contains((index + rotation) % curveList.Count))
                         {
                             SetChamfer(context, partChamfer, startingElement);
                             break;
