@@ -208,8 +208,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
 				aej = false;
 				result = wz(context.ToContext(), solrozoPartID, partCam, toolingGrants, bradavanStartingPoints, sauvegardeReference, out partTools, resetPart);
 			}
-			catch
+			catch (Exception exception)
 			{
+				Log.WriteLog(exception, "DrafterDrawPart", "");
+				wn.Clear();
 			}
 			return result;
 		}
