@@ -90,12 +90,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                     if (file.HasSection(section))
                     {
-                        needUpdate = !file.GetValue(section, val.Value).Equals(actual);
+                        needUpdate = !file.GetValue(section, val.Key).Equals(actual);
                     }
 
                     if (needUpdate)
                     {
-                        if (fix) file.SetValue(section, val.Value, actual);
+                        if (fix) file.SetValue(section, val.Key, actual);
                         ret = true;
                     }
                 }
@@ -125,7 +125,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // configValues are ignored.
                 if (configValues.TryGetValue(val.Key, out value))
                 {
-                    file.SetValue("Spécial SP", val.Value, value);
+                    file.SetValue("Spécial SP", val.Key, value);
                 }
             }
         }
