@@ -155,7 +155,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // 当前二维零件关联的二维零件
             NestPart matchPart;
             // The part is matched by keyName against PartKeyType, not by key. If nothing matches,
-            // matchPart is null and the dictionary access further down throws.
+            // matchPart is null and the placement is returned without quantity bookkeeping.
             matchPart = material.NestParts?.FirstOrDefault(p => p.PartHashedText.Equals(partKeyName, StringComparison.OrdinalIgnoreCase));
             var partKey = matchPart?.NestdetId.ToString() ?? string.Empty;
 
@@ -220,6 +220,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             else if (isNormal)
             {
                 orgCurPos.SymX = true;
+            }
+
+            if (matchPart == null)
+            {
+                return poses;
             }
 
             // builds the other combinations of the current part in current position
