@@ -125,9 +125,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                     foreach (IEntity nestingOutFile in nestingOutFiles)
                     {
-                        // If the drawing has no file name, fileName is null and Path.Combine
-                        // throws. Nothing catches that here, so it ends the whole export.
+                        // If the drawing has no file name, it is skipped and the export goes on.
                         string fileName = (nestingOutFile.GetFieldValue(EntityField.FileName) is object value) ? value.ToString() : null;
+                        if (string.IsNullOrEmpty(fileName))
+                            continue;
 
                         pdfPath = Path.Combine(SolrozoPathHelper.GetMetCnPath(), fileName);
                         nestingOutFile.GetFieldValueInFile(EntityField.FileData, ref pdfPath);
@@ -256,8 +257,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 return null;
             }
             string profile = remnant.GetFieldValue(AgiField.Profile)?.ToString();
-            // This throws if the remnant has no profile value, because profile is then null.
-            if (profile.Contains(AgiField.Profn))
+            // A remnant with no profile value keeps its null profile.
+            if (profile != null && profile.Contains(AgiField.Profn))
                 profile = profile.Replace(AgiField.Profn, "").Replace(Constants.cProfn, Constants.cOFF);
             remnant.SetFieldValue(AgiField.Profile, profile);
             if (sheet != null)
