@@ -104,8 +104,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 {
                     // "_newinfo" is stripped so the pattern matches the leftover files. For
                     // example, "N1_newinfo" becomes "N1*.xml".
-                    string tagetFilePattern = nestEntity.DefaultValue.Replace("_newinfo", "") + "*.xml";
-                    targetFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), tagetFilePattern));
+                    string tagetName = nestEntity.DefaultValue.Replace("_newinfo", "");
+                    string tagetFilePattern = tagetName + "*.xml";
+                    targetFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), tagetFilePattern).Where(file => IsOwnOffcutFile(file, tagetName)));
                 }
                 // Files are deleted before the transaction is created, so a later failure does not
                 // bring them back.
@@ -267,6 +268,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             if (nests == null) return null;
 
             return nests.ToList();
+        }
+
+        private static bool IsOwnOffcutFile(string file, string name)
+        {
+            string fileName = Path.GetFileNameWithoutExtension(file);
+            return fileName.Length == name.Length || (fileName.Length > name.Length && !char.IsDigit(fileName[name.Length]));
         }
 
         private static string GetNumberedName(string name, ref int number)
