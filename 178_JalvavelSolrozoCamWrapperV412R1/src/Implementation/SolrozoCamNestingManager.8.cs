@@ -17,8 +17,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         private static void SetBundle(IEntity entity, PlateNesting plate, string plateFactor, string thickness, string residueThickness, string isMacro,
             int qtdeTotal, string currentPart, string plateAmount, Encoder encoder)
         {
-            // Any exception thrown while setting a field is swallowed, so fields set before the
-            // failure stay written and the rest are skipped without notice.
+            // Any exception thrown while setting a field is passed on to the caller; fields set
+            // before the failure stay written and the rest are skipped.
             try
             {
                 var nameBundle = string.Empty;
@@ -60,6 +60,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             }
             catch (Exception)
             {
+                throw;
             }
         }
         #endregion
@@ -156,6 +157,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             }
             catch (Exception)
             {
+                throw;
             }
         }
         #endregion
