@@ -245,20 +245,26 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         // and the resulting machinable parts are prepared and saved inside one
                         // transaction.
                         machinablePartEntity = FindReferencePart(partGuid, -1);
-                        ChangeReferenceMaterialData changeRefMatData = new ChangeReferenceMaterialData();
-                        changeRefMatData.DoPreparation = true;
-                        changeRefMatData.MaterialId = matToUse.Id;
-                        Transaction transaction = (Transaction)SolrozoCamHelper.ToContext(isContext.Context).CreateTransaction();
-                        IList<IEntity> machinableEntityListToPrepare = null;
-                        global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errorMessageList = null;
-                        actcutRM.ChangeReferenceMaterial(transaction, machinablePartEntity, changeRefMatData, ref machinableEntityListToPrepare, ref errorMessageList);
-                        // machinableEntityListToPrepare is filled through the ref parameter by
-                        // ChangeReferenceMaterial. If it is still null here, the foreach throws.
-                        foreach (IEntity machinableEntity in machinableEntityListToPrepare)
+                        if (machinablePartEntity != null)
                         {
-                            actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(isContext.Context), machinableEntity, true);
+                            ChangeReferenceMaterialData changeRefMatData = new ChangeReferenceMaterialData();
+                            changeRefMatData.DoPreparation = true;
+                            changeRefMatData.MaterialId = matToUse.Id;
+                            Transaction transaction = (Transaction)SolrozoCamHelper.ToContext(isContext.Context).CreateTransaction();
+                            IList<IEntity> machinableEntityListToPrepare = null;
+                            global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errorMessageList = null;
+                            actcutRM.ChangeReferenceMaterial(transaction, machinablePartEntity, changeRefMatData, ref machinableEntityListToPrepare, ref errorMessageList);
+                            // machinableEntityListToPrepare is filled through the ref parameter by
+                            // ChangeReferenceMaterial. If it is still null here, nothing is prepared.
+                            if (machinableEntityListToPrepare != null)
+                            {
+                                foreach (IEntity machinableEntity in machinableEntityListToPrepare)
+                                {
+                                    actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(isContext.Context), machinableEntity, true);
+                                }
+                            }
+                            transaction.Save();
                         }
-                        transaction.Save();
                     }
                 }
 
@@ -301,8 +307,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     }
                     else
                     {
-                        // A valid existing part is reused as is: partToProduceId stays -1 and
-                        // partTools stays null.
+                        // A valid existing part is reused as is: partToProduceId is taken from its
+                        // machinable part for this machine and partTools stays null.
+                        var existingPart = SolrozoCamHelper.ToEntity(FindMachinablePart(partGuid, isCuttingMachine.Id));
+                        partToProduceId = existingPart != null ? existingPart.Id32 : -1;
                         result = true;
                     }
 
@@ -332,8 +340,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             }
 
 
-            // partToProduceId is still -1 when every branch skipped drawing (for example a valid
-            // part that already exists), so this lookup then uses id -1.
+            // partToProduceId is still -1 when no machinable part was found or created, so this
+            // lookup then uses id -1.
             var pceActCut = SolrozoCamHelper.ToContext(isContext.Context).EntityManager.GetEntity(partToProduceId, pceEntityName);
 
             // The extra preview refresh is only applied when SolrozoCam is version 4.1.0 with a
@@ -346,7 +354,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 // _BASE_PROCESSUS_WITH_PHOTO and then saving and refreshing brings the image back
                 // in line.
                 var chamfers = partCam3D.Toolings.Parts.Chamfers;
-                if (chamfers != null && chamfers.Count > 0)
+                if (pceActCut != null && chamfers != null && chamfers.Count > 0)
                 {
                     //HSDEV 294154 : le PCE n'est pas rafraichi car ce cas ne passe pas par DrawPart (dans le cas des chanfreins!)
                     //la zone de l'image du PCE est alors incorrecte
@@ -356,6 +364,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     pceActCut.SetFieldValueFromFile("_BASE_PROCESSUS_WITH_PHOTO", tmpExportFile);
                     pceActCut.Save();
                     pceActCut.Refresh();
+                    if (File.Exists(tmpExportFile))
+                    {
+                        File.Delete(tmpExportFile);
+                    }
                 }
             }
 
@@ -813,8 +825,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                 }
 
                                 // Tools are merged by Code per part. The first occurrence keeps
-                                // its own Qty and each further one adds 1: tools A(Qty 3), A, A
-                                // give Qty 5.
+                                // its own Qty and each further one adds its Qty: tools A(Qty 3),
+                                // A(Qty 1), A(Qty 1) give Qty 5.
                                 var alreadyAddForThisnestIdToolResume = toReturn[partGuid].Where(tool => tool.Code == toolSource.Code).FirstOrDefault();
 
                                 if (alreadyAddForThisnestIdToolResume == null)
@@ -829,7 +841,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                                 }
                                 else
                                 {
-                                    alreadyAddForThisnestIdToolResume.Qty++;
+                                    alreadyAddForThisnestIdToolResume.Qty += toolSource.Qty;
                                 }
                             }
 
@@ -873,9 +885,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             IEntity offcutEntity = SolrozoCamHelper.ToEntity(solrozoCamStockManager.GetSolrozoCamOffcutEntity(offcutGuid));
             if (offcutEntity != null)
             {
-                // The outcome of the Drafter rotation is not used; this method always returns
-                // false.
-                Drafter.RotateOffcut(isContext.Context, offcutEntity.Id32, angle);
+                // The outcome of the Drafter rotation is returned.
+                result = Drafter.RotateOffcut(isContext.Context, offcutEntity.Id32, angle);
             }
             return result;
         }
@@ -1351,9 +1362,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             result |= UpdateEntityValue(machinablePart, mpcGapLeft, machiningInfo.GapLeft);
             result |= UpdateEntityValue(machinablePart, mpcGapRight, machiningInfo.GapRight);
 
-            // The gap is marked specific when any gap changed in this call or when GapType is 2,
-            // and result also reports a change of that flag.
-            result |= UpdateEntityValue(machinablePart, mpcGapSpecificity, (result ? true : false) || machiningInfo.GapType == 2);
+            // The gap is marked specific when any gap changed in this call or when GapType is 2;
+            // otherwise the stored flag is kept. result also reports a change of that flag.
+            if (result || machiningInfo.GapType == 2)
+            {
+                result |= UpdateEntityValue(machinablePart, mpcGapSpecificity, true);
+            }
 
             return result;
         }
