@@ -644,8 +644,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         UpdateDeliveryCondition(stockPlate, stockEntityList.First());
                     }
                 }
-                // Any failure while writing order, size or details is swallowed. The quantity
-                // saved above stays, and this method still returns true.
+                // Any failure while writing order, size or details is reported and this method
+                // returns false. The quantity saved above stays.
                 try
                 {
                     stockEntityList.First().SetFieldValue(JobFieldName, stockPlate.Commande.ToASCII(encoder)); // Commande DP
@@ -666,7 +666,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     }
                     stockEntityList.First().Save();
                 }
-                catch { /* Message inutile */ }
+                catch (Exception e)
+                {
+                    this.RaiseSolrozoCAMError(e.Message);
+                    return false;
+                }
             }
             return true;
         }
@@ -687,7 +691,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     stockEntityList.First().SetFieldValue("STOCK26", stockPlate.CastingProduction.ToASCII(encoder));
                     stockEntityList.First().Save();
                 }
-                catch { /* Message inutile */ }
+                catch (Exception e)
+                {
+                    this.RaiseSolrozoCAMError(e.Message);
+                }
             }
         }
 
