@@ -61,9 +61,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                         // This transaction comes from SolrozoCamContext.Context, not the context used to read the
                         // tube models.
                         var trans = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction() as Wpm.Implement.Manager.ITransaction;
-                        // Errors are added to the same error list across all bars and are never
-                        // reported from this method.
+                        // Errors are collected per bar, and a bar's errors are reported.
+                        error = null;
                         manager.SendNestingTubeToWorkshop(trans, tubeModels, nestingBeams, null, ref error);
+                        if (error != null && error.Count > 0)
+                        {
+                            RaiseSolrozoCAMError(SolrozoCamMessages(error).ToString());
+                        }
                         trans.Save();
                     }
 
