@@ -119,7 +119,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             var message = new StringBuilder(Environment.NewLine);
             foreach (var keyValuePair in errorMessageCountPairs)
                 message.AppendLine(String.Format(
-                    "SolrozoCamMessage", keyValuePair.Value, keyValuePair.Key));
+                    "({0}) {1}", keyValuePair.Value, keyValuePair.Key));
             return message;
         }
         private bool GetDefaultCondition(Actcut.ResourceManager.ICut3DMachine machine, MaterialData materialData, out IEntity defaultCondition)
