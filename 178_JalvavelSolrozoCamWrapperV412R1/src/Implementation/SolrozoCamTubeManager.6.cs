@@ -142,14 +142,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     {
                         object partTypeName = entNestPartRoot.GetFieldValue("ptt_name");
                         partName = partTypeName != null ? partTypeName.ToString() : null;
+                        if (string.IsNullOrEmpty(partName))
+                            continue;
 
                         // Keyed by the tube's production number, so only the first root's part
                         // name is kept for a tube with several roots.
                         if (!dictEncodedNestPartNames.ContainsKey(fileName))
                             dictEncodedNestPartNames.Add(fileName, partName);
 
-                        // partName can be null here, and Path.Combine then throws
-                        // ArgumentNullException, which is not caught.
+                        // partName is non-empty here, since roots without a part type name are
+                        // skipped above.
                         exportFile = System.IO.Path.Combine(tempFolder, partName);
                         System.IO.File.Delete(exportFile);
                     }
