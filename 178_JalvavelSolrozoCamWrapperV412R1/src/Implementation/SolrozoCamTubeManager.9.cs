@@ -157,7 +157,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             // The profile id is read through TubeFormat.ProfileItem.ProfileID.
             var profileItem = plateFormat.GetType().GetProperty("ProfileItem")?.GetValue(plateFormat);
             var profileIdValue = profileItem?.GetType().GetProperty("ProfileID")?.GetValue(profileItem);
-            int.TryParse(profileIdValue.ToString(), out profileId);
+            int.TryParse(profileIdValue?.ToString(), out profileId);
 
             res = new StockPlate
             {
