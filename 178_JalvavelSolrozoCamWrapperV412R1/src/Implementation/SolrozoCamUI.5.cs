@@ -116,6 +116,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     ErrorMessageList.Add(string.Format(Resource.ExceptionProcess.C_N566, e.Message));
                     Log.WriteLog(e, Resource.ExceptionProcess.CHARACTER_SERVICE_C_N597);
                 }
+                catch (AggregateException e) when (e.InnerException is OperationCanceledException)
+                {
+                    ErrorMessageList.Add(string.Format(Resource.ExceptionProcess.C_N566, e.InnerException.Message));
+                    Log.WriteLog(e.InnerException, Resource.ExceptionProcess.CHARACTER_SERVICE_C_N597);
+                }
             }
 
             // This stays false unless the waiter set it, so a null id always yields false.
