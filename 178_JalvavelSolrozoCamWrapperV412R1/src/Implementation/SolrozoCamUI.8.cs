@@ -126,7 +126,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
 
                     // A machine nesting must first be restored to a cut nesting, then reloaded
                     // under the sequenced type before it can be edited.
-                    if (nesting.EntityType.Key == "MachineNesting")
+                    if (nesting != null && nesting.EntityType.Key == "MachineNesting")
                     {
                         IActcutWorkshopManager workshopManager = ActcutWorkshopManager.Create();
                         nestingManager.RestoreToCutNesting(nesting.DefaultValue, workshopManager, ref pn);
