@@ -177,10 +177,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             bool result = true;
             Log.WriteLog(LogEventType.Information, "DoAutomaticLogin __ start", "", "");
-            // The async lambda is wrapped in an Action, so Wait only covers the code up to the
-            // first await; result may still be true when it is read, even after a timeout or
-            // failure.
-            Task.Run(new Action(async () =>
+            // Wait covers the whole async lambda, so result holds the outcome of the polling
+            // below when it is read.
+            Task.Run(async () =>
             {
                 bool ok = false;
 
@@ -221,7 +220,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                 }
 
                 result = ok;
-            })).Wait();
+            }).Wait();
             Log.WriteLog(LogEventType.Information, string.Format("DoAutomaticLogin __ result {0}", result), "", "");
 
             return result;
