@@ -85,6 +85,16 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void The_job_export_sorts_and_hashes_lines_whose_names_are_unset()
+        {
+            var lines = new List<Nomenclature> { Line("P1", null, "A1", "B"), Line("P1", "D1", "A1", "B"), new Nomenclature() };
+            lines.Sort();
+            Assert.Equal(new[] { null, null, "D1" }, lines.Select(l => l.DrawingName).ToArray());
+            Assert.Null(lines[0].ProjectName);
+            Assert.Equal(3, new HashSet<Nomenclature>(lines).Count);
+        }
+
+        [Fact]
         public void A_profile_and_grade_pair_counts_once_whatever_its_names()
         {
             var correspondence = new List<PrfMatLen> { new PrfMatLen(12, 3) { PrfNam = "HEA200" } };

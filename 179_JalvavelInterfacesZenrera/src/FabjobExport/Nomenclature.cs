@@ -318,7 +318,7 @@ namespace Jalvavel.Interfaces.Zenrera.FabjobExport
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return ProjectName.GetHashCode() ^ DrawingName.GetHashCode() ^ AssemblyName.GetHashCode() ^ PartName.GetHashCode();
+			return (ProjectName?.GetHashCode() ?? 0) ^ (DrawingName?.GetHashCode() ?? 0) ^ (AssemblyName?.GetHashCode() ?? 0) ^ (PartName?.GetHashCode() ?? 0);
 		}
 
 		public int CompareTo(object obj)
@@ -338,18 +338,18 @@ namespace Jalvavel.Interfaces.Zenrera.FabjobExport
 			}
 			// Ordering is lexical by project, then drawing, then assembly, then part. A later key
 			// is consulted only on a tie in all earlier ones.
-			int num = ProjectName.CompareTo(other.ProjectName);
+			int num = string.Compare(ProjectName, other.ProjectName);
 			if (num == 0)
 			{
-				num = DrawingName.CompareTo(other.DrawingName);
+				num = string.Compare(DrawingName, other.DrawingName);
 			}
 			if (num == 0)
 			{
-				num = AssemblyName.CompareTo(other.AssemblyName);
+				num = string.Compare(AssemblyName, other.AssemblyName);
 			}
 			if (num == 0)
 			{
-				num = PartName.CompareTo(other.PartName);
+				num = string.Compare(PartName, other.PartName);
 			}
 			return num;
 		}
