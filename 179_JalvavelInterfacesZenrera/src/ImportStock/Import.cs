@@ -323,7 +323,7 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
                     {
                         var profileEquivRow = profileEquiv[index];
                         int prfId = -1;
-                        if (profileEquivRow["PR1_ID"] != nestDetRow.PRF_ID)
+                        if (profileEquivRow["PR1_ID"].ToInt32() != nestDetRow.PRF_ID.ToInt32())
                             prfId = profileEquivRow["PR1_ID"].ToInt32();
                         else
                             prfId = profileEquivRow["PR2_ID"].ToInt32();
@@ -480,7 +480,7 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
                 }
                 else
                 {
-                    prfMatLen.CorMatId = profileTable.Where(r => r.PRF_DES.ToString() == prfMatLen.CorPrf).Select(r => r.PRF_ID.ToInt32()).FirstOrDefault();
+                    prfMatLen.CorMatId = materialTable.Where(r => r.MAT_NAM.ToString() == prfMatLen.CorMat).Select(r => r.MAT_ID.ToInt32()).FirstOrDefault();
                 }
             }
 
@@ -563,7 +563,7 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
                             nestDorrevikRow.NST_TYP = projectName == "" ? 0 : 8;
                             nestDorrevikRow.NST_QTY = stockQty;
                             nestDorrevikRow.NST_CMT1 = material.CorMat;
-                            if (field.Length > 9)
+                            if (field.Length > 8)
                                 nestDorrevikRow.NST_CMT1 = nestDorrevikRow.NST_CMT1 + "|Pds = " + field[8];
                             nestDorrevikRow.NST_CMT2 = projectName;
                             // The external profile name is kept in NST_CMT3 only when it differs
@@ -638,9 +638,9 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
                             var ws = e.OptimizeCuttingViewTable.WsTable.Where(wsr => wsr.WS_ID.ToInt32(-1) == row.WS_ID.ToInt32()).FirstOrDefault();
                             var dorrevik = e.OptimizeCuttingViewTable.NestDorrevikTable.Where(nsr => nsr.NST_ID.ToInt32(-1) == row.NST_ID.ToInt32()).FirstOrDefault();
                             var profile = e.OptimizeCuttingViewTable.ProfileTable.Where(pr => pr.PRF_ID.ToInt32(-1) == dorrevik.PRF_ID.ToInt32()).FirstOrDefault();
-                            // NST_CMT1 is split on semicolons. The first part goes out as the
+                            // NST_CMT1 is split on pipes. The first part goes out as the
                             // grade column and the second part, if any, as the last column.
-                            var field = dorrevik.NST_CMT1.ToString().Split(';');
+                            var field = dorrevik.NST_CMT1.ToString().Split('|');
                             // Lengths and weights are rounded to whole numbers in invariant
                             // culture. The bar weight is PRF_PDS times the length divided by 1000;
                             // for example, 20 × 6000 / 1000 gives 120.
@@ -677,7 +677,6 @@ namespace Jalvavel.Interfaces.Zenrera.ImportStock
                                 sw.WriteLine(nd.COM_NAM + ";" + nd.FAS_NAM + ";" + nd.JOB_NAM + ";" + nd.PCE_NAM + ";" + (qte * row.BAR_QTY.ToInt32()) + ";" + nd.PCE_LEN.ToDouble().ToString("0.", CultureInfo.InvariantCulture) + ";" + nd.PCE_PDS.ToDouble().ToString("0.", CultureInfo.InvariantCulture) + ";" + nd.PCE_CMT1);
                                 pieceCount += qte;
                             }
-                            sw.WriteLine("Total: {0} pièce(s)", pieceCount, row["BAR_TPS"].ToDouble() / 60.0);
                             // BAR_TPS is divided by 60 to give hours, so it is taken to be in
                             // minutes; for example, 90 gives 1.5h.
                             sw.WriteLine("Total: {0} pièce(s); temps total estimé: {1}h", pieceCount, row["BAR_TPS"].ToDouble() / 60.0);
