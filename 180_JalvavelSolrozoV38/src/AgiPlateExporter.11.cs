@@ -127,6 +127,7 @@ namespace Jalvavel.Solrozo.V38
                                                             if (nestResList[nestResult.PartKey] > 0)
                                                             {
                                                                 string key;
+                                                                int removedQty = 0;
                                                                 // Worked example: with 5 still to remove, a position
                                                                 // of 2 flames on a plate of multiplicity 2 uses 4,
                                                                 // so 4 <= 5 and the position is dropped. Then 5 - 4
@@ -134,19 +135,19 @@ namespace Jalvavel.Solrozo.V38
                                                                 if (position.FlamesNb * nesting.multiplicity <= nestResList[nestResult.PartKey])
                                                                 {
                                                                     posToRemove.Add(position.Key);
+                                                                    removedQty = position.FlamesNb * nesting.multiplicity;
                                                                 }
                                                                 //########## POSITIONS REMPLACééS PARTIELLEMENT (FLAMME DéCREMENTéE) ##########
                                                                 else if (position.FlamesNb >= nestResList[nestResult.PartKey])
                                                                 {
-                                                                    position.FlamesNb = position.FlamesNb - nestResList[nestResult.PartKey];
+                                                                    removedQty = nestResList[nestResult.PartKey];
+                                                                    position.FlamesNb = position.FlamesNb - removedQty;
                                                                 }
                                                                 key = nestResult.PartKey;
-                                                                // This subtracts the position's flames after any
-                                                                // decrement, so the remainder can go below zero.
-                                                                // Example: 1 left, 3 flames becomes 2, then 1 - 2*2
-                                                                // = -3, and later positions of the part are left
-                                                                // alone.
-                                                                nestResList[key] = nestResList[key] - position.FlamesNb * nesting.multiplicity;
+                                                                // The remainder is charged with the amount taken out
+                                                                // of the position, so a later position of the part
+                                                                // only takes what is left.
+                                                                nestResList[key] = nestResList[key] - removedQty;
                                                                 // Zero is turned into -1 so the "== 0" branch below
                                                                 // does not remove the remaining positions of a part
                                                                 // that has just been fully accounted for.
@@ -203,7 +204,7 @@ namespace Jalvavel.Solrozo.V38
 
                                             foreach (string fileForDelete in filesForDelete)
                                             {
-                                                if (SolrozoHelper.TryDeleteFile(fileForDelete))
+                                                if (!SolrozoHelper.TryDeleteFile(fileForDelete))
                                                 {
                                                     Log.WriteLog(LogEventType.ERROR, "Metra:UpdateNestResults:Cannot delete file=" + fileForDelete);
                                                 }
@@ -257,7 +258,7 @@ namespace Jalvavel.Solrozo.V38
                                         DisposeAgiRin();
                                         // The session is disposed first so the file is released
                                         // before it is deleted.
-                                        if (SolrozoHelper.TryDeleteFile(fileName))
+                                        if (!SolrozoHelper.TryDeleteFile(fileName))
                                         {
                                             Log.WriteLog(LogEventType.ERROR, "Metra:UpdateNestResults:Cannot delete file=" + fileName);
                                         }
@@ -278,6 +279,7 @@ namespace Jalvavel.Solrozo.V38
             }
             catch (Exception ex)
             {
+                DisposeAgiRin();
                 throw ex;
             }
 
