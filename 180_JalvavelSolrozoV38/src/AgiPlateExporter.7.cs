@@ -71,9 +71,8 @@ namespace Jalvavel.Solrozo.V38
                                 if (materialData.PlateNestings == null)
                                 {
                                     // Reading the files back fills materialData.PlateNestings,
-                                    // which the Find call below depends on. If it is still null
-                                    // after the read, Find throws and the file ends up in the
-                                    // exception list.
+                                    // which the Find call below reads. If it is still null after
+                                    // the read, no nesting finds a plate.
                                     ReadAgiFiles(new List<MaterialData> { materialData }, agiOutputPath, "", false, false);
                                     if (agiSession.AgiNestingCol?.Count > 0)
                                     {
@@ -83,7 +82,7 @@ namespace Jalvavel.Solrozo.V38
                                             // Nestings are matched on their Id. A nesting without
                                             // a match gets no job number, format or bundle, but it
                                             // still gets the material and profile fields.
-                                            PlateNesting plateNest = materialData.PlateNestings.Find(x => x.Key == nesting.Key);
+                                            PlateNesting plateNest = materialData.PlateNestings?.Find(x => x.Key == nesting.Key);
                                             if (plateNest?.StockPlate != null)
                                             {
                                                 if (!string.IsNullOrEmpty(plateNest.StockPlate.Commande))
@@ -125,8 +124,14 @@ namespace Jalvavel.Solrozo.V38
                                 RaiseBeforePathFinderEvent(filename, materialData);
 
                                 // A new PathFinder document is created for every file that reaches
-                                // this point, but only the last one is closed and released in the
-                                // outer finally.
+                                // this point; the previous one is closed and released first, and
+                                // the last one is closed and released in the outer finally.
+                                if (pathFinderDoc != null)
+                                {
+                                    pathFinderDoc.Application.Close();
+                                    Marshal.FinalReleaseComObject(pathFinderDoc);
+                                    pathFinderDoc = null;
+                                }
                                 pathFinderDoc = (PathFinder.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(Jalvavel.Solrozo.Api.Constants.PathFinderServerId)));
                                 pathFinderDoc.FileOpen(filename);
                                 pathFinderDoc.SequenceAllFormat();
