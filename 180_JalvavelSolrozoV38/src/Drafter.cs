@@ -72,11 +72,11 @@ namespace Jalvavel.Solrozo.V38
             }
         }
 
-        private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
+        private bool FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
         {
             sequencedContours = null;
             if (!dprFileUpdater.TryGetValue(iniFileName, out List<IDrafterDprFileUpdater> list))
-                return;
+                return true;
 
             try
             {
@@ -194,7 +194,9 @@ namespace Jalvavel.Solrozo.V38
             catch (Exception ex)
             {
                 Log.WriteLog(ex, "Fix DPR File");
+                return false;
             }
+            return true;
         }
 
         private void DrafterRunSPMacro(string basicFileName, string wsName)
@@ -976,7 +978,8 @@ namespace Jalvavel.Solrozo.V38
                         watch.Restart();
 
                         //Chargement des fixs
-                        FixDprFile(iniFileName, dprFileUpdater, toolList);
+                        if (!FixDprFile(iniFileName, dprFileUpdater, toolList))
+                            continue;
 
                         Log.WriteLog(LogEventType.Trace, $"Temps de FixDprFile: {watch.Elapsed.TotalMilliseconds}ms");
                     }
