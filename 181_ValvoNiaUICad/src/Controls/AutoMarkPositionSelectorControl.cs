@@ -360,7 +360,7 @@ namespace ValvoNia.UI.Cad.Controls
 
         /// <summary>
         /// The icon is rebuilt whenever the selection or any enable flag changes. The previous
-        /// Image is replaced without being disposed here.
+        /// Image is disposed once it has been replaced.
         /// </summary>
         private void UpdateImage()
         {
@@ -394,7 +394,12 @@ namespace ValvoNia.UI.Cad.Controls
                             }
                         }
                     }
+                    Image previousImage = base.Image;
                     base.Image = bitmap;
+                    if (previousImage != null)
+                    {
+                        previousImage.Dispose();
+                    }
                 }
             }
         }
