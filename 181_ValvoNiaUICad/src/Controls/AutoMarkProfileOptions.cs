@@ -51,11 +51,11 @@ namespace ValvoNia.UI.Cad.Controls
                     }
                     // Edits go to this copy; the source is only updated through Inject in the
                     // change handler.
-                    workingOptions = sourceOptions.Copy();
+                    var copy = sourceOptions.Copy();
                     // Attaching after the copy means bindings and the change handler point at the
                     // working copy, never at the caller's object, which is only written through
                     // Inject.
-                    AttachWorkingOptions(workingOptions);
+                    AttachWorkingOptions(copy);
                     // Raised only when a different Options object is assigned, not when its
                     // contents are edited.
                     OnPropertyChanged(ak.abr(11540));
