@@ -38,6 +38,7 @@ namespace ValvoNia.UI.Cad.Controls.Export.DDX {
                         // "Options.Dossier", whichever bound property actually changed. Listeners
                         // therefore only learn that something in the options moved, not which
                         // field.
+                        bsOptions.ListChanged -= Dossier_PropertyChanged;
                         bsOptions.ListChanged += Dossier_PropertyChanged;
                     }
                     else
