@@ -34,5 +34,21 @@ namespace ValvoNia.UI.Cad.Tests
                 Assert.NotNull(node.Cells[2].Images.Image);
             }
         }
+
+        [Fact]
+        public void AFileWithOnlyAWarning_ShowsTheWarningIconInItsStatusCell()
+        {
+            var file = new ImportedFile("part.dxf");
+            ((HashSet<CadImportError>)file.Errors).Add(new CadImportError(CadImportErrorLevel.Warning, CadImportErrorMessage.FrontWebDimensions));
+            using (var icons = new ImageList())
+            using (var tooltip = new SuperTooltip())
+            {
+                for (int i = 0; i < 6; i++) icons.Images.Add(new Bitmap(16, 16));
+
+                var node = new FileNode(file, icons, tooltip);
+
+                Assert.NotNull(node.Cells[2].Images.Image);
+            }
+        }
     }
 }

@@ -95,6 +95,10 @@ namespace ValvoNia.UI.Cad.Controls
                 //Red cross
                 cellCheckErrors.Images.Image = _icons.Images[3];
             }
+            else if( this.CadFile.HasError( CadImportErrorLevel.Warning ) )
+            {
+                cellCheckErrors.Images.Image = _icons.Images[5];
+            }
             // Added even without an icon so that Cells[2] always exists.
             this.Cells.Add( cellCheckErrors );
         }
@@ -116,7 +120,7 @@ namespace ValvoNia.UI.Cad.Controls
                 stiErrors.FooterImage = _icons.Images[3];
                 foreach( CadImportErrorMessage errorMessage in from er in this.CadFile.Errors where er.ErrorLevel == CadImportErrorLevel.Error select er.Message )
                 {
-                    stiErrors.BodyText += " - " + Traduction.TradWord( Traduction.GetTradEnumKeyWord<CadImportErrorMessage>( errorMessage ) ) + "'\n";
+                    stiErrors.BodyText += " - " + Traduction.TradWord( Traduction.GetTradEnumKeyWord<CadImportErrorMessage>( errorMessage ) ) + "\n";
                 }
             }
             _superTooltip.SetSuperTooltip( ( this.Cells[2] as SpCell ).CellSuperTooltipProvider, stiErrors );
