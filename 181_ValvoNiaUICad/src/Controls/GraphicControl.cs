@@ -81,12 +81,12 @@ namespace ValvoNia.UI.Cad.Controls
                 var data = activatedEyeShotViewport.GetDebugData();
                 if (data != null)
                 {
-                    // The extensions text is appended with no trailing line break, so the vendor
-                    // label that follows starts directly after it.
+                    // The extensions text is followed by a line break, so the vendor
+                    // label that follows starts on its own line.
                     var view = $"{Resources.String1006}" +
                                $"{data.OpenGL.Antialiasing.ToString().ToUpper()} {Environment.NewLine}" +
                                $"{Resources.String1007}{Environment.NewLine}" +
-                               $"{data.OpenGL.Extensions}";
+                               $"{data.OpenGL.Extensions}{Environment.NewLine}";
                     view = view + $"{Resources.String1008}" + $"{data.OpenGL.Vendor} " +
                            $"{Environment.NewLine}";
                     view = view + $"{Resources.String1010}" + $"{data.OpenGL.IsHardwareAccelerated.ToString().ToUpper()} " +
