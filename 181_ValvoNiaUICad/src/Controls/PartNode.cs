@@ -126,6 +126,10 @@ namespace ValvoNia.UI.Cad.Controls
             {
                 cell_checkErrors.Images.Image = _icons.Images[3];
             }
+            else if( this.CadPart.HasError( CadImportErrorLevel.Warning ) )
+            {
+                cell_checkErrors.Images.Image = _icons.Images[5];
+            }
             this.Cells.Add( cell_checkErrors );
         }
 
@@ -167,7 +171,7 @@ namespace ValvoNia.UI.Cad.Controls
                 stiErrors.HeaderText = Traduction.TradWord( Resources.ErrorsHeaderToolTip );
                 foreach( CadImportErrorMessage errorMessage in from er in this.CadPart.Errors where er.ErrorLevel == CadImportErrorLevel.Error select er.Message )
                 {
-                    stiErrors.BodyText += " - " + Traduction.TradWord( Traduction.GetTradEnumKeyWord<CadImportErrorMessage>( errorMessage ) ) + "'\n";
+                    stiErrors.BodyText += " - " + Traduction.TradWord( Traduction.GetTradEnumKeyWord<CadImportErrorMessage>( errorMessage ) ) + "\n";
                 }
             }
             //Tooltip warning
@@ -180,7 +184,7 @@ namespace ValvoNia.UI.Cad.Controls
                 stiErrors.Color = eTooltipColor.Lemon;
                 foreach( CadImportErrorMessage errorMessage in from er in this.CadPart.Errors where er.ErrorLevel == CadImportErrorLevel.Warning select er.Message )
                 {
-                    stiErrors.BodyText += " - " + Traduction.TradWord( Traduction.GetTradEnumKeyWord<CadImportErrorMessage>( errorMessage ) ) + "'\n";
+                    stiErrors.BodyText += " - " + Traduction.TradWord( Traduction.GetTradEnumKeyWord<CadImportErrorMessage>( errorMessage ) ) + "\n";
                 }
             }
 
@@ -203,8 +207,8 @@ namespace ValvoNia.UI.Cad.Controls
             {
                 if( _showProfileName )
                 {
-                    // Reads Profile.Name without the null check that FillNode makes.
-                    base.Cells[1].Text = this.CadPart.Nomenclature.Profile.Name;
+                    // Reads Profile.Name with the same null check that FillNode makes.
+                    base.Cells[1].Text = this.CadPart.Nomenclature.Profile != null ? this.CadPart.Nomenclature.Profile.Name : string.Empty;
                 }
             }
              // Forwards every nomenclature change to the listener; PropertyChanged is a public
