@@ -114,10 +114,11 @@ namespace ValvoNia.UI.Cad.Controls.Tapping
                 this.dgvTappingTools.Rows[e.RowIndex].Cells[1].ErrorText = Traduction.TradWord("La densité ne peut-être inférieure à 0.0 !");
                 return;
             }
-            // When column 1 exceeds column 0, this returns before clearing, so any error text
-            // already on cell 1 stays in place.
+            // When column 1 exceeds column 0, any error text already on cell 1 is cleared before
+            // returning.
             if (dataGridViewRow.Cells[1].FormattedValue.ToDouble(0.0) > dataGridViewRow.Cells[0].FormattedValue.ToDouble(0.0))
             {
+                this.dgvTappingTools.Rows[e.RowIndex].Cells[1].ErrorText = null;
                 return;
             }
             this.dgvTappingTools.Rows[e.RowIndex].Cells[1].ErrorText = null;
