@@ -226,8 +226,7 @@ namespace ValvoNia.UI.Cad.Forms
 				}
 
 				//U up
-				if(!dgvRow.UFlangeUp)
-					dgvRow.UFlangeUp = !dgvRow.ScribingWeb && !dgvRow.CountersinkWeb && (dgvRow.ScribingBackWeb || dgvRow.CountersinkBackWeb);
+				dgvRow.UFlangeUp = !dgvRow.ScribingWeb && !dgvRow.CountersinkWeb && (dgvRow.ScribingBackWeb || dgvRow.CountersinkBackWeb);
 			}
 
 			//Suppression des profils sans usinage à l'arrière ; ceux usinés uniquement à l'arrière sont retenus sans affichage
