@@ -363,10 +363,13 @@ namespace ValvoNia.UI.Cad.Menu
             // Modifiers are read from the current keyboard state, not from keys, so keys is
             // expected to hold only the main key.
             Keys modifierKeys = SysCtrl.ModifierKeys;
-            // The text is the Keys.ToString name of the modifiers, a "+", then the key name, and
+            // The text is "Ctrl+", "Maj+" and "Alt+" for each held modifier, then the key name, and
             // it must equal an item's AlternateShortCutText exactly. Because the built text always
-            // contains "+", items whose shortcut text is empty never match.
-            string shortCut = modifierKeys.ToString() + "+" + keys.ToString();
+            // contains the key name, items whose shortcut text is empty never match.
+            string shortCut = ((modifierKeys & Keys.Control) == Keys.Control ? "Ctrl+" : "")
+                + ((modifierKeys & Keys.Shift) == Keys.Shift ? "Maj+" : "")
+                + ((modifierKeys & Keys.Alt) == Keys.Alt ? "Alt+" : "")
+                + keys.ToString();
             ButtonItem buttonItemFound = null;
             // Only the direct sub-items of each root are searched. Items nested one level deeper,
             // such as the representation, projection and rendering choices, are never reached by a
@@ -412,7 +415,7 @@ namespace ValvoNia.UI.Cad.Menu
             _menuItemViewNormales.Name = "_menuItemViewNormales";
             _menuItemViewNormales.Text = Traduction.TradWord("Normales");
             // This text is the key RaiseShortCutEvent compares against, so it must use the same
-            // form as Keys.ToString for the shortcut to fire.
+            // modifier prefixes and Keys.ToString key name for the shortcut to fire.
             _menuItemViewNormales.AlternateShortCutText = "Ctrl+Maj+N";
             _menuItemProperties.SubItems.Add(_menuItemViewNormales);
             _menuItemViewDebug = new ButtonItem();
