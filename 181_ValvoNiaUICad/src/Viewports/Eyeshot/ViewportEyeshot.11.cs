@@ -201,7 +201,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 
                 wpm = new WriteParamsWithMaterials(this, false, false);
                 wpm.Organization = CurrentCompany.Name.Trim();
-                wpm.Author = CurrentUser.Name.Trim();
+                wpm.Author = !string.IsNullOrEmpty(CurrentUser.Name) ? CurrentUser.Name.Trim() : string.Empty;
                 wpm.OriginatingSystem = $"{Variables.PackageName} version {Variables.VersionApplication}";
 
                 // Unitless drawings are written as meters so the exported file always declares a
