@@ -190,7 +190,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
     /// Anything that is not a ViewportEyeshot, null included, is unequal.
     /// </summary>
     public override bool Equals(object other) => other is ViewportEyeshot && this == (ViewportEyeshot)other;
-    public override int GetHashCode() => base.GetHashCode();
+    public override int GetHashCode() => unchecked((EngineType.GetHashCode() * 397) ^ Modeller.GetHashCode());
     public GraphicsData Data => data;
     public ModelerStatus Status => status;
     public bool IsAborting => isAborting;
