@@ -196,14 +196,10 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                             }
                             else
                             {
-                                if (!workUnit.WorkSync(data, force))
-                                {
-                                    status = ModelerStatus.Completed;
-                                    EndModeler();
-                                }
+                                workUnit.WorkSync(data, force);
+                                status = ModelerStatus.Completed;
+                                EndModeler();
                             }
-                            status = ModelerStatus.Completed;
-                            EndModeler();
                         }
                         else
                         {
