@@ -54,6 +54,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                     // resolved family name only matches when the font exists. The probe decides,
                     // for every symbol, which glyph and font pair is used.
                     bool flag = probe.FontFamily.Name == name;
+                    probe.Dispose();
 
                     Font font;
                     string text = string.Empty;
@@ -147,6 +148,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                     // advance the row or column counters, so they take no slot in the layout.
                     if (string.IsNullOrEmpty(current.Label))
                     {
+                        font.Dispose();
                         continue;
                     }
 
@@ -154,7 +156,11 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                     // the right. The vertical offset starts high and falls by 20 per row, so rows
                     // run downward from 20 + i.
                     base.DrawText(100 + j, 20 + i, text, font, current.Color, ContentAlignment.TopLeft);
-                    base.DrawText(120 + j, 20 + i, current.Label, new Font(StringTable.abr(9327), num, FontStyle.Bold), textColor, ContentAlignment.TopLeft);
+                    using (Font labelFont = new Font(StringTable.abr(9327), num, FontStyle.Bold))
+                    {
+                        base.DrawText(120 + j, 20 + i, current.Label, labelFont, textColor, ContentAlignment.TopLeft);
+                    }
+                    font.Dispose();
 
                     index++;
                     // Three drawn items fill a column. For example, with five labelled items the
@@ -201,45 +207,49 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 
                 if (this.debug != null)
                 {
-                    base.DrawText(x, y, "PICK", new Font("Microsoft Sans Serif", 10f, FontStyle.Bold), textColor, ContentAlignment.TopLeft);
+                    Font headingFont = new Font("Microsoft Sans Serif", 10f, FontStyle.Bold);
+                    Font rowFont = new Font("Microsoft Sans Serif", 8f, FontStyle.Regular);
+                    base.DrawText(x, y, "PICK", headingFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_HR;
                     // The "D3" format pads frame rates to at least three digits, for example 60
                     // shows as 060.
-                    base.DrawText(x, y, "FPS " + this.debug.Frames.CurrentFps.ToString("D3"), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "FPS " + this.debug.Frames.CurrentFps.ToString("D3"), rowFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_RR;
-                    base.DrawText(x, y, "Worst FPS " + this.debug.Frames.WorstFps.ToString("D3"), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "Worst FPS " + this.debug.Frames.WorstFps.ToString("D3"), rowFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_RR;
-                    base.DrawText(x, y, "Best FPS " + this.debug.Frames.BestFps.ToString("D3"), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "Best FPS " + this.debug.Frames.BestFps.ToString("D3"), rowFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_RH;
-                    base.DrawText(x, y, "GRAPHIC", new Font("Microsoft Sans Serif", 10f, FontStyle.Bold), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "GRAPHIC", headingFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_HR;
-                    base.DrawText(x, y, "Views " + this.debug.Viewports.NbViews.ToString(), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "Views " + this.debug.Viewports.NbViews.ToString(), rowFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_RR;
-                    base.DrawText(x, y, "View width " + this.debug.Viewports.Width.ToString(), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "View width " + this.debug.Viewports.Width.ToString(), rowFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_RR;
-                    base.DrawText(x, y, "View height " + this.debug.Viewports.Height.ToString(), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "View height " + this.debug.Viewports.Height.ToString(), rowFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_RH;
-                    base.DrawText(x, y, "ENGINE", new Font("Microsoft Sans Serif", 10f, FontStyle.Bold), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "ENGINE", headingFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_HR;
-                    base.DrawText(x, y, "Entities " + this.debug.Entities.NbEntities.ToString(), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "Entities " + this.debug.Entities.NbEntities.ToString(), rowFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_RR;
-                    base.DrawText(x, y, "Solids " + this.debug.Entities.NbSolids.ToString(), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "Solids " + this.debug.Entities.NbSolids.ToString(), rowFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_RR;
-                    base.DrawText(x, y, "Triangles " + this.debug.Entities.NbTriangles.ToString(), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "Triangles " + this.debug.Entities.NbTriangles.ToString(), rowFont, textColor, ContentAlignment.TopLeft);
 
                     y -= DEBUG_SP_RR;
-                    base.DrawText(x, y, "Entity Built Time " + this.debug.Entities.NbMilliseconds.ToString(), new Font("Microsoft Sans Serif", 8f, FontStyle.Regular), textColor, ContentAlignment.TopLeft);
+                    base.DrawText(x, y, "Entity Built Time " + this.debug.Entities.NbMilliseconds.ToString(), rowFont, textColor, ContentAlignment.TopLeft);
+                    headingFont.Dispose();
+                    rowFont.Dispose();
                 }
             }
         }
