@@ -256,10 +256,10 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
             Color color = Variables.ColorTable.TabControl.Default.BottomBackground.End; // Defualt graphic background color
             if (isInitialized)
             {
-                // The config file is written before the new color is assigned, so it stores the
-                // background color in effect before this call.
-                UpdateConfigFile();
+                // The new color is assigned before the config file is written, so it stores the
+                // background color applied by this call.
                 backgroundColor = color;
+                UpdateConfigFile();
                 RefreshViewport(false);
             }
         }
@@ -1671,11 +1671,11 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
         /// This function is required if function <see cref="Equals(ViewportVGraphic)"/> is overrided which returns true or equals.
         /// Because an instance of <see cref="Object"/> has same value in its functional logic.
         /// When an instance of <see cref="Object"/> used for keyboard value in hashtable or dictionary collection, this function should be implemented to generate unique has code for each keyboard value to prevent result conflict.
-        /// Altough this method returns the base hash code of current instance. This code should be modified in the inhearited class to generate unique hash code for any different instances.
+        /// The hash is built from the engine type and the modeller that the equality operator compares, so equal instances give equal hash codes.
         /// </remarks>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked((EngineType.GetHashCode() * 397) ^ Modeller.GetHashCode());
         }
 
         #endregion
@@ -1823,7 +1823,7 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
             // and isAborting is cleared on every exit path.
             try
             {
-                if (!IsModeling)
+                if (IsModeling)
                 {
                     isAborting = true;
                     // This loop pumps the message queue until the status becomes Idle. Other UI
