@@ -182,7 +182,9 @@ namespace ValvoNia.UI.Cad.WorkUnits {
 														: new Block(
 															partBlock.Name);
 													if (!blocks.ContainsKey(
-														parts[i].Name)) {
+														parts[i].Name +
+														Resources.d_blockitem +
+														j)) {
 														blocks.Add(
 															parts[i].Name +
 															Resources.d_blockitem +
@@ -307,7 +309,7 @@ namespace ValvoNia.UI.Cad.WorkUnits {
 											var entity = solid.Entity;
 											entity.Color = Options.ProfileColor;
 											entity.ColorMethod =
-												colorMethodType.byLayer;
+												colorMethodType.byEntity;
 											entity.Selectable = false;
 
 											// An alpha of 127 out of 255 makes the solid about 50%
@@ -329,7 +331,7 @@ namespace ValvoNia.UI.Cad.WorkUnits {
 													     i)) {
 													block = blocks.First(b =>
 														b.Key == part.Name +
-														Resources.y_canvas +
+														Resources.d_blockitem +
 														i).Value;
 												}
 
