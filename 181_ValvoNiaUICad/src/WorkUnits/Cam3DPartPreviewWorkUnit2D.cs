@@ -891,7 +891,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
                   if (outline[ImportExportKeyword.PlanarEntityRawDataMetadata]?.ToString() == ValvoNia.Cad.Cam3D.LineType.DashDot.ToString())
                   {
 #pragma warning disable SP001 // Utiliser EyeshotHelper.LineType()
-                    curve.LineTypeMethod = colorMethodType.byLayer;
+                    curve.LineTypeMethod = colorMethodType.byEntity;
                     curve.LineTypeName = this.viewport.LineTypes[0].ToString();
 #pragma warning restore SP001
                   }
