@@ -63,7 +63,7 @@ namespace ValvoNia.UI.Cad.WorkUnits
             partSolids.Add(part);
             // The colour is set on the entity itself. Only per-face colours set below can override
             // it.
-            part.ColorMethod = colorMethodType.byLayer;
+            part.ColorMethod = colorMethodType.byEntity;
             if (!Options.ShowTransparency)
                 part.Color = Options.ProfileColor;
             else
