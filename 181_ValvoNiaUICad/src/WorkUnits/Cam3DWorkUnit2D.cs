@@ -365,8 +365,8 @@ namespace ValvoNia.UI.Cad.WorkUnits
         {
             if (entity is not null)
             {
-                entity.ColorMethod = colorMethodType.byLayer;
-                entity.LineWeightMethod = colorMethodType.byLayer;
+                entity.ColorMethod = colorMethodType.byEntity;
+                entity.LineWeightMethod = colorMethodType.byEntity;
                 entity.LineWeight = 1;
                 entity.Selectable = false;
 
