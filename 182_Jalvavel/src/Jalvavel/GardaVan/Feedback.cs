@@ -137,65 +137,64 @@ namespace Jalvavel.GardaVan
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm1");
                 {
-                    // The double is formatted with the current culture, so on a machine that uses
-                    // a comma decimal separator 12.5 is written as "12,5". The Len, Wdt and
-                    // similar children below use InvariantCulture and always write "12.5".
-                    writer.WriteString(this.rtm1.ToString());
+                    // The double is formatted with InvariantCulture, so 12.5 is always written as
+                    // "12.5", the same as the Len, Wdt and similar children below.
+                    writer.WriteString(this.rtm1.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm2");
                 {
-                    writer.WriteString(this.rtm2.ToString());
+                    writer.WriteString(this.rtm2.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm3");
                 {
-                    writer.WriteString(this.rtm3.ToString());
+                    writer.WriteString(this.rtm3.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm4");
                 {
-                    writer.WriteString(this.rtm4.ToString());
+                    writer.WriteString(this.rtm4.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm5");
                 {
-                    writer.WriteString(this.rtm5.ToString());
+                    writer.WriteString(this.rtm5.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm6");
                 {
-                    writer.WriteString(this.rtm6.ToString());
+                    writer.WriteString(this.rtm6.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm7");
                 {
-                    writer.WriteString(this.rtm7.ToString());
+                    writer.WriteString(this.rtm7.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm8");
                 {
-                    writer.WriteString(this.rtm8.ToString());
+                    writer.WriteString(this.rtm8.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm9");
                 {
-                    writer.WriteString(this.rtm9.ToString());
+                    writer.WriteString(this.rtm9.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm10");
                 {
-                    writer.WriteString(this.rtm10.ToString());
+                    writer.WriteString(this.rtm10.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm11");
                 {
-                    writer.WriteString(this.rtm11.ToString());
+                    writer.WriteString(this.rtm11.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm12");
                 {
-                    writer.WriteString(this.rtm12.ToString());
+                    writer.WriteString(this.rtm12.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 // These string fields go through "{0}", so a null value gives an empty element
@@ -368,11 +367,10 @@ namespace Jalvavel.GardaVan
                     writer.WriteString(string.Format("{0:s}Z", this.start));
                 }
                 writer.WriteEndElement();                
-                // np0 is a double written with the current culture, unlike Hgt, which uses
-                // InvariantCulture.
+                // np0 is a double written with InvariantCulture, like Hgt.
                 writer.WriteStartElement("@Np0");
                 {
-                    writer.WriteString(this.np0.ToString());
+                    writer.WriteString(this.np0.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Hgt");
@@ -409,42 +407,42 @@ namespace Jalvavel.GardaVan
                 // the element order consumers expect.
                 writer.WriteStartElement("@Rtm13");
                 {
-                    writer.WriteString(this.rtm13.ToString());
+                    writer.WriteString(this.rtm13.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm14");
                 {
-                    writer.WriteString(this.rtm14.ToString());
+                    writer.WriteString(this.rtm14.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm15");
                 {
-                    writer.WriteString(this.rtm15.ToString());
+                    writer.WriteString(this.rtm15.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm16");
                 {
-                    writer.WriteString(this.rtm16.ToString());
+                    writer.WriteString(this.rtm16.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm17");
                 {
-                    writer.WriteString(this.rtm17.ToString());
+                    writer.WriteString(this.rtm17.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm18");
                 {
-                    writer.WriteString(this.rtm18.ToString());
+                    writer.WriteString(this.rtm18.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm19");
                 {
-                    writer.WriteString(this.rtm19.ToString());
+                    writer.WriteString(this.rtm19.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm20");
                 {
-                    writer.WriteString(this.rtm20.ToString());
+                    writer.WriteString(this.rtm20.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();                
                 writer.WriteStartElement("@Cl");
@@ -464,12 +462,12 @@ namespace Jalvavel.GardaVan
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Tot_man");
                 {
-                    writer.WriteString(this.tot_man.ToString());
+                    writer.WriteString(this.tot_man.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Ecr");
                 {
-                    writer.WriteString(this.ecr.ToString());
+                    writer.WriteString(this.ecr.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Cnw");
@@ -485,77 +483,77 @@ namespace Jalvavel.GardaVan
                 // Counters 21 to 30 and Rcm1 to Rcm5 close the record, after the Pl element.
                 writer.WriteStartElement("@Rtm21");
                 {
-                    writer.WriteString(this.rtm21.ToString());
+                    writer.WriteString(this.rtm21.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm22");
                 {
-                    writer.WriteString(this.rtm22.ToString());
+                    writer.WriteString(this.rtm22.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm23");
                 {
-                    writer.WriteString(this.rtm23.ToString());
+                    writer.WriteString(this.rtm23.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm24");
                 {
-                    writer.WriteString(this.rtm24.ToString());
+                    writer.WriteString(this.rtm24.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm25");
                 {
-                    writer.WriteString(this.rtm25.ToString());
+                    writer.WriteString(this.rtm25.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm26");
                 {
-                    writer.WriteString(this.rtm26.ToString());
+                    writer.WriteString(this.rtm26.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm27");
                 {
-                    writer.WriteString(this.rtm27.ToString());
+                    writer.WriteString(this.rtm27.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm28");
                 {
-                    writer.WriteString(this.rtm28.ToString());
+                    writer.WriteString(this.rtm28.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm29");
                 {
-                    writer.WriteString(this.rtm29.ToString());
+                    writer.WriteString(this.rtm29.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm30");
                 {
-                    writer.WriteString(this.rtm30.ToString());
+                    writer.WriteString(this.rtm30.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm1");
                 {
-                    writer.WriteString(this.rcm1.ToString());
+                    writer.WriteString(this.rcm1.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm2");
                 {
-                    writer.WriteString(this.rcm2.ToString());
+                    writer.WriteString(this.rcm2.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm3");
                 {
-                    writer.WriteString(this.rcm3.ToString());
+                    writer.WriteString(this.rcm3.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm4");
                 {
-                    writer.WriteString(this.rcm4.ToString());
+                    writer.WriteString(this.rcm4.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm5");
                 {
-                    writer.WriteString(this.rcm5.ToString());
+                    writer.WriteString(this.rcm5.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();                
             }
