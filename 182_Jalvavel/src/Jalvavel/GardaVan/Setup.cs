@@ -99,7 +99,8 @@ namespace Jalvavel.GardaVan
                 // Stamp is yyyyMMddHHmmss, e.g. 5 Mar 2024 14:07:09 gives "20240305140709". On
                 // first run all four per-stream dates are seeded with it, so the reads below find
                 // them.
-                LastDate = $"{DateTime.Now.Year:D4}{DateTime.Now.Month:D2}{DateTime.Now.Day:D2}{DateTime.Now.Hour:D2}{DateTime.Now.Minute:D2}{DateTime.Now.Second:D2}";
+                DateTime now = DateTime.Now;
+                LastDate = $"{now.Year:D4}{now.Month:D2}{now.Day:D2}{now.Hour:D2}{now.Minute:D2}{now.Second:D2}";
                 WritePrivateProfileString("GardaVan", "LAST_DATA", LastDate, IniFile);
                 WritePrivateProfileString("GardaVan", "LastRTMDate", LastDate, IniFile);
                 WritePrivateProfileString("GardaVan", "LastMSGDate", LastDate, IniFile);
@@ -179,7 +180,7 @@ namespace Jalvavel.GardaVan
                 if (versM >= 1000)
                 {
                     versm = 0;
-                    versP = versM - 1000;
+                    versP = versM % 1000;
                     versM /= 1000;
                 }
                 // Packs as MMmmpp, e.g. 2.15.7 gives 21507; minor and patch must stay under 100 to
@@ -212,7 +213,7 @@ namespace Jalvavel.GardaVan
             // A value of "0", whether written or missing, defers to the base file's UNITE.
             if (tempString.ToString() == "0")
             {
-                GetPrivateProfileString("GardaVan32", "UNITE", "YES", tempString, 255, IniWinCNBase);
+                GetPrivateProfileString("GardaVan32", "UNITE", "0", tempString, 255, IniWinCNBase);
             }
 
             // Convert throws on a non-numeric value, unlike the TryParse calls above.
