@@ -28,7 +28,7 @@ namespace Sp.GardaVan
         /// <value>The date.</value>
         public DateTime date;
         /// <summary>
-        /// This value is not written by AddFeedback; only date appears in the record.
+        /// This value is written by AddFeedback as the start element; date is written as the end element.
         /// </summary>
         public DateTime start;
 
@@ -211,7 +211,7 @@ namespace Sp.GardaVan
             // "{0:G}" uses the current culture's general date and time pattern, so the text,
             // including the separators and the order of day and month, depends on the machine's
             // regional settings.
-            writer.WriteString(string.Format("{0:G}",date));
+            writer.WriteString(string.Format("{0:G}",start));
             writer.WriteEndElement();
             writer.WriteStartElement("end");
             writer.WriteString(string.Format("{0:G}", date));
@@ -632,6 +632,7 @@ namespace Sp.GardaVan
             // size is 24 bytes in a 32-bit process and 48 bytes in a 64-bit one. A zero status is
             // success, and any other NTSTATUS value is turned into an exception below.
             int status = NtQueryInformationProcess(process.Handle, 0, ref pbi, (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(PROCESS_BASIC_INFORMATION)), out returnLength);
+            process.Dispose();
             if (status != 0)
             {
                 throw new Exception("NtQueryInformationProcess failed -- err = " + status.ToString());
