@@ -313,7 +313,8 @@ namespace PriroBex
                     _btnItemClickForm = btn.Tag as Function_Form;
                     if (_buttonImport is not null)
                     {
-                        _btnItemClickForm.SetParameterFunction(_buttonImport.BtnImport, 0);
+                        _btnItemClickForm.SetParameterFunction(_buttonImport.BtnImport,
+                            ModuleManager.Manager.HaveModule(Features.PartManager) && Variables.IsModeDebug == false ? 2 : 0);
                     }
                     break;
 
@@ -443,10 +444,10 @@ namespace PriroBex
                     string sectionName = section.Key.Trim().ToUpper();
                     if (sectionName.StartsWith(@"LNK_") || sectionName.StartsWith(@"LINK_"))
                     {
-                        // The first six characters of the upper-cased section name are removed and
+                        // The prefix up to the first underscore of the section name is removed and
                         // the rest is read as the link id. A result of 0 means no usable id and
                         // the section is skipped.
-                        int id = sectionName.Remove(0, 6).ToInt32();
+                        int id = sectionName.Remove(0, sectionName.IndexOf('_') + 1).ToInt32();
                         if (id != 0)
                         {
                             Link_Row linkRow = linkTable.FindPrimaryKey(id);
@@ -524,11 +525,11 @@ namespace PriroBex
                             if (databaseManager != null)
                             {
                                 var paramTable = Param_Factory.GetByParameterName(ParamConstants.Wpm_Identifier);
-                                var param = paramTable?.First();
+                                var param = paramTable?.FirstOrDefault();
                                 // A missing or DBNull identifier parameter, a value that cannot be
                                 // deserialised, or a true result from CheckWpmIniConfiguration all
                                 // mark the registry as incorrect.
-                                if (param?.PRM_X != DBNull.Value)
+                                if (param is not null && param.PRM_X != DBNull.Value)
                                 {
                                     Dictionary<string, string> keyRequirements = new Dictionary<string, string>();
                                     keyRequirements.Add(ActcutMachineConstants.WpmInstallationKey, string.Empty);
@@ -1077,10 +1078,14 @@ namespace PriroBex
                 alreadyReceived = _messages.All(x => x.Value.MessageGuid != messageGuid) == false;
                 if (alreadyReceived == false)
                 {
-                    // The receive time in ticks is both the dictionary key and the id passed to
-                    // the alert. The acknowledgement callback later uses this id to look the
-                    // message up again.
+                    // The receive time in ticks, raised past any key already in use, is both the
+                    // dictionary key and the id passed to the alert. The acknowledgement callback
+                    // later uses this id to look the message up again.
                     messageId = DateTime.Now.Ticks;
+                    while (_messages.ContainsKey(messageId))
+                    {
+                        messageId++;
+                    }
                     _messages.Add(messageId, message);
                 }
             }
@@ -1097,8 +1102,8 @@ namespace PriroBex
                 Jalvavel.Forms.Plm.RabbitMQ.Helper.ShowMessageAlert(message, messageId, HandleCanclAcquittement);
             });
 
-            // The dictionary is enumerated here without the lock. Only the removals below take
-            // _messageLocker.
+            // The dictionary is enumerated and pruned here under _messageLocker.
+            lock (_messageLocker)
             if (_messages is null == false && _messages.Count > 0)
             {
                 var timeMessage = DateTime.Now;
@@ -1140,7 +1145,13 @@ namespace PriroBex
         /// </summary>
         private void HandleCanclAcquittement(long messageId)
         {
-            if (_messages.TryGetValue(messageId, out var message))
+            RabbitMQMessageEvent message;
+            bool found;
+            lock (_messageLocker)
+            {
+                found = _messages.TryGetValue(messageId, out message);
+            }
+            if (found)
             {
                 _mainGuiMultiThreader.InvokeMethod(() =>
                 {
@@ -1225,7 +1236,7 @@ namespace PriroBex
                             var plate = new PlateOffcut_Row(plateAll.GetTable());
                             try
                             {
-                                plate.CPY_ID = CurrentCompany.ID;
+                                plate.CPY_ID = plmCompanyId;
                                 // The row is added before conversion. If ToPlateOffcutRow throws,
                                 // the row stays in the table and the file name is recorded for the
                                 // error folder.
@@ -1279,7 +1290,7 @@ namespace PriroBex
                 // subfolder. A move failure is logged and makes the import return false.
                 if (fileNameErrors.Count > 0)
                 {
-                    var plateOffcutPathError = SolrozoPathHelper.GetMetOffcutsPath(-1);
+                    var plateOffcutPathError = SolrozoPathHelper.GetMetOffcutsPath(plmCompanyId);
                     var plateOffcutPathErrorPath = Path.Combine(plateOffcutPathError, @"plateimporterror");
                     try
                     {
