@@ -50,7 +50,7 @@ namespace Jalvavel.Win32
 
 			// Creates the handle now so MultiThreading can marshal calls to this thread before Run
 			// starts the loop.
-			MainForm.CreateControl();
+			IntPtr mainHandle = MainForm.Handle;
 
 			bool bShowHidden = Debugger.IsAttached;
 			// The tray icon exists only while a debugger is attached; otherwise _notifyIcon stays
