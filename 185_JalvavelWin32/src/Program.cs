@@ -196,7 +196,7 @@ namespace Jalvavel.Win32
             if (processToClose != null)
                 processToClose.Kill();
 
-            var processToOpen = Process.GetProcessesByName($"{Application.ExecutablePath + Main_Win32.Properties.Resources.ProcessName_ACTCUT_Win32_Exe + exePath}").FirstOrDefault();
+            var processToOpen = Process.GetProcessesByName(Path.GetFileNameWithoutExtension(exePath)).FirstOrDefault();
             // A new process is started with the debug argument only when the lookup above finds no
             // running process.
             if (processToOpen == null)
