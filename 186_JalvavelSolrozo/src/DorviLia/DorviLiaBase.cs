@@ -13,6 +13,8 @@ namespace Jalvavel.Solrozo.DorviLia
     {
         private static bool bSwitch = false;
 
+        private static readonly object DorviLiaRemotingSync = new object();
+
         private static Lazy<DorviLiaRemoting> DorviLiaRemotingLocked;
 
         private const string sConstDLLFolder = "SelbeRel";
@@ -57,9 +59,10 @@ namespace Jalvavel.Solrozo.DorviLia
         {
             get
             {
-                // The flag is set only after the helper reports ready, so until then every caller
-                // that gets here builds a new Lazy and waits again. It uses whatever config and
+                // The flag is set only after the helper reports ready; until then callers wait on
+                // the lock while one builds the Lazy. It uses whatever config and
                 // initial project the last TestCnxString or Backup stored.
+                lock (DorviLiaRemotingSync)
                 if (!bSwitch)
                 {
                     Log.WriteLog((Enums.LogEventType)((int)Enums.LogEventType.Debug), "S05c002", "", "");
@@ -203,11 +206,15 @@ namespace Jalvavel.Solrozo.DorviLia
         internal static bool Backup(string cnxConfig, string fileName, string comment, bool minimalBackup, HashSet<int> nestingBonList)
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
-            // Reading the property may start the helper and wait for it using the previous config,
-            // before the new settings are parsed below.
-            DorviLiaRemoting camRemoting = DorviLiaRemoting;
             config = dictionary;
             SolrozoHelper.Deserialize(cnxConfig, dictionary, false);
+            if (string.IsNullOrEmpty(_initialProject) && config.ContainsKey("InitProj"))
+            {
+                _initialProject = config["InitProj"];
+            }
+            // Reading the property may start the helper and wait for it using the settings
+            // parsed above.
+            DorviLiaRemoting camRemoting = DorviLiaRemoting;
             string password = string.Empty;
             if (config.ContainsKey("Password"))
             {
