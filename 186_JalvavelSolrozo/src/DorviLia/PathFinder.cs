@@ -52,7 +52,8 @@ namespace Jalvavel.Solrozo.DorviLia
                 }
 
                 // The path finder is started only if either list holds references; otherwise
-                // ActionComplete keeps its earlier value.
+                // ActionComplete is reset to false.
+                ActionComplete = false;
                 if (refList != null && refList.Count > 0 || additionalRefList != null && additionalRefList.Count > 0)
                 {
                     // Handlers are attached only for the duration of the send and detached in
@@ -61,11 +62,16 @@ namespace Jalvavel.Solrozo.DorviLia
                     DorviLiaRem.RemotingUI.DorviLiaError += RaiseProcessErrorEvent;
                     DorviLiaRem.RemotingUI.DorviLiaEvent += RaiseSolrozoMessageEvent;
 
-                    ActionComplete = DorviLiaRem.RemotingUI.SendToPathFinder(DorviLiaRem.Context, DorviLiaRem.User, refList, additionalRefList);
-
-                    DorviLiaRem.RemotingUI.DorviLiaEvent -= RaiseSolrozoMessageEvent;
-                    DorviLiaRem.RemotingUI.DorviLiaError -= RaiseProcessErrorEvent;
-                    DorviLiaRem.RemotingUI.DorviLiaStarted -= RaiseProcessStartedEvent;
+                    try
+                    {
+                        ActionComplete = DorviLiaRem.RemotingUI.SendToPathFinder(DorviLiaRem.Context, DorviLiaRem.User, refList, additionalRefList);
+                    }
+                    finally
+                    {
+                        DorviLiaRem.RemotingUI.DorviLiaEvent -= RaiseSolrozoMessageEvent;
+                        DorviLiaRem.RemotingUI.DorviLiaError -= RaiseProcessErrorEvent;
+                        DorviLiaRem.RemotingUI.DorviLiaStarted -= RaiseProcessStartedEvent;
+                    }
                 }
                 // Exit code is 1 on success and 0 otherwise, reported once per comma-separated
                 // entry.
