@@ -130,6 +130,8 @@ namespace Jalvavel.Setup.Assist
             catch (System.Exception spvError)
             {
                 SetupWizard.Cursor = System.Windows.Forms.Cursors.Arrow;
+                if (serverConnection != null)
+                    serverConnection.Disconnect();
 
                 string spvMessage = spvError.Message;
                 ValvoNia.Base.Log.WriteLog(spvError, string.Format(@"Error check, create jalviro user and certificate. Reselect path of {0} again.", serverName), @"VIBWizardPage.ConfirmServerCertificate", false);
@@ -210,18 +212,28 @@ namespace Jalvavel.Setup.Assist
         {
             serverConnection = null;
 
-            serverConnection = new Microsoft.SqlServer.Management.Common.ServerConnection(serverName);
-            serverConnection.LoginSecure = false;
-            serverConnection.Login = loginName;
-            serverConnection.Password = password;
-            smoServer = new Microsoft.SqlServer.Management.Smo.Server(serverConnection);
-            // Refresh makes SMO reach the server, so bad credentials or an unreachable server
-            // throw here before the wizard moves on; nothing here catches that exception.
-            smoServer.Refresh();
-            // The connection is only used as a reachability check and is closed again at once.
-            smoServer.ConnectionContext.Disconnect();
+            try
+            {
+                serverConnection = new Microsoft.SqlServer.Management.Common.ServerConnection(serverName);
+                serverConnection.LoginSecure = false;
+                serverConnection.Login = loginName;
+                serverConnection.Password = password;
+                smoServer = new Microsoft.SqlServer.Management.Smo.Server(serverConnection);
+                // Refresh makes SMO reach the server, so bad credentials or an unreachable server
+                // throw here before the wizard moves on; the catch below reports that exception.
+                smoServer.Refresh();
+                // The connection is only used as a reachability check and is closed again at once.
+                smoServer.ConnectionContext.Disconnect();
 
-            SetupWizard.SelectedPage = completionPage;
+                SetupWizard.SelectedPage = completionPage;
+            }
+            catch (System.Exception spvError)
+            {
+                if (serverConnection != null)
+                    serverConnection.Disconnect();
+                ValvoNia.Base.Log.WriteLog(spvError, string.Format(@"Error check, Can't connect to {0}", serverName), @"cmdConnect_Click", false);
+                System.Windows.Forms.MessageBox.Show(spvError.Message, Jalvavel.Setup.Assist.Properties.Resources.errCheckDB01, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
         }
 
         private string QueryScalarString()
@@ -252,6 +264,7 @@ namespace Jalvavel.Setup.Assist
                 // Only the server and database names are used in this log text; the two extra
                 // arguments do not appear in it.
                 ValvoNia.Base.Log.WriteLog(spvError, string.Format(@"Error check, Can't connect to {0}\{1} with User=spowerlogin; Password=XYZ;", dbChooser.ServerName.Trim(), dbChooser.DatabaseName.Trim(), @"spowerlogin", @"spowerlogin"), @"cmdConnect_Click", false);
+                spvConnection.Close();
                 // Any failure returns an empty string, so callers cannot tell a connection error
                 // from an empty path.
                 spvProgramdata = string.Empty;
@@ -283,6 +296,7 @@ namespace Jalvavel.Setup.Assist
             catch (System.Exception spvError)
             {
                 ValvoNia.Base.Log.WriteLog(spvError, string.Format(@"Error check, Can't connect to {0}\{1} with User=spowerlogin; Password=XYZ;", dbChooser.ServerName.Trim(), dbChooser.DatabaseName.Trim(), @"spowerlogin", @"spowerlogin"), @"WizardPageFolder_CommitStep", false);
+                spvConnection.Close();
                 spvCount = 0;
             }
 
