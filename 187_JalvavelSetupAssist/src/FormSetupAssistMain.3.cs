@@ -44,7 +44,7 @@ namespace Jalvavel.Setup.Assist
                 // ExecuteScalar reads only the first row of the settings table.
                 object dbVersionRaw = new SqlCommand("select " + AssemblyVersion + " from " + DBChooserControl.TBLsettings, cn).ExecuteScalar();
 
-                if (dbVersionRaw != null)
+                if (dbVersionRaw != null && dbVersionRaw != DBNull.Value)
                     dbVersion = new SpVersion(dbVersionRaw.ToString().Trim());
                 else
                 {
@@ -67,6 +67,7 @@ namespace Jalvavel.Setup.Assist
                         DBVer = line.Replace(Param.RequiredDBVersion, "");
                     }
                 }
+                sr.Dispose();
 
                 assemblyVersion = new SpVersion(DBVer);
 
@@ -86,6 +87,10 @@ namespace Jalvavel.Setup.Assist
                 Log.WriteLog(excep, 
                     string.Format(Res.errSetVerDBMess, dbChooser.ServerName.Trim(), dbChooser.DatabaseName.Trim(), (dbVersion != null ? dbVersion.ToString() : "NULL"), (assemblyVersion != null ? assemblyVersion.ToString() : "NULL")),
                     "SetSystemVersion", false);
+            }
+            finally
+            {
+                cn.Dispose();
             }
         }
         #endregion
@@ -123,6 +128,10 @@ namespace Jalvavel.Setup.Assist
                     string.Format(Res.errSetIDDBMess, dbChooser.ServerName.Trim(), dbChooser.DatabaseName.Trim()),
                     Res.errSetIDDBTitle, false);
             }
+            finally
+            {
+                cn.Dispose();
+            }
         }
         #endregion
 
@@ -156,6 +165,10 @@ namespace Jalvavel.Setup.Assist
                         DBChooserControl.TBLusers, DBChooserControl.TBLusers),
                     Res.lblTestDBConTitleKO, false);
                 setupTableExists = true;
+            }
+            finally
+            {
+                cn.Dispose();
             }
 
             return setupTableExists;
@@ -372,8 +385,9 @@ namespace Jalvavel.Setup.Assist
         #region UpdateCredentialsEnabled()
         private void UpdateCredentialsEnabled()
         {
-            // Both fields follow checkBoxDefaultLogin, not checkBoxCustomLogin, which the rest of
-            // this class reads.
+            // Both fields follow checkBoxDefaultLogin, whose CheckedChanged calls this. It and
+            // checkBoxCustomLogin are radio buttons of one page, so this is the same as following
+            // checkBoxCustomLogin, which the rest of this class reads.
             textBoxLogin.Enabled = !checkBoxDefaultLogin.Checked;
             maskedTextBoxValue.Enabled = !checkBoxDefaultLogin.Checked;
         }
