@@ -294,7 +294,7 @@ namespace Jalvavel.Setup.Assist
                 if (ver.Major > 10)
                 {
                     // vérifie si le compte SqLlogin est actif sur l'instance SQL
-                    DataTable dt = con.GetSchema("Users", new string[] { SqLlogin, null, "", null });
+                    DataTable dt = con.GetSchema("Users", new string[] { SqLlogin });
                     if (dt.Rows.Count > 0)
                     {
                         sqlSrvLevel = 0;
@@ -308,12 +308,13 @@ namespace Jalvavel.Setup.Assist
                 {
                     sqlSrvLevel = -4;
                 }
-                // This Close only runs on success. On a SqlException the method returns from the
-                // catch, and the connection is left to the finalizer.
+                // This Close runs on success. On a SqlException the catch closes the connection
+                // before returning.
                 con.Close();
             }
             catch (SqlException ex)
             {
+                con.Close();
                 switch (ex.Number)
                 {
                     case 4060:
@@ -360,6 +361,7 @@ namespace Jalvavel.Setup.Assist
                     {
                         if (CheckOnly)
                         {
+                            SetupWizard.Cursor = Cursors.Arrow;
                             this.SetupWizard.SelectedPage = pageCheckLogins;
                             withRegistry = true;
                         }
@@ -452,20 +454,19 @@ namespace Jalvavel.Setup.Assist
                                             };
 
                                             // The login must be created before any role can be
-                                            // added. Server roles are added here, and adding
-                                            // database-level role names to a server login fails,
-                                            // which lands in the rights catch below even though
-                                            // the login is already created.
+                                            // added. Server roles are added here; database-level
+                                            // role names are only added when the server lists
+                                            // them as server roles.
                                             lognbuld.Create(DefaultPassword);
                                             lognbuld.AddToRole("dbcreator");
                                             lognbuld.AddToRole("sysadmin");
-                                            lognbuld.AddToRole("db_owner");
+                                            if (smoServer.Roles.Contains("db_owner")) lognbuld.AddToRole("db_owner");
                                             lognbuld.AddToRole("setupadmin");
 
-                                            lognbuld.AddToRole("db_accessadmin");
-                                            lognbuld.AddToRole("db_backupoperator");
-                                            lognbuld.AddToRole("db_datareader");
-                                            lognbuld.AddToRole("db_datawriter");
+                                            if (smoServer.Roles.Contains("db_accessadmin")) lognbuld.AddToRole("db_accessadmin");
+                                            if (smoServer.Roles.Contains("db_backupoperator")) lognbuld.AddToRole("db_backupoperator");
+                                            if (smoServer.Roles.Contains("db_datareader")) lognbuld.AddToRole("db_datareader");
+                                            if (smoServer.Roles.Contains("db_datawriter")) lognbuld.AddToRole("db_datawriter");
                                         }
                                     }
 
@@ -501,6 +502,7 @@ namespace Jalvavel.Setup.Assist
                             catch
                             {
                                 Log.WriteLog(LogEventType.Error, string.Format("Le compte Windows utilisé n'a pas les droits suffisants sur le serveur {0} pour réaliser cette opération.", serverName), "Opération en cours", "");
+                                if (serverConnection != null) serverConnection.Disconnect();
                                 SetupWizard.Cursor = Cursors.Arrow;
                                 System.Windows.Forms.MessageBox.Show(Jalvavel.Setup.Assist.Properties.Resources.errNewDB11, Jalvavel.Setup.Assist.Properties.Resources.errNewDB08, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 withRegistry = false;
