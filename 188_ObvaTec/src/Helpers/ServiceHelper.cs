@@ -17,9 +17,9 @@ public static class ServiceHelper
         // option, so sc.exe applies its own default account.
         var account = serviceAccount switch
         {
-            null => "obj=\"NT AUTHORITY\\NetworkService\"",
-            ServiceAccount.NetworkService => "obj=\"NT AUTHORITY\\NetworkService\"",
-            ServiceAccount.LocalService => "obj=\"NT AUTHORITY\\LocalService\"",
+            null => "obj= \"NT AUTHORITY\\NetworkService\"",
+            ServiceAccount.NetworkService => "obj= \"NT AUTHORITY\\NetworkService\"",
+            ServiceAccount.LocalService => "obj= \"NT AUTHORITY\\LocalService\"",
             ServiceAccount.LocalSystem => string.Empty,
             ServiceAccount.CurrentWindowsUser => string.Empty,
             _ => string.Empty
@@ -34,7 +34,7 @@ public static class ServiceHelper
             WindowStyle = ProcessWindowStyle.Hidden,
             Verb = "runas",
             FileName = "sc.exe",
-            Arguments = $"create \"{EscapeArgument(serviceName)}\" binpath=\"{EscapeArgument($"{path} {string.Join(" ", args)}")}\" start=auto displayname=\"{EscapeArgument(serviceDescription)}\"" + (string.IsNullOrEmpty(account) ? string.Empty : " " + account)
+            Arguments = $"create \"{EscapeArgument(serviceName)}\" binpath= \"{EscapeArgument($"\"{path}\" {string.Join(" ", args)}")}\" start= auto displayname= \"{EscapeArgument(serviceDescription)}\"" + (string.IsNullOrEmpty(account) ? string.Empty : " " + account)
         };
 
         using var process = System.Diagnostics.Process.Start(processInfo);
