@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -32,6 +33,25 @@ namespace ObvaTecTests
             progressReporter.Log("doubling", WorkUnitLogLevel.Info);
             return WorkUnitResult.FromResultAsync(args * 2);
         }
+    }
+
+    public class RecordingPersistence : IWorkUnitPersistence
+    {
+        public IReadOnlyList<WorkUnitLogEntry> FailedLogs;
+
+        public Task<Guid> GetNewWorkUnit(Guid typeGuid, string label, bool progression) => Task.FromResult(Guid.NewGuid());
+
+        public Task SetCompleted(Guid guid, IWorkUnitResult result = null, IReadOnlyList<WorkUnitLogEntry> logs = null) => Task.CompletedTask;
+
+        public Task SetFailed(Guid guid, IWorkUnitResult result = null, IReadOnlyList<WorkUnitLogEntry> logs = null)
+        {
+            FailedLogs = logs;
+            return Task.CompletedTask;
+        }
+
+        public Task SetCanceled(Guid guid, IReadOnlyList<WorkUnitLogEntry> logs = null) => Task.CompletedTask;
+
+        public Task ReportProgress(Guid guid, int value) => Task.CompletedTask;
     }
 
     public class WorkUnitQueueTests
@@ -69,6 +89,22 @@ namespace ObvaTecTests
             Assert.Equal(1, counter.Calls);
             Assert.Empty(await queue.GetAll(owner));
             Assert.Single(await queue.GetAll(owner, onlyActive: false));
+        }
+
+        [Fact]
+        public async Task AFailedUnit_IsStoredWithTheLogsItWrote()
+        {
+            var services = new ServiceCollection();
+            var store = new RecordingPersistence();
+            services.AddSingleton<IWorkUnitPersistence>(store);
+            IWorkUnitQueue queue = new WorkUnitQueue(services.BuildServiceProvider().GetRequiredService<IServiceScopeFactory>());
+            queue.Enqueue(new WorkUnitBuilder<DoubleWorkUnit, int>(1), Guid.NewGuid(), persistence: true);
+
+            Assert.True(queue.TryDequeue(CancellationToken.None, out var item));
+            queue.ReportLog(item.Builder, "no input file", WorkUnitLogLevel.Error);
+            queue.SetFailed(item.Builder, await WorkUnitResult.FromFailedAsync());
+
+            Assert.Equal("no input file", Assert.Single(store.FailedLogs).Message);
         }
 
         [Fact]

@@ -335,7 +335,7 @@ public sealed partial class WorkUnitQueue : IWorkUnitQueue
                 if (builder.PersistenceManager is not null)
                 {
                     builder.PersistenceManager
-                        .SetFailed(builder.Info.Guid, result, null).GetAwaiter().GetResult();
+                        .SetFailed(builder.Info.Guid, result, temp.GetLogs(WorkUnitLogLevel.Trace, 0)).GetAwaiter().GetResult();
                 }
 
                 if (builder.NotificationManager is not null)
