@@ -21,6 +21,8 @@ namespace Jalvavel.RabbitMQInstall
 
 		private bool cancelPending;
 
+		private bool downloadCancelled;
+
 		public event ProgressChangedEventHandler ProgressChanged;
 
 		public AccessDatabaseEngineDownloader(AccessDatabaseEngineVersionBase accessDatabaseEngineVersion, string workingDirectory)
@@ -52,11 +54,13 @@ namespace Jalvavel.RabbitMQInstall
 			{
 				isBusy = true;
 				cancelPending = false;
+				downloadCancelled = false;
 				try
 				{
 					Directory.CreateDirectory(workingDirectory);
 					EnsureDirectoryEmpty(workingDirectory);
 					string path = Path.Combine(workingDirectory, Guid.NewGuid().ToString());
+					bool completed = false;
 					try
 					{
 						int num;
@@ -75,14 +79,19 @@ namespace Jalvavel.RabbitMQInstall
 								throw new InvalidOperationException();
 							}
 							DownloadHTTP(path);
+							completed = !downloadCancelled;
 							return;
 						}
 						DownloadFTP(path);
+						completed = !downloadCancelled;
 					}
 					finally
 					{
-						string dest = Path.Combine(Path.GetDirectoryName(path), accessDatabaseEngineVersion.GetEvnoRenLocalName());
-						File.Move(path, dest);
+						if (completed)
+						{
+							string dest = Path.Combine(Path.GetDirectoryName(path), accessDatabaseEngineVersion.GetEvnoRenLocalName());
+							File.Move(path, dest);
+						}
 					}
 				}
 				finally
@@ -120,8 +129,8 @@ namespace Jalvavel.RabbitMQInstall
 					while (read > 0)
 					{
 						fileStream.Write(buffer, 0, read);
-						read = stream.Read(buffer, 0, BUFFER_SIZE);
 						totalRead += read;
+						read = stream.Read(buffer, 0, BUFFER_SIZE);
 						int percent = (int)Math.Round((double)totalRead / (double)contentLength * 100.0);
 						if (lastPercent != percent)
 						{
@@ -132,6 +141,7 @@ namespace Jalvavel.RabbitMQInstall
 						{
 							downloadRequest.Abort();
 							cancelPending = false;
+							downloadCancelled = true;
 							return;
 						}
 					}
@@ -176,6 +186,7 @@ namespace Jalvavel.RabbitMQInstall
 					{
 						webClient.CancelAsync();
 						cancelPending = false;
+						downloadCancelled = true;
 						return;
 					}
 				}
