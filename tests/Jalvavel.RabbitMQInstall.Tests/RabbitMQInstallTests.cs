@@ -40,6 +40,15 @@ namespace Jalvavel.RabbitMQInstall.Tests
         }
 
         [Fact]
+        public void RabbitMQ43TakesTheShippedErlang27Point6Setup()
+        {
+            RabbitMQServer4_3_x version = new RabbitMQServer4_3_x();
+
+            Assert.True(version.CheckSetupFileVersion("otp_win64_27.6.exe", new Version(27, 6, 0, 0)));
+            Assert.False(version.CheckSetupFileVersion("otp_win64_27.6.exe", new Version(26, 2)));
+        }
+
+        [Fact]
         public void FtpLinkPointsToTheVersionFolderOfTheArchitecture()
         {
             RabbitMQServer3_8_x version = new RabbitMQServer3_8_x();

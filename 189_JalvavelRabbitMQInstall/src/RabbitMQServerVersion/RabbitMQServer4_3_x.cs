@@ -80,7 +80,7 @@ namespace Jalvavel.RabbitMQInstall.RabbitMQServerVersion
                 {
                     // Both entries carry a version here, so the runtime file is checked too: any
                     // 27.x build passes, for example 27.6, while 26.2 fails.
-                    if (fileVersion.Major == setupInfos.Version.Major && fileVersion.Minor == setupInfos.Version.Minor)
+                    if (fileVersion.Major == setupInfos.Version.Major && (setupInfos.Version.Minor == 0 || fileVersion.Minor == setupInfos.Version.Minor))
                     {
                         return true;
                     }
