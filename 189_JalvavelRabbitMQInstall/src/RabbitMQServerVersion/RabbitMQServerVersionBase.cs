@@ -70,7 +70,7 @@ namespace Jalvavel.RabbitMQInstall.RabbitMQServerVersion
                         ProcessStartInfo startInfo;
                         if (this.NeedSpecialLaunch)
                         {
-                            startInfo = new ProcessStartInfo("cmd.exe", ok.Name + " " + ok.Arguments);
+                            startInfo = new ProcessStartInfo("cmd.exe", "/c " + ok.Name + " " + ok.Arguments);
                         }
                         else
                         {
