@@ -35,7 +35,7 @@ namespace Jalvavel.RabbitMQInstall.RabbitMQServerVersion.UserProfile
             RabbitMQServerPrerequisite.PrerequisitChecking checking = new RabbitMQServerPrerequisite.PrerequisitChecking(
                     delegate()
                     {
-                        if (Environment.GetEnvironmentVariable("USERPROFILE") + Environment.GetEnvironmentVariable("HOMEPATH")
+                        if (Environment.GetEnvironmentVariable("HOMEDRIVE") + Environment.GetEnvironmentVariable("HOMEPATH")
                             == Environment.GetEnvironmentVariable("HOME"))
                         {
                             return RabbitMQServerPrerequisiteState.Ok;
