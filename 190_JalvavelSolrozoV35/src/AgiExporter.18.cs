@@ -37,7 +37,7 @@ namespace Jalvavel.Solrozo.V35
 			/// member read from that entry is compared as a string with the plate Id. A formatKey
 			/// absent from that collection fails at run time rather than returning false.
 			/// </summary>
-			internal bool MatchStockPlateByFormat(StockPlate match) => match.Id.ToString() == GetNamedMember((object)GetNamedMember((object)importer.connection, 35563, CSharpBinderFlags.ResultIndexed)[formatKey], 35780);
+			internal bool MatchStockPlateByFormat(StockPlate match) => match.Id.ToString() == (dynamic)GetNamedMember((object)GetNamedMember((object)importer.connection, 35563, CSharpBinderFlags.ResultIndexed)[formatKey], 35780);
 		}
 
 		private sealed class FileDateAssigner
@@ -145,9 +145,9 @@ namespace Jalvavel.Solrozo.V35
 			/// Ids are compared as text, because the member is read dynamically and compared with
 			/// NedId converted to a string.
 			/// </summary>
-			internal bool MatchNestResultUpdate(NestdetUpdateInfo nci) => nci.NedId.ToString() == GetNamedMember(nestResult, 35593);
+			internal bool MatchNestResultUpdate(NestdetUpdateInfo nci) => nci.NedId.ToString() == (dynamic)GetNamedMember(nestResult, 35593);
 
-			internal bool MatchNestResultPart(AgiPart p) => p.Key == GetNamedMember(nestResult, 35030);
+			internal bool MatchNestResultPart(AgiPart p) => p.Key == (dynamic)GetNamedMember(nestResult, 35030);
 		}
 
 		private sealed class FileDateWriter
@@ -164,7 +164,7 @@ namespace Jalvavel.Solrozo.V35
 		{
 			public object agiNesting;
 
-			internal bool MatchPlateName(PlateNesting pn) => pn.Name == GetNamedMember(agiNesting, 35828);
+			internal bool MatchPlateName(PlateNesting pn) => pn.Name == (dynamic)GetNamedMember(agiNesting, 35828);
 		}
 
 		private sealed class FileDateApplier
