@@ -42,6 +42,8 @@ namespace Jalvavel.Solrozo.V35
                         if (isRin == 0)
                         {
                             var nesterDoc = new global::Nester.Document();
+                            try
+                            {
 
                             // Opening without nestings lets Optimize rebuild the layouts within
                             // maxTime; otherwise the existing nestings are kept as they are and
@@ -58,9 +60,13 @@ namespace Jalvavel.Solrozo.V35
 
                             nesterDoc.UpdateGraphic();
                             nesterDoc.FileSave();
-                            // The nester document is closed before sequencing so the file is saved
-                            // to disk when the sequencing document opens it by path.
-                            nesterDoc.FileClose();
+                            }
+                            finally
+                            {
+                                // The nester document is closed before sequencing so the file is saved
+                                // to disk when the sequencing document opens it by path.
+                                nesterDoc.FileClose();
+                            }
                             RaiseOptimizeCompletedEvent(agiPath, materialData);
 
                             if (doPathFinder)
@@ -83,7 +89,7 @@ namespace Jalvavel.Solrozo.V35
                                             // case-sensitive file name; a nesting with no matching
                                             // plate still gets the material code and profile
                                             // category fields.
-                                            plateNesting = materialData.PlateNestings.Find(delegate (PlateNesting pn)
+                                            plateNesting = materialData.PlateNestings?.Find(delegate (PlateNesting pn)
                                             {
                                                 return pn.OriginalRinName.Equals(agiNesting.Filename);
                                             });
@@ -131,9 +137,15 @@ namespace Jalvavel.Solrozo.V35
 
                                 RaiseBeforePathFinderEvent(agiPath, materialData);
 
-                                // A new sequencing document is created for every file, but only
-                                // the last one is held here, so the finally block below releases
-                                // only that one.
+                                // A new sequencing document is created for every file; the previous
+                                // one is released first, and the finally block below releases the
+                                // last one.
+                                if (pathFinderDocument != null)
+                                {
+                                    pathFinderDocument.Application.Close();
+                                    Marshal.FinalReleaseComObject(pathFinderDocument);
+                                    pathFinderDocument = null;
+                                }
                                 pathFinderDocument = (Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("840B8376-130E-4D59-95E8-F8A7BAEA66F4")));
                                 pathFinderDocument.FileOpen(agiPath);
                                 pathFinderDocument.SequenceAllFormat();
