@@ -17,6 +17,10 @@ namespace Jalvavel.Solrozo.V35
 			try
 			{
 				string path = Path.Combine(agiOutputPath, materialData.GetFileName());
+				if (!File.Exists(path))
+				{
+					return list;
+				}
 				LoadAgiRin(path);
 				// When the file yields no nestings, the material keeps its current PlateNestings,
 				// nothing is saved, and an empty list is returned.
