@@ -25,7 +25,7 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
         public static string GetFeedbackFileName(DateTime date)
         {
             // The name is the prefix followed by the week number of the date.
-            return $"{FeedbackFileName} {ValvoNia.Base.Tools.DateTimeFunctions.GetWeekNumber(date)}";
+            return $"{FeedbackFileName}{ValvoNia.Base.Tools.DateTimeFunctions.GetWeekNumber(date)}";
         }
 
         public static (DateTime start, DateTime end) GetPreviousWeekInterval(DateTime startOfWeek)
