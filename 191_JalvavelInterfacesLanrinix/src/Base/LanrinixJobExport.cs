@@ -75,7 +75,7 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
             path = Path.ChangeExtension(path, ".csv");
             outputPath = RenameFileIfItAlreadyExists(path);
             workbook.setSheetName(workbook.Sheet, "Feuil1");
-            workbook.writeXLSX(outputPath);
+            workbook.writeCSV(outputPath, ',', false, false);
 
             return outputPath;
         }
