@@ -36,6 +36,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 			}
 			UpdateExportDateIntervalLabel();
 			var selectedDate = Form.dtpExportDate.Value;
+			Form.dtpSelectExportDateDebug.ValueChanged -= OnExportDebugDatePickerValueChange;
 			// The debug date is kept at least one day before today. A pick of yesterday or later
 			// (its time part pushing it past now) is moved to the day before the picked date.
 			if (selectedDate.AddDays(1.0) >= DateTime.Now)
@@ -47,6 +48,7 @@ namespace Jalvavel.Interfaces.Lanrinix.FeedbackExport
 			{
 				Form.dtpSelectExportDateDebug.Value = Form.dtpExportDate.Value;
 			}
+			Form.dtpSelectExportDateDebug.ValueChanged += OnExportDebugDatePickerValueChange;
 			UpdateExportDateIntervalLabelDebug();
 		}
 
