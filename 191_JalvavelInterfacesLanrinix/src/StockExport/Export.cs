@@ -199,7 +199,7 @@ namespace Jalvavel.Interfaces.Lanrinix.StockExport
                                 rowCount++;
                             }
                             // The name has minute resolution (yyMMddHHmm), so two runs within the
-                            // same minute write to the same path.
+                            // same minute share a base name; a numeric suffix keeps them apart.
                             string fileName = Path.Combine(exportFolderPath, $"Lanrinix_{DateTime.Now.ToString("yyMMddHHmm")}"); ;
                             workBook.Sheet = 1;
                             colIndex = 0;
@@ -253,7 +253,10 @@ namespace Jalvavel.Interfaces.Lanrinix.StockExport
 
                             // The extension is added last because the base name contains no dot
                             // that ChangeExtension could mistake for one.
-                            fileName = Path.ChangeExtension(fileName, ".xlsx");
+                            string baseFileName = fileName;
+                            fileName = Path.ChangeExtension(baseFileName, ".xlsx");
+                            for (int suffix = 1; File.Exists(fileName); suffix++)
+                                fileName = Path.ChangeExtension($"{baseFileName}_{suffix}", ".xlsx");
                             workBook.writeXLSX(fileName);
                             Log.WriteLog(LogEventType.ExportStarted, $"LANRINIX STOCK REPORT XLSX: {fileName}\nDates: {latestDate.ToString("yyyyMMdd")}-{dateNow.ToString("yyyyMMdd")}\t{(int)latesLastId}-{(int)newLastId}", "", "");
                             // The position advances only after writeXLSX has succeeded. If the
