@@ -17,7 +17,7 @@ namespace NormeLinBaseDuplicator.Controller
         public DataTable GetServersTable() => serversTableLoc;
 
 
-        private string sqlBrowserServiceName = "MSSQLServer";
+        private string sqlBrowserServiceName = "SQLBrowser";
 
         public string ServerName { get; set; } = string.Empty;
 
@@ -85,6 +85,7 @@ namespace NormeLinBaseDuplicator.Controller
                         }
 
                         if (instanceKey != null)
+                        using (instanceKey)
                         {
                             var instanceNames = instanceKey.GetValueNames();
                             for (int i = 0; i < instanceNames.Length; i++)
