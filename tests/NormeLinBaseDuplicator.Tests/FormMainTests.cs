@@ -1,4 +1,7 @@
+using System;
+using System.ComponentModel;
 using System.Reflection;
+using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using DevComponents.Editors;
 using Xunit;
@@ -54,6 +57,21 @@ namespace NormeLinBaseDuplicator.Tests
 
                 Assert.False(production.Checked || nestings.Checked || project.Checked);
                 Assert.False(production.Enabled || nestings.Enabled || project.Enabled);
+            }
+        }
+
+        [Fact]
+        public void AFailedCopyReEnablesTheControls()
+        {
+            using (FormMain form = new FormMain())
+            {
+                ButtonX duplicate = Get<ButtonX>(form, "btnDuplicate");
+                duplicate.Enabled = false;
+
+                typeof(FormMain).GetMethod("bgwDuplicatorRunWorkerCompleted", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { null, new RunWorkerCompletedEventArgs(null, new InvalidOperationException("copy failed"), false) });
+
+                Assert.True(duplicate.Enabled);
             }
         }
 

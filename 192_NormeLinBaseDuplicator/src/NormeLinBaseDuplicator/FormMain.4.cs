@@ -88,7 +88,7 @@ namespace NormeLinBaseDuplicator
 
         /// <summary>
         /// Runs on the worker thread, so control values are read through Invoke; target server text
-        /// is fetched that way, while other controls are read directly. e.Argument must be the
+        /// is fetched that way, and the other control values are read once at the start. e.Argument must be the
         /// source PlmServer. e.Result true means the form resets for a new copy, false clears the
         /// target name so the user picks another.
         /// </summary>
@@ -101,11 +101,28 @@ namespace NormeLinBaseDuplicator
             if (cbTarServer.InvokeRequired)
                 cbTarServer.Invoke((MethodInvoker)delegate { server = cbTarServer.Text; });
 
+            string tarDB = string.Empty, tarBakPath = string.Empty, tarBaseFolder = string.Empty;
+            bool empty = false, relocate = false, sameBaseFolder = false, deleteSubAss = false, deletePartGraphics = false;
+            int projectCount = 0, fabJobCount = 0;
+            Invoke((MethodInvoker)delegate
+            {
+                tarDB = tbTarDB.Text;
+                tarBakPath = tbTarBakPath.Text;
+                tarBaseFolder = tbTarBaseFolder.Text;
+                empty = chbEmpty.Checked;
+                relocate = chbRelocatePaths.Checked;
+                sameBaseFolder = cbSameBaseFolder.Checked;
+                deleteSubAss = chbDeleteSubAss.Checked;
+                deletePartGraphics = chbDeletePART_GRAPHICS.Checked;
+                projectCount = lvProject.Items.Count;
+                fabJobCount = lvFabJob.Items.Count;
+            });
+
             var plmServer = new PlmServer(server);
 
             // Copying proceeds only when the target database name is free; an existing name ends
             // the run with Result false.
-            if (!plmServer.Connection.DataBaseExist(tbTarDB.Text))
+            if (!plmServer.Connection.DataBaseExist(tarDB))
             {
                 string dbSourceName = string.Empty;
 
@@ -133,7 +150,7 @@ namespace NormeLinBaseDuplicator
 
                          // Empty mode restores a blank template instead of backing up the source,
                          // and later copies only settings and selected items.
-                         if (chbEmpty.Checked)
+                         if (empty)
                          {
                              // The template file lives next to the source base folder; trailing
                              // backslashes are trimmed so the suffix joins with exactly one
@@ -212,25 +229,25 @@ namespace NormeLinBaseDuplicator
                         dbSourceName,
                         pathBackup,
                         plmBaseSource.BaseFolder,
-                        tbTarDB.Text,
-                        tbTarBakPath.Text,
-                        tbTarBaseFolder.Text
+                        tarDB,
+                        tarBakPath,
+                        tarBaseFolder
                     };
                     // The returned target database is the one all later settings and cleanup steps
                     // act on.
-                    plmBaseTarget = plmServer.CopyDatabase(args, chbRelocatePaths.Checked, cbSameBaseFolder.Checked);
+                    plmBaseTarget = plmServer.CopyDatabase(args, relocate, sameBaseFolder);
 
                     plmBaseTarget.ProgressChanged += (s, progressArgs) => AddLog(progressArgs);
                     
-                    if (chbEmpty.Checked)
+                    if (empty)
                     {
                         // Settings are copied before relocation so RelocatePath works on the
                         // target's own base folder.
-                        plmBaseTarget.CopyBaseConf(plmBaseSource, cbSameBaseFolder.Checked);
+                        plmBaseTarget.CopyBaseConf(plmBaseSource, sameBaseFolder);
                         
-                        if (chbRelocatePaths.Checked)
+                        if (relocate)
                         {
-                            if(!cbSameBaseFolder.Checked)
+                            if(!sameBaseFolder)
                             {
                                 // Relocation uses the parent of the target base folder, that is
                                 // the text before the last backslash. For example C:\Data\NewDb
@@ -244,17 +261,17 @@ namespace NormeLinBaseDuplicator
                              // list is empty. Both lists fill the same itemsSelected keys.
                              if (itemsSelected != null && itemsSelected.Count > 0)
                              {
-                                 if (lvProject.Items.Count > 0)
+                                 if (projectCount > 0)
                                      plmBaseTarget.CopyProjects(plmBaseSource, itemsSelected);
                                  else
-                                     if (lvFabJob.Items.Count > 0)
+                                     if (fabJobCount > 0)
                                      {
                                          plmBaseTarget.CopyFabJobs(plmBaseSource, itemsSelected);
-                                         if (chbDeleteSubAss.Checked)
+                                         if (deleteSubAss)
                                              plmBaseTarget.TryDeleteSubAss(plmBaseSource);
                                      }
 
-                                 if (chbDeletePART_GRAPHICS.Checked)
+                                 if (deletePartGraphics)
                                      plmBaseTarget.DeletePART_GRAPHICS(plmBaseSource);
                                 plmBaseTarget.DeleteUselessContract(plmBaseSource);
                             }
@@ -304,8 +321,8 @@ namespace NormeLinBaseDuplicator
             RunWorkerCompletedEventArgs e)
         {
 
-            // Result is null when DoWork threw, and then only the controls are re-enabled.
-            if (e.Result != null)
+            // When DoWork threw or set no Result, only the controls are re-enabled.
+            if (e.Error == null && e.Result != null)
             {
                 if ((bool)e.Result)
                     RestoreControls();
