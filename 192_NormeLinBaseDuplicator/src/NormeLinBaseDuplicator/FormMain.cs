@@ -212,10 +212,11 @@ namespace NormeLinBaseDuplicator
         {
             refresh = true;
             // Calls the selection handler directly to reload databases for the current source
-            // server. Afterwards the target combo must have at least one item, or setting index 0
-            // throws.
+            // server. Afterwards the target selection is reset only when the target combo has
+            // items.
             this.CbSourceServerSelectedIndexChanged(sender, e);
-            this.cbTarServer.SelectedIndex = 0;
+            if (this.cbTarServer.Items.Count > 0)
+                this.cbTarServer.SelectedIndex = 0;
         }
 
         private void btnReloadServersTargetClick(object sender, EventArgs e)
@@ -303,15 +304,17 @@ namespace NormeLinBaseDuplicator
             else
                 baseKey = Registry.LocalMachine;
 
-            // Opened writable, so the call needs write access to HKLM. If the key is absent both
+            // Opened read-only, so the call needs only read access to HKLM. If the key is absent both
             // entries stay null and callers get null server and database names.
-            RegistryKey regVersionKey = baseKey.OpenSubKey(@"SOFTWARE\PLM Solutions\Primavera P6 InfoManager\v1.50.0\ProfessionalProducts\InfoManager", true);
-
-            if (regVersionKey != null)
+            using (RegistryKey regVersionKey = baseKey.OpenSubKey(@"SOFTWARE\PLM Solutions\Primavera P6 InfoManager\v1.50.0\ProfessionalProducts\InfoManager", false))
             {
-                DbInfo[0] = regVersionKey.GetValue("ServerName").ToString();
-                DbInfo[1] = regVersionKey.GetValue("Database").ToString();
+                if (regVersionKey != null)
+                {
+                    DbInfo[0] = regVersionKey.GetValue("ServerName").ToString();
+                    DbInfo[1] = regVersionKey.GetValue("Database").ToString();
+                }
             }
+            baseKey.Close();
             return DbInfo;
         }
 
