@@ -26,9 +26,10 @@ namespace ValvoNia.Cn.Setup
         public static SetupWorkstation[] GetSetup(Part part, bool angleCutting)
         {
             SetupWorkstation[] workstations = null;
-            // This running set is the intersection so far. While it is empty it counts as not yet
-            // seeded, so the next non-empty set is unioned in instead of intersected.
+            // This running set is the intersection so far. Until the first contributing set has
+            // been unioned in it counts as not yet seeded; after that every set is intersected.
             var commonWorkstations = new HashSet<SetupWorkstation>();
+            var seeded = false;
             if (part.GetToolings().Macros != null)
             {
                 foreach (var pl in part.GetToolings().Macros)
@@ -38,20 +39,22 @@ namespace ValvoNia.Cn.Setup
                     if (pl.Status == ToolingStatus.OFF)
                         continue;
                     // This resolves to the PartMacro extension below. A macro whose name matches
-                    // no branch there returns an empty array.
+                    // no branch there returns null.
                     workstations = pl.GetMachines();
-                    // An empty set means this feature adds no constraint. Without this skip,
-                    // intersecting with it would empty the result.
-                    if (workstations.Length == 0) continue;
+                    // A null result means this feature adds no constraint. An empty array means
+                    // no workstation can machine it, so intersecting with it empties the result.
+                    if (workstations == null) continue;
 
                     // Seed on the first contributing set, then intersect. Example: {N14,N16,N22}
                     // followed by {N16,N22,N25} leaves {N16,N22}. If an intersection comes out
-                    // empty, the Count check treats the set as unseeded again, and the next
-                    // feature's set is unioned in as a fresh start.
-                    if (commonWorkstations.Count > 0)
+                    // empty, it stays empty.
+                    if (seeded)
                         commonWorkstations.IntersectWith(workstations);
                     else
+                    {
                         commonWorkstations.UnionWith(workstations);
+                        seeded = true;
+                    }
                 }
             }
 
@@ -67,17 +70,20 @@ namespace ValvoNia.Cn.Setup
                                 // This is the PartBreak overload. Only free-angle breaks with a
                                 // non-zero flange angle produce a set, and that set is {N17}.
                                 workstations = pb.GetMachines();
-                                // Same rule as for macros: an empty set from a break leaves the
-                                // running intersection untouched.
+                                // An empty set from a break leaves the running intersection
+                                // untouched.
                                 if (workstations.Length == 0) continue;
 
                                 // Break sets join the same running intersection as the macro sets.
                                 // A break yielding {N17} therefore narrows the result to N17, or
                                 // to empty if no macro allowed N17.
-                                if (commonWorkstations.Count > 0)
+                                if (seeded)
                                     commonWorkstations.IntersectWith(workstations);
                                 else
+                                {
                                     commonWorkstations.UnionWith(workstations);
+                                    seeded = true;
+                                }
                             }
                     }
 
@@ -91,7 +97,7 @@ namespace ValvoNia.Cn.Setup
         /// Maps one macro, by name and dimension parameters, to the workstations that can machine
         /// it. A branch may build several candidate lists, usually one per pair of parameters that
         /// is non-zero. The lists are then intersected, so the macro is only allowed where every
-        /// active sub-feature is. A name that matches no branch returns an empty array, and the
+        /// active sub-feature is. A name that matches no branch returns null, and the
         /// caller treats that as no constraint.
         /// </summary>
         private static SetupWorkstation[] GetMachines(this PartMacro pm)
@@ -186,7 +192,7 @@ namespace ValvoNia.Cn.Setup
                     }
 
                     // If neither pair is present, nothing is added to allCombined. The macro then
-                    // returns an empty array and puts no limit on the setup.
+                    // returns null and puts no limit on the setup.
                     allCombined.Add(tempWorkstations);
                 }
             }
@@ -1357,8 +1363,10 @@ namespace ValvoNia.Cn.Setup
                         .ToList();
             }
 
-            // This is empty when no list was collected and no fallback was seeded. The caller
-            // reads an empty array as no constraint.
+            // With no list collected and no fallback seeded, null is returned, which the caller
+            // reads as no constraint. An empty array means no workstation suits every sub-feature.
+            if (allCombined.Count == 0 && allWorkstations.Count == 0)
+                return null;
             return allWorkstations.ToArray();
         }
 
