@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 namespace Jalvavel.GardaVan
 {
     /// <summary>
@@ -69,181 +70,181 @@ namespace Jalvavel.GardaVan
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm1");
                 {
-                    // All counters are doubles formatted with the current culture, so the decimal
-                    // separator depends on the workstation locale.
-                    writer.WriteString(this.rtm1.ToString());
+                    // All counters are doubles formatted with InvariantCulture, so 12.5 is always
+                    // written as "12.5", as in Feedback.
+                    writer.WriteString(this.rtm1.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm_1");
                 {
-                    writer.WriteString(this.rtm2.ToString());
+                    writer.WriteString(this.rtm2.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm");
                 {
-                    writer.WriteString(this.rtm3.ToString());
+                    writer.WriteString(this.rtm3.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm_2");
                 {
-                    writer.WriteString(this.rtm4.ToString());
+                    writer.WriteString(this.rtm4.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@No");
                 {
-                    writer.WriteString(this.rtm5.ToString());
+                    writer.WriteString(this.rtm5.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@NsmChgT");
                 {
-                    writer.WriteString(this.rtm6.ToString());
+                    writer.WriteString(this.rtm6.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm");
                 {
-                    writer.WriteString(this.rtm7.ToString());
+                    writer.WriteString(this.rtm7.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm");
                 {
-                    writer.WriteString(this.rtm8.ToString());
+                    writer.WriteString(this.rtm8.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@BrkCD");
                 {
-                    writer.WriteString(this.rtm9.ToString());
+                    writer.WriteString(this.rtm9.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm");
                 {
-                    writer.WriteString(this.rtm10.ToString());
+                    writer.WriteString(this.rtm10.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm2");
                 {
-                    writer.WriteString(this.rtm11.ToString());
+                    writer.WriteString(this.rtm11.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm3");
                 {
-                    writer.WriteString(this.rtm12.ToString());
+                    writer.WriteString(this.rtm12.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm_End");
                 {
-                    writer.WriteString(this.rtm13.ToString());
+                    writer.WriteString(this.rtm13.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Cnc");
                 {
-                    writer.WriteString(this.rtm14.ToString());
+                    writer.WriteString(this.rtm14.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm15");
                 {
-                    writer.WriteString(this.rtm15.ToString());
+                    writer.WriteString(this.rtm15.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm16");
                 {
-                    writer.WriteString(this.rtm16.ToString());
+                    writer.WriteString(this.rtm16.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm17");
                 {
-                    writer.WriteString(this.rtm17.ToString());
+                    writer.WriteString(this.rtm17.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm");
                 {
-                    writer.WriteString(this.rtm18.ToString());
+                    writer.WriteString(this.rtm18.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm");
                 {
-                    writer.WriteString(this.rtm19.ToString());
+                    writer.WriteString(this.rtm19.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm");
                 {
-                    writer.WriteString(this.rtm20.ToString());
+                    writer.WriteString(this.rtm20.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm21");
                 {
-                    writer.WriteString(this.rtm21.ToString());
+                    writer.WriteString(this.rtm21.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@FastRtm");
                 {
-                    writer.WriteString(this.rtm22.ToString());
+                    writer.WriteString(this.rtm22.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@ProgressRtm");
                 {
-                    writer.WriteString(this.rtm23.ToString());
+                    writer.WriteString(this.rtm23.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@ProgressCnt");
                 {
-                    writer.WriteString(this.rtm24.ToString());
+                    writer.WriteString(this.rtm24.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm15");
                 {
-                    writer.WriteString(this.rtm25.ToString());
+                    writer.WriteString(this.rtm25.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm");
                 {
-                    writer.WriteString(this.rtm26.ToString());
+                    writer.WriteString(this.rtm26.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Cnt");
                 {
-                    writer.WriteString(this.rtm27.ToString());
+                    writer.WriteString(this.rtm27.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm28");
                 {
-                    writer.WriteString(this.rtm28.ToString());
+                    writer.WriteString(this.rtm28.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm29");
                 {
-                    writer.WriteString(this.rtm29.ToString());
+                    writer.WriteString(this.rtm29.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rtm");
                 {
-                    writer.WriteString(this.rtm30.ToString());
+                    writer.WriteString(this.rtm30.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 // Rcm values are written in field order, but under the names Rcm2, Rcm4, Rcm1,
                 // Rcm14 and Rcm2, with no link between name and field.
                 writer.WriteStartElement("@Rcm2");
                 {
-                    writer.WriteString(this.rcm1.ToString());
+                    writer.WriteString(this.rcm1.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm4");
                 {
-                    writer.WriteString(this.rcm2.ToString());
+                    writer.WriteString(this.rcm2.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm1");
                 {
-                    writer.WriteString(this.rcm3.ToString());
+                    writer.WriteString(this.rcm3.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm14");
                 {
-                    writer.WriteString(this.rcm4.ToString());
+                    writer.WriteString(this.rcm4.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
                 writer.WriteStartElement("@Rcm2");
                 {
-                    writer.WriteString(this.rcm5.ToString());
+                    writer.WriteString(this.rcm5.ToString(CultureInfo.InvariantCulture));
                 }
                 writer.WriteEndElement();
             }
