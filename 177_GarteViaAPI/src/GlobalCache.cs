@@ -47,10 +47,9 @@ namespace GarteVia.API
             Log.WriteLog(LogEventType.LogAlways, String.Format("FetchProfileInCache id {0}", id), typeof(GlobalCache).Name);
             try
             {
-                // Reads key "GetProfileInCache_{id}" while SetSomethingInCache writes
-                // "SaveProfileInCache_{id}", so a value set there is not found here; a missing key
+                // Reads key "SaveProfileInCache_{id}", the key SetSomethingInCache writes; a missing key
                 // returns null.
-                return (System.String)Value(String.Format("GetProfileInCache_{0}", id));
+                return (System.String)Value(String.Format("SaveProfileInCache_{0}", id));
             }
             catch (System.Exception ex)
             {
