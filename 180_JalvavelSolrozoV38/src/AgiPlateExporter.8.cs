@@ -18,6 +18,10 @@ namespace Jalvavel.Solrozo.V38
             try
             {
                 string filePath = Path.Combine(agiOutputPath, materialData.GetFileName());
+                if (!File.Exists(filePath))
+                {
+                    return plateNestings;
+                }
 
                 LoadAgiRin(filePath);
 
