@@ -37,7 +37,7 @@ namespace Jalvavel.Solrozo.V38
                     // open.
                     DisposeAgiRin();
 
-                    if (SolrozoHelper.TryDeleteFile(lFilePath)) Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, $"Error while deleting file : {lFilePath}");
+                    if (!SolrozoHelper.TryDeleteFile(lFilePath)) Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, $"Error while deleting file : {lFilePath}");
 
                     CreateAgiFiles(materialData, agiOutputPath, dprGenerationMethod, mefId);
                     return;
@@ -93,7 +93,7 @@ namespace Jalvavel.Solrozo.V38
                     {
                         DisposeAgiRin();
 
-                        if (SolrozoHelper.TryDeleteFile(lFilePath)) Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, $"Error while deleting file : {lFilePath}");
+                        if (!SolrozoHelper.TryDeleteFile(lFilePath)) Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, $"Error while deleting file : {lFilePath}");
 
                         CreateAgiFiles(materialData, agiOutputPath, dprGenerationMethod, mefId);
                         return;
