@@ -39,7 +39,7 @@ namespace Jalvavel.Solrozo.V35
                         // the delete. CreateAgiFiles then writes a fresh file in its place.
                         DisposeAgiRin();
 
-                        if (SolrozoHelper.TryDeleteFile(agiPath))
+                        if (!SolrozoHelper.TryDeleteFile(agiPath))
                         {
                             Log.WriteLog(LogEventType.Error, "No se ha podido acceder al sistema de archivos " + agiPath);
                         }
@@ -105,7 +105,7 @@ namespace Jalvavel.Solrozo.V35
                         {
                             DisposeAgiRin();
 
-                            if (SolrozoHelper.TryDeleteFile(agiPath))
+                            if (!SolrozoHelper.TryDeleteFile(agiPath))
                             {
                                 Log.WriteLog(LogEventType.Error, "No se ha podido acceder al sistema de archivos " + agiPath);
                             }
