@@ -130,19 +130,21 @@ namespace Jalvavel.Solrozo.V35
                                                     // repetitions) fits inside the remaining surplus is
                                                     // dropped; for example 2 per sheet times 3
                                                     // repetitions is 6, which fits in a surplus of 8.
+                                                    int removedQty = 0;
                                                     if (pos.Quantity * nesting.Repetitions <= partNameToQty[nestResult.PartKey])
                                                     {
                                                         positionsToBeDeleted.Add(pos.Name);
+                                                        removedQty = pos.Quantity * nesting.Repetitions;
                                                     }
                                                     else if (pos.Quantity >= partNameToQty[nestResult.PartKey])
                                                     {
-                                                        pos.Quantity -= partNameToQty[nestResult.PartKey];
+                                                        removedQty = partNameToQty[nestResult.PartKey];
+                                                        pos.Quantity -= removedQty;
                                                     }
-                                                    // The surplus is charged with the position's
-                                                    // quantity times repetitions after any reduction, so
-                                                    // a later position with the same part only takes
-                                                    // what is left.
-                                                    partNameToQty[nestResult.PartKey] -= pos.Quantity * nesting.Repetitions;
+                                                    // The surplus is charged with the amount taken
+                                                    // out of the position, so a later position with
+                                                    // the same part only takes what is left.
+                                                    partNameToQty[nestResult.PartKey] -= removedQty;
                                                     if (partNameToQty[nestResult.PartKey] == 0)
                                                     {
                                                         // -1 marks a part whose surplus is used up, so
@@ -258,6 +260,7 @@ namespace Jalvavel.Solrozo.V35
             }
             catch (Exception)
             {
+                DisposeAgiRin();
                 throw;
             }
         }
