@@ -73,12 +73,12 @@ namespace Jalvavel.Solrozo.V35
         /// <param name="iniFileName"></param>
         /// <param name="toolList"></param>
         /// <param name="dprFileUpdater"></param>
-        private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
+        private bool FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
         {
             _cutProfilesPath = null;
             // Operations are keyed by the ini file name without extension; a part with no entry is
             // left exactly as opened.
-            if (!dprFileUpdater.TryGetValue(iniFileName, out List<IDrafterDprFileUpdater> operations)) return;
+            if (!dprFileUpdater.TryGetValue(iniFileName, out List<IDrafterDprFileUpdater> operations)) return true;
 
             try
             {
@@ -189,7 +189,9 @@ namespace Jalvavel.Solrozo.V35
             catch (Exception e)
             {
                 Log.WriteLog(e, "Erreur lors de la fixation des patrons IGESToDpr.", "", false);
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -924,7 +926,7 @@ namespace Jalvavel.Solrozo.V35
                     if (dprFileUpdater != null)
                     {
                         sw.Restart();
-                        FixDprFile(fileName, dprFileUpdater, toolList);
+                        if (!FixDprFile(fileName, dprFileUpdater, toolList)) continue;
                         Log.WriteLog(LogEventType.Info, $"Temps de fixation de la pièce -> {sw.Elapsed.TotalMilliseconds} ms", "", "");
                     }
                     _drafter.Refresh();
