@@ -126,11 +126,10 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                     // top-level entity, so it still has extents to measure.
                     if (EntitiesList == null || EntitiesList.Count == 0) EntitiesList.AddRange(Entities);
 
-                    // Min and Max compare whole points, so with any combination of extents the
-                    // result may not be the per-axis minimum; an empty list never reaches here
-                    // because of the fallback above.
-                    Point3D PMin = EntitiesList.Min(p => p.BoxMin);
-                    Point3D PMax = EntitiesList.Max(p => p.BoxMax);
+                    // Min and Max are taken on each axis separately; an empty list never reaches
+                    // here because of the fallback above.
+                    Point3D PMin = new Point3D(EntitiesList.Min(p => p.BoxMin.X), EntitiesList.Min(p => p.BoxMin.Y), EntitiesList.Min(p => p.BoxMin.Z));
+                    Point3D PMax = new Point3D(EntitiesList.Max(p => p.BoxMax.X), EntitiesList.Max(p => p.BoxMax.Y), EntitiesList.Max(p => p.BoxMax.Z));
 
                     Size3D size = new Size3D(PMin, PMax);
 
@@ -207,13 +206,16 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                         // remove it among the other labels.
                         text.LabelData = GraphicModelerConstants.EYESHOT_BOUNDINGBOX_NAME;
                         SetLabelsSettings(ActiveViewportIndex);
+                        foreach (var old in ActiveViewport.Labels.Where(l => l.LabelData is string && (l.LabelData as string) == GraphicModelerConstants.EYESHOT_BOUNDINGBOX_NAME).ToList())
+                            ActiveViewport.Labels.Remove(old);
                         ActiveViewport.Labels.Add(text);
-                        // A new reference is added on every call, and the edges are appended to
-                        // the existing block, so showing the box twice adds its lines and label
-                        // again.
+                        // Earlier box labels are removed, the block's edges are replaced and a
+                        // reference is added only when none exists, so the box is drawn once.
                         var item_bb = new BlockReference(GraphicModelerConstants.EYESHOT_BOUNDINGBOX_NAME);
+                        block_bb.Entities.Clear();
                         block_bb.Entities.AddRange(lines);
-                        Entities.Add(item_bb);
+                        if (!Entities.OfType<BlockReference>().Any(r => r.BlockName == GraphicModelerConstants.EYESHOT_BOUNDINGBOX_NAME))
+                            Entities.Add(item_bb);
                         RefreshViewport(true);
                     }
                 }
@@ -233,11 +235,11 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
                         Blocks[GraphicModelerConstants.EYESHOT_BOUNDINGBOX_NAME].Entities.Clear();
                         if (ActiveViewport != null && ActiveViewport.Labels != null && ActiveViewport.Labels.Count > 0)
                         {
-                            // Only the first label carrying the box tag is removed.
-                            var text = ActiveViewport.Labels.Where(l => l.LabelData is string && (l.LabelData as string) == GraphicModelerConstants.EYESHOT_BOUNDINGBOX_NAME).FirstOrDefault();
-                            if (text != null)
+                            // Every label carrying the box tag is removed.
+                            var text = ActiveViewport.Labels.Where(l => l.LabelData is string && (l.LabelData as string) == GraphicModelerConstants.EYESHOT_BOUNDINGBOX_NAME).ToList();
+                            foreach (var t in text)
                             {
-                                ActiveViewport.Labels.Remove(text);
+                                ActiveViewport.Labels.Remove(t);
                             }
                         }
                         // Nothing is refreshed when the box block was never created.
