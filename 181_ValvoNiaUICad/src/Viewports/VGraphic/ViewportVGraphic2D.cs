@@ -267,6 +267,7 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
 			if (iniFile != null)
 			{
 				colors.Add("BackgroundColor", iniFile.GetString("Section_Color", "BackgroundColor", string.Empty));
+				colors.Add("TextColor", iniFile.GetString("Section_Color", "TextColor", string.Empty));
 				colors.Add("NothingColor", iniFile.GetString("Section_Color", "NothingColor", string.Empty));
 				colors.Add("SelectionColor", iniFile.GetString("Section_Color", "SelectionColor", string.Empty));
 				colors.Add("NoSelectionColor", iniFile.GetString("Section_Color", "NoSelectionColor", string.Empty));
@@ -351,6 +352,8 @@ namespace ValvoNia.UI.Cad.Viewports.VGraphic
 					// are present are written.
 					if (colors.Count > 0)
 					{
+						if (colors.ContainsKey("BackgroundColor"))
+							iniFile.SetString("Section_Color", "BackgroundColor", colors["BackgroundColor"]);
 						if (colors.ContainsKey("TextColor"))
 							iniFile.SetString("Section_Color", "TextColor", colors["TextColor"]);
 						if (colors.ContainsKey("NothingColor"))
