@@ -33,7 +33,7 @@ namespace Jalvavel.Solrozo.V310
                 if (this.IsPlateParamsModified(materialData, context))
                 {
                     DisposeAgiRin();
-                    if (SolrozoHelper.TryDeleteFile(filename)) Log.WriteLog(LogEventType.Warning, $"{Strings.MsgCantDeleteFile}{filename}", "", "");
+                    if (!SolrozoHelper.TryDeleteFile(filename)) Log.WriteLog(LogEventType.Warning, $"{Strings.MsgCantDeleteFile}{filename}", "", "");
                     CreateAgiFiles(materialData, agiOutputPath, dprGenerationMethod, mefId);
                     return;
                 }
@@ -100,7 +100,7 @@ namespace Jalvavel.Solrozo.V310
                     if (context.AgiNestings.Count == 0)
                     {
                         DisposeAgiRin();
-                        if (SolrozoHelper.TryDeleteFile(filename)) Log.WriteLog(LogEventType.Warning, $"{Strings.MsgCantDeleteFile}{filename}", "", "");
+                        if (!SolrozoHelper.TryDeleteFile(filename)) Log.WriteLog(LogEventType.Warning, $"{Strings.MsgCantDeleteFile}{filename}", "", "");
                         CreateAgiFiles(materialData, agiOutputPath, dprGenerationMethod, mefId);
                         return;
                     }
