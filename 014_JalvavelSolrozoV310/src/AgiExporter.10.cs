@@ -288,6 +288,7 @@ namespace Jalvavel.Solrozo.V310
             }
             catch (Exception ex)
             {
+                this.DisposeAgiRin();
                 throw ex;
             }
         }
