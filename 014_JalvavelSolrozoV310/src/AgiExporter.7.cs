@@ -15,6 +15,10 @@ namespace Jalvavel.Solrozo.V310
 			try
 			{
 				var ffullpath = System.IO.Path.Combine(agiOutputPath, materialData.GetFileName());
+				if (!System.IO.File.Exists(ffullpath))
+				{
+					return plateNestingList;
+				}
 
 				LoadAgiRin(ffullpath);
 
