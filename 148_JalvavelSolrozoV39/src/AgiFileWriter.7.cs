@@ -17,6 +17,10 @@ namespace Jalvavel.Solrozo.V39
             {
 
                 var agiFileName = System.IO.Path.Combine(agiOutputPath, materialData.GetFileName());
+                if (!System.IO.File.Exists(agiFileName))
+                {
+                    return plateNestings;
+                }
                 LoadAgiRin(agiFileName);
 
                 // With no loaded context or no stages, the material is left untouched, the file is
