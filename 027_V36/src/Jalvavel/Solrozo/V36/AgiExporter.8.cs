@@ -18,6 +18,8 @@ namespace Jalvavel.Solrozo.V36
             {
                 #region
                 string autofaceMainXmlPath = System.IO.Path.Combine(agiOutputPath, materialData.GetFileName());
+                if (!System.IO.File.Exists(autofaceMainXmlPath))
+                    return mainItems;
                 LoadAgiRin(autofaceMainXmlPath);
                 // Returns before PlateNestings is assigned and before saving, so the record keeps
                 // its previous nestings when nothing was read.
