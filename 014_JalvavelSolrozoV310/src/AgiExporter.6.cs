@@ -50,11 +50,17 @@ namespace Jalvavel.Solrozo.V310
                                 // The file is opened without its nestings so the optimizer
                                 // rebuilds them within maxTime, and the result is saved back to
                                 // the same path.
-                                nesterDocument.OpenWithoutNestings(agiFile);
-                                nesterDocument.Optimize(maxTime, 0);
-                                nesterDocument.UpdateGraphic();
-                                nesterDocument.FileSave();
-                                nesterDocument.FileClose();
+                                try
+                                {
+                                    nesterDocument.OpenWithoutNestings(agiFile);
+                                    nesterDocument.Optimize(maxTime, 0);
+                                    nesterDocument.UpdateGraphic();
+                                    nesterDocument.FileSave();
+                                }
+                                finally
+                                {
+                                    nesterDocument.FileClose();
+                                }
                             }
                             else
                             {
@@ -100,7 +106,7 @@ namespace Jalvavel.Solrozo.V310
                                             AgiNesting agiNesting = (AgiNesting)item;
                                             // Nestings are matched to plates by reference to the
                                             // header object loaded for this material.
-                                            PlateNesting plateNesting = material.PlateNestings.Find(x => x.Impl.AgiHeader == agiNesting);
+                                            PlateNesting plateNesting = material.PlateNestings?.Find(x => x.Impl.AgiHeader == agiNesting);
                                             if (plateNesting?.StockPlate != null)
                                             {
                                                 if (!string.IsNullOrEmpty(plateNesting.StockPlate.Commande))
@@ -144,8 +150,21 @@ namespace Jalvavel.Solrozo.V310
 
                                 Log.WriteLog(LogEventType.Information, "Path Finder optimization");
                                 base.RaiseBeforePathFinderEvent(agiFile, material);
-                                // The sequencing document is created again for each material, but
-                                // only the last instance is released in the outer finally.
+                                // The sequencing document is created again for each material; the
+                                // previous one is closed and released first, and the last one in
+                                // the outer finally.
+                                if (pathFinderDocument != null)
+                                {
+                                    try
+                                    {
+                                        pathFinderDocument.Application.Close();
+                                    }
+                                    finally
+                                    {
+                                        Marshal.FinalReleaseComObject(pathFinderDocument);
+                                        pathFinderDocument = null;
+                                    }
+                                }
                                 pathFinderDocument = (PathFinder.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F8E07C8B-9F19-4A37-84FD-96BD1403A518")));
                                 pathFinderDocument.FileOpen(agiFile);
                                 Log.WriteLog(LogEventType.Information, "Sequence all formats");
