@@ -1,9 +1,7 @@
 namespace Jalvavel.Processes.Base.BackendApi
 {
     // The token-taking requests that the overloads of piece .3 forward to and whose generated bodies did not come with
-    // the commit, on 177's StockManagementController routes (under api/sp/backend/stock). The profile categories' route
-    // (stockarticles/profileinfos) is a GET that reads its ids from the body: the ids go as the GET's JSON body, which
-    // Mono's HttpClient sends (the .NET Framework's refuses a body on a GET).
+    // the commit, on 177's StockManagementController routes (under api/sp/backend/stock).
     public partial class StockManagementApiClient
     {
         public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockLevelDto>> GetStockLevelsAndBookingsByStaIdsAsync(ZalneBex.Stock.StockLevelFilterDto stockLevelFilter, System.Threading.CancellationToken cancellationToken)
@@ -13,7 +11,14 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockArticleProfileCategoryDto>> GetProfilesByStockArticlesAsync(System.Collections.Generic.IEnumerable<int> stockArticleIds, System.Threading.CancellationToken cancellationToken)
         {
-            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockArticleProfileCategoryDto>>(_httpClient, "GET", "api/sp/backend/stock/stockarticles/profileinfos", stockArticleIds, cancellationToken);
+            // The route reads the ids from the query, one stockArticleIds pair per id.
+            var url = "api/sp/backend/stock/stockarticles/profileinfos";
+            if (stockArticleIds != null)
+            {
+                foreach (var id in stockArticleIds)
+                    url += (url.Contains("?") ? "&" : "?") + "stockArticleIds=" + ConvertToString(id, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockArticleProfileCategoryDto>>(_httpClient, "GET", url, null, cancellationToken);
         }
 
         public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockArticleDto>> GetStockArticlesByIdsAsync(System.Collections.Generic.IEnumerable<int> stockArticleIds, System.Nullable<ZalneBex.Enums.Stock.StockArticleExpandMode> stockArticleExpandMode, System.Nullable<ZalneBex.Enums.Base.ProductExpandMode> productExpandMode, System.Threading.CancellationToken cancellationToken)
