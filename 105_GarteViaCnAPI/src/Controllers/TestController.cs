@@ -38,7 +38,7 @@ namespace GarteVia.Cn.API.Controllers
         /// <returns></returns>
         [Route("")]
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public IHttpActionResult GetTest()
         {
             {
@@ -150,6 +150,11 @@ namespace GarteVia.Cn.API.Controllers
         {
             
             Log.WriteLog(LogEventType.Info,$"method fibonacci, param: {nbIter}", GetType().Name);
+            if (nbIter > 93)
+            {
+                // F(93) is the largest Fibonacci number that fits in a ulong
+                return BadRequest();
+            }
             ulong[] intArray = { 0 };
             if (nbIter >  0)
             {
