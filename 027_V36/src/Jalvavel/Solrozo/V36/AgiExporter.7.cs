@@ -52,26 +52,32 @@ namespace Jalvavel.Solrozo.V36
                             // Création de l'objet Nester.Document
                             global::Nester.Document Doc = (global::Nester.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("F1F805A4-FACE-4C63-98ED-645D3CF42DDB")));
 
-                            // Si précisé, on utilise l'optimiseur de débit.
-                            if (doNesterOptimize == true)
+                            try
                             {
-                                // The plan is opened without its existing nestings and the
-                                // optimizer rebuilds them within maxTime; the meaning of the
-                                // second argument is not shown here.
-                                Doc.OpenWithoutNestings(lPlanName);             // Ouverture sans nesting
-                                Doc.Optimize(maxTime, 0);
-                            }
-                            else                       // sinon ouverture du document avec nestings
-                            { 
-                                Doc.OpenWithNestings(lPlanName);
-                            }
+                                // Si précisé, on utilise l'optimiseur de débit.
+                                if (doNesterOptimize == true)
+                                {
+                                    // The plan is opened without its existing nestings and the
+                                    // optimizer rebuilds them within maxTime; the meaning of the
+                                    // second argument is not shown here.
+                                    Doc.OpenWithoutNestings(lPlanName);             // Ouverture sans nesting
+                                    Doc.Optimize(maxTime, 0);
+                                }
+                                else                       // sinon ouverture du document avec nestings
+                                { 
+                                    Doc.OpenWithNestings(lPlanName);
+                                }
 
-                            // On affiche les modifications.
-                            Doc.UpdateGraphic();
+                                // On affiche les modifications.
+                                Doc.UpdateGraphic();
 
-                            // Sauvegarde de la palette puis fermeture
-                            Doc.FileSave();
-                            Doc.FileClose();
+                                // Sauvegarde de la palette puis fermeture
+                                Doc.FileSave();
+                            }
+                            finally
+                            {
+                                Doc.FileClose();
+                            }
 
                             RaiseOptimizeCompletedEvent(lPlanName, item);
 
@@ -90,8 +96,8 @@ namespace Jalvavel.Solrozo.V36
                         {
                             ReadAgiFiles(new List<MaterialData>() { item }, agiOutputPath, "", false, false);
                             // ReadAgiFiles is expected to fill both connection.Nestings and
-                            // item.PlateNestings; if it leaves PlateNestings null, the Find below
-                            // throws and the batch is reported as an error.
+                            // item.PlateNestings; if it leaves PlateNestings null, no nesting
+                            // finds a plate nesting below.
                             if (connection.Nestings?.Count > 0)
                             {
                                 // Boucle de chaque nesting optimiser pour remplir l'information plaque
@@ -100,7 +106,7 @@ namespace Jalvavel.Solrozo.V36
                                     // Nestings are matched to plate nestings by number. When
                                     // nothing matches, fPlateNesting is null and only the material
                                     // code and profile category fields are still written.
-                                    PlateNesting fPlateNesting = item.PlateNestings.Find(delegate (PlateNesting xPlateNesting) { return (xPlateNesting.Key == lAgiNesting.Key); });
+                                    PlateNesting fPlateNesting = item.PlateNestings?.Find(delegate (PlateNesting xPlateNesting) { return (xPlateNesting.Key == lAgiNesting.Key); });
 
                                     // Renseigner la commande du client dans le fichier
                                     if (fPlateNesting?.StockPlate != null)
@@ -125,10 +131,9 @@ namespace Jalvavel.Solrozo.V36
                                         }
                                     }
 
-                                    // When fPlateNesting is null, the null-conditional comparison
-                                    // is null != 0, which is true, so the next line dereferences
-                                    // null and the exception is recorded for this batch.
-                                    if (fPlateNesting?.BundleId != 0)
+                                    // A nesting without a plate nesting, or with a BundleId of 0,
+                                    // gets no BundleId field.
+                                    if (fPlateNesting != null && fPlateNesting.BundleId != 0)
                                     {
                                         lAgiNesting.NestInfos.SetFieldValue("BundleId", fPlateNesting.BundleId);
                                     }
@@ -152,10 +157,21 @@ namespace Jalvavel.Solrozo.V36
                         RaiseBeforePathFinderEvent(lPlanName, item);
 
                         // Cheminement
+                        // A new PathFinder document is created for every batch; the previous one
+                        // is closed and released first, and the last one in the outer finally.
+                        if (PfDocument != null)
+                        {
+                            try
+                            {
+                                PfDocument.Application.Close();
+                            }
+                            finally
+                            {
+                                Marshal.FinalReleaseComObject(PfDocument);
+                                PfDocument = null;
+                            }
+                        }
                         PfDocument = (PathFinder.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("D893D7BD-55E8-4c05-9182-38D221DE1EC1")));
-                        // A new PathFinder document is created for every batch, and the variable
-                        // is overwritten each time; only the last instance is closed and released
-                        // in the outer finally.
                         PfDocument.FileOpen(lPlanName);
 
                         // Sequencage
