@@ -60,8 +60,8 @@ namespace Jalvavel.Solrozo.V37
                             if (doPathFinder)
                             {
                                 // Tagging runs only when the material has no plate nestings yet.
-                                // ReadAgiFiles is expected to fill PlateNestings, which the Find
-                                // below relies on.
+                                // ReadAgiFiles is expected to fill PlateNestings; if it leaves them
+                                // null, no nesting finds a plate nesting below.
                                 if (materialData.PlateNestings == null)
                                 {
                                     ReadAgiFiles(new List<MaterialData>() { materialData }, agiOutputPath, "", false, false);
@@ -75,7 +75,7 @@ namespace Jalvavel.Solrozo.V37
                                             // "12_A1;A2" matches sheet 12 with parts A1 and A2. A
                                             // name with no second field matches only a nesting
                                             // whose joined marks are empty.
-                                            var plateNesting = materialData.PlateNestings.Find(pn =>
+                                            var plateNesting = materialData.PlateNestings?.Find(pn =>
                                             {
                                                 string nestName = agiNesting.NestInfos.GetFieldValue("NEST_NAME")?.ToString() ?? "";
                                                 string nestCode = nestName.Split('_').First();
@@ -118,9 +118,21 @@ namespace Jalvavel.Solrozo.V37
                                 }
 
                                 RaiseBeforePathFinderEvent(agiFilePath, materialData);
-                                // A new CAM document object is created for each material. Only the
-                                // last one is still referenced when the loop ends, and only that
-                                // one is closed in the outer finally.
+                                // A new CAM document object is created for each material; the
+                                // previous one is closed and released first, and the last one in
+                                // the outer finally.
+                                if (agiDocument != null)
+                                {
+                                    try
+                                    {
+                                        agiDocument.Application.Close();
+                                    }
+                                    finally
+                                    {
+                                        Marshal.FinalReleaseComObject(agiDocument);
+                                        agiDocument = null;
+                                    }
+                                }
                                 agiDocument = (PathFinder.Document)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("1CB8FB57-463D-11D2-A12D-00400573EC97")));
                                 agiDocument.FileOpen(agiFilePath);
                                 agiDocument.SequenceAllFormat();
