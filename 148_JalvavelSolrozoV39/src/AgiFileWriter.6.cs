@@ -50,11 +50,17 @@ namespace Jalvavel.Solrozo.V39
                             // target from the text file written below.
                             if (doNesterOptimize)
                             {
-                                nestDocument.OpenWithoutNestings(agiInputFile);
-                                nestDocument.Optimize(maxTime, 0);
-                                nestDocument.UpdateGraphic();
-                                nestDocument.FileSave();
-                                nestDocument.FileClose();
+                                try
+                                {
+                                    nestDocument.OpenWithoutNestings(agiInputFile);
+                                    nestDocument.Optimize(maxTime, 0);
+                                    nestDocument.UpdateGraphic();
+                                    nestDocument.FileSave();
+                                }
+                                finally
+                                {
+                                    nestDocument.FileClose();
+                                }
                             }
                             else
                             {
@@ -94,11 +100,10 @@ namespace Jalvavel.Solrozo.V39
                                             nestingContext.agiNesting = (Agi34.AgiNesting)item;
                                             var plateNestingContext = new PlateNestingContext();
                                             // Find is called on materialData.PlateNestings, which
-                                            // was null on entry; this relies on ReadAgiFiles
-                                            // having filled it, otherwise it throws and the batch
-                                            // is logged as failed.
+                                            // was null on entry; if ReadAgiFiles has not filled
+                                            // it, the nesting finds no plate nesting.
                                             plateNestingContext.plateNesting =
-                                                materialData.PlateNestings.Find(nestingContext.MatchesNestingName);
+                                                materialData.PlateNestings?.Find(nestingContext.MatchesNestingName);
                                             var plateNesting = plateNestingContext.plateNesting;
 
                                             var nestingStockPlate = plateNesting?.StockPlate;
