@@ -102,7 +102,7 @@ namespace Jalvavel.Solrozo.V310
 		/// <param name="iniFileName"></param>
 		/// <param name="dprFileUpdater"></param>
 		/// <param name="toolList"></param>
-		private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
+		private bool FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
 		{
 
 			_contoursHaveThreadTaping = null;
@@ -110,7 +110,7 @@ namespace Jalvavel.Solrozo.V310
 			// A part with no entry in the updater map is saved without any change.
 			if (!dprFileUpdater.TryGetValue(iniFileName, out var fixes))
 			{
-				return;
+				return true;
 			}
 
 			try
@@ -235,7 +235,9 @@ namespace Jalvavel.Solrozo.V310
 			{
 				Log.WriteLog(ex,"Drafter.FixDprFile","",false);
 				RaiseSolrozoMessageEvent(string.Format( "Fix Dpr File exception: {0}" , ex));
+				return false;
 			}
+			return true;
 		}
 
 		/// <summary>
@@ -1107,7 +1109,11 @@ namespace Jalvavel.Solrozo.V310
 					_drafter.PartInfo();
 					if (dprFileUpdater != null)
 					{
-						FixDprFile(tmp, dprFileUpdater, toolList);
+						if (!FixDprFile(tmp, dprFileUpdater, toolList))
+						{
+							j++;
+							continue;
+						}
 					}
 
 					_drafter.Refresh();
