@@ -70,10 +70,10 @@ namespace Jalvavel.Solrozo.V36
         /// <summary>
         /// Logique specifique aux fichiers DPR
         /// </summary>
-        private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
+        private bool FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
         {
             sequenceContours = null;
-            if (!dprFileUpdater.TryGetValue(iniFileName, out var dprFix)) return;
+            if (!dprFileUpdater.TryGetValue(iniFileName, out var dprFix)) return true;
             try
             {
                 var existingSPOnDrafter = new List<KeyValuePair<string, string>>();
@@ -180,7 +180,9 @@ namespace Jalvavel.Solrozo.V36
             catch (Exception ex)
             {
                 Log.WriteLog(ex, "DrafterV30.FixDprFile");
+                return false;
             }
+            return true;
         }
 
         private void DrafterRunSPMacro(string basicFileName, string wsName)
@@ -886,7 +888,7 @@ namespace Jalvavel.Solrozo.V36
                     if (dprFileUpdater != null)
                     {
                         stopwatch.Restart();
-                        FixDprFile(sFileName, dprFileUpdater, toolList);
+                        if (!FixDprFile(sFileName, dprFileUpdater, toolList)) continue;
                         Log.WriteLog(LogEventType.Info, $"Updating .dpr file: {stopwatch.Elapsed.TotalMilliseconds} ms");
                     }
                     document.Refresh();
@@ -915,7 +917,7 @@ namespace Jalvavel.Solrozo.V36
                         Log.WriteLog(ex, "DrafterV30.ConvertIniToDpr FileNotFound");
                     }
 
-                    // The converted event is raised even when FixDprFile has logged an error.
+                    // The converted event is raised only for a file whose fixes all ran.
                     RaiseIniFileConvertedEvent(iniFilePath);
                 }
             }
