@@ -50,11 +50,11 @@ namespace Jalvavel.Solrozo.V37
 				GC.WaitForPendingFinalizers();
 			}
 		}
-		private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
+		private bool FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
 		{
 			_contours = null;
 			if (!dprFileUpdater.TryGetValue(iniFileName, out List<IDrafterDprFileUpdater> Updaters))
-				return;
+				return true;
 			try
 			{
 				List<KeyValuePair<string, string>> macros = new List<KeyValuePair<string, string>>();
@@ -140,7 +140,9 @@ namespace Jalvavel.Solrozo.V37
 			catch (Exception ex)
 			{
 				Log.WriteLog(ex, "FixDprFile");
+				return false;
 			}
+			return true;
 		}
 		/// <summary>
 		/// A macro in the workstation resource folder takes precedence; with no workstation name or
@@ -770,7 +772,8 @@ namespace Jalvavel.Solrozo.V37
 					if (dprFileUpdater != null)
 					{
 						stopwatch.Restart();
-						FixDprFile(iniFileName, dprFileUpdater, toolList);
+						if (!FixDprFile(iniFileName, dprFileUpdater, toolList))
+							continue;
 						Log.WriteLog(LogEventType.Debug, string.Format(StringTable.GetString(25781), stopwatch.Elapsed.TotalMilliseconds), "", "");
 					}
 					_drafterApp.Refresh();
