@@ -85,17 +85,17 @@ namespace Jalvavel.Solrozo.V39
 
         /// <summary>
         /// Looks up the fix list by part name, which is the file name without extension. A part
-        /// with no entry is left untouched. Any exception is logged and swallowed, so the caller
-        /// still refreshes and saves the part with whatever fixes were applied before the failure.
+        /// with no entry is left untouched. Any exception is logged and gives false, so the caller
+        /// leaves the part unsaved and goes on to the next one.
         /// </summary>
-        private void FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
+        private bool FixDprFile(string iniFileName, Dictionary<string, List<IDrafterDprFileUpdater>> dprFileUpdater, GenericToolList toolList = null)
         {
             seqContour = null;
             //  récupération de la liste des taches à faire pour ce fichier  ini
             List<IDrafterDprFileUpdater> dprFix = null;
             if (!dprFileUpdater.TryGetValue(iniFileName, out dprFix))
             {
-                return;
+                return true;
             }
 
             try
@@ -220,7 +220,9 @@ namespace Jalvavel.Solrozo.V39
             catch (Exception ex)
             {
                 Log.WriteLog(ex, "Drafter39.FixDprFile :", "", false);
+                return false;
             }
+            return true;
         }
 
         // Chemin du sp basic cutombeton ou repere plaque
@@ -996,7 +998,8 @@ namespace Jalvavel.Solrozo.V39
                     if (dprFileUpdater != null)
                     {
                         stopWatch.Restart();
-                        FixDprFile(partName, dprFileUpdater, toolList);
+                        if (!FixDprFile(partName, dprFileUpdater, toolList))
+                            continue;
 
                         Log.WriteLog(LogEventType.Performance, $"Drafter.ConvertIniToDpr : FixDprFile = {stopWatch.Elapsed.TotalMilliseconds} ms", "", "");
                     }
