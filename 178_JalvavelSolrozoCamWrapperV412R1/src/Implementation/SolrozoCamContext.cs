@@ -449,7 +449,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             BackupData backupData = (BackupData)data;
             try
             {
-                backupData.Success = ModelBackup.Create().BackupZip(Context.ToContext(), backupData.EntityList, backupData.FileName + Entity.String.FileName_MinimalBackup, null);
+                backupData.Success = ModelBackup.Create().BackupZip(Context.ToContext(), backupData.EntityList, backupData.FileName + Entity.String.FileName_MinimalBackup, backupData.Comment);
             }
             catch (Exception e)
             {
