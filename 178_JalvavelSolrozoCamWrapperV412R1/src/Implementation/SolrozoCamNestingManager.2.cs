@@ -33,7 +33,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         #endregion /Constructor
         #region State
 
-        private ISolrozoCamContext _context;
+        private ISolrozoCamContext _context => solrozoCamContext;
 
         #endregion /State
         #region Methods
@@ -228,7 +228,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
             var nestingGroup = FindNestingRefCount(materialData.GetFileBaseName(), ref nestingEngine);
             if (nestingGroup != null && nestingGroup.Count() > 0)
             {
-                nestingEngine = NestingEngine.Create();
                 context = SolrozoCamHelper.ToContext(_context.Context);
                 cutMachine = MachineManager.Create().GetCutMachine(SolrozoCamHelper.ToContext(_context.Context), newCutMachine.Id);
                 melt = cutMachine != null ? cutMachine.MachineEntity : null;
