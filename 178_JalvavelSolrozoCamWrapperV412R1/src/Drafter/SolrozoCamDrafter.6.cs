@@ -81,7 +81,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                             bool approachHole = false;
                             // Entries 22 and 3 of the per-hole tooling table list hole ids: 22
                             // forces the plain contour with a right-hand tab and skips the
-                            // true-hole and macro-tool branches, 3 asks for an approach start on
+                            // true-hole branch, 3 asks for an approach start on
                             // the outer contour.
                             if (toolingGrants.HoleSpecificTooling != null &&
                                 toolingGrants.HoleSpecificTooling.TryGetValue(22, out List<int> intIds))
