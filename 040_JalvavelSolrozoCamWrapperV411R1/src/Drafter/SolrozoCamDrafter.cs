@@ -151,8 +151,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
         this.PrepBevel = false;
         flag = this.DrawPart(SolrozoCamHelper.ToContext(context), solrozoPartID, partCam, toolingGrants, bradavanStartingPoints, sauvegardeReference, out partTools, resetPart);
       }
-      catch
+      catch (Exception ex)
       {
+        Log.WriteLog(ex, "DrawPartStrategy SolrozoCam Error");
+        this.m_PartHolesDico.Clear();
       }
       return flag;
     }
