@@ -26,6 +26,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             int materialId = default;
             int startPointIndex = default;
             int curveIndex = default;
+            int rotation = default;
             List<ICurve3D> dropPerimeterCurves = null;
 
             var tmpCurveList = new {curveList};;
@@ -68,6 +69,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                         {
                             curveList = tmpCurveList2
                         };
+                        rotation = index;
                     }
                 }
             }
@@ -154,10 +156,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 {
                     foreach (var chamfer in chamferList)
                     {
-                        // curveIndex counts positions in the possibly rotated list, so CurvesId is
-                        // matched against that order. Only the first chamfer that matches is
-                        // applied to the element.
-                        if (chamfer.CurvesId.Contains(curveIndex))
+                        // curveIndex counts positions in the possibly rotated list; the rotation
+                        // offset maps it back to the original order that CurvesId refers to. Only
+                        // the first chamfer that matches is applied to the element.
+                        if (chamfer.CurvesId.Contains((curveIndex + rotation) % tmpCurveList.curveList.Count))
                         {
                             AddNewChamfer(context, chamfer, firstElement);
                             break;
