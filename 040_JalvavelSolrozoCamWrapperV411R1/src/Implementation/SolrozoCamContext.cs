@@ -408,7 +408,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 			var info = (BackupParameters)o;
 			try
 			{
-				info.Success = ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), info.EntityList, info.FileName + ".Solrozo");
+				info.Success = ModelBackup.Create().BackupZip(SolrozoCamHelper.ToContext(Context), info.EntityList, info.FileName + ".Solrozo", info.Comment);
 			}
 			catch (Exception e)
 			{
