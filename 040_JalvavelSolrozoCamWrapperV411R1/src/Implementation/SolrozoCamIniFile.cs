@@ -17,8 +17,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         #region Variables
 
         /// <summary>
-        /// Maps the keys of configValues to the option names of the [ReadOptionsMachine] section.
-        /// Only these keys are ever read or written by this class.
+        /// The options of the [ReadOptionsMachine] section, by name, with their usual value; the
+        /// keys of configValues name them. Only these options are ever read or written by this class.
         /// </summary>
         private static readonly Dictionary<string, string> ReadOptionsMachine = new()
         {
@@ -105,13 +105,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 var isSameValue = true;
                 // When the section does not exist, the option counts as needing a write.
                 if (iniFile.HasSection(sectionName))
-                    isSameValue = !iniFile.GetValue(sectionName, option.Value).Equals(configValue);
+                    isSameValue = !iniFile.GetValue(sectionName, option.Key).Equals(configValue);
 
                 if (!isSameValue)
                     continue;
 
                 if (fix)
-                    iniFile.SetValue(sectionName, option.Value, configValue);
+                    iniFile.SetValue(sectionName, option.Key, configValue);
 
                 isDifferent = true;
             }
@@ -136,7 +136,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 if (!values.TryGetValue(item.Key, out var editValueStr))
                     continue;
 
-                iniFile.SetValue("ReadOptionsMachine", item.Value, editValueStr);
+                iniFile.SetValue("ReadOptionsMachine", item.Key, editValueStr);
             }
         }
 
