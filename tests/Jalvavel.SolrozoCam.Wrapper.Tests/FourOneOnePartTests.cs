@@ -62,5 +62,48 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
                 Variables.SetEntryAssembly(null);
             }
         }
+
+        /// <summary>
+        /// A part sent to production a second time with the same gap on a 4.1.1 engine: the machined part keeps its gap and
+        /// stays marked gapped.
+        /// </summary>
+        [Fact]
+        public void APartSentAgainWithTheSameGapOnAFourOneOneEngineStaysGapped()
+        {
+            EngineVersionTests.RegisterEngine("4.1.1.3200");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var reference = engine.EntityManager.CreateEntity("_TO_PRODUCE_REFERENCE");
+                reference.SetFieldValue("_GUID", "P-1");
+                reference.Save();
+                var machined = engine.EntityManager.CreateEntity("MACHINED_PART");
+                machined.SetFieldValue("_CUT_MACHINE_TYPE", 5);
+                machined.SetFieldValue("name", "P-1");
+                foreach (string gap in new[] { ComponentCommon._FLD_NESTING_GAP_DOWN, ComponentCommon._FLD_NESTING_GAP_TOP, ComponentCommon._FLD_NESTING_GAP_LEFT, ComponentCommon._FLD_NESTING_GAP_RIGHT })
+                    machined.SetFieldValue(gap, 0d);
+                machined.SetFieldValue(ComponentCommon._FLD_SHAPE_GAP_USE_RECTANGULAR_SHAPE, false);
+                machined.SetFieldValue(ComponentCommon._FLD_MACHINABLE_PART_AUTHORIZE_ROTATION, 0L);
+                machined.SetFieldValue(ComponentCommon._FLD_EXPORTED_PART_ALLOW_SYM, false);
+                machined.Save();
+
+                var parts = new SolrozoCamPartManager(new SolrozoCamContext(model), new SolrozoCamCuttingMachine(5, "LASER"));
+                var part = new NestPart { Guid = "P-1", PartName = "B12", Quantity = 3, NestdetId = 7, GapLeft = 5 };
+                parts.PartSendToProduction(new List<NestPart> { part }, "plm", false, false);
+                parts.PartSendToProduction(new List<NestPart> { part }, "plm", false, false);
+
+                Assert.Equal(5d, machined.GetFieldValue(ComponentCommon._FLD_NESTING_GAP_LEFT));
+                Assert.Equal(true, machined.GetFieldValue(ComponentCommon._FLD_SHAPE_GAP_USE_RECTANGULAR_SHAPE));
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
     }
 }

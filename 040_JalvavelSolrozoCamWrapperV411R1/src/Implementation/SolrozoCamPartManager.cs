@@ -265,30 +265,36 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     // there is none.
                     machinablePartCreated = CreateSolrozoCamPartReference(partGuid, -1L);
 
-                    var changeReferenceMaterialData = new
-                        ChangeReferenceMaterialData();
-                    changeReferenceMaterialData.DoPreparation = true;
-                    changeReferenceMaterialData.MaterialId = material.Id;
-
-                    var transaction = (Transaction)(this.SolrozoCamContext.Context.ToContext().CreateTransaction());
-
-                    IList<IEntity> machinablePartList = null;
-                    IErrorMessageList errorMessages = null;
-                    actcutRM.ChangeReferenceMaterial(transaction,
-                                                     machinablePartCreated,
-                                                     changeReferenceMaterialData,
-                                                     ref machinablePartList,
-                                                     ref errorMessages);
-
-                    foreach (var machinablePart in machinablePartList)
+                    if (machinablePartCreated != null)
                     {
-                        actcutRM.SaveMachinablePart(
-                            this.SolrozoCamContext.Context.ToContext(),
-                            machinablePart,
-                            true);
-                    }
+                        var changeReferenceMaterialData = new
+                            ChangeReferenceMaterialData();
+                        changeReferenceMaterialData.DoPreparation = true;
+                        changeReferenceMaterialData.MaterialId = material.Id;
 
-                    transaction.Save();
+                        var transaction = (Transaction)(this.SolrozoCamContext.Context.ToContext().CreateTransaction());
+
+                        IList<IEntity> machinablePartList = null;
+                        IErrorMessageList errorMessages = null;
+                        actcutRM.ChangeReferenceMaterial(transaction,
+                                                         machinablePartCreated,
+                                                         changeReferenceMaterialData,
+                                                         ref machinablePartList,
+                                                         ref errorMessages);
+
+                        if (machinablePartList != null)
+                        {
+                            foreach (var machinablePart in machinablePartList)
+                            {
+                                actcutRM.SaveMachinablePart(
+                                    this.SolrozoCamContext.Context.ToContext(),
+                                    machinablePart,
+                                    true);
+                            }
+                        }
+
+                        transaction.Save();
+                    }
                 }
 
                 if (machinablePartCreated != null)
@@ -344,8 +350,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     }
                     else
                     {
-                        // The part is reused as is, so machinablePartEntityId stays -1 and
-                        // partTools stays null on this path.
+                        // The part is reused as is: machinablePartEntityId is taken from its
+                        // machinable part on this machine and partTools stays null on this path.
+                        machinablePartEntityId = this.FindMachinablePart(partGuid, this.cuttingMachine.Id).ToEntity().Id32;
                         result = true;
                     }
                 }
@@ -385,7 +392,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 }
             }
 
-            // machinablePartEntityId is still -1 when the part was reused without a redraw, so
+            // machinablePartEntityId is still -1 when no machinable part was found or created, so
             // partCreated may not resolve to an entity. EMFCreation then writes no preview and
             // only deletes any stale file.
             var partCreated = this.SolrozoCamContext.Context.ToContext()
@@ -907,9 +914,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                 }
 
                                 // Tools are merged by code. The first occurrence keeps its own
-                                // Qty, and every later occurrence with the same code adds exactly
-                                // 1, whatever its Qty. For example, Qty values 3 and 5 for one
-                                // code give 4.
+                                // Qty, and every later occurrence with the same code adds its Qty.
+                                // For example, Qty values 3 and 5 for one code give 8.
                                 var tool = result[partGuid].Where(existingTool => existingTool.Code == toolSource.Code).FirstOrDefault();
                                 if (tool == null)
                                 {
@@ -923,7 +929,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                                 }
                                 else
                                 {
-                                    tool.Qty++;
+                                    tool.Qty += toolSource.Qty;
                                 }
                             }
                         }
@@ -966,7 +972,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var entity = solrozoCamWrapperOffcutManager.GetSolrozoCamOffcutEntity(offcutGuid).ToEntity();
             if (entity != null)
             {
-                this.Drafter.RotateOffcut(this.SolrozoCamContext.Context, entity.Id32, angle);
+                result = this.Drafter.RotateOffcut(this.SolrozoCamContext.Context, entity.Id32, angle);
             }
 
             return result;
@@ -1532,8 +1538,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             result |= UpdateEntityValue(pieceEntity, FPfGapLeft, part.GapLeft);
             result |= UpdateEntityValue(pieceEntity, FPfGapRight, part.GapRight);
             // The gapped flag is set when any of the four gaps changed in this call or when
-            // GapType is 2. The final result also reports whether the flag itself changed.
-            result |= UpdateEntityValue(pieceEntity, FPfIsGapped, result || part.GapType == 2);
+            // GapType is 2; otherwise the stored flag is kept. The final result also reports
+            // whether the flag itself changed.
+            if (result || part.GapType == 2)
+            {
+                result |= UpdateEntityValue(pieceEntity, FPfIsGapped, true);
+            }
 
             return result;
         }
