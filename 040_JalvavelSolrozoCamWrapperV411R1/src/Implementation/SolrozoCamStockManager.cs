@@ -255,8 +255,8 @@ namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 else
                     CreateOrUpdateDropPlate(stockPlate, stockPlateList.First());
 
-                // Any exception while writing or saving the plate is swallowed, so a failed save
-                // leaves the drop format already saved and still returns true.
+                // Any exception while writing or saving the plate is reported and false is returned;
+                // the drop format saved above stays.
                 try
                 {
                     stockPlateList.First().SetFieldValue(stockPlateFieldNames[33], stockPlate.Commande.ToASCII(encoder));
@@ -273,8 +273,10 @@ namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                     stockPlateList.First().Save();
                 }
-                catch
+                catch (Exception e)
                 {
+                    RaiseSolrozoCAMError(e.Message);
+                    return false;
                 }
             }
             return true;
@@ -282,7 +284,7 @@ namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
         /// <summary>
         /// Only the casting production field is written; it uses the first plate whose id matches,
-        /// and save errors are ignored.
+        /// and save errors are reported.
         /// </summary>
         private void UpdateCastingProduction(StockPlate stockPlate)
         {
@@ -296,8 +298,9 @@ namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     stockPlateList.First().SetFieldValue(stockPlateFieldNames[35], stockPlate.CastingProduction.ToASCII(encoder));
                     stockPlateList.First().Save();
                 }
-                catch
+                catch (Exception e)
                 {
+                    RaiseSolrozoCAMError(e.Message);
                 }
             }
         }
