@@ -63,7 +63,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 						// workshop sheets looked up below for the same bar are read after that
 						// save.
 						Wpm.Implement.Manager.ITransaction transaction = SolrozoCamHelper.ToContext(this.camContext.Context).CreateTransaction();
+						errorMessageList = null;
 						workshopTubeManager.SendNestingTubeToWorkshop(transaction, nestings, bookData, (ProgressWorkerMessage)null, ref errorMessageList);
+						if (errorMessageList != null && errorMessageList.Count > 0)
+						{
+							RaiseSolrozoCAMError(CreateGroupedErrorMessage(errorMessageList).ToString());
+						}
 						transaction.Save();
 					}
 					// This lookup runs after the send step so that sheets produced for this bar
