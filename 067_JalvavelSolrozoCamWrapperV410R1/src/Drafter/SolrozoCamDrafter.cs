@@ -123,8 +123,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
                 UseOffset = false;
                 result = DrawPart(SolrozoCamHelper.ToContext(context), solrozoPartID, partCam, toolingGrants, bradavanStartingPoints, sauvegardeReference, out partTools, resetPart);
             }
-            catch
+            catch (Exception err)
             {
+                Log.WriteLog(err, "DrawPart failed. See. innerException.");
+                MacroTools.Clear();
             }
             return result;
         }
