@@ -24,6 +24,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 			int element = 0;
 			int elementInfo = 0;
 			int attackElement = 0;
+			int rotation = 0;
 			// Curves that xf returns are drawn backwards: the profile starts at their end point,
 			// and arcs get a negative radius.
 			List<ICurve3D> reversedCurves = GetFilteredUniqueCurves(curveList);
@@ -55,6 +56,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 						rotated.Add(curveList[k]);
 					}
 					curveList = rotated;
+					rotation = i;
 				}
 			}
 			// The profile is opened once, at the start point of the first curve after rotation.
@@ -151,13 +153,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Drafter
 				{
 					element = this.pDrafterModule.NextElement(profile, element, ref elementInfo);
 				}
-				// curveIndex counts curves in the rotated order, so CurvesId is matched against
-				// that order. Only the first chamfer that lists the index is applied.
+				// curveIndex counts curves in the rotated order; the rotation offset maps it back to
+				// the original order that CurvesId refers to. Only the first chamfer that lists the
+				// index is applied.
 				if (partChamfers != null && partChamfers.Count > 0)
 				{
 					foreach (PartChamfer chamfer in partChamfers)
 					{
-						if (!chamfer.CurvesId.Contains(curveIndex))
+						if (!chamfer.CurvesId.Contains((curveIndex + rotation) % curveList.Count))
 						{
 							continue;
 						}
