@@ -484,7 +484,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             ModelBackUpThreadData data = (ModelBackUpThreadData)threadData;
             try
             {
-                ModelBackup.Create().BackupZip(this.Context.ToContext(), data.EntityList, data.FileName + ".compresso");
+                ModelBackup.Create().BackupZip(this.Context.ToContext(), data.EntityList, data.FileName + ".compresso", data.Comment);
                 data.Success = true;
             }
             catch (Exception e)
