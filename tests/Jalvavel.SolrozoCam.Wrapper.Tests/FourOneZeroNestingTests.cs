@@ -55,5 +55,50 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
                     Directory.Delete(folder, true);
             }
         }
+
+        /// <summary>
+        /// The documents of a nesting exported from a 4.1.0 R1 engine: a document with no file name is passed over, and the
+        /// nesting's next document is still written to the CN folder under its name.
+        /// </summary>
+        [Fact]
+        public void ADocumentWithoutAFileNameDoesNotStopTheDocumentExportOfAFourOneZeroEngine()
+        {
+            string baseFolder = Param.sBaseFolder;
+            string folder = Path.Combine(Path.GetTempPath(), "plm" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            EngineVersionTests.RegisterEngine("4.1.0.2000");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+                Param.sBaseFolder = folder;
+                string cn = Jalvavel.Solrozo.Base.Helpers.SolrozoPathHelper.GetMetCnPath();
+                Directory.CreateDirectory(cn);
+
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var nesting = engine.EntityManager.CreateEntity("_NESTING");
+                nesting.Save();
+                var nameless = engine.EntityManager.CreateEntity("_NESTING_DOCUMENT");
+                nameless.SetFieldValue("_IMDN_DOCUMENT_ID", nesting.Id);
+                nameless.Save();
+                var report = engine.EntityManager.CreateEntity("_NESTING_DOCUMENT");
+                report.SetFieldValue("_IMDN_DOCUMENT_ID", nesting.Id);
+                report.SetFieldValue("_ISUMMARY_VALUE", "N1.pdf");
+                report.SetFieldValue("_ILOCAL_PATH", System.Text.Encoding.ASCII.GetBytes("%PDF"));
+                report.Save();
+
+                new SolrozoCamNestingManager(new SolrozoCamContext(model)).ExportDocumentList(new System.Collections.Generic.List<long> { nesting.Id });
+
+                Assert.Equal("%PDF", File.ReadAllText(Path.Combine(cn, "N1.pdf")));
+            }
+            finally
+            {
+                Param.sBaseFolder = baseFolder;
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
+        }
     }
 }

@@ -152,6 +152,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                         paramValue = fieldValue.ToString();
                                     }
                                     string fileName = paramValue;
+                                    // A document without a file name is skipped.
+                                    if (string.IsNullOrEmpty(fileName))
+                                    {
+                                        continue;
+                                    }
                                     // This is only the target path. GetFieldValueInFile writes the
                                     // document's stored content to it, and that file is the source
                                     // of the copy below.
