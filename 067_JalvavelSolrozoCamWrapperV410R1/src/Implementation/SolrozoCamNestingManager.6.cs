@@ -159,8 +159,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 var offcutFiles = new List<string>();
                 foreach (var nestingEntity in nestingEntities)
                 {
-                    string searchPattern = nestingEntity.DefaultValue.Replace(SolrozoCamConsts.cstr_nesting_OffcutNameToRemove, "") + SolrozoCamConsts.cstr_offcut_FileSearchPattern;
-                    offcutFiles.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), searchPattern));
+                    string offcutName = nestingEntity.DefaultValue.Replace(SolrozoCamConsts.cstr_nesting_OffcutNameToRemove, "");
+                    string searchPattern = offcutName + SolrozoCamConsts.cstr_offcut_FileSearchPattern;
+                    offcutFiles.AddRange(System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(-1), searchPattern).Where(file => IsOwnOffcutFile(file, offcutName)));
                 }
                 // Deletion goes through TryDeleteFile, one file at a time.
                 offcutFiles.ForEach(file => SolrozoHelper.TryDeleteFile(file));
@@ -221,5 +222,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         /// count at 4.
         /// </summary>
         private static string ReturnSuffix(string toReturn, ref int count) => string.Format("{0}_{1}", toReturn, count++);
+
+        /// <summary>
+        /// A file found by the name's pattern belongs to that nesting unless the name goes on with
+        /// a digit, as "N10" does after "N1".
+        /// </summary>
+        private static bool IsOwnOffcutFile(string file, string name)
+        {
+            string fileName = System.IO.Path.GetFileNameWithoutExtension(file);
+            return fileName.Length == name.Length || (fileName.Length > name.Length && !char.IsDigit(fileName[name.Length]));
+        }
     }
 }
