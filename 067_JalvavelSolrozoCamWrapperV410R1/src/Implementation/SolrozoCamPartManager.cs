@@ -285,23 +285,29 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     // material can be found and moved to the current material before it is checked
                     // below.
                     entRef = FindDraftedRef(partGuid);
-                    ChangeReferenceMaterialData data = new ChangeReferenceMaterialData();
-                    data.DoPreparation = true;
-                    data.MaterialId = entMaterial.Id;
-
-                    var trans = (Wpm.Implement.Manager.Transaction)SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).CreateTransaction();
-                    IList<IEntity> refMachinable = null;
-                    IErrorMessageList error = null;
-                    // The material change runs inside one transaction; each machinable part it
-                    // returns is saved before the transaction itself is saved.
-                    pcMngRef.ChangeReferenceMaterial(trans, entRef, data
-                                                    , ref refMachinable, ref error);
-
-                    foreach (var refm in refMachinable)
+                    if (entRef != null)
                     {
-                        pcMngRef.SaveMachinablePart(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), refm, true);
+                        ChangeReferenceMaterialData data = new ChangeReferenceMaterialData();
+                        data.DoPreparation = true;
+                        data.MaterialId = entMaterial.Id;
+
+                        var trans = (Wpm.Implement.Manager.Transaction)SolrozoCamHelper.ToContext(this.solrozoCamContext.Context).CreateTransaction();
+                        IList<IEntity> refMachinable = null;
+                        IErrorMessageList error = null;
+                        // The material change runs inside one transaction; each machinable part it
+                        // returns is saved before the transaction itself is saved.
+                        pcMngRef.ChangeReferenceMaterial(trans, entRef, data
+                                                        , ref refMachinable, ref error);
+
+                        if (refMachinable != null)
+                        {
+                            foreach (var refm in refMachinable)
+                            {
+                                pcMngRef.SaveMachinablePart(SolrozoCamHelper.ToContext(this.solrozoCamContext.Context), refm, true);
+                            }
+                        }
+                        trans.Save();
                     }
-                    trans.Save();
                 }
 
                 if (entRef != null)
@@ -345,8 +351,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     else
                     {
                         // The reference and its machinable part are already valid, so nothing is
-                        // drafted and drafterPartId stays -1; the preview below then reads an
-                        // entity looked up with that id.
+                        // drafted and drafterPartId is taken from its machinable part for this
+                        // machine.
+                        drafterPartId = SolrozoCamHelper.ToEntity(FindMachinablePart(partGuid, this.solrozoCamCuttingMachine.Id)).Id32;
                         result = true;
                     }
                 }
@@ -388,7 +395,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             if (isACutEAV38OrOlder)
             {
                 List<PartChamfer> partChamfersList = partCam3D.Toolings.Parts.Chamfers;
-                if (partChamfersList != null && partChamfersList.Count > 0)
+                if (pcEntity != null && partChamfersList != null && partChamfersList.Count > 0)
                 {
                     string tempAdditionalDataFile = System.IO.Path.GetTempFileName();
                     // The additional data of the part is written to a temporary file and copied
@@ -865,7 +872,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                 }
 
                                 // Tools with the same code are merged per part: the first keeps
-                                // its quantity, and each later one adds 1, not its own quantity.
+                                // its quantity, and each later one adds its own quantity.
                                 RemoteTool toolTarget = result[partGuid].Where(tool => tool.Code == toolSource.Code).FirstOrDefault();
                                 if (toolTarget == null)
                                 {
@@ -874,7 +881,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                                 }
                                 else
                                 {
-                                    toolTarget.Qty += 1;
+                                    toolTarget.Qty += toolSource.Qty;
                                 }
                             }
                         }
@@ -928,10 +935,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             var entOffcut = SolrozoCamHelper.ToEntity(stockManager.GetSolrozoCamOffcutEntity(offcutGuid));
             if (entOffcut != null)
             {
-                this.Drafter.RotateOffcut(this.solrozoCamContext.Context, entOffcut.Id32, angle);
+                result = this.Drafter.RotateOffcut(this.solrozoCamContext.Context, entOffcut.Id32, angle);
             }
 
-            // The method always returns false, even after the drafter rotated the offcut.
             return result;
         }
 
@@ -1348,8 +1354,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             result |= SolrozoCamBase.UpdateEntityValue(machinablePiece, ImplementedEntityField.SOLROZO_PIECEDEFS_SUPPLEMENT_Y, nestPart.GapBottom);
             result |= SolrozoCamBase.UpdateEntityValue(machinablePiece, ImplementedEntityField.SOLROZO_PIECEDEFS_SUPPLEMENT_W, nestPart.GapLeft);
             result |= SolrozoCamBase.UpdateEntityValue(machinablePiece, ImplementedEntityField.SOLROZO_PIECEDEFS_SUPPLEMENT_H, nestPart.GapRight);
-            // The uniform gap flag is set when any gap changed or when GapType is 2.
-            result |= SolrozoCamBase.UpdateEntityValue(machinablePiece, ImplementedEntityField.SOLROZO_PIECEDEFS_SUPPLEMENT_UNIFORM, result || nestPart.GapType == 2);
+            // The uniform gap flag is set when any gap changed or when GapType is 2; otherwise the
+            // stored flag is kept.
+            if (result || nestPart.GapType == 2)
+            {
+                result |= SolrozoCamBase.UpdateEntityValue(machinablePiece, ImplementedEntityField.SOLROZO_PIECEDEFS_SUPPLEMENT_UNIFORM, true);
+            }
             return result;
         }
 
