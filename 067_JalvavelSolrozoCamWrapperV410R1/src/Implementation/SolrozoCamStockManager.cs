@@ -706,8 +706,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     // and external id all set.
                     AssociateOffcut(stockPlate, queryEntity.First());
                 }
-                // Any failure while writing fields or saving the sheet is swallowed. The method
-                // still returns true, and false only means no material was found.
+                // Any failure while writing fields or saving the sheet is reported and the method
+                // returns false; the quantity saved above stays.
                 try
                 {
                     queryEntity.First().SetFieldValue("SHEET_COMMANDE", stockPlate.Commande.ToASCII(encoder));
@@ -724,8 +724,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     }
                     queryEntity.First().Save();
                 }
-                catch
+                catch (Exception e)
                 {
+                    RaiseSolrozoCAMError(e.Message);
+                    return false;
                 }
             }
             return true;
@@ -735,7 +737,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
         #region StampStock
         /// <summary>
         /// Only writes the production casting onto the first sheet with this external id. Errors
-        /// during the write are ignored.
+        /// during the write are reported.
         /// </summary>
         private void StampStock(StockPlate stockPlate)
         {
@@ -751,8 +753,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                     query.First().SetFieldValue("SHEET_CASTING_PROD", stockPlate.CastingProduction.ToASCII(encoder));
                     query.First().Save();
                 }
-                catch
+                catch (Exception e)
                 {
+                    RaiseSolrozoCAMError(e.Message);
                 }
             }
         }
