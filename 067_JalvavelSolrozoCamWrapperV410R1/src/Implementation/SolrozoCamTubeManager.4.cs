@@ -61,9 +61,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                         // The transaction comes from the oi context, not from tubeContext, and is
                         // saved per bar, so bars already sent stay saved if a later bar throws.
                         ITransaction tubeTransaction = SolrozoCamHelper.ToContext(this.SolrozoCamContext.Context).CreateTransaction();
-                        // errorMessageList is shared by reference across all bars and is not read
-                        // afterwards.
+                        // errorMessageList is collected per bar, and a bar's errors are reported.
+                        errorMessageList = null;
                         tubeManager.SendNestingTubeToWorkshop(tubeTransaction, remainingTubes, barData, null, ref errorMessageList);
+                        if (errorMessageList != null && errorMessageList.Count > 0)
+                        {
+                            RaiseSolrozoCAMError(GroupErrorMessages(errorMessageList).ToString());
+                        }
                         tubeTransaction.Save();
                     }
                     IEnumerable<IEntity> remainingWorkings = GetNestingTubeList(EntityType.RemainingTubeWorkingEntity, barGuid);
@@ -219,7 +223,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             StringBuilder sb = new StringBuilder(Environment.NewLine);
             foreach (KeyValuePair<string, int> entry in dict)
             {
-                sb.AppendLine(string.Format("Tube_Saved_Nesting_KO", entry.Value, entry.Key));
+                sb.AppendLine(string.Format("({0}) {1}", entry.Value, entry.Key));
             }
             return sb;
         }
