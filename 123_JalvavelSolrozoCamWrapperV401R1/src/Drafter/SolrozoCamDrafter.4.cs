@@ -37,6 +37,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             int elementId = 0;
             int attackElement = 0;
             int curveId = 0;
+            int rotation = 0;
 
             #region Check Loop Element
 
@@ -64,6 +65,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                     for (int j = 0; j < curveIndex; j++)
                         loopCurves.Add(profile[j]);
                     profile = loopCurves;
+                    rotation = curveIndex;
                 }
             }
 
@@ -155,10 +157,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                 {
                     foreach (var chamfer in chamfers)
                     {
-                        // curveId counts curves in the rotated order, so chamfer CurvesId refers
-                        // to positions after the rotation. Only the first matching chamfer is
-                        // applied to a curve.
-                        if (chamfer.CurvesId.Contains(curveId))
+                        // curveId counts curves in the rotated order; the rotation offset maps it
+                        // back to the original order that chamfer CurvesId refers to. Only the
+                        // first matching chamfer is applied to a curve.
+                        if (chamfer.CurvesId.Contains((curveId + rotation) % profile.Count))
                         {
                             SetChamfer(context, chamfer, elementId);
                             break;
