@@ -183,9 +183,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 foreach (var entity in cuttingDesignTypeEntityList)
                 {
                     // Offcut files are matched by the entity name without its "SequencedNesting_"
-                    // prefix, so "SequencedNesting_X" matches "X*.om3".
-                    var filter = entity.DefaultValue.Replace("SequencedNesting_", "") + "*.om3";
-                    allFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), filter));
+                    // prefix, so "SequencedNesting_X" matches "X*.om3", but not "X1*.om3".
+                    var offcutName = entity.DefaultValue.Replace("SequencedNesting_", "");
+                    var filter = offcutName + "*.om3";
+                    allFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), filter).Where(file => IsOwnOffcutFile(file, offcutName)));
                 }
 
                 // Files are collected first and deleted afterwards, so every pattern is matched
@@ -264,6 +265,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         private static string IncrementEntityDefaultValue(string defaultValue, ref int offCutIncrementor)
         {
             return string.Format("{0}({1})", defaultValue, offCutIncrementor++);
+        }
+
+        /// <summary>
+        /// A file found by the name's pattern belongs to that nesting unless the name goes on with
+        /// a digit, as "N10" does after "N1".
+        /// </summary>
+        private static bool IsOwnOffcutFile(string file, string name)
+        {
+            string fileName = Path.GetFileNameWithoutExtension(file);
+            return fileName.Length == name.Length || (fileName.Length > name.Length && !char.IsDigit(fileName[name.Length]));
         }
 
 
