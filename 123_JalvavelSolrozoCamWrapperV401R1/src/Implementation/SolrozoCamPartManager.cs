@@ -333,23 +333,27 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     // new part.
                     fragment = GetMachinablePart(partGuid);
 
-                    var changeMatData = new ChangeReferenceMaterialData();
-                    changeMatData.DoPreparation = true;
-                    changeMatData.MaterialId = materialEntity.Id;
+                    if (fragment != null)
+                    {
+                        var changeMatData = new ChangeReferenceMaterialData();
+                        changeMatData.DoPreparation = true;
+                        changeMatData.MaterialId = materialEntity.Id;
 
-                    var t = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).CreateTransaction();
+                        var t = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).CreateTransaction();
 
-                    IList<IEntity> changedMachinableParts = null;
-                    IErrorMessageList errorMessages = null;
+                        IList<IEntity> changedMachinableParts = null;
+                        IErrorMessageList errorMessages = null;
 
-                    actcutRM.ChangeReferenceMaterial((Transaction)t, fragment, changeMatData, ref changedMachinableParts,
-                        ref errorMessages);
+                        actcutRM.ChangeReferenceMaterial((Transaction)t, fragment, changeMatData, ref changedMachinableParts,
+                            ref errorMessages);
 
-                    foreach (var changedMachinablePart in changedMachinableParts)
-                        actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(_solrozoCamContext.Context),
-                            changedMachinablePart, true);
+                        if (changedMachinableParts != null)
+                            foreach (var changedMachinablePart in changedMachinableParts)
+                                actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(_solrozoCamContext.Context),
+                                    changedMachinablePart, true);
 
-                    t.Save();
+                        t.Save();
+                    }
                 }
 
                 if (fragment != null)
@@ -400,7 +404,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                             defaultEntity);
                     }
                     else
+                    {
+                        fragmentId = SolrozoCamHelper.ToEntity(FindMachinablePart(partGuid, _solrozoCamCuttingMachine.Id)).Id32;
                         HoleUpdate = true;
+                    }
                 }
                 else
                 {
@@ -426,8 +433,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                 }
             }
 
-            // fragmentId stays -1 when no branch set it, for example on the "keep geometry" path.
-            // The lookup is then made with -1.
+            // fragmentId stays -1 when no machinable part was found or created. The lookup is then
+            // made with -1.
             var mpEnt = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager
                 .GetEntity(fragmentId, bu.xn(19526));
 
@@ -435,7 +442,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 
             // The tooling XML is read into a temp file and written back, and only when the part
             // has chamfers.
-            if (partCam3D.Toolings.Parts.Chamfers != null && partCam3D.Toolings.Parts.Chamfers.Count > 0)
+            if (mpEnt != null && partCam3D.Toolings.Parts.Chamfers != null && partCam3D.Toolings.Parts.Chamfers.Count > 0)
             {
                 var tempXMLTool = Path.GetTempFileName();
 
@@ -934,10 +941,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             changed |= SolrozoCamBase.UpdateEntityValue(macPart, @"_RIGHT_GAP_DEFAULT", nestPart.GapBottom);
 
             // The flag is written as true whenever any gap value changed in this call, or when
-            // GapType is 2. It is written after the four gaps so that `changed` already reflects
-            // them.
-            changed |= SolrozoCamBase.UpdateEntityValue(macPart, bu.xn(26806),
-                changed || nestPart.GapType == 2);
+            // GapType is 2; otherwise the stored flag is kept. It is written after the four gaps
+            // so that `changed` already reflects them.
+            if (changed || nestPart.GapType == 2)
+                changed |= SolrozoCamBase.UpdateEntityValue(macPart, bu.xn(26806), true);
             return changed;
         }
 
@@ -1272,8 +1279,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                                     toReturn.Add(pece, new List<RemoteTool>());
 
                                 // The first tool with a given code keeps its own quantity. Each
-                                // later tool with the same code adds 1, not its quantity. For
-                                // example, codes A(3), A(3), B(1) give A=4 and B=1.
+                                // later tool with the same code adds its quantity. For example,
+                                // codes A(3), A(3), B(1) give A=6 and B=1.
                                 var toolDest = toReturn[pece].Where(tool => tool.Code == toolSource.Code).FirstOrDefault();
                                 if (toolDest == null)
                                 {
@@ -1286,7 +1293,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                                     toReturn[pece].Add(toolDest);
                                 }
                                 else
-                                    toolDest.Qty += 1;
+                                    toolDest.Qty += toolSource.Qty;
                             }
                         }
                     }
@@ -1318,15 +1325,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
         /// </summary>
         /// <param name="offcutGuid">Guid of the offcut we want to rotate</param>
         /// <param name="angle">New angle of the offcut</param>
-        /// <returns>Always false</returns>
+        /// <returns>The drafter's rotation result; false when the offcut is not found</returns>
         public bool RotateOffcut(string offcutGuid, double angle)
         {
-            // This method always returns false, whether or not the rotation was applied.
             var result = false;
             var stockManager = new SolrozoCamStockManager(_solrozoCamContext);
             var machinablePart = SolrozoCamHelper.ToEntity(stockManager.GetSolrozoCamOffcutEntity(offcutGuid));
             if (machinablePart != null)
-                Drafter.RotateOffcut(_solrozoCamContext.Context, machinablePart.Id32, angle);
+                result = Drafter.RotateOffcut(_solrozoCamContext.Context, machinablePart.Id32, angle);
             return result;
         }
 
