@@ -617,8 +617,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     // quantity and used quantity.
                     IntegrateToSolrozoCAMStockPlate(plate, solrozoCamFormatList.FirstOrDefault());
                 }
-                // Errors while updating the fields are swallowed, so the quantity change above is
-                // kept even when this part fails.
+                // Errors while updating the fields are reported and false is returned; the quantity
+                // change above is kept even when this part fails.
                 try
                 {
                     solrozoCamFormatList.FirstOrDefault().SetFieldValue("_VP_INFO14", plate.Commande.ToASCII(encoder));
@@ -633,7 +633,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                     }
                     solrozoCamFormatList.FirstOrDefault().Save();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    this.RaiseSolrozoCAMError(ex.Message);
+                    return false;
+                }
             }
             return true;
         }
