@@ -169,7 +169,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
                         IActcutWorkshopTubeManager actcutWorkshopTubeManager = ActcutWorkshopTubeManager.Create();
                         BookNestingBarTubeData bookNestingBarTubeData = new BookNestingBarTubeData(context, tubeCuttingList, false);
                         ITransaction trans = context.CreateTransaction();
+                        errorMessageExportList = null;
                         actcutWorkshopTubeManager.SendNestingTubeToWorkshop(trans, tubeCuttingList, bookNestingBarTubeData, (ProgressWorkerMessage)null, ref errorMessageExportList);
+                        if (errorMessageExportList != null && errorMessageExportList.Count > 0)
+                            RaiseSolrozoCAMError(PrettyPrintingErrorList(errorMessageExportList).ToString());
                         trans.Save();
                     }
                     IEnumerable<IEntity> tubeWeldingList = FindNestingTubes("TubeWelding", barGuid);
