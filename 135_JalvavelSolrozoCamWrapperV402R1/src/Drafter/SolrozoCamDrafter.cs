@@ -251,11 +251,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                 result = this.DrawPartTask(SolrozoCamHelper.ToContext(context), solrozoPartID, partCam, toolingGrants, bradavanStartingPoints, sauvegardeReference, out partTools, resetPart);
                 this._chamferHeightForced = false;
             }
-            catch
+            catch (Exception ex)
             {
+                WriteLog(ex, "DrawPart", "", false);
+                this._raccordMacroToolDictionnary.Clear();
             }
-            // Any exception, including corrupted-state ones allowed by the attribute, is swallowed
-            // without logging and reported as false with partTools left null.
+            // Any exception, including corrupted-state ones allowed by the attribute, is logged
+            // and reported as false with partTools left null.
             return result;
         }
 
