@@ -30,6 +30,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             int le = 0;
             int lu = 0;
             int lo = 0;
+            int rotation = 0;
             // Arcs returned here are emitted reversed, from end point to start point with a
             // negative radius, so the profile start and each element end come from the opposite
             // end of such arcs.
@@ -60,6 +61,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                         rotatedList.Add(curveList[i]);
                     }
                     curveList = rotatedList;
+                    rotation = index;
                 }
             }
             bool primero = true;
@@ -156,13 +158,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
                     le = _drafterModule.NextElement(k, le, ref lo);
                 }
 
-                // The chamfer's curve ids are matched against j, the position in the list after
-                // any rotation, not the order of the input list.
+                // The chamfer's curve ids are matched against the position in the input list: j, the
+                // position after any rotation, shifted back by the rotation offset.
                 if (chamferList != null && chamferList.Count > 0)
                 {
                     foreach (PartChamfer chamfer in chamferList)
                     {
-                        if (chamfer.CurvesId.Contains(j))
+                        if (chamfer.CurvesId.Contains((j + rotation) % curveList.Count))
                         {
                             SetChamferAndTool(context, chamfer, le);
                             // Only the first chamfer listing this curve is applied; later matches
