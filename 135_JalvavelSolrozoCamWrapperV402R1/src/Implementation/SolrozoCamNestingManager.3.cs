@@ -112,8 +112,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                         {
                             var document_documentFileName = document.GetFieldValue(DocumentField.DocumentFileName);
                             var document_documentFileName_string = document_documentFileName == null? null : document_documentFileName.ToString();
-                            // A null file name makes Path.Combine throw, and that exception is not
-                            // caught inside the loop.
+                            // A document without a file name is skipped.
+                            if (string.IsNullOrEmpty(document_documentFileName_string))
+                                continue;
                             var pathDocumentSource = Path.Combine(SolrozoPathHelper.GetMetCnPath(), document_documentFileName_string);
                             document.GetFieldValueInFile(DocumentField.DocumentFileValue, ref pathDocumentSource);
 
