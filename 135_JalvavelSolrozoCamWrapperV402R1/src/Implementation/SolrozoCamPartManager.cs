@@ -303,24 +303,30 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 					// thickness.
 					partEntity = this.FindInTempTableMachinablePartEntity(partGuid, -1L);
 
-					var changeMaterialData = new ChangeReferenceMaterialData();
-					changeMaterialData.DoPreparation = true;
-					changeMaterialData.MaterialId = alMaterial.Id;
-
-					var transaction = context.CreateTransaction();
-					IList<IEntity> machinableParts = null;
-					IErrorMessageList errorMessages = null;
-
-					actcutRM.ChangeReferenceMaterial((Transaction)transaction, partEntity, changeMaterialData, ref machinableParts, ref errorMessages);
-
-					// The machinable parts returned by the material change are saved one by one
-					// before the transaction is saved.
-					foreach (var machinablePart in machinableParts)
+					if (partEntity != null)
 					{
-						actcutRM.SaveMachinablePart(context, machinablePart, true);
-					}
+						var changeMaterialData = new ChangeReferenceMaterialData();
+						changeMaterialData.DoPreparation = true;
+						changeMaterialData.MaterialId = alMaterial.Id;
 
-					transaction.Save();
+						var transaction = context.CreateTransaction();
+						IList<IEntity> machinableParts = null;
+						IErrorMessageList errorMessages = null;
+
+						actcutRM.ChangeReferenceMaterial((Transaction)transaction, partEntity, changeMaterialData, ref machinableParts, ref errorMessages);
+
+						// The machinable parts returned by the material change are saved one by one
+						// before the transaction is saved.
+						if (machinableParts != null)
+						{
+							foreach (var machinablePart in machinableParts)
+							{
+								actcutRM.SaveMachinablePart(context, machinablePart, true);
+							}
+						}
+
+						transaction.Save();
+					}
 				}
 
 				if (partEntity != null)
@@ -365,7 +371,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 					else
 					{
 						// Here the existing part is kept as it is and nothing is drawn.
-						// partEntityId keeps its initial value of -1.
+						// partEntityId is taken from its machinable part on this machine.
+						partEntityId = SolrozoCamHelper.ToEntity(this.FindMachinablePart(partGuid, this._SolrozoCamCuttingMachine.Id)).Id32;
 						result = true;
 					}
 				}
@@ -398,7 +405,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
 			// Only parts with chamfers get one field's content copied into another, through a
 			// temporary file. The entity is then saved and refreshed before the preview is read.
-			if ((partCam3D.Toolings.Parts.Chamfers != null) && (partCam3D.Toolings.Parts.Chamfers.Count > 0))
+			if ((machiningPartEntity != null) && (partCam3D.Toolings.Parts.Chamfers != null) && (partCam3D.Toolings.Parts.Chamfers.Count > 0))
 			{
 				var fileName = Path.GetTempFileName();
 				machiningPartEntity.GetFieldValueInFile(bu.xm(7131), ref fileName);
@@ -577,7 +584,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 							result.Add(partTempName, new List<RemoteTool>());
 
 						// Tools are merged by Code. The first one keeps its source quantity; each
-						// later duplicate adds one, not its own quantity.
+						// later duplicate adds its own quantity.
 						var toolFinal = result[partTempName].Where(tool => tool.Code == toolSource.Code).FirstOrDefault();
 
 						if (toolFinal == null)
@@ -588,7 +595,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 						}
 						else
 						{
-							toolFinal.Qty++;
+							toolFinal.Qty += toolSource.Qty;
 						}
 					}
 				}
@@ -633,10 +640,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 		/// </summary>
 		/// <param name="offcutGuid">The offcut guid.</param>
 		/// <param name="angle">The angle.</param>
-		/// <returns>Always false.</returns>
+		/// <returns>The drafter's rotation result; false when the offcut is not found.</returns>
 		public bool RotateOffcut(string offcutGuid, double angle)
 		{
-			// The drafter's rotation result is not used, so this always returns false.
 			var result = false;
 
 			var solrozoCamStockManager = new SolrozoCamStockManager(this._SolrozoCamContext);
@@ -645,7 +651,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 			// An unknown offcut guid is skipped without error.
 			if (offcutEntity != null)
 			{
-				this.Drafter.RotateOffcut(this._SolrozoCamContext.Context, offcutEntity.Id32, angle);
+				result = this.Drafter.RotateOffcut(this._SolrozoCamContext.Context, offcutEntity.Id32, angle);
 			}
 
 			return result;
@@ -1483,8 +1489,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 			flag |= UpdateEntityValue<double>(entity, bu.xm(12224), part.GapTop);
 			flag |= UpdateEntityValue<double>(entity, bu.xm(12105), part.GapLeft);
 
-			// Add a mutilation space 
-			flag |= UpdateEntityValue<bool>(entity, bu.xm(12144), (flag || part.GapType == 2 /*MutilationSpace*/));
+			// Add a mutilation space; otherwise the stored flag is kept
+			if (flag || part.GapType == 2 /*MutilationSpace*/)
+				flag |= UpdateEntityValue<bool>(entity, bu.xm(12144), true);
 
 			return flag;
 		}
