@@ -666,7 +666,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         /// fields. Returns false when no material matches the grade and thickness, true otherwise,
         /// even if no format was found. With createIfNotExist the quantity is added to the stored
         /// one; otherwise it replaces it. For example a stored 4 and an incoming 3 give 7 when
-        /// adding and 3 when replacing.
+        /// adding and 3 when replacing. A failure while writing the fields is reported and gives false.
         /// </summary>
         private bool UdpateStockPlate(StockPlate matchingStockPlate, bool updateOnly = false, bool createIfNotExist = false)
         {
@@ -735,7 +735,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
                     formatList.FirstOrDefault().Save();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    RaiseSolrozoCAMError(ex.Message);
+                    return false;
+                }
             }
             return true;
         }
