@@ -266,7 +266,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                         IActcutWorkshopTubeManager actcutWorkshopTubeManager = ActcutWorkshopTubeManager.Create();
                         BookNestingBarTubeData bookNestingBarTubeData = new BookNestingBarTubeData(context, tubeCuttingList, false);
                         ITransaction trans = context.CreateTransaction();
+                        errorMessageExportList = null;
                         actcutWorkshopTubeManager.SendNestingTubeToWorkshop(trans, tubeCuttingList, bookNestingBarTubeData, (ProgressWorkerMessage)null, ref errorMessageExportList);
+                        if (errorMessageExportList != null && errorMessageExportList.Count > 0)
+                            RaiseSolrozoCAMError(BuildErrorMessage(errorMessageExportList).ToString());
                         trans.Save();
                     }
                     IEnumerable<IEntity> tubeWeldingList = GetNestingEntityList("TubeWelding", barGuid);
