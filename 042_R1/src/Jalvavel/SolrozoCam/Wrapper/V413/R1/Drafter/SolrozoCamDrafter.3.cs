@@ -189,13 +189,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                     iDElement = this.drafterModule.NextElement(iDMacro, iDElement, ref elementPosition);
                 }
 
-                // index is the position in the list after any rotation, and it is matched against
-                // CurvesId. Only the first chamfer that lists the index is applied.
+                // index is the position in the list after any rotation; with firstIndex it gives the
+                // position in the original list, which is matched against CurvesId. Only the first
+                // chamfer that lists that position is applied.
                 if (commonChamfers != null && commonChamfers.Count > 0)
                 {
                     foreach (var chamfer in commonChamfers)
                     {
-                        if (chamfer.CurvesId.Contains(index))
+                        if (chamfer.CurvesId.Contains((index + firstIndex) % curveList.Count))
                         {
                             this.ApplyChamfer(context, chamfer, iDElement);
                             break;
