@@ -545,11 +545,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
             var backupManager = ModelBackup.Create();
 
-            // The output path is the given name plus "_minimal.ALMBAK". The job's Comment is not
+            // The output path is the given name plus "_minimal.ALMBAK". The job's Comment is
             // passed to BackupZip.
             try
             {
-                ts.Success = backupManager.BackupZip(SolrozoCamHelper.ToContext(this.Context), ts.EntityList, ts.FileName + "_minimal.ALMBAK", null);
+                ts.Success = backupManager.BackupZip(SolrozoCamHelper.ToContext(this.Context), ts.EntityList, ts.FileName + "_minimal.ALMBAK", ts.Comment);
             }
             catch (Exception e)
             {
