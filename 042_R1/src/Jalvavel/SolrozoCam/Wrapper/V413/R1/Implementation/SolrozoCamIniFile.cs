@@ -7,8 +7,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
     public class SolrozoCamIniFile : SolrozoCamBase, Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamIniFile
     {
         /// <summary>
-        /// Config keys this class will write, each paired with the name used in the ini file; keys
-        /// outside this table are ignored.
+        /// Config keys this class will write, each paired with its expected value; keys outside this
+        /// table are ignored.
         /// </summary>
         private static readonly Dictionary<string, string> ams = new Dictionary<string, string>
         {
@@ -97,12 +97,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
                 var isNotValid = true;
                 if (iniFile.HasSection(section))
-                    isNotValid = !(iniFile.GetValue(section, kv.Value).Equals(v));
+                    isNotValid = !(iniFile.GetValue(section, kv.Key).Equals(v));
 
                 if (!isNotValid) continue;
 
                 if (fix)
-                    iniFile.SetValue(section, kv.Value, v);
+                    iniFile.SetValue(section, kv.Key, v);
 
                 // The error flag is set even when fix is false, so callers learn the file is out
                 // of date without changing it.
@@ -132,8 +132,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 string v;
                 if (!configValues.TryGetValue(kv.Key, out v)) continue;
 
-                // The first argument is the file location, passed as the section name.
-                iniFile.SetValue(IniHelper.ConfigurationIniFileLocation, kv.Value, v);
+                // Written into the section that CheckIniFile checks these keys against.
+                iniFile.SetValue("MODIFICATION DES ECRAN FROMS CHAMPS CUSTOM COUTEAUX desktopPrio", kv.Key, v);
             }
         }
     }
