@@ -179,24 +179,30 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
                     // above.
                     entityReference = FindReference(partGuid, -1);
 
-                    // Set actcut reference material when temp reference
-                    Transaction transaction = (Transaction)SolrozoCamHelper.ToContext(_solrozoCamContext.Context).CreateTransaction();
-                    ChangeReferenceMaterialData data = new ChangeReferenceMaterialData();
-                    data.MaterialId = materialEntity.Id;
-
-                    data.DoPreparation = true;
-                    IList<IEntity> machinablePartsToSave = null;
-                    IErrorMessageList error = null;
-                    partReferenceManager.ChangeReferenceMaterial(transaction, entityReference, data, ref machinablePartsToSave, ref error);
-
-                    // Assumes ChangeReferenceMaterial filled the list; a null list would throw
-                    // here.
-                    foreach (var item in machinablePartsToSave)
+                    if (entityReference != null)
                     {
-                        partReferenceManager.SaveMachinablePart(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), item, true);
-                    }
+                        // Set actcut reference material when temp reference
+                        Transaction transaction = (Transaction)SolrozoCamHelper.ToContext(_solrozoCamContext.Context).CreateTransaction();
+                        ChangeReferenceMaterialData data = new ChangeReferenceMaterialData();
+                        data.MaterialId = materialEntity.Id;
 
-                    transaction.Save();
+                        data.DoPreparation = true;
+                        IList<IEntity> machinablePartsToSave = null;
+                        IErrorMessageList error = null;
+                        partReferenceManager.ChangeReferenceMaterial(transaction, entityReference, data, ref machinablePartsToSave, ref error);
+
+                        // ChangeReferenceMaterial fills the list; when it leaves it null, nothing
+                        // is saved here.
+                        if (machinablePartsToSave != null)
+                        {
+                            foreach (var item in machinablePartsToSave)
+                            {
+                                partReferenceManager.SaveMachinablePart(SolrozoCamHelper.ToContext(_solrozoCamContext.Context), item, true);
+                            }
+                        }
+
+                        transaction.Save();
+                    }
                 }
             }
 
@@ -241,6 +247,10 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
                 }
                 else
                 {
+                    // A valid existing part is reused as is; its machinable part for this machine
+                    // gives the id.
+                    IEntity existingPart = SolrozoCamHelper.ToEntity(FindMachinablePart(partGuid, SolrozoCamCuttingMachine.Id));
+                    component_id = existingPart != null ? existingPart.Id32 : -1;
                     ret = true;
                 }
 
@@ -269,8 +279,8 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
             ret = PartExportFromReference(partGuid, partCam3D, toolingGrants, bradavanStartingPoints, partReferenceManager, entityReference, out component_id, out partTools, actcutCutMachine.MachineEntity, condition);
         }
 
-        // The id comes from either the new or the reused machinable part; it stays -1 when no path
-        // set it, and the later steps then work on a missing entity.
+        // The id comes from either the new or the reused machinable part; it stays -1 when no
+        // machinable part was found or created, and the later steps then work on a missing entity.
         IEntity operation = SolrozoCamHelper.ToContext(_solrozoCamContext.Context).EntityManager.GetEntity(component_id, ComponentCommon._ENT_MACHINABLE_PART);
 
         bool applyPatches = false;
@@ -698,7 +708,7 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
                             }
 
                             // A tool code that repeats for one part keeps its first Qty and adds
-                            // one per extra occurrence rather than summing the quantities.
+                            // the Qty of each extra occurrence.
                             var tool = result[partGuid].Where(existingTool => existingTool.Code == toolSource.Code).FirstOrDefault();
                             if (tool == null)
                             {
@@ -708,7 +718,7 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
                             }
                             else
                             {
-                                tool.Qty++;
+                                tool.Qty += toolSource.Qty;
                             }
                         }
                     }
@@ -742,7 +752,7 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
     }
 
     /// <summary>
-    /// Always returns false, even after the offcut was rotated.
+    /// Returns the outcome of the drafter's rotation; false when the offcut is not found.
     /// </summary>
     public bool RotateOffcut(string offcutGuid, double angle)
     {
@@ -751,7 +761,7 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
         IEntity offcut = SolrozoCamHelper.ToEntity(offcutManager.GetSolrozoCamOffcutEntity(offcutGuid));
         if (offcut != null)
         {
-            Drafter.RotateOffcut(_solrozoCamContext.Context, offcut.Id32, angle);
+            ret = Drafter.RotateOffcut(_solrozoCamContext.Context, offcut.Id32, angle);
         }
         return ret;
     }
@@ -1209,9 +1219,12 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
         result |= UpdateEntityValue(solrozoPce, ComponentCommon._FLD_NESTING_GAP_TOP, np.GapTop);
         result |= UpdateEntityValue(solrozoPce, ComponentCommon._FLD_NESTING_GAP_DOWN, np.GapBottom);
         result |= UpdateEntityValue(solrozoPce, ComponentCommon._FLD_NESTING_GAP_LEFT, np.GapLeft);
-        // Passing 'result' here turns on the rectangular gap shape whenever any of the four gaps
-        // changed, not only when the gap type is Rectangle.
-        result |= UpdateEntityValue(solrozoPce, ComponentCommon._FLD_SHAPE_GAP_USE_RECTANGULAR_SHAPE, result || np.GapType == (int)ePieceGapType.Rectangle);
+        // The rectangular gap shape is turned on whenever any of the four gaps changed or the gap
+        // type is Rectangle; otherwise the stored flag is kept.
+        if (result || np.GapType == (int)ePieceGapType.Rectangle)
+        {
+            result |= UpdateEntityValue(solrozoPce, ComponentCommon._FLD_SHAPE_GAP_USE_RECTANGULAR_SHAPE, true);
+        }
 
         return result;
     }
