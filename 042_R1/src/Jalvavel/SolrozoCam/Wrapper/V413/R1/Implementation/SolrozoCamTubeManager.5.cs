@@ -119,7 +119,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             System.Text.StringBuilder stringError = new System.Text.StringBuilder(Environment.NewLine);
             foreach (var errorItem in errorGroup)
             {
-                stringError.AppendLine(string.Format("l_CreateError", errorItem.Value, errorItem.Key));
+                stringError.AppendLine(string.Format("({0}) {1}", errorItem.Value, errorItem.Key));
             }
 
             return stringError;
