@@ -71,7 +71,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 						// Each bar group gets its own transaction, so bars sent before a later
 						// failure stay saved.
 						ITransaction transaction = this.solrozoCamContext.Context.ToContext().CreateTransaction();
+						// Errors are collected per bar group, and a group's errors are reported.
+						errorMessageList = null;
 						actcutWorkshopTubeManager.SendNestingTubeToWorkshop(transaction, entityListByField, bookNestingBarTubeData, null, ref errorMessageList);
+						if (errorMessageList != null && errorMessageList.Count > 0)
+						{
+							this.RaiseSolrozoCAMError(BuildErrorSummary(errorMessageList).ToString());
+						}
 						transaction.Save();
 					}
 					IEnumerable<IEntity> entityListByField2 = this.FindEntityList(SolrozoEntityType.NESTING_1D_STORAGEUNIT.ToEntityName(), text2);
