@@ -175,6 +175,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     ErrorMessageList.Add(String.Format("Time out waiting SOLROZO: {0}", e.Message));
                     Log.WriteLog(e, $"Thread timeout [{timeout}]w Exception thrown", "", false);
                 }
+                catch (AggregateException e) when (e.InnerException is OperationCanceledException)
+                {
+                    ErrorMessageList.Add(String.Format("Time out waiting SOLROZO: {0}", e.InnerException.Message));
+                    Log.WriteLog(e.InnerException, $"Thread timeout [{timeout}]w Exception thrown", "", false);
+                }
             }
             else if (messageList != null && messageList.Count > 0)
             {
