@@ -686,8 +686,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     }
                     dorrevikMatEnt.Save();
                 }
-                catch
-                { }
+                catch (Exception e)
+                {
+                    RaiseSolrozoCAMError(e.Message);
+                    return (false);
+                }
             }
             return (true);
         }
@@ -706,8 +709,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     rightMatEnt.SetFieldValue(LASTUSECOMMAND_TABLE, StringExtensions.ToASCII(dorrevikPlt.CastingProduction, encoder));
                     rightMatEnt.Save();
                 }
-                catch
-                { }
+                catch (Exception e)
+                {
+                    RaiseSolrozoCAMError(e.Message);
+                }
             }
         }
         #endregion SET STOCKREFERENCE INFO
