@@ -106,11 +106,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 List<string> filesToDelete = new List<string>();
                 foreach (IEntity item in nestingEntities)
                 {
-                    // Builds a prefix wildcard, e.g. "JOB12-001.agi" gives "JOB12-001*". Any file
-                    // whose name starts with that text is removed too, including files of a longer
-                    // name such as "JOB12-0010".
-                    string defaultValue = item.DefaultValue.Replace(".agi", "") + "*";
-                    filesToDelete.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), defaultValue));
+                    // Builds a prefix wildcard, e.g. "JOB12-001.agi" gives "JOB12-001*". Files of a
+                    // longer name such as "JOB12-0010" belong to another nesting and are kept.
+                    string defaultName = item.DefaultValue.Replace(".agi", "");
+                    string defaultValue = defaultName + "*";
+                    filesToDelete.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), defaultValue).Where(file => IsOwnOffcutFile(file, defaultName)));
                 }
                 // Deletion runs only after every pattern has been collected, and each failure is
                 // left to TryDeleteFile.
@@ -127,6 +127,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             transaction.Save();
 
             return isCompleteBrowserView;
+        }
+
+        private static bool IsOwnOffcutFile(string file, string name)
+        {
+            string fileName = Path.GetFileNameWithoutExtension(file);
+            return fileName.Length == name.Length || (fileName.Length > name.Length && !char.IsDigit(fileName[name.Length]));
         }
         #endregion
         #region DeleteNestingsForAgi
