@@ -97,6 +97,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     foreach (var partEntity in addPt)
                     {
                         string fileName = partEntity.GetFieldValue(StringResources.GetString(33901))?.ToString();
+                        // A part with no file name is skipped and the export goes on.
+                        if (string.IsNullOrEmpty(fileName))
+                            continue;
                         string fullPath = Path.Combine(SolrozoPathHelper.GetMetCnPath(), fileName);
                         // If the path can be read from the file field, it replaces the default
                         // path built from the program folder.
