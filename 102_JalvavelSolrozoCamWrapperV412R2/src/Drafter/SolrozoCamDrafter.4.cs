@@ -151,13 +151,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                     closeCurve = this._drafter.NextElement(contourIndex, closeCurve, ref startingPointIndex);
 
                 // Each element gets at most one chamfer: the first chamfer whose curve ids hold
-                // the running curve index wins and the rest are skipped. The index counts
-                // positions in the rotated list, not in the list as passed in.
+                // the curve's position in the list as passed in wins and the rest are skipped. The
+                // running curve index counts positions in the rotated list, and index is the
+                // rotation offset that maps it back.
                 if (partChamfers != null && partChamfers.Count > 0)
                 {
                     foreach (var chamfer in partChamfers)
                     {
-                        if (chamfer.CurvesId.Contains(curveIndex))
+                        if (chamfer.CurvesId.Contains((curveIndex + index) % curveList.Count))
                         {
                             this.DefineDrafterChamfer(context, chamfer, closeCurve);
                             break;
