@@ -83,8 +83,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 		}
 
 		/// <summary>
-		/// Maps each configValues key to the INI entry name it is written under in the common
-		/// section.
+		/// The INI entry names of the common section that configValues may set, each with its
+		/// expected value.
 		/// </summary>
 		private static readonly Dictionary<string, string> _allRequiredCommonConfigValues = new Dictionary<string, string>
 		{
@@ -112,14 +112,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 					bool diff = true;
 					if (iniFile.HasSection(section))
 					{
-						diff = !iniFile.GetValue(section, pair.Value).Equals(value);
+						diff = !iniFile.GetValue(section, pair.Key).Equals(value);
 					}
 
 					if (diff)
 					{
 						if (fix)
 						{
-							iniFile.SetValue(section, pair.Value, value);
+							iniFile.SetValue(section, pair.Key, value);
 						}
 
 						modified = true;
@@ -149,7 +149,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 				if (configValues.TryGetValue(pair.Key, out string value))
 				{
 					// Changes here are made in memory only; nothing in this method saves the file.
-					iniFile.SetValue("CommonCustomConfiguration", pair.Value, value);
+					iniFile.SetValue("CommonCustomConfiguration", pair.Key, value);
 				}
 			}
 		}
