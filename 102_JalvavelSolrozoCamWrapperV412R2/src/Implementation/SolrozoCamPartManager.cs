@@ -157,16 +157,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     machinablePartEntity = GetMachinablePartEntity(partGuid);
                     changeReferenceMaterialData.MaterialId = materialEntity.Id;
 
-                    IList<IEntity> machinablePartsEntity = null;
-                    IErrorMessageList errorMessageList = null;
-                    actcutRM.ChangeReferenceMaterial(transaction, machinablePartEntity, changeReferenceMaterialData, ref machinablePartsEntity, ref errorMessageList);
+                    if (machinablePartEntity != null)
+                    {
+                        IList<IEntity> machinablePartsEntity = null;
+                        IErrorMessageList errorMessageList = null;
+                        actcutRM.ChangeReferenceMaterial(transaction, machinablePartEntity, changeReferenceMaterialData, ref machinablePartsEntity, ref errorMessageList);
 
-                    // Throws when ChangeReferenceMaterial leaves the list null; each returned part
-                    // is saved before the transaction is committed.
-                    foreach (var machinablePartEntity2 in machinablePartsEntity)
-                        actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), machinablePartEntity2, true);
+                        // Nothing is saved when ChangeReferenceMaterial leaves the list null; each
+                        // returned part is saved before the transaction is committed.
+                        if (machinablePartsEntity != null)
+                            foreach (var machinablePartEntity2 in machinablePartsEntity)
+                                actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(SolrozoCamContext.Context), machinablePartEntity2, true);
 
-                    transaction.Save();
+                        transaction.Save();
+                    }
                 }
 
                 if (machinablePartEntity != null)
@@ -208,7 +212,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         result = CreatePartWithExixtingReferenceAndPartCam3D(partGuid, partCam3D, toolingGrants, bradavanStartingPoints, actcutRM, machinablePartEntity, out heId, out partTools, cutMachine.MachineEntity, conditionEntity);
                     }
                     else
+                    {
+                        // The existing part is reused; its machinable part for this machine gives
+                        // the id.
+                        var existingPart = FindMachinablePart(partGuid, SolrozoCamCuttingMachine.Id).ToEntity();
+                        heId = existingPart != null ? existingPart.Id32 : -1;
                         result = true;
+                    }
                 }
                 else
                 {
@@ -239,8 +249,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                     out partTools, cutMachine.MachineEntity, conditionEntity);
             }
 
-            // heId stays -1 when no branch set it, so 'he' may be absent; SvgToEmf checks for null
-            // and for a negative id.
+            // heId stays -1 when no machinable part was found or created, so 'he' may be absent;
+            // SvgToEmf checks for null and for a negative id.
             var he = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).EntityManager.GetEntity(heId, "HE_HOLE");
             // Only builds 4.1.0 below revision 2891 copy the Cam3D context field into the
             // file-data field after chamfers; later builds skip this.
@@ -1042,8 +1052,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             result |= UpdateEntityValue<double>(mpEntity, "SPMFW_GAP_BORDER_H_LEFT", nestPart.GapLeft);
             result |= UpdateEntityValue<double>(mpEntity, "SPMFW_GAP_BORDER_H_RIGHT", nestPart.GapRight);
             // Takes in the result of the four border gaps, so any border gap change also sets the
-            // gap-around flag to true, whatever the gap type.
-            result |= UpdateEntityValue<bool>(mpEntity, "SPMFW_GAP_AROUND_TYPE", result || nestPart.GapType == 2);
+            // gap-around flag to true, whatever the gap type; otherwise the stored flag is kept.
+            if (result || nestPart.GapType == 2)
+                result |= UpdateEntityValue<bool>(mpEntity, "SPMFW_GAP_AROUND_TYPE", true);
 
             return result;
         }
