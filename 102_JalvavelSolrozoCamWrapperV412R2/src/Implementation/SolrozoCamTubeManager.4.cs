@@ -152,7 +152,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         // Each bar gets its own transaction, saved before the export below. Bars
                         // already sent stay saved if a later one throws.
                         var transaction = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
+                        // Errors are collected per bar, and a bar's errors are reported.
+                        errorMessageList = null;
                         workshopManager.SendNestingTubeToWorkshop(transaction, workshopBars, bookNestingBarData, null, ref errorMessageList);
+                        if (errorMessageList != null && errorMessageList.Count > 0)
+                            RaiseSolrozoCAMError(BuildAutoToolingMessage(errorMessageList).ToString());
                         transaction.Save();
                     }
 
