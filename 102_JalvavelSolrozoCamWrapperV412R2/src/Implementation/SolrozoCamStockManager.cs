@@ -797,8 +797,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                         RaiseSolrozoCAMError(err);
                     entityList.First().Save();
                 }
-                catch
+                catch (Exception e)
                 {
+                    RaiseSolrozoCAMError(e.Message);
+                    return false;
                 }
             }
 
@@ -823,8 +825,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 
                     entityList.First().Save();
                 }
-                catch
+                catch (Exception e)
                 {
+                    RaiseSolrozoCAMError(e.Message);
                     return;
                 }
             }
