@@ -47,9 +47,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 {
                     // Strips the literal "SADFW_n" text from the nesting's default name and
                     // appends "*.met", so a name like "SADFW_nA12" matches offcut files
-                    // "A12*.met". A name without that text is used unchanged as the prefix.
-                    string filter = entity.DefaultValue.Replace("SADFW_n", "") + "*.met";
-                    files.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), filter));
+                    // "A12*.met". A name without that text is used unchanged as the prefix. Files of
+                    // a longer name such as "A120" belong to another nesting and are kept.
+                    string name = entity.DefaultValue.Replace("SADFW_n", "");
+                    string filter = name + "*.met";
+                    files.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), filter).Where(file => IsOwnOffcutFile(file, name)));
                 }
                 // Matching files are collected for every nesting before any are deleted.
                 // Overlapping prefixes can list the same file more than once.
@@ -68,6 +70,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // The result comes from GetNestingData and does not depend on whether the restore
             // succeeded.
             return byNestMaterial;
+        }
+
+        private static bool IsOwnOffcutFile(string file, string name)
+        {
+            string fileName = Path.GetFileNameWithoutExtension(file);
+            return fileName.Length == name.Length || (fileName.Length > name.Length && !char.IsDigit(fileName[name.Length]));
         }
 
         /// <summary>
