@@ -13,7 +13,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 	public class SolrozoCamIniFile : SolrozoCamBase, ISolrozoCamIniFile, ISolrozoCamBase, ISolrozoCamBaseCommon, IDisposable
 	{
 		/// <summary>
-		/// Maps a configValues key to the INI key it is written under.
+		/// The INI keys that configValues may set, each with its expected value.
 		/// </summary>
 		private static readonly Dictionary<string, string> KeysToIgnore = new Dictionary<string, string>
 		{
@@ -76,13 +76,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 				bool flag = true;
 				if (iniFile.HasSection(sectionKey))
 				{
-					flag = !iniFile.GetValue(sectionKey, item.Value).Equals(value);
+					flag = !iniFile.GetValue(sectionKey, item.Key).Equals(value);
 				}
 				if (flag)
 				{
 					if (fix)
 					{
-						iniFile.SetValue(sectionKey, item.Value, value);
+						iniFile.SetValue(sectionKey, item.Key, value);
 					}
 					result = true;
 				}
@@ -108,7 +108,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 			{
 				if (configValues.TryGetValue(keysToIgnore.Key, out var value))
 				{
-					iniFile.SetValue("NCSCALER", keysToIgnore.Value, value);
+					iniFile.SetValue("NCSCALER", keysToIgnore.Key, value);
 				}
 			}
 		}
