@@ -161,17 +161,21 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                 {
                     Core.Base.Log.WriteLog(Core.Base.Enums.LogEventType.Information, "SolrozoCamPartManager.PartExportFromCam3D - Création seulement usinage [" + partGuid + @"]...");
                     mpEnt = this.FindReference(partGuid, -1);
-                    //changement du matériau de la référence
-                    ActcutModelManager.ChangeReferenceMaterialData materialData = new ActcutModelManager.ChangeReferenceMaterialData();
-                    materialData.MaterialId = materialCode.Id;
-                    materialData.DoPreparation = true;
-                    Wpm.Implement.Manager.ITransaction transaction = SolrozoCamHelper.ToContext(this.cbc.Context).CreateTransaction();
-                    IList<Wpm.Implement.Manager.IEntity> changedParts = null;
-                    global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errors = null;
-                    actcutRM.ChangeReferenceMaterial((Wpm.Implement.Manager.Transaction)transaction, mpEnt, materialData, ref changedParts, ref errors);
-                    foreach (Wpm.Implement.Manager.IEntity changedPart in changedParts)
-                        actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(this.cbc.Context), changedPart, true);
-                    transaction.Save();
+                    if (mpEnt != null)
+                    {
+                        //changement du matériau de la référence
+                        ActcutModelManager.ChangeReferenceMaterialData materialData = new ActcutModelManager.ChangeReferenceMaterialData();
+                        materialData.MaterialId = materialCode.Id;
+                        materialData.DoPreparation = true;
+                        Wpm.Implement.Manager.ITransaction transaction = SolrozoCamHelper.ToContext(this.cbc.Context).CreateTransaction();
+                        IList<Wpm.Implement.Manager.IEntity> changedParts = null;
+                        global::Solrozo.BaseUI.ErrorMessage.IErrorMessageList errors = null;
+                        actcutRM.ChangeReferenceMaterial((Wpm.Implement.Manager.Transaction)transaction, mpEnt, materialData, ref changedParts, ref errors);
+                        if (changedParts != null)
+                            foreach (Wpm.Implement.Manager.IEntity changedPart in changedParts)
+                                actcutRM.SaveMachinablePart(SolrozoCamHelper.ToContext(this.cbc.Context), changedPart, true);
+                        transaction.Save();
+                    }
                 }
 
                 if (mpEnt != null)
@@ -209,7 +213,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         ret = this.CreateAndPutOnSheetBase(partGuid, partCam3D, toolingGrants, bradavanStartingPoints, actcutRM, mpEnt, out mpId, out partTools, cutMachine.MachineEntity, defautCondition);
                     }
                     else
+                    {
+                        // The existing part is reused; its machinable part for this machine gives
+                        // the id.
+                        Wpm.Implement.Manager.IEntity existingPart = SolrozoCamHelper.ToEntity(this.FindMachinablePart(partGuid, this.cm.Id));
+                        mpId = existingPart != null ? existingPart.Id32 : -1;
                         ret = true;
+                    }
                 }
                 else
                 {
@@ -231,7 +241,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             }
 
             // The SOLROZO_PCE entity is looked up by the id produced by whichever branch ran. When no
-            // branch set it, mpId stays -1.
+            // machinable part was found or created, mpId stays -1.
             Wpm.Implement.Manager.IEntity PIO = SolrozoCamHelper.ToContext(this.cbc.Context).EntityManager.GetEntity(mpId, "SOLROZO_PCE");
 
             #region Patch MADA-376649
@@ -584,8 +594,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             update |= SolrozoCAM.SolrozoCamBase.UpdateEntityValue<double>(machPce, "GAP_RIGHT", nedPart.GapRight);
             update |= SolrozoCAM.SolrozoCamBase.UpdateEntityValue<double>(machPce, "GAP_BOTTOM", nedPart.GapBottom);
             // GAP_TYPE is set to true as soon as any of the four gaps changed, or when the
-            // requested gap type is 2. Its own change is also folded into the returned flag.
-            update |= SolrozoCAM.SolrozoCamBase.UpdateEntityValue<bool>(machPce, "GAP_TYPE", update || nedPart.GapType == 2);
+            // requested gap type is 2; otherwise the stored flag is kept. Its own change is also
+            // folded into the returned flag.
+            if (update || nedPart.GapType == 2)
+                update |= SolrozoCAM.SolrozoCamBase.UpdateEntityValue<bool>(machPce, "GAP_TYPE", true);
             return update;
         }
         #endregion
@@ -770,8 +782,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                 if (!ret.ContainsKey(partGuid))
                                     ret.Add(partGuid, new List<Solrozo.Base.Model.RemoteTool>());
                                 // The first occurrence of a tool code takes its quantity from the
-                                // source. Each further occurrence adds one. For example, codes
-                                // A(qty 2), A, B give A = 3 and B = 1.
+                                // source. Each further occurrence adds its own quantity. For
+                                // example, codes A(qty 2), A(qty 1), B(qty 1) give A = 3 and B = 1.
                                 var tool = ret[partGuid].Where<Solrozo.Base.Model.RemoteTool>(toolTarget => toolTarget.Code == toolSource.Code).FirstOrDefault<Solrozo.Base.Model.RemoteTool>();
                                 if (tool == null)
                                 {
@@ -784,7 +796,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                                     ret[partGuid].Add(tool);
                                 }
                                 else
-                                    tool.Qty++;
+                                    tool.Qty += toolSource.Qty;
                             }
                         }
                     }
@@ -815,7 +827,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             var offcutEnty = SolrozoCamHelper.ToEntity(stockManager.GetSolrozoCamOffcutEntity(offcutGuid));
             if (offcutEnty != null)
             {
-                this.Drafter.RotateOffcut(this.cbc.Context, offcutEnty.Id32, angle);
+                resultRotation = this.Drafter.RotateOffcut(this.cbc.Context, offcutEnty.Id32, angle);
             }
             return resultRotation;
         }
