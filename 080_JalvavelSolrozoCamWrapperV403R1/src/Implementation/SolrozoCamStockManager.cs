@@ -690,8 +690,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// <summary>
         /// Rewrites a sheet's stock quantity and fields from the plate. With forceAdd, the plate
         /// quantity is added to the existing initial quantity; for example, 5 existing plus 3
-        /// incoming gives 8. Without it the quantity is replaced. Returns false only when no
-        /// material resolves for the plate.
+        /// incoming gives 8. Without it the quantity is replaced. Returns false when no material
+        /// resolves for the plate or when writing the sheet's fields fails.
         /// </summary>
         private bool UpdateStock(Jalvavel.Solrozo.Base.Model.StockPlate stockPlate, bool forceUpdate = false, bool forceAdd = false)
         {
@@ -741,8 +741,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     this.UpdateStockInUsed(stockPlate, list.First());
                 }
 
-                // Errors while writing the fields are swallowed, so a failing sheet does not stop
-                // the caller's loop. The quantity saved above is kept.
+                // Errors while writing the fields are reported and do not stop the caller's loop.
+                // The quantity saved above is kept.
                 try
                 {
                     list.First().SetFieldValue(SolrozoCam.Wrapper.V403.R1.Drafter.SolrozoCamConstants.FIELDNAME_EXTERNAL_PART_CMDE, stockPlate.Commande.ToASCII(encoder));
@@ -759,8 +759,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                     list.First().Save();
                 }
-                catch
+                catch (Exception e)
                 {
+                    this.RaiseSolrozoCAMError(e.Message);
+                    return false;
                 }
             }
             return true;
@@ -768,7 +770,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
         /// <summary>
         /// Used in update-only mode: only the production casting field of the first sheet with this
-        /// external id is rewritten. Errors are ignored.
+        /// external id is rewritten. Errors are reported.
         /// </summary>
         private void UpdateFormat(Jalvavel.Solrozo.Base.Model.StockPlate stockPlate)
         {
@@ -782,8 +784,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
                     list.First().Save();
                 }
-                catch
-                { }
+                catch (Exception e)
+                {
+                    this.RaiseSolrozoCAMError(e.Message);
+                }
             }
         }
 
