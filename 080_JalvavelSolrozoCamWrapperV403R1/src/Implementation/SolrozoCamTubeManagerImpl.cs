@@ -76,8 +76,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                         // bars handled before a failure stay saved.
                         ITransaction trans = SolrozoCamHelper.ToContext(SolrozoCamContext.Context).CreateTransaction();
 
-                        // Export
+                        // Export; errors are collected per bar, and a bar's errors are reported.
+                        errorMessageExportList = null;
                         actcutWorkshopTubeManager.SendNestingTubeToWorkshop(trans, tubeCuttingList, bookNestingBarTubeData, (ProgressWorkerMessage)null, ref errorMessageExportList);
+                        if (errorMessageExportList != null && errorMessageExportList.Count > 0)
+                            RaiseSolrozoCAMError(GetErrorMessageText(errorMessageExportList).ToString());
 
                         trans.Save();
                     }
