@@ -187,6 +187,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     ErrorMessageList.Add($"Operation canceled: {operationCanceledException.Message}");
                     Log.WriteLog(operationCanceledException, "<<Exception", "", false);
                 }
+                catch (AggregateException aggregateException) when (aggregateException.InnerException is OperationCanceledException)
+                {
+                    ErrorMessageList.Add($"Operation canceled: {aggregateException.InnerException.Message}");
+                    Log.WriteLog(aggregateException.InnerException, "<<Exception", "", false);
+                }
 
                 return result;
             }
