@@ -31,6 +31,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
             int elementId = 0;
             int numElement = 0;
             int startingPointElement = 0;
+            int rotation = 0;
             List<ValvoNia.Cad.Geometry.Geometry3D.ICurve3D> curvesStartingPoint = null;
 
             // Curves returned here are the ones drawn in reverse. Rotation only happens when some,
@@ -65,6 +66,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                         newCurveList.Add(curveList[idx]);
 
                     curveList = newCurveList;
+                    rotation = curveIndex;
                 }
             }
 
@@ -159,11 +161,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                 else
                     elementId = _drafter.NextElement(profileId,
                         elementId, ref numElement);
-                // The index counts curves in the order after rotation, and the chamfer CurvesId is
-                // matched against it. Only the first matching chamfer is applied to each element.
+                // The index counts curves in the order after rotation; with the rotation offset it
+                // gives the position in the original list, which the chamfer CurvesId is matched
+                // against. Only the first matching chamfer is applied to each element.
                 if (chamferList != null && chamferList.Count > 0)
                     foreach (var chamfer in chamferList)
-                        if (chamfer.CurvesId.Contains(index))
+                        if (chamfer.CurvesId.Contains((index + rotation) % curveList.Count))
                         {
                             setChamferElement(context, chamfer, elementId);
                             break;
