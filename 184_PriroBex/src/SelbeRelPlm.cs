@@ -1127,12 +1127,9 @@ namespace PriroBex
 
                 if (clearIds.Count > 0)
                 {
-                    lock (_messageLocker)
+                    foreach (var id in clearIds)
                     {
-                        foreach (var id in clearIds)
-                        {
-                            _messages.Remove(id);
-                        }
+                        _messages.Remove(id);
                     }
                 }
             }

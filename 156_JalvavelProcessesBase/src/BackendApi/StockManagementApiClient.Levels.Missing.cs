@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace Jalvavel.Processes.Base.BackendApi
 {
     // The token-taking requests that the overloads of piece .3 forward to and whose generated bodies did not come with
@@ -12,13 +14,8 @@ namespace Jalvavel.Processes.Base.BackendApi
         public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockArticleProfileCategoryDto>> GetProfilesByStockArticlesAsync(System.Collections.Generic.IEnumerable<int> stockArticleIds, System.Threading.CancellationToken cancellationToken)
         {
             // The route reads the ids from the query, one stockArticleIds pair per id.
-            var url = "api/sp/backend/stock/stockarticles/profileinfos";
-            if (stockArticleIds != null)
-            {
-                foreach (var id in stockArticleIds)
-                    url += (url.Contains("?") ? "&" : "?") + "stockArticleIds=" + ConvertToString(id, System.Globalization.CultureInfo.InvariantCulture);
-            }
-            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockArticleProfileCategoryDto>>(_httpClient, "GET", url, null, cancellationToken);
+            var ids = (stockArticleIds ?? Enumerable.Empty<int>()).Select(id => Value("stockArticleIds", id)).ToArray();
+            return SendAsync<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockArticleProfileCategoryDto>>(_httpClient, "GET", Query("api/sp/backend/stock/stockarticles/profileinfos", ids), null, cancellationToken);
         }
 
         public virtual System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<ZalneBex.Stock.StockArticleDto>> GetStockArticlesByIdsAsync(System.Collections.Generic.IEnumerable<int> stockArticleIds, System.Nullable<ZalneBex.Enums.Stock.StockArticleExpandMode> stockArticleExpandMode, System.Nullable<ZalneBex.Enums.Base.ProductExpandMode> productExpandMode, System.Threading.CancellationToken cancellationToken)
