@@ -278,8 +278,8 @@ namespace Jalvavel.Interfaces.Garledor.Export
 
                         expData.DSTVProgarlaVel = op.DSTVProgarlaVel.ToString();
 
-                        // For B profile codes the thickness is made from every digit of the
-                        // profile text joined in order, so "PL12*200" gives 12200, not 12. Without
+                        // For B profile codes the thickness is made from the first run of digits
+                        // of the profile text, so "PL12*200" gives 12, not 12200. Without
                         // digits Thickness is left unset.
                         if (op.DSTVProgarlaVel == DstvProgarlaVel.B)
                         {
@@ -292,6 +292,8 @@ namespace Jalvavel.Interfaces.Garledor.Export
                                 c = profile[i];
                                 if (Char.IsDigit(c))
                                     DimG += c;
+                                else if (DimG != null)
+                                    break;
                             }
                             if (!String.IsNullOrEmpty(DimG))
                                 expData.Thickness = Convert.ToDouble(DimG);
