@@ -51,7 +51,7 @@ namespace Jalvavel.Interfaces.Garledor.ExportSendReservation {
 		}
 
 		/// <summary>
-		/// Errors around the post are shown to the user; errors outside it are swallowed, so an
+		/// Errors around the post and elsewhere in the run are shown to the user; an
 		/// empty job table or wrong parameter type ends silently.
 		/// </summary>
 		public void Run( ILinkData linkData, IExportThreadingManager exportThreading, string exportFolderPath, ILinkExportParameters parameters ) {
@@ -92,10 +92,10 @@ namespace Jalvavel.Interfaces.Garledor.ExportSendReservation {
 					}
 				}
 			}
-			catch ( Exception ) { }
+			catch ( Exception ex ) { ElnoRa.MessageBox.Show( ex ); }
 			finally {
 				// Reset in finally so the wait cursor is cleared on every path, including
-				// swallowed exceptions.
+				// reported exceptions.
 				Application.UseWaitCursor = false;
 			}
 		}
