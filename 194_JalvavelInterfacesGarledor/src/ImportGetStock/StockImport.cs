@@ -784,7 +784,7 @@ namespace Jalvavel.Interfaces.Garledor.ImportGetStock
                   {
                     drawTable = Drawing_Factory.GetAll();
                   }
-                  Drawing_Row drawRow = drawTable.SelectFirst("COM_ID=" + nestDorrevikImp.COM_ID + " OR COM=0" + " AND DWG_NAM=" + drawingName.StringToRowFilter() + " ORDER BY COM_ID DESC");
+                  Drawing_Row drawRow = drawTable.Select("(COM_ID=" + nestDorrevikImp.COM_ID + " OR COM_ID=0)" + " AND DWG_NAM='" + drawingName.StringToRowFilter() + "'", "COM_ID DESC").FirstOrDefault();
                   if (drawRow != null)
                   {
                     nestDorrevikImp.DWG_ID = drawRow.DWG_ID.ToInt32();
