@@ -71,9 +71,17 @@ namespace Jalvavel.Pni
 
         public override int GetHashCode()
         {
-            // Reference-based hash while equality compares values, so equal positions can hash
-            // differently in hash-based collections.
-            return base.GetHashCode();
+            // Hash built from the same fields that equality compares.
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + this.PosX.GetHashCode();
+                hash = hash * 31 + this.PosY.GetHashCode();
+                hash = hash * 31 + this.Angle.GetHashCode();
+                hash = hash * 31 + this.FlameGap.GetHashCode();
+                hash = hash * 31 + this.FlameCount.GetHashCode();
+                return hash;
+            }
         }
 
      
