@@ -51,7 +51,7 @@ public class ReportCriteriaElementCollection : ConfigurationElementCollection
 
     public void Remove(ReportCriteriaElement item)
     {
-        BaseRemove(item);
+        BaseRemove(GetElementKey(item));
     }
 
     public void RemoveAt(int index)
