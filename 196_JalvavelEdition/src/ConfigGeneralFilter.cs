@@ -98,8 +98,12 @@ namespace Jalvavel.Edition
 		{
 			reportFilterControl1.LoadDataFrom(filterBase);
 			// Button and key handlers are wired here, not in the constructor, so clicks and keys
-			// do nothing until this has run. Each further call adds the handlers again, so one
-			// click then raises its event once per call.
+			// do nothing until this has run. Each further call removes the handlers before adding
+			// them, so one click raises its event once.
+			btnApply.Click -= new EventHandler(btnApply_Click);
+			btnReset.Click -= new EventHandler(btnReset_Click);
+			btnCancel.Click -= new EventHandler(btnCancel_Click);
+			KeyDown -= new KeyEventHandler(ConfigGeneralFilter_KeyDown);
 			btnApply.Click += new EventHandler(btnApply_Click);
 			btnReset.Click += new EventHandler(btnReset_Click);
 			btnCancel.Click += new EventHandler(btnCancel_Click);
