@@ -586,10 +586,14 @@ namespace Jalvavel.Edition.Cr0
                     break;
                 // Both page-fit modes leave the slider at its middle position.
                 case ZoomValue.Zoom_TouteLaPage:
+                    zoomSlider.ValueChanged -= zoomSlider_ValueChanged;
                     zoomSlider.Value = 0;
+                    zoomSlider.ValueChanged += zoomSlider_ValueChanged;
                     break;
                 case ZoomValue.Zoom_LargeurDeLaPage:
+                    zoomSlider.ValueChanged -= zoomSlider_ValueChanged;
                     zoomSlider.Value = 0;
+                    zoomSlider.ValueChanged += zoomSlider_ValueChanged;
                     break;
                 default:
                     break;
