@@ -27,7 +27,7 @@ namespace Jalvavel.Edition.Tests
 
             document.SetFilterSession(session, new ReportContext());
 
-            Assert.Equal("{PART.PCE_QTY} > 0 AND {PROD_MONITORING_PART.GUID} = '" + session + "'", document.RecordSelectionFormula);
+            Assert.Equal("({PART.PCE_QTY} > 0) AND {PROD_MONITORING_PART.GUID} = '" + session + "'", document.RecordSelectionFormula);
         }
 
         [Fact]

@@ -45,7 +45,7 @@ namespace Jalvavel.Edition.Cr0
                 // replacing it, so criteria already on the report still apply.
                 var s = document.RecordSelectionFormula.ToString();
 
-                if (s.Length > 0) s += " AND ";
+                if (s.Length > 0) s = "(" + s + ") AND ";
                 s += filterQuery;
 
                 document.RecordSelectionFormula = s;
@@ -91,9 +91,9 @@ namespace Jalvavel.Edition.Cr0
 					var to = (TextObject)ro;
 
 					// Only objects named with the "IDT_" prefix are translated; the length test
-					// guards against a bare "IDT_" name. Substring(0, 4) throws on names shorter
-					// than four characters.
-					if (to.Name.Substring(0, 4).ToUpperInvariant() == "IDT_")
+					// guards against a bare "IDT_" name. Names shorter than four characters are
+					// not translated.
+					if (to.Name.StartsWith("IDT_", StringComparison.OrdinalIgnoreCase))
 					{
 						if (to.Name.Length > 4)
 						{
@@ -152,13 +152,15 @@ namespace Jalvavel.Edition.Cr0
                     // Only the first listed field of a table is used for ID filtering.
                     if (ContainField(e.Database.Tables[t.Name], t.Fields[0]) == false) continue;
 
+					var part = string.Empty;
 					foreach (var v in criteria.Values)
 					{
-						// Each ID adds a separate equality joined with AND; two different IDs on
-						// the same field, e.g. F=3 AND F=5, cannot both hold.
-						if (query.Length > 0) query += " AND ";
-						query += string.Format("{0}={1}", ReportHelper.GetTableField(t.Name, t.Fields[0]), v);
+						// Each ID adds a separate equality joined with OR, e.g. (F=3 OR F=5);
+						// tables are joined with AND.
+						if (part.Length > 0) part += " OR ";
+						part += string.Format("{0}={1}", ReportHelper.GetTableField(t.Name, t.Fields[0]), v);
 					}
+					if (part.Length > 0) query += (query.Length > 0 ? " AND " : string.Empty) + "(" + part + ")";
 				}
 			}
 
@@ -177,10 +179,10 @@ namespace Jalvavel.Edition.Cr0
 					// Blank search text produces no condition for this table.
 					if (criteria.Text.Trim().Length <= 0) continue;
 
-					// Each qualifying table overwrites the query, so only the last matching table
-					// contributes. Single quotes are doubled so the text stays inside the string
-					// literal.
-					query = string.Format("({0}>0 AND INSTR({0} , '{1}')>0)", ReportHelper.GetTableField(t.Name, t.Fields[0]), criteria.Text.Trim().Replace("'", "''"));
+					// Each qualifying table adds its condition, joined with AND. Single quotes are
+					// doubled so the text stays inside the string literal.
+					if (query.Length > 0) query += " AND ";
+					query += string.Format("({0}>0 AND INSTR({0} , '{1}')>0)", ReportHelper.GetTableField(t.Name, t.Fields[0]), criteria.Text.Trim().Replace("'", "''"));
 				}
 			}
 			return query;
