@@ -15,8 +15,8 @@ namespace Jalvavel.Edition.Cr0
     {
         /// <summary>
         /// Built once on first use and shared by every report in the process. Later changes to the
-        /// root parameters are not picked up. If building it fails it stays null, it is rebuilt on
-        /// the next access, and LoadReport then fails when reading its fields.
+        /// root parameters are not picked up. If building it fails the exception propagates, it
+        /// stays null, and it is rebuilt on the next access.
         /// </summary>
         private static ConnectionInfo _connectionInfo;
         /// <summary>
@@ -281,8 +281,9 @@ namespace Jalvavel.Edition.Cr0
                     {
                         if (!reportDocument.SetReportParametersValues(forceReportParam, selectedReport.REP_NAMTranslated, ref reportUserParams))
                         {
-                            // Callers must handle null; the loaded ReportDocument is not disposed
+                            // Callers must handle null; the loaded ReportDocument is disposed
                             // on this path.
+                            reportDocument.Dispose();
                             return null;
                         }
                     }
@@ -337,7 +338,7 @@ namespace Jalvavel.Edition.Cr0
             }
             catch
             {
-                return null;
+                throw;
             }
         }
     }
