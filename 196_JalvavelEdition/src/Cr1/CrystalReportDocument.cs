@@ -282,11 +282,11 @@ namespace Jalvavel.Edition.Cr1 {
 					else lblStatusText.Visible = false;
 					bntPageNumber.Value = 1;
 
+					fCrystalReportViewer.ReportSource = fReportDocument.ReportDocument;
 					// Set to 0, which no page number takes, so the next call always refreshes the
 					// buttons and the label, even if page 1 was already shown.
 					fPage_Actuelle = 0;
 					remplirLabelFooter(1);
-					fCrystalReportViewer.ReportSource = fReportDocument.ReportDocument;
 					// The enum's integer value is passed straight to the viewer as its zoom
 					// setting.
 					fCrystalReportViewer.Zoom((int) fZoom);
@@ -444,7 +444,9 @@ namespace Jalvavel.Edition.Cr1 {
 					SetZoom(ZoomValue.Zoom_75);
 					break;
 				case 0:
-					SetZoom(ZoomValue.Zoom_100);
+					if (fZoom != ZoomValue.Zoom_TouteLaPage && fZoom != ZoomValue.Zoom_LargeurDeLaPage) {
+						SetZoom(ZoomValue.Zoom_100);
+					}
 					break;
 				case 30:
 					SetZoom(ZoomValue.Zoom_150);
