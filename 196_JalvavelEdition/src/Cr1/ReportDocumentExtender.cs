@@ -63,14 +63,14 @@ namespace Jalvavel.Edition.Cr1
 
 			if (Filter != String.Empty)
 			{
-				// The session clause is joined to any existing formula with OR, so a row passes if
-				// it matches either the report's own selection or the session key.
+				// The session clause is joined to any existing formula with AND, so a row passes
+				// only if it matches both the report's own selection and the session key.
 				String Script = document.RecordSelectionFormula.ToString();
 				if (Script.Length > 0)
 				{
-					Script += " OR ";
+					Script = "(" + Script + ") AND ";
 				}
-				Script += Filter;
+				Script += "(" + Filter + ")";
 
 				document.RecordSelectionFormula = Script;
 			}
@@ -255,7 +255,11 @@ namespace Jalvavel.Edition.Cr1
 								// Single quotes are doubled so the text stays inside the quoted
 								// literal. The % wildcards on both sides make this a contains
 								// match.
-								filter = String.Format("{0} like '%{1}%'", ReportHelper.GetTableField(table.Name, table.Fields[0]), criteria.Text.Trim().Replace("'", "''"));
+								if (filter.Length > 0)
+								{
+									filter += " OR ";
+								}
+								filter += String.Format("{0} like '%{1}%'", ReportHelper.GetTableField(table.Name, table.Fields[0]), criteria.Text.Trim().Replace("'", "''"));
 							}
 						}
 					}
@@ -359,7 +363,7 @@ namespace Jalvavel.Edition.Cr1
 									}
 									if (filter.Length > 0)
 									{
-										filter = " AND (" + filter + ") ";
+										filter = "(" + filter + ")";
 									}
 								}
 							}
@@ -369,7 +373,7 @@ namespace Jalvavel.Edition.Cr1
 			}
 			if (filter.Length > 0)
 			{
-				filter = " AND (" + filter + ") ";
+				filter = "(" + filter + ")";
 			}
 
 			return filter;
