@@ -24,8 +24,8 @@ namespace Jalvavel.Edition.Cr1
         {
             get
             {
-                // A failed build returns null, so this getter tries again on the next call, and
-                // CreateDocument would then throw when it reads UserID.
+                // A failed build throws and leaves the field null, so this getter tries again on
+                // the next call.
                 if (_connectionInfo == null)
                     _connectionInfo = CreateConnectionInfo();
                 return _connectionInfo;
@@ -270,7 +270,10 @@ namespace Jalvavel.Edition.Cr1
                     }
                     if (hasParameterPage)
                         if (!reportDocument.SetReportParametersValues(forceReportParam, selectedReport.REP_NAMTranslated, ref reportUserParams))
+                        {
+                            reportDocument.Dispose();
                             return null;
+                        }
                 }
 
                 reportDocument.TradDocument(idLang);
@@ -319,7 +322,7 @@ namespace Jalvavel.Edition.Cr1
             }
             catch
             {
-                return null;
+                throw;
             }
             return connectionInfo;
         }
