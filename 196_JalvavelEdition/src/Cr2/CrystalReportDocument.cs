@@ -250,6 +250,11 @@ namespace Jalvavel.Edition.Cr2
 			this.pageNumberUd.MinValue = 1;
 			this.pageNumberUd.MaxValue = 1;
 			this.SetPageNumber(1);
+			this.btnNext.Enabled = false;
+			this.btnLast.Enabled = false;
+			this.btnPrevious.Enabled = false;
+			this.btnFirst.Enabled = false;
+			this.pageNumberUd.Enabled = false;
 			this.crystalReportViewer.ReportSource = null;
 			if (this.reportDocument != null)
 			{
@@ -493,7 +498,10 @@ namespace Jalvavel.Edition.Cr2
 				this.SetZoomValue(ZoomValue.Zoom_75);
 				break;
 			case 0:
-				this.SetZoomValue(ZoomValue.Zoom_100);
+				if (this.currentZoom != ZoomValue.Zoom_TouteLaPage && this.currentZoom != ZoomValue.Zoom_LargeurDeLaPage)
+				{
+					this.SetZoomValue(ZoomValue.Zoom_100);
+				}
 				break;
 			case 30:
 				this.SetZoomValue(ZoomValue.Zoom_150);
