@@ -61,10 +61,10 @@ namespace Jalvavel.Edition.Cr2
                     recordSelectionFormula += " AND ";
                 }
 
-                // Produces e.g. {T.SessionCol}= GuidToString(<guid text>); the GUID is inserted
-                // unquoted in its default "D" format.
+                // Produces e.g. {T.SessionCol}= GuidToString('<guid text>'); the GUID is inserted
+                // as a quoted string in its default "D" format.
                 recordSelectionFormula += "{" + tableInfo.TableName + "." + tableInfo.GuidColumnName + "}" +
-                                          "= GuidToString(" + sessionGuid.ToString() + ")";
+                                          "= GuidToString('" + sessionGuid.ToString() + "')";
             }
 
             if (recordSelectionFormula != string.Empty)
@@ -224,9 +224,9 @@ namespace Jalvavel.Edition.Cr2
                 {
                     if (filter.Length > 0)
                     {
-                        filter += ",";
+                        filter += " OR ";
                     }
-                    // One "field = value" term per value, joined by commas rather than AND/OR;
+                    // One "field = value" term per value, joined by OR;
                     // values are inserted as they stand, without quoting.
                     filter += string.Format("{0} = {1}",
                         ReportHelper.GetTableField(table.Name, table.Fields[0]),
