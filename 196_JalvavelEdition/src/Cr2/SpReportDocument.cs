@@ -347,6 +347,7 @@ namespace Jalvavel.Edition.Cr2
                         {
                             // A failed parameter fill returns null instead of a document, so
                             // callers of this overload must test for null.
+                            reportDocument.Dispose();
                             return null;
                         }
                     }
@@ -365,19 +366,26 @@ namespace Jalvavel.Edition.Cr2
         private static ReportDocument LoadReportDocument(string reportFile)
         {
             ReportDocument reportDocument = new ReportDocument();
-
-            reportDocument.Load(reportFile);
-            //Remplacement des paramètre de connexion
-            foreach (Table reportDocumentTable in reportDocument.Database.Tables)
+            try
             {
-                // Each main-report table gets the application login before the subreport logon
-                // call below.
-                TableLogOnInfo tableLogOnInfo = reportDocumentTable.LogOnInfo;
-                tableLogOnInfo.ConnectionInfo = ConnectionInfo;
-                reportDocumentTable.ApplyLogOnInfo(tableLogOnInfo);
+                reportDocument.Load(reportFile);
+                //Remplacement des paramètre de connexion
+                foreach (Table reportDocumentTable in reportDocument.Database.Tables)
+                {
+                    // Each main-report table gets the application login before the subreport logon
+                    // call below.
+                    TableLogOnInfo tableLogOnInfo = reportDocumentTable.LogOnInfo;
+                    tableLogOnInfo.ConnectionInfo = ConnectionInfo;
+                    reportDocumentTable.ApplyLogOnInfo(tableLogOnInfo);
+                }
+                //Remplacement des paramètres de connexion des sous-états
+                reportDocument.SetDatabaseLogon(ConnectionInfo.UserID, ConnectionInfo.Password, ConnectionInfo.ServerName, ConnectionInfo.DatabaseName);
             }
-            //Remplacement des paramètres de connexion des sous-états
-            reportDocument.SetDatabaseLogon(ConnectionInfo.UserID, ConnectionInfo.Password, ConnectionInfo.ServerName, ConnectionInfo.DatabaseName);
+            catch
+            {
+                reportDocument.Dispose();
+                throw;
+            }
             return reportDocument;
         }
 
