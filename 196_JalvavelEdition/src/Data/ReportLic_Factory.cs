@@ -143,9 +143,11 @@ namespace Jalvavel.Edition.Data
         private static string ReqSQLDelete()
         {
             string delete = "";
-            // The delete command is only the id clause, and it still receives all three parameters
-            // from GetCmdSQL.
+            // The delete command is the id clause followed by the delete statement and its where
+            // clause, and it still receives all three parameters from GetCmdSQL.
             delete += CR_REP_LIC.WhereClauseId + System.Environment.NewLine;
+            delete += "DELETE FROM " + CR_REP_LIC.Nm + System.Environment.NewLine;
+            delete += CR_REP_LIC.Where_Clause + System.Environment.NewLine;
             return delete;
         }
         #endregion
