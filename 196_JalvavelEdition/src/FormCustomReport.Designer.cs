@@ -705,7 +705,6 @@ namespace Jalvavel.Edition
             // 
             // 
             labelX4.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            labelX4.DataBindings.Add(new Binding("Checked", bsReportCRFullRow, "IsDateExportParameter", true, DataSourceUpdateMode.OnPropertyChanged));
             labelX4.Location = new System.Drawing.Point(465, 41);
             labelX4.Name = "labelX4";
             labelX4.Size = new System.Drawing.Size(75, 23);
@@ -718,7 +717,6 @@ namespace Jalvavel.Edition
             // 
             // 
             chbDateExport.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            chbDateExport.DataBindings.Add(new Binding("Checked", bsReportCRFullRow, "IsDateExportParameter", true, DataSourceUpdateMode.OnPropertyChanged));
             chbDateExport.DataBindings.Add(new Binding("Checked", bsReportCRFullRow, "IsDateExportParameter", true, DataSourceUpdateMode.OnPropertyChanged));
             chbDateExport.Location = new System.Drawing.Point(547, 41);
             chbDateExport.Name = "chbDateExport";
@@ -733,7 +731,6 @@ namespace Jalvavel.Edition
             // 
             chbRenameFile.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             chbRenameFile.DataBindings.Add(new Binding("Checked", bsReportCRFullRow, "IsRenameExportParameter", true, DataSourceUpdateMode.OnPropertyChanged));
-            chbRenameFile.DataBindings.Add(new Binding("Checked", bsReportCRFullRow, "IsDateExportParameter", true, DataSourceUpdateMode.OnPropertyChanged));
             chbRenameFile.Location = new System.Drawing.Point(547, 12);
             chbRenameFile.Name = "chbRenameFile";
             chbRenameFile.Size = new System.Drawing.Size(13, 23);
@@ -746,7 +743,6 @@ namespace Jalvavel.Edition
             // 
             // 
             labelX3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            labelX3.DataBindings.Add(new Binding("Checked", bsReportCRFullRow, "IsRenameExportParameter", true, DataSourceUpdateMode.OnPropertyChanged));
             labelX3.Location = new System.Drawing.Point(465, 9);
             labelX3.Name = "labelX3";
             labelX3.Size = new System.Drawing.Size(75, 23);
@@ -756,7 +752,6 @@ namespace Jalvavel.Edition
             // cbExcelFormat
             // 
             cbExcelFormat.DataBindings.Add(new Binding("SelectedItem", bsReportCRFullRow, "ExportExcelVersion", true, DataSourceUpdateMode.OnPropertyChanged));
-            cbExcelFormat.DataBindings.Add(new Binding("Checked", bsReportCRFullRow, "IsDateExportParameter", true, DataSourceUpdateMode.OnPropertyChanged));
             cbExcelFormat.DisplayMember = "Titre";
             cbExcelFormat.DrawMode = DrawMode.OwnerDrawFixed;
             cbExcelFormat.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -775,7 +770,6 @@ namespace Jalvavel.Edition
             // 
             // 
             labelX2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            labelX2.DataBindings.Add(new Binding("SelectedValue", bsReportCRFullRow, "ExportExcelVersion", true, DataSourceUpdateMode.OnPropertyChanged));
             labelX2.Location = new System.Drawing.Point(15, 38);
             labelX2.Name = "labelX2";
             labelX2.Size = new System.Drawing.Size(75, 23);
