@@ -384,8 +384,8 @@ namespace Jalvavel.Edition
                      i < Form.dgvFilters.Rows.Count - 1;
                      i++)
                 {
-                    if (Form.dgvFilters.Rows[i].Cells["TableName"].Value.ToString() == table &&
-                        Form.dgvFilters.Rows[i].Cells["FieldName"].Value.ToString() == field)
+                    if (Convert.ToString(Form.dgvFilters.Rows[i].Cells["TableName"].Value) == table &&
+                        Convert.ToString(Form.dgvFilters.Rows[i].Cells["FieldName"].Value) == field)
                     {
                         found = true;
                     }
