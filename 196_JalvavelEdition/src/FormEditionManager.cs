@@ -191,6 +191,7 @@
         Form.dgvReport.Columns.Add(SP_DataGridViewColumn.AddImageColumn(ReportCRFull_Row.REP_FLG_EXPORT_DESC_FIELD, SP_ImageColumnType.CheckBox, "Exportable", true, 100));
         Form.dgvReport.Columns.Add(SP_DataGridViewColumn.AddImageColumn(ReportCRFull_Row.REP_FLG_DEFAULT_DESC_FIELD, SP_ImageColumnType.CheckBox, "Par défaut", true, 100));
 
+        Form.dgvUserGroup.Columns.Clear();
         Form.dgvUserGroup.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(ReportUgr_Row.UGR_NAM_DESC_FIELD, typeof(string).ToString(), true, 100));
         myReportUgrTable = ReportUgr_Factory.GetAllByCompany(myCompanyID);
         SpDatabase.Add(myReportUgrTable);
@@ -211,12 +212,12 @@
           selectUserGroupManager.Load();
           if (selectUserGroupManager.ShowDialog() == DialogResult.OK) {
             //--- Update des clés : 1- Le row edition, 2- User group.
-            if (selectUserGroupManager.UserGroupRow != null) {
+            if (selectUserGroupManager.UserGroupRow != null && myCurrentReportRow != null) {
               ReportUgr_Row rowReportUgr = new ReportUgr_Row(this.myReportUgrTable.GetTable());
               rowReportUgr.UGR_NAM = selectUserGroupManager.UserGroupRow.UGR_NAM;
               rowReportUgr.UGR_ID = selectUserGroupManager.UserGroupRow.UGR_ID;
               rowReportUgr.RUG_ALLOWED = true;
-              rowReportUgr.REP_ID = myCurrentReportRow.REP_ID;
+              rowReportUgr.REP_ID = myCurrentReportRow.REP_FLG_PERSO.ToBoolean(false) == false || myCurrentReportRow.REP_STD_OVERRIDES.ToInt32(0) == 0 ? myCurrentReportRow.REP_ID.ToInt32(0) : myCurrentReportRow.REP_STD_OVERRIDES.ToInt32(0);
               this.myReportUgrTable.NewRow(rowReportUgr);
             }
           }
