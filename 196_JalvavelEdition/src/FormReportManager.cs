@@ -647,8 +647,8 @@ namespace Jalvavel.Edition
                                     {
                                         // Layout is suspended while the tab is built and resumed
                                         // at the end of this block. If anything throws before that
-                                        // point, the catch below swallows it and the cursor is
-                                        // still restored.
+                                        // point, the catch below swallows it and resumes the
+                                        // layout, and the cursor is still restored.
                                         this.Form.SuspendLayout();
 
                                         Bar documentBar = null;
@@ -739,6 +739,7 @@ namespace Jalvavel.Edition
                             }
                             catch
                             {
+                                this.Form.ResumeLayout();
                             }
                             finally
                             {
