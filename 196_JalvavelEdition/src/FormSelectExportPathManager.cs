@@ -229,6 +229,9 @@ namespace Jalvavel.Edition
                                     // stores an empty value whenever the row has a folder.
                                     if (currentItem.ReportRow.REP_EXP_DIR.ToTrim() != catExportedPath)
                                         SpConfiguration.SetAttribute(ApplicationOptions.ReportExportPath.ExportPath + catId.ToString(), catExportedPath, true);
+                                    // A matching folder clears any value stored earlier for the report.
+                                    else if (!string.IsNullOrEmpty(SpConfiguration.GetAttribute(ApplicationOptions.ReportExportPath.ExportPath + catId.ToString(), true)))
+                                        SpConfiguration.SetAttribute(ApplicationOptions.ReportExportPath.ExportPath + catId.ToString(), string.Empty, true);
                                 }
                         }
                         catch (Exception exc)
