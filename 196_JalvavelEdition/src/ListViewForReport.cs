@@ -225,7 +225,7 @@ namespace Jalvavel.Edition
 				// SelectedValueChanged, which writes the same value back.
 				if (keyChar == '\u001b')
 				{
-					((ListControl)this.cbLanguages).SelectedValue = (object)((this.selectedItem as ListViewReportItem)).LngId;
+					((ListControl)this.cbLanguages).SelectedValue = (object)(int)((this.selectedItem as ListViewReportItem)).LngId;
 					((Control)this.cbLanguages).Visible = false;
 					this.Refresh();
 				}
