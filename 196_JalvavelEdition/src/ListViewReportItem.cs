@@ -166,17 +166,17 @@ namespace Jalvavel.Edition
                 if (ReportRow.REP_EXP_RENAME.ToBoolean() && !string.IsNullOrEmpty(_selectedExportFileName))
                 {
                     // A timestamp suffix such as "_2024.03.05_14.30" is appended at read time, so
-                    // two reads a minute apart differ; these dated branches return early and never
-                    // receive the prefix.
+                    // two reads a minute apart differ; these dated branches also receive the
+                    // prefix.
+                    result = _selectedExportFileName;
                     if (ReportRow.REP_EXP_DATE.ToBoolean())
                     {
-                        return _selectedExportFileName + DateTime.Now.ToString("_yyyy.MM.dd_HH.mm");
+                        result += DateTime.Now.ToString("_yyyy.MM.dd_HH.mm");
                     }
-                    result = _selectedExportFileName;
                 }
                 else if (ReportRow.REP_EXP_DATE.ToBoolean())
                 {
-                    return ReportName + DateTime.Now.ToString("_yyyy.MM.dd_HH.mm");
+                    result = ReportName + DateTime.Now.ToString("_yyyy.MM.dd_HH.mm");
                 }
                 else
                 {
