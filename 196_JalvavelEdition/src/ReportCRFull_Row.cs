@@ -49,11 +49,11 @@ namespace Jalvavel.Edition
 				
 				if (!this.DirectoryEnable)
 				{
-					// These setters only write while DirectoryEnable is true, so when it is false
-					// these assignments leave the stored columns unchanged.
-					this.REP_EXP_RENAME = 0;
-					this.REP_EXP_DATE = 0;
-					this.REP_EXP_EXL_TYPE = 0;
+					// The setters only write while DirectoryEnable is true, so the columns are
+					// written through the indexer to bypass that gate.
+					this[REP_EXP_RENAME_Column] = 0;
+					this[REP_EXP_DATE_Column] = 0;
+					this[REP_EXP_EXL_TYPE_Column] = 0;
 				}
 			}
 			// The labels read the gated options, so they must refresh whenever DirectoryEnable may
