@@ -240,8 +240,8 @@ namespace Jalvavel.Edition
                         // is read. Any other shape leaves both dates unused.
                         if (values.Length == 2)
                         {
-                            // A side written as "None" leaves that date unused.
-                            criteria.UseStartDate = values[0].Trim() != "None";
+                            // A side written as "None" or left empty leaves that date unused.
+                            criteria.UseStartDate = values[0].Trim() != "None" && values[0].Trim() != string.Empty;
                             if (criteria.UseStartDate)
                             {
                                 // If the text does not parse, UseStartDate stays true and
@@ -252,7 +252,7 @@ namespace Jalvavel.Edition
                                 }
                             }
 
-                            criteria.UseEndDate = values[1].Trim() != "None";
+                            criteria.UseEndDate = values[1].Trim() != "None" && values[1].Trim() != string.Empty;
                             if (criteria.UseEndDate)
                             {
                                 // As with the start date, an unparseable end date keeps its flag
