@@ -112,14 +112,14 @@ namespace Jalvavel.Edition
                             if (subNode.Checked)
                             {
                                 if (text != String.Empty)
-                                    text += " & (";
-                                text += "'";
+                                    text += " & ";
+                                text += "('";
                                 text += subNode.Text.Trim();
                                 text += "')";
                             }
                         }
                         // The parent's summary text is rebuilt from every checked sibling, not
-                        // only the toggled node. For checked "A" then "B" it reads 'A') & ('B').
+                        // only the toggled node. For checked "A" then "B" it reads ('A') & ('B').
                         node.Parent.Cells[1].Text = text;
                         if (node.Parent == _vnSite)
                         {
@@ -305,9 +305,6 @@ namespace Jalvavel.Edition
                     //BeginDateControl Value
                     else if (node == this._grantHourFilterNode)
                     {
-                        // The summary is rebuilt before the begin date changes, so it still shows
-                        // the previous begin value until the next update.
-                        this.UpdateDateTimeValue();
                         if (this._grantHourFilterNode.Checked)
                         {
                             this._dedBeginDate.Enabled = true;
@@ -320,6 +317,9 @@ namespace Jalvavel.Edition
                             this._dedBeginDate.ValueObject = DBNull.Value;
                             this._dedBeginDate.Enabled = false;
                         }
+                        // The summary is rebuilt after the begin date changes, so it shows the
+                        // new begin value.
+                        this.UpdateDateTimeValue();
                     }
                     else if (node == this._grantDateFilterNode)//EndDateControl Value
                     {
@@ -334,7 +334,7 @@ namespace Jalvavel.Edition
                             this._dedEndDate.ValueObject = DBNull.Value;
                             this._dedEndDate.Enabled = false;
                         }
-                        // Unlike the begin bound, the summary is refreshed after the end date is
+                        // As for the begin bound, the summary is refreshed after the end date is
                         // set, so it shows the new value.
                         this.UpdateDateTimeValue();
                     }
