@@ -43,7 +43,7 @@ namespace Jalvavel.Edition
                 // constant-time lookups in the node loop below.
                 filteredDivIds = new HashSet<Int32>(allDivs.Select(row => row[SpSEG_DIV.COL_77].ToInt32()));
             }
-            // With mo null, no filter data exists, so visibility follows the checked state of ne
+            // With mo null, no filter data exists, so visibility follows the checked state of nd
             // instead.
             foreach (FilterElementNode node in this.nd.Nodes)
             {
@@ -53,7 +53,7 @@ namespace Jalvavel.Edition
                 }
                 else
                 {
-                    node.Visible = this.ne.Checked;
+                    node.Visible = this.nd.Checked;
                 }
                 // A hidden node is unchecked so its selection cannot still narrow the report while
                 // the user cannot see it.
