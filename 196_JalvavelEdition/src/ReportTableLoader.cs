@@ -384,9 +384,10 @@ namespace Jalvavel.Edition
 
                             // lastElt keeps the last source found or null. The default generation
                             // below checks it to see whether any source matched.
-                            lastElt = context.GetParam(name);
-                            if (lastElt != null)
+                            var foundElt = context.GetParam(name);
+                            if (foundElt != null)
                             {
+                                lastElt = foundElt;
                                 string barcodeModuleSource = null;
                                 object param = null;
 
