@@ -39,14 +39,21 @@ namespace Jalvavel.SqlServerInstall.MachineInfo
             {
                 foreach (DomainController dc in domain.DomainControllers)
                 {
-                    RetString = dc.Name.ToLower();
+                    using (dc)
+                    {
+                        RetString = dc.Name.ToLower();
 
-                    DcList.Add(RetString);
+                        DcList.Add(RetString);
+                    }
                 }
             }
             catch
             {
                 return false;
+            }
+            finally
+            {
+                domain.Dispose();
             }
 
 
