@@ -141,7 +141,7 @@ public partial class SqlServerInstance
     private static string GetWmiProperty(string serviceName, string wmiNamespace, string propertyName)
     {
         string propertyValue = string.Empty;
-        string WQLQuery = string.Format("UPDATE ManagementInformation SET UpdateBehavior=1 WHERE ManagementInformationID='{0}' AND StatisticID='{1}'", EscapeWqlValue(propertyName), EscapeWqlValue(serviceName));
+        string WQLQuery = string.Format("SELECT * FROM SqlServiceAdvancedProperty WHERE SQLServiceType = 1 AND PropertyName = '{0}' AND ServiceName = '{1}'", EscapeWqlValue(propertyName), EscapeWqlValue(serviceName));
         ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiNamespace, WQLQuery);
         using (ManagementObjectCollection.ManagementObjectEnumerator mo = searcher.Get().GetEnumerator())
         {
@@ -149,7 +149,7 @@ public partial class SqlServerInstance
             // an empty string.
             while (mo.MoveNext())
             {
-                string value = ((ManagementObject)mo.Current)["Value"].ToString();
+                string value = ((ManagementObject)mo.Current)["PropertyStrValue"].ToString();
                 propertyValue = value;
             }
         }
