@@ -71,8 +71,9 @@ namespace Jalvavel.SqlServerInstall
         public abstract List<SqlServerPrerequisite> GetPrerequisites();
 
         /// <summary>
-        /// Passes only on a workstation product type; any server product type fails with a message
-        /// that the machine cannot be a domain controller.
+        /// Passes on a workstation or on a server that is not a domain controller; a domain
+        /// controller or an unknown system fails with a message that the machine cannot be a
+        /// domain controller.
         /// </summary>
         public static SqlServerPrerequisite GetMachineDomainControllerPrequisit()
         {
@@ -81,7 +82,7 @@ namespace Jalvavel.SqlServerInstall
                 OSVersionInfo.OSVersion v = OSVersionInfo.OSVersionInfo.GetOSVersion();
                 FormPrerequisites.ItemValue[] result;
 
-                if (v.ProductType == OSVersionInfo.OSProductType.Workstation)
+                if (v.ProductType == OSVersionInfo.OSProductType.Workstation || v.ProductType == OSVersionInfo.OSProductType.Server)
                     result = new FormPrerequisites.ItemValue[] { new FormPrerequisites.ItemValue(true) };
                 else
                     result = new FormPrerequisites.ItemValue[] { new FormPrerequisites.ItemValue(false, Resources.Strings.ThisMachineCanNotBeDomainController) };
