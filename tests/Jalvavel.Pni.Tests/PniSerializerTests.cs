@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Jalvavel.Pni;
 using Jalvavel.Pni.Serialization;
@@ -88,6 +89,30 @@ namespace Jalvavel.Pni.Tests
             PartHole readHole = Assert.Single(readPart.GetToolings().Holes);
             Assert.Equal(22, readHole.Diameter, 6);
             Assert.Equal(100, readHole.RefPoints.PointList[0, 0].X, 6);
+        }
+
+        [Fact]
+        public void NestedPositionsReadBackFromThePniFileAreFoundInASetOfTheWrittenOnes()
+        {
+            var written = new HashSet<NestedPosition>
+            {
+                new NestedPosition { PosX = 120.5, PosY = 40 },
+                new NestedPosition { PosX = 620.5, PosY = 40, Angle = 90, FlameCount = 2, FlameGap = 15 },
+            };
+            var nestedPart = new NestedPart { Project = "p1", Part = "a1" };
+            nestedPart.Positions.AddRange(written);
+            var nesting = new Nesting { NestingID = 1 };
+            nesting.NestedParts.Add(nestedPart);
+            var pni = new ProductionNestingIntegration();
+            pni.Nestings.NestingsList.Add(nesting);
+            PniSerializer.Save(pni, path);
+
+            bool isValid = false;
+            var back = PniSerializer.Open(path, ref isValid);
+
+            NestedPart readPart = Assert.Single(Assert.Single(back.Nestings.NestingsList).NestedParts);
+            Assert.Equal(2, readPart.Positions.Count);
+            Assert.True(written.SetEquals(readPart.Positions));
         }
 
         [Fact]
