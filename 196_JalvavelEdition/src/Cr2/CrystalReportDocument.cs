@@ -333,12 +333,12 @@ namespace Jalvavel.Edition.Cr2
 						this.pageLabel.Visible = false;
 					}
 					this.pageNumberUd.Value = 1;
+					this.crystalReportViewer.ReportSource = this.reportDocument.ReportDocument;
 					// Reset to 0 so the SetPageNumber(1) call below always passes its "page
 					// changed" check. If the previous document was also on page 1, the buttons,
 					// label and page range would otherwise keep their old state.
 					this.currentPageNumber = 0;
 					this.SetPageNumber(1);
-					this.crystalReportViewer.ReportSource = this.reportDocument.ReportDocument;
 					// A new source does not inherit the zoom, so the current one is applied again.
 					this.crystalReportViewer.Zoom((int)this.currentZoom);
 					this.crystalReportViewer.Name = this.reportRow.REP_RPT_FILE.ToString();
