@@ -168,6 +168,11 @@ namespace Jalvavel.Edition.Cr0
                 // Resets the navigation buttons and the page label before the viewer loses its
                 // source.
                 LoadReportPage(1);
+                btnNextPage.Enabled = false;
+                btnLastPage.Enabled = false;
+                btnPreviousPage.Enabled = false;
+                btnFirstPage.Enabled = false;
+                numOfPages.Enabled = false;
                 crystalReportViewer.ReportSource = null;
 
                 if (crystalReportDocument != null)
@@ -252,14 +257,13 @@ namespace Jalvavel.Edition.Cr0
                         }
                         
                         numOfPages.Value = 1;
+                        crystalReportViewer.ReportSource = crystalReportDocument.ReportDocument;
                         // Resetting to 0 makes the LoadReportPage(1) call below always refresh the
                         // buttons and label. Otherwise the guard in LoadReportPage could skip it,
                         // for example when the ValueChanged raised just above had already recorded
                         // page 1.
                         pageBeingShown = 0;
                         LoadReportPage(1);
-
-                        crystalReportViewer.ReportSource = crystalReportDocument.ReportDocument;
 
                         // Reapplies the zoom last chosen, so a refresh keeps the user's zoom
                         // level.
