@@ -215,6 +215,11 @@ namespace Jalvavel.Edition.Cr1 {
 			bntPageNumber.MinValue = 1;
 			bntPageNumber.MaxValue = 1;
 			remplirLabelFooter(1);
+			btnPageSuivante.Enabled = false;
+			btnDernierPage.Enabled = false;
+			btnPagePrectedent.Enabled = false;
+			btnPremierePage.Enabled = false;
+			bntPageNumber.Enabled = false;
 			fCrystalReportViewer.ReportSource = null;
 			if (fReportDocument != null) {
 				// The loader is disposed before the document it was built on is closed.
