@@ -74,7 +74,7 @@ namespace Jalvavel.Edition.Cr2
                 var firstPart = document.RecordSelectionFormula.ToString();
                 if (firstPart.Length > 0)
                 {
-                    firstPart += " AND ";
+                    firstPart = "(" + firstPart + ") AND ";
                 }
 
                 firstPart += recordSelectionFormula;
@@ -250,12 +250,15 @@ namespace Jalvavel.Edition.Cr2
                 var table = filterTables[i];
                 if (!ContainTable(document, table.Name, false)) continue;
                 if (!ContainField(document.Database.Tables[table.Name], table.Fields[0])) continue;
-                // Each matching table overwrites the filter, so only the last qualifying table's
-                // condition is returned. Single quotes are doubled to keep the text inside the
-                // Crystal string literal.
+                // Each matching table adds its condition, joined by OR. Single quotes are doubled
+                // to keep the text inside the Crystal string literal.
                 if (criteria.Text.Trim().Length > 0)
                 {
-                    filter = string.Format("{0} like '{1}'",
+                    if (filter.Length > 0)
+                    {
+                        filter += " OR ";
+                    }
+                    filter += string.Format("{0} like '{1}'",
                         ReportHelper.GetTableField(table.Name, table.Fields[0]),
                         criteria.Text.Trim().Replace("'", "''"));
                 }
