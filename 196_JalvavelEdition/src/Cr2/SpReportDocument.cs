@@ -26,7 +26,7 @@ namespace Jalvavel.Edition.Cr2
             get
             {
                 // The connection info is built once and shared by every instance. If building it
-                // returns null, the next access tries again.
+                // throws, the field stays null and the next access tries again.
                 if (mConnectionInfo == null)
                 {
                     mConnectionInfo = GetConectionInfo();
@@ -397,7 +397,6 @@ namespace Jalvavel.Edition.Cr2
         private static ConnectionInfo GetConectionInfo()
         {
             ConnectionInfo conInf = new ConnectionInfo();
-            // Any failure while reading the root parameters yields null rather than an exception.
             try
             {
                 conInf.ServerName = Variables.RootParameters.ServerName;
@@ -416,7 +415,7 @@ namespace Jalvavel.Edition.Cr2
             }
             catch
             {
-                return null;
+                throw;
             }
             return conInf;
         }
