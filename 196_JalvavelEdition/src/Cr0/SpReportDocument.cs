@@ -213,7 +213,7 @@ namespace Jalvavel.Edition.Cr0
                 if (reportFilterString.Length > 0)
                 {
                     if (filterString.Length > 0)
-                        filterString += " AND ";
+                        filterString = "(" + filterString + ") AND ";
                     filterString += reportFilterString;
                 }
 
@@ -254,7 +254,7 @@ namespace Jalvavel.Edition.Cr0
                     if (reportFilterStr.Length > 0)
                     {
                         if (filterString.Length > 0)
-                            filterString += " AND ";
+                            filterString = "(" + filterString + ") AND ";
                         filterString += reportFilterStr;
                     }
                 }
