@@ -209,7 +209,7 @@ namespace Jalvavel.Edition.Cr1
 
                     recordFormula = reportDocument.RecordSelectionFormula.ToString();
                     if (recordFormula.Length > 0)
-                        recordFormula = recordFormula + " and ";
+                        recordFormula = "(" + recordFormula + ") and ";
                     recordFormula = recordFormula + recordParamString;
 
                     reportDocument.RecordSelectionFormula = recordFormula;
@@ -247,7 +247,7 @@ namespace Jalvavel.Edition.Cr1
                     {
                         string recordFormula = reportDocument.RecordSelectionFormula.ToString();
                         if (recordFormula.Length > 0)
-                            recordFormula = recordFormula + " and ";
+                            recordFormula = "(" + recordFormula + ") and ";
                         recordFormula = recordFormula + extraRecordFormula;
                         reportDocument.RecordSelectionFormula = recordFormula;
                     }
