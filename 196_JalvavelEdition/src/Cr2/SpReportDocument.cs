@@ -284,7 +284,7 @@ namespace Jalvavel.Edition.Cr2
                     // the report's own selection still applies.
                     if (reportString.Length > 0)
                     {
-                        reportString += " and ";
+                        reportString = "(" + reportString + ") and ";
                     }
                     reportString += recordSelection;
                     reportDocument.RecordSelectionFormula = reportString;
@@ -318,7 +318,7 @@ namespace Jalvavel.Edition.Cr2
                     {
                         reportString = reportDocument.RecordSelectionFormula.ToString();
                         if (reportString.Length > 0)
-                            reportString += " and ";
+                            reportString = "(" + reportString + ") and ";
                         reportString += filter;
                         reportDocument.RecordSelectionFormula = reportString;
                     }
