@@ -297,21 +297,29 @@ namespace Jalvavel.Edition.Cr0
         private static ReportDocument LoadReport(string path)
         {
             ReportDocument reportDocument = new ReportDocument();
-            reportDocument.Load(path);
-            // Each table, including its existing log-on info, is pointed at the shared connection
-            // before the document-wide logon is set. That way both the table-level and the
-            // document-level logon target the same database.
-            foreach (Table t in reportDocument.Database.Tables)
+            try
             {
-                TableLogOnInfo logonInfo = t.LogOnInfo;
-                logonInfo.ConnectionInfo = ConnectionInfo;
-                t.ApplyLogOnInfo(logonInfo);
-            }
+                reportDocument.Load(path);
+                // Each table, including its existing log-on info, is pointed at the shared connection
+                // before the document-wide logon is set. That way both the table-level and the
+                // document-level logon target the same database.
+                foreach (Table t in reportDocument.Database.Tables)
+                {
+                    TableLogOnInfo logonInfo = t.LogOnInfo;
+                    logonInfo.ConnectionInfo = ConnectionInfo;
+                    t.ApplyLogOnInfo(logonInfo);
+                }
 
-            reportDocument.SetDatabaseLogon(Jalvavel.Edition.Cr0.SpReportDocument.ConnectionInfo.UserID,
-                SpReportDocument.ConnectionInfo.Password,
-                SpReportDocument.ConnectionInfo.ServerName,
-                SpReportDocument.ConnectionInfo.DatabaseName);
+                reportDocument.SetDatabaseLogon(Jalvavel.Edition.Cr0.SpReportDocument.ConnectionInfo.UserID,
+                    SpReportDocument.ConnectionInfo.Password,
+                    SpReportDocument.ConnectionInfo.ServerName,
+                    SpReportDocument.ConnectionInfo.DatabaseName);
+            }
+            catch
+            {
+                reportDocument.Dispose();
+                throw;
+            }
 
             return reportDocument;
         }
