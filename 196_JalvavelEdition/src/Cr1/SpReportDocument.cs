@@ -288,18 +288,26 @@ namespace Jalvavel.Edition.Cr1
         private static ReportDocument CreateDocument(string reportFilename)
         {
             ReportDocument reportDocument = new ReportDocument();
-            reportDocument.Load(reportFilename);
-
-            // The logon is applied to each main-report table and then set for the whole document
-            // by SetDatabaseLogon.
-            foreach (CrystalDecisions.CrystalReports.Engine.Table table in reportDocument.Database.Tables)
+            try
             {
-                TableLogOnInfo logOnInfo = table.LogOnInfo;
-                logOnInfo.ConnectionInfo = ConnectionInfo;
-                table.ApplyLogOnInfo(logOnInfo);
-            }
+                reportDocument.Load(reportFilename);
 
-            reportDocument.SetDatabaseLogon(ConnectionInfo.UserID, ConnectionInfo.Password, ConnectionInfo.ServerName, ConnectionInfo.DatabaseName);
+                // The logon is applied to each main-report table and then set for the whole document
+                // by SetDatabaseLogon.
+                foreach (CrystalDecisions.CrystalReports.Engine.Table table in reportDocument.Database.Tables)
+                {
+                    TableLogOnInfo logOnInfo = table.LogOnInfo;
+                    logOnInfo.ConnectionInfo = ConnectionInfo;
+                    table.ApplyLogOnInfo(logOnInfo);
+                }
+
+                reportDocument.SetDatabaseLogon(ConnectionInfo.UserID, ConnectionInfo.Password, ConnectionInfo.ServerName, ConnectionInfo.DatabaseName);
+            }
+            catch
+            {
+                reportDocument.Dispose();
+                throw;
+            }
             return reportDocument;
         }
         private static CrystalDecisions.Shared.ConnectionInfo CreateConnectionInfo()
