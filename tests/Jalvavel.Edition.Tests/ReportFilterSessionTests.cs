@@ -42,5 +42,16 @@ namespace Jalvavel.Edition.Tests
 
             Assert.Equal("{PRODUCTION_ENTITY_NESTDET.GUID} = '" + session + "' AND {PROD_MONITORING_PART.GUID} = '" + session + "'", document.RecordSelectionFormula);
         }
+
+        [Fact]
+        public void TheSessionGuid_IsGivenAsAQuotedString_InTheThirdRuntimesSessionTest()
+        {
+            var session = Guid.NewGuid();
+            var document = ReportWith(NormeLin.Edition.ReportPartMonitorDes.TableName);
+
+            Cr2.ReportDocumentExtender.SetFilterSession(document, session, new ReportContext());
+
+            Assert.Equal("{PROD_MONITORING_PART.GUID}= GuidToString('" + session + "')", document.RecordSelectionFormula);
+        }
     }
 }
