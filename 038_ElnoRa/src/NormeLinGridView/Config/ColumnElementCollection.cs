@@ -50,7 +50,7 @@ namespace ElnoRa.NormeLinGridView.Config
 
         public void Remove(ColumnElement item)
         {
-            BaseRemove(item);
+            BaseRemove(GetElementKey(item));
         }
 
         public void RemoveAt(int index)
