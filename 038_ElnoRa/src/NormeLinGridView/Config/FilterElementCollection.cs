@@ -52,7 +52,7 @@ namespace ElnoRa.NormeLinGridView.Config
 
         public void Remove(FilterElement item)
         {
-            BaseRemove(item);
+            BaseRemove(GetElementKey(item));
         }
 
         public void RemoveAt(int index)
