@@ -142,7 +142,7 @@ namespace ElnoRa
 
         public void Remove(ListViewColumnElement item)
         {
-            this.BaseRemove(item);
+            this.BaseRemove(GetElementKey(item));
         }
 
         public void RemoveAt(int index)
