@@ -243,7 +243,7 @@ namespace ElnoRa
         }
         public void Remove(TreeViewColumnElement item)
         {
-            this.BaseRemove(item);
+            this.BaseRemove(GetElementKey(item));
         }
         public void RemoveAt(int index)
         {
