@@ -352,7 +352,7 @@ namespace ElnoRa
         /*********************************************/
         public void Remove(ColumnElementEx item)
         {
-            this.BaseRemove(item);
+            this.BaseRemove(GetElementKey(item));
         }
         /*********************************************/
         public void RemoveAt(int index)
