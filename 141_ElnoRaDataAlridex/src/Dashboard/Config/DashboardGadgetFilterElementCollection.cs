@@ -71,7 +71,7 @@ namespace ElnoRa.Data.Alridex.Dashboard.Config
 
         public void Remove(DashboardGadgetFilterElement item)
         {
-            base.BaseRemove(item);
+            base.BaseRemove(GetElementKey(item));
         }
 
         public new void RemoveAt(int index)
