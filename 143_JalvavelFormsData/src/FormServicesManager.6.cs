@@ -188,7 +188,8 @@ namespace Jalvavel.Forms.Data
                 // This throws when the machine is not joined to a domain or the domain cannot be
                 // reached. Returning an empty string then leaves the server name without a domain
                 // part.
-                return Domain.GetComputerDomain().Name;
+                using (Domain domain = Domain.GetComputerDomain())
+                    return domain.Name;
             }
             catch (Exception)
             {
