@@ -104,9 +104,10 @@ namespace Jalvavel.Forms.Base
 		{
 			base.Load();
 
+			Domain activeDirectoryDomain = null;
 			try
 			{
-				Domain activeDirectoryDomain = Domain.GetCurrentDomain();
+				activeDirectoryDomain = Domain.GetCurrentDomain();
 
 				if (activeDirectoryDomain != null)
 				{
@@ -117,12 +118,17 @@ namespace Jalvavel.Forms.Base
 				// box empty without autocomplete entries.
 				foreach (Domain domain in activeDirectoryDomain.Forest.Domains)
 				{
-					form.tbDomain.AutoCompleteCustomSource.Add(domain.Name);
+					using (domain)
+						form.tbDomain.AutoCompleteCustomSource.Add(domain.Name);
 				}
 			}
 			catch
 			{
 				// ignored
+			}
+			finally
+			{
+				activeDirectoryDomain?.Dispose();
 			}
 
 			form.wizardControl.BackButtonText = string.Format(Language._Back, Traduction.TradWord(eTradWord.LastWord));
