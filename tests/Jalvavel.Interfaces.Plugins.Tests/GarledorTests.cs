@@ -1,13 +1,18 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Jalvavel.Interfaces.Garledor.Export;
 using Jalvavel.Interfaces.Garledor.ExportSendReservation;
 using Jalvavel.Interfaces.Garledor.ImportGetStock;
 using Jalvavel.Processes.Api.Link;
+using Jalvavel.Processes.Plm.Link;
 using Jalvavel.Processes.Plm.Pni;
 using Newtonsoft.Json;
+using NormeLin;
+using NormeLin.Plm.Fabjob;
 using ValvoNia.Base.Enums;
+using ValvoNia.UI;
 using Xunit;
 
 namespace Jalvavel.Interfaces.Plugins.Tests
@@ -98,6 +103,26 @@ namespace Jalvavel.Interfaces.Plugins.Tests
                 Assert.Contains("Part_Factory.GetByMefId", aborted.StackTrace);
             }
             Assert.False(File.Exists(Path.Combine(folder, name)));
+        }
+
+        [Fact]
+        public void The_reservation_export_shows_the_error_of_its_job_export()
+        {
+            // The first job's PNI export stops at the database (no connection here) and the run hands that error to the message
+            // box; under Mono the box stops at its GetActiveWindow call into user32, and that is what leaves the run.
+            var jobs = new SP_DataTable("MEF");
+            jobs.Columns.Add("MEF_ID", typeof(int));
+            jobs.Rows.Add(12);
+            var export = (StockExport)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(StockExport));
+            using (var owner = new Form())
+            {
+                var parameters = new NestDorrevikExportParameters(new MultiThreading(owner), null, default(NestingType), null, null, null, null, null,
+                    new Fabjob_Table(jobs), null, null, null, 0);
+
+                var box = Assert.IsType<EntryPointNotFoundException>(Record.Exception(() => export.Run(null, null, Path.GetTempPath(), parameters)));
+                Assert.Contains("ElnoRa.MessageBox.Show", box.StackTrace);
+                Assert.False(Application.UseWaitCursor);
+            }
         }
 
         [Fact]
