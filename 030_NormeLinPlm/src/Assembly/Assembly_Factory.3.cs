@@ -226,12 +226,12 @@ namespace NormeLin.Plm.Assembly
                 }
                 if (i == 0)
                 {
-                    sql += @"LEFT OUTER JOIN Sp_PIecea ON Pl_AssemblyQuantity.Pl_BlueprintPartIndex = Sp_PIecea.Pl_BlueprintPartIndex" + System.Environment.NewLine;
                     sql += @"LEFT OUTER JOIN Pl_AssemblyQuantity ON Pl_AssemblyQuantity.Pl_AssemblyId = Pl_Assembly.Id" + System.Environment.NewLine;
+                    sql += @"LEFT OUTER JOIN Sp_PIecea ON Pl_AssemblyQuantity.Pl_BlueprintPartIndex = Sp_PIecea.Pl_BlueprintPartIndex" + System.Environment.NewLine;
                 }
                 #endregion  
 
-                sql += @"WHERE" + System.Environment.NewLine;
+                sql += @"WHERE 1=1" + System.Environment.NewLine;
                 #region gestion Guid
                 var isGestionGuid = Param.GestionGuid;
                 i = 0;
@@ -247,7 +247,7 @@ namespace NormeLin.Plm.Assembly
                 {
                     // With GUID management on, every joined table is tied to the same PlId as the
                     // requested company.
-                    sql += @"	Pl_Assembly.PlId = " + comId.ToString() + System.Environment.NewLine;
+                    sql += @"	AND Pl_Assembly.PlId = " + comId.ToString() + System.Environment.NewLine;
                     sql += @"	AND Pl_Assembly.PlId = Pl_BlueprintPart.PlId" + System.Environment.NewLine;
                     sql += @"	AND Pl_Assembly.PlId = Pl_Group.PlId" + System.Environment.NewLine;
                     sql += @"	AND Pl_Assembly.PlId = Pl_Log.PlId" + System.Environment.NewLine;
@@ -313,7 +313,7 @@ namespace NormeLin.Plm.Assembly
                     // <= V1.
                     sql += @"	AND Sp_PIecea.V1 >= Pl_AssemblyQuantity.Pl_BlueprintIndex" + System.Environment.NewLine;
                     sql += @"	AND Sp_PIecea.V2 <= Pl_AssemblyQuantity.Pl_BlueprintIndex" + System.Environment.NewLine;
-                    sql += @"	AND Sp_PIecea.DW_OwnerId =" + System.Environment.NewLine;
+                    sql += @"	AND (Sp_PIecea.DW_OwnerId =" + System.Environment.NewLine;
                     sql += @"		CASE WHEN " + System.Environment.NewLine;
                     sql += @"				Pl_Group.DW_OwnerId IS NULL" + System.Environment.NewLine;
                     sql += @"			THEN" + System.Environment.NewLine;
@@ -331,6 +331,7 @@ namespace NormeLin.Plm.Assembly
                         sql += @"	)" + System.Environment.NewLine;
                     }
                     
+                    sql += @"	)" + System.Environment.NewLine;
                     sql += @"	AND Sp_PIecea.Pl_BlueprintPartIndex = Pl_BlueprintPart.Index" + System.Environment.NewLine;
                     sql += @"	AND Sp_PIecea.Pl_AssemblyId = Pl_Assembly.Id" + System.Environment.NewLine;
                     sql += @"	AND Sp_PIecea.Name != ''" + System.Environment.NewLine;
@@ -402,7 +403,7 @@ namespace NormeLin.Plm.Assembly
                     sql += @"           and (Pce.Pl_BlueprintPart_PlAssemblyId IS NULL or Pce.Pl_BlueprintPart_PlAssemblyId <0)" + System.Environment.NewLine;
                     sql += @"           and (Pce.Pl_BlueprintPart_PlDrawingId IS NULL or Pce.Pl_BlueprintPart_PlDrawingId <0)" + System.Environment.NewLine;
 
-                    sql += @"    ),0) AS PceChk" + System.Environment.NewLine;
+                    sql += @"    )" + System.Environment.NewLine;
                 }
                 #endregion  
                 i = 0;
