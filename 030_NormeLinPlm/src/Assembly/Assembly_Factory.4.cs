@@ -119,6 +119,7 @@ namespace NormeLin.Plm.Assembly
             r += "SELECT RelAssemblyClaim.*, Assembly.*" + Environment.NewLine;
             r += "FROM RelAssemblyClaim" + Environment.NewLine;
             r += "LEFT JOIN Assembly ON RelAssemblyClaim.CLAIM_ID = Assembly.CLAIM_ID" + Environment.NewLine;
+            r += "WHERE Assembly.ASSEMBLY_ID IN (SELECT Item FROM @AssemblyList)" + Environment.NewLine;
             DbCommand cmd = cnxObject.GetCommand(r);
 
             // paramètre pour ADO.
