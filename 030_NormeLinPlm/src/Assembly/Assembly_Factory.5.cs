@@ -60,13 +60,12 @@ namespace NormeLin.Plm.Assembly
             Sql = Sql + " WHERE pval.PARAM_NAME = 'XmlGcodeRaz' " + System.Environment.NewLine;
             Sql = Sql + " declare @NbTraitState2 int" + System.Environment.NewLine;
             Sql = Sql + " set @NbTraitState2 = " + System.Environment.NewLine;
-            // Counts treatment-state rows over every assembly detail in the database. Nothing in
-            // this subquery restricts it to @pass, unlike @NBbOut above.
+            // Counts treatment-state rows over the details of assembly @pass, like @NBbOut above.
             Sql = Sql + " (select count(*) from dbo.traitstates as trait" + System.Environment.NewLine;
             Sql = Sql + " inner join [dbo].[AssemblyDetail] AS asspo on asspo.ASSDET_ID = trait.TRA_RELIER_ID" + System.Environment.NewLine;
             Sql = Sql + " INNER JOIN [dbo].[Profil] as prof On prof.PRO_ID = asspo.PRO_ID" + System.Environment.NewLine;
             Sql = Sql + " INNER JOIN [dbo].[TraitMach] as TraitMach On TraitMach.TRA_ID = trait.TRA_ID" + System.Environment.NewLine;
-            Sql = Sql + " where prof.IsConsumable = 0" + System.Environment.NewLine;
+            Sql = Sql + " where prof.IsConsumable = 0 and asspo.ASS_ID=@pass" + System.Environment.NewLine;
             // Keeps only states whose complementary XML mentions machineName preceded by a space.
             // An attribute that is first in the text with no leading space would not match.
             Sql = Sql + " and[TRA_INFOCOMPLEMENTAIREXML] like '% machineName=%'" + System.Environment.NewLine;
@@ -153,12 +152,12 @@ namespace NormeLin.Plm.Assembly
             Sql = Sql + " WHERE pval.PARAM_NAME = 'XmlGcodeRaz' " + System.Environment.NewLine;
             Sql = Sql + " declare @NbTraitState2 int" + System.Environment.NewLine;
             Sql = Sql + " set @NbTraitState2 = " + System.Environment.NewLine;
-            // Counts across all assemblies, as in GetAssemblyItems. @pass is not applied here.
+            // Counts for assembly @pass only, as in GetAssemblyItems.
             Sql = Sql + " (select count(*) from dbo.traitstates as trait" + System.Environment.NewLine;
             Sql = Sql + " inner join [dbo].[AssemblyDetail] AS asspo on asspo.ASSDET_ID = trait.TRA_RELIER_ID" + System.Environment.NewLine;
             Sql = Sql + " INNER JOIN [dbo].[Profil] as prof On prof.PRO_ID = asspo.PRO_ID" + System.Environment.NewLine;
             Sql = Sql + " INNER JOIN [dbo].[TraitMach] as TraitMach On TraitMach.TRA_ID = trait.TRA_ID" + System.Environment.NewLine;
-            Sql = Sql + " where prof.IsConsumable = 0" + System.Environment.NewLine;
+            Sql = Sql + " where prof.IsConsumable = 0 and asspo.ASS_ID=@pass" + System.Environment.NewLine;
             Sql = Sql + " and[TRA_INFOCOMPLEMENTAIREXML] like '% machineName=%'" + System.Environment.NewLine;
             Sql = Sql + " and[TraitMach].TRA_STATE < @SResetTraitement" + System.Environment.NewLine;
             // Type 4 is excluded. Types 0 and 31 are kept. Other types count only for CMA or CAEHI
@@ -435,9 +434,8 @@ namespace NormeLin.Plm.Assembly
             Sql += "FROM [dbo].[assemblydetail] AS assemblydetail " + System.Environment.NewLine;
             Sql += "LEFT OUTER JOIN [dbo].[Assembly] AS Assembly	ON Assembly.ASS_ID = assemblydetail.ASS_ID	" + System.Environment.NewLine;
             Sql += "LEFT OUTER JOIN [dbo].[AVISTRAITEMENT] AS AVISTRAITEMENT	ON AVISTRAITEMENT.AVIS_ID = assemblydetail.AVIS_ID	" + System.Environment.NewLine;
-            // An assembly with several sub-assemblies multiplies each detail row once per
-            // sub-assembly.
-            Sql += "LEFT OUTER JOIN [dbo].[SubAssembly] AS SubAssembly	ON SubAssembly.ASS_ID = Assembly.ASS_ID	" + System.Environment.NewLine;
+            // Each detail row is matched only to its own sub-assembly.
+            Sql += "LEFT OUTER JOIN [dbo].[SubAssembly] AS SubAssembly	ON SubAssembly.ASS_ID = Assembly.ASS_ID AND SubAssembly.SAS_ID = assemblydetail.SAS_ID	" + System.Environment.NewLine;
             Sql += "where assemblydetail.ASS_ID= @assId" + System.Environment.NewLine;
 
             System.Data.DataTable resultTable = null;
