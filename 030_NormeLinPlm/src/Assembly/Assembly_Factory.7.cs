@@ -224,7 +224,7 @@ namespace NormeLin.Plm.Assembly
             query = "DECLARE @default_return TABLE (default_value INTEGER); " + System.Environment.NewLine;
             query = query + "INSERT INTO @default_return (default_value) " + System.Environment.NewLine;
             query = query + " VALUES(-7),(-8),(-9),(-10),(-11),(-12),(-13); " + System.Environment.NewLine;
-            query = query + "SELECT @default_return.default_value FROM @default_return ";
+            query = query + "SELECT d.default_value FROM @default_return AS d ";
             // Unlike the other methods, no try block is used here, so errors reach the caller.
             cmd_defaultReturns_TH = ConnexionManager.PlmMain.GetCommand(query);
 
