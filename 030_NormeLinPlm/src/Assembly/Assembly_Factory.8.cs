@@ -54,7 +54,7 @@ namespace NormeLin.Plm.Assembly
             // Poids is set before the query because the else branch does not assign it; every
             // other out parameter must be set in both branches or the method will not compile.
             poids = 0;
-            sqlCommande = sqlCommande + "SELECT SUM(T_PART.PRT_STD_WEIGHT*part.PRT_count) AS POIDS " + Environment.NewLine;
+            sqlCommande = sqlCommande + "SELECT ISNULL(SUM(T_PART.PRT_STD_WEIGHT*part.PRT_count),0) AS POIDS " + Environment.NewLine;
             sqlCommande = sqlCommande + ", ISNULL(SUM(T_PART.PRT_BILLET_WEIGHT* part.PRT_count),0) AS POIDS_BRUT " + Environment.NewLine; ;
             sqlCommande = sqlCommande + ", ISNULL(SUM(T_PART.PRT_RD_WEIGHT*part.PRT_count),0) AS POIDS_CAD " + Environment.NewLine;
             sqlCommande = sqlCommande + ", ISNULL(SUM(T_PART.PRT_SURFACE_BRUT* part.PRT_count),0) AS SURMATIERE" + Environment.NewLine;
@@ -64,12 +64,12 @@ namespace NormeLin.Plm.Assembly
             // twice here, while NB_PARTS sums PRT_count; for rows with counts 2 and 3 this gives
             // NB_PARTS 5 and NB_DISTINCT_PARTS 2.
             sqlCommande = sqlCommande + ", COUNT(*) AS NB_DISTINCT_PARTS" + Environment.NewLine;
-            sqlCommande = sqlCommande + "FROM ASS_PART" + Environment.NewLine;
+            sqlCommande = sqlCommande + "FROM ASS_PART part" + Environment.NewLine;
             // The LEFT JOIN keeps links whose part row is gone; their weight columns are null, so
             // they drop out of the sums but still count in NB_PARTS and NB_DISTINCT_PARTS.
-            sqlCommande = sqlCommande + "LEFT JOIN T_PART ON T_PART.PRT_ID=ASS_PART.PRT_ID " + Environment.NewLine;
-            sqlCommande = sqlCommande + "WHERE ASS_PART.ASS_ID = @assemblyId " + Environment.NewLine;
-            sqlCommande = sqlCommande + "GROUP BY ASS_PART.ASS_ID" + Environment.NewLine;
+            sqlCommande = sqlCommande + "LEFT JOIN T_PART ON T_PART.PRT_ID=part.PRT_ID " + Environment.NewLine;
+            sqlCommande = sqlCommande + "WHERE part.ASS_ID = @assemblyId " + Environment.NewLine;
+            sqlCommande = sqlCommande + "GROUP BY part.ASS_ID" + Environment.NewLine;
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlCommande);
             ConnexionManager.PlmMain.AddParameter(cmd, "@assemblyId", DbType.Int32, assId);
             using (DbDataReader reader = ConnexionManager.PlmMain.GetReader(cmd))
@@ -156,7 +156,7 @@ namespace NormeLin.Plm.Assembly
 
             // The {0} placeholder is left for AddIntListParameter to fill from idList; the command
             // text is not valid SQL until that happens.
-            sql = sql + " FROM ASSEMBLY WITH(NOLOCK) LEFT JOIN T_PART WITH(NOLOCK) ON PRT_ID=ASS_PRT_ID_BRANEZO WITH(NOLOCK)   WHERE ASS_ID in ({0})";
+            sql = sql + " FROM ASSEMBLY WITH(NOLOCK) LEFT JOIN T_PART WITH(NOLOCK) ON PRT_ID=ASS_PRT_ID_BRANEZO   WHERE ASS_ID in ({0})";
 
             cmd = connection.GetCommand(sql);
             connection.AddIntListParameter(cmd, "ids", idList);
