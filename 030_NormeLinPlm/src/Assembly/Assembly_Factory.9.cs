@@ -46,7 +46,7 @@ namespace NormeLin.Plm.Assembly
                     // if null no pce_qty defined
                     foreach (SOLVEVAN_MasterPartRow r in BradavanPart)
                     {
-                        if (r.GetPartRow() == Mpart)
+                        if (r.GetPartRow() == Mpart.GetPartRow())
                         {
                             if (r.GetPartQuantity() > 1)
                             {
@@ -266,6 +266,7 @@ namespace NormeLin.Plm.Assembly
             sRequete = sRequete + " FROM  dbo.SP_TAS_PCE PCE WITH (NOLOCK)  " + Environment.NewLine;
             sRequete = sRequete + " LEFT JOIN [dbo].[SP_TAS_WKF] WKF WITH (NOLOCK)" + Environment.NewLine;
             sRequete = sRequete + "     ON WKF.WKF_ID =  PCE.WKF_ID " + Environment.NewLine;
+            sRequete = sRequete + " WHERE PCE.PCE_ID IN (SELECT * FROM @IDS) " + Environment.NewLine;
 
 
 
@@ -297,7 +298,7 @@ namespace NormeLin.Plm.Assembly
             sRequete = sRequete + " DECLARE @ASS_DOC_ID Table (ASS_ID int) " + Environment.NewLine;
 
             sRequete = sRequete + " INSERT INTO @ASS_DOC_ID (ASS_ID) " + Environment.NewLine;
-            sRequete = sRequete + " SELECT t.ASS_ID FROM SP_TAS_PCE t WHERE t.PCE_ID IN (@IDS) " + Environment.NewLine;
+            sRequete = sRequete + " SELECT t.ASS_ID FROM SP_TAS_PCE t WHERE t.PCE_ID IN (SELECT * FROM @IDS) " + Environment.NewLine;
 
             sRequete = sRequete + " UPDATE dbo.SP_TAS_ASS " + Environment.NewLine;
             // ASS_HAS_DOC receives the count of non-template documents, not just 0 or 1. An
@@ -332,7 +333,7 @@ namespace NormeLin.Plm.Assembly
             sRequete = sRequete + " DECLARE @ASS_DOC_ID Table (ASS_ID int) " + Environment.NewLine;
 
             sRequete = sRequete + " INSERT INTO @ASS_DOC_ID (ASS_ID) " + Environment.NewLine;
-            sRequete = sRequete + " SELECT t.ASS_ID FROM SP_TAS_PCE t WHERE t.PCE_ID IN (@IDS) " + Environment.NewLine;
+            sRequete = sRequete + " SELECT t.ASS_ID FROM SP_TAS_PCE t WHERE t.PCE_ID IN (SELECT * FROM @IDS) " + Environment.NewLine;
 
             sRequete = sRequete + " UPDATE dbo.SP_TAS_ASS " + Environment.NewLine;
             sRequete = sRequete + "  SET ASS_HAS_DOC =  ISNULL((SELECT COUNT(1) FROM [dbo].[SP_TAS_PCE_DOC] PCE_DOC WITH (NOLOCK) WHERE PCE_DOC.PCE_TPL = 0 AND  PCE_DOC.ASS_ID =  SP_TAS_ASS.ASS_ID),0) " + Environment.NewLine;
