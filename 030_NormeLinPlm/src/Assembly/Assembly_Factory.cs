@@ -42,9 +42,9 @@ namespace NormeLin.Plm.Assembly
                                 COM_ID, ASS_VERSION FROM TAS_ASSEMBLY_ASS  
                 WHERE TAS_ASSEMBLY_ASS.COM_ID=" + comId;
             // Without mainFields, ASS_TYP is cast to VARCHAR(max) so that multi-line type columns
-            // read as plain text. The Replace acts on the first ", ASS_TYP" in the text, which is
-            // the separate ASS_TYP column line, because no earlier column starts with that text.
-            if (mainFields == false) { sRequete = sRequete.Replace(", ASS_TYP", ", CAST(ASS_TYP AS VARCHAR(max)) as ASS_TYP"); } //Permet d'éviter le soucis pour les type de champs multi-ligne => rencontré en 14.2 SQL
+            // read as plain text. The Replace acts on " ASS_TYP," in the text, which occurs only on
+            // the separate ASS_TYP column line.
+            if (mainFields == false) { sRequete = sRequete.Replace(" ASS_TYP,", " CAST(ASS_TYP AS VARCHAR(max)) as ASS_TYP,"); } //Permet d'éviter le soucis pour les type de champs multi-ligne => rencontré en 14.2 SQL
             return (sRequete);
         }
         public static string sRequeteAssemblyForContract(int cntId)
@@ -63,15 +63,15 @@ namespace NormeLin.Plm.Assembly
             // This text is a script with GO separators, and string.Format runs on it at the end.
             // Any literal brace added to the SQL must be doubled, or Format will throw.
             sRequete = sRequete + "IF (object_id('TAS_NESTBAR_PRODUCTION_NBP','TF') is not null)" + Environment.NewLine;
-            // The DROP runs only when DrawingStatus is set. Without it, the following CREATE finds
-            // the function already present when the IF matches.
-            if (Param.DrawingStatus) { sRequete = sRequete + "DROP FUNCTION  TAS_NESTBAR_PRODUCTION_NBP;\r\n"; }
+            // The DROP runs whenever the IF matches, so the following CREATE does not find the
+            // function already present.
+            sRequete = sRequete + "DROP FUNCTION  TAS_NESTBAR_PRODUCTION_NBP;\r\n";
             sRequete = sRequete + "GO" + Environment.NewLine;
             sRequete = sRequete + @"CREATE FUNCTION TAS_NESTBAR_PRODUCTION_NBP() 
     RETURNS TABLE 
 AS " + Environment.NewLine;
             sRequete = sRequete + @"RETURN(
-SELECT ASS_ID, NBP_ID, NES_ID
+SELECT TAS_NESTBAR_PRODUCTION_NBP.ASS_ID, TAS_NESTBAR_PRODUCTION_NBP.NBP_ID, TAS_NESTBAR_PRODUCTION_NBP.NES_ID
                                 FROM TAS_NESTBAR_PRODUCTION_NBP, TAS_NESTING_NES
                                 WHERE TAS_NESTBAR_PRODUCTION_NBP.COM_ID= {1} 
                                 AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID) 
@@ -246,7 +246,7 @@ GO" + Environment.NewLine;
         {
             string request = "";
             // The procedure is rebuilt on every call and then run. The EXECUTE at the end passes
-            // no @DWG_ID, and dwgId is instead written into the procedure body itself.
+            // dwgId as @DWG_ID, and dwgId is also written into the procedure body itself.
             request += @"IF (object_id('TAS_SCHEDULE_PIECE_FILTER_QTY_SPFQ', 'P') is not null) DROP PROCEDURE TAS_SCHEDULE_PIECE_FILTER_QTY_SPFQ" + Environment.NewLine;
             request += "GO" + Environment.NewLine;
             request += @"CREATE PROCEDURE TAS_SCHEDULE_PIECE_FILTER_QTY_SPFQ " + Environment.NewLine;
@@ -269,7 +269,7 @@ GO" + Environment.NewLine;
             // drawing gives one row whose FIC_QT1 is the total of NES_QTY.
             request += " group by TAS_ASSEMBLY_ASS.ASS_ID, TAS_ASSEMBLY_ASS.ASS_NAM " + Environment.NewLine;
             request += "GO" + Environment.NewLine;
-            request += @"IF (object_id('TAS_SCHEDULE_PIECE_FILTER_QTY_SPFQ', 'P') is not null) EXECUTE TAS_SCHEDULE_PIECE_FILTER_QTY_SPFQ" + Environment.NewLine;
+            request += @"IF (object_id('TAS_SCHEDULE_PIECE_FILTER_QTY_SPFQ', 'P') is not null) EXECUTE TAS_SCHEDULE_PIECE_FILTER_QTY_SPFQ " + dwgId + Environment.NewLine;
 
             return request;
         }
@@ -284,13 +284,13 @@ GO" + Environment.NewLine;
                              @"GO" + Environment.NewLine +
                              // @ASS_ID As Int, que l'ID du nesting soit 0 (nbp ayant été supprimé) ou non, on en a besoin. 
                              @"CREATE PROCEDURE TAS_ASSEMBLY_LOCK_STATUS_SPLASS @ASS_ID As Int AS" + Environment.NewLine +
-                             @"If exists(Select T.MAX_DORREVIK_ID From (Select MAX(DORREVIK_ID) As MAX_DORREVIK_ID FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_STOCK_DORREVIK WHERE (ASS_ID=@ASS_ID) AND TAS_NESTBAR_PRODUCTION_NBP.DORREVIK_ID=TAS_STOCK_DORREVIK.DORREVIK_ID)As T)
+                             @"If exists(Select T.MAX_DORREVIK_ID From (Select MAX(TAS_NESTBAR_PRODUCTION_NBP.DORREVIK_ID) As MAX_DORREVIK_ID FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_STOCK_DORREVIK WHERE (TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID) AND TAS_NESTBAR_PRODUCTION_NBP.DORREVIK_ID=TAS_STOCK_DORREVIK.DORREVIK_ID)As T WHERE T.MAX_DORREVIK_ID IS NOT NULL)
    Select 1 As Status
-Else If exists(Select T1.COM_ID From (Select MAX(COM_ID) As COM_ID FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE (ASS_ID=@ASS_ID) AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID)As T1)
+Else If exists(Select T1.COM_ID From (Select MAX(TAS_NESTING_NES.COM_ID) As COM_ID FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE (TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID) AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID)As T1 WHERE T1.COM_ID IS NOT NULL)
    Select 2 As Status
 Else If exists(Select T.MAX_NPR_ID From (Select MAX(NPR_ID) As MAX_NPR_ID FROM TAS_NESTBAR_PRODUCTION_NBP WHERE (ASS_ID=@ASS_ID))As T WHERE MAX_NPR_ID>0)
    Select 3 As Status
-Else If exists(Select T1.COM_ID From (Select MAX(COM_ID) As COM_ID FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_MEMBER_MER WHERE (ASS_ID=@ASS_ID) AND TAS_NESTBAR_PRODUCTION_NBP.MER_ID=TAS_MEMBER_MER.MER_ID)As T1)
+Else If exists(Select T1.COM_ID From (Select MAX(TAS_MEMBER_MER.COM_ID) As COM_ID FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_MEMBER_MER WHERE (TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID) AND TAS_NESTBAR_PRODUCTION_NBP.MER_ID=TAS_MEMBER_MER.MER_ID)As T1 WHERE T1.COM_ID IS NOT NULL)
    Select 4 As Status
 Else If exists(Select T1.NBP_CNT From (Select COUNT(NBP_ID) As NBP_CNT FROM TAS_NESTBAR_PRODUCTION_NBP WHERE (ASS_ID=@ASS_ID))As T1 WHERE NBP_CNT>1)
    Select 5 As Status
@@ -301,17 +301,17 @@ Else
 " + Environment.NewLine +
                              @"If exists(Select NES_QTY From (Select NES_QTY FROM TAS_NESTING_NES WHERE (ASS_ID=@ASS_ID))As T WHERE NES_QTY>0)
     Select 7 As Status
-Else If exists(Select NES.NES_ID From TAS_NESTING_NES NES WHERE NES.NBP_ID IN (SELECT NBP_ID FROM TAS_NESTBAR_PRODUCTION_NBP WHERE BAR_NUM='') AND (SELECT COUNT(NBP_ID) FROM TAS_NESTBAR_PRODUCTION_NBP WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID = NES.ASS_ID)=(SELECT COUNT(NBP_ID) FROM TAS_NESTBAR_PRODUCTION_NBP WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID = NES.ASS_ID AND BAR_NUM=''))
+Else If exists(Select NES.NES_ID From TAS_NESTING_NES NES WHERE NES.ASS_ID = @ASS_ID AND NES.NBP_ID IN (SELECT NBP_ID FROM TAS_NESTBAR_PRODUCTION_NBP WHERE BAR_NUM='') AND (SELECT COUNT(NBP_ID) FROM TAS_NESTBAR_PRODUCTION_NBP WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID = NES.ASS_ID)=(SELECT COUNT(NBP_ID) FROM TAS_NESTBAR_PRODUCTION_NBP WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID = NES.ASS_ID AND BAR_NUM=''))
 	 Select 114 As Status
-Else If  CASE 
-                                WHEN (SELECT COUNT(NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID)<=0 THEN 0
-                                WHEN (SELECT COUNT(NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID)<>TAS_ASSEMBLY_ASS.ASS_QTY THEN 8
-                                WHEN (SELECT COUNT(NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID AND MAR_ID>0)<>TAS_ASSEMBLY_ASS.ASS_QTY THEN 9
-                                WHEN (SELECT COUNT(NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID AND CUT_STATUS<>0)<>TAS_ASSEMBLY_ASS.ASS_QTY THEN 10
-                                WHEN (SELECT COUNT(NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID AND MAR_ID>0 AND CUT_STATUS<>0)<>TAS_ASSEMBLY_ASS.ASS_QTY THEN 12
+Else If exists(Select CASE 
+                                WHEN (SELECT COUNT(TAS_NESTING_NES.NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID)<=0 THEN 0
+                                WHEN (SELECT COUNT(TAS_NESTING_NES.NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID)<>TAS_ASSEMBLY_ASS.ASS_QTY THEN 8
+                                WHEN (SELECT COUNT(TAS_NESTING_NES.NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID AND MAR_ID>0)<>TAS_ASSEMBLY_ASS.ASS_QTY THEN 9
+                                WHEN (SELECT COUNT(TAS_NESTING_NES.NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID AND CUT_STATUS<>0)<>TAS_ASSEMBLY_ASS.ASS_QTY THEN 10
+                                WHEN (SELECT COUNT(TAS_NESTING_NES.NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID AND MAR_ID>0 AND CUT_STATUS<>0)<>TAS_ASSEMBLY_ASS.ASS_QTY THEN 12
                                 ELSE 11
                                 END
-                                From TAS_ASSEMBLY_ASS Where ASS_ID=@ASS_ID AND NOT ((SELECT COUNT(NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID)<TAS_ASSEMBLY_ASS.ASS_QTY AND (SELECT COUNT(NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID AND MAR_ID>0)=0)
+                                From TAS_ASSEMBLY_ASS Where ASS_ID=@ASS_ID AND NOT ((SELECT COUNT(TAS_NESTING_NES.NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID)<TAS_ASSEMBLY_ASS.ASS_QTY AND (SELECT COUNT(TAS_NESTING_NES.NES_ID) FROM TAS_NESTBAR_PRODUCTION_NBP,TAS_NESTING_NES WHERE TAS_NESTBAR_PRODUCTION_NBP.ASS_ID=@ASS_ID AND TAS_NESTBAR_PRODUCTION_NBP.NES_ID=TAS_NESTING_NES.NES_ID AND MAR_ID>0)=0))
     Select 113 As Status
 Else If exists(Select NBP_ID From (Select MAX(NBP_ID) As NBP_ID from TAS_NESTBAR_PRODUCTION_NBP WHERE ASS_ID = @ASS_ID AND MAR_ID=0) As T WHERE NBP_ID>0)
     Select 112 As Status
