@@ -165,7 +165,7 @@ namespace NormeLin.Plm.Assembly
         public int ComNbRev
         {
             // Revision count is 0 unless revision management is enabled and the column exists.
-            get => Param.GestionRevision && ContainProperty("COM_NB_REV") ? Convert.ToInt32(this["COM_NB_REV"]) : 0;
+            get => Param.GestionRevision && ContainProperty("COM_NB_REV") && !this["COM_NB_REV"].IsNullOrDbNull() ? Convert.ToInt32(this["COM_NB_REV"]) : 0;
             set
             {
                 if (ContainProperty("COM_NB_REV"))
