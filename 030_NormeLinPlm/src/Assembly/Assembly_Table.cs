@@ -269,7 +269,11 @@ namespace NormeLin.Plm.Assembly
 
 			// Notification waits for a successful save; the handler unsubscribes itself so one
 			// save raises it once.
-			if (this.modifiedItem != null && this.modifiedItem.Count > 0) this.Database.OnSaveOK += Database_OnSaveOK;
+			if (this.modifiedItem != null && this.modifiedItem.Count > 0)
+			{
+				this.Database.OnSaveOK -= Database_OnSaveOK;
+				this.Database.OnSaveOK += Database_OnSaveOK;
+			}
 
 			base.OnBeforeSave();
 		}
