@@ -89,10 +89,11 @@ namespace NormeLin.Plm.Assembly
                 cfr = cnxObject.GetSPTableEtDataAdapter(command, ref table, false);
                 result = table;
             }
-            catch
+            catch(System.Exception ex)
             {
-                // Every exception is swallowed and nothing is logged. A null result is the only
+                // Every exception is logged and then swallowed. A null result is the only
                 // sign of failure, so callers must check for null before reading the table.
+                ValvoNia.Base.Log.WriteLog(ex, nameof(GetCompositionAllAssemblies), "", false);
                 result = null;
             }
             return result;
