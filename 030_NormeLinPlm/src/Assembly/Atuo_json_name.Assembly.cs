@@ -215,6 +215,7 @@ namespace NormeLin.Plm.Assembly
             // The first branch takes items with no accessory row and the second takes items with
             // one, so each item comes from only one branch. UNION also removes identical rows.
             str += "AND trac.RAC_ASSID IS NULL " + System.Environment.NewLine;
+            str += "AND tref.REF_DEL=0" + System.Environment.NewLine;
             // Keeps an item when something remains to deliver or the ventilation line still
             // carries a quantity. Nulls count as 0.
             str += "AND (ISNULL(REF_QTERESTANTE,0)>0 OR ISNULL(VNT_QTE,0)>0)" + System.Environment.NewLine;
