@@ -57,6 +57,8 @@ namespace NormeLin.Plm.AssemblyTool
                 IdList = IdList + AssemblyViewRowList[i].ASS_ID;
             }
 
+            if (AssemblyViewRowList.Count == 0)
+                IdList = IdList + "NULL";
             IdList = IdList + ") ";
             ssql = "SELECT ";
             ssql = ssql + "ASSEMBLYTOOL.ASS_ID, ";
@@ -297,7 +299,7 @@ namespace NormeLin.Plm.AssemblyTool
             sSql = sSql + "(CONVERT(int(10), a.ASTL_LIENPCEDESIGNPARTLOC) - 10000 = :p_DWG_ID) and  ";
 
             // ici on doit avoir l'assId la plus grande afin de trouver le dernier usinage sur l'ensemble
-            sSql = sSql + "(a.ASS_ID=(SELECT max(ASS_ID) As AssID FROM ASSEMBLYTOOL WHERE (a.ASTL_LIENPCEDESIGNPARTLOC >= 10000) And (CONVERT(int(10), a.ASTL_LIENPCEDESIGNPARTLOC) - 10000 = :p_DWG_ID))) Order By a.ASTL_MANTISSE";
+            sSql = sSql + "(a.ASS_ID=(SELECT max(t.ASS_ID) As AssID FROM ASSEMBLYTOOL t WHERE (t.ASTL_LIENPCEDESIGNPARTLOC >= 10000) And (CONVERT(int(10), t.ASTL_LIENPCEDESIGNPARTLOC) - 10000 = :p_DWG_ID))) Order By a.ASTL_MANTISSE";
 
             cmd = ConnexionManager.PlmMain.GetCommand(sSql);
             ConnexionManager.PlmMain.AddParameter(cmd, "p_DWG_ID", DbType.Int32, dwgId);
@@ -418,7 +420,7 @@ namespace NormeLin.Plm.AssemblyTool
             sSql = sSql + "Select ASSEMBLYTOOL.ASTL_ID" + Environment.NewLine;
             sSql = sSql + "FROM ASSEMBLYTOOL WHERE " + Environment.NewLine;
             sSql = sSql + "(Assemblytool.ASTL_Lienpcedesignpartloc >=" + Environment.NewLine;
-            sSql = sSql + "   10000 And" + Environment.NewLine;
+            sSql = sSql + "   10000" + Environment.NewLine;
             sSql = sSql + ")And " + Environment.NewLine;
 
             sSql = sSql + "ASS_ID In (select ASS_ID from assemblyparts where DWG_ID=:p_DWG_ID)" + Environment.NewLine;
