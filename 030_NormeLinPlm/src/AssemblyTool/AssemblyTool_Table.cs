@@ -86,8 +86,8 @@ namespace NormeLin.Plm.AssemblyTool
                         {
                             // IndexOf keeps each KEYDI_ID once, e.g. three changed rows on detail
                             // 12 add 12 a single time.
-                            if (theListFabdetsId.IndexOf(rowToAdd["KEYDI_ID", DataRowVersion.Original].ToInt32()) < 0)
-                                theListFabdetsId.Add(rowToAdd["KEYDI_ID", DataRowVersion.Original].ToInt32());
+                            if (theListFabdetsId.IndexOf(rowToAdd["KEYDI_ID_FK", DataRowVersion.Original].ToInt32()) < 0)
+                                theListFabdetsId.Add(rowToAdd["KEYDI_ID_FK", DataRowVersion.Original].ToInt32());
                         }
 
                     DataRow[] rowsModified = SelectDataRows(string.Empty, string.Empty, DataViewRowState.ModifiedCurrent);
@@ -95,8 +95,8 @@ namespace NormeLin.Plm.AssemblyTool
 
                         foreach (DataRow rowToAdd in rowsModified)
                         {
-                            if (theListFabdetsId.IndexOf(rowToAdd["KEYDI_ID"].ToInt32()) < 0)
-                                theListFabdetsId.Add(rowToAdd["KEYDI_ID"].ToInt32());
+                            if (theListFabdetsId.IndexOf(rowToAdd["KEYDI_ID_FK"].ToInt32()) < 0)
+                                theListFabdetsId.Add(rowToAdd["KEYDI_ID_FK"].ToInt32());
                         }
 
                     if (UsiStandard)
@@ -106,8 +106,8 @@ namespace NormeLin.Plm.AssemblyTool
 
                             foreach (DataRow rowToAdd in rows)
                             {
-                                if (theListFabdetsId.IndexOf(rowToAdd["KEYDI_ID"].ToInt32()) < 0)
-                                    theListFabdetsId.Add(rowToAdd["KEYDI_ID"].ToInt32());
+                                if (theListFabdetsId.IndexOf(rowToAdd["KEYDI_ID_FK"].ToInt32()) < 0)
+                                    theListFabdetsId.Add(rowToAdd["KEYDI_ID_FK"].ToInt32());
                             }
                     }
                 }
