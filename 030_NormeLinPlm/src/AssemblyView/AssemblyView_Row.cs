@@ -1541,10 +1541,9 @@ namespace NormeLin.Plm.AssemblyView
                 {
                     Int32 n = assemblyRow["ASS_CHK"].ToInt32(0);
 
-                    // Any stored value that differs from the default captured at construction or
-                    // by SetAssChk is replaced by that default, so the getter reflects
-                    // defaultCheckState rather than a later direct write to the row.
-                    if (n != this.defaultCheckState)
+                    // A missing stored value is replaced by the default captured at construction
+                    // or by SetAssChk.
+                    if (CompareFunctions.NullOrDbNull(assemblyRow["ASS_CHK"]) == true)
                     {
                         n = this.defaultCheckState;
                     }
@@ -2181,22 +2180,11 @@ namespace NormeLin.Plm.AssemblyView
 										{
 											this.assemblyRow.ASS_NAM = name;
 
-											// Rows with Guid children keep KEYD_NAM on each
-											// child's KeyDwg row, so the new name is copied to
-											// every child instead of to this row.
-											if (this.RowHaveGUID == false)
-											{
-												this.keyDwgRow["KEYD_NAM"] = name;
-											}
-											else
-											{
-												for (int i = 0; i < this.childItems.Count; i++)
-												{
-													((AssemblyView_Row)this.childItems[i]).GetKeyDwgRow()["KEYD_NAM"] = name;
-												}
-											}
-											// Setting this mode lets IsReadOnlyProperty keep
-											// ASS_NAM editable while a rename is in progress.
+											// KEYD_NAM is kept on this row's KeyDwg row, also for
+											// rows with Guid children.
+											this.keyDwgRow["KEYD_NAM"] = name;
+											// Setting this mode makes IsReadOnlyProperty lock
+											// ASS_NAM until the save or cancel.
 											this.AssemblyView_Table.RenameAssemblyMode = true;
 
 											this.OnPropertyChanged("KEYD_NAM");
@@ -2212,7 +2200,7 @@ namespace NormeLin.Plm.AssemblyView
 									DataTable dt = Assembly_Factory.GetAssembliesProductManagementInfo(this.ASS_ID.ToInt32(0), this.AssemblyView_Table.GetDwgId(), -1);
 									if (dt.Rows.Count > 0)
 									{
-										this.SetDwgMajo(dt.Rows[0]["coefficient_majoration_auto"].ToInt32(0));
+										this.SetDwgMajo(dt.Rows[0]["coefficient_majoration_auto"].IsNullOrDbNull() ? 0 : Convert.ToDouble(dt.Rows[0]["coefficient_majoration_auto"]));
 										this.SetDwgFamId(dt.Rows[0]["FAM_ID"].ToInt32(0));
 									}
 								}
@@ -2281,17 +2269,7 @@ namespace NormeLin.Plm.AssemblyView
                             if (String.IsNullOrEmpty(Convert.ToString(name)) == false)
                             {
                                 this.assemblyRow.ASS_NAM = name;
-                                if (this.RowHaveGUID == false)
-                                {
-                                    this.keyDwgRow["KEYD_NAM"] = name;
-                                }
-                                else
-                                {
-                                    for (int i = 0; i < this.childItems.Count; i++)
-                                    {
-                                        ((AssemblyView_Row)this.childItems[i]).GetKeyDwgRow()["KEYD_NAM"] = name;
-                                    }
-                                }
+                                this.keyDwgRow["KEYD_NAM"] = name;
                                 this.OnPropertyChanged("KEYD_NAM");
                             }
                         }
@@ -3157,13 +3135,14 @@ namespace NormeLin.Plm.AssemblyView
             SR = SR + "select GREATEST(" + Environment.NewLine;
 
             //Date de la pièce dans Logic
-            SR = SR + " (ASS_DATM," + Environment.NewLine;
+            SR = SR + " ASS_DATM," + Environment.NewLine;
 
             //Date KEYD dans la Pièce
-            SR = SR + " (SELECT KEYD_DATM FROM view_rev_assembly WHERE view_rev_assembly.ASS_ID = view_rev_assembly_all_records_for_app.ASS_ID ORDER BY KEYD_REV DESC LIMIT 0,1))) AS DATE_APP_PLY," + Environment.NewLine;
+            SR = SR + " (SELECT KEYD_DATM FROM view_rev_assembly WHERE view_rev_assembly.ASS_ID = view_rev_assembly_all_records_for_app.ASS_ID ORDER BY KEYD_REV DESC LIMIT 0,1)) AS DATE_APP_PLY," + Environment.NewLine;
 
             //Date dans le PDM
             SR = SR + " GREATEST(IFNULL((SELECT max(MODDT_Secondary) AS modification_datetime_secondary FROM Documents_CATIA WHERE ASS_ID=@ASS_ID AND TPLCAD_MODEL_DISABLED=FALSE),'1900-01-01'), IFNULL((SELECT Infos_CADING_Assembly.modification_datetime_secondary FROM Infos_CADING_Assembly WHERE ASS_ID=@ASS_ID),'1900-01-01')) AS DATE_MODIFICATION_PDM" + Environment.NewLine;
+            SR = SR + " FROM view_rev_assembly_all_records_for_app WHERE view_rev_assembly_all_records_for_app.ASS_ID=@ASS_ID" + Environment.NewLine;
 
             System.Data.Common.DbCommand c = ConnexionManager.PlmMain.GetCommand(SR);
             ConnexionManager.PlmMain.AddParameter(c, "@ASS_ID", DbType.Int32, this.GetAssemblyRow().ASS_ID);
@@ -3390,6 +3369,8 @@ namespace NormeLin.Plm.AssemblyView
 						{
 							assemblyViewTable.GetKeyDwgGuidTable().Remove(r.keyDwgGuidRow);
 						}
+
+						r.Dispose();
 					}
 				}
 			}
@@ -3696,11 +3677,12 @@ namespace NormeLin.Plm.AssemblyView
 					case "BOO_FINISHED_PART":
 						return true;
 					case "ASS_NAM":
-						// A saved name becomes editable only in rename mode, and never for a
-						// product root whose name is empty.
-						if ((this.isVirtual == false) && (this.AssemblyView_Table.RenameAssemblyMode == false))
+						// Outside rename mode the new row's name is editable, and a saved name
+						// too unless the row is a product root whose name is empty. Rename mode
+						// locks the name until the save or cancel.
+						if (this.AssemblyView_Table.RenameAssemblyMode == false)
 						{
-							return this.RowIsProductAssembly;
+							return (this.isVirtual == false) && this.RowIsProductAssembly;
 						}
 						return true;
 					case "MAT_NAM":
@@ -3933,8 +3915,8 @@ namespace NormeLin.Plm.AssemblyView
 		/// <param name="state">État de la puce de l'assemblage</param>
         public void SetAssChk(PartCheckState state)
         {
-            // This keeps the default in step with the stored value so the ASS_CHK getter does not
-            // override it.
+            // The default follows the stored value; the ASS_CHK getter falls back to it while
+            // the stored value is missing.
             defaultCheckState = (Int32)state;
 
             if (this.assemblyRow != null)
