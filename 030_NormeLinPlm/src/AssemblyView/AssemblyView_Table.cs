@@ -136,7 +136,7 @@ namespace NormeLin.Plm.AssemblyView
 
         public void RemoveFromAllDataBase()
         {
-            foreach (SP_Database dataBase in _databases)
+            foreach (SP_Database dataBase in _databases.ToArray())
             {
                 RemoveFromDataBase(dataBase);
             }
@@ -530,7 +530,7 @@ namespace NormeLin.Plm.AssemblyView
             {
                 for (int i = 0; i < ExpandRow.Count; i++)
                 {
-                    ExpandRow[i].Expand = "Collapse";
+                    ExpandRow[i].Expand = "Expanded";
                 }
             }
         }
