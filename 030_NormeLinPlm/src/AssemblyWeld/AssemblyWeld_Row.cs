@@ -732,12 +732,16 @@ namespace NormeLin.Plm.AssemblyWeld
             {
                 if (!CompareFunctions.NullOrDbNull(this["KEYRI_GUID"]))
                 {
-                    Int32.TryParse(this["KEYRI_GUID"].ToString(), out keyG);
+                    int parsedG;
+                    if (Int32.TryParse(this["KEYRI_GUID"].ToString(), out parsedG))
+                    {
+                        keyG = parsedG;
+                    }
                 }
             }
             weld.AssemblyItemId = keyG;
             weld.Length = this.ASW_LENGTH.ToDouble();
-            weld.Around = this.ASW_AROUND.ToBoolean(true);
+            weld.Around = this.ASW_AROUND.ToBoolean(false);
             weld.Shop = this.ASW_SHOP.ToBoolean(true);
             weld.AboveLine.Prefix = prfAbv;
             weld.AboveLine.Type = typeAbv;
