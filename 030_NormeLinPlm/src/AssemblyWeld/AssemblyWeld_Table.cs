@@ -143,17 +143,16 @@ namespace NormeLin.Plm.AssemblyWeld
             if (this.UpdateAssemblyBlockToolingTable == true)
             {
                 // Selects tooling rows whose first item is the weld's assembly and whose first
-                // value is the weld id, limited to the ASSEMBLY_WELD item type.
-                string before = @"DELETE b FROM dbo.BRADAVAN_ASSEMBLY_BLOCK_TOOLING b JOIN dbo.ASSEMBLY_WELD a ON a.ASS_ID=ABT_ITEM1 AND a.ASW_ID=b.ABT_VALUE1 AND b.ITEM_TYPE="+((int)CamItemType.ASSEMBLY_WELD);
+                // value is the weld id, limited to the ASSEMBLY_WELD item type, and keeps those welds.
+                string before = @"SET NOCOUNT ON; IF OBJECT_ID('tempdb..#delw') IS NOT NULL DROP TABLE #delw; SELECT DISTINCT a.ASS_ID, a.ASW_ID INTO #delw FROM dbo.BRADAVAN_ASSEMBLY_BLOCK_TOOLING b JOIN dbo.ASSEMBLY_WELD a ON a.ASS_ID=b.ABT_ITEM1 AND a.ASW_ID=b.ABT_VALUE1 AND b.ITEM_TYPE="+((int)CamItemType.ASSEMBLY_WELD);
 
                 // Further limits the match to assemblies whose type is the content entry named
                 // ASSEMBLY_WELD in lookup table 67.
-                string after = " JOIN dbo.ASSEMBLY a ON a.ASS_ID=b.ABT_ITEM1  AND a.ASS_TYPE= (SELECT c.Tab_ID FROM dbo.TABLES_CONTENT c where c.Tbl_ID=67 AND c.CON_VALUE='ASSEMBLY_WELD' )WHERE a.ASS_ID=b.ABT_ITEM1 ";
+                string after = " JOIN dbo.ASSEMBLY s ON s.ASS_ID=b.ABT_ITEM1  AND s.ASS_TYPE= (SELECT c.Tab_ID FROM dbo.TABLES_CONTENT c where c.Tbl_ID=67 AND c.CON_VALUE='ASSEMBLY_WELD' ); SET NOCOUNT OFF; ";
 
-                // The base delete text is placed between the two fragments, so that text has to
-                // fit into the combined statement; changes to the base command format can break
-                // it.
-                cmd.CommandText = before + cmd.CommandText + after;
+                // The base delete runs as its own statement after the two fragments; afterwards only
+                // tooling rows of the kept welds that no longer exist are removed.
+                cmd.CommandText = before + after + cmd.CommandText + "; SET NOCOUNT ON; DELETE b FROM dbo.BRADAVAN_ASSEMBLY_BLOCK_TOOLING b JOIN #delw w ON w.ASS_ID=b.ABT_ITEM1 AND w.ASW_ID=b.ABT_VALUE1 AND b.ITEM_TYPE=" + ((int)CamItemType.ASSEMBLY_WELD) + " WHERE NOT EXISTS (SELECT 1 FROM dbo.ASSEMBLY_WELD x WHERE x.ASW_ID=w.ASW_ID); DROP TABLE #delw; SET NOCOUNT OFF;";
             }
             
 
