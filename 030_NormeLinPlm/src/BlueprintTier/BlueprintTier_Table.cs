@@ -22,7 +22,7 @@ namespace NormeLin.Plm.BlueprintTier
         }
 
         /// <summary>
-        /// Builds the column layout: the table name first, then the id and type columns, the
+        /// Builds the column layout: the table name first, then the id, type, name and description columns, the
         /// standard columns, and the key.
         /// </summary>
         protected override void SetDescription()
@@ -31,7 +31,7 @@ namespace NormeLin.Plm.BlueprintTier
                 nomTable = BlueprintTier_Table.TABLE_NAME;
 
             this.
-                CreateColumn(new string[] { BlueprintTier_Table.TABLE_ID, BlueprintTier_Table.PROPERTY_TYPE });
+                CreateColumn(new string[] { BlueprintTier_Table.TABLE_ID, BlueprintTier_Table.PROPERTY_TYPE, BlueprintTier_Table.BPT_NAM, BlueprintTier_Table.BPT_DES });
 
             this.
                 CreateAllStandardColumn();
