@@ -21,7 +21,7 @@ namespace NormeLin.Plm.Bundle
 			{
 				string text = "";
 				text = text + "EXEC priroBex_Bundle_GetByNesId" + Environment.NewLine;
-				text = text + "@nesId=" + Environment.NewLine;
+				text = text + "@nesId=@nesId" + Environment.NewLine;
 				System.Data.Common.DbCommand command = ConnexionManager.PlmMain.GetCommand(text);
 				ConnexionManager.PlmMain.AddParameter(command, "@nesId", DbType.Int32, nesId);
 				SP_DataTable dt = null;
