@@ -698,6 +698,12 @@ namespace NormeLin.Plm.Cam3D
                                                         if (part != null)
                                                         {
                                                             partGraphics.Id = part.Id;
+                                                            foreach (GraphicsItem partGraphicsItem in graphicsItems)
+                                                            {
+                                                                GraphicsData partGraphicsData = partGraphicsItem.GetGraphicsData();
+                                                                if (partGraphicsData != null && partGraphicsData.ItemData != null)
+                                                                    partGraphicsData.ItemData.Id = partGraphics.Id;
+                                                            }
                                                             part.SetGraphics(new Jalvavel.Graphics.PartObject(partGraphics));
                                                         }
                                                     }
