@@ -128,6 +128,11 @@ public sealed class Cam3DBenchManager : Cam3DRowManager
         // model at once.
         lock (lockUpdate3D)
         {
+            // The flag is cleared before the build starts, even when nothing will be rebuilt, for
+            // example when WsBenchRow is null. A later read of Cam3D will not retry unless
+            // BenchData is reassigned or an update is forced.
+            fNeedUpdate3D = false;
+
             // When cam3D already exists and no update is forced, the model is kept as it is. A new
             // model is created below, so each rebuild starts from empty collections.
             if (cam3D == null || forceUpdate)
@@ -428,11 +433,10 @@ public sealed class Cam3DBenchManager : Cam3DRowManager
                                 {
                                     var pr = profileData[0];
 
-                                    // The catalogue profile replaces the one already in the model
-                                    // only when its category matches the CAM profile code. Each
-                                    // match adds another profile to BaseData, even when one of
-                                    // that name already exists.
-                                    if (progarlaVel.ToString() == pr.PRF_CAT.ToString())
+                                    // The catalogue profile is added to the model only when its
+                                    // category matches the CAM profile code and no profile of
+                                    // that name exists yet. Otherwise the existing one is reused.
+                                    if (cProfile == null && progarlaVel.ToString() == pr.PRF_CAT.ToString())
                                     {
                                         cProfile = (ValvoNia.Cad.Cam3D.BaseData.Profile)pr.ToCam3D();
                                         cam3D.BaseData.Profiles.Add(cProfile);
@@ -670,10 +674,6 @@ public sealed class Cam3DBenchManager : Cam3DRowManager
 
             }
 
-            // The flag is cleared even when nothing was rebuilt, for example when WsBenchRow is
-            // null. A later read of Cam3D will not retry unless BenchData is reassigned or an
-            // update is forced.
-            fNeedUpdate3D = false;
         }
     }
 
