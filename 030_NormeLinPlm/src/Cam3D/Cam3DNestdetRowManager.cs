@@ -387,7 +387,7 @@ namespace NormeLin.Plm.Cam3D
 									if (this.partManager.Context.ContainTable(Cam3DUpdateContextSource.VisualisationDrawingAndAssembly))
 									{
 										DataTable table = this.partManager.Context.GetTable(Cam3DUpdateContextSource.VisualisationDrawingAndAssembly);
-										if (!nestdet_Row.DWG_ID.IsNullOrDbNull() && table.Columns.Contains("DWG_ID"))
+										if (text == string.Empty && !nestdet_Row.DWG_ID.IsNullOrDbNull() && table.Columns.Contains("DWG_ID"))
 										{
 											// DWG_ID and ASS_ID are inserted straight into the
 											// filter text, so these lookups assume numeric ids;
@@ -398,7 +398,7 @@ namespace NormeLin.Plm.Cam3D
 												text = array[0]["Name"].ToString().Trim();
 											}
 										}
-										if (!nestdet_Row.ASS_ID.IsNullOrDbNull() && table.Columns.Contains("ASS_ID"))
+										if (text2 == string.Empty && !nestdet_Row.ASS_ID.IsNullOrDbNull() && table.Columns.Contains("ASS_ID"))
 										{
 											DataRow[] array2 = table.Select(string.Format("ASS_ID = {0}", nestdet_Row.ASS_ID));
 											if (array2 != null && array2.Length != 0)
