@@ -51,6 +51,7 @@ namespace NormeLin.Plm.Cam3D
         protected override void OnLoad()
         {
             base.OnLoad();
+            this.partTableManager = null;
             if (this.Rows != null && this.Rows.Count > 0)
             {
                 // The sets are rebuilt on each load so ids from an earlier load do not carry over.
