@@ -367,6 +367,7 @@ namespace NormeLin.Plm.Cam3D
                         if(model is null)
                         {
                             UpdateGraphicsModel(true);
+                            return;
                         }
 
                         if (!(model.Objects is null))
@@ -418,6 +419,7 @@ namespace NormeLin.Plm.Cam3D
                         if (model is null)
                         {
                             UpdateGraphicsModel(true);
+                            return;
                         }
                         if (!(model.Objects is null))
                         {
