@@ -232,7 +232,7 @@ namespace NormeLin.Plm.Cam3D
 
 													// set profileid
 													var profileId = cam3D.BaseData.Profiles.GetItemByKey(profileBase.Name).Id;
-													cam3D.ProfileItems.PartProfileItems.GetFirst().ProfileId = profileId;
+													part.GetProfileItem().ProfileId = profileId;
 												}
 											}
 										}
