@@ -38,9 +38,9 @@ namespace NormeLin.Plm
         {
             get
             {
-                // The requested level is written to the local context, not Context, so with a
-                // table attached the table's level is left unchanged.
-                context.Level = Cam3DUpdateLevel.Graphics;
+                // The requested level is written to Context, so with a table attached the table's
+                // level is set.
+                Context.Level = Cam3DUpdateLevel.Graphics;
                 UpdateGraphics();
                 return graphics;
             }
@@ -49,7 +49,7 @@ namespace NormeLin.Plm
         {
             get
             {
-                context.Level = Cam3DUpdateLevel.Graphics;
+                Context.Level = Cam3DUpdateLevel.Graphics;
                 UpdateGraphicsModel();
                 return model;
             }
@@ -58,7 +58,7 @@ namespace NormeLin.Plm
         {
             get
             {
-                context.Level = Cam3DUpdateLevel.Graphics;
+                Context.Level = Cam3DUpdateLevel.Graphics;
                 UpdateGraphicsModel();
                 return model?.Datasource;
             }
@@ -67,7 +67,7 @@ namespace NormeLin.Plm
         {
             get
             {
-                context.Level = Cam3DUpdateLevel.Cam3D;
+                Context.Level = Cam3DUpdateLevel.Cam3D;
                 UpdateCam3D();
                 return cam3D;
             }
@@ -193,9 +193,8 @@ namespace NormeLin.Plm
         }
         public virtual void Save()
         {
-            // Checks the local context rather than Context, so suspension set only on the table's
-            // context does not stop saving.
-            if (!context.SuspendUpdating)
+            // Checks Context, so suspension set on the table's context also stops saving.
+            if (!Context.SuspendUpdating)
             {
                 if (Row != null)
                 {
@@ -252,10 +251,10 @@ namespace NormeLin.Plm
         }
         internal void DisposeDeep()
         {
-            // A second deep dispose throws instead of being ignored.
+            // A second deep dispose is ignored.
             if (disposed)
             {
-                throw new InvalidOperationException($"{GetType().Name} DisposeDeep=(disposed)");
+                return;
             }
             OnDispose();
             disposed = true;
