@@ -17,6 +17,7 @@ namespace NormeLin.Plm
 
 		private SOLVEVAN_Cam3DTableItem tableItem;
 		private List<T> rows = null;
+		private List<T> earlierRows = new List<T>();
 		private ValvoNia.Cad.Cam3D.Cam3D cam3D;
 		private Cam3DUpdateContext context = null;
 		private bool disposed;
@@ -186,9 +187,9 @@ namespace NormeLin.Plm
 
 		public void Dispose()
 		{
-			// A second Dispose throws instead of being ignored.
+			// A second Dispose is ignored.
 			if (disposed)
-				throw new System.InvalidOperationException("Dispose method error! Object is disposed!");
+				return;
 			OnDispose();
 			disposed = true;
 		}
@@ -204,7 +205,10 @@ namespace NormeLin.Plm
 				var table = tableItem.GetTable();
 				if (table != null)
 				{
-					// Replaces the list, so managers from an earlier load are no longer held here.
+					// Keeps the managers from an earlier load, which callers may still be using, so
+					// that OnDispose disposes them too, then replaces the list.
+					if (rows is not null)
+						earlierRows.AddRange(rows);
 					rows = new List<T>();
 					foreach (NormeLin.SP_DataRow row in table.Rows)
 					{
@@ -254,6 +258,9 @@ namespace NormeLin.Plm
 					manager.DisposeDeep();
 				}
 			}
+			foreach (T manager in earlierRows)
+				manager.DisposeDeep();
+			earlierRows.Clear();
 			if(context is not null)
 			{
 				// Unsubscribes before the context may be disposed, so the handler is not kept
