@@ -160,7 +160,7 @@ namespace NormeLin.Plm.CamBuild
                 wstoolingSql = wstoolingSql + " where OTST.plm_type in(1,1000) --and ws_on=0 " + Environment.NewLine;
                 // The ORDER BY uses column positions, so reordering the outer select list changes
                 // the sort. At present it sorts by numero_plan, then CNF_CODE_CNF.
-                wstoolingSql = wstoolingSql + " )  as Z  where plm_type in(1,1000) Order by 2,1" + Environment.NewLine;
+                wstoolingSql = wstoolingSql + " )  as Z  where type_plm in(1,1000) Order by 2,1" + Environment.NewLine;
                 #endregion
                 sqlCommand = ConnexionManager.PlmMain.GetCommand(wstoolingSql);
                 sqlCommand.CommandTimeout = 300;
@@ -203,7 +203,7 @@ namespace NormeLin.Plm.CamBuild
                 #endregion
                 wstoolingSql = wstoolingSql + " From " + Environment.NewLine;
                 wstoolingSql = wstoolingSql + " ( " + Environment.NewLine;
-                wstoolingSql = wstoolingSql + "  SELECT DISTINCT) " + Environment.NewLine;
+                wstoolingSql = wstoolingSql + "  SELECT DISTINCT " + Environment.NewLine;
                 wstoolingSql = wstoolingSql + "		dbo.CNF.CNF_CODE_CNF CNF_CODE_CNF,dbo.wst_workstation.wg_ws,dbo.wst_workstation.numero_plan,dbo.wst_workstation.designation,isnull(dbo.wst_workstation.ws_on,0) ws_on" + Environment.NewLine;
                 wstoolingSql = wstoolingSql + "		,numero_outillage,libelle,wst_workstation.note_etude,wst_workstation.bon_a_1ph,wst_workstation.bon_a_poste,wst_workstation.bon_a_metier,wst_workstation.bon_a_couleur,WST_WORKSTATION.wst_position, WST_WORKSTATION.orinum_code orinum_code" + Environment.NewLine;
                 wstoolingSql = wstoolingSql + "		,OT.numero_usinage,OT.ordre_usinage,OT.sens_usinage,OT.note_usinage,OT.noposte_usinage, O3.libelle emplacement ,2 ref_externe,isnull(dbo.ORT.ORT_DESIGNATION, O1.OrT_NumOTreplace) remplacement ,OT.nb_pieces_usinage ,OTST.plm_type as type_plm, 0 sousbar ,1 typeend" + Environment.NewLine;
@@ -438,7 +438,8 @@ namespace NormeLin.Plm.CamBuild
             wstoolingSql = wstoolingSql + " 	 WHERE WLcnc.CTP_Plat=1 or cs.Nestsubbar=0 " + Environment.NewLine;
             wstoolingSql = wstoolingSql + " 	) STL" + Environment.NewLine;
             // This text has no trailing newline. The next fragment starts with a space, which
-            // keeps the SQL tokens apart. MTCNF is used later in the WCNF join condition.
+            // keeps the SQL tokens apart. When cnc is set, MTCNF is used later in the WCNF join
+            // condition.
             wstoolingSql = wstoolingSql + (cnc ? "LEFT JOIN Mts_Materielplat MTCNF ON MTCNF.PlmMat_Id_Final=STL.ufid " : "");
             wstoolingSql = wstoolingSql + " LEFT JOIN (SELECT * from dbo.NomenclatureGonest WHERE Nestsubbar =0)  CNF  ON CNF.NestBarid=STL.Nestid  " + Environment.NewLine;
             wstoolingSql = wstoolingSql + "		JOIN WG_WORKGROUP WG_WORKGROUP ON WG_WORKGROUP.WG_CODE=cs.STarWsTool" + Environment.NewLine;
@@ -446,7 +447,7 @@ namespace NormeLin.Plm.CamBuild
             // The bar WCNF is matched on depends on siptype. When siptype is -2 it uses the
             // configuration's sub-bar key, otherwise the current bar id. Because this is an inner
             // join, rows with no match are removed.
-            wstoolingSql = wstoolingSql + " 	JOIN  (SELECT *  FROM  dbo.NomenclatureGonest WHERE Nestsubbar =0)  WCNF ON WCNF.NestBarid=CASE WHEN MTCNF.siptype=-2 THEN CNF.Nestsubbarkl Else cs.BarId End" + Environment.NewLine;
+            wstoolingSql = wstoolingSql + " 	JOIN  (SELECT *  FROM  dbo.NomenclatureGonest WHERE Nestsubbar =0)  WCNF ON WCNF.NestBarid=" + (cnc ? "CASE WHEN MTCNF.siptype=-2 THEN CNF.Nestsubbarkl Else cs.BarId End" : "cs.BarId") + Environment.NewLine;
             wstoolingSql = wstoolingSql + " 	Left join NomenclatureSofnestBarCS SERVICE ON SERVICE.Nestid=CNF.BarId " + Environment.NewLine;
             wstoolingSql = wstoolingSql + " 	left join NomenclatureSofnestBarMEP  MEP  on  MEP.Nestid=STL.Nestid and  MEP.Nestsubbar=STL.Nestsubbar" + Environment.NewLine;
             wstoolingSql = wstoolingSql + " 	Left Join NomenclatureSofnestBar so ON  sO.Nestid =STL.Nestfabid " + Environment.NewLine;
@@ -454,7 +455,7 @@ namespace NormeLin.Plm.CamBuild
             // AND binds tighter than OR, so this reads as (all three conditions) OR Nestsubbar =
             // 0. Main-bar rows therefore pass whatever their steelness or transaction state.
             wstoolingSql = wstoolingSql + 
-                            "     Where   TransacFromManufimplose is null  and STL.steelness is not null and  WLcnc.CTP_Plat=1 or STL.Nestsubbar=0 Order  by sosteelness,STL.Nestsubbar" + Environment.NewLine;
+                            "     Where   TransacFromManufimplose is null  and STL.steelness is not null and  WLcnc.CTP_Plat=1 or STL.Nestsubbar=0 Order  by steelness,STL.Nestsubbar" + Environment.NewLine;
 
             sqlCommand = ConnexionManager.PlmMain.GetCommand(wstoolingSql);
             sqlCommand.CommandTimeout = 300;
