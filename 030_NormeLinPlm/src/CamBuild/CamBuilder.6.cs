@@ -202,7 +202,7 @@ namespace NormeLin.Plm.CamBuild
             
             for (int index = way.BradavanInt.Count - 1; index >= 0; index--)
             {
-                rows = dtcncBar.Select("part_wsprice_id=" + way.Id.ToString() + " and wshp_wshop_id=" + way.BradavanInt[index].ToString() + "pwt_qte");
+                rows = dtcncBar.Select("part_wsprice_id=" + way.Id.ToString() + " and wshp_wshop_id=" + way.BradavanInt[index].ToString());
                 for (int rowIndex = 0; rowIndex < rows.Length; rowIndex++)
                 {
                     row = rows[rowIndex];
