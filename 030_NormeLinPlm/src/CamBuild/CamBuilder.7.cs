@@ -34,8 +34,9 @@ namespace NormeLin.Plm.CamBuild
             if (cncView != null)
             {
                 text = cncView.RowFilter;
-                // Narrows the shared view to this workstation. Line 80 puts the caller's filter
-                // back after the rows are read, so the same view can be reused up the recursion.
+                // Narrows the shared view to this workstation. Both branches below put the
+                // caller's filter back after the rows are read, so the same view can be reused up
+                // the recursion.
                 cncView.RowFilter = text + lm.iwe(2236281) + workstation[lm.iwe(2236277)]?.ToString();
             }
             if (childRows.Length != 0 || (cncView != null && cncView.Count > 0))
@@ -76,6 +77,10 @@ namespace NormeLin.Plm.CamBuild
             }
             else
             {
+                if (cncView != null)
+                {
+                    cncView.RowFilter = text;
+                }
                 // A workstation with no machining rows still gets one placeholder block with qte
                 // 0, so it shows up in the list.
                 camCnc = new ValvoNia.Cad.Cam.Blocs.CamCnc();
@@ -133,7 +138,7 @@ namespace NormeLin.Plm.CamBuild
                     {
                         num = blocksQty;
                     }
-                    if (i > 1)
+                    if (i > 0)
                     {
                         blocks = new ValvoNia.Cad.Cam.Blocs.CamCncCollec();
                         foreach (ValvoNia.Cad.Cam.Blocs.CamCnc item2 in blocs)
