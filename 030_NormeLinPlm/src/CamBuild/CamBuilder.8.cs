@@ -69,7 +69,7 @@ namespace NormeLin.Plm.CamBuild
 ");
                 sqlCommand.AppendLine($@"fabClass = {PartEN1090DataTable.EXTENDED_PART_NAME}.{PartEN1090DataTable.FABRICATIONCLASS},
 ");
-                sqlCommand.AppendLine($@"fabCategory = {PartEN1090DataTable.EXTENDED_PART_NAME}.{PartEN1090DataTable.FABRICATIONCATEGORY},
+                sqlCommand.AppendLine($@"fabCategory = {PartEN1090DataTable.EXTENDED_PART_NAME}.{PartEN1090DataTable.FABRICATIONCATEGORY}
 ");
             }
             else
@@ -170,7 +170,7 @@ ON source.SourceGuid = {PartEN1090DataTable.EXTENDED_PART_NAME}.ProfiledGuid
             // machine's sort column.
             sqlCommand.AppendLine($@" Machines I ON PD.ProfiledGuid = I.SourceGuid INNER JOIN
 
-(SELECT BATCHNAME, REF_NAME, BarPositionQty AS NUM
+(SELECT BATCHNAME, REF_NAME, ProfiledGuid, BarPositionQty AS NUM
  FROM(SELECT J.ProfiledGuid, J.BATCHNAME, NC.DisplayedName AS REF_NAME,");
 
 
@@ -209,7 +209,7 @@ GROUP BY {PartEN1090DataTable.EXTENDED_PART_NAME}.BATCHNAME
                     // The part-level tolerance mode needs the part table joined to the source,
                     // restricted to parts with a non-zero quantity.
                     sqlCommand.AppendLine($@"
-left join {PartEN1090DataTable.EXTENDED_PART_NAME} on {PartEN1090DataTable.EXTENDED_PART_NAME}.ProfiledGuid = source.SourceGuid AND {PartEN1090DataTable.EXTENDED_PART_NAME}.QUANTITY <> 0
+left join {PartEN1090DataTable.EXTENDED_PART_NAME} on {PartEN1090DataTable.EXTENDED_PART_NAME}.ProfiledGuid = PD.ProfiledGuid AND {PartEN1090DataTable.EXTENDED_PART_NAME}.QUANTITY <> 0
 ");
                     tol_cor = GetTolCorForPart();
                     break;
@@ -224,15 +224,19 @@ left join {PartEN1090DataTable.EXTENDED_PART_NAME} on {PartEN1090DataTable.EXTEN
 WHERE PD.LENGTH > 0 AND NCM.REF_NAME like NCM.BATCHNAME + '%'");
             if (tol_cor != null)
             {
-                // Each non-null cell from the third column onward adds one more AND condition. A
-                // row therefore matches only parts whose EXT text contains every one of its
-                // tokens.
+                // Each non-null cell from the third column onward, except a false flag, adds one
+                // more AND condition. A row therefore matches only parts whose EXT text contains
+                // every one of its tokens.
                 for (int i = 0; i < tol_cor.Rows.Count; i++)
                 {
                     string param = string.Empty;
                     for (int j = 2; j < tol_cor.Columns.Count; j++)
                     {
                         if (tol_cor.Rows[i][j] == DBNull.Value)
+                        {
+                            continue;
+                        }
+                        if (tol_cor.Rows[i][j].Equals(false))
                         {
                             continue;
                         }
