@@ -136,7 +136,7 @@ namespace NormeLin.Plm.CamBuild
 						sCmd += "AND CibleR1.SectionCode = Source.[Profil] collate SQL_Latin1_General_CP1_CI_AS " + System.Environment.NewLine;
 					}
 				}
-				sCmd += "AND Eta.CURR_WAREHOUSE_PLACE_CODE='Auto'" + System.Environment.NewLine;
+				sCmd += (idq == true ? "AND " : "") + "Eta.CURR_WAREHOUSE_PLACE_CODE='Auto'" + System.Environment.NewLine;
 				sCmd += "AND (Source.[Ben\"collate SQL_Latin1_General_CP1_CI_AS\" & '°'collate SQL_Latin1_General_CP1_CI_AS\" ']', Source.[Qté]) < 5" + System.Environment.NewLine;
 				sCmd += "AND (" + System.Environment.NewLine;
 				// A target row with a null Qtite always matches. Otherwise the source quantity
@@ -228,6 +228,10 @@ namespace NormeLin.Plm.CamBuild
 				sCmd += ",CibleR1.VIEW_SUPPORT_IMAGE_PATH_BAR" + System.Environment.NewLine;
 				sCmd += ",Eta.CURR_WAREHOUSE_PLACE_CODE" + System.Environment.NewLine;
 				sCmd += ",Eta.IS_DISPOSAL" + System.Environment.NewLine;
+			}
+			else
+			{
+				sCmd += "GROUP BY CibleR1.Epaisseur ,CibleR1.Largeur ,CibleR1.Longueur ,CibleR1.OPT_CODE_MATIERE_BAR ,CibleR1.MATCH_ANG1_BAR ,CibleR1.MATCH_ANG2_BAR ,CibleR1.SectionCode ,CibleR1.AttachmentNumberBalco ,CibleR1.VIEW_SUPPORT_IMAGE_PATH_BAR" + System.Environment.NewLine;
 			}
 			// The ordering by material, size, profile, attachment number and angles gives the
 			// grouped order that callers read the lists in.
@@ -329,11 +333,16 @@ namespace NormeLin.Plm.CamBuild
 
 
 
+                }
+
                     sCmd += ") R1" + System.Environment.NewLine;
 
                     sCmd += "ORDER BY OPT_CODE_MATIERE_BAR,EPAISSEUR,LARGEUR,LONGUEUR,SectionCode,AttachmentNumberBalco ,MATCH_ANG1_BAR,MATCH_ANG2_BAR" + System.Environment.NewLine;
 
                     sCmd += "END" + System.Environment.NewLine;
+
+                if (SousbarAsPart == false)
+                {
 
                     // Without a forecast head, the target rows whose Code matches the selected
                     // bars are deleted. With a forecast head they are kept.
