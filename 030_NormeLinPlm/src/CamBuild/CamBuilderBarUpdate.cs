@@ -64,8 +64,8 @@ namespace NormeLin.Plm.CamBuild
 							oObject = quantity.ToString().Trim();
 						}
 						// The date and time come from the clock when each revision is made. The
-						// "hh" format is a 12-hour clock with no AM or PM marker.
-						camBar.Revision.Add(new CamRevision("BonPri", _revisionCode, current.ToString().Trim(), DateTime.Now.ToString("dd/MM/yyyy"), DateTime.Now.ToString("hh:mm:ss"), oObject, ""));
+						// "HH" format is a 24-hour clock.
+						camBar.Revision.Add(new CamRevision("BonPri", _revisionCode, current.ToString().Trim(), DateTime.Now.ToString("dd/MM/yyyy"), DateTime.Now.ToString("HH:mm:ss"), oObject, ""));
 						done++;
 						// Example: with 3 keys, progress reports 33, 67 and 100. Rounding repeats
 						// are skipped by the progress check.
