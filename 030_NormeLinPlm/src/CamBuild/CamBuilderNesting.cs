@@ -69,13 +69,14 @@ namespace NormeLin.Plm.CamBuild
                     "join nesting nst on nst.nesting_id = " + idm.ToString() + " and nst.nesting_id <> nl.nesting_id" + Environment.NewLine;
             }
 
-            // The af_nomenclature join is only added when bar records exist, yet the
-            // mt_fabricat_edp join below always references alias an.
+            // The af_nomenclature join is always added, since the mt_fabricat_edp join below
+            // references alias an; the nest_bar join is only added when bar records exist.
+            s +=
+               "join af_nomenclature an on" + Environment.NewLine +
+              "  an.cam_id = cp.cam_id" + Environment.NewLine;
             if (Sousbar)
             {
                 s +=
-                   "join af_nomenclature an on" + Environment.NewLine +
-                  "  an.cam_id = cp.cam_id" + Environment.NewLine +
                   "join nest_bar nb on" + Environment.NewLine;
                 s +=
                   "  nb.nesting_id = " + idl.ToString() + Environment.NewLine;
