@@ -97,7 +97,7 @@ tr.sumtimeprev as [timetl], tr.sumpreptimeprev as [timetlprep], tr.version as ve
                     where cs.fk_handling_id IN (" + String.Join(",", pcsIdList) + @")
     union all select l.element_id, l.hId from 
                            (SELECT cs.id AS element_id,cs.fk_handling_id AS hId FROM handling.t_cutting_structure AS cs JOIN handling.t_link_sousbar AS lk ON lk.fk_cutting_structure_id=cs.id WHERE lk.fk_handling_id IN (" + String.Join(",", pcsIdList) + @") 
-) l GROUP BY element_id) mef2 ON mef2.hId = h.tool_id" + Environment.NewLine;
+) l) l GROUP BY l.element_id, l.hId) mef2 ON mef2.hId = h.tool_id" + Environment.NewLine;
         }
         protected override string GetConditionPart()
         {
@@ -258,10 +258,10 @@ INSERT INTO @id (id)
 SELECT t.handling_id FROM (
 SELECT  fp.repere as [repere], fp.handling_id, fp.fk_stock_id, fp.lot FROM handling.h_handling AS h
 LEFT JOIN handling.h_handling AS fp ON fp.handling_id = h.nestbar_id " +
-string.Format(@"WHERE h.handling_id = {0})
- AS t WHERE  {1} = 1 ;", string.Join(",", pcsIdList), GetRequestDistinctPart()) + Environment.NewLine +
+string.Format(@"WHERE h.handling_id IN ({0}))
+ AS t WHERE  ({1}) = 1 ;", string.Join(",", pcsIdList), GetRequestDistinctPart()) + Environment.NewLine +
 string.Format(@"INSERT INTO @id (id)
-SELECT t.handling_id  FROM (SELECT  cs.fk_handling_id AS handling_id FROM handling.t_link_sousbar AS lk JOIN handling.t_cutting_structure AS cs ON cs.id=lk.fk_cutting_structure_id WHERE  lk.fk_handling_id IN ({0}) GROUP BY  cs.fk_handling_id) AS t WHERE  {1} =  2 ;", string.Join(",", pcsIdList), GetRequestDistinctPart()) + Environment.NewLine +
+SELECT t.handling_id  FROM (SELECT  cs.fk_handling_id AS handling_id FROM handling.t_link_sousbar AS lk JOIN handling.t_cutting_structure AS cs ON cs.id=lk.fk_cutting_structure_id WHERE  lk.fk_handling_id IN ({0}) GROUP BY  cs.fk_handling_id) AS t WHERE  ({1}) =  0 ;", string.Join(",", pcsIdList), GetRequestDistinctPart()) + Environment.NewLine +
 @"
 SELECT @idsrc = t.id FROM @id AS t ;
 
@@ -380,7 +380,7 @@ WITH stock AS (SELECT 'STOCK' AS filetype,
    (st.stock_weight*1000000/(cs.element_thickness*st.stock_length*st.stock_width) + 0.0049) AS [density],   st.stock_length as [virtual_stock_length],
    st.stock_width as [virtual_stock_width],
    st.handling_id as [stockid],
-0 AS [sheetid], cs.element_thickness*st.stock_length*st.stock_width AS mm2, cast(cs.element_thickness as varchar(50)) + ' ' + mcgt.mcgt_caption AS [uprint], stm.text AS [VALUEUNIT])" + Environment.NewLine +
+0 AS [sheetid], cs.element_thickness*st.stock_length*st.stock_width AS mm2, cast(cs.element_thickness as varchar(50)) + ' ' + mcgt.mcgt_caption AS [uprint], stm.text AS [VALUEUNIT]" + Environment.NewLine +
 string.Format(@"
 FROM handling.h_handling AS s
   LEFT JOIN handling.h_handling AS st ON st.handling_id=s.fk_stock_id
@@ -398,7 +398,7 @@ WHERE s.handling_id IN ({0}) ) ", string.Join(",", pcsIdList)) + Environment.New
         /// <summary>
         /// Yields 1 when exactly one row has a parent repere different from its own, and 0
         /// otherwise. GetNestingBarre compares this value with 1 to choose the parent-bar insert,
-        /// and with 2 to choose the sub-bar link insert.
+        /// and with 0 to choose the sub-bar link insert.
         /// </summary>
         protected override string GetRequestDistinctPart()
         {
@@ -409,12 +409,12 @@ WHERE s.handling_id IN ({0}) ) ", string.Join(",", pcsIdList)) + Environment.New
 LEFT JOIN handling.h_handling AS fp ON fp.handling_id = s.nestbar_id" + Environment.NewLine;
             if (Sousbar)
             {
-                req += @"(
+                req += @"WHERE EXISTS (
  SELECT comp FROM(
 SELECT COUNT(CASE WHEN  fp.repere = s.repere THEN 1 ELSE NULL END) AS comp  
  , s.fk_stock_id FROM handling.h_handling AS s 
 LEFT JOIN handling.h_handling AS fp ON fp.handling_id = s.nestbar_id   ";
-                req += string.Format("WHERE s.handling_id IN({0}) GROUP BY s.fk_stock_id) as t WHERE comp > 1" + Environment.NewLine, string.Join(",", pcsIdList));
+                req += string.Format("WHERE s.handling_id IN({0}) GROUP BY s.fk_stock_id) as t WHERE comp > 1)" + Environment.NewLine, string.Join(",", pcsIdList));
 
             }
             return req;
@@ -425,8 +425,8 @@ LEFT JOIN handling.h_handling AS fp ON fp.handling_id = s.nestbar_id   ";
         /// </summary>
         private bool IsSousbar()
         {
-            using (DbDataReader dr = ConnexionManager.PlmMain.GetReader(@"Select m_nest_type from handling.t_cutting_structure
-    WHERE fk_handling_id IN (" + string.Join(",", pcsIdList) + @") And disabled IS NULL Limit 1"))
+            using (DbDataReader dr = ConnexionManager.PlmMain.GetReader(@"Select TOP 1 m_nest_type from handling.t_cutting_structure
+    WHERE fk_handling_id IN (" + string.Join(",", pcsIdList) + @") And disabled IS NULL"))
             {
                 return dr.HasRows;
             }
@@ -517,6 +517,7 @@ AND   ppu.virtualMachineID IS NULL                  ; -- pas un programme simul√
             }
             else
             {
+                req += "(";
                 while (i < pcsIdList.Count)
                 {
                     if (i > 0)
@@ -526,7 +527,7 @@ AND   ppu.virtualMachineID IS NULL                  ; -- pas un programme simul√
                     req += string.Format(@"  Mef.element_id = {0}", pcsIdList[i]);
                     i++;
                 }
-                req += " Or Lk.sousbareid = 0" + Environment.NewLine;
+                req += " Or Lk.sousbareid = 0)" + Environment.NewLine;
             }
             req += @" AND Mef.tcxml is NOT NULL" + Environment.NewLine;
             return req;
