@@ -175,7 +175,7 @@ namespace NormeLin.Plm.CamBuild
 		protected override string GetDataExportPart()
 		{
 			// The filter restricts the export to rows whose NstKey equals the selection id.
-			return "/Filters" + System.Environment.NewLine + "/ForeignKeyString" + System.Environment.NewLine + "FilterString;Arg.NstKey = " + _slcId.ToString() + System.Environment.NewLine + "/EndFilters" + System.Environment.NewLine;
+			return "/Filters" + System.Environment.NewLine + "/ForeignKeyString" + System.Environment.NewLine + "/FilterString;Arg.NstKey = " + _slcId.ToString() + System.Environment.NewLine + "/EndFilters" + System.Environment.NewLine;
 		}
 
 		protected override string GetConditionPart()
