@@ -27,11 +27,11 @@ namespace NormeLin.Plm.CamCutting
 			sqlCommand += "    p AS ( {0} )" + Environment.NewLine;
 			// WITH(NOLOCK) on every table read means rows can reflect changes that are not yet
 			// committed. It is kept on each source so the reads do not wait on writers.
-			sqlCommand += "  , c AS ( SELECT lnk.* FROM plm.tb_Piece_nesting AS lnk WITH(NOLOCK) INNER JOIN p ON p.pce_id = lnk.pce_id )" + Environment.NewLine;
-			sqlCommand += "  , ca AS ( SELECT * FROM plm.tb_CamCutting AS t WITH(NOLOCK) INNER JOIN c ON c.nst_id = c.nst_id )" + Environment.NewLine;
+			sqlCommand += "  , c AS ( SELECT lnk.* FROM plm.tb_Piece_nesting AS lnk WITH(NOLOCK) INNER JOIN p ON p.[ITEM] = lnk.pce_id )" + Environment.NewLine;
+			sqlCommand += "  , ca AS ( SELECT * FROM plm.tb_CamCutting AS t WITH(NOLOCK) INNER JOIN c ON t.nst_id = c.nst_id )" + Environment.NewLine;
 			// mat_sellme comes from a LEFT OUTER JOIN, so a part with no matching material row is
 			// still returned, with mat_sellme NULL.
-			sqlCommand += "  , cod	 AS ( SELECT t.*, mat_sellme = mat.mat_sellme FROM plm.v_PieceGen_ordering AS t WITH(NOLOCK) INNER JOIN p ON p.pce_id = t.pce_id LEFT OUTER JOIN plm.tb_MatUsing AS mat WITH(NOLOCK) ON mat.mat_id = p.mat_id )" + Environment.NewLine;
+			sqlCommand += "  , cod	 AS ( SELECT t.*, mat_sellme = mat.mat_sellme FROM plm.v_PieceGen_ordering AS t WITH(NOLOCK) INNER JOIN p ON p.[ITEM] = t.pce_id LEFT OUTER JOIN plm.tb_MatUsing AS mat WITH(NOLOCK) ON mat.mat_id = t.mat_id )" + Environment.NewLine;
 			sqlCommand += "  , res AS ( SELECT cod.nst_mad_id, cod.nst_id, cod.com_planindex, cod.pce_num, cod.pce_bar_num, cod.mch_id, cod.pce_id, cod.pce_ref, cod.pce_code, cod.pce_categoryname, cod.pce_thick, cod.pce_tlrp, cod.pce_tlrm,";
 			sqlCommand += "							cod.pce_lngR AS pce_lng, cod.pce_widR AS pce_wid , cod.pce_surfGrossUnit, cod.pce_surfNetUnit, cod.pce_volGrossUnit, cod.pce_volNetUnit, cod.pce_volFinUnit,";
 			sqlCommand += "							cod.pce_weightGrossUnit, cod.pce_weightNetUnit, cod.pce_weightFinUnit, cod.pce_NiceUnit, cod.pce_MgnLngMoinsUnit, cod.pce_MgnLngPlusUnit,";
@@ -53,13 +53,13 @@ namespace NormeLin.Plm.CamCutting
 			sqlCommand += "							LEFT OUTER JOIN plm.tb_ArnageOfDays AS lawmin WITH(NOLOCK) ON lawmin.id = cod.lyts_limconsomin_fk".AddRow();
 			sqlCommand += "							LEFT OUTER JOIN plm.tb_ArnageOfDays AS lawMax WITH(NOLOCK) ON lawMax.id = cod.lyts_limconsomax_fk )" + Environment.NewLine;
 			sqlCommand += "	SELECT*FROM res" + Environment.NewLine;
-			// The plan hint names @p0. Any change to how parameters are named must keep that name,
-			// or the hint refers to nothing.
-			sqlCommand += "  OPTION ( OPTIMIZE FOR ( @p0 = 1 ) )" + Environment.NewLine;
+			// The plan hint names no variable, because the ids are inlined rather than passed as
+			// parameters.
+			sqlCommand += "  OPTION ( OPTIMIZE FOR UNKNOWN )" + Environment.NewLine;
 			ConnectionFlavorBase plmMain = ConnexionManager.PlmMain;
-			// The ids are formatted into the query first, and the shared part-level batch is
-			// appended afterwards. The whole text is then run as one command.
-			string queryText = GetFullCommand(string.Format(sqlCommand, GetIntParam(comIdList)));
+			// The shared part-level batch is appended first, and the ids are then formatted into
+			// the whole text. The whole text is then run as one command.
+			string queryText = string.Format(GetFullCommand(sqlCommand), GetIntParam(comIdList));
 			plmMain.GetSPTableEtDataAdapter(queryText, ref sp_DataTable);
 			return new CamCutting_Table(sp_DataTable);
 		}
@@ -78,9 +78,9 @@ namespace NormeLin.Plm.CamCutting
 			sqlCommand += "-- $42F7$ ---------- getByDwgIdList ---------------------------" + Environment.NewLine;
 			sqlCommand += "WITH" + Environment.NewLine;
 			sqlCommand += "	 dwg AS ( {0} )" + Environment.NewLine;
-			sqlCommand += "  , c AS ( SELECT lnk.* FROM plm.tb_Piece_nesting AS lnk WITH(NOLOCK) INNER JOIN dwg ON dwg.dwg_id = lnk.dwg_id )" + Environment.NewLine;
+			sqlCommand += "  , c AS ( SELECT lnk.* FROM plm.tb_Piece_nesting AS lnk WITH(NOLOCK) INNER JOIN dwg ON dwg.[ITEM] = lnk.dwg_id )" + Environment.NewLine;
 			sqlCommand += "  , cod	 AS ( SELECT t.*, mat_sellme = mat.mat_sellme FROM plm.v_PieceGen_ordering AS t WITH(NOLOCK) INNER JOIN c ON c.pce_id = t.pce_id LEFT OUTER JOIN plm.tb_MatUsing AS mat WITH(NOLOCK) ON mat.mat_id = t.mat_id )" + Environment.NewLine;
-			sqlCommand += "  , ca AS ( SELECT * FROM plm.tb_CamCutting AS t WITH(NOLOCK) INNER JOIN c ON c.nst_id = c.nst_id )" + Environment.NewLine;
+			sqlCommand += "  , ca AS ( SELECT * FROM plm.tb_CamCutting AS t WITH(NOLOCK) INNER JOIN c ON t.nst_id = c.nst_id )" + Environment.NewLine;
 			sqlCommand += "  , res AS ( SELECT cod.nst_mad_id, cod.nst_id, cod.com_planindex, cod.pce_num, cod.pce_bar_num, cod.mch_id, cod.pce_id, cod.pce_ref, cod.pce_code, cod.pce_categoryname, cod.pce_thick, cod.pce_tlrp, cod.pce_tlrm,";
 			sqlCommand += "							cod.pce_lngR AS pce_lng, cod.pce_widR AS pce_wid , cod.pce_surfGrossUnit, cod.pce_surfNetUnit, cod.pce_volGrossUnit, cod.pce_volNetUnit, cod.pce_volFinUnit,";
 			sqlCommand += "							cod.pce_weightGrossUnit, cod.pce_weightNetUnit, cod.pce_weightFinUnit, cod.pce_NiceUnit, cod.pce_MgnLngMoinsUnit, cod.pce_MgnLngPlusUnit,";
@@ -96,20 +96,20 @@ namespace NormeLin.Plm.CamCutting
 			sqlCommand += "							LEFT OUTER JOIN plm.tb_ArnageOfDays AS lawmin WITH(NOLOCK) ON lawmin.id = cod.lyts_limconsomin_fk".AddRow();
 			sqlCommand += "							LEFT OUTER JOIN plm.tb_ArnageOfDays AS lawMax WITH(NOLOCK) ON lawMax.id = cod.lyts_limconsomax_fk )" + Environment.NewLine;
 			sqlCommand += "	SELECT*FROM res" + Environment.NewLine;
-			sqlCommand += "  OPTION ( OPTIMIZE FOR ( @p0 = 1 ) )" + Environment.NewLine;
+			sqlCommand += "  OPTION ( OPTIMIZE FOR UNKNOWN )" + Environment.NewLine;
 			// Outside pre-assembly mode, parts are also read without nesting data. The same "{0}"
 			// inside this added text receives the same drawing id set.
 			if (!Param.bPreAssemblage)
 			{
 				sqlCommand += "---------------------------" + Environment.NewLine;
 				sqlCommand += "-- $46b$ ---------- not PAS" + Environment.NewLine;
-				sqlCommand += "  WITH" + Environment.NewLine;
-				sqlCommand += "  pce_id AS ( SELECT pce_id FROM plm.V_Piece WITH(NOLOCK) INNER JOIN ( {0} ) AS t ON t.dwg_id = plm.V_Piece.dwg_id )" + Environment.NewLine;
-				sqlCommand += "  , pc AS ( SELECT pc_cadcode AS pce_code, pc_categoryname AS pce_categoryname FROM plm.V_Piece WITH(NOLOCK) INNER JOIN pce_id ON pce_id.pce_id = plm.V_Piece.pce_id )" + Environment.NewLine;
+				sqlCommand += "  ; WITH" + Environment.NewLine;
+				sqlCommand += "  pce_id AS ( SELECT pce_id FROM plm.V_Piece WITH(NOLOCK) INNER JOIN ( {0} ) AS t ON t.[ITEM] = plm.V_Piece.dwg_id )" + Environment.NewLine;
+				sqlCommand += "  , pc AS ( SELECT plm.V_Piece.pce_id, pc_cadcode AS pce_code, pc_categoryname AS pce_categoryname FROM plm.V_Piece WITH(NOLOCK) INNER JOIN pce_id ON pce_id.pce_id = plm.V_Piece.pce_id )" + Environment.NewLine;
 				// pce_code is converted to int here, so a part whose code is not numeric text
 				// makes the whole statement fail at run time.
 				sqlCommand += "  , code AS ( SELECT CONVERT( int, pce.pce_code ) AS pce_code,pce.* FROM plm.v_PieceGen_ordering AS pce WITH(NOLOCK) INNER JOIN pce_id ON pce_id.pce_id = pce.pce_id )" + Environment.NewLine;
-				sqlCommand += "  , value AS ( SELECT lyts_cutmin_x_Unit, lyts_cutmax_x_Unit, lyts_cutmin_y_Unit, lyts_cutmax_y_Unit, PceConsigne, PceVooting, PceNestingWorkshopPath, CONVERT(float, pce_PlanIndex) AS pce_PlanIndex, PceNumberPerUnitOfQuantity, PceThickness, PceIsPefc, PceIsHideFace, PceNumberPerPackage, PceProductionCreaCheckSum," + Environment.NewLine;
+				sqlCommand += "  , value AS ( SELECT lyts_cutmin_x_Unit, lyts_cutmax_x_Unit, lyts_cutmin_y_Unit, lyts_cutmax_y_Unit, pce.pce_id, PceConsigne, PceVooting, PceNestingWorkshopPath, CONVERT(float, pce_PlanIndex) AS pce_PlanIndex, PceNumberPerUnitOfQuantity, PceThickness, PceIsPefc, PceIsHideFace, PceNumberPerPackage, PceProductionCreaCheckSum," + Environment.NewLine;
 				sqlCommand += "							  PceProductionTest, pce_extPropUnitLength, PceExtPropOffsetPlus, PceExtPropOffsetMinus, PceExtPropWidthUnitHale, PceLaminate, PceLaminateface, PceIsBackUp, PceMatSellME FROM plm.v_PieceGen_ordering AS pce WITH(NOLOCK) INNER JOIN pce_id ON pce_id.pce_id = pce.pce_id  )" + Environment.NewLine;
 				sqlCommand += "  , res AS ( SELECT" + Environment.NewLine;
 				// Parts read outside a nesting carry fixed placeholders: nst_mad_id 0, nst_id
@@ -126,10 +126,9 @@ namespace NormeLin.Plm.CamCutting
 				sqlCommand += "                            value.PceConsigne, value.PceVooting, value.PceNestingWorkshopPath, CONVERT(float,value.pce_PlanIndex) AS com_planindex, value.PceNumberPerUnitOfQuantity, value.PceThickness, value.PceIsPefc, value.PceIsHideFace, value.PceNumberPerPackage, value.PceProductionCreaCheckSum," + Environment.NewLine;
 				sqlCommand += "								value.PceProductionTest, value.pce_extPropUnitLength, value.PceExtPropOffsetPlus, value.PceExtPropOffsetMinus, value.PceExtPropWidthUnitHale, value.PceLaminate, value.PceLaminateface, value.PceIsBackUp, value.PceMatSellME" + Environment.NewLine;
 				sqlCommand += "							 FROM code AS pce".AddRow();
-				// Joining pc ON 1 = 1 pairs every part with every pc row. For example, 3 parts and
-				// 2 pc rows give 6 rows. Because the join is outer, parts are still returned when
-				// pc is empty.
-				sqlCommand += "								  LEFT OUTER JOIN pc ON 1 = 1".AddRow();
+				// Each part is joined to its own pc row through pce_id. Because the join is outer,
+				// parts are still returned when pc has no row for them.
+				sqlCommand += "								  LEFT OUTER JOIN pc ON pc.pce_id = pce.pce_id".AddRow();
 				sqlCommand += "								  LEFT OUTER JOIN plm.tb_MatUsing AS m ON m.mat_id = pce.mat_id".AddRow();
 				// This is an inner join, so a part missing from value is dropped from the result.
 				sqlCommand += "								  INNER JOIN value ON value.pce_id = pce.pce_id".AddRow();
@@ -141,7 +140,7 @@ namespace NormeLin.Plm.CamCutting
 			// text.
 			sqlCommand += "---------------<<<< NormeLin.Plm.CamCutting" + Environment.NewLine;
 			ConnectionFlavorBase plmMain = ConnexionManager.PlmMain;
-			string queryText = GetFullCommand(string.Format(sqlCommand, GetIntParam(dwgIdList)));
+			string queryText = string.Format(GetFullCommand(sqlCommand), GetIntParam(dwgIdList));
 			plmMain.GetSPTableEtDataAdapter(queryText, ref sp_DataTable);
 			return new CamCutting_Table(sp_DataTable);
 		}
@@ -157,14 +156,14 @@ namespace NormeLin.Plm.CamCutting
 			sqlCommand += "-- $42F8$ ---------- getByAssIdList ---------------------------" + Environment.NewLine;
 			sqlCommand += "WITH" + Environment.NewLine;
 			sqlCommand += "	 ass AS ( {0} )" + Environment.NewLine;
-			sqlCommand += "  , c AS ( SELECT lnk.* FROM plm.tb_Piece_nesting AS lnk WITH(NOLOCK) INNER JOIN ass ON ass.ass_id = lnk.ass_id )" + Environment.NewLine;
+			sqlCommand += "  , c AS ( SELECT lnk.* FROM plm.tb_Piece_nesting AS lnk WITH(NOLOCK) INNER JOIN ass ON ass.[ITEM] = lnk.ass_id )" + Environment.NewLine;
 			// Both modes currently produce the same cod definition, so the result columns do not
 			// depend on the flag here.
 			if (!Param.bPreAssemblage)
 				sqlCommand += "  , cod AS ( SELECT t.*, mat_sellme = mat.mat_sellme FROM plm.v_PieceGen_ordering AS t WITH(NOLOCK) INNER JOIN c ON c.pce_id = t.pce_id LEFT OUTER JOIN plm.tb_MatUsing AS mat WITH(NOLOCK) ON mat.mat_id = t.mat_id )" + Environment.NewLine;
 			else
 				sqlCommand += "  , cod AS ( SELECT t.*, mat_sellme = mat.mat_sellme FROM plm.v_PieceGen_ordering AS t WITH(NOLOCK) INNER JOIN c ON c.pce_id = t.pce_id LEFT OUTER JOIN plm.tb_MatUsing AS mat WITH(NOLOCK) ON mat.mat_id = t.mat_id )" + Environment.NewLine;
-			sqlCommand += "  , ca AS ( SELECT * FROM plm.tb_CamCutting AS t WITH(NOLOCK) INNER JOIN c ON c.nst_id = c.nst_id )" + Environment.NewLine;
+			sqlCommand += "  , ca AS ( SELECT * FROM plm.tb_CamCutting AS t WITH(NOLOCK) INNER JOIN c ON t.nst_id = c.nst_id )" + Environment.NewLine;
 			sqlCommand += "  , res AS ( SELECT cod.nst_mad_id, cod.nst_id, cod.com_planindex, cod.pce_num, cod.pce_bar_num, cod.mch_id, cod.pce_id, cod.pce_ref, cod.pce_code, cod.pce_categoryname, cod.pce_thick, cod.pce_tlrp, cod.pce_tlrm,";
 			sqlCommand += "							cod.pce_lngR AS pce_lng, cod.pce_widR AS pce_wid , cod.pce_surfGrossUnit, cod.pce_surfNetUnit, cod.pce_volGrossUnit, cod.pce_volNetUnit, cod.pce_volFinUnit,";
 			sqlCommand += "							cod.pce_weightGrossUnit, cod.pce_weightNetUnit, cod.pce_weightFinUnit, cod.pce_NiceUnit, cod.pce_MgnLngMoinsUnit, cod.pce_MgnLngPlusUnit,";
@@ -180,17 +179,17 @@ namespace NormeLin.Plm.CamCutting
 			sqlCommand += "							LEFT OUTER JOIN plm.tb_ArnageOfDays AS lawmin WITH(NOLOCK) ON lawmin.id = cod.lyts_limconsomin_fk".AddRow();
 			sqlCommand += "							LEFT OUTER JOIN plm.tb_ArnageOfDays AS lawMax WITH(NOLOCK) ON lawMax.id = cod.lyts_limconsomax_fk )" + Environment.NewLine;
 			sqlCommand += "	SELECT*FROM res" + Environment.NewLine;
-			sqlCommand += "  OPTION ( OPTIMIZE FOR ( @p0 = 1 ) )" + Environment.NewLine;
+			sqlCommand += "  OPTION ( OPTIMIZE FOR UNKNOWN )" + Environment.NewLine;
 			if (!Param.bPreAssemblage)
 			{
 				sqlCommand += "---------------------------" + Environment.NewLine;
 				sqlCommand += "-- $46b$ ---------- not PAS" + Environment.NewLine;
-				sqlCommand += "  WITH" + Environment.NewLine;
+				sqlCommand += "  ; WITH" + Environment.NewLine;
 				// DISTINCT makes a part used several times in one or more listed assemblies appear
 				// once. Duplicate assembly ids therefore do not multiply these rows.
-				sqlCommand += "      bom AS ( SELECT DISTINCT pce_id FROM plm.tb_AssemblageBOM WITH(NOLOCK) INNER JOIN ( {0} ) AS t ON t.ass_id = plm.tb_AssemblageBOM.ass_id )" + Environment.NewLine;
+				sqlCommand += "      bom AS ( SELECT DISTINCT pce_id FROM plm.tb_AssemblageBOM WITH(NOLOCK) INNER JOIN ( {0} ) AS t ON t.[ITEM] = plm.tb_AssemblageBOM.ass_id )" + Environment.NewLine;
 				sqlCommand += "      , code AS ( SELECT CONVERT( int, pce.pce_code ) AS pce_code,pce.* FROM plm.v_PieceGen_ordering AS pce WITH(NOLOCK) INNER JOIN bom ON bom.pce_id = pce.pce_id )" + Environment.NewLine;
-				sqlCommand += "      , pc AS ( SELECT pc_code AS pce_code, pc_categoryname AS pce_categoryname FROM plm.V_Piece WITH(NOLOCK) INNER JOIN bom ON bom.pce_id = plm.V_Piece.pce_id )" + Environment.NewLine;
+				sqlCommand += "      , pc AS ( SELECT bom.pce_id, pc_code AS pce_code, pc_categoryname AS pce_categoryname FROM plm.V_Piece WITH(NOLOCK) INNER JOIN bom ON bom.pce_id = plm.V_Piece.pce_id )" + Environment.NewLine;
 				sqlCommand += "      , value AS ( SELECT lyts_cutmin_x_Unit, lyts_cutmax_x_Unit, lyts_cutmin_y_Unit, lyts_cutmax_y_Unit, pce_id, PceConsigne, PceVooting, PceNestingWorkshopPath, CONVERT(float, pce_PlanIndex) AS pce_PlanIndex, PceNumberPerUnitOfQuantity, PceThickness, PceIsPefc, PceIsHideFace, PceNumberPerPackage, PceProductionCreaCheckSum, PceProductionTest, pce_extPropUnitLength, PceExtPropOffsetPlus, PceExtPropOffsetMinus, PceExtPropWidthUnitHale, PceLaminate, PceLaminateface, PceIsBackUp, PceMatSellME FROM plm.v_PieceGen_ordering AS pce WITH(NOLOCK) INNER JOIN bom ON bom.pce_id = pce.pce_id  )" + Environment.NewLine;
 				sqlCommand += "      , res AS ( SELECT" + Environment.NewLine;
 				sqlCommand += "              0 AS nst_mad_id, NULL AS nst_id, pce_PlanIndex AS com_planindex, 1 AS pce_num, 1 AS pce_bar_num, CAST(NULL AS varchar(50) ) AS mch_id," + Environment.NewLine;
@@ -202,9 +201,9 @@ namespace NormeLin.Plm.CamCutting
 				sqlCommand += "                            value.PceConsigne, value.PceVooting, value.PceNestingWorkshopPath, CONVERT(float,value.pce_PlanIndex) AS com_planindex, value.PceNumberPerUnitOfQuantity, value.PceThickness, value.PceIsPefc, value.PceIsHideFace, value.PceNumberPerPackage, value.PceProductionCreaCheckSum," + Environment.NewLine;
 				sqlCommand += "								value.PceProductionTest, value.pce_extPropUnitLength, value.PceExtPropOffsetPlus, value.PceExtPropOffsetMinus, value.PceExtPropWidthUnitHale, value.PceLaminate, value.PceLaminateface, value.PceIsBackUp, value.PceMatSellME" + Environment.NewLine;
 				sqlCommand += "							 FROM code AS pce".AddRow();
-				// As in the drawing query, every part is paired with every pc row, and parts are
-				// kept when pc is empty.
-				sqlCommand += "							 LEFT OUTER JOIN pc ON 1 = 1".AddRow();
+				// As in the drawing query, each part is joined to its own pc row, and parts are
+				// kept when pc has no row for them.
+				sqlCommand += "							 LEFT OUTER JOIN pc ON pc.pce_id = pce.pce_id".AddRow();
 				sqlCommand += "							 LEFT OUTER JOIN plm.tb_MatUsing AS m ON m.mat_id = pce.mat_id".AddRow();
 				sqlCommand += "							 INNER JOIN value ON value.pce_id = pce.pce_id".AddRow();
 				sqlCommand += "							 LEFT OUTER JOIN plm.tb_ArnageOfDays AS lawmin ON lawmin.id = pce.lyts_limconsomin_fk".AddRow();
@@ -214,7 +213,7 @@ namespace NormeLin.Plm.CamCutting
 				sqlCommand += "---------------<<<< NormeLin.Plm.CamCutting" + Environment.NewLine;
 			}
 			ConnectionFlavorBase plmMain = ConnexionManager.PlmMain;
-			string queryText = GetFullCommand(string.Format(sqlCommand, GetIntParam(assIdList)));
+			string queryText = string.Format(GetFullCommand(sqlCommand), GetIntParam(assIdList));
 			plmMain.GetSPTableEtDataAdapter(queryText, ref sp_DataTable);
 			return new CamCutting_Table(sp_DataTable);
 		}
@@ -230,9 +229,9 @@ namespace NormeLin.Plm.CamCutting
 			sqlCommand += "-- $3C04$ ---------- getByPceIdList ---------------------------" + Environment.NewLine;
 			sqlCommand += "WITH" + Environment.NewLine;
 			sqlCommand += "  pce_id AS ( {0} )" + Environment.NewLine;
-			sqlCommand += "  , code AS ( SELECT pcegen.* FROM plm.v_PieceGen_ordering AS pcegen WITH(NOLOCK) INNER JOIN pce_id ON pce_id.pce_id = plm.V_Piece.pce_id )" + Environment.NewLine;
+			sqlCommand += "  , code AS ( SELECT pcegen.* FROM plm.v_PieceGen_ordering AS pcegen WITH(NOLOCK) INNER JOIN pce_id ON pce_id.[ITEM] = pcegen.pce_id )" + Environment.NewLine;
 			sqlCommand += "  , value AS ( SELECT lyts_cutmin_x_Unit, lyts_cutmax_x_Unit, lyts_cutmin_y_Unit, lyts_cutmax_y_Unit, PceConsigne, PceVooting, PceNestingWorkshopPath, CONVERT(float, pce_PlanIndex) AS pce_PlanIndex, PceNumberPerUnitOfQuantity, PceThickness, PceIsPefc, PceIsHideFace, PceNumberPerPackage, PceProductionCreaCheckSum," + Environment.NewLine;
-			sqlCommand += "							  PceProductionTest, pce_extPropUnitLength, PceExtPropOffsetPlus, PceExtPropOffsetMinus, PceExtPropWidthUnitHale, PceLaminate, PceLaminateface, PceIsBackUp, PceMatSellME FROM plm.v_PieceGen_ordering AS pcegen WITH(NOLOCK) INNER JOIN pce_id ON pce_id.pce_id = plm.V_Piece.pce_id )" + Environment.NewLine;
+			sqlCommand += "							  PceProductionTest, pce_extPropUnitLength, PceExtPropOffsetPlus, PceExtPropOffsetMinus, PceExtPropWidthUnitHale, PceLaminate, PceLaminateface, PceIsBackUp, PceMatSellME FROM plm.v_PieceGen_ordering AS pcegen WITH(NOLOCK) INNER JOIN pce_id ON pce_id.[ITEM] = pcegen.pce_id )" + Environment.NewLine;
 			sqlCommand += "  , res AS ( SELECT" + Environment.NewLine;
 			// The placeholders match the drawing and assembly fallbacks, so CamCutting_Table
 			// receives the same columns whichever selector was used.
@@ -253,9 +252,9 @@ namespace NormeLin.Plm.CamCutting
 			sqlCommand += "            LEFT OUTER JOIN plm.tb_ArnageOfDays AS lawmin WITH(NOLOCK) ON lawmin.id = pce.lyts_limconsomin_fk".AddRow();
 			sqlCommand += "            LEFT OUTER JOIN plm.tb_ArnageOfDays AS lawMax WITH(NOLOCK) ON lawMax.id = pce.lyts_limconsomax_fk )" + Environment.NewLine;
 			sqlCommand += "	SELECT*FROM res" + Environment.NewLine;
-			sqlCommand += "  OPTION ( OPTIMIZE FOR ( @p0 = 1 ) )" + Environment.NewLine;
+			sqlCommand += "  OPTION ( OPTIMIZE FOR UNKNOWN )" + Environment.NewLine;
 			ConnectionFlavorBase plmMain = ConnexionManager.PlmMain;
-			string queryText = GetFullCommand(string.Format(sqlCommand, GetIntParam(pceIdList)));
+			string queryText = string.Format(GetFullCommand(sqlCommand), GetIntParam(pceIdList));
 			plmMain.GetSPTableEtDataAdapter(queryText, ref sp_DataTable);
 			return new CamCutting_Table(sp_DataTable);
 		}
@@ -274,7 +273,7 @@ namespace NormeLin.Plm.CamCutting
             sqlCommand += "  ; WITH" + Environment.NewLine;
             // Parts are matched on the [ITEM] column, the same column name that GetIntParam always
             // produces.
-            sqlCommand += "    p AS ( SELECT p.* FROM tb_Piece AS p WITH(NOLOCK) INNER JOIN {0} AS t ON t.[ITEM] = p.pce_id )" + Environment.NewLine;
+            sqlCommand += "    p AS ( SELECT p.* FROM tb_Piece AS p WITH(NOLOCK) INNER JOIN ( {0} ) AS t ON t.[ITEM] = p.pce_id )" + Environment.NewLine;
             sqlCommand += "  , ca AS ( SELECT ca.* FROM plm.tb_CamCutting AS ca WITH(NOLOCK) INNER JOIN p ON p.pce_id = ca.pce_id )" + Environment.NewLine;
             // The material join is outer, so parts without a material row keep NULL in mat_sellme.
             sqlCommand += "  , cod AS ( SELECT t.*, mat_sellme = mat.mat_sellme FROM plm.v_PieceGen_ordering AS t WITH(NOLOCK) INNER JOIN p ON p.pce_id = t.pce_id LEFT OUTER JOIN plm.tb_MatUsing AS mat WITH(NOLOCK) ON mat.mat_id = t.mat_id )" + Environment.NewLine;
