@@ -263,7 +263,7 @@ namespace NormeLin.Plm.CamMacro
         {
           MachineTechnology = value;
 
-          NotifyPropertyChanged(nameof(CamMacro_Row.MachineTechnology));
+          NotifyPropertyChanged(nameof(CamMacro_Row.MacroTechnology));
           
           // The integer view is notified as well, so controls bound to
           // MacroTechnologyFilterBinding refresh when the enum changes.
