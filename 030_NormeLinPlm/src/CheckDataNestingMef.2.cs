@@ -50,6 +50,7 @@ namespace NormeLin.Plm
         public void Process()
         {
             Cam3DNestdetTableManager tableManager = null;
+            bool numrefBarAttached = false;
             try
             {
                 bool lloNotCreateBundle = false;
@@ -645,9 +646,8 @@ namespace NormeLin.Plm
                                                         }
 
                                                         if (sameProfile)
-                                                            break;
-
-                                                        if (!Param.EquivProfile)
+                                                            keepItem = true;
+                                                        else if (!Param.EquivProfile)
                                                         {
                                                             keepItem = false;
                                                         }
@@ -690,8 +690,6 @@ namespace NormeLin.Plm
                                                         {
                                                             int? equalProfileId = profileEqTable.FindEquality(prfId);
                                                             keepItem = equalProfileId.HasValue && nestDorrevikRow.PRF_ID.ToInt32(-1) == equalProfileId.Value;
-                                                            if (keepItem)
-                                                                break;
                                                         }
                                                     }
                                                 }
@@ -729,7 +727,7 @@ namespace NormeLin.Plm
 
                                         // The production entity of that nesting line is flagged so
                                         // it is checked again.
-                                        Production_Entity_Row productionEntityRow = productionEntityTable.GetProductionEntityRow(ProductionEntityType.Nestdet, usedNestdet.NED_ID.ToInt32(0));
+                                        Production_Entity_Row productionEntityRow = usedNestdet != null ? productionEntityTable.GetProductionEntityRow(ProductionEntityType.Nestdet, usedNestdet.NED_ID.ToInt32(0)) : null;
                                         if (productionEntityRow != null)
                                             productionEntityRow.PDE_BOO_NEED_CHECK = 1;
                                     }
@@ -1041,6 +1039,7 @@ namespace NormeLin.Plm
                             if (gestionT.GetGestionT() != 0)
                             {
                                 nestBarTable.OnAfterInsertRowInDatabase += NumrefBar;
+                                numrefBarAttached = true;
                                 gestionT.OptimizeCuttingViewTable = tmpOptimizeCuttingViewTable;
                                 gestionT.FabjobRow = FabjobTable.FindPrimaryKey(prmMefId);
 
@@ -1380,9 +1379,10 @@ namespace NormeLin.Plm
 
                     if (gestionT != null)
                     {
-                        if (gestionT.GetGestionT() != 0)
+                        if (numrefBarAttached)
                         {
                             nestBarTable.OnAfterInsertRowInDatabase -= NumrefBar;
+                            numrefBarAttached = false;
                         }
                     }
                 }
@@ -1393,6 +1393,12 @@ namespace NormeLin.Plm
             }
             finally
             {
+                if (numrefBarAttached)
+                {
+                    nestBarTable.OnAfterInsertRowInDatabase -= NumrefBar;
+                    numrefBarAttached = false;
+                }
+
                 // The table manager is disposed only when this method created it, including when
                 // an exception is thrown.
                 if (tableManager != null)
