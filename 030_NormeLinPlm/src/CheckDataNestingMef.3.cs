@@ -250,7 +250,7 @@ namespace NormeLin.Plm
                                     while ((item[lm.iwe(137281)].ToInt32(0) > 0) && (toRemove > 0))
                                     {
                                         item[lm.iwe(137281)] = item[lm.iwe(137281)].ToInt32(0) - 1;
-                                        toRemove -= nestBar.BAR_QTY.ToInt32(0);
+                                        toRemove -= Math.Min(toRemove, nestBar.BAR_QTY.ToInt32(0));
                                         nestBar.BAR_NEED_RECALC = 1;
                                     }
                                     if (item[lm.iwe(137281)].ToInt32(0) == 0) { pq.Remove(item.ToSpRow<NestItem_Row>()); }
