@@ -81,13 +81,13 @@ namespace NormeLin.Plm
 						var nestdetRow = nestdetRows[0].ToSpRow<Nestdet_Row>();
 						filter = ry(nestdetRow, fabdetRow3);
 					}
-					// If no nestdet row matched the piece id, filter stays empty and this
-					// selection runs with an empty filter.
-					nestdetRows = pk.SelectDataRows(filter);
+					// If no nestdet row matched the piece id, filter stays empty and no
+					// selection is made.
+					nestdetRows = string.IsNullOrEmpty(filter) ? null : pk.SelectDataRows(filter);
 				}
 				foreach(var dr in fabdetRow2)
                 {
-					if (nestdetRows != null)
+					if (nestdetRows != null && nestdetRows.Length != 0)
 					{
 						// Only the first matched nestdet row receives the quantity; with several
 						// matches, the others are untouched.
