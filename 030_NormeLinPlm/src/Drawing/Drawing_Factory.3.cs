@@ -20,8 +20,8 @@ namespace NormeLin.Plm.Drawing
         /// </summary>
 		public static Drawing_Table GetByNesId (int nesId)
 		{
-			// Any failure while building or running the query is swallowed, so callers must treat
-			// null as an error, not as "no drawings".
+			// Any failure while building or running the query is logged and gives null, so callers
+			// must treat null as an error, not as "no drawings".
 			try {
 				var DbC = default(System.Data.Common.DbCommand);
 
@@ -48,7 +48,8 @@ namespace NormeLin.Plm.Drawing
                 asp = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
 
 				return new Drawing_Table (SPDT);
-			} catch {
+			} catch (System.Exception e) {
+				Log.WriteLog(e);
 				return null;
 			}
 		}
@@ -71,7 +72,8 @@ namespace NormeLin.Plm.Drawing
 				asp = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
 
 				return new Drawing_Table (SPDT);
-			} catch {
+			} catch (System.Exception e) {
+				Log.WriteLog(e);
 				return null;
 			}
 		}
@@ -93,7 +95,8 @@ namespace NormeLin.Plm.Drawing
 				asp = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
 
 				return new Drawing_Table (SPDT);
-			} catch {
+			} catch (System.Exception e) {
+				Log.WriteLog(e);
 				return null;
 			}
 		}
@@ -129,7 +132,8 @@ namespace NormeLin.Plm.Drawing
 				// Only tables from this method allow priority editing; every other method leaves
 				// CanEditPriorities at its default.
 				return new Drawing_Table (SPDT) { CanEditPriorities =true};
-			} catch {
+			} catch (System.Exception e) {
+				Log.WriteLog(e);
 				return null;
 			}
 		}
@@ -274,7 +278,7 @@ namespace NormeLin.Plm.Drawing
             }
             catch (System.Exception e)
             {
-                // Only this method logs the exception before returning null.
+                // The exception is logged before returning null.
                 Log.WriteLog(e);
                 return null;
             }
@@ -307,8 +311,9 @@ namespace NormeLin.Plm.Drawing
 
                 return new Drawing_Table(SPDT);
             }
-            catch
+            catch (System.Exception e)
             {
+                Log.WriteLog(e);
                 return null;
             }
         }
