@@ -146,7 +146,7 @@ namespace NormeLin.Plm.Drawing
                            AND fUniqueAssemblyProductManagementInformation.Assy_Ordered_Date >= @startDate
                            AND fUniqueAssemblyProductManagementInformation.Assy_Ordered_Date <= @endDate
 "
-                            , StringExtensions.If("dbo.Drawing.dwg_com_id = @comId or @comId IS NULL", companyId > 0));
+                            , companyId > 0 ? "dbo.Drawing.dwg_com_id = @comId or @comId IS NULL" : "1=1");
                 var cmd = cnxObject.GetCommand(q);
                 // Both bounds are cut to midnight and compared inclusively. For example, start 3
                 // March and end 5 March gives 3 March 00:00 to 5 March 00:00. An order date with a
@@ -298,8 +298,9 @@ namespace NormeLin.Plm.Drawing
                 asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref tab, false);
                 return tab;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.WriteLog(ex);
                 return null;
             }
         }
@@ -428,8 +429,9 @@ namespace NormeLin.Plm.Drawing
                 asp = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, ref tab, false);
                 return tab;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.WriteLog(ex);
                 return null;
             }
         }
