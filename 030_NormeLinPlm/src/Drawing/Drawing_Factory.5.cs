@@ -48,8 +48,8 @@ namespace NormeLin.Plm.Drawing
 			}
 			catch (Exception ex_err)
 			{
-				// Any exception during the read gives null, so callers cannot tell a failure from
-				// a missing result.
+				// Any exception during the read is logged and gives null.
+				Log.WriteLog(ex_err);
 				dt_Res = null;
 			}
 
@@ -119,6 +119,7 @@ namespace NormeLin.Plm.Drawing
 			}
 			catch (Exception ex_err)
 			{
+				Log.WriteLog(ex_err);
 				return null;
 			}
 		}
@@ -156,6 +157,7 @@ namespace NormeLin.Plm.Drawing
 			}
 			catch (Exception ex_err)
 			{
+				Log.WriteLog(ex_err);
 				return null;
 			}
 		}
@@ -243,6 +245,7 @@ namespace NormeLin.Plm.Drawing
 			{
 				f += " WHERE PLM_DRAWING.DWS_ID IN ( " + 20.ToString() + ", " + 60.ToString() + ")\n";
 			}
+			f += (ValvoNia.Base.Param.DrawingStatus ? " AND" : " WHERE") + " PLM_DRAWING.COM_ID IN (SELECT * FROM @comId)\n";
 			var cmd = cnxObject.GetCommand(f);
 			// The contract ids are passed as one list parameter instead of being joined into the
 			// SQL text.
@@ -271,7 +274,7 @@ namespace NormeLin.Plm.Drawing
 			s += "HAS_VPN = (SELECT HAS_VPN FROM (SELECT DWG_ID, CASE WHEN ((select sum(EQU_QTY) from PLM_PRESS_FOLD_EQU where VPN_DWG_REF_ID =DWG_REF_ID)<=0) THEN 'FALSE' ELSE 'TRUE' END AS HAS_VPN  FROM DWG_DOCUMENT) AS NEW_MODEL WHERE NEW_MODEL.DWG_ID = DWG_DOCUMENT.DWG_ID)," + System.Environment.NewLine;
 			s += "HAS_MP = (SELECT HAS_MP FROM (SELECT DWG_ID, CASE WHEN ((select sum(EQU_QTY) from PLM_ACCOUNTINGITEM_EQU where ACC_DWG_REF_ID =DWG_REF_ID)<=0) THEN 'FALSE' ELSE 'TRUE' END AS HAS_MP  FROM DWG_DOCUMENT) AS NEW_MODEL WHERE NEW_MODEL.DWG_ID = DWG_DOCUMENT.DWG_ID)," + System.Environment.NewLine;
 			s += "HAS_MP1 = (SELECT HAS_MP1 FROM (SELECT DWG_ID, CASE WHEN ((select sum(EQU_QTY) from PLM_MP_NOINSTRUCTION_EQU where MPN_DWG_REF_ID =DWG_REF_ID)<=0) THEN 'FALSE' ELSE 'TRUE' END AS HAS_MP1  FROM DWG_DOCUMENT) AS NEW_MODEL WHERE NEW_MODEL.DWG_ID = DWG_DOCUMENT.DWG_ID)" + System.Environment.NewLine;
-			s += "WHERE DWG_DOCUMENT.DWG_ID IN (" + System.Environment.NewLine;
+			s += "WHERE DWG_DOCUMENT.DWG_ID IN (SELECT * FROM @EQPREFIDTABLE)" + System.Environment.NewLine;
 			try
 			{
 				// The command is built on the Default connection, while the list parameter is
@@ -309,12 +312,12 @@ namespace NormeLin.Plm.Drawing
 			}
 			s += "   select * from (" + System.Environment.NewLine;
 			// The job columns come before the first drawing column. That drawing column starts
-			// with a comma, so this branch must stay in front of it.
+			// with a comma when they are present, so this branch must stay in front of it.
 			if (jobId > 0)
 			{
 				s += "      select max(pjb.JOB_NUM) as JOB_NUM,max(pjb.JOB_NAM) as JOB_NAM,max(pjb.JOB_ID) as JOB_ID,max(pmm.COM_JOB_ID) as PRT_PRJ_ID,max(pmm2.COM_NAM) as PRJ_NAM" + System.Environment.NewLine;
 			}
-			s += "		     ,max(pdr.DWG_ID) as EQP_DWG_ID" + System.Environment.NewLine;
+			s += (jobId > 0 ? "		     ," : "      select ") + "max(pdr.DWG_ID) as EQP_DWG_ID" + System.Environment.NewLine;
 			s += "		     ,max(pdr.PASSE_TO_USER) as PRT_CLIENT" + System.Environment.NewLine;
 			s += "		     ,max(pdr.TYPE_OF_DANGER) as TYPE_OF_DANGER" + System.Environment.NewLine;
 			s += "		     ,max(pdr.DWG_STD) as DWG_STD" + System.Environment.NewLine;
@@ -422,6 +425,7 @@ namespace NormeLin.Plm.Drawing
 			{
 				s = s + "and pdr.JOB_ID = @jobId " + System.Environment.NewLine;
 			}
+			s += "		     group by pdr.DWG_ID, phe.HEIGHT" + System.Environment.NewLine;
 			s += "		) dummy where 1=1" + System.Environment.NewLine;
 			if (cpyId > 0)
 			{
@@ -429,7 +433,7 @@ namespace NormeLin.Plm.Drawing
 				s += "        inner join PLM_COMPANY CPY on (CPY.COM_ID = EQP.EQP_COM_ID)" + System.Environment.NewLine;
 				s += "   where (" + System.Environment.NewLine;
 			}
-			s += "		DWS_DELIVERY_DATE between @startDt and @endDt " + System.Environment.NewLine;
+			s += (cpyId > 0 ? "		" : "		and ") + "DWS_DELIVERY_DATE between @startDt and @endDt " + System.Environment.NewLine;
 			if (cpyId > 0)
 			{
 				//'Add the taken into the company or job company (the father)
@@ -437,7 +441,7 @@ namespace NormeLin.Plm.Drawing
 				s += "   )" + System.Environment.NewLine;
 			}
 			bool dr;
-			if (comId > 0 | emptyListIfNoComId)
+			if (comId <= 0 & emptyListIfNoComId)
 			{
 				dr = false;
 			}
@@ -455,8 +459,7 @@ namespace NormeLin.Plm.Drawing
 			// @cpyId is always added, even when cpyId is not positive and the query does not use
 			// it.
 			ConnexionManager.PlmMain.AddIntParameter(cmd, "@cpyId", cpyId);
-			// @comId is added under the same test as the one that decides the empty-result clause
-			// above. Change both together.
+			// @comId is added when comId is positive or when emptyListIfNoComId is set.
 			if (comId > 0 | emptyListIfNoComId)
 			{
 				ConnexionManager.PlmMain.AddIntParameter(cmd, "@comId", comId);
