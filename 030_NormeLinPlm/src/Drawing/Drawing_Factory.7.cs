@@ -101,10 +101,10 @@ namespace NormeLin.Plm.Drawing
             sql = sql + " ) as NbAssembly," + Environment.NewLine;
             sql = sql + "(" + Environment.NewLine;
             sql = sql + "   select count(*) from( " + Environment.NewLine;
-            sql = sql + "	SELECT Part.PAR_ID  FROM Part" + Environment.NewLine;
-            sql = sql + "	 INNER JOIN PartInDwg ON Part.PAR_ID = PartInDwg.PID  " + Environment.NewLine;
+            sql = sql + "	SELECT Assembly_.ASS_ID  FROM Assembly_" + Environment.NewLine;
+            sql = sql + "	 INNER JOIN AssemblyInDwg ON Assembly_.ASS_ID = AssemblyInDwg.AID  " + Environment.NewLine;
             sql = sql + "	 where  DWGID = ? " + Environment.NewLine;	
-            sql = sql + "    group by PAR_ID" + Environment.NewLine;
+            sql = sql + "    group by ASS_ID" + Environment.NewLine;
             sql = sql + ") DistinctAssemblyList" + Environment.NewLine;
             sql = sql + " ) as NbDistinctAssembly" + Environment.NewLine;
             sql = sql + " from Drawing" + Environment.NewLine;
@@ -113,7 +113,9 @@ namespace NormeLin.Plm.Drawing
             // The query uses positional '?' placeholders, so parameters bind by order, not by
             // name.
             cmd = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sql);
-            ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "DWG_ID", DbType.Int32, dwgId);
+            int nbPlaceholder = sql.Split('?').Length - 1;
+            for (int i = 0; i < nbPlaceholder; i++)
+                ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "DWG_ID" + i, DbType.Int32, dwgId);
 
             using (var reader = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetReader(cmd))
             {
@@ -173,10 +175,9 @@ namespace NormeLin.Plm.Drawing
             System.Data.Common.DbCommand cmd = null;
             cmd = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand("SELECT Cad_.FORMAT FROM Cad_ INNER JOIN Drawing ON Cad_.CAD_ID = Drawing.CAD_ID WHERE Drawing.DWG_ID = ?");
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "DWG_ID", DbType.Int32, iDwgId);
-            ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "DWG_ID", DbType.String, String.Empty);
-            cmd.CommandType = System.Data.CommandType.StoredProcedure;
+            cmd.CommandType = System.Data.CommandType.Text;
             // The scalar result is trimmed before it is returned to the caller.
-            return cmd.ExecuteScalar().ToString().Trim();
+            return Convert.ToString(cmd.ExecuteScalar()).Trim();
         }
 
         public static PartCheckState CheckPart(int dwgId, CheckPartFilter filter)
@@ -192,6 +193,7 @@ namespace NormeLin.Plm.Drawing
            
             sql = sql + "SELECT Nest_.NEST_ID , NBRSTOCK  FROM Nest_ " + Environment.NewLine;
             sql = sql + "INNER JOIN PlasNest ON Nest_.NEST_ID = PlasNest.PN_NEST_ID" + Environment.NewLine;
+            sql = sql + "WHERE Nest_.NEST_ID IN (SELECT * FROM @NEST_ID)" + Environment.NewLine;
             try
             {
                 var cmd = ConnexionManager.Default.GetCommand(sql);
