@@ -80,10 +80,10 @@ namespace NormeLin.Plm.Drawing
     // Runs on every call, after the column checks, so APP_BRAND exists before it is read; only
     // rows still null are filled from the linked drawing's fama_carac2, so earlier values are
     // kept.
-    req = req + (@"update SB set APP_BRAND = D.fama_carac2" + System.Environment.NewLine);
+    req = req + (@"exec(N'update SB set APP_BRAND = D.fama_carac2" + System.Environment.NewLine);
     req = req + (@"from dwg d" + System.Environment.NewLine);
     req += FormatLine(@"inner join sub_bar_nest sb on d.id_dwg = sb.dwg_id");
-    req = req + (@"where sb.APP_BRAND is null" + System.Environment.NewLine);
+    req = req + (@"where sb.APP_BRAND is null')" + System.Environment.NewLine);
 
             DbCommand cmd = ((NormeLin.ConnectionFlavorBase)NormeLin.ConnexionManager.PlmMain).GetCommand(req);
             return ((NormeLin.ConnectionFlavorBase)NormeLin.ConnexionManager.PlmMain).ExecDbCommandScalar(cmd, false);
@@ -156,7 +156,7 @@ namespace NormeLin.Plm.Drawing
 
         /// <summary>
         /// Reads the project's rows from vMesMoisIndoor54 on the given connection, or on PlmMain
-        /// when none is passed; any failure returns null instead of throwing.
+        /// when none is passed; any failure is logged and returns null instead of throwing.
         /// </summary>
         public static DataTable GetPartInstancesInfos(int comId, ConnectionMsSql cnxObject = null)
         {
@@ -175,8 +175,9 @@ namespace NormeLin.Plm.Drawing
                     return dt;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Core.Base.Log.WriteLog(ex, "", "", false);
                 return null;
             }
         }
