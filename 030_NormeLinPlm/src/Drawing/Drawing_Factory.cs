@@ -238,9 +238,9 @@ where BIP_COM_ID=" + COM_ID.ToString();
                 s += "	WHERE PHA_ACTIVE = 1" + Environment.NewLine;
                 s += "	AND PHD_QTY IS NOT NULL";
                 s += " AND PHD_QTY_DONE IS NOT NULL" + Environment.NewLine;
-                // On the drawing-id path COM_ID is -1 here too, so only phases whose PHA_COM_ID is
-                // -1 match. PHD_QTY_DONE then comes back null rather than summed over projects.
-                s += "	AND PHA_COM_ID=" + COM_ID.ToString() + Environment.NewLine;
+                // -1 acts as a wildcard here too: on the drawing-id path the done quantity is
+                // summed over the phases of every project.
+                s += "	AND " + COM_ID.ToString() + " IN (-1, PHA_COM_ID)" + Environment.NewLine;
                 s += "	AND" + Environment.NewLine;
                 s += "	PHA_ID > 0" + Environment.NewLine;
                 s += "	AND" + Environment.NewLine;
@@ -354,7 +354,7 @@ Don't worry, use this code level to correct your query.");
                 cnxObject = ConnexionManager.PlmMain;
             SP_DataTable cTab = null;
             DbCommand cmd;
-            req = "SELECT * FROM [DRAWING] WHERE DWG_ID IN (" + Environment.NewLine;
+            req = "SELECT * FROM [DRAWING] WHERE DWG_ID IN (SELECT * FROM @IDS)" + Environment.NewLine;
             cmd = cnxObject.GetCommand(req);
             // Only MS SQL connections can take the id list; any other connection throws before a
             // query runs.
