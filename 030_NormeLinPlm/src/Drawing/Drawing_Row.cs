@@ -696,9 +696,9 @@ namespace NormeLin.Plm.Drawing
             }
             set
             {
-                // This compares the boxed objects by reference, so an equal value in a new box is
-                // still written. The getter reads a different key from the one written here.
-                if (value != this[lm.iwe(295842)])
+                // This compares the boxed values with Equals, so an equal value in a new box is
+                // not written again. The getter reads a different key from the one written here.
+                if (!object.Equals(value, this[lm.iwe(295842)]))
                 {
                     this[lm.iwe(295842)] = value;
                 }
