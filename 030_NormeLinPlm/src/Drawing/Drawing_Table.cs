@@ -243,9 +243,13 @@ namespace NormeLin.Plm.Drawing
                 }
             }
             // The handler is attached only when there is something to report. Database_OnSaveOK
-            // detaches itself after its first call, so each save that reports attaches it once.
+            // detaches itself after its first call, and any earlier attachment is removed first, so
+            // the handler is attached at most once.
             if (this._updateDataList != null && this._updateDataList.Count > 0)
+            {
+                Database.OnSaveOK -= Database_OnSaveOK;
                 Database.OnSaveOK += Database_OnSaveOK;
+            }
 
             // Runs before base.OnBeforeSave, while deleted rows are still in the table with their
             // original values.
