@@ -58,8 +58,8 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
         }
 
         /// <summary>
-        /// Rows come from employee feedback joined to project and drawing types, so one type can
-        /// repeat once per matching employee row.
+        /// Rows come from project and drawing types that have employee feedback for the company,
+        /// each type once, ordered by the lowest matching employee code.
         /// </summary>
         public static Drawing_Fbk_Typ_Table GetByDwgIdWithCom(Int32 dwgId, Int32 comId, ConnectionFlavorBase cnxObject = null) {
             if (cnxObject == null)
@@ -70,12 +70,11 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
             SP_DataTable tbl = null;
             sql = "SELECT T_DRAWING_FBK_TYP.*";
             sql += " , T_PROJECT_FBK_TYP.*";
-            sql += " FROM P_EMPLOYEE_FEEDBACK";
-            sql += " INNER JOIN T_PROJECT_FBK_TYP ON T_PROJECT_FBK_TYP.FDB_TYP_ID = P_EMPLOYEE_FEEDBACK.END_TYP_ID";
+            sql += " FROM T_PROJECT_FBK_TYP";
             sql += " INNER JOIN T_DRAWING_FBK_TYP ON T_PROJECT_FBK_TYP.FDB_TYP_ID = T_DRAWING_FBK_TYP.FDB_TYP_ID";
             sql += " WHERE T_DRAWING_FBK_TYP.DWG_ID = @DWG_ID";
-            sql += " AND P_EMPLOYEE_FEEDBACK.CPY_ID = @CPY_ID";
-            sql += " ORDER BY P_EMPLOYEE_FEEDBACK.EMP_CODE";
+            sql += " AND EXISTS (SELECT 1 FROM P_EMPLOYEE_FEEDBACK WHERE P_EMPLOYEE_FEEDBACK.END_TYP_ID = T_PROJECT_FBK_TYP.FDB_TYP_ID AND P_EMPLOYEE_FEEDBACK.CPY_ID = @CPY_ID)";
+            sql += " ORDER BY (SELECT MIN(P_EMPLOYEE_FEEDBACK.EMP_CODE) FROM P_EMPLOYEE_FEEDBACK WHERE P_EMPLOYEE_FEEDBACK.END_TYP_ID = T_PROJECT_FBK_TYP.FDB_TYP_ID AND P_EMPLOYEE_FEEDBACK.CPY_ID = @CPY_ID)";
             command = cnxObject.GetCommand(sql);
             ConnexionManager.PlmMain.AddIntParameter(command, "@DWG_ID", dwgId);
             ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", comId);
@@ -111,9 +110,8 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
             sql += " INNER JOIN T_DRAWING_FBK_TYP ON  T_PROJECT_FBK_TYP.FDB_TYP_ID = T_DRAWING_FBK_TYP.FDB_TYP_ID";
 
             if (Param.DrawingStatus) {
-                // In LIKE, '_' matches any single character, so this excludes every non-empty
-                // EMP_CODE, not only codes starting with an underscore.
-                sql += " WHERE NOT (P_EMPLOYEE_FEEDBACK.EMP_CODE LIKE '_%')";
+                // Excludes EMP_CODE values starting with an underscore.
+                sql += " WHERE NOT (P_EMPLOYEE_FEEDBACK.EMP_CODE LIKE '!_%' ESCAPE '!')";
                 sql += " AND P_EMPLOYEE_FEEDBACK.CPY_ID = @CPY_ID";
             } else {
                 // Without the drawing status option, only feedback types 1 and 2 are returned.
@@ -161,13 +159,13 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
         #region Properties
 
         /// <summary>
-        /// Reads and writes column PCH_ID, not FDB_TYP_ID.
+        /// Reads and writes column FDB_TYP_ID.
         /// </summary>
-        public object FDB_TYP_ID { get { return this["PCH_ID"]; } set { this["PCH_ID"] = value; } }
+        public object FDB_TYP_ID { get { return this["FDB_TYP_ID"]; } set { this["FDB_TYP_ID"] = value; } }
         /// <summary>
-        /// Reads DFB_TYP_COD but writes DFB_DUR, so a written value does not read back.
+        /// Reads and writes column DFB_DUR.
         /// </summary>
-        public object DFB_DUR { get { return this["DFB_TYP_COD"]; } set { this["DFB_DUR"] = value; } }
+        public object DFB_DUR { get { return this["DFB_DUR"]; } set { this["DFB_DUR"] = value; } }
         #endregion
 
         #region Constructor
