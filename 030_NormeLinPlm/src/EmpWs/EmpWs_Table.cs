@@ -22,7 +22,7 @@ namespace NormeLin.Plm.EmpWs
             base.CreateColumn("WS_CPY_ID", "WS_LB_CODE", "WS_LB_NAME");
             // One row links an employee to a workstation; the pair is the key.
             base.CreateKey("EMP_ID", "WS_ID");
-            base.CreateStandardColumn("EMP_ID", "WS_ID", "WS_CPY_ID", "WS_NAME");
+            base.CreateStandardColumn("EMP_ID", "WS_ID");
         }
 
         protected override void GoFactorySave()
