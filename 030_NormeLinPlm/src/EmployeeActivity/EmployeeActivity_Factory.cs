@@ -294,6 +294,7 @@ namespace NormeLin.Plm.EmployeeActivity
                     cnxObject.AddDateTimeParameter(cmd, "@START_DATE", startDate.Value);
                 }
                 cnxObject.AddIntParameter(cmd, "@EMP_ID", empId);
+                cnxObject.AddIntParameter(cmd, "@EMA_STATUS", (int)ActivityRecordStatus.Provisional);
                 cnxObject.AddIntParameter(cmd, "@EMA_IN_MANUAL", (int)activityType);
                 cnxObject.AddParameter(cmd, "@USR_IDC", System.Data.DbType.Int32, userIdc>0? (object)userIdc : DBNull.Value);
                 cnxObject.ExecDbCommandNonQuery(cmd, true);
@@ -422,10 +423,10 @@ namespace NormeLin.Plm.EmployeeActivity
                 {
                     sqlCommand +=  "SET DATEFORMAT dmy" + Environment.NewLine;
                     // For a record still open, the duration runs up to the current database time.
-                    sqlCommand +=  "SELECT TOP 1 EMA_DAT_IN as START_DATE, EMA_DAT_OUT as END_DATE, DATEDIFF(SECOND, EMA_DAT_IN, COALESCE(EMA_DAT_OUT, GETDATE())) AS DUR"+ Environment.NewLine;
+                    sqlCommand +=  "SELECT * FROM (SELECT TOP 1 'Last' as START_DATE, EMA_DAT_OUT as END_DATE, DATEDIFF(SECOND, EMA_DAT_IN, COALESCE(EMA_DAT_OUT, GETDATE())) AS DUR"+ Environment.NewLine;
                     sqlCommand +=  "FROM EMA_EMPLOYEE_ACTIVITY "+ Environment.NewLine;
                     sqlCommand +=  "WHERE EMP_ID=@EMP_ID "+ Environment.NewLine;
-                    sqlCommand +=  "ORDER BY EMA_DAT_IN DESC" + Environment.NewLine;
+                    sqlCommand +=  "ORDER BY EMA_DAT_IN DESC) LastAttendance" + Environment.NewLine;
                 }
                 if (getTodayAttendanceDur)
                 {
@@ -462,6 +463,11 @@ namespace NormeLin.Plm.EmployeeActivity
                     DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlCommand);
                     ConnexionManager.PlmMain.AddIntParameter(cmd, "@EMP_ID", empId);
                     
+                    if (getTodayAttendanceDur)
+                    {
+                        ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "@BEGIN_DAT", DateTime.Today);
+                        ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "@END_DAT", DateTime.Today.AddDays(1).AddSeconds(-1));
+                    }
                     dr = ConnexionManager.PlmMain.GetReader(cmd);
                     
                     while (dr.Read())
@@ -485,6 +491,13 @@ namespace NormeLin.Plm.EmployeeActivity
                 }
             }
             catch { }
+            finally
+            {
+                if (dr != null)
+                {
+                    dr.Dispose();
+                }
+            }
             return eai;
         }
 
