@@ -398,11 +398,12 @@ namespace NormeLin.Plm.Extensions
                         partHole.Geometry = PartHoleGeometry.Round;
                         partHole.UnitQuantity = 2;
                         return PartHoleProcess.Drilling;
-                    // The geometry is rewritten as it is for drilling, but UnitQuantity is left as
-                    // it was.
+                    // The geometry is rewritten as it is for drilling, and the quantity is set to
+                    // 2.
                     case SlotProcess.PunchingBothEnds:
                         partHole.Length = 0d;
                         partHole.Geometry = PartHoleGeometry.Round;
+                        partHole.UnitQuantity = 2;
                         return PartHoleProcess.Punching;
                     default:
                         return PartHoleProcess.Punching;
