@@ -69,7 +69,7 @@ namespace NormeLin.Plm.Fabdet
 			// A subcontractor id is added as an extra function argument only when it is positive;
 			// -1 and 0 keep the call without it.
 			if (subContractor > 0)//Dans le cas d'un sous traitant. 
-				sRequest += ", " + subContractor.ToString();
+				sRequest = sRequest.Insert(sRequest.Length - 1, ", " + subContractor.ToString());
 
 			DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sRequest);
 			ConnexionManager.PlmMain.AddIntParameter(cmd, "@MEF_ID", mefId);
@@ -99,7 +99,7 @@ namespace NormeLin.Plm.Fabdet
 			// positive test.
 			if (subContractor > 0)
 			{
-				sRequest += ", @SBK_ID";
+				sRequest = sRequest.Insert(sRequest.Length - 2, ", @SBK_ID");
 			}
 			DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sRequest);
 
@@ -218,7 +218,7 @@ namespace NormeLin.Plm.Fabdet
 			Request += "INNER JOIN DBASEARTCLIANNEXE_DBA AS DBA ON POS.POS_ARTCLIDENT = DBA.DBA_ARTCLIDENT" + System.Environment.NewLine;
 			// @PRODIDENT is the table-valued id list; the join only checks it, and the IN filter
 			// below picks the rows.
-			Request += "INNER JOIN PROGDECOUPECUT_PDC AS PDC ON PDC.PDC_ID = @PRODIDENT" + System.Environment.NewLine;
+			Request += "INNER JOIN PROGDECOUPECUT_PDC AS PDC ON PDC.ID IN (SELECT ID FROM @PRODIDENT)" + System.Environment.NewLine;
 			Request += "LEFT OUTER JOIN SPG_GROUP_SPG GRO ON POS.POS_GRPID = GRO.SPG_ID" + System.Environment.NewLine;
 			Request += "LEFT OUTER JOIN SPG_VIEWGRPBYPOS GRP ON POS.POS_GRPID = GRP.POS_GRPID" + System.Environment.NewLine;
 			Request += "WHERE PDC.ID IN (SELECT ID FROM @PRODIDENT";
