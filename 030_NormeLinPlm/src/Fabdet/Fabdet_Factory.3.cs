@@ -76,14 +76,16 @@ namespace NormeLin.Plm.Fabdet
             request += "	on niccpar.ln2fcid= in2fclst.fromto1id	" + Environment.NewLine;
             request += "	where lmfmef.mefid = @mefId " + Environment.NewLine;
             request += "	AND  lmf_pln1.actinf='30'	" + Environment.NewLine;
-            request += "	AND  lmf_pln1.typinf in( '38', '37','42','43') :::NUMBER" + Environment.NewLine;
+            request += "	AND  lmf_pln1.typinf in( '38', '37','42','43')" + Environment.NewLine;
             // Rows come sorted by order name, piece number, then computed cut length, so consumers
             // can read them in cutting sequence.
             request += "	order by lmfmef.mefnam, lmf_pie_num, cutlen_cal, nestbar.cutdegre;" + Environment.NewLine;
             #endregion
 
             SP_DataTable table = null;
-            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(request, ref table);
+            System.Data.Common.DbCommand cmd = ConnexionManager.PlmMain.GetCommand(request);
+            ConnexionManager.PlmMain.AddIntParameter(cmd, "@mefId", mefId);
+            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref table);
             // Setting the primary key makes lmf_pie_id unique in the returned table. DataTable
             // throws if the loaded rows hold a duplicate or null piece id, so the distinct select
             // above must yield one row per piece.
