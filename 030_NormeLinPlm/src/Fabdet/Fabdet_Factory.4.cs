@@ -359,7 +359,7 @@ namespace NormeLin.Plm.Fabdet
         {
             DbCommand ccomm;
             var q = @""
-                + "DELETE FROM PLM_FABDET_GROUPE  WHERE PLM_FABDET_GROUPE.GRP_ID = 1 " + System.Environment.NewLine;
+                + "DELETE FROM PLM_FABDET_GROUPE  WHERE PLM_FABDET_GROUPE.GRP_ID = @GRP_ID " + System.Environment.NewLine;
 
             // PCE_NUM_PIECE is derived as sketch count times quantity. For example, 4 sketches and
             // a quantity of 3 give 12.
@@ -371,7 +371,7 @@ namespace NormeLin.Plm.Fabdet
             + "INNER JOIN(PLM_FABDET_ASS INNER JOIN PLM_FABDET_DWG ON PLM_FABDET_ASS.DWG_ID = PLM_FABDET_DWG.DWG_ID) ON PLM_FABDET_PCE.ASS_ID = PLM_FABDET_ASS.ASS_ID " + System.Environment.NewLine
             + ") AS UPDATE_ASS, " + System.Environment.NewLine
             + "(SELECT PLM_FABDET_PCE.QTE, PLM_FABDET_PCE.PCE_ID  FROM(PLM_FABDET_PCE) WHERE PLM_FABDET_PCE.GRP_ID = @GRP_ID ) AS UPDATE_GRP" + System.Environment.NewLine
-            + "WHERE(PLM_FABDET_PCE.GRP_ID = @GRP_ID) AND (UPDATE_ASS.ASS_ID = 45)  AND(UPDATE_GRP.PCE_ID = PLM_FABDET_PCE.PCE_ID) " + System.Environment.NewLine;
+            + "WHERE(PLM_FABDET_PCE.GRP_ID = @GRP_ID) AND (UPDATE_ASS.PCE_ID = PLM_FABDET_PCE.PCE_ID)  AND(UPDATE_GRP.PCE_ID = PLM_FABDET_PCE.PCE_ID) " + System.Environment.NewLine;
 
             // Stack group links to the group are removed last, in the same command batch as the
             // statements before them.
@@ -408,6 +408,7 @@ namespace NormeLin.Plm.Fabdet
                     , PLM_FABDET_PCE.PCE_NUM_PIECE
                     , PLM_FABDET_PCE.ASS_ID
                     , PLM_FABDET_ASS.ASS_NB_CROQUIS
+                    , PLM_FABDET_PCE.PCE_ID
                     FROM PLM_FABDET_PCE 
                     LEFT OUTER JOIN PLM_FABDET_ASS ON PLM_FABDET_PCE.ASS_ID = PLM_FABDET_ASS.ASS_ID 
                     WHERE (PCE_ID IN (  SELECT PCE_ID FROM PLM_FABDET_PCE WHERE PLM_FABDET_PCE.GRP_ID IN @GRP_ID_LIST ) OR PLM_FABDET_PCE.GRP_ID IN @GRP_ID_LIST)" +
@@ -468,7 +469,7 @@ namespace NormeLin.Plm.Fabdet
 					// This closes the derived table UPDATE_PCE opened by the INNER JOIN.
 					q +=
                     //add the last condition.
-                    ") AS UPDATE_PCE ON UPDATE_ASS.GRP_ID = UPDATE_PCE.PCE_ID "
+                    ") AS UPDATE_PCE ON UPDATE_ASS.PCE_ID = UPDATE_PCE.PCE_ID WHERE PLM_FABDET_PCE.PCE_ID = UPDATE_PCE.PCE_ID "
                     + System.Environment.NewLine;
 
             // A failure here is logged and turned into a null command, so callers must test for
