@@ -93,15 +93,14 @@ namespace NormeLin.Plm.Fabdet {
             sqlString += System.Environment.NewLine;
             DbCommand cmd;
             ConnectionMsSql cnxMs;
-            // cnxObject only checks the connection type and builds the command. The command always
-            // executes on ConnexionManager.PlmMain, whatever connection was passed in.
+            // cnxObject checks the connection type, builds the command and executes it.
             cnxMs = cnxObject as ConnectionMsSql;
             cmd = cnxObject.GetCommand(sqlString);
             if (cnxMs is null) throw new Exception(global::lm.iwe(432978));
             // The count is known to be above zero here, since a count of zero returned earlier.
             if (lmfModIdWithMefModValuesFiltered.Count() > 0)
                 cnxMs.AddIntIntListParameter(cmd, "MefMsTableToUpdateInFabdet", lmfModIdWithMefModValuesFiltered);
-            ConnexionManager.PlmMain.ExecDbCommandNonQuery(cmd, false);
+            cnxMs.ExecDbCommandNonQuery(cmd, false);
         }
 
         /// <summary>
@@ -214,9 +213,9 @@ namespace NormeLin.Plm.Fabdet {
                      sqlString  += "left join Plm.tMef NcfMef on MefFab.fab_ProfLinMefid = NcfMef.Mef_id" +global::lm.iwe(436537);
                      sqlString  += "left join Plm.tMef SrfMef on MefFab.fab_ProfGeoSrfMefid = SrfMef.Mef_id" +global::lm.iwe(436590);
                      sqlString  += "left join Plm.tMef LineMef on MefFab.fab_ProfGeoLinMefid = LineMef.Mef_id" +global::lm.iwe(436642);
-                     // These conditions sit on the last left join, not in the where clause. A
-                     // fabdet that fails them therefore still yields a row, with LineMef null.
-                     sqlString  += "and " + global::lm.iwe(436712);
+                     // These conditions sit in the where clause, so a fabdet that fails them
+                     // yields no row.
+                     sqlString  += "where " + global::lm.iwe(436712);
                      sqlString  += "((Fab_Grpid is null and((ArcMef.MEF_modificationLevel >= AssMef.MEF_modificationLevel and ArcMef.MEF_modificationLevel >= DwgMef.MEF_modificationLevel)" +global::lm.iwe(436796);
                      sqlString  += "or (NcfMef.MEF_modificationLevel >= AssMef.MEF_modificationLevel and NcfMef.MEF_modificationLevel >= DwgMef.MEF_modificationLevel)" +global::lm.iwe(436897);
                      sqlString  += "or (SrfMef.MEF_modificationLevel >= AssMef.MEF_modificationLevel and SrfMef.MEF_modificationLevel >= DwgMef.MEF_modificationLevel)" +global::lm.iwe(436999);
@@ -228,7 +227,7 @@ namespace NormeLin.Plm.Fabdet {
                      sqlString  += "or Fab_Grpid is null or Fab_Fasid is null)" +global::lm.iwe(437645);
                      // cpyId is an int, so joining it into the text cannot change the query's
                      // shape.
-                     sqlString  += "where Fab_cpyId = " + cpyId + System.Environment.NewLine;
+                     sqlString  += "and Fab_cpyId = " + cpyId + System.Environment.NewLine;
                      sqlString  += "and (Fab_ProfLinRcpId is not null or " +global::lm.iwe(437694);
                      sqlString  += "Fab_ProfGeoCurRcpId is not null or " +global::lm.iwe(437750);
                      sqlString  += "Fab_ProfGeoLinRcpId is not null or " +global::lm.iwe(437809);
@@ -257,7 +256,7 @@ namespace NormeLin.Plm.Fabdet {
                      ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
                      // The primary key is set only when the result has a MefId column. The final
                      // select shown returns MOF_NUMBER, ASB_NUMBER and ASB_DRAWING_NUMBER.
-                     if (dt != null) dt.PrimaryKey = new DataColumn[] { dt.Columns["MefId"] };
+                     if (dt != null && dt.Columns["MefId"] != null) dt.PrimaryKey = new DataColumn[] { dt.Columns["MefId"] };
                      return dt;
         }
 
