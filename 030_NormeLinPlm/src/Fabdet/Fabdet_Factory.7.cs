@@ -124,9 +124,9 @@ namespace NormeLin.Plm.Fabdet
             query += @"    , ISNULL(notExported.NotNested, 0) AS NotnestedOn   " + Environment.NewLine;
             // These three quantities are not wrapped in ISNULL, so callers can receive DBNull for
             // folders without orders.
-            query += @"    , DELETEONLY.QTY_TEKLA_DELETE_ONLY AS TEKLA_EE_DELETE_ONLY  " + Environment.NewLine;
-            query += @"    , ADD_DELETEONLY.QTY_DELETE_ONLY AS TOTAL_DELETE_ONLY  " + Environment.NewLine;
-            query += @"    , ADD_DELETEONLY.QTY_ADD AS TOTAL_ADD  " + Environment.NewLine;
+            query += @"    , DELETEONLY.QTY_TEKLA_DELETE_ONLY_TOTAL AS TEKLA_EE_DELETE_ONLY  " + Environment.NewLine;
+            query += @"    , DELETEONLY.QTY_DELETE_ONLY_TOTAL AS TOTAL_DELETE_ONLY  " + Environment.NewLine;
+            query += @"    , ADD_DELETEONLY.QTY_ADD_TOTAL AS TOTAL_ADD  " + Environment.NewLine;
             // Only ExportPlm sub-elements whose Id comes out of splitting @mefDes on ';' are
             // reported. Each one gives at least one row, even when it has no exports.
             query += @"  FROM (SELECT Id, Des, SubElementPath, IsInBdd  FROM cSubElements WHERE Type = 'ExportPlm' AND Id IN (        SELECT Id FROM FGET_CSUB_IN_HSSTRING(@mefDes,';'))) AS exPath " + Environment.NewLine;
@@ -167,14 +167,13 @@ namespace NormeLin.Plm.Fabdet
             query += @"			 mExportTable  et  " + Environment.NewLine;
             query += @"						JOIN fApp_BeW  ON fApp_BeW.FkExport = et.Id" + Environment.NewLine;
             query += @"						and fApp_BeW.State<> 'DELETE'	" + Environment.NewLine;
-            // Here @mefDes is compared as one whole string, whereas the folder list splits it on
-            // ';'. With several MEFs, these equality filters match none of the single
-            // designations.
-            query += @"						AND fApp_BeW.MEF_DESIGNATION =  @mefDes" + Environment.NewLine;
+            // Here each designation is matched against the ';'-separated entries of @mefDes, as
+            // the folder list splits it on ';'.
+            query += @"						AND CHARINDEX(';' + fApp_BeW.MEF_DESIGNATION + ';', ';' + @mefDes + ';') > 0" + Environment.NewLine;
             query += @"						AND et.IsDel = 0" + Environment.NewLine;
             query += @"						JOIN pWorkshop pw " + Environment.NewLine;
             query += @"						ON fApp_BeW.FkDocCodeRP = pw.CodeRp " + Environment.NewLine;
-            query += @"						AND pw.Designation = @mefDes" + Environment.NewLine;
+            query += @"						AND CHARINDEX(';' + pw.Designation + ';', ';' + @mefDes + ';') > 0" + Environment.NewLine;
             query += @"						left join mRealTimeStatusParent mrst on mrst.CodeRp = pw.CodeRp" + Environment.NewLine;
             query += @"GROUP BY Fk_Loc" + Environment.NewLine;
             query += @") AS exportedFiles ON exportedFiles.Id = exPath.Id " + Environment.NewLine;
@@ -252,7 +251,7 @@ namespace NormeLin.Plm.Fabdet
             query += @"					AND aff.ManufacturingProcess = '" + ManufacturingProcess.TEKLA_EE.ToString() + @"'" + Environment.NewLine;
             query += @"					AND aff.ForeignKeyNomenManuf = fApp_BeW.FkNomenManuf" + Environment.NewLine;
             query += @"		  left join mRealTimeStatusParent mrst on mrst.CodeRp = pw.CodeRp" + Environment.NewLine;
-            query += @"          WHERE    et.IsDel = 0" + Environment.NewLine;
+            query += @"          WHERE    et.IsDel = 0 AND Fk_Loc = ot.Fknode" + Environment.NewLine;
             query += @"          GROUP BY Fk_Loc ,pw.Designation,pw.NbPartToBuy ,pw.NBPARTTOMAKE ,pw.FkPdm1 ,pw.FkPdm2 ,pw.FkPdm3 ,pw.FkPdm4  ,REFERENCE ,IndiceManuf ,mrst.ValidationWorkshop  ,pw.FkPdm5 ,pw.FkPdm6 ,pw.FkPdm7 ,pw.FkPdm8" + Environment.NewLine;
             query += @"  ) v) AS QTY_DELETE_ONLY_TOTAL  ," + Environment.NewLine;
             query += @" (select SUM(QTY_TEKLA_DELETE_ONLY)  from" + Environment.NewLine;
@@ -268,14 +267,14 @@ namespace NormeLin.Plm.Fabdet
             query += @" AND ( ManufacturingPlan is NULL  OR ManufacturingPlan = 'TEKLA_EE' ) AND (TYPE = 'PART' OR fm.[PDM] is NOt NULL)" + Environment.NewLine;
             query += @" LEFT JOIN dbo.Paffectation aff ON aff.ForeignKeyDoc = fApp_BeW.FkDocCodeRP AND aff.ManufacturingProcess = 'TEKLA_EE'" + Environment.NewLine;
             query += @" AND aff.ForeignKeyNomenManuf = fApp_BeW.FkNomenManuf" + Environment.NewLine;
-            query += @" WHERE     et.IsDel = 0 AND(TYPE = 'PART' OR fm.[PDM] is NOt NULL)" + Environment.NewLine;
+            query += @" WHERE     et.IsDel = 0 AND Fk_Loc = ot.Fknode AND(TYPE = 'PART' OR fm.[PDM] is NOt NULL)" + Environment.NewLine;
             query += @" GROUP BY Fk_Loc ,TYPE,pw.Designation,pw.NbPartToBuy ,pw.NBPARTTOMAKE ," + Environment.NewLine;
             query += @" pw.FkPdm1 ,pw.FkPdm2 ,pw.FkPdm3 ,pw.FkPdm4  ,REFERENCE ,IndiceManuf ,mrst.ValidationWorkshop  ,pw.FkPdm5 ,pw.FkPdm6 ,pw.FkPdm7 ,pw.FkPdm8" + Environment.NewLine;
-            // DELETEONLY is keyed by mOrderTable.Fknode. Its inner totals do not refer to ot, so
-            // every live order row gets the same totals.
+            // DELETEONLY is keyed by mOrderTable.Fknode. Its inner totals are limited to export
+            // rows whose Fk_Loc matches that node.
             query += @" ) v) AS QTY_TEKLA_DELETE_ONLY_TOTAL FROM mOrderTable ot WHERE ot.IsDelete = 0) AS DELETEONLY ON DELETEONLY.Id = exPath.Id" + Environment.NewLine;
-            // ADD_DELETEONLY follows the same pattern as DELETEONLY and adds up QTY_ADD across all
-            // live export rows.
+            // ADD_DELETEONLY follows the same pattern as DELETEONLY and adds up QTY_ADD across the
+            // live export rows of that node.
             query += @" LEFT JOIN (SELECT ot.FkNode as Id" + Environment.NewLine;
             query += @" ,(select SUM(QTY_ADD)  from" + Environment.NewLine;
             query += @" (SELECT ISNULL(SUM(fm.Quantity), 0) + ISNULL(SUM(aff.Quantity), 0) AS QTY_DELETE_ONLY" + Environment.NewLine;
@@ -290,7 +289,7 @@ namespace NormeLin.Plm.Fabdet
             query += @" LEFT JOIN dbo.Paffectation aff ON aff.ForeignKeyDoc = fApp_BeW.FkDocCodeRP" + Environment.NewLine;
             query += @" AND aff.ManufacturingProcess = 'TEKLA_EE'" + Environment.NewLine;
             query += @" AND aff.ForeignKeyNomenManuf = fApp_BeW.FkNomenManuf" + Environment.NewLine;
-            query += @" WHERE et.IsDel = 0" + Environment.NewLine;
+            query += @" WHERE et.IsDel = 0 AND Fk_Loc = ot.FkNode" + Environment.NewLine;
             query += @" GROUP BY Fk_Loc" + Environment.NewLine;
             query += @" , pw.CodeRp" + Environment.NewLine;
             query += @" ,fm.Quantity" + Environment.NewLine;
