@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using NormeLin.Base.Nesting;
@@ -61,7 +62,7 @@ namespace NormeLin.Plm.Fabdet
 
                             foreach (var fab in array)
                             {
-                                if (qty < 0)
+                                if (qty <= 0)
                                     break;
                                 var newFab = dataTable.NewRow();
                                 newFab[ColumnsName.GetColumnsName(new ColumnsNamePropertiesNestdets(), c => c.NestdetId)] = read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesNestdets(), c => c.NestdetId)];
@@ -83,6 +84,8 @@ namespace NormeLin.Plm.Fabdet
                                 // matched against rows of 3 and 2 brings qty to 0.
                                 qty -= fab[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetNbItemsFab)].ToInt32(0);
                             }
+                            if (qty > 0)
+                                break;
                         }
                     }
                 }
@@ -111,12 +114,12 @@ namespace NormeLin.Plm.Fabdet
                             // rather than matching on null.
                             if (read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetDimXFab)] != DBNull.Value)
                                 fbpfchGuid += QueryPartsNestdet.AndFabdetLongueur +
-                                              read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetDimXFab)];
+                                              Convert.ToString(read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetDimXFab)], CultureInfo.InvariantCulture);
                             if (read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetDimYFab)] != DBNull.Value)
                                 fbpfchGuid += QueryPartsNestdet.AndFabdetLargeur +
-                                              read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetDimYFab)];
+                                              Convert.ToString(read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetDimYFab)], CultureInfo.InvariantCulture);
                             if (read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetAngleRad)] != DBNull.Value)
-                                fbpfchGuid += QueryPartsNestdet.AndFabdetAngle + read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetAngleRad)];
+                                fbpfchGuid += QueryPartsNestdet.AndFabdetAngle + Convert.ToString(read[ColumnsName.GetColumnsName(new ColumnsNamePropertiesFabdet(), c => c.FabdetAngleRad)], CultureInfo.InvariantCulture);
 
                             // Matching rows come back in the table's current row order. That order
                             // decides which fabrication rows are consumed first.
@@ -146,9 +149,8 @@ namespace NormeLin.Plm.Fabdet
                                 }
 
                                 // Stops taking fabrication rows as soon as the nested quantity is
-                                // exactly covered. This avoids reserving surplus rows for this
-                                // part.
-                                if (qty == 0)
+                                // covered. This avoids reserving surplus rows for this part.
+                                if (qty <= 0)
                                     break;
                             }
                             // If all matching fabrication rows have been seen and items are still
@@ -186,17 +188,17 @@ namespace NormeLin.Plm.Fabdet
             var sqlQuery = "";
             if (forFormFabjob)
             {
-                sqlQuery += NormeLin.Plm.Production.Processing_Factory.CteProcessingNestdet(mefId);
+                sqlQuery += @"With " + NormeLin.Plm.Production.Processing_Factory.CteProcessingNestdet(mefId);
                 // This comma separates the preceding processing CTE from the one that follows, as
                 // required when several CTEs share one With clause.
-                sqlQuery += @",";
+                sqlQuery += @", FabdetAndNestdet As (";
             }
             else sqlQuery += @"With FabdetAndNestdet As (";
             sqlQuery = sqlQuery + @" ( Select Nestdet.*, Fabdet.*," + System.Environment.NewLine;
             // PositionSort numbers the fabrication rows paired with each nested part, 1, 2, 3, in
             // FabGuid order. A part matching three fabrication rows gets positions 1 to 3.
             sqlQuery = sqlQuery + @" Row_Number() over (Partition BY Nestdet.NestdetGuid Order by fabdet.Fabguid) as PositionSort" + System.Environment.NewLine;
-            sqlQuery = sqlQuery + @" from Nestdet inner join Fabdet on nestdet.NestdetMefId = 288 and Fabdet.FabdetDimXFab = Nestdet.NestdetDimX and Fabdet.FabdetDimYFab = Nestdet.NestdetDimY and Fabdet.FabdetAngleRad = Nestdet.NestdetAngleRad " + System.Environment.NewLine;
+            sqlQuery = sqlQuery + @" from Nestdet inner join Fabdet on nestdet.NestdetMefId = " + mefId + @" and Fabdet.FabdetDimXFab = Nestdet.NestdetDimX and Fabdet.FabdetDimYFab = Nestdet.NestdetDimY and Fabdet.FabdetAngleRad = Nestdet.NestdetAngleRad " + System.Environment.NewLine;
 
             if (forFormFabjob)
                 sqlQuery += $" inner join Mef on Mef.Mefid = {mefId} and Fabdet.FabdetMatiereType = {2}";
