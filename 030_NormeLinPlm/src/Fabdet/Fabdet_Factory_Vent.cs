@@ -151,17 +151,10 @@ from fabdet join dbo.fabdetGetDonneesPlanCoupe(@dwgId,@assId,@pceid) dpc on fabd
 
             SP_DataTable dt = null;
             DbCommand command = ConnexionManager.PlmMain.GetCommand(getSql(true));
-            // Only the supplied ids are bound, so at least one of dwgId or assId is expected
+            // Ids not supplied are bound as NULL; at least one of dwgId or assId is expected
             // alongside pceId.
-            if (dwgId.HasValue)
-            {
-                ConnexionManager.PlmMain.AddIntParameter(command, "@dwgId", dwgId.Value);
-            }
-
-            if (assId.HasValue)
-            {
-                ConnexionManager.PlmMain.AddIntParameter(command, "@assId", assId.Value);
-            }
+            ConnexionManager.PlmMain.AddIntParameter(command, "@dwgId", dwgId);
+            ConnexionManager.PlmMain.AddIntParameter(command, "@assId", assId);
 
             ConnexionManager.PlmMain.AddIntParameter(command, "@pceId", pceId);
             ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt);
@@ -201,7 +194,10 @@ from fabdet join dbo.fabdetGetDonneesPlanCoupe(@dwgId,@assId,@pceid) dpc on fabd
             // here; the relation requires both fad_dwgId and fap_dwgId columns to exist in dt.
             var lDataSet = new System.Data.DataSet();
             lDataSet.Tables.Add(dt);
-            lDataSet.Relations.Add("fad_dwgId", dt.Columns["fad_dwgId"], dt.Columns["fap_dwgId"]);
+            if (dt.Columns.Contains("fap_dwgId"))
+            {
+                lDataSet.Relations.Add("fad_dwgId", dt.Columns["fad_dwgId"], dt.Columns["fap_dwgId"]);
+            }
 
             return dt;
         }
