@@ -36,9 +36,7 @@ namespace NormeLin.Plm.Fabdet
                     str += string.Format("KEYDG_GUID_INT={0} ", this.KEYDG_GUID_INT); // Piece GUID
                 if (!this.KEYRG_GUID_INT.IsNullOrDbNull())
                     str += string.Format("KEYRG_GUID_RG={0} ", this.KEYRG_GUID_INT); // Formula Guid
-                // This checks KEYDI_ID, not SPA_ORD, so SPA_ORD is shown only when KEYDI_ID has a
-                // value.
-                if (!this.KEYDI_ID.IsNullOrDbNull())
+                if (!this.SPA_ORD.IsNullOrDbNull())
                     str += string.Format("SPA_ORD={0} ", this.SPA_ORD); // Order in list during optimisation Gpao
                 return str;
             }
