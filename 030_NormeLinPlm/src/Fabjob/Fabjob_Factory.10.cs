@@ -266,7 +266,7 @@ and CUTTING_MATERIAL_TYPE.Direction = PLM_Mais.layer_id where PLM_Mef.mef_id=@ME
 			sql += " arc_date,PLM_View_Amo.x_x_items  as part_reference_Amo,PLM_View_Amo.x_x_items," + Environment.NewLine; 
 			sql += " CUTTING_MATERIAL_TYPE.Type as CuttingMatType " + Environment.NewLine;
 			sql += " from PLM_View_Amo " + Environment.NewLine;
-			sql += " left join PLM_Mais ON PLM_View_Amo.mef_id = PLM_Mais.mef_id " +Environment.NewLine;
+			sql += " left join (select distinct mef_id from PLM_Mais) PLM_Mais ON PLM_View_Amo.mef_id = PLM_Mais.mef_id " +Environment.NewLine;
 			sql += " left join CUTTING_MACHINE on CUTTING_MACHINE.Machine = PLM_View_Amo.machine_id " +Environment.NewLine;
 			sql += " left join CUTTING_MATERIAL_TYPE on " + Environment.NewLine;
 			sql += " CUTTING_MATERIAL_TYPE.Mat = PLM_View_Amo.material_id" + Environment.NewLine;
@@ -304,7 +304,7 @@ and CUTTING_MATERIAL_TYPE.Direction = PLM_Mais.layer_id where PLM_Mef.mef_id=@ME
             // Order ids are positive. Zero or a negative id is rejected before any query runs.
             if (mefId <= 0)
             {
-                throw new ArgumentOutOfRangeException("Can't find sheets because MefId is <=0");
+                throw new ArgumentOutOfRangeException(nameof(mefId), "Can't find sheets because MefId is <=0");
             }
 
 
