@@ -337,10 +337,10 @@ namespace NormeLin.Plm.Fabjob
                     // text, so the clause stands alone; it begins with AND, so NESTING_SQL_S must
                     // already end inside a WHERE.
                     gestionGuid += "AND FABRICATION_PID.PID_GUID IS NULL" + Environment.NewLine;
-                    // This WHERE lands between the joins and the AND of the phase test, because
-                    // sqlTestGuid was already copied into sqlTestPhase above; only the second copy
-                    // used nowhere else receives it.
-                    sqlTestGuid += "WHERE FABRICATION_PROJET.GESTION_GUID = 0" + Environment.NewLine;
+                    // This WHERE lands between the joins and the AND of the phase test; it is
+                    // inserted into sqlTestPhase directly, since sqlTestGuid was already copied
+                    // into it above.
+                    sqlTestPhase = sqlTestPhase.Replace(sqlTestGuid, sqlTestGuid + "WHERE FABRICATION_PROJET.GESTION_GUID = 0" + Environment.NewLine);
                     // Adds a second branch to the excluded-job set: jobs whose parts have no
                     // PID_GUID and occur once per FKEY_PF_DEBIT_ELEM.
                     sqlTestPhase += Environment.NewLine + "UNION" + Environment.NewLine +
