@@ -42,10 +42,7 @@ namespace NormeLin.Plm.Fabjob
             if (bradavan.Count > 0)
             {
                 string query = "/*UPDATE_FABJOB_NEEDRECALC_USI*/" + Environment.NewLine;
-                if (ModuleManager.Manager.HaveModule(Core.Base.Features.ProductionManager))
-                {
-                    query += "  UPDATE" + Environment.NewLine;
-                }
+                query += "  UPDATE" + Environment.NewLine;
                 query += "      fabjob" + Environment.NewLine;
                 List<SqlDataRecord> bradavanFabJob = null;
                 // A single id is written into the SQL text as an integer literal. Two or more ids
@@ -347,8 +344,6 @@ namespace NormeLin.Plm.Fabjob
                         @"      ( " +
                         @"      SELECT " +
                         @"		    * " +
-                        @"Select " +
-                        @"			* "+
                         @"      		FROM fabjob_origin WITH (NOLOCK) " +
                         @"		    INNER JOIN fabjob_grpline ON fabjob_grpline_fabjob_id = fabjob_origin_fabjob_id " +
                         @"		WHERE " +
