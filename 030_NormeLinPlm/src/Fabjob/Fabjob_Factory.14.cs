@@ -64,14 +64,14 @@ namespace NormeLin.Plm.Fabjob {
     /// <param name="prfId">ID du profil (si >0 alors filtre sur PRF_ID)</param>
     /// <param name="comId">ID du composant (si >0 alors filtre sur COM_ID)</param>
     /// <param name="cliId">ID du client (si >0 alors filtre sur CLI_ID)</param>
-    /// <param name="nestSta">Si >= 0, seules les MEF rattachées à une station de nesting sont comptées</param>
+    /// <param name="nestSta">Si >= 0, seules les MEF de ce statut rattachées à une station de nesting sont comptées</param>
     /// <param name="excludeVirtualMef">Exclude virtual MEFs</param>
     /// <returns>Nombre de MEF</returns>
     public static int NbMef(int cpyId, int prfId, int comId, int cliId, int nestSta, bool excludeVirtualMef = false)
     {
       var sqlRequest = string.Empty;
       sqlRequest += "SELECT DISTINCT" + Environment.NewLine;
-      sqlRequest += "  NB=COUNT(MEF.MEF_ID)" + Environment.NewLine;
+      sqlRequest += "  NB=COUNT(DISTINCT MEF.MEF_ID)" + Environment.NewLine;
 
       sqlRequest += "FROM" + Environment.NewLine;
       sqlRequest += "  MEF" + Environment.NewLine;
@@ -120,10 +120,11 @@ namespace NormeLin.Plm.Fabjob {
         sqlRequest += "  ) AS MEF_PRF ON (MEF_PRF.MEF_ID = MEF.MEF_ID)" + Environment.NewLine;
       }
 
-      // The value of nestSta is never compared. Any value >= 0 only switches on this join. A MEF
-      // with several NESTING_STATION_MEF rows is then counted once per row.
+      // A nestSta of 0 or more keeps the MEFs of that status that are attached to a nesting
+      // station. A MEF with several NESTING_STATION_MEF rows is still counted once, as COUNT uses
+      // DISTINCT.
       if (nestSta >= 0) {
-        sqlRequest += "  INNER JOIN NESTING_STATION_MEF ON NESTING_STATION_MEF.MEF_ID = MEF.MEF_ID" + Environment.NewLine;
+        sqlRequest += "  INNER JOIN NESTING_STATION_MEF ON NESTING_STATION_MEF.MEF_ID = MEF.MEF_ID AND MEF.MEF_STA=@MEF_STA" + Environment.NewLine;
       }
 
       sqlRequest += "WHERE" + Environment.NewLine;
@@ -138,7 +139,11 @@ namespace NormeLin.Plm.Fabjob {
       try {
         // Any failure, including a null scalar or a database error, is reported as -1. Callers
         // must tell this apart from a real count of 0.
-        return int.Parse(ConnexionManager.PlmMain.GetCommand(sqlRequest).ExecuteScalar().ToString());
+        var dbCmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
+        if (nestSta >= 0) {
+          ConnexionManager.PlmMain.AddIntParameter(dbCmd, "@MEF_STA", nestSta);
+        }
+        return int.Parse(dbCmd.ExecuteScalar().ToString());
       }
       catch {
         return -1;
