@@ -49,7 +49,7 @@ namespace NormeLin.Plm.Fabjob
             var sql = "";
             sql = String.Empty;
 
-            sql = "SELECT SPSIPOFAB.RDNG_ID_N FROM PriroBex.bradavanFDOF " + Environment.NewLine;
+            sql = "SELECT PriroBex.bradavanSPSIPOFAB.RDNG_ID_N FROM PriroBex.bradavanFDOF " + Environment.NewLine;
             sql += "INNER JOIN PriroBex.bradavanSPSIPO ON PriroBex.bradavanSPSIPO.MEF_ID = PriroBex.bradavanFDOF.MEF_ID  " + Environment.NewLine;
             sql += "INNER JOIN PriroBex.TRNSPSIPO ON PriroBex.TRNSPSIPO.SPSIPO_ID = PriroBex.bradavanSPSIPO.SPSIPO_ID  " + Environment.NewLine;
             // The filter sits in a join condition. Because these are inner joins, it narrows the
