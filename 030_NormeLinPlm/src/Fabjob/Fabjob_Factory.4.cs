@@ -60,7 +60,7 @@ namespace NormeLin.Plm.Fabjob
             }
             else
             {
-                throw new ArgumentOutOfRangeException("Expecting MsSQL Connection");
+                throw new ArgumentOutOfRangeException(nameof(cnxObject), "Expecting MsSQL Connection");
 
             }
             dbDataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out dataTable);
@@ -163,7 +163,7 @@ namespace NormeLin.Plm.Fabjob
             // Each name gets its own numbered placeholder, so three names give "IN ( @fabNam0,
             // @fabNam1, @fabNam2 )" and every value is bound as a parameter rather than spliced
             // into the SQL text.
-            query += @"( " + String.Join(",\n", nameList.Select((s, i) => $"@fabNam{i}")) + @" ) ";
+            query += @"( " + (nameList.Count == 0 ? "NULL" : String.Join(",\n", nameList.Select((s, i) => $"@fabNam{i}"))) + @" ) ";
 
             // Same rule as in GetByNam: the company clause and its @cpyId parameter are added
             // together only when cpyId is 0 or more.
@@ -244,7 +244,7 @@ namespace NormeLin.Plm.Fabjob
                             INNER JOIN plm.NesType AS nty ON nty.Id = mef.NtyIco
                             INNER JOIN plm.Product AS prd ON prd.Id = mef.Prd
                             INNER JOIN plm.Company AS cpy ON cpy.ComId = prd.ComId 
-                            WHERE ComId = @comId ";
+                            WHERE prd.ComId = @comId ";
 
             command = cnxObject.GetCommand(query);
             cnxObject.AddParameter(command, "@comId", System.Data.DbType.String, comId);
