@@ -163,7 +163,7 @@ namespace NormeLin.Plm.Fabjob
             lCommand += "       	inner join cli on plm_materials_empl.[cpyId] = cli.cli_cod ";
             lCommand += Environment.NewLine;
             lCommand += " WHERE fj2.actif = 1 and fab_job.actif = 1 ";
-            lCommand += Environment.NewLine + @" and (isnull(mefA,0) = 0) ";
+            lCommand += Environment.NewLine + @" and (isnull([fab_job].mefA,0) = 0) ";
 
             lCommand += Environment.NewLine;
 
@@ -179,7 +179,7 @@ namespace NormeLin.Plm.Fabjob
             // Jobs that feed the material currently being simulated. currentMefId is always bound,
             // even when cpyId is zero or less.
             lCommand += " WHERE fj2.mef_id_dest = @currentMefId and fab_job.actif = 1 ";
-            lCommand += Environment.NewLine + @" and (isnull(mefA,0) = 0) ";
+            lCommand += Environment.NewLine + @" and (isnull([fab_job].mefA,0) = 0) ";
             lCommand += Environment.NewLine;
 
             lCommand += " union";
