@@ -76,7 +76,7 @@ namespace NormeLin.Plm.Fabjob
                 $") {Environment.NewLine}";
 
             request +=
-                $"select gsb_dimstr_mvt, nb_id , replace(str(nb_id),'  ','') + case when count(npcl_id_bar) = 0 then '' else char(9) + right('000'+cast(ROW_NUMBER () OVER ( partition by nst_num  ORDER BY npcl_num ASC) as varchar),3) end as npcl_num , nst_Num , " +
+                $"select gsb_dimstr_mvt, nb_id , replace(str(nb_id),'  ','') + case when npcl_id_bar is null then '' else char(9) + right('000'+cast(ROW_NUMBER () OVER ( partition by nst_num  ORDER BY npcl_num ASC) as varchar),3) end as npcl_num , nst_Num , " +
                 $"mef_id, nb_quantity, nb_beton, sta_libelle, nb_longueur, npcl_datemodif, nst_WasteLength {Environment.NewLine}";
             request +=
                 $"from no_nestingStat with (nolock) {Environment.NewLine}" +
@@ -84,7 +84,8 @@ namespace NormeLin.Plm.Fabjob
                 $"inner join nestingBar with (nolock) on nb_id = nst_nbof {Environment.NewLine}" +
                 $"left join nestingPcList with (nolock) on npcl_nb = nb_id {Environment.NewLine}" +
                 $"inner join mef with (nolock) on mef_id = npcl_mef_id {Environment.NewLine}" +
-                $"inner join optimBarDim on general_stat_bar with (nolock).gsb_nbof = optimBarDim.nb {Environment.NewLine}" +
+                $"inner join general_stat_bar with (nolock) on gsb_nbof = nb_id {Environment.NewLine}" +
+                $"inner join optimBarDim on general_stat_bar.gsb_nbof = optimBarDim.nb {Environment.NewLine}" +
                 $"union {Environment.NewLine}" +
                 $"select npl_orphandim as gsb_dimstr_mvt , npl_ocn as nb_id , right('000'+cast(npl_lot as varchar),3) as npcl_num , npl_oc as nst_Num , {Environment.NewLine}" +
                 $"npl_lot as mef_id, 0 as nb_quantity, 0 as nb_beton, -1 as sta_libelle, 0 as nb_longueur, npl_ocdate as npcl_datemodif, 0 as nst_WasteLength{Environment.NewLine}" +
@@ -115,9 +116,8 @@ namespace NormeLin.Plm.Fabjob
                     $"left join f_pic with (nolock) on fons_piece = pic_id {Environment.NewLine}" +
                     $"left join project with (nolock) on project_id = pic_projet" + Environment.NewLine +
                     $"where gsb_cpy = {cpyId} {Environment.NewLine}";
-            }
             request += $"union all{Environment.NewLine}" +
-               $"select npl_ocn  as nb_id, right('000'+cast(0 as varchar),3) + CHAR(9) + right('000'+cast(ROW_NUMBER () + MIN(gsb_id) OVER ( partition by npl_ocn   ORDER BY pic_cpt ASC) as varchar),3) as npcl_num {Environment.NewLine}" +
+               $"select npl_ocn  as nb_id, right('000'+cast(0 as varchar),3) + CHAR(9) + right('000'+cast(ROW_NUMBER () OVER ( partition by npl_ocn   ORDER BY pic_cpt ASC) + MIN(gsb_id) OVER ( partition by npl_ocn   ORDER BY pic_cpt ASC) as varchar),3) as npcl_num {Environment.NewLine}" +
                 $", PIC_MARQUEPLAN  , project_ChantierName  " + Environment.NewLine +
                 $"from oc_not2nest_pieces left join F_PIC on pic_marqueplan = npl_marque and pic_pro_code = npl_pro_Code {Environment.NewLine}" +
                 $"left join nestingbar on nb_id = npl_ocn {Environment.NewLine}" +
@@ -136,8 +136,13 @@ namespace NormeLin.Plm.Fabjob
             request +=
                 Environment.NewLine +
                 $"and nb_id not in (select distinct Fjson_nb_id from Fjson_nesting_placed_in_mef with (nolock)) {Environment.NewLine}";
+            }
             var vCmd = ConnexionManager.Default.GetCommand(request);
             vCmd.CommandTimeout = 300;
+            if (nestSta > 0)
+            {
+                ConnexionManager.Default.AddIntParameter(vCmd, "@estSta", nestSta);
+            }
             if (mefIdList != null)
             {
                 ConnexionManager.PlmMain.AddIntListParameter(vCmd, "@mefidlist", mefIdList);
