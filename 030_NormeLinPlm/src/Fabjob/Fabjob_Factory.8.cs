@@ -77,7 +77,7 @@ namespace NormeLin.Plm.Fabjob
                 querySelect += " nesting.grp_id, fabchild_v.nestdet_id, fabchild_v.prd_id, fabchild_v.nestdet_turn, fabchild_v.nestdet_qte, fabchild_v.nestdet_id,\n";
                 querySelect += " fabchild_v.prd_qte_brute, fabchild_v.prd_qte_marge_gache, non_usiQte1.sno_id, non_usiQte1.sno_qte,\n";
                 querySelect += " dorrevikPeriod.dorrevik_qte_emp, dorrevikPeriod.dorrevik_qte_livre, non_usiQte2.sno_id, non_usiQte2.sno_qte,\n";
-                querySelect += " prdQty1.prd_qte_sngl, fabchild_v.pcoQty, fabchild_v.pcoLevel, fabchild_v.pgrNomcpt, fabchild_v.pgrLevel";
+                querySelect += " prdQty1.prd_qte_sngl, fabchild_v.pcoQty, fabchild_v.pcoLevel, fabchild_v.bradavanFNomCpt, fabchild_v.bradavanFFinalLevel";
 
                 DbCommand cmd = ConnexionManager.Default.GetCommandOnSavingConnection(querySelect);
                 return ConnexionManager.Default.GetReader(cmd);
@@ -266,8 +266,8 @@ namespace NormeLin.Plm.Fabjob
         }
 
         /// <summary>
-        /// Returns a command that deletes fabdet, pchprint and ndtdone rows tied to the given fab
-        /// ids. A HashSet keeps each id once. Returns null when building the command or its
+        /// Returns a command that deletes fabdet, pchprint, ndtdone and ordp rows tied to the given
+        /// fab ids. A HashSet keeps each id once. Returns null when building the command or its
         /// parameter throws; the error is logged first.
         /// </summary>
         public static DbCommand GetCommandForDeleteHandling(HashSet<int> idList)
@@ -281,7 +281,8 @@ namespace NormeLin.Plm.Fabjob
             query += "DELETE pchprint" + " WHERE (forward_id IN (SELECT CAST(ID AS int) AS ID FROM StrIdSplitList(@idPackage, '|')) OR backward_id IN (SELECT CAST(ID AS int) AS ID FROM StrIdSplitList(@idPackage, '|')));\n";
             query += "DELETE" + " FROM ndtdone" + " WHERE ";
             query += "fab_id IN (SELECT CAST(ID AS int) AS ID FROM StrIdSplitList(@idPackage, '|'));\n";
-            query += "DELETE FROM ordp";
+            query += "DELETE FROM ordp" + " WHERE ";
+            query += "fab_id IN (SELECT CAST(ID AS int) AS ID FROM StrIdSplitList(@idPackage, '|'));\n";
 
             try
             {
