@@ -244,7 +244,7 @@ namespace NormeLin.Plm.Fabjob
                         " catLabel, " +
                         " adocQty, " +
                         " docCode, " +
-                        " subName, abcdocs.dosidR," +
+                        " subName, dosidR," +
                         " docCode3D, " +
                         " zonname, " +
                         " ppidus, " +
@@ -391,7 +391,7 @@ namespace NormeLin.Plm.Fabjob
                 if (nestingIdList != null && nestingIdList.Count > 0)
                     strSql += "    WHERE nestbar.nesidR in ({0})";
 
-                strSql += ")sstr GROUP BY nesidR, macid ORDER BY act_sy_cpt, selOpDaMin desc, acvid ASC";
+                strSql += ")sstr GROUP BY nesid, macid ORDER BY act_sy_cpt, selOpDaMin desc, acvid ASC";
 
 
                 cmd = ConnexionManager.Default.GetCommand(strSql);
