@@ -82,7 +82,7 @@ namespace NormeLin.Plm.Fabjob
             if (ModuleManager.Manager.HaveModule(Features.ShippingManagement))
             {
                 // Deleted rows only expose their values through DataRowVersion.Original, which is
-                // why FabjobId is read that way below.
+                // why LmfId is read that way below.
                 DataRow[] nt = this.SelectDataRows(string.Empty, string.Empty, DataViewRowState.Deleted);
 
                 for (int i = 0; i < nt.Length; i++)
@@ -92,12 +92,12 @@ namespace NormeLin.Plm.Fabjob
                     this.dbRowCommandExecBeforeCollection.Add(
                         new DbRowCommand(
                             ShipmentDet_Factory.GetCommandClearLmfId(
-                                nt[i]["FabjobId", DataRowVersion.Original].ToInt32()), nt[i].ToSpRow()));
+                                nt[i]["LmfId", DataRowVersion.Original].ToInt32()), nt[i].ToSpRow()));
 
                     this.dbRowCommandExecBeforeCollection.Add(
                         new DbRowCommand(
                             PackageDet_Factory.GetCommandClearLmfId(
-                                nt[i]["FabjobId", DataRowVersion.Original].ToInt32()), nt[i].ToSpRow()));
+                                nt[i]["LmfId", DataRowVersion.Original].ToInt32()), nt[i].ToSpRow()));
                 }
             }
             // Called last so the base logic runs after the clearing commands are queued.
