@@ -76,9 +76,9 @@ namespace NormeLin.Plm.FabjobFbkTyp
 			DbCommand cnm = cnxObject.GetCommand(cmd);
 			ConnexionManager.PlmMain.AddIntParameter(cnm, "@MEF_ID", mefId);
 			_adapter = cnxObject.GetSPTableEtDataAdapter(cnm, ref dt);
-			// The key set here is MEF_ID alone, narrower than the two-column key in
-			// SetDescription, so one order with two feedback types would clash on that key.
-			if(dt != null) dt.PrimaryKey = new System.Data.DataColumn[]{dt.Columns["MEF_ID"]};
+			// The key set here pairs MEF_ID with FDB_TYP_ID, matching the two-column key in
+			// SetDescription, so one order may hold several feedback types.
+			if(dt != null) dt.PrimaryKey = new System.Data.DataColumn[]{dt.Columns["MEF_ID"], dt.Columns["FDB_TYP_ID"]};
 			return new FabjobFbkTyp_Table(dt);
 		}
 		public static void DeleteAll()
