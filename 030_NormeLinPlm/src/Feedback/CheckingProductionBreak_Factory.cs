@@ -78,15 +78,15 @@ namespace NormeLin.Plm.Feedback
             var command = cnxObject.GetCommand(query);
             command.CommandType = System.Data.CommandType.Text;
 
-            // Any failure, including a null or non-numeric result, yields 0, so a new pause then
-            // takes number 0.
+            // A null or non-numeric result yields 0, so a new pause then takes number 0; a failed
+            // query is passed on to the caller.
             try
             {
                 return cnxObject.ExecDbCommandScalar(command, false).ToInt32(0);
             }
             catch
             {
-                return 0;
+                throw;
             }
         }
 
@@ -183,9 +183,11 @@ namespace NormeLin.Plm.Feedback
 
             // The row is saved through a new SP_Database, not through cnxObject or the shared
             // adapter.
-            var db = new SP_Database();
-            db.Add(newCheckingProductionBreakTable);
-            db.Save();
+            using (var db = new SP_Database())
+            {
+                db.Add(newCheckingProductionBreakTable);
+                db.Save();
+            }
         }
 
         /// <summary>
@@ -207,9 +209,11 @@ namespace NormeLin.Plm.Feedback
             newBreakRow.CHB_DAT_FIN = DateTime.Now;
             newBreakRow.CHB_NUM = nextBreakNumber;
 
-            var db = new SP_Database();
-            db.Add(newCheckingProductionBreakTable);
-            db.Save();
+            using (var db = new SP_Database())
+            {
+                db.Add(newCheckingProductionBreakTable);
+                db.Save();
+            }
         }
 
         /// <summary>
@@ -227,9 +231,11 @@ namespace NormeLin.Plm.Feedback
             // Only the open pause changes; the whole loaded table is then saved.
             brkOnPause.CHB_DAT_FIN = DateTime.Now;
 
-            var db = new SP_Database();
-            db.Add(checkingProductionRow.CheckingProductionBreakTable);
-            db.Save();
+            using (var db = new SP_Database())
+            {
+                db.Add(checkingProductionRow.CheckingProductionBreakTable);
+                db.Save();
+            }
         }
 
 
