@@ -137,8 +137,8 @@ namespace NormeLin.Plm.Feedback
             if (cnxObject == null)
                 cnxObject = ConnexionManager.PlmMain;
 
-            // Loads on the default connection, not on cnxObject, and replaces the shared adapter.
-            var cpdTable = CheckingProductionDetail_Factory.GetByJobId(chjId);
+            // Loads on cnxObject and replaces the shared adapter.
+            var cpdTable = CheckingProductionDetail_Factory.GetByJobId(chjId, cnxObject);
             CheckingProductionGuid_Table cpgTable = null;
 
             if (cpdTable != null && cpdTable.Count > 0)
@@ -157,7 +157,7 @@ namespace NormeLin.Plm.Feedback
                             // traced row. Untraced batches never touch it.
                             if (cpgTable == null)
                             {
-                                sp.Add(cpgTable = Plm.Feedback.CheckingProductionGuid_Factory.GetByJobId(chjId));
+                                sp.Add(cpgTable = Plm.Feedback.CheckingProductionGuid_Factory.GetByJobId(chjId, cnxObject));
                                 // Links guid rows to detail rows by job and piece, so the guid
                                 // rows are saved along with the details.
                                 sp.AddDependency(cpgTable, new[] { CheckingProductionDetail_Table.CHJ_ID, CheckingProductionDetail_Table.PCS_ID }, cpdTable, new[] { CheckingProductionDetail_Table.CHJ_ID, CheckingProductionDetail_Table.PCS_ID }, "CheckingProductionDetailGuid");
