@@ -353,7 +353,7 @@ AND chj_id IN (SELECT chj_id
                 foreach (var guidValue in guidPart.GuidList)
                 {
                     //look into db for existent guid
-                    if (spTable.AsEnumerable().Where(r => r["PREASSI_ID_SUB"].ToInt32() == guidValue.SubAssId && r["KEYDI_ID"].ToInt32() == guidValue.KeyRiId && r["KEYRI_ID"].ToInt32() == guidValue.KeyDiId).FirstOrDefault() != null)
+                    if (spTable.AsEnumerable().Where(r => r["PREASSI_ID_SUB"].ToInt32() == guidValue.SubAssId && r["KEYDI_ID"].ToInt32() == guidValue.KeyDiId && r["KEYRI_ID"].ToInt32() == guidValue.KeyRiId).FirstOrDefault() != null)
                     {
                         //this is an existent guid
                         if (guidPart.Count > 1)
@@ -389,8 +389,8 @@ AND chj_id IN (SELECT chj_id
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
-            // Works on PLM_FEEDBACK_CHECKINGGUIDFORJOB, not on the table the loaders read.
-            cnxObject.DeleteAll("PLM_FEEDBACK_CHECKINGGUIDFORJOB");
+            // Works on PLM_FEEDBACK_CHECKINGPRODUCTIONGUID, the table the loaders read.
+            cnxObject.DeleteAll("PLM_FEEDBACK_CHECKINGPRODUCTIONGUID");
         }
 
         #endregion
@@ -404,7 +404,7 @@ AND chj_id IN (SELECT chj_id
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
 
-            return cnxObject.GetRowCount("PLM_FEEDBACK_CHECKINGGUIDFORJOB");
+            return cnxObject.GetRowCount("PLM_FEEDBACK_CHECKINGPRODUCTIONGUID");
         }
 
         #endregion
