@@ -113,8 +113,9 @@ namespace NormeLin.Plm.Feedback
                 cnxObject = ConnexionManager.PlmMain;
             }
 
-            string query = @"SELECT CheckingProductionJob.* 
+            string query = @"SELECT DISTINCT CheckingProductionJob.* 
                              FROM CheckingProductionJob 
+                             INNER JOIN CheckingProduction ON CheckingProduction.CHJ_ID = CheckingProductionJob.CHJ_ID
                              WHERE CheckingProduction.WS_ID= @WsId
                              AND CheckingProductionJob.EMP_ID= @empId
                              AND CheckingProductionJob.CHJ_ACT > 0";
@@ -788,9 +789,8 @@ namespace NormeLin.Plm.Feedback
             }
 
             CheckingProduction_Table tblCheckingProduction = CheckingProduction_Factory.GetByJobId(idCheckingProductionJob, cnxObject);
-            // First throws if the current worker has no CheckingProduction row on this job, so the
-            // caller must already be attached to it.
-            int checkingProdId = tblCheckingProduction.First(c => c.EMP_ID.ToInt32(0) == currentEmpId).CHP_ID.ToInt32(0);
+            // Gives 0 if the current worker has no CheckingProduction row on this job.
+            int checkingProdId = tblCheckingProduction.FirstOrDefault(c => c.EMP_ID.ToInt32(0) == currentEmpId)?.CHP_ID.ToInt32(0) ?? 0;
 
             // When the current worker is the job's only entry, that entry is deleted and the job
             // row is left unchanged.
@@ -976,9 +976,9 @@ namespace NormeLin.Plm.Feedback
                 cnxObject = ConnexionManager.PlmMain;
             }
 
-            // Both statements run as one batch. The new CheckingProduction row gets only EMP_ID
-            // and an end time; no CHJ_ID is written to it.
-            string query = "INSERT INTO CheckingProduction (EMP_ID, CHP_DAT_FIN) VALUES (@empId, @dateTime); UPDATE CheckingProductionJob SET CHJ_ACT=2 WHERE CHJ_ID=@chJid";
+            // Both statements run as one batch. The new CheckingProduction row gets EMP_ID, the
+            // job id and an end time.
+            string query = "INSERT INTO CheckingProduction (EMP_ID, CHJ_ID, CHP_DAT_FIN) VALUES (@empId, @chJid, @dateTime); UPDATE CheckingProductionJob SET CHJ_ACT=2 WHERE CHJ_ID=@chJid";
             System.Data.Common.DbCommand cmd = cnxObject.GetCommand(query);
             cnxObject.AddIntParameter(cmd, "empId", empId);
             cnxObject.AddDateTimeParameter(cmd, "dateTime", DateTime.Now);
