@@ -220,9 +220,9 @@ namespace NormeLin.Plm.Feedback
             {
                 // When part-identity handling is on and a matching identity record exists, the
                 // part counts as booked once, so the result is 1 regardless of any detail
-                // quantity. Note that the filter's CHJ_ID is compared with the view row's PCS_ID,
-                // and PREASSI_ID must be set and non-zero to match.
-                if (paramManageGuid && this.CheckingProductionGuidTable?.Count > 0 && vfmRow.PART_KEYDI_ID.ToInt32() > 0 && vfmRow.PART_KEYRI_ID.ToInt32() > 0 && this.CheckingProductionGuidTable.Select(string.Format("CHJ_ID={0} AND KEYDI_ID={1} AND KEYRI_ID={2} and isnull(PREASSI_ID,0)>0 and PREASSI_ID={3}", new object[]
+                // quantity. The filter matches the view row's PCS_ID, and PREASSI_ID must be set
+                // and non-zero to match.
+                if (paramManageGuid && this.CheckingProductionGuidTable?.Count > 0 && vfmRow.PART_KEYDI_ID.ToInt32() > 0 && vfmRow.PART_KEYRI_ID.ToInt32() > 0 && this.CheckingProductionGuidTable.Select(string.Format("PCS_ID={0} AND KEYDI_ID={1} AND KEYRI_ID={2} and isnull(PREASSI_ID,0)>0 and PREASSI_ID={3}", new object[]
                 {
                     vfmRow.PCS_ID.ToInt32(),
                     vfmRow.PART_KEYDI_ID.ToInt32(),
@@ -237,7 +237,7 @@ namespace NormeLin.Plm.Feedback
                     CheckingProductionDetail_Row[] array2;
                     // Falls back to the detail table only when the identity check did not match.
                     // Exactly one detail row must match; zero or several leave the result at -1.
-                    if ((array2 = this._CheckingProductionDetailTable.Select(string.Format("CHJ_ID={0}", vfmRow.PCS_ID.ToInt32()))).Length == 1)
+                    if ((array2 = this._CheckingProductionDetailTable.Select(string.Format("PCS_ID={0}", vfmRow.PCS_ID.ToInt32()))).Length == 1)
                     {
                         result = array2[0].CHD_QTY.ToInt32();
                     }
@@ -262,8 +262,8 @@ namespace NormeLin.Plm.Feedback
                     {
                         CheckingProductionGuid_Row row = enumerator.Current;
                         // A null pcsId takes every identity row; otherwise pcsId is compared with
-                        // the row's CHJ_ID, not its PCS_ID.
-                        if (pcsId == null || pcsId.Value == row.CHJ_ID.ToInt32())
+                        // the row's PCS_ID.
+                        if (pcsId == null || pcsId.Value == row.PCS_ID.ToInt32())
                         {
                             if (list == null)
                             {
@@ -288,7 +288,7 @@ namespace NormeLin.Plm.Feedback
             {
                 foreach (CheckingProductionDetail_Row checkingProductionDetail_Row in this.GetCheckingProductionDetailTable())
                 {
-                    // Detail rows, unlike identity rows, are filtered on PCS_ID. Items built here
+                    // Detail rows, like identity rows, are filtered on PCS_ID. Items built here
                     // carry only the two ids, and the other three stay 0.
                     if (pcsId == null || pcsId.Value == checkingProductionDetail_Row.PCS_ID.ToInt32())
                     {
