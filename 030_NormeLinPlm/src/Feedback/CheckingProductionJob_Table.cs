@@ -228,9 +228,9 @@ namespace NormeLin.Plm.Feedback {
             nomTable = "Taches de pointage en ateliers";
             sChampId = "$CHJ_ID";
 
-            // Only CHJ_ACT and MAN_ID are declared here. The key and the standard columns are
+            // Only CHJ_ACT, MAN_ID and EMP_ID are declared here. The key and the standard columns are
             // added after them.
-            CreateColumn("CHJ_ACT,MAN_ID".Split(','));
+            CreateColumn("CHJ_ACT,MAN_ID,EMP_ID".Split(','));
             CreateKey();
             CreateAllStandardColumn();
         }
