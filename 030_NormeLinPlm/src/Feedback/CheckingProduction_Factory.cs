@@ -46,17 +46,17 @@ namespace NormeLin.Plm.Feedback
     }
 
     /// <summary>
-    /// Uses the job table's select-by-id procedure and id column, so the rows are read by job id,
-    /// not by record id.
+    /// Reads the production records that belong to the given job id.
     /// </summary>
     public static CheckingProduction_Table GetByJobId(int idCheckingProductionJob, ConnectionFlavorBase cnxObject = null)
     {
       if (cnxObject == null)
         cnxObject = ConnexionManager.Default;
-      return new CheckingProduction_Table(cnxObject.GetSPById(
-        TableNames.CheckingProductionJob.GetProcedure(ProcedureType.SelectById),
-        TableNames.CheckingProductionJob.GetIdColumnName(),
-        idCheckingProductionJob, out _dataAdapter));
+      SP_DataTable dtb = null;
+      var cmd = cnxObject.GetCommand("Select * from vue_CheckingProduction_Python where CHJ_ID = @jobId");
+      cnxObject.AddIntParameter(cmd, ParameterNames.JobId, idCheckingProductionJob);
+      _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dtb, true);
+      return new CheckingProduction_Table(dtb);
 
     }
 
@@ -119,9 +119,10 @@ namespace NormeLin.Plm.Feedback
         sqlRequest += "Select * from (" + Environment.NewLine;
 
 
-      sqlRequest += "Select distinct CHJ_ID from vue_CheckingProductionJob" + Environment.NewLine;
+      sqlRequest += "Select distinct vue_CheckingProductionJob.CHJ_ID from vue_CheckingProductionJob" + Environment.NewLine;
       sqlRequest += "Left join vue_CheckingProduction on vue_CheckingProduction.CHJ_ID = vue_CheckingProductionJob.CHJ_ID" + Environment.NewLine;
       sqlRequest += "Left join vue_CheckingProductionInfosDetails on vue_CheckingProduction.CHP_ID = vue_CheckingProductionInfosDetails.CHP_ID Where CHP_DAT_FIN is Null" + Environment.NewLine;
+      sqlRequest += ") as t" + Environment.NewLine;
 
       var cmd = cnxObject.GetCommand(sqlRequest);
 
@@ -146,9 +147,10 @@ namespace NormeLin.Plm.Feedback
         sqlRequest += "Select * from (" + Environment.NewLine;
 
 
-      sqlRequest += "Select distinct CHJ_ID from vue_CheckingProductionJob" + Environment.NewLine;
+      sqlRequest += "Select distinct vue_CheckingProductionJob.CHJ_ID from vue_CheckingProductionJob" + Environment.NewLine;
       sqlRequest += "Left join vue_CheckingProduction on vue_CheckingProduction.CHJ_ID = vue_CheckingProductionJob.CHJ_ID" + Environment.NewLine;
       sqlRequest += "Left join vue_CheckingProductionInfosDetails on vue_CheckingProduction.CHP_ID = vue_CheckingProductionInfosDetails.CHP_ID" + Environment.NewLine;
+      sqlRequest += ") as t" + Environment.NewLine;
 
       var cmd = cnxObject.GetCommand(sqlRequest);
 
@@ -201,7 +203,7 @@ namespace NormeLin.Plm.Feedback
       var search1 = string.Empty;
       var search2 = string.Empty;
 
-      // When either id is zero, the WHERE clause is left with no condition after it.
+      // When either id is zero, no filter is added and every record is returned.
       if (keyriId > 0 && keydiId > 0)
       {
         search1 = "and vue_Nestbar.PCS_ID = @PcsId" + Environment.NewLine;
@@ -211,7 +213,7 @@ namespace NormeLin.Plm.Feedback
       string sqlRequest = "Select * from vue_CheckingProduction" + Environment.NewLine +
                           "Left Join vue_Nestbar on vue_Nestbar.NestBarId = vue_CheckingProduction.CHP_ChiNestBar" + Environment.NewLine +
                           "Left Join vue_CheckingProductionJob on vue_CheckingProduction.CHJ_ID = vue_CheckingProductionJob.CHJ_ID" + Environment.NewLine +
-                          "Where " + search1 + search2 + Environment.NewLine;
+                          "Where 1 = 1" + Environment.NewLine + search1 + search2 + Environment.NewLine;
       var cmd = cnxObject.GetCommand(sqlRequest);
       cnxObject.AddParameter(cmd, ParameterNames.PcsId, DbType.Int32, pcsId);
       _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dtb, true);
@@ -223,9 +225,9 @@ namespace NormeLin.Plm.Feedback
     {
       SP_DataTable dtb = null;
 
-      string sqlRequest = "Select distinct CheckingProduction.* from vue_CheckingProduction_Python";
+      string sqlRequest = "Select distinct vue_CheckingProduction_Python.* from vue_CheckingProduction_Python";
 
-      sqlRequest += Environment.NewLine + "Where CHP_CHJ_ID in (Select CHJ_ID from vue_CheckingProductionJob where WS_ID = @wsId and CHJ_ACT = 1)";
+      sqlRequest += Environment.NewLine + "Where EMP_ID = @EmpId and CHP_DAT_FIN is null and CHP_CHJ_ID in (Select CHJ_ID from vue_CheckingProductionJob where WS_ID = @wsId and CHJ_ACT = 1)";
 
 
       var cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
@@ -273,9 +275,8 @@ namespace NormeLin.Plm.Feedback
       {
         foreach (DataRow row in dtb.Rows)
         {
-          // A job's list is created on its first row. A row whose EMP_ID converts to true also
-          // starts the list again, which drops the rows gathered for that job so far.
-          if (!dic.ContainsKey(row[CheckingProduction_ViewRow.Columns.CHP_CHJ_ID].ToInt32()) || row[CheckingProduction_ViewRow.Columns.EMP_ID].ToBoolean())
+          // A job's list is created on its first row.
+          if (!dic.ContainsKey(row[CheckingProduction_ViewRow.Columns.CHP_CHJ_ID].ToInt32()))
           {
             dic[row[CheckingProduction_ViewRow.Columns.CHP_CHJ_ID].ToInt32()] = new List<DataRow>();
 
@@ -537,9 +538,11 @@ namespace NormeLin.Plm.Feedback
     {
       checkingProductionRow.CHP_DAT_FIN = null;
 
-      SP_Database spd = new SP_Database();
-      spd.Add(checkingProductionTable);
-      spd.Save();
+      using (SP_Database spd = new SP_Database())
+      {
+        spd.Add(checkingProductionTable);
+        spd.Save();
+      }
     }
 
     /// <summary>
