@@ -135,7 +135,7 @@ namespace NormeLin.Plm.Feedback
 		this["MODIFICATEUR_ID"] = 0;
 		this["ID_CREATEUR"] = ValvoNia.Base.CurrentUser.ID;
 		this["WS_ID"] = 0;
-		this["CHP_DAT_FIN"] = DateTime.MinValue;
+		this["CHP_DAT_FIN"] = DBNull.Value;
 
 		// Both child tables are created empty, so the state checks below see "no breaks" rather
 		// than null on a new row.
