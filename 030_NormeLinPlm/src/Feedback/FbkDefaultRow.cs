@@ -63,9 +63,9 @@ public class FbkDefaultRow : INotifyPropertyChanged, IReadOnlyPropertyObject
                 var internalValue = (value.ToDouble() * TimeSpan.FromHours(1).TotalSeconds).ToDouble().Round(0);
                 if (this.fbkCapacity.ToDouble() != internalValue)
                 {
-                    OnPropertyChanged(nameof(FbkCapacity));
                     this.fbkCapacity = internalValue;
                     Update();
+                    OnPropertyChanged(nameof(FbkCapacity));
                 }
             }
             else if (this.fbkCapacity != value)
@@ -86,9 +86,8 @@ public class FbkDefaultRow : INotifyPropertyChanged, IReadOnlyPropertyObject
         this.fbkTypId = fbkTypId;
         this.fbkTypDefaultCapacity = fbkTypDefaultCapacityTable;
         this.day = dayOfWeek;
-        // The lookup filters on the type id only, so the day passed in does not narrow which row
-        // is found.
-        this.fbkTyDefDatRow = this.fbkTypDefaultCapacity.SelectFirst("FBK_TYP_ID=" + this.fbkTypId);
+        // The lookup filters on the type id and the day passed in.
+        this.fbkTyDefDatRow = this.fbkTypDefaultCapacity.SelectFirst("FDB_TYP_ID=" + this.fbkTypId + " AND FBD_DAY=" + (int)this.day);
 
         if (this.fbkTyDefDatRow is not null)
         {
@@ -120,9 +119,11 @@ public class FbkDefaultRow : INotifyPropertyChanged, IReadOnlyPropertyObject
             this.fbkTypDefaultCapacity.NewRow(this.fbkTyDefDatRow);
         }
 
-        // Reached with a null row when the type id is not positive and no row was found, which
-        // throws here.
-        this.fbkTyDefDatRow!.FBD_DUR = this.fbkCapacity;
+        // No row exists when the type id is not positive and no row was found, so nothing is written.
+        if (this.fbkTyDefDatRow is null)
+            return;
+
+        this.fbkTyDefDatRow.FBD_DUR = this.fbkCapacity;
         this.fbkTyDefDatRow.FBD_ENABLED = this.enabled;
     }
 
