@@ -100,7 +100,7 @@ namespace NormeLin.Plm.Feedback.FbkTypPrdScd
 
                 case PlanProjectType.JOB:
                     query += @"
-          OR (  J.JOB_ID = A.FBK_PJ_TYP_ID )) " + Environment.NewLine;
+          OR (  J.JOB_ID = A.FBK_PJ_TYP_ID ) " + Environment.NewLine;
                     query += @" 
           OR ( A.FBK_PJ_TYP_ID = Pj.PRJ_ID ) 
           OR ( A.FBK_PJ_TYP_ID = JobInfo.JOB_ID )" + Environment.NewLine;
@@ -470,7 +470,7 @@ INNER JOIN GT_PRJ Pj ON Pj.PRJ_ID = J.PRJ_ID " + Environment.NewLine;
 
             string query = null;
 
-            query = "USE NEXT_MANUFACTURING1" + System.Environment.NewLine;
+            query = "USE NEXT_MANUFACTURING1;" + System.Environment.NewLine;
             query += "WITH AutoPhase_Dashboard_CTE" + System.Environment.NewLine;
             query += "AS" + System.Environment.NewLine;
             query += "(" + Environment.NewLine;
@@ -543,7 +543,7 @@ INNER JOIN GT_PRJ Pj ON Pj.PRJ_ID = J.PRJ_ID " + Environment.NewLine;
             }
             query += ") GROUP BY LO.JOB_ID ) " + Environment.NewLine;
             query += "SELECT " + Environment.NewLine;
-            query += "CAST(BeginLog as DATE) AS Begin, CAST(BeginLog as DATE)   AS [End] " + Environment.NewLine;
+            query += "CAST(BeginLog as DATE) AS Begin, CAST(EndLog as DATE)   AS [End] " + Environment.NewLine;
             query += "FROM AutoJob_Dashboard_CTE ";
             var command = connection.GetCommand(query);
 
@@ -577,7 +577,7 @@ INNER JOIN GT_PRJ Pj ON Pj.PRJ_ID = J.PRJ_ID " + Environment.NewLine;
             }
             query += ") GROUP BY LO.JOB_ID ) " + Environment.NewLine;
             query += "SELECT " + Environment.NewLine;
-            query += "CAST(BeginLog as DATE) AS Begin, CAST(BeginLog as DATE)   AS [End] " + Environment.NewLine;
+            query += "CAST(BeginLog as DATE) AS Begin, CAST(EndLog as DATE)   AS [End] " + Environment.NewLine;
             query += "FROM AutoJob_Dashboard_CTE ";
             var command = connection.GetCommand(query);
 
