@@ -20,16 +20,16 @@ namespace NormeLin.Plm.Feedback.FeedBackFbkError
             string wp = "WITH " + Environment.NewLine;
 
             wp += "cteNestByWS as ( " + Environment.NewLine;
-            wp += "SELECT distinct ndFather.ND_ID, ndFather.ND_FATHER, ndFather.WS_ID, ndFather.ND_CPT " + Environment.NewLine;
-            wp += "FROM Nest ndFather WHERE (ndChild.ND_FATHER = ndFather.ND_ID AND ndChild.WS_ID in (select WS_ID from @WSID))" + Environment.NewLine;
+            wp += "SELECT distinct ndFather.ND_ID, ndFather.ND_FATHER, ndFather.WS_ID, ndFather.ND_CPT, ndFather.PNL_ID, ndFather.PRF_ID " + Environment.NewLine;
+            wp += "FROM Nest ndFather INNER JOIN Nest ndChild ON ndChild.ND_FATHER = ndFather.ND_ID WHERE ndChild.WS_ID in (select WS_ID from @WSID)" + Environment.NewLine;
             wp += "UNION ALL " + Environment.NewLine;
-            wp += "SELECT ndChild.ND_ID, ndChild.ND_FATHER, ndChild.WS_ID, ndChild.ND_CPT " + Environment.NewLine;
+            wp += "SELECT ndChild.ND_ID, ndChild.ND_FATHER, ndChild.WS_ID, ndChild.ND_CPT, ndChild.PNL_ID, ndChild.PRF_ID " + Environment.NewLine;
             wp += "FROM Nest ndChild WHERE ndChild.ws_id in (select WS_ID from @WSID)" + Environment.NewLine;
             wp += "), " + Environment.NewLine;
 
             wp += "cteFatherPart as ( " + Environment.NewLine;
             wp += "SELECT distinct ndFather.ND_ID, ndFather.ND_FATHER, ndFather.WS_ID, ndFather.ND_CPT " + Environment.NewLine;
-            wp += "FROM Nest ndFather WHERE (ndChild.ND_FATHER = ndFather.ND_ID AND ndChild.WS_ID in (select WS_ID from @WSID))" + Environment.NewLine;
+            wp += "FROM Nest ndFather INNER JOIN Nest ndChild ON ndChild.ND_FATHER = ndFather.ND_ID WHERE ndChild.WS_ID in (select WS_ID from @WSID)" + Environment.NewLine;
             wp += "UNION ALL " + Environment.NewLine;
             wp += "SELECT ndChild.ND_ID, ndChild.ND_FATHER, ndChild.WS_ID, ndChild.ND_CPT " + Environment.NewLine;
             wp += "FROM Nest ndChild WHERE ndChild.CPY_ID_ASS in (SELECT pRfAss.PRF_ID from Primitives pRfAss " + Environment.NewLine;
@@ -45,7 +45,7 @@ namespace NormeLin.Plm.Feedback.FeedBackFbkError
             query += "SELECT '*** '+CAST(ffeL.FFE_COM as varchar) as FFE_ID, refWkCh.CPY_ID as CPY_ID," + Environment.NewLine;
 
             query += "ffeL.FFE_COM as FFE_COM, ffeL.FFE_DWG as FFE_DWG, ffeL.FFE_PRF as FFE_RP, ffeL.FFE_RS as FFE_RS, " + Environment.NewLine;
-            query += "ffeL.FFE_RS as FFE_PRF, ffeL.FFE_MAT as FFE_MAT, ffeL.FFE_TRT as FFE_TRT, ffeL.FFE_CAT as FFE_CAT, ffeL.FFE_LEN as FFE_LEN," + Environment.NewLine;
+            query += "ffeL.FFE_PRF as FFE_PRF, ffeL.FFE_MAT as FFE_MAT, ffeL.FFE_TRT as FFE_TRT, ffeL.FFE_CAT as FFE_CAT, ffeL.FFE_LEN as FFE_LEN," + Environment.NewLine;
             query += "ffeL.FFE_WDT as FFE_WDT, ffeL.FFE_THK as FFE_THK,ffeL.FFE_CNC as FFE_CNC, ffrC.CPT_ID as FFE_MEF, ffeL.FFE_DAT_END as FFE_DAT_END," + Environment.NewLine;
             query += "ndFather.ND_CPT as FFE_DUR, ffeL.FFE_TYP as FFE_TYP, ndFF.ND_FATHER as FFE_NEST, pote.PNE_ORD as FFE_OPE," + Environment.NewLine;
             query += "pote.PNE_DES as FFE_DES, ffeL.FFE_CL as FFE_CL, ffeL.FFE_FO as FFE_FO, ffeL.FFE_QTY as FFE_QTY, ffeL.FFE_CHU as FFE_CHU," + Environment.NewLine;
@@ -129,7 +129,7 @@ namespace NormeLin.Plm.Feedback.FeedBackFbkError
             }
             if (strWhere != null)
             {
-                query += "AND ffe.FFE_GUID IN (SELECT nd.ND_ID FROM Nest nd WHERE " + strWhere + ")" + Environment.NewLine;
+                query += "AND ffe.FFE_GUID IN (SELECT nd.ND_ID FROM Nest nd " + strJoin + " WHERE " + strWhere + ")" + Environment.NewLine;
             }
             return query;
         }
@@ -149,9 +149,9 @@ namespace NormeLin.Plm.Feedback.FeedBackFbkError
 
         public static FeedBackFbkError_Table GetQuarantineLonePartsErrorByCpyId(int cpyId, int wsId = -1)
         {
-            // The LEFT JOIN removes no Nest rows, so this filter keeps every error row that has a
-            // Nest record.
-            string query = GetWSErrorBarsByCpyId(wsId > 0, "LEFT JOIN Nest ndFather ON nd.ND_FATHER = ndFather.ND_ID");
+            // The LEFT JOIN keeps every Nest row; the condition then keeps only those whose father
+            // record is missing.
+            string query = GetWSErrorBarsByCpyId(wsId > 0, "LEFT JOIN Nest ndFather ON nd.ND_FATHER = ndFather.ND_ID", "ndFather.ND_ID IS NULL");
             return GetQuarantineAll(cpyId, wsId, query);
         }
         
