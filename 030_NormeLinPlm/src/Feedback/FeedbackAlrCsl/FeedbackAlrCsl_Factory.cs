@@ -160,7 +160,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
             SP_DataTable tmpTable = null;
 
             string sql = string.Empty;
-            sql += "select * from AspNet_V" + Environment.NewLine;
+            sql += "select AspNet_V.NASPN_AspNetProdTimeId_N, AspNet_V.NASPN_AspNetProdTimeMsg_N, AspNet_V.NASPN_AspNetProdTimeAlarm_N from AspNet_V" + Environment.NewLine;
             sql += "inner join CuttingTime_V on CuttingTime_V.NCUT_CuttingTime_ProdTimeAspNetId_N = AspNet_V.NASPN_AspNetProdTimeId_N" +  Environment.NewLine;
             sql += "inner join ValueTreeItem_V on ValueTreeItem_V.NVTIT_ValueTreeItem_Id_N = AspNet_V.NASPN_AspNetProdTimeFacility_N" + Environment.NewLine;
             sql += "left join ValueTreeItemLanguage_V on ValueTreeItemLanguage_V.NVTIL_ValueTreeItemLanguage_TreeItemId_N  = AspNet_V.NASPN_AspNetProdTimeFacility_N" + Environment.NewLine;
@@ -174,7 +174,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
                 sql += "ValueTreeItem_V.NVTIT_ValueTreeItem_Id_N IN(select id from @PROD_WS_ID) and" + Environment.NewLine;
             // Rows where both the alarm and the message value are zero are skipped.
             sql += " (NASPN_AspNetProdTimeAlarm_N !=0 OR NASPN_AspNetProdTimeMsg_N !=0)" + Environment.NewLine;
-            if (wsId > 0)
+            if (!moreThanOne && wsId > 0)
                 sql += "AND CuttingTime_V.NCUT_CuttingTime_ProdTimeId_N = @NCUT_CuttingTime_ProdTimeId_N" + Environment.NewLine;
             else if (cpyId > 0)
                 sql += "AND AspNet_V.NASPN_AspNetProdTimeOrganicEntity_N = @NASPN_AspNetProdTimeOrganicEntity_N" + Environment.NewLine;
@@ -335,7 +335,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
 
         /// <summary>
         /// Looks up a feedback by its raw key: company, CNC label, raw date and raw time. An empty
-        /// table means no record with that key exists yet. Null means the query failed.
+        /// table means no record with that key exists yet. A failed query is passed on.
         /// </summary>
         public static FeedbackAlrCsl_Table GetExistingRawKey(int cpyId, string cnc, int dat, int tim)
         {
@@ -355,7 +355,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
                 m_Adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(iCommand, out tmpTable);
                 return new FeedbackAlrCsl_Table(tmpTable);
             }
-            catch { return null; }
+            catch { throw; }
         }
 
         /// <summary>
@@ -739,10 +739,8 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
             sql += "WHERE NAFBC_AlarmFeedbackCsl_DateTimeStamp_D >= @NAFBC_AlarmFeedbackCsl_DateTimeStamp_D1" + Environment.NewLine;
             sql += "AND NAFBC_AlarmFeedbackCsl_DateTimeStamp_D <= @NAFBC_AlarmFeedbackCsl_DateTimeStamp_D2" + Environment.NewLine;
             sql += "AND NAFBC_AlarmFeedbackCsl_Type_N = 0" + Environment.NewLine;
-            // In this first half the workstation filter applies even alongside an id list. In the
-            // second half it applies only without one. With both, the halves can cover different
-            // workstations.
-            if (workstationId > 0)
+            // In both halves the workstation filter applies only without an id list.
+            if (!moreThanOne && workstationId > 0)
                 sql += "AND NAFBC_AlarmFeedbackCsl_WorkstationId_N = @NAFBC_AlarmFeedbackCsl_WorkstationId_N" + Environment.NewLine;
             else if (companyId > 0)
                 sql += "AND NAFBC_AlarmFeedbackCsl_CompanyId_N = @NAFBC_AlarmFeedbackCsl_CompanyId_N" + Environment.NewLine;
@@ -770,9 +768,8 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
 
 
             DbCommand iCommand = cnxObject.GetCommand(sql);
-            // The workstation parameter is bound only when no list is used. A first half that
-            // still contains the workstation placeholder then has no value for it, and the query
-            // fails.
+            // The workstation parameter is bound only when no list is used. Both halves then use
+            // the workstation placeholder only in that case.
             if (!moreThanOne && workstationId > 0) cnxObject.AddParameter(iCommand, "NAFBC_AlarmFeedbackCsl_WorkstationId_N", DbType.Int32, workstationId);
             else if (companyId > 0) cnxObject.AddIntParameter(iCommand, "NAFBC_AlarmFeedbackCsl_CompanyId_N", companyId);
             if (moreThanOne)
@@ -860,11 +857,10 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
 
             sql += ") T" + Environment.NewLine;
             sql += "LEFT JOIN ValueTreeItem_V VTI ON VTI.NVTIT_ValueTreeItem_Id_N = T.NAFBC_AlarmFeedbackCsl_AlarmOrMessageId_N" + Environment.NewLine;
-            // The language join has no item condition of its own. The item match is carried by the
-            // cutting time join below.
-            sql += "LEFT JOIN ValueTreeItemLanguage_V VTIL on VTIL.NVTIL_ValueTreeItemLanguage_Language_N = 0" + Environment.NewLine;
+            // The language join is matched on the workstation of the cutting time joined first.
             sql += "LEFT JOIN CuttingTime_V ACT ON ACT.NCUT_CuttingTime_Id_N = T.NAFBC_AlarmFeedbackCsl_AlarmOrMessageId_N" + Environment.NewLine;
-            sql += "and VTIL.NVTIL_ValueTreeItemLanguage_ItemId_N = ACT.NCUT_CuttingTime_ProdTimeId_N" + Environment.NewLine;
+            sql += "LEFT JOIN ValueTreeItemLanguage_V VTIL on VTIL.NVTIL_ValueTreeItemLanguage_ItemId_N = ACT.NCUT_CuttingTime_ProdTimeId_N" + Environment.NewLine;
+            sql += "and VTIL.NVTIL_ValueTreeItemLanguage_Language_N = 0" + Environment.NewLine;
             // Grouping is by label as well as workstation, so one workstation with two labels
             // gives two rows with the same WsId.
             sql += "GROUP BY VTIL.NVTIL_ValueTreeItemLanguage_Label_V , Act.NCUT_CuttingTime_ProdTimeId_N" + Environment.NewLine;
@@ -900,7 +896,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
         {
             try
             {
-                string sql = "select sum(ALC.NAFBC_AlarmFeedbackCsl_RawDepositDurationInMin_N) as NbHours from AlarmFeedbackCsl_V as ALC INNER JOIN AlarmCsl_V as alc on alc.NCCXX_AlarmCsl_Id_N = ALC.NAFBC_AlarmFeedbackCsl_AlarmOrMessageRefId_N AND alc.NCCXX_AlarmCsl_Language_N = @NCCXX_AlarmCsl_Language_N where NAFBC_AlarmFeedbackCsl_WorkstationId_N = @NAFBC_AlarmFeedbackCsl_WorkstationId_N and NAFBC_AlarmFeedbackCsl_DateTimeStamp_D >= @NAFBC_AlarmFeedbackCsl_DateTimeStamp_D1 and  NAFBC_AlarmFeedbackCsl_DateTimeStamp_D <= @NAFBC_AlarmFeedbackCsl_DateTimeStamp_D2 and NAFBC_AlarmFeedbackCsl_RawDepositLabels_V IS NOT NULL AND NAFBC_AlarmFeedbackCsl_RawDepositDurationInMin_N > 0";
+                string sql = "select sum(ALC.NAFBC_AlarmFeedbackCsl_RawDepositDurationInMin_N) as NbHours from AlarmFeedbackCsl_V as ALC INNER JOIN AlarmCsl_V as AAL on AAL.NCCXX_AlarmCsl_Id_N = ALC.NAFBC_AlarmFeedbackCsl_AlarmOrMessageRefId_N AND AAL.NCCXX_AlarmCsl_Language_N = @NCCXX_AlarmCsl_Language_N where NAFBC_AlarmFeedbackCsl_WorkstationId_N = @NAFBC_AlarmFeedbackCsl_WorkstationId_N and NAFBC_AlarmFeedbackCsl_DateTimeStamp_D >= @NAFBC_AlarmFeedbackCsl_DateTimeStamp_D1 and  NAFBC_AlarmFeedbackCsl_DateTimeStamp_D <= @NAFBC_AlarmFeedbackCsl_DateTimeStamp_D2 and NAFBC_AlarmFeedbackCsl_RawDepositLabels_V IS NOT NULL AND NAFBC_AlarmFeedbackCsl_RawDepositDurationInMin_N > 0";
                 DbCommand iCommand = ConnexionManager.PlmMain.GetCommand(sql);
                 ConnexionManager.PlmMain.AddParameter(iCommand, "NAFBC_AlarmFeedbackCsl_WorkstationId_N", DbType.Int32, wsId);
                 ConnexionManager.PlmMain.AddParameter(iCommand, "NAFBC_AlarmFeedbackCsl_DateTimeStamp_D1", DbType.DateTime, startDate);
@@ -961,7 +957,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
             if (hasWorkstationIds)
                 strSQL += "AND NAFBC_AlarmFeedbackCsl_WorkstationId_N IN (select * from @PROD_WS_ID)" + Environment.NewLine;
             strSQL += ") AFT" + Environment.NewLine;
-            strSQL += "LEFT JOIN dbo.ValueTreeItem_V VTI ON VTI.NVTIT_ValueTreeItem_Id_N = AFT.NAFBC_AlarmFeedbackCsl_AlarmOrMessageId_N" + Environment.NewLine;
+            strSQL += "LEFT JOIN dbo.ValueTreeItem_V VTI ON VTI.NVTIT_ValueTreeItem_Id_N = AFT.NAFBC_AlarmFeedbackCsl_WorkstationId_N" + Environment.NewLine;
             strSQL += "LEFT JOIN dbo.ValueTreeItemLanguage_V VTIL on VTIL.NVTIL_ValueTreeItemLanguage_ItemId_N = VTI.NVTIT_ValueTreeItem_Id_N" + Environment.NewLine;
             strSQL += "AND VTIL.NVTIL_ValueTreeItemLanguage_Language_N = 0" + Environment.NewLine;
             strSQL += "LEFT JOIN dbo.CuttingTime_V ACT ON ACT.NCUT_CuttingTime_Id_N = AFT.NAFBC_AlarmFeedbackCsl_AlarmOrMessageId_N" + Environment.NewLine;
@@ -1040,7 +1036,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
                 sql += "AND NAFBC_AlarmFeedbackCsl_WorkstationId_N IN (select * from @PROD_WS_ID)" + Environment.NewLine;
             sql += "AND NCCXX_AlarmCsl_Number_N != @NCCXX_AlarmCsl_Number_N" + Environment.NewLine;
             sql += ") AFT" + Environment.NewLine;
-            sql += "LEFT JOIN dbo.ValueTreeItem_V VTI ON VTI.NVTIT_ValueTreeItem_Id_N = AFT.NAFBC_AlarmFeedbackCsl_AlarmOrMessageId_N" + Environment.NewLine;
+            sql += "LEFT JOIN dbo.ValueTreeItem_V VTI ON VTI.NVTIT_ValueTreeItem_Id_N = AFT.NAFBC_AlarmFeedbackCsl_WorkstationId_N" + Environment.NewLine;
             sql += "LEFT JOIN dbo.ValueTreeItemLanguage_V VTIL on VTIL.NVTIL_ValueTreeItemLanguage_ItemId_N = VTI.NVTIT_ValueTreeItem_Id_N AND VTIL.NVTIL_ValueTreeItemLanguage_Language_N = 0" + Environment.NewLine;
             sql += "LEFT JOIN dbo.CuttingTime_V ACT ON ACT.NCUT_CuttingTime_Id_N = AFT.NAFBC_AlarmFeedbackCsl_AlarmOrMessageId_N" + Environment.NewLine;
             sql += "LEFT JOIN dbo.AlarmCsl_V AAG ON AAG.NCCXX_AlarmCsl_Id_N = AFT.NAFBC_AlarmFeedbackCsl_AlarmOrMessageRefId_N AND AAG.NCCXX_AlarmCsl_Language_N = @NCCXX_AlarmCsl_Language_N" + Environment.NewLine;
