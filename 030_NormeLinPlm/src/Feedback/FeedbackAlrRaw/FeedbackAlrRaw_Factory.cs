@@ -58,7 +58,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrRaw
             }
             catch (System.Exception excp)
             {
-                return null;
+                throw;
             }
         }
 
@@ -114,7 +114,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrRaw
             }
             catch (System.Exception excp)
             {
-                return null;
+                throw;
             }
         }
 
