@@ -41,13 +41,12 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivAssembly
         {
             try
             {
-                string SQL = "select * from feedback_feedbackequivassembly where CPY_ID=@CpyId" + Environment.NewLine;
+                string SQL = "select * from feedback_feedbackequivassembly" + (CpyID != -1 ? " where CPY_ID=@CpyId" : "") + Environment.NewLine;
 
                 DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(SQL);
                 FeedbackEquivAssembly_Table tbl = null;
                 SP_DataTable data = null;
-                // With -1 no parameter is added, yet the SQL still names @CpyId, so the command
-                // runs with an unbound parameter.
+                // With -1 no parameter is added and the SQL carries no CPY_ID filter.
                 if (CpyID != -1)
                 {
                     ConnexionManager.PlmMain.AddParameter(dbCommand, "CpyId", DbType.Int32, CpyID);
@@ -72,6 +71,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivAssembly
             }
             catch (Exception excp)
             {
+                ValvoNia.Base.Log.WriteLog(excp);
                 return null;
             }
         }
@@ -83,7 +83,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivAssembly
         {
             try
             {
-                string SQL = "select * from feedback_feedbackequivassembly where CPY_ID=@CpyId AND FEA_CHOSEN = 1" + Environment.NewLine;
+                string SQL = "select * from feedback_feedbackequivassembly where " + (CpyID != -1 ? "CPY_ID=@CpyId AND " : "") + "FEA_CHOSEN = 1" + Environment.NewLine;
                 DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(SQL);
                 FeedbackEquivAssembly_Table tbl = null;
                 SP_DataTable data = null;
@@ -107,6 +107,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivAssembly
             }
             catch (Exception excp)
             {
+                ValvoNia.Base.Log.WriteLog(excp);
                 return null;
             }
         }
