@@ -24,8 +24,8 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivAssembly
             nomTable = "FEA_FeedbackEquivAssembly";
             sChampId = "FEA_ID";
             CreateKey(new string[] { "FEA_ID" });
-            // Links an order (COM_ID) to an assembly (AYC_ID).
-            CreateColumn(new string[] { "FEA_NAM", "COM_ID", "AYC_ID", "FEA_LIB", "FEA_CHOSEN" });
+            // Links an order (COM_ID) to an assembly (ASS_ID).
+            CreateColumn(new string[] { "FEA_NAM", "COM_ID", "ASS_ID", "FEA_LIB", "FEA_CHOSEN" });
             CreateStandardColumn(new string[] { "FEA_STA", "FEA_DATV" });
         }
 
