@@ -42,8 +42,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 		/// </summary>
         public static FeedbackEquivEmployee_Table GetByCpyId(int cpyId)
 		{
-            // Returns null on any failure, including a sort key that does not convert, so callers
-            // must check for null.
+            // Returns null on any failure, so callers must check for null.
             DbCommand cmd = null;
 			//
 			try
@@ -52,11 +51,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 				//
 				req = req + "SELECT * FROM [FEEDBACK_EQUIV_EMPLOYEE]" + Environment.NewLine;
 				req = req + "WHERE CPY_ID = @CPY_ID" + Environment.NewLine;
-				// Sorts by the name with every '0' removed and "000" appended, read as an integer.
-				// For example, "105" becomes "15000" and "7" becomes "7000". An empty name becomes
-				// "000", which is 0 and sorts first. A name with non-digit characters makes the
-				// cast fail, and the catch below then returns null.
-				req = req + "ORDER BY Cast(REPLACE(FEE_NAM,'0','') + '000' as integer)" + Environment.NewLine;
+				// Sorts by name length, then by name, so names made of digits come back in numeric
+				// order. An empty name sorts first.
+				req = req + "ORDER BY LEN(FEE_NAM), FEE_NAM" + Environment.NewLine;
 				//
 				cmd = ConnexionManager.PlmMain.GetCommand(req);
 				//
@@ -73,9 +70,10 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 				//
 				return new FeedbackEquivEmployee_Table(tbl);
 			}
-			catch
+			catch (Exception ex)
 			{
-				// Hides every error, including a failed connection, behind a null result.
+				// Every error, including a failed connection, is logged and gives a null result.
+				ValvoNia.Base.Log.WriteLog(ex);
 				return null;
 			}
 		}
@@ -91,13 +89,13 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 			{
 				string req = string.Empty;
 				//
-				req += "SELECT DISTINCT F.FEE_ID, F.FEE_NAM, E.EMP_NAM, F.FEE_LIB, F.EMP_ID" + Environment.NewLine;
+				req += "SELECT * FROM (SELECT DISTINCT F.FEE_ID, F.FEE_NAM, E.EMP_NAM, F.FEE_LIB, F.EMP_ID" + Environment.NewLine;
 				req += "FROM [FEEDBACK_EQUIV_EMPLOYEE] F" + Environment.NewLine;
 				req += "LEFT JOIN EMPLOYEE E ON E.EMP_ID = F.EMP_ID" + Environment.NewLine;
-				// Only rows whose FEE_VAL is exactly 1 are returned.
-				req += "WHERE FEE_VAL = 1" + Environment.NewLine;
+				// Only rows of the company whose FEE_VAL is exactly 1 are returned.
+				req += "WHERE FEE_VAL = 1 AND F.CPY_ID = @CPY_ID) D" + Environment.NewLine;
 				// Uses the same sort key as GetByCpyId, so both lists come back in the same order.
-				req += "ORDER BY Cast(REPLACE(F.FEE_NAM,'0','') + '000' as integer)" + Environment.NewLine;
+				req += "ORDER BY LEN(D.FEE_NAM), D.FEE_NAM" + Environment.NewLine;
 				//
 				cmd = ConnexionManager.PlmMain.GetCommand(req);
 				//
@@ -113,8 +111,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 				//
 				return new FeedbackEquivEmployee_Table(tbl);
 			}
-			catch
+			catch (Exception ex)
 			{
+				ValvoNia.Base.Log.WriteLog(ex);
 				return null;
 			}
 		}
