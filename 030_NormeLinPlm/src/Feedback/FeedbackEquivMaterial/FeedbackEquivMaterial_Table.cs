@@ -26,13 +26,13 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivMaterial
         protected override void SetDescription()
         {
             nomTable = "FeedbackEquivMaterial";
-            sChampId = "FMT_ID";
-            // FMT_ID is left out of this list because it is created as the key on the next line.
-            base.CreateColumn(new[] { "FMT_NAM", "FMT_LIB", "MAT_ID", "CPY_ID", "FMT_DATV" });
-            base.CreateKey(new[] { "FMT_ID" });
-            // FMT_NAM is passed to both CreateColumn and CreateStandardColumn, matching the
+            sChampId = "FEM_ID";
+            // FEM_ID is left out of this list because it is created as the key on the next line.
+            base.CreateColumn(new[] { "FEM_NAM", "FEM_LIB", "MAT_ID", "CPY_ID", "FEM_DATV" });
+            base.CreateKey(new[] { "FEM_ID" });
+            // FEM_NAM is passed to both CreateColumn and CreateStandardColumn, matching the
             // FeedbackEquivMef table's layout.
-            base.CreateStandardColumn(new[] { "FMT_NAM", "FMT_CHOSEN", "FMT_STA" });
+            base.CreateStandardColumn(new[] { "FEM_NAM", "FEM_CHOSEN", "FEM_STA" });
         }
 
         /// <summary>
