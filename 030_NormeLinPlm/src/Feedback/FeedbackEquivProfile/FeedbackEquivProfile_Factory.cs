@@ -35,7 +35,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivProfile
         /// </summary>
         public static FeedbackEquivProfile_Table GetByCpyId(int cpyId)
         {
-            // Failures are swallowed and the method returns null.
+            // Failures are logged and the method returns null.
             try
             {
                 string sSql = global::lm.iwe(1571038) + System.Environment.NewLine;
@@ -63,6 +63,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivProfile
             }
             catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
             }
             // Reached only on an exception.
             return null;
