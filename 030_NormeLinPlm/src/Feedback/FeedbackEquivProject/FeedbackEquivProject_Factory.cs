@@ -40,7 +40,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivProject
         /// </summary>
         public static FeedbackEquivProject_Table GetByCpyId(int CpyId)
         {
-            // Any failure (connection, query, missing column) is swallowed and the method returns
+            // Any failure (connection, query, missing column) is logged and the method returns
             // null. Callers must test for null rather than catch.
             try
             {
@@ -71,6 +71,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivProject
             }
             catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
             }
             // Reached only after an exception. Null means "failed", not "no rows", since an empty
             // result still builds a table.
@@ -109,6 +110,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivProject
             }
             catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
             }
             return null;
         }
