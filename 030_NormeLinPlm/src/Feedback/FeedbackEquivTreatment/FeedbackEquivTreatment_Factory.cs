@@ -57,9 +57,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivTreatment
 				return new FeedbackEquivTreatment_Table(dtResult);
 
 			}
-			catch
+			catch (Exception ex)
 			{
-
+				ValvoNia.Base.Log.WriteLog(ex, "FeedbackEquivTreatment_Factory.GetByCpyId");
 			}
 			return null;
 		}
@@ -91,8 +91,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivTreatment
 				return new FeedbackEquivTreatment_Table(dtResult);
 
 			}
-			catch
+			catch (Exception ex)
 			{
+				ValvoNia.Base.Log.WriteLog(ex, "FeedbackEquivTreatment_Factory.GetValidatedByCpyId");
 			}
 			return null;
 		}
