@@ -63,9 +63,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivWorkstation
 
 				return new FeedbackEquivWorkstation_Table(dtResult);
 			}
-			catch
+			catch (Exception ex)
 			{
-
+				ValvoNia.Base.Log.WriteLog(ex);
 			}
 			// Any failure in building, running or adjusting the query ends here, so callers must
 			// handle null rather than an exception.
@@ -96,9 +96,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivWorkstation
 
 				return new FeedbackEquivWorkstation_Table(dtResult);
 			}
-			catch
+			catch (Exception ex)
 			{
-
+				ValvoNia.Base.Log.WriteLog(ex);
 			}
 			return null;
 		}
