@@ -24,13 +24,13 @@ namespace NormeLin.Plm.Feedback.FeedbackError
         #endregion Methode - Public - ClearDetailRow
         #region Methode - Public - MoveItem
         /// <summary>
-        /// Reads through ParentRow, whose cast is expected to throw, so this path raises an
-        /// exception before the move.
+        /// Reads through Parent; a parent showing "+" is given "-" before the move, which the
+        /// parent's Expand setter ignores.
         /// </summary>
         public override void MoveItem(int index, FeedbackErrorHDetailRow item)
         {
-            if (item.ParentRow.Expand.ToString() == "+")
-                item.ParentRow.Expand = "-";
+            if (item.Parent.Expand.ToString() == "+")
+                item.Parent.Expand = "-";
 
             base.MoveItem(index, item);
         }
