@@ -160,9 +160,9 @@ namespace NormeLin.Plm.Feedback.FeedbackError
 
             if (errorsTable != null && errorsTable.Count > 0)
             {
-                // Only the first row is checked: if it is already bound to a row of this list, the
+                // If any row of the table is already bound to a row of this list, the
                 // whole table is taken as already loaded and nothing is added again.
-                if (this.Where(r => r.DataRow == errorsTable[0]).Count() > 0) return;
+                if (errorsTable.Cast<FeedBackFbkError_Row>().Any(er => this.Any(r => r.DataRow == er))) return;
 
                 // Rows carrying this GUID are always skipped; they never become a master or a
                 // detail row.
