@@ -257,11 +257,12 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // The base query text comes from GetFeedbackPlateWithNestingErrorQuery, and the WHERE
             // clause is appended to it, so that text must end where a WHERE can follow.
             query = GetFeedbackPlateWithNestingErrorQuery(companyId);
-            // The filter always references ?CompanyId, but the parameter is only bound when
-            // companyId > 0; with the default -1 the query runs with an unbound placeholder, so
-            // callers relying on the default depend on how the provider treats a missing
-            // parameter.
-            query += @"WHERE Bil.CompanyId=?CompanyId;" + System.Environment.NewLine;
+            // The filter references ?CompanyId and, like the parameter, is only added when
+            // companyId > 0; with the default -1 no company filter applies.
+            if (companyId > 0)
+            {
+                query += @"WHERE Bil.CompanyId=?CompanyId;" + System.Environment.NewLine;
+            }
             command = ConnexionManager.PlmMain.GetCommand(query);
             command.CommandTimeout = 500;
             if (companyId > 0)
