@@ -21,9 +21,9 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             try
             {
                 int OldCount = base_table.Rows.Count;
-                string req = "SELECT loadMachineTypes.machId AS MachineState,workstation.wsId AS Ws_Id,workstation.wsShortName AS Ws_Name,loadMachineTypes.mtpShortName AS MachineType,";
+                string req = "SELECT loadMachineTypes.equIdLoad AS MachineState,workstation.wsId AS Ws_Id,workstation.wsShortName AS Ws_Name,loadMachineTypes.mtpShortName AS MachineType,";
                 req += "manualBarEntry.mbrId AS Entry_Id,manualBarEntry.mbrNStart AS [From],manualBarEntry.mbrNEnd AS [To],";
-                req += "totalManualBarEntry.mbrTotalDurationSec AS Time,item.itemId AS Item_Id,item.itemName AS Item_Name,";
+                req += "totalManualBarEntry.mbrTotalDurationSec AS Time,item.itemFabId AS Item_Id,item.itemName AS Item_Name,";
                 req += "manualBarEntry.mbrFormula AS Formula,manualBarEntry.mbrThickness AS Thickness,manualBarEntry.mbrQuantity AS Quantity,";
                 req += "manualBarEntry.mbrImpdStockOrFabricId AS StockId,manualBarEntry.mbrAutoNumber AS AutoNumber,manualBarEntry.mbrFFIID AS Ffi_Id,";
                 // A missing load flag reads as false rather than null.
@@ -39,7 +39,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 req += " INNER JOIN itemType ON itemType.itmId = item.itemItmId) AS item ON item.itemFabId = fabrication.fabId";
                 // Adds up the seconds of every bar linked to an operation and joins the total on
                 // mbrFFIID. An entry with no bars gets a null Time.
-                req += "\r\nLEFT JOIN (SELECT mbrTotalDuration.fba_mbrOperationId AS operationId,SUM(duration) AS mbrTotalDurationSec FROM (SELECT DATEDIFF(SECOND,bar.barStart,bar.barEnd) AS duration,fbaccumulator.fba_mbrOperationId FROM fbaccumulator";
+                req += "\r\nLEFT JOIN (SELECT mbrTotalDurationResult.fba_mbrOperationId AS operationId,SUM(duration) AS mbrTotalDurationSec FROM (SELECT DATEDIFF(SECOND,bar.barStart,bar.barEnd) AS duration,fbaccumulator.fba_mbrOperationId FROM fbaccumulator";
                 req += " INNER JOIN bar ON bar.barId = fbaccumulator.fba_mptMachineSectionBarId) AS mbrTotalDurationResult";
                 req += " GROUP BY mbrTotalDurationResult.fba_mbrOperationId) AS totalManualBarEntry ON totalManualBarEntry.operationId = manualBarEntry.mbrFFIID";
                 req += "\r\nWHERE manualBarEntry.mbrCptId = @ICP";
@@ -267,7 +267,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             string levelName = level.GetTableFieldAttribute();
 
             if (string.IsNullOrWhiteSpace(levelName))
-                throw new ArgumentNullException(levelName);
+                throw new ArgumentNullException(nameof(level));
 
             SP_DataTable base_table = null;
 
@@ -311,7 +311,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             string levelName = level.GetTableFieldAttribute();
 
             if (string.IsNullOrWhiteSpace(levelName))
-                throw new ArgumentNullException(levelName);
+                throw new ArgumentNullException(nameof(level));
 
             string req = "";
 
