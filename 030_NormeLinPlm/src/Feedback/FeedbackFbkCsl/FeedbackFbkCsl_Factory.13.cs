@@ -787,7 +787,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // blank value would produce an invalid query, so it is rejected before any SQL is
             // built.
             if (string.IsNullOrWhiteSpace(spLevelId))
-                throw new ArgumentNullException(spLevelId);
+                throw new ArgumentNullException(nameof(level));
 
             string strCommand = null;
 
@@ -800,18 +800,28 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 strCommand = strCommand + "SELECT DISTINCT " + Environment.NewLine;
                 strCommand = strCommand + "PAR_DDEB " + Environment.NewLine;
             }
+            else
+            {
+                strCommand = strCommand + "SELECT DISTINCT " + Environment.NewLine;
+                strCommand = strCommand + "PAR_DDEB " + Environment.NewLine;
+            }
 
             strCommand = strCommand + "FROM PAR_EFF INNER JOIN PAR_PART ON PAR_EFF.PAR_ID_NEXT = PAR_PART.PAR_ID WHERE PAR_EFF.PAR_TYP_EFF = 2008 And PAR_PART.PAR_TYP_ID = 11716 And PAR_EFF.PAR_PRT_DEP_ID in (select [PAR_ID] from PAR_PART where PAR_TYP_ID <= 537 and PAR_REV_ID = 0 And PAR_CONF = 1 And " + Environment.NewLine;
 
-            // spLevelId is a column name. It is followed either by the IN list below or by
-            // nothing, so itemIds must be non-empty for the predicate to be complete.
+            // spLevelId is a column name. It is always followed by one of the IN lists below, so
+            // the predicate is complete.
             strCommand = strCommand + spLevelId + " ";
 
-            // The IN clause is added only when there are ids. The table parameter is still bound
-            // below in every case, so an unused @ListIds is harmless.
+            // The @ListIds IN clause is added only when there are ids. The table parameter is
+            // still bound below in every case, so an unused @ListIds is harmless.
             if (itemIds != null && itemIds.Length > 0)
             {
                 strCommand = strCommand + " in ( SELECT Item from @ListIds ) " + Environment.NewLine;
+            }
+            else
+            {
+                // With no ids, an IN list that matches nothing completes the predicate.
+                strCommand = strCommand + " in ( NULL ) " + Environment.NewLine;
             }
 
             if (wsIdFilter != null)
@@ -833,11 +843,11 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // This parenthesis closes the FinalResult CTE opened with "WITH FinalResult AS (".
             strCommand = strCommand + ")" + Environment.NewLine;
 
-            // Only the first column is named. The second is MAX minus MIN of PAR_DDEB, so it is
+            // Only the first column is named. The second is MAX of PAR_DDEB, so it is
             // read back by position (ItemArray[1]) rather than by name. For example, if the
-            // earliest date is day 3 and the latest is day 10, the second column holds a span of 7
-            // days.
-            strCommand = strCommand + "SELECT MIN(FinalResult.PAR_DDEB) Date_Debiter, (MAX(FinalResult.PAR_DDEB) - MIN(FinalResult.PAR_DDEB)) FROM FinalResult";
+            // earliest date is day 3 and the latest is day 10, the second column holds day 10 and
+            // the returned span is 7 days.
+            strCommand = strCommand + "SELECT MIN(FinalResult.PAR_DDEB) Date_Debiter, MAX(FinalResult.PAR_DDEB) FROM FinalResult";
 
             dbCommand = ConnexionManager.PlmMain.GetCommand(strCommand);
 
