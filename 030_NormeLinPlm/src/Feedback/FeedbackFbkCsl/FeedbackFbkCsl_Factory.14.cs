@@ -191,9 +191,9 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
             /*-- LA COMMANDE EST TECHNIQUE OU DE L'UNE DES SOUS COMMANDE EST TECHNIQUE OU MOTIF DE REPRISE-- */
             req += "SET @ID = 64"+ Environment.NewLine;
-            // The first check opens a BEGIN block in its ELSE branch that is never closed here, so
-            // every later check runs only when the order is not technical. Keep the opening and
-            // the closing of this block together when adding or moving checks.
+            // The first check opens a BEGIN block in its ELSE branch that is closed after the last
+            // check, so every later check runs only when the order is not technical. Keep the
+            // opening and the closing of this block together when adding or moving checks.
             req += @" IF(SELECT COUNT(CCI_ID) FROM COIN_CCI WITH (READPAST)         
                         INNER JOIN ORDERITEM_ORI WITH (READPAST) ON ORI_ORD = CCI_ORD AND CCI_COINV = @CYMEREL_COINV
                         LEFT JOIN MOTIF_REPRISE_MOR WITH (READPAST) ON MOR_ID = CCI_MOR       
@@ -279,6 +279,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                         WHERE CYMEREL_COINV = @CYMEREL_COINV AND CYMEREL_CSTYP = @DYNFORME)" + Environment.NewLine;
             req += "BEGIN" + Environment.NewLine;
             req += "SELECT @SCOM = @SCOM+ N',TRP-PMS_' + cast(@ID as nvarchar) + N'  (Commande contenant des CONSOPATH VIDE [' + @CYMEREL_COINV + N'])'" + Environment.NewLine;
+            req += "END" + Environment.NewLine;
+
             req += "END" + Environment.NewLine;
 
             /*-- Fin test -- */
