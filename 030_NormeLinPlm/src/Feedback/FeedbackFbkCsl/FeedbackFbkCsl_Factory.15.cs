@@ -329,10 +329,10 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             }
             finally
             {
-                // If GetCommand or GetReader throws, the reader is still null here and Close
-                // raises a NullReferenceException that hides the first error.
-                dbdrPlmMain.Close();
-                dbdrPlmMain.Dispose();
+                // If GetCommand or GetReader throws, the reader is still null here and is
+                // skipped, so the first error is not hidden.
+                dbdrPlmMain?.Close();
+                dbdrPlmMain?.Dispose();
             }
 
             return dic;
