@@ -48,7 +48,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // This column name is pasted into the SQL text, not bound as a parameter, so it must
             // come from the enum attribute and never from user input.
             string tableFieldAttribute = barAnalysisFilter.GetTableFieldAttribute();
-            if (string.IsNullOrWhiteSpace(tableFieldAttribute)) throw new ArgumentNullException(tableFieldAttribute);
+            if (string.IsNullOrWhiteSpace(tableFieldAttribute)) throw new ArgumentNullException(nameof(barAnalysisFilter));
 
             string cmdTxt = @"
 WITH PFSC
@@ -241,7 +241,7 @@ from
 		COM_ID = @comId  and 
 		FCP.Deleted = 0 and b.Deleted = 0
 		Union All
-		SELECT JFC_TYP_G, JFC_MSG, JFC_DAT_CREATE   ,  NULL  TERMINAL_ID,NULL  , d.COM_ID  FROM JFC_FEEDBACK_CSL_COM JFC
+		SELECT JFC_TYP_G, JFC_MSG, JFC_DAT_CREATE   ,  NULL  TERMINAL_ID, d.COM_ID  FROM JFC_FEEDBACK_CSL_COM JFC
 		INNER JOIN OCS_OPE_CST_DORREVIK  d on JFC.OCS_ID = d.Id where 
 		COM_ID = @comId  and d.OCS_TYP = 1 and 
 		JFC.Deleted = 0 and d.Deleted = 0
@@ -251,14 +251,13 @@ from
 		concat('NORMEIES : ', DAY_WAZ_LAB,'/CHARGE PRIS : ', DAY_RCU_LAB,'/PRET : ', DAY_WMI_DMI_LAB),
 		DAY_DAT_CREATE, 
 		TERMINAL_ID ,
-		NULL,
 		e.COM_ID 
 		FROM DAY_DASHBOARD_COM2 DAY
 		INNER JOIN OCS_OPE_CST_DORREVIK  e on DAY.OCS_ID = e.Id where 
 		COM_ID = @comId  and e.OCS_TYP = 1 and
 		DAY.Deleted = 0 and e.Deleted = 0
 	) F 
-	LEFT JOIN LNG_LANGUAGE L ON L.LG_CODE = F.FCP_MSG LG_CODE and L.Deleted = 0
+	LEFT JOIN LNG_LANGUAGE L ON L.LG_CODE = F.FCP_MSG and L.Deleted = 0
 ) D 
 Union ALL
 Select 
@@ -298,7 +297,7 @@ from
 		COM_ID = @comId  and e.OCS_TYP = 1 and
 		DAY.Deleted = 0 and e.Deleted = 0
 	) F 
-	LEFT JOIN LNG_LANGUAGE L ON L.LG_CODE = F.FFC_MSG LG_CODE and L.Deleted = 0
+	LEFT JOIN LNG_LANGUAGE L ON L.LG_CODE = F.FFC_MSG and L.Deleted = 0
 ) D order by DateCreate desc ";
                 // @comId appears several times in the text but is bound once, since every
                 // occurrence shares the name.
@@ -351,14 +350,13 @@ from
 		concat('NORMEIES : ', DAY_WAZ_LAB,'/CHARGE PRIS : ', DAY_RCU_LAB,'/PRET : ', DAY_WMI_DMI_LAB),
 		DAY_DAT_CREATE, 
 		TERMINAL_ID ,
-		NULL,
 		e.MEF_ID 
 		FROM DAY_DASHBOARD_MEF2 DAY
 		INNER JOIN MEF_MERGE_FILE  e on DAY.OCS_ID = e.Id where 
 		MEF_ID = @mefId   and
 		DAY.Deleted = 0 and e.Deleted = 0
 	) F 
-	LEFT JOIN LNG_LANGUAGE L ON L.LG_CODE = F.FCP_MSG LG_CODE and L.Deleted = 0
+	LEFT JOIN LNG_LANGUAGE L ON L.LG_CODE = F.FCP_MSG and L.Deleted = 0
 ) D 
 Union ALL
 Select 
@@ -393,7 +391,7 @@ from
 		MEF_ID = @mefId   and
 		DAY.Deleted = 0 and e.Deleted = 0
 	) F 
-	LEFT JOIN LNG_LANGUAGE L ON L.LG_CODE = F.FFC_MSG LG_CODE and L.Deleted = 0
+	LEFT JOIN LNG_LANGUAGE L ON L.LG_CODE = F.FFC_MSG and L.Deleted = 0
 ) D order by DateCreate desc ";
                 sqlCommand = ConnexionManager.PlmMain.GetCommand(cmdTxt);
                 // One binding covers every @mefId occurrence in both halves of the union.
