@@ -170,12 +170,10 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             DbCommand sqlCmd;
             SP_DataTable table = null;
 
-            // A limit of 0 or less adds no suffix; for example 1000 gives "WITH take=1000".
-            string sqlLimit = (limit > 0) ? string.Format("WITH take={0}", limit) : "";
-
-            sqlCommand += "EXEC dbo.proc_feedbackFbkCsl_refToBe @limit" + sqlLimit;
+            sqlCommand += "EXEC dbo.proc_feedbackFbkCsl_refToBe @limit";
 
             sqlCmd = PlmMain.GetCommand(sqlCommand);
+            PlmMain.AddIntParameter(sqlCmd, "@limit", limit);
             // Allows up to 300 seconds for this procedure.
             sqlCmd.CommandTimeout = 300;
 
