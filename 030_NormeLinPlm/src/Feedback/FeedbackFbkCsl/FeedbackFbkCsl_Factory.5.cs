@@ -50,12 +50,10 @@ end
    
 SELECT @DImportNumber = MAX([FFC_YN]) from [FeedBackFichierCsl]
     where [TYP_G] = @TYP_G
-/*
 IF @DImportNumber IS NULL
  SET @DImportNumber = 1
 ELSE
  SET @DImportNumber = @DImportNumber + 1
-*/
 IF @DImportNumber >= @Max_FFC_YN
 begin
     SET @DImportNumber = 1
@@ -80,12 +78,11 @@ begin
     CLOSE [Curs]
     DEALLOCATE [Curs]
 
-    SET @DImportNumber = @DImportNumber + 1
-
     END
 
 
     set @PNEW_IMPORT_NUMBER = @DImportNumber  
+    SELECT @DImportNumber
 ", 1, 7, Param.FeedbackMaxBloc, "FeedBackFichierCsl");
                 // The batch reads MAX(FFC_YN) for the current type only, so each feedback type
                 // keeps its own counter.
@@ -323,7 +320,7 @@ On #ProjectCodes.PRJ_ID = Fabrication.FAB_EbaTableId";
 		when FP.[POS_TYPE] IN (@TYP_POS_CALK, @TYP_POS_AXE)
 			then Convert(int,
                         -(SELECT SUM(MasterTable.VCalk) 
-								FROM (Select TableName, TableId, concat((Select Cast(Cast([VCut] as numeric) / 1000 as numeric(18,0)) from dbo.FeedbackFichierSommeProfil where [dbo].FeedbackFichierSommeProfil.FSP_ID = ebatables.TableId), ' ') as VCalk
+								FROM (Select TableName, TableId, (Select Cast(Cast([VCut] as numeric) / 1000 as numeric(18,0)) from dbo.FeedbackFichierSommeProfil where [dbo].FeedbackFichierSommeProfil.FSP_ID = ebatables.TableId) as VCalk
 										from ebatables 
 										where ebatables.TableName = 'FeedbackFichierSommeProfil' 
 											AND ebatables.TableId in (fp.FSP_ID, (select top 1 TableId
@@ -333,7 +330,7 @@ On #ProjectCodes.PRJ_ID = Fabrication.FAB_EbaTableId";
 								WHERE ((POS_DEF4 = -499)
 									AND (POS_TYPE IN (248, 247)))))
 		else 
-			(SELECT (FP1.Len - (Select top 1 Sum(X) from
+			(SELECT (FP1.Len - (Select top 1 isnull(Sum(X), 0) from
 				(values 
 					(case when FP1.CM1_X0 = 0 then 0 else cm.V1d end), 
 					(case when FP1.CM1_X1 = 0 then 0 else cm.V2d end), 
