@@ -165,7 +165,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 				sqlCmd += @" isnull(DAF_ACRONYM + DAF_ACRONYM_REVISION, '') + isnull(DAF_ACRONYM_1 + DAF_ACRONYM_REVISION_1, '') as AcronymsName" + Environment.NewLine;
 
 				sqlCmd += @"from nestbar inner join"+ Environment.NewLine;
-				sqlCmd += @"cfeedback as par on NBR_ID_G = par.FFC_ID inner join";
+				sqlCmd += @"cfeedback as par on NBR_ID_G = par.FFC_ID inner join" + Environment.NewLine;
 				sqlCmd += @"Affaire_G on par.FFC_PROJECT_ID = DAF_ID left join" + Environment.NewLine;
 				sqlCmd += @"alm_Class.SDashDrawingRevision on FFC_DRAWING_ID = SDA_ID left join" + Environment.NewLine;
 				sqlCmd += @"Ref_Profil on FFC_PROFIL_ID = Ref_Profil.ID left join"+ Environment.NewLine;
@@ -209,6 +209,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 				cmd = ConnexionManager.Default.GetCommand( sqlCmd);
 				cmd.CommandTimeout = 300;
 				ConnexionManager.PlmMain.AddParameter(cmd, "@FFC_TYP_G_DEFAULT", DbType.Int32, FFC_TYP_G_DEFAULT);
+				ConnexionManager.PlmMain.AddParameter(cmd, "@SP_CONSTANTE_CFEEDBACK", DbType.Int32, 97);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@SP_CONSTANTE_CFEEDBACK_PROD", DbType.Int32, 0);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@NBR_ID_G", DbType.Int32, lastId);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@CompanyId", DbType.Int32, CurrentCompany.ID);
@@ -224,8 +225,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 				} else {
 					sqlCmd = "";
 				}
-				// When the probe returns no rows, this query runs unwrapped and without a group
-				// by, although it still selects sum(NBR_QTY).
+				// When the probe returns no rows, this query runs unwrapped.
 				sqlCmd += @"select distinct" + Environment.NewLine;
 				if ((typeCodeAffaire == 1 || typeCodeAffaire == 3))
 				{
@@ -310,6 +310,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 					sqlCmd += @"and par.DAF_COMPANY_ID = @CompanyId" + Environment.NewLine;
 				}
 
+				sqlCmd += @"group by FNB_ID ,DAF_ID ,FFC_PART_MARK ,FEEDBACK_PART_KEY ,NBR_LONGUEUR_COUPE ,FEEDBACK_PART_LONGUEUR ,DAF_OF_SERIE ,DAF_PROJECT_CODE ,SDA_NUM ,SDA_VERSION ,COM_CODE ,COM_POIDS ,NBR_NB_PCE ,PRF_CODE ,PPR_DESIGNATION ,FFC_PROFIL_ID ,par.FFC_ID ,FFC_BUNDLE_NO ,DAF_ACRONYM ,DAF_ACRONYM_REVISION ,DAF_ACRONYM_1 ,DAF_ACRONYM_REVISION_1" + Environment.NewLine;
+
 				if (Dr.HasRows) {
 					sqlCmd += @") as t " + Environment.NewLine;
 					sqlCmd += @"group by FNB_ID ,FFC_PROJECT_ID  ,FFC_PART_MARK ,FEEDBACK_PART_KEY,NBR_LONGUEUR_COUPE ,DAF_ID , COM_ID ,DAF_OF_SERIE ,DAF_PROJECT_CODE,SDA_NUM    ,SDA_VERSION    ,COM_CODE  ,COM_CODE ,COM_POIDS,FEEDBACK_PART_LONGUEUR ,PRF_CODE ,PPR_DESIGNATION ,FFC_PROFIL_ID ,NBR_ID_G ,FFC_BUNDLE_NO,DAF_ACRONYM,DAF_ACRONYM_REVISION,NBR_NB_PCE descs,DAF_ACRONYM_1,DAF_ACRONYM_REVISION_1" + Environment.NewLine;
@@ -317,9 +319,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
 				cmd = ConnexionManager.PlmMain.GetCommand( sqlCmd);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@FFC_TYP_G_DEFAULT", DbType.Int32, FFC_TYP_G_DEFAULT);
-				// The value 97 is bound only here, so @SP_CONSTANTE_CFEEDBACK exists only in this
-				// second command. The first command's typeCodeAffaire <= 1 branch refers to it
-				// without binding it.
+				// The value 97 is bound to @SP_CONSTANTE_CFEEDBACK here and in the first command,
+				// whose typeCodeAffaire <= 1 branch also refers to it.
 				ConnexionManager.PlmMain.AddParameter(cmd, "@SP_CONSTANTE_CFEEDBACK", DbType.Int32, 97);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@SP_CONSTANTE_CFEEDBACK_PROD", DbType.Int32, 0);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@NBR_ID_G", DbType.Int32, lastId);
