@@ -34,8 +34,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             else throw new ArgumentNullException(close.Feedbackfbkcsl.NO_UPDATE_);
 
             string cmp = null;
-            // The company clause is added only when cpyId is set; when it is null an empty string
-            // takes its place after AND_.
+            // The company clause is added only when cpyId is set; when it is null AND_ is left
+            // out as well.
             if (cpyId != null) cmp = close.Feedbackfbkcsl.CPY_FILTER_;
 
             string sel = null;
@@ -61,7 +61,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 string cmd = close.Feedbackfbkcsl.PROD_PSR_PRJCT + sel
                            + close.Feedbackfbkcsl.FROM_          + cdt
                            + close.Feedbackfbkcsl.WHERE_         + wrk
-                           + close.Feedbackfbkcsl.AND_           + cmp
+                           + (cmp != null ? close.Feedbackfbkcsl.AND_ + cmp : null)
                            + close.Feedbackfbkcsl.ORDER_DISTINCT;
                 DbCommand dbc = ConnexionManager.PlmMain.GetCommand(cmd);
                 // Parameters are added under the same conditions that picked the fragments, so a
@@ -131,9 +131,9 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
         {
             string cmd = close.Feedbackfbkcsl.VELREVIA_DTS_CPT
             ; DbCommand dbc = ConnexionManager.PlmMain.GetCommand(cmd)
-            ; ConnexionManager.PlmMain.AddIntParameter(dbc, close.Feedbackfbkcsl.CPY_ID_, lastId)
+            ; ConnexionManager.PlmMain.AddIntParameter(dbc, close.Feedbackfbkcsl.CPY_ID_, cpyId)
             ; ConnexionManager.PlmMain.AddIntParameter(dbc, close.Feedbackfbkcsl.TYPO_ID_, 2)
-            ; ConnexionManager.PlmMain.AddIntParameter(dbc, close.Feedbackfbkcsl.PRJCT_ID_, cpyId);
+            ; ConnexionManager.PlmMain.AddIntParameter(dbc, close.Feedbackfbkcsl.PRJCT_ID_, lastId);
 
             // A null or DBNull scalar becomes 0, so the caller gets 0 when the count query returns
             // no row.
@@ -244,7 +244,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             string tbl = level.GetTableFieldAttribute();
             // The level must map to a table field name, because that name is pasted into both
             // WHERE clauses.
-            if (string.IsNullOrWhiteSpace(tbl)) throw new ArgumentNullException(tbl);
+            if (string.IsNullOrWhiteSpace(tbl)) throw new ArgumentNullException(nameof(level));
             SP_DataTable ot_table = null;
 
             string cmd = close.Feedbackfbkcsl.MANUA_BARS_BY_OBJCTID_93 + Environment.NewLine;
