@@ -239,20 +239,20 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 
             if (String.IsNullOrWhiteSpace(filter))
             {
-                throw new ArgumentNullException(filter);
+                throw new ArgumentNullException(nameof(barAnalysisFilter));
             }
 
             // Only the date and type clauses are optional. Each is added only when its value is
             // set. For example, a start date with no end date adds ">= @iStartDate" and no upper
             // bound. The "frk." prefix and the waiting-type clause are added only when the filter
-            // is not Feedback, and the waiting-type clause also needs includeWaiting to be true.
-            var sqlWhere = String.Format("WHERE {0}OBJ_ID = '{1}' {2} {3} {4} {5}",
+            // is not Feedback, and the waiting-type clause also needs includeWaiting to be false.
+            var sqlWhere = String.Format("WHERE {0}OBJ_ID = @iObjId {2} {3} {4} {5}",
                                     String.Concat("frk.", filter, "").If(barAnalysisFilter != BarAnalysisFilter.Feedback),
                                     Traduction.TradWord(G9World.Theme.TXT_ATELIER),
                                     filter,
                                     "AND FBK_RAW_DATE >= @iStartDate ".If(startDate.HasValue),
                                     "AND FBK_RAW_DATE <= @iEndDate".If(endDate.HasValue),
-                                    String.Format("{0}", " AND FBK_RAW_TYPE != @iBarTypeWaiting".If(includeWaiting)).If(barAnalysisFilter != BarAnalysisFilter.Feedback));
+                                    String.Format("{0}", " AND FBK_RAW_TYPE != @iBarTypeWaiting".If(!includeWaiting)).If(barAnalysisFilter != BarAnalysisFilter.Feedback));
             /**************************************************************************************************************/
             // Commandes SQL :
 
