@@ -312,7 +312,7 @@ namespace NormeLin.Plm.Feedback
             /// read-only.
             /// </summary>
             public bool IsReadOnlyProperty(string propertyName) => (propertyName == CpyPropName.Nam || propertyName == CpyPropName.Cod) ? false :
-                                                                 propertyName != CtyPropName.Sgn || FFC_MON_ID.IsNullOrDbNull();
+                                                                 propertyName != CtyPropName.Sgn || !FFC_MON_ID.IsNullOrDbNull();
 
             /// <summary>
             /// A Tou record can always be deleted. Of the AutCom, AutCyc, ManThn and ManMat types,
