@@ -56,8 +56,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivDrawing
                 ConnexionManager.PlmMain.AddParameter(objCommand, NormeLin.Plm.Production.ProdCtrl.sCPY_ID, DbType.Int32, CpyID);
                 oRetour = new FeedbackEquivDrawing_Table(objTable);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 oRetour = null;
             }
 
@@ -95,8 +96,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivDrawing
                 ConnexionManager.PlmMain.AddParameter(objCommand,  NormeLin.Plm.Production.ProdCtrl.sCPY_ID, DbType.Int32, CpyID);
                 oRetour = new FeedbackEquivDrawing_Table(objTable);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 oRetour = null;
             }
 
