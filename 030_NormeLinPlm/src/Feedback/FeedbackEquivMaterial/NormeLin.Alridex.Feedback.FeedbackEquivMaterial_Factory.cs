@@ -58,8 +58,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivMaterial
                 ConnexionManager.PlmMain.AddParameter(objCommand, "CPY_ID", DbType.Int32, CpyId);
                 oRetour = new FeedbackEquivMaterial_Table(objTable);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 oRetour = null;
             }
 
