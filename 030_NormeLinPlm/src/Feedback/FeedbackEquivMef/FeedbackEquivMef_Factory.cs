@@ -70,8 +70,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivMef
 
                 return tbl;
             }
-            catch
+            catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
         }
@@ -109,8 +110,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivMef
 
                 return tbl;
             }
-            catch
+            catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
         }
