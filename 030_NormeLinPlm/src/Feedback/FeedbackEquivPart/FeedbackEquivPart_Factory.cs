@@ -80,8 +80,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivPart
 
                 return TableI;
             }
-            catch
+            catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
         }
@@ -120,8 +121,9 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivPart
 
                 return TableI;
             }
-            catch
+            catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
         }
