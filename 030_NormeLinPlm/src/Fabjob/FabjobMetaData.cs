@@ -116,7 +116,7 @@ namespace NormeLin.Plm.Fabjob
 			// Only a null argument throws; serializer errors below are logged and turn into a null
 			// result.
 			if (data == null)
-				throw new ArgumentNullException("m_data non instancié");
+				throw new ArgumentNullException(nameof(data), "m_data non instancié");
 
 			string result = null;
 			try
