@@ -161,6 +161,7 @@ namespace NormeLin.Plm.KeyDwg {
 			{
 				// Listeners are told only after the database reports a successful save, so a
 				// failed save sends no selection update.
+				Database.OnSaveOK -= Database_OnSaveOK;
 				Database.OnSaveOK += Database_OnSaveOK;
 			}
 			if (ModuleManager.Manager.HaveModule(Features.ShippingManagement))
