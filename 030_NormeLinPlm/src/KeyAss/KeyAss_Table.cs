@@ -201,7 +201,9 @@ namespace NormeLin.Plm.KeyAss
             if (ListUpdateData != null && ListUpdateData.Count > 0)
             {
                 // The handler is attached only when there is something to report. It detaches
-                // itself after running, so it fires once per save.
+                // itself after running, and an attachment left by a failed save is removed first, so
+                // it fires once per save.
+                Database.OnSaveOK -= Database_OnSaveOK;
                 Database.OnSaveOK += Database_OnSaveOK;
             }
 
