@@ -164,6 +164,7 @@ namespace NormeLin.Plm.Job
             // changes raises nothing.
             if (updatedatas != null && updatedatas.Count > 0)
             {
+                Database.OnSaveOK -= Database_OnSaveOK;
                 Database.OnSaveOK += Database_OnSaveOK;
             }
 
