@@ -165,9 +165,11 @@ namespace NormeLin.Plm.JobDet
                 }
             }
             // The handler is attached only when there is something to report, and it detaches
-            // itself after firing, so each save notifies once.
+            // itself after firing; an attachment left by a failed save is removed first, so each
+            // save notifies once.
             if (al_UpdPrice != null && al_UpdPrice.Count > 0)
             {
+               base.Database.OnSaveOK -= new SP_Database.SaveOK(Database_OnSaveOK);
                base.Database.OnSaveOK += new SP_Database.SaveOK(Database_OnSaveOK);
             }
 
