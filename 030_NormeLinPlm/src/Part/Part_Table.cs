@@ -492,8 +492,9 @@ namespace NormeLin.Plm.Part
             {
                 // The handler is attached only when there is something to report, and
                 // SPDatabase_OnSaveOK detaches itself, so selection listeners hear about changes
-                // only after the database reports a successful save, and a failed save leaves no
-                // handler attached.
+                // only after the database reports a successful save. A failed save leaves the handler
+                // attached, so it is removed before it is attached again.
+                base.Database.OnSaveOK -= new SP_Database.SaveOK(SPDatabase_OnSaveOK);
                 base.Database.OnSaveOK += new SP_Database.SaveOK(SPDatabase_OnSaveOK);
             }
             
