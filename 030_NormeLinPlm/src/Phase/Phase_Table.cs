@@ -123,9 +123,13 @@ namespace NormeLin.Plm.Phase
 
 
             // The handler is added only when there is something to report and removes itself after
-            // running, so repeated saves do not stack handlers.
+            // running; one left by a failed save is removed first, so repeated saves do not stack
+            // handlers.
             if (ListUpdateData != null && ListUpdateData.Count > 0)
+            {
+                Database.OnSaveOK -= Table_OnSaveOK;
                 Database.OnSaveOK += new SP_Database.SaveOK(Table_OnSaveOK);
+            }
 
             base.OnBeforeSave();
 
