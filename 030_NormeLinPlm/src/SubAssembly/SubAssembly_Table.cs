@@ -259,6 +259,7 @@ namespace NormeLin.Plm.SubAssembly
                 {
                     // Listeners are told only after the database reports a successful save, so a
                     // failed save sends no notice.
+                    base.Database.OnSaveOK -= new SP_Database.SaveOK(this.Database_OnSaveOK);
                     base.Database.OnSaveOK += new SP_Database.SaveOK(this.Database_OnSaveOK);
                 }
             }
