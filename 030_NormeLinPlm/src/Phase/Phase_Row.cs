@@ -135,9 +135,9 @@ namespace NormeLin.Plm.Phase
       get { return this["LAC_URC_PMI"]; }
       set
       {
-        // This compares object references, so a boxed value equal to the stored one still counts
-        // as different and is written again.
-        if (value != this["LAC_URC_PMI"])
+        // This compares the boxed values with Equals, so a value equal to the stored one is not
+        // written again.
+        if (!object.Equals(value, this["LAC_URC_PMI"]))
         {
           this["LAC_URC_PMI"] = value;
         }
