@@ -50,10 +50,10 @@ namespace NormeLin.Plm.Plan.Task
         public object PLP_ID { get { return this["PLP_ID"]; } set { this["PLP_ID"] = value; } }
         public object PLP_NAM { get { return this["PLP_NAM"]; } set { this["PLP_NAM"] = value; } }
         /// <summary>
-        /// Changing the resource type empties the included-resource list. The comparison is by
-        /// reference on boxed objects, so assigning an equal boxed value also clears it.
+        /// Changing the resource type empties the included-resource list. The boxed values are
+        /// compared with Equals, so assigning an equal value keeps it.
         /// </summary>
-        public object RSC_TYP { get { return this["RSC_TYP"]; } set { if (value != this["RSC_TYP"]) { this["RSC_TYP"] = value; inclRsc.Clear(); } } }
+        public object RSC_TYP { get { return this["RSC_TYP"]; } set { if (!object.Equals(value, this["RSC_TYP"])) { this["RSC_TYP"] = value; inclRsc.Clear(); } } }
         public object COM_ID { get { return this["COM_ID"]; } set { this["COM_ID"] = value; } }
         public object DWG_ID { get { return this["DWG_ID"]; } set { this["DWG_ID"] = value; } }
         public object TSK_DES { get { return this["TSK_DES"]; } set { this["TSK_DES"] = value; } }
