@@ -122,7 +122,7 @@ namespace NormeLin.Plm.Feedback
         {
             // A parent whose Expand reads "waiting" is switched to UpdateActive before the row
             // moves. Other Expand values are left as they are.
-            if (item.ParentRow.Expand.ToString() == "waiting")  item.ParentRow.Expand = FeedbackBoxExpand.UpdateActive;
+            if (item.Parent.Expand.ToString() == "waiting")  item.Parent.Expand = FeedbackBoxExpand.UpdateActive;
             // The row is removed from its current slot first, and index is then taken against the
             // shorter list. Moving row 0 to index 2 of three rows puts it last.
             base.RemoveItem(IndexOf(item));
