@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Feedback.FeedbackError
 		#region Property - Local - DataRow
 		private Row dataRow;
 
-        internal Row DataRow
+        public Row DataRow
         {
             get { return dataRow; }
         }
