@@ -5,6 +5,7 @@ namespace NormeLin.Plm.SubAssembly
     #region Using Directives
 
     using System.Data;
+    using ValvoNia.Base.Extensions;
 
     #endregion Using Directives
 
@@ -93,7 +94,7 @@ namespace NormeLin.Plm.SubAssembly
             {
                 if (Core.Base.Param.GestionRevision)
                 {
-                    if (ContainProperty("ComNbRev"))
+                    if (ContainProperty("ComNbRev") && !this["ComNbRev"].IsNullOrDbNull())
                         return System.Convert.ToInt32(this["ComNbRev"]);
                     return 0;
                 }
