@@ -1,4 +1,5 @@
 using ValvoNia.Base;
+using ValvoNia.Base.Extensions;
 using NormeLin.Plm.KeyAss;
 using System;
 using System.Data;
@@ -25,7 +26,7 @@ namespace NormeLin.Plm.KeyDwg
                 {
                     // The column may be absent from the table, so its existence is checked before
                     // reading.
-                    if (ContainProperty("com_nb_rev") is true)
+                    if (ContainProperty("com_nb_rev") is true && !this["com_nb_rev"].IsNullOrDbNull())
                     {
                         return Convert.ToInt32(this["com_nb_rev"]);
                     }
