@@ -55,7 +55,7 @@ namespace NormeLin.Plm.KeyAss_Guid
                 // column is present.
                 if (Param.GestionRevision)
                 {
-                    if (ContainProperty(Com_Guid_Rev_Base_Factory.COMGUIDREV_NBREV))
+                    if (ContainProperty(Com_Guid_Rev_Base_Factory.COMGUIDREV_NBREV) && !this[Com_Guid_Rev_Base_Factory.COMGUIDREV_NBREV].IsNullOrDbNull())
                         return Convert.ToInt32(this[Com_Guid_Rev_Base_Factory.COMGUIDREV_NBREV]);
                 }
                 return 0;
