@@ -532,6 +532,13 @@ namespace NormeLin.Plm.WsActivity
 				}
 			}
 			catch { }
+			finally
+			{
+				if (reader != null)
+				{
+					reader.Dispose();
+				}
+			}
 			return info;
 		}
 
