@@ -116,9 +116,11 @@ cnxObject.GetSP(ref m_dtaCheckingProductionInfos, strSql, "@JOB_ID", jobId));
             }
             // Saved through a new SP_Database, not through cnxObject, which is used only to get
             // the empty schema.
-            NormeLin.SP_Database db = new NormeLin.SP_Database();
-            db.Add(tblInfos);
-            db.Save();
+            using (NormeLin.SP_Database db = new NormeLin.SP_Database())
+            {
+                db.Add(tblInfos);
+                db.Save();
+            }
             return tblInfos;
         }
     }
