@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
                 int num = 0;
                 // The filter is built from the parsed integer id, so it always holds a plain
                 // number.
-                var temp = this.fbkTypDefaultCapacityTable.Select("BASE_FDB_TYP_ID=" + item.FDB_TYP_ID.ToInt32(0).ToString());
+                var temp = this.fbkTypDefaultCapacityTable.Select("FDB_TYP_ID=" + item.FDB_TYP_ID.ToInt32(0).ToString());
                 if (temp.Length > 0)
                 {
                     foreach (var item2 in temp)
