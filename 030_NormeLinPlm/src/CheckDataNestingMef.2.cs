@@ -1035,7 +1035,7 @@ namespace NormeLin.Plm
 
                             // A new cutting is created only when GetGestionT returns a non-zero
                             // value. NumrefBar is attached so inserted bars get numbered, and it
-                            // is detached after the save.
+                            // is detached when the method ends, after the save or on an error.
                             if (gestionT.GetGestionT() != 0)
                             {
                                 nestBarTable.OnAfterInsertRowInDatabase += NumrefBar;
@@ -1376,15 +1376,6 @@ namespace NormeLin.Plm
                         // again.
                         dbc.OnSaveOK -= OnSaveOk;
                     }
-
-                    if (gestionT != null)
-                    {
-                        if (numrefBarAttached)
-                        {
-                            nestBarTable.OnAfterInsertRowInDatabase -= NumrefBar;
-                            numrefBarAttached = false;
-                        }
-                    }
                 }
             }
             catch (Exception ex)
@@ -1396,7 +1387,6 @@ namespace NormeLin.Plm
                 if (numrefBarAttached)
                 {
                     nestBarTable.OnAfterInsertRowInDatabase -= NumrefBar;
-                    numrefBarAttached = false;
                 }
 
                 // The table manager is disposed only when this method created it, including when

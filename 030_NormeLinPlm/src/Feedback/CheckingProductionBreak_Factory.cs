@@ -80,14 +80,7 @@ namespace NormeLin.Plm.Feedback
 
             // A null or non-numeric result yields 0, so a new pause then takes number 0; a failed
             // query is passed on to the caller.
-            try
-            {
-                return cnxObject.ExecDbCommandScalar(command, false).ToInt32(0);
-            }
-            catch
-            {
-                throw;
-            }
+            return cnxObject.ExecDbCommandScalar(command, false).ToInt32(0);
         }
 
         public static CheckingProductionBreak_Table GetByProductionId(int idCheckingProduction, ConnectionFlavorBase cnxObject = null)

@@ -794,17 +794,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             strCommand = strCommand + "WITH FinalResult AS" + Environment.NewLine;
             strCommand = strCommand + "(" + Environment.NewLine;
 
-            //REQUÊTE POUR LES CONTRACTS (c'est deux jointures supplémentaire'est à l'environement du contract)
-            if (level == ProjectAnalysisFilter.Contract)
-            {
-                strCommand = strCommand + "SELECT DISTINCT " + Environment.NewLine;
-                strCommand = strCommand + "PAR_DDEB " + Environment.NewLine;
-            }
-            else
-            {
-                strCommand = strCommand + "SELECT DISTINCT " + Environment.NewLine;
-                strCommand = strCommand + "PAR_DDEB " + Environment.NewLine;
-            }
+            strCommand = strCommand + "SELECT DISTINCT " + Environment.NewLine;
+            strCommand = strCommand + "PAR_DDEB " + Environment.NewLine;
 
             strCommand = strCommand + "FROM PAR_EFF INNER JOIN PAR_PART ON PAR_EFF.PAR_ID_NEXT = PAR_PART.PAR_ID WHERE PAR_EFF.PAR_TYP_EFF = 2008 And PAR_PART.PAR_TYP_ID = 11716 And PAR_EFF.PAR_PRT_DEP_ID in (select [PAR_ID] from PAR_PART where PAR_TYP_ID <= 537 and PAR_REV_ID = 0 And PAR_CONF = 1 And " + Environment.NewLine;
 
