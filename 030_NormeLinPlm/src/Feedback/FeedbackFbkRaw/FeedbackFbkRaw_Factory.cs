@@ -34,7 +34,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
             try
             {
                 string qry = "SELECT PRD_WS.WS_ID, FFR_DAT_FIN FROM PRD_WS INNER JOIN  fbk_prd_ws on PRD_WS.WS_ID = fbk_prd_ws.COR_ID_WS INNER JOIN  FEEDBACK_FBK_RAW ON fbk_prd_ws.FBK_ID = FEEDBACK_FBK_RAW.FBK_ID "
-                            + "WHERE fbk_prd_ws.FPW_TYP_LIG_PRD IN (49, 48) and( PRD_WS.CPY_ID = @cpyid) ORDER BY FFR_DAT_FIN desc; ";
+                            + "WHERE fbk_prd_ws.FPW_TYP_LIG_PRD IN (49, 48) and( PRD_WS.CPY_ID = @cpyid) ORDER BY FFR_DAT_FIN asc; ";
 
                 SP_DataTable dtTemp = null;
                 cmd = ConnexionManager.PlmMain.GetCommand(qry);
@@ -46,8 +46,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
 
                 foreach (FeedbackFbkRaw_Row t in pTbl)
                 {
-                    // Rows come newest first, so a workstation that appears more than once keeps
-                    // the date of its last row read, which is its oldest bar end date. The indexer
+                    // Rows come oldest first, so a workstation that appears more than once keeps
+                    // the date of its last row read, which is its latest bar end date. The indexer
                     // overwrites instead of throwing on a duplicate key.
                     retAnswer[t.WS_ID.ToInt32(0)] = t.FFR_DAT_FIN.ToDateTime(true);
                 }
@@ -160,40 +160,41 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
         }//Fin de GetRawBarsAndPart4Grouping
         
         /// <summary>
-        /// Builds one UNION of four quarantine queries. cntCondition is added only to the last
-        /// branch, after FFR_PARTIAL_FINISH = 1, so the type filter applies there alone. orderBy
+        /// Builds one UNION of four quarantine queries. cntCondition and the optional ws filter
+        /// are added to every branch, after FFR_PARTIAL_FINISH = 1 in the last one. orderBy
         /// goes after the final line and sorts the whole UNION.
         /// </summary>
         public static string GetNewQuarantineErrorQry(bool specifyWs, string cntCondition, string orderBy)
         {
             StringBuilder query = new StringBuilder();
-            query.AppendLine($"SELECT *");
-            query.AppendLine($"FROM FEEDBACK_FBK_RAW f1");
-            query.AppendLine($"INNER JOIN PRD_WS ws ON f1.PRD_WS_ID = ws.WS_ID");
+            query.AppendLine($"SELECT ffr.*, ws.*");
+            query.AppendLine($"FROM FEEDBACK_FBK_RAW ffr");
+            query.AppendLine($"INNER JOIN PRD_WS ws ON ffr.PRD_WS_ID = ws.WS_ID");
             query.AppendLine($"INNER JOIN");
             query.AppendLine($"(");
-            query.AppendLine($"SELECT PRD_WS_ID, FFR_DAT_DEB, FFR_TIM_DEB, COUNT(*)");
+            query.AppendLine($"SELECT PRD_WS_ID, FFR_DAT_DEB, FFR_TIM_DEB, COUNT(*) AS nb");
             query.AppendLine($"FROM FEEDBACK_FBK_RAW");
             // This filter and the company filters lower down are SQL comments and have no effect.
             // No query filters on @cpyId, even though callers bind it.
             query.AppendLine($"--WHERE 1=1");
             query.AppendLine($"GROUP BY PRD_WS_ID, FFR_DAT_DEB, FFR_TIM_DEB");
             query.AppendLine($"HAVING COUNT(*) > 1");
-            // These columns are tested in a HAVING over a grouping of FEEDBACK_FBK_RAW only, so
-            // they have to resolve to that table.
-            query.AppendLine($"AND WS_IS_MACHINE = 1 AND WS_MAIN = 1");
             query.AppendLine($") f2");
-            query.AppendLine($"ON(f1.PRD_WS_ID = f2.PRD_WS_ID) AND(f1.FFR_DAT_DEB = f2.FFR_DAT_DEB) AND(f1.FFR_TIM_DEB = f2.FFR_TIM_DEB)");
-            query.AppendLine($"LEFT JOIN FBK_PRD_WS ON f1.FBK_ID = FBK_PRD_WS.FBK_ID");
+            query.AppendLine($"ON(ffr.PRD_WS_ID = f2.PRD_WS_ID) AND(ffr.FFR_DAT_DEB = f2.FFR_DAT_DEB) AND(ffr.FFR_TIM_DEB = f2.FFR_TIM_DEB)");
+            query.AppendLine($"LEFT JOIN FBK_PRD_WS ON ffr.FBK_ID = FBK_PRD_WS.FBK_ID");
             // Because of this WHERE, the LEFT JOIN only keeps rows that have a matching FBK_PRD_WS
             // row.
             query.AppendLine($"WHERE FBK_PRD_WS.typ_err_fbk_id = '-1'"); 
+            // The workstation columns are tested on the joined PRD_WS row.
+            query.AppendLine($"AND ws.WS_IS_MACHINE = 1 AND ws.WS_MAIN = 1");
+            AppendQuarantineBranchFilters(query, specifyWs, cntCondition);
             query.AppendLine($"--AND ws.WS_CSY_ID_COMPANY = @cpyId");
 
             // UNION removes duplicate rows, so a record matched by several branches comes back
-            // once. Every branch selects *, so they must all produce the same column list.
+            // once. Every branch selects the columns of FEEDBACK_FBK_RAW and PRD_WS, so they all
+            // produce the same column list.
             query.AppendLine($"UNION");
-            query.AppendLine($"SELECT *");
+            query.AppendLine($"SELECT ffr.*, ws.*");
             query.AppendLine($"FROM FEEDBACK_FBK_RAW ffr");
             query.AppendLine($"INNER JOIN [PRD_WS] ws ON ffr.PRD_WS_ID = ws.WS_ID AND ws.WS_CSQ_ID_CADSOFT = 4");
             query.AppendLine($"WHERE FFR_WSERROR_CODE_ID > 0");
@@ -202,10 +203,11 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
             query.AppendLine($"select FBK_ID FROM FBK_PRD_WS");
             query.AppendLine($"WHERE (FBK_PRD_WS.FPW_TYP_LIG_PRD = 57 OR FBK_PRD_WS.FPW_TYP_LIG_PRD = 56 OR FBK_PRD_WS.FPW_TYP_LIG_PRD = 63) AND FBK_PRD_WS.TYP_ERR_FBK_ID > 0");
             query.AppendLine($")");
+            AppendQuarantineBranchFilters(query, specifyWs, cntCondition);
             query.AppendLine($"--AND ws.WS_CSY_ID_COMPANY = @cpyId");
 
             query.AppendLine($"UNION");
-            query.AppendLine($"SELECT *");
+            query.AppendLine($"SELECT ffr.*, ws.*");
             query.AppendLine($"FROM FEEDBACK_FBK_RAW ffr");
             query.AppendLine($"INNER JOIN [PRD_WS] ws ON ffr.PRD_WS_ID = ws.WS_ID AND ws.WS_CSQ_ID_CADSOFT = 4");
             query.AppendLine($"WHERE FFR_WSERROR_CODE_ID != 0");
@@ -215,10 +217,11 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
             query.AppendLine($"--WHERE (FBK_PRD_WS.FPW_TYP_LIG_PRD = 57 OR FBK_PRD_WS.FPW_TYP_LIG_PRD = 56 OR FBK_PRD_WS.FPW_TYP_LIG_PRD = 63) AND FBK_PRD_WS.TYP_ERR_FBK_ID > 0");
             query.AppendLine($"WHERE FBK_PRD_WS.TYP_ERR_FBK_ID > 0");
             query.AppendLine($")");
+            AppendQuarantineBranchFilters(query, specifyWs, cntCondition);
             query.AppendLine($"--AND ws.WS_CSY_ID_COMPANY = @cpyId");
 
             query.AppendLine($"UNION");
-            query.AppendLine($"SELECT *");
+            query.AppendLine($"SELECT ffr.*, ws.*");
             query.AppendLine($"FROM FEEDBACK_FBK_RAW ffr");
             query.AppendLine($"INNER JOIN [PRD_WS] ws ON ffr.PRD_WS_ID = ws.WS_ID AND ws.WS_CSQ_ID_CADSOFT = 4");
             // A machine error list counts only when it is neither empty nor an empty JSON-style
@@ -242,6 +245,18 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
             // line and still runs.
             query.AppendLine($"--AND ws.WS_CSY_ID_COMPANY = @cpyId{Environment.NewLine}" + orderBy);
             return query.ToString();
+        }
+
+        /// <summary>
+        /// Adds the type condition and the optional workstation filter to one UNION branch.
+        /// </summary>
+        private static void AppendQuarantineBranchFilters(StringBuilder query, bool specifyWs, string cntCondition)
+        {
+            query.AppendLine(cntCondition);
+            if (specifyWs)
+            {
+                query.AppendLine($"AND ws.WS_ID = @wsId");
+            }
         }
         
         public static FeedbackFbkRaw_Table GetQuarantineAllErrorBarsByCpyId(int cpyId, int wsId = -1)
@@ -286,8 +301,8 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
         /// <param name="wsId"></param>
         /// <returns></returns>
         public static FeedbackFbkRaw_Table GetQuarantineManualBarsByCpyId(int cpyId, int wsId = -1) {
-            // FPW_TYP_LIG_PRD comes from the FBK_PRD_WS join in the first branch. The last branch
-            // only references that table inside a subquery, so whether this column resolves there
+            // FPW_TYP_LIG_PRD comes from the FBK_PRD_WS join in the first branch. The other branches
+            // only reference that table inside a subquery, so whether this column resolves there
             // depends on the columns of PRD_WS and FEEDBACK_FBK_RAW.
             var query = GetNewQuarantineErrorQry(wsId > 0, $"AND ffr.FBK_TYP_FBK = 49{Environment.NewLine}AND FPW_TYP_LIG_PRD = 57{Environment.NewLine}",  "ORDER BY ws_csy_id_company, ffr.FFR_DAT_FIN DESC, ffr.FFR_TIM_FIN DESC");
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(query);
@@ -522,7 +537,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
             command += $"select MPR_ID " + Environment.NewLine;
             command += $"from feedback_fbk_raw INNER JOIN  fbk_prd_ws ON feedback_fbk_raw.last_fbk_prd_ws_id = fbk_prd_ws.FBK_ID INNER JOIN  " + Environment.NewLine;
             command += $"fbk_prd_ws_mat ON FEEDBACK_FBK_RAW.last_fbk_prd_ws_id = fbk_prd_ws_mat.FBK_ID INNER JOIN PRD_WS ON FEEDBACK_FBK_RAW.PRD_WS_ID = PRD_WS.WS_ID " + Environment.NewLine;
-            command += $"WHERE((PRD_WS.WS_IS_MACHINE = 1 and fbk_prd_ws_mat.TYP_MEF_ID_OUTPUT = 10)); " + Environment.NewLine;
+            command += $"WHERE((PRD_WS.WS_IS_MACHINE = 1 and fbk_prd_ws_mat.TYP_MEF_ID_OUTPUT = 10))); " + Environment.NewLine;
             ConnexionManager.PlmMain.GetCommand(command).ExecuteNonQuery();
         }
 
@@ -548,7 +563,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
             command += $"select MPR_ID " + Environment.NewLine;
             command += $"from feedback_fbk_raw INNER JOIN  fbk_prd_ws ON feedback_fbk_raw.last_fbk_prd_ws_id = fbk_prd_ws.FBK_ID INNER JOIN  " + Environment.NewLine;
             command += $"fbk_prd_ws_mat ON FEEDBACK_FBK_RAW.last_fbk_prd_ws_id = fbk_prd_ws_mat.FBK_ID INNER JOIN PRD_WS ON FEEDBACK_FBK_RAW.PRD_WS_ID = PRD_WS.WS_ID " + Environment.NewLine;
-            command += $"WHERE((PRD_WS.WS_IS_MACHINE = 1 and fbk_prd_ws_mat.TYP_MEF_ID_OUTPUT = 10)); " + Environment.NewLine;
+            command += $"WHERE((PRD_WS.WS_IS_MACHINE = 1 and fbk_prd_ws_mat.TYP_MEF_ID_OUTPUT = 10))); " + Environment.NewLine;
             ConnexionManager.PlmMain.GetCommand(command).ExecuteNonQuery();
         }
 
@@ -577,7 +592,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
             command += $"select MPR_ID " + Environment.NewLine;
             command += $"from feedback_fbk_raw INNER JOIN  fbk_prd_ws ON feedback_fbk_raw.last_fbk_prd_ws_id = fbk_prd_ws.FBK_ID INNER JOIN " + Environment.NewLine;
             command += $"fbk_prd_ws_mat ON FEEDBACK_FBK_RAW.last_fbk_prd_ws_id = fbk_prd_ws_mat.FBK_ID INNER JOIN  PRD_WS ON FEEDBACK_FBK_RAW.PRD_WS_ID = PRD_WS.WS_ID " + Environment.NewLine;
-            command += $"WHERE((PRD_WS.WS_BROKEN = 1 and fbk_prd_ws_mat.TYP_MEF_ID_OUTPUT = 4)); " + Environment.NewLine;
+            command += $"WHERE((PRD_WS.WS_BROKEN = 1 and fbk_prd_ws_mat.TYP_MEF_ID_OUTPUT = 4))); " + Environment.NewLine;
             ConnexionManager.PlmMain.GetCommand(command).ExecuteNonQuery();
         }
         /// <summary>
@@ -641,9 +656,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
             var query = "";
             SP_DataTable dt = null;
 
-            // LIMIT is not T-SQL, unlike the TOP used everywhere else in this class, so this query
-            // relies on the target server accepting it. MAX() OVER() puts the same maximum on
-            // every row, and only one row is kept.
+            // OFFSET/FETCH keeps only one row. MAX() OVER() puts the same maximum on every row.
             query += $"SELECT MAX(FEEDBACK_FBK_RAW.FBK_ID) OVER() as max_id{Environment.NewLine}";
             query += $"FROM FEEDBACK_FBK_RAW INNER JOIN PRD_WS on FEEDBACK_FBK_RAW.PRD_WS_ID = PRD_WS.WS_ID{Environment.NewLine}";
             if (cpyId > 0)
@@ -652,7 +665,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkRaw {
             }
             //2022-10-14 Il arrive qu'ont efface les logs deja entré afin de les rentrés à nouveau (tests), du coup on ne repasse pas là ou il faut.
             query += $"ORDER BY FBK_ID desc{Environment.NewLine}";
-            query += $"LIMIT 1{Environment.NewLine}";
+            query += $"OFFSET 0 ROWS FETCH NEXT 1 ROWS ONLY{Environment.NewLine}";
 
             // No try/catch here, so errors reach the caller.
             ConnexionManager.PlmMain.GetSPTableEtDataAdapter(query, ref dt);
