@@ -116,7 +116,7 @@ namespace NormeLin.Plm.Feedback
 			hby = masterTable;
 		}
 
-        internal void BaseClear() { this.Clear(); }
+        internal void BaseClear() { base.ClearItems(); }
 
         public override void MoveItem(int index, FeedbackHDetailRow item)
         {
@@ -145,7 +145,7 @@ namespace NormeLin.Plm.Feedback
 
 		/// <summary>
 		/// Clearing leaves the rows in place because the base clear is never called; BaseClear
-		/// reaches the same method, so it removes nothing either.
+		/// calls the base clear directly, so it removes the rows.
 		/// </summary>
 		protected override void ClearItems()
 		{
