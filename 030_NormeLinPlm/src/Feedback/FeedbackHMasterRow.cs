@@ -287,7 +287,7 @@ namespace NormeLin.Plm.Feedback
             {
                 // Pseudo rows are reported as Ignored unless their source production is missing,
                 // so only that error stays visible.
-                if (Pseudo == true && base.State != QuarantineError.SourceProductionNotExists)
+                if (Pseudo == true && !base.State.HasFlag(QuarantineError.SourceProductionNotExists))
                 {
                     return QuarantineError.Ignored;
                 }
@@ -467,7 +467,7 @@ namespace NormeLin.Plm.Feedback
             // comparison is false, so this check does not throw.
             if (barStart >= barEnd) throw new ArgumentException("La date de début de la barre doit être antérieure à celle de la fin...(" + barStart.ToString("G") + " / " + barEnd.ToString("G") + ")");
 
-            (DateTime? Debut, DateTime? Fin)[] slots = new (DateTime? Debut, DateTime? Fin)[(plmDetailBar.Compute("SUM(FOP_NBP)","").ToInt32(1))];
+            (DateTime? Debut, DateTime? Fin)[] slots = new (DateTime? Debut, DateTime? Fin)[plmDetailBar.Rows.Cast<DataRow>().Sum(r => r["FOP_NBP"].ToInt32(1))];
 
             // When either bar date is missing, the slots keep their default (null, null) values
             // and callers must check both ends before using them.
@@ -494,15 +494,15 @@ namespace NormeLin.Plm.Feedback
                         DateTime detailStart;
                         // Every slot after the very first one starts where the previous slot
                         // ended, so the pieces follow one another without gaps or overlaps.
-                        if((i == 0) && (index > 0))
+                        if((i == 0) && (cpt > 0))
                         {
                             detailStart = slots[cpt - 1].Item2.ToDateTime(true);
                         }
                         else if(i == 0)
                         {
-                            // This branch only runs for the first piece of the first row, where
-                            // index is 0, so it starts exactly at barStart.
-                            detailStart = barStart.Value.AddSeconds(index * dulationMove);
+                            // This branch only runs for the very first slot, where cpt is 0, so
+                            // it starts exactly at barStart.
+                            detailStart = barStart.Value.AddSeconds(cpt * dulationMove);
                         }
                         else
                         {
