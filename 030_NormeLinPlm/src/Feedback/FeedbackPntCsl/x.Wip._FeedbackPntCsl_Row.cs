@@ -16,8 +16,7 @@ public partial class FeedbackPntCsl_Table : Table<FeedbackPntCsl_Row>
 	protected override void SetDescription()
 	{
 		nomTable = "WIP_FEEDBACK_PNT_CSL";
-		// FGC_ID is the id column. CreateStandardColumn fills it from the sequence
-		// WIP_FEEDBACK_PNT_CSL_Seq.
+		// FGC_ID is the id column and the one standard column.
 		sChampId = "FGC_ID";
 		// The names must match the database columns exactly. FGC_ID is left out here because it is
 		// added below.
@@ -35,7 +34,7 @@ public partial class FeedbackPntCsl_Table : Table<FeedbackPntCsl_Row>
 			"FGC_OX", "FGC_OY", "FGC_OZ", "FGC_OA", "FGC_LB", "FGC_OD", "FGC_LD", "FGC_RI", "FGC_RF", "FGC_OV", "FGC_BZ", "FGC_F1V",
 			"CPY_ID");
 		CreateKey("FGC_ID");
-		CreateStandardColumn("FGC_ID", "WIP_FEEDBACK_PNT_CSL_Seq", "FGC_ID");
+		CreateStandardColumn("FGC_ID");
 	}
 	/// <summary>
 	/// Saving goes through FeedbackPntCsl_Factory.Save.
