@@ -54,8 +54,8 @@ WHERE W.CPY_ID = @CPY_ID " + Environment.NewLine;
 sCommandPlm += "AND W.WS_CNC = @CNC" + Environment.NewLine;
 sCommandPlm += "AND FPR.FPR_DAT = @FPR_DAT" + Environment.NewLine;
 sCommandPlm += "AND FPR.FPR_TIM = @FPR_TIM" + Environment.NewLine;
-// Sorting on FrG_ID gives the rows a stable order whenever one key matches more than one row.
-sCommandPlm += "Order By FPR.FrG_ID";
+// Sorting on FPR_ID gives the rows a stable order whenever one key matches more than one row.
+sCommandPlm += "Order By FPR.FPR_ID";
 
 cmd = ConnexionManager.PlmMain.GetCommand(sCommandPlm);
 
