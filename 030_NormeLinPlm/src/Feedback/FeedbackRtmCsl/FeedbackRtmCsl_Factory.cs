@@ -137,8 +137,9 @@ namespace NormeLin.Plm.Feedback.FeedbackRtmCsl
                 result = st;
 
             }
-            catch
+            catch (Exception ex)
             {
+                Log.WriteLog(ex);
                 result = null;
             }
             return result;
@@ -149,7 +150,7 @@ namespace NormeLin.Plm.Feedback.FeedbackRtmCsl
         /// </summary>
         public static void DeleteAll()
         {
-            ConnexionManager.PlmMain.DeleteAll("TA_RTM_FRC_SRT_FEEDBACK_RTM");
+            ConnexionManager.PlmMain.DeleteAll("T_RTM_FRC_SRT_FEEDBACK_RTM");
         }
 
         /// <summary>
@@ -157,7 +158,7 @@ namespace NormeLin.Plm.Feedback.FeedbackRtmCsl
         /// </summary>
         public static Int32 NbEnregistrement()
         {
-            return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM T_RTM_FRC_SRT_FEEDBACK_RTM");
+            return ConnexionManager.PlmMain.GetRowCount("T_RTM_FRC_SRT_FEEDBACK_RTM");
         }
 
         /// <summary>
@@ -221,10 +222,10 @@ HC Tables AreT_RTM_FRC_SRT_FEEDBACK_RTM
             int result;
             try
             {
-                // Any failure, including a null scalar, is reported as 0, which cannot be told
-                // apart from "no duplicates".
+                // Any failure is logged and rethrown, so it is never reported as
+                // "no duplicates".
                 result = int.Parse(cmd1.ExecuteScalar().ToString());
-            } catch { result = 0; }
+            } catch (Exception ex) { Log.WriteLog(ex); throw; }
 
             return result;
         }
