@@ -72,9 +72,10 @@ namespace NormeLin.Plm.Feedback.FeedbackRtmRaw
 
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            // Fills a caller's table, but hyd is still replaced, which affects later Save calls on
-            // any raw feedback table.
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(lm.iwe(2420008), ref hyd));
+            // Fills a caller's table with its own adapter, leaving hyd for later Save calls on
+            // raw feedback tables.
+            DbDataAdapter hydTmp = null;
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(lm.iwe(2420008), ref hydTmp));
         }
 
         public static void DeleteAll()
