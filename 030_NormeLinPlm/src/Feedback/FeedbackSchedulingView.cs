@@ -101,7 +101,10 @@ namespace NormeLin.Plm.Feedback
                     // The rows are rebuilt for the new origin, so the list never shows rows from
                     // the previous origin.
                     if (mFeedbackSchedulingViewMode == FeedbackSchedulingViewMode.Aggregate)
+                    {
+                        SetAggregateFeedbackSchedulingViewDataTable();
                         DoInitializeAggregateData();
+                    }
                     else
                         RefreshV2(false);
                     _allowOriginIdChangeAndResetAfterSave = false;
@@ -339,6 +342,8 @@ namespace NormeLin.Plm.Feedback
                 // default is kept only if this schedule lists it.
                 foreach (var feedbackTypeRow in mFeedbackType_Table)
                 {
+                    if (feedbackTypeRow["FDB_TYP_ID"].ToInt32() == 1)
+                        continue;
                     if (fbkTypDefaultCapacityTable != null)
                     {
                         if (fbkTypDefaultCapacityTable.Any(f => f.FDB_TYP_ID.ToInt32() == feedbackTypeRow["FDB_TYP_ID"].ToInt32()
