@@ -56,7 +56,7 @@ namespace NormeLin.Plm.Feedback
             this["PMP_DAT_STA"] = DateTime.Now;
             // DateTime.MinValue marks an end time that has not been set yet.
             this["PMP_DAT_END"] = DateTime.MinValue;
-            this["PMP_DUR"] = DateTime.Now;
+            this["PMP_DUR"] = 0;
             this["BRADAVAN_MUT_DAT"] = DateTime.MinValue;
             this["PMP_LNG"] = 0;
 
