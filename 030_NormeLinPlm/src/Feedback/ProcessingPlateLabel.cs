@@ -301,7 +301,7 @@ namespace NormeLin.Plm.Feedback
                     // item sizes in the offcut slots. The scrap flag is true when ITEM_REUSABLE is
                     // missing or 0.
                     plabels.Add(new ProcessingPlateLabel
-                        (row["MEF_NAM"].ToString(), row["NES_BON"].ToString(), row["NESTING_BAR_IDT"].ToInt32(0), row["PCS_ID"].ToInt32(0), row["PCN_ID"].ToInt32(0), -1, row["EXP_DSC"].ToString(), row["ITEM_QTY"].ToInt32(0), row["NESTING_BAR_CHU_PLO_LEN"].ToDouble(0), row["NESTING_BAR_CHU_PLO_WDT"].ToDouble(0), row["ITEM_LEN"].ToDouble(0), row["ITEM_WDT"].ToDouble(0), row["ITEM_REUSABLE"].ToInt32(0) == 0));
+                        (row["MEF_NAM"].ToString(), row["NES_BON"].ToString(), row["NESTING_BAR_IDT"].ToInt32(0), -1, row["PCS_ID"].ToInt32(0), row["PCN_ID"].ToInt32(0), row["EXP_DSC"].ToString(), row["ITEM_QTY"].ToInt32(0), row["NESTING_BAR_CHU_PLO_LEN"].ToDouble(0), row["NESTING_BAR_CHU_PLO_WDT"].ToDouble(0), row["ITEM_LEN"].ToDouble(0), row["ITEM_WDT"].ToDouble(0), row["ITEM_REUSABLE"].ToInt32(0) == 0));
                 }
             }
 
