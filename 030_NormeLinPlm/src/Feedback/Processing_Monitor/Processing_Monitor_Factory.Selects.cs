@@ -90,8 +90,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor
             }
 
             SP_DataTable dtPcsNum = null;
-            var da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(commandStringPcsNum, ref dtPcsNum);
-            da.Fill(dtPcsNum);
+            ConnexionManager.PlmMain.GetSPTableEtDataAdapter(commandStringPcsNum, ref dtPcsNum);
             return new Processing_Monitor_Table(dtPcsNum);
         }
 
@@ -139,7 +138,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor
             welcomeToTheNexus += @"INNER JOIN Misc_FeOperation MEF " + Environment.NewLine;
             welcomeToTheNexus += @"ON MEF.MefId=PMO.MefId " + Environment.NewLine;
             welcomeToTheNexus += @"INNER JOIN PieceCalculation PCS " + Environment.NewLine;
-            welcomeToTheNexus += @"ON PcsId = PMO.PcsId" + "  " + Environment.NewLine;
+            welcomeToTheNexus += @"ON PCS.PcsId = PMO.PcsId" + "  " + Environment.NewLine;
             welcomeToTheNexus += @"INNER JOIN Lot_Inventory_List LNV " + Environment.NewLine;
             welcomeToTheNexus += @"ON LNV.LilId=MEF.MefLilNum " + Environment.NewLine;
             // Pieces whose PcsOptSntId equals 2 are excluded.
@@ -186,7 +185,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor
                                         , FfcCounter
 										, MefImpRefEpl
                                         , WspZpId
-										,IIF(PCS.PcsOptSntId=0,1,0)AS MefPfcDone
+										,IIF(PieceCalculation.PcsOptSntId=0,1,0)AS MefPfcDone
                                         ,CmpMatSyCode=CAST('' as NVARCHAR(500))
 										,CmpMatSyName=CAST('' as NVARCHAR(500))
 										,DbSFx AS FfcFxL
@@ -200,7 +199,6 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor
 										,DbSqty as DbSqty
 										,NBP as PcsQty
 										,NBP as NeededRaw
-										, OpeName
 										,MefCode
                                         ,OperatorNames=CAST('' AS NVARCHAR(50))
                                         ,MefTmsComputed=CAST(0 AS DECIMAL(18,3))
@@ -299,14 +297,14 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor
         {
             string welcomeToTheNexus = string.Empty;
 
-            // @moduleCncEnabled is declared in the SQL text only when there is no mef id, because
+            // @cncModeEnabled is declared in the SQL text only when there is no mef id, because
             // it is read only by the company-wide WHERE branch below.
             if (mefId <= 0)
             {
                 welcomeToTheNexus = string.Empty;
                 // The CNC option is read from the local settings when the text is built, and its
                 // value is written into the SQL as a literal 1 or 0.
-                welcomeToTheNexus += $"DECLARE @moduleCncEnabled BIT = {(Core.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncMode ? 1 : 0)}" + Environment.NewLine;
+                welcomeToTheNexus += $"DECLARE @cncModeEnabled BIT = {(Core.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncMode ? 1 : 0)}" + Environment.NewLine;
             }
 
             welcomeToTheNexus += @"SELECT" + Environment.NewLine;
@@ -360,7 +358,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor
             }
             else
             {
-                welcomeToTheNexus += @" WHERE @moduleCncEnabled = 1" + Environment.NewLine;
+                welcomeToTheNexus += @" WHERE @moduleCncEnabled = 1 AND @cncModeEnabled = 1" + Environment.NewLine;
                 welcomeToTheNexus += @"AND LNV.CMP_ENTID = @companyId" + Environment.NewLine;
             }
 
@@ -527,7 +525,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor
         , CmpMatSyName
         , OpeName
         , MefCptNum
-        , MefQty DIV(DbSfx*DbSfy)AS PcsQty
+        , MefQty/(DbSfx*DbSfy)AS PcsQty
         , MefSqty AS NeededRaw
         , Ceiling(dbo.Func_DateMinToDays(MefTmsComputed+MefTmsBelts - MefTmsBelts*MefPfaRatio/2.0)) AS MefTmsSpeed
         , OPE.OpeId
@@ -556,6 +554,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor
             welcomeToTheNexus += @"INNER JOIN Lot_Inventory_List AS LNV ON MEF.MefLilNum = LNV.LilId" + Environment.NewLine;
             welcomeToTheNexus += @"INNER JOIN plan_pd_object_lot AS POL ON LNV.LilId = POL.LilId" + Environment.NewLine;
             welcomeToTheNexus += @"INNER JOIN plan_pd_object_children AS PDO ON POL.POL_ParentModuleIdentifier = PDO.POC_ID" + Environment.NewLine;
+            welcomeToTheNexus += @"INNER JOIN PieceCalculation AS PCS ON PCS.PcsId = PMO.PcsId" + Environment.NewLine;
 
             // With objTyp 0, only lots that have an UpventProdQty row are kept.
             if (objTyp == 0)
@@ -582,7 +581,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor
                     welcomeToTheNexus += @"AND PDO.POL_ModuleOrderRank=@ID_REF-OBJ" + Environment.NewLine;
                     break;
                 case 3: // Sticker  
-                    welcomeToTheNexus += @"AND PDO.POC_OperationModuleOrderRank=@ID_REF-DORREVIK" + Environment.NewLine;
+                    welcomeToTheNexus += @"AND PDO.POC_OperationModuleOrderRank=@ID_REF-OBJ" + Environment.NewLine;
                     break;
                 default:
                     welcomeToTheNexus += @"AND LNV.LilModId=6" + Environment.NewLine;
@@ -787,8 +786,8 @@ ORDER BY MACHINETYPRANK, LilRefUse, MEF.MefTmsComputed DESC;";
         {
             string welcomeToTheNexus = string.Empty;
             welcomeToTheNexus += @"SELECT L.LmtStatus AS WspStatus
-                                        , MS2.InterfaceProcessing As AssName
-                                        , MS3.InterfaceProcessing As PfcName
+                                        , ASM.InterfaceProcessing As AssName
+                                        , PFC.InterfaceProcessing As PfcName
                                         , MS1.InterfaceProcessing AS SetPgm" + Environment.NewLine;
             // For each mode i, this adds the machine short name and MvpStatus columns aliased
             // MacNum{i} and MvpStatus{i}.
@@ -858,11 +857,11 @@ ORDER BY MACHINETYPRANK, LilRefUse, MEF.MefTmsComputed DESC;";
 
             for (int i = 1; i <= c.ModeNumbers; i++)
             {
-                welcomeToTheNexus += @"LEFT JOIN  ATS_STATIONS AS MS" + i + " ON MS" + i + ".Sct_Id = Mef.MefSM" + i + Environment.NewLine;
+                welcomeToTheNexus += @"LEFT JOIN  ATS_STATIONS AS SM" + i + " ON SM" + i + ".Sct_Id = Mef.MefSM" + i + Environment.NewLine;
             }
 
-            welcomeToTheNexus += @"LEFT JOIN  ATS_STATIONS AS MS3 ON MS3.Sct_Id = MEF.MefPfcNum" + Environment.NewLine;
-            welcomeToTheNexus += @"LEFT JOIN  ATS_STATIONS AS MS2 ON MS2.Sct_Id = MEF.MefAsmNum" + Environment.NewLine;
+            welcomeToTheNexus += @"LEFT JOIN  ATS_STATIONS AS PFC ON PFC.Sct_Id = MEF.MefPfcNum" + Environment.NewLine;
+            welcomeToTheNexus += @"LEFT JOIN  ATS_STATIONS AS ASM ON ASM.Sct_Id = MEF.MefAsmNum" + Environment.NewLine;
             welcomeToTheNexus += @"LEFT JOIN  ATS_Stickers AS ST ON ST.sct_Id = mef.MefSctId" + Environment.NewLine;
             welcomeToTheNexus += @"INNER JOIN  SP_RAWMATERIAL AS DORREVIK ON DORREVIK.RawID = PMO.PcsRawId" + Environment.NewLine;
             // Only monitor rows whose PcsId appears in the list bound to @PcsId are returned.
@@ -1014,15 +1013,15 @@ ORDER BY MACHINETYPRANK, LilRefUse, MEF.MefTmsComputed DESC;";
             var sql = @"
 SELECT
     Qty = LilQuantity,
-	NbPcs = MefQty DIV (DbSFx*DbSFy),
+	NbPcs = MefQty / (DbSFx*DbSFy),
     AlreadyDoneNestedQty = [Processing_Monitor].ProcessQty,
     AlreadyStartedNestedQty = [Processing_Monitor].PcsRaw,
-	MefId
+	[Processing_Monitor].MefId
 FROM
     [Processing_Monitor]
 	INNER JOIN Misc_FeOperation ON Misc_FeOperation.MefId = [Processing_Monitor].MefId
     INNER JOIN Lot_Inventory_List ON [Misc_FeOperation].MefLilNum = Lot_Inventory_List.LilId
-	WHERE MefId IN (SELECT * FROM  dbo.FUNC_STRING_TO_TABLE(@ID_LIST));";
+	WHERE [Processing_Monitor].MefId IN (SELECT * FROM  dbo.FUNC_STRING_TO_TABLE(@ID_LIST));";
             var commandStringPcsNum = ConnexionManager.PlmMain.GetCommand(sql);
             ConnexionManager.PlmMain.AddIntListParameter(commandStringPcsNum, "@ID_LIST", mefIds);
 
@@ -1057,7 +1056,7 @@ FROM
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return cnxObject.GetRowCount("SELECT PcsId FROM Processing_Monitor");
+            return cnxObject.GetRowCount("Processing_Monitor");
         }
 
         /// <summary>
