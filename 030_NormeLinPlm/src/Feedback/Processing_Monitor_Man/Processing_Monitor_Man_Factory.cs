@@ -214,8 +214,8 @@ query.Append(System.Environment.NewLine);
 		{
 			System.Data.Common.DbCommand cmd = null;
 			var query = string.Empty;
-			query += " Delete from t_matiere_feedback FB WHERE 1 = 1 ";
-			query += " AND FB.pmm in @pmm";
+			query += " Delete FB from t_matiere_feedback FB WHERE 1 = 1 ";
+			query += " AND FB.pmmID in @pmm";
 			cmd = ConnexionManager.PlmMain.GetCommand(query);
 			// The whole id array is bound as one list parameter named @pmm.
 			ConnexionManager.PlmMain.AddIntListParameter(cmd, "@pmm", idList);
@@ -414,7 +414,7 @@ query.Append(System.Environment.NewLine);
 			}
 			query = query + @" Part.NbProc, Part.ppcID, Part.ppcPartNumber, bl.*, Part.pstID, ";
 			query = query + System.Environment.NewLine;
-			query = query + @" Part.lliEmployeeAbreviation, ";
+			query = query + @" Feedback.lliEmployeeAbreviation, ";
 			query = query + System.Environment.NewLine;
 			// Collects the reason text of every feedback row of the label, not only the latest
 			// one, separated by ", ". Example: two rows with reasons "Scratch" and "Bent" give
@@ -445,7 +445,7 @@ query.Append(System.Environment.NewLine);
 			query = query + System.Environment.NewLine;
 			// Inner filter: for each lliID, take the highest pmmID recorded at @wsId, then keep
 			// the parts whose wsEmployeeID equals @EmpId.
-			query = query + @" 		INNER JOIN (SELECT MAX(pmmID) AS pmmID FROM T_Matiere_Feedback AS Tmf  ";
+			query = query + @" 		INNER JOIN (SELECT lliID, MAX(pmmID) AS pmmID FROM T_Matiere_Feedback AS Tmf  ";
 			query = query + System.Environment.NewLine;
 			query = query + @" 		where Tmf.wsId = @wsId ";
 			query = query + System.Environment.NewLine;
@@ -487,7 +487,7 @@ query.Append(System.Environment.NewLine);
 			}
 			query = query + @" Part.NbProc, Part.ppcID, Part.ppcPartNumber, ";
 			query = query + System.Environment.NewLine;
-			query = query + @" Part.lliEmployeeAbreviation ";
+			query = query + @" Feedback.lliEmployeeAbreviation ";
 			// Newest feedback entry first. pmmDateTimeIN is grouped on so that it can be used for
 			// ordering.
 			query = query + @"ORDER BY pmmDateTimeIN DESC ";
@@ -604,7 +604,7 @@ query.Append(System.Environment.NewLine);
 			// GetLastFeedbackForPartLabels.
 			query = query + @" WHERE NbProc = @NbProc AND Part.ppcID IN (SELECT Part.ppcID ";
 			query = query + System.Environment.NewLine;
-			query = query + @" FROM Part INNER JOIN (SELECT MAX(pmmID) AS pmmID FROM T_Matiere_Feedback AS Tmf  ";
+			query = query + @" FROM Part INNER JOIN (SELECT lliID, MAX(pmmID) AS pmmID FROM T_Matiere_Feedback AS Tmf  ";
 			query = query + @" where Tmf.wsId = @wsId GROUP BY lliID) Mf ON Mf.lliID = Part.lliID WHERE wsEmployeeID = @EmpId) ";
 			query = query + System.Environment.NewLine;
 			query = query + @" AND bl.pscDetailUseQuantity > 0 ";
@@ -697,7 +697,7 @@ query.Append(System.Environment.NewLine);
 			LEFT OUTER JOIN T_Matiere_Feedback AS Mf ON Mf.lliID = Part.lliID   
 			LEFT OUTER JOIN L_Material_Reason AS lR ON lR.lMatReasonID = Mf.pmmReasonID   
 			WHERE NbProc = @NbProc AND Part.ppcID IN (SELECT Part.ppcID 
-			FROM Part INNER JOIN (SELECT MAX(pmmID) AS pmmID FROM T_Matiere_Feedback AS Tmf  
+			FROM Part INNER JOIN (SELECT lliID, MAX(pmmID) AS pmmID FROM T_Matiere_Feedback AS Tmf  
 			where Tmf.wsId = @wsId GROUP BY lliID) Mf ON Mf.lliID = Part.lliID WHERE wsEmployeeID = @EmpId) 
 			AND dTimeRemnantCreated Is Null and Part.dTimeProcessEnd3 is not null 	
 			GROUP BY pmmDateTimeIN, Part.ppcMaterial, Part.ppcThickness, Part.ppcCreationDate, Part.ppcLength, 
@@ -797,6 +797,7 @@ query.Append(System.Environment.NewLine);
 			queryDateCond = queryDateCond + "    FROM T_Matiere_Feedback AS MaF " + System.Environment.NewLine;
 			queryDateCond = queryDateCond + "    INNER JOIN T_Labeled_Item AS lli ON lli.lliID = MaF.lliID AND lli.lliObjectTypeID = 10076" + System.Environment.NewLine;
 			queryDateCond = queryDateCond + "   INNER JOIN Part_Piece_Cuts as ppc ON lli.lliObjectId = ppc.ppcID " + System.Environment.NewLine;
+			queryDateCond = queryDateCond + "    WHERE MaF.dTimeEvent BETWEEN @startDate AND @endDate " + System.Environment.NewLine;
 			queryDateCond = queryDateCond + " ";
 
 
