@@ -195,8 +195,8 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man
             if (this.FBK_PRO_CAST_INPUT.ToInt32(0) > 0 && this.PDE_TYP.ToEnumType(ProductionEntityType.Unknow) == ProductionEntityType.Placard)
                 bradavanColumnName.Add(ASS_PP_DB.sDbField);
 
-            // Returns true when the property may be edited, i.e. it is not in the locked list.
-            return !bradavanColumnName.Contains(PropertyName);
+            // Returns true when the property is read-only, i.e. it is in the locked list.
+            return bradavanColumnName.Contains(PropertyName);
         }
         public bool CanDeleteObject()
         {
