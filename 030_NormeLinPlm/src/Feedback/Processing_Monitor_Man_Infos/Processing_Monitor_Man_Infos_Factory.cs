@@ -38,8 +38,8 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Infos
 
             ConnexionManager.Default.AddParameter(dbCom, "@mefId", DbType.Int32, mefId);
             
-			dt.TableName = "Processing_Monitor_Man_Infos";
 			da = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref dt);
+			dt.TableName = "Processing_Monitor_Man_Infos";
 			return new Processing_Monitor_Man_Infos_Table(dt);
 		}
 		
