@@ -188,10 +188,11 @@ namespace NormeLin.Plm.Feedback.ViewFbkBarTimeCompare
                 // ViewFbkBarTimeCompare_Row.
                 resultat = new ViewFbkBarTimeCompare_Table(dt); // generates the datatable from the ds result.
             }
-            catch
+            catch (Exception ex)
             {
-                // Every exception is swallowed here, whether connection, SQL or timeout. The
-                // caller only sees null and gets no reason.
+                // Every exception, whether connection, SQL or timeout, is logged. The caller only
+                // sees null.
+                Log.WriteLog(ex);
                 resultat = null;
             }
 
@@ -270,9 +271,10 @@ namespace NormeLin.Plm.Feedback.ViewFbkBarTimeCompare
 
                 resultat = new ViewFbkBarTimeCompare_Table(dt); // generates the datatable from the ds result.
             }
-            catch
+            catch (Exception ex)
             {
                 // Null, not an empty table, signals failure, as in the bar query.
+                Log.WriteLog(ex);
                 resultat = null;
             }
 
