@@ -116,7 +116,7 @@ namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
                 }
 
                 // Fix row ordering/grouping
-                if (FixRowOrderingGrouping(wfbkTbl, dt))
+                if (FixRowOrderingGrouping(wfbkTbl, wfbkTbl.FabdetInfoTable))
                 {
                     // The second pass runs only if the first pass removed rows and packed
                     // quantities exist. It omits the stock table, so it removes leftover bar and
@@ -391,7 +391,7 @@ namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
             }
             catch
             {
-                return null;
+                throw;
             }
         }
 
