@@ -221,6 +221,7 @@ namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
         public void SelectAllOfProject(int comId)
         {
             this.HasCancelChecked = false;
+            bool pickFirst = comId < 0;
             using( var rs = this.GetEnumerator() )
             {
                 while( rs.MoveNext() )
@@ -230,8 +231,9 @@ namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
                     // already checked stay checked.
                     if (this.HasCancelChecked)
                         return;
-                    if (comId < 0)
+                    if (pickFirst)
                     {
+                        pickFirst = false;
                         comId = row.GetComId();
                         row.CheckState = CheckState.Checked;
                     }
