@@ -84,7 +84,7 @@ namespace NormeLin.Plm.Feedback.ViewWsWorkload {
                         + "	AND ete.ELI_ID = eli.ELI_ID" + System.Environment.NewLine
                         + "	AND (ete.ETE_VALO_DATE IS NULL OR ete.ETE_VALO_DATE <= GETDATE())" + System.Environment.NewLine
                         + "	AND (ete.ETE_EXPIR_DATE IS NULL OR ete.ETE_EXPIR_DATE > GETDATE())" + System.Environment.NewLine
-                        + "	AND ete.ETE_ID NOT LIKE '%[\\/~]%' ESCAPE '~'" + System.Environment.NewLine;
+                        + "	AND ete.ETE_ID NOT LIKE '%[\\/~]%'" + System.Environment.NewLine;
             // Unlike the other date checks, this cut-off is the client clock formatted as ISO 8601
             // text, not GETDATE() on the server.
             sSql = sSql + "INNER JOIN ELE_TAB_ETA ea" + System.Environment.NewLine
