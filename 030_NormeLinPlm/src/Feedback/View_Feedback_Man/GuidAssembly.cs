@@ -111,8 +111,26 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
         {
             // Unsubscribe before removal while the item is still reachable by index, so a removed
             // part stops raising this assembly's event.
-            this[index].SelectedGuidChanged -= item_SelectedGuidChanged;
+            Items[index].SelectedGuidChanged -= item_SelectedGuidChanged;
             base.RemoveItem(index);
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (GuidPart item in this)
+            {
+                item.SelectedGuidChanged -= item_SelectedGuidChanged;
+            }
+
+            base.ClearItems();
+        }
+
+        protected override void SetItem(int index, GuidPart item)
+        {
+            GuidPart oldItem = Items[index];
+            base.SetItem(index, item);
+            oldItem.SelectedGuidChanged -= item_SelectedGuidChanged;
+            item.SelectedGuidChanged += item_SelectedGuidChanged;
         }
 
         protected override int GetKeyForItem(GuidPart item)
