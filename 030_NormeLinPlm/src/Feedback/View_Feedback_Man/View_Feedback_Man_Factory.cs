@@ -174,9 +174,9 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
 		}
 
 		/// <summary>
-		/// This is the only entry point that passes pdeKey1. Its filter fragment is added when the
-		/// value is -1 or greater, but the parameter is bound only when it is greater than 0. Keep
-		/// these two conditions in mind if you change either of them.
+		/// This is the only entry point that passes pdeKey1. Its filter fragment is added, and the
+		/// parameter bound, only when the value is greater than 0. Keep these two conditions in
+		/// mind if you change either of them.
 		/// </summary>
 		public static View_Feedback_Man_Table GetForFormFeedbackManual(int cpyId, int wsId, int empId, ProductionEntityType entityType, int pceId, int assId, int pdeKey1, bool nextprevious, bool withChecking = false, ConnectionMsSql cnxObject = null)
 		{
@@ -816,10 +816,9 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
 				strSQL += global::lm.iwe(1489053) + Environment.NewLine;
 			}
 			strSQL += global::lm.iwe(1490627) + Environment.NewLine;
-			// The filter is added when pdeKey1 is -1 or greater, which includes the default -1 and
-			// 0, while the parameter is bound only for values above 0. Callers other than the
-			// pdeKey1 overload pass -1.
-			if (pdeKey1 > -1)
+			// The filter is added only when pdeKey1 is above 0, the same condition that binds the
+			// parameter. Callers other than the pdeKey1 overload pass -1.
+			if (pdeKey1 > 0)
 			{
 				strSQL += global::lm.iwe(1490511) + Environment.NewLine;
 			}
@@ -1267,7 +1266,7 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
                 cnxObject.AddIntParameter(dbCmd, "@ALIASWSID", wsIdAlias);
             }
 
-            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref pTable);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref pTable);
 
             return pTable;
         }
@@ -1795,7 +1794,7 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
 		#endregion
 		
 		/// <summary>
-		/// Uses the reader without closing it, on the main connection. It returns null when there
+		/// Uses a reader on the main connection and closes it. It returns null when there
 		/// are no rows or the first column is DBNull. The second column is optional and defaults to
 		/// empty text.
 		/// </summary>
@@ -1810,19 +1809,21 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
 
 			dbCmd.CommandTimeout = 300;
 
-			DbDataReader dr = dbCmd.ExecuteReader();
-			if (dr.HasRows)
+			using (DbDataReader dr = dbCmd.ExecuteReader())
 			{
-                dr.Read();
-                if (!dr.IsDBNull(0))
-                {
-                    string chjId2 = dr.GetString(0);
-                    string dwgSymbol = string.Empty;
-                    if (!dr.IsDBNull(1)) dwgSymbol = dr.GetString(1);
-                    return new AssemblyTrackingInfo(chjId2, dwgSymbol);
-                }
-                else
-                    return null;
+				if (dr.HasRows)
+				{
+	                dr.Read();
+	                if (!dr.IsDBNull(0))
+	                {
+	                    string chjId2 = dr.GetString(0);
+	                    string dwgSymbol = string.Empty;
+	                    if (!dr.IsDBNull(1)) dwgSymbol = dr.GetString(1);
+	                    return new AssemblyTrackingInfo(chjId2, dwgSymbol);
+	                }
+	                else
+	                    return null;
+				}
 			}
 
 			return null;
