@@ -5,6 +5,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Linq;
+using System.Security;
 using System.Xml.Serialization;
 
 using ValvoNia.Base;
@@ -175,13 +176,13 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
 
             if ( row[ "Feedback_Pcs_Time" ].IsNullOrDbNull ( ) )
             {
-                row[ "Feedback_Pcs_Time" ] = Math.Max ( Math.Abs ( dataRow.PCS_TIM.ToDouble ( 0 ) ) , 1E6 );
+                row[ "Feedback_Pcs_Time" ] = Math.Min ( Math.Abs ( dataRow.PCS_TIM.ToDouble ( 0 ) ) , 1E6 );
             }
 
             row[ "Feedback_Pcs_Time" ] = Math.Abs ( row[ "Feedback_Pcs_Time" ].ToDouble ( 0 ) );
             // Feedback_Pcs_Time is kept as a non-negative value capped at 1E6. A null value first
-            // defaults to |PCS_TIM| or 1E6, whichever is larger, so the default always lands on
-            // the cap. For example, PCS_TIM = -250 gives max(250, 1E6) = 1E6.
+            // defaults to |PCS_TIM| or 1E6, whichever is smaller. For example, PCS_TIM = -250
+            // gives min(250, 1E6) = 250.
             if ( row[ "Feedback_Pcs_Time" ].ToDouble ( 0 ) > 1E6 )
             {
                 row[ "Feedback_Pcs_Time" ] = 1E6;
@@ -300,8 +301,8 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
                             {
                                 // Double quotes in the tracking number and supplier become "_" so
                                 // they cannot close the attribute early. Other XML-special
-                                // characters such as & and < are written through unchanged.
-                                barTrackingXml += $"<Track N=\"{assemblyTracking.TrackingNumber.Trim ( ).Replace ( "\"" , "_" )}\" M=\"{assemblyTracking.Supplier.Trim ( ).Replace ( "\"" , "_" )}\"/>";
+                                // characters such as & and < are escaped.
+                                barTrackingXml += $"<Track N=\"{SecurityElement.Escape ( assemblyTracking.TrackingNumber.Trim ( ).Replace ( "\"" , "_" ) )}\" M=\"{SecurityElement.Escape ( assemblyTracking.Supplier.Trim ( ).Replace ( "\"" , "_" ) )}\"/>";
                             }
                         }
 
@@ -360,6 +361,8 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
                         }
                     }
 
+                    var processingMonitorQuery = string.Empty;
+
                     // temps de processing
                     if ( dataRow.ProcessingMonitorManDetailTable != null && dataRow.ProcessingMonitorManDetailTable.Count > 0 )
                     {
@@ -376,11 +379,9 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
                             var iStr = i.ToString ( );
 
 
-                            // This EXECUTE is appended while the Sp_WsActivity_AddFeedback
-                            // argument list is still open. The ",@Feedback = ..." lines added
-                            // afterwards follow it in the final text, so changing this order
-                            // changes the statement SQL Server receives.
-                            processQuery += "EXECUTE [dbo].[Sp_ProcessingMonitorMan_Add] "
+                            // This EXECUTE is collected separately and appended once the
+                            // Sp_WsActivity_AddFeedback argument list is complete.
+                            processingMonitorQuery += "EXECUTE [dbo].[Sp_ProcessingMonitorMan_Add] "
                                             + dataRow.CHJ_ID.ToString ( )
                                             + ", " + pmpRow.EMP_ID.ToString ( )
                                             + ", " + pmpRow.PMP_DUR.ToString ( )
@@ -406,6 +407,8 @@ namespace NormeLin.Plm.Feedback.View_Feedback_Man
                     processQuery += "    ,@result = @result OUTPUT" + Environment.NewLine;
 
                     processQuery += "    ,@newfxeid = @newfxeid OUTPUT" + Environment.NewLine;
+
+                    processQuery += processingMonitorQuery + Environment.NewLine;
 
                     processQuery += "UPDATE [dbo].[WsParam]" + Environment.NewLine;
                     processQuery += "SET" + Environment.NewLine;
