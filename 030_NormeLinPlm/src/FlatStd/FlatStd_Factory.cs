@@ -64,10 +64,10 @@ namespace NormeLin.Plm.FlatStd
       }
       finally
       {
-        // If GetCommand or GetReader throws, rdr is still null here and Close throws
-        // NullReferenceException, hiding the first exception.
-        rdr.Close();
-        rdr.Dispose();
+        // If GetCommand or GetReader throws, rdr is still null here and is skipped,
+        // so the first exception reaches the caller.
+        rdr?.Close();
+        rdr?.Dispose();
       }
 
       return liReturn;
@@ -97,8 +97,8 @@ namespace NormeLin.Plm.FlatStd
       }
       finally
       {
-        rdr.Close();
-        rdr.Dispose();
+        rdr?.Close();
+        rdr?.Dispose();
       }
 
       return liReturn;
