@@ -39,8 +39,8 @@ namespace NormeLin.Plm.FoldingParameters {
         }
 
         public object FPA_TYP {
-            // A missing fold type reads as -1, never as DBNull or null, so the empty check on
-            // FPA_TYP in the column validator is never true.
+            // A missing fold type reads as -1, never as DBNull or null, so the column validator
+            // checks the stored FPA_TYP value for emptiness.
             get { return CompareFunctions.NullOrDbNull(this["FPA_TYP"]) == false
                    ? Convert.ToInt32(this["FPA_TYP"])
                    : -1; }
@@ -223,10 +223,12 @@ namespace NormeLin.Plm.FoldingParameters {
                     // scan is skipped.
                     if(modified.Count > 1) {
                         foreach(FoldingParameters_Row origional in modified) {
-                            // Only rows with a smaller absolute FPA_ID are compared, so of two
-                            // clashing rows only the later one reports the error. The absolute
-                            // value lets negative ids of unsaved rows take part in the ordering.
-                            if(Math.Abs(origional.FPA_ID.ToInt32()) < Math.Abs(this.FPA_ID.ToInt32())) {
+                            // Only rows with a smaller absolute FPA_ID are compared, or with the
+                            // same absolute FPA_ID and a greater FPA_ID, so of two clashing rows
+                            // only the later one reports the error. The absolute value lets
+                            // negative ids of unsaved rows take part in the ordering.
+                            if(Math.Abs(origional.FPA_ID.ToInt32()) < Math.Abs(this.FPA_ID.ToInt32()) ||
+                               (Math.Abs(origional.FPA_ID.ToInt32()) == Math.Abs(this.FPA_ID.ToInt32()) && origional.FPA_ID.ToInt32() > this.FPA_ID.ToInt32())) {
                                 if(this.AreEquals(origional))
                                     return ValvoNia.Base.Traduction.TradWord(uniqueConstraintErrors);
                                 else if(this.AreInConflict(origional))
@@ -257,7 +259,7 @@ namespace NormeLin.Plm.FoldingParameters {
                 if (columnName == "FPA_RATIO") notEmpty = this.FPA_RATIO == DBNull.Value || this.FPA_RATIO == null;
                 else if(columnName == "FPA_ANG_MIN") notEmpty = this.FPA_ANG_MIN == DBNull.Value || this.FPA_ANG_MIN == null;
                 else if(columnName == "FPA_ANG_MAX") notEmpty = this.FPA_ANG_MAX == DBNull.Value || this.FPA_ANG_MAX == null;
-                else if(columnName == "FPA_TYP") notEmpty = this.FPA_TYP == DBNull.Value || this.FPA_TYP == null;
+                else if(columnName == "FPA_TYP") notEmpty = CompareFunctions.NullOrDbNull(this["FPA_TYP"]);
                 else if(columnName == "CPY_ID") notEmpty = this.CPY_ID == DBNull.Value || this.CPY_ID == null;
                 else notEmpty = false;
 
