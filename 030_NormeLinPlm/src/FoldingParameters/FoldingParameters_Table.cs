@@ -7,6 +7,7 @@ using ValvoNia.Cad.Cam3D;
 using ValvoNia.Cad.Cam3D.BaseData;
 using ValvoNia.Cad.Cam3D.CompanyData;
 using System.ComponentModel;
+using System.Globalization;
 namespace NormeLin.Plm.FoldingParameters
 {
     using Cam3D = ValvoNia.Cad.Cam3D.Cam3D;
@@ -99,11 +100,11 @@ public void UpdateWithCam3D(Cam3D cam3D, ProgressChangedEventHandler progressHan
         {
             Sql += lm.iwe(550321);
         }
-        Sql += lm.iwe(550303) + foldingParameter.AngleMin + "";
-        Sql += lm.iwe(550243) + foldingParameter.AngleMax + "";
+        Sql += lm.iwe(550303) + foldingParameter.AngleMin.ToString(CultureInfo.InvariantCulture) + "";
+        Sql += lm.iwe(550243) + foldingParameter.AngleMax.ToString(CultureInfo.InvariantCulture) + "";
         if (foldingParameter.ThicknessMin != Double.MinValue)
         {
-            Sql += lm.iwe(550263) + foldingParameter.ThicknessMin + "";
+            Sql += lm.iwe(550263) + foldingParameter.ThicknessMin.ToString(CultureInfo.InvariantCulture) + "";
         }
         else
         {
@@ -111,7 +112,7 @@ public void UpdateWithCam3D(Cam3D cam3D, ProgressChangedEventHandler progressHan
         }
         if (foldingParameter.ThicknessMax != Double.MaxValue)
         {
-            Sql += lm.iwe(550205) + foldingParameter.ThicknessMax + "";
+            Sql += lm.iwe(550205) + foldingParameter.ThicknessMax.ToString(CultureInfo.InvariantCulture) + "";
         }
         else
         {
