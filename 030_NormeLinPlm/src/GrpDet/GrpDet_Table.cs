@@ -60,10 +60,9 @@ namespace NormeLin.Plm.GrpDet
         /// <returns></returns>
         public GrpDet_Row FindByCatAndPre(string cat, object pre)
         {
-            // Quotes inside cat are doubled so they cannot end the string literal. pre is inserted
-            // without quotes, so it must be formatted as a numeric literal, and a null pre leaves
-            // an invalid filter.
-            DataRow[] selectRows = SelectDataRows("CAT_ID_ROUTG = '" + ((cat != null) ? cat.Replace("'", "''") : null) + "' AND GDT_PRE = " + ((pre != null) ? pre.ToString() : null));
+            // Quotes inside cat and pre are doubled so they cannot end the string literal.
+            // pre is compared as text, since GDT_PRE is a text column.
+            DataRow[] selectRows = SelectDataRows("CAT_ID_ROUTG = '" + ((cat != null) ? cat.Replace("'", "''") : null) + "' AND GDT_PRE = '" + ((pre != null) ? pre.ToString().Replace("'", "''") : null) + "'");
             if (selectRows.Length > 0)
             {
                 // Only the first matching row is returned, or null when no row matches.
