@@ -126,16 +126,16 @@ namespace NormeLin.Plm.Grp_Ws_Way
             Boolean removeLevelNotOk = false;
             //first remove way with not good tolerance sequence
             dtCondition = wayTable.SelectDataRows("", "GWW_OBL desc, ID, GWW_WAY, GWW_LEVEL");
-            // Rows are taken in "GWW_OBL desc, ID, GWW_WAY, GWW_LEVEL" order, and each row is kept
-            // only if the same ID and GWW_WAY has a row at GWW_LEVEL + 1. Removal happens while
-            // walking the array, so a removal can make earlier-checked lower levels lose their
-            // successor too, depending on order.
+            // Rows are taken in "GWW_OBL desc, ID, GWW_WAY, GWW_LEVEL" order, and each row above
+            // level 0 is kept only if the same ID and GWW_WAY has a row at GWW_LEVEL - 1. Removal
+            // happens while walking the array, so a removal can make later-checked higher levels
+            // lose their predecessor too, depending on order.
             for (int i = 0; i < dtCondition.Length; i++)
             {
                 var result = wayTable.Select("ID = '" + dtCondition[i]["ID"].ToString()
                                                             + "'and GWW_WAY = '" + dtCondition[i]["GWW_WAY"].ToString()
-                                                            + "'and GWW_LEVEL = " + ((Int32)dtCondition[i]["GWW_LEVEL"].ToInt32(0) + 1));
-                if(result.Length == 0)
+                                                            + "'and GWW_LEVEL = " + ((Int32)dtCondition[i]["GWW_LEVEL"].ToInt32(0) - 1));
+                if((Int32)dtCondition[i]["GWW_LEVEL"].ToInt32(0) > 0 && result.Length == 0)
                 {
                     wayTable.Remove(dtCondition[i].ToSpRow<WayValid_Row>());
                     removeLevelNotOk = true;
