@@ -151,9 +151,9 @@ namespace NormeLin.Plm.Handling
                 connection = ConnexionManager.PlmMain;
 
             string sqlProc = string.Concat("PLM_Handling_DeleteForPcsId", System.Environment.NewLine);
-            // With a null list, string.Join yields an empty value, so the procedure receives an
+            // A null list is joined as an empty value, so the procedure receives an
             // empty id list.
-            sqlProc = string.Concat(sqlProc, " @PcsIdlist = ", string.Join(",", processIdList), System.Environment.NewLine);
+            sqlProc = string.Concat(sqlProc, " @PcsIdlist = '", string.Join(",", processIdList ?? new List<int>()), "'", System.Environment.NewLine);
 
             DbCommand cmd = connection.GetCommand( sqlProc );
             SP_DataTable table = null;
@@ -219,8 +219,9 @@ namespace NormeLin.Plm.Handling
                 // instead of throwing.
                 return table.AsEnumerable().Select(dr => dr[0].ToInt32()).ToHashSet().ToList();
             }
-            catch 
+            catch (Exception ex)
             {
+                Log.WriteLog(ex);
                 return null;
             }
         }
