@@ -53,7 +53,7 @@ namespace NormeLin.Plm.Import.Bridador_Assembly_Block_Tooling
         {
             // The load stores its adapter in the shared field, so a later Save uses the adapter of
             // the most recent load.
-            return new Bridador_Assembly_Block_Tooling_Table(ConnexionManager.PlmMain.GetSPById("PriroBex.BRIDADOR_ASSEMBLY_WELD_ID", "PriroBex.IMPORT_ID",
+            return new Bridador_Assembly_Block_Tooling_Table(ConnexionManager.PlmMain.GetSPById("PriroBex.BRIDADOR_ASSEMBLY_BLOCK_TOOLING_ID", "PriroBex.IMPORT_ID",
                                                            iIdImport, ref adpt, ""));
         }
 
@@ -62,9 +62,9 @@ namespace NormeLin.Plm.Import.Bridador_Assembly_Block_Tooling
             {
                 try
             {
-                // Reads the assembly weld table, not the block tooling one, though the result is
-                // wrapped as block tooling rows.
-                string reqSql = "SELECT * FROM PRIROBEX.BRIDADOR_ASSEMBLY_WELD" + System.Environment.NewLine;
+                // Reads the assembly block tooling table; the result is wrapped as block tooling
+                // rows.
+                string reqSql = "SELECT * FROM PRIROBEX.BRIDADOR_ASSEMBLY_BLOCK_TOOLING" + System.Environment.NewLine;
                 // The filter on BRIDADOR_ID = 0 is used to obtain the column layout with no rows.
                 reqSql += " WHERE BRIDADOR_ID = 0 " + System.Environment.NewLine;
                 var cmd = ConnexionManager.PlmMain.GetCommand(reqSql);
