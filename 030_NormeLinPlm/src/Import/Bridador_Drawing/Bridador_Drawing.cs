@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Import.Bridador_Drawing
 				// TOP 1 together with the IS NULL filter returns at most one row that has no
 				// drawing, so the result mostly carries the schema.
 				strSelect += "SELECT TOP 1 DWG.*, BL.BOO_ADD AS BOO_ADD " + Environment.NewLine;
-				strSelect += "FROM (SELECT BRIDADOR.BRIDADOR_TMP_ID AS BRIDADOR_ID, BRIDADOR.COM_NAM AS COM_NAM " + Environment.NewLine;
+				strSelect += "FROM (SELECT BRIDADOR.BRIDADOR_TMP_ID AS BRIDADOR_ID, BRIDADOR.COM_NAM AS COM_NAM, BRIDADOR.BOO_ADD AS BOO_ADD " + Environment.NewLine;
 				strSelect += "FROM BRIDADOR_INPUT AS BRIDADOR) AS BL"+Environment.NewLine;
 				strSelect += "LEFT JOIN BRIDADOR_DRAWING AS DWG " + Environment.NewLine;
 				strSelect += "	ON DWG.BRIDADOR_ID=BL.BRIDADOR_ID" + Environment.NewLine;
