@@ -42,9 +42,10 @@ namespace NormeLin.Plm.Import.Bridador_Project
             sSql += "" + Environment.NewLine;
             sSql += "" + Environment.NewLine;
 
-            // The built command is neither executed nor kept, and dt stays null, so the returned
-            // table starts from a null source and goDaAdapter is left as it was.
-            ConnexionManager.PlmMain.GetCommand(sSql);
+            // The command fills dt with the column layout and replaces goDaAdapter, so a later
+            // Save goes through this query.
+            var cmd = ConnexionManager.PlmMain.GetCommand(sSql);
+            goDaAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
             return new Bridador_Project_Table(dt);
         }
 
