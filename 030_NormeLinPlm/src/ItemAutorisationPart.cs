@@ -138,7 +138,7 @@ namespace NormeLin.Plm {
         /// <summary>Longueur de la pièce.</summary>
         public override double PartLength { get { return nestdetRow.PCE_LEN.ToDouble(0.0); } }
         /// <summary>Indique si les perçages d'âme sont toujours sur les axes ?</summary>
-        public override bool WebHoleOnAxis { get { return nestdetRow.WebHoleOnAxis(nestdetRow.WS_ID.ToInt32(0)); } }
+        public override bool WebHoleOnAxis { get { return nestdetRow.WebHoleOnAxis(wsId); } }
 
         /// <summary>Abaques d'encoches utilisables.</summary>
         public override NotchToolList BradavanNotchTool { get { return nestdetRow.BradavanNotchTool(wsId); } }
@@ -158,7 +158,7 @@ namespace NormeLin.Plm {
 
         /// <summary>
         /// This wsId selects the tool charts and minimum heights read from the row. WebHoleOnAxis
-        /// instead uses the row's own WS_ID, or 0 when that is missing. The two can differ when the
+        /// uses it as well, not the row's own WS_ID. They therefore agree when the
         /// bar is looked at for another workstation.
         /// </summary>
         private int wsId;
