@@ -65,13 +65,13 @@ namespace NormeLin.Plm.JobDet
 //--------------------------- WHERE
 + "WHERE FAS.FAS_ID = JOB.FAS_ID "
 + "AND JOB.JOB_ID = LAN.JOB_ID "
-+ "AND DWG.DWG_ID  = LAN.DWG_ID "
++ "AND EMG.DWG_ID  = LAN.DWG_ID "
 + "AND ASB.ASS_ID  = LAN.ASS_ID "
 + "AND PCE.PCE_ID = LAN.PCE_ID"+Environment.NewLine
 //--------------------------- Sous-requête JobDet
 + "AND LAN.LAN_ID IN ( SELECT LAN_ID FROM JobDet"+Environment.NewLine
 + "WHERE JOB_ID = " +
-iJobId.ToString();
+iJobId.ToString()+")";
 		}
 
 		/// <summary>
@@ -223,7 +223,7 @@ else
 			+"AND "
 			+"JOB.JOB_ID = LAN.JOB_ID "
 			+"AND "
-			+"DWG.DWG_ID  = LAN.DWG_ID "
+			+"EMG.DWG_ID  = LAN.DWG_ID "
 			+"AND "
 			+"ASB.ASS_ID  = LAN.ASS_ID "
 			+"AND "
@@ -478,8 +478,11 @@ return aTable;
 			}
 			finally
 			{
-				oReader.Close();
-				oReader.Dispose();
+				if(oReader!=null)
+				{
+					oReader.Close();
+					oReader.Dispose();
+				}
 			}
 			return blnResult;
 		}
