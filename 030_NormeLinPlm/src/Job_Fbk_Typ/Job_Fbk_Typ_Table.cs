@@ -37,9 +37,9 @@ namespace NormeLin.Plm.Job_Fbk_Typ
 		protected override DbCommand BuildUpdateCommand(SP_DataRow row)
 		{
 			Job_Fbk_Typ_Row r = row.Row as Job_Fbk_Typ_Row;
-			// The WHERE clause filters on JOB_ID only, so every row of that job receives the same
-			// duration and feedback type.
-			string cmd = "UPDATE JOB_FBK_TYP SET JFB_DUR = @JFB_DUR, FDB_TYP_ID = @FDB_TYP_ID WHERE JOB_ID = @JOB_ID ";
+			// The WHERE clause filters on the composite key JOB_ID plus FDB_TYP_ID, so only this
+			// row receives the duration.
+			string cmd = "UPDATE JOB_FBK_TYP SET JFB_DUR = @JFB_DUR, FDB_TYP_ID = @FDB_TYP_ID WHERE JOB_ID = @JOB_ID AND FDB_TYP_ID = @FDB_TYP_ID ";
 			DbCommand cmmd = ConnexionManager.PlmMain.GetCommand(cmd);
 			ConnexionManager.PlmMain.AddDoubleParameter(cmmd, "@JFB_DUR", r.JFB_DUR.ToDouble());
 			ConnexionManager.PlmMain.AddIntParameter(cmmd, "@FDB_TYP_ID", r.FDB_TYP_ID.ToInt32());
