@@ -122,14 +122,14 @@ namespace NormeLin.Plm.Job_Fbk_Typ {
             sCmd += "SELECT JFB.*, COMPANY.COM_ID, COMPANY.COM_NAM" + Environment.NewLine;
             sCmd += "FROM COMPANY" + Environment.NewLine;
             sCmd += "RIGHT" + Environment.NewLine;
-            // The inner join selects the jobs of the given company; the outer joins keep every
-            // JOB_FBK_TYP row even without a match or a company.
+            // The inner join selects the jobs of the given company; the outer join keeps every
+            // selected JOB_FBK_TYP row even without a company.
             sCmd += "JOIN ("
                   + "JOB_FBK_TYP  AS JFB"
-                  + " LEFT"
+                  + " INNER"
                   + " JOIN"
                   + " ("
-                        + " JOB_SUB"
+                        + " SELECT DISTINCT VIEW_COMPANY_JOB.JOB_ID FROM JOB_SUB"
                        + " RIGHT"
                        + " JOIN VIEW_COMPANY_JOB ON JOB_SUB.JOB_ID = VIEW_COMPANY_JOB.JOB_ID"
                        + " WHERE VIEW_COMPANY_JOB.CPY_ID = @CPY_ID"
