@@ -283,6 +283,8 @@ namespace NormeLin.Plm.KeyAss
 						strLevel += "AND ";
 					strLevel += "DWG_ID = " + dwgId  + System.Environment.NewLine;
 				}
+				if (assId == -1 && dwgId == -1)
+					strLevel += "1 = 1" + System.Environment.NewLine;
 				strLevel += ")" + System.Environment.NewLine;
 				strLevel += "SELECT" + System.Environment.NewLine;
 				strLevel += "Data.KEY_ASS_ID AS KEY_ASS_ID " + System.Environment.NewLine;
@@ -355,7 +357,7 @@ namespace NormeLin.Plm.KeyAss
 				strLevel += ", ASS_REVISIONING  " + System.Environment.NewLine;
 				strLevel += ", PCE.PCE_ARCHIVE  " + System.Environment.NewLine;
 				strLevel += ", PCE.PCE_ARCHIVE_BY  " + System.Environment.NewLine;
-	   			strLevel += ", (SELECT COUNT(ASS_CODE) FROM PLM.U_ASSEMBLY WHERE U_ASSEMBLY.ASS_CODE = U_ASSEMBLY.ASS_CODE AND U_ASSEMBLY.ASS_FROM_TYPE <> " + BillMaterial.TypeToValue("Base") + ") AS 'COUNT_ASSEMBLY' " + System.Environment.NewLine;
+	   			strLevel += ", (SELECT COUNT(ASS_CODE) FROM PLM.U_ASSEMBLY WHERE U_ASSEMBLY.ASS_CODE = ASS.ASS_CODE AND U_ASSEMBLY.ASS_FROM_TYPE <> " + BillMaterial.TypeToValue("Base") + ") AS 'COUNT_ASSEMBLY' " + System.Environment.NewLine;
 				// This second WEIGHT column reuses a name already selected above. Readers of
 				// WEIGHT depend on how the table loader resolves duplicate names.
 				strLevel += ", dbo.CalcPoidsPieceHorsProj(PCE.PCE_ID, '" + strNomMEF + "') AS WEIGHT " + System.Environment.NewLine;
