@@ -60,15 +60,15 @@ namespace NormeLin.Plm.KeyAss
         #region public override void SetDefaultValue()
 
         /// <summary>
-        /// The later write wins. When the quantity column exists, the row ends with quantity 0, not
-        /// the 1 set just above.
+        /// The later write wins. When the quantity column exists, the row ends with quantity 1, the
+        /// same as set just above.
         /// </summary>
         public override void SetDefaultValue()
         {
             KEYR_REV = 0;
             KEYR_QTY = 1;
             if (ContainProperty(cs.Col_keyass_KEYR_QTY))
-                this[cs.Col_keyass_KEYR_QTY] = 0;
+                this[cs.Col_keyass_KEYR_QTY] = 1;
         }
 
         #endregion
