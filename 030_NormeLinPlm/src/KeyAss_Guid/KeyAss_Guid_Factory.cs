@@ -113,8 +113,8 @@ namespace NormeLin.Plm.KeyAss_Guid
                     // sans tenir compte de la révision 
                     strCmd += "AND      KeyAss_Guid.PceId = PartRev.PceId " + Environment.NewLine;
                     // Both branches reference @KeyDi, and so does the @DwgId filter added below
-                    // when dwgId is not -1. Only @AssId and @AssGuid are bound here, so these
-                    // placeholders need values supplied before execution.
+                    // when dwgId is not -1. Both are bound from dwgId below, alongside @AssId and
+                    // @AssGuid.
                     strCmd += "AND      Partrev.KeyDi = @KeyDi " + Environment.NewLine;
                 }
 
@@ -133,6 +133,9 @@ namespace NormeLin.Plm.KeyAss_Guid
                 strCmd += " ";
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strCmd);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@AssId", DbType.Int32, assId);
+                ConnexionManager.PlmMain.AddParameter(cmd, "@KeyDi", DbType.Int32, dwgId);
+                if (dwgId != -1)
+                    ConnexionManager.PlmMain.AddParameter(cmd, "@DwgId", DbType.Int32, dwgId);
                 if(assGuid!=ProjectGuid.Null)
                     ConnexionManager.PlmMain.AddParameter(cmd, "@AssGuid", DbType.String, assGuid.ToString());
                 SP_DataTable accesTmp = null;
@@ -223,7 +226,7 @@ namespace NormeLin.Plm.KeyAss_Guid
                 // et que les enreg importés sont sur une cpy donnee
                 // on a donc comme pre requis de toujours forcer le com_id a celui de la cpy courante quand on importe
 
-                strCmd += "ORDER BY   IsDwg DESC, KeyAss_Guid.PIECE.PCE_ID DESC, keyassDwgName" + Environment.NewLine;
+                strCmd += "ORDER BY   PIECE.PCE_ID DESC, DW.DWG_NAME" + Environment.NewLine;
 
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strCmd);
 
@@ -262,7 +265,7 @@ namespace NormeLin.Plm.KeyAss_Guid
             string strCmd = "";
             
             strCmd += "SP_QRY_KEYASS_GUID_PART " + Environment.NewLine;
-            // @DWG_ID is passed twice, and none of the method's arguments are bound as parameters.
+            // @DWG_ID is passed twice; each placeholder is bound from the matching argument below.
             strCmd += " @COM_ID, @DWG_ID, @DWG_ID, @PCE_ID, @ASS_ID,  @ASSGUID  " + Environment.NewLine;
 
             DbCommand cmd = null;
@@ -273,6 +276,11 @@ namespace NormeLin.Plm.KeyAss_Guid
                 cnxObject = ConnexionManager.Plm(fromArchive);
 
             cmd = cnxObject.GetCommand(strCmd);
+            cnxObject.AddParameter(cmd, "@COM_ID", DbType.Int32, comId);
+            cnxObject.AddParameter(cmd, "@DWG_ID", DbType.Int32, dwgId);
+            cnxObject.AddParameter(cmd, "@PCE_ID", DbType.Int32, pceId);
+            cnxObject.AddParameter(cmd, "@ASS_ID", DbType.Int32, assId);
+            cnxObject.AddParameter(cmd, "@ASSGUID", DbType.String, assGuid.ToString());
             mcmdForSaveKeyAss_Guid = cnxObject.GetSPTableEtDataAdapter(cmd, ref accesTmp);
             return new KeyAss_Guid_Table(accesTmp);
             
@@ -329,7 +337,7 @@ namespace NormeLin.Plm.KeyAss_Guid
             ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "@DATE", DateTime.Now);
             // The part ids go in as one list parameter, so a set of any size makes a single call.
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "@LIST", bradavanPceIds);
-            ConnexionManager.Default.AddIntParameter(cmd, "@CPYID", CurrentUser.ID);
+            ConnexionManager.Default.AddIntParameter(cmd, "@CPYID", CurrentCompany.ID);
 
             // Allows five minutes for large part sets, well over the provider's usual default.
             cmd.CommandTimeout = 300;
