@@ -368,11 +368,6 @@ namespace NormeLin.Plm.KeyAss_Item
 				else
 				{
                     sqlCmd = sqlCmd + "	WHERE KEYASS.ASS_ID = @ASS_ID" + Environment.NewLine;		
-				
-					if(Param.GestionRevision)
-					{
-						sqlCmd = sqlCmd + "	and(PIECE.DWG_ID = @DWG_ID or PIECE.DWG_ID2 = @DWG_ID or PIECE.DWG_ID3 = @DWG_ID)" + Environment.NewLine;
-					}
 				}
 
 				sqlCmd = sqlCmd + "ORDER BY KEYASS_ITEM.KEYASS_ITEM_ID" + Environment.NewLine;
@@ -656,7 +651,7 @@ namespace NormeLin.Plm.KeyAss_Item
 			string sqlCmd = string.Empty;
 			
 			sqlCmd = sqlCmd + "INSERT INTO KEYASS_ITEM (KEYASS_ITEM_CREDAT ,KEYASS_ITEM_MODDAT, KEYASS_ITEM_CREUSR, KEYASS_ITEM_MODUSR, ASS_ID, PCE_ID, INSTANCENUMBER, NOIMPORT)" + Environment.NewLine;
-			sqlCmd = sqlCmd + "SELECT GetDate(), GetDate(), 'System', 'System', PCE.ASS_ID, @PCE_ID_DEST, 0, KEYASS_ITEM.NOIMPORT" + Environment.NewLine;
+			sqlCmd = sqlCmd + "SELECT GetDate(), GetDate(), 'System', 'System', PIECE.ASS_ID, @PCE_ID_DEST, 0, KEYASS_ITEM.NOIMPORT" + Environment.NewLine;
 			sqlCmd = sqlCmd + "FROM KEYASS_ITEM INNER JOIN PIECE ON KEYASS_ITEM.ASS_ID = PIECE.ASS_ID" + Environment.NewLine;
 			sqlCmd = sqlCmd + "WHERE PIECE.COM_ID = (SELECT COM_ID FROM COMPANY WHERE COM_NAM = @COM_NAM_DEST)" + Environment.NewLine;
 			sqlCmd = sqlCmd + "and PIECE.ASS_NAM = @PCE_NAM_DEST" + Environment.NewLine;
