@@ -156,9 +156,9 @@ namespace NormeLin.Plm.KeyAss_Item
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddInputParameter(comm, "CURR_USER", "USR_IDM", CurrentUser.ID, DataRowVersion.Original);
             }
 
-            // This archive runs even when revisions are off. If both blocks run,
-            // KEYASS_ITEM_DEL_REV gets two rows for one link.
-            if (Param.GestionGuid && _dwgid != -1)
+            // This archive runs only when revisions are off, so
+            // KEYASS_ITEM_DEL_REV gets one row for one link.
+            if (!Param.GestionRevision && Param.GestionGuid && _dwgid != -1)
             {
                 sb.AppendLine(string.Empty);
                 sb.AppendLine(@"insert into KEYASS_ITEM_DEL_REV (KEYRI_ID, ASS_ID, PCE_ID, KEYRI_REV_DEB, KEYRI_REV_FIN, KEYRI_MAT, DATM, USR_IDM)
