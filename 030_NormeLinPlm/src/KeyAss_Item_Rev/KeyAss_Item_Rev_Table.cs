@@ -26,8 +26,8 @@ namespace NormeLin.Plm.KeyAss_Item_Rev
             // With no ID field named, new rows get no sequence-generated ID and the caller must
             // fill KEYRI_ID.
             CreateColumn(new string[] { "KEYRI_ID", "ASS_ID", "PCE_ID", "KEYRI_MAT" });
-            // The keys listed are foreign-key names rather than the KEYRI_ID used by KEYASS_ITEM.
-            CreateKey(new string[] { "FK_KEYASS_ITEM_REV_IT_ASS", "FK_KEYASS_ITEM_REV_IT_PART" });
+            // The key is KEYRI_ID, as used by KEYASS_ITEM.
+            CreateKey(new string[] { "KEYRI_ID" });
             CreateStandardColumn(new string[] { "USR_IDC", "USR_IDM", "DATC", "DATM" });
 
         }
