@@ -14,7 +14,7 @@ namespace NormeLin.Plm.KeyAss_Typ {
 
             string sQuery = string.Empty;
             sQuery += @"DECLARE @MAX_ID Int;" + System.Environment.NewLine;
-            sQuery += @"SET NOCOUNT ON INSERT INTO dbo.KEY_ASS_TYP (";
+            sQuery += @"SET NOCOUNT ON SELECT @MAX_ID = coalesce(MAX(KAT_ID),0) + 1 FROM dbo.KEY_ASS_TYP INSERT INTO dbo.KEY_ASS_TYP (KAT_ID,ASS_ID,PCE_ID,KAT_SUP_ID,KAT_TYP,KAT_USER_CREATE,KAT_USER_MODIF,KAT_IS_DEL) VALUES (@MAX_ID,";
 
             sQuery += keyassRow.ASS_ID + ",";
             sQuery += keyassRow.PCE_ID + ",";
@@ -43,7 +43,7 @@ namespace NormeLin.Plm.KeyAss_Typ {
             }
 
 
-            return string.Empty + string.Format(@"INSERT INTO KA_KAT_INSERT_NEW_T0 ({0},{1},{2},{3},{4}{5},{6},{7})", assId, subAssemblyRow.PRE_ID, subAssemblyRow.PCE_ID, subAssemblyRow.PRE_PLANE, subAssemblyRow.SPCE_TYP,
+            return string.Empty + string.Format(@"INSERT INTO KA_KAT_INSERT_NEW_T0 VALUES ({0},{1},{2},{3},{4}{5},{6},{7})", assId, subAssemblyRow.PRE_ID, subAssemblyRow.PCE_ID, subAssemblyRow.PRE_PLANE, subAssemblyRow.SPCE_TYP,
                 ValvoNia.Base.Extensions.StringExtensions.If($",{subAssemblyRow.SUP_ID}", !ValvoNia.Base.Extensions.ObjectExtensions.IsNullOrDbNull(subAssemblyRow.SUP_ID)).Else(",NULL"), subAssemblyRow.USR_IDC, subAssemblyRow.USR_IDM);
         }
 
@@ -70,7 +70,7 @@ namespace NormeLin.Plm.KeyAss_Typ {
 
         public static string sQueryDelete(int assId, SubAssembly.SubAssembly_Row subAssemblyRow) {
 
-            return string.Format(string.Empty + "SPSubAssemblyRebuild " + "{0}" + ",{1},{2},{3}", subAssemblyRow.PRE_ID, subAssemblyRow.PCE_ID, subAssemblyRow.PRE_PLANE,
+            return string.Format(string.Empty + "SPSubAssemblyRebuild " + "{0}" + ",{1},{2}" + System.Environment.NewLine + "{3}", subAssemblyRow.PRE_ID, subAssemblyRow.PCE_ID, subAssemblyRow.PRE_PLANE,
                 ValvoNia.Base.Extensions.StringExtensions.If($@"IF EXISTS (SELECT ASM_ID FROM dbo.ASSEMBLY WHERE ASM_ID = {assId}) DELETE FROM dbo.ASSEMBLY WHERE ASM_ID = {assId}", assId > 0)) +System.Environment.NewLine;
         }
 
