@@ -393,7 +393,7 @@ namespace NormeLin.Plm.KeyDwg
                     requete += " cross apply (select top 1 JSON_DWG_TRACK_GEST.*" + "\r\n";
                     requete += "                from JSON_DWG_TRACK_GEST (NOLOCK)" + "\r\n";
                     requete += "               where DWG_REFERENCE = PCK.KEY_DWG_REF" + "\r\n";
-                    requete += "                 and COM_ID = 1) trackgestDocId" + "\r\n";
+                    requete += "                 and COM_ID = DWG.COM_ID) trackgestDocId" + "\r\n";
 
                     requete += " cross apply (SELECT TOP 1 JSON_ASS_ABSTRACT_LIST.BonDeCom, JSON_TRACK_ASSEMBLY.DOC_ID,JSON_TRACK_ASSEMBLY.DOC_TYPE" + System.Environment.NewLine;
                     requete += "                  FROM JSON_DWG_NOM_ASS (NOLOCK), JSON_TRACK_ASSEMBLY (NOLOCK), JSON_ASS_ABSTRACT_LIST (NOLOCK), EPT_PRODUCTIONRECORD (NOLOCK)" + System.Environment.NewLine;
@@ -780,7 +780,7 @@ namespace NormeLin.Plm.KeyDwg
 
 
             cmd = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(requete);
-            ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "COM_ID", DbType.Int32, iIdASS);
+            ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "COM_ID", DbType.Int32, CurrentCompany.ID);
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "DWG_ID", DbType.Int32, iIdDWG);
             m_dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, out dataT);
 
