@@ -230,7 +230,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
             // get -1. NOT EXISTS skips children that already have that drawing link, so running it
             // again adds no duplicates.
             string strCommand = @"INSERT INTO KeyDwg_Guid ([Assembly_ID], [Drawer_ID], [Drawer_Extension], [Ref_Guid], [ComId], [UPDATE_&_Time], [Update_User_ID], [PceID], [PceMarkID])
-                                SELECT DISTINCT AT.Assembly_ID, K.Drawer_Id, K.Drawer_Extension, K.Ref_Guid, AT.ComId, @DateNow, @UserID, CASE WHEN NodeType_ID = @NodeType_ID THEN -1 ELSE AT.Assembly_ID AS NodePieceId END, CASE WHEN NodeType_ID <> @NodeType_ID THEN -1 ELSE AT.Assembly_ID AS NodePieceId END
+                                SELECT DISTINCT AT.Assembly_ID, K.Drawer_Id, K.Drawer_Extension, K.Ref_Guid, AT.ComId, @DateNow, @UserID, CASE WHEN NodeType_ID = @NodeType_ID THEN -1 ELSE AT.Assembly_ID END, CASE WHEN NodeType_ID <> @NodeType_ID THEN -1 ELSE AT.Assembly_ID END
                                 FROM KeyDwg_Guid K
 	                                INNER JOIN XX_Assembly_Tree AT ON AT.Parent_ID = K.Assembly_Id
                                 WHERE K.Assembly_Id <> -1 AND K.Drawer_ID <> -1
@@ -239,7 +239,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
 
                                 AND NOT EXISTS (SELECT DISTINCT KeyDwg_GuidID
 	                                FROM KeyDwg_Guid K1
-	                                WHERE K1.Assembly_Id = AT.Assembly_ID AND K1.Drawer_Id = K.Drawer_Id AND K1.PceID = CASE WHEN NodeType_ID = @NodeType_ID THEN -1 ELSE AT.Assembly_ID AS NodePieceId END
+	                                WHERE K1.Assembly_Id = AT.Assembly_ID AND K1.Drawer_Id = K.Drawer_Id AND K1.PceID = CASE WHEN NodeType_ID = @NodeType_ID THEN -1 ELSE AT.Assembly_ID END
                                 )
                                 ";
 
