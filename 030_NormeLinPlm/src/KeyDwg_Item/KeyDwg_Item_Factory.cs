@@ -103,7 +103,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 
 			{
 
-				cmd = ConnexionManager.PlmMain.GetCommand("[sp_GetKeyDwgItem_ListActAssID]_DWG");
+				cmd = ConnexionManager.PlmMain.GetCommand("[sp_GetKeyDwgItem_ListActAssID_DWG]");
 			}
 			#endregion
 
