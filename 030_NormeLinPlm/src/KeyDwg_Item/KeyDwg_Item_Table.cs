@@ -38,10 +38,12 @@ namespace NormeLin.Plm.KeyDwg_Item
                 sbCommand.AppendLine("SELECT KEYDI_ID, DWG_ID, ASS_ID, KEYDI_MAT, KEYDI_REV, DATC, DATM, USR_IDC, USR_IDM,");
                 sbCommand.AppendLine("KEYDI_REV_DEB, KEYDI_REV_FIN, KEYDI_ORDER, KEYDWG_ITEM_REV_MODIF");
                 sbCommand.AppendLine("FROM KEYDWG_ITEM");
+                sbCommand.AppendLine("WHERE KEYDI_ID = :ID");
                 sbCommand.AppendLine(string.Empty);
                 sbCommand.AppendLine(@"/* Mise à jour du champ date modification ajouté à KEYDWG_ITEM_REV */");
 
                 sbCommand.AppendLine("UPDATE KEYDWG_ITEM_REV SET");
+                sbCommand.AppendLine("KEYDWG_ITEM_REV_MODIF = COALESCE(:date_modification_rev, KEYDWG_ITEM_REV_MODIF),");
                 sbCommand.AppendLine("DATM = COALESCE(:date_modification, DATM),");
                 sbCommand.AppendLine("USR_IDM = COALESCE(:utilisateur_modification, USR_IDM),");
                 sbCommand.AppendLine("KEYDI_REV_FIN = COALESCE(/* Recherche le champ MATURITY_NUMBER dans la fiche DATA_INFO liée à la fiche du KEYDWG_ITEM */");
@@ -63,7 +65,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 
                 // These values are bound to the original row version, because a row being deleted
                 // has no current version.
-                ConnexionManager.PlmMain.AddInputParameter(command, "date_modification", "KEYDWG_ITEM_REV_MODIF", ConnexionManager.PlmMain.dtDateModif, DataRowVersion.Original);
+                ConnexionManager.PlmMain.AddInputParameter(command, "date_modification_rev", "KEYDWG_ITEM_REV_MODIF", ConnexionManager.PlmMain.dtDateModif, DataRowVersion.Original);
                 ConnexionManager.PlmMain.AddInputParameter(command, "date_modification", "DATM", ConnexionManager.PlmMain.dtDateModif, DataRowVersion.Original);
                 ConnexionManager.PlmMain.AddInputParameter(command, "utilisateur_modification", "USR_IDM", CurrentUser.ID, DataRowVersion.Original);
             }
