@@ -44,7 +44,8 @@ namespace NormeLin.Plm.LinearAuto
 
             // Read without the lock: each update swaps in a new dictionary and never changes a
             // published one, so a lock-free lookup is allowed.
-            if (this.cacheData.TryGetValue(caller, out object res))
+            var snapshot = this.cacheData;
+            if (snapshot != null && snapshot.TryGetValue(caller, out object res))
             {
                 return (T)res;
             }
