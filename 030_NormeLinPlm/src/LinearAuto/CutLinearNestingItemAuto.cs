@@ -17,7 +17,7 @@ namespace NormeLin.Plm.LinearAuto
             {
                 if (cutNedId.HasValue)
                 {
-                    throw new ArgumentNullException();
+                    throw new InvalidOperationException();
                 }
                 cutNedId = value;
             }
@@ -34,7 +34,7 @@ namespace NormeLin.Plm.LinearAuto
             {
                 if (cutNestdet != null)
                 {
-                    throw new ArgumentNullException();
+                    throw new InvalidOperationException();
                 }
                 cutNestdet = value;
             }
