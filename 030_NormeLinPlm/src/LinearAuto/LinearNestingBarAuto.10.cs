@@ -95,8 +95,10 @@ namespace NormeLin.Plm.LinearAuto
                     XmlDictionaryWriter.CreateBinaryWriter(ms);
                     serializer.WriteObject(ms, oObject);
                     byte[] data = ms.ToArray();
-                    SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
-                    res = Convert.ToBase64String(sha1.ComputeHash(data));
+                    using (SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider())
+                    {
+                        res = Convert.ToBase64String(sha1.ComputeHash(data));
+                    }
                 }
                 return res;
             }
@@ -111,8 +113,10 @@ namespace NormeLin.Plm.LinearAuto
                 using (var ms = new System.IO.MemoryStream())
                 {
                     byte[] data = Encoding.UTF8.GetBytes(oObject.ToString());
-                    SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();
-                    return Convert.ToBase64String(sha1.ComputeHash(data));
+                    using (SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider())
+                    {
+                        return Convert.ToBase64String(sha1.ComputeHash(data));
+                    }
                 }
             }
            
