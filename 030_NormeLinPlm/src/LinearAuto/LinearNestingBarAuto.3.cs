@@ -104,6 +104,11 @@ namespace NormeLin.Plm.LinearAuto
                     {
                         RecomputeR90Flag();
                         cjt.R90 = cks == 1;
+
+                        if (ckh != null && ckh.CNC_R90)
+                        {
+                            cjw.Parameters.R90 = cks == 1;
+                        }
                     }
                 }
 
