@@ -27,6 +27,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 			cutCountMax = 99;
 		}
 		int savedCutCount = -1;
+		int packetCutCount = -1;
 		bool handleSingleWsFirstItem = false;
 		// The first piece with a secondary workstation binds the bar to it; a piece for a
 		// different secondary workstation cannot share the bar and raises.
@@ -44,6 +45,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 		if (!lastPart && !linearAuto.LinearParameter.CutParts && count == 0 && (WsAuto.CncPacket || linearAuto.LinearParameter.ResultPriority[0] == 3) && ckc == 1 && (linearAuto.LinearParameter.AuthorizedTime > 0 || linearAuto.LinearParameter.ResultPriority[0] == 3) && Completed && (((linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && cla.Solutions.Count == 0) && partAuto.RemainingQty > 1) || (!partAuto.HaveCutAngle && partAuto.RemainingQty > 1 && linearAuto.DtPartOKForPacket.Select("PCE_ID=" + (partAuto.NestdetRow.PCE_ID?.ToString()) + " And WS_ID = " + WsAuto.WsID).Length != 0)))
 		{
 			int previousCutCount = ckc;
+			packetCutCount = previousCutCount;
 			// ckc becomes the piece quantity, capped at one more than the stock bars left; stock
 			// QtyUse moves by the difference so it keeps matching ckc.
 			ckc = ((partAuto.RemainingQty <= NestDorrevikAuto.RemainingQty) ? partAuto.RemainingQty : (NestDorrevikAuto.RemainingQty + 1));
@@ -461,6 +463,11 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 		if (savedCutCount > 0)
 		{
 			ckc = savedCutCount;
+		}
+		if (packetCutCount > 0)
+		{
+			NestDorrevikAuto.QtyUse -= ckc - packetCutCount;
+			ckc = packetCutCount;
 		}
 		if (handleSingleWsFirstItem)
 		{
