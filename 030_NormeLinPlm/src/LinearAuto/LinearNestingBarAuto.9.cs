@@ -81,11 +81,11 @@ namespace NormeLin.Plm.LinearAuto
                             case MebPriority.Scrap:
 
                                 // When both solutions use the same bar length (within 0.01) and
-                                // this one leaves more than 0.01 less scrap, it is rejected
+                                // this one leaves more than 0.01 more scrap, it is rejected
                                 // outright. Any later scrap test then only sees solutions where
-                                // this one is not clearly lower on scrap.
+                                // this one is not clearly higher on scrap.
                                 if (System.Math.Abs(this.cka - solution.LongueurBarre) < 0.01
-                                    && this.TestTotalScrap(testPercent) - solution.TestScrap(testPercent) < -0.01)
+                                    && this.TestTotalScrap(testPercent) - solution.TestScrap(testPercent) > 0.01)
                                 {
                                     return false;
                                 }
