@@ -121,6 +121,7 @@ namespace NormeLin.Plm.LinearAuto
         {
             list.Clear();
             mapId.Clear();
+            itemPartHash.Clear();
         }
 
         public bool Contains(LinearNestingBarAuto item)
@@ -534,6 +535,12 @@ namespace NormeLin.Plm.LinearAuto
                                     {
                                         break;
                                     }
+                                }
+
+                                if (!barCollection.Contains(b))
+                                {
+                                    b.DisposeParent = false;
+                                    b.Dispose();
                                 }
                             }
                         }
