@@ -91,11 +91,11 @@ namespace NormeLin.Plm.LinearAuto
 
 
 
-            // Only x.Completed is checked, so Compare(x,y) and Compare(y,x) can disagree when just
-            // one bar is completed, and the sort order then depends on argument order.
-            if (x.Completed && x.BAR_QTY < y.BAR_QTY)
+            // BAR_QTY is only compared when both bars are completed, so Compare(x,y) and
+            // Compare(y,x) always agree.
+            if (x.Completed && y.Completed && x.BAR_QTY < y.BAR_QTY)
                 return 1;
-            else if (x.Completed && x.BAR_QTY > y.BAR_QTY)
+            else if (x.Completed && y.Completed && x.BAR_QTY > y.BAR_QTY)
                 return -1;
 
 
