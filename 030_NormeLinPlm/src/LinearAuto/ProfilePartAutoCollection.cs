@@ -136,10 +136,12 @@ namespace NormeLin.Plm.LinearAuto
 
             for (var i = 0; i < Count; i++)
             {
-                // An empty group takes the part whatever its machine or attributes, because the
+                // An empty group of the same machine takes the part whatever its attributes, because the
                 // later checks read this[i][0] and would fail on an empty list.
                 if (this[i].Count == 0)
                 {
+                    if (wsAuto != this[i].WsAuto)
+                        continue;
                     this[i].Add(partAuto);
                     categoryOk = true;
                     break;
@@ -621,7 +623,7 @@ namespace NormeLin.Plm.LinearAuto
         /// <summary>
         /// Removes only the first matching part and returns its group's WsAuto, or null when
         /// nothing matches. The group is kept even if it becomes empty, and
-        /// SetPartAutoInPartAutoCollection will then fill it with any part.
+        /// SetPartAutoInPartAutoCollection will then fill it with any part for the same WsAuto.
         /// </summary>
         public WsAuto RemovePartAuto(Nestdet_Row nestdetRow)
         {
