@@ -182,6 +182,11 @@ namespace NormeLin.Plm.LinearAuto
          return WsID == other.WsID;
       }
 
+      public override Int32 GetHashCode()
+      {
+         return WsID.GetHashCode();
+      }
+
       public void SetParam(WSPARAM_Table  wsParamTable)
       {
          
