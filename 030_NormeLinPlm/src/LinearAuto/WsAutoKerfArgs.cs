@@ -26,9 +26,9 @@ namespace NormeLin.Plm.LinearAuto
         public double Thickness
         {
             get => m_Thickness / 1000d;
-            // The cast truncates toward zero, so 1.2345 is stored as 1234 and read back as 1.234;
+            // The value is rounded to the nearest thousandth before the cast;
             // values differing below the third decimal become equal keys.
-            set => m_Thickness = (int) (value * 1000);
+            set => m_Thickness = (int) Math.Round(value * 1000);
         }
 
         public WksCuttingTechno TechnoBar
