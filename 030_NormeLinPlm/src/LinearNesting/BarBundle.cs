@@ -188,7 +188,7 @@ namespace NormeLin.Plm.LinearNesting
 		public void AddNestBarRow(NestBar_Row nestBarRow, Profile_Row profileRow, int pntId, int trtId, int index = 999)
 		{
 			Profile prf = (Profile)profileRow.ToCam3D();
-			AddNestBarRow(nestBarRow, prf, pntId, trtId);
+			AddNestBarRow(nestBarRow, prf, pntId, trtId, index);
 		}
 
 		private void AddNestBarRow(NestBar_Row nestBarRow, Profile prf, int pntId, int trtId, int index = 999)
@@ -309,11 +309,11 @@ namespace NormeLin.Plm.LinearNesting
 				if (_WsBundle.Painting || _WsBundle.BradavanPaintingLotUnit.Count > 0)
 				{
 					// Painting ids come from the first child row of the cutting view line, so the
-					// id stays -1 when that line or its children are missing.
+					// id stays -1 when that line, its children or the first child's detail are missing.
 					if (Param.MebRegroupPainting)
 					{
 						OptimizeCutting optCut = optimizeCuttingViewTable.FindByNestBarRow(profCut.NestBarRow);
-						if (optCut != null && optCut.ChildRows.Count > 0)
+						if (optCut != null && optCut.ChildRows.Count > 0 && optCut.ChildRows[0].NestDetRow != null)
 							pntId = optCut.ChildRows[0].NestDetRow.PNT_ID.ToInt32(0);
 					}
 				}
@@ -328,7 +328,7 @@ namespace NormeLin.Plm.LinearNesting
 					else if (Param.MebRegroupTreatment)
 					{
 						OptimizeCutting optCut = optimizeCuttingViewTable.FindByNestBarRow(profCut.NestBarRow);
-						if (optCut != null && optCut.ChildRows.Count > 0)
+						if (optCut != null && optCut.ChildRows.Count > 0 && optCut.ChildRows[0].NestDetRow != null)
 							trtId = optCut.ChildRows[0].NestDetRow.TRT_ID.ToInt32(0);
 					}
 				}
