@@ -837,7 +837,7 @@ namespace NormeLin.Plm.LinearNesting
                 wsRow = cuttingView.FindByNestBarRow(nestBarRow);
                 if (wsRow != null)
                 {
-                    if (wsRow.ChildRows.Count > 0)
+                    if (wsRow.ChildRows.Count > 0 && wsRow.ChildRows[0].NestDetRow != null)
                     {
                         return wsRow.ChildRows[0].NestDetRow.PNT_ID.ToInt32(0);
                     }
@@ -863,7 +863,7 @@ namespace NormeLin.Plm.LinearNesting
                 wsRow = cuttingView.FindByNestBarRow(nestBarRow);
                 if (wsRow != null)
                 {
-                    if (wsRow.ChildRows.Count > 0)
+                    if (wsRow.ChildRows.Count > 0 && wsRow.ChildRows[0].NestDetRow != null)
                     {
                         return wsRow.ChildRows[0].NestDetRow.TRT_ID.ToInt32(0);
                     }
@@ -895,7 +895,7 @@ namespace NormeLin.Plm.LinearNesting
                 {
                     maxBarIDT = nestBarRow["MAX_BAR_IDT"].ToInt32(0);
                 }
-                storageRows = stockageWsCutTable.Select("WS_Id=" + nestBarRow.WS_ID?.ToString() + " And PRF_ID=" + nestBarRow["PRF_ID"]?.ToString() + " And MAX_BAR_IDT=" + maxBarIDT.ToString());
+                storageRows = stockageWsCutTable.Select((nestBarRow.WS_ID.IsNullOrDbNull() ? "WS_Id IS NULL" : "WS_Id=" + nestBarRow.WS_ID.ToString()) + " And PRF_ID=" + nestBarRow["PRF_ID"]?.ToString() + " And MAX_BAR_IDT=" + maxBarIDT.ToString());
                 if (storageRows.Length != 0)
                 {
                     result = storageRows[0]["BAR_BRADAVAN"].ToInt32(0) == 1;
