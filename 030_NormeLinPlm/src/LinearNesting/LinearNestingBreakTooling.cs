@@ -224,7 +224,7 @@ namespace NormeLin.Plm.LinearNesting
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return ((int)Type).GetHashCode();
 		}
 
 		public override string ToString()
@@ -391,7 +391,7 @@ namespace NormeLin.Plm.LinearNesting
 					{
 						value = 0.1;
 					}
-					result = (Tools.Math.CompareAngleValue(left.FlangeAngle, right.FlangeAngle, value) && Tools.Math.CompareAngleValue(left.WebAngle, right.WebAngle, value));
+					result = (Tools.Math.CompareAngleValue(left.FlangeAngle, right.FlangeAngle, value) && Tools.Math.CompareAngleValue(left.WebAngle, right.WebAngle, value)) && (!commonCutCheck || left.CommonCutAuto == right.CommonCutAuto);
 				}
 				else
 				{
