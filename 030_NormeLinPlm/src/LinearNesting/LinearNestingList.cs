@@ -284,7 +284,7 @@ namespace NormeLin.Plm.LinearNesting
                 if (_currentMacroHaunch.Name == "Retreat sawing" || _currentMacroHaunch.Name == "SDAL")
                 {
                     var barHeight = _profile.ProfileHeight;
-                    LinearNestingBreakTooling frontBreak = _bradavanNestedItem[i - 1].Item.FrontBreak;
+                    LinearNestingBreakTooling frontBreak = _bradavanNestedItem[Math.Max(i - 1, 0)].Item.FrontBreak;
                     var lastItemsDelta = barHeight * Math.Tan(Utility.DegreesToRadians(Math.Abs(frontBreak.WebAngle)));
 
                     // If part i still carries the same haunch, the shared slope is taken back off
@@ -306,10 +306,10 @@ namespace NormeLin.Plm.LinearNesting
                         }
                     }
                 }
-                else if (_currentMacroHaunch.Name == "Retreat sawing" || _currentMacroHaunch.Name == "SDAL")
+                else if (_currentMacroHaunch.Name == "Half-frame joint" || _currentMacroHaunch.Name == "Syrip")
                 {
                     var barHeight = _profile.ProfileHeight;
-                    LinearNestingBreakTooling backBreak = _bradavanNestedItem[i - 1].Item.BackBreak;
+                    LinearNestingBreakTooling backBreak = _bradavanNestedItem[Math.Max(i - 1, 0)].Item.BackBreak;
                     var lastItemsDelta = barHeight * Math.Tan(Utility.DegreesToRadians(Math.Abs(backBreak.WebAngle)));
 
                     for (int k = i; k < _bradavanNestedItem.Count; k++)
@@ -424,7 +424,7 @@ namespace NormeLin.Plm.LinearNesting
                             if (_bradavanNestedItem[k].Item.Flange == Flange.None) break;
                             if (this[i].UsableMacroHaunch() == null)
                             {
-                                _totalLength += GetProfilePerpInterPartDelta(k);
+                                totalLength += GetProfilePerpInterPartDelta(k);
                                 switch (_parameters.SplitT)
                                 {
                                     #region // Split item independante :
@@ -528,7 +528,7 @@ namespace NormeLin.Plm.LinearNesting
                                     currentFrontBreak = this[i].FrontBreak;
                                     if (currentFrontBreak.Type != PartBreakType.None)
                                     {
-                                        _totalLength += GetProfilePerpInterPartDelta(k);
+                                        totalLength += GetProfilePerpInterPartDelta(k);
                                         _bradavanNestedItem.Add(new LinearNestedItem(_bradavanNestedItem[k].LinearLocation - _bradavanNestedItem[k].DeltaLocationX, this[i], false));
                                     }
                                     else
@@ -552,7 +552,7 @@ namespace NormeLin.Plm.LinearNesting
                                     currentBreak = this[i].BackBreak;
                                     if (currentBreak.Type != PartBreakType.None)
                                     {
-                                        _totalLength += GetProfilePerpInterPartDelta(k);
+                                        totalLength += GetProfilePerpInterPartDelta(k);
                                         var barHeight = _profile.ProfileHeight;
                                         delta = NormeLin.Plm.OptimizeCuttingView.OptimizeCuttingItem.GetDeltaHaunch(barHeight, this[i].UsableMacroHaunch().Parameters[Param.ParamKey.dThaunch].ToDouble(0.0), currentBreak.WebAngle);
                                         if (this[i].UsableMacroHaunch().Name == "Retreat sawing")
@@ -583,7 +583,7 @@ namespace NormeLin.Plm.LinearNesting
                                 k = _bradavanNestedItem.Count;
                                 continue;
                             }
-                            _totalLength += GetProfilePerpInterPartDelta(k);
+                            totalLength += GetProfilePerpInterPartDelta(k);
 
                             #endregion
                         }
@@ -1091,13 +1091,13 @@ namespace NormeLin.Plm.LinearNesting
         #endregion
 
         /// <summary>
-        /// Item edits recompute only for properties that change the layout. Adds, removes, resets
-        /// and moves always recompute. Compute runs before listeners are notified, so they see the
-        /// new layout.
+        /// Item edits that name a property recompute only for properties that change the layout.
+        /// Other item edits, adds, removes, resets and moves always recompute. Compute runs before
+        /// listeners are notified, so they see the new layout.
         /// </summary>
         protected override void OnListChanged(ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged)
+            if (e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor != null)
             {
                 if (e.PropertyDescriptor.Name == "BackBreak"
                 || e.PropertyDescriptor.Name == "FrontBreak"
