@@ -808,11 +808,11 @@ namespace NormeLin.Plm.LinearNesting
 		}
 
 		/// <summary>
-		/// The hash code comes from object identity and not from the fields compared in Equals.
+		/// The hash code comes from the fields compared in Equals.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return new { this.CheckCutAngles, this.Asl, this.Srs, this.AllowBothCut, this.Sc, this.Tec, this.MinCutAngle, this.Sl, this.MaxCutAngle, this.Sp, this.R90 }.GetHashCode();
 		}
 
 		public override string ToString()
@@ -861,6 +861,13 @@ namespace NormeLin.Plm.LinearNesting
 			this.Gen1349 = parameters.Gen1349;
 			this.Gen1350 = parameters.Gen1350;
 			this.CheckUnloadLengthValue = parameters.CheckUnloadLengthValue;
+			this.SlNotchAuto = parameters.SlNotchAuto;
+			this.MinCutAnglePlasma = parameters.MinCutAnglePlasma;
+			this.MaxCutAnglePlasma = parameters.MaxCutAnglePlasma;
+			this.MinCutAngleOxy = parameters.MinCutAngleOxy;
+			this.MaxCutAngleOxy = parameters.MaxCutAngleOxy;
+			this.DeltaSc = parameters.DeltaSc;
+			this.TrimCutAngleManagement = parameters.TrimCutAngleManagement;
 		}
 
 		/// <summary>
