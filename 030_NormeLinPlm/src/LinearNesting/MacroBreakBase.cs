@@ -90,9 +90,9 @@ namespace NormeLin.Plm.LinearNesting
         /// </summary>
         public void Invert(PartRetState retState, bool angleProfile)
         {
-            this.retState = retState;
-            if (this.myRotatedFncMacros[this.retState] == null)
+            if (this.myRotatedFncMacros[retState] == null)
                 throw new InvalidOperationException("RotatedFncMacro " + retState.ToString() + " should not be null");
+            this.retState = retState;
             this.myFncMacro = this.myRotatedFncMacros[this.retState];
         }
         /// <summary>
