@@ -23,6 +23,7 @@ namespace NormeLin.Plm.LinearNesting
 		OptimizeCuttingViewTable m_optimizeCuttingViewTable;
 
 		List<WsBundle> m_bradavanWsBundles= new List<WsBundle>();
+		List<int> m_bradavanWsBundleShotBlasting = new List<int>();
 		List<PartBundle> m_bradavanPartBundle = new List<PartBundle>();
 		DataTable m_dtWsshotblast;
 		Bundle_Nestitem_Table m_Bundle_NestitemTable;
@@ -240,8 +241,7 @@ namespace NormeLin.Plm.LinearNesting
 		}
 
 		/// <summary>
-		/// Keeps one WsBundle per cutting workstation; the shot blasting value of the first call
-		/// for a workstation is the one kept.
+		/// Keeps one WsBundle per cutting workstation and shot blasting value.
 		/// </summary>
 		WsBundle AddWsBundle(int nWsIdCur,int nShotBlasting)
 		{
@@ -250,7 +250,7 @@ namespace NormeLin.Plm.LinearNesting
 			WsBundle wsPart = null;
 			while ( i<m_bradavanWsBundles.Count() && !bFind)
 			{
-				if (m_bradavanWsBundles[i].WsIDCut == nWsIdCur)
+				if (m_bradavanWsBundles[i].WsIDCut == nWsIdCur && m_bradavanWsBundleShotBlasting[i] == nShotBlasting)
 				{
 					wsPart= m_bradavanWsBundles[i];
 					bFind = true;
@@ -261,6 +261,7 @@ namespace NormeLin.Plm.LinearNesting
 			{
 				wsPart = new WsBundle(nWsIdCur, nShotBlasting, null);
 				m_bradavanWsBundles.Add(wsPart);
+				m_bradavanWsBundleShotBlasting.Add(nShotBlasting);
 			}
 			return wsPart;
 		}
