@@ -109,6 +109,7 @@ namespace NormeLin.Plm.LinearNesting
                 return false;
             }
 
+            HashSet<NotchToolItem> matched = new HashSet<NotchToolItem>();
             foreach (NotchToolItem n in notch1._items)
             {
                 // Both sides of a pair must be centred on the edge and use the same tool number,
@@ -122,6 +123,11 @@ namespace NormeLin.Plm.LinearNesting
                 // or several means the profiles cannot be nested.
                 var m = notch2.GetItem(n.Plane, ((Point2D)n.Point).Y, n.Point.Z);
                 if (m.Length != 1)
+                {
+                    return false;
+                }
+
+                if (!matched.Add(m[0]))
                 {
                     return false;
                 }
