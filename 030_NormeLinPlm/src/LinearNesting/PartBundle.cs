@@ -132,6 +132,7 @@ namespace NormeLin.Plm.LinearNesting
 
             this.items.Add(ib);
             remainingQty -= 1;
+            this.residualWidth -= prf.GetBundleWidth();
 
             // Calcola altezze e larghezze
             double profHeight = prf.GetBundleHeight();
@@ -169,7 +170,7 @@ namespace NormeLin.Plm.LinearNesting
                 this.maxLength = nestdetRow.PCE_LEN.ToDouble();
             }
 
-            // The first piece does not reduce residualWidth; only the extra copies added here do.
+            // The first piece already reduced residualWidth; the extra copies added here do too.
             while (remainingQty > 0 && this.residualWidth - prf.GetBundleWidth() > MinResidualWidth)
             {
                 ib.Qty++;
