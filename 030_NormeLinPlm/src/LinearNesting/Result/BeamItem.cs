@@ -1,5 +1,6 @@
 using System;
 using System.Xml.Serialization;
+using System.Globalization;
 using System.Diagnostics;
 
 
@@ -41,8 +42,14 @@ namespace NormeLin.Plm.LinearNesting.Result
         [XmlAttribute("LinearLocation")]
         public string LinearLocationString
         {
-            get { return this.linearLocation.ToString(); }
-            set { Double.TryParse(value, out this.linearLocation); }
+            get { return this.linearLocation.ToString("R", CultureInfo.InvariantCulture); }
+            set
+            {
+                if (!Double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out this.linearLocation))
+                {
+                    Double.TryParse(value, out this.linearLocation);
+                }
+            }
         }
 
         #endregion
