@@ -68,8 +68,7 @@ namespace NormeLin.Plm.MefBuilder
       DbCommand cmd = ConnexionManager.PlmMain.GetCommandOnSavingConnection(query);
       cmd.CommandTimeout = 300;
       ConnexionManager.PlmMain.AddParameter(cmd, "com", DbType.Int32, CurrentCompany.ID);
-      // Only the load is guarded. Building the query and the command can still throw to the
-      // caller.
+      // Failures in building the query and the command, and in the load, reach the caller.
       try
       {
         bool b = false;
@@ -88,9 +87,9 @@ namespace NormeLin.Plm.MefBuilder
       }
       catch
       {
-        // On any load failure, returns an empty table instead of throwing. dataAdapter keeps
+        // On any load failure, the error is passed on to the caller. dataAdapter keeps
         // whatever value it had before.
-        result = new MefBuilderView_Table();
+        throw;
       }
 
       return result;
