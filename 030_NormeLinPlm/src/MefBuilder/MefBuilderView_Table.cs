@@ -89,6 +89,7 @@ namespace NormeLin.Plm.MefBuilder
 						selectedIds.Add(bradavanSelect[j]);
 					
 					
+					bradavanSelect.Clear();
 					bradavan = new List<MefBuilderView_Row>();
 				}
 
