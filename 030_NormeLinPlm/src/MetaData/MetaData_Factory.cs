@@ -123,12 +123,11 @@ namespace NormeLin.Plm.MetaData
         {
             string strProc = "";
             strProc = strProc + "admin_meta_SEL_byRows" + Environment.NewLine;
-            strProc = strProc + " @id_list" + Environment.NewLine;
+            strProc = strProc + " @table_name=@tbname" + Environment.NewLine;
             if (prfIdWithMetaList != null && prfIdWithMetaList.Count > 0)
             {
                 strProc = strProc + ", @id_list=@id_list" + Environment.NewLine;
             }
-            strProc = strProc + ", @table_name=@tbname" + Environment.NewLine;
             strProc = strProc + ", @id_col_name=@idColName" + Environment.NewLine;
 
             if (metaNames != null && metaNames.Length > 0)
@@ -227,21 +226,6 @@ namespace NormeLin.Plm.MetaData
 
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("admin_meta_MERGE_byCodeValueTblRow");
-            switch (t)
-            {
-                case 'N':
-                    sb.AppendLine("@pa_Nvalue,");
-                    break;
-                case 'D':
-                    sb.AppendLine("@pa_Dvalue,");
-                    break;
-                case 'X':
-                    sb.AppendLine("@pa_Xvalue,");
-                    break;
-                case 'C':
-                    sb.AppendLine("@pa_Cvalue,");
-                    break;
-            }
             sb.AppendLine("@pa_code,");
 
             sb.AppendLine("@pa_colIdName,");//colIdName is not null when gathering metaname at value of col (not table) <=> colIdName or colValye
@@ -266,24 +250,24 @@ namespace NormeLin.Plm.MetaData
             p = cmd.CreateParameter();
             p.ParameterName = "@pa_colIdName";
             p.DbType = DbType.String;
-            // An empty or whitespace colIdName leaves the parameter without a value. This is the
+            // An empty or whitespace colIdName passes a database null. This is the
             // form used for table-level metadata, as opposed to row- or column-level.
-            if (!string.IsNullOrWhiteSpace(colIdName)) p.Value = colIdName;
+            p.Value = string.IsNullOrWhiteSpace(colIdName) ? (object)DBNull.Value : colIdName;
             cmd.Parameters.Add(p);
 
             p = cmd.CreateParameter();
             p.ParameterName =  "@pa_colIdValue";
             p.DbType = DbType.Int32;
-            // A null colIdValue likewise leaves the parameter without a value.
-            if (colIdValue != null) p.Value = (int)colIdValue;
+            // A null colIdValue likewise passes a database null.
+            p.Value = colIdValue != null ? (object)(int)colIdValue : DBNull.Value;
             cmd.Parameters.Add(p);
 
             p = cmd.CreateParameter();
             p.ParameterName =  "@pa_colName";
             p.DbType = DbType.String;
-            // colName is given only for column metadata. For table or row metadata, it stays
-            // without a value.
-            if (!string.IsNullOrWhiteSpace(colName)) p.Value = colName;
+            // colName is given only for column metadata. For table or row metadata, it is
+            // passed as a database null.
+            p.Value = string.IsNullOrWhiteSpace(colName) ? (object)DBNull.Value : colName;
             cmd.Parameters.Add(p);
 
             switch (t)
