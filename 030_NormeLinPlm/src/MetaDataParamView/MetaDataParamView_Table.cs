@@ -72,7 +72,7 @@ namespace NormeLin.Plm.MetaDataParamView
                         break;
                 }
                 if (!string.IsNullOrEmpty(serializeStr))
-                    metaDataProperties = Serializer.Deserialize<Properties>(serializeStr);
+                    metaDataProperties = Serializer.Deserialize<Properties>(serializeStr) ?? new Properties();
                 else
                     metaDataProperties = new Properties();
 
@@ -81,7 +81,7 @@ namespace NormeLin.Plm.MetaDataParamView
                 metaDataProperties = new Properties();
 
 
-            Dictionary<string, MetaDataParamView_Row> parentList = new Dictionary<string, MetaDataParamView_Row>();
+            List<KeyValuePair<string, MetaDataParamView_Row>> parentList = new List<KeyValuePair<string, MetaDataParamView_Row>>();
             foreach (Parameter param in additionalInfos.Parameters)
             {
                 MetaDataParamView_Row metaDataRow = new MetaDataParamView_Row(this, param);
@@ -122,7 +122,7 @@ namespace NormeLin.Plm.MetaDataParamView
                     else
                     {
                         //le parent n'existe pas on le stock dans la liste des parents manquants
-                        parentList.Add(param.Parent, metaDataRow);
+                        parentList.Add(new KeyValuePair<string, MetaDataParamView_Row>(param.Parent, metaDataRow));
 
                     }
                 }
