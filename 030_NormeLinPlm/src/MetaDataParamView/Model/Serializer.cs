@@ -129,19 +129,18 @@ namespace NormeLin.Plm.MetaDataParamView.Model
                 serializer.UnknownElement += DeserializationUnknownElement;
                 serializer.UnknownNode += DeserializationUnknownNode;
                 serializer.UnreferencedObject += DeserializationUnreferencedObject;
-                encoding = new UnicodeEncoding();
+                encoding = new UnicodeEncoding(false, false);
 
                 using (MemoryStream stream = new MemoryStream())
                 {
                     // Writes UTF-16 bytes into the memory stream, so the string must be decoded
                     // with the same encoding below.
-                    using (XmlTextWriter xmlWriter = new XmlTextWriter(stream, Encoding.Unicode))
+                    using (XmlTextWriter xmlWriter = new XmlTextWriter(stream, encoding))
                     {
                         serializer.Serialize(xmlWriter, value);
 
-                        // Reads the buffer before the writer is closed; UnicodeEncoding also
-                        // decodes the byte order mark at the start, so the string may begin with
-                        // it.
+                        // Reads the buffer before the writer is closed; the encoding emits no
+                        // byte order mark, so the string begins with the XML declaration.
                         returnValue = encoding.GetString(((MemoryStream)xmlWriter.BaseStream).ToArray());
 
                         xmlWriter.Close();
