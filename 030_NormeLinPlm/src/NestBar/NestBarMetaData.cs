@@ -44,6 +44,8 @@ namespace NormeLin.Plm.NestBar
                     }
                     else
                     {
+                        if (string.Compare(source, value.Source, true) != 0)
+                            value.Source = source;
                         this.Add(value);
                     }
                 }
