@@ -593,11 +593,10 @@ namespace NormeLin.Plm.NestBar
             BAR_CHK_ANG = obj[Txt_BAR_CHK_ANG, DataRowVersion.Original];
             BAR_ANG_MIN = obj[Txt_BAR_ANG_MIN, DataRowVersion.Original];
             BAR_ANG_MAX = obj[Txt_BAR_ANG_MAX, DataRowVersion.Original];
-            // These two assignments go through the combining setters, not straight into the
-            // columns. The second one reads the column written by the first, so swapping their
-            // order changes the stored codes.
-            BAR_NOTCH = obj[Txt_BAR_NOTCH, DataRowVersion.Original];
-            BAR_SAWING_MACRO = obj[Txt_BAR_SAWING_MACRO, DataRowVersion.Original];
+            // These two columns are copied straight, not through the combining setters, so the
+            // stored codes stay as they were.
+            this[Txt_BAR_NOTCH] = obj[Txt_BAR_NOTCH, DataRowVersion.Original];
+            this[Txt_BAR_SAWING_MACRO] = obj[Txt_BAR_SAWING_MACRO, DataRowVersion.Original];
             BAR_SLN = obj[Txt_BAR_SLN, DataRowVersion.Original];
             BAR_SLN_AUTO = obj[Txt_BAR_SLN_AUTO, DataRowVersion.Original];
             BAR_CAM = obj[Txt_BAR_CAM, DataRowVersion.Original];
