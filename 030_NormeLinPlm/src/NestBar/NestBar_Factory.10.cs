@@ -22,8 +22,8 @@ namespace NormeLin.Plm.NestBar
                 // further below zero are not counted.
                 sSql = "SELECT count(*) FROM TTH_NEST_BAR  " +
                        "INNER JOIN TTH_NEST_MAP_EF   ON MEF_BAR_ID = BAR_ID  " +
-                       "WHERE MEF_EF_ID = :p_mef_id AND (BAR_COMMENT1 = 'N' or BAR_COMMENT1 = '') " +
-                       "AND BAR_CUT_SIZE > -1 " +
+                       "WHERE MEF_EF_ID = :p_mef_id AND (BAR_COMMENT1 = 'N' or BAR_COMMENT1 IS NULL) " +
+                       "AND BAR_CUT_SIZE > -1 AND BAR_CUT_SIZE < 0 " +
                        "AND BAR_HAS_DIV_QTY = 1";
                 cmd = ConnexionManager.PlmMain.GetCommand(sSql);
                 ConnexionManager.PlmMain.AddIntParameter(cmd, "p_mef_id", mefId);
@@ -56,7 +56,7 @@ namespace NormeLin.Plm.NestBar
             // Each piece adds a space, its id left-padded with zeros, a space, and its quantity
             // padded to four digits. For example, quantity 7 becomes '0007'. ORDER BY twp_id keeps
             // the string the same for the same bar, so the barcode does not change between runs.
-            sSql = "SELECT NVL(LISTAGG(' ' || SUBSTR('0000',1, 8- length(TO_CHAR(TWP_ID))) || TWP_ID || ' ' || SUBSTR('0000', 1, 4 - length(TO_CHAR(twp_piece_qte))) || " +
+            sSql = "SELECT NVL(LISTAGG(' ' || SUBSTR('00000000',1, 8- length(TO_CHAR(TWP_ID))) || TWP_ID || ' ' || SUBSTR('0000', 1, 4 - length(TO_CHAR(twp_piece_qte))) || " +
                    "twp_piece_qte, '') WITHIN GROUP (ORDER BY twp_id),'') as PIECESIDS " +
                    "FROM (SELECT * FROM tth_nest_piece  WHERE twp_bar_id = :bar_id) ";
             cmd = ConnexionManager.PlmMain.GetCommand(sSql);
