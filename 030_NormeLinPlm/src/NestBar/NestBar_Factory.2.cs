@@ -187,7 +187,7 @@ namespace NormeLin.Plm.NestBar
                 sql +=
                     "AND NestbarId IN (SELECT MIN(nb.NestbarId) FROM dbo.vDeBoBarBodyAll nb --" + Environment.NewLine +
                     "      JOIN dbo.tPrParts prt ON prt.Part_Id = nb.NestBarZonePart_ID" + Environment.NewLine +
-                    "	  WHERE nb.NestBarMefId = @MefId AND nb.CertificationStatus = 1 AND" + Environment.NewLine +
+                    "	  WHERE nb.NestBarMefId = @MefId AND (nb.CertificationStatus IS NULL OR nb.CertificationStatus = 1) AND" + Environment.NewLine +
                     "			prt.PartType_Id = 1" + Environment.NewLine +
                     "	  GROUP BY nb.NestbarNum, nb.NestBarZonePart_ID, nb.NestBarCat_Id)" + Environment.NewLine ;
 
