@@ -208,7 +208,7 @@ namespace NormeLin.Plm.NestBar
             // excluded as well.
             select += "	AND wko.r$code <> '156' " + Environment.NewLine;
             select += "	AND nesbar.r$nef " + ConnexionManager.PlmMain.GetInClause<int>("@id_t", barIdList) + Environment.NewLine;
-            select += "	GROUP BY nesbar.r$nef, itw.idt " + Environment.NewLine;
+            select += "	GROUP BY nesbar.r$nef, itw.idt, itw.r$qte, sheet.r$ltxt " + Environment.NewLine;
             select += groupByClause + Environment.NewLine;
 
             cmd = cnxObject.GetCommand(select);
