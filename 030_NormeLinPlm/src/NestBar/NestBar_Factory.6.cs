@@ -215,7 +215,7 @@ namespace NormeLin.Plm.NestBar
             // subcontract state equals @bar_ss, so rows from sibling mefs are returned too, not
             // only those of mefId itself.
             rq += "where ss.mef_id in (" + Environment.NewLine;
-            rq += "select mef_id from SP_NestMefsTBar as b" + Environment.NewLine;
+            rq += "select b.mef_id from SP_NestMefsTBar as b" + Environment.NewLine;
             rq += "inner join SP_NestBar as bar on b.bar_id = bar.bar_id" + Environment.NewLine;
             rq += "inner join SP_NestBarSS as bs on bar.bar_ss_guid = bs.bar_ss_guid and bs.bar_ss = @bar_ss" + Environment.NewLine;
             rq += "where b.mef_id = @mef_id)" + Environment.NewLine;
