@@ -113,12 +113,12 @@ namespace NormeLin.Plm.NestBar
         }
         /// <summary>
         /// Maps process ids to bar ids. The optional fragment is included only when nestingType is
-        /// PLATE. processIdList is joined without a null check, so passing null throws
-        /// ArgumentNullException from string.Join.
+        /// PLATE. A null processIdList is treated as empty.
         /// </summary>
         public static DataTable GetBarIdsFromProcessIds(List<int> processIdList = null, NestingType nestingType = NestingType.Plate)
         {
             string cmdString = "";
+            processIdList = processIdList ?? new List<int>();
             cmdString = global::lm.iwe(609134) + Environment.NewLine;
 
             cmdString += string.Format(global::lm.iwe(607833), string.Join(global::lm.iwe(609190), processIdList)) + Environment.NewLine;
@@ -135,7 +135,7 @@ namespace NormeLin.Plm.NestBar
         }
         /// <summary>
         /// The process ids are joined into two separate clauses of the same command, so both must
-        /// see the same list. A null list throws when joined, and an empty list yields empty
+        /// see the same list. A null list is treated as empty, and an empty list yields empty
         /// clauses.
         /// </summary>
         public static DataTable GetBarsIdsFromProcessAndBundlesIds(List<int> processIdList = null, ConnectionFlavorBase connection = null)
@@ -143,6 +143,7 @@ namespace NormeLin.Plm.NestBar
             string cmdString = "";
             if (connection == null)
                 connection = ConnexionManager.PlmMain;
+            processIdList = processIdList ?? new List<int>();
             cmdString = global::lm.iwe(611001) + Environment.NewLine;
             cmdString += string.Format(global::lm.iwe(613743), string.Join(global::lm.iwe(613740), processIdList)) + Environment.NewLine;
 
@@ -171,6 +172,7 @@ namespace NormeLin.Plm.NestBar
             string cmdString = "";
             if (connection == null)
                 connection = ConnexionManager.PlmMain;
+            processIdList = processIdList ?? new List<int>();
             cmdString = global::lm.iwe(614314) + Environment.NewLine;
             cmdString += string.Format(global::lm.iwe(615884), string.Join(global::lm.iwe(614383), processIdList)) + Environment.NewLine;
 
