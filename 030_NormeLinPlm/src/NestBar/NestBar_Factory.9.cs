@@ -196,7 +196,7 @@ namespace NormeLin.Plm.NestBar
             {
                // This is the single-id form. Bars whose NestingNestStockID equals @nstId get the
                // flag.
-               sqlCommand += "WHERE dbo.NestBars.NestingNestStockID = @nstId";
+               sqlCommand += "SET bNeedRecalc = @barNeedRecalc" + Environment.NewLine + "WHERE dbo.NestBars.NestingNestStockID = @nstId";
             }
 
 
@@ -334,7 +334,7 @@ namespace NormeLin.Plm.NestBar
       public static Dictionary<int, List<string>> GetByNestingNumber(int nesBon)
       {
          DbCommand cmd = null;
-         string sqlCommand = @"SELECT tableNesting.iNumBob, tableNesting_PO.iIdentifiant + cs.strLibelle strIdentifiant
+         string sqlCommand = @"SELECT tableNesting.iNumBob, tableNesting_PO.iIdentifiant + cs.CodeSolidwork strIdentifiant
                               FROM dbo.NestBars ns
                               INNER JOIN dbo.tableNesting ON tableNesting.iNumBob = ns.NesbarBobID
                               INNER JOIN dbo.tableNesting_PO ON tableNesting_PO.iIdMembreBarre = tableNesting.iIdMembreBarre 
