@@ -130,10 +130,10 @@ namespace NormeLin.Plm.NestBar
 
             rqSql = "";
             rqSql += "SELECT *" + Environment.NewLine;
-            rqSql += "FROM" + Environment.NewLine;
-            // This selects the passed list itself, not the nest table. The rows are whatever
-            // AddIntListParameter puts in the table-valued parameter.
-            rqSql += "	@NEST_BAR_IDS" + Environment.NewLine;
+            rqSql += "FROM " + NestTable.TableName + Environment.NewLine;
+            // The nest bar rows are filtered on the bar ids that AddIntListParameter puts in the
+            // table-valued parameter.
+            rqSql += "WHERE NstBarId IN ( SELECT * FROM @NEST_BAR_IDS )" + Environment.NewLine;
             myDbCommand = cnxObject.GetCommand( rqSql );
             myMsConnexion = cnxObject as ConnectionMsSqlBase;
             if( myMsConnexion == null )
@@ -271,16 +271,16 @@ namespace NormeLin.Plm.NestBar
                     // The same column names and types are kept in both branches, so the table
                     // shape does not depend on gestStorage and the column-flag code below always
                     // finds its columns.
-                    rqSql += "	,CAST( NULL AS decimal(5,2) ) " + NestColNames.NesMasXLength +
-                             " ,CAST( NULL AS decimal(3,1) ) " + NestColNames.NesMasY + Environment.NewLine;
+                    rqSql += "	,CASE WHEN 1 = 0 THEN nest.BarLenght END " + NestColNames.NesMasXLength +
+                             " ,CASE WHEN 1 = 0 THEN nest.SolrozoMatId END " + NestColNames.NesMasY + Environment.NewLine;
                 }
                 else
                 {
                     // With gestStorage, NesMasXLength and NesMasY come from the netdim join below,
                     // which is filled only for the longest bar of each material in the nest. Every
                     // other row gets NULL in both columns.
-                    rqSql += "	,CAST( netdim.NesMasXLength AS decimal(5,2) ) " + NestColNames.NesMasXLength +
-                             " ,CAST( netdim.NesMasY AS decimal(3,1) ) " + NestColNames.NesMasY + Environment.NewLine;
+                    rqSql += "	,netdim.NesMasXLength " + NestColNames.NesMasXLength +
+                             " ,netdim.NesMasY " + NestColNames.NesMasY + Environment.NewLine;
                 }
                 rqSql += "	,simulation.ProcIdOrPossId " + NestColNames.ProcIdOrPossId +
                          " ,(case when typ.SolrozoMatName IS NULL then null else CAST(typ.SolrozoMatName as nvarchar(255))  end) " + NestColNames.SolrozoMatName +
