@@ -138,7 +138,7 @@ namespace NormeLin.Plm.NestBar
         public object BAR_IDX
         {
             get { return _bAR_IDX; }
-            set { _bAR_IDX = value; }
+            set { _bAR_IDX = value; this.NotifyPropertyChanged("BAR_IDX"); }
         }
 
         public object CNT_ID
@@ -365,11 +365,9 @@ namespace NormeLin.Plm.NestBar
             if (manager == null)
             {
                 manager = new Cam3DNestBarRowManager(this);
+                // OnMetaDataLoaded runs only on the call that creates the manager.
+                OnMetaDataLoaded(MetaDataRowStatus.New);
             }
-            // OnMetaDataLoaded runs on every call, not just the first one that creates the
-            // manager. So every property that goes through GetManager (Cam3D, Graphics,
-            // SuspendManagerUpdating) raises it again.
-            OnMetaDataLoaded(MetaDataRowStatus.New);
             return manager;
         }
 
@@ -479,11 +477,10 @@ namespace NormeLin.Plm.NestBar
                                         // so each remain gets whatever Id that object holds at
                                         // construction time.
                                         barNestingRemain.CuttingNestingId = cam3D.Id;
-                                        // The remain type is read back from the new
-                                        // BarNestingRemain itself, not from remainBeamItem, and
+                                        // The remain type is read from remainBeamItem and
                                         // mapped by enum name. A NestingRemainType has to exist
                                         // under each RemainType name, or Enum.Parse throws.
-                                        barNestingRemain.Type = (NestingRemainType)Enum.Parse(typeof(NestingRemainType), Enum.GetName(typeof(RemainType), (RemainType)barNestingRemain.Type));
+                                        barNestingRemain.Type = (NestingRemainType)Enum.Parse(typeof(NestingRemainType), Enum.GetName(typeof(RemainType), remainBeamItem.RemainType));
                                         // Remains are attached to the parent Optimizing, not to
                                         // the bar. If the new BarNesting has no parent yet, or the
                                         // parent has no NestingRemains list, the remains are
