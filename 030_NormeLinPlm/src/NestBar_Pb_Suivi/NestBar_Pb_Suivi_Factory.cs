@@ -40,8 +40,9 @@ namespace NormeLin.Plm.NestBar_Pb_Suivi
 
                 return new NestBar_Pb_Suivi_Table(dt);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
         }
@@ -77,8 +78,9 @@ namespace NormeLin.Plm.NestBar_Pb_Suivi
 
                 return new NestBar_Pb_Suivi_Table(dt);
             }
-            catch
+            catch (System.Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex);
                 return null;
             }
         }
@@ -93,7 +95,7 @@ namespace NormeLin.Plm.NestBar_Pb_Suivi
 
         public static int NbEnregistrement()
         {
-            return ConnexionManager.PlmMain.GetRowCount("select count(*) from NESTBAR_PB_SUIVI");
+            return ConnexionManager.PlmMain.GetRowCount("NESTBAR_PB_SUIVI");
         }
 
         /// <summary>
