@@ -32,7 +32,7 @@ namespace NormeLin.Plm.NestBar_Pb_Suivi
             // Empty because the table has no identity column of its own.
             sChampId = "";
 
-            CreateColumn(BAR_ID, BPS_TYP, USR_ID);
+            CreateColumn(BAR_ID, BPS_TYP, BPS_CTRL, BPS_DAT, USR_ID);
             CreateKey(FK_NESTBAR_PB_SUIVI_IT_NESTBAR, BAR_ID);
             CreateStandardColumn();
 
