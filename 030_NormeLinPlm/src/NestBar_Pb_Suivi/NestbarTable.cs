@@ -449,7 +449,7 @@ namespace NormeLin.Plm.NestBar_Pb_Suivi
             // notch is stored. The macro setter then reads that notch back and prefixes the macro.
             // Swapping the two lines would drop the macro digit.
             this.BAR_NOTCH = obj["BAR_NOTCH", DataRowVersion.Original];
-            this.BAR_SAWING_MACRO = obj["BAR_SAWING_MACRO", DataRowVersion.Original];
+            this.BAR_SAWING_MACRO = obj["BAR_SAWING_MACRO", DataRowVersion.Original].ToInt32(0) / 10;
             this.BAR_SLN = obj["BAR_SLN", DataRowVersion.Original];
             this.BAR_SLN_AUTO = obj["BAR_SLN_AUTO", DataRowVersion.Original];
             this.BAR_CAM = obj["BAR_CAM", DataRowVersion.Original];
