@@ -154,7 +154,7 @@ namespace NormeLin.Plm.NestDorrevikRab
                     }
 
                     NestDorrevikRab_Rev_Row dtRow = new NestDorrevikRab_Rev_Row(this.mRevTable.GetTable(), row);
-                    dtRow.RAB_REV_DEB = row.ToSpRow<NestDorrevikRab_Row>().RAB_REV;
+                    dtRow.RAB_REV_DEB = row["RAB_REV", DataRowVersion.Original].ToInt32(0);
                     dtRow.RAB_REV_FIN = colLastRev - 1;
                     this.mRevTable.NewRow(dtRow);
                 }
