@@ -235,7 +235,7 @@ namespace NormeLin.Plm.NestItem
             req += System.Environment.NewLine;
             req += @"QteTmp, QteFab, CreationDateTime, SolrozoProductions, SolrozoStockProductions, ";
             req += System.Environment.NewLine;
-            req += @"Client, Company, EVENTTYPEREF, Contact, Poste, Mat, SchemaCompo, movRef, tplRef, SelectForBar, StgNextRef, IsOutsourcingFeedback, isSyncFromPrfToCpy, MachineIsOf) ";
+            req += @"Client, Company, EVENTTYPEREF, Contact, Poste, Mat, SchemaCompo, movRef, tplRef, SelectForBar, StgNextRef, IsOutsourcingFeedback, isSyncFromPrfToCpy, MachineManagedPLM, MachineIsOf) ";
             req += System.Environment.NewLine;
             // Unlike the first insert, the operation reference comes from the status row and
             // IsAdditional is forced to 0.
@@ -253,7 +253,7 @@ namespace NormeLin.Plm.NestItem
             req += System.Environment.NewLine;
             req += @"    NULL as Lot, NULL AS BuAccount, NULL AS BudAccount, ";
             req += System.Environment.NewLine;
-            req += @"    [NESTITEM].NbQty - EPS.QuantityDone As QteTmp, ";
+            req += @"    [NESTITEM].NbQty - T_EVTPROGRESSIONSTATUS.QuantityDone As QteTmp, ";
             req += System.Environment.NewLine;
             req += @"    0 As QteFab, GETDATE() AS CreationDateTime, 0 As SolrozoProductions, 0 As SolrozoStockProductions, ";
             req += System.Environment.NewLine;
