@@ -122,9 +122,9 @@ namespace NormeLin.Plm.NestItem
                     {
                         if (IsRowReallyUpdate(this[i].DataRow))
                         {
-                            // Modified rows use the supplied revision only when it is above zero,
-                            // but deleted rows below accept zero as well.
-                            if (_noRevision > 0)
+                            // Modified rows use the supplied revision whenever one was given,
+                            // like deleted rows below.
+                            if (_noRevision > -1)
                             {
                                 revisionMax = _noRevision;
                             }
