@@ -38,7 +38,7 @@ namespace NormeLin.Plm.Nestdet
                 if (multiplyQuantity.HasValue)
                     curCopy.Quantity = curCopy.Quantity*multiplyQuantity.Value;
 
-                Add(curCopy);
+                CustomUnionWith(new[] { curCopy });
             }
         }
 
