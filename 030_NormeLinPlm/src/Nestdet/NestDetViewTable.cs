@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using ValvoNia.Base.Collections;
 using ValvoNia.Base.Extensions;
 using NormeLin.Plm.Extensions;
@@ -143,6 +144,7 @@ namespace NormeLin.Plm.Nestdet
             DataRow[] tabRow = AutoSelectDataRow();
 
             NestDetViewRow nestDetViewRow = null;
+            string groupKey = null;
 
             while (i < tabRow.Length)
             {
@@ -196,12 +198,20 @@ namespace NormeLin.Plm.Nestdet
                         nextFasId = nextNestdetRow.FAS_ID.ToInt32(-1);
                     }
 
+                    string rowKey = string.Format("{0}|{1}|{2}|{3}|{4}", dwgId, assId, pceId, fasId, jobId);
+                    if (nestDetViewRow != null && rowKey != groupKey)
+                    {
+                        nestDetViewRow.UpdatePartError(false);
+                        nestDetViewRow = null;
+                    }
+
                     // A view row is added to the list before its first child row, so it is visible
                     // while still filling.
                     if (nestDetViewRow == null)
                     {
                         nestDetViewRow = new NestDetViewRow(this);
                         Add(nestDetViewRow);
+                        groupKey = rowKey;
                     }
 
                     nestDetViewRow.ChildRows.Add(nestDetRow);
@@ -221,6 +231,11 @@ namespace NormeLin.Plm.Nestdet
                     }
                 }
                 i++;
+            }
+            if (nestDetViewRow != null)
+            {
+                nestDetViewRow.UpdatePartError(false);
+                nestDetViewRow = null;
             }
             EndProcess();
             errorRow.RaiseListChangedEvents = true;
@@ -495,9 +510,9 @@ namespace NormeLin.Plm.Nestdet
                                                                                 toolingProcessType = ToolType.Usinate;
                                                                             }
                                                                             // The diameter is formatted into the filter text
-                                                                            // with the current culture. The lookup matches only
+                                                                            // with the invariant culture. The lookup matches only
                                                                             // on an exact diameter and tool type.
-                                                                            if (wsHoleParamset.SelectDataRows(string.Format("WS_ID = {0} and HP_DIAM = {1} and HP_TYPE = {2}", wsId, camDiam, (int)toolingProcessType)).Length == 0)
+                                                                            if (wsHoleParamset.SelectDataRows(string.Format(CultureInfo.InvariantCulture, "WS_ID = {0} and HP_DIAM = {1} and HP_TYPE = {2}", wsId, camDiam, (int)toolingProcessType)).Length == 0)
                                                                             {
                                                                                 //Something wrong, we need setup
                                                                                 DrillingError des = new DrillingError();
@@ -517,7 +532,7 @@ namespace NormeLin.Plm.Nestdet
                                                                         // section is not a profile.
                                                                         if (part.GetProfile().Type != SectionType.Profile)
                                                                         {
-                                                                            if (wsHoleParamset.SelectDataRows(string.Format("WS_ID = {0} and HP_DIAM = {1} and HP_TYPE = {2}", wsId, hole.Diameter, (int)ToolType.Usinate)).Length == 0)
+                                                                            if (wsHoleParamset.SelectDataRows(string.Format(CultureInfo.InvariantCulture, "WS_ID = {0} and HP_DIAM = {1} and HP_TYPE = {2}", wsId, hole.Diameter, (int)ToolType.Usinate)).Length == 0)
                                                                             {
                                                                                 //Something wrong, we need setup
                                                                                 DrillingError des = new DrillingError();
@@ -557,7 +572,7 @@ namespace NormeLin.Plm.Nestdet
                                                                                 {
                                                                                     toolingProcessType = ToolType.Reaming;
                                                                                 }
-                                                                                if (wsHoleParamset.SelectDataRows(string.Format("WS_ID = {0} and HP_DIAM = {1} and HP_TYPE = {2}", wsId, camDiam, (int)toolingProcessType)).Length == 0)
+                                                                                if (wsHoleParamset.SelectDataRows(string.Format(CultureInfo.InvariantCulture, "WS_ID = {0} and HP_DIAM = {1} and HP_TYPE = {2}", wsId, camDiam, (int)toolingProcessType)).Length == 0)
                                                                                 {
                                                                                     //Something wrong, we need setup
                                                                                     DrillingError des = new DrillingError();
