@@ -343,7 +343,7 @@ namespace NormeLin.Plm.Nestdet
 
 		public int GetHashCode(Nestdet_Row obj)
 		{
-		    return obj.NED_GUID.GetHashCode();
+		    return (obj.NED_GUID.ToStringValue() ?? string.Empty).GetHashCode();
 		}
 	}
 	public class NotchToolList : Dictionary<PartPlane, HashSet<int>>
