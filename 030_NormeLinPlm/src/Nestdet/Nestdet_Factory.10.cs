@@ -574,7 +574,7 @@ namespace NormeLin.Plm.Nestdet
             sqlQuery += "(SELECT" + Environment.NewLine;
             sqlQuery += "	fnc_res_id, keyri_id, keydi_id" + Environment.NewLine;
             sqlQuery += "FROM v_keyri" + Environment.NewLine;
-            sqlQuery += "JOIN v_fnc ON v_fnc" + Environment.NewLine;
+            sqlQuery += "JOIN v_fnc ON v_fnc.fnc_keyri_id = v_keyri.keyri_id" + Environment.NewLine;
             sqlQuery += "WHERE fnc_keyri_id IN (SELECT DISTINCT v_keyri.keyri_id" + Environment.NewLine;
             sqlQuery += "	FROM v_keyri" + Environment.NewLine;
             sqlQuery += "	JOIN selectidview ON selectidview.slv_value = v_keyri.keyri_keydi_id AND slv_session_id = @SESSION_ID" + Environment.NewLine;
@@ -676,7 +676,7 @@ namespace NormeLin.Plm.Nestdet
             sqlQuery += "		FROM nestproductiontimes" + Environment.NewLine;
             // The same id set filters both the production times and the final rows, so one bound
             // parameter serves both places.
-            sqlQuery += "		WHERE spt_FK_nbk_id IN (SELECT * FROM @nedIdList)" + Environment.NewLine;
+            sqlQuery += "		WHERE spt_FK_nbk_id IN (SELECT nbk_id FROM nestoperation WHERE nbk_FK_ned_id IN (SELECT * FROM @nedIdList))" + Environment.NewLine;
 
             sqlQuery += "		)AS b ON d.nbk_id = b.spt_FK_nbk_id" + Environment.NewLine;
             sqlQuery += "	LEFT JOIN" + Environment.NewLine;
