@@ -29,7 +29,7 @@ namespace NormeLin.Plm.Nestdet
             sSql += $"      AND Fbt_Fab.QTY>0" + Environment.NewLine;
             sSql += $"      AND NOT (Fbt_Fab.STATUS IN (16,32))" + Environment.NewLine;
             sSql += $"      AND NOT(Fbt_Wws.ARTICLE_TYPE_ID IN (3,6,7,11,12,13,18,19,20,21,22,23,24, 25,26,29,30))" + Environment.NewLine;
-            sSql += $"      AND Fbt_Wws.USI_ID IN (0,1,2,65536,65542,65543,131072,131078,131079,196608,196614,196615,262144,262150,262151)" + Environment.NewLine;   // Rajout des code plasma / oxycoup
+            sSql += $"      AND Fbt_Wws.USI_ID IN (0,1,2,65536,65537,65542,65543,131072,131073,131078,131079,196608,196614,196615,262144,262145,262150,262151)" + Environment.NewLine;   // Rajout des code plasma / oxycoup
             sSql += $"      AND Fbt_Mef.MEF_NO={iNoMef}" + Environment.NewLine;
             sSql += $"      AND Fbt_Fab.SendNotFlag=0;" + Environment.NewLine;    // Exclusion des records Fab en attente de Send To
             using var reader = ConnexionManager.PlmMain.GetReader(sSql);
@@ -100,7 +100,7 @@ namespace NormeLin.Plm.Nestdet
             sSql += $"    AND ssel_val.JOIN_ID1=?PCE_ID" + Environment.NewLine;
             sSql += $"    AND ssel_val.JOIN_ID2=?WS_ID " + Environment.NewLine;
             sSql += $"    AND ssel_col.COL_CD='NT2'" + Environment.NewLine;
-            sSql += $"    AND abs(CAST(ssel_tab.TAB_CD AS FLOAT)-{Param.ProfileThicknessTolerance})<0.01" + Environment.NewLine;
+            sSql += $"    AND abs(CAST(ssel_tab.TAB_CD AS FLOAT)-{Param.ProfileThicknessTolerance.ToString(System.Globalization.CultureInfo.InvariantCulture)})<0.01" + Environment.NewLine;
 
             // With the default machineType of 0, the filter is SKIP=0. Passing null drops the
             // machine filter entirely, so rows of every SKIP value can match.
@@ -142,7 +142,7 @@ namespace NormeLin.Plm.Nestdet
             // dimension column.
             sSql += $"    AND ssel_col.COL_CD!='NT2'" + Environment.NewLine;     // pas l'épaisseur tôle
             sSql += $"    AND ssel_col.COL_CD!='NT3'" + Environment.NewLine;     // pas l'épaisseur profil
-            sSql += $"    AND abs(CAST(ssel_tab.TAB_CD AS FLOAT)-{Param.ProfileThicknessTolerance})<0.01" + Environment.NewLine;
+            sSql += $"    AND abs(CAST(ssel_tab.TAB_CD AS FLOAT)-{Param.ProfileThicknessTolerance.ToString(System.Globalization.CultureInfo.InvariantCulture)})<0.01" + Environment.NewLine;
 
             var command = ConnexionManager.PlmMain.GetCommand(sSql);
             ConnexionManager.PlmMain.AddParameter(command, "PCE_ID", DbType.Int32, nestdet.PCE_ID);
