@@ -209,7 +209,10 @@ namespace NormeLin.Plm.Nestdet
                 // This block also clears ReadOnly on a second column. It runs only when the first
                 // column of the pair is present.
                 normeLinTable.Columns[global::lm.iwe(1961602)].ReadOnly = false;
-                normeLinTable.Columns[global::lm.iwe(1961626)].ReadOnly = false;
+                if (normeLinTable.Columns.Contains(global::lm.iwe(1961626)))
+                {
+                    normeLinTable.Columns[global::lm.iwe(1961626)].ReadOnly = false;
+                }
             }
             int num12;
             if (normeLinTable.Columns.Contains(global::lm.iwe(1961592)))
