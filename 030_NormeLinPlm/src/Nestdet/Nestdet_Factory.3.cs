@@ -253,12 +253,14 @@ namespace NormeLin.Plm.Nestdet
             sql += "   left join Sp_QryAllMefsWithMlgId on ProjectNestingTable.NesMefId = MefId " + Environment.NewLine;
             sql += "   left join PackageElementTable on ProjectNestingTable.NesPceId = PceId" + Environment.NewLine;
             // Rows whose package element is marked Delete or Reject are left out.
-            sql += "   where (PackageElementTable.PceRetNam != 'Delete') \t \t and (PackageElementTable.PceRetNam != 'Reject') \t and (MefStiId =0" + Environment.NewLine;
+            sql += "   where (PackageElementTable.PceRetNam != 'Delete') \t \t and (PackageElementTable.PceRetNam != 'Reject') \t and (MefStiId =0)" + Environment.NewLine;
             // Only rows with qualifier 3 or 4 are kept.
             sql += "           and (ProjectNestingTable.NesQlfId in(3, 4))" + Environment.NewLine;
+            sql += "           and (ProjectNestingTable.NesMefId in (select * from @mefIds))" + Environment.NewLine;
 
 
             dbCommand = ConnexionManager.PlmMain.GetCommand (sql);
+            ConnexionManager.PlmMain.AddIntListParameter (dbCommand, "@mefIds", mefIds);
 
             ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (dbCommand, ref spTable);
 
@@ -387,7 +389,7 @@ namespace NormeLin.Plm.Nestdet
             sql += "            inner join NestdetMapKeyTable on NestdetMapKeyTable.MapNesFk = NestdetTable.NesId" + Environment.NewLine;
             sql += "              where NesBon = @nesBon and BnpBon = @bnpBon and TrmBon = @trmBon and PduBon = @pduBon) as mainTable" + Environment.NewLine;
             sql += "   left join MapKeyTable on (MapProductFk = mainTable.PduProductFk)" + Environment.NewLine;
-            sql += "   where MapKeyTable.MapPceFk in (select EmdTable.PceId from EmdTable where EmdTable.PceMapFk = MapKeyTable.MapPceFk) and ";
+            sql += "   where MapKeyTable.MapPceFk in (select EmdTable.PceId from EmdTable where EmdTable.PceMapFk = MapKeyTable.MapPceFk)" + Environment.NewLine;
 
 
             command = ConnexionManager.PlmMain.GetCommand (sql);
