@@ -19,12 +19,12 @@ namespace NormeLin.Plm.Nestdet
             var commandText = "";
 
             // The delete batch runs only with pre-assembly on and a positive mefId. The same mefId
-            // is placed in all three subqueries, so nesting rows, their details and the nestex
-            // rows of that layout are cleared before the select below reads them.
+            // is placed in every statement, so the plate parts, nesting rows, their details and the
+            // nestex rows of that layout are cleared before the select below reads them.
             if (Param.bPreAssemblage && mefId > 0)
             {
                 commandText += string.Format(
-                    @"Delete from Platepart
+                    @"Delete pp from Platepart pp inner join Part p on pp.Type=p.ProductType and pp.PartId=p.Part_id and pp.ItNum=p.PartIt_id where p.MEF_id = {0}
                     Delete from nestdetp where nestdet_id in (
                  select n.nestdet_id from NestDet n inner join Part p on n.Part_id = p.Part_id where p.MEF_id = {0})
                 delete from Nestdet where Part_id in(
@@ -96,7 +96,7 @@ And (p.Part_id*1000+p.PartIt_id) in(select OptionInt1*1000+OptionInt2 from dbo.P
   from ApplicationStep s 
  Where BackGroundintValue in (0,300)
    and Part.APPLICATIONSTEP_ID =0 and PART.Issendtoprod=1 and part.CPY_DEFINITIONOFFICE_ID in ("
- + @" select o.CPY_id from cpy_definitionoffice o inner join CPY_DefinitionOfficeModule m on m.CPY_DEFINITIONOFFICE_ID= o.CPY_DEFINITIONOFFICE_ID 
+ + @" select o.CPY_DEFINITIONOFFICE_ID from cpy_definitionoffice o inner join CPY_DefinitionOfficeModule m on m.CPY_DEFINITIONOFFICE_ID= o.CPY_DEFINITIONOFFICE_ID 
    and m.Functionality = " + (Variables.LocalSettings.ProductionFeedbackOptions.CncMode ? 1 : 0) + "); " + Environment.NewLine;
                 // PrimaryQuantity is rewritten only where it differs from f_NestdetQty, so rows
                 // that already match are left untouched.
