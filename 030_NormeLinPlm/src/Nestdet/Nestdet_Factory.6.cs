@@ -142,7 +142,7 @@ namespace NormeLin.Plm.Nestdet
             }
             else
             {
-                sq += "and mef.STA_ID >=";
+                sq += "and mef.CPY_ID =";
                 sq +=CurrentCompany.ID.ToString() + Environment.NewLine;
             }
             sq += "and mef.STA_ID <=";
