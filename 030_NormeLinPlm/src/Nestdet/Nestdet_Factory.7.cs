@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 namespace NormeLin.Plm.Nestdet {
 	public static partial class Nestdet_Factory {
 		/// <summary>
@@ -27,7 +28,7 @@ namespace NormeLin.Plm.Nestdet {
 			string text = "WITH cte (prfCat) AS ";
 			// The body of the first CTE is added only for the Mix type.
 			if (nestingType == NestingType.Mix) {
-				text += "(select prfCat FROM Nestdetcat where catTyp=2 union select prfCat FROM Nestdetcat where catTyp=3 ){";
+				text += "(select prfCat FROM Nestdetcat where catTyp=2 union select prfCat FROM Nestdetcat where catTyp=3 )";
 			}
 			text += Environment.NewLine;
 			if (nestingType == NestingType.Mix) {
@@ -49,13 +50,13 @@ namespace NormeLin.Plm.Nestdet {
 			if (nestingType == NestingType.Mix) {
 				// The same tolerance is written in twice. UNION ALL keeps both rows even though
 				// they are equal.
-				text += string.Format(" , cte_Danal(percentage)  as (Select cast('{0}' as float) as percentage  union all Select cast('{1}' as float) as percentage) ", Param.ProfileThicknessTolerance, Param.ProfileThicknessTolerance);
+				text += string.Format(CultureInfo.InvariantCulture, " , cte_Danal(percentage)  as (Select cast('{0}' as float) as percentage  union all Select cast('{1}' as float) as percentage) ", Param.ProfileThicknessTolerance, Param.ProfileThicknessTolerance);
 			}
 			text += " SELECT prfCat";
 			text += " from Nestdetcat ";
 			text += " WHERE catTyp=0";
 			text += " and prfCat IN (@mypArray)";
-			text = "" + text + "  )";
+			text = "" + text + "  ";
 			DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(text);
 			// The criteria set is sent as one table-valued parameter of the server type
 			// PartSelectionCriteria, so it is not expanded into separate values.
@@ -82,22 +83,23 @@ namespace NormeLin.Plm.Nestdet {
 			text += "INSERT INTO @TableBarWidth (value) SELECT @BarWidthA AS value UNION SELECT 24.99999975  AS value  UNION SELECT 16.0 AS value";
 			text += "DECLARE @TableBarType TABLE(value int)";
 			text += "INSERT INTO @TableBarType (value) VALUES(0), (1)";
+			text += "DECLARE @TableMof TABLE([MofId] int, [mofBarWidth] float, [mofBarWidthTyp] int)";
 			text += "DECLARE cleanerData CURSOR FOR";
-			text = text + " SELECT profileRef, matCode1, matCode2, matCode3,catTyp FROM vue_ProCat WHERE profileCatId=@materialCatalog";
-			text += "OPEN cleanerData";
-			text += "FETCH cleanerData INTO @prfCat,@n1,@n2,@n3,@catTyp";
-			text += "WHILE @@FETCH_STATUS=0";
+			text = text + " SELECT profileRef, matCode1, matCode2, matCode3,catTyp FROM vue_ProCat WHERE profileCatId=@materialCatalog" + Environment.NewLine;
+			text += "OPEN cleanerData" + Environment.NewLine;
+			text += "FETCH cleanerData INTO @prfCat,@n1,@n2,@n3,@catTyp" + Environment.NewLine;
+			text += "WHILE @@FETCH_STATUS=0" + Environment.NewLine;
 			text += "BEGIN";
 			text += "	IF @side=0";
 			text += "	BEGIN";
 			// Takes the widest remaining positive width and then deletes it, so each pass of the
 			// cursor loop uses the next widest width, and the same width is never used twice.
 			text += "		INSERT INTO@TableMof ([MofId],[mofBarWidth],[mofBarWidthTyp])SELECT top (1)  0,[value],0 FROM @TableBarWidth where value>0 ORDER BY value desc";
-			text += "		delete from @TableBarWidth where value=(select top1 value from @TableBarWidth where value>0 ORDER BY value desc)";
+			text += "		delete from @TableBarWidth where value=(select top 1 value from @TableBarWidth where value>0 ORDER BY value desc)";
 			// @side alternates between the two branches on each cursor row.
 			text += "		set @side=1";
 			text += "	END";
-			text += "	ELSE";
+			text += "	ELSE" + Environment.NewLine;
 			text += "BEGIN";
 			// value*0 always yields 0 here, so both branches write bar width type 0.
 			text += "	INSERT INTO@TableMof ([MofId],[mofBarWidth],[mofBarWidthTyp])SELECT top (1)  0,[value],value*0 FROM @TableBarWidth where value>0 ORDER BY value desc";
@@ -106,16 +108,16 @@ namespace NormeLin.Plm.Nestdet {
 			text += "END";
 			text += "	EXEC('";
 			string text2 = text + "';DROP table dbo.#XX; SELECT    nesId as NESID ,mefId as MEFID ,profileRef as PRFCAT, NU AS NUMAT , NM AS WITREF,NP AS NORME, NQ AS NUMARQ,nesQty AS QTE, nesPosQty AS QTEPOS,ND1,ND2,NBP AS nbp,NW,0 AS TYPDES, nesSpt AS BARTYP,nesSawThc as MOFFSFENT, nesMinLen AS MOFLENMAX, nesMaxLen AS NOMBAR1,NL as LG,mofBarWidth as LONDUREBAR ";
-			text2 += "FROM  (SELECT nesId, mefId ,  ND1,ND2,NL,NW,NM,NP,NB,NQ,nesQty, nesPosQty, nesSpt,   nesSawThc, nesMinLen, nesMaxLen, profileRef, NU, NBP,  mofBarWidth";
-			text2 += "FROM      (SELECT       nesId,  mefId,  ND1,ND2,NL,NW,NM,NP,NB,NQ,nesQty,  nesPosQty,  nesSpt,  nesSawThc,        nesMinLen,  nesMaxLen, profileRef,NU,NBP,mofBarWidth";
+			text2 += "FROM  (SELECT nesId, mefId ,  ND1,ND2,NL,NW,NM,NP,NB,NQ,nesQty, nesPosQty, nesSpt,   nesSawThc, nesMinLen, nesMaxLen, profileRef, NU, NBP,  mofBarWidth" + Environment.NewLine;
+			text2 += "FROM      (SELECT       nesId,  mefId,  ND1,ND2,NL,NW,NM,NP,NB,NQ,nesQty,  nesPosQty,  nesSpt,  nesSawThc,        nesMinLen,  nesMaxLen, profileRef,NU,NBP,mofBarWidth" + Environment.NewLine;
 			// The join condition 0=0 pairs every detail row with every bar width kept in @TableMof
 			// whose type is listed in @TableBarType (0 or 1).
 			text2 += "FROM           vue_detnstcln order by profileRef,NU,NM,NP,nbp,ND1,nd2,NL) a inner join (SELECT tb.mofBarWidth  FROM   @TableMof  tb   JOIN   @TableBarType  tt ON tt.value = tb.mofBarWidthTyp	) b on 0=0) a";
 			text2 = "Select * INTO [dbo].#XX FROM (" + text2 + ")c'";
-			text2 += "FETCH cleanerData INTO @prfCat,@n1,@n2,@n3";
-			text2 += "END";
-			text2 += "CLOSE cleanerData";
-			text2 += "DEALLOCATE cleanerData";
+			text2 += "FETCH cleanerData INTO @prfCat,@n1,@n2,@n3" + Environment.NewLine;
+			text2 += "END" + Environment.NewLine;
+			text2 += "CLOSE cleanerData" + Environment.NewLine;
+			text2 += "DEALLOCATE cleanerData" + Environment.NewLine;
 			text2 += "SELECT * FROM [dbo].#XX";
 			DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(text2);
 			ConnexionManager.PlmMain.AddIntParameter(dbCommand, "@nesBon", nesBon);
@@ -176,11 +178,11 @@ namespace NormeLin.Plm.Nestdet {
 		}
 		public static DataTable GetNestdetQtyGUIDForMef(int mefId) {
 			string text = "declare @profileModuleId int = 55";
-			text += " declare @prfCat as varchar(20)=";
+			text += " declare @prfCat as varchar(20)=(";
 			text += "select GDSPART from GISProfile inner join GDOModele on GISProfile.GDSID=GDOModele.GDSID inner join GDOARTICLE on GDOModele.GDOMODID= GDOArticle.GDOMODID where MEFID=";
 			text += mefId;
 			// The LEFT JOIN keeps Nes rows that have no ProLnkQprNes link, with a null qprQty.
-			text += " ;WITH cte AS(SELECT nesQty, pqp.qprQty FROM Nes INNER JOIN Nestdet ON Nes.nesId = Nestdet.nesId LEFT JOIN ProLnkQprNes pqp ON pqp.nesId = Nes.nesId WHERE mefId =";
+			text += " ) ;WITH cte AS(SELECT nesQty, pqp.qprQty FROM Nes INNER JOIN Nestdet ON Nes.nesId = Nestdet.nesId LEFT JOIN ProLnkQprNes pqp ON pqp.nesId = Nes.nesId WHERE mefId =";
 			text += mefId;
 			text += " ),";
 			// The inner join to Qteproduction drops the rows whose qprQty is null, so only linked
