@@ -261,8 +261,10 @@ namespace NormeLin.Plm.Nestdet
                 // le parametre a le même nom que la tol sur l epaisseur. parmi les optionsAvant plusieurs feature mesurent de la tolerance
                 ConnexionManager.PlmMain.AddParameter(comTing, QueryManager.ParamToleranceBeforeThickness, DbType.Double, Param.ProfileThicknessTolerance);
                 ConnexionManager.PlmMain.GetSPTableEtDataAdapter(comTing, ref rslt);
-                // NED_ID is made the key, so a detail that matches through more than one cut or
-                // pattern row makes this throw, and the catch then turns that into a null result.
+                // NED_ID is made the key. A detail that matches through more than one cut or
+                // pattern row keeps only its first row, so callers can find it by NED_ID.
+                foreach (DataRow duplicate in rslt.Rows.Cast<DataRow>().GroupBy(r => r["NED_ID"]).SelectMany(g => g.Skip(1)).ToList())
+                    rslt.Rows.Remove(duplicate);
                 rslt.PrimaryKey = new DataColumn[] { rslt.Columns["NED_ID"] };
                 return rslt;
             }
