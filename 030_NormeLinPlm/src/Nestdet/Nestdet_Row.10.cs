@@ -112,7 +112,7 @@ namespace NormeLin.Plm.Nestdet
                     }
                     else
                     {
-                        if ( BOO_HAUNCH.ToInt32() == 1 || fga != null )
+                        if ( BOO_HAUNCH.ToInt32() == 1 && fga != null )
                         {
                             // The front web angle is the arctangent of the ratio of two fga
                             // parameters, in degrees. For example, 100 / 100 gives 45°.
