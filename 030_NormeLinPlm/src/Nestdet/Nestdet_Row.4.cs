@@ -123,9 +123,9 @@ namespace NormeLin.Plm.Nestdet
             }
             set
             {
-                // The setter writes to PIM_FLGSAVE and not to BOOL_HAUNCH, so assigning this
-                // property does not change the cached haunch result.
-                this["PIM_FLGSAVE"] = value;
+                // The setter writes to BOOL_HAUNCH, so assigning this property replaces the
+                // cached haunch result.
+                this["BOOL_HAUNCH"] = value;
             }
         }
 
@@ -203,10 +203,9 @@ namespace NormeLin.Plm.Nestdet
             get { return ContainProperty("NED_ERR") ? this["NED_ERR"].ToInt32(0) : 0; }
             set
             {
-                // The setter stores the value in OldNestDet_Id, not in NED_ERR, and only when that
-                // column exists.
-                if (ContainProperty("OldNestDet_Id"))
-                    this["OldNestDet_Id"] = value;
+                // The setter stores the value in NED_ERR, and only when that column exists.
+                if (ContainProperty("NED_ERR"))
+                    this["NED_ERR"] = value;
             }
         }
 
