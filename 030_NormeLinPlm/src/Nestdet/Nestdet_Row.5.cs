@@ -201,7 +201,7 @@ namespace NormeLin.Plm.Nestdet
 
             // When NED_CTL_IGNORE is present and set, it decides on its own. A false value blocks
             // deletion even when QTY_USE is 0.
-            if (retBool && this.ContainProperty("NED_CTL_IGNORE") && !this["NED_CTL_IGNORE"].IsNullOrDbNull())
+            if (this.ContainProperty("NED_CTL_IGNORE") && !this["NED_CTL_IGNORE"].IsNullOrDbNull())
             {
                 retBool = this["NED_CTL_IGNORE"].ToBoolean(false);
             }
