@@ -109,8 +109,9 @@ namespace NormeLin.Plm.Nestdet {
         public void SetInfosCamMacro() {
             MacroType type;
             try {
-                // The hole, rath and end counters are reset before counting.
+                // The hole, rath, end and mill counters are reset before counting.
                 this.fgd = this.fgc = this.fgb = 0;
+                this.fge = 0;
                 this.fgf = false;
                 for (int j = 0; j < this.GetManager().Cam.Macro.Count; j++) {
                     type = this.GetManager().Cam.Macro[j].type;
