@@ -130,6 +130,10 @@ namespace NormeLin.Plm.Nestdet
 							}
                         }
 						WSPARAM_Row wsNotchPosition = this.Table.WsParamTable.FindPrimaryKey(wsId, strings.WSPARAM_WPT_ID_NOTCH2);
+						if(wsNotchPosition == null)
+						{
+							break;
+						}
 						// With no stored widths yet, both detected ends are written to the
 						// workstation part with the configured notch width before anything is
 						// returned.
@@ -193,7 +197,7 @@ namespace NormeLin.Plm.Nestdet
 							WSPARAM_Row notchRowCut = this.Table.WsParamTable.FindPrimaryKey(wsId, strings.WSPARAM_WPT_ID_NOTCH_Z);
 							// A configured cut width of 0 or less disables notch-saw cuts
 							// entirely.
-							if(notchRowCut.WPM_N.ToDouble() > 0)
+							if(notchRowCut != null && notchRowCut.WPM_N.ToDouble() > 0)
                             {
 								if(camPart.GetToolings().Holes != null)
                                 {
@@ -257,7 +261,7 @@ namespace NormeLin.Plm.Nestdet
                                         {
 											nestwsPart = new Nestwspart_Row((DataTable)this.Table.NestwsPartTable.GetTable());
 											nestwsPart.NES_ID = this.NES_ID;
-											nestwsPart.WS_ID = this.WS_ID;
+											nestwsPart.WS_ID = wsId;
 											nestwsPart.PCE_ID = this.PCE_ID;
 											this.Table.NestwsPartTable.NewRow(nestwsPart);
                                         }
@@ -379,7 +383,7 @@ namespace NormeLin.Plm.Nestdet
                             {
 								if(macroPosition != PartMacroPosition.None)
                                 {
-									if(this.Table.GetDeltaForMacro(WS_ID.ToInt32(), macro.Name, camPart.GetProfile().GetProfileCategory()))
+									if(this.Table.GetDeltaForMacro(wsId, macro.Name, camPart.GetProfile().GetProfileCategory()))
                                     {
 										if(macroPosition == position)
                                         {
@@ -413,7 +417,7 @@ namespace NormeLin.Plm.Nestdet
 								// When saw break is enabled, the first saw block found is
 								// returned. The mill check is reached only for blocks that are not
 								// saw blocks when both options are set.
-								if(useSawBreak)
+								if(useSawBreak && block is MSawBlock)
 								{
 									MSawBlock sourceSaw = block as MSawBlock;
 									if(sourceSaw == null)
