@@ -259,9 +259,10 @@ namespace NormeLin.Plm.Nestdet
 			item.NED_ID = targetRow.NED_ID;
 			item.ITM_QTY = QTY / bar.BAR_QTY.ToInt32(0);
 			item.ITM_ORD = oldProgresIndex;
-			// The original item row, now moved to the target with the split quantity and its old
-			// position, is handed to NewRow. QTY is then fully consumed.
-			itemTable.NewRow(item);
+			// The original item row moves to the target with the split quantity and its old
+			// position; the copy keeping the remaining pieces is handed to NewRow. QTY is then
+			// fully consumed.
+			itemTable.NewRow(itemNewRow);
 			QTY = 0;
 		}
 
