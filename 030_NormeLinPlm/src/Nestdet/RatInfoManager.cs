@@ -69,7 +69,7 @@ namespace NormeLin.Plm.Nestdet
             {
                 // GetRatInfo fills ratInfos and ratChildren on its first call. The branches below
                 // read ratChildren and depend on that.
-                ratParent = GetRatInfo(row).GetFirstParent();
+                ratParent = GetRatInfo(row)?.GetFirstParent();
             }
             Dictionary<int, int> restore = new Dictionary<int, int>();
             HashSet<int> shouldRemove = new HashSet<int>();
@@ -102,7 +102,7 @@ namespace NormeLin.Plm.Nestdet
                     if (resolvedRatInfos[anchorId] is RatInfoTemp RatInfoTemp1_)
                     {
                         int r = RatInfoTemp1_.RatId;
-                        if (ratChildren.ContainsKey(r))
+                        if (ratChildren.ContainsKey(anchorId))
                         {
                             // The quantity put back is taken from the first child of the anchor.
                             // HashSet order is not defined, so with several children the row
