@@ -52,9 +52,9 @@ namespace NormeLin.Plm.NestdetFile
 
 		SP_DataTable dt = null;
 		dda = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dt, false);
-		// Keyed by manufacturing file and detail, so two types for one detail in the same file
-		// would clash on the key.
-		dt.PrimaryKey = new DataColumn[] { dt.Columns["MEF_ID"], dt.Columns["NED_ID"] };
+		// Keyed by detail and file type, so two types for one detail in the same file
+		// each keep their own row.
+		dt.PrimaryKey = new DataColumn[] { dt.Columns["NED_ID"], dt.Columns["NEF_TYPE"] };
 		return new NestdetFile_Table(dt);
 
 	}
@@ -76,7 +76,7 @@ namespace NormeLin.Plm.NestdetFile
 		DbCommand dbCmd = ConnexionManager.PlmMain.GetCommand(sCmd);
 		SP_DataTable dt = null;
 		dda = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref dt, false);
-		dt.PrimaryKey = new DataColumn[] { dt.Columns["MEF_ID"], dt.Columns["NED_ID"] };
+		dt.PrimaryKey = new DataColumn[] { dt.Columns["NED_ID"], dt.Columns["NEF_TYPE"] };
 		return new NestdetFile_Table(dt);
 	}
 
