@@ -65,7 +65,7 @@ namespace NormeLin.Plm.Nestdet_Ws_Tool {
 
 			try {
 				StringBuilder sb = new StringBuilder();
-				sb.Append(Select(true));
+				sb.Append(Select());
 				sb.AppendLine("WHERE   NWT_NED_ID = @NWT_NED_ID");
                 if (!withEmptyQuantity) {
                     // Drops rows whose quantity is null or not numeric text, so '3' is kept and
