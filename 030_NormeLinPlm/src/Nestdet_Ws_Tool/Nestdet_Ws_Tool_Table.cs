@@ -43,7 +43,7 @@ namespace NormeLin.Plm.Nestdet_Ws_Tool
             public static class Fields
             {
                 public const string NWT_ID = "NWT_ID";
-                public const string NED_ID = "NED_ID";
+                public const string NED_ID = "NWT_NED_ID";
                 public const string NWT_NAM = "NWT_NAM";
                 public const string NWT_TYP = "NWT_TYP";
                 public const string NWT_DES = "NWT_DES";
