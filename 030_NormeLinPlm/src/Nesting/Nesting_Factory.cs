@@ -256,8 +256,9 @@ namespace NormeLin.Plm.Nesting
                 // on retourne le resultat
                 ret = new Nesting_Table(table);
             }
-            catch
+            catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex, nameof(GetAllNesting));
                 ret = null;
             }
 
@@ -292,8 +293,9 @@ namespace NormeLin.Plm.Nesting
                 // on retourne le resultat
                 ret = new Nesting_Table(table);
             }
-            catch
+            catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex, nameof(GetAllNestingByMefIdList));
                 ret = null;
             }
 
@@ -359,7 +361,7 @@ namespace NormeLin.Plm.Nesting
 	and MefPart.mef_DteCreation >= Dateadd(day, - 30, GETDATE())
     AND MefPart.mef_DteCreation < GetDate()))"+Environment.NewLine;
 
-            query += "  and exists(select mef_DteCreation from t_eng_nstdet_nestdet as BinDetail WITH (READUNCOMMITTED) WHERE nstdet_ID.nesId = nst_ID AND BinDetail.nesStatut NOT IN (40, 100) ";
+            query += "  and exists(select mef_DteCreation from t_eng_nstdet_nestdet as BinDetail WITH (READUNCOMMITTED) WHERE BinDetail.nesId = nst_ID AND BinDetail.nesStatut NOT IN (40, 100) ";
             query += "     AND BinDetail.mef_DteCreation >= Dateadd(day, -30, GETDATE()) AND BinDetail.mef_DteCreation < GetDate())"; 
 
             query += " order by mef_DteCreation desc";
@@ -704,7 +706,7 @@ namespace NormeLin.Plm.Nesting
             query = "SELECT * ";
             query = query + " FROM t_eng_nest_nst ";
 
-            query = query + "left join t_eng_nstdet_nestdet nstdet WITH (READUNCOMMITTED) ON (nst_ID=nstdet.nesID) ";
+            query = query + "left join t_eng_nstdet_nestdet nd WITH (READUNCOMMITTED) ON (nst_ID=nd.nesID) ";
             query = query + "WHERE  nesTyp =@nesTyp ";
             query = query + "and((nd.nesStatut not in (40, 100) and nst_CleTri IS not NULL and LEN(nst_CleTri)>0 ";
             query = query + "or (select Max(ncy_QtyNeededInNesting) from t_eng_nest_ncy  WITH (READUNCOMMITTED) where ncy_IdNst=nst_ID) > 0 ";
@@ -1738,7 +1740,7 @@ namespace NormeLin.Plm.Nesting
 
             // A nesting already logged is not added again, so running the insert twice adds no
             // duplicate.
-            query = query + "where not exists(select id from tmp_nst_log where nst_Id = n.nst_ID)" + Environment.NewLine;
+            query = query + "where not exists(select nst_id from t_sec_nst_log where nst_Id = n.nst_ID)" + Environment.NewLine;
             query = query + "and n.nst_Id in (select * from @tbl)" + Environment.NewLine;
             try
             {
@@ -2199,10 +2201,10 @@ namespace NormeLin.Plm.Nesting
             query = query + ",nrvDescription) " + Environment.NewLine;
 
             query = query + "select distinct nst_ID" + Environment.NewLine;
-            // The new number is one above the version value read. Because of the inner join, a
+            // The new number is one above the highest version number. Because of the inner join, a
             // nesting with no revision row yet inserts nothing.
             query = query + ",max(n.nrvPlmVersionNumber)+1" + Environment.NewLine;
-            query = query + ",n.nrvCommitMode" + Environment.NewLine;
+            query = query + ",max(cast(n.nrvCommitMode as int))" + Environment.NewLine;
             query = query + ", @nesLastSavingDate" + Environment.NewLine;
             query = query + ",@userId" + Environment.NewLine;
             query = query + ",@description" + Environment.NewLine;
@@ -2211,7 +2213,7 @@ namespace NormeLin.Plm.Nesting
             query = query + @"FROM [dbo].[t_eng_nest_nst] WITH (READUNCOMMITTED)
 			inner join t_eng_nstrev_nstrev as n WITH (READUNCOMMITTED) on [dbo].[t_eng_nest_nst].nst_ID=n.nesId 
 			WHERE nst_ID=@noNesting
-			group by nst_ID,n.nrvPlmVersionNumber,n.nrvCommitMode
+			group by nst_ID
 ";
 
             command = ConnexionManager.PlmMain.GetCommand(query);
