@@ -57,8 +57,9 @@ namespace NormeLin.Plm.Nesting_Gap
 
                 return new Nesting_Gap_Table(table);
             }
-            catch
+            catch (Exception e)
             {
+                Log.WriteLog(e, "", "", false);
                 return null;
             }
 
@@ -113,10 +114,9 @@ namespace NormeLin.Plm.Nesting_Gap
                 sqlCommand += "inner join [dbo].[MarkingPlanSortableView] p on  p.BarId = c.MefId" + Environment.NewLine;
                 sqlCommand += "left join[dbo].[OriginalPiece] as o on   p.BarId = o.mefId" + Environment.NewLine;
                 sqlCommand += "where b.MefId =" + mefId.ToString() + Environment.NewLine;
-                // AND binds tighter than OR, so the OpNewFormat=1 branch is not limited to this
-                // mefId.
-                sqlCommand += "AND OpNewFormat=0" + Environment.NewLine;
-                sqlCommand += "or (OpNewFormat=1 and p.pieParentPieceFormatSn is null)" + Environment.NewLine;
+                // The OpNewFormat branches are bracketed so both stay limited to this mefId.
+                sqlCommand += "AND (OpNewFormat=0" + Environment.NewLine;
+                sqlCommand += "or (OpNewFormat=1 and p.pieParentPieceFormatSn is null))" + Environment.NewLine;
                 sqlCommand += ")" + Environment.NewLine;
             }
 
@@ -148,7 +148,7 @@ namespace NormeLin.Plm.Nesting_Gap
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
             // Counts every row in the table, with no filter.
-            return cnxObject.GetRowCount("SELECT COUNT(*) FROM [dbo].[Nesting_Gap]");
+            return cnxObject.GetRowCount("[dbo].[Nesting_Gap]");
         }
         public static void Save(Nesting_Gap_Table tblNesting_Gap, ConnectionFlavorBase cnxObject = null)
         {
