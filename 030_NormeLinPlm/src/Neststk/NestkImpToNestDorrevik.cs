@@ -81,8 +81,8 @@ namespace NormeLin.Plm.Neststk
                             countryTable.NewRow(row);
                         }
                     }
-                    // A failed save is only logged. CountryCreated then stays false.
-                    if (countryTable.IsUpdate(false)) { try { countryTable.FactorySave(); CountryCreated = true; } catch (Exception ex) { Log.WriteLog(ex); } }
+                    // A failed save is logged and the unsaved countries are rejected, so their temporary ids are not assigned. CountryCreated then stays false.
+                    if (countryTable.IsUpdate(false)) { try { countryTable.FactorySave(); CountryCreated = true; } catch (Exception ex) { Log.WriteLog(ex); countryTable.RejectChanges(); } }
                 }
             }
         }
