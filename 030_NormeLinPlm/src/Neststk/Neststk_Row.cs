@@ -753,7 +753,7 @@ namespace NormeLin.Plm.Neststk {
 
         string IDataErrorInfo.Error {
             get {
-                if (PRF_ID == DBNull.Value || Convert.ToDouble(NST_LEN) <= 0)
+                if (PRF_ID == DBNull.Value || NST_LEN == DBNull.Value || Convert.ToDouble(NST_LEN) <= 0)
                     return msgNeststkErrPrf;
                 else
                     return null;
