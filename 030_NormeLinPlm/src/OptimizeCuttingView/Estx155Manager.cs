@@ -351,7 +351,6 @@ namespace NormeLin.Plm.OptimizeCuttingView
             public static double CreateDeltaPiece(string macroName, double flangeTkA, double flangeTkB, double aF, double bF, double dF, double cF, double eF, double fF, double hF, double gF, double alfaF, double aI, double bI, double dI, double cI, double eI, double fI, double hI, double gI, double alfaI, double dt1, double dt2, double dt3, double bladeKerf, double uc, double par802, double par803, double par805, bool leftMachine, bool nestingWithCuts, int pieceNum, double pincherScrap)
             {
                 double Delta = 0;
-                dt3 = 30.6;
                 string MacINI = macroName.Substring(0, 3);
                 string MacFIN = macroName.Substring(macroName.Length - 3, 3);
                 if ((MacINI == "???") && (MacFIN == "???"))
