@@ -254,8 +254,8 @@ namespace NormeLin.Plm.OptimizeCuttingView.GroupMacroPart
                 bottomLead.Compensation = PartLeadcutCompensationType.None;
                 bottomLead.Plane = PartPlane.LeftFacePlane;
                 bottomLead.Position = PartLeadcutPosition.LeadCutMiddle;
-                bottomLead.Path = new Path3D(new Segment3D(midLength + kerf / 2, lMacros[0].GetPart().GetProfile().GetHeight() / 2, -lMacros[0].GetPart().GetProfile().GetWidth() / 2,
-                    midLength + kerf / 2, lMacros[0].GetPart().GetProfile().GetHeight() / 2, lMacros[0].GetPart().GetProfile().GetWidth() / 2));
+                bottomLead.Path = new Path3D(new Segment3D(midLength + kerf / 2, -lMacros[0].GetPart().GetProfile().GetHeight() / 2, -lMacros[0].GetPart().GetProfile().GetWidth() / 2,
+                    midLength + kerf / 2, -lMacros[0].GetPart().GetProfile().GetHeight() / 2, lMacros[0].GetPart().GetProfile().GetWidth() / 2));
                 bottomLead.Process = PartLeadcutProcess.Cutting;
                 finalLeadcuts.Add(bottomLead);
             }
@@ -383,7 +383,7 @@ namespace NormeLin.Plm.OptimizeCuttingView.GroupMacroPart
         }
         static MacroFamily GetMacroFamily(string macroSide)
         {
-            // Check third character
+            // Check second character
             if (macroSide != null) 
             {
                 int longMacroSide = macroSide.Length;
@@ -392,11 +392,11 @@ namespace NormeLin.Plm.OptimizeCuttingView.GroupMacroPart
                 {
                     //------------
                     case 6:
-                        char macroSideChar = macroSide[2];
+                        char macroSideChar = macroSide[1];
 
                         switch (macroSideChar)
                         {
-                            case 'A':
+                            case 'F':
                                 if (macroSide == "TFCU18" || macroSide == "TFCD18")
                                 {
                                     return MacroFamily.G2F21;
@@ -408,7 +408,7 @@ namespace NormeLin.Plm.OptimizeCuttingView.GroupMacroPart
 
                                 break;
                             //------------
-                            case 'B':
+                            case 'A':
                                 if (macroSide == "TACF21" || macroSide == "TACR21")
                                 {
                                     return MacroFamily.G2F21;
@@ -446,7 +446,7 @@ namespace NormeLin.Plm.OptimizeCuttingView.GroupMacroPart
             switch (type)
             {
                 case MacroSide.Bottom: return "BFCU18";
-                case MacroSide.Top: return "LFCU18";
+                case MacroSide.Top: return "TFCU18";
             }
 
             //------------
