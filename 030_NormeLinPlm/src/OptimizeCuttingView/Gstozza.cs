@@ -274,7 +274,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			{
 				if (GstozzaNotchHelper.IsNotch(itemBack, bar.CNC_NOTCH_ANGLE_CUTTING))
 				{
-					if (!GstozzaNotchHelper.UseMinDistForNotch(item.BackBreak))
+					if (!GstozzaNotchHelper.UseMinDistForNotch(itemBack))
 					{
 						string backFnc = GstozzaNotchHelper.GetNotchFnc(itemBack, true);
 						string frontFnc = null;
@@ -521,10 +521,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					}
 					else
 					{
-						// The casts assume both sides are sawing macros whenever either one has a
-						// macro string.
-						SawingMacro nextMacro = (SawingMacro)nextBack.BreakDescription;
-						SawingMacro itemMacro = (SawingMacro)itemFront.BreakDescription;
+						// A side that is not a sawing macro gives null here, so the pair is not
+						// symmetric.
+						SawingMacro nextMacro = nextBack.BreakDescription as SawingMacro;
+						SawingMacro itemMacro = itemFront.BreakDescription as SawingMacro;
 						bool symmetric = nextMacro != null && itemMacro != null;
 						// The pair counts as symmetric only if both E values are about zero and B
 						// equals D within 0.01 on each macro. B must also match across the two
@@ -620,9 +620,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
 			double nextSide = item.AlveolBeamDefinition.AlveolBeamFrontPosition;
 			double previousSide = item.AlveolBeamDefinition.AlveolBeamBackPosition;
-			// The item swaps its front and back positions for RotYZ and RotZ, while neighbours
-			// below swap for RotY and RotZ.
-			if (item.RetState == PartRetState.RotYZ || item.RetState == PartRetState.RotZ)
+			// The item swaps its front and back positions for RotY and RotZ, as neighbours
+			// below do.
+			if (item.RetState == PartRetState.RotY || item.RetState == PartRetState.RotZ)
 			{
 				nextSide = item.AlveolBeamDefinition.AlveolBeamBackPosition;
 				previousSide = item.AlveolBeamDefinition.AlveolBeamFrontPosition;
