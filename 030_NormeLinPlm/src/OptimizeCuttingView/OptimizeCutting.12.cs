@@ -166,8 +166,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // With no parts, no offsets are set and the length is not recomputed here.
             if ((gcv.Count > 0))
             {
-                // The last part is given no neighbour parts.
-                LinearNestingBreakTooling.SetDelta(this, null, gcv[gcv.Count - 1], null, gdd, secondValue, firstValue, true);
+                // The last part is given only its previous part, if any, as a neighbour.
+                LinearNestingBreakTooling.SetDelta(this, null, gcv[gcv.Count - 1], gcv.Count > 1 ? gcv[gcv.Count - 2] : null, gdd, secondValue, firstValue, true);
                 if (gcv.Count > 1)
                 {
                     // The first part is given only gcv[1] as a neighbour. The loop below covers
