@@ -176,7 +176,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                                 if (pp.NestdetRow.IsAuthorized((PartRetState)nextState, BAR_R90.ToBoolean(false), u))
                                                 {
                                                     next.NestItemRow.ITM_RET = nextState;
-                                                    if (LinearNestingManager.ScrapLength > 0d && bestScrap > 0d && LinearNestingManager.ScrapLength - bestScrap > 0.001d)
+                                                    if (LinearNestingManager.ScrapLength > 0d && LinearNestingManager.ScrapLength - bestScrap > 0.001d)
                                                     {
                                                         lastRet = last.RetState;
                                                         nextRet = next.RetState;
