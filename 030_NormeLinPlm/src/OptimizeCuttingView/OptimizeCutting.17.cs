@@ -174,8 +174,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
             var firstTrim = -1; //index du premier trim end cut dans optimizeItemCollection
             if (((Collection<OptimizeCuttingItem>)gcx).Count > 0)
             {
-                // firstTrim stays -1 when there are no trim items. The pairing tests that use
-                // "firstTrim > 0" also skip a trim list that starts at index 0.
+                // firstTrim stays -1 when there are no trim items, and the pairing tests then
+                // skip pairing.
                 firstTrim = gdc.GetFirstItem(((Collection<OptimizeCuttingItem>)gcx)[0], Flange.Sup);
             }
 
@@ -213,7 +213,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                                 gcz.Add(subBar);
                                 subBar.Items.Add(item);
-                                if (firstTrim > 0 && firstTrim + trimOffset < gdc.Count)
+                                if (firstTrim >= 0 && firstTrim + trimOffset < gdc.Count)
                                 {
                                     // A trim item joins this sub-bar only when it sits at exactly
                                     // the same linear location as the T item.
@@ -268,7 +268,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 subBar.Items.Add(item);
                                 // This takes every remaining trim that starts before this item
                                 // ends, so one half sub-bar can hold several trims.
-                                while (firstTrim > 0 && firstTrim + trimOffset < gdc.Count
+                                while (firstTrim >= 0 && firstTrim + trimOffset < gdc.Count
                                        && gdc[firstTrim + trimOffset].LinearLocation < gdc[itemIndex].LinearLocation + item.Length)
                                 {
                                     //prend le pendant de la quille de coupe
@@ -306,7 +306,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     subBar.BackBreak = item.BackBreak;
                     subBar.FrontBreak = item.FrontBreak;
                     //prend le pendant de la quille de coupe
-                    if (firstTrim > 0 && firstTrim + trimOffset < gdc.Count)
+                    if (firstTrim >= 0 && firstTrim + trimOffset < gdc.Count)
                     {
                         // The positions are compared after subtracting DeltaLocationX from each. A
                         // difference under 0.01 counts as the same place.
@@ -369,10 +369,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         {
                             var isNew = false;
                             var rowCreated = false;
-                            // In Half mode, a trim starts a new sub-bar only past the end of the
-                            // last gcw item plus Sl. Otherwise it joins the current subBar, which
-                            // must not be null at this point.
-                            if (gdc[firstTrim + trimOffset].LinearLocation >=
+                            // In Half mode, a trim starts a new sub-bar when there is no current
+                            // subBar, or past the end of the last gcw item plus Sl. Otherwise it
+                            // joins the current subBar.
+                            if (subBar == null || firstTrim > 0 && gdc[firstTrim + trimOffset].LinearLocation >=
                                 gdc[firstTrim - 1].LinearLocation
                                 + ((Collection<OptimizeCuttingItem>)gcw)[((Collection<OptimizeCuttingItem>)gcw).Count - 1].Length
                                 + gdd.Sl)
@@ -430,15 +430,15 @@ namespace NormeLin.Plm.OptimizeCuttingView
             gjw();
             SousBar subBar = null;
             var ord = 0;
+            var barIndex = 0; //verif ord de reconstitution
             if (ghs != null)
             {
                 foreach (var group in ghs)
                 {
                     if (group.Count > 1)
                     {
-                        // barIndex is reset for each group, so every group with more than one item
-                        // tries to reuse the first entry of gcy.
-                        var barIndex = 0; //verif ord de reconstitution
+                        // barIndex carries across groups, so each group with more than one item
+                        // tries to reuse the next entry of gcy.
                         subBar = new SousBar(BarState.GroupMacro, gcr, gdd, group);
                         subBar.Ord = gjr(subBar, ref barIndex);
                         if (subBar.Ord == 0)
