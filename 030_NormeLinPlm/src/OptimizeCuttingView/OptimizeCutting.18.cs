@@ -295,7 +295,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		                    bool flag3 = false;
 		                    bool flag4 = false;
 		                    for (int i = 0;
-		                        i < optimizeCuttingItem2.GetManager().Cam.Hole.Count;
+		                        i < (optimizeCuttingItem2.GetManager()?.Cam?.Hole?.Count ?? 0);
 		                        i++)
 		                    {
 		                        CamHole camHole =
