@@ -70,7 +70,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
                 //Nested bar
                 duplicateNesting.UpdateMacroSettings();
                 if ((this.gcp.BAR_SAWING_MACRO.ToInt32(0) > 0 && this.CanUseSawingMacro() == true) || (this.gdd != null && this.gdd.CommonCut == true)) {
-                    this.ComputeAndSetMacroLength(this.gcp.BAR_NOTCH.ToInt32(0), this.gcp.BAR_SAWING_MACRO.ToInt32(0));
+                    duplicateNesting.ComputeAndSetMacroLength(this.gcp.BAR_NOTCH.ToInt32(0), this.gcp.BAR_SAWING_MACRO.ToInt32(0));
                 }
             }
             // Passing false lets the caller postpone the length and drill computation, for example
