@@ -94,11 +94,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                                 // f is capped at what this preassembly record still
                                                 // has free. For example, with QTY 5, QTY_USE 3 and q
                                                 // 4, f becomes 2.
-                                                if (dr[FAB_DIM_QTY].ToInt32(0) - dr[FAB_DIM_QTY_USE].ToInt32(0) < f)
+                                                if (dr[FAB_DIM_QTY].ToInt32(0) - dr[FAB_DIM_QTY_USE].ToInt32(0) < q)
                                                 {
                                                     f = dr[FAB_DIM_QTY].ToInt32(0) - dr[FAB_DIM_QTY_USE].ToInt32(0);
 
                                                 }
+                                                else
+                                                    f = q;
                                                 // The first record with free quantity takes the row
                                                 // and its used quantity grows by f. Only one record
                                                 // is linked per nest item row.
@@ -118,7 +120,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                             }
                                             // No matching record has any free quantity left, so
                                             // the piece cannot be linked and adding stops.
-                                            if (f == 0)
+                                            if (f <= 0)
                                                 throw new InvalidOperationException("Failed to add nestdet");
                                         }
                                     }
