@@ -86,6 +86,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			if (newNestDorrevikRow.NST_QTY.ToInt32() - newNestDorrevikRow.NST_USED_QTY.ToInt32() >= gcp.BAR_QTY.ToInt32())
 			{
 				Neststk_Row nestDorrevikRow = NestDorrevikRow;
+				var oldNstId = gcp.NST_ID;
+				var oldUsedQty = nestDorrevikRow.NST_USED_QTY;
+				var newUsedQty = newNestDorrevikRow.NST_USED_QTY;
+				PlateOffcut_Row plateOffcut_Row = null;
+				PlateOffcut_Row plateOffcut_Row2 = null;
 				try
 				{
 					// The stock id is set before the length is recomputed, because ComputeLength
@@ -99,7 +104,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					// same quantity, or the offcut stays booked after the bar leaves it.
 					if (optimizeCuttingViewTable.PlateOffcutTable != null && nestDorrevikRow.PLO_ID != DBNull.Value)
 					{
-						PlateOffcut_Row plateOffcut_Row = optimizeCuttingViewTable.PlateOffcutTable.FindPrimaryKey(nestDorrevikRow.PLO_ID.ToInt32());
+						plateOffcut_Row = optimizeCuttingViewTable.PlateOffcutTable.FindPrimaryKey(nestDorrevikRow.PLO_ID.ToInt32());
 						if (plateOffcut_Row != null)
 						{
 							plateOffcut_Row.PLO_USED_QTY = plateOffcut_Row.PLO_USED_QTY.ToInt32() - gcp.BAR_QTY.ToInt32();
@@ -114,7 +119,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					newNestDorrevikRow.NST_USED_QTY = newNestDorrevikRow.NST_USED_QTY.ToInt32() + gcp.BAR_QTY.ToInt32();
 					if (newNestDorrevikRow.PLO_ID != DBNull.Value && optimizeCuttingViewTable.PlateOffcutTable != null)
 					{
-						PlateOffcut_Row plateOffcut_Row2 = optimizeCuttingViewTable.PlateOffcutTable.FindPrimaryKey(newNestDorrevikRow.PLO_ID.ToInt32());
+						plateOffcut_Row2 = optimizeCuttingViewTable.PlateOffcutTable.FindPrimaryKey(newNestDorrevikRow.PLO_ID.ToInt32());
 						if (plateOffcut_Row2 != null)
 						{
 							plateOffcut_Row2.PLO_USED_QTY = plateOffcut_Row2.PLO_USED_QTY.ToInt32() + gcp.BAR_QTY.ToInt32();
@@ -126,6 +131,21 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				}
 				catch
 				{
+					gcp.NST_ID = oldNstId;
+					giq(nestDorrevikRow);
+					nestDorrevikRow.NST_USED_QTY = oldUsedQty;
+					newNestDorrevikRow.NST_USED_QTY = newUsedQty;
+					if (plateOffcut_Row != null)
+					{
+						plateOffcut_Row.PLO_USED_QTY = plateOffcut_Row.PLO_USED_QTY.ToInt32() + gcp.BAR_QTY.ToInt32();
+						plateOffcut_Row.AVAILABLE_QTY = Math.Max(0, plateOffcut_Row.PLO_QTY.ToInt32() - plateOffcut_Row.PLO_USED_QTY.ToInt32());
+					}
+					if (plateOffcut_Row2 != null)
+					{
+						plateOffcut_Row2.PLO_USED_QTY = plateOffcut_Row2.PLO_USED_QTY.ToInt32() - gcp.BAR_QTY.ToInt32();
+						plateOffcut_Row2.AVAILABLE_QTY = Math.Max(0, plateOffcut_Row2.PLO_QTY.ToInt32() - plateOffcut_Row2.PLO_USED_QTY.ToInt32());
+					}
+					throw;
 				}
 			}
 		}
@@ -226,7 +246,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					}
 					if (isNew)
 					{
-						DataRow[] nestItemRows = optimizeCuttingViewTable.NestItemTable.SelectDataRows($"PROJ_ID = {gcp.BAR_ID}" + $"and BAR_ID = {item.NestBarRow.BAR_ID}");
+						DataRow[] nestItemRows = optimizeCuttingViewTable.NestItemTable.SelectDataRows($"BAR_ID = {gcp.BAR_ID}" + $" and BAR_IDS = {item.NestBarRow.BAR_ID}");
 						if (nestItemRows != null && nestItemRows.Length != 0)
 						{
 							NestItem_Row newRow = nestItemRows[0].ToSpRow<NestItem_Row>();
