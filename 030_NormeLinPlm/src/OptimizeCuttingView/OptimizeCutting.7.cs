@@ -174,7 +174,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             default:
               return;
           }
-        case "MIN_CUT_LEN":
+        case "SLN":
           if (this.gdd == null)
             break;
           this.gdd.SlNotch = this.gcp.BAR_SLN.ToDouble(0.0);
@@ -239,10 +239,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
       if (e.PropertyName == "PRF_ID")
       {
         this.gcr = this.optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(this.NestDorrevikRow.PRF_ID);
-        // The category is copied from the profile row. The value of gcr is used without a null
-        // check.
-        this.NestDorrevikRow.PRF_CAT = this.gcr.PRF_CAT;
-        this.Cam3dProfile = (ValvoNia.Cad.Cam3D.BaseData.Profile) this.gcr.ToCam3D();
+        // The category is copied from the profile row when one is found.
+        if (this.gcr != null)
+          this.NestDorrevikRow.PRF_CAT = this.gcr.PRF_CAT;
+        this.Cam3dProfile = this.gcr == null ? (ValvoNia.Cad.Cam3D.BaseData.Profile) null : (ValvoNia.Cad.Cam3D.BaseData.Profile) this.gcr.ToCam3D();
         this.OnPropertyChanged("CurrentIconName");
         this.OnPropertyChanged("METALNAME");
         this.OnPropertyChanged("PRF_ID");
