@@ -157,6 +157,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					gcp.PropertyChanged += gik;
 					if (gcp.BDL_ID != DBNull.Value)
 						gcu = optimizeCuttingViewTable.BundleTable.FindPrimaryKey(nestBarRow.BDL_ID);
+					else
+						gcu = null;
 				}
 				else
 					gcu = null;
