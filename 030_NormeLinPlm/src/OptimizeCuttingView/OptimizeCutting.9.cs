@@ -97,7 +97,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						for(idItemQty = 0; idItemQty < gcv.Count; idItemQty++)
 						{
 							gcv[idItemQty].NestDetRow.QTY_USE = gcv[idItemQty].NestDetRow.QTY_USE.ToInt32(0) - gcv[idItemQty].NestItemRow.ITM_QTY.ToInt32(0) * addReduceQty;
-							gcv[idItemQty].UpdateQtyGUID(gcv[idItemQty].NestItemRow.ITM_QTY.ToInt32(0) * addReduceQty);
+							gcv[idItemQty].UpdateQtyGUID(-(gcv[idItemQty].NestItemRow.ITM_QTY.ToInt32(0) * addReduceQty));
 						}
 						// Returns the freed bars to the stock row and to its offcut, if any.
 						NestDorrevikRow.NST_USED_QTY = NestDorrevikRow.NST_USED_QTY.ToInt32(0) - addReduceQty;
