@@ -29,7 +29,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // Read before any change, so delete and change events use the workstation as it stood
             // when the event came in. For an add of the first part it is recomputed further down,
             // once WS_ID is known.
-            bool isTechnoAuto = gfb != null && gfb.WS_TYPint == 5;
+            bool isTechnoAuto = gfb != null && gfb.WS_TYPint == 5 && geu == Core.Base.Enums.WksCuttingTechno.Auto;
 
             // Every item change except FrontCut marks the other-data summary as out of date.
             if (e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor.Name != "FrontCut")
