@@ -759,9 +759,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // gives 2000*1000*5/1000000 = 10.
                 if (GetNestingType() == ValvoNia.Base.Enums.NestingType.Rectangle)
                 {
-                    if (NestDorrevikRow != null && ! NestDorrevikRow.PLO_ID.IsNullOrDbNull() && ! nestDorrevikRow.PLO_PDS.IsNullOrDbNull())
+                    if (NestDorrevikRow != null && ! NestDorrevikRow.PLO_ID.IsNullOrDbNull() && ! NestDorrevikRow.PLO_PDS.IsNullOrDbNull())
                     {
-                        return nestDorrevikRow.PLO_PDS.ToDouble();
+                        return NestDorrevikRow.PLO_PDS.ToDouble();
                     }
                     return BarLength * BarWidth * profileRow.PRF_PDS.ToDouble() / 1000000.0;
                 }
