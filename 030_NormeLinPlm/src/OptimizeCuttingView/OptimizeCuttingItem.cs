@@ -1159,8 +1159,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         /// <summary>
         /// Recomputes the front and back notches from the machine when a break is described or the
-        /// parent groups or forces notches (BAR_NOTCH 3). The back value is set through the field,
-        /// so only FrontBreak raises a change notification.
+        /// parent groups or forces notches (BAR_NOTCH 3). Both values are set through their
+        /// properties, so each raises a change notification.
         /// </summary>
         public void UpdateNotch()
         {
@@ -1173,7 +1173,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                 if (_backBreak.Type == PartBreakType.Description || ParentRow.GroupMillingParts || parentRow.BAR_NOTCH.ToInt32(0) == 3)
                 {
-                    _backBreak = nestDetRow.GetLinearNestingBreakNotch(parentRow.WS_ID.ToInt32(0), PartMacroPosition.Left, null, _backBreak);
+                    BackBreak = nestDetRow.GetLinearNestingBreakNotch(parentRow.WS_ID.ToInt32(0), PartMacroPosition.Left, null, _backBreak);
                 }
             }
         }
@@ -1496,9 +1496,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
             this.nestDetRow = nestDetRow;
 
-            // Copies the detail key into the item row. A null nestItemRow or nestDetRow throws
-            // here, before the notifications below.
-            this.nestItemRow.NED_ID = this.nestDetRow.NED_ID;
+            // Copies the detail key into the item row when both rows are present.
+            if (this.nestItemRow != null && this.nestDetRow != null)
+            {
+                this.nestItemRow.NED_ID = this.nestDetRow.NED_ID;
+            }
 
             OnPropertyChanged("Length");
             OnPropertyChanged("Height");
