@@ -254,10 +254,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
         }
 
         /// <summary>
-        /// Equals compares only the three length values, while the hash comes from the object
-        /// identity.
+        /// Equals compares only the three length values, and the hash is built from the same
+        /// three values.
         /// </summary>
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { unchecked { return (Length.GetHashCode() * 397 ^ RecoverableScrapLength.GetHashCode()) * 397 ^ ScrapLength.GetHashCode(); } }
 
         public override string ToString()
         {
