@@ -612,7 +612,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         if (nestdetTable.GetTable().DataSet == null)
                         {
-                            if (_nestbarToolTable.GetTable().DataSet == null)
+                            if (_nestbarToolTable == null || _nestbarToolTable.GetTable().DataSet == null)
                             {
                                 CreateDataSetForOptimizeCuttingViewTable(nestBarTable, nestdetTable, nestItemTable,
                                     _neststkTable, _nestbarToolTable);
@@ -633,8 +633,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 throw new ArgumentException("optimizeCuttingDataSet");
 
             _nestItemTable = nestItemTable;
-            // BuildTable and the sub-bar lookups select on BAR_IDS, so an index is added if it is
-            // missing.
+            // The sub-bar lookups select on BAR_IDS, so an index is added if it is missing.
             if (_nestItemTable.GetIndex(new[] { "BAR_IDS" }) == null)
             {
                 _nestItemTable.AddIndex(new[] { "BAR_IDS" });
@@ -760,7 +759,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             NestItem_Row nestItemRow;
             OptimizeCuttingItem tempOptCutItem = null;
-            DataRow[] dataRows = NestItemTable.SelectDataRows("BAR_IDS = " + barId);
+            DataRow[] dataRows = NestItemTable.SelectDataRows("BAR_ID = " + barId);
             // Item rows with the largest NED_QTY come first, and ties are broken by the smallest
             // absolute ITM_QTY.
             foreach (DataRow dataRow in dataRows.OrderByDescending(r => r["NED_QTY"].ToInt32(0))
@@ -1431,6 +1430,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 if (cncUni == false)
                 {
                     int available = currentRow.NST_QTY.ToInt32(0) - currentRow.NST_USED_QTY.ToInt32(0);
+                    if (available <= 0)
+                    {
+                        continue;
+                    }
+
                     OptimizeCutting optimizeCutting = AddNewOptimizeCutting(currentRow, false, false, true);
                     optimizeCutting.AddPart(nestDetRow);
                     if (available >= qtyChoose)
@@ -1501,6 +1505,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 if (cncUni == false)
                 {
                     int available = currentRow.NST_QTY.ToInt32(0) - currentRow.NST_USED_QTY.ToInt32(0);
+                    if (available <= 0)
+                    {
+                        continue;
+                    }
+
                     OptimizeCutting optimizeCutting = AddNewOptimizeCutting(currentRow, false, false, false);
                     optimizeCutting.NestBarRow.BAR_CTL = 3;
                     optimizeCutting.AddPart(nestDetRow, -1, Flange.None, 2);
