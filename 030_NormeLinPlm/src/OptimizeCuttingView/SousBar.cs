@@ -475,13 +475,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // A usable haunch on the first item takes precedence over the one-or-two-item
                 // checks below.
-                if (_items[0].UsableMacroHaunch() != null)
+                if (_items.Count > 0 && _items[0].UsableMacroHaunch() != null)
                 {
                     return SousBarreTyp.Haunch;
                 }
                 else
                 {
-                    if (_items.Count == 1)
+                    if (_items.Count <= 1)
                     {
                         return SousBarreTyp.Macro;
                     }
