@@ -211,9 +211,10 @@ namespace NormeLin.Plm.Palletizing
                 }
                 else if (jns != null && reader.NodeType == XmlNodeType.Element && reader.Name.ToLowerInvariant() == "elements")
                 {
-                    // The loop stops at the first node that is not a part element, so whitespace
-                    // or a closing tag between parts ends it.
-                    while (reader.Read() && reader.NodeType == XmlNodeType.Element && reader.Name.ToLowerInvariant() == "part")
+                    // Every node inside the elements node is offered to JobNestedPart.Load, which
+                    // picks up the inner id element of each part.
+                    var elementsDepth = reader.Depth;
+                    while (reader.Read() && reader.Depth > elementsDepth)
                     {
                         var jnp = JobNestedPart.Load(reader);
                         if (jnp != null)
@@ -346,6 +347,10 @@ namespace NormeLin.Plm.Palletizing
                         }
                     }
                     while (reader.Read() && reader.NodeType == XmlNodeType.Element && reader.Name.ToLowerInvariant() == "stack");
+                    if (reader.NodeType == XmlNodeType.EndElement && reader.Name.ToLowerInvariant() == "pallet")
+                    {
+                        break;
+                    }
                 }
                 else if (reader.NodeType == XmlNodeType.EndElement && reader.Name.ToLowerInvariant() == "pallet")
                 {
