@@ -59,7 +59,7 @@ namespace NormeLin.Plm.Part
             // the first match wins. Rectangle faces give 2, plancher gives 3, the rename reference
             // gives 0, the square tube gives 6, and circular, tube, elliptic and extruded faces
             // give 21. Any other definition gives null.
-            lSql += $"case when OptiCalculationMandatory is null then case when pf.definition in ('{Constants.FtRectpm}', " + Constants.FtRectppMill + $") then 2 {CrLf}";
+            lSql += $"case when OptiCalculationMandatory is null then case when pf.definition in ('{Constants.FtRectpm}', '{Constants.FtRectppMill}') then 2 {CrLf}";
             lSql += $"else case when pf.Definition in ('ZalneBex.SpFaceRectpmCambered', '{Constants.FtRectCamppm}', '{Constants.FtRectCampp}') then 2 {CrLf}";
             lSql += $"else case when pf.Definition in ('{Constants.FtPlancher}') then 3 {CrLf}";
             lSql += $"else case when pf.Definition in ('{HInfoPart.RenameRef}') then 0 {CrLf}";
