@@ -318,21 +318,21 @@ namespace NormeLin.Plm.Part {
             // Project, drawing and assembly data are taken from the parent. Material, finish,
             // description and comments come from the component's own row.
             newStat.ComNam = subAssemblyPartStat.ComNam;
-            newStat.AssCmt1 = subAssemblyPartStat.AssCmt1.ToString();
+            newStat.AssCmt1 = subAssemblyPartStat.AssCmt1;
             if (Param.bPhase) {
                 // Phase data is never inherited. It is reset to null even when phases are enabled.
                 newStat.FasNam = null;
                 newStat.JobNam = null;
             }
             newStat.MatCod = subAssemblyPartStat.MatCod;
-            newStat.DwgNam = subAssemblyPartStat.DwgNam.ToString();
+            newStat.DwgNam = subAssemblyPartStat.DwgNam;
             // Origin is cleared here and SourceProject below, so a component never carries a
             // source part or project.
             newStat.SourcePart = null;
-            newStat.AssCmt3 = subAssemblyPartStat.AssCmt3.ToString();
-            newStat.AssCmt2 = subAssemblyPartStat.AssCmt2.ToString();
+            newStat.AssCmt3 = subAssemblyPartStat.AssCmt3;
+            newStat.AssCmt2 = subAssemblyPartStat.AssCmt2;
             newStat.DwgDes = subAssemblyPartStat.DwgDes;
-            newStat.AssNam = subAssemblyPartStat.AssNam.ToString();
+            newStat.AssNam = subAssemblyPartStat.AssNam;
             newStat.Treatment = partViewRow.TRT_NOM.ToString(default(string));
             newStat.PceCmt2 = partViewRow.PCE_CMT2.ToString(default(string));
             newStat.Painting = partViewRow.PNT_NOM.ToString(default(string));
@@ -340,7 +340,7 @@ namespace NormeLin.Plm.Part {
             newStat.ComDes = subAssemblyPartStat.ComDes;
             newStat.Material = partViewRow.MAT_NAM.ToString(default(string));
             newStat.PceDesc = partViewRow.PCE_DES.ToString(default(string));
-            newStat.PceLen = partViewRow.ToDouble(default(double));
+            newStat.PceLen = partViewRow.PCE_LEN.ToDouble(default(double));
             newStat.SourceProject = null;
             newStat.PceCmt3 = partViewRow.PCE_CMT3.ToString(default(string));
             newStat.PceCmt4 = partViewRow.PCE_APP.ToString(default(string));
