@@ -30,13 +30,14 @@ namespace NormeLin.Plm.Part
             if (level == Level.Plan)
             {
                 // For a plan, the rows come from a database function; the id is inserted as digits
-                // from an int, and @LEVEL is left in the text with no value added here.
+                // from an int, and @LEVEL is bound as a parameter below.
                 cmdText += "select \"prirobex\".\"SP_FNC_PROD_GET_PART_FILTERED_BY_PLAN_MARKING\"(@LEVEL, " + elementId.ToString() + ") from dummy" + Environment.NewLine;
             }
             else if (level == Level.Planitem)
             {
                 cmdText += "select" + Environment.NewLine;
                 cmdText += "pf.PLF_PCE_ID as pce_id," + Environment.NewLine;
+                cmdText += "pf.plf_id as PLF_ID," + Environment.NewLine;
                 cmdText += "pf.plf_cymerel_id as CYMEREL_ID," + Environment.NewLine;
                 cmdText += "\"prirobex\".\"SP_FNC_PROD_GETCSBPATH\"(pf.plf_cymerel_id) as cymerel_path," + Environment.NewLine;
                 cmdText += "\"prirobex\".\"SP_FNC_PROD_GET_EXTERNAL_TOTAL_QTY_BY_COMMAND_PLAN_ITEM\"(pf.plf_cymerel_id, pcf.pcf_plf_id) as nb_external," + Environment.NewLine;
@@ -52,7 +53,7 @@ namespace NormeLin.Plm.Part
                 cmdText += "pf.plf_pcf_associated_mat as matassoc," + Environment.NewLine;
                 cmdText += "\"prirobex\".\"SP_FNC_PROD_GET_NB_ENTERED_TOTAL_BY_PLF\"(pf.plf_id) as nb_entered" + Environment.NewLine;
                 cmdText += "from command_master cm" + Environment.NewLine;
-                cmdText += "left join PLAN_PART pp on cm.CDM_PLF_ID=pp.PPN_PLF_ID" + Environment.NewLine;
+                cmdText += "left join (select distinct PPN_PLF_ID from PLAN_PART) pp on cm.CDM_PLF_ID=pp.PPN_PLF_ID" + Environment.NewLine;
                 cmdText += "left join plan_item pf on pf.plf_id = pp.ppn_plf_id" + Environment.NewLine;
                 cmdText += "left join cymerel_system cs on pf.plf_cymerel_id = cs.cymerel_id" + Environment.NewLine; //Pour filtrer sur les assemblages
                 cmdText += "left join plan_operation pcf on pcf.pcf_plf_id = pf.plf_id" + Environment.NewLine;
@@ -198,7 +199,10 @@ namespace NormeLin.Plm.Part
             cmdText += ") temp";
 
             SP_DataTable result = null;
-            ConnexionManager.Default.GetSPTableEtDataAdapter(cmdText, ref result, false, false);
+            var cmd = ConnexionManager.Default.GetCommand(cmdText);
+            if (level == Level.Plan)
+                ConnexionManager.Default.AddIntParameter(cmd, "@LEVEL", (int)level);
+            ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result, false, false);
             // STAT_ID is taken as primary key of the table, so the query must return it once per
             // row.
             result.PrimaryKey = new DataColumn[] { result.Columns["STAT_ID"] };
@@ -297,7 +301,7 @@ namespace NormeLin.Plm.Part
                 cmdText += "from mef mef" + Environment.NewLine;
 
                 cmdText += "left join command_master mst on mef.mef_cdm_id = mst.cdm_id" + Environment.NewLine;
-                cmdText += "left join plan_part pp on mst.cdm_plf_id = pp.ppn_plf_id" + Environment.NewLine;
+                cmdText += "left join (select distinct ppn_plf_id from plan_part) pp on mst.cdm_plf_id = pp.ppn_plf_id" + Environment.NewLine;
                 // The plan item is the master plan item of the order, reached through the order
                 // and not through the MEF row.
                 cmdText += "left join plan_item pf on mst.cdm_plf_id = pf.plf_id" + Environment.NewLine;
@@ -401,13 +405,13 @@ WITH MASTER_PART AS
     (  SELECT " + pceIdField + @" 
         FROM " + selectPartTableName + @" 
         UNION ALL   
-		SELECT PPN_PCE_ID FROM PLAN_PART PP JOIN (SELECT PL.PLF_ID,PL.PLF_PCE_ID 
+		SELECT PPN_PCE_ID FROM PLAN_PART PP JOIN (SELECT PL.PLF_ID,PL.PLF_PCE_ID,PL.PLF_CYMEREL_ID 
 		FROM " + selectPartTableName + @" ST
 		INNER JOIN PLAN_ITEM PL ON ST." + pceIdField + @" =PL.PLF_PCE_ID
 		INNER JOIN COMMAND_MASTER CM ON PL.PLF_CYMEREL_ID =CM.CDM_CYMEREL_ID AND PL.PLF_ID=CM.CDM_PLF_ID
 		WHERE NOT(PL.PLF_QTY<=CM.CDM_VALIDATED_QTY OR PL.PLF_QTY<=0) 
         UNION ALL 
-		SELECT PL.PLF_ID,PL.PLF_PCE_ID 
+		SELECT PL.PLF_ID,PL.PLF_PCE_ID,PL.PLF_CYMEREL_ID 
 		FROM " + selectPartTableName + @" ST  
 		INNER JOIN PLAN_ITEM PL ON ST." + pceIdField + @" =PL.PLF_PCE_ID
 		INNER JOIN COMMAND_MASTER CM ON PL.PLF_CYMEREL_ID !=CM.CDM_CYMEREL_ID AND PL.PLF_ID=CM.CDM_PLF_ID
@@ -462,7 +466,7 @@ WITH MASTER_PART AS
 					inner join RESPMAIL_RESPONSE rr on cm.cdm_response_id = rr.response_id 
 					WHERE ACTIVITE_PROD_SUIVI_PCE_IN_NOMENCLATURE=1
 					AND PLF.PLF_QTY<=cm.CDM_VALIDATED_QTY
-						GROUP BY PLF.PLF_ID,qtes.QTY_TOTAL_PIECE,PLF.PLF_QTY HAVING (sum(qtes.QTY_TOTAL_PIECE)>=PLF.PLF_QTY)
+						GROUP BY PLF.PLF_ID,qtes.qtysave,PLF.PLF_QTY HAVING (sum(qtes.qtysave)>=PLF.PLF_QTY)
 				)  GROUP BY temp." + pceIdField + @"
 		)FIRST_PCE
 	)
@@ -499,7 +503,7 @@ WITH MASTER_PART AS
                     inner join RESPMAIL_RESPONSE rr on cm.cdm_response_id = rr.response_id 
 					WHERE ACTIVITE_PROD_SUIVI_PCE_IN_NOMENCLATURE=0 AND ACTIVITE_PROD_SUIVI_PCE_TYPE_PVT<>0 AND ACTIVITE_PROD_SUIVI_PCE_TYPE_CNA<>0
 					AND PLF.PLF_QTY<=cm.CDM_VALIDATED_QTY
-					GROUP BY PLF.PLF_ID,qtes.QTY_TOTAL_PIECE,PLF.PLF_QTY HAVING (sum(qtes.QTY_TOTAL_PIECE)>=PLF.PLF_QTY)
+					GROUP BY PLF.PLF_ID,qtes.qtysave,PLF.PLF_QTY HAVING (sum(qtes.qtysave)>=PLF.PLF_QTY)
 				)  GROUP BY temp." + pceIdField + @"
 		)FIRST_PCE
 	)
