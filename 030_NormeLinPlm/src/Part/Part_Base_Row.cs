@@ -417,11 +417,12 @@ namespace NormeLin.Plm.Part
             if (this.manager != null)
             {
                 // DisposeManager resets managerModeTable to null, so after this call the new
-                // manager is owned by the row while the mode still reads as undecided, and the
-                // next GetManager call decides the mode again.
+                // manager is owned by the row and the mode is set to false, letting the next
+                // GetManager call switch to a table manager if one appears.
                 this.DisposeManager();
                 //crée des row manager propre
                 this.manager = new Cam3D.Cam3DPartRowManager(this);
+                this.managerModeTable = false;
             }
         }
         #endregion Manager
@@ -441,13 +442,13 @@ namespace NormeLin.Plm.Part
             // cannot be copied this way.
             this.PCE_ID = obj.DataRow[SCH.PCE_ID, DataRowVersion.Original];
             this.PCE_DATC = obj.DataRow[SCH.PCE_DATC, DataRowVersion.Original];
+            // PRD_ID is assigned before the profile, material, treatment and paint, so its setter
+            // cannot clear the values copied after it.
+            this.PRD_ID = obj.DataRow[SCH.PRD_ID, DataRowVersion.Original];
             this.PRF_ID = obj.DataRow[SCH.PRF_ID, DataRowVersion.Original];
             this.MAT_ID = obj.DataRow[SCH.MAT_ID, DataRowVersion.Original];
             this.TRT_ID = obj.DataRow[SCH.TRT_ID, DataRowVersion.Original];
             this.PNT_ID = obj.DataRow[SCH.PNT_ID, DataRowVersion.Original];
-            // PRD_ID is assigned after the profile, material, treatment and paint; when the copied
-            // product is not null, its setter clears the values just copied.
-            this.PRD_ID = obj.DataRow[SCH.PRD_ID, DataRowVersion.Original];
             // Values go through the property setters, so negative weights and surface become 0 and
             // assigning EXC_CLS_ID clears the cached execution class.
             this.PCE_PDS_CUST = obj.DataRow[SCH.PCE_PDS_CUST, DataRowVersion.Original];
