@@ -185,7 +185,7 @@ left outer join AluNeutralBar as nb on nb.AluNbRef=ref.ComName" + Environment.Ne
       sql += "inner join AluCompound as ref on pce.AluCompoundRef0 = ref.AluId inner join AluCompound as nam on pce.AluCompoundNam0 = nam.AluId" + Environment.NewLine;
       sql += "inner join Aluminiums as a on ref.ComId = a.AluId" + Environment.NewLine;
       // TOP 1 without an ORDER BY means any OrdreStockage row may be the one picked.
-      sql += "LEFT OUTER JOIN SP_ALU_NB_AVAIL((SELECT TOP 1 ord.OrdDorrevikCpyId FROM OrdreStockage as ord WITH(NOLOCK)),ref.ComId, null) as nb ON nb.AluNbRef=ref.ComName" + Environment.NewLine;
+      sql += "OUTER APPLY (SELECT f.* FROM SP_ALU_NB_AVAIL((SELECT TOP 1 ord.OrdDorrevikCpyId FROM OrdreStockage as ord WITH(NOLOCK)),ref.ComId, null) as f WHERE f.AluNbRef=ref.ComName) as nb" + Environment.NewLine;
       sql += "WHERE pce.TypeQp in (0,10,20,30,900)" + Environment.NewLine;
       sql += "and pe.PdeId IN (select * from @pdeIds)" + Environment.NewLine;
       var cmd = ConnexionManager.PlmMain.GetCommand(sql);
@@ -266,6 +266,7 @@ left outer join AluNeutralBar as nb on nb.AluNbRef=ref.ComName" + Environment.Ne
  0 as QtyReal,
  0 as QtyDoneReal
  from xmlAdapteur.pce.nodes(N'/Cpt/Qty') as qtyTable(qty) ) as Qty
+ group by QtyId,FinStart,FinEnd,DecStart,DecEnd
  for xml PATH('Qty'), type 
  ) as Qty,
  xmlAdapteur.pce.query(N'/Cpt/Fur') as Fur,
