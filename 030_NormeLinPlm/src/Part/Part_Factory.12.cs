@@ -60,8 +60,10 @@ namespace NormeLin.Plm.Part
             cmd += "clxName 'partName', ";
             cmd += "(prsThk - prsLossThk - prsRetailThk) as 'thickness' from clComplex, ncPartRaw ";
             cmd += "where clxId = prsCplxId and clxIsAss = 0 and clxCpyId = @cpyId and clxName in (";
+            cmd += "select idStand from @partList)";
             cmd2 = ConnexionManager.PlmMain.GetCommand(cmd);
-            // The name list is bound through the generic list helper under @partList.
+            // The name list is bound through the generic list helper under @partList; the part
+            // name is the second string of each pair, read as idStand.
             ConnexionManager.PlmMain.AddGenericListParameter(cmd2, "@partList", partList);
             ConnexionManager.PlmMain.AddIntParameter(cmd2, "@cpyId", cpyId);
             evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
@@ -103,12 +105,12 @@ clxName 'partName',
 from clComplex, ncPartRaw, plElement 
 where clxId = prsCplxId and prsId = eltPrsId and clxIsAss = 0 and eltId in (");
                 cmd = String.Concat(cmd, @"
-select distinct eltId from plElement 
-inner join plAssembly as t0 on eltCpmId = t0.asmCpmId
+select distinct e.eltId from plElement as e 
+inner join plAssembly as t0 on e.eltCpmId = t0.asmCpmId
 inner join plAssembly as t1 on t0.asmId = t1.asmBelongToId
 inner join plLink as t2 on t1.asmId = t2.lnkHighCmpId and t2.lnkType in (@type) and t2.cpmLevel = 3 and t2.cpmTreeId = @treeId
-inner join plElement on t2.lnkLowCpmId = eltCpmId 
-where eltNotNested = 0 and eltIsCompo = 0 and eltNestJdpId = 0 and eltId in (");
+inner join plElement as t3 on t2.lnkLowCpmId = t3.eltCpmId 
+where e.eltNotNested = 0 and e.eltIsCompo = 0 and e.eltNestJdpId = 0 and e.eltId in (");
             }
             else if (level == Level.ASSEMBLY3)
             {
@@ -131,11 +133,11 @@ inner join plElement as t5 on t4.bridadorId = t5.eltBridadorId and t5.eltId = el
             {
                 throw new ArgumentOutOfRangeException(nameof(level));
             }
-            // Every level branch ends its text inside two open "in (" lists plus the outer one, so
-            // these three closings must stay in step with the prefixes above.
+            // Level 1 ends its text inside three open lists and levels 2 and 3 inside two, so
+            // these closings must stay in step with the prefixes above.
             cmd += "@eltIdList";
             cmd += "))";
-            cmd += ")";
+            if (level == Level.ASSEMBLY1) cmd += ")";
             cmd2 = ConnexionManager.PlmMain.GetCommand(cmd);
             ConnexionManager.PlmMain.AddIdListParameter(cmd2, elementId, "@eltIdList");
             // The tooling type fills "in (@type)" as a single integer, so only one link type is
@@ -240,7 +242,7 @@ inner join plAssembly as t1 on t0.asmId = t1.asmBelongToId
 inner join plLink as t2 on t1.asmId = t2.lnkLowCpmId and t2.lnkType in (@type) and t2.cpmLevel = 3 and t2.cpmTreeId = @treeId
 inner join plLine as t3 on t2.lnkHighCmpId = t3.bridadorCpmId
 inner join plElement as t4 on t3.bridadorId = t4.eltBridadorId and t4.eltId = eltId where eltNotNested = 0 and eltIsCompo = 0 and eltNestJdpId = 0
-{0}{1}{2}{3}{4}{5}
+{0} {1} {2} {3} {4} {5}
 ", level == Level.ASSEMBLY2 ? "and t3.bridadorCplxId = @currAssId" : "", level == Level.ASSEMBLY2 ? "and t0.asmId = @currAssId" : "",
 level == Level.ASSEMBLY3 ? "and t1.asmLevel in (0,2,3) and t1.asmId = @currAssId" : "",
 level == Level.ASSEMBLY3 ? "and t0.asmBelongToId = @currAssId" : "",
@@ -251,7 +253,7 @@ level == Level.ASSEMBLY4 ? "and t1.asmLevel in (0,2,3) and t1.asmId = @currAssId
             // a parameter cannot go. A null column yields "order by  desc, ", which the database
             // rejects.
             var safeColumn = column == null ? null : Regex.Replace(column, @"[^\w\.]", string.Empty);
-            cmd += ")) t";
+            cmd += level == Level.ASSEMBLY1 ? ")) t" : ")";
             // Sorting by the same column descending and then ascending leaves the first key
             // deciding the order; the second only repeats it.
             cmd += Environment.NewLine + "order by " + safeColumn + " desc, " + safeColumn;
