@@ -173,7 +173,7 @@ namespace NormeLin.Plm.Part
                 // A part file is flagged as having an associated document when the file record has
                 // a stored document or PDF, or when a PartInterfaces row links the part to that
                 // file as its document; otherwise the flag is reset to 0.
-                strCommand = strCommand + " UPDATE pff SET pff.IsAssociatedDocument = CASE WHEN m.IsDocSto = 1 OR m.IsPdfSto = 1 OR pf.PIF_ID IS NOT NULL THEN 1 ELSE 0 END" + System.Environment.NewLine;
+                strCommand = strCommand + " UPDATE pff SET pff.IsAssociatedDocument = CASE WHEN f.IsDocSto = 1 OR f.IsPdfSto = 1 OR pf.PIF_ID IS NOT NULL THEN 1 ELSE 0 END" + System.Environment.NewLine;
                 // The two CROSS APPLY calls add no filter of their own here; if IsFileTypeOf
                 // returns no row for a file, CROSS APPLY drops that file from the update.
                 strCommand = strCommand + " FROM PARTSFILE pff INNER JOIN FILES f ON pff.PFI_ID = f.PFI_ID CROSS APPLY dbo.IsFileTypeOf(f.FIL,'real') ff CROSS APPLY dbo.IsFileTypeOf(f.FIL,'pdffiles') pdf LEFT OUTER JOIN dbo.PartInterfaces pf On pf.PRT_ID = pff.PRT_ID And pf.DocPFI_ID = pff.PFI_ID " + System.Environment.NewLine;
@@ -211,8 +211,7 @@ namespace NormeLin.Plm.Part
                 var subAqty = "";
 
                 // With plan quantities, both quantities come from the BOM function for the
-                // company. Otherwise PartQty2 reads C.CHP_QTY and ChildQty gets an empty select
-                // list.
+                // company. Otherwise both read CHP_QTY from their subassembly line.
                 if (Param.bQuantitePlan)
                 {
                     subQty += "SELECT dbo.fn_get_BOM_quantity(Q.PRT_ID,@CPY_ID)" + Environment.NewLine;
@@ -221,7 +220,8 @@ namespace NormeLin.Plm.Part
                 }
                 else
                 {
-                    subQty += "SELECT C.CHP_QTY" + Environment.NewLine;
+                    subQty += "SELECT Q.CHP_QTY" + Environment.NewLine;
+                    subAqty += "SELECT QQ.CHP_QTY" + Environment.NewLine;
                     
                 }
                 
@@ -232,8 +232,8 @@ namespace NormeLin.Plm.Part
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strCommand);
 
             ConnexionManager.PlmMain.AddGenericListParameter(cmd, "@PRT_ID", partList);
-            // The company id comes from CurrentCompany, not from the cpyId argument.
-            ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
+            // The company id comes from the cpyId argument.
+            ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, cpyId);
 
             // The reader is returned open; the caller owns it and must close it.
             DbDataReader rdr = ConnexionManager.PlmMain.GetReader(cmd);
@@ -252,25 +252,25 @@ namespace NormeLin.Plm.Part
          strCommande = strCommande + "DECLARE @PPR_ID AS INT       " + Environment.NewLine;
          strCommande = strCommande + "DECLARE @PPRID AS INT       " + Environment.NewLine;
          strCommande = strCommande + "DECLARE @UID AS NVARCHAR(255)       " + Environment.NewLine;
-         strCommande = strCommande + "DECLARE Cur CURSOR LOCAL FOR“ " + Environment.NewLine;
+         strCommande = strCommande + "DECLARE Cur CURSOR LOCAL FOR " + Environment.NewLine;
          // PCE_ID is formatted into the text rather than bound; being an int it adds only digits.
-         strCommande = strCommande + "“ SELECT PPR_ID,UID,X.PPR_PERE_ID FROM dbo.process X WHERE X.PCE_ID = " + PCE_ID.ToString() + " ORDER BY X.PPR_ID" + Environment.NewLine;
+         strCommande = strCommande + " SELECT PPR_ID,UID,X.PPR_PERE_ID FROM dbo.process X WHERE X.PCE_ID = " + PCE_ID.ToString() + " ORDER BY X.PPR_ID" + Environment.NewLine;
          strCommande = strCommande + "OPEN Cur" + Environment.NewLine;
          strCommande = strCommande + "FETCH Cur INTO @PPR_ID,@UID,@JFILS" + Environment.NewLine;
          strCommande = strCommande + "WHILE @@FETCH_STATUS=0 BEGIN" + Environment.NewLine;
-         // Reset before the lookup so that a child UID with no matching parent leaves @PPR_ID null
-         // instead of keeping the previous row's id.
-         strCommande = strCommande + "   SET @PPR_ID=NULL" + Environment.NewLine;
-         strCommande = strCommande + "   SELECT @PPR_ID=PPR_ID,@JPERE=@UID FROM process WHERE UID=@JFILS" + Environment.NewLine;
+         // Reset before the lookup so that a child UID with no matching parent leaves @PPRID null
+         // instead of keeping the previous row's parent id.
+         strCommande = strCommande + "   SET @PPRID=NULL" + Environment.NewLine;
+         strCommande = strCommande + "   SELECT @PPRID=PPR_ID,@JPERE=@UID FROM process WHERE UID=@JFILS" + Environment.NewLine;
          // The configuration flag chooses the table updated in each loop step: the local process
          // configuration rows, or the process row itself.
          if (!Param.bQuantitePlan)
          {
-            strCommande = strCommande + "   UPDATE Y SET PPR_PERE_ID=@PPR_ID FROM dbo.conf_proc_relation X INNER JOIN dbo.conf_process_dlocal Y ON X.PPR_ID=Y.PPR_ID_TARGET" + Environment.NewLine;
+            strCommande = strCommande + "   UPDATE Y SET PPR_PERE_ID=@PPRID FROM dbo.conf_proc_relation X INNER JOIN dbo.conf_process_dlocal Y ON X.PPR_ID=Y.PPR_ID_TARGET WHERE X.PPR_ID=@PPR_ID" + Environment.NewLine;
          }
          else
          {
-            strCommande = strCommande + "   UPDATE X SET X.PPR_PERE_ID=@PPR_ID FROM process X WHERE X.PPR_ID = @PPR_ID" + Environment.NewLine;
+            strCommande = strCommande + "   UPDATE X SET X.PPR_PERE_ID=@PPRID FROM process X WHERE X.PPR_ID = @PPR_ID" + Environment.NewLine;
          }
          strCommande = strCommande + "    FETCH Cur INTO @PPR_ID,@UID,@JFILS" + Environment.NewLine;
          strCommande = strCommande + "END" + Environment.NewLine;
