@@ -54,7 +54,7 @@ namespace NormeLin.Plm.Part
                 sqlStatement += "        ,ASS_MARK" + System.Environment.NewLine;
             }
 
-            sqlStatement += "        ,PCE_ID " + PCE_ID.ToString() + System.Environment.NewLine;
+            sqlStatement += "        ,PCE_ID " + System.Environment.NewLine;
             sqlStatement += "        ,PCE_MARK" + System.Environment.NewLine;
             sqlStatement += "FROM" + System.Environment.NewLine;
             sqlStatement += "        BATCH" + System.Environment.NewLine;
@@ -70,7 +70,7 @@ namespace NormeLin.Plm.Part
                 sqlStatement += "        LEFT OUTER JOIN DRAWING ON DWG_ASS_ID = ASS_ID" + System.Environment.NewLine;
                 sqlStatement += "        JOIN PIECE ON PCE_DWG_ID = DWG_ID" + System.Environment.NewLine;
             }
-            else if (ASS_ID != -1)
+            else
             {
                 sqlStatement += "        JOIN PIECE ON PCE_ASS_ID = ASS_ID" + System.Environment.NewLine;
             }
@@ -241,7 +241,7 @@ namespace NormeLin.Plm.Part
             sqlStatement += "    INNER JOIN PHASE ON PHA_BAT_ID = BAT_ID" + System.Environment.NewLine;
             sqlStatement += "    INNER JOIN ASSEMBLY ON ASS_PHA_ID = PHA_ID" + System.Environment.NewLine;
 
-            if (dwgId != -1) sqlStatement += "   INNER JOIN DRAWING ON DWG_ASS_ID = ASS_ID" + System.Environment.NewLine;
+            if (dwgId != -1 || Param.DrawingStatus) sqlStatement += "   INNER JOIN DRAWING ON DWG_ASS_ID = ASS_ID" + System.Environment.NewLine;
 
             sqlStatement += "   INNER JOIN PIECE ON PCE_ASS_ID = ASS_ID" + System.Environment.NewLine;
 
