@@ -1029,7 +1029,7 @@ namespace NormeLin.Plm.Production
                         if (wsBundle.Painting && ValvoNia.Base.Param.MebRegroupPainting)
                         {
                             var optimizeCutting = processProductionData.OptimizeCuttingViewTable.FindByNestBarRow(nestBarRow);
-                            if (optimizeCutting != null && optimizeCutting.ChildRows.Count > 0)
+                            if (optimizeCutting != null && optimizeCutting.ChildRows.Count > 0 && optimizeCutting.ChildRows[0].NestDetRow != null)
                                 paintingId = optimizeCutting.ChildRows[0].NestDetRow.PNT_ID.ToInt32(0);
                         }
 
@@ -1040,7 +1040,7 @@ namespace NormeLin.Plm.Production
                             else if (ValvoNia.Base.Param.MebRegroupTreatment)
                             {
                                 var optimizeCutting = processProductionData.OptimizeCuttingViewTable.FindByNestBarRow(nestBarRow);
-                                if (optimizeCutting != null && optimizeCutting.ChildRows.Count > 0)
+                                if (optimizeCutting != null && optimizeCutting.ChildRows.Count > 0 && optimizeCutting.ChildRows[0].NestDetRow != null)
                                     treatmentId = optimizeCutting.ChildRows[0].NestDetRow.TRT_ID.ToInt32(0);
                             }
                         }
