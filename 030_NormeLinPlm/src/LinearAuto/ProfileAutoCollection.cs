@@ -104,6 +104,7 @@ namespace NormeLin.Plm.LinearAuto
                                 havePartGuid)
                             {
                                 barPrec = bar;
+                                groupComputed = false;
                                 UManagement? unitePice = bar.UManagement;
                                 if (bar.NestDorrevikAuto.NeststkRow != null)
                                 {
@@ -128,6 +129,7 @@ namespace NormeLin.Plm.LinearAuto
                                     // when those are kept apart, so that its quantity can be
                                     // raised and no duplicate row is added.
                                     filter += " AND NST_USR_LEN=" + length + " AND NST_REP_LEN=" + length + " AND NST_TOP_LEN=" + length;
+                                    filter += " AND NST_IMP=" + (int)GenereImp.Calculated;
                                     if (Param.MebDistinctMaterial)
                                     {
                                         filter += " AND MAT_ID=" + prfAuto.MatID;
@@ -448,6 +450,7 @@ namespace NormeLin.Plm.LinearAuto
                                             newitem.BAR_QTY = item.Quantity;
                                             newitem.ItemNotch = item.ItemNotch;
                                             newitem.ItemNotchAuto = item.ItemNotchAuto;
+                                            newitem.CommonCut = item.CommonCut;
 
                                         }
                                         nextNewbar.NestBarRow.BAR_NO_VALID = newNestBar.NestBarRow.BAR_NO_VALID;
@@ -495,6 +498,7 @@ namespace NormeLin.Plm.LinearAuto
                                                 newitem.BAR_QTY = item.Quantity;
                                                 newitem.ItemNotch = item.ItemNotch;
                                                 newitem.ItemNotchAuto = item.ItemNotchAuto;
+                                                newitem.CommonCut = item.CommonCut;
 
 
                                             }
@@ -1045,9 +1049,8 @@ namespace NormeLin.Plm.LinearAuto
                 foreach (Neststk.Neststk_Row nestDorrevikRow in linearAuto.NeststkTable)
                 {
                     compteur++;
-                    // Integer division: the value is 0 until compteur reaches nbTask, and then it
-                    // is 1 and not 100.
-                    OnProcessTime(process, compteur / nbTask);
+                    // Progress is reported as a percentage of the rows processed.
+                    OnProcessTime(process, ((double)compteur / (double)nbTask) * 100);
                     if (nestDorrevikRow.NST_LCK.ToInt32() == 0 || nestDorrevikRow.NST_LCK.ToInt32() == (int)Enums.LockType.ZeroNeststk)
                     {
                         //on prend pas les barres entièrement utilisées
@@ -1098,7 +1101,7 @@ namespace NormeLin.Plm.LinearAuto
                     foreach (ProfileAuto prfAuto in this)
                     {
                         compteur++;
-                        OnProcessTime(process, compteur / nbTask);
+                        OnProcessTime(process, ((double)compteur / (double)nbTask) * 100);
                         NormeLin.Base.Profile.Profile_Row row = linearAuto.ProfileTable.FindPrimaryKey(prfAuto.PrfID);
                         if (row != null)
                         {
@@ -1130,7 +1133,7 @@ namespace NormeLin.Plm.LinearAuto
                 foreach (ProfileAuto prfAuto in this)
                 {
                     compteur++;
-                    OnProcessTime(process, compteur / nbTask);
+                    OnProcessTime(process, ((double)compteur / (double)nbTask) * 100);
                     NormeLin.Base.Profile.Profile_Row row = linearAuto.ProfileTable.FindPrimaryKey(prfAuto.PrfID);
                     if (row != null)
                     {
@@ -1148,7 +1151,7 @@ namespace NormeLin.Plm.LinearAuto
                         {
                             // Commercial lengths are matched by profile name, so a profile of
                             // another unit system can use the equal profile's catalogue.
-                            DataRow[] rows1 = linearAuto.LinearParameter.ProfileBizLengthTable.SelectDataRows("PRF_NAM ='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(row.PRF_NAM.ToString()) + "' AND PBL_ACT = 1");
+                            DataRow[] rows1 = linearAuto.LinearParameter.ProfileBizLengthTable == null ? null : linearAuto.LinearParameter.ProfileBizLengthTable.SelectDataRows("PRF_NAM ='" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(row.PRF_NAM.ToString()) + "' AND PBL_ACT = 1");
                             if(rows1!=null)
                             {
                                 rows = rows1;
@@ -1194,7 +1197,7 @@ namespace NormeLin.Plm.LinearAuto
                     foreach (OptimizeCuttingViewRow baseOptimize in linearAuto.OptimizecuttingViewTable)
                     {
                         compteur++;
-                        OnProcessTime(process, compteur / nbTask);
+                        OnProcessTime(process, ((double)compteur / (double)nbTask) * 100);
                         OptimizeCutting optimize = baseOptimize as OptimizeCutting;
                         if (optimize != null)
                         {
@@ -1474,13 +1477,17 @@ namespace NormeLin.Plm.LinearAuto
         private int GetPrioWarehouse(LinearAuto linearAuto, object warehouseId)
         {
             // 999 puts a warehouse with no priority set after every ranked warehouse. When the id
-            // is not found, TryGetValue sets the value to 0.
+            // is not found, the default is kept.
             int retour = 999; //Mettre une valeur par défaut en attendant les magasins global
             if (linearAuto.LinearParameter.WarehousePriority.Count > 0)
             {
                 if (warehouseId != null && warehouseId != System.DBNull.Value)
                 {
-                    linearAuto.LinearParameter.WarehousePriority.TryGetValue(System.Convert.ToInt32(warehouseId), out retour);
+                    int prio;
+                    if (linearAuto.LinearParameter.WarehousePriority.TryGetValue(System.Convert.ToInt32(warehouseId), out prio))
+                    {
+                        retour = prio;
+                    }
                 }
             }
             return retour;
