@@ -1320,7 +1320,7 @@ namespace NormeLin.Plm.PlateNesting
 
             public int GetHashCode(Neststk_Row obj)
             {
-                return obj.NST_ID.GetHashCode();
+                return (obj.NST_ID.ToStringValue() ?? string.Empty).GetHashCode();
             }
         }
     }
