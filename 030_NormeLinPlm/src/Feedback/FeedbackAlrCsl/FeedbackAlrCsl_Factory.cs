@@ -361,8 +361,8 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
         /// <summary>
         /// Counts the surplus rows among feedbacks that share company, CNC label, alarm or message
         /// id, reference id, raw date and raw time. For example, rows 10, 11 and 12 with the same
-        /// key keep 10, the lowest id, and count 2. Returns 0 both when there are none and when the
-        /// query fails.
+        /// key keep 10, the lowest id, and count 2. Returns 0 when there are none; a failing query
+        /// throws.
         /// </summary>
         public static int GetFeedbackAlrCslDuplicatedCount(int companyId = -1)
         {
@@ -404,7 +404,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
             }
             catch
             {
-                duplicatedCount = 0;
+                throw;
             }
 
             return duplicatedCount;
