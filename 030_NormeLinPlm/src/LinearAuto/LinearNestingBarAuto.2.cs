@@ -395,10 +395,10 @@ namespace NormeLin.Plm.LinearAuto {
             if (!ReferenceEquals(this.cjw.Parameters, parameters)) {
                 parameters = this.cjw.Parameters;
             }
-            // Always applies to the last item first, with no following or preceding neighbour, so
-            // a bar with a single part still gets its end adjustment. Throws if the item list is
-            // empty, because the index becomes -1.
-            LinearNestingBreakTooling.SetDelta(this, null, this.cjw[this.cjw.Count - 1], null, parameters, this.WsAutoInternalList.CNC_SAWING_MACO, ObjectExtensions.ToInt32(this.WsAutoInternalList.CNC_NOTCH, 0), true);
+            // Always applies to the last item first, with only its previous item, if any, as a
+            // neighbour, so a bar with a single part still gets its end adjustment. Throws if the
+            // item list is empty, because the index becomes -1.
+            LinearNestingBreakTooling.SetDelta(this, null, this.cjw[this.cjw.Count - 1], this.cjw.Count > 1 ? this.cjw[this.cjw.Count - 2] : null, parameters, this.WsAutoInternalList.CNC_SAWING_MACO, ObjectExtensions.ToInt32(this.WsAutoInternalList.CNC_NOTCH, 0), true);
             // With two or more items, the first item is then adjusted against the second, followed
             // by each middle item against both neighbours. For example, with 4 items the middle
             // loop runs for indices 1 and 2.
