@@ -184,8 +184,8 @@ namespace NormeLin.Plm.WsPath
             }
             finally
             {
-                dbDataReader.Close();
-                dbDataReader.Dispose();
+                dbDataReader?.Close();
+                dbDataReader?.Dispose();
             }
             return result;
         }
