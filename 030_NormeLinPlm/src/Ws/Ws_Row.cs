@@ -958,8 +958,8 @@ namespace NormeLin.Plm.Ws
                 }
                 finally
                 {
-                    reader.Close();
-                    reader.Dispose();
+                    reader?.Close();
+                    reader?.Dispose();
                 }
             }
         }
