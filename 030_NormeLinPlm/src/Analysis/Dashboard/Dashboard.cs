@@ -91,7 +91,7 @@ namespace NormeLin.Plm.Analysis.Dashboard {
         /// </summary>
         public static int NbEnregistrement()
         {
-            return ConnexionManager.PlmMain.GetRowCount("select Count(*) from plm_dashboard");
+            return ConnexionManager.PlmMain.GetRowCount("plm_dashboard");
         }
 
         public static void Save(Dashboard_Table tblDashboard)
