@@ -113,7 +113,7 @@ namespace NormeLin.Plm.Analysis.DashboardGadget {
         public static int NbEnregistrement()
         {
             // Counts plm_dashboard_gadget, the table named in the description above.
-            return ConnexionManager.PlmMain.GetRowCount("select Count(*) from plm_dashboard_gadget");
+            return ConnexionManager.PlmMain.GetRowCount("plm_dashboard_gadget");
         }
 
         public static void Save(DashboardGadget_Table tblGadget)
