@@ -28,7 +28,7 @@ namespace NormeLin.Plm.AssemblyWeldGuid
         #region Methods
         public static int NbRows()
         {
-            return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM ASSEMBLY_WELD_GUID");
+            return ConnexionManager.PlmMain.GetRowCount("ASSEMBLY_WELD_GUID");
         }
 
         public static AssemblyWeldGuid_Table GetEmptyTable()
