@@ -86,8 +86,7 @@ namespace NormeLin.Plm.FabjobFbkTyp
 		}
 		public static int NbEnregistrement()
 		{
-			// COUNT(MEF_ID) skips rows whose MEF_ID is null.
-			return ConnexionManager.Default.GetRowCount("SELECT COUNT(MEF_ID) FROM FABJOB_FBK_TYP");
+			return ConnexionManager.Default.GetRowCount("FABJOB_FBK_TYP");
 		}
 		public static void Save(FabjobFbkTyp_Table tbl)
 		{	ConnexionManager.Default.SaveTable(_adapter, tbl);
