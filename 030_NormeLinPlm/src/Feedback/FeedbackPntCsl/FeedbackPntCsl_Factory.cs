@@ -151,7 +151,7 @@ namespace NormeLin.Plm.Feedback.FeedbackPntCsl
 		public static int NbEnregistrement()
 		{
 			// Counts the whole table with no company or component filter.
-			return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM " + NormeLin.Plm.Feedback.FeedbackPntCsl.FeedbackPntCsl_Table.c_kTableName);
+			return ConnexionManager.PlmMain.GetRowCount(NormeLin.Plm.Feedback.FeedbackPntCsl.FeedbackPntCsl_Table.c_kTableName);
 		}
 
 		public static void Save(FeedbackPntCsl_Table tblFeedbackPntCsl)
