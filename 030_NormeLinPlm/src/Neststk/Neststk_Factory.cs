@@ -1666,7 +1666,7 @@ NST.NST_KEY
         public static int NbEnregistrement()
         {
             // Only rows that are not archived are counted.
-            return NormeLin.ConnexionManager.PlmMain.GetRowCount("SELECT NST_KEY FROM NST_NESTSTOCK WHERE NST_ARCHIVE = 0");
+            return NormeLin.ConnexionManager.PlmMain.GetRowCount("NST_NESTSTOCK WHERE NST_ARCHIVE = 0");
         }
 
         /// <summary>
