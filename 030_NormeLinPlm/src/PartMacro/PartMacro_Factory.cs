@@ -26,7 +26,7 @@ namespace NormeLin.Plm.PartMacro
 
         public static int NbRows()
         {
-            return ConnexionManager.PlmMain.GetRowCount("select count(PCE_ID) from PART_MACRO");
+            return ConnexionManager.PlmMain.GetRowCount("PART_MACRO");
         }
 
         public static void DeleteById(int pceId)
