@@ -26,7 +26,7 @@ namespace NormeLin.Plm.PartPbGeometry
 
         public static int NbRows()
         {
-            return (ConnexionManager.PlmMain.GetRowCount("SELECT COUNT (*) FROM PART_PB_GEOMETRY"));
+            return (ConnexionManager.PlmMain.GetRowCount("PART_PB_GEOMETRY"));
         }
 
         public static void DeleteById(int pceId)
