@@ -62,7 +62,7 @@ namespace NormeLin.Plm.PartPbTool
         static public int NbEnregistrement()
         {
             // The count always covers the whole table, not just the rows loaded in memory.
-            return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT (*) FROM PART_PB_TOOL");
+            return ConnexionManager.PlmMain.GetRowCount("PART_PB_TOOL");
         }
 
         public static void Save(PartPbTool_Table tblPartPbTool)
