@@ -81,7 +81,7 @@ namespace NormeLin.Plm.Plan.TaskDwg
         static public void DeleteAll() => ConnexionManager.PlmMain.DeleteAll("DELETE FROM tblTaskDwg.Manual");
 
         static public int NbEnregistrement()
-            => ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM TaskDwg.Manual");
+            => ConnexionManager.PlmMain.GetRowCount("TaskDwg.Manual");
 
         #region Save method
         /// <summary>
