@@ -215,7 +215,7 @@ public static class CarriageShp_Factory
 
 	public static int NbEnregistrement()
 	{
-		return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM CAR_SHP");
+		return ConnexionManager.PlmMain.GetRowCount("CAR_SHP");
 	}
 
 	/// <summary>
