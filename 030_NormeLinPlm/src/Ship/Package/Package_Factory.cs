@@ -532,7 +532,7 @@ namespace NormeLin.Plm.Ship.Package
 
 		public static int NbEnregistrement()
 		{
-			return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT (*) NbEnregistrement FROM plm.WsPackage");
+			return ConnexionManager.PlmMain.GetRowCount("plm.WsPackage");
 		}
 
 		/// <summary>
