@@ -261,7 +261,7 @@ namespace NormeLin.Plm.Ship.PackageDet
         #region static Int32 NbEnregistrement()
         public static Int32 NbEnregistrement()
         {
-            return ConnexionManager.PlmMain.GetRowCount ( "SELECT COUNT (*) FROM dBo.tPackageDet");
+            return ConnexionManager.PlmMain.GetRowCount ( "dBo.tPackageDet");
         }
         #endregion
 
