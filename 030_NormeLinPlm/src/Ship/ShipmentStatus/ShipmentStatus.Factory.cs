@@ -155,7 +155,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
 
         public static int NbEnregistrement()
         {
-            return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM SHP_SSP");
+            return ConnexionManager.PlmMain.GetRowCount("SHP_SSP");
         }
 
         public static void Save(ShipmentStatus_Table tbl, ConnectionMsSql cnxObject = null)
