@@ -209,7 +209,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
         }
 
         public static int NbEnregistrement() {
-            return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM TRAD_WS_ALR");
+            return ConnexionManager.PlmMain.GetRowCount("TRAD_WS_ALR");
         }
 
         /// <summary>
