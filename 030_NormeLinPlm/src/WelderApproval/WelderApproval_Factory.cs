@@ -113,7 +113,7 @@ namespace NormeLin.Plm.WelderApproval
             if (cnxObject is null)
                 cnxObject = ConnexionManager.Default;
 
-            return cnxObject.GetRowCount("SELECT COUNT(1) AS NB_TABLES FROM WELDER_APPROVAL");
+            return cnxObject.GetRowCount("WELDER_APPROVAL");
         }
 
 
