@@ -158,8 +158,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
 
         public static int NbEnregistrement()
         {
-            // COUNT over RSCOM_Id skips rows where that column is null.
-            return ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetRowCount("SELECT count(RSCOM_Id) AS nb FROM PLM.ResourceCompanySchedule");
+            return ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetRowCount("PLM.ResourceCompanySchedule");
         }
 
         /// <summary>
