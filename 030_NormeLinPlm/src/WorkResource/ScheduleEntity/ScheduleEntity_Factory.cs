@@ -56,7 +56,7 @@ namespace NormeLin.Plm.WorkResource.ScheduleEntity
 		/// </summary>
 		public static int NbEnregistrement()
 		{
-			return ConnexionManager.PlmMain.GetRowCount("SELECT Count(*) FROM Schedule_Entity");
+			return ConnexionManager.PlmMain.GetRowCount("Schedule_Entity");
 		}
 
 		public static void Save(ScheduleEntity_Table tblScheduleEntity)
