@@ -71,7 +71,7 @@ namespace NormeLin.Plm.WorkResource.ScheduleHoliday
 		/// </summary>
 		public static int NbEnregistrement()
 		{
-			return ConnexionManager.PlmMain.GetRowCount("SELECT Count(*) FROM Schedule_Holiday");
+			return ConnexionManager.PlmMain.GetRowCount("Schedule_Holiday");
 		}
 
 		public static void Save(ScheduleHoliday_Table tblScheduleHoliday)
