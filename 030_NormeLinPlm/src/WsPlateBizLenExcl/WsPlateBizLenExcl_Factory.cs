@@ -122,7 +122,7 @@ AND WS_ID IN ({0})
         {
             // Counts at most 10 rows, so it only tells whether the table is empty, not its real
             // size.
-            return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) NB FROM (SELECT TOP 10 ID FROM PLM_RF_WS_PLATE_BIZ_LEN_EXCL) XX ");
+            return ConnexionManager.PlmMain.GetRowCount("(SELECT TOP 10 ID FROM PLM_RF_WS_PLATE_BIZ_LEN_EXCL) XX ");
         }
 
         /// <summary>
