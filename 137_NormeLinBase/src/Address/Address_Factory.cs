@@ -507,7 +507,7 @@ AND Address.ADR_ID NOT IN(
         public static int NbEnregistrement()
         {
 
-            return ConnexionManager.PlmMain.GetRowCount( "SELECT COUNT(*)" + " FROM Address" );
+            return ConnexionManager.PlmMain.GetRowCount( "Address" );
         }///
 
         public static void Save(Address_Table tblAddress)
