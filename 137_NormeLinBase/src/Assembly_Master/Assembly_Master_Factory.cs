@@ -42,7 +42,7 @@ namespace NormeLin.Base.Assembly_Master
         }
         public static int NbEnregistrement()
         {
-            return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM ASSEMBLY_MASTER");
+            return ConnexionManager.PlmMain.GetRowCount("ASSEMBLY_MASTER");
         }
         public static void Save(Assembly_Master_Table table)
         {
