@@ -59,7 +59,7 @@ namespace NormeLin.Base.BlueprintStatus
         }
         public static int NbEnregistrement()
         {
-            return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM BLUEPRINT_STATUS");
+            return ConnexionManager.PlmMain.GetRowCount("BLUEPRINT_STATUS");
         }
         public static void Save(BlueprintStatus_Table table)
         {
