@@ -291,7 +291,7 @@ namespace NormeLin.Base.Contact
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
             // Counts every row in Contact, regardless of role or date.
-            return cnxObject.GetRowCount("SELECT count(*) FROM Contact");
+            return cnxObject.GetRowCount("Contact");
         }
 
         public static void Save(Contact_Table tblContact, ConnectionFlavorBase cnxObject = null)
