@@ -358,7 +358,7 @@ namespace NormeLin.Base.Customer
 
 		public static int NbEnregistrement()
 		{
-			int rowCount = ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM [CLIENT_TRANSPORTEUR]");
+			int rowCount = ConnexionManager.PlmMain.GetRowCount("[CLIENT_TRANSPORTEUR]");
 			return rowCount;
 		}
 
