@@ -197,7 +197,7 @@ namespace NormeLin.Base.Delivery
 		public static int NbEnregistrements(ConnectionFlavorBase cnxObject = null)
 		{
             if (cnxObject == null) cnxObject = NormeLin.ConnexionManager.Default;
-			return cnxObject.GetRowCount("SELECT COUNT(*) FROM DELIVERY");
+			return cnxObject.GetRowCount("DELIVERY");
 		}
 
 		/// <summary>
