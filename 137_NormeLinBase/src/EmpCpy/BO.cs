@@ -223,7 +223,7 @@ AND CPY.USE_JOB = 1" + Environment.NewLine;
         public static int NbEnregistrement()
         {
 
-            return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM EMP_CPY");
+            return ConnexionManager.PlmMain.GetRowCount("EMP_CPY");
         }
 
         /// <summary>
