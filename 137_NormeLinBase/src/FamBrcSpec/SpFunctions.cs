@@ -180,7 +180,7 @@ namespace NormeLin.Base.FamBrcSpec
 
 		public static int NbEnregistrement()
 		{
-			return ConnexionManager.PlmMain.GetRowCount("Select Count(*) from FamBrcSpecView");
+			return ConnexionManager.PlmMain.GetRowCount("FamBrcSpecView");
 		}
 		#region template for create
 
