@@ -95,11 +95,11 @@ namespace NormeLin.Base.Family
     }
 
     /// <summary>
-    /// Counts rows by fetching every FAM_ID.
+    /// Counts the rows of FAMILY.
     /// </summary>
     public static int NbEnregistrement()
     {
-      return ConnexionManager.PlmMain.GetRowCount("SELECT FAM_ID FROM FAMILY");
+      return ConnexionManager.PlmMain.GetRowCount("FAMILY");
     }
 
     #endregion
