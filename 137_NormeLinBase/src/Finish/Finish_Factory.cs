@@ -80,7 +80,7 @@ namespace NormeLin.Base.Finish
 		///</summary>
 		public static int NbEnregistrement()
 		{
-			return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM SP_T_FINISH");
+			return ConnexionManager.PlmMain.GetRowCount("SP_T_FINISH");
 		}
 
 		///<summary>
