@@ -172,7 +172,7 @@ namespace NormeLin.Base.Funct_Fam
 		///</summary>
 		public static int NbEnregistrement()
 		{
-			return ConnexionManager.PlmMain.GetRowCount("Select Count(*) from SP_T_FUNCT_FAM");
+			return ConnexionManager.PlmMain.GetRowCount("SP_T_FUNCT_FAM");
 		}
 
 		///<summary>
