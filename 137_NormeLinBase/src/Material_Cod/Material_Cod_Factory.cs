@@ -218,7 +218,7 @@ namespace NormeLin.Base.Material_Cod
 
         public static int NbEnregistrement()
         {
-            return ConnexionManager.PlmMain.GetRowCount("select count(*) from MAT_COD");
+            return ConnexionManager.PlmMain.GetRowCount("MAT_COD");
         }
 
         /// <summary>
