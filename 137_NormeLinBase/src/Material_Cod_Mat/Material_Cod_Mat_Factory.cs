@@ -205,12 +205,11 @@ namespace NormeLin.Base.Material_Cod_Mat
 		}
 
 		/// <summary>
-		/// Counts non-null MAT_COD_ID values, which equals the row count only while that column is
-		/// never null.
+		/// Counts the rows of MATIERES_COD_MATIERES.
 		/// </summary>
 		public static int NbEnregistrement()
 		{
-			return ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(MAT_COD_ID) FROM MATIERES_COD_MATIERES");
+			return ConnexionManager.PlmMain.GetRowCount("MATIERES_COD_MATIERES");
 		}
 
 		/// <summary>
