@@ -233,7 +233,7 @@ namespace NormeLin.Base.Material_Cod_Thk
         public static int NbEnregistrement()
         {
             // Counts the rows returned by the full select.
-            return ConnexionManager.PlmMain.GetRowCount("select * from Material_Cod_Thk");
+            return ConnexionManager.PlmMain.GetRowCount("Material_Cod_Thk");
         }
 
 
