@@ -256,7 +256,7 @@ namespace NormeLin.Base.OrderDetail
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return cnxObject.GetRowCount("SELECT COUNT(*) FROM ORDER_DET");
+            return cnxObject.GetRowCount("ORDER_DET");
         }
 
         public static void Save(OrderDetail_Table tblOrderDetail, ConnectionFlavorBase cnxObject = null)
