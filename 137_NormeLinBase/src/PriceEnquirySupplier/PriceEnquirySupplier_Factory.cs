@@ -180,7 +180,7 @@ namespace NormeLin.Base.PriceEnquirySupplier
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
             // Counts rows in the table itself, with no filter.
-            return cnxObject.GetRowCount("SELECT COUNT(*) FROM PRICE_ENQUIRY_SUPPLIER");
+            return cnxObject.GetRowCount("PRICE_ENQUIRY_SUPPLIER");
         }
 
         /// <summary>Sauvegarde les données</summary>
