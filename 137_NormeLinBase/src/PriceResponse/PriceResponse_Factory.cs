@@ -101,7 +101,7 @@ namespace NormeLin.Base.PriceResponse
         {
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            return cnxObject.GetRowCount("SELECT COUNT(*) FROM PRICE_RESPONSE");
+            return cnxObject.GetRowCount("PRICE_RESPONSE");
         }
 
         /// <summary>Sauvegarde les données</summary>
