@@ -181,8 +181,7 @@ namespace NormeLin.Base.Profile_StrictView
         /// </summary>
         public static int NbEnregistrement()
         {
-            // On an empty table, SUM(1) yields NULL rather than 0.
-            return (ConnexionManager.PlmMain.GetRowCount("SELECT SUM(1) FROM T_X_STRICTVIEW_TPR"));
+            return (ConnexionManager.PlmMain.GetRowCount("T_X_STRICTVIEW_TPR"));
         }
 
 
