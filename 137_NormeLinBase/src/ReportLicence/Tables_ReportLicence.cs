@@ -132,8 +132,7 @@ namespace NormeLin.Base.ReportLicence
         /// </summary>
         public static int NbEnregistrement()
         {
-            // On an empty table, SUM(1) yields NULL rather than 0.
-            return (ConnexionManager.PlmMain.GetRowCount("SELECT SUM(1) FROM T_RFULI_RFU"));
+            return (ConnexionManager.PlmMain.GetRowCount("T_RFULI_RFU"));
         }
 
 
