@@ -358,8 +358,7 @@ namespace NormeLin.Base.ReportPartialCommon
         /// </summary>
         public static int NbEnregistrement()
         {
-            // On an empty table, SUM(1) yields NULL rather than 0.
-            return (ConnexionManager.PlmMain.GetRowCount("SELECT SUM(1) FROM T_REPORT_PARTIAL_COMMON_REP"));
+            return (ConnexionManager.PlmMain.GetRowCount("T_REPORT_PARTIAL_COMMON_REP"));
         }
 
 
