@@ -461,7 +461,7 @@ namespace NormeLin.Base.Tracking
         public static Int32 NbEnregistrements(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            return cnxObject.GetRowCount("select count(*) from Tracking");
+            return cnxObject.GetRowCount("Tracking");
         }
 
         public static void Save(Tracking_Table tblTracking, ConnectionFlavorBase cnxObject = null)
