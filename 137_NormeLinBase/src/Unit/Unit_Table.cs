@@ -119,7 +119,7 @@ namespace NormeLin.Base.Unit
 
     public static int NbEnregistrement()
     {
-      return ConnexionManager.PlmMain.GetRowCount("select COUNT(*) from UNI_UNIT");
+      return ConnexionManager.PlmMain.GetRowCount("UNI_UNIT");
     }
 
     public static void Save(Unit_Table tblUnit)
