@@ -184,7 +184,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
         public static int NbEnregistrement()
         {
-            return NormeLin.ConnexionManager.PlmMain.GetRowCount("SELECT COUNT(*) FROM [dbo].[ShipmentDetControl]");
+            return NormeLin.ConnexionManager.PlmMain.GetRowCount("[dbo].[ShipmentDetControl]");
         }
 
         /// <summary>
