@@ -69,28 +69,19 @@ namespace NormeLin.Plm.MefBuilder
       cmd.CommandTimeout = 300;
       ConnexionManager.PlmMain.AddParameter(cmd, "com", DbType.Int32, CurrentCompany.ID);
       // Failures in building the query and the command, and in the load, reach the caller.
-      try
+      bool b = false;
+      bool is_loading = true;
+      if (Param.GestionGuid)
       {
-        bool b = false;
-        bool is_loading = true;
-        if (Param.GestionGuid)
-        {
-          b = false;
-          is_loading = false;
-        }
-
-        dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, b, is_loading);
-
-        dataTable.Columns[global::lm.iwe(1217828)].ReadOnly = false;
-
-        result = new MefBuilderView_Table(dataTable);
+        b = false;
+        is_loading = false;
       }
-      catch
-      {
-        // On any load failure, the error is passed on to the caller. dataAdapter keeps
-        // whatever value it had before.
-        throw;
-      }
+
+      dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, b, is_loading);
+
+      dataTable.Columns[global::lm.iwe(1217828)].ReadOnly = false;
+
+      result = new MefBuilderView_Table(dataTable);
 
       return result;
     }

@@ -396,18 +396,7 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
 
             DbCommand iCommand = ConnexionManager.PlmMain.GetCommand(strRequest);
 
-            int duplicatedCount = 0;
-
-            try
-            {
-                duplicatedCount = int.Parse(iCommand.ExecuteScalar().ToString());
-            }
-            catch
-            {
-                throw;
-            }
-
-            return duplicatedCount;
+            return int.Parse(iCommand.ExecuteScalar().ToString());
 
         }
 

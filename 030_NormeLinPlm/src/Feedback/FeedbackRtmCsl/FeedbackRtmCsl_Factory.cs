@@ -219,15 +219,8 @@ HC Tables AreT_RTM_FRC_SRT_FEEDBACK_RTM
 
             DbCommand cmd1 = ConnexionManager.PlmMain.GetCommand(sSQLReq);
 
-            int result;
-            try
-            {
-                // Any failure is logged and rethrown, so it is never reported as
-                // "no duplicates".
-                result = int.Parse(cmd1.ExecuteScalar().ToString());
-            } catch (Exception ex) { Log.WriteLog(ex); throw; }
-
-            return result;
+            // A failing query reaches the caller, so it is never reported as "no duplicates".
+            return int.Parse(cmd1.ExecuteScalar().ToString());
         }
 
 

@@ -370,29 +370,22 @@ namespace NormeLin.Plm.Feedback.ViewFeedbackPackaging
         {
             SP_DataTable mainTbl = null;
 
-            try
-            {
-                string qry = @"" +
-                    @"SELECT * FROM ViewFeedbackPackagedPartQuantities " + Environment.NewLine;
-                qry += "WHERE FDTL_COM_ID IN (@ComIds)" + Environment.NewLine;
-                qry += Environment.NewLine;
+            string qry = @"" +
+                @"SELECT * FROM ViewFeedbackPackagedPartQuantities " + Environment.NewLine;
+            qry += "WHERE FDTL_COM_ID IN (@ComIds)" + Environment.NewLine;
+            qry += Environment.NewLine;
 
-                DbCommand dbCmd = ConnexionManager.PlmMain.GetCommand(qry);
-                ConnexionManager.PlmMain.AddIntListParameter(dbCmd, "@ComIds", comIds);
-                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref mainTbl);
+            DbCommand dbCmd = ConnexionManager.PlmMain.GetCommand(qry);
+            ConnexionManager.PlmMain.AddIntListParameter(dbCmd, "@ComIds", comIds);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCmd, ref mainTbl);
 
-                if (mainTbl != null && mainTbl.Rows.Count > 0)
-                {
-                    mainTbl.Columns["FQY_PCE_CPY"].ReadOnly = false;
-                    mainTbl.PrimaryKey = new DataColumn[] { mainTbl.Columns["FDTL_DWG_ID"],
-                        mainTbl.Columns["FDTL_ASS_ID"], mainTbl.Columns["FDTL_PCE_ID"], mainTbl.Columns["CPY_ID"] };
-                }
-                return mainTbl;
-            }
-            catch
+            if (mainTbl != null && mainTbl.Rows.Count > 0)
             {
-                throw;
+                mainTbl.Columns["FQY_PCE_CPY"].ReadOnly = false;
+                mainTbl.PrimaryKey = new DataColumn[] { mainTbl.Columns["FDTL_DWG_ID"],
+                    mainTbl.Columns["FDTL_ASS_ID"], mainTbl.Columns["FDTL_PCE_ID"], mainTbl.Columns["CPY_ID"] };
             }
+            return mainTbl;
         }
 
         public static DataTable GetBarPartsInfos(System.Collections.Generic.List<int> bradavanBarIds)
