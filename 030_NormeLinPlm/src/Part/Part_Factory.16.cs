@@ -47,13 +47,13 @@ namespace NormeLin.Plm.Part
         request += "act.phase_id AS PhaseId," + Environment.NewLine;
         request += "w.ass_id AS AssId," + Environment.NewLine;
         request += "w.ass_iteration_id AS AssIterationId," + Environment.NewLine;
-        request += "w.btc_id AS BatchId," + Environment.NewLine;
+        request += "wb.btc_id AS BatchId" + Environment.NewLine;
 
         // Drawing columns exist only when a drawing is requested. Callers must not read DrawingRef
         // or DrawingID otherwise.
         if (dwgId > 0)
         {
-          request += "act.dwg_reference AS DrawingRef," + Environment.NewLine;
+          request += ",act.dwg_reference AS DrawingRef," + Environment.NewLine;
           request += "act.dwg_id AS DrawingID" + Environment.NewLine;
         }
         request += "FROM" + Environment.NewLine;
@@ -125,7 +125,7 @@ namespace NormeLin.Plm.Part
         request += "INNER JOIN stock.weld_promise_invoice AS WPI ON WPI.weld_promise_invoice_id = al.weld_promise_invoice_id" + Environment.NewLine;
 
         request += "ORDER BY" + Environment.NewLine;
-        request += "WPI.weld_promise_invoice_id) AS w ON w.merc_phase_id = act.phase_id AND w.weld_promise_invoice_id = act.weld_promise_invoice_id AND w.project_id = act.project_id" + Environment.NewLine;
+        request += "WPI.weld_promise_invoice_id) AS wb ON wb.merc_phase_id = act.phase_id AND wb.weld_promise_invoice_id = act.weld_promise_invoice_id AND wb.project_id = act.project_id" + Environment.NewLine;
         request += "ORDER BY" + Environment.NewLine;
         request += "w.ass_id" + Environment.NewLine;
         request += Environment.NewLine;
@@ -144,17 +144,18 @@ namespace NormeLin.Plm.Part
       // counts from CREATE and INSERT.
       request += "SET NOCOUNT ON" + Environment.NewLine;
 
-        request += "DECLARE @TOPWELD INT = 1000000" + Environment.NewLine;
+        if (!ValvoNia.Base.Param.PackageManagement)
+          request += "DECLARE @TOPWELD INT = 1000000" + Environment.NewLine;
 
         // INSERT ... EXEC fills columns by position. This column list must match the procedure's
         // result set in count, order and type, including the extra drawing columns.
         request += "CREATE TABLE #stat" + Environment.NewLine;
         request += "(proj_name NVARCHAR(255), proj_id INT, assembly_mark NVARCHAR(255), batch_name NVARCHAR(255)," + Environment.NewLine;
-        request += "batch_id INT, batch_number NVARCHAR(255), ass_iteration_id INT, ass_id INT, ass_weight DOUBLE, primer NVARCHAR(255), ass_weld_count  INT, ass_weld_count_transit  INT," + Environment.NewLine;
+        request += "batch_id INT, batch_number NVARCHAR(255), ass_iteration_id INT, ass_id INT, ass_weight FLOAT, primer NVARCHAR(255), ass_weld_count  INT, ass_weld_count_transit  INT," + Environment.NewLine;
         request += "ass_weld_count_shipped  INT, ass_btc_weld_count INT, ass_btc_weld_count_transit INT, ass_btc_weld_count_shipped INT, phase_id INT, " + Environment.NewLine;
         if (dwgId > 0)
         {
-          request += "dwg_reference NVARCHAR(255), dwg_id INT, ass_dwg_weight  DOUBLE, ass_dwg_weld_count INT, ass_dwg_weld_count_transit INT, ass_dwg_weld_count_shipped INT," + Environment.NewLine;
+          request += "dwg_reference NVARCHAR(255), dwg_id INT, ass_dwg_weight  FLOAT, ass_dwg_weld_count INT, ass_dwg_weld_count_transit INT, ass_dwg_weld_count_shipped INT," + Environment.NewLine;
           request += "ass_dwg_btc_weld_count INT, ass_dwg_btc_weld_count_transit INT, ass_dwg_btc_weld_count_shipped INT" + Environment.NewLine;
         }
         request += ")" + Environment.NewLine;
@@ -173,11 +174,11 @@ namespace NormeLin.Plm.Part
       request += "SELECT DISTINCT" + Environment.NewLine;
       request += "proj_name AS projectname," + Environment.NewLine;
       request += "proj_id AS projectid," + Environment.NewLine;
-      request += "w.assembly_mark AS assemblymark," + Environment.NewLine;
+      request += "act.assembly_mark AS assemblymark," + Environment.NewLine;
       request += "batch_name AS batchname," + Environment.NewLine;
       request += "batch_number AS batchnumber," + Environment.NewLine;
       request += "ass_iteration_id AS assiterationid," + Environment.NewLine;
-      request += "w.ass_id AS assid," + Environment.NewLine;
+      request += "act.ass_id AS assid," + Environment.NewLine;
       request += "ass_weight AS assweight," + Environment.NewLine;
       request += "primer AS primer," + Environment.NewLine;
       request += "ass_weld_count AS assweldcount," + Environment.NewLine;
@@ -187,11 +188,11 @@ namespace NormeLin.Plm.Part
       request += "ass_btc_weld_count_transit AS assbtcweldcounttransit," + Environment.NewLine;
       request += "ass_btc_weld_count_shipped AS assbtcweldcountshipped," + Environment.NewLine;
       request += "phase_id AS phaseid," + Environment.NewLine;
-      request += "batch_id AS btchid," + Environment.NewLine;
+      request += "batch_id AS btchid" + Environment.NewLine;
 
       if (dwgId > 0)
       {
-        request += "dwg_reference AS drawingref," + Environment.NewLine;
+        request += ",dwg_reference AS drawingref," + Environment.NewLine;
         request += "dwg_id AS drawingid," + Environment.NewLine;
         request += "ass_dwg_weight AS assdwgweight," + Environment.NewLine;
         request += "ass_dwg_weld_count AS assdwgweldcount," + Environment.NewLine;
@@ -223,10 +224,10 @@ namespace NormeLin.Plm.Part
       request += "END_Of_Cutting >= @B AND END_Of_Cutting <= @C" + Environment.NewLine;
       NormeLin.SP_DataTable result = null;
       if (!ValvoNia.Base.Param.PackageManagement)
-        request += "END" + Environment.NewLine;
+        request += Environment.NewLine;
       else
       {
-        request += "END" + Environment.NewLine;
+        request += Environment.NewLine;
       }
 
       // Only SQL Server connections can run this batch. Any other flavor throws below.
