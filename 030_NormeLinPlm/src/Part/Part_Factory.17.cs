@@ -75,7 +75,7 @@ namespace NormeLin.Plm.Part
             query += "(select top (1) sts.name from piece_status as sts where sts.id = top_assembly.dwh_statut) as annotation                                            " + Environment.NewLine;
             // The status column is named dwh_statut on the assembly path and top_assembly_status
             // on the part path; readers of the table must allow for either name.
-            query += "" + (assemblyPartIdSet ? ", top_assembly.dwh_statut as dwh_statut," : ", top_assembly.dwh_statut as top_assembly_status, ") + Environment.NewLine;
+            query += "" + (assemblyPartIdSet ? ", top_assembly.dwh_statut as dwh_statut" : ", top_assembly.dwh_statut as top_assembly_status ") + Environment.NewLine;
 
 
             if (Core.Base.Param.PackageManagement)
@@ -97,7 +97,7 @@ namespace NormeLin.Plm.Part
             query += ",(select top (1) ddi.css_elem_der2 from dwh_d_return_item ddi where ddi.id = pp.d_return_item_id) as css_elem_der2 " + Environment.NewLine;
             query += ",    dv.name as device                                       " + Environment.NewLine;
             query += ",    pce.destination                                        \"shipping_location_description\"                     " + Environment.NewLine;
-            query += "" + (Core.Base.Param.PackageManagement ? ",    idprt.ident as ident, " : ",    (select top (1) idprt.ident from ident idprt where idprt.id = pce.Ident) as ident, ") + Environment.NewLine;
+            query += "" + (Core.Base.Param.PackageManagement ? ",    idprt.ident as ident " : ",    (select top (1) idprt.ident from ident idprt where idprt.id = pce.Ident) as ident ") + Environment.NewLine;
 
             query += ",idas.ident_assembly," + Environment.NewLine;
             query += "    pp.task_start as expedition_forecast_date,              " + Environment.NewLine;
@@ -133,7 +133,7 @@ namespace NormeLin.Plm.Part
                 if (!Core.Base.Param.PackageManagement)
                 {
                     query += "left outer join device as dv                         on dv.id = pce.device" + Environment.NewLine;
-                    query += "left outer join piececurrentstatetimerangewithparts as top_assembly on top_assembly.piece_id = cnx.assembly" + Environment.NewLine;
+                    query += "left outer join piececurrentstatetimerangewithparts as top_assembly_parts on top_assembly_parts.piece_id = cnx.assembly" + Environment.NewLine;
                     query += "left outer join  assembly as ass on ass.piece_id = top_assembly.piece_id" + Environment.NewLine;
                     query += "    left outer join numberflow as numberflow_list    on pp.numberflow_list_id = numberflow_list.id       " + Environment.NewLine;
                     query += "    left outer join drawassembly as ds	on cnx.unique_detail_drawing_id = ds.dwg" + Environment.NewLine;
@@ -145,13 +145,13 @@ namespace NormeLin.Plm.Part
                     query += "left outer join  dwh_piececurrentstatetimerangewithparts as zdpcstr" + Environment.NewLine;
                     query += "      on zdpcstr.dwh_piece = dpcstr.dwh_piece" + Environment.NewLine;
 
-                    query += "left outer join            piece as pce  on pce.id = cnx.related_part_id" + Environment.NewLine;
+                    query += "left outer join            piece as pce_rel  on pce_rel.id = cnx.related_part_id" + Environment.NewLine;
                     query += "left outer join            piececrossesproduction as pc on pc.piece_id = pce.id" + Environment.NewLine;
                     query += "left outer join            draw on draw.id = pc.drawing" + Environment.NewLine;
 
-                    query += "left outer join            ident as idprt   on idprt.id = pce.Ident                                       " + Environment.NewLine;
-                    query += "left outer join            ident as idas   on idas.id = top_assembly.ident" + Environment.NewLine;
-                    query += "left outer join            device as dv  on dv.id = pce.device" + Environment.NewLine;
+                    query += "left outer join            ident as idprt_rel   on idprt_rel.id = pce.Ident                                       " + Environment.NewLine;
+                    query += "left outer join            ident as idas_rel   on idas_rel.id = top_assembly.ident" + Environment.NewLine;
+                    query += "left outer join            device as dv_rel  on dv_rel.id = pce.device" + Environment.NewLine;
                     query += " left outer join porder_plan as plan on plan.id = pp.porder_plan_id " + Environment.NewLine;
                 }
                 else
@@ -167,7 +167,7 @@ namespace NormeLin.Plm.Part
                         query += "    left outer join prod_illustration draw2 on draw2.id = top.prod_illustration" + Environment.NewLine;
                     }
                     else query += "left outer join                 dwh_piececrossesproduction as pc on pc.dwh_piece = pce.id" + Environment.NewLine;
-                    query += "left outer join                dwh_device as dv on dv.id = pce.device" + Environment.NewLine;
+                    query += "left outer join                dwh_device as dv_rel on dv_rel.id = pce.device" + Environment.NewLine;
                     query += "left outer join dwh_porder_plan as plan on plan.id = pp.dwh_porder_plan " + Environment.NewLine;
                 }
 
@@ -197,23 +197,22 @@ namespace NormeLin.Plm.Part
             query += "left outer join " + (Core.Base.Param.PackageManagement ? "dwh_piece" : "piece") + " as pce  on pce.id =" + (Core.Base.Param.PackageManagement ? "ass.dwh_piece" : " ass.piece_id") + Environment.NewLine;
             query += (Core.Base.Param.PackageManagement ? "  left outer join dwh_piece_currentstatus_timerange_withparts as top_assembly on top_assembly.dwh_piece = ass.dwh_piece" : "left outer join piece_currentstatus_timerange_withparts as top_assembly on top_assembly.piece_id = ass.piece_id") + Environment.NewLine;
             query += (Core.Base.Param.PackageManagement ? "  left outer join dwh_piece_currentstatus_timerange_withparts as zparts on zparts.dwh_piece = parts.dwh_piece" : "") + Environment.NewLine;
-            query += (Core.Base.Param.PackageManagement ? "    left outer join porder_machine_route_keyword as mck on pp.machine_route_keyword_id = mck.id " : "") + Environment.NewLine;
 			query += (Core.Base.Param.PackageManagement ? "left outer join            dwh_ident as idprt on idprt.id = pce.Ident" : "left outer join ident as idprt   on idprt.id = pce.Ident") + Environment.NewLine;
             query += (Core.Base.Param.PackageManagement ? "left outer join            dwh_device as dv  on dv.id = pce.device" : "left outer join            device as dv   on dv.id = pce.device") + Environment.NewLine;
 
             if (dwgId > 0)
             {
-                    query += "left outer join " + (Core.Base.Param.PackageManagement ? "dwh_piece" : "piece ") + " as pce  on pce.id = parts." + (Core.Base.Param.PackageManagement ? "dwh_piece" : "parts_id") + Environment.NewLine;
+                    query += "left outer join " + (Core.Base.Param.PackageManagement ? "dwh_piece" : "piece ") + " as pce_part  on pce_part.id = parts." + (Core.Base.Param.PackageManagement ? "dwh_piece" : "parts_id") + Environment.NewLine;
                     query += "   left outer join production_clim as prd on parts." + (Core.Base.Param.PackageManagement ? "dwh_piece" : "parts_id") + " = prd.piece_id" + Environment.NewLine;
                         query += "  left outer join dwh_piece_drawing top on top.dwh_piece = prd.piece_id" + Environment.NewLine;
                         query += "    left outer join prod_illustration draw2 on draw2.id = top.prod_illustration" + Environment.NewLine;
                         // On the part path dwgIdJoin is still empty, because it is only set in the
-                        // assembly branch above, so this line adds just "left outer join" followed
-                        // by a line break.
-                        query += "left outer join " + dwgIdJoin + Environment.NewLine;
+                        // assembly branch above, so no join is added from it here.
+                        if (dwgIdJoin.Length > 0) query += "left outer join " + dwgIdJoin + Environment.NewLine;
             }
 
             query += (Core.Base.Param.PackageManagement ? "left outer join dwh_pcs as pp on pp.dwh_piece = parts.dwh_piece" : "left outer join pcs as pp on parts." + (Core.Base.Param.PackageManagement ? "dwh_piece" : "parts_id") + " = pp." + (Core.Base.Param.PackageManagement ? "dwh_piece" : "piece_id")) + Environment.NewLine;
+            query += (Core.Base.Param.PackageManagement ? "    left outer join porder_machine_route_keyword as mck on pp.machine_route_keyword_id = mck.id " : "") + Environment.NewLine;
             query += (Core.Base.Param.PackageManagement ? "     --left outer join  dwh_ident as idass on idass.id = top_assembly.ident" : "left outer join ident as idas   on idas.id = top_assembly.ident") + Environment.NewLine;
 
             query += (Core.Base.Param.PackageManagement ? @"
