@@ -45,10 +45,10 @@ and ((shd_pcp_id = " + PCE_ID + Environment.NewLine;
                     query += " or (pce_ass_id= " + ASS_ID + Environment.NewLine + ")" + Environment.NewLine;
 
                 }
-                // This closing parenthesis matches the "((" opened before the part id; the
-                // optional assembly branch sits inside it, so the pairing holds with or without
+                // These closing parentheses match the "((" opened before the part id; the
+                // optional assembly branch sits inside them, so the pairing holds with or without
                 // ASS_ID.
-                query += " ) and sh_has_shippingdate = 0 " + Environment.NewLine;
+                query += " )) and sh_has_shippingdate = 0 " + Environment.NewLine;
 
 
                 // The recursive MEF blocks walk the part tree from the selected part down through
@@ -189,6 +189,8 @@ select scb_pce_id from pl_packingprevision where scb_muc_id = 57 )
             // Main result, first branch: shipments with a purchase, prepared or delivered, without
             // a shipping date and with a minimum date set.
             query += @"
+select * from (
+select * from (
 select * from (
 select distinct sh_pce_id
 , pce_compile_reference
