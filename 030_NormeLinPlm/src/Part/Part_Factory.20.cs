@@ -148,7 +148,7 @@ namespace NormeLin.Plm.Part
             + ",  T_REGROUP_RGRP "
             + ",  T_CV_OPERATIONEDATE_ODA CV_ODA "
             + ",  T_CV_OPERATIONPROGRESS_OPE CV_OPE "
-            + ",  dbo.T_CV_OP_RATIO_OPRT  CV_OPRT "
+            + ",  dbo.T_CV_OP_RATIO_OPRT  CV_OPRT " + Environment.NewLine
             + $">GET_USER_ASSEMBLING_JIG(0xA)" + Environment.NewLine
             + $">GET_USER_ASSEMBLING_JIG(0xB)" + Environment.NewLine;
 
