@@ -43,13 +43,12 @@ namespace NormeLin.Plm.Part
             // Only non-deleted child definitions of the joint contribute visible piece ids.
             cmdText+= "Inner join objdef oP On oJ.objdef_j_id =oP.objdef_j_jnt_id And oP.objdef_k_deleted =0 " + Environment.NewLine; 
             cmdText += "outer apply dbo.fnArrTreeDetail(oP.objdef_x_arrId,Null) td " + Environment.NewLine;
-            cmdText += "where oJ.objdef_j_id = @pceId" + Environment.NewLine;
+            cmdText += "where oJ.objdef_j_id in (select * from @pceIds)" + Environment.NewLine;
             cmdText += " and td.arrchild_j_pcevis_id is not null ";
             cmdText += ")" + Environment.NewLine;
-            cmdText += "and p.pcehol_s_preserved = 'True' " + Environment.NewLine;
             if (byParts)cmdText += "and p.pcehol_s_preserved = 'True' " + Environment.NewLine;
             // The piece itself is excluded so only the holes of the other pieces are returned.
-            cmdText += "and p.pcehol_j_pce_id <> @pceId" + Environment.NewLine;
+            cmdText += "and p.pcehol_j_pce_id not in (select * from @pceIds)" + Environment.NewLine;
             cmdText += "order by p.pcehol_j_pce_id" + Environment.NewLine;
             var cmd = plm.GetCommand(cmdText);
             ((ConnectionMsSqlBase)plm).AddIntListParameter(cmd, "pceIds", pceIds);
@@ -141,7 +140,7 @@ namespace NormeLin.Plm.Part
                 
                 // The original joint takes precedence over the current one when it is set.
                 cmdText += "inner join jnt j on j.jnt_j_id = isnull(p.pce_j_origin_jnt_j_id, p.pce_j_jnt_id)   " + Environment.NewLine;
-                cmdText += "and p.pce_c_type = 'PRF' and j.jnt_x_fixeduid like '%'+ case @entity_match when N'N'  then  N'I' + '%' else N'J' + '%' end  " + Environment.NewLine;
+                cmdText += "and p.pce_c_type = 'PRF' and j.jnt_x_fixeduid like '%'+ case @entity_match when 0  then  N'I' + '%' else N'J' + '%' end  " + Environment.NewLine;
 
                 cmdText += "left join objdef o on o.objdef_x_arrId = a.arrview_x_id and o.objdef_k_deleted = 0" + Environment.NewLine;
                 
@@ -208,6 +207,7 @@ namespace NormeLin.Plm.Part
             cmdText += "   tableName nvarchar(64)," + Environment.NewLine;
             cmdText += "   colId nvarchar(64)" + Environment.NewLine;
             cmdText += ")" + Environment.NewLine;
+            cmdText += "insert into #tmp select * from @instancedTable" + Environment.NewLine;
             cmdText += "set nocount off" + Environment.NewLine;
 
             cmdText += "select i.inst_k_mark Mark, m.manitm_n_lstwgt ItemWeight, pce_g_asb_id, pce_g_part_id, pce_j_obj_id, pce_k_t_released" + Environment.NewLine;
