@@ -50,9 +50,8 @@ namespace NormeLin.Plm.Part
             query += "	)" + Environment.NewLine;
             // Only master parts are returned; child parts that point to a master are left out.
             query += "	AND pce.pceMasPceId IS NULL" + Environment.NewLine;
-            // Keeps only parts of the highest company id that has type-0 parts. Together with the
-            // name filter, the result is empty unless comNam belongs to that company.
-            query += "	AND pce.pceComId IN (SELECT MAX(pce.pceComId) FROM PriroBex_tblPartCadElements pce WHERE pceTyp = 0)" + Environment.NewLine;
+            // Keeps only parts of the company whose name is comNam.
+            query += "	AND pce.pceComId IN (SELECT comId FROM PriroBex_tblCompanies WHERE comNam = @comNam)" + Environment.NewLine;
             query += "ORDER BY" + Environment.NewLine;
             query += " com.comNam" + Environment.NewLine;
             if (materialInfo)
@@ -93,8 +92,8 @@ namespace NormeLin.Plm.Part
             query += "WHERE" + Environment.NewLine;
             query += " pce.pceTyp = 0" + Environment.NewLine;
             query += " AND com.comNam = @comNam" + Environment.NewLine;
-            // This applies the same highest-company restriction as the import query.
-            query += " AND pce.pceComId IN (SELECT MAX(pce.pceComId) FROM PriroBex_tblPartCadElements pce WHERE pceTyp = 0)" + Environment.NewLine;
+            // This applies the same company restriction as the import query.
+            query += " AND pce.pceComId IN (SELECT comId FROM PriroBex_tblCompanies WHERE comNam = @comNam)" + Environment.NewLine;
 
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
             ConnexionManager.PlmMain.AddStringParameter(cmd, "@comNam", comNam);
@@ -169,9 +168,9 @@ namespace NormeLin.Plm.Part
             query += "SELECT tmpPceId, pceMasPceId, pce2NesTolCalFac, pceSvrGuiId FROM #pceParent where pce2NesTolCalFac is not null " + Environment.NewLine;
 
             query += "INSERT INTO PriroBex_tblTmpCalcPceToParent (tmpPceId, tmpPceMasPceId, tmpPce2NesFactor, tmpPceSvrGuiId)" + Environment.NewLine;
-            // Every master part in the table, from any company, is added with factor 1 and no
-            // server GUID.
-            query += "SELECT pceId, pceMasPceId, 1, null FROM PriroBex_tblPartCadElements WHERE pceMasPceId IS NULL" + Environment.NewLine;
+            // Master parts selected into #pceParent without a tooling factor are added with
+            // factor 1 and no server GUID.
+            query += "SELECT pceId, pceMasPceId, 1, null FROM PriroBex_tblPartCadElements WHERE pceMasPceId IS NULL AND pceId IN (SELECT tmpPceId FROM #pceParent WHERE pce2NesTolCalFac IS NULL)" + Environment.NewLine;
 
             // The temp table is dropped in the same batch, so the next call on the connection can
             // create it again.
@@ -213,7 +212,7 @@ namespace NormeLin.Plm.Part
             query += ", pce.pceLen as pceNglDorrevikLen" + Environment.NewLine;
             query += ", pce.pceAre as pceNgl" + Environment.NewLine;
             if (checkToolings)
-                query += ",CAST((case when pc2.pceId is not null and p2d.nsNo IS NULL and pceDorrevik.dorrevikNam <> 'A' then 1 else 0 end) AS INT)  as toolFlag" + Environment.NewLine;
+                query += ",CAST((case when pc2.pceId is not null and p2d.nsNo IS NULL and ISNULL(pceDorrevik.dorrevikNam, '') <> 'A' then 1 else 0 end) AS INT)  as toolFlag" + Environment.NewLine;
             query += ",( CASE " + Environment.NewLine;
             query += "	WHEN t2n.pce2NesTolCalAlp IS NULL THEN t2n2.pce2NesTolCalAlp " + Environment.NewLine;
             query += "	ELSE t2n.pce2NesTolCalAlp " + Environment.NewLine;
@@ -228,7 +227,7 @@ namespace NormeLin.Plm.Part
             // nsNo or pceNam is NULL.
             query += ",''+p2d.nsNo+'_Part'+ pce.pceNam+'_Id'+cast(pce.pceId as varchar)+ '_'+ 'E3DDWG'+ '_tiffzoomOutCL' as thumbNail" + Environment.NewLine;
             query += ", p2d.pnpDwgId as dwgId" + Environment.NewLine;
-            query += " FROM @tmp pce" + Environment.NewLine;
+            query += " FROM PriroBex_tblTmpCalcPceToParent tp INNER JOIN PriroBex_tblPartCadElements pce WITH(NOEXPAND) ON pce.pceId = tp.tmpPceId" + Environment.NewLine;
             query += " -- INNER JOIN PriroBex_tblPartCadElements pce WITH(NOEXPAND) ON pce.pceId = tp.tmpPceId" + Environment.NewLine;
             // This is an INNER JOIN, so a part without an active material link is dropped from the
             // result.
@@ -276,8 +275,8 @@ namespace NormeLin.Plm.Part
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
             SP_DataTable dta = null;
             evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
-            // The key is set on pceId, so the column must be present in T.* and must be unique.
-            dta.PrimaryKey = new[] { dta.Columns["pceId"] };
+            // The key is set on ppceId, so the column must be present in T.* and must be unique.
+            dta.PrimaryKey = new[] { dta.Columns["ppceId"] };
             return dta;
         }
 
@@ -328,9 +327,9 @@ namespace NormeLin.Plm.Part
         {
             var query = "";
             // The drawing id is passed as a parameter and is not formatted into the text.
-            query += " SELECT p2d.pnpPceId FROM PriroBex_tblPartToDrawing p2d WITH(NOEXPAND) where p2d.pnpDwgId = @dwgId COMMIT " + Environment.NewLine;
+            query += " DECLARE @tmp TABLE (pceId BIGINT) INSERT INTO @tmp SELECT p2d.pnpPceId FROM PriroBex_tblPartToDrawing p2d WITH(NOEXPAND) where p2d.pnpDwgId = @dwgId " + Environment.NewLine;
             query += " SELECT r.booGuid FROM PriroBex_tblBom r INNER JOIN  @tmp m ON r.rowId = m.pceId" + Environment.NewLine;
-            query += "where r.pieGuid is not null COMMIT";
+            query += "where r.pieGuid is not null";
 
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@dwgId", dwgId);
