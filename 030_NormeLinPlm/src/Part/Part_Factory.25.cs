@@ -18,8 +18,7 @@ namespace NormeLin.Plm.Part
         /// <summary>
         /// Builds one query for the first non-empty id list in priority order and returns the part
         /// rows for barcode printing. If all four lists are empty, the branches add no selector
-        /// column and no WHERE, so the SQL reads every PCE row and the PCP sub-select keeps a
-        /// dangling comma.
+        /// column and no WHERE, so the SQL reads every PCE row.
         /// </summary>
         public static DataTable GetBarcodeInfo(Dictionary<string, HashSet<int>> idFieldWithIds, ConnectionFlavorBase connection = null)
         {
@@ -38,7 +37,7 @@ namespace NormeLin.Plm.Part
             string sSelect = "";
 
             sSelect += "SELECT " + Environment.NewLine;
-            sSelect += "    PCE_PCE_ID " + Environment.NewLine;
+            sSelect += "    DTCEPT.PCE_PCE_ID " + Environment.NewLine;
 
 
             // The extra label columns must match, in number and order, those added to the second
@@ -60,30 +59,30 @@ namespace NormeLin.Plm.Part
                 sSelect += ", PCE" + DOT + PCE_NAM + COMMA + " PCE" + DOT + PCE_IND + Environment.NewLine;
             }
 
-            sSelect += "    , PCE_LONG " + Environment.NewLine;
+            sSelect += "    , DTCEPT.PCE_LONG " + Environment.NewLine;
             sSelect += "    , UNY" + DOT + UNY_COD + Environment.NewLine;
             sSelect += "FROM " + Environment.NewLine;
             sSelect += "    (SELECT " + Environment.NewLine;
-            sSelect += "            PCE_PCE_ID,";
+            sSelect += "            PCE_PCE_ID" + Environment.NewLine;
 
             // The derived table carries the id column that the later LEFT JOIN uses. In part mode
             // it is named PCE_PHD_ID, yet the join reads DTCEPT.PCE_PCE_ID, which comes from the
             // first column.
             if (hasPhdId)
             {
-                sSelect += "    PCE_PHD_ID " + Environment.NewLine;
+                sSelect += "    , PCE_PHD_ID " + Environment.NewLine;
             }
             else if (hasPccId)
             {
-                sSelect += "    PCE_PCC_ID " + Environment.NewLine;
+                sSelect += "    , PCE_PCC_ID " + Environment.NewLine;
             }
             else if (hasOfId)
             {
-                sSelect += "    PCE_OF_ID " + Environment.NewLine;
+                sSelect += "    , PCE_OF_ID " + Environment.NewLine;
             }
             else if (hasPceId)
             {
-                sSelect += "    NULL AS PCE_PHD_ID " + Environment.NewLine;
+                sSelect += "    , NULL AS PCE_PHD_ID " + Environment.NewLine;
             }
 
             sSelect += "    , PCE_LONG " + Environment.NewLine;
@@ -142,7 +141,7 @@ namespace NormeLin.Plm.Part
 
             sSelect += "SELECT DISTINCT " + Environment.NewLine;
 
-            sSelect += "    PCE.PCE_PCE_ID " + Environment.NewLine;
+            sSelect += "    DTCEPT.PCE_PCE_ID " + Environment.NewLine;
 
             if (hasPhdId)
                 sSelect += ", PRD.PRD_STP_CODE" + Environment.NewLine;
@@ -153,7 +152,7 @@ namespace NormeLin.Plm.Part
             else if (hasPceId)
                 sSelect += ", PCE." + PCE_NAM + COMMA + " PCE." + PCE_IND + Environment.NewLine;
 
-            sSelect += ", PCE.PCE_LONG " + Environment.NewLine;
+            sSelect += ", DTCEPT.PCE_LONG " + Environment.NewLine;
 
             sSelect += ", UNY.UNY_COD ";
             sSelect += "FROM ";
@@ -161,16 +160,16 @@ namespace NormeLin.Plm.Part
             sSelect += "        SELECT ";
             sSelect += "            PCP_PCE_ID_IN AS PCE_PCE_ID ";
 
-            // In PCC and OF mode these columns are qualified with COM and OF, but only PCP and PCE
-            // are joined inside this sub-select.
+            // These columns are qualified with PCP or PCE, as only PCP and PCE are joined inside
+            // this sub-select.
             if (hasPhdId)
                 sSelect += "            , PCE.PCE_PHD_ID" + Environment.NewLine;
             else if (hasPccId)
-                sSelect += "            , COM.PCE_PCC_ID" + Environment.NewLine;
+                sSelect += "            , PCE.PCE_PCC_ID" + Environment.NewLine;
             else if (hasOfId)
-                sSelect += "            , OF.PCE_OF_ID" + Environment.NewLine;
+                sSelect += "            , PCE.PCE_OF_ID" + Environment.NewLine;
             else if (hasPceId)
-                sSelect += "            , PCE_PCE_ID_OUT AS PCP_PCE_ID";
+                sSelect += "            , PCP." + PCP_PCE_ID_OUT + " AS PCP_PCE_ID";
 
             sSelect += "            , PCE.PCE_LONG " + Environment.NewLine;
             sSelect += "            , PCE.PCE_UNY_ID_QTE ";
@@ -188,12 +187,12 @@ namespace NormeLin.Plm.Part
             else if (hasPccId)
             {
                 sSelect += "        WHERE " + Environment.NewLine;
-                sSelect += "               COM." + COM_ID + " IN (select Col1 from @TableTemp3) " + Environment.NewLine;
+                sSelect += "               PCE." + PCE_PCC_ID + " IN (select Col1 from @TableTemp3) " + Environment.NewLine;
             }
             else if (hasOfId)
             {
                 sSelect += "        WHERE " + Environment.NewLine;
-                sSelect += "               OF." + OF_ID + " IN (select Col1 from @TableTemp2) " + Environment.NewLine;
+                sSelect += "               PCE." + PCE_OF_ID + " IN (select Col1 from @TableTemp2) " + Environment.NewLine;
             }
             else if (hasPceId)
             {
