@@ -84,9 +84,9 @@ namespace NormeLin.Plm.Part
             // The message parameter is passed in empty; the answer is taken from the scalar
             // result, not from this parameter.
             ConnexionManager.Default.AddParameter(command, "@p0_message", DbType.String, string.Empty);
-            // ExecuteScalar returns null when the procedure yields no rows, and ToString on it
-            // then throws instead of returning an empty message.
-            return command.ExecuteScalar().ToString().Trim();
+            // ExecuteScalar returns null when the procedure yields no rows, and an empty message
+            // is returned in that case.
+            return command.ExecuteScalar()?.ToString().Trim() ?? string.Empty;
 		}
 
 		public static void FixPartToolRevisionError()
