@@ -192,9 +192,8 @@ namespace NormeLin.Plm.Part
                      }
 
                      assNum = reader["ASS_NUM"].ToString().Trim();
-                     // The format text is never empty, so ASS_NAM is always written when a row was
-                     // read, even when the assembly name is NULL (it becomes "And by ").
-                     assName = string.Format("And by {0}", reader["ASS_NAM"]);
+                     // A NULL assembly name reads as empty, so ASS_NAM is then not written.
+                     assName = reader["ASS_NAM"].ToString().Trim();
                      partExtNum = reader["PCE_POS"].ToString().Trim();
 
                      length = reader["PCE_LEN"].ToString().Trim();
@@ -462,8 +461,9 @@ namespace NormeLin.Plm.Part
       public static int DeleteRefresh3D(List<Microsoft.SqlServer.Server.SqlDataRecord> partList,
                                        Cam3DUpdateToolingsSource source)
       {
-         // Unlike the second command, CommandType is not set to StoredProcedure here.
+         // Like the second command, CommandType is set to StoredProcedure here.
          var cmdMulti = ConnexionManager.PlmMain.GetCommand("SP_UPDATE_GEOMETRY_3D");
+         cmdMulti.CommandType = CommandType.StoredProcedure;
 
          ConnexionManager.PlmMain.AddTableParameter(cmdMulti, "@DT_NEW_PCE_ID", partList, "type_integer");
          ConnexionManager.PlmMain.AddReturnParameter(cmdMulti, DbType.Int32);
