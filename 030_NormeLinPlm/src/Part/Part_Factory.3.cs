@@ -121,7 +121,7 @@ namespace NormeLin.Plm.Part
             }
             retour += @"))" + Environment.NewLine;
             retour += @"AS SEL" + Environment.NewLine;
-            retour += @"ON ASSID = SEL.ASSID" + Environment.NewLine;
+            retour += @"ON ASSEMBLY.ASSID = SEL.ASSID" + Environment.NewLine;
             retour += @"WHERE PCELOCKEDAREF = 0" + Environment.NewLine;
             retour += @"AND PCELOCKEDASSEMBLYREFERENCE = 0";
 
@@ -160,7 +160,7 @@ namespace NormeLin.Plm.Part
             }
             retour += @"))" + Environment.NewLine;
             retour += @"AS SEL" + Environment.NewLine;
-            retour += @"ON ASSID = SEL.ASSID" + Environment.NewLine;
+            retour += @"ON ASSEMBLY.ASSID = SEL.ASSID" + Environment.NewLine;
             retour += @"WHERE PCELOCKEDAREF = 0" + Environment.NewLine;
             retour += @"AND PCELOCKEDASSEMBLYREFERENCE = 0";
 
