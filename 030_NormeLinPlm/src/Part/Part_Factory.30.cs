@@ -142,7 +142,7 @@ namespace NormeLin.Plm.Part
             sql += "(CASE WHEN (SELECT [RelMinWidth]) <> 1 THEN NULL ELSE "+
                 "(CASE WHEN ([fk_pro_id_first] IS NOT NULL AND IsNull(PRO2.pro_iMove, 0) = 1) THEN NULL ELSE " + Environment.NewLine;
 
-            sql += "I=PSV.psv_width END) END) AS [Largeur]," + Environment.NewLine;
+            sql += "PSV.psv_width END) END) AS [Largeur]," + Environment.NewLine;
 
             sql += "(CASE WHEN (SELECT RelMinWidth) <> 1 THEN NULL ELSE "+Environment.NewLine +
                 "(CASE WHEN (SELECT nesting_length) IS NULL THEN NULL ELSE " +
@@ -162,7 +162,7 @@ namespace NormeLin.Plm.Part
             sql += "DM4.dm4_iQuali,dm4_colorqualitecode,dm4_qualitydesright+dm4_iQuali + ' ' + dm4_qualitydesright  AS [Matière standard] , "+ Environment.NewLine;
             sql += "DM4_COLORSCODE,(CASE WHEN DM4_COLORSDES IS NOT NULL AND DM4_COLORSCODE IS NOT NULL THEN DM4_COLORSDES + ' (' + DM4_COLORSCODE + ')' ELSE '' END) AS [Couleur acier],"+ Environment.NewLine;
             sql += "PCS.pcs_QTE AS Qté,pcs_iDent_old_used as AncienPlan,PCE.pce_picture AS [Image],PRO2.[pro_prf_code] AS ProgarlaVel,PCE.pce_level AS Level,PCE.pce_icode AS pce_icode";
-            sql += ",r.erp_pce_code_liste AS [Nomenclature] FROM (SELECT pcs_id,pce_id FROM PCS WHERE PCE.pce_level<3";
+            sql += ",r.erp_pce_code_liste AS [Nomenclature] FROM (SELECT PCS.pcs_id,PCE.pce_id FROM PCS JOIN PCE ON PCE.pcs_Iid = PCS.pcs_id WHERE PCE.pce_level<3";
 
             // The parent filter is added only when ids are given. Otherwise every part below level
             // 3 is taken as a parent.
@@ -191,7 +191,7 @@ namespace NormeLin.Plm.Part
 
             #region Environment's Environment's Environment...
 
-            sql += "OUTER APPLY (SELECT DISTINCT ghf_env FROM WorkshopAdditionnalPartInfo WHERE pcs_id = w.pcs_id) GHG " + Environment.NewLine;
+            sql += "OUTER APPLY (SELECT DISTINCT ghf_env AS [string] FROM WorkshopAdditionnalPartInfo WHERE pcs_id = PCS.pcs_id) GHG " + Environment.NewLine;
 
             #endregion
             sql += "WHERE  PCE.pce_iLevel = 3" + Environment.NewLine;
@@ -216,9 +216,10 @@ namespace NormeLin.Plm.Part
             // here.
             ConnexionManager.PlmMain.GetSPTableEtDataAdapter(pCmd, ref dtbl);
 
-            // pcs_id becomes the primary key, so lookups by part id work. If the query returns the
-            // same pcs_id twice, setting the key throws.
-            dtbl.PrimaryKey = new DataColumn [] { dtbl.Columns["pcs_id"] };
+            // When ids are given, pcs_id becomes the primary key, so lookups by part id work. If
+            // the query returns the same pcs_id twice, setting the key throws.
+            if (pcsId != null && pcsId.Length > 0)
+                dtbl.PrimaryKey = new DataColumn [] { dtbl.Columns["pcs_id"] };
             return dtbl;
         }
 
@@ -333,14 +334,14 @@ namespace NormeLin.Plm.Part
             sqlText = sqlText + "WHERE" + Environment.NewLine;
             sqlText = sqlText + "fk_mta_id = @fk_mta_id" + Environment.NewLine;
             sqlText = sqlText + "AND fk_mga_id = @fk_mga_id" + Environment.NewLine;
-            sqlText = sqlText + "AND fk_pcs_id IN ( @fk_pcs_id ) ";
+            sqlText = sqlText + "AND fk_pcs_id IN (SELECT * FROM @fk_pcs_id) ";
             try
             {
                 var pCmd = ConnexionManager.Default.GetCommand(sqlText);
                 // The methodology is always ProductionLine. Other methodologies are never stamped
                 // by this command.
                 ConnexionManager.PlmMain.AddIntParameter(pCmd, "@fk_mta_id", (int)Misc.MetodologyApplications.ProductionLine);
-                ConnexionManager.PlmMain.AddIntListParameter(pCmd, "@fk_mga_id", idList);
+                ConnexionManager.PlmMain.AddIntListParameter(pCmd, "@fk_pcs_id", idList);
                 return pCmd;
             }
             catch (Exception ex)
