@@ -96,7 +96,7 @@ namespace NormeLin.Plm.Part
 
             // The modification date is stamped on every matched part, whichever of treatment or
             // paint was given.
-            sql += Environment.NewLine + ", PART_USED_MODIFIED_DATE = GETDATE()" + Environment.NewLine;
+            sql += Environment.NewLine + (trtId > -1 || pntId > -1 ? ", " : "") + "PART_USED_MODIFIED_DATE = GETDATE()" + Environment.NewLine;
             sql += "FROM dbo.SPN_PART_USED INNER JOIN dbo.SPN_ASSEMBLY_USED ON dbo.SPN_PART_USED.ASS_ID_REFERENCE = dbo.SPN_ASSEMBLY_USED.ID" + Environment.NewLine;
             sql += "WHERE dbo.SPN_PART_USED.ASMB_ID IN (SELECT assIdList FROM @AssIdList);" + Environment.NewLine;
 
@@ -152,6 +152,10 @@ namespace NormeLin.Plm.Part
             if (dwgId > 0)
             {
                 sql += "WHERE dbo.SPN_PLM_MAJORATIONS.DWG_ID = @DWG_ID";
+            }
+            else
+            {
+                sql += "WHERE dbo.SPN_PLM_MAJORATIONS.COM_ID = @COM_ID";
             }
 
 
