@@ -122,12 +122,12 @@ namespace NormeLin.Plm.Part
             cmd += "PceCatId," + Environment.NewLine;
 
             cmd += "PceRevCode," + Environment.NewLine;
-            cmd += "PceParList," + Environment.NewLine;
+            cmd += "PceParList" + Environment.NewLine;
 
             // The error-import columns are only selected when excludedErrorImport is true.
             if (excludedErrorImport)
             {
-                cmd += "ErrorImport," + Environment.NewLine;
+                cmd += ",ErrorImport," + Environment.NewLine;
                 cmd += "OrderImport" + Environment.NewLine;
             }
 
@@ -237,7 +237,7 @@ namespace NormeLin.Plm.Part
             }
 
             cmd += "PceRevCode," + Environment.NewLine;
-            cmd += "PceParList," + Environment.NewLine;
+            cmd += "PceParList" + Environment.NewLine;
 
             cmd += "FROM PLM_Part P" + Environment.NewLine;
 
@@ -249,21 +249,18 @@ namespace NormeLin.Plm.Part
                 cmd += "LEFT JOIN PLM_Product_Part PP ON PP.PpaPceId = P.PceId" + Environment.NewLine;
             }
 
+            cmd += "WHERE 1 = 1" + Environment.NewLine;
+
             if (excludedCategory != null && excludedCategory.Length > 0)
             {
-                foreach (Profile_Category cat in excludedCategory)
-                {
-                    cmd += string.Concat("LEFT JOIN PLM_Product_Part PP ON PP.PpaPceId = P.PceId", Environment.NewLine);
-                    // Each category is cast to char and written into the SQL text as a quoted
-                    // single character, so the enum values are used as character codes.
-                    cmd += string.Concat("'", (char)cat ,"',", Environment.NewLine);
-                }
+                // Each category is cast to char and written into the SQL text as a quoted
+                // single character, so the enum values are used as character codes.
+                cmd += string.Concat("AND P.PceCatId NOT IN (", string.Join(",", excludedCategory.Select(cat => string.Concat("'", (char)cat, "'"))), ")", Environment.NewLine);
             }
 
             if (excludedErrorImport)
             {
-                cmd += "LEFT JOIN PLM_Product_Part PP ON PP.PpaPceId = P.PceId" + Environment.NewLine;
-                cmd += "AND (IMP_ANONE <= 0 )" + Environment.NewLine;
+                cmd += "AND P.ErrorImport = 0" + Environment.NewLine;
             }
 
             // This method always runs on the default connection and takes no connection argument.
@@ -348,31 +345,28 @@ namespace NormeLin.Plm.Part
             }
 
             cmd += "PceRevCode," + Environment.NewLine;
-            cmd += "PceParList," + Environment.NewLine;
+            cmd += "PceParList" + Environment.NewLine;
 
             cmd += "FROM PLM_Part P" + Environment.NewLine;
 
             if (filter == CheckPartFilter.Link_Profile)
-                cmd += "INNER JOIN FROM PLM_link_ProfileToProject LP ON LP.LPPI = P.PceId AND LP.LPPJ = NI.ComId" + Environment.NewLine;
+                cmd += "INNER JOIN PLM_link_ProfileToProject LP ON LP.LPPI = P.PceId AND LP.LPPJ = @ComId" + Environment.NewLine;
 
             if (!withProductPart)
             {
                 cmd += "LEFT JOIN PLM_Product_Part PP ON PP.PpaPceId = P.PceId" + Environment.NewLine;
             }
 
+            cmd += "WHERE 1 = 1" + Environment.NewLine;
+
             if (excludedCategory != null && excludedCategory.Length > 0)
             {
-                foreach (Profile_Category cat in excludedCategory)
-                {
-                    cmd += string.Concat("LEFT JOIN PLM_Product_Part PP ON PP.PpaPceId = P.PceId", Environment.NewLine);
-                    cmd += string.Concat("'", (char)cat, "',", Environment.NewLine);
-                }
+                cmd += string.Concat("AND P.PceCatId NOT IN (", string.Join(",", excludedCategory.Select(cat => string.Concat("'", (char)cat, "'"))), ")", Environment.NewLine);
             }
 
             if (excludedErrorImport)
             {
-                cmd += "LEFT JOIN PLM_Product_Part PP ON PP.PpaPceId = P.PceId" + Environment.NewLine;
-                cmd += "AND (ErrorImport IS FALSE)" + Environment.NewLine;
+                cmd += "AND P.ErrorImport = 0" + Environment.NewLine;
             }
 
             // This method also always runs on the default connection.
