@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Part
             if (withProductPart == false)
             {
                 // Leaves out rows whose pceAssSdpId equals the requested id and whose pceFat is 1.
-                lstrSQLCommand += " AND not ((pce.pceAssSdpId = @PARAM_SDP )and (pce.pceFat = 1)) " + Environment.NewLine;
+                lstrSQLCommand += " AND not ((p.pceAssSdpId = @PARAM_SDP )and (p.pceFat = 1)) " + Environment.NewLine;
             }
 
             if (excludedCategory != null)
@@ -62,21 +62,21 @@ namespace NormeLin.Plm.Part
                     {
                         // Each excluded category adds one predicate, using the enum value cast to
                         // char as the category code. A null or empty array adds nothing.
-                        lstrSQLCommand += " AND pce.pcePrfCat <> '" + ((char)lprfCat).ToString() + "'" + Environment.NewLine;
+                        lstrSQLCommand += " AND p.pcePrfCat <> '" + ((char)lprfCat).ToString() + "'" + Environment.NewLine;
                     }
                 }
             }
 
             if (excludedErrorImport)
             {
-                lstrSQLCommand += " AND pce.pceFra <> 1 " + Environment.NewLine;
+                lstrSQLCommand += " AND p.pceFra <> 1 " + Environment.NewLine;
             }
 
             // Only FilterOutContractual narrows the result. Every other filter value adds no
             // predicate.
             if (filter == CheckPartFilter.FilterOutContractual)
             {
-                lstrSQLCommand += " AND pce.pceFeat <> 1 " + Environment.NewLine;
+                lstrSQLCommand += " AND p.pceFeat <> 1 " + Environment.NewLine;
             }
 
             System.Data.Common.DbCommand lSqlCmd = ConnexionManager.Default.GetCommand(lstrSQLCommand);
@@ -102,9 +102,9 @@ namespace NormeLin.Plm.Part
             string lstrSQLCommand = "";
             lstrSQLCommand += " SELECT p.* " + Environment.NewLine;
             lstrSQLCommand += " FROM part AS p " + Environment.NewLine;
-            lstrSQLCommand += " INNER JOIN assembling AS a ON pce.id = a.prassd_part_id " + Environment.NewLine;
+            lstrSQLCommand += " INNER JOIN assembling AS a ON p.id = a.prassd_part_id " + Environment.NewLine;
 
-            if (withPrfCat)
+            if (withPrfCat || withPaintingInfo || withComNbRev)
             {
                 lstrSQLCommand += " INNER JOIN r_prfcat_ass AS rpa ON p.id = rpa.prassd_id " + Environment.NewLine;
             }
@@ -121,14 +121,14 @@ namespace NormeLin.Plm.Part
             }
 
             // Parts with category 'P' or 'B' are always left out here too.
-            lstrSQLCommand += " AND p.pcePrfCat NOT IN ('P','B')" + Environment.NewLine;
+            lstrSQLCommand += " WHERE p.pcePrfCat NOT IN ('P','B')" + Environment.NewLine;
 
             if (withProductPart == false)
             {
                 // The drawing filter is added only when product parts are excluded. With
                 // withProductPart left true, @PARAM_DWG appears nowhere in the query.
-                lstrSQLCommand += " WHERE a.prassd_dwg_id = @PARAM_DWG " + Environment.NewLine;
-                lstrSQLCommand += " AND not ((pce.pceAssSdpId = @PARAM_DWG )and (pce.pceFat = 1)) " + Environment.NewLine;
+                lstrSQLCommand += " AND a.prassd_dwg_id = @PARAM_DWG " + Environment.NewLine;
+                lstrSQLCommand += " AND not ((p.pceAssSdpId = @PARAM_DWG )and (p.pceFat = 1)) " + Environment.NewLine;
             }
 
             if (excludedCategory != null)
@@ -139,20 +139,20 @@ namespace NormeLin.Plm.Part
                     {
                         // Each enum value is cast to char and written into the SQL as a
                         // single-quoted code. A null or empty array adds nothing.
-                        lstrSQLCommand += " AND pce.pcePrfCat <> '" + ((char)lprfCat).ToString() + "'" + Environment.NewLine;
+                        lstrSQLCommand += " AND p.pcePrfCat <> '" + ((char)lprfCat).ToString() + "'" + Environment.NewLine;
                     }
                 }
             }
 
             if (excludedErrorImport)
             {
-                lstrSQLCommand += " AND pce.pceFra <> 1 " + Environment.NewLine;
+                lstrSQLCommand += " AND p.pceFra <> 1 " + Environment.NewLine;
             }
 
             // Only FilterOutContractual adds the pceFeat condition.
             if (filter == CheckPartFilter.FilterOutContractual)
             {
-                lstrSQLCommand += " AND pce.pceFeat <> 1 " + Environment.NewLine;
+                lstrSQLCommand += " AND p.pceFeat <> 1 " + Environment.NewLine;
             }
 
             System.Data.Common.DbCommand lSqlCmd = ConnexionManager.Default.GetCommand(lstrSQLCommand);
@@ -201,7 +201,7 @@ namespace NormeLin.Plm.Part
             lstrSQLCommand += " FROM part AS pce " + Environment.NewLine;
             lstrSQLCommand += " WHERE pce.sdp_typ = 'Complement' " + Environment.NewLine;
             lstrSQLCommand += " AND pce.pce_nam = @PARAM_NAM " + Environment.NewLine;
-            lstrSQLCommand += " AND pce.pceSubFraSdpId = @PARAM_COM; " + Environment.NewLine;
+            lstrSQLCommand += " AND pce.pceSubFraLoaNam = @PARAM_COM; " + Environment.NewLine;
 
             System.Data.Common.DbCommand lSqlCmd = cnxObject.GetCommand(lstrSQLCommand);
             cnxObject.AddStringParameter(lSqlCmd, "PARAM_COM", comName);
