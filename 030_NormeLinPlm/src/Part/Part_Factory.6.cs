@@ -29,7 +29,7 @@ namespace NormeLin.Plm.Part {
 				req+=",PRT_DRW_QTY "+System.Environment.NewLine;
 				req+=",PRT_DRW_NAM " +System.Environment.NewLine;
            	    req+=",(CASE WHEN PRT_DRW_NAM IS NULL"+System.Environment.NewLine;
-				req+="        THEN PRT_ID "+System.Environment.NewLine;
+				req+="        THEN CAST(PRT_ID AS VARCHAR) "+System.Environment.NewLine;
 				// PRT_DRW joins the part id, with spaces turned into dashes, a tilde and the
 				// drawing name, or 'ND' when there is none. For example part 12 on drawing A1
 				// gives "12~A1".
@@ -205,7 +205,7 @@ namespace NormeLin.Plm.Part {
 				req +=System.Environment.NewLine + "   or (PRV_MEF1.MEF_GRO_OSCAR IN (16)";
 				req +=System.Environment.NewLine + "   AND (SELECT MEF_QTY FROM dbo.MFA_MEF";
 				req +=System.Environment.NewLine + "   WHERE MEF_ID = (SELECT DWG_MEF_ID FROM dbo.WPA_DWG_LINK";
-				req +=System.Environment.NewLine + "   WHERE DWG_ID=MEF2.MEF_DWG_ID)) <>0))	";
+				req +=System.Environment.NewLine + "   WHERE DWG_ID=PRV_MEF1.MEF_DWG_ID)) <>0))	";
 				DbCommand com = ConnexionManager.Default.GetCommand(req);
 
 				ConnexionManager.Default.AddParameter(com, "@PRV_MEF1_ID", DbType.Int32, mefId);
@@ -297,9 +297,9 @@ namespace NormeLin.Plm.Part {
 				req +=System.Environment.NewLine + " ON PRF2.PRF_ID =PRT1.PRT_PRF_ID" ;
 				req +=System.Environment.NewLine + " WHERE PRT1.PRT_MEF_ID IN" ;
 				req +=System.Environment.NewLine + " (SELECT MEF_ID FROM  dbo.MFA_MEF WHERE MEF_HELPER_SRC = @PRV_MEF1_ID" ;
-				req +=System.Environment.NewLine + "        UNION  ALL SELECT MEF_ID FROM  dbo.MFA_MEF  WHERE MEF_HELPER_SRC=  (SELECT DWG_MEF_ID  FROM dbo.WPA_DWG_LINK" ;
+				req +=System.Environment.NewLine + "        UNION  ALL SELECT MEF_ID FROM  dbo.MFA_MEF  WHERE MEF_HELPER_SRC IN  (SELECT DWG_MEF_ID  FROM dbo.WPA_DWG_LINK" ;
 				req +=System.Environment.NewLine + " INNER JOIN  dbo.MFA_MEF on (MEF_ID=DWG_MEF_ID) WHERE DWG_IMPORT = (SELECT MEF_IMPORT FROM  dbo.WPA_DWG_LINK WHERE DWG_ID = @PRV_MEF1_ID ) )" ;
-				req +=System.Environment.NewLine + " UNION  ALL SELECT MEF_ID FROM  dbo.MFA_MEF WHERE MEF_HELPER_SRC = (SELECT MEF_ID FROM  dbo.WPA_DWG_LINK" ;
+				req +=System.Environment.NewLine + " UNION  ALL SELECT MEF_ID FROM  dbo.MFA_MEF WHERE MEF_HELPER_SRC IN (SELECT MEF_ID FROM  dbo.WPA_DWG_LINK" ;
 				req +=System.Environment.NewLine + " INNER JOIN  dbo.MFA_MEF ON (MEF_ID=DWG_MEF_ID) where DWG_IMPORT=(SELECT MEF_IMPORT FROM  dbo.WPA_DWG_LINK WHERE DWG_ID =@PRV_MEF1_ID))	)";
 				DbCommand com = ConnexionManager.Default.GetCommand(req);
 
