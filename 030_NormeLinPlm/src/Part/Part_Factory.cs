@@ -353,7 +353,7 @@ namespace NormeLin.Plm.Part
 
                     + "Ass_consumption.QTY," + System.Environment.NewLine
 
-                    + "admin_identasm.assnam||fu_Announce_GetPrmAsString('7', 'prefix') AS assnam" + System.Environment.NewLine
+                    + "admin_identasm.assnam||fu_Announce_GetPrmAsString('7', '{2}') AS assnam" + System.Environment.NewLine
 
                     + "FROM " + System.Environment.NewLine
 
@@ -373,11 +373,11 @@ namespace NormeLin.Plm.Part
 
             if (!string.IsNullOrWhiteSpace(prefix))
             {
-                return string.Format(sSql, resultColumnName, iAssId, prefix);
+                return string.Format(sSql, resultColumnName, iAssId, prefix.Replace("'", "''"));
             }
             else
             {
-                return string.Format(sSql, resultColumnName, iAssId);
+                return string.Format(sSql, resultColumnName, iAssId, "prefix");
             }
         }
         /// <summary>
