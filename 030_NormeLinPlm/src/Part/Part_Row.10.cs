@@ -119,6 +119,8 @@ public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_
         var position = current.Name;
         System.Data.Common.DbDataReader dataReader = null;
         prf_id = -1;
+        try
+        {
         if (Param.DefaultPrfAutoRectTubeId > 0)
             dataReader = Profile_Factory.GetProfileAutoDataReader(Param.DefaultPrfAutoRectTubeId);
         if (dataReader != null && dataReader.HasRows)
@@ -130,9 +132,10 @@ public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_
         }
         else
         {
-            // IndexOfAny returns -1 when the name has neither '(' nor '[', and Substring then
-            // throws. The position name must carry one of them before this lookup.
-            var prefix = position.Substring(0, position.IndexOfAny(new[] { '(', '[' }));
+            // The prefix is the name up to the first '(' or '['; a name with neither is taken
+            // whole.
+            var separatorIndex = position.IndexOfAny(new[] { '(', '[' });
+            var prefix = separatorIndex >= 0 ? position.Substring(0, separatorIndex) : position;
             if (dataReader != null)
                 dataReader.Close();
             dataReader = Profile_Factory.GetProfileAutoDataReader(prefix + "-*");
@@ -185,10 +188,14 @@ public partial class Part_Row : Part_Base_Row, SOLVEVAN_MasterPartRow, SOLVEVAN_
             }
         }
 
+        }
+        finally
+        {
         if (dataReader != null)
         {
             dataReader.Close();
             dataReader.Dispose();
+        }
         }
 
         if (isExistingSaved == false)
