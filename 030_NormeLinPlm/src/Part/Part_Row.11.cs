@@ -37,6 +37,8 @@ namespace NormeLin.Plm.Part
                 if (Math.Abs(newCam.Shape.H - cam3D.H) >= 0.01)
                 {
                     string ProfileName = cam3D.Name;
+                    try
+                    {
                     if (Param.StandardFlatsPrefix != string.Empty)
                     {
                         dataReader = Profile_Factory.GetProfileAutoDataReader(Param.StandardFlatsPrefix + lm.iwe(2456403));
@@ -54,10 +56,15 @@ namespace NormeLin.Plm.Part
                         // This fallback searches again using the profile name cut at the first of
                         // the given separator characters. For example, the part of the name before
                         // the first separator is used as the new prefix.
-                        ProfileName = ProfileName.Substring(0, ProfileName.IndexOfAny(lm.iwe(2456405).ToCharArray()));
+                        int SeparatorIndex = ProfileName.IndexOfAny(lm.iwe(2456405).ToCharArray());
+                        if (SeparatorIndex >= 0)
+                        {
+                            ProfileName = ProfileName.Substring(0, SeparatorIndex);
+                        }
                         if (dataReader != null)
                         {
                             dataReader.Close();
+                            dataReader.Dispose();
                         }
 
                         dataReader = Profile_Factory.GetProfileAutoDataReader(ProfileName + lm.iwe(2456403));
@@ -70,6 +77,7 @@ namespace NormeLin.Plm.Part
                             if (dataReader != null)
                             {
                                 dataReader.Close();
+                                dataReader.Dispose();
                             }
 
                             // This is the last resort: it looks for a standard flat by the new
@@ -89,10 +97,14 @@ namespace NormeLin.Plm.Part
 
                     // Whichever reader was opened last is closed and disposed here. The earlier
                     // readers are closed before they are replaced.
+                    }
+                    finally
+                    {
                     if (dataReader != null)
                     {
                         dataReader.Close();
                         dataReader.Dispose();
+                    }
                     }
 
                     if (ok == false)
@@ -309,11 +321,14 @@ namespace NormeLin.Plm.Part
                             {
                                 if (partMacro.GetNumber() == 506)
                                 {
+                                    ok = false;
+                                    Alpha = 0;
+                                    Beta = 0;
+                                    Gamma = 0;
                                     foreach (string key in partMacro.Parameters.Dictionary.Keys)
                                     {
                                         // ok becomes true when this parameter is missing or is
-                                        // zero within 0.0001. Once set, it stays true for all
-                                        // later macros in the loop.
+                                        // zero within 0.0001. It is reset for each macro.
                                         if (key == lm.iwe(2456329) && Math.Abs(partMacro.Parameters.Dictionary[key]) < 0.0001 || partMacro.Parameters.Dictionary.ContainsKey(lm.iwe(2456329)) == false)
                                         {
                                             ok = true;
