@@ -84,7 +84,7 @@ namespace NormeLin.Plm.Part
                                 {
                                     macro.Name = "{Coupe scie bout avec retour}";
                                 }
-                                else if (macro.Name == "{Double coupe")
+                                else if (macro.Name == "{Double coupe}")
                                 {
                                     macro.Name = "{Coupe scie avec retour}";
                                 }
@@ -351,8 +351,8 @@ namespace NormeLin.Plm.Part
 
         private void ProfileRow(NormeLin.Base.Profile.Profile_Row profileRow)
         {
-            // Only a profile whose PRF_ID differs from the row's PRF_ID replaces the cache.
-            if (profileRow != null && profileRow.PRF_ID.ToInt32(0) != this.PRF_ID.ToInt32(0))
+            // Only a profile whose PRF_ID matches the row's PRF_ID replaces the cache.
+            if (profileRow != null && profileRow.PRF_ID.ToInt32(0) == this.PRF_ID.ToInt32(0))
             {
                 this.exm = profileRow;
             }
