@@ -244,12 +244,12 @@ namespace NormeLin.Plm.Part
                             p.X += xDifference;
                         fileCamMerged.Path.Add(p);
                     }
-                    // This assumes Path is not empty after the copy. An empty first-file path list
-                    // would fail on index -1.
-                    fileCamMerged.Path[fileCamMerged.Path.Count - 1].End = true;
+                    // The last path is closed only when Path is not empty after the copy.
+                    if (fileCamMerged.Path.Count > 0)
+                        fileCamMerged.Path[fileCamMerged.Path.Count - 1].End = true;
                 }
 
-                if (camFileString[1] != null)
+                if (camFileString.Count > 1 && camFileString[1] != null)
                 {
                     InitialiseBreak(camFileString[1].Item1, fileCamMerged, length);
                 }
@@ -319,8 +319,7 @@ namespace NormeLin.Plm.Part
             return false;
         }
         /// <summary>
-        /// This mirrors Stretch. Note that PCE_ANL is read here from the LONGUEUR head and not from
-        /// TYPE_ANALYSE.
+        /// This mirrors Stretch. PCE_ANL is read here from the TYPE_ANALYSE head.
         /// </summary>
         public bool Shorten(double shortenLength)
         {
@@ -334,7 +333,7 @@ namespace NormeLin.Plm.Part
                 //Get the cam of the PCE and shorten it
                 if (cam.Shorten(shortenLength))
                 {
-                    PCE_ANL = cam.ReadHead(N.LONGUEUR);
+                    PCE_ANL = cam.ReadHead(N.TYPE_ANALYSE);
                     PCE_LEN = cam.Shape.Length;
                     UpdateCam3DWithCam(cam, false);
                     if (Param.PartChecking)
