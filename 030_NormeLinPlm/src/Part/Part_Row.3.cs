@@ -198,7 +198,7 @@ namespace NormeLin.Plm.Part
             return flag2;
         }
 
-        public void LoadBradavanUsi() => this.BradavanUsi = PartTool_Factory.BradavanTolIdForPart(Convert.ToInt32(this.PCE_ID), false);
+        public void LoadBradavanUsi() => this.BradavanUsi = this.PCE_ID.IsNotNullOrDbNull() ? PartTool_Factory.BradavanTolIdForPart(Convert.ToInt32(this.PCE_ID), false) : new List<int>();
 
         /// <summary>
         /// A part with no id yet gets an empty list, so callers never see null after this.
