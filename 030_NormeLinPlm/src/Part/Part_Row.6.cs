@@ -78,6 +78,7 @@ namespace NormeLin.Plm.Part
                             temp.WebAngle = row.CuttingDest.WebAngle;
                             temp.FlangeAngle = row.CuttingDest.FlangeAngle;
                             temp.Side = row.CuttingSrc.Side;
+                            temp.SectionId = row.SectionId;
                             if (System.Math.Abs(temp.WebAngle) > 0.0001 &&
                                 System.Math.Abs(temp.FlangeAngle) > 0.0001)
                                 temp.Type = PartBreakType.WebAndFlangeAngle;
