@@ -61,56 +61,56 @@ namespace NormeLin.Plm.Part
                                     if (macro.MacroDest.Process != macro.MacroSrc.Process)
                                     {
                                         // A parameter passes when its magnitude on the part macro
-                                        // is at most 0.0001 above the magnitude in MacroSrc. A key
+                                        // is within 0.0001 of the magnitude in MacroSrc. A key
                                         // missing from the part macro counts as 0, so it passes
                                         // whenever the source value is also 0. Signs are ignored.
                                         // For example, part A = -2.0 against source 2.00005 gives
                                         // 2.0 - 2.00005 = -0.00005, which passes. Every parameter
                                         // from A to T, plus alpha and beta, must pass before the
                                         // macro is touched.
-                                        if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("A") ? macros[i].Parameters["A"] : 0) - Math.Abs(macro.MacroSrc.A) < 0.0001)
+                                        if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("A") ? macros[i].Parameters["A"] : 0) - Math.Abs(macro.MacroSrc.A)) < 0.0001)
                                         {
-                                            if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("B") ? macros[i].Parameters["B"] : 0) - Math.Abs(macro.MacroSrc.B) < 0.0001)
+                                            if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("B") ? macros[i].Parameters["B"] : 0) - Math.Abs(macro.MacroSrc.B)) < 0.0001)
                                             {
-                                                if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("C") ? macros[i].Parameters["C"] : 0) - Math.Abs(macro.MacroSrc.C) < 0.0001)
+                                                if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("C") ? macros[i].Parameters["C"] : 0) - Math.Abs(macro.MacroSrc.C)) < 0.0001)
                                                 {
-                                                    if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("D") ? macros[i].Parameters["D"] : 0) - Math.Abs(macro.MacroSrc.D) < 0.0001)
+                                                    if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("D") ? macros[i].Parameters["D"] : 0) - Math.Abs(macro.MacroSrc.D)) < 0.0001)
                                                     {
-                                                        if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("E") ? macros[i].Parameters["E"] : 0) - Math.Abs(macro.MacroSrc.E) < 0.0001)
+                                                        if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("E") ? macros[i].Parameters["E"] : 0) - Math.Abs(macro.MacroSrc.E)) < 0.0001)
                                                         {
-                                                            if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("F") ? macros[i].Parameters["F"] : 0) - Math.Abs(macro.MacroSrc.F) < 0.0001)
+                                                            if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("F") ? macros[i].Parameters["F"] : 0) - Math.Abs(macro.MacroSrc.F)) < 0.0001)
                                                             {
-                                                                if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("G") ? macros[i].Parameters["G"] : 0) - Math.Abs(macro.MacroSrc.G) < 0.0001)
+                                                                if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("G") ? macros[i].Parameters["G"] : 0) - Math.Abs(macro.MacroSrc.G)) < 0.0001)
                                                                 {
-                                                                    if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("H") ? macros[i].Parameters["H"] : 0) - Math.Abs(macro.MacroSrc.H) < 0.0001)
+                                                                    if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("H") ? macros[i].Parameters["H"] : 0) - Math.Abs(macro.MacroSrc.H)) < 0.0001)
                                                                     {
-                                                                        if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("I") ? macros[i].Parameters["I"] : 0) - Math.Abs(macro.MacroSrc.I) < 0.0001)
+                                                                        if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("I") ? macros[i].Parameters["I"] : 0) - Math.Abs(macro.MacroSrc.I)) < 0.0001)
                                                                         {
-                                                                            if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("J") ? macros[i].Parameters["J"] : 0) - Math.Abs(macro.MacroSrc.J) < 0.0001)
+                                                                            if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("J") ? macros[i].Parameters["J"] : 0) - Math.Abs(macro.MacroSrc.J)) < 0.0001)
                                                                             {
-                                                                                if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("K") ? macros[i].Parameters["K"] : 0) - Math.Abs(macro.MacroSrc.K) < 0.0001)
+                                                                                if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("K") ? macros[i].Parameters["K"] : 0) - Math.Abs(macro.MacroSrc.K)) < 0.0001)
                                                                                 {
-                                                                                    if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("L") ? macros[i].Parameters["L"] : 0) - Math.Abs(macro.MacroSrc.L) < 0.0001)
+                                                                                    if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("L") ? macros[i].Parameters["L"] : 0) - Math.Abs(macro.MacroSrc.L)) < 0.0001)
                                                                                     {
-                                                                                        if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("M") ? macros[i].Parameters["M"] : 0) - Math.Abs(macro.MacroSrc.M) < 0.0001)
+                                                                                        if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("M") ? macros[i].Parameters["M"] : 0) - Math.Abs(macro.MacroSrc.M)) < 0.0001)
                                                                                         {
-                                                                                            if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("N") ? macros[i].Parameters["N"] : 0) - Math.Abs(macro.MacroSrc.N) < 0.0001)
+                                                                                            if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("N") ? macros[i].Parameters["N"] : 0) - Math.Abs(macro.MacroSrc.N)) < 0.0001)
                                                                                             {
-                                                                                                if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("O") ? macros[i].Parameters["O"] : 0) - Math.Abs(macro.MacroSrc.O) < 0.0001)
+                                                                                                if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("O") ? macros[i].Parameters["O"] : 0) - Math.Abs(macro.MacroSrc.O)) < 0.0001)
                                                                                                 {
-                                                                                                    if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("P") ? macros[i].Parameters["P"] : 0) - Math.Abs(macro.MacroSrc.P) < 0.0001)
+                                                                                                    if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("P") ? macros[i].Parameters["P"] : 0) - Math.Abs(macro.MacroSrc.P)) < 0.0001)
                                                                                                     {
-                                                                                                        if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("Q") ? macros[i].Parameters["Q"] : 0) - Math.Abs(macro.MacroSrc.Q) < 0.0001)
+                                                                                                        if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("Q") ? macros[i].Parameters["Q"] : 0) - Math.Abs(macro.MacroSrc.Q)) < 0.0001)
                                                                                                         {
-                                                                                                            if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("R") ? macros[i].Parameters["R"] : 0) - Math.Abs(macro.MacroSrc.R) < 0.0001)
+                                                                                                            if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("R") ? macros[i].Parameters["R"] : 0) - Math.Abs(macro.MacroSrc.R)) < 0.0001)
                                                                                                             {
-                                                                                                                if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("S") ? macros[i].Parameters["S"] : 0) - Math.Abs(macro.MacroSrc.S) < 0.0001)
+                                                                                                                if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("S") ? macros[i].Parameters["S"] : 0) - Math.Abs(macro.MacroSrc.S)) < 0.0001)
                                                                                                                 {
-                                                                                                                    if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("T") ? macros[i].Parameters["T"] : 0) - Math.Abs(macro.MacroSrc.T) < 0.0001)
+                                                                                                                    if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("T") ? macros[i].Parameters["T"] : 0) - Math.Abs(macro.MacroSrc.T)) < 0.0001)
                                                                                                                     {
-                                                                                                                        if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("alpha") ? macros[i].Parameters["alpha"] : 0) - Math.Abs(macro.MacroSrc.Alpha) < 0.0001)
+                                                                                                                        if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("alpha") ? macros[i].Parameters["alpha"] : 0) - Math.Abs(macro.MacroSrc.Alpha)) < 0.0001)
                                                                                                                         {
-                                                                                                                            if (Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("beta") ? macros[i].Parameters["beta"] : 0) - Math.Abs(macro.MacroSrc.Beta) < 0.0001)
+                                                                                                                            if (Math.Abs(Math.Abs(macros[i].Parameters.Dictionary.ContainsKey("beta") ? macros[i].Parameters["beta"] : 0) - Math.Abs(macro.MacroSrc.Beta)) < 0.0001)
                                                                                                                             {
                                                                                                                                 // Every matching macro is re-flagged toAdd before
                                                                                                                                 // the destination is examined. This happens even
