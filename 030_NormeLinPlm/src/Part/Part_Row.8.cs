@@ -156,9 +156,9 @@ namespace NormeLin.Plm.Part
 
             //charge le cam ou le génère selon manager
             CCam cam = GetManager().Cam;
-            // If the manager cam belongs to another entity type, a new cam is built from the
-            // profile and the part size.
-            if (cam.type != CamEntitee.Piece)
+            // If the manager has no cam or its cam belongs to another entity type, a new cam is
+            // built from the profile and the part size.
+            if (cam == null || cam.type != CamEntitee.Piece)
                 cam = BuildCam();
 
             if (cam != null)
