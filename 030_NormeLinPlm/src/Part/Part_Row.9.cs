@@ -278,6 +278,8 @@ namespace NormeLin.Plm.Part
                 foreach (CamMark camMarkItem in cam.Mark)
                 {
                     CamMark camMark = camMarkItem as CamMark;
+                    //on n'ajoute pas les marquages poincçonnés
+                    if (camMark.Status == CamStatus.Poinçonné) continue;
                     CamMark camMarkTot = new CamMark(camMark);
                     camMarkTot.X = camMarkTot.X + c;
                     if (camMark.niv == Niveau.E)
