@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 using ValvoNia.Base;
 using ValvoNia.Base.Extensions;
 using ValvoNia.Cad.Cam;
@@ -300,8 +301,7 @@ namespace NormeLin.Plm.Part
                                             }
 
                                             // The converted tooling is removed before the outcome
-                                            // is known. A non-matching contour is restored below,
-                                            // unless the rule is a delete rule.
+                                            // is known. A non-matching contour is restored below.
                                             part.RemoveTooling(contourTooling);
 
                                             if (isTheSameContour == true)
@@ -322,7 +322,7 @@ namespace NormeLin.Plm.Part
 
                                             // The original contour is re-added with index -1 so
                                             // that a non-matching rule does not lose it.
-                                            if (drilling.DrillingDest.IsDeleteValue == false)
+                                            if (isTheSameContour == false)
                                             {
                                                 //Don't found the same contour => re-add the original
                                                 part.AddTooling(contour, -1);
@@ -353,8 +353,8 @@ namespace NormeLin.Plm.Part
 
                     // Looks up a rule whose attribute and every hole parameter equal this CAM
                     // hole, scoped to this part's PCE_UNI. Matching here is exact, with no
-                    // tolerance. The values are formatted with the current culture.
-                    string request = String.Format("CDR_ATTR={0} AND CDR_DIA={1} AND CDR_V0={2} AND CDR_V1={3} AND CDR_V2={4} AND CDR_V3={5} AND CDR_V4={6} AND CDR_TRUE={7} AND CDR_ANGLE_START={8} AND CDR_ANGLE={9} AND PCE_UNI={10}",
+                    // tolerance. The values are formatted with the invariant culture.
+                    string request = String.Format(CultureInfo.InvariantCulture, "CDR_ATTR={0} AND CDR_DIA={1} AND CDR_V0={2} AND CDR_V1={3} AND CDR_V2={4} AND CDR_V3={5} AND CDR_V4={6} AND CDR_TRUE={7} AND CDR_ANGLE_START={8} AND CDR_ANGLE={9} AND PCE_UNI={10}",
                                                 (int)camHoleBlock.Type,
                                                 camHoleBlock.Dia,
                                                 camHoleBlock.V0,
