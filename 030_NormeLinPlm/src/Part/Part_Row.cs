@@ -261,11 +261,11 @@ namespace NormeLin.Plm.Part
 
         public object FFAM_ID
         {
-            // The getter reads BRADAVAN_PRF_FAM but the setter writes PRF_FFAM, so a value set here
-            // does not come back through the getter.
+            // The getter and the setter both use PRF_FFAM, so a value set here comes back through
+            // the getter.
             get
             {
-                return this["BRADAVAN_PRF_FAM"];
+                return this["PRF_FFAM"];
             }
             set
             {
