@@ -46,7 +46,7 @@ namespace NormeLin.Plm.PartDeformationItem
         /// <param name="pceId"></param>
         public static void DeleteById(int pceId)
         {
-            ConnexionManager.PlmMain.DeleteById("SP_DeletePartDeformationById", "@PB_ID", pceId);
+            ConnexionManager.PlmMain.DeleteById("SP_DeletePartDeformationItemById", "@PCE_ID", pceId);
         }
 
         /// <summary>
