@@ -543,9 +543,10 @@ namespace NormeLin.Plm.PartHole {
       hole.Length = length;
       hole.RefPoints.Plane = plane;
       hole.RefPoints.Reference = reference;
-      // The row's X0/Y0 offsets are not applied here; the reference point offset always starts at
-      // the origin, so HOL_PTS_X0 and HOL_PTS_Y0 are read but have no effect on the built hole.
-      hole.RefPoints.Offset = new Point3D();
+      // The offset is rebuilt from HOL_PTS_X0 and HOL_PTS_Y0 as OffsetX0 and OffsetY0 read it:
+      // Y0 is the offset's Y on a web plane and its Z on a flange plane.
+      hole.RefPoints.Offset = (plane == PartPlane.TopFlange || plane == PartPlane.BottomFlange)
+        ? new Point3D(ptsX0, 0.0, ptsY0) : new Point3D(ptsX0, ptsY0, 0.0);
       hole.RefPoints.DeltaZ = ptsZ0;
       hole.RefPoints.PointListX = ptsX;
       hole.RefPoints.PointListY = ptsY;
@@ -561,6 +562,7 @@ namespace NormeLin.Plm.PartHole {
         // Rows and columns must be passed to the constructor, while the four bounds go into LeftX,
         // RightX, BottomY and TopY in the same order SetFromCAM3D used for HOL_MAT1 to HOL_MAT4.
         matrix = new PartHoleRectangleMatrix(nbRow, nbCol) {
+            Mode = modeMatrix,
             LeftX = mat1,
             RightX = mat2,
             BottomY = mat3,
