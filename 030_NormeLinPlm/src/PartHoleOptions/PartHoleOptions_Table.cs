@@ -229,7 +229,7 @@ namespace NormeLin.Plm.PartHoleOptions
         {
             this.PCE_ID = partRow.PCE_ID;
             // A hole option attached to a hole takes the hole's Id as PBT_ORD. An option with no
-            // parent is stored with a database null.
+            // parent is stored with the default PBT_ORD of -1.
             if(partHoleOption.ItemObjectParent != null)
             {
                 // This cast throws if the parent is set but is not a PartHole.
@@ -238,7 +238,7 @@ namespace NormeLin.Plm.PartHoleOptions
             }
             else
             {
-                this.PBT_ORD = DBNull.Value;
+                this.PBT_ORD = -1;
             }
             this.OPT_ORD = partHoleOption.Id;
             this.OPT_SIDE = partHoleOption.Side;
