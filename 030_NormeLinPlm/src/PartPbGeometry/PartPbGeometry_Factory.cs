@@ -97,7 +97,7 @@ namespace NormeLin.Plm.PartPbGeometry
             }
             catch
             {
-                // Unlike GetByComId, failures are rethrown here.
+                // As in GetByComId, failures are rethrown here.
                 throw;
             }
 
@@ -123,8 +123,8 @@ namespace NormeLin.Plm.PartPbGeometry
             }
             catch
             {
-                // Any failure is swallowed and null is returned.
-                tbl = null;
+                // Any failure is rethrown to the caller.
+                throw;
             }
             
             return tbl;
