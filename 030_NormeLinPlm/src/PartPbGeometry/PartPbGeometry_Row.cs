@@ -103,7 +103,8 @@ namespace NormeLin.Plm.PartPbGeometry
             if (!CompareFunctions.NullOrDbNull(PBG_MSG))
                 pbgmsg = PBG_MSG.ToString();
 
-            // PBG_ORD is read into id but never copied onto the returned error.
+            // PBG_ORD becomes the Id of the returned error.
+            partpbinfo.Id = id;
             partpbinfo.ToolingId = toolingid;
             partpbinfo.Source = pbgsource;
             partpbinfo.Error = pbgtype;
