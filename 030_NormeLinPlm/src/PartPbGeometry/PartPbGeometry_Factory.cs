@@ -51,8 +51,8 @@ namespace NormeLin.Plm.PartPbGeometry
 
         public static PartPbGeometry_Table GetEmptyTable()
         {
-            // The column list includes PBG_DET, USR_ID and PBG_DAT, so the empty table has columns
-            // that SetDescription does not declare.
+            // The column list includes USR_ID and PBG_DAT, so the empty table has columns that
+            // SetDescription does not declare.
             return new PartPbGeometry_Table(
                 ConnexionManager.PlmMain.GetEmptyDataTable("select PCE_ID, PBG_ORD, PBT_ORD, PBG_SRC, PBG_TYP, PBG_DET, PBG_MSG, USR_ID, PBG_DAT from PART_PB_GEOMETRY", ref da)
             );

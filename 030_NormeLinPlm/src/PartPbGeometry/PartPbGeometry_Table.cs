@@ -20,7 +20,8 @@ namespace NormeLin.Plm.PartPbGeometry
                 PartPbGeometry_Table.KEY_PBG_ORD,
                 PartPbGeometry_Table.KEY_PBT_ORD,
                 PartPbGeometry_Table.KEY_PBG_TYP,
-                PartPbGeometry_Table.KEY_PBG_MSG);
+                PartPbGeometry_Table.KEY_PBG_MSG,
+                PartPbGeometry_Table.KEY_PBG_DET);
 
             // The key is part plus error order, so PBG_ORD must be unique within one part.
             base.CreateKey(PartPbGeometry_Table.KEY_PCE_ID,
