@@ -42,7 +42,7 @@ namespace NormeLin.Plm.PartPbProcess
                        BSC_MACRO.MACRO_NAME,                       
                        BSC_MACRO.MACRO_BREAK_SIDE,
                        BSC_MACRO.MACRO_POSITION,
-                       BTY.BTY_COD,
+                       BSC_BTY.BTY_COD,
                        BSC_PROCESS.PBP_HASHCODE,
                        BSC_PROCESS.PBP_CODE,
 
@@ -120,7 +120,7 @@ namespace NormeLin.Plm.PartPbProcess
                        BSC_MACRO.MACRO_NAME,                       
                        BSC_MACRO.MACRO_BREAK_SIDE,
                        BSC_MACRO.MACRO_POSITION,
-                       BTY.BTY_COD,
+                       BSC_BTY.BTY_COD,
                        BSC_PROCESS.PBP_HASHCODE,
                        BSC_PROCESS.PBP_CODE,
 
@@ -173,10 +173,9 @@ namespace NormeLin.Plm.PartPbProcess
             }
             catch
             {
+                // Any failure in the load or the table build is rethrown to the caller.
+                throw;
             }
-            // Any failure in the load or the table build is swallowed, and the caller gets null
-            // instead of an exception.
-            return null;
         }
 
 
@@ -229,7 +228,7 @@ namespace NormeLin.Plm.PartPbProcess
                 commandText += "SELECT BSC_PROCESS.PBT_ORD, " + System.Environment.NewLine;
                 commandText += "PCE_ID, PBP_MSG, BSC_PROCESS.PBP_DAT, USR_ID, BSC_PBT.PBT_TYPE, BSC_PROCESS.PBP_TYP, " + System.Environment.NewLine;
                 commandText += "BSC_PBT.PBT_NAM, BSC_PBT.PBT_UCLASS, BSC_PBT.PRIORITY, BSC_PBT.USE_PROD_PROFILE, BSC_BRK.BRP_ID, BSC_PBT.BRK_SIDE, " + System.Environment.NewLine;
-                commandText += "BSC_BRK.BRP_NAM, BSC_MACRO.MACRO_NAME, BSC_MACRO.MACRO_BREAK_SIDE, BSC_MACRO.MACRO_POSITION, BTY.BTY_COD,                 " + System.Environment.NewLine;
+                commandText += "BSC_BRK.BRP_NAM, BSC_MACRO.MACRO_NAME, BSC_MACRO.MACRO_BREAK_SIDE, BSC_MACRO.MACRO_POSITION, BSC_BTY.BTY_COD,                 " + System.Environment.NewLine;
                 commandText += "BSC_PROCESS.PBP_HASHCODE, BSC_PROCESS.PBP_CODE, " + System.Environment.NewLine;
                 commandText += "CASE             " + System.Environment.NewLine;
                 commandText += "    WHEN BSC_PROCESS.PBP_TMP IS NULL THEN 0" + System.Environment.NewLine;
