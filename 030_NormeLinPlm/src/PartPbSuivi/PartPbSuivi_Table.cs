@@ -108,6 +108,7 @@ namespace NormeLin.Plm.PartPbSuivi
             catch (Exception)
             {
                 opRet = null;
+                throw;
             }
 
             return opRet;
