@@ -40,9 +40,10 @@ namespace NormeLin.Plm.PartPbTool
                 tbl = new PartPbTool_Table(dt);
 
             }
-            catch
+            catch (System.Exception ex)
             {
-                // Any failure is swallowed and null is returned, so callers must check for null.
+                // Any failure is logged and null is returned, so callers must check for null.
+                Log.WriteLog(ex);
                 tbl = null;
             }
 
