@@ -91,15 +91,16 @@ namespace NormeLin.Plm.PartProcesses {
         #region GetPartProcessesByCpyIdQuery
         /// <summary>
         /// The company id is put straight into the SQL text, not bound as a parameter. The join
-        /// does not tie COMPANY to PAR_PRC, so every process row gets that one company's name. For
-        /// example, cpyId 7 adds that company's CPY_NAM to all rows.
+        /// ties COMPANY to PAR_PRC and only that company's processes are kept. For
+        /// example, cpyId 7 returns the processes of company 7 with its CPY_NAM.
         /// </summary>
         public static string GetPartProcessesByCpyIdQuery(int cpyId) {
             string sCmd = "";
             sCmd += "select PRC_ID, PRC_NAM, PAR_PRC.CPY_ID, CPY_NAM, PRC_OPT" + Environment.NewLine;
             sCmd += "FROM PAR_PRC" + Environment.NewLine;
             sCmd += "LEFT" + Environment.NewLine;
-            sCmd += string.Format("JOIN COMPANY ON COMPANY.CPY_ID = {0}", cpyId);
+            sCmd += "JOIN COMPANY ON COMPANY.CPY_ID = PAR_PRC.CPY_ID" + Environment.NewLine;
+            sCmd += string.Format("WHERE PAR_PRC.CPY_ID = {0}", cpyId);
             return sCmd;
         } 
         #endregion GetPartProcessesByCpyIdQuery
