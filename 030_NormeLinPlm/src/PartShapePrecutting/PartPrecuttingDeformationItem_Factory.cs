@@ -40,7 +40,7 @@ namespace NormeLin.Plm.PartShapePrecutting
         /// <param name="pceId"></param>
         public static void DeleteById(int pceId)
         {
-            ConnexionManager.PlmMain.DeleteById("SP_DeletePartPrecuttingDeformationItemById", "@PB_ID", pceId);
+            ConnexionManager.PlmMain.DeleteById("SP_DeletePartPrecuttingDeformationItemById", "@PCE_ID", pceId);
         }
 
         /// <summary>
