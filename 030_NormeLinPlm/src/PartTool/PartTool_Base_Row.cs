@@ -72,7 +72,7 @@ namespace NormeLin.Plm.PartTool
             PTO_QT2 = obj.DataRow["PTO_QT2", DataRowVersion.Original];
             PTO_QT3 = obj.DataRow["PTO_QT3", DataRowVersion.Original];
             PTO_QT1 = obj.DataRow["PTO_QT1", DataRowVersion.Original];
-            PTO_USI = obj.DataRow["PTO_USI", DataRowVersion.Original];
+            this["PTO_USI"] = obj.DataRow["PTO_USI", DataRowVersion.Original];
             PTO_QT4 = obj.DataRow["PTO_QT4", DataRowVersion.Original];
             PTO_STD = obj.DataRow["PTO_STD", DataRowVersion.Original];
         }
