@@ -83,6 +83,7 @@ namespace NormeLin.Plm.PartTool
                 // The cast below throws InvalidCastException unless PlmMain is a
                 // ConnectionMsSqlBase.
                 dbCommand = ConnexionManager.PlmMain.GetCommand(text);
+                ConnexionManager.PlmMain.AddParameter(dbCommand, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
                 ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIdListParameter(dbCommand, pceIdList, "{0}");
                 aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
                 result = by;
@@ -147,6 +148,7 @@ namespace NormeLin.Plm.PartTool
             dbCommand = ConnexionManager.PlmMain.GetCommand(text);
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@PCE_ID", DbType.Int32, pceId);
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@TOL_ID", DbType.Int32, tolId);
+            ConnexionManager.PlmMain.AddParameter(dbCommand, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
             aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
             return new PartTool_Table(by);
         }
