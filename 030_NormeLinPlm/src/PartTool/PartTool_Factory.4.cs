@@ -154,11 +154,11 @@ namespace NormeLin.Plm.PartTool
             ConnexionManager.PlmMain.AddParameter(cmd, "@next_rev", System.Data.DbType.Int32, "next_rev", System.Data.DataRowVersion.Current);
             ConnexionManager.PlmMain.AddParameter(cmd, "@ref_revision", System.Data.DbType.Int32, "ref_revision", System.Data.DataRowVersion.Current);
 
-            // The filter is read from the row's Original version, so it holds the value as loaded
-            // rather than any edit made since.
+            // The value is read from the row's Current version, so it holds any edit made since
+            // the row was loaded.
             if (cmd != null)
             {
-                ConnexionManager.PlmMain.AddParameter(cmd, "@disable_parttool", System.Data.DbType.Int32, "disable_parttool", System.Data.DataRowVersion.Original);
+                ConnexionManager.PlmMain.AddParameter(cmd, "@disable_parttool", System.Data.DbType.Int32, "disable_parttool", System.Data.DataRowVersion.Current);
                 return cmd;
             }
             else
