@@ -608,7 +608,7 @@ namespace NormeLin.Plm.PartTool
                                         }
                                     }
                                 }
-                                if (Cam.Inline.Count > 0)
+                                if (Cam.Inline.Count > 0 && Cam.Inline[Cam.Inline.Count - 1].End != true)
                                 {
                                     // This uses else-if, so with Les_Deux the last element adds at
                                     // most 1, even though both sides are tested.
@@ -637,9 +637,8 @@ namespace NormeLin.Plm.PartTool
                                     }
 
                                     // This works like the inline count: only Normal milling paths
-                                    // of the requested side count. The trailing segment is checked
-                                    // on its own, so it can be counted twice when it is also
-                                    // flagged End.
+                                    // of the requested side count. The trailing segment closes the
+                                    // last path even when it is not flagged End.
                                     for (int iMilling = 0; iMilling < Cam.Milling.Count; iMilling++)
                                     {
                                         CamPath pth = Cam.Milling[iMilling];
@@ -653,7 +652,7 @@ namespace NormeLin.Plm.PartTool
                                             }
                                         }
                                     }
-                                    if (Cam.Milling.Count > 0)
+                                    if (Cam.Milling.Count > 0 && Cam.Milling[Cam.Milling.Count - 1].End != true)
                                     {
                                         if (Cam.Milling[Cam.Milling.Count - 1].Status == PathStatus.Normal && (((j == (int)Usinage.Chanfrein_Conducteur.Gauche || j == (int)Usinage.Chanfrein_Conducteur.Les_Deux) && Cam.Milling[Cam.Milling.Count - 1].Chamfer == PathChamfer.Left)
                                             || ((j == (int)Usinage.Chanfrein_Conducteur.Droite || j == (int)Usinage.Chanfrein_Conducteur.Les_Deux) && Cam.Milling[Cam.Milling.Count - 1].Chamfer == PathChamfer.Right)))
