@@ -222,7 +222,7 @@ namespace NormeLin.Plm.PartTool
             {
                 var cmd = ConnexionManager.PlmMain.GetCommand(SQL);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@1", DbType.Int32, iNoImport);
-                return int.Parse(cmd.ExecuteScalar().ToString());
+                return cmd.ExecuteNonQuery();
             }
             catch
             {
