@@ -53,6 +53,7 @@ namespace NormeLin.Plm.PartTool
             sql.AppendLine("    ");
             sql.AppendLine("");
             sql.AppendLine("BEGIN TRY");
+            sql.AppendLine("BEGIN TRANSACTION");
             sql.AppendLine("    ");
             sql.AppendLine("");
             // DELETE alias FROM table AS alias lets the WHERE clause use the alias instead of the
@@ -81,6 +82,7 @@ namespace NormeLin.Plm.PartTool
             sql.AppendLine(GetUsinageAssemblageSql(table, column, bradavan, false, assemblyTolId, tableAlias, templateColumn));
             // Any error inside the batch rolls back and returns the error number and message as a
             // result set instead of raising.
+            sql.AppendLine("COMMIT TRANSACTION");
             sql.AppendLine("END TRY BEGIN CATCH");
             sql.AppendLine("       ROLLBACK");
             sql.AppendLine(@"SELECT
@@ -225,7 +227,7 @@ namespace NormeLin.Plm.PartTool
             {
                 // usi_ass is set to the current user id on every pool row; the add path marks the
                 // pool this way before regrouping.
-                sql.AppendLine("UPDATE usi_usinage_pool SET usi_ass = " + CurrentUser.ID + "," + CurrentUser.ID);
+                sql.AppendLine("UPDATE usi_usinage_pool SET usi_ass = " + CurrentUser.ID);
             }
             else
             {
