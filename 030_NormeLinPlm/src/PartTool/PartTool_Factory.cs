@@ -211,18 +211,19 @@ namespace NormeLin.Plm.PartTool
             sSql += "FROM ooPartTool ";
             if (filterMef)
             {
-                sSql += "JOIN ooPCE ON ooPartTool.IdPceTool =  ooPce.ID ";
+                sSql += string.Format("WHERE ooPartTool.{0} =  @mef ", PieceProgressField.MefId);
             }
             else
             {
-                sSql += string.Format("WHERE ooPartTool.{0} =  @mef ", 0);
+                sSql += "JOIN ooPCE ON ooPartTool.IdPceTool =  ooPce.ID ";
+                sSql += "WHERE ooPartTool.IdCompany = @Idcmp ";
             }
 
             oCommandSql = ConnexionManager.PlmMain.GetCommand(sSql);
 
             if (filterMef)
             {
-                ConnexionManager.PlmMain.AddIntParameter(oCommandSql, PieceProgressField.MefId.ToString(), mefId);
+                ConnexionManager.PlmMain.AddIntParameter(oCommandSql, "@mef", mefId);
             }
             else
             {
@@ -254,6 +255,7 @@ namespace NormeLin.Plm.PartTool
             oCommandSql = ConnexionManager.PlmMain.GetCommand(sSql);
 
             ConnexionManager.PlmMain.AddIntIntListParameter(oCommandSql, "@bradavan", pcsId);
+            ConnexionManager.PlmMain.AddParameter(oCommandSql, "@cmp", DbType.Int32, CurrentCompany.ID);
 
             oDataAdapterSql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommandSql, out oReturnTable, false, false);
 
@@ -275,7 +277,7 @@ namespace NormeLin.Plm.PartTool
             sSql = "SELECT ptl.* ";
             // The inner join target is NestBar. The WHERE tests on n.Flags remove rows that have
             // no NestBar match, so only tooling placed on a nest bar is returned.
-            sSql += string.Format("FROM ooPartTool ptl LEFT JOIN NestBar n ON ptl.nestBarId =  n.{0} WHERE  ptl.IdCompany = @cmp AND ", (int)NestBarField.Id);
+            sSql += string.Format("FROM ooPartTool ptl LEFT JOIN NestBar n ON ptl.nestBarId =  n.{0} WHERE  ptl.IdCompany = @cmp AND ptl.MefId = @mef AND ", NestBarField.Id);
             // traitement cutoutline
             sSql += string.Format("(n.Flags & {0} = {1}) AND ", (int)NestBarPartFlags.IsLaser, (int)NestBarPartFlags.IsLaser);
             // "Flags & X = X" requires the bit to be set, and "Flags & X = 0" requires it to be
@@ -288,7 +290,8 @@ namespace NormeLin.Plm.PartTool
             sSql += "(IdType = 0 OR IdType = 2 OR IdType = 7)";
             oCommandSql = ConnexionManager.PlmMain.GetCommand(sSql);
 
-            ConnexionManager.PlmMain.AddIntParameter(oCommandSql, PartProcessField.MefId.ToString(), mefId);
+            ConnexionManager.PlmMain.AddIntParameter(oCommandSql, "@mef", mefId);
+            ConnexionManager.PlmMain.AddParameter(oCommandSql, "@cmp", DbType.Int32, CurrentCompany.ID);
 
             oDataAdapterSql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommandSql, out oReturnTable, false, false);
             // Keyed on the business temp id column, so each returned row must carry a distinct
@@ -310,7 +313,8 @@ namespace NormeLin.Plm.PartTool
             sSql += "( MefId =  @mef) ";
             oCommandSql = ConnexionManager.PlmMain.GetCommand(sSql);
 
-            ConnexionManager.PlmMain.AddIntParameter(oCommandSql, "MefId", mefId);
+            ConnexionManager.PlmMain.AddIntParameter(oCommandSql, "@mef", mefId);
+            ConnexionManager.PlmMain.AddIntParameter(oCommandSql, "@Idcmp", CurrentCompany.ID);
 
             oDataAdapterSql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oCommandSql, out oReturnTable, false, false);
             // Same (MefId, EquipId) key as the processing list, so sub-bar rows for one Mef must
