@@ -81,6 +81,7 @@ namespace NormeLin.Plm.PartTool
 
         protected override void OnBeforeSave()
         {
+            _pceIds = null;
             if (ModuleManager.Manager.HaveModule(Features.ProductionManager))
             {
                 if (!_ignoreSave)
