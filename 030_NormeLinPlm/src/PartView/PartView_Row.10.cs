@@ -357,7 +357,7 @@ namespace NormeLin.Plm.PartView
                 amm[Part_Table.PCE_TYP_NAM] = prow.GetPartRow()[Part_Table.PCE_TYP_NAM];
                 if (prow.GetPartRow().ContainProperty(Part_Table.PRF_CAT))
                     amm[Part_Table.PRF_CAT] = prow.GetPartRow()[Part_Table.PRF_CAT];
-                if (prow.GetPartRow().ContainProperty(Part_Table.PRF_CAT)) 
+                if (!prow.GetPartRow().ContainProperty(Part_Table.PRF_CAT)) 
                     amm[Part_Table.PRF_CAT] = 1;                
             }
         }
