@@ -55,9 +55,11 @@ namespace NormeLin.Plm.PartView
                     return;
                 }
                 // The flag is read before being cleared so the caller's DataSet setting is put
-                // back once the loop ends; it is not restored if a row in between throws.
+                // back once the loop ends, even if a row in between throws.
                 bool enforceConstraints = ((System.Data.DataTable)this.aml.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints;
                 ((System.Data.DataTable)this.aml.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints = false;
+                try
+                {
                 // Constraints stay off while item rows are bulk-added, because those rows can
                 // refer to sub-assembly rows that the loop below has not created yet.
                 this.aml.GetSubAssemblyItemTable().AddRowFromTable(subAssemblyItemTable, false, null);
@@ -95,7 +97,11 @@ namespace NormeLin.Plm.PartView
                     // rows of its sub-assembly link.
                     this.SubAssemblyRowCollection.Add(new PartView_Row(this.aml, this, row, row5, list, false));
                 }
-                ((System.Data.DataTable)this.aml.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints = enforceConstraints;
+                }
+                finally
+                {
+                    ((System.Data.DataTable)this.aml.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints = enforceConstraints;
+                }
             }
             
             /// <summary>
