@@ -33,11 +33,11 @@ namespace NormeLin.Plm.PartView
 				
 				foreach (System.Data.DataColumn item in GetPartRow().DataRow.Table.Columns)
 				{
+					ReadOnly[item.Ordinal] = item.ReadOnly;
 					if (tmpPartRow.Table.Columns.Contains((string) item.ColumnName))
 					{
 						// The original flags are saved so they can be restored at the end. While a
 						// column is read-only, assigning ItemArray would throw.
-						ReadOnly[item.Ordinal] = item.ReadOnly;
 						item.ReadOnly = false;
 						fromArray[item.Ordinal] = tmpPartRow.ItemArray[tmpPartRow.Table.Columns[item.ColumnName].Ordinal];
 					}
@@ -130,8 +130,8 @@ where PCE.PCE_ID=@PCE_ID ) ";
 				
 				if (rd.Read())
 				{
-					DateTime		ver = Row.GetRowDate(rd["PRE_VER"]);
-					DateTime		dat = Row.GetRowDate(rd["PRE_DAT"]);
+					DateTime		ver = Row.GetRowDate(rd[0]);
+					DateTime		dat = Row.GetRowDate(rd[1]);
 					DateTime		row_ver = this.GetPartRow().GetDate(GetDateType.VER);
 					DateTime		row_dat;
 					if (RowIsPartOfSubAssembly)
@@ -145,8 +145,8 @@ where PCE.PCE_ID=@PCE_ID ) ";
 					
 					// Version dates are compared with a 10-second tolerance, modification dates
 					// with the same window.
-					bool isReloaded1 = RoughlyEquals(ver, row_ver, 10, 1);
-					bool isReloaded2 = RoughlyEquals(dat, row_dat, 10, 1);
+					bool isReloaded1 = RoughlyEquals(ver, row_ver, 10, int.MaxValue);
+					bool isReloaded2 = RoughlyEquals(dat, row_dat, 10, int.MaxValue);
 					
 					// Each date that differs triggers its own reload. The part row is reloaded
 					// without sub-assemblies, and the parent row is reloaded separately.
@@ -169,8 +169,8 @@ where PCE.PCE_ID=@PCE_ID ) ";
 						}
 					}
 					
-					// This returns true only when both dates match within the window.
-					m_isOutOfDate = isReloaded1 && isReloaded2;
+					// This returns false only when both dates match within the window.
+					m_isOutOfDate = !(isReloaded1 && isReloaded2);
 					
 					
 				}
