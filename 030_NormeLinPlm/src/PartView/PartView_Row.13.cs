@@ -283,7 +283,7 @@ namespace NormeLin.Plm.PartView
 		public bool HasAutoMark()
 		{
 			// Products have no CAM manager, so they never report an automatic mark.
-			if (!RowIsProduct && GetPartRow().GetManager(false).Cam != null)
+			if (!RowIsProduct && GetPartRow() != null && GetPartRow().GetManager(false).Cam != null)
 			{
 				return ValvoNia.Cad.Cam.CCam.GetAutoMarks(GetPartRow().GetManager(false).Cam) != null;
 			}
