@@ -108,7 +108,7 @@ namespace NormeLin.Plm.PartView {
                     if (usiCor == Usi.ManualOperation || usiCor == Usi.Mas_ChampFrt || usiCor == Usi.Product_Marking || usiCor == Usi.Normal)
                     {
                         ((System.Collections.ObjectModel.Collection<PartTool_Row>)aml.GetParttoolTable()).Remove(ptrow);
-                        if (ams.Contains(ptrow))
+                        if (!ams.Contains(ptrow))
                             ams.Add(ptrow);
                         // True when at least one matching tool row was removed, even if others
                         // were left.
