@@ -45,11 +45,11 @@ namespace NormeLin.Plm.PartView
 			string sPrfCat = Convert.ToString(prfCat).Trim();
 			sPrfPco = Convert.ToString(prfPco).Trim();
 			string sPrfNam = Convert.ToString(prfNam).Trim();
-			double assSpvValue = Convert.ToDouble(Convert.ToString(assSpv));
+			double assSpvValue = assSpv.ToDouble(0d);
 			// The factor is parsed with the invariant culture, so a stored "1.5" reads the same
 			// whatever the machine's regional settings are.
-			double prfFacValue = Convert.ToDouble(prfFac, new CultureInfo(""));
-			int prfLevValue = Convert.ToInt32(prfLev);
+			double prfFacValue = prfFac.IsNullOrDbNull() ? 0d : Convert.ToDouble(prfFac, new CultureInfo(""));
+			int prfLevValue = prfLev.IsNullOrDbNull() ? 0 : Convert.ToInt32(prfLev);
 			sProfByte = "";
 			profCat = Profile_Category.None;
 			// A null or DBNull blob gives an empty string, so CCam reads an empty profile and the
@@ -365,11 +365,12 @@ namespace NormeLin.Plm.PartView
 				this.partViewRowPere);
 			e.NewObject = newPartViewRow;
 			// In Discovery mode the new row also goes into the table, just after the first
-			// sub-assembly row; this assumes the collection is not empty.
+			// sub-assembly row, or just after the parent row when the collection is empty.
 			if (this.partViewRowPere.Expand.ToString() == "Discovery")
 			{
 				this.partViewRowPere.PartViewTable.Insert(
-				this.partViewRowPere.PartViewTable.IndexOf(this.partViewRowPere.SubAssemblyRowCollection[0]) + 1,
+				this.partViewRowPere.PartViewTable.IndexOf(this.partViewRowPere.SubAssemblyRowCollection.Count > 0
+					? this.partViewRowPere.SubAssemblyRowCollection[0] : this.partViewRowPere) + 1,
 				newPartViewRow);
 			}
 			base.OnAddingNew(e);
