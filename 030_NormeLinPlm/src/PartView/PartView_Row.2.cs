@@ -102,9 +102,8 @@ namespace NormeLin.Plm.PartView
                          default(ProjectTypeStd))) {
                       NormeLin.Plm.KeyAss.KeyAss_Row keyAssRow = null;
                       int factor = 1;
-                      // In the non-subassembly branch, keyAssRow is taken from amn without a null
-                      // check. The key assembly row must therefore be present whenever a quantity
-                      // is stored.
+                      // In the non-subassembly branch, keyAssRow is taken from amn directly. When
+                      // the key assembly row is missing, the computed quantity is shown as DBNull.
                       if ((RowIsPartOfSubAssembly == false)) {
                         keyAssRow = amn;
                       }
@@ -117,6 +116,8 @@ namespace NormeLin.Plm.PartView
                       // A stored quantity of -1 skips the arithmetic and is shown as fixed text
                       // instead.
                       if ((Convert.ToInt32(amm[global::lm.iwe(62094)].ToString()) != -1)) {
+                        if ((keyAssRow == null))
+                          return DBNull.Value;
                         if (PartViewTable.GetAssId() > 0) {
                           // The assignment to quantity inside the expression only captures the
                           // value; the local is not read afterwards.
