@@ -250,7 +250,7 @@ namespace NormeLin.Plm.PartView
                 }
                 // Clearing the profile only blanks PRF_NAM; PRF_ID itself and the other derived
                 // fields are left unchanged.
-                if (amm.PRF_ID != DBNull.Value || amm.PRF_ID != null)
+                if (amm.PRF_ID != DBNull.Value && amm.PRF_ID != null)
                 {
                     amm[nameof(Part.Part_Row.___Fields.PRF_NAM)] = DBNull.Value;
                     OnPropertyChanged(Part_Row.___Fields.PRF_NAM);
