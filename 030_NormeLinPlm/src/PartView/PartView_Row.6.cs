@@ -107,7 +107,7 @@ namespace NormeLin.Plm.PartView {
 
                 // The switch above runs before this check, so an unknown surcharge type throws
                 // even when no surcharge applies and the plain quantity would be returned.
-                if (amv || amm == null || PCE_MAJO.IsNullOrDbNull()) return KEYR_QTY.ToInt32(0);
+                if (amv || amm == null || _PCE_MAJO.IsNullOrDbNull()) return KEYR_QTY.ToInt32(0);
                 return KEYR_QTY.ToInt32(0) + _increase;
             }
         }
@@ -144,7 +144,7 @@ namespace NormeLin.Plm.PartView {
 
         public bool IsAssignedMajoration {
             get{
-                if (IsGroupedProduct)
+                if (amm == null || IsGroupedProduct)
                     return false;
                 else
                     return !(amm.PCE_MAJO.ToDouble(0) == 0);
