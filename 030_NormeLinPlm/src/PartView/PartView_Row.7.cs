@@ -170,21 +170,21 @@ namespace NormeLin.Plm.PartView
             ? SubAssemblyRow[ColumnIdents.PROD_SUP_NAM].ToStringTrim()
             : (SubAssemblyRow.SUP_ID != DBNull.Value && SubAssemblyRow.SUP_ID != null && (int)SubAssemblyRow.SUP_ID > 0)
               ? SubAssemblyRow[ColumnIdents.PROD_SUP_NAM] = Supplier_Factory
-                .GetById((int)SubAssemblyRow.SUP_ID).GetFirst().SUP_NAM.ToStringTrim()
+                .GetById((int)SubAssemblyRow.SUP_ID).GetFirst()?.SUP_NAM.ToStringTrim() ?? (object)DBNull.Value
               : DBNull.Value
           : amn != null ? ((amn[ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
                             amn[ColumnIdents.PROD_SUP_NAM] != null)
             ? amn[ColumnIdents.PROD_SUP_NAM].ToStringTrim()
             : (amn.SUP_ID != DBNull.Value && amn.SUP_ID != null && (int)amn.SUP_ID > 0)
               ? (amn[ColumnIdents.PROD_SUP_NAM] = Supplier_Factory.GetById((int)amn.SUP_ID)
-                .GetFirst().SUP_NAM.ToStringTrim())
+                .GetFirst()?.SUP_NAM.ToStringTrim() ?? (object)DBNull.Value)
               : DBNull.Value)
           : DBNull.Value
         : DBNull.Value;
 
       // Empty input or an unknown name clears both SUP_ID and the name. A name that matches a
       // supplier stores that supplier's id and the upper-cased name. This branch writes the
-      // SUP_NAM column, while the getter reads PROD_SUP_NAM.
+      // SUP_NAM column and clears PROD_SUP_NAM, so the getter looks the name up again.
       set
       {
         if (IsReadOnlyProperty(ColumnIdents.SUP_NAM)) return;
@@ -235,6 +235,9 @@ namespace NormeLin.Plm.PartView
                 amn[ColumnIdents.SUP_NAM] = DBNull.Value;
               }
             }
+
+            if (SubAssemblyRow != null) SubAssemblyRow[ColumnIdents.PROD_SUP_NAM] = DBNull.Value;
+            else if (amn != null) amn[ColumnIdents.PROD_SUP_NAM] = DBNull.Value;
 
             // Both notifications are raised because a name change also replaces SUP_ID. This way,
             // bound views refresh both columns.
