@@ -74,10 +74,10 @@ namespace NormeLin.Plm.PartView
         /// </summary>
         public bool IsCustomProfile { get { return PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.PROCUSTOM || PCE_ANL.ToInt32() == (int)PartAnalysis.CustomProfile; } }
         /// <summary>
-        /// Unlike the getter, the setter does not check amm for null, and raises the change only
+        /// Like the getter, the setter checks amm for null, and raises the change only
         /// when the value actually differs.
         /// </summary>
-        public bool PCE_3D_CUT { get { return !amv ? amm == null ? false : amm.PCE_3D_CUT.ToBoolean(false) : false; } set { if (amm.PCE_3D_CUT.ToBoolean(false) != value) { amm.PCE_3D_CUT = value; OnPropertyChanged (global::lm.iwe(100087)); } } }
+        public bool PCE_3D_CUT { get { return !amv ? amm == null ? false : amm.PCE_3D_CUT.ToBoolean(false) : false; } set { if (amm != null && amm.PCE_3D_CUT.ToBoolean(false) != value) { amm.PCE_3D_CUT = value; OnPropertyChanged (global::lm.iwe(100087)); } } }
 
 
         public Cam3D Cam3D
