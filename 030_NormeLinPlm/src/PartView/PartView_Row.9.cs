@@ -76,8 +76,7 @@ namespace NormeLin.Plm.PartView
 							amm[lm.iwe(102607)] = profile.PRF_PRS;
 							amm[lm.iwe(102601)] = profile.PRF_A;
 							// This field is set to 1 whether or not the profile was found. When it
-							// is not found, the fourth field keeps its old value, because only
-							// three fields are cleared.
+							// is not found, all four profile display fields are cleared.
 							amm[lm.iwe(102599)] = 1;
 						}
 						else
@@ -85,6 +84,7 @@ namespace NormeLin.Plm.PartView
 							amm[lm.iwe(102641)] = DBNull.Value;
 							amm[lm.iwe(102614)] = DBNull.Value;
 							amm[lm.iwe(102607)] = DBNull.Value;
+							amm[lm.iwe(102601)] = DBNull.Value;
 							amm[lm.iwe(102599)] = 1;
 						}
 						OnPropertyChanged(lm.iwe(102641));
