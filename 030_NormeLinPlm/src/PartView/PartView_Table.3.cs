@@ -29,12 +29,12 @@ namespace NormeLin.Plm.PartView
         internal void BuildSubAssemblyTable(PartView_Row partViewRow)
         {
             ValvoNia.Base.Log.WriteLog(LogEventType.Start, $"Création du sous ensemble partId {partViewRow.PCE_ID}", "PPV0019", "");
+            bool saveState = false;
             try
             {
                 // The current event state is saved so a caller that has already switched
                 // notifications off is not switched back on. Only a state that was on is restored,
                 // and then with a single Reset instead of one event per added row.
-                bool saveState = false;
                 saveState = this.RaiseListChangedEvents;
 
                 if (this.RaiseListChangedEvents)
@@ -97,18 +97,20 @@ namespace NormeLin.Plm.PartView
                     // from the source tables.
                     partViewRow.SubAssemblyRowCollection.AllowNew = true;
                     partViewRow.SubAssemblyRowCollection.AllowRemove = true;
-
-                    if (saveState)
-                    {
-                        this.RaiseListChangedEvents = saveState;
-                        this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
-                    }
                 }
             }
             catch (Exception ex)
             {
                 Log.WriteLog(ex, $"Erreur lors de la création du product view partId {partViewRow.PCE_ID}", "PPV0019", false);
                 throw;
+            }
+            finally
+            {
+                if (saveState)
+                {
+                    this.RaiseListChangedEvents = saveState;
+                    this.OnListChanged(new System.ComponentModel.ListChangedEventArgs(System.ComponentModel.ListChangedType.Reset, -1));
+                }
             }
             Log.WriteLog(LogEventType.End, $"Fin lors de la création du product view partId {partViewRow.PCE_ID}", "PPV0019", "");
         }
@@ -306,7 +308,7 @@ namespace NormeLin.Plm.PartView
                 // or filtered with the parts.
                 if (forceProductMode)
                     ajh.Add(ajl);
-                else if (index == -1 || index + 1 == this.Count)
+                else if (index == -1 || index == this.Count)
                     this.Add(ajl);
                 else
                     this.Insert(index, ajl);
@@ -334,12 +336,19 @@ namespace NormeLin.Plm.PartView
                 }
                 else
                 {
-                    this.Remove(ajl);
+                    if (forceProductMode)
+                        ajh.Remove(ajl);
+                    else
+                        this.Remove(ajl);
                     ajl = null;
                 }
             }
             catch (Exception)
             {
+                if (forceProductMode)
+                    ajh.Remove(ajl);
+                else
+                    this.Remove(ajl);
                 ajl = null;
                 rtn = null;
             }
