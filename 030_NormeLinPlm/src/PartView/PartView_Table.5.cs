@@ -186,7 +186,7 @@ namespace NormeLin.Plm.PartView
 								if (tList1.Any())
 								{
 									var otherCor = new Usinage[] { Usinage.POINTEAU, Usinage.Soudure, Usinage.COUPE_A_FACON, Usinage.COUPE_CHALUMEAU };
-									var tList2 = tList1.SelectDataRows(PartTool_TableDefinition.TOL_ID + "=" + pceID.ToString());
+									var tList2 = tList1.SelectDataRows(PartTool_TableDefinition.PCE_ID + "=" + pceID.ToString());
 									if (tList2.Length > 0)
 									{
 										foreach (var v in tList2.Select(dr => dr.ToSpRow<PartTool_Row>()).ToList())
@@ -282,9 +282,10 @@ namespace NormeLin.Plm.PartView
 			}
 			else
 			{
-				// With a zero or negative weld thickness the split result is returned as is, with
-				// no length check.
+				// With a zero or negative weld thickness the split result is returned as is, and
+				// null is returned when it does not hold exactly two pieces.
 				splitCams = cam.SplitPart(cutCoord);
+				if (splitCams == null || splitCams.Length != 2) return null;
 			}
 
 			return splitCams;
@@ -443,10 +444,10 @@ namespace NormeLin.Plm.PartView
 					// Here only the source row gets the comment, unlike the folded-plate build,
 					// where the new row also gets one.
 					AddCommentParttool(row, Usinage.COUPE_A_FACON, ComNbRev);
+					return true;
 				}
 			}
-			// This method returns false even when the angle was built. Only the early return on
-			// CanBuildAngle tells the two cases apart.
+			// This method returns false when the angle could not be built.
 			return false;
 		}
 
