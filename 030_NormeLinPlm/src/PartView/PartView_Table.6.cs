@@ -239,13 +239,13 @@ namespace NormeLin.Plm.PartView
 
                                 if (parts != null)
                                 {
+                                    // The existing auto mark is deleted once, then every marking
+                                    // line adds its own, so all parts of a split multiline
+                                    // marking are left on the program.
+                                    bool deleted = CCam.DeleteAutoMark(cam);
                                     foreach (var item in parts)
                                     {
-                                        // Each marking line first deletes the existing auto mark
-                                        // and then adds its own, so when a multiline marking is
-                                        // split into several parts, only the last part is left on
-                                        // the program.
-                                        if (CCam.DeleteAutoMark(cam))
+                                        if (deleted)
                                         {
                                             if (CCam.AddAutoMark(cam, item.Text, CamConverter.ToCam(item.Process), item.Point))
                                             {
