@@ -25,6 +25,8 @@ namespace NormeLin.Plm.PartView {
             
             Log.WriteLog(LogEventType.PROC_METHOD, startBuildPartTableLogMsg, logSource, "");
 
+            bool inProcess = false;
+
             try 
 			{
                 #region Materiau
@@ -35,6 +37,7 @@ namespace NormeLin.Plm.PartView {
                 #endregion
 
                 BeginProcess();
+                inProcess = true;
 
                 #region Table des familles
                 // The key must be set before the loop, because FindPrimaryKey depends on it.
@@ -178,6 +181,7 @@ namespace NormeLin.Plm.PartView {
                     }
                 }
                 EndProcess();
+                inProcess = false;
 
                 #endregion
                 #region Attribuer les quantités majorées sur les articles de fabrication                
@@ -233,8 +237,10 @@ namespace NormeLin.Plm.PartView {
 			catch(Exception X) 
 			{
 				Log.WriteLog(X,safeBuildPartTableLogMsg,logSource, false);
-				// The exception is rethrown with its stack kept. The stop log and EndProcess are
+				// The exception is rethrown with its stack kept. The stop log is
 				// not reached when it fails.
+				if (inProcess)
+					EndProcess();
 				throw;
 			}
             Log.WriteLog(LogEventType.PROC_METHOD, stopBuildPartTableLogMsg, logSource, "");
