@@ -143,8 +143,8 @@ namespace NormeLin.Plm.PartView
                     string s = null;
                     foreach (var item in l)
                     {
-                        // The indexer returns the translated reason, so that reason is what goes
-                        // inside the brackets, not the column name.
+                        // The indexer returns the translated reason; the column name is what goes
+                        // inside the brackets.
                         string err = this[item];
                         if (err != null)
                         {
@@ -152,7 +152,7 @@ namespace NormeLin.Plm.PartView
                             // trailing line break.
                             if (s != null)
                                 s += Environment.NewLine;
-                            s += String.Format("Champs [{0}] manquant", err);
+                            s += String.Format("Champs [{0}] manquant", item);
                         }
                     }
                     return s;
