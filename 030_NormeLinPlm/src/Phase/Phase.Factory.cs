@@ -591,8 +591,8 @@ namespace NormeLin.Plm.Phase
 			try
 			{
 				// The {0} slot receives the WHERE clause only when companyId > 0, through the If
-				// extension. The parameter is added under the same condition further down, so the
-				// two must change together.
+				// extension. The parameter is always added further down, because the function
+				// argument uses it too.
 				commandText = string.Format(@"SELECT Phase.PHASE_ID
                                               ,Phase.PHASE_NM
                                               ,Phase.PHASE_INDEX
@@ -648,10 +648,7 @@ namespace NormeLin.Plm.Phase
 
 				cmd = cnxObject.GetCommand(commandText);
 
-				if (companyId > 0)
-				{
-					cnxObject.AddIntParameter(cmd, "@COM_ID", companyId);
-				}
+				cnxObject.AddIntParameter(cmd, "@COM_ID", companyId);
 
 				adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
 				return new Phase_Table(table);
@@ -765,10 +762,7 @@ namespace NormeLin.Plm.Phase
 				// and so is the end date.
 				cnxObject.AddDateParameter(cmd, "@START_DATE", startDate.Date);
 				cnxObject.AddDateParameter(cmd, "@END_DATE", endDate.Date);
-				if (companyId > 0)
-				{
-					cnxObject.AddIntParameter(cmd, "@COM_ID", companyId);
-				}
+				cnxObject.AddIntParameter(cmd, "@COM_ID", companyId);
 
 				adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table, false);
 				return new Phase_Table(table);
@@ -864,20 +858,26 @@ namespace NormeLin.Plm.Phase
 							 "";
 
 				sSqlCommand += "" + Environment.NewLine +
-							  "FROM PHASE_VENTILATION_INFOS" + Environment.NewLine;
+							  "FROM PHASE_VENTILATION_INFOS Phase" + Environment.NewLine;
 
 				// The empty and null checks here must match the ones that add the parameters
 				// below. Otherwise the SQL would name a parameter that was never supplied.
+				var sClause = "WHERE ";
 				if (cntIds != null && cntIds.Count > 0)
-					sSqlCommand += "WHERE Phase.CNT_ID IN (@cntIds)" + Environment.NewLine;
+				{
+					sSqlCommand += sClause + "Phase.CNT_ID IN (@cntIds)" + Environment.NewLine;
+					sClause = "  AND ";
+				}
 
 				if (comIds != null && comIds.Count > 0)
-					sSqlCommand += "FROM idName INNER JOIN Phase on Phase.IDC_ID = idName.IDC_ID WHERE COM_ID IN (@comIds) " + Environment.NewLine;
+				{
+					sSqlCommand += sClause + "COM_ID IN (@comIds) " + Environment.NewLine;
+					sClause = "  AND ";
+				}
 
 				if (cpyId > 0)
 				{
-					sSqlCommand += "         ,[dbo].[WS_JOB]" + Environment.NewLine;
-					sSqlCommand += "WHERE CPY_ID = @cpyId" + Environment.NewLine;
+					sSqlCommand += sClause + "CPY_ID = @cpyId" + Environment.NewLine;
 				}
 
 				var cmd = ConnexionManager.PlmMain.GetCommand(sSqlCommand);
@@ -1238,6 +1238,11 @@ namespace NormeLin.Plm.Phase
 			commandText += Environment.NewLine;
 			commandText += "FROM PHASE_BY_COM_ID(@comId) Phase" + Environment.NewLine;
 
+			if (withInfos)
+			{
+				commandText += "LEFT OUTER JOIN [dbo].[WS_JOB] Job ON Job.JOB_ID = Phase.JOB_ID" + Environment.NewLine;
+			}
+
 			// The drawing join and @dwgId are both controlled by dwgId > 0. Adding one without the
 			// other would leave an unbound parameter or an unused one.
 			if (dwgId > 0)
@@ -1245,6 +1250,7 @@ namespace NormeLin.Plm.Phase
 				commandText += "INNER JOIN [dbo].[DWG] dwg ON dwg.DWG_IDC_PHASE = Phase.PHASE_ID" + Environment.NewLine;
 				commandText += "WHERE dwg.DWG_ID = @dwgId" + Environment.NewLine;
 			}
+			commandText += (dwgId > 0 ? "  AND" : "WHERE") + " (@jobId <= 0 OR Phase.JOB_ID = @jobId)" + Environment.NewLine;
 
 			try
 			{
