@@ -118,15 +118,15 @@ namespace NormeLin.Plm.Phase
     {
       get
       {
-        // The bracket opened before BAR is never closed, so the label reads like "Name [BAR B1".
-        return ((this["FAS_NAM"]).ToString() + " [BAR " + (this["BAR_NAM"]).ToString());
+        // The label reads like "Name [BAR B1]".
+        return ((this["FAS_NAM"]).ToString() + " [BAR " + (this["BAR_NAM"]).ToString() + "]");
       }
     }
 
     public object END_DAT
     {
-      // Reads FAS_FIT_PROD, not the FAS_FIN_PROD column that the FAS_FIN_PROD property exposes.
-      get { return this["FAS_FIT_PROD"]; }
+      // Reads the FAS_FIN_PROD column that the FAS_FIN_PROD property exposes.
+      get { return this["FAS_FIN_PROD"]; }
     }
 
 
