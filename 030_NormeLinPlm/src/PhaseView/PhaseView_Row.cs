@@ -110,7 +110,7 @@ namespace NormeLin.Plm.PhaseView
                 if (!object.Equals(this["LAN_QTY"], value))
                 {
                     this["LAN_QTY"] = value;
-                    NotifyPropertyChanged("LAN_QTY_T");
+                    NotifyPropertyChanged("LAN_QTY");
                 }
             }
         }
@@ -119,13 +119,13 @@ namespace NormeLin.Plm.PhaseView
             get {
                 // Both factors must be present; a missing weight or quantity yields DBNull rather
                 // than 0.
-                if (this["PCE_PDS_ELEMENT"] != System.DBNull.Value
-                    && this["PCE_PDS_ELEMENT"] != null && this["LAN_QTY"] != System.DBNull.Value
+                if (this["PCEWEIGHT"] != System.DBNull.Value
+                    && this["PCEWEIGHT"] != null && this["LAN_QTY"] != System.DBNull.Value
                     && this["LAN_QTY"] != null)
                 {
                     // Total weight for the phase, e.g. element weight 2.5 times quantity 4 gives
                     // 10.0.
-                    return System.Convert.ToDouble(this["PCE_PDS_ELEMENT"]) * System.Convert.ToDouble(this["LAN_QTY"]);
+                    return System.Convert.ToDouble(this["PCEWEIGHT"]) * System.Convert.ToDouble(this["LAN_QTY"]);
                 }
                 else
                     return System.DBNull.Value;
