@@ -303,7 +303,7 @@ namespace NormeLin.Plm.Plan.CalendarEventColor
             bodyDesc.Append("<BR><FONT SIZE=\"1\">{0}</FONT> {1}");
             if (!string.IsNullOrWhiteSpace(project))
             {
-                bodyDesc.Append("<b><u><FONT SIZE=\"12\"></FONT></u><b><BR>");
+                bodyDesc.Append("<b><u><FONT SIZE=\"12\">{2}</FONT></u><b><BR>");
             }
             else
             {
@@ -312,22 +312,23 @@ namespace NormeLin.Plm.Plan.CalendarEventColor
 
             if (!string.IsNullOrWhiteSpace(workstation))
             {
-                bodyDesc.Append("<FONT SIZE=\"12\"></FONT><BR>");
+                bodyDesc.Append("<FONT SIZE=\"12\">{3}</FONT><BR>");
             }
             else
             {
                 bodyDesc.Append("{1}\n");
             }
 
-            bodyDesc.Append("</BR> <BR><FONT SIZE=\"1\"></FONT></BR>");
+            bodyDesc.Append("</BR> <BR><FONT SIZE=\"1\">{4}</FONT></BR>");
             bodyDesc.Append("<BR>");
             bodyDesc.Append("<BR>");
             bodyDesc.Append("<BR>");
-            bodyDesc.Append("</BR> <BR><FONT SIZE=\"1\"></FONT></BR>");
+            bodyDesc.Append("</BR> <BR><FONT SIZE=\"1\">{5}</FONT></BR>");
             // The template may contain {0} and {1} several times or not at all, depending on which
             // values are blank. Both placeholders receive the translated "Phase" and "Aucun poste
             // à charge" words.
-            return string.Format(bodyDesc.ToString(), Traduction.TradWord("Phase"), Traduction.TradWord("Aucun poste à charge"));
+            return string.Format(bodyDesc.ToString(), Traduction.TradWord("Phase"), Traduction.TradWord("Aucun poste à charge"),
+                project, workstation, phase, lot);
         }
 
         public static string SetTooltip(string subject, DateTime? start, DateTime? finish, string elements, string comment, string duration)
@@ -353,7 +354,7 @@ namespace NormeLin.Plm.Plan.CalendarEventColor
                 (finish.HasValue ? finish.Value.ToString() : "~"),
                 elements,
                 comment,
-                (string.IsNullOrWhiteSpace(duration) ? null : "Durée ~ " + duration));
+                (string.IsNullOrWhiteSpace(duration) ? null : duration));
         }
 
         #endregion Tooltip
