@@ -17,9 +17,9 @@ namespace NormeLin.Plm.Plan.DrawingProvisionalWeight
         public object DPR_DAT
         {
             get { return this["DPR_DAT"]; }
-            // A value that breaks a table constraint is dropped without notice, such as a date
-            // that duplicates another key for the same drawing.
-            set { try { this["DPR_DAT"] = value; } catch (ConstraintException) {; } }
+            // A value that breaks a table constraint, such as a date that duplicates another key
+            // for the same drawing, raises a ConstraintException to the caller.
+            set { this["DPR_DAT"] = value; }
         }
 
         public object DPR_PDS
