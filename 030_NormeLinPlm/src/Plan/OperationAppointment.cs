@@ -177,8 +177,8 @@ namespace NormeLin.Plm.Plan
 				if (string.IsNullOrWhiteSpace(title) == false)
 				{
 					// The separator is placed only between a phase and a job, so "Cut" and "J12"
-					// give "CutJob: J12".
-					title += "Job: ";
+					// give "Cut - Job: J12".
+					title += " - Job: ";
 				}
 				title += jobName;
 			}
