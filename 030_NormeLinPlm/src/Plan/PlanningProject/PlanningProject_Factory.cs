@@ -36,6 +36,8 @@ namespace NormeLin.Plm.Plan.PlanningProject
         {
             string sql = String.Empty;
             sql = sql + "       select pro_Id" + Environment.NewLine;
+            sql = sql + "             ,Plp_Id" + Environment.NewLine;
+            sql = sql + "             ,Plp_Pro_ID" + Environment.NewLine;
             sql = sql + "             ,pro_Int" + Environment.NewLine;
             sql = sql + "             ,pro_Ext" + Environment.NewLine;
             sql = sql + "             ,mef_Id" + Environment.NewLine;
@@ -53,6 +55,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
                     sql = sql + "       where pro_deleted = 0" + Environment.NewLine;
                     break;
                 case PlanningProjectMode.Production:
+                    sql = sql + "       inner join Plan.PlanningProject on Plp_Pro_ID = Pro_ID and Plp_Cpy_ID = @cpyId" + Environment.NewLine;
                     sql = sql + "       left join Plm.MaterialManagement on Mef_Pro_ID = Pro_ID" + Environment.NewLine;
                     sql = sql + "       where pro_deleted = 0" + Environment.NewLine;
                     // Production mode keeps only 'Con' productions that have a planning project of
@@ -98,7 +101,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
             // The minimum ending date uses the project of the production and falls back to the
             // project of the expedition.
             sql = sql + "      ,Plm.MinimumEndingDatePordProject(Prj.Prj_Id, Pro.Pro_Id) as MinimumEndingDate" + Environment.NewLine;
-            sql = sql + "  from Plm.MaterialManagement" + Environment.NewLine;
+            sql = sql + "  from Plm.MaterialManagement as Mef" + Environment.NewLine;
             sql = sql + "  inner join Plan.PlanningProject as Plp on Plp.Plp_Id=Mef_Plp_Asked_ID" + Environment.NewLine;
             sql = sql + "  left join  Plm.Production as Pro on Pro.Pro_ID = Mef.Mef_Pro_ID" + Environment.NewLine;
             sql = sql + "  left join  Plm.Expedition as Exp on Exp.Exp_ID = Mef.Mef_Exp_ID" + Environment.NewLine;
@@ -129,7 +132,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
             sql = sql + "      ,0  as Nest_Priority" + Environment.NewLine;
             sql = sql + "      ,'' as StandardSteelProject" + Environment.NewLine;
             sql = sql + "      ,Plm.MinimumEndingDatePordProject(Prj.Prj_Id, Pro.Pro_Id) as MinimumEndingDate" + Environment.NewLine;
-            sql = sql + "  from Plm.MaterialManagement" + Environment.NewLine;
+            sql = sql + "  from Plm.MaterialManagement as Mef" + Environment.NewLine;
             sql = sql + "  inner join Plan.PlanningProject as Plp on Plp.Plp_Id=Mef_Plp_Asked_ID" + Environment.NewLine;
             sql = sql + "  inner join Plm.Production as Pro on Pro.Pro_ID = Mef.Mef_Pro_ID" + Environment.NewLine;
             sql = sql + "  inner join Plm.Expedition as Exp on Exp.Exp_ID = Mef.Mef_Exp_ID" + Environment.NewLine;
@@ -273,7 +276,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
         public static bool IsStandardProject(int plpId)
         {
             string sqlQuery = string.Empty;
-            sqlQuery += "select Cpy_Name as iStdCompany" + Environment.NewLine;
+            sqlQuery += "select @iStdCompany = Cpy_ID" + Environment.NewLine;
             sqlQuery += "  from Plan.PlanningProject as plp" + Environment.NewLine;
             sqlQuery += " inner join Plan.PlanningProject_Companies as plpCom on plpCom.PlC_Plp_ID = plp.Plp_Id and plpCom.PlC_Companies_Type = 1" + Environment.NewLine;
             sqlQuery += " inner join Com.Company as cpy on Cpy_ID = PlC_Cpy_ID and Cpy_StandardSteelProject = 1" + Environment.NewLine;
@@ -292,8 +295,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
         public static bool HasStandardPlp(int cpyId)
         {
             string sqlQuery = string.Empty;
-            sqlQuery += "     select Mef_Plp_Asked_ID as iStdProject" + Environment.NewLine;
-            sqlQuery += "          ,Plp.Plp_Id" + Environment.NewLine;
+            sqlQuery += "     select @iStdProject = Mef_Plp_Asked_ID" + Environment.NewLine;
             sqlQuery += "     from Plan.PlanningProject as plp" + Environment.NewLine;
             sqlQuery += "     inner join Plan.PlanningProject_Companies as plpCom on plpCom.PlC_Plp_ID = plp.Plp_Id and plpCom.PlC_Companies_Type = 1" + Environment.NewLine;
             sqlQuery += "     inner join Com.Company as cpy on Cpy_ID = PlC_Cpy_ID and Cpy_StandardSteelProject = 1" + Environment.NewLine;
@@ -316,9 +318,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
         public static bool AlreadyExists(int cpyId, string plpNam)
         {
             string sqlQuery = string.Empty;
-            sqlQuery += "select Plp_Id as 'iPlpId'" + Environment.NewLine;
-            sqlQuery += "      ,Plp_Cpy_ID" + Environment.NewLine;
-            sqlQuery += "      ,Plp_Name" + Environment.NewLine;
+            sqlQuery += "select @iPlpId = Plp_Id" + Environment.NewLine;
             sqlQuery += " from Plan.PlanningProject" + Environment.NewLine;
             sqlQuery += " where Plp_Cpy_ID = @CpyId" + Environment.NewLine;
             sqlQuery += "   and Plp_Name = @PlpNam" + Environment.NewLine;
@@ -489,7 +489,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
             sql = sql + "      ,Cpy_Code     as Rsc_Code" + Environment.NewLine;
             sql = sql + "  FROM Com.Company" + Environment.NewLine;
             sql = sql + "  INNER JOIN Cfg.TypeCompte     ON	Tcp_Id	= Cpy_Tcp_ID" + Environment.NewLine;
-            sql = sql + "  LEFT  JOIN Plan.PlanningProject_Resource as Rsc    ON Plp_Rsc_ResourceID = Cpy_Id" + Environment.NewLine;
+            sql = sql + "  LEFT  JOIN Plan.PlanningProject_Resource as Rsc    ON Plp_Rsc_ResourceID = Cpy_Id and Plp_Rsc_PlpID = " + plpId.ToString() + Environment.NewLine;
             sql = sql + "  WHERE Tcp_Code != 'CLI' and len(Cpy_Code)<=5" + Environment.NewLine;
             if (plpId > 0)
             {
@@ -522,7 +522,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
             retour = retour + "         and( (pro_Automatic = 1" + Environment.NewLine;
             // Automatic productions qualify through either a material request or a planning
             // project of the company. Manual ones qualify only through a planning project.
-            retour = retour + "               and ( exists (select mef_id from Plm.MaterialManagement     where Mef_Pro_ID = Pro_ID and Mef_Plp_asked_Id = {0})" + Environment.NewLine;
+            retour = retour + "               and ( exists (select mef_id from Plm.MaterialManagement     where Mef_Pro_ID = Pro_ID and Mef_Plp_asked_Id in (select plp_id from Plan.PlanningProject where plp_cpy_id = {0}))" + Environment.NewLine;
             retour = retour + "                  or exists (select plp_id  from Plan.PlanningProject where  plp_pro_id = pro_id and plp_cpy_id = {0})"  + Environment.NewLine;
             retour = retour + "                   )" + Environment.NewLine;
             retour = retour + "              ) --** Fin affaires auto" + Environment.NewLine;
@@ -641,7 +641,7 @@ namespace NormeLin.Plm.Plan.PlanningProject
             }
             if (withProjectAndContractList)
             {
-                retour += "  left join Prj.Project  on Prj.Prj_ID=Pro.Pro_Prj_Id" + Environment.NewLine;
+                retour += "  left join Prj.Project as Prj on Prj.Prj_ID=Pro.Pro_Prj_Id" + Environment.NewLine;
                 if (Param.Contract)
                     retour += "  left join Prj.Contract on Ctr_Id = Prj.Prj_Ctr_ID" + Environment.NewLine;
             }
