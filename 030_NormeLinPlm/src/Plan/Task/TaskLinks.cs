@@ -61,7 +61,8 @@ namespace NormeLin.Plm.Plan.Task
 
             foreach (TaskPred item in all)
             {
-                txt = txt + sep + item.ToString();
+                if (item.ToString().Length > 0)
+                    txt = txt + sep + item.ToString();
                 // The separator is set only after a non-empty entry, so hidden links add no
                 // leading separator. Its first use comes before the next entry.
                 if (item.ToString().Length > 0)
