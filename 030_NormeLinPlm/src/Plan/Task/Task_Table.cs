@@ -75,12 +75,14 @@ namespace NormeLin.Plm.Plan.Task
 			// renumbered from 0 in TaskOrd order, e.g. orders 0, 2, 3 become 0, 1, 2.
 			int plmId = this[index].PLP_ID.ToInt32(0);
 			Task_Row[] rows = Select(String.Format("PARENT_TASK_ID = {0}",plmId), "TaskOrd");
+			Task_Row removed = this[index];
 
 			base.RemoveItem(index);
 			int n = 0;
 			foreach (Task_Row row in rows)
 			{
-				row.TSK_ORD = n++;
+				if (row != removed)
+					row.TSK_ORD = n++;
 			}
 		}
 		
@@ -123,6 +125,7 @@ namespace NormeLin.Plm.Plan.Task
 			StringBuilder sSql = new StringBuilder();
 			// A PLM_UPDATEDROW entry flagged as an insert is placed ahead of the base insert SQL
 			// in the same command text.
+			sSql.AppendLine("DECLARE @NewTaskUpdatedDate TIMESTAMP = @@DBTS");
 			sSql.AppendLine("INSERT INTO PLM_UPDATEDROW (TABLENAME, UPR_MODIF, UPR_INSERT)");
 			sSql.AppendLine("VALUES ('PLM_PLAN_TASK', @NewTaskUpdatedDate, 1)");
 			sSql.AppendLine(insertCommand.CommandText);
@@ -153,13 +156,15 @@ namespace NormeLin.Plm.Plan.Task
                     // The project's PROJ_PLP_ID is refreshed before the task update runs, and its
                     // new value is then used in the log row written below.
                     sSql.AppendLine("DECLARE @NewTaskUpdatedDate TIMESTAMP = NULL");
+                    sSql.AppendLine("DECLARE @ProjStamp TABLE (STAMP BINARY(8))");
 
                     sSql.AppendLine("DECLARE @PROJ_ID AS INT"); 
                     sSql.AppendLine("SELECT @PROJ_ID = PROJ_ID FROM PLM_CLASS_TASK WHERE PLP_ID =@RscTK_TaskId");
                     sSql.AppendLine("UPDATE PLM_PLAN_PROJECT");
-                    sSql.AppendLine("SET PROJ_PLP_ID = @NewTaskUpdatedDate");
-                    sSql.AppendLine("OUTPUT INSERTED.PROJ_PLP_ID INTO @NewTaskUpdatedDate");
+                    sSql.AppendLine("SET PROJ_PLP_ID = @@DBTS");
+                    sSql.AppendLine("OUTPUT INSERTED.PROJ_PLP_ID INTO @ProjStamp");
                     sSql.AppendLine("WHERE PROJ_ID = @PROJ_ID");
+                    sSql.AppendLine("SELECT @NewTaskUpdatedDate = STAMP FROM @ProjStamp");
                 }
 
 				sSql.AppendLine(cmdUpdate.CommandText);
@@ -194,8 +199,9 @@ namespace NormeLin.Plm.Plan.Task
 		{
 			if (row.Table == this)
 			{
-				// The position comes from TSK_ORD, not from the list index. Only this row's order
-				// changes before the list is re-sorted by TaskOrd.
+				// The position comes from TSK_ORD, not from the list index. The TSK_ORD setter gives
+				// this row's order to the row of the same plan just above, if any, before the list is
+				// re-sorted by TaskOrd.
 				int index = row.TSK_ORD.ToInt32(0);
 				if (index > 0) 	
 				{
