@@ -100,7 +100,7 @@ namespace NormeLin.Plm.Plan.TaskItem
             string line = string.Empty;
 
             line += "SELECT TOP 0 * " + Environment.NewLine;
-            line += "FROM [List_KeyVer1].[dbo].[KeyAdresse]" + Environment.NewLine;
+            line += "FROM " + TaskItem_Enum.View.ToString() + Environment.NewLine;
 
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(line);
             SP_DataTable dt = null;
@@ -295,7 +295,7 @@ namespace NormeLin.Plm.Plan.TaskItem
                 + "SELECT *" + Environment.NewLine
                 + ", 0 AS Samepr" + Environment.NewLine
                 + ", 1 AS Samepr" + Environment.NewLine
-                + ", 1 AS Samepr" + Environment.NewLine
+                + ", GETDATE() AS PlpDateStart" + Environment.NewLine
                 + "FROM plm.TaskView AS taskView" + Environment.NewLine
                 + "WHERE TskParentTaskId = 129" + Environment.NewLine; // parent de tache = contrôle de production
 
@@ -518,6 +518,7 @@ namespace NormeLin.Plm.Plan.TaskItem
             query += ", WKC.WkcName " + Environment.NewLine;
             query += ", RSC.RscCode" + Environment.NewLine;
             query += ", Tsk.RscId" + Environment.NewLine;
+            query += ", Tsk.TitId" + Environment.NewLine;
             query += ", Tsk.DescText" + Environment.NewLine;
             query += ", '' AS cierRange" + Environment.NewLine;
             // Numbers leave SQL as text formatted with the fr-fr culture. For example, 12.5 hours
@@ -558,7 +559,7 @@ namespace NormeLin.Plm.Plan.TaskItem
             query += ", DATEDIFF(DAY, PlP.PlpDateStart, PlP.PlpDateEnd) AS PlpDuration" + Environment.NewLine;
             query += ", Cus.CptName" + Environment.NewLine;
             // The empty End column is a constant marker added after the last real column.
-            query += ", '' AS End" + Environment.NewLine;
+            query += ", '' AS [End]" + Environment.NewLine;
 
             query += "FROM (  " + Environment.NewLine;
 
@@ -566,6 +567,7 @@ namespace NormeLin.Plm.Plan.TaskItem
             query += ", Tsk.TskRank" + Environment.NewLine;
             query += ", Tsk.TskParentTaskId" + Environment.NewLine;
             query += ", Tit.RscId" + Environment.NewLine;
+            query += ", Tit.TitId" + Environment.NewLine;
             query += ", Tsk.TskDescText AS DescText" + Environment.NewLine;
             query += ", Tit.TitEffActPct" + Environment.NewLine;
             query += ", Tsk.TskEffHourQty AS TitEffHourQty" + Environment.NewLine;
@@ -578,12 +580,12 @@ namespace NormeLin.Plm.Plan.TaskItem
             // 129. Otherwise it is the item's own hours, with null read as 0.
             query += ", (CASE WHEN ((CASE WHEN (Tit.TitProdHourQty IS NULL) THEN 1 ELSE Tit.TitProdHourQty END) = 0 " + Environment.NewLine;
             query += " AND ((SELECT COUNT(*) FROM plm.TaskItem AS tit WHERE tit.TskId = Tsk.TskId AND tit.TskId IN " + Environment.NewLine;
-            query += " (SELECT tsk.TskId FROM plm.Task AS tsk WHERE tsk.TskParentTaskId = 122 OR tsk.TskParentTaskId = 129" + Environment.NewLine;
-            query += "  AND tsk.PlpId = " + plpId.ToString() + ")" + Environment.NewLine;
+            query += " (SELECT tsk.TskId FROM plm.Task AS tsk WHERE (tsk.TskParentTaskId = 122 OR tsk.TskParentTaskId = 129)" + Environment.NewLine;
+            query += (plpId > 0 ? "  AND tsk.PlpId = " + plpId.ToString() : "") + ")" + Environment.NewLine;
             query += " AND tit.TitEffActPct > 0) > 0)" + Environment.NewLine;
             query += " THEN (SELECT SUM(tit.TitProdHourQty) AS Prd FROM plm.TaskItem AS tit WHERE tit.TskId = Tsk.TskId AND tit.TitEffActPct > 0 AND tit.TskId IN " + Environment.NewLine;
-            query += " (SELECT tsk.TskId FROM plm.Task AS tsk WHERE tsk.TskParentTaskId = 122 OR tsk.TskParentTaskId = 129" + Environment.NewLine;
-            query += " AND tsk.PlpId = " + plpId.ToString() + ")) ELSE COALESCE(Tit.TitProdHourQty, 0) END) AS SumOfHours" + Environment.NewLine;
+            query += " (SELECT tsk.TskId FROM plm.Task AS tsk WHERE (tsk.TskParentTaskId = 122 OR tsk.TskParentTaskId = 129)" + Environment.NewLine;
+            query += (plpId > 0 ? " AND tsk.PlpId = " + plpId.ToString() : "") + ")) ELSE COALESCE(Tit.TitProdHourQty, 0) END) AS SumOfHours" + Environment.NewLine;
             query += "FROM plm.Task AS Tsk " + Environment.NewLine;
             // LEFT JOIN keeps tasks that have no items, but the inner join on Resource below then
             // drops them, because their RscId is null.
@@ -705,10 +707,9 @@ namespace NormeLin.Plm.Plan.TaskItem
             SP_DataTable dt = null;
             ConnexionManager.PlmMain.GetSPTableEtDataAdapter(query, out dt);
 
-            // Setting TskRank as the primary key requires each TskRank to be unique in the result.
-            // If a rank repeats, for example because a task has several items, setting the key
-            // throws.
-            dt.PrimaryKey = new DataColumn[] { dt.Columns["TskRank"] };
+            // The primary key is the task item id, unique even when a task has several items, and
+            // a single column so that TaskItem_Row can find its row with Rows.Find(TSI_ID).
+            dt.PrimaryKey = new DataColumn[] { dt.Columns["TitId"] };
 
             return dt;
         }
