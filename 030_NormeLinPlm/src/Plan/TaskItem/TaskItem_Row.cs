@@ -266,7 +266,7 @@ namespace NormeLin.Plm.Plan.TaskItem
 
     bool IReadOnlyPropertyObject.CanDeleteObject()
     {
-      return PLP_LOCK.ToBoolean();
+      return !PLP_LOCK.ToBoolean();
     }
 
     #endregion IReadOnlyPropertyObject Membres
