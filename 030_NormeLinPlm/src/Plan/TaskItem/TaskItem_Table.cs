@@ -87,7 +87,7 @@ namespace NormeLin.Plm.Plan.TaskItem
         }
 
         /// <summary>
-        /// Switches the date parameter to DateTime2 so the time keeps full precision instead of
+        /// Switches the date parameters to DateTime2 so the time keeps full precision instead of
         /// being rounded to the coarser DateTime type.
         /// </summary>
         protected override System.Data.Common.DbCommand BuildUpdateCommand(SP_DataRow row)
@@ -99,18 +99,20 @@ namespace NormeLin.Plm.Plan.TaskItem
             {                
                 if(dbc.Parameters.Contains("@TSK_BEGIN"))
                     dbc.Parameters["@TSK_BEGIN"].DbType = DbType.DateTime2;
-                else if (dbc.Parameters.Contains("@TSK_END"))
+                if (dbc.Parameters.Contains("@TSK_END"))
                     dbc.Parameters["@TSK_END"].DbType = DbType.DateTime2;
             }
             return dbc;
         }
         /// <summary>
-        /// An insert sets only TSK_END to DateTime2. This assumes the base class always returns a
-        /// command here.
+        /// An insert sets the same date parameters to DateTime2. This assumes the base class
+        /// always returns a command here.
         /// </summary>
         protected override System.Data.Common.DbCommand BuildInsertCommand(SP_DataRow row)
         {
             var dbc = base.BuildInsertCommand(row);
+            if (dbc.Parameters.Contains("@TSK_BEGIN"))
+                dbc.Parameters["@TSK_BEGIN"].DbType = DbType.DateTime2;
             if (dbc.Parameters.Contains("@TSK_END"))
                 dbc.Parameters["@TSK_END"].DbType = DbType.DateTime2;
             return dbc;
