@@ -61,37 +61,37 @@ namespace NormeLin.Plm.Plan.TaskResource
             DbCommand       command;
 
             string   sCommand = string.Empty;
-            // Each branch sums one id column over the production lines of the launch, so it yields
-            // one value per id type, not one per line; the outer join keeps task rows whose TSK_ID
-            // equals any of those sums.
+            // Each branch lists one id column over the production lines of the launch, so it yields
+            // one value per line; the outer join keeps task rows whose TSK_ID
+            // equals any of those ids.
             sCommand += " SELECT DISTINCT TENID.* " + Environment.NewLine;
             sCommand += " FROM " + Environment.NewLine;
-            sCommand += " (SELECT SUM(PL_M.TNT_ID) AS ID, 'TNT_ID' as TYPE " + Environment.NewLine;
+            sCommand += " (SELECT PL_M.TNT_ID AS ID, 'TNT_ID' as TYPE " + Environment.NewLine;
             sCommand += " FROM PRIROBEX_PROD_LAUNCH_L PL_L INNER JOIN " + Environment.NewLine;
             sCommand += " PRIROBEX_PROD_M PL_M ON PL_L.PL_ID = PL_M.PL_ID " + Environment.NewLine;
             sCommand += " WHERE (PL_L.PLP_ID = @PLP_ID) " + Environment.NewLine;
             sCommand += " UNION " + Environment.NewLine;
-            sCommand += " SELECT SUM(PL_M.PRF_TENSION) AS ID, 'PRF_TENSION' as TYPE " + Environment.NewLine;
+            sCommand += " SELECT PL_M.PRF_TENSION AS ID, 'PRF_TENSION' as TYPE " + Environment.NewLine;
             sCommand += " FROM PRIROBEX_PROD_LAUNCH_L PL_L INNER JOIN " + Environment.NewLine;
             sCommand += " PRIROBEX_PROD_M PL_M ON PL_L.PL_ID = PL_M.PL_ID " + Environment.NewLine;
             sCommand += " WHERE (PL_L.PLP_ID = @PLP_ID) " + Environment.NewLine;
             sCommand += " UNION " + Environment.NewLine;
-            sCommand += " SELECT SUM(PL_M.PLS_CMB_ID) AS ID, 'PLS_CMB_ID' as TYPE " + Environment.NewLine;
+            sCommand += " SELECT PL_M.PLS_CMB_ID AS ID, 'PLS_CMB_ID' as TYPE " + Environment.NewLine;
             sCommand += " FROM PRIROBEX_PROD_LAUNCH_L PL_L INNER JOIN " + Environment.NewLine;
             sCommand += " PRIROBEX_PROD_M PL_M ON PL_L.PL_ID = PL_M.PL_ID " + Environment.NewLine;
             sCommand += " WHERE (PL_L.PLP_ID = @PLP_ID) " + Environment.NewLine;
             sCommand += " UNION " + Environment.NewLine;
-            sCommand += " SELECT SUM(PL_M.CS_ID) AS ID, 'CS_ID' as TYPE " + Environment.NewLine;
+            sCommand += " SELECT PL_M.CS_ID AS ID, 'CS_ID' as TYPE " + Environment.NewLine;
             sCommand += " FROM PRIROBEX_PROD_LAUNCH_L PL_L INNER JOIN " + Environment.NewLine;
             sCommand += " PRIROBEX_PROD_M PL_M ON PL_L.PL_ID = PL_M.PL_ID " + Environment.NewLine;
             sCommand += " WHERE (PL_L.PLP_ID = @PLP_ID) " + Environment.NewLine;
             sCommand += " UNION " + Environment.NewLine;
-            sCommand += " SELECT SUM(PL_M.PRF_ID) AS ID, 'PRF_ID' as TYPE " + Environment.NewLine;
+            sCommand += " SELECT PL_M.PRF_ID AS ID, 'PRF_ID' as TYPE " + Environment.NewLine;
             sCommand += " FROM PRIROBEX_PROD_LAUNCH_L PL_L INNER JOIN " + Environment.NewLine;
             sCommand += " PRIROBEX_PROD_M PL_M ON PL_L.PL_ID = PL_M.PL_ID " + Environment.NewLine;
             sCommand += " WHERE (PL_L.PLP_ID = @PLP_ID) " + Environment.NewLine;
             sCommand += " UNION " + Environment.NewLine;
-            sCommand += " SELECT SUM(PL_M.PL_ID) AS ID, 'PL_ID' as TYPE " + Environment.NewLine;
+            sCommand += " SELECT PL_M.PL_ID AS ID, 'PL_ID' as TYPE " + Environment.NewLine;
             sCommand += " FROM PRIROBEX_PROD_LAUNCH_L PL_L INNER JOIN " + Environment.NewLine;
             sCommand += " PRIROBEX_PROD_M PL_M ON PL_L.PL_ID = PL_M.PL_ID " + Environment.NewLine;
             sCommand += " WHERE (PL_L.PLP_ID = @PLP_ID) ) As TA1 " + Environment.NewLine;
