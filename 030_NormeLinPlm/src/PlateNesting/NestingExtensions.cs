@@ -29,6 +29,7 @@ using Jalvavel.Fnc.Tools;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -520,7 +521,7 @@ namespace NormeLin.Plm.PlateNesting
                         // The flat profile is chosen by a width equal to the material thickness.
                         // The material is still taken from the tube row.
                         Profile_Table profiles = NormeLin.Base.Profile.Profile_Factory.GetByCategories(Profile_Category.FLAT_PROFILE);
-                        profiles.Filter = string.Format("PRF_WIDTH ={0}", materialData.Thickness);
+                        profiles.Filter = string.Format(CultureInfo.InvariantCulture, "PRF_WIDTH ={0}", materialData.Thickness);
                         // The list is reloaded for each tube row until one row finds a profile of
                         // matching width.
                         if (profiles != null && profiles.Count > 0)
