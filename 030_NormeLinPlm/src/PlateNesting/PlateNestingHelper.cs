@@ -143,7 +143,7 @@ namespace NormeLin.Plm.PlateNesting
                 Log.WriteLog(LogEventType.Information, LanguageFilteredSet.iwe(1053562) + string.Join(LanguageFilteredSet.iwe(1051922), arrr.Select(n => n.ToSpRow<Nestdet_Row>().NED_ID.ToString())) + LanguageFilteredSet.iwe(1053658));
                 if (arrr.Length != 0)
                 {
-                    var dicPieces = new Dictionary<int, NestDetRowDistinctPartWs>();
+                    var dicPieces = new Dictionary<object, NestDetRowDistinctPartWs>();
                     var converter = new UnitConverter();
 
                     converter.SP_Unite = Param.Unite;
@@ -168,7 +168,7 @@ namespace NormeLin.Plm.PlateNesting
                         // Parts are grouped by part id plus workstation id. The first row of a
                         // group computes the auto symmetry and rotation flags, and later rows with
                         // the same pair reuse them instead of asking their own row.
-                        var hKey = keyObj.GetHashCode();
+                        object hKey = keyObj;
                         if (dicPieces.TryGetValue(hKey, out var nestDetRowDistinctPartWsValue))
                         {
                             nestDetRowDistinctPartWs.AutoSymetrieX = nestDetRowDistinctPartWsValue.AutoSymetrieX;
@@ -1062,7 +1062,7 @@ namespace NormeLin.Plm.PlateNesting
                         {
                             PlateResult plateResult = PlateResult.Deserialize(oc.BAR_LOC.ToString());
 
-                            if (plateResult.FileDateUTC != plateNesting.FileDateUTC || plateResult.Version != plateNesting.Version)
+                            if (plateResult != null && (plateResult.FileDateUTC != plateNesting.FileDateUTC || plateResult.Version != plateNesting.Version))
                             {
                                 plateResult.FileDateUTC = plateNesting.FileDateUTC;
                                 plateResult.Version = plateNesting.Version;
@@ -1095,7 +1095,7 @@ namespace NormeLin.Plm.PlateNesting
                         {
                             PlateResult plateResult = PlateResult.Deserialize(nestBarRow.BAR_LOC.ToString());
 
-                            if (plateResult.FileDateUTC != plateNesting.FileDateUTC || plateResult.Version != plateNesting.Version)
+                            if (plateResult != null && (plateResult.FileDateUTC != plateNesting.FileDateUTC || plateResult.Version != plateNesting.Version))
                             {
                                 plateResult.FileDateUTC = plateNesting.FileDateUTC;
                                 plateResult.Version = plateNesting.Version;
