@@ -206,8 +206,7 @@ namespace NormeLin.Plm.PlateOffcutDir
         }
 
         /// <summary>
-        /// Getter and setter use different Res keys; the getter reads the same key that the
-        /// PROD_QTY setter writes.
+        /// Getter and setter use different Res keys.
         /// </summary>
         public object USED_QTY
         {
@@ -222,8 +221,7 @@ namespace NormeLin.Plm.PlateOffcutDir
         }
 
         /// <summary>
-        /// The setter writes the column that USED_QTY reads, so setting PROD_QTY changes what
-        /// USED_QTY returns.
+        /// The setter writes the same column that the getter reads.
         /// </summary>
         public object PROD_QTY
         {
@@ -233,7 +231,7 @@ namespace NormeLin.Plm.PlateOffcutDir
             }
             set
             {
-                this[Res.plateoffcut_used_qty] = value;
+                this[Res.plateoffcut_prod_qty] = value;
             }
         }
 
@@ -565,7 +563,7 @@ namespace NormeLin.Plm.PlateOffcutDir
                             if (createProfileIfMissing)
                             {
                                 // create new profil
-                                Profile_Row prfRow = NormeLin.Plm.PartView.PartView_Table.GetProfil(string.Format(Res.partview_bevel_format, Param.GetGussetPrefix(Param.Unite), offcutThickness), Param.Unite);
+                                Profile_Row prfRow = NormeLin.Plm.PartView.PartView_Table.GetProfil(string.Format(Res.partview_bevel_format, prefix, offcutThickness), Param.Unite);
 
                                 // If the profile cannot be created or returns no id, PRF_ID stays
                                 // unset and no exception is thrown.
