@@ -50,7 +50,10 @@ namespace NormeLin.Plm.Plate_Offcut
             tblPlateOffcut.Mode = PlateOffcutDir.SaveMode.Report;
             // removeFilter true means the report lists offcuts of every company, not only
             // CurrentCompany.
-            foreach (PlateOffcut_Row plo in GetAllWithOtherFields(CurrentCompany.ID, removeFilter: true))
+            PlateOffcut_Table tblSource = GetAllWithOtherFields(CurrentCompany.ID, removeFilter: true);
+            if (tblSource == null)
+                return;
+            foreach (PlateOffcut_Row plo in tblSource)
             {
                 PlateOffcutDir.PlateOffcut_Row ploRpt = new PlateOffcutDir.PlateOffcut_Row(tblPlateOffcut.GetTable());
                 ploRpt.FILE_DAT = plo.PLO_FILE_DAT;
@@ -172,8 +175,11 @@ namespace NormeLin.Plm.Plate_Offcut
 
                 command = ConnexionManager.PlmMain.GetCommand(request.ToString());
                 if (nesBon != -1)
-                    ConnexionManager.PlmMain.AddParameter(command, "@NET_ID", DbType.String, string.Format("'{0}'", nesBon));
+                    ConnexionManager.PlmMain.AddParameter(command, "@NET_ID", DbType.String, nesBon.ToString());
                 ConnexionManager.PlmMain.AddParameter(command, "@CPY_ID1", DbType.Int32, cpyId);
+
+                //Ajout du paramètre CPY_ID2
+                ConnexionManager.PlmMain.AddParameter(command, "@CPY_ID2", DbType.Int32, 2);
 
                 #region Table
                 SP_DataTable sp = null;
@@ -183,14 +189,12 @@ namespace NormeLin.Plm.Plate_Offcut
 
                 AdjustColumns(sp);
 
-                //Ajout du paramètre CPY_ID2
-                ConnexionManager.PlmMain.AddParameter(command, "@CPY_ID2", DbType.Int32, 2);
-
                 return new PlateOffcut_Table(sp);
                 #endregion Table
             }
-            catch
+            catch (Exception e)
             {
+                Log.WriteLog(e);
                 return null;
             }
         }
@@ -333,6 +337,7 @@ namespace NormeLin.Plm.Plate_Offcut
                 // @NESTING_ID feeds the correlated NESTBAR count that sets HAD_DORREVIK_IN_EXCESS to 1
                 // when this nesting uses more bars than PLO_QTY.
                 ConnexionManager.PlmMain.AddParameter(command, "@NESTING_ID", DbType.Int32, nesId);
+                ConnexionManager.PlmMain.AddParameter(command, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
 
                 _LastAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out sp, true);
                 #endregion
@@ -575,8 +580,8 @@ namespace NormeLin.Plm.Plate_Offcut
 
 
             SP_DataTable sp = new SP_DataTable();
-            string request = @"PLATE_OFFCUT_Get_By_PloNam" + Environment.NewLine;
-            request += "  WHERE PLO_NAM = @PLO_NAM" + Environment.NewLine;
+            string request = @"EXEC PLATE_OFFCUT_Get_By_PloNam" + Environment.NewLine;
+            request += "  @PLO_NAM = @PLO_NAM" + Environment.NewLine;
 
             DbCommand command = ConnexionManager.PlmMain.GetCommand(request);
             // Allows up to 300 seconds for this lookup.
@@ -1161,7 +1166,7 @@ namespace NormeLin.Plm.Plate_Offcut
                 SELECT PLATE_OFFCUT.ID AS PLO_ID
                     FROM PLATE_OFFCUT  
                     WHERE CPY_ID = @CPY_ID
-                    AND PLO_NAM LIKE '%' + @PLO_NAM + '%'
+                    AND PLO_NAM = @PLO_NAM
                     ";
 
             try
@@ -1175,7 +1180,7 @@ namespace NormeLin.Plm.Plate_Offcut
 
                 PlateOffcut_Table tbl = new PlateOffcut_Table(table);
 
-                // When several offcuts contain the name, which one comes first depends on the
+                // When several offcuts share the name, which one comes first depends on the
                 // database.
                 return tbl.GetFirst();
             }
