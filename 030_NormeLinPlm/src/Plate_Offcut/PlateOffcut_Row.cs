@@ -418,7 +418,7 @@ namespace NormeLin.Plm.Plate_Offcut
                     if (PLO_TYPE.ToInt32(0) == (int)PlateOffcutType.None)
                     {
                         // PLO_ERR is read here, so this may check the disk for the geometry file.
-                        if ((PlateOffcutError)PLO_ERR != PlateOffcutError.None)
+                        if (PLO_ERR.ToEnumType<PlateOffcutError>(PlateOffcutError.None) != PlateOffcutError.None)
                         {
                             string sz = null;
 
