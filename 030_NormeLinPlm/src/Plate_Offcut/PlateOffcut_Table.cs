@@ -211,14 +211,17 @@ namespace NormeLin.Plm.Plate_Offcut
                         if (string.IsNullOrWhiteSpace(file))
                             continue;
                         
-                        // Every file whose name starts with the offcut name is matched, for
-                        // example "P12" matches "P12.dxf" and "P12_1.geo", but also "P123.dxf".
+                        // Every file whose name starts with the offcut name followed by "." or "_"
+                        // is matched, for example "P12" matches "P12.dxf" and "P12_1.geo".
                         string filePtrn = file + "*";
-                        string[] filesToDelete = System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), filePtrn);
+                        string[] filesToDelete = System.IO.Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), filePtrn)
+                            .Where(f => Path.GetFileName(f).StartsWith(file + ".", StringComparison.OrdinalIgnoreCase)
+                                     || Path.GetFileName(f).StartsWith(file + "_", StringComparison.OrdinalIgnoreCase))
+                            .ToArray();
                         for (int i = 0; i < filesToDelete.Length; i++)
                         {
                             string currentFileToDelete = filesToDelete[i];
-                            if (SolrozoHelper.TryDeleteFile(currentFileToDelete))
+                            if (!SolrozoHelper.TryDeleteFile(currentFileToDelete))
                                 Log.WriteLog(LogEventType.AccessDenied, global::lm.iwe(765499) + currentFileToDelete);
                         }
                     }
