@@ -68,7 +68,8 @@ namespace NormeLin.Plm.ProcessingTtsTime
             // The PcsID parameter is attached to the command and not written into the SELECT text.
             string sql = "";
             sql += "Select *" + Environment.NewLine;
-            sql += "From sp_PTT_ProcessingTimeGetByPcsID" + Environment.NewLine;
+            sql += "From PTT_PROCESSINGTT" + Environment.NewLine;
+            sql += "Where PCS_ID = @PcsID" + Environment.NewLine;
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sql);
             ConnexionManager.PlmMain.AddParameter(cmd, "@PcsID", DbType.Int32, pcsId);
 
