@@ -102,9 +102,10 @@ namespace NormeLin.Plm
 				query = @"DECLARE @PDT_ID INT = ?" + Environment.NewLine;
 				query += @"DECLARE @PCS_ID_LIST VARCHAR(MAX) = ?" + Environment.NewLine;
 				query += @"DECLARE @SOLID_MODE BIT = 1" + Environment.NewLine;
+				query += @"DECLARE @CMP_ID INT = ?" + Environment.NewLine;
 				
 				query += @"SELECT TEP.* --(*)
-				FROM T_PROCESSING_PROD_ENTITY	
+				FROM T_PROCESSING_PROD_ENTITY	TEP
 
 				INNER JOIN T_PROCESSING_ENTITY TE ON TE.PCS_ID = TEP.PCS_ID AND TE.PDT_ID = @PDT_ID
 
@@ -121,6 +122,7 @@ namespace NormeLin.Plm
 				ConnexionManager.PlmMain.AddIntListParameter(dbCommand, @"PCS_ID_LIST", objIds);
 						
 				ConnexionManager.PlmMain.AddIntParameter(dbCommand, @"PDT_ID", objTyp);
+				ConnexionManager.PlmMain.AddIntParameter(dbCommand, @"CMP_ID", CurrentCompany.ID);
 				
 				daProdComponent = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
 	
@@ -155,7 +157,7 @@ namespace NormeLin.Plm
 
                 WHERE TBE.BDL_ID = @BDL_ID AND TPDL.PDT_ID = 3
 
-                GROUP BY TEP.PCS_ID, TEP.PDE_ID, TEP.PPE_QTY, TEP.MEF_ID, TEP.WS_ID
+                GROUP BY TEP.PCS_ID, TEP.PDE_ID, TEP.PPE_QTY, TEP.MEF_ID, TEP.WS_ID, TEP.PRG_OPR
                 ";
                 dbCommand = ConnexionManager.PlmMain.GetCommand(query);
 
