@@ -44,10 +44,10 @@ namespace NormeLin.Plm.Production
 				{
 					if (nestCutRows.Length != 0)
 					{
-						// The matching row already exists, so its FNF_WEIGHT field is raised by
+						// The matching row already exists, so its NED_QTY field is raised by
 						// qty. The source entity and the attached row then lose the same amount,
 						// which keeps the quantities balanced between the two workstations.
-						nestCutRows[0]["FNF_WEIGHT"] = nestCutRows[0]["FNF_WEIGHT"].ToInt32(0) + qty;
+						nestCutRows[0]["NED_QTY"] = nestCutRows[0]["NED_QTY"].ToInt32(0) + qty;
 						// Only the production entity with PDE_WAY 2 on the target row is topped
 						// up. If there is none, the source entity itself is returned even though
 						// its quantity has dropped.
@@ -236,7 +236,7 @@ namespace NormeLin.Plm.Production
 						if (!vchkws.Contains(ws1)) {
 							// The collected WS_ID1 values become the list inside an IN clause.
 							// Each value is added only once.
-							if (vchkws.Count > 0) filter += " AND ";
+							if (vchkws.Count > 0) filter += ", ";
 							filter += ws1;
 							vchkws.Add(ws1);
 						}
