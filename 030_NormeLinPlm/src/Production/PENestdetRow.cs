@@ -110,6 +110,11 @@ namespace NormeLin.Plm.Production
         {
             return this.NED_ID == other.NED_ID;
         }
+
+        public override int GetHashCode()
+        {
+            return this.NED_ID;
+        }
     } // end of class PENestdetRow
 
     public class NestdetGuid : IEquatable<NestdetGuid>
