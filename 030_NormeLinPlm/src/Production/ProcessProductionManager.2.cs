@@ -267,11 +267,15 @@ namespace NormeLin.Plm.Production
 							{
 								// When a subcontracting tool is found, the bar is not moved here:
 								// the method removes the tool on the source ws and returns. If no
-								// processing or tooling is found, nothing happens at all.
+								// processing or tooling is found, the bar is moved as usual.
 								RemoveToolingForProductionEntityOnWs(productionEntity, wsSrc.WS_ID.ToInt32(), toolingSubContracting.TOL_ID.ToInt32(), true);
 								return;
 							}
 						}
+
+						MoveProductionEntity(productionEntity, wsIdSrc, wsIdDest, qty, reinit, bradavanWay, new List<int>(), null,
+							null, possibleQuantity);
+						return;
 					}
 					else
 					{
