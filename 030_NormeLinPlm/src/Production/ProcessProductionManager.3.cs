@@ -261,6 +261,7 @@ namespace NormeLin.Plm.Production
                                 // For bars, a candidate is rejected when GetErrorMessageWsCut
                                 // returns a message, and the filter moves on to the next chain.
                                 // The loop ends once a cut is accepted or the view becomes empty.
+                                hasWscutProcessingTooling = false;
                                 while (dwayValid.Count > 0 && !hasWscutProcessingTooling)
                                 {
                                     var ProductionEntityRowCut = productionEntity as ProductionEntity_Bar;
@@ -382,6 +383,12 @@ namespace NormeLin.Plm.Production
                         DataRow[] rowSelected = processProductionData.ProcessingProdEntityTable.SelectDataRows(global::lm.iwe(1312813) + processingRowEdited.PCS_ID);
                         if (rowSelected.Length > 0)
                             isjoin = productionEntity.PDE_ID.ToInt32(0) != rowSelected[0]["PDE_ID"].ToInt32(0);
+                        foreach (WayQuantity wayToCheck in bradavanWayQuantity)
+                        {
+                            dwayValid.RowFilter = global::lm.iwe(1313423) + wayToCheck.Way + global::lm.iwe(1313425) + wsId;
+                            if (dwayValid.Count == 0)
+                                return false;
+                        }
                         foreach (WayQuantity wayQuantity in bradavanWayQuantity)
                         {
 
