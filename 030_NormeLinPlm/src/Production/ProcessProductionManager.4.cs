@@ -178,8 +178,8 @@ namespace NormeLin.Plm.Production
             lv1.Add(pcsId);
 
             // Breadth-first walk over ProcessingSrcTable links. Each step's predecessors are
-            // collected once, and the loop ends when a level has no predecessors. No visited check
-            // is kept, so a cycle in the links would keep the loop running forever.
+            // collected once, and the loop ends when a level has no predecessors. Ids already in
+            // the result are not queued again, so a cycle in the links ends the walk.
             while (lv1.Count > 0)
             {
                 HashSet<int> lv2 = new HashSet<int>();
@@ -187,8 +187,8 @@ namespace NormeLin.Plm.Production
                 {
                     // The starting pcsId is added to the result only if a link leads back to it.
                     var nextLevel = GetPreviousProcessingId(id);
+                    lv2.UnionWith(nextLevel.Where(n => !hs.Contains(n)));
                     hs.UnionWith(nextLevel);
-                    lv2.UnionWith(nextLevel);
                 }
                 lv1 = lv2;
             }
@@ -208,15 +208,15 @@ namespace NormeLin.Plm.Production
             lv1.Add(pcsId);
 
             // Mirrors GetAllPreviousProcessingId but follows links forward; the same end condition
-            // applies, and a cycle would make it loop forever.
+            // applies, and a cycle ends the walk as well.
             while (lv1.Count > 0)
             {
                 HashSet<int> lv2 = new HashSet<int>();
                 foreach (var id in lv1)
                 {
                     var nextLevel = GetNextProcessingId(id);
+                    lv2.UnionWith(nextLevel.Where(n => !hs.Contains(n)));
                     hs.UnionWith(nextLevel);
-                    lv2.UnionWith(nextLevel);
                 }
                 lv1 = lv2;
             }
