@@ -72,7 +72,7 @@ namespace NormeLin.Plm.Production {
         private void CreateToolingRemovedOnWay(ProductionEntity entity, int wayId, int wayOrder, int wsId) {
             Processing_Row processingRow = null;
             int num = -1;
-            DataRow[] array = entity.WayValidTable.SelectDataRows(string.Format("WAY_ID = {0} AND WS_ID = {1}", wayId, wsId));
+            DataRow[] array = entity.WayValidTable.SelectDataRows(wsId == -1 ? string.Format("WAY_ID = {0}", wayId) : string.Format("WAY_ID = {0} AND WS_ID = {1}", wayId, wsId));
             if (array != null) {
                 for (int i = 0; i < array.Length; i++) {
                     DataRow dataRow = array[i];
@@ -120,10 +120,10 @@ namespace NormeLin.Plm.Production {
                                 wayQuantity.Quantity = num2;
                             }
                             int num3 = -1;
-                            // First order of the route row whose WS_ID equals the route id and
-                            // whose WAY_ID equals the transform workstation; stays -1 when none
+                            // First order of the route row whose WAY_ID equals the route id and
+                            // whose WS_ID equals the transform workstation; stays -1 when none
                             // matches, which leaves the window below open only by wayOrder.
-                            DataRow[] array3 = productionEntity.WayValidTable.SelectDataRows(string.Format("WS_ID = {0} AND WAY_ID = {1}", wayQuantity.Way, processingRow.WS_ID), "WAY_ORDER ASC");
+                            DataRow[] array3 = productionEntity.WayValidTable.SelectDataRows(string.Format("WAY_ID = {0} AND WS_ID = {1}", wayQuantity.Way, processingRow.WS_ID), "WAY_ORDER ASC");
                             if (array3 != null && array3.Length != 0) {
                                 num3 = array3[0]["WAY_ORDER"].ToInt32(0);
                             }
@@ -136,8 +136,8 @@ namespace NormeLin.Plm.Production {
                                 // When there is a gap between that step and the target, steps are
                                 // scanned from just before it downward for one that has processing
                                 // on this item; otherwise the transform itself is used.
-                                if (num4 - num3 > 1) {
-                                    for (int l = num4 - 1; l > num3; l--) {
+                                if (num3 - num4 > 1) {
+                                    for (int l = num3 - 1; l > num4; l--) {
                                         WayValid_Row wayValid_Row = productionEntity.WayValidTable.SelectFirst(string.Format("WAY_ID = {0} AND WAY_ORDER = {1}", wayQuantity.Way, l));
                                         if (wayValid_Row != null) {
                                             Processing_Row processing_Row = ProcessProductionData.ProcessingTable.SelectFirst(string.Format("PDE_ID = {0} AND WS_ID = {1}", productionEntity.PDE_ID, wayValid_Row.WS_ID));
