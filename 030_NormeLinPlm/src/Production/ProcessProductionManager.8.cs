@@ -149,10 +149,10 @@ namespace NormeLin.Plm.Production
 							// Assumes each bar of the bundle already has its PART entity from the
 							// Nestbar step. If it does not, this line throws.
 							parProductionEntity = this.processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_ID, 0)).ProductionEntity;
-							// Unit counts and weights are summed once per bar here, without
-							// BAR_QTY. For example, bars of 2 and 3 units give 5.
-							productionEntity.PDE_NB_PART_UNI = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_NB_PART_UNI, 0.0) + ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(parProductionEntity.PDE_NB_PART_UNI, 0.0);
-							productionEntity.PDE_PDS = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_PDS, 0.0) + ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(parProductionEntity.PDE_PDS, 0.0);
+							// Unit counts and weights are summed per bar here, weighted by
+							// BAR_QTY. For example, a 2-unit part with quantity 3 adds 6.
+							productionEntity.PDE_NB_PART_UNI = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_NB_PART_UNI, 0.0) + ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(parProductionEntity.PDE_NB_PART_UNI, 0.0) * ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_QTY, 0);
+							productionEntity.PDE_PDS = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(productionEntity.PDE_PDS, 0.0) + ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(parProductionEntity.PDE_PDS, 0.0) * ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_QTY, 0);
 						}
 					}
 				}
