@@ -102,10 +102,10 @@ namespace NormeLin.Plm.Production
 				CAO_PATTERN ON PROCESSING_SERIE.CPN_ID_WS = CAO_PATTERN.CPN_ID";
             sqlRequest += @" WHERE (Processing_Cnc.WS_ID = @WSID) ";
             // Keeps the last nbLine rows for the workstation in PCN_ID order, for example nbLine 5
-            // with 12 rows gives offset 7. @LISTSIZE is never bound here, and nbLine is put into
-            // the SQL text directly.
+            // with 12 rows gives offset 7, and 3 rows give offset 0. The row count comes from a
+            // subquery, and nbLine is put into the SQL text directly.
             sqlRequest += @" AND PROCESSING_SERIE.PCS_TYP = 1 ORDER BY Processing_Cnc.WS_ID, Processing_Cnc.PCN_ID "
-                          + "OFFSET(@LISTSIZE - " + nbLine.ToString() + @") ROWS FETCH NEXT " + nbLine.ToString() + " ROWS ONLY";
+                          + "OFFSET((SELECT CASE WHEN COUNT(*) > " + nbLine.ToString() + " THEN COUNT(*) - " + nbLine.ToString() + " ELSE 0 END FROM Processing_Cnc AS PCNC INNER JOIN PROCESSING_SERIE AS PS ON PS.PCS_ID = PCNC.PCS_ID WHERE PCNC.WS_ID = @WSID AND PS.PCS_TYP = 1)) ROWS FETCH NEXT " + nbLine.ToString() + " ROWS ONLY";
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
 
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@WSID", wsId);
@@ -127,9 +127,9 @@ namespace NormeLin.Plm.Production
 						from
 						Processing_Cnc ";
             sqlRequest += @"        left join PROCESSING_SERIE as PCS on Processing_Cnc.PCS_ID=PCS.PCS_ID";
-            // This join has no link to Processing_Cnc and only brings in @MEF_ID. Every job row
-            // can repeat once for each matching Machining_Entry row.
-            sqlRequest += @"        left join Machining_Entry on Machining_Entry.MEF_ID = @MEF_ID ";
+            // These joins bring in the machining details of each series. A job row repeats once
+            // for each machining detail of its series.
+            sqlRequest += @"        left join Operation_Processing_Machining as OPM on OPM.PCS_ID = Processing_Cnc.PCS_ID left join Machining_Detail on Machining_Detail.MDE_ID = OPM.MDE_ID ";
             sqlRequest +=            " WHERE ";
             sqlRequest +=            " Processing_Cnc.PCS_ID in ";
             sqlRequest += @"        (SELECT
