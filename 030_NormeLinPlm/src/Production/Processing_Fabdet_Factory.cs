@@ -261,7 +261,7 @@ namespace NormeLin.Plm.Production
             command += "VFAD.MEF_EPS_ID," + System.Environment.NewLine;
             command += "VFAD.MEF_SCH_PP_ID," + System.Environment.NewLine;
             command += "VFAD.PCF_ADDITIONAL_DATA," + System.Environment.NewLine;
-            command += "VFAD.MEF_MAC_POS_PIECE_NUMBER," + System.Environment.NewLine;
+            command += "VFAD.MEF_CPY_ID," + System.Environment.NewLine;
             command += "VFAD.PCF_TOTAL_MPRRB," + System.Environment.NewLine;
             command += "VFAD.PCF_TOTAL_MPRRH," + System.Environment.NewLine;
             command += "VFAD.PCF_MODPARAM_PROD_RESHAP_CODE," + System.Environment.NewLine;
