@@ -186,7 +186,7 @@ namespace NormeLin.Plm.Production
             strSql += System.Environment.NewLine;
             strSql += "WHERE [PCS_SCC].[PCS_ID] IN (";
             strSql += System.Environment.NewLine;
-            strSql += "SELECT [BDP].[BDL_PCS_ID]";
+            strSql += "SELECT [PCS].[PCS_ID]";
             strSql += System.Environment.NewLine;
             strSql += "FROM [" + BDL_BL_Detail.TABLE_NAME + "] as [BDP]";
             strSql += System.Environment.NewLine;
