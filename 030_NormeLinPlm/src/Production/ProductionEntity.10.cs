@@ -220,6 +220,7 @@ namespace NormeLin.Plm.Production
                 // The loop re-examines the same index after a split, so the second half inserted
                 // at wayIndex + 1 is split again in turn; the index only advances once SplitChemin
                 // returns a single part.
+                if (allWsPath.Count > 0)
                 do
                 {
                     var parts = SplitChemin(allWsPath[wayIndex]);
@@ -343,7 +344,7 @@ namespace NormeLin.Plm.Production
 
                                 // Other tools on the same workstation get their previous tool
                                 // restored from OLD_TOL_ID before the trim/cut row is dropped.
-                                var otherTools = wayValidTable4Sim.SelectDataRows($"WS_ID = {tmpRow.WS_ID} AND TOL_VIR <> {processProductionData.TrimCutTooling}");
+                                var otherTools = wayValidTable4Sim.SelectDataRows($"GWW_WAY = {gww_way} AND WS_ID = {tmpRow.WS_ID} AND TOL_VIR <> {processProductionData.TrimCutTooling}");
 
 
                                 foreach (DataRow row in otherTools)
@@ -368,7 +369,7 @@ namespace NormeLin.Plm.Production
 
                             var _checkRow = wayValidTable4Sim.SelectDataRows($"GWW_WAY = {gww_way}" + $" AND TOL_VIR = {processProductionData.TrimCutTooling}");
 
-                            if (_checkRow == null) { 
+                            if (_checkRow.Length == 0) { 
                                 var _checkRow2 = wayValidTable4Sim.SelectDataRows($"GWW_WAY = {gww_way}", "GWW_LEVEL");
 
                                 if (_checkRow2.Length > 0)
