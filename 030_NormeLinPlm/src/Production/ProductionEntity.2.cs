@@ -94,9 +94,8 @@ namespace NormeLin.Plm.Production
 
             DataRow[] dr;
             var result = false;
-            // pcsRowSrc is dereferenced here even though the subcontracting branch tests it for
-            // null.
-            if ((dr = SelectWayValidRowsForWs(pcsRowSrc.WS_ID.ToString())) != null)
+            // Without a source step no routing is checked and the result stays false.
+            if (pcsRowSrc != null && (dr = SelectWayValidRowsForWs(pcsRowSrc.WS_ID.ToString())) != null)
             {
                 foreach (DataRow way in dr)
                 {
@@ -104,9 +103,9 @@ namespace NormeLin.Plm.Production
                         foreach (var ws in colListWaysForWsIdDest)
                         { 
                         DataRow[] drwayvalid;
-                        // Matches on WWW_WAY in the valid-routing table against the GWW_WAY value
+                        // Matches on GWW_WAY in the valid-routing table against the GWW_WAY value
                         // of the source routing row.
-                        if ((drwayvalid = WayValidTable.SelectDataRows(string.Format(Cols.WWW_WAY + " = {0} and " + Cols.WS_ID + " = {1}", way[Cols.GWW_WAY], ws))) != null && drwayvalid.Length >0 )
+                        if ((drwayvalid = WayValidTable.SelectDataRows(string.Format(Cols.GWW_WAY + " = {0} and " + Cols.WS_ID + " = {1}", way[Cols.GWW_WAY], ws))) != null && drwayvalid.Length >0 )
                             {
                                 result = true;
                                 break;
