@@ -266,7 +266,7 @@ namespace NormeLin.Plm.Production
                                 // Only when no route is active, the route must link to every
                                 // station in BradavanActuallyWsPart; the first one missing stops the
                                 // check.
-                                if ((this.bradavanActuallyWay.Count == 0) && (this.BradavanActuallyWsPart.Count > 0))
+                                if (isValid && (this.bradavanActuallyWay.Count == 0) && (this.BradavanActuallyWsPart.Count > 0))
                                 {
                                     var index = 0;
                                     while (index < this.BradavanActuallyWsPart.Count)
