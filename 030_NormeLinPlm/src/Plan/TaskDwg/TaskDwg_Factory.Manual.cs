@@ -78,10 +78,10 @@ namespace NormeLin.Plm.Plan.TaskDwg
 
 
 
-        static public void DeleteAll() => ConnexionManager.PlmMain.DeleteAll("DELETE FROM tblTaskDwg.Manual");
+        static public void DeleteAll() => ConnexionManager.PlmMain.DeleteAll("TASK_DWG");
 
         static public int NbEnregistrement()
-            => ConnexionManager.PlmMain.GetRowCount("TaskDwg.Manual");
+            => ConnexionManager.PlmMain.GetRowCount("TASK_DWG");
 
         #region Save method
         /// <summary>
