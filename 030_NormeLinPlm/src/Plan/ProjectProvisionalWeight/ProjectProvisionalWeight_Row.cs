@@ -17,9 +17,9 @@ namespace NormeLin.Plm.Plan.ProjectProvisionalWeight
         public object PPR_DAT
         {
             get { return this["PPR_DAT"]; }
-            // A value that breaks a table constraint is dropped without notice, so the date keeps
-            // its previous value.
-            set { try { this["PPR_DAT"] = value; } catch (ConstraintException) {; } }
+            // A value that breaks a table constraint, such as a date that duplicates another key
+            // for the same project, raises a ConstraintException to the caller.
+            set { this["PPR_DAT"] = value; }
         }
 
         public object PPR_PDS
