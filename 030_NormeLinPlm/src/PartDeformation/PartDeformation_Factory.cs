@@ -44,7 +44,7 @@ namespace NormeLin.Plm.PartDeformation
         /// <param name="pceId"></param>
         public static void DeleteById(int pceId)
         {
-            ConnexionManager.PlmMain.DeleteById("SP_DeletePartDeformationById", "@PB_ID", pceId);
+            ConnexionManager.PlmMain.DeleteById("SP_DeletePartDeformationById", "@PCE_ID", pceId);
         }
 
         /// <summary>
