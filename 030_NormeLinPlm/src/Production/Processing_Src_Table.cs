@@ -31,10 +31,13 @@ namespace NormeLin.Plm.Production
 
         /// <summary>
         /// Depth-first search over source links: true when pcs is a direct child of pcsSrc or found
-        /// under any child. Stops at the first hit; a cycle in the links would recurse without end.
+        /// under any child. Stops at the first hit; a step already searched is not searched again,
+        /// so a cycle in the links ends the search.
         /// </summary>
-        public bool ProcessIsChildren(Int32 pcsSrc, Int32 pcs)
+        public bool ProcessIsChildren(Int32 pcsSrc, Int32 pcs, System.Collections.Generic.HashSet<Int32> visited = null)
         {
+            if (visited == null) visited = new System.Collections.Generic.HashSet<Int32>();
+            if (!visited.Add(pcsSrc)) return false;
             DataRow[] rows = base.SelectDataRows(string.Format(lm.iwe(1213975), pcsSrc));
             Int32 i = 0;
             Boolean childExist = false;
@@ -43,7 +46,7 @@ namespace NormeLin.Plm.Production
                 DataRow dr = rows[i];
                 // Non-integer child ids compare as 0.
                 childExist = dr[lm.iwe(1213980)].ToInt32(0) == pcs;
-                if (!childExist) childExist = ProcessIsChildren(dr[lm.iwe(1213980)].ToInt32(0), pcs);
+                if (!childExist) childExist = ProcessIsChildren(dr[lm.iwe(1213980)].ToInt32(0), pcs, visited);
                 i++;
             }
             return childExist;
