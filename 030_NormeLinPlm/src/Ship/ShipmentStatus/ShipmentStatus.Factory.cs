@@ -150,7 +150,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
         {
             // Removes history only for shipments whose SHP_STA_GLO is 0; entries of other
             // shipments stay.
-            ConnexionManager.PlmMain.DeleteAll("DELETE FROM SHP_SSP WHERE SHP_SSP.SHP_ID IN (SELECT SHP_ID FROM SHP_H WHERE SHP_STA_GLO = 0) ");
+            ConnexionManager.PlmMain.DeleteAll("SHP_SSP WHERE SHP_SSP.SHP_ID IN (SELECT SHP_ID FROM SHP_H WHERE SHP_STA_GLO = 0) ");
         }
 
         public static int NbEnregistrement()
