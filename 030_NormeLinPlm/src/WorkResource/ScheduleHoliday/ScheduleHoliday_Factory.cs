@@ -63,7 +63,7 @@ namespace NormeLin.Plm.WorkResource.ScheduleHoliday
 		/// </summary>
 		public static void DeleteAll()
 		{
-			ConnexionManager.PlmMain.DeleteAll("DELETE FROM Schedule_Holiday");
+			ConnexionManager.PlmMain.DeleteAll("Schedule_Holiday");
 		}
 
 		/// <summary>
