@@ -48,7 +48,7 @@ namespace NormeLin.Plm.WorkResource.ScheduleEntity
 		/// </summary>
 		public static void DeleteAll()
 		{
-			ConnexionManager.PlmMain.DeleteAll("DELETE FROM Schedule_Entity");
+			ConnexionManager.PlmMain.DeleteAll("Schedule_Entity");
 		}
 
 		/// <summary>
