@@ -100,7 +100,7 @@ namespace NormeLin.Plm.WelderApproval
                 cnxObject = ConnexionManager.Default;
 
             // This removes every approval row at once, with no filter.
-            cnxObject.DeleteAll("DELETE FROM WELDER_APPROVAL");
+            cnxObject.DeleteAll("WELDER_APPROVAL");
         }
 
 
