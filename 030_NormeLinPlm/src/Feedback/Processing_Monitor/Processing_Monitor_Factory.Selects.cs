@@ -1043,7 +1043,7 @@ FROM
             {
                 cnxObject = ConnexionManager.Default;
             }
-            cnxObject.DeleteAll("DELETE FROM Processing_Monitor");
+            cnxObject.DeleteAll("Processing_Monitor");
         }
 
         /// <summary>
