@@ -115,7 +115,7 @@ AND WS_ID IN ({0})
         public static void DeleteAll()
         {
             // Deletes rows for all workstations and companies.
-            ConnexionManager.PlmMain.DeleteAll("DELETE FROM PLM_RF_WS_PLATE_BIZ_LEN_EXCL");
+            ConnexionManager.PlmMain.DeleteAll("PLM_RF_WS_PLATE_BIZ_LEN_EXCL");
         }
 
         public static int NbEnregistrement()
