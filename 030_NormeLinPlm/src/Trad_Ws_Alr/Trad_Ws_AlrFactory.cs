@@ -205,7 +205,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
         /// Removes the texts of every station in every language.
         /// </summary>
         public static void DeleteAll() {
-            ConnexionManager.PlmMain.DeleteAll("DELETE FROM TRAD_WS_ALR");
+            ConnexionManager.PlmMain.DeleteAll("TRAD_WS_ALR");
         }
 
         public static int NbEnregistrement() {
