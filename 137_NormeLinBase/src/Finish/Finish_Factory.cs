@@ -72,7 +72,7 @@ namespace NormeLin.Base.Finish
 		{
 			// Unlike the family factory, the SQL is passed directly here and not the name of a
 			// stored procedure.
-			ConnexionManager.PlmMain.DeleteAll("DELETE FROM SP_T_FINISH");
+			ConnexionManager.PlmMain.DeleteAll("SP_T_FINISH");
 		}
 
 		///<summary>
