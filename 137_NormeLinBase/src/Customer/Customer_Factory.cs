@@ -353,7 +353,7 @@ namespace NormeLin.Base.Customer
 		/// </summary>
 		public static void DeleteAll()
 		{
-			ConnexionManager.PlmMain.DeleteAll("Delete FROM CLIENT_TRANSPORTEUR");
+			ConnexionManager.PlmMain.DeleteAll("CLIENT_TRANSPORTEUR");
 		}
 
 		public static int NbEnregistrement()
