@@ -247,7 +247,7 @@ namespace NormeLin.Base.OrderDetail
             {
                 cnxObject = ConnexionManager.Default;
             }
-            cnxObject.DeleteAll("DELETE FROM  ORDER_DET");
+            cnxObject.DeleteAll("ORDER_DET");
         }
 
         public static int NbEnregistrements(ConnectionFlavorBase cnxObject = null)
