@@ -284,7 +284,7 @@ namespace NormeLin.Base.Contact
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
             // Removes every contact row with no filter; there is no confirmation step.
-            cnxObject.DeleteAll("DELETE FROM Contact");
+            cnxObject.DeleteAll("Contact");
         }
 
         public static int NbEnregistrement(ConnectionFlavorBase cnxObject = null)
