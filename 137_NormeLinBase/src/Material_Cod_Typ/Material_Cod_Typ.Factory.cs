@@ -161,7 +161,7 @@ namespace NormeLin.Base.Material_Cod_Typ
         public static void DeleteAll()
         {
             // Removes every row unconditionally.
-            ConnexionManager.PlmMain.DeleteAll("DELETE FROM S4D_MATERIAL_COD_TYP");
+            ConnexionManager.PlmMain.DeleteAll("S4D_MATERIAL_COD_TYP");
         }
 
         /// <summary>
