@@ -179,7 +179,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
         public static void DeleteAll()
         {
-            NormeLin.ConnexionManager.PlmMain.DeleteAll("DELETE FROM [dbo].[ShipmentDetControl]");
+            NormeLin.ConnexionManager.PlmMain.DeleteAll("[dbo].[ShipmentDetControl]");
         }
 
         public static int NbEnregistrement()
