@@ -71,7 +71,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar
 			}
 
 			// Counts rows over the same optional connection that DeleteAll and Save use.
-			const string requete = "SELECT COUNT(PROCESSING_MONITOR_MAN_BAR.PMB_ID) FROM PROCESSING_MONITOR_MAN_BAR";
+			const string requete = "PROCESSING_MONITOR_MAN_BAR";
 			return cnxObject.GetRowCount(requete);
 		}
 
