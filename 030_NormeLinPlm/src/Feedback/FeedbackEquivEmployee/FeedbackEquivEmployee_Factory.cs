@@ -141,8 +141,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 		/// </summary>
 		public static int NbEnregistrement()
 		{
-			// COUNT on the key column counts every row, because the key is never null.
-			string requete = "SELECT COUNT(FEEDBACK_EQUIV_EMPLOYEE.FEE_ID) FROM FEEDBACK_EQUIV_EMPLOYEE";
+			string requete = "FEEDBACK_EQUIV_EMPLOYEE";
 			return ConnexionManager.PlmMain.GetRowCount(requete);
 		}
 
