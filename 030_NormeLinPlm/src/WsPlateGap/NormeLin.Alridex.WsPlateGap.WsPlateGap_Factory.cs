@@ -275,15 +275,13 @@ namespace NormeLin.Plm.WsPlateGap
         /// </summary>
         public static void DeleteAll()
         {
-            string query = @"DELETE FROM dbo.WS_PLATE_GAP";
+            string query = @"dbo.WS_PLATE_GAP";
             ConnexionManager.PlmMain.DeleteAll(query);
         }
 
         public static int NbEnregistrement()
         {
-            string query = @"
-                SELECT COUNT(*) 
-                FROM dbo.WS_PLATE_GAP";
+            string query = @"dbo.WS_PLATE_GAP";
 
             return ConnexionManager.PlmMain.GetRowCount(query);
         }
