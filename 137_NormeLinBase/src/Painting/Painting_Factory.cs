@@ -212,7 +212,7 @@ namespace NormeLin.Base.Painting
         public static void DeleteAll()
         {
             // No WHERE clause, so every row in Painting is removed.
-            string mySQLRequest = @"DELETE FROM Painting ";
+            string mySQLRequest = @"Painting ";
 
             ConnexionManager.PlmMain.DeleteAll(mySQLRequest);
         }
@@ -221,8 +221,7 @@ namespace NormeLin.Base.Painting
         /// </summary>
         public static int NbEnregistrement()
         {
-            // Selects every row to count them; the whole table is read for this.
-            string mySQLRequest = $"SELECT * FROM Painting";
+            string mySQLRequest = $"Painting";
             return ConnexionManager.PlmMain.GetRowCount(mySQLRequest);
         }
         /// <summary>
