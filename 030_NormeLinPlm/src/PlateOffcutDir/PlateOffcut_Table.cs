@@ -107,7 +107,7 @@ namespace NormeLin.Plm.PlateOffcutDir
         public void HideScraps()
         {
             // Replaces any existing filter rather than combining with it.
-            this.Filter = $"Like '{NestBarLibraryDesc.PgScrap_AlwaysSearch}'";
+            this.Filter = $"{Edition.ReportPlateOffcutTableDes.NestBarTypeNameColumnName} Not Like '{NestBarLibraryDesc.PgScrap_AlwaysSearch}'";
         }
 
         internal void LoadProfileTable()
