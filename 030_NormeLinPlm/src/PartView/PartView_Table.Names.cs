@@ -81,10 +81,9 @@ namespace NormeLin.Plm.PartView
         public static string ToStringTrim(this object value) => ValvoNia.Base.Extensions.ObjectExtensions.ToTrim(value);
     }
 
-    /// <summary>The part-tool columns by the names another version's sub-assembly build reads them.</summary>
+    /// <summary>The part-tool column by the name another version's sub-assembly build reads it.</summary>
     internal static class PartTool_TableDefinition
     {
-        public const string TOL_ID = "TOL_ID";
         public const string PCE_ID = "PCE_ID";
     }
 

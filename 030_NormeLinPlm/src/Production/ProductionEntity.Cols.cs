@@ -10,8 +10,7 @@ namespace NormeLin.Plm.Production
             public const string GWW_WAY = "GWW_WAY";
             public const string WS_ID = "WS_ID";
             public const string PCS_ID = "PCS_ID";
-            // Columns of another version of the valid-way table, which WayValid_Factory does not fill.
-            public static string WWW_WAY => throw new NotSupportedException("ProductionEntity.Cols.WWW_WAY: its body did not come with the commit");
+            // A column of another version of the valid-way table, which WayValid_Factory does not fill.
             public static string GWM_SEQ => throw new NotSupportedException("ProductionEntity.Cols.GWM_SEQ: its body did not come with the commit");
         }
     }
