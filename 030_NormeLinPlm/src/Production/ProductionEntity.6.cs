@@ -166,7 +166,7 @@ namespace NormeLin.Plm.Production
                 // A candidate route must contain the first workstation of the share and have
                 // exactly as many workstations as the share lists. Routes are grouped by way
                 // number and visited in ascending order.
-                foreach (var way in WayValidTable.Where(wayValid => wayValid.GW_PWS_ID_BRADAVAN.Contains(wayQuantity.BradavanInt[0].ToString()) && ProcessHelper.GetNumWs(wayValid.GW_PWS_ID_BRADAVAN) == wayQuantity.BradavanInt.Count).GroupBy(wayValid => (object)wayValid.GWW_WAY).Select(maxway => new { noway = maxway.Key, Count = maxway.Count() }).OrderBy(y => y.noway))
+                foreach (var way in WayValidTable.Where(wayValid => wayValid.GW_PWS_ID_BRADAVAN.Split(',').Select(wsId => wsId.Trim()).Contains(wayQuantity.BradavanInt[0].ToString()) && ProcessHelper.GetNumWs(wayValid.GW_PWS_ID_BRADAVAN) == wayQuantity.BradavanInt.Count).GroupBy(wayValid => (object)wayValid.GWW_WAY).Select(maxway => new { noway = maxway.Key, Count = maxway.Count() }).OrderBy(y => y.noway))
                 {
                     // Only a strictly larger count replaces the current choice. On a tie, the
                     // lowest way number visited first is kept.
@@ -261,10 +261,10 @@ namespace NormeLin.Plm.Production
                             str = wsIdSrc.ToString();
                             break;
                     }
-                    dataView.RowFilter = string.Format(Names.ProcessProdEntity.FIELD_PDE_PCS_PDE_ID + "=" + PDE_ID?.ToString() + " and " + Names.ProcessProdEntity.FIELD_PDE_PCS_PCS_ID + " in ({0})", (object)str);
+                    dataView.RowFilter = str != string.Empty ? string.Format(Names.ProcessProdEntity.FIELD_PDE_PCS_PDE_ID + "=" + PDE_ID?.ToString() + " and " + Names.ProcessProdEntity.FIELD_PDE_PCS_PCS_ID + " in ({0})", (object)str) : Names.Processing.FILTER_PCS_ID_IN_0;
                     // If nothing matches, the filter falls back to the processing ids collected,
                     // without duplicates, from this entity's link rows.
-                    if (dataView.Count == 0)
+                    if (dataView.Count == 0 && str != string.Empty)
                     {
                         DataRow[] rows = processProductionData.ProcessingProdEntityTable.SelectDataRows(string.Format(Names.ProcessProdEntity.DATA_BY_PDE_ID_PCS_ID_IN, (object)PDE_ID, (object)str));
                         // When those link rows are empty too, the filter that matched nothing
