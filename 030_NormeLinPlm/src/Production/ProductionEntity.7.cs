@@ -28,7 +28,7 @@ namespace NormeLin.Plm.Production
 
                 // Candidate ways come from the first id; the other ids are then checked against
                 // each candidate way.
-                DataRow[] new_rows = wayValidTable.SelectDataRows("WS_ID=" + ws_id_tab[0], "GWW_WAY");
+                DataRow[] new_rows = WayValidTable.SelectDataRows("WS_ID=" + ws_id_tab[0], "GWW_WAY");
                 int ligne = -1;
                 DataRow row = null;
 
@@ -48,7 +48,7 @@ namespace NormeLin.Plm.Production
                         {
                             // The inner loop stops at the first listed workstation missing from
                             // the way.
-                            rowFound = wayValidTable.SelectFirst("WS_ID=" + row["GWW_WAY"] + " and WS_WS_ID=" + ws_id_tab[j]) != null;
+                            rowFound = WayValidTable.SelectFirst("GWW_WAY=" + row["GWW_WAY"] + " and WS_WS_ID=" + ws_id_tab[j]) != null;
                             j++;
                         }
 
@@ -70,7 +70,7 @@ namespace NormeLin.Plm.Production
                 if (strModifyWsId == String.Empty)
                     strModifyWsId = "0";
 
-                return WayValidTable.SelectDataRows(String.Format("WS_ID in({0})" , strModifyWsId ),"GWW_WAY"  );
+                return WayValidTable.SelectDataRows(String.Format("GWW_WAY in({0})" , strModifyWsId ),"GWW_WAY"  );
             }
             return WayValidTable.SelectDataRows("WS_ID=" + wsId, "GWW_WAY");
         }
