@@ -317,6 +317,7 @@ namespace NormeLin.Plm.Production
                 if (childProcessRow != null && childProcessRow.PDE_ID.ToInt32(0) == pdeId)
                 {
                     WayQuantity vWQty = (WayQuantity)wayQty.Clone();
+                    vWQty.Quantity = qty;
                     // The child's share is capped at the child's own PCS_QTY. The recursion then
                     // goes upstream, with the child's workstation added at the front of BradavanInt, so
                     // the list ends up ordered from most upstream to downstream.
@@ -334,6 +335,7 @@ namespace NormeLin.Plm.Production
                     }
 
                     vWQty.BradavanInt.Insert(0, childProcessRow.WS_ID.ToInt32(0));
+                    qty -= vWQty.Quantity;
                     CreateNormalizationProcessing(pdeId, childProcessRow.DataRow, vWQty, ChildWqty, isOriginalCase);
                 }
                 else
