@@ -215,10 +215,10 @@ public abstract class ProductionEntityBarBundle : ProductionEntity
 
       if (oneWay)
       {
-        // The check looks for ';', but the list is split on ','.
-        if (wsId.IndexOf(';') > 0)
+        // The list may be separated by ';' or ','.
+        if (wsId.IndexOfAny(new char[] { ';', ',' }) > 0)
         {
-          var lstwsid = wsId.Split(new char[] { ',' });
+          var lstwsid = wsId.Split(new char[] { ';', ',' });
           bool trouveCoupe = false;
           int grp = -1;
 
@@ -736,9 +736,9 @@ public abstract class ProductionEntityBarBundle : ProductionEntity
             }
             cutRow.WS_TYP = partRow[Grp_Ws_Way_Row.WS_TYP_S];
             wayValidTable.NewRow(cutRow);
-            // After a cut row is created, the remaining rows of this part are skipped, so its
-            // later tools are not merged into this way.
-            break;
+            // After a cut row is created, the remaining rows of this part are still merged into
+            // this way.
+            continue;
           }
 
           cutRows[0][Grp_Ws_Way_Row.WS_TYP_S] = partRow[Grp_Ws_Way_Row.WS_TYP_S];
@@ -865,7 +865,7 @@ public abstract class ProductionEntityBarBundle : ProductionEntity
           row.GWW_LEVEL = bradavanWsUni.IndexOf(wsId);
           row.WS_ID = wsId;
           row.TOL_ID = tolId;
-          row.USI_QTY = partTool[Grp_Ws_Way_Row.USI_QTY_S].ToInt32(0);
+          row.USI_QTY = partTool[Grp_Ws_Way_Row.USI_QTY_S].ToInt32(0) * distinctPart.Qty;
           row.GWW_USI = 1;
           row.BUNDLE_EXPLOSION = 0;
 
@@ -915,7 +915,7 @@ public abstract class ProductionEntityBarBundle : ProductionEntity
         }
         else if (processProductionData.GestionT != null && processProductionData.GestionT.PartTable != null)
         {
-          var part = processProductionData.GestionT.PartTable.SelectFirst($"{Part.Part_Row.PDE_KEY_1_S} = '{PDE_KEY_1}'");
+          var part = processProductionData.GestionT.PartTable.FindPrimaryKey(new object[] { distinctPart.PceId });
           if (part != null)
           {
             AddToolRows(part, distinctPart, grpWayPart);
