@@ -370,10 +370,10 @@ namespace NormeLin.Plm.Production
 
                     // processingRowSrc can still be null here when it came in as null and the
                     // backward walk over lower WAL_ORD levels found no processing of this entity;
-                    // the PCS_ID read would then throw.
-                    var processingSrcRow = processProductionData.ProcessingSrcTable.SelectFirst($"PCS_ID_SRC={processingRowSrc.PCS_ID} AND PCS_ID={newProcessingRow.PCS_ID}");
+                    // no source link is then made.
+                    var processingSrcRow = processingRowSrc == null ? null : processProductionData.ProcessingSrcTable.SelectFirst($"PCS_ID_SRC={processingRowSrc.PCS_ID} AND PCS_ID={newProcessingRow.PCS_ID}");
                     //la source n'existe pas
-                    if (processingSrcRow == null)
+                    if (processingRowSrc != null && processingSrcRow == null)
                     {
                         var processingProdEntity = processProductionData.ProcessingProdEntityTable.SelectFirst($"PCS_ID_SRC={processingRowSrc.PCS_ID} AND PDE_ID={PDE_ID}");
 
