@@ -257,9 +257,9 @@ namespace NormeLin.Plm.Production
                 // UpdateWeight both read the attached bar, so they must run while it is set.
                 productionEntityRow.PDE_TYP = (int)ProductionEntityType.Bar;
                 productionEntityRow.PDE_QTY = ((NestBar_Row)rowAttached).BAR_QTY;
+                productionEntityRow.PDE_KEY_1 = ((NestBar_Row)rowAttached).BAR_ID;
                 UpdateNbPart();
                 UpdateWeight();
-                productionEntityRow.PDE_KEY_1 = ((NestBar_Row)rowAttached).BAR_ID;
                 productionEntityRow.NES_ID = ((NestBar_Row)rowAttached).NES_ID;
 
             }
@@ -297,7 +297,7 @@ namespace NormeLin.Plm.Production
                             // Every workshop/way mapping of the trim-cut tooling is taken from
                             // WstoolTable. For each matching routing step that is not of workshop
                             // type 1, a trim-cut step is added.
-                            var dataRowsTrimCutTooling = this.processProductionData.WstoolTable.SelectDataRows("WSTOOL_WS = TOL_ID_" + this.processProductionData.TrimCutTooling.ToString());
+                            var dataRowsTrimCutTooling = this.processProductionData.WstoolTable.SelectDataRows("WSTOOL_ID = TOL_ID_" + this.processProductionData.TrimCutTooling.ToString());
                             foreach (DataRow dataTrimCutTooling in dataRowsTrimCutTooling)
                             {
                                 trimCutToolingRow = dataTrimCutTooling;
@@ -426,9 +426,9 @@ namespace NormeLin.Plm.Production
                 if (check)
                 {
                     dataProcessingProdEntityExist = this.processProductionData.ProcessingProdEntityTable.FindDataRow(processingRow.PCS_ID.ToInt32(0), PDE_ID.ToInt32(0));
-                    // An existing link is reused only if the processing already belongs to this
-                    // entity. Otherwise a new row is added.
-                    if (dataProcessingProdEntityExist != null && processingRow.PDE_ID.ToInt32(0) == PDE_ID.ToInt32(0))
+                    // An existing link for this step and entity is reused. Otherwise a new row is
+                    // added.
+                    if (dataProcessingProdEntityExist != null)
                     {
                         processingProdEntityRow = dataProcessingProdEntityExist.ToSpRow<Processing_Prod_Entity_Row>();
                         newRow = false;
@@ -552,11 +552,8 @@ namespace NormeLin.Plm.Production
                                 if ((dataProcessingProdEntityExist = this.processProductionData.ProcessingProdEntityTable.FindDataRow(processingRow.PCS_ID.ToInt32(0), pdeElt.PDE_ID.ToInt32(0))) != null)
                                 {
                                     //oui
-                                    if (processingRow.PDE_ID.ToInt32(0) == PDE_ID.ToInt32(0))
-                                    {
-                                        processingProdEntityRow = dataProcessingProdEntityExist.ToSpRow<Processing_Prod_Entity_Row>();
-                                        newRow = false;
-                                    }
+                                    processingProdEntityRow = dataProcessingProdEntityExist.ToSpRow<Processing_Prod_Entity_Row>();
+                                    newRow = false;
                                 }
 
                                 if (newRow)
@@ -825,12 +822,10 @@ namespace NormeLin.Plm.Production
                         foreach (var dataBar in dataRowsBar)
                         {
                             NestBar_Row barRow = dataBar.ToSpRow<NestBar_Row>();
-                            // Every iteration reads the returned bar (nestBarRow), not the looped
-                            // barRow, so the bundle totals grow by that bar's values times the
-                            // number of bars in the bundle.
-                            var PEBar = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, nestBarRow.BAR_ID.ToInt32(0)).ProductionEntity;
-                            productionEntityBundle.PDE_NB_PART_UNI = productionEntityBundle.PDE_NB_PART_UNI.ToDouble(0) + PEBar.PDE_NB_PART_UNI.ToDouble(0) * nestBarRow.BAR_QTY.ToInt32(0);
-                            productionEntityBundle.PDE_PDS = productionEntityBundle.PDE_PDS.ToDouble(0) + PEBar.PDE_PDS.ToDouble(0) * nestBarRow.BAR_QTY.ToInt32(0);
+                            // Each iteration adds the looped bar's values times its quantity.
+                            var PEBar = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, barRow.BAR_ID.ToInt32(0)).ProductionEntity;
+                            productionEntityBundle.PDE_NB_PART_UNI = productionEntityBundle.PDE_NB_PART_UNI.ToDouble(0) + PEBar.PDE_NB_PART_UNI.ToDouble(0) * barRow.BAR_QTY.ToInt32(0);
+                            productionEntityBundle.PDE_PDS = productionEntityBundle.PDE_PDS.ToDouble(0) + PEBar.PDE_PDS.ToDouble(0) * barRow.BAR_QTY.ToInt32(0);
                         }
                     }
                 }
@@ -1683,7 +1678,7 @@ namespace NormeLin.Plm.Production
             }
 
             NestBar_Row returnedNestBarRow = null;
-            string[] profileIgnoredCell = new string[] { NestBar_Table.BAR_ID, NestBar_Table.BAR_PDE, NestBar_Table.BAR_PDS, NestBar_Table.BAR_PER, NestBar_Table.BAR_EXP };
+            string[] profileIgnoredCell = new string[] { NestBar_Table.BAR_ID, NestBar_Table.BAR_PDE, NestBar_Table.BAR_PDS, NestBar_Table.BAR_PER, NestBar_Table.BAR_EXP, NestItem_Table.ITM_ID };
             DataRow[] dataRowsNestbar = processProductionData.NestbarTable.SelectDataRows(string.Format("WS_ID={0}", wsIdCut));
 
             if (dataRowsNestbar != null)
@@ -1969,9 +1964,9 @@ namespace NormeLin.Plm.Production
                                     if (nestdetRowNested != null)
                                     {
                                         // A nested bar's parts are weighted by the outer item's
-                                        // ITM_QTY and not by their own. Only one level is
+                                        // ITM_QTY times their own. Only one level is
                                         // resolved.
-                                        value += nestdetRowNested.PCE_PDS.ToDouble(0) * nestItemRow.ITM_QTY.ToDouble(0);
+                                        value += nestdetRowNested.PCE_PDS.ToDouble(0) * nestItemRow.ITM_QTY.ToDouble(0) * nestItemRowNested.ITM_QTY.ToDouble(0);
                                     }
                                 }
                                 continue;
