@@ -207,11 +207,10 @@ namespace NormeLin.Plm.Production
                                         processProductionData.ProcessingProdEntityTable.SelectDataRows(
                                             string.Format("PDE_ID#=#{0}", PDE_ID), "PCS_ID");
 
-                                    // The loop runs on the view's row count but reads
-                                    // barBundleProcessingCollection, and it skips consecutive
-                                    // duplicate PCS_ID values. This relies on that collection
-                                    // being sorted by PCS_ID.
-                                    for (int i = 0; i < processingCollectionView.Count; i++)
+                                    // The loop runs over barBundleProcessingCollection, and it
+                                    // skips consecutive duplicate PCS_ID values. This relies on
+                                    // that collection being sorted by PCS_ID.
+                                    for (int i = 0; i < (barBundleProcessingCollection?.Length ?? 0); i++)
                                         if (i == 0 || barBundleProcessingCollection[i]["PCS_ID"].ToInt32(0) !=
                                             barBundleProcessingCollection[i - 1]["PCS_ID"].ToInt32(0))
                                         {
@@ -247,7 +246,7 @@ namespace NormeLin.Plm.Production
                                         // the current one. Setting the filter to -1 ends the loop.
                                         while (processingSrcView.Count > 0)
                                         {
-                                            var processingRowSrc = processProductionData.ProcessingTable.FindById(processingSrcView[0]["PCS_ID"].ToInt32(0));
+                                            var processingRowSrc = processProductionData.ProcessingTable.FindById(processingSrcView[0]["PCS_ID_SRC"].ToInt32(0));
                                             if (processingRowSrc != null && processingRowSrc.PDE_ID.ToInt32(0) > PDE_ID.ToInt32(0))
                                             {
                                                 bradavanWs.Insert(0, processingRowSrc.WS_ID.ToInt32(0));
@@ -785,9 +784,9 @@ namespace NormeLin.Plm.Production
 
         public override double GetWeight()
         {
-            // The sum starts at -1, so the result is the total weight minus 1. A bundle with no
+            // The result is the total weight of the bars. A bundle with no
             // bars gives -1.
-            double weight = -1;
+            double weight = BradavanProductionEntityBar.Count == 0 ? -1 : 0;
             foreach (var productionEntityBar in BradavanProductionEntityBar)
                 weight = weight + productionEntityBar.Weight;
 
