@@ -98,10 +98,9 @@ namespace NormeLin.Plm.Production
                             {
                                 toSave = true;
                                 var existingRow = processProductionData.ProcessingProdEntityTable.FindDataRow(processingRow.PCS_ID.ToInt32(0), prodEntity.PDE_ID.ToInt32(0));
-                                // An existing link is reused only when the processing row belongs
-                                // to this entity. In every other case a new link row is created,
-                                // even if one already exists.
-                                if (existingRow != null && processingRow.PDE_ID.ToInt32(0) == PDE_ID.ToInt32(0))
+                                // An existing link for this step and entity is reused. Otherwise
+                                // a new link row is created.
+                                if (existingRow != null)
                                 {
                                     processingProdEntityRow = existingRow.ToSpRow<Processing_Prod_Entity_Row>();
                                     toSave = false;
@@ -218,7 +217,7 @@ namespace NormeLin.Plm.Production
                         // The parent is the first processing row found for this entity. Any
                         // further rows for the same PDE_ID are left untouched.
                         var rowsSrc = processProductionData.ProcessingSrcTable.SelectDataRows(lm.iwe(1115603) + prodEntityParent.PCS_ID);
-                        if (rowsSrc != null)
+                        if (rowsSrc != null && rowsSrc.Length != 0)
                         {
                             // Only the first source link of the parent is followed. If the source
                             // step exists, its entity rows are replaced by one row per bar part,
@@ -265,10 +264,10 @@ namespace NormeLin.Plm.Production
                             if (newProcessingRow.PCS_WS_TYP.ToInt32(0) == 0)
                             {
                                 // Part count is only derived when the workstation type is 0, as
-                                // step quantity times the parts per unit of this entity. For
-                                // example, 4 × 2.5 gives 10. For other types NB_PART keeps its
+                                // step quantity times the parts per unit of the bar's part entity.
+                                // For example, 4 × 2.5 gives 10. For other types NB_PART keeps its
                                 // default.
-                                newProcessingRow.NB_PART = newProcessingRow.PCS_QTY.ToInt32(0) * PDE_NB_PART_UNI.ToDouble(0);
+                                newProcessingRow.NB_PART = newProcessingRow.PCS_QTY.ToInt32(0) * productionEntityPart.PDE_NB_PART_UNI.ToDouble(0);
                             }
                             processProductionData.ProcessingTable.NewRow(newProcessingRow);
                             if (processingRowSrc != null)
@@ -329,12 +328,10 @@ namespace NormeLin.Plm.Production
                                     var prorcessParentToProcessSrc = rows[i].ToSpRow<Processing_Src_Row>();
                                     var newProcessingSrcRow = new Processing_Src_Row((DataTable)processProductionData.ProcessingSrcTable.GetTable());
                                     newProcessingSrcRow.PCS_ID = prorcessParentToProcessSrc.PCS_ID;
-                                    // Integer division runs before the multiplication, so the
-                                    // source quantity is first cut to a per-bar share and then
-                                    // scaled by this bar's quantity. For example, 10 / 4 * 3 gives
-                                    // 6, not 7. A zero bar total throws DivideByZeroException, but
-                                    // this loop only runs when MyBar() is not empty.
-                                    newProcessingSrcRow.PSS_QTY = prorcessParentToProcessSrc.PSS_QTY.ToInt32(0) / _totalMyBar * newProcessingRow.PCS_QTY.ToInt32(0);
+                                    // The source quantity is scaled by this bar's quantity before
+                                    // dividing by the bar total. For example, 10 * 3 / 4 gives 7.
+                                    // A zero bar total gives 0.
+                                    newProcessingSrcRow.PSS_QTY = _totalMyBar != 0 ? prorcessParentToProcessSrc.PSS_QTY.ToInt32(0) * newProcessingRow.PCS_QTY.ToInt32(0) / _totalMyBar : 0;
                                     newProcessingSrcRow.PCS_ID_SRC = newProcessingRow.PCS_ID;
                                     processProductionData.ProcessingSrcTable.NewRow(newProcessingSrcRow);
                                 }
@@ -430,7 +427,7 @@ namespace NormeLin.Plm.Production
             {
                 _bradavanMyBar.Clear();
                 _totalMyBar = 0;
-                var rows = processProductionData.NestbarTable.SelectDataRows(lm.iwe(1125185) + ((Bundle_Row)GetRowAttached()).BDL_ID);
+                var rows = processProductionData.NestbarTable.SelectDataRows(lm.iwe(1125185) + productionEntityRow.PDE_KEY_1);
                 for (int i = 0; i < rows.Length; i++)
                 {
                     var myBarRow = rows[i].ToSpRow<NestBar_Row>();
