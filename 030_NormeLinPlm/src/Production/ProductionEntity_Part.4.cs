@@ -167,9 +167,9 @@ namespace NormeLin.Plm.Production
 
                                                     int PDEID = processProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.NestElem, lrwNestdet2[0][Nestdet_Table.IDX_ORIGINE_OBJ_ID].ToInt32()).ProductionEntity.PDE_ID.ToInt32(0);
                                                     if (bradavanProdEntityMetal.ContainsKey(PDEID))
-                                                        bradavanProdEntityMetal[PDEID] = bradavanProdEntityMetal[PDEID] + lrwMetalDest[0][Nestdet_Table.IDX_QTY].ToInt32();
+                                                        bradavanProdEntityMetal[PDEID] = bradavanProdEntityMetal[PDEID] + rwSubAssy2[Sub_Assembly_Table.IDX_QTY].ToInt32();
                                                     else
-                                                        bradavanProdEntityMetal.Add(PDEID, lrwMetalDest[0][Nestdet_Table.IDX_QTY].ToInt32());
+                                                        bradavanProdEntityMetal.Add(PDEID, rwSubAssy2[Sub_Assembly_Table.IDX_QTY].ToInt32());
                                                 }
 
                                             }
@@ -218,7 +218,10 @@ namespace NormeLin.Plm.Production
                 processingRow.PCS_TYP = ProcessingTyp.Part;
             // A step without sub-assembly tooling produces only this part, with quantity 1.
             if (!bMetal)
+            {
+                processingRow.PCS_TYP = ProcessingTyp.Part;
                 bradavanProdEntityMetal.Add(PDE_ID.ToInt32(0), 1);
+            }
 
             foreach (KeyValuePair<int, int> bradavanProdEntity in bradavanProdEntityMetal)
             {
@@ -257,7 +260,7 @@ namespace NormeLin.Plm.Production
                     // A metal row is linked to the processing steps that already produce it: first
                     // through its own link rows, otherwise through processing rows for that item
                     // with WAY below 3.
-                    DataRow[] lrwProdEntity = processProductionData.ProcessingProdEntityTable.SelectDataRows("PDE_ID=" + bradavanProdEntity.Key.ToString() + " and PCS_ID=" + processingRow.PCS_ID);
+                    DataRow[] lrwProdEntity = processProductionData.ProcessingProdEntityTable.SelectDataRows("PDE_ID=" + bradavanProdEntity.Key.ToString() + " and PCS_ID<>" + processingRow.PCS_ID);
                     if (lrwProdEntity.Length == 0)
                         lrwProdEntity = processProductionData.ProcessingTable.SelectDataRows("PDE_ID=" + bradavanProdEntity.Key + "" + " and WAY < 3");
 
