@@ -293,6 +293,8 @@ namespace NormeLin.Plm.Production
                         for (int i = 0; i < rows.Length; i++)
                         {
                             DataRow row = rows[i];
+                            if (dzt == null)
+                                break;
                             foreach (int tolId in dzt)
                             {
                                 if (processProductionData.WstoolTable.FindPrimaryKey(row["WS_ID"].ToInt32(), tolId) != null)
