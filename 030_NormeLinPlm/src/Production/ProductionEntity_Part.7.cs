@@ -205,9 +205,8 @@ namespace NormeLin.Plm.Production
 
                 arrValidWay = wayValidTable.SelectDataRows("GWW_WAY = " + idCatWs.ToString(), "GWW_LEVEL");
 
-                // This line assumes at least one row remains on the route. If the list were empty,
-                // indexing [0] would throw.
-                int lastLevel = arrValidWay[0]["GWW_LEVEL"].ToInt32(0);
+                // When no row remains on the route, there is nothing to renumber.
+                int lastLevel = arrValidWay.Length > 0 ? arrValidWay[0]["GWW_LEVEL"].ToInt32(0) : 0;
 
                 for (int x = 0; x < arrValidWay.Length; x++)
                 {
