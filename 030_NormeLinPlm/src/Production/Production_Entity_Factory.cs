@@ -38,6 +38,7 @@ namespace NormeLin.Plm.Production
                 sql += ", pld.pld_reference, pde_plndtl_reference" + Environment.NewLine;
                 sql += "FROM production_entity" + Environment.NewLine;
                 sql += "INNER JOIN tracable_fabrication ON tracable_fabrication.pde_id=production_entity.pde_id AND tracable_fabrication.mef_id=@mefId" + Environment.NewLine;
+                sql += "LEFT JOIN PLN_PlanDetail pld ON pld.pld_id=production_entity.pld_id" + Environment.NewLine;
             }
             else
             {
@@ -56,7 +57,7 @@ namespace NormeLin.Plm.Production
                 sql += "SELECT production_entity.*" + Environment.NewLine;
                 sql += ", (case when pdh_id is null then 0 else 1 end) as TrtWithOperation" + Environment.NewLine;
 
-                sql += ", pld.pld_reference, pde_plndtl_reference" + Environment.NewLine;
+                sql += ", PLN_PlanDetail.pld_reference, pde_plndtl_reference" + Environment.NewLine;
                 // Takes the data of the most recent matching mass-maintenance header (highest
                 // mam_id) for this piece. The value is null when none exists.
                 sql += ", ( " + Environment.NewLine;
@@ -349,12 +350,12 @@ namespace NormeLin.Plm.Production
             sql += ") AND production_entity.obj_typ = " + (key.EntityType == MatprofupdType.MatOrd ? 3 : 10) + Environment.NewLine;
             sql += ")" + Environment.NewLine;
 
-            sql += ", PE_MatOrd_SameCompany_ToUpdate as (" + Environment.NewLine;
+            sql += "," + Environment.NewLine;
             // In profile-configuration mode, a piece needs an update when its weight is null or
             // zero, or when pde_poids_update is 1.
             if (ValvoNia.Base.Param.FeedbackBarWeight == ValvoNia.Base.Enums.BarWeight._Profile_Conf_)
             {
-                sql += "with PE_MatOrd_SameCompany_ToUpdate as(" + Environment.NewLine;
+                sql += "PE_MatOrd_SameCompany_ToUpdate as(" + Environment.NewLine;
                 sql += "SELECT *" + Environment.NewLine;
                 sql += "FROM PE_MatOrd_SameCompany cte" + Environment.NewLine;
                 sql += "WHERE (cte.pde_poids IS NULL OR cte.pde_poids = 0 OR (cte.pde_poids_update IS NOT NULL AND cte.pde_poids_update = 1))" + Environment.NewLine;
@@ -363,7 +364,7 @@ namespace NormeLin.Plm.Production
             {
                 // In the other mode, the same selection is made, then the rows of those pde_ids
                 // are read again and added to it with UNION ALL.
-                sql += "with PE_MatOrd_SameCompany_ToUpdate_PdeIdNull AS (" + Environment.NewLine;
+                sql += "PE_MatOrd_SameCompany_ToUpdate_PdeIdNull AS (" + Environment.NewLine;
                 sql += "SELECT *" + Environment.NewLine;
                 sql += "FROM PE_MatOrd_SameCompany cte" + Environment.NewLine;
                 sql += "WHERE (cte.pde_poids IS NULL OR cte.pde_poids = 0 OR (cte.pde_poids_update IS NOT NULL AND cte.pde_poids_update = 1))" + Environment.NewLine;
@@ -391,17 +392,17 @@ namespace NormeLin.Plm.Production
             sql += "WHERE production_entity.pdp_id IN (SELECT pdp_id FROM production_declaration_prod WHERE com_id = " + key.CompanyId + ")" + Environment.NewLine;
             sql += ")" + Environment.NewLine;
 
-            sql += ", PE_MatPrf_SameCompany_ToUpdate as (" + Environment.NewLine;
+            sql += "," + Environment.NewLine;
             if (ValvoNia.Base.Param.FeedbackBarWeight == ValvoNia.Base.Enums.BarWeight._Profile_Conf_)
             {
-                sql += "with PE_MatPrf_SameCompany_ToUpdate as(" + Environment.NewLine;
+                sql += "PE_MatPrf_SameCompany_ToUpdate as(" + Environment.NewLine;
                 sql += "SELECT *" + Environment.NewLine;
                 sql += "FROM PE_MatPrf_SameCompany cte" + Environment.NewLine;
                 sql += "WHERE (cte.pde_poids IS NULL OR cte.pde_poids = 0 OR (cte.pde_poids_update IS NOT NULL AND cte.pde_poids_update = 1))" + Environment.NewLine;
             }
             else
             {
-                sql += "with PE_MatPrf_SameCompany_ToUpdate_PdeIdNull AS (" + Environment.NewLine;
+                sql += "PE_MatPrf_SameCompany_ToUpdate_PdeIdNull AS (" + Environment.NewLine;
                 sql += "SELECT *" + Environment.NewLine;
                 sql += "FROM PE_MatPrf_SameCompany cte" + Environment.NewLine;
                 sql += "WHERE (cte.pde_poids IS NULL OR cte.pde_poids = 0 OR (cte.pde_poids_update IS NOT NULL AND cte.pde_poids_update = 1))" + Environment.NewLine;
