@@ -54,7 +54,7 @@ namespace NormeLin.Plm.Providers.Feedback
             }
             // Parameters are read for the workstation's company, not the operator's, so the flags
             // follow the workstation.
-            Param_Table cmpPrmsTab = Param_Factory.GetParams(new List<int>() {workstaionRow.CPY_ID.ToInt32() }, new List<string>() { lm.Comp("FB_VIRTUAL_MAG_ENABLED"), lm.Comp("FB_REWIND_ENABLED"), lm.Comp("FB_UNLOAD_ENABLED"),  lm.Comp("DEVICE"), lm.Comp("INF_TYPE_CALCULATE_COST_PROD") }, Connection);
+            Param_Table cmpPrmsTab = Param_Factory.GetParams(new List<int>() {workstaionRow.CPY_ID.ToInt32() }, new List<string>() { lm.Comp("FB_VIRTUAL_MAG_ENABLED"), lm.Comp("FB_REWIND_ENABLED"), lm.Comp("FB_UNLOAD_ENABLED"),  lm.Comp("DEVICE"), lm.Comp("INF_TYPE_CALCULATE_COST_PROD"), lm.Comp("PAR_VIEW_FEEDBACK_PROD_DGR") }, Connection);
             // These stay at the enum default when no matching parameter row comes back.
             PreparationDegree viewFeedbackPrepDegree = default(PreparationDegree);
             ProdPriorityMode prodPriorityType = default(ProdPriorityMode);
