@@ -70,6 +70,7 @@ namespace NormeLin.Plm.Providers.Handling
                 Handling_Row newHandlingRow = null;
                 int lastPcs = 0;
                 int lastWs = 0;
+                List<int> allPcsIds = new List<int>();
                 // handling interchange
                 for (int ibfCAtiD = 0; ibfCAtiD < bradavanBarsError.Count; ibfCAtiD++)
                 {
@@ -102,8 +103,8 @@ namespace NormeLin.Plm.Providers.Handling
 
                     }
 
-                    // delete last postworkstation
-                    Handling_Factory.ClearHandlingFromPcsId(bradavanPcsId, Connection);
+                    // last postworkstation of these pieces is deleted just before save
+                    allPcsIds.AddRange(bradavanPcsId);
 
                     bool bFirstRow = true;
 
@@ -306,6 +307,8 @@ namespace NormeLin.Plm.Providers.Handling
 
                 // All rows are saved in one go, only after every piece has been checked. Cancelled
                 // transfers are then flagged by this call's group guid.
+                // delete last postworkstation
+                Handling_Factory.ClearHandlingFromPcsId(allPcsIds, Connection);
                 handlingTable.FactorySave();
                 // update status for checking
                 UpdateTransfertCanceled(grpGuid, Connection);
@@ -335,11 +338,14 @@ namespace NormeLin.Plm.Providers.Handling
                 DbCommand cmd = null;
 
                 cmd = connection.GetCommand(spName);
-                cmd.CommandType = CommandType.StoredProcedure;
+                using (cmd)
+                {
+                    cmd.CommandType = CommandType.StoredProcedure;
 
-                connection.AddParameter(cmd, "@HAN_GUID", DbType.Guid, grpGuid);
+                    connection.AddParameter(cmd, "@HAN_GUID", DbType.Guid, grpGuid);
 
-                cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
+                }
 
 
             }
