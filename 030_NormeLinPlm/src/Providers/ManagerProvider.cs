@@ -57,7 +57,8 @@ namespace NormeLin.Plm.Providers
             bool hasObjectsToSave = hasBookingToCreate == true ||
                                     hasBookingToUpdate == true ||
                                     hasNeststkToCreate == true ||
-                                    hasNeststkToUpdate == true;
+                                    hasNeststkToUpdate == true ||
+                                    bookingManager.StockArticleToCreateKeyList?.Any() == true;
 
             bool hasBookingToDelete = bookingManager.BookingToDeleteList?.Any() == true;
             bool hasStockArticleToCreate = bookingManager.StockArticleToCreateKeyList?.Any() == true;
@@ -173,9 +174,14 @@ namespace NormeLin.Plm.Providers
                 #region Update objects. StockArticles, Bookings, Neststk.
                 // This must run before the booking loops below, because they read the Id assigned
                 // here to resolve negative stock article ids. If StockArticleToCreateKeyList has
-                // items but no booking is created or updated, sta_Tab is still null at this point.
+                // items but no booking is created or updated, an empty stock article table is used.
                 if (hasStockArticleToCreate == true)
                 {
+                    if (sta_Tab == null)
+                    {
+                        sta_Tab = StockArticle_Factory.GetEmptyTable(Connection);
+                        db.Add(sta_Tab);
+                    }
                     foreach (IStockArticle sta in bookingManager.StockArticleToCreateKeyList)
                     {
                         StockArticle_Row row = NormeLin.Base.Providers.Mappers.Stock.StockArticleMapper.ToNewRow(sta, sta_Tab);
@@ -332,9 +338,9 @@ namespace NormeLin.Plm.Providers
             bool hasDelete = heatManager.ToDeleteList?.Any() == true;
             bool hasNeststkUpdates = heatManager.NeststkToUpdateList?.Any() == true;
 
-            // When NeststkToUpdateList has items but nothing is created, updated or deleted, none
-            // of the branches runs and those nesting stock changes are not saved.
-            if (hasUpdates == true || (hasDelete == true && hasNeststkUpdates == true))
+            // When NeststkToUpdateList has items but nothing is created, updated or deleted, the
+            // combined save still runs and those nesting stock changes are saved.
+            if (hasUpdates == true || hasNeststkUpdates == true)
             {
                 //Data and table init
                 SP_Database db = new SP_Database(null);
