@@ -188,6 +188,8 @@ namespace NormeLin.Plm.Providers.Mappers.Analysis
         {
             // Get value function to extract the analysis data (DataTable).
             var getAnalysisDataByAnalysisPeriod = GetAnalysisDataByAnalysisPeriodProvider(queryObject);
+            if (null == getAnalysisDataByAnalysisPeriod)
+                throw new ArgumentNullException();
 
             // This list contains the datatables containing the analysis values
             var analysisDataCollection = new List<(IAnalysisPeriod analysisPeriod, DataTable dataTable)>();
