@@ -178,6 +178,11 @@ namespace NormeLin.Plm.Providers.Mappers.Nesting
 			nestBarRow.BAR_U_MGT = nestBar.Umanagement;
 			nestBarRow.BAR_XID = nestBar.ExternalId;
 			nestBarRow.BDL_ID = nestBar.BundleId;
+			nestBarRow.CNT_ID = nestBar.ContractId;
+			nestBarRow.COM_ID = nestBar.ProjectId;
+			nestBarRow.CUT_PART_MEF_ID = nestBar.CutPartMefId;
+			nestBarRow.CUT_PART_NED_ID = nestBar.CutPartNedId;
+			nestBarRow.CUT_PART_RAT_NED_ID = nestBar.CutPartRatNedId;
 			nestBarRow.LOT_ORD = nestBar.BundleOrder;
 			nestBarRow.NES_ID = nestBar.NestingId;
 			nestBarRow.NST_ID = nestBar.NestDorrevikId;
