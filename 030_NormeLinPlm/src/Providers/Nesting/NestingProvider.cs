@@ -385,11 +385,15 @@ namespace NormeLin.Plm.Providers.Nesting
                     if (priceEnquiryDetailToSetProductionDeleted)
                         priEndIds.UnionWith(nestingStockManager.PriceEnquiryDetailToSetProductionDeletedList);
 
+                    if (priceEnquiryDetailToUpdate)
+                        foreach (var item in nestingStockManager.PriceEnquiryDetailToUpdateList)
+                            priEndIds.Add(item.Id);
+
                     priceEnquiryDetailTable = PriceEnquiryDetail_Factory.GetByIds(priEndIds, Connection);
                     spDatabase.Add(priceEnquiryDetailTable);
                 }
 
-                if (priceEnquiryDetailToUpdate)
+                if (priceEnquiryDetailToUpdate && !(priceEnquiryDetailToSetProductionChanged || priceEnquiryDetailToSetProductionDeleted))
                 {
                     var itemIds = new HashSet<int>();
                     foreach (var item in nestingStockManager.PriceEnquiryDetailToUpdateList)
