@@ -47,7 +47,7 @@ namespace NormeLin.Plm.Providers.WorkUnit
 
             sql = @"INSERT INTO [Data_Prod_A4J_Base].[dbo].[WorkUnit_Table] (WUTypeID, [Label], ProgressMode, [Timestamp])
 			        OUTPUT INSERTED.[GUID]
-			        VALUES (NULL, @LABEL, @PROGRESSMODE, @TIMESTAMP)";
+			        VALUES (@TYPEGUID, @LABEL, @PROGRESSMODE, @TIMESTAMP)";
 
             System.Data.Common.DbCommand cmd = dbConnection.GetCommand(sql);
             dbConnection.AddGuidParameter(cmd, "@TYPEGUID", typeGuid);
@@ -85,8 +85,8 @@ namespace NormeLin.Plm.Providers.WorkUnit
                     [Timestamp] = @TIMESTAMP
                   WHERE
                     [GUID] = @GUID",
-                 "log".If(log != null),
-                 "result".If(result != null));
+                 "[Log] = @LOG,".If(log != null),
+                 "[Result] = @RESULT,".If(result != null));
 
                 cmd = dbConnection.GetCommand(sql);
                 dbConnection.AddGuidParameter(cmd, "@GUID", guid);
@@ -140,6 +140,7 @@ namespace NormeLin.Plm.Providers.WorkUnit
 
                     dbConnection.AddGuidParameter(cmd, "@GUID", guid);
                     dbConnection.AddIntParameter(cmd, "@PROGRESS", value);
+                    dbConnection.AddDateTimeParameter(cmd, "@TIMESTAMP", DateTime.Now);
 
                     // Zero affected rows means no row has this GUID.
                     if (dbConnection.ExecDbCommandNonQuery(cmd, false) == 0)
