@@ -157,7 +157,7 @@ namespace NormeLin.Plm.Report.Report_Production_Tooling
             queryToolingDataWorkstation += $"(select count(*) from ROUND_PROD_EXECUTION where ROUND_PROD_EXECUTION.GUID_ORW_WORKSHOP = ORDER_ROUND_WORKSHOP.GUID)'PRODUCTION_FEEDBACK', " + Environment.NewLine;
             queryToolingDataWorkstation += $"NEST_DETAIL.NED_ID," + Environment.NewLine;
             queryToolingDataWorkstation += $"ORW_ID, RND_ORDER.RNO_ID" + Environment.NewLine;
-            queryToolingDataWorkstation += $"FROM NEST_DETAIL,RND_ORDER,ORDER_ROUND_WORKSHOP " + Environment.NewLine;
+            queryToolingDataWorkstation += $"FROM NEST_DETAIL " + Environment.NewLine;
 
 
             queryToolingDataWorkstation += $"INNER JOIN  BAR ON BAR.GUID=NEST_DETAIL.BAR_ID" + Environment.NewLine;
@@ -166,9 +166,8 @@ namespace NormeLin.Plm.Report.Report_Production_Tooling
             queryToolingDataWorkstation += $"INNER JOIN  ORDER_ROUND_WORKSHOP ON ORDER_ROUND_WORKSHOP.GUID_ORW_NEST_DETAIL=NEST_DETAIL.GUID" + Environment.NewLine;
             queryToolingDataWorkstation += $"INNER JOIN  RND_ORDER ON ORDER_ROUND_WORKSHOP.ORW_ID = RND_ORDER.GUID" + Environment.NewLine;
 
-            // "in (0,NULL)" only matches 0, because a comparison with NULL is never true; rows
-            // whose flag is NULL are excluded.
-            queryToolingDataWorkstation += $"WHERE RND_ORDER.MARKED_DELETE in (0,NULL) AND NEST_DETAIL.MARKED_DELETE in (0,NULL)" 
+            // Rows whose flag is 0 or NULL are kept.
+            queryToolingDataWorkstation += $"WHERE (RND_ORDER.MARKED_DELETE = 0 OR RND_ORDER.MARKED_DELETE IS NULL) AND (NEST_DETAIL.MARKED_DELETE = 0 OR NEST_DETAIL.MARKED_DELETE IS NULL)" 
             + Environment.NewLine;
 
             queryToolingDataWorkstation += " AND ORW_STA_ID in " + Environment.NewLine;
