@@ -171,7 +171,7 @@ namespace NormeLin.Plm
           {
             // A default DateTime serves only to carry the hour and minute. Each period is written
             // on its own line as "start - end".
-            xsb.AppendFormat("{0} - {1}" + System.Environment.NewLine,
+            xsb.AppendFormat("{0:HH:mm} - {1:HH:mm}" + System.Environment.NewLine,
               new DateTime().AddHours(xrow.StartTime.Hour).
                 AddMinutes(xrow.StartTime.Minute),
               new DateTime().AddHours(xrow.EndTime.Hour).
@@ -232,7 +232,7 @@ namespace NormeLin.Plm
           List<ScheduleDet_Row> xlist = new List<ScheduleDet_Row>();
           WorkTime xwtbaix = startWorkTime;
           WorkTime xwtalto = endWorkTime;
-          this.table.Filter=string.Format("(SCDD_SCOPCOD=218000005) AND (SCDD_DAY={0})",
+          this.table.Filter=string.Format("(SCDD_SCOPCOD=218000005) AND (SCDD_DAY={1})",
             scdId,
             (int)dayOfWeek);
           // Sorting by day and then start time means the row kept in the merge is the earliest
@@ -341,7 +341,7 @@ namespace NormeLin.Plm
           };
           List<ScheduleDet_Row> xlist = new List<ScheduleDet_Row>();
           List<ScheduleDet_Row> xlistadd = new List<ScheduleDet_Row>();
-          this.table.Filter = string.Format("(SCDD_SCOPCOD=218000005) AND (SCDD_DAY={0})",
+          this.table.Filter = string.Format("(SCDD_SCOPCOD=218000005) AND (SCDD_DAY={1})",
             scdId,
             (int)dayOfWeek);
           this.table.ApplySort(new ListSortDescriptionCollection(xlsda));
