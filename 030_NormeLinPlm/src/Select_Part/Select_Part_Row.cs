@@ -272,7 +272,7 @@ namespace NormeLin.Plm.Select_Part
 		{
 			get 
 			{
-				if (!KEYDI_ID.IsNullOrDbNull() && !KEYDG_GUID_INT.IsNullOrDbNull())
+				if (!KEYDI_ID.IsNullOrDbNull() && !string.IsNullOrEmpty(KEYDG_GUID_INT))
 					return true;
 				return false;
 			}
