@@ -55,9 +55,13 @@ namespace NormeLin.Plm.Ship.Carriage
             if (excludeSubcontracting)
             {
                 SP_DataTable tbl = null;
-                var query = "SELECT * "
+                var query = "SELECT C.* "
                             + Environment.NewLine
-                            + "FROM CARRIAGE "
+                            + "FROM CARRIAGE C WITH (NOLOCK) "
+                            + Environment.NewLine
+                            + "LEFT OUTER JOIN SUPPLIER W WITH (NOLOCK) ON W.SUP_ID = C.SUP_ID"
+                            + Environment.NewLine
+                            + "WHERE W.SUP_ID IS NULL"
                             + Environment.NewLine;
 
                 DbCommand cmd = cnxObject.GetCommand(query);
@@ -85,12 +89,12 @@ namespace NormeLin.Plm.Ship.Carriage
                         + Environment.NewLine
                         + "FROM CARRIAGE "
                         + Environment.NewLine
-                        + "WHERE CAR_ID IN ({@CAR_IDS})"
+                        + "WHERE CAR_ID IN (SELECT * FROM @CAR_IDS)"
                         + Environment.NewLine;
 
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(query);
-            den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "CAR_IDS", bradavanCarIds);
+            den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
            
             return new Carriage_Table(tbl);
         }
@@ -480,8 +484,8 @@ namespace NormeLin.Plm.Ship.Carriage
                 Environment.NewLine, 
                 "	CS.SHP_ID in (@SHP_IDS) " );
             DbCommand cmd = cnxObject.GetCommand(query);
-            den = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
             cnxObject.AddIntListParameter(cmd, "SHP_IDS", shpIdsHs);
+            den = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
             return new Carriage_Table(tbl);
         }
 
@@ -541,12 +545,12 @@ namespace NormeLin.Plm.Ship.Carriage
                         + "ON MEF.MEF_ID                                    = NST.MEF_ID " + Environment.NewLine
                         + "LEFT OUTER JOIN OP2OF00 SD " + Environment.NewLine
                         + " ON SD.NUMPR2O                                   = SHP.SHP_NBR " + Environment.NewLine
-                        + "LEFT OUTER JOIN SOLROZO_COMMON DBO.PROJECT_SDAT ok WITH(NOLOCK) " + Environment.NewLine
+                        + "LEFT OUTER JOIN SOLROZO_COMMON.DBO.PROJECT_SDAT ok WITH(NOLOCK) " + Environment.NewLine
 		                + " ON SD.FRCOD = Ok.jb2_fair_cod " + Environment.NewLine
                         + "LEFT JOIN SHIPMENT_DETAIL_UNBALANCE shu WITH (NOLOCK) ON shu.SDT_ID = sdet.SDT_ID" + Environment.NewLine;
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
-            den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
             ConnexionManager.PlmMain.AddParameter(cmd, "@CAR_ID", DbType.Int32, carId);
+            den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
             return tbl;
         }
 
@@ -561,8 +565,8 @@ namespace NormeLin.Plm.Ship.Carriage
                 query = query + "SELECT * FROM CARRIAGE WHERE VHC_CLS_ID = @VHC_CLS_ID" + System.Environment.NewLine;
 
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
-                den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@VHC_CLS_ID", System.Data.DbType.Int32, vhcClsMod);
+                den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 res = new Carriage_Table(tbl);
             }
             catch (Exception)
@@ -669,7 +673,11 @@ namespace NormeLin.Plm.Ship.Carriage
                     }
                 }
             }
-            catch{}
+            catch (Exception ex)
+            {
+                Log.WriteLog(ex);
+                throw;
+            }
             finally{
                 if (reader != null)
                 {
@@ -793,7 +801,7 @@ namespace NormeLin.Plm.Ship.Carriage
                 }
 
                 query += "AND C.COM_ID <= 0" + System.Environment.NewLine;
-                query += "AND SHU.UNB_ID <= 0" + System.Environment.NewLine;
+                query += "AND ISNULL(SHU.UNB_ID, -1) <= 0" + System.Environment.NewLine;
             }
             else if (filterMode == 1)
             {
@@ -1122,7 +1130,7 @@ namespace NormeLin.Plm.Ship.Carriage
             query = query + "INNER JOIN CLIENT CL WITH (NOLOCK) ON CL.CPY_ID = CY.CPY_ID" + System.Environment.NewLine;
             query = query + "LEFT OUTER JOIN PACKAGE_WEIGHT_TAB PKW ON PKW.PKG_ID = PKG.PKG_ID" + System.Environment.NewLine;
             query = query + "WHERE C.CAR_ID IN (@CAR_IDS) " + Environment.NewLine;
-            query = query + "GROUP BY CLI_PRF_PCK_SIZE";
+            query = query + "GROUP BY CLI_PRF_PCK_SIZE, PCK_SIZ";
 
             DbCommand cmd = connection.GetCommand(query);
             connection.AddIntListParameter(cmd, "CAR_IDS", idList);
@@ -1151,7 +1159,7 @@ namespace NormeLin.Plm.Ship.Carriage
                 query = query + "    LEFT OUTER JOIN NEST_STOCK NST WITH (NOLOCK) ON NST.SDT_ID = SD.SDT_ID" + Environment.NewLine;
                 query = query + "   	AND NST.TPP_ID = SD.TPP_ID" + Environment.NewLine;
                 query = query + "    WHERE P.CAR_ID  = @CAR_ID" + Environment.NewLine;
-                query = query + "   	AND NST.NST_ID <= 0" + Environment.NewLine;
+                query = query + "   	AND ISNULL(NST.NST_ID, -1) <= 0" + Environment.NewLine;
                 query = query + ") EMPTY_ELEMENTS" + Environment.NewLine;
                 
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
@@ -1200,9 +1208,10 @@ namespace NormeLin.Plm.Ship.Carriage
             {
                 return ConnexionManager.PlmMain.ExecDbCommandScalar(cmd, false).ToInt32(0);
             }
-            catch
+            catch (Exception ex)
             {
-                return 1;
+                Log.WriteLog(ex);
+                throw;
             }
         }
 
@@ -1372,9 +1381,9 @@ namespace NormeLin.Plm.Ship.Carriage
             query += "AND CARRIAGE.CAR_ID = PACKAGE.CAR_ID " + System.Environment.NewLine;
             query += "AND CARRIAGE.CAR_STA < @CAR_STA" + System.Environment.NewLine;
 
-            res = ConnexionManager.PlmMain.GetCommand(query);
-            ConnexionManager.PlmMain.AddParameter(res, "@SHP_ID", System.Data.DbType.Int32, shpId);
-            ConnexionManager.PlmMain.AddParameter(res, "@CAR_STA", System.Data.DbType.Int32, newStatus);
+            res = cnxObject.GetCommand(query);
+            cnxObject.AddParameter(res, "@SHP_ID", System.Data.DbType.Int32, shpId);
+            cnxObject.AddParameter(res, "@CAR_STA", System.Data.DbType.Int32, newStatus);
             return res;
         }
 
@@ -1390,9 +1399,9 @@ namespace NormeLin.Plm.Ship.Carriage
             query += "AND CARRIAGE.CAR_ID = P.CAR_ID " + System.Environment.NewLine;
             query += "AND CARRIAGE.CAR_STA < @CAR_STA " + System.Environment.NewLine;
 
-            res = ConnexionManager.PlmMain.GetCommand(query);
-            ConnexionManager.PlmMain.AddParameter(res, "@PKG_ID", System.Data.DbType.Int32, pkgId);
-            ConnexionManager.PlmMain.AddParameter(res, "@CAR_STA", System.Data.DbType.Int32, newStatus);
+            res = cnxObject.GetCommand(query);
+            cnxObject.AddParameter(res, "@PKG_ID", System.Data.DbType.Int32, pkgId);
+            cnxObject.AddParameter(res, "@CAR_STA", System.Data.DbType.Int32, newStatus);
             return res;
         }
 
