@@ -835,7 +835,7 @@ namespace NormeLin.Plm.Ship.Carriage
                     chkRes &= ~PackageStatus.NoNetGross;
 
                 if ( this.VHC_CLS_WGT.ToDouble(0) > 0 
-                    && this.VHC_CLS_WGT.ToDouble(0) < this.CAR_GRS_WGT.ToDouble(0) )
+                    && this.VHC_CLS_WGT.ToDouble(0) < (grsWgt ?? this.CAR_GRS_WGT.ToDouble(0)) )
                     chkRes |= PackageStatus.Overload;
                 else
                     chkRes &= ~PackageStatus.Overload;
