@@ -156,6 +156,7 @@ public static class CarriageShp_Factory
 			SP_DataTable dt = null;
 			string SQL = "Select CAR_SHP.* " + Environment.NewLine;
 			SQL = SQL + $"from {SP_TableList.Table[typeof(CarriageShp_Table)].SQLName}" + Environment.NewLine;
+			SQL = SQL + "inner join SHP ON CAR_SHP.SHP_ID = SHP.SHP_ID" + Environment.NewLine;
 			SQL = SQL + "WHERE MEF_ID = @MEF_ID" + Environment.NewLine;
 			// No newline follows this fragment, so the next AND is appended directly after the
 			// closing quote on the same line.
