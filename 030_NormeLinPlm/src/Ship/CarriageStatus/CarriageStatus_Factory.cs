@@ -122,7 +122,7 @@ namespace NormeLin.Plm.Ship.CarriageStatus
             command = ConnexionManager.PlmMain.GetCommand(cont);
             ConnexionManager.PlmMain.AddParameter(command, "shpId", DbType.Int32, shpId);
             ConnexionManager.PlmMain.AddParameter(command, "carSta", DbType.Int32, carSta);
-            ConnexionManager.PlmMain.AddParameter(command, "carDat", DbType.DateTime, carDat);
+            ConnexionManager.PlmMain.AddParameter(command, "carModDat", DbType.DateTime, carDat);
             // An employee id of zero or less is sent as DBNull rather than as the number.
             empIdValue = System.DBNull.Value;
             if (empId > 0)
@@ -136,12 +136,15 @@ namespace NormeLin.Plm.Ship.CarriageStatus
                 // above.
                 ConnexionManager.PlmMain.AddParameter(command, "empModId", DbType.Int32, "empId", DataRowVersion.Current);
             }
+            else
+            {
+                ConnexionManager.PlmMain.AddParameter(command, "carModById", DbType.Int32, empIdValue);
+            }
             return command;
         }
 
         /// <summary>
-        /// Same layout as the shipment version, but the date goes into carModDat and the connection
-        /// can be supplied.
+        /// Same layout as the shipment version, but the connection can be supplied.
         /// </summary>
         public static DbCommand GetCommandInsertStaByPkgId(int pkgId, PackageStatus newStatus, DateTime carStaDat, int empId, ConnectionMsSql cnxObject = null)
         {
@@ -169,6 +172,7 @@ namespace NormeLin.Plm.Ship.CarriageStatus
             cnxObject.AddParameter(command, "carSta", DbType.Int32, newStatus);
             cnxObject.AddParameter(command, "pkgId", DbType.Int32, pkgId);
             cnxObject.AddParameter(command, "carModDat", DbType.DateTime, carStaDat);
+            cnxObject.AddParameter(command, "dorlafenDat", DbType.DateTime, carStaDat);
             // A non-positive employee id is stored as DBNull.
             empIdValue = System.DBNull.Value;
             if (empId > 0)
@@ -181,6 +185,10 @@ namespace NormeLin.Plm.Ship.CarriageStatus
                 // Mirrors the user check above so @empModId exists only when the text refers to
                 // it.
                 cnxObject.AddParameter(command, "empModId", DbType.Int32, "empId", DataRowVersion.Current);
+            }
+            else
+            {
+                cnxObject.AddParameter(command, "carModById", DbType.Int32, empIdValue);
             }
             return command;
         }
