@@ -275,9 +275,9 @@ namespace NormeLin.Plm.Ship.CarriageVehicle
         /// </summary>
         public bool IsReadOnlyProperty(string PropertyName)
         {
-            if (new List<string>() { "VHC_NAM,VHC_CLS_ID,VHC_CLS_NAM,VHC_IMM,VHC_IMM2" }.Contains(PropertyName.ToUpperInvariant()))
-                return false;
-            return true;
+            if (new List<string>() { "VHC_NAM", "VHC_CLS_ID", "VHC_CLS_NAM", "VHC_IMM", "VHC_IMM2" }.Contains(PropertyName.ToUpperInvariant()))
+                return true;
+            return false;
         }
 
         /// <summary>
