@@ -1172,15 +1172,17 @@ namespace NormeLin.Plm.Ship.DeliverySheet
                     }
                 }
 
-                // The lookup caches are static and survive between calls, so they are cleared
-                // after a successful snapshot to make the next snapshot reload current data. If an
-                // exception escapes to the outer catch, this line is skipped and the caches keep
-                // their contents for the next call.
-                ResetUniqueTables();
             }
             catch (Exception ex)
             {
                 Log.WriteLog(ex, "On DeliverySheet_Factory.TakeSnapshot", "", false);
+            }
+            finally
+            {
+                // The lookup caches are static and survive between calls, so they are cleared
+                // after every snapshot, even one that failed, to make the next snapshot reload
+                // current data.
+                ResetUniqueTables();
             }
 
             return deliverySheetList;
