@@ -132,7 +132,7 @@ namespace NormeLin.Plm.Ship.Interaction
                 " WHERE pja_id in ({0}))" + Environment.NewLine +
                 " UNION" + Environment.NewLine +
                 " SELECT pck_ass_id AS assIdLevelTwo, * FROM cpck_package_detail" + Environment.NewLine +
-                " WHERE pck_ass_id IN (SELECT panl2.panl2_dwg_id FROM cprj_project_assembly_level_two pal2" + Environment.NewLine +
+                " WHERE pck_ass_dwg_id IN (SELECT panl2.panl2_dwg_id FROM cprj_project_assembly_level_two pal2" + Environment.NewLine +
                 " LEFT JOIN cprj_project_assembly_nesting_level_two panl2 ON panl2.panl2_assembly_level_two_id = pal2.pal2_id" + Environment.NewLine +
                 " WHERE pal2.pal2_project_assembly_id in ({0}))";
         }
