@@ -34,8 +34,6 @@ namespace NormeLin.Plm.Ship.Interaction
 
                     cmdsText += "" + Environment.NewLine;
 
-                    cmdsText += "Order By DET_ID;" + Environment.NewLine;
-
                     // The ids are ints, so string.Join only writes digits and commas: {4, 7}
                     // becomes "IN (4,7)". A very long list makes an equally long IN clause in a
                     // single statement.
@@ -75,8 +73,6 @@ namespace NormeLin.Plm.Ship.Interaction
 
                     cmdsText += "" + Environment.NewLine;
 
-                    cmdsText += "Order By DET_ID;" + Environment.NewLine;
-
                     cmdsText += string.Format(@"Delete From [dbo].[SHIPMENT_DET]
                                                 Where DET_ID IN (SELECT DET_ID FROM [SHIPMENT_DET]
                                                                 INNER JOIN [DRAWIN] ON [SHIPMENT_DET].DWG_ID = [DRAWIN].DWG_ID
@@ -109,8 +105,6 @@ namespace NormeLin.Plm.Ship.Interaction
 
                     cmdsText += "" + Environment.NewLine;
 
-                    cmdsText += "Order By DET_ID;" + Environment.NewLine;
-
                     cmdsText += string.Format(@"Delete From [dbo].[SHIPMENT_DET]
                                                 Where DET_ID IN (SELECT DET_ID FROM [SHIPMENT_DET]
                                                                 INNER JOIN [DRAWIN] ON [SHIPMENT_DET].DWG_ID = [DRAWIN].DWG_ID
@@ -141,8 +135,6 @@ namespace NormeLin.Plm.Ship.Interaction
 
                 cmdsText += "" + Environment.NewLine;
 
-                cmdsText += "Order By DET_ID;" + Environment.NewLine;
-
                 cmdsText += string.Format(@"Delete From [dbo].[SHIPMENT_DET]
                 Where DET_ID IN (SELECT DET_ID FROM [SHIPMENT_DET]
                              INNER JOIN DRAWIN ON [SHIPMENT_DET].[DWG_ID] = [DRAWIN].DWG_ID
@@ -171,8 +163,6 @@ WHERE DRAWIN.PCE_ID = {0} AND DRAWIN.ASS_ID = {1});", pceId, assId);
                 string cmdsText = "";
 
                 cmdsText += "" + Environment.NewLine;
-
-                cmdsText += "Order By DET_ID;" + Environment.NewLine;
 
                 cmdsText += string.Format(@"Delete From [dbo].[SHIPMENT_DET]
                 Where DET_ID IN (SELECT DET_ID FROM [SHIPMENT_DET]
