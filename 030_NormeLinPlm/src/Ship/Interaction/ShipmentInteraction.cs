@@ -30,11 +30,7 @@ namespace NormeLin.Plm.Ship.Interaction
         private static string Sp002()
         {
             string s = "";
-            s += "    " + "(" + 16.ToString() + Environment.NewLine;
-            s += "    @BuilderShipmentId     INT = NULL " + Environment.NewLine;
-            s += "     ) AS BEGIN " + Environment.NewLine;
             s += "{0}";
-            s += "END" + Environment.NewLine;
             return s;
         }
         
@@ -255,11 +251,12 @@ namespace NormeLin.Plm.Ship.Interaction
             sp += "DECLARE @F_PRODUCTION_ID INT" + Environment.NewLine;
             sp += "DECLARE @BUILDER_DWG_ID INT" + Environment.NewLine;
             sp += "DECLARE @BUILDER_PRD_ID INT" + Environment.NewLine;
+            sp += "SET @BUILDER_DWG_ID = @BuilderDrawingId" + Environment.NewLine;
             sp += "DECLARE ASS_CURSOR CURSOR FOR " + Environment.NewLine;
             sp += "SELECT ASSEMBLY_ID, PRODUCTION_ID FROM Bom WHERE BuilderDrawingId=@BuilderDrawingId AND PRODUCTION_ID=@PRODUCTION_ID"
                   + Environment.NewLine;
             sp += "OPEN ASS_CURSOR" + Environment.NewLine;
-            sp += "FETCH NEXT FROM ASS_CURSOR INTO @BUILDER_DWG_ID, @BUILDER_PRD_ID" + Environment.NewLine;
+            sp += "FETCH NEXT FROM ASS_CURSOR INTO @F_ASSEMBLY_ID, @BUILDER_PRD_ID" + Environment.NewLine;
             
             sp += "WHILE @@FETCH_STATUS=0" + Environment.NewLine;
             sp += "BEGIN " + Environment.NewLine;
@@ -274,7 +271,7 @@ namespace NormeLin.Plm.Ship.Interaction
             sp += "In_Prd_Backup @BUILDER_DWG_ID, @BUILDER_PRD_ID, @BUILDER_DWG_ID, @BUILDER_PRD_ID" + Environment.NewLine;
             sp += "In_Ass_Post_Backup @BUILDER_DWG_ID, @BUILDER_PRD_ID, @BUILDER_DWG_ID, @BUILDER_PRD_ID" + Environment.NewLine;
             sp += "In_Condition_Backup @BUILDER_DWG_ID, @BUILDER_PRD_ID, @BUILDER_DWG_ID, @BUILDER_PRD_ID" + Environment.NewLine;
-            sp += "FETCH NEXT FROM ASS_CURSOR INTO @BUILDER_DWG_ID, @BUILDER_PRD_ID" + Environment.NewLine;
+            sp += "FETCH NEXT FROM ASS_CURSOR INTO @F_ASSEMBLY_ID, @BUILDER_PRD_ID" + Environment.NewLine;
             sp += "END" + Environment.NewLine;
             sp += "CLOSE ASS_CURSOR" + Environment.NewLine;
             sp += "DEALLOCATE ASS_CURSOR	" + Environment.NewLine;
@@ -307,6 +304,7 @@ namespace NormeLin.Plm.Ship.Interaction
             sp += "CLOSE PRD_CURSOR	" + Environment.NewLine;
             sp += "DEALLOCATE PRD_CURSOR	" + Environment.NewLine;
             sp += "END" + Environment.NewLine;
+            sp = "EXEC(N'" + sp.Replace("'", "''") + "')" + Environment.NewLine;
             sp += string.Format("EXEC [dbo].[Sp_BuilderAssCheck2] {0}, {1}", dwgId, assId) + Environment.NewLine;
 
             spResult = string.Format(Sp002(), sp);
@@ -334,11 +332,14 @@ namespace NormeLin.Plm.Ship.Interaction
         
             sp += "DECLARE @F_ASSEMBLY_ID INT" + Environment.NewLine;
             sp += "DECLARE @F_PRODUCTION_ID INT" + Environment.NewLine;
+            sp += "DECLARE @BUILDER_DWG_ID INT" + Environment.NewLine;
+            sp += "DECLARE @BUILDER_PRD_ID INT" + Environment.NewLine;
+            sp += "SET @BUILDER_DWG_ID = @BuilderDrawingId" + Environment.NewLine;
             sp += "DECLARE ASS_CURSOR CURSOR FOR " + Environment.NewLine;
             sp += "SELECT  PRODUCTION_ID FROM Bom WHERE BuilderDrawingId=@BuilderDrawingId AND PRODUCTION_ID=@PRODUCTION_ID"
                   + Environment.NewLine;
             sp += "OPEN ASS_CURSOR" + Environment.NewLine;
-            sp += "FETCH NEXT FROM ASS_CURSOR INTO @BUILDER_DWG_ID, @BUILDER_PRD_ID" + Environment.NewLine;
+            sp += "FETCH NEXT FROM ASS_CURSOR INTO @BUILDER_PRD_ID" + Environment.NewLine;
             
             sp += "WHILE @@FETCH_STATUS=0" + Environment.NewLine;
             sp += "BEGIN " + Environment.NewLine;
@@ -351,11 +352,12 @@ namespace NormeLin.Plm.Ship.Interaction
             sp += "In_Prd_Backup @BUILDER_DWG_ID, @BUILDER_PRD_ID, @BUILDER_DWG_ID, @BUILDER_PRD_ID" + Environment.NewLine;
             sp += "In_Ass_Post_Backup @BUILDER_DWG_ID, @BUILDER_PRD_ID, @BUILDER_DWG_ID, @BUILDER_PRD_ID" + Environment.NewLine;
             sp += "In_Condition_Backup @BUILDER_DWG_ID, @BUILDER_PRD_ID, @BUILDER_DWG_ID, @BUILDER_PRD_ID" + Environment.NewLine;
-            sp += "FETCH NEXT FROM ASS_CURSOR INTO @F_ASSEMBLY_ID, @F_PRODUCTION_ID" + Environment.NewLine;
+            sp += "FETCH NEXT FROM ASS_CURSOR INTO @BUILDER_PRD_ID" + Environment.NewLine;
             sp += "END" + Environment.NewLine;
             sp += "CLOSE ASS_CURSOR" + Environment.NewLine;
             sp += "DEALLOCATE ASS_CURSOR	" + Environment.NewLine;
             sp += "END" + Environment.NewLine;
+            sp = "EXEC(N'" + sp.Replace("'", "''") + "')" + Environment.NewLine;
             sp += string.Format("EXEC [dbo].[Sp_BuilderAssWithPartCheck2] {0}, {1}", dwgId, assId) + Environment.NewLine;
 
             spResult = string.Format(Sp002(), sp);
@@ -448,6 +450,7 @@ Begin
 	DEALLOCATE PRD_CURSOR" + Environment.NewLine;
                 sp += "end" + Environment.NewLine;
                 sp += "END" + Environment.NewLine;
+                sp = "EXEC(N'" + sp.Replace("'", "''") + "')" + Environment.NewLine;
                 // The ids are joined with commas inside single quotes and passed as the one
                 // varchar(max) argument. For example, [3, 15] gives '3,15'.
                 sp += string.Format("EXEC [dbo].[Sp_BuilderAssByManyAssIdsCheck] '{0}'", string.Join(",", assIds.ToArray())) + Environment.NewLine;
@@ -546,6 +549,7 @@ Begin
 		DEALLOCATE PRD_CURSOR
 end
 END" + Environment.NewLine;
+                sp = "EXEC(N'" + sp.Replace("'", "''") + "')" + Environment.NewLine;
                 sp += string.Format("EXEC [dbo].[Sp_BuilderDwgByManyDwgIdsCheck] '{0}'", string.Join(",", dwgIds.ToArray())) + Environment.NewLine;
 
                 spResult = string.Format(Sp002(), sp);
@@ -579,6 +583,8 @@ END" + Environment.NewLine;
                 sp += " declare @PRODUCTION_ID INT" + Environment.NewLine;
                 
                 sp += "DECLARE @F_PRODUCTION_ID INT" + Environment.NewLine;
+                sp += "DECLARE @BUILDER_DWG_ID INT" + Environment.NewLine;
+                sp += "DECLARE @BUILDER_PRD_ID INT" + Environment.NewLine;
                 sp += @"while Len(@Production_Ids) > 0
 Begin
 	If charindex(',', @Production_Ids) > 0
@@ -596,9 +602,9 @@ Begin
  DELETE MyTable WHERE key = @Item*/
  SET @PRODUCTION_ID = CAST(@Item AS INT)
 	DECLARE PRD_CURSOR CURSOR FOR 
-	SELECT  PRODUCTION_ID FROM Bom WHERE BuilderDrawingId=@BuilderDrawingId AND PRODUCTION_ID=@PRODUCTION_ID
+	SELECT  BuilderDrawingId, PRODUCTION_ID FROM Bom WHERE PRODUCTION_ID=@PRODUCTION_ID
 	OPEN PRD_CURSOR
-	FETCH NEXT FROM PRD_CURSOR INTO @F_ASSEMBLY_ID, @F_PRODUCTION_ID
+	FETCH NEXT FROM PRD_CURSOR INTO @BUILDER_DWG_ID, @BUILDER_PRD_ID
 
 	WHILE @@FETCH_STATUS=0
 	BEGIN 
@@ -612,12 +618,13 @@ Begin
 		In_Ass_Post_Backup @BUILDER_DWG_ID, @BUILDER_PRD_ID, @BUILDER_DWG_ID, @BUILDER_PRD_ID
 		In_Condition_Backup @BUILDER_DWG_ID, @BUILDER_PRD_ID, @BUILDER_DWG_ID, @BUILDER_PRD_ID
 
-		FETCH NEXT FROM PRD_CURSOR INTO @F_ASSEMBLY_ID, @F_PRODUCTION_ID
+		FETCH NEXT FROM PRD_CURSOR INTO @BUILDER_DWG_ID, @BUILDER_PRD_ID
 		END
 		CLOSE PRD_CURSOR	
 		DEALLOCATE PRD_CURSOR
 end
 END" + Environment.NewLine;
+                sp = "EXEC(N'" + sp.Replace("'", "''") + "')" + Environment.NewLine;
                 sp += string.Format("EXEC [dbo].[Sp_BuilderAssByManyAssIdsWithPartCheck] '{0}'", string.Join(",", assIds.ToArray())) + Environment.NewLine;
 
                 spResult = string.Format(Sp002(), sp);
@@ -688,6 +695,7 @@ Begin
 	
 end
 END" + Environment.NewLine;
+                sp = "EXEC(N'" + sp.Replace("'", "''") + "')" + Environment.NewLine;
                 // pceIds are passed as the comma list, and the procedure treats each one as an
                 // ASSEMBLY_ID.
                 sp += string.Format("EXEC [dbo].[Sp_BuilderPceByManyIdsCheck] '{0}'", string.Join(",", pceIds.ToArray())) + Environment.NewLine;
@@ -794,6 +802,7 @@ CLOSE ASS_CURSOR
 DEALLOCATE ASS_CURSOR	
 end" + Environment.NewLine;
                 sp += "END" + Environment.NewLine;
+                sp = "EXEC(N'" + sp.Replace("'", "''") + "')" + Environment.NewLine;
                 sp += string.Format("EXEC [dbo].[Sp_BuilderAssByPceIdCheck] '{0}'", string.Join(",", pceIds.ToArray())) + Environment.NewLine;
 
                 spResult = string.Format(Sp002(), sp);
@@ -820,6 +829,8 @@ end" + Environment.NewLine;
             sp += "DECLARE @F_ASSEMBLY_ID INT" + Environment.NewLine;
             sp += "DECLARE @F_PRODUCTION_ID INT" + Environment.NewLine;
             sp += "DECLARE @PCE_PRODUCTION_ID INT" + Environment.NewLine;
+            sp += "DECLARE @BUILDER_DWG_ID INT" + Environment.NewLine;
+            sp += "SET @BUILDER_DWG_ID = @BuilderDrawingId" + Environment.NewLine;
             sp += "DECLARE @ASSEMBLY_ID INT" + Environment.NewLine;
             sp += "DECLARE @PCE_ASSEMBLY_ID INT" + Environment.NewLine;
             sp += "DECLARE @PRT_DELI_ID INT" + Environment.NewLine;
@@ -841,6 +852,7 @@ end" + Environment.NewLine;
             sp += "CLOSE ASS_CURSOR" + Environment.NewLine;
             sp += "DEALLOCATE ASS_CURSOR" + Environment.NewLine;
             sp += "END" + Environment.NewLine;
+            sp = "EXEC(N'" + sp.Replace("'", "''") + "')" + Environment.NewLine;
             sp += string.Format("EXEC [dbo].[Sp_BuilderAssByPce] {0}, {1}", assId, pceId) + Environment.NewLine;
 
             spResult = string.Format(Sp002(), sp);
