@@ -294,7 +294,7 @@ namespace NormeLin.Plm.Ship.Package
                 sSql += "		INNER JOIN plm.WsBar b ON b.BAR_ID=p.PCE_BAR" + Environment.NewLine;
                 sSql += "		WHERE p.PCE_MEF=@MEF_ID" + Environment.NewLine;
                 sSql += "		AND (b.BAR_PROT_ID IS NOT NULL)" + Environment.NewLine;
-                sSql += "		AND（b.BAR_PKG <> pa.PA_PKG)" + Environment.NewLine;
+                sSql += "		AND (b.BAR_PKG <> pa.PA_PKG)" + Environment.NewLine;
                 sSql += ")" + Environment.NewLine;
 
                 var cmd = ConnexionManager.PlmMain.GetCommand(sSql);
@@ -388,15 +388,15 @@ namespace NormeLin.Plm.Ship.Package
 	                                Left outer join plm.user_ usr			ON usr.USR_ID = pkg.PKG_IS_USR  
 	                            WHERE
 		                            pkg.PKG_CREA_DAT >= @START_DATE
-		                            AND pkg.PKG_CREA_DAT <= @END_DATE
-                                    { "i".If(companyId>0) }AND pkg.COM_CPY_ID = @COM_ID
+		                            AND pkg.PKG_CREA_DAT < @END_DATE
+                                    { (companyId > 0 ? "AND pkg.COM_CPY_ID = @COM_ID" : "") }
 	                            ";
 
                 var cmd = cnxObject.GetCommand(sSql); 
-                // Both bounds are cut to midnight. With end 2024-03-05 14:00, only packages
-                // created at or before 2024-03-05 00:00 match.
+                // Both bounds are cut to midnight. The end bound is the next midnight, excluded, so
+                // with end 2024-03-05 14:00, every package created on 2024-03-05 matches.
                 cnxObject.AddDateParameter(cmd, "@START_DATE", startDate.Date);
-                cnxObject.AddDateParameter(cmd, "@END_DATE", endDate.Date);
+                cnxObject.AddDateParameter(cmd, "@END_DATE", endDate.Date.AddDays(1));
                 // The company filter and its parameter apply only when companyId is positive. Zero
                 // or less returns every company.
                 if (companyId > 0)
@@ -521,7 +521,7 @@ namespace NormeLin.Plm.Ship.Package
 			INNER JOIN plm.Company com1 ON com1.CPY_ID=Package.PKG_COM_ID
 			LEFT OUTER JOIN plm.Carrier Carrier ON Carrier.CAR_ID=Package.PKG_CAR_ID
 			LEFT OUTER JOIN plm.user_ Username ON Username.USR_ID=Package.PKG_IS_USR
-			WHERE plm.Package.PKG_ID = -1 /*on rajoute une clause inexistante pour avoir une table vide*/", out _daAdapter));
+			WHERE Package.PKG_ID = -1 /*on rajoute une clause inexistante pour avoir une table vide*/", out _daAdapter));
 
 		}
 
@@ -595,6 +595,7 @@ namespace NormeLin.Plm.Ship.Package
             sSql += "(SELECT PKG_ID FROM plm.WsPackage" + Environment.NewLine;
             sSql += "WHERE PKG_ID = @PKG_ID" + Environment.NewLine;
             sSql += "AND PKG_EXP != 1 " + Environment.NewLine;
+            sSql += ")" + Environment.NewLine;
 			var cmd = ConnexionManager.PlmMain.GetCommand(sSql);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@PKG_ID", pkgId);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@PKG_EXP", 1);
