@@ -490,7 +490,12 @@ namespace NormeLin.Plm.Ship.Package
 				{
 					if (!this.WS_ID.IsNullOrDbNull())
 					{
-						global::NormeLin.Plm.Ws.Ws_Table wsTable = (this.Table as global::NormeLin.Plm.Ship.Commons.IPackage_Table).WsTable;
+						global::NormeLin.Plm.Ship.Commons.IPackage_Table packageTable = this.Table as global::NormeLin.Plm.Ship.Commons.IPackage_Table;
+						if (packageTable == null)
+						{
+							return null;
+						}
+						global::NormeLin.Plm.Ws.Ws_Table wsTable = packageTable.WsTable;
 						System.Data.DataRow[] array = wsTable.SelectDataRows("WS_ID = " + this.WS_ID.ToInt32(0).ToString());
 						if (array.Length == 1)
 						{
@@ -599,7 +604,7 @@ namespace NormeLin.Plm.Ship.Package
 		{
 			get
 			{
-				if (this.ContainProperty("#COM_SHP_AREA_COEF"))
+				if (this.ContainProperty("#COM_SHP_WEIGHT_COEF"))
 				{
 					return this.PKG_GRS_WGT.ToDouble(0) * this.COM_SHP_WEIGHT_COEF.ToDouble(0) / 100.0;
 				}
@@ -717,12 +722,12 @@ namespace NormeLin.Plm.Ship.Package
 
 
 		/// <summary>
-		/// Adds the tare on top of the current gross value, so every call raises gross by the tare
-		/// again.
+		/// Sets the gross value to the net value plus the tare, so repeated calls give the same
+		/// result.
 		/// </summary>
 		private void AddTareToGrossWeight()
 		{
-			this.PKG_GRS_WGT = (this.PKG_GRS_WGT.ToDouble(0) + this.PKG_TAR_WGT.ToDouble(0));
+			this.PKG_GRS_WGT = (this.PKG_NET_WGT.ToDouble(0) + this.PKG_TAR_WGT.ToDouble(0));
 		}
 
 
