@@ -470,13 +470,13 @@ namespace NormeLin.Plm.Ship.PackageComponentView
                 sqlCommand += queryForWeight;
 
 
-                // The command and the adapter are taken from the main connection.
-                var com = ConnexionManager.PlmMain.GetCommand(sqlCommand);
+                // The command and the adapter are taken from the given connection.
+                var com = cnxObject.GetCommand(sqlCommand);
 
-                ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(com, DataBaseNames.Property.PARAM_COLUMN_NAME_ComId, DbType.Int32, comId);
+                ((ConnectionFlavorBase)cnxObject).AddParameter(com, DataBaseNames.Property.PARAM_COLUMN_NAME_ComId, DbType.Int32, comId);
                 // The two extra false arguments change how this table is filled, compared with the
                 // other methods.
-                daf = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(com, ref table, false, false);
+                daf = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(com, ref table, false, false);
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_ShpTotal].ReadOnly = false;
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_PceWgtString].ReadOnly = false;
 
