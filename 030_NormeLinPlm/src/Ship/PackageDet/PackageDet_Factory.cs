@@ -82,7 +82,7 @@ namespace NormeLin.Plm.Ship.PackageDet
             }
             catch
             {
-                tbl = null;
+                throw;
             }
             return tbl;
         }
@@ -115,7 +115,7 @@ namespace NormeLin.Plm.Ship.PackageDet
             }
             catch
             {
-                tbl = null;
+                throw;
             }
             return tbl;
         }
@@ -138,7 +138,7 @@ namespace NormeLin.Plm.Ship.PackageDet
             }
             catch
             {
-                tbl = null;
+                throw;
             }
             return tbl;
         }
@@ -172,7 +172,7 @@ namespace NormeLin.Plm.Ship.PackageDet
             }
             catch
             {
-                tbl = null;
+                throw;
             }
             return tbl;
         }
@@ -201,7 +201,7 @@ namespace NormeLin.Plm.Ship.PackageDet
             }
             catch
             {
-                tbl = null;
+                throw;
             }
             return tbl;
         }
@@ -345,13 +345,13 @@ namespace NormeLin.Plm.Ship.PackageDet
                 sql += "WHERE PackageDet_PackageId=@IdPackage " + System.Environment.NewLine;
                 cmd = ConnexionManager.PlmMain.GetCommand(sql);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@IdPackage", System.Data.DbType.Int32, pkgId);
-                // A null or non-numeric result becomes 0 through ToInt32(0). Any error also gives
-                // 0, so 0 does not tell "no lines" apart from "query failed".
+                // A null or non-numeric result becomes 0 through ToInt32(0). An error is passed on
+                // to the caller, so 0 means the package has no lines.
                 count = cmd.ExecuteScalar().ToInt32(0);
             }
             catch
             {
-                count = 0;
+                throw;
             }
             return count;
         }
