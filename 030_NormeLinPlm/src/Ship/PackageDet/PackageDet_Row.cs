@@ -947,7 +947,9 @@ namespace NormeLin.Plm.Ship.PackageDet
                                 break;
                             case 3:
                                 if (parameterName == "QTY")
-                                    return row.SFP_PDS.ToString();
+                                    return row.SFP_QTY.ToInt32(0);
+                                if (parameterName == "PDS")
+                                    return row.SFP_PDS.ToDouble(0.0);
                                 break;
                             case 8:
                                 if (parameterName == "PDS_BRUT")
