@@ -349,7 +349,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
             // order: status, date, confirm, then the optional user, then the optional employee,
             // then time stamp and package id. With both optional values the values read "@pksSta,
             // getdate(), 1, @usrId,@empId, getdate(), pkg_id".
-            if (CurrentUser.ID > 0 || (usrId != null && usrId.Value > 0))
+            if ((usrId == null && CurrentUser.ID > 0) || (usrId != null && usrId.Value > 0))
             {
                 sqlCmd += "pks_UserStamp, ";
                 sqlDate += "@usrId,";
