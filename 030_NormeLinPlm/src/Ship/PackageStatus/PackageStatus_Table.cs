@@ -50,7 +50,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
                 // without touching shipments or carriages.
                 if (this[i].State == System.Data.DataRowState.Added)
                 {
-                    int emp_id = this[i].EMP_1ST_NAME.ToInt32(-1);
+                    int emp_id = this[i].EMP_ID.ToInt32(-1);
                     // A missing or unparsable status counts as 0, so such rows queue nothing
                     // unless Created itself equals 0.
                     if (this[i].PKS_STA.ToInt32(0) == (int)Core.Base.Enums.PackageStatus.Created)
