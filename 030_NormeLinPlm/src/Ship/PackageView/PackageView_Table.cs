@@ -82,7 +82,7 @@ namespace NormeLin.Plm.Ship.PackageView
             sql += "subcont_CLT.CLT_Goal AS CLT_Goal," + System.Environment.NewLine;
             sql += "subcont_CLT.CLT_Tol1 AS CLT_Tol1," + System.Environment.NewLine;
             sql += "subcont_CLT.CLT_Tol2 AS CLT_Tol2," + System.Environment.NewLine;
-            sql += "pacview_nfo.nfo_id as 'pacviewNfo_nfoid'," + System.Environment.NewLine;
+            sql += "nomenclature_info_pacview.nfo_id as 'pacviewNfo_nfoid'," + System.Environment.NewLine;
 			sql += "_UserName.UserName AS 'pacview_usr'," + System.Environment.NewLine;
             sql += "packmat.mat_thumbnail AS 'mat_thumbnail'," + System.Environment.NewLine;
             // The project type name and colour are filled only for views without a model. When
@@ -252,7 +252,7 @@ namespace NormeLin.Plm.Ship.PackageView
                 mySql += "	subcont_CLT.CLT_Goal AS CLT_Goal," + System.Environment.NewLine;
                 mySql += "	subcont_CLT.CLT_Tol1 AS CLT_Tol1," + System.Environment.NewLine;
                 mySql += "	subcont_CLT.CLT_Tol2 AS CLT_Tol2," + System.Environment.NewLine;
-                mySql += "	pacview_nfo.nfo_id AS 'pacviewNfo_nfoid'," + System.Environment.NewLine;
+                mySql += "	nomenclature_info_pacview.nfo_id AS 'pacviewNfo_nfoid'," + System.Environment.NewLine;
                 mySql += "	_UserName.UserName AS 'pacview_usr'," + System.Environment.NewLine;
                 mySql += "	packmat.mat_thumbnail AS 'mat_thumbnail'," + System.Environment.NewLine;
                 mySql += "	IF(pacview.pacview_mefid IS NULL, typeproj.tpr_name, '') AS 'pacview_tprName'," + System.Environment.NewLine;
@@ -283,12 +283,13 @@ namespace NormeLin.Plm.Ship.PackageView
                 mySql += "LEFT OUTER JOIN plmold.matsockel AS socAlumTemperMat ON (socAlumTemperMat.strmat_Id2 = package.cod_ident_460" + System.Environment.NewLine;
                 mySql += "	AND socAlumAlloyMat.cod_id = socAlumTemperMat.strmat_id2)" + System.Environment.NewLine;
                 mySql += "WHERE" + System.Environment.NewLine;
-                mySql += "	package.COM_ID =1" + System.Environment.NewLine;
+                mySql += "	package.COM_ID = @param2" + System.Environment.NewLine;
                 mySql += " AND pacview.pacview_mefid = @param1";
 
 
                 dbCommand = ConnexionManager.PlmMain.GetCommand(mySql);
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@param1", DbType.Int32, mefId);
+                ConnexionManager.PlmMain.AddParameter(dbCommand, "@param2", DbType.Int32, ValvoNia.Base.CurrentCompany.ID);
 
                  dbAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref ret);
                 ret.Columns["packageview_thumbnail"].ReadOnly = false;
@@ -331,7 +332,7 @@ namespace NormeLin.Plm.Ship.PackageView
                 mySql += "	subcont_CLT.CLT_Goal AS CLT_Goal," + System.Environment.NewLine;
                 mySql += "	subcont_CLT.CLT_Tol1 AS CLT_Tol1," + System.Environment.NewLine;
                 mySql += "	subcont_CLT.CLT_Tol2 AS CLT_Tol2," + System.Environment.NewLine;
-                mySql += "	pacview_nfo.nfo_id AS 'pacviewNfo_nfoid'," + System.Environment.NewLine;
+                mySql += "	nomenclature_info_pacview.nfo_id AS 'pacviewNfo_nfoid'," + System.Environment.NewLine;
                 mySql += "	_UserName.UserName AS 'pacview_usr'," + System.Environment.NewLine;
                 mySql += "	packmat.mat_thumbnail AS 'mat_thumbnail'," + System.Environment.NewLine;
                 mySql += "	IF(pacview.pacview_mefid IS NULL, typeproj.tpr_name, '') AS 'pacview_tprName'," + System.Environment.NewLine;
