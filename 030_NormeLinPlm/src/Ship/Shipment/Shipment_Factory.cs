@@ -131,6 +131,7 @@ namespace NormeLin.Plm.Ship.Shipment
 			}
 			SP_DataTable tbl = null;
 			string commandText = "";
+			commandText = commandText + "DECLARE @CAR_ID int = (SELECT SHP_CAR_DLV_ID FROM plm.Shipment WHERE SHP_ID = @SHP_ID)" + Environment.NewLine;
 			commandText = commandText + "SELECT * FROM plm.Shipment " + Environment.NewLine;
 			commandText = commandText + " WHERE SHP_ID = @SHP_ID" + Environment.NewLine;
 			commandText = commandText + Environment.NewLine;
@@ -898,10 +899,10 @@ namespace NormeLin.Plm.Ship.Shipment
                     // WSC_COD is the name of the carriage activity status of type 13. When no such
                     // status exists, it falls back to the delivery country code.
                     commandText = commandText + "FROM  [plm].[Status] WHERE (actSta.STA_TYP = 13) AND STA_ID = actSta.WSA_STA_ID),CODCOU.COU_COD) AS WSC_COD" + Environment.NewLine;
-                    commandText = commandText + ",cou_cod as DLV_COU_COD" + Environment.NewLine;
+                    commandText = commandText + ",CODCOU.cou_cod as DLV_COU_COD" + Environment.NewLine;
                     commandText = commandText + "FROM [plm].[VUE_Shipment]" + Environment.NewLine;
 					commandText = commandText + "INNER JOIN [dbo].[Carriage] On [dbo].[Carriage].CAR_ID = [plm].[VUE_Shipment].SHP_CAR_DLV_ID" + Environment.NewLine;
-					commandText = commandText + "INNER JOIN Country ON Country.COU_ID = dbo.Carriage.CAR_COU_ID" + Environment.NewLine;
+					commandText = commandText + "INNER JOIN Country CARCOU ON CARCOU.COU_ID = dbo.Carriage.CAR_COU_ID" + Environment.NewLine;
 					commandText = commandText + "LEFT JOIN[dbo].[Country] CODCOU ON CODCOU.[COU_ID] = dbo.Carriage.CAR_COU_DLV_ID" + Environment.NewLine;
 					commandText = commandText + "left join Country on Country.COU_ID = SHP_COU_ID" + Environment.NewLine;
 					commandText = commandText + "left join City on City.CTY_ID = SHP_CTY_ID" + Environment.NewLine;
@@ -914,6 +915,7 @@ namespace NormeLin.Plm.Ship.Shipment
 					// either way.
 					commandText = commandText + "SELECT [SHP_ID],[SHP_NAM],[SHP_LEN],[SHP_NBR],[SHP_RAT],[SHP_UNI_PRI],[SHP_DAT_PRV],[SHP_DAT],[SHP_CPY_ID],[SHP_CTA_ID],[SHP_ADR_ID],[SHP_ADR_NAM],[SHP_ADR_NAM_2],[SHP_ADR_NAM_3],[SHP_ADR_ZIP],[SHP_ADR_CIT],[SHP_ADR_CTY],[SHP_CTY_ID],[SHP_ADR_COU_ID],[SHP_RCA_ID],[SHP_RCA_NAM],[SHP_PKG_NBR_ALL],[SHP_PKG_LEN],[SHP_PKG_WGT],[SHP_PKG_VOL],[SHP_WGT_GRS],[SHP_WGT_NET],[SHP_PRC],[SHP_DAT_CRT],[SHP_DAT_MDF],[SHP_CAR_ID],[SHP_TYP],[SHP_CAR_DLV_ID],[SHP_USR_CRT],[SHP_USR_MDF],[SHP_SHS_CUR_STA_ID],[SHP_SHS_CUR_STA_NAM],[SHP_TRB_ID],[SHP_TRB_NAM],[SHP_PRT_LIM_NAM],[SHP_EMP_ID],[SHP_EMP_NAM],[SHP_DAT_LOD],[SHP_DAT_DEP],[SHP_DAT_BRK],[SHP_DAT_LOD_CPY],[SHP_DAT_DEP_CPY],[SHP_DAT_BRK_CPY],[SHP_DAT_DLV_CPY],[SHP_PRT_ID],[SHP_PRT_NAM],[SHP_PRT_ID_ARV],[SHP_PRT_NAM_ARV],[SHP_TRM_ID],[SHP_TRM_COD],[SHP_XPN_ID],[SHP_XPN_COD],[SHP_DAT_ARV],[SHP_PAL],[SHP_PAL_DIM_CM],[SHP_PAL_WGT_KG],[SHP_DAT_PRV_ARV],[SHP_DAT_PRV_DEP],[PSH_ID],[SHP_STA_CPT_CAL],[SHP_WGT_COEF],[SHP_WGT_COEF_TXT],[SHP_SHPTYP],[SHP_RSP_ID],[SHP_RSP_NAM] ,'' AS CAR_CLI_DLV_IDS" + Environment.NewLine;
 					commandText = commandText + ",'' AS FDR_NAM" + Environment.NewLine;
+					commandText = commandText + ",[SHP_CAR_DLV_ID] AS CAR_ID" + Environment.NewLine;
 					commandText = commandText + ",'' AS CAR_COU_ID" + Environment.NewLine;
 					commandText = commandText + ",'' AS CAR_COU_DLV_ID" + Environment.NewLine;
 					commandText = commandText + ",'' AS CAR_DAT" + Environment.NewLine;
@@ -1335,14 +1337,14 @@ namespace NormeLin.Plm.Ship.Shipment
                            UNION
 	                       SELECT car_id
                              , shp_id
-                             , pkg_id
-	                       FROM plm.VUE_Package_ALL inner join plm.PackageLink on pkg_id_par = pkg_id
+                             , plm.VUE_Package_ALL.pkg_id
+	                       FROM plm.VUE_Package_ALL inner join plm.PackageLink on pkg_id_par = plm.VUE_Package_ALL.pkg_id
 	                       WHERE  pkg_nom_lnk_id = 1 and plm.VUE_Package_ALL.pkg_id = @PKG_ID 
                            UNION
 	                       SELECT car_id
                              , shp_id
-                             , pkg_id
-	                       FROM plm.VUE_Package_ALL inner join plm.PackageLink on pkg_id_par = pkg_id
+                             , plm.VUE_Package_ALL.pkg_id
+	                       FROM plm.VUE_Package_ALL inner join plm.PackageLink on pkg_id_par = plm.VUE_Package_ALL.pkg_id
 	                       WHERE  pkg_nom_lnk_id = 1 and pkg_id_par in
                                (SELECT plm.VUE_Package_ALL.pkg_id 
                                 FROM plm.VUE_Package_ALL 
@@ -1376,8 +1378,8 @@ namespace NormeLin.Plm.Ship.Shipment
 			}
 			string commandText = "";
             // The AS_ columns of the view supply the ids and statuses. The aliases keep the CTE
-            // column order: CarId, ShpId, PkgId, ShpStaId, CarStaId.
-            commandText = commandText + @"WITH cte(CarId, ShpId, PkgId, ShpStaId, CarStaId)
+            // column order: CarId, ShpId, PkgId, CarStaId, ShpStaId.
+            commandText = commandText + @"WITH cte(CarId, ShpId, PkgId, CarStaId, ShpStaId)
                             AS
                             (SELECT AS_CAR_id AS car_id
                              , AS_shp_id AS shp_id
@@ -1475,14 +1477,14 @@ namespace NormeLin.Plm.Ship.Shipment
                            UNION
 	                       SELECT car_id
                              , shp_id
-                             , pkg_id
-	                       FROM plm.VUE_Package_ALL inner join plm.PackageLink on pkg_id_par = pkg_id
+                             , plm.VUE_Package_ALL.pkg_id
+	                       FROM plm.VUE_Package_ALL inner join plm.PackageLink on pkg_id_par = plm.VUE_Package_ALL.pkg_id
 	                       WHERE  pkg_nom_lnk_id = 1 and plm.VUE_Package_ALL.pkg_id = @PKG_ID 
                            UNION
 	                       SELECT car_id
                              , shp_id
-                             , pkg_id
-	                       FROM plm.VUE_Package_ALL inner join plm.PackageLink on pkg_id_par = pkg_id
+                             , plm.VUE_Package_ALL.pkg_id
+	                       FROM plm.VUE_Package_ALL inner join plm.PackageLink on pkg_id_par = plm.VUE_Package_ALL.pkg_id
 	                       WHERE  pkg_nom_lnk_id = 1 and pkg_id_par in (SELECT plm.VUE_Package_ALL.pkg_id 
                                 FROM plm.VUE_Package_ALL WHERE plm.VUE_Package_ALL.pkg_id = @PKG_ID )
                             ) SELECT distinct * FROM [cte] WHERE Carid is not null or shpid is not null
@@ -1531,13 +1533,13 @@ namespace NormeLin.Plm.Ship.Shipment
 			string commandText;
 
 			commandText = "";
-			commandText += "SELECT * FROM plm.VUE_Shipment_ALL where ";
+			commandText += "SELECT * FROM plm.VUE_Shipment_ALL where 1 = 1 " + Environment.NewLine;
 			// A carriage of -1 or less adds no carriage condition.
 			if (carId > - 1 )
             {
 				// carId and filterId are written into the SQL text as numbers, not passed as
 				// parameters.
-				commandText = commandText + "SHP_CAR_DLV_ID = " + carId + Environment.NewLine;
+				commandText = commandText + "AND SHP_CAR_DLV_ID = " + carId + Environment.NewLine;
 			}
 			if (filterType >-1)
             {
