@@ -785,8 +785,8 @@ namespace NormeLin.Plm.Ship.Shipment
         public Object SHP_NET_WGT_COEFF
         {
             // Coefficient is a percentage: net 250 with coefficient 80 gives 250 * 80 / 100 = 200.
-            // A missing column returns 100 rather than 0.
-            get { return (base.ContainProperty(DBCN.SHP_NET_WGT_COEFF)) ? (Object)((this.SHP_NET_WGT.ToDouble(0) * this.COM_SHP_WEIGHT_COEF.ToDouble(0)) / 100) : 100; }
+            // A missing column returns 0.
+            get { return (base.ContainProperty(DBCN.SHP_NET_WGT_COEFF)) ? (Object)((this.SHP_NET_WGT.ToDouble(0) * this.COM_SHP_WEIGHT_COEF.ToDouble(0)) / 100) : 0; }
         }
 
         /// <summary>
@@ -1099,10 +1099,9 @@ namespace NormeLin.Plm.Ship.Shipment
                                 tmpCheckExceed = det.SHP_DET_CHK.ToInt32(0) == (int)PackageStatus.OnHold;
                             }
 
-                            // The loop stops at the first exceeding detail, so in Inner mode the
-                            // weight sums cover only the lines up to it and later details are
-                            // neither summed nor checked.
-                            if (tmpCheckExceed)
+                            // Outside Inner mode the loop stops at the first on-hold detail; in
+                            // Inner mode every detail is summed and checked.
+                            if (tmpCheckExceed && chkType != PackageCheckingType.Inner)
                                 break;
                         }
                     }
