@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Ship.ShipmentComponentView
                 // Pour le moment on ne gère pas l'avancement pour le dévis (peut aussi être utilisé au niveau prod)
                 leftPart += $" null as [{FieldView.SHS_AVANCEMENT.ToDescription()}],{Environment.NewLine}";
                 leftPart += $"DEV_EMPLACEMENT as {FieldView.SHS_EMPLACEMENT.ToDescription()},{Environment.NewLine}";
-                leftPart += $"DEV_VAR_EMPLACEMENT as {FieldView.SHS_EMPLACEMENT_VAR.ToDescription()}{Environment.NewLine}";
+                leftPart += $"DEV_VAR_EMPLACEMENT as {FieldView.SHS_EMPLACEMENT_VAR.ToDescription()},{Environment.NewLine}";
 
                 query += string.Format(patternQuery, leftPart, "");
 
@@ -153,11 +153,11 @@ namespace NormeLin.Plm.Ship.ShipmentComponentView
             string query = "";
             List<string> cteList = new List<string>();
 
-            // The shipment-limited form of the assembly CTEs is only used when rooted on an order.
-            // A customer root gets false.
-            cteList.Add(Cte.GetCtePkgAssQty(wsId, arrow == "COM_ID"));
+            // The shipment-limited form of the assembly CTEs needs a shipment id, which is not
+            // bound here, so every root gets false.
+            cteList.Add(Cte.GetCtePkgAssQty(wsId, false));
             cteList.Add(Cte.GetCtePkgPceQty(wsId, false));
-            cteList.Add(Cte.GetCteShpAssQty(wsId, arrow == "COM_ID", null));
+            cteList.Add(Cte.GetCteShpAssQty(wsId, false, null));
             cteList.Add(Cte.GetCteShpPceQty(wsId, locations));
             cteList.Add(Cte.GetCtePceRoot(arrow));
 
@@ -403,7 +403,7 @@ namespace NormeLin.Plm.Ship.ShipmentComponentView
             cteList.Add(Cte.GetCteShpAssQty(wsId, false, locations));
             cteList.Add(Cte.GetCteShpPceQty(wsId, locations));
 
-            string query = subcontractAnd;
+            string query = "";
             query += Cte.Concat(cteList);
             query = Cte.GetTempTablePceLastMachine(Cte.LastMachineMode.Fabdet, false) + query;
 
@@ -501,6 +501,7 @@ namespace NormeLin.Plm.Ship.ShipmentComponentView
                     $" WHERE STA_ID = {(int)Status.EncoursProd} AND MEF_ID=@pArrowMEF_ID and MEF_FICHIER in ('{CveNumber.FichierTypeMef}','{CveNumber.FichierTypePlat}','{CveNumber.FichierTypeProf}') AND NOT EXISTS (SELECT 1 FROM uti_accueil_txt uti WHERE uti.mef_id = mef.mef_id)";
             }
 
+            query += " " + subcontractAnd;
             query += Environment.NewLine;
             query += " order by PLANNED,COM_REFERENCE," + FieldView.C_LEVEL + ",MEF_ORDER_LOT,pce_ordre" +
                      Environment.NewLine;
@@ -604,7 +605,7 @@ namespace NormeLin.Plm.Ship.ShipmentComponentView
                 query +=
                     " (QTE_ASS.PLS_ASS_QTE_POUR_PERE * CASE WHEN QTE_ASS.PLS_NIVEAU = 0  THEN 1 ELSE ZQMUL END) * QTE_PCE.PCE_QTE AS QTE_SITE," +
                     Environment.NewLine;
-                query += $" QTE_REFR.PLD_PCE_QTE*[qty_ass]) AS {FieldView.C_PDS_TOTAL.ToDescription()}," +
+                query += $" QTE_REFR.PLD_PCE_QTE*[qty_ass] AS {FieldView.C_PDS_TOTAL.ToDescription()}," +
                          Environment.NewLine;
                 query += " cli.CLI_CODE_CLIENT,";
                 query += " PRQ_PRQ_ID,";
@@ -671,7 +672,7 @@ from temppceactual ass1
 LEFT join VUE_PLP_PLIEUR_PIECE PPC on PPC.MEF_ID = ass1.MEF_ID 
 LEFT join PLD_PIECE_DET PCE on pce.pce_id = ppc.pce_id 
 left join pld_pliage ppcpl on ppcpl.pld_id = pce.pce_id and pce.PCE_CYL_PA = 1 and ppcpl.PLD_NOPASSE = 1
-WHERE ass_id = @pArrowASS_ID) as ASP1 on asp1.ass_id=ass.ass_id " +
+WHERE ass_id = (SELECT ASS_ID FROM mef_main_engin WHERE MEF_ID = @pArrowMEF_ID)) as ASP1 on asp1.ass_id=ass.ass_id " +
                          Environment.NewLine;
 
                 // Only in-production steps up to the commercial return level are kept, and
