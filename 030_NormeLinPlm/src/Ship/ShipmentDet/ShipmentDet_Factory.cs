@@ -50,8 +50,8 @@ namespace NormeLin.Plm.Ship.ShipmentDet
                 filters = filters + "--Filtre sur le matériel" + Environment.NewLine;
                 parameters.Add("@MefId = " + mefId.ToString());
             }
-            // The id list gets only a header line here; neither the exec nor the parameter list
-            // carries @IdList. The caller binds it as a command parameter.
+            // The id list gets a header line here, and the exec passes @IdList. The caller binds
+            // it as a command parameter.
             if ((comIds != null ? comIds.Any() : false))
             {
                 filters = filters + "--Filtre sur la liste d'ids @IdList" + Environment.NewLine;
@@ -104,6 +104,8 @@ namespace NormeLin.Plm.Ship.ShipmentDet
                 result = result + ",@ShpId = " + shpId.ToString() + Environment.NewLine;
             if (carId > 0)
                 result = result + ",@CarId = " + carId.ToString() + Environment.NewLine;
+            if (comIds != null && comIds.Any())
+                result = result + ",@IdList = @IdList" + Environment.NewLine;
             // The filter only goes into a trailing SQL line comment. Line breaks are turned into
             // spaces so that the text cannot end the comment and run as a statement. The filter
             // never restricts the rows returned.
@@ -114,8 +116,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
 
         /// <summary>
         /// Returns the summed quantity of all shipment lines that carry this package. No lines (SUM
-        /// gives NULL) and any error both give 0, so a failure cannot be told apart from "none
-        /// assigned".
+        /// gives NULL) gives 0. Any error is passed on to the caller.
         /// </summary>
         public static int GetTotalQuantityOfPkgAssigned(int pkgId)
         {
@@ -134,7 +135,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
             }
             catch
             {
-                rt = 0;
+                throw;
             }
 
             return rt;
@@ -543,7 +544,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
                                 if (shipmentIds != null && shipmentIds.Count > 0)
                                     shipmentQuery = shipmentQuery + "A.SHP_ID IN (SELECT [Id] FROM [dbo].[BLM_ID_TABLE] (@shipmentIds))" + shipmentCondition + "\n";
                                 else if (companyId > 0)
-                                    shipmentQuery = shipmentQuery + "A.COM_ID = @CpyId" + shipmentCondition + "\n--Filtre sur la société\n";
+                                    shipmentQuery = shipmentQuery + "A.COM_ID = @CpyId" + shipmentCondition + "\n\tAND A.PKG_ID IS NULL" + "\n--Filtre sur la société\n";
                             }
                             else
                                 shipmentQuery = shipmentQuery + "A.SHP_ID = @ShpId" + shipmentCondition + "\n--Filtre sur l'id d'expédition\n";
@@ -962,12 +963,11 @@ WHERE		SHP_ID IN ({0})",
             {
                 try
                 {
-                    // A read error is swallowed, so the list may hold only the rows read before
-                    // it. It is returned as if complete.
+                    // A read error is passed on to the caller.
                     while (dr.Read())
                         pkgIds.Add(dr["PKG_ID"].ToInt32(0));
                 }
-                catch { }
+                catch { throw; }
                 finally
                 {
                     dr.Close();
@@ -1004,7 +1004,7 @@ WHERE		SHP_ID IN ({0})",
                     while (dr.Read())
                         pkgIds.Add(dr["PKG_ID"].ToInt32(0));
                 }
-                catch { }
+                catch { throw; }
                 finally
                 {
                     dr.Close();
@@ -1016,8 +1016,8 @@ WHERE		SHP_ID IN ({0})",
         /// <summary>
         /// Sums the shipped quantity of a package. Lines whose package quantity is 0 add 0 when
         /// their own quantity is zero or more, and add their own quantity when it is negative. For
-        /// example, package quantity 0 with lines 3 and -1 gives 0 + (-1) = -1. Any error gives -1,
-        /// so -1 is ambiguous.
+        /// example, package quantity 0 with lines 3 and -1 gives 0 + (-1) = -1. Any error is passed
+        /// on to the caller.
         /// </summary>
         public static int GetPackageShippedQuantity(int pkgId, ConnectionMsSql cnxObject = default)
         {
@@ -1036,7 +1036,7 @@ WHERE		SHP_ID IN ({0})",
             }
             catch
             {
-                rt = -1;
+                throw;
             }
 
             return rt;
@@ -1088,11 +1088,11 @@ WHERE		SHP_ID IN ({0})",
                         {
                             try
                             {
-                                // Read errors are swallowed, so a partial set can be returned.
+                                // Read errors go to the outer handler.
                                 while (dr.Read())
                                     ret.Add(dr["SHP_DET_ID"].ToInt32(0));
                             }
-                            catch { }
+                            catch { throw; }
                             finally
                             {
                                 dr.Close();
