@@ -74,8 +74,9 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
 
                 return new ShipmentStatus_Table(dt);
             }
-            catch
+            catch (Exception e)
             {
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "GetByCpyId : " + e.Message);
                 return null;
             }
         }
@@ -135,8 +136,9 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
 
                 return new ShipmentStatus_Table(dt);
             }
-            catch
+            catch (Exception e)
             {
+                Log.WriteLog(ValvoNia.Base.Enums.LogEventType.Error, "GetByCarId : " + e.Message);
                 return null;
             }
         }
@@ -201,7 +203,6 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
             // as VAR_ID; otherwise USR_ID is 0 and VAR_ID comes from dbo.GetDefaultVarId().
             if (CurrentUser.ID > 0)
             {
-                sql += @"DECLARE @USR_ID INT" + Environment.NewLine;
                 sql += @"SELECT @USR_ID = USR_ID FROM VAR_USR WHERE USR_LOG = LOWER(USER)" + Environment.NewLine;
             }
             else
@@ -257,7 +258,6 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
 
             if (CurrentUser.ID > 0)
             {
-                sql += @"DECLARE @USR_ID INT" + Environment.NewLine;
                 sql += @"SELECT @USR_ID = USR_ID FROM VAR_USR WHERE USR_LOG = LOWER(USER)" + Environment.NewLine;
             }
             else
