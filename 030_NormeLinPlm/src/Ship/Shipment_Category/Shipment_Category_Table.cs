@@ -35,7 +35,7 @@ namespace NormeLin.Plm.Ship.Shipment_Category
             nomTable = "Shipment_Category";
             sChampId = "SHP_CAT_ID";
             // These are the columns the table is built with, and SHP_CAT_ID is the only key.
-            CreateColumn(new string[] { "SHP_CAT_ID", "SHP_NAMEC", "USR_NAMEC" });
+            CreateColumn(new string[] { "SHP_CAT_ID", "SHP_CAT_NAM", "SHP_CAT_DES", "SHP_COLOR" });
             CreateKey(new string[] { "SHP_CAT_ID"});
             
             CreateStandardColumn(true, true, true, true);
