@@ -52,7 +52,7 @@ namespace NormeLin.Plm.Ship.ShippingFreeProduct
         {
             sChampId = "SFP_ID";
             nomTable = "ShippingFreeProduct";
-            CreateColumn(new string[] { "SFP_ID", "SFP_NAM", "SFP_QTY", "SFP_PDS", "SFP_LEN", "SFP_WDT" });
+            CreateColumn(new string[] { "SFP_ID", "SFP_NAM", "SFP_QTY", "SFP_PDS", "SFP_LEN", "SFP_WDT", "SFP_SUR" });
             CreateKey(new string[] { "SFP_ID" });
             CreateAllStandardColumn();
         }
