@@ -65,9 +65,9 @@ namespace NormeLin.Plm.StockView
             }
             set
             {
-                // Setting the value it already holds does nothing, so no setter runs and IsMulti
-                // does not change.
-                if (!object.Equals(currentValue, value))
+                // Setting the value it already holds does nothing while the objects match, so no
+                // setter runs and IsMulti does not change.
+                if (isMulti || !object.Equals(currentValue, value))
                 {
                     currentValue = value;
                     // Once one value is written to every object, they match again.
