@@ -29,9 +29,9 @@ namespace NormeLin.Plm.StockView {
                 /// the rows in the table.
                 /// </summary>
                 public override object Expand {
-                        get { return nestDorrevikRabViewRowList.Count>0 ? (expandOn ? "-" : "+") : ""; }
+                        get { return nestDorrevikRabViewRowList!=null && nestDorrevikRabViewRowList.Count>0 ? (expandOn ? "-" : "+") : ""; }
                         set {
-                                if(nestDorrevikRabViewRowList.Count>0) {
+                                if(nestDorrevikRabViewRowList!=null && nestDorrevikRabViewRowList.Count>0) {
                                         if((value.ToString().Trim()=="-" && !expandOn)||(expandOn && value.ToString().Trim()=="+")) {
                                                 this.expandOn=!expandOn;
                                                 this.NestDorrevikViewTable.ExpandRow(this,!expandOn);
