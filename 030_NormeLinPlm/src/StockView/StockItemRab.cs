@@ -64,7 +64,7 @@ namespace NormeLin.Plm.StockView
                                 // A material differing from the parent's counts as valid only if
                                 // the equivalence table has a matching row; with no table it is
                                 // always invalid.
-                                materialValid = (array.Length == 0);
+                                materialValid = (array.Length != 0);
                             }
                         }
                         if (!materialValid)
