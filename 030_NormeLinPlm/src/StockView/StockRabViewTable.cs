@@ -33,7 +33,7 @@ namespace NormeLin.Plm.StockView
 
         public override void MoveItem(int index, StockItemRab item)
         {
-            if (item.NestDorrevikViewRowPere.Expand.ToString() == "StockSlot")
+            if (item.NestDorrevikViewRowPere.Expand.ToString() == "StockSlotRab")
                 item.NestDorrevikViewRowPere.Expand = "";
 
             base.RemoveItem(this.IndexOf(item));
@@ -63,6 +63,8 @@ namespace NormeLin.Plm.StockView
             {
                 OnRemoveItemFromChildTable(i);
             }
+
+            base.ClearItems();
         }
 
 
