@@ -185,10 +185,7 @@ namespace NormeLin.Plm.StockView
                     return this[Neststk_Row.NestDorrevikCol.NST_TYP].ToInt32();
                 }
 
-                // The getter writes the column name into NST_TYP when the column is empty, then
-                // reports 0. The setter maps -1 to DBNull.
-                this[Neststk_Row.NestDorrevikCol.NST_TYP] = "NST_TYP";
-
+                // The getter reports 0 when the column is empty. The setter maps -1 to DBNull.
                 return 0;
             }
 
@@ -648,17 +645,17 @@ namespace NormeLin.Plm.StockView
 
                 // If any of these columns reports an error, the row-level message is the generic
                 // one. Otherwise NST_ERR's text is used, or null when that text is empty.
-                if (iDataErrorInfo[Neststk_Row.NestDorrevikCol.STA_ID] != null ||
-                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.COM_ID] != null ||
-                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.CTY_ID] != null ||
-                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.DWG_ID] != null ||
-                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.NST_COD] != null)
+                if (iDataErrorInfo[Neststk_Row.NestDorrevikCol.PRF_ID] != null ||
+                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.MAT_ID] != null ||
+                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.NST_LEN] != null ||
+                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.NST_WDT] != null ||
+                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.NST_QTY] != null)
                 {
                     return Traduction.TradWord("Autres erreurs");
                 }
 
                 string retValue =
-                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.NST_ERR];
+                    iDataErrorInfo[Neststk_Row.NestDorrevikCol.NST_COD];
                 return string.IsNullOrEmpty(retValue) ? null : retValue;
             }
         }
@@ -732,7 +729,7 @@ namespace NormeLin.Plm.StockView
             {
                 if (this is StockItem)
                 {
-                    if (((StockItem)this).NestDorrevikRabViewRowList.Count > 0)
+                    if (((StockItem)this).NestDorrevikRabViewRowList != null && ((StockItem)this).NestDorrevikRabViewRowList.Count > 0)
                     {
                         return StockViewRowType.Raboutage;
                     }
