@@ -78,8 +78,8 @@ namespace NormeLin.Plm.SubAssembly
                 sql += "PRE.PRE_ORD,"+Environment.NewLine;
                 sql += "ASS.XASS_ID,"+Environment.NewLine;
                 // The text after the column is added only when assId is positive; with assId 0 the
-                // line reads just "ASS.pce_id".
-                sql += string.Format("ASS.pce_id {0}", pceId, string.Format("= @iAssId {0}", assId).If(assId > 0));
+                // column is just "ASS.pce_id".
+                sql += string.Format("ASS.pce_id {1}, PRE.ASS_ID,", pceId, string.Format("= @iAssId {0}", assId).If(assId > 0));
                 sql += Environment.NewLine;
                 if (Param.GestionRevision)
                     sql += "ASS.ASSREV_ID,"+Environment.NewLine;
@@ -98,13 +98,13 @@ namespace NormeLin.Plm.SubAssembly
                 sql += "PRE.PCE_ID," + Environment.NewLine;
                 sql += "PRE.PRE_ORD," + Environment.NewLine;
                 sql += "ASS.XASS_ID," + Environment.NewLine;
-                sql += string.Format("ASS.pce_id {0}", assId, string.Format("= @iPceId {0}", pceId).If(pceId > 0), assId) + Environment.NewLine;
+                sql += string.Format("ASS.pce_id {1}, PRE.ASS_ID,", assId, string.Format("= @iPceId {0}", pceId).If(pceId > 0), assId) + Environment.NewLine;
                 if (Param.GestionRevision)
                 {
                     sql += "ASS.ASSREV_ID," + Environment.NewLine;
                     sql += "PRO.PRO_ID," + Environment.NewLine;
                 }
-                sql += "UPPER( (ASS.DWG_NO || CASE WHEN ASS.ASS_LGT = 0 THEN '' ELSE 'L' END )) ASS_SORT_ORD," + Environment.NewLine;
+                sql += "UPPER( (ASS.DWG_NO || CASE WHEN ASS.ASS_LGT = 0 THEN '' ELSE 'L' END )) ASS_SORT_ORD" + Environment.NewLine;
                 // LEFT joins keep an assembly in the result even when it has no relation row or
                 // product, so the PRE columns may be null.
                 sql += "FROM XASSEMBLY_TABLE ASS LEFT OUTER JOIN PRODUCT_RELATION_TABLE PRE ON (PRE.PCE_ID = ass.ASS_ID) LEFT OUTER JOIN PRODUCT_TABLE PRO ON PRO.PRO_ID = ass.PRO_ID WHERE ASS.ASS_ID = @ASS_ID" + Environment.NewLine;
@@ -120,7 +120,7 @@ namespace NormeLin.Plm.SubAssembly
                     sql += "PRE.PREASS_REV," + Environment.NewLine;
                 sql += "PRE.PCE_ID," + Environment.NewLine;
                 sql += "PRE.PRE_ORD," + Environment.NewLine;
-                sql += string.Format("ASS.pce_id {0}", dwgId, string.Format("= @iPceId {0}", pceId).If(pceId > 0)) + Environment.NewLine;
+                sql += string.Format("ASS.pce_id {1}, PRE.ASS_ID,", dwgId, string.Format("= @iPceId {0}", pceId).If(pceId > 0)) + Environment.NewLine;
                 sql += "MEF.MEF_MASS_AMOUNT As PCE_AMT," + Environment.NewLine;
                 sql += "ASS.XASS_ID," + Environment.NewLine;
                 if (Param.GestionRevision)
@@ -128,7 +128,7 @@ namespace NormeLin.Plm.SubAssembly
                     sql += "ASS.ASSREV_ID," + Environment.NewLine;
                     sql += "MEF.MEF_ID," + Environment.NewLine;
                 }
-                sql += "UPPER( (ASS.DWG_NO || CASE WHEN ASS.ASS_LGT = 0 THEN '' ELSE 'L' END )) ASS_SORT_ORD," + Environment.NewLine;
+                sql += "UPPER( (ASS.DWG_NO || CASE WHEN ASS.ASS_LGT = 0 THEN '' ELSE 'L' END )) ASS_SORT_ORD" + Environment.NewLine;
                 // INNER joins keep only drawing marks that have both a relation row and an
                 // assembly.
                 sql += "FROM MEF_MARK_TABLE MEF INNER JOIN PRODUCT_RELATION_TABLE PRE ON MEF.PCE_ID = PRE.PRE_ID INNER JOIN XASSEMBLY_TABLE ASS ON PRE.PCE_ID = ASS.ASS_ID WHERE MEF.DWG_ID = @DWG_ID" + Environment.NewLine;
@@ -145,11 +145,11 @@ namespace NormeLin.Plm.SubAssembly
                 sql += "PRE.PRE_ORD," + Environment.NewLine;
                 // The equality tests are added only for positive ids, so each filter column is
                 // either a comparison result or a plain id.
-                sql += string.Format("PRE.PCE_ID {0} as FilterOppositeValue, PRE.ASS_ID {1} as FilterOppositeValue1,", string.Format("= @iPceId {0}", pceId).If(pceId > 0), string.Format("= @iAssId {0}", assId).If(assId > 0)) + Environment.NewLine;
+                sql += string.Format("PRE.PCE_ID {0} as FilterOppositeValue, PRE.ASS_ID {1} as FilterOppositeValue1, PRE.ASS_ID,", string.Format("= @iPceId {0}", pceId).If(pceId > 0), string.Format("= @iAssId {0}", assId).If(assId > 0)) + Environment.NewLine;
                 sql += "ASS.XASS_ID," + Environment.NewLine;
                 if (Param.GestionRevision)
                     sql += "ASS.ASSREV_ID," + Environment.NewLine;
-                sql += "UPPER( (ASS.DWG_NO || CASE WHEN ASS.ASS_LGT = 0 THEN '' ELSE 'L' END )) ASS_SORT_ORD," + Environment.NewLine;
+                sql += "UPPER( (ASS.DWG_NO || CASE WHEN ASS.ASS_LGT = 0 THEN '' ELSE 'L' END )) ASS_SORT_ORD" + Environment.NewLine;
                 // The parameter is named DWG_Id but carries comId, which filters on ASS.COM_ID.
                 sql += "FROM XASSEMBLY_TABLE ASS INNER JOIN PRODUCT_RELATION_TABLE PRE ON PRE.PCE_ID = ASS.ASS_ID WHERE ASS.COM_ID = @DWG_Id" + Environment.NewLine;
 
