@@ -109,7 +109,7 @@ namespace NormeLin.Plm.SubAssembly_Item
             PRE_ID = obj.DataRow["PRE_ID", DataRowVersion.Original];
             PCE_ID = obj.DataRow["PCE_ID", DataRowVersion.Original];
             PREASSI_ID = obj.DataRow["PREASSI_ID", DataRowVersion.Original];
-            PREASSI_MAT = obj.DataRow["PREASSI_REV", DataRowVersion.Original];
+            PREASSI_MAT = obj.DataRow["PREASSI_MAT", DataRowVersion.Original];
         }
 
         #endregion Constructeur
