@@ -48,12 +48,12 @@ namespace NormeLin.Plm.Subcontracting
 			SqlCommand += "FROM   PSTAN2                               " + Environment.NewLine;
 			SqlCommand += "   INNER JOIN PSTPCS ON PSTAN2.ID = PSTPCS.AN2_ID " + Environment.NewLine;
 			
-			SqlCommand += string.Format("   INNER JOIN {0} ON PSTPCS.ID = {1}.PCS_ID {2}", StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), StringExtensions.If("Nest4", ValvoNia.Base.Param.bPhase), Environment.NewLine);
+			SqlCommand += string.Format("   INNER JOIN {0} ON PSTPCS.ID = {1}.PCS_ID {2}", StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), Environment.NewLine);
 			
 			SqlCommand += "   INNER JOIN PSTMEF ON PSTPCS.ID = PSTMEF.PCS_ID " + Environment.NewLine;
 			SqlCommand += "   INNER JOIN PSTRAR RAR ON PSTMEF.RAR_ID = RAR.ID " + Environment.NewLine;
 			SqlCommand += "WHERE                                       " + Environment.NewLine;
-			SqlCommand += "	PSTMEF.COM_ID = @CPYID                     " + Environment.NewLine;
+			SqlCommand += "	PSTAN2.CPY_ID = @CPYID                     " + Environment.NewLine;
 
 			// supId 0 keeps the parts of no specific supplier: the filter then matches SUP_ID = 0
 			// or any negative SUP_ID, so rows with a negative supplier id are included alongside
@@ -67,9 +67,8 @@ namespace NormeLin.Plm.Subcontracting
 				SqlCommand += "	AND (PSTAN2.SUP_ID = @SUPID OR PSTAN2.SUP_ID < 0 ) " + Environment.NewLine;
 			}
 
-			// The statement ends with ORDER BY and no column list, so no sort key follows in the
-			// text this method sends.
-			SqlCommand += "ORDER BY                                    ";
+			// The statement ends with ORDER BY on the part id.
+			SqlCommand += "ORDER BY PSTPCS.ID                          ";
 
 			VbCommand = ConnexionManager.PlmMain.GetCommand(SqlCommand);
 			ConnexionManager.PlmMain.AddParameter(VbCommand, "@CPYID", cpyId);
@@ -112,16 +111,16 @@ namespace NormeLin.Plm.Subcontracting
 			SqlCommand += "FROM   PSTAN2                               " + Environment.NewLine;
 			SqlCommand += "   INNER JOIN PSTPCS ON PSTAN2.ID = PSTPCS.AN2_ID " + Environment.NewLine;
 			
-			SqlCommand += string.Format("   INNER JOIN {0} ON PSTPCS.ID = {1}.PCS_ID {2}", StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), StringExtensions.If("Nest4", ValvoNia.Base.Param.bPhase), Environment.NewLine);
+			SqlCommand += string.Format("   INNER JOIN {0} ON PSTPCS.ID = {1}.PCS_ID {2}", StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), Environment.NewLine);
 			
 			SqlCommand += "   INNER JOIN PSTMEF ON PSTPCS.ID = PSTMEF.PCS_ID " + Environment.NewLine;
 			SqlCommand += "   INNER JOIN PSTRAR RAR ON PSTMEF.RAR_ID = RAR.ID " + Environment.NewLine;
 			SqlCommand += "WHERE                                       " + Environment.NewLine;
-			// The parameter is compared with PSTMEF.COM_ID, the same column GetByComId filters on.
-			SqlCommand += "	PSTMEF.COM_ID = @CPYID                     " + Environment.NewLine;
+			// The parameter is compared with PSTAN2.CPY_ID, the company column.
+			SqlCommand += "	PSTAN2.CPY_ID = @CPYID                     " + Environment.NewLine;
 			SqlCommand += "                                            " + Environment.NewLine;
 
-			SqlCommand += "ORDER BY                                    ";
+			SqlCommand += "ORDER BY PSTPCS.ID                          ";
 
 			VbCommand = ConnexionManager.PlmMain.GetCommand(SqlCommand);
 			ConnexionManager.PlmMain.AddParameter(VbCommand, "@CPYID", cpyId);
@@ -159,7 +158,7 @@ namespace NormeLin.Plm.Subcontracting
 			SqlCommand += "FROM   PSTAN2                               " + Environment.NewLine;
 			SqlCommand += "   INNER JOIN PSTPCS ON PSTAN2.ID = PSTPCS.AN2_ID " + Environment.NewLine;
 			
-			SqlCommand += string.Format("   INNER JOIN {0} ON PSTPCS.ID = {1}.PCS_ID {2}", StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), StringExtensions.If("Nest4", ValvoNia.Base.Param.bPhase), Environment.NewLine);
+			SqlCommand += string.Format("   INNER JOIN {0} ON PSTPCS.ID = {1}.PCS_ID {2}", StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), Environment.NewLine);
 			
 			SqlCommand += "   INNER JOIN PSTMEF ON PSTPCS.ID = PSTMEF.PCS_ID " + Environment.NewLine;
 			SqlCommand += "   INNER JOIN PSTRAR RAR ON PSTMEF.RAR_ID = RAR.ID " + Environment.NewLine;
@@ -167,7 +166,7 @@ namespace NormeLin.Plm.Subcontracting
 			SqlCommand += "	PSTMEF.COM_ID = @comId                     " + Environment.NewLine;
 			SqlCommand += "                                            " + Environment.NewLine;
 
-			SqlCommand += "ORDER BY                                    ";
+			SqlCommand += "ORDER BY PSTPCS.ID                          ";
 
 			VbCommand = ConnexionManager.PlmMain.GetCommand(SqlCommand);
 			ConnexionManager.PlmMain.AddParameter(VbCommand, "@comId", comId);
@@ -234,7 +233,7 @@ namespace NormeLin.Plm.Subcontracting
 			SqlCommand += "FROM   PSTAN2                               " + Environment.NewLine;
 			SqlCommand += "   INNER JOIN PSTPCS ON PSTAN2.ID = PSTPCS.AN2_ID " + Environment.NewLine;
 			
-			SqlCommand += string.Format("   INNER JOIN {0} ON PSTPCS.ID = {1}.PCS_ID {2}", StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), StringExtensions.If("Nest4", ValvoNia.Base.Param.bPhase), Environment.NewLine);
+			SqlCommand += string.Format("   INNER JOIN {0} ON PSTPCS.ID = {1}.PCS_ID {2}", StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), StringExtensions.If("CutOpt4", ValvoNia.Base.Param.bPhase), Environment.NewLine);
 			
 			SqlCommand += "   INNER JOIN PSTMEF ON PSTPCS.ID = PSTMEF.PCS_ID " + Environment.NewLine;
 			SqlCommand += "   INNER JOIN PSTRAR RAR ON PSTMEF.RAR_ID = RAR.ID " + Environment.NewLine;
@@ -257,7 +256,7 @@ namespace NormeLin.Plm.Subcontracting
 				}
 			}
 
-			SqlCommand += "ORDER BY                                    ";
+			SqlCommand += "ORDER BY PSTPCS.ID                          ";
 
 			VbCommand = ConnexionManager.PlmMain.GetCommand(SqlCommand);
 			ConnexionManager.PlmMain.AddParameter(VbCommand, "@mefId", mefId);
@@ -312,13 +311,13 @@ namespace NormeLin.Plm.Subcontracting
 
 				SqlCommand += "     INNER JOIN PSTRAR RAR ON PSTMEF.RAR_ID = RAR.ID " + Environment.NewLine;
 				SqlCommand += "     INNER JOIN PSTRGP RGP ON RAR.RGP_ID = RGP.ID " + Environment.NewLine;
-				// The company table is joined on CPY.SUP_ID matched to RAR.ID, and this line ends
+				// The company table is joined on CPY.ID matched to PSTAN2.CPY_ID, and this line ends
 				// with no newline, so the WHERE clause below begins with its own space.
-				SqlCommand += "     INNER JOIN PSTCPY CPY ON CPY.SUP_ID = RAR.ID ";
+				SqlCommand += "     INNER JOIN PSTCPY CPY ON CPY.ID = PSTAN2.CPY_ID ";
 
-				// The ids in pcsIds are matched against PSTMEF.COM_ID, through the list function's
-				// comId column, not against PSTPCS.ID.
-				SqlCommand += " WHERE PSTMEF.COM_ID in (SELECT comId from dbo.udf_getIntListAsTable(@pcsIds)) ";
+				// The ids in pcsIds are matched against PSTPCS.ID, through the list function's
+				// comId column.
+				SqlCommand += " WHERE PSTPCS.ID in (SELECT comId from dbo.udf_getIntListAsTable(@pcsIds)) ";
 
 
 				VbCommand = ConnexionManager.PlmMain.GetCommand(SqlCommand);
