@@ -199,10 +199,9 @@ namespace NormeLin.Plm.Subcontracting
 		
 		public virtual object PCS_ID
 		{
-			// The getter reads the PCS_ID_WS column but the setter writes PCS_ID, so a value set
-			// here is not what the getter returns afterwards.
+			// The getter and the setter both use the PCS_ID_WS column.
 			get { return this[(int)PropertyID.PCS_ID_WS]; }
-            set { this[(int)PropertyID.PCS_ID] = value; }
+            set { this[(int)PropertyID.PCS_ID_WS] = value; }
 		}
 		
 		public virtual object PDE_ID
