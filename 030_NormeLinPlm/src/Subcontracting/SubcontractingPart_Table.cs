@@ -42,7 +42,12 @@ namespace NormeLin.Plm.Subcontracting
             // expressions compare the trimmed text.
             foreach (DataRow dataRow in _dataTable.Rows)
             {
-                allStringColumns.ForEach(f => dataRow[f] = dataRow[f].ToString().TrimEnd());
+                var wasUnchanged = dataRow.RowState == DataRowState.Unchanged;
+                allStringColumns.Where(f => !dataRow.IsNull(f)).ToList().ForEach(f => dataRow[f] = dataRow[f].ToString().TrimEnd());
+                if (wasUnchanged)
+                {
+                    dataRow.AcceptChanges();
+                }
             }
             _isSubContractor = subContractorBinding;
             DoBuildTable();
@@ -62,12 +67,24 @@ namespace NormeLin.Plm.Subcontracting
 
                 // Per-item change events are suppressed while the list is cleared and refilled,
                 // then turned back on.
+                var previousFilter = _filter;
                 RaiseListChangedEvents = false;
                 _filter = value;
-                // This rebuilds with the default Profile grouping, so changing the filter drops
-                // any Part, Shipping or Tooling view chosen earlier.
-                DoBuildTable();
-                RaiseListChangedEvents = true;
+                // This rebuilds with the grouping currently chosen.
+                try
+                {
+                    DoBuildTable(_subContractingGrouping);
+                }
+                catch
+                {
+                    _filter = previousFilter;
+                    DoBuildTable(_subContractingGrouping);
+                    throw;
+                }
+                finally
+                {
+                    RaiseListChangedEvents = true;
+                }
             }
         }
 
