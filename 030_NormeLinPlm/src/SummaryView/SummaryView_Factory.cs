@@ -116,11 +116,11 @@ namespace NormeLin.Plm.SummaryView
 				// other branch otherwise. A null Nb counts as zero in both branches.
 				select += " case                                                       " + Environment.NewLine;
 				select += "  when a.PPR_ID is not null then                            " + Environment.NewLine;
-				select += " (select Weight = rlp.Weight * isull(rlp.Nb,0)              " + Environment.NewLine;
+				select += " (select Weight = rlp.Weight * isnull(rlp.Nb,0)             " + Environment.NewLine;
 				select += "   FROM Resume_Liste_Pieces rlp                             " + Environment.NewLine;
 				select += "  inner join PROJET.T_PPR_PROFIL_PLAT ppr                   " + Environment.NewLine;
 				select += "   on ppr.PPR_ID = pce.PPR_ID)                              " + Environment.NewLine;
-				select += "  else (select Weight = rlp.Weight * isull(rlp.Nb,0)        " + Environment.NewLine;
+				select += "  else (select Weight = rlp.Weight * isnull(rlp.Nb,0)       " + Environment.NewLine;
 				select += "   FROM Resume_Liste_Pieces rlp                             " + Environment.NewLine;
 				cmd = ConnexionManager.Plm(fromArchive).GetCommand(select);
 				ConnexionManager.Plm(fromArchive).AddParameter(cmd, "@DWG_ID", System.Data.DbType.Int32, DWG_ID);
@@ -191,9 +191,9 @@ namespace NormeLin.Plm.SummaryView
 				          Environment.NewLine;
 				select += " when ass_Ppl.ASS_ID is not null then ass_Ppl.ASS_NOM                    " +
 				          Environment.NewLine;
-				select += PartWeight.DbField("critical.Nom", false) + ", " + Environment.NewLine;
 				select += " end as 'AttenteTxt',                                                    " +
 				          Environment.NewLine;
+				select += PartWeight.DbField("critical.Nom", false) + ", " + Environment.NewLine;
 				select += " Case when ass_Pla.ASS_ID is not null then 'PLA'                         " +
 				          Environment.NewLine;
 				select += " when ass_Pro.ASS_ID is not null then 'PRO'                              " +
