@@ -7,7 +7,7 @@ namespace NormeLin.Plm.ToolStd {
 		/// Read from the underlying table's column schema on every access, so it follows whatever
 		/// MaxLength that column carries.
 		/// </summary>
-		public int TOS_DES_LENGTH => GetTable().Columns["TOS_DES_LENGTH"].MaxLength;
+		public int TOS_DES_LENGTH => GetTable().Columns["TOS_DES"].MaxLength;
         public ToolStd_Table(SP_DataTable dt) : base(dt) { }
 		protected override void SetDescription()
         {
