@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                     _LangDictionary.Add("sl-SI", null);
                     _LangDictionary.Add("sv-SE", null);
                     _LangDictionary.Add("tr-TR", null);
-                    _LangDictionary.Add("uk-AU", null);
+                    _LangDictionary.Add("uk-UA", null);
                     _LangDictionary.Add("fi", null);
                     _LangDictionary.Add("it", Langue.ITALIEN);
                 }
@@ -79,7 +79,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 sqlQuery = sqlQuery + "SELECT * FROM WS_LANG,WS,TRAD_WS_ALR " + Environment.NewLine;
                 sqlQuery = sqlQuery + "WHERE WS.WS_M_ID = WS_LANG.WS_ID " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND WS_LANG.WS_ID = TRAD_WS_ALR.WS_ID " + Environment.NewLine;
-                sqlQuery = sqlQuery + "AND WS_ID=@WS_ID " + Environment.NewLine;
+                sqlQuery = sqlQuery + "AND TRAD_WS_ALR.WS_ID=@WS_ID " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND TALR_LANG = @TALR_LANG " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND TALR_I_TYP = @TALR_I_TYP " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND TALR_AL1 = @TALR_AL1 " + Environment.NewLine;
@@ -121,7 +121,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 sqlQuery = "SELECT * FROM WS_LANG,WS,TRAD_WS_ALR " + Environment.NewLine;
                 sqlQuery = sqlQuery + "WHERE WS.WS_M_ID = WS_LANG.WS_ID " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND WS_LANG.WS_ID = TRAD_WS_ALR.WS_ID " + Environment.NewLine;
-                sqlQuery = sqlQuery + "AND WS_ID=@WS_ID " + Environment.NewLine;
+                sqlQuery = sqlQuery + "AND TRAD_WS_ALR.WS_ID=@WS_ID " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND TALR_LANG = @TALR_LANG " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND TALR_I_TYP = @TALR_I_TYP " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND TALR_AL1 = @TALR_AL1 " + Environment.NewLine;
@@ -129,8 +129,8 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
 
                 command = ConnexionManager.PlmMain.GetCommand(sqlQuery);
                 ConnexionManager.PlmMain.AddIntParameter(command, "@WS_ID", wsId);
-                ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_LANG", 255);
-                ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_I_TYP", (int)language);
+                ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_LANG", (int)language);
+                ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_I_TYP", 255);
                 ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_AL1", talrAl1);
                 ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_AL2", talrAl2);
 
@@ -167,7 +167,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 sqlQuery = "SELECT * FROM WS_LANG,WS,TRAD_WS_ALR " + Environment.NewLine;
                 sqlQuery = sqlQuery + "WHERE WS.WS_M_ID = WS_LANG.WS_ID " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND WS_LANG.WS_ID = TRAD_WS_ALR.WS_ID " + Environment.NewLine;
-                sqlQuery = sqlQuery + "AND WS_ID=@WS_ID " + Environment.NewLine;
+                sqlQuery = sqlQuery + "AND TRAD_WS_ALR.WS_ID=@WS_ID " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND TALR_LANG = @TALR_LANG " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND TALR_I_TYP = @TALR_I_TYP " + Environment.NewLine;
                 sqlQuery = sqlQuery + "AND TALR_AL1 = @TALR_AL1 " + Environment.NewLine;
@@ -175,8 +175,8 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
 
                 command = ConnexionManager.PlmMain.GetCommand(sqlQuery);
                 ConnexionManager.PlmMain.AddIntParameter(command, "@WS_ID", wsId);
-                ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_LANG", 255);
-                ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_I_TYP", (int)language);
+                ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_LANG", (int)language);
+                ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_I_TYP", 255);
                 ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_AL1", talrAl1);
                 ConnexionManager.PlmMain.AddIntParameter(command, "@TALR_AL2", talrAl2);
                 
@@ -196,7 +196,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
         /// the connection.
         /// </summary>
         public static DbDataReader drAllTradWsAlr() {
-            string sqlQuery = "SELECT * FROM WS_TRAD_ALR";
+            string sqlQuery = "SELECT * FROM TRAD_WS_ALR";
             DbCommand command = ConnexionManager.PlmMain.GetCommand(sqlQuery);
             return ConnexionManager.PlmMain.GetReader(command);
         }
