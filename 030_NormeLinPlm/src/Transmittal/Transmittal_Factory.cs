@@ -77,9 +77,8 @@ namespace NormeLin.Plm.Transmittal
         {
             DbCommand lCmd = null;
             SP_DataTable lTable = null;
-            // NUMBER(:PRONUM:17) sits in the SQL text as it stands and is not replaced by this
-            // method.
-            String lExtraZZ = @"SELECT TRANSMITTAL.*, NUMBER(:PRONUM:17)TTL_NUM, PROJECT.COM_NUM, PROJECT.COM_NAM " + Environment.NewLine;
+            // TTL_NUM is taken as stored, through TRANSMITTAL.*.
+            String lExtraZZ = @"SELECT TRANSMITTAL.*, PROJECT.COM_NUM, PROJECT.COM_NAM " + Environment.NewLine;
             // When Param.Contract is set, the origin company name is added because project data is
             // replicated to every company; the join to OrigCpy is made in every case.
             if (ValvoNia.Base.Param.Contract)
@@ -182,8 +181,8 @@ namespace NormeLin.Plm.Transmittal
                     if (lComPattern != lPattern)
                         lPattern = lComPattern;
                 }
-                // Counts the project's existing transmittals and adds 1; a failed count gives 0,
-                // so ttlComCnt becomes 1.
+                // Counts the project's existing transmittals and adds 1; a failed count raises an
+                // exception.
                 ttlComCnt = GetCountForProject(comId) + 1;
             }
             else
@@ -238,13 +237,12 @@ namespace NormeLin.Plm.Transmittal
             ConnexionManager.PlmMain.AddIntParameter(lCmd, Transmittal_Query.pIDProject, comId);
             try
             {
-                // A DBNull or an exception falls back to 0, so a failed query looks like a project
-                // with no transmittals.
+                // A failed query is passed on to the caller.
                 lResult = Convert.ToInt32(lCmd.ExecuteScalar());
             }
             catch
             {
-                lResult = 0;
+                throw;
             }
             return lResult;
         }
