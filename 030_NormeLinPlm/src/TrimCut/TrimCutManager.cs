@@ -7,7 +7,7 @@ namespace NormeLin.Plm.TrimCut
         {
             // Checked first: when only the secondary machine does flange cuts, the scrap length
             // alone decides, ahead of the tolerance and tooling checks.
-            if (!barParam.NeedFlangeCut && !cncParam.DoFlangeCut && cncSecParam.DoFlangeCut)
+            if (barParam.NeedFlangeCut && !cncParam.DoFlangeCut && cncSecParam.DoFlangeCut)
             {
                 // A MinScrapLength of 99999.0 acts as a sentinel that lets any scrap length pass.
                 if (cncParam.MinScrapLength == 99999.0 || barParam.ScrapLength > cncParam.MinScrapLength)
