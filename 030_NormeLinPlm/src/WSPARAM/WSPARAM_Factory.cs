@@ -59,9 +59,9 @@ namespace NormeLin.Plm.WSPARAM
             // Replaces the shared adapter, so a later Save targets this query's table.
             dtaGlobal = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
             tbl = new WSPARAM_Table(dta);
-            // The key allows rows to be found by WPM_ID and WPL_ID together. A duplicate pair in
-            // the result would break it.
-            tbl.SetPrimaryKey("WPM_ID", "WPL_ID");
+            // The key allows rows to be found by the workstation ID. A duplicate ID in the result
+            // would break it.
+            tbl.SetPrimaryKey("ID");
             return tbl;
         }
 
@@ -479,7 +479,7 @@ namespace NormeLin.Plm.WSPARAM
         {
             // GetByWsId returns null on failure. This call also replaces the shared adapter.
             var wspar = GetByWsId(WsId);
-            WSPARAM_Row WsParam = wspar.FirstOrDefault(p => p.WPL_ID.ToInt32() == 174);
+            WSPARAM_Row WsParam = wspar?.FirstOrDefault(p => p.WPL_ID.ToInt32() == 174);
 
             if (WsParam == null)
             {
