@@ -1245,12 +1245,12 @@ namespace NormeLin.Plm.WSPARAM
                 {
                     foundTools = foundTools.Where(row => string.Compare(row.WSH_COD.ToStringValue(), drillType, true) == 0);
                 }
-                // When nibbling is not allowed, this keeps only rows whose WSH_NIB converts to
-                // true.
+                // When nibbling is not allowed, this keeps only rows whose WSH_NIB does not
+                // convert to true.
                 if (!nibblingAllowed)
                 {
                     //Process only tool that dow not allow nibbling
-                    foundTools = foundTools.Where(row => row.WSH_NIB.ToBoolean(false));
+                    foundTools = foundTools.Where(row => !row.WSH_NIB.ToBoolean(false));
                 }
 
                 // A null or empty code list does not filter on code at all.
@@ -1543,7 +1543,7 @@ namespace NormeLin.Plm.WSPARAM
 
             if (wsName != null)
             {
-                param = GetParameter(wsId, wsName, WsParamGetter.NormalHoleTooling, true);
+                param = GetParameter(wsId, wsName, "DNH_TOOL_CUSTOM_ELLIPSIS", true);
             }
 
             // Returns null when the name is null or the parameter is missing. A value that cannot
@@ -1837,9 +1837,9 @@ namespace NormeLin.Plm.WSPARAM
                     Log.WriteLog(ex);
                 }
             }
-            // When no handler is attached or the handler throws, the result is null and this cast
-            // fails. A cached null fails the same way on every later call.
-            return (bool) multiplicityResult;
+            // When no handler is attached or the handler throws, the result is null and false is
+            // returned. A cached null gives false the same way on every later call.
+            return multiplicityResult.ToBoolean(false);
         }
 
         
