@@ -36,8 +36,8 @@ namespace NormeLin.Plm.WelderApproval
                 // no result is set yet, and expiration is today or later; a date one day past
                 // gives DATEDIFF -1 and false.
                 string query = "SELECT *, " +
-                "((SELECT count(TST_ID) " +
-                "FROM TESTS TST WHERE TST.TST_EMP_ID = WAPP.WAPP_EMPID AND TST.TST_CPOI_ID = WAPP.CPOI_ID) > 0 AND WAPP.WAPP_RESULT IS NULL AND DATEDIFF(day, GETDATE(), WAPP.WAPP_EXPIRATION) >= 0) " +
+                "CASE WHEN ((SELECT count(TST_ID) " +
+                "FROM TESTS TST WHERE TST.TST_EMP_ID = WAPP.WAPP_EMPID AND TST.TST_CPOI_ID = WAPP.CPOI_ID) > 0 AND WAPP.WAPP_RESULT IS NULL AND DATEDIFF(day, GETDATE(), WAPP.WAPP_EXPIRATION) >= 0) THEN CAST(1 AS BIT) ELSE CAST(0 AS BIT) END " +
                 "AS STATUS FROM WELDER_APPROVAL WAPP ";
 
                 // A cpyId of 0 or below drops the filter and returns approvals for every company.
