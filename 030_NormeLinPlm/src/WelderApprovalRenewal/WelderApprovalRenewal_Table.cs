@@ -14,7 +14,7 @@ namespace NormeLin.Plm.WelderApprovalRenewal
 		}
 
 		/// <summary>
-		/// Expiry of the approval is judged on the latest renewal date: overdue, within six months,
+		/// Expiry of the approval is judged on the latest validity date: overdue, within six months,
 		/// or neither.
 		/// </summary>
 		public Core.Base.Enums.ExpiryLevel GetExpiryLevel()
@@ -25,7 +25,7 @@ namespace NormeLin.Plm.WelderApprovalRenewal
 
             if (Count > 0)
             {
-				dateExpiry = Compute("max(WAPR_DATE)", null).ToDateTimeNullable();
+				dateExpiry = Compute("max(WAPR_VALID)", null).ToDateTimeNullable();
 
 				if (dateExpiry != null)
 				{
