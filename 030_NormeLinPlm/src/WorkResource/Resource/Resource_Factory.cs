@@ -67,6 +67,7 @@ namespace NormeLin.Plm.WorkResource.Resource
             string query = SelectQuery();
             query += "FROM RESOURCE " + Environment.NewLine;
             query += "WHERE RSC_TYPE = @TYPE" + Environment.NewLine;
+            query += "AND RSC_COMPANY_IDENTIFIER = @CPY" + Environment.NewLine;
 
             System.Data.Common.DbCommand cmd;
 
@@ -74,6 +75,7 @@ namespace NormeLin.Plm.WorkResource.Resource
 
             cmd = ConnexionManager.PlmMain.GetCommand(query);
             ConnexionManager.PlmMain.AddParameter(cmd, "@TYPE", DbType.Int32, (int)type);
+            ConnexionManager.PlmMain.AddParameter(cmd, "@CPY", DbType.Int32, cpyId);
             mResourceDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref xtblResource);
             xtblResource.TableName = "RESOURCE_GetByCpyIdAndType";
             return new Resource_Table(xtblResource);
@@ -82,12 +84,15 @@ namespace NormeLin.Plm.WorkResource.Resource
         public static Resource_Table GetByCpyId(int cpyId)
         {
             String query = SelectQuery();
+            query += "FROM RESOURCE " + Environment.NewLine;
+            query += "WHERE RSC_COMPANY_IDENTIFIER = @CPY" + Environment.NewLine;
 
             System.Data.Common.DbCommand cmd;
 
             SP_DataTable xtblResource = null;
 
             cmd = ConnexionManager.PlmMain.GetCommand(query);
+            ConnexionManager.PlmMain.AddParameter(cmd, "@CPY", DbType.Int32, cpyId);
             mResourceDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref xtblResource);
             xtblResource.TableName = "RESOURCE_GetByCpyId";
             return new Resource_Table(xtblResource);
@@ -103,6 +108,7 @@ namespace NormeLin.Plm.WorkResource.Resource
             try
             {
                 String query = SelectQuery();
+                query += "FROM RESOURCE " + Environment.NewLine;
 
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
                 mResourceDataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref xtblResource);
@@ -417,12 +423,12 @@ namespace NormeLin.Plm.WorkResource.Resource
                 // Groups by ISO week, so the first days of January can fall in week 52 or 53 of
                 // the previous year while still passing the year filter. Weeks with no work
                 // produce no row.
-                query += @"as (SELECT DATEPART(ISO_WEEK, THROUGHPUT.TPT_SCHEDULING_START_TIME) as week," + Environment.NewLine;
+                query += @"as (SELECT DATEPART(ISO_WEEK, thp.TPT_SCHEDULING_START_TIME) as week," + Environment.NewLine;
                 query += @"sum(thp.TPT_ADVANCED_TIME) AS Charge" + Environment.NewLine;
                 query += @"FROM 	ASSIGNMENT  INNER JOIN THROUGHPUT as thp ON ASSIGNMENT.TPT_IDENTIFIER = thp.TPT_IDENTIFIER" + Environment.NewLine;
-                query += @"where year(" + NormeLin.Base.Tools.PartWeight.DbField("THROUGHPUT.TPT_SCHEDULING_START_TIME", false) + @")=@year" + Environment.NewLine;
+                query += @"where year(" + NormeLin.Base.Tools.PartWeight.DbField("thp.TPT_SCHEDULING_START_TIME", false) + @")=@year" + Environment.NewLine;
                 query += @"and ASSIGNMENT.RSC_IDENTIFIER=@rsc_id" + Environment.NewLine;
-                query += @"group by DATEPART(ISO_WEEK, THROUGHPUT.TPT_SCHEDULING_START_TIME))" + Environment.NewLine;
+                query += @"group by DATEPART(ISO_WEEK, thp.TPT_SCHEDULING_START_TIME))" + Environment.NewLine;
                 query += @"SELECT Week.Charge," + Environment.NewLine;
                 // The weekly charge is compared with 8 hours per box. A box count of zero or less
                 // is treated as one box, which avoids division by zero. For example, a charge of
