@@ -129,10 +129,9 @@ namespace NormeLin.Plm.WorkResource.Resource
             if (sProp == ResourceTable.RSC_TIME_GAP)
             {
                 // With no linked row set, nothing more happens. Otherwise the linked row's
-                // RSC_TIME_GAP receives this row's RSC_ID as an int, or 0 when the ID is not
-                // convertible.
+                // RSC_TIME_GAP receives this row's RSC_TIME_GAP value.
                 if (_linkedEntity != null)
-                    _linkedEntity[ResourceTable.RSC_TIME_GAP] = RSC_ID.ToInt32(0);
+                    _linkedEntity[ResourceTable.RSC_TIME_GAP] = RSC_TIME_GAP;
 
             }
         }      
