@@ -75,7 +75,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCategory
 				strSQL = strSQL + " and exists" + Environment.NewLine;
 				strSQL = strSQL + " (select * " + Environment.NewLine;
 				strSQL = strSQL + " from NestingMachine" + Environment.NewLine;
-				strSQL = strSQL + " where MCH_CPY_Id_Operator = Net_CPY_Id" + Environment.NewLine;
+				strSQL = strSQL + " where MCH_CPY_Id_Operator = RCA_CPY_Id" + Environment.NewLine;
 				strSQL = strSQL + " and MCH_RCA_Id = RCA_Id" + Environment.NewLine;
 				strSQL = strSQL + " and MCH_Active = 1" + Environment.NewLine;
 				strSQL = strSQL + " and MCH_NES_Id = @nesId" + Environment.NewLine;
