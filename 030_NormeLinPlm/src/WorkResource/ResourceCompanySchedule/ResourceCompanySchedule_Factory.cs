@@ -37,6 +37,8 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
                 sqlCm += " NULL AS [Total], WCP.CPY_Id, WCP.RSRC_Id," + System.Environment.NewLine;
                 sqlCm += " NULL AS JAN, NULL AS FEB, NULL AS MAR, NULL AS APR, NULL AS MAY, NULL AS JUN," + System.Environment.NewLine;
                 sqlCm += " NULL AS JUL, NULL AS AUG, NULL AS SEP, NULL AS OCT, NULL AS NOV, NULL AS DEC" + System.Environment.NewLine;
+                sqlCm += " FROM PLM.ResourceCompanySchedule AS WCP" + System.Environment.NewLine;
+                sqlCm += " WHERE WCP.RSRC_Id = @RscId" + System.Environment.NewLine;
 
                 DbCommand cmd = null;
                 ResourceCompanySchedule_Table tbl = null;
@@ -66,6 +68,8 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
                 string sqlCm = "SELECT NULL AS [Tache de travail (entité)], NULL AS [Nom de la société]," + System.Environment.NewLine;
                 sqlCm += " NULL AS [Date planifiée], WCP.CPY_Id, WCP.RSRC_Id," + System.Environment.NewLine;
                 sqlCm += " NULL AS [Ent. Org.], NULL AS [Ligne distribution], NULL AS [Ligne finition], NULL AS Capacité, NULL AS UM, NULL AS Priorité" + System.Environment.NewLine;
+                sqlCm += " FROM PLM.ResourceCompanySchedule AS WCP" + System.Environment.NewLine;
+                sqlCm += " WHERE WCP.CPY_Id = @CpyId" + System.Environment.NewLine;
 
                 DbCommand cmd = null;
                 ResourceCompanySchedule_Table tbl = null;
@@ -119,6 +123,8 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
                 sqlCm += " NULL AS [Total], WCP.CPY_Id, WCP.RSRC_Id" + System.Environment.NewLine;
                 sqlCm += " , NULL AS JAN, NULL AS FEB, NULL AS MAR, NULL AS APR, NULL AS MAY, NULL AS JUN" + System.Environment.NewLine;
                 sqlCm += " , NULL AS JUL, NULL AS AUG, NULL AS SEP, NULL AS OCT, NULL AS NOV, NULL AS DEC" + System.Environment.NewLine;
+                sqlCm += " FROM PLM.ResourceCompanySchedule AS WCP" + System.Environment.NewLine;
+                sqlCm += " WHERE WCP.CPY_Id = @CpyId AND WCP.RSRC_Id = @RscId" + System.Environment.NewLine;
 
                 DbCommand cmd = null;
                 ResourceCompanySchedule_Table tbl = null;
