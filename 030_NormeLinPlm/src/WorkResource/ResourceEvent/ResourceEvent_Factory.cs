@@ -68,7 +68,7 @@ namespace NormeLin.Plm.WorkResource.ResourceEvent
             }
             catch
             {
-                return null;
+                throw;
             }
            
         }
@@ -107,7 +107,7 @@ namespace NormeLin.Plm.WorkResource.ResourceEvent
             }
             catch
             {
-                return new System.Data.DataTable();
+                throw;
             }
            return dataTable;
         }
