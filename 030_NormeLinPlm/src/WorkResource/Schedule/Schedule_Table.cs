@@ -37,7 +37,7 @@ namespace NormeLin.Plm.WorkResource.Schedule
             this.CreateKey(new string[] { "SCD_ID" });
             this.sChampId = "SCD_ID";
 
-            this.CreateColumn(new string[] { "SCD_ID", "SCD_ID" });
+            this.CreateColumn(new string[] { "SCD_ID", "SCD_NAM", "CPY_ID" });
 
             this.CreateStandardColumn(new string[] { "SCD_NAM_LENGTH", "SHIFT", "STD_LAST_INS", "STD_LAST_UPD" });
 
