@@ -154,11 +154,13 @@ namespace NormeLin.Plm.WorkResource.ScheduleDet
                 if (!value.Equals(this.StartTime))
                 {
                     // Hour and minute are written straight to the row, bypassing the column
-                    // setters. The column names are then notified here instead of StartHour.
+                    // setters. The column names and derived values are then notified here.
                     this["SCDD_HUR_DEB"] = value.Hour;
                     this["SCDD_MIN_DEB"] = value.Minute;
                     this.NotifyPropertyChanged("SCDD_HUR_DEB");
                     this.NotifyPropertyChanged("SCDD_MIN_DEB");
+                    this.NotifyPropertyChanged("StartHour");
+                    this.NotifyPropertyChanged("StartTime");
                 }
             }
         }
@@ -179,6 +181,8 @@ namespace NormeLin.Plm.WorkResource.ScheduleDet
                     this["SCDD_MIN_FIN"] = value.Minute;
                     this.NotifyPropertyChanged("SCDD_HUR_FIN");
                     this.NotifyPropertyChanged("SCDD_MIN_FIN");
+                    this.NotifyPropertyChanged("EndHour");
+                    this.NotifyPropertyChanged("EndTime");
                 }
             }
         }
