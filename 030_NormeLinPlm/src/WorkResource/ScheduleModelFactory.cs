@@ -135,6 +135,10 @@ namespace NormeLin.Plm.WorkResource
                     }
                 }
 
+                // A holiday that an earlier load already put in the model is not added again.
+                if (calModel.Appointments.Any(a => a.Tag != null && a.Tag.ToString() == "API" && a.Id == row.HLD_ID.ToInt32(0) && a.StartTime == dStart))
+                    continue;
+
                 var hApt = new Appointment();
 
                 hApt.Subject = tt;
