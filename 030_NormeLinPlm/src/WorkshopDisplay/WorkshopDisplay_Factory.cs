@@ -110,9 +110,6 @@ INNER JOIN Company ON Company.CPY_ID = WorkshopDisplay.CPY_ID
 
             SP_DataTable dataTable = null;
 
-            // The query text ends just after "IN (", so the rest of the list has to come from
-            // AddIdListParameter, which must append the ids and closing parenthesis to this
-            // command.
             sQuery =  string.Format(@"SELECT
 WKD_ID, WorkshopDisplay.CPY_ID, WKD_NAM, WKD_OPT, CPY_NAM, CPY_DES
 {0}
@@ -121,7 +118,7 @@ WKD_ID, WorkshopDisplay.CPY_ID, WKD_NAM, WKD_OPT, CPY_NAM, CPY_DES
 FROM
 WorkshopDisplay
 INNER JOIN Company ON Company.CPY_ID = WorkshopDisplay.CPY_ID
-WHERE WKD_ID IN ("
+WHERE WKD_ID IN (SELECT * FROM @ids)"
 , ",WS_ID,WS_SHORT_NAM,WS_LIB".If(expand.HasFlag(WorkshopDisplayExpandMode.Workshop))
 , ",WPO_ID,WPO_NAM".If(expand.HasFlag(WorkshopDisplayExpandMode.Workshop))
 , ",WPA_ID".If(expand.HasFlag(WorkshopDisplayExpandMode.Workshop)))
