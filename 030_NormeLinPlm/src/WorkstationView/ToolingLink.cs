@@ -69,6 +69,7 @@ namespace NormeLin.Plm.WorkstationView
                         {
                             if (row != null)
                                 _workstationViewTable.GrpWstoolRemovedTable.Remove(row);
+                            row = null;
                         }
                         else if (row == null)
                         {
@@ -77,6 +78,11 @@ namespace NormeLin.Plm.WorkstationView
                             row.GRP_ID = _GrpFabFilter.GRP_ID;
                             row.WS_ID = _wsToolRow.WS_ID;
                             _workstationViewTable.GrpWstoolRemovedTable.NewRow(row);
+                        }
+                        if (_grpWstoolRemovedRow != row)
+                        {
+                            _grpWstoolRemovedRow = row;
+                            OnPropertyChanged(@"GrpFabEnabled");
                         }
                     }
                 }
