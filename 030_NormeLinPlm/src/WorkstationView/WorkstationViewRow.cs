@@ -667,6 +667,8 @@ namespace NormeLin.Plm.WorkstationView
                                 {
                                     foreach (WsTool_Row row in ((SortableBindingList<WsTool_Row>)this.WorkstationViewTable.WsToolTable))
                                     {
+                                        if (Convert.ToInt32(row.WS_ID) != Convert.ToInt32(this.wsRow.WS_ID))
+                                            continue;
                                         wsToolRow = row;
                                         toolingRow = (Tooling_Row)((SP_DataRow)wsToolRow.DataRow.GetParentRow(this.WorkstationViewTable.FkWstoolItTooling)).Row;
                                         this.toolingLinkCollection.Add(new ToolingLink(this.workstationViewTable, wsToolRow, toolingRow));
@@ -987,7 +989,7 @@ namespace NormeLin.Plm.WorkstationView
                 }
 
                 double time = processingRow.PCS_TIM.ToDouble(0) * processingRow.PCS_QTY.ToInt32(0);
-                int workLoad = this.workstationViewTable.WsTable.FindPrimaryKey(wsId).FWS_LOAD_TIM.ToInt32(0);
+                int workLoad = workstationInfo == null ? this.workstationViewTable.WsTable.FindPrimaryKey(wsId).FWS_LOAD_TIM.ToInt32(0) : 0;
 
                 if (workstationInfo == null)
                     workstationInfo = new ProductionInfo(0, 0, 0, 0, 0);
