@@ -87,7 +87,10 @@ namespace NormeLin.Plm.Ws
                 // The ids are ints, so string.Join renders them as plain digits that go straight
                 // into the IN list.
                 res += @"AND pp.FKID_TYPE_PARTS IN(" + string.Join(",", bradavanPart.ToArray()) + ")" + Environment.NewLine;
-                res += @"AND pws.FKID_WS in(" + string.Join(",", bradavanWS.ToArray()) + ")" + Environment.NewLine;
+                if (bradavanWS.Count > 0)
+                {
+                    res += @"AND pws.FKID_WS in(" + string.Join(",", bradavanWS.ToArray()) + ")" + Environment.NewLine;
+                }
 
                 // This filter goes with the join added under the same parameter. With it, rows
                 // whose LEFT JOIN on T_TYPEPART_WORKSTATION found nothing are dropped. Without it,
@@ -98,7 +101,7 @@ namespace NormeLin.Plm.Ws
                 }
 
                 // Resultado y borrar tablas temporales
-                res += @"SELECT DISTINCT FKID_TYPEPART_WORKSTATION,designation FROM #PLM_WS_PART_LIST; DROP TABLE #PLM_WS_PART_LIST; drop table #PLM_FEEDBACK;" + Environment.NewLine;
+                res += @"SELECT DISTINCT FKID_TYPEDEFAULT_WORKSTATION AS FKID_TYPEPART_WORKSTATION,designation FROM #PLM_WS_PART_LIST; DROP TABLE #PLM_WS_PART_LIST; drop table #PLM_FEEDBACK;" + Environment.NewLine;
             }
             return res;
         }
@@ -114,7 +117,7 @@ namespace NormeLin.Plm.Ws
             // and it fills both the company test and FKID_WORSTATION. The batch returns two result
             // sets, in this order.
             return string.Format(@"
-SELECT * FROM [PLM_WORKSTATION_WITH_FEEDBACK] WHERE FKID_INSTALLATION = {0} and (FKID_COMPANY = NULL or FKID_COMPANY = {1});
+SELECT * FROM [PLM_WORKSTATION_WITH_FEEDBACK] WHERE FKID_INSTALLATION = {0} and (FKID_COMPANY IS NULL or FKID_COMPANY = {1});
 
 SELECT * FROM [T_ASSOC_WORSTATION_TO_FEEDBACK] WHERE FKID_WORSTATION = {1};
 
@@ -147,9 +150,9 @@ LEFT JOIN WORKSTATION w ON pws.FKID_WS = w.PKID");
             // The subquery closes both its own parenthesis and the IN list, so the appended pieces
             // must stay in this order.
             res.Append(@"
-WHERE f.PKID in (SELECT f.PKID");
+WHERE f.PKID in (SELECT PKID");
             res.AppendFormat(@"
-									FROM [Sp_Feedback] WHERE (FKID_COMPANY = {0} OR FKID_COMPANY = NULL))
+									FROM [Sp_Feedback] WHERE (FKID_COMPANY = {0} OR FKID_COMPANY IS NULL))
 	", cpyId);
 
             return res.ToString();
@@ -192,7 +195,7 @@ LEFT JOIN PlmDefWorkstation pws ON pws.FKID_WS = W.PKID
 WHERE w.PKID in (select pws.FKID_WS
 									from T_ASSOC_WORSTATION_TO_FEEDBACK twf, PlmDefWorkstation pws
 									where twf.FKID_FEEDBACK in (SELECT DISTINCT PKID
-									FROM Sp_Feedback WHERE (FKID_COMPANY = {0} OR FKID_COMPANY = NULL))
+									FROM Sp_Feedback WHERE (FKID_COMPANY = {0} OR FKID_COMPANY IS NULL))
 									and pws.PKID = twf.FKID_PlmDefWorkstation)
 	", cpyId);
 
