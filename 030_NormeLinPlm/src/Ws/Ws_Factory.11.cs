@@ -65,8 +65,8 @@ namespace NormeLin.Plm.Ws
         }
 
         /// <summary>
-        /// Returns true as soon as the first of the five result sets has a row; HasRows looks only
-        /// at the first set, so the later sets are not read here.
+        /// Returns true as soon as any of the five result sets has a row; each set is checked in
+        /// turn with HasRows.
         /// </summary>
         public static bool UsedWorkstation(int wsId)
         {
@@ -84,7 +84,11 @@ namespace NormeLin.Plm.Ws
             ConnexionManager.PlmMain.AddParameter(command, "wsId", DbType.Int32, wsId);
             using (var reader = ConnexionManager.PlmMain.GetReader(command))
             {
-                return reader.HasRows;
+                do
+                {
+                    if (reader.HasRows) return true;
+                } while (reader.NextResult());
+                return false;
             }
         }
 
@@ -197,8 +201,7 @@ namespace NormeLin.Plm.Ws
         }
 
         /// <summary>
-        /// Here the company id is compared with company_library_version directly, with no join to
-        /// librarytable.
+        /// Here the company id is compared with lib_company through a join to librarytable.
         /// </summary>
         public static DbCommand GetCommandProductionWs(int cpyId, int[] wsTypes)
         {
@@ -208,8 +211,9 @@ namespace NormeLin.Plm.Ws
                 string executeText = "";
 
                 executeText += "select ws_id, ws_name from Workstation" + System.Environment.NewLine;
+                executeText += "inner join librarytable on company_library_version = librarytable_id" + System.Environment.NewLine;
                 executeText += "where ws_deleted=0 and ws_active=1" + System.Environment.NewLine;
-                executeText += "and company_library_version = @cpyId" + System.Environment.NewLine;
+                executeText += "and lib_company = @cpyId" + System.Environment.NewLine;
                 executeText += "and ws_internal_id = 1" + System.Environment.NewLine;
                 // The {@types} marker is expanded by AddIntListParameter from wsTypes; an empty
                 // array would leave an empty IN list.
@@ -242,12 +246,8 @@ namespace NormeLin.Plm.Ws
 
             string executeText = "select w.ws_id, w.ws_name,w.ws_em_id" + System.Environment.NewLine;
             executeText += "from Workstation w" + System.Environment.NewLine;
-            // lib_company in the WHERE clause needs the librarytable join, so calling with
-            // onlyIdName left true yields SQL that cannot resolve that column.
-            if (!onlyIdName)
-            {
-                executeText += "inner join librarytable on company_library_version = librarytable_id" + System.Environment.NewLine;
-            }
+            // lib_company in the WHERE clause needs the librarytable join, so it is always added.
+            executeText += "inner join librarytable on company_library_version = librarytable_id" + System.Environment.NewLine;
             if (addCpyName)
             {
                 executeText += @"inner join Company cpy on cpy.cpy_id = lib_company" + System.Environment.NewLine;
@@ -283,11 +283,11 @@ namespace NormeLin.Plm.Ws
             {
                 executeText += "inner join librarytable on company_library_version = librarytable_id" + System.Environment.NewLine;
             }
-            // This text goes after the FROM or join lines rather than into a WHERE clause, so its
-            // position decides whether the SQL is valid.
+            // The company check is a join on the employee, so it goes with the other join lines
+            // before the WHERE clause.
             if (addCpyName)
             {
-                executeText += @" and (Select emp.emp_em_id from Employee emp where emp.emp_cpy_id=@cpyId and emp.emp_em_id=@empId)" +
+                executeText += @"inner join Employee cpyEmp on cpyEmp.emp_cpy_id=@cpyId and cpyEmp.emp_em_id=@empId" +
                     System.Environment.NewLine;
             }
             if (withImage)
