@@ -184,7 +184,11 @@ namespace NormeLin.Plm.Ws
                          @"       site.id AS SiteId,   ", Environment.NewLine,
                  @"       site.name AS SiteName, ", Environment.NewLine,
                  @"       department.id AS [DepartmentId],  ", Environment.NewLine,
-                 @"       department.label AS [DepartmentName]  ", Environment.NewLine);
+                 @"       department.label AS [DepartmentName]  ", Environment.NewLine,
+                 @"FROM workstation ws ", Environment.NewLine,
+                 @"    LEFT JOIN dbo.department department ON ws.fk_id_department = department.id ", Environment.NewLine,
+                 @"    INNER JOIN site site ON ws.fk_id_site = site.id ", Environment.NewLine,
+                 @"WHERE 1 = 1 ", Environment.NewLine);
             }
 
             if (cpyId > 0)
