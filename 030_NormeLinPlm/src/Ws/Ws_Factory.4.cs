@@ -34,7 +34,7 @@ public static partial class Ws_Factory
                                             + "' , '" + MacroFileType.Mcr.GetDescription().ToUpper()
                                             + "' , '" + MacroFileType.Mvb.GetDescription().ToUpper()
                                             + "' , '" + MacroFileType.Python.GetDescription().ToUpper()
-                                            + "') WHERE WS.WS_ID IN (" + string.Join(",", wsIdList) + ")" + System.Environment.NewLine;
+                                            + "') WHERE WS.WS_ID IN (" + (wsIdList.Count > 0 ? string.Join(",", wsIdList) : "NULL") + ")" + System.Environment.NewLine;
 
         var columnToConvert = "TYPE";
         var dbCommand = ConnexionManager.PlmMain.GetCommand(cmdTxt);
@@ -121,7 +121,11 @@ public static partial class Ws_Factory
         }
         cmdTxt += "FROM WS_WITH_ORG_LIGHT" + System.Environment.NewLine;
         // A workstation is kept if any one of the four role flags is set.
-        cmdTxt += " WHERE WS_MANAGER_IS_YES = 1 OR WS_CONDUCTOR_IS_YES = 1 OR WS_CONTROL_1_IS_YES = 1 OR WS_CONTROL_2_IS_YES = 1" + System.Environment.NewLine;
+        cmdTxt += " WHERE (WS_MANAGER_IS_YES = 1 OR WS_CONDUCTOR_IS_YES = 1 OR WS_CONTROL_1_IS_YES = 1 OR WS_CONTROL_2_IS_YES = 1)" + System.Environment.NewLine;
+        if (cpyId > 0)
+        {
+            cmdTxt += "AND company_id = @CPY_ID" + System.Environment.NewLine;
+        }
 
         DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(cmdTxt);
         ConnexionManager.PlmMain.AddIntParameter(dbCommand, "@CPY_ID", cpyId);
