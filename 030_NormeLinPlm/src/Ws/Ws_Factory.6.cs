@@ -398,7 +398,7 @@ namespace NormeLin.Plm.Ws
                     requete += @"		Il ne restrint pas le calcul sur les postes associés au département de l'utilisateur*/" + Environment.NewLine;
                 }
                 requete += @")" + Environment.NewLine;
-                requete += @"SELECT Workstation_Id" + Environment.NewLine;
+                requete += @"SELECT Workstation_Id, Total_Ru, Total_Ru_Exception, NbCompletedProductInSample" + Environment.NewLine;
                 requete += @"INTO #Stats" + Environment.NewLine;
                 requete += @"FROM dbo.F_Stats(" + Environment.NewLine;
                 if (Param.GestionSiteDept)
