@@ -23,6 +23,7 @@ namespace NormeLin.Plm.Ws
                 sql += "SELECT " + Ws_Dal.Instance.WsId.NameSql + " ";
 
                 sql += "FROM " + Ws_Dal.Instance.TableName + " ";
+                sql += Join.INNER_JOIN(Ws_Dal.Instance.TableName, Ws_Dal.Instance.WsSitId.NameSql, Wt_Site_Dal.Instance.TableName, Wt_Site_Dal.Instance.WsSitId.NameSql);
                 sql += "WHERE " + Ws_Dal.Instance.EmpId.NameSql + " = @EmpId ";
 
                 sql += "AND " + Ws_Dal.Instance.WsId.NameSql + " = @WsId ";
@@ -31,7 +32,6 @@ namespace NormeLin.Plm.Ws
                 // bound as a parameter, so workshops of that type are never returned.
                 sql += "AND " + Ws_Dal.Instance.WsPerfTypeId.NameSql + " <> " + ((int)PerfTypeEn.NwSite) + " ";
 
-                sql += Join.INNER_JOIN(Ws_Dal.Instance.TableName, Ws_Dal.Instance.WsSitId.NameSql, Wt_Site_Dal.Instance.TableName, Wt_Site_Dal.Instance.WsSitId.NameSql);
                 sql += "AND " + Wt_Site_Dal.Instance.CpyId.NameSql + " = @CpyId ";
             }
 
@@ -135,7 +135,7 @@ namespace NormeLin.Plm.Ws
 
                 sql += "INNER JOIN " + Wt_Machine_Dal.Instance.TableName + " ON " + Ws_Dal.Instance.TableName + "." + Ws_Dal.Instance.WsId.NameSql + " = " + Wt_Machine_Dal.Instance.TableName + "." + Ws_Dal.Instance.WsId.NameSql + " ";
 
-                sql += "WHERE " + Ws_Dal.Instance.TableName + "." + Ws_Dal.Instance.EmpId.NameSql + " = @EmpId ";
+                sql += "WHERE " + Ws_Dal.Instance.TableName + "." + Ws_Dal.Instance.EmpId.NameSql + " = @Emp_Id ";
 
                 // Only the Site, MultiSiteVirtual and ExteWorkshop performance types are kept.
                 sql += "AND " + Ws_Dal.Instance.WsPerfTypeId.NameSql + " in (" + ((int)PerfTypeEn.Site) + "," + ((int)PerfTypeEn.MultiSiteVirtual) + "," + ((int)PerfTypeEn.ExteWorkshop) + ")";
