@@ -45,11 +45,7 @@ public static partial class Ws_Factory
 
         // The literals 4, 1000 and 2000 in this block match the values passed as parameters below,
         // so change both places together.
-        stmt += "declare" + Environment.NewLine;
-        stmt += "  @cpyId int" + Environment.NewLine;
-        stmt += "  ,@mefId int" + Environment.NewLine;
-        stmt += "  ,@categ int," + Environment.NewLine;
-        stmt += "  @minNbRec int,  @maxNbRec int" + Environment.NewLine;
+
 
         stmt += Environment.NewLine;
         stmt += "select" + Environment.NewLine;
@@ -117,7 +113,7 @@ public static partial class Ws_Factory
         #region temporal info
         // Old temporal rows for this batch are deleted first, so running the method again does not
         // add the batch's content time twice.
-        stmt += "delete from Prod.temp_SavedMef_Temporal where MefId = @mefId" + Environment.NewLine;
+        stmt += "delete from dbo.temp_SavedMef_Temporal where MefId = @mefId" + Environment.NewLine;
         stmt += "insert into dbo.temp_SavedMef_temporal" + Environment.NewLine;
         stmt += "(mefId, nomId, parentNomId, contentTime)" + Environment.NewLine;
         stmt += "select mp.mefId, mp.nomId" + Environment.NewLine;
@@ -159,6 +155,7 @@ public static partial class Ws_Factory
         stmt += "Group by nomId, ParentNomId)" + Environment.NewLine;
         stmt += "AS T2 WHERE ParentNomId <> 0" + Environment.NewLine;
         stmt += "group by ParentNomId) AS T3 WHERE SumNomId = 0)) " + Environment.NewLine;
+        stmt += "where MefId = @mefId" + Environment.NewLine;
         #endregion
         stmt += Environment.NewLine;
 
@@ -171,9 +168,9 @@ public static partial class Ws_Factory
 
         stmt += Environment.NewLine;
         stmt += "update Prod.mefPartSummary set " + Environment.NewLine;
-        // #GetMasTime already includes a factor of SavedMef.nbMef, and here the value is
-        // multiplied by nbMef again. A temp value of 30 with nbMef 3 is stored as 90.
-        stmt += "massTime = v.massTime * prods.nbMef" + Environment.NewLine;
+        // #GetMasTime already includes a factor of SavedMef.nbMef, so the value is stored as
+        // it is. A temp value of 30 with nbMef 3 is stored as 30.
+        stmt += "massTime = v.massTime" + Environment.NewLine;
         stmt += " from Prod.mefPartSummary prods inner join #GetMasTime v on prods.mefId = v.mefId" + Environment.NewLine;
         stmt += "inner join Prod.SavedMef v1 on prods.mefId = v1.mefId" + Environment.NewLine;
         stmt += "where  sectionId = 3 and prods.mefId = @mefId" + Environment.NewLine;
@@ -186,14 +183,14 @@ public static partial class Ws_Factory
         stmt += "COMMIT TRANSACTION" + Environment.NewLine;
         stmt += "END TRY" + Environment.NewLine;
         // Any error rolls back everything open on the connection, including a caller's
-        // transaction. The error is not raised again, so this method gets no exception from it.
+        // transaction. The error is then raised again, so this method gets an exception from it.
         stmt += "BEGIN CATCH" + Environment.NewLine;
         stmt += "IF @@TRANCOUNT >0" + Environment.NewLine;
         stmt += "BEGIN" + Environment.NewLine;
         stmt += "ROLLBACK TRANSACTION" + Environment.NewLine;
         stmt += "END" + Environment.NewLine;
+        stmt += ";THROW;" + Environment.NewLine;
         stmt += "END CATCH" + Environment.NewLine;
-        stmt += "GO" + Environment.NewLine;
 
         stmt += Environment.NewLine;
         stmt += "drop table #CutPorfile, #GetMasTime" + Environment.NewLine;
@@ -267,7 +264,7 @@ public static partial class Ws_Factory
         // Only schedule rows with VALIDTO still in the future are counted.
         stmt += @"
         and VALIDTO > getdate() and vsw.cpycode = @cpyId
-        group by vsw.cpyId, pl.plaPosId, vsw.schOpeId , vsw.objTyp, pr.process, ve.fikProdId, mtl.mtlDesc
+        group by vsw.cpyId, pl.plaPosId, vsw.schOpeId , vsw.objTyp, pr.process, mtl.mtlDesc
         ) z
         inner join Prod.Position pos on z.cpyId = pos.cpyId and z.pos = pos.posId
 		--jd update for specific site
@@ -411,8 +408,8 @@ order by Id
 
 
                 // ModuleTyp is 0 for instTypId 7 or 9 and 1 otherwise. instTypId 7 is filtered
-                // out, so ModuleTyp 0 rows come only from type 9, and #t2 keeps only those rows
-                // with a non-empty Pos.
+                // out, so ModuleTyp 0 rows come only from type 9. #t2 keeps the rows of both
+                // types with a non-empty Pos.
                 stmt += @"
 ------t1
 		SELECT distinct
@@ -572,7 +569,7 @@ order by Id
          ,a1.mtlDimY
          ,a1.mtlDim
         FROM #t1 a1
-        WHERE a1.ModuleTyp=0 and (a1.Pos <> '')
+        WHERE a1.ModuleTyp=1 and (a1.Pos <> '')
         ORDER BY cpySplitPathfnc,cpyId,Instid,ModuleTyp,wsId--------t2----
 ------nbOp
 		SELECT  w.cpySplitPathFnc 'pos'
@@ -799,8 +796,8 @@ group by a.cpyId, a.CpySplitpathFnc, w.posCode, w.wsDesc
 		,t7.etiq_MaxInst
         --, isnull(t7.qty_npc,0) as qty_npc
 
-          /*
           from #t7 t7
+          /*
           UNION  
           Select x.ideId, x.ideCode, x.ideDesc
           , x.wsId
