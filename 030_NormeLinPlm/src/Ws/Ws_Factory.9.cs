@@ -135,12 +135,13 @@ AND v.CPY_ID = @CPY_ID";
 
                 aav = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tableObject);
 
-                // Success returns here; on any exception the caller gets null and nothing is
+                // Success returns here; on any exception the caller gets null and the error is
                 // logged.
                 return new Ws_Table(tableObject);
             }
-            catch
+            catch (Exception ex)
             {
+                Log.WriteLog(ex, "Erreur Ws_Factory.GetWsForEmployeePlanning", "");
                 res = null;
             }
             return res;
@@ -172,7 +173,7 @@ AND v.CPY_ID = @CPY_ID";
                               WHERE W.WS_TYPE IN ({0}, {1}, {2}, {3}, {4})", 
                     13, 14, 65550, 131086, 196622);
                 
-                aav = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlStr , out tableObject);
+                aav = cnxObject.GetSPTableEtDataAdapter(sqlStr , out tableObject);
                 res = new Ws_Table(tableObject);
             }
             catch (Exception ex)
@@ -202,7 +203,7 @@ SELECT V.*
 FROM VALID_WS V
 WHERE V.GUID_WS = 1";
 
-                aav = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlStr, out tableObject);
+                aav = cnxObject.GetSPTableEtDataAdapter(sqlStr, out tableObject);
                 res = new Ws_Table(tableObject);
             }
             catch (Exception ex)
