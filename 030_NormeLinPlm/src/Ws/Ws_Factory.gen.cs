@@ -85,11 +85,10 @@ namespace NormeLin.Plm.Ws
         {
             string query = "";
             SP_DataTable ws = null;
-            query += "SELECT      ws.*" + Environment.NewLine;
+            query += "SELECT DISTINCT ws.*" + Environment.NewLine;
             query += "FROM        WORKSTATION AS ws" + Environment.NewLine;
-            // The LEFT OUTER JOIN yields one row per workstation/shape link and there is no
-            // DISTINCT. A station that matches several shape ids can therefore appear several
-            // times.
+            // The LEFT OUTER JOIN yields one row per workstation/shape link. DISTINCT keeps a
+            // station that matches several shape ids from appearing several times.
             query += "LEFT OUTER JOIN  STKSHAPE_WORKSTATION AS ss ON ws.WS_ID = ss.WS_ID" + Environment.NewLine;
             query += "WHERE " + Environment.NewLine;
             // This bracket opens the group of company, flag and shape conditions. It is closed at
