@@ -118,8 +118,8 @@ namespace NormeLin.Plm.WsActivity
             this["WSA_DAT_OUT"] = DateTime.Now;
             this["WSA_OUT_MANUAL"] = InformationSourceType.Automatic;
             this["WSA_STATUS"] = ActivityRecordStatus.None;
-            // Assigned through the indexer directly, not the guarded setter, so the table must
-            // have these columns when defaults are applied.
+            // Assigned through the indexer, which skips these columns when the table was loaded
+            // without them.
             this["WS_NAM"] = string.Empty;
             this["WS_DES"] = string.Empty;
         }
