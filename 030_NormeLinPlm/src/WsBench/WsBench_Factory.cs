@@ -69,9 +69,9 @@ namespace NormeLin.Plm.WsBench
 			{
 				throw new InvalidOperationException();
 			}
-			// With one id the filter is "= :CPY_ID"; with several it becomes "<> :CPY_ID" bound to
+			// With one id the filter is "= :CPY_ID"; with several it becomes "in (select * from :CPY_ID)" bound to
 			// the id list. Rows come only where the bench is the one referenced by STRUCTMAT.
-			string str = string.Format("select\r\n\t\tWS.CPY_IDA as PARENT_ID\r\n\t\t,WB.*\r\n\tfrom\r\n\t\tSTRUCTMAT SM\r\n\t\tinner join WS on SM.WS_ID = WS.WS_ID\r\n\t\tinner join WS_BENCH WB on WB.WS_ID = WS.WS_ID\r\n\twhere\r\n\t\tSM.CPY_IDA {0} and WB.WSB_ID = SM.WSB_ID\r\n\torder by\r\n\t\tWS.CPY_IDA, WS.WS_ID, WST_ID_PREV desc, WST_ID_NEXT desc", "<> :CPY_ID".If(!(cpyIds.Count == 1)), "= :CPY_ID".If(cpyIds.Count == 1));
+			string str = string.Format("select\r\n\t\tWS.CPY_IDA as PARENT_ID\r\n\t\t,WB.*\r\n\tfrom\r\n\t\tSTRUCTMAT SM\r\n\t\tinner join WS on SM.WS_ID = WS.WS_ID\r\n\t\tinner join WS_BENCH WB on WB.WS_ID = WS.WS_ID\r\n\twhere\r\n\t\tSM.CPY_IDA {0}{1} and WB.WSB_ID = SM.WSB_ID\r\n\torder by\r\n\t\tWS.CPY_IDA, WS.WS_ID, WST_ID_PREV desc, WST_ID_NEXT desc", "in (select * from :CPY_ID)".If(!(cpyIds.Count == 1)), "= :CPY_ID".If(cpyIds.Count == 1));
 			DbCommand dbCommand = connection.GetCommand(str);
 			SP_DataTable sp_DataTable = null;
 			if (cpyIds.Count == 1)
