@@ -146,7 +146,7 @@ public class Kerf : INotifyPropertyChanged {
 	}
 
 	public override int GetHashCode() {
-        return base.GetHashCode();
+        return HashCode.Combine(Amperage, Sl, Text);
 	}
 
 	/// <summary>
