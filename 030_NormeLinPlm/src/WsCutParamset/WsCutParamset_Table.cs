@@ -159,7 +159,7 @@ namespace NormeLin.Plm.WsCutParamset
 	                            }
 	                            else
 	                            {
-	                                if (kerfCur > kerfValue)
+	                                if (wsIdAlreadyMatch == false || kerfCur > kerfValue)
 	                                    kerfValue = kerfCur;
 	                                // Once a direct non-Cf row is seen, generic non-Cf rows
 	                                // further on can no longer raise the single kerf value.
