@@ -83,8 +83,10 @@ namespace NormeLin.Plm.WsLink
                     ble= wsl_tbl.LinkTable.FindPrimaryKey(LNK_ID);
                 }
                     
-                // If FindPrimaryKey finds no row for LNK_ID, ble is null here and this line
-                // throws.
+                // If FindPrimaryKey finds no row for LNK_ID, ble is null here and DBNull
+                // comes back.
+                if (ble == null)
+                    return DBNull.Value;
                 return ble.LNK_DIR;
             }
            
