@@ -155,23 +155,23 @@ namespace NormeLin.Plm.WsMacro
         /// </summary>
         public static string GetDeleteUnusedMacroDefinitionsQueryString()
         {
-            // The batch runs two DELETE statements in order, the first checked against MC_SIDES
-            // and the second against MC_FRAME. Each row referenced through the ID1 and ID2 columns
+            // The batch runs two DELETE statements in order, the first joined to MC_SIDES
+            // and the second to MC_FRAME. Each row referenced through the ID1 and ID2 columns
             // is tested separately.
             string sqlQuery = "";
             sqlQuery += String.Format($"delete FROM [MACF_MACRO_DEF]" + Environment.NewLine);
             sqlQuery += String.Format($"from [MACF_MACRO_DEF]" + Environment.NewLine);
-            sqlQuery += String.Format($"	left join MC_SIDES on MC_SIDES.MC_SIDES_MACF_ID1 = MACF_MACRO_DEF.MACF_ID" + Environment.NewLine);
-            sqlQuery += String.Format($"	left join MC_SIDES on MC_SIDES.MC_SIDES_MACF_ID2 = MACF_MACRO_DEF.MACF_ID" + Environment.NewLine);
-            sqlQuery += String.Format($"where (MC_SIDES.MC_SIDES_MACF_ID1  is null)or(MC_SIDES.MC_SIDES_MACF_ID2  is null )" + Environment.NewLine);
+            sqlQuery += String.Format($"	left join MC_SIDES s1 on s1.MC_SIDES_MACF_ID1 = MACF_MACRO_DEF.MACF_ID" + Environment.NewLine);
+            sqlQuery += String.Format($"	left join MC_SIDES s2 on s2.MC_SIDES_MACF_ID2 = MACF_MACRO_DEF.MACF_ID" + Environment.NewLine);
+            sqlQuery += String.Format($"where (s1.MC_SIDES_MACF_ID1  is null)and(s2.MC_SIDES_MACF_ID2  is null ) and not exists (select 1 from MC_FRAME where MC_FRAME.MC_FRAME_MACF_ID1 = MACF_MACRO_DEF.MACF_ID or MC_FRAME.MC_FRAME_MACF_ID2 = MACF_MACRO_DEF.MACF_ID)" + Environment.NewLine);
             sqlQuery += String.Format($"" + Environment.NewLine);
             // This statement runs after the MC_SIDES delete, so it only sees the definitions that
             // the first statement left in place.
             sqlQuery += String.Format($"delete FROM [MACF_MACRO_DEF]" + Environment.NewLine);
             sqlQuery += String.Format($"from [MACF_MACRO_DEF]" + Environment.NewLine);
-            sqlQuery += String.Format($"	left join MC_FRAME on MC_FRAME.MC_FRAME_MACF_ID1 = MACF_MACRO_DEF.MACF_ID" + Environment.NewLine);
-            sqlQuery += String.Format($"	left join MC_FRAME on MC_FRAME.MC_FRAME_MACF_ID2 = MACF_MACRO_DEF.MACF_ID" + Environment.NewLine);
-            sqlQuery += String.Format($"where (MC_FRAME.MC_FRAME_MACF_ID1  is null)or(MC_FRAME.MC_FRAME_MACF_ID2  is null) " + Environment.NewLine);
+            sqlQuery += String.Format($"	left join MC_FRAME f1 on f1.MC_FRAME_MACF_ID1 = MACF_MACRO_DEF.MACF_ID" + Environment.NewLine);
+            sqlQuery += String.Format($"	left join MC_FRAME f2 on f2.MC_FRAME_MACF_ID2 = MACF_MACRO_DEF.MACF_ID" + Environment.NewLine);
+            sqlQuery += String.Format($"where (f1.MC_FRAME_MACF_ID1  is null)and(f2.MC_FRAME_MACF_ID2  is null) and not exists (select 1 from MC_SIDES where MC_SIDES.MC_SIDES_MACF_ID1 = MACF_MACRO_DEF.MACF_ID or MC_SIDES.MC_SIDES_MACF_ID2 = MACF_MACRO_DEF.MACF_ID) " + Environment.NewLine);
             sqlQuery += String.Format($"" + Environment.NewLine);
 
             return sqlQuery;
