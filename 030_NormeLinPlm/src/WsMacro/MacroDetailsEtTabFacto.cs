@@ -68,9 +68,9 @@ namespace NormeLin.Plm.WsMacro
             if(wsmacdIds == null) { throw new ArgumentNullException("wsmacdId"); }
             if (cnxObject == null) { cnxObject = ConnexionManager.PlmMain; }
             SP_DataTable sqlTable = null;
-            // The statement ends at IN; AddIdListParameter is expected to complete it with the
-            // @IDS list, so the command is only usable on a MsSql connection.
-            string sCommand = "SELECT * FROM MACRO_DETAILS WHERE MACD_ID IN ";
+            // The statement reads the @IDS list added by AddIdListParameter, so the command is
+            // only usable on a MsSql connection.
+            string sCommand = "SELECT * FROM MACRO_DETAILS WHERE MACD_ID IN (SELECT ID FROM @IDS)";
             DbCommand cmd = cnxObject.GetCommand(sCommand);
             ConnectionMsSql myMsCnx = cnxObject as ConnectionMsSql;
 
@@ -192,7 +192,7 @@ namespace NormeLin.Plm.WsMacro
             queryString = queryString + "WHERE MACD_ID IS NOT NULL " + Environment.NewLine;
             // Unlike ResetMacroDetailsRows, this text has no workshop or technology parameters;
             // the filter is written into the MACRO_TECHNOLOGY join.
-            queryString = queryString + "UPDATE FICHE_WARE SET MACD_ID = temp.MACD_ID " + Environment.NewLine;
+            queryString = queryString + "UPDATE FIWA SET MACD_ID = temp.MACD_ID " + Environment.NewLine;
             queryString = queryString + "FROM #macd_id_tt AS temp INNER JOIN MACRO_DETAILS AS MACD  ON MACD.MACD_ID  = temp.MACD_ID  " + Environment.NewLine;
             queryString = queryString + "INNER JOIN MACRO_FAMILY AS MACF ON MACF.MACF_ID = MACD.MACF_ID " + Environment.NewLine;
             queryString = queryString + "INNER JOIN FICHE_WARE AS FIWA    ON FIWA.MACF_ID = MACF.MACF_ID " + Environment.NewLine;
@@ -201,7 +201,7 @@ namespace NormeLin.Plm.WsMacro
             queryString = queryString + "INNER JOIN MACRO_TECHNOLOGY      on SECHEMA_NAME = 'CRD-Macro' and TECHNO_NAME like '%CHALUMEAU%' AND WORKSHOP.TECHNO_ID = MACRO_TECHNOLOGY.TECHNO_ID  " + Environment.NewLine;
             // The text ends without dropping #macd_id_tt, so whoever runs it must drop the temp
             // table before running it again on the same session.
-            queryString = queryString + "WHERE FICHE_WARE.MACD_ID IS NULL " + Environment.NewLine;
+            queryString = queryString + "WHERE FIWA.MACD_ID IS NULL " + Environment.NewLine;
             return queryString;
         }
 
