@@ -125,13 +125,15 @@ namespace NormeLin.Plm.WsMacro
 
                     rowId++;
                 }
-
-                this.EndProcess();
             }
             catch (Exception ex)
             {
                 Log.WriteLog(ex, "MacroDetailsViewInfo_Table", "FillRows", false);
-                throw ex;
+                throw;
+            }
+            finally
+            {
+                this.EndProcess();
             }
             Log.WriteLog(LogEventType.Information, "MacroDetailsViewInfo_Table", "FillRows", "");
         }
