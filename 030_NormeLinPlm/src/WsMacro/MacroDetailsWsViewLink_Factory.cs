@@ -50,7 +50,7 @@ namespace NormeLin.Plm.WsMacro
             // The right outer joins keep every macro detail even when it has no workstation, name
             // or default link; those columns then come back as DBNull.
             SQL += System.Environment.NewLine + "MACRO_DETAILS AS d LEFT OUTER JOIN";
-            SQL += System.Environment.NewLine + "MACRO_DEF AS f ON d.MACF_ID = f.MACF_ID ON s.MACD_ID = d.MACD_ID";
+            SQL += System.Environment.NewLine + "MACRO_DEF AS f ON d.MACF_ID = f.MACF_ID ON w.MACD_ID = d.MACD_ID ON s.MACD_ID = d.MACD_ID";
 
             SQL += System.Environment.NewLine + "";
             // Only category 0 macro details of the given company are listed.
