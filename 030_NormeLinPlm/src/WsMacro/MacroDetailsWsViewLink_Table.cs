@@ -182,8 +182,8 @@ namespace NormeLin.Plm.WsMacro
             catch (Exception ex)
             {
                 Log.WriteLog(ex, "Could Not Load " + "Macro Details View", "PopulateGenericBindingList", false);
-                // Rethrowing with "throw ex" resets the stack trace to this method.
-                throw ex;
+                // Rethrowing keeps the original stack trace.
+                throw;
             }
             Log.WriteLog(LogEventType.mark1, "Loaded ", "PopulateGenericBindingList", ""); // require for in-dept  file logging...
         }
