@@ -42,12 +42,13 @@ namespace NormeLin.Plm.WsMacro
 		#region GetEmptyTable
 
 		/// <summary>
-		/// The connection argument is ignored; the empty table and its adapter always come from the
-		/// main connection.
+		/// The empty table and its adapter come from the given connection, or from the main
+		/// connection when none is given.
 		/// </summary>
 		public static WsMacroPosition_Table GetEmptyTable(ConnectionMsSql cnxObject = null)
 		{
-			return new WsMacroPosition_Table(ConnexionManager.PlmMain.GetEmptyDataTable(lm.iwe(404306), out bpg));
+			if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
+			return new WsMacroPosition_Table(cnxObject.GetEmptyDataTable(lm.iwe(404306), out bpg));
 		}
 
 		#endregion
