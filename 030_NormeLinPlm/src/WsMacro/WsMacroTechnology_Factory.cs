@@ -50,11 +50,10 @@ namespace NormeLin.Plm.WsMacro
 			string set = global::lm.iwe(423412) + Environment.NewLine +
 				global::lm.iwe(423515) + Environment.NewLine + global::lm.iwe(424408) + Environment.NewLine +
 				global::lm.iwe(423449) + Environment.NewLine + global::lm.iwe(423460) + Environment.NewLine;
-			// The command always comes from PlmMain, even when another connection is passed; that
-			// connection is used only to add the parameter.
-			System.Data.Common.DbCommand cm = ConnexionManager.PlmMain.GetCommand(set);
+			// The command comes from the passed connection, or from PlmMain when none is passed.
+			System.Data.Common.DbCommand cm = cnxObject.GetCommand(set);
 			cnxObject.AddIntParameter(cm, global::lm.iwe(423426), wsId);
-			bpc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cm, out spd);
+			bpc = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
 
 			return new WsMacroTechnology_Table(spd); 
 		}
@@ -72,9 +71,9 @@ namespace NormeLin.Plm.WsMacro
 				global::lm.iwe(394065) + Environment.NewLine +
 				global::lm.iwe(393321) + Environment.NewLine +
 				global::lm.iwe(393309) + Environment.NewLine;
-			System.Data.Common.DbCommand cm = ConnexionManager.PlmMain.GetCommand(slct);
+			System.Data.Common.DbCommand cm = cnxObject.GetCommand(slct);
 			cnxObject.AddIntParameter(cm, global::lm.iwe(393903), cpyId);
-			bpc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cm, out spd);
+			bpc = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
 
 			return new WsMacroTechnology_Table(spd);
 		}
