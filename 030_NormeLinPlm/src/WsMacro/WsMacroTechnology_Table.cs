@@ -47,9 +47,8 @@ namespace NormeLin.Plm.WsMacro
         {
             nomTable = "WS_MACRO_TECHNOLOGY";
             sChampId = "WSMACT_ID";
-            // WSMACT_DEFAULT appears twice here, and WSMACT_DELTA and WSMACT_MCW1 are left out
-            // although they have constants above.
-            base.CreateColumn(new string[] { "WSMACT_ID", "WSMACD_ID", "WSMACT_TECHNO", "WSMACT_DEFAULT", "WSMACT_PARAMS", "WSMACT_IMG", "WSMACT_ENABLED", "WSMACT_DEFAULT" });
+            // Every column with a constant above, WSMACT_DELTA and WSMACT_MCW1 included.
+            base.CreateColumn(new string[] { "WSMACT_ID", "WSMACD_ID", "WSMACT_TECHNO", "WSMACT_DEFAULT", "WSMACT_PARAMS", "WSMACT_IMG", "WSMACT_ENABLED", "WSMACT_DELTA", "WSMACT_MCW1" });
             base.CreateKey(new string[] { "WSMACT_ID" });
             // Adds the standard columns, with all four options turned on.
             base.CreateStandardColumn(true, true, true, true);
