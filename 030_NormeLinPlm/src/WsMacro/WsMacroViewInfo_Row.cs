@@ -286,8 +286,8 @@ namespace NormeLin.Plm.WsMacro
 
                         // Listed methods whose ENABLED column is not set are skipped.
                         if (!_dataRow[enabledField].ToBoolean()) continue;
-                        _dataRow[enabledField] = false;
-                        OnPropertyChanged(enabledField);
+                        _dataRow[possibleDefaultField] = false;
+                        OnPropertyChanged(possibleDefaultField);
 
                         var technology = MacroHelper.GetMacroTechnologyFromFieldName(enabledField);
                         var defaultTechnology = GetWsMacroTechnologyRowsBy(technology);
@@ -339,7 +339,7 @@ namespace NormeLin.Plm.WsMacro
                         var opositTec = t[i];
                         var oppositTechField = opositTec.Replace("ENABLED", "DEFAULT");
 
-                        if (!_dataRow[opositTec].ToBoolean()) continue;
+                        if (!_dataRow[opositTec.Replace("DEFAULT", "ENABLED")].ToBoolean()) continue;
 
                         _dataRow[oppositTechField] = true;
 
@@ -399,10 +399,10 @@ namespace NormeLin.Plm.WsMacro
             }
 
             var deltaValue = GetWsMacroTechnologyDeltaState();
-            this["WSMACT_DELTA"] = deltaValue;
+            _dataRow["WSMACT_DELTA"] = deltaValue;
             // The delta column must not stay DBNull, because later ToBoolean or ToInt32 reads
             // expect a number.
-            if (this["WSMACT_DELTA"] == DBNull.Value) this["WSMACT_DELTA"] = 0;
+            if (this["WSMACT_DELTA"] == DBNull.Value) _dataRow["WSMACT_DELTA"] = 0;
         }
         public object this[string key]
         {
