@@ -169,13 +169,15 @@ namespace NormeLin.Plm.WsMacro
                     var wsMacRow = new WsMacroViewInfo_Row(row, this.wsId, wsMac, wsmacdRows, wsMacPositionRows, wsMacTechnologyRows);
                     this.Add(wsMacRow);
                 }
-                this.EndProcess();
             }
             catch (Exception er)
             {
                 Log.WriteLog(er, /*40214*/lm.iwe(448780), /*40206*/lm.iwe(448767), false);
-                // Rethrowing the caught variable resets the stack trace to this method.
-                throw er;
+                throw;
+            }
+            finally
+            {
+                this.EndProcess();
             }
             Log.WriteLog(LogEventType.UPDATE, /*57591*/lm.iwe(448800), /*40206*/lm.iwe(448767), "");
         }
@@ -305,9 +307,8 @@ namespace NormeLin.Plm.WsMacro
             WsMacroDetails_Row[] wsMacDetailsRows;
             WsMacroPosition_Row[] wsMacPositionRows;
             WsMacroTechnology_Row[] wsMacTechnologyRows;
-            // The removed entry must have its macro row; a null WsMacroRow makes this line throw
-            // before anything is removed.
-            var wsmacId = this[index].WsMacroRow.WSMAC_ID.ToInt32(0);
+            // Without a macro row, the macro id is taken from the first detail row of the entry.
+            var wsmacId = this[index].WsMacroRow != null ? this[index].WsMacroRow.WSMAC_ID.ToInt32(0) : this[index].WsMacroDetailsRows.Select(r => r.WSMAC_ID.ToInt32(0)).FirstOrDefault();
             wsMacDetailsRows = this[index].WsMacroDetailsRows;
             wsMacPositionRows = this[index].WsMacroPositionRows;
             wsMacTechnologyRows = this[index].WsMacroTechnologyRows;
