@@ -41,10 +41,10 @@ namespace NormeLin.Plm.WsMacro
 
 		protected override void SetDescription()
 		{
-			this.nomTable = "Machine_Settings";	
-			this.CreateColumn("MCSET_ID", "MCW1_ID");	
-			base.CreateKey(new string[] { "MCSET_ID" });
-			this.sChampId = "MCSET_ID";
+			this.nomTable = TABLE_NAME;	
+			this.CreateColumn(MACF_ID, WS_ID);	
+			base.CreateKey(new string[] { WSMAC_ID });
+			this.sChampId = WSMAC_ID;
 
 			base.CreateStandardColumn(true, true, true, true);	
 		}
@@ -80,7 +80,7 @@ namespace NormeLin.Plm.WsMacro
 		public static void DeleteAll(ConnectionMsSql cnxObject = null)
 		{
 			if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
-			cnxObject.DeleteAll("MACRO");
+			cnxObject.DeleteAll(WsMacro_Table.TABLE_NAME);
 		}
 		public static WsMacro_Table GetEmptyTable(ConnectionMsSql cnxObject = null)
 		{
@@ -153,7 +153,7 @@ namespace NormeLin.Plm.WsMacro
 
         /// <summary>
         /// One row per macro and linked workshop of the company, with Link holding that WS_Id. A
-        /// macro with no link in the company gets one row with Link null.
+        /// macro with no link in the company gets one row with Link 0.
         /// </summary>
         public static DataTable GetMcw1ByDefault(int cpyId, ConnectionMsSql cnxObject = null)
         {
@@ -163,7 +163,7 @@ namespace NormeLin.Plm.WsMacro
             SP_DataTable dt = null;
 
             string prqSql = "SELECT mc1.Mcw1_Id, pt.Prd_Cod, pstp.Prd_Cod as Pstprd_Cod" + Environment.NewLine;
-            prqSql += ",wmc1.Link" + Environment.NewLine;
+            prqSql += ",ISNULL(wmc1.Link, 0) as Link" + Environment.NewLine;
             prqSql += ",mc1.Nom_Ressource as Design" + Environment.NewLine;
             prqSql += " FROM MCW1 MC1" + Environment.NewLine;
             prqSql += " left  JOIN PRD pt ON pt.Prd_Id = mc1.prd_id " + Environment.NewLine;
@@ -382,7 +382,7 @@ namespace NormeLin.Plm.WsMacro
 			if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
 			SP_DataTable table = null;
 
-			string prqSql = "SELECT dbo.MACRO.*, Jalvavel.Application.General.DefaultMacroProcess.DefaultMacroProcessId as Macro_Process" + Environment.NewLine;
+			string prqSql = "SELECT dbo.MACRO.*, DefaultMacroProcess.DefaultMacroProcessId as Macro_Process" + Environment.NewLine;
 			prqSql += " FROM dbo.MACRO " + Environment.NewLine;
 			prqSql += " LEFT JOIN Jalvavel.Application.General.DefaultMacroProcess ON DefaultMacroProcess.Macro_Id = MACRO.Macro_Id " + Environment.NewLine;
 			prqSql += " WHERE Cpy_Id = @CPY_ID";
