@@ -58,7 +58,7 @@ namespace NormeLin.Plm.SubAssembly
             SubAssembly_Row assRow = row.Row as SubAssembly_Row;
             if (assRow != null)
             {
-                if (IsFieldUpdate(row, "SPCE_TYP"))
+                if (IsFieldUpdate(row, "SPCE_TYP") && p_command != null)
                 {
                     string str = p_command.CommandText;
                     str += "" + System.Environment.NewLine;
