@@ -941,7 +941,7 @@ namespace NormeLin.Plm.Ws
 
             using (DbCommand cmd = ConnexionManager.PlmMain.GetCommand(req))
             {
-                ConnexionManager.PlmMain.AddParameter(cmd, "1", System.Data.DbType.Int32, wsId);
+                ConnexionManager.PlmMain.AddParameter(cmd, "@MyPid", System.Data.DbType.Int32, wsId);
                 DbDataReader reader = null;
                 try
                 {
