@@ -106,7 +106,7 @@ namespace NormeLin.Plm.WsActivity
 
             string str ="";
 			str = string.Concat(str, "SELECT * FROM ( ",Environment.NewLine );
-			str = string.Concat(str, "SELECT," ,Environment.NewLine );
+			str = string.Concat(str, "SELECT" ,Environment.NewLine );
 			str = string.Concat(str, "     WSA_ID," ,Environment.NewLine );
 			str = string.Concat(str, "     CPY_ID," ,Environment.NewLine );
 			str = string.Concat(str, "     WS_ID," ,Environment.NewLine );
@@ -143,7 +143,7 @@ namespace NormeLin.Plm.WsActivity
 			str = string.Concat(str, "     DATM " ,Environment.NewLine );
 			str = string.Concat(str, "    FROM ( " ,Environment.NewLine );
 			str = string.Concat(str, "    SELECT WORKSTATION_ACTIVITY.*, " ,Environment.NewLine );
-			str = string.Concat(str, "    (OP_WORK.DATE_TIME) " ,Environment.NewLine );
+			str = string.Concat(str, "    (WORKSTATION_ACTIVITY.DATC) " ,Environment.NewLine );
 			str = string.Concat(str, "    AS NEWNAME " ,Environment.NewLine );
 			str = string.Concat(str, "    FROM WORKSTATION_ACTIVITY " ,Environment.NewLine );
 			str = string.Concat(str, ")AS NEWTABLE  WHERE NEWTABLE.WS_ID=@WSID" ,Environment.NewLine );
