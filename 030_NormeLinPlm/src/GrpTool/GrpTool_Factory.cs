@@ -38,11 +38,8 @@ namespace NormeLin.Plm.GrpTool
                 strComm += "Exec SP_GRP_TOOL_GETBYGRP @GRP_ID" + Environment.NewLine;
 
                 sqlCmd = ConnexionManager.PlmMain.GetCommand(strComm);
-                // The parameter is added after the adapter is obtained from the command. This
-                // works only if the adapter keeps the same command object and fills later, not
-                // inside this call.
-                _dtaGrpTool = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref dtb, false, false);
                 ConnexionManager.PlmMain.AddParameter(sqlCmd, "@GRP_ID", DbType.String, grpId);
+                _dtaGrpTool = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref dtb, false, false);
                 tbl = new GrpTool_Table(dtb);
             }
             catch
@@ -97,8 +94,8 @@ namespace NormeLin.Plm.GrpTool
             strComm += "Exec SPK_GRP_TOOL_Gtof @CPY_ID " + Environment.NewLine;
 
             sqlCmd = ConnexionManager.PlmMain.GetCommand(strComm);
-            _dtaGrpTool =  ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref dtb);
             ConnexionManager.PlmMain.AddParameter(sqlCmd, "@CPY_ID", DbType.Int32, iIdCompany);
+            _dtaGrpTool =  ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCmd, ref dtb);
             return dtb;
 
         }
