@@ -38,9 +38,8 @@ namespace NormeLin.Plm.Ship.Vehicle
 				string sRequete = "EXEC SEL_BUS_VEHICLE_BY_CompanyId " + Environment.NewLine;
 				cmd = cnxObject.GetCommand(sRequete);
 				{ 
-					// The adapter and table come from the command before @pCpyId is added to it.
-					da = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
 					cnxObject.AddParameter(cmd, "@pCpyId", DbType.Int32, cpyId);
+					da = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
 					return new Vehicle_Table(tbl);
 				}
 			}
