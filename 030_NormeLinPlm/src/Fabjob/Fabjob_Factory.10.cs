@@ -49,7 +49,6 @@ namespace NormeLin.Plm.Fabjob
                 }
                 sql += Environment.NewLine;
                 DbCommand cmd = ConnexionManager.Default.GetCommand(sql);
-                using (DbDataAdapter da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result))
                 {
                     ConnexionManager.Default.AddParameter(cmd, "@MEFID", System.Data.DbType.Int32, mefId);
                     // The list parameter is added even when the SQL never refers to it, which
@@ -59,7 +58,7 @@ namespace NormeLin.Plm.Fabjob
                     // parts.
                     cmd.CommandTimeout = 1000;
 
-                    da.Fill(result);
+                    ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result);
                 }
             }
             catch (Exception ex)
@@ -103,7 +102,6 @@ namespace NormeLin.Plm.Fabjob
 
 
                 DbCommand cmd = ConnexionManager.Default.GetCommand(sql);
-                using (DbDataAdapter da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result))
                 {
                     ConnexionManager.Default.AddParameter(cmd, "@MEFID", System.Data.DbType.Int32, mefId);
 
@@ -117,7 +115,7 @@ namespace NormeLin.Plm.Fabjob
 
                     cmd.CommandTimeout = 1000;
 
-                    da.Fill(result);
+                    ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result);
                 }
             }
             catch (Exception ex)
@@ -176,13 +174,12 @@ namespace NormeLin.Plm.Fabjob
                 sql += "order by PLM_Mais_Ware.z_ii_barcode" + Environment.NewLine;
 
                 DbCommand cmd = ConnexionManager.Default.GetCommand(sql);
-                using (DbDataAdapter da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result))
                 {
                     ConnexionManager.Default.AddParameter(cmd, "@MEFID", System.Data.DbType.Int32, mefId);
                     ConnexionManager.PlmMain.AddStringParameter(cmd, "@FIPEnum", barcodePrefix);
                     cmd.CommandTimeout = 1000;
 
-                    da.Fill(result);
+                    ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result);
                 }
             }
             catch (Exception ex)
@@ -237,12 +234,11 @@ and CUTTING_MATERIAL_TYPE.Direction = PLM_Mais.layer_id where PLM_Mef.mef_id=@ME
                 sql += "order by PLM_Mais_Ware.z_ii_barcode" + Environment.NewLine;
 
                 DbCommand cmd = ConnexionManager.Default.GetCommand(sql);
-                using (DbDataAdapter da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result))
                 {
                     ConnexionManager.Default.AddParameter(cmd, "@MEFID", System.Data.DbType.Int32, mefId);
                     cmd.CommandTimeout = 1000;
 
-                    da.Fill(result);
+                    ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result);
                 }
             }
             catch (Exception ex)
@@ -275,11 +271,10 @@ and CUTTING_MATERIAL_TYPE.Direction = PLM_Mais.layer_id where PLM_Mef.mef_id=@ME
     
 
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sql);
-            using (DbDataAdapter da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref result))
             {
                 ConnexionManager.PlmMain.AddParameter(cmd, "@MEFID", System.Data.DbType.Int32, mefId);
 
-                da.Fill(result);
+                ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref result);
             }
 
 			if (result != null)
@@ -329,11 +324,10 @@ and CUTTING_MATERIAL_TYPE.Direction = PLM_Mais.layer_id where PLM_Mef.mef_id=@ME
             sql += "where PLM_Mef.mef_id = @MEFID " + Environment.NewLine;
 
             DbCommand cmd = ConnexionManager.Default.GetCommand(sql);
-            using (DbDataAdapter da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result, true, true))
             {
                 ConnexionManager.Default.AddParameter(cmd, "@MEFID", System.Data.DbType.Int32, mefId);
 
-                da.Fill(result);
+                ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result, true, true);
             }
 
             if (result != null)
