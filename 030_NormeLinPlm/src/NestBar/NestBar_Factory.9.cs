@@ -285,11 +285,10 @@ namespace NormeLin.Plm.NestBar
 
          SP_DataTable dt = null;
          var cmd = cnxObject.GetCommand(funcCall);
-         // The procedure name is used as the command text. The adapter and table are prepared from
-         // this command before the id list is bound to it.
-         bij = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
-
+         // The procedure name is used as the command text.
          cnxObject.AddIntListParameter(cmd, "@nesIds", nesIds);
+
+         bij = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
          return dt;
       }
