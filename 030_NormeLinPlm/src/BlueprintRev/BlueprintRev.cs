@@ -105,10 +105,8 @@ namespace NormeLin.Plm.BlueprintRev
 
             DbCommand myDbCommand = ConnexionManager.PlmMain.GetCommand(myCmdString);
             SP_DataTable myTable = null;
-            // The parameter is added after the adapter is built; it is bound to the same command
-            // object.
-            myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
             ConnexionManager.PlmMain.AddIntListParameter(myDbCommand, "@p1", bradavanComIds); 
+            myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
             
             return new BlueprintRev_Table(myTable);
         }
@@ -124,8 +122,8 @@ namespace NormeLin.Plm.BlueprintRev
 
 			    DbCommand myDbCommand = ConnexionManager.PlmMain.GetCommand(myCmdString);
                 SP_DataTable myTable = null;
-                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
                 ConnexionManager.PlmMain.AddParameter(myDbCommand, "@bprId", DbType.Int32,bprId);     
+                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
                 
                 return new BlueprintRev_Table(myTable);
   			}
