@@ -119,8 +119,8 @@ namespace NormeLin.Plm.BlueprintEvent
 
 			    DbCommand myDbCommand = ConnexionManager.PlmMain.GetCommand(myCmdString);
                 SP_DataTable myTable = null;
-                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
                 ConnexionManager.PlmMain.AddParameter(myDbCommand, "@bprId", DbType.Int32, bprId);     
+                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
                 
                 return new BlueprintEvent_Table(myTable);
   			}
@@ -138,8 +138,8 @@ namespace NormeLin.Plm.BlueprintEvent
 
                 DbCommand myDbCommand = ConnexionManager.PlmMain.GetCommand(myCmdString);
                 SP_DataTable myTable = null;
-                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
                 ConnexionManager.PlmMain.AddParameter(myDbCommand, "@someParam", DbType.Int32, someParam); 
+                myAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myDbCommand, ref myTable);
                 
                 return new BlueprintEvent_Table(myTable);
             }
