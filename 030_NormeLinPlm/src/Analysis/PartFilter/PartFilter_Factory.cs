@@ -154,10 +154,10 @@ namespace NormeLin.Plm.Analysis.PartFilter
                 AddParameter(cmd, "@DWG_ID", dwgId);
                 AddParameter(cmd, "@ASS_ID", assId);
 
+                ConnexionManager.PlmMain.AddIntListParameter(cmd, "@vals", pceIds);
+
                 SP_DataTable dt = null;
                 da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
-                // The list parameter is added only after the table has been filled.
-                ConnexionManager.PlmMain.AddIntListParameter(cmd, "@vals", pceIds);
                 // spe_id is the key, which relies on DISTINCT giving one row per spec; a duplicate
                 // spe_id would make this assignment throw.
                 dt.PrimaryKey = new DataColumn[] { dt.Columns["spe_id"] };
