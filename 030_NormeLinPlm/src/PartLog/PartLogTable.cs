@@ -121,8 +121,7 @@ namespace NormeLin.Plm.PartLog
 
 
         /// <summary>
-        /// Loads the log of one part through PART_LOG_V. The parameter is added after the table and
-        /// adapter are built from the command.
+        /// Loads the log of one part through PART_LOG_V.
         /// </summary>
         public static PartLog_Table GetPartLog(int pceId)
         {
@@ -133,8 +132,8 @@ namespace NormeLin.Plm.PartLog
 
             sOrd = "Select * from PART_LOG_V(:PCE_ID)";
             cmd = ConnexionManager.PlmMain.GetCommand(sOrd);
-            esp = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
             ConnexionManager.Default.AddIntParameter(cmd, "PCE_ID", pceId);
+            esp = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
             PartLog_Table oBU = new PartLog_Table(dt);
 
             return oBU;
@@ -153,8 +152,8 @@ namespace NormeLin.Plm.PartLog
 
             sOrd = "Select * from PART_LOG_V2(:COM_ID)";
             cmd = ConnexionManager.PlmMain.GetCommand(sOrd);
-            esp = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
             ConnexionManager.Default.AddIntParameter(cmd, "COM_ID", comId);
+            esp = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
             PartLog_Table oBU = new PartLog_Table(dt);
 
             return oBU;
