@@ -40,11 +40,9 @@ namespace NormeLin.Plm.TransmittalActionTemplate
                 var nameProcedureStockee = "TC_GetTransmittalActionTemplateById";
 
                 DatabaseCommand = ConnexionManager.PlmMain.GetCommand(nameProcedureStockee);
-                // The adapter and the empty table are created from the command before the tatId
-                // parameter is added to it.
-                dataAdapterMsAccessClient = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(DatabaseCommand, ref spTable);
-
                 ConnexionManager.PlmMain.AddParameter(DatabaseCommand, "inTatId", DbType.Int32, tatId);
+
+                dataAdapterMsAccessClient = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(DatabaseCommand, ref spTable);
 
                 tbl = new TransmittalActionTemplate_Table(spTable);
             }
@@ -66,11 +64,11 @@ namespace NormeLin.Plm.TransmittalActionTemplate
                 var nameProcedureStockee = "TC_GetTransmittalActionTemplateByCpyId";
 
                 DatabaseCommand = ConnexionManager.PlmMain.GetCommand(nameProcedureStockee);
+                ConnexionManager.PlmMain.AddParameter(DatabaseCommand, "inCpyId", DbType.Int32, cpyId);
+
                 // This call replaces the shared adapter too, so a later Save uses the by-company
                 // query's adapter.
                 dataAdapterMsAccessClient = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(DatabaseCommand, ref spTable);
-
-                ConnexionManager.PlmMain.AddParameter(DatabaseCommand, "inCpyId", DbType.Int32, cpyId);
 
                 tbl = new TransmittalActionTemplate_Table(spTable);
             }
