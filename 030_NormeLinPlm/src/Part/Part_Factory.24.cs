@@ -24,12 +24,10 @@ namespace NormeLin.Plm.Part
             command.CommandTimeout = 300;
             dataTable = null;
 
-            // The table is filled before the ID_SHIPCOMPANY parameter is added, so at the time of
-            // the read @ID_SHIPCOMPANY has no value bound.
+            ConnexionManager.PlmMain.AddIntParameter(command, "ID_SHIPCOMPANY", cpyId);
             evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable, false, false);
             // ADG_ID is made writable so callers can edit that column in the returned table.
             dataTable.Columns["ADG_ID"].ReadOnly = false;
-            ConnexionManager.PlmMain.AddIntParameter(command, "ID_SHIPCOMPANY", cpyId);
             return dataTable;
         }
 
