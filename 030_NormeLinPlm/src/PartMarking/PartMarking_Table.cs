@@ -165,12 +165,12 @@ namespace NormeLin.Plm.PartMarking
 
                 DbCommand myCommand = ConnexionManager.PlmMain.GetCommand(cmdText);
                 SP_DataTable dt = null;
+                ( (ConnectionMsSqlBase) ConnexionManager.PlmMain).AddTableParameter(myCommand,"@PART_ARRY_IN", partList, "UDTT_DOUBLE_BASETYPE");
                 // This replaces the shared adapter, so a later Save writes through the adapter
                 // built for this joined query.
                 _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref dt);
 
  
-                ( (ConnectionMsSqlBase) ConnexionManager.PlmMain).AddTableParameter(myCommand,"@PART_ARRY_IN", partList, "UDTT_DOUBLE_BASETYPE");
                 return new PartMarking_Table(dt);
 	        }
 	        catch (Exception)
