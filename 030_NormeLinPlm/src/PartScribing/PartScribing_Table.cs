@@ -168,13 +168,11 @@ namespace NormeLin.Plm.PartScribing
 
                 DbCommand myCommand = ConnexionManager.PlmMain.GetCommand(cmdText);
                 SP_DataTable dt = null;
+                ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddTableParameter(myCommand,"@PART_ARRY_IN", partList, "UDTT_DOUBLE_BASETYPE");
                 // This replaces the shared adapter, so the next Save uses the adapter built for
                 // this joined query and not the one from GetAll or GetById.
                 _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref dt);
  
-                ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddTableParameter(myCommand,"@PART_ARRY_IN", partList, "UDTT_DOUBLE_BASETYPE");
-                // The table parameter is added after the adapter is built and before the table is
-                // returned.
                 return new PartScribing_Table(dt);
 	        }
 	        catch (Exception)
