@@ -47,15 +47,13 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivMaterial
                 sQuery += "WHERE CPY_ID = @CPY_ID";
                 sQuery += System.Environment.NewLine;
                 DbCommand objCommand = ConnexionManager.PlmMain.GetCommand(sQuery);
-                // The adapter is bound to this command, so the parameter added afterwards is still
-                // sent whenever the adapter fills or saves.
+                ConnexionManager.PlmMain.AddParameter(objCommand, "CPY_ID", DbType.Int32, CpyId);
                 dataAdapters = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(objCommand, out objTable);
                 // Columns are made writable after loading so rows can be edited before Save;
                 // FEM_NAM is also capped at 32 characters.
                 objTable.Columns["FEM_ID"].ReadOnly = false;
                 objTable.Columns["FEM_NAM"].MaxLength = 32;
                 objTable.Columns["FEM_NAM"].ReadOnly = false;
-                ConnexionManager.PlmMain.AddParameter(objCommand, "CPY_ID", DbType.Int32, CpyId);
                 oRetour = new FeedbackEquivMaterial_Table(objTable);
             }
             catch (System.Exception ex)
