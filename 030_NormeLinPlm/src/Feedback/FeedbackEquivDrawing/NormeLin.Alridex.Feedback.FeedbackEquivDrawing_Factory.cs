@@ -47,13 +47,13 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivDrawing
                 sQuery += "WHERE COM_ID IN (SELECT COM_ID FROM COM_Commande WHERE CPY_ID = @CPY_ID)";
                 sQuery += System.Environment.NewLine;
                 DbCommand objCommand = ConnexionManager.PlmMain.GetCommand(sQuery);
+                // The parameter name is taken from ProdCtrl.sCPY_ID, so it has to match @CPY_ID in
+                // the query text.
+                ConnexionManager.PlmMain.AddParameter(objCommand, NormeLin.Plm.Production.ProdCtrl.sCPY_ID, DbType.Int32, CpyID);
                 dataAdapters = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(objCommand, out objTable);
                 objTable.Columns["FED_ID"].ReadOnly = false;
                 objTable.Columns["FED_NAM"].MaxLength = 32;
                 objTable.Columns["FED_NAM"].ReadOnly = false;
-                // The parameter name is taken from ProdCtrl.sCPY_ID, so it has to match @CPY_ID in
-                // the query text.
-                ConnexionManager.PlmMain.AddParameter(objCommand, NormeLin.Plm.Production.ProdCtrl.sCPY_ID, DbType.Int32, CpyID);
                 oRetour = new FeedbackEquivDrawing_Table(objTable);
             }
             catch (System.Exception ex)
@@ -88,12 +88,12 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivDrawing
                 sQuery += "AND CPY_ID = @CPY_ID";
                 sQuery += System.Environment.NewLine;
                 DbCommand objCommand = ConnexionManager.PlmMain.GetCommand(sQuery);
+                ConnexionManager.PlmMain.AddParameter(objCommand,  NormeLin.Plm.Production.ProdCtrl.sCPY_ID, DbType.Int32, CpyID);
                 dataAdapters = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(objCommand, out objTable);
                 // Unlike GetByCpyID, FED_ID stays as loaded here, so it may still be read-only.
                 objTable.Columns["FED_NAM"].ReadOnly = false;
                 objTable.Columns["FED_NAM"].MaxLength = 32;
                 objTable.Columns["FED_NAM"].ReadOnly = false;
-                ConnexionManager.PlmMain.AddParameter(objCommand,  NormeLin.Plm.Production.ProdCtrl.sCPY_ID, DbType.Int32, CpyID);
                 oRetour = new FeedbackEquivDrawing_Table(objTable);
             }
             catch (System.Exception ex)
