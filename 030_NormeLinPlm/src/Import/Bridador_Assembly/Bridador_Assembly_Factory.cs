@@ -73,13 +73,11 @@ namespace NormeLin.Plm.Import.Bridador_Assembly
 
                 sql += " WHERE IMPORT_ID = :IMPORT_ID " + System.Environment.NewLine;
                 cmd = ConnexionManager.PlmMain.GetCommand(sql);
+                ConnexionManager.PlmMain.AddIntParameter(cmd, "IMPORT_ID", iImport);
+
                 // The adapter here comes from the Default connection, while the command and Save
                 // use PlmMain.
                 dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
-
-                // The IMPORT_ID parameter is added after GetSPTableEtDataAdapter has run with the
-                // command.
-                ConnexionManager.PlmMain.AddIntParameter(cmd, "IMPORT_ID", iImport);
 
                 lKeyAssGuid = new Bridador_Assembly_Table(dt);
             }
