@@ -75,10 +75,10 @@ namespace NormeLin.Base.Painting
                     // Creation de la comande
                     mySQLRequest += $"exec PaintingSelectOnBuilding {Environment.NewLine}";
                     myCommand = ConnexionManager.PlmMain.GetCommand(mySQLRequest);
-                    // Creation du data adapter
-                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref mySPPainting);
                     // Ajout Parametres avec les valeurs specifiees
                     ConnexionManager.PlmMain.AddParameter(myCommand, _Param.Param_PNT_NAM, DbType.String, PNT_NAM);
+                    // Creation du data adapter
+                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref mySPPainting);
                     // Remplir le dataSet 
                     myTable = new Painting_Table(mySPPainting);
                     #endregion
@@ -138,10 +138,10 @@ namespace NormeLin.Base.Painting
                     mySQLRequest = $"SpPainting_FromPartList {Environment.NewLine}";
                     #region code
                     myCommand = ConnexionManager.PlmMain.GetCommand(mySQLRequest);
-                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref mySPPainting);
                     // The table-valued parameter takes the SqlDataRecord rows as they are, with
                     // "PartsList" as the table type name the procedure expects.
                     ConnexionManager.PlmMain.AddTableParameter(myCommand, "@SpPainting_PartList", partList, "PartsList");
+                    _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref mySPPainting);
                     
                     myTable = new Painting_Table(mySPPainting);
                     #endregion
