@@ -27,9 +27,9 @@ namespace NormeLin.Base.Product_Strict
 
                 strQuery = strQuery + "WHERE PRDS_NAME = :PRDS_NAME" + Environment.NewLine;
                 dbCommand = ConnexionManager.PlmMain.GetCommand(strQuery);
-                Product_Strict_Factory.adpt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt);
-
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "PRDS_NAME", DbType.String, prdsName);
+
+                Product_Strict_Factory.adpt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt);
                 result = new Product_Strict_Table(dt);
             }
             catch
