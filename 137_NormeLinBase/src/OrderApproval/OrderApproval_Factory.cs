@@ -34,12 +34,8 @@ public static class OrderApproval_Factory
         string strSPName = ed.azm(389724);
         DbCommand cmd = cnxObject.GetCommand(strSPName);
         SP_DataTable dtMatchesDetails = null;
-        // The adapter is stored before the parameter is added, so it holds the same command that
-        // later carries the order id.
-        m_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtMatchesDetails);
-        // The parameter is added after the table is obtained; whether the table is filled with
-        // this id depends on when GetSPTableEtDataAdapter runs the command.
         cnxObject.AddIntParameter(cmd, ed.azm(389969), orderId);
+        m_da = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtMatchesDetails);
         return new OrderApproval_Table(dtMatchesDetails);
     }
 
