@@ -967,7 +967,6 @@ WHERE		SHP_ID IN ({0})",
                     while (dr.Read())
                         pkgIds.Add(dr["PKG_ID"].ToInt32(0));
                 }
-                catch { throw; }
                 finally
                 {
                     dr.Close();
@@ -1004,7 +1003,6 @@ WHERE		SHP_ID IN ({0})",
                     while (dr.Read())
                         pkgIds.Add(dr["PKG_ID"].ToInt32(0));
                 }
-                catch { throw; }
                 finally
                 {
                     dr.Close();
@@ -1092,7 +1090,6 @@ WHERE		SHP_ID IN ({0})",
                                 while (dr.Read())
                                     ret.Add(dr["SHP_DET_ID"].ToInt32(0));
                             }
-                            catch { throw; }
                             finally
                             {
                                 dr.Close();
