@@ -105,7 +105,7 @@ namespace NormeLin.Plm.WsParamParamset
             try
             {
                 var cmdText
-                    = "SELECT [WSPP_KEY],[WSPP_CAT] ,[WSPP_VAL],[WSPP_V_MIN],[WSPP_V_MAX] " + System.Environment.NewLine
+                    = "SELECT [WS_ID],[WSPP_KEY],[WSPP_CAT] ,[WSPP_VAL],[WSPP_V_MIN],[WSPP_V_MAX] " + System.Environment.NewLine
                       + " from PlmPce..WsParamParamset " + System.Environment.NewLine
                       + " WHERE  [WS_ID] = @WS_ID "
                       + System.Environment.NewLine;
@@ -238,10 +238,10 @@ namespace NormeLin.Plm.WsParamParamset
         /// </summary>
         public override void SetDefaultValue()
         {
-            this["CreationId"] = 0;
-            this["CreationDate"] = CurrentUser.ID;
-            this["ModificationId"] = 0;
-            this["ModificationDate"] = CurrentUser.ID;
+            this["CreationId"] = CurrentUser.ID;
+            this["CreationDate"] = DateTime.Now;
+            this["ModificationId"] = CurrentUser.ID;
+            this["ModificationDate"] = DateTime.Now;
             this["RowsStatus"] = 0;
             this["DateLastUpdate"] = 0;
         }
