@@ -376,7 +376,7 @@ namespace NormeLin.Plm.WsParamView
         #endregion Private Function
         /// <summary>
         /// Disposes only the DataSet it created and drops references to the tables; the
-        /// PropertyChanged and AfterCancel handlers stay attached.
+        /// PropertyChanged and AfterCancel handlers are detached.
         /// </summary>
         public void Dispose() 
         {
@@ -386,6 +386,14 @@ namespace NormeLin.Plm.WsParamView
                 this.axj = null;
             }
 
+            if (this.axs != null)
+            {
+                this.axs.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(Ws_Row_PropertyChanged);
+            }
+            if (this.axk != null)
+            {
+                this.axk.AfterCancel -= new System.EventHandler(WsParamLs_AfterCancel);
+            }
             this.axk = null;
             if (this.axl != null)
             {
