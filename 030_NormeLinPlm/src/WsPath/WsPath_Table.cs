@@ -97,7 +97,7 @@ namespace NormeLin.Plm.WsPath
         }
 
         /// <summary>
-        /// Returns true as soon as one modified row is found for which IsFieldUpdate reports false
+        /// Returns true as soon as one modified row is found for which IsFieldUpdate reports true
         /// on WSP_OBL. Rows that are null or not Modified are skipped. An empty table returns
         /// false.
         /// </summary>
@@ -107,7 +107,7 @@ namespace NormeLin.Plm.WsPath
             for (int i = 0; i < this.Count; i++)
             {
                 WsPath_Row wsPath_Row = this[i];
-                if (wsPath_Row != null && wsPath_Row.State == DataRowState.Modified && !base.IsFieldUpdate(wsPath_Row.DataRow, "WSP_OBL"))
+                if (wsPath_Row != null && wsPath_Row.State == DataRowState.Modified && base.IsFieldUpdate(wsPath_Row.DataRow, "WSP_OBL"))
                 {
                     result = true;
                     break;
