@@ -413,6 +413,10 @@ namespace NormeLin.Plm.WsPathViewView
                     // The value passed here is the next free order. If three group paths were
                     // renumbered 1, 2 and 3, AddWsPathGrp returns 4.
                     this._currGrpFabLinkRow = this._grpFabLinkCollection.AddGrpFab(this._grpFabFilter, wsp_Typ);
+                    if (this._currGrpFabLinkRow != null)
+                    {
+                        this._currGrpFabLinkRow.PropertyChanged += GrpFabLinkRowChanged;
+                    }
 
                     // This notifies under the method name, not a property name, so listeners can
                     // tell that a link was added.
@@ -432,6 +436,7 @@ namespace NormeLin.Plm.WsPathViewView
                     // a slot in this pass.
                     AddWsPathGrp(parentid);
 
+                    _currGrpFabLinkRow.PropertyChanged -= GrpFabLinkRowChanged;
                     this._grpFabLinkCollection.Remove(_currGrpFabLinkRow);
                     _currGrpFabLinkRow = null;
                 }
