@@ -95,12 +95,13 @@ namespace NormeLin.Plm.WsPathViewView
 		{
 			if (_wsPathLoadAllForCpy)
 			{
-				Ws_Row ws1Row = (Ws_Row)row.WsPathRow.DataRow.GetParentRow("WS_PATH_WS1_WSID").ToSpRow();
+				DataRow ws1Data = row.WsPathRow.DataRow.GetParentRow("WS_PATH_WS1_WSID");
+				Ws_Row ws1Row = ws1Data == null ? null : (Ws_Row)ws1Data.ToSpRow();
 
 				string filterWS1 = null;
-                if (ObjectExtensions.IsNullOrDbNull(ws1Row.WS_PID))
+                if (ws1Row == null || ObjectExtensions.IsNullOrDbNull(ws1Row.WS_PID))
                 {
-                    filterWS1 = "WS_ID = " + "NULL";
+                    filterWS1 = "WS_PID is null";
                 }
 				else
                 {
@@ -252,6 +253,7 @@ namespace NormeLin.Plm.WsPathViewView
                 this.Add(wsPathViewRow);
             }
             RaiseListChangedEvents = true;
+            ResetBindings();
         }
 
         /// <summary>
@@ -543,7 +545,7 @@ namespace NormeLin.Plm.WsPathViewView
 						}
 						else
 						{
-							fromRow.GWW_OBL = isToInsideWs ? 1 : 0;
+							fromRow.GWW_OBL = (isToInsideWs || ObjectExtensions.ToInt32(fromRow.GWW_OBL, 0) == 1) ? 1 : 0;
 						}
 
 						bool levelIncremented = false;
