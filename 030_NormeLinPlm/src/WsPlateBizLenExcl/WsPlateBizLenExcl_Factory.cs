@@ -67,8 +67,9 @@ WHERE T0.WS_ID=@WS_ID
 
                 return srt;
             }
-            catch
+            catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex, "WsPlateBizLenExcl_Factory.GetByWsId", "", false);
                 return null;
             }
         }
@@ -106,8 +107,9 @@ AND WS_ID IN ({0})
 
                 return srt;
             }
-            catch
+            catch (Exception ex)
             {
+                ValvoNia.Base.Log.WriteLog(ex, "WsPlateBizLenExcl_Factory.GetByWsIds", "", false);
                 return null;
             }
         }
