@@ -237,7 +237,8 @@ namespace NormeLin.Plm.WsPlateGap
                 LEFT OUTER JOIN MACHINE_THICKNESS AS MCTH
                 ON MCTH.MCTH_ID = WSPG.MCTH_ID
 
-                WHERE WSPG_VALID = 1 " + System.Environment.NewLine;
+                WHERE WSPG_DELETED = 0
+                AND WSPG_VALID = 1 " + System.Environment.NewLine;
 
                 if (machineType != null)
                 {
