@@ -211,7 +211,7 @@ namespace NormeLin.Plm.WsPlateGap
         /// </summary>
         public void NullGapValues()
         {
-            WSPG_BOTTOM = WSPG_TOP = WSPG_RIGHT = WSPG_LEFT = WSPG_PART = DBNull.Value;
+            WSPG_COMMON_CUT = WSPG_BOTTOM = WSPG_TOP = WSPG_RIGHT = WSPG_LEFT = WSPG_PART = DBNull.Value;
         }
 
         /// <summary>
