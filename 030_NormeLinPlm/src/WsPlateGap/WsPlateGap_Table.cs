@@ -23,7 +23,7 @@ namespace NormeLin.Plm.WsPlateGap
         {
             // Single quotes in the material name are doubled for the filter expression, e.g. O'B
             // becomes O''B. The thickness must equal TKN_MIN exactly.
-            string criteria = string.Format("[MAT_COD_NAM] = '{0}' and [TKN_MIN] = {1}", matCodNam?.Replace("'", "''"), thickness);
+            string criteria = string.Format(System.Globalization.CultureInfo.InvariantCulture, "[MAT_COD_NAM] = '{0}' and [TKN_MIN] = {1}", matCodNam?.Replace("'", "''"), thickness);
             
             // A null machineType leaves the machine out of the match. Otherwise rows for that
             // machine type or for -1 (any machine) both match.
