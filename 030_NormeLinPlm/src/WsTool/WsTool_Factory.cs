@@ -253,7 +253,7 @@ namespace NormeLin.Plm.WsTool
             requete += "SELECT" + Environment.NewLine;
             requete += "DISTINCT ";
             requete += "','";
-            requete += " + CONVERT(Varchar(1008), WS_TOOL_PRM)" + Environment.NewLine;
+            requete += " + CONVERT(Varchar(1008), WS_TOL_PRM)" + Environment.NewLine;
             requete += "FROM" + Environment.NewLine;
             requete += "SP.WS_TOOL V_WS_TOOL_3" + Environment.NewLine;
             requete += "WHERE" + Environment.NewLine;
@@ -343,6 +343,14 @@ namespace NormeLin.Plm.WsTool
             requete += "ON" + Environment.NewLine;
             requete += "V_WS_TOOL_2.TOL_ID = V_TOL_1.TOL_ID" + Environment.NewLine;
 
+            requete += "INNER JOIN" + Environment.NewLine;
+            requete += "( SELECT DISTINCT" + Environment.NewLine;
+            requete += "WS_TOOL_3.WS_ID," + Environment.NewLine;
+            requete += "WS_TOOL_3.TOL_ID," + Environment.NewLine;
+            requete += "TOOLING_3.MAC_ID" + Environment.NewLine;
+            requete += "FROM" + Environment.NewLine;
+            requete += "SP.WS_TOOL WS_TOOL_3" + Environment.NewLine;
+            requete += "INNER JOIN SP.TOOLING TOOLING_3 ON WS_TOOL_3.TOL_ID = TOOLING_3.TOL_ID" + Environment.NewLine;
             requete += ") AS V_WS_TOOL_3" + Environment.NewLine;
             requete += "ON" + Environment.NewLine;
             requete += "V_WS_TOOL_2.TOL_ID = V_WS_TOOL_3.TOL_ID" + Environment.NewLine;
