@@ -35,6 +35,7 @@ public class LoginService : ILoginService
     private readonly IUserContext _userContext;
     private readonly ApplicationsSettings _applicationsSettings;
     private readonly IBackendUserService _backendUserService;
+    private static readonly object _loginsCacheLock = new object();
 
     public LoginService(ILogger<LoginService> logger, IApplicationService applicationService, IBackend backend, IUserService userService, ILdapService ldapService,
         ITokenService tokenService, IServiceScopeFactory serviceScopeFactory, SpLdapSettings ldapSettings, AuthenticationSettings authenticationSettings,
@@ -413,16 +414,19 @@ public class LoginService : ILoginService
                     // this name. Logout walks this list to remove each token, so a Guid must be
                     // added here before its token is cached.
                     var userCacheKeyName = "Logins-" + user.Name;
-                    var existingGuidsList = _cache.Get<List<Guid>>(userCacheKeyName);
-                    if (existingGuidsList == null)
+                    lock (_loginsCacheLock)
                     {
-                        existingGuidsList = new List<Guid>() { user.Guid };
-                        _cache.Set(userCacheKeyName, existingGuidsList);
-                    }
-                    else if (!existingGuidsList.Contains(user.Guid))
-                    {
-                        existingGuidsList.Add(user.Guid);
-                        _cache.Set(userCacheKeyName, existingGuidsList);
+                        var existingGuidsList = _cache.Get<List<Guid>>(userCacheKeyName);
+                        if (existingGuidsList == null)
+                        {
+                            existingGuidsList = new List<Guid>() { user.Guid };
+                            _cache.Set(userCacheKeyName, existingGuidsList);
+                        }
+                        else if (!existingGuidsList.Contains(user.Guid))
+                        {
+                            existingGuidsList.Add(user.Guid);
+                            _cache.Set(userCacheKeyName, existingGuidsList);
+                        }
                     }
 
                     // The token entry expires at RefreshTokenExpiryTime, so the cache drops it by
@@ -481,8 +485,11 @@ public class LoginService : ILoginService
                 // Rebuilds the session from the cached one and writes the whole dictionary back
                 // under the same key, replacing the stored entry for this session id.
                 var updatedSession = new Session(userSession);
-                sessionDictionary[updatedSession.SessionId] = updatedSession;
-                _cache.Set(cachedSessionId, sessionDictionary);
+                lock (_loginsCacheLock)
+                {
+                    sessionDictionary[updatedSession.SessionId] = updatedSession;
+                    _cache.Set(cachedSessionId, sessionDictionary);
+                }
             }
 
             // No user session or new user session
@@ -492,18 +499,21 @@ public class LoginService : ILoginService
                 user.SessionId = newSession.SessionId;
 
                 var cachedSessionId = $"Session-{user.Guid}";
-                var sessionDictionary = _cache.Get<Dictionary<Guid, Session>>(cachedSessionId);
-                if(sessionDictionary == null)
+                lock (_loginsCacheLock)
                 {
-                    sessionDictionary = new Dictionary<Guid, Session>();
-                    sessionDictionary[newSession.SessionId] = newSession;
+                    var sessionDictionary = _cache.Get<Dictionary<Guid, Session>>(cachedSessionId);
+                    if(sessionDictionary == null)
+                    {
+                        sessionDictionary = new Dictionary<Guid, Session>();
+                        sessionDictionary[newSession.SessionId] = newSession;
 
-                    _cache.Set(cachedSessionId, sessionDictionary);
-                }
-                else
-                {
-                    sessionDictionary[newSession.SessionId] = newSession;
-                    _cache.Set(cachedSessionId, sessionDictionary);
+                        _cache.Set(cachedSessionId, sessionDictionary);
+                    }
+                    else
+                    {
+                        sessionDictionary[newSession.SessionId] = newSession;
+                        _cache.Set(cachedSessionId, sessionDictionary);
+                    }
                 }
             }
 
@@ -712,8 +722,13 @@ public class LoginService : ILoginService
                                 return Result.Failure<AuthenticatedUser>(userEntityResult.Error);
                             }
 
-                            // If GetUser succeeds but returns no row, the refresh-token checks are
-                            // skipped and a new token is issued anyway.
+                            // If GetUser succeeds but returns no row, the refresh is rejected.
+                            if (userEntityResult.Value == null)
+                            {
+                                _logger.LogError("Refresh token not found for user");
+                                return Result.Failure<AuthenticatedUser>(TokenService.InvalidRefreshToken());
+                            }
+
                             if(  userEntityResult.Value != null)
                             {
                                 var userEntity = userEntityResult.Value;
@@ -842,10 +857,9 @@ public class LoginService : ILoginService
                     else
                     {
                         var cacheKey2 = AuthConstants.TokenCachePrefix + user.Guid;
-                        // This is stored with no expiry, unlike the first login, which gives the
-                        // entry an absolute expiry. RefreshTokenExpiryTime is also not renewed on
-                        // this path.
-                        _cache.Set(cacheKey2, user.RefreshToken);
+                        // This is stored with an absolute expiry, as at the first login.
+                        user.RefreshTokenExpiryTime = DateTime.Now.AddMinutes(_authenticationSettings.RefreshExpirationInMinutes);
+                        _cache.Set(cacheKey2, user.RefreshToken, user.RefreshTokenExpiryTime);
                     }
                 }
 
