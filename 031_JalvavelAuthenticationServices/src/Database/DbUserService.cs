@@ -128,6 +128,7 @@ public class DbUserService : IDbUserService {
         } else {
           // Persist the user's Guid on first login
           dbUser.UserGuid = user.Guid;
+          dbUserContext.Guid = user.Guid;
           await userRepository.Update(dbUser, cancellationToken);
           await unitOfWork.SaveChangesAsync();
         }
