@@ -33,72 +33,72 @@ namespace Jalvavel.Interfaces.Velrevia.Data
 		public int Contract
         {
             get { return this["ATORD"].ToInt32(); }
-            set { this["ATCN31"] = value; }
+            set { this["ATORD"] = value; }
         }
 		public string ParkMark
         {
             get { return this["ATBAK"].ToDefaultString(); }
-            set { this["ATBNO"] = value; }
+            set { this["ATBAK"] = value; }
         }
 		public int PartQty
         {
             get { return this["ATKZS"].ToInt32(); }
-            set { this["ATKZU"] = value; }
+            set { this["ATKZS"] = value; }
         }
 		public double PartSurface
         {
             get { return this["ATIC$"].ToDouble(); }
-            set { this["ATIC_"] = value; }
+            set { this["ATIC$"] = value; }
         }
 		public int PlateQty
         {
             get { return this["ATIC1"].ToInt32(); }
-            set { this["ATIC2"] = value; }
+            set { this["ATIC1"] = value; }
         }
 		public string Operator
         {
             get { return this["ATKZE"].ToDefaultString(); }
-            set { this["ATN85B"] = value; }
+            set { this["ATKZE"] = value; }
         }
 		public int Date1
         {
             get { return this["GRMXPJUL"].ToInt32(); }
-            set { this["GRPID"] = value; }
+            set { this["GRMXPJUL"] = value; }
         }
 		public string Workstation
         {
             get { return this["GRUSER"].ToDefaultString(); }
-            set { this["GRUSER1"] = value; }
+            set { this["GRUSER"] = value; }
         }
 		public string Program
         {
             get { return this["GRJOBN"].ToDefaultString(); }
-            set { this["GRUPMJ"] = value; }
+            set { this["GRJOBN"] = value; }
         }
 		public int Date2
         {
             get { return this["GRUPMJUL"].ToInt32(); }
-            set { this["GRUPMT"] = value; }
+            set { this["GRUPMJUL"] = value; }
         }
 		public int Time
         {
             get { return this["GRTDAY"].ToInt32(); }
-            set { this["GRTORG"] = value; }
+            set { this["GRTDAY"] = value; }
         }
 		public string User
         {
             get { return this["GRUSER2"].ToDefaultString(); }
-            set { this["GRUSER3"] = value; }
+            set { this["GRUSER2"] = value; }
         }
 		public string Bundle
         {
             get { return this["GRUSER4"].ToDefaultString(); }
-            set { this["GRUSER5"] = value; }
+            set { this["GRUSER4"] = value; }
         }
 		public string Sequence
         {
             get { return this["GRTNN"].ToDefaultString(); }
-            set { this["ATLNID"] = value; }
+            set { this["GRTNN"] = value; }
         }
 		#region Constructor
         public VelreviaPlateFeedback_Row(System.Data.DataRow dtRow)
