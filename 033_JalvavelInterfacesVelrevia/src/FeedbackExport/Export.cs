@@ -117,11 +117,14 @@ namespace Jalvavel.Interfaces.Velrevia.FeedbackExport
                     if (feedbackTable != null && feedbackTable.Rows.Count > 0)
                     {
                         var db = new NormeLin.SP_Database();
+                        try
+                        {
 
                         Log.WriteLog(Enums.LogEventType.Information, @"feedback table rows : " + feedbackTable.Rows.Count + "...", "", "");
 
                         var sequence = 1;
                         string lastBarcode = null;
+                        var current = 0;
 
                         // Rows are grouped by warehouse id so that each warehouse is written to
                         // its own configured table.
@@ -139,7 +142,6 @@ namespace Jalvavel.Interfaces.Velrevia.FeedbackExport
 
                                 using (var dt = feedbackTable)
                                 {
-                                    var current = 0;
                                     foreach (var row in group.ToList())
                                     {
                                         if (exportThreading != null)
@@ -230,6 +232,11 @@ namespace Jalvavel.Interfaces.Velrevia.FeedbackExport
                                     throw;
                                 }
                             }
+                        }
+                        }
+                        finally
+                        {
+                            db.Dispose();
                         }
                     }
                     
