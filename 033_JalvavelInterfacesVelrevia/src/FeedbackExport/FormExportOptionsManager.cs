@@ -117,16 +117,17 @@ namespace Jalvavel.Interfaces.Velrevia.FeedbackExport
             // lookup. For example, ids A and B give "and WS_ID not in ('A', 'B')".
             dgcWsId.ModeRequete = true;
             var reqFact = NormeLin.Plm.Ws.Ws_Factory.QueryForWorstationsWithFeedback(CurrentCompany.ID, true);
+            var wsList = Form.bsWsTableInfoList.DataSource as WsTableInfoList ?? WsTableInfoList;
 
             // With a null or empty list the base query is used unchanged, because an empty "not in
             // ()" clause would be invalid SQL.
-            if (WsTableInfoList?.Count > 0)
+            if (wsList?.Count > 0)
             {
                 // The ids are joined straight into the SQL text with no escaping, so the filter
                 // assumes ids contain no quote.
-                var ids = string.Join("', '", WsTableInfoList.Select(inf => inf.WsId));
-                // The list read here is the options list, not the grid copy, so rows added in the
-                // current session are not yet filtered out.
+                var ids = string.Join("', '", wsList.Select(inf => inf.WsId));
+                // The list read here is the grid copy once loaded, so rows added in the current
+                // session are filtered out too.
                 reqFact += string.Format(" and WS_ID not in ('{0}') ", ids);  //Interdit de sélectionner un ws s'il est déjà dans la dgvTable
             }
             dgcWsId.Requete = reqFact;
