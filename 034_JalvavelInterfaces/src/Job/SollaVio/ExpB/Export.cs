@@ -205,7 +205,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ExpB
                             invUsed.Width.Value = Convert.ToDecimal(dataTable.Rows[i]["NST_WDT"]);
 
                             invUsed.Area = new fsInventoryArea();
-                            invUsed.Area.UOM = fsUOM.mm;
+                            invUsed.Area.UOM = fsUOM.sqmm;
                             invUsed.Area.Value = Convert.ToDecimal(dataTable.Rows[i]["PRF_SRF"]);
 
                             #endregion
