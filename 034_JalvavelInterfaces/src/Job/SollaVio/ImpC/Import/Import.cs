@@ -223,6 +223,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
 
                     if (bgwImport.CancellationPending) { e.Cancel = true; return; }
 
+                    e.Cancel = false;
                     if (!wo.IsImporWithoutDSTV)
                     {
                         // Runs only when the work order carries DSTV data, so the temporary CAM
@@ -326,14 +327,14 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
                                 var projectName1 = workorderPart.JobNumber.ToStringValue(string.Empty).ToUpper();
                                 string sequence = workorderPart.Sequence;
                                 // A non-blank part sequence that differs from the CNC header
-                                // DWG_NAM wins. Otherwise the part's Sequence is overwritten with
-                                // the header value, and UpdateFab later reads that changed
-                                // Sequence as ID2.
+                                // DWG_NAM wins. Otherwise, for a matching block, the part's Sequence
+                                // is overwritten with the header value, and UpdateFab later reads
+                                // that changed Sequence as ID2.
                                 if (!string.IsNullOrWhiteSpace(sequence) && sequence.Trim() != assemblyName)
                                 {
                                     assemblyName = sequence.Trim();
                                 }
-                                else
+                                else if (projectName == projectName1 && partName == drawingName)
                                 {
                                     // Changes the loaded work order in place, so UpdateFab builds
                                     // the same ID2 that went into the key here.
@@ -724,7 +725,7 @@ namespace Jalvavel.Interfaces.Job.SollaVio.ImpC.Import
                             }
                         }
                     }
-                    try { fabdet.FactorySave(); } catch { return false; }
+                    try { fabdet.FactorySave(); } catch (Exception ex) { bgwImport.AddLogMessage(ex); return false; }
                     return true;
                 }
 
