@@ -78,9 +78,10 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
 				foreach (var prodJob in prodCtrlJobs2ChooseFrom.OrderBy(cj => cj.PCID.ToInt32(int.MaxValue)))
 				{
 					var item = new ListViewItem();
-					// Name holds the PCID, while Text shows the job number.
+					// Name holds the PCID, and Text shows it in the first column.
 					item.Name = prodJob.PCID;
-					item.Text = prodJob.JobNumer;
+					item.Text = prodJob.PCID;
+					item.SubItems.Add(new ListViewItem.ListViewSubItem(item, prodJob.JobNumer));
 					item.SubItems.Add(new ListViewItem.ListViewSubItem(item, prodJob.JobDesc));
 					item.SubItems.Add(new ListViewItem.ListViewSubItem(item, prodJob.CutListCnt));
 					item.Checked = false;
