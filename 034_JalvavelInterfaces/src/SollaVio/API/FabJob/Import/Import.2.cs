@@ -193,7 +193,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                             else
                                 cam.Shape.Unit = initialValue;
 
-                            var key = dstv.CNCFileID;
+                            var key = dstv.CNCFileID.ToUpper();
                             // Only one CCam is kept per CNC file ID. If the converter returns
                             // several cams for one file, the first is kept and the rest are
                             // dropped.
@@ -279,7 +279,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                     // HDR Comments
                     string
                         hRemark = pde.Part.Category != null ? pde.Part.Category.ToUpper() : null,
-                        hPayCategory = pde.Part.LotNumber.ToUpper(),
+                        hPayCategory = pde.Part.LotNumber != null ? pde.Part.LotNumber.ToUpper() : null,
                         hSequence = pde.Part.Remark != null ? pde.Part.Remark.ToUpper() : null;
 
                     var iPartQty = pde.Qty;
@@ -299,9 +299,8 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                         c = null;
                     if (pde.Part.CNCFileID != null)
                     {
-                        // The lookup uses the upper-cased CNC file ID, but keys were added exactly
-                        // as the service returned them. A hit needs the stored key to be upper
-                        // case already.
+                        // The lookup uses the upper-cased CNC file ID, matching how the keys
+                        // were added.
                         if (dicDstvs.ContainsKey(pde.Part.CNCFileID.ToUpper()))
                         {
                             c = dicDstvs[pde.Part.CNCFileID.ToUpper()];
@@ -762,7 +761,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                                 // Each later part narrows the set to workstations that its own
                                 // group also allows, updating the default flag from this part. The
                                 // result is the intersection across all parts of the bar.
-                                moveToNextWS.ForEach(gws => wsRank[gws.wsid] = gws.isDefaultWs ? 1 : 0);
+                                moveToNextWS.ForEach(gws => { if (wsRank.ContainsKey(gws.wsid)) wsRank[gws.wsid] = gws.isDefaultWs ? 1 : 0; });
 
                                 var toRemove = new List<int>(wsRank.Keys.Except(moveToNextWS.Select(gws => { return gws.wsid; })));
                                 if (toRemove != null && toRemove.Count() > 0)
