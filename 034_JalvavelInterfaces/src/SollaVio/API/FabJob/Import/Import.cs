@@ -107,7 +107,8 @@ namespace Jalvavel.Interfaces.SollaVio.API.FabJob.Import
                             prodCtrlJobs2ChooseFrom = jobStasuses.Select(
                                 jstat => new ControlJobListItem(jstat.ProductionControlID, jstat.JobNumber,
                                 jstat.JobDescription, jstat.JobLocation, string.Format("{0}/{1}",
-                                jstat.ValidCutListCount.ToString(), jstat.CutLists.CutLists)));
+                                jstat.ValidCutListCount.ToString(), jstat.CutLists != null && jstat.CutLists.CutList != null
+                                ? jstat.CutLists.CutList.Count() : 0)));
 
                             backGroundWorkerPerso.AddLogMessage(string.Format("{0} job(s) have valid cut list",
                                 prodCtrlJobs2ChooseFrom.Count()));
