@@ -28,7 +28,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Resp {
             }
         }
         
-        [System.Xml.Serialization.XmlArrayItemAttribute("Part", IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Load", IsNullable=false)]
         public fsresGetInspectionTestSubjects_Load[] Loads {
             get {
                 return this._loads;
@@ -38,7 +38,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Resp {
             }
         }
         
-        [System.Xml.Serialization.XmlArrayItemAttribute("Part", IsNullable=false)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Employee", IsNullable=false)]
         public fsresGetInspectionTestSubjects_Employee[] Employees {
             get {
                 return this._employees;
