@@ -331,13 +331,19 @@ namespace Jalvavel.Interfaces.SollaVio.API
         }
 
         /// <summary>
-        /// The order matters here. If Logout throws, the single-instance slot below is never
-        /// cleared, and no new helper can then be constructed.
+        /// The single-instance slot below is cleared even if Logout throws, so a new helper can
+        /// then be constructed.
         /// </summary>
         public void Dispose()
         {
-            Logout();
-            _instanceRunning = null;
+            try
+            {
+                Logout();
+            }
+            finally
+            {
+                _instanceRunning = null;
+            }
             WriteLog("Object Disposed");
         }
 
@@ -901,17 +907,15 @@ namespace Jalvavel.Interfaces.SollaVio.API
                 PreviewControl viewer = NestingCaptureManager.GetCapt3DControl();
                 try
                 {
-                    Bitmap picCut2d = NestingCaptureManager.CaptureNestBarRow(viewer, opc.NestBarRow);
+                    using (Bitmap picCut2d = NestingCaptureManager.CaptureNestBarRow(viewer, opc.NestBarRow))
                     if (picCut2d != null)
                     {
                         using (var imageStreamSource = new MemoryStream())
                         {
                             picCut2d.Save(imageStreamSource, ImageFormat.Png);
-                            // GetBuffer returns the whole internal buffer, which can be longer
-                            // than the bytes written, so the Base64 text can include trailing zero
-                            // bytes past the end of the PNG data; ToArray would return only the
-                            // written length.
-                            nestResult.NestImageBase64 = Convert.ToBase64String(imageStreamSource.GetBuffer());
+                            // ToArray returns only the bytes written, so the Base64 text holds
+                            // exactly the PNG data.
+                            nestResult.NestImageBase64 = Convert.ToBase64String(imageStreamSource.ToArray());
                             nestResult.NestImageFilename = $"{nestResult.NestID}.png";
                             SaveFileInLog(nestResult.NestImageFilename, nestResult.NestImageBase64);
                         }
@@ -952,9 +956,9 @@ namespace Jalvavel.Interfaces.SollaVio.API
                         using (var resizedImageStream = new MemoryStream())
                         {
                             ScaleTo(originalImageStream, resizedImageStream, 0.2f, Color.White, ImageFormat.Png);
-                            // GetBuffer returns the whole internal buffer rather than just the
-                            // written bytes, so the encoded image can end with unused zero bytes.
-                            nestResult.NestImageBase64 = Convert.ToBase64String(resizedImageStream.GetBuffer());
+                            // ToArray returns only the written bytes, so the encoded image holds
+                            // exactly the PNG data.
+                            nestResult.NestImageBase64 = Convert.ToBase64String(resizedImageStream.ToArray());
                             // Unlike NestResultFromOptimizeCutting, dots in the name are kept
                             // here.
                             nestResult.NestImageFilename = $"{strImageName}.png";
@@ -993,13 +997,13 @@ namespace Jalvavel.Interfaces.SollaVio.API
                     PreviewControl viewer = NestingCaptureManager.GetCapt3DControl();
                     try
                     {
-                        Bitmap picCut2d = NestingCaptureManager.CaptureNestBarRow(viewer, opc.NestBarRow);
+                        using (Bitmap picCut2d = NestingCaptureManager.CaptureNestBarRow(viewer, opc.NestBarRow))
                         if (picCut2d != null)
                         {
                             using (var imageStreamSource = new MemoryStream())
                             {
                                 picCut2d.Save(imageStreamSource, ImageFormat.Png);
-                                fSNestResult.NestImageBase64 = Convert.ToBase64String(imageStreamSource.GetBuffer());
+                                fSNestResult.NestImageBase64 = Convert.ToBase64String(imageStreamSource.ToArray());
                                 fSNestResult.NestImageFilename = $"{fSNestResult.NestID}.png";
                                 SaveFileInLog(fSNestResult.NestImageFilename, fSNestResult.NestImageBase64);
                             }
@@ -1037,7 +1041,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
                         using (var resizedImageStream = new MemoryStream())
                         {
                             ScaleTo(originalImageStream, resizedImageStream, 0.2f, Color.White, ImageFormat.Png);
-                            fSNestResult.NestImageBase64 = Convert.ToBase64String(resizedImageStream.GetBuffer());
+                            fSNestResult.NestImageBase64 = Convert.ToBase64String(resizedImageStream.ToArray());
                             fSNestResult.NestImageFilename = $"{strImageName.Replace(".", "_")}.png";
                             SaveFileInLog(fSNestResult.NestImageFilename, fSNestResult.NestImageBase64);
                         }
@@ -1169,7 +1173,7 @@ namespace Jalvavel.Interfaces.SollaVio.API
                             using (var resizedImageStream = new MemoryStream())
                             {
                                 ScaleTo(originalImageStream, resizedImageStream, 0.2f, Color.White, ImageFormat.Png);
-                                offcutImageBase64 = Convert.ToBase64String(resizedImageStream.GetBuffer());
+                                offcutImageBase64 = Convert.ToBase64String(resizedImageStream.ToArray());
                                 offcutImageFilename = $"{Path.GetFileNameWithoutExtension(offcutImagePath).Replace(".", "_")}.png";
 
                                 SaveFileInLog(offcutImageFilename, offcutImageBase64);
