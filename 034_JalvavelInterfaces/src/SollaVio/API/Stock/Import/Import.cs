@@ -245,15 +245,14 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                                 if (nestBarsAndDorrevikRow.barStatus.nestStatus.NestedInventory != null)
                                 {
                                     // Only the first nested inventory entry is used.
-                                    // FirstOrDefault on an empty array would return null and fail
-                                    // on nri.Quantity.
+                                    // An empty array yields null, and the row is then skipped.
                                     fsresNestedInventory nri =
                                         nestBarsAndDorrevikRow.barStatus.nestStatus.NestedInventory.FirstOrDefault();
                                     // Inventory that covers less than the stock row needs is not
                                     // applied. Rows already confirmed (NST_CHK ≠ 0) are kept as
                                     // they are. For example, SollaVio quantity 3 against NST_QTY 4
                                     // is skipped.
-                                    if (nri.Quantity.ToInt32(0) <
+                                    if (nri == null || nri.Quantity.ToInt32(0) <
                                         nestBarsAndDorrevikRow.nestDorrevikRow.NST_QTY.ToInt32(0) ||
                                         nestBarsAndDorrevikRow.nestDorrevikRow.NST_CHK.ToInt32(0) != 0)
                                         continue;
@@ -623,10 +622,10 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                                     .FirstOrDefault();
                                 if (foundProfile != null)
                                 {
-                                    // This is evaluated lazily inside the loop. The ref tables may
+                                    // This is evaluated once per spec. The ref tables may
                                     // be filled during matching and reused across specs.
                                     IEnumerable<fsresAvailableMaterial> matchingMaterials = availableMatCol.Where(m =>
-                                        MatchAvailableMaterial(ref prfEquTable, ref prfTable, ps, m));
+                                        MatchAvailableMaterial(ref prfEquTable, ref prfTable, ps, m)).ToList();
                                     foreach (fsresMaterialPrice fsi in matchingMaterials.SelectMany(m => m.MaterialPrice))
                                     {
                                         // A price without a width is a bar length and goes into
@@ -658,11 +657,10 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                                             continue;
                                         }
 
-                                        // Only the first matching material is passed on. Its grade
-                                        // and supplier are used for every price in
-                                        // matchingMaterials.
+                                        // Each price is passed on with the material it belongs to,
+                                        // so its own grade and supplier are used.
                                         NestDorrevikImp nestDorrevikImp = _createNestDorrevikImpGetPricingInformation(parameters,
-                                            matchingMaterials.First(), fsi, ps, jobToIdDico, matTable);
+                                            matchingMaterials.First(m => m.MaterialPrice.Contains(fsi)), fsi, ps, jobToIdDico, matTable);
                                         if (nestDorrevikImp != null) parameters.BradavanNestDorrevikImp.Add(nestDorrevikImp);
                                     }
                                 }
@@ -1416,8 +1414,8 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                         throw new Exception(Traduction.TradWord("AMBIGUOUS CONFIGURATION"));
                     }
 
-                    // nestIds accumulates across the loop, so each SaveNest call repeats every
-                    // nest sent before it, even those under other work orders.
+                    // nestIds is cleared for each nest, so each SaveNest call carries only the
+                    // current nest under its own work order.
                     List<string> nestIds = new List<string>();
                     int numBon = 0;
                     int barId = 0;
@@ -1427,6 +1425,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import
                         int mefId = nR.MEF_ID.ToInt32(0);
                         barId = 0;
 
+                        nestIds.Clear();
                         nestIds.Add(CommonTools.EncodeBonBar(numBon, barId));
 
                         string woID = Fabjob_Factory.GetById(mefId)
