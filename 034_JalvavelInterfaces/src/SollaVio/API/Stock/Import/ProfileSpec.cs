@@ -35,6 +35,8 @@ namespace Jalvavel.Interfaces.SollaVio.API.Stock.Import {
         /// </summary>
         public bool Equals(ProfileSpec other) => PrfId==other.PrfId && MatId==other.MatId;
 
+        public override int GetHashCode() => unchecked((PrfId * 397) ^ MatId);
+
         string DebuggerDisplay => $"{PrfName}\t{MatName} len >= {MinLen} mm";
 
         /// <summary>
