@@ -70,8 +70,9 @@ internal class FunctionalFamilyRepository : SqlRepository<FunctionalFamilyEntity
         // An empty clause means no filter produced a condition, so no WHERE keyword is written.
         if (!string.IsNullOrEmpty(whereClause))
         {
-            sql += $"\nWHERE{whereClause}";
+            whereClause = $"\nWHERE {whereClause}";
         }
+        sql = string.Format(sql, whereClause);
 
         // The SELECT column aliases carry the result names; the mapping lines tie StockArticleId
         // and FunctionalFamilyName to the result shape.
