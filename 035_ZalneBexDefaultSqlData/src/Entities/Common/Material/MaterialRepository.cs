@@ -50,8 +50,8 @@ public class MaterialRepository(IDbContext db) : SqlRepository<MaterialEntity>(d
 
         return (await ExecuteMappingAsynch<MaterialResults.ForStockArticle>(query, parameters, m =>
         {
-            m.Map(x => x.StockArticleId).To("Id");
-            m.Map(x => x.MaterialName).To("Name");
+            m.Map(x => x.StockArticleId).To("MaterialId");
+            m.Map(x => x.MaterialName).To("MaterialName");
         }, cancellationToken)).AsReadOnly();
     }
 
