@@ -89,7 +89,7 @@ public partial class MaterialCodeRepository(IDbContext db) : SqlRepository<Mater
             parameters.Add(companyId.Value.GetDbParameter("companyId"));
         }
         
-        return await ExecuteSql(sql, parameters, tracked: false).ToListAsync();
+        return await ExecuteSql(sql, parameters, tracked: tracked).ToListAsync();
     }
     
     public async Task<MaterialCodeEntity> Get(int id, bool tracked = true, CancellationToken cancellationToken = default)
