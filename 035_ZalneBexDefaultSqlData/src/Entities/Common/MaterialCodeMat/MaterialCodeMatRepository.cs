@@ -30,7 +30,7 @@ namespace ZalneBex.Default.SqlData.Entities.Common.MaterialCodeMat
         {
             var query = "";
             // One id is matched with equality on @id. Any other count, including an empty list, is
-            // passed as a single @idx parameter and split on the server by STRING_SPLIT.
+            // passed as a single @idx table parameter.
             if (ids.Count() == 1)
             {
                 // The "where 1 = 1" lets the optional company clause and the id clause both start
@@ -43,7 +43,7 @@ namespace ZalneBex.Default.SqlData.Entities.Common.MaterialCodeMat
             {
                 query = $@"select * from {MaterialCodeMatConfiguration.tableName} nolock
                     where 1 = 1 {(companyId.HasValue ? " and companyId = @companyId" : "")}
-                    and {MaterialCodeMatConfiguration.idName} in select * from STRING_SPLIT(@idx)";
+                    and {MaterialCodeMatConfiguration.idName} in (select * from @idx)";
             }
 
             var parameters = new List<DbParameter>();
