@@ -89,11 +89,11 @@ internal class ProductRepository(IDbContext db) : SqlRepository<ProductEntity>(d
             mapper.MapProperty(x => x.Code, "code");
             mapper.MapProperty(x => x.Name, "name");
             // The nested object is keyed by material_code_id. Inside, "id" is read from the
-            // product row's id column, not the material code's.
-            mapper.MapProperty(x => x.MaterialCode, "material_code_id", prop =>  {prop.MapProperty(x => x.Id, "id"); prop.MapProperty(x => x.ErpId, "material_code_erpid");prop.MapProperty(x => x.Code, "material_code_code");prop.MapProperty(x => x.Name, "material_code_name"); });
-            // Same pattern for the unit: keyed by unit_id, with its Id mapped from the product's
-            // "id" column.
-            mapper.MapProperty(x => x.Unit, "unit_id", prop =>  { prop.MapProperty(x => x.Id, "id"); prop.MapProperty(x => x.ErpId, "unit_erpid");prop.MapProperty(x => x.Name, "unit_name");prop.MapProperty(x => x.Code, "unit_code"); });
+            // material_code_id column.
+            mapper.MapProperty(x => x.MaterialCode, "material_code_id", prop =>  {prop.MapProperty(x => x.Id, "material_code_id"); prop.MapProperty(x => x.ErpId, "material_code_erpid");prop.MapProperty(x => x.Code, "material_code_code");prop.MapProperty(x => x.Name, "material_code_name"); });
+            // Same pattern for the unit: keyed by unit_id, with its Id mapped from the
+            // "unit_id" column.
+            mapper.MapProperty(x => x.Unit, "unit_id", prop =>  { prop.MapProperty(x => x.Id, "unit_id"); prop.MapProperty(x => x.ErpId, "unit_erpid");prop.MapProperty(x => x.Name, "unit_name");prop.MapProperty(x => x.Code, "unit_code"); });
             mapper.MapProperty(x => x.WeightNetto, "weight_netto");
             mapper.MapProperty(x => x.Color, "color");
             mapper.MapProperty(x => x.ArticleNr, "article_nr");
