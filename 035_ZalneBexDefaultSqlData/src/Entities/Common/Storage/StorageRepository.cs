@@ -34,7 +34,7 @@ internal class StorageRepository(IDbContext db) : SqlRepository<StorageEntity>(d
                           select
                           st.StorageThresholdId,
                           st.StorageName
-                          from w_inv_storagethreshold st;
+                          from w_inv_storagethreshold st
                     """;
         var queryFilters = string.Empty;
         var parameters = new List<System.Data.Common.DbParameter>();
@@ -46,7 +46,7 @@ internal class StorageRepository(IDbContext db) : SqlRepository<StorageEntity>(d
         // Only appended when the filter produced condition text; filter values travel as
         // parameters, not inside the string.
         if (!string.IsNullOrEmpty(queryFilters))
-            query = $"{query} {queryFilters}";
+            query = $"{query} WHERE {queryFilters}";
 
         return (await ExecuteMappingAsynch<StorageResults.ForStorageThreshold>(query, parameters,
             m =>
