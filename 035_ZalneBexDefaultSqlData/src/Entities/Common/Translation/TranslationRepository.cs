@@ -79,7 +79,7 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Translation
 
                 foreach (var item in batch)
                 {
-                    // Quotes are escaped by doubling, so O'Neil becomes 'O''Neil'. Empty or null
+                    // Quotes are escaped by doubling, so O'Neil becomes N'O''Neil'. Empty or null
                     // text becomes NULL only for FrontEndKey; Key and Message get an empty string
                     // instead.
                     Func<string, bool, string> sqlValue = (value, allowNull) =>
@@ -88,7 +88,7 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Translation
                         {
                             return allowNull ? "NULL" : "''";
                         }
-                        return "'" + value.Replace("'", "''") + "'";
+                        return "N'" + value.Replace("'", "''") + "'";
                     };
 
                     string key = sqlValue(item.Key, false);
