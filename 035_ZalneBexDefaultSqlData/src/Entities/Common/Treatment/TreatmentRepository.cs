@@ -28,7 +28,7 @@ namespace ZalneBex.Default.SqlData.Entities.Common.Treatment
                               Treatment.Name AS TreatmentName
                        FROM   Treatment INNER JOIN
                                        TreatmentReference ON Treatment.Id = TreatmentReference.Treatment_Id INNER JOIN
-                                       Reference ON TreatmentReference.Reference_Id = Reference.LinkedService_Id INNER JOIN
+                                       Reference ON TreatmentReference.Reference_Id = Reference.Id INNER JOIN
                                        StockArticle ON Reference.Id = StockArticle.Reference_Id";
 
             var whereClause = string.Empty;
