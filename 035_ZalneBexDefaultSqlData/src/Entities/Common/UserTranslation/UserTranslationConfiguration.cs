@@ -12,12 +12,12 @@ internal class UserTranslationConfiguration : EntityTypeConfiguration<UserTransl
             e.HasKey(k => k.Id);
             e.Property(p => p.Id).HasColumnName("TranslationId");
 
-            // Language is an enum stored as smallint; the int conversion relies on EF Core
-            // narrowing it, so enum values must stay within the smallint range.
+            // Language is an enum stored as smallint; the short conversion matches the column
+            // type, so enum values must stay within the smallint range.
             e.Property(p => p.Language)
                 .HasColumnType("smallint")
                 .HasColumnName("Language")
-                .HasConversion<int>();
+                .HasConversion<short>();
         });
     }
 }
