@@ -47,7 +47,7 @@ namespace  ZalneBex.Default.SqlData.Entities.ProjectManager.Part
             // the ids parameter into rows, and the id column is matched against each row's value
             // column. The table name is written in the SQL text, so renaming the table means
             // editing this string.
-            string sql = @"select * from PartEntity where id in (select value from OPENJSON(@ids))";
+            string sql = @"select * from PartEntity where id in (select value from OPENJSON(CONCAT('[', @ids, ']')))";
             List<DbParameter> parms = new List<DbParameter>();
             parms.Add(ids.GetDbParameter("ids"));
             return await ExecuteSqlAsync(sql, parms, false, cancellationToken);
