@@ -59,7 +59,7 @@ public class PhaseRepository(IDbContext db) : SqlRepository<PhaseEntity>(db), IP
                 JOIN {Schemas.Raito.Job} j ON j.id = p.job_id
                 JOIN {Schemas.Protection.Project} r ON r.id = p.project_id
                 JOIN {Schemas.Accounting.Client} c ON c.id = r.client_id
-            WHERE r.raito_company_id = @CompanyId AND p.productionstartdate >= @StartDate AND p.productionenddate <= @EndDate AND p.id IN(@PhaseIds)
+            WHERE r.raito_company_id = @CompanyId AND p.productionstartdate >= @StartDate AND p.productionenddate <= @EndDate AND p.id IN (SELECT * FROM @PhaseIds)
         ";
 
         // The parameter names must match the @ placeholders in the query text.
