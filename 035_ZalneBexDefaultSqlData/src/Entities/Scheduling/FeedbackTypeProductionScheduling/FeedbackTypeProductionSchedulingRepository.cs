@@ -151,14 +151,15 @@ public partial class FeedbackTypeProductionSchedulingRepository(
                                              /* 1️⃣ leaf rows (Level 4) – straight from the fact table................*/
                                              /* ------------------------------------------------------------------ */
                                              SELECT
-                                                 ptps."Id"                                   AS ProjectId,
-                                                 ptps."ProjectNo"                            AS ProjectNo,
+                                                 ptps."Id"                                   AS "Id",
+                                                 ptps."ProjectNo"                            AS "ProjectNo",
                                                  ptps."DrawingId",
                                                  ptps."JobId",
                                                  ptps."PhaseId",
                                                  ptps."WeekNumber",                 
-                                                 NULL::integer                               AS ParentPlannedWeekNumber,
-                                                 4                                           AS Level
+                                                 NULL::integer                               AS "ParentPlannedWeekNumber",
+                                                 NULL::integer                               AS "JobDisplayPlannedWeekNumber",
+                                                 4                                           AS "Level"
                                              FROM "ProductionTypePackageStructureProductionScheduling" ptps
                                              WHERE ptps."WeekNumber" BETWEEN @startDateYearWeekNumber AND @endDateYearWeekNumber
                                                AND ptps."OwnerCompanyId" = @companyId 
@@ -174,9 +175,9 @@ public partial class FeedbackTypeProductionSchedulingRepository(
                                                  -- same four identifiers
                                                  child.ProjectId,
                                                  child.ProjectNo,
-                                                 child.DrawingId,
-                                                 child.JobId,
-                                                 child.PhaseId,
+                                                 child."DrawingId",
+                                                 child."JobId",
+                                                 child."PhaseId",
                                                  NULL::integer AS "WeekNumber",
                                                  MIN(child."WeekNumber")           AS ChildPlannedWeekNumber,
                                                  MAX(child."WeekNumber")           AS ChildPlannedWeekNumber,
@@ -196,7 +197,7 @@ public partial class FeedbackTypeProductionSchedulingRepository(
                                                         AND ptps."OwnerCompanyId" = @companyId 
                                                   ) child
                                              WHERE child.Level = 4                    /* start from leaf rows …                         */
-                                             GROUP BY child.ProjectId, child."ProjectNo", child.DrawingId, child.JobId, child.PhaseId
+                                             GROUP BY child.ProjectId, child.ProjectNo, child."DrawingId", child."JobId", child."PhaseId", child.Level
                                             
                                              UNION ALL
                                             
@@ -204,9 +205,9 @@ public partial class FeedbackTypeProductionSchedulingRepository(
                                                  -- same four identifiers
                                                  child.ProjectId,
                                                  child.ProjectNo,
-                                                 child.DrawingId,
-                                                 child.JobId,
-                                                 child.PhaseId,
+                                                 child."DrawingId",
+                                                 child."JobId",
+                                                 child."PhaseId",
                                                  NULL::integer AS "WeekNumber",
                                                  MIN(child.ChildPlannedWeekNumber)               AS ChildPlannedWeekNumber,
                                                  MAX(child.ChildPlannedWeekNumber)               AS ChildPlannedWeekNumber,
@@ -219,14 +220,15 @@ public partial class FeedbackTypeProductionSchedulingRepository(
                                                           ptps."DrawingId",
                                                           ptps."JobId",
                                                           ptps."PhaseId",
-                                                          MAX(ptps."WeekNumber")                      AS "WeekNumber",
+                                                          MAX(ptps."WeekNumber")                      AS ChildPlannedWeekNumber,
                                                           3                                           AS Level
                                                       FROM "ProductionTypePackageStructureProductionScheduling" ptps
                                                       WHERE ptps."WeekNumber" BETWEEN @startDateYearWeekNumber AND @endDateYearWeekNumber
                                                         AND ptps."OwnerCompanyId" = @companyId 
+                                                      GROUP BY ptps."Id", ptps."ProjectNo", ptps."DrawingId", ptps."JobId", ptps."PhaseId"
                                                   ) child
                                              WHERE child.Level = 3                    /* start from leaf rows …                         */
-                                                GROUP BY child.ProjectId, child."ProjectNo", child.DrawingId, child.JobId, child.PhaseId
+                                                GROUP BY child.ProjectId, child.ProjectNo, child."DrawingId", child."JobId", child."PhaseId", child.Level
                                 
                                 
                                              UNION ALL
@@ -240,9 +242,9 @@ public partial class FeedbackTypeProductionSchedulingRepository(
                                                  -- same four identifiers
                                                  child.ProjectId,
                                                  child.ProjectNo,
-                                                 child.DrawingId,
-                                                 child.JobId,
-                                                 child.PhaseId,
+                                                 child."DrawingId",
+                                                 child."JobId",
+                                                 child."PhaseId",
                                                  NULL::integer AS "WeekNumber",
                                                  child.ParentPlannedWeekNumber AS ChildPlannedWeekNumber,
                                                  child.ParentPlannedWeekNumber AS ChildPlannedWeekNumber,
@@ -256,7 +258,7 @@ public partial class FeedbackTypeProductionSchedulingRepository(
                                                           ptps."JobId",
                                                           ptps."PhaseId",
                                                           ptps."WeekNumber",
-                                                          MIN(ptps."WeekNumber")                      AS "ParentPlannedWeekNumber",
+                                                          MIN(ptps."WeekNumber")                      AS ParentPlannedWeekNumber,
                                                           2                                           AS Level
                                                       FROM "ProductionTypePackageStructureProductionScheduling" ptps
                                                       WHERE ptps."WeekNumber" BETWEEN @startDateYearWeekNumber AND @endDateYearWeekNumber
@@ -264,7 +266,7 @@ public partial class FeedbackTypeProductionSchedulingRepository(
                                                       GROUP BY  ptps."Id", ptps."ProjectNo", ptps."DrawingId", ptps."JobId", ptps."PhaseId", ptps."WeekNumber"
                                                   ) child
                                              WHERE child.Level = 2                    /* start from leaf rows …                         */
-                                                GROUP BY child.ProjectId, child."ProjectNo", child.DrawingId, child.JobId, child.PhaseId, child."ParentPlannedWeekNumber"
+                                                GROUP BY child.ProjectId, child.ProjectNo, child."DrawingId", child."JobId", child."PhaseId", child.ParentPlannedWeekNumber, child.Level
                                 
                                          ) AS pptps
                                     -- join reference data once per entity
@@ -282,6 +284,7 @@ public partial class FeedbackTypeProductionSchedulingRepository(
                                         fj."Job",
                                         peds."Id",
                                         peds."PhaseName"
+                                    ORDER BY peds."Id"
 
                                    """;
 
@@ -334,6 +337,7 @@ public partial class FeedbackTypeProductionSchedulingRepository(
         var jobs = new HashSet<(int, string)>();
 
         DashBoardCardRow? currentRecord = null;
+        DateTime cardStartDate = default, cardEndDate = default;
 
         var lastId = -1;
 
@@ -348,15 +352,15 @@ public partial class FeedbackTypeProductionSchedulingRepository(
             {
                 if (currentRecord is not null)
                 {
-                    // The finished card takes its identity, project and dates from the last row
-                    // read for that phase. The drawing and job sets hold every distinct pair seen
-                    // across its rows.
+                    // The finished card takes its identity and project from the last row read for
+                    // that phase, and its dates span all of its rows. The drawing and job sets hold
+                    // every distinct pair seen across its rows.
                     result.Add(new ForPhaseDashBoardCards
                     {
                         Id = currentRecord.PhaseId,
                         Name = currentRecord.PhaseName,
-                        StartDate = currentRecord.GetStartDate(weekNumberContext),
-                        EndDate = currentRecord.GetEndDate(weekNumberContext),
+                        StartDate = cardStartDate,
+                        EndDate = cardEndDate,
                         ProjectId = currentRecord.ProjectId,
                         ProjectName = currentRecord.ProjectName,
                         Drawings = drawings.ToList(),
@@ -374,6 +378,10 @@ public partial class FeedbackTypeProductionSchedulingRepository(
             // rows of the same phase is listed only once.
             drawings.Add((entry.DrawingId, entry.DrawingName));
             jobs.Add((entry.JobId, entry.JobName));
+            var entryStartDate = entry.GetStartDate(weekNumberContext);
+            var entryEndDate = entry.GetEndDate(weekNumberContext);
+            cardStartDate = lastId != entry.PhaseId || entryStartDate < cardStartDate ? entryStartDate : cardStartDate;
+            cardEndDate = lastId != entry.PhaseId || entryEndDate > cardEndDate ? entryEndDate : cardEndDate;
             lastId = entry.PhaseId;
             currentRecord = entry;
         }
@@ -386,8 +394,8 @@ public partial class FeedbackTypeProductionSchedulingRepository(
             {
                 Id = currentRecord.PhaseId,
                 Name = currentRecord.PhaseName,
-                StartDate = currentRecord.GetStartDate(weekNumberContext),
-                EndDate = currentRecord.GetEndDate(weekNumberContext),
+                StartDate = cardStartDate,
+                EndDate = cardEndDate,
                 ProjectId = currentRecord.ProjectId,
                 ProjectName = currentRecord.ProjectName,
                 Drawings = drawings.ToList(),
@@ -570,6 +578,7 @@ public partial class FeedbackTypeProductionSchedulingRepository(
         var drawings = new HashSet<(int, string)>();
 
         DashBoardCardRow? currentRecord = null;
+        DateTime cardStartDate = default, cardEndDate = default;
 
         foreach (var entry in queryResult)
         {
@@ -580,14 +589,15 @@ public partial class FeedbackTypeProductionSchedulingRepository(
             {
                 if (currentRecord is not null)
                 {
-                    // Start, end, project and phase come from the last row read for the job.
+                    // Project and phase come from the last row read for the job, while start and
+                    // end span all of its rows.
                     // Drawings gathers every distinct drawing across that job's rows.
                     result.Add(new ForJobDashBoardCards
                     {
                         Id = currentRecord.JobId,
                         Name = currentRecord.JobName,
-                        StartDate = currentRecord.GetStartDate(weekNumberContext),
-                        EndDate = currentRecord.GetEndDate(weekNumberContext),
+                        StartDate = cardStartDate,
+                        EndDate = cardEndDate,
                         ProjectId = currentRecord.ProjectId,
                         ProjectName = currentRecord.ProjectName,
                         Drawings = drawings.ToList(),
@@ -600,6 +610,10 @@ public partial class FeedbackTypeProductionSchedulingRepository(
             }
 
             drawings.Add((entry.DrawingId, entry.DrawingName));
+            var entryStartDate = entry.GetStartDate(weekNumberContext);
+            var entryEndDate = entry.GetEndDate(weekNumberContext);
+            cardStartDate = lastId != entry.JobId || entryStartDate < cardStartDate ? entryStartDate : cardStartDate;
+            cardEndDate = lastId != entry.JobId || entryEndDate > cardEndDate ? entryEndDate : cardEndDate;
             lastId = entry.JobId;
             currentRecord = entry;
         }
@@ -612,8 +626,8 @@ public partial class FeedbackTypeProductionSchedulingRepository(
             {
                 Id = currentRecord.JobId,
                 Name = currentRecord.JobName,
-                StartDate = currentRecord.GetStartDate(weekNumberContext),
-                EndDate = currentRecord.GetEndDate(weekNumberContext),
+                StartDate = cardStartDate,
+                EndDate = cardEndDate,
                 ProjectId = currentRecord.ProjectId,
                 ProjectName = currentRecord.ProjectName,
                 Drawings = drawings.ToList(),
