@@ -116,15 +116,19 @@ namespace ZalneBex.Default.SqlData.Entities.Shipping.Carriage
 
                 // The LEFT JOINs yield one row per combination, which repeats the same project
                 // many times; the sets keep each tuple once.
-                currentProjects.Add((result.ProjectId, result.ProjectName));
+                if (result.ProjectId.HasValue)
+                    currentProjects.Add((result.ProjectId.Value, result.ProjectName));
                 // Updated after the change check on purpose; moving it above the check would make
                 // every row look like the same carriage.
                 currentCarriageId = result.Id;
                 // Drawings, phases and jobs carry their project id, so the same drawing under two
                 // projects gives two entries.
-                currentDrawings.Add((result.DrawingId, result.DrawingName, result.ProjectId));
-                currentPhases.Add((result.PhaseId, result.PhaseName, result.ProjectId));
-                currentJobs.Add((result.JobId, result.JobName, result.ProjectId));
+                if (result.DrawingId.HasValue)
+                    currentDrawings.Add((result.DrawingId.Value, result.DrawingName, result.ProjectId.GetValueOrDefault()));
+                if (result.PhaseId.HasValue)
+                    currentPhases.Add((result.PhaseId.Value, result.PhaseName, result.ProjectId.GetValueOrDefault()));
+                if (result.JobId.HasValue)
+                    currentJobs.Add((result.JobId.Value, result.JobName, result.ProjectId.GetValueOrDefault()));
 
                 currentResult = result;
             }
@@ -163,13 +167,13 @@ namespace ZalneBex.Default.SqlData.Entities.Shipping.Carriage
             public DateTime? EndDate { get; init; }
             public CarriageStatusEntity Status { get; init; }
 
-            public int ProjectId { get; init; }
+            public int? ProjectId { get; init; }
             public string ProjectName { get; init; }
-            public int DrawingId { get; init; }
+            public int? DrawingId { get; init; }
             public string DrawingName { get; init; }
-            public int PhaseId { get; init; }
+            public int? PhaseId { get; init; }
             public string PhaseName { get; init; }
-            public int JobId { get; init; }
+            public int? JobId { get; init; }
             public string JobName { get; init; }
             public string AdditionalData { get; init; }
         }
