@@ -120,11 +120,13 @@ ORDER BY p.id, p.Name;
                 previousIdTempPhases = new HashSet<(int Id, string Name, int ProjectId)>();
                 previousIdTempJobs = new HashSet<(int Id, string Name, int ProjectId)>();
             }
-            // A package with no drawing, phase or job link still adds one entry per set, built
-            // from the null columns as mapped into the non-nullable fields.
-            previousIdTempDrawings.Add((r.DrawingId, r.DrawingName, r.ProjectId));
-            previousIdTempPhases.Add((r.PhaseId, r.PhaseName, r.ProjectId));
-            previousIdTempJobs.Add((r.JobId, r.JobName, r.ProjectId));
+            // A package with no drawing, phase or job link adds no entry to the matching set.
+            if (r.DrawingId.HasValue)
+                previousIdTempDrawings.Add((r.DrawingId.Value, r.DrawingName, r.ProjectId));
+            if (r.PhaseId.HasValue)
+                previousIdTempPhases.Add((r.PhaseId.Value, r.PhaseName, r.ProjectId));
+            if (r.JobId.HasValue)
+                previousIdTempJobs.Add((r.JobId.Value, r.JobName, r.ProjectId));
             previousId = r.Id;
             previous = r;
         }
@@ -167,11 +169,11 @@ ORDER BY p.id, p.Name;
         public int ProjectId { get; init; }
         public string ProjectName { get; init; }
         
-        public int DrawingId { get; init; }
+        public int? DrawingId { get; init; }
         public string DrawingName { get; init; }
-        public int PhaseId { get; init; }
+        public int? PhaseId { get; init; }
         public string PhaseName { get; init; }
-        public int JobId { get; init; }
+        public int? JobId { get; init; }
         public string JobName { get; init; }
 
         public string AdditionalData { get; init; }
