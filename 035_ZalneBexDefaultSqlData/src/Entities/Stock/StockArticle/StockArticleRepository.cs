@@ -56,7 +56,6 @@ FROM
 	StockArticle SA
 	LEFT JOIN Supplier S ON S.Id = SA.SupplierId
 	LEFT JOIN Article A ON A.ArticleNumber = SA.ArticleNumber
-	LEFT JOIN StockFabJobBill SF ON SF.StockArticleId = SA.Id AND SF.IsDisabled = 0		
 	LEFT JOIN StockFabJobBill SFSAOAC ON SFSAOAC.ProductionFabJobBillStockArticleId = SA.Id AND SFSAOAC.IsDisabled = 0
 ";
         var whereClause = string.Empty;
