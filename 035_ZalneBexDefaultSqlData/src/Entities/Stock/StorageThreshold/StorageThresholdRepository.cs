@@ -81,7 +81,7 @@ internal partial class StorageThresholdRepository : SqlRepository<StorageThresho
         
         string query =
             $"""
-             SELECT 
+             SELECT DISTINCT
              	{StockArticleConfiguration.Id},
              	CAST(CASE WHEN {StorageThresholdConfiguration.TableAlias}.{StorageThresholdConfiguration.Id} IS NULL THEN 0 ELSE 1 END AS BIT) AS HasStorageThresholds
              FROM {StockArticleConfiguration.TableName}
