@@ -97,7 +97,7 @@ INSERT INTO [workUnit]
             var sql = $@"
 INSERT INTO [workUnitLog] 
 (
-    [workUnitGUID],
+    [xWorkUnitGUID],
     {"[log],".If(log != null)}
     {"[result],".If(result != null)}
     [modfDate]
