@@ -405,8 +405,13 @@ internal sealed class InflateUtility
 
         internal void ReadBytes(byte[] buffer, int offset, int length)
         {
-            int num = stream.Read(buffer, offset, length);
-            bitsConsumed += num << 3;
+            int num;
+            while (length > 0 && (num = stream.Read(buffer, offset, length)) > 0)
+            {
+                bitsConsumed += num << 3;
+                offset += num;
+                length -= num;
+            }
         }
     }
 
