@@ -228,12 +228,16 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Imp1.Entity
             // profile, grade, warehouse, storage, order number, stock type, optimisation, offcut
             // code; fewer than four fields throws IndexOutOfRangeException.
             string[] vals = buffer.Trim().Split(new char[] { ';' });
-            // Field 4, the thickness, is never read, so Epaisseur stays empty. Type, length,
-            // width, profile, grade, warehouse and storage keep their surrounding spaces.
+            // Field 4, the thickness, is read only when the line reaches it. Type, length,
+            // width, thickness, profile, grade, warehouse and storage keep their surrounding spaces.
             this.largeur = vals[3];
             this.longueur = vals[2];
             this.type = vals[1];
             this.id = vals[0].Trim();
+            if (vals.Length >= 5)
+            {
+                this.epaisseur = vals[4];
+            }
             // Each optional field is set only when the line reaches it; missing ones keep the
             // constructor value, which is null for warehouse, storage, order number, stock type,
             // optimisation and offcut code.
