@@ -141,6 +141,10 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Imp1
 				if (this.bgwImport.CancellationPending) {
 					e.Cancel = true;
 
+					if (this.spDatabase != null)
+						this.spDatabase.Dispose();
+					this.spDatabase = null;
+
 					return;
 				}
 
@@ -508,19 +512,15 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Imp1
 					int previousUserId = CurrentUser.ID;
 
 					try {
-						try {
-							CurrentUser.ID = userId.ToInt32(previousUserId);
+						CurrentUser.ID = userId.ToInt32(previousUserId);
 
-							this.spDatabase.Save((IDataBaseInvoker)null);
+						this.spDatabase.Save((IDataBaseInvoker)null);
 
-							// Delete applies only when the log has not grown since the snapshot
-							// taken at the start of this file, so a file that logged any skipped
-							// piece, stock or profile stays on disk.
-							if (this.options.DeleteImportedFiles && this.bgwImport.Form.LogText.Length == logWithNoError) {
-								File.Delete(this.filePath[fileIndex]);
-							}
-						}
-						catch {
+						// Delete applies only when the log has not grown since the snapshot
+						// taken at the start of this file, so a file that logged any skipped
+						// piece, stock or profile stays on disk.
+						if (this.options.DeleteImportedFiles && this.bgwImport.Form.LogText.Length == logWithNoError) {
+							File.Delete(this.filePath[fileIndex]);
 						}
 					}
 					finally {
@@ -537,6 +537,7 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Imp1
 
 			if (this.spDatabase != null)
 				this.spDatabase.Dispose();
+			this.spDatabase = null;
 		}
 
 		/// <summary>
@@ -587,6 +588,9 @@ namespace Jalvavel.Interfaces.Job.Jalnevia.Imp1
 		}
 
 		private void InitializeTables() {
+			if (this.spDatabase != null)
+				this.spDatabase.Dispose();
+
 			this.spDatabase = new SP_Database();
 
 			this.spDatabase.OnSaveError += this.SpDatabaseOnSaveError;
