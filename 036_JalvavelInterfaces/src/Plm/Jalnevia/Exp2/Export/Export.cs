@@ -234,9 +234,9 @@ namespace Jalvavel.Interfaces.Plm.Jalnevia.Exp2.Export
                 // no bars.
                 string fileName = string.Format("{0}.csv", camName, DateTime.Now);
 
-                // File.Copy does not overwrite, so a second export with the same name fails and
-                // the error goes to the log below.
-                File.Copy(tmpFilePath, Path.Combine(exportFolderPath, fileName));
+                // File.Copy overwrites, so a second export with the same name replaces the
+                // earlier file.
+                File.Copy(tmpFilePath, Path.Combine(exportFolderPath, fileName), true);
 
                 exportThreading.ReportProgress(100);
             }
