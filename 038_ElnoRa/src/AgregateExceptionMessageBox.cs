@@ -235,7 +235,7 @@ namespace ElnoRa
                 throw new ArgumentNullException("_Argument_NotNull");
             }
 
-            Form form = new AgregateExceptionMessageBox(messageBoxDescription);
+            using Form form = new AgregateExceptionMessageBox(messageBoxDescription);
 
             // The currently active window is used as the owner. Control.FromHandle returns null
             // when that handle is not a Windows Forms control, and ShowDialog then chooses its
