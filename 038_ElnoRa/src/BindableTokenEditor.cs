@@ -71,7 +71,7 @@ namespace ElnoRa
 
 				// Pieces are compared whole, with no trimming, so "a, b" matches "a" but not "b";
 				// pieces with no matching token are dropped.
-				var values = new List<string>(valuesList.Split(','));
+				var values = valuesList == null ? new List<string>() : new List<string>(valuesList.Split(','));
 
 				SelectedTokens.Clear();
 
