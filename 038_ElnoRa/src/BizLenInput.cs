@@ -151,7 +151,7 @@ namespace ElnoRa
 
         [Browsable(true)]
         [Category("Northwind-Studio")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         [Description("Affiche le bouton Supprimer.")]
         public bool ShowDeleteButton
         {
