@@ -100,13 +100,17 @@ namespace ElnoRa
         {
             get
             {
-                // ContentBounds is relative to the cell, not the grid, so converting through the
-                // grid's PointToScreen gives a screen point only as exact as that offset allows.
+                // ContentBounds is relative to the cell, not the grid, so it is first offset by the
+                // cell's display position in the grid before the grid's PointToScreen is applied.
                 Rectangle r = dataGridViewCell.ContentBounds;
                 // A cell not yet added to a grid has no DataGridView; the rectangle is then
                 // returned unconverted rather than throwing.
                 if (dataGridViewCell.DataGridView != null)
+                {
+                    Rectangle cellRect = dataGridViewCell.DataGridView.GetCellDisplayRectangle(dataGridViewCell.ColumnIndex, dataGridViewCell.RowIndex, false);
+                    r.Offset(cellRect.Location);
                     r.Location = dataGridViewCell.DataGridView.PointToScreen(r.Location);
+                }
                 return r;
             }
         }
