@@ -218,6 +218,7 @@ namespace ElnoRa.Chart.Pie
             ChartMeasure? measure = null)
         {
             PieSeries series = new PieSeries();
+            series.Tag = Guid.NewGuid();
             series.SeriesType = SeriesType.Pie;
             series.Name = Constants.Actions.Chart;
             System.Drawing.Color? mousseOver;
@@ -275,8 +276,8 @@ namespace ElnoRa.Chart.Pie
         {
             private PieSeries _series;
             /// <summary>
-            /// This casts series.Tag, which nothing in this class sets. For series created here,
-            /// the getter throws on the null unboxing.
+            /// This casts series.Tag, which CreateSeries sets to a new Guid for series created
+            /// here.
             /// </summary>
             public Guid Guid
             {
@@ -433,6 +434,7 @@ namespace ElnoRa.Chart.Pie
                 SliceVisualStyles.Default.SliceOuterLabelStyle.TextColor = System.Drawing.Color.Black;
                 ValueY = new object[] { point.Value };
                 UpdateLegendText();
+                Visible = point.Visible;
             }
 
           
