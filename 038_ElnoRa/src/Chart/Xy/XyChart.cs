@@ -533,7 +533,8 @@ namespace ElnoRa.Chart.Xy
             if (point == null)
                 throw new ArgumentNullException(nameof(point));
             // ValueY is cast to object[], which holds for points built by CChartSeriesPoint.
-            return GetLabels(chartSeries, point.ValueX, (object[])point.ValueY);
+            var valuesY = (object[])point.ValueY;
+            return GetLabels(chartSeries, point.ValueX, valuesY != null && valuesY.Length > 0 ? valuesY[0] : (object)valuesY);
         }
         public static PointLabels GetLabels(ChartSeries chartSeries, object valueX, object valueY)
         {
