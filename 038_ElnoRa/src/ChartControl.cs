@@ -141,7 +141,11 @@ namespace ElnoRa
         {
             // The metafile is rendered on a white background before going to the clipboard as a
             // bitmap.
-            Clipboard.SetImage( (System.Drawing.Image)ConversionFunctions.ConvertMetafileToBitmap( GetMetafile(), Color.White ) );
+            using (var metafile = GetMetafile())
+            using (var image = (System.Drawing.Image)ConversionFunctions.ConvertMetafileToBitmap( metafile, Color.White ))
+            {
+                Clipboard.SetImage( image );
+            }
         }
 
         private void CopyMetafileMenuItem_Click(object sender, EventArgs e)
