@@ -84,10 +84,9 @@ namespace ElnoRa
             }
             set
             {
-                // The check runs as written: it passes only when the given type is
-                // CollectionLookupCell or one of its base types, so a subclass of
-                // CollectionLookupCell is rejected.
-                if ((value != null) && !value.GetType().IsAssignableFrom(typeof(CollectionLookupCell)))
+                // The check passes only when the given type is CollectionLookupCell
+                // or a subclass of it.
+                if ((value != null) && !typeof(CollectionLookupCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be a CollectionLookupCell Cell");
                 }
@@ -125,7 +124,7 @@ namespace ElnoRa
 
                     if (pi != null)
                     {
-                        found = pi.GetValue(item, null).ToString();
+                        found = Convert.ToString(pi.GetValue(item, null));
                         return true;
                     }
                 }
@@ -133,15 +132,22 @@ namespace ElnoRa
             else
             {
                 // sequential search
+                if ((this.lookupPropertyInfo == null) && (this.bindingSource.Count > 0) && (this.bindingSource[0] != null))
+                {
+                    Type itemType = this.bindingSource[0].GetType();
+                    this.lookupPropertyInfo = itemType.GetProperty(this.lookupPropertyName);
+                    this.displayPropertyInfo = itemType.GetProperty(this.displayPropertyName);
+                }
+
                 for (int i = 0; i < this.bindingSource.Count; i++)
                 {
                     // Fallback path that compares string forms, so a stored int 5 matches an item
-                    // key "5". It relies on the cached property infos, and a null key or display
-                    // value on an item throws.
+                    // key "5". It relies on the cached property infos, and a null key on an item
+                    // throws.
                     if (this.lookupPropertyInfo.GetValue(this.bindingSource[i], null).ToString() == value.ToString())
                   {
                         object foundValue = this.displayPropertyInfo.GetValue(this.bindingSource[i], null);
-                        found = foundValue.ToString();
+                        found = Convert.ToString(foundValue);
                         return true;
                     }
                 }
