@@ -111,8 +111,14 @@ namespace ElnoRa
                 }
                 else
                 {
+                    ReleaseSection();
                     throw E;
                 }
+            }
+            catch (Exception)
+            {
+                ReleaseSection();
+                throw;
             }
             // This runs even after a configuration error was shown. In that case m_ConfigFile may
             // be null and the file is not written.
