@@ -85,11 +85,14 @@ namespace ElnoRa.ControlConfigManager
             {
                 Configuration config = SpConfiguration.UserConfigFile;
 
-                // Values are copied into the section first, then the section is looked up again in
-                // the newly opened file before Save.
-                OnSetConfig(m_ConfigurationSection);
-
+                // The section is looked up again in the newly opened file first, then values are
+                // copied into it before Save.
                 m_ConfigurationSection = this.ReadSection(config, m_FormConfigSectionGroupName, m_Control.Name);
+
+                if (m_ConfigurationSection != null)
+                {
+                    OnSetConfig(m_ConfigurationSection);
+                }
 
                 SpConfiguration.Save();
             }
