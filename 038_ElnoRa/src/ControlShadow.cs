@@ -97,19 +97,15 @@ namespace ElnoRa
 
         private void DrawShadow(Graphics g, Control ctl)
         {
-            Image img = Properties.Resources.tshadowdownright;
-            img = Properties.Resources.tshadowdownleft;
-
             Image imgShadowDown = Properties.Resources.tshadowdown;
             var shadowRight = Properties.Resources.tshadowright;
-            Image imgShadowTopRight = Properties.Resources.tshadowtopright;
             TextureBrush brushRight = new TextureBrush(shadowRight, WrapMode.Tile);
             TextureBrush brushDown = new TextureBrush(imgShadowDown, WrapMode.Tile);
 
             // Shifting the tile origin makes the texture line up with the strip's position,
             // keeping the shadow pattern consistent.
-            brushDown.TranslateTransform(0, ctl.Height - m_Margin);
-            brushRight.TranslateTransform(ctl.Width - m_Margin, 0);
+            brushDown.TranslateTransform(0, ctl.Top + ctl.Height - m_Margin);
+            brushRight.TranslateTransform(ctl.Left + ctl.Width - m_Margin, 0);
 
             Point pt = ctl.Location;
             // With Offset 2 and Margin 5, a 100x40 child at (10,10) gets a bottom strip at (17,50)
@@ -122,16 +118,17 @@ namespace ElnoRa
 
             g.FillRectangle(brushDown, m_BottomRectangle);
             g.FillRectangle(brushRight, m_RightRectangle);
+            brushDown.Dispose();
+            brushRight.Dispose();
+            imgShadowDown.Dispose();
+            shadowRight.Dispose();
         }
 
         // Handle LocationChanged event for associated control.
         private void cc_LocationChanged(object sender, EventArgs e)
         {
-            Control c = sender as Control;
-            // The extra 10 pixels cover the shadow strips, which extend Margin (5) beyond the
-            // child's right and bottom edges.
-            Rectangle invalidRectangle = new Rectangle(c.Location, new Size(c.Size.Width + 10, c.Size.Height + 10));
-            m_Control.Invalidate(invalidRectangle);
+            // The whole container is invalidated, so the strips at the old position go as well.
+            m_Control.Invalidate();
             // Update forces the repaint immediately so the shadow follows the child while it
             // moves.
             m_Control.Update();
