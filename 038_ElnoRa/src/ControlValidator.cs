@@ -107,7 +107,7 @@ namespace ElnoRa
                     {
                         // A control is moved out of any other parent and docked to fill the value
                         // panel. The handlers below are attached in every case.
-                        if (m_control.Parent != this)
+                        if (m_control.Parent != m_panelValue)
                         {
                             if (m_control.Parent != null)
                             {
