@@ -8,8 +8,8 @@ using System.Windows.Forms;
 namespace ElnoRa
 {
     /// <summary>
-    /// Text cell whose displayed value can be translated. GetValue computes the display text and
-    /// GetFormattedValue returns it.
+    /// Text cell whose displayed value can be translated. GetFormattedValue translates the value it
+    /// is given and then applies the base formatting.
     /// </summary>
     public class DataGridViewSPTextBoxCell : DataGridViewTextBoxCell
     {
@@ -69,17 +69,14 @@ namespace ElnoRa
 
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
-            // The base result is discarded. The value returned is whatever the last GetValue call
-            // on this cell stored.
-            base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
-
-            return formattedValue;
+            // The value passed in is translated, then formatted by the base implementation.
+            return base.GetFormattedValue(ComputeFormattedValue(value), rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
         }
 
         protected override object GetValue(int rowIndex)
         {
             object value = base.GetValue(rowIndex);
-            // Side effect: refreshes formattedValue for the following GetFormattedValue call.
+            // Side effect: refreshes formattedValue.
             this.ComputeFormattedValue(value);
 
             return value;
