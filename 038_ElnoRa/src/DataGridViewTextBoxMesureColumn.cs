@@ -97,7 +97,7 @@ namespace ElnoRa
             {
                 // On s'assure de ne pas affecter autre chose que Cellule texte
                 // On peut affecter null à la cellule template.
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(DataGridViewTextBoxMesureCell))) {
+                if (value != null && !typeof(DataGridViewTextBoxMesureCell).IsAssignableFrom(value.GetType())) {
                     throw new InvalidCastException("Must be a DataGridViewTextBoxMaskedCell");
                 }
                 base.CellTemplate = value;
