@@ -30,5 +30,12 @@ namespace ElnoRa
         {
             this.SortMode = DataGridViewColumnSortMode.Automatic;
         }
+
+        public override object Clone()
+        {
+            DateTimeColumn column = (DateTimeColumn)base.Clone();
+            column.CustomFormat = this.CustomFormat;
+            return column;
+        }
     }
 }
