@@ -27,6 +27,11 @@ namespace ElnoRa.DocViewer.XpsViewer
         /// </summary>
         private bool mExternalXpsDocument;
 
+        /// <summary>
+        /// Pack URI under which the package loaded from a stream is registered, or null.
+        /// </summary>
+        private Uri mPackageUri;
+
         #endregion Fields
 
         #region Properties
@@ -46,6 +51,8 @@ namespace ElnoRa.DocViewer.XpsViewer
                     mDocumentFileStream.Close();
                     mDocumentFileStream = null;
                 }
+                if (mExternalXpsDocument)
+                    mXpsDocument = null;
                 mExternalXpsDocument = false;
             }
         }
@@ -65,6 +72,8 @@ namespace ElnoRa.DocViewer.XpsViewer
                     mDocumentFileStream.Close();
                 }
                 mDocumentFileStream = value;
+                if (mExternalXpsDocument)
+                    mXpsDocument = null;
                 mExternalXpsDocument = false;
             }
         }
@@ -147,6 +156,12 @@ namespace ElnoRa.DocViewer.XpsViewer
                     if (!mExternalXpsDocument)
                         mXpsDocument.Close();
                     mXpsDocument = null;
+                }
+                ReleasePackage();
+                if (mDocumentFileStream != null)
+                {
+                    mDocumentFileStream.Close();
+                    mDocumentFileStream = null;
                 }
             }
             base.Dispose(disposing);
@@ -307,6 +322,7 @@ namespace ElnoRa.DocViewer.XpsViewer
                 {
                     if (mXpsDocument != null)
                         mXpsDocument.Close();
+                    ReleasePackage();
                     mXpsDocument = GetXpsDocument();
                 }
                 if (mXpsDocument != null)
@@ -347,7 +363,9 @@ namespace ElnoRa.DocViewer.XpsViewer
                     // A fresh Guid makes each load's pack URI unique, so registering it in
                     // PackageStore does not clash with an earlier load.
                     string inMemoryURI = "pack://" + string.Format("inmemory/{0}", Guid.NewGuid());
-                    PackageStore.AddPackage(new Uri(inMemoryURI), package);
+                    Uri packageUri = new Uri(inMemoryURI);
+                    PackageStore.AddPackage(packageUri, package);
+                    mPackageUri = packageUri;
 
                     // XpsDocument resolves the package through the URI registered just above, so
                     // the registration must come first.
@@ -357,6 +375,17 @@ namespace ElnoRa.DocViewer.XpsViewer
             catch
             { }
             return xaps;
+        }
+
+        /// <summary>
+        /// Removes the package loaded from a stream from the PackageStore.
+        /// </summary>
+        private void ReleasePackage()
+        {
+            if (mPackageUri == null)
+                return;
+            PackageStore.RemovePackage(mPackageUri);
+            mPackageUri = null;
         }
 
         /// <summary>
