@@ -64,7 +64,7 @@ namespace ElnoRa
 
 
             // Set the value of the editing control to the cell value converted to a double.
-            ctl.Value = Value.ToString().StringToDouble();
+            ctl.Value = Convert.ToString(Value).StringToDouble();
         }
         /// <summary>
         /// For a DoubleInputColumn, reformats with the column's DisplayFormat. Null and DBNull fall
