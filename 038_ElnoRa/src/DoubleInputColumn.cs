@@ -58,8 +58,8 @@ namespace ElnoRa
         public int NbDecimalSaisie
         {
             get { return m_decimalPlaces; }
-            // Each setter rebuilds the format with the current pair, so order matters: setting
-            // NbDecimalAffiche to 3 while NbDecimalSaisie is still 2 stores 2.
+            // Each setter rebuilds the format with the current pair; the shown count is only
+            // limited to the entered count while the format is built, and is stored as given.
             set { m_decimalPlaces = value; MyNbDecimal(); }
         }
 
@@ -97,7 +97,7 @@ namespace ElnoRa
             {
                 // Ensure that the cell used for the template is a DoubleInputCell.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(DoubleInputCell)))
+                    !typeof(DoubleInputCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be a DoubleInputCell");
                 }
@@ -117,25 +117,24 @@ namespace ElnoRa
 
         /// <summary>
         /// Builds the format only when DisplayFormat was never set. With NbDecimalSaisie 3 and
-        /// NbDecimalAffiche 1 the result is "N0##".
+        /// NbDecimalAffiche 1 the result is "#,##0.0##".
         /// </summary>
         private void MyNbDecimal()
         {
             if (m_displayFormatProvided == false)
             {
-                m_displayFormat = "N";
+                m_displayFormat = "#,##0.";
 
                 // The number of shown decimals can't exceed the number entered, so the display
-                // count is lowered in place.
-                if (m_numberDecimalShow > m_decimalPlaces)
-                    m_numberDecimalShow = m_decimalPlaces;
+                // count is limited for this format only.
+                int nbShow = Math.Min(m_numberDecimalShow, m_decimalPlaces);
 
-                for (int i = 0; i < m_numberDecimalShow; ++i)
+                for (int i = 0; i < nbShow; ++i)
                 {
                     m_displayFormat += "0";
                 }
 
-                for (int i = m_numberDecimalShow; i < m_decimalPlaces; ++i)
+                for (int i = nbShow; i < m_decimalPlaces; ++i)
                 {
                     m_displayFormat += "#";
                 }
