@@ -134,6 +134,7 @@ namespace ElnoRa
             btnResetChoice.Click += btnResetChoice_Click;
 
             RefreshList();
+            xValues.ListChanged += Values_ListChanged;
 
             #endregion
         }
@@ -440,6 +441,8 @@ namespace ElnoRa
                 lvValues.EndUpdate();
                 lvCurrentValues.EndUpdate();
             }
+            RefreshExtendedValues();
+            RefreshExtended2Values();
             RefreshControlsState();
         }
 
@@ -626,7 +629,11 @@ namespace ElnoRa
                 lvValues.Nodes.Add(lvi);
             }
             else if (e.ListChangedType == ListChangedType.Reset)
+            {
+                xValues.ListChanged -= Values_ListChanged;
                 RefreshList();
+                xValues.ListChanged += Values_ListChanged;
+            }
         }
 
         private void CheckedList_ListChanged(object sender, ListChangedEventArgs e)
@@ -867,9 +874,15 @@ namespace ElnoRa
                     OnCellValueChanging(args);
                     // L'événement peut annuler la modification ou remplacer la valeur
                     if (args.Cancel)
+                    {
+                        e.Cancel = true;
                         return;
+                    }
                     if (args.OverwriteValue && args.OverwrittedValue.HasValue)
+                    {
                         val = ObjectExtensions.ToInt32(args.OverwrittedValue, 0);
+                        e.NewText = val.ToString();
+                    }
                     if (index >= 0)
                     {
                         // A pair is only replaced when the value differs, and the new pair goes to
@@ -931,6 +944,22 @@ namespace ElnoRa
                     imageList1.Dispose();
                     imageList1 = null;
                 }
+                if (xListvValuesDataSource != null)
+                    xListvValuesDataSource.ListChanged -= BindingSourceListForControl_ListChanged;
+                if (xChoices != null)
+                    xChoices.ListChanged -= BindingSourceList_ListChanged;
+                if (xListvValuesExtendedDataSource != null)
+                    xListvValuesExtendedDataSource.ListChanged -= BindingSourceListForControlExtended_ListChanged;
+                if (xListvValuesExtended2DataSource != null)
+                    xListvValuesExtended2DataSource.ListChanged -= BindingSourceListForControlExtended2_ListChanged;
+                if (xValues != null)
+                    xValues.ListChanged -= Values_ListChanged;
+                if (xCheckedList != null)
+                    xCheckedList.ListChanged -= CheckedList_ListChanged;
+                if (xValuesExtended != null)
+                    xValuesExtended.ListChanged -= ValuesExtended_ListChanged;
+                if (xValuesExtended2 != null)
+                    xValuesExtended2.ListChanged -= ValuesExtended2_ListChanged;
             }
             base.Dispose(disposing);
         }
