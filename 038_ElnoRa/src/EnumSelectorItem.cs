@@ -358,7 +358,7 @@ namespace ElnoRa
                 CanCustomize = false,
                 GlobalItem = false,
                 BeginGroup = beginGroup,
-                Checked = Equals(defaultValue, value),
+                Checked = bradavanSelectedValues.Contains(value),
                 Tooltip = text
             };
             button.Enabled = ReadOnly == false || button.Checked;
