@@ -26,6 +26,11 @@ namespace ElnoRa
 		{
 			InitializeComponent();
 			treeColumns.AfterCheck += new AdvTreeCellEventHandler(treeColumns_AfterCheck);
+			this.Disposed += (s, e) =>
+			{
+				if (columnsinfo != null)
+					columnsinfo.PropertyChanged -= new PropertyChangedEventHandler(columnsinfo_PropertyChanged);
+			};
 		}
 
 		private void treeColumns_AfterCheck(object sender, AdvTreeCellEventArgs e)
