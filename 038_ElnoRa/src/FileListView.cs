@@ -638,9 +638,9 @@ namespace ElnoRa
 			splFile.RefreshList += SplFile_RefreshList;
 			nameColumnHeader.Text = "Nom";
 			nameColumnHeader.Width = 150;
-			creationColumnHeader.Text = "Dernière modif.";
+			creationColumnHeader.Text = "Création.";
 			creationColumnHeader.Width = 120;
-			modificationColumnHeader.Text = "Création.";
+			modificationColumnHeader.Text = "Dernière modif.";
 			modificationColumnHeader.Width = 120;
 			sizeColumnHeader.Text = "Taille";
 			sizeColumnHeader.Width = 80;
