@@ -91,6 +91,7 @@ namespace ElnoRa
             {
                 _CurrentItemMouseOverCustom = newItem;
                 _Tooltip.Hide();
+                _tooltipTimer.Stop();
                 if (newItem != null)
                     _tooltipTimer.Start();
             }
@@ -159,6 +160,10 @@ namespace ElnoRa
                     }
                 }
             }
+            else
+            {
+                _Provider.SetError(this, "");
+            }
             base.OnValidating(e);
         }
 
@@ -186,6 +191,11 @@ namespace ElnoRa
             {
                 _Provider.Dispose();
                 _Provider = null;
+            }
+            if (_SuperTooltip != null)
+            {
+                _SuperTooltip.Dispose();
+                _SuperTooltip = null;
             }
             if (_tooltipTimer != null)
             {
@@ -225,11 +235,17 @@ namespace ElnoRa
             // starting folder.
             if (!string.IsNullOrEmpty(Text))
             {
-                if (new FileInfo(Text).Exists)
-                    _OpenFileDialog.FileName = Text;
-                else if (new DirectoryInfo(Text).Exists)
+                try
                 {
-                    _OpenFileDialog.InitialDirectory = Text;
+                    if (new FileInfo(Text).Exists)
+                        _OpenFileDialog.FileName = Text;
+                    else if (new DirectoryInfo(Text).Exists)
+                    {
+                        _OpenFileDialog.InitialDirectory = Text;
+                    }
+                }
+                catch
+                {
                 }
             }
             if (_OpenFileDialog.ShowDialog() == DialogResult.OK)
