@@ -100,6 +100,11 @@ namespace ElnoRa
 			if (image != null)
 			{
 				this.gifImage = new GifImage(image);
+				if (Array.IndexOf(this.gifImage.Image.PropertyIdList, 20736) < 0)
+				{
+					this.frameDelay = 0.0;
+					return;
+				}
 				PropertyItem frameDelayItem = this.gifImage.Image.GetPropertyItem(20736);
 				// The frame delay property holds little-endian hundredths of a second, and only
 				// the first frame's value is read. For example, bytes 10 and 0 give 10, which is
