@@ -96,7 +96,8 @@ namespace ElnoRa
 		/// </summary>
 		public void Reset()
 		{
-			this.currentFrame = 0;
+			this.currentFrame = -1;
+			this.step = 1;
 		}
 
 		/// <summary>
