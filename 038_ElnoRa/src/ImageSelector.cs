@@ -18,6 +18,7 @@ namespace ElnoRa {
 		private bool _squareMask;
 		private Image _image;
 		private bool _readOnly;
+		private bool _ownsImage;
 
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.PictureBox pictureBox;
@@ -60,6 +61,8 @@ namespace ElnoRa {
 			set {
 				try {
 					if(_image != value) {
+						var previous = _ownsImage ? _image : null;
+						_ownsImage = false;
 						_image = value;
 						UpdateImage();
 						// ImageByte is derived from Image, so both names are raised on each change
@@ -67,6 +70,7 @@ namespace ElnoRa {
 						OnPropertyChanged("ImageByte");
 						OnPropertyChanged("Image");
 						UpdateOptions();
+						if(previous != null) previous.Dispose();
 					}
 				} catch(Exception exception) {
 					if(pictureBox.Image != null) {
@@ -97,11 +101,9 @@ namespace ElnoRa {
 					if(ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(value)||!(value is byte[])) {
 						Image = null;
 					} else {
-						using(var memoryStream = new System.IO.MemoryStream((byte[])value)) {
-							// The stream is disposed right after this call, so the Bitmap is built
-							// with validation on and must not need the stream later.
-							Image = new Bitmap(memoryStream, true);
-						}
+						// The stream is left open, as the Bitmap reads from it for as long as it
+						// lives (converting or saving it later).
+						Image = new Bitmap(new System.IO.MemoryStream((byte[])value), true);
 					}
 				} catch(Exception exception) {
 					Image = null;
@@ -210,9 +212,10 @@ namespace ElnoRa {
 		}
 
 		private void _openDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e) {
-			// Assigns a new Bitmap on each import; the previous Image is replaced and not disposed
-			// here.
-			Image = new Bitmap(_openDialog.FileName);
+			// Assigns a new Bitmap on each import; the previous imported Image is disposed when
+			// replaced. The file is read into memory, so it is not locked while the Bitmap lives.
+			Image = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(_openDialog.FileName)));
+			_ownsImage = true;
 		}
 
 		private void _saveDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e) {
