@@ -396,9 +396,18 @@ internal sealed class Inflater
 
         internal void ReadBytes(byte[] array, int offset, int count)
         {
-            int num = stream.Read(array, offset, count);
-            // Position counts bits; only the bytes actually read are added.
-            Position += num << 3;
+            int total = 0;
+            while (total < count)
+            {
+                int num = stream.Read(array, offset + total, count - total);
+                if (num <= 0)
+                {
+                    throw new EndOfStreamException();
+                }
+                total += num;
+                // Position counts bits; only the bytes actually read are added.
+                Position += num << 3;
+            }
         }
     }
 
