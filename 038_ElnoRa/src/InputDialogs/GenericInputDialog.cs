@@ -268,6 +268,7 @@ namespace ElnoRa.InputDialogs
                     response = DialogResult.Cancel;
                 }
 
+            dlg.Dispose();
             return response;
         }
 
