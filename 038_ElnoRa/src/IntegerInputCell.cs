@@ -68,10 +68,11 @@ namespace ElnoRa
 
             int i;
             // A non-integer or out-of-range cell value isn't copied. With a row limit of 5 and a
-            // cell holding 8, the editor keeps its previous value.
-            if (int.TryParse(Value?.ToString(), out i))
-                if (i >= ctl.MinValue && i <= ctl.MaxValue)
-                    ctl.Value = i;
+            // cell holding 8, the editor is left empty.
+            if (int.TryParse(Value?.ToString(), out i) && i >= ctl.MinValue && i <= ctl.MaxValue)
+                ctl.Value = i;
+            else
+                ctl.ValueObject = null;
             ctl.IsInitMode = false;
 
         }
