@@ -93,7 +93,7 @@ namespace ElnoRa
             {
                 // Ensure that the cell used for the template is an IntegerInputCell.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(IntegerInputCell)))
+                    !typeof(IntegerInputCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be a IntegerInputCell");
                 }
