@@ -216,13 +216,17 @@ namespace ElnoRa
                     // The pending edit is committed before the move so the typed value is not lost
                     // when the current row changes.
                     ControlExtender.Validate(datagrid);
-                    if (key == Keys.Up)
-                        (datagrid.DataSource as BindingSource).MovePrevious();
-                    else if (key == Keys.Down)
-                        (datagrid.DataSource as BindingSource).MoveNext();
-                    // Returning true marks the key as handled, so neither the base control nor the
-                    // grid processes it again.
-                    return true;
+                    BindingSource source = datagrid.DataSource as BindingSource;
+                    if (source != null)
+                    {
+                        if (key == Keys.Up)
+                            source.MovePrevious();
+                        else if (key == Keys.Down)
+                            source.MoveNext();
+                        // Returning true marks the key as handled, so neither the base control nor the
+                        // grid processes it again.
+                        return true;
+                    }
                 }
             }
 
