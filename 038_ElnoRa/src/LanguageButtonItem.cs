@@ -37,8 +37,8 @@ namespace ElnoRa
                 // Variables.LangueChanged, which sets Langue again, from looping.
                 if (m_eLangue == value) return;
                 m_eLangue = value;
-                // During construction this runs before InitLangueLink has built m_dicMenu, and
-                // iterating a null dictionary would throw.
+                // During construction this runs before InitLangueLink has built m_dicMenu; no
+                // item is checked then, and InitLangueLink checks the matching one.
                 _checkMenuItemForLangue(m_eLangue);
                 // Pushing the value to Variables raises LangueChanged, whose handler applies the
                 // culture to the application and the schedule.
@@ -133,6 +133,7 @@ namespace ElnoRa
 
         private void _checkMenuItemForLangue(Langue a_eLangue)
         {
+            if (m_dicMenu == null) return;
             foreach (KeyValuePair<Langue, ButtonItem> kvp in m_dicMenu)
             {
                 // Every item is unchecked first, so at most one stays checked, and none at all if
