@@ -84,7 +84,7 @@ namespace ElnoRa
         public eOrientation Orientation
         {
             get { return orientation; }
-            set { orientation = value; this.UpdateBands(); }
+            set { if (orientation == value) return; orientation = value; this.UpdateBands(); }
         }
         
         [Browsable(true)]
@@ -206,8 +206,8 @@ namespace ElnoRa
             int labelTop = this.labelTitle.Location.Y;
 
             // Swaps width and height of the band and of both children, so calling this twice
-            // returns the original layout. Setting the same orientation again still swaps, so each
-            // assignment to Orientation flips the geometry; e.g. a 660x70 band becomes 70x660.
+            // returns the original layout. Orientation only calls this when its value changes, so
+            // each change of Orientation flips the geometry; e.g. a 660x70 band becomes 70x660.
             this.Size = new Size(height, width);
 
             // Location is transposed too: the flow panel at (5, 21) moves to (21, 5), keeping the
