@@ -86,7 +86,7 @@ namespace ElnoRa.Link
         }
         public override int GetHashCode()
         {
-            return (this.ToString().GetHashCode()); 
+            return (FileName != null ? FileName.GetHashCode() : 0); 
         }
 
         public override string ToString()
