@@ -104,9 +104,9 @@ namespace ElnoRa
             int subItemIndex, int imageIndex)
         {
             LVITEM lvi = new LVITEM();
-            // LVIF_TEXT is set while pszText is null, so the same message that sets the image also
-            // passes an empty text field for that sub-item.
-            lvi.mask = LVIF_TEXT | LVIF_IMAGE;
+            // Only LVIF_IMAGE is set, so the message sets the image and leaves the sub-item's
+            // text as it is.
+            lvi.mask = LVIF_IMAGE;
             lvi.iItem = itemIndex;
             lvi.iSubItem = subItemIndex;
             lvi.iImage = imageIndex;
