@@ -34,7 +34,7 @@ namespace ElnoRa
                 if (this.Value != null)
                 {
                     if (Value is TimeSpan)
-                        ctl.BindableValue = ((TimeSpan)this.Value).TotalSeconds;
+                        ctl.BindableValue = LongTimeSpanEdit.TimeSpanToDouble((TimeSpan)this.Value, column.CellValueType);
                     else
                         ctl.BindableValue = Value.ToDouble(0d);
                 }
@@ -111,8 +111,8 @@ namespace ElnoRa
             }
               
            
-            // The base result is discarded; the text is produced below.
-            base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+            // The base result is used only without a dedicated column; otherwise the text is produced below.
+            object baseValue = base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
             ValueType valuetype = ElnoRa.ValueType.Seconds;
             LongTimeSpanEditColumn column = OwningColumn as LongTimeSpanEditColumn;
 
@@ -120,8 +120,10 @@ namespace ElnoRa
             {
                 valuetype = column.CellValueType;
             }
-            // column is dereferenced without a null check here, unlike the unit lookup just above.
-            TimeSpan ts = LongTimeSpanEdit.ObjectToTimeSpan(value, valuetype, !column.ShowSign);
+            if (column == null)
+                return baseValue;
+            // column is non-null here; a TimeSpan value is already expressed in seconds.
+            TimeSpan ts = LongTimeSpanEdit.ObjectToTimeSpan(value, convert ? ElnoRa.ValueType.Seconds : valuetype, !column.ShowSign);
             if (!convert)
             {
                 // A zero TimeSpan after conversion can be shown blank; e.g. 0.0 with
@@ -159,7 +161,7 @@ namespace ElnoRa
                 TimeSpan value = System.TimeSpan.Zero;
                 // Seconds are accepted or rejected according to the column's EditSecond; the
                 // result is converted back into the column's unit.
-                if (LongTimeSpanEdit.Text2TimeSpan((string)formattedValue, column.EditSecond, ref value))
+                if (LongTimeSpanEdit.Text2TimeSpan((string)formattedValue, column == null || column.EditSecond, ref value))
                     return LongTimeSpanEdit.TimeSpanToDouble(value, valuetype);
             }
             // Reached for a non-string value or unparsable text; without a column the value is
