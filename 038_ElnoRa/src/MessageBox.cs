@@ -199,7 +199,7 @@ namespace ElnoRa
             bt_Copy.Location = new System.Drawing.Point(211, 8);
             bt_Copy.Text = (Traduction.TradWord("Copier"));
             bt_Copy.ColorTable = eButtonColor.BlueWithBackground;
-            bt_Copy.Click += bt_Copy_Click;
+            bt_Copy.Click += bt_About_Click;
         }
 
         private void CreateButtonOk()
@@ -208,7 +208,7 @@ namespace ElnoRa
             bt_About.Location = new System.Drawing.Point(326, 8);
             bt_About.Text = Traduction.TradWord("Détail");
             bt_About.ColorTable = eButtonColor.BlueWithBackground;
-            bt_About.Click += bt_About_Click;
+            bt_About.Click += bt_Copy_Click;
         }
 
         private void AddCheckboxApplyToAll()
