@@ -99,7 +99,7 @@ namespace ElnoRa.Messages
                 {
                     // The translated format pattern is filled with formattedTitleArgs, so its
                     // placeholders must match the argument count.
-                    return string.Format(Core.Base.Traduction.TradWord(formattedTitle), formattedTitleArgs);
+                    return string.Format(Core.Base.Traduction.TradWord(formattedTitle), formattedTitleArgs ?? Array.Empty<object>());
                 }
                 else
                 {
