@@ -182,7 +182,7 @@ namespace ElnoRa
             {
                 ValvoNia.Base.DpiManager dpi = Core.Base.DpiManager.GetFrom(graphics);
 
-                var blackBrush = new Pen(Brushes.Black);
+                var blackBrush = Pens.Black;
                 // Null and DBNull cells get only the base paint, which draws no node, box or
                 // lines.
                 if (value != null && value != DBNull.Value)
