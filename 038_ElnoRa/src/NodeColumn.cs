@@ -183,7 +183,7 @@ namespace ElnoRa
         {
             // Only the column just to the right of this one is indented, and only for rows whose
             // node cell holds the literal string "open".
-            if (_indentNextColumnText && this.Index + 1 == e.ColumnIndex)
+            if (_indentNextColumnText && this.Index + 1 == e.ColumnIndex && e.RowIndex >= 0)
             {
                 if (_dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex - 1].Value != null)
                 {
