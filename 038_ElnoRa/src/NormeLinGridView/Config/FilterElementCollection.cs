@@ -37,12 +37,16 @@ namespace ElnoRa.NormeLinGridView.Config
         }
 
         /// <summary>
-        /// Lookup by key passes a string to BaseGet, while stored keys are boxed ints taken from
+        /// Lookup by key parses the string to match the stored keys, which are boxed ints taken from
         /// Index.
         /// </summary>
         public new FilterElement this[string nom]
         {
-            get { return (FilterElement) BaseGet(nom); }
+            get
+            {
+                int cle;
+                return int.TryParse(nom, out cle) ? (FilterElement) BaseGet((object) cle) : null;
+            }
         }
 
         public void Add(FilterElement item)
