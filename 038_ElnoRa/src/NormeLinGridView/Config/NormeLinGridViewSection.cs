@@ -34,19 +34,19 @@ namespace ElnoRa.NormeLinGridView.Config
 
         public int ColumnRecherche
         {
-            get => (int)base["BpColumnRecherche"];
-            set => base["BpColumnRecherche"] = value;
+            get => (int)base[ColumnRechercheProperty];
+            set => base[ColumnRechercheProperty] = value;
         }
 
         public string SortString
         {
-            get => (string)base["BpSortString"];
-            set => base["BpSortString"] = value;
+            get => (string)base[SortStringProperty];
+            set => base[SortStringProperty] = value;
         }
         public bool ShowBar
         {
-            get => (bool)base["BpShowBar"];
-            set => base["BpShowBar"] = value;
+            get => (bool)base[ShowBarProperty];
+            set => base[ShowBarProperty] = value;
         }
         public bool ApplyFilters
         {
@@ -78,8 +78,8 @@ namespace ElnoRa.NormeLinGridView.Config
         {
             PropertyCollection = new ConfigurationPropertyCollection();
             ColumnsProperty = new ConfigurationProperty(nameof(Columns), typeof(ColumnElementCollection), null, ConfigurationPropertyOptions.IsDefaultCollection);
-            FiltersProperty = new ConfigurationProperty(nameof(Filters), typeof(FilterElementCollection), null, ConfigurationPropertyOptions.IsDefaultCollection);
-            SortProperty = new ConfigurationProperty(nameof(Sort), typeof(SortElementCollection), null, ConfigurationPropertyOptions.IsDefaultCollection);
+            FiltersProperty = new ConfigurationProperty(nameof(Filters), typeof(FilterElementCollection), null, ConfigurationPropertyOptions.None);
+            SortProperty = new ConfigurationProperty(nameof(Sort), typeof(SortElementCollection), null, ConfigurationPropertyOptions.None);
 
             // These defaults are what the getters return when the attribute is missing from the
             // file. ColumnRecherche falls back to -2, and SortString falls back to an empty
