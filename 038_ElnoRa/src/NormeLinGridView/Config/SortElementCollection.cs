@@ -37,12 +37,16 @@ namespace ElnoRa.NormeLinGridView.Config
         }
 
         /// <summary>
-        /// Lookup by key goes through BaseGet(object), but the key is an int, so a string argument
-        /// is compared against boxed ints.
+        /// Lookup by key goes through BaseGet(object); the key is an int, so the string argument
+        /// is parsed and boxed as an int before the lookup.
         /// </summary>
         public new SortElement this[string nom]
         {
-            get { return (SortElement) BaseGet(nom); }
+            get
+            {
+                int cle;
+                return int.TryParse(nom, out cle) ? (SortElement) BaseGet((object) cle) : null;
+            }
         }
 
         public void Add(SortElement item)
