@@ -260,6 +260,15 @@ namespace ElnoRa.NormeLinGridView.Filters
             OnFilterChanged();
         }
 
+        private static string AppendColumnValue(string current, string value)
+        {
+            if (current == null)
+            {
+                return "['" + value + "']";
+            }
+            return current.Substring(0, current.Length - 2) + "','" + value + "']";
+        }
+
         private void FilterItemDeleteClick(object sender, EventArgs e)
         {
             BarFilterItemContainer bfc = sender as BarFilterItemContainer;
@@ -369,7 +378,7 @@ namespace ElnoRa.NormeLinGridView.Filters
                             // of adding a duplicate key.
                             if (dfs.ContainsKey(col.DataPropertyName))
                             {
-                                dfs[col.DataPropertyName].Value += "','" + ftr + "']";
+                                dfs[col.DataPropertyName].Value = AppendColumnValue(dfs[col.DataPropertyName].Value, ftr);
                             }
                             else
                             {
@@ -400,7 +409,7 @@ namespace ElnoRa.NormeLinGridView.Filters
                         {
                             if (dfs.ContainsKey(col.DataPropertyName))
                             {
-                                dfs[col.DataPropertyName].SqlValue += "','" + sfltr + "']";
+                                dfs[col.DataPropertyName].SqlValue = AppendColumnValue(dfs[col.DataPropertyName].SqlValue, sfltr);
                             }
                             else
                             {
@@ -430,7 +439,7 @@ namespace ElnoRa.NormeLinGridView.Filters
                         {
                             if (vdfs.ContainsKey(col.DataPropertyName))
                             {
-                                vdfs[col.DataPropertyName].Value += "','" + ftr + "']";
+                                vdfs[col.DataPropertyName].Value = AppendColumnValue(vdfs[col.DataPropertyName].Value, ftr);
                             }
                             else
                             {
@@ -459,7 +468,7 @@ namespace ElnoRa.NormeLinGridView.Filters
                         {
                             if (vdfs.ContainsKey(col.DataPropertyName))
                             {
-                                vdfs[col.DataPropertyName].SqlValue += "','" + sfltr + "']";
+                                vdfs[col.DataPropertyName].SqlValue = AppendColumnValue(vdfs[col.DataPropertyName].SqlValue, sfltr);
                             }
                             else
                             {
@@ -489,36 +498,20 @@ namespace ElnoRa.NormeLinGridView.Filters
             {
                 tfiltre = null;
             }
-            else
-            {
-                tfiltre += "']";
-            }
 
             if (!vfchange)
             {
                 tvfiltre = null;
-            }
-            else
-            {
-                tvfiltre += "']";
             }
 
             if (!fchangeSql)
             {
                 tsfiltre = null;
             }
-            else
-            {
-                tsfiltre += "']";
-            }
 
             if (!vfchangeSql)
             {
                 tvsfiltre = null;
-            }
-            else
-            {
-                tvsfiltre += "']";
             }
 
             // Comparing with the stored values avoids raising FilterChanged when edits leave the
