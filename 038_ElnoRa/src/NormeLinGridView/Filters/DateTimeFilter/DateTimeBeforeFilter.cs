@@ -160,7 +160,10 @@ namespace ElnoRa.NormeLinGridView.Filters.DateTimeFilter
 					if (value != null)
 					{
 						DateTime tempReturn;
-						if (DateTime.TryParse(value, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.None,
+						var tempValue = value.StartsWith("datetime:", StringComparison.Ordinal)
+							? value.Substring("datetime:".Length)
+							: value;
+						if (DateTime.TryParse(tempValue, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.None,
 							out tempReturn))
 						{
 							_SpDateTimeInput.Value = tempReturn;
