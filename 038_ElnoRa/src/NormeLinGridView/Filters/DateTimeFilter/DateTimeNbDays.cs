@@ -1,6 +1,7 @@
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 
@@ -43,7 +44,7 @@ namespace ElnoRa.NormeLinGridView.Filters.DateTimeFilter
                 // The cut-off is today at midnight minus the chosen number of days. E.g. with 30
                 // days on 31 March the cut-off is 1 March 00:00.
                 DateTime dateTime = DateTime.Today.AddDays(-((IntegerInput)_integerEditor).Value);
-                return string.Format(cp.eab(25654), DataPropertyName, dateTime);
+                return string.Format(CultureInfo.InvariantCulture, cp.eab(25654), DataPropertyName, dateTime);
             }
         }
 
