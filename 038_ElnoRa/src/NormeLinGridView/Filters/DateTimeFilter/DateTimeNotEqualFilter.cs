@@ -51,10 +51,10 @@ namespace ElnoRa.NormeLinGridView.Filters.DateTimeFilter
             {
                 get
                 {
-                    // Same half-open day range as StringFilter, but the dates are formatted with
-                    // the current culture, not the invariant one.
+                    // Same half-open day range as StringFilter, with the dates written in the
+                    // unambiguous yyyyMMdd form so the database reads them the same on every machine.
                     DateTime v2 = mDateValue.Date.AddDays(1);
-                    return string.Format("WHERE ([tblPersonne].[{0}] < '{1}' or [tblPersonne].[{0}] >= '{2}')", DataPropertyName, mDateValue.Date, v2);
+                    return string.Format(CultureInfo.InvariantCulture, "WHERE ([tblPersonne].[{0}] < '{1:yyyyMMdd}' or [tblPersonne].[{0}] >= '{2:yyyyMMdd}')", DataPropertyName, mDateValue.Date, v2);
                 }
             }
 
