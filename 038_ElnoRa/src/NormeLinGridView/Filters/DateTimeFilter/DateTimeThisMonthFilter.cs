@@ -42,10 +42,10 @@ namespace ElnoRa.NormeLinGridView.Filters.DateTimeFilter
       get {
         DateTime today = DateTime.Today.Date;
         DateTime nextDay = today.AddDays(1);
-        // Built from tomorrow rather than today, so on the last day of a month this yields the
-        // first of the next month; e.g. on 31 January the range is 1 to 2 February.
-        DateTime firstDay = new DateTime(nextDay.Date.Year, nextDay.Date.Month, 1);
-        return string.Format("WHERE ([tblPersonne].[{0}] >= '{2}' and [tblPersonne].[{0}] < '{1}')", DataPropertyName, nextDay.Date, firstDay);
+        // Built from today, so the range runs from the first of the current month up to the end
+        // of today, also on the last day of a month.
+        DateTime firstDay = new DateTime(today.Year, today.Month, 1);
+        return string.Format(CultureInfo.InvariantCulture, "WHERE ([tblPersonne].[{0}] >= '{2:yyyyMMdd}' and [tblPersonne].[{0}] < '{1:yyyyMMdd}')", DataPropertyName, nextDay.Date, firstDay);
       }
     }
 
