@@ -9,9 +9,9 @@ namespace ElnoRa.NormeLinGridView.Filters.IntegerInputFilter {
     public override string Name => "IntegerInputInf";
 
     /// <summary>
-    /// For a column "Count" at value 5 this gives "Count Inf = 5".
+    /// For a column "Count" at value 5 this gives "Count < 5".
     /// </summary>
-    public override string StringFilter => DataPropertyName + " Inf = " + stringValue;
+    public override string StringFilter => DataPropertyName + " < " + stringValue;
 
     /// <summary>
     /// Serializes/Deserializes the filter's value into a string.
