@@ -40,7 +40,7 @@ namespace ElnoRa.NormeLinGridView.Filters.IntegerInputFilter
 						integerInput.Value = 0;
 				}
 				else
-					integerInput.Value = 0;
+					return;
 			}
 		}
 		#endregion
