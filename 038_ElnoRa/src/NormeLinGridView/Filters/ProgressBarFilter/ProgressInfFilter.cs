@@ -12,10 +12,10 @@ namespace ElnoRa.NormeLinGridView.Filters.ProgressBarFilter
         public override string Name => nameof(ProgressInfFilter);
 
         /// <summary>
-        /// Keeps rows whose percentage is strictly greater than the spin box value. A value of 100
+        /// Keeps rows whose percentage is strictly less than the spin box value. A value of 0
         /// therefore matches no row in a 0–100 column.
         /// </summary>
-        public override string StringFilter => DataPropertyName + " > " + stringValue;
+        public override string StringFilter => DataPropertyName + " < " + stringValue;
 
         /// <summary>
         /// Round-trips the spin box value as text. Returns null, and ignores writes, until
