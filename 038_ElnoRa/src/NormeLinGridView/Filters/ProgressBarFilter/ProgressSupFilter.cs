@@ -13,7 +13,7 @@ namespace ElnoRa.NormeLinGridView.Filters.ProgressBarFilter {
     /// Reads stringValue, which only changes when ValueChanged fires, so it can lag behind the box
     /// until the first edit.
     /// </summary>
-    public override string StringFilter => DataPropertyName + " Sup to " + stringValue;
+    public override string StringFilter => DataPropertyName + " > " + stringValue;
 
     /// <summary>
     /// Serializes/Deserializes the filter's value into a string.
