@@ -12,7 +12,7 @@ namespace ElnoRa.NormeLinGridView.Filters.ProgressBarFilter {
     /// <summary>
     /// Like StringFilter elsewhere, this reflects stringValue, which is set only by ValueChanged.
     /// </summary>
-    public override string StringFilter => DataPropertyName + " Sup or equal to " + stringValue;
+    public override string StringFilter => DataPropertyName + " >= " + stringValue;
 
     /// <summary>
     /// Serializes/Deserializes the filter's value into a string.
