@@ -20,6 +20,8 @@ namespace ElnoRa.NormeLinGridView.Filters
 
         private Font origineFont;
 
+        private Font boldSelectedFont;
+
        
 
         /// <summary>
@@ -44,15 +46,16 @@ namespace ElnoRa.NormeLinGridView.Filters
             if (filter != null)
             {//Titre de colonne.
                 Font boldFont;
-                // A new Font and brush are created on every draw and are not disposed here.
-                boldFont = new Font(origineFont, FontStyle.Bold);
-
-                e.Graphics.DrawString(filter.HeaderText, boldFont, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y);
+                // A new Font and brush are created on every draw and disposed once drawn.
+                using (boldFont = new Font(origineFont, FontStyle.Bold))
+                using (var headerBrush = new SolidBrush(e.ForeColor))
+                    e.Graphics.DrawString(filter.HeaderText, boldFont, headerBrush, e.Bounds.X, e.Bounds.Y);
 
             }
             else
             {//Liste des filtres
-                e.Graphics.DrawString(this.GetItemText(this.Items[e.Index]), origineFont, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y);
+                using (var itemBrush = new SolidBrush(e.ForeColor))
+                    e.Graphics.DrawString(this.GetItemText(this.Items[e.Index]), origineFont, itemBrush, e.Bounds.X, e.Bounds.Y);
             }
         }
 
@@ -65,7 +68,11 @@ namespace ElnoRa.NormeLinGridView.Filters
 
             // The closed box shows a selected column header in bold, matching the list.
             if (this.SelectedItem is VirtualColumnFilter)
-                this.Font = new Font(origineFont, FontStyle.Bold);
+            {
+                if (boldSelectedFont == null)
+                    boldSelectedFont = new Font(origineFont, FontStyle.Bold);
+                this.Font = boldSelectedFont;
+            }
             else
                 this.Font = origineFont;
         }
