@@ -82,9 +82,9 @@ namespace ElnoRa.NormeLinGridView.Filters.TextBoxMesure
 
         private void ManageValueChanged(object value, EventArgs e)
         {
-            // ToString uses the current culture, so a decimal comma may appear in the filter
-            // expression.
-            string v = mNumericEditor.SP_Val.ToString();
+            // ToString uses the invariant culture, so the filter expression always gets a decimal
+            // point.
+            string v = mNumericEditor.SP_Val.ToString(System.Globalization.CultureInfo.InvariantCulture);
             // Raises FilterChanged only when the text form of the value actually changes.
             if (stringValue != v) {
                 stringValue = v;
