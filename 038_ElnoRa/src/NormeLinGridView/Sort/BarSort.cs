@@ -284,6 +284,8 @@ internal class BarSort : Bar
     /// </summary>
     private void UpdateColumn()
     {
+        if (gridView == null)
+            return;
         var dgvColumnValid = new List<DataGridViewColumn>();
         for (var i = 0; i < gridView.Columns.Count; i++)
         {
