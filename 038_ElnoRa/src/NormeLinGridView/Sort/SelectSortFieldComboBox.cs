@@ -35,7 +35,10 @@ namespace ElnoRa.NormeLinGridView.Sort
                 text = this.GetItemText(this.Items[e.Index]);
             }
 
-            e.Graphics.DrawString(text, this.font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+            {
+                e.Graphics.DrawString(text, this.font, brush, e.Bounds.X, e.Bounds.Y);
+            }
         }
 
         protected override void OnSelectedIndexChanged(System.EventArgs e)
