@@ -69,7 +69,13 @@ namespace ElnoRa.NormeLinGridView.Sort
         /// <returns>The hash code for this instance.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = this.column == null ? 0 : this.column.GetHashCode();
+                hash = (hash * 397) ^ (int)this.direction;
+                hash = (hash * 397) ^ (this.alphanumeric ? 1 : 0);
+                return hash;
+            }
         }
 
         /// <summary>
