@@ -82,7 +82,8 @@ namespace ElnoRa.NormeLinGridView.Sort
         /// <returns>The hash code for this instance.</returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Equal lists always have the same count, so the count is a hash code that agrees with Equals.
+            return this.Count;
         }
 
         /// <summary>
