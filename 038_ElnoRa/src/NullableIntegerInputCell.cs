@@ -81,13 +81,14 @@ namespace ElnoRa
             // While IsInitMode is true, value changes only record the starting value and do not
             // mark the cell dirty, so opening the editor never counts as an edit.
             _Control.IsInitMode = true;
+            _Control.ValueObject = null;
             if (!this.Value.IsNullOrDbNull())
             {
                 int _newIntegerValue;
                 if (int.TryParse(this.Value.ToString(), out _newIntegerValue))
                 {
                     // A stored value outside the current limits is not loaded into the editor,
-                    // which then keeps its previous value; for example 12 with a row maximum of 10
+                    // which then stays empty; for example 12 with a row maximum of 10
                     // is dropped.
                     if (_newIntegerValue >= _Control.MinValue && _newIntegerValue <= _Control.MaxValue)
                     {
