@@ -127,6 +127,7 @@ namespace ElnoRa
             base.OnSelectedItemChanged(e);
             // Raised after the base handler so bound listeners already see the new SelectedItem.
             OnPropertyChanged(nameof(SelectedItem));
+            OnPropertyChanged(nameof(SelectedPath));
         }
 
 
@@ -908,7 +909,9 @@ namespace ElnoRa
                         load = default(T);
                         icon = null;
 
-                        icon = Icon.FromHandle(ImageList_GetIcon(hSystemImgList, fi.iIcon, ILD.TRANSPARENT));
+                        IntPtr hIcon = ImageList_GetIcon(hSystemImgList, fi.iIcon, ILD.TRANSPARENT);
+                        icon = (Icon)Icon.FromHandle(hIcon).Clone();
+                        DestroyIcon(hIcon);
 
                         if (icon != null)
                         {
@@ -976,6 +979,7 @@ namespace ElnoRa
                 // The handle filled here is a PIDL, not an icon, and is passed on with SHGFI.PIDL.
                 SHGetSpecialFolderLocation((uint)0, (uint)csidl, out hIcon);
                 SHGetFileInfo(hIcon, (uint)0, ref fi, (uint)Marshal.SizeOf(fi), SHGFI.ICON | SHGFI.SMALLICON | SHGFI.PIDL | SHGFI.DISPLAYNAME);
+                Marshal.FreeCoTaskMem(hIcon);
 
 
                 // Null is returned when the shell gives no icon. Callers that read Item1 or Item2
@@ -1003,7 +1007,9 @@ namespace ElnoRa
                 if (SHParseDisplayName(driveNameAsLetterColonBackslash, IntPtr.Zero, out id, 0, out n) == 0)
                 {
                     string s;
-                    if (SHGetNameFromIDList(id, SIGDN.NORMALDISPLAY, out s) == 0 && s != null)
+                    uint hr = SHGetNameFromIDList(id, SIGDN.NORMALDISPLAY, out s);
+                    Marshal.FreeCoTaskMem(id);
+                    if (hr == 0 && s != null)
                         return s;
                 }
                 return null;
@@ -1709,6 +1715,7 @@ namespace ElnoRa
                             RootItem item = new RootItem();
 
                             item.Tag = directoryInfo;
+                            item.Name = directoryInfo.Name.Trim().ToUpperInvariant();
                             item.Text = info.shi1_netname;
 
                             item.LoadImage();
@@ -1737,6 +1744,7 @@ namespace ElnoRa
                             RootItem item = new RootItem();
 
                             item.Tag = directoryInfo;
+                            item.Name = directoryInfo.Name.Trim().ToUpperInvariant();
                             item.Text = name;
 
                             item.LoadImage();
