@@ -23,7 +23,7 @@ namespace ElnoRa
             {
                 // Match ignores surrounding whitespace on both sides, so " C:\\Data " finds
                 // "C:\\Data"; the first match wins when duplicates exist.
-                if (this[i].PathText.Trim() == path.Trim())
+                if (this[i].PathText != null && this[i].PathText.Trim() == path.Trim())
                     return this[i];
             }
 
