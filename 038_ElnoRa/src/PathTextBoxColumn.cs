@@ -154,7 +154,7 @@ namespace ElnoRa
             {
                 // Ensure that the cell used for the template is a PathTextBoxCell.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(PathTextBoxCell)))
+                    !typeof(PathTextBoxCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Must be a PathTextBoxCell");
                 }
