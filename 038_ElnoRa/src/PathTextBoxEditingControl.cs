@@ -206,7 +206,7 @@ namespace ElnoRa
                     // Let the DataGridView handle the up key if it's the start
                     // of the multi-line text and the beginning of the text
                     // is not selected.
-                    if (this.Text.IndexOf(Environment.NewLine)>=0 && this.SelectionStart + this.SelectionLength >= this.Text.IndexOf(Environment.NewLine))
+                    if (this.Text.IndexOf(Environment.NewLine)>=0 && this.SelectionStart + this.SelectionLength > this.Text.IndexOf(Environment.NewLine))
                     {
                         return true;
                     }
