@@ -156,13 +156,13 @@ namespace ElnoRa.Printing
             if ((status & (uint)PRINTER_STATUS.PS_NO_TONER) != 0)
                 ret += "Kein Toner vorhanden. ";
             if ((status & (uint)PRINTER_STATUS.PS_PAGE_PUNT) != 0)
-                ret += "Vollständige Seite nicht gedruckt werden.";
+                ret += "Vollständige Seite nicht gedruckt werden. ";
             if ((status & (uint)PRINTER_STATUS.PS_USER_INTERVENTION) != 0)
                 ret += "Drucker benötigt Eingriff des Benutzers. ";
             if ((status & (uint)PRINTER_STATUS.PS_OUT_OF_MEMORY) != 0)
                 ret += "Kein Speicher verfügbar. ";
             if ((status & (uint)PRINTER_STATUS.PS_DOOR_OPEN) != 0)
-                ret += "Drucker offen.";
+                ret += "Drucker offen. ";
             if ((status & (uint)PRINTER_STATUS.PS_SERVER_UNKNOWN) != 0)
                 ret += "Druckerdaten nicht gültig. ";
             if ((status & (uint)PRINTER_STATUS.PS_POWER_SAVE) != 0)
@@ -211,33 +211,40 @@ namespace ElnoRa.Printing
             // The DEVMODE bytes are pinned so their address stays fixed while the native call
             // reads them as input.
             var ptrDevMode = System.Runtime.InteropServices.GCHandle.Alloc(ptc.ConvertPrintTicketToDevMode(devMode, BaseDevModeType.UserDefault), System.Runtime.InteropServices.GCHandleType.Pinned);
-            var gchandle = ptrDevMode.AddrOfPinnedObject();
-
-            // With fMode 0 and no output buffer, DocumentProperties returns the number of bytes
-            // the driver's full DEVMODE needs, which can be larger than the converted input.
-            var sizeNeeded = DocumentProperties(parentHandle, IntPtr.Zero, printQueue.Name, IntPtr.Zero, gchandle, 0);
-
-            var hDevMode = Marshal.AllocHGlobal(sizeNeeded);
-
-            // Prompt shows the driver dialog, the input flag merges the current ticket into it,
-            // and the output flag writes the result to hDevMode; 1 means the user confirmed with
-            // OK.
-            var result = DocumentProperties(parentHandle, IntPtr.Zero, printQueue.Name, hDevMode, gchandle, DM_IN_BUFFER | DM_OUT_BUFFER | DM_PROMPT);
-
-            if (result == 1)
+            var hDevMode = IntPtr.Zero;
+            var result = 0;
+            try
             {
-                var buffer = new byte[sizeNeeded];
-                Marshal.Copy(hDevMode, buffer, 0, sizeNeeded);
-                // Only a confirmed dialog replaces the queue's user print ticket; on cancel the
-                // ticket is left as it was.
-                var devModeData = ptc.ConvertDevModeToPrintTicket(buffer);
-                printQueue.UserPrintTicket = devModeData;
-            }
+                var gchandle = ptrDevMode.AddrOfPinnedObject();
 
-            // Both buffers are released on every path, after the DEVMODE bytes have been copied
-            // into managed memory.
-            ptrDevMode.Free();
-            Marshal.FreeHGlobal(hDevMode);
+                // With fMode 0 and no output buffer, DocumentProperties returns the number of bytes
+                // the driver's full DEVMODE needs, which can be larger than the converted input.
+                var sizeNeeded = DocumentProperties(parentHandle, IntPtr.Zero, printQueue.Name, IntPtr.Zero, gchandle, 0);
+
+                hDevMode = Marshal.AllocHGlobal(sizeNeeded);
+
+                // Prompt shows the driver dialog, the input flag merges the current ticket into it,
+                // and the output flag writes the result to hDevMode; 1 means the user confirmed with
+                // OK.
+                result = DocumentProperties(parentHandle, IntPtr.Zero, printQueue.Name, hDevMode, gchandle, DM_IN_BUFFER | DM_OUT_BUFFER | DM_PROMPT);
+
+                if (result == 1)
+                {
+                    var buffer = new byte[sizeNeeded];
+                    Marshal.Copy(hDevMode, buffer, 0, sizeNeeded);
+                    // Only a confirmed dialog replaces the queue's user print ticket; on cancel the
+                    // ticket is left as it was.
+                    var devModeData = ptc.ConvertDevModeToPrintTicket(buffer);
+                    printQueue.UserPrintTicket = devModeData;
+                }
+            }
+            finally
+            {
+                // Both buffers are released on every path, after the DEVMODE bytes have been copied
+                // into managed memory.
+                ptrDevMode.Free();
+                Marshal.FreeHGlobal(hDevMode);
+            }
             if (result == 1)
                 return DialogResult.OK;
             else 
