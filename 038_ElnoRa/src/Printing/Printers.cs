@@ -59,7 +59,7 @@ namespace ElnoRa.Printing {
                         // Splits a UNC name such as \\srv\queue into server "srv" and queue
                         // "queue"; a plain name without the leading double backslash fails the
                         // match and is looked up on the local print server.
-                        var match = Regex.Match ( name, "^(\\\\\\\\(?<server>[^\\\\]+)\\\\)?(?<queue>[^\\\\]+)$" );
+                        var match = Regex.Match ( name, "^(\\\\\\\\(?<server>[^\\\\]+)\\\\)(?<queue>[^\\\\]+)$" );
                         PrintQueue quque = match.Success
                             ? new PrintServer ( match.Groups["server"].Value ).GetPrintQueue ( match.Groups["queue"].Value )
                             : defaultPrintServer.GetPrintQueue ( name );
