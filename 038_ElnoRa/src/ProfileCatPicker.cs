@@ -91,12 +91,16 @@ namespace ElnoRa
                     // synced so the check below sees no change and raises no event.
                     if (this.categoryChar == value.ToString()[0])
                         this.lastCategoryChar = this.categoryChar;
+                    char previousChar = this.categoryChar;
                     CategoryChar = value.ToString()[0];
                     // After a clear, lastCategoryChar is set to '0' so the comparison below treats
                     // the next bound value as a change, unless that value is '0'.
                     if (categoryObjCleared)
                         this.lastCategoryChar = '0';
                     this.categoryObjCleared = false;
+                    // The CategoryChar setter already raised the event when the character changed.
+                    if (this.categoryChar != previousChar)
+                        this.lastCategoryChar = this.categoryChar;
                 }
                 else
                 {
