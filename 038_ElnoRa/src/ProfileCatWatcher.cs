@@ -405,15 +405,16 @@ public class ProfileCatWatcher : SpUserControl
 		graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
 		graphics.CompositingQuality = CompositingQuality.HighQuality;
 		DpiManager dpi = DpiManager.GetFrom(graphics);
+		using Pen pen = new Pen(Color.Blue, (float)dpi.GetX(2));
 		foreach (Section item in _sections)
 		{
 			if (item.Radius > 0.0)
 			{
-				graphics.DrawArc(new Pen(Color.Blue, (float)dpi.GetX(2)), new RectangleF((float)(item.StartPoint.X - item.Radius), (float)(item.StartPoint.Y - item.Radius), (float)(2.0 * item.Radius), (float)(2.0 * item.Radius)), 0f, 360f);
+				graphics.DrawArc(pen, new RectangleF((float)(item.StartPoint.X - item.Radius), (float)(item.StartPoint.Y - item.Radius), (float)(2.0 * item.Radius), (float)(2.0 * item.Radius)), 0f, 360f);
 			}
 			else
 			{
-				graphics.DrawLine(new Pen(Color.Blue, (float)dpi.GetX(2)), item.StartPoint, item.EndPoint);
+				graphics.DrawLine(pen, item.StartPoint, item.EndPoint);
 			}
 		}
 	}
