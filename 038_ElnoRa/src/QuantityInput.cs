@@ -79,7 +79,7 @@ namespace ElnoRa
 
         [Browsable(true)]
         [Category("SelbeRel")]
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         [Description("Affiche le bouton Supprimer.")]
         public bool ShowDeleteButton
         {
