@@ -38,7 +38,7 @@ namespace ElnoRa
                 // and the PATH are never searched.
                 String filePath = Path.Combine(Variables.ExecutableFolder, RemoteSupportManager.ExecutableFileName);
                 if (File.Exists(filePath))
-                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo() { FileName = filePath });
+                    using (System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo() { FileName = filePath })) { }
                 else
                     throw new RemoteSupportFileNotFoundException(filePath);
             }
