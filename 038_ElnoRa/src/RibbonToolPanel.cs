@@ -82,6 +82,7 @@ namespace ElnoRa
     private bool tabEnabled       = true;
 
     private bool loaded;
+    private bool toolsVisible;
     private RibbonControl ribbon;
     private RibbonTabItemGroup group;
     private RibbonPanel panel;
@@ -162,8 +163,9 @@ namespace ElnoRa
         
         // Masquer temporairement la barre d'outil de la fenêtre pour éviter le ralentissement de l'affichage
         bool visible = false;
-        // The toolbar is hidden while its items are moved. Unload adds the items back but never
-        // sets Visible again.
+        // The toolbar is hidden while its items are moved. Unload adds the items back and gives
+        // the toolbar its visibility again.
+        toolsVisible = windowForm.BtnTools.Visible;
         windowForm.BtnTools.Visible = false;
         bitems.Clear();
         // Walk the tool items from last to first so that removing an item does not shift the
@@ -278,6 +280,7 @@ namespace ElnoRa
           bitems[index].VisibleChanged -= BaseItemVisibleChanged;
         }
         bitems.Clear();
+        windowForm.BtnTools.Visible = toolsVisible;
 
         // Libérer les événements
         ribbon.SelectedRibbonTabChanged -= this.SelectedRibbonTabChanged;
@@ -398,18 +401,21 @@ namespace ElnoRa
     {
       if (a is BaseItem bi)
       {
-        // The owner is taken to be the RibbonBar that holds the item, which is true for the tools
-        // that get this handler during Load.
+        // The owner is the RibbonBar that holds the item, except for container tools whose
+        // children were moved into the ribbon.
         RibbonBar rb = bi.GetOwner() as RibbonBar;
 
-        bool visible = false;
-        foreach (BaseItem be in rb.Items)
-          if (be.Visible)
-            visible = true;
+        if (rb != null)
+        {
+          bool visible = false;
+          foreach (BaseItem be in rb.Items)
+            if (be.Visible)
+              visible = true;
 
-        // A bar is hidden once none of its items is visible, and shown again as soon as one
-        // becomes visible.
-        rb.Visible = visible;
+          // A bar is hidden once none of its items is visible, and shown again as soon as one
+          // becomes visible.
+          rb.Visible = visible;
+        }
       }
 
       for (int index = 0; index < panel.Controls.Count; index++)
