@@ -28,11 +28,11 @@ namespace ElnoRa
 		{
 			base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 			editingControl = DataGridView.EditingControl as SPProfileCategoryEditingControl;
+			editingControl.NullValue = ((SPProfileCategoryColumn)OwningColumn).NullValue;
 			// Value is dereferenced directly, so the cell needs a non-null value when editing
 			// starts.
 			editingControl.Value = Value.ToString();
 			((ComboBoxEx)editingControl).AutoItemHeight = true;
-			editingControl.NullValue = ((SPProfileCategoryColumn)OwningColumn).NullValue;
 		}
 
 		private Bitmap GetImage(Profile_Category category)
@@ -77,9 +77,12 @@ namespace ElnoRa
 				Size size = new Size(24, 20);
 				// The image is first scaled to 24x20 and then drawn scaled by the DPI factor,
 				// inset about 3 by 4 device-independent pixels from the cell corner.
+				Bitmap original = bitmap;
 				bitmap = new Bitmap(bitmap, size);
+				original.Dispose();
 				RectangleF dest = new RectangleF(new PointF((float)(cellBounds.Location.X + dpiManager.GetX(3.0)), (float)(cellBounds.Location.Y + dpiManager.GetY(4.0))), new SizeF((float)dpiManager.GetX(size.Width), (float)dpiManager.GetY(size.Height)));
 				graphics.DrawImage(bitmap, dest);
+				bitmap.Dispose();
 			}
 			// A second pass paints only the foreground over the image, still with the blanked
 			// text.
