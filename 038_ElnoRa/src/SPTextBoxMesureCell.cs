@@ -35,6 +35,7 @@ namespace ElnoRa
         private object formattedValue = DBNull.Value;
 
         private object formattedValuePrevious = 0;
+        private int formattedRowIndexPrevious = -1;
         private bool formattedValueUseValue;
 
         private UnitConverter myUnitConverter;
@@ -95,9 +96,9 @@ namespace ElnoRa
 
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
-            // The cache is keyed on the raw value only; UpdateUnit clears formattedValueUseValue
+            // The cache is keyed on the raw value and the row index; UpdateUnit clears formattedValueUseValue
             // so a unit change forces a new conversion even when the stored value is unchanged.
-            if (object.Equals(formattedValuePrevious, value) && formattedValueUseValue)
+            if (object.Equals(formattedValuePrevious, value) && formattedRowIndexPrevious == rowIndex && formattedValueUseValue)
             {
                 // The base call still runs on a cache hit so the cell style it adjusts is applied,
                 // but its result is discarded in favour of the converted value.
@@ -109,6 +110,7 @@ namespace ElnoRa
             // leaves the previous cache flag already set for the new value.
             this.formattedValueUseValue = true;
             this.formattedValuePrevious = value;
+            this.formattedRowIndexPrevious = rowIndex;
             this.formattedValue = GetMesure(rowIndex, value);
             base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
             return this.formattedValue;
