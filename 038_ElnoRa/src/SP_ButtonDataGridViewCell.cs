@@ -6,6 +6,7 @@ namespace ElnoRa
     public class SP_ButtonDataGridViewCell : DataGridViewButtonCell
     {
         public event DataGridViewCellEventHandler ClickCell;
+        private bool columnHandlerAdded;
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
@@ -25,12 +26,13 @@ namespace ElnoRa
         }
         protected override void OnClick(DataGridViewCellEventArgs e)
         {
-            // Hooks the column handler only while the event has no subscriber, so it is added once
+            // Hooks the column handler on the first click only, so it is added once
             // per cell and clicks are not forwarded twice.
-            if (ClickCell == null)
+            if (!columnHandlerAdded)
             {
                 // The cast throws if the owning column is not an SP_ButtonDataGridViewColumn.
                 ClickCell += new DataGridViewCellEventHandler(((SP_ButtonDataGridViewColumn)this.OwningColumn).OnCellClick);
+                columnHandlerAdded = true;
             }
             ClickCell(this, e);
         }
