@@ -43,7 +43,7 @@ namespace ElnoRa
             {
                 // Ensure that the cell used for the template is a SP_ButtonDataGridViewCell.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(SP_ButtonDataGridViewCell)))
+                    !typeof(SP_ButtonDataGridViewCell).IsAssignableFrom(value.GetType()))
                     throw new InvalidCastException("Must be a DataGridViewButtonCell");
                 // A null template passes the check above.
                 base.CellTemplate = value;
