@@ -27,6 +27,8 @@ namespace ElnoRa
                 {
                     HeaderToolBar.Remove(btnApplyFilter);
                 }
+                else
+                    throw new InvalidOperationException();
                 btnApplyFilter.Size = new Size(14, 16);
                 alt.SubItems.Add(btnApplyFilter);
                 // HeaderToolBar is cleared so that a second call throws instead of adding the
