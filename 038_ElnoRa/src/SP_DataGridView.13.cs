@@ -62,9 +62,6 @@ namespace ElnoRa
             apx.ColumnRemoved += dataGridViewX_ColumnRemoved;
             apx.ColumnStateChanged += dataGridViewX_ColumnStateChanged;
             apx.CurrentCellChanged += Grid_CurrentCellChanged;
-            // CellPainting is attached a second time here, so DataGridViewX_CellPainting runs
-            // twice for each painted cell while both subscriptions are in place.
-            apx.CellPainting += DataGridViewX_CellPainting;
             apx.CurrentCellDirtyStateChanged += dataGridView_CurrentCellDirtyStateChanged;
             apx.EditingControlShowing += advancedDataGridView_DataGridViewEditingControlShowing;
             apx.NewRowNeeded += ask;
@@ -148,9 +145,6 @@ namespace ElnoRa
             apx.ColumnRemoved -= dataGridViewX_ColumnRemoved;
             apx.ColumnStateChanged -= dataGridViewX_ColumnStateChanged;
             apx.CurrentCellChanged -= Grid_CurrentCellChanged;
-            // Removes the second CellPainting subscription; both removals are needed to detach the
-            // handler fully.
-            apx.CellPainting -= DataGridViewX_CellPainting;
             apx.CurrentCellDirtyStateChanged -= dataGridView_CurrentCellDirtyStateChanged;
             apx.EditingControlShowing -= advancedDataGridView_DataGridViewEditingControlShowing;
             apx.NewRowNeeded -= ask;
