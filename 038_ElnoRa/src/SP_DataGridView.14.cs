@@ -147,9 +147,9 @@ namespace ElnoRa
 		private void dataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			NormeLinGridViewCellDataState normeLinGridViewCellDataState = NormeLinGridViewCellDataState.DataView;
-			// Row header cells (negative column index) are left to the default formatting and
+			// Header cells (negative column or row index) are left to the default formatting and
 			// raise no CellFormatting event.
-			if (e.ColumnIndex < 0)
+			if (e.ColumnIndex < 0 || e.RowIndex < 0)
 			{
 				return;
 			}
