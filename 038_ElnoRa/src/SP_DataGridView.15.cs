@@ -386,19 +386,21 @@ namespace ElnoRa {
                 ana = null;
             }
 
-            // If DataSource is not a BindingSource, bindingSource is null and this dereference
-            // throws before the null check further down.
-            anb = (bindingSource.DataSource as GridTable);
+            // If DataSource is not a BindingSource, bindingSource is null and every source
+            // reference below is cleared before the null check further down.
+            object dataSource = bindingSource != null ? bindingSource.DataSource : null;
 
-            amy = (bindingSource.DataSource as INotifyProcessing);
+            anb = (dataSource as GridTable);
 
-            avc(bindingSource.DataSource as ISortableBindingList);
+            amy = (dataSource as INotifyProcessing);
 
-            amz = (bindingSource.DataSource as IFormattedValueSorting);
+            avc(dataSource as ISortableBindingList);
 
-            ana = (bindingSource.DataSource as IMovableItemList);
+            amz = (dataSource as IFormattedValueSorting);
 
-            anc = (bindingSource.DataSource as IBindingListView);
+            ana = (dataSource as IMovableItemList);
+
+            anc = (dataSource as IBindingListView);
 
             auu();
 
