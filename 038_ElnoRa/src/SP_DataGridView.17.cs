@@ -64,12 +64,11 @@ namespace ElnoRa
 
             if (datarowcurrent is object)
             {
-                datarowcurrent.Selected = false;
+                // The selection is copied before the first non-new row is deselected, and the new
+                // row is left out of the copy because it cannot be removed.
+                dataGridViewRowSelectedForRemove = apx.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToArray();
 
-                // The selection is copied only after the first non-new row has been deselected, so
-                // the copy holds the selection as it stands after that change.
-                dataGridViewRowSelectedForRemove = new DataGridViewRow[apx.SelectedRows.Count];
-                apx.SelectedRows.CopyTo(dataGridViewRowSelectedForRemove, 0);
+                datarowcurrent.Selected = false;
 
                 // Removing the row that holds the current cell would force the grid to move the
                 // current cell itself while rows are disappearing. The current cell is therefore
