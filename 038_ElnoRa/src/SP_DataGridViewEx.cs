@@ -175,6 +175,7 @@ namespace ElnoRa
                     }
                 }
             }
+            base.OnCellValueChanged(e);
         }
 
         #region Rendering
@@ -366,6 +367,7 @@ namespace ElnoRa
                     }
                 }
             }
+            base.OnKeyDown(e);
         }
 
         /// <summary>
@@ -441,6 +443,7 @@ namespace ElnoRa
                     }
                 }
             }
+            base.OnColumnHeaderCellChanged(e);
         }
 
         /// <summary>
@@ -654,8 +657,8 @@ namespace ElnoRa
 
         /// <summary>
         /// Wraps the grid in a one-column TableLayoutPanel that takes the grid's size, location and
-        /// anchor. The search bar fills the first row, which is sized as a 100 percent row. The
-        /// grid goes in the second row, which has a default RowStyle. Adding the panel to Parent
+        /// anchor. The search bar fills the first row, which is auto-sized. The
+        /// grid goes in the second row, which is sized as a 100 percent row. Adding the panel to Parent
         /// before adding this grid to it is what moves the grid out of its old container, so Parent
         /// must not be null here.
         /// </summary>
@@ -676,8 +679,8 @@ namespace ElnoRa
 
                 // Ajout des régles de dimensions
                 tabP.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+                tabP.RowStyles.Add(new RowStyle(SizeType.AutoSize));
                 tabP.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
-                tabP.RowStyles.Add(new RowStyle());
 
                 // mettre a jour les dimensions des nouveaux objets avec celles de la datagridView en cours
                 tabP.Size = new Size(this.Size.Width, this.Size.Height);
@@ -756,9 +759,9 @@ namespace ElnoRa
                         menu.SubItems.Add(this.btnNew, 0);
 
                         // séparation entre les boutons de la grille et les autres éléments
-                        if (menu.SubItems.Count >= 4)
+                        if (menu.SubItems.Count > 4)
                         {
-                            menu.SubItems[3].BeginGroup = true;
+                            menu.SubItems[4].BeginGroup = true;
                         }
 
                         // The cast assumes every entry of the menu is a ButtonItem. Any other item
@@ -830,6 +833,10 @@ namespace ElnoRa
         private void InitCanEditing(bool value)
         {
             this.canEditGrid = value;
+            if (this.searchBar == null)
+            {
+                return;
+            }
 
             if (!this.canEditGrid)
             {
@@ -854,6 +861,10 @@ namespace ElnoRa
             if (this.CanEditGrid)
             {
                 this.editGrid = value;
+                if (this.searchBar == null)
+                {
+                    return;
+                }
 
                 if (this.searchBar.btnEditGrid.Checked != this.editGrid)
                 {
@@ -926,6 +937,10 @@ namespace ElnoRa
         private void InitCanToolBarShowHide(bool value)
         {
             this.canShowToolBar = value;
+            if (this.searchBar == null)
+            {
+                return;
+            }
 
             if (!this.canShowToolBar)
             {
@@ -949,6 +964,10 @@ namespace ElnoRa
             if (this.CanShowToolBar)
             {
                 this.showToolBar = value;
+                if (this.searchBar == null)
+                {
+                    return;
+                }
                 this.btnSearchBar.Checked = value;
 
                 this.SuspendLayout();
@@ -1190,6 +1209,7 @@ namespace ElnoRa
                 {
                     DataGridViewRowCancelEventArgs e2 = new DataGridViewRowCancelEventArgs(this.Rows[this.SelectedRows[i].Index]);
                     e2.Cancel = false; // declanche l'evenement de suppression pour supprimer un record de la base de données
+                    this.OnUserDeletingRow(e2);
                     if (e2.Cancel == false) // si on déclance l'évenement de suppresion mais que celui ci dit qu'on ne peu pas supprimer alors on ne supprime pas la grid
                     {
                         this.Rows.RemoveAt(this.SelectedRows[i].Index);
