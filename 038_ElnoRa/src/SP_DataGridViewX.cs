@@ -70,12 +70,13 @@ namespace ElnoRa
             set
             {
                 // The base binding is set first, then the table behind the source is found to size
-                // and title the generated columns. A source of any other kind leaves _dataTable at
-                // its previous value, which may still be the table from an earlier binding.
+                // and title the generated columns. A source of any other kind leaves _dataTable
+                // null.
                 base.DataSource = value;
 
                 if (AutoGenerateColumns)
                 {
+                    _dataTable = null;
                     if (base.DataSource is DataTable)
                     {
                         _dataTable = (DataTable)base.DataSource;
@@ -202,10 +203,10 @@ namespace ElnoRa
                 {
                     if (_dataTable.Columns[col.DataPropertyName] != null)
                     {
-                        // Only boolean columns are widened from the schema: MaxLength times 7
+                        // Only text columns are widened from the schema: MaxLength times 7
                         // pixels, capped at 400, and never narrower than the current width. For
                         // example a MaxLength of 10 gives 70 pixels.
-                        if (_dataTable.Columns[col.DataPropertyName].DataType == typeof(Boolean))
+                        if (_dataTable.Columns[col.DataPropertyName].DataType == typeof(String))
                         {
                             maxLenght = _dataTable.Columns[col.DataPropertyName].MaxLength * 7;
                             if (maxLenght > 400)
@@ -636,7 +637,7 @@ namespace ElnoRa
                 // current again, so the sort does not move the selection to another record.
                 // IndexOf returns -1 when that record is no longer in the list, and the position
                 // is then left as it is.
-                if (_oldCurrent != bindingSource.Current)
+                if (_oldCurrent != null && _oldCurrent != bindingSource.Current)
                 {
                     int colIndex = bindingSource.IndexOf(_oldCurrent);
                     if (colIndex != -1)
@@ -644,10 +645,10 @@ namespace ElnoRa
                         bindingSource.Position = colIndex;
                     }
                 }
-                // The flag is only cleared when the source is a BindingSource; with another kind
-                // of source it stays true after the first sort.
-                _isSorting = false;
+                _oldCurrent = null;
             }
+            // The flag is cleared after every sort, whatever the kind of source.
+            _isSorting = false;
         }
         #endregion
         /// <summary>
