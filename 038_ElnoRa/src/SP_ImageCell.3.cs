@@ -302,10 +302,9 @@ namespace ElnoRa
                 from.Ico = from.ImageColumn.ImageIn32x32 ? byItem.Icon32x32 : byItem.Icon16x16;
                 from.ToolTipText = prefix + Traduction.TradWord(byItem.Text);
             }
-            else if (from.StringValue == cp.eab(13992)) {
+            else if (from.StringValue == cp.eab(13992) && (byItem = stockTypeCollection.GetByItem(13)) != null) {
                 // Mixed pairing: in 32x32 mode this shows the plain icon, in 16x16 mode the
                 // composed one.
-                byItem = stockTypeCollection.GetByItem(13);
                 from.Ico = from.ImageColumn.ImageIn32x32
                     ? byItem.Icon32x32
                     : byItem.Icon16x16Composed;
