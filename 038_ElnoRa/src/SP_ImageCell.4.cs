@@ -156,7 +156,7 @@ namespace ElnoRa {
             }
             else if (a.StringValue == "MIS_EN_CARTOUCHE" || a.StringValue == "CARTOUCHE") {
                 a.Ico = Resources.PathFinder_16x16;
-                a.ToolTipText = Traduction.TradWord("Mise en plaque");
+                a.ToolTipText = Traduction.TradWord("Mise en cartouche");
             }
             else if (a.StringValue == "DOCUMENT_DE_PROJET") {
                 a.Ico = Resources.DocViewer_16x16;
