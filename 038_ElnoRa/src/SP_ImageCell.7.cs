@@ -89,16 +89,15 @@ namespace ElnoRa
         {
             a.Ico = null;
             a.ToolTipText = string.Empty;
-            // Convert.ToInt32 parses the string directly: null gives 0 and shows the warning, and
-            // non-numeric text throws FormatException instead of falling back.
-            if (Convert.ToInt32(a.StringValue) == 0)
+            // Text that does not parse, including null, falls back to 0 and shows the warning.
+            if (a.StringValue.ToInt32(0) == 0)
             {
                 a.ToolTipText = cp.eab(17267).TradWord();
                 a.Ico = Resources.Warning16x16;
                 return;
             }
 
-            if (Convert.ToInt32(a.StringValue) == 1)
+            if (a.StringValue.ToInt32(0) == 1)
             {
                 a.Ico = Resources.Ok16x16;
                 a.ToolTipText = cp.eab(17219).TradWord();
