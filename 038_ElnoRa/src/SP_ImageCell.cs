@@ -192,6 +192,7 @@ namespace ElnoRa
                         {
                             width = 32;
                             height = 32;
+                            offset = 2;
                         }
                         else if (imageCellVariables.Image.Width > 10 && imageCellVariables.Image.Width < 16)
                         {
