@@ -65,6 +65,7 @@ namespace ElnoRa
             if (result == DialogResult.OK)
                 input = frm.spTB_Input.Text;
 
+            frm.Dispose();
             return result;
         }
         #endregion
