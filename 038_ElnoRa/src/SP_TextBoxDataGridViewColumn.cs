@@ -51,7 +51,7 @@ namespace ElnoRa
         public bool TradValue
         {
             get { return tradValue; }
-            set { tradValue = false; }
+            set { tradValue = value; }
         }
 
         /// <summary>
