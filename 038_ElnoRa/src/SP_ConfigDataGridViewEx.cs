@@ -63,6 +63,7 @@ namespace ElnoRa
                 // is fetched again from the newly opened file; only changes made through this
                 // fresh object reach Save below.
                 _objSection = this.GetSection(_config, _stModel, _dgv.Name);
+                if (_objSection == null) return;
                 _objSection.ShowBar = _dgv.ShowToolBar;
                 // The sort order is taken from the grid's current SortString, not from
                 // sSortStringConfig, so a value set only through that property is not saved.
