@@ -74,6 +74,38 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Equal("G-42", requests[1].Root.Element(Req + "CloseRemote").Attribute("CommandGUID").Value);
         }
 
+        [Fact]
+        public void A_helper_can_be_made_again_after_the_server_refused_to_close_the_last_session()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = $"http://localhost:{((IPEndPoint)probe.LocalEndpoint).Port}/";
+            probe.Stop();
+            using (var server = new HttpListener())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                Task serving = Task.Run(() =>
+                {
+                    Answer(server.GetContext(),
+                        "<ConnectRemote><Successful>true</Successful><ConnectionGUID>G-7</ConnectionGUID></ConnectRemote>");
+                    Answer(server.GetContext(),
+                        "<CloseRemote><Successful>false</Successful><ErrorMessage>session busy</ErrorMessage></CloseRemote>");
+                });
+
+                Assert.ThrowsAny<Exception>(() =>
+                {
+                    using (var helper = new SollavioAPIHelper())
+                    {
+                        helper.Login(OpMode.HTTP, "fab", "secret", url, null, 0, "PLM");
+                    }
+                });
+                Assert.True(serving.Wait(10000));
+            }
+
+            new SollavioAPIHelper().Dispose();
+        }
+
         // Reads one request framed as 016's client sends it over HTTP (a form field holding Base64 of 64 zero bytes,
         // 10 length digits and the XML) and answers one response in the same framing.
         private static XDocument Answer(HttpListenerContext context, string responseBody)
