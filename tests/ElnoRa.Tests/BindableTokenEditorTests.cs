@@ -25,5 +25,18 @@ namespace ElnoRa.Tests
                 Assert.Equal("1,3,2", editor.Value);
             }
         }
+
+        [Fact]
+        public void Clearing_the_bound_value_clears_the_selection()
+        {
+            using (var editor = new BindableTokenEditor())
+            {
+                editor.Tokens.Add(new EditToken("A") { Tag = 1 });
+                editor.Value = "1";
+
+                editor.Value = null;
+                Assert.Empty(editor.SelectedTokens);
+            }
+        }
     }
 }
