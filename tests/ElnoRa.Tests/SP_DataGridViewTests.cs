@@ -115,6 +115,27 @@ namespace ElnoRa.Tests
             }
         }
 
+        // The remove button takes off the one row the user selected.
+        [Fact]
+        public void The_remove_button_removes_the_selected_row()
+        {
+            using (var form = new Form())
+            {
+                var grid = NewGrid(form);
+                Set(grid, "aqi", new ButtonItem());
+                grid.Columns.Add("A", "A");
+                grid.Rows.Add("x");
+                grid.Rows.Add("y");
+                grid.Rows.Add("z");
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+
+                typeof(SP_DataGridView).GetMethod("butRemove_Click", Private).Invoke(grid, new object[] { null, EventArgs.Empty });
+
+                Assert.Equal(new[] { "x", "z" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+            }
+        }
+
         // The debug-info entry of 053's popup menus: with the keys not held, an entry left from an earlier opening is
         // removed. The keys are read through WPF's Keyboard, which Mono does not have: there the call stops at loading
         // PresentationCore.
