@@ -22,5 +22,17 @@ namespace ElnoRa.Tests
                 Assert.Equal(451815.0, cell.ParseFormattedValue("125:30:15", cell.InheritedStyle, null, null));
             }
         }
+
+        [Fact]
+        public void A_time_span_value_in_a_minutes_column_shows_its_own_duration()
+        {
+            using (var grid = new DataGridView())
+            {
+                grid.Columns.Add(new LongTimeSpanEditColumn { CellValueType = ElnoRa.ValueType.Minutes });
+                grid.Rows.Add(TimeSpan.FromMinutes(90));
+
+                Assert.Equal("01:30:00", grid.Rows[0].Cells[0].FormattedValue);
+            }
+        }
     }
 }
