@@ -43,6 +43,7 @@ public class TokenJobTests
 {
     private const string ApplicationKey = "key-of-the-test-application";
     private const string Application = "Plm";
+    private const string CacheApplication = "Workshop";
 
     private readonly List<UserEntity> users =
     [
@@ -61,6 +62,8 @@ public class TokenJobTests
             ["Applications:Applications:0:Name"] = Application,
             ["Applications:Applications:0:ApiKey"] = ApplicationKey,
             ["Applications:Applications:0:SqlAuthentication"] = "true",
+            ["Applications:Applications:1:Name"] = CacheApplication,
+            ["Applications:Applications:1:ApiKey"] = "key-of-the-cache-application",
             ["Authentication:Issuer"] = "test-issuer",
             ["Authentication:Audience"] = "test-audience",
             ["Authentication:Secret"] = new string('s', 64),
@@ -92,7 +95,7 @@ public class TokenJobTests
     /// <summary>
     /// A request as the API key scheme authenticates it, forwarded by the gateway.
     /// </summary>
-    private ISender ApplicationRequest()
+    private ISender ApplicationRequest(string application = Application)
     {
         var context = new DefaultHttpContext
         {
@@ -101,7 +104,7 @@ public class TokenJobTests
                 new Claim(ClaimTypes.NameIdentifier, Guid.NewGuid().ToString()),
                 new Claim(ClaimTypes.Name, "default"),
                 new Claim(CustomClaims.Scheme, "AuthenticationByAppApiKey"),
-                new Claim(CustomClaims.Application, Application),
+                new Claim(CustomClaims.Application, application),
             ], AuthenticationConstants.ApiKeyScheme)),
         };
         context.Request.Headers["X-FORWARDED-FOR"] = "127.0.0.1";
@@ -153,6 +156,17 @@ public class TokenJobTests
 
         Assert.True(result.IsSuccess, result.IsFailure ? result.Error.Message : null);
         Assert.NotEqual(token.RefreshToken, users[0].UserRefreshToken);
+    }
+
+    [Fact]
+    public async Task TokenRefresh_InAnApplicationWithoutSqlUsers_GivesNewTokens()
+    {
+        var token = (await ApplicationRequest(CacheApplication).Send(new GetTokenQueryDto("anna", "right", string.Empty))).Value;
+
+        var result = await ApplicationRequest(CacheApplication).Send(new RefreshTokenQueryDto(token.AccessToken, token.RefreshToken));
+
+        Assert.True(result.IsSuccess, result.IsFailure ? result.Error.Message : null);
+        Assert.NotEqual(token.RefreshToken, result.Value.RefreshToken);
     }
 
     [Fact]
