@@ -178,11 +178,12 @@ namespace Jalvavel.Interfaces.Velrevia.StockExport
                     fjId = idFabjob;
 
                     // Column order in each line: REQID, ACTION, ORDERID, JOB, the three
-                    // dimensions, STRONGSIDE, COMMENTS. Values are joined by commas with no
-                    // quoting.
+                    // dimensions, STRONGSIDE, COMMENTS. Values are joined by commas; a value
+                    // holding a comma or line break is quoted. The inch mark of the dimensions
+                    // is written as it is.
                     dataToExport = new String[] { rw["REQID"].ToTrim(), rw["ACTION"].ToTrim(), rw["ORDERID"].ToTrim(), rw["JOB"].ToTrim(), topT, topB, topL, rw["STRONGSIDE"].ToTrim(), rw["COMMENTS"].ToTrim() };
 
-                    sw.WriteLine(String.Join(",", dataToExport));
+                    sw.WriteLine(String.Join(",", dataToExport.Select(f => CsvField(f))));
                     // Integer percentage of rows written. With 3 rows it reports 33, 66, 100.
                     exportThreading?.ReportProgress((++total * 100) / resultSet.Rows.Count);
                 }
@@ -269,6 +270,15 @@ namespace Jalvavel.Interfaces.Velrevia.StockExport
         public void SetReadOnly(bool value)
         {
             readOnly = value;
+        }
+
+        private static string CsvField(string value)
+        {
+            if (value == null || value.IndexOfAny(new[] { ',', '\r', '\n' }) < 0)
+            {
+                return value;
+            }
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
     }
 }
