@@ -42,5 +42,14 @@ namespace ZalneBexDefaultSqlDataTests
             Assert.Equal(("User", "Translation"), (entity.GetSchema(), entity.GetTableName()));
             Assert.Equal("TranslationId", entity.FindProperty(nameof(UserTranslationEntity.Id)).GetColumnName());
         }
+
+        [Fact]
+        public void The_language_is_read_as_the_smallint_it_is_stored_as()
+        {
+            using var db = new DefaultContext();
+            var language = db.Model.FindEntityType(typeof(UserTranslationEntity)).FindProperty(nameof(UserTranslationEntity.Language));
+
+            Assert.Equal(typeof(short), language.GetProviderClrType());
+        }
     }
 }
