@@ -65,6 +65,8 @@ namespace ElnoRa
 			_controlRecursifException = controlRecursifException;
 			
 
+			try
+			{
 				// Each top-level control is translated itself and then its children;
 				// TradControlRecursive alone would skip the form's direct children.
 				for (var ctrl_Counter = 0; ctrl_Counter < MainForm.Controls.Count; ctrl_Counter++)
@@ -72,13 +74,16 @@ namespace ElnoRa
 					TradControl(MainForm.Controls[ctrl_Counter]);
 					TradControlRecursive(MainForm.Controls[ctrl_Counter]);
 				}
-
-				// Clearing is not in a finally block, so an exception thrown during translation
-				// leaves these statics set for the next call.
+			}
+			finally
+			{
+				// Clearing is in a finally block, so an exception thrown during translation
+				// does not leave these statics set for the next call.
 				MainForm = null;
 				mytradListControl = null;
 				_controlRecursifException = null;
 				_controlException = null;
+			}
 		}
 
 		public static void TradControl(Control ctrl, List<object> controlException, List<object> controlRecursifException)
@@ -96,9 +101,15 @@ namespace ElnoRa
 			// TradControlRecursive call.
 			_controlException = controlException;
 			_controlRecursifException = controlRecursifException;
-			TradControlRecursive(ctrl);
-			_controlRecursifException = null;
-			_controlException = null;
+			try
+			{
+				TradControlRecursive(ctrl);
+			}
+			finally
+			{
+				_controlRecursifException = null;
+				_controlException = null;
+			}
 		}
 
 		/// <summary>
@@ -655,9 +666,9 @@ namespace ElnoRa
 			ApplyToolTipTraductionOnControl(item2, "Text", "Tooltip");
 			for (var iclic = 0; iclic < item2.Panel.Controls.Count; iclic++)
 			{
-				// Every panel child that is not a ButtonX is cast to RibbonBar, so any other
-				// control type placed in a ribbon panel would throw here.
-				if (((Control)item2.Panel.Controls[iclic]) is DevComponents.DotNetBar.ButtonX)
+				// Only ribbon bar children are translated here; any other control type placed in
+				// a ribbon panel, such as a ButtonX, is skipped.
+				if (!(item2.Panel.Controls[iclic] is RibbonBar))
 				{
 					continue;
 				}
