@@ -167,6 +167,7 @@ namespace ElnoRa.SelectTextBox
                     // visibility rules depend on ReadOnly.
                     this._textBox.ReadOnly = value;
                     this.SetButtonVisible();
+                    this.SetEnableButton();
                     this.OnReadOnlyChanged();
                 }
             }
@@ -521,9 +522,9 @@ namespace ElnoRa.SelectTextBox
             // typed name.
             this._id = -1;
 
-            if (this._changed)
+            if (!this._changed)
             {
-                this._changed = false;
+                this._changed = true;
             }
 
             // Clearing the text clears the selection, resets _id to -1 and raises PropertyChanged.
@@ -580,8 +581,7 @@ namespace ElnoRa.SelectTextBox
                 {
                     this.OnValidated(sender, e);
 
-                    // _changed stays set after a validated edit, and the next TextChanged clears
-                    // it.
+                    // _changed stays set after a validated edit.
                     this._changed = true;
                 }
             }
