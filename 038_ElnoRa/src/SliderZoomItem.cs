@@ -39,10 +39,12 @@ namespace ElnoRa
             {
                 if (_Value != value)
                 {
+                    int zoom = _RoundTo5(ZoomCalculator(value));
                     _Value = value;
-                    // Only the zoom is updated here. base.Value is left as it is, so the slider
-                    // thumb does not move and no change event is raised.
-                    _ValueZoom = _RoundTo5(ZoomCalculator(_Value));
+                    // The zoom is updated and base.Value is moved to match. OnValueChanged then
+                    // sees no difference, so no change event is raised.
+                    _ValueZoom = zoom;
+                    base.Value = _Value;
                 }
             }
         }
@@ -60,8 +62,10 @@ namespace ElnoRa
                     // The zoom is rounded before the range check in ReverseZoomCalculator. For
                     // example, 22 rounds to 20 and then throws, while 23 rounds to 25 and is
                     // accepted.
-                    _ValueZoom = _RoundTo5(value);
-                    _Value = ReverseZoomCalculator(_ValueZoom);
+                    int zoom = _RoundTo5(value);
+                    int newValue = ReverseZoomCalculator(zoom);
+                    _ValueZoom = zoom;
+                    _Value = newValue;
                     // _Value already equals the new base.Value. OnValueChanged therefore sees no
                     // difference and does not raise the base change event for this assignment.
                     base.Value = _Value;
