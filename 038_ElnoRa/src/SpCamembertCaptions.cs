@@ -21,7 +21,7 @@ public class SpCamembertCaptions : SpUserControl, ICamembertCaptions
     #region Fields
 
     /// <summary>
-    /// These constants only feed the DefaultValue attributes. The designer compares the label text
+    /// These constants feed the DefaultValue attributes and the initial label texts. The designer compares the label text
     /// against them to decide whether a caption is serialized.
     /// </summary>
     private const string NoRangeDefaultCaption = "Aucune dimension";
@@ -104,7 +104,7 @@ public class SpCamembertCaptions : SpUserControl, ICamembertCaptions
         this.labelX6.Name = "labelX6";
         this.labelX6.Size = new System.Drawing.Size(332, 35);
         this.labelX6.TabIndex = 6;
-        this.labelX6.Text = FullRangeCaption;
+        this.labelX6.Text = FullRangeDefaultCaption;
 
         //
         // labelX3
@@ -116,7 +116,7 @@ public class SpCamembertCaptions : SpUserControl, ICamembertCaptions
         this.labelX3.Name = "labelX3";
         this.labelX3.Size = new System.Drawing.Size(332, 35);
         this.labelX3.TabIndex = 7;
-        this.labelX3.Text = PartRangeCaption;
+        this.labelX3.Text = PartRangeDefaultCaption;
 
         //
         // labelX5
@@ -129,7 +129,7 @@ public class SpCamembertCaptions : SpUserControl, ICamembertCaptions
         this.labelX5.Name = "labelX5";
         this.labelX5.Size = new System.Drawing.Size(332, 35);
         this.labelX5.TabIndex = 8;
-        this.labelX5.Text = SeveralRangesCaption;
+        this.labelX5.Text = SeveralRangesDefaultCaption;
 
         //
         // labelX1
@@ -154,7 +154,7 @@ public class SpCamembertCaptions : SpUserControl, ICamembertCaptions
         this.labelX2.Name = "labelX2";
         this.labelX2.Size = new System.Drawing.Size(332, 35);
         this.labelX2.TabIndex = 1;
-        this.labelX2.Text = NoRangeCaption;
+        this.labelX2.Text = NoRangeDefaultCaption;
 
         //
         // lblCaptionDisponible
