@@ -49,7 +49,7 @@ public class SpCamembertColumn : DataGridViewColumn
             if (value != null)
             {
                 // Ensure that the cell used for the template is a SpCamemertCell.
-                if (!value.GetType().IsAssignableFrom(typeof(SpCamembertCell)))
+                if (!typeof(SpCamembertCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException(
                         "Must be a SpCamembertCell");
@@ -167,6 +167,11 @@ public class SpCamembertCell : DataGridViewTextBoxCell
             // Calcule l'emplacement de l'image relatif du point de départ de l'aire de la cellule.
             graphics.DrawImage(drawBmp,
                 new Point(cellBounds.Location.X + x, cellBounds.Location.Y + y));
+
+            if (!ReferenceEquals(drawBmp, camembertColumn.SectorList[iValue]))
+            {
+                drawBmp.Dispose();
+            }
         }
 
         // A second pass paints only the content foreground over the image, such as error glyphs.
