@@ -136,8 +136,10 @@ namespace ElnoRa
                 Color color = Color.FromArgb(Value);
                 // A 9x9 square placed from the control height; with Height 20 it fills from (6,6),
                 // inside the 10x10 black border drawn from (5,5).
-                e.Graphics.FillRectangle(new SolidBrush(color), Height / 2 - 4, Height / 2 - 4, 9, 9);
-                e.Graphics.DrawRectangle(new Pen(Color.Black, 1), Height / 2 - 5, Height / 2 - 5, 10, 10);
+                using (SolidBrush brush = new SolidBrush(color))
+                    e.Graphics.FillRectangle(brush, Height / 2 - 4, Height / 2 - 4, 9, 9);
+                using (Pen pen = new Pen(Color.Black, 1))
+                    e.Graphics.DrawRectangle(pen, Height / 2 - 5, Height / 2 - 5, 10, 10);
             }
         }
         #endregion Method Paint
