@@ -8,7 +8,7 @@ using ValvoNia.Base.Extensions;
 namespace ElnoRa
 {
     /// <summary>
-    /// Column whose template must be a SpColorPickerCell or a base type of it. Any other cell
+    /// Column whose template must be a SpColorPickerCell or a subclass of it. Any other cell
     /// throws on assignment.
     /// </summary>
     [ToolboxItem(false)]
@@ -28,7 +28,7 @@ namespace ElnoRa
                 if (value != null)
                 {
                     // Ensure that the cell used for the template is a SpColorPickerCell.
-                    if (!value.GetType().IsAssignableFrom(typeof(SpColorPickerCell)))
+                    if (!typeof(SpColorPickerCell).IsAssignableFrom(value.GetType()))
                     {
                         throw new InvalidCastException(
                             "Must be a SpCamembertCell");
