@@ -211,10 +211,10 @@ namespace ElnoRa
                 // Otherwise it keeps the previous value.
                 if (startColor.IsEmpty == false)
                 {
-                    // This assigns the field directly, so the dialog path raises
-                    // SelectedColorChanged but not PropertyChanged. Bindings on Value are not
+                    // This assigns through the Value setter, so the dialog path raises
+                    // SelectedColorChanged and PropertyChanged. Bindings on Value are
                     // notified of a dialog pick.
-                    _value = colorDialog.NewColor.ToArgb();
+                    Value = colorDialog.NewColor.ToArgb();
                     if (SelectedColorChanged != null)
                         SelectedColorChanged(this, new EventArgs());
                 }
