@@ -253,7 +253,7 @@ namespace ElnoRa
                     if (Value != null)
                     {
                         selItem = items.Find(Value.ToString());
-                        Value = SelectedItem.ToString();
+                        if (selItem != null) Value = SelectedItem.ToString();
                         AttachedItem = GetAttachedItem(rowIndex);
                         DataGridView.UpdateCellValue(owningCol.Index, RowIndex);
                     }
