@@ -101,7 +101,7 @@ namespace ElnoRa
 			{
 				// Rejects templates of types other than the combo cell so every cell can receive
 				// the shared collection.
-				if (value != null && !value.GetType().IsAssignableFrom(typeof(SpComboBoxCell)))
+				if (value != null && !typeof(SpComboBoxCell).IsAssignableFrom(value.GetType()))
 				{
 					throw new InvalidCastException(cp.eab(7806));
 				}
