@@ -67,10 +67,8 @@ namespace ElnoRa
                 {
                     if (SelectedValue != null)
                     {
-                        // Reads SelectedValue as a position in Enum.GetValues, so it matches the
-                        // bound value only when the enumeration values run 0, 1, 2 in declaration
-                        // order.
-                        return Enum.GetValues(eType).GetValue((int)SelectedValue);
+                        // Converts the numeric SelectedValue into the matching enumeration member.
+                        return Enum.ToObject(eType, (int)SelectedValue);
                     }
                 }
 
