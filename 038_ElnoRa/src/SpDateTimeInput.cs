@@ -53,7 +53,7 @@ namespace ElnoRa
                 // from the getter, its edits are overwritten before the comparison, so the two
                 // always match and nothing changes.
                 WorkTime CurrentValue = this.TimeValue;
-                if (CurrentValue.Hour != value.Hour || CurrentValue.Minute != value.Minute)
+                if (base.IsEmpty || CurrentValue.Hour != value.Hour || CurrentValue.Minute != value.Minute)
                 {
                     DateTime val;
                     // The current date is kept. An empty control takes today's date instead.
