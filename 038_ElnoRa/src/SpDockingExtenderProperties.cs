@@ -90,12 +90,12 @@ namespace ElnoRa
 		}
 
 		/// <summary>
-		/// The DefaultValue here is null while the field starts at -1, so the designer treats the
-		/// starting value as changed and writes it out.
+		/// The DefaultValue here is -1, matching the field's starting value, so the designer
+		/// writes it out only when it changes.
 		/// </summary>
 		[Browsable(true)]
 		[NotifyParentProperty(true)]
-		[DefaultValue(null)]
+		[DefaultValue(-1)]
 		[EditorBrowsable(EditorBrowsableState.Always)]
 		[Description("Icone associée au dock.")]
 		public int ImageIndex
@@ -166,7 +166,7 @@ namespace ElnoRa
 
 		[Browsable(true)]
 		[NotifyParentProperty(true)]
-		[DefaultValue(0)]
+		[DefaultValue(null)]
 		[EditorBrowsable(EditorBrowsableState.Always)]
 		[Description("Bouton qui contrôle la visibilité du Panel.")]
 		public ButtonItem StateButton
