@@ -102,8 +102,9 @@ namespace ElnoRa.SpInfo
         }
         private void RaiseImageChanged()
         {
-            if (this.currentImageChanged != null)
-                this.currentImageChanged(this, new EventArgs());
+            EventHandler handler = this.currentImageChanged;
+            if (handler != null)
+                handler(this, new EventArgs());
         }
         #endregion
 
@@ -176,8 +177,9 @@ namespace ElnoRa.SpInfo
             {
                 timer.Stop();
                 // Wraps around: with 3 images, index 2 goes to 0.
-                if (((selectedImageIndex + 1) < imagesForCurrentLanguage.Length))
-                    selectedImageIndex++;
+                int nextIndex = selectedImageIndex + 1;
+                if ((nextIndex < imagesForCurrentLanguage.Length))
+                    selectedImageIndex = nextIndex;
                 else
                     selectedImageIndex = 0;
                 RaiseImageChanged();
@@ -190,10 +192,11 @@ namespace ElnoRa.SpInfo
             {
                 timer.Stop();
                 // Wraps backwards: with 3 images, index 0 goes to 2.
-                if (selectedImageIndex == 0)
+                int previousIndex = selectedImageIndex - 1;
+                if (previousIndex < 0)
                     selectedImageIndex = imagesForCurrentLanguage.Length - 1;
                 else
-                    selectedImageIndex--;
+                    selectedImageIndex = previousIndex;
                 RaiseImageChanged();
                 timer.Start();
             }
