@@ -108,8 +108,8 @@ namespace ElnoRa
       {
           LVITEM lvitem = new LVITEM();
           lvitem.iItem = itemIndex;
-          // LVIF_TEXT is set but pszText stays null.
-          lvitem.mask = LVIF_TEXT | LVIF_IMAGE; 
+          // Only the image is set, so the sub-item's text is left alone.
+          lvitem.mask = LVIF_IMAGE; 
           lvitem.iImage = imageIndex;
           lvitem.iSubItem = subItemIndex;
           // Needs the handle; reading Handle creates it if it does not yet exist.
