@@ -42,9 +42,9 @@ public class SpListViewInternal : ListView
         {
             if (mEnableWaitAnim != value)
             {
-                // The list is disabled while the animation runs and enabled again when it stops.
-                this.Enabled = !value;
+                // The list is disabled while the animation runs and enabled again when neither overlay is on.
                 mEnableWaitAnim = value;
+                this.Enabled = !(mEnableWaitAnim || mEnableMessageOverlay);
                 mWaitAnim.Enabled = mEnableWaitAnim;
             }
         }
@@ -57,10 +57,10 @@ public class SpListViewInternal : ListView
         {
             if (mEnableMessageOverlay != value)
             {
-                // Shares Enabled with the wait animation, so turning off either one re-enables the
-                // list even if the other is still on.
-                this.Enabled = !value;
+                // Shares Enabled with the wait animation, so the list is re-enabled only when both
+                // are off.
                 mEnableMessageOverlay = value;
+                this.Enabled = !(mEnableWaitAnim || mEnableMessageOverlay);
                 mOverlay.Enabled = value;
             }
         }
