@@ -137,6 +137,7 @@ namespace ElnoRa
                 {
                     pValue = value;
                     if (IsNull == false) this.SetMeasure();
+                    else m_lastValue = value;
                 }
             }
         }
@@ -257,17 +258,20 @@ namespace ElnoRa
         [System.ComponentModel.Category("Northwind-Tools")]
         [System.ComponentModel.Browsable(true)]
         [System.ComponentModel.Description("Permet d'afficher ou pas les bords.")]
-        [System.ComponentModel.DefaultValue(false)]
+        [System.ComponentModel.DefaultValue(true)]
         public bool Border
         {
-            // Returns true when the border is hidden, which is the reverse of the property name;
-            // setting true does not bring a border back.
-            get { return m_pTbValue.Border.BorderColor == Color.Transparent; }
+            // Returns true when the border is shown; setting true brings back the default border.
+            get { return m_pTbValue.Border.BorderColor != Color.Transparent; }
             set
             {
                 if (!value)
                 {
                     m_pTbValue.Border.BorderColor = Color.Transparent;
+                }
+                else
+                {
+                    m_pTbValue.Border.BorderColor = Color.Empty;
                 }
             }
         }
