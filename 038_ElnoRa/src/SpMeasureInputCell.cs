@@ -37,6 +37,8 @@ namespace ElnoRa
 
 		private object valeur_a_formater = (object)0;
 
+		private int ligne_formatee = -1;
+
 		public SpMeasureInputCell()
 		{
 			mesureConvertisseur = new UnitConverter();
@@ -69,13 +71,14 @@ namespace ElnoRa
 
 		protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
 		{
-			// The formatted text is cached and recomputed only when the value changes or after
+			// The formatted text is cached and recomputed only when the value or row changes or after
 			// UpdateUnit cleared Changement_Unite, so a unit change refreshes the display even
 			// when the value is the same.
-			if (!object.Equals(valeur_a_formater, value) || !Changement_Unite)
+			if (!object.Equals(valeur_a_formater, value) || ligne_formatee != rowIndex || !Changement_Unite)
 			{
 				Changement_Unite = true;
 				valeur_a_formater = value;
+				ligne_formatee = rowIndex;
 				valeur_formatee = UpdateDisplay(rowIndex, value);
 			}
 			// The base result is discarded; only the cached text is returned.
