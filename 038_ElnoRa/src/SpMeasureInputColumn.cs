@@ -117,8 +117,8 @@ namespace ElnoRa
             }
             set
             {
-                // Lets through only a cell type that SpMeasureInputCell can be assigned to.
-                if ((value != null) && !value.GetType().IsAssignableFrom(typeof(SpMeasureInputCell)))
+                // Lets through only SpMeasureInputCell or a cell type derived from it.
+                if ((value != null) && !typeof(SpMeasureInputCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Provided cell type has to derive from SpMeasureInputCell");
                 }
