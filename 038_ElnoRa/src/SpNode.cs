@@ -64,6 +64,12 @@ namespace ElnoRa
             }
 
             base.Dispose(disposing);
+
+            if (_nodeSuperTooltipProvider != null)
+            {
+                _nodeSuperTooltipProvider.Dispose();
+                _nodeSuperTooltipProvider = null;
+            }
         }
 
         #endregion
