@@ -227,7 +227,7 @@ namespace ElnoRa
 		[Category("Fabrikam")]
 		[Description("Indique si on souhaite que les actions expand/collapse interviennent lors d'un double clic")]
 		[Browsable(true)]
-		[DefaultValue(false)]
+		[DefaultValue(true)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public bool ExpandNodeOnDoubleClick
 		{
@@ -375,6 +375,7 @@ namespace ElnoRa
 					_columnNames = new List<string>();
 					_buttonItem = new ButtonItem("Columns");
 					_columnContextMenu.Items.Add(_buttonItem);
+					_columnMenuItemsCreated = false;
 				}
 			}
 			else
@@ -641,6 +642,7 @@ namespace ElnoRa
 					if (cell != null)
 					{
 						_mouseOveredSpCellMessageFingered = cell;
+						_animationTimer.Stop();
 						_animationTimer.Start();
 					}
 					return;
@@ -656,6 +658,7 @@ namespace ElnoRa
 					if (node != null)
 					{
 						_mouseOveredSpNodeMessageFingered = node;
+						_animationTimer.Stop();
 						_animationTimer.Start();
 					}
 				}
