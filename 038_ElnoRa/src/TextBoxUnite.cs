@@ -113,8 +113,9 @@ namespace ElnoRa
                 // While isNull is set, the number is stored but the text stays empty.
                 if (!isNull)
                 {
-                    mInitialisation = true;
-                    Text = mUnitConverter.SetVal(mValue);
+                    string texte = mUnitConverter.SetVal(mValue);
+                    mInitialisation = Text != texte;
+                    Text = texte;
                 }
             }
             get
