@@ -56,10 +56,8 @@ namespace ElnoRa {
             }
 
             set {
-                // This is an assignment, not a comparison. The branch and its notification
-                // therefore only run when the new value is true. Setting false still stores false
-                // but raises no event.
-                if (supportNullValue = value) {
+                // The branch and its notification only run when the value actually changes.
+                if (supportNullValue != value) {
                     supportNullValue = value;
                     OnPropertyChanged(cp.eab(21214));
                 }
@@ -91,6 +89,7 @@ namespace ElnoRa {
                             // null. The value events fire only if the number actually changed.
                             if (currentValue != 0) {
                                 currentValue = 0;
+                                valueBeforeNull = 0;
                                 OnValueChanged();
                                 OnPropertyChanged(cp.eab(21180));
                             }
@@ -205,6 +204,7 @@ namespace ElnoRa {
                 // clears a null state whose number is already 0.
                 if (currentValue != value || hasNullValue) {
                     currentValue = value;
+                    valueBeforeNull = value;
 
                     // While the control is nulled, the text and the null flag are left as they
                     // are, yet currentValue and the events still update.
@@ -579,6 +579,11 @@ namespace ElnoRa {
 
         protected override void Dispose(bool disposing) {
             if (disposing) {
+                if (superTooltip != null) {
+                    superTooltip.BeforeTooltipDisplay -= SuperTooltip_BeforeTooltipDisplay;
+                    superTooltip.Dispose();
+                    superTooltip = null;
+                }
                 if (components != null) {
                     components.Dispose();
                     errorCheckingMethod = null;
