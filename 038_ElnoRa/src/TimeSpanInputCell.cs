@@ -33,13 +33,19 @@ namespace ElnoRa
             base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
             // Seconds is the unit used when the owning column is not a TimeSpanInputColumn.
             ElnoRa.ValueType valueType = ElnoRa.ValueType.Seconds;
+            bool showSign = false;
+            bool editSecond = false;
+            bool lt1sShowEmpty = false;
             TimeSpanInputColumn column = this.OwningColumn as TimeSpanInputColumn;
             if (column != null)
             {
                 valueType = column.CellValueType;
+                showSign = column.ShowSign;
+                editSecond = column.EditSecond;
+                lt1sShowEmpty = column.Lt1sShowEmpty;
             }
             // The base result is discarded; the text shown always comes from this conversion.
-            return ConversionFunctions.TimeSpanToString(TimeSpanInput.ObjectToTimeSpan(value, valueType, !column.ShowSign), true, column.EditSecond, column.Lt1sShowEmpty, (string)null, false);
+            return ConversionFunctions.TimeSpanToString(TimeSpanInput.ObjectToTimeSpan(value, valueType, !showSign), true, editSecond, lt1sShowEmpty, (string)null, false);
         }
     }
 }
