@@ -102,7 +102,7 @@ namespace ElnoRa
         {
             get
             {
-                return typeof(double);
+                return typeof(String);
             }
         }
         public TokenEditorCell()
@@ -135,8 +135,8 @@ namespace ElnoRa
             editor.PopupCloseButtonVisible = true;
             editor.ValidateTokenTextOnLostFocus = true;
             editor.EnterKeyValidatesToken = true;
-            // This throws if the cell's Value is null.
-            editor.Value = this.Value.ToString();
+            // A null cell Value is shown as an empty string.
+            editor.Value = Convert.ToString(this.Value);
         }
 
         /// <summary>
