@@ -135,14 +135,14 @@ namespace ElnoRa.ToolPath.File
             // sweep becomes 270.
             if (Sens == ToolPathSensArc.Clockwise)
             {
-                if (Fin > Deb && Fin >= 0)
+                if (Fin > 0)
                 {
                     Fin = Fin - 360;
                 }
             }
             else if (Sens == ToolPathSensArc.Trigo)
             {
-                if (Fin < Deb && Fin <= 0)
+                if (Fin < 0)
                 {
                     Fin = Fin + 360;
                 }
@@ -165,18 +165,27 @@ namespace ElnoRa.ToolPath.File
         }
 
         /// <summary>
-        /// Uses the difference of absolute angles, so start 170 and end -170 gives 0 rather than
-        /// 20; equal angles count as a half circle (π·|Rayon|).
+        /// Uses the sweep taken in the arc's direction, so start 170 and end -170 gives 20 in Trigo
+        /// and 340 in Clockwise; equal angles count as a full circle (2π·|Rayon|).
         /// </summary>
         public override double GetDistance()
         {
             double longueur = 0;
             double angle = Math.Atan2(YPrec - YCentre, XPrec - XCentre) * (180 / Math.PI);
             double angleFin = Math.Atan2(Y - YCentre, X - XCentre) * (180 / Math.PI);
-            double diffAngle = Math.Abs(Math.Abs(angleFin) - Math.Abs(angle));
+            double diffAngle = angleFin - angle;
+            if (Sens == ToolPathSensArc.Clockwise && diffAngle > 0)
+            {
+                diffAngle -= 360;
+            }
+            else if (Sens == ToolPathSensArc.Trigo && diffAngle < 0)
+            {
+                diffAngle += 360;
+            }
+            diffAngle = Math.Abs(diffAngle);
             if (Math.Abs((angleFin - angle)) < 0.1)
             {
-                longueur = 180 * 2 * Math.PI * Math.Abs(Rayon) / 360;
+                longueur = 360 * 2 * Math.PI * Math.Abs(Rayon) / 360;
             }
             else
             {
