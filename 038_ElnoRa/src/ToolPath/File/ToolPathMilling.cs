@@ -129,7 +129,7 @@ namespace ElnoRa.ToolPath.File
             int place = 0;
             string str = "";
             //determine si type de parametre
-            if (FindString(Ligne, ",M,") != -1)
+            if (FindString(Ligne, ",M,") != -1 && FindString(Ligne, "EST,M,") == -1)
             {
                 TypeMacro = ToolPathTypeMacro.Intc;
                 place = FindString(Ligne, ",M,");
@@ -193,7 +193,7 @@ namespace ElnoRa.ToolPath.File
             string sousligne = "";
             //la zone derriere le 124 n'est pus indexé de 0
             place = FindString(Ligne, "M,124");
-            int i = place;
+            int i = place == -1 ? Ligne.Length : place;
 
             while (i < Ligne.Length)
             {
@@ -381,10 +381,10 @@ namespace ElnoRa.ToolPath.File
             g.DrawLine(p, Convert.ToInt32(-C / 2 * unit * zoomFactor), Convert.ToInt32(R * unit * zoomFactor), Convert.ToInt32(C / 2 * unit * zoomFactor), Convert.ToInt32(R * unit * zoomFactor));
             g.DrawArc(p, Convert.ToInt32((C / 2 - R) * unit * zoomFactor), Convert.ToInt32(-R * unit * zoomFactor), Convert.ToInt32(R * 2 * unit * zoomFactor), Convert.ToInt32(R * 2 * unit * zoomFactor), 90, -180);
             g.DrawLine(p, Convert.ToInt32(C / 2 * unit * zoomFactor), Convert.ToInt32(-R * unit * zoomFactor), Convert.ToInt32(-C / 2 * unit * zoomFactor), Convert.ToInt32(-R * unit * zoomFactor));
-            g.RotateTransform((float)ALFA);
-            // This arc is drawn after the rotation has been undone, so it uses the caller's
-            // unrotated frame.
+            // This arc is drawn before the rotation is undone, so it uses the same rotated frame
+            // as the rest of the slot.
             g.DrawArc(p, Convert.ToInt32((-C / 2 - R) * unit * zoomFactor), Convert.ToInt32(-R * unit * zoomFactor), Convert.ToInt32(R * 2 * unit * zoomFactor), Convert.ToInt32(R * 2 * unit * zoomFactor), 90, 180);
+            g.RotateTransform((float)ALFA);
             //end angle
         }
         #endregion
@@ -509,7 +509,8 @@ namespace ElnoRa.ToolPath.File
         #region Eif
         private void Eif(Graphics g, Pen p, double unit, double zoomFactor)
         {
-            g.DrawArc(p, Convert.ToInt32(-A / 2 * unit * zoomFactor), Convert.ToInt32(-A / 2 * unit * zoomFactor), Convert.ToInt32(A * unit * zoomFactor), Convert.ToInt32(A * unit * zoomFactor), 0, 360);
+            if (Convert.ToInt32(A * unit * zoomFactor) > 0)
+                g.DrawArc(p, Convert.ToInt32(-A / 2 * unit * zoomFactor), Convert.ToInt32(-A / 2 * unit * zoomFactor), Convert.ToInt32(A * unit * zoomFactor), Convert.ToInt32(A * unit * zoomFactor), 0, 360);
         }
         #endregion
         #region Ecf
