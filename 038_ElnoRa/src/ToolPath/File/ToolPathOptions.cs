@@ -57,6 +57,7 @@ namespace ElnoRa.ToolPath.File
         private string name = string.Empty;
         private int brand = -1;
         private List<IsoConfig> isoTemplate = new List<IsoConfig>();
+        private bool loadFailed;
 
         [XmlElement("DebutCoupe")]
         public string StartCut
@@ -333,14 +334,17 @@ namespace ElnoRa.ToolPath.File
 
         /// <summary>
         /// A missing file throws here, because the stream is opened before the try in the overload.
-        /// A file that is present but does not parse falls back to defaults. In both the parsed and
-        /// the fallback case the result is written straight back, so the file always ends up in the
-        /// current full format with a template list.
+        /// A file that is present but does not parse falls back to defaults. Only a parsed result
+        /// is written straight back, so the file ends up in the current full format with a template
+        /// list, while a file that does not parse is left untouched.
         /// </summary>
         public void Deserialize()
         {
             Deserialize(new FileStream("options.xml", FileMode.Open, FileAccess.Read));
-            Serialize();
+            if (!loadFailed)
+            {
+                Serialize();
+            }
         }
 
         /// <summary>
@@ -351,6 +355,7 @@ namespace ElnoRa.ToolPath.File
             using (Stream f = fs)
             {
                 ToolPathOptions options = null;
+                loadFailed = false;
                 // Any parse failure is swallowed and replaced by defaults. Callers cannot tell a
                 // corrupt file from a default one. Elements missing from the XML keep the field
                 // defaults of the new instance.
@@ -362,6 +367,7 @@ namespace ElnoRa.ToolPath.File
                 catch
                 {
                     options = new ToolPathOptions();
+                    loadFailed = true;
                 }
                 StartCut = options.StartCut;
                 StartCut2 = options.StartCut2;
