@@ -157,6 +157,7 @@ namespace ElnoRa {
 
       this.checkImperialUnit.Text = s2;
       this.checkMetricUnit.Text   = s1;
+      tradDone = false;
     }
 
     #region private events
