@@ -56,6 +56,7 @@ namespace ElnoRa
         private void OnCheckedChangedEx(object sender, CheckBoxXChangeEventArgs e)
         {
             String name = ((CheckBoxX)sender).Name;
+            if (!((CheckBoxX)sender).Checked) return;
             switch (name)
             {
                 case "cht":
