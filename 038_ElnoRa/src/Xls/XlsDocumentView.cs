@@ -124,6 +124,8 @@ namespace ElnoRa.Xls
 			{
 				if (this.sheetViews != null)
 				{
+					this.sheetTabStrip.Tabs.Clear();
+					this.currentGrid = null;
 					this.xlsDocument.Close();
 					// Each view is unhooked from this control's handlers before it is disposed, so
 					// no event reaches a disposed view.
@@ -134,8 +136,11 @@ namespace ElnoRa.Xls
 						xlsSheetView.CellEndEdit -= new DataGridViewCellEventHandler(this.OnCellEndEdit);
 						xlsSheetView.DataGridView.CurrentCellChanged -= new EventHandler(this.OnCurrentCellChanged);
 						xlsSheetView.XlsTable.CellFormulaValueError -= new XlsCellValueChangingEventHandler(this.OnCellFormulaValueError);
+						this.sheetPanel.Controls.Remove(xlsSheetView.DataGridView);
 						xlsSheetView.Dispose();
 					}
+					this.sheetViews.Clear();
+					this.namesComboBox.Items.Clear();
 				}
 				this.isOpen = false;
 			}
@@ -177,9 +182,9 @@ namespace ElnoRa.Xls
 				{
 					if (this.currentGrid.CurrentCell != null)
 					{
-						// The sheet is chosen by the selected tab's index into the document, and
-						// the row and column come from the grid's current position.
-						this.currentCell = this.xlsDocument[this.sheetTabStrip.SelectedTabIndex][this.currentGrid.CurrentRow.Index][this.currentGrid.CurrentCell.ColumnIndex];
+						// The sheet is chosen by the current grid's index in sheetViews, which follows
+						// the document order, and the row and column come from the grid's current position.
+						this.currentCell = this.xlsDocument[this.sheetViews.FindIndex(v => v.DataGridView == this.currentGrid)][this.currentGrid.CurrentRow.Index][this.currentGrid.CurrentCell.ColumnIndex];
 						string name = this.currentCell.GetName();
 						// A cell without a name leaves the names box showing its previous text.
 						if (!string.IsNullOrEmpty(name))
