@@ -79,10 +79,14 @@ namespace ElnoRa.Xls
         
         private void OnGridCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            // The cell is marked as editing before subscribers can cancel; cancelling here does
-            // not clear EditMode.
+            // The cell is marked as editing before subscribers can cancel; cancelling here clears
+            // EditMode again.
             table[e.RowIndex][e.ColumnIndex].EditMode = true;
             OnCellBeginEdit(e);
+            if (e.Cancel)
+            {
+                table[e.RowIndex][e.ColumnIndex].EditMode = false;
+            }
         }
 
         /// <summary>
