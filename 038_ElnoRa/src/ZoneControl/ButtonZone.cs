@@ -142,7 +142,7 @@ namespace ElnoRa.ZoneControl
                         // The hover icon is used only when the zone is also enabled. A disabled
                         // zone always shows the normal icon, greyed.
                         if ((IsOver == true) && (Enabled == true))
-                            ic = m_IconOver;
+                            ic = m_IconOver ?? m_Icon;
                         else
                             ic = m_Icon;
                     }
