@@ -34,7 +34,11 @@ namespace ElnoRa.ZoneControl
                     {
                         // A new bitmap is made on every paint and disposed in the finally block
                         // below, so Icon itself is never changed.
-                        System.Drawing.Image _image = Icon.ToBitmap().ResizeImage(Bound.Size);
+                        System.Drawing.Image _image;
+                        using (System.Drawing.Bitmap _source = Icon.ToBitmap())
+                        {
+                            _image = _source.ResizeImage(Bound.Size);
+                        }
                         try
                         {
                             if (Enabled)
