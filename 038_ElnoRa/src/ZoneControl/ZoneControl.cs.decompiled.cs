@@ -150,12 +150,13 @@ public class ZoneControl : IDisposable
 
 	protected virtual void OnMouseUp(MouseEventArgs e)
 	{
-		// Cleared before the handlers run. No repaint is requested here.
+		// Cleared before the handlers run.
 		isPressed = false;
 		if (MouseUp != null)
 		{
 			MouseUp(this, e);
 		}
+		Refresh();
 	}
 
 	protected virtual void OnPaint(PaintEventArgs e)
@@ -203,8 +204,6 @@ public class ZoneControl : IDisposable
 	public void Invalidate()
 	{
 		Rectangle bounds = Rectangle.Round(bound);
-		bounds.X -= bounds.X;
-		bounds.Y -= bounds.Y;
 		bounds.Inflate(new Size(2, 2));
 		manager.Control.Invalidate(bounds);
 	}
