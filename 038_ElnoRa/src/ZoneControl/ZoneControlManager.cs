@@ -128,7 +128,8 @@ namespace ElnoRa.ZoneControl
                 {
                     this.tooltipZone = zone;
                     // Start on a running Windows Forms timer does not reset its countdown, so
-                    // moving between zones within the second can shorten the delay.
+                    // the timer is stopped first to give each zone the full delay.
+                    this.tooltipTimer.Stop();
                     this.tooltipTimer.Start();
                 }
             }
