@@ -47,7 +47,7 @@ namespace ElnoRa
                 // the bar advances once every 20 items. If a single item crosses several
                 // thresholds, the loop advances several steps at once.
                 double num = ((double) this.progressValue) / ((double) this.occurrenceCount);
-                while ((num >= (this.nextStepIndex * (this.stepPercent / 100.0))) && (num < 100.0))
+                while ((this.stepPercent > 0) && (num >= (this.nextStepIndex * (this.stepPercent / 100.0))) && (num < 100.0))
                 {
                     base.PerformStep();
                     this.nextStepIndex++;
