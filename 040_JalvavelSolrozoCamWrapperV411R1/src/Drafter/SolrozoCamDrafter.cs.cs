@@ -63,7 +63,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 		}
 
 		/// <summary>
-		/// Nibbling becomes a punch hit. Any process other than drilling becomes a cut contour with
+		/// Punching becomes a punch hit. Any process other than drilling becomes a cut contour with
 		/// the hole's own tool and depth. Drilling is drawn only when the grants allow it.
 		/// </summary>
 		private void DrawHolesStepMode(IContext ctx, PartHole hole, SolrozoCamDrafterToolingGrants grants)
@@ -72,7 +72,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
 			if (!flag)
 			{
 				PartHoleProcess process = hole.Process;
-				if (process == PartHoleProcess.Nibbling)
+				if (process == PartHoleProcess.Punching)
 				{
 					Path3D contour = hole.GetContour(false);
 					this.m_DrafterObj.AddPunch(hole.ToolCode, contour.MidPoint.X, contour.MidPoint.Y, hole.Angle, hole.Depth);
