@@ -163,6 +163,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
       var sumNestDetIds = nestDetIds;
 
+      if (nestPart == null) return pnPositions;
+
       int updatePartKeyName = nestPart.NestdetId;
 
       sumNestDetIds[updatePartKeyName] = sumNestDetIds[updatePartKeyName] - pnPosition.FlamesNb;
