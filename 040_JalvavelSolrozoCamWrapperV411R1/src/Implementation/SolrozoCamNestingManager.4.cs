@@ -128,9 +128,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             {
                 content = string.Join("\n", prm.Take(insertIndex + 1));
                 content += string.Format("\n{0}={1}", "AGD_LBL", remnant.DefaultValue);
-                // The rest of the lines is appended without a leading '\n', so the new AGD_LBL
-                // line and the next line run together.
-                content += string.Join("\n", prm.Skip(insertIndex + 1));
+                // The rest of the lines is appended after a leading '\n', so the new AGD_LBL
+                // line stays on its own line.
+                if (insertIndex + 1 < prm.Length)
+                    content += "\n" + string.Join("\n", prm.Skip(insertIndex + 1));
             }
             else
             {
