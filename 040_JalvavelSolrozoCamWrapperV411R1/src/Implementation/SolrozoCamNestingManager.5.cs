@@ -47,12 +47,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 if(plateNesting != null)
                     bundleId = plateNesting.BundleId;
                 // With stock plates, the replaced plate whose ResultingPlateId matches this plate
-                // nesting supplies the data; plateNesting is dereferenced here even though the
-                // bundle id above allows it to be null.
+                // nesting supplies the data; without a plate nesting no stock plate matches.
                 if (materialData.StockPlates != null)
                 {
                     var currentStockPlate = materialData.StockPlates?
-                   .FirstOrDefault(sp => sp.IsReplacedPlate && sp.ResultingPlateId == (int)plateNesting.Id);
+                   .FirstOrDefault(sp => sp.IsReplacedPlate && plateNesting != null && sp.ResultingPlateId == (int)plateNesting.Id);
                     SetPlateFields(resNesting.NestingEntity, currentStockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 else
