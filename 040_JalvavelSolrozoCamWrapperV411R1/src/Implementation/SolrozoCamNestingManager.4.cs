@@ -294,7 +294,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// <param name="plateNesting">The plate nesting.</param>
         public bool SetNestingInfos(string agiName, PlateNesting plateNesting, string contract, string project, string barIdt, string barCode, int barPcsId, string userName)
         {
-            // The result is always true; matching no nesting is not reported as a failure.
+            // The result is false only when a field write failed; matching no nesting is not a failure.
             var retVal = true;
             var nii = GetNestingEntities(agiName).ToEntityEnumerable();
 
@@ -306,7 +306,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     // updated. plateNesting is dereferenced here, so the null-conditional on the
                     // next line does not guard against a null plateNesting.
                     if (ni.DefaultValue != plateNesting.Name) continue;
-                    SetNestingFields(ni, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
+                    retVal &= SetNestingFields(ni, plateNesting, contract, project, barIdt, barCode, barPcsId, userName, plateNesting?.StockPlate?.Commande, encoder);
                     ni.Save();
                 }
             }

@@ -52,7 +52,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 {
                     var currentStockPlate = materialData.StockPlates?
                    .FirstOrDefault(sp => sp.IsReplacedPlate && plateNesting != null && sp.ResultingPlateId == (int)plateNesting.Id);
-                    SetPlateFields(resNesting.NestingEntity, currentStockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    retVal &= SetPlateFields(resNesting.NestingEntity, currentStockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 else
                 {
@@ -60,7 +60,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     // is used, and it may be null.
                     var currentPlateNesting = materialData.PlateNestings?
                    .FirstOrDefault(sp => sp.Index == 0);
-                    SetPlateFields(resNesting.NestingEntity, currentPlateNesting?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
+                    retVal &= SetPlateFields(resNesting.NestingEntity, currentPlateNesting?.StockPlate, dprGenerationMethod, materialData.MaterialCodeTyp, materialData.ProfileCategory, bundleId, encoder);
                 }
                 resNesting.NestingEntity.Save();
             }
@@ -116,7 +116,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     nestingEntity.SetFieldValue(Constants.c_FIELD_NestingName, plateNesting.Name);
                     // A new nesting is stamped with bundle id 0, unlike the bundle taken from the
                     // plate nesting when values are set later.
-                    SetPlateFields(nestingEntity, plateNesting.StockPlate, dprGenerationMethod,
+                    retVal &= SetPlateFields(nestingEntity, plateNesting.StockPlate, dprGenerationMethod,
                              materialData.MaterialCodeTyp, materialData.ProfileCategory, 0, encoder);
                     nestingEntity.Save();
                     // fileName is passed by reference, so the path built here is only the target

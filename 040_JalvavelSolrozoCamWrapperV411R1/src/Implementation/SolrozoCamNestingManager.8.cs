@@ -10,7 +10,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
     public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNestingManager
     {
 
-        private static void SetNestingFields(IEntity entity,
+        private static bool SetNestingFields(IEntity entity,
          PlateNesting nesting,
          string text1,
          string text2,
@@ -22,7 +22,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
          ValvoNia.Base.Tools.Encoder encoder)
         {
             string offcutFileName = string.Empty;
-            // Any exception stops the remaining writes and is swallowed. Fields already written
+            // Any exception stops the remaining writes and returns false. Fields already written
             // keep their new values, and later fields keep their old ones, so the order of the
             // calls decides what survives a failure.
             try
@@ -62,7 +62,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             }
             catch (Exception)
             {
+                return false;
             }
+            return true;
         }
         /// <summary>
         /// Writes the five stock-plate fields, or empties all five when the plate is null. There is
@@ -102,7 +104,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             {
             }
         }
-        private static void SetPlateFields(Wpm.Implement.Manager.IEntity entity,
+        private static bool SetPlateFields(Wpm.Implement.Manager.IEntity entity,
              StockPlate stockPlate,
              int number,
              MaterialCodeType materialCodeType,
@@ -136,7 +138,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             }
             catch (Exception)
             {
+                return false;
             }
+            return true;
         }
 
     }
