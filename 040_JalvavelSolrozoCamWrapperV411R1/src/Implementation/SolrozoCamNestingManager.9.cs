@@ -85,10 +85,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                                         if (!string.IsNullOrEmpty(materialPartSetGuid))
                                         {
-                                            // The first entity whose part-set GUID is contained in
-                                            // the nest-part GUID is used, so an exact match also
-                                            // qualifies.
-                                            IEntity partSet = bradavanEntities.FirstOrDefault(arsoParts => materialPartSetGuid.Contains(arsoParts.GetFieldValueAsString(Entities.ArsoPartset.Fields.GUID)));
+                                            // The first entity whose part-set GUID equals the
+                                            // nest-part GUID is used.
+                                            IEntity partSet = bradavanEntities.FirstOrDefault(arsoParts => materialPartSetGuid == arsoParts.GetFieldValueAsString(Entities.ArsoPartset.Fields.GUID));
 
                                             if (partSet is not null)
                                             {
