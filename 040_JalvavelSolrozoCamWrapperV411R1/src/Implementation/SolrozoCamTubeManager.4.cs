@@ -317,8 +317,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                             }
                             catch (Exception ex)
                             {
-                                // Copy failures are logged and not rethrown, so the remaining
-                                // resources are still processed.
+                                // Copy failures are reported and logged but not rethrown, so the
+                                // remaining resources are still processed.
+                                RaiseSolrozoCAMError(Constant.CouldNotOpenDXFFile + localFilePath);
                                 Log.WriteLog(ex, Constant.CouldNotOpenDXFFile + localFilePath, "", false);
                             }
                         }
