@@ -187,7 +187,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                 foreach (int tubeToDelete in list_TubeReferences)
                 {
-                    Wpm.Implement.Manager.IEntity tube = context.EntityManager.GetEntity(tubeToDelete, "PRT_BAR_ID");
+                    Wpm.Implement.Manager.IEntity tube = context.EntityManager.GetEntity(tubeToDelete, "BAR");
 
                     if (tube != null)
                     {
