@@ -67,7 +67,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                         bResult = false;
                     }
                 }
-                Log.WriteLog(LogEventType.Information, string.Format("[WRAPPER&MODEL]\ttub", bResult), "", "");
+                Log.WriteLog(LogEventType.Information, string.Format("[WRAPPER&MODEL]\ttube result:{0}", bResult), "", "");
             }
             else
             {
