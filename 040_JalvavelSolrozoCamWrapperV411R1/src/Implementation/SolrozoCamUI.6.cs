@@ -28,9 +28,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             var entityNesting = (SolrozoCamHelper.ToContext(_SolrozoCamContext.Context)).EntityManager.GetEntity(nestingEditResponse.CreatedNestingIdList.First(), RscSequencedNestingTube);
             if (entityNesting != null)
             {
-                // The document code is everything before the first '.', not the last, so "a.b.nst"
-                // gives "a"; with no '.' the whole path is kept.
-                int lastSlashIndex = currentPathToNesting.IndexOf('.');
+                // The document code is everything before the last '.', so "a.b.nst"
+                // gives "a.b"; with no '.' the whole path is kept.
+                int lastSlashIndex = currentPathToNesting.LastIndexOf('.');
                 if (lastSlashIndex == -1)
                 {
                     lastSlashIndex = currentPathToNesting.Length;
