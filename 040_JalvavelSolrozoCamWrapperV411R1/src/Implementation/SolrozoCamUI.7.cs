@@ -209,13 +209,13 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // Returns the list unchanged when the provider has no usable scrap.
             if (provider.UsableScrapOfStockPlates.Any())
             {
-                var orderedStockPlates = stockPlates.OrderByDescending(plt => plt.Thickness)
+                var orderedStockPlates = provider.UsableScrapOfStockPlates.OrderByDescending(plt => plt.Thickness)
                                                     .ThenByDescending(plt => plt.Length)
                                                     .ThenByDescending(plt => plt.Width)
                                                     .ToList();
 
-                // orderedStockPlates holds every plate from stockPlates, so this filter excludes
-                // all of them whenever scrap exists.
+                // orderedStockPlates holds the usable scrap plates, so this filter excludes
+                // only those plates.
                 return stockPlates.Where(dorrevikPlt => !orderedStockPlates.Any(o => o.Id == dorrevikPlt.Id)).ToList();
             }
             return stockPlates;
@@ -225,9 +225,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         {
             var stockPlateCondition = GetStockPlateCondition(versionId, nestingModelId);
 
-            // Keeps plates that do not match the condition. If no condition is found, the result
-            // is empty.
-            return stockPlates.Where(dorrevikPlt => stockPlateCondition != null && GetStockPlateFilter(stockPlateCondition).Invoke(dorrevikPlt) == false).ToList();
+            // Keeps plates that do not match the condition. If no condition is found, all plates
+            // are kept.
+            return stockPlates.Where(dorrevikPlt => stockPlateCondition == null || GetStockPlateFilter(stockPlateCondition).Invoke(dorrevikPlt) == false).ToList();
         }
 
         public void StartRemoteControlProcessWithProcessName(Int32 timeout = 0, string processName = null)
