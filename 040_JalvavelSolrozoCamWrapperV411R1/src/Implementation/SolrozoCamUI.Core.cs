@@ -302,18 +302,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 		{
 			if (response.Status == RemoteStatus.SUCCESS)
 			{
-				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.WARNING, String.Format("レスポンス実行終了ログ。イベント種類:{0} ID:{1}", id, eventName), "", "");
-				ErrorMessageList.Add(String.Format("{0} ID:{1}", id, eventName));
+				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.WARNING, String.Format("レスポンス実行終了ログ。イベント種類:{0} ID:{1}", eventName, id), "", "");
+				ErrorMessageList.Add(String.Format("{0} ID:{1}", eventName, id));
 			}
 			else if (response.Status == RemoteStatus.CANCELED)
 			{
-				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.WARNING, String.Format("レスポンスキャンセルログ。イベント種類:{0} ID:{1}", id, eventName), "", "");
-				ErrorMessageList.Add(String.Format("キャンセル:{0} ID:{1}", id, eventName));
+				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.WARNING, String.Format("レスポンスキャンセルログ。イベント種類:{0} ID:{1}", eventName, id), "", "");
+				ErrorMessageList.Add(String.Format("キャンセル:{0} ID:{1}", eventName, id));
 			}
 			else
 			{
-				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.WARNING, String.Format("レスポンスエラーログ。イベント種類:{0} ID:{1}", id, eventName), "", "");
-				ErrorMessageList.Add(String.Format("{0} ID:{1}", id, eventName));
+				Log.WriteLog(ValvoNia.Base.Enums.LogEventType.WARNING, String.Format("レスポンスエラーログ。イベント種類:{0} ID:{1}", eventName, id), "", "");
+				ErrorMessageList.Add(String.Format("{0} ID:{1}", eventName, id));
 				if (response.ErrorMessageList.Count > 0)
 				{
 					foreach (IErrorMessage iErrorMessage in response.ErrorMessageList)
