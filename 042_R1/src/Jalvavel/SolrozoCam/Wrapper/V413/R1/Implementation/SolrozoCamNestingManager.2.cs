@@ -20,7 +20,7 @@ public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNesti
 {
 	/// <summary>
 	/// Maps a production stage to a layout query filtered by agiName and returns the ids found. The
-	/// Cut stage sets no query, so entityList stays null and the Select at the end throws.
+	/// Cut stage sets no query, so an empty list is returned for it.
 	/// </summary>
 	public List<long> FindNestingRefList(string agiName, SolrozoConstants.PlateNesting.NestingStage nestingStage)
 	{
@@ -39,7 +39,7 @@ public partial class SolrozoCamNestingManager : SolrozoCamBase, ISolrozoCamNesti
 		case SolrozoConstants.PlateNesting.NestingStage.Cut:
 			break;
 		}
-		return entityList.Select(item => item.Id).ToList();
+		return (entityList == null) ? new List<long>() : entityList.Select(item => item.Id).ToList();
 	}
 
 	public bool RemovePartListFromNesting(string agiFileName, List<string> partGuidToRemove, bool deleteReference)
