@@ -242,7 +242,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
         /// <summary>
         /// Re-exports previews under each nesting's current title. An id with no nesting gives a
-        /// null entity here, which this loop does not check for.
+        /// null entity here, which this loop skips.
         /// </summary>
         internal void ExportPreviewNestingList(IEnumerable<int> idNestings)
         {
@@ -251,6 +251,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 foreach (long entityId in idNestings)
                 {
                     IEntity nestingEntity = solrozoCamContext.Context.ToContext().EntityManager.GetEntity(entityId, CadEntityDefinition.Nesting.ToString());
+                    if (nestingEntity == null)
+                    {
+                        continue;
+                    }
                     string metName = nestingEntity.GetFieldValueAsString(CadPropertyDefinition.NestingTitle);
                     string pdfPath = Path.Combine(SolrozoPathHelper.GetMetResulPath(), metName + ".pdf");
                     ExportEntityImage(nestingEntity, pdfPath);
