@@ -112,12 +112,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 			}
 			RaiseSolrozoMessageEvent(Traduction.TradWord("WPM_NESTINGLIST") + " " + Traduction.TradWord("PROCESSING"));
 			Wpm.Implement.Manager.IContext context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
-			INestingTubeEngine nestingTubeEngine = null;
 			List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube> nestingTubeList = null;
 			List<Wpm.Implement.Manager.IEntity> nestingTubeEntityList = new List<Wpm.Implement.Manager.IEntity>();
 			Dictionary<string, string> dictOriginMachineCode = new Dictionary<string, string>();
 			foreach (Solrozo.Base.Model.PlateNesting plateNesting in materialData.PlateNestings)
 			{
+				INestingTubeEngine nestingTubeEngine = null;
 				List<Wpm.Implement.Manager.IEntity> plateNestingTubeEntityList = GetNestingTubeEntities(ref nestingTubeEngine, plateNesting.Name);
 				if (plateNestingTubeEntityList != null && plateNestingTubeEntityList.Count > 0)
 				{
@@ -130,12 +130,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 				{
 					originMachineCode = originMachineCode.Substring(0, originMachineCode.IndexOf(Constant.NESTING_AUTO));
 				}
-				// nestingTubeEntityList accumulates over all plate nestings, so from the second
-				// iteration on this count and the export below include entities of earlier
-				// nestings too.
-				if (nestingTubeEntityList != null && nestingTubeEntityList.Count > 0)
+				// nestingTubeEntityList accumulates over all plate nestings, so this count and
+				// the export below use only the entities of the current plate nesting.
+				if (plateNestingTubeEntityList != null && plateNestingTubeEntityList.Count > 0)
 				{
-					RaiseSolrozoMessageEvent(string.Format(Constant.FIND_NESTING_TUBE, nestingTubeEntityList.Count));
+					RaiseSolrozoMessageEvent(string.Format(Constant.FIND_NESTING_TUBE, plateNestingTubeEntityList.Count));
 					// nestingTubeEngine is passed by ref and may be created or replaced by
 					// GetNestingTubeEntities; its NestingTubeList is read here for each plate
 					// nesting.
@@ -163,7 +162,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 				}
 
 				RaiseSolrozoMessageEvent(Traduction.TradWord("WPM_SOLID_IDENTIFIER") + " " + Traduction.TradWord("PROCESSING"));
-				Dictionary<string, string> dictOriginMachineCodeTmp = ExportEntityFiles(context, originMachineCode, nestingTubeEntityList, materialData.KeepSolrozoProgramName);
+				Dictionary<string, string> dictOriginMachineCodeTmp = ExportEntityFiles(context, originMachineCode, plateNestingTubeEntityList ?? new List<Wpm.Implement.Manager.IEntity>(), materialData.KeepSolrozoProgramName);
 				if (dictOriginMachineCodeTmp != null)
 				{
 					foreach (var item in dictOriginMachineCodeTmp)
