@@ -75,6 +75,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                     if (fillCorrespondence)
                     {
                         name = item.GetFieldValue("NAME")?.ToString();
+                        if (string.IsNullOrEmpty(name)) continue;
                         // Only the first item's name is kept for an entity with several items,
                         // which avoids a duplicate-key exception from Add.
                         if (!dico.ContainsKey(id))
@@ -305,7 +306,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 if (!existOrder)
                 {
                     order = SolrozoCamContext.EntityManager.CreateEntity("barTubeOrder");
-                    order.SetFieldValue("qualityEntity", stockPlate.Id.ToString());
+                    order.SetFieldValue("qualityEntity", material.Id);
                     order.SetFieldValue("purchaseOrderId", stockPlate.Id.ToString());
                     order.SetFieldValue("wantedLengthUsed", stockPlate.Length);
                     order.SetFieldValue("materialEntity", material.Id);
