@@ -38,15 +38,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         /// <param name="inventory">Entité d'inventaire.</param>
         private void SavePlateEntity(IContext context, StockPlate curStockPlate, IEntity inventory)
         {
-            // Looks for an existing item of this inventory so that saving the same plate again
+            // Looks for an existing item of this inventory for this plate so that saving the same plate again
             // updates that item instead of adding a second one.
             var xlist = context.EntityManager.GetEntityList(CommonConstants.InventoryItemTableName, InventoryItemConstants.FIELD_INVENTORYREF_ID, ConditionOperator.Equal, inventory.Id32);
             xlist.Fill(false);
             IEntity newStockItem = null;
             if (xlist.Count > 0)
             {
-                // When several items share the inventory, only the first one is updated.
-                newStockItem = xlist.FirstOrDefault();
+                // When several items of the inventory hold this plate, only the first one is updated.
+                newStockItem = xlist.FirstOrDefault(x => x.GetFieldValueAsString("F_85") == curStockPlate.Id.ToString());
             }
             if (newStockItem == null)
             {
