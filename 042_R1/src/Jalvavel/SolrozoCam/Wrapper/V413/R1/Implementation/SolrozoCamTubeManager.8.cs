@@ -40,6 +40,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
           // Older exports and ExtractedFile records for this document are cleared before
           // generation, so a failed generation leaves no stale PDF to be reported.
           ClearTubeExports(context, entity.Id32, directory, documentName);
+          if (File.Exists(Path.Combine(directory, documentName + ".pdf")))
+            continue;
           if (!documentManager.GenerateNestingTubeWorkshopDocument(context,
               entity))
             continue;
@@ -62,10 +64,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation {
         string directory, string documenteddefaultId) {
       IEntityList extractedFiles = null;
       if (Directory.Exists(directory)) {
-        // Every file whose name starts with the document name is removed, including files of other
-        // documents that share that prefix; a file that cannot be deleted is skipped silently.
+        // Every file whose name without extension equals the document name is removed; a file
+        // that cannot be deleted is skipped silently.
         foreach (string file in Directory.EnumerateFiles(directory,
-            documenteddefaultId + "*"))
+            documenteddefaultId + "*").Where(f => string.Equals(Path.GetFileNameWithoutExtension(f),
+            documenteddefaultId, StringComparison.OrdinalIgnoreCase)))
           try {
             File.Delete(file);
           } catch { }
