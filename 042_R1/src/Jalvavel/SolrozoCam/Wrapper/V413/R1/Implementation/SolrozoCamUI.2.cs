@@ -93,10 +93,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                             var nestingRepId = RemoteControlLink.EditToolingNesting(solrozoNestingEntity, out errorMessageList);
                             Log.WriteLog(ValvoNia.Base.Enums.LogEventType.DISPLAY, $"index id => Nesting Id : {nestingRepId}");
                             // result is combined with &=, so one failed edit makes the whole call
-                            // false, and from then on no later nesting is added to the preview
-                            // list even if its own edit succeeds.
-                            result &= RunProcessAndWait(nestingRepId, errorMessageList, 0, null);
-                            if (result)
+                            // false, while each nesting is added to the preview list when its own
+                            // edit succeeds.
+                            var editResult = RunProcessAndWait(nestingRepId, errorMessageList, 0, null);
+                            result &= editResult;
+                            if (editResult)
                             {
                                 // The entity id is stored rather than the remote id returned by
                                 // the edit, because the preview export works on nesting entity
