@@ -47,8 +47,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 ErrorMessageList = new ConcurrentBag<string>();
                 if ((nestingToSequenceList != null && nestingToSequenceList.Count > 0) || (nestingToEditList != null && nestingToEditList.Count > 0))
                 {
-                    // Nothing in this method ever adds to this list, so ExportDocumentList below
-                    // always receives an empty list.
+                    // Every nesting found in either list is added here and passed to
+                    // ExportDocumentList below.
                     List<long> nestingToExport = new List<long>();
                     if (nestingToSequenceList != null)
                     {
@@ -62,6 +62,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                                 // ends, so nestings are cleaned one after another and before the
                                 // export starts.
                                 Task.Run(() => CleanTree(nesting.Key)).Wait();
+                                nestingToExport.Add(refNesting);
                             }
                         }
                     }
@@ -80,6 +81,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                                 // every nesting to edit are cleared before the export is
                                 // triggered.
                                 Task.Run(() => CleanNestingContentsAndProperties(nesting.Key)).Wait();
+                                nestingToExport.Add(refNesting);
                             }
                         }
                     }
