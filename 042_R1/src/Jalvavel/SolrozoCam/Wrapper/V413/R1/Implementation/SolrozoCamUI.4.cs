@@ -125,6 +125,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             remoteControl.OnEdit3DResourceInfoEvent -= On3DResourceInfoEdited;
             remoteControl.OnEditReferenceTubeEvent -= OnReferenceTubeEdited;
             remoteControl.OnEditSequencedNestingEvent -= OnSequenceNestingResponse;
+            remoteControl.OnEditToolingNestingEvent -= OnToolingNestingEdited;
         }
 
         #region Event handler
@@ -152,7 +153,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 {
                     // The wait loop exits only when the response handler removes this id from
                     // pendingRequests; if no response ever arrives for the id, the loop never
-                    // ends, and the timeout argument is not applied to it.
+                    // ends, and a positive timeout argument only bounds how long the caller waits.
                     while (pendingRequests.ContainsKey(id))
                     {
                         System.Threading.Thread.Sleep(250);
@@ -168,7 +169,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
                 try
                 {
-                    task.Wait();
+                    if (!task.Wait(timeout > 0 ? timeout : System.Threading.Timeout.Infinite))
+                        throw new OperationCanceledException("No response received within " + timeout + " ms");
                 }
                 catch (OperationCanceledException e)
                 {
