@@ -405,10 +405,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 		{
 			var success = false;
 		    var nestingdata = BuildEditNestingData(guidsAdded, guidsDeleted, cuttingMachine, stockPlates);
+			if (nestingdata == null) return false;
 			
 			try
 			{
-				// A null nestingdata from BuildEditNestingData is still passed to EditNesting.
+				// A null nestingdata from BuildEditNestingData returns false before reaching EditNesting.
 				removeControlId = RemoteControlLink.EditNesting(nestingdata, ref errorMessageList);
 				success = true;
 			}
