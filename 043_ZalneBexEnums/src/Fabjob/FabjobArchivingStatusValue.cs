@@ -8,6 +8,6 @@ namespace ZalneBex.Enums.Fabjob
 		None,
 		ToBeArchived,
 		Archiving,
-		Archived = 2
+		Archived
 	}
 }
