@@ -21,6 +21,7 @@ namespace Jalvavel.Feedback
         /// </summary>
         public FeedbackServiceApp(string ip = "", int port = 8001) : base(port, ip)
         {
+            InitializeComponent();
         }
 
         protected override void Dispose(bool disposing)
