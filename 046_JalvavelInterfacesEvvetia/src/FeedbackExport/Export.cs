@@ -198,6 +198,7 @@ namespace Jalvavel.Interfaces.Evvetia.FeedbackExport
 
             if (tbl.Count > 0)
             {
+                this.dicFeedbackExportInfos.Clear();
                 // Planned and produced quantities for all projects of the batch, fetched in one
                 // query.
                 DataTable partQty = Project_Factory.GetProjectPartQuantities(new HashSet<int>(tbl.Select(fbk => fbk.COM_ID.ToInt32())));
