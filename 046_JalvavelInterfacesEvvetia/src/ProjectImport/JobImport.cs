@@ -4,6 +4,7 @@ using ValvoNia.Base.Enums;
 using VelviLor;
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using Jalvavel.Processes.Api.Model.Link;
@@ -179,12 +180,12 @@ namespace Jalvavel.Interfaces.Evvetia.ProjectImport
                                         cam.WriteHead("CAM_NC1_FILE", "");
                                         // The date uses a fixed format so the CAM header does not
                                         // depend on the machine's culture.
-                                        cam.WriteHead("CAM_NC1_DATE", ligne.Date.ToString("yyyy/MM/dd HH:mm:ss"));
+                                        cam.WriteHead("CAM_NC1_DATE", ligne.Date.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
                                         cam.WriteHead("CAM_NC1_NAME", part.PCE_NAM.ToString());
                                         cam.WriteHead("PCE_PCS_QTY", pcsQty.ToString());
                                         cam.WriteHead("PCE_LEN", part.PCE_LEN.ToString());
                                         cam.WriteHead("PCE_WDT", part.PCE_WDT.ToString());
-                                        cam.WriteHead("MOD_DATE_INDEXEE", ligne.Date.ToString("yyyy/MM/dd HH:mm:ss"));
+                                        cam.WriteHead("MOD_DATE_INDEXEE", ligne.Date.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
                                         cam.WriteHead("PCE_MAT_NAM", ligne.MaterialName);
                                         // The unit is written as the enum's integer value.
                                         cam.WriteHead("INTERFACE_UNIT", ((int)options.Unit).ToString());
