@@ -206,9 +206,9 @@ namespace Jalvavel.Interfaces.Lorralix.ExportJob
                 lastProjectName = projectName;
               }
 
-              // The node name is inserted unquoted into a DataTable filter expression, so a name
-              // with spaces or operators changes or breaks the expression.
-              string condition = "PST_ID = " + fjNestRow[ "PST_ID" ].ToString() + " AND NODE_NAM = " + fjNestRow[ "LableStrukturName" ].ToString();
+              // The node name is inserted as a quoted string literal, with single quotes doubled,
+              // into a DataTable filter expression.
+              string condition = "PST_ID = " + fjNestRow[ "PST_ID" ].ToString() + " AND NODE_NAM = '" + fjNestRow[ "LableStrukturName" ].ToString().Replace( "'", "''" ) + "'";
               DataRow[] filterdRow = allStructureNameAndId.Select( condition );
 
               if( filterdRow is
@@ -218,7 +218,7 @@ namespace Jalvavel.Interfaces.Lorralix.ExportJob
               {
                 sw.Write( string.Format( "[FILTER_KATEGORIE]\tARTIKELGRUPPEN\r\n" ) );
                 sw.Write( "\r\n[FILTER_WERT]\t" + filterdRow[ 0 ][ "CUT_POS_NUM" ].ToStringValue() + "\r\n" );
-                sw.Write( "\r\n[FILTER_ART]\t\t" + filterdRow[ 0 ][ "NODE_NAM" ].ToStringValue() );
+                sw.Write( "\r\n[FILTER_ART]\t\t" + filterdRow[ 0 ][ "NODE_NAM" ].ToStringValue() + "\r\n" );
                 sw.Write( string.Format( "[FILTER_LAENGE]\t\t{0}\r\n", filterdRow[ 0 ][ "NODE_LEN" ].ToDouble() ) );
                 sw.Write( string.Format( "[MENGE_PRO_ZUSCHNITT]\t{0}\r\n", fjNestRow[ "SEQ_CNT" ].ToInt32() ) );
                 sw.Write( "[ENDE]\r\n" );
