@@ -263,9 +263,10 @@ namespace Jalvavel.Interfaces.Lorralix.Import
             if (options != null){
                 // A non-null options object of another type is rejected with an exception; a null
                 // argument keeps the current options.
-                this.options = options as ImportOptions;
-                if (this.options == null)
+                ImportOptions importOptions = options as ImportOptions;
+                if (importOptions == null)
                     throw new ArgumentOutOfRangeException();
+                this.options = importOptions;
             }
         }
 
