@@ -157,6 +157,19 @@ namespace Jalvavel.Interfaces.Lorralix.Import
             return true;
         }
 
+        private static string EscapeLike(string value)
+        {
+            if (value == null) return null;
+            StringBuilder sbEsc = new StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '[' || c == ']' || c == '*' || c == '%') sbEsc.Append('[').Append(c).Append(']');
+                else if (c == '\'') sbEsc.Append("''");
+                else sbEsc.Append(c);
+            }
+            return sbEsc.ToString();
+        }
+
         public bool SetIdForElements()
         {
             strErrorMessage = string.Empty;
@@ -194,8 +207,8 @@ namespace Jalvavel.Interfaces.Lorralix.Import
             foreach (ClDataElement dataElement in clData)
             {
                 //on cherche la piece pour la compagnie importée
-                strSel = Strings.ImportSelectCompLike + dataElement.dataComSrc
-                        + Strings.AndPartNameLike + dataElement.dataPceNam + Strings.SelectLastSuffix;
+                strSel = Strings.ImportSelectCompLike + EscapeLike(dataElement.dataComSrc)
+                        + Strings.AndPartNameLike + EscapeLike(dataElement.dataPceNam) + Strings.SelectLastSuffix;
                 // Each element is first looked up under its own source company; only when that
                 // finds nothing is the local company name tried, and a local match overwrites
                 // dataComSrc so later steps use the local company.
@@ -212,8 +225,8 @@ namespace Jalvavel.Interfaces.Lorralix.Import
                 {
                     if (importOptions.IsValid())
                     {
-                        strSel = Strings.ImportSelectCompLike + importOptions.ComNam
-                        + Strings.AndPartNameLike + dataElement.dataPceNam + Strings.SelectLastSuffix;
+                        strSel = Strings.ImportSelectCompLike + EscapeLike(importOptions.ComNam)
+                        + Strings.AndPartNameLike + EscapeLike(dataElement.dataPceNam) + Strings.SelectLastSuffix;
                         row = dt.Select(strSel);
                         if (row.Length != 0)
                         {
@@ -377,6 +390,8 @@ namespace Jalvavel.Interfaces.Lorralix.Import
                 sb = new StringBuilder();
                 cam.SetPos(0);
                 cam.Open();
+                try
+                {
                 //run whole cam file
                 while (cam.LitNextEntite())
                 {
@@ -414,7 +429,11 @@ namespace Jalvavel.Interfaces.Lorralix.Import
                         sb.Append(cam.ToString());
                     }
                 }
-                cam.CloseFile();
+                }
+                finally
+                {
+                    cam.CloseFile();
+                }
                 // The result file is written only after every block has been processed, and any
                 // existing file at that path is overwritten.
                 using (StreamWriter outfile = new StreamWriter(resFileName, false))
