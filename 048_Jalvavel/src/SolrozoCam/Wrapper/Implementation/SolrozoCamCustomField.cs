@@ -7,14 +7,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
     {
         #region Fields
         /// <summary>
-        /// Static and shared by every instance: each constructor call replaces it, so the last
-        /// constructed field decides which implementation all instances forward to.
+        /// Held per instance: each constructor call fetches the implementation this field
+        /// forwards to.
         /// </summary>
-        static ISolrozoCamCustomField _implementation;
+        ISolrozoCamCustomField _implementation;
 
         /// <summary>
-        /// These backing fields are only set through the properties; SetValues forwards its
-        /// arguments without storing them here.
+        /// These backing fields are set through the properties or by SetValues, which also
+        /// forwards its arguments.
         /// </summary>
         string _key;
         string _name;
@@ -38,8 +38,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         /// </summary>
         public SolrozoCamCustomField(string key, string name, FieldDescriptionType fieldType, FieldDescriptionEditableType fieldEditable, FieldDescriptionVisibilityType fieldVisible, string libUnit = null) : this()
         {
-            // The properties of this object stay at their defaults after this call, because
-            // SetValues does not copy the values locally.
+            // SetValues copies the values into the properties of this object as well.
             SetValues(key, name, fieldType, fieldEditable, fieldVisible, libUnit);
         }
 
@@ -129,7 +128,12 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         /// </summary>
         public void SetValues(string key, string name, FieldDescriptionType fieldType, FieldDescriptionEditableType fieldEditable, FieldDescriptionVisibilityType fieldVisible, string libUnit = null)
         {
-            // Silently ignored when no implementation was loaded; libUnit is passed through
+            _key = key;
+            _name = name;
+            _fieldType = fieldType;
+            _fieldEditable = fieldEditable;
+            _fieldVisible = fieldVisible;
+            // Forwarding is skipped when no implementation was loaded; libUnit is passed through
             // unchanged, null included.
             _implementation?.SetValues(key, name, fieldType, fieldEditable, fieldVisible, libUnit);
         }
