@@ -179,6 +179,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
 		public bool BackupNestingList(string fileName, HashSet<int> nestingBonList)
 		{
 			List<INesting> global_exportNestingList = new List<INesting>();
+			if (nestingManager == null) { return false; }
 			try
 			{
 				// Engine messages are forwarded only while the stages are read and the backup
