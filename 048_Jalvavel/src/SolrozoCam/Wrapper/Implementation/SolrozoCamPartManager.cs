@@ -163,19 +163,28 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
 
         public List<long> PartSendToProduction(List<NestPart> nestParts, string plmUserName, bool validPrep, bool forceCreation)
         {
-            // The handler is subscribed before the null check, so a missing backend throws here
-            // and never reaches the empty-list default below.
-            m_solrozoCamPartManager.SolrozoCamError += RaiseSolrozoCAMError;
-            List<long> res = m_solrozoCamPartManager == null ? null : m_solrozoCamPartManager.PartSendToProduction(nestParts, plmUserName, validPrep, forceCreation);
+            // The handler is subscribed only when a backend exists, so a missing backend reaches
+            // the empty-list default below.
+            List<long> res = null;
+            if (m_solrozoCamPartManager != null)
+            {
+                m_solrozoCamPartManager.SolrozoCamError += RaiseSolrozoCAMError;
+                try
+                {
+                    res = m_solrozoCamPartManager.PartSendToProduction(nestParts, plmUserName, validPrep, forceCreation);
+                }
+                finally
+                {
+                    // Detached in a finally block, as in CheckCustomFields.
+                    m_solrozoCamPartManager.SolrozoCamError -= RaiseSolrozoCAMError;
+                }
+            }
             // Callers get an empty list instead of null, whether there is no backend or the
             // backend returns null.
             if (res == null)
             {
                 res = new List<long>();
             }
-            // Not in a finally block, so an exception from the call leaves the handler attached,
-            // unlike in CheckCustomFields.
-            m_solrozoCamPartManager.SolrozoCamError -= RaiseSolrozoCAMError;
             return res;
         }
 
@@ -186,13 +195,22 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
 
         public bool PartUpdateItemList(List<NestPart> nestParts)
         {
-            // The same subscribe-before-check order as in PartSendToProduction, so the true
-            // default is never reached without a backend.
-            m_solrozoCamPartManager.SolrozoCamError += RaiseSolrozoCAMError;
+            // The same subscription handling as in PartSendToProduction.
             // True with no backend, matching the removal and deletion calls, while export and
             // rotation calls default to false.
-            bool res = (m_solrozoCamPartManager == null) ? true : m_solrozoCamPartManager.PartUpdateItemList(nestParts);
-            m_solrozoCamPartManager.SolrozoCamError -= RaiseSolrozoCAMError;
+            bool res = true;
+            if (m_solrozoCamPartManager != null)
+            {
+                m_solrozoCamPartManager.SolrozoCamError += RaiseSolrozoCAMError;
+                try
+                {
+                    res = m_solrozoCamPartManager.PartUpdateItemList(nestParts);
+                }
+                finally
+                {
+                    m_solrozoCamPartManager.SolrozoCamError -= RaiseSolrozoCAMError;
+                }
+            }
             return res;
         }
 
