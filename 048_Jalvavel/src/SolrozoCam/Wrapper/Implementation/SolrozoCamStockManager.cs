@@ -40,14 +40,20 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         /// </summary>
         public bool SetStockPlates(List<Solrozo.Base.Model.StockPlate> stockPlates, string agiName, bool updateOnly)
         {
-            // This subscription uses the field without a null check, unlike the call below.
-            _stockManager.SolrozoCamError += RaiseSolrozoCAMError;
             // A missing inner manager reports true.
-            var res = _stockManager?.SetStockPlates(stockPlates, agiName, updateOnly) ?? true;
-            // Unsubscribing afterwards keeps the shared inner manager from holding this wrapper
-            // and raising duplicate relays on later calls.
-            _stockManager.SolrozoCamError -= RaiseSolrozoCAMError;
-            return res;
+            if (_stockManager == null)
+                return true;
+            _stockManager.SolrozoCamError += RaiseSolrozoCAMError;
+            try
+            {
+                return _stockManager.SetStockPlates(stockPlates, agiName, updateOnly);
+            }
+            finally
+            {
+                // Unsubscribing afterwards keeps the shared inner manager from holding this wrapper
+                // and raising duplicate relays on later calls.
+                _stockManager.SolrozoCamError -= RaiseSolrozoCAMError;
+            }
         }
         public bool ChangeStockPlates(Solrozo.Base.Model.StockPlate stockPlate, string agiName)
         {
