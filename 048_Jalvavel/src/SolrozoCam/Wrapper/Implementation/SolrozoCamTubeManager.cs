@@ -193,11 +193,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
 
             if (_solrozoCamTubeManager != null)
             {
-                // Only errors are relayed here, not messages, and with no finally an exception
-                // leaves the handler attached.
+                // Only errors are relayed here, not messages.
                 _solrozoCamTubeManager.SolrozoCamError += RaiseSolrozoCAMError;
-                result = _solrozoCamTubeManager.FindReferenceTube(partName, cutMachineId);
-                _solrozoCamTubeManager.SolrozoCamError -= RaiseSolrozoCAMError;
+                try
+                {
+                    result = _solrozoCamTubeManager.FindReferenceTube(partName, cutMachineId);
+                }
+                finally
+                {
+                    _solrozoCamTubeManager.SolrozoCamError -= RaiseSolrozoCAMError;
+                }
             }
 
             return result;
