@@ -15,11 +15,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
     public class SolrozoCamUI : SolrozoCamBase, ISolrozoCamUI
     {
         /// <summary>
-        /// This field is static, so every instance shares one inner UI. Each constructor call
-        /// replaces it for all existing instances, and the context and user setters write through
-        /// to that shared object.
+        /// Each instance holds its own inner UI, and the context and user setters write through
+        /// to that object.
         /// </summary>
-        private static ISolrozoCamUI _ISolrozoCamUI;
+        private ISolrozoCamUI _ISolrozoCamUI;
 
         public event Started SolrozoCAMStarted
         {
@@ -89,8 +88,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         {
             get
             {
-                // The getter reads the shared field once into a local, so a constructor running on
-                // another thread cannot swap it between the null test and the member access.
                 // Returns null when no inner UI was obtained.
                 ISolrozoCamUI iSolrozoCamUI = _ISolrozoCamUI;
                 return ((iSolrozoCamUI != null ? 1 : 0) == 0 ? null : iSolrozoCamUI.SolrozoCamContext);
@@ -125,7 +122,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         }
 
         /// <summary>
-        /// Takes the inner UI from SolrozoCamManager and overwrites the shared static field.
+        /// Takes the inner UI from SolrozoCamManager and stores it in this instance's field.
         /// </summary>
         public SolrozoCamUI() => _ISolrozoCamUI = SolrozoCamManager.GetSolrozoCamUIInstance();
 
@@ -149,7 +146,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
             {
                 // Handlers are attached only for the length of one call. The finally block
                 // detaches them even if the inner call throws, so repeated calls never stack
-                // duplicate handlers on the shared inner UI.
+                // duplicate handlers on the inner UI.
                 _ISolrozoCamUI.SolrozoCamError += RaiseSolrozoCAMError;
                 try
                 {
@@ -314,9 +311,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
             bool mParameterWindow = true;
             if (_ISolrozoCamUI != null)
             {
-                // No error handler is attached here, so error notices raised by the inner UI
-                // during document viewing do not reach this wrapper's subscribers.
                 _ISolrozoCamUI.SolrozoCAMStarted += RaiseSolrozoCAMStarted;
+                _ISolrozoCamUI.SolrozoCamError += RaiseSolrozoCAMError;
                 _ISolrozoCamUI.SolrozoCamMessage += RaiseSolrozoMessageEvent;
                 try
                 {
@@ -325,6 +321,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
                 finally
                 {
                     _ISolrozoCamUI.SolrozoCamMessage -= RaiseSolrozoMessageEvent;
+                    _ISolrozoCamUI.SolrozoCamError -= RaiseSolrozoCAMError;
                     _ISolrozoCamUI.SolrozoCAMStarted -= RaiseSolrozoCAMStarted;
                 }
             }
