@@ -7,10 +7,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
     public class SolrozoCamUser : SolrozoCamBase, ISolrozoCamUser
     {
         /// <summary>
-        /// Static, so every SolrozoCamUser shares one underlying instance and each new constructor
-        /// call replaces it for all existing wrappers.
+        /// Held per instance, so each SolrozoCamUser keeps the underlying instance its constructor
+        /// fetched.
         /// </summary>
-        private static ISolrozoCamUser _solrozoCamUser;
+        private ISolrozoCamUser _solrozoCamUser;
 
         /// <inheritdoc cref="ISolrozoCamUser.Id" />
         public long Id => _solrozoCamUser?.Id ?? -1;
@@ -32,10 +32,18 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         {
             // The handler is attached only for the duration of this call, so errors raised by the
             // underlying lookup reach this wrapper's SolrozoCamError subscribers.
-            _solrozoCamUser.SolrozoCamError += RaiseSolrozoCAMError;
-            var result = _solrozoCamUser?.FindUser(solrozoCamContext, userName) ?? false;
-            _solrozoCamUser.SolrozoCamError -= RaiseSolrozoCAMError;
-            return result;
+            var solrozoCamUser = _solrozoCamUser;
+            if (solrozoCamUser == null)
+                return false;
+            solrozoCamUser.SolrozoCamError += RaiseSolrozoCAMError;
+            try
+            {
+                return solrozoCamUser.FindUser(solrozoCamContext, userName);
+            }
+            finally
+            {
+                solrozoCamUser.SolrozoCamError -= RaiseSolrozoCAMError;
+            }
         }
 
         /// <inheritdoc cref="ISolrozoCamUser.User" />
