@@ -6,7 +6,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
 {
     public class SolrozoCamUtil : SolrozoCamBase, ISolrozoCamUtil
     {
-        private static ISolrozoCamUtil _solrozoCamUtil;
+        private ISolrozoCamUtil _solrozoCamUtil;
 
         /// <summary>
         /// Returns null when no underlying instance was obtained.
@@ -15,11 +15,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         public string ModelName { get => _solrozoCamUtil?.ModelName ?? null; set { if (_solrozoCamUtil != null) _solrozoCamUtil.ModelName = value; } }
         public SolrozoCamUtil(string modelName = "")
         {
-            // Static field, so constructing any SolrozoCamUtil replaces the instance seen by all
-            // others.
+            // Instance field, so each SolrozoCamUtil keeps its own instance.
             _solrozoCamUtil = SolrozoCamManager.GetSolrozoCamUtilInstance();
-            // Dereferenced without a null check, unlike the property setter above.
-            _solrozoCamUtil.ModelName = modelName;
+            // Null-checked, like the property setter above.
+            if (_solrozoCamUtil != null) _solrozoCamUtil.ModelName = modelName;
         }
     }
 }
