@@ -257,7 +257,7 @@ namespace Jalvavel.SolrozoCam.Wrapper
 
             // The R1/R2 split is checked only for the version text equal to this constant. Every
             // other release passes on the prefix match alone.
-            if (versionInfo.VersionText == Constants.RegistrySolrozoCamVersion401)
+            if (versionInfo.VersionText == VersionPlmFix412_2021_02)
             {
                 var currPlmFix = ExtractMajorMinor(version);
                 // No readable build number counts as R1, so R2 is never picked without one.
