@@ -46,9 +46,8 @@ namespace Jalvavel.SolrozoCam.Wrapper
                     // non-zero.
                     ComputeNestingInfo(plateNestingInfos, ValvoNia.Base.Traduction.TradWord("CutNumber"), ValvoNia.Base.Traduction.TradWord("CutNumberDescription"), totalLength, totalTimeMinutes, cutNumber);
 
-                    totalLength = GetDoubleValue(dynamicInstance, "lblPierceCutsNumber");
-                    totalTimeMinutes = GetDoubleValue(dynamicInstance, "lblStartCutsNumber");
-                    ComputeNestingInfo(plateNestingInfos, ValvoNia.Base.Traduction.TradWord("PierceNumber"), ValvoNia.Base.Traduction.TradWord("CutNumberDescription"), totalLength, totalTimeMinutes, null);
+                    cutNumber = GetDoubleValue(dynamicInstance, "lblPierceCutsNumber");
+                    ComputeNestingInfo(plateNestingInfos, ValvoNia.Base.Traduction.TradWord("PierceNumber"), ValvoNia.Base.Traduction.TradWord("CutNumberDescription"), null, null, cutNumber);
 
                 }
                 catch (Exception)
@@ -226,8 +225,8 @@ namespace Jalvavel.SolrozoCam.Wrapper
             if (offcutFileRealName.Contains(".alm"))
                 offcutFileRealName = offcutFileRealName.Replace(".alm", "").Replace("__", "~");
 
-            // Only the file name part of the argument is kept and placed under the offcuts folder.
-            return Path.Combine(Jalvavel.Solrozo.Base.Helpers.SolrozoPathHelper.GetMetOffcutsPath(), Path.GetFileName(offcutFileName));
+            // Only the file name part of the cleaned name is kept and placed under the offcuts folder.
+            return Path.Combine(Jalvavel.Solrozo.Base.Helpers.SolrozoPathHelper.GetMetOffcutsPath(), Path.GetFileName(offcutFileRealName));
         }
     }
 }
