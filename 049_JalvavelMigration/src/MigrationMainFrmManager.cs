@@ -706,9 +706,9 @@ namespace Jalvavel.Migration
                 {
                     form.tbLog.Invoke(new TextAppender(appendText), Jalvavel.Migration.Properties.Resources.processingMaterial);
                     int current = 0;
-                    // The strict-material flag only changes whether the refused count is written
-                    // to the log below.
-                    migration.Material(basePath, form.nodeMaterial.Checked, out nb_faits, out nb_fails, out current);
+                    // The strict-material flag is passed to Material and also decides whether the
+                    // refused count is written to the log below.
+                    migration.Material(basePath, form.nodeStrictMaterial.Checked, out nb_faits, out nb_fails, out current);
                     form.tbLog.Invoke(new TextAppender(appendText), Jalvavel.Migration.Properties.Resources.effectedItems +
                         nb_faits.ToString());
                     form.tbLog.Invoke(new TextAppender(appendText), "");
@@ -899,6 +899,10 @@ namespace Jalvavel.Migration
                         form.tbLog.Invoke(new TextAppender(appendText), Jalvavel.Migration.Properties.Resources.noCompany);
                     }
                 }
+            }
+            if (form.bgwProcess.CancellationPending)
+            {
+                e.Cancel = true;
             }
         }
         /// <summary>
