@@ -43,9 +43,9 @@ namespace Jalvavel.Interfaces.Alnelix.Data
             }
             catch
             {
-                // Any failure, including no current connection, comes back as null rather than an
+                // Any failure, including no current connection, is passed on to the caller as an
                 // exception.
-                return null;
+                throw;
             }
         }
 
