@@ -154,11 +154,12 @@ namespace Jalvavel.Interfaces.Alnelix.JobExport
             this.exportFolderPath = exportFolderPath;
 
             int mefId = -1;
+            this.nestingPartsTable = null;
 
             try
             {
-                // Any other parameter type leaves the parts table as whatever a previous run set,
-                // since the field is not cleared here.
+                // Any other parameter type leaves the parts table empty, since the field is
+                // cleared above.
                 if (parameters is ProjectExportParameters)
                 {
                     ProjectExportParameters exportParameters = (ProjectExportParameters)parameters;
