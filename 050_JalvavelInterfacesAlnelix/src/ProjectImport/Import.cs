@@ -198,12 +198,12 @@ namespace Jalvavel.Interfaces.Alnelix.ProjectImport
                                 myCam.WriteHead(Profile_Param.N_Lieu, "0");
                                 myCam.WriteHead(Profile_Param.N_SubProjectName, "0");
                                 string part = row.PartCode.ToTrim();
-                                // Removes the last six characters. For "AB12_TR1/TR2" this gives
-                                // "AB12_T", because the suffix being matched is eight characters
+                                // Removes the last eight characters. For "AB12_TR1/TR2" this gives
+                                // "AB12", because the suffix being matched is eight characters
                                 // long.
                                 if (part.Contains(@"_TR1/TR2"))
                                 {
-                                    part = part.Substring(0, part.Length - 6);
+                                    part = part.Substring(0, part.Length - 8);
                                 }
                                 myCam.WriteHead(Profile_Param.N_InfoClient, part);
                                 myCam.WriteHead(Profile_Param.N_Designation, string.Empty);
