@@ -31,13 +31,13 @@ namespace Jalvavel.Interfaces.Brinolor.FeedbackImport
 
             foreach (Ws_Row ws in wsTable)
             {
-                if (feedbackLine.WorkstationCode.Trim() != ws["WORKSTATION"].ToString().Trim())
+                if ((feedbackLine.WorkstationCode ?? string.Empty).Trim() != ws["WORKSTATION"].ToString().Trim())
                     continue;
 
-                if (feedbackLine.WorkstationDescription.Trim() != ws["DESCRIPTION"].ToString().Trim())
+                if ((feedbackLine.WorkstationDescription ?? string.Empty).Trim() != ws["DESCRIPTION"].ToString().Trim())
                     continue;
 
-                if (feedbackLine.WorkstationName.Trim() != ws["NAME"].ToString().Trim())
+                if ((feedbackLine.WorkstationName ?? string.Empty).Trim() != ws["NAME"].ToString().Trim())
                     continue;
 
                 return ws;
