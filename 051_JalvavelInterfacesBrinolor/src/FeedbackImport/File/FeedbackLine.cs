@@ -21,6 +21,10 @@ namespace Jalvavel.Interfaces.Brinolor.FeedbackImport.File
                         // The first field packs two numbers: the first eight digits become mefNum
                         // and the next two the process number, e.g. "1234567801" gives 12345678
                         // and 1.
+                        if (values[index].Length < 10)
+                        {
+                            return false;
+                        }
                         if (!int.TryParse(values[index].Substring(0, 8), out mefNum))
                         {
                             return false;
@@ -49,6 +53,10 @@ namespace Jalvavel.Interfaces.Brinolor.FeedbackImport.File
                     }
                     case 3:
                     {
+                        if (values[index].Length < 6)
+                        {
+                            return false;
+                        }
                         workstationName = values[index].Substring(0, 6);
                         continue;
                     }
@@ -62,12 +70,17 @@ namespace Jalvavel.Interfaces.Brinolor.FeedbackImport.File
                         }
                         // The code is the first two characters of the process number minus the
                         // group number, e.g. 45 - 3 gives "42".
+                        string codeText = (processNum - workstationGroupNum).ToString();
                         workstationCode =
-                            (processNum - workstationGroupNum).ToString().Substring(0, 2);
+                            codeText.Length < 2 ? codeText : codeText.Substring(0, 2);
                         continue;
                     }
                     case 5:
                     {
+                        if (values[index].Length < 2)
+                        {
+                            return false;
+                        }
                         workstationDescription = values[index].Substring(0, 2);
                         continue;
                     }
