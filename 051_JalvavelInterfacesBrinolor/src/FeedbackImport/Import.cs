@@ -114,6 +114,7 @@ namespace Jalvavel.Interfaces.Brinolor.FeedbackImport
 
         private void DoImport()
         {
+            wsTable = null;
             if (filePath != null && filePath.Length > 0)
                 for (int i = 0; i < filePath.Length; i++)
                     ImportFile(filePath[i]);
@@ -135,8 +136,8 @@ namespace Jalvavel.Interfaces.Brinolor.FeedbackImport
         }
 
         /// <summary>
-        /// Loaded once from the section in the options and cached, so later changes to Section do
-        /// not reload the workstation table.
+        /// Loaded from the section in the options and cached for the current run, so each run
+        /// reloads the workstation table.
         /// </summary>
         private Ws_Table GetWsTable()
         {
@@ -191,6 +192,8 @@ namespace Jalvavel.Interfaces.Brinolor.FeedbackImport
                                 //Legge le lavorazioni visualizzabili nel programma di controllo di produzione (ProdCtrl)
                                 foreach (DataRow processingRow in processingRows)
                                 {
+                                    if (feedbackQuantity <= 0) break;
+
                                     //Colonne che fanno riferimento alla vista [vw_feedback_man]
                                     View_Feedback_Man_Row viewFeedbackManRow = view_Feedback_Man.Select($"{nameof(View_Feedback_Man_Row.FEEDBACK_ID)} = {processingRow[nameof(Processing_Fabdet_Row.FEEDBACK_ID)].ToInt32()}").FirstOrDefault();
 
