@@ -88,7 +88,7 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.True(file.Write(this.dir, new DateTime(2024, 3, 5)));
             Assert.True(file.Write(this.dir, new DateTime(2024, 3, 5)));
 
-            string expected = "12345678;13;202435;ABCDE;WSNAME;3;Saw";
+            string expected = "12345678;13;20240305;ABCDE;WSNAME;3;Saw";
             Assert.Equal(new[] { expected, expected }, File.ReadAllLines(Path.Combine(this.dir, ExportFile.FileName)));
         }
     }

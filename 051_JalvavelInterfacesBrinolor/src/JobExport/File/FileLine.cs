@@ -157,9 +157,9 @@ namespace Jalvavel.Interfaces.Brinolor.JobExport.File
 
         static string GetFormattedDateTime(DateTime dt)
         {
-            // Month and day are not zero-padded, e.g. 5 March 2024 gives "202435", so different
-            // dates can produce the same text.
-            return String.Format(@"{0}{1}{2}", dt.Year, dt.Month, dt.Day);
+            // Month and day are zero-padded, e.g. 5 March 2024 gives "20240305", so different
+            // dates produce different text.
+            return String.Format(@"{0}{1:00}{2:00}", dt.Year, dt.Month, dt.Day);
         }
 
         /// <summary>
