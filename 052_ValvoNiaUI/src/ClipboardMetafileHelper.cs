@@ -49,10 +49,14 @@ namespace ValvoNia.UI
                         {
                             IntPtr hRes = SetClipboardData(14 /*CF_ENHMETAFILE*/, hEMF2);
                             // Success only when the clipboard returns the same handle; on failure
-                            // the copy is neither owned by the clipboard nor deleted here.
+                            // the copy is not owned by the clipboard and is deleted below.
                             bResult = hRes.Equals(hEMF2);
                             CloseClipboard();
                         }
+                    }
+                    if (!bResult)
+                    {
+                        DeleteEnhMetaFile(hEMF2);
                     }
                 }
                 // Runs whether or not the clipboard step succeeded, so the handle taken from the
