@@ -390,6 +390,7 @@ namespace ValvoNia.UI
                             }
 
                             if (regInstance != null)
+                            using (regInstance)
                             {
                                 var names = regInstance.GetValueNames();
 
@@ -477,6 +478,10 @@ namespace ValvoNia.UI
                 // they are.
                 Log.WriteLog(e, string.Format(Properties.Resources.DBChooserControl_GetDatabasesList_Problem_with_Instance__0___Database__1___User__2___Pass__3_, _serverName, _databaseName, _userName, "***"), Properties.Resources.DBChooserControl_GetDatabasesList, false);
             }
+            finally
+            {
+                conn.Dispose();
+            }
 
             // A null result means the connection or query failed; the caller then shows only the
             // action entries.
@@ -532,6 +537,7 @@ namespace ValvoNia.UI
             catch (Exception ex)
             {
                 Log.WriteLog(ex, Properties.Resources.DBChooserControl_BackgroundWorkerDoWork_BackgroundWorkerProblem, Properties.Resources.DBChooserControl_BackgroundWorkerDoWork, false);
+                throw;
             }
         }
 
@@ -540,9 +546,8 @@ namespace ValvoNia.UI
         /// </summary>
         void BackgroundWorkerRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // A fault inside DoWork is caught and logged there, so a failed query usually arrives
-            // here with Error null and a null Result and is handled as an empty success rather
-            // than by the fallback branch below.
+            // A fault inside DoWork is logged there and passed on, so it arrives here in Error
+            // and is handled by the fallback branch below.
             if ((e.Error == null) && !(e.Cancelled))
             {
                 if (_currentJob == _Job.wjServer)
@@ -574,11 +579,9 @@ namespace ValvoNia.UI
                             try
                             {
                                 Version v = new Version(drName[@"Version"].ToString());
-                                // Any version with a major number of 11 or more counts as usable,
-                                // e.g. "11.0.2100" passes and "10.50.1600" does not. This
-                                // threshold differs from MinVersion (14), which InitialValues
-                                // uses.
-                                if (v.Major > 10)
+                                // Only a version whose major number is at least MinVersion (14)
+                                // counts as usable, the same threshold InitialValues uses.
+                                if (v.Major >= MinVersion)
                                 {
                                     isAllowed = true;
                                 }
@@ -623,12 +626,12 @@ namespace ValvoNia.UI
                             foreach (DataRow drName in dt.Rows)
                             {
                                 // Each schema row is read through the column named by LA; a name
-                                // is kept only when Windows.IndexOf returns a negative index and
+                                // is kept only when it is none of the names listed in Windows and
                                 // it does not start with SYSTEM, and every other row is logged and
                                 // skipped.
                                 var luName = drName[LA].ToString();
 
-                                if ((Windows.IndexOf(luName) < 0) && !luName.StartsWith(SYSTEM))
+                                if (!Windows.Split(',').Contains(luName) && !luName.StartsWith(SYSTEM))
                                 {
                                     Log.WriteLog(LogEventType.Debug, string.Format(Properties.Resources.DBChooserControl_BackgroundWorkerRunWorkerCompleted_List_Found, luName), Properties.Resources.DBChooserControl_BackgroundWorkerRunWorkerCompleted, "");
                                     serverList.Add(luName);
