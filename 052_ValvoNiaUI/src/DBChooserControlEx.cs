@@ -352,14 +352,15 @@ namespace ValvoNia.UI
                                 if (Environment.Is64BitOperatingSystem)
                                     _insKey = _regKey.OpenSubKey(name: @"SOFTWARE\Wow6432Node\Microsoft\Microsoft SQL Server", writable: false);
                             }
+                            using (_insKey)
                             if (_insKey != null)
                             {
-                                string[] _versions = _insKey.GetValueNames();
+                                string[] _versions = _insKey.GetValue("InstalledInstances") as string[] ?? new string[0];
                                 for (var _i = 0; _i < _versions.Length; _i++)
                                 {
                                     var _instance = _versions[_i];
-                                    // Each value name under the key is treated as an instance name
-                                    // and combined with the machine name, e.g. "PC01\SQLEXPRESS".
+                                    // Each entry of the installed-instances list is an instance name
+                                    // and is combined with the machine name, e.g. "PC01\SQLEXPRESS".
                                     var _server = $@"{Environment.MachineName}\{_instance}";
                                     // When a server name was requested, only the registry entry
                                     // whose full name matches it exactly is added.
@@ -369,9 +370,8 @@ namespace ValvoNia.UI
                                     var _row = _availableSqlServers.NewRow();
                                     _row["Name"] = _server;
                                     _row["Server"] = Environment.MachineName;
-                                    _row["Instance Name"] = _instance;
-                                    _row["Is Local"] = bool.FalseString;
-                                    _row["Local"] = bool.TrueString;
+                                    _row["Instance"] = _instance;
+                                    _row["IsLocal"] = true;
                                     _availableSqlServers.Rows.Add(_row);
                                 }
                             }
@@ -417,6 +417,10 @@ namespace ValvoNia.UI
                 // of failing.
                 _ret = null;
             }
+            finally
+            {
+                _connection.Dispose();
+            }
             return _ret;
         }
 
@@ -453,6 +457,7 @@ namespace ValvoNia.UI
             catch (Exception _e)
             {
                 Log.WriteLog(_e, Properties.Resources.TEXT_backgroundError, "doWork");
+                throw;
             }
         }
 
@@ -519,10 +524,9 @@ namespace ValvoNia.UI
                             foreach (DataRow _row in _tab.Rows)
                             {
                                 string _baseName = _row[columnName: "database_name"].ToString();
-                                // A name is skipped when it occurs anywhere inside this
-                                // comma-separated text of system database names; names starting
-                                // with ReportServer are skipped too.
-                                if ("master,model,msdb,tempdb".IndexOf(_baseName) < 0)
+                                // A name is skipped when it equals one of the system database
+                                // names; names starting with ReportServer are skipped too.
+                                if (!new[] { "master", "model", "msdb", "tempdb" }.Contains(_baseName))
                                 {
                                     if (!_baseName.StartsWith("ReportServer"))
                                     {
