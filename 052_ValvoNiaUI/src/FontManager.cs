@@ -100,8 +100,9 @@ namespace ValvoNia.UI {
             // Scales the em size so the line spacing fits the height less 7 pixels; a height of 20
             // with em equal to line spacing gives 13.
             var fSize = (float)((hIt - 7f) * em / lineSpacingPixel);
-            newFont = new System.Drawing.Font(newFont.FontFamily, fSize, newFont.Style, System.Drawing.GraphicsUnit.Pixel);
-            return newFont;
+            var scaledFont = new System.Drawing.Font(newFont.FontFamily, fSize, newFont.Style, System.Drawing.GraphicsUnit.Pixel);
+            newFont.Dispose();
+            return scaledFont;
         }
 
         public System.Drawing.Font Font {
