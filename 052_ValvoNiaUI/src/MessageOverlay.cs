@@ -14,14 +14,14 @@ namespace ValvoNia.UI
         private Control _control;
 
         /// <summary>
-        /// Цвет фона сообщения. По умолчанию <see cref="System.Drawing.Color.Gray"/>.
+        /// Цвет фона сообщения. По умолчанию светло-серый (224, 223, 227).
         /// </summary>
-        private System.Drawing.Color _backColor = System.Drawing.Color.Gray;
+        private System.Drawing.Color _backColor = System.Drawing.Color.FromArgb(224, 223, 227);
 
         /// <summary>
-        /// Цвет текста сообщения. По умолчанию <see cref="System.Drawing.Color.Gray"/>.
+        /// Цвет текста сообщения. По умолчанию <see cref="System.Drawing.Color.Black"/>.
         /// </summary>
-        private System.Drawing.Color _textColor = System.Drawing.Color.Gray;
+        private System.Drawing.Color _textColor = System.Drawing.Color.Black;
 
         /// <summary>
         /// Фон.
@@ -151,8 +151,8 @@ namespace ValvoNia.UI
 
                 // Alpha 100 of 255 keeps the content below partly visible; both gradient ends are
                 // the same color, so the fill is uniform.
-                var fillColor = System.Drawing.Color.FromArgb(100, 224, 223, 227);
-                using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(rect, fillColor, System.Drawing.Color.FromArgb(100, 224, 223, 227), 45F))
+                var fillColor = System.Drawing.Color.FromArgb(100, _backColor);
+                using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(rect, fillColor, fillColor, 45F))
                 {
                     g.FillRectangle(brush, rect);
                 }
@@ -167,7 +167,10 @@ namespace ValvoNia.UI
                         format.LineAlignment = System.Drawing.StringAlignment.Center;
                         // Centered on both axes inside the inset box; text too long for it is
                         // wrapped and clipped by DrawString.
-                        g.DrawString(_messageString, font, System.Drawing.Brushes.Black, rect, format);
+                        using (var textBrush = new System.Drawing.SolidBrush(_textColor))
+                        {
+                            g.DrawString(_messageString, font, textBrush, rect, format);
+                        }
                     }
                 }
             }
