@@ -24,6 +24,7 @@ namespace ValvoNia.UI
         private bool m_IsBusy = false;
         private bool m_WorkerSupportsCancellation = false;
         private bool m_Join = false;
+        private readonly object SyncJoin = new object();
         private RunWorkerCompletedEventArgs m_ComplitEventArgs = null;
 
         private AsyncOperation Asyncop = null;
@@ -139,17 +140,20 @@ namespace ValvoNia.UI
                             // after a cancel and completion is never raised twice.
                             if (Thread == this.WorkerThread.ManagedThreadId)
                             {
-                                new AutoSetBusy(SetBusy).Invoke(false);
                                 // Erreur is still null on success, and set by the catch before
                                 // this finally runs, so Error reflects the DoWork outcome.
-                                m_ComplitEventArgs = new RunWorkerCompletedEventArgs(this.EventArgs.Result, Erreur, EventArgs.Cancel);
                                 // While Join is waiting, nothing is posted. Join raises the event
                                 // itself from m_ComplitEventArgs once the thread has ended.
-                                if (!this.m_Join) this.Asyncop.PostOperationCompleted(CompletedCallBack, m_ComplitEventArgs);
+                                RaiseCompleted(new RunWorkerCompletedEventArgs(this.EventArgs.Result, Erreur, EventArgs.Cancel));
                             }
                         }
                     }
                 }
+            }
+            else if (this.IsBusy)
+            {
+                // Without a handler the run ends at once and reports an empty result.
+                RaiseCompleted(new RunWorkerCompletedEventArgs(null, null, false));
             }
         }
         //
@@ -175,9 +179,9 @@ namespace ValvoNia.UI
         //     uniquement les ressources non managées.
         protected override void Dispose(bool disposing)
         {
-            // This goes through CancelAsync(true), so its checks apply here as well, including the
-            // exception when WorkerSupportsCancellation is false.
-            if (this.IsBusy) this.CancelAsync();
+            // This goes through CancelAsync(true) only when WorkerSupportsCancellation is true;
+            // otherwise the running task is left to end on its own.
+            if (this.IsBusy && this.WorkerSupportsCancellation) this.CancelAsync();
             base.Dispose(disposing);
         }
         // Résume :
@@ -262,7 +266,8 @@ namespace ValvoNia.UI
             {
                 // The flag is set before blocking. This stops the worker from posting and makes
                 // CancelAsync throw during the wait.
-                this.m_Join = true;
+                lock (this.SyncJoin) { this.m_Join = this.IsBusy; }
+                if (!this.m_Join) return;
                 this.WorkerThread.Join();
                 this.OnRunWorkerCompleted(m_ComplitEventArgs);
                 this.m_Join = false;
@@ -280,6 +285,18 @@ namespace ValvoNia.UI
         void SetBusy(bool e)
         {
             this.m_IsBusy = e;
+        }
+        private void RaiseCompleted(RunWorkerCompletedEventArgs e)
+        {
+            AsyncOperation op = this.Asyncop;
+            bool post;
+            lock (this.SyncJoin)
+            {
+                m_ComplitEventArgs = e;
+                post = !this.m_Join;
+                new AutoSetBusy(SetBusy).Invoke(false);
+            }
+            if (post) op.PostOperationCompleted(CompletedCallBack, e);
         }
 
 
