@@ -30,9 +30,9 @@ namespace ValvoNia.UI
 
         public override Font Font
         {
-            // This reads RealFont, not Font as the other Jalvavel inputs do, so callers see the
-            // font the manager actually applied.
-            get { return FontManager.RealFont; }
+            // This reads Font, as the other Jalvavel inputs do, so callers see the
+            // font that was set, not the scaled one the manager applied.
+            get { return FontManager.Font; }
             set { FontManager.Font = value; }
         }
 
