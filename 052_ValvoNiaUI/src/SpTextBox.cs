@@ -97,11 +97,11 @@ namespace ValvoNia.UI
         protected override void OnTextChanged(EventArgs e)
         {
             // Assigning Text here raises TextChanged again. The second pass finds the text already
-            // upper case, so it stops there. Only the outer call reaches base.OnTextChanged after
-            // the text has changed.
-            if (_ToUpper)
+            // upper case and reaches base.OnTextChanged, so the outer call returns without it.
+            if (_ToUpper && this.Text != this.Text.ToUpper())
             {
                 this.Text = this.Text.ToUpper();
+                return;
             }
 
             base.OnTextChanged(e);
@@ -322,10 +322,8 @@ namespace ValvoNia.UI
                 }
 
                 this.FocusHighlightEnabled = true;
-                // Reads this.BackColor before base.BackColor is assigned below, so the highlight
-                // gets the previous background. On the first change, such as becoming read-only,
-                // it can differ from the new colour.
-                this.FocusHighlightColor = this.BackColor;
+                // The highlight uses the background colour chosen for the current state.
+                this.FocusHighlightColor = backColor;
             }
 
             // Refresh runs only when at least one colour actually changes, so repeated calls with
@@ -362,7 +360,10 @@ namespace ValvoNia.UI
             base.Dispose(disposing);
             // _fontManager is created lazily on first FontManager access. If nothing ever read
             // FontManager, this field is still null here.
-            _fontManager.Dispose();
+            if (_fontManager != null)
+            {
+                _fontManager.Dispose();
+            }
         }
 
         [Browsable(false)]
@@ -417,7 +418,10 @@ namespace ValvoNia.UI
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            _fontManager.Dispose();
+            if (_fontManager != null)
+            {
+                _fontManager.Dispose();
+            }
         }
 
         [Browsable(false)]
