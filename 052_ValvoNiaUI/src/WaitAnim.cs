@@ -121,11 +121,12 @@ namespace ValvoNia.UI
 
             // Each dot takes its neighbour's brightness, so the bright dot appears to step round
             // one place per tick.
+            int l_first = hd[0];
             for (int i = 0; i < hd.Length; i++)
             {
                 if (i == (hd.Length - 1))
                 {
-                    hd[i] = hd[0];
+                    hd[i] = l_first;
                 }
                 else
                 {
@@ -231,11 +232,15 @@ namespace ValvoNia.UI
                     Color.FromArgb(p_5, this.hi), Color.FromArgb(p_5, this.hi), 270);
 
                 p.FillEllipse(l_lin, l_rect);
+                l_lin.Dispose();
             }
             else
             {
                 p.DrawEllipse(p_p, l_rect);
             }
+
+            p_p.Dispose();
+            l_mm.Dispose();
         }
         #endregion
 
@@ -254,6 +259,7 @@ namespace ValvoNia.UI
                     System.Drawing.Drawing2D.LinearGradientBrush(ha, l_clr, l_clr, 270);
 
                 g.FillEllipse(l_lin, ha);
+                l_lin.Dispose();
 
                 // Paint each piece
                 for (int index = 0; index < hc.Length; index++)
@@ -274,6 +280,8 @@ namespace ValvoNia.UI
                 // A new delegate over the same target and method equals the one added, so this
                 // removes the handler.
                 he.Tick -= new System.EventHandler(hl);
+                he.Stop();
+                he.Dispose();
                 he = null;
             }
 
