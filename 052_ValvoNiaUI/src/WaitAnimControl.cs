@@ -162,8 +162,7 @@ namespace ValvoNia.UI
             // Координаты сегмента
             var segmentSize = DotSizeRel * (float)m_segmentSizeResolved.Height;
 
-            Pen pen = new Pen(Brushes.Black);
-
+            using (Pen pen = new Pen(Brushes.Black))
             using (Matrix m = new Matrix())
             {
                 m.RotateAt(angle, pos);
@@ -181,8 +180,8 @@ namespace ValvoNia.UI
 
                 if (fill)
                 {
-                    LinearGradientBrush lb = new LinearGradientBrush(rect, Color.FromArgb(alpha, Color.Blue), Color.FromArgb(alpha, Color.Blue), 270);
-                    p.FillEllipse(lb, rect);
+                    using (LinearGradientBrush lb = new LinearGradientBrush(rect, Color.FromArgb(alpha, Color.Blue), Color.FromArgb(alpha, Color.Blue), 270))
+                        p.FillEllipse(lb, rect);
                 }
                 else
                 {
