@@ -161,12 +161,15 @@ namespace Jalvavel.Forms.Plm.Actcut
       // HideSmallButton
       public void HideSmallButton()
       {
-         // Only a cell named "SmallButton" is cleared; the buttons added by this class are in
-         // cells named "Width" and "Angulo".
-         Cell cell = base.Cells["SmallButton"];
-         if (cell != null)
+         // Clears a cell named "SmallButton" and the cells named "Width" and "Angulo" that hold
+         // the buttons added by this class.
+         foreach (string name in new string[] { "SmallButton", "Width", "Angulo" })
          {
-            cell.HostedItem = null;
+            Cell cell = base.Cells[name];
+            if (cell != null)
+            {
+               cell.HostedItem = null;
+            }
          }
       }
       // ButtonItemAdd_Click
