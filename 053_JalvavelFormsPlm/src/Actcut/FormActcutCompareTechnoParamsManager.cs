@@ -148,10 +148,10 @@ namespace Jalvavel.Forms.Plm.Actcut
 					SpDatabase.Add( materialCodThkTable );
 					SpDatabase.Add( plateGapTable );
 					// These dependencies link the new material and thickness rows to their gap
-					// rows through MAT_COD_ID so they are saved together; the tables are
+					// rows through MAT_COD_ID and MCTH_ID so they are saved together; the tables are
 					// registered first.
-					SpDatabase.AddDependency( materialCodThkTable, new string[] { "MAT_COD_NAM" }, materialCodTable, new string[] { "MAT_COD_NAM" }, "MAT_COD_ID" );
-					SpDatabase.AddDependency( plateGapTable, new string[] { "MCTH_THK" }, materialCodThkTable, new string[] { "MCTH_THK" }, "MAT_COD_ID" );
+					SpDatabase.AddDependency( materialCodThkTable, new string[] { "MAT_COD_ID" }, materialCodTable, new string[] { "MAT_COD_ID" }, "MAT_COD_ID" );
+					SpDatabase.AddDependency( plateGapTable, new string[] { "MCTH_ID" }, materialCodThkTable, new string[] { "MCTH_ID" }, "MCTH_ID" );
 					technoParamsComparer = new GenericTechnoParamsListComparer( list, actcutTechnoParamList );
 					InvokeMethod( new System.Windows.Forms.MethodInvoker( DisplayNodes ) );
 				}
@@ -536,6 +536,11 @@ namespace Jalvavel.Forms.Plm.Actcut
 		private void BtnBarAdd_Click( object sender
 									, EventArgs e  )
 		{
+			if ( leftWsNode == null
+					|| rightWsNode == null )
+			{
+				return;
+			}
 			Form.compareControl1.AdvTreeLeft.BeginUpdate();
 			Form.compareControl1.AdvTreeRight.BeginUpdate();
 			try
@@ -558,6 +563,11 @@ namespace Jalvavel.Forms.Plm.Actcut
 		private void BtnBarUpdate_Click( object sender
 									, EventArgs e  )
 		{
+			if ( leftWsNode == null
+					|| rightWsNode == null )
+			{
+				return;
+			}
 			Form.compareControl1.AdvTreeLeft.BeginUpdate();
 			Form.compareControl1.AdvTreeRight.BeginUpdate();
 			try
