@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Tests
         {
             GenericTool stored = ActcutTool("OUT_20", 20, "0,");
             GenericTool changed = ActcutTool("OUT_20", 20, "45,");
-            GenericTool tapping = ActcutTool("OUT_71", 8, "");
+            GenericTool tapping = ActcutTool("BIT_REP_71", 8, "");
             tapping.ScrewThread = 1.25;
             var comparer = new GenericToolListComparer(new GenericToolList { stored }, new GenericToolList { changed, tapping });
             comparer.Compare(true);
@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Tests
 
             typeof(FormCompareToolsManager).GetMethod("OnBtnBarUpdate", Private).Invoke(manager, new object[] { null, EventArgs.Empty });
 
-            WsHoleParamset_Row added = Assert.Single(table, row => row.WSH_OUTIL.ToString() == "OUT_71");
+            WsHoleParamset_Row added = Assert.Single(table, row => row.WSH_OUTIL.ToString() == "BIT_REP_71");
             Assert.Equal(8d, added.WSH_MIN.ToDouble(0d));
             Assert.Equal(8d, added.WSH_MAX.ToDouble(0d));
             Assert.Equal(1.25d, added.WSH_DEBH.ToDouble(0d));

@@ -317,9 +317,9 @@ namespace Jalvavel.Forms.Plm.Actcut
             if (rightToolNode.Tool.Type == ToolType.Drilling)
             {
                 if (
-                    rightToolNode.Tool.Code == string.Format("OUT_{0}", 71)
+                    rightToolNode.Tool.Code == string.Format("BIT_REP_{0}", 71)
                     ||
-                    rightToolNode.Tool.Code == string.Format("OUT_{0}", 72)
+                    rightToolNode.Tool.Code == string.Format("BIT_REP_{0}", 72)
                 )
                 {
                     plateRow.WSH_DEBH = rightToolNode.Tool.ScrewThread;
