@@ -350,7 +350,7 @@ namespace Jalvavel.Forms.Plm.Actcut
             WSH_MIN = rightToolNode.Tool.DiameterMini,
             WSH_MAX = rightToolNode.Tool.DiameterMaxi,
             WSH_COD = rightToolNode.Tool.DrillType,
-            WSH_DIS = rightToolNode.Tool.Disabled,
+            WSH_DIS = rightToolNode.Tool.Disabled ? 1 : 0,
             WSH_FLG = rightToolNode.Tool.Properties,
             WSH_ANG_LIST = rightToolNode.Tool.ListeAngles,
             WSH_LEN = rightToolNode.Tool.Height,
