@@ -334,9 +334,9 @@ namespace Jalvavel.Forms.Plm.Analysis
             dgvLTC.Name = col;
             dgvLTC.ReadOnly = true;
             dgvLTC.EditSecond = true;
-            // This column binds to the total real time, but its header uses the estimated
-            // production time text.
-            dgvLTC.HeaderText = Traduction.TradWord(Strings.SpColumnTimeEstimatedProduction);
+            // This column binds to the total real time, and its header uses the total real time
+            // text.
+            dgvLTC.HeaderText = Traduction.TradWord(Strings.SpHeaderTotalRealTime);
             dgv.Columns.Add(dgvLTC);
             progressCol = new ProgressMonitorColumn();
             progressCol.HeaderText = Traduction.TradWord(Strings.SpColumnProgression);
@@ -657,7 +657,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             var drawingValueSurfaceMCol = SP_DataGridViewColumn.AddTextBoxMesureColumn(Strings.SpColumnSurfaceValue, "");
             drawingValueSurfaceMCol.VideSiZero = false;
             drawingValueSurfaceMCol.Unite = Param.Unite;
-            drawingValueSurfaceMCol.Type = MeasurementType.Length;
+            drawingValueSurfaceMCol.Type = MeasurementType.Surface;
             drawingValueSurfaceMCol.AffichageUnite = true;
             drawingValueSurfaceMCol.ReadOnly = true;
             drawingValueSurfaceMCol.DataPropertyName = Strings.SpColumnDrawingValueSurface;
