@@ -190,6 +190,8 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.btnDocSuppr.Enabled = false;
             this.btnAddDoc.Enabled = false;
             this.pictureBox5.Visible = aLocked;
+            this.gpDocument.Enabled = !this._ViewOnly;
+            this.btnEdit.ShowSubItems = !this._ViewOnly;
 
             if (!aLocked && !this._ViewOnly)
             {
@@ -299,7 +301,14 @@ namespace Jalvavel.Forms.Plm.Analysis
                         return;
                     }
                     // overwrite the file
-                    File.Copy(fileName, this.sfdFile.FileName, true);
+                    try
+                    {
+                        File.Copy(fileName, this.sfdFile.FileName, true);
+                    }
+                    catch (Exception exc) when (exc is IOException || exc is UnauthorizedAccessException)
+                    {
+                        ElnoRa.MessageBox.Show(exc.Message, Traduction.TradWord("Error"), ValvoNia.Base.Enums.SP_Message_Image.Error);
+                    }
                 }
             }
         }
@@ -415,7 +424,9 @@ namespace Jalvavel.Forms.Plm.Analysis
 
                 if (item != null)
                 {
+                    Image oldImage = item.Image;
                     item.Image = sprite;
+                    oldImage?.Dispose();
                 }
             }
             else
