@@ -297,7 +297,12 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                                     // The phase name comes from the table most recently loaded by
                                     // the phase lookup, so it only resolves when that table
                                     // contains the phase.
-                                    currentOperation.FAS_NAM = dwgTbl.FindPrimaryKey(currentOperation.FAS_ID.ToInt32(0)).FAS_NAM.ToTrim();
+                                    var phaseRow = dwgTbl.FindPrimaryKey(currentOperation.FAS_ID.ToInt32(0));
+
+                                    if (phaseRow != null)
+                                    {
+                                        currentOperation.FAS_NAM = phaseRow.FAS_NAM.ToTrim();
+                                    }
                                 }
                             }
                         }
