@@ -46,7 +46,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             // unchanged.
             if (pDLOperationsRow.JOB_ID.ToInt32(0) <= 0) return;
             // The looked-up name is trimmed before it is copied onto the operation row.
-            pDLOperationsRow.JOB_NAM = table.FindPrimaryKey(pDLOperationsRow.JOB_ID.ToInt32(0)).JOB_NAM.ToTrim();
+            var jobRow = table.FindPrimaryKey(pDLOperationsRow.JOB_ID.ToInt32(0));
+            if (jobRow == null) return;
+            pDLOperationsRow.JOB_NAM = jobRow.JOB_NAM.ToTrim();
         }
 
         private void grdOrders_Drawings_BeginLoadingDataProgress(object sender, EventArgs e)
@@ -77,7 +79,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             Drawing.Drawing_Table table = this.drawingColumn.SPTable as Drawing.Drawing_Table;
             // Only a positive DWG_ID is looked up; other values leave DWG_NAM unchanged.
             if (pDLOperationsRow.DWG_ID.ToInt32(0) <= 0) return;
-            pDLOperationsRow.DWG_NAM = table.FindPrimaryKey(pDLOperationsRow.DWG_ID.ToInt32(0)).DWG_NAM.ToTrim();
+            var drawingRow = table.FindPrimaryKey(pDLOperationsRow.DWG_ID.ToInt32(0));
+            if (drawingRow == null) return;
+            pDLOperationsRow.DWG_NAM = drawingRow.DWG_NAM.ToTrim();
         }
         #endregion
         private void grdOrders_BeginLoadingDataProgress(object sender, ElnoRa.BeginLoadDataAutoEventArgs e)
