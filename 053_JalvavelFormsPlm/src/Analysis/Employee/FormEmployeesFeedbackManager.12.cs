@@ -244,7 +244,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
         private void UcCalendar_DoubleClickAppointment(object sender, EventArgs e)
         {
-            EditOperation();
+            if (sender is DevComponents.Schedule.Model.Appointment appointment)
+                EditOperation(appointment);
         }
 
         private void tableOperation_LoadingDataAutoCompleted(object sender, LoadingDataAutoEventArgs e)
