@@ -59,7 +59,7 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
         }
         // An existing selection wins over the clicked point, so double-clicking anywhere opens the
         // first selected appointment rather than the one under the cursor.
-        var appointmentView = apptView ?? Form.cvSchedule.GetAppointmentViewFromPoint(Form.cvSchedule.PointToClient(e.Location));
+        var appointmentView = apptView ?? Form.cvSchedule.GetAppointmentViewFromPoint(e.Location);
         if (appointmentView?.Appointment?.Tag == null)
             return;
         if (appointmentView.Appointment.Tag is ProjectAppointment apptViewSelected)
@@ -177,7 +177,7 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
                             if (!dataRow["AtEndTime"].IsNullOrDbNull())
                                 endTime = dataRow["AtEndTime"].ToDateTime(true);
                             var color = dataRow["AtColor"]
-                                .ToStringValue(dataRow["AtColor"].ToTrim()).Trim();
+                                .ToStringValue(dataRow["AtColor"].ToTrim()).Trim().ToLower();
                             // The colour stored in the database is compared in lower case with the
                             // value for index 2; a match marks the absence as unjustified.
                             var lower = CalendarEventColorEnum.GetDbValue(2).ToLower();
