@@ -139,9 +139,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
                         var newTaskTableRow = new List<ProjectAppointment>();
                         foreach (var line in projectAppointments)
                         {
-                            // Only Day is compared, not the full date. An entry that runs from the
-                            // 5th of one month to the 5th of the next is therefore not split.
-                            if (line.EndTime.Day != line.StartTime.Day)
+                            // The full date is compared, so an entry that runs from the 5th of one
+                            // month to the 5th of the next is split as well.
+                            if (line.EndTime.Date != line.StartTime.Date)
                             {
                                 //we cut the event
                                 var dayStartOfLine = DateTimeFunctions.SetToTimeToStartOfDay(line.StartTime);
