@@ -526,12 +526,12 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 14.28572F));
             tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 14.28571F));
             tableLayoutPanel1.Controls.Add(pnlMonBottom, 0, 2);
-            tableLayoutPanel1.Controls.Add(pnlFriBottom, 0, 2);
-            tableLayoutPanel1.Controls.Add(pnlSatBottom, 0, 2);
-            tableLayoutPanel1.Controls.Add(pnlSunBottom, 0, 2);
-            tableLayoutPanel1.Controls.Add(pnlThuBottom, 0, 2);
-            tableLayoutPanel1.Controls.Add(pnlWedBottom, 0, 2);
-            tableLayoutPanel1.Controls.Add(pnlTueBottom, 0, 2);
+            tableLayoutPanel1.Controls.Add(pnlFriBottom, 4, 2);
+            tableLayoutPanel1.Controls.Add(pnlSatBottom, 5, 2);
+            tableLayoutPanel1.Controls.Add(pnlSunBottom, 6, 2);
+            tableLayoutPanel1.Controls.Add(pnlThuBottom, 3, 2);
+            tableLayoutPanel1.Controls.Add(pnlWedBottom, 2, 2);
+            tableLayoutPanel1.Controls.Add(pnlTueBottom, 1, 2);
             tableLayoutPanel1.Controls.Add(lblSunDayNum, 6, 0);
             tableLayoutPanel1.Controls.Add(lblSatDayNum, 5, 0);
             tableLayoutPanel1.Controls.Add(lblFriDayNum, 4, 0);
