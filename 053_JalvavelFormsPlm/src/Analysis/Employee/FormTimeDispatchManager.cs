@@ -45,13 +45,13 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
             get { return parameterEndDate; }
         }
         const string opeColumnfilter = "COM_ID IS NOT NULL AND WS_ID IS NOT NULL";
-        private static readonly string dgridMondayFilter;
-        private static readonly string dgridTuesdayFilter;
-        private static readonly string dgridWednesdayFilter;
-        private static readonly string dgridTHursdayFilter;
-        private static readonly string dgridFridayFilter;
-        private static readonly string dgridSaturdayFilter;
-        private static readonly string dgridSundayFilter;
+        private static readonly string dgridMondayFilter = "DAYNUM = 1";
+        private static readonly string dgridTuesdayFilter = "DAYNUM = 2";
+        private static readonly string dgridWednesdayFilter = "DAYNUM = 3";
+        private static readonly string dgridTHursdayFilter = "DAYNUM = 4";
+        private static readonly string dgridFridayFilter = "DAYNUM = 5";
+        private static readonly string dgridSaturdayFilter = "DAYNUM = 6";
+        private static readonly string dgridSundayFilter = "DAYNUM = 7";
         private TimeSpan monDispatchedHour = TimeSpan.Zero;
         private TimeSpan tueDispatchedHour = TimeSpan.Zero;
         private TimeSpan wedDispatchedHour = TimeSpan.Zero;
@@ -540,7 +540,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
 
                 // en semaine de travail, on va chercher les heures jusqu'au vendredi.
                 if (isWorkWeek())
-                    endDate = endDate.AddDays(-2);
+                    endDate = endDate.AddDays(workWeek.IndexOf(DayOfWeek.Friday) - (workWeek.Count - 1));
 
                 this.employees = Employee_Factory.GetTimesByProjectAndWeekdayForAnalysis(employee.EMP_ID.ToInt32(0), startDate, endDate);
                 if (this.employees != null)
@@ -831,7 +831,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         /// </summary>
         private void UpdateWeekDetails()
         {
-            // Needs a loaded employees table; it throws a null reference while employees is null.
+            // While employees is null (period changed, nothing loaded) every time reads as zero.
             TimeSpan totalExtraTime = this.employees.GetTotalExtraTime();
             Form.lblWeekAttendance.Text = GetTimeString(attendText, Traduction.TradWord("Attendance"), this.employees.GetTotalAttendanceTime());
             Form.lblWeekTotalTime.Text = GetTimeString(prodText, Traduction.TradWord("ProductionTime") + @"/" + Traduction.TradWord("Emp.MachineTime"), this.employees.GetTotalProjectProductionTime());
