@@ -20,6 +20,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         /// when the current item is neither an Appointment nor a ProjectAppointment.
         /// </summary>
         ProjectAppointment projectAppt = null;
+        int loadVersion = 0;
         public ProjectAppointment ProjectAppt
         {
             get { return projectAppt; }
@@ -83,6 +84,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             Form.btnNew.Enabled = false;
 
             Form.tvProd.Nodes.Clear();
+            int version = ++loadVersion;
 
             DevComponents.AdvTree.Node[] nodes = null;
 
@@ -114,6 +116,11 @@ namespace Jalvavel.Forms.Plm.Analysis
                     Form.tvProd.EnableWaitAnim = true;
 
                     nodes = await loadDataAsync();
+
+                    if (version != loadVersion)
+                    {
+                        return;
+                    }
 
                     if (nodes != null)
                     {
@@ -208,18 +215,12 @@ namespace Jalvavel.Forms.Plm.Analysis
                             // because only the constructor hides it.
                             if (!string.IsNullOrWhiteSpace(node.Cells[cComment].Text))
                             {
-                                if (!Form.chComment.Visible)
-                                {
-                                    Form.chComment.Visible = true;
-                                }
+                                ShowColumn(Form.chComment);
                             }
 
                             if (!string.IsNullOrWhiteSpace(node.Cells[cProject].Text))
                             {
-                                if (!Form.chProject.Visible)
-                                {
-                                    Form.chProject.Visible = true;
-                                }
+                                ShowColumn(Form.chProject);
                             }
                         }
                     }
@@ -233,6 +234,26 @@ namespace Jalvavel.Forms.Plm.Analysis
             ta.Start();
 
             return ta;
+        }
+
+        /// <summary>
+        /// Called from the loading task: once the form has its window the column is shown on the
+        /// form's thread; before that no window is drawn, so it is shown at once.
+        /// </summary>
+        void ShowColumn(DevComponents.AdvTree.ColumnHeader column)
+        {
+            if (column.Visible)
+            {
+                return;
+            }
+            if (Form.IsHandleCreated)
+            {
+                Form.Invoke(new Action(() => column.Visible = true));
+            }
+            else
+            {
+                column.Visible = true;
+            }
         }
 
         protected override void OnLoaded()
