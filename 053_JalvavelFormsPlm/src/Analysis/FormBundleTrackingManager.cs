@@ -735,7 +735,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     else if (form.spTabStrip1.SelectedTab == form.btnLevelBundleTracking
                         && form.btnLevelBundleTracking.SelectedElement == String.Empty)
                     {
-                        form.spTabStrip1.SelectedTab = form.btnLevelBundleTracking;
+                        ReloadCurrentTab();
                     }
                     else
                     {
@@ -1210,13 +1210,13 @@ namespace Jalvavel.Forms.Plm.Analysis
         /// <returns></returns>
         private bool LoadFilterInProgress()
         {
-            // Counts as "loading" while any of the bundle, items, contract or project grids shows
-            // its wait animation; the tooling grid is not part of this check, so a tooling load
-            // does not block the filter handlers or disable the tabs.
+            // Counts as "loading" while any of the bundle, items, contract, project or tooling
+            // grids shows its wait animation.
             return form.dgvBundleTracking.EnableWaitAnim
                 || form.dgvItems.EnableWaitAnim
                 || form.dgvContractFilter.EnableWaitAnim
-                || form.dgvProjectFilter.EnableWaitAnim;
+                || form.dgvProjectFilter.EnableWaitAnim
+                || form.dgvToolingFilter.EnableWaitAnim;
         }
 
         /// <summary>
