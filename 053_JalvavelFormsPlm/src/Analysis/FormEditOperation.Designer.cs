@@ -393,7 +393,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 			dbstbDrawing.Champ = "LABEL";
 			dbstbDrawing.ChampCle = "ID_DRAWING";
 			dbstbDrawing.ChampDefaultSort = null;
-			dbstbDrawing.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", bsOperation, "ID_PROJECT", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+			dbstbDrawing.DataBindings.Add(new System.Windows.Forms.Binding("SelectedValue", bsOperation, "ID_DRAWING", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
 			dbstbDrawing.ForbiddenChar = null;
 			dbstbDrawing.GetValRequete = false;
 			dbstbDrawing.HasEmptyRow = false;
