@@ -522,6 +522,11 @@ namespace Jalvavel.Forms.Plm.Analysis
                 this.providerError.SetError(this.form.dbstbProject, Traduction.TradWord("Champ Obligatoire"));
                 this.providerError.SetError(this.form.dbstbWs, Traduction.TradWord("Champ Obligatoire"));
             }
+            else
+            {
+                this.providerError.SetError(this.form.dbstbProject, null);
+                this.providerError.SetError(this.form.dbstbWs, null);
+            }
             // Required-field errors and the project-or-workstation rule both end up on
             // providerError, so this one check stops the dialog for either.
             if (this.providerError.HasError)
