@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -378,17 +379,17 @@ namespace Jalvavel.Forms.Plm.Analysis
                                     e.CellStyle.BackColor = Color.Orange;
                                 break;
 
-                            case "Col_Project_LEN_PART_PLM":
+                            case "Col_Workstation_LEN_PART_PLM":
                                 if (Math.Abs(ligne.LEN_BAR_PLM.ToDouble() - ligne.LEN_BAR_DORREVIK.ToDouble()) > 1)
                                     e.CellStyle.BackColor = Color.Orange;
                                 break;
 
-                            case "Col_Project_LEN_PART_FFC":
+                            case "Col_Workstation_LEN_PART_FFC":
                                 if (Math.Abs(ligne.LEN_PART_PLM.ToDouble() - ligne.LEN_PART_DORREVIK.ToDouble()) > 1)
                                     e.CellStyle.BackColor = Color.Orange;
                                 break;
 
-                            case "Col_Project_WDT_PART_PLM":
+                            case "Col_Workstation_WDT_PART_PLM":
                                 if (Math.Abs(ligne.WDT_BAR_PLM.ToDouble() - ligne.WDT_BAR_DORREVIK.ToDouble()) > 1)
                                     e.CellStyle.BackColor = Color.Orange;
                                 break;
@@ -610,7 +611,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                             _r.WDT_PART_DORREVIK = row1["WDT_PART"];
                         }
 
-                        DataRow row = stockTable.Rows.Find(_r.NAM);
+                        DataRow row = stockTable?.Rows.Find(_r.NAM);
                         if (row != null)
                         {
                             _r.NB_MVT_AFF = row["NB_MVT"];
@@ -702,7 +703,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             // with 3 and 2 planned bars become one row with 5.
             foreach (string strPrf in this._bradavanCodeProduit)
             {
-                DataRow[] rows = tableMonitoringFFC.SelectDataRows("CLEPRODUITS = " + strPrf);
+                DataRow[] rows = tableMonitoringFFC.SelectDataRows("CLEPRODUITS = '" + StringFunctions.StringToRowFilter(strPrf) + "'");
                 ProfileMonitoringStock_Row row = rows[0].ToSpRow<ProfileMonitoringStock_Row>();
                 if (row != null)
                 {
@@ -864,17 +865,18 @@ namespace Jalvavel.Forms.Plm.Analysis
         /// </summary>
         private string BuildFFCRowFilter(DataRow ffcRow)
         {
-            string filter = "(" + this.GetFilterLikeCode(ffcRow["CLEPRODUITS"].ToString().Trim()) + ")";
-            filter = filter + " And PRF_ID = '" + StringFunctions.StringToRowFilter(ffcRow["PRF_ID"].ToString()) + "'";
-            filter = filter + " And LEN_BAR_PLM >= " + (ffcRow["LONGUEUR"].ToDouble() - 0.05).ToString();
-            filter = filter + " And LEN_BAR_PLM <= " + (ffcRow["LONGUEUR"].ToDouble() + 0.05).ToString();
+            string likeCode = this.GetFilterLikeCode(ffcRow["CLEPRODUITS"].ToString().Trim());
+            string filter = likeCode != string.Empty ? "(" + likeCode + ") And " : string.Empty;
+            filter = filter + "PRF_ID = '" + StringFunctions.StringToRowFilter(ffcRow["PRF_ID"].ToString()) + "'";
+            filter = filter + " And LEN_BAR_PLM >= " + (ffcRow["LONGUEUR"].ToDouble() - 0.05).ToString(CultureInfo.InvariantCulture);
+            filter = filter + " And LEN_BAR_PLM <= " + (ffcRow["LONGUEUR"].ToDouble() + 0.05).ToString(CultureInfo.InvariantCulture);
 
             // A zero stock width matches only planned rows with a width of exactly 0. Any other
             // width gets the same ±0.05 window as the length.
             if (ffcRow["LARGEUR"].ToInt32() != 0)
             {
-                filter = filter + " And WDT_BAR_PLM >= " + (ffcRow["LARGEUR"].ToDouble() - 0.05).ToString();
-                filter = filter + " And WDT_BAR_PLM <= " + (ffcRow["LARGEUR"].ToDouble() + 0.05).ToString();
+                filter = filter + " And WDT_BAR_PLM >= " + (ffcRow["LARGEUR"].ToDouble() - 0.05).ToString(CultureInfo.InvariantCulture);
+                filter = filter + " And WDT_BAR_PLM <= " + (ffcRow["LARGEUR"].ToDouble() + 0.05).ToString(CultureInfo.InvariantCulture);
             }
             else
             {
@@ -906,7 +908,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             {
                 if (this._bradavanCodeProduit.IndexOf(row.CLEPRODUITS.ToString().Trim()) < 0)
                 {
-                    filterLikeCode = "And PRF_ID IN (" + row.PRF_ID + ")" + " AND (MAT_ID IN (" + row.MAT_ID + "))";
+                    filterLikeCode = "And PRF_ID IN (" + row.PRF_ID + ")" + (row.MAT_ID != DBNull.Value ? " AND (MAT_ID IN (" + row.MAT_ID + "))" : " AND (MAT_ID IS NULL)");
                 }
                 else
                 {
@@ -1318,17 +1320,21 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         private void PrfConcluFFC()
         {
-            Form.dgvProfile.Columns["Col_Profile_NB_MVT_AFF"].Visible = this.mCurrentWorkstation.ID == -1;
+            Form.dgvProfile.Columns["Col_Profile_NB_MVT_AFF_ALL"].Visible = this.mCurrentWorkstation.ID == -1;
         }
 
         private void PrfConcludeFFC()
         {
-            Form.dgvProfile.Columns["Col_Profil_NB_MVT_AFF"].Visible = this.mCurrentWorkstation.ID == -1;
+            DataGridViewColumn column = Form.dgvProfile.Columns["Col_Profil_NB_MVT_AFF"];
+            if (column != null)
+                column.Visible = this.mCurrentWorkstation.ID == -1;
         }
 
         private void PrfPrfCodeNamFFC()
         {
-            Form.dgvProfile.Columns["Col_Profile_PRF_CODE_NAM"].Visible = this.mCurrentWorkstation.ID == -1;
+            DataGridViewColumn column = Form.dgvProfile.Columns["Col_Profile_PRF_CODE_NAM"];
+            if (column != null)
+                column.Visible = this.mCurrentWorkstation.ID == -1;
         }
 
         #endregion Visibilitié Colonne Bar
