@@ -162,10 +162,9 @@ namespace ElnoRa
                 if (_allowWaitAnim != value)
                 {
                     _allowWaitAnim = value;
-                    // While the wait animation is on, the whole control is disabled.
-                    // EnableMessageOverlay also writes Enabled, so Enabled follows whichever of
-                    // the two was set last.
-                    this.Enabled = !value;
+                    // While the wait animation or the message overlay is on, the whole control
+                    // is disabled.
+                    this.Enabled = !(_allowWaitAnim || _allowMessageOverlay);
                     listView.EnableWaitAnim = _allowWaitAnim;
                 }
             }
@@ -179,9 +178,9 @@ namespace ElnoRa
                 if (_allowMessageOverlay != value)
                 {
                     _allowMessageOverlay = value;
-                    // Like the wait animation, turning the overlay on disables the control and
-                    // turning it off re-enables it.
-                    this.Enabled = !value;
+                    // Like the wait animation, turning the overlay on disables the control; it is
+                    // enabled again once both are off.
+                    this.Enabled = !(_allowWaitAnim || _allowMessageOverlay);
                     listView.EnableMessageOverlay = value;
                 }
             }
