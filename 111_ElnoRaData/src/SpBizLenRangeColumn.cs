@@ -30,10 +30,10 @@ namespace ElnoRa.Data
             }
             set
             {
-                // Rejects any template whose type SpBizLenRangeCell cannot be assigned to; null
+                // Rejects any template that is not a SpBizLenRangeCell or derived from it; null
                 // passes through to the base.
                 if (value != null &&
-                    !value.GetType().IsAssignableFrom(typeof(SpBizLenRangeCell)))
+                    !typeof(SpBizLenRangeCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new System.InvalidCastException(AppWords.bjp(939));
                 }
