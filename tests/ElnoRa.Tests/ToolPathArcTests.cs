@@ -1,3 +1,4 @@
+using System;
 using ElnoRa.ToolPath.File;
 using Xunit;
 
@@ -20,6 +21,18 @@ namespace ElnoRa.Tests
             Assert.Equal(0, trigo.Deb, 6);
             Assert.Equal(90, trigo.Fin, 6);
             Assert.Equal(-270, clockwise.Fin, 6);
+        }
+
+        [Fact]
+        public void A_clockwise_arc_from_100_to_150_degrees_goes_the_long_way_round()
+        {
+            // Round the origin with radius 10: clockwise from 100 degrees back round to 150 degrees is 310 degrees.
+            double r = 10, deb = 100 * Math.PI / 180, fin = 150 * Math.PI / 180;
+            var arc = new ToolPathArc(r * Math.Cos(fin), r * Math.Sin(fin), r * Math.Cos(deb), r * Math.Sin(deb), 0, 0, default(ToolPathTechnology), ToolPathSensArc.Clockwise);
+
+            Assert.Equal(100, arc.Deb, 6);
+            Assert.Equal(-310, arc.Fin, 6);
+            Assert.Equal(310 * 2 * Math.PI * r / 360, arc.GetDistance(), 6);
         }
     }
 }
