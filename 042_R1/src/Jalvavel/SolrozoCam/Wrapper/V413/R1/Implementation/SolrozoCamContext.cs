@@ -252,11 +252,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             {
                 if (listNesting != null && listNesting.Count > 0)
                 {
-                    // The target path is deleted only if it is an existing directory. A file with
-                    // the same name is left alone.
-                    if (Directory.Exists(fileName))
+                    // The suffixed output path is deleted only if it is an existing directory. A
+                    // file at that path is left alone.
+                    if (Directory.Exists(fileName + "_nestingList.ALMBAK"))
                     {
-                        Directory.Delete(fileName, true);
+                        Directory.Delete(fileName + "_nestingList.ALMBAK", true);
                     }
 
                     var entityList = new List<IEntity>();
@@ -316,9 +316,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         {
             // Deletion runs before the entity list is collected. An existing directory is
             // therefore removed even when the method then returns false.
-            if (Directory.Exists(fileName))
+            if (Directory.Exists(fileName + "_minimal.ALMBAK"))
             {
-                Directory.Delete(fileName, true);
+                Directory.Delete(fileName + "_minimal.ALMBAK", true);
             }
 
             // Returns false when no entities could be collected, for example when every entity
@@ -527,7 +527,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             var backupManager = ModelBackup.Create();
 
             // The suffix is appended to the given path, so "C:\bak\job" is written as
-            // "C:\bak\job_nestingList.ALMBAK". That is a different path from the directory deleted
+            // "C:\bak\job_nestingList.ALMBAK". That is the same path as the directory deleted
             // earlier.
             try
             {
