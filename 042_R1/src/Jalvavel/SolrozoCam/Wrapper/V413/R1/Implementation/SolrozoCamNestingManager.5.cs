@@ -97,15 +97,17 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 {
                     if (wm.ExtractNestingWorkshopDocumentAsPdf(SolrozoCamHelper.ToContext(solrozoCamContext.Context), item,
                         SolrozoPathHelper.GetMetWorkDocPath(), docName))
+                    {
                         RaiseDocViewerCompletedEvent(docName);
+                        // The path is listed only when extraction succeeded.
+                        bradavanFile.Add(System.IO.Path.Combine(SolrozoPathHelper.GetMetWorkDocPath(), docName));
+                    }
                 }
                 catch (System.IO.IOException ex) 
                 {
                     ValvoNia.Base.Log.WriteLog(ex, "Failed to export :" + docName, "", false);
                     RaiseDocViewerCompletedEvent("Failed to export :" + docName);
                 }
-                // The path is listed even when extraction failed or returned false.
-                bradavanFile.Add(System.IO.Path.Combine(SolrozoPathHelper.GetMetWorkDocPath(), docName));
             }
 
             if (bradavanFile.Count > 0)
