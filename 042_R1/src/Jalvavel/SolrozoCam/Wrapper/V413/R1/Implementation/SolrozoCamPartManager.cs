@@ -295,13 +295,14 @@ public class SolrozoCamPartManager : SolrozoCamBase, ISolrozoCamPartManager
         if (applyPatches)
         {
             List<PartChamfer> pceChamfer = partCam3D.Toolings.Parts.Chamfers;
-            if (pceChamfer != null && pceChamfer.Count > 0)
+            if (operation != null && pceChamfer != null && pceChamfer.Count > 0)
             {
                 string temFile = Path.GetTempFileName();
                 operation.GetFieldValueInFile("_MACHINABLE_PART_DPR", ref temFile);
                 operation.SetFieldValueFromFile("_MACHINABLE_PART_DPR2", temFile);
                 operation.Save();
                 operation.Refresh();
+                File.Delete(temFile);
             }
         }
 
