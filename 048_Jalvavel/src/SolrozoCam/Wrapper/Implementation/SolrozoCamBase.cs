@@ -138,9 +138,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
             if (assemblyName.Name.StartsWith("Interop"))
                 return LoadResourceAssembly(assemblyName.Name);
 
-            // Uses the cached field directly, so if SolrozoCamBinPath was never read the path is
-            // relative to the file name alone.
-            string assemblyPath = GetAssemblyPathCmd(Path.Combine(_solrozoCamBinPath, assemblyName.Name));
+            // Reads SolrozoCamBinPath, so the CAM bin folder is resolved even if it was never read
+            // before; without an install the path is the file name alone.
+            string assemblyPath = GetAssemblyPathCmd(Path.Combine(SolrozoCamBinPath ?? "", assemblyName.Name));
             if (string.IsNullOrEmpty(assemblyPath))
             {
                 assemblyPath = AppDomain.CurrentDomain.BaseDirectory;
