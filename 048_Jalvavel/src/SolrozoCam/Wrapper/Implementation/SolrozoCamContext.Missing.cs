@@ -6,15 +6,15 @@ using Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam;
 namespace Jalvavel.SolrozoCam.Wrapper.Implementation
 {
     /// <summary>
-    /// Front for the shared context, as the other fronts of this folder are (no piece holds it; SolrozoCamUI's
+    /// Front for the context, as the other fronts of this folder are (no piece holds it; SolrozoCamUI's
     /// constructor names it): every member forwards to the instance SolrozoCamManager loads.
     /// </summary>
     public class SolrozoCamContext : SolrozoCamBase, ISolrozoCamContext
     {
         /// <summary>
-        /// Static, as in the other fronts: each new SolrozoCamContext replaces the instance all fronts forward to.
+        /// Held per instance, so each SolrozoCamContext keeps the instance its constructor fetched.
         /// </summary>
-        private static ISolrozoCamContext _solrozoCamContext;
+        private ISolrozoCamContext _solrozoCamContext;
 
         public override string Name => nameof(SolrozoCamContext);
 
