@@ -223,9 +223,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 							}
 							catch (Exception ex)
 							{
-								// A copy failure is only logged, and the remaining documents are
+								// A copy failure is logged and reported, and the remaining documents are
 								// still exported.
 								Log.WriteLog(ex, "Can't export Solrozo Document file  " + fileToExport, "", false);
+								RaiseSolrozoCAMError("Can't export Solrozo Document file  " + fileToExport + " : " + ex.Message);
 							}
 						}
 					}
