@@ -410,15 +410,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             if (updateMachinable)
             {
                 var lpceChamfers = partCam3D.Toolings.Parts.Chamfers;
-                if (lpceChamfers != null && lpceChamfers.Count > 0)
+                if (partCreated != null && lpceChamfers != null && lpceChamfers.Count > 0)
                 {
                     // GetTempFileName creates an empty temporary file, and its path receives the
-                    // to-produce reference content. The file is not removed here.
+                    // to-produce reference content. The file is removed once the part is saved.
                     var partReference = Path.GetTempFileName();
                     partCreated.GetFieldValueInFile(toProduceReferenceId, ref partReference);
                     partCreated.SetFieldValueFromFile(nestedReferenceId, partReference);
                     partCreated.Save();
                     partCreated.Refresh();
+                    File.Delete(partReference);
                 }
             }
 
