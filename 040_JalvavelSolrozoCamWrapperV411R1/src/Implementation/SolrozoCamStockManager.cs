@@ -259,7 +259,7 @@ namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 // the drop format saved above stays.
                 try
                 {
-                    stockPlateList.First().SetFieldValue(stockPlateFieldNames[33], stockPlate.Commande.ToASCII(encoder));
+                    stockPlateList.First().SetFieldValue(stockPlateFieldNames[34], stockPlate.Commande.ToASCII(encoder));
                     stockPlateList.First().SetFieldValue(stockPlateFieldNames[5], stockPlate.Width);
                     stockPlateList.First().SetFieldValue(stockPlateFieldNames[6], stockPlate.Length);
                     if (create)
