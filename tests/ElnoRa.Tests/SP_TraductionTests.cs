@@ -39,6 +39,34 @@ namespace ElnoRa.Tests
         }
 
         [Fact]
+        public void A_label_in_a_ribbon_panel_does_not_stop_the_translation_of_the_form()
+        {
+            var saved = Variables.DicoTrad;
+            Variables.DicoTrad = new Dictionary<string, string> { { "NOM", "Name" } };
+            try
+            {
+                using (var form = new Form())
+                {
+                    var panel = new RibbonPanel();
+                    panel.Controls.Add(new Label { Text = "nom" });
+                    var ribbon = new RibbonControl();
+                    ribbon.Items.Add(new RibbonTabItem { Text = "nom", Panel = panel });
+                    var label = new Label { Text = "nom" };
+                    form.Controls.Add(ribbon);
+                    form.Controls.Add(label);
+
+                    SP_Traduction.Trad_Form(form);
+
+                    Assert.Equal("Name", label.Text);
+                }
+            }
+            finally
+            {
+                Variables.DicoTrad = saved;
+            }
+        }
+
+        [Fact]
         public void Without_a_loaded_dictionary_the_form_is_left_as_it_is()
         {
             var saved = Variables.DicoTrad;
