@@ -47,5 +47,30 @@ namespace ValvoNia.UI.Tests
                 Assert.Equal("IPE 200", box.Text);
             }
         }
+
+        [Fact]
+        public void ToUpperTellsOneEditOnce()
+        {
+            using (var box = new SpTextBox { ToUpper = true })
+            {
+                int changes = 0;
+                box.TextChanged += (s, e) => changes++;
+                box.Text = "ipe 200";
+
+                Assert.Equal(1, changes);
+            }
+        }
+
+        [Fact]
+        public void TheFocusHighlightTakesTheMandatoryBackground()
+        {
+            Variables.SoftStyle = ColorSchemePlm.Sp2025;
+            using (var box = new SpTextBox())
+            {
+                box.MandatoryField = true;
+
+                Assert.Equal(Variables.ColorChampObligatoire, box.FocusHighlightColor);
+            }
+        }
     }
 }
