@@ -104,7 +104,7 @@ namespace Jalvavel.Forms.Plm.Actcut
                     // gap rows, so new parent rows and their keys exist before child rows refer to
                     // them.
                     SpDatabase.AddDependency(this.materialCodThkTable, new string[] { Material_Cod_Table.Description.Fields.MAT_COD_ID }, this.materialCodTable, new string[] { Material_Cod_Table.Description.Fields.MAT_COD_ID }, "MATERIAL_COD -> MATERIAL_COD_THK");
-                    SpDatabase.AddDependency(this.wsPlateGapTable, new string[] { Material_Cod_Table.Description.Fields.MAT_COD_NAM }, this.materialCodThkTable, new string[] { Material_Cod_Table.Description.Fields.MAT_COD_NAM }, "ACTCUT -> WS_PLATE_GAP");
+                    SpDatabase.AddDependency(this.wsPlateGapTable, new string[] { "MCTH_ID" }, this.materialCodThkTable, new string[] { "MCTH_ID" }, "ACTCUT -> WS_PLATE_GAP");
 
                     this.automaticComparer = new GenericTechnoParamsListComparer(technolist2, technolist);
 
