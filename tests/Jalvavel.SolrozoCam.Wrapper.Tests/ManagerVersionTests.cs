@@ -290,5 +290,37 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
                 Variables.SetEntryAssembly(null);
             }
         }
+
+        /// <summary>
+        /// A custom field built with its key, name and settings and handed to a 4.1.0 engine (067) through 048's stock front:
+        /// the engine's stock type gets the field under that key and name.
+        /// </summary>
+        [Fact]
+        public void ACustomFieldHandedToAFourOneZeroEngineIsCreatedUnderItsKeyAndName()
+        {
+            EngineVersionTests.RegisterEngine("4.1.0.2000");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var context = new SolrozoCamContext(model);
+
+                var field = new SolrozoCamCustomField("SHEET_ORIGIN", "Origin", Enums.SolrozoCam.FieldDescriptionType.String,
+                    Enums.SolrozoCam.FieldDescriptionEditableType.AllSection, Enums.SolrozoCam.FieldDescriptionVisibilityType.Visible);
+                Assert.True(new SolrozoCamStockManager(context).CreateCustomFields(context.Context, "_STOCK", new List<Interface.ISolrozoCamCustomField> { field }, true));
+
+                var fields = new global::Solrozo.BaseUI.DescriptionEditor.EntityTypeFactory(engine, global::Solrozo.BaseUI.DescriptionEditor.TypeFactory.ModificationEnum.modify, null, null, "_STOCK", null).EntityTypeAttributList;
+                Assert.Equal("SHEET_ORIGIN", fields.Single().Key);
+                Assert.Equal("Origin", fields.Single().Name);
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+            }
+        }
     }
 }
