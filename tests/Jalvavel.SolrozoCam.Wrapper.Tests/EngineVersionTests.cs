@@ -196,6 +196,43 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
         }
 
         /// <summary>
+        /// A minimal backup on a 4.1.3 engine named like a folder the PLM keeps: the backup is written beside the folder,
+        /// which stays with its files.
+        /// </summary>
+        [Fact]
+        public void AFourOneThreeMinimalBackupLeavesAFolderOfItsNameAlone()
+        {
+            RegisterEngine("4.1.3.1300");
+            string folder = Path.Combine(Path.GetTempPath(), "bak" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+
+                string model = "JOB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var tool = engine.EntityManager.CreateEntity("Acdb.CuttingTool");
+                tool.SetFieldValue("_NAME", "DRILL-8");
+                tool.Save();
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, "job.txt"), "kept");
+
+                Assert.True(new SolrozoCamContext(model).Backup(folder, "nightly", true));
+
+                Assert.Equal("kept", File.ReadAllText(Path.Combine(folder, "job.txt")));
+                Assert.True(File.Exists(folder + "_minimal.ALMBAK"));
+            }
+            finally
+            {
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+                File.Delete(folder + "_minimal.ALMBAK");
+            }
+        }
+
+        /// <summary>
         /// An offcut drawn into any engine version (4.0.1 to 4.1.3): the drafter front (048) loads that version's drafter
         /// (123, 135, 080, 067, 040, 178, 102, 042),
         /// which cuts the offcut's outline as one profile of its four sides and saves it with the offcut; drawn again with a reset,
