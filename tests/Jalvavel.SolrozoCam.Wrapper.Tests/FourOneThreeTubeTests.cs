@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
 using Jalvavel.SolrozoCam.Wrapper.Implementation;
+using ValvoNia.Base;
+using Directory = System.IO.Directory;
 using Xunit;
 
 namespace Jalvavel.SolrozoCam.Wrapper.Tests
@@ -40,6 +43,46 @@ namespace Jalvavel.SolrozoCam.Wrapper.Tests
             {
                 WrapperJobTests.RegisterEngine();
                 SolrozoCamManager.DetectVersion();
+            }
+        }
+
+        /// <summary>
+        /// A bar's workshop sheet exported from a 4.1.3 R1 engine into the sheet folder where another nesting's sheet, whose
+        /// name begins with this nesting's name, already lies: that other sheet stays.
+        /// </summary>
+        [Fact]
+        public void AWorkshopSheetExportedOnAFourOneThreeEngineLeavesAnotherNestingsSheetAlone()
+        {
+            string baseFolder = Param.sBaseFolder;
+            string folder = Path.Combine(Path.GetTempPath(), "plm" + System.Guid.NewGuid().ToString("N").Substring(0, 6));
+            EngineVersionTests.RegisterEngine("4.1.3.1300");
+            try
+            {
+                SolrozoCamManager.DetectVersion();
+                Param.sBaseFolder = folder;
+                string sheets = Jalvavel.Solrozo.Base.Helpers.SolrozoPathHelper.GetTubeWorkshopSheetPath();
+                Directory.CreateDirectory(sheets);
+                File.WriteAllText(Path.Combine(sheets, "N10.pdf"), "sheet of N10");
+
+                string model = "JOB" + System.Guid.NewGuid().ToString("N").Substring(0, 6);
+                var engine = new Wpm.Implement.Manager.ModelsRepository().GetModelContext(model);
+                var nesting = engine.EntityManager.CreateEntity("_NESTING_1D_STORAGEUNIT");
+                nesting.SetFieldValue("type", "B-1");
+                nesting.SetFieldValue("name", "N1");
+                nesting.Save();
+
+                new SolrozoCamTubeManager(new SolrozoCamContext(model)).ExportWorkshopSheet(new List<string> { "B-1" });
+
+                Assert.Equal("sheet of N10", File.ReadAllText(Path.Combine(sheets, "N10.pdf")));
+            }
+            finally
+            {
+                Param.sBaseFolder = baseFolder;
+                WrapperJobTests.RegisterEngine();
+                SolrozoCamManager.DetectVersion();
+                Variables.SetEntryAssembly(null);
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
             }
         }
     }
