@@ -59,6 +59,24 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         }
 
         [Fact]
+        public void A_blank_line_in_a_feedback_file_is_dropped_and_the_other_lines_are_read()
+        {
+            string path = Path.Combine(this.dir, "feedback.txt");
+            File.WriteAllLines(path, new[] { "1234567845;20240115;PRJ01;WSNAMEX;3;ABC;4;90", "" });
+
+            Assert.Equal(12345678, Assert.Single(FeedbackFile.Read(path)).MefNum);
+        }
+
+        [Fact]
+        public void A_process_less_its_group_of_one_digit_gives_that_digit_as_the_workstation_code()
+        {
+            string path = Path.Combine(this.dir, "feedback.txt");
+            File.WriteAllLines(path, new[] { "1234567801;20240115;PRJ01;WSNAMEX;0;ABC;4;90" });
+
+            Assert.Equal("1", Assert.Single(FeedbackFile.Read(path)).WorkstationCode);
+        }
+
+        [Fact]
         public void A_processing_step_takes_what_it_still_lacks_and_hands_back_the_rest()
         {
             var table = new DataTable();
