@@ -183,6 +183,20 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(StateNode.Same, Find(actcutNode, "S355_12").StateNode);
         }
 
+        // A set offered for adding carries its add button in its row; once the set is taken in, the screens hide the
+        // button so that it cannot be pressed again.
+        [Fact]
+        public void A_set_taken_in_no_longer_shows_its_add_button()
+        {
+            var node = new TechnoParamsNode(Gap("S355", 12, 4), new UnitConverter { SP_Type = MeasurementType.Distance, SP_Unite = Unite.Metrique });
+            node.StateNode = StateNode.Incomplete;
+            Assert.NotNull(node.Cells["Width"].HostedItem);
+
+            node.HideSmallButton();
+
+            Assert.Null(node.Cells["Width"].HostedItem);
+        }
+
         private static TechnoParamsNode Find(WsNode root, string name)
         {
             return root.Nodes.Find(name, true).OfType<TechnoParamsNode>().SingleOrDefault();
