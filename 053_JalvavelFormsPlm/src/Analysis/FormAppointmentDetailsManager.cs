@@ -215,12 +215,18 @@ namespace Jalvavel.Forms.Plm.Analysis
                             // because only the constructor hides it.
                             if (!string.IsNullOrWhiteSpace(node.Cells[cComment].Text))
                             {
-                                ShowColumn(Form.chComment);
+                                if (!Form.chComment.Visible)
+                                {
+                                    Form.InvokeMethod(() => Form.chComment.Visible = true);
+                                }
                             }
 
                             if (!string.IsNullOrWhiteSpace(node.Cells[cProject].Text))
                             {
-                                ShowColumn(Form.chProject);
+                                if (!Form.chProject.Visible)
+                                {
+                                    Form.InvokeMethod(() => Form.chProject.Visible = true);
+                                }
                             }
                         }
                     }
@@ -234,26 +240,6 @@ namespace Jalvavel.Forms.Plm.Analysis
             ta.Start();
 
             return ta;
-        }
-
-        /// <summary>
-        /// Called from the loading task: once the form has its window the column is shown on the
-        /// form's thread; before that no window is drawn, so it is shown at once.
-        /// </summary>
-        void ShowColumn(DevComponents.AdvTree.ColumnHeader column)
-        {
-            if (column.Visible)
-            {
-                return;
-            }
-            if (Form.IsHandleCreated)
-            {
-                Form.Invoke(new Action(() => column.Visible = true));
-            }
-            else
-            {
-                column.Visible = true;
-            }
         }
 
         protected override void OnLoaded()

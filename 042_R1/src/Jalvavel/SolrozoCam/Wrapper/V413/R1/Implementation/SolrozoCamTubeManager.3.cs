@@ -113,16 +113,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 			RaiseSolrozoMessageEvent(Traduction.TradWord("WPM_NESTINGLIST") + " " + Traduction.TradWord("PROCESSING"));
 			Wpm.Implement.Manager.IContext context = SolrozoCamHelper.ToContext(SolrozoCamContext.Context);
 			List<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.INestingTube> nestingTubeList = null;
-			List<Wpm.Implement.Manager.IEntity> nestingTubeEntityList = new List<Wpm.Implement.Manager.IEntity>();
 			Dictionary<string, string> dictOriginMachineCode = new Dictionary<string, string>();
 			foreach (Solrozo.Base.Model.PlateNesting plateNesting in materialData.PlateNestings)
 			{
 				INestingTubeEngine nestingTubeEngine = null;
 				List<Wpm.Implement.Manager.IEntity> plateNestingTubeEntityList = GetNestingTubeEntities(ref nestingTubeEngine, plateNesting.Name);
-				if (plateNestingTubeEntityList != null && plateNestingTubeEntityList.Count > 0)
-				{
-					nestingTubeEntityList.AddRange(plateNestingTubeEntityList);
-				}
 				// The origin machine code is the nesting name cut at the first NESTING_AUTO
 				// marker; a name without the marker is used whole.
 				string originMachineCode = plateNesting.Name;
@@ -130,8 +125,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 				{
 					originMachineCode = originMachineCode.Substring(0, originMachineCode.IndexOf(Constant.NESTING_AUTO));
 				}
-				// nestingTubeEntityList accumulates over all plate nestings, so this count and
-				// the export below use only the entities of the current plate nesting.
 				if (plateNestingTubeEntityList != null && plateNestingTubeEntityList.Count > 0)
 				{
 					RaiseSolrozoMessageEvent(string.Format(Constant.FIND_NESTING_TUBE, plateNestingTubeEntityList.Count));
