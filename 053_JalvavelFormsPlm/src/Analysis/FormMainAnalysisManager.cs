@@ -342,7 +342,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
 		private void btnEmployeeGantt_Click(object sender, System.EventArgs e)
 		{
-			Log.WriteLogClickButton(Form.btnEmployeeFbk);
+			Log.WriteLogClickButton(Form.btnEmployeeGantt);
 
 			try
 			{
