@@ -55,9 +55,8 @@ namespace Jalvavel.Forms.Plm.Analysis
             // Both load toggles are enabled again once the load has been recomputed.
             base.Form.btnRemainWsLoad.Enabled = true;
             base.Form.btnUnsentWsLoad.Enabled = true;
-            // The cast below assumes that every selectable node in this tree is a WorkstationNode.
-            // Any other node type would throw.
-            if (((AdvTree)base.Form.projectWsAnalysisControl1.SpWorkstationLoad).SelectedNode != null)
+            // A selected node that is not a WorkstationNode clears the current workstation.
+            if (((AdvTree)base.Form.projectWsAnalysisControl1.SpWorkstationLoad).SelectedNode is WorkstationNode)
             {
                 WorkstationNode workstationNode = (WorkstationNode)((AdvTree)base.Form.projectWsAnalysisControl1.SpWorkstationLoad).SelectedNode;
                 _workstationSelected = workstationNode;
