@@ -667,15 +667,16 @@ namespace Jalvavel.Forms.Plm.Analysis
                             // For the day view, "%Y%j" yields the year times 1000 plus the day of
                             // the year. For example, 2024045 gives the year 2024, and the day
                             // offset below adds 44 days, which lands on 14 February.
-                            DateTime dt = new DateTime(date / 1000, 1, 1);
+                            Int32 factor = view == CalendarView.Day ? 1000 : 100;
+                            DateTime dt = new DateTime(date / factor, 1, 1);
 
                             // Back to the date selected
                             if (view == CalendarView.Day)
-                                dt = dt.AddDays(date - 1000 * dt.Year - 1);
+                                dt = dt.AddDays(date - factor * dt.Year - 1);
                             else if (view == CalendarView.Week)
-                                dt = dt.AddDays((date - 1000 * dt.Year - 1) * 7 + 1);
+                                dt = dt.AddDays((date - factor * dt.Year - 1) * 7 + 1);
                             else
-                                dt = dt.AddMonths(date - 1000 * dt.Year - 1);
+                                dt = dt.AddMonths(date - factor * dt.Year - 1);
 
                             // A row whose NET_WEIGHT is null or not numeric adds no weight point.
                             // The count point for the same row is still tried on its own.
@@ -690,8 +691,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 
                             if (Double.TryParse((dr["Nb"] == null ? null : dr["Nb"].ToString()), out values))
                             {
-                                Double nbr = Double.Parse(this.sp_UnitConverter.SetVal(ValvoNia.Base.Tools.Math.Round(values / 1000, 2, false)));
-                                dtNbrPoint.Add(new DateTimeXyPoint(dt, nbr));
+                                dtNbrPoint.Add(new DateTimeXyPoint(dt, values));
                             }
                         }
                     }
