@@ -704,7 +704,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.btnLevelItems.SelectedElement = "";
             this.btnLevelItems.SelectedElementColor = System.Drawing.Color.FromArgb(0, 76, 151);
             this.btnLevelItems.SelectedGUID = "";
-            this.btnLevelItems.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF2);
+            this.btnLevelItems.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF3);
             this.btnLevelItems.Stretch = true;
             // 
             // btnLevelDrawing
