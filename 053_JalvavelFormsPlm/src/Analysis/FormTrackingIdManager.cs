@@ -316,6 +316,7 @@ public class FormTrackingIdManager : FormStandardManager<FormTrackingId>{
     protected override void UnhandleEvents()
     {
         base.UnhandleEvents();
+        Form.tvTrackingIds.AfterNodeSelect -= OnTrackingIdSelected;
         Form.tsGeneral.SelectedTabChanged -= OnSelectedTabChanged;
 
         if (_doclinkTable != null)
@@ -429,7 +430,11 @@ public class FormTrackingIdManager : FormStandardManager<FormTrackingId>{
     {
         if (e.Node != null && e.Node.DataKey != null)
         {
+            if (_selectedTrackingIdRow != null)
+                _selectedTrackingIdRow.PropertyChanged -= OnTriCertifChanged;
             _selectedTrackingIdRow = e.Node.DataKey as TrackingId_Row;
+            if (_selectedTrackingIdRow != null)
+                _selectedTrackingIdRow.PropertyChanged += OnTriCertifChanged;
             Form.bsTrackingIdRow.DataSource = _selectedTrackingIdRow;
             OnRepresentativeFileRepresentationTableChanged();
         }
