@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Analysis
 							comboItem.Image = (System.Drawing.Image)allVisible[item.Langue].Icons[IconSize.Size_16x16].ToBitmap();
 							base.form.cbLang.Items.Add(comboItem);
 							// Preselects the culture matching the current interface language; if
-							// none matches, nothing is selected.
+							// none matches, the first culture is selected below.
 							if (item.Langue == Variables.Langue)
 							{
 								base.form.cbLang.SelectedItem = comboItem;
@@ -119,6 +119,10 @@ namespace Jalvavel.Forms.Plm.Analysis
 							DevComponents.Editors.ComboItem comboItem2 = new DevComponents.Editors.ComboItem(Traduction.TradWord(global::aps.aicm(548439)));
 							comboItem2.Value = global::aps.aicm(548444);
 							base.form.cbLang.Items.Add(comboItem2);
+						}
+						if (base.form.cbLang.SelectedItem == null)
+						{
+							base.form.cbLang.SelectedIndex = 0;
 						}
 					}
 					else
