@@ -40,9 +40,11 @@ public class FormWorkstationFbkDetailsManager : FormEditBindingSourceManager<For
         // The record shown is whatever the binding source holds as current when the window opens.
         // A row of another type leaves it null.
         feedbackFbkCslCurrent = base.Form.bsFormEdit.Current as FeedbackFbkCsl_Row;
-        if (feedbackFbkCslCurrent != null) feedbackTypeString = feedbackFbkCslCurrent.FFC_TYP.ToString();
-
-        SetTitle();
+        if (feedbackFbkCslCurrent != null)
+        {
+            feedbackTypeString = feedbackFbkCslCurrent.FFC_TYP.ToString();
+            SetTitle();
+        }
 
         // Columns are built once here. The composition columns follow the record type read just
         // above.
@@ -66,6 +68,7 @@ public class FormWorkstationFbkDetailsManager : FormEditBindingSourceManager<For
 
     private string feedbackTypeString;
     private FeedbackFbkCsl_Row feedbackFbkCslCurrent;
+    private Font boldCompareFont;
 
     public void SetReadOnly(bool value)
     {
@@ -148,7 +151,7 @@ public class FormWorkstationFbkDetailsManager : FormEditBindingSourceManager<For
             // The total row of the comparison is shown in bold.
             if (viewFbkBarTimeCompareRow != null && viewFbkBarTimeCompareRow.IsTotalRow())
             {
-                e.CellStyle.Font = new Font(base.Form.dgvCompare.Font, FontStyle.Bold);
+                e.CellStyle.Font = boldCompareFont ??= new Font(base.Form.dgvCompare.Font, FontStyle.Bold);
             }
         }
     }
@@ -235,7 +238,7 @@ public class FormWorkstationFbkDetailsManager : FormEditBindingSourceManager<For
 
     private void SetTitle()
     {
-        if (feedbackFbkCslCurrent.BDL_ID.IsNullOrDbNull() == false)
+        if (feedbackFbkCslCurrent.BDL_ID.IsNullOrDbNull())
         {
             this.Form.Text = ValvoNia.Base.Extensions.ObjectExtensions.ToStringValue(feedbackFbkCslCurrent.FFC_NEST, null);
         }
@@ -307,6 +310,8 @@ public class FormWorkstationFbkDetailsManager : FormEditBindingSourceManager<For
 
     private void LoadDataAuto()
     {
+        if (feedbackFbkCslCurrent == null) return;
+
         if (base.Form.tabStrip1.SelectedTab == base.Form.tiCompare)
         {
             // A grid that is still loading is skipped, so tab switches cannot start a second load
