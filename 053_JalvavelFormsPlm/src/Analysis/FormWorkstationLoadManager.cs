@@ -263,8 +263,9 @@ namespace Jalvavel.Forms.Plm.Analysis {
 
     private void spWorkstationLoad1_LoadCompleted(object sender, EventArgs e) {
       // Selecting the quantity item here raises SelectedIndexChanged, which builds the charts once
-      // the tree data is ready; if quantity was already selected, no rebuild may occur.
-      Form.cbChart.SelectedItem = Form.cbiQty;
+      // the tree data is ready; if quantity was already selected, the charts are rebuilt directly.
+      if (Form.cbChart.SelectedItem == Form.cbiQty) LoadChart();
+      else Form.cbChart.SelectedItem = Form.cbiQty;
       Form.barChart.Enabled = true;
       Form.btnRefresh.Enabled = true;
       Form.btnRemainWsLoad.Enabled = true;
