@@ -63,6 +63,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                 ConnexionManager.PlmMain.DebuteTransaction();
 
                 alarmTable = Trad_Alr_Factory.GetEmptyTable();
+                bool processing = false, aborted = false;
 
                 foreach (string filePath in ListFilesToImport)
                 {
@@ -86,20 +87,31 @@ namespace Jalvavel.Forms.Plm.Analysis
                             continue;
                         }
 
+                        processing = true;
                         ProcessFile(filePath, lang);
+                        processing = false;
                     }
                     catch (Exception ex)
                     {
                         AddLogMessage(ex.Message);
+                        if (processing) aborted = true;
                     }
                 }
 
-                // The import commits only when at least one row was read. With no rows, the
-                // rollback also undoes the per-language deletes.
-                if (alarmTable != null && alarmTable.Count > 0)
+                // The import commits only when at least one row was read and no file failed
+                // partway. Otherwise, the rollback also undoes the per-language deletes.
+                if (!aborted && alarmTable != null && alarmTable.Count > 0)
                 {
-                    ConnexionManager.PlmMain.SaveBulk(alarmTable, alarmTable.TableName, false);
-                    ConnexionManager.PlmMain.CommitTransaction();
+                    try
+                    {
+                        ConnexionManager.PlmMain.SaveBulk(alarmTable, alarmTable.TableName, false);
+                        ConnexionManager.PlmMain.CommitTransaction();
+                    }
+                    catch
+                    {
+                        ConnexionManager.PlmMain.RollBackTransaction();
+                        throw;
+                    }
                 }
                 else
                 {
@@ -174,6 +186,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                         else
                         {
                             AddLogMessage(Traduction.TradWord("Type d'alarme inconnue") + " : " + carType);
+                            currentRow = null;
                         }
                         
                         if (currentRow != null)
