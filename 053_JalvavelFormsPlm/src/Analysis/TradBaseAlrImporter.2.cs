@@ -179,11 +179,11 @@ namespace Jalvavel.Forms.Plm.Analysis
             else
             {
                 key = JsonConvert.SerializeObject(key);
-                // TrimStart and TrimEnd remove every leading or trailing quote, not just one.
+                // Only one leading and one trailing quote are removed.
                 if (key.StartsWith("\"") == true)
-                    key = key.TrimStart(new char[] { '"' });
+                    key = key.Substring(1);
                 if (key.EndsWith("\"") == true)
-                    key= key.TrimEnd(new char[] { '"' });
+                    key= key.Substring(0, key.Length - 1);
             }    
 
             return key;
@@ -205,8 +205,10 @@ namespace Jalvavel.Forms.Plm.Analysis
                 try
                 {
                     if(Parameters.DeleteFile)
+                    {
                         File.Delete(filePath);
-                    deleteNumber++;
+                        deleteNumber++;
+                    }
                 }
                 catch (Exception ex)
                 { this.AddLogMessage(ex.Message); }
