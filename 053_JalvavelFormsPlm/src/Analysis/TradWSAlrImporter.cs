@@ -71,6 +71,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             {
                 ConnexionManager.PlmMain.DebuteTransaction();
                 recordRes = Trad_Ws_Alr_Factory.GetEmptyTable();
+                bool processing = false, aborted = false;
                 foreach (string filePath in this.ListFilesToImport)
                 {
                     try
@@ -95,20 +96,36 @@ namespace Jalvavel.Forms.Plm.Analysis
                                     continue;
                                 }
                                 else
+                                {
+                                    processing = true;
                                     this.ProcessFile(filePath, lang);
+                                    processing = false;
+                                }
                             }
                         }
                     }
-                    catch (Exception ex) { this.AddLogMessage(ex.Message); }
+                    catch (Exception ex)
+                    {
+                        this.AddLogMessage(ex.Message);
+                        if (processing) aborted = true;
+                    }
                 }
-                // Commit only when at least one row was read; otherwise the transaction is rolled
-                // back, so the deletes made in ProcessFile are undone too.
-                if (recordRes!=null && recordRes.Count > 0)
+                // Commit only when at least one row was read and no file failed partway; otherwise
+                // the transaction is rolled back, so the deletes made in ProcessFile are undone too.
+                if (!aborted && recordRes!=null && recordRes.Count > 0)
                 {
                     // All rows from every file go to the database in one bulk save inside the open
                     // transaction.
-                    ConnexionManager.PlmMain.SaveBulk(recordRes, recordRes.TableName, false);
-                    ConnexionManager.PlmMain.CommitTransaction();
+                    try
+                    {
+                        ConnexionManager.PlmMain.SaveBulk(recordRes, recordRes.TableName, false);
+                        ConnexionManager.PlmMain.CommitTransaction();
+                    }
+                    catch
+                    {
+                        ConnexionManager.PlmMain.RollBackTransaction();
+                        throw;
+                    }
                 }
                 else
                 {
@@ -176,6 +193,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                                 else
                                 {
                                     this.AddLogMessage(Traduction.TradWord(global::aps.aicm(548895)) + global::aps.aicm(548889) + dir);
+                                    newRowRes = null;
                                 }
 
                                 if (newRowRes != null)
