@@ -82,7 +82,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             cellTransferDate.EditorType = eCellEditorType.Custom;
             if (transferDate != null)
             {
-                cellTransferDate.Text = transferDate.Value.ToString(Variables.Culture.DateTimeFormat.ShortDatePattern);
+                cellTransferDate.Text = transferDate.Value.ToString(Variables.Culture.DateTimeFormat.ShortDatePattern, Variables.Culture);
             }
             cellTransferTime = new Cell();
             cellTransferTime.Name = "Article" + (rlibrow.FDB_TYP_ORD.ToInt32(0).ToString());
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Analysis
                     {
                         if (dToSave > DateTime.MinValue)
                         {
-                            e.NewText = dToSave.ToShortDateString();
+                            e.NewText = dToSave.ToString(Variables.Culture.DateTimeFormat.ShortDatePattern, Variables.Culture);
                         }
                         else
                         {
