@@ -919,7 +919,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.btnLevelBars.SelectedElement = "";
             this.btnLevelBars.SelectedElementColor = System.Drawing.Color.FromArgb( ( (int)( ( (byte)( 0 ) ) ) ), ( (int)( ( (byte)( 20 ) ) ) ), ( (int)( ( (byte)( 40 ) ) ) ) );
             this.btnLevelBars.SelectedGUID = "";
-            this.btnLevelBars.Shortcuts.Add( DevComponents.DotNetBar.eShortcut.CtrlF2 );
+            this.btnLevelBars.Shortcuts.Add( DevComponents.DotNetBar.eShortcut.CtrlF4 );
             this.btnLevelBars.Stretch = true;
             this.btnLevelBars.Tag = "Griser_Ws";
             // 
@@ -935,7 +935,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.btnLevelParts.SelectedElement = "";
             this.btnLevelParts.SelectedElementColor = System.Drawing.Color.FromArgb( ( (int)( ( (byte)( 0 ) ) ) ), ( (int)( ( (byte)( 20 ) ) ) ), ( (int)( ( (byte)( 40 ) ) ) ) );
             this.btnLevelParts.SelectedGUID = "";
-            this.btnLevelParts.Shortcuts.Add( DevComponents.DotNetBar.eShortcut.CtrlF2 );
+            this.btnLevelParts.Shortcuts.Add( DevComponents.DotNetBar.eShortcut.CtrlF5 );
             this.btnLevelParts.Stretch = true;
             this.btnLevelParts.Tag = "Griser_Ws";
             // 
@@ -950,7 +950,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             this.btnLevelOperations.SelectedElement = "";
             this.btnLevelOperations.SelectedElementColor = System.Drawing.Color.FromArgb( ( (int)( ( (byte)( 0 ) ) ) ), ( (int)( ( (byte)( 20 ) ) ) ), ( (int)( ( (byte)( 40 ) ) ) ) );
             this.btnLevelOperations.SelectedGUID = "";
-            this.btnLevelOperations.Shortcuts.Add( DevComponents.DotNetBar.eShortcut.CtrlF2 );
+            this.btnLevelOperations.Shortcuts.Add( DevComponents.DotNetBar.eShortcut.CtrlF6 );
             this.btnLevelOperations.Stretch = true;
             this.btnLevelOperations.Tag = "Griser_Ws";
             // 
