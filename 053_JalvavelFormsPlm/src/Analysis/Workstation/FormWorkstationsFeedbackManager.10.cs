@@ -199,10 +199,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                         HashSet<int> ffcIdSet = new HashSet<int>();
                         foreach (var row in feedbackPartRows)
                         {
-                            // Unlike the single-row branch, this does not filter on FFC_TYP "BAR".
-                            // It takes the first row with the same GUID, whatever its type, so the
-                            // FFC_ID collected depends on the order the factory returns rows in.
-                            FeedbackFbkCsl_Row feedbackBarRow = totalFeedbackPartsTable.FirstOrDefault(f => f.FFC_GUID == row.FFC_GUID);
+                            // As in the single-row branch, this takes the row with the same GUID
+                            // whose FFC_TYP is "BAR".
+                            FeedbackFbkCsl_Row feedbackBarRow = totalFeedbackPartsTable.FirstOrDefault(f => f.FFC_GUID == row.FFC_GUID && f.FFC_TYP.ToString() == "BAR");
 
                             if (feedbackBarRow == null)
                             {
@@ -225,7 +224,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                         {
                             // The same lookup was done in the previous loop and returned early if
                             // it found nothing, so feedbackBarRow cannot be null here.
-                            FeedbackFbkCsl_Row feedbackBarRow = totalFeedbackPartsTable.FirstOrDefault(f => f.FFC_GUID == row.FFC_GUID);
+                            FeedbackFbkCsl_Row feedbackBarRow = totalFeedbackPartsTable.FirstOrDefault(f => f.FFC_GUID == row.FFC_GUID && f.FFC_TYP.ToString() == "BAR");
                             Processing_Monitor_Row tmp2 = pcsIdList.FirstOrDefault(p => p.FFC_ID.ToInt32() == feedbackBarRow.FFC_ID.ToInt32());
 
                             if (tmp2 == null)
