@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
                 // The piece count uses the same state filter as the time, so pieces and worked
                 // time always describe the same rows.
-                message.AppendFormat("Rows: {0}    |    Completed pieces: {1}", ((DataTable)t.GetTable()).Compute("sum(FBK_COUNT)", "FBK_STATE = " + textToFind.SingleQuotes()).ToInt32(), Traduction.TradWord(tab1.SelectedTab.LevelText));
+                message.AppendFormat("Rows: {0}    |    Completed pieces: {1}", Traduction.TradWord(tab1.SelectedTab.LevelText), ((DataTable)t.GetTable()).Compute("sum(FBK_COUNT)", "FBK_STATE = " + textToFind.SingleQuotes()).ToInt32());
                 message.AppendFormat(" | {0}    |    Worked time: {1}", Traduction.TradWord("TIME"), sTime);
                 SetStateString(message.ToString());
             }
