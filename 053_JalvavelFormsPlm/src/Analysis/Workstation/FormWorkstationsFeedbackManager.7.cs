@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 		}
 
 		/// <summary>
-		/// Only charts 1 to 6 are aborted here, and the loader worker is cancelled last.
+		/// Charts 1 to 7 are aborted here, and the loader worker is cancelled last.
 		/// </summary>
 		private void BeginAbortLoading()
 		{
@@ -120,6 +120,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			AbortGraphic4();
 			AbortGraphic5();
 			AbortGraphic6();
+			AbortGraphic7();
 			if(Form.bgwLoadGraphs.IsBusy)Form.bgwLoadGraphs.CancelAsync();
 		}
 
