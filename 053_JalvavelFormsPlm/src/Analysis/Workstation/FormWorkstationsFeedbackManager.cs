@@ -72,9 +72,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             DisableBtnNew = true;
             DisableBtnDelete = true;
             Form.ecCle1.AutoCreation = false;
-            // The chart-display choice is read back from the same "PlmWorkstationsFeedback" /
-            // "Display_Graphic" pair that BeforeClose writes, so the toggle survives between
-            // sessions. The stored text must parse as a boolean, or bool.Parse throws here and the
+            // The chart-display choice is read back from the "PlmWorkstationsFeedback" attribute
+            // that BeforeClose writes, so the toggle survives between sessions. The stored text must parse as a boolean, or bool.Parse throws here and the
             // form fails to open.
             Form.btnGraphics.Checked = bool.Parse(SpConfiguration.GetAttribute("PlmWorkstationsFeedback", "Display_Graphic", true));
             Form.btnWaiting.Enabled = false;
@@ -123,7 +122,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
             // The chart-display toggle is saved before the background loadings are stopped, so a
             // stop that blocks or fails does not lose the user's choice.
-            SpConfiguration.SetAttribute("PlmWorkstationsFeedback.Display_Graphic", Form.btnGraphics.Checked.ToString(), true);
+            SpConfiguration.SetAttribute("PlmWorkstationsFeedback", Form.btnGraphics.Checked.ToString(), true);
             // Stops the chart and grid loaders still running so they do not report back into a
             // form that is closing.
             BeginAbortLoading();
