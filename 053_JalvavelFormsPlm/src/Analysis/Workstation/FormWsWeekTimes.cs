@@ -137,6 +137,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = global::aps.aicm(492998);
 			((System.ComponentModel.ISupportInitialize)(this.barStatus)).EndInit();
+			this.barStatus.ResumeLayout(false);
 			this.pnlPrincipal.ResumeLayout(false);
 			this.ResumeLayout(false);
 
