@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
             // 
             this.tsGeneral.AutoSelectAttachedControl = true;
             this.tsGeneral.CanReorderTabs = true;
-            this.tsGeneral.CloseButtonVisible = true;
+            this.tsGeneral.CloseButtonVisible = false;
             this.tsGeneral.ColorScheme.TabBackground = System.Drawing.Color.Transparent;
             this.tsGeneral.ColorScheme.TabBackground2 = System.Drawing.Color.Transparent;
             this.tsGeneral.ColorScheme.TabItemBackgroundColorBlend.AddRange(new DevComponents.DotNetBar.BackgroundColorBlend[] {
