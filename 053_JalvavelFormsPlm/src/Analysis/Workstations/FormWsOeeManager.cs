@@ -151,6 +151,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
         }
         private void ChargerInterface()
         {
+            if (!(ctsWsOeeLoader is null)) { return; }
             Form.chartOee.ClearAllCharts();
             Form.chartTimes.ClearAllCharts();
             DesacitveForm(false);
@@ -177,12 +178,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
                 wsOeeLoader.ProgressChanged += WsOeeLoader_ProgressChanged;                
                 return wsOeeLoader.Run(wsOeeLoaderArgs);
             });
-            // A source is reused if it is still set, so a refresh during a running load shares the
-            // same token as that load.
-            if (ctsWsOeeLoader is null)
-            {
-                ctsWsOeeLoader = new System.Threading.CancellationTokenSource();
-            }
+            // A request during a running load returns early above, so each load gets a fresh
+            // source.
+            ctsWsOeeLoader = new System.Threading.CancellationTokenSource();
             // A new wait handle is made for each load; the previous one is dropped without being
             // closed.
             mreWsOeeLoader = new System.Threading.ManualResetEvent(false);            
@@ -218,9 +216,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
                     wsOeeLoader.Completed -= WsOeeLoader_Completed;
                     wsOeeLoader.Aborted -= WsOeeLoader_Aborted;
                     wsOeeLoader.ProgressChanged -= WsOeeLoader_ProgressChanged;                    
-                    // A cancelled loader returns no usable result, so null is passed and the
-                    // charts stay empty.
-                    if (wsOeeLoader.Cancel)
+                    // A cancelled, failed or unfinished loader gives no usable result, so null is
+                    // passed and the charts stay empty.
+                    if (wsOeeLoader.Cancel || taskWsOeeLoader.Status != System.Threading.Tasks.TaskStatus.RanToCompletion)
                     {
                         DisplayData(null);
                     }
@@ -287,6 +285,10 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
                 // empty load.
                 DesacitveForm(true);
             }
+            else if (!Form.IsDisposed)
+            {
+                DesacitveForm(true);
+            }
             wsOeeLoaderArgs = null;
         }
 
@@ -335,11 +337,11 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstations
         }        
         private void Chart_PreviousButtonClick(object sender, EventArgs e)
         {
-            Form.barFilters.GoPrevious();
+            if (ctsWsOeeLoader is null) Form.barFilters.GoPrevious();
         }
         private void Chart_NextButtonClick(object sender, EventArgs e)
         {
-            Form.barFilters.GoNext();
+            if (ctsWsOeeLoader is null) Form.barFilters.GoNext();
         }
     }
 }
