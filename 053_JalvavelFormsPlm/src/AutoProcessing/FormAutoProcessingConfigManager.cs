@@ -277,7 +277,7 @@ namespace Jalvavel.Forms.Plm.AutoProcessing
 
             this.processingConfig = new AutoProcessingConfiguration();
 
-            if (this.dtDossier != null)
+            if (this.drDossier != null)
             {
                 if (!string.IsNullOrWhiteSpace(this.drDossier.PRC_OPT.ToString()))
                 {
@@ -292,7 +292,10 @@ namespace Jalvavel.Forms.Plm.AutoProcessing
 
             this.SpDatabase.Add(this.dtDossier);
 
-            this.LockStandard.Key = LockKey.Key(this.drDossier.PRC_ID.ToString());
+            if (this.drDossier != null)
+            {
+                this.LockStandard.Key = LockKey.Key(this.drDossier.PRC_ID.ToString());
+            }
         }
 
         protected override void New(string key1, string nom)
@@ -661,13 +664,10 @@ namespace Jalvavel.Forms.Plm.AutoProcessing
             var assemblyConfig = AutoProcessingConfiguration.Serialize(this.processingConfig);
 
             // The new serialized text is written to PRC_OPT only when it differs from what the
-            // record already holds; otherwise PRC_OPT is set to an empty string.
+            // record already holds; otherwise PRC_OPT keeps the same text.
             if(assemblyConfig != this.drDossier.PRC_OPT.ToString())
             {
                 this.drDossier.PRC_OPT = assemblyConfig;
-            } else
-            {
-                this.drDossier.PRC_OPT = "";
             }
 
            
