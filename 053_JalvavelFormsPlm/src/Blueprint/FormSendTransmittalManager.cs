@@ -498,8 +498,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			// Validate Email
 			enableOk &=
 				this.GetToken(EmailContactType.To).SelectedTokens.Count > 0
-				|| this.Form.addressEditor.SelectedAddressId.ToInt32(0) > 0
-				|| this.Form.addressEditor.Created;
+				|| this.Form.addressEditor.SelectedAddressId.ToInt32(0) > 0;
 
 
 			this.Form.btnOk.Enabled = enableOk;
