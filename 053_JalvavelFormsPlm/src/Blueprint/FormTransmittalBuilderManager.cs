@@ -23,6 +23,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
         : this(transmittal, transmittalTable)
         {
             projectElement = project;
+            Form.ecCle0.Requete = NormeLin.Plm.Transmittal.Transmittal_Factory.QueryGetByCpyIdAndState(ValvoNia.Base.CurrentCompany.ID, (projectElement != null) ? projectElement.ID : -1, new ValvoNia.Base.Enums.TransmittalStatus[1]);
             this.SetTradControlRecursifException(new object[] { Form.dgvData, Form.dgvDetail });
         }
 
@@ -52,8 +53,8 @@ namespace Jalvavel.Forms.Plm.Blueprint
             Form.icFilterContract.Visible = ValvoNia.Base.Param.Contract;
             Form.dgvDetail.Function = new ValvoNia.Base.Function() { bCreation = false, bDelete = false, bModification = false };
             // This runs inside the parameterless constructor, before any chained constructor body
-            // assigns projectElement, so the project id passed here is always -1 whichever
-            // constructor was used.
+            // assigns projectElement, so the project id passed here is always -1; the
+            // three-argument constructor rebuilds the query once the project is set.
             Form.ecCle0.Requete = NormeLin.Plm.Transmittal.Transmittal_Factory.QueryGetByCpyIdAndState(ValvoNia.Base.CurrentCompany.ID, (projectElement != null) ? projectElement.ID : -1, new ValvoNia.Base.Enums.TransmittalStatus[1]);
             Form.ecCle0.ModeRequete = true;
         }
@@ -294,12 +295,12 @@ namespace Jalvavel.Forms.Plm.Blueprint
         }
 
         /// <summary>
-        /// Whenever a TAC_TYPE change is reported on the transmittal row, its current TTL_ID is
+        /// Whenever a TTL_ID change is reported on the transmittal row, its current TTL_ID is
         /// copied onto every action row so they stay attached to it.
         /// </summary>
         private void TransmittalRow_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == "TAC_TYPE")
+            if (e.PropertyName == "TTL_ID")
             {
                 foreach (NormeLin.Plm.TransmittalAction.TransmittalAction_Row ActionRow in transmittalActionTable)
                 {
@@ -393,7 +394,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
             Form.dbstbFilterProject.ModeRequete = true;
             if (ValvoNia.Base.Param.Contract)
             {
-                if (!Form.dbstbFilterContract.ValeurCleInt.IsNullOrDbNull())
+                if (Form.dbstbFilterContract.ValeurCleInt.ToInt32(-1) > 0)
                 {
                     Form.dbstbFilterProject.Requete = NormeLin.Base.Project.Project_Factory.sRequeteGetByCpyIdCntIdComId(ValvoNia.Base.CurrentCompany.ID, Form.dbstbFilterContract.ValeurCleInt.ToInt32(0), -1, false, false, false, null);
                     return;
@@ -594,7 +595,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
             Column11.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
             Column11.HeaderText = ValvoNia.Base.Traduction.TradWord("SHIPPING_DATE");
             grid.Columns.Add(Column11);
-            ElnoRa.Data.DbSearchTextBoxColumn Column7 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TAC_TYPE", "FormTransmittalManagementManager_DataGridControls_ACT_NAME", "PLM_TRANSMITTAL_ACTION_TEMPLATE", templates);
+            ElnoRa.Data.DbSearchTextBoxColumn Column7 = ElnoRa.Data.SP_DataGridViewColumn.AddDbSearchTextBoxColumn("TAT_ID", "FormTransmittalManagementManager_DataGridControls_ACT_NAME", "PLM_TRANSMITTAL_ACTION_TEMPLATE", templates);
             Column7.HeaderText = ValvoNia.Base.Traduction.TradWord("ACTION_TEMPLATE");
             grid.Columns.Add(Column7);
             var Column8 = ElnoRa.SP_DataGridViewColumn.AddDateTimeColumn("TAC_DATE", "FormTransmittalManagementManager_DataGridControls_TAC_DATE");
