@@ -542,7 +542,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
             this.Form.icFilter.Enabled = true;
 			this.Form.tssStatus.Enabled = true;
 			// The current filter selection is applied again to the freshly loaded table.
-			// SetBindingFilter dereferences tableTransmittal, so it must run after the assignment
+			// SetBindingFilter sets the filter on tableTransmittal, so it must run after the assignment
 			// above.
 			this.SetBindingFilter();
 
@@ -636,7 +636,7 @@ namespace Jalvavel.Forms.Plm.Blueprint
 			// the contract chosen at that moment.
 			this.Form.dbstbProject.ModeRequete = true;
 
-			if (Param.Contract && this.Form.dbstbContractFilter.ValeurCleInt.IsNullOrDbNull() == false)
+			if (Param.Contract && this.Form.dbstbContractFilter.ValeurCleInt.ToInt32(-1) > 0)
 			{
 				// The -1 passed here is the last key argument of the project query.
 				this.Form.dbstbProject.Requete = Project_Factory.sRequeteGetByCpyIdCntIdComId(CurrentCompany.ID, this.Form.dbstbContractFilter.ValeurCleInt.ToInt32(0), -1, false, false, false, null);
@@ -737,7 +737,8 @@ namespace Jalvavel.Forms.Plm.Blueprint
 				filter += String.Format("TTL_STA = {0}", (Int32)(this.Form.tssStatus.Value));
 		}
 
-			this.tableTransmittal.Filter = filter;
+			if (this.tableTransmittal != null)
+				this.tableTransmittal.Filter = filter;
 		}
 		
 		private void OnClickBtnSendTransmittal(object sender, EventArgs evt)
