@@ -372,9 +372,9 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                 m_MainRow = m_MainRow.PartViewTable.FindPceId(m_RestoreCurrentRowOnDataGridView, false);
                 if (m_MainRow != null) {
                     m_MainRow.CanDeleteSubassemblyPart = true;
-                    // This filter compares PRF_NAM with a PRF_ID value. When no row matches, the
+                    // This filter looks up the profile by its PRF_ID. When no row matches, the
                     // fields keep their previous values.
-                    profilRow = m_ProfileTable.Select("PRF_NAM = " + ((Part_Base_Row)m_MainRow.GetPartRow()).PRF_ID.ToInt32());
+                    profilRow = m_ProfileTable.Select("PRF_ID = " + ((Part_Base_Row)m_MainRow.GetPartRow()).PRF_ID.ToInt32());
                     if (profilRow.Count() > 0) {
                         m_ProfileRow = profilRow[0];
                         InitializeValueFields();
@@ -436,9 +436,9 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                     text = m_PartViewTable.GetAssemblyRow().ASS_NAM.ToString();
                     if (index > 0)
                         text = text + "_" + index;
-                    // The name is inserted between quotes, so a quote inside the assembly or
-                    // project name breaks the filter.
-                    parts = m_PartViewTable.GetPartTable().Select("PCE_NAM = '" + text + "'");
+                    // The name is inserted between quotes, with any quote inside the assembly or
+                    // project name doubled.
+                    parts = m_PartViewTable.GetPartTable().Select("PCE_NAM = '" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(text) + "'");
                     if (parts.Length != 0)
                         index++;
                 } while (parts.Length != 0);
@@ -449,7 +449,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                     text = m_PROJETNAME + "_" + m_PartViewTable.GetAssemblyRow().ASS_NAM.ToString();
                     if (index > 0)
                         text = text + "_" + index;
-                    profiles = m_ProfileTable.Select("PRF_NAM = '" + text + "'");
+                    profiles = m_ProfileTable.Select("PRF_NAM = '" + ValvoNia.Base.Tools.StringFunctions.StringToRowFilter(text) + "'");
                     if (profiles.Length != 0)
                         index++;
                 } while (profiles.Length != 0);
@@ -655,7 +655,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
         private void ClearVirtualRow() {
             if (m_MainRow != null) {
                 if (m_MainRow.SubAssemblyRowCollection != null) {
-                    foreach (PartView_Row PCE_Row in m_MainRow.SubAssemblyRowCollection) {
+                    foreach (PartView_Row PCE_Row in m_MainRow.SubAssemblyRowCollection.ToList()) {
                         if (PCE_Row.RowIsVirtuelle) {
                             m_MainRow.SubAssemblyRowCollection.Remove(PCE_Row);
                         }
@@ -711,12 +711,15 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                 // example, a web of 2 × 6000 mm and flanges of 1 × 12000 mm give 12000.
                 double longueurPRS = Math.Max(Math.Max(m_LengthSums[0], m_LengthSums[1]), Math.Max(m_LengthSums[2], m_LengthSums[3]));
 
+                var countedPlanes = new HashSet<PartsOfPRS>();
                 foreach (PartView_Row level0Row in m_MainRow.SubAssemblyRowCollection) {
                     double weightToAdd;
                     double surfaceToAdd;
                     (weightToAdd, surfaceToAdd) = ComputeOMS_WeightVerifyDirection(level0Row.PRE_PLANE);
-                    poidsPRS += weightToAdd;
-                    surfacePRS += surfaceToAdd;
+                    if (countedPlanes.Add(level0Row.PRE_PLANE)) {
+                        poidsPRS += weightToAdd;
+                        surfacePRS += surfaceToAdd;
+                    }
                     var partRow = level0Row.GetPartRow();
                     if (partRow != null)
                         partRow.NeedCalculateWeight = true;
@@ -1206,7 +1209,7 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
             var dgv = sender as SP_DataGridViewX;
             // The count test identifies the case where one row is left after the removal,
             // typically just the new-row line. The flag is then set so welds are rechecked.
-            if (dgv != null && dgv.Rows.Count - e.RowCount == 1) {
+            if (dgv != null && dgv.Rows.Count == 1) {
                 m_forceSaveNotUser = true;
             }
             ComputePRSWeightPerM2();
@@ -1245,12 +1248,13 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                                 if (form.dgvAileInf.Rows.Count > 1) {
                                     var pceIdOfSelectedRow = (form.dgvAileInf.Rows[0].DataBoundItem as PartView_Row).PCE_ID.ToInt32();
 
-                                    // The filter compares the PREASSI_ID columns with the part's
+                                    // The filter compares the PCE_ID columns with the part's
                                     // PCE_ID value.
-                                    var rowsFound = m_SubAssemblyWeldTable.Select("PREASSI_ID1 = " + pceIdOfSelectedRow + " OR PREASSI_ID2 = " + pceIdOfSelectedRow);
+                                    var rowsFound = m_SubAssemblyWeldTable.Select("PCE_ID1 = " + pceIdOfSelectedRow + " OR PCE_ID2 = " + pceIdOfSelectedRow);
                                     for (var irow = 0; irow < rowsFound.Length; irow++) {
                                         var subAssemblyWelding = rowsFound[irow];
                                         m_WeldTable.Remove(m_WeldTable.SelectFirst("WLD_ID = " + subAssemblyWelding.WLD_ID.ToInt32()));
+                                        m_SubAssemblyWeldTable.Remove(subAssemblyWelding);
                                     }
 
                                     for (var irow = form.dgvAileInf.Rows.Count - 2; irow >= 0; irow--) {
@@ -1263,10 +1267,11 @@ namespace Jalvavel.Forms.Plm.BuildPRS {
                                 if (form.dgvAmeArriere.Rows.Count > 1) {
                                     var pceIdOfSelectedRow = (form.dgvAmeArriere.Rows[0].DataBoundItem as PartView_Row).PCE_ID.ToInt32();
 
-                                    var rowsFound = m_SubAssemblyWeldTable.Select("PREASSI_ID1 = " + pceIdOfSelectedRow + " OR PREASSI_ID2 = " + pceIdOfSelectedRow);
+                                    var rowsFound = m_SubAssemblyWeldTable.Select("PCE_ID1 = " + pceIdOfSelectedRow + " OR PCE_ID2 = " + pceIdOfSelectedRow);
                                     for (var irow = 0; irow < rowsFound.Length; irow++) {
                                         var subAssemblyWelding = rowsFound[irow];
                                         m_WeldTable.Remove(m_WeldTable.SelectFirst("WLD_ID = " + subAssemblyWelding.WLD_ID.ToInt32()));
+                                        m_SubAssemblyWeldTable.Remove(subAssemblyWelding);
                                     }
 
                                     for (var irow = form.dgvAmeArriere.Rows.Count - 2; irow >= 0; irow--) {
