@@ -690,7 +690,7 @@ namespace Jalvavel.Forms.Plm
             DataGridView.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(Param.PartLabel, Param.GridPart, false, true, 512));
             DataGridView.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(Param.ClassificationElement1, Param.GridPart, false, true, 512));
             DataGridView.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(Param.ClassificationElement2, Param.GridPart, false, true, 512));
-            DataGridView.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(Param.ClassificationElement3, Param.GridPart, false, true, 15));
+            DataGridView.Columns.Add(SP_DataGridViewColumn.AddTextBoxColumn(Param.ClassificationElement3, Param.GridPart, false, true, 512));
 
             // The weight field name depends on the company weight type, so the bound field changes
             // with that setting while the header key stays the same.
