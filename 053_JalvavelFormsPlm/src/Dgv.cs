@@ -9,7 +9,9 @@ namespace Jalvavel.Forms.Plm
             base.OnMouseClick(e);
             // Header clicks switch the selection mode only after the grid itself has received a
             // mouse click, because both handlers are attached here rather than at construction.
+            this.RowHeaderMouseClick -= new DataGridViewCellMouseEventHandler(RowHeaderClicked);
             this.RowHeaderMouseClick += new DataGridViewCellMouseEventHandler(RowHeaderClicked);
+            this.ColumnHeaderMouseClick -= new DataGridViewCellMouseEventHandler(ColumnHeaderClicked);
             this.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(ColumnHeaderClicked);
         }
 
