@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Plm.Dimensioning
                 {
                     // Cells are read by position, so this argument order depends on the column
                     // order built in SetUpColumn. Each cell must hold a bool, or the cast throws.
-                    shopDrawingOptions.ListRowDim.Add(new RowDim(row.Cells[0].Value.ToString(), (bool)row.Cells[1].Value, (bool)row.Cells[2].Value, (bool)row.Cells[3].Value, (bool)row.Cells[4].Value, (bool)row.Cells[5].Value, (bool)row.Cells[6].Value));
+                    shopDrawingOptions.ListRowDim.Add(new RowDim(row.Cells[0].Value.ToString(), (bool)row.Cells[1].Value, (bool)row.Cells[2].Value, (bool)row.Cells[4].Value, (bool)row.Cells[3].Value, (bool)row.Cells[5].Value, (bool)row.Cells[6].Value));
                 }
 
                 // Holds the settings as currently stored for the company. They are compared with
@@ -325,25 +325,17 @@ namespace Jalvavel.Forms.Plm.Dimensioning
                         foreach (var i in dic.Keys)
                         {
                             string lCharTraduction;
-                            char categ;
                             key = i;
                             lCharTraduction = dic[key];
 
-                            // The profile category is compared one character at a time with the
-                            // mapped name, so any single character of the name that equals the
-                            // whole category string counts as a match. A later match overwrites an
-                            // earlier one.
-                            for (int c = 0; c < lCharTraduction.Length; c++)
+                            // The profile category is compared with the whole mapped name. A later
+                            // match overwrites an earlier one.
+                            if (lCharTraduction == profileCateg.ToString())
                             {
-                                categ = lCharTraduction[c];
-                                if (categ.ToString() == profileCateg.ToString())
-                                {
-                                    // The row is looked up by the code itself, not the category
-                                    // name, and ToList()[0] throws if no row carries that code.
-                                    rowDimCadOpt = cadOptionsTmp.ListRowDim.Where(l => l.Category == key).ToList()[0];
-                                    rowDimCadOptTmp = shopDrawingOptions.ListRowDim.Where(l => l.Category == key).ToList()[0];
-                                }
-                                
+                                // The row is looked up by the category name; without such a row
+                                // the default row is kept.
+                                rowDimCadOpt = cadOptionsTmp.ListRowDim.FirstOrDefault(l => l.Category == lCharTraduction) ?? rowDimCadOpt;
+                                rowDimCadOptTmp = shopDrawingOptions.ListRowDim.FirstOrDefault(l => l.Category == lCharTraduction) ?? rowDimCadOptTmp;
                             }
                         }
                     }
@@ -492,10 +484,10 @@ namespace Jalvavel.Forms.Plm.Dimensioning
         void SetUpColumn()
         {
             Form.shopDrawingOptions.sP_DataGridView.ContextMenu = null;
-            // The string is read character by character, commas included. A row is added only for
-            // a character that matches a stored category, or for every character when nothing is
-            // stored.
+            // The string is split at its commas into category names. A row is added only for a
+            // name that matches a stored category, or for every name when nothing is stored.
             string lProCatStr = "L,LL,LLL,T,TL,TU,TUL";
+            string[] lProCat = lProCatStr.Split(',');
             #region ProCat
             #region column0
             SPProfileCategoryColumn ProCatColumn = new SPProfileCategoryColumn();
@@ -551,9 +543,9 @@ namespace Jalvavel.Forms.Plm.Dimensioning
             // Rows.Add calls below.
             Form.shopDrawingOptions.sP_DataGridView.RowTemplate.Height = 28;
 
-            for (int i = 0; i < lProCatStr.Length; i++)
+            for (int i = 0; i < lProCat.Length; i++)
             {
-                char aux = lProCatStr[i];
+                string aux = lProCat[i];
 
                 bool valC = true;
                 bool valA = true;
@@ -576,8 +568,8 @@ namespace Jalvavel.Forms.Plm.Dimensioning
                         {
                             valC = row.Ame;
                             valA = row.AmeArriere;
-                            valP = row.AileSuperieure;
-                            valR = row.AileInferieure;
+                            valP = row.AileInferieure;
+                            valR = row.AileSuperieure;
                             valG = row.Gauche;
                             valD = row.Droite;
                             Form.shopDrawingOptions.sP_DataGridView.Rows.Add(new object[] { aux, valC, valA, valP, valR, valG, valD });
@@ -596,7 +588,7 @@ namespace Jalvavel.Forms.Plm.Dimensioning
                 //Default
                 RowDim row = ShopDrawingOptions.ListRowDim.Where(e => e.Category == "").ToList()[0];
 
-                    Form.shopDrawingOptions.sP_DataGridView.Rows.Add(new object[] { string.Empty, row.Ame, row.AmeArriere, row.AileSuperieure, row.AileInferieure, row.Gauche, row.Droite });
+                    Form.shopDrawingOptions.sP_DataGridView.Rows.Add(new object[] { string.Empty, row.Ame, row.AmeArriere, row.AileInferieure, row.AileSuperieure, row.Gauche, row.Droite });
                 
             }
             #endregion
