@@ -509,7 +509,7 @@ namespace Jalvavel.Forms.Plm.Dimensioning
             this.checkBoxAutoBot.Size = new System.Drawing.Size(14, 23);
             this.checkBoxAutoBot.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
             this.checkBoxAutoBot.TabIndex = 7;
-            this.checkBoxAutoBot.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsDimensioningOption, "AutomaticDimensioningBottom", true));
+            this.checkBoxAutoBot.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.bsDimensioningOption, "AutomaticDimensioningBottom", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // checkBoxAutoFront
             // 
