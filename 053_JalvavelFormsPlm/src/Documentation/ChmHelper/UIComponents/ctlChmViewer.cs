@@ -24,16 +24,14 @@ namespace Jalvavel.Forms.Plm.Documentation.ChmHelper.UIComponents
             // The WebView2 user data folder is placed under local app data in a folder named after
             // the executable, so every control in the same executable shares it.
             var uniqueTempDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Path.GetFileNameWithoutExtension(Application.ExecutablePath), "App_temp");
-            // Blocks the UI thread until the environment is created, so the constructor returns
-            // only after the environment exists; browser initialization itself finishes later in
-            // the completion handler.
-            var awaiter = CoreWebView2Environment.CreateAsync(null, uniqueTempDir).GetAwaiter();
-            var env = awaiter.GetResult();
+            // The environment is created from these properties without blocking the UI thread;
+            // browser initialization finishes later in the completion handler.
+            webBrowser.CreationProperties = new CoreWebView2CreationProperties { UserDataFolder = uniqueTempDir };
             webBrowser.DefaultBackgroundColor = Color.White;
             webBrowser.CoreWebView2InitializationCompleted += OnCoreWebView2InitializationCompleted;
             // Settings cannot be applied here because CoreWebView2 is still null until the
             // initialization completed event fires.
-            webBrowser.EnsureCoreWebView2Async(env);
+            webBrowser.EnsureCoreWebView2Async();
         }
 
         private void OnCoreWebView2InitializationCompleted(object sender, CoreWebView2InitializationCompletedEventArgs e)
@@ -112,6 +110,7 @@ namespace Jalvavel.Forms.Plm.Documentation.ChmHelper.UIComponents
             {
                 htmlHelp.CloseAllFiles();
             }
+            SetCurrentFileType(DocumentationFileType.Chm);
             OpenChmFileInternal(new HtmlHelpSystem(fileName));
         }
 
@@ -130,7 +129,7 @@ namespace Jalvavel.Forms.Plm.Documentation.ChmHelper.UIComponents
             }
             else
             {
-                OpenFileInternal(fileStream);
+                OpenFileInternal(fileStream, fileType);
             }
         }
 
@@ -144,14 +143,14 @@ namespace Jalvavel.Forms.Plm.Documentation.ChmHelper.UIComponents
             }
         }
 
-        void OpenFileInternal(Stream fileStream)
+        void OpenFileInternal(Stream fileStream, DocumentationFileType fileType)
         {
             this.tocTree.ClearContents();
 
             string path = "";
-            // The temporary file gets a .pdf extension whatever the stream holds; the stream is
-            // copied into it and the caller's stream is closed.
-            using (var tfs = new TempChmFileStream(".pdf"))
+            // The temporary file gets an .html extension for HTML content and .pdf otherwise; the
+            // stream is copied into it and the caller's stream is closed.
+            using (var tfs = new TempChmFileStream(fileType == DocumentationFileType.Html ? ".html" : ".pdf"))
             {
                 path = tfs.Name;
                 fileStream.CopyTo(tfs);
