@@ -322,7 +322,7 @@ namespace Jalvavel.Forms.Plm.Documentation
                 {
                     foreach (var extension in extByOrder)
                     {
-                        pattern = @"documentations\" + extension;
+                        pattern = @"documentations\*" + extension;
 
                         items = dir.EnumerateFiles(pattern);
                         if (items.Any())
