@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Plm.Drafter.AdvancedTooling
             // 
             // 
             this.lblSequence.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblSequence.Location = new System.Drawing.Point(318, 18);
+            this.lblSequence.Location = new System.Drawing.Point(318, 44);
             this.lblSequence.Name = "lblEditedBy";
             this.lblSequence.Size = new System.Drawing.Size(75, 23);
             this.lblSequence.TabIndex = 19;
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm.Drafter.AdvancedTooling
             // 
             // 
             this.lblGroup.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblGroup.Location = new System.Drawing.Point(318, 44);
+            this.lblGroup.Location = new System.Drawing.Point(318, 18);
             this.lblGroup.Name = "lblDefineBy";
             this.lblGroup.Size = new System.Drawing.Size(75, 23);
             this.lblGroup.TabIndex = 21;
