@@ -27,9 +27,11 @@ namespace Jalvavel.Forms.Plm.Drafter
 		{
 			// The second argument is passed as null. The dialog is modal and edits the item
 			// directly.
-			var fm = new FormAdvancedDraftManager(this.item, null);
-			fm.Load();
-			fm.ShowDialog();
+			using (var fm = new FormAdvancedDraftManager(this.item, null))
+			{
+				fm.Load();
+				fm.ShowDialog();
+			}
 		}
 
 	}
