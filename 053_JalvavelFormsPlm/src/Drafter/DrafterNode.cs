@@ -320,7 +320,7 @@ namespace Jalvavel.Forms.Plm.Drafter
 
                 var t = new SuperTooltipInfo();
                 t.Color = errorType == CheckingErrorType.Error ? eTooltipColor.Black : eTooltipColor.Yellow;
-                t.HeaderText = errorType == CheckingErrorType.Error ? Traduction.TradWord("Attention") : Traduction.TradWord("Erreur");
+                t.HeaderText = errorType == CheckingErrorType.Error ? Traduction.TradWord("Erreur") : Traduction.TradWord("Attention");
 
                 PartNode.SuperTooltip.SetSuperTooltip(((SpCell)Cells[1]).CellSuperTooltipProvider, t);
                 t.FooterImage = Treeview.ImageList.Images["error16.png"];
@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm.Drafter
             // no longer reach a disposed node.
             UnhandleEvents();
             ImageKey = string.Empty;
-            base.Dispose(true);
+            base.Dispose(disposing);
         }
 
         #region Méthodes privées
