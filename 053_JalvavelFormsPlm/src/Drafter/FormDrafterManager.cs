@@ -1201,9 +1201,8 @@ namespace Jalvavel.Forms.Plm.Drafter
 					// start or end meets end, it is reversed first so the path runs in one
 					// direction.
 					int indexTr = -1;
-					// If no curve touches, indexTr stays -1 and the curve is not inserted. Every
-					// chamfer index is then still shifted by one, because every index is at least
-					// -1.
+					// If no curve touches, the curve is appended at the end of the path, so no
+					// chamfer index moves.
 					for (int i = 0; i < partTooling.Path3D.Curves.Count; i++)
 					{
 						ICurve3D icT = partTooling.Path3D.Curves[i];
@@ -1235,6 +1234,12 @@ namespace Jalvavel.Forms.Plm.Drafter
 							indexTr = i + 1;
 							break;
 						}
+					}
+
+					if (indexTr == -1)
+					{
+						partTooling.Path3D.Curves.Add(curve);
+						indexTr = partTooling.Path3D.Curves.Count - 1;
 					}
 
 					// Chamfer curve indices at or after the insertion point move up by one so they
