@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Drafter
         {
             // Remove the click handler first so a disposed button no longer holds the node's
             // handler.
-            Click -= action; base.Dispose(true);
+            Click -= action; base.Dispose(disposing);
         }
     }
 }
