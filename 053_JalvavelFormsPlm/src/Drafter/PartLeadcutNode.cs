@@ -108,6 +108,7 @@ namespace Jalvavel.Forms.Plm.Drafter
             FormAdvancedLeadcutManager f = new FormAdvancedLeadcutManager(Item, curves);
             f.Load();
             f.ShowDialog();
+            f.Dispose();
         }
 
         protected override void SetMenuVisibleEnabled(NodeAction action)
