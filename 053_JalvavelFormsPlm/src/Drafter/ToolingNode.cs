@@ -127,9 +127,11 @@ namespace Jalvavel.Forms.Plm.Drafter
 
             // The editor gets null rather than an empty list when no curve node is selected, so an
             // empty selection never reaches it as a filter.
-            var form = new FormAdvancedDraftManager(item, curveIds);
-            form.Load();
-            form.ShowDialog();
+            using (var form = new FormAdvancedDraftManager(item, curveIds))
+            {
+                form.Load();
+                form.ShowDialog();
+            }
         }
         protected override void SetMenuVisibleEnabled(NodeAction action)
         {
