@@ -63,8 +63,10 @@ public class ToolingProperties : SpUserControl, IDisposable
 
 	protected override void Dispose(bool disposing)
 	{
-		// Only the value-changed handler is detached here; the Validating handler stays attached.
+		// The value-changed and selection-changed handlers are detached here; the Validating handler stays attached.
 		this.UnsubscribeEvents();
+		if (partToolings != null)
+			partToolings.PartToolingsSelectionChanged -= this.OnPartToolingsSelectionChanged;
 		if (disposing)
 		{
 			if (components != null)
@@ -117,10 +119,10 @@ public class ToolingProperties : SpUserControl, IDisposable
 
 	void OnPropertiesValueChanged(object sender, PropertyGridValueChangedEventArgs e)
 	{
-		// The translated prefix is added on its own line only when the message already contains
-		// that text.
+		// The translated prefix is added on its own line only when the message does not already
+		// contain that text.
 		if (!string.IsNullOrEmpty(e.ErrorMessage))
-			if (e.ErrorMessage.Contains(Traduction.TradWord(aps.aicm(158287))))
+			if (!e.ErrorMessage.Contains(Traduction.TradWord(aps.aicm(158287))))
 				e.ErrorMessage = Traduction.TradWord(aps.aicm(158287)) + Environment.NewLine + e.ErrorMessage;
 
 		this.RaisePropertiesValueChanged(e);
