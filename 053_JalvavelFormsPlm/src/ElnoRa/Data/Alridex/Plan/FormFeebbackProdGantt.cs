@@ -655,9 +655,12 @@ namespace ElnoRa.Data.Alridex.Plan {
                 return;
             }
             // Pending UI messages are pumped before a worker starts. Each call creates a new
-            // worker and _bgw points only to the latest one. Each worker's completion handler
-            // replaces the model, in the order the workers finish.
+            // worker and _bgw points only to the latest one. Only the latest worker's completion
+            // handler replaces the model.
             Application.DoEvents();
+            if (_bgw != null) {
+                _bgw.RunWorkerCompleted -= backgroundWorkerForm_RunWorkerCompleted;
+            }
             _bgw = new BackGroundWorkerForm(false, false, false);
             _bgw.RunWorkerCompleted += backgroundWorkerForm_RunWorkerCompleted;
             _bgw.DoWork += backgroundWorkerForm_DoWork;
@@ -680,6 +683,10 @@ namespace ElnoRa.Data.Alridex.Plan {
         {
             // The filter menu is only ever added to, never pruned. Owners that are missing from a
             // later page keep their button.
+            if (e.Error != null || e.Cancelled) {
+                this.Cursor = Cursors.Arrow;
+                return;
+            }
             _calendarModel = e.Result as CalendarModel;
             for (int i = 0; i < _calendarModel.Owners.Count; i++)
             {
@@ -712,6 +719,9 @@ namespace ElnoRa.Data.Alridex.Plan {
             UpdateVisibleItem();
 
             scheduleDotNetBar.CalendarModel = _calendarModel;
+            if (_focusToFirstAfterLoading == true) {
+                FocusToFirst();
+            }
 
             // The background style is applied after the model is assigned, because it works on the
             // view that displays that model.
@@ -845,9 +855,6 @@ namespace ElnoRa.Data.Alridex.Plan {
                 }
 
                 _resourcesData.AddTasks(newCalendarModel, begin, end, param);
-                if (_focusToFirstAfterLoading == true) {
-                    FocusToFirst();
-                }
             } else {
                 BeginInvoke(new Action(ShowNoData));
             }
