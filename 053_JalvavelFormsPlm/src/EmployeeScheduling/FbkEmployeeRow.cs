@@ -434,8 +434,8 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             return sb.ToString();
         }
         /// <summary>
-        /// Removes every default-type record of this employee from the table, for all dates of the
-        /// week, but drops the default key only from the given day's dictionary.
+        /// Removes this employee's default-type records dated on the given day's tracked default
+        /// record, and drops the default key from the given day's dictionary.
         /// </summary>
         private void RemoveDefaultRows(Dictionary<int, EmployeeFbkTyp_Row> dayGetter)
         {
@@ -446,7 +446,10 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
                 for (int j = 0; j < rows.Length; j++)
                 {
                     row = rows[j];
-                    _employeeFbkTypTable.Remove(row);
+                    if (dayGetter.TryGetValue(_feedbackTypeTable[0].FDB_TYP_ID.ToInt32(), out EmployeeFbkTyp_Row dayDefaultRow) && row.EFB_DATE.ToDateTime() == dayDefaultRow.EFB_DATE.ToDateTime())
+                    {
+                        _employeeFbkTypTable.Remove(row);
+                    }
                 }
             }
             dayGetter.Remove(_feedbackTypeTable[0].FDB_TYP_ID.ToInt32());
