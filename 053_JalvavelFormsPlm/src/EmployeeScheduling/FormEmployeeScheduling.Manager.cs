@@ -268,9 +268,9 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             mondayColumn = new FbkTypEmployeeEditorColumn(true, true);
             mondayColumn.DataPropertyName = nameof(FbkEmployeeRow.Monday);
             mondayColumn.Width = 150;
-            // The header combines the translated text of the date formatted with the "dd" pattern
+            // The header combines the translated text of the date formatted with the "dddd" pattern
             // under the French culture and the short date in the current culture.
-            mondayColumn.HeaderText = Traduction.TradWord((weekDays[0].ToString("dd", new CultureInfo("fr")))) + "/" + weekDays[0].ToShortDateString();
+            mondayColumn.HeaderText = Traduction.TradWord((weekDays[0].ToString("dddd", new CultureInfo("fr")))) + "/" + weekDays[0].ToShortDateString();
             // The column name holds the date, so it changes every week.
             mondayColumn.Name = "Cap" + weekDays[0].ToShortDateString();
             mondayColumn.ReadOnly = false;
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             tuesdayColumn = new FbkTypEmployeeEditorColumn(true, true);
             tuesdayColumn.DataPropertyName = nameof(FbkEmployeeRow.Tuesday);
             tuesdayColumn.Width = 150;
-            tuesdayColumn.HeaderText = Traduction.TradWord((weekDays[1].ToString("dd", new CultureInfo("fr")))) + "/" + weekDays[1].ToShortDateString();
+            tuesdayColumn.HeaderText = Traduction.TradWord((weekDays[1].ToString("dddd", new CultureInfo("fr")))) + "/" + weekDays[1].ToShortDateString();
             tuesdayColumn.Name = "Cap" + weekDays[1].ToShortDateString();
             tuesdayColumn.ReadOnly = false;
             tuesdayColumn.Resizable = DataGridViewTriState.True;
@@ -291,7 +291,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             wednesdayColumn = new FbkTypEmployeeEditorColumn(true, true);
             wednesdayColumn.DataPropertyName = nameof(FbkEmployeeRow.Wednesday);
             wednesdayColumn.Width = 150;
-            wednesdayColumn.HeaderText = Traduction.TradWord((weekDays[2].ToString("dd", new CultureInfo("fr")))) + "/" + weekDays[2].ToShortDateString();
+            wednesdayColumn.HeaderText = Traduction.TradWord((weekDays[2].ToString("dddd", new CultureInfo("fr")))) + "/" + weekDays[2].ToShortDateString();
             wednesdayColumn.Name = "Cap" + weekDays[2].ToShortDateString();
             wednesdayColumn.ReadOnly = false;
             wednesdayColumn.Resizable = DataGridViewTriState.True;
@@ -301,7 +301,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             thursdayColumn = new FbkTypEmployeeEditorColumn(true, true);
             thursdayColumn.DataPropertyName = nameof(FbkEmployeeRow.Thursday);
             thursdayColumn.Width = 150;
-            thursdayColumn.HeaderText = Traduction.TradWord((weekDays[3].ToString("dd", new CultureInfo("fr")))) + "/" + weekDays[3].ToShortDateString();
+            thursdayColumn.HeaderText = Traduction.TradWord((weekDays[3].ToString("dddd", new CultureInfo("fr")))) + "/" + weekDays[3].ToShortDateString();
             thursdayColumn.Name = "Cap" + weekDays[3].ToShortDateString();
             thursdayColumn.ReadOnly = false;
             thursdayColumn.Resizable = DataGridViewTriState.True;
@@ -311,7 +311,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             fridayColumn = new FbkTypEmployeeEditorColumn(true, true);
             fridayColumn.DataPropertyName = nameof(FbkEmployeeRow.Friday);
             fridayColumn.Width = 150;
-            fridayColumn.HeaderText = Traduction.TradWord((weekDays[4].ToString("dd", new CultureInfo("fr")))) + "/" + weekDays[4].ToShortDateString();
+            fridayColumn.HeaderText = Traduction.TradWord((weekDays[4].ToString("dddd", new CultureInfo("fr")))) + "/" + weekDays[4].ToShortDateString();
             fridayColumn.Name = "Cap" + weekDays[4].ToShortDateString();
             fridayColumn.ReadOnly = false;
             fridayColumn.Resizable = DataGridViewTriState.True;
@@ -321,7 +321,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             saturdayColumn = new FbkTypEmployeeEditorColumn(true, true);
             saturdayColumn.DataPropertyName = nameof(FbkEmployeeRow.Saturday);
             saturdayColumn.Width = 150;
-            saturdayColumn.HeaderText = Traduction.TradWord((weekDays[5].ToString("dd", new CultureInfo("fr")))) + "/" + weekDays[5].ToShortDateString();
+            saturdayColumn.HeaderText = Traduction.TradWord((weekDays[5].ToString("dddd", new CultureInfo("fr")))) + "/" + weekDays[5].ToShortDateString();
             saturdayColumn.Name = "Cap" + weekDays[5].ToShortDateString();
             saturdayColumn.ReadOnly = false;
             saturdayColumn.Resizable = DataGridViewTriState.True;
@@ -331,7 +331,7 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
             sundayColumn = new FbkTypEmployeeEditorColumn(true, true);
             sundayColumn.DataPropertyName = nameof(FbkEmployeeRow.Sunday);
             sundayColumn.Width = 150;
-            sundayColumn.HeaderText = Traduction.TradWord((weekDays[6].ToString("dd", new CultureInfo("fr")))) + "/" + weekDays[6].ToShortDateString();
+            sundayColumn.HeaderText = Traduction.TradWord((weekDays[6].ToString("dddd", new CultureInfo("fr")))) + "/" + weekDays[6].ToShortDateString();
             sundayColumn.Name = "Cap" + weekDays[6].ToShortDateString();
             sundayColumn.ReadOnly = false;
             sundayColumn.Resizable = DataGridViewTriState.True;
@@ -565,9 +565,13 @@ namespace Jalvavel.Forms.Plm.EmployeeScheduling
         /// <param name="e"></param>
         void Form_btnRefresh_Click(object sender, EventArgs e)
         {
-            // Refresh goes through the date-change handler, so the same unsaved-changes check
-            // applies.
-            Form_SelectedDateChanged(sender, new EventArgs());
+            // Refresh applies the same unsaved-changes check as a date change, then forces both
+            // grids to reload the current week.
+            if (ForceUserToSave())
+            {
+                weekDays[0] = DateTime.MinValue;
+                SetDates();
+            }
         }
         #endregion
     }
