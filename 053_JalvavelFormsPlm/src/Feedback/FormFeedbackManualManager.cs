@@ -123,8 +123,9 @@ namespace Jalvavel.Forms.Plm.Feedback
             _colEmployeePart.SPTable = _dbsEmployee;
 
             // With several ids the filter becomes "AND wsId IN (3,7,9) ", with one id "AND wsId =
-            // 3 ", and with none or null nothing is added. Each call appends to _criteresSql, so a
-            // second open adds the clause again.
+            // 3 ", and with none or null nothing is added. _criteresSql is reset first, so a
+            // second open builds the clause anew.
+            _criteresSql = null;
             List<int> _wsIds = Ws_Factory.GetBradavanWsIdsByTolCor(15, _emsId);
             if (_wsIds != null)
             {
