@@ -296,13 +296,13 @@ namespace Jalvavel.Forms.Plm.Feedback
         }
 
         /// <summary>
-        /// Reserved nodes lock delete, new, up and down. SelectedNode is dereferenced through
-        /// IsReserved before any null check, so callers must ensure a node is selected.
+        /// Reserved nodes lock delete, new, up and down. Without a selection only new stays
+        /// enabled.
         /// </summary>
         void FnNodeSelectedChanged()
         {
-            bool aEnabled = !Form.tvFeedbackTypes.SelectedNode.IsReserved();
-            Form.btnDelTypeSuivi.Enabled = aEnabled;
+            bool aEnabled = Form.tvFeedbackTypes.SelectedNode == null || !Form.tvFeedbackTypes.SelectedNode.IsReserved();
+            Form.btnDelTypeSuivi.Enabled = aEnabled && Form.tvFeedbackTypes.SelectedNode != null;
             Form.btnNewTypeSuivi.Enabled = aEnabled;
             Form.btnUp.Enabled = aEnabled && Form.tvFeedbackTypes.SelectedNode != null && Form.tvFeedbackTypes.SelectedNode.PrevNode != null;
             Form.btnDown.Enabled = aEnabled && Form.tvFeedbackTypes.SelectedNode != null && Form.tvFeedbackTypes.SelectedNode.NextNode != null;
@@ -375,9 +375,9 @@ namespace Jalvavel.Forms.Plm.Feedback
                     }
                 }
             }
-            else
+            else if (Form.tvFeedbackTypes.SelectedNode.PrevNode != null)
             {
-                // Here a PrevNode is required; this throws if the moved node ended up first.
+                // A node moved to the first position has no PrevNode and keeps its order.
                 Feedback_Type_Row aFeedbackTypePrev = (Feedback_Type_Row)Form.tvFeedbackTypes.SelectedNode.PrevNode.Tag;
 
                 if (!Form.tvFeedbackTypes.SelectedNode.PrevNode.IsReserved() && !aMerge)
@@ -627,6 +627,8 @@ namespace Jalvavel.Forms.Plm.Feedback
                     aManager.ShowDialog();
                 }
                 aBindingSourceTvFeedbackTypes.CurrentItemChanged -= FnBindingSourceCurrentItemChanged;
+                if (FnFeedbackTypes != null)
+                    FnFeedbackTypes.ListChanged -= FnFeedbackTypesListChanged;
 
                 Form.tbNom.TextChanged += FnTitleTextChanged;
                 Form.cpbColor.SelectedColorChanged += FnColorChanged;
