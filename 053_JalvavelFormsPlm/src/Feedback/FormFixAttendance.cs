@@ -1018,7 +1018,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             this.lblEmpFilter.Name = "lblEmpFilter";
             this.lblEmpFilter.Size = new global::System.Drawing.Size(95, 28);
             this.lblEmpFilter.TabIndex = 15;
-            this.lblEmpFilter.Text = "Poste :";
+            this.lblEmpFilter.Text = "Employé :";
             this.lblEmpFilter.TextAlignment = global::System.Drawing.StringAlignment.Far;
             // 
             // dbstbEmp
