@@ -217,7 +217,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 					}
 					if (!isOk)
 					{
-						this.Form.highlighter.SetHighlightColor(this.Form.dbstbFixTreatment, DevComponents.DotNetBar.Validator.eHighlightColor.Red);
+						this.Form.highlighter.SetHighlightColor(this.Form.tbTrackId, DevComponents.DotNetBar.Validator.eHighlightColor.Red);
 					}
 
 					// Profile, material and track id are all written together or not at all.
@@ -229,6 +229,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 						this.Form.highlighter.SetHighlightColor(this.Form.dbstbFixProfile, DevComponents.DotNetBar.Validator.eHighlightColor.None);
 						this.Form.highlighter.SetHighlightColor(this.Form.dbstbFixMaterial, DevComponents.DotNetBar.Validator.eHighlightColor.None);
 						this.Form.highlighter.SetHighlightColor(this.Form.dbstbFixTreatment, DevComponents.DotNetBar.Validator.eHighlightColor.None);
+						this.Form.highlighter.SetHighlightColor(this.Form.tbTrackId, DevComponents.DotNetBar.Validator.eHighlightColor.None);
 						this.CurrentSelectedBar.SetPrfMatTrt(profilId, profilNom, matiereId, matiereCode, traitementId, traitementCode);
 						this.CurrentSelectedBar.SetTrackId(trackId);
 						this.CurrentSelectedBar = null;
