@@ -349,6 +349,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             stringBuilder.AppendLine("    --Lone parts");
             stringBuilder.AppendLine("    SELECT fr.wsId FROM FeedbackFbkRaw fr");
             stringBuilder.AppendLine("    WHERE fr.isLonePart = 1");
+            stringBuilder.AppendLine("    AND fr.isQuarantine = 1");
             stringBuilder.AppendLine("    AND fr.isManual = 0");
             stringBuilder.AppendLine("    AND fr.isWarning = 1");
             stringBuilder.AppendLine("    AND fr.cpyId = ws.cpyId");
