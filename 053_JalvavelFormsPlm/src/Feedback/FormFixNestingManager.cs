@@ -150,6 +150,9 @@ namespace Jalvavel.Forms.Plm.Feedback
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            if (Form.dgvNesting.CurrentRow == null)
+                return;
+
             // ToInt32(-1) yields -1 when the cell has no convertible value, so -1 means "not
             // entered" throughout this handler. This check runs before the dialog closes, so the
             // user can still correct the row.
@@ -164,8 +167,6 @@ namespace Jalvavel.Forms.Plm.Feedback
             // All values come from the current grid row, so a row must be selected when OK is
             // clicked.
             var idNesting = ((NestBar_Row)Form.dgvNesting.CurrentRow.DataBoundItem)[NestBar_Row.PropNameId].ToInt32(-1);
-            ((Form)Form).DialogResult = DialogResult.OK;
-            Form.Close();
             var qtyConsomForItem = ((NestBar_Row)Form.dgvNesting.CurrentRow.DataBoundItem)[NestBar_Row.QtyConsomItemPropName].ToInt32(-1);
             var idQty= ((NestBar_Row)Form.dgvNesting.CurrentRow.DataBoundItem)[NestBar_Table.IdQty].ToInt32(-1);
             var idUnit = ((NestBar_Row)Form.dgvNesting.CurrentRow.DataBoundItem)[NestBar_Table.IdUnitPiece].ToInt32(-1);
@@ -193,6 +194,8 @@ namespace Jalvavel.Forms.Plm.Feedback
                 return;
             }
 
+            ((Form)Form).DialogResult = DialogResult.OK;
+            Form.Close();
             AssignNestingToManualBar(idNesting, qtyConsomForItem, idQty, idUnit, qtyFeedbackPiece);
         }
         #endregion
