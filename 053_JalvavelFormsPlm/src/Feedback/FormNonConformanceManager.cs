@@ -200,13 +200,13 @@ namespace Jalvavel.Forms.Plm.Feedback
             {
                 if (isSinglePart)
                 {
-                    // The candidate FFC_IDs are the selected row first, then every other ERR
-                    // feedback row not yet linked to an error. Each new error row consumes one id
-                    // in this order.
+                    // The candidate FFC_IDs are the selected row first, then every other CSL
+                    // feedback row of this part not yet linked to an error. Each new error row
+                    // consumes one id in this order.
                     var bradavanFfcId = new List<int>();
 
                     bradavanFfcId.Add(feedbackPartRows[0].FFC_ID.ToInt32());
-                    IEnumerable<int> bradavanIdError = feedbackTable.Where(f => f.FFC_TYP.ToString() == "ERR" && f.FFC_ID.ToInt32() != feedbackPartRows[0].FFC_ID.ToInt32()).Select(f => f.FFC_ID.ToInt32()).ToList();
+                    IEnumerable<int> bradavanIdError = feedbackTable.Where(f => f.FFC_TYP.ToString() == "CSL" && f.PCE_ID.ToInt32() == feedbackPartRows[0].PCE_ID.ToInt32() && f.FFC_ID.ToInt32() != feedbackPartRows[0].FFC_ID.ToInt32()).Select(f => f.FFC_ID.ToInt32()).ToList();
 
                     foreach (int ffcId in bradavanIdError)
                     {
