@@ -189,6 +189,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             //
             this.tsiDuration.Border.Class = "TextBoxBorder";
             this.tsiDuration.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.tsiDuration.DataBindings.Add(new Binding("BindableValue", this.bsOperationTypeRow, "Duration", true, DataSourceUpdateMode.OnPropertyChanged));
             this.tsiDuration.DataBindings.Add(new Binding("Enabled", this.bsOperationTypeRow, "Activated", true, DataSourceUpdateMode.OnPropertyChanged));
             this.tsiDuration.DisabledBackColor = Color.White;
             this.tsiDuration.EditSecond = true;
@@ -248,7 +249,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             // cActivated
             //
             this.cActivated.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.cActivated.DataBindings.Add(new Binding("Enabled", this.bsOperationTypeRow, "Activated", true, DataSourceUpdateMode.OnPropertyChanged));
+            this.cActivated.DataBindings.Add(new Binding("Checked", this.bsOperationTypeRow, "Activated", true, DataSourceUpdateMode.OnPropertyChanged));
             this.cActivated.Location = new System.Drawing.Point(134, 165);
             this.cActivated.Name = "cActivated";
             this.cActivated.Size = new System.Drawing.Size(100, 23);
