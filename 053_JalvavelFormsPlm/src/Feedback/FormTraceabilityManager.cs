@@ -35,6 +35,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             Form.KeyPreview = true; Form.dgvTraceability.EditGrid = true;
 
             this.rescan_mode = rescanMode;
+            this.bradavanTraceability = bradavanTraceability;
             this.InitializeDataGridView();
 
             // The grid is bound to a copy of the list. Edits and row removals stay in the dialog,
