@@ -28,6 +28,12 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// <param name="defineWs">Define missmatch depending on the workstation</param>
         internal void LoadWsMissmatchs(int cpyId, bool defineWs)
         {
+            // Key -1 collects the results that carry no workstation column, in both modes; a
+            // second load on the same instance adds to the same row.
+            if (!ContainsKey(-1))
+            {
+                Add(-1, new WorkstationSummaryRow());
+            }
             // In workstation mode the summary gets one row per distinct workstation. If no
             // workstation is found, no row is added and _wsIds keeps its earlier value.
             if (defineWs)
@@ -65,9 +71,6 @@ namespace Jalvavel.Forms.Plm.Feedback
             }
             else
             {
-                // Dictionary.Add throws if key -1 already exists, so overall mode can run only
-                // once per instance.
-                Add(-1, new WorkstationSummaryRow());
                 _wsIds = null;
             }
 
@@ -83,8 +86,8 @@ namespace Jalvavel.Forms.Plm.Feedback
             WriteMefMissmatchs(defineWs);
             WriteBarMissmatchs(defineWs);
             WriteEmployeeMissmatchs(defineWs);
-            // The nesting check runs only in overall mode.
-            if (!defineWs)
+            // The nesting check runs only in workstation mode.
+            if (defineWs)
             {
                 WriteWsMissmatchs();
             }
@@ -132,7 +135,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     int _wsId = -1;
                     // Rows go to their workstation only when a filter exists and the query returns
                     // a second column. Otherwise every row goes to key -1, the key added in
-                    // overall mode.
+                    // both modes.
                     if (_wsIds != null && _wsIds.Count > 0 && rd.FieldCount > 1)
                     {
                         _wsId = rd.GetInt32(1);
@@ -354,15 +357,15 @@ namespace Jalvavel.Forms.Plm.Feedback
         {
             Dictionary<int, List<string>> _dico;
             StringBuilder _sqlQuery = new StringBuilder();
-            _sqlQuery.AppendLine("SELECT MAT_NUM");
+            _sqlQuery.AppendLine("SELECT DML_DETMOTBL.PRF_NUM");
             _sqlQuery.AppendLine("FROM dbo.DML_DETMOTBL LEFT OUTER JOIN dbo.PRF_PRFTBL ON DML_DETMOTBL.PRF_NUM = PRF_PRFTBL.PRF_NUM");
             _sqlQuery.AppendLine("WHERE MAT_NUM Is NULL");
             if(defineWs)
             {
                 _sqlQuery.AppendLine("AND PSD IN (@WS_ID)");
             }
-            // Grouping returns each MAT_NUM value at most once.
-            _sqlQuery.AppendLine("GROUP BY MAT_NUM");
+            // Grouping returns each PRF_NUM value at most once.
+            _sqlQuery.AppendLine("GROUP BY DML_DETMOTBL.PRF_NUM");
             _dico = new Dictionary<int, List<string>>();
             ReadMissmatchs(_sqlQuery.ToString(), ref _dico);
             foreach(var item in _dico)
@@ -378,15 +381,15 @@ namespace Jalvavel.Forms.Plm.Feedback
         {
             Dictionary<int, List<string>> _dico;
             StringBuilder _sqlQuery = new StringBuilder();
-            _sqlQuery.AppendLine("SELECT TRT_NUM");
+            _sqlQuery.AppendLine("SELECT XPT_EXPTBL.PAR_NUM");
             _sqlQuery.AppendLine("FROM dbo.XPT_EXPTBL LEFT OUTER JOIN dbo.PAR_PARTBL ON XPT_EXPTBL.PAR_NUM = PAR_PARTBL.PAR_NUM");
             _sqlQuery.AppendLine("WHERE TRT_NUM Is NULL");
             if(defineWs)
             {
                 _sqlQuery.AppendLine("AND PRJ_ID IN (@WS_ID)");
             }
-            // Grouping returns each TRT_NUM value at most once.
-            _sqlQuery.AppendLine("GROUP BY TRT_NUM");
+            // Grouping returns each PAR_NUM value at most once.
+            _sqlQuery.AppendLine("GROUP BY XPT_EXPTBL.PAR_NUM");
             _dico = new Dictionary<int, List<string>>();
             ReadMissmatchs(_sqlQuery.ToString(), ref _dico);
             foreach(var item in _dico)
@@ -431,8 +434,12 @@ namespace Jalvavel.Forms.Plm.Feedback
             // The comma join with BAR_NUM = PRF_NUM acts as an inner join, so only bars that have
             // a profile are checked.
             _sqlQuery.AppendLine("FROM dbo.BAR_BARTBL, dbo.PRF_PRFTBL");
-            // This filter is added in both modes. In overall mode the parameter is { -1 }.
-            _sqlQuery.AppendLine("WHERE BAR_NUM <> '' AND BAR_NUM NOT IN (SELECT PAR_NUM FROM dbo.PAR_PARTBL) AND BAR_NUM = PRF_NUM AND PSD IN (@WS_ID)");
+            // The workstation filter is added only in workstation mode.
+            _sqlQuery.AppendLine("WHERE BAR_NUM <> '' AND BAR_NUM NOT IN (SELECT PAR_NUM FROM dbo.PAR_PARTBL) AND BAR_NUM = PRF_NUM");
+            if(defineWs)
+            {
+                _sqlQuery.AppendLine("AND PSD IN (@WS_ID)");
+            }
             _sqlQuery.AppendLine("ORDER BY BAR_NUM");
             _dico = new Dictionary<int, List<string>>();
             ReadMissmatchs(_sqlQuery.ToString(), ref _dico);
