@@ -53,9 +53,13 @@ namespace Jalvavel.Forms.Plm
 
 		private DpiManager m_DpiManager = DpiManager.GetDefault();
 
+		private bool m_CustomerWeightShifted;
+
 		private int m_SelectedContract = -1;
 
 		private int m_SelectedProject = -1;
+
+		private int m_KeyProject = -1;
 
 		private int m_SelectedDrawing = -1;
 
@@ -453,6 +457,7 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		protected override void Open(string key1, string key2)
 		{
+			this.m_IsNewAssembly = false;
 			if (this.m_AssemblyView != null)
 			{
 				this.assemblyViewTable = this.m_AssemblyView;
@@ -488,6 +493,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					num = Convert.ToInt32(key1);
 				}
+				this.m_KeyProject = num;
 				this.assemblyViewTable = AssemblyView_Factory.GetAssemblyView(SpDatabase, num, this.m_SelectedDrawing, Convert.ToInt32(key2), false, false);
 				this.assemblyViewRow = this.assemblyViewTable.GetFirst();
 			}
@@ -566,11 +572,12 @@ namespace Jalvavel.Forms.Plm
 				base.Form.gpProductManagement.Visible = true;
 			}
 			
-			if (!Param.GestionProduit)
+			if (!Param.GestionProduit && !this.m_CustomerWeightShifted)
 			{
-				// Without product management, the customer weight field moves up by 25 units,
+				// Without product management, the customer weight field moves up once by 25 units,
 				// scaled for DPI, to fill the gap left by the hidden product section.
 				int num = -25;
+				this.m_CustomerWeightShifted = true;
 				
 				base.Form.lblCustomerWeight.Location = new System.Drawing.Point(base.Form.lblCustomerWeight.Location.X, this.m_DpiManager.GetY(base.Form.lblCustomerWeight.Location.Y + num));
 				base.Form.tbmCustomerWeight.Location = new System.Drawing.Point(base.Form.tbmCustomerWeight.Location.X, this.m_DpiManager.GetY(base.Form.tbmCustomerWeight.Location.Y + num));
@@ -1016,8 +1023,15 @@ namespace Jalvavel.Forms.Plm
 				base.Form.nodeProfile.Nodes.Add(profileNode);
 			}
 			// Selecting the quantity item raises SelectedIndexChanged, which draws the pie from
-			// the rows just loaded.
-			base.Form.cbChart.SelectedItem = base.Form.cbiQty;
+			// the rows just loaded. When it is already selected, the pie is drawn directly.
+			if (base.Form.cbChart.SelectedItem == base.Form.cbiQty)
+			{
+				this.LoadSummaryPie();
+			}
+			else
+			{
+				base.Form.cbChart.SelectedItem = base.Form.cbiQty;
+			}
 			base.Form.barChart.Refresh();
 		}
 
@@ -1305,14 +1319,15 @@ namespace Jalvavel.Forms.Plm
 			if (this.m_BlueprintManager == null)
 			{
 				this.LoadDocuments();
+				int projectId = (this.m_SelectedProject != -1) ? this.m_SelectedProject : this.m_KeyProject;
 				if (this.m_BlueprintTable == null)
 				{
 					this.m_BlueprintTable = Blueprint_Factory.GetByComIds(new HashSet<int>
 					{
-						this.m_SelectedProject
+						projectId
 					});
 					SpDatabase.Add(this.m_BlueprintTable);
-					SpDatabase.AddDependency(this.AssemblyViewTable.GetAssemblyTable(), new string[]
+					SpDatabase.AddDependency(this.assemblyViewTable.GetAssemblyTable(), new string[]
 					{
 						"ASS_ID"
 					}, this.m_BlueprintTable, new string[]
@@ -1324,7 +1339,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					this.m_BlueprintRevTable = BlueprintRev_Factory.GetByComIds(new HashSet<int>
 					{
-						this.m_SelectedProject
+						projectId
 					});
 					SpDatabase.Add(this.m_BlueprintRevTable);
 				}
@@ -1342,10 +1357,10 @@ namespace Jalvavel.Forms.Plm
 						"ASS_ID"
 					}, "");
 				}
-				this.m_BlueprintManager = new BlueprintManager(this.m_BlueprintTable, this.m_BlueprintRevTable, this.AssemblyViewTable.GetAssemblyTable(), null, base.Form.dlAttachments.DocTable, this.m_DocLinkTable, this.m_BlueprintEvtTable, SpDatabase);
+				this.m_BlueprintManager = new BlueprintManager(this.m_BlueprintTable, this.m_BlueprintRevTable, this.assemblyViewTable.GetAssemblyTable(), null, base.Form.dlAttachments.DocTable, this.m_DocLinkTable, this.m_BlueprintEvtTable, SpDatabase);
                 this.m_BlueprintManager.EnsuresReady(new HashSet<int>
 				{
-					this.m_SelectedProject
+					projectId
 				});
 				this.m_BlueprintManager.EnableAutoLogging(BlueprintEventProcess.Update);
 			}
