@@ -60,6 +60,7 @@ namespace Jalvavel.Forms.Plm
      private DbSearchTextBoxColumn assemblyCategoryColumn;
      private DbSearchTextBoxColumn treatmentColumn;
      private DbSearchTextBoxColumn paintingColumn;
+     private System.Drawing.Font boldCellFont = null;
 	 public bool TemplatedAssemblyChanged
 		{get
 				{
@@ -289,7 +290,7 @@ namespace Jalvavel.Forms.Plm
                 // parts.
                 foreach (string refreshedColumnName in modifiedColumns)
                 {
-                    if (refreshedColumnName == "TRT_ID")
+                    if (string.Equals(refreshedColumnName, "TRT_ID", StringComparison.OrdinalIgnoreCase))
                     {
                         treatementId = avrFirst.TRT_ID.ToInt32(0);
                     }
@@ -638,9 +639,13 @@ namespace Jalvavel.Forms.Plm
 
 		private void UpdateField(string champ, object valeur, string refreshedColumnName = null, string refreshedColumnProperty = null)
 		{
+			if (suspendUpdate == true)
+			{
+				return;
+			}
 			if (refreshedColumnName == null)
 			{
-				// Every call, even one made while updates are suspended, records the column here,
+				// Every call made while updates are not suspended records the column here,
 				// so the same name can be listed several times; readers only test membership.
 				modifiedColumns.Add(champ);
 			}
@@ -673,12 +678,6 @@ namespace Jalvavel.Forms.Plm
 				}
 			}
 
-			// When suspended, the column is still recorded in modifiedColumns but no row is
-			// written.
-			if (suspendUpdate == true)
-			{
-				return;
-			}
 			// Mise à jour de la table d'affaires
 			foreach (AssemblyView_Row avr in assemblyViewRows)
 			{
@@ -787,7 +786,11 @@ namespace Jalvavel.Forms.Plm
 				{
 					System.Console.WriteLine("Column " + columnPropertyName);
 					b.CellStyle.ForeColor = System.Drawing.Color.Blue;
-					b.CellStyle.Font = new System.Drawing.Font(b.CellStyle.Font, System.Drawing.FontStyle.Bold);
+					if (boldCellFont == null)
+					{
+						boldCellFont = new System.Drawing.Font(b.CellStyle.Font, System.Drawing.FontStyle.Bold);
+					}
+					b.CellStyle.Font = boldCellFont;
 				}
 			}
 		}
