@@ -327,7 +327,7 @@ namespace Jalvavel.Forms.Plm
             // table, it does nothing.
             if (currentSelectPartRow != null && fabDetTable != null)
             {
-                string fil = $"DWG_ID = '{currentSelectPartRow.DWG_ID}' and ASS_ID = '{currentSelectPartRow.ASS_ID}' and PCE_ID = '{currentSelectPartRow.PCE_ID}' and PRE_ID = '{currentSelectPartRow.PRE_ID}' and SPA_ORD = {currentSelectPartRow.SLC_QTY}";
+                string fil = $"DWG_ID = '{currentSelectPartRow.DWG_ID}' and ASS_ID = '{currentSelectPartRow.ASS_ID}' and PCE_ID = '{currentSelectPartRow.PCE_ID}' and PRE_ID = '{currentSelectPartRow.PRE_ID}' and SPA_ORD = {currentSelectPartRow.SPA_ORD}";
                 Form.bsFabDetTable.Filter = fil;
             }
         }
