@@ -384,7 +384,7 @@ namespace Jalvavel.Forms.Plm
             new DevComponents.DotNetBar.BackgroundColorBlend(System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(254))))), 0.45F),
             new DevComponents.DotNetBar.BackgroundColorBlend(System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(254))))), 0.45F),
             new DevComponents.DotNetBar.BackgroundColorBlend(System.Drawing.Color.FromArgb(((int)(((byte)(253)))), ((int)(((byte)(253)))), ((int)(((byte)(254))))), 1F)});
-            this.tsGeneral.CloseButtonVisible = true;
+            this.tsGeneral.CloseButtonVisible = false;
             this.tsGeneral.ColorScheme.TabBackground = System.Drawing.Color.Transparent;
             this.tsGeneral.ColorScheme.TabBackground2 = System.Drawing.Color.Transparent;
             this.tsGeneral.ColorScheme.TabItemBackgroundColorBlend.AddRange(new DevComponents.DotNetBar.BackgroundColorBlend[] {
