@@ -271,13 +271,14 @@ namespace Jalvavel.Forms.Plm
             //Met à jour la base de donnée et s'occupe des transactions/rool-back
             try
             {
-                // A database exception is shown from inside the worker and not rethrown. Only
-                // other exceptions reach the completed handler through ea.Error.
+                // A database exception is shown from inside the worker and then rethrown, so it
+                // also reaches the completed handler through ea.Error.
                 this.db.Save(null);
             }
             catch (SP_SQLDatabaseException ex)
             {
                 ElnoRa.Data.MessageBox.Show(ex);
+                throw;
             }
         }
 
@@ -298,7 +299,7 @@ namespace Jalvavel.Forms.Plm
 
         void tbDrw_ListChanged(object sender, ListChangedEventArgs ea)
         {
-            if (ea.ListChangedType == ListChangedType.ItemChanged && ea.PropertyDescriptor != null && ea.PropertyDescriptor.Name == "PRIORITY")
+            if (ea.ListChangedType == ListChangedType.ItemChanged && ea.PropertyDescriptor != null && ea.PropertyDescriptor.Name == "PRIORITY_FAB")
             {
                 var drw = tbDrw[ea.NewIndex];
 
