@@ -384,7 +384,7 @@ namespace Jalvavel.Forms.Plm
     {
       if (bEnCreation)
       {
-        LockStandard.Key = LockKey.Key(_employeeRow.USR_ID.ToString());
+        LockStandard.Key = LockKey.Key(_employeeRow.EMP_ID.ToString());
       }
     }
 
