@@ -198,7 +198,7 @@ namespace Jalvavel.Forms.Plm {
             this.SpDatabase.AddDependency(this.wsTable, new string[] {"CPY_ID"}, this.cpyTable, new string[] {"CPY_ID"}, "DPD_WS");
             this.SpDatabase.AddDependency(this.empWsTable, new string[] {"EMP_ID"}, this.empTable, new string[] {"EMP_ID"}, "DPD_EMPWS");
 
-            this.SpDatabase.AddDependency(this.empWsTable, new string[] {"WS_ID"}, this.wsTable, new string[] {"WS_ID"}, "DPD_EMPWS");
+            this.SpDatabase.AddDependency(this.empWsTable, new string[] {"WS_ID"}, this.wsTable, new string[] {"WS_ID"}, "DPD_EMPWS_WORKSTATION");
 
             this.SpDatabase.Add(this.empWsTable);
 
@@ -599,7 +599,7 @@ namespace Jalvavel.Forms.Plm {
                 en = null;
                 en = new EmployeeNode(this.empTable.AddedItem, null, this.Form.cmEmployeeListEmployeeNode, false, false);
                 this.Form.SpNode.Nodes.Add(en);
-                en2 = new EmployeeNode(this.empTable.AddedItem, null, this.Form.cmEditWorkstationListEmployeeNode, true, false);
+                en2 = new EmployeeNode(this.empTable.AddedItem, null, this.Form.cmEditEmployeeListEmployeeNode, true, false);
                 this.Form.tvEditEmployee.Nodes.Add(en2);
             } else if (e.ListChangedType == ListChangedType.ItemDeleted) {
                 en2 = null;
@@ -863,12 +863,12 @@ namespace Jalvavel.Forms.Plm {
                                 continue;
                             }
                             WorkstationNode wn = new WorkstationNode(wsRow, null, null, false);
-                            DataRow[] emWsRows = dcRow.GetChildRows("DPD_EMPWS");
+                            DataRow[] emWsRows = dcRow.GetChildRows("DPD_EMPWS_WORKSTATION");
                             if (emWsRows != null) {
                                 for (int i = 0; i < emWsRows.Length; i++) {
                                     linkRow = emWsRows[i].ToSpRow() as EmpWs_Row;
                                     if (linkRow != null) {
-                                        Employee_Row emRow = emWsRows[i].GetParentRow("DPD_EMPWS_EMPLOYEE").ToSpRow() as Employee_Row;
+                                        Employee_Row emRow = emWsRows[i].GetParentRow("DPD_EMPWS").ToSpRow() as Employee_Row;
                                         if (emRow != null) {
                                             EmployeeNode en = new EmployeeNode(emRow, linkRow, this.Form.cmEditWorkstationListEmployeeNode, true, false);
                                             wn.Nodes.Add(en);
