@@ -22,17 +22,20 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            CmbContract.Dispose();
-            CmbProject.Dispose();
-            CmbDrawing.Dispose();
-            CmbAssembly.Dispose();
-            CmbPart.Dispose();
-            CmbPhaseContract.Dispose();
-            CmbPhaseProject.Dispose();
-            CmbPhasePhase.Dispose();
-            CmbPhaseJob.Dispose();
-            CmbPhaseJobDet.Dispose();
-            bar1.Dispose();
+            if (disposing)
+            {
+                CmbContract.Dispose();
+                CmbProject.Dispose();
+                CmbDrawing.Dispose();
+                CmbAssembly.Dispose();
+                CmbPart.Dispose();
+                CmbPhaseContract.Dispose();
+                CmbPhaseProject.Dispose();
+                CmbPhasePhase.Dispose();
+                CmbPhaseJob.Dispose();
+                CmbPhaseJobDet.Dispose();
+                bar1.Dispose();
+            }
             // The container is released only on an explicit Dispose call and only if it was
             // created.
             if (disposing && (components != null))
