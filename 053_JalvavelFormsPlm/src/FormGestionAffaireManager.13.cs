@@ -198,9 +198,10 @@ namespace Jalvavel.Forms.Plm
                         {
 
                             // Database binding is suspended while the transformation runs and
-                            // re-enabled afterwards. If an exception is thrown it is not
-                            // re-enabled, because there is no finally block.
+                            // re-enabled afterwards, also when an exception is thrown.
                             SuspendBindingNormeLinBase = true;
+                            try
+                            {
 
                             Profile_Category category = currentPartView.PRF_CAT.ToProfileCategory();
 
@@ -265,7 +266,11 @@ namespace Jalvavel.Forms.Plm
                             {
                                 frm.RunWorkerAsync();
                             }
-                            SuspendBindingNormeLinBase = false;
+                            }
+                            finally
+                            {
+                                SuspendBindingNormeLinBase = false;
+                            }
                             RefreshPartProperties();
                         }
                     }
