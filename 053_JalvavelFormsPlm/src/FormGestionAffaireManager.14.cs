@@ -203,9 +203,9 @@ namespace Jalvavel.Forms.Plm
                             for (Int32 i = Form.dgvPart.SelectedRow.Count - 1; i >= 0; i--)
                             {
                                 // The "as" cast can give null for a row that is not a
-                                // PartView_Row, and that null reaches Get_SynchroTitreBlocList and
-                                // part.RowIsSubAssembly.
+                                // PartView_Row, and such rows are skipped.
                                 NormeLin.Plm.PartView.PartView_Row part = Form.dgvPart.SelectedRow[i].DataBoundItem as NormeLin.Plm.PartView.PartView_Row;
+                                if (part == null) continue;
                                 Get_SynchroTitreBlocList(Rows, part);
 
                                 // Sub-assemblies and PRS rows also queue their direct child rows.
