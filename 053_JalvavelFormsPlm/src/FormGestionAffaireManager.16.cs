@@ -40,9 +40,11 @@ namespace Jalvavel.Forms.Plm
                         if (manager.ShowDialog() == DialogResult.OK)
                         {
                             // Binding is suspended while the action changes parts so the grids do
-                            // not react to each change; it is reset only on normal completion, as
-                            // an exception jumps straight to the catch.
+                            // not react to each change; it is reset in the finally block, even
+                            // when an exception reaches the catch.
                             this.SuspendBindingNormeLinBase = true;
+                            try
+                            {
 
                             using (FormProcess process = new FormProcess(new Jalvavel.Processes.Plm.PartAction.Actions.AddAutoMarkPartAction(this, manager.AutoMarkOptions)))
                             {
@@ -70,7 +72,11 @@ namespace Jalvavel.Forms.Plm
                                 }
                             }
 
-                            this.SuspendBindingNormeLinBase = false;
+                            }
+                            finally
+                            {
+                                this.SuspendBindingNormeLinBase = false;
+                            }
                         }
                     }
                     // Refreshed even when the options dialog is cancelled, as long as no unsaved
@@ -103,6 +109,8 @@ namespace Jalvavel.Forms.Plm
                         if (manager.ShowDialog() == DialogResult.OK)
                         {
                             this.SuspendBindingNormeLinBase = true;
+                            try
+                            {
 
                             using (FormProcess process = new FormProcess(new Jalvavel.Processes.Plm.PartAction.Actions.ProbingAssignAction(this, manager.ProbingAssignOptions)))
                             {
@@ -126,8 +134,12 @@ namespace Jalvavel.Forms.Plm
                                 }
                             }
 
-                            // Unlike the auto-mark action, no RefreshChildren follows here.
-                            this.SuspendBindingNormeLinBase = false;
+                            }
+                            finally
+                            {
+                                // Unlike the auto-mark action, no RefreshChildren follows here.
+                                this.SuspendBindingNormeLinBase = false;
+                            }
                         }
                     }
                 }
@@ -317,13 +329,19 @@ namespace Jalvavel.Forms.Plm
                             // Binding is suspended only around the part action, after the company
                             // save.
                             this.SuspendBindingNormeLinBase = true;
+                            try
+                            {
 
                             using (FormProcess process = new FormProcess(new EdgeScribingPartAction(this, manager.Options)))
                             {
                                 var up = process.RunWorkerAsync();
                             }
 
-                            this.SuspendBindingNormeLinBase = false;
+                            }
+                            finally
+                            {
+                                this.SuspendBindingNormeLinBase = false;
+                            }
                         }
                     }
 
