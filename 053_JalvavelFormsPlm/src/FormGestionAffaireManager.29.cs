@@ -340,10 +340,20 @@ namespace Jalvavel.Forms.Plm
 						f.Disposed += new System.EventHandler(NestingFormDisposed);
 					}
 				}
+				else
+				{
+					lastMefAction = null;
+					b.NotifyActionEnded();
+				}
 
 				// The Function comes from the current user's rights and is handed out again later,
 				// so its parameter is cleared even when no screen was opened.
 				frm.Parameter = null;
+			}
+			else
+			{
+				lastMefAction = null;
+				b.NotifyActionEnded();
 			}
 		}
 		/// <summary>
