@@ -271,15 +271,14 @@ namespace Jalvavel.Forms.Plm
                         if (myDockpanel.Visible == true)
                         {
                             string name = myDockpanel.DockItem.Name;
-                            // These compare against "Arbre" and "Propriétés", while the panels
-                            // were created with the names "Tree", "Properties", "Selection" and
-                            // "Preview".
-                            if (name == "Arbre")
+                            // These compare against the DockItem names given in CreateDocks,
+                            // "Selection" and "Preview".
+                            if (name == "Selection")
                             {
                                 this.Form.btnShowSelection.Enabled = true;
                                 this.Form.btnShowSelection.Checked = true;
                             }
-                            else if (name == "Propriétés")
+                            else if (name == "Preview")
                             {
                                 this.Form.btnShowPreview.Enabled = true;
                                 this.Form.btnShowPreview.Checked = true;
