@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm {
             // With an empty grid nothing is selected and dgm is not called.
             if (0 < base.Form.dgvProduct.Rows.Count) {
                 base.Form.dgvProduct.CurrentCell = base.Form.dgvProduct.Rows[0].Cells["PCE_ID"]; //1er produit
-                this.dgm(base.Form.dgvPart.CurrentRow);
+                this.dgm(base.Form.dgvProduct.CurrentRow);
             }
         }
 
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm {
             }
             else {
                 PartView_Row PartViewRowSelected = atResult.DataBoundItem as PartView_Row;
-                Object rowPceIdObj = atResult.Cells[""].Value;
+                Object rowPceIdObj = atResult.Cells["PCE_ID"].Value;
                 if (rowPceIdObj != null) {
                     Int32 rowPceId = Convert.ToInt32(rowPceIdObj.ToString());
                     String rowCode = "";
