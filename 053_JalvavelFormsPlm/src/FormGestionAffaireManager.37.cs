@@ -45,8 +45,8 @@ namespace Jalvavel.Forms.Plm
             Form.btnProjectTransmittals.Visible = Checker(Form.btnProjectTransmittals);
             Form.btnProjectArcM.Visible = Checker(Form.btnProjectArcM);
             Form.btnProjectProduction.Enabled = Checker(Form.btnProjectProduction);
-            // In modes other than ProductionManager this starts false, but line 95 reassigns it
-            // unconditionally.
+            // In modes other than ProductionManager this starts false. The subcontracting block below
+            // hides the entry when the parameter is off.
             Form.btnProjectSubcontracting.Visible = mode == ProjectManagerMode.ProductionManager && Checker(Form.btnProjectSubcontracting);
             Form.btnProjectShipping.Visible = Checker(Form.btnProjectShipping);
             // The analysis entry is shown only in ProductionManager mode. Within that mode, dhm
@@ -107,12 +107,9 @@ namespace Jalvavel.Forms.Plm
                 // for either branch.
                 Form.btnProjectVentilationError.Columns[0].Titre = Form.btnProjectVentilationError.Text;
             }
-            // This overrides the production-mode check on line 46. With subcontracting on, the
-            // entry shows in every mode and regardless of dhm. Removing this block would bring
-            // back the mode- and dhm-based visibility.
-            if (Param.SubContracting)
-                Form.btnProjectSubcontracting.Visible = true;
-            else
+            // With subcontracting on, the entry keeps the production-mode and dhm check set above.
+            // With it off, the entry is hidden.
+            if (!Param.SubContracting)
                 Form.btnProjectSubcontracting.Visible = false;
             // Shipping is enabled only for the Project and Supervision project types. Any other
             // type, or no current project, leaves it disabled. Without the shipping module the
