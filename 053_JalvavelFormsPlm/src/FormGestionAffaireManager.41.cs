@@ -411,7 +411,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (NormeLin.Base.Project.Project_Factory.HasFeedback(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row.COM_ID, 0)))
                         {
-                            if (ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(Properties.SpText.GestionAffaireDelDrawingChangeQuerry), ValvoNia.Base.Traduction.TradWord(Properties.SpText.SpConfirmation), ValvoNia.Base.Enums.SP_Message_Image.Interrogation, MessageBoxButtons.OKCancel) != DialogResult.OK)
+                            if (ElnoRa.MessageBox.Show(ValvoNia.Base.Traduction.TradWord(Properties.SpText.GestionAffaireTxtdeleteContract), ValvoNia.Base.Traduction.TradWord(Properties.SpText.SpConfirmation), ValvoNia.Base.Enums.SP_Message_Image.Interrogation, MessageBoxButtons.OKCancel) != DialogResult.OK)
                             {
                                 e.Cancel = true;
                             }

@@ -10,8 +10,6 @@ namespace Jalvavel.Forms.Plm.Properties
 
         internal static string GestionAffaireTxtdeleteContract => NotCome(nameof(GestionAffaireTxtdeleteContract));
 
-        internal static string GestionAffaireDelDrawingChangeQuerry => NotCome(nameof(GestionAffaireDelDrawingChangeQuerry));
-
         internal static string SpConfirmation => NotCome(nameof(SpConfirmation));
 
         internal static class Title
