@@ -379,7 +379,7 @@ namespace Jalvavel.Forms.Plm
                     if (i != e.RowIndex)
                     {
                         string strCategory;
-                        if (Form.dgvAssembly.Rows[e.RowIndex].Cells[Res.Plm_name_AFV_FUNCTION].FormattedValue == DBNull.Value)
+                        if (Form.dgvAssembly.Rows[i].Cells[Res.Plm_name_AFV_FUNCTION].FormattedValue == DBNull.Value)
                         {
                             strCategory = Res.Plm_Val_AF;
                         }
