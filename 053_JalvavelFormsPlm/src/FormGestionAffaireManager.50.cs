@@ -312,8 +312,13 @@ namespace Jalvavel.Forms.Plm
             }
             catch (Exception ex)
             {
-                // Any failure is shown to the user instead of propagating. In that case binding
-                // stays suspended, because nothing here resets it.
+                // Any failure is shown to the user instead of propagating. The part view table is
+                // put back and binding resumed, as when the shipping screen closes.
+                if (partViewTable != null && partViewTable.CurrentDatabase == null)
+                {
+                    partViewTable.AddToDatabase(SpDatabase);
+                }
+                SuspendBindingNormeLinBase = false;
                 ElnoRa.MessageBox.Show(ex);
             }
         }
