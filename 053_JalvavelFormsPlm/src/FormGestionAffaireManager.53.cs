@@ -346,7 +346,7 @@ namespace Jalvavel.Forms.Plm
                             // selected element. All of them share the row's KEYR_QTY as their
                             // quantity.
                             contractElementDef = new ContractElementDef(root, curcontactProject, drawing, assemblyL, pgs, element, Level.Part);
-                            contractElementDef.Tag = partView_Row.KEYR_QTY;
+                            contractElementDef.Tag = partview.KEYR_QTY;
                             listelements.Add(contractElementDef);
                         }
                     }
