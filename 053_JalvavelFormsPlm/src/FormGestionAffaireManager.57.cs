@@ -112,9 +112,11 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 
 	private void dgvPhaseContract_EditClick(object sender, EventArgs e)
 	{
-		// Unlike the other Edit handlers this one does not check CurrentCell, so it throws when
-		// the grid has no current cell.
-		dgvPhaseContract_CellDoubleClick(sender, new DataGridViewCellEventArgs(base.Form.dgvPhaseContract.CurrentCell.ColumnIndex, base.Form.dgvPhaseContract.CurrentCell.RowIndex));
+		// Like the other Edit handlers this one does nothing when the grid has no current cell.
+		if (base.Form.dgvPhaseContract.CurrentCell != null)
+		{
+			dgvPhaseContract_CellDoubleClick(sender, new DataGridViewCellEventArgs(base.Form.dgvPhaseContract.CurrentCell.ColumnIndex, base.Form.dgvPhaseContract.CurrentCell.RowIndex));
+		}
 	}
 
 	private void dgvPhaseContract_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
