@@ -234,6 +234,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				else
 				{
+					jobDetGridLocked = false;
 					dgv.Function = CurrentUser.GetFunctionByType(typeof(FormJobManager));
 				}
 				if (dgv.Function == null)
