@@ -130,7 +130,7 @@ namespace Jalvavel.Forms.Plm
         ((BackgroundWorker)formCheckFile).RunWorkerCompleted += delegate(object processSender, RunWorkerCompletedEventArgs processE)
         {
           // Any other result, or none, shows nothing.
-          if (processE.Result != null && processE.Result is ILinkImportResultWithCam3D linkImportResultWithCam3D)
+          if (processE.Error == null && !processE.Cancelled && processE.Result != null && processE.Result is ILinkImportResultWithCam3D linkImportResultWithCam3D)
           {
             using (FormConfigLogManager configLogManager = new FormConfigLogManager(new Jalvavel.Processes.Plm.Import.ImportManager.ProjectImportOptions(), (ILinkImportResult)linkImportResultWithCam3D))
             {
