@@ -271,13 +271,19 @@ namespace Jalvavel.Forms.Plm
                             using (FormProcess formProcess = new FormProcess(autoProcessingProcess, true, true, false, false))
                             {
                                 // Binding is suspended only while RunWorkerAsync is running and is
-                                // switched back on right after it returns.
+                                // switched back on right after it returns or throws.
                                 base.SuspendBindingNormeLinBase = true;
-                                formProcess.RunWorkerAsync(obj);
-                                // flag is set only when RunWorkerAsync returned without throwing.
-                                // A failed run skips all the follow-up refreshes below.
-                                flag = true;
-                                base.SuspendBindingNormeLinBase = false;
+                                try
+                                {
+                                    formProcess.RunWorkerAsync(obj);
+                                    // flag is set only when RunWorkerAsync returned without throwing.
+                                    // A failed run skips all the follow-up refreshes below.
+                                    flag = true;
+                                }
+                                finally
+                                {
+                                    base.SuspendBindingNormeLinBase = false;
+                                }
                             }
                             // At Affaire level the whole screen is refreshed through the refresh
                             // button handler; at other levels dla is called instead. The
