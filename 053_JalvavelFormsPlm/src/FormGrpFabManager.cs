@@ -206,6 +206,10 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void btnObligatoireSet_Click(object sender, EventArgs e)
         {
+            if (this.Verrou == Verrou.BloqueEnEcriture)
+            {
+                return;
+            }
             while (this.Form.listViewUsinage.SelectedItems.Count > 0)
             {
                 ListViewItem item = this.Form.listViewUsinage.SelectedItems[0];
@@ -252,6 +256,10 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void btnInterditSet_Click(object sender, EventArgs e)
         {
+            if (this.Verrou == Verrou.BloqueEnEcriture)
+            {
+                return;
+            }
             while (this.Form.listViewUsinage.SelectedItems.Count > 0)
             {
                 ListViewItem item = this.Form.listViewUsinage.SelectedItems[0];
@@ -356,6 +364,10 @@ namespace Jalvavel.Forms.Plm
 
         private void _listViewObligatoire_DragDrop(object sender, DragEventArgs e)
         {
+            if (this.Verrou == Verrou.BloqueEnEcriture)
+            {
+                return;
+            }
             string source = (string)e.Data.GetData(DataFormats.StringFormat);
             if (source == this.Form.listViewUsinage.Name)
             {
@@ -433,6 +445,10 @@ namespace Jalvavel.Forms.Plm
 
         private void _listViewInterdit_DragDrop(object sender, DragEventArgs e)
         {
+            if (this.Verrou == Verrou.BloqueEnEcriture)
+            {
+                return;
+            }
             string source = (string)e.Data.GetData(DataFormats.StringFormat);
             if (source == this.Form.listViewUsinage.Name)
             {
@@ -865,6 +881,10 @@ namespace Jalvavel.Forms.Plm
 
             // Reset on every save so that AfterSave only removes a parameter table that this save
             // actually added.
+            if (this._tableParam != null)
+            {
+                this.SpDatabase.Remove(this._tableParam);
+            }
             this._tableParam = null;
             // When the company already has parts, this parameter is set to 1 and saved in the same
             // transaction as the group.
@@ -890,6 +910,9 @@ namespace Jalvavel.Forms.Plm
             this.SpDatabase.dbcExecBeforeFirstTable.Clear();
             this.tableTooling = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCompany(Convert.ToInt32(this.Form.ecCle0.ValeurCle));
             FillList();
+            this.tableGrpDet.DataRowChange -= new DataRowChangeEventHandler(GrpDet_Table_DataRowChange);
+            this.tableGrpTool.DataRowChange -= new DataRowChangeEventHandler(GrpDet_Table_DataRowChange);
+            this.grpTable.OnAfterInsertRowInDatabase -= new NormeLin.AfterInsertRowInDatabase(GrpTableFEC_OnAfterInsertRowInDatabase);
             this.tableGrpDet.DataRowChange += new DataRowChangeEventHandler(GrpDet_Table_DataRowChange);
             this.tableGrpTool.DataRowChange += new DataRowChangeEventHandler(GrpDet_Table_DataRowChange);
             this.grpTable.OnAfterInsertRowInDatabase += new NormeLin.AfterInsertRowInDatabase(GrpTableFEC_OnAfterInsertRowInDatabase);
@@ -926,10 +949,13 @@ namespace Jalvavel.Forms.Plm
                 }
                 else
                 {
-                    this.lockRequete = new NormeLin.Base.Lock.LockRequete(global::aps.aicm(35319), NormeLin.Plm.Part.Part_Factory.sRequetePartForGrpId(Convert.ToInt32(this._row.GRP_ID)), this.Name);
-                    this.lockRequeteIsAcquired = this.lockRequete.Add(true);
-                    // A refused lock cancels the delete, yet the clearing commands below are still
-                    // queued; they only run if the save goes ahead.
+                    if (this.lockRequeteIsAcquired == false)
+                    {
+                        this.lockRequete = new NormeLin.Base.Lock.LockRequete(global::aps.aicm(35319), NormeLin.Plm.Part.Part_Factory.sRequetePartForGrpId(Convert.ToInt32(this._row.GRP_ID)), this.Name);
+                        this.lockRequeteIsAcquired = this.lockRequete.Add(true);
+                    }
+                    // A refused lock cancels the delete; the clearing commands below are then
+                    // dropped again at the end of this method.
                     if (this.lockRequeteIsAcquired == false)
                         e.Cancel = true;
                     //ON RESET LE GRP_ID SUR LES PLAQUE CONCERNES
@@ -973,7 +999,7 @@ namespace Jalvavel.Forms.Plm
 
                 // The second lock is only tried when the first one succeeded, so a failed first
                 // lock never leaves a second lock held.
-                if (e.Cancel == false)
+                if (e.Cancel == false && this.lockGrpToolIsAcquired == false)
                 {
                     this.lockRequeteGrpTool = new NormeLin.Base.Lock.LockRequete(global::aps.aicm(35288), NormeLin.Plm.Grp_Ws_Way.Grp_Ws_Way_Factory.RequeteGrpWsWayForGrpId(grpId), this.Name, 4);
                     this.lockGrpToolIsAcquired = this.lockRequeteGrpTool.Add(true);
@@ -990,9 +1016,9 @@ namespace Jalvavel.Forms.Plm
 
             }
 
-            // Runs whether or not a lock failed; marking rows removed in memory does nothing on
-            // its own, because the group is removed only when e.Cancel is still false.
-            if (tableWsWayGrp != null)
+            // Runs only when nothing cancelled, so a refused delete leaves the routing rows
+            // untouched.
+            if (tableWsWayGrp != null && !e.Cancel)
             {
                 // The table may already have been registered by an earlier delete attempt; adding
                 // it twice would save it twice.
@@ -1015,7 +1041,7 @@ namespace Jalvavel.Forms.Plm
                 }
             }
 
-            if (tableGrpWsWay != null)
+            if (tableGrpWsWay != null && !e.Cancel)
             {
                 if (!this.SpDatabase.Contains(this.tableGrpWsWay))
                 {
@@ -1043,6 +1069,10 @@ namespace Jalvavel.Forms.Plm
                 this.grpTable.Remove(this._row);
                 this.tableGrpTool.Delete(false);
                 this.tableGrpDet.Delete(false);
+            }
+            else
+            {
+                this.SpDatabase.dbcExecBeforeFirstTable.Clear();
             }
 
         }
@@ -1137,6 +1167,11 @@ namespace Jalvavel.Forms.Plm
 
             tableWsWayGrp = null;
 
+            if (this.grpTable != null)
+            {
+                this.grpTable.OnAfterInsertRowInDatabase -= new NormeLin.AfterInsertRowInDatabase(GrpTableFEC_OnAfterInsertRowInDatabase);
+            }
+
             base.BeforeClose();
         }
 
@@ -1215,6 +1250,7 @@ namespace Jalvavel.Forms.Plm
             this.Form.ecCle0.Enter -= new EventHandler(ecCle0_Enter);
             this.Form.ecCle1.Enter -= new EventHandler(ecCle1_Enter);
             this.Form.dgvPrefix.ClickBtnNew -= new BtnNewClickEventHandler(dgvPrefix_ClickBtnNew);
+            this.Form.dgvPrefix.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(dgvPrefix_EndRowsRemoved);
 
             this.Form.tsGeneral.SelectedTabChanged -= new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(tsGeneral_SelectedTabChanged);
         }
