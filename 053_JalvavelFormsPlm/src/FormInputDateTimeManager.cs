@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm
             {
                 //do nothing
             }
-            else if (form.dtiDate.ValueObject != null && MaxDate.HasValue && MaxDate.Value <= (DateTime)form.dtiDate.ValueObject)
+            else if (form.dtiDate.ValueObject != null && MaxDate.HasValue && MaxDate.Value < (DateTime)form.dtiDate.ValueObject)
             {
                 // Message d'erreur
                 epInput.SetError(form.dtiDate, Traduction.TradWord("La date/heure saisie est supérieure à la date/heure autorisée."));
@@ -329,7 +329,7 @@ namespace Jalvavel.Forms.Plm
             {
                 //do nothing
             }
-            else if (form.dtiDate1.ValueObject != null && MaxDate.HasValue && MaxDate.Value <= (DateTime)form.dtiDate1.ValueObject)
+            else if (form.dtiDate1.ValueObject != null && MaxDate.HasValue && MaxDate.Value < (DateTime)form.dtiDate1.ValueObject)
             {
                 // Message d'erreur
                 epInput.SetError(form.dtiDate1, Traduction.TradWord("La date/heure saisie est supérieure à la date/heure autorisée."));
