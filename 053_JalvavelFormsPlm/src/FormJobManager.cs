@@ -405,6 +405,7 @@ namespace Jalvavel.Forms.Plm
             this.form.ecCle1.Enter -= this.EcCle1_Enter;
 
             this.form.ecCle0.Enter -= this.EcCle0_Enter;
+            this.form.tsGeneral.SelectedTabChanged -= this.TsGeneral_SelectedTabChanged;
             this.form.dgvComposition.DataGridViewKeyPressEnter -= this.DgvComposition_KeyPressEnter;
             this.form.dgvComposition.ClickBtnNew -= this.DgvComposition_ClickBtnNew;
             this.form.dgvComposition.ClickBtnNewInDataBase -= this.DgvComposition_ClickBtnNewInDataBase;
