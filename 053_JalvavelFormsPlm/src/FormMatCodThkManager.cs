@@ -33,6 +33,7 @@ namespace Jalvavel.Forms.Plm {
             LockStandard.Key= LockKey.Key();
             matCodThkTable= Material_Cod_Thk_Factory.GetByCpyId(Form.matCodThkEditor1.CompanyId);
             if (matCodThkTable != null) {
+                Form.matCodThkEditor1.Enabled = true;
                 SpDatabase.Add(matCodThkTable);
                 wsPlateGapTbl= WsPlateGap_Factory
                     .GetByCpyIdWithMatCod(Form.matCodThkEditor1.CompanyId,-1,0);
