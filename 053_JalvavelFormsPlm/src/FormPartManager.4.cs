@@ -167,10 +167,10 @@ namespace Jalvavel.Forms.Plm
                 Form.dgvPartTool.ValGrpFabBefore = ((Part_Base_Row)partviewRow.GetPartRow()).GRP_ID;
                 partviewRow.GetPartRow().SetGrpProfil(
                     partviewTable.GetPartTable().DsGrpProfilAuto, profile, Form.tbmPoids.SP_Val, true, false);
-                // The cast to object makes this a reference comparison, not a value comparison.
-                // Two boxed copies of the same group id can therefore count as different, which
-                // marks the group as forced.
-                if ((object)Form.dgvPartTool.ValGrpFabBefore != (object)((Part_Base_Row)partviewRow.GetPartRow()).GRP_ID)
+                // Both ids are compared by value, with -1 as the fallback for a missing id. A
+                // different group marks the group as forced.
+                if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(Form.dgvPartTool.ValGrpFabBefore, -1) !=
+                    ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(((Part_Base_Row)partviewRow.GetPartRow()).GRP_ID, -1))
                     partviewRow.GetPartRow().GrpProfilForced = true;
             }
         }
