@@ -352,7 +352,7 @@ namespace Jalvavel.Forms.Plm
       // A missing PCE_MAN reads as 0, so the label changes only when the value is exactly 1.
       if (((Part_Base_Row)partviewRow.GetPartRow()).PCE_MAN.ToInt32(0) == 1)
       {
-        Form.labelX8.Text = String.Format("Cost AU (SU)"
+        Form.labelX8.Text = String.Format("Cost {0} {1}"
                                            , Traduction.TradWord("MDAU")
                                            , Traduction.TradWord("(For 1 MDAU)"));
       }
