@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm
             this.labelX12.Name = "labelX12";
             this.labelX12.Size = new System.Drawing.Size(121, 23);
             this.labelX12.TabIndex = 9;
-            this.labelX12.Text = "Largeur";
+            this.labelX12.Text = "Longueur";
             // 
             // radioButtonPanel1
             // 
