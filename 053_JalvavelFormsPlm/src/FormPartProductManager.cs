@@ -23,6 +23,7 @@ namespace Jalvavel.Forms.Plm {
 
     public sealed class FormPartProductManager : FormPartViewBaseManager<FormPartProduct> {
         private bool m_TemplatePartChanged;
+        private Font m_MajoFont;
         public bool TemplatedPartChanged {
             get {
                 return m_TemplatePartChanged;
@@ -149,7 +150,12 @@ namespace Jalvavel.Forms.Plm {
             }
             // The caption font is reset on every list change, not only product changes, so it
             // always reflects whether a markup is assigned: bold when one is, italic otherwise.
-            this.form.diMajo.Font = partviewRow.IsAssignedMajoration ? new Font(this.form.diMajo.Font, FontStyle.Bold) : new Font(this.form.diMajo.Font, FontStyle.Italic);
+            Font oldMajoFont = m_MajoFont;
+            m_MajoFont = partviewRow.IsAssignedMajoration ? new Font(this.form.diMajo.Font, FontStyle.Bold) : new Font(this.form.diMajo.Font, FontStyle.Italic);
+            this.form.diMajo.Font = m_MajoFont;
+            if (oldMajoFont != null) {
+                oldMajoFont.Dispose();
+            }
         }
 
         private void SynchronizeProductFromId(int productId) {
