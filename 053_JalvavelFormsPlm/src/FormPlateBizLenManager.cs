@@ -56,6 +56,7 @@ namespace Jalvavel.Forms.Plm
             if (list_ != null)
             {
                 this.SpDatabase.Add(list_);
+                this.Form.plateBizLenEditor1.Enabled = true;
                 // The editor works on a detached copy so that Cancel can rebuild it from list_.
                 // Each edit reaches list_ only through the copy's events, wired next.
                 copy_ = PlateBizLen_Factory.CreatePlateBizLenListFrom(list_);
