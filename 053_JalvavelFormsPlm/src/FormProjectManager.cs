@@ -467,6 +467,11 @@ namespace Jalvavel.Forms.Plm
                 // another company yields a different contract. Example: name "A1" in company 7
                 // gives "A1Project7".
                 this.contractTable = Contract_Factory.GetByNam(conName);
+                if (conName.Length > this.contractTable.CNT_NAM_LENGTH)
+                {
+                    conName = conName.SP_Substring(0, this.contractTable.CNT_NAM_LENGTH);
+                    this.contractTable = Contract_Factory.GetByNam(conName);
+                }
 
                 // With no match, a new contract row is queued and the project's CNT_ID is filled
                 // in by the after-insert handler once the database assigns the ID. With exactly
