@@ -170,10 +170,9 @@ namespace Jalvavel.Forms.Plm
             {
                 form.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
-                // Spins on the UI thread while the worker reports Running, so the form cannot
-                // repaint until the worker blocks, sleeps or ends. The wait cursor is set first so
-                // the user sees the screen is busy.
-                while (thread.ThreadState == System.Threading.ThreadState.Running) { continue; }
+                // Blocks the UI thread until the worker has ended, so the form cannot repaint
+                // meanwhile. The wait cursor is set first so the user sees the screen is busy.
+                thread.Join();
 
                 thread.Abort();
                 {
@@ -196,7 +195,7 @@ namespace Jalvavel.Forms.Plm
                 form.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
                 // Same wait as for the first scheduling worker, applied to the second one.
-                while (thread2.ThreadState == System.Threading.ThreadState.Running) { continue; }
+                thread2.Join();
 
                 thread2.Abort();
                 {
