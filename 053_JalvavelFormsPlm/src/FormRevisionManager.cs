@@ -81,9 +81,9 @@ namespace Jalvavel.Forms.Plm
 
         protected override void BeforeSave(CancelEventArgs e)
         {
-            // Only an edit of an existing revision is checked for locks and bumps the project's
-            // revision counter; creation skips both.
-            if (!bEnCreation)
+            // Only the creation of a new revision is checked for locks and bumps the project's
+            // revision counter; an edit skips both.
+            if (bEnCreation)
             {
 
                 // 2015.07.09 : Lock des éléments 
