@@ -84,6 +84,10 @@ namespace Jalvavel.Forms.Plm
 
         void HandleState()
         {
+            if (Form.bgwLoadProjects.IsBusy)
+            {
+                return;
+            }
             // Remember which control had focus, so it can be given back once the background load
             // ends.
             _EnterControl = Form.ActiveControl;
@@ -291,7 +295,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void OnLoadProjectsComplete(object s, RunWorkerCompletedEventArgs args)
         {
-           var projectTable = args.Result as Project_Table;
+           var projectTable = args.Error == null && !args.Cancelled ? args.Result as Project_Table : null;
 
             if (projectTable != null)
             {
