@@ -69,8 +69,9 @@ namespace Jalvavel.Forms.Plm
             {
                 Form.vptSupervisor.Graphics = graphics;
             }
-            catch
+            catch (Exception ex)
             {
+                Log.WriteLog(LogEventType.Error, "Graphics assignment failed: " + ex.Message, GetType().Name, ex.ToString());
             }
         }
 
