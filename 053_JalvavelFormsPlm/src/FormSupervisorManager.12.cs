@@ -174,7 +174,7 @@ namespace Jalvavel.Forms.Plm
                                     // found, matching the value set on connection.
                                     var alarm = melbevanApi.ReadAlarm();
                                     // A nonzero alarm key means an alarm is active. When it is
-                                    // zero, no alarm fields are touched in this branch.
+                                    // zero, the alarm fields show a message or are cleared.
                                     if (alarm.Key != 0)
                                     {
                                         wsItem.WSSupervisorData.Status = WsItemStatus.Online;
@@ -254,6 +254,12 @@ namespace Jalvavel.Forms.Plm
                                             wsItem.WSSupervisorData.AlarmImage = Form.ilBookmarkGrid.Images["message"];
                                             wsItem.WSSupervisorData.Alarm = $"{message.Key}_{message.Value}";
                                         }
+                                        else
+                                        {
+                                            wsItem.WSSupervisorData.AlarmTooltip = string.Empty;
+                                            wsItem.WSSupervisorData.AlarmImage = null;
+                                            wsItem.WSSupervisorData.Alarm = string.Empty;
+                                        }
                                     }
 
                                     var barInfo = melbevanApi.ReadBarInfo();
@@ -295,11 +301,15 @@ namespace Jalvavel.Forms.Plm
                                         }
                                     }
                                 }
+                                catch (Exception ex)
+                                {
+                                    Log.WriteLog(ex, "", "", false);
+                                }
                                 finally
                                 {
                                     // The connection is disposed even when a read throws. The
-                                    // exception then reaches the outer catch, which ends the whole
-                                    // pass.
+                                    // exception is logged and the pass goes on with the next
+                                    // workstation.
                                     melbevanApi.Dispose();
                                     melbevanApi = null;
                                 }
@@ -357,11 +367,15 @@ namespace Jalvavel.Forms.Plm
                             }
 
                             // Unreachable machines of every family end up here and are marked
-                            // offline. The continue also skips the IsRefreshing reset.
+                            // offline. The IsRefreshing flag is reset before the continue.
                             if (!isRunning)
                             {
                                 wsItem.WSSupervisorData.StatusImage = Form.ilBookmarkGrid.Images["offline"];
                                 wsItem.WSSupervisorData.Status = WsItemStatus.Offline;
+                                InvokeMethod(delegate ()
+                                {
+                                    wsItem.WSSupervisorData.IsRefreshing = false;
+                                });
                                 continue;
                             }
 
@@ -393,6 +407,13 @@ namespace Jalvavel.Forms.Plm
                         });
 
                         Console.WriteLine($"{DateTime.Now} refresh next workstation");
+                    }
+                    else
+                    {
+                        InvokeMethod(delegate ()
+                        {
+                            wsItem.WSSupervisorData.IsRefreshing = false;
+                        });
                     }
                 }
 
@@ -427,11 +448,15 @@ namespace Jalvavel.Forms.Plm
 
                                 if (wsItem != null)
                                 {
-                                    // The alarm image is only set when an alarm is reported. It is
-                                    // not cleared here when the alarm text is blank.
+                                    // The alarm image is set when an alarm is reported and
+                                    // cleared when the alarm text is blank.
                                     if (!string.IsNullOrWhiteSpace(monitorWsItem.Alarm))
                                     {
                                         wsItem.WSSupervisorData.AlarmImage = Form.ilBookmarkGrid.Images["alarm"];
+                                    }
+                                    else
+                                    {
+                                        wsItem.WSSupervisorData.AlarmImage = null;
                                     }
                                     // Statuses other than Offline and Online leave the status
                                     // image as it was.
@@ -482,6 +507,10 @@ namespace Jalvavel.Forms.Plm
                                     if (!string.IsNullOrWhiteSpace(monitorWsItem.Alarm))
                                     {
                                         wsItem.WSSupervisorData.AlarmImage = Form.ilBookmarkGrid.Images["alarm"];
+                                    }
+                                    else
+                                    {
+                                        wsItem.WSSupervisorData.AlarmImage = null;
                                     }
 
                                     if (monitorWsItem.WsItemStatus == WsItemStatus.Offline)
