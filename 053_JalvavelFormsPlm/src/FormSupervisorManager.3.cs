@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -71,7 +72,7 @@ namespace Jalvavel.Forms.Plm
                         if (totalWorkload == 0d)
                             com = "NULL";
                         else
-                            com = $"SUM(CONVERT({WS.WORKLOAD_MINUTES}, System.Int32)) - {totalWorkload}";
+                            com = $"SUM(CONVERT({WS.WORKLOAD_MINUTES}, System.Int32)) - {totalWorkload.ToString(CultureInfo.InvariantCulture)}";
 
                         base.wsTable.GetTable().Columns[SV.REAL_WORKLOAD].Expression = com;
 
@@ -84,7 +85,7 @@ namespace Jalvavel.Forms.Plm
                         // A zero sum would mean division by zero inside the expression, so the
                         // column is set to NULL instead.
                         if (wst != 0d)
-                            com = $"({totalWorkload}) / {wst.ToString("0.00")}";
+                            com = $"({totalWorkload.ToString(CultureInfo.InvariantCulture)}) / {wst.ToString("0.00", CultureInfo.InvariantCulture)}";
                         else
                             com = "NULL";
 
@@ -99,7 +100,7 @@ namespace Jalvavel.Forms.Plm
                         if (sum == 0)
                             com = "NULL";
                         else
-                            com = $"({totalWorkload}) / {sum}";
+                            com = $"({totalWorkload.ToString(CultureInfo.InvariantCulture)}) / {sum.ToString(CultureInfo.InvariantCulture)}";
 
                         base.wsTable.GetTable().Columns[SV.EFFICIENCY].Expression = com;
                     }
@@ -135,7 +136,7 @@ namespace Jalvavel.Forms.Plm
                         if (total == 0d)
                             com = "NULL";
                         else
-                            com = $"SUM(CONVERT({WS.WORKLOAD_MINUTES}, System.Int32)) - {total}";
+                            com = $"SUM(CONVERT({WS.WORKLOAD_MINUTES}, System.Int32)) - {total.ToString(CultureInfo.InvariantCulture)}";
 
                         base.wsTable.GetTable().Columns[SV.PRODUCTION_REAL_WORKLOAD].Expression = com;
                         
