@@ -230,18 +230,18 @@ namespace Jalvavel.Forms.Plm {
 									string supCheckingProduction = null;
 									// Each group is written as name>{h1,h2}. With parts P1 having
 									// {1,2} and P2 having {}, the line reads "<parts label> -
-									// [P1>{1,2}, P2>{}". The opening bracket is never closed in
-									// this text.
-									if (supCheckingProductionPRT != null && supCheckingProductionPRT.Count > 0) supCheckingProduction += Traduction.TradWord("SUPERVISOR_CHECK_PARTS") + " - [" + string.Join(", ", supCheckingProductionPRT.Select(t => $"{t.Item1}>{{{string.Join(",", t.Item2)}}}"));
+									// [P1>{1,2}, P2>{}]". The opening bracket is closed at the end
+									// of this text.
+									if (supCheckingProductionPRT != null && supCheckingProductionPRT.Count > 0) supCheckingProduction += Traduction.TradWord("SUPERVISOR_CHECK_PARTS") + " - [" + string.Join(", ", supCheckingProductionPRT.Select(t => $"{t.Item1}>{{{string.Join(",", t.Item2)}}}")) + "]";
 									if (supCheckingProductionBAR != null && supCheckingProductionBAR.Count > 0) {
 										// A line break separates categories, but only after an
 										// earlier category has written text.
 										if (!string.IsNullOrWhiteSpace(supCheckingProduction)) supCheckingProduction += Environment.NewLine;
-										supCheckingProduction += Traduction.TradWord("SUPERVISOR_CHECK_BARS") + " - [" + string.Join(", ", supCheckingProductionBAR.Select(t => $"{t.Item1}>{{{string.Join(",", t.Item2)}}}"));
+										supCheckingProduction += Traduction.TradWord("SUPERVISOR_CHECK_BARS") + " - [" + string.Join(", ", supCheckingProductionBAR.Select(t => $"{t.Item1}>{{{string.Join(",", t.Item2)}}}")) + "]";
 									}
 									if (supCheckingProductionFBS != null && supCheckingProductionFBS.Count > 0) {
 										if (!string.IsNullOrWhiteSpace(supCheckingProduction)) supCheckingProduction += Environment.NewLine;
-										supCheckingProduction += Traduction.TradWord("SUPERVISOR_CHECK_EQUIBUN") + " - [" + string.Join(", ", supCheckingProductionFBS.Select(t => $"{t.Item1}>{{{string.Join(",", t.Item2)}}}"));
+										supCheckingProduction += Traduction.TradWord("SUPERVISOR_CHECK_EQUIBUN") + " - [" + string.Join(", ", supCheckingProductionFBS.Select(t => $"{t.Item1}>{{{string.Join(",", t.Item2)}}}")) + "]";
 									}
 									ws.WSSupervisorData.CheckingProductionTooltip = supCheckingProduction;
 								}
