@@ -88,6 +88,8 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
             InvokeMethod(() =>
             {
                 base.Form.supervisorWsInfoControl1.tsGeneral.Controls.Clear();
+                foreach (TabItem oldTab in base.Form.supervisorWsInfoControl1.tsGeneral.Tabs)
+                    oldTab.AttachedControl?.Dispose();
                 base.Form.supervisorWsInfoControl1.tsGeneral.Tabs.Clear();
                 foreach (WsBench_Row row in wsBenchTable)
                 {
@@ -202,8 +204,24 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
                             // Use ws code to be independent from station id
                             // Handling id = 210 + ws code
                             int handlingId = 210 + row.WSB_COD.ToInt32();
-                            foreach (MelbevanApi.HandlingElement element in api.ReadHandlingElements(handlingId, Param.Unite))
-                                listBench.Add(GetWsBenchData(element));
+                            try
+                            {
+                                foreach (MelbevanApi.HandlingElement element in api.ReadHandlingElements(handlingId, Param.Unite))
+                                    listBench.Add(GetWsBenchData(element));
+                            }
+                            catch
+                            {
+                                if (apiCreated)
+                                {
+                                    try
+                                    {
+                                        api.Dispose();
+                                        api = null;
+                                    }
+                                    catch { }
+                                }
+                                throw;
+                            }
                             // The list is stored only after a successful read. If the connection
                             // is missing, the bench stays absent and is retried on the next call.
                             wsBenchDatas[wsBenchId] = listBench;
@@ -223,11 +241,12 @@ public sealed partial class FormSupervisorManager : FormWorkflowBaseManager<Form
 
                     if (dgvBench != null)
                     {
+                        bool hasList = wsBenchDatas.ContainsKey(wsBenchId);
                         InvokeMethod(() =>
                         {
                             // The tab and its grid are enabled only when a piece list exists for
                             // the bench.
-                            ti.AttachedControl.Enabled = ti.Enabled = (listBench != null);
+                            ti.AttachedControl.Enabled = ti.Enabled = hasList;
                             dgvBench.Refresh();
                         });
                     }
