@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm
             Form.dgvToolStd.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("reference", ToolStd_Cols.Reference, true));
             Form.dgvToolStd.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("libelle", ToolStd_Cols.DESIGNATION, true, Traduction.TradWord("libelle")));
             Form.dgvToolStd.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("table", ToolStd_Cols.Table, true));
-            Form.dgvToolStd.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("file", ToolStd_Cols.DESIGNATION, true, Traduction.TradWord("dessin dessin de definition de l'outil")));
+            Form.dgvToolStd.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("file", ToolStd_Cols.File, true, Traduction.TradWord("dessin dessin de definition de l'outil")));
             Form.dgvToolStd.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("keyS", ToolStd_Cols.Id, true));
             Form.dgvToolStd.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("keyP", ToolStd_Cols.Id, true));
             Form.dgvToolStd.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("keyE", ToolStd_Cols.Id, true));
@@ -144,10 +144,12 @@ namespace Jalvavel.Forms.Plm
                 sName != ToolStd_Cols.File)
                 return;
 
-            // Indexes eco by the grid row index, which assumes the grid shows rows in table order;
-            // eco is only assigned in RefreshGrid, so this handler relies on a load having run
-            // first.
-            e.Value = eco[e.RowIndex].DataRow[sName].ToTrim();
+            // Reads the row bound to the grid row, so the display follows the grid order, and the
+            // new-row placeholder, which has no bound row, is skipped.
+            ToolStd_Row boundRow = this.Form.dgvToolStd.Rows[e.RowIndex].DataBoundItem as ToolStd_Row;
+            if (boundRow == null)
+                return;
+            e.Value = boundRow.DataRow[sName].ToTrim();
 
         }
 
@@ -155,6 +157,8 @@ namespace Jalvavel.Forms.Plm
         {
             // Enter in the grid goes through the double-click path, so it opens the current row
             // the same way.
+            if (Form.dgvToolStd.CurrentCell == null)
+                return;
             this.HandleCellDoubleClick(this,
                 new DataGridViewCellEventArgs(Form.dgvToolStd.CurrentCell.ColumnIndex,
                                               Form.dgvToolStd.CurrentCell.RowIndex));
