@@ -23,9 +23,9 @@ namespace Jalvavel.Forms.Plm
 
 		protected override void Dispose(bool disposing)
         {
-            // bar1 is disposed and nulled even when disposing is false, and the null check keeps a
+            // bar1 is disposed and nulled only when disposing is true, and the null check keeps a
             // second Dispose call from touching it again.
-            if (this.bar1 != null)
+            if (disposing && (this.bar1 != null))
             {
                 this.bar1.Dispose();
                 this.bar1 = null;
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Plm
             this.lblWeight.TabIndex = 5;
             this.lblWeight.Text = "Peso (Kg)";
             this.lblPrefix.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblPrefix.Location = new Point(260, 6);
+            this.lblPrefix.Location = new Point(0x93, 6);
             this.lblPrefix.Name = "labelX1";
             this.lblPrefix.Size = new Size(0x6a, 0x17);
             this.lblPrefix.TabIndex = 1;
@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm
             this.tbPrefix.Size = new Size(0x6b, 20);
             this.tbPrefix.TabIndex = 3;
             this.lblIncrement.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblIncrement.Location = new Point(0x93, 6);
+            this.lblIncrement.Location = new Point(260, 6);
             this.lblIncrement.Name = "labelXIncremento";
             this.lblIncrement.Size = new Size(0x6b, 0x17);
             this.lblIncrement.TabIndex = 0;
