@@ -16,6 +16,7 @@ namespace Jalvavel.Forms.Plm
         private WeightJobBuilder builder;
         private PhaseView_Table phaseViewTable;
         private int comId = -1;
+        private Action<WeightJobBuilder> build;
 
         public FormWeightJobBuilderManager(PhaseView_Table phaseViewTable, int comId) : base()
         {
@@ -66,9 +67,14 @@ namespace Jalvavel.Forms.Plm
 
             this.form.pbProcess.Text = aps.aicm(51428);
             this.form.pbProcess.Maximum = 100;
-            // The builder runs on the worker thread, but DoWork reads the weight, prefix,
-            // increment and description controls when it starts, so those inputs are disabled
-            // below to keep their values fixed for the whole run.
+            // The builder runs on the worker thread, so the weight, prefix, increment and
+            // description values are read here on the UI thread, and those inputs are disabled
+            // below to keep them fixed for the whole run.
+            var jobWeight = this.form.tbmJobWeight.SP_Val;
+            var prefix = this.form.tbPrefix.Text;
+            var increment = this.form.iiIncrement.Value;
+            var description = this.form.chbDescription.Checked;
+            this.build = b => b.Build(jobWeight, prefix, increment, description);
             this.form.bgwProcess.RunWorkerAsync(this.builder);
 
             this.form.btnCancel.Enabled = false;
@@ -162,7 +168,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // Runs on the worker thread. A null or non-builder argument does nothing and
                 // completes without an error, which is then treated as success.
-                builder.Build(this.form.tbmJobWeight.SP_Val, this.form.tbPrefix.Text, this.form.iiIncrement.Value, this.form.chbDescription.Checked);
+                this.build(builder);
             }
         }
 
@@ -209,6 +215,7 @@ namespace Jalvavel.Forms.Plm
             this.form.tbmJobWeight.PropertyChanged += this.tbmJobWeight_PropertyChanged;
             this.form.bgwProcess.RunWorkerCompleted += this.bgwProcess_RunWorkerCompleted;
             this.form.tbPrefix.TextChanged += this.tbPrefix_TextChanged;
+            this.form.chbDescription.CheckedChanged += this.OnInputChanged;
             this.form.KeyDown += this.Form_KeyDown;
             this.builder.ProgressChanged += this.builder_ProgressChanged;
             this.form.bgwProcess.DoWork += this.bgwProcess_DoWork;
@@ -220,6 +227,7 @@ namespace Jalvavel.Forms.Plm
 
             this.form.bgwProcess.RunWorkerCompleted -= this.bgwProcess_RunWorkerCompleted;
             this.form.tbPrefix.TextChanged -= this.tbPrefix_TextChanged;
+            this.form.chbDescription.CheckedChanged -= this.OnInputChanged;
             this.form.bgwProcess.DoWork -= this.bgwProcess_DoWork;
             this.builder.ProgressChanged -= this.builder_ProgressChanged;
             this.form.KeyDown -= this.Form_KeyDown;
