@@ -32,10 +32,10 @@ namespace Jalvavel.Forms.Plm
 
         void btnImportTubularPrecutting_Click(object sender, EventArgs e)
         {
-            // The save prompt runs only while Cancel is disabled; if Cancel is still enabled after
+            // The save prompt runs only while Cancel is enabled; if Cancel is still enabled after
             // it, unsaved edits remain and the import is abandoned rather than run on stale
             // settings.
-            if (!Form.tsBtnCancel.Enabled)
+            if (Form.tsBtnCancel.Enabled)
                 ForceUserToSave();
             // Checked again because ForceUserToSave may leave the form dirty when the user
             // declines.
