@@ -382,24 +382,29 @@ namespace Jalvavel.Forms.Plm
 
                         OpenXlsFileFormManager formOpenXlsFile = new OpenXlsFileFormManager(input, oRow);
 
-                        formOpenXlsFile.Load();
-                        // ReadOnly is set after Load, just before the dialog is shown.
-                        formOpenXlsFile.ReadOnly = isReadOnly;
-
-                        // The sheet is written back as bytes only when the user confirms.
-                        // Cancelling keeps the previous value, or null for a new sheet.
-                        if (formOpenXlsFile.ShowDialog() == DialogResult.OK)
+                        try
                         {
-                            using (System.IO.MemoryStream output = new System.IO.MemoryStream())
-                            {
-                                formOpenXlsFile.SaveIntoStream(output);
+                            formOpenXlsFile.Load();
+                            // ReadOnly is set after Load, just before the dialog is shown.
+                            formOpenXlsFile.ReadOnly = isReadOnly;
 
-                                oLink.WS_TOL_PRM = output.ToArray();
+                            // The sheet is written back as bytes only when the user confirms.
+                            // Cancelling keeps the previous value, or null for a new sheet.
+                            if (formOpenXlsFile.ShowDialog() == DialogResult.OK)
+                            {
+                                using (System.IO.MemoryStream output = new System.IO.MemoryStream())
+                                {
+                                    formOpenXlsFile.SaveIntoStream(output);
+
+                                    oLink.WS_TOL_PRM = output.ToArray();
+                                }
                             }
                         }
-
-                        formOpenXlsFile.Dispose();
-                        formOpenXlsFile = null;
+                        finally
+                        {
+                            formOpenXlsFile.Dispose();
+                            formOpenXlsFile = null;
+                        }
 
                         // The icon is refreshed from BOO_PRM after editing, whether or not the
                         // sheet was saved.
