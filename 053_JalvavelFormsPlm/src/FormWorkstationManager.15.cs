@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm
                 #endregion
 
                 #region Import cut technology
-                if ((typeFile & 1) == 1)
+                if ((typeFile & 1) == 1 && !promptMessage)
                 {
                     // Existing cut settings are removed before the import, so the file replaces
                     // them rather than merging with them.
@@ -53,11 +53,11 @@ namespace Jalvavel.Forms.Plm
                     // rows pending and switches to the cut tab instead.
                     Action_Save();
                 }
-                else if (promptMessage)
+                else if ((typeFile & 1) == 1)
                 {
                     // The message shows the count of file rows and the count of deleted rows.
                     // Existing cut settings are replaced only on OK; Cancel leaves them untouched.
-                    if (ElnoRa.MessageBox.Show(string.Format(TradWord("075_00022"), string.Format("078_00038", rows.Count, totalDeleted)) + Environment.NewLine + TradWord("000_00180") + Environment.NewLine + TradWord("078_00039"), TradWord("000_00108"), ValvoNia.Base.Enums.SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.OK)
+                    if (ElnoRa.MessageBox.Show(string.Format(TradWord("075_00022"), string.Format(TradWord("078_00038"), rows.Count, totalDeleted)) + Environment.NewLine + TradWord("000_00180") + Environment.NewLine + TradWord("078_00039"), TradWord("000_00108"), ValvoNia.Base.Enums.SP_Message_Image.Warning, MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
                         m_wsCutParamsetTable.Delete(false);
                         foreach (var item in rows)
