@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Plm
          if (e.Key.IndexOf("-") >= 0)
          {
             strId = e.Key.Substring(0, e.Key.IndexOf("-")).ToInt32();
-            locId = e.Key.Substring(e.Key.IndexOf("-") + 2).ToInt32();
+            locId = e.Key.Substring(e.Key.IndexOf("-") + 1).ToInt32();
          }
          else
          {
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm
          if (e.Key.IndexOf("-") >= 0)
          {
             strId = e.Key.Substring(0, e.Key.IndexOf("-")).ToInt32();
-            locId = e.Key.Substring(e.Key.IndexOf("-") + 2).ToInt32();
+            locId = e.Key.Substring(e.Key.IndexOf("-") + 1).ToInt32();
          }
          else
          {
