@@ -336,6 +336,7 @@ namespace Jalvavel.Forms.Plm
                     dlg.CheckFileExists = true;
                     if (dlg.ShowDialog() == DialogResult.OK)
                         fileName = dlg.FileName;
+                    dlg.Dispose();
 
                     allFilesCandidat = new List<string>
                     {
