@@ -149,19 +149,19 @@ namespace Jalvavel.Forms.Plm
             if (result.Result is GetToolsProcessResult res)
             {
                 // Rows that fail conversion (null) are dropped. If ToolsDescriptions is null,
-                // allTools stays null.
+                // allTools starts as null.
                 var allTools = res.ToolsDescriptions?.Select(t => Hmi.FncConvertion.Tools.Hmi2FncTool(t, res.PunchTable, res.DrillTable)).Where(ffr => ffr != null).ToList();
 
                 var ftPlasmaTools = res.PlasmaTable?.Select(r => (FncToolFileRow)Hmi.FncConvertion.Tools.Hmi2FncPlasma(r)).ToList();
                 if (ftPlasmaTools != null && ftPlasmaTools.Count > 0)
                 {
-                    allTools.AddRange(ftPlasmaTools);
+                    (allTools ??= new List<FncToolFileRow>()).AddRange(ftPlasmaTools);
                 }
 
                 var ftOxyTools = res.OxyTable?.Select(r => (FncToolFileRow)Hmi.FncConvertion.Tools.Hmi2FncOxy(r)).ToList();
                 if (ftOxyTools != null && ftOxyTools.Count > 0)
                 {
-                    allTools.AddRange(ftOxyTools);
+                    (allTools ??= new List<FncToolFileRow>()).AddRange(ftOxyTools);
                 }
 
                 // TotalToolCount comes from the machine result and may differ from allTools.Count
