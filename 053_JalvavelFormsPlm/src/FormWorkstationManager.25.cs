@@ -145,9 +145,8 @@ namespace Jalvavel.Forms.Plm
         isConnect = client.TestConnection((string)this.Form.cbbMachineIpAdress.SelectedValue, fineplusPort);
         if (this.Form.cbbMachineName.SelectedItem is IDataRowView pardefFmv)
         {
-          // Skipped when the previous check failed. The flag is refreshed below, so a failing
-          // machine keeps the ini read skipped on every following click.
-          if (!_machineConnectionError && pardefFmv.Row["WS_ID"] is int wsId)
+          // Skipped when this check failed.
+          if (isConnect && pardefFmv.Row["WS_ID"] is int wsId)
           {
             // The using block disposes the service at the end of the block. The field still holds
             // the disposed instance afterwards.
@@ -192,7 +191,9 @@ namespace Jalvavel.Forms.Plm
         }
       }
 
-      // Stored for the next click, where it decides whether the ini file is read.
+      client.Dispose();
+
+      // Stored with the result of this check.
       _machineConnectionError = !isConnect;
 
       if (this.Form.btnDumpMemory is SolveVanButton spButtonCheck)
@@ -207,7 +208,7 @@ namespace Jalvavel.Forms.Plm
       this.Form.tbTELSAZOType.Text = tang;
       this.Form.tbTIPO.Text = tIPO;
       // A read-only screen never enables dumping, even when the machine is reachable.
-      this.Form.btnDumpMemory.Enabled = !this.isReadOnly;
+      this.Form.btnDumpMemory.Enabled = isConnect && !this.isReadOnly;
       this.Form.btnRefresh.Enabled = true;
     }
 
