@@ -391,6 +391,7 @@ namespace Jalvavel.Forms.Plm
                     form.dDXExportOptionControl.Options = new EwxConverterOptions();
                 }
 
+                form.dDXExportOptionControl.PropertyChanged -= new PropertyChangedEventHandler(DdxExportOptionControl_PropertyChanged);
                 form.dDXExportOptionControl.PropertyChanged += new PropertyChangedEventHandler(DdxExportOptionControl_PropertyChanged);
 
                 return;
