@@ -92,10 +92,9 @@ namespace Jalvavel.Forms.Plm {
                     }
                     using (var memoryStream = new System.IO.MemoryStream()) {
                         xlsForm.SaveIntoStream(memoryStream);
-                        // GetBuffer returns the whole internal buffer, which can be longer than
-                        // the written data. The stored bytes may therefore carry trailing zeros
-                        // after the spreadsheet.
-                        wsPathRow.WSP_PRM = memoryStream.GetBuffer();
+                        // ToArray copies only the written data, so the stored bytes hold
+                        // exactly the spreadsheet.
+                        wsPathRow.WSP_PRM = memoryStream.ToArray();
                     }
                 } finally {
                     xlsForm.Dispose();
