@@ -761,9 +761,8 @@ namespace Jalvavel.Forms.Plm.Import {
                         Bridador_PartTool_Row rw = rws[index1].ToSpRow<Bridador_PartTool_Row>();
                         if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(rw.BOO_ADD, 0) != 0) {
                             // A tool row is flagged when it is not 0 and either its part is not 0
-                            // or its own value is not 1; this reads prow, which may be null when
-                            // no part row was found.
-                            if ((ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(prow.BOO_ADD, 0) != 0) || (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(rw.BOO_ADD, 0) != 1)) {
+                            // or its own value is not 1; a missing part row counts as 0.
+                            if ((prow != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(prow.BOO_ADD, 0) != 0) || (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(rw.BOO_ADD, 0) != 1)) {
                                 rw.BOO_ADD = 2;
                             }
                         }
