@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm.Import
             this.indexLeftMaterial = this.Form.compareControl1.AdvTreeRight.Columns.IndexOf(this.Form.columnRightMaterial);
             // The saved choice is read once here and written back when the form closes, so a
             // change made during the session only persists if the form closes normally.
-            this.UpdateMaterial = bool.Parse(SpConfiguration.GetAttribute("ActivationImportMaterial", "UpdateMaterial", true));
+            this.UpdateMaterial = bool.Parse(SpConfiguration.GetAttribute("ActivationImportMaterial", true.ToString(), true));
             this.Form.btnBarUpdateMaterial.Checked = this.UpdateMaterial;
         }
 
