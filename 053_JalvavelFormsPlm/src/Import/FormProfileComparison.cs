@@ -158,7 +158,7 @@ namespace Jalvavel.Forms.Plm.Import
 			pnlImport.DisabledBackColor = System.Drawing.Color.Empty;
 			((System.Windows.Forms.Control)(pnlImport)).Location = new System.Drawing.Point(215, 12);
 			((System.Windows.Forms.Control)(pnlImport)).Name = "pnlImport";
-			((System.Windows.Forms.Control)(pnlImport)).Size = new System.Drawing.Size(500, 32);
+			((System.Windows.Forms.Control)(pnlImport)).Size = new System.Drawing.Size(360, 32);
 			pnlImport.Style.Alignment = System.Drawing.StringAlignment.Center;
 			pnlImport.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
 			pnlImport.Style.BackColor2.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground2;
