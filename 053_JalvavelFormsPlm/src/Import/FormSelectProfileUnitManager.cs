@@ -191,12 +191,12 @@ namespace Jalvavel.Forms.Plm.Import
 
         private void PropertyHmisDataGridViewCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            // The column index is read before the range check below, so this relies on
-            // CellFormatting never being raised with a negative column index.
-            string propertyName = this.Form.dgvData.Columns[e.ColumnIndex].DataPropertyName;
-
+            // Header cells raise CellFormatting with a row or column index of -1, so only data
+            // cells read their column's data property name.
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
+                string propertyName = this.Form.dgvData.Columns[e.ColumnIndex].DataPropertyName;
+
                 // Only data rows bound to a SelectProfileUnit are coloured, and the State combo
                 // column itself is excluded so that only the value cells (source, metric,
                 // imperial) can turn green.
