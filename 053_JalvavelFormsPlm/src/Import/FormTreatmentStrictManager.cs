@@ -72,7 +72,7 @@ namespace Jalvavel.Forms.Plm.Import
         {
             // Convert.ToInt32 gives 0 for a null cell, so an unmatched row shows an empty name
             // unless a treatment has key 0.
-            if (Form.dgvTreatmentStrict.Columns[e.ColumnIndex].Name == "TRT_NOM")
+            if (e.ColumnIndex >= 0 && Form.dgvTreatmentStrict.Columns[e.ColumnIndex].Name == "TRT_NUI")
             {
                 var tmpTreatment = _manager.TreatmentTable.FindPrimaryKey(Convert.ToInt32(e.Value));
 
