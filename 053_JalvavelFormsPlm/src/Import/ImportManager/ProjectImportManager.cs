@@ -332,12 +332,13 @@ namespace Jalvavel.Forms.Plm.Import.ImportManager
                 using (FormProfileComparisonManager dialog = new FormProfileComparisonManager(profileComparisonDic))
                 {
                     dialog.Load();
-                    // The selection is taken right after Load. A null selection means no dialog is
-                    // shown and null is returned to the caller.
+                    // The selection is checked right after Load. A null selection means no dialog is
+                    // shown and null is returned to the caller. The selection is taken once the dialog
+                    // closes; it stays empty unless OK was pressed.
                     if (dialog.SelectedProfiles != null)
                     {
-                        result = dialog.SelectedProfiles;
                         ShowDialog(dialog);
+                        result = dialog.SelectedProfiles;
                     }
                 }
             });
