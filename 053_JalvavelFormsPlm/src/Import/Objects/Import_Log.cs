@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Import.Objects
                     ElnoRa.Data.MessageBox.Show(ex);
                 else
                 {
-                    ElnoRa.MessageBox.Show("L'importation a échouée pour la raison suivante : '{0}'".TradWord(), "Imprt d'un fichier CAM".TradWord(), SP_Message_Image.Error);
+                    ElnoRa.MessageBox.Show(string.Format("L'importation a échouée pour la raison suivante : '{0}'".TradWord(), ex.GetType().Name), "Imprt d'un fichier CAM".TradWord(), SP_Message_Image.Error);
                 }
             }
         }
