@@ -68,20 +68,24 @@ namespace Jalvavel.Forms.Plm.Import.Objects
             int oldCurrentUserId = CurrentUser.ID;
             if (linkData is Link_Row) linkRow = (Link_Row)linkData;
             CurrentUser.ID = linkData.UserId;
-
-            // The import id and contract and project elements are read after the dialog closes;
-            // GetImportId stays -1 until this has run.
-            using (FormConfigLogManager formConfigLog = new FormConfigLogManager(linkData.Id, linkRow, result, null, restitution))
+            try
             {
-                formConfigLog.Load();
-                formConfigLog.ShowDialog();
-                _importId = formConfigLog.ImportId;
-                _contractElement = formConfigLog.ContractElement;
-                _projectElement = formConfigLog.ProjectElement;
+                // The import id and contract and project elements are read after the dialog closes;
+                // GetImportId stays -1 until this has run.
+                using (FormConfigLogManager formConfigLog = new FormConfigLogManager(linkData.Id, linkRow, result, null, restitution))
+                {
+                    formConfigLog.Load();
+                    formConfigLog.ShowDialog();
+                    _importId = formConfigLog.ImportId;
+                    _contractElement = formConfigLog.ContractElement;
+                    _projectElement = formConfigLog.ProjectElement;
+                }
+            }
+            finally
+            {
+                CurrentUser.ID = oldCurrentUserId;
             }
 
-
-            CurrentUser.ID = oldCurrentUserId;
             // Temporary CAM import files are removed only when there is no import result and debug
             // mode is off, so they stay around for inspection in debug mode.
             if (result == null)
