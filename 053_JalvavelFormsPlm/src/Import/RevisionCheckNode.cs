@@ -8,17 +8,17 @@ namespace Jalvavel.Forms.Plm.Import
         Cell nodeTitle;
         Cell nodeDate;
 
-        public string prjName => nodeTitle.Text;
+        public string prjName => nodeTitle?.Text;
         /// <summary>
         /// An empty date cell reads as the current time; any other text goes through DateTime.Parse
         /// with the current culture.
         /// </summary>
-        public DateTime revDate => string.IsNullOrEmpty(nodeDate.Text) ? DateTime.Now : DateTime.Parse(nodeDate.Text);
+        public DateTime revDate => string.IsNullOrEmpty(nodeDate?.Text) ? DateTime.Now : DateTime.Parse(nodeDate.Text);
 
         public RevisionCheckNode(string prjName)
         {
-            // An empty name returns before the cells are built, so prjName and revDate would then
-            // dereference null cells.
+            // An empty name returns before the cells are built, so prjName then reads null and
+            // revDate the current time.
             if (string.IsNullOrEmpty(prjName))
                 return;
 
