@@ -552,7 +552,7 @@ namespace Jalvavel.Forms.Plm.Inventory
             this.btnLevelComposition.SelectedElement = "";
             this.btnLevelComposition.SelectedElementColor = System.Drawing.Color.Blue;
             this.btnLevelComposition.SelectedGUID = "";
-            this.btnLevelComposition.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF2);
+            this.btnLevelComposition.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF3);
             this.btnLevelComposition.Stretch = true;
             this.btnLevelComposition.Tag = "supr";
             // 
@@ -567,7 +567,7 @@ namespace Jalvavel.Forms.Plm.Inventory
             this.btnLevelInput.SelectedElement = "";
             this.btnLevelInput.SelectedElementColor = System.Drawing.Color.Blue;
             this.btnLevelInput.SelectedGUID = "";
-            this.btnLevelInput.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF2);
+            this.btnLevelInput.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF4);
             this.btnLevelInput.Stretch = true;
             this.btnLevelInput.Tag = "supr";
             // 
