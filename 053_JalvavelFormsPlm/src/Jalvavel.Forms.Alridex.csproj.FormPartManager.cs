@@ -35,13 +35,14 @@ namespace Jalvavel.Forms.Plm
             // The length is copied in before anything else, so the defaults computed by
             // InitializationParametersValueLength below use the current part length. ZeroSiNull
             // turns a missing PCE_LEN into 0.
-            partviewRow.PartCuttingMacro.Length = partviewRow.PCE_LEN.ZeroSiNull();
+            if (partviewRow?.PartCuttingMacro != null)
+                partviewRow.PartCuttingMacro.Length = partviewRow.PCE_LEN.ZeroSiNull();
             // Every dimension field is disabled first, so an unknown index or a missing macro
             // leaves them all locked. Each case below then enables only the fields its pattern
             // uses.
             base.Form.tbmCuttingA.Enabled = base.Form.tbmCuttingB.Enabled = base.Form.tbmCuttingAlpha.Enabled = base.Form.tbmCuttingC.Enabled = base.Form.tbmCuttingD.Enabled = base.Form.tbmCuttingBeta.Enabled = false;
-            // The null-conditional operator guards partviewRow itself only here. The assignment
-            // above already reads partviewRow, so it must be non-null before this handler runs.
+            // The null-conditional operator also guards partviewRow itself, so a missing row or
+            // macro leaves every field locked.
             if (partviewRow?.PartCuttingMacro != null)
             {
                 // Enum values are one-based while the combo index is zero-based, so index 0 maps
