@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm.MefBuilder
             btnCancel.Icon = ((System.Drawing.Icon)(resources.GetObject("ButtonItem2.Icon")));
             btnCancel.ItemAlignment = DevComponents.DotNetBar.eItemAlignment.Far;
             btnCancel.Name = "ButtonItem2";
-            btnCancel.Text = "ButtonItem2";
+            btnCancel.Text = "Cancel";
             //
             //pnlPrincipal
             //
