@@ -206,27 +206,30 @@ namespace Jalvavel.Forms.Plm.MefBuilder
         }
 
         /// <summary>
-        /// Runs on the worker thread, yet it reads the form controls directly to fill the builder
-        /// before Run.
+        /// Runs on the worker thread; the form controls are read on the UI thread through Invoke
+        /// to fill the builder before Run.
         /// </summary>
         private void Bgw_DoWork(object sender, DoWorkEventArgs e)
         {
             Jalvavel.Processes.Plm.MefBuilder.WeightMefBuilder mefBuilder = e.Argument as Jalvavel.Processes.Plm.MefBuilder.WeightMefBuilder;
             if (mefBuilder != null)
             {
-                mefBuilder.MefWeight = Form.tbmJobWeight.SP_Val;
+                Form.Invoke((System.Windows.Forms.MethodInvoker)delegate
+                {
+                    mefBuilder.MefWeight = Form.tbmJobWeight.SP_Val;
 
-                // When the prefix is not checked, null is passed, so the builder receives no
-                // prefix rather than the text left in the box.
-                if (base.Form.chbNamePrefix.Checked == true)
-                {
-                    mefBuilder.MefPrefix = Form.tbPrefix.Text.Trim();
-                }
-                else
-                {
-                    mefBuilder.MefPrefix = null;
-                }
-                mefBuilder.StartIndex = Form.iiIncrement.Value;
+                    // When the prefix is not checked, null is passed, so the builder receives no
+                    // prefix rather than the text left in the box.
+                    if (base.Form.chbNamePrefix.Checked == true)
+                    {
+                        mefBuilder.MefPrefix = Form.tbPrefix.Text.Trim();
+                    }
+                    else
+                    {
+                        mefBuilder.MefPrefix = null;
+                    }
+                    mefBuilder.StartIndex = Form.iiIncrement.Value;
+                });
 
                 mefBuilder.Run();
             }
