@@ -97,9 +97,9 @@ namespace Jalvavel.Forms.Plm.Nesting.Actcut
                             var fileToRotate = filePath;
                             if (copyOffcut)
                             {
-                                // Path.ChangeExtension swaps the extension for "_Rot{n}" plus the
-                                // old extension, so "a.dxf" with 1 rotation becomes "a._Rot1.dxf".
-                                fileToRotate = Path.ChangeExtension(filePath, $"_Rot{nbRotations % 4}" + Path.GetExtension(filePath));
+                                // The extension is removed, then "_Rot{n}" plus the old extension
+                                // is appended, so "a.dxf" with 1 rotation becomes "a_Rot1.dxf".
+                                fileToRotate = Path.ChangeExtension(filePath, null) + $"_Rot{nbRotations % 4}" + Path.GetExtension(filePath);
                                 if (ActcutManager.DetectedVersion == ActcutVersion.Version_2022)
                                 {
                                     // With the 2022 version the rotated copy is only registered in
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Nesting.Actcut
                         // Profiles whose thickness lies strictly within the tolerance of the
                         // drawing thickness; with 5 mm and a tolerance of 0.1 this selects 4.9 <
                         // PRF_A < 5.1.
-                        var availableProfile = _profileTables.SelectDataRows($@"PRF_A>{info.GetMmThickness() - Param.ProfileThicknessTolerance} AND PRF_A<{info.GetMmThickness() + Param.ProfileThicknessTolerance}");
+                        var availableProfile = _profileTables.SelectDataRows(FormattableString.Invariant($@"PRF_A>{info.GetMmThickness() - Param.ProfileThicknessTolerance} AND PRF_A<{info.GetMmThickness() + Param.ProfileThicknessTolerance}"));
                         if (availableProfile.Length > 0)
                         {
                             // The current profile is kept when it still matches the thickness;
