@@ -465,9 +465,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                 
                 agiFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetWorkDocPath(), md.GetRootName() + @"{0}.cns"));
                 
-                // The offcut pattern has no "{0}" marker, so for these files fileMain equals file
-                // and the working file itself is passed to TryDeleteFile before the move.
-                agiFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), md.GetRootName() + @"_Rst_0.z*"));
+                // Offcut backups carry the "{0}" marker just before "_Rst_".
+                agiFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), md.GetRootName() + @"{0}_Rst_0.z*"));
 
                 foreach (var file in agiFiles)
                 {
@@ -529,7 +528,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 var chemin = new DirectoryInfo(SolrozoPathHelper.GetMetResulPath());
 
-                files = chemin.GetFiles(md.GetRootName() + @"{0}*.agi*", SearchOption.TopDirectoryOnly);
+                files = chemin.GetFiles(md.GetRootName() + @"*.agi*", SearchOption.TopDirectoryOnly);
 
                 for (var i = 0; i < files.Length; i++)
                 {
@@ -676,19 +675,19 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     lock (fileLocker)
                     {
-                        // The search patterns below come from md.GetFileBaseName() after the mode
-                        // change, so they match the "{0}" backup copies and not the working files.
+                        // The "{0}" patterns below match the backup copies and not the working
+                        // files.
                         md.Mode = FileCreationMode.Backup;
 
                         var agiFiles = Directory.GetFiles(
                             SolrozoPathHelper.GetMetResulPath(),
-                            md.GetFileBaseName() + @"{0}*.agi*").ToList();
+                            md.GetRootName() + @"{0}*.agi*").ToList();
                         
                         agiFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetCnPath(), md.GetRootName() + @"{0}*.cn*"));
                         
                         agiFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetWorkDocPath(), md.GetRootName() + @"{0}.cns"));
                         
-                        agiFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), md.GetRootName() + @"_Rst_0{0}.z*"));
+                        agiFiles.AddRange(Directory.GetFiles(SolrozoPathHelper.GetMetOffcutsPath(), md.GetRootName() + @"{0}_Rst_0.z*"));
 
                         agiFiles.ForEach(fileNames.Add);
 
@@ -1243,7 +1242,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 // A second proxy reads the source file so that its data can be merged into the
                 // destination's file.
-                var agiProxySrc = new AgiApplicationProxy(ActcutManager.GetAgiApplicationInstance());
+                using var agiProxySrc = new AgiApplicationProxy(ActcutManager.GetAgiApplicationInstance());
                 
                 if (agiProxySrc == null)
                 {
@@ -1267,9 +1266,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                         PlateNestingHelper.GetEquivalences(materialSrc, this.NestdetTable, this.EquivalenceProfileTable));
                 }
 
-                // The handler is attached to the destination proxy while the source proxy does the
-                // reading.
-                agiProxy.Error += this.OnProcessError;
+                // The handler is attached to the source proxy while it does the reading.
+                agiProxySrc.Error += this.OnProcessError;
 
                 agiProxySrc.Obj.ReadAgiFiles(
                     new List<MaterialData> { materialSrc }, 
@@ -1278,7 +1276,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     true,
                     SolrozoHelper.ForceBarExplosion());
                 
-                agiProxy.Error -= this.OnProcessError;
+                agiProxySrc.Error -= this.OnProcessError;
                 
                 this.OnLog(
                     LogEventType.Information,
