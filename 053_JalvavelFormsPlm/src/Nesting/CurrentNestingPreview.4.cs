@@ -75,10 +75,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                     {
                         // A multi-node drop must share one WS_ID; nodes whose WS_ID is missing or
                         // not numeric count as 0.
-                        int ws_id = ((NormeLin.Plm.Nestdet.Nestdet_Row)e.Nodes[0].DataKey).WS_ID.ToInt32(0);
+                        int ws_id = GetNestdetRow(e.Nodes[0].DataKey).WS_ID.ToInt32(0);
                         for (int i_node = 0; i_node < e.Nodes.Length; i_node++)
                         {
-                            if (ws_id != ((NormeLin.Plm.Nestdet.Nestdet_Row)e.Nodes[i_node].DataKey).WS_ID.ToInt32(0))
+                            if (ws_id != GetNestdetRow(e.Nodes[i_node].DataKey).WS_ID.ToInt32(0))
                             {
                                 e.Cancel = true;
                                 throw new InvalidOperationException(Strings.HMI_0001);
@@ -110,9 +110,9 @@ namespace Jalvavel.Forms.Plm.Nesting
                 this.dataColumns = ((DataTable)this.nestingBarRow.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey;
                 ((DataTable)this.nestingBarRow.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey = null;
 
-                // The primary key is removed before this point and restored only on the cross-list
-                // success path or in NodeDragDropped; an exception or cancel in between leaves it
-                // in ydc.
+                // The primary key is removed before this point and restored on the cross-list
+                // success or cancel path or in NodeDragDropped; an exception in between leaves it
+                // in dataColumns.
                 if (e.Nodes != null && e.Nodes.Length > 0)
                 {
                     // A drop with no source tree, or from the other flange list, counts as an
@@ -205,6 +205,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                             tvChildRows.SelectedIndex = no;
                             this.OnSelectedIndexChanged(false, tvChildRows);
                         }
+                        else
+                        {
+                            ((DataTable)this.nestingBarRow.OptimizeCuttingViewTable.NestItemTable.GetTable()).PrimaryKey = this.dataColumns;
+                            this.dataColumns = null;
+                            this.isLoading = false;
+                        }
                     }
                     else
                     {
@@ -219,6 +225,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 ElnoRa.MessageBox.Show(ex);
             }
+        }
+
+        private static NormeLin.Plm.Nestdet.Nestdet_Row GetNestdetRow(object key)
+        {
+            OptimizeCuttingItem item = key as OptimizeCuttingItem;
+            return item != null ? item.NestDetRow : (NormeLin.Plm.Nestdet.Nestdet_Row)key;
         }
 
         /// <summary>
