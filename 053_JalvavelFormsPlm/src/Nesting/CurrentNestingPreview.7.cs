@@ -298,8 +298,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 			{
 				// Lower-tree indexes follow the upper tree's nodes, so that together they index
 				// ChildRows as one list. With 4 upper nodes, lower index 1 gives 5. With no lower
-				// selection (-1) the result is 3, which is the last upper row.
-				num = this.tvChildRows.Nodes.Count + this.tvChildRowsAileInf.SelectedIndex;
+				// selection the result is -1.
+				num = (this.tvChildRowsAileInf.SelectedIndex >= 0) ? this.tvChildRows.Nodes.Count + this.tvChildRowsAileInf.SelectedIndex : -1;
 				if (num >= 0 && this.nestingBarRow != null)
 				{
 					this.BindPickers(this.nestingBarRow.ChildRowsAileInf);
