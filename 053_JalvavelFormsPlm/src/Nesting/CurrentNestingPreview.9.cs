@@ -98,9 +98,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // Releases the item's event subscriptions before unhooking the buttons. Each
                 // button is cleared once, so a repeated Dispose does nothing more.
-                this.SetItem(null);
                 if (btnIncrease != null)
                 {
+                    this.SetItem(null);
                     btnIncrease.Click -= BtnIncrease_Click;
                     btnIncrease = null;
                 }
@@ -200,6 +200,11 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // loop stops at 4.
                     do
                     {
+                        if (this.item.BAR_QTY.ToInt32(0) >= maxQuantity)
+                        {
+                            break;
+                        }
+
                         this.item.BAR_QTY = this.item.BAR_QTY.ToInt32(0) + 1;
                         bool validAdd = this.optimizeCutting.LinearNestingManager.IsValidRemain();
                         if (!validAdd)
@@ -221,7 +226,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // The quantity is read once before the loop, so the number of inserted parts
                     // does not depend on changes made while inserting.
                     int bar_QTY = this.item.BAR_QTY.ToInt32(0);
-                    for (int i = 0; i < bar_QTY; i++)
+                    for (int i = 1; i < bar_QTY; i++)
                     {
                         // Every copy is inserted at the position just after the item, so each new
                         // part pushes the previously inserted ones further down. Each copy takes
@@ -230,7 +235,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
 
                     // Only after the copies are added is the grouped line itself set to a single
-                    // part. For example, BAR_QTY 3 inserts three parts after the item, then sets
+                    // part. For example, BAR_QTY 3 inserts two parts after the item, then sets
                     // the item to 1.
                     this.item.BAR_QTY = 1;
                 }
