@@ -329,6 +329,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(NkD_Rk_Strk.STR_ID, 0) != ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(Location_Row.STR_ID, 0))
 							{
 								NkD_Rk_Strk.LOC_ID = DBNull.Value;
+								NkD_Rk_Strk.NestDorrevikRow.LOC_NAM = DBNull.Value;
 							}
 						}
 						else
@@ -336,6 +337,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 							// A location id missing from LocationTable cannot be checked against
 							// the storage, so it is dropped.
 							NkD_Rk_Strk.LOC_ID = DBNull.Value;
+							NkD_Rk_Strk.NestDorrevikRow.LOC_NAM = DBNull.Value;
 						}
 					}
 				}
