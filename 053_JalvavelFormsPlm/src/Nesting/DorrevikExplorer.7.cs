@@ -213,7 +213,6 @@ namespace Jalvavel.Forms.Plm.Nesting
                             if (imported || cleImpEnabled)
                                 continue;
                             importedButtonEnabled = false;
-                            break;
                         }
                     }
                 }
