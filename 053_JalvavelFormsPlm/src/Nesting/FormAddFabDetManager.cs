@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private PartFilter filter;
         private FilterStringList filterStringList;
         private int mefId = -1;
-        public Nestdet_Table NestdetTable { get => nestdetTable; set => nestdetTable = null; }
+        public Nestdet_Table NestdetTable { get => nestdetTable; set => nestdetTable = value; }
         internal event FabDetRowsUpdatedEventHandler OnFabDetRowsUpdated;
         private DateTime dateStart = DateTime.MinValue;
         private DateTime dateEnd = DateTime.MaxValue;
