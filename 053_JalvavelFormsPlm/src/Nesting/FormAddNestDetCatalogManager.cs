@@ -353,16 +353,15 @@ namespace Jalvavel.Forms.Plm.Nesting {
             foreach (DataGridViewRow row in Form.dgvPartCatalog.SelectedRow) {
                 var nestdetRow = row.DataBoundItem as Nestdet_Row;
                 int quantity = 0;
-                // This return leaves the whole loop, not just the current part. Any parts not yet
-                // handled get no plan rows, the selected rows are not removed, and part tools are
-                // not saved.
+                // A part with an import error is skipped; the loop moves on to the next selected
+                // part.
                 if (nestdetRow.PCE_ERR_IMP.ToInt32(0) == 1) {
-                    return;
+                    continue;
                 }
                 var checkState = nestdetRow.PCE_CHK.ToInt32(0).ToEnumType<PartCheckState>();
                 // && binds tighter than ||, so a rejected part stops the loop whatever Param says.
                 // An unchecked part stops it only when both PartChecking and ExportUncheckedPart
-                // are set. As above, return ends the whole method.
+                // are set. Here, return ends the whole method.
                 if (Param.PartChecking && checkState == PartCheckState.UnChecked &&
                     Param.ExportUncheckedPart ||
                     checkState == PartCheckState.CheckedAndError) {
