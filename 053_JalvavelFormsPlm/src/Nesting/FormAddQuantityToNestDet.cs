@@ -412,7 +412,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // 
             // 
             this.lblCurrentNesting.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblCurrentNesting.Location = new System.Drawing.Point(152, 0);
+            this.lblCurrentNesting.Location = new System.Drawing.Point(286, 0);
             this.lblCurrentNesting.Name = "lblCurrentNesting";
             this.lblCurrentNesting.Size = new System.Drawing.Size(115, 23);
             this.lblCurrentNesting.TabIndex = 0;
@@ -442,7 +442,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // 
             // 
             this.lblOtherNesting.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblOtherNesting.Location = new System.Drawing.Point(286, 0);
+            this.lblOtherNesting.Location = new System.Drawing.Point(152, 0);
             this.lblOtherNesting.Name = "lblOtherNesting";
             this.lblOtherNesting.Size = new System.Drawing.Size(115, 23);
             this.lblOtherNesting.TabIndex = 1;
