@@ -256,12 +256,19 @@ namespace Jalvavel.Forms.Plm.Nesting
                         stockQty += stock.Qty;
                     }
                     // The stock entries chosen for the bar must together cover at least BAR_QTY;
-                    // any surplus is allowed. An empty Stock list gives a total of zero, so it
-                    // fails for any positive quantity.
-                    if (stockQty < ((OptimizeCuttingViewRow)anomaly.OptimizeCutting).BAR_QTY.ToInt32())
+                    // a surplus is allowed as long as the entries before the last do not exceed
+                    // BAR_QTY. An empty Stock list gives a total of zero, so it fails for any
+                    // positive quantity.
+                    int barQty = ((OptimizeCuttingViewRow)anomaly.OptimizeCutting).BAR_QTY.ToInt32();
+                    int earlierQty = anomaly.Stock.Count > 1 ? stockQty - anomaly.Stock[anomaly.Stock.Count - 1].Qty : 0;
+                    if (stockQty < barQty || earlierQty > barQty)
                     {
                         anomaly.ERROR = 1;
                         hasError = true;
+                    }
+                    else
+                    {
+                        anomaly.ERROR = 0;
                     }
                 }
                 else
