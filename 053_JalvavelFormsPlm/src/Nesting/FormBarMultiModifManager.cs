@@ -87,7 +87,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             integerInputColumn.HeaderText = Traduction.TradWord("NbSticksLot");
             base.Form.dgvOptimizeCuttingRow.Columns.Add((DataGridViewColumn)integerInputColumn);
 
-            SP_DataGridViewColumn.AddTextBoxMesureColumn("Lg", "uDim" ,"FormRt").Unite = Param.Unite;
+            var lgMesureColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn("Lg", "uDim" ,"FormRt");
+            lgMesureColumn.Unite = Param.Unite;
+            base.Form.dgvOptimizeCuttingRow.Columns.Add((DataGridViewColumn)lgMesureColumn);
 
 
             SPTextBoxMesureColumn sPTextBoxMesureColumn = SP_DataGridViewColumn.AddTextBoxMesureColumn("Length", "string40");
