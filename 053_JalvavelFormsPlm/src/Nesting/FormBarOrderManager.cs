@@ -633,7 +633,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (e.Control && e.Shift)
                     {
                         Node node = form.tvImbrication.SelectedNode;
-                        if (node != null && node.Tag is NestBar_Row)
+                        if (node != null && node.DataKey is NestBar_Row)
                         {
                             Node orgNode = node.Parent;
                             int orgIndex = node.Index;
@@ -650,7 +650,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     if (e.Control && e.Shift)
                     {
                         Node node = form.tvImbrication.SelectedNode;
-                        if (node != null && node.Tag is NestBar_Row)
+                        if (node != null && node.DataKey is NestBar_Row)
                         {
                             Node orgNode = node.Parent;
                             int orgIndex = node.Index;
@@ -864,6 +864,8 @@ namespace Jalvavel.Forms.Plm.Nesting
                         bundle = this.gest.FindBarBundle(nestBarRow);
                         if (bundle != null)
                         {
+                            bundle.PropertyChanged -= this.OnBundleChanged;
+                            bundle.BarError -= this.OnBarErrorChanged;
                             bundle.PropertyChanged += this.OnBundleChanged;
                             bundle.BarError += this.OnBarErrorChanged;
                             nodelot = new NodeBundle(bundle);
@@ -1350,7 +1352,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             else if (sender == this.form.btnProfileSort)
                 this.FilterSortBar(this.form.btnProfileSort, "PRF_NAM,PRF_ORD");
             else if (sender == this.form.btnSortLgInc)
-                this.FilterSortBar(this.form.btnSortLgInc, "LGW*");
+                this.FilterSortBar(this.form.btnSortLgInc, "LGW");
             else if (sender == this.form.btnSortLgDec)
                 this.FilterSortBar(this.form.btnSortLgDec, "LGW DESC");
             else if (sender == this.form.btnSortPriority)
