@@ -288,42 +288,39 @@ namespace Jalvavel.Forms.Plm.Nesting
             var sortedAllTreatment = allTreatment.OrderBy(x => x.TRT_NOM).
                 ToList();
 
-            // Workstations and profiles are listed only if their id is already in the filter, and
-            // every row shown starts checked. With an empty WorkstationList, this list stays
-            // empty.
+            // Workstations and profiles are always listed in full. Only those whose id is in the
+            // current filter start checked.
             form.lstvWorkstation.Items.Clear();
             foreach (var ws in sortedAllWorkstation)
             {
-                if (NestingFilter.WorkstationList.IndexOf(ws.WS_ID.
-                        ToInt32()) < 0)
-                {
-                    continue;
-                }
                 form.lstvWorkstation.Items.Add(new ListViewItem(new[]
                 {
                     ws.WS_NAM.ToString(),
                     ws.WS_ID.ToString()
                 }));
                 // The item just added is the last one, so Count - 1 addresses it.
-                form.lstvWorkstation.Items[form.lstvWorkstation.Items.
-                    Count - 1].Checked = true;
+                if (NestingFilter.WorkstationList.IndexOf(ws.WS_ID.
+                        ToInt32()) >= 0)
+                {
+                    form.lstvWorkstation.Items[form.lstvWorkstation.Items.
+                        Count - 1].Checked = true;
+                }
             }
 
             form.lstvProfile.Items.Clear();
             foreach (var profile in sortedAllProfile)
             {
-                if (NestingFilter.ProfileList.IndexOf(profile.PRF_ID.
-                        ToInt32()) < 0)
-                {
-                    continue;
-                }
                 form.lstvProfile.Items.Add(new ListViewItem(new[]
                 {
                     profile.PRF_NAM.ToString(),
                     profile.PRF_ID.ToString()
                 }));
-                form.lstvProfile.Items[form.lstvProfile.Items.
-                    Count - 1].Checked = true;
+                if (NestingFilter.ProfileList.IndexOf(profile.PRF_ID.
+                        ToInt32()) >= 0)
+                {
+                    form.lstvProfile.Items[form.lstvProfile.Items.
+                        Count - 1].Checked = true;
+                }
             }
 
             // Materials and treatments are always listed in full. Only those whose id is in the
