@@ -506,7 +506,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			{
 				foreach (DataGridViewRow gridRow in form.dgvComposition.Rows)
 				{
-					if (((Fabdet_Row)gridRow.DataBoundItem).LMF_ID.ToInt32(0) == fabdet.LMF_ID.ToInt32(0))
+					if (!gridRow.IsNewRow && ((Fabdet_Row)gridRow.DataBoundItem).LMF_ID.ToInt32(0) == fabdet.LMF_ID.ToInt32(0))
 						gridRow.Selected = true;
 				}
 			}
@@ -557,7 +557,8 @@ namespace Jalvavel.Forms.Plm.Nesting
 			multiThreading.InvokeMethod(() => SetProgressVisible(true));
 			multiThreading.InvokeMethod(() => ShowInfos(FabjobInfos.Empty));
 			// ToInt32(-1) is used so that a missing id asks for -1 instead of 0.
-			multiThreading.InvokeMethod(() => ShowInfos(Fabjob_Factory.GetInfosForFabjob(row.MEF_ID.ToInt32(-1), false)));
+			FabjobInfos infos = Fabjob_Factory.GetInfosForFabjob(row.MEF_ID.ToInt32(-1), false);
+			multiThreading.InvokeMethod(() => ShowInfos(infos));
 			multiThreading.InvokeMethod(() => SetProgressVisible(false));
 		}
 		private void LoadSynthese()
