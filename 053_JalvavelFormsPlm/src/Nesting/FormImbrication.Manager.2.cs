@@ -183,12 +183,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                     }
                 }
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex); }
             finally
             {
                 // The lock is released only after the time calculation call returns, so the orders
                 // stay locked while their times are recalculated and are unlocked even when an
-                // exception was swallowed.
+                // exception was raised.
                 if (lockRequest != null && lockRequest.IsSet)
                     lockRequest.Delete();
             }
