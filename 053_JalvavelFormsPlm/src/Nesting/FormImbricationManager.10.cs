@@ -219,8 +219,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 					}
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				ElnoRa.MessageBox.Show(ex);
 				return;
 			}
 			finally
