@@ -107,7 +107,6 @@ namespace Jalvavel.Forms.Plm.Nesting
 			{
 				((BaseItem)base.Form.btnStatusChange).Visible = false;
 				((BaseItem)base.Form.btnStatusChange).Enabled = false;
-				((BaseItem)base.Form.btnMergeMef).Visible = (base.Form.dgvMef.SelectedRow.Count > 1);
 				// One row: terminate follows its status, and unlock shows only for a terminated or
 				// new job.
 				if (base.Form.dgvMef.SelectedRow.Count == 1)
@@ -175,11 +174,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 				((BaseItem)base.Form.btnSubcontracting).Visible = true;
 				((BaseItem)base.Form.btnSubcontracting).Enabled = false;
 				// Subcontracting is enabled from the first selected row only. That row's item is
-				// cast without a null check before MEF_ID is read.
+				// cast and checked for null before MEF_ID is read.
 				if (base.Form.dgvMef.SelectedRow.Count > 0)
 				{
 					Fabjob_Row fabjob_Row5 = base.Form.dgvMef.SelectedRow[0].DataBoundItem as Fabjob_Row;
-					((BaseItem)base.Form.btnSubcontracting).Enabled = Processing_Factory.HaveProcessSubcontrating(fabjob_Row5.MEF_ID.ToInt32(0), -1);
+					((BaseItem)base.Form.btnSubcontracting).Enabled = fabjob_Row5 != null && Processing_Factory.HaveProcessSubcontrating(fabjob_Row5.MEF_ID.ToInt32(0), -1);
 				}
 			}
 			else
