@@ -90,10 +90,13 @@ namespace Jalvavel.Forms.Plm.Nesting
                 }
 
                 // The detail text lists the excluded job names, one per line.
-                MessageBox.Show(Traduction.TradWord(SOLROZO_WORD.NESTING_CACD_ERROR),
-                                Traduction.TradWord("Attention"),
-                                SP_Message_Image.Warning,
-                                detail: string.Join("\r\n", wrongStatusMefNames));
+                if (wrongStatusMefNames.Count > 0)
+                {
+                    MessageBox.Show(Traduction.TradWord(SOLROZO_WORD.NESTING_CACD_ERROR),
+                                    Traduction.TradWord("Attention"),
+                                    SP_Message_Image.Warning,
+                                    detail: string.Join("\r\n", wrongStatusMefNames));
+                }
             }
 
             return resBradavan;
