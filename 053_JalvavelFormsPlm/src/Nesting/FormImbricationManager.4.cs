@@ -39,8 +39,8 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 return;
             }
-            object cellValue = Form.dgvComposition.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-            bool isText = !string.IsNullOrEmpty(cellValue as string);
+            bool isText = !string.IsNullOrEmpty(Form.dgvComposition.Rows[e.RowIndex].Cells["CON_QTY"].Value as string)
+                || !string.IsNullOrEmpty(Form.dgvComposition.Rows[e.RowIndex].Cells["CON_QTY_STOCK"].Value as string);
             // Stripping "_STOCK" maps both CON_QTY and CON_QTY_STOCK to CON_QTY, so the style
             // always lands on the base quantity column whichever of the two is being formatted.
             string quantityColumnName = Form.dgvComposition.Columns[e.ColumnIndex].Name.Replace("_STOCK", "");
@@ -60,7 +60,13 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // Derives from the style being formatted, keeping its family and size and changing
                 // only bold versus regular.
-                quantityCell.Style.Font = new Font(e.CellStyle.Font, isText ? FontStyle.Bold : FontStyle.Regular);
+                FontStyle wantedStyle = isText ? FontStyle.Bold : FontStyle.Regular;
+                Font currentFont = quantityCell.Style.Font;
+                if (currentFont == null || currentFont.Style != wantedStyle
+                    || currentFont.Size != e.CellStyle.Font.Size || currentFont.Name != e.CellStyle.Font.Name)
+                {
+                    quantityCell.Style.Font = new Font(e.CellStyle.Font, wantedStyle);
+                }
             }
         }
 
@@ -347,13 +353,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                     RunMefUpdate(list, true);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex);
             }
             finally
             {
                 // The lock only lives for the duration of this handler and is removed even when
-                // editing throws; exceptions themselves are swallowed here.
+                // editing throws; exceptions themselves are shown to the user.
                 if (lockRequete != null && lockRequete.IsSet)
                 {
                     lockRequete.Delete();
