@@ -415,7 +415,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.btnLevelWorkstation.SelectedElement = "";
             this.btnLevelWorkstation.SelectedElementColor = System.Drawing.Color.Blue;
             this.btnLevelWorkstation.SelectedGUID = "";
-            this.btnLevelWorkstation.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF2);
+            this.btnLevelWorkstation.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF4);
             this.btnLevelWorkstation.Stretch = true;
             this.btnLevelWorkstation.Tag = "0";
             // 
@@ -540,7 +540,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.btnLevelBars.SelectedElement = "";
             this.btnLevelBars.SelectedElementColor = System.Drawing.Color.Blue;
             this.btnLevelBars.SelectedGUID = "";
-            this.btnLevelBars.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF2);
+            this.btnLevelBars.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF5);
             this.btnLevelBars.Stretch = true;
             this.btnLevelBars.Tag = "0";
             // 
@@ -598,7 +598,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.btnLevelParts.SelectedElement = "";
             this.btnLevelParts.SelectedElementColor = System.Drawing.Color.Blue;
             this.btnLevelParts.SelectedGUID = "";
-            this.btnLevelParts.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF2);
+            this.btnLevelParts.Shortcuts.Add(DevComponents.DotNetBar.eShortcut.CtrlF6);
             this.btnLevelParts.Stretch = true;
             this.btnLevelParts.Tag = "0";
             // 
