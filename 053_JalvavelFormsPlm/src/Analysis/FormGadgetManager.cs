@@ -82,7 +82,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.gadgetTable = NormeLin.Plm.Analysis.Gadget.Gadget_Factory.GetById(System.Convert.ToInt32(key));
             this.gadgetRow = ((NormeLin.Table<NormeLin.Plm.Analysis.Gadget.Gadget_Row>)this.gadgetTable).GetFirst();
             this.LockStandard.Key = NormeLin.Base.Lock.LockKey.Key(this.gadgetRow.GAD_ID.ToString());
-            this.gadgetValues = NormeLin.Plm.Analysis.GadgetValues.GadgetValues_Factory.GetById((int)System.Convert.ToInt16(key));
+            this.gadgetValues = NormeLin.Plm.Analysis.GadgetValues.GadgetValues_Factory.GetById(System.Convert.ToInt32(key));
             this.gadgetRegroups = NormeLin.Plm.Analysis.GadgetRegroup.GadgetRegroup_Factory.GetByGadgetId(System.Convert.ToInt32(key));
             this.gadgetFilters = NormeLin.Plm.Analysis.GadgetFilter.GadgetFilter_Factory.GetByGadgetId(System.Convert.ToInt32(key));
         }
@@ -97,14 +97,14 @@ namespace Jalvavel.Forms.Plm.Analysis
             SpDatabase.Add((NormeLin.SOLVEVAN_Table)this.gadgetRegroups);
             SpDatabase.Add((NormeLin.SOLVEVAN_Table)this.gadgetValues);
             SpDatabase.Add((NormeLin.SOLVEVAN_Table)this.gadgetFilters);
+            this.gadgetFilterDefs = NormeLin.Plm.Analysis.GadgetFilterDef.GadgetFilterDef_Factory.GetAll();
+            this.gadgetRegroupDefs = NormeLin.Plm.Analysis.GadgetRegroupDef.GadgetRegroupDef_Factory.GetAll();
+            // Binding the row can raise the type combo's change event, which is ignored because
+            // isLoaded is not yet set.
+            this.form.gadgetRowBindingSource.DataSource = (object)this.gadgetRow;
             // From here the type combo may update the comparison state. Before this, changes made
             // while binding are ignored.
             this.isLoaded = true;
-            this.gadgetFilterDefs = NormeLin.Plm.Analysis.GadgetFilterDef.GadgetFilterDef_Factory.GetAll();
-            this.gadgetRegroupDefs = NormeLin.Plm.Analysis.GadgetRegroupDef.GadgetRegroupDef_Factory.GetAll();
-            // Binding the row can raise the type combo's change event, which isLoaded set above
-            // lets through.
-            this.form.gadgetRowBindingSource.DataSource = (object)this.gadgetRow;
             SpDatabase.Add((NormeLin.SOLVEVAN_Table)this.gadgetTable);
             // Both limits are 31 characters, matching the name cut applied in New.
             this.form.tbGadCat.MaxLength = 31;
