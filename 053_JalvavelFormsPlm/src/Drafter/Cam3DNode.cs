@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Drafter
             // node alive or call into it afterwards.
             UnhandleEvents();
             ImageKey = string.Empty;
-            base.Dispose(true);
+            base.Dispose(disposing);
         }
 
         protected override void HandleEvents()
