@@ -286,9 +286,11 @@ namespace Jalvavel.Forms.Plm.Drafter
 		{
 			// Modal editor that works on this item, with the same null second argument as the
 			// draft view.
-			var fm = new FormAdvancedLeadcutManager(this.item, null);
-			fm.Load();
-			fm.ShowDialog();
+			using (var fm = new FormAdvancedLeadcutManager(this.item, null))
+			{
+				fm.Load();
+				fm.ShowDialog();
+			}
 		}
 
 	}
