@@ -1458,8 +1458,11 @@ namespace Jalvavel.Forms.Plm
       }
 
       // Selecting the quantity item raises SelectedIndexChanged, which draws the profile pie
-      // chart.
-      this.Form.cbChart.SelectedItem = this.Form.cbiQty;
+      // chart. When it is already selected, the pie is drawn directly.
+      if (this.Form.cbChart.SelectedItem == this.Form.cbiQty)
+        SummarizeProfiles();
+      else
+        this.Form.cbChart.SelectedItem = this.Form.cbiQty;
       this.Form.barChartProfil.Refresh();
     }
 
