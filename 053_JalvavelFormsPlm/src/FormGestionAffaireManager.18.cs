@@ -129,6 +129,11 @@ namespace Jalvavel.Forms.Plm
             }
             catch (Exception e1)
             {
+                if (partViewTable != null && partViewTable.CurrentDatabase == null)
+                {
+                    partViewTable.AddToDatabase(SpDatabase);
+                }
+                SuspendBindingNormeLinBase = false;
                 MessageBox.Show(e1);
             }
         }
