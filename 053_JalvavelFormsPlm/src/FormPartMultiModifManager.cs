@@ -186,9 +186,9 @@ namespace Jalvavel.Forms.Plm
                     if (MessageBox.Show(Traduction.TradWord("Attention en changeant le profil d'une partie pièce vous détruiser les configurations de ses sous éléments") + Environment.NewLine +
                         Traduction.TradWord("Les informations de perçages seront réinitialiser") + "." + Environment.NewLine, Traduction.TradWord("Modification multiple"), SP_Message_Image.Question, MessageBoxButtons.OKCancel) == DialogResult.Cancel)
                     {
-                        // Cancelling the dialog sets e.Cancel. The steps below in this method
-                        // still run in the same call.
+                        // Cancelling the dialog sets e.Cancel and skips the steps below.
                         e.Cancel = true;
+                        return;
                     }
                 }
             }
