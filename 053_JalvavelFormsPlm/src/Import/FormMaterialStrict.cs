@@ -231,7 +231,7 @@ namespace Jalvavel.Forms.Plm.Import
         {
             // The material column holds a material code; the cell shows that material's name
             // instead.
-            if (Form.dgvMaterialStrict.Columns[e.ColumnIndex].Name == nameof(Material_Strict.MAT_ID))
+            if (e.ColumnIndex >= 0 && Form.dgvMaterialStrict.Columns[e.ColumnIndex].Name == nameof(Material_Strict.MAT_ID))
             {
                 // Convert.ToInt32 returns 0 for a null value and throws if the value cannot be
                 // converted to an integer.
