@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Import
         {
             // The matching column holds a paint id; the cell shows that paint's name (the paint
             // table's key is its name, so the row is found by its id).
-            if (Form.dgvPaintingStrict.Columns[e.ColumnIndex].Name == nameof(Painting_Strict.PNT_ID))
+            if (e.ColumnIndex >= 0 && Form.dgvPaintingStrict.Columns[e.ColumnIndex].Name == nameof(Painting_Strict.PNT_ID))
             {
                 int id = Convert.ToInt32(e.Value);
                 var row = manager.PaintingTable.Select(r => Convert.ToInt32(r.PNT_ID) == id).FirstOrDefault();
