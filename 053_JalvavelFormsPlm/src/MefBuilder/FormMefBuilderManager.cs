@@ -1149,9 +1149,9 @@ namespace Jalvavel.Forms.Plm.MefBuilder
             if (!string.IsNullOrWhiteSpace(this.textBoxMef.Text))
             {
                 var proCommand = Fabjob_Factory.GetByNam(this.textBoxMef.Text.Trim(), -1);
-                // The typed name is applied only when GetByNam returns no first value. Otherwise
+                // The typed name is applied only when GetByNam returns a first value. Otherwise
                 // the warning is shown and no row is changed.
-                if (proCommand.GetFirst().IsNullOrDbNull())
+                if (!proCommand.GetFirst().IsNullOrDbNull())
                 {
                     for (int i = 0; i < this.form.dgvMefBuilder.SelectedRow.Count; i++)
                     {
@@ -1374,7 +1374,7 @@ namespace Jalvavel.Forms.Plm.MefBuilder
                 {
                     foreach (string columnName in visibleColumn.Split(','))
                     {
-                        DataGridViewColumn col = form.dgvMefBuilder.Columns[columnName];
+                        DataGridViewColumn col = form.dgvMefBuilder.Columns[columnName.Trim()];
                         // Names that match no column, such as PHA_IND, which is never added, are
                         // skipped rather than throwing.
                         if (col != null)
