@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.Serialization;
+using ElnoRa.Data;
 using NormeLin.Plm.AssemblyView;
 using ValvoNia.Base.Collections;
 using Xunit;
@@ -35,6 +37,24 @@ namespace Jalvavel.Forms.Plm.Tests
 
             Assert.Equal("", form.tbDescription.Text);
             Assert.Equal(new[] { "Ass_Des" }, modified);
+        }
+
+        // While the screen fills its boxes with the values the selected assemblies share (updates suspended), the
+        // treatment box reports its key: no column is marked changed, so a later save passes no treatment on to the
+        // parts of every selected assembly.
+        [Fact]
+        public void Filling_the_treatment_box_on_opening_marks_no_column_changed()
+        {
+            var manager = (FormAssemblyMultiModifManager)FormatterServices.GetUninitializedObject(typeof(FormAssemblyMultiModifManager));
+            var modified = new List<string>();
+            typeof(FormAssemblyMultiModifManager).GetField("modifiedColumns", Private).SetValue(manager, modified);
+            typeof(FormAssemblyMultiModifManager).GetField("suspendUpdate", Private).SetValue(manager, true);
+            var treatment = new DBSearchTextBox { ChampCle = "TRT_ID" };
+
+            typeof(FormAssemblyMultiModifManager).GetMethod("DbstbTreatment_PropertyChanged", Private)
+                .Invoke(manager, new object[] { treatment, new PropertyChangedEventArgs("ValeurCle") });
+
+            Assert.Empty(modified);
         }
     }
 }
