@@ -50,5 +50,37 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.True(grid.Rows[1].Selected);
             Assert.True(grid.Rows[2].Selected);
         }
+
+        // With adding rows on, the job's grid ends with its empty new-row placeholder, which holds no part: the parts the
+        // dialog reports are still selected, and the placeholder is passed over.
+        [Fact]
+        public void Parts_added_by_the_dialog_are_selected_past_the_new_row_placeholder()
+        {
+            var dt = new DataTable("FABDET");
+            dt.Columns.Add("LMF_ID", typeof(int));
+            var parts = new BindingList<Fabdet_Row> { AllowNew = true };
+            for (int id = 1; id <= 2; id++)
+                parts.Add(new Fabdet_Row(dt.Rows.Add(id)));
+            var inner = new ElnoRa.SP_DataGridViewX { AutoGenerateColumns = false, AllowUserToAddRows = true, BindingContext = new BindingContext() };
+            inner.Columns.Add(new DataGridViewTextBoxColumn { Name = "LMF_ID", DataPropertyName = "LMF_ID" });
+            inner.DataSource = parts;
+            var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
+            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            var form = (FormFabJob)FormatterServices.GetUninitializedObject(typeof(FormFabJob));
+            form.dgvComposition = grid;
+            var manager = (FormFabJobManager)FormatterServices.GetUninitializedObject(typeof(FormFabJobManager));
+            System.Type type = typeof(FormFabJobManager);
+            while (type.GetField("form", Private) == null)
+                type = type.BaseType;
+            type.GetField("form", Private).SetValue(manager, form);
+            Assert.True(grid.Rows[2].IsNewRow);
+
+            var added = new List<Fabdet_Row> { new Fabdet_Row(dt.Clone().Rows.Add(2)) };
+            typeof(FormFabJobManager).GetMethod("AddFabDet_FabDetRowsUpdated", Private).Invoke(manager, new object[] { null, added });
+
+            Assert.False(grid.Rows[0].Selected);
+            Assert.True(grid.Rows[1].Selected);
+        }
     }
 }
