@@ -80,6 +80,27 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.False(((ButtonItem)Get(preview, "btnMoveDown")).Enabled);
         }
 
+        // When the lower flange's list loses its selection, no part is reported as selected (-1), not the upper list's last
+        // row.
+        [Fact]
+        public void A_lower_list_left_without_a_selection_reports_no_part()
+        {
+            CurrentNestingPreview preview = Preview();
+            Tree(preview, "tvChildRows", 4);
+            SpTreeView lower = Tree(preview, "tvChildRowsAileInf", 2);
+            var reported = new List<int>();
+            preview.SelectedIndexChanged += (sender, e) => reported.Add(e.SelectedIndex);
+            MethodInfo lowerSelection = typeof(CurrentNestingPreview).GetMethod("advTreeStock_SelectionChanged", Private);
+
+            lower.SelectedNode = lower.Nodes[1];
+            lowerSelection.Invoke(preview, new object[] { lower, EventArgs.Empty });
+            lower.SelectedNode = null;
+            lowerSelection.Invoke(preview, new object[] { lower, EventArgs.Empty });
+
+            Assert.Equal(new[] { 5, -1 }, reported);
+            Assert.Equal(-1, preview.SelectedIndex);
+        }
+
         // A bar of the nesting: 2 bars nested on a stock row of 13 with 3 used (room for 12 bars in all), no packet nesting and no
         // pieces yet. The rows are built without their tables (their column names are hidden strings).
         private static OptimizeCutting Bar()
