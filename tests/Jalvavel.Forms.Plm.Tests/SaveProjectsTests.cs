@@ -69,5 +69,19 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.True(manager.Form.lvProjects.ListView.Items[0].Checked);
             Assert.False(manager.Form.lvProjects.ListView.Items[1].Checked);
         }
+
+        // The company's projects cannot be read (the worker's query fails): the dialog stays open on an empty list, its
+        // path box usable again.
+        [Fact]
+        public void A_failed_project_load_leaves_an_empty_list()
+        {
+            var manager = new FormSaveProjectsManager();
+            manager.Load();
+            typeof(FormSaveProjectsManager).GetMethod("OnLoadProjectsComplete", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(manager, new object[] { null, new RunWorkerCompletedEventArgs(null, new System.Data.DataException("PROJECT"), false) });
+
+            Assert.Empty(manager.Form.lvProjects.ListView.Items);
+            Assert.True(manager.Form.ptbPath.Enabled);
+        }
     }
 }
