@@ -77,6 +77,27 @@ namespace Jalvavel.Forms.Plm.Tests
             Assert.Equal(1, Convert.ToInt32(transmittals[0].DataRow["TTL_ID"]));
         }
 
+        // The management screen opened for a project (its default project is put in the project box as the screen
+        // shows, before its first load has brought the transmittals): the box's key change finds no list to filter yet,
+        // and the screen goes on to its load.
+        [Fact]
+        public void Management_screen_takes_a_project_picked_before_its_first_load()
+        {
+            var form = (FormTransmittalManagement)FormatterServices.GetUninitializedObject(typeof(FormTransmittalManagement));
+            form.dbstbContractFilter = KeyBox(null);
+            form.dbstbProject = KeyBox("7");
+            form.tssStatus = (TransmittalStatusSelector)FormatterServices.GetUninitializedObject(typeof(TransmittalStatusSelector));
+            typeof(TransmittalStatusSelector).BaseType.GetField("bradavanSelectedValues", Private)
+                .SetValue(form.tssStatus, new List<TransmittalStatusFilter> { TransmittalStatusFilter.Sent });
+            var manager = (FormTransmittalManagementManager)FormatterServices.GetUninitializedObject(typeof(FormTransmittalManagementManager));
+            SetForm(manager, form);
+            MethodInfo projectChanged = typeof(FormTransmittalManagementManager).GetMethod("OnDbstbProjectChanged", Private);
+
+            projectChanged.Invoke(manager, new object[] { form.dbstbProject, new PropertyChangedEventArgs("ValeurCleInt") });
+
+            Assert.Null(typeof(FormTransmittalManagementManager).GetField("tableTransmittal", Private).GetValue(manager));
+        }
+
         // The transmittal builder (the management screen and the affair screen open it; a FormStandard) over the drawings
         // it offers: the action template picked above the grid and applied to all goes to every drawing, which is then
         // checked for the transmittal; applying the emptied picker unchecks them all again.
