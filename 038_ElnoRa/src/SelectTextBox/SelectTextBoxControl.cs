@@ -522,10 +522,7 @@ namespace ElnoRa.SelectTextBox
             // typed name.
             this._id = -1;
 
-            if (!this._changed)
-            {
-                this._changed = true;
-            }
+            this._changed = true;
 
             // Clearing the text clears the selection, resets _id to -1 and raises PropertyChanged.
             if (string.IsNullOrWhiteSpace(this.Text))

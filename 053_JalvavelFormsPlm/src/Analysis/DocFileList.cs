@@ -211,12 +211,6 @@ namespace Jalvavel.Forms.Plm.Analysis
             this.btnEditFile.Enabled = false;
             this.tbRevMatiFic.ReadOnly = true;
 
-            if (this._ViewOnly)
-            {
-                this.gpDocument.Enabled = false;
-                this.btnEdit.ShowSubItems = false;
-            }
-
             // Only reached when locked or view-only, so an unlocked item never gets a read-only
             // name.
             if (aLock < -1)

@@ -185,7 +185,7 @@ namespace ElnoRa.ToolPath.File
             diffAngle = Math.Abs(diffAngle);
             if (Math.Abs((angleFin - angle)) < 0.1)
             {
-                longueur = 360 * 2 * Math.PI * Math.Abs(Rayon) / 360;
+                longueur = 2 * Math.PI * Math.Abs(Rayon);
             }
             else
             {

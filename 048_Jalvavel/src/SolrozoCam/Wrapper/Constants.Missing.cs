@@ -11,9 +11,6 @@ namespace Jalvavel.SolrozoCam.Wrapper
         // The lookup keys GetRegSolrozoCAM fills: "CurrentVersion" and "Path" (shown there).
         public const string RegistrySolrozoCamVersion = "CurrentVersion";
         public const string RegistrySolrozoCamPath = "Path";
-        // The release whose builds are split into R1 and R2 by build number: only 4.1.2 has two fixes (V412_R1, V412_R2);
-        // with any other text the 4.1.2 R1 implementation could never be chosen (chosen).
-        public const string RegistrySolrozoCamVersion401 = "4.1.2";
         // The implementation file is AssemblyStart + "V" + version text without dots + "." + fix + AssemblyEnd, which gives
         // the implementation parts' assembly names, e.g. Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation.dll.
         public const string AssemblyStart = "Jalvavel.SolrozoCam.Wrapper.";

@@ -32,17 +32,16 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         {
             // The handler is attached only for the duration of this call, so errors raised by the
             // underlying lookup reach this wrapper's SolrozoCamError subscribers.
-            var solrozoCamUser = _solrozoCamUser;
-            if (solrozoCamUser == null)
+            if (_solrozoCamUser == null)
                 return false;
-            solrozoCamUser.SolrozoCamError += RaiseSolrozoCAMError;
+            _solrozoCamUser.SolrozoCamError += RaiseSolrozoCAMError;
             try
             {
-                return solrozoCamUser.FindUser(solrozoCamContext, userName);
+                return _solrozoCamUser.FindUser(solrozoCamContext, userName);
             }
             finally
             {
-                solrozoCamUser.SolrozoCamError -= RaiseSolrozoCAMError;
+                _solrozoCamUser.SolrozoCamError -= RaiseSolrozoCAMError;
             }
         }
 

@@ -17,8 +17,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         {
             // Instance field, so each SolrozoCamUtil keeps its own instance.
             _solrozoCamUtil = SolrozoCamManager.GetSolrozoCamUtilInstance();
-            // Null-checked, like the property setter above.
-            if (_solrozoCamUtil != null) _solrozoCamUtil.ModelName = modelName;
+            // Through the property setter, which skips a missing instance.
+            ModelName = modelName;
         }
     }
 }
