@@ -143,13 +143,13 @@ namespace NormeLin.Plm.CamBuild
                    
                 }
 
-                camPart.WriteHead("c_Cod_Prf", ifc(pceRow["c_Cod_Prf"]));
+                camPart.WriteHead("c_Cod_Prf", ToTrimmedText(pceRow["c_Cod_Prf"]));
                 camPart.WriteHead("PCE_NAM", pceName);
-                camPart.WriteHead("PRO_NAM", ifc(barCam.BarPro));
-                camPart.WriteHead("BAR_CAT", ifc(barCam.BarCat));
-                camPart.WriteHead("FAB_BAR", ifc(barType));
-                camPart.WriteHead("BAR_TYP", ifc(barCam.BarTrt));
-                camPart.WriteHead("FAB_MAT", ifc(barCam.BarMat));
+                camPart.WriteHead("PRO_NAM", ToTrimmedText(barCam.BarPro));
+                camPart.WriteHead("BAR_CAT", ToTrimmedText(barCam.BarCat));
+                camPart.WriteHead("FAB_BAR", ToTrimmedText(barType));
+                camPart.WriteHead("BAR_TYP", ToTrimmedText(barCam.BarTrt));
+                camPart.WriteHead("FAB_MAT", ToTrimmedText(barCam.BarMat));
                 camPart.WriteHead("PCE_LEN", String.Format("{0}", pceLen));
                 camPart.WriteHead("CAM", barType);
 

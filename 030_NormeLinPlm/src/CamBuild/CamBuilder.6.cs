@@ -139,10 +139,10 @@ namespace NormeLin.Plm.CamBuild
                             camCnc.Encoder = encoder;
                             // Workshop fields come from the first matching PartWs row, while usi
                             // and quantity come from each tooling row.
-                            camCnc.Mef = ifc(wsRows[0]["est_code"]);
-                            camCnc.cnc = ifc(wsRows[0]["dqf_operation"]);
+                            camCnc.Mef = ToTrimmedText(wsRows[0]["est_code"]);
+                            camCnc.cnc = ToTrimmedText(wsRows[0]["dqf_operation"]);
                             camCnc.WsId = wsRows[0]["wshp_wshop_id"].ToInt32();
-                            camCnc.usi = ifc(toolingRow["dqf_libelle"]);
+                            camCnc.usi = ToTrimmedText(toolingRow["dqf_libelle"]);
                             camCnc.uni = 0;
                             // The per-way quantity multiplies the tooling quantity, for example
                             // pwt_qte 3 on a way of 4 gives qte 12.
@@ -165,21 +165,21 @@ namespace NormeLin.Plm.CamBuild
                 if ((wsRows[0]["pwt_ismt"] == System.DBNull.Value) || (wsRows[0]["Wsh_WshpMt"].ToInt32() == 1))
                 {
                     camCnc = new CamCnc();
-                    camCnc.cnc = ifc(wsRows[0]["dqf_operation"]);
+                    camCnc.cnc = ToTrimmedText(wsRows[0]["dqf_operation"]);
                     camCnc.Encoder = encoder;
                     if (wsRows[0]["pwt_ismt"] != System.DBNull.Value)
                     {
-                        camCnc.usi = ifc(dataSet.MtDefaultCategory);
+                        camCnc.usi = ToTrimmedText(dataSet.MtDefaultCategory);
                     } else
                     {
-                        camCnc.usi =ifc(dataSet.ManualLaborCategory);
+                        camCnc.usi =ToTrimmedText(dataSet.ManualLaborCategory);
                     };
                     
                     camCnc.qte = 0;
                     camCnc.uni = 0;
                     camCnc.WsId = wsRows[0]["wshp_wshop_id"].ToInt32();
                     camCnc.Qty = quantity;
-                    camCnc.Mef = ifc(wsRows[0]["est_code"]);
+                    camCnc.Mef = ToTrimmedText(wsRows[0]["est_code"]);
                     result.Insert(0, camCnc);
                 };
                 if (way.BradavanInt[index] == way.Index)
@@ -212,14 +212,14 @@ namespace NormeLin.Plm.CamBuild
                     {
                         camCnc = new CamCnc();
                         camCnc.Encoder = encoder;
-                        camCnc.cnc = ifc(row["dqf_operation"]);
+                        camCnc.cnc = ToTrimmedText(row["dqf_operation"]);
                         if (row["dqf_libelle"] != System.DBNull.Value)
                         {
-                            camCnc.usi = ifc(row["dqf_libelle"]);
+                            camCnc.usi = ToTrimmedText(row["dqf_libelle"]);
                         }
                         else
                         {
-                            camCnc.usi = ifc("mt");
+                            camCnc.usi = ToTrimmedText("mt");
                         };
                         camCnc.uni = 0;
                         camCnc.WsId = row["wshp_wshop_id"].ToInt32();
@@ -232,7 +232,7 @@ namespace NormeLin.Plm.CamBuild
                             camCnc.qte = 0;
                         };
                         camCnc.Qty = withQuantity ? 1 : 0; 
-                        camCnc.Mef = ifc(row["est_code"]);
+                        camCnc.Mef = ToTrimmedText(row["est_code"]);
                         result.Insert(0, camCnc);
                     };
                 };

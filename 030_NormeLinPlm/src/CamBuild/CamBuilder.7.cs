@@ -23,7 +23,7 @@ namespace NormeLin.Plm.CamBuild
         /// workstation points on to further stations, splits the quantity across them and recurses
         /// once per station with its share.
         /// </summary>
-        private void iey(ref System.Collections.Generic.List<ValvoNia.Cad.Cam.Blocs.CamCncCollec> collections, ValvoNia.Cad.Cam.Blocs.CamCncCollec blocks, System.Data.DataRowView workstation, System.Data.DataSet dataSet, int quantity, System.Data.DataView cncView)
+        private void AddWorkstationCncBlocks(ref System.Collections.Generic.List<ValvoNia.Cad.Cam.Blocs.CamCncCollec> collections, ValvoNia.Cad.Cam.Blocs.CamCncCollec blocks, System.Data.DataRowView workstation, System.Data.DataSet dataSet, int quantity, System.Data.DataView cncView)
         {
             ValvoNia.Cad.Cam.Blocs.CamCnc camCnc = null;
             ValvoNia.Cad.Cam.Blocs.CamCncCollec blocs = null;
@@ -47,9 +47,9 @@ namespace NormeLin.Plm.CamBuild
                     camCnc = new ValvoNia.Cad.Cam.Blocs.CamCnc();
                     camCnc.Encoder = encoder;
                     camCnc.WsId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(workstation[lm.iwe(2236277)], 0);
-                    camCnc.Mef = ifc(workstation[lm.iwe(2236235)]);
-                    camCnc.cnc = ifc(workstation[lm.iwe(2236243)]);
-                    camCnc.usi = ifc(dataRow[lm.iwe(2236251)]);
+                    camCnc.Mef = ToTrimmedText(workstation[lm.iwe(2236235)]);
+                    camCnc.cnc = ToTrimmedText(workstation[lm.iwe(2236243)]);
+                    camCnc.usi = ToTrimmedText(dataRow[lm.iwe(2236251)]);
                     camCnc.Qty = quantity;
                     // Child rows hold a per-unit amount, so it is multiplied by the quantity. Rows
                     // from cncView below are taken as they stand.
@@ -62,11 +62,11 @@ namespace NormeLin.Plm.CamBuild
                     foreach (DataRowView dataRowView in cncView)
                     {
                         camCnc = new ValvoNia.Cad.Cam.Blocs.CamCnc();
-                        camCnc.usi = ifc(dataRowView[lm.iwe(2236251)]);
-                        camCnc.cnc = ifc(workstation[lm.iwe(2236243)]);
+                        camCnc.usi = ToTrimmedText(dataRowView[lm.iwe(2236251)]);
+                        camCnc.cnc = ToTrimmedText(workstation[lm.iwe(2236243)]);
                         camCnc.uni = 0;
                         camCnc.Qty = quantity;
-                        camCnc.Mef = ifc(workstation[lm.iwe(2236235)]);
+                        camCnc.Mef = ToTrimmedText(workstation[lm.iwe(2236235)]);
                         camCnc.WsId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(workstation[lm.iwe(2236277)], 0);
                         camCnc.qte = (double)ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(dataRowView[lm.iwe(2236107)], 0);
                         camCnc.Encoder = encoder;
@@ -85,19 +85,19 @@ namespace NormeLin.Plm.CamBuild
                 // 0, so it shows up in the list.
                 camCnc = new ValvoNia.Cad.Cam.Blocs.CamCnc();
                 camCnc.Encoder = encoder;
-                camCnc.cnc = ifc(workstation[lm.iwe(2236243)]);
+                camCnc.cnc = ToTrimmedText(workstation[lm.iwe(2236243)]);
                 if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(workstation[lm.iwe(2239836)], 0) == 1)
                 {
-                    camCnc.usi = ifc(lm.iwe(2239828));
+                    camCnc.usi = ToTrimmedText(lm.iwe(2239828));
                 }
                 else
                 {
-                    camCnc.usi = ifc(lm.iwe(2239785));
+                    camCnc.usi = ToTrimmedText(lm.iwe(2239785));
                 }
                 camCnc.qte = 0.0;
                 camCnc.Qty = quantity;
                 camCnc.uni = 0;
-                camCnc.Mef = ifc(workstation[lm.iwe(2236235)]);
+                camCnc.Mef = ToTrimmedText(workstation[lm.iwe(2236235)]);
                 camCnc.WsId = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(workstation[lm.iwe(2236277)], 0);
                 blocks.Add(camCnc);
             }
@@ -161,7 +161,7 @@ namespace NormeLin.Plm.CamBuild
                     blocksQty -= num;
                     // The recursion gets num as its quantity and the current station row as its
                     // workstation, so nested stations split only this station's share.
-                    iey(ref collections, blocks, dataView[i], dataSet, num, cncView);
+                    AddWorkstationCncBlocks(ref collections, blocks, dataView[i], dataSet, num, cncView);
                     i++;
                 }
             }
@@ -246,7 +246,7 @@ namespace NormeLin.Plm.CamBuild
         /// Returns an empty string for DBNull. Multi-line text is joined with each line trimmed and
         /// no separator, so " A \r\n B " becomes "AB".
         /// </summary>
-        private string ifc(object value)
+        private string ToTrimmedText(object value)
         {
             if (value != DBNull.Value)
             {
@@ -270,33 +270,33 @@ namespace NormeLin.Plm.CamBuild
             return string.Empty;
         }
 
-        /// <summary>Names the other-version pieces use for ifc (header text) and for the CNC bar table.</summary>
-        private string FormatHead(object value) => ifc(value);
+        /// <summary>Names the other-version pieces use for ToTrimmedText (header text) and for the CNC bar table.</summary>
+        private string FormatHead(object value) => ToTrimmedText(value);
 
-        private string GetStr(object value) => ifc(value);
+        private string GetStr(object value) => ToTrimmedText(value);
 
         private DataTable GetCncBarTable() => dtcncBar;
 
-        private string ifd(object value)
+        private string ToTextIfNonZero(object value)
         {
-            return iff(value, value);
+            return ToTextIfValueNonZero(value, value);
         }
 
-        private string ife(object value, string format)
+        private string FormatIfNonZero(object value, string format)
         {
-            return ifg(value, value, format);
+            return FormatIfConditionNonZero(value, value, format);
         }
 
-        private string iff(object value, object condition)
+        private string ToTextIfValueNonZero(object value, object condition)
         {
-            return ifg(value, value, string.Empty);
+            return FormatIfConditionNonZero(value, value, string.Empty);
         }
 
         /// <summary>
         /// Returns an empty string when either argument is DBNull or the condition converts to
         /// zero. Convert.ToInt32 throws if the condition is not numeric text or a number.
         /// </summary>
-        private string ifg(object value, object condition, string format)
+        private string FormatIfConditionNonZero(object value, object condition, string format)
         {
             if (value == DBNull.Value || condition == DBNull.Value)
             {
@@ -314,7 +314,7 @@ namespace NormeLin.Plm.CamBuild
             return string.Format(format, value);
         }
 
-        private string ifh(object value)
+        private string FormatDate(object value)
         {
             if (value == DBNull.Value)
             {
@@ -329,7 +329,7 @@ namespace NormeLin.Plm.CamBuild
             return lm.iwe(2242132);
         }
 
-        private string ifi(object value)
+        private string FormatTime(object value)
         {
             if (value == DBNull.Value)
             {
@@ -346,9 +346,9 @@ namespace NormeLin.Plm.CamBuild
 
         /// <summary>
         /// Falls back to the raw value text when the table is null or has no row for the key.
-        /// Either way, the result is then trimmed through ifc.
+        /// Either way, the result is then trimmed through ToTrimmedText.
         /// </summary>
-        private string ifj(object value)
+        private string GetPrepDegreeText(object value)
         {
             string text = value.ToString();
             Enum_Row enum_Row = GetPrepDegreeTable()?.FindPrimaryKey(new object[] { value });
@@ -356,7 +356,7 @@ namespace NormeLin.Plm.CamBuild
             {
                 text = enum_Row.ENUM_TXT.ToTrim();
             }
-            return ifc(text);
+            return ToTrimmedText(text);
         }
     }
 }
