@@ -387,7 +387,7 @@ namespace NormeLin.Plm.LinearAuto {
             this.SetParent(parent);
         }
 
-        private void clm() {
+        private void SetItemDeltas() {
             int num = 0;
             LinearNestingParameters parameters = this.cjt;
             // Uses the item list's own parameters when they differ from the bar's field, so the

@@ -115,7 +115,7 @@ namespace NormeLin.Plm.LinearAuto
                 // Deltas are recomputed only when at least one part remains.
                 if (UseBreakToolingDelta() && cjw.Count > 0)
                 {
-                    clm();
+                    SetItemDeltas();
                 }
 
                 if (WsAutoInternalList.WsType == WorkstationType.WsType.NestStorageBandsaw)
@@ -233,7 +233,7 @@ namespace NormeLin.Plm.LinearAuto
                 // #43183
                 if (cjw.Count > 0)
                 {
-                    clm();
+                    SetItemDeltas();
                 }
 
                 cjv.ComputeLength();
