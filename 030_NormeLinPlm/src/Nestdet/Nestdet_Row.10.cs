@@ -29,7 +29,7 @@ namespace NormeLin.Plm.Nestdet
         /// Works out the cut angles and break toolings at both ends of the part and stores them in
         /// ffs/fft (front) and ffu/ffv (back), then ffy/ffz. ffw is cleared at the end.
         /// </summary>
-        private void fhc()
+        private void CalculateBreak()
         {
             // For these three profile categories nothing is computed. ffw is still cleared so the
             // work is not tried again.
@@ -164,7 +164,7 @@ namespace NormeLin.Plm.Nestdet
         /// Returns the name of the row's workstation, or null when the table or workstation cannot
         /// be found.
         /// </summary>
-        private object fhd()
+        private object GetWorkstationName()
         {
             var table = Table as Nestdet_Table;
             if ( table != null )
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.Nestdet
         /// Looks for an evenly spaced run of cell macros on a castellated beam. The profile name
         /// must start with the configured prefix.
         /// </summary>
-        private void fhe()
+        private void ComputeAlveolBeam()
         {
             fgk = null;
             if ( Param.AlveolarBeam.Trim() != string.Empty )
@@ -396,7 +396,7 @@ namespace NormeLin.Plm.Nestdet
         /// True when the profile thickness is within the configured tolerance of the row's
         /// thickness. The comparison is strict, so a difference equal to the tolerance fails.
         /// </summary>
-        private bool fhf( WsPlateGap_Row row )
+        private bool IsThicknessInTolerance( WsPlateGap_Row row )
         {
             return (Math.Abs( PRF_A.ToDouble() - row.MCTH_THK.ToDouble() ) < Param.ProfileThicknessTolerance );
         }

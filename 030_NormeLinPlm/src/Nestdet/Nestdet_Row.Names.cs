@@ -62,12 +62,12 @@ namespace NormeLin.Plm.Nestdet {
         }
         // The typed table the later pieces read (this.Table.WsParamTable, NestwsPartTable, ToolmillTable, GetDeltaForMacro).
         public new Nestdet_Table Table { get => base.Table as Nestdet_Table; set => base.Table = value; }
-        // Other-version names of the break calculation (fhc, Nestdet_Row.10) and of the standard edge gap load that the
+        // Other-version names of the break calculation (CalculateBreak, Nestdet_Row.10) and of the standard edge gap load that the
         // *_VIEW gap properties refresh before they read ffn (LoadStandardEdgeGap, Nestdet_Row.8).
-        private void RefreshBreak() => fhc();
+        private void RefreshBreak() => CalculateBreak();
         private void _UpdateFlangeVisibility() => LoadStandardEdgeGap();
-        // Other-version name of the castellated-beam calculation that sets fgk and marks fgl (fhe, Nestdet_Row.10).
-        private void CalculateAlveolBeam() => fhe();
+        // Other-version name of the castellated-beam calculation that sets fgk and marks fgl (ComputeAlveolBeam, Nestdet_Row.10).
+        private void CalculateAlveolBeam() => ComputeAlveolBeam();
         // Writes a notch width into the workstation part row of this detail (Nestdet_Row.7); its body did not come with the commit.
         private void UpdateNestwsPart(ValvoNia.Cad.Cam3D.PartMacroPosition position, double width) => throw new System.NotSupportedException("Nestdet_Row.UpdateNestwsPart: its body did not come with the commit");
         // The row of the target workstation that receives a moved quantity, and the move of one item's quantity onto it

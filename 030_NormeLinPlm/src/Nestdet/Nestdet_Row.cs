@@ -211,8 +211,8 @@ namespace NormeLin.Plm.Nestdet {
             get {return ObjectExtensions.ToString(WS_ID, string.Empty) + global::lm.iwe(1941767) + InfoText;}
         }
         public object WS_NAM {
-            // When the column is missing or holds null, the name comes from fhd().
-            get {return (ContainProperty(global::lm.iwe(1941725)) && (this[global::lm.iwe(1941725)] != null)) ? this[global::lm.iwe(1941725)] : fhd();}
+            // When the column is missing or holds null, the name comes from GetWorkstationName().
+            get {return (ContainProperty(global::lm.iwe(1941725)) && (this[global::lm.iwe(1941725)] != null)) ? this[global::lm.iwe(1941725)] : GetWorkstationName();}
             set {if (ContainProperty(global::lm.iwe(1944741))) this[global::lm.iwe(1944741)] = value;}
         }
         public object WS_NAM_LIST { 
