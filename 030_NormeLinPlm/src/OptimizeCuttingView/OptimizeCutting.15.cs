@@ -93,9 +93,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 this.ggm = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1377379), NormeLin.Plm.WSPARAM.WsParamType.Numeric), false);
                 this.ggn = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1377396), NormeLin.Plm.WSPARAM.WsParamType.Numeric), false);
                 this.ggo = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1379101), NormeLin.Plm.WSPARAM.WsParamType.Numeric), 99999d);
-                // gim runs only after CncPacketWidth, CncPacketHeight, ggm, ggn and ggo are
+                // ComputeBarsPerPacket runs only after CncPacketWidth, CncPacketHeight, ggm, ggn and ggo are
                 // assigned. Moving it above them would make it see the previous values.
-                this.gim();
+                this.ComputeBarsPerPacket();
             }
 
             // With no gdd, none of the nesting cut angles, lengths, common-cut or unload settings

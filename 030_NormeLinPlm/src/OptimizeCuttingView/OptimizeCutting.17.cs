@@ -21,7 +21,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// sets BAR_STATE on the nest bar row: 0 for macro, 1 for lead cut, 2 for haunch. Any other
         /// combination returns without touching the part or the row.
         /// </summary>
-        private void gjn(SousBar subBar, Part_Row part, NestBar_Row nestBar, CamFromManager camFromManager)
+        private void BuildSubBarCam(SousBar subBar, Part_Row part, NestBar_Row nestBar, CamFromManager camFromManager)
         {
             if (subBar.BarState == BarState.LeadCut)
             {
@@ -103,7 +103,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// created only when gcz is empty, gcv has items and gcx is null or empty. Otherwise it
         /// returns null, or the sub-bar already stored at gcz[0].
         /// </summary>
-        private SousBar gjo(out bool created)
+        private SousBar GetOrCreateHaunchSubBar(out bool created)
         {
             created = false;
             SousBar subBar = null;
@@ -116,7 +116,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         subBar = new SousBar(BarState.Haunch, gcr, gdd);
                         var barIndex = 0;
-                        subBar.Ord = gjs(subBar, ref barIndex, out created);
+                        subBar.Ord = AssignNestBarRow(subBar, ref barIndex, out created);
 
                         if (created)
                         {
@@ -168,7 +168,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// trim end cut in gcx, walking gdc from firstTrim onward. trimOffset only moves forward,
         /// so each trim item is taken once and in order.
         /// </summary>
-        private void gjp()
+        private void SplitLeadCutSubBars()
         {
             var barIndex = 0; //verif ord de reconstitution
             var firstTrim = -1; //index du premier trim end cut dans optimizeItemCollection
@@ -196,7 +196,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             case SplitT.Regular:
                             {
                                 subBar = new SousBar(BarState.LeadCut, gcr, gdd);
-                                subBar.Ord = gjr(subBar, ref barIndex);
+                                subBar.Ord = AssignNestBarRow(subBar, ref barIndex);
                                 // When no stored order is available, the sub-bar gets the next
                                 // negative number: -1, -2 and so on. A stored order n sets the
                                 // counter to -n, so numbers that are made up later carry on from
@@ -250,7 +250,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                          gdc[firstTrim + trimOffset].LinearLocation - gdc[itemIndex].LinearLocation) < 0.01))
                                 {
                                     subBar = new SousBar(BarState.LeadCut, gcr, gdd);
-                                    subBar.Ord = gjs(subBar, ref barIndex, out rowCreated);
+                                    subBar.Ord = AssignNestBarRow(subBar, ref barIndex, out rowCreated);
                                     if (subBar.Ord == 0)
                                     {
                                         ord--;
@@ -290,7 +290,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                     var created = false;
                     subBar = new SousBar(BarState.LeadCut, gcr, gdd);
-                    subBar.Ord = gjs(subBar, ref barIndex, out created);
+                    subBar.Ord = AssignNestBarRow(subBar, ref barIndex, out created);
                     if (subBar.Ord == 0)
                     {
                         ord--;
@@ -356,7 +356,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         case SplitT.Regular:
                         {
                             subBar = new SousBar(BarState.LeadCut, gcr, gdd);
-                            gjr(subBar, ref barIndex);
+                            AssignNestBarRow(subBar, ref barIndex);
                             ord--;
                             subBar.Ord = ord;
                             gcz.Add(subBar);
@@ -378,7 +378,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 + gdd.Sl)
                             {
                                 subBar = new SousBar(BarState.LeadCut, gcr, gdd);
-                                gjs(subBar, ref barIndex, out rowCreated);
+                                AssignNestBarRow(subBar, ref barIndex, out rowCreated);
                                 ord--;
                                 subBar.Ord = ord;
                                 gcz.Add(subBar);
@@ -400,7 +400,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 else
                 {
                     subBar = new SousBar(BarState.LeadCut, gcr, gdd);
-                    gjr(subBar, ref barIndex);
+                    AssignNestBarRow(subBar, ref barIndex);
                     ord--;
                     subBar.Ord = ord;
                     subBar.BackBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].FrontBreak;
@@ -425,7 +425,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// rows. A single-item group always gets a new negative order and goes through
         /// ApplyRetState. Empty groups are skipped.
         /// </summary>
-        private void gjq()
+        private void BuildGroupMacroSubBars()
         {
             gjw();
             SousBar subBar = null;
@@ -440,7 +440,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         // barIndex carries across groups, so each group with more than one item
                         // tries to reuse the next entry of gcy.
                         subBar = new SousBar(BarState.GroupMacro, gcr, gdd, group);
-                        subBar.Ord = gjr(subBar, ref barIndex);
+                        subBar.Ord = AssignNestBarRow(subBar, ref barIndex);
                         if (subBar.Ord == 0)
                         {
                             ord--;
@@ -493,10 +493,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
             return null;
         }
 
-        private int gjr(SousBar subBar, ref int index)
+        private int AssignNestBarRow(SousBar subBar, ref int index)
         {
             var created = false;
-            return gjs(subBar, ref index, out created);
+            return AssignNestBarRow(subBar, ref index, out created);
         }
 
         /// <summary>
@@ -504,7 +504,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// Otherwise it creates and adds a new NestBar row and returns 0. In both cases index goes
         /// up by one, so calls made in sequence use gcy in order.
         /// </summary>
-        private int gjs(SousBar subBar, ref int index, out bool created)
+        private int AssignNestBarRow(SousBar subBar, ref int index, out bool created)
         {
             var ord = 0;
 
@@ -558,13 +558,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             if (GetTrimCutSubBar() != null)
             {
-                return gjt(false);
+                return GetTrimCutOptimizeCutting(false);
             }
 
             return null;
         }
 
-        private OptimizeCutting gjt(bool a)
+        private OptimizeCutting GetTrimCutOptimizeCutting(bool a)
         {
             return gju(GetTrimCutSubBar(), a);
         }

@@ -271,9 +271,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     gdc.ComputeLength(); 
 
                     if (BAR_STATE == BarState.EMPTY)
-                        gjp();
+                        SplitLeadCutSubBars();
                     else if (BAR_STATE == BarState.FREE)
-                        gjq();
+                        BuildGroupMacroSubBars();
 
                     bool haveSubLnum = false;
 

@@ -96,7 +96,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					// The stock id is set before the length is recomputed, because ComputeLength
 					// works from the newly chosen stock item.
 					gcp.NST_ID = newNestDorrevikRow.NST_ID;
-					giq(newNestDorrevikRow);
+					SetNestDorrevikRow(newNestDorrevikRow);
 					// Give the old stock item back the whole bar quantity this bar was using, so
 					// its used count no longer includes this bar.
 					nestDorrevikRow.NST_USED_QTY = nestDorrevikRow.NST_USED_QTY.ToInt32() - gcp.BAR_QTY.ToInt32();
@@ -132,7 +132,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				catch
 				{
 					gcp.NST_ID = oldNstId;
-					giq(nestDorrevikRow);
+					SetNestDorrevikRow(nestDorrevikRow);
 					nestDorrevikRow.NST_USED_QTY = oldUsedQty;
 					newNestDorrevikRow.NST_USED_QTY = newUsedQty;
 					if (plateOffcut_Row != null)
@@ -239,7 +239,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 							partRowBarre.PCE_LEN = item.Length;
 							NestBar_Row nestBar_Row = optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(SousBarreItem[i].BAR_IDS);
 							nestBar_Row.SetNestingResult(item.BarLocation);
-							gjn(item, partRowBarre, nestBar_Row, getCamAutoMark);
+							BuildSubBarCam(item, partRowBarre, nestBar_Row, getCamAutoMark);
 							isNew = false;
 							break;
 						}
@@ -306,7 +306,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						{
 							getCamAutoMark = null;
 						}
-						gjn(item, part_Row, item.NestBarRow, getCamAutoMark);
+						BuildSubBarCam(item, part_Row, item.NestBarRow, getCamAutoMark);
 					}
 				}
 			}

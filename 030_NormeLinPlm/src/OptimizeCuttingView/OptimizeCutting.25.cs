@@ -139,7 +139,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // The handler is detached before the row is removed, so this row gets no further
                 // change notifications from it.
-                gcp.PropertyChanged -= gik;
+                gcp.PropertyChanged -= NestBarRow_PropertyChanged;
 
                 if (DeleteBaseRowOnDispose)
                 {
@@ -168,7 +168,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             if (NestDorrevikRow != null)
             {
-                NestDorrevikRow.PropertyChanged -= gil;
+                NestDorrevikRow.PropertyChanged -= NestDorrevikRow_PropertyChanged;
 
                 if (DeleteBaseRowOnDispose)
                 {
@@ -194,7 +194,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             if (gdd != null)
             {
-                gdd.PropertyChanged -= gin;
+                gdd.PropertyChanged -= LinearNestingParameters_PropertyChanged;
                 gdd = null;
             }
 

@@ -103,7 +103,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // init basic stuff
 
             this.gdl.IsSuspend = suspendComputing;
-            this.gip(nestBarRow);
+            this.SetNestBarRow(nestBarRow);
 
             // Linear nesting is set up when the table asks for it, or when the table leaves the
             // type undefined and gjx reports Linear for this bar's row. Otherwise gdd and gdc are
@@ -173,7 +173,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 else
                     this.jbk = Resources.iwe(1329093);
                 // подписка события
-                gdd.PropertyChanged += this.gin;
+                gdd.PropertyChanged += this.LinearNestingParameters_PropertyChanged;
                 this.gji();
             }
 
@@ -194,7 +194,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             gfd = nestBarMonitorRows;
         }
 
-        private void gia()
+        private void SplitBarQuantity()
         {
             // Splitting applies only to a bar with quantity above one; a quantity of 0, 1 or one
             // that does not parse as a number leaves the bar untouched.

@@ -28,7 +28,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     /// parameter object, and re-raises the change on this row. While SuspendNestBarRowChanged is
     /// set, nothing is mirrored or re-raised.
     /// </summary>
-    private void gik(object sender, PropertyChangedEventArgs e)
+    private void NestBarRow_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
       if (this.SuspendNestBarRowChanged)
         return;
@@ -234,7 +234,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     /// Handles property changes on the stock row. It refreshes the cached profile, material and
     /// treatment rows, then notifies the dependent display properties.
     /// </summary>
-    private void gil(object sender, PropertyChangedEventArgs e)
+    private void NestDorrevikRow_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
       if (e.PropertyName == "PRF_ID")
       {
@@ -248,7 +248,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         this.OnPropertyChanged("PRF_ID");
         // Weight and bars per packet depend on both profile and material, so they are recomputed
         // after either changes.
-        this.gim();
+        this.ComputeBarsPerPacket();
       }
       else if (e.PropertyName == "MAT_ID")
       {
@@ -262,7 +262,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           this.gcs = (Material_Row) null;
           this.gdb = (Material) null;
         }
-        this.gim();
+        this.ComputeBarsPerPacket();
         this.OnPropertyChanged("MAT_ID");
       }
       else if (e.PropertyName == "TRT_ID")
@@ -272,9 +272,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
       }
       else if (e.PropertyName == "NST_LEN")
       {
-        // gjj runs before gim, so the packet count is built on the updated length.
+        // gjj runs before ComputeBarsPerPacket, so the packet count is built on the updated length.
         this.gjj();
-        this.gim();
+        this.ComputeBarsPerPacket();
         this.OnPropertyChanged("NST_LEN");
         this.OnPropertyChanged("UnitComputedPrice");
         this.OnPropertyChanged("WEIGHT");
@@ -292,7 +292,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     /// Recomputes ggp, the bars per packet, when ggj is set. Otherwise it empties the existing
     /// result. The weight is 0 until profile, material and stock row are all present.
     /// </summary>
-    private void gim()
+    private void ComputeBarsPerPacket()
     {
       if (this.ggj)
       {

@@ -36,7 +36,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		/// Copies a changed setting from gdd onto the bar record gcp. Boolean settings are stored
 		/// as "1" or "0", and TEC and U_MGT are cast to int.
 		/// </summary>
-		private void gin(object sender, PropertyChangedEventArgs e)
+		private void LinearNestingParameters_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			switch (e.PropertyName)
 			{
@@ -123,7 +123,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		/// </summary>
 		/// <param name="nestBarRow"></param>
 		/// <returns></returns>
-		private Neststk_Row gio(NestBar_Row nestBarRow)
+		private Neststk_Row GetStockRow(NestBar_Row nestBarRow)
 		{
 			// Returns null when the bar has no parent row in the nest bar relation, or when that
 			// parent is not a stock row.
@@ -134,27 +134,27 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		/// Update the linked proxy and data in the <see cref="NestBar_Row"/> coming from a stock row to update.
 		/// </summary>
 		/// <param name="nestBarRow"></param>
-		private void gip(NestBar_Row nestBarRow)
+		private void SetNestBarRow(NestBar_Row nestBarRow)
 		{
 			// Rebinding the same row does nothing, so the handler is never attached twice.
 			if (gcp != nestBarRow)
 			{
 				if (gcp != null)
-					gcp.PropertyChanged -= gik;
+					gcp.PropertyChanged -= NestBarRow_PropertyChanged;
 
 				gcp = nestBarRow;
 				Neststk_Row nestDorrevikRow = null;
 				if (gcp != null)
-					nestDorrevikRow = gio(gcp);
+					nestDorrevikRow = GetStockRow(gcp);
 
 
 				// Only a top-level bar reloads stock data.
 				if (ParentOptimizeCutting == null)
-					giq(nestDorrevikRow);
+					SetNestDorrevikRow(nestDorrevikRow);
 
 				if (gcp != null)
 				{
-					gcp.PropertyChanged += gik;
+					gcp.PropertyChanged += NestBarRow_PropertyChanged;
 					if (gcp.BDL_ID != DBNull.Value)
 						gcu = optimizeCuttingViewTable.BundleTable.FindPrimaryKey(nestBarRow.BDL_ID);
 					else
@@ -170,14 +170,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		/// bound properties are raised, and profile, material and treatment are looked up again. A
 		/// null row clears material and treatment but keeps the previous profile.
 		/// </summary>
-		private void giq(Neststk_Row nestDorrevikRow)
+		private void SetNestDorrevikRow(Neststk_Row nestDorrevikRow)
 		{
 			if (NestDorrevikRow != nestDorrevikRow)
 			{
 				var hasDifferentProfile = false;
 				if (NestDorrevikRow != null)
 				{
-					NestDorrevikRow.PropertyChanged -= gil;
+					NestDorrevikRow.PropertyChanged -= NestDorrevikRow_PropertyChanged;
 					// Passing from a row to null compares the old profile id with 0.
 					hasDifferentProfile = NestDorrevikRow.PRF_ID.ToInt32(0) != (nestDorrevikRow?.PRF_ID).ToInt32(0);
 				}
@@ -246,7 +246,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
 				if (NestDorrevikRow != null)
 				{
-					NestDorrevikRow.PropertyChanged += gil;
+					NestDorrevikRow.PropertyChanged += NestDorrevikRow_PropertyChanged;
 				}
 			}
 		}
