@@ -234,27 +234,27 @@ namespace ElnoRa
 
                     if (alj != null)
                     {
-                        alj.DataSourceChanged -= new EventHandler(asz);
+                        alj.DataSourceChanged -= new EventHandler(bindingSource_DataSourceChanged);
                         alj = null;
                     }
 
                     if (anb != null)
                     {
-                        anb.PendingChangesChanged -= new EventHandler(asv);
+                        anb.PendingChangesChanged -= new EventHandler(dataSource_PendingChangesChanged);
                         anb = null;
                     }
 
                     if (amy != null)
                     {
-                        amy.ProcessStarting -= new EventHandler(asu);
-                        amy.ProcessEnded -= new EventHandler(ast);
+                        amy.ProcessStarting -= new EventHandler(dataSource_ProcessStarting);
+                        amy.ProcessEnded -= new EventHandler(dataSource_ProcessEnded);
                         amy = null;
                     }
 
                     if (amz != null)
                     {
-                        amz.FormattedValueSorting -= new FormattedValuesSortingEventHandler(asx);
-                        amz.FormattedValueRequired -= new FormattedValueRequiredEventHandler(asw);
+                        amz.FormattedValueSorting -= new FormattedValuesSortingEventHandler(dataSource_FormattedValueSorting);
+                        amz.FormattedValueRequired -= new FormattedValueRequiredEventHandler(dataSource_FormattedValueRequired);
 
                         amz = null;
                     }
@@ -267,7 +267,7 @@ namespace ElnoRa
 
                     if (alj != null)
                     {
-                        alj.DataSourceChanged += new EventHandler(asz);
+                        alj.DataSourceChanged += new EventHandler(bindingSource_DataSourceChanged);
                         // The BindingSource branch does not call InitializeDataSource; the
                         // DataSourceChanged subscription above is the hook that responds when the
                         // binding source's inner list changes.
@@ -278,7 +278,7 @@ namespace ElnoRa
                         // replaced; if the new source is not movable the cast sets it to null.
                         ana = alj.DataSource as IMovableItemList;
                         anc = alj.DataSource as IBindingListView;
-                        avc(alj.DataSource as ISortableBindingList);
+                        SetSortableBindingList(alj.DataSource as ISortableBindingList);
                     }
                     else
                     {
@@ -288,28 +288,28 @@ namespace ElnoRa
                         anc = value as IBindingListView;
                         amz = value as IFormattedValueSorting;
                         ana = value as IMovableItemList;
-                        avc(value as ISortableBindingList);
+                        SetSortableBindingList(value as ISortableBindingList);
                         // InitializeDataSource runs only for sources set directly, after every
                         // capability field has been read, so it sees the new interfaces and not
                         // the old ones.
-                        auu();
+                        InitializeDataSource();
                     }
 
                     if (anb != null)
                     {
-                        anb.PendingChangesChanged += new EventHandler(asv);
+                        anb.PendingChangesChanged += new EventHandler(dataSource_PendingChangesChanged);
                     }
 
                     if (amy != null)
                     {
-                        amy.ProcessStarting += new EventHandler(asu);
-                        amy.ProcessEnded += new EventHandler(ast);
+                        amy.ProcessStarting += new EventHandler(dataSource_ProcessStarting);
+                        amy.ProcessEnded += new EventHandler(dataSource_ProcessEnded);
                     }
 
                     if (amz != null)
                     {
-                        amz.FormattedValueSorting += new FormattedValuesSortingEventHandler(asx);
-                        amz.FormattedValueRequired += new FormattedValueRequiredEventHandler(asw);
+                        amz.FormattedValueSorting += new FormattedValuesSortingEventHandler(dataSource_FormattedValueSorting);
+                        amz.FormattedValueRequired += new FormattedValueRequiredEventHandler(dataSource_FormattedValueRequired);
                     }
 
                     // Recomputed last because the visible column count can depend on the filter

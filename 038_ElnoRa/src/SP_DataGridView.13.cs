@@ -39,8 +39,8 @@ namespace ElnoRa
             aqf.Click += ButtonItem_AllColumn_Click;
             apy.Click += ButtonItem_NoColumn_Click;
 
-            apx.BeforeDispose += asn;
-            apx.DragStart += asq;
+            apx.BeforeDispose += dataGridView_BeforeDispose;
+            apx.DragStart += dataGridView_DragStart;
             apx.DataSourceChanged += DataGridViewX_DataSourceChanged;
             apx.CellBeginEdit += dataGridView_CellBeginEdit;
             apx.CellDoubleClick += Grid_CellMouseDoubleClick;
@@ -64,29 +64,29 @@ namespace ElnoRa
             apx.CurrentCellChanged += Grid_CurrentCellChanged;
             apx.CurrentCellDirtyStateChanged += dataGridView_CurrentCellDirtyStateChanged;
             apx.EditingControlShowing += advancedDataGridView_DataGridViewEditingControlShowing;
-            apx.NewRowNeeded += ask;
+            apx.NewRowNeeded += dataGridView_NewRowNeeded;
             apx.RowEnter += dataGridView_RowEnter;
             apx.RowHeaderMouseDoubleClick += Grid_RowHeaderMouseDoubleClick;
             apx.RowLeave += dataGridView_RowLeave;
             apx.RowsAdded += dataGridView_RowsAdded;
-            apx.RowsRemoved += asi;
-            apx.SelectionChanged += asm;
-            apx.Sorted += asb;
-            apx.UserDeletingRow += asj;
-            apx.DragDrop += asf;
-            apx.DragEnter += ash;
-            apx.DragOver += asg;
-            apx.KeyDown += asa;
-            apx.KeyPress += asl;
+            apx.RowsRemoved += dataGridView_RowsRemoved;
+            apx.SelectionChanged += dataGridView_SelectionChanged;
+            apx.Sorted += dataGridView_Sorted;
+            apx.UserDeletingRow += dataGridView_UserDeletingRow;
+            apx.DragDrop += dataGridView_DragDrop;
+            apx.DragEnter += dataGridView_DragEnter;
+            apx.DragOver += dataGridView_DragOver;
+            apx.KeyDown += dataGridView_KeyDown;
+            apx.KeyPress += dataGridView_KeyPress;
             apx.MouseClick += dataGridViewX_CellMouseClick;
             apx.MouseDown += dataGridView_MouseDown;
-            apx.MouseLeave += ase;
-            apx.MouseMove += asc;
-            apx.MouseUp += asd;
-            apx.BeforeSuperTooltipShow += aso;
-            apx.DataError += asp;
+            apx.MouseLeave += dataGridView_MouseLeave;
+            apx.MouseMove += dataGridView_MouseMove;
+            apx.MouseUp += dataGridView_MouseUp;
+            apx.BeforeSuperTooltipShow += dataGridView_BeforeSuperTooltipShow;
+            apx.DataError += dataGridViewX_DataError;
 
-            Load += atb;
+            Load += SP_DataGridView_Load;
             aqu.FileOk += FileDialogSaveExcel_FileOk;
         }
 
@@ -122,8 +122,8 @@ namespace ElnoRa
             aqf.Click -= ButtonItem_AllColumn_Click;
             apy.Click -= ButtonItem_NoColumn_Click;
 
-            apx.BeforeDispose -= asn;
-            apx.DragStart -= asq;
+            apx.BeforeDispose -= dataGridView_BeforeDispose;
+            apx.DragStart -= dataGridView_DragStart;
             apx.DataSourceChanged -= DataGridViewX_DataSourceChanged;
             apx.CellBeginEdit -= dataGridView_CellBeginEdit;
             apx.CellDoubleClick -= Grid_CellMouseDoubleClick;
@@ -147,29 +147,29 @@ namespace ElnoRa
             apx.CurrentCellChanged -= Grid_CurrentCellChanged;
             apx.CurrentCellDirtyStateChanged -= dataGridView_CurrentCellDirtyStateChanged;
             apx.EditingControlShowing -= advancedDataGridView_DataGridViewEditingControlShowing;
-            apx.NewRowNeeded -= ask;
+            apx.NewRowNeeded -= dataGridView_NewRowNeeded;
             apx.RowEnter -= dataGridView_RowEnter;
             apx.RowHeaderMouseDoubleClick -= Grid_RowHeaderMouseDoubleClick;
             apx.RowLeave -= dataGridView_RowLeave;
             apx.RowsAdded -= dataGridView_RowsAdded;
-            apx.RowsRemoved -= asi;
-            apx.SelectionChanged -= asm;
-            apx.Sorted -= asb;
-            apx.UserDeletingRow -= asj;
-            apx.DragDrop -= asf;
-            apx.DragEnter -= ash;
-            apx.DragOver -= asg;
-            apx.KeyDown -= asa;
-            apx.KeyPress -= asl;
+            apx.RowsRemoved -= dataGridView_RowsRemoved;
+            apx.SelectionChanged -= dataGridView_SelectionChanged;
+            apx.Sorted -= dataGridView_Sorted;
+            apx.UserDeletingRow -= dataGridView_UserDeletingRow;
+            apx.DragDrop -= dataGridView_DragDrop;
+            apx.DragEnter -= dataGridView_DragEnter;
+            apx.DragOver -= dataGridView_DragOver;
+            apx.KeyDown -= dataGridView_KeyDown;
+            apx.KeyPress -= dataGridView_KeyPress;
             apx.MouseClick -= dataGridViewX_CellMouseClick;
             apx.MouseDown -= dataGridView_MouseDown;
-            apx.MouseLeave -= ase;
-            apx.MouseMove -= asc;
-            apx.MouseUp -= asd;
-            apx.BeforeSuperTooltipShow -= aso;
-            apx.DataError -= asp;
+            apx.MouseLeave -= dataGridView_MouseLeave;
+            apx.MouseMove -= dataGridView_MouseMove;
+            apx.MouseUp -= dataGridView_MouseUp;
+            apx.BeforeSuperTooltipShow -= dataGridView_BeforeSuperTooltipShow;
+            apx.DataError -= dataGridViewX_DataError;
 
-            Load -= atb;
+            Load -= SP_DataGridView_Load;
             aqu.FileOk -= FileDialogSaveExcel_FileOk;
         }
 

@@ -13,7 +13,7 @@ using System.Windows.Forms;
 
 namespace ElnoRa {
     public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, ISupportInitialize, SOLVEVANReadOnly {
-        private void asa(object a, KeyEventArgs b) {
+        private void dataGridView_KeyDown(object a, KeyEventArgs b) {
             OnGridKeyDown(b);
 
             if (b.KeyCode == Keys.Insert && !b.Control) {
@@ -131,7 +131,7 @@ namespace ElnoRa {
         /// Clears alv when it is empty so an empty collection is treated the same as none, then
         /// reapplies it through atn only when it still holds items after the sort.
         /// </summary>
-        private void asb(object a, EventArgs b) {
+        private void dataGridView_Sorted(object a, EventArgs b) {
             bool flag = false;
 
             if (alv != null) {
@@ -167,31 +167,31 @@ namespace ElnoRa {
             }
         }
 
-        private void asc(object a, MouseEventArgs b) {
+        private void dataGridView_MouseMove(object a, MouseEventArgs b) {
             OnDataGridViewMouseMove(b);
         }
 
-        private void asd(object a, MouseEventArgs b) {
+        private void dataGridView_MouseUp(object a, MouseEventArgs b) {
             OnDataGridViewMouseUp(b);
         }
 
-        private void ase(object a, EventArgs b) {
+        private void dataGridView_MouseLeave(object a, EventArgs b) {
             OnDataGridViewMouseLeave(b);
         }
 
-        private void asf(object a, DragEventArgs b) {
+        private void dataGridView_DragDrop(object a, DragEventArgs b) {
             OnDataGridViewDragDrop(b);
         }
 
-        private void asg(object a, DragEventArgs b) {
+        private void dataGridView_DragOver(object a, DragEventArgs b) {
             OnDataGridViewDragOver(b);
         }
 
-        private void ash(object a, DragEventArgs b) {
+        private void dataGridView_DragEnter(object a, DragEventArgs b) {
             OnDataGridViewDragEnter(b);
         }
 
-        private void asi(object a, DataGridViewRowsRemovedEventArgs b) {
+        private void dataGridView_RowsRemoved(object a, DataGridViewRowsRemovedEventArgs b) {
             // While amg is set, row removals are ignored entirely, including the counter and the
             // ava call.
             if (amg) {
@@ -215,7 +215,7 @@ namespace ElnoRa {
             ava();
         }
 
-        private void asj(object a, DataGridViewRowCancelEventArgs b) {
+        private void dataGridView_UserDeletingRow(object a, DataGridViewRowCancelEventArgs b) {
             OnUserDeletingRow(a, b);
 
             // A canceled delete of the first selected row raises the process end so that the
@@ -227,11 +227,11 @@ namespace ElnoRa {
             }
         }
 
-        private void ask(object a, DataGridViewRowEventArgs b) {
+        private void dataGridView_NewRowNeeded(object a, DataGridViewRowEventArgs b) {
             OnNewRowNeeded(a, b);
         }
 
-        private void asl(object a, KeyPressEventArgs b) {
+        private void dataGridView_KeyPress(object a, KeyPressEventArgs b) {
             if (!EditGrid) {
                 if (!char.IsControl(b.KeyChar)) {
                     aqm.TextBox.Text += b.KeyChar.ToString();
@@ -239,7 +239,7 @@ namespace ElnoRa {
             }
         }
 
-        private void asm(object a, EventArgs b) {
+        private void dataGridView_SelectionChanged(object a, EventArgs b) {
             OnSelectionChanged(a, b);
 
             // Deletion is allowed when there are no ams rights or they grant bDelete, and only
@@ -249,10 +249,10 @@ namespace ElnoRa {
             SetCanEditGrid(flag && alz);
         }
 
-        private void asn(object a, EventArgs b) {
+        private void dataGridView_BeforeDispose(object a, EventArgs b) {
         }
 
-        private void aso(object a, ICellSupperToolTip b) {
+        private void dataGridView_BeforeSuperTooltipShow(object a, ICellSupperToolTip b) {
             if (aps != null) {
                 aps(this, b);
             }
@@ -261,26 +261,26 @@ namespace ElnoRa {
         /// <summary>
         /// Data errors are logged and canceled so the grid does not raise its default error dialog.
         /// </summary>
-        private void asp(object a, DataGridViewDataErrorEventArgs b) {
+        private void dataGridViewX_DataError(object a, DataGridViewDataErrorEventArgs b) {
             Log.WriteLog(b.Exception, "", "", false);
             b.Cancel = true;
         }
 
-        private void asq(object a, EventArgs b) {
+        private void dataGridView_DragStart(object a, EventArgs b) {
             OnDataGridViewDragStart(a, new EventArgs());
         }
 
-        private void asr(object a, EventArgs b) {
+        private void ShowWaitCursor(object a, EventArgs b) {
             anf = true;
 
             this.Cursor = Cursors.WaitCursor;
         }
 
         /// <summary>
-        /// Acts only after asr has set anf, so the wait cursor is reset and apo raised once per
+        /// Acts only after ShowWaitCursor has set anf, so the wait cursor is reset and apo raised once per
         /// pair.
         /// </summary>
-        private void ass(object a, EventArgs b) {
+        private void EndWaitCursor(object a, EventArgs b) {
             if (!anf) {
                 return;
             }
@@ -298,7 +298,7 @@ namespace ElnoRa {
         /// Marshals avf onto the grid's thread, because the source can end its process on another
         /// thread.
         /// </summary>
-        private void ast(object a, EventArgs b) {
+        private void dataSource_ProcessEnded(object a, EventArgs b) {
             anh = false;
 
             anf = true;
@@ -306,17 +306,17 @@ namespace ElnoRa {
             MultiThreading.InvokeMethod(apx, new MethodInvoker(avf));
         }
 
-        private void asu(object a, EventArgs b) {
+        private void dataSource_ProcessStarting(object a, EventArgs b) {
             anh = true;
         }
 
-        private void asv(object a, EventArgs b) {
+        private void dataSource_PendingChangesChanged(object a, EventArgs b) {
             alh = anb.PendingChanges;
 
-            asy();
+            UpdateApplyFilterEnabled();
         }
 
-        private void asw(object a, FormattedValueRequiredEventArgs b) {
+        private void dataSource_FormattedValueRequired(object a, FormattedValueRequiredEventArgs b) {
             try {
                 // Any failure while looking up the column is swallowed and leaves the value
                 // unformatted.
@@ -331,7 +331,7 @@ namespace ElnoRa {
             }
         }
 
-        private void asx(object a, FormattedValuesSortingEventArgs b) {
+        private void dataSource_FormattedValueSorting(object a, FormattedValuesSortingEventArgs b) {
             try {
                 IFormattedValueSortingColumn formattedValueSortingColumn = apx.Columns[b.ColumnName] as IFormattedValueSortingColumn;
 
@@ -346,7 +346,7 @@ namespace ElnoRa {
             }
         }
 
-        private void asy() {
+        private void UpdateApplyFilterEnabled() {
             if (btnApplyFilter != null) {
                 // Filtering can only be applied when there are no pending edits and ali is not
                 // busy.
@@ -354,30 +354,30 @@ namespace ElnoRa {
             }
         }
 
-        private void asz(object a, EventArgs b) {
+        private void bindingSource_DataSourceChanged(object a, EventArgs b) {
             // The handlers on the previous source are detached before the new one is attached, so
             // no handler is subscribed twice and the old source keeps no reference to this
             // control.
             BindingSource bindingSource = apx.DataSource as BindingSource;
 
             if (anb != null) {
-                anb.PendingChangesChanged -= asv;
+                anb.PendingChangesChanged -= dataSource_PendingChangesChanged;
 
                 anb = null;
             }
 
             if (amy != null) {
-                amy.ProcessStarting -= asu;
+                amy.ProcessStarting -= dataSource_ProcessStarting;
 
-                amy.ProcessEnded -= ast;
+                amy.ProcessEnded -= dataSource_ProcessEnded;
 
                 amy = null;
             }
 
             if (amz != null) {
-                amz.FormattedValueSorting -= asx;
+                amz.FormattedValueSorting -= dataSource_FormattedValueSorting;
 
-                amz.FormattedValueRequired -= asw;
+                amz.FormattedValueRequired -= dataSource_FormattedValueRequired;
 
                 amz = null;
             }
@@ -394,7 +394,7 @@ namespace ElnoRa {
 
             amy = (dataSource as INotifyProcessing);
 
-            avc(dataSource as ISortableBindingList);
+            SetSortableBindingList(dataSource as ISortableBindingList);
 
             amz = (dataSource as IFormattedValueSorting);
 
@@ -402,22 +402,22 @@ namespace ElnoRa {
 
             anc = (dataSource as IBindingListView);
 
-            auu();
+            InitializeDataSource();
 
             if (anb != null) {
-                anb.PendingChangesChanged += asv;
+                anb.PendingChangesChanged += dataSource_PendingChangesChanged;
             }
 
             if (amy != null) {
-                amy.ProcessStarting += asu;
+                amy.ProcessStarting += dataSource_ProcessStarting;
 
-                amy.ProcessEnded += ast;
+                amy.ProcessEnded += dataSource_ProcessEnded;
             }
 
             if (amz != null) {
-                amz.FormattedValueSorting += asx;
+                amz.FormattedValueSorting += dataSource_FormattedValueSorting;
 
-                amz.FormattedValueRequired += asw;
+                amz.FormattedValueRequired += dataSource_FormattedValueRequired;
             }
 
             if (bindingSource == null) {
@@ -428,14 +428,14 @@ namespace ElnoRa {
                 return;
             }
 
-            ata();
+            ApplyCurrentSort();
         }
 
         /// <summary>
         /// Sort priority is the advanced sort while btnApplySort is checked, then the last grid
         /// sort text ami, then the saved configuration, and otherwise atn.
         /// </summary>
-        private void ata() {
+        private void ApplyCurrentSort() {
             if (apx.DataSource == null) {
                 return;
             }
@@ -462,7 +462,7 @@ namespace ElnoRa {
             }
         }
 
-        private void atb(object a, EventArgs b) {
+        private void SP_DataGridView_Load(object a, EventArgs b) {
             if (!ame || base.DesignMode) {
                 return;
             }
@@ -477,7 +477,7 @@ namespace ElnoRa {
 
             aqr.Enabled = (!btnApplySort.Checked);
 
-            ata();
+            ApplyCurrentSort();
         }
 
         /// <summary>

@@ -143,7 +143,7 @@ public partial class SP_DataGridView :
 
 		private void SetCanEditGrid(global::System.Boolean value) {
 			this.alz = value;
-			this.apx.AllowUserToDeleteRows = this.auz();
+			this.apx.AllowUserToDeleteRows = this.CanDeleteRows();
 		}
 
 		private void SetCanDeleteRows(global::System.Boolean value) {

@@ -223,7 +223,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 		{
 			apx.Focus();
 		}
-		asy();
+		UpdateApplyFilterEnabled();
 	}
 
 	private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)

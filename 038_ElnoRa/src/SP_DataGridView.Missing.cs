@@ -309,7 +309,7 @@ namespace ElnoRa
         /// <summary>
         /// Takes the sortable list of the new source and gives it the alphanumeric option.
         /// </summary>
-        private void avc(ISortableBindingList sortableBindingList)
+        private void SetSortableBindingList(ISortableBindingList sortableBindingList)
         {
             and = sortableBindingList;
             if (and != null)
@@ -373,12 +373,12 @@ namespace ElnoRa
         #region Routines whose body did not come with the commit
 
         /// <summary>
-        /// InitializeDataSource: a source set directly, or the new list of the bound BindingSource (asz), takes the
+        /// InitializeDataSource: a source set directly, or the new list of the bound BindingSource (bindingSource_DataSourceChanged), takes the
         /// grid's filter when the grid filters by default (SupportFiltering) and the source can filter, as the automatic
         /// load gives its result (backgroundWorker_RunWorkerCompleted): the additional filter joined to the user's. The
-        /// toolbar then shows what the new source allows (a new list of the BindingSource comes by asz alone).
+        /// toolbar then shows what the new source allows (a new list of the BindingSource comes by bindingSource_DataSourceChanged alone).
         /// </summary>
-        private void auu()
+        private void InitializeDataSource()
         {
             if (amu && anc != null && anc.SupportsFiltering)
                 anc.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { alm, alk.Value });
@@ -416,9 +416,9 @@ namespace ElnoRa
         /// <summary>
         /// Whether the grid lets rows be deleted, worked out again each time CanEditGrid changes:
         /// only while the grid may be edited, and only when no function rights are set or they
-        /// grant delete (the rule asm and OnCurrentRowChanged apply).
+        /// grant delete (the rule dataGridView_SelectionChanged and OnCurrentRowChanged apply).
         /// </summary>
-        private bool auz()
+        private bool CanDeleteRows()
         {
             return alz && (ams == null || ams.bDelete);
         }
