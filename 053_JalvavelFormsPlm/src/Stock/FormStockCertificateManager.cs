@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 cle1 = stockCertificateContext.Certificate.Number;
             SetCle1(cle1);
             // Configure grid columns
-            mqm();
+            BuildTrackingColumns();
         }
 
         #endregion Constructors
@@ -93,9 +93,9 @@ namespace Jalvavel.Forms.Plm.Stock
 
         #region UI event handlers
 
-        private void mpu(object sender, PropertyChangedEventArgs e)
+        private void Certificate_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            mqp(e.PropertyName);
+            RefreshSupplierEnabled(e.PropertyName);
 
             EnableSaveButtons();
         }
@@ -104,7 +104,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// On an HTTP 404 the list stays empty with no message. Any other failure is shown to the
         /// user, and an empty list is still returned so the selector never gets null.
         /// </summary>
-        private void mpv(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void stbcSupplier_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             SupplierViewModelList suppliers = null;
 
@@ -125,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Stock
             e.Entities = suppliers ?? new SupplierViewModelList(false);
         }
 
-        private void mpw(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void stbcCertificateType_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             EnumValueViewModelList enumValues = null;
 
@@ -147,7 +147,7 @@ namespace Jalvavel.Forms.Plm.Stock
             e.Entities = enumValues ?? new EnumValueViewModelList(false);
         }
 
-        private void mpx(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
+        private void stbcCountry_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs e)
         {
             CountryViewModelList countries = null;
 
@@ -168,38 +168,38 @@ namespace Jalvavel.Forms.Plm.Stock
             e.Entities = countries ?? new CountryViewModelList(false);
         }
 
-        private void mpy(object sender, DevComponents.DotNetBar.TabStripTabChangedEventArgs e)
+        private void tsGeneral_SelectedTabChanged(object sender, DevComponents.DotNetBar.TabStripTabChangedEventArgs e)
         {
             if (e.NewTab == Form.tiTrackings)
-                mqq();
+                LoadTrackingsOnce();
             else if (e.NewTab == Form.tiDocuments)
-                mqs();
+                LoadDocumentsOnce();
         }
 
-        private void mpz(object sender, BeginLoadDataAutoEventArgs e)
+        private void dgvTrackings_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
         {
-            mql();
+            RefreshControlsEnabled();
         }
 
-        private void mqa(object sender, LoadingDataAutoEventArgs e)
+        private void dgvTrackings_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
         {
             var trackingList = mqr();
             e.DataSource = trackingList;
         }
 
-        private void mqb(object sender, LoadDataAutoCompletedEventArgs e)
+        private void dgvTrackings_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
             if (e.Error != null)
                 ElnoRa.Data.MessageBox.Show(e.Error);
 
-            mql();
+            RefreshControlsEnabled();
         }
 
         /// <summary>
         /// Tracking entries can only be opened once the certificate has no unsaved edits. If the
         /// user declines to save, the cancel button stays enabled and nothing opens.
         /// </summary>
-        private void mqc(object sender, DataGridViewCellEventArgs e)
+        private void dgvTrackings_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             if (Form.tsBtnCancel.Enabled)
                 ForceUserToSave();
@@ -224,7 +224,7 @@ namespace Jalvavel.Forms.Plm.Stock
             }
         }
 
-        private void mqd(object sender, DocumentListEventArgs e)
+        private void documentListControl1_LoadingDocumentsRequired(object sender, DocumentListEventArgs e)
         {
             var documentListControl = sender as DocumentListControl;
 
@@ -237,12 +237,12 @@ namespace Jalvavel.Forms.Plm.Stock
             e.Documents = mpk.BaseInfoApiCaller.GetDocuments(mpk.CompanyId, new List<DocLinkDto>() { docLink });
         }
 
-        private void mqe(object sender, int docId, string filePath)
+        private void documentListControl1_DownloadDocumentRequired(object sender, int docId, string filePath)
         {
             mpk.BaseInfoApiCaller.DownloadDocument(docId, filePath); //we don't need return
         }
 
-        private void mqf(object sender, int docId, FileParameter fileParameter)
+        private void documentListControl1_UploadDocumentRequired(object sender, int docId, FileParameter fileParameter)
         {
             mpk.BaseInfoApiCaller.UploadDocument(docId, fileParameter, mpt);
         }
@@ -251,7 +251,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// Any add, edit or delete of a document marks the documents as dirty, so the next save
         /// sends the full list inside a transaction.
         /// </summary>
-        private void mqg(object sender, ListChangedEventArgs e)
+        private void documentListControl1_DocumentListChanged(object sender, ListChangedEventArgs e)
         {
             switch (e.ListChangedType)
             {
@@ -264,18 +264,18 @@ namespace Jalvavel.Forms.Plm.Stock
             }
         }
 
-        private void mqh(object sender, BeforeStartWorkEventArgs e)
+        private void documentListControl1_BeforeStartWork(object sender, BeforeStartWorkEventArgs e)
         {
-            mql();
+            RefreshControlsEnabled();
         }
 
         /// <summary>
-        /// A SaveFile completion records the document error and wakes mqu. Other work kinds only
+        /// A SaveFile completion records the document error and wakes WaitForDocumentsSaved. Other work kinds only
         /// refresh the busy state.
         /// </summary>
-        private void mqi(object sender, WorkCompletedEventArgs e)
+        private void documentListControl1_WorkCompleted(object sender, WorkCompletedEventArgs e)
         {
-            mql();
+            RefreshControlsEnabled();
 
             switch (e.WorkKind)
             {
@@ -288,11 +288,11 @@ namespace Jalvavel.Forms.Plm.Stock
         }
 
         /// <summary>
-        /// Called when the document control starts saving. It waits up to 60 seconds for mqt to
+        /// Called when the document control starts saving. It waits up to 60 seconds for DoSaveCertificate to
         /// finish the certificate save, then hands back the documents returned by it. If the save
         /// failed or timed out, mpq is null and no documents are passed on.
         /// </summary>
-        private void mqj(object sender, DocumentListEventArgs e)
+        private void documentListControl1_SavingDocumentsRequired(object sender, DocumentListEventArgs e)
         {
             if (mpo != null)
             {
@@ -303,7 +303,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         #endregion UI event handlers
 
-        private bool mqk()
+        private bool IsTrackingsOrDocumentsBusy()
         {
             return Form.dgvTrackings.EnableWaitAnim
                 || Form.documentListControl1.IsBusy;
@@ -314,9 +314,9 @@ namespace Jalvavel.Forms.Plm.Stock
         /// working. It is marshalled to the UI thread because the busy events may fire from
         /// background work.
         /// </summary>
-        private void mql()
+        private void RefreshControlsEnabled()
         {
-            bool enabled = !mqk();
+            bool enabled = !IsTrackingsOrDocumentsBusy();
 
             Form.InvokeMethod((System.Windows.Forms.MethodInvoker)(() =>
             {
@@ -325,28 +325,28 @@ namespace Jalvavel.Forms.Plm.Stock
             }));
         }
 
-        private void mqm()
+        private void BuildTrackingColumns()
         {
             BuildStockColumns.Trackings(Form.dgvTrackings, mpk.IsProductManagementEnabled);
         }
 
-        private void mqn()
+        private void AttachCertificateEvents()
         {
             if (mpj != null)
-                mpj.PropertyChanged += mpu;
+                mpj.PropertyChanged += Certificate_PropertyChanged;
         }
 
-        private void mqo()
+        private void DetachCertificateEvents()
         {
             if (mpj != null)
-                mpj.PropertyChanged -= mpu;
+                mpj.PropertyChanged -= Certificate_PropertyChanged;
         }
 
         /// <summary>
         /// The supplier selector is only unlocked in creation mode, whatever property changed. The
         /// argument is not used.
         /// </summary>
-        private void mqp(string propertyName = null)
+        private void RefreshSupplierEnabled(string propertyName = null)
         {
             Form.stbcSupplier.Enabled = CreationMode;
         }
@@ -355,7 +355,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// The trackings load only on the first visit to their tab. mpl keeps later tab switches
         /// from reloading them.
         /// </summary>
-        private void mqq()
+        private void LoadTrackingsOnce()
         {
             if (!mpl)
             {
@@ -379,7 +379,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// The documents load only once, on the first visit to their tab. AfterCancel resets mpm to
         /// force a reload.
         /// </summary>
-        private void mqs()
+        private void LoadDocumentsOnce()
         {
             if (!mpm)
             {
@@ -449,7 +449,7 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 mpn = false;
                 mpm = false;
-                mqs();
+                LoadDocumentsOnce();
             }
         }
 
@@ -477,7 +477,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         protected override Func<SaveResult> GetSaveFunction()
         {
-            return mqt;
+            return DoSaveCertificate;
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace Jalvavel.Forms.Plm.Stock
             System.Threading.Tasks.Task<bool> task = null;
 
             if (mpp != null)
-                task = new System.Threading.Tasks.Task<bool>(mqu);
+                task = new System.Threading.Tasks.Task<bool>(WaitForDocumentsSaved);
 
             return task;
         }
@@ -512,42 +512,42 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.HandleEvents();
 
-            Form.stbcCertificateType.EntitiesListRequired += mpw;
-            Form.tsGeneral.SelectedTabChanged += mpy;
-            Form.documentListControl1.DownloadDocumentRequired += mqe;
-            Form.documentListControl1.UploadDocumentRequired += mqf;
-            Form.stbcCountry.EntitiesListRequired += mpx;
-            Form.dgvTrackings.LoadingDataAuto += mqa;
-            Form.dgvTrackings.BeginLoadDataAuto += mpz;
-            Form.dgvTrackings.LoadDataAutoCompleted += mqb;
-            Form.documentListControl1.WorkCompleted += mqi;
-            Form.documentListControl1.LoadingDocumentsRequired += mqd;
-            Form.documentListControl1.SavingDocumentsRequired += mqj;
-            Form.documentListControl1.DocumentListChanged += mqg;
-            Form.stbcSupplier.EntitiesListRequired += mpv;
-            Form.dgvTrackings.CellDoubleClick += mqc;
-            Form.documentListControl1.BeforeStartWork += mqh;
+            Form.stbcCertificateType.EntitiesListRequired += stbcCertificateType_EntitiesListRequired;
+            Form.tsGeneral.SelectedTabChanged += tsGeneral_SelectedTabChanged;
+            Form.documentListControl1.DownloadDocumentRequired += documentListControl1_DownloadDocumentRequired;
+            Form.documentListControl1.UploadDocumentRequired += documentListControl1_UploadDocumentRequired;
+            Form.stbcCountry.EntitiesListRequired += stbcCountry_EntitiesListRequired;
+            Form.dgvTrackings.LoadingDataAuto += dgvTrackings_LoadingDataAuto;
+            Form.dgvTrackings.BeginLoadDataAuto += dgvTrackings_BeginLoadDataAuto;
+            Form.dgvTrackings.LoadDataAutoCompleted += dgvTrackings_LoadDataAutoCompleted;
+            Form.documentListControl1.WorkCompleted += documentListControl1_WorkCompleted;
+            Form.documentListControl1.LoadingDocumentsRequired += documentListControl1_LoadingDocumentsRequired;
+            Form.documentListControl1.SavingDocumentsRequired += documentListControl1_SavingDocumentsRequired;
+            Form.documentListControl1.DocumentListChanged += documentListControl1_DocumentListChanged;
+            Form.stbcSupplier.EntitiesListRequired += stbcSupplier_EntitiesListRequired;
+            Form.dgvTrackings.CellDoubleClick += dgvTrackings_CellDoubleClick;
+            Form.documentListControl1.BeforeStartWork += documentListControl1_BeforeStartWork;
         }
 
         protected override void UnhandleEvents()
         {
             base.UnhandleEvents();
 
-            Form.stbcCertificateType.EntitiesListRequired -= mpw;
-            Form.tsGeneral.SelectedTabChanged -= mpy;
-            Form.documentListControl1.DownloadDocumentRequired -= mqe;
-            Form.documentListControl1.UploadDocumentRequired -= mqf;
-            Form.stbcCountry.EntitiesListRequired -= mpx;
-            Form.dgvTrackings.LoadingDataAuto -= mqa;
-            Form.dgvTrackings.BeginLoadDataAuto -= mpz;
-            Form.dgvTrackings.LoadDataAutoCompleted -= mqb;
-            Form.documentListControl1.WorkCompleted -= mqi;
-            Form.documentListControl1.LoadingDocumentsRequired -= mqd;
-            Form.documentListControl1.SavingDocumentsRequired -= mqj;
-            Form.documentListControl1.DocumentListChanged -= mqg;
-            Form.stbcSupplier.EntitiesListRequired -= mpv;
-            Form.dgvTrackings.CellDoubleClick -= mqc;
-            Form.documentListControl1.BeforeStartWork -= mqh;
+            Form.stbcCertificateType.EntitiesListRequired -= stbcCertificateType_EntitiesListRequired;
+            Form.tsGeneral.SelectedTabChanged -= tsGeneral_SelectedTabChanged;
+            Form.documentListControl1.DownloadDocumentRequired -= documentListControl1_DownloadDocumentRequired;
+            Form.documentListControl1.UploadDocumentRequired -= documentListControl1_UploadDocumentRequired;
+            Form.stbcCountry.EntitiesListRequired -= stbcCountry_EntitiesListRequired;
+            Form.dgvTrackings.LoadingDataAuto -= dgvTrackings_LoadingDataAuto;
+            Form.dgvTrackings.BeginLoadDataAuto -= dgvTrackings_BeginLoadDataAuto;
+            Form.dgvTrackings.LoadDataAutoCompleted -= dgvTrackings_LoadDataAutoCompleted;
+            Form.documentListControl1.WorkCompleted -= documentListControl1_WorkCompleted;
+            Form.documentListControl1.LoadingDocumentsRequired -= documentListControl1_LoadingDocumentsRequired;
+            Form.documentListControl1.SavingDocumentsRequired -= documentListControl1_SavingDocumentsRequired;
+            Form.documentListControl1.DocumentListChanged -= documentListControl1_DocumentListChanged;
+            Form.stbcSupplier.EntitiesListRequired -= stbcSupplier_EntitiesListRequired;
+            Form.dgvTrackings.CellDoubleClick -= dgvTrackings_CellDoubleClick;
+            Form.documentListControl1.BeforeStartWork -= documentListControl1_BeforeStartWork;
         }
 
         protected override void New(IViewModelObjectBase entity1, string newEntityName)
@@ -587,7 +587,7 @@ namespace Jalvavel.Forms.Plm.Stock
             // line, so their document key is never set here.
             Form.documentListControl1.DocumentOriginKey1 = mpj.Id;
 
-            mqp();
+            RefreshSupplierEnabled();
 
             Form.documentListControl1.DocumentOrigin = DocumentOrigins.Certificate;
         }
@@ -600,7 +600,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.BeforeClose(e);
 
-            mqo();
+            DetachCertificateEvents();
 
             ClearDataBindings();
         }
@@ -614,8 +614,8 @@ namespace Jalvavel.Forms.Plm.Stock
             base.AfterOpenAndNew();
 
             Form.tiDocuments.Visible = mpk.EdmEnabled;
-            mqp();
-            mqn();
+            RefreshSupplierEnabled();
+            AttachCertificateEvents();
         }
 
         protected override void SetDataBindings()
@@ -639,7 +639,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// OnlyAddDocuments true. On failure it disposes the pending transaction scope and clears
         /// the document worker so no half-saved document state survives.
         /// </summary>
-        private SaveResult mqt()
+        private SaveResult DoSaveCertificate()
         {
             var ct = mpj.ModelObject as CertificateDto;
 
@@ -677,9 +677,9 @@ namespace Jalvavel.Forms.Plm.Stock
                 ElnoRa.MessageBox.Show(ex);
             }
 
-            // Releases mqj, which is blocked waiting for the saved certificate, so the document
+            // Releases documentListControl1_SavingDocumentsRequired, which is blocked waiting for the saved certificate, so the document
             // control can take the server's document list. This must happen on both success and
-            // failure, or mqj would sit until its 60 second timeout.
+            // failure, or documentListControl1_SavingDocumentsRequired would sit until its 60 second timeout.
             if (mpo != null && mpn)
                 mpo.Set();
 
@@ -692,12 +692,12 @@ namespace Jalvavel.Forms.Plm.Stock
         /// because the scope was created there. It returns false if the document save reported an
         /// error or did not complete in time.
         /// </summary>
-        private bool mqu()
+        private bool WaitForDocumentsSaved()
         {
             if (WaitHandle.WaitAny(new[] { mpp }, 600000) == WaitHandle.WaitTimeout)
                 mpr = new TimeoutException();
 
-            InvokeMethod((System.Windows.Forms.MethodInvoker)mqv);
+            InvokeMethod((System.Windows.Forms.MethodInvoker)CompleteTransactionScope);
 
             return mpr == null;
         }
@@ -706,7 +706,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// Disposing the scope without Complete rolls back the certificate and all documents
         /// together. This happens when the document save failed or its result never arrived.
         /// </summary>
-        private void mqv()
+        private void CompleteTransactionScope()
         {
             if (mps != null)
             {

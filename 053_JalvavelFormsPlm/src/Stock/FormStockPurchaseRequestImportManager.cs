@@ -81,13 +81,13 @@ namespace Jalvavel.Forms.Plm.Stock
             BuildStockColumns.PurchaseRequestDetailsImportSelection(Form.dgvSelection, oni.IsProductManagementEnabled, true, oni.DisplayUnit);
         }
 
-        private bool onq()
+        private bool IsAnyGridLoading()
         {
             // This is true while either grid is loading in the background.
             return Form.dgvPrq.EnableWaitAnim || Form.dgvPrqDetails.EnableWaitAnim;
         }
 
-        private ISortableBindingList onr()
+        private ISortableBindingList LoadPurchaseRequests()
         {
             PurchaseRequestViewModelList result = null;
 
@@ -117,7 +117,7 @@ namespace Jalvavel.Forms.Plm.Stock
             return result ?? new PurchaseRequestViewModelList(false);
         }
 
-        private PurchaseRequestDetailViewModelList ont(int purId)
+        private PurchaseRequestDetailViewModelList GetCachedPurchaseRequestDetails(int purId)
         {
             PurchaseRequestDetailViewModelList result = null;
 
@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 if (result != null)
                 {
-                    // The cache is created on first use. onz and AfterSave treat a null cache as
+                    // The cache is created on first use. UnselectAllCachedDetails and AfterSave treat a null cache as
                     // having nothing to unselect.
                     onm ??= new Dictionary<int, PurchaseRequestDetailViewModelList>();
 
@@ -150,7 +150,7 @@ namespace Jalvavel.Forms.Plm.Stock
             return result;
         }
 
-        private ISortableBindingList onu()
+        private ISortableBindingList LoadPurchaseRequestDetails()
         {
             // An empty list is the fallback when there is no current request or the fetch fails,
             // so the details grid never receives null.
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 {
                     try
                     {
-                        result = ont(purchaseRequest.Id);
+                        result = GetCachedPurchaseRequestDetails(purchaseRequest.Id);
                     }
                     catch (Processes.Base.BackendApi.ApiException exc)
                     {
@@ -179,30 +179,30 @@ namespace Jalvavel.Forms.Plm.Stock
             return result;
         }
 
-        private void onv()
+        private void RefreshControlsEnabled()
         {
             // The ribbon tab and the selection toolbar stay enabled only while neither grid is
             // loading and no import has succeeded yet.
-            bool enabled = !onq() && !onn;
+            bool enabled = !IsAnyGridLoading() && !onn;
 
             Form.InvokeMethod((MethodInvoker)delegate
             {
                 RibbonToolPanel.TabEnabled = enabled;
 
-                onw(enabled);
+                EnableSelectionToolbar(enabled);
             });
         }
 
-        private void onw(bool enable)
+        private void EnableSelectionToolbar(bool enable)
         {
             Form.toolBarSelect.Enabled = enable;
         }
 
-        private void onx()
+        private void ReloadPurchaseRequestDetails()
         {
             // No reload is started while either grid is still loading, so the master and detail
             // loads never overlap.
-            if (!onq())
+            if (!IsAnyGridLoading())
                 Form.dgvPrqDetails.LoadDataAuto();
         }
 
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Stock
             }
         }
 
-        private void onz()
+        private void UnselectAllCachedDetails()
         {
             if (onm?.Count > 0)
             {
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm.Stock
             }
         }
 
-        private void ooa()
+        private void MarkSelectionImported()
         {
             // Every line in the selection is marked Done, and the bound grid is refreshed so the
             // new status shows without a reload.
@@ -257,29 +257,29 @@ namespace Jalvavel.Forms.Plm.Stock
             Form.bsPurchaseRequestDetails.ResetBindings(false);
         }
 
-        private void oob()
+        private void ReloadPurchaseRequests()
         {
-            if (!onq())
+            if (!IsAnyGridLoading())
                 Form.dgvPrq.LoadDataAuto();
         }
 
-        private void ooc(object sender, BeginLoadDataAutoEventArgs args)
+        private void dgvPrq_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs args)
         {
-            onv();
+            RefreshControlsEnabled();
 
             // The details are cleared while the request list reloads, so lines from a request that
             // may disappear are not shown.
             Form.bsPurchaseRequestDetails.DataSource = null;
         }
 
-        private void ood(object sender, LoadingDataAutoEventArgs args)
+        private void dgvPrq_LoadingDataAuto(object sender, LoadingDataAutoEventArgs args)
         {
-            ISortableBindingList dataList = onr();
+            ISortableBindingList dataList = LoadPurchaseRequests();
 
             args.DataSource = dataList;
         }
 
-        private void ooe(object sender, LoadDataAutoCompletedEventArgs args)
+        private void dgvPrq_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs args)
         {
             if (args.Error != null)
                 ElnoRa.Data.MessageBox.Show(args.Error);
@@ -293,31 +293,31 @@ namespace Jalvavel.Forms.Plm.Stock
                 // After the request list reloads, the details of the request that is now current
                 // are loaded.
                 if (Form.bsPurchaseRequest.Current != null)
-                    onx();
+                    ReloadPurchaseRequestDetails();
             }
 
-            onv();
+            RefreshControlsEnabled();
         }
 
-        private void oof(object sender, BeginLoadDataAutoEventArgs args)
+        private void dgvPrqDetails_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs args)
         {
             // The handler is detached from the old detail list before the reload. Otherwise ticks
-            // on a list that is no longer shown could still change the selection. ooh attaches it
+            // on a list that is no longer shown could still change the selection. dgvPrqDetails_LoadDataAutoCompleted attaches it
             // to the new list.
             if (onk != null)
-                onk.ListChanged -= ooi;
+                onk.ListChanged -= PurchaseRequestDetails_ListChanged;
 
-            onv();
+            RefreshControlsEnabled();
         }
 
-        private void oog(object sender, LoadingDataAutoEventArgs args)
+        private void dgvPrqDetails_LoadingDataAuto(object sender, LoadingDataAutoEventArgs args)
         {
-            ISortableBindingList dataList = onu();
+            ISortableBindingList dataList = LoadPurchaseRequestDetails();
 
             args.DataSource = dataList;
         }
 
-        private void ooh(object sender, LoadDataAutoCompletedEventArgs args)
+        private void dgvPrqDetails_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs args)
         {
             if (args.Error != null)
                 ElnoRa.Data.MessageBox.Show(args.Error);
@@ -328,15 +328,15 @@ namespace Jalvavel.Forms.Plm.Stock
                 Form.bsPurchaseRequestDetails.ResetCurrentItem();
 
             if (onk != null)
-                onk.ListChanged += ooi;
+                onk.ListChanged += PurchaseRequestDetails_ListChanged;
 
-            onv();
+            RefreshControlsEnabled();
         }
 
-        private void ooi(object sender, ListChangedEventArgs args)
+        private void PurchaseRequestDetails_ListChanged(object sender, ListChangedEventArgs args)
         {
             // Once an import has succeeded, the form is locked. Tick changes made after that,
-            // including the resets from onz, must not add or remove lines in the selection list.
+            // including the resets from UnselectAllCachedDetails, must not add or remove lines in the selection list.
             if (onn) return;
 
             if (args.ListChangedType == ListChangedType.ItemChanged)
@@ -348,35 +348,35 @@ namespace Jalvavel.Forms.Plm.Stock
             }
         }
 
-        private void ooj(object sender, EventArgs args)
+        private void bsPurchaseRequest_CurrentChanged(object sender, EventArgs args)
         {
-            onx();
+            ReloadPurchaseRequestDetails();
         }
 
-        private void ook(object sender, EventArgs args)
+        private void btnInvert_Click(object sender, EventArgs args)
         {
             if (onk != null)
                 onk.InvertAll();
         }
 
-        private void ool(object sender, EventArgs args)
+        private void btnUnSelect_Click(object sender, EventArgs args)
         {
             if (onk != null)
                 onk.UnselectAll();
         }
 
-        private void oom(object sender, EventArgs args)
+        private void btnSelect_Click(object sender, EventArgs args)
         {
             if (onk != null)
                 onk.SelectAll();
         }
 
-        private void oon(object sender, EventArgs args)
+        private void stockPurchaseRequestsStatusSelector_ValueChanged(object sender, EventArgs args)
         {
-            oob();
+            ReloadPurchaseRequests();
         }
 
-        private void ooo(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
+        private void stbcEmployee_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             // The employee list is requested with the Locked employee filter.
             var employees = oni.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, ZalneBex.Enums.ProjectManager.EmployeeFilter.Locked);
@@ -384,14 +384,14 @@ namespace Jalvavel.Forms.Plm.Stock
             args.Entities = Stock.ViewModels.EmployeeViewModelList.ToViewModelObjectList(employees, false);
         }
 
-        private void oop(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
+        private void stbcContract_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             var contracts = oni.StockMgrApiCaller.GetContractsList(CpyId, ZalneBex.Enums.ProjectManager.ContractExpandMode.None);
 
             args.Entities = ContractViewModelList.ToViewModelObjectList(contracts, false);
         }
 
-        private void ooq(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
+        private void stbcProject_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             // Only projects with the Working status are offered.
             var projects = oni.StockMgrApiCaller.GetProjectsList(CpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.AnyActive);
@@ -399,14 +399,14 @@ namespace Jalvavel.Forms.Plm.Stock
             args.Entities = ProjectViewModelList.ToViewModelObjectList(projects, false);
         }
 
-        private void oor(object sender, PropertyChangedEventArgs args)
+        private void stbcContract_PropertyChanged(object sender, PropertyChangedEventArgs args)
         {
-            oob();
+            ReloadPurchaseRequests();
         }
 
-        private void oos(object sender, PropertyChangedEventArgs args)
+        private void stbcProject_PropertyChanged(object sender, PropertyChangedEventArgs args)
         {
-            oob();
+            ReloadPurchaseRequests();
         }
 
         protected override void BeforeSave(CancelEventArgs e)
@@ -513,7 +513,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // The first load runs after the filters are set, so it already uses the document's
             // contract or project.
-            oob();
+            ReloadPurchaseRequests();
         }
 
         protected override bool DoSave()
@@ -566,15 +566,15 @@ namespace Jalvavel.Forms.Plm.Stock
 
                     onn = true;
 
-                    onz();
+                    UnselectAllCachedDetails();
 
-                    ooa();
+                    MarkSelectionImported();
                 }
 
                 // If the back end cleared any purchase requests, the request list is reloaded so
                 // they drop out of the filter.
                 if ((ono.ClearedPurchaseRequest?.Length ?? 0) > 0)
-                    oob();
+                    ReloadPurchaseRequests();
             }
 
             if (onp != null)
@@ -589,7 +589,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                     onn = true;
 
-                    onz();
+                    UnselectAllCachedDetails();
 
                     Form.dgvPrqDetails.ReadOnly = true;
 
@@ -597,13 +597,13 @@ namespace Jalvavel.Forms.Plm.Stock
 
                     Form.toolBarSelect.Enabled = false;
 
-                    ooa();
+                    MarkSelectionImported();
                 }
 
                 // If any purchase requests were cleared by the price-enquiry import, the request
                 // list is reloaded in the same way.
                 if ((onp.ClearedPurchaseRequest?.Length ?? 0) > 0)
-                    oob();
+                    ReloadPurchaseRequests();
             }
         }
 
@@ -614,59 +614,59 @@ namespace Jalvavel.Forms.Plm.Stock
             // On cancel, the selection is emptied and every cached list is unticked, so the grids
             // and onl agree again.
             onl.Clear();
-            onz();
+            UnselectAllCachedDetails();
         }
 
         protected override void HandleEvents()
         {
             base.HandleEvents();
 
-            Form.dgvPrq.BeginLoadDataAuto += ooc;
-            Form.dgvPrq.LoadingDataAuto += ood;
-            Form.dgvPrq.LoadDataAutoCompleted += ooe;
+            Form.dgvPrq.BeginLoadDataAuto += dgvPrq_BeginLoadDataAuto;
+            Form.dgvPrq.LoadingDataAuto += dgvPrq_LoadingDataAuto;
+            Form.dgvPrq.LoadDataAutoCompleted += dgvPrq_LoadDataAutoCompleted;
 
-            Form.bsPurchaseRequest.CurrentChanged += ooj;
+            Form.bsPurchaseRequest.CurrentChanged += bsPurchaseRequest_CurrentChanged;
 
-            Form.dgvPrqDetails.BeginLoadDataAuto += oof;
-            Form.dgvPrqDetails.LoadingDataAuto += oog;
-            Form.dgvPrqDetails.LoadDataAutoCompleted += ooh;
+            Form.dgvPrqDetails.BeginLoadDataAuto += dgvPrqDetails_BeginLoadDataAuto;
+            Form.dgvPrqDetails.LoadingDataAuto += dgvPrqDetails_LoadingDataAuto;
+            Form.dgvPrqDetails.LoadDataAutoCompleted += dgvPrqDetails_LoadDataAutoCompleted;
 
-            Form.stockPurchaseRequestsStatusSelector.ValueChanged += oon;
+            Form.stockPurchaseRequestsStatusSelector.ValueChanged += stockPurchaseRequestsStatusSelector_ValueChanged;
 
-            Form.btnInvert.Click += ook;
-            Form.btnUnSelect.Click += ool;
-            Form.btnSelect.Click += oom;
+            Form.btnInvert.Click += btnInvert_Click;
+            Form.btnUnSelect.Click += btnUnSelect_Click;
+            Form.btnSelect.Click += btnSelect_Click;
 
-            Form.stbcContract.PropertyChanged += oor;
-            Form.stbcProject.PropertyChanged += oos;
+            Form.stbcContract.PropertyChanged += stbcContract_PropertyChanged;
+            Form.stbcProject.PropertyChanged += stbcProject_PropertyChanged;
 
-            Form.stbcEmployee.EntitiesListRequired += ooo;
-            Form.stbcContract.EntitiesListRequired += oop;
-            Form.stbcProject.EntitiesListRequired += ooq;
+            Form.stbcEmployee.EntitiesListRequired += stbcEmployee_EntitiesListRequired;
+            Form.stbcContract.EntitiesListRequired += stbcContract_EntitiesListRequired;
+            Form.stbcProject.EntitiesListRequired += stbcProject_EntitiesListRequired;
         }
 
         protected override void UnhandleEvents()
         {
             base.UnhandleEvents();
 
-            Form.dgvPrq.BeginLoadDataAuto -= ooc;
-            Form.dgvPrq.LoadingDataAuto -= ood;
-            Form.dgvPrq.LoadDataAutoCompleted -= ooe;
+            Form.dgvPrq.BeginLoadDataAuto -= dgvPrq_BeginLoadDataAuto;
+            Form.dgvPrq.LoadingDataAuto -= dgvPrq_LoadingDataAuto;
+            Form.dgvPrq.LoadDataAutoCompleted -= dgvPrq_LoadDataAutoCompleted;
 
-            Form.bsPurchaseRequest.CurrentItemChanged -= ooj;
+            Form.bsPurchaseRequest.CurrentItemChanged -= bsPurchaseRequest_CurrentChanged;
 
-            Form.stockPurchaseRequestsStatusSelector.ValueChanged -= oon;
+            Form.stockPurchaseRequestsStatusSelector.ValueChanged -= stockPurchaseRequestsStatusSelector_ValueChanged;
 
-            Form.btnInvert.Click -= ook;
-            Form.btnUnSelect.Click -= ool;
-            Form.btnSelect.Click -= oom;
+            Form.btnInvert.Click -= btnInvert_Click;
+            Form.btnUnSelect.Click -= btnUnSelect_Click;
+            Form.btnSelect.Click -= btnSelect_Click;
 
-            Form.stbcContract.PropertyChanged -= oor;
-            Form.stbcProject.PropertyChanged -= oos;
+            Form.stbcContract.PropertyChanged -= stbcContract_PropertyChanged;
+            Form.stbcProject.PropertyChanged -= stbcProject_PropertyChanged;
 
-            Form.stbcEmployee.EntitiesListRequired -= ooo;
-            Form.stbcContract.EntitiesListRequired -= oop;
-            Form.stbcProject.EntitiesListRequired -= ooq;
+            Form.stbcEmployee.EntitiesListRequired -= stbcEmployee_EntitiesListRequired;
+            Form.stbcContract.EntitiesListRequired -= stbcContract_EntitiesListRequired;
+            Form.stbcProject.EntitiesListRequired -= stbcProject_EntitiesListRequired;
         }
     }
 }
