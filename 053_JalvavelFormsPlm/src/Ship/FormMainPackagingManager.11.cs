@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // PackageControl can rewrite rows without triggering per-cell reactions. The menu
                 // is disabled while it runs.
                 SuspendBindingNormeLinBase = true;
-                _packageTable.RowDataColumnChange -= rsj;
+                _packageTable.RowDataColumnChange -= PackageTable_RowDataColumnChange;
                 ControlMenuSPageLevel(false);
                 PackageControl packageControl = new PackageControl(_currentElement.ID)
                 {

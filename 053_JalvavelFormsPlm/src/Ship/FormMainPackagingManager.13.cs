@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				if (_scanDockPanel == null)
 				{
 					_scanDockPanel = spDockingExtenderProperties.DockPanel;
-					_scanDockPanel.VisibilityChanged += this.rsz;
+					_scanDockPanel.VisibilityChanged += this.ScanDockPanel_VisibilityChanged;
 				}
 			}
 		}

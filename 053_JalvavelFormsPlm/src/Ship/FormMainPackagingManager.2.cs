@@ -44,18 +44,18 @@ namespace Jalvavel.Forms.Plm.Ship
 
       // Background workers raise DoWork on a pool thread and RunWorkerCompleted on the thread that
       // started them, so control access belongs in the completed handlers only.
-      form.bgwStateString.DoWork += this.rsq;
-      form.bgwStateString.RunWorkerCompleted += this.rss;
+      form.bgwStateString.DoWork += this.bgwStateString_DoWork;
+      form.bgwStateString.RunWorkerCompleted += this.bgwStateString_RunWorkerCompleted;
 
-      form.shipExplorer.BeginLoad += this.rsx;
-      form.shipExplorer.SelectionChanged += this.rsw;
+      form.shipExplorer.BeginLoad += this.shipExplorer_BeginLoad;
+      form.shipExplorer.SelectionChanged += this.OnShipExplorerNodeSelected;
       // A double click on a tree node goes through the same path as a selection change, so both
       // gestures load the same content.
-      form.shipExplorer.NodeDoubleClick += this.rsw;
-      form.shipExplorer.EndLoad += this.rsy;
+      form.shipExplorer.NodeDoubleClick += this.OnShipExplorerNodeSelected;
+      form.shipExplorer.EndLoad += this.shipExplorer_EndLoad;
 
-      form.bgwTreeSelection.DoWork += this.rst;
-      form.bgwTreeSelection.RunWorkerCompleted += this.rsu;
+      form.bgwTreeSelection.DoWork += this.bgwTreeSelection_DoWork;
+      form.bgwTreeSelection.RunWorkerCompleted += this.bgwTreeSelection_RunWorkerCompleted;
 
       // Parts, composition and assemblies share one Enter handler, while packages has its own; a
       // change to the shared handler affects all three grids.
@@ -142,9 +142,9 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvPackages.LoadDataAutoCompleted += this.LoadPackagesCompleted;
 
 
-      form.dgvParts.BeginLoadDataAuto += this.rsg;
-      form.dgvParts.LoadingDataAuto += this.rsh;
-      form.dgvParts.LoadDataAutoCompleted += this.rsi;
+      form.dgvParts.BeginLoadDataAuto += this.dgvParts_BeginLoadDataAuto;
+      form.dgvParts.LoadingDataAuto += this.dgvParts_LoadingDataAuto;
+      form.dgvParts.LoadDataAutoCompleted += this.dgvParts_LoadDataAutoCompleted;
       form.dgvParts.CellFormatting += this.FmFormatting;
       form.dgvParts.Load += this.btnProduction_CheckedChangedParts;
       form.dgvParts.CurrentRowChanged += this.PositionChanged_PartPackageDetTable;
@@ -167,13 +167,13 @@ namespace Jalvavel.Forms.Plm.Ship
 
       // Current-item changes on the binding sources fire on any position or value change, so their
       // handlers run again when the underlying lists are reloaded.
-      form.bsFabJobTable.CurrentItemChanged += this.rsm;
+      form.bsFabJobTable.CurrentItemChanged += this.bsFabJobTable_CurrentItemChanged;
 
-      form.bsPackageTable.CurrentItemChanged += this.rsn;
-      form.bsPackageDetTable.CurrentItemChanged += this.rso;
+      form.bsPackageTable.CurrentItemChanged += this.bsPackageTable_CurrentItemChanged;
+      form.bsPackageDetTable.CurrentItemChanged += this.bsPackageDetTable_CurrentItemChanged;
 
 
-      form.bsProject.CurrentItemChanged += this.rsl;
+      form.bsProject.CurrentItemChanged += this.bsProject_CurrentItemChanged;
 
       form.projectMgrStateFilterSelector.ValueChanged += Plm_ProjectMgrStateFilterChanged;
 
@@ -229,15 +229,15 @@ namespace Jalvavel.Forms.Plm.Ship
       form.tsBtnSave.EnabledChanged -= this.RefreshControls;
 
 
-      form.bgwStateString.DoWork -= this.rsq;
-      form.bgwStateString.RunWorkerCompleted -= this.rss;
+      form.bgwStateString.DoWork -= this.bgwStateString_DoWork;
+      form.bgwStateString.RunWorkerCompleted -= this.bgwStateString_RunWorkerCompleted;
 
-      form.shipExplorer.SelectionChanged -= this.rsw;
-      form.shipExplorer.NodeDoubleClick -= this.rsw;
-      form.shipExplorer.EndLoad -= this.rsy;
+      form.shipExplorer.SelectionChanged -= this.OnShipExplorerNodeSelected;
+      form.shipExplorer.NodeDoubleClick -= this.OnShipExplorerNodeSelected;
+      form.shipExplorer.EndLoad -= this.shipExplorer_EndLoad;
 
-      form.bgwTreeSelection.DoWork -= this.rst;
-      form.bgwTreeSelection.RunWorkerCompleted -= this.rsu;
+      form.bgwTreeSelection.DoWork -= this.bgwTreeSelection_DoWork;
+      form.bgwTreeSelection.RunWorkerCompleted -= this.bgwTreeSelection_RunWorkerCompleted;
 
       form.dgvParts.DataGridViewKeyPressEnter -= this.FmValidateAction;
       form.dgvComposition.DataGridViewKeyPressEnter -= this.FmValidateAction;
@@ -305,9 +305,9 @@ namespace Jalvavel.Forms.Plm.Ship
       form.dgvPackages.LoadDataAutoCompleted -= this.LoadPackagesCompleted;
 
 
-      form.dgvParts.BeginLoadDataAuto -= this.rsg;
-      form.dgvParts.LoadingDataAuto -= this.rsh;
-      form.dgvParts.LoadDataAutoCompleted -= this.rsi;
+      form.dgvParts.BeginLoadDataAuto -= this.dgvParts_BeginLoadDataAuto;
+      form.dgvParts.LoadingDataAuto -= this.dgvParts_LoadingDataAuto;
+      form.dgvParts.LoadDataAutoCompleted -= this.dgvParts_LoadDataAutoCompleted;
       form.dgvParts.CellFormatting -= this.FmFormatting;
       form.dgvParts.Load -= this.btnProduction_CheckedChangedParts;
       form.dgvParts.CurrentRowChanged -= this.PositionChanged_PartPackageDetTable;
@@ -326,13 +326,13 @@ namespace Jalvavel.Forms.Plm.Ship
 
       form.btnBarCodeInput.Click -= this.BtnBarCodeInput_Click;
 
-      form.bsFabJobTable.CurrentItemChanged -= this.rsm;
+      form.bsFabJobTable.CurrentItemChanged -= this.bsFabJobTable_CurrentItemChanged;
 
-      form.bsPackageTable.CurrentItemChanged -= this.rsn;
-      form.bsPackageDetTable.CurrentItemChanged -= this.rso;
+      form.bsPackageTable.CurrentItemChanged -= this.bsPackageTable_CurrentItemChanged;
+      form.bsPackageDetTable.CurrentItemChanged -= this.bsPackageDetTable_CurrentItemChanged;
 
 
-      form.bsProject.CurrentItemChanged -= this.rsl;
+      form.bsProject.CurrentItemChanged -= this.bsProject_CurrentItemChanged;
 
       form.projectMgrStateFilterSelector.ValueChanged -= Plm_ProjectMgrStateFilterChanged;
 

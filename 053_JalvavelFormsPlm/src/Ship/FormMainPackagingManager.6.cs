@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			isPackagesChanged = true;
 			if (_packageTable != null)
 			{
-				_packageTable.RowDataColumnChange -= rsj;
+				_packageTable.RowDataColumnChange -= PackageTable_RowDataColumnChange;
 				SpDatabase.Remove(_packageTable);
 			}
 			UpdateMainPackages();
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (_packageTable != null)
 			{
 				SpDatabase.Add(_packageTable);
-				_packageTable.RowDataColumnChange += rsj;
+				_packageTable.RowDataColumnChange += PackageTable_RowDataColumnChange;
 			}
 
 			// An explicit pkgId takes precedence and is cleared after use. Otherwise the cached
@@ -223,7 +223,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			isPackagesChanged = true;
 			if (_packageDetTable != null)
 			{
-				_packageDetTable.OnBeforeDeleteRow -= rsk;
+				_packageDetTable.OnBeforeDeleteRow -= PackageDetTable_OnBeforeDeleteRow;
 				SpDatabase.Remove(_packageDetTable);
 			}
 			
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (_packageDetTable != null)
 			{
 				SpDatabase.Add(_packageDetTable);
-				_packageDetTable.OnBeforeDeleteRow += rsk;
+				_packageDetTable.OnBeforeDeleteRow += PackageDetTable_OnBeforeDeleteRow;
 				if (Form.btnProduction.Checked == true && _progressMonitor != null)
 				{
 					_progressMonitor.SetProgress(_packageDetTable);

@@ -24,10 +24,10 @@ namespace Jalvavel.Forms.Plm.Ship
     public partial class FormMainPackagingManager : FormStandardManager<FormMainPackaging>
     {
         /// <summary>
-        /// The table is taken out of SpDatabase for the duration of the load and added back in rsi;
-        /// rnn and rnp stay true until then, which makes rsl ignore project changes meanwhile.
+        /// The table is taken out of SpDatabase for the duration of the load and added back in dgvParts_LoadDataAutoCompleted;
+        /// rnn and rnp stay true until then, which makes bsProject_CurrentItemChanged ignore project changes meanwhile.
         /// </summary>
-        private void rsg(object sender, BeginLoadDataAutoEventArgs e)
+        private void dgvParts_BeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
         {
             SOLVEVAN_Table spTable = getCurrentComponentView();
             if (spTable != null)
@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.refreshForm();
         }
 
-        private void rsh(object sender, LoadingDataAutoEventArgs e)
+        private void dgvParts_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
         {
             PackageComponentView_Table dataSource = null;
 
@@ -99,7 +99,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// Re-adds the loaded table, reapplies its filter and, in production mode, feeds its rows
         /// to the progress display before clearing the loading flags.
         /// </summary>
-        private void rsi(object sender, LoadDataAutoCompletedEventArgs e)
+        private void dgvParts_LoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
             SOLVEVAN_Table spTable = getCurrentComponentView();
             if (spTable != null)
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.changeShipPartPanelSize();
         }
 
-        private void rsj(object sender, DataColumnChangeEventArgs e)
+        private void PackageTable_RowDataColumnChange(object sender, DataColumnChangeEventArgs e)
         {
             // Only a change to WS_ID triggers a refresh; other column edits are ignored here.
             if (e.Column.ColumnName.ToUpperInvariant() == "WS_ID")
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// A deleted composition row is handed to rvn with the current package; failures are only
         /// written to the console and do not reach the caller.
         /// </summary>
-        private void rsk(object sender, SPDeleteRowEventArgs e)
+        private void PackageDetTable_OnBeforeDeleteRow(object sender, SPDeleteRowEventArgs e)
         {
             try
             {
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
         }
 
-        private void rsl(object sender, EventArgs e)
+        private void bsProject_CurrentItemChanged(object sender, EventArgs e)
         {
             if (this._fillRowInfo)
             {
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
         }
 
-        private void rsm(object sender, EventArgs e)
+        private void bsFabJobTable_CurrentItemChanged(object sender, EventArgs e)
         {
             Element element = this._currentElement.Clone();
             int mefId = -1;
@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
         }
 
-        private void rsn(object sender, EventArgs e)
+        private void bsPackageTable_CurrentItemChanged(object sender, EventArgs e)
         {
             if (this.form.dgvPackages.IsProcessing)
             {
@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.CurrentPackageRowChanged(this.form.bsPackageTable.Current as Package_Row);
         }
 
-        private void rso(object sender, EventArgs e)
+        private void bsPackageDetTable_CurrentItemChanged(object sender, EventArgs e)
         {
             if (!this.form.dgvComposition.IsProcessing)
             {
@@ -235,31 +235,31 @@ namespace Jalvavel.Forms.Plm.Ship
             this._currentPackageDetRow = null;
         }
 
-        private void rsq(object sender, DoWorkEventArgs e)
+        private void bgwStateString_DoWork(object sender, DoWorkEventArgs e)
         {
             e.Result = this.getWeightStatusText();
         }
 
-        private void rss(object sender, RunWorkerCompletedEventArgs e)
+        private void bgwStateString_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             base.SetStateString((string)e.Result);
         }
 
         /// <summary>
-        /// Runs on the worker thread but does all its work through Invoke, so rsv touches the
-        /// controls on the UI thread; the args come back as the result for rsu.
+        /// Runs on the worker thread but does all its work through Invoke, so ApplyTreeSelection touches the
+        /// controls on the UI thread; the args come back as the result for bgwTreeSelection_RunWorkerCompleted.
         /// </summary>
-        private void rst(object sender, DoWorkEventArgs e)
+        private void bgwTreeSelection_DoWork(object sender, DoWorkEventArgs e)
         {
             NodeShipExplorerEventArgs nodeShipExplorerEventArgs = e.Argument as NodeShipExplorerEventArgs;
-            this.form.Invoke(new Action<NodeShipExplorerEventArgs>(this.rsv), new object[]
+            this.form.Invoke(new Action<NodeShipExplorerEventArgs>(this.ApplyTreeSelection), new object[]
             {
                 nodeShipExplorerEventArgs
             });
             e.Result = nodeShipExplorerEventArgs;
         }
 
-        private void rsu(object sender, RunWorkerCompletedEventArgs e)
+        private void bgwTreeSelection_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             NodeShipExplorerEventArgs nodeShipExplorerEventArgs = e.Result as NodeShipExplorerEventArgs;
             // Only a double click on a package node goes further, opening or refreshing the
@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
         }
 
-        private void rsv(NodeShipExplorerEventArgs args)
+        private void ApplyTreeSelection(NodeShipExplorerEventArgs args)
         {
             // The site id is reset on every tree selection and set again only for a site node.
             this._lastPosition = 0;
@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
         }
 
-        private void rsw(object sender, NodeShipExplorerEventArgs e)
+        private void OnShipExplorerNodeSelected(object sender, NodeShipExplorerEventArgs e)
         {
             // A new tree selection is dropped, not queued, while the worker is busy or the ror
             // thread is still alive.
@@ -334,13 +334,13 @@ namespace Jalvavel.Forms.Plm.Ship
             }
         }
 
-        private void rsx(object sender, EventArgs e)
+        private void shipExplorer_BeginLoad(object sender, EventArgs e)
         {
             this._previewFlag = true;
             this.refreshButton();
         }
 
-        private void rsy(object sender, EventArgs e)
+        private void shipExplorer_EndLoad(object sender, EventArgs e)
         {
             string name = null;
             if (this.form.shipExplorer.RootNode != null && this.form.shipExplorer.RootNode.Nodes.Count > 0)
@@ -374,7 +374,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.refreshButton();
         }
 
-        private void rsz(object sender, EventArgs e)
+        private void ScanDockPanel_VisibilityChanged(object sender, EventArgs e)
         {
             // Shown panel: start tree loading unless already loading. Hidden panel: cancel is
             // called only when a load is in progress.

@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             SuspendBindingNormeLinBase = false;
             if (_packageTable != null)
-                _packageTable.RowDataColumnChange += rsj;
+                _packageTable.RowDataColumnChange += PackageTable_RowDataColumnChange;
             ControlMenuSPageLevel(true);
         }
 

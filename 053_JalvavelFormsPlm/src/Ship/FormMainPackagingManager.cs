@@ -326,7 +326,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The handler is removed so the dock panel no longer calls back into a closed
                 // form.
                 if (this._scanDockPanel != null)
-                    this._scanDockPanel.VisibilityChanged -= rsz;
+                    this._scanDockPanel.VisibilityChanged -= ScanDockPanel_VisibilityChanged;
 
                 SaveCameraPosition();
 
