@@ -52,11 +52,11 @@ namespace Jalvavel.Forms.Data
                         break;
                     case Refresh3DServiceParams _:
                         SelectContractTab(ServiceContractType.Refresh3DContract);
-                        ui();
+                        ShowRefresh3DParameters();
                         break;
                     case FeedbackServiceParams _:
                         SelectContractTab(ServiceContractType.FeedbackContract);
-                        uk();
+                        ShowFeedbackParameters();
                         break;
                     case MaintenancePlanServiceParams _:
                         SelectContractTab(ServiceContractType.MaintenancePlanContract);

@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Data
                         {
                             nodes.Nodes[0].Enabled = true;
                         }
-                        this.sz(nodes);
+                        this.CheckFullyCheckedParents(nodes);
                         num1++;
                     }
                 }

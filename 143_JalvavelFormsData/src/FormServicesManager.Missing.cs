@@ -143,12 +143,12 @@ namespace Jalvavel.Forms.Data
         #region Routines
 
         /// <summary>Refresh-3D parameters carry only the shared fields, which ShowParameters has shown.</summary>
-        private void ui()
+        private void ShowRefresh3DParameters()
         {
         }
 
         /// <summary>Shows the feedback service's proxy account.</summary>
-        private void uk()
+        private void ShowFeedbackParameters()
         {
             if (qs is FeedbackServiceParams feedbackParams)
             {
@@ -259,7 +259,7 @@ namespace Jalvavel.Forms.Data
         /// After a link node is checked on load, its parents are checked when all their children are (as a check by the user
         /// does), without the user's side effects on the cells.
         /// </summary>
-        private void sz(Node node)
+        private void CheckFullyCheckedParents(Node node)
         {
             Node parent = node.Parent;
             while (parent != null && parent.Nodes.Cast<Node>().All(n => n.Checked))

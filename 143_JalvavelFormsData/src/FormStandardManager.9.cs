@@ -404,11 +404,11 @@ namespace Jalvavel.Forms.Data
 
                 private void ClearAndOpenNew()
                 {
-                        // SpDatabase is cleared before BeforeOpenAndNew runs, so that hook and ahw
+                        // SpDatabase is cleared before BeforeOpenAndNew runs, so that hook and OpenOrCreateRecord
                         // start from empty data.
                         SpDatabase.Clear();
                         this.BeforeOpenAndNew();
-                        this.ahw();
+                        this.OpenOrCreateRecord();
                 }
 
                 #endregion

@@ -349,7 +349,7 @@ namespace Jalvavel.Forms.Data
         /// Opens or creates the record from the keys picked: a new key creates it under the name typed (with the
         /// first key's id when there are two keys), another opens it by its key ids.
         /// </summary>
-        private void ahw()
+        private void OpenOrCreateRecord()
         {
             if (adq)
             {

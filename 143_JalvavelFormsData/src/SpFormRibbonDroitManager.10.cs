@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Data
             this.ApplyLangue();
             Param_Factory.SaveDataBaseParamInIniFileLocal();
             this.aqs();
-            this.arh();
+            this.UpdateReleaseNoteButton();
         }
 
         /// <summary>

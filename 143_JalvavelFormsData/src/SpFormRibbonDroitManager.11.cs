@@ -126,9 +126,9 @@ namespace Jalvavel.Forms.Data
 			frmMessage.Display(mtpId, mgpId, conversationID, message, messageContents, routeReply, false);
 			frmMessage.Form.Focus();
 			// The handler is detached before being added, so a composer form reused across several
-			// calls has aru attached only once.
-			frmMessage.Form.FormClosed -= aru;
-			frmMessage.Form.FormClosed += aru;
+			// calls has frmMessage_FormClosed attached only once.
+			frmMessage.Form.FormClosed -= frmMessage_FormClosed;
+			frmMessage.Form.FormClosed += frmMessage_FormClosed;
 		}
 
 		/// <summary>
@@ -166,8 +166,8 @@ namespace Jalvavel.Forms.Data
 			{
 				frmMessage.Form.Hide();
 			}
-			frmDialogMessage.Form.FormClosed -= arv;
-			frmDialogMessage.Form.FormClosed += arv;
+			frmDialogMessage.Form.FormClosed -= frmDialogMessage_FormClosed;
+			frmDialogMessage.Form.FormClosed += frmDialogMessage_FormClosed;
 		}
 
 		protected override void Trad()
@@ -252,8 +252,8 @@ namespace Jalvavel.Forms.Data
 			base.Form.pnlSpInfo.UpdateData();
 			base.Form.pnlMessage.UpdateData(UpdateDataMode.Refresh);
 			base.Form.SuspendLayout();
-			arf();
-			arg();
+			UpdateSidePanelsVisibility();
+			UpdateComBarAndWarningVisibility();
 			ControlExtender.LayoutRibbonsControl(base.Form.ribbonControl);
 			InitDatabaseConfiguration();
 			SnitchLicence();

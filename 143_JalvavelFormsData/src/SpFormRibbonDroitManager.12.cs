@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Data
       return !ModuleManager.Manager.HaveModule(Features.SectionNestingLight) || !ModuleManager.Manager.HaveModule(Features.ProjectManager) && !ModuleManager.Manager.HaveModule(Features.SectionNesting) && !ModuleManager.Manager.HaveModule(Features.ManualSectionNesting);
     }
 
-    private void are(object sender, CancelEventArgs e)
+    private void _updatechecker_FormUpdateOpening(object sender, CancelEventArgs e)
     {
       if (this.currentManagedForm == null)
         return;
@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Data
       e.Cancel = !this.currentManagedForm.Dispose();
     }
 
-    private void arf()
+    private void UpdateSidePanelsVisibility()
     {
       // Visibility is recomputed from scratch on every call, so repeated calls from the panel
       // events are harmless.
@@ -70,16 +70,16 @@ namespace Jalvavel.Forms.Data
         this.Form.pnlSpInfoLarge.Suspend();
     }
 
-    private void arg()
+    private void UpdateComBarAndWarningVisibility()
     {
-      this.arh();
+      this.UpdateReleaseNoteButton();
       this.Form.barCom.Visible = this.currentManagedForm == null;
       // The warning label reuses its Tag as a stored flag. A missing or non-boolean Tag counts as
       // false.
       this.Form.lbWarningSPRegistry.Visible = this.currentManagedForm == null && this.Form.lbWarningSPRegistry.Tag.ToBoolean(false);
     }
 
-    private void arh()
+    private void UpdateReleaseNoteButton()
     {
       // Refreshes the release note file before reading availability, so the button reflects the
       // current file.
@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Data
       ((BaseItem) this.Form.btnReleaseNote).Visible = this.releaseNoteManager.ReleaseNoteAvailable;
     }
 
-    private void ari()
+    private void HideSidePanels()
     {
       this.Form.pnlSpInfo.Suspend();
       this.Form.pnlSpInfoLarge.Suspend();
@@ -95,7 +95,7 @@ namespace Jalvavel.Forms.Data
       ((Control) this.Form.pnlLeft).Visible = false;
     }
 
-    private void arj()
+    private void HideComBarAndWarning()
     {
       this.Form.lbWarningSPRegistry.Visible = false;
       this.Form.barCom.Visible = false;
@@ -112,7 +112,7 @@ namespace Jalvavel.Forms.Data
 
     private void pnlMessage_MessagesUpdated(object sender, EventArgs e)
     {
-      this.arf();
+      this.UpdateSidePanelsVisibility();
     }
 
     private void pnlSpInfo_CloseAsking(object sender, ImageGuidEventArgs e)
@@ -121,7 +121,7 @@ namespace Jalvavel.Forms.Data
       // refreshes the layout.
       if (ElnoRa.MessageBox.Show(Traduction.TradWord("Voulez vous vraiment supprimer cette information ?"), Traduction.TradWord("Suppression de l'information"), SP_Message_Image.question, MessageBoxButtons.YesNo) == DialogResult.No && this.ExcludedManager != null)
         this.ExcludedManager.AddExcluded(e.Guid);
-      this.arf();
+      this.UpdateSidePanelsVisibility();
     }
 
     private void pnlSpInfoLarge_OpenEditPanel(object sender, EventArgs e)
@@ -150,12 +150,12 @@ namespace Jalvavel.Forms.Data
 
     private void pnlSpInfoLarge_CloseCurrentImage(object sender, EventArgs e)
     {
-      this.arf();
+      this.UpdateSidePanelsVisibility();
     }
 
     private void pnlSpInfo_Loaded(object sender, EventArgs e)
     {
-      this.arf();
+      this.UpdateSidePanelsVisibility();
     }
 
     private void pnlSpInfo_UpdateSpInfoVersion(object sender, UpdateSpInfoVersionEventArgs e)
@@ -247,28 +247,28 @@ namespace Jalvavel.Forms.Data
       }
     }
 
-    private void aru(object sender, FormClosedEventArgs e)
+    private void frmMessage_FormClosed(object sender, FormClosedEventArgs e)
     {
       // Detaches this handler before dropping the reference, so a closed form does not keep the
       // manager alive or fire again.
       if (this.frmMessage != null)
-        ((Form) ((ObjectManager<FormMessageCreation>) this.frmMessage).Form).FormClosed -= new FormClosedEventHandler(this.aru);
+        ((Form) ((ObjectManager<FormMessageCreation>) this.frmMessage).Form).FormClosed -= new FormClosedEventHandler(this.frmMessage_FormClosed);
       this.frmMessage = null;
     }
 
-    private void arv(object sender, FormClosedEventArgs e)
+    private void frmDialogMessage_FormClosed(object sender, FormClosedEventArgs e)
     {
       if (this.frmDialogMessage != null)
-        ((Form) ((ObjectManager<FormMessageCreation>) this.frmDialogMessage).Form).FormClosed -= new FormClosedEventHandler(this.arv);
+        ((Form) ((ObjectManager<FormMessageCreation>) this.frmDialogMessage).Form).FormClosed -= new FormClosedEventHandler(this.frmDialogMessage_FormClosed);
       this.frmDialogMessage = null;
     }
 
-    private void arw()
+    private void RunInitEnvironnement()
     {
       this.InitEnvironnement();
     }
 
-    private bool arx(string pathToWrite)
+    private bool UpdateNationalReferentialPath(string pathToWrite)
     {
       // The follow-up step runs only when the path parameter was actually updated; the update
       // result is returned unchanged.
@@ -278,17 +278,17 @@ namespace Jalvavel.Forms.Data
       return flag;
     }
 
-    private void ary()
+    private void CloseAfterVersionCheckFailed()
     {
       this.Close();
     }
 
-    private void arz()
+    private void ActivateForm()
     {
       ((Form) this.Form).Activate();
     }
 
-    private void asa()
+    private void CloseAfterIdentificationFailed()
     {
       this.Close();
     }
@@ -314,12 +314,12 @@ namespace Jalvavel.Forms.Data
       this.aom(true);
     }
 
-    private void asf()
+    private void CloseAfterStartError()
     {
       this.Close();
     }
 
-    private string asg(bool showUpdatePath)
+    private string GetReferentialWarningText(bool showUpdatePath)
     {
       // Adds the update search link only when requested. The link's href "R" is what the click
       // handler receives.

@@ -111,12 +111,12 @@ namespace Jalvavel.Forms.Data
 			bool flag2 = this.frmMessage != null;
 			if (flag2)
 			{
-				this.frmMessage.Form.FormClosed -= this.aru;
+				this.frmMessage.Form.FormClosed -= this.frmMessage_FormClosed;
 			}
 			bool flag3 = this.frmDialogMessage != null;
 			if (flag3)
 			{
-				this.frmDialogMessage.Form.FormClosed -= this.arv;
+				this.frmDialogMessage.Form.FormClosed -= this.frmDialogMessage_FormClosed;
 			}
 			// Base disposal runs last, after all shared resources above have been released.
 			base.Dispose();
@@ -127,7 +127,7 @@ namespace Jalvavel.Forms.Data
 			// The update checker is created before aqh and aqg run and before base.Load, so its
 			// FormUpdateOpening handler is attached before any of them can raise it.
 			this._updatechecker = new UpdateChecker(base.Form);
-			this._updatechecker.FormUpdateOpening += this.are;
+			this._updatechecker.FormUpdateOpening += this._updatechecker_FormUpdateOpening;
 			this.aqh();
 			this.aqg();
 			base.Load();

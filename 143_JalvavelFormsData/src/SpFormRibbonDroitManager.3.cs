@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Data
 
 				e.StepString = ck.bhx(50571);
 
-				MultiThreading.InvokeMethod(new MethodInvoker(arw));
+				MultiThreading.InvokeMethod(new MethodInvoker(RunInitEnvironnement));
 
 				e.ProgressValue = 8;
 
@@ -94,7 +94,7 @@ namespace Jalvavel.Forms.Data
 
 				Variables.DbVersionBase = Param_Factory.ValeurParam(ck.bhx(54827), 0, ck.bhx(54906)).ToInt32(0);
 
-				Func<string, bool> checkLocation = new Func<string, bool>(arx);
+				Func<string, bool> checkLocation = new Func<string, bool>(UpdateNationalReferentialPath);
 
 				// A failed version check skips every remaining step, including licences and
 				// identification. The message differs depending on whether a process has been
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Data
 
 					e.ProgressBarVisible = false;
 
-					MultiThreading.InvokeMethod(new MethodInvoker(ary));
+					MultiThreading.InvokeMethod(new MethodInvoker(CloseAfterVersionCheckFailed));
 				}
 
 				else
@@ -228,7 +228,7 @@ namespace Jalvavel.Forms.Data
 
 					Param.UseSpecificDC = Param_Factory.ValeurParam(ck.bhx(56917), "").ToString().Trim();
 
-					MultiThreading.InvokeMethod(new MethodInvoker(arz));
+					MultiThreading.InvokeMethod(new MethodInvoker(ActivateForm));
 
 					// Identification runs on the splash screen's thread. A false result shows a
 					// message and stops the start-up without throwing.
@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Data
 
 						e.ProgressBarVisible = false;
 
-						MultiThreading.InvokeMethod(new MethodInvoker(asa));
+						MultiThreading.InvokeMethod(new MethodInvoker(CloseAfterIdentificationFailed));
 					}
 
 					else
@@ -432,7 +432,7 @@ namespace Jalvavel.Forms.Data
 			catch (Exception ex)
 			{
 				// A cancelled start is only logged, with no message. Licence conflicts and other
-				// errors are logged and shown to the user. asf then runs in every error case.
+				// errors are logged and shown to the user. CloseAfterStartError then runs in every error case.
 				if (ex is SpStartCanceledException)
 				{
 					Log.WriteLog(LogEventType.Error, ck.bhx(55409), ck.bhx(55432), "");
@@ -452,7 +452,7 @@ namespace Jalvavel.Forms.Data
 					e.ShowExceptionMessage(ex, false, null);
 				}
 
-				MultiThreading.InvokeMethod(new MethodInvoker(asf));
+				MultiThreading.InvokeMethod(new MethodInvoker(CloseAfterStartError));
 			}
 
 			// Reached on success, on failure and on early stops alike.
