@@ -123,8 +123,7 @@ namespace QuavoRio.ExportCAM3D
             // widths so assembly and part lines share one column layout. Each text field is padded
             // then cut to its width; the id is padded only, so it is never truncated. A null name,
             // phase, guid or error set through a property would throw here.
-            string text4 = $"{text}{' '}{phaseName.PadLeft(10, ' ').Substring(0, 10)}{' '}{assemblyName.PadLeft(20, ' ').Substring(0, 20)}{' '}{assemblyId.ToString().PadLeft(12, ' ')}{' '}{assemblyGuid.PadLeft(36, ' ').Substring(0, 36)}{' '}{string.Empty.PadLeft(20, ' ')}{' '}{string.Empty.PadLeft(12, ' ')}{' '}{string.Empty.PadLeft(36, ' ')}{' '}{string.Empty.PadLeft(20, ' ')}{' '}{string.Empty.PadLeft(15, ' ')}{' '}{text2}{' '}{GetTradStatus().PadLeft(25, ' ').Substring(0, 25)}{' '}{error.PadLeft(100, ' ').Substring(0, 100)}{Environment.NewLine}";
-            return text4;
+            return $"{text}{' '}{phaseName.PadLeft(10, ' ').Substring(0, 10)}{' '}{assemblyName.PadLeft(20, ' ').Substring(0, 20)}{' '}{assemblyId.ToString().PadLeft(12, ' ')}{' '}{assemblyGuid.PadLeft(36, ' ').Substring(0, 36)}{' '}{string.Empty.PadLeft(20, ' ')}{' '}{string.Empty.PadLeft(12, ' ')}{' '}{string.Empty.PadLeft(36, ' ')}{' '}{string.Empty.PadLeft(20, ' ')}{' '}{string.Empty.PadLeft(15, ' ')}{' '}{text2}{' '}{GetTradStatus().PadLeft(25, ' ').Substring(0, 25)}{' '}{error.PadLeft(100, ' ').Substring(0, 100)}{Environment.NewLine}";
         }
 
         /// <summary>

@@ -204,8 +204,7 @@ namespace QuavoRio.ExportCAM3D
             // assembly name 20, assembly id 12, assembly guid 36, part name 20, part id 12, part
             // guid 36, profile 20, length 15, time 17, status 25, error 100, separated by single
             // spaces. Setting any string property to null makes this throw.
-            string text8 = text + ' ' + phaseName.PadLeft(10, ' ').Substring(0, 10) + ' ' + text3 + ' ' + text2 + ' ' + assemblyGuid.PadLeft(36, ' ').Substring(0, 36) + ' ' + partName.PadLeft(20, ' ').Substring(0, 20) + ' ' + partId.ToString().PadLeft(12, ' ') + ' ' + partGuid.PadLeft(36, ' ').Substring(0, 36) + ' ' + text4 + ' ' + text5 + ' ' + text6 + ' ' + GetTradStatus().PadLeft(25, ' ').Substring(0, 25) + ' ' + error.PadLeft(100, ' ').Substring(0, 100) + Environment.NewLine;
-            return text8;
+            return text + ' ' + phaseName.PadLeft(10, ' ').Substring(0, 10) + ' ' + text3 + ' ' + text2 + ' ' + assemblyGuid.PadLeft(36, ' ').Substring(0, 36) + ' ' + partName.PadLeft(20, ' ').Substring(0, 20) + ' ' + partId.ToString().PadLeft(12, ' ') + ' ' + partGuid.PadLeft(36, ' ').Substring(0, 36) + ' ' + text4 + ' ' + text5 + ' ' + text6 + ' ' + GetTradStatus().PadLeft(25, ' ').Substring(0, 25) + ' ' + error.PadLeft(100, ' ').Substring(0, 100) + Environment.NewLine;
         }
 
         /// <summary>

@@ -334,8 +334,7 @@ namespace QuavoRio.V2024
                                 {
                                     if (File.Exists(dllPathString))
                                     {
-                                        Assembly filesAssembly = System.Reflection.Assembly.LoadFile(dllPathString);
-                                        return filesAssembly;
+                                        return System.Reflection.Assembly.LoadFile(dllPathString);
                                     }
                                 }
                             }

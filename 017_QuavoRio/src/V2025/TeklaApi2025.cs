@@ -465,8 +465,7 @@ namespace QuavoRio.V2025 {
                                             // LoadFile loads exactly this path with no binding
                                             // redirect or version check, so the file found here is
                                             // used whatever version was requested.
-                                            Assembly assmebly = Assembly.LoadFile(fileName);
-                                            return assmebly; 
+                                            return Assembly.LoadFile(fileName); 
                                         }
                                     }
                                 }

@@ -17,16 +17,12 @@ namespace QuavoRio.V2019.Model
         public override bool RunClashCheck()
         {
             // Returns the library's own result for the request unchanged.
-            var isRun = ((global::Tekla.Structures.Model.ClashCheckHandler)obj).RunClashCheck();
-
-            return isRun;
+            return ((global::Tekla.Structures.Model.ClashCheckHandler)obj).RunClashCheck();
         }
 
         public override bool StopClashCheck()
         {
-            var isStop = ((global::Tekla.Structures.Model.ClashCheckHandler)obj).StopClashCheck();
-
-            return isStop;
+            return ((global::Tekla.Structures.Model.ClashCheckHandler)obj).StopClashCheck();
         }
     }
 }

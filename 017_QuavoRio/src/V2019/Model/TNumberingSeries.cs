@@ -13,7 +13,7 @@ namespace QuavoRio.V2019.Model
 	{
 		public override System.String Prefix {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return System.String.Empty;
 				}
@@ -40,7 +40,7 @@ namespace QuavoRio.V2019.Model
 
 		public override System.Int32 StartNumber {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return 0;
 				}

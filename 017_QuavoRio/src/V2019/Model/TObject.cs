@@ -17,7 +17,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public override QuavoRio.Api.IIdentifier Identifier {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}

@@ -13,7 +13,7 @@ namespace QuavoRio.V2019.Model
 	{
 		public override System.Double Dx {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return 0;
 				}
@@ -38,7 +38,7 @@ namespace QuavoRio.V2019.Model
 
 		public override System.Double Dy {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return 0;
 				}
@@ -63,7 +63,7 @@ namespace QuavoRio.V2019.Model
 
 		public override System.Double Dz {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return 0;
 				}

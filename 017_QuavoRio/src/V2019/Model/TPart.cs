@@ -21,7 +21,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public INumberingSeries AssemblyNumber {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}
@@ -52,7 +52,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public QuavoRio.Api.Model.TPart.CastUnitTypeEnum CastUnitType {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return QuavoRio.Api.Model.TPart.CastUnitTypeEnum.CAST_IN_PLACE;
 				}
@@ -79,7 +79,7 @@ namespace QuavoRio.V2019.Model
 
 		public System.String Class {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return System.String.Empty;
 				}
@@ -108,7 +108,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public IDeformingData DeformingData {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}
@@ -133,7 +133,7 @@ namespace QuavoRio.V2019.Model
 
 		public System.String Finish {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return System.String.Empty;
 				}
@@ -162,7 +162,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public IMaterial Material {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}
@@ -187,7 +187,7 @@ namespace QuavoRio.V2019.Model
 
 		public System.String Name {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return System.String.Empty;
 				}
@@ -212,7 +212,7 @@ namespace QuavoRio.V2019.Model
 
 		public INumberingSeries PartNumber {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}
@@ -240,7 +240,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public IPosition Position {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}
@@ -268,7 +268,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public IProfile Profile {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}

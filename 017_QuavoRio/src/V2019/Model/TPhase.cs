@@ -16,7 +16,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public override System.Int32 IsCurrentPhase {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return 0;
 				}
@@ -41,7 +41,7 @@ namespace QuavoRio.V2019.Model
 
 		public override System.String PhaseComment {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return System.String.Empty;
 				}
@@ -66,7 +66,7 @@ namespace QuavoRio.V2019.Model
 
 		public override System.String PhaseName {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return System.String.Empty;
 				}
@@ -91,7 +91,7 @@ namespace QuavoRio.V2019.Model
 
 		public override System.Int32 PhaseNumber {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return 0;
 				}

@@ -14,7 +14,7 @@ namespace QuavoRio.V2019.Model
 	{
 		public override System.Int32 Count {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return 0;
 				}
@@ -24,7 +24,7 @@ namespace QuavoRio.V2019.Model
 
 		public override System.Boolean IsSynchronized {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return false;
 				}
@@ -34,7 +34,7 @@ namespace QuavoRio.V2019.Model
 
 		public override System.Object SyncRoot {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}

@@ -17,7 +17,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public override QuavoRio.Api.Geometry3d.IVector AxisX {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}
@@ -43,7 +43,7 @@ namespace QuavoRio.V2019.Model
 
 		public override QuavoRio.Api.Geometry3d.IVector AxisY {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}
@@ -68,7 +68,7 @@ namespace QuavoRio.V2019.Model
 
 		public override QuavoRio.Api.Geometry3d.IPoint Origin {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}

@@ -14,7 +14,7 @@ namespace QuavoRio.V2019.Model
 	{
 		public virtual IContour Contour {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}
@@ -42,7 +42,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public virtual QuavoRio.Api.Model.TPolyBeam.PolyBeamTypeEnum Type {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return QuavoRio.Api.Model.TPolyBeam.PolyBeamTypeEnum.BEAM;
 				}

@@ -16,7 +16,7 @@ namespace QuavoRio.V2019.Model
 		/// </summary>
 		public override System.Collections.ArrayList Points {
 			get {
-				if (((this.obj == null) ? ((int)0) : 1) == 0)
+				if (((this.obj == null) ? 0 : 1) == 0)
 				{
 					return null;
 				}

@@ -66,8 +66,7 @@ namespace QuavoRio.V2021.Filtering {
       /// same item is still found.
       /// </summary>
       public virtual bool Contains(IBinaryFilterExpressionItem Item) {
-         var ret = ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).Contains((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Item.Obj);
-         return ret;
+         return ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).Contains((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Item.Obj);
       }
       /// <summary>
       /// The Tekla items are copied into a Tekla array from ArrayIndex on, then wrapped into Array.
@@ -96,16 +95,13 @@ namespace QuavoRio.V2021.Filtering {
       /// Wraps what Tekla returns, even when the collection is empty.
       /// </summary>
       public virtual IBinaryFilterExpressionItem GetFirst() {
-         var item = new TBinaryFilterExpressionItem(((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).GetFirst());
-         return item;
+         return new TBinaryFilterExpressionItem(((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).GetFirst());
       }
       public virtual IBinaryFilterExpressionItem GetLast() {
-         var item = new TBinaryFilterExpressionItem(((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).GetLast());
-         return item;
+         return new TBinaryFilterExpressionItem(((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).GetLast());
       }
       public virtual int IndexOf(IBinaryFilterExpressionItem Item) {
-         var ret = ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).IndexOf((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Item.Obj);
-         return ret;
+         return ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).IndexOf((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Item.Obj);
       }
       public virtual void Insert(int Index, IBinaryFilterExpressionItem Item) {
          ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).Insert(Index, (global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Item.Obj);
@@ -114,19 +110,16 @@ namespace QuavoRio.V2021.Filtering {
       /// Compared by the Tekla item behind the wrapper.
       /// </summary>
       public virtual bool IsFirst(IBinaryFilterExpressionItem BinaryFilterExpressionItem) {
-         var val = ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).IsFirst((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)BinaryFilterExpressionItem.Obj);
-         return val;
+         return ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).IsFirst((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)BinaryFilterExpressionItem.Obj);
       }
       public virtual bool IsLast(IBinaryFilterExpressionItem BinaryFilterExpressionItem) {
-         var val = ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).IsLast((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)BinaryFilterExpressionItem.Obj);
-         return val;
+         return ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).IsLast((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)BinaryFilterExpressionItem.Obj);
       }
       /// <summary>
       /// Returns false if the item was not in the collection.
       /// </summary>
       public virtual bool Remove(IBinaryFilterExpressionItem Item) {
-         var val = ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).Remove((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Item.Obj);
-         return val;
+         return ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).Remove((global::Tekla.Structures.Filtering.BinaryFilterExpressionItem)Item.Obj);
       }
       public virtual void RemoveAt(int Index) {
          ((global::Tekla.Structures.Filtering.BinaryFilterExpressionCollection)obj).RemoveAt((int)Index);

@@ -48,27 +48,23 @@ namespace QuavoRio.V2021.Geometry3d {
       /// </summary>
       public override bool Equals(object o) {
          var other = o as TLineSegment;
-         var ret = ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(other != null ? other.obj : (object)o);
-         return ret;
+         return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Equals(other != null ? other.obj : (object)o);
       }
       /// <summary>
       /// Unlike the properties, this and the methods below have no null check and throw if obj is
       /// null.
       /// </summary>
       public override IVector GetDirectionVector() {
-         var vector = new TVector(((global::Tekla.Structures.Geometry3d.LineSegment)obj).GetDirectionVector());
-         return vector;
+         return new TVector(((global::Tekla.Structures.Geometry3d.LineSegment)obj).GetDirectionVector());
       }
       /// <summary>
       /// Kept in step with Equals so both use the Tekla object's own rules.
       /// </summary>
       public override int GetHashCode() {
-         var ret = ((global::Tekla.Structures.Geometry3d.LineSegment)obj).GetHashCode();
-         return ret;
+         return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).GetHashCode();
       }
       public override double Length() {
-         var length = ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Length();
-         return length;
+         return ((global::Tekla.Structures.Geometry3d.LineSegment)obj).Length();
       }
       #endregion
    }

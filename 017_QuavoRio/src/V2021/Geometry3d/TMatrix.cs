@@ -32,19 +32,16 @@ namespace QuavoRio.V2021.Geometry3d {
       /// in place.
       /// </summary>
       public override IMatrix GetTranspose() {
-         var m = new TMatrix(((global::Tekla.Structures.Geometry3d.Matrix)obj).GetTranspose());
-         return m;
+         return new TMatrix(((global::Tekla.Structures.Geometry3d.Matrix)obj).GetTranspose());
       }
       public override string ToString() {
-         var ret = ((global::Tekla.Structures.Geometry3d.Matrix)obj).ToString();
-         return ret;
+         return ((global::Tekla.Structures.Geometry3d.Matrix)obj).ToString();
       }
       /// <summary>
       /// p must wrap a Tekla Point. The result is a new point.
       /// </summary>
       public override IPoint Transform(IPoint p) {
-         var point = new TPoint(((global::Tekla.Structures.Geometry3d.Matrix)obj).Transform((global::Tekla.Structures.Geometry3d.Point)p.Obj));
-         return point;
+         return new TPoint(((global::Tekla.Structures.Geometry3d.Matrix)obj).Transform((global::Tekla.Structures.Geometry3d.Point)p.Obj));
       }
       public override void Transpose() {
          ((global::Tekla.Structures.Geometry3d.Matrix)obj).Transpose();

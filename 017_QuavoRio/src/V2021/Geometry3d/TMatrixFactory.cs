@@ -19,27 +19,23 @@ namespace QuavoRio.V2021.Geometry3d {
       /// gives the inverse transform.
       /// </summary>
       public override IMatrix ByCoordinateSystems(ICoordinateSystem CoordSys1, ICoordinateSystem CoordSys2) {
-         var matrix = new TMatrix(global::Tekla.Structures.Geometry3d.MatrixFactory.ByCoordinateSystems((global::Tekla.Structures.Geometry3d.CoordinateSystem)CoordSys1.Obj, (global::Tekla.Structures.Geometry3d.CoordinateSystem)CoordSys2.Obj));
-         return matrix;
+         return new TMatrix(global::Tekla.Structures.Geometry3d.MatrixFactory.ByCoordinateSystems((global::Tekla.Structures.Geometry3d.CoordinateSystem)CoordSys1.Obj, (global::Tekla.Structures.Geometry3d.CoordinateSystem)CoordSys2.Obj));
       }
       public override IMatrix FromCoordinateSystem(ICoordinateSystem CoordSys) {
-         var matrix = new TMatrix(global::Tekla.Structures.Geometry3d.MatrixFactory.FromCoordinateSystem((global::Tekla.Structures.Geometry3d.CoordinateSystem)CoordSys.Obj));
-         return matrix;
+         return new TMatrix(global::Tekla.Structures.Geometry3d.MatrixFactory.FromCoordinateSystem((global::Tekla.Structures.Geometry3d.CoordinateSystem)CoordSys.Obj));
 
       }
       /// <summary>
       /// Angle is passed to Tekla unchanged, so it uses Tekla's units for angles.
       /// </summary>
       public override IMatrix Rotate(double Angle, IVector Axis) {
-         var matrix = new TMatrix(global::Tekla.Structures.Geometry3d.MatrixFactory.Rotate(Angle, (global::Tekla.Structures.Geometry3d.Vector)Axis.Obj));
-         return matrix;
+         return new TMatrix(global::Tekla.Structures.Geometry3d.MatrixFactory.Rotate(Angle, (global::Tekla.Structures.Geometry3d.Vector)Axis.Obj));
       }
       /// <summary>
       /// Together with FromCoordinateSystem this gives a pair of transforms in opposite directions.
       /// </summary>
       public override IMatrix ToCoordinateSystem(ICoordinateSystem CoordSys) {
-         var matrix = new TMatrix(global::Tekla.Structures.Geometry3d.MatrixFactory.ToCoordinateSystem((global::Tekla.Structures.Geometry3d.CoordinateSystem)CoordSys.Obj));
-         return matrix;
+         return new TMatrix(global::Tekla.Structures.Geometry3d.MatrixFactory.ToCoordinateSystem((global::Tekla.Structures.Geometry3d.CoordinateSystem)CoordSys.Obj));
       }
 
 

@@ -59,16 +59,13 @@ namespace QuavoRio.V2021.Geometry3d {
       /// </summary>
       public override bool Equals(object obj) {
          var other = obj as Api.Geometry3d.IPoint;
-         var ret = ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(other != null ? other.Obj : (object)obj);
-         return ret;
+         return ((global::Tekla.Structures.Geometry3d.Point)this.obj).Equals(other != null ? other.Obj : (object)obj);
       }
       public override int GetHashCode() {
-         var ret = ((global::Tekla.Structures.Geometry3d.Point)obj).GetHashCode();
-         return ret;
+         return ((global::Tekla.Structures.Geometry3d.Point)obj).GetHashCode();
       }
       public override string ToString() {
-         string ret = ((global::Tekla.Structures.Geometry3d.Point)obj).ToString();
-         return ret;
+         return ((global::Tekla.Structures.Geometry3d.Point)obj).ToString();
       }
       /// <summary>
       /// Moves the point in place by the given offsets. It throws if obj is null.

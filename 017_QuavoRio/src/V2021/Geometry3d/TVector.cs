@@ -27,38 +27,31 @@ namespace QuavoRio.V2021.Geometry3d {
       /// Returns a new wrapper. The argument must wrap a Tekla Vector.
       /// </summary>
       public IVector Cross(IVector Vector) {
-         var vector = new TVector(((global::Tekla.Structures.Geometry3d.Vector)obj).Cross((global::Tekla.Structures.Geometry3d.Vector)Vector.Obj));
-         return vector;
+         return new TVector(((global::Tekla.Structures.Geometry3d.Vector)obj).Cross((global::Tekla.Structures.Geometry3d.Vector)Vector.Obj));
       }
       public double Dot(IVector Vector) {
-         var value = ((global::Tekla.Structures.Geometry3d.Vector)obj).Dot((global::Tekla.Structures.Geometry3d.Vector)Vector.Obj);
-         return value;
+         return ((global::Tekla.Structures.Geometry3d.Vector)obj).Dot((global::Tekla.Structures.Geometry3d.Vector)Vector.Obj);
       }
       public double GetAngleBetween(IVector Vector) {
-         var angle = ((global::Tekla.Structures.Geometry3d.Vector)obj).GetAngleBetween((global::Tekla.Structures.Geometry3d.Vector)Vector.Obj);
-         return angle;
+         return ((global::Tekla.Structures.Geometry3d.Vector)obj).GetAngleBetween((global::Tekla.Structures.Geometry3d.Vector)Vector.Obj);
       }
       /// <summary>
       /// Returns a new vector, while Normalize changes this one in place.
       /// </summary>
       public IVector GetNormal() {
-         var vector = new TVector(((global::Tekla.Structures.Geometry3d.Vector)obj).GetNormal());
-         return vector;
+         return new TVector(((global::Tekla.Structures.Geometry3d.Vector)obj).GetNormal());
       }
       /// <summary>
       /// Returns the value that Tekla's Normalize gives back.
       /// </summary>
       public double Normalize() {
-         var length = ((global::Tekla.Structures.Geometry3d.Vector)obj).Normalize();
-         return length;
+         return ((global::Tekla.Structures.Geometry3d.Vector)obj).Normalize();
       }
       public double Normalize(double NewLength) {
-         var length = ((global::Tekla.Structures.Geometry3d.Vector)obj).Normalize((double)NewLength);
-         return length;
+         return ((global::Tekla.Structures.Geometry3d.Vector)obj).Normalize((double)NewLength);
       }
       public override string ToString() {
-         string ret = ((global::Tekla.Structures.Geometry3d.Vector)obj).ToString();
-         return ret;
+         return ((global::Tekla.Structures.Geometry3d.Vector)obj).ToString();
       }
 
 

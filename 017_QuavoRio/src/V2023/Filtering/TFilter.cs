@@ -58,10 +58,8 @@ namespace QuavoRio.V2023.Filtering
 			// Maps the file type by member name, not by numeric value, so both enums must share
 			// member names; a value with no native name makes GetName return null and Enum.Parse
 			// throw.
-			var o = ((global::Tekla.Structures.Filtering.Filter)this.obj).CreateFile(
+			return ((global::Tekla.Structures.Filtering.Filter)this.obj).CreateFile(
 				(global::Tekla.Structures.Filtering.FilterExpressionFileType)System.Enum.Parse(typeof(global::Tekla.Structures.Filtering.FilterExpressionFileType),System.Enum.GetName(typeof(global::Tekla.Structures.Filtering.FilterExpressionFileType),FilterExpressionFileType)),FullFileName);
-
-			return o;
 		}
 		public override string ToString()
 		{

@@ -47,7 +47,7 @@ namespace QuavoRio.V2022.Model.Operations
 		{
 			// Arguments pass straight through; DstvOutput is whatever the model writes, and the
 			// return value tells whether the files were made.
-			bool x = Tekla.Structures.Model.Operations.Operation.CreateNCFilesByPartId(
+			return Tekla.Structures.Model.Operations.Operation.CreateNCFilesByPartId(
 				NCFileSettings,
 				DestinationFolder,
 				(Tekla.Structures.Identifier)PartID.Obj,
@@ -56,8 +56,6 @@ namespace QuavoRio.V2022.Model.Operations
 				PopMarkSettingsFileName,
 				CreateContourMarking,
 				ContourMarkingSettingsFileName);
-
-			return x;
 		}
 		/// <summary>
 		/// Copy object
