@@ -21,7 +21,7 @@ namespace Jalvavel.Processes.Plm.Import {
         /// and fills its import log item with profile, length and width. A part without a log item,
         /// or whose item is already in error, is not analysed and its details are left untouched.
         /// </summary>
-        private void isi() {
+        private void ReadPartData() {
             import.ReportProgress(0);
 
             int count = 0;
@@ -226,7 +226,7 @@ namespace Jalvavel.Processes.Plm.Import {
         /// applies it to the part items, assembly items and weld paths of that assembly. Progress
         /// and log handling follow the part pass above.
         /// </summary>
-        private void isj() {
+        private void ReadAssemblyData() {
             import.ReportProgress(0);
 
             int count = 0;

@@ -30,8 +30,8 @@ namespace Jalvavel.Processes.Plm.Import
         /// </summary>
         private void ReadParts()
         {
-            isi();
-            isj();
+            ReadPartData();
+            ReadAssemblyData();
         }
 
         /// <summary>
