@@ -31,7 +31,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// Loads the existing phases of the import and stages new or changed ones in a landing
         /// table, which is bulk-saved in one call at the end.
         /// </summary>
-        private void jtz()
+        private void ImportPhases()
         {
             Bridador_Phase_Table landingTable = default(Bridador_Phase_Table);
             // Any failure while loading the phases or setting their key is reported only as
@@ -101,7 +101,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// Walks the CAM data of every non-bolt part, then sorts the imported tools into known and
         /// new ones. Returns false only when OnToolingStrictList rejects the list of strict tools.
         /// </summary>
-        private bool jua()
+        private bool ImportToolings()
         {
             ValvoNia.Base.Collections.SortableBindingList<Jalvavel.Processes.Plm.Import.Objects.Tooling_Strict> sortableBindingList =  default(ValvoNia.Base.Collections.SortableBindingList<Jalvavel.Processes.Plm.Import.Objects.Tooling_Strict>);
             bool flag;
@@ -201,7 +201,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 Import_FillingEvent();
                 // After the save, each id-0 entry is matched again by name to pick up the
                 // generated TOL_ID. A tool that is still not found keeps id 0 and is skipped later
-                // by jub.
+                // by ImportPartTools.
                 for (int num2 = 0; num2 < this.jop.Count; num2++)
                 {
                     if (this.jop[num2].ID == 0)
@@ -225,7 +225,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// Builds the part-tool landing rows for every project, bulk-saves them, and then logs how
         /// many tools were deleted for the import.
         /// </summary>
-        private void jub()
+        private void ImportPartTools()
         {
             Bridador_PartTool_Row bridador_PartTool_Row =  default(Bridador_PartTool_Row);
             

@@ -27,7 +27,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// Methode to save the informations about the customers that are not existing in the data base.
         /// We have to first check if the customer exists
         /// </summary>
-        private void jue()
+        private void ImportCustomers()
         {
             
             NormeLin.Base.Address.Address_Table addressTable;
@@ -264,7 +264,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// Methode to save the informations about the jobs that are not already existing in the data base.
         /// We have to first check if the job exists
         /// </summary>
-        private void juf()
+        private void ImportJobs()
         {
           
             NormeLin.Plm.Import.Bridador_Job.Bridador_Job_Table bridadorJob;
@@ -373,7 +373,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         /// Methode to save the informations about the jobdet in the data base
         /// We first have to check if the jobdet already exists
         /// </summary>
-        private void jug()
+        private void ImportJobDetails()
         {
             NormeLin.Plm.JobDet.JobDet_Table CPCJobDet;
             NormeLin.Plm.Import.Bridador_JobDet.Bridador_JobDet_Table bridadorJobDet;

@@ -20,7 +20,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
     public partial class ProjectImportManagerBase
 	{
 		#region Bulk
-		private void juj()
+		private void ImportAssemblyToolings()
 		{
 			bridadorAssToolTable = Bridador_AssemblyTool_Factory.GetTblEmpty();
 			bridadorAssBlockToolingTable = Bridador_Assembly_Block_Tooling_Factory.GetTblEmpty();

@@ -190,7 +190,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                 if (bReturn)
                 {
-                    bReturn = jua();
+                    bReturn = ImportToolings();
                 }
 
                 if (bReturn)

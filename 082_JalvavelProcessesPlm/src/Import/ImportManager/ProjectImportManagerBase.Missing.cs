@@ -121,7 +121,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             bool ok = TreatMaterials() && TreatTreatments();
             if (!ok)
                 return false;
-            jue();
+            ImportCustomers();
             return ImportPainting() && ImportTypologies() && ImportCategories() && ImportEmployees();
         }
 
@@ -134,7 +134,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         }
 
         /// <summary>
-        /// The toolings are added by jua, just before; the part toolings are staged with the parts (OnPreparePartData), once the
+        /// The toolings are added by ImportToolings, just before; the part toolings are staged with the parts (OnPreparePartData), once the
         /// parts' ids are known.
         /// </summary>
         protected virtual bool OnAddOrUpdateTool()
@@ -151,11 +151,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         }
 
         /// <summary>
-        /// The assembly toolings and welds of the import (juj stages them).
+        /// The assembly toolings and welds of the import (ImportAssemblyToolings stages them).
         /// </summary>
         protected virtual bool OnAddOrUpdateWelding()
         {
-            juj();
+            ImportAssemblyToolings();
             return true;
         }
 
@@ -206,13 +206,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         }
 
         /// <summary>
-        /// The parts into their staging table, the problems found on them, then their toolings (jub, which finds the parts' ids).
+        /// The parts into their staging table, the problems found on them, then their toolings (ImportPartTools, which finds the parts' ids).
         /// </summary>
         protected virtual void OnPreparePartData()
         {
             importCad();
             CheckPartProblems();
-            jub();
+            ImportPartTools();
         }
 
         /// <summary>
@@ -269,9 +269,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // assemblies and parts staged before.
             if (Param.bPhase)
             {
-                jtz();
-                juf();
-                jug();
+                ImportPhases();
+                ImportJobs();
+                ImportJobDetails();
             }
         }
 
