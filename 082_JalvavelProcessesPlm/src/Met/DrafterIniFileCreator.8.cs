@@ -188,7 +188,7 @@ namespace Jalvavel.Processes.Plm.Met
                     startPoint = curve3D.StartPoint;
                 }
                 Segment3D segment3D = (Segment3D)curve3D;
-                this.fjt(toolId, segment3D.StartPoint.X, segment3D.StartPoint.Y, segment3D.EndPoint.X, segment3D.EndPoint.Y, number, num, 0, plot, anc);
+                this.DrawSegment(toolId, segment3D.StartPoint.X, segment3D.StartPoint.Y, segment3D.EndPoint.X, segment3D.EndPoint.Y, number, num, 0, plot, anc);
                 this.OnLog(LogEventType.Debug, string.Format(global::abc.lch(113818), segment3D.ToString()), "");
             }
             // When there are no segments, startPoint stays null and no trace is queued.

@@ -202,7 +202,7 @@ namespace Jalvavel.Processes.Plm.Met
         private void AddCoord(object tooling, double x1, double y1, double x2, double y2, int toolId, int compensation, int toolTrajectory, double other2Value, int curveChamferId) { throw new NotImplementedException(); }
         private void AddCoordArc(object tooling, double x1, double y1, double x2, double y2, double cx, double cy, int clockwise, int toolId, int compensation, int toolTrajectory, double other2Value, int curveChamferId) { throw new NotImplementedException(); }
         private void AddCoordCircle(object tooling, double cx, double cy, double radius, int toolId, int compensation, int toolTrajectory, double other2Value, int curveChamferId) { throw new NotImplementedException(); }
-        private void fjt(int toolId, double x1, double y1, double x2, double y2, int number, int num, int z, int plot, int anc) { throw new NotImplementedException(); }
+        private void DrawSegment(int toolId, double x1, double y1, double x2, double y2, int number, int num, int z, int plot, int anc) { throw new NotImplementedException(); }
         private void CBuildOperation(int f, double x, double y, double diameter, object toolCode, int v, double depth) { throw new NotImplementedException(); }
         private void WriteDriPunching(int f, double x, double y, double diameter, int index, int v, double thickness) { throw new NotImplementedException(); }
         private void WriteSlopedContour(int toolIndex, int side, List<ICurve3D> curves, int passCount, int sortIndex) { throw new NotImplementedException(); }

@@ -41,7 +41,7 @@ namespace Jalvavel.Processes.Plm.Met
         private List<string> _alreadySuccessFullyMarkedNestIds;
 
         /// <summary>The lazy full load of the auto-mark statistics of the nesting's MEF (the constructor's Lazy).</summary>
-        private NormeLin.Plm.Part.AutoMarkPartStatList esx()
+        private NormeLin.Plm.Part.AutoMarkPartStatList LoadAutoMarkPartStats()
         {
             return NormeLin.Plm.Part.Part_Factory.GetPartStatForAutoMarking(this.MefId);
         }

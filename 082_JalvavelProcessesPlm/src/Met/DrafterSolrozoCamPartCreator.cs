@@ -192,7 +192,7 @@ namespace Jalvavel.Processes.Plm.Met
             this.fabjobRow = fabjobRow;
 
             // Lazy full load
-            autoMarkPartStats = new Lazy<NormeLin.Plm.Part.AutoMarkPartStatList>(esx);
+            autoMarkPartStats = new Lazy<NormeLin.Plm.Part.AutoMarkPartStatList>(LoadAutoMarkPartStats);
         }
 
 
