@@ -107,7 +107,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                     throw new Exception(Traduction.TradWord(1546169554));
                 }
 
-                grd();
+                CreateDatabaseSchema();
                 if (_Fabjob == null)
                 {
                     _Fabjob = new Fabjob_Row(_FabjobTable.GetTable())

@@ -59,7 +59,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             {
                 // The setup steps run inside the try so that their failures are reported and the
                 // finally block still decides about saving.
-                this.grd();
+                this.CreateDatabaseSchema();
                 this.CheckMefParameters();
                 foreach (MefEntity mefEntity in _param.Args.MefList)
                 {
@@ -169,14 +169,14 @@ namespace Jalvavel.Processes.Plm.Nesting
                     // it stays null, and the branches below must not depend on it then.
                     if (ObjectExtensions.ToInt32(row.MEF_ID, 0) <= 0 || !_param.Args.ImportInExistingMef)
                     {
-                        mainNesting = this.grg(row, DBNull.Value, userId, NestingType.Provisoire);
+                        mainNesting = this.CreateNestingRow(row, DBNull.Value, userId, NestingType.Provisoire);
                     }
                     // Without bars, parts are grouped by nesting type, and stock is attached per
                     // type. With bars, the later branch builds one nesting for each bar nesting
                     // number.
                     if (mefEntity.Bars == null || mefEntity.Bars.Count == 0)
                     {
-                        Dictionary<NestingType, List<ProjectEntity>> entitiesByType = this.gro(mefEntity.Entities);
+                        Dictionary<NestingType, List<ProjectEntity>> entitiesByType = this.GroupEntitiesByNestingType(mefEntity.Entities);
                         Dictionary<NestingType, List<StockBarEntity>> stockBarsDictionary = this.CreateStockBarDictionary(mefEntity.StockBars);
                         List<StockBarEntity> plateSheets;
                         // plateSheets stays null when there is no plate stock. The contour check
@@ -196,7 +196,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                             else
                             {
                                 int nestingCounter = Param_Factory.UpdateCompteurParam(CurrentCompany.ID, "NESNEED");
-                                nesting = this.grg(row, nestingCounter, userId, entitiesEntry.Key);
+                                nesting = this.CreateNestingRow(row, nestingCounter, userId, entitiesEntry.Key);
                             }
                             this.CreateFabjobJob(row, null, userId, nesting, null, entitiesEntry.Value, null);
                             if (entitiesEntry.Key != NestingType.None)
@@ -290,7 +290,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                         {
                             if (mefEntity.Bars.All((BarEntity barEnt) => !barEnt.IsCuttingSheetProvided()))
                             {
-                                barsByType = this.grn(mefEntity);
+                                barsByType = this.GroupBarsByNestingType(mefEntity);
                             }
                         }
                         Dictionary<NestingType, List<StockBarEntity>> stockBarsByType = this.CreateStockBarDictionary(mefEntity.StockBars);
@@ -322,7 +322,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     // and part name. If none is found the bar fails.
                                     if (profileRow == null)
                                     {
-                                        profileRow = this.gru(barEntity.ProfileNames, _param.Args.ResolveBarProfile);
+                                        profileRow = this.GetProfileByNames(barEntity.ProfileNames, _param.Args.ResolveBarProfile);
                                     }
                                     if (profileRow == null)
                                     {
@@ -335,7 +335,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             Part_Row partByCode = this.FindPart(projectEntity.ProjectId, projectEntity.PartName);
                                             if (partByCode != null)
                                             {
-                                                profileRow = this.grs(partByCode.PRF_ID.ToInt32(0));
+                                                profileRow = this.GetProfileById(partByCode.PRF_ID.ToInt32(0));
                                                 if (profileRow == null)
                                                 {
                                                     throw new FabjobCreatorException(firstBarPartEntity.ToString(), "Profil de pièce invalide", true);
@@ -351,8 +351,8 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             throw new FabjobCreatorException(firstBarPartEntity.ToString(), "Pièce absente", true);
                                         }
                                     }
-                                    Material_Row material = this.grx(barEntity.MaterialName, true);
-                                    Treatment_Row treatment = this.grq(barEntity.TreatmentName);
+                                    Material_Row material = this.GetMaterialRow(barEntity.MaterialName, true);
+                                    Treatment_Row treatment = this.GetTreatmentRow(barEntity.TreatmentName);
                                     // A new nesting starts when the nesting number changes, and
                                     // the bar numbering restarts at 1.
                                     if (previousBar == null || previousBar.NestingNumber != barEntity.NestingNumber)
@@ -361,7 +361,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         barNumber = 1;
                                         // Without AutoSetNestingNumber, a nesting number already
                                         // used on this workstation is refused. With it, 0 is
-                                        // passed so that grg(row, DBNull.Value, userId, NestingType.Provisoire) chooses the number.
+                                        // passed so that CreateNestingRow(row, DBNull.Value, userId, NestingType.Provisoire) chooses the number.
                                         if (!_param.Args.AutoSetNestingNumber)
                                         {
                                             if (this._currentNestingTable.FindPrimaryKey(new object[]
@@ -382,7 +382,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         // is set.
                                         if (currentNesting == null || !_param.Args.ImportInExistingMef)
                                         {
-                                            currentNesting = this.grg(row, nestingNumber, userId, nestingType);
+                                            currentNesting = this.CreateNestingRow(row, nestingNumber, userId, nestingType);
                                         }
                                         if (Param.bPreAssemblage)
                                         {
@@ -658,8 +658,8 @@ namespace Jalvavel.Processes.Plm.Nesting
                                     // bar row keeps the id of that bundle.
                                     if (barEntity.BarBundle != null && barEntity.BarBundle.HasBundle)
                                     {
-                                        Treatment_Row bundleTreatment = this.grq(barEntity.BarBundle.Treatment);
-                                        Painting_Row painting = this.grr(barEntity.BarBundle.Painting);
+                                        Treatment_Row bundleTreatment = this.GetTreatmentRow(barEntity.BarBundle.Treatment);
+                                        Painting_Row painting = this.GetPaintingRow(barEntity.BarBundle.Painting);
                                         Bundle_Row bundleRow = new Bundle_Row(this._bundleTable.GetTable());
                                         bundleRow.NES_ID = currentNesting.NES_ID;
                                         bundleRow.BDL_DIM_MAN = 0;

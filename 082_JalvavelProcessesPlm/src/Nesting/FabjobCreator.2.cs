@@ -42,7 +42,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 
             if (!Param.MaterialStrict)
             {
-                grw();
+                AddMissingMaterials();
             }
 
             // A single MEF needs both a name and data; it is then always imported as new, even

@@ -35,7 +35,7 @@ namespace Jalvavel.Processes.Plm.Nesting
     {
         #region Create Database Schema
 
-        private void grd()
+        private void CreateDatabaseSchema()
         {
             // A second call replaces the database; handlers are detached first so the old instance
             // releases this process and no save event fires twice.
@@ -190,7 +190,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                 _Db.dbcExecAfterLastTable.Add(Fabjob_Factory.GetCommandUpdateNestdetForMef(fabjob_Row.MEF_ID.ToInt32(), CurrentCompany.ID, -1));
             }
         }
-        private int grf()
+        private int CreateSelection()
         {
             var selection_Table = Selection_Factory.GetById(-1);
             // A single empty selection row is saved straight away so its generated SLC_ID can be
@@ -200,7 +200,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             selection_Table.FactorySave(true);
             return(int)selection_Row.SLC_ID;
         }
-        private Nesting_Row grg(Fabjob_Row fabjobRow, object nestingNumber, int userId, NestingType nestingType)
+        private Nesting_Row CreateNestingRow(Fabjob_Row fabjobRow, object nestingNumber, int userId, NestingType nestingType)
         {
             // A missing or non-positive number takes the next value of the company counter
             // CPT_NES, except for mixed nestings, which get no number.

@@ -380,7 +380,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                             {
                                                 if (profile_Row.IsI())
                                                 {
-                                                    var emp = grs(partRow.PRF_ID.ToInt32(0));
+                                                    var emp = GetProfileById(partRow.PRF_ID.ToInt32(0));
                                                     if (emp != null)
                                                     {
                                                         if (emp.IsT())

@@ -304,7 +304,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                     stockType = NestingType.Barre;
                     // The first lookup is made with the second argument true, the retry after
                     // merging names with false.
-                    Profile_Row profRow = gru(stock.ProfileNames, true);
+                    Profile_Row profRow = GetProfileByNames(stock.ProfileNames, true);
 
 
                     if (profRow == null)
@@ -323,7 +323,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                                         if (!stock.ProfileNames.Contains(n))
                                             stock.ProfileNames.Add(n);
                                     }
-                                    profRow = gru(stock.ProfileNames, false);
+                                    profRow = GetProfileByNames(stock.ProfileNames, false);
                                     if (profRow != null)                                    
                                         break;                                    
                                 }

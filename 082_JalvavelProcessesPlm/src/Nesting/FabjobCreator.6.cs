@@ -27,7 +27,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// failure is logged and the bar goes to NestingType.None instead of aborting the whole
         /// grouping.
         /// </summary>
-        private Dictionary<NestingType, List<BarEntity>> grn(MefEntity mef)
+        private Dictionary<NestingType, List<BarEntity>> GroupBarsByNestingType(MefEntity mef)
         {
             ProjectEntity firstProjectEntity = null;
             var result = new Dictionary<NestingType, List<BarEntity>>();
@@ -40,7 +40,7 @@ namespace Jalvavel.Processes.Plm.Nesting
                     nestingType = NestingType.Barre;
                     // Tries each candidate profile name of the stock bar, returning null rather
                     // than throwing so the part-based fallback below can run.
-                    var profileRow = gru(((StockBarEntity) bar).ProfileNames, true);
+                    var profileRow = GetProfileByNames(((StockBarEntity) bar).ProfileNames, true);
                     if (profileRow == null)
                     {
                         // Fallback: take the profile from the first part on the bar. First()
@@ -56,9 +56,9 @@ namespace Jalvavel.Processes.Plm.Nesting
                         var partRow = FindPart(firstProjectEntity.ProjectId, firstProjectEntity.PartName);
                         if (partRow != null)
                         {
-                            // A missing or non-numeric PRF_ID becomes 0, and grs throws when no
+                            // A missing or non-numeric PRF_ID becomes 0, and GetProfileById throws when no
                             // profile has that id.
-                            profileRow = grs(partRow.PRF_ID.ToInt32(0));
+                            profileRow = GetProfileById(partRow.PRF_ID.ToInt32(0));
                         }
                     }
 
@@ -117,7 +117,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// Same grouping as for bars, but for loose project parts. Here the profile comes only from
         /// the part row, with no name-based lookup first.
         /// </summary>
-        private Dictionary<NestingType, List<ProjectEntity>> gro(List<ProjectEntity> entities)
+        private Dictionary<NestingType, List<ProjectEntity>> GroupEntitiesByNestingType(List<ProjectEntity> entities)
         {
             Project_Row projectRow = null;
             var result = new Dictionary<NestingType, List<ProjectEntity>>();
@@ -147,9 +147,9 @@ namespace Jalvavel.Processes.Plm.Nesting
                         throw new FabjobCreatorException(entity.PartName, nameof(FabjobCreator) + ": Part not found", true);
                     }
 
-                    // -1 as the default id makes an unparsable PRF_ID fail in grs with a Profile
+                    // -1 as the default id makes an unparsable PRF_ID fail in GetProfileById with a Profile
                     // not found error, which the catch logs.
-                    var hasCategoryR = grs(partRow.PRF_ID.ToInt32(-1)).PRF_CAT.ToString()[0] == 'R';
+                    var hasCategoryR = GetProfileById(partRow.PRF_ID.ToInt32(-1)).PRF_CAT.ToString()[0] == 'R';
                     if (hasCategoryR == false && _param.Args.CanCreateBeamNesting)
                     {
                         nestingType = NestingType.Barre;
@@ -190,7 +190,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// Returns null for a blank name. Any other name must match exactly one row; zero matches
         /// throw the same Multiple Treatments error as duplicates do.
         /// </summary>
-        private Treatment_Row grq(string treatmentName)
+        private Treatment_Row GetTreatmentRow(string treatmentName)
         {
             System.Data.DataRow[] rows = null;
             if (string.IsNullOrWhiteSpace(treatmentName) == false)
@@ -208,10 +208,10 @@ namespace Jalvavel.Processes.Plm.Nesting
         }
 
         /// <summary>
-        /// Same contract as grq: null for a blank name, otherwise exactly one matching row or an
+        /// Same contract as GetTreatmentRow: null for a blank name, otherwise exactly one matching row or an
         /// exception.
         /// </summary>
-        private Painting_Row grr(string paintingName)
+        private Painting_Row GetPaintingRow(string paintingName)
         {
             System.Data.DataRow[] rows = null;
             if (string.IsNullOrWhiteSpace(paintingName) == false)
@@ -228,7 +228,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             return null;
         }
 
-        private Profile_Row grs(int profileId)
+        private Profile_Row GetProfileById(int profileId)
         {
             var profileRow = ProfileTable.FindById(profileId);
             if (profileRow != null)
@@ -241,9 +241,9 @@ namespace Jalvavel.Processes.Plm.Nesting
             }
         }
 
-        private Profile_Row grt(string profileName)
+        private Profile_Row GetProfileByName(string profileName)
         {
-            return gru(new List<string> {profileName}, false);
+            return GetProfileByNames(new List<string> {profileName}, false);
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// matches several rows is skipped like a missing one. When nothing matches, the first name
         /// is reported, or null when the list is null or empty.
         /// </summary>
-        private Profile_Row gru(List<string> profileNames, bool returnNullIfNotFound = false)
+        private Profile_Row GetProfileByNames(List<string> profileNames, bool returnNullIfNotFound = false)
         {
             System.Data.DataRow[] rows = null;
             Profile_Row profileRow = default(Profile_Row);
@@ -286,7 +286,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// <summary>
         /// Only the first row is used when several codes exist for the material and company.
         /// </summary>
-        private Material_Cod_Mat_Row grv(int materialId, int companyId)
+        private Material_Cod_Mat_Row GetMaterialCodMatRow(int materialId, int companyId)
         {
             Material_Cod_Mat_Table codMatTable = Material_Cod_Mat_Factory.GetByMatIdForCompany(materialId, companyId);
             if ((((codMatTable != null) && codMatTable.Count > 0)))
@@ -301,18 +301,18 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// Registers every material the job uses that is not yet in the table, then saves once if
         /// anything was added.
         /// </summary>
-        private void grw()
+        private void AddMissingMaterials()
         {
             var materials = _param.Args.GetAllMaterialsUsed();
             var materialAdded = false;
             var _materialTable = MaterialTables;
-            // Keys the table on MAT_NAM, the column the lookups in grx filter on.
+            // Keys the table on MAT_NAM, the column the lookups in GetMaterialRow filter on.
             _materialTable.SetPrimaryKey("MAT_NAM");
             if (materials != null)
             {
                 foreach (var materialName in materials)
                 {
-                    if (grx(materialName, false) == null)
+                    if (GetMaterialRow(materialName, false) == null)
                     {
                         var materialRow = new Material_Row(_materialTable.GetTable());
                         // The name is stored in its row-filter form, so later filtered lookups
@@ -349,7 +349,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// Lookup only when throwIfNotFound is false. With the default true, a name that does not
         /// match exactly one row throws. A blank name always yields null.
         /// </summary>
-        private Material_Row grx(string materialName, bool throwIfNotFound = true)
+        private Material_Row GetMaterialRow(string materialName, bool throwIfNotFound = true)
         {
             System.Data.DataRow[] rows = null;
             if (string.IsNullOrWhiteSpace(materialName) == false)
@@ -371,7 +371,7 @@ namespace Jalvavel.Processes.Plm.Nesting
             return null;
         }
 
-        private Ws_Row gry(string wsName)
+        private Ws_Row GetWsRow(string wsName)
         {
             var wsRow = this._wsTable.FindPrimaryKey(wsName);
             if (wsRow != null)

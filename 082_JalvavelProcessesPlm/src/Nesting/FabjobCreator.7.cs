@@ -77,7 +77,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         private void AddBarScrapOffcut(BarScrap barScrap, NestBar_Row nestBarRow, 
             Nesting_Row nestingRow, Neststk_Row neststkRow)
         {
-            var materialCodMatRow = grv(neststkRow.MAT_ID.ToInt32(0), CurrentCompany.ID);
+            var materialCodMatRow = GetMaterialCodMatRow(neststkRow.MAT_ID.ToInt32(0), CurrentCompany.ID);
 
             var plateOffcutRow = new PlateOffcut_Row(_usedOffcut.GetTable());
             plateOffcutRow.TRT_ID = neststkRow.TRT_ID;
@@ -101,9 +101,9 @@ namespace Jalvavel.Processes.Plm.Nesting
 
         private Neststk_Row CreateNeststkRow(Nesting_Row nestingRow, StockBarEntity stockBarEntity)
         {
-            var profileRow = gru(stockBarEntity.ProfileNames, false);
-            var materialRow = grx(stockBarEntity.MaterialName, true);
-            var treatmentRow = grq(stockBarEntity.TreatmentName);
+            var profileRow = GetProfileByNames(stockBarEntity.ProfileNames, false);
+            var materialRow = GetMaterialRow(stockBarEntity.MaterialName, true);
+            var treatmentRow = GetTreatmentRow(stockBarEntity.TreatmentName);
             var neststkRow = NewNeststkRow(nestingRow.NES_ID,
                 profileRow.PRF_ID,
                 materialRow != null ? (object)materialRow.MAT_ID : System.DBNull.Value,
@@ -122,7 +122,7 @@ namespace Jalvavel.Processes.Plm.Nesting
 
         private void AddPlateOffcut(int barIdt, Neststk_Row neststkRow, int plateCount, StockBarEntity stockBarEntity)
         {
-            var materialCodMatRow = grv(neststkRow.MAT_ID.ToInt32(0), CurrentCompany.ID);
+            var materialCodMatRow = GetMaterialCodMatRow(neststkRow.MAT_ID.ToInt32(0), CurrentCompany.ID);
             var plateOffcutRow = new PlateOffcut_Row(_candidateOffcut.GetTable());
             plateOffcutRow.PRF_ID = neststkRow.PRF_ID;
             plateOffcutRow.PLO_LEN = neststkRow.NST_LEN;

@@ -191,7 +191,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         {
             int retValue = -1;
 
-            Ws_Row wsRow = gry(barName);
+            Ws_Row wsRow = GetWsRow(barName);
             int grpId = partRow.GRP_ID.ToInt32(0);
 
             if (wsRow != null && grpId > 0)
@@ -218,7 +218,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         /// </summary>
         private void updateNestbar(string barName, NestBar_Row row, Nestdet_Row[] bradavanNestdets)
         {
-            Ws_Row wsRow = gry(barName);
+            Ws_Row wsRow = GetWsRow(barName);
 
             if (wsRow != null)
             {

@@ -40,7 +40,7 @@ namespace Jalvavel.Processes.Plm.Nesting
         public event WorkPlanBatchCreatedEventHandler WorkPlanBatchCreated;
 
         /// <summary>
-        /// The number of a job created without a name: the company's job counter, as grg numbers a nesting from CPT_NES
+        /// The number of a job created without a name: the company's job counter, as CreateNestingRow numbers a nesting from CPT_NES
         /// (the counter's name is chosen after it).
         /// </summary>
         private int GetNewMefNumber()
