@@ -20,7 +20,7 @@ namespace Jalvavel.Forms.Base
         /// Handler for switching between category and profile views; allowRefresh selects which way the
         /// switch goes, and nothing changes while function is null.
         /// </summary>
-        private void lj(object d, EventArgs e)
+        private void BtnAddProfile_Click(object d, EventArgs e)
         {
             if (this.allowRefresh)
             {
@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Base
             return;
         }
 
-        private void lk(object d, EventArgs e)
+        private void BtnEditProfileListPrfAuto_Click(object d, EventArgs e)
         {
             // Dimensions in this list are never renumbered in the copy.
             ProfileDimDescriptionList dims = new ProfileDimDescriptionList();
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Base
             }
         }
 
-        private void ll(object d, EventArgs e)
+        private void BtnEditCategoryListDelInused_Click(object d, EventArgs e)
         {
             Profile_Row[] profileRowArray;
             if (this.allowRefresh)

@@ -18,7 +18,7 @@ namespace Jalvavel.Forms.Base
         /// The flag allowRefresh switches between the two views. Both branches clear nodes and columns before
         /// calling BuildDimDescriptions(), so no row or column from the previous view is left behind.
         /// </summary>
-        private void lr(
+        private void BtnFilter_Click(
             object d,
             EventArgs e)
         {

@@ -76,16 +76,16 @@ namespace Jalvavel.Forms.Base
             
             this.Form.btnEditProfileListOpenProfile.Click += this.BtnOpenProfile_Click;
             this.Form.tvEditProfile.BeforeNodeRemove += this.TvEditProfile_NodeCollectionChanging;
-            this.Form.btnFilter.Click += this.lr;
+            this.Form.btnFilter.Click += this.BtnFilter_Click;
             this.Form.btnCollapse.Click += this.CollapseAllButton_Click;
             // The add-profile and new buttons share one handler, as do the two remove buttons
             // below.
-            this.Form.btnEditCategoryListAddProfile.Click += this.lj;
-            this.Form.btnEditProfileListPrfAuto.Click += this.lk;
+            this.Form.btnEditCategoryListAddProfile.Click += this.BtnAddProfile_Click;
+            this.Form.btnEditProfileListPrfAuto.Click += this.BtnEditProfileListPrfAuto_Click;
             this.Form.btnExpand.Click += this.ExpandAllButton_Click;
             this.Form.tvEditProfile.NodeDoubleClick += this.TvEditProfile_NodeClick;
-            this.Form.btnEditCategoryListDelInused.Click += this.ll;
-            this.Form.btnNew.Click += this.lj;
+            this.Form.btnEditCategoryListDelInused.Click += this.BtnEditCategoryListDelInused_Click;
+            this.Form.btnNew.Click += this.BtnAddProfile_Click;
             this.Form.btnEditProfileListRemoveProfile.Click += this.BtnLoadProfile_Click;
             this.Form.btnDel.Click += this.BtnLoadProfile_Click;
             this.Form.btnCleaning.Click += this.CleanProfilesButton_Click;
@@ -99,10 +99,10 @@ namespace Jalvavel.Forms.Base
             this.Form.btnEditProfileListOpenProfile.Click -= this.BtnOpenProfile_Click;
             this.Form.tvEditProfile.BeforeNodeRemove -= this.TvEditProfile_NodeCollectionChanging;
             this.Form.cmEditProfileListProfileNode.PopupOpen -= this.ContextMenu_PopupOpen;
-            this.Form.btnFilter.Click -= this.lr;
+            this.Form.btnFilter.Click -= this.BtnFilter_Click;
             this.Form.btnCollapse.Click -= this.CollapseAllButton_Click;
-            this.Form.btnEditCategoryListAddProfile.Click -= this.lj;
-            this.Form.btnEditProfileListPrfAuto.Click -= this.lk;
+            this.Form.btnEditCategoryListAddProfile.Click -= this.BtnAddProfile_Click;
+            this.Form.btnEditProfileListPrfAuto.Click -= this.BtnEditProfileListPrfAuto_Click;
             this.Form.btnExpand.Click -= this.ExpandAllButton_Click;
             this.Form.btnReplace.Click -= this.BtnReplace_Click;
             this.Form.btnDel.Click -= this.BtnLoadProfile_Click;
@@ -110,8 +110,8 @@ namespace Jalvavel.Forms.Base
             this.Form.btnCleaning.Click -= this.CleanProfilesButton_Click;
             this.Form.tvEditProfile.AfterNodeSelect -= this.TvEditProfile_SelectionChanged;
             this.Form.btnEditProfileListRemoveProfile.Click -= this.BtnLoadProfile_Click;
-            this.Form.btnEditCategoryListDelInused.Click -= this.ll;
-            this.Form.btnNew.Click -= this.lj;
+            this.Form.btnEditCategoryListDelInused.Click -= this.BtnEditCategoryListDelInused_Click;
+            this.Form.btnNew.Click -= this.BtnAddProfile_Click;
         }
         protected override void FormVisible()
         {
