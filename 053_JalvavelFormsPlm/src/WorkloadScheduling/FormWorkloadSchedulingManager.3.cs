@@ -18,7 +18,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 {
     public sealed partial class FormWorkloadSchedulingManager : FormStandardManager<FormWorkloadScheduling>
     {
-        private void kuk(object sender, List<ProductionItem> items)
+        private void workloadScheduling_ProductionItemsAdded(object sender, List<ProductionItem> items)
         {
             if (items != null && items.Count > 0)
             {
@@ -45,18 +45,18 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                             }
                             else
                             {
-                                this.kus(item.OriginalProductionItem, true);
+                                this.RemoveProductionItem(item.OriginalProductionItem, true);
                                 item.OriginalProductionItem.ToDelete = true;
                             }
                             productionItems.Add(item);
                             this.updateSchedulingSubscribers(productionItems);
-                            this.kur();
-                            this.kuq(Enumerable.First<ProductionItem>(items));
+                            this.RefreshSourceLists();
+                            this.ReloadResourceDayItems(Enumerable.First<ProductionItem>(items));
                             // When a split left the original in place, that original's day is
                             // refreshed as well, since its own resource and day also changed.
                             if (productionItems.Count == 2)
                             {
-                                this.kuq(productionItems[0]);
+                                this.ReloadResourceDayItems(productionItems[0]);
                             }
                         }
                         else
@@ -66,8 +66,8 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                             // pass of the loop.
                             this.UpdateEntityGridRow(item, false);
                             this.updateSchedulingSubscribers(items);
-                            this.kur();
-                            this.kuq(Enumerable.First<ProductionItem>(items));
+                            this.RefreshSourceLists();
+                            this.ReloadResourceDayItems(Enumerable.First<ProductionItem>(items));
                         }
                     }
                 }
@@ -76,10 +76,10 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
 
         /// <summary>
         /// Handles the row-deleting event. ktx guards against re-entry while one delete is being
-        /// processed. It is set here and cleared in kun once the grids have refreshed, or on any
+        /// processed. It is set here and cleared in spdgvEntities_RowsRemoved once the grids have refreshed, or on any
         /// path that cancels.
         /// </summary>
-        private void kul(object sender, CancelEventArgs e)
+        private void spdgvEntities_BeforeDelete(object sender, CancelEventArgs e)
         {
             if (this._monitoringRun)
             {
@@ -106,15 +106,15 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             {
                 ProductionItem productionItem = (ProductionItem)dataGridViewRow.Tag;
                 productionItems.Add(productionItem);
-                this.kus(productionItem, false);
+                this.RemoveProductionItem(productionItem, false);
             }
-            // Returning without cancelling leaves ktx set, so that kun performs the refresh after
+            // Returning without cancelling leaves ktx set, so that spdgvEntities_RowsRemoved performs the refresh after
             // the rows are removed.
             if (productionItems.Count > 0)
             {
                 this.updateSchedulingSubscribers(productionItems);
-                this.kur();
-                this.kuq(Enumerable.First<ProductionItem>(productionItems));
+                this.RefreshSourceLists();
+                this.ReloadResourceDayItems(Enumerable.First<ProductionItem>(productionItems));
                 return;
             }
             this._monitoringRun = false;
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// the processing quantity, orange when some but not all has been produced. Rows with
         /// nothing produced keep their default colour.
         /// </summary>
-        private void kum(object sender, NormeLinGridViewCellFormattingEventArgs e)
+        private void spdgvEntities_CellFormatting(object sender, NormeLinGridViewCellFormattingEventArgs e)
         {
             DataGridViewRow dataGridViewRow = base.Form.spdgvEntities.Rows[e.RowIndex];
             if (dataGridViewRow.Tag != null)
@@ -152,10 +152,10 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         }
 
         /// <summary>
-        /// Runs only when the removal came from the delete handled in kul, and clears ktx once the
+        /// Runs only when the removal came from the delete handled in spdgvEntities_BeforeDelete, and clears ktx once the
         /// current view has been refreshed.
         /// </summary>
-        private void kun(object sender, DataGridViewRowsRemovedEventArgs e)
+        private void spdgvEntities_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
             if (this._monitoringRun)
             {
@@ -175,7 +175,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// Refreshes both grids for the week of the start date. The grid for the current display
         /// mode is updated last.
         /// </summary>
-        private void kuo()
+        private void RefreshWeekGrids()
         {
             WeekNumber weekNumber = WeekNumber.GetWeekNumber(base.Form.periodToolBar1.StartDate);
             base.Form.lblWeekNumber.Text = weekNumber.Number.ToString();
@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// Every item is removed from its resource and set to zero quantity before saving, then the
         /// current view and the first item's day are refreshed.
         /// </summary>
-        private void kup(object sender, List<ProductionItem> items)
+        private void workloadSchedulingDay_ProductionItemsRemoved(object sender, List<ProductionItem> items)
         {
             if (items == null || items.Count == 0)
             {
@@ -204,11 +204,11 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
                 while (enumerator.MoveNext())
                 {
                     ProductionItem productionItem = enumerator.Current;
-                    this.kus(productionItem, false);
+                    this.RemoveProductionItem(productionItem, false);
                 }
             }
             this.updateSchedulingSubscribers(items);
-            this.kur();
+            this.RefreshSourceLists();
             if (this._workloadSchedulingDisplayMode == FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day)
             {
                 base.Form.workloadSchedulingDay.UpdateGridContent(null, new DateTime?(base.Form.periodToolBar1.StartDate));
@@ -217,14 +217,14 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             {
                 base.Form.workloadSchedulingWeek.UpdateGridContent(null, false);
             }
-            this.kuq(Enumerable.First<ProductionItem>(items));
+            this.ReloadResourceDayItems(Enumerable.First<ProductionItem>(items));
         }
 
         /// <summary>
         /// Reloads the items for the given item's resource and day. Only the week view needs its
         /// cell refreshed and recoloured.
         /// </summary>
-        private void kuq(ProductionItem item)
+        private void ReloadResourceDayItems(ProductionItem item)
         {
             List<ProductionItem> productionItems = item.ResourceArgs.WorkloadSchedulingResource.GetProductionItems(item.DayOfWeek);
             this.dataGridView_LoadData(this, productionItems);
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// New tables are built from ktr, ktq and ktp each time so that the lists show current
         /// data. The bundles list is left untouched while kts is set.
         /// </summary>
-        private void kur()
+        private void RefreshSourceLists()
         {
             base.Form.bsParts.DataSource = new Data.PartTable(this._materialTbl);
             base.Form.bsBars.DataSource = new Data.BarTable(this._famillyProductTbl);
@@ -253,7 +253,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// With onlyRemoveFromList set to true, the item only leaves its resource's list. Otherwise
         /// kwe is also called and its quantity is set to zero.
         /// </summary>
-        private void kus(ProductionItem item, bool onlyRemoveFromList)
+        private void RemoveProductionItem(ProductionItem item, bool onlyRemoveFromList)
         {
             item.ResourceArgs.WorkloadSchedulingResource.RemoveProductItem(item);
             if (!onlyRemoveFromList)
@@ -269,7 +269,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// (the day). A tuple whose resource is not found, or whose resource returns no list for
         /// the day, is skipped and the remaining tuples are still processed.
         /// </summary>
-        private void kut(object sender, List<ValueTuple<int, int, DayOfWeek, int>> updatedItems)
+        private void workloadSchedulingDay_ResourceMoved(object sender, List<ValueTuple<int, int, DayOfWeek, int>> updatedItems)
         {
             if (updatedItems != null && updatedItems.Count > 0)
             {
@@ -378,7 +378,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         /// The call does nothing while a delete is in progress or when the view is already showing
         /// a day.
         /// </summary>
-        private void kuu(object sender, ProductionItem item)
+        private void workloadSchedulingWeek_ProductionItemsDoubleClick(object sender, ProductionItem item)
         {
             if (item == null || this._monitoringRun)
             {
@@ -388,12 +388,12 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             {
                 base.Form.periodToolBar1.PeriodSelector.Value = CalendarView.Day;
                 this._workloadSchedulingDisplayMode = FormWorkloadSchedulingManager.WorkloadSchedulingDisplayMode.Day;
-                // The display mode is set before the dates change, so that kuo refreshes in day
+                // The display mode is set before the dates change, so that RefreshWeekGrids refreshes in day
                 // order and the day grid holds the item when SelectRow runs.
                 this.SetGUIVisibility(null, false);
                 base.Form.periodToolBar1.StartDate = item.Date.Date;
                 base.Form.periodToolBar1.EndDate = item.Date.Date;
-                this.kuo();
+                this.RefreshWeekGrids();
                 base.Form.workloadSchedulingDay.SelectRow(item);
             }
         }

@@ -1,6 +1,6 @@
 // Members of the workload scheduling manager that no piece declares, written from their callers (the manager's pieces):
 // the grid column names (each its own name, chosen), the lookup helpers of the resource-moved handler, the start-date handler
-// (it refreshes the week's grids, as kuo does) and the routines whose work no piece shows (they throw).
+// (it refreshes the week's grids, as RefreshWeekGrids does) and the routines whose work no piece shows (they throw).
 using System;
 using System.Collections.Generic;
 using NormeLin;
@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             internal bool kxr(ProductionItem q) => q.ResourceArgs.ProcessingId == productionItem.ResourceArgs.ProcessingId;
         }
 
-        private void PeriodToolBarOnStartDateChanged(object sender, EventArgs e) => kuo();
+        private void PeriodToolBarOnStartDateChanged(object sender, EventArgs e) => RefreshWeekGrids();
 
         private void GanttInit() => throw new NotImplementedException("FormWorkloadSchedulingManager.GanttInit: in no piece");
         private void FamillyProduct_Fill() => throw new NotImplementedException("FormWorkloadSchedulingManager.FamillyProduct_Fill: in no piece");

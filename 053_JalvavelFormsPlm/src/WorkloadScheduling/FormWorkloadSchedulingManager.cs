@@ -100,11 +100,11 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             base.HandleEvents();
             Form.periodToolBar1.NextButtonClick += PeriodToolBarOnButtonClick;
             Form.periodToolBar1.PreviousButtonClick += PeriodToolBarOnButtonClick;
-            Form.spdgvEntities.CellFormatting += kum;
+            Form.spdgvEntities.CellFormatting += spdgvEntities_CellFormatting;
             Form.workloadSchedulingWeek.ProductionItemsDaySelected += dataGridView_LoadData;
             Form.btnApplyFilter.Click += BtnFilter_Click;
             Form.btnScheduling.CheckedChanged += SchedulingStripItem_Click;
-            Form.workloadSchedulingDay.ResourceMoved += kut;
+            Form.workloadSchedulingDay.ResourceMoved += workloadSchedulingDay_ResourceMoved;
             Form.workloadSchedulingDay.ItemResourceChanged += Schedule_UpdateValue;
             Form.btnPartial.Click += cm_ChangeQty_Click;
             Form.btnQuantity.Click += cm_Quantity_Click;
@@ -113,22 +113,22 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             // The day and week views share the same handlers, so selecting, adding and removing
             // items behave the same in both modes.
             Form.workloadSchedulingDay.ProductionItemsDaySelected += dataGridView_LoadData;
-            Form.workloadSchedulingWeek.ProductionItemsAdded += kuk;
-            Form.workloadSchedulingDay.ProductionItemsAdded += kuk;
+            Form.workloadSchedulingWeek.ProductionItemsAdded += workloadScheduling_ProductionItemsAdded;
+            Form.workloadSchedulingDay.ProductionItemsAdded += workloadScheduling_ProductionItemsAdded;
             // Refresh goes through the same handler as the previous and next buttons, so it also
             // asks the user to save pending edits first.
             Form.btnRefresh.Click += PeriodToolBarOnButtonClick;
             Form.periodSelector.ValueChanged += PeriodSelectorOnValueChanged;
-            Form.workloadSchedulingDay.ProductionItemsRemoved += kup;
-            Form.spdgvEntities.BeforeDelete += kul;
-            Form.spdgvEntities.RowsRemoved += kun;
+            Form.workloadSchedulingDay.ProductionItemsRemoved += workloadSchedulingDay_ProductionItemsRemoved;
+            Form.spdgvEntities.BeforeDelete += spdgvEntities_BeforeDelete;
+            Form.spdgvEntities.RowsRemoved += spdgvEntities_RowsRemoved;
             Form.periodToolBar1.StartDateChanged += PeriodToolBarOnStartDateChanged;
             Form.btnConfigureFilter.Click += BtnConfigureFilter_Click;
             Form.spdgvBundles.DataGridViewDragStart += dataGridView_MouseDown;
             Form.spdgvEntities.DataGridViewDragStart += dataGridView_MouseDown;
             Form.spdgvParts.DataGridViewDragStart += dataGridView_MouseDown;
             Form.spdgvBars.DataGridViewDragStart += dataGridView_MouseDown;
-            Form.workloadSchedulingWeek.ProductionItemsDoubleClick += kuu;
+            Form.workloadSchedulingWeek.ProductionItemsDoubleClick += workloadSchedulingWeek_ProductionItemsDoubleClick;
             Form.biMenuItems.PopupOpen += cmMenu_Opening;
             Form.btnFabjobPlanned.Click += FabjobPlannedStripItem_Click;
         }
@@ -136,7 +136,7 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
         protected override void UnhandleEvents()
         {
             base.UnhandleEvents();
-            Form.workloadSchedulingWeek.ProductionItemsDoubleClick -= kuu;
+            Form.workloadSchedulingWeek.ProductionItemsDoubleClick -= workloadSchedulingWeek_ProductionItemsDoubleClick;
             Form.biMenuItems.PopupOpen -= cmMenu_Opening;
             Form.btnUnsentProcessing.Click -= UnsentProcessingStripItem_Click;
             Form.spdgvBundles.DataGridViewDragStart -= dataGridView_MouseDown;
@@ -145,23 +145,23 @@ namespace Jalvavel.Forms.Plm.WorkloadScheduling
             Form.btnScheduling.CheckedChanged -= SchedulingStripItem_Click;
             Form.btnRefresh.Click -= PeriodToolBarOnButtonClick;
             Form.periodSelector.ValueChanged -= PeriodSelectorOnValueChanged;
-            Form.workloadSchedulingDay.ProductionItemsAdded -= kuk;
-            Form.workloadSchedulingDay.ProductionItemsRemoved -= kup;
-            Form.spdgvEntities.BeforeDelete -= kul;
-            Form.spdgvEntities.RowsRemoved -= kun;
+            Form.workloadSchedulingDay.ProductionItemsAdded -= workloadScheduling_ProductionItemsAdded;
+            Form.workloadSchedulingDay.ProductionItemsRemoved -= workloadSchedulingDay_ProductionItemsRemoved;
+            Form.spdgvEntities.BeforeDelete -= spdgvEntities_BeforeDelete;
+            Form.spdgvEntities.RowsRemoved -= spdgvEntities_RowsRemoved;
             Form.periodToolBar1.StartDateChanged -= PeriodToolBarOnStartDateChanged;
             Form.btnConfigureFilter.Click -= BtnConfigureFilter_Click;
             
             Form.workloadSchedulingWeek.ProductionItemsDaySelected -= dataGridView_LoadData;
-            Form.workloadSchedulingWeek.ProductionItemsAdded -= kuk;
+            Form.workloadSchedulingWeek.ProductionItemsAdded -= workloadScheduling_ProductionItemsAdded;
             
             Form.spdgvParts.DataGridViewDragStart -= dataGridView_MouseDown;
             Form.spdgvBars.DataGridViewDragStart -= dataGridView_MouseDown;
-            Form.spdgvEntities.CellFormatting -= kum;
+            Form.spdgvEntities.CellFormatting -= spdgvEntities_CellFormatting;
             Form.workloadSchedulingDay.ProductionItemsDaySelected -= dataGridView_LoadData;
             Form.periodToolBar1.NextButtonClick -= PeriodToolBarOnButtonClick;
             Form.periodToolBar1.PreviousButtonClick -= PeriodToolBarOnButtonClick;
-            Form.workloadSchedulingDay.ResourceMoved -= kut;
+            Form.workloadSchedulingDay.ResourceMoved -= workloadSchedulingDay_ResourceMoved;
             Form.workloadSchedulingDay.ItemResourceChanged -= Schedule_UpdateValue;
             Form.btnPartial.Click -= cm_ChangeQty_Click;
             Form.btnQuantity.Click -= cm_Quantity_Click;
