@@ -16,17 +16,17 @@ using DevComponents.DotNetBar;
 namespace Jalvavel.Forms.Plm.Sequencing {
     public partial class FormWorkloadSequencingManager : FormStandardManager<FormWorkloadSequencing> {
 
-        private void hcx() {
-            Form.tsGrids.SelectedTabChanged -= new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(hdi);
-            Form.spdgvBundles.Sorted -= new System.EventHandler(hdj);
-            Form.spdgvBars.SelectionChanged -= new ElnoRa.DataGridViewSelectionChangedEventHandler(hdf);
-            Form.spdgvBundles.SelectionChanged -= new ElnoRa.DataGridViewSelectionChangedEventHandler(hdg);
-            Form.spdgvParts.SelectionChanged -= new ElnoRa.DataGridViewSelectionChangedEventHandler(hde);
-            Form.spdgvParts.Sorted -= new System.EventHandler(hdj);
-            Form.spdgvBars.Sorted -= new System.EventHandler(hdj);
+        private void UnhandleGridEvents() {
+            Form.tsGrids.SelectedTabChanged -= new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(tsGrids_SelectedTabChanged);
+            Form.spdgvBundles.Sorted -= new System.EventHandler(OnGridSorted);
+            Form.spdgvBars.SelectionChanged -= new ElnoRa.DataGridViewSelectionChangedEventHandler(spdgvBars_SelectionChanged);
+            Form.spdgvBundles.SelectionChanged -= new ElnoRa.DataGridViewSelectionChangedEventHandler(spdgvBundles_SelectionChanged);
+            Form.spdgvParts.SelectionChanged -= new ElnoRa.DataGridViewSelectionChangedEventHandler(spdgvParts_SelectionChanged);
+            Form.spdgvParts.Sorted -= new System.EventHandler(OnGridSorted);
+            Form.spdgvBars.Sorted -= new System.EventHandler(OnGridSorted);
         }
 
-        private void hcy(object sender, AdvTreeNodeEventArgs e) {
+        private void sptvResources_AfterNodeSelect(object sender, AdvTreeNodeEventArgs e) {
             // Any node other than a workstation resource clears the current workstation id to -1.
             hbk = -1;
             if (e.Node is ResourceNode) {
@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.Sequencing {
             }
         }
 
-        private void hcz(object sender, AdvTreeCellEventArgs e) {
+        private void sptvResources_AfterCheck(object sender, AdvTreeCellEventArgs e) {
             if (e.Action != eTreeAction.Collapse) {
                 // A user click never leaves a cell indeterminate; that state only comes from hdb
                 // summarising mixed children.
@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm.Sequencing {
             }
         }
 
-        private void hdc(object sender, EventArgs e) {
+        private void tsBtnCancel_EnabledChanged(object sender, EventArgs e) {
             if (sender is ButtonItem) {
                 var buttonItem = (ButtonItem)sender;
                 // The view selectors, refresh button and visible tree checkboxes are always the
@@ -130,28 +130,28 @@ namespace Jalvavel.Forms.Plm.Sequencing {
             }
         }
 
-        private void hdd(object sender, ListChangedEventArgs e) {
+        private void OnBindingSourceListChanged(object sender, ListChangedEventArgs e) {
             // Only a full reset of the list triggers GridTab_ResetAndCalcFilterColumnButton; single-item changes are ignored.
             if (e.ListChangedType == ListChangedType.Reset) {
                 GridTab_ResetAndCalcFilterColumnButton();
             }
         }
 
-        private void hde(object sender, EventArgs e) {
+        private void spdgvParts_SelectionChanged(object sender, EventArgs e) {
         }
 
-        private void hdf(object sender, EventArgs e) {
+        private void spdgvBars_SelectionChanged(object sender, EventArgs e) {
         }
 
-        private void hdg(object sender, EventArgs e) {
+        private void spdgvBundles_SelectionChanged(object sender, EventArgs e) {
             // Selection changes are ignored while hcv is set.
             if (hcv == false) {
                 var s = sender as SP_DataGridViewX;
-                hdh(s, hcm);
+                CalcSelectionWorkstationTimes(s, hcm);
             }
         }
 
-        private void hdh(SP_DataGridViewX grid, GridSelectionDescription selection) {
+        private void CalcSelectionWorkstationTimes(SP_DataGridViewX grid, GridSelectionDescription selection) {
             if (grid != null) {
                 if (selection != null) {
                     // The totals are rebuilt from scratch on every selection change, so rows that
@@ -196,11 +196,11 @@ namespace Jalvavel.Forms.Plm.Sequencing {
             GridTab_CalcStatesText();
         }
 
-        private void hdi(object sender, TabStripTabChangedEventArgs e) {
+        private void tsGrids_SelectedTabChanged(object sender, TabStripTabChangedEventArgs e) {
             GridTab_CalcStatesText();
         }
 
-        private void hdj(object sender, EventArgs e) {
+        private void OnGridSorted(object sender, EventArgs e) {
             var dataGridView = sender as SP_DataGridView;
             // After a sort, the sorted grid is the only one left visible.
             Form.spdgvParts.Visible = false;

@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
         /// </summary>
         private void Filter()
         {
-            this.hcx();
+            this.UnhandleGridEvents();
             // All tabs and optional columns are shown first; the branch below hides columns again
             // when a resource is picked.
             this.GridTab_ShowAll();

@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
         /// </summary>
         protected override void Cancel()
         {
-            this.hcx();
+            this.UnhandleGridEvents();
             base.Cancel();
             this.LoadSequenceableProcessings();
             this.InitializeWorkloadPlanGridResource(false);
@@ -195,31 +195,31 @@ namespace Jalvavel.Forms.Plm.Sequencing
             this.Form.btnClearWsFilter.Click += new EventHandler(this.btnClearWsFilter_Click);
             this.Form.btnRefresh.Click += new EventHandler(this.Form_biWorkloadReload_Click);
             // All three binding sources share one ListChanged handler.
-            this.Form.bsBundles.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.hdd);
-            this.Form.bsParts.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.hdd);
-            this.Form.bsBars.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.hdd);
-            this.Form.sptvResources.AfterNodeSelect += new AdvTreeNodeEventHandler(this.hcy);
-            this.Form.sptvResources.AfterCheck += new AdvTreeCellEventHandler(this.hcz);
+            this.Form.bsBundles.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.OnBindingSourceListChanged);
+            this.Form.bsParts.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.OnBindingSourceListChanged);
+            this.Form.bsBars.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.OnBindingSourceListChanged);
+            this.Form.sptvResources.AfterNodeSelect += new AdvTreeNodeEventHandler(this.sptvResources_AfterNodeSelect);
+            this.Form.sptvResources.AfterCheck += new AdvTreeCellEventHandler(this.sptvResources_AfterCheck);
             // The cancel-button tracking is attached only when _SkipCancelTracking is false, and
             // UnhandleEvents checks the same flag, so the flag must not change between the two
             // calls or the handler is left attached or removed without having been added.
             if (!this._SkipCancelTracking)
             {
-                this.Form.tsBtnCancel.EnabledChanged += new EventHandler(this.hdc);
+                this.Form.tsBtnCancel.EnabledChanged += new EventHandler(this.tsBtnCancel_EnabledChanged);
             }
         }
 
         /// <summary>
         /// Attaches grid selection, tab and sort handlers. It is called from FormVisible and again
-        /// at the end of Cancel, and it pairs with hcx.
+        /// at the end of Cancel, and it pairs with UnhandleGridEvents.
         /// </summary>
         private void HandleGridEvents()
         {
-            this.Form.spdgvParts.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.hde);
-            this.Form.spdgvBars.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.hdf);
-            this.Form.spdgvBundles.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.hdg);
+            this.Form.spdgvParts.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.spdgvParts_SelectionChanged);
+            this.Form.spdgvBars.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.spdgvBars_SelectionChanged);
+            this.Form.spdgvBundles.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.spdgvBundles_SelectionChanged);
 
-            this.Form.tsGrids.SelectedTabChanged += new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(this.hdi);
+            this.Form.tsGrids.SelectedTabChanged += new DevComponents.DotNetBar.TabStrip.SelectedTabChangedEventHandler(this.tsGrids_SelectedTabChanged);
 
             // Selections are cleared after the SelectionChanged handlers are attached, so any
             // SelectionChanged raised by the clearing reaches those handlers.
@@ -228,9 +228,9 @@ namespace Jalvavel.Forms.Plm.Sequencing
             this.Form.spdgvBundles.ClearSelection();
 
             // All three grids, parts and bundles included, share the bars Sorted handler.
-            this.Form.spdgvParts.Sorted += new EventHandler(this.hdj);
-            this.Form.spdgvBars.Sorted += new EventHandler(this.hdj);
-            this.Form.spdgvBundles.Sorted += new EventHandler(this.hdj);
+            this.Form.spdgvParts.Sorted += new EventHandler(this.OnGridSorted);
+            this.Form.spdgvBars.Sorted += new EventHandler(this.OnGridSorted);
+            this.Form.spdgvBundles.Sorted += new EventHandler(this.OnGridSorted);
         }
 
         /// <summary>
@@ -258,17 +258,17 @@ namespace Jalvavel.Forms.Plm.Sequencing
             this.Form.biRemoveWorkload.Click -= new EventHandler(this.Form_biWorkloadDelete_Click);
             this.Form.btnClearWsFilter.Click -= new EventHandler(this.btnClearWsFilter_Click);
             this.Form.btnRefresh.Click -= new EventHandler(this.Form_biWorkloadReload_Click);
-            this.Form.bsBundles.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.hdd);
-            this.Form.bsParts.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.hdd);
-            this.Form.bsBars.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.hdd);
+            this.Form.bsBundles.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.OnBindingSourceListChanged);
+            this.Form.bsParts.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.OnBindingSourceListChanged);
+            this.Form.bsBars.ListChanged -= new System.ComponentModel.ListChangedEventHandler(this.OnBindingSourceListChanged);
             // Grid handlers are removed here too, so one UnhandleEvents detaches everything
             // HandleEvents and HandleGridEvents attached.
-            this.hcx();
-            this.Form.sptvResources.AfterNodeSelect -= new AdvTreeNodeEventHandler(this.hcy);
-            this.Form.sptvResources.AfterCheck -= new AdvTreeCellEventHandler(this.hcz);
+            this.UnhandleGridEvents();
+            this.Form.sptvResources.AfterNodeSelect -= new AdvTreeNodeEventHandler(this.sptvResources_AfterNodeSelect);
+            this.Form.sptvResources.AfterCheck -= new AdvTreeCellEventHandler(this.sptvResources_AfterCheck);
             if (!this._SkipCancelTracking)
             {
-                this.Form.tsBtnCancel.EnabledChanged -= new EventHandler(this.hdc);
+                this.Form.tsBtnCancel.EnabledChanged -= new EventHandler(this.tsBtnCancel_EnabledChanged);
             }
         }
         #endregion // Events
