@@ -22,7 +22,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			return;
 		}
 		SP_DataGridViewX grid = sender as SP_DataGridViewX;
-		if (grid != null && grid.SelectedRows.Count > 0 && swu(grid))
+		if (grid != null && grid.SelectedRows.Count > 0 && CanMoveSelectionToCarriage(grid))
 		{
 			grid.DoDragDrop(grid.SelectedRows, DragDropEffects.All);
 		}

@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// Decides whether the selected rows in dgvSource may be moved into the carriage. Selecting
         /// a product whose assembly is found by smr.FindAss blocks the move at once.
         /// </summary>
-        private bool swu(SP_DataGridViewX dgvSource)
+        private bool CanMoveSelectionToCarriage(SP_DataGridViewX dgvSource)
         {
             var list = new List<Func<bool>>();
             bool anyAssembly = false;
@@ -118,13 +118,13 @@ namespace Jalvavel.Forms.Plm.Ship
         }
 
         /// <summary>
-        /// Clears both lock-suppression holders before the full lock release in swy.
+        /// Clears both lock-suppression holders before the full lock release in ReleaseLocks.
         /// </summary>
-        private void swx()
+        private void ClearAllLocks()
         {
             this.soi?.Clear();
             this.soj?.Clear();
-            this.swy();
+            this.ReleaseLocks();
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// null entries are skipped. The list is cleared afterwards, so the next lock request
         /// starts from an empty set.
         /// </summary>
-        private void swy()
+        private void ReleaseLocks()
         {
             this.soh?.Clear();
             this.soi?.RemoveLockSuppression();
@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// Reads the dock properties of the five panels each time, then sets their visibility from
         /// the mode, the selected tab and the content.
         /// </summary>
-        private void swz()
+        private void RefreshPanelsVisibility()
         {
             this.spd = this.form.spDockingExtender.GetSpDockProperties(form.pnlPackages);
             this.spe = this.form.spDockingExtender.GetSpDockProperties(form.pnlAssemblies);
@@ -221,7 +221,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         }
 
-        private DialogResult sxa(int carId = -1)
+        private DialogResult ShowCarriageMefAssociation(int carId = -1)
         {
             // A positive carId means the call comes just before a save for that carriage. The
             // default of -1 means the currently selected carriage is used, read from sne below.
@@ -231,7 +231,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 if (this.sne != null)
                 {
-                    // Binding stays suspended while the carriage is processed, and sxb or the
+                    // Binding stays suspended while the carriage is processed, and RestoreAfterMefAssociation or the
                     // finally block of sxc turns it back on.
                     base.SuspendBindingNormeLinBase = true;
 
@@ -460,7 +460,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// <summary>
         /// Restores binding and clears soe before reloading through sxk(true).
         /// </summary>
-        private void sxb()
+        private void RestoreAfterMefAssociation()
         {
             if (base.SuspendBindingNormeLinBase)
                 base.SuspendBindingNormeLinBase = false;

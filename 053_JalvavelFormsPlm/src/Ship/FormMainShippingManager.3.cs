@@ -302,7 +302,7 @@ namespace Jalvavel.Forms.Plm.Ship
             Form.btnProduction.Click += new EventHandler(btnProduction_Click);
             // This is a subscription on the database object, not on the form, so it is not
             // released when the form controls are.
-            SpDatabase.BeforeSave += new NormeLin.SP_Database.BeforeSaveEventHandler(spx);
+            SpDatabase.BeforeSave += new NormeLin.SP_Database.BeforeSaveEventHandler(SpDatabase_BeforeSave);
             Form.shipExplorer.BeginLoad += new EventHandler(shipExplorer_BeginLoad);
             Form.shipExplorer.SelectionChanged += new NodeShipExplorerEventHandler(OnShipExplorerNodeSelected);
             // Double-clicking a node in the ship explorer does the same thing as selecting it.

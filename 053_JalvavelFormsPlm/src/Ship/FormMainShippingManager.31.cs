@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
 
                 // Runs on both paths, including when no dialog was shown.
-                tfr.sxb();
+                tfr.RestoreAfterMefAssociation();
             }
         }
 
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
             }
 
-            internal void RefreshAfterSearch() => manager.swz();
+            internal void RefreshAfterSearch() => manager.RefreshPanelsVisibility();
         }
 
         private sealed class PackagingLevelClosure

@@ -201,7 +201,7 @@ namespace Jalvavel.Forms.Plm.Ship
             form.bgwStateString.RunWorkerCompleted -= bgwUpdateShip_RunWorkerCompleted;
             // SpDatabase is referenced through its type name rather than through form. Detaching
             // here stops it from keeping this manager reachable after the screen closes.
-            SpDatabase.BeforeSave -= spx;
+            SpDatabase.BeforeSave -= SpDatabase_BeforeSave;
         }
 
         #endregion

@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					bool flag16 = sne != null && sne.CAR_STA_Int == 0;
 					if (flag16)
 					{
-						swz();
+						RefreshPanelsVisibility();
 						bool flag47 = soa != null && form.spTabStrip1.SelectedTab != form.btnLevelCarriage;
 						if (flag47)
 						{
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					OnLoadData(false);
 				}
-				swz();
+				RefreshPanelsVisibility();
 			}
 			// The control button is shown for shipments only while spk is zero or negative.
 			if (b.NewTab == form.btnLevelShipment && spk <= 0)
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					if (!string.IsNullOrWhiteSpace(form.btnLevelCarriage.SelectedElement))
 					{
 						GetCarriageTable();
-						swz();
+						RefreshPanelsVisibility();
 						OnLoadData(false);
 					}
 				}
@@ -184,7 +184,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					if (!string.IsNullOrWhiteSpace(form.btnLevelShipment.SelectedElement))
 					{
 						GetShipmentTable();
-						swz();
+						RefreshPanelsVisibility();
 						OnLoadData(false);
 					}
 				}

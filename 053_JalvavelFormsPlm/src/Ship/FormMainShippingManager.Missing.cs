@@ -303,7 +303,7 @@ namespace Jalvavel.Forms.Plm.Ship
         }
 
         // Names of another version whose values no piece shows: the composition grid's column names (.14), the detail kind of a
-        // sub-assembly line (.14), the component search clauses (.22) and the carriage packing states (swu below); each read throws.
+        // sub-assembly line (.14), the component search clauses (.22) and the carriage packing states (CanMoveSelectionToCarriage below); each read throws.
         private static class CTypeCol
         {
             internal static class package_content_view
@@ -338,12 +338,12 @@ namespace Jalvavel.Forms.Plm.Ship
         private void _FormRibbonDroitManager_SpDisposing(object sender, EventArgs e) { throw NotShown(nameof(_FormRibbonDroitManager_SpDisposing)); }
         private void OnSearchPackagingCompleted(Search.PackagingSearchResultArgs args) { throw NotShown(nameof(OnSearchPackagingCompleted)); }
 
-        // .20 (left out: its sxa is another version's body) holds the routines below, which the built pieces call (swu .15,
-        // swx .cs, swz .8/.31, sxb .31, sxa .cs); written here from its bodies (the sibling), sxa from .31's closure vr.
+        // .20 (left out: its ShowCarriageMefAssociation is another version's body) holds the routines below, which the built pieces call (CanMoveSelectionToCarriage .15,
+        // ClearAllLocks .cs, RefreshPanelsVisibility .8/.31, RestoreAfterMefAssociation .31, ShowCarriageMefAssociation .cs); written here from its bodies (the sibling), ShowCarriageMefAssociation from .31's closure vr.
 
         // The MEF association of the carriage before its save (carId > 0) or of the selected one (-1): the loader's Completed
-        // handler is vr's (it opens FormAssociateMefManager and calls sxb); the answer is vr's dr.
-        private DialogResult sxa(int carId = -1)
+        // handler is vr's (it opens FormAssociateMefManager and calls RestoreAfterMefAssociation); the answer is vr's dr.
+        private DialogResult ShowCarriageMefAssociation(int carId = -1)
         {
             var closure = new vr { tfr = this, beforeSave = carId > 0, carId = carId, dr = DialogResult.OK };
             if (this.sne != null)
@@ -360,7 +360,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         // Whether the rows selected in dgvSource may be moved into the carriage (.20's PKG_STA_Int: the carriage's package
         // status, CAR_CHK).
-        private bool swu(SP_DataGridViewX dgvSource)
+        private bool CanMoveSelectionToCarriage(SP_DataGridViewX dgvSource)
         {
             var list = new List<Func<bool>>();
             bool anyPackage = false;
@@ -384,14 +384,14 @@ namespace Jalvavel.Forms.Plm.Ship
         }
 
         // Clears both lock-suppression holders, then releases every lock the screen holds.
-        private void swx()
+        private void ClearAllLocks()
         {
             this.soi?.Clear();
             this.soj?.Clear();
-            this.swy();
+            this.ReleaseLocks();
         }
 
-        private void swy()
+        private void ReleaseLocks()
         {
             this.soh?.Clear();
             this.soi?.RemoveLockSuppression();
@@ -408,7 +408,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         // The five panels' visibility from the mode, the selected tab and the content, the bar-code button, and the preview
         // created on the first call.
-        private void swz()
+        private void RefreshPanelsVisibility()
         {
             this.spd = this.form.spDockingExtender.GetSpDockProperties(form.pnlPackages);
             this.spe = this.form.spDockingExtender.GetSpDockProperties(form.pnlAssemblies);
@@ -436,7 +436,7 @@ namespace Jalvavel.Forms.Plm.Ship
         }
 
         // Restores the binding, drops the MEF association view and turns the control buttons back on.
-        private void sxb()
+        private void RestoreAfterMefAssociation()
         {
             if (base.SuspendBindingNormeLinBase)
                 base.SuspendBindingNormeLinBase = false;

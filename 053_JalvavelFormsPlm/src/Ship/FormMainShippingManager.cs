@@ -262,7 +262,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                     }
                 }
 
-                this.swx();
+                this.ClearAllLocks();
 
 
                 PackageEltMgr.Clear();
@@ -425,7 +425,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                     if((view2.Count == 1) && !object.Equals(view2[0].Row["CARE_TYPE", DataRowVersion.Original], view2[0].Row["CARE_TYPE", DataRowVersion.Current])) {
                         if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager)) {
                             if (view2[0].Row["CARE_TYPE", DataRowVersion.Current].ToInt32(0) == 2) {
-                                DialogResult result = this.sxa((int)view2[0]["CAR_ID"].ToInt32(0));
+                                DialogResult result = this.ShowCarriageMefAssociation((int)view2[0]["CAR_ID"].ToInt32(0));
                                 // Cancelling the dialog cancels the whole save. Any other answer
                                 // lets the save continue.
                                 e.Cancel = result == DialogResult.Cancel;
@@ -450,7 +450,7 @@ namespace Jalvavel.Forms.Plm.Ship {
             }
         }
 
-        private void spx(object sender, System.EventArgs e) {
+        private void SpDatabase_BeforeSave(object sender, System.EventArgs e) {
             // The guard mirrors the branch conditions in BeforeSave, so feedback is only refreshed
             // in the branch that can raise the production prompt.
             if((this.IsDetailGridAllowed() || (this.IsShipmentTabSelected() || (this.IsStatusAllowed() && ((this.sne == null) && (sly != MainShippingFilter.AnyFilter)))))) {

@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		#region EVENTS
 
-		private void qzd(object sender, EventArgs e)
+		private void btnCategory_Click(object sender, EventArgs e)
 		{
 			Form.btnStatut.FontBold = false;
 			Form.btnVehicle.FontBold = false;
@@ -81,15 +81,15 @@ namespace Jalvavel.Forms.Plm.Ship
 
         }
 
-		private void qzf(object sender, EventArgs e)
+		private void OnRefreshRequested(object sender, EventArgs e)
 		{
 			// Refresh only when there are no unsaved changes, so pending edits are not replaced by
 			// reloaded data.
 			if (!form.tsBtnSave.Enabled)
-				qzh();
+				ReloadPlanningView();
 		}
 
-        private void qzg()
+        private void RemoveUnscheduledItems()
         {
             // A SortedSet keeps the indexes ascending and without duplicates, so a reverse walk
             // over it always runs from the highest position down.
@@ -125,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Ship
         }
 
 
-        private void qzh()
+        private void ReloadPlanningView()
 		{
             // While this flag is set, refresh requests are ignored and neither the view nor the
             // lists are reloaded.
@@ -196,7 +196,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		}
         
 
-        private void qzi()
+        private void RefreshWeekDayWeightToolTips()
         {
             // Every weekday starts at zero, so a day with no items still gets a tooltip showing
             // zero.

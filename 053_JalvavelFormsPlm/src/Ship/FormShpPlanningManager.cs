@@ -145,10 +145,10 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Moving to the next or previous period and the refresh button all share the same
             // handler.
-            Form.periodToolBar1.NextButtonClick += qzf;
-            Form.periodToolBar1.PreviousButtonClick += qzf;
-            Form.btnRefresh.Click += qzf;
-            Form.periodSelector.ValueChanged += qzf;
+            Form.periodToolBar1.NextButtonClick += OnRefreshRequested;
+            Form.periodToolBar1.PreviousButtonClick += OnRefreshRequested;
+            Form.btnRefresh.Click += OnRefreshRequested;
+            Form.periodSelector.ValueChanged += OnRefreshRequested;
 
             Form.CalendarShpPlanning.calendarView1.DragDrop += DataGridView1_DragDrop;
             Form.CalendarShpPlanning.calendarView1.DragOver += DataGridView1_GiveFeedback;
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Ship
             Form.calendarShpItemComp1.bsPackageTable.CurrentChanged += OnCurrentPackageChangeSelected;
             Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged += CalendarView_AppointmentViewChanged;
 
-            Form.btnCategory.Click += qzd;
+            Form.btnCategory.Click += btnCategory_Click;
             Form.btnStatut.Click += OnCheckedStatut;
             Form.btnVehicle.Click += OnCheckedVehicle;
 
@@ -205,10 +205,10 @@ namespace Jalvavel.Forms.Plm.Ship
             Form.calendarShpItemComp1.dgvPackage.BeginLoadDataAuto -= bsPackageList_BeginLoadDataAuto;
             Form.calendarShpItemComp1.dgvPackage.LoadingDataAuto -= LoadingView;
 
-            Form.periodToolBar1.NextButtonClick -= qzf;
-            Form.periodToolBar1.PreviousButtonClick -= qzf;
-            Form.btnRefresh.Click -= qzf;
-            Form.periodSelector.ValueChanged -= qzf;
+            Form.periodToolBar1.NextButtonClick -= OnRefreshRequested;
+            Form.periodToolBar1.PreviousButtonClick -= OnRefreshRequested;
+            Form.btnRefresh.Click -= OnRefreshRequested;
+            Form.periodSelector.ValueChanged -= OnRefreshRequested;
 
             Form.CalendarShpPlanning.calendarView1.DragDrop -= DataGridView1_DragDrop;
             Form.CalendarShpPlanning.calendarView1.DragOver -= DataGridView1_GiveFeedback;
@@ -223,7 +223,7 @@ namespace Jalvavel.Forms.Plm.Ship
             Form.calendarShpItemComp1.bsPackageTable.CurrentChanged -= OnCurrentPackageChangeSelected;
             Form.CalendarShpPlanning.calendarView1.AppointmentViewChanged -= CalendarView_AppointmentViewChanged;
 
-            Form.btnCategory.Click -= qzd;
+            Form.btnCategory.Click -= btnCategory_Click;
             Form.btnStatut.Click -= OnCheckedStatut;
             Form.btnVehicle.Click -= OnCheckedVehicle;
 
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm.Ship
             loadThreadStart = new(CalcProgressItems);
 
             // The planning is loaded once the period is fully set, so it covers the restored view.
-            qzh();
+            ReloadPlanningView();
 
             Form.calendarShpItemComp1.tabControl1.SelectedTab = Form.calendarShpItemComp1.tiCarriage;
 
@@ -317,7 +317,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else if (tabFilter == Form.btnCategory.Name)
             {
-                qzd(this, EventArgs.Empty);
+                btnCategory_Click(this, EventArgs.Empty);
             }
             else
             {
