@@ -24,7 +24,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 {
     public static partial class ProductionTreeHelperV1
     {
-        private static void dqg(Project project, int productionId, List<int> ids1, List<int> ids2, List<int> ids3, FabricationJob fabricationJob)
+        private static void FillFabricationJob(Project project, int productionId, List<int> ids1, List<int> ids2, List<int> ids3, FabricationJob fabricationJob)
         {
             if (project == null) throw new ArgumentNullException("project");
             if (fabricationJob == null) throw new ArgumentNullException("fabricationJob");
@@ -172,7 +172,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                     RaiseReportProgress(0, -1, string.Format(messageFormat, peb.DisplayName, Traduction.TradWord("terminé avec succès")));
 
-                    dqk(project, batch, productionId, -1, -1, peb, null, new List<int>(), ids1, ids2, ids3, fabricationJob);
+                    BuildBundleProcessings(project, batch, productionId, -1, -1, peb, null, new List<int>(), ids1, ids2, ids3, fabricationJob);
                 }
 
                 messageFormat = Traduction.TradWord("Création de l'arborescence monopièces: {0} {1}");

@@ -20,7 +20,7 @@ public static partial class ProductionTreeHelperV1
     /// For each way of the bundle, walks its workstation steps in level order, creating or finding
     /// a processing per step and chaining copied bars through one transform per machine per bar.
     /// </summary>
-    private static void dqk(Project project, Batch batch, int creationMode, int prsyraNo, int levelLimit, ProductionEntity_Bundle bundle, Processing_Row startProcessing, List<int> machinesUsed, List<int> wsAllowedList, List<int> wsExcludedList, List<int> wsOtherList, FabricationJob fabricationJob)
+    private static void BuildBundleProcessings(Project project, Batch batch, int creationMode, int prsyraNo, int levelLimit, ProductionEntity_Bundle bundle, Processing_Row startProcessing, List<int> machinesUsed, List<int> wsAllowedList, List<int> wsExcludedList, List<int> wsOtherList, FabricationJob fabricationJob)
     {
         Bar copiedBar;
         TransformMachine transformMachine;

@@ -229,12 +229,12 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                 wsAllowedList,
                 wsExcludedList);
 
-            // Exactly one fabrication job is created for the single order, and dqg fills it after
+            // Exactly one fabrication job is created for the single order, and FillFabricationJob fills it after
             // the layout exists, since jobs refer to the machines it holds.
             var job = new FabricationJob(currentPathOnly);
             project.FabricationJobs.Add(job);
 
-            dqg(
+            FillFabricationJob(
                 project,
                 mefId,
                 wsAllowedList,
@@ -289,7 +289,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                     project.FabricationJobs.Add(workloadJob);
 
-                    dqg(
+                    FillFabricationJob(
                         project,
                         mef,
                         wsAllowedList,
