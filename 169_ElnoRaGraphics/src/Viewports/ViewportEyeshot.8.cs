@@ -43,7 +43,7 @@ namespace ElnoRa.Graphics.Viewports
                             AddSnapLinearDimensioning(pt);
                             break;
                         case DimensioningAction.Angular:
-                            atb(pt);
+                            AddSnapAngularDimensioning(pt);
                             break;
                         case DimensioningAction.Radial:
                             ProceedAddCurrentRadialDimensioningPoint(pt);

@@ -22,7 +22,7 @@ namespace ElnoRa.Graphics.Viewports
         /// the step: three snapped points, then a free placement point. Clicks are ignored unless
         /// dimensioning is active.
         /// </summary>
-        private void atb(System.Drawing.Point location)
+        private void AddSnapAngularDimensioning(System.Drawing.Point location)
         {
             if (!DimensioningActivated)
             {

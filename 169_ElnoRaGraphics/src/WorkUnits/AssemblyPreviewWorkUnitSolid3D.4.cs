@@ -13,7 +13,7 @@ namespace ElnoRa.Graphics.WorkUnits
     {
         /// <summary>
         /// Runs the first half of modeling. The order matters because machinings read the solids in
-        /// lc that CreateSolids fills. Each step is skipped once the user cancels. me runs here
+        /// lc that CreateSolids fills. Each step is skipped once the user cancels. RefreshSolidsDisplay runs here
         /// only in the first partial step. In Full and PartialLastStep modes it runs at the end
         /// instead.
         /// </summary>
@@ -39,7 +39,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     this.InitSolids3D();
                                     if (!base.IsCanceled() && (base.Mode == ModelingMode.PartialFirstStep))
                                     {
-                                        this.me();
+                                        this.RefreshSolidsDisplay();
                                     }
                                 }
                             }
@@ -51,7 +51,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         /// <summary>
         /// Runs the second half of modeling. It does nothing if the progress bar refresh fails or
-        /// no solids were created, since every later step uses lc. mf is invoked only on the last
+        /// no solids were created, since every later step uses lc. ClearViewportEntities is invoked only on the last
         /// partial step, before the remaining steps run.
         /// </summary>
         protected override void RunEndPartialModeling()
@@ -66,9 +66,9 @@ namespace ElnoRa.Graphics.WorkUnits
             }
             if (base.Mode == ModelingMode.PartialLastStep)
             {
-                base.multiThreading.InvokeMethod(new MethodInvoker(mf));
+                base.multiThreading.InvokeMethod(new MethodInvoker(ClearViewportEntities));
             }
-            this.mc();
+            this.InitFolds3D();
             if (!base.IsCanceled())
             {
                 this.GenerateLeadCutSolids();
@@ -89,10 +89,10 @@ namespace ElnoRa.Graphics.WorkUnits
                                     this.lx();
                                     if (!base.IsCanceled())
                                     {
-                                        this.md();
+                                        this.InitWelds3D();
                                         if (!base.IsCanceled() && ((base.Mode == ModelingMode.Full) || (base.Mode == ModelingMode.PartialLastStep)))
                                         {
-                                            this.me();
+                                            this.RefreshSolidsDisplay();
                                         }
                                     }
                                 }

@@ -16,7 +16,7 @@ namespace ElnoRa.Graphics.WorkUnits
 {
 	public sealed partial class AssemblyPreviewWorkUnitSolid3D : PreviewWorkUnit3D
 	{
-		private void mc()
+		private void InitFolds3D()
 		{
 			if (la == null || la.Count <= 0)
 			{
@@ -106,7 +106,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			}
 		}
 
-		private void md()
+		private void InitWelds3D()
 		{
 			if (lb == null || lb.Solids == null || lb.Solids.Count <= 0)
 			{
@@ -161,7 +161,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			}
 		}
 
-		private void me()
+		private void RefreshSolidsDisplay()
 		{
 			if (viewport == null || lc == null || lc.Count <= 0)
 			{
@@ -186,7 +186,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			}
 		}
 
-		private void mf()
+		private void ClearViewportEntities()
 		{
 			// The entity collection is cleared only when that layer exists. Otherwise it is left
 			// untouched.

@@ -58,7 +58,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 SetCamOrigin(part);
                                             }
                                             Cam3DItemOrigin origin = part.GetOrigin();
-                                            pu(barItem, part);
+                                            ApplySymmetry(barItem, part);
                                             int positionIndex = 0;
                                             foreach (NestingItemGuid guid in (SortableBindingList<NestingItemGuid>)item.Guids)
                                             {
@@ -67,7 +67,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 // add up.
                                                 part.ClearAllTransformations();
                                                 // Reset here so that a Flange2 item passes a null
-                                                // rotation to pb.
+                                                // rotation to AddEntitiesPartHiddenLines.
                                                 rotation = null;
                                                 // The flange lookup goes through oe[op] with
                                                 // itemIndex, so op must still point at the current
@@ -77,7 +77,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 {
                                                     oq = 0;
                                                     // Flange1 items are turned by the ZX90 rotation,
-                                                    // whose transformation is kept in rotation for pb,
+                                                    // whose transformation is kept in rotation for AddEntitiesPartHiddenLines,
                                                     // and the part transformations are then cleared so
                                                     // only the height offset and the bar offset remain.
                                                     part.Rotate(RotationType.ZX90, out rotation, true);
@@ -100,9 +100,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 part.AddOrigin(origin);
                                                 part.AddTransformation(new Cam3DItemOffset(new Vector3D(-((Point2D)guid.GetItemGlobalPosition()).X - barItem.LinearPositions[positionIndex], 0.0, 0.0)));
                                                 positionIndex++;
-                                                oz(part);
-                                                pa(part);
-                                                pb(part, "(Futterstück für Flansch)", rotation);
+                                                AddEntitiesPartOutlines(part);
+                                                AddEntitiesPartInlines(part);
+                                                AddEntitiesPartHiddenLines(part, "(Futterstück für Flansch)", rotation);
                                                 pd(part);
                                                 pi(part);
                                                 pj(part);
@@ -229,7 +229,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 {
                                                     if (profile.Type != SectionType.WkG || (profile.Type == SectionType.WkG && current.Plane != PartPlane.Web))
                                                     {
-                                                        pp(contourCurve, -1, ToolingType.DxfContur, "", current.Plane, false, part);
+                                                        addContourEntity(contourCurve, -1, ToolingType.DxfContur, "", current.Plane, false, part);
                                                     }
                                                 }
                                                 // The end scrap is always taken from the first bar
@@ -263,7 +263,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     // drawn on the flange of a TP profile.
                                                     if (profile.Type != SectionType.TP || current.Plane != PartPlane.Flange)
                                                     {
-                                                        pp(line, -1, ToolingType.DxfContur, "Endschrott", current.Plane, false, null);
+                                                        addContourEntity(line, -1, ToolingType.DxfContur, "Endschrott", current.Plane, false, null);
                                                     }
                                                 }
                                             }

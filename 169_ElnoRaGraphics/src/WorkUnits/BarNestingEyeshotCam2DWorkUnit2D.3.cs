@@ -30,7 +30,7 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// pointsByPlane. The outlines cache is kept between calls, while pointsByPlane is rebuilt
 		/// on each call.
 		/// </summary>
-		private void oz(Part part)
+		private void AddEntitiesPartOutlines(Part part)
 		{
 			Profile m;
 			if (part.GetToolings().Contours != null && part.GetToolings().Contours.Count > 0)
@@ -119,7 +119,7 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// Draws the inner contours of visible faces that the profile actually has; unlike
 		/// outlines, formed and tubular sections get no exception here.
 		/// </summary>
-		private void pa(Part part)
+		private void AddEntitiesPartInlines(Part part)
 		{
 			if (part.GetToolings().Contours != null && part.GetToolings().Contours.Count > 0)
 			{
@@ -189,7 +189,7 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// Draws hidden lines of each visible face once for every outer contour on that plane,
 		/// clipped to that contour's 2D geometry.
 		/// </summary>
-		private void pb(Part part, string toolingName, Transformation3D transformation = null)
+		private void AddEntitiesPartHiddenLines(Part part, string toolingName, Transformation3D transformation = null)
 		{
 			if (part.GetToolings().Contours != null && part.GetToolings().Contours.Count > 0)
 			{
@@ -256,7 +256,7 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// the tip sits at the origin and the shaft runs to x = -50; otherwise the tip sits at x =
 		/// length, e.g. 1200 gives a shaft from 1200 to 1250.
 		/// </summary>
-		private void pc(double length)
+		private void AddArrowEntities(double length)
 		{
 			MachineType mType = MachineType.Other;
 			// First() throws when oe is empty; the machine type is read from the first entry only.

@@ -14,7 +14,7 @@ namespace ElnoRa.Graphics.WorkUnits
 {
 	public partial class BarNestingEyeshotCam2DWorkUnit2D : PreviewWorkUnit2D
 	{
-		private void pp(global::devDept.Eyeshot.Entities.Entity entity, int entityId, ToolingType toolingType = ToolingType.OutlineCut, string layer = "", PartPlane plane = PartPlane.FrontPlane, bool modal = false, global::ValvoNia.Cad.Cam3D.ProjectStructure.Part part = null)
+		private void addContourEntity(global::devDept.Eyeshot.Entities.Entity entity, int entityId, ToolingType toolingType = ToolingType.OutlineCut, string layer = "", PartPlane plane = PartPlane.FrontPlane, bool modal = false, global::ValvoNia.Cad.Cam3D.ProjectStructure.Part part = null)
 		{
 			if (entity != null && aom.FaceVisibility.VisibleFaces[plane])
 			{
@@ -208,7 +208,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			}
 		}
 
-		private void pq(global::devDept.Eyeshot.Control.Labels.Label label, int entityId, ToolingType toolingType = ToolingType.OutlineCut, string layer = "", PartPlane plane = PartPlane.FrontPlane, bool modal = false, global::ValvoNia.Cad.Cam3D.ProjectStructure.Part part = null)
+		private void addContourLabel(global::devDept.Eyeshot.Control.Labels.Label label, int entityId, ToolingType toolingType = ToolingType.OutlineCut, string layer = "", PartPlane plane = PartPlane.FrontPlane, bool modal = false, global::ValvoNia.Cad.Cam3D.ProjectStructure.Part part = null)
 		{
 			// Unlike the entity path, this checks that the plane key exists before reading
 			// visibility, so an unknown plane is skipped.
@@ -252,7 +252,7 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// Returns the lowest Y of the plane's bounding box, or 0 when no box is known for the
 		/// plane.
 		/// </summary>
-		private double pr(PartPlane plane)
+		private double GetPlaneYmin(PartPlane plane)
 		{
 			double result = 0.0;
 			if (bboxByPlane != null && this.bboxByPlane.ContainsKey(plane))
@@ -266,7 +266,7 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// Builds the hole legend. It stays unchanged when there are no holes or none of them
 		/// returns properties.
 		/// </summary>
-		private void ps()
+		private void BuildHoleLegend()
 		{
 			if (ob != null)
 			{
@@ -335,7 +335,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			}
 		}
 
-		private void pu(BarNestingItem barNestingItem, global::ValvoNia.Cad.Cam3D.ProjectStructure.Part part)
+		private void ApplySymmetry(BarNestingItem barNestingItem, global::ValvoNia.Cad.Cam3D.ProjectStructure.Part part)
 		{
 			// Transformations are cleared first, so the symmetry rotations do not stack on earlier
 			// ones.

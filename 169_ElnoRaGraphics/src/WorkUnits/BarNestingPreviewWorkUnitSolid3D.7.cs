@@ -28,7 +28,7 @@ namespace ElnoRa.Graphics.WorkUnits
         /// same item cuts twice. Any index below zero, or a missing entry at any level of abc,
         /// makes the call do nothing.
         /// </summary>
-        private void acx(int barIndex, int groupIndex, int itemIndex)
+        private void CutNestingItemFromBar(int barIndex, int groupIndex, int itemIndex)
         {
             Point3D barCenter = default;
             Solid[] barRemainders = default;
