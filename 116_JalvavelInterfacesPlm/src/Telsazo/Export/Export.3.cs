@@ -48,7 +48,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 
         // Private Methods (1) 
 
-        private string dvo(NestBar_Row bar, string orderPrefix, string unused, bool sawingMode = false, SawingMacros sawingMacros = SawingMacros.None, int lotTotal = -1, int cnw = -1, int nestingType = -1, double barLength = double.NaN, string cl = null)
+        private string ExportNestBar(NestBar_Row bar, string orderPrefix, string unused, bool sawingMode = false, SawingMacros sawingMacros = SawingMacros.None, int lotTotal = -1, int cnw = -1, int nestingType = -1, double barLength = double.NaN, string cl = null)
         {
             BarEntity barEntity = default;
             string result = "";

@@ -50,7 +50,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Export
 			{
 				// The machine file path is only set by this call, from the bar row and the four
 				// han values and cost code, so assign those before calling it.
-				fncFilePath = dys.dyo.dym.dvo(barRow, dys.dyo.exportFolderPath, dys.dyo.exportName, dys.dyo.rensaren, dys.sawingMacro, hanTot, hanCnw, hanMod, hanLen, hanCst);
+				fncFilePath = dys.dyo.dym.ExportNestBar(barRow, dys.dyo.exportFolderPath, dys.dyo.exportName, dys.dyo.rensaren, dys.sawingMacro, hanTot, hanCnw, hanMod, hanLen, hanCst);
 			}
 		}
 

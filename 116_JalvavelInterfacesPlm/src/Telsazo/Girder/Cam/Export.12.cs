@@ -220,9 +220,9 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
                                         // -1.
                                         if (idPointMaxFirstWeb > -1)
                                            if (pSide == PartFunctionSide.Left)
-                                            dtl(idPointMaxFirstWeb,pType,pSide);
+                                            AddFlangeEdgeScribing(idPointMaxFirstWeb,pType,pSide);
                                         if ((idPointMaxSecondWeb > -1) &&(pSide ==PartFunctionSide.Right)) 
-                                                dtl(idPointMaxSecondWeb,pType,pSide);
+                                                AddFlangeEdgeScribing(idPointMaxSecondWeb,pType,pSide);
                                     }
                                 }
                             }

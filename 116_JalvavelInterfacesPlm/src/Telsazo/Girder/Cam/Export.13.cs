@@ -16,7 +16,7 @@ using Jalvavel.Processes.Base.Link;
 using Math = System.Math;
 namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam {
     public partial class Export: Jalvavel.Processes.Base.Link.IProjectExport ,Jalvavel.Processes.Base.Link.ILinkExport,Jalvavel.Processes.Api.Model.Link.ILinkObject,Jalvavel.Processes.Api.Model.SOLVEVANReadOnly {
-        private void dtl(int partIndex,PartFunctionType functionType,PartFunctionSide side) {
+        private void AddFlangeEdgeScribing(int partIndex,PartFunctionType functionType,PartFunctionSide side) {
             // Nothing is written unless all four objects are set and AddDeltaX is on. In every
             // other case the method returns silently with no marks.
             if (this._cam3D!=null&&this._cCamExportPart!=null&&this._longSideDir!=null&&this._origCornerLeft!=null&&this._options.AddDeltaX) {

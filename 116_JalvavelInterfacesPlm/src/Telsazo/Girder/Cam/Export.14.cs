@@ -17,7 +17,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
         /// Marking holes are added only when _cam3D, _cCamExportPart, _longSideDir and _origCornerLeft are all set. Stiffener holes are
         /// added first, then web-to-flange holes, then dtp runs.
         /// </summary>
-        private void dtm()
+        private void AddMarkingHoles()
         {
             if (_cam3D != null && _cCamExportPart != null && _longSideDir != null && _origCornerLeft != null)
             {

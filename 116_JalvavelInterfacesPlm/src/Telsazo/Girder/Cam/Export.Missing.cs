@@ -29,7 +29,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
             GetHoles();
             ConstructCoteIPAlea();
             ConstructLinesTag();
-            dtm();
+            AddMarkingHoles();
         }
 
         /// <summary>The CAM file's markings: the parts' scribings, then their text marks.</summary>
