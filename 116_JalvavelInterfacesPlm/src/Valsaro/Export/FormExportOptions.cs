@@ -25,7 +25,7 @@ namespace Jalvavel.Interfaces.Plm.Valsaro.Export
 
         public FormExportOptions()
         {
-            cfg();
+            InitializeComponent();
         }
 
         #endregion
@@ -40,8 +40,8 @@ namespace Jalvavel.Interfaces.Plm.Valsaro.Export
         {
             if (disposing)
             {
-                // components is assigned in cfg, so this check covers a Dispose that runs before
-                // cfg has set it.
+                // components is assigned in InitializeComponent, so this check covers a Dispose that runs before
+                // InitializeComponent has set it.
                 if (components != null)
                 {
                     components.Dispose();
@@ -55,7 +55,7 @@ namespace Jalvavel.Interfaces.Plm.Valsaro.Export
         /// <summary>
         /// Configurações dos elementos da forma.
         /// </summary>
-        private void cfg()
+        private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
 
@@ -107,7 +107,7 @@ namespace Jalvavel.Interfaces.Plm.Valsaro.Export
             //
             this.stateBar.Location = new System.Drawing.Point(0, 324);
             // stateBar and pnlPrincipal are not created in this class. They come from
-            // FormBaseExportOptions and must already exist when the constructor calls cfg.
+            // FormBaseExportOptions and must already exist when the constructor calls InitializeComponent.
             this.stateBar.Margin = new System.Windows.Forms.Padding(4);
             // Equal minimum and maximum heights pin the bar at 52 pixels. A 0 width leaves the
             // width unconstrained. Its top at 324 is 376 - 52, the bottom of the client area.
