@@ -19,7 +19,7 @@ internal partial class ExportTDK
     /// height and width when the part is rotated. S11 is reset to 0 here and always ends offset by
     /// 11, so a profile with no roller lookup yields 11.
     /// </summary>
-    private void bjt(bool isRotated)
+    private void ReadProfileDimensions(bool isRotated)
     {
         S11 = 0.0;
         bhj = 0.0;
@@ -215,7 +215,7 @@ internal partial class ExportTDK
     /// quote character stands for "no head" in each slot, and bjd keeps the last written 1-based
     /// head per slot, with -1 for none.
     /// </summary>
-    private void bju()
+    private void WriteToolMarkerPosition()
     {
         int index0 = bit.IndexOf(bit.FirstOrDefault(bkc));
         string head0 = ((index0 != -1) ? (bit[index0].Tete + 1).ToString() : "'");
@@ -259,7 +259,7 @@ internal partial class ExportTDK
         // only when a line is actually written.
         if ((bjo == PartPlane.XZ && head0 != "'") || (bjo == PartPlane.YZ && head2 != "'") || (bjo == PartPlane.XY && head1 != "'"))
         {
-            bjx("ToolMarkerPosition={0},{1},{2})", head0, head2, head1);
+            WriteNcLine("ToolMarkerPosition={0},{1},{2})", head0, head2, head1);
             bjd[0] = ((index0 != -1) ? (bit[index0].Tete + 1) : (-1));
             bjd[2] = ((index2 != -1) ? (bit[index2].Tete + 1) : (-1));
             bjd[1] = ((index1 != -1) ? (bit[index1].Tete + 1) : (-1));
@@ -271,7 +271,7 @@ internal partial class ExportTDK
     /// named Letters-&lt;name&gt;.nc. Each character is offset by index times the character width.
     /// A space has no file and only advances the position.
     /// </summary>
-    private void bjv(JalnoRa marking)
+    private void WriteMarkingLetters(JalnoRa marking)
     {
         string letter = "";
         double characterWidth = bgi.AutoMarkOptions.Text.CharacterWidth;
@@ -368,19 +368,19 @@ internal partial class ExportTDK
                         {
                             if (bgi.Format == Formats.F5_BDL)
                             {
-                                bjx("T1");
+                                WriteNcLine("T1");
                             }
 
                             if (bgi.Format == Formats.F6_PCD)
                             {
-                                bjx("T3");
+                                WriteNcLine("T3");
                             }
 
-                            bjx("G0X{0:####.##}{1}Y{2:####.##}", targetX - lastX, biw[marking.Tooling.Plane], targetY - lastY);
+                            WriteNcLine("G0X{0:####.##}{1}Y{2:####.##}", targetX - lastX, biw[marking.Tooling.Plane], targetY - lastY);
                         }
                         else
                         {
-                            bjx("G0X{0:####.##}{1}Y{2:####.##}", targetX, biw[marking.Tooling.Plane], targetY);
+                            WriteNcLine("G0X{0:####.##}{1}Y{2:####.##}", targetX, biw[marking.Tooling.Plane], targetY);
                         }
 
                         if (bgi.Format == Formats.F5_BDL)
@@ -406,11 +406,11 @@ internal partial class ExportTDK
                                     break;
                             }
 
-                            bju();
+                            WriteToolMarkerPosition();
                         }
 
-                        bjx("T3");
-                        bjx("{0}", bgi.MarkF13);
+                        WriteNcLine("T3");
+                        WriteNcLine("{0}", bgi.MarkF13);
                         started = true;
                         anyStarted = true;
                         lastX = targetX;
@@ -425,7 +425,7 @@ internal partial class ExportTDK
                         double targetY = originY + ySign * offsetY;
                         // F moves are relative to the last point. The tool command is appended
                         // only to the first F after a pen-up, which starts marking.
-                        bjx("G1X{0:####.##}{1}Y{2:####.##}{3}", targetX - lastX, biw[marking.Tooling.Plane], targetY - lastY, penDown ? "" : toolCommand);
+                        WriteNcLine("G1X{0:####.##}{1}Y{2:####.##}{3}", targetX - lastX, biw[marking.Tooling.Plane], targetY - lastY, penDown ? "" : toolCommand);
                         lastX = targetX;
                         lastY = targetY;
                         penDown = true;
@@ -437,15 +437,15 @@ internal partial class ExportTDK
                 {
                     if (bgi.Format == Formats.F5_BDL)
                     {
-                        bjx("T1");
+                        WriteNcLine("T1");
                     }
 
                     if (bgi.Format == Formats.F6_PCD)
                     {
-                        bjx("T3");
+                        WriteNcLine("T3");
                     }
 
-                    bjx("G1Y{0:####.##}", lastY);
+                    WriteNcLine("G1Y{0:####.##}", lastY);
                     // PCD closes the program after every character, while BDL closes it only after
                     // the last character. A final character with no template, such as a space,
                     // still closes a BDL program once an earlier character was marked.
@@ -453,20 +453,20 @@ internal partial class ExportTDK
                     {
                         if (bgi.Format == Formats.F5_BDL)
                         {
-                            bjx("TO");
+                            WriteNcLine("TO");
                         }
 
-                        bjx("M02");
-                        bjx("%{0}", bid);
+                        WriteNcLine("M02");
+                        WriteNcLine("%{0}", bid);
                     }
                 }
             }
 
             if (bgi.Format == Formats.F5_BDL && !started && anyStarted && index == partMarking.Text.Length - 1)
             {
-                bjx("TO");
-                bjx("M02");
-                bjx("%{0}", bid);
+                WriteNcLine("TO");
+                WriteNcLine("M02");
+                WriteNcLine("%{0}", bid);
             }
         }
     }
@@ -475,7 +475,7 @@ internal partial class ExportTDK
     /// Appends one line to the TDK file, opening and closing it each call. Output uses code page
     /// 1252, and bjl chooses between a combined name and the part name.
     /// </summary>
-    private void bjw(string format, params object[] args)
+    private void WriteTdkLine(string format, params object[] args)
     {
         StreamWriter streamWriter = new StreamWriter(Path.Combine(bhm, bjl ? (bgv + "_" + bgw + ".tdk") : (biv.Name + ".tdk")), true, Encoding.GetEncoding(1252));
         try
@@ -496,7 +496,7 @@ internal partial class ExportTDK
     /// Appends one line to the NC file. Every format except the default and F2_TDK gets an N block
     /// number, and bih goes up once per line. F1_TDK numbers in tens, for example bih 7 gives N70.
     /// </summary>
-    private void bjx(string format, params object[] args)
+    private void WriteNcLine(string format, params object[] args)
     {
         StreamWriter streamWriter = new StreamWriter(Path.Combine(bhm, bjl ? (bgv + "_" + bgw + ".nc") : (biv.Name + ".nc")), true, Encoding.GetEncoding(1252));
         try

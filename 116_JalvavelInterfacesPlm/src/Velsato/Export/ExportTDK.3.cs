@@ -72,38 +72,38 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     case Formats.F0_TDK:
                         // F0, F2, F3, F4 and F5 pass -THFW with the tool line, while F1 passes
                         // THFW unnegated.
-                        bjx("'Tools/99Track/20mm/" + dTools + "'", -THFW);
-                        bjx("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
+                        WriteNcLine("'Tools/99Track/20mm/" + dTools + "'", -THFW);
+                        WriteNcLine("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
                         break;
                     case Formats.F1_TDK:
-                        bjw("");
-                        bjw("*Tools/99Track/20mm*" + dTools, THFW);
+                        WriteTdkLine("");
+                        WriteTdkLine("*Tools/99Track/20mm*" + dTools, THFW);
                         break;
                     case Formats.F2_TDK:
-                        bjx("'Package/Tools/99Track/20mm/" + dTools + "'", -THFW);
+                        WriteNcLine("'Package/Tools/99Track/20mm/" + dTools + "'", -THFW);
                         break;
                     case Formats.F3_TDK:
-                        bjx("INCLUDE F_" + dTools + "')", -THFW);
-                        bjx(" ");
-                        bjx(" ");
+                        WriteNcLine("INCLUDE F_" + dTools + "')", -THFW);
+                        WriteNcLine(" ");
+                        WriteNcLine(" ");
                         break;
                     case Formats.F4_TDK:
-                        bjx("@'Tools/99Track/25mm/" + dTools + "'", -THFW);
-                        bjx(" ");
+                        WriteNcLine("@'Tools/99Track/25mm/" + dTools + "'", -THFW);
+                        WriteNcLine(" ");
                         // The %01 step number is offset 7 from bih. The same offset is used in the
                         // non-Affranch branch, so the two must stay equal.
-                        bjx("%01{0:D4}", bih + 7);
+                        WriteNcLine("%01{0:D4}", bih + 7);
                         // The L sign is '-' for any positive angle. Here zero takes '+', while the
                         // non-Affranch branch uses >= and writes '-' for zero.
-                        bjx("Y99A{0:F3}L{1}", -THFW, THFW > 0 ? "-" : "+");
-                        bjx("L{0:F3}", bhg);
-                        bjx("Z300");
-                        bjx(" ");
-                        bjx("S{0}M3)", bgi.SawSpeed);
-                        bjx("Y99M7)");
+                        WriteNcLine("Y99A{0:F3}L{1}", -THFW, THFW > 0 ? "-" : "+");
+                        WriteNcLine("L{0:F3}", bhg);
+                        WriteNcLine("Z300");
+                        WriteNcLine(" ");
+                        WriteNcLine("S{0}M3)", bgi.SawSpeed);
+                        WriteNcLine("Y99M7)");
                         break;
                     case Formats.F5_BDL:
-                        bjx("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + dTools + "')", -THFW);
+                        WriteNcLine("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + dTools + "')", -THFW);
                         break;
                     default:
                         break;
@@ -117,54 +117,54 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 switch (bgi.Format)
                 {
                     case Formats.F0_TDK:
-                        bjx("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
-                        bjx("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
+                        WriteNcLine("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
+                        WriteNcLine("Index=0Ref#Index=0TXA=0TXE=0cnc_run_end");
                         break;
                     case Formats.F1_TDK:
-                        bjw("*Tools/99Track/20mm*" + big[2] + "')", THFW);
-                        bjx("_M4={0:F3}", bhr);
+                        WriteTdkLine("*Tools/99Track/20mm*" + big[2] + "')", THFW);
+                        WriteNcLine("_M4={0:F3}", bhr);
                         break;
                     case Formats.F2_TDK:
-                        bjx("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
+                        WriteNcLine("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
                         break;
                     case Formats.F3_TDK:
                         // bil is cleared after the first saw step, so the positioning preamble
                         // comes out only once until bil is set again.
                         if (bil)
                         {
-                            bjx(" ;Saw Positioning");
+                            WriteNcLine(" ;Saw Positioning");
                         }
 
                         bil = false;
 
-                        bjx("INCLUDE F_" + big[2] + "')", -THFW);
+                        WriteNcLine("INCLUDE F_" + big[2] + "')", -THFW);
                         break;
                     case Formats.F4_TDK:
                         if (bil)
                         {
-                            bjx("Z290");
-                            bjx("L-0:001");
-                            bjx("L0.001");
+                            WriteNcLine("Z290");
+                            WriteNcLine("L-0:001");
+                            WriteNcLine("L0.001");
                         }
 
                         bil = false;
-                        bjx("@'Tools/99Track/25mm/" + big[2] + "')", -THFW);
-                        bjx(" ");
-                        bjx("%01{0:D4}", bih + 7);
-                        bjx("Y99A{0:F3}L{1}", -THFW, THFW >= 0 ? "-" : "+");
-                        bjx("L{0:F3}", bhg);
-                        bjx("Z300");
-                        bjx(" ");
-                        bjx("S{0}M3)", bgi.SawSpeed);
-                        bjx("Y99M7)");
+                        WriteNcLine("@'Tools/99Track/25mm/" + big[2] + "')", -THFW);
+                        WriteNcLine(" ");
+                        WriteNcLine("%01{0:D4}", bih + 7);
+                        WriteNcLine("Y99A{0:F3}L{1}", -THFW, THFW >= 0 ? "-" : "+");
+                        WriteNcLine("L{0:F3}", bhg);
+                        WriteNcLine("Z300");
+                        WriteNcLine(" ");
+                        WriteNcLine("S{0}M3)", bgi.SawSpeed);
+                        WriteNcLine("Y99M7)");
                         break;
                     case Formats.F5_BDL:
-                        bjx(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
+                        WriteNcLine(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
                         break;
                     case Formats.F6_PCD:
-                        bjx(" M991 (PLATINE {0:F3})", -THFW);
-                        bjx("G17");
-                        bjx("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + big[2] + "')", -THFW);
+                        WriteNcLine(" M991 (PLATINE {0:F3})", -THFW);
+                        WriteNcLine("G17");
+                        WriteNcLine("G991 (INCLUDE 'Tools\\99Track\\50mm\\" + big[2] + "')", -THFW);
                         break;
                 }
             }
@@ -181,13 +181,13 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
             if (bgi.Format == Formats.F0_TDK)
             {
-                bjx("%02{0:D4}.;nn", bik);
+                WriteNcLine("%02{0:D4}.;nn", bik);
             }
 
             if (bgi.Format == Formats.F2_TDK)
             {
-                bjx("; Saw Positioning");
-                bjx("; Saw Process");
+                WriteNcLine("; Saw Positioning");
+                WriteNcLine("; Saw Process");
                 // The AutoSet line counts how many lines this step adds for F2. It starts at 6
                 // base lines, adds 2 when there is an angle, and then adds 2, or 3 with an angle,
                 // for Affranch. A non-Affranch step adds 1, plus 1 when bjl is set. Any change to
@@ -218,7 +218,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     }
                 }
 
-                bjx("AutoSet End0=0 ; {0}", bih + TDK);
+                WriteNcLine("AutoSet End0=0 ; {0}", bih + TDK);
             }
 
             // An angle offset is written only for a non-zero angle. The matching reset to 0.000
@@ -227,25 +227,25 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (bgi.Format == Formats.F0_TDK)
                 {
-                    bjx("; Saw Process");
+                    WriteNcLine("; Saw Process");
                     // The angle is scaled by SawCoefficient for F0, F2, F3 and F5 here, but F6
                     // earlier writes the raw angle.
-                    bjx("M476=M457+M477*{0}", -THFW * bgi.SawCoefficient);
+                    WriteNcLine("M476=M457+M477*{0}", -THFW * bgi.SawCoefficient);
                 }
 
                 if (bgi.Format == Formats.F2_TDK)
                 {
-                    bjx("Mov.XYR {0}, M476=M457+M477*{1}", bgi.SawSpeed, -THFW * bgi.SawCoefficient);
+                    WriteNcLine("Mov.XYR {0}, M476=M457+M477*{1}", bgi.SawSpeed, -THFW * bgi.SawCoefficient);
                 }
 
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    bjx("LD=B-10-{0:F3}", -THFW * bgi.SawCoefficient);
+                    WriteNcLine("LD=B-10-{0:F3}", -THFW * bgi.SawCoefficient);
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
-                    bjx(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
+                    WriteNcLine(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
                 }
             }
 
@@ -253,83 +253,83 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (bgi.Format == Formats.F0_TDK || bgi.Format == Formats.F2_TDK)
                 {
-                    bjx("Ref#{0}", big[3]);
+                    WriteNcLine("Ref#{0}", big[3]);
                 }
 
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    bjx("INCLUDE F_{0}.IMP", big[3]);
-                    bjx(" ;Cutting Order");
-                    bjx(" ");
-                    bjx("INCLUDE F_Cutting_Without_Y.IMP");
+                    WriteNcLine("INCLUDE F_{0}.IMP", big[3]);
+                    WriteNcLine(" ;Cutting Order");
+                    WriteNcLine(" ");
+                    WriteNcLine("INCLUDE F_Cutting_Without_Y.IMP");
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
-                    bjx(" M992 (ZERO CARACTERS)");
+                    WriteNcLine(" M992 (ZERO CARACTERS)");
                 }
             }
             else
             {
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    bjx("JUMPLBL1 IX=Ref");
+                    WriteNcLine("JUMPLBL1 IX=Ref");
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
-                    bjx("G17");
+                    WriteNcLine("G17");
                 }
             }
 
             if (bgi.Format == Formats.F0_TDK)
             {
-                bjx("LBL 5");
-                bjx("SD0=^005");
+                WriteNcLine("LBL 5");
+                WriteNcLine("SD0=^005");
                 // These are three feed positions: X shifted by SawFeed1, then by SawFeed2, then Y
                 // shifted by SawFeed3.
-                bjx("!%050SD11={0}", X + bgi.SawFeed1);
-                bjx("LBL -50");
-                bjx("!%050SD11={0}", X + bgi.SawFeed2);
-                bjx("LBL -51");
-                bjx("!%050SD11={0}", Y + bgi.SawFeed3);
-                bjx("SD0=^005");
-                bjx("SD0=^005!%050M457=M817M456=M816");
-                bjx("INCLUDE F_Cutting_Without_Y.IMP");
+                WriteNcLine("!%050SD11={0}", X + bgi.SawFeed1);
+                WriteNcLine("LBL -50");
+                WriteNcLine("!%050SD11={0}", X + bgi.SawFeed2);
+                WriteNcLine("LBL -51");
+                WriteNcLine("!%050SD11={0}", Y + bgi.SawFeed3);
+                WriteNcLine("SD0=^005");
+                WriteNcLine("SD0=^005!%050M457=M817M456=M816");
+                WriteNcLine("INCLUDE F_Cutting_Without_Y.IMP");
             }
 
             if (bgi.Format == Formats.F2_TDK)
             {
-                bjx("LBL 5");
-                bjx("!Spindle.start.positioning, Check, X0_000, Y{0}, W45", X + bgi.SawFeed1);
-                bjx("!Spindle.start.positioning, Check, X{0}, W-135", X + bgi.SawFeed2);
-                bjx("!Spindle.start.positioning, Check, Y{0}, W-135", Y + bgi.SawFeed3);
-                bjx("AngXYW 135");
-                bjx("M30(1)");
+                WriteNcLine("LBL 5");
+                WriteNcLine("!Spindle.start.positioning, Check, X0_000, Y{0}, W45", X + bgi.SawFeed1);
+                WriteNcLine("!Spindle.start.positioning, Check, X{0}, W-135", X + bgi.SawFeed2);
+                WriteNcLine("!Spindle.start.positioning, Check, Y{0}, W-135", Y + bgi.SawFeed3);
+                WriteNcLine("AngXYW 135");
+                WriteNcLine("M30(1)");
             }
 
             if (bgi.Format == Formats.F3_TDK)
             {
-                bjx("_WD = {0,0:00}", bgi.R99);
-                bjx("_WB = {0,0:00}", X + bgi.SawFeed1);
-                bjx("_WJ = {0,0:00}", X + bgi.SawFeed2);
+                WriteNcLine("_WD = {0,0:00}", bgi.R99);
+                WriteNcLine("_WB = {0,0:00}", X + bgi.SawFeed1);
+                WriteNcLine("_WJ = {0,0:00}", X + bgi.SawFeed2);
 
                 // For 'I' and 'U' profiles _WJ is written a second time with Y + SawFeed3, which
                 // replaces the X-based value just above. _WH also takes Y - SawFeed2 instead of Y
                 // + SawFeed3.
                 if (bhp == 'I' || bhp == 'U')
                 {
-                    bjx("_WH = {0,0:00}", Y - bgi.SawFeed2);
-                    bjx("_WJ = {0,0:00}", Y + bgi.SawFeed3);
+                    WriteNcLine("_WH = {0,0:00}", Y - bgi.SawFeed2);
+                    WriteNcLine("_WJ = {0,0:00}", Y + bgi.SawFeed3);
                 }
                 else
                 {
-                    bjx("_WH = {0,0:00}", Y + bgi.SawFeed3);
+                    WriteNcLine("_WH = {0,0:00}", Y + bgi.SawFeed3);
                 }
 
-                bjx("G97 INCLUDE F_SCIE~1.IMP");
-                bjx("G23 INCLUDE F_Positioning_Saw_2Sens.IMP");
-                bjx("M11");
+                WriteNcLine("G97 INCLUDE F_SCIE~1.IMP");
+                WriteNcLine("G23 INCLUDE F_Positioning_Saw_2Sens.IMP");
+                WriteNcLine("M11");
             }
 
             if (Vab.Affranch == true)
@@ -338,19 +338,19 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 {
                     if (bgi.Format == Formats.F0_TDK || bgi.Format == Formats.F2_TDK)
                     {
-                        bjx("Ref#{0}", big[4]);
+                        WriteNcLine("Ref#{0}", big[4]);
                     }
 
                     if (bgi.Format == Formats.F3_TDK)
                     {
-                        bjx("INCLUDE F_{0}.IMP", big[4]);
-                        bjx(" ;Cutting Order");
-                        bjx(" ");
+                        WriteNcLine("INCLUDE F_{0}.IMP", big[4]);
+                        WriteNcLine(" ;Cutting Order");
+                        WriteNcLine(" ");
                     }
 
                     if (bgi.Format == Formats.F5_BDL)
                     {
-                        bjx(" M992 (MILLING PLATINE {0})", big[4]);
+                        WriteNcLine(" M992 (MILLING PLATINE {0})", big[4]);
                     }
                 }
             }
@@ -360,28 +360,28 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 // reference whether bjl is set or not.
                 if (bgi.Format == Formats.F0_TDK && bjl || bgi.Format == Formats.F2_TDK)
                 {
-                    bjx("Ref#{0}", big[5]);
+                    WriteNcLine("Ref#{0}", big[5]);
                 }
 
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    bjx("INCLUDE F_{0}.IMP", big[5]);
-                    bjx(" ;Cutting Order");
-                    bjx(" ");
+                    WriteNcLine("INCLUDE F_{0}.IMP", big[5]);
+                    WriteNcLine(" ;Cutting Order");
+                    WriteNcLine(" ");
                 }
 
                 if (bgi.Format == Formats.F4_TDK)
                 {
-                    bjx("@'Tools/99Track/25mm/{0}'", big[5]);
-                    bjx(" ;Cutting Order");
-                    bjx("@'Jalvavel/J29_PL1/CUT_ORDER'");
+                    WriteNcLine("@'Tools/99Track/25mm/{0}'", big[5]);
+                    WriteNcLine(" ;Cutting Order");
+                    WriteNcLine("@'Jalvavel/J29_PL1/CUT_ORDER'");
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
                     if (bjl)
                     {
-                        bjx(" M992 (MILLING PLATINE {0})", big[5]);
+                        WriteNcLine(" M992 (MILLING PLATINE {0})", big[5]);
                     }
                 }
             }
@@ -392,18 +392,18 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (bgi.Format == Formats.F0_TDK)
                 {
-                    bjx("; Saw Process");
-                    bjx("M476 = M457 + M477 * 0.000");
+                    WriteNcLine("; Saw Process");
+                    WriteNcLine("M476 = M457 + M477 * 0.000");
                 }
 
                 if (bgi.Format == Formats.F3_TDK)
                 {
-                    bjx("LD = 0.000");
+                    WriteNcLine("LD = 0.000");
                 }
 
                 if (bgi.Format == Formats.F5_BDL)
                 {
-                    bjx(" M992 (L LAME 0.000)");
+                    WriteNcLine(" M992 (L LAME 0.000)");
                 }
             }
 
@@ -413,18 +413,18 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 // rest.
                 if (Vab.Affranch == true)
                 {
-                    bjx("%03{0:D4}null;  Step end", bik);
+                    WriteNcLine("%03{0:D4}null;  Step end", bik);
                 }
                 else
                 {
-                    bjx("%01{0:D4}null;  Step end", bik);
+                    WriteNcLine("%01{0:D4}null;  Step end", bik);
                 }
             }
 
             if (bgi.Format == Formats.F2_TDK)
             {
-                bjx("!Spindle.start.positioning, Check, X0_000, Y{0}", bgi.SawSpeed);
-                bjx("nn{0}.; Process Finish", bid);
+                WriteNcLine("!Spindle.start.positioning, Check, X0_000, Y{0}", bgi.SawSpeed);
+                WriteNcLine("nn{0}.; Process Finish", bid);
             }
         }
 
@@ -442,23 +442,23 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 switch (bgi.StpTDK.Sens)
                 {
                     case Sensing.WZ:
-                        bjx(" M300 (MODE WZ)");
+                        WriteNcLine(" M300 (MODE WZ)");
                         // The zero point is moved by half the difference between bhh and bhf.
                         // Example: 300 and 280 shift it by 10.
-                        bjx(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
-                        bjx("_WK = {0,0:00}", bhh / 4);
-                        bjx(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
-                        bjx("_WJ = {0,0:00}", bhh / 4);
+                        WriteNcLine(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
+                        WriteNcLine("_WK = {0,0:00}", bhh / 4);
+                        WriteNcLine(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
+                        WriteNcLine("_WJ = {0,0:00}", bhh / 4);
                         break;
                     case Sensing.W:
-                        bjx(" M300 (MODE W)");
-                        bjx(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
-                        bjx("_WK = {0,0:00}", bhh / 4);
+                        WriteNcLine(" M300 (MODE W)");
+                        WriteNcLine(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
+                        WriteNcLine("_WK = {0,0:00}", bhh / 4);
                         break;
                     case Sensing.Z:
-                        bjx(" M300 (MODE Z)");
-                        bjx(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
-                        bjx("_WJ = {0,0:00}", bhh / 4);
+                        WriteNcLine(" M300 (MODE Z)");
+                        WriteNcLine(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
+                        WriteNcLine("_WJ = {0,0:00}", bhh / 4);
                         break;
                     default:
                         break;
@@ -486,12 +486,12 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     // ZeroPoint is written 40 below PosW, and ZeroLine is PosW scaled by 100. The
                     // ZeroPoint line is written again after the mode check, so both writes must
                     // stay the same.
-                    bjx("@Slp.ZeroPoint.X={0}", PosW - 40);
-                    bjx("@Slp.ZeroLine.X={0}", PosW * 100);
-                    bjx("; Distance of ZeroPoint from ZeroLine");
-                    bjx("!ProgrammMode, Check");
-                    bjx("; ZeroPoint W");
-                    bjx("@Slp.ZeroPoint.X={0}", PosW - 40);
+                    WriteNcLine("@Slp.ZeroPoint.X={0}", PosW - 40);
+                    WriteNcLine("@Slp.ZeroLine.X={0}", PosW * 100);
+                    WriteNcLine("; Distance of ZeroPoint from ZeroLine");
+                    WriteNcLine("!ProgrammMode, Check");
+                    WriteNcLine("; ZeroPoint W");
+                    WriteNcLine("@Slp.ZeroPoint.X={0}", PosW - 40);
                 }
 
                 if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.Z)
@@ -508,13 +508,13 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                         }
                     }
 
-                    bjx("@Slp.ZeroPoint.Y={0}", PosZ - 40);
+                    WriteNcLine("@Slp.ZeroPoint.Y={0}", PosZ - 40);
                     // Unlike the W ZeroLine, the Z ZeroLine is written with a leading minus sign.
-                    bjx("@Slp.ZeroLine.Y1=-{0}", PosZ * 100);
-                    bjx("; Distance of ZeroPoint from ZeroLine");
-                    bjx("!ProgrammMode, Check");
-                    bjx("; ZeroPoint Z");
-                    bjx("@Slp.ZeroPoint.Y={0}", PosZ - 40);
+                    WriteNcLine("@Slp.ZeroLine.Y1=-{0}", PosZ * 100);
+                    WriteNcLine("; Distance of ZeroPoint from ZeroLine");
+                    WriteNcLine("!ProgrammMode, Check");
+                    WriteNcLine("; ZeroPoint Z");
+                    WriteNcLine("@Slp.ZeroPoint.Y={0}", PosZ - 40);
                 }
             }
 
@@ -524,18 +524,18 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 {
                     // For F3 the W and Z blocks differ only in the PETITE and GROSSE selector. In
                     // WZ mode both blocks are written one after the other.
-                    bjx("_WB = {0,0:00}", bhh / 2);
-                    bjx("_WH=^PETITE");
-                    bjx("ZERO_Y");
-                    bjx(";End WZ");
+                    WriteNcLine("_WB = {0,0:00}", bhh / 2);
+                    WriteNcLine("_WH=^PETITE");
+                    WriteNcLine("ZERO_Y");
+                    WriteNcLine(";End WZ");
                 }
 
                 if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.Z)
                 {
-                    bjx("_WB = {0,0:00}", bhh / 2);
-                    bjx("_WH=^GROSSE");
-                    bjx("ZERO_Y");
-                    bjx(";End WZ");
+                    WriteNcLine("_WB = {0,0:00}", bhh / 2);
+                    WriteNcLine("_WH=^GROSSE");
+                    WriteNcLine("ZERO_Y");
+                    WriteNcLine(";End WZ");
                 }
             }
         }
@@ -559,52 +559,52 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     // 30 give 292. Mode 2 instead moves to the sum plus 20.
                     TH = bhe + bhj + 28;
                     TH = (bhg - TH);
-                    bjx("G1Y{0}", TH);
+                    WriteNcLine("G1Y{0}", TH);
 
                     // N100 is used only for F6 when bii is set, and N30 in every other case. The
                     // M91x line below also picks 912 under the same condition.
                     if (bii == false || bgi.Format != Formats.F6_PCD)
                     {
-                        bjx("N30");
+                        WriteNcLine("N30");
                     }
                     else
                     {
-                        bjx("N100");
+                        WriteNcLine("N100");
                     }
 
                     if (bgi.Format == Formats.F5_BDL || bgi.Format == Formats.F6_PCD)
                     {
-                        bjx("M993 (NOT CENTRED MODE)");
+                        WriteNcLine("M993 (NOT CENTRED MODE)");
                     }
 
-                    bjx("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
+                    WriteNcLine("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
 
                     // After the platine run, Y returns to bhi at the fixed feed.
-                    bjx("G01 Y{0} ^F20000", bhi);
-                    bjx("G04U0.1");
+                    WriteNcLine("G01 Y{0} ^F20000", bhi);
+                    WriteNcLine("G04U0.1");
                     break;
                 case 2:
                     Y = bhe + bhj + 20;
-                    bjx("G1Y{0}", Y);
+                    WriteNcLine("G1Y{0}", Y);
 
                     if (bii == false || bgi.Format != Formats.F6_PCD)
                     {
-                        bjx("N30");
+                        WriteNcLine("N30");
                     }
                     else
                     {
-                        bjx("N100");
+                        WriteNcLine("N100");
                     }
 
                     if (bgi.Format == Formats.F5_BDL || bgi.Format == Formats.F6_PCD)
                     {
-                        bjx("M993 (NOT CENTRED MODE)");
+                        WriteNcLine("M993 (NOT CENTRED MODE)");
                     }
 
-                    bjx("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
+                    WriteNcLine("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
 
-                    bjx("G01 Y{0} ^F20000", bhi);
-                    bjx("M991 (ROT 90)");
+                    WriteNcLine("G01 Y{0} ^F20000", bhi);
+                    WriteNcLine("M991 (ROT 90)");
                     break;
                 default:
                     break;

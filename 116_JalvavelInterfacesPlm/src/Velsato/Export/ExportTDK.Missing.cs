@@ -19,7 +19,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 			throw new NotSupportedException("ExportTDK: the TDK writer's main pass is in no piece");
 		}
 
-		// The three row tests by which bju picks the heads of its marker slots (compiler-named lambdas of another build): no piece shows what they test.
+		// The three row tests by which WriteToolMarkerPosition picks the heads of its marker slots (compiler-named lambdas of another build): no piece shows what they test.
 		private static bool bkc(JalnoRa row) => throw new NotImplementedException("ExportTDK.bkc: no piece shows the row test");
 
 		private static bool bkd(JalnoRa row) => throw new NotImplementedException("ExportTDK.bkd: no piece shows the row test");
