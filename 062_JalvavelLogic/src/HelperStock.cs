@@ -214,9 +214,7 @@ namespace Jalvavel.Logic
         {
             // Articles with equal profile, material, treatment and product ids share a key; the
             // ids are separated by slashes so adjacent values cannot run together.
-            var keyStockArt = $"{stockArtToCreate.ProfileId}/{stockArtToCreate.MaterialId}/{stockArtToCreate.TreatmentId}/{stockArtToCreate.ProductId}";
-
-            return keyStockArt;
+            return $"{stockArtToCreate.ProfileId}/{stockArtToCreate.MaterialId}/{stockArtToCreate.TreatmentId}/{stockArtToCreate.ProductId}";
         }
     }
 }

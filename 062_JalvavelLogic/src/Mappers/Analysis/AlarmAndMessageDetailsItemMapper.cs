@@ -50,9 +50,7 @@ namespace Jalvavel.Logic.Mappers.Analysis
             /// </summary>
             public static List<IAlarmAndMessageItemDetailsDto> AlarmAndMessageDetailsItemDto(IEnumerable<IAlarmAndMessageDetailsItem> alarmAndMessageItemDetails)
             {
-                var alarmMsgItemDtoList = alarmAndMessageItemDetails.Select((alrMsgItemDt) => AlarmAndMessageDetailsItemDto(alrMsgItemDt)).ToList();
-
-                return alarmMsgItemDtoList;
+                return alarmAndMessageItemDetails.Select((alrMsgItemDt) => AlarmAndMessageDetailsItemDto(alrMsgItemDt)).ToList();
             }
         }
     }

@@ -23,7 +23,7 @@ namespace Jalvavel.Logic.Mappers.Stock
             // No null check here, so a null request throws NullReferenceException. Id and the four
             // part ids are copied as they stand, so the result carries whichever set
             // SetStockArticleToCreate left filled.
-            var result = new StockArticle()
+            return new StockArticle()
             {
                 Id = stockArticleToCreate.StockArticleId,
                 ProfileId = stockArticleToCreate.ProfileId,
@@ -33,8 +33,6 @@ namespace Jalvavel.Logic.Mappers.Stock
                 ValuationUnitId = stockArticleToCreate.NewStockArticleValuationUnitId,
                 ExtKey = stockArticleToCreate.NewStockArticleExternalKey
             };
-
-            return result;
         }
 
         /// <summary>

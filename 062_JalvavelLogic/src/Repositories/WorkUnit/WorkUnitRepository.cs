@@ -23,8 +23,7 @@ namespace Jalvavel.Logic.Repositories.WorkUnit
         /// </summary>
         public Guid GetNewWorkUnit(Guid typeGuid, string label, WorkUnitProgressMode progressMode)
         {
-            var guid = workUnitProvider.GetNewWorkUnit(typeGuid, label, progressMode);
-            return guid;
+            return workUnitProvider.GetNewWorkUnit(typeGuid, label, progressMode);
         }
 
         public void CloseWorkUnit(Guid guid, string result, string log)

@@ -563,9 +563,7 @@ namespace Jalvavel.Logic.Services.Analysis
                         .AlarmAndMessageDetailsItemDto(dataItem[analysisPeriod]);
 
                 // Items are returned sorted by Id, whatever order the repository used.
-                var order = alarmAndMessageDetailsItemDto.OrderBy(item => item.Id).ToList();
-
-                return order;
+                return alarmAndMessageDetailsItemDto.OrderBy(item => item.Id).ToList();
             }
 
             // When there are no results the method returns null, not an empty list, so callers

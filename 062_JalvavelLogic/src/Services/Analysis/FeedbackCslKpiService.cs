@@ -175,13 +175,12 @@ namespace Jalvavel.Logic.Services.Analysis
         {
             // Element 0 is the period itself and element 1, if present, is the comparison period.
             var allPeriods = PeriodTypeHelper.ToAnalysisPeriod(periodType, periodIndex, comparePeriodIndex).ToList();
-            var data = new KpiByPeriodDto()
+            return new KpiByPeriodDto()
             {
                 Key = ComputeKpiKeyResponse(itemId, kpiItem.Item2, allPeriods[0], allPeriods.Count > 1 ? allPeriods[1] : null),
 
                 Label = kpiItem.Item1.GetTrad()
             };
-            return data;
         }
 
         /// <summary>
@@ -194,13 +193,12 @@ namespace Jalvavel.Logic.Services.Analysis
             {
                 PeriodTypeHelper.ToAnalysisPeriod(periodType, periodIndex)
             };
-            var data = new KpiByWorkstationDto()
+            return new KpiByWorkstationDto()
             {
                 Key = ComputeKpiKeyResponse(itemId, kpiItem.Item2, allPeriods[0], allPeriods.Count > 1 ? allPeriods[1] : null, compareWorkstationId),
 
                 Label = kpiItem.Item1.GetTrad()
             };
-            return data;
         }
 
         private IKpiKeyResponseDto ComputeKpiKeyResponse(int itemId, Guid typeGuid, IAnalysisPeriod period, IAnalysisPeriod comparePeriod = null, int? compareWorkstationId = null)

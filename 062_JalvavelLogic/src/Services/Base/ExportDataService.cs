@@ -701,8 +701,7 @@ namespace Jalvavel.Logic.Services.Base
         private UOM GetCurrentUm()
         {
             // When no unit is configured, the enum's default value is used.
-            UOM curUM = (SpConfiguration.Value?.GeneralConfiguration?.Unit).GetValueOrDefault().ToUOM();
-            return curUM;
+            return (SpConfiguration.Value?.GeneralConfiguration?.Unit).GetValueOrDefault().ToUOM();
         }
 
         private PurchaseMaterialEnquiry BuildStockExchangeData(IStockJsonExportParamDto exportParam,

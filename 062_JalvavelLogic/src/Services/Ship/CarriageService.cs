@@ -28,9 +28,7 @@ namespace Jalvavel.Logic.Services.Ship
         /// </summary>
         public List<ICarriage> GetCarriagesForDashboardPOCO(Int32 companyId, DateTime startDate, DateTime endDate)
         {
-            List<ICarriage> _carriages = this.carriageRepository.GetCarriagesForDashboard(companyId, startDate, endDate);
-
-            return _carriages;
+            return this.carriageRepository.GetCarriagesForDashboard(companyId, startDate, endDate);
         }
     }
 }

@@ -34,9 +34,7 @@ namespace Jalvavel.Logic.Services.Ship
         /// </summary>
         public List<IPackage> GetPackagesForDashboardPOCO(Int32 companyId, DateTime startDate, DateTime endDate)
         {
-            List<IPackage> _packageList = this.packageRepository.GetPackagesForDashboard(companyId, startDate, endDate);            
-
-            return _packageList;
+            return this.packageRepository.GetPackagesForDashboard(companyId, startDate, endDate);
         }
     }
 }

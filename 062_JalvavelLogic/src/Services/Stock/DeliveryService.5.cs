@@ -256,7 +256,7 @@ internal partial class DeliveryService
                 }
                 // A line reduced to zero is deleted with its project link and counted toward
                 // removing the delivery; an exact double comparison is used.
-                if (dld.Quantity == (double)0.0)
+                if (dld.Quantity == 0.0)
                 {
                     if (dldp is not null)
                         dldpList.Add(dldp);

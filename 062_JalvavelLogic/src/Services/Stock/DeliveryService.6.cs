@@ -165,8 +165,7 @@ namespace Jalvavel.Logic.Services.Stock
         /// </summary>
         protected IStockJsonExportParamDto GetExportParamDto(int cpyId)
         {
-            var param = baseInfoService.Value.GetStockJsonExportParam(cpyId);
-            return param;
+            return baseInfoService.Value.GetStockJsonExportParam(cpyId);
         }
 
         #endregion

@@ -555,8 +555,7 @@ namespace Jalvavel.Logic.Services.Stock
         #region GetNewCompanyFinalPrice
         public decimal GetNewCompanyFinalPrice(int orderId, int companyId)
         {
-            var shippingPrice = GetShippingPriceForOrderAndCompany(orderId, companyId); //AVG OF ORDER DELIVERIES
-            return shippingPrice;
+            return GetShippingPriceForOrderAndCompany(orderId, companyId); //AVG OF ORDER DELIVERIES
         }
         #endregion
 

@@ -79,9 +79,7 @@ public class BenchDataService : ServiceBase, IBenchDataService
 
     public IReadOnlyList<IBenchDataDto> GetBenchDataWorkUnitResult(Guid guid)
     {
-        var result = workunitService.Value.GetResult<IReadOnlyList<BenchDataDto>>(guid);
-
-        return result;
+        return workunitService.Value.GetResult<IReadOnlyList<BenchDataDto>>(guid);
     }
 
     public IWorkUnit<IBenchDataWorkUnitArgs> GetBenchDataWorkUnit()
