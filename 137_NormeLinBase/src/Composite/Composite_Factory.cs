@@ -263,8 +263,7 @@ namespace NormeLin.Base.Composite
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(643135), DbType.Int32, prdID);
                 // Parsing the scalar's text throws if the query returns null, and the catch below
                 // then turns that into 0.
-                int nbRev = int.Parse(cmd.ExecuteScalar().ToString());
-                return nbRev;
+                return int.Parse(cmd.ExecuteScalar().ToString());
             }
             catch (DbException)
             {
@@ -305,8 +304,7 @@ namespace NormeLin.Base.Composite
 
                 // ToInt32(0) falls back to 0 when the scalar cannot be converted, so "no matching
                 // revision" comes back as 0, while a database error is passed on to the caller.
-                int rev = cmd.ExecuteScalar().ToInt32(0);
-                return rev;
+                return cmd.ExecuteScalar().ToInt32(0);
             }
             catch (DbException)
             {

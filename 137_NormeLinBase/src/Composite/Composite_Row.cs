@@ -372,8 +372,7 @@ namespace NormeLin.Base.Composite
         /// </summary>
         bool IReadOnlyPropertyObject.CanDeleteObject()
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
     }

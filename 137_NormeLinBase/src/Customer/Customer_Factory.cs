@@ -358,8 +358,7 @@ namespace NormeLin.Base.Customer
 
 		public static int NbEnregistrement()
 		{
-			int rowCount = ConnexionManager.PlmMain.GetRowCount("[CLIENT_TRANSPORTEUR]");
-			return rowCount;
+			return ConnexionManager.PlmMain.GetRowCount("[CLIENT_TRANSPORTEUR]");
 		}
 
 		public static void Save(Customer_Table tblCustomer)

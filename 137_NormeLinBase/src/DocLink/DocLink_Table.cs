@@ -45,8 +45,7 @@ namespace NormeLin.Base.DocLink
         {
             // Duplicate document numbers collapse into one entry, and a number that ToInt32 cannot
             // convert becomes 0.
-            HashSet<int> SetOut = new HashSet<int>(this.Select(dlr => dlr.DOC_NUM.ToInt32(0)));
-            return SetOut;
+            return new HashSet<int>(this.Select(dlr => dlr.DOC_NUM.ToInt32(0)));
         }
 
         protected override void SetDescription()

@@ -73,9 +73,7 @@ namespace NormeLin.Base.Family
       // famTyp is passed as a parameter, not concatenated into the SQL text.
       ConnexionManager.PlmMain.AddParameter(vCmd, "FAM_TYP", DbType.String, famTyp);
       dap = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(vCmd, ref dtTemp);
-      Family_Table vTableFamily = new Family_Table(dtTemp);
-
-      return vTableFamily;
+      return new Family_Table(dtTemp);
       }
       catch{
       return null;

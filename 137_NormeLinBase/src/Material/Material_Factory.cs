@@ -444,9 +444,7 @@ namespace NormeLin.Base.Material
 
                 po = cnxObject.GetSPTableEtDataAdapter(requestCommand, ref tbl, false);
 
-                var materialTable = new Material_Table(tbl);
-
-                return materialTable;
+                return new Material_Table(tbl);
             }
             catch (System.Exception ex)
             {

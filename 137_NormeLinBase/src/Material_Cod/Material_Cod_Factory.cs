@@ -265,7 +265,7 @@ namespace NormeLin.Base.Material_Cod
         {
             // Placeholder {0} is filled twice with Param.ProfileThicknessTolerance, once in the
             // test and once in the divisor, so both use the same value.
-            string s = string.Format(@"SELECT
+            return string.Format(@"SELECT
 MAT_COD.MAT_COD_ID AS MAT_COD,
 MAT_COD.MAT_COD_NAM AS MAT_COD_NAM,
 	isnull((select MAT.MAT_ID from MAT where MAT.MAT_COD_ID = MAT_COD.MAT_COD_ID and  MAT_COD.CPY_ID = MAT.CPY_ID),-1) AS MAT,
@@ -279,8 +279,6 @@ LEFT JOIN TAS ON TAS.TAS_ID = NED.TAS_ID
 LEFT JOIN FAC ON FAC.FAC_ID = NED.FAC_ID
 LEFT JOIN NED_NST ON NED_NST.NED_ID = NED.NED_ID
 LEFT JOIN MAT ON MAT.MAT_COD_ID = MAT_COD.MAT_COD_ID AND MAT_COD.CPY_ID = MAT.CPY_ID ", ValvoNia.Base.Param.ProfileThicknessTolerance);
-
-            return s;
         }
 
 

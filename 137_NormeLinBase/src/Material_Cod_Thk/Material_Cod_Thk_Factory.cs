@@ -24,8 +24,7 @@ namespace NormeLin.Base.Material_Cod_Thk
         /// <returns></returns>
         public static Material_Cod_Thk_Table GetAll()
         {
-            Material_Cod_Thk_Table datDest = new Material_Cod_Thk_Table(ConnexionManager.PlmMain.GetSPAll("material_cod_thk", ref wb));
-            return datDest;
+            return new Material_Cod_Thk_Table(ConnexionManager.PlmMain.GetSPAll("material_cod_thk", ref wb));
 
         }
 
@@ -37,8 +36,7 @@ namespace NormeLin.Base.Material_Cod_Thk
         /// <returns></returns>
         public static Material_Cod_Thk_Table GetById(int iIdMaterialCodThk)
         {
-            Material_Cod_Thk_Table datDest = new Material_Cod_Thk_Table(ConnexionManager.PlmMain.GetSPById("MCTH_ID", "Material_Cod_Thk", iIdMaterialCodThk, ref wb));
-            return datDest;
+            return new Material_Cod_Thk_Table(ConnexionManager.PlmMain.GetSPById("MCTH_ID", "Material_Cod_Thk", iIdMaterialCodThk, ref wb));
 
         }
 
@@ -213,11 +211,9 @@ namespace NormeLin.Base.Material_Cod_Thk
         {
             // Builds a query text with no parameters, ordered by thickness. The id is an int, so
             // only digits and a sign can enter the text.
-            var query = @"select * from material_cod_thk where mat_cod_id = " +
+            return @"select * from material_cod_thk where mat_cod_id = " +
                 matCodId.ToString() +
                 @" ORDER BY MCTH_THK";
-
-            return query;
         }
 
 

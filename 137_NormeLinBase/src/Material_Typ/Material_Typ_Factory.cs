@@ -139,9 +139,7 @@ public static class Material_Typ_Factory
     {
         // The id is an int put directly into the text, so the query holds only digits in that
         // place.
-        var qry = "SELECT MATERIAL_TYP.* FROM MATERIAL_TYP JOIN MATERIAL_COD_TYP ON MATERIAL_COD_TYP.MAT_TYP_ID=MATERIAL_TYP.MAT_TYP_ID WHERE MATERIAL_COD_TYP.MAT_COD_ID=" + matId.ToString();
-
-        return qry;
+        return "SELECT MATERIAL_TYP.* FROM MATERIAL_TYP JOIN MATERIAL_COD_TYP ON MATERIAL_COD_TYP.MAT_TYP_ID=MATERIAL_TYP.MAT_TYP_ID WHERE MATERIAL_COD_TYP.MAT_COD_ID=" + matId.ToString();
     }
 
     public static DbCommand GetDeleteByIdsCommand(HashSet<int> materialTypeIds, ConnectionFlavorBase cnxObject = null)

@@ -21,8 +21,7 @@ namespace NormeLin.Base.News
 		public static News_Table GetAll(ConnectionMsSql cnxObject = null) {
 			if(cnxObject == null) cnxObject = ConnexionManager.PlmMain;
 			SP_DataTable dt = ((ConnectionFlavorBase)cnxObject).GetSPAll("News_GetAll", ref adapter);
-			News_Table result = new News_Table(dt);
-			return result;
+			return new News_Table(dt);
 		}
 
 

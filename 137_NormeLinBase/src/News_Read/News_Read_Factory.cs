@@ -26,8 +26,7 @@ namespace NormeLin.Base.News_Read
 		public static News_Read_Table GetAll(ConnectionMsSql cnxObject = null) {
 			if(cnxObject == null) cnxObject = ConnexionManager.PlmMain;
 			SP_DataTable dt = ((ConnectionFlavorBase)cnxObject).GetSPAll("News_Read_GetAll", ref adapter);
-			News_Read_Table result = new News_Read_Table(dt);
-			return result;
+			return new News_Read_Table(dt);
 		}
 
 

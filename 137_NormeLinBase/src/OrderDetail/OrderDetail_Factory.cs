@@ -229,8 +229,7 @@ namespace NormeLin.Base.OrderDetail
                 SP_DataTable table = null;
                 adapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref table);
 
-                OrderDetail_Table valueToReturn = new OrderDetail_Table(table);
-                return valueToReturn;
+                return new OrderDetail_Table(table);
             }
             catch (Exception ex)
             {

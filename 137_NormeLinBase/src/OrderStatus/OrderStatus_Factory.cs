@@ -33,8 +33,7 @@ namespace NormeLin.Base.OrderStatus
 
          // Keeps the adapter in a static field that Save later uses, so the last table loaded by
          // any method decides how Save writes.
-         var tbl = new OrderStatus_Table(cnxObject.GetSPAll(TABLE_NAME, ref adapterAddressInfo));
-         return tbl;
+         return new OrderStatus_Table(cnxObject.GetSPAll(TABLE_NAME, ref adapterAddressInfo));
       }
 
       public static OrderStatus_Table GetEmptyTable(
@@ -44,8 +43,7 @@ namespace NormeLin.Base.OrderStatus
             cnxObject = ConnexionManager.Default;
 
          // An empty table also replaces the shared adapter, so rows added to it can be saved.
-         var tbl = new OrderStatus_Table(cnxObject.GetEmptyDataTable(TABLE_NAME, ref adapterAddressInfo));
-         return tbl;
+         return new OrderStatus_Table(cnxObject.GetEmptyDataTable(TABLE_NAME, ref adapterAddressInfo));
       }
 
       /// <summary>

@@ -517,7 +517,7 @@ WHERE   PePe.PeId IN (SELECT * FROM @IdTab)
         /// </summary>
         public static string GetLockRequestFromStaId(int staId)
         {
-            string query = string.Empty +
+            return string.Empty +
             "SELECT L.PenId " + Environment.NewLine +
             "FROM dbo.PriceEnquiry L " + Environment.NewLine +
             "JOIN dbo.PriceEnquiryDetail LD ON L.PenId = LD.PenId " + Environment.NewLine +
@@ -526,7 +526,6 @@ WHERE   PePe.PeId IN (SELECT * FROM @IdTab)
             "WHERE L.PenStatus >= " + (int)PriceEnquiryStatusValue.Validated + Environment.NewLine +
             "AND S.StaId = " + staId.ToString() + Environment.NewLine +
             "AND (LD.PEDetailCanceled IS NULL OR LD.PEDetailCanceled = 0)" + Environment.NewLine;
-            return query;
         }
         #endregion
         #endregion

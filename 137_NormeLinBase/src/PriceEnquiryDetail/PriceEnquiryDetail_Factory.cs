@@ -27,22 +27,19 @@ namespace NormeLin.Base.PriceEnquiryDetail
         public static PriceEnquiryDetail_Table GetAll(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            var tbl = new PriceEnquiryDetail_Table(cnxObject.GetSPAll("PRICE_ENQUIRY_DETAIL", ref _da));
-            return tbl;
+            return new PriceEnquiryDetail_Table(cnxObject.GetSPAll("PRICE_ENQUIRY_DETAIL", ref _da));
         }
 
         public static PriceEnquiryDetail_Table GetById(int idPriceEnquiryDetail, ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            var tbl = new PriceEnquiryDetail_Table(cnxObject.GetSPById("PRICE_ENQUIRY_DETAIL", "PEND_ID", idPriceEnquiryDetail, ref _da));
-            return tbl;
+            return new PriceEnquiryDetail_Table(cnxObject.GetSPById("PRICE_ENQUIRY_DETAIL", "PEND_ID", idPriceEnquiryDetail, ref _da));
         }
 
         public static PriceEnquiryDetail_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;
-            var tbl = new PriceEnquiryDetail_Table(cnxObject.GetEmptyDataTable("PRICE_ENQUIRY_DETAIL", ref _da));
-            return tbl;
+            return new PriceEnquiryDetail_Table(cnxObject.GetEmptyDataTable("PRICE_ENQUIRY_DETAIL", ref _da));
         }
 
         /// <summary>
@@ -92,8 +89,7 @@ namespace NormeLin.Base.PriceEnquiryDetail
 
                     _da = cnxObject.GetSPTableEtDataAdapter(command, ref dataTable);
 
-                    var tbl = new PriceEnquiryDetail_Table(dataTable);
-                    return tbl;
+                    return new PriceEnquiryDetail_Table(dataTable);
                 }
             }
             catch (Exception e)
@@ -141,8 +137,7 @@ namespace NormeLin.Base.PriceEnquiryDetail
 
                     _da = cnxObject.GetSPTableEtDataAdapter(command, ref dataTable);
 
-                    var tbl = new PriceEnquiryDetail_Table(dataTable);
-                    return tbl;
+                    return new PriceEnquiryDetail_Table(dataTable);
                 }
             }
             catch (Exception e)
@@ -193,8 +188,7 @@ namespace NormeLin.Base.PriceEnquiryDetail
 
                     _da = cnxObject.GetSPTableEtDataAdapter(command, ref dataTable);
 
-                    var tbl = new PriceEnquiryDetail_Table(dataTable);
-                    return tbl;
+                    return new PriceEnquiryDetail_Table(dataTable);
                 }
             }
             catch (Exception e)

@@ -243,9 +243,7 @@ namespace NormeLin.Base.Product
                 // because of the inner join. The ToString call then throws and the catch turns
                 // that into 0. A product that is missing, has no family, or has a real count of 0
                 // all give the same result.
-                int iDimCount = int.Parse(command.ExecuteScalar().ToString());
-
-                return iDimCount;
+                return int.Parse(command.ExecuteScalar().ToString());
             }
             catch
             {

@@ -25,8 +25,7 @@ namespace NormeLin.Base.ProfileEquality
         {
             if (cnxObject == null) cnxObject = ConnexionManager.Default;  
             SP_DataTable dt = cnxObject.GetEmptyDataTable("vw_PROFILE_EQUALITIES", ref cmdProfileEqualityAdapter);
-            ProfileEquality_Table tblProfileEquality_Factory = new ProfileEquality_Table(dt);
-            return tblProfileEquality_Factory;
+            return new ProfileEquality_Table(dt);
         }
 
         /// <summary>
@@ -46,8 +45,7 @@ namespace NormeLin.Base.ProfileEquality
             dt.Columns["PRF_ID1"].ReadOnly = false;
             dt.Columns["PRF_ID2"].ReadOnly = false;
             dt.Columns["PRF_CAT"].ReadOnly = false;
-            ProfileEquality_Table tblProfileEquality_Factory = new ProfileEquality_Table(dt);
-            return tblProfileEquality_Factory;
+            return new ProfileEquality_Table(dt);
 		}
 		
 		/// <summary>

@@ -102,9 +102,7 @@ namespace NormeLin.Base.Project
             // and IS_PART values here, the order is in effect by CLASS and then by NAME.
             sql += "order by IS_ASM desc, IS_PART desc, CLASS asc, NAME asc" + Environment.NewLine;
 
-            DataTable result = GetTableFromSQLText(cpyId, sql, criteria);
-
-            return result;
+            return GetTableFromSQLText(cpyId, sql, criteria);
         }
         
         #endregion
@@ -188,9 +186,7 @@ namespace NormeLin.Base.Project
                 sql += opts;
             sql += "order by IS_ASM desc, IS_PART desc, CLASS asc, NAME asc" + Environment.NewLine;
 
-            DataTable result = GetTableFromSQLText(cpyId, sql, criteria);
-
-            return result;
+            return GetTableFromSQLText(cpyId, sql, criteria);
         }
 
         /// <summary>
@@ -272,9 +268,7 @@ namespace NormeLin.Base.Project
             sql += "	,NAME asc" + Environment.NewLine;
             sql += "	,NOM_PROFIL asc" + Environment.NewLine;
 
-            DataTable result = GetTableFromSQLText(cpyId, sql, criteria);
-
-            return result;
+            return GetTableFromSQLText(cpyId, sql, criteria);
         }
 
         /// <summary>
@@ -357,9 +351,7 @@ namespace NormeLin.Base.Project
             // no set order by name.
             sql += "order by IS_ASM desc, IS_PART desc, CLASS asc, MACRO asc" + Environment.NewLine;
 
-            DataTable result = GetTableFromSQLText(cpyId, sql, criteria);
-
-            return result;
+            return GetTableFromSQLText(cpyId, sql, criteria);
         }
      
         #endregion

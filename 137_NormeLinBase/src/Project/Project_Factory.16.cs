@@ -206,9 +206,7 @@ namespace NormeLin.Base.Project
                     ConnexionManager.PlmMain.AddParameter(cmd, "@pm_cnt_id", DbType.Int32, cntId);
                 }
 
-                int ret = Int32.Parse(cmd.ExecuteScalar().ToString());
-
-                return ret;
+                return Int32.Parse(cmd.ExecuteScalar().ToString());
             }
 
             catch

@@ -71,9 +71,8 @@ namespace NormeLin.Base.Project
         /// </summary>
         public static string sRequeteIdNamProjectWithPhaseForCompany(int iIdCompany)
         {
-            string com = AddConditionsBeforeOrderBy(sRequeteIdNamProjectForCompany(iIdCompany), " --DEV_TYPE: Project with Phase 2" + System.Environment.NewLine
+            return AddConditionsBeforeOrderBy(sRequeteIdNamProjectForCompany(iIdCompany), " --DEV_TYPE: Project with Phase 2" + System.Environment.NewLine
                 + "And DEV_TYPE = 2 --Standard" + System.Environment.NewLine);
-            return com;
         }
 
         public static string RequeteIdNamProjectWithoutStdProject(int cpyId)

@@ -500,8 +500,7 @@ namespace NormeLin.Base.Project
 
 
                 // Return project
-                Project_Table prj = new Project_Table(sp_pjData);
-                return prj;
+                return new Project_Table(sp_pjData);
             }
             catch
             {

@@ -111,8 +111,7 @@ namespace NormeLin.Base.PurchaseRequest
                 cnxObject.AddIntParameter(cmd, ZalneBex.Enums.SP_PurchaseRequest_GetByStatus.Variable_status, (int)status);
                 SP_DataTable dbTable = null;
                 _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbTable);
-                PurchaseRequest_Table toReturn = new PurchaseRequest_Table(dbTable);
-                return toReturn;
+                return new PurchaseRequest_Table(dbTable);
             }
             catch (Exception exc)
             {
@@ -276,8 +275,7 @@ namespace NormeLin.Base.PurchaseRequest
                 SP_DataTable dbPurchaseRequestTable = null;
                 _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbPurchaseRequestTable);
 
-                var purchaseRequestTable = new PurchaseRequest_Table(dbPurchaseRequestTable);
-                return purchaseRequestTable;
+                return new PurchaseRequest_Table(dbPurchaseRequestTable);
             }
             catch (Exception exc)
             {
@@ -305,9 +303,7 @@ namespace NormeLin.Base.PurchaseRequest
                 SP_DataTable dbPurchaseRequestTable = null;
                 _dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dbPurchaseRequestTable);
 
-                var purchaseRequestTable = new PurchaseRequest_Table(dbPurchaseRequestTable);
-
-                return purchaseRequestTable;
+                return new PurchaseRequest_Table(dbPurchaseRequestTable);
             }
             catch (Exception exc)
             {
@@ -865,7 +861,7 @@ namespace NormeLin.Base.PurchaseRequest
         /// </summary>
         public static string GetLockRequestFromStaId(int staId)
         {
-            string lockRequest = string.Empty 
+            return string.Empty 
                         + $"{ZalneBex.Enums.arhSP_PurchaseRequest.LockPurchaseRequest1}{Environment.NewLine}"
                         + $"{ZalneBex.Enums.arhSP_PurchaseRequest.LockPurchaseRequest2}{Environment.NewLine}" 
                         + $"{ZalneBex.Enums.arhSP_PurchaseRequest.LockPurchaseRequest3}{Environment.NewLine}"
@@ -877,7 +873,6 @@ namespace NormeLin.Base.PurchaseRequest
                         + $"{ZalneBex.Enums.arhSP_PurchaseRequest.LockPurchaseRequest9}{Environment.NewLine}"
                         + $"{ZalneBex.Enums.arhSP_PurchaseRequest.LockPurchaseRequest10}{staId.ToString()}{Environment.NewLine}"
                         + $"{ZalneBex.Enums.arhSP_PurchaseRequest.LockPurchaseRequest11}{Environment.NewLine}";
-            return lockRequest;
         }
         #endregion
         #region Private Static functions

@@ -161,9 +161,7 @@ namespace NormeLin.Base.PurchaseRequestDetail
 
                     SP_DataTable dst = null;
                     da = cnxObject.GetSPTableEtDataAdapter(dbCommand, ref dst);
-                    PurchaseRequestDetail_Table purTbl = new PurchaseRequestDetail_Table(dst);
-
-                    return purTbl;
+                    return new PurchaseRequestDetail_Table(dst);
                 }
                 return null;
             }
@@ -252,9 +250,7 @@ namespace NormeLin.Base.PurchaseRequestDetail
 
                     SP_DataTable dst = null;
                     da = cnxObject.GetSPTableEtDataAdapter(dbCommand, ref dst);
-                PurchaseRequestDetail_Table purTbl = new PurchaseRequestDetail_Table(dst);
-
-                return purTbl;
+                return new PurchaseRequestDetail_Table(dst);
             }
             catch (Exception e) { Log.WriteLog(e, ""); return null; }
         }

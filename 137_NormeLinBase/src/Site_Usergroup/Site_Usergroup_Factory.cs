@@ -19,9 +19,7 @@ namespace NormeLin.Base.Site_Usergroup
 		/// <returns></returns>
 		public static Site_Usergroup_Table GetAll()
 		{
-			Site_Usergroup_Table Site_Usergroup_Tables = new Site_Usergroup_Table(ConnexionManager.PlmMain.GetSPAll(SP_GET_SITE_USERGROUP_ALL, ref da));
-
-			return Site_Usergroup_Tables;
+			return new Site_Usergroup_Table(ConnexionManager.PlmMain.GetSPAll(SP_GET_SITE_USERGROUP_ALL, ref da));
 		}
 
 

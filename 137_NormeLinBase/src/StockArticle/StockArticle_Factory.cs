@@ -384,9 +384,7 @@ namespace NormeLin.Base.StockArticle
             // No try/catch here, unlike most readers, so database errors reach the caller.
             ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
 
-            var result = new StockArticle_Table(dt);
-
-            return result;
+            return new StockArticle_Table(dt);
         }
 
         public static StockArticle_Table GetCatalogPart(int idPart, ConnectionFlavorBase cnxObject = null)

@@ -103,9 +103,7 @@ namespace NormeLin.Base.TrackingOrigin
                 else
                     throw new ArgumentOutOfRangeException("long list not supported by sql provider");
 
-                int nRes = cmd.ExecuteNonQuery();
-
-                return nRes;
+                return cmd.ExecuteNonQuery();
             }
         }
     }

@@ -175,8 +175,7 @@ namespace NormeLin.Base.TradView
 			{
 				tradUserTable = TradUser_Factory.GetAll();
 			}
-			TradView_Table tradViewTable = new(tradTableBase, tradUserTable);
-			return tradViewTable;
+			return new(tradTableBase, tradUserTable);
 		}
 	}
 }

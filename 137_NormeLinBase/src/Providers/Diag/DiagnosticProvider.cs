@@ -113,9 +113,7 @@ namespace NormeLin.Base.Providers.Diag
 			if (!string.IsNullOrWhiteSpace(paramValue) && paramValue.ToLower().StartsWith("error"))
 				throw new ArgumentOutOfRangeException("paramValue");
 
-			var retVal = Param_Factory.EcritParam(0, paramName, "General", paramValue, Connection);
-
-			return retVal;
+			return Param_Factory.EcritParam(0, paramName, "General", paramValue, Connection);
 		}
 	}
 }

@@ -147,7 +147,7 @@ namespace NormeLin.Base.Providers.Stock
         {
             // GetFirst() is taken without a check, so the outcome for an unknown id depends on
             // GetFirst and the mapper.
-            var x = PurchaseRequestMapper.PurchaseRequestRowWithDetailToPurchaseRequest(
+            return PurchaseRequestMapper.PurchaseRequestRowWithDetailToPurchaseRequest(
                 PurchaseRequest_Factory.GetByPurchaseRequestId(purId, expandMode, Connection)
                                        .GetFirst(),
                 null,
@@ -155,7 +155,6 @@ namespace NormeLin.Base.Providers.Stock
                 null,
                 expandMode
             );
-            return x;
         }
 
         public List<IPurchaseRequest> GetPurchaseRequestByNumbers(Dictionary<int, HashSet<string>> purchaseRequestNumbers, PurchaseRequestExpandMode expandMode)
@@ -402,9 +401,7 @@ namespace NormeLin.Base.Providers.Stock
             PurchaseRequestDetail_Table purchaseRequestDetailTable =
                 PurchaseRequestDetail_Factory.GetByIds(new HashSet<int>(purchaseRequestDetailIds), true, Connection);
 
-            PurchaseRequestDetailList purchaseRequestDetails = PurchaseRequestMapper.PurchaseRequestDetailTableToPurchaseRequestDetailsList(purchaseRequestDetailTable);
-
-            return purchaseRequestDetails;
+            return PurchaseRequestMapper.PurchaseRequestDetailTableToPurchaseRequestDetailsList(purchaseRequestDetailTable);
         }
 
         public PurchaseRequestDetailList GetPurchaseRequestDetailListForStockArticle(int cpyId, int staId, double length, double? width)
@@ -412,9 +409,7 @@ namespace NormeLin.Base.Providers.Stock
             PurchaseRequestDetail_Table purchaseRequestDetailTable =
                 PurchaseRequestDetail_Factory.GetForStockArticle(cpyId, staId, length, width, Connection);
 
-            PurchaseRequestDetailList purchaseRequestDetails = PurchaseRequestMapper.PurchaseRequestDetailTableToPurchaseRequestDetailsList(purchaseRequestDetailTable);
-
-            return purchaseRequestDetails;
+            return PurchaseRequestMapper.PurchaseRequestDetailTableToPurchaseRequestDetailsList(purchaseRequestDetailTable);
         }
 
         public Int32[] ProcessPurchaseRequestDetails(Int32[] pudIds, Int32? empId)
@@ -488,10 +483,9 @@ namespace NormeLin.Base.Providers.Stock
 
         public List<IPurchaseRequestsByStockArticle> GetPurchaseRequestsByStockArticle(int companyId, int stockArticleId, double length, double width, int? functionalFamilyId, PurchaseRequestByStockArticleExpandMode expandMode)
         {
-            var tmp = PurchaseRequestMapper.PurchaseRequestTableToPurchaseRequestsByStockArticleList(
+            return PurchaseRequestMapper.PurchaseRequestTableToPurchaseRequestsByStockArticleList(
                 PurchaseRequestDetail_Factory.GetPurchaseRequestsByStockArticle(companyId, stockArticleId, length, width, functionalFamilyId, expandMode, Connection),
                 expandMode);
-            return tmp;
         }
 
         public List<IPurchaseRequestDetail> GetPurchaseRequestDetailByPurchaseRequestIds(HashSet<Int32> purIds, ImportStatus detailImportStatus)

@@ -187,9 +187,7 @@ namespace NormeLin.Base.Providers.Stock
 
                 // Mapped after Save so any value written back to the row on save is part of the
                 // returned certificate.
-                ICertificate newCertificate = TrackingMapper.CertificateRowToCertificate(certificateRow);
-
-                return newCertificate;
+                return TrackingMapper.CertificateRowToCertificate(certificateRow);
             }
             finally
             {
@@ -845,9 +843,7 @@ namespace NormeLin.Base.Providers.Stock
                 // along with this one.
                 Heat_Factory.Save(heatWorkTable, Connection);
 
-                IHeat newHeat = TrackingMapper.HeatRowToHeat(heatRow);
-
-                return newHeat;
+                return TrackingMapper.HeatRowToHeat(heatRow);
             }
             finally
             {

@@ -342,9 +342,7 @@ namespace NormeLin.Base.Providers.Mappers.Stock
         {
             // Only creates an empty row bound to the table; the passed object is not copied into
             // it, so DeliveryDetailProjectToDeliveryDetailProjectRow still has to be called.
-            DeliveryDetailProject_Row deliveryDetailProjectRow = new DeliveryDetailProject_Row(deliveryDetailProjectsTable.GetTable());
-
-            return deliveryDetailProjectRow;
+            return new DeliveryDetailProject_Row(deliveryDetailProjectsTable.GetTable());
         }
 
         internal static void DeliveryDetailProjectToDeliveryDetailProjectRow(IDeliveryDetailProject deliveryDetailProject, DeliveryDetailProject_Row deliveryDetailProjectRow)
