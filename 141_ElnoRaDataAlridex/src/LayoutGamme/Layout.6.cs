@@ -469,8 +469,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
             var xg = (float)ValvoNia.Base.Tools.Math.Round(X / gs, false) * gs;
             var yg = (float)ValvoNia.Base.Tools.Math.Round(Y / gs, false) * gs;
 
-            var x = new PointF(xg, yg);
-            return x;
+            return new PointF(xg, yg);
         }
         public Size GetMinSizeLayout()
         {

@@ -83,13 +83,12 @@ namespace ElnoRa.Data.Alridex.Plan.Schedule
         /// </summary>
         public DocumentPaginator GetDocumentPaginator(double margesTop, double margesBottom, double margesLeft, double margesRight)
         {
-            DocumentPaginator paginator = new ControlDocumentPaginator(calendarView)
+            return new ControlDocumentPaginator(calendarView)
             {
                 Border = new System.Windows.Media.Pen(System.Windows.
                     Media.Brushes.Gray, 1.0),
                 Margin = new Thickness(margesLeft, margesTop, margesRight, margesBottom),
             };
-            return paginator;
         }
 
         public void UpdateControlTimeLinePage()
