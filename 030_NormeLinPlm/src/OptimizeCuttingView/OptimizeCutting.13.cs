@@ -21,7 +21,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 {
     public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar, ILinearNestingProfile, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem
     {
-        void gjb()
+        void OptimizeParts()
         {
             ProfilePartAutoCollection list = new ProfilePartAutoCollection();
             if (gcv != null && gcv.Count > 0)
@@ -315,7 +315,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         UpdateOrderItem();
                         SuspendComputing = false;
                         UpdateNotchAuto();
-                        gjj();
+                        RecheckBar();
                     }
                 }
             }
@@ -424,13 +424,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
         }
 
-        void gjc()
+        void SelectKerf()
         {
-            Kerf kerf = gjd();
-            gje(kerf);
+            Kerf kerf = FindKerf();
+            SetKerf(kerf);
         }
 
-        Kerf gjd()
+        Kerf FindKerf()
         {
             if (KerfList != null)
             {
@@ -460,25 +460,25 @@ namespace NormeLin.Plm.OptimizeCuttingView
             return null;
         }
 
-        void gje(Kerf kerf)
+        void SetKerf(Kerf kerf)
         {
             // The old kerf has its Minosse Sl reset and is unsubscribed, so its later changes no
             // longer write BAR_SL.
             if (gcm != null)
             {
                 gcm.ResetMinosseSl();
-                gcm.SlChanged -= gjg;
+                gcm.SlChanged -= Kerf_SlChanged;
             }
             gcm = kerf;
             if (gcm != null)
             {
                 // BAR_SL is copied now and then kept in sync through SlChanged.
                 gcp.BAR_SL = gcm.Sl;
-                gcm.SlChanged += gjg;
+                gcm.SlChanged += Kerf_SlChanged;
             }
         }
 
-        void gjf()
+        void UpdateCuttingTechno()
         {
             if (gfb != null && gfb.WS_TYPint == (int)WorkspaceType.Laser)
             {
@@ -486,12 +486,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
         }
 
-        void gjg(object sender, EventArgs e)
+        void Kerf_SlChanged(object sender, EventArgs e)
         {
             gcp.BAR_SL = gcm.Sl;
         }
 
-        void gjh()
+        void RefreshKerf()
         {
             if (!isDisposing && !isDisposed && DeleteBaseRowOnDispose)
             {
@@ -501,7 +501,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 {
                     if (gff != null && gff.Count > 0)
                     {
-                        gjc();
+                        SelectKerf();
                     }
                 }
             }

@@ -16,7 +16,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     SOLVEVAN_Cam3DManagerItem
   {
 
-    void gji()
+    void ComputeUsableAndScrapLength()
     {
       double usableLength = 0;
       double scrapLength = 0;
@@ -75,7 +75,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     }
 
 
-    void gjj()
+    void RecheckBar()
     {
       // Nothing is recalculated while the object is being disposed or already disposed.
       if (gdl.IsSuspend || isDisposing || isDisposed)
@@ -89,7 +89,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         if (gcv != null)
         {
           if (!BAR_FORC_PRM.ToBoolean(false))
-            gjf();
+            UpdateCuttingTechno();
         }
 
         giu(gfb == null);

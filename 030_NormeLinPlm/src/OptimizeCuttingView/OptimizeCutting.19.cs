@@ -232,7 +232,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         public void RefreshScrap()
         {
-            this.gji();
+            this.ComputeUsableAndScrapLength();
         }
 
         public void SetSubBarOrd()

@@ -175,7 +175,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			gfb = null;
 			gff = null;
 			gfg = null;
-			gjj();
+			RecheckBar();
 			UpdateNestBarDrill();
 		}
 
@@ -364,7 +364,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			// Manager updates stay suspended during the optimisation so they do not run on
 			// half-built results.
 			SuspendManagerUpdating = true;
-			gjb();
+			OptimizeParts();
 			SuspendManagerUpdating = false;
 			ComputeLength(false, false);
 			CheckTrimCutState();

@@ -27,9 +27,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 || gcp.BAR_SAWING_MACRO.ToInt32(0) > 0;
             if ((notchRequested && gix()) || (gdd != null && gdd.CommonCut))
             {
-                // gjj() runs before gja() is given the notch mode and the sawing macro, and a
+                // RecheckBar() runs before gja() is given the notch mode and the sawing macro, and a
                 // missing or unparseable value counts as 0.
-                gjj();
+                RecheckBar();
                 gja(gcp.BAR_NOTCH.ToInt32(0), gcp.BAR_SAWING_MACRO.ToInt32(0));
             }
         }

@@ -174,7 +174,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     this.jbk = Resources.iwe(1329093);
                 // подписка события
                 gdd.PropertyChanged += this.LinearNestingParameters_PropertyChanged;
-                this.gji();
+                this.ComputeUsableAndScrapLength();
             }
 
             // These collections are created for every bar, whatever the nesting type.

@@ -218,7 +218,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           this.UpdateManager();
           break;
         case "FORCE_MIN_LEN":
-          this.gjh();
+          this.RefreshKerf();
           // A change to the forced minimum length invalidates gcm's stored length and any earlier
           // check result. The check state is reset only if a check was run.
           if (this.gcm != null)
@@ -272,8 +272,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
       }
       else if (e.PropertyName == "NST_LEN")
       {
-        // gjj runs before ComputeBarsPerPacket, so the packet count is built on the updated length.
-        this.gjj();
+        // RecheckBar runs before ComputeBarsPerPacket, so the packet count is built on the updated length.
+        this.RecheckBar();
         this.ComputeBarsPerPacket();
         this.OnPropertyChanged("NST_LEN");
         this.OnPropertyChanged("UnitComputedPrice");

@@ -238,7 +238,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						}
 					}
 
-					gjj();
+					RecheckBar();
 				}
 
 				OnPropertyChanged("BAR_SC");

@@ -56,7 +56,7 @@ using Core = ValvoNia;
         private ValvoNia.Base.WorkstationType.WsType _workstationType => GetWsType();
         private ValvoNia.Base.WorkstationType.WsType GetWorkstationType() => GetWsType();
         private SuspendManager suspendTracker => gdl;
-        private LinearNestingList<OptimizeCuttingItem> workstationBarList => gcv; // the bar's pieces, that gjj checks one by one
+        private LinearNestingList<OptimizeCuttingItem> workstationBarList => gcv; // the bar's pieces, that RecheckBar checks one by one
         private NormeLin.Base.Profile.Profile_Row workstationPartProfileType => gcr;
         // the settings that LoadWorkstationParameters reads as geg, gei, gek, gel and no other piece reads, in the order
         // this check reads them; gek is also GetNbBarOnPacket's weightCnc ("Poids max"), 99999 = no limit
@@ -66,7 +66,7 @@ using Core = ValvoNia;
         private double workstationWebHMax => gel;
         private bool gsRow => CNC_NOTCH_ANGLE_CUTTING; // GetSetupWs(withCut) takes it, as LinearAuto does
         private void ActionForceSetupWorkstation(int notch, int sawingMacro) => SplitPartsAndSetDelta(notch, sawingMacro);
-        // gjj clears the message (gfc) once before the pieces are checked, so that the first message is kept across them;
+        // RecheckBar clears the message (gfc) once before the pieces are checked, so that the first message is kept across them;
         // what it clears besides is the bool ggd, which nothing else reads: the error flag this reset stands for
         private void ResetExtraMaterialError() => ggd = false;
         private static NormeLin.Plm.Nestdet.HoleTool CreateHoleTool(NormeLin.Plm.Nestdet.HoleTool holeTool, System.Data.DataTable dataTable, double flangeHeight, int persoID) => CreateNewHoleToolFromDictionary(holeTool, dataTable, flangeHeight, persoID);
