@@ -13,7 +13,7 @@ namespace NormeLin.Plm.Production
 {
     public partial class ProcessProductionManager
     {
-        Processing_Row duu(int productionEntityId, int processNode)
+        Processing_Row GetProcessingByNode(int productionEntityId, int processNode)
         {
             return processProductionData.ProcessingTable.SelectFirst($"PDE_ID={productionEntityId} and PCS_NODE={processNode}");
         }
@@ -21,7 +21,7 @@ namespace NormeLin.Plm.Production
         /// Returns null when either station id is zero or negative, or when the entity has no step
         /// at the start station. Only the first step found at the start station is searched.
         /// </summary>
-        Processing_Row duv(int productionEntityId, int targetWsId, int startWsId)
+        Processing_Row FindProcessingFromStartWs(int productionEntityId, int targetWsId, int startWsId)
         {
             DataRow[] bradavanRow = null;
             Processing_Row row = null;
@@ -29,7 +29,7 @@ namespace NormeLin.Plm.Production
             bradavanRow = processProductionData.ProcessingTable.SelectDataRows($"PDE_ID={productionEntityId} and WS_ID={startWsId}");
             if (bradavanRow != null && bradavanRow.Length > 0)
             {
-                row = duw(productionEntityId, bradavanRow[0], targetWsId);
+                row = FindChildProcessingOnWs(productionEntityId, bradavanRow[0], targetWsId);
             }
             return row;
         }
@@ -38,7 +38,7 @@ namespace NormeLin.Plm.Production
         /// This is a depth-first search over child steps. It only descends through steps of the
         /// same production entity and returns the first one at wsId.
         /// </summary>
-        Processing_Row duw(int productionEntityId, DataRow parentRow, int wsId)
+        Processing_Row FindChildProcessingOnWs(int productionEntityId, DataRow parentRow, int wsId)
         {
             DataRow[] bradavanWs = parentRow.GetChildRows(Processings.TBPROCESSING_RELATION_PART);
             if (bradavanWs != null)
@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Production
                     if (wsRow != null && wsRow.PDE_ID.ToInt32() == productionEntityId)
                     {
                         if (wsRow.WS_ID.ToInt32() == wsId) return wsRow;
-                        Processing_Row res = duw(productionEntityId, wsRow.DataRow, wsId);
+                        Processing_Row res = FindChildProcessingOnWs(productionEntityId, wsRow.DataRow, wsId);
                         if (res != null) return res;
                     }
                 }
@@ -117,7 +117,7 @@ namespace NormeLin.Plm.Production
                     }
                     if (removeProcess)
                     {
-                        res = duy(rows, out sourceIds);
+                        res = DeleteProcessAndGetLinks(rows, out sourceIds);
                     }
                     return res;
                 }
@@ -160,7 +160,7 @@ namespace NormeLin.Plm.Production
         /// <summary>
         /// Returns the quantity per other production entity that shared the deleted step.
         /// </summary>
-        Dictionary<int, int> duy(Processing_Row processRow, out List<int> sourceIds)
+        Dictionary<int, int> DeleteProcessAndGetLinks(Processing_Row processRow, out List<int> sourceIds)
         {
             Dictionary<int, int> res = null;
             sourceIds = new List<int>();
@@ -195,7 +195,7 @@ namespace NormeLin.Plm.Production
             DeleteProcess(processRow);
             return res;
         }
-        List<int> duz(Processing_Row processRow, List<int> wsIds)
+        List<int> GetActiveToolsAlongWsChain(Processing_Row processRow, List<int> wsIds)
         {
             List<int> tools = new List<int>();
             // The chain is walked backwards through wsIds. For example, with wsIds [10, 20, 30]
@@ -248,7 +248,7 @@ namespace NormeLin.Plm.Production
 
             return tools;
         }
-        List<int> dva(Processing_Row processRow)
+        List<int> GetActiveToolsWithSources(Processing_Row processRow)
         {
             List<int> tools = new List<int>();
             // A null row gives an empty list, which also ends the recursion for a source id that
@@ -273,7 +273,7 @@ namespace NormeLin.Plm.Production
                 {
                     var srcRow = rows[i];
                     processRow = processProductionData.ProcessingTable.FindPrimaryKey(new object[] { srcRow[Processings.PCS_ID] });
-                    foreach (var item in dva(processRow))
+                    foreach (var item in GetActiveToolsWithSources(processRow))
                     {
                         if (tools.IndexOf(item) < 0)
                         {
