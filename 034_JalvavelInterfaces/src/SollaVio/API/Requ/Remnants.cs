@@ -78,8 +78,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Requ
                 SerializerXml.Serialize(writer, this);
                 memoryStream.Seek(0, SeekOrigin.Begin);
                 using StreamReader streamReader = new StreamReader(memoryStream);
-                var returnVal = streamReader.ReadToEnd();
-                return returnVal;
+                return streamReader.ReadToEnd();
             }
             finally
             {
@@ -219,8 +218,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Requ
                 SerializerXml.Serialize(writer, this);
                 memoryStream.Seek(0, SeekOrigin.Begin);
                 using StreamReader streamReader = new StreamReader(memoryStream);
-                var returnVal = streamReader.ReadToEnd();
-                return returnVal;
+                return streamReader.ReadToEnd();
             }
             finally
             {

@@ -51,9 +51,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Requ {
                 memoryStream.Seek(0, SeekOrigin.Begin);
 
                 sr = new StreamReader(memoryStream);
-                string ret = sr.ReadToEnd();
-
-                return ret;
+                return sr.ReadToEnd();
             }
             finally
             {

@@ -74,8 +74,7 @@ namespace  Jalvavel.Interfaces.SollaVio.API.Requ{
 				stream.Seek( 0, SeekOrigin.Begin );
 				using ( var sr = new StreamReader( stream ) )
 				{
-					var result = sr.ReadToEnd();
-					return result;
+					return sr.ReadToEnd();
 				}
 			}
 		}
@@ -171,8 +170,7 @@ namespace  Jalvavel.Interfaces.SollaVio.API.Requ{
 				string xml = stringReader.ReadToEnd();
 				file.Close();
 				stringReader.Close();
-				fsreqGetInspectionTestRecordSummary obj = Deserialize( xml );
-				return obj;
+				return Deserialize( xml );
 			}
 		}
 	}

@@ -187,8 +187,7 @@ namespace  Jalvavel.Interfaces.SollaVio.API.Requ{
 				stream.Seek( 0, SeekOrigin.Begin );
 				using ( var sr = new StreamReader( stream ) )
 				{
-					var result = sr.ReadToEnd();
-					return result;
+					return sr.ReadToEnd();
 				}
 			}
 		}
@@ -284,8 +283,7 @@ namespace  Jalvavel.Interfaces.SollaVio.API.Requ{
 				string xml = stringReader.ReadToEnd();
 				file.Close();
 				stringReader.Close();
-				fsreqGetInspectionTests obj = Deserialize( xml );
-				return obj;
+				return Deserialize( xml );
 			}
 		}
 	}

@@ -290,8 +290,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Requ
 				string result = sr.ReadToEnd();
 				sr.Close();
 				fs.Close();
-				fsreqSetAssemblyAssociation rep = Deserialize(result);
-				return rep;
+				return Deserialize(result);
 			}
 			finally
 			{

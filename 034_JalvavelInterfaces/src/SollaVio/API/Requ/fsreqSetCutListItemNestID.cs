@@ -222,8 +222,7 @@ namespace Jalvavel.Interfaces.SollaVio.API.Requ
 				string result = sr.ReadToEnd();
 				sr.Close();
 				fs.Close();
-				fsreqSetCutListItemNestID rep = Deserialize(result);
-				return rep;
+				return Deserialize(result);
 			}
 			finally
 			{
