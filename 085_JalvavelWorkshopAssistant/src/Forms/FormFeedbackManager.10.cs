@@ -260,32 +260,32 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
 		private void btnCommand1_Click(object sender, System.EventArgs e)
 		{
-			bct();
+			SetFabjobSearchCommand();
 		}
 
 		private void btnCommand2_Click(object sender, System.EventArgs e)
 		{
-			bcu();
+			SetProjectSearchCommand();
 		}
 
 		private void btnCommand3_Click(object sender, System.EventArgs e)
 		{
-			bcv();
+			SetWorkstationSearchCommand();
 		}
 
 		private void btnCommand4_Click(object sender, System.EventArgs e)
 		{
-			bcw();
+			SetDrawingSearchCommand();
 		}
 
 		private void btnCommand5_Click(object sender, System.EventArgs e)
 		{
-			bcx();
+			SetAssemblySearchCommand();
 		}
 
 		private void btnCommand6_Click(object sender, System.EventArgs e)
 		{
-			bcy();
+			SetProfileSearchCommand();
 		}
 
 		/// <summary>

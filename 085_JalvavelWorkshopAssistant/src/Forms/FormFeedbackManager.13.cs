@@ -412,7 +412,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             Form.chbDaySchedule.Checked = false;
 
             //Rafraichit les dropdowns
-            bcr();
+            SelectDefaultEmployee();
         }
 
         #endregion

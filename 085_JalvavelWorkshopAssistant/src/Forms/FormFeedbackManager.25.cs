@@ -25,7 +25,7 @@ using Jalvavel.WorkshopAssistant.Modules;
 
 namespace Jalvavel.WorkshopAssistant.Forms {
   internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch {
-    private void bcq() {
+    private void FillEmployeeComboBox() {
       // The picker is shown only when _employees holds more than one employee. With zero or one employee
       // it is hidden and no handler is attached.
       if (_employees != null && _employees.Count > 1) {
@@ -51,7 +51,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
           employeeItem.Tag = (object)employeeRow.EMP_BADGE_NUM.ToString().Trim();
           this.Form.cbEmployee.Items.Add(employeeItem);
         }
-        this.bcr();
+        this.SelectDefaultEmployee();
         this.Form.cbEmployee.Visible = true;
         ((ListControl) this.Form.cbEmployee).SelectedValueChanged += new EventHandler(_EmployeeFilter_SelectedIndexChanged);
       }
@@ -59,7 +59,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
         this.Form.cbEmployee.Visible = false;
     }
 
-    private void bcr() {
+    private void SelectDefaultEmployee() {
       this.Form.cbEmployee.SelectedItem = (object) this._selectedComboItem;
       // Clears any validation highlight left on the picker after the default selection is
       // restored.
@@ -73,7 +73,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
     /// choice does not hide the other values. With only one entry, belonging to searchBox itself,
     /// the expression is empty. Returns null when _searchBoxes is null.
     /// </summary>
-    private DataRow[] bcs(DBSearchTextBox searchBox) {
+    private DataRow[] GetRowsFilteredByOtherBoxes(DBSearchTextBox searchBox) {
       if (this._searchBoxes != null) {
         List<string> filters = new List<string>();
         using (List<Tuple<string, DBSearchTextBox>>.Enumerator enumerator = this._searchBoxes.GetEnumerator()) {
@@ -88,11 +88,11 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       return (DataRow[]) null;
     }
 
-    private void bct() {
+    private void SetFabjobSearchCommand() {
       this.Form.dbstbFabjob.ModeRequete = true;
       if (this._searchBoxes != null) {
         string columnName = "fabjob_id";
-        DataRow[] rows = this.bcs(this.Form.dbstbFabjob);
+        DataRow[] rows = this.GetRowsFilteredByOtherBoxes(this.Form.dbstbFabjob);
         if (rows != null) {
           // A HashSet removes duplicate ids, because many feedback rows can share one job. A null
           // or unconvertible fabjob_id becomes 0 and is added as id 0.
@@ -108,7 +108,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       this.Form.dbstbFabjob.Requete = string.Empty;
     }
 
-    private void bcu() {
+    private void SetProjectSearchCommand() {
       this.Form.dbstbProject.ModeRequete = true;
       // In this tab the project list comes from the rows held in _projects rather than from the feedback
       // rows, so the other filters do not narrow it.
@@ -120,7 +120,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       }
       else if (this._searchBoxes != null) {
         string columnName = "com_id";
-        DataRow[] rows = this.bcs(this.Form.dbstbProject);
+        DataRow[] rows = this.GetRowsFilteredByOtherBoxes(this.Form.dbstbProject);
         if (rows != null) {
           HashSet<int> ids = new HashSet<int>();
           foreach (DataRow row in rows)
@@ -131,7 +131,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       this.Form.dbstbProject.Requete = string.Empty;
     }
 
-    private void bcv() {
+    private void SetWorkstationSearchCommand() {
       this.Form.dbstbWorkstation.ModeRequete = true;
       HashSet<int> ids = new HashSet<int>();
       // A WS_CON value of 1 lets the box offer every workstation found in the filtered feedback
@@ -139,7 +139,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       if (DefaultWsRow != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(DefaultWsRow.WS_CON, 0) == 1) {
         if (this._searchBoxes != null) {
           string columnName = "wsid_id";
-          DataRow[] rows = this.bcs(this.Form.dbstbWorkstation);
+          DataRow[] rows = this.GetRowsFilteredByOtherBoxes(this.Form.dbstbWorkstation);
           if (rows != null) {
             foreach (DataRow row in rows)
               ids.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row[columnName], 0));
@@ -162,11 +162,11 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       this.Form.dbstbWorkstation.Requete = string.Empty;
     }
 
-    private void bcw() {
+    private void SetDrawingSearchCommand() {
       this.Form.dbstbDrawing.ModeRequete = true;
       if (this._searchBoxes != null) {
         string columnName = "DRA_ID";
-        DataRow[] rows = this.bcs(this.Form.dbstbDrawing);
+        DataRow[] rows = this.GetRowsFilteredByOtherBoxes(this.Form.dbstbDrawing);
         if (rows != null) {
           HashSet<int> ids = new HashSet<int>();
           foreach (DataRow row in rows)
@@ -177,11 +177,11 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       this.Form.dbstbDrawing.Requete = string.Empty;
     }
 
-    private void bcx() {
+    private void SetAssemblySearchCommand() {
       this.Form.dbstbAssembly.ModeRequete = true;
       if (this._searchBoxes != null) {
         string columnName = "ASS_ID";
-        DataRow[] rows = this.bcs(this.Form.dbstbAssembly);
+        DataRow[] rows = this.GetRowsFilteredByOtherBoxes(this.Form.dbstbAssembly);
         if (rows != null) {
           HashSet<int> ids = new HashSet<int>();
           foreach (DataRow row in rows)
@@ -192,7 +192,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       this.Form.dbstbAssembly.Requete = string.Empty;
     }
 
-    private void bcy() {
+    private void SetProfileSearchCommand() {
       this.Form.dbstbProfile.ModeRequete = true;
       string columnName;
       // Part and Profile both map to PRO_ID. Any other entity type throws, so a new
@@ -210,7 +210,7 @@ namespace Jalvavel.WorkshopAssistant.Forms {
       // Unlike the other boxes, the command is always replaced here. If no rows come back, it is
       // built from an empty id list.
       HashSet<int> ids = new HashSet<int>();
-      DataRow[] rows = this.bcs(this.Form.dbstbProfile);
+      DataRow[] rows = this.GetRowsFilteredByOtherBoxes(this.Form.dbstbProfile);
       if (rows != null) {
         foreach (DataRow row in rows)
           ids.Add(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row[columnName], 0));

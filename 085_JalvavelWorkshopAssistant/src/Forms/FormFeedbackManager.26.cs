@@ -35,7 +35,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // factory once.
             var ids = new HashSet<int>();
 
-            var feedbacks = bcs(Form.dbstbThickness);
+            var feedbacks = GetRowsFilteredByOtherBoxes(Form.dbstbThickness);
 
             // When no feedback rows come back, the thickness list still receives a command, built
             // from an empty id list.
@@ -68,7 +68,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             else
                 throw new InvalidOperationException();
 
-            var feedbacks = bcs(Form.dbstbNesting);
+            var feedbacks = GetRowsFilteredByOtherBoxes(Form.dbstbNesting);
 
             // Unlike the thickness list, a null row set leaves the nesting command unchanged, and
             // only the query text is cleared.
@@ -93,7 +93,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             // Bar types are always matched on JOB_ID, whatever entity type is being reported.
             column = "JOB_ID";
 
-            barTypAttached = bcs(Form.dbstbBarTyp);
+            barTypAttached = GetRowsFilteredByOtherBoxes(Form.dbstbBarTyp);
 
             if (barTypAttached != null)
             {
@@ -114,7 +114,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             entityType = GetType();
             if (entityType == ProductionEntityType.OF)
             {
-                var feedbacks = bcs(Form.dbstbPhase);
+                var feedbacks = GetRowsFilteredByOtherBoxes(Form.dbstbPhase);
 
                 if (feedbacks != null)
                 {
@@ -147,7 +147,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 column = "JOB_ID";
 
-                var feedbacks = bcs(Form.dbstbJob);
+                var feedbacks = GetRowsFilteredByOtherBoxes(Form.dbstbJob);
 
                 if (feedbacks != null)
                 {

@@ -176,15 +176,15 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// Offers in a filter box only the values of the rows that the other filters leave (bcs), by the id column
-        /// of the feedback view, as bct to bcy do for the first six boxes.
+        /// Offers in a filter box only the values of the rows that the other filters leave (GetRowsFilteredByOtherBoxes), by the id column
+        /// of the feedback view, as SetFabjobSearchCommand to SetProfileSearchCommand do for the first six boxes.
         /// </summary>
         private void SetSearchCommand(DBSearchTextBox searchBox, string columnName, Func<List<int>, DbCommand> command)
         {
             searchBox.ModeRequete = true;
             if (_searchBoxes != null)
             {
-                DataRow[] rows = bcs(searchBox);
+                DataRow[] rows = GetRowsFilteredByOtherBoxes(searchBox);
                 if (rows != null)
                 {
                     HashSet<int> ids = new HashSet<int>();

@@ -48,7 +48,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     }
                 }
                 RefreshCheckingState(false, false);
-                bcr();
+                SelectDefaultEmployee();
                 return;
             }
             //On récupère les données from da view
@@ -74,7 +74,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             {
                 UpdateListFeedbackManGridRows(listSelectedViewFeedbackMan, Context.WsId, 0);
                 RefreshCheckingState(false, false);
-                bcr();
+                SelectDefaultEmployee();
                 return;
             }
 
@@ -130,7 +130,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                 }
 
                 RefreshCheckingState(false, false);
-                bcr();
+                SelectDefaultEmployee();
                 return;
             }
 
@@ -165,7 +165,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                     Data.Plm.Feedback.CheckingProductionBreak_Factory.ResumeChecking(cpRow);
                 }
                 RefreshCheckingState(false, false);
-                bcr();
+                SelectDefaultEmployee();
                 return;
             }
 
@@ -240,7 +240,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         Data.Plm.Feedback.CheckingProductionJob_Factory.SetJobToActivate(jobId);
                         UpdateListFeedbackManGridRows(listSelectedViewFeedbackMan, Context.WsId, jobId);
                         RefreshCheckingState(false, false);
-                        bcr();
+                        SelectDefaultEmployee();
                         return;
                     }
 
@@ -263,7 +263,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
                         viewFbMan.INPUT_DES = viewFbMan.CHJ_DES = ti.CHD_DES.ToString();
                     }
                     RefreshCheckingState(false, false);
-                    bcr();
+                    SelectDefaultEmployee();
                     return;
                 }
 
@@ -271,7 +271,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 
             UpdateListFeedbackManGridRows(listSelectedViewFeedbackMan, Context.WsId, 0);
             RefreshCheckingState(false, false);
-            bcr();
+            SelectDefaultEmployee();
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiBars)
 			{
 				grid = base.Form.dgvBars;
-				if (LockCheckInProduction() && _feedbackView.Where(bis).ToList().Any())
+				if (LockCheckInProduction() && _feedbackView.Where(IsSortedCheckingBarRow).ToList().Any())
 				{
 					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
 					((SortableBindingList<View_Feedback_Man_Row>)_secondaryView).Sort(property, ListSortDirection.Descending);
@@ -44,7 +44,7 @@ internal sealed partial class FormFeedbackManager : MetroUserControlManager<Form
 			else if (base.Form.tsModeChoser.SelectedTab == base.Form.tiBundle)
 			{
 				grid = base.Form.dgvBundles;
-				if (LockCheckInProduction() && _feedbackView.Where(bit).ToList().Any())
+				if (LockCheckInProduction() && _feedbackView.Where(IsSortedCheckingBundleRow).ToList().Any())
 				{
 					PropertyDescriptor property = TypeDescriptor.GetProperties(typeof(View_Feedback_Man_Row))[dv.ceo(65065)];
 					((SortableBindingList<View_Feedback_Man_Row>)_tertiaryView).Sort(property, ListSortDirection.Descending);

@@ -75,12 +75,12 @@ namespace Jalvavel.WorkshopAssistant.Forms
         /// The rows of the bars (and of the bundles) tab in checking that the tab sorts first, as the parts tab does for
         /// its rows.
         /// </summary>
-        private bool bis(View_Feedback_Man_Row row)
+        private bool IsSortedCheckingBarRow(View_Feedback_Man_Row row)
         {
             return IsSortedCheckingRow(row) && _secondaryView != null && _secondaryView.Contains(row);
         }
 
-        private bool bit(View_Feedback_Man_Row row)
+        private bool IsSortedCheckingBundleRow(View_Feedback_Man_Row row)
         {
             return IsSortedCheckingRow(row) && _tertiaryView != null && _tertiaryView.Contains(row);
         }

@@ -250,7 +250,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
             OnOperationContextChanged();
             RefreshButtons();
             SetControlsVisible();
-            bcq();
+            FillEmployeeComboBox();
             ProcessEmployeeMood();
             AddFilters(ProductionEntityType.Nesting);
             AddFilters(ProductionEntityType.Bundle);
