@@ -163,8 +163,7 @@ namespace ValvoNia.Base
         {
             // The "X4" item format has no effect on a string argument, so no padding happens: 31
             // gives "1F" and 0 gives "0".
-            string tmp = string.Format("{0:X4}", this._guid.ToString("X").ToLower()).ToUpper();
-            return tmp;
+            return string.Format("{0:X4}", this._guid.ToString("X").ToLower()).ToUpper();
         }
         #endregion
 

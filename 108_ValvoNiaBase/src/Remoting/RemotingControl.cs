@@ -44,8 +44,7 @@ namespace ValvoNia.Base.Remoting {
 
         public int GetProcessId() {
             // This is the id of the process hosting this object, not of the caller.
-            int result = System.Diagnostics.Process.GetCurrentProcess().Id;
-            return result;
+            return System.Diagnostics.Process.GetCurrentProcess().Id;
         }
 
         /// <summary>

@@ -69,8 +69,7 @@ namespace ValvoNia.Base.Tools
             domain = AppDomain.CreateDomain("AssemblyScaner", null, ads);
             try
             {
-                Type[] types = ((Loader)domain.CreateInstanceAndUnwrap(Assembly.GetExecutingAssembly().FullName, typeof(Loader).FullName)).GetTypesInAssemblyImplementInterfaceType(assemblyPath, interfaceType);
-                return types;
+                return ((Loader)domain.CreateInstanceAndUnwrap(Assembly.GetExecutingAssembly().FullName, typeof(Loader).FullName)).GetTypesInAssemblyImplementInterfaceType(assemblyPath, interfaceType);
             }
             finally
             {

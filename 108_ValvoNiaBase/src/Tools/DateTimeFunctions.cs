@@ -275,8 +275,7 @@ public static class DateTimeFunctions
 
     public static double DateTimeToUnixTimestamp(DateTime dt)
     {
-        double timeStamp = (dt - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds;
-        return timeStamp;
+        return (dt - new DateTime(1970, 1, 1, 0, 0, 0, 0)).TotalSeconds;
     }
 
     /// <summary>
@@ -526,8 +525,7 @@ public static class DateTimeFunctions
 
     public static DateTime SetToTimeToStartOfDay(DateTime dateTime)
     {
-        var returnVal = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
-        return returnVal;
+        return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
     }
 
     public static DateTime SetToTimeToEndOfDay(DateTime dateTime)

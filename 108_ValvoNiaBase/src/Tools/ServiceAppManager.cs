@@ -390,9 +390,7 @@ namespace ValvoNia.Base.Tools
                             null,
                             portNumber,
                             trace);
-            var result = UpdateServiceConfg(this._svcIn, desiredCfg, startMode);
-
-            return result;
+            return UpdateServiceConfg(this._svcIn, desiredCfg, startMode);
         }
 
 
@@ -1029,8 +1027,7 @@ namespace ValvoNia.Base.Tools
         const int _serviceTimerDec = 60000; //For windows timeout in operzations
         private bool IsMyService(ServiceController sc)
         {
-            var test1 = string.Equals(sc.ServiceName, this._svcIn, StringComparison.OrdinalIgnoreCase);
-            return test1;
+            return string.Equals(sc.ServiceName, this._svcIn, StringComparison.OrdinalIgnoreCase);
         }
 
 

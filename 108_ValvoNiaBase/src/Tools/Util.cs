@@ -53,7 +53,7 @@ namespace ValvoNia.Base.Tools
 
             // Call Win32 FormatMessage API to retrieve corresponding error message
             IntPtr lpBuffer = IntPtr.Zero;
-            Util.FormatMessage(flags, lpSource, errorCode, 0, ref lpBuffer, (int)512, null);
+            Util.FormatMessage(flags, lpSource, errorCode, 0, ref lpBuffer, 512, null);
             if (lpBuffer != IntPtr.Zero)
             {
                 buffer = Marshal.PtrToStringAuto(lpBuffer);

@@ -19,7 +19,7 @@ namespace ValvoNia.Base.TradCombos
 		/// </summary>
 		public static StockTypeCollection GetChuteOption()
 		{
-			var collection = new StockTypeCollection
+			return new StockTypeCollection
 			{
 				new StockType
 				{
@@ -33,8 +33,6 @@ namespace ValvoNia.Base.TradCombos
 					Color = System.Drawing.Color.Violet
 				}
 			};
-
-			return collection;
 		}
 
 		/// <summary>
