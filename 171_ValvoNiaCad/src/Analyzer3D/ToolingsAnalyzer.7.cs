@@ -57,13 +57,13 @@ namespace ValvoNia.Cad.Analyzer3D
 					if ( adjacentFace != null )
 					{
 						// The first section is always the contour curve itself, using the face
-						// normal. When a separate neighbour face exists, fue appends the further
+						// normal. When a separate neighbour face exists, AppendSectionsThroughPlate appends the further
 						// sections through the plate, searching along the normal reversed and
 						// scaled by the thickness.
 						sections.Add(new Tuple<Vector3D , ICurve , Vector3D>(plane.AxisZ , curve , null));
 						if ( adjacentFace != face )
 						{
-							fue(brep , profileItem , face , adjacentFace , curve , plane.AxisZ * thickness * -1 , ref sections , tolerance);
+							AppendSectionsThroughPlate(brep , profileItem , face , adjacentFace , curve , plane.AxisZ * thickness * -1 , ref sections , tolerance);
 						}
 					}
 					ValvoNia.Cad.Geometry.Geometry3D.Vector3D normal = new(plane.AxisZ.X , plane.AxisZ.Y , plane.AxisZ.Z);

@@ -17,7 +17,7 @@ namespace ValvoNia.Cad.Analyzer3D
         /// must already hold a seed entry, since cvis[0] supplies the section direction and the
         /// reference start point.
         /// </summary>
-        private void fue(Brep? eb, PartProfileItem? profile, Brep.Face? mProfileFace, Brep.Face? pFace, ICurve curve, Vector3D vDown, ref List<Tuple<Vector3D, ICurve, Vector3D>> cvis, double Tolerance = 1e-06)
+        private void AppendSectionsThroughPlate(Brep? eb, PartProfileItem? profile, Brep.Face? mProfileFace, Brep.Face? pFace, ICurve curve, Vector3D vDown, ref List<Tuple<Vector3D, ICurve, Vector3D>> cvis, double Tolerance = 1e-06)
         {
             {
                 Vector3D v1 = default, v2 = default, ex, ey;
@@ -282,7 +282,7 @@ namespace ValvoNia.Cad.Analyzer3D
                         {
                             return;
                         }
-                        fue(eb, profile, mProfileFace, fc, iC, vDown, ref cvis, Tolerance);
+                        AppendSectionsThroughPlate(eb, profile, mProfileFace, fc, iC, vDown, ref cvis, Tolerance);
                     }
                 }
             }

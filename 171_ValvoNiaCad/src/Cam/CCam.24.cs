@@ -16,7 +16,7 @@ namespace ValvoNia.Cad.Cam
         /// reads fixed offsets past u (up to u + 7), so the caller must make sure ind holds enough
         /// entries after u.
         /// </summary>
-        private bool dbg(Niveau n, int dp, int u)
+        private bool MatchesFigure(Niveau n, int dp, int u)
         {
             // t stays ' ' for any category not listed below, so every pattern that requires 'I' or
             // 'U' then returns false.

@@ -137,7 +137,7 @@ namespace ValvoNia.Cad.Cam
 						else
 							temp = null;
 						if(temp != null) {
-							if(dbg(niv, k, (temp.Length - str.Length))) {
+							if(MatchesFigure(niv, k, (temp.Length - str.Length))) {
 								ProcessFigure(niv, k, (temp.Length - str.Length));
 								string temp2 = new string(temp);
 								temp2.CopyTo(tab_figure[k].str.Length, temp, 0, (temp.Length - tab_figure[k].str.Length));

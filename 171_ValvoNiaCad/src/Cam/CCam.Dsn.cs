@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam
 		/// <summary>
 		/// Dessine le contour du profil et des contours internes sur l'écran.
 		/// </summary>
-		private void das()
+		private void DrawProfileContours()
 		{
 			// Drawing is only built from the end cuts, copes, holes and slots below; any pending
 			// Macro or Notch entry makes the call throw before any list is touched.

@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Cam
         /// Returns the first result of GetContourChamfers at the AME level when it is non-empty, otherwise null;
         /// an empty pass or an empty result both give null rather than an empty list.
         /// </summary>
-        private static List<List<System.Tuple<PartChamfer, Point3D, Point3D>>> cxx(List<CamContour> pass, Profile profile, bool mirror)
+        private static List<List<System.Tuple<PartChamfer, Point3D, Point3D>>> GetWebContourChamfersOrNull(List<CamContour> pass, Profile profile, bool mirror)
         {
             if (pass.Count > 0)
             {
@@ -38,10 +38,10 @@ namespace ValvoNia.Cad.Cam
         }
 
         /// <summary>
-        /// Same as cxx but at the given level; callers must handle null for an empty pass or an
+        /// Same as GetWebContourChamfersOrNull but at the given level; callers must handle null for an empty pass or an
         /// empty result.
         /// </summary>
-        private static List<List<System.Tuple<PartChamfer, Point3D, Point3D>>> cxy(List<CamContour> pass, Profile profile, Niveau niv, bool mirror)
+        private static List<List<System.Tuple<PartChamfer, Point3D, Point3D>>> GetContourChamfersOrNull(List<CamContour> pass, Profile profile, Niveau niv, bool mirror)
         {
             if (pass.Count > 0)
             {

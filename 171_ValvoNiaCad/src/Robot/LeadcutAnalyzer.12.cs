@@ -347,13 +347,13 @@ namespace ValvoNia.Cad.Robot
                                                     List<TorchPoint> curvesT = new List<TorchPoint>();
                                                     for(int i = 0; i < curves.Count; i++)
                                                     {
-                                                        var torchPointOn = atu(curves[i], PartLeadcutType, false);
+                                                        var torchPointOn = CreateTorchPoint(curves[i], PartLeadcutType, false);
                                                         curvesT.Add(torchPointOn);
                                                     }
                                                     // Each curve gives its start point, and the last
                                                     // curve adds one end point, so n curves produce n+1
                                                     // torch points.
-                                                    var torchPointEnd = atu(curves[curves.Count - 1], PartLeadcutType, true);
+                                                    var torchPointEnd = CreateTorchPoint(curves[curves.Count - 1], PartLeadcutType, true);
                                                     curvesT.Add(torchPointEnd);
                                                     // Every non-empty curve list becomes its own torch
                                                     // point list in this.torches, in the order the lists appear

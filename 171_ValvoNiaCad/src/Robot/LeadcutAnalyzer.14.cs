@@ -7,7 +7,7 @@ public partial class LeadcutAnalyzer
     /// returns null when the curve has no positive 3D length. End points get zero radii because the
     /// arc data belongs to the start.
     /// </summary>
-    private TorchPoint atu(TorchCurve curve, ValvoNia.Cad.Cam3D.PartLeadcutType leadcutType, bool atEnd = false)
+    private TorchPoint CreateTorchPoint(TorchCurve curve, ValvoNia.Cad.Cam3D.PartLeadcutType leadcutType, bool atEnd = false)
     {
         if (curve == null)
         {
@@ -187,7 +187,7 @@ public partial class LeadcutAnalyzer
     /// lead-cuts on the same plane, across all groups. The path is changed in place; the result is
     /// true only when the path ends up empty.
     /// </summary>
-    private bool atv(System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<ValvoNia.Cad.Cam3D.Toolings.PartLeadcut>> leadcutGroups, ValvoNia.Cad.Cam3D.Toolings.PartLeadcut leadcut, int groupKey, int leadcutIndex)
+    private bool TrimOverlappingSegments(System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<ValvoNia.Cad.Cam3D.Toolings.PartLeadcut>> leadcutGroups, ValvoNia.Cad.Cam3D.Toolings.PartLeadcut leadcut, int groupKey, int leadcutIndex)
     {
         if (leadcut == null || !(leadcut.Path?.Curves?.Count > 0))
         {

@@ -174,7 +174,7 @@ namespace ValvoNia.Cad.Robot
                                 for (int i = availableLeadcuts[key].Count - 1; i >= 0; i--)
                                 {
                                     var ldt = availableLeadcuts[key][i];
-                                    if (atv(availableLeadcuts, ldt, key, i))
+                                    if (TrimOverlappingSegments(availableLeadcuts, ldt, key, i))
                                     {
                                         availableLeadcuts[key].RemoveAt(i);
 
@@ -259,11 +259,11 @@ namespace ValvoNia.Cad.Robot
                     {
                         foreach (var ldt in ldtLists)
                         {
-                            ata(ldt);
+                            AdjustCuttingOptions(ldt);
                         }
 
                         //Merge les left/right leadcut qui sont déjà sous forme de left/right
-                        var leftRightCut = asz(ldtLists);
+                        var leftRightCut = OrderLeadcuts(ldtLists);
                         if (leftRightCut != null && leftRightCut.Count > 0)
                         {
                             var arrangedCuts = UpdateLeadcuts(leftRightCut, true);

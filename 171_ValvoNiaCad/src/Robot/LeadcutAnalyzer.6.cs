@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Robot
         /// <param name="leadcuts">The leadcuts.</param>
         /// <returns>List&lt;PartLeadcut&gt;.</returns>
         /// <exception cref="System.ArgumentNullException">leadcuts</exception>
-        private List<PartLeadcut> asz(List<PartLeadcut> leadcuts)
+        private List<PartLeadcut> OrderLeadcuts(List<PartLeadcut> leadcuts)
         {
             // Nesting of groups, outermost first: position, X along the profile, face, then Y on
             // that face. The sorted levels make output order follow position and then ascending X,
@@ -326,7 +326,7 @@ namespace ValvoNia.Cad.Robot
         /// <param name="leadcut">The leadcut.</param>
         /// <exception cref="System.ArgumentNullException">leadcut</exception>
         /// <exception cref="System.ArgumentException">leadcut</exception>
-        private void ata(PartLeadcut leadcut)
+        private void AdjustCuttingOptions(PartLeadcut leadcut)
         {
             if (leadcut == null)
                 throw new ArgumentNullException("leadcut");
@@ -394,7 +394,7 @@ namespace ValvoNia.Cad.Robot
                 // Only the Automatic configuration goes on to profile-specific handling, and it
                 // runs after the compensation or direction has been set.
                 if (this.oPtions.Configuration == Optimization.Automatic)
-                    this.atb(leadcut);
+                    this.ConfigureOptimizedLeadcut(leadcut);
             }
         }
 
@@ -404,7 +404,7 @@ namespace ValvoNia.Cad.Robot
         /// <param name="leadcut">The leadcut.</param>
         /// <exception cref="System.ArgumentNullException">leadcut</exception>
         /// <exception cref="InvalidOperationException">Invalid data or parameters.</exception>
-        private void atb(PartLeadcut leadcut)
+        private void ConfigureOptimizedLeadcut(PartLeadcut leadcut)
         {
             if (leadcut == null)
                 throw new ArgumentNullException("leadcut");

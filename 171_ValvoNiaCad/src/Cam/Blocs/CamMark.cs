@@ -135,17 +135,17 @@ namespace ValvoNia.Cad.Cam.Blocs
             {
                 Text = textParam[0].Trim();
                 Height = ValvoNia.Base.Tools.ConversionFunctions.StringToDouble(CCam.ReplaceDot(textParam[1]));
-                dph(ValvoNia.Base.Tools.ConversionFunctions.StringToInt(CCam.ReplaceDot(param2[5])));
-                dpi(Convert.ToInt32(CCam.ReplaceDot(param2[6])));
+                SetProcess(ValvoNia.Base.Tools.ConversionFunctions.StringToInt(CCam.ReplaceDot(param2[5])));
+                SetStatus(Convert.ToInt32(CCam.ReplaceDot(param2[6])));
                 // Quality and type are optional trailing fields. When they are absent, the current
                 // values are kept.
                 if (param2.Length > 7)
                 {
-                    dpj(Convert.ToInt32(CCam.ReplaceDot(param2[7])));
+                    SetProcessQuality(Convert.ToInt32(CCam.ReplaceDot(param2[7])));
                 }
                 if (param2.Length > 8)
                 {
-                    dpk(Convert.ToInt32(CCam.ReplaceDot(param2[8])));
+                    SetType(Convert.ToInt32(CCam.ReplaceDot(param2[8])));
                 }
                 return;
             }
@@ -161,19 +161,19 @@ namespace ValvoNia.Cad.Cam.Blocs
                 Height = ValvoNia.Base.Tools.ConversionFunctions.StringToDouble(paramspec[0]);
                 if (paramspec.Length > 1)
                 {
-                    dph(ValvoNia.Base.Tools.ConversionFunctions.StringToInt(paramspec[1]));
+                    SetProcess(ValvoNia.Base.Tools.ConversionFunctions.StringToInt(paramspec[1]));
                 }
                 if (paramspec.Length > 2)
                 {
-                    dpi(Convert.ToInt32(paramspec[2]));
+                    SetStatus(Convert.ToInt32(paramspec[2]));
                 }
                 if (paramspec.Length > 3)
                 {
-                    dpj(Convert.ToInt32(paramspec[3]));
+                    SetProcessQuality(Convert.ToInt32(paramspec[3]));
                 }
                 if (paramspec.Length > 4)
                 {
-                    dpk(Convert.ToInt32(paramspec[4]));
+                    SetType(Convert.ToInt32(paramspec[4]));
                 }
             }
         }
@@ -263,7 +263,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// Maps a process code to MarkProcess. A code that is undefined, or negative even if
         /// defined, becomes Undefined.
         /// </summary>
-        private void dph(int v)
+        private void SetProcess(int v)
         {
             MarkProcess setMarkProcess = MarkProcess.Undefined;
             if(Enum.IsDefined(typeof(MarkProcess), v))
@@ -284,7 +284,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// Maps a status code to MarkStatus. Undefined codes become Normal, except 65535
         /// (ushort.MaxValue), which is read as AutoWithoutLocation.
         /// </summary>
-        private void dpi(int v)
+        private void SetStatus(int v)
         {
             MarkStatus setMarkStatus = MarkStatus.Normal;
             if(Enum.IsDefined(typeof(MarkStatus),v))
@@ -306,7 +306,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// <summary>
         /// Maps a quality code to MarkProcessQuality. Undefined codes fall back to Default.
         /// </summary>
-        private void dpj(int v)
+        private void SetProcessQuality(int v)
         {
             MarkProcessQuality setProcessQuality = MarkProcessQuality.Default;
             if(Enum.IsDefined(typeof(MarkProcessQuality),v))
@@ -323,7 +323,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// <summary>
         /// Maps a type code to MarkType. Undefined codes fall back to Undefined.
         /// </summary>
-        private void dpk(int v)
+        private void SetType(int v)
         {
             MarkType setType = MarkType.Undefined;
             if(Enum.IsDefined(typeof(MarkType), v))

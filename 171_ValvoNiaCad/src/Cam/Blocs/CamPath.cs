@@ -152,7 +152,7 @@ namespace ValvoNia.Cad.Cam.Blocs
 				this.ScribingProcess = (ScribingProcess)ConversionFunctions.StringToInt(morceaux[16]);
 
 			// A line without this field is an old-format record, so NewStructure is forced to
-			// false. dpl() at the end of Scanf then unpacks group and sequence from V3. Without
+			// false. ConvertOldStructure() at the end of Scanf then unpacks group and sequence from V3. Without
 			// this branch the default of true would keep an old line from being converted.
 			if (morceaux[17] != null)                                                               // Début structure décomposée
 				this.NewStructure = ConversionFunctions.StringToInt(morceaux[17]) == 1 ? true : false;
@@ -184,7 +184,7 @@ namespace ValvoNia.Cad.Cam.Blocs
 
 			// This must run after every field is read, because the conversion needs both V3 and
 			// the final NewStructure value from the line.
-			dpl();
+			ConvertOldStructure();
 		}
 
 		public override void Printf(ref string buffer)                                              // Mise au format d'une ligne du Path pour le fichier REEL.CAE 
@@ -192,7 +192,7 @@ namespace ValvoNia.Cad.Cam.Blocs
 			// Each field is padded on the right to a fixed width, and the widths must match what
 			// Scanf's splitter expects. End is not written, so it does not survive a write and
 			// read back. The field after ScribingProcess is the NewStructure flag, which is always
-			// written as 1 once dpl() has run.
+			// written as 1 once ConvertOldStructure() has run.
 			buffer = $"{CCam.CamReel(X), -10}" +
 					$"{CCam.CamReel(Y), -10}" +
 					$"{CCam.CamReel(Z), -10}" +
@@ -299,7 +299,7 @@ namespace ValvoNia.Cad.Cam.Blocs
 		}
 
 		/// <summary>
-		/// This also runs dpl(), so copying an old-format point yields the converted point, not an
+		/// This also runs ConvertOldStructure(), so copying an old-format point yields the converted point, not an
 		/// exact copy. The source must not be null.
 		/// </summary>
 		public void CopyFrom(CamPath camPath)                                                       // Copie de "camPath" dans la classe courante
@@ -339,7 +339,7 @@ namespace ValvoNia.Cad.Cam.Blocs
 			leadInDim = camPath.LeadInDim;
 			leadOutType = camPath.LeadOutType;
 			leadOutDim = camPath.LeadOutDim;
-			dpl();
+			ConvertOldStructure();
 		}
 
 		public Point3D ToPoint3D()
@@ -367,7 +367,7 @@ namespace ValvoNia.Cad.Cam.Blocs
 		}
 		#endregion
 		#region Private methods 
-		private void dpl()
+		private void ConvertOldStructure()
 		{
 			// Old records pack group and sequence into V3 as group * 32768 + sequence, for example
 			// V3 = 98310 gives group 3 and sequence 6. The cast truncates any fraction before the

@@ -7,7 +7,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// extrusion path. Returns null if any input is missing, the part is not bent, the bend
         /// data is invalid, or the graphics data is rejected.
         /// </summary>
-        private Jalvavel.Graphics.GraphicsItem ehj()
+        private Jalvavel.Graphics.GraphicsItem GetPartFastDeformedProfileSolid()
         {
             if ((this.part != null && this.profileItem != null) && this.profileItemGraphics != null)
             {
@@ -88,7 +88,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// Builds the bent extrusion path graphic for the part. As a side effect it marks the part
         /// with a bend error when the part is bent but its bend data is invalid.
         /// </summary>
-        private Jalvavel.Graphics.GraphicsItem ehk()
+        private Jalvavel.Graphics.GraphicsItem GetPartDeformedExtrusion()
         {
             if ((this.part != null && this.profileItem != null) && this.partToolings != null)
             {
@@ -135,7 +135,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
         /// Builds the part mesh with its machining cuts removed. The solids that are cut away
         /// depend on the profile type.
         /// </summary>
-        private Jalvavel.Graphics.GraphicsItem ehl()
+        private Jalvavel.Graphics.GraphicsItem GetPartMesh()
         {
             if ((this.part != null && this.profileItem != null) && this.partGraphicsEntity != null)
             {

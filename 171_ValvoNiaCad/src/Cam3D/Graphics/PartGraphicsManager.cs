@@ -302,14 +302,14 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                 partGraphicsEntity.AddItem(pointsIndexGraphicsItem);
                                             }
 
-                                            var endingIndexGraphicsItem = ehj();
+                                            var endingIndexGraphicsItem = GetPartFastDeformedProfileSolid();
 
                                             if (endingIndexGraphicsItem != null)
                                             {
                                                 partGraphicsEntity.AddItem(endingIndexGraphicsItem);
                                             }
 
-                                            var startingIndexGraphicsItem = ehk();
+                                            var startingIndexGraphicsItem = GetPartDeformedExtrusion();
 
                                             if (startingIndexGraphicsItem != null)
                                             {
@@ -326,7 +326,7 @@ namespace ValvoNia.Cad.Cam3D.Graphics
                                                 }
                                             }
 
-                                            var counterBoreGraphicsItem = ehl();
+                                            var counterBoreGraphicsItem = GetPartMesh();
 
                                             if (counterBoreGraphicsItem != null)
                                             {

@@ -106,7 +106,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 			ReadAttributes();
 			// The project, its units, context and actors come before structure, properties and
 			// products so lengthFactor and angleFactor are set before any measure is scaled.
-			aqw();
+			ReadProjectData();
 			// Sites, buildings, storeys and spaces, then the assemblies contained in them (with
 			// their property sets).
 			CollectDecomposition(null);

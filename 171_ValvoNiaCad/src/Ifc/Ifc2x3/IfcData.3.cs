@@ -23,7 +23,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         /// <summary>
         ///     Get the IFC aggregated data.
         /// </summary>
-        private void aqw()
+        private void ReadProjectData()
         {
             #region Project
             // Everything below depends on the project entity, so a model without one leaves all
