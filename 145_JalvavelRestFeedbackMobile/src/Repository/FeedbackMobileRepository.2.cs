@@ -141,9 +141,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // A single operation goes through the list-based save, with its own start and end as
             // the saved time range. CheckOperationProperties runs first and may throw before
             // anything is saved.
-            var success = operationService.SaveOperations(new List<Operation> { operation }, operation.StartDateTime, operation.EndDateTime);
-
-            return success;
+            return operationService.SaveOperations(new List<Operation> { operation }, operation.StartDateTime, operation.EndDateTime);
         }
 
         #endregion OPERATIONS

@@ -377,12 +377,10 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             companies.Add(company);
 
             // The result always holds a single company, the one requested.
-            OfflineDatas offlineDatas = new OfflineDatas
+            return new OfflineDatas
             {
                 Companies = companies,
             };
-
-            return offlineDatas;
         }
     }
 }

@@ -119,8 +119,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
 
             // The company for mapping comes from the loaded row itself, not from the caller, and
             // only the first mapped load is returned.
-            Carriage carriage = ShippingMappers.CarriageTableToCarriages(sqlConnection, carriageTable, carriageRow.CPY_ID.ToInt32()).First();
-            return carriage;
+            return ShippingMappers.CarriageTableToCarriages(sqlConnection, carriageTable, carriageRow.CPY_ID.ToInt32()).First();
 
         }
 
@@ -194,8 +193,7 @@ namespace Jalvavel.Rest.FeedbackMobile.Repository
             // The company is not stored on the package lookup, so it is read through the package's
             // project, found by COM_ID.
             Project_Row project = Project_Factory.GetById(((Package_Row)packageFindTable.First()).COM_ID.ToInt32(), sqlConnection).First();
-            Model.Shipping.Package package = ShippingMappers.PackageTableToPackages(sqlConnection, packageFindTable, ((Project_Base_Row)project).CPY_ID.ToInt32(), true).First();
-            return package;
+            return ShippingMappers.PackageTableToPackages(sqlConnection, packageFindTable, ((Project_Base_Row)project).CPY_ID.ToInt32(), true).First();
         }
 
         public (Model.Shipping.Package package, WeightType shipmentWeightType) GetOnlyPackageById(int pkgId)
