@@ -29,7 +29,7 @@ namespace NormeLin.Plm.LinearAuto
                }
                else
                {
-                  this.cld = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)this.BAR_QTY, (int)0);
+                  this.cld = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)this.BAR_QTY, 0);
                }
             }
 
@@ -47,7 +47,7 @@ namespace NormeLin.Plm.LinearAuto
                }
                else
                {
-                  this.cld = this.ckb.TotalPacket + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)this.BAR_QTY, (int)0);
+                  this.cld = this.ckb.TotalPacket + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)this.BAR_QTY, 0);
                }
             }
             else
@@ -111,7 +111,7 @@ namespace NormeLin.Plm.LinearAuto
          {
             foreach (LinearNestingItemAuto item in bar.Items)
             {
-               result += item.Quantity * ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(item.PartAuto.NestdetRow.PCE_LEN, (double)0) * ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)bar.BAR_QTY, (int)0);
+               result += item.Quantity * ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(item.PartAuto.NestdetRow.PCE_LEN, (double)0) * ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)bar.BAR_QTY, 0);
             }
          }
 

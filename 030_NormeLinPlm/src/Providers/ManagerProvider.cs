@@ -214,7 +214,7 @@ namespace NormeLin.Plm.Providers
                         {
                             // One booking id that no longer exists aborts the whole call before
                             // db.Save, so nothing in the batch is written.
-                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"Booking with id: {0} not found", (object)bok.Id));
+                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format("Booking with id: {0} not found", (object)bok.Id));
                         }
                     }
                 }
@@ -248,7 +248,7 @@ namespace NormeLin.Plm.Providers
                         }
                         else
                         {
-                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"Neststkt with id: {0} not found", (object)update.Id));
+                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format("Neststkt with id: {0} not found", (object)update.Id));
                         }
                     }
                 }
@@ -405,7 +405,7 @@ namespace NormeLin.Plm.Providers
                         }
                         else
                         {
-                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"Heat with id: {0} not found", (object)key));
+                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format("Heat with id: {0} not found", (object)key));
                         }
                     }
                 }
@@ -434,7 +434,7 @@ namespace NormeLin.Plm.Providers
                         }
                         else
                         {
-                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"Neststkt with id: {0} not found", (object)update.Id));
+                            throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format("Neststkt with id: {0} not found", (object)update.Id));
                         }
                     }
                 }
@@ -534,7 +534,7 @@ namespace NormeLin.Plm.Providers
                             {
                                 // A missing detail id throws before db.Save. The transaction is
                                 // disposed without Commit, so no reset in the batch is kept.
-                                throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"ShipmentDetail with id: {0} not found", (object)key));
+                                throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format("ShipmentDetail with id: {0} not found", (object)key));
                             }
                         }
                     }
@@ -556,7 +556,7 @@ namespace NormeLin.Plm.Providers
                             }
                             else
                             {
-                                throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"PackageDetail with id: {0} not found", (object)key));
+                                throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format("PackageDetail with id: {0} not found", (object)key));
                             }
                         }
                     }
@@ -573,7 +573,7 @@ namespace NormeLin.Plm.Providers
                             }
                             else
                             {
-                                throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format((string)"FeedbackBarStock with id: {0} not found", (object)tableUpdate.FfcId));
+                                throw new LogicException(ErrorCode.InvalidArguments, "DataError", String.Format("FeedbackBarStock with id: {0} not found", (object)tableUpdate.FfcId));
                             }
                         }
                     }
