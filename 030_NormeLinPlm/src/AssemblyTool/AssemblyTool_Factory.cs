@@ -569,14 +569,12 @@ namespace NormeLin.Plm.AssemblyTool
 
         public static System.Collections.Generic.List<AssemblyTool_Row> GenereUsiRp(CCam Cam, string sProject, string sPart, int iPart, bool cutLength)
         {
-            List<AssemblyTool_Row> bradavanDatas = null;
-            return bradavanDatas;
+            return null;
         }
 
         public static System.Collections.Generic.List<AssemblyTool_Row> AffecteUsiCorrespondance(int iAssId, CCam Cam, AssemblyTool_Table tblAssemblyTool, int iComNbRev, Assembly_Row assemblyRow, object PRF_CAT)
         {
-            List<AssemblyTool_Row> bradavanDatas = null;
-            return bradavanDatas;
+            return null;
         }
 
         public static int iNbAssemblyToolDeletedForImport(int iNoImport)

@@ -24,22 +24,19 @@ namespace NormeLin.Plm.Feedback
             // Reads default to the PlmMain connection, while DeleteAll and Save default to the
             // Default connection.
             cnxObject = cnxObject ?? ConnexionManager.PlmMain;
-            Feedback_Error_Table fbkErrorTable = new Feedback_Error_Table(cnxObject.GetSPAll("usp_fbk_feedbackerrors", ref adapter));
-            return fbkErrorTable;
+            return new Feedback_Error_Table(cnxObject.GetSPAll("usp_fbk_feedbackerrors", ref adapter));
         }
         public static Feedback_Error_Table GetById(int fbkErrorId, ConnectionFlavorBase cnxObject = null)
         {
             cnxObject = cnxObject ?? ConnexionManager.PlmMain;
             // The procedure and parameter names must match the database exactly as written here.
-            Feedback_Error_Table fbkErrorTable = new Feedback_Error_Table(cnxObject.GetSPById("usp_fbk_feedbackersrors_with_id", "@feedbackersrors_id", fbkErrorId, ref adapter));
-            return fbkErrorTable;
+            return new Feedback_Error_Table(cnxObject.GetSPById("usp_fbk_feedbackersrors_with_id", "@feedbackersrors_id", fbkErrorId, ref adapter));
         }
         public static Feedback_Error_Table GetEmptyTable(ConnectionFlavorBase cnxObject = null)
         {
             cnxObject = cnxObject ?? ConnexionManager.PlmMain;
             // Returns the schema with no rows, and also primes the adapter for a later Save.
-            Feedback_Error_Table fbkErrorTable = new Feedback_Error_Table(cnxObject.GetEmptyDataTable("usp_fbk_feedbackerrors_empty", ref adapter));
-            return fbkErrorTable;
+            return new Feedback_Error_Table(cnxObject.GetEmptyDataTable("usp_fbk_feedbackerrors_empty", ref adapter));
         }
 
         public static void DeleteAll(ConnectionFlavorBase cnxObject = null)

@@ -77,8 +77,7 @@ namespace NormeLin.Plm.GrpFabPrefix
             SP_DataTable dtt = null;
             // Replaces the shared adapter, so a later Save targets the table loaded here.
             GrpFabPrefix_Factory.dpq = ConnexionManager.PlmMain.GetSPTableEtDataAdapter("SelectProd_Grp_Def_PrefixAll", ref dtt);
-            GrpFabPrefix_Table tblGrpFabPrefix = new GrpFabPrefix_Table(dtt);
-            return tblGrpFabPrefix;
+            return new GrpFabPrefix_Table(dtt);
 
         }
 

@@ -259,8 +259,7 @@ namespace NormeLin.Plm.JobDet
                 if (pieCe.ID != -1)
                     toplevel = Level.Part;
 
-                ContractElementDef elementDef = new ContractElementDef(defEnt, plnEnt, drwCe, assCe, pieCe, toplevel, TopLevel.Dimensions);
-                return elementDef;
+                return new ContractElementDef(defEnt, plnEnt, drwCe, assCe, pieCe, toplevel, TopLevel.Dimensions);
             }
             return null;
 

@@ -531,14 +531,12 @@ namespace NormeLin.Plm.LinearNesting
 
 		public static bool operator ==(LinearNestingBreakTooling left, LinearNestingBreakTooling right)
 		{
-			bool result = FunctionEqual(left, right, true);
-			return result;
+			return FunctionEqual(left, right, true);
 		}
 
 		public static bool operator !=(LinearNestingBreakTooling left, LinearNestingBreakTooling right)
 		{
-			bool result = !(left == right);
-			return result;
+			return !(left == right);
 		}
 
 		/// <summary>

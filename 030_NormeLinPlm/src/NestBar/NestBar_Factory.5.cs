@@ -101,8 +101,7 @@ namespace NormeLin.Plm.NestBar
             ConnexionManager.PlmMain.AddParameter(cmd, "@r$nef", DbType.Int32, nesBond);
             ConnexionManager.PlmMain.AddParameter(cmd, "@idt", DbType.Int32, barIDT);
             _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
-            NestBar_Table nestBarTable = new NestBar_Table(dt);
-            return nestBarTable;
+            return new NestBar_Table(dt);
         }
 
         /// <summary>
@@ -125,8 +124,7 @@ namespace NormeLin.Plm.NestBar
             cmd = ConnexionManager.PlmMain.GetCommand(select);
             ConnexionManager.PlmMain.AddParameter(cmd, "@r$nef", DbType.Int32, nesBon);
             _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
-            NestBar_Table nestBarTable = new NestBar_Table(dt);
-            return nestBarTable;
+            return new NestBar_Table(dt);
         }
 
         /// <summary>
@@ -156,8 +154,7 @@ namespace NormeLin.Plm.NestBar
             ConnexionManager.PlmMain.AddParameter(cmd, "@idtws", DbType.Int32, workstationId);
             ConnexionManager.PlmMain.AddParameter(cmd, "@r$nef", DbType.Int32, nesBond);
             _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
-            NestBar_Table nestBarTable = new NestBar_Table(dt);
-            return nestBarTable;
+            return new NestBar_Table(dt);
         }
 
         /// <summary>

@@ -174,8 +174,7 @@ namespace NormeLin.Plm.Nestdet
         /// </summary>
         public HoleTool Copy(PartPlane? partPlane = null)
         {
-            HoleTool copyHolePiece = new HoleTool(this, partPlane);
-            return copyHolePiece;
+            return new HoleTool(this, partPlane);
         }
         
         public override int GetHashCode()

@@ -356,8 +356,7 @@ namespace NormeLin.Plm.Nestdet
 											if (macro.ToFnc<CopeBlock>(false) != null)
 											{
 												NotchMacro macroNotch = new NotchMacro(macro, (macro.Name == Jalvavel.Enums.Production.Tooling.macroNameNotchLeft ||  macro.Name == Jalvavel.Enums.Production.Tooling.macroNameNotchRight) , ValvoNia.Cad.Cam.CamConverter.GetCamShape(pItem));
-												LinearNestingBreakTooling breakTooling = new LinearNestingBreakTooling(macroNotch);
-												return breakTooling;
+												return new LinearNestingBreakTooling(macroNotch);
 											}
 										}
 									}

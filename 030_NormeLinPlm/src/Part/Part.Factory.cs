@@ -331,8 +331,7 @@ namespace NormeLin.Plm.Part
 
                 evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result, false, false);
                 result.PrimaryKey = new DataColumn[] { result.Columns["STAT_ID"] };
-                var listStat = AutoMarkPartStatList.GetFromDataTable(result, false);
-                return listStat;
+                return AutoMarkPartStatList.GetFromDataTable(result, false);
             }
             catch
             {

@@ -236,8 +236,7 @@ namespace NormeLin.Plm.Part
             ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, cpyId);
 
             // The reader is returned open; the caller owns it and must close it.
-            DbDataReader rdr = ConnexionManager.PlmMain.GetReader(cmd);
-            return rdr;
+            return ConnexionManager.PlmMain.GetReader(cmd);
 
         }
 

@@ -308,8 +308,7 @@ namespace NormeLin.Plm.Part {
 				ConnexionManager.Default.AddParameter(com, "", DbType.Int32, CurrentCompany.ID);
 				evb = ConnexionManager.Default.GetSPTableEtDataAdapter(com, ref sp_dtTbl, false,false);
 
-				Part_Table oTable = new Part_Table(sp_dtTbl);
-				return oTable;
+				return new Part_Table(sp_dtTbl);
 			} catch {
 				throw;
 			}
@@ -385,8 +384,7 @@ namespace NormeLin.Plm.Part {
 				System.Data.Common.DbCommand dbCom =ConnexionManager.Default.GetCommand(requete);
 				SP_DataTable sp_dtTbl = null;
 				evb = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref sp_dtTbl);
-				Part_Table comTbl = new Part_Table(sp_dtTbl);
-				return comTbl;
+				return new Part_Table(sp_dtTbl);
 			} catch { throw; }
 		}
 

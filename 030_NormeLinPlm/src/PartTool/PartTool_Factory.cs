@@ -298,8 +298,7 @@ namespace NormeLin.Plm.PartTool
             // value in it.
             oReturnTable.PrimaryKey = new DataColumn[] { oReturnTable.Columns[ConnectionBase.BusinessTemp_IdField] };
 
-            PartTool_Table poReturn = new PartTool_Table(oReturnTable);
-            return poReturn;
+            return new PartTool_Table(oReturnTable);
         }
 
         public static PartTool_Table GetPartToolSubBar(int mefId)

@@ -47,8 +47,7 @@ namespace NormeLin.Plm.ReportPartMonitor
             // Loads from the table name on the default connection, while Save writes through
             // PlmMain; the two must point at the same database.
             SP_DataTable sp = NormeLin.ConnexionManager.Default.GetSPAll(Edition.ReportPartMonitorDes.TableName, ref dt);
-            ReportPartMonitor_Table returnTable = new  ReportPartMonitor_Table(sp);
-            return returnTable;
+            return new  ReportPartMonitor_Table(sp);
         }
 
         /// <summary>
@@ -58,8 +57,7 @@ namespace NormeLin.Plm.ReportPartMonitor
         public static ReportPartMonitor_Table GetEmptyTable(NormeLin.ConnectionFlavorBase cnxObject = null)
         {
             SP_DataTable sp = NormeLin.ConnexionManager.Default.GetEmptyDataTable(Edition.ReportPartMonitorDes.TableName, ref dt);
-            ReportPartMonitor_Table returnTable = new ReportPartMonitor_Table(sp);
-            return returnTable;
+            return new ReportPartMonitor_Table(sp);
         }
 
         public static void Save(ReportPartMonitor_Table table)

@@ -234,8 +234,7 @@ namespace NormeLin.Plm.Trad_Ws_Alr {
                 command = ConnexionManager.PlmMain.GetCommand(sqlQuery);
                 ConnexionManager.PlmMain.AddParameter(command, "@WS_ID", DbType.Int32, WS_ID);
                 _DBAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
-                var tblTrad_Ws_Alr = new Trad_Ws_Alr_Table(table);
-                return tblTrad_Ws_Alr;
+                return new Trad_Ws_Alr_Table(table);
             } catch (Exception ex) {
                 Log.WriteLog(ex, "Trad_Ws_Alr_Factory+GetByWS_ID " + "#" , "" , false );
                 return null;

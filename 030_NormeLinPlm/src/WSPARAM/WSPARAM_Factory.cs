@@ -88,8 +88,7 @@ namespace NormeLin.Plm.WSPARAM
                 // Even when another connection is passed in, the adapter lands in the shared
                 // field. Save then uses it with the main connection's SaveTable.
                 dtaGlobal = connection.GetSPTableEtDataAdapter(cmd, ref dta);
-                WSPARAM_Table tbl = new WSPARAM_Table(dta);
-                return tbl;
+                return new WSPARAM_Table(dta);
             }
             catch (Exception ex)
             {
@@ -122,8 +121,7 @@ namespace NormeLin.Plm.WSPARAM
                 ConnexionManager.PlmMain.AddStringParameter(cmd, "wplNam", wplNam);
 
                 dtaGlobal = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
-                WSPARAM_Table tbl = new WSPARAM_Table(dta);
-                return tbl;
+                return new WSPARAM_Table(dta);
             }
             catch (Exception ex)
             {
@@ -203,8 +201,7 @@ namespace NormeLin.Plm.WSPARAM
                 ConnexionManager.PlmMain.AddParameter(cmd, "cpyId", System.Data.DbType.String, cpyId);
 
                 dtaGlobal = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
-                WSPARAM_Table tbl = new WSPARAM_Table(dta);
-                return tbl;
+                return new WSPARAM_Table(dta);
             }
             catch (Exception ex)
             {
@@ -238,8 +235,7 @@ namespace NormeLin.Plm.WSPARAM
                     throw new ArgumentOutOfRangeException("Connection is not of type ConnectionMsSqlBase");
                 
                 dtaGlobal = connection.GetSPTableEtDataAdapter(cmd, ref dta);
-                WSPARAM_Table tbl = new WSPARAM_Table(dta);
-                return tbl;
+                return new WSPARAM_Table(dta);
             }
             catch (Exception ex)
             {

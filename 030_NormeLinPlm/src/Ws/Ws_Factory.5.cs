@@ -72,8 +72,7 @@ namespace NormeLin.Plm.Ws
             table.Columns[ "ITPsName" ].MaxLength = 50;
             table.Columns[ "SubType" ].MaxLength = 50;
 
-            Ws_Table workstationTable = new Ws_Table( table );
-            return workstationTable;
+            return new Ws_Table( table );
         }
 
         /// <summary>

@@ -27,16 +27,14 @@ namespace NormeLin.Plm.WsActivity
 		public static WsActivity_Table GetAll()
 		{
 			SP_DataTable dataTable = ConnexionManager.PlmMain.GetSPAll("SP_WSA_ALL", ref _daT);
-			WsActivity_Table wsActivity_Table = new WsActivity_Table(dataTable);
-			return wsActivity_Table;
+			return new WsActivity_Table(dataTable);
 		}
 
 		public static WsActivity_Table GetEmptyTable()
 		{
 			// Builds an empty table with the SP_WSA_BYWSID schema and stores its adapter for Save.
 			SP_DataTable emptyDataTable = ConnexionManager.PlmMain.GetEmptyDataTable("SP_WSA_BYWSID", ref _daT);
-			WsActivity_Table wsActivity_Table = new WsActivity_Table(emptyDataTable);
-			return wsActivity_Table;
+			return new WsActivity_Table(emptyDataTable);
 		}
 
 		public static WsActivity_Table GetByCpyId(int cpyId)
@@ -234,8 +232,7 @@ namespace NormeLin.Plm.WsActivity
 				"@WSID",
 				wsId
 			});
-			WsActivity_Table wsActivity_Table = new WsActivity_Table(dataTable);
-			return wsActivity_Table;
+			return new WsActivity_Table(dataTable);
 		}
 
 		public static void SetAll(SOLVEVAN_Table tbl)

@@ -44,8 +44,7 @@ namespace NormeLin.Plm.WsCutParamset
 				SP_DataTable dt = null;
 				__adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oSqlCommand, ref dt);
 
-				WsCutParamset_Table oWsCutParamset_Table = new WsCutParamset_Table(dt);
-				return oWsCutParamset_Table;
+				return new WsCutParamset_Table(dt);
 			}
 			catch (Exception ex)
 			{
@@ -76,8 +75,7 @@ namespace NormeLin.Plm.WsCutParamset
                 SP_DataTable dt = null;
                 __adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(oSqlCommand, ref dt);
 
-                WsCutParamset_Table oWsCutParamset_Table = new WsCutParamset_Table(dt);
-                return oWsCutParamset_Table;
+                return new WsCutParamset_Table(dt);
             }
             catch (Exception ex)
             {

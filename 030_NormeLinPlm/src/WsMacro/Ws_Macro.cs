@@ -277,8 +277,7 @@ namespace NormeLin.Plm.WsMacro
                 // when the value is null.
                 bool delta = row["WS_MACRO"].ToBoolean(false);
 
-                MacroTechnologyItem result = new MacroTechnologyItem(macroName, profileCategory, millingEnabled, oxycuttingEnabled, plasmaEnabled, defaultProcess, delta);
-                return result;
+                return new MacroTechnologyItem(macroName, profileCategory, millingEnabled, oxycuttingEnabled, plasmaEnabled, defaultProcess, delta);
             }
         }
 

@@ -14,8 +14,7 @@ namespace NormeLin.Plm.WsPath
         private static DbDataAdapter aas;
         public static WsPath_Table GetByWspId(int wspId)
         {
-            WsPath_Table wsPathTable = new WsPath_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPById("SP_WSP_WS_PATH_GET_BY_WSP_ID", "@WSP_ID", wspId, ref aas, ""));
-            return wsPathTable;
+            return new WsPath_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPById("SP_WSP_WS_PATH_GET_BY_WSP_ID", "@WSP_ID", wspId, ref aas, ""));
         }
 
         /// <summary>

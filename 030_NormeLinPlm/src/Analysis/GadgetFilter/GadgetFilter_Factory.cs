@@ -111,8 +111,7 @@ begin
 				var cmd = ConnexionManager.PlmMain.GetCommand(req);
 				SP_DataTable tab = null;
 				isc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tab);
-				var retour = new GadgetFilter_Table(tab);
-				return retour;
+				return new GadgetFilter_Table(tab);
 			}
 			catch
 			{

@@ -62,8 +62,7 @@ namespace NormeLin.Plm.Analysis.SubcontractingFilter
                 com = ConnexionManager.PlmMain.GetCommand(sSql.ToString());
                 ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, out dt);
 
-                var tbl = new SubcontractingFilter_Table(dt);
-                return tbl;
+                return new SubcontractingFilter_Table(dt);
             }
             catch (Exception ex)
             {

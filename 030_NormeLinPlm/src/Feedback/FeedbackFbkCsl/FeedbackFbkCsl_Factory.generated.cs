@@ -144,8 +144,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
 			// Descending order puts the highest FFC_ID first, and ExecuteScalar reads only that
 			// first value.
 			string sql = "SELECT FFC_ID FROM PLM_FFC_FEEDBACK_FABRICATION ORDER BY FFC_ID DESC;";
-			int id= ConnexionManager.PlmMain.GetCommand(sql).ExecuteScalar().ToInt32(0);
-			return id;
+			return ConnexionManager.PlmMain.GetCommand(sql).ExecuteScalar().ToInt32(0);
 		}		
 	}
 }

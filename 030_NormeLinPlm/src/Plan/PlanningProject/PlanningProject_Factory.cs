@@ -19,14 +19,12 @@ namespace NormeLin.Plm.Plan.PlanningProject
         public static PlanningProject_Table GetAll()
         {
             SP_DataTable dt = ConnexionManager.PlmMain.GetSPAll("sp_Plan_PlanningProject_All",out _da);
-            PlanningProject_Table t = new PlanningProject_Table(dt);
-            return t;
+            return new PlanningProject_Table(dt);
         }
         public static PlanningProject_Table GetById(int iIdPlanningProject)
         {
             SP_DataTable dt = ConnexionManager.PlmMain.GetSPById("sp_Plan_PlanningProject_By_ID", "@in_Plp_Id", iIdPlanningProject,out _da);
-            PlanningProject_Table t = new PlanningProject_Table(dt);
-            return t;
+            return new PlanningProject_Table(dt);
         }
         /// <summary>
         /// Loads the planning projects of a company in either Planning or Production mode. Any

@@ -744,8 +744,7 @@ namespace NormeLin.Plm.Providers.Nesting
 
         public List<INestBar> GetNestingBarsByNesIds(IEnumerable<int> nestingIds, bool withProject)
         {
-            var ret = NestBarMapper.NestBarTableToNestBarsList(NestBar_Factory.GetByNesIds(new HashSet<int>(nestingIds), withProject, Connection));
-            return ret;
+            return NestBarMapper.NestBarTableToNestBarsList(NestBar_Factory.GetByNesIds(new HashSet<int>(nestingIds), withProject, Connection));
         }
 
         public void UpdateNestingBars(List<INestBar> nestbars)

@@ -44,8 +44,7 @@ namespace NormeLin.Plm.Report.Report_Fabdet_Way
         public static Report_Fabdet_Way_Table GetAll()
         {
             SP_DataTable sp = NormeLin.ConnexionManager.PlmMain.GetSPAll("PLM.Report.GetFabdetWay", ref dt);
-            Report_Fabdet_Way_Table returnTable = new Report_Fabdet_Way_Table(sp);
-            return returnTable;
+            return new Report_Fabdet_Way_Table(sp);
         }
 
         public static Report_Fabdet_Way_Table GetTblEmpty()
@@ -53,8 +52,7 @@ namespace NormeLin.Plm.Report.Report_Fabdet_Way
             // Loads by LMF_ID -1 to get an empty table with the right schema; this assumes no
             // routing step has that id.
             SP_DataTable sp = NormeLin.ConnexionManager.PlmMain.GetSPById("PLM.Report.GetFabdetWay", "LMF_ID", -1, ref dt);
-            Report_Fabdet_Way_Table returnTable = new Report_Fabdet_Way_Table(sp);
-            return returnTable;
+            return new Report_Fabdet_Way_Table(sp);
         }
 
         public static void Save(Report_Fabdet_Way_Table table)

@@ -18,8 +18,7 @@ namespace NormeLin.Plm.Report.Report_Nestdet_Label_Details
         public static Report_Nestdet_Label_Details_Table GetAll()
         {
             SP_DataTable sp = ConnexionManager.PlmMain.GetSPAll("PLM.RPT.GetNestdetLabelDetails", ref dt);
-            Report_Nestdet_Label_Details_Table returnTable = new Report_Nestdet_Label_Details_Table(sp);
-            return returnTable;
+            return new Report_Nestdet_Label_Details_Table(sp);
         }
         /// <summary>
         /// Return an empty table to use to create record
@@ -29,8 +28,7 @@ namespace NormeLin.Plm.Report.Report_Nestdet_Label_Details
             // Asks for GUID -1 to get the column layout with no rows; it relies on no record ever
             // having that key.
             SP_DataTable sp = ConnexionManager.PlmMain.GetSPById("PLM.RPT.GetNestdetLabelDetails", "GUID", -1, ref dt);
-            Report_Nestdet_Label_Details_Table returnTable = new Report_Nestdet_Label_Details_Table(sp);
-            return returnTable;
+            return new Report_Nestdet_Label_Details_Table(sp);
         }
 
         /// <summary>

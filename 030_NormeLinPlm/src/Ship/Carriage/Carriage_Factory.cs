@@ -297,8 +297,7 @@ namespace NormeLin.Plm.Ship.Carriage
         public static Carriage_Table GetByForecastDateAndCpyId(int cpyId , DateTime dateMin , DateTime datemax)
         {
             var nomSP = "Carriage_Get_ByForecastDateAndCpyId";
-            var tbl = new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref den, nomSP , "@CPY_ID" , cpyId , "@FORECAST_DATE_MIN" , dateMin , "@FORECAST_DATE_MAX" , datemax));
-            return tbl;
+            return new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref den, nomSP , "@CPY_ID" , cpyId , "@FORECAST_DATE_MIN" , dateMin , "@FORECAST_DATE_MAX" , datemax));
 
         }
         public static Carriage_Table GetByComId(int comId)

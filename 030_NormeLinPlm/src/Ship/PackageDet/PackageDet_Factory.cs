@@ -291,8 +291,7 @@ namespace NormeLin.Plm.Ship.PackageDet
                 // instead, because "IN ()" is not valid SQL, so callers must check for null before
                 // running the command.
                 string sql = string.Format("DELETE FROM tPackageDet WHERE PackageDet_PackageId IN ({0}) ", string.Join(",", pkgIds.ToArray())) + System.Environment.NewLine;
-                System.Data.Common.DbCommand  cmd = cnxObject.GetCommand(sql);
-                return cmd;
+                return cnxObject.GetCommand(sql);
             } else
             {
                 return null;

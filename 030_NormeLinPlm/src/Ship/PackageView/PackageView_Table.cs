@@ -173,8 +173,7 @@ namespace NormeLin.Plm.Ship.PackageView
 
 			ret.Columns["packageview_thumbnail"].ReadOnly = false;
 
-			PackageView_Table retTable = new PackageView_Table(ret);
-			return retTable;
+			return new PackageView_Table(ret);
 		}
 
 		public static PackageView_Table GetByCliId(int cliId)

@@ -193,8 +193,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
         protected override Dictionary<string, string> DocumentKeyFields()
         {
-            Dictionary<string, string> d = new Dictionary<string, string>() { { "cNomDocMere", "shipment" } };
-            return d;
+            return new Dictionary<string, string>() { { "cNomDocMere", "shipment" } };
         }
 
         public Shipment_Row AddRow(Shipment_Row rowSource)

@@ -23,8 +23,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
         public static ResourceCompanySchedule_Table GetAll()
         {
             // This sets the shared adapter so that a later Save writes this full list back.
-            ResourceCompanySchedule_Table tbl = new ResourceCompanySchedule_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("PLM.spResourceCompanySchedule_Select", ref cad));
-            return tbl;
+            return new ResourceCompanySchedule_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("PLM.spResourceCompanySchedule_Select", ref cad));
         }
 
         public static ResourceCompanySchedule_Table GetByRscId(Int32 RscId)

@@ -78,8 +78,7 @@ namespace NormeLin.Plm.WorkResource.ScheduleDet
                 // The adapter is replaced before the table is wrapped, so a later Save of this
                 // table uses this query's adapter.
                 _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out fringeDefAdd);
-                ScheduleDet_Table tbl = new ScheduleDet_Table(fringeDefAdd);
-                return tbl;
+                return new ScheduleDet_Table(fringeDefAdd);
             }
             catch
             {
@@ -110,8 +109,7 @@ namespace NormeLin.Plm.WorkResource.ScheduleDet
             ConnexionManager.PlmMain.AddParameter(command, "SCD_RSC_IDX", System.Data.DbType.Int32, cpyId);
             SP_DataTable fringeDefAdd = null;
             _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out fringeDefAdd);
-            ScheduleDet_Table tbl = new ScheduleDet_Table(fringeDefAdd);
-            return tbl;
+            return new ScheduleDet_Table(fringeDefAdd);
         }
 
         /// <summary>
@@ -128,8 +126,7 @@ namespace NormeLin.Plm.WorkResource.ScheduleDet
             ConnexionManager.PlmMain.AddParameter(command, "SCD_RSC_IDX", System.Data.DbType.Int32, cpyId);
             SP_DataTable fringeDefAdd = null;
             _adapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out fringeDefAdd);
-            ScheduleDet_Table tbl = new ScheduleDet_Table(fringeDefAdd);
-            return tbl;
+            return new ScheduleDet_Table(fringeDefAdd);
         }
 
         /// <summary>
