@@ -302,8 +302,7 @@ namespace Jalvavel.Processes.Plm.Met
 
         private string BuildProgressText()
         {
-            string text = string.Format(Traduction.TradWord("{0} {1} {2}/{3}"), Traduction.TradWord("SOLROZO_CAM"), Traduction.TradWord("_LAUNCHED").ToLower(), this.NbProcessed, this.NbTotal);
-            return text;
+            return string.Format(Traduction.TradWord("{0} {1} {2}/{3}"), Traduction.TradWord("SOLROZO_CAM"), Traduction.TradWord("_LAUNCHED").ToLower(), this.NbProcessed, this.NbTotal);
         }
 
         private void RegisterPartResult(string multitoolsPartId, string partId, Jalvavel.Solrozo.Base.Enums.ExportPartResult exportResult, List<RemoteTool> remoteTools)

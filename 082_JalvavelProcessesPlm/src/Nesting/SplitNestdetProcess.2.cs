@@ -146,8 +146,7 @@ namespace Jalvavel.Processes.Plm.Nesting
     {
       // Not cached; every call queries again and returns null when the nedid has no fabrication
       // job.
-      var assRow = Fabjob_Factory.GetByNedId(nedId).FirstOrDefault();
-      return assRow;
+      return Fabjob_Factory.GetByNedId(nedId).FirstOrDefault();
     }
 
     public Nestdet_Row GetNestDetRow(int nedId)

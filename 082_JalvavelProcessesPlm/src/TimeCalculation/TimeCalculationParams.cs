@@ -418,18 +418,15 @@ namespace Jalvavel.Processes.Plm.TimeCalculation
         #region Extractors
         public double GetLoadingTime(int wsId)
         {
-            var loadingTime = GetParameterValue(wsId, global::abc.lch(6264), WsParamType.General).ToDouble(DefaultLoadTime);
-            return loadingTime;
+            return GetParameterValue(wsId, global::abc.lch(6264), WsParamType.General).ToDouble(DefaultLoadTime);
         }
         public double GetUnloadingTime(int wsId)
         {
-            var unloadingTime = GetParameterValue(wsId, global::abc.lch(6146), WsParamType.General).ToDouble(DefaultUnloadTime);
-            return unloadingTime;
+            return GetParameterValue(wsId, global::abc.lch(6146), WsParamType.General).ToDouble(DefaultUnloadTime);
         }
         public double GetMovingSpeed(int wsId)
         {
-            var speed = GetParameterValue(wsId, global::abc.lch(6162), WsParamType.General).ToDouble(DefaultWsMovingSpeed);
-            return speed;
+            return GetParameterValue(wsId, global::abc.lch(6162), WsParamType.General).ToDouble(DefaultWsMovingSpeed);
         }
         public double GetShotblasterLength(int wsId)
         {

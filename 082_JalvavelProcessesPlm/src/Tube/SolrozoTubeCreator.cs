@@ -259,8 +259,7 @@ namespace Jalvavel.Processes.Plm.Tube
             materialData.PlateNestings = tubeApplication.Obj.CreateNestingTubeBatchOrder(materialData);
             SolrozoTubeCreator.TraceNestingDataBasedOnLogFlag(materialData);
             List<PlateNesting> plateNestings = materialData.PlateNestings;
-            bool flag = (plateNestings == null ? false : plateNestings.Count > 0);
-            return flag;
+            return (plateNestings == null ? false : plateNestings.Count > 0);
         }
 
         private void ProcessMessage(string message)
@@ -316,8 +315,7 @@ namespace Jalvavel.Processes.Plm.Tube
             materialData.PlateNestings = tubeApplication.Obj.ReadNestingTube(materialData);
             SolrozoTubeCreator.TraceNestingDataBasedOnLogFlag(materialData);
             List<PlateNesting> plateNestings = materialData.PlateNestings;
-            bool flag = (plateNestings == null ? false : plateNestings.Count > 0);
-            return flag;
+            return (plateNestings == null ? false : plateNestings.Count > 0);
         }
 
         private bool ReadAmperageTubes(TubeApplicationProxy tubeApplication, List<MaterialData> materialDataList, out Dictionary<MaterialData, List<Tuple<int, string>>> materialDataAmperageCheck)
@@ -327,8 +325,7 @@ namespace Jalvavel.Processes.Plm.Tube
             Dictionary<MaterialData, List<Tuple<int, string>>> materialData1 = materialData;
             // A null or empty dictionary counts as failure, and in that case the Run leaves the
             // result null.
-            bool flag = (materialData1 == null ? false : materialData1.Count<KeyValuePair<MaterialData, List<Tuple<int, string>>>>() > 0);
-            return flag;
+            return (materialData1 == null ? false : materialData1.Count<KeyValuePair<MaterialData, List<Tuple<int, string>>>>() > 0);
         }
 
         /// <summary>
@@ -387,8 +384,7 @@ namespace Jalvavel.Processes.Plm.Tube
             // failure.
             bars = tubeApplication.Obj.ExportWorkshopSheet(barGuidList);
             List<string> strs = bars;
-            bool flag = (strs == null ? false : strs.Count > 0);
-            return flag;
+            return (strs == null ? false : strs.Count > 0);
         }
         #endregion Methods
     }

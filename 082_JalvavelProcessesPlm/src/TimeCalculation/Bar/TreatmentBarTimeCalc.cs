@@ -7,8 +7,7 @@ namespace Jalvavel.Processes.Plm.TimeCalculation.Bar
 	{
 		public override double Calculate()
 		{
-			var a = base.Calculate();
-			return a;
+			return base.Calculate();
 		}
 	}
 }

@@ -194,8 +194,7 @@ namespace Jalvavel.Processes.Plm.WebApiTools.MultiCommand
                 sw = new Utf8StringWriter();
                 serializer.Serialize(sw, inpData);
 
-                string retString = sw.ToString();
-                return retString;
+                return sw.ToString();
             }
             catch
             {
