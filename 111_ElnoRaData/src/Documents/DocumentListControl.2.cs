@@ -284,8 +284,8 @@ namespace ElnoRa.Data.Documents
             base.OnLoad (e);
             if (!DesignMode)
             {
-                blq ();
-                blr ();
+                InitializeFromExternalCondition ();
+                InitializeBindings ();
                 epnlDetails.Expanded = !bjf;
             }
             // Centres the warning box horizontally, 40 pixels from the top. For example, a width
@@ -356,14 +356,14 @@ namespace ElnoRa.Data.Documents
         // cannot keep notifying this control.
         if (_DocumentViewModelList != null)
         {
-            _DocumentViewModelList.ListChanged -= blm;
+            _DocumentViewModelList.ListChanged -= _DocumentViewModelList_ListChanged;
         }
             _DocumentViewModelList = new DocumentViewModelList (false);
             if (_DocumentViewModelList != null)
             {
-                _DocumentViewModelList.ListChanged += blm;
+                _DocumentViewModelList.ListChanged += _DocumentViewModelList_ListChanged;
             }
-            blq ();
+            InitializeFromExternalCondition ();
         }
         #endregion
 
@@ -418,13 +418,13 @@ namespace ElnoRa.Data.Documents
                 }
                 else
                 {
-                    _backgroundWorker.DoWork -= blj;
-                    _backgroundWorker.RunWorkerCompleted -= bll;
-                    _backgroundWorker.ProgressChanged -= blk;
+                    _backgroundWorker.DoWork -= _backgroundWorker_DoWork;
+                    _backgroundWorker.RunWorkerCompleted -= _backgroundWorker_RunWorkerCompleted;
+                    _backgroundWorker.ProgressChanged -= _backgroundWorker_ProgressChanged;
                 }
-                _backgroundWorker.DoWork += blj;
-                _backgroundWorker.RunWorkerCompleted += bll;
-                _backgroundWorker.ProgressChanged += blk;
+                _backgroundWorker.DoWork += _backgroundWorker_DoWork;
+                _backgroundWorker.RunWorkerCompleted += _backgroundWorker_RunWorkerCompleted;
+                _backgroundWorker.ProgressChanged += _backgroundWorker_ProgressChanged;
                 spTreeView.EnableWaitAnim = true;
                 epnlDetails.Enabled = false;
                 // The progress bar is shown only when a load, save or download flag is set.

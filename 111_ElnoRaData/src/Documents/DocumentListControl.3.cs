@@ -27,7 +27,7 @@ namespace ElnoRa.Data.Documents
         /// <summary>
         /// Worker routine
         /// </summary>
-        private void blj(object sender, DoWorkEventArgs e)
+        private void _backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // Whether saving document(s) on database
             if (bjl)
@@ -35,7 +35,7 @@ namespace ElnoRa.Data.Documents
                 // Several flags may be set together, and the steps then run in this order: save,
                 // then load, then download.
                 _backgroundWorker.ReportProgress(-1, ValvoNia.Base.Traduction.TradWord(ai.cfe(22153)));
-                blo();
+                SaveDocuments();
             }
             // Whether loading documents from database
             if (bjk)
@@ -55,7 +55,7 @@ namespace ElnoRa.Data.Documents
         /// <summary>
         /// Report progress event
         /// </summary>
-        private void blk(object sender, ProgressChangedEventArgs e)
+        private void _backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // A percentage of -1 changes only the message, because ReportProgress sets the value
             // only when it is at least the bar minimum.
@@ -64,7 +64,7 @@ namespace ElnoRa.Data.Documents
         /// <summary>
         /// Work completed event
         /// </summary>
-        private void bll(object sender, RunWorkerCompletedEventArgs e)
+        private void _backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null)
                 MessageBox.Show(e.Error);
@@ -84,9 +84,9 @@ namespace ElnoRa.Data.Documents
             // Whether documents were loaded
             if (bjk)
             {
-                // blq has to run after the bindings are resumed, because it may set the list as
+                // InitializeFromExternalCondition has to run after the bindings are resumed, because it may set the list as
                 // the binding source.
-                blq();
+                InitializeFromExternalCondition();
                 // An empty loaded list calls bmg; a null list is skipped here.
                 if (_DocumentViewModelList != null && _DocumentViewModelList.Count == 0)
                     bmg();
@@ -137,7 +137,7 @@ namespace ElnoRa.Data.Documents
         /// <summary>
         /// Occurs on document list changed
         /// </summary>
-        private void blm(object sender, ListChangedEventArgs e)
+        private void _DocumentViewModelList_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (DocumentListChangedEvent == null) return;
             // Raise on outside
@@ -152,17 +152,17 @@ namespace ElnoRa.Data.Documents
             if (LoadingDocumentsRequiredEvent != null)
                 LoadingDocumentsRequiredEvent(this, e); // Load
             if (_DocumentViewModelList != null)
-                _DocumentViewModelList.ListChanged -= blm;
+                _DocumentViewModelList.ListChanged -= _DocumentViewModelList_ListChanged;
             // The handler is moved from the old list to the new one, so list changes are raised
             // only for the current list.
             _DocumentViewModelList = DocumentViewModelList.ToViewModelObjectList(e.Documents, false);
             if (_DocumentViewModelList != null)
-                _DocumentViewModelList.ListChanged += blm;
+                _DocumentViewModelList.ListChanged += _DocumentViewModelList_ListChanged;
         }
         /// <summary>
         /// Saves documents
         /// </summary>
-        private void blo()
+        private void SaveDocuments()
         {
             // Gets documents to save
             var modList = _DocumentViewModelList.ToModelList().OfType<DocumentDto>();
@@ -248,10 +248,10 @@ namespace ElnoRa.Data.Documents
         /// </summary>
         public void ReportProgress(int percentage, string message)
         {
-            // A bar that is not of the Standard type is switched through bna before the values are
+            // A bar that is not of the Standard type is switched through SetStandardProgressType before the values are
             // set.
             if (progressLoading.ProgressType != DevComponents.DotNetBar.eProgressItemType.Standard)
-                Invoke(new Action(bna));
+                Invoke(new Action(SetStandardProgressType));
             Invoke(new Action(ShowProgressBar));
             if (percentage >= progressLoading.Minimum)
                 progressLoading.Value = percentage;
@@ -263,7 +263,7 @@ namespace ElnoRa.Data.Documents
         /// <summary>
         /// Initialize from external condition
         /// </summary>
-        private void blq()
+        private void InitializeFromExternalCondition()
         {
             // Editing stays enabled only when file storage is migrated and ready; in every other
             // case the warning is shown and the details panel is disabled.
@@ -297,13 +297,13 @@ namespace ElnoRa.Data.Documents
         /// <summary>
         /// Initialize the component
         /// </summary>
-        private void blr()
+        private void InitializeBindings()
         {
             // Bind component
             tbDocLabel.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(22311), true, DataSourceUpdateMode.OnPropertyChanged);
             bkk.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(21713), true, DataSourceUpdateMode.OnPropertyChanged);
             var formatBinding = new Binding(ai.cfe(22298), bsDocumentList, ai.cfe(21738), true, DataSourceUpdateMode.OnPropertyChanged);
-            formatBinding.Format += bls;
+            formatBinding.Format += formatBinding_Format;
             bkn.DataBindings.Add(formatBinding);
             tbDocName.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(21729), true, DataSourceUpdateMode.OnPropertyChanged);
             lblRedDatc.DataBindings.Add(ai.cfe(22298), bsDocumentList, ai.cfe(22334), true, DataSourceUpdateMode.OnPropertyChanged);
@@ -321,7 +321,7 @@ namespace ElnoRa.Data.Documents
         /// <summary>
         /// Format event
         /// </summary>
-        private void bls(object sender, ConvertEventArgs e)
+        private void formatBinding_Format(object sender, ConvertEventArgs e)
         {
             // Negative values are shown as a fixed text; zero and above use the format string.
             if (e.Value.ToInt32() < 0)

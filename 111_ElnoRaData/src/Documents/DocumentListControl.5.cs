@@ -50,7 +50,7 @@ namespace ElnoRa.Data.Documents
             {
                 // This subscribes again on every click, so each later click adds one more call of
                 // the same handler per list change.
-                _DocumentViewModelList.ListChanged += blm;
+                _DocumentViewModelList.ListChanged += _DocumentViewModelList_ListChanged;
                 if (ofdUpload.ShowDialog() == DialogResult.OK)
                 {
                     DocumentViewModel viewModel = null;

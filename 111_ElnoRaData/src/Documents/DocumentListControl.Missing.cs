@@ -75,9 +75,9 @@ namespace ElnoRa.Data.Documents
 		}
 
 		/// <summary>
-		/// ReportProgress: "a bar that is not of the Standard type is switched through bna before the values are set".
+		/// ReportProgress: "a bar that is not of the Standard type is switched through SetStandardProgressType before the values are set".
 		/// </summary>
-		private void bna()
+		private void SetStandardProgressType()
 		{
 			progressLoading.ProgressType = eProgressItemType.Standard;
 		}
