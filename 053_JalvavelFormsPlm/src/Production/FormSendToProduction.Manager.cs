@@ -95,11 +95,11 @@ namespace Jalvavel.Forms.Plm.Production
             // attaching them.
             if (Param.PartChecking)
             {
-                Form.dgvPart.BeforeSuperTooltipShow -= new BeforeSuperTooltipShowEventHandler(wtr);
+                Form.dgvPart.BeforeSuperTooltipShow -= new BeforeSuperTooltipShowEventHandler(dgvPart_BeforeSuperTooltipShow);
             }
 
             Form.dgvPart.ProcessEnded -= new EventHandler(dgvPart_ProcessEnded);
-            Form.dgvPart.SelectionChanged -= new DataGridViewSelectionChangedEventHandler(wtq);
+            Form.dgvPart.SelectionChanged -= new DataGridViewSelectionChangedEventHandler(dgvPart_SelectionChanged);
             ((Control)Form.dgvPart).QueryContinueDrag -= new QueryContinueDragEventHandler(tvOptimizeCutting_QueryContinueDrag);
             Form.tvOptimizeCutting.UnselectEntities -= new EventHandler(OptimizeCutting_UnselectEntities);
             Form.tvBundle.SelectedIndexChanged -= new EventHandler(tvBundle_AfterNodeSelect);
@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm.Production
             Form.btnVentilationPart.VentilationRowClic -= new VentilationRowClicEventHandler(Ventilation_RowClic);
             Form.tvOptimizeCutting.EndLoading -= new EventHandler(tvOptimizeCutting_EndLoading);           
             Form.tvOptimizeCutting.NestingDoubleClick -= new EventHandler(tvOptimizeCutting_NestingDoubleClick);
-            wrt.RunLink -= new RunLinkEventHandler(wtu);
+            wrt.RunLink -= new RunLinkEventHandler(OnExportLinkRun);
 
             if (Param.SubContracting)
             {
@@ -131,11 +131,11 @@ namespace Jalvavel.Forms.Plm.Production
             Form.btnOpenMef.Click -= new EventHandler(OnOpenMefClick);
             Form.btnMefPlan.Click -= new EventHandler(OnMefPlanningClick);
             Form.btnMefShipping.Click -= new EventHandler(OnMefShippingClick);
-            Form.btn3DCutting.Click -= new EventHandler(wty);
+            Form.btn3DCutting.Click -= new EventHandler(btn3DCutting_Click);
             Form.btnTools.Click -= new EventHandler(OnToolsClick);
-            Form.btnLinearNesting.Click -= new EventHandler(wtw);
-            Form.btnPlateNesting.Click -= new EventHandler(wtx);
-            Form.btnEdition.Click -= new EventHandler(wtz);
+            Form.btnLinearNesting.Click -= new EventHandler(btnLinearNesting_Click);
+            Form.btnPlateNesting.Click -= new EventHandler(btnPlateNesting_Click);
+            Form.btnEdition.Click -= new EventHandler(btnEdition_Click);
 
             form.stcLayout.SelectedTabChanged -= new EventHandler<SuperTabStripSelectedTabChangedEventArgs>(TabControlPnlCadViewer_SelectedTabChanged);
             this.form.barManager.ActiveDockContainerChanged -= new EventHandler<ActiveDockContainerChangedEventArgs>(DockContainerItem_ActiveDockContainerChanged);
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm.Production
             layoutManager.InnerControlDragStart -= new EventHandler(form_InnerControlDragStart);
             layoutManager.CurrentWorkstationChanged -= new EventHandler(layout_CurrentWorkstationChanged);
             layoutManager.InnerControlDragOver -= new DragEventHandler(dgvPart_DragOver);
-            layoutManager.InnerControlDragDrop -= new DragEventHandler(wwn);
+            layoutManager.InnerControlDragDrop -= new DragEventHandler(layoutManager_InnerControlDragDrop);
             layoutManager.InnerControlQueryContinueDrag -= new QueryContinueDragEventHandler(form_QueryContinueDrag);
             Form.bsNestdetViewTable.CurrentItemChanged -= new EventHandler(bsNestdetViewTable_CurrentChanged);
         }

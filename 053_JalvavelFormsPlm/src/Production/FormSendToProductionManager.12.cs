@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Plm.Production
         /// </summary>
         /// <param name="sender">Obtient l'instance qui envoie l'evénement</param>
         /// <param name="e">Obtient les données pour l'événement DragEventArgs</param>
-        private void wwn(object sender, DragEventArgs e)
+        private void layoutManager_InnerControlDragDrop(object sender, DragEventArgs e)
         {
             if (wre > 0)
             {
@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm.Production
                     {
                         if (e.Effect == DragDropEffects.Copy)
                         {
-                            wtq(base.Form.dgvPart, EventArgs.Empty);
+                            dgvPart_SelectionChanged(base.Form.dgvPart, EventArgs.Empty);
                             MoveProductionEntity(wse, -1, wsIdDest, false, true);
                             wqt.Build();
                         }

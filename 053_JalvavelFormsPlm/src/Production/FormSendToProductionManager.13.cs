@@ -273,12 +273,12 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			base.HandleEvents();
 
-			Form.dgvPart.SelectionChanged += wtq;
+			Form.dgvPart.SelectionChanged += dgvPart_SelectionChanged;
 
 			// The tooltip handler is attached only when part checking is on.
 			if (ValvoNia.Base.Param.PartChecking)
 			{
-				Form.dgvPart.BeforeSuperTooltipShow += wtr;
+				Form.dgvPart.BeforeSuperTooltipShow += dgvPart_BeforeSuperTooltipShow;
 			}
 
 			Form.dgvPart.DataGridViewDragStart += dgvPart_MouseDown;
@@ -312,16 +312,16 @@ namespace Jalvavel.Forms.Plm.Production
 			Form.tvBundle.BeforeNodeDragStart += tvBundle_BeforeNodeDragStart;
 
 			layoutManager.InnerControlDragStart += new EventHandler(form_InnerControlDragStart);
-			layoutManager.InnerControlDragDrop += new DragEventHandler(wwn);
+			layoutManager.InnerControlDragDrop += new DragEventHandler(layoutManager_InnerControlDragDrop);
 			layoutManager.InnerControlDragOver += new DragEventHandler(dgvPart_DragOver);
 			layoutManager.InnerControlQueryContinueDrag += form_QueryContinueDrag;
-			Form.btnLinearNesting.Click += wtw;
-			Form.btnPlateNesting.Click += wtx;
+			Form.btnLinearNesting.Click += btnLinearNesting_Click;
+			Form.btnPlateNesting.Click += btnPlateNesting_Click;
 			Form.barManager.ActiveDockContainerChanged += DockContainerItem_ActiveDockContainerChanged;
 			Form.bsNestdetViewTable.CurrentItemChanged += bsNestdetViewTable_CurrentChanged;
 			Form.btnTempCalc.Click += new EventHandler(btnTempCalc_Click);
 			layoutManager.CurrentWorkstationChanged += layout_CurrentWorkstationChanged;
-			Form.btn3DCutting.Click += wty;
+			Form.btn3DCutting.Click += btn3DCutting_Click;
 			Form.btnTools.Click += OnToolsClick;
 			Form.btnRefresh.Click += FormWorkflowSTP_btnRefreshPart_Click;
             Form.btnVentilationPart.PopupLoading += OnPopupLoading;
@@ -337,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Production
 			Form.btnOpenMef.Click += OnOpenMefClick;
 
 			Form.btnExport.Click += OnExportClick;
-			Form.btnEdition.Click += new EventHandler(wtz);
+			Form.btnEdition.Click += new EventHandler(btnEdition_Click);
 
 			Form.btnAction.Click += OnActionClick;
 			Form.btnFabError.Click += OnFabErrorClick;
@@ -356,7 +356,7 @@ namespace Jalvavel.Forms.Plm.Production
 			Form.processProductionTreeView.PerformDisplayWs += ctsLayout_PerformProcess;
 			Form.processProductionTreeView.StopDisplayWs += ctsLayout_EndProcess;
 
-			wrt.RunLink += wtu;
+			wrt.RunLink += OnExportLinkRun;
 		}
 
         #endregion HandleEvents

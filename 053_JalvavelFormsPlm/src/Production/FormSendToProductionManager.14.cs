@@ -72,8 +72,8 @@ namespace Jalvavel.Forms.Plm.Production
 
         protected override void BeforeClose()
         {
-            // wsw runs before base.BeforeClose, while the form state is still available.
-            this.wsw();
+            // SavePreviewLayout runs before base.BeforeClose, while the form state is still available.
+            this.SavePreviewLayout();
 
             this.wur(false);
 

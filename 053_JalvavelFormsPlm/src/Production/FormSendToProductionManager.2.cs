@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void bunifuPanel5_Paint(object sender, EventArgs e)
         {
-            wso();
+            RefreshPreview();
         }
 
         private void tvOptimizeCutting_ItemNodeRemoved(object sender, Nesting.EntityChangedEventArgs e)

@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Plm.Production
 {
 	public sealed partial class FormSendToProductionManager : FormWorkflowBaseManager<FormSendToProduction>
 	{
-		private void wtq(object sender, EventArgs e)
+		private void dgvPart_SelectionChanged(object sender, EventArgs e)
 		{
 			// Skips while the grid is still loading or when the wrg flag is set, so a selection
 			// change fired by rebinding does not rebuild the part list.
@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 		}
 
-		private void wtr(object sender, ICellSupperToolTip e)
+		private void dgvPart_BeforeSuperTooltipShow(object sender, ICellSupperToolTip e)
 		{
 			// Problem tooltips are only filled when part checking is enabled in the parameters.
 			if (!Param.PartChecking)
@@ -130,7 +130,7 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 		}
 
-		private void wts(object sender, DataGridViewCellFormattingEventArgs e)
+		private void dgvPart_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
 			int integratedColumnIndex = base.Form.dgvPart.Columns["cheIntegrated"].Index;
 			int paintingColumnIndex = base.Form.dgvPart.Columns["parPaintingDetails"].Index;
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 		}
 
-		private void wtt()
+		private void UpdateOptionalColumnsVisibility()
 		{
 			// Every key starts as true, meaning "empty in all rows so far"; a column stays visible
 			// once any row gives it text.
@@ -253,7 +253,7 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 		}
 
-		private void wtu(object sender, RunLinkEventArgs e)
+		private void OnExportLinkRun(object sender, RunLinkEventArgs e)
 		{
 			try
 			{
@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 		}
 
-		private void wtv(BackGroundWorkerForm backGroundWorkerForm = null)
+		private void RunProductionMefCheck(BackGroundWorkerForm backGroundWorkerForm = null)
 		{
 			// Binding is suspended while the check rewrites the data, and resumed before the grid
 			// refresh in wwb.
@@ -332,7 +332,7 @@ namespace Jalvavel.Forms.Plm.Production
 			base.Form.tvProductionWorkflow.ResetBinding();
 		}
 
-		private void wtw(object sender, EventArgs e)
+		private void btnLinearNesting_Click(object sender, EventArgs e)
 		{
 			ValvoNia.UI.Log.WriteLogClickButton(base.Form.btnLinearNesting);
 			try
@@ -350,7 +350,7 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 		}
 
-		private void wtx(object sender, EventArgs e)
+		private void btnPlateNesting_Click(object sender, EventArgs e)
 		{
 			ValvoNia.UI.Log.WriteLogClickButton(base.Form.btnPlateNesting);
 			try
@@ -366,7 +366,7 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 		}
 
-		private void wty(object sender, EventArgs e)
+		private void btn3DCutting_Click(object sender, EventArgs e)
 		{
 			// 3D cutting only runs when wrd is set and the detected Actcut version equals 1000;
 			// otherwise the click is ignored, not even logged.
@@ -388,7 +388,7 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 		}
 
-		private void wtz(object sender, EventArgs e)
+		private void btnEdition_Click(object sender, EventArgs e)
 		{
 			ValvoNia.UI.Log.WriteLogClickButton(base.Form.btnEdition);
 			try

@@ -1,6 +1,6 @@
 // FormSendToProductionManager.Missing.cs: written from its callers (no piece declares it).
 // aaa is the delegate held in wrn, through which the preview's Invoke hands the built
-// GraphicsObject to wsu on the UI thread (the same signature as wsu).
+// GraphicsObject to DisplayGraphics on the UI thread (the same signature as DisplayGraphics).
 // The fields below are the plain state flags and list of other builds' pieces, each set and read there.
 // The routines below are called by the pieces but their work is in no piece: each is declared with the
 // signature its callers give and throws, except IsFormDesigning (the tree's design-time test) and the
@@ -56,18 +56,18 @@ namespace Jalvavel.Forms.Plm.Production
 
         /// <summary>
         /// The constructor the (int mefId) one chains to, set up as the other workflow screen's (FormSupervisorManager): the
-        /// preview is left out of the translation, gets the delegate its worker threads hand their graphics through (wsu) and
-        /// is built (wsn); the routing groups (whose filter row .6 reads) are loaded for the company; the rights of the screens
+        /// preview is left out of the translation, gets the delegate its worker threads hand their graphics through (DisplayGraphics) and
+        /// is built (InitPreview); the routing groups (whose filter row .6 reads) are loaded for the company; the rights of the screens
         /// the buttons open are read once (SetEnabledItems shows and enables the buttons by them: linear and plate nesting,
         /// which ExecuteLinearNesting opens with the job's id, name and nesting details; the job, packaging and production
         /// plan screens, opened with the job's id; the 3D cutting screen, which ExecuteFabricFunction opens with it); the
-        /// simulation button is the export button (as the nesting screen's), whose link run HandleEvents hands to wtu.
+        /// simulation button is the export button (as the nesting screen's), whose link run HandleEvents hands to OnExportLinkRun.
         /// </summary>
         public FormSendToProductionManager()
         {
             SetTradControlRecursifException(Form.previewControl);
-            wrn = new aaa(wsu);
-            wsn();
+            wrn = new aaa(DisplayGraphics);
+            InitPreview();
             wse = new List<ProductionEntity>();
             wqf = NormeLin.Plm.Grp_Ws_Way.Grp_Ws_Way_Factory.GetByCpyId(ValvoNia.Base.CurrentCompany.ID);
             wqy = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager));

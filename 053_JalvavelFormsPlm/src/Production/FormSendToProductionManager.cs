@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Production
 		/// representation options and registers one manager per nesting kind. Cam3D serves part
 		/// details, Cam2 serves 2D bars and Cam8 serves 3D bars.
 		/// </summary>
-		private void wsn()
+		private void InitPreview()
 		{
 			if (base.Form.previewControl != null)
 			{
@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Production
 		/// reentry while the refresh runs, for example when activating or deactivating the preview
 		/// raises dock events that call back here.
 		/// </summary>
-		private void wso()
+		private void RefreshPreview()
 		{
 			if (!this.wri)
 			{
@@ -254,13 +254,13 @@ namespace Jalvavel.Forms.Plm.Production
 					{
 						if (base.Form.tabStripEntity.SelectedTab == base.Form.tiBar)
 						{
-							this.wsq();
+							this.ShowSelectedNestingPreview();
 						}
 						else
 						{
 							if (base.Form.tabStripEntity.SelectedTab == base.Form.tiPart)
 							{
-								this.wsp();
+								this.ShowSelectedCutDetailPreview();
 							}
 							else
 							{
@@ -286,14 +286,14 @@ namespace Jalvavel.Forms.Plm.Production
 		/// Shows the selected cut detail (wrr) with the Cam3D manager. The preview is deactivated
 		/// when the wqu dock is neither visible nor full screen, or when no row is selected.
 		/// </summary>
-		private void wsp()
+		private void ShowSelectedCutDetailPreview()
 		{
 			if (!this.wqu.Visible && !this.wqu.IsFullScreen)
 			{
 				base.Form.previewControl.Deactivate();
 				return;
 			}
-			ParameterizedThreadStart start = new ParameterizedThreadStart(this.wst);
+			ParameterizedThreadStart start = new ParameterizedThreadStart(this.BuildCutDetailGraphics);
 			if (this.wrr != null)
 			{
 				try
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm.Production
 		/// Shows the selected bar or plate node. A 2D nesting uses the Cam2 manager and a 3D
 		/// nesting uses Cam8. Any other nesting type deactivates the preview.
 		/// </summary>
-		private void wsq()
+		private void ShowSelectedNestingPreview()
 		{
 			if (!this.wqu.Visible && !this.wqu.IsFullScreen)
 			{
@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm.Production
 			}
 			else
 			{
-				ParameterizedThreadStart start = new ParameterizedThreadStart(this.wsr);
+				ParameterizedThreadStart start = new ParameterizedThreadStart(this.BuildNestingGraphics);
 				if (this.wrl != null)
 				{
 					try
@@ -359,7 +359,7 @@ namespace Jalvavel.Forms.Plm.Production
 		/// first to keep number and text formatting the same. Any exception is dropped, and the
 		/// preview then stays as it was.
 		/// </summary>
-		private void wsr(object node)
+		private void BuildNestingGraphics(object node)
 		{
 			try
 			{
@@ -396,7 +396,7 @@ namespace Jalvavel.Forms.Plm.Production
 					if (base.Form.previewControl != null)
 					{
 						// Invoke marshals the result onto the UI thread that owns previewControl.
-						// This call blocks until wsu finishes.
+						// This call blocks until DisplayGraphics finishes.
 						base.Form.previewControl.Invoke(this.wrn, new object[]{graphicsObject});
 					}
 				}
@@ -407,10 +407,10 @@ namespace Jalvavel.Forms.Plm.Production
 		}
 		
 		/// <summary>
-		/// Works like wsr for a cut detail row. The representation follows the profile category of
+		/// Works like BuildNestingGraphics for a cut detail row. The representation follows the profile category of
 		/// the first child row, and a row with no children keeps the current options.
 		/// </summary>
-		private void wst(object row)
+		private void BuildCutDetailGraphics(object row)
 		{
 			try
 			{
@@ -439,7 +439,7 @@ namespace Jalvavel.Forms.Plm.Production
 		/// Runs on the UI thread. Null graphics leave the current preview unchanged, so a failed
 		/// build does not blank the view.
 		/// </summary>
-		private void wsu(GraphicsObject graphics)
+		private void DisplayGraphics(GraphicsObject graphics)
 		{
 			try
 			{
@@ -455,9 +455,9 @@ namespace Jalvavel.Forms.Plm.Production
 		
 		/// <summary>
 		/// Restores the preview layout from the user configuration. An empty value or a failed load
-		/// keeps the layout built by wsn. The log entry is written only after a successful load.
+		/// keeps the layout built by InitPreview. The log entry is written only after a successful load.
 		/// </summary>
-		private void wsv()
+		private void LoadPreviewLayout()
 		{
 			if (base.Form.previewControl != null)
 			{
@@ -481,7 +481,7 @@ namespace Jalvavel.Forms.Plm.Production
 		/// The preview is deactivated before its layout is read. The layout is then written to the
 		/// user configuration.
 		/// </summary>
-		private void wsw()
+		private void SavePreviewLayout()
 		{
 			if (base.Form.previewControl != null)
 			{
