@@ -10,20 +10,20 @@ namespace Jalvavel.Forms.Plm
         private static Dictionary<string, string> bch =
             new Dictionary<string, string>();
 
-        private void bhh()
+        private void BindWsTable()
         {
             Form.bsWsTable.DataSource = base.wsTable;
             Form.tvProductionWorkflow.ResetBinding();
         }
 
-        private void bhi()
+        private void BeginBarLoading()
         {
             Form.layout.UnSelectAll(true);
             isBarLoading = true;
             UpdateLayoutContainerEnabled();
         }
 
-        private void bhj()
+        private void EndBarLoading()
         {
             Form.bsNestdetViewTable.DataSource = nestDetViewTable;
             // The fab error button is shown only while the bound table has error rows.
@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm
             UpdateLayoutContainerEnabled();
         }
 
-        private void bhk()
+        private void ClearDisplayedInfos()
         {
             UpdateDisplayedInfos(null, false);
         }
@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm
             Form.tsMain.SelectedTab = Form.btnWorkload;
         }
 
-        private void bhm()
+        private void SetUpExternalButtonCells()
         {
             foreach (GridCellButton cell in grRExternalSetUp.Cells)
             {
@@ -64,12 +64,12 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void bhn()
+        private void HideWsCshColumn()
         {
             Form.tvProductionWorkflow.WsCshColumn.Visible = false;
         }
 
-        private void bho()
+        private void LoadSearchButtons()
         {
             Form.dbSearchButtonItemManager.Load();
             // DoEvents lets the form repaint and process pending messages before the caller
@@ -77,19 +77,19 @@ namespace Jalvavel.Forms.Plm
             Application.DoEvents();
         }
 
-        private void bhp()
+        private void UpdateBarTabVisibility()
         {
             // The bar tab stays hidden when nestBarTable is null or empty.
             Form.tiBar.Visible = nestBarTable != null && nestBarTable.Count > 0;
             Application.DoEvents();
         }
 
-        private void bhq()
+        private void ShowProductionEntitiesInfo()
         {
             workstationViewTable.SetInfoDisplay(ProductionEntities, false);
         }
 
-        private void bhr()
+        private void ShowPartTab()
         {
             workstationViewTable.UpdateProgressMonitor();
 
@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm
             Form.tvProductionWorkflow.ResetBinding();
         }
 
-        private void bht()
+        private void StartMarqueeProgressBar()
         {
             OnStartProgressBar(DevComponents.DotNetBar.eProgressItemType.Marquee);
         }

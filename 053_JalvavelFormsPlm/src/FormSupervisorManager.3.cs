@@ -171,7 +171,7 @@ namespace Jalvavel.Forms.Plm
             LoadAndCreateDependency();
 
             if (ShowWorkload)
-                InvokeMethod(bhh);
+                InvokeMethod(BindWsTable);
 
             bgf();
         }
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm
 
         private void LoadNestingDetails()
         {
-            InvokeMethod(bhi);
+            InvokeMethod(BeginBarLoading);
 
             // The -1 argument is passed as is to both the factory call and the view table
             // constructor.
@@ -324,7 +324,7 @@ namespace Jalvavel.Forms.Plm
             if (nestDetViewTable != null)
                 nestDetViewTable.ErrorRow.ListChanged += OnErrorRowListChanged;
 
-            InvokeMethod(bhj);
+            InvokeMethod(EndBarLoading);
         }
 
         #endregion

@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         void bge()
         {
-            InvokeMethod(new MethodInvoker(bhk));
+            InvokeMethod(new MethodInvoker(ClearDisplayedInfos));
             bgk();
             // Bookmark
             if ((workstationItems?.Count(wi => wi.IsBookmarked) ?? 0) == 0)
@@ -205,7 +205,7 @@ namespace Jalvavel.Forms.Plm
             // Sort
             if (usernameOK)
             {
-                InvokeMethod(new MethodInvoker(bhm));
+                InvokeMethod(new MethodInvoker(SetUpExternalButtonCells));
                 usernameOK = false;
             }
             bgl();

@@ -277,7 +277,7 @@ namespace Jalvavel.Forms.Plm
             {
                 workstationViewTable = new WorkstationViewTable(cpyId, base.wsTable, wsToolTable, toolingTable, wsParamTable, grpWstoolRemovedTable, false);
                 LoadWorkstationItems();
-                bgc();
+                StartBackgroundRefresh();
             }
         }
     }

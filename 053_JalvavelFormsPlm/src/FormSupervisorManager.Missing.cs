@@ -29,7 +29,7 @@ namespace Jalvavel.Forms.Plm
         private CancellationToken refreshCancellationToken;
 
         /// <summary>Reads the workstations' supervisor data in the background, the refresh button disabled until it ends.</summary>
-        private void bgc()
+        private void StartBackgroundRefresh()
         {
             StartRefresh();
             Task.Run(new System.Action(RefreshMonitorWorksataion), refreshCancellationToken).ContinueWith(OnRefreshCompleted);

@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm
             if (Form == null)
                 return;
             if (Form.btnRefresh.Enabled)
-                bgc();
+                StartBackgroundRefresh();
 
             timerDisplay.Start();
         }
