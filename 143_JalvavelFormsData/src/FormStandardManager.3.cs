@@ -267,8 +267,7 @@ namespace Jalvavel.Forms.Data
                             if (Form.DockingExtender
                                 .GetSpDockProperties(c.Controls[0].Controls[0]).ShareMode == AutoDocShareMode.AddToExistingInTab)
                             {
-                                Bar b = c as Bar;
-                                return b;
+                                return c as Bar;
                             }
             }
             // Null is returned when no bar on this site uses tab sharing.
