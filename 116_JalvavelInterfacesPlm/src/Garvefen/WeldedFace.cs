@@ -50,8 +50,7 @@ namespace Jalvavel.Interfaces.Plm.Garvefen
         }
         public override bool Equals(Object other)
         {
-            bool val = (other is WeldedFace) && this == (WeldedFace)other;
-            return val;
+            return (other is WeldedFace) && this == (WeldedFace)other;
         }
         public override int GetHashCode()
         {

@@ -513,7 +513,7 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
         {
             if (dto is SAAB.CadProfiles.StandardIBeamDto t2)
             {
-                var prf = new I2_Profile
+                return new I2_Profile
                 {
                     B = t2.Width,
                     H = t2.Height,
@@ -522,12 +522,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     R = t2.WebRadius,
                     PRC = t2.FlangeSlopeRatio
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.IBeamDto b2)
             {
-                var prf = new I1_Profile
+                return new I1_Profile
                 {
                     B = b2.Width,
                     H = b2.Height,
@@ -535,24 +534,22 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     E = b2.FlangeThickness,
                     R = b2.WebRadius
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.BentAngleDto h1)
             {
-                var prf = new L2_Profile
+                return new L2_Profile
                 {
                     B = h1.Width,
                     H = h1.Height,
                     A = h1.Angle,
                     R = h1.Radius
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.AngleDto b4)
             {
-                var prf = new L1_Profile
+                return new L1_Profile
                 {
                     B = b4.Width,
                     H = b4.Height,
@@ -560,12 +557,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     R = b4.WebRadius,
                     R1 = b4.FlangeRadius
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.CChannelDto a3)
             {
-                var prf = new U1_Profile
+                return new U1_Profile
                 {
                     B = a3.Width,
                     H = a3.Height,
@@ -573,12 +569,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     E = a3.FlangeThickness,
                     R = a3.WebRadius
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.StandardChannelDto c2)
             {
-                var prf = new U2_Profile
+                return new U2_Profile
                 {
                     B = c2.Width,
                     H = c2.Height,
@@ -588,12 +583,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     R1 = c2.FlangeRadius,
                     PRC = c2.FlangeSlopeRatio
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.TBeamDto t1)
             {
-                var prf = new T1_Profile
+                return new T1_Profile
                 {
                     B = t1.Width,
                     H = t1.Height,
@@ -601,12 +595,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     E = t1.FlangeThickness,
                     R = t1.WebRadius
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.StandardTBeamDto t3)
             {
-                var prf = new T2_Profile
+                return new T2_Profile
                 {
                     B = t3.Width,
                     H = t3.Height,
@@ -616,12 +609,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     R1 = t3.FlangeRadius,
                     PRC = t3.FlangeSlopeRatio
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.ZBeamDto e1)
             {
-                var prf = new Z1_Profile
+                return new Z1_Profile
                 {
                     B = e1.FlangeWidth,
                     C = e1.FlangeWidth,
@@ -631,12 +623,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     R = e1.WebRadius,
                     R1 = e1.FlangeRadius
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.BentCcDto c1)
             {
-                var prf = new C2_Profile
+                return new C2_Profile
                 {
                     B = c1.Width,
                     H = c1.Height,
@@ -644,36 +635,31 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     C = c1.LipsHeight,
                     R = c1.Radius
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.RoundBarDto f1)
             {
-                Profile prf = new RU_Profile {H = f1.Height};
-                return prf;
+                return new RU_Profile {H = f1.Height};
             }
 
             if (dto is SAAB.CadProfiles.PipeDto f3)
             {
-                Profile prf = new RO_Profile {H = f3.Diameter, A = f3.Thickness};
-                return prf;
+                return new RO_Profile {H = f3.Diameter, A = f3.Thickness};
             }
 
             if (dto is SAAB.CadProfiles.FlatDto f2)
             {
-                Profile prf = new B_Profile {H = f2.Height, A = f2.Thickness};
-                return prf;
+                return new B_Profile {H = f2.Height, A = f2.Thickness};
             }
 
             if (dto is SAAB.CadProfiles.RectangularTubeDto e2)
             {
-                Profile prf = new M_Profile {B = e2.Width, H = e2.Height, A = e2.Thickness, R = e2.Radius};
-                return prf;
+                return new M_Profile {B = e2.Width, H = e2.Height, A = e2.Thickness, R = e2.Radius};
             }
 
             if (dto is SAAB.CadProfiles.WeldedIBeamDto t4)
             {
-                var prf = new I3_Profile
+                return new I3_Profile
                 {
                     B = t4.BottomFlangeWidth,
                     C = t4.TopFlangeWidth,
@@ -682,13 +668,11 @@ namespace Jalvavel.Interfaces.Plm.Ifc_Api.Mappers
                     E = t4.TopFlangeThickness,
                     E1 = t4.BottomFlangeThickness
                 };
-                return prf;
             }
 
             if (dto is SAAB.CadProfiles.PlateDto p1)
             {
-                Profile prf = new Plate_Profile {A = p1.Thickness};
-                return prf;
+                return new Plate_Profile {A = p1.Thickness};
             }
 
             // Unrecognised profile DTOs still produce a profile so that parts referring to them
