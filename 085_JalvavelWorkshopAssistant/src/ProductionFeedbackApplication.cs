@@ -282,9 +282,8 @@ namespace Jalvavel.WorkshopAssistant
 
         GraphicsObject GetNestBarGraphics(int id)
         {
-            var nestBarRow = NestBar_Factory.GetById(id, true)
+            return NestBar_Factory.GetById(id, true)
                 .GetFirst().Graphics;
-            return nestBarRow;
         }
 
         /// <summary>
