@@ -60,8 +60,7 @@ namespace NormeLin
         protected override DbCommand NewInstanceOfFlavorCommand(string commandText)
         {
             //[Variants.NewInstanceOfFlavorCommand]
-            var result = new SqlCommand(commandText);
-            return result;
+            return new SqlCommand(commandText);
         }
 
         /// <summary>

@@ -169,8 +169,7 @@ namespace NormeLin {
 		/// </summary>
 		ConnectionFlavorBase[] IDbTransactionManager.Connections {
 			get {
-				var connections = this.connections;
-				return connections;
+				return this.connections;
 			}
 		}
 

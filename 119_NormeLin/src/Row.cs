@@ -562,8 +562,7 @@ namespace NormeLin
                         // literals are written; with the invariant culture the day and month order
                         // does not depend on the user's settings.
                         string dummystr = string.Format(CultureInfo.InvariantCulture, @"'{0}'", DAT);
-                        DateTime tt = System.DateTime.Parse(dummystr, CultureInfo.InvariantCulture);
-                        return tt;
+                        return System.DateTime.Parse(dummystr, CultureInfo.InvariantCulture);
                     }
                 }
             }
