@@ -395,9 +395,7 @@ public class HmiHelper : IDisposable
         PutRestClientOnChange();
         try
         {
-            var response = _gatewayApi.GetProgramGraphics(programId);
-
-            return response;
+            return _gatewayApi.GetProgramGraphics(programId);
         }
         catch (ApiException e)
         {
@@ -538,9 +536,7 @@ public class HmiHelper : IDisposable
                 filter = string.Format(System.Globalization.CultureInfo.InvariantCulture, "timestamp gt '{0:yyyy-MM-ddTHH:mm:ss}'", startFrom.Value);
             }
 
-            var response = _gatewayApi.GetRTMBackLogs((int)mode, filter, 0);
-
-            return response;
+            return _gatewayApi.GetRTMBackLogs((int)mode, filter, 0);
         }
         catch (ApiException e)
         {
@@ -588,9 +584,7 @@ public class HmiHelper : IDisposable
                 }
             }
 
-            var response = _gatewayApi.GetProductionLog(filter);
-
-            return response;
+            return _gatewayApi.GetProductionLog(filter);
         }
         catch (ApiException e)
         {
@@ -641,9 +635,7 @@ public class HmiHelper : IDisposable
                 request.FromDate = startFrom.Value.ToString(@"dd/MM/yyyy\TH:mm:ss.fffzzz", System.Globalization.CultureInfo.InvariantCulture);
             }
 
-            var response = _gatewayApi.GetAlarmLog(request);
-
-            return response;
+            return _gatewayApi.GetAlarmLog(request);
         }
         catch (ApiException e)
         {
@@ -756,9 +748,7 @@ public class HmiHelper : IDisposable
                 ConversionSystem = "metric",
             };
 
-            var response = _gatewayApi.GetGraphics(filter);
-
-            return response;
+            return _gatewayApi.GetGraphics(filter);
         }
         catch (ApiException e)
         {
@@ -778,9 +768,7 @@ public class HmiHelper : IDisposable
                 ConversionSystem = "metric",
             };
 
-            var response = _gatewayApi.GetProfileDetails(filter);
-
-            return response;
+            return _gatewayApi.GetProfileDetails(filter);
         }
         catch (ApiException e)
         {

@@ -1320,9 +1320,7 @@ namespace Jalvavel.Hmi.FncConvertion
                 plateContourSections = plateContourSections.ToArray()
             };
 
-            var svg = plateProgram.Serialize();
-
-            return svg;
+            return plateProgram.Serialize();
         }
     }
 }

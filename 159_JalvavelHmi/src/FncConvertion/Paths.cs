@@ -239,7 +239,7 @@ namespace Jalvavel.Hmi.FncConvertion
                 dn = pathBlock.DN.GetPiedPouce();
             }
 
-            Operation op = new Operation()
+            return new Operation()
             {
                 Attributes = new OperationAttributes()
                 {
@@ -251,8 +251,6 @@ namespace Jalvavel.Hmi.FncConvertion
                     HeadCycle = pathBlock.Side.FncSideToHmiHeadCycle()
                 },
             };
-
-            return op;
         }
 
         private static void SetModalHeadAndSpeed(this ModalPathFlags modalFlags, LeadCutBlock path)

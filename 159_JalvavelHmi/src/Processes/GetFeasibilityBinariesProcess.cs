@@ -131,13 +131,11 @@ namespace Jalvavel.Hmi.Processes
                 processInfo.Arguments = $"-RENSAREN {QuoteArgument(ip)} -USER {QuoteArgument(user)} -PWD {QuoteArgument(pass)}";
             };
 
-            var result = new Process()
+            return new Process()
             {
                 EnableRaisingEvents = true,
                 StartInfo = processInfo
             };
-
-            return result;
         }
 
         private static void EnsureEntriesInsideFolder(ZipFile zip, string folder)

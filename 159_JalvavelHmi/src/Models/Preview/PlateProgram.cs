@@ -61,8 +61,7 @@ namespace Jalvavel.Hmi.Models.Preview
                 // block.
                 serializer.Serialize(writer, this);
 
-                string jsonOutput = sw.ToString();
-                return jsonOutput;
+                return sw.ToString();
             }
         }
     }
