@@ -269,13 +269,11 @@ namespace ValvoNia.UI.Cad.Managers
 
 		protected internal virtual GraphicManagerConfiguration GetConfiguration()
 		{
-			GraphicManagerConfiguration configuration = new GraphicManagerConfiguration()
+			return new GraphicManagerConfiguration()
 			{
 				Type = ManagerType,
 				Layout = this.configuration
 			};
-
-			return configuration;
 		}
 		#region Tab Events Handler methods
 

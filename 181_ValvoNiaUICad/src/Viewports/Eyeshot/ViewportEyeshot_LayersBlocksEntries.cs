@@ -47,8 +47,7 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
         {
             if (Blocks.Contains(blockName))
             {
-                var block = Blocks[blockName];
-                return block;
+                return Blocks[blockName];
             }
             return null;
         }
