@@ -61,9 +61,7 @@ namespace Jalvavel.Btrieve.Data
                 PathComplet = PathWithoutFileName + "\\2point4.dat";
             }
             // Returns whatever the base open reports. No fallback name or folder is tried.
-            bool rep = base.OpenFile(PathComplet);
-
-            return rep;
+            return base.OpenFile(PathComplet);
         }
         /// <summary>
         /// Builds a new rec_point from the current file buffer, one field at a time, at the offset
