@@ -192,7 +192,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         /// </summary>
         internal ExoBarData Clone()
         {
-            ExoBarData rVal = new ExoBarData()
+            return new ExoBarData()
             {
                 NesBon = this.NesBon,
                 BarIdt = this.BarIdt,
@@ -211,7 +211,6 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 BarDorrevik = this.BarDorrevik,
                 WorkCenter = this.WorkCenter,
             };
-            return rVal;
         }
 
         /// <summary>
@@ -256,8 +255,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
         /// </summary>
         internal static string GetZzNestingString(int nesBon, int barIdt, int barId)
         {
-            string rVal = string.Format("{0}{1}{2}", nesBon, barIdt, barId);
-            return rVal;
+            return string.Format("{0}{1}{2}", nesBon, barIdt, barId);
         }
 
         /// <summary>

@@ -262,10 +262,9 @@ namespace Jalvavel.Interfaces.Garvevan.Sap {
 			commaDec.NumberDecimalSeparator = @",";
 			// Rows are matched by row id and by the MS_SPESS_TU code, and their short strings are
 			// returned unparsed; the comma-decimal format above is not used.
-			List<string> vals = (from m in profileMetadataTable
+			return (from m in profileMetadataTable
 				where m.MDT_ROW_ID.ToInt32(0) == prfId && m.MDT_CODE.ToString() == SapMSTUProfileCharacteristic.MS_SPESS_TU.ToString()
 				select m.MDT_C.ToString()).ToList();
-			return vals;
 		}
 
 		private List<SpProfile> allProfiles = new List<SpProfile>();

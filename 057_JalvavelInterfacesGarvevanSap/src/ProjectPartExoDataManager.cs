@@ -318,8 +318,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap
                 }
                 permutations.AddRange(newCombinations);
             }
-            List<ExoBarDataList> qualified = permutations.Where(l => l.SumQty == total).ToList();
-            return qualified;
+            return permutations.Where(l => l.SumQty == total).ToList();
         }
         /// <summary>
         /// A negative bar or bon means none and is stored as null. Null reads back as -1, so an

@@ -78,8 +78,7 @@ namespace Jalvavel.Interfaces.Garvevan.Sap.Data
                 // The job id is passed as an Int32 parameter, not concatenated into the SQL text.
                 cnxObject.AddParameter(command, "@MefId", DbType.Int32, mefId);
                 da = cnxObject.GetSPTableEtDataAdapter(command, ref sptable);
-                FabJobDetails_Table table = new FabJobDetails_Table(sptable);
-                return table;
+                return new FabJobDetails_Table(sptable);
             }
             catch
             {
