@@ -243,28 +243,28 @@ namespace Jalvavel.Forms.Plm
             // close. The project phase grid uses separate handlers for each. The other phase grids
             // enable filtering without a handler here.
             this.Form.dgvContract.SupportFiltering = true;
-            this.Form.dgvContract.btnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvContract.btnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvContract.btnApplyFilter.CheckedChanged += this.OnApplyFilterChanged;
+            this.Form.dgvContract.btnApplyFilter.PopupClose += this.OnApplyFilterChanged;
 
             this.Form.dgvProject.SupportFiltering = true;
-            this.Form.dgvProject.btnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvProject.btnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvProject.btnApplyFilter.CheckedChanged += this.OnApplyFilterChanged;
+            this.Form.dgvProject.btnApplyFilter.PopupClose += this.OnApplyFilterChanged;
 
             this.Form.dgvDrawing.SupportFiltering = true;
-            this.Form.dgvDrawing.btnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvDrawing.btnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvDrawing.btnApplyFilter.CheckedChanged += this.OnApplyFilterChanged;
+            this.Form.dgvDrawing.btnApplyFilter.PopupClose += this.OnApplyFilterChanged;
 
             this.Form.dgvAssembly.SupportFiltering = true;
-            this.Form.dgvAssembly.btnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvAssembly.btnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvAssembly.btnApplyFilter.CheckedChanged += this.OnApplyFilterChanged;
+            this.Form.dgvAssembly.btnApplyFilter.PopupClose += this.OnApplyFilterChanged;
 
             this.Form.dgvPart.SupportFiltering = true;
-            this.Form.dgvPart.btnApplyFilter.CheckedChanged += this.dqy;
-            this.Form.dgvPart.btnApplyFilter.PopupClose += this.dqy;
+            this.Form.dgvPart.btnApplyFilter.CheckedChanged += this.OnApplyFilterChanged;
+            this.Form.dgvPart.btnApplyFilter.PopupClose += this.OnApplyFilterChanged;
 
             this.Form.dgvPhaseProject.SupportFiltering = true;
             this.Form.dgvPhaseProject.btnApplyFilter.CheckedChanged += this.dgvPhaseProjecvisibilitychanged;
-            this.Form.dgvPhaseProject.btnApplyFilter.PopupClose += this.drb;
+            this.Form.dgvPhaseProject.btnApplyFilter.PopupClose += this.PhaseProjectApplyFilter_PopupClose;
 
             this.Form.dgvPhaseContract.SupportFiltering = true;
             this.Form.dgvPhasePhase.SupportFiltering = true;

@@ -18,7 +18,7 @@ namespace Jalvavel.Forms.Plm
 {
     public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
     {
-        private void daw(object sender, EventArgs e)
+        private void btnTransmittalBuilder_Click(object sender, EventArgs e)
         {
             Log.WriteLogClickButton(base.Form.btnTransmittalBuilder);
 
@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dax(object sender, EventArgs e)
+        private void btnProjectTransmittals_Click(object sender, EventArgs e)
         {
             Log.WriteLogClickButton(base.Form.btnProjectTransmittals);
             try
@@ -82,7 +82,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void daz(object sender, EventArgs e)
+        private void btnProjectGoToContract_Click(object sender, EventArgs e)
         {
             Log.WriteLogClickButton(base.Form.btnProjectGoToContract);
 
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dba(object sender, EventArgs e)
+        private void btnProjectTeklaSelect_Click(object sender, EventArgs e)
         {
             // This needs both a current project and at least one selected project row. Otherwise
             // the click is ignored.
@@ -131,9 +131,9 @@ namespace Jalvavel.Forms.Plm
                 duplicateWorker.WorkerReportsProgress = true;
                 duplicateWorker.WorkerSupportsCancellation = true;
                 duplicateWorker.Text = Cbm.Escape("1t1o0ouomjbb0iq;1722;");
-                // The structural-model work runs in dbb on the worker, so the UI thread does not
+                // The structural-model work runs in TeklaProjectSelect_DoWork on the worker, so the UI thread does not
                 // block while the link opens.
-                duplicateWorker.DoWork += dbb;
+                duplicateWorker.DoWork += TeklaProjectSelect_DoWork;
                 multiThreading = new MultiThreading(base.Form.dgvProject);
                 duplicateWorker.RunWorkerAsync();
                 duplicateWorker.Dispose();
@@ -143,7 +143,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dbb(object sender, DoWorkEventArgs e)
+        private void TeklaProjectSelect_DoWork(object sender, DoWorkEventArgs e)
         {
             TeklaLinkManager teklaLink = null;
             try
@@ -183,9 +183,9 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dbc(object sender, EventArgs e)
+        private void btnProjectTeklaFilter_Click(object sender, EventArgs e)
         {
-            // Same guard as dba: a current project and at least one selected project row are
+            // Same guard as btnProjectTeklaSelect_Click: a current project and at least one selected project row are
             // required.
             if (projectElement != null && base.Form.dgvProject.SelectedRow.Count > 0)
             {
@@ -194,7 +194,7 @@ namespace Jalvavel.Forms.Plm
                 duplicateWorker.WorkerReportsProgress = true;
                 duplicateWorker.WorkerSupportsCancellation = true;
                 duplicateWorker.Text = Cbm.Escape("1t1o0ouomjbb0iq;1725;");
-                duplicateWorker.DoWork += dbd;
+                duplicateWorker.DoWork += TeklaProjectFilter_DoWork;
                 multiThreading = new MultiThreading(base.Form.dgvProject);
                 duplicateWorker.RunWorkerAsync();
                 duplicateWorker.Dispose();
@@ -204,7 +204,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dbd(object sender, DoWorkEventArgs e)
+        private void TeklaProjectFilter_DoWork(object sender, DoWorkEventArgs e)
         {
             TeklaLinkManager teklaLink = null;
             try
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dbe(object sender, EventArgs e)
+        private void btnDrawingTeklaSelect_Click(object sender, EventArgs e)
         {
             // This requires at least one selected drawing row, so drawingNames is never empty.
             if (projectElement != null && base.Form.dgvDrawing.SelectedRow.Count > 0)
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Plm
                 duplicateWorker.WorkerReportsProgress = true;
                 duplicateWorker.WorkerSupportsCancellation = true;
                 duplicateWorker.Text = Cbm.Escape("1t1o0ouomjbb0iq;1721;");
-                duplicateWorker.DoWork += dbf;
+                duplicateWorker.DoWork += TeklaDrawingSelect_DoWork;
                 multiThreading = new MultiThreading(base.Form.dgvDrawing);
                 duplicateWorker.RunWorkerAsync();
                 duplicateWorker.Dispose();
@@ -259,13 +259,13 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dbf(object sender, DoWorkEventArgs e)
+        private void TeklaDrawingSelect_DoWork(object sender, DoWorkEventArgs e)
         {
             TeklaLinkManager teklaLink = null;
             try
             {
                 duplicateWorker.ReportProgress(-1);
-                // Unlike dbb and dbd, there is no second cancellation check right after dbq. The
+                // Unlike TeklaProjectSelect_DoWork and TeklaProjectFilter_DoWork, there is no second cancellation check right after dbq. The
                 // check before the loop covers it.
                 if (!duplicateWorker.CancellationPending && (teklaLink = GetTeklaLinkManager()) != null)
                 {

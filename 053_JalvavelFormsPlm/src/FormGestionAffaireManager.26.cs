@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Lancer l'étude structure
         /// </summary>
-        private void dcc(object sender, DoWorkEventArgs e)
+        private void ValidateAssembliesWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // Tracks the last value sent so ReportProgress is only raised when the rounded
             // percentage actually changes, not once per row.
@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Retirer les découpes
         /// </summary>
-        private void dce(object sender, EventArgs e)
+        private void btn3DCuttingRemove_Click(object sender, EventArgs e)
         {
             try
             {
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Ajoute les découpes
         /// </summary>
-        private void dcf(object sender, EventArgs e)
+        private void btn3DCuttingAdd_Click(object sender, EventArgs e)
         {
             try
             {
@@ -150,19 +150,19 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Afficher / Cacher Structure
         /// </summary>
-        private void dcg(object sender, EventArgs e) => this.ShowAttributePanel(!base.Form.btnShowArbre.Checked);
+        private void btnShowArbre_Click(object sender, EventArgs e) => this.ShowAttributePanel(!base.Form.btnShowArbre.Checked);
         /// <summary>
         /// Afficher / Cacher Règle choix
         /// </summary>
-        private void dch(object sender, EventArgs e) => this.ShowEdition(!base.Form.btnShowSelection.Checked);
+        private void btnShowSelection_Click(object sender, EventArgs e) => this.ShowEdition(!base.Form.btnShowSelection.Checked);
         /// <summary>
         /// Afficher / Cacher Aperçu
         /// </summary>
-        private void dci(object sender, EventArgs e) => this.dew(base.Form.btnShowPreview.Checked);
+        private void btnShowPreview_Click(object sender, EventArgs e) => this.dew(base.Form.btnShowPreview.Checked);
         /// <summary>
         /// Passer l'aperçu des montage en mode partiel
         /// </summary>
-        private void dcj(object sender, EventArgs e)
+        private void btnPreviewAssembliesPartialView_Click(object sender, EventArgs e)
         {
             // The option is stored in local settings first, so it applies even when no preview
             // manager is open or B-reps are in use.
@@ -190,7 +190,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Passer l'aperçu des montage en mode scène
         /// </summary>
-        private void dck(object sender, EventArgs e)
+        private void btnPreviewAssembliesModelOriented_Click(object sender, EventArgs e)
         {
             // Stored before any refresh, so the scene orientation persists even without an active
             // preview.
@@ -214,7 +214,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Afficher les soudures des montage
         /// </summary>
-        private void dcl(object sender, EventArgs e)
+        private void btnPreviewAssembliesShowWelds_Click(object sender, EventArgs e)
         {
             // Weld visibility is saved to local settings first; the live graphics are then rebuilt
             // only for an assembly preview in facade display.
@@ -244,7 +244,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Passer l'aperçu des pièces en mode partiel
         /// </summary>
-        private void dcm(object sender, EventArgs e)
+        private void btnPreviewPartsPartialView_Click(object sender, EventArgs e)
         {
             // Stored first; the part viewport is reselected and redrawn only when the current
             // manager is a part.
@@ -267,7 +267,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Afficher les pièces déformés
         /// </summary>
-        private void dcn(object sender, EventArgs e)
+        private void btnPreviewPartsShowDeformed_Click(object sender, EventArgs e)
         {
             // Written into the "Preview" graphic options so the following reload picks it up for
             // the live viewport.
@@ -293,7 +293,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Afficher les pièces usiné
         /// </summary>
-        private void dco(object sender, EventArgs e)
+        private void btnPreviewPartsShowMachined_Click(object sender, EventArgs e)
         {
             // Saved into the "Preview" options before the reload so the machined state survives
             // manager changes.

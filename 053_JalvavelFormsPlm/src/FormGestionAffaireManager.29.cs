@@ -55,8 +55,8 @@ namespace Jalvavel.Forms.Plm
 				partSelection.EndBuildCam += new EndGenerateCamHandler(SelectionPartEndBuildCam);
 
 				partSelection.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(SelectionPartProgressChanged);
-				partSelection.SelectReinitialized += new System.EventHandler(dht);
-				partSelection.SelectChange += new EventHandler(dhs);
+				partSelection.SelectReinitialized += new System.EventHandler(partSelection_SelectReinitialized);
+				partSelection.SelectChange += new EventHandler(partSelection_SelectChange);
 				partSelection.SelectEnd += new System.EventHandler(SelectionPartSelectEnd);
 				partSelection.SelectStart += new System.EventHandler(SelectionPartSelectStart);
 
@@ -76,12 +76,12 @@ namespace Jalvavel.Forms.Plm
 			if (partSelection != null)
 			{
 				partSelection.CurrentRowChanged -= new SelectionPartCurrentRowChangedEventHandler(SelectionPartCurrentRowChanged);
-				partSelection.SelectChange -= new EventHandler(dhs);
+				partSelection.SelectChange -= new EventHandler(partSelection_SelectChange);
 				partSelection.DataGridViewClic -= new ElnoRa.NormeLinGridViewClicEventHandler(SelectionPartDataGridViewClic);
 				partSelection.StartBuildCam -= new StartGenerateCamHandler(SelectionPartStartBuildCam);
 				partSelection.EndBuildCam -= new EndGenerateCamHandler(SelectionPartEndBuildCam);
 				partSelection.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(SelectionPartProgressChanged);
-				partSelection.SelectReinitialized -= new EventHandler(dht);
+				partSelection.SelectReinitialized -= new EventHandler(partSelection_SelectReinitialized);
 				partSelection.SelectEnd -= new System.EventHandler(SelectionPartSelectEnd);
 				partSelection.SelectStart -= new System.EventHandler(SelectionPartSelectStart);
 
@@ -100,11 +100,11 @@ namespace Jalvavel.Forms.Plm
 
         #region MyRegion
 
-        private void dds(object a, System.EventArgs b)
+        private void dgvPart_ProcessEnded(object a, System.EventArgs b)
 		{
-			djv(a, b);
+			dgvPart_CurrentRowChanged(a, b);
 		}
-		private void ddt(object a, System.EventArgs b)
+		private void OnProductSelectionChanged(object a, System.EventArgs b)
 		{
 			// With no selected row, or if reading the current row throws, dgm gets null so the
 			// dependent view is cleared.
@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm
 				dgm(null);
 			}
 		}
-		private void ddu(object a, System.EventArgs b)
+		private void dgvAssembly_ProcessEnded(object a, System.EventArgs b)
 		{
 			HandleSelectionChanged(a, b);
 		}

@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm
                         if (selectedProjects != null && selectedProjects.Count > 0) { UpdateDrawingsStatusFromProjects(selectedProjects); selectedProjects = null; } // Clear Project List Cache if not modified
                         // The selection refresh is hooked up only when the part selection already
                         // holds parts, and cpd records that a refresh is pending.
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && projectTable != null) { projectTable.NeedUpdateSelection += dqu; refreshing = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && projectTable != null) { projectTable.NeedUpdateSelection += OnNeedUpdateSelection; refreshing = true; }
                         break;
                     case Level.Drawing:
                         if (dss() == false)
@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm
                             if (rows.Length > 0) db.dbcExecAfterLastTable.Add(Assembly_Factory.DeletePartAndAssemblyUnUsed(projectElement.ID));
                         }
 
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && drawingTable != null) { drawingTable.NeedUpdateSelection += dqu; refreshing = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && drawingTable != null) { drawingTable.NeedUpdateSelection += OnNeedUpdateSelection; refreshing = true; }
 
                         // Templated copies are reloaded only when cuu holds entries. All of them
                         // are assumed to share the first entry's project name, and their drawing
@@ -121,11 +121,11 @@ namespace Jalvavel.Forms.Plm
                                 pendingPhases.Add(prt.ToProjectEntity(true));
                             }
                         }
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && partViewTable != null) { partViewTable.AddNeedUpdate(); partViewTable.NeedUpdateSelection += dqu; refreshing = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && partViewTable != null) { partViewTable.AddNeedUpdate(); partViewTable.NeedUpdateSelection += OnNeedUpdateSelection; refreshing = true; }
 
                         // The production alert handler is attached only when the
                         // AlertPartProduction parameter is on.
-                        if (Param.AlertPartProduction == true) partViewTable.GetPartTable().PartUpdateProduction += dqv;
+                        if (Param.AlertPartProduction == true) partViewTable.GetPartTable().PartUpdateProduction += PartTable_PartUpdateProduction;
 
                         if (pendingProjects == null || pendingProjects.Count == 0) break;
                         var nameTemp = pendingProjects.First().ProjectName;
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm
                                 pendingParts.Add(asm.ToProjectEntity(true));
                             }
                         }
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && assemblyViewTable != null) { assemblyViewTable.AddNeedUpdate(); assemblyViewTable.NeedUpdateSelection += dqu; refreshing = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && assemblyViewTable != null) { assemblyViewTable.AddNeedUpdate(); assemblyViewTable.NeedUpdateSelection += OnNeedUpdateSelection; refreshing = true; }
 
                         // The machining settings are copied onto the assembly table before the
                         // templated assemblies are loaded.
@@ -168,13 +168,13 @@ namespace Jalvavel.Forms.Plm
                 switch (openLevel)
                 {
                     case Level.Phase:
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && phaseTable != null) { phaseTable.NeedUpdateSelection += dqu; refreshing = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && phaseTable != null) { phaseTable.NeedUpdateSelection += OnNeedUpdateSelection; refreshing = true; }
                         break;
                     case Level.Job:
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobTable != null) { jobTable.NeedUpdateSelection += dqu; refreshing = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobTable != null) { jobTable.NeedUpdateSelection += OnNeedUpdateSelection; refreshing = true; }
                         break;
                     case Level.JobDet:
-                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobDetTable != null) { jobDetTable.NeedUpdateSelection += dqu; refreshing = true; }
+                        if (partSelection != null && partSelection.NbPartInSelectPart > 0 && jobDetTable != null) { jobDetTable.NeedUpdateSelection += OnNeedUpdateSelection; refreshing = true; }
                         if (jobDetTable != null)
                         {
                             foreach (JobDet_Row row in jobDetTable)

@@ -37,10 +37,10 @@ namespace Jalvavel.Forms.Plm
 							{
 								if (refreshing)
 								{
-									// Each level detaches dqu only while cpd is set, then clears
+									// Each level detaches OnNeedUpdateSelection only while cpd is set, then clears
 									// cpd, so a second save never removes the handler twice and
 									// the flag stays in step with the subscription.
-									projectTable.NeedUpdateSelection -= dqu;
+									projectTable.NeedUpdateSelection -= OnNeedUpdateSelection;
 									refreshing = false;
 								}
 							}
@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								if (refreshing)
 								{
-									drawingTable.NeedUpdateSelection -= dqu;
+									drawingTable.NeedUpdateSelection -= OnNeedUpdateSelection;
 									refreshing = false;
 								}
 							}
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm
 								if (refreshing)
 								{
 									assemblyViewTable.DeleteNeedUpdate();
-									assemblyViewTable.NeedUpdateSelection -= dqu;
+									assemblyViewTable.NeedUpdateSelection -= OnNeedUpdateSelection;
 									refreshing = false;
 								}
 							}
@@ -113,7 +113,7 @@ namespace Jalvavel.Forms.Plm
 								if (refreshing)
 								{
 									partViewTable.DeleteNeedUpdate();
-									partViewTable.NeedUpdateSelection -= dqu;
+									partViewTable.NeedUpdateSelection -= OnNeedUpdateSelection;
 									refreshing = false;
 								}
 							}
@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Plm
 								// Guarded by the same setting as the subscription, so the handler
 								// is removed only when the production alert is enabled; cpo is
 								// dereferenced here without the null check used above.
-								partViewTable.GetPartTable().PartUpdateProduction -= dqv;
+								partViewTable.GetPartTable().PartUpdateProduction -= PartTable_PartUpdateProduction;
 							}
 							// The assembly lock is marked dirty only when a real assembly is
 							// selected and no other lock type is already set, so an existing lock
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								if (refreshing)
 								{
-									phaseTable.NeedUpdateSelection -= dqu;
+									phaseTable.NeedUpdateSelection -= OnNeedUpdateSelection;
 									refreshing = false;
 								}
 							}
@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								if (refreshing)
 								{
-									jobTable.NeedUpdateSelection -= dqu;
+									jobTable.NeedUpdateSelection -= OnNeedUpdateSelection;
 									refreshing = false;
 								}
 							}
@@ -205,7 +205,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								if (refreshing)
 								{
-									jobDetTable.NeedUpdateSelection -= dqu;
+									jobDetTable.NeedUpdateSelection -= OnNeedUpdateSelection;
 									refreshing = false;
 								}
 							}

@@ -12,7 +12,7 @@ namespace Jalvavel.Forms.Plm
         {
             this.UpdateButtonStates();
         }
-        private void dhq(object sender, System.EventArgs e)
+        private void Preview_DoubleClick(object sender, System.EventArgs e)
         {
             // The open is posted with BeginInvoke so that it runs after the current grid event
             // finishes, not inside it.
@@ -163,17 +163,17 @@ namespace Jalvavel.Forms.Plm
                 }
             }
         }
-        private void dhs(object sender, System.EventArgs e)
+        private void partSelection_SelectChange(object sender, System.EventArgs e)
         {
             UpdateMessageForState();
         }
-        private void dht(object sender, System.EventArgs e)
+        private void partSelection_SelectReinitialized(object sender, System.EventArgs e)
         {
             this.UpdateMessageForState();
             this.loading = false;
             this.EnableTimer();
         }
-        private void dhu(object sender, System.EventArgs e)
+        private void OnGridDragStart(object sender, System.EventArgs e)
         {
             // Dragging is blocked while edits are pending, so a drop never carries unsaved rows.
             if (!((DevComponents.DotNetBar.BaseItem)this.Form.tsBtnSave).Enabled)
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm
                 }
             }
         }
-        private void dhv(object sender, System.EventArgs e)
+        private void OnGridClickBtnNew(object sender, System.EventArgs e)
         {
             if ((sender as ElnoRa.SP_DataGridView) == this.Form.dgvProduct)
             {
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Plm
                 this.Initialize(this.currentLevel);
             }
         }
-        private void dhw(object sender, System.EventArgs e)
+        private void OnGridKeyPressEnter(object sender, System.EventArgs e)
         {
             ElnoRa.SP_DataGridView gridView = sender as ElnoRa.SP_DataGridView;
             if (gridView != null)
@@ -265,11 +265,11 @@ namespace Jalvavel.Forms.Plm
                 this.OpenSelectedElement(editerBtn, e);
             }
         }
-        private void dhx(object sender, System.EventArgs e)
+        private void dgvContract_ClickBtnNewInDataBase(object sender, System.EventArgs e)
         {
             this.SetBoolCellReadOnly(this.Form.dgvContract.EditGrid);
         }
-        private void dhy(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
+        private void dgvContract_UserDeletingRow(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
         {
             // A row that is not a Contract_Row cannot be deleted.
             NormeLin.Base.Contract.Contract_Row row = e.Row.DataBoundItem as NormeLin.Base.Contract.Contract_Row;
@@ -303,7 +303,7 @@ namespace Jalvavel.Forms.Plm
                 }
             }
         }
-        private void dhz(object sender, System.Windows.Forms.DataGridViewRowsAddedEventArgs e)
+        private void dgvContract_RowsAdded(object sender, System.Windows.Forms.DataGridViewRowsAddedEventArgs e)
         {
             // This flag mutes the refresh while rows are loaded in bulk. The same guard appears in
             // each added/removed handler.
@@ -312,19 +312,19 @@ namespace Jalvavel.Forms.Plm
                 this.UpdateMessageForState();
             }
         }
-        private void dia(object sender, ElnoRa.NormeLinGridViewEndRemovedEventArgs e)
+        private void dgvContract_EndRowsRemoved(object sender, ElnoRa.NormeLinGridViewEndRemovedEventArgs e)
         {
             if (this.closingRequested == false)
             {
                 this.UpdateMessageForState();
             }
         }
-        private void dib(object sender, ElnoRa.NormeLinGridViewClicEventArgs e)
+        private void dgvContract_DataGridViewClic(object sender, ElnoRa.NormeLinGridViewClicEventArgs e)
         {
             this.loading = false;
             this.EnableTimer();
         }
-        private void dic(object sender, System.EventArgs e)
+        private void dgvContract_CurrentRowChanged(object sender, System.EventArgs e)
         {
             if (!this.gridEditing)
             {
@@ -377,11 +377,11 @@ namespace Jalvavel.Forms.Plm
                 }
             }
         }
-        private void did(object sender, System.EventArgs e)
+        private void dgvProject_ClickBtnNewInDataBase(object sender, System.EventArgs e)
         {
             this.SetBoolCellContractReadOnly(this.Form.dgvProject.EditGrid);
         }
-        private void die(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
+        private void dgvProject_UserDeletingRow(object sender, System.Windows.Forms.DataGridViewRowCancelEventArgs e)
         {
             e.Cancel = false;
             NormeLin.Base.Project.Project_Row row = e.Row.DataBoundItem as NormeLin.Base.Project.Project_Row;
@@ -424,21 +424,21 @@ namespace Jalvavel.Forms.Plm
                 e.Cancel = true;
             }
         }
-        private void dif(object sender, System.Windows.Forms.DataGridViewRowsAddedEventArgs e)
+        private void dgvProject_RowsAdded(object sender, System.Windows.Forms.DataGridViewRowsAddedEventArgs e)
         {
             if (this.closingRequested == false)
             {
                 this.UpdateMessageForState();
             }
         }
-        private void dig(object sender, ElnoRa.NormeLinGridViewEndRemovedEventArgs e)
+        private void dgvProject_EndRowsRemoved(object sender, ElnoRa.NormeLinGridViewEndRemovedEventArgs e)
         {
             if (this.closingRequested == false)
             {
                 this.UpdateMessageForState();
             }
         }
-        private void dih(object sender, ElnoRa.NormeLinGridViewClicEventArgs e)
+        private void dgvProject_DataGridViewClic(object sender, ElnoRa.NormeLinGridViewClicEventArgs e)
         {
             // A project row is only loaded on click when no project is selected yet (ID -1) and
             // the rights object exists.

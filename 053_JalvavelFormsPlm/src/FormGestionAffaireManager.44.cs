@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void djk(Object sender, DataGridViewCellCancelEventArgs e)
+        private void dgvPart_CellBeginEdit(Object sender, DataGridViewCellCancelEventArgs e)
         {
 
             // Variables
@@ -253,7 +253,7 @@ namespace Jalvavel.Forms.Plm
         /// Product grid counterpart of the part grid handler: same locking and crc bookkeeping,
         /// without the mark and profile search lists.
         /// </summary>
-        private void djl(Object sender, DataGridViewCellCancelEventArgs e)
+        private void dgvProduct_CellBeginEdit(Object sender, DataGridViewCellCancelEventArgs e)
         {
             // Variables
             LockState lockState = default(LockState);
@@ -306,7 +306,7 @@ namespace Jalvavel.Forms.Plm
         /// A row may be deleted only when the lock manager allows deleting this contract element at
         /// activity level; rows not bound to a PartView_Row are never deleted.
         /// </summary>
-        private void djm(Object sender, DataGridViewRowCancelEventArgs e)
+        private void dgvPart_UserDeletingRow(Object sender, DataGridViewRowCancelEventArgs e)
         {
             PartView_Row partViewRow = e.Row.DataBoundItem as PartView_Row;
             if (partViewRow != null)
@@ -319,7 +319,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void djn(Object sender, DataGridViewRowCancelEventArgs e)
+        private void dgvProduct_UserDeletingRow(Object sender, DataGridViewRowCancelEventArgs e)
         {
             PartView_Row partViewRow = e.Row.DataBoundItem as PartView_Row;
             if (partViewRow != null)
@@ -336,7 +336,7 @@ namespace Jalvavel.Forms.Plm
         /// Totals are recomputed after rows are added unless cth is set, which suppresses the
         /// refresh during bulk grid changes.
         /// </summary>
-        private void djo(Object sender, DataGridViewRowsAddedEventArgs e)
+        private void dgvPart_RowsAdded(Object sender, DataGridViewRowsAddedEventArgs e)
         {
             if (!this.closingRequested)
             {
@@ -344,7 +344,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void djp(Object sender, DataGridViewRowsAddedEventArgs e)
+        private void dgvProduct_RowsAdded(Object sender, DataGridViewRowsAddedEventArgs e)
         {
             if (!this.closingRequested)
             {
@@ -352,7 +352,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void djq(Object sender, NormeLinGridViewEndRemovedEventArgs e)
+        private void OnPartGridsEndRowsRemoved(Object sender, NormeLinGridViewEndRemovedEventArgs e)
         {
             if (!this.closingRequested)
             {
@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm
         /// On the new row only the title cell is editable, and even that becomes read-only while
         /// rename mode is active.
         /// </summary>
-        private void djr(Object sender, NewRowReadOnlyCellStateEventArgs e)
+        private void dgvPart_NewRowReadOnlyCellState(Object sender, NewRowReadOnlyCellStateEventArgs e)
         {
             if (this.partViewTable != null)
             {
@@ -379,7 +379,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Same rule as for the part grid, with the comment column as the only editable cell.
         /// </summary>
-        private void djs(Object sender, NewRowReadOnlyCellStateEventArgs e)
+        private void dgvProduct_NewRowReadOnlyCellState(Object sender, NewRowReadOnlyCellStateEventArgs e)
         {
             if (this.partViewTable != null)
             {
@@ -391,7 +391,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void djt(Object sender, NormeLinGridViewClicEventArgs e)
+        private void dgvPart_DataGridViewClic(Object sender, NormeLinGridViewClicEventArgs e)
         {
             if (this.loading)
             {
@@ -409,7 +409,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dju(Object sender, ICellSupperToolTip e)
+        private void dgvPart_BeforeSuperTooltipShow(Object sender, ICellSupperToolTip e)
         {
             try
             {
@@ -487,7 +487,7 @@ namespace Jalvavel.Forms.Plm
         /// Runs only at activity level and outside the cqr state, and is skipped while the grid is
         /// processing, so transient current-row changes do not reload the detail.
         /// </summary>
-        private void djv(Object sender, EventArgs e)
+        private void dgvPart_CurrentRowChanged(Object sender, EventArgs e)
         {
             if (!this.gridEditing && this.currentLevel == Level.Part)
             {

@@ -51,8 +51,8 @@ namespace Jalvavel.Forms.Plm
 				this.partViewTable.RenameSubAssemblyElement -= new RenameSubAssemblyElementEventHandler(this.PartNeedsRenaming);
 				this.partViewTable.SelectFlatStdSolution -= new FlatStdSelectSolutionEventHandler(this.FlatStdNeedSelectSolution);
 				this.partViewTable.Products.ListChanged -= new ListChangedEventHandler(this.ItemChanged);
-				this.partViewTable.ListChanged -= new ListChangedEventHandler(this.dlw);
-				this.partViewTable.GetPartTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlu);
+				this.partViewTable.ListChanged -= new ListChangedEventHandler(this.PartViewTable_ListChanged);
+				this.partViewTable.GetPartTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.PartTable_OnBeforeDeleteRow);
 			}
 			if (this.partViewTable != null && this.partViewTable.IsOnDataBase)
 			{
@@ -60,14 +60,14 @@ namespace Jalvavel.Forms.Plm
 			}
 			if (this.assemblyViewTable != null)
 			{
-				this.assemblyViewTable.ListChanged -= new ListChangedEventHandler(this.dls);
+				this.assemblyViewTable.ListChanged -= new ListChangedEventHandler(this.AssemblyViewTable_ListChanged);
 				this.assemblyViewTable.RemoveFromDataBase(this.SpDatabase);
-				this.assemblyViewTable.GetKeyDwgTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlt);
+				this.assemblyViewTable.GetKeyDwgTable().OnBeforeDeleteRow -= new BeforeDeleteRow(this.KeyDwgTable_OnBeforeDeleteRow);
 			}
 			if (this.drawingTable != null)
 			{
-				this.drawingTable.ListChanged -= new ListChangedEventHandler(this.dlr);
-				this.drawingTable.OnBeforeDeleteRow -= new BeforeDeleteRow(this.dlq);
+				this.drawingTable.ListChanged -= new ListChangedEventHandler(this.DrawingTable_ListChanged);
+				this.drawingTable.OnBeforeDeleteRow -= new BeforeDeleteRow(this.DrawingTable_OnBeforeDeleteRow);
 			}
 			// Clearing the database and its before and after hooks comes after each table's own
 			// removal. This way the next level starts with no queued commands left from the

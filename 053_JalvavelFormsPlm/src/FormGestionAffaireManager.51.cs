@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm
 							// exactly once.
 							if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 							{
-								projectTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+								projectTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 								refreshing = true;
 							}
 							formProjectManager.Projecttable = projectTable;
@@ -172,7 +172,7 @@ namespace Jalvavel.Forms.Plm
 							}
 							if (refreshing)
 							{
-								projectTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+								projectTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 								refreshing = false;
 							}
 							if (formProjectManager.SelectedProject != projectElement.ID)
@@ -250,7 +250,7 @@ namespace Jalvavel.Forms.Plm
 							formDrawingManager.ShowFeedbackTypTable = Exts.ToEnumType<PlanProjectType>(currentProject.COM_PLAN_MGT_LVL, PlanProjectType.None) == PlanProjectType.Feedback;
 							if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 							{
-								drawingTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+								drawingTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 								refreshing = true;
 							}
 							formDrawingManager.Drawingtable = drawingTable;
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm
 							}
 							if (refreshing)
 							{
-								drawingTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+								drawingTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 								refreshing = false;
 							}
 							if (formDrawingManager.SelectedDrawing != drawingElement.ID)
@@ -402,7 +402,7 @@ namespace Jalvavel.Forms.Plm
 								if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 								{
 									assemblyViewTable.AddNeedUpdate();
-									assemblyViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+									assemblyViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 									refreshing = true;
 								}
 								f1.AssemblyViewTable = assemblyViewTable;
@@ -418,7 +418,7 @@ namespace Jalvavel.Forms.Plm
 								if (refreshing)
 								{
 									assemblyViewTable.DeleteNeedUpdate();
-									assemblyViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+									assemblyViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 									refreshing = false;
 								}
 								if (f1.SelectedAssembly != assemblyElement.ID)
@@ -525,7 +525,7 @@ namespace Jalvavel.Forms.Plm
 									if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 									{
 										partViewTable.AddNeedUpdate();
-										partViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+										partViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 										refreshing = true;
 									}
 									wcm.PartViewTable = partViewTable;
@@ -535,7 +535,7 @@ namespace Jalvavel.Forms.Plm
 									if (refreshing)
 									{
 										partViewTable.DeleteNeedUpdate();
-										partViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+										partViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 										refreshing = false;
 									}
 									if (wcm.TemplatedPartChanged)
@@ -577,7 +577,7 @@ namespace Jalvavel.Forms.Plm
 									if (partSelection != null && partSelection.NbPartInSelectPart > 0)
 									{
 										partViewTable.AddNeedUpdate();
-										partViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+										partViewTable.NeedUpdateSelection += new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 										refreshing = true;
 									}
 									f1.PartViewTable = partViewTable;
@@ -591,7 +591,7 @@ namespace Jalvavel.Forms.Plm
 									if (refreshing)
 									{
 										partViewTable.DeleteNeedUpdate();
-										partViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(dqu);
+										partViewTable.NeedUpdateSelection -= new NormeLin.Base.EventClass.NeedSelectionUpdateHandler(OnNeedUpdateSelection);
 										refreshing = false;
 									}
 									// A result of -1 means there is no part any more, so the row

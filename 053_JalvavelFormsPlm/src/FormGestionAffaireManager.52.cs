@@ -157,7 +157,7 @@ namespace Jalvavel.Forms.Plm
                         // dialog closes.
                         if (partSelection != null && partSelection.NbPartInSelectPart > 0)
                         {
-                            projectLookupTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(dqu);
+                            projectLookupTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(OnNeedUpdateSelection);
                             refreshing = true;
                         }
                         _formProjet.bPhaseLancement = true;
@@ -172,7 +172,7 @@ namespace Jalvavel.Forms.Plm
                         {
                             if (refreshing)
                             {
-                                projectLookupTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(dqu);
+                                projectLookupTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(OnNeedUpdateSelection);
                                 refreshing = false;
                             }
                         }
@@ -199,14 +199,14 @@ namespace Jalvavel.Forms.Plm
                             if (partSelection != null)
                                 if (partSelection.NbPartInSelectPart > 0)
                                 {
-                                    phaseTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(dqu);
+                                    phaseTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(OnNeedUpdateSelection);
                                     refreshing = true;
                                 }
                             _FormPhase.PhaseTable = phaseTable;
                             OpenModalManagedForm(_FormPhase, true, GetLevelString(uLevel));
                             if (refreshing)
                             {
-                                phaseTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(dqu);
+                                phaseTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(OnNeedUpdateSelection);
                                 refreshing = false;
                             }
                             if (_FormPhase.SelectedPhase != jobDetViewElement.ID)
@@ -232,14 +232,14 @@ namespace Jalvavel.Forms.Plm
                             if (partSelection != null)
                                 if (partSelection.NbPartInSelectPart > 0)
                                 {
-                                    jobTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(dqu);
+                                    jobTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(OnNeedUpdateSelection);
                                     refreshing = true;
                                 }
                             _FormJob.JobTable = jobTable;
                             OpenModalManagedForm(_FormJob, true, GetLevelString(uLevel));
                             if (refreshing)
                             {
-                                jobTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(dqu);
+                                jobTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(OnNeedUpdateSelection);
                                 refreshing = false;
                             }
                             if (_FormJob.SelectedJob != toolingElement.ID)
@@ -265,7 +265,7 @@ namespace Jalvavel.Forms.Plm
                             if (partSelection != null)
                                 if (partSelection.NbPartInSelectPart > 0)
                                 {
-                                    jobDetTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(dqu);
+                                    jobDetTable.NeedUpdateSelection += new NeedSelectionUpdateHandler(OnNeedUpdateSelection);
                                     refreshing = true;
                                 }
                             _formJobDet.JobDetTable = jobDetTable;
@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm
                             OpenModalManagedForm(_formJobDet, true, GetLevelString(uLevel));
                             if (refreshing)
                             {
-                                jobDetTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(dqu);
+                                jobDetTable.NeedUpdateSelection -= new NeedSelectionUpdateHandler(OnNeedUpdateSelection);
                                 refreshing = false;
                             }
                             // The job detail picker reports a language id; a different one is

@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Plm
 		/// tables are cleared first so that nothing still refers to them once the new table is
 		/// bound.
 		/// </summary>
-		private void dqp(object sender, RunWorkerCompletedEventArgs e)
+		private void bgwLoadPhaseJobDet_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			contractLookupTable = null;
 			projectLookupTable = null;
@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm
 		/// The selection update is invoked through MultiThreading on csr, because the event can be
 		/// raised off the UI thread. The closure carries the event arguments.
 		/// </summary>
-		private void dqu(object sender, NeedSelectionUpdateEventArgs e)
+		private void OnNeedUpdateSelection(object sender, NeedSelectionUpdateEventArgs e)
 		{
 			dq closure = new dq();
 			closure.dwj = this;
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm
 			new MultiThreading(partSelection).InvokeMethod(new MethodInvoker(closure.dwk));
 		}
 
-		private void dqv(object sender, PartUpdateProductionEventArgs e)
+		private void PartTable_PartUpdateProduction(object sender, PartUpdateProductionEventArgs e)
 		{
 			AdvertPartProduction.ShowAdvertPartProduction(NormeLin.Plm.Fabjob.Fabjob_Factory.GetReaderPartProduction(e.UpdatePartProductionCollection));
 		}
@@ -290,7 +290,7 @@ namespace Jalvavel.Forms.Plm
 		/// A part ID of 0 or less means no part is selected, so neither step runs. A template part
 		/// is regenerated before the production alert is shown.
 		/// </summary>
-		private void dqw(object sender, CamChangedEventArgs e)
+		private void sP_Dessin1_CamChanged(object sender, CamChangedEventArgs e)
 		{
 			if (e.SelectedPart.ID > 0 && base.Form.sP_Dessin1.PartViewRow.IsTemplatePart())
 			{
@@ -331,7 +331,7 @@ namespace Jalvavel.Forms.Plm
 		/// A change in a virtual filter needs a full reload through dla. Otherwise only the filter
 		/// string is reapplied on the existing data through dqx.
 		/// </summary>
-		private void dqy(object sender, EventArgs e)
+		private void OnApplyFilterChanged(object sender, EventArgs e)
 		{
 			bool flag = false;
 			if (base.Form.dgvContract.btnApplyFilter.Checked && contractTable != null && contractTable.VirtualFilter != base.Form.dgvContract.btnApplyFilter.VirtualFilter.SqlValue)
@@ -384,7 +384,7 @@ namespace Jalvavel.Forms.Plm
 		/// The phase filter string is always reapplied. The phase project data is only reloaded
 		/// through dqe when its virtual filter differs from the one on the grid.
 		/// </summary>
-		private void drb(object sender, EventArgs e)
+		private void PhaseProjectApplyFilter_PopupClose(object sender, EventArgs e)
 		{
 			if (projectLookupTable != null)
 			{

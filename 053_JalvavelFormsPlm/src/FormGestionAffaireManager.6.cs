@@ -47,13 +47,13 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnPhaseLevelDown.Click += new EventHandler(this.OnTabCommand1Click);
 			base.Form.btnPhaseLevelUp.Click += new EventHandler(this.OnTabCommand2Click);
 			base.Form.btnDessin.Click += new EventHandler(this.bar1Item1OpenDessin);
-			base.Form.btnShowArbre.Click += new EventHandler(this.dcg);
-			// btnShowSelection listens to CheckedChanged here and to Click further down with dch.
+			base.Form.btnShowArbre.Click += new EventHandler(this.btnShowArbre_Click);
+			// btnShowSelection listens to CheckedChanged here and to Click further down with btnShowSelection_Click.
 			// A single user click can raise both events, so neither handler may undo the work of
 			// the other.
 			base.Form.btnShowSelection.CheckedChanged += new EventHandler(this.dsa);
-            base.Form.btnProjectGoToContract.Click += new EventHandler(this.daz);
-			base.Form.btnProjectTransmittals.Click += new EventHandler(this.dax);
+            base.Form.btnProjectGoToContract.Click += new EventHandler(this.btnProjectGoToContract_Click);
+			base.Form.btnProjectTransmittals.Click += new EventHandler(this.btnProjectTransmittals_Click);
 			// The four probing-assign buttons share one handler, as do most
 			// "Project/Drawing/Assembly/Part" action families below. Such a handler gets no other
 			// hint of the level it was called from, so it must work out the level from its sender
@@ -76,15 +76,15 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnAssemblyWelding.Click += new EventHandler(this.czs);
 			base.Form.btnAdditionalsInformations.CheckedChanged += new EventHandler(this.btnAdditionalsInformations_CheckedChanged);
 			base.Form.btnAdditionalsInformations.Click += new EventHandler(this.bar1Item1AdditionalInformations);
-			base.Form.btnProjectAnalysis.Click += new EventHandler(this.czi);
-			base.Form.btnContractAnalysis.Click += new EventHandler(this.czi);
-			base.Form.btnDrawingAnalysis.Click += new EventHandler(this.czi);
-			base.Form.btnAssemblyAnalysis.Click += new EventHandler(this.czi);
-			base.Form.btnPartAnalysis.Click += new EventHandler(this.czi);
-			base.Form.btnPhaseProjectAnalysis.Click += new EventHandler(this.czi);
-			base.Form.btnPhaseContractAnalysis.Click += new EventHandler(this.czi);
-			base.Form.btnPhasePhaseAnalysis.Click += new EventHandler(this.czi);
-			base.Form.btnPhaseJobAnalysis.Click += new EventHandler(this.czi);
+			base.Form.btnProjectAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
+			base.Form.btnContractAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
+			base.Form.btnDrawingAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
+			base.Form.btnAssemblyAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
+			base.Form.btnPartAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
+			base.Form.btnPhaseProjectAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
+			base.Form.btnPhaseContractAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
+			base.Form.btnPhasePhaseAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
+			base.Form.btnPhaseJobAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
 			base.Form.btnProjectSubcontracting.Click += new EventHandler(this.btnSubcontracting_Click);
 			base.Form.btnProjectShipping.Click += new EventHandler(this.czk);
 			base.Form.ProjectManagerStateFilterSelector.ValueChanged += new EventHandler(this.ProjectManagerStateFilterSelector_SelectedIndexChanged);
@@ -99,14 +99,14 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnDrawingAffectToolingsByShortcode.Click += new EventHandler(this.OnAffectToolingsByShortCodeClick);
 			base.Form.btnAssemblyAffectToolingsByShortcode.Click += new EventHandler(this.OnAffectToolingsByShortCodeClick);
 			base.Form.btnPartAffectToolingsByShortcode.Click += new EventHandler(this.OnAffectToolingsByShortCodeClick);
-			base.Form.btnProject3DCuttingAdd.Click += new EventHandler(this.dcf);
-			base.Form.btnProject3DCuttingRemove.Click += new EventHandler(this.dce);
-			base.Form.btnDrawing3DCuttingAdd.Click += new EventHandler(this.dcf);
-			base.Form.btnDrawing3DCuttingRemove.Click += new EventHandler(this.dce);
-			base.Form.btnAssembly3DCuttingAdd.Click += new EventHandler(this.dcf);
-			base.Form.btnAssembly3DCuttingRemove.Click += new EventHandler(this.dce);
-			base.Form.btnPart3DCuttingAdd.Click += new EventHandler(this.dcf);
-			base.Form.btnPart3DCuttingRemove.Click += new EventHandler(this.dce);
+			base.Form.btnProject3DCuttingAdd.Click += new EventHandler(this.btn3DCuttingAdd_Click);
+			base.Form.btnProject3DCuttingRemove.Click += new EventHandler(this.btn3DCuttingRemove_Click);
+			base.Form.btnDrawing3DCuttingAdd.Click += new EventHandler(this.btn3DCuttingAdd_Click);
+			base.Form.btnDrawing3DCuttingRemove.Click += new EventHandler(this.btn3DCuttingRemove_Click);
+			base.Form.btnAssembly3DCuttingAdd.Click += new EventHandler(this.btn3DCuttingAdd_Click);
+			base.Form.btnAssembly3DCuttingRemove.Click += new EventHandler(this.btn3DCuttingRemove_Click);
+			base.Form.btnPart3DCuttingAdd.Click += new EventHandler(this.btn3DCuttingAdd_Click);
+			base.Form.btnPart3DCuttingRemove.Click += new EventHandler(this.btn3DCuttingRemove_Click);
 			base.Form.btnScheduling.CheckedChanged += new EventHandler(this.btnDisplaySchedulingPeriod_CheckedChanged);
 			// All rotate and flip buttons share cxt (Rotate90/180/270, FlipX/Y/Z, ReverseAngle).
 			// The transform chosen depends entirely on which sender raised the event.
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnAssemblyRefresh3D.Click += new EventHandler(this.RefreshAssembly3D_Click);
 			base.Form.btnAssemblyDeleteInput.Click += new EventHandler(this.DeleteInput_Click);
 			base.Form.btnAssemblyPRS.Click += new EventHandler(this.WeldedBeamClick);
-			base.Form.btnDrawingTeklaSelect.Click += new EventHandler(this.dbe);
+			base.Form.btnDrawingTeklaSelect.Click += new EventHandler(this.btnDrawingTeklaSelect_Click);
 			base.Form.btnDrawingTeklaFilter.Click += new EventHandler(this.OnFilterPartsClick);
 			base.Form.btnDrawingRefresh3D.Click += new EventHandler(this.RefreshDrawing3D_Click);
 			base.Form.btnDrawingRunAnalysis.Click += new EventHandler(this.ContourAnalysis_Click);
@@ -257,8 +257,8 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnDrawingConvertLeadcutsToMacros.Click += new EventHandler(this.ContourAnalysisRepairClick);
 			base.Form.btnDrawingRemoveAnalysis.Click += new EventHandler(this.ContourAnalysisSimplifyClick);
 			base.Form.btnDrawingDeleteInput.Click += new EventHandler(this.DeleteInput_Click);
-			base.Form.btnProjectTeklaSelect.Click += new EventHandler(this.dba);
-			base.Form.btnProjectTeklaFilter.Click += new EventHandler(this.dbc);
+			base.Form.btnProjectTeklaSelect.Click += new EventHandler(this.btnProjectTeklaSelect_Click);
+			base.Form.btnProjectTeklaFilter.Click += new EventHandler(this.btnProjectTeklaFilter_Click);
 			base.Form.btnProjectRefresh3D.Click += new EventHandler(this.RefreshProject3D_Click);
 			base.Form.btnProjectRunAnalysis.Click += new EventHandler(this.ContourAnalysis_Click);
 			base.Form.btnProjectConvertMacrosToLeadcuts.Click += new EventHandler(this.ContourAnalysisAnalyseClick);
@@ -269,15 +269,15 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnProjectProcessTooling.Click += new EventHandler(this.event_editTooling);
 			base.Form.btnDrawingProcessTooling.Click += new EventHandler(this.event_editTooling);
 			base.Form.btnAssemblyProcessTooling.Click += new EventHandler(this.event_editTooling);
-			base.Form.btnShowSelection.Click += new EventHandler(this.dch);
-			base.Form.btnShowPreview.Click += new EventHandler(this.dci);
+			base.Form.btnShowSelection.Click += new EventHandler(this.btnShowSelection_Click);
+			base.Form.btnShowPreview.Click += new EventHandler(this.btnShowPreview_Click);
 			base.Form.btnEdition.Click += new EventHandler(this.BtnEditionClick);
-			base.Form.btnPreviewAssembliesPartialView.Click += new EventHandler(this.dcj);
-			base.Form.btnPreviewAssembliesModelOriented.Click += new EventHandler(this.dck);
-			base.Form.btnPreviewAssembliesShowWelds.Click += new EventHandler(this.dcl);
-			base.Form.btnPreviewPartsPartialView.Click += new EventHandler(this.dcm);
-			base.Form.btnPreviewPartsShowDeformed.Click += new EventHandler(this.dcn);
-			base.Form.btnPreviewPartsShowMachined.Click += new EventHandler(this.dco);
+			base.Form.btnPreviewAssembliesPartialView.Click += new EventHandler(this.btnPreviewAssembliesPartialView_Click);
+			base.Form.btnPreviewAssembliesModelOriented.Click += new EventHandler(this.btnPreviewAssembliesModelOriented_Click);
+			base.Form.btnPreviewAssembliesShowWelds.Click += new EventHandler(this.btnPreviewAssembliesShowWelds_Click);
+			base.Form.btnPreviewPartsPartialView.Click += new EventHandler(this.btnPreviewPartsPartialView_Click);
+			base.Form.btnPreviewPartsShowDeformed.Click += new EventHandler(this.btnPreviewPartsShowDeformed_Click);
+			base.Form.btnPreviewPartsShowMachined.Click += new EventHandler(this.btnPreviewPartsShowMachined_Click);
 			// btnNestingQuantity, btnArcdProjects and btnShowPhases each have separate
 			// CheckedChanged and Click handlers. Both can fire for the same user action.
 			base.Form.btnNestingQuantity.CheckedChanged += new EventHandler(this.dsb);
@@ -310,45 +310,45 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnProjectAddErectionMark.Click += new EventHandler(this.AddErectionMarksClick);
 			base.Form.btnProjectDeleteErectionMark.Click += new EventHandler(this.RemoveErectionMarksClick);
 			base.Form.btnPartSynch.Click += new EventHandler(this.PartSynchClick);
-			base.Form.btnTransmittalBuilder.Click += new EventHandler(this.daw);
-			// Every grid shares the dfi DragEnter handler and the dhw Enter-key handler. The five
-			// main grids also share dhv for new rows, dje for double-click, dhu for drag start,
+			base.Form.btnTransmittalBuilder.Click += new EventHandler(this.btnTransmittalBuilder_Click);
+			// Every grid shares the dfi DragEnter handler and the OnGridKeyPressEnter Enter-key handler. The five
+			// main grids also share OnGridClickBtnNew for new rows, dje for double-click, OnGridDragStart for drag start,
 			// and dkz/dky for drop and drag-over. Deletion, row-change and row-added handlers are
 			// separate for each grid.
 			base.Form.dgvContract.DragEnter += new DragEventHandler(this.ContractElements_DragEnter);
-			base.Form.dgvContract.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.dhy);
-			base.Form.dgvContract.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.dhw);
-			base.Form.dgvContract.ClickBtnNew += new BtnNewClickEventHandler(this.dhv);
-			base.Form.dgvContract.ClickBtnNewInDataBase += new BtnNewInDataBaseClickEventHandler(this.dhx);
-			base.Form.dgvContract.CurrentRowChanged += new EventHandler(this.dic);
+			base.Form.dgvContract.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.dgvContract_UserDeletingRow);
+			base.Form.dgvContract.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.OnGridKeyPressEnter);
+			base.Form.dgvContract.ClickBtnNew += new BtnNewClickEventHandler(this.OnGridClickBtnNew);
+			base.Form.dgvContract.ClickBtnNewInDataBase += new BtnNewInDataBaseClickEventHandler(this.dgvContract_ClickBtnNewInDataBase);
+			base.Form.dgvContract.CurrentRowChanged += new EventHandler(this.dgvContract_CurrentRowChanged);
 			base.Form.dgvContract.CellDoubleClick += new DataGridViewCellEventHandler(this.GridOnCellDoubleClick);
-			base.Form.dgvContract.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dhz);
+			base.Form.dgvContract.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dgvContract_RowsAdded);
 			base.Form.dgvContract.DragDrop += new DragEventHandler(this.IgnoreDrop);
 			base.Form.dgvContract.DragOver += new DragEventHandler(this.RejectDrag);
-			base.Form.dgvContract.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.dhu);
-			base.Form.dgvContract.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.dia);
-			base.Form.dgvContract.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.dib);
+			base.Form.dgvContract.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.OnGridDragStart);
+			base.Form.dgvContract.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.dgvContract_EndRowsRemoved);
+			base.Form.dgvContract.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.dgvContract_DataGridViewClic);
 			base.Form.dgvProject.DragEnter += new DragEventHandler(this.ContractElements_DragEnter);
-			base.Form.dgvProject.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.die);
-			base.Form.dgvProject.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.dhw);
-			base.Form.dgvProject.ClickBtnNew += new BtnNewClickEventHandler(this.dhv);
-			base.Form.dgvProject.ClickBtnNewInDataBase += new BtnNewInDataBaseClickEventHandler(this.did);
+			base.Form.dgvProject.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.dgvProject_UserDeletingRow);
+			base.Form.dgvProject.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.OnGridKeyPressEnter);
+			base.Form.dgvProject.ClickBtnNew += new BtnNewClickEventHandler(this.OnGridClickBtnNew);
+			base.Form.dgvProject.ClickBtnNewInDataBase += new BtnNewInDataBaseClickEventHandler(this.dgvProject_ClickBtnNewInDataBase);
 			base.Form.dgvProject.CurrentRowChanged += new EventHandler(this.dgvProject_RowEnter);
 			base.Form.dgvProject.CellDoubleClick += new DataGridViewCellEventHandler(this.GridOnCellDoubleClick);
-			base.Form.dgvProject.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dif);
+			base.Form.dgvProject.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dgvProject_RowsAdded);
 			base.Form.dgvProject.DragDrop += new DragEventHandler(this.IgnoreDrop);
 			base.Form.dgvProject.DragOver += new DragEventHandler(this.RejectDrag);
-			base.Form.dgvProject.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.dhu);
-			base.Form.dgvProject.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.dig);
-			base.Form.dgvProject.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.dih);
-			// GridKeyDown is wired to the same cwk handler on the project, drawing, assembly and
+			base.Form.dgvProject.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.OnGridDragStart);
+			base.Form.dgvProject.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.dgvProject_EndRowsRemoved);
+			base.Form.dgvProject.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.dgvProject_DataGridViewClic);
+			// GridKeyDown is wired to the same OnGridKeyDown handler on the project, drawing, assembly and
 			// part grids.
 			base.Form.dgvProject.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.dgvProject_CellFormatting);
-			base.Form.dgvProject.GridKeyDown += new KeyEventHandler(this.cwk);
+			base.Form.dgvProject.GridKeyDown += new KeyEventHandler(this.OnGridKeyDown);
 			base.Form.dgvDrawing.DragEnter += new DragEventHandler(this.ContractElements_DragEnter);
 			base.Form.dgvDrawing.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.dgvDrawing_UserDeletingRow);
-			base.Form.dgvDrawing.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.dhw);
-			base.Form.dgvDrawing.ClickBtnNew += new BtnNewClickEventHandler(this.dhv);
+			base.Form.dgvDrawing.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.OnGridKeyPressEnter);
+			base.Form.dgvDrawing.ClickBtnNew += new BtnNewClickEventHandler(this.OnGridClickBtnNew);
 			base.Form.dgvDrawing.ClickBtnNewInDataBase += new BtnNewInDataBaseClickEventHandler(this.dgvDrawing_EditGridChanged);
 			// dik is subscribed to CellFormatting here and again below. Each subscription is a
 			// separate invocation, so dik runs twice per formatted cell of dgvDrawing.
@@ -358,15 +358,15 @@ namespace Jalvavel.Forms.Plm
 			base.Form.dgvDrawing.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dgvAssembly_UserAddedRow);
 			base.Form.dgvDrawing.DragDrop += new DragEventHandler(this.IgnoreDrop);
 			base.Form.dgvDrawing.DragOver += new DragEventHandler(this.RejectDrag);
-			base.Form.dgvDrawing.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.dhu);
+			base.Form.dgvDrawing.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.OnGridDragStart);
 			base.Form.dgvDrawing.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.dgvAssembly_UserDeletedRow);
 			base.Form.dgvDrawing.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.dgvAssembly_ClearFilterClick);
 			base.Form.dgvDrawing.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.dgvDrawing_CellFormatting);
-			base.Form.dgvDrawing.GridKeyDown += new KeyEventHandler(this.cwk);
+			base.Form.dgvDrawing.GridKeyDown += new KeyEventHandler(this.OnGridKeyDown);
 			base.Form.dgvAssembly.DragEnter += new DragEventHandler(this.ContractElements_DragEnter);
 			base.Form.dgvAssembly.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.AssemblyOnRowValidating);
-			base.Form.dgvAssembly.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.dhw);
-			base.Form.dgvAssembly.ClickBtnNew += new BtnNewClickEventHandler(this.dhv);
+			base.Form.dgvAssembly.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.OnGridKeyPressEnter);
+			base.Form.dgvAssembly.ClickBtnNew += new BtnNewClickEventHandler(this.OnGridClickBtnNew);
 			base.Form.dgvAssembly.ClickBtnNewInDataBase += new BtnNewInDataBaseClickEventHandler(this.dgvAssembly_EditGridChanged);
 			base.Form.dgvAssembly.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.AssemblyOnCellFormatting);
 			// Only the assembly, part and product grids handle NewRowReadOnlyCellState,
@@ -380,34 +380,34 @@ namespace Jalvavel.Forms.Plm
 			base.Form.dgvAssembly.RowsAdded += new DataGridViewRowsAddedEventHandler(this.AssemblyOnRowsUserAdded);
 			base.Form.dgvAssembly.DragDrop += new DragEventHandler(this.IgnoreDrop);
 			base.Form.dgvAssembly.DragOver += new DragEventHandler(this.RejectDrag);
-			base.Form.dgvAssembly.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.dhu);
+			base.Form.dgvAssembly.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.OnGridDragStart);
 			base.Form.dgvAssembly.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.AssemblyOnRowsUserDeleted);
 			base.Form.dgvAssembly.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.HandleGridClic);
 			// ProcessEnded is handled only on the assembly and part grids.
-			base.Form.dgvAssembly.ProcessEnded += new EventHandler(this.ddu);
-			base.Form.dgvAssembly.GridKeyDown += new KeyEventHandler(this.cwk);
+			base.Form.dgvAssembly.ProcessEnded += new EventHandler(this.dgvAssembly_ProcessEnded);
+			base.Form.dgvAssembly.GridKeyDown += new KeyEventHandler(this.OnGridKeyDown);
 			base.Form.dgvPart.DragEnter += new DragEventHandler(this.ContractElements_DragEnter);
-			base.Form.dgvPart.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.djm);
-			base.Form.dgvPart.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.dhw);
-			base.Form.dgvPart.ClickBtnNew += new BtnNewClickEventHandler(this.dhv);
+			base.Form.dgvPart.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.dgvPart_UserDeletingRow);
+			base.Form.dgvPart.DataGridViewKeyPressEnter += new DataGridViewKeyPressEnterEventHandler(this.OnGridKeyPressEnter);
+			base.Form.dgvPart.ClickBtnNew += new BtnNewClickEventHandler(this.OnGridClickBtnNew);
 			base.Form.dgvPart.ClickBtnNewInDataBase += new BtnNewInDataBaseClickEventHandler(this.PartOnRowLeave);
 			base.Form.dgvPart.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.PartOnCellFormatting);
-			base.Form.dgvPart.NewRowReadOnlyCellState += new NewRowReadOnlyCellStateEventHandler(this.djr);
-			base.Form.dgvPart.CurrentRowChanged += new EventHandler(this.djv);
+			base.Form.dgvPart.NewRowReadOnlyCellState += new NewRowReadOnlyCellStateEventHandler(this.dgvPart_NewRowReadOnlyCellState);
+			base.Form.dgvPart.CurrentRowChanged += new EventHandler(this.dgvPart_CurrentRowChanged);
 			base.Form.dgvPart.CellDoubleClick += new DataGridViewCellEventHandler(this.GridOnCellDoubleClick);
-			base.Form.dgvPart.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.djk);
+			base.Form.dgvPart.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.dgvPart_CellBeginEdit);
 			base.Form.dgvPart.CellEndEdit += new DataGridViewCellEventHandler(this.HandlePartResultCellClick);
-			base.Form.dgvPart.RowsAdded += new DataGridViewRowsAddedEventHandler(this.djo);
+			base.Form.dgvPart.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dgvPart_RowsAdded);
 			base.Form.dgvPart.DragDrop += new DragEventHandler(this.IgnoreDrop);
 			base.Form.dgvPart.DragOver += new DragEventHandler(this.RejectDrag);
-			base.Form.dgvPart.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.dhu);
-			base.Form.dgvPart.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.djq);
-			base.Form.dgvPart.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.djt);
-			base.Form.dgvPart.ProcessEnded += new EventHandler(this.dds);
-			// dju runs before the part grid shows its super tooltip, so it can still change or
+			base.Form.dgvPart.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.OnGridDragStart);
+			base.Form.dgvPart.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.OnPartGridsEndRowsRemoved);
+			base.Form.dgvPart.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.dgvPart_DataGridViewClic);
+			base.Form.dgvPart.ProcessEnded += new EventHandler(this.dgvPart_ProcessEnded);
+			// dgvPart_BeforeSuperTooltipShow runs before the part grid shows its super tooltip, so it can still change or
 			// suppress that tooltip.
-			base.Form.dgvPart.BeforeSuperTooltipShow += new BeforeSuperTooltipShowEventHandler(this.dju);
-			base.Form.dgvPart.GridKeyDown += new KeyEventHandler(this.cwk);
+			base.Form.dgvPart.BeforeSuperTooltipShow += new BeforeSuperTooltipShowEventHandler(this.dgvPart_BeforeSuperTooltipShow);
+			base.Form.dgvPart.GridKeyDown += new KeyEventHandler(this.OnGridKeyDown);
 			// The phase grids have their own handler for each event, except drag start, which all
 			// of them share through dov. Only dgvPhaseJobDet accepts drops, through dpz and dpy.
 			// The other phase grids handle DragEnter but not DragDrop, so a drop on them does
@@ -460,31 +460,31 @@ namespace Jalvavel.Forms.Plm
 			base.Form.dgvPhaseJobDet.DragOver += new DragEventHandler(this.dgvPhaseJobDet_DragOver);
 			base.Form.dgvPhaseJobDet.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.PhaseGrid_StartDrag);
 			base.Form.dgvPhaseJobDet.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.dgvPhaseJobDet_EndRemoved);
-			// dgvProduct can start a drag through dhu, but it has no DragEnter or DragDrop
+			// dgvProduct can start a drag through OnGridDragStart, but it has no DragEnter or DragDrop
 			// handler, so it serves only as a drag source.
-			base.Form.dgvProduct.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.djn);
-			base.Form.dgvProduct.ClickBtnNew += new BtnNewClickEventHandler(this.dhv);
+			base.Form.dgvProduct.UserDeletingRow += new DataGridViewRowCancelEventHandler(this.dgvProduct_UserDeletingRow);
+			base.Form.dgvProduct.ClickBtnNew += new BtnNewClickEventHandler(this.OnGridClickBtnNew);
 			base.Form.dgvProduct.ClickBtnNewInDataBase += new BtnNewInDataBaseClickEventHandler(this.ProductOnRowLeave);
 			base.Form.dgvProduct.CellFormatting += new NormeLinGridViewCellFormattingEventHandler(this.ProductOnCellFormatting);
-			base.Form.dgvProduct.NewRowReadOnlyCellState += new NewRowReadOnlyCellStateEventHandler(this.djs);
+			base.Form.dgvProduct.NewRowReadOnlyCellState += new NewRowReadOnlyCellStateEventHandler(this.dgvProduct_NewRowReadOnlyCellState);
 			base.Form.dgvProduct.CurrentRowChanged += new EventHandler(this.dgvProduct_SelectionChanged);
 			base.Form.dgvProduct.CellDoubleClick += new DataGridViewCellEventHandler(this.ProductOnCellDoubleClick);
-			base.Form.dgvProduct.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.djl);
+			base.Form.dgvProduct.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.dgvProduct_CellBeginEdit);
 			base.Form.dgvProduct.CellEndEdit += new DataGridViewCellEventHandler(this.HandleProductResultCellDoubleClick);
-			base.Form.dgvProduct.RowsAdded += new DataGridViewRowsAddedEventHandler(this.djp);
-			base.Form.dgvProduct.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.dhu);
-			// djq handles EndRowsRemoved for both dgvProduct and dgvPart, above, so it must cope
+			base.Form.dgvProduct.RowsAdded += new DataGridViewRowsAddedEventHandler(this.dgvProduct_RowsAdded);
+			base.Form.dgvProduct.DataGridViewDragStart += new DataGridViewDragStartEventHandler(this.OnGridDragStart);
+			// OnPartGridsEndRowsRemoved handles EndRowsRemoved for both dgvProduct and dgvPart, above, so it must cope
 			// with either grid as its sender.
-			base.Form.dgvProduct.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.djq);
-			// ddt handles both a click and SelectionChanged on the product grid, so it can run
+			base.Form.dgvProduct.EndRowsRemoved += new NormeLinGridViewEndRemovedEventHandler(this.OnPartGridsEndRowsRemoved);
+			// OnProductSelectionChanged handles both a click and SelectionChanged on the product grid, so it can run
 			// more than once for a single user action.
-			base.Form.dgvProduct.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.ddt);
-			base.Form.dgvProduct.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.ddt);
+			base.Form.dgvProduct.DataGridViewClic += new NormeLinGridViewClicEventHandler(this.OnProductSelectionChanged);
+			base.Form.dgvProduct.SelectionChanged += new DataGridViewSelectionChangedEventHandler(this.OnProductSelectionChanged);
 			// DoWork runs on a thread-pool thread, so these handlers must not touch form controls.
 			// RunWorkerCompleted is raised on the UI thread when the worker was started from it,
 			// which is where grid updates belong. Each grid level has its own worker pair.
 			base.Form.bgwLoadPart.DoWork += new DoWorkEventHandler(this.pmmPartAssembliesGridProgress_DoWork);
-			base.Form.bgwLoadPart.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.dlp);
+			base.Form.bgwLoadPart.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bgwLoadPart_RunWorkerCompleted);
 			base.Form.bgwLoadAssembly.DoWork += new DoWorkEventHandler(this.pmmAssemblyGridProgress_DoWork);
 			base.Form.bgwLoadAssembly.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.pmmAssemblyGridProgress_RunWorkerCompleted);
 			base.Form.bgwLoadDrawing.DoWork += new DoWorkEventHandler(this.pmmDrawingGridProgress_DoWork);
@@ -502,7 +502,7 @@ namespace Jalvavel.Forms.Plm
 			base.Form.bgwLoadPhaseJob.DoWork += new DoWorkEventHandler(this.OnBgwLoadPhaseJobDoWork);
 			base.Form.bgwLoadPhaseJob.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.OnBgwLoadPhaseJobRunWorkerCompleted);
 			base.Form.bgwLoadPhaseJobDet.DoWork += new DoWorkEventHandler(this.OnBgwLoadPhaseJobDetDoWork);
-			base.Form.bgwLoadPhaseJobDet.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.dqp);
+			base.Form.bgwLoadPhaseJobDet.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.bgwLoadPhaseJobDet_RunWorkerCompleted);
 			// The project and drawing context menus also handle PopupClose. The other menus handle
 			// only PopupOpen.
 			base.Form.cmBtnContract.PopupOpen += new DotNetBarPopupEventHandler(this.OnContractMenuPopupOpen);
@@ -518,7 +518,7 @@ namespace Jalvavel.Forms.Plm
 			base.Form.cmBtnPhasePhase.PopupOpen += new DotNetBarPopupEventHandler(this.btnEditerPhasePhase_BeforePopupOpen);
 			base.Form.cmBtnPhaseJob.PopupOpen += new DotNetBarPopupEventHandler(this.btnEditerPhaseJob_BeforePopupOpen);
 			base.Form.cmBtnPhaseJobDet.PopupOpen += new DotNetBarPopupEventHandler(this.btnEditerPhaseJobDet_BeforePopupOpen);
-			base.Form.sP_Dessin1.CamChanged += new SP_Dessin.CamChangedEventHandler(this.dqw);
+			base.Form.sP_Dessin1.CamChanged += new SP_Dessin.CamChangedEventHandler(this.sP_Dessin1_CamChanged);
 			base.Form.btnPartAddMark.Click += new EventHandler(this.Button_Auto_Mark_Click);
 			base.Form.btnShortenProject.Click += new EventHandler(this.btnModeShortenLength_Click);
 			// The ventilation-error buttons load their data through LoadData, with a separate

@@ -112,20 +112,20 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnPhaseLevelUp).Click -= new EventHandler(OnTabCommand2Click);
             ((BaseItem)base.Form.btnDessin).Click -= new EventHandler(bar1Item1OpenDessin);
 
-            ((BaseItem)base.Form.btnShowArbre).Click -= new EventHandler(dcg);
+            ((BaseItem)base.Form.btnShowArbre).Click -= new EventHandler(btnShowArbre_Click);
             // CheckedChanged and Click are separate events on the same button. Each one was
             // attached on its own, so each must be removed on its own; removing Click leaves
             // CheckedChanged still calling this manager.
             base.Form.btnShowSelection.CheckedChanged -= new EventHandler(dsa);
-            ((BaseItem)base.Form.btnShowSelection).Click -= new EventHandler(dch);
-            ((BaseItem)base.Form.btnShowPreview).Click -= new EventHandler(dci);
+            ((BaseItem)base.Form.btnShowSelection).Click -= new EventHandler(btnShowSelection_Click);
+            ((BaseItem)base.Form.btnShowPreview).Click -= new EventHandler(btnShowPreview_Click);
             ((BaseItem)base.Form.btnEdition).Click -= new EventHandler(BtnEditionClick);
-            ((BaseItem)base.Form.btnPreviewAssembliesPartialView).Click -= new EventHandler(dcj);
-            ((BaseItem)base.Form.btnPreviewAssembliesModelOriented).Click -= new EventHandler(dck);
-            ((BaseItem)base.Form.btnPreviewAssembliesShowWelds).Click -= new EventHandler(dcl);
-            ((BaseItem)base.Form.btnPreviewPartsPartialView).Click -= new EventHandler(dcm);
-            ((BaseItem)base.Form.btnPreviewPartsShowDeformed).Click -= new EventHandler(dcn);
-            ((BaseItem)base.Form.btnPreviewPartsShowMachined).Click -= new EventHandler(dco);
+            ((BaseItem)base.Form.btnPreviewAssembliesPartialView).Click -= new EventHandler(btnPreviewAssembliesPartialView_Click);
+            ((BaseItem)base.Form.btnPreviewAssembliesModelOriented).Click -= new EventHandler(btnPreviewAssembliesModelOriented_Click);
+            ((BaseItem)base.Form.btnPreviewAssembliesShowWelds).Click -= new EventHandler(btnPreviewAssembliesShowWelds_Click);
+            ((BaseItem)base.Form.btnPreviewPartsPartialView).Click -= new EventHandler(btnPreviewPartsPartialView_Click);
+            ((BaseItem)base.Form.btnPreviewPartsShowDeformed).Click -= new EventHandler(btnPreviewPartsShowDeformed_Click);
+            ((BaseItem)base.Form.btnPreviewPartsShowMachined).Click -= new EventHandler(btnPreviewPartsShowMachined_Click);
             ((BaseItem)base.Form.btnNestingQuantity).Click -= new EventHandler(BtnNestingQuantityClick);
             // Like the selection button, the nesting quantity button has both a Click handler and
             // a CheckedChanged handler to detach.
@@ -243,10 +243,10 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnPartTeklaFilter).Click -= new EventHandler(FilterPartsInTekla_Click);
             ((BaseItem)base.Form.btnAssemblyTeklaSelect).Click -= new EventHandler(OnFilterAndSelectAssembliesClick);
             ((BaseItem)base.Form.btnAssemblyTeklaFilter).Click -= new EventHandler(OnFilterAssembliesClick);
-            ((BaseItem)base.Form.btnDrawingTeklaSelect).Click -= new EventHandler(dbe);
+            ((BaseItem)base.Form.btnDrawingTeklaSelect).Click -= new EventHandler(btnDrawingTeklaSelect_Click);
             ((BaseItem)base.Form.btnDrawingTeklaFilter).Click -= new EventHandler(OnFilterPartsClick);
-            ((BaseItem)base.Form.btnProjectTeklaSelect).Click -= new EventHandler(dba);
-            ((BaseItem)base.Form.btnProjectTeklaFilter).Click -= new EventHandler(dbc);
+            ((BaseItem)base.Form.btnProjectTeklaSelect).Click -= new EventHandler(btnProjectTeklaSelect_Click);
+            ((BaseItem)base.Form.btnProjectTeklaFilter).Click -= new EventHandler(btnProjectTeklaFilter_Click);
             ((BaseItem)base.Form.btnPartRefresh3D).Click -= new EventHandler(RefreshPart3D_Click);
             ((BaseItem)base.Form.btnAssemblyRefresh3D).Click -= new EventHandler(RefreshAssembly3D_Click);
             ((BaseItem)base.Form.btnDrawingRefresh3D).Click -= new EventHandler(RefreshDrawing3D_Click);
@@ -322,9 +322,9 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnProjectAddErectionMark).Click -= new EventHandler(AddErectionMarksClick);
             ((BaseItem)base.Form.btnProjectDeleteErectionMark).Click -= new EventHandler(RemoveErectionMarksClick);
             ((BaseItem)base.Form.btnPartSynch).Click -= new EventHandler(PartSynchClick);
-            ((BaseItem)base.Form.btnTransmittalBuilder).Click -= new EventHandler(daw);
-            ((BaseItem)base.Form.btnProjectGoToContract).Click -= new EventHandler(daz);
-            ((BaseItem)base.Form.btnProjectTransmittals).Click -= new EventHandler(dax);
+            ((BaseItem)base.Form.btnTransmittalBuilder).Click -= new EventHandler(btnTransmittalBuilder_Click);
+            ((BaseItem)base.Form.btnProjectGoToContract).Click -= new EventHandler(btnProjectGoToContract_Click);
+            ((BaseItem)base.Form.btnProjectTransmittals).Click -= new EventHandler(btnProjectTransmittals_Click);
             ((BaseItem)base.Form.btnProjectProbingAssign).Click -= new EventHandler(Button_Probing_Assign_Click);
             ((BaseItem)base.Form.btnPartConvertToVariableChamfers).Click -= new EventHandler(Button_Variable_Bevel_Offset_Part_Click);
             ((BaseItem)base.Form.btnDrawingProbingAssign).Click -= new EventHandler(Button_Probing_Assign_Click);
@@ -344,15 +344,15 @@ namespace Jalvavel.Forms.Plm
             // attached.
             base.Form.btnAdditionalsInformations.CheckedChanged -= new EventHandler(btnAdditionalsInformations_CheckedChanged);
             ((BaseItem)base.Form.btnAdditionalsInformations).Click -= new EventHandler(bar1Item1AdditionalInformations);
-            ((BaseItem)base.Form.btnProjectAnalysis).Click -= new EventHandler(czi);
-            ((BaseItem)base.Form.btnContractAnalysis).Click -= new EventHandler(czi);
-            ((BaseItem)base.Form.btnDrawingAnalysis).Click -= new EventHandler(czi);
-            ((BaseItem)base.Form.btnAssemblyAnalysis).Click -= new EventHandler(czi);
-            ((BaseItem)base.Form.btnPartAnalysis).Click -= new EventHandler(czi);
-            ((BaseItem)base.Form.btnPhaseProjectAnalysis).Click -= new EventHandler(czi);
-            ((BaseItem)base.Form.btnPhaseContractAnalysis).Click -= new EventHandler(czi);
-            ((BaseItem)base.Form.btnPhasePhaseAnalysis).Click -= new EventHandler(czi);
-            ((BaseItem)base.Form.btnPhaseJobAnalysis).Click -= new EventHandler(czi);
+            ((BaseItem)base.Form.btnProjectAnalysis).Click -= new EventHandler(btnAnalysis_Click);
+            ((BaseItem)base.Form.btnContractAnalysis).Click -= new EventHandler(btnAnalysis_Click);
+            ((BaseItem)base.Form.btnDrawingAnalysis).Click -= new EventHandler(btnAnalysis_Click);
+            ((BaseItem)base.Form.btnAssemblyAnalysis).Click -= new EventHandler(btnAnalysis_Click);
+            ((BaseItem)base.Form.btnPartAnalysis).Click -= new EventHandler(btnAnalysis_Click);
+            ((BaseItem)base.Form.btnPhaseProjectAnalysis).Click -= new EventHandler(btnAnalysis_Click);
+            ((BaseItem)base.Form.btnPhaseContractAnalysis).Click -= new EventHandler(btnAnalysis_Click);
+            ((BaseItem)base.Form.btnPhasePhaseAnalysis).Click -= new EventHandler(btnAnalysis_Click);
+            ((BaseItem)base.Form.btnPhaseJobAnalysis).Click -= new EventHandler(btnAnalysis_Click);
 
             ((BaseItem)base.Form.btnProjectSubcontracting).Click -= new EventHandler(btnSubcontracting_Click);
             ((BaseItem)base.Form.btnProjectShipping).Click -= new EventHandler(czk);
@@ -368,15 +368,15 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnDrawingAffectToolingsByShortcode).Click -= new EventHandler(OnAffectToolingsByShortCodeClick);
             ((BaseItem)base.Form.btnAssemblyAffectToolingsByShortcode).Click -= new EventHandler(OnAffectToolingsByShortCodeClick);
             ((BaseItem)base.Form.btnPartAffectToolingsByShortcode).Click -= new EventHandler(OnAffectToolingsByShortCodeClick);
-            ((BaseItem)base.Form.btnProject3DCuttingAdd).Click -= new EventHandler(dcf);
-            ((BaseItem)base.Form.btnProject3DCuttingRemove).Click -= new EventHandler(dce);
-            ((BaseItem)base.Form.btnDrawing3DCuttingAdd).Click -= new EventHandler(dcf);
-            ((BaseItem)base.Form.btnDrawing3DCuttingRemove).Click -= new EventHandler(dce);
-            ((BaseItem)base.Form.btnAssembly3DCuttingAdd).Click -= new EventHandler(dcf);
+            ((BaseItem)base.Form.btnProject3DCuttingAdd).Click -= new EventHandler(btn3DCuttingAdd_Click);
+            ((BaseItem)base.Form.btnProject3DCuttingRemove).Click -= new EventHandler(btn3DCuttingRemove_Click);
+            ((BaseItem)base.Form.btnDrawing3DCuttingAdd).Click -= new EventHandler(btn3DCuttingAdd_Click);
+            ((BaseItem)base.Form.btnDrawing3DCuttingRemove).Click -= new EventHandler(btn3DCuttingRemove_Click);
+            ((BaseItem)base.Form.btnAssembly3DCuttingAdd).Click -= new EventHandler(btn3DCuttingAdd_Click);
 
-            ((BaseItem)base.Form.btnAssembly3DCuttingRemove).Click -= new EventHandler(dce);
-            ((BaseItem)base.Form.btnPart3DCuttingAdd).Click -= new EventHandler(dcf);
-            ((BaseItem)base.Form.btnPart3DCuttingRemove).Click -= new EventHandler(dce);
+            ((BaseItem)base.Form.btnAssembly3DCuttingRemove).Click -= new EventHandler(btn3DCuttingRemove_Click);
+            ((BaseItem)base.Form.btnPart3DCuttingAdd).Click -= new EventHandler(btn3DCuttingAdd_Click);
+            ((BaseItem)base.Form.btnPart3DCuttingRemove).Click -= new EventHandler(btn3DCuttingRemove_Click);
             // The scheduling toggle has only CheckedChanged detached here.
             base.Form.btnScheduling.CheckedChanged -= new EventHandler(btnDisplaySchedulingPeriod_CheckedChanged);
             // The grid handlers start here. OnGridDragEnter, OnGridDragDrop, OnGridDragOver,
@@ -385,71 +385,71 @@ namespace Jalvavel.Forms.Plm
             // them, so each one is removed grid by grid.
             base.Form.dgvContract.DragEnter -= new DragEventHandler(ContractElements_DragEnter);
             // Row deletion handlers are specific to each grid.
-            base.Form.dgvContract.UserDeletingRow -= new DataGridViewRowCancelEventHandler(dhy);
+            base.Form.dgvContract.UserDeletingRow -= new DataGridViewRowCancelEventHandler(dgvContract_UserDeletingRow);
             // Shared Enter key handler.
-            base.Form.dgvContract.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(dhw);
+            base.Form.dgvContract.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(OnGridKeyPressEnter);
             // Shared handler for the new row button.
-            base.Form.dgvContract.ClickBtnNew -= new BtnNewClickEventHandler(dhv);
+            base.Form.dgvContract.ClickBtnNew -= new BtnNewClickEventHandler(OnGridClickBtnNew);
             // The "new in database" handler is specific to each grid.
-            base.Form.dgvContract.ClickBtnNewInDataBase -= new BtnNewInDataBaseClickEventHandler(dhx);
+            base.Form.dgvContract.ClickBtnNewInDataBase -= new BtnNewInDataBaseClickEventHandler(dgvContract_ClickBtnNewInDataBase);
             // Detaching CurrentRowChanged keeps row changes during teardown from triggering
             // selection work in this manager.
-            base.Form.dgvContract.CurrentRowChanged -= new EventHandler(dic);
+            base.Form.dgvContract.CurrentRowChanged -= new EventHandler(dgvContract_CurrentRowChanged);
             // Shared double click handler.
             base.Form.dgvContract.CellDoubleClick -= new DataGridViewCellEventHandler(GridOnCellDoubleClick);
             // RowsAdded handler specific to the contract grid.
-            base.Form.dgvContract.RowsAdded -= new DataGridViewRowsAddedEventHandler(dhz);
+            base.Form.dgvContract.RowsAdded -= new DataGridViewRowsAddedEventHandler(dgvContract_RowsAdded);
             // Drag and drop handlers are shared by all the grids.
             base.Form.dgvContract.DragDrop -= new DragEventHandler(IgnoreDrop);
             // Shared DragOver handler.
             base.Form.dgvContract.DragOver -= new DragEventHandler(RejectDrag);
             // Shared drag start handler.
-            base.Form.dgvContract.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(dhu);
+            base.Form.dgvContract.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(OnGridDragStart);
             // EndRowsRemoved handler specific to the contract grid.
-            base.Form.dgvContract.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(dia);
+            base.Form.dgvContract.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(dgvContract_EndRowsRemoved);
             // Click handler specific to the contract grid.
-            base.Form.dgvContract.DataGridViewClic -= new NormeLinGridViewClicEventHandler(dib);
+            base.Form.dgvContract.DataGridViewClic -= new NormeLinGridViewClicEventHandler(dgvContract_DataGridViewClic);
             // The project grid repeats the contract grid wiring and adds CellFormatting and
             // GridKeyDown.
             base.Form.dgvProject.DragEnter -= new DragEventHandler(ContractElements_DragEnter);
             // Row deletion handler for the project grid.
-            base.Form.dgvProject.UserDeletingRow -= new DataGridViewRowCancelEventHandler(die);
+            base.Form.dgvProject.UserDeletingRow -= new DataGridViewRowCancelEventHandler(dgvProject_UserDeletingRow);
 
             // Shared Enter key handler, removed from the project grid.
-            base.Form.dgvProject.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(dhw);
+            base.Form.dgvProject.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(OnGridKeyPressEnter);
             // Shared handler for the new row button on the project grid.
-            base.Form.dgvProject.ClickBtnNew -= new BtnNewClickEventHandler(dhv);
+            base.Form.dgvProject.ClickBtnNew -= new BtnNewClickEventHandler(OnGridClickBtnNew);
             // "New in database" handler for the project grid.
-            base.Form.dgvProject.ClickBtnNewInDataBase -= new BtnNewInDataBaseClickEventHandler(did);
+            base.Form.dgvProject.ClickBtnNewInDataBase -= new BtnNewInDataBaseClickEventHandler(dgvProject_ClickBtnNewInDataBase);
             // Row change handler for the project grid.
             base.Form.dgvProject.CurrentRowChanged -= new EventHandler(dgvProject_RowEnter);
             // Shared double click handler on the project grid.
             base.Form.dgvProject.CellDoubleClick -= new DataGridViewCellEventHandler(GridOnCellDoubleClick);
             // RowsAdded handler for the project grid.
-            base.Form.dgvProject.RowsAdded -= new DataGridViewRowsAddedEventHandler(dif);
+            base.Form.dgvProject.RowsAdded -= new DataGridViewRowsAddedEventHandler(dgvProject_RowsAdded);
             // Shared drag drop handler on the project grid.
             base.Form.dgvProject.DragDrop -= new DragEventHandler(IgnoreDrop);
             // Shared DragOver handler on the project grid.
             base.Form.dgvProject.DragOver -= new DragEventHandler(RejectDrag);
             // Shared drag start handler on the project grid.
-            base.Form.dgvProject.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(dhu);
+            base.Form.dgvProject.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(OnGridDragStart);
             // EndRowsRemoved handler for the project grid.
-            base.Form.dgvProject.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(dig);
+            base.Form.dgvProject.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(dgvProject_EndRowsRemoved);
             // Click handler for the project grid.
-            base.Form.dgvProject.DataGridViewClic -= new NormeLinGridViewClicEventHandler(dih);
+            base.Form.dgvProject.DataGridViewClic -= new NormeLinGridViewClicEventHandler(dgvProject_DataGridViewClic);
             // CellFormatting runs on every cell paint, so leaving it attached would keep calling
             // this manager whenever the grid repaints.
             base.Form.dgvProject.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(dgvProject_CellFormatting);
             // Shared key down handler. The contract grid has no GridKeyDown removal here.
-            base.Form.dgvProject.GridKeyDown -= new KeyEventHandler(cwk);
+            base.Form.dgvProject.GridKeyDown -= new KeyEventHandler(OnGridKeyDown);
             // The drawing grid has the same wiring as the project grid.
             base.Form.dgvDrawing.DragEnter -= new DragEventHandler(ContractElements_DragEnter);
             // Row deletion handler for the drawing grid.
             base.Form.dgvDrawing.UserDeletingRow -= new DataGridViewRowCancelEventHandler(dgvDrawing_UserDeletingRow);
             // Shared Enter key handler on the drawing grid.
-            base.Form.dgvDrawing.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(dhw);
+            base.Form.dgvDrawing.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(OnGridKeyPressEnter);
             // Shared handler for the new row button on the drawing grid.
-            base.Form.dgvDrawing.ClickBtnNew -= new BtnNewClickEventHandler(dhv);
+            base.Form.dgvDrawing.ClickBtnNew -= new BtnNewClickEventHandler(OnGridClickBtnNew);
             // "New in database" handler for the drawing grid.
             base.Form.dgvDrawing.ClickBtnNewInDataBase -= new BtnNewInDataBaseClickEventHandler(dgvDrawing_EditGridChanged);
             // Cell formatting handler for the drawing grid.
@@ -466,22 +466,22 @@ namespace Jalvavel.Forms.Plm
             // Shared DragOver handler on the drawing grid.
             base.Form.dgvDrawing.DragOver -= new DragEventHandler(RejectDrag);
             // Shared drag start handler on the drawing grid.
-            base.Form.dgvDrawing.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(dhu);
+            base.Form.dgvDrawing.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(OnGridDragStart);
             // EndRowsRemoved handler for the drawing grid.
             base.Form.dgvDrawing.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(dgvAssembly_UserDeletedRow);
             // Click handler for the drawing grid.
             base.Form.dgvDrawing.DataGridViewClic -= new NormeLinGridViewClicEventHandler(dgvAssembly_ClearFilterClick);
             // Shared key down handler on the drawing grid.
-            base.Form.dgvDrawing.GridKeyDown -= new KeyEventHandler(cwk);
+            base.Form.dgvDrawing.GridKeyDown -= new KeyEventHandler(OnGridKeyDown);
             // The assembly grid adds cell editing, read-only state for the new row and
             // ProcessEnded on top of the drawing grid wiring.
             base.Form.dgvAssembly.DragEnter -= new DragEventHandler(ContractElements_DragEnter);
             // Row deletion handler for the assembly grid.
             base.Form.dgvAssembly.UserDeletingRow -= new DataGridViewRowCancelEventHandler(AssemblyOnRowValidating);
             // Shared Enter key handler on the assembly grid.
-            base.Form.dgvAssembly.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(dhw);
+            base.Form.dgvAssembly.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(OnGridKeyPressEnter);
             // Shared handler for the new row button on the assembly grid.
-            base.Form.dgvAssembly.ClickBtnNew -= new BtnNewClickEventHandler(dhv);
+            base.Form.dgvAssembly.ClickBtnNew -= new BtnNewClickEventHandler(OnGridClickBtnNew);
             // "New in database" handler for the assembly grid.
             base.Form.dgvAssembly.ClickBtnNewInDataBase -= new BtnNewInDataBaseClickEventHandler(dgvAssembly_EditGridChanged);
             // Cell formatting handler for the assembly grid.
@@ -505,59 +505,59 @@ namespace Jalvavel.Forms.Plm
             // Shared DragOver handler on the assembly grid.
             base.Form.dgvAssembly.DragOver -= new DragEventHandler(RejectDrag);
             // Shared drag start handler on the assembly grid.
-            base.Form.dgvAssembly.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(dhu);
+            base.Form.dgvAssembly.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(OnGridDragStart);
             // EndRowsRemoved handler for the assembly grid.
             base.Form.dgvAssembly.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(AssemblyOnRowsUserDeleted);
             // Click handler for the assembly grid.
             base.Form.dgvAssembly.DataGridViewClic -= new NormeLinGridViewClicEventHandler(HandleGridClic);
             // ProcessEnded is raised by the grid itself. Once this handler is detached, a process
             // that ends after closing no longer reaches this manager.
-            base.Form.dgvAssembly.ProcessEnded -= new EventHandler(ddu);
+            base.Form.dgvAssembly.ProcessEnded -= new EventHandler(dgvAssembly_ProcessEnded);
             // Shared key down handler on the assembly grid.
-            base.Form.dgvAssembly.GridKeyDown -= new KeyEventHandler(cwk);
+            base.Form.dgvAssembly.GridKeyDown -= new KeyEventHandler(OnGridKeyDown);
             // The part grid has the assembly grid wiring plus a super tooltip hook.
             base.Form.dgvPart.DragEnter -= new DragEventHandler(ContractElements_DragEnter);
             // Row deletion handler for the part grid.
-            base.Form.dgvPart.UserDeletingRow -= new DataGridViewRowCancelEventHandler(djm);
+            base.Form.dgvPart.UserDeletingRow -= new DataGridViewRowCancelEventHandler(dgvPart_UserDeletingRow);
             // Shared Enter key handler on the part grid.
-            base.Form.dgvPart.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(dhw);
+            base.Form.dgvPart.DataGridViewKeyPressEnter -= new DataGridViewKeyPressEnterEventHandler(OnGridKeyPressEnter);
             // Shared handler for the new row button on the part grid.
-            base.Form.dgvPart.ClickBtnNew -= new BtnNewClickEventHandler(dhv);
+            base.Form.dgvPart.ClickBtnNew -= new BtnNewClickEventHandler(OnGridClickBtnNew);
             // "New in database" handler for the part grid.
             base.Form.dgvPart.ClickBtnNewInDataBase -= new BtnNewInDataBaseClickEventHandler(PartOnRowLeave);
             // Cell formatting handler for the part grid.
             base.Form.dgvPart.CellFormatting -= new NormeLinGridViewCellFormattingEventHandler(PartOnCellFormatting);
             // Sets which cells are read-only on the new row of the part grid.
-            base.Form.dgvPart.NewRowReadOnlyCellState -= new NewRowReadOnlyCellStateEventHandler(djr);
+            base.Form.dgvPart.NewRowReadOnlyCellState -= new NewRowReadOnlyCellStateEventHandler(dgvPart_NewRowReadOnlyCellState);
             // Row change handler for the part grid.
-            base.Form.dgvPart.CurrentRowChanged -= new EventHandler(djv);
+            base.Form.dgvPart.CurrentRowChanged -= new EventHandler(dgvPart_CurrentRowChanged);
             // Shared double click handler on the part grid.
             base.Form.dgvPart.CellDoubleClick -= new DataGridViewCellEventHandler(GridOnCellDoubleClick);
             // Begin and end edit handlers for the part grid, removed as a pair.
-            base.Form.dgvPart.CellBeginEdit -= new DataGridViewCellCancelEventHandler(djk);
+            base.Form.dgvPart.CellBeginEdit -= new DataGridViewCellCancelEventHandler(dgvPart_CellBeginEdit);
 
             // End of edit handler for the part grid.
             base.Form.dgvPart.CellEndEdit -= new DataGridViewCellEventHandler(HandlePartResultCellClick);
             // RowsAdded handler for the part grid.
-            base.Form.dgvPart.RowsAdded -= new DataGridViewRowsAddedEventHandler(djo);
+            base.Form.dgvPart.RowsAdded -= new DataGridViewRowsAddedEventHandler(dgvPart_RowsAdded);
             // Shared drag drop handler on the part grid.
             base.Form.dgvPart.DragDrop -= new DragEventHandler(IgnoreDrop);
             // Shared DragOver handler on the part grid.
             base.Form.dgvPart.DragOver -= new DragEventHandler(RejectDrag);
             // Shared drag start handler on the part grid.
-            base.Form.dgvPart.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(dhu);
+            base.Form.dgvPart.DataGridViewDragStart -= new DataGridViewDragStartEventHandler(OnGridDragStart);
             // EndRowsRemoved handler for the part grid.
-            base.Form.dgvPart.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(djq);
+            base.Form.dgvPart.EndRowsRemoved -= new NormeLinGridViewEndRemovedEventHandler(OnPartGridsEndRowsRemoved);
             // Click handler for the part grid.
-            base.Form.dgvPart.DataGridViewClic -= new NormeLinGridViewClicEventHandler(djt);
+            base.Form.dgvPart.DataGridViewClic -= new NormeLinGridViewClicEventHandler(dgvPart_DataGridViewClic);
             // ProcessEnded handler for the part grid.
-            base.Form.dgvPart.ProcessEnded -= new EventHandler(dds);
+            base.Form.dgvPart.ProcessEnded -= new EventHandler(dgvPart_ProcessEnded);
             // The delegate type is fully qualified to ElnoRa so it binds to that
             // BeforeSuperTooltipShowEventHandler, since both ElnoRa and
             // DevComponents.DotNetBar are imported.
-            base.Form.dgvPart.BeforeSuperTooltipShow -= new ElnoRa.BeforeSuperTooltipShowEventHandler(dju);
+            base.Form.dgvPart.BeforeSuperTooltipShow -= new ElnoRa.BeforeSuperTooltipShowEventHandler(dgvPart_BeforeSuperTooltipShow);
             // Shared key down handler on the part grid.
-            base.Form.dgvPart.GridKeyDown -= new KeyEventHandler(cwk);
+            base.Form.dgvPart.GridKeyDown -= new KeyEventHandler(OnGridKeyDown);
             // The phase grids use their own Enter key, new row and double click handlers, and
             // share OnPhaseGridDragStart. Only DragEnter is shared with the other grids.
             base.Form.dgvPhaseContract.DragEnter -= new DragEventHandler(ContractElements_DragEnter);
@@ -664,7 +664,7 @@ namespace Jalvavel.Forms.Plm
             // work finishes, it no longer calls back into this manager to fill a closed window.
             base.Form.bgwLoadPart.DoWork -= new DoWorkEventHandler(pmmPartAssembliesGridProgress_DoWork);
             // Completion handler for the part loader.
-            base.Form.bgwLoadPart.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(dlp);
+            base.Form.bgwLoadPart.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bgwLoadPart_RunWorkerCompleted);
             // DoWork and RunWorkerCompleted are removed as a pair for each loader.
             base.Form.bgwLoadAssembly.DoWork -= new DoWorkEventHandler(pmmAssemblyGridProgress_DoWork);
             // Completion handler for the assembly loader.
@@ -701,7 +701,7 @@ namespace Jalvavel.Forms.Plm
             // Work handler for the phase job detail loader.
             base.Form.bgwLoadPhaseJobDet.DoWork -= new DoWorkEventHandler(OnBgwLoadPhaseJobDetDoWork);
             // Completion handler for the phase job detail loader.
-            base.Form.bgwLoadPhaseJobDet.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(dqp);
+            base.Form.bgwLoadPhaseJobDet.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bgwLoadPhaseJobDet_RunWorkerCompleted);
             ((ButtonItem)base.Form.cmBtnContract).PopupOpen -= new DotNetBarPopupEventHandler(OnContractMenuPopupOpen);
             ((ButtonItem)base.Form.cmBtnProject).PopupOpen -= new DotNetBarPopupEventHandler(ProjectActionsPopupOpen);
             ((PopupItem)base.Form.cmBtnProject).PopupClose -= new EventHandler(ProjectActionsPopupClose);
@@ -725,7 +725,7 @@ namespace Jalvavel.Forms.Plm
             searchColumn.Enter -= new EventHandler(HandleGrpFabColumnSearching);
             // The drawing control's camera change event is detached so camera updates no longer
             // reach this manager.
-            base.Form.sP_Dessin1.CamChanged -= new SP_Dessin.CamChangedEventHandler(dqw);
+            base.Form.sP_Dessin1.CamChanged -= new SP_Dessin.CamChangedEventHandler(sP_Dessin1_CamChanged);
 
             // Each late loader has its handlers removed here, on the same instances as they were
             // attached to. Removing DataRequired stops further requests for data from reaching

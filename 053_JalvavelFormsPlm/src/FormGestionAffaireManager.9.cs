@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm
       }
     }
 
-    private void cwk(object sender, System.Windows.Forms.KeyEventArgs e)
+    private void OnGridKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
     {
       // Ctrl+X acts only when Save is disabled and the contract tab is shown.
       if (e.KeyCode==System.Windows.Forms.Keys.X && e.Control && !base.Form.tsBtnSave.Enabled && base.Form.tabStripGeneral.SelectedTab==base.Form.ContratTabItem)

@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm
     public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>,
         IPartActionContext, IAssemblyActionContext
     {
-        private void dlp(
+        private void bgwLoadPart_RunWorkerCompleted(
           Object A_0,
           RunWorkerCompletedEventArgs A_1)
         {
@@ -62,8 +62,8 @@ namespace Jalvavel.Forms.Plm
             partViewTable.RenameSubAssemblyElement += new RenameSubAssemblyElementEventHandler(PartNeedsRenaming);
             partViewTable.SelectFlatStdSolution += new FlatStdSelectSolutionEventHandler(FlatStdNeedSelectSolution);
             partViewTable.Products.ListChanged += new ListChangedEventHandler(ItemChanged);
-            partViewTable.ListChanged += new ListChangedEventHandler(dlw);
-            partViewTable.GetPartTable().OnBeforeDeleteRow += new BeforeDeleteRow(dlu);
+            partViewTable.ListChanged += new ListChangedEventHandler(PartViewTable_ListChanged);
+            partViewTable.GetPartTable().OnBeforeDeleteRow += new BeforeDeleteRow(PartTable_OnBeforeDeleteRow);
             LoadToolingFlags();
             partViewTable.UsinageStandard = ctr;
             partViewTable.UsinageAssemblage = ctu;
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm
             EndLoading();
         }
 
-        private void dlq(
+        private void DrawingTable_OnBeforeDeleteRow(
           Object A_0,
           SPDeleteRowEventArgs A_1)
         {
@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dlr(
+        private void DrawingTable_ListChanged(
           Object A_0,
           ListChangedEventArgs A_1)
         {
@@ -190,7 +190,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dls(
+        private void AssemblyViewTable_ListChanged(
           Object A_0,
           ListChangedEventArgs A_1)
         {
@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dlt(
+        private void KeyDwgTable_OnBeforeDeleteRow(
           Object A_0,
           SPDeleteRowEventArgs A_1)
         {
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dlu(
+        private void PartTable_OnBeforeDeleteRow(
           Object A_0,
           SPDeleteRowEventArgs A_1)
         {
@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dlw(Object A_0, ListChangedEventArgs A_1)
+        private void PartViewTable_ListChanged(Object A_0, ListChangedEventArgs A_1)
         {
             if (A_1.ListChangedType != ListChangedType.ItemDeleted
                 && A_1.PropertyDescriptor != null

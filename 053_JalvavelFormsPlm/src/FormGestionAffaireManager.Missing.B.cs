@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// The closure of dqu (.59): the manager and the selection-update arguments handed to the part selection on its
+        /// The closure of OnNeedUpdateSelection (.59): the manager and the selection-update arguments handed to the part selection on its
         /// own thread. No piece shows the update dwk makes, so it throws.
         /// </summary>
         private sealed class dq

@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm
         private cu csw;
 
         // The analysis buttons' handler (wired in .6, unwired in .7): no piece shows it.
-        private void czi(object sender, EventArgs e)
+        private void btnAnalysis_Click(object sender, EventArgs e)
         {
             throw new NotImplementedException("the analysis buttons' handler: no piece shows it");
         }
@@ -275,7 +275,7 @@ namespace Jalvavel.Forms.Plm
         private static void SetNestingShape(NormeLin.Plm.PartView.PartView_Row row) => throw Unshown();
         private static void SetShape(NormeLin.Plm.PartView.PartView_Row row) => throw Unshown();
 
-        // The closure of .26's assembly check worker (dcc): the row, the check state Assembly_Factory.ValidateAssembly gave,
+        // The closure of .26's assembly check worker (ValidateAssembliesWorker_DoWork): the row, the check state Assembly_Factory.ValidateAssembly gave,
         // and dvy, which applies it to the grid row on the form's thread; no piece shows how, so dvy throws.
         private sealed class dl
         {

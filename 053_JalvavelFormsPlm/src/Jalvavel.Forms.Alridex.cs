@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm {
             // Initialize runs before event hookup and viewport creation, which depend on the
             // control being initialized.
             this.preview.Initialize();
-            this.preview.DoubleClick += new EventHandler(this.dhq);
+            this.preview.DoubleClick += new EventHandler(this.Preview_DoubleClick);
             this.preview.ViewportOptionsChanged += new ElnoRa.Graphics.ViewportEventHandler(PreviewControl_ViewportOptionsChanged);
             this.preview.AddManager(ElnoRa.Graphics.ManagerType.PartPreview);
             this.preview.AddManager(ElnoRa.Graphics.ManagerType.Anotation);
@@ -253,7 +253,7 @@ namespace Jalvavel.Forms.Plm {
             // separate settings.
             this.cadPreview.GraphicsOptions = ValvoNia.Cad.LocalSettings.LoadGraphicsOptions(this.cadPreview.Name);
             this.cadPreview.Initialize();
-            this.cadPreview.DoubleClick += new EventHandler(this.dhq);
+            this.cadPreview.DoubleClick += new EventHandler(this.Preview_DoubleClick);
             this.cadPreview.ViewportOptionsChanged += new ValvoNia.UI.Cad.Events.ViewportEventHandler(CadPreviewControl_ViewportOptionsChanged);
             this.cadPreview.AddManager(ValvoNia.UI.Cad.ManagerType.Viewport);
             // Param.PreviewEyeshot2D selects the modeller for the solid viewport; the wireframe
@@ -317,7 +317,7 @@ namespace Jalvavel.Forms.Plm {
                 // Clearing csx makes a pending Elapsed callback skip its Invoke, because it checks
                 // csx for null.
                 this.refreshTimer = null;
-                this.preview.DoubleClick -= new System.EventHandler(this.dhq);
+                this.preview.DoubleClick -= new System.EventHandler(this.Preview_DoubleClick);
                 this.preview.ViewportOptionsChanged -= new ElnoRa.Graphics.ViewportEventHandler(PreviewControl_ViewportOptionsChanged);
                 this.preview.Options.SaveToLocalSettings(global::aps.aicm(157562), true, true, true);
                 this.preview.Dispose();
