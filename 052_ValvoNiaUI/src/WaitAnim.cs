@@ -52,7 +52,7 @@ namespace ValvoNia.UI
                         // The first step runs at once so the spinner shows without waiting 100 ms
                         // for the first tick.
                         he.Start();
-                        hm();
+                        StepAnimation();
                     }
                     else
                     {
@@ -71,15 +71,15 @@ namespace ValvoNia.UI
         public WaitAnim(System.Windows.Forms.Control control)
         {
             hg = control;
-            hg.SizeChanged += new System.EventHandler(hk);
+            hg.SizeChanged += new System.EventHandler(control_SizeChanged);
             he = new Timer();
-            he.Tick += new System.EventHandler(hl);
+            he.Tick += new System.EventHandler(timer_Tick);
 
             // The 70x70 size is scaled for the current screen scaling before the ring is laid out.
             hh = DpiManager.GetDefault().Get(new Size(70, 70));
 
-            hn();
-            hp(8);
+            CalculateBounds();
+            CreateDots(8);
             hf = 0;
 
             he.Interval = 100;
@@ -91,23 +91,23 @@ namespace ValvoNia.UI
 
         #region Events
 
-        private void hk(object e, System.EventArgs g)
+        private void control_SizeChanged(object e, System.EventArgs g)
         {
             // On resize the box, centre and dots are rebuilt, which also resets every dot's
             // brightness.
-            hn();
-            hp(8);
+            CalculateBounds();
+            CreateDots(8);
         }
 
-        private void hl(object e, System.EventArgs g)
+        private void timer_Tick(object e, System.EventArgs g)
         {
-            hm();
+            StepAnimation();
         }
         #endregion
 
         #region Private
 
-        private void hm()
+        private void StepAnimation()
         {
             // Fade: Fade out then reset value
             if ((hf + 1) >= hc.Length)
@@ -138,7 +138,7 @@ namespace ValvoNia.UI
             hg.Update();
         }
 
-        private void hn()
+        private void CalculateBounds()
         {
             System.Drawing.Size l_size = hg.Size;
             // Integer halves centre the box: a 200x100 control with a 70x70 spinner gives left 65,
@@ -152,7 +152,7 @@ namespace ValvoNia.UI
             hb = new System.Drawing.PointF(l_size.Width / 2.0f, l_size.Height / 2.0f);
         }
 
-        private System.Drawing.PointF ho(float f)
+        private System.Drawing.PointF GetPointOnCircle(float f)
         {
             // Ensure the degrees variable is within one revolution.
             if (Math.Abs(f) >= 360)
@@ -178,7 +178,7 @@ namespace ValvoNia.UI
             return new System.Drawing.PointF(x, y);
         }
 
-        private System.Drawing.PointF[] hp(int count)
+        private System.Drawing.PointF[] CreateDots(int count)
         {
             if (count <= 0) return null;
 
@@ -189,7 +189,7 @@ namespace ValvoNia.UI
             hc = new System.Drawing.PointF[count];
             for (int i = 0; i < count; i++)
             {
-                hc[i] = ho(((float)rotation) * i);
+                hc[i] = GetPointOnCircle(((float)rotation) * i);
             }
 
             hd = new int[count];
@@ -204,7 +204,7 @@ namespace ValvoNia.UI
             return hc;
         }
 
-        private void hq(System.Drawing.Graphics p, System.Drawing.PointF p_2,
+        private void DrawDot(System.Drawing.Graphics p, System.Drawing.PointF p_2,
             float p_3, bool p_4, int p_5)
         {
             // Create reusable pen
@@ -266,8 +266,8 @@ namespace ValvoNia.UI
                 {
                     // The black outline is drawn first so the tinted fill lies on top with that
                     // dot's current alpha.
-                    hq(g, hc[index], -45.0f * index, false, 255);
-                    hq(g, hc[index], -45.0f * index, true, hd[index]);
+                    DrawDot(g, hc[index], -45.0f * index, false, 255);
+                    DrawDot(g, hc[index], -45.0f * index, true, hd[index]);
                 }
             }
         }
@@ -279,7 +279,7 @@ namespace ValvoNia.UI
             {
                 // A new delegate over the same target and method equals the one added, so this
                 // removes the handler.
-                he.Tick -= new System.EventHandler(hl);
+                he.Tick -= new System.EventHandler(timer_Tick);
                 he.Stop();
                 he.Dispose();
                 he = null;
@@ -287,7 +287,7 @@ namespace ValvoNia.UI
 
             if (hg != null)
             {
-                hg.SizeChanged -= new System.EventHandler(hk);
+                hg.SizeChanged -= new System.EventHandler(control_SizeChanged);
                 hg = null;
             }
         }
