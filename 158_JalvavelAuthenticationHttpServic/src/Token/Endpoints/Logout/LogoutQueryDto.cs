@@ -79,8 +79,7 @@ public sealed class LogoutQueryDto : IQuery<LogoutResponseDto>, IEquatable<Logou
     {
         // Every instance has the same hash, derived only from the type, which matches the rule
         // that all instances are equal.
-        int hashCode = EqualityComparer<Type>.Default.GetHashCode(EqualityContract);
-        return hashCode;
+        return EqualityComparer<Type>.Default.GetHashCode(EqualityContract);
     }
 
     /// <summary>

@@ -69,8 +69,7 @@ public sealed class LogoutResponseDto : IEquatable<LogoutResponseDto>
     {
         // Every instance hashes to the same value, so hashed collections keep at most one distinct
         // LogoutResponseDto.
-        int hashCode = EqualityComparer<Type>.Default.GetHashCode(EqualityContract);
-        return hashCode;
+        return EqualityComparer<Type>.Default.GetHashCode(EqualityContract);
     }
 
     /// <summary>
