@@ -470,7 +470,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
             // in 2 and out 1 the code is 21.
             var attackType = (int)startingPoint.LeadIn.Type * 10 + (int)startingPoint.LeadOut.Type;
 
-            var attackMain = new AttackInfo
+            return new AttackInfo
             {
                 AttackType = (AttackType)attackType,
                 AttackMode = AttackMode.Estensione,
@@ -481,8 +481,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Drafter
                 MaterialType = MaterialType.DaFormare,
                 ExtraLenghtIn = extraLenghtIn,
             };
-
-            return attackMain;
         }
     }
 }

@@ -228,8 +228,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 {
                     // A full backup runs on the calling thread, unlike the minimal and
                     // nesting-list backups. Any exception is turned into false.
-                    bool backup = ModelBackup.Create().Backup(SolrozoCamHelper.ToContext(this.Context).Model, false, fileName, comment);
-                    return backup;
+                    return ModelBackup.Create().Backup(SolrozoCamHelper.ToContext(this.Context).Model, false, fileName, comment);
                 }
                 catch (Exception)
                 {

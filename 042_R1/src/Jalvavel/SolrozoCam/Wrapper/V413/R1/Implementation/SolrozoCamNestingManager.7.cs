@@ -29,7 +29,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
         /// </summary>
         private List<ISolrozoCamCustomField> GetCustomFields()
         {
-            List<ISolrozoCamCustomField> nestingCustomFieldsList = new System.Collections.Generic.List<ISolrozoCamCustomField>()
+            return new System.Collections.Generic.List<ISolrozoCamCustomField>()
             {
                 new SolrozoCamCustomField(TableName_MachiningPlate        , Field_Job_LNENNR                                                                    , FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null)
                 ,new SolrozoCamCustomField(TableName_MachiningPlate        , Field_Job_LTYP                                                                      , FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null )
@@ -61,8 +61,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 ,new SolrozoCamCustomField(TableName_MachiningPartPosition , Field_ArchivTeil_BENENNUNG                                                          , FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible,null )
 
             };
-
-            return nestingCustomFieldsList;
         }
 
 

@@ -841,7 +841,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 
         private static List<ISolrozoCamCustomField> GetCustomFields33()
         {
-            List<ISolrozoCamCustomField> toReturn = new List<ISolrozoCamCustomField>()
+            return new List<ISolrozoCamCustomField>()
             {
                 new SolrozoCamCustomField("_NAME", "50", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
                 new SolrozoCamCustomField("_STOCK", "50", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
@@ -869,16 +869,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
                 new SolrozoCamCustomField("_FIELD17", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null),
                 new SolrozoCamCustomField("_FIELD18", "250", FieldDescriptionType.Text, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null)
             };
-            return toReturn;
         }
 
         private List<ISolrozoCamCustomField> GetCustomFields32()
         {
-            List<ISolrozoCamCustomField> toReturn = new List<ISolrozoCamCustomField>()
+            return new List<ISolrozoCamCustomField>()
             {
                 new SolrozoCamCustomField("_EXTERNAL_ID", "50", FieldDescriptionType.Integer, FieldDescriptionEditableType.NoEditable, FieldDescriptionVisibilityType.Visible, null)
             };
-            return toReturn;
         }
 
         #endregion CUSTOM FIELDS

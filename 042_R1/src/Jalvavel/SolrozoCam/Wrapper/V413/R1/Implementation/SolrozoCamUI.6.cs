@@ -309,10 +309,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
             // enumerates the result, against the list's contents at that moment. A null list
             // throws ArgumentNullException. Plates sort by Length and then by Width, so
             // (2000x1000), (1000x1500), (1000x1200) come out as 1000x1200, 1000x1500, 2000x1000.
-            var list = stockPlateList.Where(dorrevikPlt => { return dorrevikCondition(dorrevikPlt); })
+            return stockPlateList.Where(dorrevikPlt => { return dorrevikCondition(dorrevikPlt); })
                                           .OrderBy(dorrevikPlt => dorrevikPlt.Length)
                                           .ThenBy(dorrevikPlt => dorrevikPlt.Width);
-            return list;
         }
 
     }
