@@ -110,8 +110,7 @@ namespace Jalvavel.Processes.Base.BackendApi
             var loginObject = cache[key];
             if (loginObject == null)
                 return null;
-            string strLoginObject = loginObject.ToString();
-            return strLoginObject;
+            return loginObject.ToString();
         }
 
         public bool IsLoggedIn()

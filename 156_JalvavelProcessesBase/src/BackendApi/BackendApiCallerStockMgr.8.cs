@@ -81,8 +81,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                     using (HttpClient httpClient = GetHttpClient(null, 120))
                     {
                         PriceEnquiryApiClient priceEnquiryApiClient = new PriceEnquiryApiClient(httpClient);
-                        var datas = priceEnquiryApiClient.DeletePriceEnquiryByIds(penIds);
-                        return datas;
+                        return priceEnquiryApiClient.DeletePriceEnquiryByIds(penIds);
                     }
                 }
                 return 0;
@@ -130,12 +129,11 @@ namespace Jalvavel.Processes.Base.BackendApi
                     {
                         PriceEnquiryApiClient priceEnquiryApiClient = new PriceEnquiryApiClient(httpClient);
 
-                        var datas = priceEnquiryApiClient.GetPriceEnquiryByNumber(cpyId, number,
+                        return priceEnquiryApiClient.GetPriceEnquiryByNumber(cpyId, number,
                             priceEnquiryExpandMode,
                             priceEnquiryDetailExpandMode,
                             priceResponseExpandMode
                             );
-                        return datas;
                     }
                 }
                 return null;

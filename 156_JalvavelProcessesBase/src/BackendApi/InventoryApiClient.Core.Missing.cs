@@ -15,8 +15,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 
         private Newtonsoft.Json.JsonSerializerSettings CreateSerializerSettings()
         {
-            var settings = new Newtonsoft.Json.JsonSerializerSettings();
-            return settings;
+            return new Newtonsoft.Json.JsonSerializerSettings();
         }
 
         protected Newtonsoft.Json.JsonSerializerSettings JsonSerializerSettings

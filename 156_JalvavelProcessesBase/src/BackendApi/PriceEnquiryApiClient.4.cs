@@ -14,8 +14,7 @@ namespace Jalvavel.Processes.Base.BackendApi
             // cannot deadlock a caller that holds a single-threaded synchronization context, such
             // as a UI thread. GetAwaiter().GetResult() rethrows the original exception, such as
             // ApiException, rather than wrapping it in AggregateException.
-            var result = System.Threading.Tasks.Task.Run(async () => await GetSuppliersForPriceEnquiriesAsync(withSupplierName, priceEnquiryIds, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
-            return result;
+            return System.Threading.Tasks.Task.Run(async () => await GetSuppliersForPriceEnquiriesAsync(withSupplierName, priceEnquiryIds, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 		/// <returns>OK</returns>
 		/// <exception cref="ApiException">A server side error occurred.</exception>
@@ -23,8 +22,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 		{
             // No cancellation token is passed through, so this call blocks until the server
             // answers or the HTTP client times out.
-            var result = System.Threading.Tasks.Task.Run(async () => await SavePriceResponsesForEnquiryAsync(allowDelete, responses, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
-            return result;
+            return System.Threading.Tasks.Task.Run(async () => await SavePriceResponsesForEnquiryAsync(allowDelete, responses, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 		/// <returns>OK</returns>
 		/// <exception cref="ApiException">A server side error occurred.</exception>
@@ -32,15 +30,13 @@ namespace Jalvavel.Processes.Base.BackendApi
 		{
             // The whole upload and import run while the calling thread is blocked, so a large file
             // holds that thread for the full request.
-            var result = System.Threading.Tasks.Task.Run(async () => await ImportPriceResponsesAsync(priceEnquiryId, supplierId, languageNumber, displayUnitSystem, fileToUpload, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
-            return result;
+            return System.Threading.Tasks.Task.Run(async () => await ImportPriceResponsesAsync(priceEnquiryId, supplierId, languageNumber, displayUnitSystem, fileToUpload, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 		/// <returns>OK</returns>
 		/// <exception cref="ApiException">A server side error occurred.</exception>
 		public string CreateOrdersFromPriceResponses(System.Collections.Generic.IEnumerable<ZalneBex.Stock.PriceEnquirySupplierDto> priceEnquirySupplierList)
 		{
-            var result = System.Threading.Tasks.Task.Run(async () => await CreateOrdersFromPriceResponsesAsync(priceEnquirySupplierList, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
-            return result;
+            return System.Threading.Tasks.Task.Run(async () => await CreateOrdersFromPriceResponsesAsync(priceEnquirySupplierList, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 		/// <summary>
 		/// Unlike the other wrappers, this one has no doc comment, but it follows the same blocking
@@ -48,8 +44,7 @@ namespace Jalvavel.Processes.Base.BackendApi
 		/// </summary>
 		public string CreateOrdersFromPriceResponsesFromAutoSelection(ZalneBex.Stock.PriceResponseAutoSelectionDto priceResponseAutoSelection)
 		{
-            var result = System.Threading.Tasks.Task.Run(async () => await CreateOrdersFromPriceResponsesFromAutoSelectionAsync(priceResponseAutoSelection, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
-            return result;
+            return System.Threading.Tasks.Task.Run(async () => await CreateOrdersFromPriceResponsesFromAutoSelectionAsync(priceResponseAutoSelection, System.Threading.CancellationToken.None)).GetAwaiter().GetResult();
         }
 	}
 }

@@ -10,9 +10,7 @@ namespace Jalvavel.Processes.Base.Nesting
         public override string ToString()
         {
             // The trim only affects the trailing end when the label is empty or null.
-            string s = $"Nesting ID: {NestingId}, Status info: {NestingStatusLabel}".Trim();
-
-            return s;
+            return $"Nesting ID: {NestingId}, Status info: {NestingStatusLabel}".Trim();
         }
     }
 }
