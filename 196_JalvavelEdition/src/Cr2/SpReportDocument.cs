@@ -169,8 +169,7 @@ namespace Jalvavel.Edition.Cr2
         public Stream PdfExportToStream()
         {
             // The caller owns the returned stream and must dispose it.
-            var stream = mReportDocument.ExportToStream(ExportFormatType.PortableDocFormat);
-            return stream;
+            return mReportDocument.ExportToStream(ExportFormatType.PortableDocFormat);
         }
 
         /// <summary>
