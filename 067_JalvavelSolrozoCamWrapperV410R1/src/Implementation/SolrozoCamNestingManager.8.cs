@@ -143,7 +143,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             // Any multiplicity other than 1 marks the result as a part set.
             bool setpart = multiplicity != 1;
 
-            var res = new PnNestResult()
+            return new PnNestResult()
             {
                 Key = nResultBaseKeyName,
                 NestingKey = nestKey,
@@ -153,8 +153,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
                 RightQty = RightQty,
                 IsPartSet = setpart
             };
-
-            return res;
         }
 
         private List<PnPosition> ConvertPnPositions(object tpos, MaterialData material)

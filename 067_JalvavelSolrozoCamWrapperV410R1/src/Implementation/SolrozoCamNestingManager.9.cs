@@ -199,12 +199,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
             bool isActive;
             bool.TryParse(clamp.GetType().GetProperty("IsActive").GetValue(clamp).ToString(), out isActive);
             double.TryParse(clamp.GetType().GetProperty("Position").GetValue(clamp).ToString(), out double position);
-            var _Result = new Jalvavel.Solrozo.Base.Model.PnClamp()
+            return new Jalvavel.Solrozo.Base.Model.PnClamp()
             {
                 IsActive = isActive,
                 Position = position,
             };
-            return _Result;
         }
     }
 }
