@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 partCommonCutPicker.Visible = visible;
                 toolBar.Refresh();
             }
-            yit();
+            RefreshChildRowsColumns();
         }
 
         private void RefreshScrap()

@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 {
     public partial class CurrentNestingPreview : SpUserControl, SOLVEVANReadOnly
     {
-        private void yis(NestingType nestingType)
+        private void SetNestingType(NestingType nestingType)
         {
             // Does nothing when the type is unchanged, so the layout and grid bindings are rebuilt
             // only on a real switch.
@@ -45,10 +45,10 @@ namespace Jalvavel.Forms.Plm.Nesting
                     groupPanel1.Size = new Size(groupPanel1.Size.Width, 257);
                 }
                 // Both grids are unbound before their display members change, and rebound only if
-                // yit left them a non-empty member list.
+                // RefreshChildRowsColumns left them a non-empty member list.
                 tvChildRowsAileInf.DataSource = null;
                 tvChildRows.DataSource = null;
-                yit();
+                RefreshChildRowsColumns();
                 if (tvChildRowsAileInf.DisplayMembers != string.Empty)
                     tvChildRowsAileInf.DataSource = bsAileInf;
                 if (tvChildRows.DisplayMembers != string.Empty)
@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// Picks the columns of both part grids from the nesting type; any type other than bar or
         /// plate leaves both grids without columns.
         /// </summary>
-        private void yit()
+        private void RefreshChildRowsColumns()
         {
             if (nestingType == NestingType.Plate)
             {
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             toolBar.Visible = false;
         }
 
-        private void yiu(object sender, EventArgs e)
+        private void dbstbWorkstation_Enter(object sender, EventArgs e)
         {
             bool isCreated = nestingBarRow.BAR_STATE == BarState.Created;
             bool withoutHaunchT = false;
@@ -118,12 +118,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             dbstbWorkstation.Requete = "";
         }
 
-        private void yiv(object sender, EventArgs e)
+        private void NestingBarRow_Disposing(object sender, EventArgs e)
         {
             NestingBarRow = null;
         }
 
-        private void yiw(object sender, PropertyChangedEventArgs e)
+        private void NestDorrevikRow_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == aps.aicm(371218))
             {
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        private void yix(object sender, PropertyChangedEventArgs e)
+        private void NestingBarNestBarRow_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == aps.aicm(371299))
             {
@@ -139,7 +139,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        private void yiy(object sender, PropertyChangedEventArgs e)
+        private void NestingBarRow_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             string propertyName = e.PropertyName;
             // Notifications without a property name are ignored.
@@ -164,7 +164,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             else if (propertyName == aps.aicm(371293))
             {
-                yja();
+                RefreshAileInfVisibility();
             }
             else if (propertyName == aps.aicm(371369))
             {
@@ -238,16 +238,16 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// <summary>
         /// Recurses into a child only when ControlReadOnlyRecursif returns true for it.
         /// </summary>
-        private void yiz(Control parent, bool readOnly = false)
+        private void SetChildrenReadOnly(Control parent, bool readOnly = false)
         {
             foreach (Control child in parent.Controls)
             {
                 if (SP_Fonction_Form.ControlReadOnlyRecursif(readOnly, child, null))
-                    yiz(child, readOnly);
+                    SetChildrenReadOnly(child, readOnly);
             }
         }
 
-        private void yja()
+        private void RefreshAileInfVisibility()
         {
             bool visible;
             // The lower grid is shown whenever it has rows; otherwise only when yeh is set, the
@@ -271,7 +271,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             splitContainerComposition.Panel2Collapsed = !visible;
         }
 
-        private void yjb()
+        private void RefreshMonitorButton()
         {
             // A null monitor list is treated like an empty one.
             bool hasMonitorRows = nestingBarRow != null && nestingBarRow.NestBarMonitorRows != null && nestingBarRow.NestBarMonitorRows.Count > 0;
@@ -287,7 +287,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        private void yjc()
+        private void BuildSuiviProdColumns()
         {
             if (dgvSuiviProd != null)
             {

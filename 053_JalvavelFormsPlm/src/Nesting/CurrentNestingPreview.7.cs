@@ -345,7 +345,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 				this.components.Dispose();
 			}
 			// The Enter handler is removed on every Dispose call, not only when disposing is true.
-			this.dbstbWorkstation.Enter -= this.yiu;
+			this.dbstbWorkstation.Enter -= this.dbstbWorkstation_Enter;
 			if (this.nestingPreviewHelper != null)
 			{
 				this.nestingPreviewHelper.Dispose();
@@ -361,11 +361,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 			// yem is used without a null check, so this must not run after Dispose has set it to
 			// null.
 			((SOLVEVANReadOnly)this.nestingPreviewHelper).SetReadOnly(value);
-			// Only entering read-only mode hides yfp and calls yiz. Leaving read-only mode does
+			// Only entering read-only mode hides yfp and calls SetChildrenReadOnly. Leaving read-only mode does
 			// not restore them here.
 			if (value)
 			{
-				this.yiz(this.pnlDrop, false);
+				this.SetChildrenReadOnly(this.pnlDrop, false);
 				this.toolBar.Visible = false;
 			}
 		}

@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             displayedUnit = GetCurrentUnit;
             nestingPreviewHelper = new ControlAppearanceMediator(btnIncreaseQuantity, btnDecreaseQuantity, btnIncreaseMaxQuantity, btnExplodeQuantity);
             // Dispose (.7) takes this handler off again.
-            dbstbWorkstation.Enter += yiu;
+            dbstbWorkstation.Enter += dbstbWorkstation_Enter;
         }
 
         private void InitializeComponent()

@@ -151,12 +151,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                     // reachable.
                     if(nestingBarRow != null)
                     {
-                        nestingBarRow.Disposing -= yiv;
-                        nestingBarRow.PropertyChanged -= yiy;
-                        nestingBarRow.NestDorrevikRow.PropertyChanged -= yiw;
+                        nestingBarRow.Disposing -= NestingBarRow_Disposing;
+                        nestingBarRow.PropertyChanged -= NestingBarRow_PropertyChanged;
+                        nestingBarRow.NestDorrevikRow.PropertyChanged -= NestDorrevikRow_PropertyChanged;
                         nestingBarRow.NestbarDrillChanged -= OnToolsChanged;
                         nestingBarRow.NestbarToolChanged -= OnToolsChanged;
-                        nestingBarRow.NestBarRow.PropertyChanged -= yix;
+                        nestingBarRow.NestBarRow.PropertyChanged -= NestingBarNestBarRow_PropertyChanged;
                     }
 
                     SetDefaultValuePartCommonDistance(false);
@@ -172,12 +172,12 @@ namespace Jalvavel.Forms.Plm.Nesting
                         this.nestingBarRow = value;
                         // The Disposing handler is attached first so the panel learns when the row
                         // goes away and can drop its reference.
-                        this.nestingBarRow.Disposing += yiv;
-                        this.nestingBarRow.PropertyChanged += yiy;
+                        this.nestingBarRow.Disposing += NestingBarRow_Disposing;
+                        this.nestingBarRow.PropertyChanged += NestingBarRow_PropertyChanged;
                         this.nestingBarRow.NestbarDrillChanged += OnToolsChanged;
                         this.nestingBarRow.NestbarToolChanged += OnToolsChanged;
-                        this.nestingBarRow.NestDorrevikRow.PropertyChanged += yiw;
-                        this.nestingBarRow.NestBarRow.PropertyChanged += yix;
+                        this.nestingBarRow.NestDorrevikRow.PropertyChanged += NestDorrevikRow_PropertyChanged;
+                        this.nestingBarRow.NestBarRow.PropertyChanged += NestingBarNestBarRow_PropertyChanged;
                         // Child rows are sorted ascending by STP_TYP_VAL before they are bound, so
                         // the tree shows parts grouped by that state value.
                         PropertyDescriptor statePropertyDescriptor = TypeDescriptor.GetProperties(typeof(OptimizeCuttingItem))["STP_TYP_VAL"];
@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // returns early while the row is null, so this order matters for the drop
                         // panel to switch to stock text.
                         this.DropState = DropState.None;
-                        yis(nestingBarRow.OptimizeCuttingViewTable.NestingType);
+                        SetNestingType(nestingBarRow.OptimizeCuttingViewTable.NestingType);
                         // Binding is suspended while the kerf list and the row are swapped in, so
                         // bound controls do not read a half-set data source.
                         bsNestingBar.SuspendBinding();
@@ -245,7 +245,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // In the empty state isLoading guards the rebinding to type placeholders,
                         // the same way as when a row is loaded.
                         isLoading = true;
-                        yis(NestingType.None);
+                        SetNestingType(NestingType.None);
                         // DropState is set while nestingBarRow still holds the old row; once the
                         // field is null the setter would ignore the change, so this must come
                         // before the assignment below.
@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 // These refreshes run on every set, even when the same row is assigned again, so
                 // setting the property can be used to refresh the panel.
                 nestingPreviewHelper.SetOptimizeCutting(nestingBarRow);
-                yja();
+                RefreshAileInfVisibility();
                 UpdateBarReleaseDate();
                 SetBarTimeSumTextboxValue();
                 RefreshSecondaryParameters();
@@ -337,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 if (value != gestionT)
                 {
                     gestionT = value;
-                    yja();
+                    RefreshAileInfVisibility();
                 }
             }
         }
