@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                 this.fabjobElement = metier;
 
-                aabv();
+                RaiseCurrentMefIdChanged();
             }
 
             aabk();

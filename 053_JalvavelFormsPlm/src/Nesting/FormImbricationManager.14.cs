@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 {
 	public sealed partial class FormImbricationManager : FormStandardManager<FormImbrication>
 	{
-		private void aabv()
+		private void RaiseCurrentMefIdChanged()
 		{
 			if (currentMefIdChanged != null)
 			{
@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 		}
 
-		private void aabw()
+		private void RaiseCurrentLmfIdChanged()
 		{
 			if (currentLmfIdChanged != null)
 			{
@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			}
 		}
 
-		private void aaby(object sender, PopupOpenEventArgs e)
+		private void cmMef_PopupOpen(object sender, PopupOpenEventArgs e)
 		{
 			if (CurrentUser.IsUserSelbeRel)
 			{
@@ -219,7 +219,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 		/// Status change sub-items are cleared when the popup closes, so aaca can rebuild them on
 		/// the next open.
 		/// </summary>
-		private void aabz(object sender, EventArgs e)
+		private void btnStatusChange_PopupClose(object sender, EventArgs e)
 		{
 			((BaseItem)base.Form.btnStatusChange).SubItems.Clear();
 		}

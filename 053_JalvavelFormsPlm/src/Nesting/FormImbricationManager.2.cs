@@ -145,12 +145,12 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Several filter buttons share one click handler, so each one is detached separately
             // below.
             this.Form.btnCustomerFilter.Click -= FilterButton_Click;
-            this.Form.btnStock.Click -= zxy;                                                                                 
+            this.Form.btnStock.Click -= btnStock_Click;                                                                                 
             this.Form.btnStatusFilter.Click -= FilterButton_Click;
 
             this.Form.btnAction.Click -= btnAction_Click;
 
-            this.Form.btnSubcontracting.Click -= zyc;
+            this.Form.btnSubcontracting.Click -= btnSubcontracting_Click;
 
             this.Form.btnMefProdPriorities.Click -= OnMefPrioritiesClick;
             this.Form.btnDeletePart.Click -= BtnDeletePart_Click;
@@ -174,7 +174,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.Form.btnStartManFeedback.Click -= btnFeedbackManual_Click;
             this.Form.btnSendToProduction.Click -= OnLaunchProductionClick;
             this.Form.btnSendToProductionRub.Click -= ButtonItemSendToProd_Click;
-            this.Form.cmMef.PopupOpen -= aaby;
+            this.Form.cmMef.PopupOpen -= cmMef_PopupOpen;
             this.Form.cmMef.PopupClose -= CmMef_PopupClose;
             this.Form.btncmbComposition.PopupOpen -= VisibilityManagePopupOpen;
             this.Form.btnExport.Click -= btnExport_Click;
@@ -220,7 +220,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             this.Form.tvImbrication.UnselectEntities -= TvImbrication_UnselectEntities;
             this.Form.tvImbrication.NestingDoubleClick -= tvImbrication_NestingDoubleClick;
-            this.Form.btnUnlock.Click -= zyd;
+            this.Form.btnUnlock.Click -= btnUnlock_Click;
 
             this.Form.bsCustomer.CurrentItemChanged -= Bscu_CurrentItemChanged;
             this.Form.bsStatut.CurrentItemChanged -= Statut_CurrentItemChanged;
@@ -251,9 +251,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
             this.Form.btnMergeMef.Click -= OnMergeMefClick;
 
-            this.Form.btnSaveMef.Click -= zxz;
-            this.Form.btnRestoreMef.Click -= zya;
-            this.Form.btnFabjobAnalysis.Click -= zyb;
+            this.Form.btnSaveMef.Click -= btnSaveMef_Click;
+            this.Form.btnRestoreMef.Click -= btnRestoreMef_Click;
+            this.Form.btnFabjobAnalysis.Click -= btnFabjobAnalysis_Click;
             this.Form.btnRecalcTimes.Click -= RecalculateItem;
             // This button handler is only removed when stock type change is enabled, matching the
             // case in which it was attached.

@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     public sealed partial class FormImbricationManager : global::Jalvavel.Forms.Data.FormStandardManager<FormImbrication>
     {
         #region Events
-        private void zxy(object a, EventArgs b)
+        private void btnStock_Click(object a, EventArgs b)
         {
             // Each handler first calls ForceUserToSave and does nothing if it returns false.
             if (this.ForceUserToSave())
@@ -42,7 +42,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        private void zxz(object a, EventArgs b)
+        private void btnSaveMef_Click(object a, EventArgs b)
         {
             if (this.ForceUserToSave())
             {
@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        private void zya(object a, EventArgs b)
+        private void btnRestoreMef_Click(object a, EventArgs b)
         {
             if (this.ForceUserToSave())
             {
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        private void zyb(object a, EventArgs b)
+        private void btnFabjobAnalysis_Click(object a, EventArgs b)
         {
             if (this.ForceUserToSave())
             {
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        private void zyc(object a, EventArgs b)
+        private void btnSubcontracting_Click(object a, EventArgs b)
         {
             if (this.ForceUserToSave())
             {
@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
 
-        private void zyd(object sender, EventArgs e)
+        private void btnUnlock_Click(object sender, EventArgs e)
         {
             if (this.ForceUserToSave())
             {

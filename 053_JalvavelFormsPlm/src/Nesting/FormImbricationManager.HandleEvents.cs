@@ -102,7 +102,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Form.btnCheckPart.Click += OnCheckPartsClick;
             base.Form.btnControl.Click += BtnControl_Click;
             base.Form.btnControlMef.Click += btnControlMef_Click;
-            base.Form.btnSubcontracting.Click += zyc;
+            base.Form.btnSubcontracting.Click += btnSubcontracting_Click;
             base.Form.btnDeletePart.Click += BtnDeletePart_Click;
             // The three "part not nested" commands (delete, add to a new MEF, add to an existing
             // MEF) share one handler, which has to branch on sender.
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Form.btnMiseTole.Click += CreateLaserNesting;
             base.Form.btnExport.Click += btnExport_Click;
             base.Form.btnExportRub.Click += btnExportRub_Click;
-            base.Form.btnStock.Click += zxy;
+            base.Form.btnStock.Click += btnStock_Click;
             // The additional information button has both a CheckedChanged and a Click handler.
             // Both fire on a user click, so each must cope with the other's effect.
             base.Form.btnAdditionalsInformations.CheckedChanged += btnAdditionalsInformations_CheckedChanged;
@@ -125,13 +125,13 @@ namespace Jalvavel.Forms.Plm.Nesting
             base.Form.btnRefreshStock.Click += BtnRefreshStock_Click;
             base.Form.btnStockControl.Click += BtnStockControl_Click;
             base.Form.btnStartManFeedback.Click += btnFeedbackManual_Click;
-            base.Form.btnSaveMef.Click += zxz;
+            base.Form.btnSaveMef.Click += btnSaveMef_Click;
             base.Form.btnMEFBuilder.Click += btnMefBuiler_Click;
             base.Form.btnFindComponent.Click += ComponentSearchTool_Click;
 
             // The MEF context menu is handled on both open and close, so state prepared on open
             // can be undone on close.
-            base.Form.cmMef.PopupOpen += aaby;
+            base.Form.cmMef.PopupOpen += cmMef_PopupOpen;
             base.Form.cmMef.PopupClose += CmMef_PopupClose;
             base.Form.btncmbComposition.PopupOpen += VisibilityManagePopupOpen;
 
@@ -150,11 +150,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 				base.Form.btnDeclareArchived.Click += OnDeclareArchivedClick;
 			}
 
-			base.Form.btnUnlock.Click += zyd;
+			base.Form.btnUnlock.Click += btnUnlock_Click;
 			base.Form.btnSendToProduction.Click += OnLaunchProductionClick;
 			base.Form.btnSendToProductionRub.Click += ButtonItemSendToProd_Click;
-			base.Form.btnRestoreMef.Click += zya;
-			base.Form.btnFabjobAnalysis.Click += zyb;
+			base.Form.btnRestoreMef.Click += btnRestoreMef_Click;
+			base.Form.btnFabjobAnalysis.Click += btnFabjobAnalysis_Click;
 
 			base.Form.btnControlInfo.Click += BtnControlInfo_Click;
 			base.Form.btnRecalcTimes.Click += RecalculateItem;
