@@ -255,12 +255,12 @@ namespace Jalvavel.Forms.Plm
 
             // Any change to the four cutting lengths or the two angles recomputes the total
             // length.
-            this.Form.tbmCuttingA.PropertyChanged += this.fdq;
-            this.Form.tbmCuttingB.PropertyChanged += this.fdq;
-            this.Form.tbmCuttingC.PropertyChanged += this.fdq;
-            this.Form.tbmCuttingD.PropertyChanged += this.fdq;
-            this.Form.tbmCuttingAlpha.PropertyChanged += this.fdq;
-            this.Form.tbmCuttingBeta.PropertyChanged += this.fdq;
+            this.Form.tbmCuttingA.PropertyChanged += this.OnCuttingMeasureChanged;
+            this.Form.tbmCuttingB.PropertyChanged += this.OnCuttingMeasureChanged;
+            this.Form.tbmCuttingC.PropertyChanged += this.OnCuttingMeasureChanged;
+            this.Form.tbmCuttingD.PropertyChanged += this.OnCuttingMeasureChanged;
+            this.Form.tbmCuttingAlpha.PropertyChanged += this.OnCuttingMeasureChanged;
+            this.Form.tbmCuttingBeta.PropertyChanged += this.OnCuttingMeasureChanged;
 
         }
     }

@@ -46,12 +46,12 @@ namespace Jalvavel.Forms.Plm {
       Form.tbDescription.QueryRequired -= new QueryRequiredEventHandler(this.OnDescriptionQueryRequired);
       Form.dbstbTreatment.Load -= new EventHandler(this.TreatmentEditor_OnEvent_PopulateForRequest);
 
-      Form.tbmCuttingA.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
-      Form.tbmCuttingB.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
-      Form.tbmCuttingAlpha.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
-      Form.tbmCuttingBeta.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
-      Form.tbmCuttingC.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
-      Form.tbmCuttingD.PropertyChanged -= new PropertyChangedEventHandler(this.fdq);
+      Form.tbmCuttingA.PropertyChanged -= new PropertyChangedEventHandler(this.OnCuttingMeasureChanged);
+      Form.tbmCuttingB.PropertyChanged -= new PropertyChangedEventHandler(this.OnCuttingMeasureChanged);
+      Form.tbmCuttingAlpha.PropertyChanged -= new PropertyChangedEventHandler(this.OnCuttingMeasureChanged);
+      Form.tbmCuttingBeta.PropertyChanged -= new PropertyChangedEventHandler(this.OnCuttingMeasureChanged);
+      Form.tbmCuttingC.PropertyChanged -= new PropertyChangedEventHandler(this.OnCuttingMeasureChanged);
+      Form.tbmCuttingD.PropertyChanged -= new PropertyChangedEventHandler(this.OnCuttingMeasureChanged);
 
       Form.cbMacroCuttingChoice.SelectedIndexChanged -= new EventHandler(this.OnMacroCuttingChoiceChanged);
       Form.cbType.SelectedValueChanged -= new EventHandler(this.OnTypeChanged);

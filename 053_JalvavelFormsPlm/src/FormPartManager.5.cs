@@ -18,7 +18,7 @@ namespace Jalvavel.Forms.Plm
         /// macro, writes the edited dimension, reads the others back, caps every box at the length
         /// and rebuilds the machining contour.
         /// </summary>
-        private void fdq(object sender, PropertyChangedEventArgs e)
+        private void OnCuttingMeasureChanged(object sender, PropertyChangedEventArgs e)
         {
             if (profile == null)
                 return;
@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Plm
             partviewRow.PartCuttingMacro.Length = ConversionFunctions.ZeroSiNull(partviewRow.PCE_LEN);
             partviewRow.PartCuttingMacro.WebH = ConversionFunctions.ZeroSiNull(profile.PRF_H);
             partviewRow.PartCuttingMacro.FlangeH = ConversionFunctions.ZeroSiNull(profile.PRF_B);
-            // Combo index is offset by one because fds adds no entry for the first enum value;
+            // Combo index is offset by one because InitCuttingTab adds no entry for the first enum value;
             // index 0 maps to the second member, index 2 to the fourth.
             PartCuttingMacro partCuttingMacro = (PartCuttingMacro)Enum.ToObject(typeof(PartCuttingMacro), Form.cbMacroCuttingChoice.SelectedIndex + 1);
             partviewRow.PartCuttingMacro.Name = partCuttingMacro;
@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm
                 }
             }
 
-            // A value of 0 sets every maximum to zero, since fds sets the minimums to 0.0.
+            // A value of 0 sets every maximum to zero, since InitCuttingTab sets the minimums to 0.0.
             Form.tbmCuttingA.MaximumValue = Form.tbmCuttingB.MaximumValue = Form.tbmCuttingAlpha.MaximumValue = Form.tbmCuttingC.MaximumValue = Form.tbmCuttingD.MaximumValue = Form.tbmCuttingBeta.MaximumValue = partviewRow.PartCuttingMacro.Length;
 
             // Product rows get no contour rebuild.
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm
         /// Reloads all six boxes from the macro when PCE_CAM changes on the row; nothing is written
         /// to the macro here.
         /// </summary>
-        private void fdr(object sender, PropertyChangedEventArgs e)
+        private void PartCuttingMacro_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == "PCE_CAM")
             {
@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Sets up the cutting tab; it is hidden when the row already has a PCE_CAM value.
         /// </summary>
-        private void fds()
+        private void InitCuttingTab()
         {
             if (!partviewRow.PCE_CAM.IsNullOrDbNull())
             {

@@ -388,8 +388,8 @@ namespace Jalvavel.Forms.Plm
 
       #endregion
 
-      partviewRow.PartCuttingMacro.PropertyChanged += fdr;
-      fds();
+      partviewRow.PartCuttingMacro.PropertyChanged += PartCuttingMacro_PropertyChanged;
+      InitCuttingTab();
 
       projects = Project_Factory.GetById(((Part_Base_Row)partviewRow.GetPartRow()).COM_ID.ToInt32(),null,false,false);
 

@@ -872,7 +872,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // With grouping on, the totals and the display are refreshed by UpdateGroup;
                     // the _valide fields are not copied here.
-                    frz();
+                    RefreshSelectionGrid();
                 }
                 else
                 {
@@ -888,7 +888,7 @@ namespace Jalvavel.Forms.Plm
                     selctInfo.Surface_Valide = selctInfo.Surface;
 
                     //met a jour le control de la sélection
-                    fry();
+                    RefreshSummaryText();
                 }
             }
         }

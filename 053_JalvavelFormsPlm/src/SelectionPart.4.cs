@@ -104,14 +104,14 @@ namespace Jalvavel.Forms.Plm
             }
             else
             {
-                // The switch is not flipped here; frz runs instead.
+                // The switch is not flipped here; RefreshSelectionGrid runs instead.
                 toggleFilter = false;
-                frz();
+                RefreshSelectionGrid();
             }
             if (toggleFilter)
             {
                 ckbSelectAll.Checked = !ckbSelectAll.Checked;
-                fry();
+                RefreshSummaryText();
             }
             SetTooltipFilter();
             // isLoaded is cleared after every path, so Selection runs again only after the next row removal.
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm
             // Recounting and saving are skipped while the data source is being swapped.
             if (!isRefreshing)
             {
-                fry();
+                RefreshSummaryText();
                 ResetEdition();
                 lastTableResult.FactorySave(true);
                 Select_Part_Row row = null;
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (!isRefreshing)
             {
-                fry();
+                RefreshSummaryText();
                 ResetEdition();
                 lastTableResult.FactorySave(true);
             }
@@ -301,11 +301,11 @@ namespace Jalvavel.Forms.Plm
                 // If the filter is on, the valid-only view is rebuilt for the newly added rows.
                 if (ckbSelectAll.Checked)
                 {
-                    frz();
+                    RefreshSelectionGrid();
                 }
                 else
                 {
-                    fry();
+                    RefreshSummaryText();
                 }
                 // Messages from any drop so far switch the panel to the message tab.
                 if (selctInfo.BradavanSelectMessage.Count > 0)

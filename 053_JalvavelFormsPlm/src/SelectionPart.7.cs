@@ -20,7 +20,7 @@ namespace Jalvavel.Forms.Plm
 		/// Builds the grid columns in display order. The phase, GUID and pre-assembly columns are
 		/// added only when their parameter is on, so column positions shift with the settings.
 		/// </summary>
-		private void frx()
+		private void BuildPartGridColumns()
 		{
 			gcPart.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddImageColumn("IMG_STATUS", ElnoRa.SP_ImageColumnType.SP_IMAGE_DOCUMENT, true, Traduction.TradWord("IMG_STATUS")));
 			gcPart.Columns.Add(ElnoRa.SP_DataGridViewColumn.AddTextBoxColumn("KEYD_NAME", "KEYD_NAME"));
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm
 		/// <summary>
 		/// Rebuilds the summary text from the counters in selctInfo and the current grid rows.
 		/// </summary>
-		private void fry()
+		private void RefreshSummaryText()
 		{
 			txtFilter.SuspendLayout();
 			txtFilter.Clear();
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm
 		/// surface and flag counts. When selectionTable is null, the grid is emptied and none of the valid
 		/// totals are reset.
 		/// </summary>
-		private void frz()
+		private void RefreshSelectionGrid()
 		{
 			// isRefreshing stays true while tableResult and the grid binding are rebuilt, and goes back to false
 			// only after ResetBindings.
@@ -234,12 +234,12 @@ namespace Jalvavel.Forms.Plm
 			// Parts the filter did not return to the grid count as invalid: every selected part
 			// not added to tableResult. Example: 12 selected, 9 added, gives 3 invalid.
 			selctInfo.NbPartInvalide = selctInfo.NbPartSelect - tableResult.Count;
-			// The filter check box is set before fry runs, so the summary only lists messages for
+			// The filter check box is set before RefreshSummaryText runs, so the summary only lists messages for
 			// parts now in the grid.
 			ckbSelectAll.Checked = true;
-			// fry, frw and frs run last, after the counts and the binding are up to date.
+			// RefreshSummaryText, frw and frs run last, after the counts and the binding are up to date.
 			isInitialized = false;
-			fry();
+			RefreshSummaryText();
 			SetTooltipFilter();
 			ResetEdition();
 		}

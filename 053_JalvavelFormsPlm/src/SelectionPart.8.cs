@@ -86,7 +86,7 @@ namespace Jalvavel.Forms.Plm
 
 			this.OnCurrentRowChanged(null);
 
-			this.fry();
+			this.RefreshSummaryText();
 
 			// The set is replaced only when the parameter is off; otherwise its contents outlive
 			// the clear.

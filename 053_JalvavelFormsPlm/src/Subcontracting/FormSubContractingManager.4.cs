@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         {
             if (searchResult.MEF_ID > 0 && (searchResult.PCE_ID > 0 || searchResult.ASS_ID > 0))
             {
-                InvokeMethod(new MethodInvoker(lot));
+                InvokeMethod(new MethodInvoker(ShowFabjobFilter));
                 bool itemFound = false;
                 // Polls until SelectItemMef reports the row is present, with a 300 ms wait between
                 // attempts. There is no retry limit, so this blocks for as long as the MEF never
@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 // the selection uses the step or main value chosen just above.
                 InvokeMethod(new MethodInvoker(delegate
                 {
-                    lou();
+                    ShowSubcontractingLevel();
                 }));
             }
 

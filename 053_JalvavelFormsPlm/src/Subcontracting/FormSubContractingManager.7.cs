@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             this.Form.spTabStrip1.SelectedTabChanged += OnSelectedTabChanged;
 
             this.Form.bsFilter.CurrentItemChanged += form_CurrentFilterChanged;
-            this.Form.btnRefresh.Click += lnm;
+            this.Form.btnRefresh.Click += btnRefresh_Click;
             this.Form.btnFind.Click += OnBtnFindClick;
             this.Form.dgvSubcontracting.SelectionChanged += OnSubcontractingsChanged;
             
@@ -65,10 +65,10 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             // detach from the selector that was never attached.
             if (Param.DrawingStatus)
             {
-                ((EnumSelectorItem<MefStatusFilter>)Form.fabjobStateFilterSelector).ValueChanged += lob;
+                ((EnumSelectorItem<MefStatusFilter>)Form.fabjobStateFilterSelector).ValueChanged += fabjobStateFilterSelector_ValueChanged;
             }else
             {
-                ((EnumSelectorItem<MefArchiveStatusFilter>)Form.mefStateFilterSelector).ValueChanged += loa;
+                ((EnumSelectorItem<MefArchiveStatusFilter>)Form.mefStateFilterSelector).ValueChanged += mefStateFilterSelector_ValueChanged;
             }
 
             this.Form.btnEdition.Click += LoadDialogReport;
@@ -116,7 +116,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             this.Form.spTabStrip1.SelectedTabChanged -= OnSelectedTabChanged;
 
             this.Form.bsFilter.CurrentItemChanged -= form_CurrentFilterChanged;
-            this.Form.btnRefresh.Click -= lnm;
+            this.Form.btnRefresh.Click -= btnRefresh_Click;
             this.Form.btnFind.Click -= OnBtnFindClick;
             this.Form.dgvSubcontracting.SelectionChanged -= OnSubcontractingsChanged;
             
@@ -131,11 +131,11 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             ((EnumSelectorItem<SubcontractingFilter>)Form.subcontractingFilterSelector).ValueChanged -= OnSubcontractingFilterChanged;
             if (Param.DrawingStatus)
             {
-                ((EnumSelectorItem<MefStatusFilter>)Form.fabjobStateFilterSelector).ValueChanged -= lob;
+                ((EnumSelectorItem<MefStatusFilter>)Form.fabjobStateFilterSelector).ValueChanged -= fabjobStateFilterSelector_ValueChanged;
             }
             else
             {
-                ((EnumSelectorItem<MefArchiveStatusFilter>)Form.mefStateFilterSelector).ValueChanged -= loa;
+                ((EnumSelectorItem<MefArchiveStatusFilter>)Form.mefStateFilterSelector).ValueChanged -= mefStateFilterSelector_ValueChanged;
             }
             this.Form.btnEdition.Click -= LoadDialogReport;
             (this.Form.cmbSubContracting as Bar).PopupOpen -= LoadContextMenuActions;
@@ -171,7 +171,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             return false;
         }
 
-        private void lot()
+        private void ShowFabjobFilter()
         {
             // The value is assigned only when it differs, so ValueChanged, and the reload it
             // drives through OnSubcontractingFilterChanged, is not raised for no change.
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             Form.dgvFilter.ClearSelection();
         }
 
-        private void lou()
+        private void ShowSubcontractingLevel()
         {
             // When the subcontracting tab is already selected the grid is reloaded directly;
             // otherwise selecting the tab leaves the reload to the tab-change handlers.

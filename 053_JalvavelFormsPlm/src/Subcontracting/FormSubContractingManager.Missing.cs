@@ -34,20 +34,20 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         private bool _isForByCai;
 
         // The refresh button: reloads the grid of the selected level.
-        private void lnm(object sender, EventArgs e)
+        private void btnRefresh_Click(object sender, EventArgs e)
         {
             LoadGridData();
         }
 
         // The fabjob state selector (drawing statuses on): the choice is kept and the filter list reloaded with it.
-        private void lob(object sender, EventArgs e)
+        private void fabjobStateFilterSelector_ValueChanged(object sender, EventArgs e)
         {
             SaveMefStateFilter();
             LoadSubContDataGrid();
         }
 
         // The MEF archive state selector (drawing statuses off): the choice is kept and the filter list reloaded with it.
-        private void loa(object sender, EventArgs e)
+        private void mefStateFilterSelector_ValueChanged(object sender, EventArgs e)
         {
             SaveMefStateFilter();
             LoadSubContDataGrid();
