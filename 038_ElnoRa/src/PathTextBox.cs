@@ -838,9 +838,7 @@ namespace ElnoRa
             private int GetItemHeight()
             {
                 // Unscaled height. RefreshSize scales it for DPI, but GetItemSize uses it raw.
-                int buttonWidth = 18;
-
-                return buttonWidth;
+                return 18;
             }
 
             private Size GetItemSize()

@@ -9,8 +9,7 @@ namespace ElnoRa.Config
         {
             // Starting with an empty name means a control placed directly on a form is stored
             // under the form's name.
-            var containerName = ConfigHelper.InternalGetContainerName(spTreeView, string.Empty);
-            return containerName;
+            return ConfigHelper.InternalGetContainerName(spTreeView, string.Empty);
         }
 
         /// <summary>
