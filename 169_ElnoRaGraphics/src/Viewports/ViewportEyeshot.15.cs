@@ -318,9 +318,7 @@ namespace ElnoRa.Graphics.Viewports
                 && Point3D.Distance(center, pt2) > 0.0001
                 && Vector3D.Cross(new Vector3D(center, pt1), new Vector3D(center, pt2)).Length > 0.0001)
             {
-                Circle circle = new Circle(center, pt1, pt2);
-
-                return circle;
+                return new Circle(center, pt1, pt2);
             }
 
             return null;
