@@ -232,8 +232,7 @@ namespace ElnoRa.Data.MatCodThk
         
         public int GetCurrentSelection()
         {
-            int returnValue = base.Rows[CurrentRow.Index].Cells[CurrentCell.ColumnIndex].Value.ToInt32();
-            return returnValue;
+            return base.Rows[CurrentRow.Index].Cells[CurrentCell.ColumnIndex].Value.ToInt32();
         }
 
         /// <summary>
@@ -241,8 +240,7 @@ namespace ElnoRa.Data.MatCodThk
         /// </summary>
         public int GetSelection(int rowIndex, int columnIndex)
         {
-            int returnValue = base.Rows[rowIndex].Cells[columnIndex].Value.ToInt32();
-            return returnValue;
+            return base.Rows[rowIndex].Cells[columnIndex].Value.ToInt32();
         }
 
         public int GetMatCodIndex(int matCodId)
