@@ -384,7 +384,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
             // lead-out of 3 give 23, so a lead-out type must stay below 10. LeadIn and LeadOut are
             // dereferenced here without a null check.
             int attackType = ((int)startingPoint.LeadIn.Type * 10) + ((int)startingPoint.LeadOut.Type);
-            var attackInfoConverted = new AttackInfo()
+            return new AttackInfo()
             {
                 AttackType = (AttackType)attackType,
                 AttackMode = AttackMode.Estensione,
@@ -395,8 +395,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Drafter
                 MaterialType = MaterialType.DaFormare,
                 ExtraLenghtIn = extraLenghtIn
             };
-
-            return attackInfoConverted;
         }
     }
 }

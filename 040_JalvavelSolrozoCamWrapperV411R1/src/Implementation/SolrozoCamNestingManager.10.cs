@@ -54,7 +54,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
       // numerocpleq is read as 0 when it cannot be parsed, so that case counts as a part set too.
       bool isPartSet = (numerocpleq != 1);
 
-      PnNestResult model = new PnNestResult
+      return new PnNestResult
       {
         Key = nestingKey,
         NestingKey = key,
@@ -64,8 +64,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         RightQty = rightQty,
         IsPartSet = isPartSet,
       };
-
-      return model;
     }
 
     private List<PnPosition> GetNestResultPositions(object positions, MaterialData materialData)

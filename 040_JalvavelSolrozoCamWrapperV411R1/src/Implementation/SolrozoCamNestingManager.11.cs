@@ -155,13 +155,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             double position;
             double.TryParse(data.GetType().GetProperty("Position").GetValue(data).ToString(), out position);
 
-            var clamp = new PnClamp
+            return new PnClamp
             {
                 IsActive = isActive,
                 Position = position
             };
-
-            return clamp;
         }
 
         #region

@@ -240,7 +240,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
             // Each entry pairs a display caption with a data key, followed by two zeros,
             // visibility and a null last argument. The list order is the column order returned to
             // the caller.
-            List<ISolrozoCamCustomField> customFields = new List<ISolrozoCamCustomField>{
+            return new List<ISolrozoCamCustomField>{
                 new SolrozoCamCustomField("Consumption", "ConsumptionT", 0,0,
                     FieldDescriptionVisibilityType.Visible,null),
                     new SolrozoCamCustomField("Item Type", "ItemType",0,0,
@@ -292,7 +292,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     FieldDescriptionVisibilityType.Visible,null),
                      new SolrozoCamCustomField("Quantity", "QuantityS",0,0,
                     FieldDescriptionVisibilityType.Visible,null),};
-            return customFields;
         }
     }
 

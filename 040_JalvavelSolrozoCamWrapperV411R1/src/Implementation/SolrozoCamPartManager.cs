@@ -545,9 +545,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
                 // The machine-specific machinable part of the reference is returned. When none is
                 // listed, the wrapper holds null.
-                var entity = new WrapperEntity(actcutRM.GetReferenceMachinablePartList(SolrozoCamContext.Context.ToContext(), pce).FirstOrDefault());
-
-                return entity;
+                return new WrapperEntity(actcutRM.GetReferenceMachinablePartList(SolrozoCamContext.Context.ToContext(), pce).FirstOrDefault());
             }
 
             var cutmachinedPartList =
@@ -560,10 +558,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
             // The name comparison here is case-insensitive, unlike the exact match of the first
             // lookup.
-            var machinedEntity = new WrapperEntity(cutmachinedPartList.ToList().FirstOrDefault(
+            return new WrapperEntity(cutmachinedPartList.ToList().FirstOrDefault(
                 item => item.DefaultValue.ToUpperInvariant() == partName.ToUpperInvariant()));
-
-            return machinedEntity;
         }
 
         public List<long> PartSendToProduction(List<NestPart> nestParts, string plmUserName, bool validPrep, bool forceCreation)
@@ -1551,8 +1547,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 
         private List<ISolrozoCamCustomField> SolrozoCamCustomFields()
         {
-            var result =
-            new List<ISolrozoCamCustomField>()
+            return new List<ISolrozoCamCustomField>()
             {
                     new SolrozoCamCustomField(
                     FExternalCode,
@@ -1702,7 +1697,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                     FieldDescriptionType.Text,
                     fieldVisible: FieldDescriptionVisibilityType.AllSection)
             };
-            return result;
         }
 
         #endregion

@@ -635,11 +635,10 @@ namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// </summary>
         private List<ISolrozoCamCustomField> GetSheetCustomFieldDefinitions()
         {
-            var customFields = new List<ISolrozoCamCustomField>
+            return new List<ISolrozoCamCustomField>
             {
                 new SolrozoCamCustomField("APRID_BLDEC_IDFOR", "bigint", FieldDescriptionType.Int, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Hidden)
             };
-            return customFields;
         }
 
         /// <summary>
@@ -648,7 +647,7 @@ namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
         /// </summary>
         private static List<ISolrozoCamCustomField> GetStockPlateCustomFieldDefinitions()
         {
-            var customFields = new List<ISolrozoCamCustomField>
+            return new List<ISolrozoCamCustomField>
             {
                 new SolrozoCamCustomField("APRID_BL", "smallint", FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("APRID_BL_IDSTO", "bigint", FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible),
@@ -676,7 +675,6 @@ namespace  Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
                 new SolrozoCamCustomField("APRID_BL_ROULPROD", "nvarchar", FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible),
                 new SolrozoCamCustomField("APRID_BL_ROUL", "float", FieldDescriptionType.String, FieldDescriptionEditableType.Editable, FieldDescriptionVisibilityType.Visible)
             };
-            return customFields;
         }
         #endregion
 
