@@ -185,29 +185,25 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Drafter
                                 // Azimuth 90 (or -270) compares against the top edge; the point
                                 // matches when its distance from that edge is less than the full
                                 // box height.
-                                var bEqualVerticalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.Max.Y - point.Y) < (boundingBox2D.BoundingBox.Max.Y - boundingBox2D.BoundingBox.Min.Y);
-                                return bEqualVerticalityWithStartLocation;
+                                return Math.Abs(boundingBox2D.BoundingBox.Max.Y - point.Y) < (boundingBox2D.BoundingBox.Max.Y - boundingBox2D.BoundingBox.Min.Y);
                             }
                             else if (arcvalue.azimuth == -90 || arcvalue.azimuth == 270)
                             {
                                 // Azimuth -90 (or 270) compares against the bottom edge, with the
                                 // same height tolerance.
-                                var bEqualVerticalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.Min.Y - point.Y) < (boundingBox2D.BoundingBox.Max.Y - boundingBox2D.BoundingBox.Min.Y);
-                                return bEqualVerticalityWithStartLocation;
+                                return Math.Abs(boundingBox2D.BoundingBox.Min.Y - point.Y) < (boundingBox2D.BoundingBox.Max.Y - boundingBox2D.BoundingBox.Min.Y);
                             }
                             else if (arcvalue.azimuth == 0 || arcvalue.azimuth == -360)
                             {
                                 // Azimuth 0 (or -360) compares against the right edge, with the
                                 // full box width as tolerance.
-                                var bEqualHorizontalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.Max.X - point.X) < (boundingBox2D.BoundingBox.Max.X - boundingBox2D.BoundingBox.Min.X);
-                                return bEqualHorizontalityWithStartLocation;
+                                return Math.Abs(boundingBox2D.BoundingBox.Max.X - point.X) < (boundingBox2D.BoundingBox.Max.X - boundingBox2D.BoundingBox.Min.X);
                             }
                             else
                             {
                                 // Any other azimuth, including 180, compares against the left
                                 // edge.
-                                var bEqualHorizontalityWithStartLocation = Math.Abs(boundingBox2D.BoundingBox.Min.X - point.X) < (boundingBox2D.BoundingBox.Max.X - boundingBox2D.BoundingBox.Min.X);
-                                return bEqualHorizontalityWithStartLocation;
+                                return Math.Abs(boundingBox2D.BoundingBox.Min.X - point.X) < (boundingBox2D.BoundingBox.Max.X - boundingBox2D.BoundingBox.Min.X);
                             }
                         }
                         ;

@@ -216,9 +216,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // An unparseable flag gives an inactive clamp, and an unparseable position gives 0.
             Boolean.TryParse(o.GetType().GetProperty("ClampActive")!.GetValue(o).ToString(), out bool _isActive);
             Double.TryParse(o.GetType().GetProperty("ClampPosition")!.GetValue(o).ToString(), out double _position);
-            PnClamp pnclamp = new PnClamp() { IsActive = _isActive, Position = _position };
-
-            return pnclamp;
+            return new PnClamp() { IsActive = _isActive, Position = _position };
         }
     }
 }

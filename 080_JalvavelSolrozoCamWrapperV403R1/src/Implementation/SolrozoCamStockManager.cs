@@ -247,8 +247,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 
             // Callers test InternalEntity rather than the wrapper to tell whether an offcut
             // exists.
-            Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity retatn = new ImplementationSolrozoCam.Entity(offcuts.FirstOrDefault());
-            return retatn;
+            return new ImplementationSolrozoCam.Entity(offcuts.FirstOrDefault());
         }
 
         /// <summary>
@@ -591,7 +590,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
         /// </summary>
         private static List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField> GetCustomFields_Sheet()
         {
-            List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField> customStockAlmacamFieldList = new List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField>
+            return new List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField>
                 {
                     new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_SUPP, SolrozoCamConstants.FIELDNAME_PART_SUPP_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
                     new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_GUID, SolrozoCamConstants.FIELDNAME_PART_GUID_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
@@ -619,16 +618,14 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
                     new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_HEAT_PROD, SolrozoCamConstants.FIELDNAME_PART_HEAT_NUM_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
                     new SolrozoCamCustomField(SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL_PROD, SolrozoCamConstants.FIELDNAME_PART_NUM_ROLL_TADEF, FieldDescriptionType.String, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Invisible, null),
                 };
-            return customStockAlmacamFieldList;
         }
 
         private List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField> GetCustomFields_BarTube()
         {
-            List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField> customStockAlmacamFieldList = new List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField>
+            return new List<Jalvavel.SolrozoCam.Wrapper.Interface.ISolrozoCamCustomField>
                 {
                     new SolrozoCamCustomField (SolrozoCamConstants.FIELDNAME_PART_GUID, SolrozoCamConstants.FIELDNAME_PART_GUID_TADEF, FieldDescriptionType.Int, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Visible, null)
                 };
-            return customStockAlmacamFieldList;
         }
 
         /// <summary>

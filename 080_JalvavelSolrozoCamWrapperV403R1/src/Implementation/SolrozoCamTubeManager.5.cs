@@ -123,11 +123,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 		}
 		private List<ISolrozoCamCustomField> GetCamCustomField()
 		{
-			List<ISolrozoCamCustomField> list = new List<ISolrozoCamCustomField>()
+			return new List<ISolrozoCamCustomField>()
 			{
 				new SolrozoCamCustomField("SOLROZO_NSTREF", "Nesting Ref", FieldDescriptionType.STRING, FieldDescriptionEditableType.AllSection, FieldDescriptionVisibilityType.Standard, null),
 			};
-			return list;
 		}
 
 		private void FillNestPartProperties(NestPart nestPart, List<IEntity> piecesList, Encoder encoder)

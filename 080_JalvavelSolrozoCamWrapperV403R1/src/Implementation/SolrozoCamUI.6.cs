@@ -199,9 +199,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
             // Only stock of type Dorrevik_Stkin that also meets the condition is kept, ordered by
             // length, then width, both ascending. The query is lazy, so the condition runs on
             // enumeration and later changes to the list are seen.
-            IEnumerable<StockPlate> filteredStockPlateList = stockPlateList.Where( dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.Dorrevik_Stkin && dorrevikCondition( dorrevikPlt ) ).OrderBy( dorrevikPlt => dorrevikPlt.Length ).ThenBy( dorrevikPlt => dorrevikPlt.Width );
-
-            return filteredStockPlateList;
+            return stockPlateList.Where( dorrevikPlt => dorrevikPlt.StockType == ValvoNia.Base.Enums.StockType.Dorrevik_Stkin && dorrevikCondition( dorrevikPlt ) ).OrderBy( dorrevikPlt => dorrevikPlt.Length ).ThenBy( dorrevikPlt => dorrevikPlt.Width );
         }
     }
 }
