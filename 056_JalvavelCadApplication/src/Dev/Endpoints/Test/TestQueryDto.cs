@@ -107,9 +107,7 @@ public sealed class TestQueryDto : IEquatable<TestQueryDto>, IQuery<TestResponse
     /// </summary>
     public TestQueryDto Copy()
     {
-        var result = new TestQueryDto(this);
-
-        return result;
+        return new TestQueryDto(this);
     }
 
     #endregion Members: IEquatable<TestQueryDto>

@@ -105,9 +105,7 @@ public sealed class TestResponseDto : IEquatable<TestResponseDto>
     /// </summary>
     public TestResponseDto Copy()
     {
-        var result = new TestResponseDto(this);
-
-        return result;
+        return new TestResponseDto(this);
     }
 
     #endregion Members: IEquatable<TestResponseDto>
