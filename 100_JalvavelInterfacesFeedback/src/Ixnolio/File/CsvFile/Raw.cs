@@ -602,9 +602,7 @@ namespace Jalvavel.Interfaces.Feedback.Ixnolio.File.CsvFile
 					}
 				}
 
-				int t = command.ExecuteNonQuery();
-
-				return t;
+				return command.ExecuteNonQuery();
 			}
 		}
 
