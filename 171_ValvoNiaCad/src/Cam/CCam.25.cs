@@ -692,8 +692,7 @@ namespace ValvoNia.Cad.Cam
 
             // Going through the string form applies CamReel's formatting and rounding, so the
             // result matches what is written to the machine file.
-            double func = ConversionFunctions.StringToDouble(CamReel(angle));
-            return func;
+            return ConversionFunctions.StringToDouble(CamReel(angle));
 
         }
 

@@ -346,8 +346,7 @@ namespace ValvoNia.Cad.Cam
             Ecrire(ref data);
             if(Shape!=null)
                 category = Shape.Category;
-            CamData graph = new CamData(data, category);
-            return graph;
+            return new CamData(data, category);
         }
         /// <summary>
         /// Retourne une liste de contours dessinant la cheminée d'un alésage.

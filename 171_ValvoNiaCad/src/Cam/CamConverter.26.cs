@@ -286,8 +286,7 @@ namespace ValvoNia.Cad.Cam
                 {
                     // The message always reports 0 for cambering and the absolute deflection, e.g.
                     // a deflection of -3.5 gives "Cambrage: 0 Fleche: 3.5".
-                    var result = new CamUnknown("MESSAGES.CAN_NOT_ADD_CAMBERING_AUTOMATICLY", string.Format("Cambrage: {0} Fleche: {1}", 0, Math.Abs(camber.Deflection)));
-                    return result;
+                    return new CamUnknown("MESSAGES.CAN_NOT_ADD_CAMBERING_AUTOMATICLY", string.Format("Cambrage: {0} Fleche: {1}", 0, Math.Abs(camber.Deflection)));
                 }
             }
             return null;

@@ -147,8 +147,7 @@ namespace ValvoNia.Cad.Cam
         internal static Custom_Profile GetProfileCustom(Blocs.CamShape shape)
         {
             var f = shape.Category;
-            Custom_Profile p = new Custom_Profile();
-            return p;
+            return new Custom_Profile();
         }
         /// <summary>
         /// Builds the base or a numbered Unknown profile. Only H and B are taken from the shape.

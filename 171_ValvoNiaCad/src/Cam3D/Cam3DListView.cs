@@ -1029,9 +1029,7 @@ namespace ValvoNia.Cad.Cam3D
     , [CallerMemberName]string propertyName = null)
     {
       //start of CheckProperty
-      bool status = true;
-
-      return status;
+      return true;
     }//end of CheckProperty
 
 

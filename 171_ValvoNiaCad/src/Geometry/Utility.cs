@@ -28,8 +28,7 @@ namespace ValvoNia.Cad.Geometry
             double T0 = DegreesToRadians(interval.T0);
             double T1 = DegreesToRadians(interval.T1);
 
-            AngleInRadiansInterval radians = new AngleInRadiansInterval(T0, T1);
-            return radians;
+            return new AngleInRadiansInterval(T0, T1);
         }
         public static double RadiansToDegrees(double radians)
         {
@@ -46,8 +45,7 @@ namespace ValvoNia.Cad.Geometry
             double T0 = RadiansToDegrees(interval.T0);
             double T1 = RadiansToDegrees(interval.T1);
 
-            AngleInDegreesInterval degrees = new AngleInDegreesInterval(T0, T1);
-            return degrees;
+            return new AngleInDegreesInterval(T0, T1);
         }
 
         /// <summary>

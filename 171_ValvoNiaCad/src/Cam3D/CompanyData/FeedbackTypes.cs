@@ -16,8 +16,7 @@ namespace ValvoNia.Cad.Cam3D.CompanyData
         {
             get
             {
-                List<FeedbackType> list = new List<FeedbackType>(this);
-                return list;
+                return new List<FeedbackType>(this);
             }
         }
 

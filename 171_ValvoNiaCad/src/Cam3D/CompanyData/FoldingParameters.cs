@@ -19,8 +19,7 @@ namespace ValvoNia.Cad.Cam3D.CompanyData
         {
             get
             {
-                List<FoldingParameter> list = new List<FoldingParameter>(this);
-                return list;
+                return new List<FoldingParameter>(this);
             }
         }
 

@@ -297,9 +297,7 @@ namespace ValvoNia.Cad.Cam3D.Optimizing
                 // Example: own position 100, parent position 50 and the holding item at 300 give
                 // an X offset of 450.
                 Translation3D offset = new Translation3D(new Vector3D(accumulatoreY, 0, 0));
-                var matrix = offset.Matrix;
-                
-                return matrix;
+                return offset.Matrix;
             }
             return Matrix.Identity(4);
         } 

@@ -104,9 +104,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         /// </summary>
         public List<PartContour> GetOutPL()
         {
-            List<PartContour> pts = (from t in this.Toolings where (t.ToolingType == ToolingType.Contour && ((PartContour)t).Type == PartContourType.Outline) select (PartContour)t).ToList();
-
-            return pts;
+            return (from t in this.Toolings where (t.ToolingType == ToolingType.Contour && ((PartContour)t).Type == PartContourType.Outline) select (PartContour)t).ToList();
         }
 
         /// <summary>
@@ -114,9 +112,7 @@ namespace ValvoNia.Cad.Cam3D.ProjectStructure
         /// </summary>
         public List<PartContour> GetInnerPL()
         {
-            List<PartContour> pts = (from t in this.Toolings where (t.ToolingType == ToolingType.Contour && ((PartContour)t).Type == PartContourType.Inline) select (PartContour)t).ToList();
-
-            return pts;
+            return (from t in this.Toolings where (t.ToolingType == ToolingType.Contour && ((PartContour)t).Type == PartContourType.Inline) select (PartContour)t).ToList();
         }
 
         /// <summary>

@@ -1886,9 +1886,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
         /// </summary>
         public override PartTooling GetTransformedTooling(Matrix matrix, Point3D position)
         {
-            var result = (PartMacro)this.Clone();
-
-            return result;
+            return (PartMacro)this.Clone();
         }
 
         public override List<PartScribing> ConvertToScribing()

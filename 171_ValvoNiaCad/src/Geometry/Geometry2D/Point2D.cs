@@ -494,8 +494,7 @@ namespace ValvoNia.Cad.Geometry.Geometry2D
         public virtual double[] ToVector()
         {
             // The trailing 1 is the homogeneous coordinate, so translations in a 3x3 matrix apply.
-            double[] p = new double[] { x, y, 1 };
-            return p;
+            return new double[] { x, y, 1 };
         }
 
         /// <summary>

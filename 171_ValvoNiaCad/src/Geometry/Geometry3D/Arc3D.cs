@@ -996,8 +996,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
         {
             Segment3D s = new Segment3D(StartPoint, EndPoint);
             Point3D m = s.MidPoint;
-            double d = Math.Abs(Point3D.Distance(center, m) - radius);
-            return d;
+            return Math.Abs(Point3D.Distance(center, m) - radius);
         }
 
         /// <summary>

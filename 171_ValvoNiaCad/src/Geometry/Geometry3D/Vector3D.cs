@@ -514,8 +514,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             var cosAngle = Dot(clonedU, clonedV);
             var planeAxis = Cross(clonedU, clonedV);
             planeAxis.Normalize();
-            var angle = Math.Atan2(Determinant(clonedU, clonedV, planeAxis), cosAngle);
-            return angle;
+            return Math.Atan2(Determinant(clonedU, clonedV, planeAxis), cosAngle);
         }
 
         /// <summary>
@@ -537,8 +536,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             var cosAngle = Dot(clonedU, clonedV);
             Vector3D clonedW = (Vector3D)w.Clone();
             clonedW.Normalize();
-            var angle = Math.Atan2(Determinant(clonedU, clonedV, clonedW), cosAngle);
-            return angle;
+            return Math.Atan2(Determinant(clonedU, clonedV, clonedW), cosAngle);
         }
 
         /// <summary>
@@ -612,9 +610,7 @@ namespace ValvoNia.Cad.Geometry.Geometry3D
             var a = Math.Round(v.y, 10) * Math.Round(w.z, 10) - Math.Round(v.z, 10) * Math.Round(w.y, 10);  // i 
             var b = Math.Round(v.x, 10) * Math.Round(w.z, 10) - Math.Round(v.z, 10) * Math.Round(w.x, 10);  // j 
             var c = Math.Round(v.x, 10) * Math.Round(w.y, 10) - Math.Round(v.y, 10) * Math.Round(w.x, 10);  // k       
-            double det = u.x * a - u.y * b + u.z * c;
-
-            return det;
+            return u.x * a - u.y * b + u.z * c;
         }
 
         /// <summary>

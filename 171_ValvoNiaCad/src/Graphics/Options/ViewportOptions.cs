@@ -501,8 +501,7 @@ namespace ValvoNia.Cad.Graphics.Options
             int A = int.Parse(hexA, System.Globalization.NumberStyles.AllowHexSpecifier);
             // Color.FromArgb takes alpha first, so the A parsed last from the text is passed first
             // here.
-            Color _color = Color.FromArgb(A, R, G, B);
-            return _color;
+            return Color.FromArgb(A, R, G, B);
         }
         #endregion Xml help color Serialize
         #endregion Colors

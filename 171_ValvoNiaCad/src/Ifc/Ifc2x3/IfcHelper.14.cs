@@ -95,9 +95,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
             if (ifcSurface == null)
                 throw new ArgumentNullException();
 
-            Plane plane = new Plane();
-
-            return plane;
+            return new Plane();
         }
 
         #endregion
@@ -109,9 +107,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         /// </summary>
         internal static PartGeometries3D GetPartGeometries(IfcFacetedBrep ifcBrep, IfcData ifc, double precision = 1e-006)
         {
-            PartGeometries3D partGeometries = null;
-
-            return partGeometries;
+            return null;
         }
 
         #endregion

@@ -316,9 +316,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
       // early with the parameter's name.
       if (ifcBrep == null) throw new ArgumentNullException("ifcBrep");
 
-      FacetedBrep brep = new FacetedBrep();
-
-      return brep;
+      return new FacetedBrep();
     }
   }
 }

@@ -72,8 +72,7 @@ namespace ValvoNia.Cad.Ifc.Ifc4
         internal static Plane GetPlane(IfcPlane ifcSurface, double precision = 1e-6)
         {
             if (ifcSurface == null) throw new System.ArgumentNullException(@"IfcPlane is null");
-            Plane res = new Plane();
-            return res;
+            return new Plane();
         }
 
         #endregion

@@ -368,11 +368,7 @@ namespace ValvoNia.Cad.Ifc.Ifc4
                 throw new ArgumentNullException("Undefined IfcFacetedBrep- argument ifcBrep is null");
             }
 
-            var slvrFacetedBrep = new FacetedBrep();
-
-          
-
-            return slvrFacetedBrep;
+            return new FacetedBrep();
         }
 
     }

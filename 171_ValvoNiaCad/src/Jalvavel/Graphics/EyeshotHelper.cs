@@ -1172,8 +1172,7 @@ namespace ValvoNia.Cad.Graphics
             try
             {
                 Region region = new Region(curves);
-                Solid solid = region.ExtrudeAsSolid(direction, tolerance);
-                return solid;
+                return region.ExtrudeAsSolid(direction, tolerance);
             }
             catch
             {
@@ -1198,8 +1197,7 @@ namespace ValvoNia.Cad.Graphics
                 Vector3D vector3D = vector.ToVector3D();
 
                 Region region = new Region(compositeCurve);
-                Solid solid = region.ExtrudeAsSolid(vector3D, tolerance);
-                return solid;
+                return region.ExtrudeAsSolid(vector3D, tolerance);
             }
             catch
             {

@@ -118,9 +118,7 @@ namespace ValvoNia.Cad.Macro.Ini
                 if (string.IsNullOrEmpty(macroString))
                     return 0;
 
-                int number = ConversionFunctions.StringToInt(macroString);
-
-                return number;
+                return ConversionFunctions.StringToInt(macroString);
             }
         }
 

@@ -783,9 +783,7 @@ namespace ValvoNia.Cad.Cam3D.File.Default.BaseData
         /// </summary>
         private static Profile ReadProfile_Unknown(_Profile src)
         {
-            Profile profile_out = new UnknownProfile();
-
-            return profile_out;
+            return new UnknownProfile();
         }
 
 

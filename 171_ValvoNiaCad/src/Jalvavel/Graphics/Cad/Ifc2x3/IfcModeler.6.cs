@@ -175,9 +175,7 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
 		/// </summary>
 		protected Face3D GetEllipseProfileDef(EllipseProfileDef profileDef)
 		{
-			Face3D face = null;
-
-			return face;
+			return null;
 		}
 
 		protected Face3D GetRectangleProfileDef(RectangleProfileDef profileDef)

@@ -158,8 +158,7 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
 		
 		protected Path3D GetBSplineCurve(BSplineCurve curve)
 		{
-			Path3D curve3d = null;
-			return curve3d;
+			return null;
 		}
 		
 		/// <summary>
@@ -201,8 +200,7 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
 		
 		protected Path3D GetEllipseCurve(Ellipse curve)
 		{
-			Path3D curve3d = null;
-			return curve3d;
+			return null;
 		}
 		
 		protected Path3D GetLineCurve(Line curve)
@@ -232,14 +230,12 @@ namespace Jalvavel.Graphics.Cad.Ifc2x3
 		
 		protected Path3D GetOffset2DCurve(OffsetCurve2D curve)
 		{
-			Path3D curve3d = null;
-			return curve3d;
+			return null;
 		}
 		
 		protected Path3D GetOffset3DCurve(OffsetCurve3D curve)
 		{
-			Path3D curve3d = null;
-			return curve3d;
+			return null;
 		}
 		
 		protected Point3D GetCartesianPoint(CartesianPoint cartPoint)
