@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			// The element's name comes from column cqp and its numeric id from column cqo of the
 			// first selected row; a non-numeric value there makes Convert.ToInt32 throw.
-			if (dho(sender) && activeGrid.SelectedRow.Count > 0)
+			if (IsItemEnabled(sender) && activeGrid.SelectedRow.Count > 0)
 			{
 				EditLevel(currentLevel, new Element(activeGrid.SelectedRow[0].Cells[sortText].Value.ToString(), ProjectGuid.Null, Convert.ToInt32(activeGrid.SelectedRow[0].Cells[filterText].Value.ToString())), false);
 			}
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void btnEditerPhaseJobDet_Click(object sender, EventArgs e)
 		{
-			if (dho(((FormGestionAffaire)base.Form).btnEditerPhaseJobDet))
+			if (IsItemEnabled(((FormGestionAffaire)base.Form).btnEditerPhaseJobDet))
 			{
 				dgvPhaseJobDet_EditClick(sender, new EventArgs());
 			}
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void btnEditerPhaseJob_Click(object sender, EventArgs e)
 		{
-			if (dho(((FormGestionAffaire)base.Form).btnEditerPhaseJob))
+			if (IsItemEnabled(((FormGestionAffaire)base.Form).btnEditerPhaseJob))
 			{
 				dgvPhaseJob_EditClick(sender, new EventArgs());
 			}
@@ -257,7 +257,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void btnEditerPhasePhase_Click(object sender, EventArgs e)
 		{
-			if (dho(((FormGestionAffaire)base.Form).btnEditerPhasePhase))
+			if (IsItemEnabled(((FormGestionAffaire)base.Form).btnEditerPhasePhase))
 			{
 				dgvPhasePhase_EditClick(sender, new EventArgs());
 			}
@@ -265,7 +265,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void btnEditerPhaseProject_Click(object sender, EventArgs e)
 		{
-			if (dho(((FormGestionAffaire)base.Form).btnEditerPhaseProject))
+			if (IsItemEnabled(((FormGestionAffaire)base.Form).btnEditerPhaseProject))
 			{
 				dgvPhaseProject_EditClick(sender, new EventArgs());
 			}
@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void btnEditerPhaseContract_Click(object sender, EventArgs e)
 		{
-			if (dho(((FormGestionAffaire)base.Form).btnEditerPhaseContract))
+			if (IsItemEnabled(((FormGestionAffaire)base.Form).btnEditerPhaseContract))
 			{
 				dgvPhaseContract_EditClick(sender, new EventArgs());
 			}
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			// Copying is allowed only when the save button is disabled, which is taken to mean
 			// there are no unsaved changes.
-			if (dho(((FormGestionAffaire)base.Form).btnCopierProject) && !((BaseItem)((FormGestionAffaire)base.Form).tsBtnSave).Enabled)
+			if (IsItemEnabled(((FormGestionAffaire)base.Form).btnCopierProject) && !((BaseItem)((FormGestionAffaire)base.Form).tsBtnSave).Enabled)
 			{
 				// The copy dialog opens only at assembly level, on the contract tab, and while the
 				// project grid is not in edit mode.

@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		private void BtnCopierDrawing_Click(object sender, EventArgs e)
 		{
-            if (this.dho(this.Form.btnCopierDrawing))
+            if (this.IsItemEnabled(this.Form.btnCopierDrawing))
             {
                 if (!this.Form.tsBtnSave.Enabled)
                 {
@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void BtnCopierAssembly_Click(object sender, EventArgs e)
 		{
-            if (this.dho(this.Form.btnCopierAssembly))
+            if (this.IsItemEnabled(this.Form.btnCopierAssembly))
             {
                 if (!this.Form.tsBtnSave.Enabled)
                 {
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void BtnCopierPart_Click(object sender, EventArgs e)
 		{
-            if (this.dho(this.Form.btnCopierPart))
+            if (this.IsItemEnabled(this.Form.btnCopierPart))
             {
                 if (!this.Form.tsBtnSave.Enabled)
                 {
@@ -114,7 +114,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void BtnMasterPart_Click(object sender, EventArgs e)
 		{
-            if (this.dho(this.Form.btnMasterPart) && this.currentLevel == Level.Part)
+            if (this.IsItemEnabled(this.Form.btnMasterPart) && this.currentLevel == Level.Part)
             {
                 // A master part needs both the current element and the part to be saved, which an
                 // ID of -1 shows they are not yet.
@@ -133,15 +133,15 @@ namespace Jalvavel.Forms.Plm
 
 		private void BtnPartDrafterDessin_Click(object sender, EventArgs e)
 		{
-            if (this.dho(this.Form.btnPartDrafterDessin))
+            if (this.IsItemEnabled(this.Form.btnPartDrafterDessin))
             {
-                this.dhr();
+                this.OpenSelectedPartDessin();
             }
         }
 
 		private void BtnAddProductInPart_Click(object sender, EventArgs e)
 		{
-            if (this.dho(this.Form.btnAddProductInPart))
+            if (this.IsItemEnabled(this.Form.btnAddProductInPart))
             {
                 if (!this.Form.tsBtnSave.Enabled)
                 {

@@ -104,7 +104,7 @@ namespace Jalvavel.Forms.Plm
         private void btnRotationPossibilities_Click(object sender, EventArgs e)
         {
             Cam3D cam3D = null;
-            if (dho(Form.btnRotationPossibilities))
+            if (IsItemEnabled(Form.btnRotationPossibilities))
             {
                 try
                 {
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm
         private void btnTransformationIconButton_Click(object sender, EventArgs e)
         {
             RotationType rotationType = RotationType.None;
-            if (dho(sender) && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            if (IsItemEnabled(sender) && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
                 if (currentLevel == Level.Part)
                 {
@@ -288,7 +288,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void btnConvertPlateOffcut_Click(object sender, EventArgs e)
         {
-            if (dho(Form.btnPlateOffcutConvert) && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            if (IsItemEnabled(Form.btnPlateOffcutConvert) && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
                 List<PartView_Row> pvrBradavan = new List<PartView_Row>();
 
@@ -329,7 +329,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void btnConvertAngle_Click(object sender, EventArgs e)
         {
-            if (dho(Form.btnAngleConvert) && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
+            if (IsItemEnabled(Form.btnAngleConvert) && Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
                 List<PartView_Row> pvrBradavan = new List<PartView_Row>();
 

@@ -21,7 +21,7 @@ namespace Jalvavel.Forms.Plm
 		private void btnCutToLength_Click(object sender, EventArgs e)
 		{
 			// Only runs at the Piece level; any other level leaves the rows untouched.
-			if (!dho(base.Form.btnCutToLength) || currentLevel != ValvoNia.Base.Enums.Level.Part)
+			if (!IsItemEnabled(base.Form.btnCutToLength) || currentLevel != ValvoNia.Base.Enums.Level.Part)
 			{
 				return;
 			}
@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void btnBarInTwo_Click(object sender, EventArgs e)
 		{
-			if (!dho(base.Form.btnBarInTwo) || currentLevel != ValvoNia.Base.Enums.Level.Part)
+			if (!IsItemEnabled(base.Form.btnBarInTwo) || currentLevel != ValvoNia.Base.Enums.Level.Part)
 			{
 				return;
 			}

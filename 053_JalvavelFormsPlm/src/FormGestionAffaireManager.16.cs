@@ -207,7 +207,7 @@ namespace Jalvavel.Forms.Plm
         {
             // Only runs when the check passes and the contract tab is selected; otherwise the
             // click does nothing and nothing is saved or refreshed.
-            if (this.dho(sender) && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
+            if (this.IsItemEnabled(sender) && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
             {
                 // Conversion is offered only at the App level of cpi.
                 if (currentLevel == Level.Part)

@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm
             // handler has returned, and only while cpc is false.
             if ((this.loading == false))
             {
-                this.Form.BeginInvoke(new OpenDessin(this.dhr));
+                this.Form.BeginInvoke(new OpenDessin(this.OpenSelectedPartDessin));
             }
         }
 

@@ -106,22 +106,22 @@ namespace Jalvavel.Forms.Plm
 		}
 		private void OnProductSelectionChanged(object a, System.EventArgs b)
 		{
-			// With no selected row, or if reading the current row throws, dgm gets null so the
+			// With no selected row, or if reading the current row throws, OnProductRowChanged gets null so the
 			// dependent view is cleared.
 			if (Form.dgvProduct.SelectedRow.Count > 0)
 			{
 				try
 				{
-					dgm(Form.dgvProduct.CurrentRow);
+					OnProductRowChanged(Form.dgvProduct.CurrentRow);
 				}
 				catch
 				{
-					dgm(null);
+					OnProductRowChanged(null);
 				}
 			}
 			else
 			{
-				dgm(null);
+				OnProductRowChanged(null);
 			}
 		}
 		private void dgvAssembly_ProcessEnded(object a, System.EventArgs b)

@@ -195,7 +195,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 			if (Convert.ToInt32(base.Form.dgvContract.Rows[i].Cells[aps.aicm(160804)].FormattedValue.ToString()) == ID)
 			{
 				base.Form.dgvContract.CurrentCell = base.Form.dgvContract.Rows[i].Cells[aps.aicm(160811)];
-				this.dgh(base.Form.dgvContract.CurrentRow);
+				this.OnContractRowChanged(base.Form.dgvContract.CurrentRow);
 				return;
 			}
 		}
@@ -204,7 +204,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		if (base.Form.dgvContract.Rows.Count > 0)
 		{
 			base.Form.dgvContract.CurrentCell = base.Form.dgvContract.Rows[0].Cells[aps.aicm(160811)];
-			this.dgh(base.Form.dgvContract.CurrentRow);
+			this.OnContractRowChanged(base.Form.dgvContract.CurrentRow);
 		}
 	}
 
@@ -215,20 +215,20 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 			if (Convert.ToInt32(base.Form.dgvProject.Rows[i].Cells[aps.aicm(160878)].FormattedValue.ToString()) == ID)
 			{
 				base.Form.dgvProject.CurrentCell = base.Form.dgvProject.Rows[i].Cells[aps.aicm(160885)];
-				this.dgi(base.Form.dgvProject.CurrentRow);
+				this.OnProjectRowChanged(base.Form.dgvProject.CurrentRow);
 				return;
 			}
 		}
 		if (base.Form.dgvProject.Rows.Count > 0)
 		{
 			base.Form.dgvProject.CurrentCell = base.Form.dgvProject.Rows[0].Cells[aps.aicm(160885)];
-			this.dgi(base.Form.dgvProject.CurrentRow);
+			this.OnProjectRowChanged(base.Form.dgvProject.CurrentRow);
 		}
 		else
 		{
-			// Unlike the other Select methods, an empty project grid still calls dgi, passing null
+			// Unlike the other Select methods, an empty project grid still calls OnProjectRowChanged, passing null
 			// instead of a row.
-			this.dgi(null);
+			this.OnProjectRowChanged(null);
 		}
 	}
 
@@ -239,14 +239,14 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 			if (Convert.ToInt32(base.Form.dgvDrawing.Rows[i].Cells[aps.aicm(160943)].FormattedValue.ToString()) == ID)
 			{
 				base.Form.dgvDrawing.CurrentCell = base.Form.dgvDrawing.Rows[i].Cells[aps.aicm(160926)];
-				this.dgj(base.Form.dgvDrawing.CurrentRow);
+				this.OnDrawingRowChanged(base.Form.dgvDrawing.CurrentRow);
 				return;
 			}
 		}
 		if (base.Form.dgvDrawing.Rows.Count > 0)
 		{
 			base.Form.dgvDrawing.CurrentCell = base.Form.dgvDrawing.Rows[0].Cells[aps.aicm(160926)];
-			this.dgj(base.Form.dgvDrawing.CurrentRow);
+			this.OnDrawingRowChanged(base.Form.dgvDrawing.CurrentRow);
 		}
 	}
 
@@ -259,14 +259,14 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 			if (ConversionFunctions.StringToInt(base.Form.dgvAssembly.Rows[i].Cells[aps.aicm(160998)].FormattedValue.ToString()) == ID)
 			{
 				base.Form.dgvAssembly.CurrentCell = base.Form.dgvAssembly.Rows[i].Cells[aps.aicm(161011)];
-				this.dgk(base.Form.dgvAssembly.CurrentRow);
+				this.OnAssemblyRowChanged(base.Form.dgvAssembly.CurrentRow);
 				return;
 			}
 		}
 		if (base.Form.dgvAssembly.Rows.Count > 0)
 		{
 			base.Form.dgvAssembly.CurrentCell = base.Form.dgvAssembly.Rows[0].Cells[aps.aicm(161011)];
-			this.dgk(base.Form.dgvAssembly.CurrentRow);
+			this.OnAssemblyRowChanged(base.Form.dgvAssembly.CurrentRow);
 		}
 	}
 
@@ -284,7 +284,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 			if (partView_Row != null && ConversionFunctions.StringToInt(partView_Row.PCE_ID.ToString()) == ID && !partView_Row.RowIsPartOfSubAssembly)
 			{
 				base.Form.dgvPart.CurrentCell = base.Form.dgvPart.Rows[i].Cells[aps.aicm(160962)];
-				this.dgl(base.Form.dgvPart.CurrentRow);
+				this.OnPartRowChanged(base.Form.dgvPart.CurrentRow);
 				return;
 			}
 			// Skips rows with no children and rows that already carry the ID themselves. A
@@ -307,21 +307,21 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 					if (base.Form.dgvPart.Rows[k].DataBoundItem is PartView_Row partView_Row2 && ConversionFunctions.StringToInt(partView_Row2.PCE_ID.ToString()) == ID && partView_Row2.RowIsPartOfSubAssembly)
 					{
 						base.Form.dgvPart.CurrentCell = base.Form.dgvPart.Rows[k].Cells[aps.aicm(160962)];
-						this.dgl(base.Form.dgvPart.CurrentRow);
+						this.OnPartRowChanged(base.Form.dgvPart.CurrentRow);
 						return;
 					}
 				}
 				// The child was listed but no matching expanded row turned up, so the parent row
 				// is selected instead of falling through to the first row.
 				base.Form.dgvPart.CurrentCell = base.Form.dgvPart.Rows[i].Cells[aps.aicm(160962)];
-				this.dgl(base.Form.dgvPart.CurrentRow);
+				this.OnPartRowChanged(base.Form.dgvPart.CurrentRow);
 				return;
 			}
 		}
 		if (base.Form.dgvPart.Rows.Count > 0)
 		{
 			base.Form.dgvPart.CurrentCell = base.Form.dgvPart.Rows[0].Cells[aps.aicm(160962)];
-			this.dgl(base.Form.dgvPart.CurrentRow);
+			this.OnPartRowChanged(base.Form.dgvPart.CurrentRow);
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm {
         IAssemblyActionContext {
         #region Private Methods
 
-        private void dgg(Int32 pceId) {
+        private void SelectProductById(Int32 pceId) {
             // Looks for the product whose PCE_ID matches and makes it current. If none matches,
             // the first row is used.
             for (Int32 i = 0; i < base.Form.dgvProduct.Rows.Count; i++) {
@@ -33,22 +33,22 @@ namespace Jalvavel.Forms.Plm {
                 if (ProductViewRowSelected != null &&
                     ConversionFunctions.StringToInt(ProductViewRowSelected.PCE_ID.ToString()) == pceId) {
                     base.Form.dgvProduct.CurrentCell = base.Form.dgvProduct.Rows[i].Cells["PCE_ID"];
-                    this.dgm(base.Form.dgvProduct.CurrentRow);
+                    this.OnProductRowChanged(base.Form.dgvProduct.CurrentRow);
                     return;
                 }
             }
 
-            // With an empty grid nothing is selected and dgm is not called.
+            // With an empty grid nothing is selected and OnProductRowChanged is not called.
             if (0 < base.Form.dgvProduct.Rows.Count) {
                 base.Form.dgvProduct.CurrentCell = base.Form.dgvProduct.Rows[0].Cells["PCE_ID"]; //1er produit
-                this.dgm(base.Form.dgvProduct.CurrentRow);
+                this.OnProductRowChanged(base.Form.dgvProduct.CurrentRow);
             }
         }
 
-        private void dgh(DataGridViewRow atResult) {
+        private void OnContractRowChanged(DataGridViewRow atResult) {
             // A null row clears the level by passing -1 and an empty name.
             if (atResult == null) {
-                this.dgn(-1, "");
+                this.OnContractElementChangedEvent(-1, "");
             }
             else {
                 Object value = atResult.Cells["PCE_ID"].Value;
@@ -63,14 +63,14 @@ namespace Jalvavel.Forms.Plm {
                         id = value2.ToString();
                     }
 
-                    this.dgn(num, id);
+                    this.OnContractElementChangedEvent(num, id);
                 }
             }
         }
 
-        private void dgi(DataGridViewRow atResult) {
+        private void OnProjectRowChanged(DataGridViewRow atResult) {
             if (atResult == null) {
-                this.dgo(-1, "");
+                this.OnProjectElementChangedEvent(-1, "");
             }
             else {
                 Object value = atResult.Cells["ASS_ID"].Value;
@@ -82,12 +82,12 @@ namespace Jalvavel.Forms.Plm {
                         id = value2.ToString();
                     }
 
-                    this.dgo(num, id);
+                    this.OnProjectElementChangedEvent(num, id);
                 }
             }
         }
 
-        private void dgj(DataGridViewRow atResult) {
+        private void OnDrawingRowChanged(DataGridViewRow atResult) {
             if (atResult == null) {
                 this.OnDrawingElementChangedEvent(-1, "");
             }
@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm {
             }
         }
 
-        private void dgk(DataGridViewRow atResult) {
+        private void OnAssemblyRowChanged(DataGridViewRow atResult) {
             if (atResult != null) {
                 AssemblyView_Row AssemblyViewRowSelected = atResult.DataBoundItem as AssemblyView_Row;
                 if (AssemblyViewRowSelected != null) {
@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm {
             }
         }
 
-        private void dgl(DataGridViewRow atResult) {
+        private void OnPartRowChanged(DataGridViewRow atResult) {
             if (atResult == null) {
                 // -1 and (PartsOfPRS)(-1) serve as the "nothing selected" values for every part
                 // argument.
@@ -194,13 +194,13 @@ namespace Jalvavel.Forms.Plm {
         /// <summary>
         /// A null row does nothing; any non-null row triggers dgs.
         /// </summary>
-        private void dgm(DataGridViewRow atResult) {
+        private void OnProductRowChanged(DataGridViewRow atResult) {
             if (atResult != null) {
                 this.OnProductElementChangedEvent();
             }
         }
 
-        private void dgn(Int32 atResult, String bsResult) {
+        private void OnContractElementChangedEvent(Int32 atResult, String bsResult) {
             // Reload only when the id changes or no contract row is cached yet. Picking the same
             // contract again with a cached row does nothing, so the lists below it are not
             // cleared.
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm {
                     // Levels are reset top-down before their binding sources are detached, so each
                     // reset sees its parent already cleared. dsh runs last, once every list is
                     // empty.
-                    this.dgo(-1, "");
+                    this.OnProjectElementChangedEvent(-1, "");
                     this.OnDrawingElementChangedEvent(-1, "");
                     this.OnAssemblyElementChangedEvent(-1, ProjectGuid.Null, "");
                     this.OnPartElementChangedEvent(-1, ProjectGuid.Null, "", -1, (PartsOfPRS)(-1));
@@ -253,7 +253,7 @@ namespace Jalvavel.Forms.Plm {
             }
         }
 
-        private void dgo(Int32 proId, String proName) {
+        private void OnProjectElementChangedEvent(Int32 proId, String proName) {
             var projectFilter = new FormGestionAffaireManager.dm {
                 id = proId
             };

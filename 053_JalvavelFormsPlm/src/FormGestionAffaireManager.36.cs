@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm
 
     private void OnContractMenuPopupOpen(object sender, PopupOpenEventArgs e)
     {
-      this.Form.btnEditerContract.Enabled = this.dho(this.Form.btnEditerContract);
+      this.Form.btnEditerContract.Enabled = this.IsItemEnabled(this.Form.btnEditerContract);
       // Contract analysis exists only in ProductionManager mode and is otherwise hidden as well as
       // disabled.
       this.Form.btnContractAnalysis.Enabled = this.mode == ProjectManagerMode.ProductionManager && this.Checker(this.Form.btnContractAnalysis);

@@ -15,12 +15,12 @@ namespace Jalvavel.Forms.Plm
     public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
     {
         /// <summary>
-        /// This handler sets up the project menu each time it opens. dho drives the Enabled state
+        /// This handler sets up the project menu each time it opens. IsItemEnabled drives the Enabled state
         /// and dhm the Visible state, except where a line uses one for the other.
         /// </summary>
         private void ProjectActionsPopupOpen(object sender, PopupOpenEventArgs e)
         {
-            Form.btnEditerProject.Enabled = dho(Form.btnEditerProject);
+            Form.btnEditerProject.Enabled = IsItemEnabled(Form.btnEditerProject);
             // The label depends on the lock state and is only updated while the button is enabled.
             // A disabled button keeps whatever text it had last.
             if (Form.btnEditerProject.Enabled)
@@ -30,18 +30,18 @@ namespace Jalvavel.Forms.Plm
                 else
                     Form.btnEditerProject.Text = Traduction.TradWord(global::aps.aicm(162838));
             }
-            Form.btnUnlockProject.Visible = dho(Form.btnUnlockProject);
-            Form.btnCopierProject.Enabled = dho(Form.btnCopierProject);
-            Form.btnProjectTools.Enabled = dho(Form.btnProjectTools);
-            Form.btnProjectStatus.Enabled = dho(Form.btnProjectStatus);
-            Form.btnCreationRevision.Enabled = dho(Form.btnCreationRevision);
+            Form.btnUnlockProject.Visible = IsItemEnabled(Form.btnUnlockProject);
+            Form.btnCopierProject.Enabled = IsItemEnabled(Form.btnCopierProject);
+            Form.btnProjectTools.Enabled = IsItemEnabled(Form.btnProjectTools);
+            Form.btnProjectStatus.Enabled = IsItemEnabled(Form.btnProjectStatus);
+            Form.btnCreationRevision.Enabled = IsItemEnabled(Form.btnCreationRevision);
             Form.btnCheckProject.Visible = Checker(Form.btnCheckProject);
             Form.btnProjectVentilationError.Visible = Checker(Form.btnProjectVentilationError);
             Form.btnProjectTekla.Visible = Checker(Form.btnProjectTekla);
             Form.btnProjectRefresh3D.Visible = Checker(Form.btnProjectRefresh3D);
-            Form.btnProjectRefresh3D.Enabled = dho(Form.btnProjectRefresh3D);
+            Form.btnProjectRefresh3D.Enabled = IsItemEnabled(Form.btnProjectRefresh3D);
             Form.btnProjectDraw.Visible = Checker(Form.btnProjectDraw);
-            Form.btnProjectDraw.Enabled = dho(Form.btnProjectDraw);
+            Form.btnProjectDraw.Enabled = IsItemEnabled(Form.btnProjectDraw);
             Form.btnProjectTransmittals.Visible = Checker(Form.btnProjectTransmittals);
             Form.btnProjectArcM.Visible = Checker(Form.btnProjectArcM);
             Form.btnProjectProduction.Enabled = Checker(Form.btnProjectProduction);
@@ -54,8 +54,8 @@ namespace Jalvavel.Forms.Plm
             Form.btnProjectAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && Checker(Form.btnProjectAnalysis);
             Form.btnProjectAnalysis.Visible = mode == ProjectManagerMode.ProductionManager;
             Form.btnRecomputeProjectProgress.Visible = mode == ProjectManagerMode.ProductionManager;
-            Form.btnProjectContourAnalysis.Enabled = dho(Form.btnProjectContourAnalysis);
-            Form.btnProjectGoToContract.Enabled = dho(Form.btnProjectGoToContract);
+            Form.btnProjectContourAnalysis.Enabled = IsItemEnabled(Form.btnProjectContourAnalysis);
+            Form.btnProjectGoToContract.Enabled = IsItemEnabled(Form.btnProjectGoToContract);
             Form.btnProjectGoToContract.Visible = Checker(Form.btnProjectGoToContract);
             Form.btnBuildPartGuidProject.Visible = Checker(Form.btnBuildPartGuidProject);
             Form.btnProjectCheckTubes.Visible = Checker(Form.btnProjectCheckTubes);
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void DrawingActionsPopupOpen(object sender, PopupOpenEventArgs e)
         {
-            Form.btnEditerDrawing.Enabled = dho(Form.btnEditerDrawing);
+            Form.btnEditerDrawing.Enabled = IsItemEnabled(Form.btnEditerDrawing);
             // The label depends on the lock state and is only updated while the button is enabled.
             // A disabled button keeps whatever text it had last.
             if (Form.btnEditerDrawing.Enabled)
@@ -154,8 +154,8 @@ namespace Jalvavel.Forms.Plm
                 else
                     Form.btnEditerDrawing.Text = Traduction.TradWord(global::aps.aicm(162229));
             }
-            Form.btnUnlockDrawing.Visible = dho(Form.btnUnlockDrawing);
-            Form.btnCopierDrawing.Enabled = dho(Form.btnCopierDrawing);
+            Form.btnUnlockDrawing.Visible = IsItemEnabled(Form.btnUnlockDrawing);
+            Form.btnCopierDrawing.Enabled = IsItemEnabled(Form.btnCopierDrawing);
             Form.btnCheckDrawing.Visible = Checker(Form.btnCheckDrawing);
             Form.btnDrawingVentilationError.Visible = Checker(Form.btnDrawingVentilationError);
             Form.btnDrawingTekla.Visible = Checker(Form.btnDrawingTekla);
@@ -163,11 +163,11 @@ namespace Jalvavel.Forms.Plm
             Form.btnDrawingRefresh3D.Visible = Checker(Form.btnDrawingRefresh3D);
             Form.btnDrawingDraw.Visible = Checker(Form.btnDrawingDraw);
             Form.btnDrawingProduction.Enabled = Checker(Form.btnDrawingProduction);
-            Form.btnDrawingRefresh3D.Enabled = dho(Form.btnDrawingRefresh3D);
-            Form.btnDrawingDraw.Enabled = dho(Form.btnDrawingDraw);
-            Form.btnDrawingTools.Enabled = dho(Form.btnDrawingTools);
-            Form.btnDrawingStatus.Enabled = dho(Form.btnDrawingStatus);
-            Form.btnDrawingContourAnalysis.Enabled = dho(Form.btnDrawingContourAnalysis);
+            Form.btnDrawingRefresh3D.Enabled = IsItemEnabled(Form.btnDrawingRefresh3D);
+            Form.btnDrawingDraw.Enabled = IsItemEnabled(Form.btnDrawingDraw);
+            Form.btnDrawingTools.Enabled = IsItemEnabled(Form.btnDrawingTools);
+            Form.btnDrawingStatus.Enabled = IsItemEnabled(Form.btnDrawingStatus);
+            Form.btnDrawingContourAnalysis.Enabled = IsItemEnabled(Form.btnDrawingContourAnalysis);
             // The analysis entry is shown only in ProductionManager mode. Within that mode, dhm
             // decides whether it is enabled.
             Form.btnDrawingAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && Checker(Form.btnDrawingAnalysis);

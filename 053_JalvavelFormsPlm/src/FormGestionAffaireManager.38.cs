@@ -16,16 +16,16 @@ public sealed partial class FormGestionAffaireManager :
     /// </summary>
     private void onPopUpOpenEditionMenu(object sender, PopupOpenEventArgs arg)
     {
-        this.Form.btnEditerAssembly.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnEditerAssembly);
+        this.Form.btnEditerAssembly.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnEditerAssembly);
         // The edit caption is only rewritten when the button is enabled; with no cpq or an
         // unlocked archive it shows word 64, otherwise word 133.
         if (this.Form.btnEditerAssembly.Enabled)
             this.Form.btnEditerAssembly.Text = this.currentProject == null || !this.currentProject.ArcLocked ? this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(64 /*0x40*/) : this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(133);
-        this.Form.btnCopierAssembly.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnCopierAssembly);
-        this.Form.btnAssemblyRefresh3D.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyRefresh3D);
-        this.Form.btnAssemblyDraw.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyDraw);
-        this.Form.btnAssemblyTools.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
-        this.Form.btnVentilationAssembly.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnVentilationAssembly);
+        this.Form.btnCopierAssembly.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnCopierAssembly);
+        this.Form.btnAssemblyRefresh3D.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyRefresh3D);
+        this.Form.btnAssemblyDraw.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyDraw);
+        this.Form.btnAssemblyTools.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
+        this.Form.btnVentilationAssembly.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnVentilationAssembly);
         // FromArchive is left unchanged when cpq is null or the button is disabled.
         if (this.Form.btnVentilationAssembly.Enabled && this.currentProject != null)
             this.Form.btnVentilationAssembly.FromArchive = this.currentProject.ArcMoved;
@@ -43,9 +43,9 @@ public sealed partial class FormGestionAffaireManager :
         this.Form.btnAssemblyExportCam3D.Visible = ValvoNia.Base.Variables.IsModeDebug && ValvoNia.Base.Variables.IsModeDebugTech;
         // Enabled follows the rights of btnAssemblyTools, not of this button, while its visibility
         // depends only on both debug flags being set together.
-        this.Form.btnAssemblyExportCam3D.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
+        this.Form.btnAssemblyExportCam3D.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
         this.Form.btnAssemblyPRS.Visible = this.Checker(this.Form.btnAssemblyPRS);
-        this.Form.btnAssemblyContourAnalysis.Enabled = this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyContourAnalysis);
+        this.Form.btnAssemblyContourAnalysis.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyContourAnalysis);
         // Enabled needs both ProductionManager mode and VisibleButton; Visible below needs only
         // the mode, so outside that mode the item is both hidden and disabled.
         this.Form.btnAssemblyAnalysis.Enabled = this.mode == ProjectManagerMode.ProductionManager && this.Checker(this.Form.btnAssemblyAnalysis);
@@ -98,6 +98,6 @@ public sealed partial class FormGestionAffaireManager :
         }
         // Enabled only when shipping is shown, a shipping licence is present and the user's rights
         // allow it; any one failing disables the item.
-        this.Form.btnExpeditionVentilationAssembly.Enabled = this.Form.btnExpeditionVentilationAssembly.ShowShipping && this.Form.btnExpeditionVentilationAssembly.HaveShippingLicence && this.dho((DevComponents.DotNetBar.BaseItem) this.Form.btnExpeditionVentilationAssembly);
+        this.Form.btnExpeditionVentilationAssembly.Enabled = this.Form.btnExpeditionVentilationAssembly.ShowShipping && this.Form.btnExpeditionVentilationAssembly.HaveShippingLicence && this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnExpeditionVentilationAssembly);
     }
 }

@@ -26,43 +26,43 @@ namespace Jalvavel.Forms.Plm
         /// <param name="e"></param>
         private void btnPartPopup_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPart.Enabled = this.dho(this.Form.btnEditerPart);
+            this.Form.btnEditerPart.Enabled = this.IsItemEnabled(this.Form.btnEditerPart);
 
             if (this.Form.btnEditerPart.Enabled)
                 this.Form.btnEditerPart.Text = Traduction.TradWord(currentProject != null && currentProject.ArcLocked ? "Consulter la pièce" : "Editer la pièce");
 
-            this.Form.btnCopierPart.Enabled = this.dho(this.Form.btnCopierPart);
-            this.Form.btnPartTools.Enabled = this.dho(this.Form.btnPartTools);
-            this.Form.btnVentilationPart.Enabled = this.dho(this.Form.btnVentilationPart);
-            this.Form.btnPartRefresh3D.Enabled = this.dho(this.Form.btnPartRefresh3D);
-            this.Form.btnPartDraw.Enabled = this.dho(this.Form.btnPartDraw);
-            this.Form.btnVentilationProduct.Enabled = this.dho(this.Form.btnVentilationProduct);
+            this.Form.btnCopierPart.Enabled = this.IsItemEnabled(this.Form.btnCopierPart);
+            this.Form.btnPartTools.Enabled = this.IsItemEnabled(this.Form.btnPartTools);
+            this.Form.btnVentilationPart.Enabled = this.IsItemEnabled(this.Form.btnVentilationPart);
+            this.Form.btnPartRefresh3D.Enabled = this.IsItemEnabled(this.Form.btnPartRefresh3D);
+            this.Form.btnPartDraw.Enabled = this.IsItemEnabled(this.Form.btnPartDraw);
+            this.Form.btnVentilationProduct.Enabled = this.IsItemEnabled(this.Form.btnVentilationProduct);
             // The archive flag is only passed on when the item is enabled and a project is loaded;
             // otherwise it keeps its previous value.
             if (this.Form.btnVentilationPart.Enabled && currentProject != null)
                 this.Form.btnVentilationPart.FromArchive = currentProject.ArcMoved;
 
-            this.Form.btnMasterPart.Enabled = this.dho(this.Form.btnMasterPart);
+            this.Form.btnMasterPart.Enabled = this.IsItemEnabled(this.Form.btnMasterPart);
 
-            this.Form.btnBarInTwo.Enabled = this.dho(this.Form.btnBarInTwo);
-            this.Form.btnCutToLength.Enabled = this.dho(this.Form.btnCutToLength);
-            this.Form.btnPartDeleteInput.Enabled = this.dho(this.Form.btnPartDeleteInput);
-            this.Form.btnPartDrafterDessin.Enabled = this.dho(this.Form.btnPartDrafterDessin);
-            this.Form.btnPartDrafterLeadCut.Enabled = this.dho(this.Form.btnPartDrafterLeadCut);
+            this.Form.btnBarInTwo.Enabled = this.IsItemEnabled(this.Form.btnBarInTwo);
+            this.Form.btnCutToLength.Enabled = this.IsItemEnabled(this.Form.btnCutToLength);
+            this.Form.btnPartDeleteInput.Enabled = this.IsItemEnabled(this.Form.btnPartDeleteInput);
+            this.Form.btnPartDrafterDessin.Enabled = this.IsItemEnabled(this.Form.btnPartDrafterDessin);
+            this.Form.btnPartDrafterLeadCut.Enabled = this.IsItemEnabled(this.Form.btnPartDrafterLeadCut);
             // The CAM 3D and DDX exports are shown only when both debug modes are on, yet Enabled
             // still follows the access right, so an enabled item can stay hidden.
             this.Form.btnPartExportCam3D.Visible = Variables.IsModeDebug && Variables.IsModeDebugTech;
-            this.Form.btnPartExportCam3D.Enabled = this.dho(this.Form.btnPartExportCam3D);
+            this.Form.btnPartExportCam3D.Enabled = this.IsItemEnabled(this.Form.btnPartExportCam3D);
             this.Form.btnPartCam3DCopy.Visible = this.Checker(this.form.btnPartCam3DCopy);
-            this.Form.btnPartCam3DCopy.Enabled = this.dho(this.Form.btnPartCam3DCopy);
+            this.Form.btnPartCam3DCopy.Enabled = this.IsItemEnabled(this.Form.btnPartCam3DCopy);
             this.Form.btnPartExportDDX.Visible = Variables.IsModeDebug && Variables.IsModeDebugTech;
-            this.Form.btnPartExportDDX.Enabled = this.dho(this.Form.btnPartExportDDX);
-            this.Form.btnPartContourAnalysis.Enabled = this.dho(this.Form.btnPartContourAnalysis);
+            this.Form.btnPartExportDDX.Enabled = this.IsItemEnabled(this.Form.btnPartExportDDX);
+            this.Form.btnPartContourAnalysis.Enabled = this.IsItemEnabled(this.Form.btnPartContourAnalysis);
             // Analysis is enabled only in production manager mode, and this uses the visibility
             // right, not accessButton, so the enabled rule differs from most items.
             this.Form.btnPartAnalysis.Enabled = mode == ProjectManagerMode.ProductionManager && this.Checker(this.Form.btnPartAnalysis);
             this.Form.btnAddProductInPart.Visible = this.Checker(this.Form.btnAddProductInPart);
-            this.Form.btnAddProductInPart.Enabled = this.dho(this.Form.btnAddProductInPart);
+            this.Form.btnAddProductInPart.Enabled = this.IsItemEnabled(this.Form.btnAddProductInPart);
 
             this.Form.btnPartTeklaFilter.Visible = this.Checker(this.Form.btnPartTeklaFilter);
 
@@ -70,7 +70,7 @@ namespace Jalvavel.Forms.Plm
             // rights of diMajoration, not from their own.
             this.Form.cciMajoration.Visible = this.Checker(this.Form.diMajoration);
             this.Form.lblCmMaj.Visible = this.Checker(this.Form.diMajoration);
-            this.Form.lblCmMaj.Enabled = this.dho(this.Form.diMajoration);
+            this.Form.lblCmMaj.Enabled = this.IsItemEnabled(this.Form.diMajoration);
             this.Form.btnPartRefresh3D.Visible = this.Checker(this.Form.btnPartRefresh3D);
             this.Form.btnPartDraw.Visible = this.Checker(this.Form.btnPartDraw);
             this.Form.btnPartTekla.Visible = this.Checker(this.Form.btnPartTekla);
@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm
             // may also use them.
             this.Form.btnPartProduction.Enabled = this.Checker(this.Form.btnPartProduction);
             this.Form.btnProductionPartDetails.Enabled = this.Checker(this.Form.btnProductionPartDetails);
-            this.Form.cciMajoration.Enabled = this.dho(this.Form.diMajoration);
+            this.Form.cciMajoration.Enabled = this.IsItemEnabled(this.Form.diMajoration);
             this.Form.btnPartProcessTooling.Visible = this.Checker(this.Form.btnPartProcessTooling);
             this.Form.btnPartAddMark.Visible = this.Checker(this.Form.btnPartAddMark);
             this.Form.btnRenamePartForAssembly.Visible = this.Checker(this.Form.btnRenamePartForAssembly);
@@ -88,11 +88,11 @@ namespace Jalvavel.Forms.Plm
             this.Form.btnPartCutting.Visible = this.Checker(this.Form.btnPartCutting);
             this.Form.btnPartMacro.Visible = this.Checker(this.Form.btnPartMacro);
             this.Form.btnPartStartSimulation.Visible = this.Checker(this.Form.btnPartStartSimulation);
-            this.Form.btnPartCreatePRS.Enabled = this.dho(this.Form.btnPartCreatePRS);
+            this.Form.btnPartCreatePRS.Enabled = this.IsItemEnabled(this.Form.btnPartCreatePRS);
             this.Form.btnPartCreatePRS.Visible = this.Checker(this.Form.btnPartCreatePRS);
-            this.Form.btnPartEditPRS.Enabled = this.dho(this.Form.btnPartEditPRS);
+            this.Form.btnPartEditPRS.Enabled = this.IsItemEnabled(this.Form.btnPartEditPRS);
             this.Form.btnPartEditPRS.Visible = this.Checker(this.Form.btnPartEditPRS);
-            this.Form.btnPartTransform.Enabled = this.dho(this.Form.btnPartTransform);
+            this.Form.btnPartTransform.Enabled = this.IsItemEnabled(this.Form.btnPartTransform);
             this.Form.btnPartTransform.Visible = this.Checker(this.Form.btnPartTransform);
             this.Form.btnPartFlip.Visible = this.Checker(this.Form.btnPartFlip);
             this.Form.btnPartFlipX.Visible = this.Checker(this.Form.btnPartFlipX);
@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Plm
             this.Form.btnDeletePartGuid.Visible = this.Checker(this.Form.btnDeletePartGuid);
             this.Form.btnFlatStdConvert.Visible = this.Checker(this.Form.btnFlatStdConvert);
             this.Form.btnPlateConvert.Visible = this.Checker(this.Form.btnPlateConvert);
-            this.Form.btnPartPRS.Enabled = this.dho(this.Form.btnPartPRS);
+            this.Form.btnPartPRS.Enabled = this.IsItemEnabled(this.Form.btnPartPRS);
             this.Form.btnPartPRS.Visible = this.Checker(this.Form.btnPartPRS);
             // Visibility depends only on the production manager mode, while Enabled above also
             // needs the access right; in other modes the item is both hidden and disabled.
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm
             this.Form.btnAngleConvert.Visible = this.Checker(this.Form.btnAngleConvert);
             this.Form.btnShortenPart.Visible = this.Checker(this.Form.btnShortenPart);
             this.Form.btnBuildPartGuid.Visible = this.Checker(this.Form.btnBuildPartGuid);
-            this.Form.btnBuildPartGuid.Enabled = this.dho(this.Form.btnBuildPartGuid);
+            this.Form.btnBuildPartGuid.Enabled = this.IsItemEnabled(this.Form.btnBuildPartGuid);
             // Runs after every child item of the tools menu has had its visibility set, so the
             // parent is hidden when the user can see none of its entries; moving it earlier would
             // read stale child visibility.
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm
             // The shipping item needs shipping shown, a shipping licence and the access right; the
             // cheap flags are checked first and short-circuit the access call.
             this.Form.btnVentilationShippingPart.Enabled = this.Form.btnVentilationShippingPart.ShowShipping && this.Form.btnVentilationShippingPart.HaveShippingLicence
-                && this.dho(this.Form.btnVentilationShippingPart);
+                && this.IsItemEnabled(this.Form.btnVentilationShippingPart);
         }
 
         /// <summary>
@@ -195,12 +195,12 @@ namespace Jalvavel.Forms.Plm
         {
             // The product grid menu only refreshes the product ventilation item; the part menu
             // sets the same item too, so both menus use the same rule.
-            this.Form.btnVentilationProduct.Enabled = this.dho(this.Form.btnVentilationProduct);
+            this.Form.btnVentilationProduct.Enabled = this.IsItemEnabled(this.Form.btnVentilationProduct);
         }
 
         private void btnEditerPhaseContract_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhaseContract.Enabled = this.dho(this.Form.btnEditerPhaseContract);
+            this.Form.btnEditerPhaseContract.Enabled = this.IsItemEnabled(this.Form.btnEditerPhaseContract);
             // Phase analysis items are shown only in production manager mode, whatever the user's
             // rights.
             this.Form.btnPhaseContractAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
@@ -208,23 +208,23 @@ namespace Jalvavel.Forms.Plm
 
         private void btnEditerPhaseProject_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhaseProject.Enabled = this.dho(this.Form.btnEditerPhaseProject);
+            this.Form.btnEditerPhaseProject.Enabled = this.IsItemEnabled(this.Form.btnEditerPhaseProject);
             this.Form.btnPhaseProjectAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
         }
 
         private void btnEditerPhasePhase_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhasePhase.Enabled = this.dho(this.Form.btnEditerPhasePhase);
+            this.Form.btnEditerPhasePhase.Enabled = this.IsItemEnabled(this.Form.btnEditerPhasePhase);
             this.Form.btnPhasePhaseAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
         }
         private void btnEditerPhaseJob_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhaseJob.Enabled = this.dho(this.Form.btnEditerPhaseJob);
+            this.Form.btnEditerPhaseJob.Enabled = this.IsItemEnabled(this.Form.btnEditerPhaseJob);
             this.Form.btnPhaseJobAnalysis.Visible = this.mode == ProjectManagerMode.ProductionManager;
-            this.Form.btnStatusPhaseJob.Enabled = this.dho(this.Form.btnStatusPhaseJob);
+            this.Form.btnStatusPhaseJob.Enabled = this.IsItemEnabled(this.Form.btnStatusPhaseJob);
             // Job analysis is enabled by rights but shown only in production manager mode, so the
             // two properties are set independently.
-            this.Form.btnPhaseJobAnalysis.Enabled = this.dho(this.Form.btnPhaseJobAnalysis);
+            this.Form.btnPhaseJobAnalysis.Enabled = this.IsItemEnabled(this.Form.btnPhaseJobAnalysis);
 
             // The status item's content is refreshed only when the user may change the status,
             // which avoids the work for a disabled entry.
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm
 
         private void btnEditerPhaseJobDet_BeforePopupOpen(object sender, PopupOpenEventArgs e)
         {
-            this.Form.btnEditerPhaseJobDet.Enabled = this.dho(this.Form.btnEditerPhaseJobDet);
+            this.Form.btnEditerPhaseJobDet.Enabled = this.IsItemEnabled(this.Form.btnEditerPhaseJobDet);
         }
     }
 }

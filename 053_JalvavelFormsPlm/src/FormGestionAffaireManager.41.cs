@@ -18,10 +18,10 @@ namespace Jalvavel.Forms.Plm
             // finishes, not inside it.
             if (!this.loading)
             {
-                ((System.Windows.Forms.Control)this.Form).BeginInvoke(new FormGestionAffaireManager.OpenDessin(dhr));
+                ((System.Windows.Forms.Control)this.Form).BeginInvoke(new FormGestionAffaireManager.OpenDessin(OpenSelectedPartDessin));
             }
         }
-        private void dhr()
+        private void OpenSelectedPartDessin()
         {
             // An ID of -1 means no part is selected.
             if (this.partElement.ID != -1)
@@ -351,28 +351,28 @@ namespace Jalvavel.Forms.Plm
                                         }
                                         else
                                         {
-                                            this.dgh(this.Form.dgvContract.CurrentRow);
+                                            this.OnContractRowChanged(this.Form.dgvContract.CurrentRow);
                                         }
                                     }
                                     else
                                     {
-                                        this.dgh(this.Form.dgvContract.CurrentRow);
+                                        this.OnContractRowChanged(this.Form.dgvContract.CurrentRow);
                                     }
                                 }
                                 else
                                 {
-                                    this.dgh(this.Form.dgvContract.CurrentRow);
+                                    this.OnContractRowChanged(this.Form.dgvContract.CurrentRow);
                                 }
                             }
                         }
                         else
                         {
-                            this.dgh(null);
+                            this.OnContractRowChanged(null);
                         }
                     }
                     else
                     {
-                        this.dgh(null);
+                        this.OnContractRowChanged(null);
                     }
                 }
             }
@@ -450,7 +450,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (this.Form.dgvProject.CurrentRow.DataBoundItem != null)
                         {
-                            this.dgi(this.Form.dgvProject.CurrentRow);
+                            this.OnProjectRowChanged(this.Form.dgvProject.CurrentRow);
                         }
                     }
                 }

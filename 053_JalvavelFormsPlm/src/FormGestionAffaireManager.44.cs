@@ -509,7 +509,7 @@ namespace Jalvavel.Forms.Plm
                                         // part can appear on several planes.
                                         if ((int)this.currentPartView.PCE_ID != (int)partViewRow.PCE_ID || (partViewRow.RowIsPartOfSubAssembly && this.currentPartView.PRE_PLANE != partViewRow.PRE_PLANE))
                                         {
-                                            this.dgl(this.Form.dgvPart.CurrentRow);
+                                            this.OnPartRowChanged(this.Form.dgvPart.CurrentRow);
                                         }
                                         else
                                         {
@@ -518,25 +518,25 @@ namespace Jalvavel.Forms.Plm
                                     }
                                     else
                                     {
-                                        this.dgl(this.Form.dgvPart.CurrentRow);
+                                        this.OnPartRowChanged(this.Form.dgvPart.CurrentRow);
                                     }
                                 }
                                 catch
                                 {
                                     // Any failure while comparing rows clears the detail panel
                                     // instead of leaving stale data.
-                                    this.dgl(null);
+                                    this.OnPartRowChanged(null);
                                 }
                             }
                         }
                         else
                         {
-                            this.dgl(null);
+                            this.OnPartRowChanged(null);
                         }
                     }
                     else
                     {
-                        this.dgl(null);
+                        this.OnPartRowChanged(null);
                     }
                 }
             }

@@ -58,25 +58,25 @@ namespace Jalvavel.Forms.Plm
                 switch (level)
                 {
                     case Level.Contract:
-                        dgn(Contract.ID, Contract.Name);
+                        OnContractElementChangedEvent(Contract.ID, Contract.Name);
                         OnLevelChangedEvent(level, forceUpdate);
                         // dgb only runs when the level on entry was already Contract.
                         if (curXLevel == Level.Contract) SelectContract(Contract.ID);
-                        dgo(Project.ID, Project.Name);
+                        OnProjectElementChangedEvent(Project.ID, Project.Name);
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
                         OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.Undefined);
                         break;
 
                     case Level.Project:
-                        // This check runs before dgn, so cpw is still compared with the value
+                        // This check runs before OnContractElementChangedEvent, so cpw is still compared with the value
                         // captured on entry.
                         if (curXLevel == Level.Project)
                         {
                             if (curXContract == contractElement) SelectProject(Project.ID);
                         }
-                        dgn(Contract.ID, Contract.Name);
-                        dgo(Project.ID, Project.Name);
+                        OnContractElementChangedEvent(Contract.ID, Contract.Name);
+                        OnProjectElementChangedEvent(Project.ID, Project.Name);
                         OnLevelChangedEvent(level, forceUpdate);
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
@@ -93,8 +93,8 @@ namespace Jalvavel.Forms.Plm
                                 if (curXProject == projectElement) SelectAssemblyDessin(Drawing.ID);
                             }
                         }
-                        dgn(Contract.ID, Contract.Name);
-                        dgo(Project.ID, Project.Name);
+                        OnContractElementChangedEvent(Contract.ID, Contract.Name);
+                        OnProjectElementChangedEvent(Project.ID, Project.Name);
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnLevelChangedEvent(level, forceUpdate);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
@@ -114,8 +114,8 @@ namespace Jalvavel.Forms.Plm
                                 }
                             }
                         }
-                        dgn(Contract.ID, Contract.Name);
-                        dgo(Project.ID, Project.Name);
+                        OnContractElementChangedEvent(Contract.ID, Contract.Name);
+                        OnProjectElementChangedEvent(Project.ID, Project.Name);
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
                         OnLevelChangedEvent(level, forceUpdate);
@@ -123,8 +123,8 @@ namespace Jalvavel.Forms.Plm
                         break;
 
                     case Level.Part:
-                        dgn(Contract.ID, Contract.Name);
-                        dgo(Project.ID, Project.Name);
+                        OnContractElementChangedEvent(Contract.ID, Contract.Name);
+                        OnProjectElementChangedEvent(Project.ID, Project.Name);
                         OnDrawingElementChangedEvent(Drawing.ID, Drawing.Name);
                         OnAssemblyElementChangedEvent(Assembly.ID, ProjectGuid.Null, Assembly.Name);
                         OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.Undefined);

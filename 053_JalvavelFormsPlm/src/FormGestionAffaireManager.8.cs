@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // Passing -1 with an empty name clears the selection; dla then reloads the
                     // grid and drw refreshes the screen, in that order.
-                    dgn(-1, "");
+                    OnContractElementChangedEvent(-1, "");
                     ReloadCurrentLevel();
                     drw();
                 }

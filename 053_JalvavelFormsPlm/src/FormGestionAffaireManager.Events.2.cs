@@ -37,21 +37,21 @@ namespace Jalvavel.Forms.Plm
                         // current part or part row forces one.
                         if (this.previousPartView == null || this.previousPartView.GetPartRow() == null || this.previousPartView.PCE_ID != row.PCE_ID)
                         {
-                            this.dgm(this.form.dgvProduct.CurrentRow);
+                            this.OnProductRowChanged(this.form.dgvProduct.CurrentRow);
                         }
                     }
                     catch
                     {
                         // If the comparison or the load throws, the part is cleared instead of
                         // keeping a part that no longer matches the selection.
-                        this.dgm(null);
+                        this.OnProductRowChanged(null);
                     }
                 }
             }
             else
             {
                 // No current row, or a row with no bound item, clears the loaded part.
-                this.dgm(null);
+                this.OnProductRowChanged(null);
             }
         }
 

@@ -130,7 +130,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// The closure of dgo (.34): the project id it selects, and dvz, the row test that finds that project in the
+        /// The closure of OnProjectElementChangedEvent (.34): the project id it selects, and dvz, the row test that finds that project in the
         /// loaded project table (its caller looks the row up by COM_ID).
         /// </summary>
         private sealed class dm

@@ -13,7 +13,7 @@ namespace Jalvavel.Forms.Plm
         /// every recognised item has its own branch. An unrecognised item throws, the exception is
         /// shown to the user, and the method falls through to the final false.
         /// </summary>
-        private bool dho(object item)
+        private bool IsItemEnabled(object item)
         {
             ValvoNia.Base.Log.WriteLine(ValvoNia.Base.Enums.LogEventType.Debug, aps.aicm(282909/*Debug.Line =>*/));
             try
