@@ -133,25 +133,25 @@ namespace Jalvavel.Forms.Plm
                 for (int j = 0; j < gbj.Count; j++)
                 {
                     // Two parameter rows are duplicates only when all ten cells 0 to 9 match.
-                    if (ggl(gbj[j].Cells[0].Value, Form.dgvParamProfile.Rows[i].Cells[0].Value))
+                    if (AreSameCellValues(gbj[j].Cells[0].Value, Form.dgvParamProfile.Rows[i].Cells[0].Value))
                     {
-                        if (ggl(gbj[j].Cells[1].Value, Form.dgvParamProfile.Rows[i].Cells[1].Value))
+                        if (AreSameCellValues(gbj[j].Cells[1].Value, Form.dgvParamProfile.Rows[i].Cells[1].Value))
                         {
-                            if (ggl(gbj[j].Cells[2].Value, Form.dgvParamProfile.Rows[i].Cells[2].Value))
+                            if (AreSameCellValues(gbj[j].Cells[2].Value, Form.dgvParamProfile.Rows[i].Cells[2].Value))
                             {
-                                if (ggl(gbj[j].Cells[3].Value, Form.dgvParamProfile.Rows[i].Cells[3].Value))
+                                if (AreSameCellValues(gbj[j].Cells[3].Value, Form.dgvParamProfile.Rows[i].Cells[3].Value))
                                 {
-                                    if (ggl(gbj[j].Cells[4].Value, Form.dgvParamProfile.Rows[i].Cells[4].Value))
+                                    if (AreSameCellValues(gbj[j].Cells[4].Value, Form.dgvParamProfile.Rows[i].Cells[4].Value))
                                     {
-                                        if (ggl(gbj[j].Cells[5].Value, Form.dgvParamProfile.Rows[i].Cells[5].Value))
+                                        if (AreSameCellValues(gbj[j].Cells[5].Value, Form.dgvParamProfile.Rows[i].Cells[5].Value))
                                         {
-                                            if (ggl(gbj[j].Cells[6].Value, Form.dgvParamProfile.Rows[i].Cells[6].Value))
+                                            if (AreSameCellValues(gbj[j].Cells[6].Value, Form.dgvParamProfile.Rows[i].Cells[6].Value))
                                             {
-                                                if (ggl(gbj[j].Cells[7].Value, Form.dgvParamProfile.Rows[i].Cells[7].Value))
+                                                if (AreSameCellValues(gbj[j].Cells[7].Value, Form.dgvParamProfile.Rows[i].Cells[7].Value))
                                                 {
-                                                    if (ggl(gbj[j].Cells[8].Value, Form.dgvParamProfile.Rows[i].Cells[8].Value))
+                                                    if (AreSameCellValues(gbj[j].Cells[8].Value, Form.dgvParamProfile.Rows[i].Cells[8].Value))
                                                     {
-                                                        if (ggl(gbj[j].Cells[9].Value, Form.dgvParamProfile.Rows[i].Cells[9].Value))
+                                                        if (AreSameCellValues(gbj[j].Cells[9].Value, Form.dgvParamProfile.Rows[i].Cells[9].Value))
                                                         {
                                                             ebs = true;
                                                         }
@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm
                     ebs = false;
                     for (int j = 0; j < gbj.Count; j++)
                     {
-                        if (ggl(gbj[j].Cells[0].Value, Form.dgvWsTreatmentParamset.Rows[i].Cells[0].Value))
+                        if (AreSameCellValues(gbj[j].Cells[0].Value, Form.dgvWsTreatmentParamset.Rows[i].Cells[0].Value))
                         {
                             ebs = true;
                         }
@@ -334,7 +334,7 @@ namespace Jalvavel.Forms.Plm
                     ebs = false;
                     for (int j = 0; j < gbj.Count; j++)
                     {
-                        if (ggl(gbj[j].Cells[0].Value, Form.dgvWsPaintingParamset.Rows[i].Cells[0].Value))
+                        if (AreSameCellValues(gbj[j].Cells[0].Value, Form.dgvWsPaintingParamset.Rows[i].Cells[0].Value))
                         {
                             ebs = true;
                         }

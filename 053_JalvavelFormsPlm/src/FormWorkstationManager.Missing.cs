@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm
         private void BeforeDelete(object sender, CancelEventArgs e) { throw Missing("the macro grid's delete"); }
 
         /// <summary>True when two grid cell values are the same value (null and DBNull alike): the duplicate-row checks of BeforeSave compare cell by cell.</summary>
-        private bool ggl(object value1, object value2)
+        private bool AreSameCellValues(object value1, object value2)
         {
             return Convert.ToString(value1) == Convert.ToString(value2);
         }

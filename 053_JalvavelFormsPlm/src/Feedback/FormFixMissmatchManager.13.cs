@@ -309,7 +309,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         /// <summary>
         ///     Construit la requête de sélection des ateliers.
         /// </summary>
-        private void cclp()
+        private void SetWorkshopQuery()
         {
             StringBuilder stringBuilder = new StringBuilder();
 

@@ -141,7 +141,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 		private void InitializeLayout() {
 			base.Form.collapsibleSplitContainer1.Panel2Collapsed = true;
-			cclp();
+			SetWorkshopQuery();
 			LoadGrid();
 			HideAllPanel();
 		}

@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
                 // The cutting-order node is looked up by NES_BON here, but by NES_NUM in
                 // GetIndexNodeBarreTole and AddNodeBundle.
-                NodeBonDebit nodeMef = aclk(spTreeView.Nodes, nestingRow.NES_BON.ToInt32(0));
+                NodeBonDebit nodeMef = FindCuttingOrderNode(spTreeView.Nodes, nestingRow.NES_BON.ToInt32(0));
                 if (nodeMef == null)
                 {
                     // A bar cannot exist in the tree without its cutting-order node, so the call
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         public int GetIndexNodeBarreTole(Nesting_Row nestingRow, NodeBarreTole node, bool delete)
         {
             int indexNode = -1;
-            var nestMef = aclk(spTreeView.Nodes, nestingRow.NES_BON.ToInt32(0));
+            var nestMef = FindCuttingOrderNode(spTreeView.Nodes, nestingRow.NES_BON.ToInt32(0));
             if (nestMef != null)
             {
                 indexNode = nestMef.Nodes.IndexOf(node);
@@ -195,7 +195,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         public NodeBundleMef AddNodeBundle(Nesting_Row nestingRow, Bundle_Row bundleRow)
         {
             NodeBundleMef nodeBundle = null;
-            NodeBonDebit nodeMef = aclk(spTreeView.Nodes, nestingRow.NES_BON.ToInt32(0));
+            NodeBonDebit nodeMef = FindCuttingOrderNode(spTreeView.Nodes, nestingRow.NES_BON.ToInt32(0));
             if (nodeMef == null)
             {
                 throw new InvalidOperationException();

@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			// This first call is marshalled to the UI thread before the tree is rebuilt on the
 			// background worker.
 			_multiThread.InvokeMethod(
-				new System.Windows.Forms.MethodInvoker(aclq));
+				new System.Windows.Forms.MethodInvoker(ClearTree));
 			
 			// When neither of these two fields is set, the full load runs; otherwise acky runs
 			// instead.

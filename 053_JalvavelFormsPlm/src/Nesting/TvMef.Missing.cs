@@ -78,7 +78,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
 
         /// <summary>The cutting-order node of the given order number (its Tag), at any depth.</summary>
-        private NodeBonDebit aclk(NodeCollection nodes, int bon)
+        private NodeBonDebit FindCuttingOrderNode(NodeCollection nodes, int bon)
         {
             foreach (Node node in nodes)
             {
@@ -86,7 +86,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     return nodeBonDebit;
                 if (!(node is NodeBonDebit) && node.Nodes.Count > 0)
                 {
-                    NodeBonDebit result = aclk(node.Nodes, bon);
+                    NodeBonDebit result = FindCuttingOrderNode(node.Nodes, bon);
                     if (result != null)
                         return result;
                 }
@@ -95,7 +95,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
 
         // run on the UI thread before the worker rebuilds the tree
-        private void aclq()
+        private void ClearTree()
         {
             spTreeView.Nodes.Clear();
         }

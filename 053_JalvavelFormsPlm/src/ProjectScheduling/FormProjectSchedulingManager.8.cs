@@ -17,7 +17,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         /// Cell formatting handler for dgvPlanning. Checks run in sequence and later ones overwrite
         /// colours, fonts and tooltips set earlier, so reordering changes what the user sees.
         /// </summary>
-        private void tvm(
+        private void dgvPlanning_CellFormatting(
           object sender,
           NormeLinGridViewCellFormattingEventArgs e)
         {

@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             Form.btnDeleteProjectFbkPrd.Click += ClearProjectScheduling;
             Form.btnScheduling.CheckedChanged += OnSchedulingChanged;
             Form.timeLineViewToolBar.SelectedDateChanged += OnPeriodRemPlanning_Click;
-            Form.dgvPlanning.CellFormatting += tvm;
+            Form.dgvPlanning.CellFormatting += dgvPlanning_CellFormatting;
             Form.dgvPlanning.CellDoubleClick += dgv_CellDoubleClick;
             Form.dgvPlanning.CurrentCellChanged += _refreshGanttChart;
             Form.dgvPlanning.CellPainting += DGV_F_OnCellPainting;
@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             Form.btnDeleteProjectFbkPrd.Click -= ClearProjectScheduling;
             Form.btnScheduling.CheckedChanged -= OnSchedulingChanged;
             Form.timeLineViewToolBar.SelectedDateChanged -= OnPeriodRemPlanning_Click;
-            Form.dgvPlanning.CellFormatting -= tvm;
+            Form.dgvPlanning.CellFormatting -= dgvPlanning_CellFormatting;
             Form.dgvPlanning.CellDoubleClick -= dgv_CellDoubleClick;
             Form.dgvPlanning.CurrentCellChanged -= _refreshGanttChart;
             Form.dgvPlanning.CellPainting -= DGV_F_OnCellPainting;
