@@ -40,9 +40,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Drafter
             {
                 // Calculate the hash of the tool code only, since diameter and depth match within a tolerance
                 int hashToolCode = obj.ToolCode.GetHashCode();
-                int combinedHash = 17 * 23 + hashToolCode;
-
-                return combinedHash;
+                return 17 * 23 + hashToolCode;
             }
             #endregion
         }

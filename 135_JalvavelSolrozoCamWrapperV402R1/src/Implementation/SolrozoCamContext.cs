@@ -568,7 +568,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
 
     private static System.Collections.Generic.List<string> CreateKindEntity()
     {
-      var myResults = new System.Collections.Generic.List<string>
+      return new System.Collections.Generic.List<string>
       {
         "",
         "",
@@ -577,18 +577,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         "",
         ""
       };
-
-      return myResults;
     }
 
     private static System.Collections.Generic.List<string> CreateKindLH()
     {
-      var myResults = new System.Collections.Generic.List<string>
+      return new System.Collections.Generic.List<string>
       {
         "",
         "",
       };
-      return myResults;
     }
 
     #endregion

@@ -556,7 +556,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         /// </summary>
         private static List<ISolrozoCamCustomField> GetWPMMaterialDescriptionsFieldProps()
         {
-            List<ISolrozoCamCustomField> customFieldList = new List<ISolrozoCamCustomField>
+            return new List<ISolrozoCamCustomField>
                 {
                     new SolrozoCamCustomField(TradHelper.SheetMaterial.Supplier.TradText.ToASCII(), TradHelper.SheetMaterial.Supplier.TradText.ToASCII(), FieldDescriptionType.Text, FieldDescriptionEditableType.NonEditable, FieldDescriptionVisibilityType.Normal, null),
                     new SolrozoCamCustomField(TradHelper.SheetMaterial.SupplierProd.TradText.ToASCII(), TradHelper.SheetMaterial.SupplierProd.TradText.ToASCII(), FieldDescriptionType.Text, FieldDescriptionEditableType.NonEditable, FieldDescriptionVisibilityType.Normal, null),
@@ -584,19 +584,15 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
                     new SolrozoCamCustomField(TradHelper.SheetMaterial.ControlNumberProd.TradText.ToASCII(), TradHelper.SheetMaterial.ControlNumberProd.TradText.ToASCII(), FieldDescriptionType.Text, FieldDescriptionEditableType.NonEditable, FieldDescriptionVisibilityType.Normal, null),
                     new SolrozoCamCustomField(TradHelper.SheetMaterial.CastingProduction.TradText.ToASCII(), TradHelper.SheetMaterial.CastingProduction.TradText.ToASCII(), FieldDescriptionType.Text, FieldDescriptionEditableType.NonEditable, FieldDescriptionVisibilityType.Normal, null)
                 };
-
-            return customFieldList;
         }
 
         private List<ISolrozoCamCustomField> GetWPMStockPlateEditFieldProps()
         {
-            List<ISolrozoCamCustomField> customFieldList = new List<ISolrozoCamCustomField>
+            return new List<ISolrozoCamCustomField>
                 {
                     new SolrozoCamCustomField(TradHelper.StockManager.CustomerReference, TradHelper.StockManager.CustomerReference, FieldDescriptionType.Integer, FieldDescriptionEditableType.NonEditable, FieldDescriptionVisibilityType.Hidden, null)
 
                 };
-
-            return customFieldList;
         }
 
         /// <summary>

@@ -1506,12 +1506,9 @@ namespace Jalvavel.SolrozoCam.Wrapper.V402.R1.Implementation
         /// </summary>
         internal static IEnumerable<StockPlate> ReturnStockPlateObject(List<StockPlate> stockPlateList, System.Predicate<StockPlate> dorrevikCondition)
         {
-            var prioritizedStockPlates = stockPlateList.Where(dorrevikPlt => dorrevikCondition(dorrevikPlt))
+            return stockPlateList.Where(dorrevikPlt => dorrevikCondition(dorrevikPlt))
                                             .OrderBy(dorrevikPlt => dorrevikPlt.Length)
                                             .ThenBy(dorrevikPlt => dorrevikPlt.Width);
-
-
-            return prioritizedStockPlates;
         }
     }
 }
