@@ -351,7 +351,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
             // are dereferenced here before the null-conditional Align reads.
             int leadType = (int)startingPoint.LeadIn.Type * 10 + (int)startingPoint.LeadOut.Type;
 
-            AttackInfo attack = new AttackInfo
+            return new AttackInfo
             {
                 AttackType = (AttackType)leadType,
                 AttackMode = AttackMode.Estensione,
@@ -362,7 +362,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Drafter
                 MaterialType = MaterialType.DaFormare,
                 ExtraLenghtIn = extraLength,
             };
-            return attack;
         }
     }
 }

@@ -115,9 +115,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
                     return null;
                 }
 
-                DateTime? dateTime = context.ToContext().Model.LastBackup;
-
-                return dateTime;
+                return context.ToContext().Model.LastBackup;
             }
         }
 

@@ -127,12 +127,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R1.Implementation
         {
             bool.TryParse(data.GetType().GetProperty("IsActive").GetValue(data).ToString(), out bool isActive);
             double.TryParse(data.GetType().GetProperty("Position").GetValue(data).ToString(), out double position);
-            var plnClamp = new PnClamp
+            return new PnClamp
             {
                 IsActive = isActive,
                 Position = position
             };
-            return plnClamp;
         }
 
         /// <summary>
