@@ -49,7 +49,7 @@ namespace ElnoRa
                 if (c >= 'A' && c <= 'Z' || c >= 'a' && c <= 'z')
                 {
                     // Obtenir le résultat de la fonction « WNetGetConnection(), mpr.dll »
-                    if (WNetGetConnection(originalPath.Substring(0, 2), sb, ref size) == (int)0)
+                    if (WNetGetConnection(originalPath.Substring(0, 2), sb, ref size) == 0)
                     {
                         DirectoryInfo dinfo = new DirectoryInfo(originalPath);
 
