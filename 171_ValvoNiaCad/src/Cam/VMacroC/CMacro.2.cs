@@ -3496,7 +3496,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
                         {
                             double tmp = can.StartAngle;
                             can.StartAngle = can.EndAngle * -1;
-                            can.EndAngle = tmp * (double)-1d;
+                            can.EndAngle = tmp * -1d;
                             Cam.Outline[nn] = can;
                         }
                     }
