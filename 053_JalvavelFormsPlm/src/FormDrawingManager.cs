@@ -1561,8 +1561,7 @@ namespace Jalvavel.Forms.Plm
 
         // Category icons are scaled to 16x16 for the tree nodes. The collection is loaded once,
         // and any failure is rethrown with the original error as inner exception.
-        Image img = new System.Drawing.Bitmap(_profileCategories[category].Icon24x20.ToBitmap(), new Size(16, 16));
-        return img;
+        return new System.Drawing.Bitmap(_profileCategories[category].Icon24x20.ToBitmap(), new Size(16, 16));
       }
       catch (Exception ex)
       {

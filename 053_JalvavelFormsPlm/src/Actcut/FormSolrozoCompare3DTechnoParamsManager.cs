@@ -484,8 +484,7 @@ namespace Jalvavel.Forms.Plm.Actcut
         #region Public functions
         private MatCodNode AddMatCodToBothTree(string name)
         {
-            MatCodNode matcodNode = new MatCodNode(name);
-            return matcodNode;
+            return new MatCodNode(name);
         }
 
         private void AddTechnoParams(TechnoParamsNode sender)

@@ -42,8 +42,7 @@ namespace Jalvavel.Forms.Plm.Documentation
             try
             {
                 var assembly = Assembly.GetExecutingAssembly();
-                var stream = assembly.GetManifestResourceStream(_resourceFileName);
-                return stream;
+                return assembly.GetManifestResourceStream(_resourceFileName);
             }
             catch (Exception)
             {
@@ -63,8 +62,7 @@ namespace Jalvavel.Forms.Plm.Documentation
             {
                 var splitList = _resourceFileName.Split('.');
                 var extension = splitList[splitList.Length - 1].ToLower();
-                var fileType = (DocumentationFileType)Enum.Parse(typeof(DocumentationFileType), extension, true);
-                return fileType;
+                return (DocumentationFileType)Enum.Parse(typeof(DocumentationFileType), extension, true);
             }
             catch (Exception)
             {

@@ -536,14 +536,12 @@ namespace Jalvavel.Forms.Plm.Import
 
         public SpCompareNode GetNodePLM(string projectName, string partName)
         {
-            SpCompareNode nodeProject = FormComparePartImportManager.GetPLMNode(this.Form.compareControl1.AdvTreeLeft, projectName, partName);
-            return nodeProject;
+            return FormComparePartImportManager.GetPLMNode(this.Form.compareControl1.AdvTreeLeft, projectName, partName);
         }
 
         public List<SpCompareNode> GetNodePLMList(string projectName, string partName, Level level)
         {
-            List<SpCompareNode> bradavanNodes = FormComparePartImportManager.GetPLMNodeList(this.Form.compareControl1.AdvTreeLeft, projectName, partName, level);
-            return bradavanNodes;
+            return FormComparePartImportManager.GetPLMNodeList(this.Form.compareControl1.AdvTreeLeft, projectName, partName, level);
         }
 
         public void CreeTreePLM(int iNoImport)

@@ -251,8 +251,7 @@ namespace Jalvavel.Forms.Plm.Plan
 
         protected override PlanningProject_Row GetNewPlanningProjectRow()
         {
-            PlanningProject_Row projectPlanningRow = base.GetNewPlanningProjectRow();
-            return projectPlanningRow;
+            return base.GetNewPlanningProjectRow();
         }
 
         protected override IFormPlanningProjectBaseManager GetFormPlanningProjectManager()

@@ -793,8 +793,7 @@ public sealed class FormStockOptionManager : FormStandardForApiManager<FormStock
 	{
 		var visibleRowDistance = 35;
 		var offsetTop = 20;
-		var startTop = offsetTop + (rowIdx * visibleRowDistance);
-		return startTop;
+		return offsetTop + (rowIdx * visibleRowDistance);
 	}
 
 	/// <summary>

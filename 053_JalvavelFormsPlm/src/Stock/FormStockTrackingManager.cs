@@ -151,8 +151,7 @@ namespace Jalvavel.Forms.Plm.Stock
             var heatDtoList = heats == null ? null : heats.ToList<IHeatDto>();
             heatDtoList = heatDtoList ?? new List<IHeatDto>();
             // The false argument is passed through as given to the list conversion.
-            var viewModelObjectList = HeatViewModelList.ToViewModelObjectList(heatDtoList, false);
-            return viewModelObjectList;
+            return HeatViewModelList.ToViewModelObjectList(heatDtoList, false);
         }
         #endregion
         #region Base overrides

@@ -303,8 +303,7 @@ namespace Jalvavel.Forms.Plm.Stock {
                 sql = sql.TrimEnd(',');
             }
             sql = sql + Environment.NewLine + "SELECT Trk.* FROM TRACKING Trk INNER JOIN #tabNumbers ON Trk.HEAT_NUMBER = #tabNumbers.Track_Id;";
-            DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sql);
-            return cmd;
+            return ConnexionManager.PlmMain.GetCommand(sql);
         }
 
         #endregion

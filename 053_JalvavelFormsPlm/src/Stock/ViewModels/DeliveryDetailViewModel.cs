@@ -615,8 +615,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
         {
             get
             {
-                var result = this.ModelObject.OrderDetail?.Status.GetTrad();
-                return result;
+                return this.ModelObject.OrderDetail?.Status.GetTrad();
             }
         }
 

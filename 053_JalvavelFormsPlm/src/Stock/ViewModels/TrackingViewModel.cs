@@ -76,8 +76,7 @@ namespace Jalvavel.Forms.Plm.Stock.ViewModels
             get
             {
                 // A whitespace-only error text counts as no error.
-                var hasError = !string.IsNullOrWhiteSpace(Error);
-                return hasError;
+                return !string.IsNullOrWhiteSpace(Error);
             }
         }
 
