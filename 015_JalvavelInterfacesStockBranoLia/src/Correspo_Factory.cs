@@ -37,9 +37,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
 
                 dataAdapter = MySQLConnexionManager.Connexion.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
 
-                Correspo_Table table = new Correspo_Table(dataTable);
-
-                return table;
+                return new Correspo_Table(dataTable);
             }
 
             catch (Exception ex)
@@ -64,9 +62,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 //On rempli la table avec la methode du package NormeLin
                 dataAdapter = MySQLConnexionManager.Connexion.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
 
-                Correspo_Table table = new Correspo_Table(dataTable);
-
-                return table;
+                return new Correspo_Table(dataTable);
             }
 
             catch (Exception ex)
@@ -91,9 +87,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 //On rempli la table avec la methode du package NormeLin
                 dataAdapter = MySQLConnexionManager.Connexion.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
 
-                Correspo_Table table = new Correspo_Table(dataTable);
-
-                return table;
+                return new Correspo_Table(dataTable);
             }
 
             catch (Exception ex)
@@ -118,9 +112,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 //On rempli la table avec la methode du package NormeLin
                 dataAdapter = MySQLConnexionManager.Connexion.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
 
-                Correspo_Table table = new Correspo_Table(dataTable);
-
-                return table;
+                return new Correspo_Table(dataTable);
             }
 
             catch (Exception ex)
@@ -145,9 +137,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia
                 //On rempli la table avec la methode du package NormeLin
                 dataAdapter = MySQLConnexionManager.Connexion.GetSPTableEtDataAdapter(cmd, ref dataTable, false);
 
-                Correspo_Table table = new Correspo_Table(dataTable);
-
-                return table;
+                return new Correspo_Table(dataTable);
             }
 
             catch (Exception ex)
