@@ -63,7 +63,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
         /// True only for an "A1" macro with a zero angle whose diameter spans the full inner
         /// height.
         /// </summary>
-        bool drw(CamMacro m)
+        bool IsFullHeightA1Macro(CamMacro m)
         {
             if (m.nom != "A1")
                 return false;

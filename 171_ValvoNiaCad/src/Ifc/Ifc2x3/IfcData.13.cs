@@ -35,7 +35,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
         /// Builds replacement parts from NC data for elements with no profile or flagged complex,
         /// cambered or bent; does nothing when parts is null or empty.
         /// </summary>
-        void arq()
+        void ReplacePartsFromDstv()
         {
             if (parts?.Count > 0)
             {

@@ -131,7 +131,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 			FindMainFinal();
 			AssignGroupNames();
 			// Parts are replaced from NC data last, once their names and profiles are known.
-			arq();
+			ReplacePartsFromDstv();
 		}
 
 		private void ReadDstvFiles()
