@@ -100,9 +100,7 @@ namespace Jalvavel.Interfaces.Evvetia.FeedbackExport
         {
             double surfaceInMeterSquare = this.NST_LEN.ToInt32() * this.NST_WDT.ToInt32();
             double offcutsSurface = this.PlateOffcuts?.Sum(offcut => offcut.Surface) ?? 0.0;
-            double plateSurface = (surfaceInMeterSquare - offcutsSurface) / Math.Pow(100.0, 3);
-
-            return plateSurface;
+            return (surfaceInMeterSquare - offcutsSurface) / Math.Pow(100.0, 3);
         }
     }
 }
