@@ -467,8 +467,7 @@ public partial class Vector : ICloneable, IEquatable<Vector>
         }
 
         // For (3, 4, 0) the length is sqrt(9 + 16 + 0) = 5.
-        var d = Math.Sqrt(v[0] * v[0] + v[1] * v[1] + v[2] * v[2]);
-        return d;
+        return Math.Sqrt(v[0] * v[0] + v[1] * v[1] + v[2] * v[2]);
     }
 
     /// <summary>

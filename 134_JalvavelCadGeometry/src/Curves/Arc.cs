@@ -213,8 +213,7 @@ namespace Jalvavel.Cad.Geometry.Curves
 		}
 		public override string ToString()
 		{
-			string str = StartPoint.ToString() + " - " + EndPoint.ToString() + " - " + Center.ToString() + " - " + this.AngleInRadians.ToString("0.00") + " - " + this.Radius.ToString("0.00");
-			return str;
+			return StartPoint.ToString() + " - " + EndPoint.ToString() + " - " + Center.ToString() + " - " + this.AngleInRadians.ToString("0.00") + " - " + this.Radius.ToString("0.00");
 		}
 
 		public CurveType CurveType

@@ -654,14 +654,12 @@ public partial class Circle : IUntrimmedCurve, ICurve, ICloneable, IOrientedCurv
             Vector finalPoint = matrix * circleVec;
 
             // This getter does not check IsValid. A null plane throws NullReferenceException.
-            Point3D result = new Point3D(Center.X, Center.Y, Center.Z)
+            return new Point3D(Center.X, Center.Y, Center.Z)
             {
                 X = Center.X + finalPoint[0],
                 Y = Center.Y + finalPoint[1],
                 Z = Center.Z + finalPoint[2]
             };
-
-            return result;
         }
         set { }
     }
