@@ -318,8 +318,7 @@ namespace Jalvavel.Solrozo.Base.Model
             // lower-cased. "b3d2.DWG" matches material B3D2, but "B3D2.dwg" does not.
             string file = Path.GetFileNameWithoutExtension(this.GetFileName());
             string  tocompare= Path.GetFileNameWithoutExtension(fileName);
-            bool value = file == tocompare;
-            return              value ;
+            return file == tocompare;
         }
         /// <summary>
         /// Returns true if obj is Equals to the current instance otherwise false.
