@@ -391,7 +391,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
             // units. Example: in type 2, out type 1 gives 21. LeadIn and LeadOut are read here
             // before the null-conditional checks below, so both must be non-null.
             int at = (int)sp.LeadIn.Type * 10 + (int)sp.LeadOut.Type;
-            AttackInfo ai = new AttackInfo
+            return new AttackInfo
             {
                 AttackType = (AttackType)at,
                 AttackMode = AttackMode.Estensione,
@@ -402,8 +402,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Drafter
                 AlignOut = sp.LeadOut?.Align ?? false,
                 ExtraLenghtIn = extraLenghtIn
             };
-
-            return ai;
         }
         #endregion
     }

@@ -592,12 +592,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
             // Master entities are added after the referential ones, so an entity found both ways
             // keeps its referential instance. The key has no separator, so type "A" with id 12 and
             // type "A1" with id 2 both give "A12" and only one survives.
-            var listEntityBackupUnique = listEntityBackup
+            return listEntityBackup
                 .GroupBy(x => x.EntityType.Key + x.Id.ToString())
                 .Select(x => x.First())
                 .ToList();
-
-            return listEntityBackupUnique;
         }
 
         private static List<string> GetMinimalEntityBackupSliceCouple()

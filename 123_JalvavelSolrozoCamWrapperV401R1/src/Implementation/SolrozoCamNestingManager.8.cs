@@ -157,7 +157,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 			int.TryParse(block.GetType().GetProperty("InternalQty").GetValue(block).ToString(), out internalQty);
 			// Any InternalQty other than 1, including 0 after a failed parse, marks a part set.
 			bool isPartSet = internalQty != 1;
-			PnNestResult result = new PnNestResult
+			return new PnNestResult
 			{
 				Key = key,
 				NestingKey = nestingKey,
@@ -167,7 +167,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V401.R1.Implementation
 				RightQty = rightQty,
 				IsPartSet = isPartSet
 			};
-			return result;
 		}
 		private List<PnPosition> ReceivePositions(object items,MaterialData material)
 		{
