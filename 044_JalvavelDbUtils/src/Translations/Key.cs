@@ -76,8 +76,7 @@ namespace Jalvavel.DbUtils.Translations
         {
             try
             {
-                var key = new Key(value);
-                return key;
+                return new Key(value);
             }
             catch (Exception e)
             {
