@@ -245,8 +245,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 LeadIn = leadIn,
                 LeadOut = leadOut,
             };
-            var retValue = new StartingPointSolrozo(info, null, align);
-            return retValue;
+            return new StartingPointSolrozo(info, null, align);
         }
 
         /// <summary>
@@ -274,8 +273,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
                 LeadIn = leadIn,
                 LeadOut = leadOut,
             };
-            var retValue = new StartingPointSolrozo(info, curve, false);
-            return retValue;
+            return new StartingPointSolrozo(info, curve, false);
         }
     }
 }

@@ -441,8 +441,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Drafter
             Int32 attackInpType = (Int32)partStartingPoint.LeadIn.Type * 10 + (Int32)partStartingPoint.LeadOut.Type;//Tipo de ataque compuesto por 2 números
             // LeadIn and LeadOut are read before this line without null checks, so the
             // null-conditional reads only guard the align flags.
-            AttackInfo attackInfo = new AttackInfo { AttackType = (AttackType)attackInpType, AttackMode = AttackMode.Estensione, LengthOrRadiusIn = partStartingPoint.LeadIn.Value, LengthOrRadiusOut = partStartingPoint.LeadOut.Value, MaterialType = MaterialType.DaFormare, AlignIn = partStartingPoint.LeadIn?.Align ?? false, AlignOut = partStartingPoint.LeadOut?.Align ?? false, ExtraLenghtIn = extraLenghtIn };
-            return attackInfo;
+            return new AttackInfo { AttackType = (AttackType)attackInpType, AttackMode = AttackMode.Estensione, LengthOrRadiusIn = partStartingPoint.LeadIn.Value, LengthOrRadiusOut = partStartingPoint.LeadOut.Value, MaterialType = MaterialType.DaFormare, AlignIn = partStartingPoint.LeadIn?.Align ?? false, AlignOut = partStartingPoint.LeadOut?.Align ?? false, ExtraLenghtIn = extraLenghtIn };
         }
     }
 }

@@ -246,7 +246,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             bool isPartSet = monobloc != 1;
 
             // new PnNestResult
-            var plateNestResult = new PnNestResult()
+            return new PnNestResult()
             {
                 Key = masterName,
                 NestingKey = nestingKey,
@@ -256,7 +256,6 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                 RightQty = rQty,
                 IsPartSet = isPartSet,
             };
-            return plateNestResult;
         }
 
         /// <summary>

@@ -74,12 +74,11 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             bool.TryParse(res.GetType().GetProperty(SolrozoConstants.IPnClamp.Prop_IsActive).GetValue(res).ToString(), out act);
             double.TryParse(res.GetType().GetProperty(SolrozoConstants.IPnClamp.Prop_Position).GetValue(res).ToString(), out pos);
 
-            var clamp = new PnClamp
+            return new PnClamp
             {
                 IsActive = act,
                 Position = pos
             };
-            return clamp;
         }
 
         /// <summary>

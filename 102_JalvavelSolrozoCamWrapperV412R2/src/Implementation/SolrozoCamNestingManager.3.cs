@@ -124,8 +124,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
             // The order is parts, then nestings, then operations, then programs. Callers that take
             // the first element, like the engine initialisation above, get a part when any part
             // exists for the filter.
-            IEnumerable<Jalvavel.SolrozoCam.Wrapper.InterfaceSolrozoCam.IEntity> completeList = SolrozoCamHelper.FromEntityEnumerable(parts.Concat(nesting).Concat(operations).Concat(programs));
-            return completeList;
+            return SolrozoCamHelper.FromEntityEnumerable(parts.Concat(nesting).Concat(operations).Concat(programs));
         }
         /// <summary>
         /// Deletes the AGI and related files

@@ -156,12 +156,10 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         /// <returns>List of custom field informations.</returns>
         private List<ISolrozoCamCustomField> GetCustomFields()
         {
-            List<ISolrozoCamCustomField> customFieldColletion = new List<ISolrozoCamCustomField>()
+            return new List<ISolrozoCamCustomField>()
             {
                 new SolrozoCamCustomField("TestCustomField", "TestValue", FieldDescriptionType.TextBox, FieldDescriptionEditableType.ALL, FieldDescriptionVisibilityType.Visible, null),
             };
-
-            return customFieldColletion;
         }
 
         /// <summary>

@@ -140,10 +140,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
         {
             // Deferred query: the predicate runs and the sort happens only when the caller
             // enumerates, and again on each enumeration.
-            var sortedStockList = stockPlateList.Where(dorrevik => dorrevikCondition(dorrevik))
+            return stockPlateList.Where(dorrevik => dorrevikCondition(dorrevik))
                 .OrderBy(st => st.Length).ThenBy(st => st.Width);
-
-            return sortedStockList;
         }
     }
 }

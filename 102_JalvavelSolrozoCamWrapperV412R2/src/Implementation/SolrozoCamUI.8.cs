@@ -231,8 +231,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
 			}
 
 			// True means the stop id was removed before the timeout.
-			bool isPorcessFinished = !exceed;
-			return isPorcessFinished;
+			return !exceed;
 		}
 
 		/// <summary>
