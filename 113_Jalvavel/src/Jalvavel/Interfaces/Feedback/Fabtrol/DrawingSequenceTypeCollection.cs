@@ -11,14 +11,12 @@ namespace Jalvavel.Interfaces.Feedback.Fabtrol
         public static DrawingSequenceTypeCollection GetAll()
         {
             // A new list is built on each call, so callers can bind to it without sharing state.
-            DrawingSequenceTypeCollection result = new DrawingSequenceTypeCollection
+            return new DrawingSequenceTypeCollection
             {
                 new DrawingSequenceType(DrawingSequence.No, "Numéro"),
                 new DrawingSequenceType(DrawingSequence.Description, "Description"),
                 new DrawingSequenceType(DrawingSequence.Name, "Nom")
             };
-
-            return result;
         }
     }
 }

@@ -66,8 +66,7 @@ namespace Jalvavel.Interfaces.Job.Fabtrol
                 memoryStream.Seek(0, SeekOrigin.Begin);
 
                 streamReader = new StreamReader(memoryStream);
-                var xmlDocument = streamReader.ReadToEnd();
-                return xmlDocument;
+                return streamReader.ReadToEnd();
             }
             finally
             {

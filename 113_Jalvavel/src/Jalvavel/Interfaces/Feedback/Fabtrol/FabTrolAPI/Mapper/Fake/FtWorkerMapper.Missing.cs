@@ -21,8 +21,7 @@ public string GetSequencesForAssembly(int assemblyId)
 	using (var dvSequence = new DataView(ds.Tables[FabrickPlugInTables.FabTrol.Sequences]))
 	{
 		dvSequence.RowFilter = sequenceIds.Count > 0 ? $"{FabrickPlugInTables.generic.FtSequenceId} IN ({string.Join(",", sequenceIds)})" : "1=0";
-		var sReturnValue = FabTrolHelper.ToXml(dvSequence.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvSequence.ToTable());
 	}
 }
 }

@@ -414,8 +414,7 @@ public string LookupErrorDescription(int returnCode)
 
 public string GetAllEmployees()
 {
-	var sReturnValue = FabTrolHelper.ToXml(ds.Tables[FabrickPlugInTables.FabTrol.Employees]);
-	return sReturnValue;
+	return FabTrolHelper.ToXml(ds.Tables[FabrickPlugInTables.FabTrol.Employees]);
 }
 
 public string GetEmployeeForID(int employeeId)
@@ -428,21 +427,18 @@ public string GetEmployeeForID(int employeeId)
 		// column named in a RowFilter must exist in the viewed table, otherwise setting the filter
 		// throws.
 		dvEmployee.RowFilter = $"{FabrickPlugInTables.generic.FtEmployeeId}={employeeId}";
-		var sReturnValue = FabTrolHelper.ToXml(dvEmployee.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvEmployee.ToTable());
 	}
 }
 
 public string GetAllWorkAreas()
 {
-	var sReturnValue = FabTrolHelper.ToXml(ds.Tables[FabrickPlugInTables.FabTrol.WorkAreas]);
-	return sReturnValue;
+	return FabTrolHelper.ToXml(ds.Tables[FabrickPlugInTables.FabTrol.WorkAreas]);
 }
 
 public string GetAllProjects()
 {
-	var sReturnValue = FabTrolHelper.ToXml(ds.Tables[FabrickPlugInTables.FabTrol.ProjectList]);
-	return sReturnValue;
+	return FabTrolHelper.ToXml(ds.Tables[FabrickPlugInTables.FabTrol.ProjectList]);
 }
 
 public string GetAllPartsForProject(int projectId)
@@ -459,8 +455,7 @@ public string GetAllPartsForProject(int projectId)
 				assemblyIds += "," + drv[FabrickPlugInTables.generic.FtAssemblyId];
 		}
 		dvPart.RowFilter = $"{FabrickPlugInTables.generic.FtAssemblyId} IN ({assemblyIds})";
-		var sReturnValue = FabTrolHelper.ToXml(dvPart.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvPart.ToTable());
 	}
 }
 
@@ -471,8 +466,7 @@ public string GetAssembliesForProject(int projectId)
 		// Assembly instances carry their own project id, so this filter works on the instance
 		// table directly.
 		dvAssemblyInstance.RowFilter = $"{FabrickPlugInTables.generic.FtProjectId}={projectId}";
-		var sReturnValue = FabTrolHelper.ToXml(dvAssemblyInstance.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvAssemblyInstance.ToTable());
 	}
 }
 
@@ -481,8 +475,7 @@ public string GetAssemblyForID(int assemblyId)
 	using (var dvAssembly = new DataView(ds.Tables[FabrickPlugInTables.FabTrol.Assemblies]))
 	{
 		dvAssembly.RowFilter = $"{FabrickPlugInTables.generic.FtAssemblyId}={assemblyId}";
-		var sReturnValue = FabTrolHelper.ToXml(dvAssembly.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvAssembly.ToTable());
 	}
 }
 
@@ -492,8 +485,7 @@ public string GetAssemblyInstanceForID(int assemblyInstanceId)
 	{
 		// Because the instance id is the key, this returns at most one row.
 		dvAssemblyInstance.RowFilter = $"{FabrickPlugInTables.generic.FtAssemblyInstanceId}={assemblyInstanceId}";
-		var sReturnValue = FabTrolHelper.ToXml(dvAssemblyInstance.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvAssemblyInstance.ToTable());
 	}
 }
 
@@ -504,8 +496,7 @@ public string GetAssemblyInstancesForAssembly(int id)
 		// The filter column comes from FabrickPlugInTables.Fabtrol rather than the generic names
 		// used elsewhere. It must name a column of AssemblyInstances.
 		dvAssemblyInstance.RowFilter = $"{FabrickPlugInTables.Fabtrol.rItemId}={id}";
-		var sReturnValue = FabTrolHelper.ToXml(dvAssemblyInstance.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvAssemblyInstance.ToTable());
 	}
 }
 
@@ -516,8 +507,7 @@ public string GetDrawingForID(int drawingId)
 	using (var dvDrawing = new DataView(ds.Tables[FabrickPlugInTables.FabTrol.Drawings]))
 	{
 		dvDrawing.RowFilter = $"{FabrickPlugInTables.generic.FtDrawingId}={drawingId}";
-		var sReturnValue = FabTrolHelper.ToXml(dvDrawing.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvDrawing.ToTable());
 	}
 }
 
@@ -526,8 +516,7 @@ public string GetPartInstancesForPart(int id)
 	using (var dvPart = new DataView(ds.Tables[FabrickPlugInTables.FabTrol.PartInstances]))
 	{
 		dvPart.RowFilter = $"{FabrickPlugInTables.generic.FtPartId}={id}";
-		var sReturnValue = FabTrolHelper.ToXml(dvPart.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvPart.ToTable());
 	}
 }
 
@@ -537,8 +526,7 @@ public string GetPartsForAssembly(int assemblyId)
 	{
 		// With the sample data, assembly 1 yields parts 1 to 3 and assembly 2 yields parts 4 to 6.
 		dvPart.RowFilter = $"{FabrickPlugInTables.generic.FtAssemblyId}={assemblyId}";
-		var sReturnValue = FabTrolHelper.ToXml(dvPart.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvPart.ToTable());
 	}
 }
 public string GetSequencesForProject(int projectId)
@@ -546,8 +534,7 @@ public string GetSequencesForProject(int projectId)
 	using (var dvSequence = new DataView(ds.Tables[FabrickPlugInTables.FabTrol.Sequences]))
 	{
 		dvSequence.RowFilter = $"{FabrickPlugInTables.generic.FtProjectId}={projectId}";
-		var sReturnValue = FabTrolHelper.ToXml(dvSequence.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvSequence.ToTable());
 	}
 }
 
@@ -569,8 +556,7 @@ public string GetMainPartForAssembly(int assemblyId)
 			// The second filter runs against Parts, matching the main part id on the part id
 			// column.
 			dvPart.RowFilter = $"{FabrickPlugInTables.generic.FtPartId}={mainPartItemId}";
-			var sReturnValue = FabTrolHelper.ToXml(dvPart.ToTable());
-			return sReturnValue;
+			return FabTrolHelper.ToXml(dvPart.ToTable());
 		}
 	}
 }
@@ -580,8 +566,7 @@ public string GetLotsForProject(int projectId)
 	using (var dvLot = new DataView(ds.Tables[FabrickPlugInTables.FabTrol.Lots]))
 	{
 		dvLot.RowFilter = $"{FabrickPlugInTables.generic.FtProjectId}={projectId}";
-		var sReturnValue = FabTrolHelper.ToXml(dvLot.ToTable());
-		return sReturnValue;
+		return FabTrolHelper.ToXml(dvLot.ToTable());
 	}
 }
 
