@@ -63,8 +63,7 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
         {
             var initialDateInt = Helper.DateFromDateTimeToInt(startDate);
             var endDateInt = Helper.DateFromDateTimeToInt(endDate);
-            var dataTable = FeedbackFbkCsl_Factory.GetLanrinixFeedbackExport(initialDateInt, endDateInt);
-            return dataTable;
+            return FeedbackFbkCsl_Factory.GetLanrinixFeedbackExport(initialDateInt, endDateInt);
         }
 
         private string SaveWorkBook(WorkBook workbook, DateTime endDate, string pathString)
@@ -116,8 +115,7 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
         private WorkBook LoadExportDataIntoWorkBook(SP_DataTable dataTable)
         {
             LanrinixDataExport exportData = new LanrinixDataExport(dataTable);
-            WorkBook workbook = LanrinixDataExport.toWorkBook(exportData);
-            return workbook;
+            return LanrinixDataExport.toWorkBook(exportData);
         }
         private WorkBook GetFilteredWorkBookFromExportData(SP_DataTable table, DateTime startDate, DateTime endDate)
         {
@@ -132,9 +130,7 @@ namespace Jalvavel.Interfaces.Lanrinix.Base
                                                            row.Field<int>("JJOUR") <= Helper.DateFromDateTimeToInt(endDate)))
                 filteredDataTable.ImportRow(row);
 
-            var workbook = LoadExportDataIntoWorkBook(filteredDataTable);
-
-            return workbook;
+            return LoadExportDataIntoWorkBook(filteredDataTable);
         }
     }
 }
