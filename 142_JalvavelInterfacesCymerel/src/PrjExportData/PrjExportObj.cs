@@ -86,10 +86,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
         /// </summary>
         public string GenCodCli { get {
 
-                string val = GetValueFromGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.QQpdfqbildFD,"");
-
-
-                return val;
+                return GetValueFromGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.QQpdfqbildFD,"");
             } set {
 
                 SetValueToGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.LLeQOTeLEAOMompubgp, value);
@@ -98,10 +95,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
 
         public string GenCodFil { get {
 
-                string val = GetValueFromGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.qQMlFrqmTAQG,"");
-
-
-                return val;
+                return GetValueFromGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.qQMlFrqmTAQG,"");
             } set {
 
                 SetValueToGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.uUrMldSyiAcOvoDUqr, value);
@@ -137,10 +131,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
         /// </summary>
         public bool GenExtHol { get {
 
-                bool extHol = GetValueFromGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.mJqlRRxYFHekAsttneD,Jalvavel.Interfaces.Cymerel.Properties.Resources.BFDSJYApYUroAygguew).ToInt32(0) == 0 ? false : true;
-
-
-                return extHol;
+                return GetValueFromGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.mJqlRRxYFHekAsttneD,Jalvavel.Interfaces.Cymerel.Properties.Resources.BFDSJYApYUroAygguew).ToInt32(0) == 0 ? false : true;
             } set {
 
 
@@ -153,10 +144,7 @@ namespace Jalvavel.Interfaces.Cymerel.PrjExportData
         /// </summary>
         public bool GenExtCut { get {
 
-                bool extCut = GetValueFromGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.dimSiiDlZDDJEURNixQQ, Jalvavel.Interfaces.Cymerel.Properties.Resources.YPBepHCmSIQmf).ToInt32(0) == 0 ? false : true;
-
-
-                return extCut;
+                return GetValueFromGeneralData(null, Jalvavel.Interfaces.Cymerel.Properties.Resources.dimSiiDlZDDJEURNixQQ, Jalvavel.Interfaces.Cymerel.Properties.Resources.YPBepHCmSIQmf).ToInt32(0) == 0 ? false : true;
             } set {
 
 
