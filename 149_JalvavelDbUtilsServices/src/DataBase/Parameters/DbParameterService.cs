@@ -207,8 +207,7 @@ public partial class DbParameterService : IDbParameterService
         }
         return (object) intList.ToArray();
       }
-      var local = (object) Convert.ChangeType((object) value, targetType, (IFormatProvider) CultureInfo.InvariantCulture);
-      return local;
+      return (object) Convert.ChangeType((object) value, targetType, (IFormatProvider) CultureInfo.InvariantCulture);
     }
 
     private static ParameterDoubleType ToDoubleType(ModelParameterDoubleType doubleType)
