@@ -21,15 +21,13 @@ namespace ZalneBex.Core.SqlData.Converters
 			var convertToTinyint = Expression.Parameter(typeof(TEnum));
 			var convertToEnum = Expression.Parameter(typeof(byte));
 
-			var converter = new Microsoft.EntityFrameworkCore.Storage.ValueConversion.ValueConverter<TEnum, byte>(
+			return new Microsoft.EntityFrameworkCore.Storage.ValueConversion.ValueConverter<TEnum, byte>(
 				Expression.Lambda<Func<TEnum, byte>>(
 					Expression.Call(null, typeof(Convert).GetMethod("ToByte", new Type[] { typeof(object) })!, Expression.Convert(convertToTinyint, typeof(object))),
 					convertToTinyint),
 				Expression.Lambda<Func<byte, TEnum>>(
 					Expression.Convert(Expression.Call(null, typeof(Enum).GetMethod("ToObject", new Type[] { typeof(Type), typeof(byte) })!, Expression.Constant(typeof(TEnum), typeof(Type)), convertToEnum), typeof(TEnum)),
 					convertToEnum));
-
-			return converter;
 		}
 
 		/// <summary>
@@ -43,15 +41,13 @@ namespace ZalneBex.Core.SqlData.Converters
 			var convertToInt = Expression.Parameter(typeof(TEnum));
 			var convertToEnum = Expression.Parameter(typeof(int));
 
-			var converter = new Microsoft.EntityFrameworkCore.Storage.ValueConversion.ValueConverter<TEnum, int>(
+			return new Microsoft.EntityFrameworkCore.Storage.ValueConversion.ValueConverter<TEnum, int>(
 				Expression.Lambda<Func<TEnum, int>>(
 					Expression.Call(null, typeof(Convert).GetMethod("ToInt32", new Type[] { typeof(object) })!, Expression.Convert(convertToInt, typeof(object))),
 					convertToInt),
 				Expression.Lambda<Func<int, TEnum>>(
 				Expression.Convert(Expression.Call(null, typeof(Enum).GetMethod("ToObject", new Type[] { typeof(Type), typeof(int) })!, Expression.Constant(typeof(TEnum), typeof(Type)), convertToEnum), typeof(TEnum)),
 				convertToEnum));
-
-			return converter;
 		}
 
 		/// <summary>
@@ -65,15 +61,13 @@ namespace ZalneBex.Core.SqlData.Converters
 			var convertToChar = Expression.Parameter(typeof(TEnum));
 			var convertToEnum = Expression.Parameter(typeof(char));
 
-			var converter = new Microsoft.EntityFrameworkCore.Storage.ValueConversion.ValueConverter<TEnum, char>(
+			return new Microsoft.EntityFrameworkCore.Storage.ValueConversion.ValueConverter<TEnum, char>(
 				Expression.Lambda<Func<TEnum, char>>(
 					Expression.Convert(Expression.Call(null, typeof(Convert).GetMethod("ToInt32", new Type[] { typeof(object) })!, Expression.Convert(convertToChar, typeof(object))), typeof(char)),
 					convertToChar),
 				Expression.Lambda<Func<char, TEnum>>(
 					Expression.Convert(Expression.Convert(Expression.Convert(convertToEnum, typeof(int)), typeof(object)), typeof(TEnum)),
 					convertToEnum));
-
-			return converter;
 		}
 
 		/// <summary>

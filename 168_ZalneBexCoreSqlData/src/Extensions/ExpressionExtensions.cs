@@ -19,15 +19,13 @@ public static class ExpressionExtensions
 
         // Both filters are invoked with one shared parameter, so their own parameters need not
         // match; e.g. x => x.A and y => y.B become p => A(p) && B(p).
-        var combinedExpression = Expression.Lambda<Func<T, bool>>(
+        return Expression.Lambda<Func<T, bool>>(
             Expression.AndAlso(
                 Expression.Invoke(expr1, parameter),
                 Expression.Invoke(expr2, parameter)
             ),
             parameter
         );
-
-        return combinedExpression;
     }
 
 }
