@@ -107,8 +107,7 @@ public sealed partial class Assembly : Cam3DItem, ICloneable
                               into d
                  where d is not null
                  select d).Distinct().ToList();
-         List<Drawing> drawings = t ?? new List<Drawing>();
-        return drawings;
+         return t ?? new List<Drawing>();
     }
 
     public List<Part> GetParts()

@@ -226,8 +226,7 @@ public partial class BaseI : Profile
         var bottom = GetBottomFlangeThickness(includeRadius);
         // A missing thickness counts as 0 here. With the top thickness missing, the minimum
         // becomes 0 rather than the bottom value.
-        var min = Math.Min(top.GetValueOrDefault(), bottom.GetValueOrDefault());
-        return min;
+        return Math.Min(top.GetValueOrDefault(), bottom.GetValueOrDefault());
     }
 
     /// <summary>
@@ -240,8 +239,7 @@ public partial class BaseI : Profile
         var bottom = GetBottomFlangeThickness(includeRadius);
         // A missing thickness counts as 0, so the result is 0 rather than null when neither
         // thickness is stored.
-        var max = Math.Max(top.GetValueOrDefault(), bottom.GetValueOrDefault());
-        return max;
+        return Math.Max(top.GetValueOrDefault(), bottom.GetValueOrDefault());
     }
 
     /// <summary>
