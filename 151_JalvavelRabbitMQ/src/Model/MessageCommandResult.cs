@@ -47,9 +47,7 @@ namespace Jalvavel.RabbitMQ.Model
             stream.Write(commandResult.Result.ToString());
             stream.Close();
 
-            var result = ExtractZipToRootDirectory(rootZipDirectory, zipFileName, tempFileName, cancelRequest);
-
-            return result;
+            return ExtractZipToRootDirectory(rootZipDirectory, zipFileName, tempFileName, cancelRequest);
         }
 
         /// <summary>

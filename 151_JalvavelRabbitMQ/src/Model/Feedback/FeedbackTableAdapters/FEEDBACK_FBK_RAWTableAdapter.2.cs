@@ -973,8 +973,7 @@ namespace Jalvavel.RabbitMQ.Model.Feedback.FeedbackTableAdapters
             }
             try
             {
-                int returnValue = Adapter.DeleteCommand.ExecuteNonQuery();
-                return returnValue;
+                return Adapter.DeleteCommand.ExecuteNonQuery();
             }
             finally
             {
