@@ -246,8 +246,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.Implementation
         /// </summary>
         public Dictionary<string, List<RemoteTool>> GetPartListTools(string[] partGuidList)
         {
-            Dictionary<string, List<RemoteTool>> res = m_solrozoCamPartManager == null ? null : m_solrozoCamPartManager.GetPartListTools(partGuidList);
-            return res;
+            return m_solrozoCamPartManager == null ? null : m_solrozoCamPartManager.GetPartListTools(partGuidList);
         }
 
         /// <summary>
