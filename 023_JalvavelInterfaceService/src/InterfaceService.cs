@@ -313,8 +313,7 @@ namespace Jalvavel.InterfaceService
 
             // Both hosting tasks are created unstarted, with LongRunning, so that Initialize
             // starts them on dedicated threads.
-            Task signalRWebAppTask = new Task(LaunchWebApp, null, cancelTknSrc.Token, TaskCreationOptions.LongRunning);
-            return signalRWebAppTask;
+            return new Task(LaunchWebApp, null, cancelTknSrc.Token, TaskCreationOptions.LongRunning);
 
             void LaunchWebApp(object o)
             {
@@ -406,8 +405,7 @@ namespace Jalvavel.InterfaceService
         /// <returns>statut du service</returns>
         public InterfaceServiceStatusResponse GetStatus()
         {
-            InterfaceServiceStatusResponse interfaceServiceStatusResponse = new InterfaceServiceStatusResponse();
-            return interfaceServiceStatusResponse;
+            return new InterfaceServiceStatusResponse();
         }
 
         /// <summary>
@@ -416,8 +414,7 @@ namespace Jalvavel.InterfaceService
         /// <returns></returns>
         public RemoteLogInfo GetLogStream()
         {
-            RemoteLogInfo result = new RemoteLogInfo();
-            return result;
+            return new RemoteLogInfo();
         }
 
         #endregion SolveVanInterfaceService
