@@ -61,12 +61,11 @@ public sealed class GetSubcontractorByNameQueryDto(string Name, int? CompanyId)
   /// </summary>
   public bool Equals(GetSubcontractorByNameQueryDto? other)
   {
-    bool toReturn = this is null ? other is null :
+    return this is null ? other is null :
                 other is not null
                 && EqualityContract == other.EqualityContract
                 && EqualityComparer<string>.Default.Equals(Name, other.Name)
                 && EqualityComparer<int?>.Default.Equals(CompanyId, other.CompanyId);
-    return toReturn;
   }
   public GetSubcontractorByNameQueryDto Clone() => new(this);
   /// <summary>
