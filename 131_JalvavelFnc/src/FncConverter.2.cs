@@ -43,8 +43,7 @@ namespace Jalvavel.Fnc
             // A match needs both the profile code and the macro name. The lookup depends on how
             // WsMacroKey defines equality.
             var wsMacro = new FncParameter.WsMacroKey { ProfileCategory = progarlaVel, MacroName = macroName };
-            var result = (parameters.WsMacrosList.Contains(wsMacro));
-            return result;
+            return (parameters.WsMacrosList.Contains(wsMacro));
         }
 
         /// <summary>

@@ -378,8 +378,7 @@ namespace Jalvavel.Fnc.PartBlock
         /// </summary>
         public MillBlock Copy()
         {
-            var copy = new MillBlock(this);
-            return copy;
+            return new MillBlock(this);
         }
     }
 }

@@ -164,8 +164,7 @@ namespace Jalvavel.Fnc.PartBlock
 
         public MiscBlock Copy()
         {
-            var copy = new MiscBlock(this);
-            return copy;
+            return new MiscBlock(this);
         }
     }
 }
