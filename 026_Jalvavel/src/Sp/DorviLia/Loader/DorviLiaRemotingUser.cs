@@ -61,8 +61,7 @@ namespace Sp.DorviLia.Loader
                 {
                     obj2 = false;
                 }
-                bool result = (bool)obj2;
-                return result;
+                return (bool)obj2;
             }
             finally
             {
