@@ -828,12 +828,10 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
 
             PlmWebApiStreamSerializer streamSerializer = new PlmWebApiStreamSerializer();
 
-            HttpResponseMessage result = new HttpResponseMessage
+            return new HttpResponseMessage
             {
                 Content = new StringContent(streamSerializer.Serialize(objResult))
             };
-
-            return result;
         }
 
 
@@ -961,12 +959,10 @@ namespace Jalvavel.Interfaces.Solvivan.WebApi
             }
 
             PlmWebApiStreamSerializer streamSerializer = new PlmWebApiStreamSerializer();
-            HttpResponseMessage result = new HttpResponseMessage
+            return new HttpResponseMessage
             {
                 Content = new StringContent(streamSerializer.Serialize(plmWebApiData))
             };
-
-            return result;
         }
 
 
