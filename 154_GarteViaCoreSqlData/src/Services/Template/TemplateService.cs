@@ -35,10 +35,9 @@ public class TemplateService : ITemplateService
     /// </summary>
     public TResponseDto GetTemplate<T, TResponseDto>() where T : new() where TResponseDto : TemplateResponseDto<T>, new()
     {
-        var response = new TResponseDto
+        return new TResponseDto
         {
             ValidationRules = validationExportService.GetRules<T>()
         };
-        return response;
     }
 }
