@@ -106,13 +106,11 @@ namespace TeldaRia
         public virtual ServiceIdentity GetIdentity()
         {
             Log.WriteLog(LogEventType.Information,"[SSB]GetIdentity()");
-            var svcIdentity = new ServiceIdentity()
+            return new ServiceIdentity()
             {
                 Guid = _sessionGuid.ToString(),
                 ServerName = Environment.MachineName               
             };
-
-            return svcIdentity;
         }
 
         /// <summary>
