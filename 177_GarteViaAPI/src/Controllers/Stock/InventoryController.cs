@@ -317,8 +317,7 @@ namespace GarteVia.API.Controllers.Stock
           // ToArray copies the whole buffer whatever the stream's Position is. The download
           // therefore starts at byte 0 even if the service left the position at the end after
           // writing.
-          var result = new DocumentDownloadResult(new System.IO.MemoryStream(stream.ToArray()), Request, response_filename);
-          return result;
+          return new DocumentDownloadResult(new System.IO.MemoryStream(stream.ToArray()), Request, response_filename);
         }
         return Content(HttpStatusCode.NoContent, "");
       }
