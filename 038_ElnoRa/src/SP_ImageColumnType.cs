@@ -201,7 +201,7 @@ namespace ElnoRa
         Parameter = 1 << 20,
         NotModifiable = 1 << 21,
         Image = 1 << 22,
-        // The R90 hint column of 053's plate nesting manager's part grid (FormPlateNestingManager.22), another version's member; the cell draws no icon for it (chosen)
+        // The R90 hint column of 053's plate nesting manager's part grid (FormPlateNestingManager.DoFinalTasksAfterSave), another version's member; the cell draws no icon for it (chosen)
         Shape = 380,
         // The nesting-type marker column and the imprecision column of 053's linear nesting manager's cutting grid
         // (FormLinearNestingManager), other-version members; the cell draws no icon for them (chosen)

@@ -10,7 +10,7 @@ using NormeLin.Plm.PartGraphics;
 namespace Jalvavel.Forms.Plm
 {
     // The two routines of the affair manager that the drawing and project screens call, moved here from its piece
-    // FormGestionAffaireManager.61.cs, which stays out with the affair screen (its 60-odd pieces wait for the Plan, Ship,
+    // FormGestionAffaireManager.SetJobStatus.cs, which stays out with the affair screen (its 60-odd pieces wait for the Plan, Ship,
     // Nesting, Production and ProjectManager folders); DrawingStatus.Abort is this version's Abandonne and DrawingStatus.None its Null (an unreadable status).
     public partial class FormGestionAffaireManager
     {

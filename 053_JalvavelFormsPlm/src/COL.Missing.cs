@@ -1,5 +1,5 @@
 // The nesting type column the supervisor filters its nesting view on (another version's COL class, in no part),
-// written from its caller (FormSupervisorManager.4): its own name (chosen).
+// written from its caller (FormSupervisorManager.btnZSizeControlClic): its own name (chosen).
 namespace Jalvavel.Forms.Plm
 {
     internal static class COL

@@ -1,5 +1,5 @@
 // The part-tool column names the supervisor indexes its part-tool table on (another version's CPartTool, in no part),
-// written from their caller (FormSupervisorManager.6): each its own name (chosen).
+// written from their caller (FormSupervisorManager.LoadData): each its own name (chosen).
 namespace Jalvavel.Forms.Plm
 {
     internal static class CPartTool

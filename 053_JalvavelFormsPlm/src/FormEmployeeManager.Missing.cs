@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm
         internal const string WS_NAME = "WS_NAME";
         internal const string WST_ID = "WST_ID";
 
-        // Another version's column names of a workstation row: the base nesting manager (FormNestingManager.25) offers only the
+        // Another version's column names of a workstation row: the base nesting manager (FormNestingManager.dgvOptimizeCutting_SelectionChanged) offers only the
         // workstations whose WS_NEST reads 1. No table or query of this tree gives WS_NEST, so it throws.
         internal static class MemberNames
         {

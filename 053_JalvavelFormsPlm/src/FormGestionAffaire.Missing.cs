@@ -1,4 +1,4 @@
-// FormGestionAffaire: the affair screen's designer part, InitializeComponent, came in no piece (FormGestionAffaire.2.cs calls
+// FormGestionAffaire: the affair screen's designer part, InitializeComponent, came in no piece (FormGestionAffaire.Constructor.cs calls
 // it); written from the form's declarations as FormWorkstation.Missing.cs is. Its controls are the fields FormGestionAffaire.cs declares.
 using System;
 using System.ComponentModel;
@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        // The summary views the manager's progress-monitor load (FormGestionAffaireManager.49) hands on as
+        // The summary views the manager's progress-monitor load (FormGestionAffaireManager.OpenFormLoad) hands on as
         // ElnoRa.Data.Alridex.LoadView, one a level; in no piece, and no piece shows their queries, so each throws.
         internal System.Data.DataView ContractArcSummary(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();
         internal System.Data.DataView ProjectProdMonitor(System.Collections.IList sourceList, System.Collections.Generic.List<NormeLin.SOLVEVAN_ProgressMonitorRow> rows, bool partialLoad) => throw SummaryNotInPiece();

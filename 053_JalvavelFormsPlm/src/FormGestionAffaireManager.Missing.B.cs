@@ -1,5 +1,5 @@
 // FormGestionAffaireManager (second file): the fields, texts and routines that only the manager's pieces
-// .31 to .65, .Bouton, .Event(s), _Actions, _UIStatus and Jalvavel.Forms.Alridex.cs use and that no piece declares,
+// .PrViewSelection to .OpenDessin, .Bouton, .Event(s), _Actions, _UIStatus and Jalvavel.Forms.Alridex.cs use and that no piece declares,
 // written from their callers. Fields that the pieces both set and read hold their value; those only read, and the
 // routines whose work no piece shows, throw.
 using System;
@@ -18,23 +18,23 @@ namespace Jalvavel.Forms.Plm
 {
     public sealed partial class FormGestionAffaireManager
     {
-        // The assembly grid's row lock (.42): whether the table is locked, the key of the last locked row and the ids
+        // The assembly grid's row lock (.dgvProject_RowEnter): whether the table is locked, the key of the last locked row and the ids
         // of the locks taken for the selected rows.
         private bool _AssemblyTableIsLocked;
         private string _PreviousAssemblyLockId = "";
         private List<int> _selectedAssemblyLockIndex = new List<int>();
 
-        // Cleared when the assembly grid's edition mode changes (.42); nothing reads it.
+        // Cleared when the assembly grid's edition mode changes (.dgvProject_RowEnter); nothing reads it.
         private bool _mustAskConfirmEditingChanged;
 
         // The index of the part row last selected (.Bouton).
         private int iDernierElementSelect;
 
-        // The projects whose status the status menu changes (.60) and the lock taken on them.
+        // The projects whose status the status menu changes (.dgvPhaseProjecvisibilitychanged) and the lock taken on them.
         private List<NormeLin.Base.Project.Project_Row> PhaseProjectRow;
         private LockRequete lockrequest;
 
-        // The renamed drawings, assemblies and parts handed to the templated updates (.51), and the pending assembly
+        // The renamed drawings, assemblies and parts handed to the templated updates (.EditLevel), and the pending assembly
         // entities the assembly editor clears.
         private HashSet<ProjectEntity> renamedDrawings;
         private HashSet<ProjectEntity> renamedAssemblies;
@@ -59,7 +59,7 @@ namespace Jalvavel.Forms.Plm
         private HashSet<ProjectEntity> updatedTemplatedParts => throw NotInPiece();
         private NormeLin.Plm.PartView.PartView_Row clickedPartViewRow => throw NotInPiece();
 
-        // The phase tab's selection dialogs (.58): grid codes, titles, lock names, search columns and the filter joiner
+        // The phase tab's selection dialogs (.OnSelectPhase): grid codes, titles, lock names, search columns and the filter joiner
         // of another version; their values did not come.
         private static string CST_GRD_CODE_PLM_SELECT_CONTRACT => throw NotInPiece();
         private static string CST_GRD_CODE_PLM_SELECT_CONTRACT_TITLE => throw NotInPiece();
@@ -83,7 +83,7 @@ namespace Jalvavel.Forms.Plm
         private static DataGridViewColumn Field_Cell_Mrk => throw NotInPiece();
 
         /// <summary>
-        /// The grid column names and SQL pieces the project, drawing and assembly grids' handlers (.42) read, of another
+        /// The grid column names and SQL pieces the project, drawing and assembly grids' handlers (.dgvProject_RowEnter) read, of another
         /// version. PCE_MAX_LEN is the project table's own column (chosen); the others are in no table of this tree and
         /// their texts did not come, so they throw.
         /// </summary>
@@ -111,14 +111,14 @@ namespace Jalvavel.Forms.Plm
             internal static string Plm_sql_AssemblyFunction_CategoryFilter => throw NotInPiece();
         }
 
-        /// <summary>The production notice (AdvertPartProduction of another version) shown when a part in production changes (.59): in no part.</summary>
+        /// <summary>The production notice (AdvertPartProduction of another version) shown when a part in production changes (.bgwLoadPhaseJobDet_RunWorkerCompleted): in no part.</summary>
         private static class AdvertPartProduction
         {
             public static void ShowAdvertPartProduction(System.Data.IDataReader reader) => throw NotInPiece();
         }
 
         /// <summary>
-        /// The closure of OnNeedUpdateSelection (.59): the manager and the selection-update arguments handed to the part selection on its
+        /// The closure of OnNeedUpdateSelection (.bgwLoadPhaseJobDet_RunWorkerCompleted): the manager and the selection-update arguments handed to the part selection on its
         /// own thread. No piece shows the update dwk makes, so it throws.
         /// </summary>
         private sealed class dq
@@ -130,7 +130,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// The closure of OnProjectElementChangedEvent (.34): the project id it selects, and dvz, the row test that finds that project in the
+        /// The closure of OnProjectElementChangedEvent (.SelectProductById): the project id it selects, and dvz, the row test that finds that project in the
         /// loaded project table (its caller looks the row up by COM_ID).
         /// </summary>
         private sealed class dm
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm
             public bool dvz(NormeLin.Base.Project.Project_Row row) => ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row.COM_ID, 0) == id;
         }
 
-        // The preview (.31, .32) and the late loaders' invokers (Jalvavel.Forms.Alridex.cs, .Event).
+        // The preview (.PrViewSelection, .UnloadPreview) and the late loaders' invokers (Jalvavel.Forms.Alridex.cs, .Event).
         private void DisplayAssembly_3DBrep(object state) => throw NotInPiece();
         private void dsz() => throw NotInPiece();
         private void dtd() => throw NotInPiece();
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm
         private Control GetPreviewControlBRep() => throw NotInPiece();
         private Control GetPreviewControl() => throw NotInPiece();
 
-        // The grids' handlers and loaders (.39, .42, .43, .48, .49).
+        // The grids' handlers and loaders (.btnPartPopup_BeforePopupOpen, .dgvProject_RowEnter, .AssemblyOnRowsUserAdded, .pmmContractGridProgress_RunWorkerCompleted, .OpenFormLoad).
         private int isCheckMaj(out object value) => throw NotInPiece();
         private void updateButtonJobStatus() => throw NotInPiece();
         private void ChangeCurrentProject(DataGridViewRow row) => throw NotInPiece();
@@ -194,7 +194,7 @@ namespace Jalvavel.Forms.Plm
         private void ShowOption() => throw NotInPiece();
         private void InitializePhaseSummaryControl() => throw NotInPiece();
 
-        // The editors opened from the screen (.50, .51, .52).
+        // The editors opened from the screen (.OnOpenFormLoad, .EditLevel, .ValideFonction).
         private void EditerTaches(object part) => throw NotInPiece();
         private void SpFormGestionAffaire_SpDisposing(object sender, EventArgs e) => throw NotInPiece();
         private void OnContractRowPropertyChanged(object sender, PropertyChangedEventArgs e) => throw NotInPiece();
@@ -233,7 +233,7 @@ namespace Jalvavel.Forms.Plm
         private void TpgJobDetDataGridRow_click(DataGridViewRow row) => throw NotInPiece();
         private void tpgSituation() => throw NotInPiece();
 
-        // The additional information, the phase tab and the status menus (.54, .56, .58, .60, .61, .64).
+        // The additional information, the phase tab and the status menus (.GetSelectedIds, .JobDet_LocalOnNumItemChanged, .OnSelectPhase, .dgvPhaseProjecvisibilitychanged, .SetJobStatus, .HandleVentilationPartLevelTwoRowClicDgv).
         private void LoadRalColor() => throw NotInPiece();
         private void LoadAssemblyAdditionals() => throw NotInPiece();
         private void LoadDrawingAdditionals() => throw NotInPiece();
@@ -274,19 +274,19 @@ namespace Jalvavel.Forms.Plm
         private void LoadSelectedTabInformation(DevComponents.DotNetBar.TabItem tab, Level level) => throw NotInPiece();
         private void SubContractingClosed(object sender, EventArgs e) => throw NotInPiece();
 
-        // Other-version overloads the pieces call beside this version's (.49's Initialize(level), .54's SelectByName,
-        // .58's job-grid load); no piece shows their work.
+        // Other-version overloads the pieces call beside this version's (.OpenFormLoad's Initialize(level), .GetSelectedIds's SelectByName,
+        // .OnSelectPhase's job-grid load); no piece shows their work.
         private void Initialize(Level level, Element element, bool flag) => throw NotInPiece();
         private void Select(Level level, string name, ProjectGuid guid) => throw NotInPiece();
         private void SelectJob() => throw NotInPiece();
 
-        // .43's grid double-clicks open one element of a level (SelectElement), .63's project analysis reads the
+        // .AssemblyOnRowsUserAdded's grid double-clicks open one element of a level (SelectElement), .BuildAnalysisFilter's project analysis reads the
         // selected ids of a level (drp(level).Item3; only Item3 is read, the first two items are of no known type);
         // no piece shows their work.
         private void SelectElement(Level level, Element element, bool forceUpdate) => throw NotInPiece();
         private ValueTuple<object, object, int[]> drp(Level level) => throw NotInPiece();
 
-        // .60's project status menu refreshes the view below the project once every row has its new status
+        // .dgvPhaseProjecvisibilitychanged's project status menu refreshes the view below the project once every row has its new status
         // (OnSurfaceChanged of another version, with the project button's element); no piece shows that refresh.
         private void OnSurfaceChanged(Level level, string element) => throw NotInPiece();
 
@@ -313,7 +313,7 @@ namespace Jalvavel.Forms.Plm
             return rotation?.ToProcessSettings();
         }
 
-        // .64's column toggles name the project grid's old-projects column and the nesting quantity column by
+        // .HandleVentilationPartLevelTwoRowClicDgv's column toggles name the project grid's old-projects column and the nesting quantity column by
         // nameof of another version's members; no table of this tree shows those columns (the grids name theirs by hidden
         // strings), so the toggles find none. Read only through nameof.
         private static class View_ProjectRow

@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm
         }
     
 
-        // The background workers and grid invokers of .23's grid filters, .14's component deletions and .Bouton's part
+        // The background workers and grid invokers of .OnFilterPartsClick's grid filters, .OnCheckPart's component deletions and .Bouton's part
         // runs (another version's readable pieces): each run creates, starts and disposes them.
         private Jalvavel.Forms.BackGroundWorkerForm m_worker;
         private Jalvavel.Forms.BackGroundWorkerForm TabPrtSynchroWs;
@@ -106,13 +106,13 @@ namespace Jalvavel.Forms.Plm
         private delegate void cu(ValvoNia.Cad.Graphics.GraphicsData a);
         private cu csw;
 
-        // The analysis buttons' handler (wired in .6, unwired in .7): no piece shows it.
+        // The analysis buttons' handler (wired in .HandleEvents, unwired in .UnhandleEvents): no piece shows it.
         private void btnAnalysis_Click(object sender, EventArgs e)
         {
             throw new NotImplementedException("the analysis buttons' handler: no piece shows it");
         }
 
-        // The handlers .6 wires to these buttons (Click; CheckedChanged for the three toggles dsa..dsc) and .7 unwires:
+        // The handlers .HandleEvents wires to these buttons (Click; CheckedChanged for the three toggles dsa..dsc) and .UnhandleEvents unwires:
         // no piece shows their work, so each throws.
         private void cwm(object sender, EventArgs e) => throw new NotImplementedException("btnPartDefaultExportCam3D's handler: no piece shows it");
         private void cwn(object sender, EventArgs e) => throw new NotImplementedException("btnPartCncExportCam3D's handler: no piece shows it");
@@ -165,10 +165,10 @@ namespace Jalvavel.Forms.Plm
             throw new NotImplementedException("IsExternalUser: no piece shows the test");
         }
 
-        // The Tekla tree's node element the Tekla filters of .23 run on (ID -1: none); no piece sets it.
+        // The Tekla tree's node element the Tekla filters of .OnFilterPartsClick run on (ID -1: none); no piece sets it.
         private Element m_htk_node;
 
-        // The hidden-string lookup .23 titles its Tekla filter workers through (SP.Tls.acag(id)): it hands the id on to
+        // The hidden-string lookup .OnFilterPartsClick titles its Tekla filter workers through (SP.Tls.acag(id)): it hands the id on to
         // the linked ResourceStrings and decodes nothing.
         private static class SP
         {
@@ -178,29 +178,29 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        // The completion handler of .18's production quantity feedback loads (ProductionQtyFeedbackDataLoader): no piece
+        // The completion handler of .ControleBtnDeleteClick's production quantity feedback loads (ProductionQtyFeedbackDataLoader): no piece
         // shows what it does with the result, so it throws.
         private void QtyFeedbackDataLoader_Completed(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             throw new NotImplementedException("the quantity feedback load's completion: no piece shows it");
         }
 
-        // The hidden-text decoder .22 titles its duplicate worker through (Cbm.Escape of an encoded string): its decoder is
+        // The hidden-text decoder .btnTransmittalBuilder_Click titles its duplicate worker through (Cbm.Escape of an encoded string): its decoder is
         // in no part, so it decodes nothing and throws.
         private static class Cbm
         {
             internal static string Escape(string text) => throw new NotSupportedException("hidden text: its decoder is in no part");
         }
 
-        // The refresh that runs after a load or a level reset (.4, .8, .29, .47), the project and drawing checks BeforeSave
-        // runs before saving (.3: false cancels the save), and the preview show/hide of the preview button (.26): no piece
+        // The refresh that runs after a load or a level reset (.AfterSave, .OnDisposing, .dgvPart_ProcessEnded, .ReloadCurrentLevel), the project and drawing checks BeforeSave
+        // runs before saving (.BeforeSave: false cancels the save), and the preview show/hide of the preview button (.ValidateAssembliesWorker_DoWork): no piece
         // shows their work, so each throws.
         private void drw() => throw new NotImplementedException("drw: the screen refresh after a load; no piece shows it");
         private bool dsr() => throw new NotImplementedException("dsr: the project check before a save; no piece shows it");
         private bool dss() => throw new NotImplementedException("dss: the drawing check before a save; no piece shows it");
         private void dew(bool show) => throw new NotImplementedException("dew: the preview show/hide; no piece shows it");
 
-        // Routines of another version's readable pieces (.13, .16, .17, .18, .19, .23, .27, .28, .30, FormGestionAffaire.Actions) that
+        // Routines of another version's readable pieces (.btnSupprimer_Click, .Button_Auto_Mark_Click, .OnConvertToScribingClick, .ControleBtnDeleteClick, .btnAddWeldingSymbols_Click, .OnFilterPartsClick, .BtnShowPhasesClick, .bar2ItemResourcesStart, .CreateSelectionTree, FormGestionAffaire.Actions) that
         // no piece declares; their names say what they refresh or show, but no piece shows how, so each throws.
         private void RefreshChildren() => throw Unshown();
         private void UpdateValideStatus() => throw Unshown();
@@ -238,11 +238,11 @@ namespace Jalvavel.Forms.Plm
         private void BW_FilterSelectedParts_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) => throw Unshown();
         private Element GetCurrentElement() => throw Unshown();
 
-        // More routines of other-version readable pieces that no piece declares or shows: the delete worker (.13), the
-        // rename-for-assembly completion (.17), the templated change of a template assembly (.18), the grid loaders of the drawing,
-        // plan and project tabs after a filter change (.19), the plan screen's disposing (.19), the phase tab show/hide and the
-        // report context (.27), the synchronisation workers and the part sync (.14), the shipping-pack calculation worker
-        // (FormGestionAffaire.Actions), and the 3D drawing, drawer, viewers and preview releases of the closing (.5). Each throws.
+        // More routines of other-version readable pieces that no piece declares or shows: the delete worker (.btnSupprimer_Click), the
+        // rename-for-assembly completion (.OnConvertToScribingClick), the templated change of a template assembly (.ControleBtnDeleteClick), the grid loaders of the drawing,
+        // plan and project tabs after a filter change (.btnAddWeldingSymbols_Click), the plan screen's disposing (.btnAddWeldingSymbols_Click), the phase tab show/hide and the
+        // report context (.BtnShowPhasesClick), the synchronisation workers and the part sync (.OnCheckPart), the shipping-pack calculation worker
+        // (FormGestionAffaire.Actions), and the 3D drawing, drawer, viewers and preview releases of the closing (.Dispose). Each throws.
         private void fnDelete_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e) => throw Unshown();
         private void OnRenamePartForAssemblyCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) => throw Unshown();
         private void RaiseTemplatedChange(HashSet<Jalvavel.Processes.Base.Nesting.ProjectEntity> entities) => throw Unshown();
@@ -263,19 +263,19 @@ namespace Jalvavel.Forms.Plm
         private void CloseViewers() => throw Unshown();
         private void PreviewCleanUp() => throw Unshown();
 
-        // The component relations and lists the synchronisation deletes run over (.14 tests them before starting its workers);
+        // The component relations and lists the synchronisation deletes run over (.OnCheckPart tests them before starting its workers);
         // no piece sets them, so those deletes do not start.
         private object PartRelation;
         private object PartList;
         private object AssemblyRelation;
         private object AssemblyList;
 
-        // The part-shape routines the convert workers of .25 call on the form's thread for each selected part (nesting shape,
+        // The part-shape routines the convert workers of .ConvertPartsDoWork call on the form's thread for each selected part (nesting shape,
         // shape); no piece shows them, so each throws.
         private static void SetNestingShape(NormeLin.Plm.PartView.PartView_Row row) => throw Unshown();
         private static void SetShape(NormeLin.Plm.PartView.PartView_Row row) => throw Unshown();
 
-        // The closure of .26's assembly check worker (ValidateAssembliesWorker_DoWork): the row, the check state Assembly_Factory.ValidateAssembly gave,
+        // The closure of .ValidateAssembliesWorker_DoWork's assembly check worker (ValidateAssembliesWorker_DoWork): the row, the check state Assembly_Factory.ValidateAssembly gave,
         // and dvy, which applies it to the grid row on the form's thread; no piece shows how, so dvy throws.
         private sealed class dl
         {
@@ -284,11 +284,11 @@ namespace Jalvavel.Forms.Plm
             internal void dvy() => throw new NotImplementedException("dl.dvy: the assembly check result's display; no piece shows it");
         }
 
-        // The send-to-production action kept until the production screen is disposed (.29 names it OnDisposing, which is also the
+        // The send-to-production action kept until the production screen is disposed (.dgvPart_ProcessEnded names it OnDisposing, which is also the
         // name of a method of this class; renamed at its four uses).
         private MefActionEventArgs pendingSendToProduction;
 
-        // The flag that holds the load timer back while the display is allowed (.30's EnableTimer); no piece sets it.
+        // The flag that holds the load timer back while the display is allowed (.CreateSelectionTree's EnableTimer); no piece sets it.
         private bool _displayAllowed;
 
         // The state the multi-assembly check handler (FormGestionAffaire.Actions) builds: the event and the details text it
@@ -412,7 +412,7 @@ namespace Jalvavel.Forms.Plm
             internal static string COMPARE_QTY_CONFLICT => throw Missing();
         }
 
-        // The hidden-string table .35 reads the production columns' names through (two numbers a call); it decodes
+        // The hidden-string table .OnDrawingElementChangedEvent reads the production columns' names through (two numbers a call); it decodes
         // nothing, and no piece shows which number is the id, so it throws.
         private static class dad
         {

@@ -1,5 +1,5 @@
 // The names of the table dependencies the supervisor adds (another version's ModifDepedancy, in no part), written from
-// their caller (FormSupervisorManager.6, which hands them to SpDatabase.AddDependency as the dependency's name): each its
+// their caller (FormSupervisorManager.LoadData, which hands them to SpDatabase.AddDependency as the dependency's name): each its
 // own name (chosen).
 namespace Jalvavel.Forms.Plm
 {

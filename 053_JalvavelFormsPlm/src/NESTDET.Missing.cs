@@ -1,5 +1,5 @@
 // The nesting-detail column names the supervisor indexes its detail table on (another version's NESTDET class, in no
-// part), written from their caller (FormSupervisorManager.3): each its own name (chosen).
+// part), written from their caller (FormSupervisorManager.UpdateWorkloadExpressions): each its own name (chosen).
 namespace Jalvavel.Forms.Plm
 {
     internal static class NESTDET

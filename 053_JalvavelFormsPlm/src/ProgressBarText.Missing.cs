@@ -1,5 +1,5 @@
 // Progress texts' translation keys of the bench reading (another version's ProgressBarText, in no part), written from
-// their caller (FormSupervisorManager.8, which reports them and hands them to Traduction.TradWord): each its own name (chosen).
+// their caller (FormSupervisorManager.ReadFileTask, which reports them and hands them to Traduction.TradWord): each its own name (chosen).
 namespace Jalvavel.Forms.Plm
 {
     internal static class ProgressBarText

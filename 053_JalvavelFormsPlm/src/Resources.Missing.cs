@@ -17,7 +17,7 @@ namespace Jalvavel.Forms.Plm
             get { return "Skeleton {0}"; }
         }
 
-        // the loading and saving texts of the send-to-production screen (FormSendToProductionManager.6); their entries did not come either.
+        // the loading and saving texts of the send-to-production screen (FormSendToProductionManager.IsSendForcedByParameters); their entries did not come either.
         internal static string StrCommunicationWIip => "Communicating with the workshop";
         internal static string StrLoadingNesting => "Loading the nestings";
         internal static string StrLoadingNestDet => "Loading the nesting details";
@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm
         internal static string StrNoData => "No data";
         internal static string StrLoading3DScene => "Loading the 3D scene";
         internal static string StrMessageSaving => "Saving";
-        // the affair screen's (FormGestionAffaireManager.13, held out): the entity name it tests the project lock under and the
+        // the affair screen's (FormGestionAffaireManager.btnSupprimer_Click, held out): the entity name it tests the project lock under and the
         // title of its part-deletion worker; in words, as above (the entries did not come).
         internal static string _PROJECT
         {

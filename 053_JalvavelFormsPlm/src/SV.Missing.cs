@@ -1,5 +1,5 @@
 // The supervisor's workload column names (another version's SV class, in no part), written from their callers
-// (FormSupervisorManager.3: the expressions of the workstation and processing tables' workload columns). Each holds its
+// (FormSupervisorManager.UpdateWorkloadExpressions: the expressions of the workstation and processing tables' workload columns). Each holds its
 // own name (chosen), but PRODUCTION_TIME, the processing column the piece itself names PR_PRODUCTION_TIME. The ratio
 // expressions are formulas no piece shows: they throw.
 using System;

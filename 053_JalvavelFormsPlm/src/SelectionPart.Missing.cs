@@ -1,5 +1,5 @@
 // Members of the part-selection control (SelectionPart) that its pieces call and no piece holds, written from their callers:
-// the handler lists of the events that .2 and .3 declare with their own add/remove, the update flag of .10, the two
+// the handler lists of the events that .SelectReinitialized and .StartSendToProduction declare with their own add/remove, the update flag of .UpdateSelection, the two
 // closure classes of the CAM export (eh, ei: the export parameters and the export manager they carry); the routines
 // whose work no piece shows (the filter and view set-up, the send, the designer's other buttons) are
 // declared and throw.

@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm
         internal static string UndefinedResources => "Undefined resources";
         internal static string ResourcesSelection => "Resource selection";
 
-        // The refused-drop messages of the nesting preview (Nesting/CurrentNestingPreview.4: a part that cannot turn 90 degrees,
+        // The refused-drop messages of the nesting preview (Nesting/CurrentNestingPreview.tvChildRows_PartDragDrop: a part that cannot turn 90 degrees,
         // parts of different workstations): in words (chosen).
         internal static string HMI_0000 => "This part cannot be turned by 90 degrees";
         internal static string HMI_0001 => "The parts belong to different workstations";

@@ -1,5 +1,5 @@
 // Translation keys of the supervisor's bookmark grid (another version's TradDef, in no part), written from their caller
-// (FormSupervisorManager.5, which hands them to Traduction.TradWord and the progress report): each its own name (chosen).
+// (FormSupervisorManager.FormWorkflowBaseManager, which hands them to Traduction.TradWord and the progress report): each its own name (chosen).
 namespace Jalvavel.Forms.Plm
 {
     internal static class TradDef

@@ -1,5 +1,5 @@
 // The workstation workload column names (another version's WS class, in no part), written from their caller
-// (FormSupervisorManager.3): each its own name (chosen), but NET_TAKT_TIME, which the piece itself names WS_NET_TAKT_TIME.
+// (FormSupervisorManager.UpdateWorkloadExpressions): each its own name (chosen), but NET_TAKT_TIME, which the piece itself names WS_NET_TAKT_TIME.
 namespace Jalvavel.Forms.Plm
 {
     internal static class WS

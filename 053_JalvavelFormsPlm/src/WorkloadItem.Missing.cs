@@ -1,5 +1,5 @@
 // The workload property names a workstation item raises (another version's WorkloadItem, in no part), written from
-// their caller (FormSupervisorManager.3, which matches them after the XmlFileHelper.PATH_ATTRIBUTE_NAME prefix and
+// their caller (FormSupervisorManager.UpdateWorkloadExpressions, which matches them after the XmlFileHelper.PATH_ATTRIBUTE_NAME prefix and
 // updates the bookmark cell of each): the prefix followed by each one's own name (chosen).
 namespace Jalvavel.Forms.Plm
 {

@@ -1,6 +1,6 @@
 // The hole-parameter-set column names the supervisor indexes its table on (another version's
 // WsHoleParamset_Table.WsHoleParamsetTable, a nested class in no part; the caller names it here without its outer class),
-// written from their caller (FormSupervisorManager.6): ws_id the row's WS_ID column (WsHoleParamset_Row), schedule_hole_idx
+// written from their caller (FormSupervisorManager.LoadData): ws_id the row's WS_ID column (WsHoleParamset_Row), schedule_hole_idx
 // its own name (chosen).
 namespace Jalvavel.Forms.Plm
 {

@@ -1,4 +1,4 @@
-// Another version's column-name members of DbSearchTextBoxColumn, which 053's affair screen (FormGestionAffaireManager.43) compares its
+// Another version's column-name members of DbSearchTextBoxColumn, which 053's affair screen (FormGestionAffaireManager.AssemblyOnRowsUserAdded) compares its
 // grids' columns with; written from those callers. Where the tables this tree holds show the column, the member is that column's own
 // name (chosen); the others name columns of both the assembly and the part grid (or of no table here), so they throw.
 using System;

@@ -55,7 +55,7 @@ namespace ElnoRa.Graphics
         Workshop = 1 << 30,
         // Other-version member: the manager 053's main shipping 2D preview adds; the last free bit (chosen).
         Graphics = 1L << 31,
-        // Other-version member: the hatch manager the base nesting manager's preview (053 FormNestingManager.27) adds after
+        // Other-version member: the hatch manager the base nesting manager's preview (053 FormNestingManager.BuildPreviewControl) adds after
         // PartDimensioning; no manager of this version has it (left out of All), a bit of its own: chosen.
         Hatch = 1L << 35,
         // Other-version managers of 053's plate nesting manager's preview (.25: the base manager of its 2D/top views and the

@@ -11,7 +11,7 @@ namespace NormeLin.Plm.Nestdet
             throw new NotImplementedException("Nestdet_Table.SetSelectConsumptionProcedure: no piece shows the procedure's use nor what it selects");
         }
 
-        /// <summary>Another version's marking of a part line as nested (053's base nesting manager, FormNestingManager.18).</summary>
+        /// <summary>Another version's marking of a part line as nested (053's base nesting manager, FormNestingManager.OnbtnApplyFilterChanged).</summary>
         public void SetRowNested(Nestdet_Row row)
         {
             throw new NotImplementedException("Nestdet_Table.SetRowNested: no piece shows what marking a line as nested changes");

@@ -56,7 +56,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         private static bool IsGroupMacroCandidate(ValvoNia.Cad.Cam3D.Toolings.PartMacro gpd) => throw new NotSupportedException("OptimizeCutting.IsGroupMacroCandidate: its body did not come with the commit");
         private bool jbl => throw new NotSupportedException("OptimizeCutting.jbl: its body did not come with the commit");
         private OptimizeCuttingItem workstationBarItemTo => throw new NotSupportedException("OptimizeCutting.workstationBarItemTo: its body did not come with the commit");
-        // Other-version routines 053's base nesting manager runs on a cutting plan (FormNestingManager.25: the end-folding
+        // Other-version routines 053's base nesting manager runs on a cutting plan (FormNestingManager.dgvOptimizeCutting_SelectionChanged: the end-folding
         // rebuild; FormNestingManager_1: the stock rows the plan extends, as rows of a table (chosen)); no piece shows their work.
         public void FixUsedPartListEndFolding() => throw new NotImplementedException("OptimizeCutting.FixUsedPartListEndFolding: another version's routine; no piece shows it");
         public void BuildDotList(bool value) => throw new NotImplementedException("OptimizeCutting.BuildDotList: another version's routine; no piece shows it");

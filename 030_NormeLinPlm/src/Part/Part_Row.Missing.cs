@@ -81,7 +81,7 @@ namespace NormeLin.Plm.Part
             throw new NotSupportedException("Part_Row.InitialiseBreak: its body did not come with the commit");
         }
 
-        // Another version's first type of a part, which 053's base nesting manager (FormNestingManager.8) compares with
+        // Another version's first type of a part, which 053's base nesting manager (FormNestingManager.BeforeClose) compares with
         // its standard types; no table or query of this tree gives the column.
         public object TYP_ID_1 => throw new NotSupportedException("column in no part");
     }

@@ -1,4 +1,4 @@
-// The production levels whose colours the project analysis screen gives its progress views (FormProjectAnalysisManager.7),
+// The production levels whose colours the project analysis screen gives its progress views (FormProjectAnalysisManager.UpdateState),
 // written from that caller: only the level it names; no piece shows the levels' colours, so GetColor throws.
 using System;
 using System.Drawing;

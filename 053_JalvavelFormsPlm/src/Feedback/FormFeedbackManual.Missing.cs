@@ -1,4 +1,4 @@
-// The controls of another version of the manual feedback form that its manager (FormFeedbackManualManager.2's Initialize) maps to its tabs and the first commit's designer lacks, written from the manager.
+// The controls of another version of the manual feedback form that its manager (FormFeedbackManualManager.UnhandleEvents's Initialize) maps to its tabs and the first commit's designer lacks, written from the manager.
 using DevComponents.DotNetBar;
 using ElnoRa.Data;
 

@@ -8,7 +8,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 {
     public partial class FormFeedbackManualManager
     {
-        /// <summary>The grid a load request is for (.4 queues them, .cs keeps the queue).</summary>
+        /// <summary>The grid a load request is for (.ResetAndUpdateSelectedTab queues them, .cs keeps the queue).</summary>
         private enum LoadRequest
         {
             Parts,
@@ -16,20 +16,20 @@ namespace Jalvavel.Forms.Plm.Feedback
             Bundles,
         }
 
-        /// <summary>Set while the nesting grid loads (.2's begin/complete handlers), so its selection changes are ignored.</summary>
+        /// <summary>Set while the nesting grid loads (.UnhandleEvents's begin/complete handlers), so its selection changes are ignored.</summary>
         private bool aeop;
 
-        /// <summary>.3's one automatic load of a missing tab table on a tab change.</summary>
+        /// <summary>.btnImportPartNesting_Click's one automatic load of a missing tab table on a tab change.</summary>
         private bool _isFF;
 
-        /// <summary>Set by .3's Excel import when it starts reading a file.</summary>
+        /// <summary>Set by .btnImportPartNesting_Click's Excel import when it starts reading a file.</summary>
         private bool _blnImprt;
 
-        /// <summary>.5's pending-update signals: a frozen data binding and stock tracking items still to send; nothing in the pieces sets them.</summary>
+        /// <summary>.UpdateDataBinding's pending-update signals: a frozen data binding and stock tracking items still to send; nothing in the pieces sets them.</summary>
         private bool? m_FreezeUpdateDatabinding;
         private readonly Queue<object> m_stockItemsTrackingQueue = new Queue<object>();
 
-        /// <summary>Each tab's default edit controls (.2's Initialize fills it; nothing reads it).</summary>
+        /// <summary>Each tab's default edit controls (.UnhandleEvents's Initialize fills it; nothing reads it).</summary>
         private readonly Dictionary<SuperTabItem, IEditControl[]> DefaultControlbyTabControl = new Dictionary<SuperTabItem, IEditControl[]>();
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             throw new NotImplementedException("FormFeedbackManualManager.LoadControls: no piece shows which controls a tab loads");
         }
 
-        /// <summary>The column names the edit controls are bound through (.5's UpdateDataBinding); they did not come.</summary>
+        /// <summary>The column names the edit controls are bound through (.UpdateDataBinding's UpdateDataBinding); they did not come.</summary>
         private static class View_Feedback_Man
         {
             private static string Missing(string name) => throw new NotImplementedException("View_Feedback_Man." + name + ": the column-name table did not come");
@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             public static string FCT_NUM_LAB => Missing(nameof(FCT_NUM_LAB));
         }
 
-        /// <summary>The status texts (.5's UpdateStatusText); the text table did not come.</summary>
+        /// <summary>The status texts (.UpdateDataBinding's UpdateStatusText); the text table did not come.</summary>
         private static class ConstFeedbackManualTable
         {
             private static string Missing(string name) => throw new NotImplementedException("ConstFeedbackManualTable." + name + ": the text table did not come");
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             public static string STATUS_MSG_ITEM => Missing(nameof(STATUS_MSG_ITEM));
         }
 
-        /// <summary>The grid filters' connectors (.6); the text table did not come.</summary>
+        /// <summary>The grid filters' connectors (.ApplyPartFilter); the text table did not come.</summary>
         private static class GML
         {
             private static string Missing(string name) => throw new NotImplementedException("GML." + name + ": the text table did not come");
@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             public static string CST_SearchButtonDropSearch => Missing(nameof(CST_SearchButtonDropSearch));
         }
 
-        /// <summary>The part filter's column names and clause (.6's ApplyPartFilter); the text table did not come.</summary>
+        /// <summary>The part filter's column names and clause (.ApplyPartFilter's ApplyPartFilter); the text table did not come.</summary>
         private static class View_Feedback_Man_Part_Sat
         {
             private static string Missing(string name) => throw new NotImplementedException("View_Feedback_Man_Part_Sat." + name + ": the text table did not come");
@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             public static string CST_ComponentsFDNEventsEquipmentName => Missing(nameof(CST_ComponentsFDNEventsEquipmentName));
         }
 
-        /// <summary>The column names the Excel import (.3) looks rows up by; they did not come.</summary>
+        /// <summary>The column names the Excel import (.btnImportPartNesting_Click) looks rows up by; they did not come.</summary>
         private static class PRD_Resources
         {
             public static string RFB_ID => throw new NotImplementedException("PRD_Resources.RFB_ID: the column-name table did not come");

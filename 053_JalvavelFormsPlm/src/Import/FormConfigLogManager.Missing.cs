@@ -1,5 +1,5 @@
 // FormConfigLogManager: the import log screen's manager over its form FormConfigLog, which the affair screen opens after
-// its CAM 3D file check (FormGestionAffaireManager.9: the import options and the check's link result, then Load and
+// its CAM 3D file check (FormGestionAffaireManager.OnGridKeyDown: the import options and the check's link result, then Load and
 // ShowDialog); in no part, written from that caller. No piece shows its work, so opening it throws.
 // The Import folder's objects open it too: the CAM link manager (LinkManagerCam: the link's id and row, the import
 // result, then ImportId/ContractElement/ProjectElement read after the dialog closes) and the project restitution (Import: id -1,

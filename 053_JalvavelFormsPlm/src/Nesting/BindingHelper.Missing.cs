@@ -1,5 +1,5 @@
 // BindingHelper (in no part): the text of a job's check error looked up in its error dictionary, which the bar nesting manager's
-// group-check handler (FormImbricationManager.5) shows. Written from that caller; the argument types are chosen (object: the event
+// group-check handler (FormImbricationManager.RunMefUpdate) shows. Written from that caller; the argument types are chosen (object: the event
 // args' members it takes are of another version). No piece shows the lookup, so it throws.
 namespace Jalvavel.Forms.Plm.Nesting
 {

@@ -1,4 +1,4 @@
-// What the nesting preview (CurrentNestingPreview, its pieces .cs, .2-.9 and .axaml.cs) calls and no piece holds, written from
+// What the nesting preview (CurrentNestingPreview, its pieces .cs, .2-.ControlAppearanceMediator and .axaml.cs) calls and no piece holds, written from
 // its callers: the constructor and the designer routine (no piece holds them; the controls are the .cs piece's fields, laid out
 // as the pieces use them: the drop panel, the navigation pane with its composition, general, tools and monitor pages), the two
 // quantity buttons of its item mediator that the field list lacks, the closure classes of bindingSource_ListChanged (abn, abo),
@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 {
     public partial class CurrentNestingPreview
     {
-        // The increase-to-maximum and explode buttons the item mediator (.9) takes beside the increase and decrease buttons.
+        // The increase-to-maximum and explode buttons the item mediator (.ControlAppearanceMediator) takes beside the increase and decrease buttons.
         private ButtonItem btnIncreaseMaxQuantity;
         private ButtonItem btnExplodeQuantity;
 
@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             unitConverter.SP_Unite = GetCurrentUnit;
             displayedUnit = GetCurrentUnit;
             nestingPreviewHelper = new ControlAppearanceMediator(btnIncreaseQuantity, btnDecreaseQuantity, btnIncreaseMaxQuantity, btnExplodeQuantity);
-            // Dispose (.7) takes this handler off again.
+            // Dispose (.UpdateTvOutils) takes this handler off again.
             dbstbWorkstation.Enter += dbstbWorkstation_Enter;
         }
 
@@ -304,7 +304,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             ResumeLayout(false);
         }
 
-        /// <summary>Compiler-made closure of bindingSource_ListChanged (.5): the preview and the packet flag.</summary>
+        /// <summary>Compiler-made closure of bindingSource_ListChanged (.advTree_AfterCellEdit): the preview and the packet flag.</summary>
         private sealed class abn
         {
             public CurrentNestingPreview ykl;
@@ -315,7 +315,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             public void yko() { throw new NotImplementedException("CurrentNestingPreview: the packet display step is in no piece"); }
         }
 
-        /// <summary>Compiler-made closure of bindingSource_ListChanged (.5): the first item that picks the workstation.</summary>
+        /// <summary>Compiler-made closure of bindingSource_ListChanged (.advTree_AfterCellEdit): the first item that picks the workstation.</summary>
         private sealed class abo
         {
             public abn ykp;
@@ -336,9 +336,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void UpdateBarReleaseDate() { throw new NotImplementedException("CurrentNestingPreview.UpdateBarReleaseDate: no piece shows it"); }
         private void SetBarTimeSumTextboxValue() { throw new NotImplementedException("CurrentNestingPreview.SetBarTimeSumTextboxValue: no piece shows it"); }
         private void RefreshSecondaryParameters() { throw new NotImplementedException("CurrentNestingPreview.RefreshSecondaryParameters: no piece shows it"); }
-        // The enable/disable buttons' routine (.5's btnEnable_Click/btnDisable_Click).
+        // The enable/disable buttons' routine (.advTree_AfterCellEdit's btnEnable_Click/btnDisable_Click).
         private void yjj(bool enable) { throw new NotImplementedException("CurrentNestingPreview: the enable/disable routine is in no piece"); }
-        // Whether an item belongs to a package (the item mediator of .9 keeps its quantity buttons off for them).
+        // Whether an item belongs to a package (the item mediator of .ControlAppearanceMediator keeps its quantity buttons off for them).
         private static bool IsPackageElements(OptimizeCuttingItem item) { throw new NotImplementedException("CurrentNestingPreview.IsPackageElements: no piece shows it"); }
     }
 }

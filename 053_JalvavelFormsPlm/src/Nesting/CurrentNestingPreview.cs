@@ -32,7 +32,7 @@ using ErrorProvider = ElnoRa.ErrorProvider;
 
 namespace Jalvavel.Forms.Plm.Nesting
 {
-#if NESTING_REPEATED_MEMBERS // another version's delegates: ChildRowRemovingEventHandle.cs, ChildRowRemovedEventHandle.cs, SelectedIndexChangedEventHandler.cs and ChangeStockRequiredEventArgs.cs declare them over .9's args; one copy is built
+#if NESTING_REPEATED_MEMBERS // another version's delegates: ChildRowRemovingEventHandle.cs, ChildRowRemovedEventHandle.cs, SelectedIndexChangedEventHandler.cs and ChangeStockRequiredEventArgs.cs declare them over .ControlAppearanceMediator's args; one copy is built
     public delegate void ChildRowRemovingEventHandle(object sender, CancelEventArgs e, Node node);
     public delegate void ChildRowRemovedEventHandle(object sender, ProtectedRowsEventArgs e);
     public delegate void SelectedIndexChangedEventHandler(object sender, NewSelectedIndexEventArgs e);

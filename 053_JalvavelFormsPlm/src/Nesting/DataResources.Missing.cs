@@ -1,4 +1,4 @@
-// DataResources: the log texts of the plate nesting manager's stage update (FormPlateNestingManager.16). In no part; written
+// DataResources: the log texts of the plate nesting manager's stage update (FormPlateNestingManager.UpdateStage). In no part; written
 // from its callers: the texts did not come, each its own name in words (chosen), {0} the offcut id the caller formats.
 
 namespace Jalvavel.Forms.Plm.Nesting

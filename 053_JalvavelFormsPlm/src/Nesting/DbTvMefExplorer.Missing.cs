@@ -1,4 +1,4 @@
-// DbTvMefExplorer: the job explorer tree that the bar nesting screen docks (FormImbricationManager.13 creates it),
+// DbTvMefExplorer: the job explorer tree that the bar nesting screen docks (FormImbricationManager.GetExplorerNestDorrevik creates it),
 // in no part (141 holds its event args NodeMefExplorerEventArgs, its handler type and its filter kind TvMefFilter).
 // Written from its callers (FormImbricationManager's pieces): only the members they use.
 using System;

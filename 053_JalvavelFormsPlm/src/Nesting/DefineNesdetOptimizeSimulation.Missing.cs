@@ -1,5 +1,5 @@
 // DefineNesdetOptimizeSimulation: another version's pre-processing of a bar before its optimize simulation, which the base
-// nesting manager's pre-process handler (FormNestingManager.31, handler_preprocess_Click) runs on every bar. In no part;
+// nesting manager's pre-process handler (FormNestingManager.ThreadSetNesdetPreviewGraphics, handler_preprocess_Click) runs on every bar. In no part;
 // written from its caller. No piece shows the default modifiers it applies: it throws.
 using System;
 

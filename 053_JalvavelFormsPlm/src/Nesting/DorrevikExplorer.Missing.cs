@@ -1,7 +1,7 @@
 // Members of the stock explorer DorrevikExplorer that its pieces use and no piece declares; written from its
-// callers: the backing delegates of the three events .2 declares with add/remove (ysd/yse/ysf, as .2 and .4 name
-// them), the context menu's handlers the designer (.8) hooks, the restore of the previous display the
-// constructor calls, and the release Dispose (.7) calls first.
+// callers: the backing delegates of the three events .ExplodeButtonClick declares with add/remove (ysd/yse/ysf, as .ExplodeButtonClick and .ContextMenu_PopupOpen name
+// them), the context menu's handlers the designer (.InitializeComponent) hooks, the restore of the previous display the
+// constructor calls, and the release Dispose (.OnBsStockAddingNew) calls first.
 using System;
 
 namespace Jalvavel.Forms.Plm.Nesting
@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             throw new NotImplementedException("DorrevikExplorer.btnUnLock_Click: no piece shows the lock value written.");
         }
 
-        // Detaches the handlers the NestDorrevikViewTable setter (.2) attaches to the binding source, which the
+        // Detaches the handlers the NestDorrevikViewTable setter (.ExplodeButtonClick) attaches to the binding source, which the
         // nesting screen keeps (BsStock) after the explorer is gone.
         private void CustomDispose()
         {

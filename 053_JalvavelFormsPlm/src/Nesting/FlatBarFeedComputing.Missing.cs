@@ -1,5 +1,5 @@
 // The residue column names of the flat-bar feed computing (Jalvavel.Computing.Plm.FlatBarFeedComputing, in no part) that the
-// nesting preview's part list (CurrentNestingPreview.4) sets up and edits, written from that caller. No query or table here gives
+// nesting preview's part list (CurrentNestingPreview.tvChildRows_PartDragDrop) sets up and edits, written from that caller. No query or table here gives
 // these columns, so each is the name it carries (chosen).
 namespace Jalvavel.Computing.Plm
 {

@@ -1,5 +1,5 @@
 // FormImbrication (the form made partial): another version's save-refresh button, which the bar nesting manager's group-check
-// handler (FormImbricationManager.5, OnUpdateVerifGrp) shows with its marquee (IsMarq) restarted. Written from that caller. No piece
+// handler (FormImbricationManager.RunMefUpdate, OnUpdateVerifGrp) shows with its marquee (IsMarq) restarted. Written from that caller. No piece
 // of this form builds it, so reading it throws; its type holds only the two members read (name chosen).
 namespace Jalvavel.Forms.Plm.Nesting;
 

@@ -5,7 +5,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 {
     internal delegate void acp(Jalvavel.Graphics.GraphicsObject graphics);
 
-    // The handlers the bar nesting manager's HandleEvents attaches (and .2's UnhandleEvents detaches) that have
+    // The handlers the bar nesting manager's HandleEvents attaches (and .dgvProfileFilter_BeginLoadData's UnhandleEvents detaches) that have
     // no body in any piece: each throws, as no piece shows its work.
     public sealed partial class FormImbricationManager
     {
@@ -49,10 +49,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void dgvMef_ProcessEnded(object sender, System.EventArgs e) { throw new System.NotImplementedException("FormImbricationManager.dgvMef_ProcessEnded: its body is in no piece"); }
         private void Form_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) { throw new System.NotImplementedException("FormImbricationManager.Form_RunWorkerCompleted: its body is in no piece"); }
 
-        // Before each filter list loads (.2/.3): the stock control state the lists are read under; no piece shows it.
+        // Before each filter list loads (.2/.cmbFabjobsGrid_LoadingData): the stock control state the lists are read under; no piece shows it.
         private void UpdateNestingStockControlStatus() { throw new System.NotImplementedException("FormImbricationManager.UpdateNestingStockControlStatus: its body is in no piece"); }
 
-        // The job views' routines the pieces call with no body in any piece (.11/.12 name the same steps RowPositionFab/LoadMefFilter,
+        // The job views' routines the pieces call with no body in any piece (.11/.OnDoubleClickTvSelectedMef name the same steps RowPositionFab/LoadMefFilter,
         // AutoSelectCurrentEntity/CheckMefIdLoaded, RefreshTvImbrication/backgroundWeirdBusinessRules: joined to one name each):
         // each throws, as no piece shows its work.
         private void RowPositionFab(NormeLin.Plm.Fabjob.Fabjob_Row fabjob) { throw new System.NotImplementedException("FormImbricationManager.RowPositionFab: its body is in no piece"); }
@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void RefreshTvImbrication(int filterId) { throw new System.NotImplementedException("FormImbricationManager.RefreshTvImbrication(int): its body is in no piece"); }
         private void aadh(System.Collections.Generic.List<NormeLin.Plm.Fabjob.Fabjob_Row> fabjobs, bool disableTables) { throw new System.NotImplementedException("FormImbricationManager.aadh: its body is in no piece"); }
 
-        // After a CAM run and an export (.17): the tabs refreshed for the exported jobs, their rows read again and the job grid reloaded; no
+        // After a CAM run and an export (.ExportToProduction): the tabs refreshed for the exported jobs, their rows read again and the job grid reloaded; no
         // piece shows these steps: each throws.
         private void FillTabsAfterCamRun(System.Collections.Generic.HashSet<int> mefIds) { throw new System.NotImplementedException("FormImbricationManager.FillTabsAfterCamRun: its body is in no piece"); }
         private System.Collections.Generic.List<NormeLin.Plm.Fabjob.Fabjob_Row> GetFabJobRow(int[] mefIds) { throw new System.NotImplementedException("FormImbricationManager.GetFabJobRow: its body is in no piece"); }
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         // send-to-production screen CreateOrModifyMef opens with the job's id); the import button (HandleEvents runs its links,
         // AfterOpenAndNew fills it), as the nesting screens build theirs; the late loading of the grids (HandleEvents hooks its
         // DataRequired and EndLoad, so EndLoad is raised), the progress monitor (BeforeClose unhooks its DataReqired from
-        // SdtFabjobTable_DataRequired), the screen's own thread invoker (.5) and the job locks the job grid takes before a
+        // SdtFabjobTable_DataRequired), the screen's own thread invoker (.RunMefUpdate) and the job locks the job grid takes before a
         // delete (its table named after that grid, as the shipping screen names its carriage locks); save errors are shown
         // (SpDatabase_SaveError). Not shown by any piece, so left unset: nestingFunction (export and action stay disabled), the
         // four stock columns FormVisible shows (so the screen's display stops there) and the stock control flag.
@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             SpDatabase.OnSaveError += new global::NormeLin.SP_Database.SaveError(SpDatabase_SaveError);
         }
 
-        // The profile quantities of the given jobs' nestings brought up to date (.19's UpdateImbricationProfilesQty() hands it the ids); no piece shows it.
+        // The profile quantities of the given jobs' nestings brought up to date (.GraphicsObjectHandler's UpdateImbricationProfilesQty() hands it the ids); no piece shows it.
         private void UpdateImbricationProfilesQty(System.Collections.Generic.List<int> mefIds) { throw new System.NotImplementedException("FormImbricationManager.UpdateImbricationProfilesQty: its body is in no piece"); }
 
         // The progress monitor's data getters (141's LoadView) .Events hands its job and stock tables by project,
@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             public const string COM_ID = "COM_ID";
         }
 
-        // The routines .5's group-check handler (OnUpdateVerifGrp) shows another version's check results with: the grouping
+        // The routines .RunMefUpdate's group-check handler (OnUpdateVerifGrp) shows another version's check results with: the grouping
         // text (TradGrp, read through the screen's MultiThreading), the groupable value it is read from (aapd) and the routine that
         // shows the job, fabrication, variant, error text and F1 with it (aaph). In no piece; the argument types are chosen (object:
         // the event args' members they take are of another version, see 082's UpdateMefVerifGrpEventArgs.Missing.cs).

@@ -10,7 +10,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 {
     public partial class FormLinearNestingManager
     {
-        // True only while the modal drag started from the part grid runs (.7); .3/.4/.12 skip their refresh meanwhile.
+        // True only while the modal drag started from the part grid runs (.DoPathFinderTube); .3/.4/.LoadBundleNestingItemsTable skip their refresh meanwhile.
         private bool aafp;
 
         // Routines the pieces call whose work no piece shows.
@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         // The deleted nesting details' results in the tube application (the V100 nesting steps hand their ids): the tube
         // destructor deletes them (Delete3DPart, which the 3D cutting screen's DeleteTube hands nesting detail ids too) in a
         // process form that cannot be cancelled; a failure is only logged. Written from the other version's RemoveFromTube
-        // (.17, its DeleteListedPart: this version's Delete3DPart).
+        // (.AddRelatedFiles, its DeleteListedPart: this version's Delete3DPart).
         private void DeleteNestResult(List<int> nestdetIds)
         {
             using (var formProcess = new Jalvavel.Forms.FormProcess(new Jalvavel.Processes.Plm.Tube.SolrozoTubeDestructor(), false, true, false, false))
@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         // The tool path file the tool path screen opens for the selected cutting: the program stored on its bar (BAR_ISO,
         // zipped, or as it is when it is not) written to a temporary file named after the bar's GUID; null when not exactly
         // one cutting is selected, its bar holds no program or the file cannot be written (the error is shown). Written from
-        // the other version's GetCurrentBarFilePath (.17).
+        // the other version's GetCurrentBarFilePath (.AddRelatedFiles).
         private string OptimizeCuttingManagerToolPath()
         {
             if (this.selectedOptimizeCutting != null && this.dgvOptimizeCutting.SelectedRow.Count == 1)

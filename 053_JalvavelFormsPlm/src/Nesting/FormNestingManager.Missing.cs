@@ -12,41 +12,41 @@ namespace Jalvavel.Forms.Plm.Nesting
         private string notTotallyNestedFilter;
         // _Abstract_1: the ids of the laser workstations, read once.
         private List<int> bradavanLaserWsId;
-        // .16: the workstation log's errors, collected on the worker and shown on the UI thread.
+        // .ExecNesting: the workstation log's errors, collected on the worker and shown on the UI thread.
         private List<Exception> exLis;
-        // .5: the ids the provisional part copy fills (Nestdet_Factory.GetByNestDestProvisoire).
+        // .Open: the ids the provisional part copy fills (Nestdet_Factory.GetByNestDestProvisoire).
         private Dictionary<Guid, int> matIdDic;
-        // .5: the lock taken on the copied parts.
+        // .Open: the lock taken on the copied parts.
         private NormeLin.Base.Lock.LockRequete lockPceIdCopie;
-        // .5: the id of the nesting the provisional parts came from.
+        // .Open: the id of the nesting the provisional parts came from.
         private int iBeginningNestID;
-        // .5: the rights kept while the screen is set read-only by the nesting's status.
+        // .Open: the rights kept while the screen is set read-only by the nesting's status.
         private ValvoNia.Base.Function lFunctionSave;
-        // .3: one slot per stock line deleted in the save (two ids and the stock type; null for a virtual or untyped line).
+        // .BeforeSave: one slot per stock line deleted in the save (two ids and the stock type; null for a virtual or untyped line).
         private Tuple<int, ValvoNia.Base.Enums.StockType, int>[] deletedStocks;
-        // .3: the re-entry guard of the save's delete prompt when no part line is left.
+        // .BeforeSave: the re-entry guard of the save's delete prompt when no part line is left.
         private bool empytNestDet;
-        // .3: the order-acceptance commands queued after the last table of a save.
+        // .BeforeSave: the order-acceptance commands queued after the last table of a save.
         private DbCommand cmdForAcceptOrderModification;
         private DbCommand cmdForAcceptOrderModificationForNesting;
-        // .8: set when the screen closes.
+        // .BeforeClose: set when the screen closes.
         private bool isClosing;
-        // .16: set before the cutting view is rebuilt after an export, so the rebuild also reapplies the colours.
+        // .ExecNesting: set before the cutting view is rebuilt after an export, so the rebuild also reapplies the colours.
         private bool updateAfterColorChange;
-        // .3: whether the save changed the stock (read right after it is set).
+        // .BeforeSave: whether the save changed the stock (read right after it is set).
         private bool stockChanged;
-        // .6: the change marks of the cutting and stock views, cleared when the views are rebuilt.
+        // .UpdatePartMasterOrFinished: the change marks of the cutting and stock views, cleared when the views are rebuilt.
         private bool optimizeCuttingModified;
         private bool stockModified;
-        // .6/.32: the user's rights on the workstation screen and on the export screen.
+        // .6/.OnLoaded: the user's rights on the workstation screen and on the export screen.
         private ValvoNia.Base.Function workstationFunction;
         private ValvoNia.Base.Function exportParameters;
-        // .6/.8: flags that only are read (nothing in the pieces sets them, so they stay false).
+        // .6/.BeforeClose: flags that only are read (nothing in the pieces sets them, so they stay false).
         private bool isCam3DFullUpdate;
         private bool skipStockCleanup;
         private bool mustnotyfiWebview;
         private bool stockImportDone;
-            // .9: handlers HandleEvents attaches and UnhandleEvents detaches; no piece holds their bodies.
+            // .HandleEvents: handlers HandleEvents attaches and UnhandleEvents detaches; no piece holds their bodies.
         private void BtnAddOtherQuantityClick(object sender, EventArgs e) { throw new NotImplementedException("the other-quantity button's work is in no piece"); }
         private void BtnExportDDXClick(object sender, EventArgs e) { throw new NotImplementedException("the DDX stock export is in no piece"); }
         private void BtnImportDDXClick(object sender, EventArgs e) { throw new NotImplementedException("the DDX stock import is in no piece"); }
@@ -64,7 +64,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void BtnFeedbackMonitorNestingClick(object sender, EventArgs e) { throw new NotImplementedException("the feedback monitor's work is in no piece"); }
         private void BtnAutoClick(object sender, EventArgs e) { throw new NotImplementedException("the auto button's work is in no piece"); }
 
-        // .9/.16/.18/.33: view refreshes and the current nesting's reset that the pieces call; no piece shows their work.
+        // .9/.16/.18/.Initialize2: view refreshes and the current nesting's reset that the pieces call; no piece shows their work.
         protected virtual void ResetCurrentNesting() { throw new NotImplementedException("the current nesting's reset is in no piece"); }
         protected virtual void RefreshCurrentNesting() { throw new NotImplementedException("the current nesting's refresh is in no piece"); }
         protected virtual void RefreshStockView() { throw new NotImplementedException("the stock view's refresh is in no piece"); }
@@ -73,15 +73,15 @@ namespace Jalvavel.Forms.Plm.Nesting
         protected virtual void RefreshPrimaryView() { throw new NotImplementedException("the primary view's refresh is in no piece"); }
         protected virtual void RefreshNestingTreeviewStock() { throw new NotImplementedException("the stock progress tree's refresh is in no piece"); }
         protected virtual void RefreshNestingView() { throw new NotImplementedException("the nesting view's refresh is in no piece"); }
-        // .10: the part/phase grouping combos' change; .5: the operation quantities after production; .8: the web view's notice.
+        // .FormVisible: the part/phase grouping combos' change; .Open: the operation quantities after production; .BeforeClose: the web view's notice.
         private void ChangeRegroup(bool isPart, int index) { throw new NotImplementedException("the grouping change is in no piece"); }
         private void AjustOperationQty(NormeLin.Plm.Nestdet.Nestdet_Table table, NormeLin.Plm.Production.Production_Entity_Table productionEntities) { throw new NotImplementedException("the operation quantity adjustment is in no piece"); }
         private void NotifyChangedDataInBrowser() { throw new NotImplementedException("the browser notice is in no piece"); }
 
-        // .10: a number written into a DataTable.Select filter.
+        // .FormVisible: a number written into a DataTable.Select filter.
         private static string SQLNumber(int value) { return value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
 
-        // .14 (CommonPPI): a part/workstation setting from the row's value, the dialog's TriState value (1 checked, 0 unchecked,
+        // .PartDataGridView_EditingControlShowingValidateWsId (CommonPPI): a part/workstation setting from the row's value, the dialog's TriState value (1 checked, 0 unchecked,
         // 2 the parts differ: left as they are, FormPropPartImbManager) and the part's automatic allowance (a new row's value).
         private static object GetNestingSettingsParameter(object current, int dialogValue, bool autoValue)
         {
@@ -92,49 +92,49 @@ namespace Jalvavel.Forms.Plm.Nesting
             return current;
         }
             // Routines the pieces call that no piece holds; their work is shown nowhere, so each throws.
-        // .10: the unloaded stock's release.
+        // .FormVisible: the unloaded stock's release.
         protected virtual void FreeUnloadStock(Jalvavel.Processes.Plm.Stock.StockImportRunArgs args) { throw new NotImplementedException("the unloaded stock's release is in no piece"); }
-        // .10: the part selection command's row update.
+        // .FormVisible: the part selection command's row update.
         private void UpdateSelectedNestdetRow(NormeLin.Plm.Nestdet.Nestdet_Row row) { throw new NotImplementedException("the part selection command's row update is in no piece"); }
-        // .10: the work after the form shows.
+        // .FormVisible: the work after the form shows.
         protected virtual void FormVisibleCompleted() { throw new NotImplementedException("the work after the form shows is in no piece"); }
-        // .10: the bundle table's load.
+        // .FormVisible: the bundle table's load.
         protected virtual void LoadBundleTable() { throw new NotImplementedException("the bundle table's load is in no piece"); }
-        // .14: the saved part row's reload.
+        // .PartDataGridView_EditingControlShowingValidateWsId: the saved part row's reload.
         private void UpdateNestdetRow(NormeLin.Plm.Nestdet.Nestdet_Row row) { throw new NotImplementedException("the saved part row's reload is in no piece"); }
-        // .16: the primary view's colours.
+        // .ExecNesting: the primary view's colours.
         protected virtual void ApplyForColorPrimary() { throw new NotImplementedException("the primary view's colours is in no piece"); }
-        // .16: the bars view's colours.
+        // .ExecNesting: the bars view's colours.
         protected virtual void ApplyForColorBars() { throw new NotImplementedException("the bars view's colours is in no piece"); }
-        // .18: the technical row's selection.
+        // .OnbtnApplyFilterChanged: the technical row's selection.
         protected virtual void SelectTechnicalRow() { throw new NotImplementedException("the technical row's selection is in no piece"); }
-        // .19: one row's package quantity check.
+        // .ValidatePackageQty_DoWork: one row's package quantity check.
         private void ValidatePackageQtyForRow(NormeLin.Plm.Nestdet.Nestdet_Row row) { throw new NotImplementedException("one row's package quantity check is in no piece"); }
-        // .19: the history's fill.
+        // .ValidatePackageQty_DoWork: the history's fill.
         protected virtual void FillHistoric() { throw new NotImplementedException("the history's fill is in no piece"); }
-        // .19: the stock history's fill.
+        // .ValidatePackageQty_DoWork: the stock history's fill.
         protected virtual void FillHistoricInStock() { throw new NotImplementedException("the stock history's fill is in no piece"); }
-        // .3: the stock change test.
+        // .BeforeSave: the stock change test.
         protected virtual bool IsStockModified() { throw new NotImplementedException("the stock change test is in no piece"); }
-        // .3: the stock load test.
+        // .BeforeSave: the stock load test.
         protected virtual bool IsStockLoaded() { throw new NotImplementedException("the stock load test is in no piece"); }
-        // .3: the stock view change test.
+        // .BeforeSave: the stock view change test.
         protected virtual bool IsStockViewModified() { throw new NotImplementedException("the stock view change test is in no piece"); }
-        // .3: the stock view rebuild test.
+        // .BeforeSave: the stock view rebuild test.
         protected virtual bool CanRebuildStockView() { throw new NotImplementedException("the stock view rebuild test is in no piece"); }
-        // .3: the stock's load.
+        // .BeforeSave: the stock's load.
         protected virtual void LoadStock(bool reload) { throw new NotImplementedException("the stock's load is in no piece"); }
-        // .33: the stock table's fill.
+        // .Initialize2: the stock table's fill.
         protected virtual void FillStockTable(bool reload) { throw new NotImplementedException("the stock table's fill is in no piece"); }
-        // .8: the other part table's load.
+        // .BeforeClose: the other part table's load.
         private void EnsureNestdetTableOtherLoaded() { throw new NotImplementedException("the other part table's load is in no piece"); }
-        // .8: the designer tracking's release.
+        // .BeforeClose: the designer tracking's release.
         private void UntrackAllControlDesigner() { throw new NotImplementedException("the designer tracking's release is in no piece"); }
         // .Docks: the progress panel's visibility follow-up.
         private void VisibilityChanged(object sender, EventArgs e) { throw new NotImplementedException("the progress panel's visibility follow-up is in no piece"); }
         // .cs: the bundle data's load.
         protected virtual void LoadBundleData() { throw new NotImplementedException("the bundle data's load is in no piece"); }
-            // .6 reads these once on open (AfterOpenAndNew) and hands them to InitializeNestingOptions on the UI thread; .32 (OnLoaded)
+            // .UpdatePartMasterOrFinished reads these once on open (AfterOpenAndNew) and hands them to InitializeNestingOptions on the UI thread; .OnLoaded (OnLoaded)
         // reads them to show the DDX and tube buttons and to fill the part/phase grouping combos.
         private bool isDDXEnabled;
         private bool isTubeCuttingEnabled;
@@ -147,68 +147,68 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.paramEnumRegroupPart = paramEnumRegroupPart;
             this.paramEnumRegroupPhase = paramEnumRegroupPhase;
         }
-        // .27/.28: the part grid filter's follow-up.
+        // .27/.BuildColumnsDgvPart: the part grid filter's follow-up.
         private void DgvPart_FilterChanged(object sender, EventArgs e) { throw new NotImplementedException("the part grid filter's follow-up is in no piece"); }
-        // .28/.29: the cutting grid's Enter key.
+        // .28/.BuildColumndgvOptimizeCutting: the cutting grid's Enter key.
         private void DgvOptimizeCuttingKeyPressEnter(object sender, EventArgs e) { throw new NotImplementedException("the cutting grid's Enter key is in no piece"); }
-        // .6: the display unit's application.
+        // .UpdatePartMasterOrFinished: the display unit's application.
         private void ApplyDisplayUnit(ValvoNia.Base.Enums.Unite displayUnit) { throw new NotImplementedException("the display unit's application is in no piece"); }
-        // .6: the bar table and nesting view filter.
+        // .UpdatePartMasterOrFinished: the bar table and nesting view filter.
         private void FilterNestBarTableAndNestingView() { throw new NotImplementedException("the bar table and nesting view filter is in no piece"); }
-        // .10: the stock import's end.
+        // .FormVisible: the stock import's end.
         private void FinaliseStockImport() { throw new NotImplementedException("the stock import's end is in no piece"); }
-        // .28: the part grid's end-of-process handling.
+        // .BuildColumnsDgvPart: the part grid's end-of-process handling.
         protected virtual void HandleDgvPartProcessEnded(object sender, EventArgs e) { throw new NotImplementedException("the part grid's end-of-process handling is in no piece"); }
-        // .28: the cutting grid's end-of-process handling.
+        // .BuildColumnsDgvPart: the cutting grid's end-of-process handling.
         protected virtual void HandleDgvOptimizeCuttingProcessEnded(object sender, EventArgs e) { throw new NotImplementedException("the cutting grid's end-of-process handling is in no piece"); }
-        // .28: the shared update after a grid process.
+        // .BuildColumnsDgvPart: the shared update after a grid process.
         protected virtual void UpdateAfterProcessEnded() { throw new NotImplementedException("the shared update after a grid process is in no piece"); }
-        // .6: the tube cutting test.
+        // .UpdatePartMasterOrFinished: the tube cutting test.
         protected virtual bool IsTubeCuttingEnabled() { throw new NotImplementedException("the tube cutting test is in no piece"); }
-        // .22: the stock refresh that the stock list's and the refresh events' handlers run (obfuscated name of another build; its
+        // .NestdetTable_DeleteRow: the stock refresh that the stock list's and the refresh events' handlers run (obfuscated name of another build; its
         // worker's end is StockRefreshWorker_RunWorkerCompleted (_1)); no piece holds its body.
         private void abaf() { throw new NotImplementedException("the stock refresh is in no piece"); }
-        // .4: the test, after a reload with the PLM stock, that lets the stock tables be re-read when flag13 is set (obfuscated
+        // .RunStockImport: the test, after a reload with the PLM stock, that lets the stock tables be re-read when flag13 is set (obfuscated
         // name of another build); no piece holds its body.
         private bool abam() { throw new NotImplementedException("the stock reload test is in no piece"); }
-        // .11: the group value's follow-up.
+        // .OnCmbSelectBarWorkstationSelectedIndexChanged: the group value's follow-up.
         private void OnCmbPartValueChanged(object sender, EventArgs e) { throw new NotImplementedException("the group value's follow-up is in no piece"); }
-        // .18: the cut-to-length worker.
+        // .OnbtnApplyFilterChanged: the cut-to-length worker.
         private void OnCutsizeWorking(object sender, System.ComponentModel.DoWorkEventArgs e) { throw new NotImplementedException("the cut-to-length worker is in no piece"); }
-        // .18: the cut-to-length worker's end.
+        // .OnbtnApplyFilterChanged: the cut-to-length worker's end.
         private void OnCutsizeCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) { throw new NotImplementedException("the cut-to-length worker's end is in no piece"); }
-        // .6: the cutting and stock views' change follow-up.
+        // .UpdatePartMasterOrFinished: the cutting and stock views' change follow-up.
         private void OnOptimizeViewListChanged(object sender, System.ComponentModel.ListChangedEventArgs e) { throw new NotImplementedException("the cutting and stock views' change follow-up is in no piece"); }
-        // .28: the workstation column's enter.
+        // .BuildColumnsDgvPart: the workstation column's enter.
         private void dgvPartWsIdColumn_Enter(object sender, EventArgs e) { throw new NotImplementedException("the workstation column's enter is in no piece"); }
-            // .cs (BradavanPaintingLotUnit, read once and cached; .3 hands it to the BundleCreator): the painting lot units' read.
+            // .cs (BradavanPaintingLotUnit, read once and cached; .BeforeSave hands it to the BundleCreator): the painting lot units' read.
         private List<int> GetPaintingLotUnits() { throw new NotImplementedException("the painting lot units' read is in no piece"); }
-        // .3: the bundle generation run on the background form's worker, its progress handed on to that form.
+        // .BeforeSave: the bundle generation run on the background form's worker, its progress handed on to that form.
         private void RunBundleCreator(NormeLin.Plm.LinearNesting.BundleCreator bundleCreator, System.ComponentModel.DoWorkEventArgs e) { bundleCreator.Generate(); }
         private void ReportBundleProgress(Jalvavel.Forms.BackGroundWorkerForm backGroundWorkerForm, Jalvavel.Processes.ProgressChangedEventArgs e) { backGroundWorkerForm.ReportProgress(e.Percent, e.StatusText); }
-            // .5: the provisional parts' tool type synchronisation.
+            // .Open: the provisional parts' tool type synchronisation.
         private void SynchronizeToolType() { throw new NotImplementedException("the provisional parts' tool type synchronisation is in no piece"); }
-        // .19: the storage location's light.
+        // .ValidatePackageQty_DoWork: the storage location's light.
         private void LightEmplacement(int location) { throw new NotImplementedException("the storage location's light is in no piece"); }
-        // .16: the work run on the UI thread after the PNI layout.
+        // .ExecNesting: the work run on the UI thread after the PNI layout.
         private void MKBradavan() { throw new NotImplementedException("the work run on the UI thread after the PNI layout is in no piece"); }
-        // .32: the nesting type's setup.
+        // .OnLoaded: the nesting type's setup.
         protected virtual void typeNestingChanged() { throw new NotImplementedException("the nesting type's setup is in no piece"); }
-        // .33: the cost display unit's switch.
+        // .Initialize2: the cost display unit's switch.
         private void SwitchUnitDisplayCost(ValvoNia.Base.Enums.Unite unit) { throw new NotImplementedException("the cost display unit's switch is in no piece"); }
         // PniImport: the PNI production nesting integration worker.
         private void PniProductionNestingIntegration(object sender, System.ComponentModel.DoWorkEventArgs e) { throw new NotImplementedException("the PNI production nesting integration worker is in no piece"); }
-            // .14: the setup-workstation list handed to the part settings dialog.
+            // .PartDataGridView_EditingControlShowingValidateWsId: the setup-workstation list handed to the part settings dialog.
         private NormeLin.Base.EnumTable.Enum_Table GetEnumSetupWorkstation() { throw new NotImplementedException("the setup-workstation list is in no piece"); }
-            // .16: the PNI export's project and material read.
+            // .ExecNesting: the PNI export's project and material read.
         private List<Jalvavel.Processes.Base.Nesting.ProjectEntity> LoadMaterialProperties(Jalvavel.Pni.ProductionNestingIntegration pni) { throw new NotImplementedException("the PNI export's project and material read is in no piece"); }
-        // .16: the PNI export's temporary layout.
+        // .ExecNesting: the PNI export's temporary layout.
         private bool CreateLayoutTmp(Jalvavel.Pni.ProductionNestingIntegration pni, List<Jalvavel.Processes.Base.Nesting.ProjectEntity> project) { throw new NotImplementedException("the PNI export's temporary layout is in no piece"); }
-        // .18: the authorized workstations' query.
+        // .OnbtnApplyFilterChanged: the authorized workstations' query.
         private void InitAuthorizedWsQuery(NormeLin.Plm.Ws.Ws_Table authorizableMachines, int selectedWsId) { throw new NotImplementedException("the authorized workstations' query is in no piece"); }
-        // .19: the ventilation button's popup element (its PopupLoading handler hands it on); no piece shows which element.
+        // .ValidatePackageQty_DoWork: the ventilation button's popup element (its PopupLoading handler hands it on); no piece shows which element.
         private ValvoNia.Base.ContractElementDef GetNestingVentilation() { throw new NotImplementedException("the nesting's ventilation element is in no piece"); }
-        // .29: the general preview's revision request and status change (no piece shows their work).
+        // .BuildColumndgvOptimizeCutting: the general preview's revision request and status change (no piece shows their work).
         private void GeneralNestingPreviewPanel_CreateRevision(object sender, EventArgs e) { throw new NotImplementedException("the general preview's revision request is in no piece"); }
         private void NestingStatusChangedButtons(object sender, EventArgs e) { throw new NotImplementedException("the buttons' update on a nesting status change is in no piece"); }
 
@@ -232,27 +232,27 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
         }
         // Fields of other versions that pieces only clear or test against null; no piece shows their type (object, chosen).
-        // .5: the tool-type cache cleared on reload; .33: the part and stock selections cleared on load; _Abstract_1: the
-        // nesting statistic the export button waits for; .32: the default nesting workstation the workstation button waits for.
+        // .Open: the tool-type cache cleared on reload; .Initialize2: the part and stock selections cleared on load; _Abstract_1: the
+        // nesting statistic the export button waits for; .OnLoaded: the default nesting workstation the workstation button waits for.
         private object toolTypeCache;
         private object partSelection;
         private object stockSelection;
         private object statistic;
         private object defaultNestWorkstation;
-        // .8: the nesting validation window, closed when the screen closes.
+        // .BeforeClose: the nesting validation window, closed when the screen closes.
         private System.Windows.Forms.Form formValidnest;
         // _Abstract_1: the message the tube creator's failure is logged with; no piece sets it (a holder, chosen string).
         private string MDesc;
-        // .33 (Initialize2, which nothing calls): another version's link panels of the job and of the nesting, refreshed
+        // .Initialize2 (Initialize2, which nothing calls): another version's link panels of the job and of the nesting, refreshed
         // with their link kinds; ElnoRa.Data's ButtonExport has all the members they are asked for (chosen). No piece makes them.
         private ElnoRa.Data.ButtonExport fabjobLinkPanel;
         private ElnoRa.Data.ButtonExport nestingLinkPanel;
 
-        // .8: the part a part guid names (its first type is read); a part row (chosen). No piece shows the lookup.
+        // .BeforeClose: the part a part guid names (its first type is read); a part row (chosen). No piece shows the lookup.
         private NormeLin.Plm.Part.Part_Row getPart(object partGuid) { throw new NotImplementedException("getPart: no piece shows how a part is found by its guid"); }
 
         // The stock-state dock's visibility handler in the event form the linear nesting screen hooks (FormLinearNestingManager
-        // LoadDockPanels); hands on to .26's.
+        // LoadDockPanels); hands on to .HaveUpdated's.
         protected void NestingProgressStockStateDockPanel_VisibleChanged(object sender, EventArgs e)
         {
             NestingProgressStockStateDockPanel_VisibleChanged();

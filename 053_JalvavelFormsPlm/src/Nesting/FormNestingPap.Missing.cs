@@ -1,5 +1,5 @@
 // FormNestingPap: another version's derived nesting manager (the PAP nesting screen) that the base nesting manager's load
-// (FormNestingManager.5) tests itself against and fills the preferred materials of; in no part, written from that caller:
+// (FormNestingManager.Open) tests itself against and fills the preferred materials of; in no part, written from that caller:
 // a manager on the base with the list it fills. No piece opens it.
 using System.Collections.Generic;
 

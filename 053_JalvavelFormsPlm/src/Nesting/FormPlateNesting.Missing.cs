@@ -1,5 +1,5 @@
 // FormPlateNesting: two items of another version's plate nesting form that the manager's material list reads
-// (FormPlateNestingManager.7: the "not updated" marker, shown with the AGI sync button's image for a material whose bar
+// (FormPlateNestingManager.OnBeforeDeleteOptimizeCutting: the "not updated" marker, shown with the AGI sync button's image for a material whose bar
 // file is out of date). Written from that caller; no piece shows where they stand on the form's bars, so neither is placed.
 using DevComponents.DotNetBar;
 

@@ -17,92 +17,92 @@ namespace Jalvavel.Forms.Plm.Nesting
     public partial class FormPlateNestingManager
     {
         // Fields that pieces of another version set and read and no piece declares; their types are those of their uses.
-        // The optimisation's result messages (.12, .18 add to it; shown then cleared).
+        // The optimisation's result messages (.RunAutoPlateNesting, .WaitForNestingAndAutoFlagAlertEnd add to it; shown then cleared).
         private string abkt = string.Empty;
-        // The offcuts of the automatic nesting (.12 takes the nester's SolrozoOffcutList; .18 adds to it).
+        // The offcuts of the automatic nesting (.RunAutoPlateNesting takes the nester's SolrozoOffcutList; .WaitForNestingAndAutoFlagAlertEnd adds to it).
         private List<string> abkv;
-        // Set while the nester runs (.12) and read by .4.
+        // Set while the nester runs (.RunAutoPlateNesting) and read by .PrepareMetAgi.
         private bool abkn;
-        // Set while an AGI transfer runs (.11, .8).
+        // Set while an AGI transfer runs (.AGIProcess, .UpdateMaterialDataIndexes).
         private bool abkp;
-        // The material equivalence table of the export link, loaded once (.18's GetMaterialEquivTable).
+        // The material equivalence table of the export link, loaded once (.WaitForNestingAndAutoFlagAlertEnd's GetMaterialEquivTable).
         private System.Data.DataTable abkm;
-        // The production-item tree and its dock panel (.25/.26 create and dock it).
+        // The production-item tree and its dock panel (.25/.CreateDockControls create and dock it).
         private SpTreeView treeViewProductionItem;
         private DockPanel treeViewProductionItemDockPanel;
-        // The nester's dock panel with its configuration key and title key (.25 creates it and sizes it by the title);
+        // The nester's dock panel with its configuration key and title key (.OnNestdetAdded creates it and sizes it by the title);
         // the keys are their own names (chosen).
         private DockPanel pDpNester;
         private readonly string pDpNester_Id = "pDpNester_Id";
         private readonly string pDpNester_Title = "pDpNester_Title";
-        // The part tools tree (.27's LoadPartTools fills it).
+        // The part tools tree (.LoadPartTools's LoadPartTools fills it).
         private DevComponents.AdvTree.AdvTree tvTools;
-        // The AGI file manager of the nesting shown (.6 keeps one per nesting and disposes it when it changes).
+        // The AGI file manager of the nesting shown (.OnFormPlateLeftoverSpaceDisposing keeps one per nesting and disposes it when it changes).
         private AgiFileManager pAgiFileManager;
         // The messages of a failed run and of a plate's AGI file, shown then cleared.
         private string errorInProcessing = string.Empty;
         private string plateErrorMessage = string.Empty;
         // Set when the nesting workflow ends; the running steps test it.
         private bool workflowEnded;
-        // The draw-part tasks that a continuation waits on (.9).
+        // The draw-part tasks that a continuation waits on (.ApplyNestings).
         private List<Task> listTask;
         // Set while AGI files move; whether the AGI file is checked (Param.MetAutoCheckAgiFile); whether a MET run waits.
         private bool isAgiMoving;
         private bool checkAgiFileAvailability;
         private bool isMetProcessingInQueue;
-        // The configuration key .26 reads and writes the preview panel's dock layout under: the base manager's key for the same
-        // layout (FormNestingManager.31's "KeyPreviewPanel"; chosen).
+        // The configuration key .CreateDockControls reads and writes the preview panel's dock layout under: the base manager's key for the same
+        // layout (FormNestingManager.ThreadSetNesdetPreviewGraphics's "KeyPreviewPanel"; chosen).
         private readonly string _configStringPreviewPanelDockAttribute = "KeyPreviewPanel";
         // The material of the selected part, that a run takes.
         private MaterialData SelectedMatPart;
 
         // The material of a nest bar among the nester's materials (GetMaterialData): the one whose bar prefix begins the bar's
-        // GUID, as .12 picks a material's bars; null when none does (the callers test it).
+        // GUID, as .RunAutoPlateNesting picks a material's bars; null when none does (the callers test it).
         private MaterialData GetMaterialDataByMaterialNesting(NestBar_Row nestBar)
         {
             string guid = nestBar.BAR_GUID?.ToString() ?? string.Empty;
             return GetMaterialData().FirstOrDefault(md => md != null && guid.StartsWith(md.GetBarPrefix()));
         }
 
-        // The AGI file manager's Error handler that .24 attaches around ChangeWsAgi: the plate errors are collected into
+        // The AGI file manager's Error handler that .UpdateWsAgi attaches around ChangeWsAgi: the plate errors are collected into
         // plateErrorMessage, one a line, and shown once at the end.
         private void OnPlateError(string errorMessage)
         {
             plateErrorMessage += (plateErrorMessage.Length > 0 ? System.Environment.NewLine : string.Empty) + errorMessage;
         }
 
-        // The plate scope that .29's SamePlateAfterIndexScope filters against: it holds the plate nesting.
+        // The plate scope that .IsSamePlateAtIndex's SamePlateAfterIndexScope filters against: it holds the plate nesting.
         private sealed class afw
         {
             public PlateNesting plateNesting;
         }
 
-        // .29's same-plate-at-index predicate reads the plate scope and the index it compares with.
+        // .IsSamePlateAtIndex's same-plate-at-index predicate reads the plate scope and the index it compares with.
         private sealed partial class afx
         {
             public afw abyh;
             public int idx;
         }
 
-        // FormPlateNestingManager: members of the plate nesting manager that its pieces .9 to .19 call and no piece declares.
+        // FormPlateNestingManager: members of the plate nesting manager that its pieces .ApplyNestings to .ImbricationAuto call and no piece declares.
         // Written from their callers, with the types their uses show.
-        // The viewer run of OpenDocViewerForPlateMachiningAndWaitClosing (.13): the work .29's DocViewerScope.RunDocViewer does
+        // The viewer run of OpenDocViewerForPlateMachiningAndWaitClosing (.TimeEmulation): the work .IsSamePlateAtIndex's DocViewerScope.RunDocViewer does
         // with the same three values (progress -1, the viewer run with the quoted arguments, progress 100).
         private void OpenAndWaitCloseDocViewer(BackGroundWorkerForm bgwProcess, DocViewerApplicationProxy docViewer, string args)
         {
             new DocViewerScope { bgwProcess = bgwProcess, docViewer = docViewer, args = args }.RunDocViewer(null, null);
         }
 
-        // The CNC player time of the nest bars, recomputed after the viewer's time emulation (.13); the second argument's
+        // The CNC player time of the nest bars, recomputed after the viewer's time emulation (.TimeEmulation); the second argument's
         // type no use shows (object, chosen). Its work is in no piece.
         private void UpdateCncPlayerTime(bool interactive, object materials, NormeLin.Plm.NestBar.NestBar_Table nestBars) => throw new System.NotImplementedException("the plate nesting manager's UpdateCncPlayerTime: its work is in no piece");
 
-        // FormPlateNestingManager: members that the pieces .20 to .27, .PlateNestingRun, .Tools and FormPlateNesting.Others use
+        // FormPlateNestingManager: members that the pieces .ApplyNestingResults to .LoadPartTools, .PlateNestingRun, .Tools and FormPlateNesting.Others use
         // and no piece declares. Written from their callers, with the types their uses need (chosen where no use shows more); routines
         // whose work no piece shows throw NotImplementedException.
         private const string NoPiece = "the plate nesting manager's routine of another version: its work is in no piece";
 
-        // Cleared by .22 before CleanupResources and by .23 before the workstation optimisation is updated; nothing reads them
+        // Cleared by .DoFinalTasksAfterSave before CleanupResources and by .Cancel before the workstation optimisation is updated; nothing reads them
         // (object: no use shows more, chosen).
         private object abkh;
         private object abkw;
@@ -111,11 +111,11 @@ namespace Jalvavel.Forms.Plm.Nesting
         // creates one, so it stays null and 082's AgiFileCreator makes its own, as it does for a null manager.
         private NormeLin.Plm.PlateNesting.PlateNestingDataManager dataManager;
 
-        // The current workstation's plate gaps per material code, the choices .26 lists in the bar material combo (the base
-        // reads the combo's item back as a WsPlateGap_Row, FormNestingManager.11). No piece fills it: the combo stays empty.
+        // The current workstation's plate gaps per material code, the choices .CreateDockControls lists in the bar material combo (the base
+        // reads the combo's item back as a WsPlateGap_Row, FormNestingManager.OnCmbSelectBarWorkstationSelectedIndexChanged). No piece fills it: the combo stays empty.
         private List<WsPlateGap_Row> currentWorkstationMaterialGap;
 
-        // The properties panel .21 refreshes after the drafter run; no piece creates it.
+        // The properties panel .AfterOpenAndNew refreshes after the drafter run; no piece creates it.
         private FormPlateNestingProperties formPlateNestingProperties => throw new System.NotImplementedException("the plate nesting properties panel of another version: it is in no piece");
 
         private sealed class FormPlateNestingProperties
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         // The GUID of the part whose tools .Tools' LoadTvTools lists; no piece shows its source.
         private string Id => throw new System.NotImplementedException("the part whose tools are listed: its source is in no piece");
 
-        // Workstation and material changes (.23, .24, .25); the null arguments' types are in no use (object, chosen).
+        // Workstation and material changes (.Cancel, .UpdateWsAgi, .OnNestdetAdded); the null arguments' types are in no use (object, chosen).
         private void UpdateWsOptimization(int[] nedIds, int wsId, object value) => throw new System.NotImplementedException(NoPiece);
         private void ChangeBarWorkstation(int oldWsId, string oldWsName, int newWsId, string newWsName, Dictionary<string, string> guidWithNames, bool value, object value2, int newMatCodId) => throw new System.NotImplementedException(NoPiece);
         private void MoveAgiMaterial(int barId, object value, int wsId) => throw new System.NotImplementedException(NoPiece);
@@ -144,11 +144,11 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
         // The part binding's position, saved before its binding is suspended (FormPlateNesting.Others' bsPart_CurrentItemChanged).
         private int currentBsPartPosition;
-        // Whether a stock row already has a nest (the explode button's state, .3's NestStockEvent): which rows count is in no piece.
+        // Whether a stock row already has a nest (the explode button's state, .RotateStockEvent's NestStockEvent): which rows count is in no piece.
         private bool NestExists(int nstId) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        // .7's stock refresh calls it on each material before reading its stock status: what it checks is in no piece.
+        // .OnBeforeDeleteOptimizeCutting's stock refresh calls it on each material before reading its stock status: what it checks is in no piece.
         private void ValidRefreshStockMaterialQty(MaterialData md) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        // .25's part-popup button states read it (the drafter buttons are off when it is set); where it comes from is in no piece.
+        // .OnNestdetAdded's part-popup button states read it (the drafter buttons are off when it is set); where it comes from is in no piece.
         private bool IsPlateNesting => throw new System.NotImplementedException("the plate nesting manager's member of another version: its source is in no piece");
         // .PlateNestingRun's run parses the MNM results when it is set; which setting it reads is in no piece.
         private bool isMnmParsingEnabled => throw new System.NotImplementedException("the plate nesting manager's member of another version: its source is in no piece");
@@ -196,9 +196,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void abpi() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void abpz() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void abqb() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        // The handlers attached to the buttons' Click (.20: palletization, nesting drafter, report update, path finder, document
-        // viewer, print all, standard gaps), to the nester buttons (.7, .Others), to the offcut screen's SpDisposing and to the
-        // production-item tree's VisibleChanged (.26).
+        // The handlers attached to the buttons' Click (.ApplyNestingResults: palletization, nesting drafter, report update, path finder, document
+        // viewer, print all, standard gaps), to the nester buttons (.OnBeforeDeleteOptimizeCutting, .Others), to the offcut screen's SpDisposing and to the
+        // production-item tree's VisibleChanged (.CreateDockControls).
         private void abll(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void ablo(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void ablp(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
@@ -215,7 +215,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void _Drafter_Started(object sender, Jalvavel.Processes.StartedEventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void _Drafter_ProgressChanged(object sender, Jalvavel.Processes.ProgressChangedEventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void DrafterPartCreatorCompleted(object sender, Jalvavel.Processes.CompletedEventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        // The continuations that run when the ordered tasks (.14) or the draw-part tasks (.21) end.
+        // The continuations that run when the ordered tasks (.Nesting_InteropForms_Service_OnBarSyncEvent) or the draw-part tasks (.AfterOpenAndNew) end.
         private void Between_Task_Failed2(Task[] tasks) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void DrawPartTasksCompleted(Task[] tasks) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private bool StillProcessing() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
@@ -254,8 +254,8 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool IsCuttingMatchingNesting(PlateNesting plateNesting, NormeLin.Plm.OptimizeCuttingView.OptimizeCutting optimizeCutting) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void abqa(object barGuidsRemoved) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
 
-        // .20's file-date filter over the nestings of a material (its closure): a nesting whose stored file date differs from the
-        // AGI file's date is updated, and the update sets the stored date to it (as .20's comments say; PlateNestingHelper's
+        // .ApplyNestingResults's file-date filter over the nestings of a material (its closure): a nesting whose stored file date differs from the
+        // AGI file's date is updated, and the update sets the stored date to it (as .ApplyNestingResults's comments say; PlateNestingHelper's
         // UpdateAgiFileDateUTC then writes the dates into the rows).
         internal sealed class aho
         {
@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             internal void acat(PlateNesting plateNesting) => plateNesting.FileDateUTC = agiDateModif;
         }
 
-        // .20's name selector (its static closure): a plate nesting's name, the GUID of its bar (as .9 matches BAR_GUID to the
+        // .ApplyNestingResults's name selector (its static closure): a plate nesting's name, the GUID of its bar (as .ApplyNestings matches BAR_GUID to the
         // name), which PlateNestingCleaner takes as its bar GUIDs.
         private sealed class afv
         {
@@ -322,18 +322,18 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void UpdateMaterialCodeToNestDetBar(NormeLin.Plm.Nestdet.Nestdet_Row nestDetRow, int plateNestingWsId) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private System.Data.DataTable GetDtGestStockValues() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
 
-        // Members of other versions that .2-.8 use and no piece declares.
-        // The cutting rows whose layout documents the print gathers (.2 reads Length, enumerates and casts each to
+        // Members of other versions that .2-.UpdateMaterialDataIndexes use and no piece declares.
+        // The cutting rows whose layout documents the print gathers (.GetToolPath reads Length, enumerates and casts each to
         // OptimizeCutting: an array of them; chosen); no piece fills it, so the print gathers none.
         private NormeLin.Plm.OptimizeCuttingView.OptimizeCutting[] nestLayoutsDocs;
-        // The materials of the AGI's plate nestings, among which .3's stock explosion finds each cutting's material.
+        // The materials of the AGI's plate nestings, among which .RotateStockEvent's stock explosion finds each cutting's material.
         private List<MaterialData> GetAgiPlateNestings() => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        // The distinct-material and nuance equivalence dialog of a MET material (.4, .5: Cancel stops the run; the out flag is
+        // The distinct-material and nuance equivalence dialog of a MET material (.PrepareMetAgi, .tsBtnNewMaterialEdit_Click: Cancel stops the run; the out flag is
         // whether the POL is ordered); the dialog is in no part.
         private System.Windows.Forms.DialogResult NuanceEquivalenceManagement(MaterialData md, bool value, out bool impPOLOrdonate, bool value2) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its dialog is in no part");
-        // Queues a task (.7 after a stock quantity change); which of the manager's queues it uses is in no piece.
+        // Queues a task (.OnBeforeDeleteOptimizeCutting after a stock quantity change); which of the manager's queues it uses is in no piece.
         private void TaskManager(Task task) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        // The column names of another version's cutting view that the print filters by (.2: OptimizeCuttingView.COLUMNS.STA_ID
+        // The column names of another version's cutting view that the print filters by (.GetToolPath: OptimizeCuttingView.COLUMNS.STA_ID
         // + " = 1"): the status column's own name, as this tree's stock rows name it (STA_ID; chosen). Nested in the manager so
         // that it does not hide the OptimizeCuttingView namespace alias of the folder's other files.
         private static class OptimizeCuttingView

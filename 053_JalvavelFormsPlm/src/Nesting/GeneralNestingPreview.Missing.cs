@@ -1,4 +1,4 @@
-// GeneralNestingPreview: the general preview panel of a nesting that the base nesting manager docks (FormNestingManager.29
+// GeneralNestingPreview: the general preview panel of a nesting that the base nesting manager docks (FormNestingManager.BuildColumndgvOptimizeCutting
 // makes it, .25/.33 hand it the profiles, the nesting, its job and the rights, _Abstract_1 its display unit); in no part,
 // written from those callers: it holds what they set and raises the two events they attach. No piece shows what it draws
 // or how it converts units, so ChangeDisplayUnit throws.

@@ -1,5 +1,5 @@
 // MprManagementEnum: another version's management types of a workstation parameter row (WSPARAM_Row.MPR_TP), which the linear
-// nesting manager (FormLinearNestingManager.6) compares a stored value with; no part holds it and no piece shows the stored
+// nesting manager (FormLinearNestingManager.DoNestingTube) compares a stored value with; no part holds it and no piece shows the stored
 // number, so reading it throws (written from its caller).
 using System;
 

@@ -1,4 +1,4 @@
-// MsgFormPlateNesting: the messages of the plate nesting screen that its manager (FormPlateNestingManager.24) translates
+// MsgFormPlateNesting: the messages of the plate nesting screen that its manager (FormPlateNestingManager.UpdateWsAgi) translates
 // and shows. In no part; written from its callers: the texts did not come, each its own name in words (chosen).
 
 namespace Jalvavel.Forms.Plm.Nesting

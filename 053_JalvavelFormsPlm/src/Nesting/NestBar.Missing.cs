@@ -12,7 +12,7 @@ namespace NormeLin.Plm.NestBar
 }
 
 // Nestbar: another version's name class of the bar table that the plate nesting manager's workstation close
-// (FormPlateNestingManager.25) builds its subquery with; in no part, written from that caller: the names of 030's NESTBAR table.
+// (FormPlateNestingManager.OnNestdetAdded) builds its subquery with; in no part, written from that caller: the names of 030's NESTBAR table.
 namespace Jalvavel.Forms.Plm.Nesting
 {
     internal static class Nestbar

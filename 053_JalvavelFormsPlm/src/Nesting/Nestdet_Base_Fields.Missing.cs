@@ -1,5 +1,5 @@
 // The part-list column names NormeLin.Plm.Nestdet.Nestdet_Base_Fields (another version's class, in no part) that the linear
-// nesting manager's haunch check filters and writes by, written from that caller (FormLinearNestingManager.11). Each is the
+// nesting manager's haunch check filters and writes by, written from that caller (FormLinearNestingManager.ErrorSynthese). Each is the
 // column 030's Nestdet_Row reads for that member (chosen): PRF_ID, and BOOL_HAUNCH behind BOO_HAUNCH.
 namespace NormeLin.Plm.Nestdet
 {

@@ -1,6 +1,6 @@
 // Members of another version that the base nesting manager calls on rows and tables of this tree, written from its callers:
 // a value set into a row by column name (FormNesting.PniImport: real work), the row of another table a stock row extends
-// (FormNestingManager_1) and the description of the fabrication job table its load prompt shows (FormNestingManager.5);
+// (FormNestingManager_1) and the description of the fabrication job table its load prompt shows (FormNestingManager.Open);
 // no piece shows the last two, so they throw.
 using System;
 using System.Data;

@@ -1,5 +1,5 @@
 // PartProfileSelectionForm: the dialog in which the user picks the profiles whose U flanges point up, before the nesting's DDX
-// export (FormNestingManager.17). In no part; written from its caller: it opens on the Cam3D parts, asks its validation handler
+// export (FormNestingManager.startPNIExport). In no part; written from its caller: it opens on the Cam3D parts, asks its validation handler
 // and gives back the picked profile names. No piece shows its controls: the constructor throws.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// PlmCols: the column names the bar nesting screen (FormImbricationManager.7) reads from the rows that
+// PlmCols: the column names the bar nesting screen (FormImbricationManager.DeleteNotNestedPart) reads from the rows that
 // Fabdet_Factory.RemoveNotNestedPart returns, in no part. Written from its caller: each is the column's own
 // name, as the tables and queries of this tree name it (chosen; the procedure's result set did not come).
 namespace Jalvavel.Forms.Plm.Nesting

@@ -1,4 +1,4 @@
-// ProjectUtilitary: a helper class of another version that the linear nesting manager (FormLinearNestingManager.11) calls for
+// ProjectUtilitary: a helper class of another version that the linear nesting manager (FormLinearNestingManager.ErrorSynthese) calls for
 // a material's label in its cutting notes; no part holds it. Written from its caller: the label's source is in no piece, so
 // it throws.
 using System;

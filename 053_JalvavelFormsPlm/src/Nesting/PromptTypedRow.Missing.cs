@@ -1,5 +1,5 @@
 // PromptTypedRow: another version's prompt that shows a message over the rows of a typed table (the base nesting manager's
-// load, FormNestingManager.5, shows the changed fabrication job with OK/Cancel); in no part, written from that caller as a
+// load, FormNestingManager.Open, shows the changed fabrication job with OK/Cancel); in no part, written from that caller as a
 // dialog. Its controls are in no piece, so the constructor throws.
 using System;
 using System.Windows.Forms;

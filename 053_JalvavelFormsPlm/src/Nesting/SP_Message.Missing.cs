@@ -1,4 +1,4 @@
-// SP_Message: another version's message keys that the linear nesting manager (FormLinearNestingManager.2) translates for the
+// SP_Message: another version's message keys that the linear nesting manager (FormLinearNestingManager.DisposeCurrentNestingPreviewPanel) translates for the
 // title of its "offcut in use" refusal; no part holds them (written from its caller). The key's text is in no part, so it throws.
 using System;
 

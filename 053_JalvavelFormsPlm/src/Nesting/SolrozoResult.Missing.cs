@@ -1,4 +1,4 @@
-// SolrozoResult: the table of the document viewer's message texts that the plate nesting manager (FormPlateNestingManager.13)
+// SolrozoResult: the table of the document viewer's message texts that the plate nesting manager (FormPlateNestingManager.TimeEmulation)
 // reads the nester's answers by (prefixes it compares, the file pattern and the program it starts). In no part; written from
 // its callers: the texts did not come, so each member throws and the document viewer's answer handling stops there.
 using System;

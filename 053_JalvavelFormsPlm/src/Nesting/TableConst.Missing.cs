@@ -1,4 +1,4 @@
-// TableConst: another version's property-name constants that the linear nesting manager (FormLinearNestingManager.3) compares
+// TableConst: another version's property-name constants that the linear nesting manager (FormLinearNestingManager.IsOffcutUsable) compares
 // the selected cutting's changed property with; no part holds them and no table of this tree shows those properties, so each
 // member throws (written from its caller).
 using System;

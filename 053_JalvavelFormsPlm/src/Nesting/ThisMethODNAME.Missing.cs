@@ -1,4 +1,4 @@
-// ThisMethODNAME and ThisMETHodName: the pieces the plate nesting manager's actions (FormPlateNestingManager.3) read their
+// ThisMethODNAME and ThisMETHodName: the pieces the plate nesting manager's actions (FormPlateNestingManager.RotateStockEvent) read their
 // log and message texts through (one file: their names differ only by case). In no part; written from their callers. They
 // decode nothing: _09768257 hands the id on to the ResourceStrings runtime linked into this project; ToCurrentMethodName
 // gives the name of the method that calls it, as the callers log it as the action's name.

@@ -1,4 +1,4 @@
-// TvBundleStock: the bundle stock tree the base nesting manager docks (FormNestingManager.27 makes it, fills the dock
+// TvBundleStock: the bundle stock tree the base nesting manager docks (FormNestingManager.BuildPreviewControl makes it, fills the dock
 // with it and translates it); in no part, written from that caller: a control with no members of its own that the base
 // manager calls, and the filling the linear nesting screen asks of it (LoadTv), which no piece shows, so it throws.
 using System.Windows.Forms;

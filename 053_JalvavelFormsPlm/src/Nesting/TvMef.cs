@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         internal ButtonItem btnCollapse;
         private PanelEx panelEx;
         private ButtonItem buttonItem1;
-        // Repeats the field mode of TvMef.2.cs (which starts it at Mef): renamed so that one copy is built; nothing reads this one.
+        // Repeats the field mode of TvMef.UnselectEntities.cs (which starts it at Mef): renamed so that one copy is built; nothing reads this one.
         private ModeTvMef repeatedMode;
         #endregion
 

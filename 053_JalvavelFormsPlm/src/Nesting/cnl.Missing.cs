@@ -1,5 +1,5 @@
 // Jalvavel.Utils.Database.cnl: another version's kinds of foreign key (no action, cascade) that the base nesting manager's
-// stock save (FormNestingManager.8) hands to SP_Database.AddDependency; in no part, written from that caller. The one form
+// stock save (FormNestingManager.BeforeClose) hands to SP_Database.AddDependency; in no part, written from that caller. The one form
 // of AddDependency that takes column arrays takes a string there (chosen type); no piece shows the values, so reading throws.
 using System;
 

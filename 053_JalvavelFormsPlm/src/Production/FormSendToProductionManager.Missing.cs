@@ -48,16 +48,16 @@ namespace Jalvavel.Forms.Plm.Production
         private bool _haveActivateProcessing => throw new NotImplementedException("_haveActivateProcessing: no piece sets it");
         private bool _haveDeactivateProcessing => throw new NotImplementedException("_haveDeactivateProcessing: no piece sets it");
         private bool _haveSelectDeactivateProcessing => throw new NotImplementedException("_haveSelectDeactivateProcessing: no piece sets it");
-        // The DAF workshop list .5 counts before its assembly warning; no piece fills it (its element type is shown nowhere).
+        // The DAF workshop list .Ventilation_RowClic counts before its assembly warning; no piece fills it (its element type is shown nowhere).
         private System.Collections.ICollection _wsDaf => throw new NotImplementedException("_wsDaf: no piece fills the DAF workshop list");
-        // Another build's workstations of the Actcut way .9 checks a moved part's destination against (their WS_ID and
+        // Another build's workstations of the Actcut way .ActCutEntityChanged checks a moved part's destination against (their WS_ID and
         // WS_LF); no piece fills it.
         private IEnumerable<(int WS_ID, int WS_LF)> bradavanActCutWay => throw new NotImplementedException("bradavanActCutWay: no piece fills the Actcut way's workstations");
 
         /// <summary>
         /// The constructor the (int mefId) one chains to, set up as the other workflow screen's (FormSupervisorManager): the
         /// preview is left out of the translation, gets the delegate its worker threads hand their graphics through (DisplayGraphics) and
-        /// is built (InitPreview); the routing groups (whose filter row .6 reads) are loaded for the company; the rights of the screens
+        /// is built (InitPreview); the routing groups (whose filter row .IsSendForcedByParameters reads) are loaded for the company; the rights of the screens
         /// the buttons open are read once (SetEnabledItems shows and enables the buttons by them: linear and plate nesting,
         /// which ExecuteLinearNesting opens with the job's id, name and nesting details; the job, packaging and production
         /// plan screens, opened with the job's id; the 3D cutting screen, which ExecuteFabricFunction opens with it); the

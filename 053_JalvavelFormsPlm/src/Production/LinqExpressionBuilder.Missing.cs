@@ -1,4 +1,4 @@
-// Written from its callers, the send-to-production screen (FormSendToProductionManager.7): another build's builder of
+// Written from its callers, the send-to-production screen (FormSendToProductionManager.ProcessProductionManager_NestbarUpdate): another build's builder of
 // the row filter its nest item lookups hand to SelectDataRows; no part holds it. It builds "<column> = <value>", the column
 // named by the row property the expression reads (the rows' properties are named as their columns), as the tree's other filters.
 using System;

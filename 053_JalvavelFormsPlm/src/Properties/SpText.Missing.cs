@@ -1,4 +1,4 @@
-// SpText: another version's table of text ids that 053's affair screen (FormGestionAffaireManager.41) hands to Traduction.TradWord
+// SpText: another version's table of text ids that 053's affair screen (FormGestionAffaireManager.Preview_DoubleClick) hands to Traduction.TradWord
 // for its delete confirmations. In no part; written from its callers. The ids did not come with the commit, so each member throws.
 using System;
 

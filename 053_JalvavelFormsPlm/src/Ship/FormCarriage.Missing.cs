@@ -1,4 +1,4 @@
-// The carriage screen's controls that its InitializeComponent (FormCarriage.2) creates and no piece declares, written from that designer.
+// The carriage screen's controls that its InitializeComponent (FormCarriage.InitializeComponent) creates and no piece declares, written from that designer.
 using DevComponents.DotNetBar;
 
 namespace Jalvavel.Forms.Plm.Ship

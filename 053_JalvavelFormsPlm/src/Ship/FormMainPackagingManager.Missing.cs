@@ -12,7 +12,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
         }
 
-        // Fields of the other-version pieces (.6, .8, .11, .15) that no piece of this version declares; nothing sets
+        // Fields of the other-version pieces (.LoadingFabJobs, .PlmFormInterface_OnBeforeDataRequired, .LockPackages, .refreshForm) that no piece of this version declares; nothing sets
         // them, so they keep their defaults (ids -1: none given).
         int fabJobId = -1;
         bool isReleasing;
@@ -361,7 +361,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
         }
 
-        /// <summary>The closure of addComponentsToPackage (.13): the manager and the net/gross weight deltas its rows add up.</summary>
+        /// <summary>The closure of addComponentsToPackage (.sagCaptiomForm): the manager and the net/gross weight deltas its rows add up.</summary>
         private sealed class va
         {
             internal FormMainPackagingManager sal;
@@ -369,7 +369,7 @@ namespace Jalvavel.Forms.Plm.Ship
             internal double grossWgtDelta;
         }
 
-        /// <summary>The per-row closure of addComponentsToPackage (.13): its outer closure and the row.</summary>
+        /// <summary>The per-row closure of addComponentsToPackage (.sagCaptiomForm): its outer closure and the row.</summary>
         private sealed class vb
         {
             internal va sam;

@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
         }
 
-        // .15 reloads the level with no argument; the other callers (.8, .31) pass false.
+        // .StartDragSelectedRows reloads the level with no argument; the other callers (.btnCmShpStatus_PopupOpen, .OnMefSearchCompleted) pass false.
         private void OnLoadData()
         {
             OnLoadData(false);
@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void shipExplorer_BeginLoad(object sender, EventArgs e) { throw NotShown(nameof(shipExplorer_BeginLoad)); }
 
         // Routines the readable pieces call as plain statements (no argument, no result) and no piece of this version
-        // declares: .6, .9, .10, .14, .17, .26, .30 and the main piece's save (tby).
+        // declares: .OnProjectStateFilter_Changed, .LoadCustomerData, .FormMainShippingManager_OnLoadDataAutoCompleted, .DgvShipmentCellClick, .formMain_DataLoadingComplete, .GetShipmentDet, .checkTitleBestPart and the main piece's save (tby).
         private void ChangeFilter() { throw NotShown(nameof(ChangeFilter)); }
         private void ChangeTilesVisibility() { throw NotShown(nameof(ChangeTilesVisibility)); }
         private void ChooseMillingfaceByView() { throw NotShown(nameof(ChooseMillingfaceByView)); }
@@ -95,27 +95,27 @@ namespace Jalvavel.Forms.Plm.Ship
         private void tby() { throw NotShown(nameof(tby)); }
         private void updateVolumes() { throw NotShown(nameof(updateVolumes)); }
 
-        // The tables' row handlers .9 and .10 hook on the shipment, detail and carriage tables (.9's Shipment_BeforeDeleteRow and
-        // Shipment_RowDataColumnChange are joined to .10's names for the same shipment-table events); no piece holds their bodies.
+        // The tables' row handlers .LoadCustomerData and .FormMainShippingManager_OnLoadDataAutoCompleted hook on the shipment, detail and carriage tables (.LoadCustomerData's Shipment_BeforeDeleteRow and
+        // Shipment_RowDataColumnChange are joined to .FormMainShippingManager_OnLoadDataAutoCompleted's names for the same shipment-table events); no piece holds their bodies.
         private void ShipmentTable_OnBeforeDeleteRow(object sender, NormeLin.SPDeleteRowEventArgs e) { throw NotShown(nameof(ShipmentTable_OnBeforeDeleteRow)); }
         private void ShipmentTable_RowDataColumnChange(object sender, System.Data.DataColumnChangeEventArgs e) { throw NotShown(nameof(ShipmentTable_RowDataColumnChange)); }
         private void ShipmentDetTable_OnBeforeDeleteRow(object sender, NormeLin.SPDeleteRowEventArgs e) { throw NotShown(nameof(ShipmentDetTable_OnBeforeDeleteRow)); }
         private void Carriage_RowDataColumnChange(object sender, System.Data.DataColumnChangeEventArgs e) { throw NotShown(nameof(Carriage_RowDataColumnChange)); }
 
-        // The preview piece's (.30) invoked steps: the title checks it runs on the grids' threads, the message for a file the
+        // The preview piece's (.checkTitleBestPart) invoked steps: the title checks it runs on the grids' threads, the message for a file the
         // viewer cannot show, and the part preview's thread start; no piece holds their bodies.
         private void checkTitleBestPartInvoked() { throw NotShown(nameof(checkTitleBestPartInvoked)); }
         private void checkTitleAssemblyInvoked() { throw NotShown(nameof(checkTitleAssemblyInvoked)); }
         private void showNotSupportedFileMessage() { throw NotShown(nameof(showNotSupportedFileMessage)); }
         private void loadPartPreview(object obj) { throw NotShown(nameof(loadPartPreview)); }
 
-        // State the other-version pieces (.7, .12, .16, .22, .Events) read and write and no piece of this version declares
+        // State the other-version pieces (.tsBtnSaveFilter_Click, .OnLoadingData, .DataReqiredEventsHandler, .GetQuantity, .Events) read and write and no piece of this version declares
         // (each with the type its use shows; object where only a null test is made). Nothing sets them but those pieces.
         private bool _Exporting, _HasOpeningErrors, _applyParamsJOB, _loadingParts, _loadingProductionParts, _validation;
         private bool _generatingTask, _isSiteRegister, _liveChanged, _liveFiltering, _loading;
         private int _KeyId, _currentShipmentId, _customerLiveId, _projectLiveId, _levelFilterShp, _filterCustomerId;
         private int _suppressAvailableShipmentSearch;
-        private int _partCount = -1; // .12 takes the first loaded count while it is -1
+        private int _partCount = -1; // .OnLoadingData takes the first loaded count while it is -1
         private System.Data.DataView _TempView;
         private object _activeFilter, _disabledTabsPointingByUrl;
         private readonly List<int> _carIdWarning = new List<int>();
@@ -245,11 +245,11 @@ namespace Jalvavel.Forms.Plm.Ship
         private object UpdateShip() { throw NotShown(nameof(UpdateShip)); }
         private void ShowStockCentral(bool show) { throw NotShown(nameof(ShowStockCentral)); }
         private void Drop(DataGridViewSelectedRowCollection rows) { throw NotShown(nameof(Drop)); }
-        // .29's slot after tbi: the step the preview runs on the parts grid's thread; no piece holds it.
+        // .ChangePreparationStatus's slot after tbi: the step the preview runs on the parts grid's thread; no piece holds it.
         private void tcc() { throw NotShown(nameof(tcc)); }
 
-        // The user settings the filter buttons are saved under (.28: PersistCheckedFilters writes them, InitDisplayFilter reads
-        // them back, -1 meaning never saved) and the preview configuration's (.30); their names did not come: each its own
+        // The user settings the filter buttons are saved under (.LocationReceptionTable_UpdatedQuantities: PersistCheckedFilters writes them, InitDisplayFilter reads
+        // them back, -1 meaning never saved) and the preview configuration's (.checkTitleBestPart); their names did not come: each its own
         // name (chosen). The on/off values are the ones InitDisplayFilter reads back (== 1 is checked).
         private const string AttributeFilterPreselectAny = nameof(AttributeFilterPreselectAny);
         private const string AttributeFilterPreselectProject = nameof(AttributeFilterPreselectProject);
@@ -270,8 +270,8 @@ namespace Jalvavel.Forms.Plm.Ship
             internal const string glPreviewConfiguration = nameof(glPreviewConfiguration);
         }
 
-        // Texts, clauses and names the pieces read from tables that did not come with the commit (ApsLnks: .10's log texts, detail
-        // clauses and the mass column; PlmServicesMsg: .18's lock names and clauses). Each is read by its entry name from the
+        // Texts, clauses and names the pieces read from tables that did not come with the commit (ApsLnks: .FormMainShippingManager_OnLoadDataAutoCompleted's log texts, detail
+        // clauses and the mass column; PlmServicesMsg: .ProcessSelectedShipments's lock names and clauses). Each is read by its entry name from the
         // table of its own name, as ApsIn_NP_ENTITIES; no table came, so a read fails there. No text is written in their place.
         private static class ApsLnks
         {
@@ -302,8 +302,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 .GetString(name, System.Globalization.CultureInfo.CurrentUICulture);
         }
 
-        // Names of another version whose values no piece shows: the composition grid's column names (.14), the detail kind of a
-        // sub-assembly line (.14), the component search clauses (.22) and the carriage packing states (CanMoveSelectionToCarriage below); each read throws.
+        // Names of another version whose values no piece shows: the composition grid's column names (.DgvShipmentCellClick), the detail kind of a
+        // sub-assembly line (.DgvShipmentCellClick), the component search clauses (.GetQuantity) and the carriage packing states (CanMoveSelectionToCarriage below); each read throws.
         private static class CTypeCol
         {
             internal static class package_content_view
@@ -338,8 +338,8 @@ namespace Jalvavel.Forms.Plm.Ship
         private void _FormRibbonDroitManager_SpDisposing(object sender, EventArgs e) { throw NotShown(nameof(_FormRibbonDroitManager_SpDisposing)); }
         private void OnSearchPackagingCompleted(Search.PackagingSearchResultArgs args) { throw NotShown(nameof(OnSearchPackagingCompleted)); }
 
-        // .20 (left out: its ShowCarriageMefAssociation is another version's body) holds the routines below, which the built pieces call (CanMoveSelectionToCarriage .15,
-        // ClearAllLocks .cs, RefreshPanelsVisibility .8/.31, RestoreAfterMefAssociation .31, ShowCarriageMefAssociation .cs); written here from its bodies (the sibling), ShowCarriageMefAssociation from .31's closure vr.
+        // .CanMoveSelectionToCarriage (left out: its ShowCarriageMefAssociation is another version's body) holds the routines below, which the built pieces call (CanMoveSelectionToCarriage .StartDragSelectedRows,
+        // ClearAllLocks .cs, RefreshPanelsVisibility .8/.OnMefSearchCompleted, RestoreAfterMefAssociation .OnMefSearchCompleted, ShowCarriageMefAssociation .cs); written here from its bodies (the sibling), ShowCarriageMefAssociation from .OnMefSearchCompleted's closure vr.
 
         // The MEF association of the carriage before its save (carId > 0) or of the selected one (-1): the loader's Completed
         // handler is vr's (it opens FormAssociateMefManager and calls RestoreAfterMefAssociation); the answer is vr's dr.
@@ -358,7 +358,7 @@ namespace Jalvavel.Forms.Plm.Ship
             return closure.dr;
         }
 
-        // Whether the rows selected in dgvSource may be moved into the carriage (.20's PKG_STA_Int: the carriage's package
+        // Whether the rows selected in dgvSource may be moved into the carriage (.CanMoveSelectionToCarriage's PKG_STA_Int: the carriage's package
         // status, CAR_CHK).
         private bool CanMoveSelectionToCarriage(SP_DataGridViewX dgvSource)
         {
@@ -460,7 +460,7 @@ namespace Jalvavel.Forms.Plm.Ship
             internal bool tfb(ShipmentDet_Row det) { throw NotShown(nameof(tfb)); }
         }
 
-        // The MEF search closure's state (.31): the manager, whether it runs before a save, the carriage and the
+        // The MEF search closure's state (.OnMefSearchCompleted): the manager, whether it runs before a save, the carriage and the
         // association dialog's answer.
         private sealed partial class vr
         {
@@ -472,7 +472,7 @@ namespace Jalvavel.Forms.Plm.Ship
     }
 }
 
-// The hidden text .2 shows while the screen loads: it is read by a licence block of another version, not by an id, so
+// The hidden text .AfterSave shows while the screen loads: it is read by a licence block of another version, not by an id, so
 // nothing can be handed on to ResourceStrings: the read throws (no text is written in its place).
 internal static partial class aps
 {

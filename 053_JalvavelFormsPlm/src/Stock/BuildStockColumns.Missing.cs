@@ -9,7 +9,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// <summary>
         /// The unit the quantity columns show: the one the screen passes in, or the default stock
         /// unit (Param.DefaultStockUnit) when the screen passes none (Unite.Undefined, the builders'
-        /// default), as the thresholds' ResolveDisplayUnit (piece .17) does.
+        /// default), as the thresholds' ResolveDisplayUnit (piece .ShippingProductDestock) does.
         /// </summary>
         private static Unite GetDisplayUnit(Unite displayUnit)
         {
@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Stock
         internal const string mcg = nameof(ViewModels.StockInternalMovementViewModel.DestinationBookedQuantity);
         internal const string mci = nameof(ViewModels.StockInternalMovementViewModel.DestinationQuantity);
 
-        // The price enquiry lines builder's (PriceEnquiryDetails, moved from .15) column names and formats of another version,
+        // The price enquiry lines builder's (PriceEnquiryDetails, moved from .GetPriceEnquiriesFunction) column names and formats of another version,
         // in no part and with no id to hand on: each read throws, so the lines grid stops at run there (as LibSpLng's texts).
         private static string CDX => throw new NotSupportedException("BuildStockColumns.CDX: its value did not come with the commit");
         private static string E102_Rev => throw new NotSupportedException("BuildStockColumns.E102_Rev: its value did not come with the commit");
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private static string PriceH2O => throw new NotSupportedException("BuildStockColumns.PriceH2O: its value did not come with the commit");
         private static string YYYYMMDD => throw new NotSupportedException("BuildStockColumns.YYYYMMDD: its value did not come with the commit");
 
-        // The price enquiries list builder's (PriceEnquiries, piece .15) column names and formats of another version, in
+        // The price enquiries list builder's (PriceEnquiries, piece .GetPriceEnquiriesFunction) column names and formats of another version, in
         // no part and with no id to hand on: each read throws, as the lines builder's above (its first column already reads CDX).
         private static string CreationDate => throw new NotSupportedException("BuildStockColumns.CreationDate: its value did not come with the commit");
         private static string M253_Devise => throw new NotSupportedException("BuildStockColumns.M253_Devise: its value did not come with the commit");

@@ -1,5 +1,5 @@
 // UpdateMefVerifGrpEventArgs (the class made partial): another version's group-check results, which 053's bar nesting screen
-// shows when UpdateMef raises UpdateVerifGrp (FormImbricationManager.5: the job, fabrication and variant, the job's error with its
+// shows when UpdateMef raises UpdateVerifGrp (FormImbricationManager.RunMefUpdate: the job, fabrication and variant, the job's error with its
 // dictionary, F1 and whether the jobs can be grouped). Written from that caller. This version's UpdateMef hands only the job ids
 // (BradavanMef), so reading them throws. Their types are chosen (object): the routines that take them are in no part.
 using System;

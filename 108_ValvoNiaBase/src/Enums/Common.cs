@@ -1338,7 +1338,7 @@ namespace ValvoNia.Base.Enums
         Greenware = 174,
         // Other-version member: the level of a project's contract element in 082's GenerateReportPartMonitor; own value.
         Position = 175, // chosen
-        // Other-version levels of the part-selection control's updates (053 SelectionPart.10: a pre-process element, an export and its operation); own values (chosen).
+        // Other-version levels of the part-selection control's updates (053 SelectionPart.UpdateSelection: a pre-process element, an export and its operation); own values (chosen).
         PreProcess = 176,
         Exportation = 177,
         Operation = 178,
@@ -1356,7 +1356,7 @@ namespace ValvoNia.Base.Enums
         NominalContract = 189, // chosen
         NominalOrder = 190, // chosen
         NominalLot = 191, // chosen
-        // Other-version level that 053's affair screen (FormGestionAffaireManager.29's end-of-CAM switch on the contract tab) keys beside Base; own value.
+        // Other-version level that 053's affair screen (FormGestionAffaireManager.dgvPart_ProcessEnded's end-of-CAM switch on the contract tab) keys beside Base; own value.
         Edition = 192, // chosen
         Base = 193, // chosen
         // Other-version levels the affair screen keeps as their own case labels beside the readable ones (.57's drag-drop Plain/Model, .50's AssemblySet: a join would repeat a label; .31's Construct/Grade, no geometry); own values.

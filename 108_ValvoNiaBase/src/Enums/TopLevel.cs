@@ -16,7 +16,7 @@ namespace ValvoNia.Base.Enums
         TopLevel = 5,
         // Other-version name that 141's copy dialogs (FrmAssemblyCopie, FrmPartCopie, FrmDrawingCopie) accept a selection under (no top level); own value (chosen).
         None = 6,
-        // Other-version (Core.Base) top levels that 053's part-selection control (SelectionPart.9) compares a dropped element's top level with; own values (chosen).
+        // Other-version (Core.Base) top levels that 053's part-selection control (SelectionPart.OnStartOptimizeCutting) compares a dropped element's top level with; own values (chosen).
         Part = 7,
         Assembly = 8,
         // Other-version top level that 053's send-to-production screen builds its part element definition with; own value (chosen).

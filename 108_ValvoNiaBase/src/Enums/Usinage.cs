@@ -448,7 +448,7 @@ namespace ValvoNia.Base.Enums
         ANNEALING,
         NITRIDED,
         // Other-version correspondence: the nesting tooling whose correspondence 053's bar nesting screen looks up for its
-        // toolbar (FormImbricationManager.16: Tooling_Factory.GetToolingForCorrespondance); own value (chosen, from the imb block).
+        // toolbar (FormImbricationManager.OnLinkClickedMef: Tooling_Factory.GetToolingForCorrespondance); own value (chosen, from the imb block).
         Imbrication = 400,
     }
 }

@@ -1,4 +1,4 @@
-// Another version's table-name member of LockRequete, which 053's affair screen (FormGestionAffaireManager.60) locks the projects
+// Another version's table-name member of LockRequete, which 053's affair screen (FormGestionAffaireManager.dgvPhaseProjecvisibilitychanged) locks the projects
 // whose status it changes under; written from that caller.
 namespace NormeLin.Base.Lock
 {

@@ -22,7 +22,7 @@ namespace NormeLin.Base.Material
 
         /// <summary>
         /// Another version's select query of the materials that 053's base nesting manager gives its cutting grid's
-        /// material search column (FormNestingManager.29, columns CMT_ID/CMT_CODE/CMT_FULLNAME); no piece shows it.
+        /// material search column (FormNestingManager.BuildColumndgvOptimizeCutting, columns CMT_ID/CMT_CODE/CMT_FULLNAME); no piece shows it.
         /// </summary>
         public static string RequeteSelect(bool value) => throw new System.NotImplementedException("Material_Factory.RequeteSelect: another version's query; no piece shows it");
     }

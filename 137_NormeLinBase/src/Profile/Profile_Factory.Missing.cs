@@ -18,7 +18,7 @@ namespace NormeLin.Base.Profile
 
         /// <summary>
         /// Another version's select query of the profiles that 053's base nesting manager gives its cutting grid's profile
-        /// search column (FormNestingManager.29, columns PFL_ID/LPF_CODE_CADOR/DESIGNATION_P that no query here gives).
+        /// search column (FormNestingManager.BuildColumndgvOptimizeCutting, columns PFL_ID/LPF_CODE_CADOR/DESIGNATION_P that no query here gives).
         /// </summary>
         public static string RequeteSelect(bool value)
         {

@@ -1,4 +1,4 @@
-// Members of another version that 053's base nesting manager calls on the profile row (FormNestingManager.13's flat-profile
+// Members of another version that 053's base nesting manager calls on the profile row (FormNestingManager.OnFilterRequired's flat-profile
 // filter, FormNesting.PniImport's profile-equality rows); written from those callers. No table or query of this tree gives
 // the columns PRF_SHAPE and PRF_LENGTH, and no piece shows the two routines' work: each throws.
 using System;

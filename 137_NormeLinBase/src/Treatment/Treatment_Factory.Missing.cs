@@ -1,5 +1,5 @@
 // Another version's select query of the treatments that 053's base nesting manager gives its cutting grid's treatment
-// search column (FormNestingManager.29); written from that caller. No piece shows the query, so it throws.
+// search column (FormNestingManager.BuildColumndgvOptimizeCutting); written from that caller. No piece shows the query, so it throws.
 using System;
 
 namespace NormeLin.Base.Treatment

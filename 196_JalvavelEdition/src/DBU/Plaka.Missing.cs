@@ -1,4 +1,4 @@
-// Another version's messaging of the DBU edition that 053's base nesting manager (FormNestingManager.5) serializes and sends
+// Another version's messaging of the DBU edition that 053's base nesting manager (FormNestingManager.Open) serializes and sends
 // its nesting-detail error through; in no part, written from that caller. The message form and its channel are in no piece:
 // both routines throw.
 using System;

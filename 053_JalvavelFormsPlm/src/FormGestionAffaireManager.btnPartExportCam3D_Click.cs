@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm
     {
 
 
-#if AFFAIR_REPEATED_MEMBERS // another version of .11's btnPartExportCam3D_Click (its ForceUserToSave guard reversed, KNIVES only); one copy is built, .11's
+#if AFFAIR_REPEATED_MEMBERS // another version of .btnPartCam3DCopy_Click's btnPartExportCam3D_Click (its ForceUserToSave guard reversed, KNIVES only); one copy is built, .btnPartCam3DCopy_Click's
         /// <summary>
         /// Diagnostic handler: exports the selected part's Cam3D data, reloads it, then runs the
         /// bench, origin, probing and plate-nesting computations and writes each result to the

@@ -14,9 +14,9 @@ namespace Jalvavel.Forms.Plm.Stock
     internal static partial class BuildStockColumns
     {
 
-        // AutoStockOutputs: moved to .9, its caller FormAutoStockOutputsManager being in (this piece is out).
+        // AutoStockOutputs: moved to .DeliveryDetails, its caller FormAutoStockOutputsManager being in (this piece is out).
 
-        // AvailableStockForOutput: moved to .9, its caller FormStockDimensionSelectionManager being in (this piece is out).
+        // AvailableStockForOutput: moved to .DeliveryDetails, its caller FormStockDimensionSelectionManager being in (this piece is out).
 
         #region Order approval
 
@@ -74,6 +74,6 @@ namespace Jalvavel.Forms.Plm.Stock
             dgv.Columns.Add(col2);
         }
 
-        // GetDeliveryDetailsFunction: moved to .9, its caller (this piece is out).
+        // GetDeliveryDetailsFunction: moved to .DeliveryDetails, its caller (this piece is out).
     }
 }

@@ -385,7 +385,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         /// <summary>
         /// Delivery details allow modification but never creation or deletion; readOnly does not
-        /// change the result. (Moved here from .8, which stays out.)
+        /// change the result. (Moved here from .OrderApprovals, which stays out.)
         /// </summary>
         internal static Function GetDeliveryDetailsFunction(bool readOnly = false)
         {
@@ -396,7 +396,7 @@ namespace Jalvavel.Forms.Plm.Stock
             return function;
         }
 
-        // (Moved here from .8, which stays out.)
+        // (Moved here from .OrderApprovals, which stays out.)
         #region AvailableStock
 
         /// <summary>

@@ -225,7 +225,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         }
 
         #region Auto contrôle
-#if NESTING_REPEATED_MEMBERS // repeats .5's iiQuantity_ValueChanged, which also caps to the packet size; one copy is built
+#if NESTING_REPEATED_MEMBERS // repeats .advTree_AfterCellEdit's iiQuantity_ValueChanged, which also caps to the packet size; one copy is built
         /// <summary>
         /// La quantité à produire à changé
         /// </summary>

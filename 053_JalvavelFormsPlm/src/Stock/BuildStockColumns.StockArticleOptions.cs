@@ -6,7 +6,7 @@ namespace Jalvavel.Forms.Plm.Stock
 {
     internal static partial class BuildStockColumns
     {
-        // Options and Bookings moved unchanged to BuildStockColumns.9.cs.
+        // Options and Bookings moved unchanged to BuildStockColumns.DeliveryDetails.cs.
 
         /// <summary>
         /// Builds the per-article options grid with its own function. No status, target or
