@@ -1182,7 +1182,7 @@ namespace ValvoNia.Base.Enums
         [TradKeyWord("Scribing")]
         Scribing = 2,                  //  Scribing
 
-        /// <summary>Lead-cut modes named only by Cam pieces of another version (CCam.17/18/19, CamHelper, AngleConverter); nothing in this version sets them outside those pieces.</summary>
+        /// <summary>Lead-cut modes named only by Cam pieces of another version (CCam.CheckScribings/18/19, CamHelper, AngleConverter); nothing in this version sets them outside those pieces.</summary>
         Robot = 3,
         With = 4,
         Dissociated = 5,
@@ -1190,7 +1190,7 @@ namespace ValvoNia.Base.Enums
         Prog = 7,
         FlangeRightMinus = 8,
 
-        /// <summary>Named only by CMacro.4 (LeadCutTest), a piece of another version; nothing in this version sets it.</summary>
+        /// <summary>Named only by CMacro.intersection_coupe (LeadCutTest), a piece of another version; nothing in this version sets it.</summary>
         FermerPasIncrementNumBloc = 9,
 
         /// <summary>Lead cut on the highest length, which NormeLin.Base Param_Factory (another version) saves when contour analysis is off; no part gives its value.</summary>
@@ -2998,11 +2998,11 @@ namespace ValvoNia.Base.Enums
         ComplexPart, //!  Pièce complexe
         CustomProfile,
 
-        /// <summary>Named only by CCam.18 (AnalyzeCuts, read from header "o.algo"), a piece of another version; nothing in this version sets them.</summary>
+        /// <summary>Named only by CCam.ComputeCopingData (AnalyzeCuts, read from header "o.algo"), a piece of another version; nothing in this version sets them.</summary>
         Extended,
         ExtendedNotch,
 
-        /// <summary>Header analysis codes 0 to 6 named only by CamConverter.4 (GetPartAnalysis), a piece of another version; nothing else in this version sets them.</summary>
+        /// <summary>Header analysis codes 0 to 6 named only by CamConverter.ConvertCCam (GetPartAnalysis), a piece of another version; nothing else in this version sets them.</summary>
         Default,
         FinalAssembly,
         StructureAssembly,

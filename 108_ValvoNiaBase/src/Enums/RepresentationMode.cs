@@ -10,7 +10,7 @@ namespace ValvoNia.Base.Enums
         Adaptive = 1,
         American = 2,
 
-        /// <summary>Named only by CCam.30 (GetRepresentationMode: "A" planar, "P" 3D), a piece of another version; nothing else in this version sets them.</summary>
+        /// <summary>Named only by CCam.GetLongHoleContour (GetRepresentationMode: "A" planar, "P" 3D), a piece of another version; nothing else in this version sets them.</summary>
         ThreeD = 3,
         Planar = 4,
         // Other-version names that ElnoRa.Graphics (169) reads, with their own values.

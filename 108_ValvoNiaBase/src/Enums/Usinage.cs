@@ -97,7 +97,7 @@ namespace ValvoNia.Base.Enums
         Transformation_Pliage = Transformation + (8 << 16),//524305
         Transformation_Chanfrein = Transformation + (16 << 16),//1048593
 
-        /// <summary>Status requests named only by CCam.16 (UpdateStatus), a piece of another version; nothing in this version sets them.</summary>
+        /// <summary>Status requests named only by CCam.UpdateStatus (UpdateStatus), a piece of another version; nothing in this version sets them.</summary>
         PR_MAR00 = 101,
         PR_MAR10 = 102,
         P_MACRO = 103,
@@ -111,7 +111,7 @@ namespace ValvoNia.Base.Enums
         P_SCRIBING_GENERIC = 111,
         P_AUTOMATIQUE = 112,
 
-        /// <summary>Correspondence of an unmapped tooling, named only by CamConverter.27 (PartUnmappedTooling.ToCam), a piece of another version; nothing else in this version sets it.</summary>
+        /// <summary>Correspondence of an unmapped tooling, named only by CamConverter.ConvertPartMacroFold (PartUnmappedTooling.ToCam), a piece of another version; nothing else in this version sets it.</summary>
         Indifférent = 113,
         /// <summary>Machining read from a row that holds none (NormeLin.Base ToolingMapper); named by NormeLin.Base (another version); no part gives its value.</summary>
         Rough,

@@ -3,7 +3,7 @@ using System;
 namespace ValvoNia.Cad.Cam
 {
     /// <summary>
-    /// Members of CCam that CCam.19 (ConvertMacrosToLeadcuts, a piece of another version) calls but
+    /// Members of CCam that CCam.ConvertLeadcutsToMacros (ConvertMacrosToLeadcuts, a piece of another version) calls but
     /// whose bodies did not come with the commit. Each one throws NotSupportedException when reached.
     /// </summary>
     public partial class CCam

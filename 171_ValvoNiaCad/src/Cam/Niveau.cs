@@ -11,12 +11,12 @@ namespace ValvoNia.Cad.Cam {
         INTERNAL_AILE_SUP = 4,
         INTERNAL_AILE_INF = 5,
         SECTION = 6,
-        /// <summary>Named by the CAnalyse.8 pieces of another version (web bottom); nothing in this version sets it.</summary>
+        /// <summary>Named by the CAnalyse.verif_figure_int pieces of another version (web bottom); nothing in this version sets it.</summary>
         AME_FOND = 7,
-        /// <summary>Named only by CamConverter.19 (NONE) and Blocs/CamHole (S_RONDEL_ARRIERE, rear washer), pieces of another version; nothing in this version sets them.</summary>
+        /// <summary>Named only by CamConverter.Get_Millings_From_BlocCam (NONE) and Blocs/CamHole (S_RONDEL_ARRIERE, rear washer), pieces of another version; nothing in this version sets them.</summary>
         NONE = 8,
         S_RONDEL_ARRIERE = 9,
-        /// <summary>Named only by CMacro.86 (Slider macros: rough and finish levels), a piece of another version; nothing else in this version sets them.</summary>
+        /// <summary>Named only by CMacro.DrawGroup3SubType21 (Slider macros: rough and finish levels), a piece of another version; nothing else in this version sets them.</summary>
         EBAUCHE = 10,
         FINITION = 11,
         /// <summary>Named by Jalvavel.Fnc (FncConverter.GetFncFace, another version: unknown level and the X, Y and XZ plane levels); own values.</summary>

@@ -222,7 +222,7 @@ namespace ValvoNia.Cad.Cam3D
         Outline = 0,
         Inline = 1,
 
-        /// <summary>Named only by CCam.10, a piece of another version; nothing in this version sets it.</summary>
+        /// <summary>Named only by CCam.GetMinFlangeLength, a piece of another version; nothing in this version sets it.</summary>
         Mark = 2,
         // Other-version members that 159 (Jalvavel.Hmi, LinearNesting) names; values of their own.
         Internal = 3,
@@ -738,7 +738,7 @@ namespace ValvoNia.Cad.Cam3D
         Middle = 2,
         Bottom = 3,
 
-        /// <summary>Named only by CamConverter.24 (reference taken from the plane and shape origin), a piece of another version; nothing in this version sets it.</summary>
+        /// <summary>Named only by CamConverter.ConvertPartHoles (reference taken from the plane and shape origin), a piece of another version; nothing in this version sets it.</summary>
         Alternate = 4,
         /// <summary>Named by Jalvavel.Fnc (FncConverter.GetProbingReference, another version); own values.</summary>
         Center = 5,

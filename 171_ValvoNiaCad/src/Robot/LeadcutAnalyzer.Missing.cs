@@ -4,8 +4,8 @@ using ValvoNia.Base.Enums;
 namespace ValvoNia.Cad.Robot
 {
     /// <summary>
-    /// Members of LeadcutAnalyzer that CCam pieces of another version call (CCam.18 AnalyzeCuts,
-    /// CCam.19 ConvertMacrosToLeadcuts) but whose bodies did not come with the commit. Each one
+    /// Members of LeadcutAnalyzer that CCam pieces of another version call (CCam.ComputeCopingData AnalyzeCuts,
+    /// CCam.ConvertLeadcutsToMacros ConvertMacrosToLeadcuts) but whose bodies did not come with the commit. Each one
     /// throws NotSupportedException when reached.
     /// </summary>
     public partial class LeadcutAnalyzer

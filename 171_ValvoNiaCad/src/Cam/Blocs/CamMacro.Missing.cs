@@ -3,7 +3,7 @@ using System;
 namespace ValvoNia.Cad.Cam.Blocs;
 
 /// <summary>
-/// Members of CamMacro that CCam.17 (FixHaunchErrors, a piece of another version) reads and sets
+/// Members of CamMacro that CCam.CheckScribings (FixHaunchErrors, a piece of another version) reads and sets
 /// but that no piece holds: which macro value they stand for did not come with the commit. Each
 /// one throws NotSupportedException when reached.
 /// </summary>

@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
 
         Shear,
 
-        /// <summary>Named only by CCam pieces of another version (CCam.29, CCam.30: holes turned into contours); no other code of this version sets them.</summary>
+        /// <summary>Named only by CCam pieces of another version (CCam.Polygonise, CCam.GetLongHoleContour: holes turned into contours); no other code of this version sets them.</summary>
         Normal,
         Cut
     }

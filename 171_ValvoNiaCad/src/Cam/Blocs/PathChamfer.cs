@@ -29,7 +29,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         CompensationRight = 0x18000,
         CompensationLeft = 0x10000,
 
-        /// <summary>Named only by CCam.32 (ConvertLeadcut), a piece of another version; nothing in this version sets them.</summary>
+        /// <summary>Named only by CCam.ConvertLeadcut (ConvertLeadcut), a piece of another version; nothing in this version sets them.</summary>
         Type1Reversed = 14,
         Type1Strip = 15,
         Type1ReversedStrip = 16,
@@ -49,7 +49,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Type6Strip = 30,
         Type6ReversedStrip = 31,
 
-        /// <summary>Flags named only by CamConverter.21 (combined with Type1 to Type6), a piece of another version; nothing in this version sets them. Bits chosen above the compensation bits.</summary>
+        /// <summary>Flags named only by CamConverter.GetChamfers (combined with Type1 to Type6), a piece of another version; nothing in this version sets them. Bits chosen above the compensation bits.</summary>
         Min = 0x20000,
         Max = 0x40000,
         // Sides and no-side named by NormeLin.Plm's Part folders (PartTool_Factory, PartView, another version); own values (chosen).

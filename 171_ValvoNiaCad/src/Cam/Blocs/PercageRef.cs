@@ -12,7 +12,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Milieu = 77,
         Bas = 66,
 
-        /// <summary>Named only by CCam.29 (GetDefaultHoleReference), a piece of another version, as its default; the character '0' in the same code scheme.</summary>
+        /// <summary>Named only by CCam.Polygonise (GetDefaultHoleReference), a piece of another version, as its default; the character '0' in the same code scheme.</summary>
         zero = 48,
         // Other-version names that NormeLin.Plm (030: Part_Row.3.cs) reads; no part gives their values: chosen.
         None = 49,

@@ -3,7 +3,7 @@ using System;
 namespace ValvoNia.Cad.Cam.VMacroC
 {
     /// <summary>
-    /// Routines that GenereContour (CMacro.2) and GeneratePlateContour (CMacro.3) call and whose bodies
+    /// Routines that GenereContour (CMacro.GenereContour) and GeneratePlateContour (CMacro.GeneratePlateContour) call and whose bodies
     /// did not come with the commit: no piece of CMacro, and no other class, holds them or a twin of
     /// them (the uncalled DrawGroup1SubTypeN(CCam, int) pieces are the end-cut routines that GenereContour
     /// leaves to another function, not these). Their geometry is not in the commit, so each one refuses.

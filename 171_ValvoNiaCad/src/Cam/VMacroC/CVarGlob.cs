@@ -1,9 +1,9 @@
 namespace ValvoNia.Cad.Cam.VMacroC
 {
     /// <summary>
-    /// The category that CMacro.31 (DrawGroup1SubType118/128) compares the macro category string
+    /// The category that CMacro.DrawGroup1SubType117 (DrawGroup1SubType118/128) compares the macro category string
     /// <c>categ</c> against. The class did not come with the commit; the value is chosen (its own name).
-    /// initialise_categorie (CMacro.3) gives other labels in this version, so these comparisons do not
+    /// initialise_categorie (CMacro.GeneratePlateContour) gives other labels in this version, so these comparisons do not
     /// match here.
     /// </summary>
     internal static class CVarGlob

@@ -1,8 +1,8 @@
 namespace ValvoNia.Cad.Cam.VMacroC
 {
     /// <summary>
-    /// Cut types of a CAM that GenereContour (CMacro.2) reads from the TK.MSG.CutType header to skip the
-    /// lead-cut test for fillers. Named only by CMacro.2, a piece of another version; nothing in this
+    /// Cut types of a CAM that GenereContour (CMacro.GenereContour) reads from the TK.MSG.CutType header to skip the
+    /// lead-cut test for fillers. Named only by CMacro.GenereContour, a piece of another version; nothing in this
     /// version sets them. Values chosen: 0 stays free, as a CAM without that header reads 0 and is no filler.
     /// </summary>
     internal enum CamType

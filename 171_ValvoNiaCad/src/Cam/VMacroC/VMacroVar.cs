@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             FRAISAGE = 3,       // Technologie de fraisage
             ALL = 4,
             FICTIF = 9,         // Aucune technologie de coupe: le code 9 de VMacro.Oxycoupage
-            // Named by the CAnalyse.6 piece of another version; VMacro.Oxycoupage and GetTechnology never give them here (PERFORATION is set only for the stozza ini).
+            // Named by the CAnalyse.LectureIni piece of another version; VMacro.Oxycoupage and GetTechnology never give them here (PERFORATION is set only for the stozza ini).
             LASER = 10,
             AUTRE = 11,
             PERFORATION = 12

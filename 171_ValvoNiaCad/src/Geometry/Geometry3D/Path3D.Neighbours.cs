@@ -1,5 +1,5 @@
-// Written to fill the neighbour searches that Path3D.Sort (Path3D.2.cs) calls; no piece held them.
-// They follow FindNextCurve and FindPreviousCurve of Path2D (Path2D.8.cs).
+// Written to fill the neighbour searches that Path3D.Sort (Path3D.Sort.cs) calls; no piece held them.
+// They follow FindNextCurve and FindPreviousCurve of Path2D (Path2D.UpdateOrigin.cs).
 namespace ValvoNia.Cad.Geometry.Geometry3D
 {
     public partial class Path3D
