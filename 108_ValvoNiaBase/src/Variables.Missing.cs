@@ -2,7 +2,7 @@ using System;
 
 namespace ValvoNia.Base
 {
-    // Settings of another version that NormeLin.Plm's production (ProductionEntity.4) reads; nothing in the tree shows them.
+    // Settings of another version that NormeLin.Plm's production (ProductionEntity.DecreaseQuantityOnWs) reads; nothing in the tree shows them.
     public static partial class Variables
     {
         // The font family of the screens (141's PeriodToolBar); no part gives its value: chosen as the family the designers of the tree's screens give ("Segoe UI").

@@ -39,7 +39,7 @@ namespace NormeLin
             return connection.GetSPTableEtDataAdapter(command, ref dt, bSchema, bAffecteColonne);
         }
 
-        // The form Part_Factory.13 writes: the command is built from the text and handed back with the filled table.
+        // The form Part_Factory.drPartForSelectPhase writes: the command is built from the text and handed back with the filled table.
         public static DbDataAdapter GetSPTableEtDataAdapter(this ConnectionFlavorBase connection, out DbCommand command, out System.Data.DataTable dt, string commandText)
         {
             command = connection.GetCommand(commandText);

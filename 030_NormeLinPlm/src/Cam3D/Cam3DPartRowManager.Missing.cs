@@ -4,8 +4,8 @@ namespace NormeLin.Plm.Cam3D
 {
     /// <summary>
     /// Steps that other-version pieces of Cam3DPartRowManager call and no piece holds: building the 3D part from the CAM data step by
-    /// step (Cam3DPartRowManager.2), loading the graphics, the sector update (Update) and two helpers under obfuscated names
-    /// (Cam3DPartRowManager.3). Their bodies did not come with the commit and nothing in the tree shows them: each one throws
+    /// step (Cam3DPartRowManager.UpdateCam3D), loading the graphics, the sector update (Update) and two helpers under obfuscated names
+    /// (Cam3DPartRowManager.UpdateFromCam3D). Their bodies did not come with the commit and nothing in the tree shows them: each one throws
     /// NotSupportedException when reached.
     /// </summary>
     public sealed partial class Cam3DPartRowManager

@@ -2,7 +2,7 @@ using System;
 
 namespace NormeLin.Plm.CamCutting
 {
-    // A member of another version that Part_Row.6 matches cutting rows with part breaks by; nothing in the tree shows
+    // A member of another version that Part_Row.UpdateCutting matches cutting rows with part breaks by; nothing in the tree shows
     // its body.
     public partial class CamCutting_Row
     {

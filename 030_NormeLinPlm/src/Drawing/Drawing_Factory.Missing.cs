@@ -20,7 +20,7 @@ namespace NormeLin.Plm.Drawing
 
     /// <summary>
     /// The assembly type of another version's service tables (pdmorgatypepartassembly) that
-    /// Drawing_Factory.6 joins on. Its value did not come with the commit: it throws NotSupportedException.
+    /// Drawing_Factory.GetAdditionalsInformationsForDrawings joins on. Its value did not come with the commit: it throws NotSupportedException.
     /// </summary>
     internal static class TypeServiceSpecific
     {
@@ -31,7 +31,7 @@ namespace NormeLin.Plm.Drawing
     }
 
     /// <summary>
-    /// The drawing state of another version (pdmdrw.STATUS) that Drawing_Factory.6 sets once the PLM
+    /// The drawing state of another version (pdmdrw.STATUS) that Drawing_Factory.GetAdditionalsInformationsForDrawings sets once the PLM
     /// service is done. Its value did not come with the commit: it throws NotSupportedException.
     /// </summary>
     internal static class DrawingState

@@ -38,7 +38,7 @@ namespace NormeLin.Plm.Fabdet
 namespace NormeLin.Plm.Fabdet
 {
     /// <summary>
-    /// Table and column names the Fabdet_Factory.3 queries (another version) read the detail table by: the table is the one
+    /// Table and column names the Fabdet_Factory.GetFabDetInfoForDalsanixMefExport queries (another version) read the detail table by: the table is the one
     /// Fabdet_Table names (its hidden name), and the MEF link column is fabsok_fabmef (the join in the same queries).
     /// </summary>
     internal static class Fabdet

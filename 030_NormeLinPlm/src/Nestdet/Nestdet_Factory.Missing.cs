@@ -3,7 +3,7 @@ using ValvoNia.Base;
 
 namespace NormeLin.Plm.Nestdet
 {
-    // SQL builders that Nestdet_Factory.3 (another version) calls and whose bodies did not come with the commit.
+    // SQL builders that Nestdet_Factory.GetByNedIdListWithPartWeight (another version) calls and whose bodies did not come with the commit.
     public static partial class Nestdet_Factory
     {
         private static string GetByNesIdSql(int nesId, bool withEmptyQuantity, bool initTrimCutInfo) => throw new NotSupportedException("Nestdet_Factory.GetByNesIdSql: its body did not come with the commit");
@@ -16,7 +16,7 @@ namespace NormeLin.Plm.Nestdet
         private static void InitTable(SP_DataTable table) => PrepareEditableColumns(table);
     }
 
-    // SQL pieces of the part-weight query (Nestdet_Factory.3); their texts did not come with the commit.
+    // SQL pieces of the part-weight query (Nestdet_Factory.GetByNedIdListWithPartWeight); their texts did not come with the commit.
     internal static class Nestdet_Sql
     {
         public static string SelectSolrozoPartWeight() => throw new NotSupportedException("Nestdet_Sql.SelectSolrozoPartWeight: its body did not come with the commit");
@@ -26,7 +26,7 @@ namespace NormeLin.Plm.Nestdet
 
 namespace NormeLin.Plm.Nestdet.PreCutPosCalc
 {
-    // The hidden-string piece the mark-file query of Nestdet_Factory.3 reads its SQL through; no part holds it and it
+    // The hidden-string piece the mark-file query of Nestdet_Factory.GetByNedIdListWithPartWeight reads its SQL through; no part holds it and it
     // cannot hand its input on unchanged (its input is a block index), so each member throws.
     internal static class PreCutPosCalc_sql
     {

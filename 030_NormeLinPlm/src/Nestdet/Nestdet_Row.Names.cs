@@ -54,7 +54,7 @@ namespace NormeLin.Plm.Nestdet {
         internal const string NED_TOL_COD_LIST = "NED_TOL_COD_LIST";
         internal const string NED_TRT_ID = "NED_TRT_ID";
 
-        // The anchor the workstation plate gaps are matched on (Nestdet_Row.8).
+        // The anchor the workstation plate gaps are matched on (Nestdet_Row.SetPartEdgeGap).
         public object ANC_ID
         {
             get { return this["ANC_ID"]; }
@@ -62,16 +62,16 @@ namespace NormeLin.Plm.Nestdet {
         }
         // The typed table the later pieces read (this.Table.WsParamTable, NestwsPartTable, ToolmillTable, GetDeltaForMacro).
         public new Nestdet_Table Table { get => base.Table as Nestdet_Table; set => base.Table = value; }
-        // Other-version names of the break calculation (CalculateBreak, Nestdet_Row.10) and of the standard edge gap load that the
-        // *_VIEW gap properties refresh before they read ffn (LoadStandardEdgeGap, Nestdet_Row.8).
+        // Other-version names of the break calculation (CalculateBreak, Nestdet_Row.CalculateBreak) and of the standard edge gap load that the
+        // *_VIEW gap properties refresh before they read ffn (LoadStandardEdgeGap, Nestdet_Row.SetPartEdgeGap).
         private void RefreshBreak() => CalculateBreak();
         private void _UpdateFlangeVisibility() => LoadStandardEdgeGap();
-        // Other-version name of the castellated-beam calculation that sets fgk and marks fgl (ComputeAlveolBeam, Nestdet_Row.10).
+        // Other-version name of the castellated-beam calculation that sets fgk and marks fgl (ComputeAlveolBeam, Nestdet_Row.CalculateBreak).
         private void CalculateAlveolBeam() => ComputeAlveolBeam();
-        // Writes a notch width into the workstation part row of this detail (Nestdet_Row.7); its body did not come with the commit.
+        // Writes a notch width into the workstation part row of this detail (Nestdet_Row.GetLinearNestingBreakNotch); its body did not come with the commit.
         private void UpdateNestwsPart(ValvoNia.Cad.Cam3D.PartMacroPosition position, double width) => throw new System.NotSupportedException("Nestdet_Row.UpdateNestwsPart: its body did not come with the commit");
         // The row of the target workstation that receives a moved quantity, and the move of one item's quantity onto it
-        // (Nestdet_Row.6 MoveToWorkstation); their bodies did not come with the commit.
+        // (Nestdet_Row.MoveToWorkstation MoveToWorkstation); their bodies did not come with the commit.
         private Nestdet_Row GetRowToInsert(object wsId, int qty) => throw new System.NotSupportedException("Nestdet_Row.GetRowToInsert: its body did not come with the commit");
         private void MoveToWorkstation(NormeLin.Plm.NestItem.NestItem_Row nestItemRow, NormeLin.Plm.NestBar.NestBar_Row nestBarRow, Nestdet_Row target, NormeLin.Plm.NestItem.NestItem_Table nestItemTable, ref int qty) => throw new System.NotSupportedException("Nestdet_Row.MoveToWorkstation: its body did not come with the commit");
         // The detail type column the production pieces test (0 is a part).

@@ -1,7 +1,7 @@
 namespace NormeLin.Plm.Nestdet
 {
     /// <summary>
-    /// Table, procedure and column names of the nesting detail table that Nestdet_Factory.2 (another version) reads; nothing
+    /// Table, procedure and column names of the nesting detail table that Nestdet_Factory.GetEmptyTable (another version) reads; nothing
     /// shows their values, so each is named after itself (chosen).
     /// </summary>
     internal static class Nestdet_T

@@ -48,7 +48,7 @@ namespace NormeLin.Plm.Nestdet
     }
 
     /// <summary>
-    /// Names of the end-cut macros that can carry haunches (Nestdet_Row.4); nothing shows their values, so each is named
+    /// Names of the end-cut macros that can carry haunches (Nestdet_Row.BOO_HAUNCH); nothing shows their values, so each is named
     /// after itself (chosen).
     /// </summary>
     internal static class PartMacroName

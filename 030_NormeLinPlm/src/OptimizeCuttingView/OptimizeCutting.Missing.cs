@@ -69,7 +69,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         public object DOP_ID => throw new NotSupportedException("column in no part");
         public string PRIMARY_KEY_STRING => throw new NotSupportedException("column in no part");
 
-        // Another version's column of the bar, written from its caller (053's plate nesting manager, .12, clears the recalculation flag
+        // Another version's column of the bar, written from its caller (053's plate nesting manager, .InitBarAngles, clears the recalculation flag
         // of bars whose Solrozo bar id equals their own): no query of this tree gives it, so reading it throws.
         public object DES_BARIDSolrozo => throw new NotSupportedException("DES_BARIDSolrozo: column in no part");
     }

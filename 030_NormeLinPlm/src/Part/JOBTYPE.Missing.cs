@@ -3,7 +3,7 @@ using System;
 namespace NormeLin.Plm.Part
 {
     /// <summary>
-    /// The job subject id of another version that Part_Factory.7 joins the part jobs on (job_subject_id); nothing in
+    /// The job subject id of another version that Part_Factory.GetPartForPartView joins the part jobs on (job_subject_id); nothing in
     /// the tree shows its value.
     /// </summary>
     internal static class JOBTYPE

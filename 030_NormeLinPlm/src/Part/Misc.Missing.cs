@@ -3,7 +3,7 @@ using System;
 namespace NormeLin.Plm.Part
 {
     /// <summary>
-    /// The methodology id of another version that Part_Factory.30 stamps its production-line rows with (fk_mta_id);
+    /// The methodology id of another version that Part_Factory.GetAdditionalsInformationsForParts stamps its production-line rows with (fk_mta_id);
     /// nothing in the tree shows its value.
     /// </summary>
     internal static class Misc

@@ -57,7 +57,7 @@ namespace NormeLin.Plm.Part
             get { throw new NotSupportedException("N._GD: its body did not come with the commit"); }
         }
 
-        // The part-name CAM header key that Part_Factory.30 writes (ValvoNia.Cam.VA_CODE in another version).
+        // The part-name CAM header key that Part_Factory.GetAdditionalsInformationsForParts writes (ValvoNia.Cam.VA_CODE in another version).
         public static string VA_CODE
         {
             get { throw new NotSupportedException("N.VA_CODE: its body did not come with the commit"); }

@@ -9,13 +9,13 @@ using NormeLin.Plm.PartTool;
 namespace NormeLin.Plm.Part
 {
     /// <summary>
-    /// Routines that other-version pieces of Part_Row call and no piece holds: the net weight and its material update (Part_Row.2), the
-    /// group-profile cache and properties (Part_Row.3), the T-to-I window macro and haunch CAM builds (Part_Row.9, Part_Row.10) and the merging of a broken part's second CAM file (Part_Row.13). Their bodies did not come with the commit and nothing in the
+    /// Routines that other-version pieces of Part_Row call and no piece holds: the net weight and its material update (Part_Row.NotifyPropertyChanged), the
+    /// group-profile cache and properties (Part_Row.UpdatePdsWithoutCalculatedIfs), the T-to-I window macro and haunch CAM builds (Part_Row.BuildCamForTToI_Macro, Part_Row.BuildCamForTToI_Haunch) and the merging of a broken part's second CAM file (Part_Row.SetUsinage). Their bodies did not come with the commit and nothing in the
     /// tree shows them: each one throws NotSupportedException when reached.
     /// </summary>
     public partial class Part_Row
     {
-        /// <summary>The break kinds Part_Row.13 merges the second CAM file by (named by its switch; Unknown adds nothing).</summary>
+        /// <summary>The break kinds Part_Row.SetUsinage merges the second CAM file by (named by its switch; Unknown adds nothing).</summary>
         private enum BreakType
         {
             Unknown = 0,

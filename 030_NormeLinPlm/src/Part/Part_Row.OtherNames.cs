@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Part
         private MillingMacroNestingInfo exo { get => _MillNestigInfo; set => _MillNestigInfo = value; }
         private AutoMarkPartStat exf { get => autoMarkPartSTat; set => autoMarkPartSTat = value; }
 
-        // Backing fields of BradavanUsi, BradavanUsiNotMachine, GrpProfilForced and PreviousStandardProductName (Part_Row.2).
+        // Backing fields of BradavanUsi, BradavanUsiNotMachine, GrpProfilForced and PreviousStandardProductName (Part_Row.NotifyPropertyChanged).
         private List<int> exh;
         private List<int> exi;
         private bool exj;

@@ -43,7 +43,7 @@ namespace NormeLin.Plm.PartView
             throw new NotSupportedException("PartView_Table.IsSameProduct: its body did not come with the commit");
         }
 
-        // The handler that PartView_Table.7 hooks on the first assembly row.
+        // The handler that PartView_Table.CreerScriptTriage hooks on the first assembly row.
         private void _AssemblyRow_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             throw new NotSupportedException("PartView_Table._AssemblyRow_PropertyChanged: its body did not come with the commit");

@@ -7,7 +7,7 @@ using Usinage = ValvoNia.Base.Enums.Usinage;
 
 namespace NormeLin.Plm.PartView
 {
-    // The sub-assembly builds of another version's pieces (PartView_Table.4, .5, .10) call this table's routines by
+    // The sub-assembly builds of another version's pieces (PartView_Table.DeleteSubAssemblyComponents, .BuildSplittedProfileSubAssembly, .GetFoldedWallProfile) call this table's routines by
     // other names; each forwarder goes to the routine of this version whose parameters and work match.
     public partial class PartView_Table
     {

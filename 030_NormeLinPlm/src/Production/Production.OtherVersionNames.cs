@@ -4,7 +4,7 @@ namespace NormeLin.Plm.Production
     // holds them under these names. Each is pointed at what its use pins (the comment says where from); one that
     // nothing pins is named after itself and marked chosen.
 
-    /// <summary>The relation and column names of the processing rows (ProcessProductionManager.7).</summary>
+    /// <summary>The relation and column names of the processing rows (ProcessProductionManager.GetProcessingByNode).</summary>
     internal static class Processings
     {
         // The relations ProcessProductionData.DeleteProcessing reads the tooling, link and source rows of a processing by.
@@ -34,7 +34,7 @@ namespace NormeLin.Plm.Production
     internal static class Way_Valid_Table { public const string IDX_N_WAY = "GWW_WAY"; }
     internal static class ConstValue { public const string cPCSMode = "PCS_MODE"; } // chosen
 
-    /// <summary>Columns of the nesting elements and sub-assemblies (ProductionEntity_Part.4); chosen.</summary>
+    /// <summary>Columns of the nesting elements and sub-assemblies (ProductionEntity_Part.BuildWayErrorFull); chosen.</summary>
     internal static class NestElemTable
     {
         public const string IDX_ATTACHED_CHILD_QTY = "ATTACHED_CHILD_QTY";
@@ -130,7 +130,7 @@ namespace NormeLin.Plm.Production
 
 namespace NormeLin.Plm.Production
 {
-    // Columns of the entity-relation and processing-link rows that ProcessProductionManager.5 (another version) reads:
+    // Columns of the entity-relation and processing-link rows that ProcessProductionManager.GetAllProcessingForPe (another version) reads:
     // the link rows' entity id is the PDE_ID column (the rows are looked up in the entity table by it); the source
     // id of a relation row is named after itself (chosen).
     internal static class ProductionEntityRelationTable { public const string WS_SRC_iID = "WS_SRC_ID"; }

@@ -1,7 +1,7 @@
 namespace NormeLin.Plm.Ws
 {
     /// <summary>
-    /// Separators Ws_Factory.7 puts between the parts of its SQL text.
+    /// Separators Ws_Factory.GetByEmpIdAndCpyId puts between the parts of its SQL text.
     /// </summary>
     internal static class ConstValues
     {

@@ -1,7 +1,7 @@
 namespace NormeLin.Plm.Ws
 {
     /// <summary>
-    /// One column of the data access layer that Ws_Factory.7 reads: its plain name and the name it
+    /// One column of the data access layer that Ws_Factory.GetByEmpIdAndCpyId reads: its plain name and the name it
     /// takes in SQL text.
     /// </summary>
     internal sealed class DalColumn

@@ -3,7 +3,7 @@ using System;
 namespace NormeLin.Plm.Ws
 {
     /// <summary>
-    /// Table and column names of another version's data access layer that Ws_Factory.7 builds its
+    /// Table and column names of another version's data access layer that Ws_Factory.GetByEmpIdAndCpyId builds its
     /// SQL from. The names did not come with the commit and nothing in the tree spells them: each
     /// one throws NotSupportedException when reached.
     /// </summary>

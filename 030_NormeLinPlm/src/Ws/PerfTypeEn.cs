@@ -1,7 +1,7 @@
 namespace NormeLin.Plm.Ws
 {
     /// <summary>
-    /// Workshop performance types of another version's data access layer that Ws_Factory.7 writes into
+    /// Workshop performance types of another version's data access layer that Ws_Factory.GetByEmpIdAndCpyId writes into
     /// its SQL; no part gives their values (chosen).
     /// </summary>
     internal enum PerfTypeEn

@@ -3,7 +3,7 @@ using System;
 namespace NormeLin.Plm.Ws
 {
     /// <summary>
-    /// The query-head builder of another version's data access layer that Ws_Factory.7 calls. Its text
+    /// The query-head builder of another version's data access layer that Ws_Factory.GetByEmpIdAndCpyId calls. Its text
     /// did not come with the commit: it throws NotSupportedException when reached.
     /// </summary>
     internal static class SqlMng

@@ -3,7 +3,7 @@ using System;
 namespace NormeLin.Plm.Ws
 {
     /// <summary>
-    /// SQL scripts that ws_factory.3 reads (the workstation's schedule and resource ids). The text did
+    /// SQL scripts that ws_factory.Ws_Factory reads (the workstation's schedule and resource ids). The text did
     /// not come with the commit and nothing in the tree spells it: each one throws
     /// NotSupportedException when reached.
     /// </summary>

@@ -7,7 +7,7 @@ namespace ValvoNia.Services.Cad.Modeler
         /// </summary>
         RawVolume,
         NetVolume,
-        // Other-version names that NormeLin.Plm (030: Part_Row.12.cs, Part_Row.3.cs, Part_Row.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.ConvertDoubleCutsToSawMacro.cs, Part_Row.UpdatePdsWithoutCalculatedIfs.cs, Part_Row.cs) reads; no part gives their values: chosen.
         ComputeWeightAndBbox = 2,
         GrossWeightBasedOnBoundary = 3,
         Weight = 4

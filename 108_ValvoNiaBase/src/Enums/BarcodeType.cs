@@ -117,7 +117,7 @@ public enum BarcodeType
     [Description("JOB")]
     [TradKeyWord("Lancement")]
     Job = 34,
-    // Other-version names that NormeLin.Plm (030: Part_Factory.25.cs) reads; no part gives their values: chosen.
+    // Other-version names that NormeLin.Plm (030: Part_Factory.GetBarcodeInfo.cs) reads; no part gives their values: chosen.
     ASSEMBLY = 35,
     COMMANDLINE = 36,
     PART = 37,

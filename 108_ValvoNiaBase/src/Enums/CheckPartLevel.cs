@@ -16,6 +16,6 @@ public enum CheckPartLevel
     Undefined,
     /// <summary>Every part of the company (NormeLin.Base Project_Factory, another version); own value.</summary>
     Company,
-    // Other-version names that NormeLin.Plm (030: Part_Factory.27.cs) reads; no part gives their values: chosen.
+    // Other-version names that NormeLin.Plm (030: Part_Factory.HasPartForThisGroup.cs) reads; no part gives their values: chosen.
     Item = 8
 }

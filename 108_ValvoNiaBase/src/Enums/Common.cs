@@ -227,7 +227,7 @@ namespace ValvoNia.Base.Enums
         ToBuild = 110,
         Calculing = 120,
         Nested = 130,
-        // Other-version names that NormeLin.Plm (030: Part_Factory.18.cs, Part_Factory.19.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Factory.GetShippingSubContractingVentilation.cs, Part_Factory.GetLoadingItemsFromTreeQuery.cs) reads; no part gives their values: chosen.
         AllStatus = 131,
         Assembled = 132,
         AtWorks = 133,
@@ -1285,7 +1285,7 @@ namespace ValvoNia.Base.Enums
         // Levels of another version that NormeLin.Plm's job detail and sub-assembly tables name (the selection, the assembly key); own values (chosen).
         Selection = 131,
         KeyAss = 132,
-        // Other-version names that NormeLin.Plm (030: Assembly_Factory.11.cs, Assembly_Table.cs, Part.Factory.Part.cs, Part.Factory.cs, Part_Factory.12.cs, Part_Factory.20.cs, Part_Factory.24.cs, Part_Row.12.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Assembly_Factory.GetAssemblyPreparationDegree.cs, Assembly_Table.cs, Part.Factory.Part.cs, Part.Factory.cs, Part_Factory.GetPlatesByProject.cs, Part_Factory.GetAddingFabJobQuery.cs, Part_Factory.GetVentilationWithGuids.cs, Part_Row.ConvertDoubleCutsToSawMacro.cs) reads; no part gives their values: chosen.
         ASSEMBLY = 133,
         ASSEMBLY1 = 134,
         ASSEMBLY2 = 135,
@@ -3010,7 +3010,7 @@ namespace ValvoNia.Base.Enums
         SerialNumerotation,
         SerialNumerotationStraight,
         IgnoreInModel,
-        // Other-version names that NormeLin.Plm (030: Part_Row.11.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.UpdateFlatStdProfile.cs) reads; no part gives their values: chosen.
         Automatic = 16,
         ContourAndCuts = 17,
         ContourOnly = 18,
@@ -3089,7 +3089,7 @@ namespace ValvoNia.Base.Enums
 
         // Other-version member that NormeLin.Plm's Fabjob_Row names and stores as DBNull; own value (chosen).
         None = 8,
-        // Other-version names that NormeLin.Plm (030: Assembly_Factory.11.cs, Assembly_Row.cs, Part_Factory.20.cs, Part_Factory.26.cs, Part_Factory.27.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Assembly_Factory.GetAssemblyPreparationDegree.cs, Assembly_Row.cs, Part_Factory.GetAddingFabJobQuery.cs, Part_Factory.GetPartComment.cs, Part_Factory.HasPartForThisGroup.cs) reads; no part gives their values: chosen.
         Conform = 9,
         Erroneous = 10,
         Modified = 11,
@@ -3316,7 +3316,7 @@ namespace ValvoNia.Base.Enums
         Weight,
         WeightUnitaryQuantity,
         None,
-        // Other-version names that NormeLin.Plm (030: Assembly_Factory.9.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Assembly_Factory.MasterPart.cs) reads; no part gives their values: chosen.
         Longueur = 5,
         Unique = 6,
         // Modes that NormeLin.Plm's PartView (another version) tests; own values (chosen).

@@ -694,7 +694,7 @@ namespace ValvoNia.Base.Enums
         ZED,
         [XmlEnum(Name = "SH")]
         SH,
-        // Other-version names that NormeLin.Plm (030: Part_Row.12.cs, Part_Row.2.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.ConvertDoubleCutsToSawMacro.cs, Part_Row.NotifyPropertyChanged.cs) reads; no part gives their values: chosen.
         ANGA = 540,
         LIV = 541,
         T0 = 542,

@@ -15,7 +15,7 @@ namespace ValvoNia.Base.Enums
         Catalog = 2,
         [TradKeyWord("Sous-traitance")]
         SubContracting = 3,
-        // Other-version names that NormeLin.Plm (030: Assembly_Row.cs, Part_Row.8.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Assembly_Row.cs, Part_Row.DeleteScribings.cs) reads; no part gives their values: chosen.
         ModelePiece = 4,
         V = 5,
         // Other-version members that NormeLin.Plm (Nestdet_Row, PlateNestingHelper) names; own values (chosen).

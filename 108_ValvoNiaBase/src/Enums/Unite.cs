@@ -27,7 +27,7 @@ namespace ValvoNia.Base.Enums
         Standard = Metrique,
         /// <summary>Metric with inch display (Jalvavel.Solrozo.Base SolrozoPathHelper, another version); a value of its own (chosen).</summary>
         MetricButInches = 100,
-        // Other-version names that NormeLin.Plm (030: AssemblyView_DefaultValues.cs, Part_Row.8.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: AssemblyView_DefaultValues.cs, Part_Row.DeleteScribings.cs) reads; no part gives their values: chosen.
         MILLIMETRE = 101,
         mm = 102,
         // Other-version members that NormeLin.Plm (Nestdet_Row, Nestdet_Table, PartError) names; own values (chosen).

@@ -199,14 +199,14 @@ namespace ValvoNia.Base.Enums
         LineDrawing = 191,
         ArcDrawing = 192,
         HoleDrawing = 193,
-        /// <summary>Group module and process families of another version whose weights NormeLin.Plm's Drawing_Factory.6 sums; no part gives their values (chosen).</summary>
+        /// <summary>Group module and process families of another version whose weights NormeLin.Plm's Drawing_Factory.GetAdditionalsInformationsForDrawings sums; no part gives their values (chosen).</summary>
         ComponentAssembly = 194,
         Mold = 195,
         Manufactured = 196,
         Tubing = 197,
         Profile = 198,
         Sheetmetal = 199,
-        // Other-version names that NormeLin.Plm (030: Assembly_Factory.8.cs, Part_Factory.30.cs, Part_Row.7.cs, Part_Row.UpdateDrilling.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Assembly_Factory.GetDeleteCommand.cs, Part_Factory.GetAdditionalsInformationsForParts.cs, Part_Row.UpdateMacro.cs, Part_Row.UpdateDrilling.cs) reads; no part gives their values: chosen.
         Bend = 200,
         Control = 201,
         Cut = 202,

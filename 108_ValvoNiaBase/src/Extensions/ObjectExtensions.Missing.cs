@@ -2,7 +2,7 @@ using System;
 
 namespace ValvoNia.Base.Extensions
 {
-    // A member of another version that NormeLin.Plm's Part_Row.9 reads a column value with; nothing in the tree shows
+    // A member of another version that NormeLin.Plm's Part_Row.BuildCamForTToI_Macro reads a column value with; nothing in the tree shows
     // its body.
     public static partial class ObjectExtensions
     {

@@ -8,7 +8,7 @@ namespace NormeLin.Base.Matprofupd
         Profile = 0,
         Material = 1, 
         Product = 2,
-        // Other-version names that NormeLin.Plm (030: Part_Factory.22.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Factory.GetHoleRefForParts.cs) reads; no part gives their values: chosen.
         Assy = 3,
         Item = 4,
         Span = 5,

@@ -15,7 +15,7 @@ namespace NormeLin.Base.Product
 
         [TradKeyWord("Largeur")]
         Width = 2, //plate not in-house
-        // Other-version names that NormeLin.Plm (030: Part_Row.2.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.NotifyPropertyChanged.cs) reads; no part gives their values: chosen.
         LinearMeter = 3,
         SquareMeter = 4,
         Undefinfed = 5

@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam
             throw new NotSupportedException("CCam.ShiftWithAxisLimit: its body did not come with the commit");
         }
 
-        /// <summary>The analysis of another version for TIX machines that NormeLin.Plm's Part_Row.9 asks for (isTIX).</summary>
+        /// <summary>The analysis of another version for TIX machines that NormeLin.Plm's Part_Row.BuildCamForTToI_Macro asks for (isTIX).</summary>
         public void AnalyzeCuts(bool force, bool setAsAnalyzed, bool postprocessor, bool updateSubbar, Double sl, Double lung20_b, Double lung20_c, Double lung20_d, Double lung20_e, bool addStitchesOnFlanges, bool isTIX, bool limitNotchForAngle = true)
         {
             throw new NotSupportedException("CCam.AnalyzeCuts(isTIX): its body did not come with the commit");

@@ -24,7 +24,7 @@ namespace ValvoNia.Cad.Cam {
 
         /// <summary>Closed-polygon plate cam (NormeLin.Base Profile_Factory, another version); no part gives its value.</summary>
         bpoly = 0x100,
-        // Other-version names that NormeLin.Plm (030: Cam3DNestBarRowManager.cs, Cam3DPartRowManager.10.cs, Cam3DPartRowManager.2.cs, Cam3DPartRowManager.3.cs, Part_Row.12.cs, Part_Row.3.cs, Part_Row.4.cs, Part_Row.8.cs, Part_Row.UpdateDrilling.cs, Part_Row.myTyped.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Cam3DNestBarRowManager.cs, Cam3DPartRowManager.ConvertCamToCam3D.cs, Cam3DPartRowManager.UpdateCam3D.cs, Cam3DPartRowManager.UpdateFromCam3D.cs, Part_Row.ConvertDoubleCutsToSawMacro.cs, Part_Row.UpdatePdsWithoutCalculatedIfs.cs, Part_Row.SetMarkProcess.cs, Part_Row.DeleteScribings.cs, Part_Row.UpdateDrilling.cs, Part_Row.myTyped.cs) reads; no part gives their values: chosen.
         Bar = 257,
         EMPTY = 258,
         Line = 259,

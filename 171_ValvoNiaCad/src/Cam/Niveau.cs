@@ -25,7 +25,7 @@ namespace ValvoNia.Cad.Cam {
         SUP = 14,
         XZ_INF = 15,
         XZ_SUP = 16,
-        // Other-version names that NormeLin.Plm (030: Part_Row.12.cs, Part_Row.13.cs, Part_Row.9.cs, Part_Row.CamDailyCut.cs, Part_Row.UpdateDrilling.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.ConvertDoubleCutsToSawMacro.cs, Part_Row.SetUsinage.cs, Part_Row.BuildCamForTToI_Macro.cs, Part_Row.CamDailyCut.cs, Part_Row.UpdateDrilling.cs) reads; no part gives their values: chosen.
         Ame = 17,
         BackWeb = 18,
         BottomFlange = 19,

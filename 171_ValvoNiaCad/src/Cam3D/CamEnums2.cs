@@ -157,7 +157,7 @@ namespace ValvoNia.Cad.Cam3D
         Cutting = 24,
         // Other-version member that ValvoNia.Services.Cad (055, PartMacroService) names; a value of its own.
         PartMacro = 25,
-        // Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs, Cam3DNestdetRowManager.cs, Cam3DNestingRemainRowManager.cs, Cam3DNeststkRowManager.cs, Cam3DPartRowManager.2.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs, Cam3DNestdetRowManager.cs, Cam3DNestingRemainRowManager.cs, Cam3DNeststkRowManager.cs, Cam3DPartRowManager.UpdateCam3D.cs) reads; no part gives their values: chosen.
         Bench = 26,
         Cam = 27,
         NestBar = 28,

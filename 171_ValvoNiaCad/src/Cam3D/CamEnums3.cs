@@ -257,7 +257,7 @@ namespace ValvoNia.Cad.Cam3D
         /// </summary>
         [TradKeyWordAttribute("Transformation")]
         Transform = 7,
-        // Other-version names that NormeLin.Plm (030: Part_Row.7.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.UpdateMacro.cs) reads; no part gives their values: chosen.
         Bending = 8,
         Deburring = 9,
         Laser2D = 10,
@@ -327,7 +327,7 @@ namespace ValvoNia.Cad.Cam3D
         /// </summary>
         [TradKeyWordAttribute("Suppression")]
         Suppression,
-        // Other-version names that NormeLin.Plm (030: Part_Row.5.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.ToPartChamferType.cs) reads; no part gives their values: chosen.
         BackChamfer = 11,
         Countersink = 12,
         DoubleChamfer = 13,
@@ -367,7 +367,7 @@ namespace ValvoNia.Cad.Cam3D
         /// </summary>
         [TradKeyWordAttribute("Supprimer analyse")]
         RemoveAnalysis,
-        // Other-version names that NormeLin.Plm (030: Part_Row.11.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.UpdateFlatStdProfile.cs) reads; no part gives their values: chosen.
         Contours = 4,
         LeadcutsToMacros = 5,
         MacrosToLeadcuts = 6,

@@ -55,7 +55,7 @@ namespace ValvoNia.Cad.Cam3D
         Both = 3,
         // Other-version name that ValvoNia.Cn (193, SetupHelper) reads, with a value of its own.
         Free_Angle = 4,
-        // Other-version names that NormeLin.Plm (030: Part_Row.6.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.UpdateCutting.cs) reads; no part gives their values: chosen.
         FlangeAngle = 5,
         Line = 6,
         WebAndFlangeAngle = 7,
@@ -141,7 +141,7 @@ namespace ValvoNia.Cad.Cam3D
         HollCut = 12,
         TripleCut = 13,
         PunchReduction = 14,
-        // Other-version names that NormeLin.Plm (030: Part_Row.4.cs, Part_Row.5.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.SetMarkProcess.cs, Part_Row.ToPartChamferType.cs) reads; no part gives their values: chosen.
         BackChamfer = 15,
         CHAMFER = 16,
         Countersink = 17,

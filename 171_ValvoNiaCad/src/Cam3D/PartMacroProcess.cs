@@ -29,7 +29,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version processes that NormeLin.Plm (030, MacroHelper) reads, with values of their own.
 		Punch = 11,
 		CutTool = 12,
-		// Other-version names that NormeLin.Plm (030: Part_Row.12.cs, Part_Row.7.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Part_Row.ConvertDoubleCutsToSawMacro.cs, Part_Row.UpdateMacro.cs) reads; no part gives their values: chosen.
 		Bending = 13,
 		Laser2D = 14,
 		Nothing = 15,

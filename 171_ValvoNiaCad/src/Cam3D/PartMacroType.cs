@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Cam3D
 		Default = 14,
 		Drill = 15,
 		LongitudinalCut = 16,
-		// Other-version names that NormeLin.Plm (030: Part_Row.11.cs, Part_Row.12.cs, Part_Row.7.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Part_Row.UpdateFlatStdProfile.cs, Part_Row.ConvertDoubleCutsToSawMacro.cs, Part_Row.UpdateMacro.cs) reads; no part gives their values: chosen.
 		Cut = 17,
 		Macro = 18,
 		Unattended = 19,

@@ -29,7 +29,7 @@ namespace ValvoNia.Cad.Cam3D
 		Arc = 4,
 		// Other-version member that ValvoNia.Services.Cad (055, PartBenchWithMagnetsExtensions) names; a value of its own.
 		Linear = 5,
-		// Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs, Cam3DNestBarRowManager.cs, Cam3DNestingRemainRowManager.cs, Cam3DNeststkRowManager.cs, Cam3DPartRowManager.2.cs, Cam3DPartRowManager.3.cs, Cam3DPartRowManager.4.cs, Cam3DPartRowManager.7.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Cam3DBenchManager.cs, Cam3DNestBarRowManager.cs, Cam3DNestingRemainRowManager.cs, Cam3DNeststkRowManager.cs, Cam3DPartRowManager.UpdateCam3D.cs, Cam3DPartRowManager.UpdateFromCam3D.cs, Cam3DPartRowManager.SetTreatmentName.cs, Cam3DPartRowManager.SetFoldingParameters.cs) reads; no part gives their values: chosen.
 		BARE = 6,
 		Bar = 7,
 		Cam = 8,

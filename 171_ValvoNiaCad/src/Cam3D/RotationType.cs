@@ -15,7 +15,7 @@ namespace ValvoNia.Cad.Cam3D
 		RotationZ90Positive = 7,
 		RotationZ90Negative = 8,
 		RotationZ180Positive = 9,
-		// Other-version names that NormeLin.Plm (030: Part_Row.11.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Part_Row.UpdateFlatStdProfile.cs) reads; no part gives their values: chosen.
 		UVU = 10,
 		V = 11,
 		// Other-version members that NormeLin.Plm's CamBuilder names; own values (chosen).

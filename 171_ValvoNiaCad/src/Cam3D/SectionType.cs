@@ -128,7 +128,7 @@ namespace ValvoNia.Cad.Cam3D
 		TH = 23,
 		UB = 24,
 		UC = 25,
-		// Other-version names that NormeLin.Plm (030: Cam3DNestingRemainRowManager.cs, Cam3DNeststkRowManager.cs, Cam3DPartRowManager.3.cs, Part_Row.11.cs, PrivoVik3DPartHoleExtensions.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Cam3DNestingRemainRowManager.cs, Cam3DNeststkRowManager.cs, Cam3DPartRowManager.UpdateFromCam3D.cs, Part_Row.UpdateFlatStdProfile.cs, PrivoVik3DPartHoleExtensions.cs) reads; no part gives their values: chosen.
 		Angle = 26,
 		BFlat = 27,
 		LFlat = 28,

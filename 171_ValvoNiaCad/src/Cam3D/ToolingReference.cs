@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam3D
 		TopFront = 7,
 		MiddleFront = 8,
 		BottomFront = 9,
-		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.4.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.SetTreatmentName.cs) reads; no part gives their values: chosen.
 		None = 10
 	}
 }

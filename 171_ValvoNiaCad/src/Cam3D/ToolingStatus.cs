@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Cam3D
 		DoNotMachine = 1,
 		// Other-version name that ValvoNia.Cn (193, SetupHelper) reads, with a value of its own.
 		OFF = 2,
-		// Other-version names that NormeLin.Plm (030: AssemblyWeld_Row.cs, Part_Row.7.cs, TrusquinsDiameterManager.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: AssemblyWeld_Row.cs, Part_Row.UpdateMacro.cs, TrusquinsDiameterManager.cs) reads; no part gives their values: chosen.
 		Deleted = 3,
 		Scheduled = 4,
 		toAdd = 5,

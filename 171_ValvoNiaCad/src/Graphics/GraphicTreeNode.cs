@@ -132,7 +132,7 @@ namespace ValvoNia.Cad.Graphics
 		ComponentInstance = 14,
 		Composite = 15,
 		PartProfile = 16,
-		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.2.cs, Cam3DPartRowManager.9.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.UpdateCam3D.cs, Cam3DPartRowManager.UpdatePartTables.cs) reads; no part gives their values: chosen.
 		Binary = 17,
 		GeometryObject = 18,
 		Group = 19
@@ -175,7 +175,7 @@ namespace ValvoNia.Cad.Graphics
 		Cusps = 27,
 		Standard = 28,
 		Debug = 29,
-		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.2.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.UpdateCam3D.cs) reads; no part gives their values: chosen.
 		LongVersion = 30,
 		// Other-version name that 116's EasyCheck export asks its assembly previews in (chosen).
 		BoundingSphere = 31,
@@ -199,7 +199,7 @@ namespace ValvoNia.Cad.Graphics
 		All = 6,
 		Force = 7,
 		UpdateAll = 8,
-		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.2.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.UpdateCam3D.cs) reads; no part gives their values: chosen.
 		FromCam = 9,
 		FromModel = 10
 	}

@@ -56,7 +56,7 @@ namespace ValvoNia.Cad.Graphics
 		PartScribingTooling = 12,
 		PartFoldTooling = 13,
 		PartChamferTooling = 14,
-		// Other-version name that NormeLin.Plm (030: Cam3DPartRowManager.9) reads; no part gives its value: chosen.
+		// Other-version name that NormeLin.Plm (030: Cam3DPartRowManager.UpdatePartTables) reads; no part gives its value: chosen.
 		Part = 15
 	}
 
@@ -131,7 +131,7 @@ namespace ValvoNia.Cad.Graphics
 		Curves = 4,
 		Region = 5,
 		Surface = 6,
-		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.9.cs) reads; no part gives their values: chosen.
+		// Other-version names that NormeLin.Plm (030: Cam3DPartRowManager.UpdatePartTables.cs) reads; no part gives their values: chosen.
 		PolyBrep = 7,
 		Txpolybrep = 8
 	}

@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Neutral,
         OnFlatStd,
         OnSide,
-        // State that NormeLin.Plm's Part_Row.9 (another version, under the name CamStatus) skips marks in; own value (chosen).
+        // State that NormeLin.Plm's Part_Row.BuildCamForTToI_Macro (another version, under the name CamStatus) skips marks in; own value (chosen).
         Poinçonné,
         // Other-version members that NormeLin.Plm's ItemAutorisation names; own values (chosen).
         Ok = 20,

@@ -9,7 +9,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Assembly,
         Automatic,
         ErectionMark,
-        // Other-version names that NormeLin.Plm (030: Part_Row.8.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.DeleteScribings.cs) reads; no part gives their values: chosen.
         All = 5,
         Code = 6,
         Fabrication = 7,

@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
 
         /// <summary>Named only by CCam.Polygonise (GetDefaultHoleReference), a piece of another version, as its default; the character '0' in the same code scheme.</summary>
         zero = 48,
-        // Other-version names that NormeLin.Plm (030: Part_Row.3.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.UpdatePdsWithoutCalculatedIfs.cs) reads; no part gives their values: chosen.
         None = 49,
         // Other-version member that 116's StruCAD import gives its holes' reference; own value (chosen).
         H = 50,

@@ -15,7 +15,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Chamfer,
         ErectionMark,
         PartEdge,
-        // Other-version names that NormeLin.Plm (030: Part_Row.8.cs, Part_Row.myTyped.cs) reads; no part gives their values: chosen.
+        // Other-version names that NormeLin.Plm (030: Part_Row.DeleteScribings.cs, Part_Row.myTyped.cs) reads; no part gives their values: chosen.
         ARROW = 11,
         All = 12,
         AssyName = 13,

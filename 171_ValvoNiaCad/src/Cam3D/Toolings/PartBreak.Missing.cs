@@ -2,7 +2,7 @@ using System;
 
 namespace ValvoNia.Cad.Cam3D.Toolings
 {
-    // A member of another version that NormeLin.Plm's Part_Row.6 matches breaks with cutting rows by and gives a new
+    // A member of another version that NormeLin.Plm's Part_Row.UpdateCutting matches breaks with cutting rows by and gives a new
     // break; nothing in the tree shows its body.
     public sealed partial class PartBreak
     {
