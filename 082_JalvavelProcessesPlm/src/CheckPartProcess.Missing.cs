@@ -31,7 +31,7 @@ namespace Jalvavel.Processes.Plm
 
         /// <summary>
         /// Written (in no piece): called after each save with every piece checked so far (OnRun keeps the list, so it is not
-        /// cleared here as .8's ClearParts does): releases the saved pieces' Cam3D managers, which the checks opened.
+        /// cleared here as .AddPartPbProcess's ClearParts does): releases the saved pieces' Cam3D managers, which the checks opened.
         /// </summary>
         private void UpdateProcessPart(List<Part_Row> parts)
         {
@@ -83,8 +83,8 @@ namespace Jalvavel.Processes.Plm
         }
 
         /// <summary>
-        /// Written (in no piece): one selected row's work in .7's OnRun: the parts loaded for it, and, when a single part is checked
-        /// from its grid row, that row, refreshed on the UI thread with the checked part's CAM through .8's CopyCam (which nothing
+        /// Written (in no piece): one selected row's work in .OnRun's OnRun: the parts loaded for it, and, when a single part is checked
+        /// from its grid row, that row, refreshed on the UI thread with the checked part's CAM through .AddPartPbProcess's CopyCam (which nothing
         /// else calls).
         /// </summary>
         private class WorkElement
@@ -99,7 +99,7 @@ namespace Jalvavel.Processes.Plm
         }
 
         /// <summary>
-        /// Written (in no piece): the workstation parameter names that .7 looks WSPARAM rows up by (FindPrimaryKey takes the
+        /// Written (in no piece): the workstation parameter names that .OnRun looks WSPARAM rows up by (FindPrimaryKey takes the
         /// member's name as the parameter code).
         /// </summary>
         private enum WorkParamTypeEnum
@@ -153,8 +153,8 @@ namespace Jalvavel.Processes.Plm
 
         private partial class cc
         {
-            // Written (in no piece): the solids the pieces .9-.11 collect for one part, under the bare names they read and write
-            // (.8's ToolingSolids holds the same lists under readable names).
+            // Written (in no piece): the solids the pieces .9-.ApplicationProcess collect for one part, under the bare names they read and write
+            // (.AddPartPbProcess's ToolingSolids holds the same lists under readable names).
             internal Solid aja; // the part's solid, with its outline and inner shapes cut out (BuildPartSolid)
             private Dictionary<PartPlane, List<Solid>> ajb; // marking solids by face (AddMarkingSolid)
             private Dictionary<PartPlane, List<Solid>> ajc; // hole solids by face (AddHoleSolid)
@@ -162,8 +162,8 @@ namespace Jalvavel.Processes.Plm
             private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> aje; // extra milling and scribing solids by face (AddExtraToolingSolid)
             private Dictionary<PartPlane, Dictionary<ToolingSolidType, List<Solid>>> ajf = new Dictionary<PartPlane, Dictionary<ToolingSolidType, List<Solid>>>(); // the profile's tooling solids by face and type (GetToolingSolids reads it)
 
-            // Written (in no piece): the lists that the four checks of .cs read (as .8's ToolingSolids names them) and the adders
-            // that .11 fills them through (ajh holes, ajj scribings, ajk millings; markings go through .9's AddMarkingSolid).
+            // Written (in no piece): the lists that the four checks of .cs read (as .AddPartPbProcess's ToolingSolids names them) and the adders
+            // that .ApplicationProcess fills them through (ajh holes, ajj scribings, ajk millings; markings go through .AddExtraToolingSolid's AddMarkingSolid).
             private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> drillingSolidList; // hole solids by face, cut or recut (ajh)
             private Dictionary<PartPlane, List<Solid>> scribingSolidList; // scribing solids by face (ajj)
             private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> millingSolidList; // milling solids by face, cut or recut (ajk)
@@ -229,7 +229,7 @@ namespace Jalvavel.Processes.Plm
                 AddTyped(ref this.millingSolidList, plane, toolingSolidType, solid);
             }
 
-            /// <summary>As .9's AddToolingSolid: a real face, a non-null solid, lists made on first use, duplicates kept.</summary>
+            /// <summary>As .AddExtraToolingSolid's AddToolingSolid: a real face, a non-null solid, lists made on first use, duplicates kept.</summary>
             private static void AddTyped(ref Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> byPlane, PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
             {
                 if (plane == PartPlane.None)
@@ -254,7 +254,7 @@ namespace Jalvavel.Processes.Plm
             }
 
             /// <summary>
-            /// Records one of the profile's tooling solids under its face and type (AddToolingSolids hands them on), as .8's
+            /// Records one of the profile's tooling solids under its face and type (AddToolingSolids hands them on), as .AddPartPbProcess's
             /// ToolingSolids.AddSolid does.
             /// </summary>
             private void ajg(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)

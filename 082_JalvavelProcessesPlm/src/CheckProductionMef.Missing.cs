@@ -1,6 +1,6 @@
 namespace Jalvavel.Processes.Plm
 {
-    // Written: members the pieces call that no piece holds (piece .2 is the check of another version, whose base held
+    // Written: members the pieces call that no piece holds (piece .CheckAndRecallProduction is the check of another version, whose base held
     // ProductionModified and UseFilterBarId, and piece .1 calls CheckProductionManager, in no piece).
     public partial class CheckProductionMef
     {

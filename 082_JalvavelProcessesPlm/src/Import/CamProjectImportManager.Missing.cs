@@ -8,8 +8,8 @@ using Jalvavel.Processes.Plm.Import.Objects;
 namespace Jalvavel.Processes.Plm.Import
 {
     /// <summary>
-    /// Routines of CamProjectImportManager that its main piece (RunImport) and pieces .5/.6 call and no piece holds, written from
-    /// their callers and the sibling routines of the pieces (.2 _manageMaterial/_managePainting, .4 PartHeader, .8, and the
+    /// Routines of CamProjectImportManager that its main piece (RunImport) and pieces .5/.SetFacetteMacro call and no piece holds, written from
+    /// their callers and the sibling routines of the pieces (._manageTypology _manageMaterial/_managePainting, .BarHeader PartHeader, .CheckCamMachining, and the
     /// Cam3D manager's part and profile steps).
     /// </summary>
     public partial class CamProjectImportManager

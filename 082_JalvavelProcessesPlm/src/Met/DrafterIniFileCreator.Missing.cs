@@ -91,7 +91,7 @@ namespace Jalvavel.Processes.Plm.Met
             }
         }
 
-        // The drafter files the run writes: the ini file it saves as Name + ".ini" (.16).
+        // The drafter files the run writes: the ini file it saves as Name + ".ini" (.OnRun).
         private static class DrafterFile
         {
             internal const string DefaultExtension = ".ini";

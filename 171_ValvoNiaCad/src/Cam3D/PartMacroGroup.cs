@@ -33,7 +33,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version groups that 082 MacroAndCutChecker tells flange and web macros by; own values (chosen).
 		Flange = 19,
 		Web = 20,
-		// Other-version groups that 082's CamProjectImportManager.5 (CopingMacroData: copings 1 and 2, notch 155) names; own values (chosen).
+		// Other-version groups that 082's CamProjectImportManager.ImportDstvCam (CopingMacroData: copings 1 and 2, notch 155) names; own values (chosen).
 		COPING = 21,
 		NOTCH = 22
 	}

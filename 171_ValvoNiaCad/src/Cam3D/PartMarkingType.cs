@@ -29,7 +29,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members that 116's Geka export tells centred and reversed marks by; own values.
 		Center = 16, // chosen
 		Reverse = 17, // chosen
-		// Other-version members that 082's part check (CheckPartProcess.11) skips as marks that remove no material; own values.
+		// Other-version members that 082's part check (CheckPartProcess.ApplicationProcess) skips as marks that remove no material; own values.
 		Point = 18, // chosen
 		Warning = 19, // chosen
 		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).

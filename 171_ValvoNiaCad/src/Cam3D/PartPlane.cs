@@ -150,7 +150,7 @@ namespace ValvoNia.Cad.Cam3D
 		I = 100,
 		C = 101,
 		D = 102,
-		// Other-version members that 082 CheckPartProcess.5 (the scribing check's back-side rule) names; own values (chosen).
+		// Other-version members that 082 CheckPartProcess.CheckPart (the scribing check's back-side rule) names; own values (chosen).
 		FirstSideHorizontal = 103,
 		SecondSideHorizontal = 104,
 		// Other-version members that 116's Velsato manual setup screen sorts its holes by (right/left stiffener sides); own values.

@@ -43,7 +43,7 @@ namespace ValvoNia.Cad.Cam3D
 		Auto = 32,
 		// Other-version name that 116's PartUtils (MacrosToScribings) sets: chosen.
 		TypeF = 33, // chosen
-		// Other-version member that 082's part check (CheckPartProcess.11) skips; own value.
+		// Other-version member that 082's part check (CheckPartProcess.ApplicationProcess) skips; own value.
 		Warning = 34, // chosen
 		// Other-version members that 082's Met drafter family (DrafterSolrozoCamPartCreator, DrafterIniFileCreator) names; own values (chosen).
 		Engrave,

@@ -20,7 +20,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         H = 50,
         // Other-version member that 116's PCS import gives its holes' reference; own value.
         cg = 78, // chosen
-        // Other-version references that 082's CamProjectImportManager.6 (SetPercageRef) gives the drilling faces; own values in the same
+        // Other-version references that 082's CamProjectImportManager.SetFacetteMacro (SetPercageRef) gives the drilling faces; own values in the same
         // character scheme (chosen): 'D', 'G', 'S'.
         PERCAGE_DROIT = 68,
         PERCAGE_GAUCHE = 71,

@@ -406,7 +406,7 @@ namespace ValvoNia.Cad.Geometry.Array
         }
 
         /// <summary>A copy with every value rounded to the given number of decimals; this matrix is left as it is (082's
-        /// CamProjectImportManager.3 compares the key items' matrices rounded this way).</summary>
+        /// CamProjectImportManager.SetProjectKeyDwg compares the key items' matrices rounded this way).</summary>
         public Matrix GetRoundedMatrix(int decimals)
         {
             Matrix m = new Matrix(this);
