@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-// The xsd-generated types of the MO_RAPPORT schema that Export.cs and Export.2.cs name and that did not come with the
+// The xsd-generated types of the MO_RAPPORT schema that Export.cs and Export.LIGNES.cs name and that did not come with the
 // commit; each holds only the members the export sets.
 namespace Jalvavel.Interfaces.Ixmeto.Feedback {
 
