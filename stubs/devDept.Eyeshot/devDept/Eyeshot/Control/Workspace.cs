@@ -1,6 +1,6 @@
 // Stand-in for the devDept Eyeshot library (devDept.Eyeshot.Control), which no registry serves.
 // This is the stand-in's piece of the partial class Workspace; the piece that came with the commit is
-// 124_devDept/src/Eyeshot/Control/Workspace.cs.
+// devDept/src/Eyeshot/Control/Workspace.cs.
 using System;
 using System.Collections.Generic;
 using System.Threading;
