@@ -1,7 +1,7 @@
 using System.IO;
 
 /// <summary>
-/// The piece that ResourceStrings (linked from 155_Services) calls on its packed resource. It decodes
+/// The piece that ResourceStrings (linked from Jalvavel.Analysis.Services) calls on its packed resource. It decodes
 /// nothing: it hands its input on unchanged.
 /// </summary>
 internal static class ao
