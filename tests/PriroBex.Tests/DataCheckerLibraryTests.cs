@@ -17,7 +17,7 @@ namespace PriroBex.Tests
         public void The_clients_folder_holds_the_data_check_library_the_screen_loads()
         {
             var tests = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-            string client = Path.Combine(tests.Parent.Parent.Parent.Parent.Parent.FullName, "184_PriroBex", "bin", tests.Parent.Name, tests.Name);
+            string client = Path.Combine(tests.Parent.Parent.Parent.Parent.Parent.FullName, "PriroBex", "bin", tests.Parent.Name, tests.Name);
             string library = Path.Combine(client, "Jalvavel.Processes.DataChecker.dll");
 
             Assert.True(File.Exists(library));

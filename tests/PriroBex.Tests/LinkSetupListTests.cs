@@ -25,7 +25,7 @@ namespace PriroBex.Tests
         {
             var tests = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
             DirectoryInfo root = tests.Parent.Parent.Parent.Parent.Parent;
-            return Path.Combine(root.FullName, "184_PriroBex", "bin", tests.Parent.Name, tests.Name);
+            return Path.Combine(root.FullName, "PriroBex", "bin", tests.Parent.Name, tests.Name);
         }
 
         private static List<DllFile> Listed(LinkType type)

@@ -1,5 +1,5 @@
 -- PriroBex (184): creates the PLM database and its login on this machine's MariaDB, then the tables (plm-schema.sql).
--- Run as root from the repository root:  mysql -uroot < 184_PriroBex/sql/plm-setup.sql
+-- Run as root from the repository root:  mysql -uroot < PriroBex/sql/plm-setup.sql
 -- A company and a user are then added with plm-user.sql (see the README).
 CREATE DATABASE IF NOT EXISTS priro_plm;
 CREATE USER IF NOT EXISTS 'priro'@'127.0.0.1' IDENTIFIED BY 'priro';
@@ -10,4 +10,4 @@ GRANT ALL PRIVILEGES ON priro_plm.* TO 'priro'@'localhost';
 GRANT ALL PRIVILEGES ON priro_test.* TO 'priro'@'127.0.0.1';
 GRANT ALL PRIVILEGES ON priro_test.* TO 'priro'@'localhost';
 USE priro_plm;
-SOURCE 184_PriroBex/sql/plm-schema.sql;
+SOURCE PriroBex/sql/plm-schema.sql;
