@@ -1,4 +1,4 @@
-// This version holds no CustomJwtFormat (Startup names it); this is its sibling version's (105_GarteViaCnAPI/src/CustomJwtFormat.cs) in this namespace.
+// This version holds no CustomJwtFormat (Startup names it); this is its sibling version's (GarteVia.Cn.API/src/CustomJwtFormat.cs) in this namespace.
 using System;
 using System.IdentityModel.Tokens.Jwt;
 using Microsoft.IdentityModel.Tokens;

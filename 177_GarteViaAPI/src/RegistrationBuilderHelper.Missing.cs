@@ -1,4 +1,4 @@
-// This version holds no PerCall (Startup names it); this is its sibling version's (105_GarteViaCnAPI/src/RegistrationBuilderHelper.cs) in this namespace.
+// This version holds no PerCall (Startup names it); this is its sibling version's (GarteVia.Cn.API/src/RegistrationBuilderHelper.cs) in this namespace.
 using System;
 using Autofac;
 using Autofac.Builder;

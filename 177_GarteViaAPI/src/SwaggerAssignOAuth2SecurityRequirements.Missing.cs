@@ -1,4 +1,4 @@
-// This version holds no SwaggerAssignOAuth2SecurityRequirements (Startup names it); this is its sibling version's (105_GarteViaCnAPI/src) in this namespace.
+// This version holds no SwaggerAssignOAuth2SecurityRequirements (Startup names it); this is its sibling version's (GarteVia.Cn.API/src) in this namespace.
 using System.Collections.Generic;
 using Swashbuckle.Swagger;
 using System.Linq;
