@@ -138,7 +138,7 @@ namespace Jalvavel.Solrozo.V37
             throw new NotSupportedException("AgiFileGenerator.UpdateAgiFormatCasting: its body did not come with the commit");
         }
 
-        // Members of UpdateNestResults (piece .8): the part keys of a material's nesting file that are no longer stacked
+        // Members of UpdateNestResults (piece .UpdateNestResults): the part keys of a material's nesting file that are no longer stacked
         // and whether the whole material is; nothing in the tree shows their work (the 3.5 and 3.9 libraries' own pairs
         // throw the same way).
         private List<string> GetUnstackedPartKeys(MaterialData materialData, dynamic connection)
