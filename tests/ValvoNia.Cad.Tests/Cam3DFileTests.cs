@@ -12,7 +12,7 @@ namespace ValvoNia.Cad.Tests
 {
     // The default (encrypted, hashed) Cam3D file save/load computes its hash algorithm name through
     // jm.fwd, a hidden-string lookup whose resource is not in the tree, so it cannot run here. The
-    // CncPart text form that the PNI part (195_JalvavelPni/CNCPart.cs) writes and reads takes no hash
+    // CncPart text form that the PNI part (Jalvavel.Pni/CNCPart.cs) writes and reads takes no hash
     // or encryption and is tested instead.
     public class Cam3DFileTests
     {
