@@ -121,7 +121,7 @@ namespace Jalvavel.Solrozo.V39
             throw new NotSupportedException("AgiFileWriter.PlateFormatLib_AddFormat: its body did not come with the commit");
         }
 
-        // Members of UpdateNestResults (piece .10): the part keys a material's nesting file holds and whether its nesting
+        // Members of UpdateNestResults (piece .UpdateNestResults): the part keys a material's nesting file holds and whether its nesting
         // is full; nothing in the tree shows their work (the 3.5 library's own pair throws the same way).
         private List<string> GetPartKeys(MaterialData materialData, dynamic agiContext)
         {
@@ -141,7 +141,7 @@ namespace Jalvavel.Solrozo.V39
             public static string TABLE_MATERIAL_NAME_SOLROZO => throw new NotSupportedException("AgiFileWriter.AGIMatFile.TABLE_MATERIAL_NAME_SOLROZO: its value did not come with the commit");
         }
 
-        // What UpdateNestingInfo's (piece .6) lambdas capture: the nesting a plate nesting is matched to by name, and the
+        // What UpdateNestingInfo's (piece .Optimize) lambdas capture: the nesting a plate nesting is matched to by name, and the
         // plate nesting whose stock plate a sheet is matched to by id.
         private sealed class NestingContext
         {
