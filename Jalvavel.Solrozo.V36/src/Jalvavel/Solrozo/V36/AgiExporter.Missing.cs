@@ -104,7 +104,7 @@ namespace Jalvavel.Solrozo.V36
             throw new NotSupportedException("AgiExporter.SetFormatMaterial: its body did not come with the commit");
         }
 
-        // Members of UpdateNestResults (piece .11): the nesting ids a material's nesting file holds and whether the
+        // Members of UpdateNestResults (piece .UpdateNestResults): the nesting ids a material's nesting file holds and whether the
         // material's own NedIds stand for them; nothing in the tree shows their work (the 3.5 and 3.9 libraries' own
         // pairs throw the same way).
         private List<string> GetNestIds(MaterialData materialData, dynamic connection)
