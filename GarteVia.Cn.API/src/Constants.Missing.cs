@@ -4,7 +4,7 @@ namespace GarteVia.Cn.API
 {
     /// <summary>
     /// The names the OAuth providers use, which no piece of this version holds. Each takes the value its sibling version
-    /// (177_GarteViaAPI's PlmAuthorizationServerProvider and PlmBearerAuthenticationProvider) writes in the same place; the
+    /// (GarteVia.API's PlmAuthorizationServerProvider and PlmBearerAuthenticationProvider) writes in the same place; the
     /// OAuth parameter and error codes are those of OAuth 2.0 (RFC 6749).
     /// </summary>
     internal static class Constants

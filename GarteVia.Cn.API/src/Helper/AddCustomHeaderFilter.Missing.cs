@@ -1,4 +1,4 @@
-// This version holds no AddCustomHeaderFilter (BackendApiController names it through GarteVia.Cn.API.Helper); this is its sibling version's (177_GarteViaAPI/src/Filters/AddCustomHeaderFilter.cs) in this namespace.
+// This version holds no AddCustomHeaderFilter (BackendApiController names it through GarteVia.Cn.API.Helper); this is its sibling version's (GarteVia.API/src/Filters/AddCustomHeaderFilter.cs) in this namespace.
 using System.Linq;
 using System.Web.Http.Filters;
 

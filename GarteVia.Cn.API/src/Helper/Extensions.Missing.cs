@@ -1,4 +1,4 @@
-// This version holds no Extensions (its callers name it in GarteVia.Cn.API.Helper); this is its sibling version's (177_GarteViaAPI/src/Helper/Extensions.cs) in this namespace.
+// This version holds no Extensions (its callers name it in GarteVia.Cn.API.Helper); this is its sibling version's (GarteVia.API/src/Helper/Extensions.cs) in this namespace.
 using Microsoft.Owin;
 using Microsoft.Owin.Security;
 using Jalvavel.Logic.Objects;

@@ -1,4 +1,4 @@
-// This version holds no FileUploadOperationFilter (its callers name it in GarteVia.Cn.API.Helper); this is its sibling version's (177_GarteViaAPI/src/Helper/FileUploadOperationFilter.cs) in this namespace.
+// This version holds no FileUploadOperationFilter (its callers name it in GarteVia.Cn.API.Helper); this is its sibling version's (GarteVia.API/src/Helper/FileUploadOperationFilter.cs) in this namespace.
 using Swashbuckle.Swagger;
 using System;
 using System.Linq;

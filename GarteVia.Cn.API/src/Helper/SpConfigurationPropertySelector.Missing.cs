@@ -1,4 +1,4 @@
-// This version holds no SpConfigurationPropertySelector (its callers name it in GarteVia.Cn.API.Helper); this is its sibling version's (177_GarteViaAPI/src/Helper/SpConfigurationPropertySelector.cs) in this namespace.
+// This version holds no SpConfigurationPropertySelector (its callers name it in GarteVia.Cn.API.Helper); this is its sibling version's (GarteVia.API/src/Helper/SpConfigurationPropertySelector.cs) in this namespace.
 using Autofac.Core;
 using Jalvavel.Logic.Configuration;
 using System;
