@@ -537,7 +537,7 @@ namespace ValvoNia.Cad.Cam3D
         PartDrilling,
         // Other-version member that 053's nesting preview (CurrentNestingPreview's tool tree) tells a cannon tool's round-and-rectangle hole by; own value (chosen).
         CircleRectangle,
-        // Other-version members that Jalvavel.Fnc's hole conversion (131, FncConverter.4) tells cutouts and cut planes by; own values (chosen).
+        // Other-version members that Jalvavel.Fnc's hole conversion (131, FncConverter.OtherToFnc) tells cutouts and cut planes by; own values (chosen).
         Cutout,
         Cutting,
         PartitionPlane,
@@ -706,7 +706,7 @@ namespace ValvoNia.Cad.Cam3D
         Plot,
         // Other-version member that 116's Velsato TDK tooling rows (JalnoRa) run on a head fixed by the format; own value (chosen).
         Polishing,
-        // Other-version members that Jalvavel.Fnc's hole conversion (131, FncConverter.4) tells plasma and router cutouts by; own values (chosen).
+        // Other-version members that Jalvavel.Fnc's hole conversion (131, FncConverter.OtherToFnc) tells plasma and router cutouts by; own values (chosen).
         Plasma,
         Router,
     }

@@ -44,7 +44,7 @@ namespace ValvoNia.Cad.Cam3D
 		// Other-version members the 4.1.2 R2 drafter (102) sends as marking opcodes; own values (chosen).
 		Milling,
 		Grind,
-		// Other-version member that Jalvavel.Fnc's mark conversion (131, FncConverter.4) scribes; own value (chosen).
+		// Other-version member that Jalvavel.Fnc's mark conversion (131, FncConverter.OtherToFnc) scribes; own value (chosen).
 		Author,
 	}
 }

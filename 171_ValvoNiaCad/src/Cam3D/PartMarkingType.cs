@@ -44,7 +44,7 @@ namespace ValvoNia.Cad.Cam3D
 		Punch,
 		Stamp,
 		Text,
-		// Other-version members that Jalvavel.Fnc's mark conversion (131, FncConverter.4) sizes from the machine parameters; own values (chosen).
+		// Other-version members that Jalvavel.Fnc's mark conversion (131, FncConverter.OtherToFnc) sizes from the machine parameters; own values (chosen).
 		InSideOut,
 		OutSideIn,
 		// Other-version member: the automatic internal mark that 116's Telsazo export adds to a part without one; own value (chosen).

@@ -17,8 +17,8 @@ namespace Jalvavel.Fnc
         /// <summary>
         /// Converts a part into the FNC part entity, with the blocks chosen by convertFncBlocks: the head (project, drawing,
         /// part, material, the profile as the file's profile record names it, the part's length, in millimetres) and its
-        /// origin, which Write needs to write the head; then its macros, each into the list of its block's kind (FncConverter.3
-        /// converts them), its holes and its markings (FncConverter.4 converts them, with the machine parameters' defaults,
+        /// origin, which Write needs to write the head; then its macros, each into the list of its block's kind (FncConverter.ToFnc
+        /// converts them), its holes and its markings (FncConverter.OtherToFnc converts them, with the machine parameters' defaults,
         /// FncParameter.Default). A part without geometry (NoGeometry) gets its head only; the callers set its quantity. No
         /// piece shows the lead cut, scribing and outline conversions: a part holding such a tooling that the flags ask for
         /// stops here.
