@@ -164,9 +164,9 @@ namespace Jalvavel.Interfaces.Plugins.Tests
         private static string SchemaFolder()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "015_JalvavelInterfacesStockBranoLia")))
+            while (!Directory.Exists(Path.Combine(dir, "Jalvavel.Interfaces.Stock.BranoLia")))
                 dir = Path.GetDirectoryName(dir);
-            return Path.Combine(dir, "015_JalvavelInterfacesStockBranoLia", "sql");
+            return Path.Combine(dir, "Jalvavel.Interfaces.Stock.BranoLia", "sql");
         }
 
         private static Profile_Table Profiles()
