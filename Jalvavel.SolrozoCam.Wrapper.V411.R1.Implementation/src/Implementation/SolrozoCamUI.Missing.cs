@@ -8,8 +8,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V411.R1.Implementation
 {
     /// <summary>
     /// Written piece (no piece declares them): the fields the request wait (SolrozoCamUI.Core) and the nesting edit
-    /// (SolrozoCamUI.6) read, the start parameters' group name, the tooling nesting handler and the tube edit's guid update
-    /// (SolrozoCamUI.4). Nothing in the pieces counts runtime up, cancels ErrorTokenSource or fills
+    /// (SolrozoCamUI.UpdateNestingOnNestingFileChange) read, the start parameters' group name, the tooling nesting handler and the tube edit's guid update
+    /// (SolrozoCamUI.OpenDrafterTube). Nothing in the pieces counts runtime up, cancels ErrorTokenSource or fills
     /// dictSolidIndentifierByRemoteId.
     /// </summary>
     public partial class SolrozoCamUI
