@@ -1,4 +1,4 @@
-// The message class the resource editors and the user change (SolrozoCamUI.6) read as SpNs.Strings; written from its callers (no part holds it).
+// The message class the resource editors and the user change (SolrozoCamUI.EditCuttingMachineResource) read as SpNs.Strings; written from its callers (no part holds it).
 using System;
 
 namespace Jalvavel.SolrozoCam.Wrapper.ResourceNamespace.SettingsNamespace

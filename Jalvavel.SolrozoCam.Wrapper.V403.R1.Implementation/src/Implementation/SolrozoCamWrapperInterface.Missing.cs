@@ -1,4 +1,4 @@
-// The message class the drafter requests (SolrozoCamUI.2) read as Jalvavel.SolrozoCam.Wrapper.Solrozo.Interface.Base.Messages.SolrozoCamWrapperInterface (a namespace in no part); written from its callers.
+// The message class the drafter requests (SolrozoCamUI.OpenDrafterPart) read as Jalvavel.SolrozoCam.Wrapper.Solrozo.Interface.Base.Messages.SolrozoCamWrapperInterface (a namespace in no part); written from its callers.
 using System;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation

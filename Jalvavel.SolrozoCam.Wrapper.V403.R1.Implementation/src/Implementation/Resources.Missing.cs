@@ -1,4 +1,4 @@
-// The message class the remote control's answer trace (SolrozoCamUI.5) reads; written from its callers (no part holds it).
+// The message class the remote control's answer trace (SolrozoCamUI.RemoteControl_NestingCompleted) reads; written from its callers (no part holds it).
 using System;
 
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation

@@ -1,4 +1,4 @@
-// The field-name table the nesting request (SolrozoCamUI.5) reads a part's material by; written from its callers (no part holds it).
+// The field-name table the nesting request (SolrozoCamUI.RemoteControl_NestingCompleted) reads a part's material by; written from its callers (no part holds it).
 namespace Jalvavel.SolrozoCam.Wrapper.V403.R1.Implementation
 {
     internal static class ConstCutMachine
