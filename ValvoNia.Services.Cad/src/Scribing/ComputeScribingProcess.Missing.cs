@@ -8,7 +8,7 @@ namespace ValvoNia.Services.Cad.Scribing
     using FaceLink = System.Tuple<int, int, int, int>;
 
     /// <summary>
-    /// The state that ComputeScribeMarks (piece .9) shares with the filters it hands to Where: no piece holds these
+    /// The state that ComputeScribeMarks (piece .ComputeScribeMarks) shares with the filters it hands to Where: no piece holds these
     /// classes. Their fields are written from the piece that fills them; the bodies of the filters did not come with
     /// the commit, so those that nothing shows throw. ComputeScribeMarks catches an exception per part pair, logs it
     /// and goes on, so such a pair gets no positioning mark.
@@ -129,7 +129,7 @@ namespace ValvoNia.Services.Cad.Scribing
         {
             /// <summary>
             /// The location of a marking moved by an offset along the segment, in one direction or the other
-            /// (ComputeSegmentMarkings, piece .8, calls it): this form did not come with the commit; the pieces hold only
+            /// (ComputeSegmentMarkings, piece .ComputeMarkings, calls it): this form did not come with the commit; the pieces hold only
             /// ComputeLocation(bbx2D, maxDistance, orientMarking, viewport).
             /// </summary>
             internal Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, double> ComputeLocation(double yOffset, bool direction, devDept.Eyeshot.Control.Design d) =>
