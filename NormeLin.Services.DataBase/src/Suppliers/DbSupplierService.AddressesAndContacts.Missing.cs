@@ -16,7 +16,7 @@ using ZalneBex.Default.Entities.Common.SupplierAddress;
 namespace NormeLin.Services.DataBase.Suppliers;
 
 // Written here: the supplier save's addresses and contacts, which no piece of this version held; written after the other
-// version's supplier save (.2: a new supplier address carries a new address, both prepared by their services; an updated
+// version's supplier save (.PrepareEntityForSave: a new supplier address carries a new address, both prepared by their services; an updated
 // one is found among the supplier's links by its address id, its address updated with it; the links the save no longer
 // names are removed, their addresses with them) with this tree's actions (Add, Update, Keep) and the contact service's
 // preparation. A list left out (null) leaves the supplier's stored addresses or contacts as they are.

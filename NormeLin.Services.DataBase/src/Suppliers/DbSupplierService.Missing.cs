@@ -21,10 +21,10 @@ using ZalneBex.Default.Enums;
 namespace NormeLin.Services.DataBase.Suppliers;
 
 // Written here: the supplier preparation, list save, expanding reads and typed delete of IDbSupplierService, which no
-// piece of this version held (the pieces that hold them are of other versions: .2, .5, .6, .8, .Generic, .Write). Written
+// piece of this version held (the pieces that hold them are of other versions: .PrepareEntityForSave, .GetByIdsWithContactsInList, .RemoveWithExpandAsync, .GetByName, .Generic, .Write). Written
 // as the painting and treatment saves of this tree (prepare every link, any refusal stops the list before writing, the
-// company and tooling links through PrepareSubitem) and from .6 (the delete takes the supplier's addresses, contacts,
-// tooling and company links with it) and .9 (the by-name check). A subcontractor is a supplier of type Subcontractor:
+// company and tooling links through PrepareSubitem) and from .RemoveWithExpandAsync (the delete takes the supplier's addresses, contacts,
+// tooling and company links with it) and .DbSupplierServiceErrors (the by-name check). A subcontractor is a supplier of type Subcontractor:
 // a read or update naming a supplier of another type than asked is refused (WrongSupplierTypeResponse).
 public partial class DbSupplierService
 {
@@ -225,7 +225,7 @@ public partial class DbSupplierService
 
     /// <summary>
     /// Deletes the suppliers of the ids (with a type given, only those of that type) with their addresses, contacts,
-    /// tooling and company links (as .6's RemoveWithExpandAsync); none found is a failure naming the ids.
+    /// tooling and company links (as .RemoveWithExpandAsync's RemoveWithExpandAsync); none found is a failure naming the ids.
     /// </summary>
     public async Task<Result<int>> DeleteByIds(IEnumerable<int> ids, SupplierType? supplierType = null, CancellationToken cancellationToken = default)
     {
