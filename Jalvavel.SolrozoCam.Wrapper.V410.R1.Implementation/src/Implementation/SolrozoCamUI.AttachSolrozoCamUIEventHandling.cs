@@ -112,7 +112,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V410.R1.Implementation
       {
         // The polling runs on a pool thread, but task.Wait blocks the caller until that thread
         // ends, so the call behaves synchronously.
-        // The wait registers its request, as piece .8's wait does, so that the answer handler's removal ends it.
+        // The wait registers its request, as piece .EditSequencedNesting's wait does, so that the answer handler's removal ends it.
         this.nestingIdLookUp.TryAdd(id, id);
         Task task = Task.Run(() => {
           // Elapsed time is measured as a difference of TickCount values. In the default unchecked
