@@ -7,8 +7,8 @@ using Wpm.Implement.Manager;
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
     /// <summary>
-    /// Written piece: the nesting lookups the user interface's program export (SolrozoCamUI.6) asks for, done as this manager's
-    /// other pieces do them (GetNestingEntities, the nesting fetched by its id in piece .6).
+    /// Written piece: the nesting lookups the user interface's program export (SolrozoCamUI.EditCuttingMachineResource) asks for, done as this manager's
+    /// other pieces do them (GetNestingEntities, the nesting fetched by its id in piece .RestoreToCutNesting).
     /// </summary>
     public partial class SolrozoCamNestingManager
     {

@@ -4,7 +4,7 @@ using Wpm.Implement.Manager;
 namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
     /// <summary>
-    /// Written: the key the nesting cleanups (SolrozoCamUI.3) take a nesting by, which the engine's entity of this version does
+    /// Written: the key the nesting cleanups (SolrozoCamUI.SendToPathFinder) take a nesting by, which the engine's entity of this version does
     /// not hold and no part shows; reading it throws.
     /// </summary>
     internal static class EntityKey

@@ -6,8 +6,8 @@ namespace Jalvavel.SolrozoCam.Wrapper.V413.R1.Implementation
 {
     /// <summary>
     /// Written piece (no piece declares them): the automatic login's state (SolrozoCamUI), the nesting edit's state
-    /// (SolrozoCamUI.7: nothing in the pieces makes one) and the nesting cleanups the workshop export runs first
-    /// (SolrozoCamUI.3), whose work no part shows: each cleanup throws.
+    /// (SolrozoCamUI.NestingEditState: nothing in the pieces makes one) and the nesting cleanups the workshop export runs first
+    /// (SolrozoCamUI.SendToPathFinder), whose work no part shows: each cleanup throws.
     /// </summary>
     public partial class SolrozoCamUI
     {
