@@ -108,8 +108,8 @@ namespace ValvoNia.UI.Cad.Viewports.Eyeshot
 
         #region Fields
         /// <summary>
-        /// The handler lists behind the events whose accessors are written out (ViewportEyeshot.3 and .4),
-        /// and the names of the ViewportOptions properties that reapply the view settings (ViewportEyeshot.7).
+        /// The handler lists behind the events whose accessors are written out (ViewportEyeshot.ViewportMouseDoubleClick and .ModelerCompleted),
+        /// and the names of the ViewportOptions properties that reapply the view settings (ViewportEyeshot.Manager).
         /// </summary>
         private ViewportMouseEventHandler jk;
         private ViewportKeyEventHandler jl;
