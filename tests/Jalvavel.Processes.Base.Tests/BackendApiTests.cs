@@ -58,7 +58,7 @@ namespace Jalvavel.Processes.Base.Tests
             }
         }
 
-        // OrderApiClient.4 (another generator's form): the duplicate goes on 177's order/duplicate route with its values
+        // OrderApiClient.UpdateOrderStatusAsync (another generator's form): the duplicate goes on 177's order/duplicate route with its values
         // escaped in the query and no body, and the new order is read back.
         [Fact]
         public void An_order_is_duplicated_on_its_route_with_the_escaped_number()
@@ -95,7 +95,7 @@ namespace Jalvavel.Processes.Base.Tests
             Assert.Equal(4, summary.AlarmCount);
         }
 
-        // StockManagementApiClient.3: stock articles by ids go on stockarticlesbyids, one stockArticleIds pair per id.
+        // StockManagementApiClient.GetStockLevelsAndBookingsByStaIdsAsync: stock articles by ids go on stockarticlesbyids, one stockArticleIds pair per id.
         [Fact]
         public void Stock_articles_are_asked_with_one_query_pair_per_id()
         {

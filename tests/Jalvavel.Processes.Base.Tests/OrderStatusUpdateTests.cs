@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Jalvavel.Processes.Base.Tests
 {
-    // OrderApiClient.4: a status change for the orders chosen in the orders screen, on 177's order/updatestatus route.
+    // OrderApiClient.UpdateOrderStatusAsync: a status change for the orders chosen in the orders screen, on 177's order/updatestatus route.
     public class OrderStatusUpdateTests
     {
         // Answers every request with an empty list of orders, and keeps what was asked.

@@ -14,7 +14,7 @@ namespace Jalvavel.Processes.Base.Tests
 {
     public class PriceResponseClientTests
     {
-        // The synchronous save of price responses (PriceEnquiryApiClient.4) against a listener on this machine: the
+        // The synchronous save of price responses (PriceEnquiryApiClient.GetSuppliersForPriceEnquiries) against a listener on this machine: the
         // responses go in the body, allowDelete in the query of 177's priceresponses/save route, and the saved responses
         // are read back.
         [Fact]

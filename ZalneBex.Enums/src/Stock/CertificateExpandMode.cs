@@ -19,7 +19,7 @@ namespace ZalneBex.Enums.Stock
 		Heat = 8,
 		// Other-version members that Jalvavel.Logic's import/export data services name; own values (chosen).
 		CertificateType = 16,
-		// Other-version member that Jalvavel.Processes.Base's stock caller (BackendApiCallerStockMgr.3) names as its default; own value (chosen).
+		// Other-version member that Jalvavel.Processes.Base's stock caller (BackendApiCallerStockMgr.CreatePlateOffcutInventories) names as its default; own value (chosen).
 		Minimal = 32
 	}
 }
