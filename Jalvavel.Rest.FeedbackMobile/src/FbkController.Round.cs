@@ -32,7 +32,7 @@ namespace Jalvavel.Rest.FeedbackMobile
         private static string boundary = Guid.NewGuid().ToString();
 
 
-       // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
+       // AuthToken: one copy, in FbkController.GetProcessingsForWorkstationAndBundle.cs (the token FbkAuthorize stores in the request properties).
 
         /// <summary>
         /// Obtiene los datos generales de un Round

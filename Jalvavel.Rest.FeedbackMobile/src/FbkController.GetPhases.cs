@@ -17,7 +17,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
-        // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
+        // AuthToken: one copy, in FbkController.GetProcessingsForWorkstationAndBundle.cs (the token FbkAuthorize stores in the request properties).
         [SwaggerOperation("GetPhases", Tags = new[] { "Operation" })]
         [HttpGet]
         public JsonResult<List<Phase>> GetPhases(int empId, int comId, int jobId)

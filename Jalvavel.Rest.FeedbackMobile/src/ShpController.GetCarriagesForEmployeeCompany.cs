@@ -18,7 +18,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     // [FbkAuthorize]: one copy, on ShpController.cs.
     public partial class ShpController : ApiController
     {
-        // AuthToken: one copy, in ShpController.8.cs (the token FbkAuthorize stores in the request properties).
+        // AuthToken: one copy, in ShpController.AuthToken.cs (the token FbkAuthorize stores in the request properties).
         /// <summary>
         /// Return the carriages
         /// </summary>

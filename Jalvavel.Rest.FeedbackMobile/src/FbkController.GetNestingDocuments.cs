@@ -25,9 +25,9 @@ namespace Jalvavel.Rest.FeedbackMobile
     // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
-        // boundary: one copy, in FbkController.10.cs.
+        // boundary: one copy, in FbkController.Round.cs.
 
-        // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
+        // AuthToken: one copy, in FbkController.GetProcessingsForWorkstationAndBundle.cs (the token FbkAuthorize stores in the request properties).
 
         [HttpGet]
         [SwaggerOperation("GetNestingDocuments", Tags = new[] { "Feedback Service" })]

@@ -19,7 +19,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     // [FbkAuthorize]: one copy, on FbkController.cs.
     public partial class FbkController : ApiController
     {
-        // AuthToken: one copy, in FbkController.17.cs (the token FbkAuthorize stores in the request properties).
+        // AuthToken: one copy, in FbkController.GetProcessingsForWorkstationAndBundle.cs (the token FbkAuthorize stores in the request properties).
 
         /// <summary>
         /// Join starts part tracking for the employee on the job and returns the resulting Parts

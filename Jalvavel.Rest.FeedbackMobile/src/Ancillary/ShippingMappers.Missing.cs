@@ -8,7 +8,7 @@ using System;
 namespace Jalvavel.Rest.FeedbackMobile.Ancillary
 {
     /// <summary>
-    /// The three row-to-detail mappers that ShippingMappers.4 calls and no piece holds. Written from their callers and
+    /// The three row-to-detail mappers that ShippingMappers.PartInstanceRowToPartInstance calls and no piece holds. Written from their callers and
     /// their siblings: a shipment line is read back column for column as ShipmentDetToShipmentDetRow writes it, a
     /// component view row as ShipmentComponentPkgRowToShipmentDet reads a package view row (a null or DBNull column
     /// leaves the property at its default; dates as ticks), and a checked line adds the two columns that

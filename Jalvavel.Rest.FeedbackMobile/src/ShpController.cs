@@ -20,7 +20,7 @@ namespace Jalvavel.Rest.FeedbackMobile
     [FbkAuthorize]
     public partial class ShpController : ApiController
     {
-        // AuthToken: one copy, in ShpController.8.cs (the token FbkAuthorize stores in the request properties).
+        // AuthToken: one copy, in ShpController.AuthToken.cs (the token FbkAuthorize stores in the request properties).
 
         [HttpGet, SwaggerOperation("ResetSessionTimeout", Tags = new[] { "Shipping Service" })]
         public JsonResult<string> ResetSessionTimeout()
