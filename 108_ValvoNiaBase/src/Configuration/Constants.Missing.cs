@@ -7,7 +7,7 @@ namespace ValvoNia.Base.Configuration
     {
         /// <summary>
         /// The setting under which the company picker saves the chosen company's id when "save configuration" is ticked. The PLM
-        /// main window's DoLogin (143 SpFormRibbonDroitManager.10) reads that id back from "defaultCompanyCode" and hands it to
+        /// main window's DoLogin (143 SpFormRibbonDroitManager.OnLangueChanged) reads that id back from "defaultCompanyCode" and hands it to
         /// the picker as its default company id, so it is that setting.
         /// </summary>
         public const string SP_LastCompanyId = "defaultCompanyCode";

@@ -1,4 +1,4 @@
-// The call form FormStandardManager.8's ShowMessageCreation uses (Display() with no arguments), joined to the declared Display:
+// The call form FormStandardManager.Action_Delete's ShowMessageCreation uses (Display() with no arguments), joined to the declared Display:
 // no message type, group, conversation, text or contents, as DisplayFromCopy opens a dialog with no source.
 namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 {

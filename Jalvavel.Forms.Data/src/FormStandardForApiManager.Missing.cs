@@ -1,7 +1,7 @@
 // The members of FormStandardForApiManager<T> that its pieces use and that no piece declares: the
 // fields behind its properties, buttons and keys, this tree's ManagedForm members (the key
 // overloads with an id, the progress and closing events, CloseAction and the bool Dispose), the
-// modal opening of a sub-screen (OpenModalManagedForm, which the Load/Shown/Closed handlers of piece .2 serve), and
+// modal opening of a sub-screen (OpenModalManagedForm, which the Load/Shown/Closed handlers of piece .Constructor serve), and
 // the routines whose bodies did not come with the commit (these throw).
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// The routine of SP_Fonction_Form (FormStandardManager.10.cs) that ControlReadOnlyManager,
+// The routine of SP_Fonction_Form (FormStandardManager.DeletedData.cs) that ControlReadOnlyManager,
 // FormEditBindingSourceManager and 053's stock screens call and that no piece holds: it sets one
 // control read-only or back, and tells whether its children are to be walked too; its body did not
 // come with the commit.

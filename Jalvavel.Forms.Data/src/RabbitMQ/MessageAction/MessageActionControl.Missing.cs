@@ -1,4 +1,4 @@
-// Pieces of MessageActionControl that no piece holds: the fields and routines the obfuscated piece (.2) and the
+// Pieces of MessageActionControl that no piece holds: the fields and routines the obfuscated piece (.CurrentUser) and the
 // others read under names that are declared nowhere, and the designer routine azr, which came with no piece.
 // Below it, the classes the control calls that no part holds (the directory-service stand-ins, ConcurrentHelper,
 // APIServiceConfigHelper).
@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             this.Workstations = workstations;
         }
 
-        // Directory (Active Directory) rows cached by LoadWorkstationsAsync and LoadEmployeesAsync (.3), queried once.
+        // Directory (Active Directory) rows cached by LoadWorkstationsAsync and LoadEmployeesAsync (.UnregisterEvents), queried once.
         private List<NormeLin.Row> AdsQueryGroups;
         private List<NormeLin.Row> AdsQueryEmployees;
 
@@ -103,13 +103,13 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             throw new NotImplementedException("An employee item from a directory row (another version's ExplorerBarItem.ItemData) is in no part.");
         }
 
-        /// <summary>Loads the side list of users (.3 calls it as it does LoadEmployeesAsync); the routine came with no piece.</summary>
+        /// <summary>Loads the side list of users (.UnregisterEvents calls it as it does LoadEmployeesAsync); the routine came with no piece.</summary>
         private Task LoadUsersAsync()
         {
             throw new NotImplementedException("MessageActionControl.LoadUsersAsync is in no piece of this commit.");
         }
 
-        // Topic-list refresh of another version (.6): the broker API address, the cached topic bindings, the lists and routines
+        // Topic-list refresh of another version (.ButtonX_Click): the broker API address, the cached topic bindings, the lists and routines
         // it refreshes. No piece sets the fields or holds the routines; those whose work no caller shows throw.
         private List<MessageHelper.Bindings> m_usersTopicList;
         private DateTime m_usersTopicListLastUpdate;
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             throw new NotImplementedException("MessageActionControl.ResetPlmItemList (another version) is in no part.");
         }
 
-        // Tabbed message-group view of another version (.7): LoadMessageGroup(bool) clears its tabs and reloads its items.
+        // Tabbed message-group view of another version (.LoadMessageGroup): LoadMessageGroup(bool) clears its tabs and reloads its items.
         private void ClearTabs()
         {
             throw new NotImplementedException("MessageActionControl.ClearTabs (another version) is in no part.");
@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
             throw new NotImplementedException("MessageActionControl.LoadItemsAsync (another version) is in no part.");
         }
 
-        // What the caller of another version asked to open (.7's InitControlAsync/LoadEmployee): a group id, an item kind, the
+        // What the caller of another version asked to open (.LoadMessageGroup's InitControlAsync/LoadEmployee): a group id, an item kind, the
         // employee's full name, and whether a group shows the open tabs. No piece sets them; as declared nothing is opened.
         private int LimitRolePlmId = -1;
         private MessageTypeEx ItemType = MessageTypeEx.Undef;
@@ -215,7 +215,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
     using System.Linq;
     using System.Threading.Tasks;
 
-    // Stand-ins for the sign-in directory service (Active Directory / LDAP) of another version, which MessageActionControl.3
+    // Stand-ins for the sign-in directory service (Active Directory / LDAP) of another version, which MessageActionControl.UnregisterEvents
     // queries for its workstation and employee lists. No part holds them; only the members called are declared: the
     // directory answers with no computers and no users, and what would read a directory entry throws.
 
@@ -287,7 +287,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
         }
     }
 
-    /// <summary>Service configuration of the broker API (another version; in no part). GetActiveItems (.5) awaits it and uses no result.</summary>
+    /// <summary>Service configuration of the broker API (another version; in no part). GetActiveItems (.GetReplyTopic) awaits it and uses no result.</summary>
     internal static class APIServiceConfigHelper
     {
         public static Task<object> GetServiceConfigAsync(string appName)
