@@ -118,7 +118,7 @@ namespace VelviLor.EMS5.Api
             var localVarResponse = await SearchFingerprintsAsyncWithHttpInfo(customerId, friendlyName, refId1, refId2, pageStartIndex, pageSize, searchPattern, sortByAsc, sortByDesc);
             return localVarResponse.Data;
         }
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.3.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.SearchFingerprintsAsyncWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Sends a GET search for a customer's fingerprints, optionally filtered by refId1 and
         /// refId2, and returns status, headers and body. customerId is required.
@@ -199,7 +199,7 @@ namespace VelviLor.EMS5.Api
             
         }
 #endif
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.3.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.SearchFingerprintsAsyncWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Convenience overload that returns only the updated Fingerprint from
         /// UpdateFingerprintAsyncWithHttpInfo, dropping the status code and headers.

@@ -269,7 +269,7 @@ namespace VelviLor.EMS5.Api {
             
         }
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FeatureApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FeatureApi.PatchFeatureLicenseModelsAsyncWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Returns a collection of resources.
         /// </summary>
@@ -305,7 +305,7 @@ namespace VelviLor.EMS5.Api {
         }
 #endif
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FeatureApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FeatureApi.PatchFeatureLicenseModelsAsyncWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Returns a collection of resources.
         /// </summary>

@@ -218,7 +218,7 @@ namespace VelviLor.EMS5.Api
             
         }
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in EntitlementApi.3.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in EntitlementApi.SearchEntitlementsWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Searches the entitlements list to find a matching entitlement. The default search operator is a logical AND. The endpoint uses a wildcard search "contains" operator so, if the search string is not found contained in the attribute string to be searched, that parameter will be ignored. Numeric values and boolean will try for an equals match. When searching for multi-word phrases use \&quot;\&quot; to wrap the phrase  (optional)
         /// </summary>
@@ -278,7 +278,7 @@ namespace VelviLor.EMS5.Api
         }
 #endif
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in EntitlementApi.3.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in EntitlementApi.SearchEntitlementsWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Searches entitlements in LS
         /// </summary>

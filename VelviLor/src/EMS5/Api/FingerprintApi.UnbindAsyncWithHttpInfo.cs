@@ -223,7 +223,7 @@ namespace VelviLor.EMS5.Api
                 (EntitlementFingerprints)Configuration.ApiClient.Deserialize(httpResponse, typeof(EntitlementFingerprints)));
         }
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.GetFingerprintWithHttpInfo.cs; one copy is built
         /// <summary>
         ///     Get Fingerprint
         /// </summary>
@@ -242,7 +242,7 @@ namespace VelviLor.EMS5.Api
         }
 #endif
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.GetFingerprintWithHttpInfo.cs; one copy is built
         /// <summary>
         ///     Get Fingerprint
         /// </summary>

@@ -181,7 +181,7 @@ namespace VelviLor.EMS5.Api
                 (Entitlements) this.Configuration.ApiClient.Deserialize(localVarResponse, typeof(Entitlements)));
         }
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in EntitlementApi.4.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in EntitlementApi.SplitOrTransferAnEntitlementWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Split or Transfer an entitlement.  POST /split-transfers/{entitlementId}
         /// </summary>

@@ -12,7 +12,7 @@ namespace VelviLor.EMS5.Api
     /// </summary>
     public partial class FingerprintApi : IFingerprintApi, IApiAccessor
     {
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.GetFingerprintWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Gets a fingerprint of a customer
         /// </summary>
@@ -107,7 +107,7 @@ namespace VelviLor.EMS5.Api
         }
 #endif
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.GetFingerprintWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Lists the fingerprints of a product key
         /// </summary>
@@ -131,7 +131,7 @@ namespace VelviLor.EMS5.Api
         }
 #endif
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.GetFingerprintWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Lists the fingerprints of a product key
         /// </summary>

@@ -12,7 +12,7 @@ namespace VelviLor.EMS5.Api
     /// </summary>
     public partial class CustomerApi : ICustomerApi
     {
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in CustomerApi.3.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in CustomerApi.UpdateCustomerContactsAsync.cs; one copy is built
         /// <summary>
         /// Add contacts for an existing  Customer 
         /// </summary>

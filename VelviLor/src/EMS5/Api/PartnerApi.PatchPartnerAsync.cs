@@ -139,7 +139,7 @@ namespace VelviLor.EMS5.Api
                 (Partner)this.Configuration.ApiClient.Deserialize(localVarResponse, typeof(Partner)));
 
         }
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.SearchPartnerUsersWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Searches for all partner users in the requested partner account
         /// </summary>
@@ -160,7 +160,7 @@ namespace VelviLor.EMS5.Api
         }
 #endif
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.SearchPartnerUsersWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Searches for all partner users in the requested partner account
         /// </summary>
@@ -253,7 +253,7 @@ namespace VelviLor.EMS5.Api
 
         }
 #endif
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.2.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.SearchPartnerUsersWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Searches for partner accounts
         /// </summary>

@@ -10,7 +10,7 @@ namespace VelviLor.EMS5.Api
 {
     public partial class PartnerApi : IPartnerApi, IApiAccessor
     {
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.3.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.AddPartnerUserAsync.cs; one copy is built
         /// <summary>
         /// Adds a user to a partner with a POST. A null partnerId or body is rejected locally with
         /// a 400 ApiException before any request is built.
@@ -200,7 +200,7 @@ namespace VelviLor.EMS5.Api
                 null);
         }
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.3.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.AddPartnerUserAsync.cs; one copy is built
         public async Task DeletePartnerAsync(string partnerId, string comments = default(string), string executedBy = default(string))
         {
              await DeletePartnerAsyncWithHttpInfo(partnerId, comments, executedBy);
@@ -208,7 +208,7 @@ namespace VelviLor.EMS5.Api
         }
 #endif
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.3.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.AddPartnerUserAsync.cs; one copy is built
         /// <summary>
         /// Async twin of DeletePartnerWithHttpInfo. It builds the same path, headers and
         /// parameters, and only the transport call is awaited.
@@ -379,7 +379,7 @@ namespace VelviLor.EMS5.Api
                 null);
         }
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.4.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.DeletePartnerUserAsync.cs; one copy is built
         public async Task DeletePartnerUserAsync(string partnerId, string userId, string comments = default(string), string executedBy = default(string))
         {
              await DeletePartnerUserAsyncWithHttpInfo(partnerId, userId, comments, executedBy);
@@ -387,7 +387,7 @@ namespace VelviLor.EMS5.Api
         }
 #endif
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.4.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in PartnerApi.DeletePartnerUserAsync.cs; one copy is built
         /// <summary>
         /// Async twin of DeletePartnerUserWithHttpInfo. It must build exactly the same request.
         /// </summary>

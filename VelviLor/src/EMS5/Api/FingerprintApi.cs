@@ -125,7 +125,7 @@ namespace VelviLor.EMS5.Api
                 null);
         }
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.4.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.DeleteFingerprintWithProductKeyVariantAsync.cs; one copy is built
         /// <summary>
         /// Delete fingerprint(s) Indicates which entitlement or sub-entitlement the fingerprint is used to identify. Overview of the product’s capabilities and the entitlements supported can be found in the EMSDesign document. 
         /// </summary>
@@ -336,7 +336,7 @@ namespace VelviLor.EMS5.Api
                 (EntitlementFingerprints)Configuration.ApiClient.Deserialize(response, typeof(EntitlementFingerprints)));
         }
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.5.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.UnbindAsyncWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Retrieve the fingerprints of an entitlement Indicates which entitlement or sub-entitlement the fingerprint is used to identify. Overview of the product’s capabilities and the entitlements supported can be found in the EMSDesign document. 
         /// </summary>
@@ -359,7 +359,7 @@ namespace VelviLor.EMS5.Api
         }
 #endif
 
-#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.5.cs; one copy is built
+#if EMS5_REPEATED_MEMBERS // repeats the member of the same name in FingerprintApi.UnbindAsyncWithHttpInfo.cs; one copy is built
         /// <summary>
         /// Retrieve the fingerprints of an entitlement Indicates which entitlement or sub-entitlement the fingerprint is used to identify. Overview of the product’s capabilities and the entitlements supported can be found in the EMSDesign document. 
         /// </summary>
