@@ -1,4 +1,4 @@
-// DocumentListControl's members that no piece declares, written from their callers (pieces .2-.6 of several builds).
+// DocumentListControl's members that no piece declares, written from their callers (pieces .2-.InitializeComponent of several builds).
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -10,7 +10,7 @@ namespace ElnoRa.Data.Documents
 {
 	public partial class DocumentListControl
 	{
-		// The designer's (.6) controls that its build's field declarations held.
+		// The designer's (.InitializeComponent) controls that its build's field declarations held.
 		private DevComponents.DotNetBar.ElementStyle elementStyle;
 		private SPTextBox tbDocLabel;
 		private ButtonX btnFileInfo;
@@ -32,7 +32,7 @@ namespace ElnoRa.Data.Documents
 		private LabelX lblStatusCount;
 		private LabelX lblStatus;
 
-		// The state that pieces .2-.5 keep under this assembly's hidden names: the group style (.4), simple mode (SimpleMode),
+		// The state that pieces .2-.btnAdd_Click keep under this assembly's hidden names: the group style (.InitializeTreeView), simple mode (SimpleMode),
 		// view-only (ViewOnly), the load/save/download/download-to-save flags (StartLoad/StartSave/StartDownloadDocument,
 		// DisplayDocument) and the origin keys 2-5 (DocumentOriginKey2..5).
 		private ElementStyle bje;
@@ -47,7 +47,7 @@ namespace ElnoRa.Data.Documents
 		private string bka;
 		private string bkb;
 
-		// Controls that pieces .2-.5 name by hidden names and that the designer (.6, of another build) does not create: which of
+		// Controls that pieces .2-.btnAdd_Click name by hidden names and that the designer (.InitializeComponent, of another build) does not create: which of
 		// its controls each is, nothing shows. They hold their values and are not placed on the control (the constructor hides
 		// bkg, bkj, bkm, bku, bkv in any case).
 		private readonly ButtonX bkg = new ButtonX();
@@ -62,7 +62,7 @@ namespace ElnoRa.Data.Documents
 		private readonly LabelX bkp = new LabelX();
 
 		/// <summary>
-		/// The hidden-text table the designer (.6) reads its 85 texts through: this assembly's own StringTable, which did not
+		/// The hidden-text table the designer (.InitializeComponent) reads its 85 texts through: this assembly's own StringTable, which did not
 		/// come (the copies in other parts are other assemblies' tables). Declared here, nested, since Jalvavel.Forms.Plm sees
 		/// this assembly's internals and also 156's StringTable; each read throws.
 		/// </summary>
