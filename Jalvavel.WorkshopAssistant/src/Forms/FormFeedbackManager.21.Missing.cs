@@ -6,7 +6,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 {
     /// <summary>
     /// Members that the feedback screen's pieces of the third naming (its barcode routine, plates grid, row selection,
-    /// field visibility and filters: FormFeedbackManager.13, .20, .21, .22, .24) use and that no piece declares.
+    /// field visibility and filters: FormFeedbackManager.ShowWsIndications, .InitializeDgvPlates, .ProcessBarCode, .SelectMatchingRows, .SetControlsVisible) use and that no piece declares.
     /// </summary>
     internal sealed partial class FormFeedbackManager
     {

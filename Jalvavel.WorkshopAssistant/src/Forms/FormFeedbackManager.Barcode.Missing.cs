@@ -10,7 +10,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
 {
     /// <summary>
     /// Members that the feedback screen's pieces of this version (its scanned actions, its checking take-up, its
-    /// filter panel and tab handlers, its event wiring: FormFeedbackManager.Barcode, .5, .12, .35) use and that no
+    /// filter panel and tab handlers, its event wiring: FormFeedbackManager.Barcode, .CompleteCheckingProductionJob, .viewFeedbackManBar_ListChanged, .HandleEvents) use and that no
     /// piece declares.
     /// </summary>
     internal sealed partial class FormFeedbackManager : MetroUserControlManager<FormFeedback, Context>, IWorkstationSwitch
@@ -188,7 +188,7 @@ namespace Jalvavel.WorkshopAssistant.Forms
         }
 
         /// <summary>
-        /// The filter panel of another naming (FormFeedbackManager.12's handlers, which HandleEvents does not wire):
+        /// The filter panel of another naming (FormFeedbackManager.viewFeedbackManBar_ListChanged's handlers, which HandleEvents does not wire):
         /// this version's filter panel has no bar-type check list and no filter by the current row's result, machine
         /// or date.
         /// </summary>

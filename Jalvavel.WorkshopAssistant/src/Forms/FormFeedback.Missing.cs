@@ -1,7 +1,7 @@
 namespace Jalvavel.WorkshopAssistant.Forms
 {
     /// <summary>
-    /// The controls that the form's designer piece (FormFeedback.2.cs, InitializeComponent) creates and lays out and that
+    /// The controls that the form's designer piece (FormFeedback.InitializeComponent.cs, InitializeComponent) creates and lays out and that
     /// the declarations piece (FormFeedback.cs, another version) does not declare; each takes the type the designer
     /// creates it with. Internal, as the form's other controls, which the manager reaches.
     /// </summary>

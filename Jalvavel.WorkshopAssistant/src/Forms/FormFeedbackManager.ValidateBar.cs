@@ -1,4 +1,4 @@
-// The stock check of the feedback screen's bars, moved out of FormFeedbackManager.36.cs (the screen is out of the build) so that the label dialogs and CncManager can call it; one join: UOM.Millimeter -> UOM.mm.
+// The stock check of the feedback screen's bars, moved out of FormFeedbackManager.OnClosing.cs (the screen is out of the build) so that the label dialogs and CncManager can call it; one join: UOM.Millimeter -> UOM.mm.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace Jalvavel.WorkshopAssistant.Forms
 {
     /// <summary>
-    /// The table layout that the feedback screen's fabrication group lays its buttons in (FormFeedback.2.cs): a
+    /// The table layout that the feedback screen's fabrication group lays its buttons in (FormFeedback.InitializeComponent.cs): a
     /// TableLayoutPanel drawn double-buffered, as its name says, so that the many buttons do not flicker on resize.
     /// </summary>
     internal class DoubleBufferedTableLayoutPanel : TableLayoutPanel
