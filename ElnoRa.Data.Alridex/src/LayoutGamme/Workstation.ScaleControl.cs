@@ -192,7 +192,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 			return res;
 		}
 
-#if LAYOUTGAMME_REPEATED_MEMBERS // repeats the member of the same name in Workstation.2.cs; one copy is built
+#if LAYOUTGAMME_REPEATED_MEMBERS // repeats the member of the same name in Workstation.Constructor.cs; one copy is built
 		public delegate void WorkstationPopupOpenEventHandler(object sender, WorkstationPopupOpenEventArgs e);
 #endif
 	}
