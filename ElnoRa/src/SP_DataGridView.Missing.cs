@@ -387,7 +387,7 @@ namespace ElnoRa
 
         /// <summary>
         /// Shows the toolbar's filter and sort items (its SortItem1 group) as far as the options and the bound source
-        /// allow them, as the other version's SetFilterSortButtonVisibility (.19) does: the filter with SupportFiltering
+        /// allow them, as the other version's SetFilterSortButtonVisibility (.SetFilterSortButtonVisibility) does: the filter with SupportFiltering
         /// on a source that filters, the sort on a source that sorts on several columns. This version's toolbar holds no
         /// move buttons (Down_Click and UpClick hang on none), so SupportMove shows nothing more here.
         /// </summary>
