@@ -9,7 +9,7 @@ namespace Jalvavel.Logic.Services.Stock
     {
         /// <summary>
         /// The message, the choices open to an order line whose production changed, its nesting number and the
-        /// quantity proposed for it (.10's GetOrderDetailToProcessProductionChange); the routine did not come with the
+        /// quantity proposed for it (.ApproveOrder's GetOrderDetailToProcessProductionChange); the routine did not come with the
         /// commit.
         /// </summary>
         private (StockProductionChangeMessage, List<StockProductionChangeChoice>, int?, double) GetOrderDetailComplementToProcessProductionChange(IOrderDetailDto orderDetail)
@@ -35,7 +35,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts of the order approval and production change (.10); the resource did not come with the commit: each
+        /// The texts of the order approval and production change (.ApproveOrder); the resource did not come with the commit: each
         /// its own name in words (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class Res
@@ -63,7 +63,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// A text of the order approval (.10); the resource did not come with the commit: its name in words (chosen).
+        /// A text of the order approval (.ApproveOrder); the resource did not come with the commit: its name in words (chosen).
         /// </summary>
         private static class ResStock
         {
@@ -71,7 +71,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts of SaveOrderAndDetails (.9); the resource did not come with the commit: each its own name in words
+        /// The texts of SaveOrderAndDetails (.SaveOrderAndDetails); the resource did not come with the commit: each its own name in words
         /// (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class SharedResource
@@ -93,7 +93,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The text lookup of .4 by key; the resource did not come with the commit: each key's text its name in words
+        /// The text lookup of .DeleteOrderByIds by key; the resource did not come with the commit: each key's text its name in words
         /// (chosen).
         /// </summary>
         private static class Resources
@@ -114,7 +114,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The resource keys of .4.
+        /// The resource keys of .DeleteOrderByIds.
         /// </summary>
         private static class StringConstants
         {

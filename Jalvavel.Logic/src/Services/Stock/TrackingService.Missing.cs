@@ -18,13 +18,13 @@ namespace Jalvavel.Logic.Services.Stock
             public List<ITrackingDto> trackings;
         }
             /// <summary>
-        /// Another version's hook after a certificate is saved again (.2): this version's routine for a certificate
+        /// Another version's hook after a certificate is saved again (.CreateCertificate): this version's routine for a certificate
         /// change takes the same two states.
         /// </summary>
         private void OnCertificateUpdated(ICertificateDto existingCertificate, ICertificate certificateUpdated)
             => UpdateNestingStockOnCertificateChange(existingCertificate, Mappers.Stock.TrackingMapper.ToDto.Certificate(certificateUpdated));
 
-        // The analysis plans of a certificate (.2), another version's; neither the routines nor their tables came with
+        // The analysis plans of a certificate (.CreateCertificate), another version's; neither the routines nor their tables came with
         // the commit.
         private void CreateAnalysisPlans(ICertificateDto certificateDto)
             => throw new NotSupportedException("TrackingService.CreateAnalysisPlans: its body did not come with the commit");
@@ -63,7 +63,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts of the heat lines (.6); they did not come with the commit: each its own name in words (chosen).
+        /// The texts of the heat lines (.SaveTrackingHeats); they did not come with the commit: each its own name in words (chosen).
         /// </summary>
         private static class TranslationResourceService
         {

@@ -9,7 +9,7 @@ namespace Jalvavel.Logic.Services.Stock
     internal partial class PriceEnquiryService
     {
         /// <summary>
-        /// The state of the article weight step (.11's SetProductionChangeForArticleWeight): the responses whose
+        /// The state of the article weight step (.SetProductionChangeForArticleWeight's SetProductionChangeForArticleWeight): the responses whose
         /// weight is computed, each with its enquiry line.
         /// </summary>
         private struct bk
@@ -18,7 +18,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The state of the enquiry export (.11's PreparePriceEnquiry and ExportPriceEnquiry).
+        /// The state of the enquiry export (.SetProductionChangeForArticleWeight's PreparePriceEnquiry and ExportPriceEnquiry).
         /// </summary>
         private struct bo
         {
@@ -33,7 +33,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The state of the response import (.11's PrepareImportPriceEnquiry): the enquiry or line id given and the
+        /// The state of the response import (.SetProductionChangeForArticleWeight's PrepareImportPriceEnquiry): the enquiry or line id given and the
         /// enquiry found.
         /// </summary>
         private struct bp
@@ -44,7 +44,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The state of a production change save (.11's SetProductionChangesNo/Yes).
+        /// The state of a production change save (.SetProductionChangeForArticleWeight's SetProductionChangesNo/Yes).
         /// </summary>
         private struct bq
         {
@@ -52,7 +52,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The enquiry line that a production change answers (.11's SetProductionChangesNo/Yes).
+        /// The enquiry line that a production change answers (.SetProductionChangeForArticleWeight's SetProductionChangesNo/Yes).
         /// </summary>
         private struct bs
         {
@@ -60,7 +60,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The state of a supplier prospect synchronisation (.10): the enquiries read and the response ids to keep
+        /// The state of a supplier prospect synchronisation (.AutoSelectPriceResponses): the enquiries read and the response ids to keep
         /// and to delete.
         /// </summary>
         private struct SyncSupplierProspectData

@@ -10,7 +10,7 @@ namespace Jalvavel.Logic.Services.Stock
     internal partial class InventoryService
     {
         /// <summary>
-        /// What SetError (.8) reads of the file conversion: the language of the messages (a negative one is the main
+        /// What SetError (.SetError) reads of the file conversion: the language of the messages (a negative one is the main
         /// language).
         /// </summary>
         private sealed class ConvertInventoryFileVars
@@ -19,7 +19,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// What SetError (.8) fills during the file conversion: the rows by status and the texts already translated.
+        /// What SetError (.SetError) fills during the file conversion: the rows by status and the texts already translated.
         /// </summary>
         private sealed class ConvertInventoryFileParams
         {
@@ -28,7 +28,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The inventory rows that ValuateInventoryData (.6) prices.
+        /// The inventory rows that ValuateInventoryData (.PrepareCreateInventories) prices.
         /// </summary>
         private struct ValuateInventoryParameters
         {
@@ -36,7 +36,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// Files an imported row under its status with its message (.7, another version's name and form of .8's SetError).
+        /// Files an imported row under its status with its message (.ProcessImportedInventories, another version's name and form of .SetError's SetError).
         /// </summary>
         private void SetInventoryStatus(InventoryDto inventoryDto, string errorFieldTradKey, string errorValue, ImportedDataStatus dataStatus,
             Dictionary<ImportedDataStatus, List<InventoryDto>> processedInventories, Dictionary<string, string> translatedKeys)
@@ -44,13 +44,13 @@ namespace Jalvavel.Logic.Services.Stock
                 new ConvertInventoryFileParams { processedInventories = processedInventories, translatedKeys = translatedKeys });
 
         /// <summary>
-        /// The translation keys of the import messages (.8); their names did not come with the commit: reading one throws.
+        /// The translation keys of the import messages (.SetError); their names did not come with the commit: reading one throws.
         /// </summary>
         private static class ApplicationResources
         {
             internal static string ShortLineUpper => throw new NotSupportedException("ApplicationResources.ShortLineUpper: its key did not come with the commit");
         }
-            // The state that ProcessInventory (.3) sets on each call for the steps it runs (.3, .9).
+            // The state that ProcessInventory (.ProcessInventory) sets on each call for the steps it runs (.ProcessInventory, .ValidStockMovementAndPlateOffcut).
         private DateTime? inventoryDate;
         private Dictionary<string, string> translatedKeys;
         private StockValuationType stockValuationType;
@@ -58,12 +58,12 @@ namespace Jalvavel.Logic.Services.Stock
         private Langue mainLanguage;
 
         /// <summary>
-        /// The item name that the checks of PrepareCreateInventories (.6) put in their messages, as BookingService names
+        /// The item name that the checks of PrepareCreateInventories (.PrepareCreateInventories) put in their messages, as BookingService names
         /// its bookings "Booking".
         /// </summary>
         private const string Field = "Inventory";
 
-        // The fields of an inventory line that .6 names when one is missing.
+        // The fields of an inventory line that .PrepareCreateInventories names when one is missing.
         internal const string FieldInventoryStockArticleId = nameof(IInventorySaveDto.StockArticleId);
         internal const string FieldInventoryLocationId = nameof(IInventorySaveDto.LocationId);
         internal const string FieldInventorySupplierId = nameof(IInventorySaveDto.SupplierId);
@@ -71,13 +71,13 @@ namespace Jalvavel.Logic.Services.Stock
         internal const string FieldInventoryQuantity = nameof(IInventorySaveDto.Quantity);
 
         /// <summary>
-        /// The key under which .3 keeps the weighted average prices of the counted movements: article, company and
+        /// The key under which .ProcessInventory keeps the weighted average prices of the counted movements: article, company and
         /// date joined by ';'.
         /// </summary>
         private static string BuildMvtKey(int stockArticleId, int companyId, DateTime dateTime) => $"{stockArticleId};{companyId};{dateTime}";
 
         /// <summary>
-        /// .3's names for .9's inventory movement steps.
+        /// .ProcessInventory's names for .ValidStockMovementAndPlateOffcut's inventory movement steps.
         /// </summary>
         private (bool, string) ValidateStockCreation(List<IStockMovementDto> stockMovements, List<IStockLevelDto> stockFinalLevels, int? trackingId, double? length, double? width, int? plateOffcutId, int locationId, double quantity)
             => ((IInventoryService)this).ValidStockMovementAndPlateOffcut(stockMovements, stockFinalLevels, trackingId, length, width, plateOffcutId, locationId, quantity);
@@ -88,7 +88,7 @@ namespace Jalvavel.Logic.Services.Stock
         private IStockMovementDto CreateStockMovementOut(InventoryDto inventory, TrackingDto trackingCreated, IStockMovementDto outputMovement, Dictionary<string, double?> pmpPriceByKey)
             => ((IInventoryService)this).CreateMovementInStockInventory(inventory, trackingCreated, outputMovement, pmpPriceByKey);
 
-        // The three steps that fill the inventory valuation of DownloadInventories (.4); their bodies did not come with
+        // The three steps that fill the inventory valuation of DownloadInventories (.UploadInventories); their bodies did not come with
         // the commit.
         private void FillInventoryValuation_UsingExistingInventoryItem(InventoryValuationData inventoryValuationData)
             => throw new NotSupportedException("InventoryService.FillInventoryValuation_UsingExistingInventoryItem: its body did not come with the commit");
@@ -115,7 +115,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts of ProcessInventory (.3); they did not come with the commit: the validation error its name in words
+        /// The texts of ProcessInventory (.ProcessInventory); they did not come with the commit: the validation error its name in words
         /// (chosen); key_8434, a text known by its number only, throws.
         /// </summary>
         private static class Localization

@@ -19,7 +19,7 @@ namespace Jalvavel.Logic.Services.Base
         private Dictionary<int, List<IMaterialCodeDto>> existingMaterialCodeDictionary;
 
         /// <summary>
-        /// The treatments' tooling links (PrepareTreatment of BaseInfoService.2 calls it in this
+        /// The treatments' tooling links (PrepareTreatment of BaseInfoService.ExpandMaterials calls it in this
         /// form; BaseInfoService.PrepareTreatment holds the work).
         /// </summary>
         private void PrepareTreatmentToolings(ITreatmentManager treatmentManager, List<ITreatmentSaveDto> treatmentToPrepareList, string itemName, Dictionary<int, IToolingDto> toolings, Dictionary<int, List<IToolingDto>> existingToolingDictionary)
@@ -28,7 +28,7 @@ namespace Jalvavel.Logic.Services.Base
         }
 
         /// <summary>
-        /// The material types' code links (PrepareMaterialType of BaseInfoService.2 calls it in this
+        /// The material types' code links (PrepareMaterialType of BaseInfoService.ExpandMaterials calls it in this
         /// form; BaseInfoService.PrepareMaterialType holds the work).
         /// </summary>
         private void PrepareMaterialTypeMaterialCodes(IMaterialTypeManager materialTypeManager, List<IMaterialTypeSaveDto> materialTypeToPrepareList, string itemName, Dictionary<int, IMaterialCodeDto> materialCodes, Dictionary<int, List<IMaterialCodeDto>> existingMaterialCodeDictionary)

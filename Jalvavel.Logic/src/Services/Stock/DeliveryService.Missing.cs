@@ -5,7 +5,7 @@ namespace Jalvavel.Logic.Services.Stock
     internal partial class DeliveryService
     {
         /// <summary>
-        /// The texts of the delivery checks and errors (.3, .5); the resource did not come with the commit: each its own name
+        /// The texts of the delivery checks and errors (.CreateDelivery, .CancelDeliveries); the resource did not come with the commit: each its own name
         /// in words (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class GlobalRes

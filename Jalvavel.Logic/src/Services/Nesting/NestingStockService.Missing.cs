@@ -20,7 +20,7 @@ using ZalneBex.Stock;
 
 namespace Jalvavel.Logic.Services.Nesting
 {
-    // Written for the pieces brought in (.cs, .2, .3): routines and names that no piece of this version holds.
+    // Written for the pieces brought in (.cs, .SaveNestingStockList, .SaveNestingStockListPOCO): routines and names that no piece of this version holds.
     internal partial class NestingStockService : ServiceBase, INestingStockService
     {
         /// <summary>
@@ -34,7 +34,7 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// .4's InsertThenSetIdToNestingStock: the row is saved at once through UpdateNeststk (a row with id 0 is created)
+        /// .UpdateNestingContractProject's InsertThenSetIdToNestingStock: the row is saved at once through UpdateNeststk (a row with id 0 is created)
         /// and takes the id it was saved under.
         /// </summary>
         private void InsertThenSetIdToNestingStock(INeststk neststk)
@@ -55,7 +55,7 @@ namespace Jalvavel.Logic.Services.Nesting
         #region The save's state
 
         // SaveNestingStockList's locals, which its steps read and change (in the original the steps were local functions
-        // of the save and these their captured locals; the pieces .4-.13 show them as fields of the save's closure, ik).
+        // of the save and these their captured locals; the pieces .4-.BookingToSaveMatcher show them as fields of the save's closure, ik).
         // The save sets each of them before its first step. The service is made per call, so one save owns them.
         private NestingNestingStockDto nestingNestingStockDto;
         private bool updateODP;
@@ -98,8 +98,8 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// The supply rows (Approvisionnement) of the save against their purchase request lines (.4's
-        /// UpdateNestingContractProject with .5's and .6's purchase line helpers): a row already on a line shrinks or
+        /// The supply rows (Approvisionnement) of the save against their purchase request lines (.UpdateNestingContractProject's
+        /// UpdateNestingContractProject with .SaveNestingStockDto's and .PurchaseRequestMatching's purchase line helpers): a row already on a line shrinks or
         /// raises that line (a shrunk row gives its rest back as a free supply row), a row on no line is put on a line
         /// of the nesting's request for its project and contract (created where none is pending). New lines are saved
         /// here and their rows take the saved line ids; changed lines go to the nesting stock manager.
@@ -236,7 +236,7 @@ namespace Jalvavel.Logic.Services.Nesting
                     continue;
                 }
 
-                // The row is already on a line. (.4 leaves rows flagged UnLockedNeedPurchase as they are; this version
+                // The row is already on a line. (.UpdateNestingContractProject leaves rows flagged UnLockedNeedPurchase as they are; this version
                 // has no such flag.)
                 var nstOther = nstOtherNestingList?.Where(nst => nst.OriginId.ToInt32(0) == nstToProcess.OriginId).FirstOrDefault();
                 if (nstOther != null)
@@ -272,7 +272,7 @@ namespace Jalvavel.Logic.Services.Nesting
                 {
                     updateNST = true;
                     var restQuantity = nstInDb.Quantity.ToInt32(0) - nstToProcess.Quantity.ToInt32(0);
-                    // Rows not imported with the nesting give their rest back as a free row (.4: "not imported in the
+                    // Rows not imported with the nesting give their rest back as a free row (.UpdateNestingContractProject: "not imported in the
                     // nesting step").
                     if (nstInDb.ImportFlag != NestingStockImportOrigin.Imported)
                     {
@@ -389,7 +389,7 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// The purchase lines' state of one save (.5's ForGetCreatePurchaseRowByNst, .6's il: one struct under two
+        /// The purchase lines' state of one save (.SaveNestingStockDto's ForGetCreatePurchaseRowByNst, .PurchaseRequestMatching's il: one struct under two
         /// names): the request lines are added to, the requests loaded or created, the next insert key and line number.
         /// </summary>
         private sealed class PurchaseLines
@@ -401,8 +401,8 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// .6's bqw: the first stored supply row of the same kind as the asked one (same profile, material, treatment,
-        /// length, width, project and contract; .6 names the predicate only, bly). With withOriginId it must be on a line
+        /// .PurchaseRequestMatching's bqw: the first stored supply row of the same kind as the asked one (same profile, material, treatment,
+        /// length, width, project and contract; .PurchaseRequestMatching names the predicate only, bly). With withOriginId it must be on a line
         /// of a pending request not yet imported (request and line come back with it); without, on no line.
         /// </summary>
         private (INeststk, IPurchaseRequest, IPurchaseRequestDetail) GetElementFromDbOrPurToSaveList(INeststkDto neststkToMatch, bool withOriginId, PurchaseLines purchase)
@@ -428,7 +428,7 @@ namespace Jalvavel.Logic.Services.Nesting
             return (sameKind.FirstOrDefault(), null, null);
         }
 
-        /// <summary>.6's blz: the loaded request holding the line, and the line.</summary>
+        /// <summary>.PurchaseRequestMatching's blz: the loaded request holding the line, and the line.</summary>
         private static (IPurchaseRequest, IPurchaseRequestDetail) GetPurAndPudFromPurToSaveList(int pudId, PurchaseLines purchase)
         {
             foreach (var pur in purchase.purToSaveList)
@@ -443,7 +443,7 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// .5's GetCreatePurchaseRowByNst (CreatePudForNst in .4): a new line for the row, on the nesting's request for
+        /// .SaveNestingStockDto's GetCreatePurchaseRowByNst (CreatePudForNst in .UpdateNestingContractProject): a new line for the row, on the nesting's request for
         /// the row's project and contract, numbered after the request's last line.
         /// </summary>
         private PurchaseRequestDetail GetCreatePurchaseRowByNst(INeststkDto nstToProcess, PurchaseLines purchase)
@@ -468,7 +468,7 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// .6's bqv: the nesting's pending request for the project and contract, loaded or created (numbered after the
+        /// .PurchaseRequestMatching's bqv: the nesting's pending request for the project and contract, loaded or created (numbered after the
         /// nesting when the company has no number pattern); the next line number follows its last line.
         /// </summary>
         private IPurchaseRequest GetLastPurchaseRequestToUse(int? projectId, int? contractId, PurchaseLines purchase)
@@ -518,7 +518,7 @@ namespace Jalvavel.Logic.Services.Nesting
 
                 if (purchaseRequest == null)
                 {
-                    // (.6 also sets the request's Comment1 to the automatic comment; this version's request has no comment.)
+                    // (.PurchaseRequestMatching also sets the request's Comment1 to the automatic comment; this version's request has no comment.)
                     newPurchaseRequest.NestingId = nestingNestingStockDto.Id;
                     newPurchaseRequest.CreationDateTime = DateTime.Now.RemoveMs();
                     newPurchaseRequest.Status = PurchaseRequestStatusValue.Pending;
@@ -538,7 +538,7 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// .6's bqx: a line of a pending request is simply given the new quantity; a line of a request further on is
+        /// .PurchaseRequestMatching's bqx: a line of a pending request is simply given the new quantity; a line of a request further on is
         /// marked Changed (its quantity before the first change kept) and its request queued for the production change
         /// flag. Either way the line goes to the nesting stock manager's lines to update.
         /// </summary>
@@ -561,7 +561,7 @@ namespace Jalvavel.Logic.Services.Nesting
                 nestingStockManager.PurchaseRequestToSetProductionChangeList.Add(pur.Id);
             }
 
-            // (.6 refuses a line already Processed with a business error; this version's lines have no such state.)
+            // (.PurchaseRequestMatching refuses a line already Processed with a business error; this version's lines have no such state.)
             if (pud.ProductionChange == PurchaseRequestDetailProductionChange.None)
             {
                 pud.ProductionChange = PurchaseRequestDetailProductionChange.Changed;
@@ -581,7 +581,7 @@ namespace Jalvavel.Logic.Services.Nesting
 
         /// <summary>
         /// The reserved rows the nesting no longer uses (quantity 0, or deleted while still on a booking) give their
-        /// booking back (.9, first part).
+        /// booking back (.FeedStockNestingReconciliation, first part).
         /// </summary>
         private void ProcessReleasedStock()
         {
@@ -666,7 +666,7 @@ namespace Jalvavel.Logic.Services.Nesting
 
         /// <summary>
         /// The reserved rows the nesting uses: rows taken from another nesting, free bookings now used, and reserved
-        /// bookings partly or wholly given back (.9, second part).
+        /// bookings partly or wholly given back (.FeedStockNestingReconciliation, second part).
         /// </summary>
         private void ProcessUsedAndBookedExisting()
         {
@@ -709,7 +709,7 @@ namespace Jalvavel.Logic.Services.Nesting
                     continue;
                 }
 
-                // (.9's next branch, stock of another contract or project, reads the row's OtherContractId/OtherProjectId,
+                // (.FeedStockNestingReconciliation's next branch, stock of another contract or project, reads the row's OtherContractId/OtherProjectId,
                 // which this version's NeststkDto does not carry.)
                 var booToSave = booToSaveList.FirstOrDefault(b => b.Id == nstToSave.OriginId.ToInt32(0));
                 // The tracking id is written back onto the row so later steps can use it.
@@ -868,7 +868,7 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// Every booking of this nesting takes the nesting's provisional date (.9, its last loop).
+        /// Every booking of this nesting takes the nesting's provisional date (.FeedStockNestingReconciliation, its last loop).
         /// </summary>
         private void ProcessBookings()
         {
@@ -896,7 +896,7 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// The bars moved onto rows from another nesting's bars (.11's UpdateStockById with fromOtherNestings) are
+        /// The bars moved onto rows from another nesting's bars (.PringData's UpdateStockById with fromOtherNestings) are
         /// marked for their save; this nesting's own moved bars are marked as they move (MoveNestBars).
         /// </summary>
         private void ProcessExistingBars()
@@ -908,10 +908,10 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// Writes what the steps gathered, in .11's order (PringData): order lines, bookings, rows, bars, then the
+        /// Writes what the steps gathered, in .PringData's order (PringData): order lines, bookings, rows, bars, then the
         /// nesting stock manager's changes, deletions, nestings to update and locks. Each save gives the ids that the
         /// next links to: a row whose OriginId holds a new booking's or order line's insert key takes its id, a bar
-        /// whose NestDorrevikId holds a new row's insert key takes the row's id (.13's OrderDetailLinkMatcher,
+        /// whose NestDorrevikId holds a new row's insert key takes the row's id (.BookingToSaveMatcher's OrderDetailLinkMatcher,
         /// BookingLinkMatcher and BarStockMatcher: this version links by InsertKey).
         /// </summary>
         private void ProcessDataBaseChanges()
@@ -1002,7 +1002,7 @@ namespace Jalvavel.Logic.Services.Nesting
 
         /// <summary>
         /// Points the bars of row nstCurrentId at nstNew (its id, or its insert key while it is new), so they are saved
-        /// with it (.11's UpdateStockById, MoveNestBars in .9; barQty 0 moves every bar). .11 picked the bars by
+        /// with it (.PringData's UpdateStockById, MoveNestBars in .FeedStockNestingReconciliation; barQty 0 moves every bar). .PringData picked the bars by
         /// nstNew.Id and left nstCurrentId unread; here the bars of the current row are the ones moved.
         /// </summary>
         private void MoveNestBars(int nstCurrentId, INeststk nstNew, int barQty = 0, bool fromOtherNestings = false)
@@ -1022,7 +1022,7 @@ namespace Jalvavel.Logic.Services.Nesting
 
         /// <summary>
         /// Moves the option share of quantity from one booking to another, so the two together still hold the
-        /// source's original option quantity (.9: "The used share starts without an option quantity.
+        /// source's original option quantity (.FeedStockNestingReconciliation: "The used share starts without an option quantity.
         /// TransferBookingQuantity then moves that share from the source booking").
         /// </summary>
         private static void TransferBookingQuantity(IBooking source, IBooking target, double quantity)
@@ -1035,7 +1035,7 @@ namespace Jalvavel.Logic.Services.Nesting
             }
         }
 
-        /// <summary>.12's RemoveNeststk: a stored row is queued for deletion (its nesting to update), a new one only dropped.</summary>
+        /// <summary>.NestingStockSaveContext's RemoveNeststk: a stored row is queued for deletion (its nesting to update), a new one only dropped.</summary>
         private void RemoveNeststk(INeststk nstToDelete)
         {
             if (nstToDelete.Id > 0)
@@ -1046,7 +1046,7 @@ namespace Jalvavel.Logic.Services.Nesting
             nstToSaveList.RemoveAll(nst => nst == nstToDelete);
         }
 
-        /// <summary>.12's RemoveBooking: a stored booking is queued for deletion; the save list is pruned either way.</summary>
+        /// <summary>.NestingStockSaveContext's RemoveBooking: a stored booking is queued for deletion; the save list is pruned either way.</summary>
         private void RemoveBooking(IBooking booToDelete)
         {
             if (booToDelete.Id > 0)
@@ -1055,7 +1055,7 @@ namespace Jalvavel.Logic.Services.Nesting
         }
 
         /// <summary>
-        /// .12's GetAutomaticComment: with the drawing-name setting, the names of the nesting's drawings (joined by a
+        /// .NestingStockSaveContext's GetAutomaticComment: with the drawing-name setting, the names of the nesting's drawings (joined by a
         /// hidden-string separator); otherwise null.
         /// </summary>
         private string GetAutomaticComment()

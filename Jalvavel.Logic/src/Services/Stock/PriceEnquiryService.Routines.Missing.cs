@@ -13,15 +13,15 @@ namespace Jalvavel.Logic.Services.Stock
 {
     /// <summary>
     /// What the pieces of this version call and no piece holds, written from their callers and from the sibling pieces
-    /// that hold the same work under other names (.11's lowered export and import steps, .13's detail steps); what nothing
+    /// that hold the same work under other names (.SetProductionChangeForArticleWeight's lowered export and import steps, .PreparePriceEnquiryDetailToSave's detail steps); what nothing
     /// shows throws.
     /// </summary>
     internal partial class PriceEnquiryService
     {
         #region The detail save's shared state (.4 and .13: the decompiled closure's locals, read as fields)
 
-        // The manager of the save in progress: .4's PreparePriceEnquiryDetail sets it with the other fields below, and
-        // .13's steps read it.
+        // The manager of the save in progress: .PreparePriceEnquiryDetail's PreparePriceEnquiryDetail sets it with the other fields below, and
+        // .PreparePriceEnquiryDetailToSave's steps read it.
         private IPriceEnquiryManager priceEnquiryManager;
         private bool hasEmptyWeights;
         private Dictionary<int, IStockArticleDto> stockArticleDictionary;
@@ -33,21 +33,21 @@ namespace Jalvavel.Logic.Services.Stock
 
         #region Texts and names
 
-        /// <summary>The texts of the enquiry checks (.3); the resource did not come with the commit: each its own name in words (chosen).</summary>
+        /// <summary>The texts of the enquiry checks (.PreparePriceEnquiry); the resource did not come with the commit: each its own name in words (chosen).</summary>
         private static class Localization
         {
             internal static string priceEnquiryCompany => "Price enquiry company";
             internal static string priceEnquiryInvalidCompanyId => "The price enquiry's company {0} is not valid";
         }
 
-        /// <summary>The texts of the detail checks (.4); the resource did not come with the commit: each its own name in words (chosen).</summary>
+        /// <summary>The texts of the detail checks (.PreparePriceEnquiryDetail); the resource did not come with the commit: each its own name in words (chosen).</summary>
         private static class LogicTexts
         {
             internal static string EntityIdNotExist => "Price enquiry {0} does not exist";
             internal static string IdOfPriceEnquiryNotValid => "The price enquiry id {0} is not valid";
         }
 
-        /// <summary>The texts of the detail steps (.13); the resource did not come with the commit: each its own name in words (chosen).</summary>
+        /// <summary>The texts of the detail steps (.PreparePriceEnquiryDetailToSave); the resource did not come with the commit: each its own name in words (chosen).</summary>
         private static class TextLocal
         {
             internal static string PriceEnquiryDetail => "Price enquiry detail";
@@ -60,7 +60,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The configuration names .3 loads before reading a company's numbering: LoadParameters matches them against the
+        /// The configuration names .PreparePriceEnquiry loads before reading a company's numbering: LoadParameters matches them against the
         /// configuration's property names. The company configuration has no price response numbering, so that name loads
         /// nothing.
         /// </summary>
@@ -70,13 +70,13 @@ namespace Jalvavel.Logic.Services.Stock
             internal const string PriceResponseAutoNumber = "PriceResponseAutoNumber";
         }
 
-        /// <summary>The mark that another version's stock rows carried at the head of their origin (.9); its value did not come: reading it throws.</summary>
+        /// <summary>The mark that another version's stock rows carried at the head of their origin (.CreateOrdersFromPriceResponses); its value did not come: reading it throws.</summary>
         private static class CommonTools
         {
             internal static char CommonStartChar => throw new NotSupportedException("CommonTools.CommonStartChar: its value did not come with the commit");
         }
 
-        /// <summary>The automatic numbering state that .3 hands from one enquiry to the next (another version's type; nothing shows its members).</summary>
+        /// <summary>The automatic numbering state that .PreparePriceEnquiry hands from one enquiry to the next (another version's type; nothing shows its members).</summary>
         private sealed class PriceEnquiryStamp
         {
         }
@@ -97,12 +97,12 @@ namespace Jalvavel.Logic.Services.Stock
 
         #region Detail preparation (.4)
 
-        /// <summary>An incoming line with a positive id updates its stored line: .13's PreparePriceEnquiryDetailToSave.</summary>
+        /// <summary>An incoming line with a positive id updates its stored line: .PreparePriceEnquiryDetailToSave's PreparePriceEnquiryDetailToSave.</summary>
         private void UpdateDetailPriceEnquiry(IPriceEnquiryDetailSaveDto detail, IPriceEnquiryDto existingEnquiry) =>
             PreparePriceEnquiryDetailToSave(detail, existingEnquiry);
 
         /// <summary>
-        /// An incoming line without a stored line is created: mapped as the update step (.13) maps it, its empty weight noted
+        /// An incoming line without a stored line is created: mapped as the update step (.PreparePriceEnquiryDetailToSave) maps it, its empty weight noted
         /// for the weight step, added to the lines to create, and its article to the articles used.
         /// </summary>
         private void CreateDetailPriceEnquiry(IPriceEnquiryDetailSaveDto detail, IPriceEnquiryDto existingEnquiry)
@@ -121,8 +121,8 @@ namespace Jalvavel.Logic.Services.Stock
             throw new NotSupportedException("PriceEnquiryService.ResetPurchaseRequestDetailValues: its body did not come with the commit");
 
         /// <summary>
-        /// The weights: empty ones are computed from the articles (.13's ApplyEmptyWeights), then every line is checked
-        /// (.13's PrepareEmptyWeights: quantity, dimensions against the article, weight), which refuses a weight still empty.
+        /// The weights: empty ones are computed from the articles (.PreparePriceEnquiryDetailToSave's ApplyEmptyWeights), then every line is checked
+        /// (.PreparePriceEnquiryDetailToSave's PrepareEmptyWeights: quantity, dimensions against the article, weight), which refuses a weight still empty.
         /// </summary>
         private void PrepareWeightsInPriceEnquiryDetail()
         {
@@ -134,7 +134,7 @@ namespace Jalvavel.Logic.Services.Stock
         private void PrepareStockArticlesInPriceEnquiryDetail() =>
             throw new NotSupportedException("PriceEnquiryService.PrepareStockArticlesInPriceEnquiryDetail: its body did not come with the commit");
 
-        /// <summary>The purchase requests of the lines: .13's ApplyPurchaseRequestChanges.</summary>
+        /// <summary>The purchase requests of the lines: .PreparePriceEnquiryDetailToSave's ApplyPurchaseRequestChanges.</summary>
         private void PreparePurchaseRequestsInPriceEnquiryDetail() => ApplyPurchaseRequestChanges();
 
         /// <summary>The last step of the detail save; nothing in the tree shows it.</summary>
@@ -145,7 +145,7 @@ namespace Jalvavel.Logic.Services.Stock
 
         #region Export (.5 over .11's steps)
 
-        /// <summary>The export units, loaded as .11's PreparePriceEnquiry loads them from the general configuration.</summary>
+        /// <summary>The export units, loaded as .SetProductionChangeForArticleWeight's PreparePriceEnquiry loads them from the general configuration.</summary>
         private void LoadExportUnitParameters(bool useDefaultUnitParameter, ref Unite unitParameter, ref Unite? stockDefaultUnitParameter)
         {
             SpConfiguration.Value.GeneralConfiguration.LoadParameters(new string[] { "DefaultStockUnit", "Unit", "UseDefaultUnit" });
@@ -154,14 +154,14 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// Another version's evaluation print that .5 hands to the export; nothing in the tree shows it, and the export
+        /// Another version's evaluation print that .GetPriceEnquiries hands to the export; nothing in the tree shows it, and the export
         /// below does not call it.
         /// </summary>
         private void PrintEvaluation() =>
             throw new NotSupportedException("PriceEnquiryService.PrintEvaluation: its body did not come with the commit");
 
         /// <summary>
-        /// The enquiry's export file and name: .11's steps (PreparePriceEnquiry reads the enquiry, its company's address,
+        /// The enquiry's export file and name: .SetProductionChangeForArticleWeight's steps (PreparePriceEnquiry reads the enquiry, its company's address,
         /// its lines and the units; ExportPriceEnquiry writes the file in the given language). The print options of the
         /// other version (its out value, evaluation print and two flags) are not read; the out value is null.
         /// </summary>
@@ -209,7 +209,7 @@ namespace Jalvavel.Logic.Services.Stock
             return (null, null);
         }
 
-        /// <summary>The weights of the responses that have none: .11's SetProductionChangeForArticleWeight (the insert list is not changed).</summary>
+        /// <summary>The weights of the responses that have none: .SetProductionChangeForArticleWeight's SetProductionChangeForArticleWeight (the insert list is not changed).</summary>
         private void ComputeResponseWeight(List<(IPriceResponseDto responseToPrepare, IPriceEnquiryDetailDto detailExisting)> responseToComputeWeightList, ref List<IPriceResponseDto> priceResponseToInsertList)
         {
             var context = new bk { responseToComputeWeightList = responseToComputeWeightList.Select(x => (x.responseToPrepare, x.detailExisting)).ToList() };
@@ -221,7 +221,7 @@ namespace Jalvavel.Logic.Services.Stock
             throw new NotSupportedException("PriceEnquiryService.DeleteResponseNotInList: its body did not come with the commit");
 
         /// <summary>
-        /// Reads a supplier's response file: the translated labels of the export (as .11's ExportPriceEnquiry reads them in
+        /// Reads a supplier's response file: the translated labels of the export (as .SetProductionChangeForArticleWeight's ExportPriceEnquiry reads them in
         /// the given language), then PriceEnquiryExportImport.Import on the file's extension, content and the enquiry number.
         /// The display unit is not read by the import.
         /// </summary>
@@ -240,7 +240,7 @@ namespace Jalvavel.Logic.Services.Stock
 
         #region Production changes (.7)
 
-        /// <summary>The enquiry asked for by enquiry or line id: .11's PrepareImportPriceEnquiry.</summary>
+        /// <summary>The enquiry asked for by enquiry or line id: .SetProductionChangeForArticleWeight's PrepareImportPriceEnquiry.</summary>
         private IPriceEnquiryDto GetExistingPriceEnquiry(int? penId, int? pendId)
         {
             var context = new bp { penId = penId, pendId = pendId };
@@ -248,7 +248,7 @@ namespace Jalvavel.Logic.Services.Stock
             return context.existingPen;
         }
 
-        /// <summary>The message, choices, nesting number and request quantities offered for a line: .11's CheckStockProductionChange.</summary>
+        /// <summary>The message, choices, nesting number and request quantities offered for a line: .SetProductionChangeForArticleWeight's CheckStockProductionChange.</summary>
         private static (StockProductionChangeMessage message, List<StockProductionChangeChoice> choices, int? nestingNumber, double pudPreviousQuantity, double pudQuantity) GetProductionChangeMessageAndChoices(IPriceEnquiryDetailDto pend)
         {
             var check = CheckStockProductionChange(pend);

@@ -15,9 +15,9 @@ using ZalneBex.Stock;
 namespace Jalvavel.Logic.Services.Stock
 {
     /// <summary>
-    /// The stock article creation and reads that .2 holds: .2 reads its texts through the hidden-string decoder
-    /// Endec.wz, which no part holds, so it stays out and its members are written here after it (and after .3,
-    /// whose texts name the same cases); no text of .2 is put in its place.
+    /// The stock article creation and reads that .GetOrCreateStockArticlePOCO holds: .GetOrCreateStockArticlePOCO reads its texts through the hidden-string decoder
+    /// Endec.wz, which no part holds, so it stays out and its members are written here after it (and after .UpdateStockArticle,
+    /// whose texts name the same cases); no text of .GetOrCreateStockArticlePOCO is put in its place.
     /// </summary>
     internal partial class StockManagementService
     {
@@ -58,7 +58,7 @@ namespace Jalvavel.Logic.Services.Stock
 
         /// <summary>
         /// Creates the stock article; one that already exists is refused (named by its product, part or
-        /// profile/material/treatment/painting ids, as .3's update names it).
+        /// profile/material/treatment/painting ids, as .UpdateStockArticle's update names it).
         /// </summary>
         public IStockArticleDto CreateStockArticle(IStockArticleDto stockArticle)
         {
@@ -146,14 +146,14 @@ namespace Jalvavel.Logic.Services.Stock
             => stockArticleRepository.GetStockArticles(stockArticleIds, withEqualityProfile);
 
         /// <summary>
-        /// Sets a level's threshold values (.4); the routine did not come with the commit.
+        /// Sets a level's threshold values (.GetStockLevels); the routine did not come with the commit.
         /// </summary>
         private void _transformStockLevelWithThreshold(IStockLevelDto stockLevel, IStorageThresholdDto storageThreshold, Dictionary<string, string> texts, double? parentTotal, List<IStockLevelDto> lowerLevels)
             => throw new NotSupportedException("StockManagementService._transformStockLevelWithThreshold: its body did not come with the commit");
 
         /// <summary>
-        /// Reads one supplier import cell as trimmed text (.8): an empty mandatory cell or a text longer than
-        /// maxLength adds an error line for the row, worded as .8's other error lines (row, column key, value).
+        /// Reads one supplier import cell as trimmed text (.ImportSuppliers): an empty mandatory cell or a text longer than
+        /// maxLength adds an error line for the row, worded as .ImportSuppliers's other error lines (row, column key, value).
         /// </summary>
         private string HandleString(object value, string key, int maxLength, bool mandatory, string defaultValue, List<ISupplierImportResultDto> results, int lineNumber, out bool hasError)
         {
@@ -174,7 +174,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts of the stock article services (.3); the resource did not come with the commit: each its own name in
+        /// The texts of the stock article services (.UpdateStockArticle); the resource did not come with the commit: each its own name in
         /// words (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class Language
@@ -194,7 +194,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The translation keys of the supplier import (.8); they did not come with the commit: reading a key throws.
+        /// The translation keys of the supplier import (.ImportSuppliers); they did not come with the commit: reading a key throws.
         /// </summary>
         private static class SpTradKey
         {

@@ -16,7 +16,7 @@ namespace Jalvavel.Logic.Services.Stock
     internal partial class StockMovementService
     {
         /// <summary>
-        /// The state that DeleteStockMovementsByIdsPOCO gathers (.7) and FilterStockMovementForStockLevel fills (.15):
+        /// The state that DeleteStockMovementsByIdsPOCO gathers (.UpdateStockMovementsPriceWithPMP) and FilterStockMovementForStockLevel fills (.ValidModelStockMovement):
         /// the movements to delete, their reversed clones for the quantity control, and the inputs whose bookings are
         /// checked afterwards.
         /// </summary>
@@ -28,7 +28,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The movements of one check run and whether the weighted average price is recomputed (.14's checks).
+        /// The movements of one check run and whether the weighted average price is recomputed (.Destock's checks).
         /// </summary>
         private struct MovementCheckScope
         {
@@ -37,7 +37,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// What .14's checks look up: the locations, the movements to weigh, the valuation settings and the trackings
+        /// What .Destock's checks look up: the locations, the movements to weigh, the valuation settings and the trackings
         /// that price a batch.
         /// </summary>
         private struct MovementCheckData
@@ -51,7 +51,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The movements that ValidModelStockMovement (.15) checks against their storages.
+        /// The movements that ValidModelStockMovement (.ValidModelStockMovement) checks against their storages.
         /// </summary>
         private struct StockMovementSaveGlobal
         {
@@ -59,7 +59,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// Whether the movements hold an input, and the storages the inputs go to (.15).
+        /// Whether the movements hold an input, and the storages the inputs go to (.ValidModelStockMovement).
         /// </summary>
         private struct StockMovementSaveVars
         {
@@ -68,7 +68,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// Queues a movement for deletion, quantity control and booking control (.7); false when it is already queued.
+        /// Queues a movement for deletion, quantity control and booking control (.UpdateStockMovementsPriceWithPMP); false when it is already queued.
         /// </summary>
         private static bool AddStockMovementToDelete(IStockMovement stockMovement, ref DeleteStockMovementsContext context)
             => FilterStockMovementForStockLevel(stockMovement, ref context);
@@ -120,7 +120,7 @@ namespace Jalvavel.Logic.Services.Stock
             return entities;
         }
             /// <summary>
-        /// Queues a delivery movement for deletion (.7): the delivery cancel that follows (DeliveryService.CancelDeliveries)
+        /// Queues a delivery movement for deletion (.UpdateStockMovementsPriceWithPMP): the delivery cancel that follows (DeliveryService.CancelDeliveries)
         /// puts the stock right itself, so the movement goes to no quantity or booking control.
         /// </summary>
         private static bool AddDeliveryStockMovementToDelete(IStockMovement stockMovement, ref DeleteStockMovementsContext context)
@@ -139,18 +139,18 @@ namespace Jalvavel.Logic.Services.Stock
         private const string PARAMETER_114F_CALCUL_OF_PMP_KEY = nameof(ICompanyConfiguration.ValuationType);
 
         /// <summary>
-        /// The name of an automatic stock output step (.4), which the run compares with the names of the cases
+        /// The name of an automatic stock output step (.RunAutoStockOutputForFeedbackBarStocklist), which the run compares with the names of the cases
         /// ("AutoStockOutputCase16", ...).
         /// </summary>
         private static string GetMethodName(Func<IFeedbackBarStock, IStockInfoBase> step) => step.Method.Name;
 
         /// <summary>
-        /// The age of a booking in days, from its booking date (.11 keeps the bookings made within a day).
+        /// The age of a booking in days, from its booking date (.AutoStockOutputCase03 keeps the bookings made within a day).
         /// </summary>
         private static double BookingAge(IBooking booking) => (DateTime.Now - booking.BookingDateTime).TotalDays;
 
         /// <summary>
-        /// Weighs the movements given (PrepareStockMovements), through .14's ComputeWeights.
+        /// Weighs the movements given (PrepareStockMovements), through .Destock's ComputeWeights.
         /// </summary>
         private void ComputeWeights(List<IStockMovement> stockMovementsForWeight)
         {
@@ -181,8 +181,8 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// Values the movements (PrepareStockMovements) through .14's ComputePrices, with the valuation settings of the
-        /// first movement's company; a tracking based valuation prices from the trackings as .14's batch valuation does.
+        /// Values the movements (PrepareStockMovements) through .Destock's ComputePrices, with the valuation settings of the
+        /// first movement's company; a tracking based valuation prices from the trackings as .Destock's batch valuation does.
         /// </summary>
         private void ComputeStockValues(List<IStockMovement> stockMovements, HashSet<int> inputStorageIds, bool hasInput, bool computePMP)
         {
@@ -218,7 +218,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// A text of the storage checks (.15), looked up by its key; the texts did not come with the commit: each key's its
+        /// A text of the storage checks (.ValidModelStockMovement), looked up by its key; the texts did not come with the commit: each key's its
         /// name in words (chosen), with the placeholders its caller formats.
         /// </summary>
         private static string ts(string key)
@@ -234,7 +234,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts of the reassignment (.12); the resource did not come with the commit: each its own name in words
+        /// The texts of the reassignment (.ReassignContractOrProject); the resource did not come with the commit: each its own name in words
         /// (chosen), with the placeholders its caller formats.
         /// </summary>
         private static class Resources
@@ -252,7 +252,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The texts and field names of the internal movement checks (.6); they did not come with the commit: each text its
+        /// The texts and field names of the internal movement checks (.SaveInternalMovements); they did not come with the commit: each text its
         /// own name in words (chosen), each field name the property it names.
         /// </summary>
         private static class Constant
@@ -273,7 +273,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// The parameter groups that ReadParameters (.9) loads before it reads PreAssembly, from another version. They name
+        /// The parameter groups that ReadParameters (.GetTrackingBarcodeInfos) loads before it reads PreAssembly, from another version. They name
         /// no property of this version's company configuration, so the preload loads nothing and the reads after it go
         /// one by one.
         /// </summary>

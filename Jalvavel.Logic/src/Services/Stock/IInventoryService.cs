@@ -14,7 +14,7 @@ namespace Jalvavel.Logic.Services.Stock
     /// </summary>
     public interface IInventoryService
     {
-        // The inventory's own movement steps (InventoryService.9 implements them for this interface).
+        // The inventory's own movement steps (InventoryService.ValidStockMovementAndPlateOffcut implements them for this interface).
         (bool, string) ValidStockMovementAndPlateOffcut(List<IStockMovementDto> stockMovements, List<IStockLevelDto> stockFinalLevels, int? trackingId, double? length, double? width, int? plateOffcutId, int locationId, double quantity);
         IStockMovementDto CreateMovementOutStockInventory(InventoryDto inventory, IStockLevelDto stockLevel, TrackingDto trackingCreated, Dictionary<int, ITrackingDto> trackingDictionary, int? trkId, Dictionary<string, double?> pmpPriceByKey);
         IStockMovementDto CreateMovementInStockInventory(InventoryDto inventory, TrackingDto trackingCreated, IStockMovementDto outputMovement, Dictionary<string, double?> pmpPriceByKey);
