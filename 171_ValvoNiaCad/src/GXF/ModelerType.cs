@@ -10,7 +10,7 @@ namespace ValvoNia.Cad.GXF
 		_3D = 2,
 		// Other-version name that ElnoRa.Graphics (169: GraphicControl.ShowGXF) writes into the GXF header; no part gives its value: chosen.
 		Eyeshot = 3,
-		// Other-version name that ElnoRa.Graphics (169: ViewportEyeshot.20 ConvertToGxf) writes into the GXF header; no part gives its value: chosen.
+		// Other-version name that ElnoRa.Graphics (169: ViewportEyeshot.ConvertToStepFile ConvertToGxf) writes into the GXF header; no part gives its value: chosen.
 		Draft = 4,
 		// Other-version name that 053's affair screen passes to GxfConverter.ToFile for its export; no part gives its value: chosen.
 		Default = 5

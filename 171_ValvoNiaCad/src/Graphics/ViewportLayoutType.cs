@@ -254,13 +254,13 @@ namespace ValvoNia.Cad.Graphics
     Four = 6,
     // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
     SingleRight = 7,
-    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.21) lays out as one view, as the library's
+    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.SetTransparency) lays out as one view, as the library's
     // vertical and horizontal two-view layouts, and as four views.
     SingleView = Single,
     DualViewsLeftToRight = TwoVertical,
     DualViewsTopToBottom = TwoHorizontal,
     Garlavel = Four,
-    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.21/.29, ViewportVGraphic) reads; no part gives their values: chosen.
+    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.SetTransparency/.29, ViewportVGraphic) reads; no part gives their values: chosen.
     TripleViewLeftRight = 8,
     TripleViewRightLeft = 9,
     XY = 10,
@@ -290,11 +290,11 @@ namespace ValvoNia.Cad.Graphics
     Rear = 7,
     // Other-version names that ElnoRa.Graphics (169) reads, with their own values.
     Screenshot = 8,
-    // Other-version name that ElnoRa.Graphics (169: GraphicControl.9) reads; no part gives its value: chosen.
+    // Other-version name that ElnoRa.Graphics (169: GraphicControl.ActivateZoomWindow) reads; no part gives its value: chosen.
     View2D = 9,
-    // Other-version name that ElnoRa.Graphics (169: ViewportEyeshot.24) reads and sets as the library's Rear view.
+    // Other-version name that ElnoRa.Graphics (169: ViewportEyeshot.ActivateLabels) reads and sets as the library's Rear view.
     Back = Rear,
-    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.20/.24, ViewportVGraphic) reads; no part gives their values: chosen.
+    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.ConvertToStepFile/.24, ViewportVGraphic) reads; no part gives their values: chosen.
     None = 10,
     Ground = 11,
     Other = 12,

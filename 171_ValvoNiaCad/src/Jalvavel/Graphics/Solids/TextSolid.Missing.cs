@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Jalvavel.Graphics.Solids
 {
-    // Members that the ElnoRa.Graphics work units (169: AssemblyPreviewWorkUnitSolid3D.8, PartPreviewWorkUnitSolid3D.7)
+    // Members that the ElnoRa.Graphics work units (169: AssemblyPreviewWorkUnitSolid3D.ToolpathsSolidCall3D, PartPreviewWorkUnitSolid3D.AddLeadcuts)
     // read on a marking text solid and whose bodies did not come with the commit; no part holds another copy of them.
     public sealed partial class TextSolid
     {

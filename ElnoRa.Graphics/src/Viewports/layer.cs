@@ -1,7 +1,7 @@
 namespace ElnoRa.Graphics.Viewports
 {
     /// <summary>
-    /// The names of the layers the drafter moves entities between (ViewportEyeshot.19: the temporary sketch layer and
+    /// The names of the layers the drafter moves entities between (ViewportEyeshot.ExecuteDrawing: the temporary sketch layer and
     /// the layers of the faces). No part holds this class; nothing shows its values, so each name is chosen after itself.
     /// </summary>
     internal static class layer

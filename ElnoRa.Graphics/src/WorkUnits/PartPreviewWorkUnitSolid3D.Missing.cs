@@ -4,11 +4,11 @@ using devDept.Eyeshot.Entities;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
-	// Steps that RunStartPartialModeling and RunEndPartialModeling (.3) call and whose bodies did not come with the commit;
+	// Steps that RunStartPartialModeling and RunEndPartialModeling (.CheckGraphicsData) call and whose bodies did not come with the commit;
 	// no part holds another copy of them.
 	public partial class PartPreviewWorkUnitSolid3D
 	{
-		// The layer names that the brep and capsule passes (.8) add to; nothing shows their values, so each is
+		// The layer names that the brep and capsule passes (.AddSolidCollectionData) add to; nothing shows their values, so each is
 		// named after itself (chosen).
 		private string WorkingLayer => "WorkingLayer"; // chosen
 		private string LayerByVolume => "LayerByVolume"; // chosen
@@ -16,7 +16,7 @@ namespace ElnoRa.Graphics.WorkUnits
 		private string InCapsuleLayer => "InCapsuleLayer"; // chosen
 		private string CapsuleCutLayer => "CapsuleCutLayer"; // chosen
 
-		// The tool-path entities that the tool-path passes (.6) collect on the UI thread; its declaration did not
+		// The tool-path entities that the tool-path passes (.AddScribings) collect on the UI thread; its declaration did not
 		// come with the commit.
 		private Dictionary<Entity, EyeshotToolPathEntityData> toolPathEntities = new Dictionary<Entity, EyeshotToolPathEntityData>();
 

@@ -4,7 +4,7 @@ using ValvoNia.Cad.Cam3D.ProjectStructure;
 namespace ElnoRa.Graphics.WorkUnits
 {
     // Routines that LoadGraphicsData, RunModeling and InitializeStock (.cs) call and whose bodies did not come with the
-    // commit; no part holds another copy of them (the pieces .2 to .8 are of another build and hold none of them).
+    // commit; no part holds another copy of them (the pieces .PlaceNestedParts to .Correction are of another build and hold none of them).
     public partial class BarNestingEyeshotCam2DWorkUnit2D
     {
         private void InitializeProfile()

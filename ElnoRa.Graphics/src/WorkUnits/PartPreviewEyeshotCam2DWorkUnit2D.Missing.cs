@@ -6,11 +6,11 @@ using ValvoNia.Cad.Cam3D.Toolings;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
-    // Routines that RunModeling (.2) and the hole, dimension and legend passes (.3, .4, .8) call and whose bodies did not come
+    // Routines that RunModeling (.RunModeling) and the hole, dimension and legend passes (.AddOriginSymbol, .AddMeasures, .AddChamfers) call and whose bodies did not come
     // with the commit; no part holds another copy of them.
     public partial class PartPreviewEyeshotCam2DWorkUnit2D
     {
-        // The font of the measures (.4); nothing shows its value, so it is named after itself (chosen).
+        // The font of the measures (.AddMeasures); nothing shows its value, so it is named after itself (chosen).
         private const string DefaultFontIndex = "DefaultFontIndex"; // chosen
 
         // The CAM 3D data that loadCam fills and RunModeling (.cs) resets; its declaration did not come with the

@@ -12,103 +12,103 @@ namespace ElnoRa.Graphics.Viewports
     /// </summary>
     public abstract partial class ViewportEyeshot
     {
-        // ViewportEyeshot.19: validates the perpendicular draft
+        // ViewportEyeshot.ExecuteDrawing: validates the perpendicular draft
         private bool Draw_Perpendicular()
         {
             throw new NotSupportedException("ViewportEyeshot.Draw_Perpendicular: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.19: validates the rotation draft
+        // ViewportEyeshot.ExecuteDrawing: validates the rotation draft
         private bool Draw_RotateObjects()
         {
             throw new NotSupportedException("ViewportEyeshot.Draw_RotateObjects: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.19: applies the origin draft
+        // ViewportEyeshot.ExecuteDrawing: applies the origin draft
         private void Draw_Origin()
         {
             throw new NotSupportedException("ViewportEyeshot.Draw_Origin: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.18: preview of the angle corner
+        // ViewportEyeshot.DrawRotate: preview of the angle corner
         private void DrawAngle()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawAngle: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.18: preview of the tangent corner
+        // ViewportEyeshot.DrawRotate: preview of the tangent corner
         private void DrawCornerTangent()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawCornerTangent: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.18: preview of the rounded corner
+        // ViewportEyeshot.DrawRotate: preview of the rounded corner
         private void DrawCornerRounded()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawCornerRounded: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.18: preview of the origin
+        // ViewportEyeshot.DrawRotate: preview of the origin
         private void DrawOrigin()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawOrigin: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.18: preview of the copy
+        // ViewportEyeshot.DrawRotate: preview of the copy
         private void DrawCopy()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawCopy: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.18: perpendicular symbol at a foot point
+        // ViewportEyeshot.DrawRotate: perpendicular symbol at a foot point
         private void DrawPerpendicularSymbol(Point3D point)
         {
             throw new NotSupportedException("ViewportEyeshot.DrawPerpendicularSymbol: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.21: draft overlay
+        // ViewportEyeshot.SetTransparency: draft overlay
         private void DrawHorizontalRuler()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawHorizontalRuler: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.21: draft overlay
+        // ViewportEyeshot.SetTransparency: draft overlay
         private void DrawVerticalRuler()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawVerticalRuler: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.21: draft overlay
+        // ViewportEyeshot.SetTransparency: draft overlay
         private void DrawLines()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawLines: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.21: draft overlay
+        // ViewportEyeshot.SetTransparency: draft overlay
         private void DrawPoints()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawPoints: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.21: layout of the viewports
+        // ViewportEyeshot.SetTransparency: layout of the viewports
         private void UpdateViewportsSizeAndLocation()
         {
             throw new NotSupportedException("ViewportEyeshot.UpdateViewportsSizeAndLocation: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.11: live radial dimension overlay
+        // ViewportEyeshot.GetLinearDimensioningLabel: live radial dimension overlay
         private void DrawDimensionRadial()
         {
             throw new NotSupportedException("ViewportEyeshot.DrawDimensionRadial: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.13: before the dimensioning options are applied
+        // ViewportEyeshot.Computer4Dimensioning: before the dimensioning options are applied
         private void PrepareDimensioning()
         {
             throw new NotSupportedException("ViewportEyeshot.PrepareDimensioning: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.13: after dimension blocks are removed
+        // ViewportEyeshot.Computer4Dimensioning: after dimension blocks are removed
         private void RefreshDimensioning()
         {
             throw new NotSupportedException("ViewportEyeshot.RefreshDimensioning: its body did not come with the commit");
@@ -120,25 +120,25 @@ namespace ElnoRa.Graphics.Viewports
             throw new NotSupportedException("ViewportEyeshot.InitializeSnapping: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.27: Escape while a line is drafted
+        // ViewportEyeshot.UnhandleTimerEvents: Escape while a line is drafted
         private void CancelDraftLine()
         {
             throw new NotSupportedException("ViewportEyeshot.CancelDraftLine: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.27: Escape while drafting
+        // ViewportEyeshot.UnhandleTimerEvents: Escape while drafting
         private void CancelDraftOperation()
         {
             throw new NotSupportedException("ViewportEyeshot.CancelDraftOperation: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.28: analysis of one entity
+        // ViewportEyeshot.GraphicsTimerChangedHandler: analysis of one entity
         private void RunEntityAnalysis(Entity entity)
         {
             throw new NotSupportedException("ViewportEyeshot.RunEntityAnalysis: its body did not come with the commit");
         }
 
-        // ViewportEyeshot.7: the Auto dimensioning action
+        // ViewportEyeshot.DimensioningActionChanged: the Auto dimensioning action
         private void asv()
         {
             throw new NotSupportedException("ViewportEyeshot.asv: its body did not come with the commit");
@@ -174,26 +174,26 @@ namespace ElnoRa.Graphics.Viewports
             throw new NotSupportedException("ViewportEyeshot.avr: its body did not come with the commit");
         }
 
-        // PartPreviewWorkUnitSolid3D.5: adds a macro or chamfer solid under the item key the 3D viewport gives
+        // PartPreviewWorkUnitSolid3D.createFixedSolids: adds a macro or chamfer solid under the item key the 3D viewport gives
         internal void AddItem(string itemKey, Entity entity)
         {
             throw new NotSupportedException("ViewportEyeshot.AddItem: its body did not come with the commit");
         }
 
-        // PartPreviewWorkUnitSolid3D.5: adds the pin solids of a chamfer under the item key, as one list
+        // PartPreviewWorkUnitSolid3D.createFixedSolids: adds the pin solids of a chamfer under the item key, as one list
         internal void AddItem(string itemKey, System.Collections.Generic.List<Entity> entities)
         {
             throw new NotSupportedException("ViewportEyeshot.AddItem: its body did not come with the commit");
         }
 
-        /// <summary>True when an entity of the list lies on the given layer (PartPreviewWorkUnitSolid3D.9 asks whether
+        /// <summary>True when an entity of the list lies on the given layer (PartPreviewWorkUnitSolid3D.CreateSolid asks whether
         /// the macro or toolpath layer is in use).</summary>
         internal bool IsEntityAttributesLayer(EntityList entities, string layerName)
         {
             return entities.Any(e => e.LayerName == layerName);
         }
 
-        // Names the Escape handler (.27) and the corner finder (4mod) read that no piece declares and nothing shows.
+        // Names the Escape handler (.UnhandleTimerEvents) and the corner finder (4mod) read that no piece declares and nothing shows.
         private object draftLineEntity => throw new NotSupportedException("ViewportEyeshot.draftLineEntity: its body did not come with the commit");
 
         private object dimensioningEntityData => throw new NotSupportedException("ViewportEyeshot.dimensioningEntityData: its body did not come with the commit");

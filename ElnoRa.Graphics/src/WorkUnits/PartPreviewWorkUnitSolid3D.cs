@@ -86,7 +86,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
 		private LegendCollectionData legendGraphics;
 
-		// The other-version pieces (.2 to .10) name the private fields as below; each forwards to its declaration above.
+		// The other-version pieces (.LoadGraphicsData to .LoadGraphics) name the private fields as below; each forwards to its declaration above.
 		private ProfileType akn { get => profileType; set => profileType = value; }
 		private bool ako { get => profileDefined; set => profileDefined = value; }
 		private SolidCollectionData akp { get => partGraphics; set => partGraphics = value; }

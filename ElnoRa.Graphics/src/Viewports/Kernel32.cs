@@ -3,7 +3,7 @@ using System.IO;
 namespace ElnoRa.Graphics.Viewports
 {
     /// <summary>
-    /// Paths of the system's folders (ViewportEyeshot.10 takes its label font from the application data). No part holds
+    /// Paths of the system's folders (ViewportEyeshot.ProceedAddCurrentRadialDimensioningPoint takes its label font from the application data). No part holds
     /// this class; its one member is written after its name.
     /// </summary>
     internal static class Kernel32

@@ -267,9 +267,9 @@ namespace ElnoRa.Graphics.Viewports
         private bool arj;
         private bool ars;
         private bool art;
-        // Set at the end of InitializeAnalysis (ViewportEyeshot.5), once its collections exist; nothing reads it.
+        // Set at the end of InitializeAnalysis (ViewportEyeshot.AnalyzeEntities), once its collections exist; nothing reads it.
         private bool aqc;
-        // Toggled by the space key while dimensioning (ViewportEyeshot.27); nothing else reads it.
+        // Toggled by the space key while dimensioning (ViewportEyeshot.UnhandleTimerEvents); nothing else reads it.
         private bool dimensioningToggled;
 
         #endregion Fields

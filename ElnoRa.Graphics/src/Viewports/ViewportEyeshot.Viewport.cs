@@ -50,7 +50,7 @@ namespace ElnoRa.Graphics.Viewports
                 if (zoomFit)
                     ZoomFit();
                 Invalidate();
-                // aqv is the store of the ViewportRefreshed event (ViewportEyeshot.2.cs).
+                // aqv is the store of the ViewportRefreshed event (ViewportEyeshot.ViewportToolbarClick.cs).
                 aqv?.Invoke(this, GetEventArgs());
             }
         }

@@ -45,7 +45,7 @@ namespace ElnoRa.Graphics.Viewports
 		}
 		#endregion
 
-		// The item keys the 3D work units add their macro and chamfer solids under (PartPreviewWorkUnitSolid3D.5);
+		// The item keys the 3D work units add their macro and chamfer solids under (PartPreviewWorkUnitSolid3D.createFixedSolids);
 		// nothing shows their values, so each is chosen after its name.
 		public string ITEM_MACROS => "ITEM_MACROS"; // chosen
 

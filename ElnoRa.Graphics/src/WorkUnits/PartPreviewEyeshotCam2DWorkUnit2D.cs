@@ -79,7 +79,7 @@ namespace ElnoRa.Graphics.WorkUnits
         private ValvoNia.Cad.Cam.CCam cam;
         private ValvoNia.Cad.Cam3D.Cam3D cam3D;
 
-        // The other-version pieces (.2 to .9) name the private fields as below; each forwards to its declaration above.
+        // The other-version pieces (.RunModeling to .AddEntity) name the private fields as below; each forwards to its declaration above.
         private List<devDept.Eyeshot.Control.Labels.TextOnly> uv { get { return this.scribingsLabels; } set { this.scribingsLabels = value; } }
         private List<devDept.Eyeshot.Entities.Entity> uw { get { return this.inlines; } set { this.inlines = value; } }
         private List<devDept.Eyeshot.Control.Labels.TextOnly> ux { get { return this.macros; } set { this.macros = value; } }

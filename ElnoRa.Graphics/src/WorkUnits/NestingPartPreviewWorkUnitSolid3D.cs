@@ -60,7 +60,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
     private Brep tagReferenceBrep;
 
-    // The other-version pieces (.2 to .8 and _Solid3D.method) name these fields as below; each forwards to its declaration above.
+    // The other-version pieces (.LoadGraphicsData to .DisplayHoleOpeningNoLeadInOut and _Solid3D.method) name these fields as below; each forwards to its declaration above.
     private ProfileType qz { get { return this.profileType; } set { this.profileType = value; } }
     private bool ra { get { return this.drawProgramStart; } set { this.drawProgramStart = value; } }
     private SolidCollectionData rb { get { return this.perimeterCollection; } set { this.perimeterCollection = value; } }

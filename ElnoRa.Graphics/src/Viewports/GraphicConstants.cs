@@ -1,7 +1,7 @@
 namespace ElnoRa.Graphics.Viewports
 {
     /// <summary>
-    /// Names the Eyeshot viewport gives to the data it keeps (ViewportEyeshot.10 reads them). No part holds this class;
+    /// Names the Eyeshot viewport gives to the data it keeps (ViewportEyeshot.ProceedAddCurrentRadialDimensioningPoint reads them). No part holds this class;
     /// nothing shows its values, so each name is chosen after itself.
     /// </summary>
     internal static class GraphicConstants

@@ -4,7 +4,7 @@ using Jalvavel.Graphics.Solids;
 
 namespace ElnoRa.Graphics.WorkUnits
 {
-    // Steps that RunStartPartialModeling, RunEndPartialModeling and the marking pass (_Solid3D.method, .6) call and whose
+    // Steps that RunStartPartialModeling, RunEndPartialModeling and the marking pass (_Solid3D.method, .GetEntitiesLeadCuts) call and whose
     // bodies did not come with the commit; no part holds another copy of them.
     public sealed partial class NestingPartPreviewWorkUnitSolid3D
     {
