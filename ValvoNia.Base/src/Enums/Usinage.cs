@@ -127,7 +127,7 @@ namespace ValvoNia.Base.Enums
         GearHob = 123,
         GearShaping = 124,
         Generation = 125,
-        /// <summary>Main machining families counted by NormeLin.Base Project_Factory.22 (another version); no part gives their values.</summary>
+        /// <summary>Main machining families counted by NormeLin.Base Project_Factory.GetCommandToUpdateDocFlag (another version); no part gives their values.</summary>
         Threw = 126,
         Sheet = 127,
         PostCutting = 128,

@@ -1,7 +1,7 @@
 namespace ValvoNia.Base.Enums.SQL
 {
     /// <summary>
-    /// SQL object names for accountancy accounts, named by NormeLin.Base Project_Factory.22 (another version).
+    /// SQL object names for accountancy accounts, named by NormeLin.Base Project_Factory.GetCommandToUpdateDocFlag (another version).
     /// </summary>
     public static class AccountancyAccount
     {

@@ -3,7 +3,7 @@ using System;
 namespace NormeLin.Base.Project
 {
     /// <summary>
-    /// Job service rows named by Project_Factory.22, a piece of another version; its routines did not come with the commit.
+    /// Job service rows named by Project_Factory.GetCommandToUpdateDocFlag, a piece of another version; its routines did not come with the commit.
     /// </summary>
     public static partial class job_Service_RowsBase
     {

@@ -87,7 +87,7 @@ namespace NormeLin.Base.ProfileBizLength
             set { this["PBL_LEN"] = value; }
         }
         // The activation flag that NormeLin.Plm, Jalvavel.Processes.Plm and the forms read; as in the other version of this row
-        // (ProfileBizLength_Factory.2.cs), it is read only where the row holds the column.
+        // (ProfileBizLength_Factory.GetAll.cs), it is read only where the row holds the column.
         public Object PBL_ACT
         {
             get { return ContainProperty("PBL_ACT") ? this["PBL_ACT"] : DBNull.Value; }
@@ -167,14 +167,14 @@ namespace NormeLin.Base.ProfileBizLength
         public ProfileBizLength_Row(DataTable dt) : base(dt)
         {
         }
-        // PBL_DIS and this constructor are joined from ProfileBizLength_Factory.2.cs (another version of this row, out of the
+        // PBL_DIS and this constructor are joined from ProfileBizLength_Factory.GetAll.cs (another version of this row, out of the
         // build); PBL_DIS's column name is that version's hidden string (NormeLin_Base_ProfileBizLength, texts not in the tree).
         public Object PBL_DIS
         {
             get { return this[NormeLin_Base_ProfileBizLength.c20]; }
             set { this[NormeLin_Base_ProfileBizLength.c21] = value; }
         }
-        // The cutting-length interface and its three members are joined from ProfileBizLength_Factory.2.cs (the bar lengths
+        // The cutting-length interface and its three members are joined from ProfileBizLength_Factory.GetAll.cs (the bar lengths
         // grids of the linear nesting settings and of the standard lengths screen fill from it), on this row's own category,
         // prefix and length columns.
         public string PrfCat { get { return PBL_PRF_CAT.ToString(); } }

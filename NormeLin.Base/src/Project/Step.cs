@@ -1,7 +1,7 @@
 namespace NormeLin.Base.Project
 {
     /// <summary>
-    /// Step of a job service line (js_step), named by Project_Factory.22, a piece of another version; no part gives
+    /// Step of a job service line (js_step), named by Project_Factory.GetCommandToUpdateDocFlag, a piece of another version; no part gives
     /// its values, so they are chosen here.
     /// </summary>
     public enum Step

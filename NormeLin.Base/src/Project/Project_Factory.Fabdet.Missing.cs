@@ -3,7 +3,7 @@ using System;
 namespace NormeLin.Base.Project
 {
     /// <summary>
-    /// SQL text pieces GetFabdetRequest (Project_Factory.21) joins; their text did not come with the commit.
+    /// SQL text pieces GetFabdetRequest (Project_Factory.GetFabdetRequest) joins; their text did not come with the commit.
     /// </summary>
     public static partial class Project_Factory
     {
@@ -78,7 +78,7 @@ namespace NormeLin.Base.Project
 {
     public static partial class Project_Factory
     {
-        /// <summary>The PDID list text of the production monitor request (Project_Factory.20).</summary>
+        /// <summary>The PDID list text of the production monitor request (Project_Factory.GetMaxRequest).</summary>
         public static string GetListStr(System.Collections.Generic.List<int> values)
         {
             throw new NotSupportedException("Project_Factory.GetListStr: its body did not come with the commit");

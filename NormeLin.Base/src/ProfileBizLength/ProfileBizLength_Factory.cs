@@ -49,7 +49,7 @@ namespace NormeLin.Base.ProfileBizLength
             }
         }
 
-        // GetByCPY_ID and GetTblEmptyWithPrfNam are joined from ProfileBizLength_Factory.2.cs (another version of this
+        // GetByCPY_ID and GetTblEmptyWithPrfNam are joined from ProfileBizLength_Factory.GetAll.cs (another version of this
         // factory, out of the build): their SQL and names are that version's hidden strings (NormeLin_Base_ProfileBizLength,
         // whose texts are not in the tree), and they share this factory's adapter.
         public static ProfileBizLength_Table GetByCPY_ID(Int32 CPY_ID)

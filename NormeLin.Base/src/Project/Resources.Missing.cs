@@ -5,7 +5,7 @@ namespace NormeLin.Base.Project
     public static partial class Project_Factory
     {
         /// <summary>
-        /// SQL text pieces of the project reads (Project_Factory.4); their text did not come with the commit.
+        /// SQL text pieces of the project reads (Project_Factory.RequestGetAllProjectStdItemsForTreeView); their text did not come with the commit.
         /// Nested so that it does not stand beside NormeLin.Base.Properties.Resources for files that import both namespaces.
         /// </summary>
         private static class Resources

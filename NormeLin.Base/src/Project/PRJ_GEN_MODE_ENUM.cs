@@ -1,7 +1,7 @@
 namespace NormeLin.Base.Project
 {
     /// <summary>
-    /// Generation mode of a project (BARRE_OR_LANCEMAT), named by Project_Factory.14, a piece of another version; no
+    /// Generation mode of a project (BARRE_OR_LANCEMAT), named by Project_Factory.GetSumOfPhaseFbkTyp, a piece of another version; no
     /// part gives its values, so they are chosen here.
     /// </summary>
     public enum PRJ_GEN_MODE_ENUM

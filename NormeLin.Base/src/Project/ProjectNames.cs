@@ -46,7 +46,7 @@ namespace NormeLin.Base.Project
         public const string Prototype = "Prototype";
     }
 
-    /// <summary>Table and column names of the project tables; Project_Factory.5 pins "Project" AS PROJET joined on COM_ID.</summary>
+    /// <summary>Table and column names of the project tables; Project_Factory.GetById pins "Project" AS PROJET joined on COM_ID.</summary>
     public static class SqlTables
     {
         public static class Project

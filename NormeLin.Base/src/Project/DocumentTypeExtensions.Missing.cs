@@ -3,7 +3,7 @@ using System;
 namespace NormeLin.Base.Project
 {
     /// <summary>
-    /// Attributes of a document type, read by Project_Factory.22 (another version).
+    /// Attributes of a document type, read by Project_Factory.GetCommandToUpdateDocFlag (another version).
     /// </summary>
     public class DocumentTypeAttributes
     {
@@ -12,7 +12,7 @@ namespace NormeLin.Base.Project
     }
 
     /// <summary>
-    /// Lookup of a document type's attributes, named by Project_Factory.22, a piece of another version; its body did
+    /// Lookup of a document type's attributes, named by Project_Factory.GetCommandToUpdateDocFlag, a piece of another version; its body did
     /// not come with the commit.
     /// </summary>
     public static class DocumentTypeExtensions

@@ -3,7 +3,7 @@ using System;
 namespace NormeLin.Base.ProfileBizLength
 {
     /// <summary>
-    /// Written piece (no part holds it): the hidden-strings class that ProfileBizLength_Factory.2.cs (another version of the
+    /// Written piece (no part holds it): the hidden-strings class that ProfileBizLength_Factory.GetAll.cs (another version of the
     /// factory and row) reads its SQL, parameter and column names from. Its texts are not in the tree and no id shows which
     /// text each member is, so each member the build reads throws when read; nothing is decoded here.
     /// Only the members of the routines joined into the built factory and row (GetByCPY_ID, GetTblEmptyWithPrfNam, PBL_DIS) are declared.

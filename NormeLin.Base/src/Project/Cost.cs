@@ -1,7 +1,7 @@
 namespace NormeLin.Base.Project
 {
     /// <summary>
-    /// Cost group of a job service line, named by Project_Factory.22, a piece of another version; no part gives its
+    /// Cost group of a job service line, named by Project_Factory.GetCommandToUpdateDocFlag, a piece of another version; no part gives its
     /// values, so they are chosen here.
     /// </summary>
     public enum Cost

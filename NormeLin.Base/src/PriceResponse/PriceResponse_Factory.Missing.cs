@@ -6,7 +6,7 @@ using System.Linq;
 namespace NormeLin.Base.PriceResponse
 {
     /// <summary>
-    /// The loads of PriceResponse_Factory.2.cs (another version, out of the build: its SQL is in resource strings and
+    /// The loads of PriceResponse_Factory.GetAll.cs (another version, out of the build: its SQL is in resource strings and
     /// column items that no part holds), written in this version's SQL as GetByIds writes it: one id is compared to an
     /// int parameter, several go in the SQL Server id list. A null or empty set gives null, as does a failure (logged).
     /// </summary>

@@ -1,7 +1,7 @@
 namespace NormeLin.Base.Project
 {
     /// <summary>
-    /// Database object names (tables, columns, aliases, parameters) named by Project_Factory.14, a piece of another
+    /// Database object names (tables, columns, aliases, parameters) named by Project_Factory.GetSumOfPhaseFbkTyp, a piece of another
     /// version; no part holds them. Values are chosen as noted on each.
     /// </summary>
     public static class Db
