@@ -13,7 +13,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
         /// <summary>
         /// Returns the direction from point 1 to point 0 in degrees, in the range -180..180 from
         /// Atan2. For vertical lines it returns 90 or 270 instead. Example: (1,1) from (0,0) gives
-        /// 45. The cut writer's piece (Export.6.cs, out) holds this routine too; one copy is built while it stays out.
+        /// 45. The cut writer's piece (Export.WriteLeadcut.cs, out) holds this routine too; one copy is built while it stays out.
         /// </summary>
         public static double Angle_2_Points(double x0, double y0, double x1, double y1)
         {

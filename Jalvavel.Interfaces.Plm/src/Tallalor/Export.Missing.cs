@@ -73,7 +73,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
       throw new NotSupportedException("Tallalor export: CreateFeatureHoleSlotted is in no piece of this version");
     }
 
-    // Routines that the other versions' pieces Export.3-.8 call and no piece holds (their names are another build's);
+    // Routines that the other versions' pieces Export.3-.AddWeld call and no piece holds (their names are another build's);
     // nothing shows which frame or section each builds, so each throws.
     private CoordinateSystem3D GetPartTransform(TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem)
     {
@@ -95,7 +95,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
       throw new NotImplementedException("Tallalor export: GetCoordinateGlobalFacingPartWithMatrix: no piece shows the frame it returns");
     }
 
-    /// <summary>Export.6's frame of the assembly item that a hole point is taken into (an obfuscated name of another build).</summary>
+    /// <summary>Export.AddHoles's frame of the assembly item that a hole point is taken into (an obfuscated name of another build).</summary>
     private CoordinateSystem3D ezx(TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem, Part part)
     {
       throw new NotImplementedException("Tallalor export: ezx: no piece shows the frame it returns");
@@ -126,7 +126,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
       throw new NotImplementedException("Tallalor export: GenerateBrace: no piece shows the section it builds");
     }
 
-    // The solid booleans that Export.9's GetSolidIntersect calls as Jalvavel.Graphics.EyeshotHelper's, a class in no part
+    // The solid booleans that Export.GetHoleCoordinateSystem's GetSolidIntersect calls as Jalvavel.Graphics.EyeshotHelper's, a class in no part
     // (written there, it would hide ValvoNia.Cad.Graphics.EyeshotHelper in the 41 files that name it bare): they rest on
     // the 3D engine's solid booleans, which the Eyeshot stand-in does not compute, so each throws.
     private static devDept.Eyeshot.Entities.Solid GetSolidByIntersection(devDept.Eyeshot.Entities.Solid solid, devDept.Eyeshot.Entities.Solid tool, bool fast)
@@ -144,7 +144,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
       throw new NotSupportedException("Tallalor export: GetSolidByRemove: the Eyeshot stand-in computes no solid booleans");
     }
 
-    // Export.7's weld key separators (another build's texts): nothing shows them, so each read throws.
+    // Export._AddWeld's weld key separators (another build's texts): nothing shows them, so each read throws.
     private static string spDelimiter2 => throw new NotImplementedException("Tallalor export: spDelimiter2: no piece shows its text");
 
     private static string spDelimiter3 => throw new NotImplementedException("Tallalor export: spDelimiter3: no piece shows its text");

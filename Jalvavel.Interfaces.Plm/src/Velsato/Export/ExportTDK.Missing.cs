@@ -6,8 +6,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 {
 	/// <summary>
 	/// The TDK program writer's main pass, which the Velsato export runs for a bar nesting (project name, bar) or for a single
-	/// part. No piece holds it: ExportTDK.cs/.2 keep its fields and line writers, .3 (the saw steps Affranch2, CompleteStep,
-	/// procSwingRotation), .4 (AddTool, PositionX, GetToolName, GetSpeed, SlotToTwoHoles, GetRotationFromControl) and .5 the
+	/// part. No piece holds it: ExportTDK.cs/.ReadProfileDimensions keep its fields and line writers, .Affranch2 (the saw steps Affranch2, CompleteStep,
+	/// procSwingRotation), .AddTool (AddTool, PositionX, GetToolName, GetSpeed, SlotToTwoHoles, GetRotationFromControl) and .IsPlateHoleOnXPlaneFromLimit the
 	/// steps it calls, but nothing shows the order it runs them in, so building it throws; the export's bar and part loops
 	/// pass it on to the run, which logs it and writes no TDK file (the AFPS writer is unaffected). Before it, the fields'
 	/// initialisers read their texts through the hidden strings (ih.ffq), so a writer is not built here at all.
@@ -27,7 +27,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 		private static bool bke(JalnoRa row) => throw new NotImplementedException("ExportTDK.bke: no piece shows the row test");
 
 		/// <summary>
-		/// The machine functions that .4's steps write (another version's list, in no part: the names are its, the order chosen).
+		/// The machine functions that .AddTool's steps write (another version's list, in no part: the names are its, the order chosen).
 		/// </summary>
 		private enum Functions
 		{

@@ -1,7 +1,7 @@
 namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 {
     /// <summary>
-    /// The piece that the girder CAM export's orientation stage (Export.3, another version) reads its hidden log texts
+    /// The piece that the girder CAM export's orientation stage (Export.LoadPartEntities, another version) reads its hidden log texts
     /// through (keys such as "13"). No part holds it; it decodes nothing and hands its input on unchanged.
     /// </summary>
     internal static class Process

@@ -1,7 +1,7 @@
 namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
 {
     /// <summary>
-    /// The log texts the girder CAM export's crossing analysis (Export.4, another version) writes by key. Its language table
+    /// The log texts the girder CAM export's crossing analysis (Export.calculatePreciseCrossingType, another version) writes by key. Its language table
     /// did not come with the commit, so each key is handed on as its own text.
     /// </summary>
     internal static class ConstantLangText

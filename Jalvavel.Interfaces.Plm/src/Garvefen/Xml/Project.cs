@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 namespace Jalvavel.Interfaces.Plm.Garvefen.Xml
 {
 	// Another version's copies of Status and Project: this version builds Status.cs (the XmlEnum texts StatusChange reads) and
-	// Project.2.cs (its "Sequence" element, in the case of the Sequence/Load/Batch/Nest elements, and the Serialize the export
+	// Project.Name.cs (its "Sequence" element, in the case of the Sequence/Load/Batch/Nest elements, and the Serialize the export
 	// calls). One copy of each is built.
 #if GARVEFEN_OTHER_VERSION
 	public enum Status { Imported, Queued, Loading, Loaded, Processing, Processed}
