@@ -22,7 +22,7 @@ using GirderCamExport = Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam.Export;
 namespace Jalvavel.Interfaces.Plm.Tests
 {
     // The girder CAM export (project export 17) stops at its constructor's licence lookup and, past it, at SetAssemblyRow's
-    // and SearchPartGraphics' hidden log texts (ih.ffq). Its stages after SearchPartGraphics (the pieces Export.2-17 of
+    // and SearchPartGraphics' hidden log texts (ih.ffq). Its stages after SearchPartGraphics (the pieces Export.PrepareMesh to Export.getMinMaxVector of
     // another version) run here on one welded girder assembly (web and two flanges), from the state SearchPartGraphics
     // leaves: the meshes are prepared; the structure stage loads and orients the parts, sorts them by their axis and stops
     // at the crossing analysis' hidden log texts (ih.ffq); the CAM file stage creates its file (named after the project and

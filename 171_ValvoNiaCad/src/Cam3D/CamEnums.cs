@@ -85,7 +85,7 @@ namespace ValvoNia.Cad.Cam3D
         SW,
         // 017 ExportCAM3D (chosen)
         Unknown = 33,
-        // Other-version members that 116's Tallalor export (Export.8, its weld process codes) names; own values (chosen).
+        // Other-version members that 116's Tallalor export (Export.AddWeld, its weld process codes) names; own values (chosen).
         BEAMCUT = 34,
         PLASMACUT = 35
     }

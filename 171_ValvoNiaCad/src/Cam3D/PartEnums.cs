@@ -255,7 +255,7 @@ namespace ValvoNia.Cad.Cam3D
         Inner,
         Out,
         ProfileContour,
-        // Other-version member that 116's Tallalor export (Export.5) takes a plate's section outline from; own value (chosen).
+        // Other-version member that 116's Tallalor export (Export.SetToolingContourPart) takes a plate's section outline from; own value (chosen).
         Sawing,
     }
 
@@ -533,7 +533,7 @@ namespace ValvoNia.Cad.Cam3D
         Single,
         // Other-version member that 116's Velsato TDK manual setup screen (FormManualSetupTDKManager) tells its cut holes by; own value (chosen).
         Cut,
-        // Other-version member that 116's Tallalor export (Export.6) writes as a circular hole beside Circle; own value (chosen).
+        // Other-version member that 116's Tallalor export (Export.AddHoles) writes as a circular hole beside Circle; own value (chosen).
         PartDrilling,
         // Other-version member that 053's nesting preview (CurrentNestingPreview's tool tree) tells a cannon tool's round-and-rectangle hole by; own value (chosen).
         CircleRectangle,

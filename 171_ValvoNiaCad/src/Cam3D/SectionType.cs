@@ -284,7 +284,7 @@ namespace ValvoNia.Cad.Cam3D
 		PUT = 151,
 		// Other-version member that 057's OdP mapper gives Z-shaped MSPF profiles; no part gives its meaning or value: chosen.
 		oT = 152,
-		// Other-version (ship-building) sections that 116's Tallalor export (Export.3) dispatches its section generators on; own values (chosen).
+		// Other-version (ship-building) sections that 116's Tallalor export (Export.GeneratePart) dispatches its section generators on; own values (chosen).
 		ELEMENT_CURVE = 153,
 		CUBE = 154,
 		STG = 155,

@@ -6,7 +6,7 @@ namespace ElnoRa.Data.Alridex.LayoutGamme
 {
     /// <summary>
     /// The fields and routines of the workstation tile that the pieces use and no piece declares,
-    /// written from their callers (Workstation.2 to .OnMouseDown).
+    /// written from their callers (Workstation.Constructor, .OnWorstationDoubleClick, .Refresh, .MyPaint and .OnMouseDown).
     /// </summary>
     public partial class Workstation
     {

@@ -9,10 +9,10 @@ using ProjectStructure = ValvoNia.Cad.Cam3D.ProjectStructure;
 namespace Jalvavel.Interfaces.Plm.Tallalor
 {
   /// <summary>
-  /// The export's members that Run and ExportAssemblyToXml call and no piece of this version holds. Export.3-9 are other
-  /// versions' pieces whose routines have other names and shapes (GeneratePart, AddHoles, GetSolidIntersect ...), so
+  /// The export's members that Run and ExportAssemblyToXml call and no piece of this version holds. Export.GeneratePart to
+  /// Export.GetHoleCoordinateSystem are other versions' pieces whose routines have other names and shapes (GeneratePart, AddHoles, GetSolidIntersect ...), so
   /// nothing shows this version's mesh, coordinate system, accessory and hole steps: each throws, and an assembly stops at
-  /// its first part mesh with that message. Below them, the routines that Export.3-9 call and no piece holds.
+  /// its first part mesh with that message. Below them, the routines that those pieces call and no piece holds.
   /// </summary>
   public partial class Export
   {
@@ -73,7 +73,7 @@ namespace Jalvavel.Interfaces.Plm.Tallalor
       throw new NotSupportedException("Tallalor export: CreateFeatureHoleSlotted is in no piece of this version");
     }
 
-    // Routines that the other versions' pieces Export.3-.AddWeld call and no piece holds (their names are another build's);
+    // Routines that the other versions' pieces Export.GeneratePart to Export.AddWeld call and no piece holds (their names are another build's);
     // nothing shows which frame or section each builds, so each throws.
     private CoordinateSystem3D GetPartTransform(TAssemblyItem structureNode, ProjectStructure.Assembly assembly, AssemblyItem assemblyItem)
     {

@@ -190,7 +190,7 @@ namespace ValvoNia.Cad.Cam3D.Toolings
 		}
 
 		/// <summary>
-		/// Other-version member that 116's Tallalor export (Export.7) tests for null before it looks for a weld's
+		/// Other-version member that 116's Tallalor export (Export._AddWeld) tests for null before it looks for a weld's
 		/// neighbouring part; nothing in this version sets it. Its type is chosen (a reference text).
 		/// </summary>
 		public string PartIdRef { get; set; }

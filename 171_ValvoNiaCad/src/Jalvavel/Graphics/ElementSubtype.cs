@@ -57,7 +57,7 @@ namespace Jalvavel.Graphics
 		// Other-version members that 082's ComputeWeldingSymbolProcess/AddWeldingSymbolsAssemblyAction name; own values (chosen).
 		Window = 40,
 		Pierced = 41,
-		// Other-version members that 116's Tallalor export (Export.9, a tube's outline solids) tells apart; own values (chosen).
+		// Other-version members that 116's Tallalor export (Export.GetHoleCoordinateSystem, a tube's outline solids) tells apart; own values (chosen).
 		UList = 42,
 		IList = 43,
 		// Other-version member that 116's girder CAM export tells a contour's extruded solids by; own value (chosen).
