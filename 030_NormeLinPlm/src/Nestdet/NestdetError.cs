@@ -41,7 +41,7 @@ namespace NormeLin.Plm.Nestdet
         UnknowError = 8192,
         // Other-version member: the DSTV/3D export error that 053's 3D cutting screen marks on a part whose nest file is not made; own value (chosen).
         DSTVError = 16384,
-        // Other-version member: the flag 053's plate nesting manager (.17) sets on a part whose thickness no waterjet
+        // Other-version member: the flag 053's plate nesting manager (.ReadNestingOffcuts) sets on a part whose thickness no waterjet
         // gap setting of its workstation lists; the next free bit (chosen).
         MissingThicknessInWaterjetSettings = 1 << 15,
     }
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.Nestdet
         None = 0,
         Material = 1 << 0,
         Profile = 1 << 1,
-        // Other-version members: the designation and code substitutions 053's plate nesting manager (.17) shows in
+        // Other-version members: the designation and code substitutions 053's plate nesting manager (.ReadNestingOffcuts) shows in
         // bold; the next free bits (chosen).
         Designation = 1 << 2,
         Code = 1 << 3,

@@ -21,12 +21,12 @@ namespace NormeLin.Plm.Neststk
 
         public object STOCK_INREL => throw new NotSupportedException("column in no part");
 
-        // Another version's column of the nesting stock row, written from its caller (053's plate nesting manager, .9, compares it with
+        // Another version's column of the nesting stock row, written from its caller (053's plate nesting manager, .ApplyNestings, compares it with
         // a plate nesting's format identifier read as a nullable integer): no stock query of this tree gives it, so reading it throws.
         // The purchase stock id (the type its one use needs: int?, chosen).
         public int? DORREVIK_IDPURCH => throw new NotSupportedException("DORREVIK_IDPURCH: column in no part");
 
-        // Neststk_Row: another version's column of the nesting stock row that 053's plate nesting manager (.27) matches an
+        // Neststk_Row: another version's column of the nesting stock row that 053's plate nesting manager (.LoadPartTools) matches an
         // offcut by, written from that caller: no query or table of this version gives it, so reading it throws.
         public object NST_YPOS => throw new System.NotSupportedException("column in no part");
 

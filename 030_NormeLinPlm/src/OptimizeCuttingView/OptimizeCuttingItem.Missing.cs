@@ -1,4 +1,4 @@
-// Members of another version of the cut item, written from their caller (053's plate nesting manager, .9, counts a bar's items
+// Members of another version of the cut item, written from their caller (053's plate nesting manager, .ApplyNestings, counts a bar's items
 // of one part through GetRowValue(item.NED_ID, OptimizeCuttingItem.Columns.NED_ID)).
 using System;
 

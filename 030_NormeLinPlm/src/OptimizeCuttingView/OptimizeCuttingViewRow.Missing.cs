@@ -1,4 +1,4 @@
-// Another version's column of the cutting view row, written from its caller (053's plate nesting manager, .11, finds a plate's
+// Another version's column of the cutting view row, written from its caller (053's plate nesting manager, .AGIProcess, finds a plate's
 // material by it): no query of this tree gives a bar's material code id, so reading it throws.
 using System;
 

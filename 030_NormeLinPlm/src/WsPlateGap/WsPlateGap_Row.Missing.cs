@@ -1,5 +1,5 @@
 // WsPlateGap_Row: another version's column (a workstation material gap's priority) that 053's plate nesting manager
-// (.26) orders the bar material choices by, written from that caller: no query or table of this version gives it, so reading
+// (.CreateDockControls) orders the bar material choices by, written from that caller: no query or table of this version gives it, so reading
 // it throws.
 namespace NormeLin.Plm.WsPlateGap
 {
