@@ -1,4 +1,4 @@
-// The part view table's conversions of another version that the affair screen's workers (.25) call with the grid's data
+// The part view table's conversions of another version that the affair screen's workers (.ConvertPartsDoWork) call with the grid's data
 // source (DataViewBinding): plate conversion with its auto-mark parameters, plate sub-assembly, unfold and fold. This
 // tree's PartView_Table (030) has BuildPlate(row, Func<Part, PartMarking>), BuildPlateSubAssembly(row, openNew, options)
 // and BuildFoldedPlateSubAssembly(row, openNew), and no fold; no piece shows how the marking is made from the parameters,

@@ -1,5 +1,5 @@
 // PartView_UpdateVerificationPart of another version: puts a part's new check state (Part_Factory.ValidatePart's result)
-// on its grid row; the affair screen's validate worker (.25) calls it on the form's thread. In no part; written from that
+// on its grid row; the affair screen's validate worker (.ConvertPartsDoWork) calls it on the form's thread. In no part; written from that
 // caller. No piece shows how a state is written on the row, so it throws.
 using System;
 using NormeLin.Plm.PartView;

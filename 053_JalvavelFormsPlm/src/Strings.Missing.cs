@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm
         internal static string HMI_0000 => "This part cannot be turned by 90 degrees";
         internal static string HMI_0001 => "The parts belong to different workstations";
 
-        // The name .30 reads its preview-configuration log line's kind by (another version's key; its own name, chosen).
+        // The name .checkTitleBestPart reads its preview-configuration log line's kind by (another version's key; its own name, chosen).
         internal const string Variabletype = nameof(Variabletype);
 
         // The search clauses (string.Format patterns) the main shipping manager's quantity check finds its component rows with.

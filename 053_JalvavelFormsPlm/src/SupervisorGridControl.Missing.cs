@@ -1,5 +1,5 @@
 // The supervisor's workload grid (the form's supervisorGridControl1), whose type no part holds: written from its two
-// callers in FormSupervisorManager (.8): once no workstation stays bookmarked it removes the bookmark (without the
+// callers in FormSupervisorManager (.ReadFileTask): once no workstation stays bookmarked it removes the bookmark (without the
 // workload view) or closes all its tasks (with it). No piece shows what the grid holds: both throw.
 using System;
 using System.Windows.Forms;

@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm
         public WorkstationViewTable WorkstationViewTable { get; private set; }
         public LayoutXmlSerialize LayoutXmlSerialize { get; private set; }
         public DataTable SiteRight { get; private set; }
-        // The quantity, time, weight and cost columns the supervisor binds to its fields (FormSupervisorManager) or hides (.11).
+        // The quantity, time, weight and cost columns the supervisor binds to its fields (FormSupervisorManager) or hides (.BindWsTable).
         public DevComponents.AdvTree.ColumnHeader QtyColumn { get; } = new DevComponents.AdvTree.ColumnHeader();
         public DevComponents.AdvTree.ColumnHeader QtyTotalColumn { get; } = new DevComponents.AdvTree.ColumnHeader();
         public DevComponents.AdvTree.ColumnHeader TimColumn { get; } = new DevComponents.AdvTree.ColumnHeader();

@@ -1,5 +1,5 @@
 // AgiTransfer: the AGI transfer of a plate to another workstation, in no part; written from its caller (the plate nesting
-// manager's AGIProcess, .11): it holds the source and destination workstations, the material's display name and the plates
+// manager's AGIProcess, .AGIProcess): it holds the source and destination workstations, the material's display name and the plates
 // (their GUIDs mapped to their plate root names) that UpdateWsAgi takes.
 using System.Collections.Generic;
 

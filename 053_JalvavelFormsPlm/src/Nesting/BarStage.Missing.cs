@@ -1,4 +1,4 @@
-// BarStage: the stage of a nest bar stored in BAR_STAGE, in no part; written from its caller (the plate nesting manager, .14,
+// BarStage: the stage of a nest bar stored in BAR_STAGE, in no part; written from its caller (the plate nesting manager, .Nesting_InteropForms_Service_OnBarSyncEvent,
 // keeps only production-stage bars). No piece shows the stored number of the production stage, so reading it throws.
 using System;
 

@@ -1,4 +1,4 @@
-// FormStockQtyRecalculate: the stock-quantity recalculation dialog the plate nesting manager (.7) shows, as a task, after the
+// FormStockQtyRecalculate: the stock-quantity recalculation dialog the plate nesting manager (.OnBeforeDeleteOptimizeCutting) shows, as a task, after the
 // stock quantities were updated; the form is in no part. Written from its caller: only the member called, which throws (its
 // work is in no piece).
 namespace Jalvavel.Forms.Plm.Nesting

@@ -1,7 +1,7 @@
 // MefStockName (in no part): the stock state of a job that the bar nesting manager (FormImbricationManager.ErrorChanged) compares a job row's
 // MEF_DORREVIK and MEF_DORREVIK_MIN with. Written from that caller, with the one member it reads. Finish is the stored 2: the
-// send-to-production screen (FormSendToProductionManager.SetEnabledItems) and this manager's .17 block a job's export when MEF_DORREVIK_MIN is 2,
-// as .15 blocks it when MEF_DORREVIK_MIN is Finish.
+// send-to-production screen (FormSendToProductionManager.SetEnabledItems) and this manager's .ExportToProduction block a job's export when MEF_DORREVIK_MIN is 2,
+// as .ErrorChanged blocks it when MEF_DORREVIK_MIN is Finish.
 namespace Jalvavel.Forms.Plm.Nesting
 {
     internal enum MefStockName

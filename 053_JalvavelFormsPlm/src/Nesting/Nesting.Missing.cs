@@ -1,4 +1,4 @@
-// NormeLin.Plm.Nesting.Nesting: a column-name class of another version that the base nesting manager's evtLoadReport (.24)
+// NormeLin.Plm.Nesting.Nesting: a column-name class of another version that the base nesting manager's evtLoadReport (.evtSplitPartButtonSplitClick)
 // names the nesting key by; in no part, written from that caller. 030's Nesting_Table is keyed by NES_ID: the constant is
 // that column's own name (chosen).
 namespace NormeLin.Plm.Nesting

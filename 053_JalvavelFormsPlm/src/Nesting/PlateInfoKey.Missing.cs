@@ -1,4 +1,4 @@
-// PlateInfoKey: the names of a plate's XID tags, in no part; written from its caller (the plate nesting manager, .14, reads a
+// PlateInfoKey: the names of a plate's XID tags, in no part; written from its caller (the plate nesting manager, .Nesting_InteropForms_Service_OnBarSyncEvent, reads a
 // bar's XID tag for its barcode). The tag name is in no part (the nesting's own tag name is a hidden string), so reading it throws.
 using System;
 

@@ -1,4 +1,4 @@
-// NormeLin.Base.Res: the message table the base nesting manager's evtLoadReport (.24) reads the failure message of each
+// NormeLin.Base.Res: the message table the base nesting manager's evtLoadReport (.evtSplitPartButtonSplitClick) reads the failure message of each
 // table link from; in no part, written from that caller. Its texts did not come with the commit: each its own name in
 // words (chosen), naming the link it is given to.
 

@@ -1,4 +1,4 @@
-// NormeLin.Plm.Res: the log text the base nesting manager's part selection (.24) writes; in no part, written from that
+// NormeLin.Plm.Res: the log text the base nesting manager's part selection (.evtSplitPartButtonSplitClick) writes; in no part, written from that
 // caller. Its text did not come with the commit: its name in words (chosen).
 
 namespace NormeLin.Plm

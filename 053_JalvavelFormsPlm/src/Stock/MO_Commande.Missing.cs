@@ -1,6 +1,6 @@
 namespace Jalvavel.Forms.Plm.Stock
 {
-    // Written from its callers: another version's table class in no part, whose name the order lines column builder (BuildStockColumns.OrderDetails, piece .6) reads through nameof only.
+    // Written from its callers: another version's table class in no part, whose name the order lines column builder (BuildStockColumns.OrderDetails, piece .OrderDetails) reads through nameof only.
     internal static class MO_Commande
     {
     }

@@ -1,6 +1,6 @@
 namespace Jalvavel.Forms.Plm.Stock
 {
-    // Written from its callers: another version's order-line table class in no part, whose name and column names the order lines column builder (BuildStockColumns.OrderDetails, piece .6)
+    // Written from its callers: another version's order-line table class in no part, whose name and column names the order lines column builder (BuildStockColumns.OrderDetails, piece .OrderDetails)
     // reads through nameof only; each member holds its own name (chosen).
     internal static class MO_LigneCommande
     {

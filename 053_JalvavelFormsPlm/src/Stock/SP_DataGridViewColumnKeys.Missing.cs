@@ -1,6 +1,6 @@
 namespace Jalvavel.Forms.Plm.Stock
 {
-    // Written from its callers: another version's grid column keys in no part, the column names the order lines column builder (BuildStockColumns.OrderDetails, piece .6)
+    // Written from its callers: another version's grid column keys in no part, the column names the order lines column builder (BuildStockColumns.OrderDetails, piece .OrderDetails)
     // creates its columns under (it renames most of them after); each holds its own name (chosen).
     internal static class SP_DataGridViewColumnKeys
     {
