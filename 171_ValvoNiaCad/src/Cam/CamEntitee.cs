@@ -71,7 +71,7 @@ namespace ValvoNia.Cad.Cam {
         tube = 287, // chosen
         // Other-version member: the entity type whose scribing and lead-cut paths 082's PartToolingsChecker rewrites in fix mode; own value.
         Flex = 288, // chosen
-        // Other-version member that 082's CamProjectImportManager (.7 AddUnknownBlockIfAny, the origin-corrector entity) names; own value (chosen).
+        // Other-version member that 082's CamProjectImportManager (.GetOriginForWing AddUnknownBlockIfAny, the origin-corrector entity) names; own value (chosen).
         ORIGINE = 289,
         // Other-version member: the entity type 082's WeldedBeamManager gives each part CAM it hands the rounding tool; own value (chosen).
         ENT_SHEET = 290,

@@ -73,7 +73,7 @@ namespace ValvoNia.Cad.Cam {
         // Other-version members that 116's Tecnometal import reads its surface and inner levels as; own values.
         Surfa = 54, // chosen
         Inter = 55, // chosen
-        // Other-version member that 082's CamProjectImportManager (.6, the copy of a coping hole on face A of WS sections) names; own value (chosen).
+        // Other-version member that 082's CamProjectImportManager (.SetFacetteMacro, the copy of a coping hole on face A of WS sections) names; own value (chosen).
         A = 56,
         // Other-version member: the level whose scribe lines 164's Seldelio counting-sheet export (Exp2) counts apart; own value (chosen).
         Niv3 = 57,

@@ -661,7 +661,7 @@ namespace ValvoNia.Cad.Cam3D
         Tail = 113, // chosen
         // Other-version member that 116's Danobat export tells its centring holes by; own value.
         Centring = 114, // chosen
-        // Other-version members that 082's part check (CheckPartProcess .4, .11) tells countersinks and double bevels by; own values.
+        // Other-version members that 082's part check (CheckPartProcess .CheckToolings, .ApplicationProcess) tells countersinks and double bevels by; own values.
         Countersink = 115, // chosen
         DoubleBevel = 116, // chosen
         // Other-version members the 4.1.3 drafter (042) names; own values (chosen).
