@@ -58,7 +58,7 @@ namespace ElnoRa.Graphics
         // Other-version member: the hatch manager the base nesting manager's preview (053 FormNestingManager.BuildPreviewControl) adds after
         // PartDimensioning; no manager of this version has it (left out of All), a bit of its own: chosen.
         Hatch = 1L << 35,
-        // Other-version managers of 053's plate nesting manager's preview (.25: the base manager of its 2D/top views and the
+        // Other-version managers of 053's plate nesting manager's preview (.OnNestdetAdded: the base manager of its 2D/top views and the
         // DXF manager of the nester's special view); left out of All, bits of their own (chosen).
         Base = 1L << 47,
         Dxfs = 1L << 48,

@@ -56,8 +56,8 @@ namespace ElnoRa.Graphics
         // Other-version members: the fixed (no manipulation) and fit-to-model viewports 053's affair screen preview creates on its part preview and annotation managers; bits of their own: chosen.
         NoManip = 1L << 32,
         FitToModel = 1L << 33,
-        // Other-version viewports of 053's plate nesting manager: the part viewport it refreshes (.22), the top view and the
-        // nester's special viewport it creates (.25); bits of their own (chosen).
+        // Other-version viewports of 053's plate nesting manager: the part viewport it refreshes (.DoFinalTasksAfterSave), the top view and the
+        // nester's special viewport it creates (.OnNestdetAdded); bits of their own (chosen).
         Part = 1L << 47,
         DefaultTop = 1L << 48,
         DefaultNester_Special = 1L << 49,

@@ -1,5 +1,5 @@
 /// <summary>
-/// The piece that AssemblyPreviewWorkUnitSolid3D (.7) reads its hidden strings through; no part holds a copy. It
+/// The piece that AssemblyPreviewWorkUnitSolid3D (.GenerateMillingSolids) reads its hidden strings through; no part holds a copy. It
 /// decodes nothing: it hands the id on to the ResourceStrings runtime linked into this project.
 /// </summary>
 internal static class References
