@@ -1,7 +1,7 @@
 namespace ElnoRa
 {
     /// <summary>
-    /// The raw material kind that SP_ImageCell (.8) shows its icon for. No part gives the text: it is its own name
+    /// The raw material kind that SP_ImageCell (.PlanningProjectState) shows its icon for. No part gives the text: it is its own name
     /// (chosen). Internal, so that it hides no Nesting name in the parts that reference ElnoRa.
     /// </summary>
     internal static class Nesting

@@ -218,7 +218,7 @@ namespace ElnoRa
             set { apx.AllowUserToDeleteRows = value; }
         }
 
-        // The inner grid's header visual styles, which 053's plate nesting manager (.24) switches off while it edits the cuttings
+        // The inner grid's header visual styles, which 053's plate nesting manager (.UpdateWsAgi) switches off while it edits the cuttings
         public bool EnableHeadersVisualStyles
         {
             get { return apx.EnableHeadersVisualStyles; }
