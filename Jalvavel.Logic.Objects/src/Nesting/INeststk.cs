@@ -131,13 +131,13 @@ namespace Jalvavel.Logic.Objects.Nesting
         int? BarsQuantity { get; set; }
         #endregion
 
-        // Other-version member that Jalvavel.Logic's DeliveryService (.3, the machine an order line's stock is split for) reads; no provider or mapper of this version fills it.
+        // Other-version member that Jalvavel.Logic's DeliveryService (.CreateDelivery, the machine an order line's stock is split for) reads; no provider or mapper of this version fills it.
         string MachineCode { get; set; }
 
-        // Other-version member that Jalvavel.Logic's NestingStockService (.2, the order line of a saved order row) reads; no provider or mapper of this version fills it.
+        // Other-version member that Jalvavel.Logic's NestingStockService (.SaveNestingStockList, the order line of a saved order row) reads; no provider or mapper of this version fills it.
         int SourceOrderDetailId { get; set; }
 
-        // Other-version members that Jalvavel.Logic's PriceEnquiryService (.9) matches a request line's nesting stock on (client, storage place); no provider or mapper of this version fills them.
+        // Other-version members that Jalvavel.Logic's PriceEnquiryService (.CreateOrdersFromPriceResponses) matches a request line's nesting stock on (client, storage place); no provider or mapper of this version fills them.
         int? CleId { get; set; }
         string Location { get; set; }
         string Rack { get; set; }

@@ -124,13 +124,13 @@ namespace Jalvavel.Logic.Objects.Nesting
 
         public int? BarsQuantity { get; set; }
 
-        // Other-version member that Jalvavel.Logic's DeliveryService (.3) sets on a split stock; no provider or mapper of this version fills it.
+        // Other-version member that Jalvavel.Logic's DeliveryService (.CreateDelivery) sets on a split stock; no provider or mapper of this version fills it.
         public string MachineCode { get; set; }
 
-        // Other-version member that Jalvavel.Logic's NestingStockService (.2) reads; no provider or mapper of this version fills it.
+        // Other-version member that Jalvavel.Logic's NestingStockService (.SaveNestingStockList) reads; no provider or mapper of this version fills it.
         public int SourceOrderDetailId { get; set; }
 
-        // Other-version members that Jalvavel.Logic's PriceEnquiryService (.9) matches a request line's nesting stock on (client, storage place); no provider or mapper of this version fills them.
+        // Other-version members that Jalvavel.Logic's PriceEnquiryService (.CreateOrdersFromPriceResponses) matches a request line's nesting stock on (client, storage place); no provider or mapper of this version fills them.
         public int? CleId { get; set; }
         public string Location { get; set; }
         public string Rack { get; set; }

@@ -32,7 +32,7 @@ namespace Jalvavel.Logic.Objects.Stock
         /// <summary>implements IDeliveryDetailProject</summary>
         public double Quantity { get; set; }
 
-        // Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
+        // Other-version member that Jalvavel.Logic's DeliveryService (.CreateDelivery) reads; no provider or mapper of this version fills it.
         public bool IsPlateOffCut { get; set; }
     }
 }

@@ -23,7 +23,7 @@ namespace Jalvavel.Logic.Objects.Stock
 
         double Quantity { get; set; }
 
-        // Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
+        // Other-version member that Jalvavel.Logic's DeliveryService (.CreateDelivery) reads; no provider or mapper of this version fills it.
         bool IsPlateOffCut { get; set; }
     }
 }

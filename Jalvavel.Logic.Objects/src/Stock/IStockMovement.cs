@@ -58,7 +58,7 @@ namespace Jalvavel.Logic.Objects.Stock
         string CertificateTypeText { get; set; }
         string HeatsText { get; set; }
 
-        // Other-version member that Jalvavel.Logic's DeliveryService (.5) reads; no provider or mapper of this version fills it.
+        // Other-version member that Jalvavel.Logic's DeliveryService (.CancelDeliveries) reads; no provider or mapper of this version fills it.
         int? ParentStockMovementId { get; set; }
     }
 }

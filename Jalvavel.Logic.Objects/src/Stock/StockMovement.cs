@@ -418,7 +418,7 @@ namespace Jalvavel.Logic.Objects.Stock
             return (IStockMovement)this.MemberwiseClone();
         }
 
-        // Other-version member that Jalvavel.Logic's DeliveryService (.5) reads; no provider or mapper of this version fills it.
+        // Other-version member that Jalvavel.Logic's DeliveryService (.CancelDeliveries) reads; no provider or mapper of this version fills it.
         public int? ParentStockMovementId { get; set; }
     }
 }
