@@ -8,7 +8,7 @@ namespace Jalvavel.Logic.Mappers.Stock
     {
         /// <summary>
         /// A booking of part of a delivered movement for a project line (another version's overload that
-        /// DeliveryService.CreateDelivery (.3) calls; no piece held it). Written from that caller and from the
+        /// DeliveryService.CreateDelivery (.CreateDelivery) calls; no piece held it). Written from that caller and from the
         /// IStockMovementDto overload above: the movement gives company, article, dimensions, date, location and tracking;
         /// the caller gives the project, contract, offcut, nesting and quantity. As a reservation made by a delivery, it is
         /// a Booking with the Delivery origin; the caller then sets its article to create and, for a nesting, its date.

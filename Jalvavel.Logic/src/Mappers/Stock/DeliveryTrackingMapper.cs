@@ -4,7 +4,7 @@ namespace Jalvavel.Logic.Mappers.Stock
     using ZalneBex.Stock;
 
     /// <summary>
-    /// The delivery-detail-to-tracking mappings (extension methods of another version's mapper) that DeliveryService.CreateDelivery (.3) calls; no piece held them.
+    /// The delivery-detail-to-tracking mappings (extension methods of another version's mapper) that DeliveryService.CreateDelivery (.CreateDelivery) calls; no piece held them.
     /// Written from that caller: the trackings it builds go to TrackingService.CreateTrackings (which numbers and saves
     /// them) and come back matched to their delivery detail through DeliveryDetailId, and their quantity, length, width
     /// and weight become the input movement's.
