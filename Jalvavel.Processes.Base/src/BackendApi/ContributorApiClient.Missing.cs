@@ -11,7 +11,7 @@ namespace Jalvavel.Processes.Base.BackendApi
     // An NSwag-generated client of the back-end whose body did not come with the commit (the contributor rights, which
     // the stock caller's GetContributorRights asks for): written on 177's RightsController route (PATCH
     // api/sp/backend/rights/contributor, the rights arguments in the body), as the stock caller's other version (its
-    // piece .7) makes the call.
+    // piece .ImportPriceResponseFile) makes the call.
     public partial class ContributorApiClient : BackendApiClientBase
     {
         private HttpClient _httpClient;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace Jalvavel.Processes.Base.BackendApi
 {
-    // The deliveries' documents save that the stock caller's piece .2 makes, whose generated body did not come with the
+    // The deliveries' documents save that the stock caller's piece .SaveOrder makes, whose generated body did not come with the
     // commit: 177's POST deliveries/documents (the deliveries in the body, company and transaction token in the query),
     // which answers the saved deliveries.
     public partial class DeliveryApiClient
