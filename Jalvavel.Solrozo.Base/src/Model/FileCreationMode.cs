@@ -25,8 +25,8 @@ namespace Jalvavel.Solrozo.Base.Model
         New,
         SaveNewSubject,
         Working,
-        // Other-version modes that 053's plate nesting manager gives its part creator (.21 Add for a new nesting,
-        // .23 Cutting, .25 WholeManager/WholeAuto/Auto); own values (chosen).
+        // Other-version modes that 053's plate nesting manager gives its part creator (.AfterOpenAndNew Add for a new nesting,
+        // .Cancel Cutting, .OnNestdetAdded WholeManager/WholeAuto/Auto); own values (chosen).
         Add = 380,
         Cutting = 381,
         WholeManager = 382,

@@ -1,4 +1,4 @@
-// A member of another version of the plate nesting, written from its caller (053's plate nesting manager, .13, joins the distinct
+// A member of another version of the plate nesting, written from its caller (053's plate nesting manager, .TimeEmulation, joins the distinct
 // values with "+" for the machining-plate viewer): no piece fills it, so reading it throws (int, chosen).
 using System;
 
@@ -8,7 +8,7 @@ namespace Jalvavel.Solrozo.Base.Model
     {
         public int NoPlInPg => throw new NotSupportedException("PlateNesting.NoPlInPg: no piece fills it");
 
-        // PlateNesting: the nesting number that 053's plate nesting manager (.24) reads to number the plate nestings of a
+        // PlateNesting: the nesting number that 053's plate nesting manager (.UpdateWsAgi) reads to number the plate nestings of a
         // material it merges into another; another version's member, written from that caller. No piece of this version sets or
         // reads such a number for a plate nesting, so it throws.
         public int NestingNumber => throw new System.NotSupportedException("the plate nesting's number: no piece of this version gives it");
