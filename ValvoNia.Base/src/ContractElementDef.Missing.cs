@@ -12,7 +12,7 @@ namespace ValvoNia.Base
         {
         }
 
-        // The six-element form that 053's affair screen (.53) builds a sub-assembly's part with; the same default.
+        // The six-element form that 053's affair screen (.Select) builds a sub-assembly's part with; the same default.
         public ContractElementDef(ContractElement Level1, ContractElement Level2, ContractElement Level3, ContractElement Level4, ContractElement Level5,
            ContractElement Level6, Enums.Level SelectedLevel)
             : this(Level1, Level2, Level3, Level4, Level5, Level6, SelectedLevel, Enums.TopLevel.Contract)

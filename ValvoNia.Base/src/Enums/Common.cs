@@ -1343,7 +1343,7 @@ namespace ValvoNia.Base.Enums
         Exportation = 177,
         Operation = 178,
         ContractTested = 179, // chosen
-        // Other-version levels that 053's affair screen uses as their own keys beside the readable ones (the context it saves and reloads: .46's switch on the contract level, the nominal (phase) context, .Events.2's SaveContext/SaveNominalContext keys); own values.
+        // Other-version levels that 053's affair screen uses as their own keys beside the readable ones (the context it saves and reloads: .GetSavedSize's switch on the contract level, the nominal (phase) context, .Events.FormGestionAffaireManager's SaveContext/SaveNominalContext keys); own values.
         Affaire = 180, // chosen
         Ensemble = 181, // chosen
         Piece = 182, // chosen
@@ -1359,7 +1359,7 @@ namespace ValvoNia.Base.Enums
         // Other-version level that 053's affair screen (FormGestionAffaireManager.dgvPart_ProcessEnded's end-of-CAM switch on the contract tab) keys beside Base; own value.
         Edition = 192, // chosen
         Base = 193, // chosen
-        // Other-version levels the affair screen keeps as their own case labels beside the readable ones (.57's drag-drop Plain/Model, .50's AssemblySet: a join would repeat a label; .31's Construct/Grade, no geometry); own values.
+        // Other-version levels the affair screen keeps as their own case labels beside the readable ones (.SelectJob's drag-drop Plain/Model, .OnOpenFormLoad's AssemblySet: a join would repeat a label; .PrViewSelection's Construct/Grade, no geometry); own values.
         Plain = 194, // chosen
         Model = 195, // chosen
         AssemblySet = 196, // chosen

@@ -878,12 +878,12 @@ namespace ValvoNia.Base.Enums
         BarPart = 685,
         NotchProfile = 686,
         AssemblyWeldProfile = 687,
-        // Other-version categories that 082's part check (CheckPartProcess .cs, .7) names: pallet parts, and the EEP and PLANE parts the
+        // Other-version categories that 082's part check (CheckPartProcess .cs, .OnRun) names: pallet parts, and the EEP and PLANE parts the
         // external checks skip; own values (chosen).
         Pallet = 688,
         EEP = 689,
         PLANE = 690,
-        // Other-version categories that 082's CamProjectImportManager (.5, .6, .8: coping holes, probing, the hole bound check, DSTV
+        // Other-version categories that 082's CamProjectImportManager (.ImportDstvCam, .SetFacetteMacro, .CheckCamMachining: coping holes, probing, the hole bound check, DSTV
         // stiffeners) names; no part gives their values (chosen).
         WF = 691,
         WS = 692,
