@@ -18,7 +18,7 @@ namespace ZalneBex.Base
 
 		string FullAddress { get; set; }
 
-		// The contact e-mail that AddressDto holds and Jalvavel.Logic's PriceEnquiryService (.11) prints on an exported enquiry.
+		// The contact e-mail that AddressDto holds and Jalvavel.Logic's PriceEnquiryService (.SetProductionChangeForArticleWeight) prints on an exported enquiry.
 		string Email { get; set; }
 
 		// held by AddressDto (the one implementation); 053's stock view models read it through this interface

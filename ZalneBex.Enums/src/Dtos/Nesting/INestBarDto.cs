@@ -119,7 +119,7 @@ namespace ZalneBex.Nesting
 
 		int? Umanagement { get; set; }
 
-		// Another version's copy of a bar that Jalvavel.Logic's PriceEnquiryService (.9) splits; written from that caller.
+		// Another version's copy of a bar that Jalvavel.Logic's PriceEnquiryService (.CreateOrdersFromPriceResponses) splits; written from that caller.
 		object Clone();
 	}
 }

@@ -123,7 +123,7 @@ namespace ZalneBex.Nesting
 
 		public int? ProjectId { get; set; }
 
-		// Another version's copy of a bar that Jalvavel.Logic's PriceEnquiryService (.9) splits (a shallow copy: the caller then gives it its own id, number and quantity).
+		// Another version's copy of a bar that Jalvavel.Logic's PriceEnquiryService (.CreateOrdersFromPriceResponses) splits (a shallow copy: the caller then gives it its own id, number and quantity).
 		public object Clone() => MemberwiseClone();
 	}
 }

@@ -33,7 +33,7 @@ namespace ZalneBex.Stock
 
 		public List<DocumentDto> Documents { get; set; }
 
-		// Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
+		// Other-version member that Jalvavel.Logic's DeliveryService (.CreateDelivery) reads; no provider or mapper of this version fills it.
 		public ZalneBex.ProjectManager.ProjectDto DirectOutputProject { get; set; }
 	}
 }

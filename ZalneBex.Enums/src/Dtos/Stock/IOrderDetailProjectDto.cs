@@ -23,7 +23,7 @@ namespace ZalneBex.Stock
 		int? OrderId { get; set; }
 		int Paid { get; set; }
 
-		// Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
+		// Other-version member that Jalvavel.Logic's DeliveryService (.CreateDelivery) reads; no provider or mapper of this version fills it.
 		string MachineCode { get; set; }
 	}
 }

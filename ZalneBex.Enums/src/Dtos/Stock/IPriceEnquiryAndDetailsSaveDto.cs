@@ -7,7 +7,7 @@ namespace ZalneBex.Stock
 	{
 		int? EmployeeId { get; set; }
 
-		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.6) saves (the enquiry and its lines).
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.ManagePriceEnquiries) saves (the enquiry and its lines).
 		IPriceEnquirySaveDto PriceEnquiry { get; set; }
 
 		System.Collections.Generic.IEnumerable<IPriceEnquiryDetailSaveDto> Details { get; set; }

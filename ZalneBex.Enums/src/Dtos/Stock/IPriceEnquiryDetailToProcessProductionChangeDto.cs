@@ -13,7 +13,7 @@ namespace ZalneBex.Stock
 		string StockArticleName { get; set; }
 		double Width { get; set; }
 
-		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.7, the production change offered on a line) fills.
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.ImportPriceEnquiryDetailsFromPurchaseRequestDetails, the production change offered on a line) fills.
 		int? NestingNumber { get; set; }
 
 		ZalneBex.Enums.Stock.StockProductionChangeMessage Message { get; set; }

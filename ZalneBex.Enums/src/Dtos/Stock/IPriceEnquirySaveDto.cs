@@ -25,7 +25,7 @@ namespace ZalneBex.Stock
 
 		HashSet<int> SupplierIds { get; set; }
 
-		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.3: a data area it fills when none is given) reads; no mapper or provider of this version fills it.
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.PreparePriceEnquiry: a data area it fills when none is given) reads; no mapper or provider of this version fills it.
 		string DataArea { get; set; }
 	}
 }

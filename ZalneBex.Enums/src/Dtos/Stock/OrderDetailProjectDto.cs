@@ -23,7 +23,7 @@ namespace ZalneBex.Stock
 		public int? OrderId { get; set; }
 		public int Paid { get; set; }
 
-		// Other-version member that Jalvavel.Logic's DeliveryService (.3) reads; no provider or mapper of this version fills it.
+		// Other-version member that Jalvavel.Logic's DeliveryService (.CreateDelivery) reads; no provider or mapper of this version fills it.
 		public string MachineCode { get; set; }
 
 		// A copy that 053's order-line projects dialog edits (as StockLevelDto's).

@@ -27,7 +27,7 @@ namespace ZalneBex.Stock
 
 		public string NewStockArticleExternalKey { get; set; }
 
-		// A line is also an article to create (Jalvavel.Logic's PriceEnquiryService .4 hands its lines to the stock article
+		// A line is also an article to create (Jalvavel.Logic's PriceEnquiryService .PreparePriceEnquiryDetail hands its lines to the stock article
 		// check, as another version's lines were); its ids are not nullable here, an absent one being 0.
 		int? IStockArticleToCreateDto.MaterialId { get => MaterialId; set => MaterialId = value ?? 0; }
 		int? IStockArticleToCreateDto.ProductId { get => ProductId; set => ProductId = value ?? 0; }

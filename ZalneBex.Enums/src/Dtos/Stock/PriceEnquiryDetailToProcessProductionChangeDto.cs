@@ -13,7 +13,7 @@ namespace ZalneBex.Stock
 		public string StockArticleName { get; set; }
 		public double Width { get; set; }
 
-		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.7, the production change offered on a line) fills.
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.ImportPriceEnquiryDetailsFromPurchaseRequestDetails, the production change offered on a line) fills.
 		public int? NestingNumber { get; set; }
 
 		public ZalneBex.Enums.Stock.StockProductionChangeMessage Message { get; set; }

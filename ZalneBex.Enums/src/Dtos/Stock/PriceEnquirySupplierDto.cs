@@ -15,7 +15,7 @@ namespace ZalneBex.Stock
 
 		public bool IsToExportAtMail { get; set; }
 
-		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.9, the chosen responses an order is made from) reads; no mapper or provider of this version fills it.
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.CreateOrdersFromPriceResponses, the chosen responses an order is made from) reads; no mapper or provider of this version fills it.
 		public System.Collections.Generic.List<int> ResponseIdForNewOrderList { get; set; }
 	}
 }

@@ -32,7 +32,7 @@ namespace ZalneBex.Stock
 		public int PurchaseRequestClientId { get; set; }
 		public int PurchaseRequestMaterialId { get; set; }
 
-		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.9, the storage place a request line's nesting stock is matched on) reads; no mapper or provider of this version fills it.
+		// Other-version member that Jalvavel.Logic's PriceEnquiryService (.CreateOrdersFromPriceResponses, the storage place a request line's nesting stock is matched on) reads; no mapper or provider of this version fills it.
 		public string PurchaseRequestLocation { get; set; }
 
 		public string PurchaseRequestRack { get; set; }
