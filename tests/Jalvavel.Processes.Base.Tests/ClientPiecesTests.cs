@@ -10,8 +10,8 @@ using Xunit;
 
 namespace Jalvavel.Processes.Base.Tests
 {
-    // The short overloads of the client pieces brought in (BaseInfos .4/.6, StockManagement .4/.5/.8, WorkstationAnalysis .2/.3,
-    // PriceEnquiry .2/.cs, PurchaseRequest .3, StockMovement .2, Delivery) reach the back-end's routes through the requests they forward to.
+    // The short overloads of the client pieces brought in (BaseInfos .GetStoragesAsync/.GetCountriesAsync, StockManagement .GetPlateOffcutListAsync/.GetPlateOffcutsAsync/.CreateStorageThresholdsAsync, WorkstationAnalysis .GetAlarmsAndMessagesDetailsTimeByPeriodAsync/.GetKpiListByWorkstationAsync,
+    // PriceEnquiry .UpdatePriceEnquiryStatusAsync/.cs, PurchaseRequest .SavePurchaseRequestAsync, StockMovement .RunManualAutoStockOutputAsync, Delivery) reach the back-end's routes through the requests they forward to.
     public class ClientPiecesTests
     {
         private sealed class Handler : HttpMessageHandler
