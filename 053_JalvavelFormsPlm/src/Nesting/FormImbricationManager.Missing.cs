@@ -49,10 +49,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void dgvMef_ProcessEnded(object sender, System.EventArgs e) { throw new System.NotImplementedException("FormImbricationManager.dgvMef_ProcessEnded: its body is in no piece"); }
         private void Form_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) { throw new System.NotImplementedException("FormImbricationManager.Form_RunWorkerCompleted: its body is in no piece"); }
 
-        // Before each filter list loads (.2/.cmbFabjobsGrid_LoadingData): the stock control state the lists are read under; no piece shows it.
+        // Before each filter list loads (.dgvProfileFilter_BeginLoadData/.cmbFabjobsGrid_LoadingData): the stock control state the lists are read under; no piece shows it.
         private void UpdateNestingStockControlStatus() { throw new System.NotImplementedException("FormImbricationManager.UpdateNestingStockControlStatus: its body is in no piece"); }
 
-        // The job views' routines the pieces call with no body in any piece (.11/.OnDoubleClickTvSelectedMef name the same steps RowPositionFab/LoadMefFilter,
+        // The job views' routines the pieces call with no body in any piece (.btnEdition_Click/.OnDoubleClickTvSelectedMef name the same steps RowPositionFab/LoadMefFilter,
         // AutoSelectCurrentEntity/CheckMefIdLoaded, RefreshTvImbrication/backgroundWeirdBusinessRules: joined to one name each):
         // each throws, as no piece shows its work.
         private void RowPositionFab(NormeLin.Plm.Fabjob.Fabjob_Row fabjob) { throw new System.NotImplementedException("FormImbricationManager.RowPositionFab: its body is in no piece"); }

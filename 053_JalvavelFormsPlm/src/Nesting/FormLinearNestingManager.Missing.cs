@@ -10,7 +10,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 {
     public partial class FormLinearNestingManager
     {
-        // True only while the modal drag started from the part grid runs (.DoPathFinderTube); .3/.4/.LoadBundleNestingItemsTable skip their refresh meanwhile.
+        // True only while the modal drag started from the part grid runs (.DoPathFinderTube); .IsOffcutUsable/.ImbricationAuto/.LoadBundleNestingItemsTable skip their refresh meanwhile.
         private bool aafp;
 
         // Routines the pieces call whose work no piece shows.

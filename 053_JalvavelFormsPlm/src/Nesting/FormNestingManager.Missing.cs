@@ -38,10 +38,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         // .UpdatePartMasterOrFinished: the change marks of the cutting and stock views, cleared when the views are rebuilt.
         private bool optimizeCuttingModified;
         private bool stockModified;
-        // .6/.OnLoaded: the user's rights on the workstation screen and on the export screen.
+        // .UpdatePartMasterOrFinished/.OnLoaded: the user's rights on the workstation screen and on the export screen.
         private ValvoNia.Base.Function workstationFunction;
         private ValvoNia.Base.Function exportParameters;
-        // .6/.BeforeClose: flags that only are read (nothing in the pieces sets them, so they stay false).
+        // .UpdatePartMasterOrFinished/.BeforeClose: flags that only are read (nothing in the pieces sets them, so they stay false).
         private bool isCam3DFullUpdate;
         private bool skipStockCleanup;
         private bool mustnotyfiWebview;
@@ -64,7 +64,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void BtnFeedbackMonitorNestingClick(object sender, EventArgs e) { throw new NotImplementedException("the feedback monitor's work is in no piece"); }
         private void BtnAutoClick(object sender, EventArgs e) { throw new NotImplementedException("the auto button's work is in no piece"); }
 
-        // .9/.16/.18/.Initialize2: view refreshes and the current nesting's reset that the pieces call; no piece shows their work.
+        // .HandleEvents/.ExecNesting/.OnbtnApplyFilterChanged/.Initialize2: view refreshes and the current nesting's reset that the pieces call; no piece shows their work.
         protected virtual void ResetCurrentNesting() { throw new NotImplementedException("the current nesting's reset is in no piece"); }
         protected virtual void RefreshCurrentNesting() { throw new NotImplementedException("the current nesting's refresh is in no piece"); }
         protected virtual void RefreshStockView() { throw new NotImplementedException("the stock view's refresh is in no piece"); }
@@ -147,9 +147,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             this.paramEnumRegroupPart = paramEnumRegroupPart;
             this.paramEnumRegroupPhase = paramEnumRegroupPhase;
         }
-        // .27/.BuildColumnsDgvPart: the part grid filter's follow-up.
+        // .BuildPreviewControl/.BuildColumnsDgvPart: the part grid filter's follow-up.
         private void DgvPart_FilterChanged(object sender, EventArgs e) { throw new NotImplementedException("the part grid filter's follow-up is in no piece"); }
-        // .28/.BuildColumndgvOptimizeCutting: the cutting grid's Enter key.
+        // .BuildColumnsDgvPart/.BuildColumndgvOptimizeCutting: the cutting grid's Enter key.
         private void DgvOptimizeCuttingKeyPressEnter(object sender, EventArgs e) { throw new NotImplementedException("the cutting grid's Enter key is in no piece"); }
         // .UpdatePartMasterOrFinished: the display unit's application.
         private void ApplyDisplayUnit(ValvoNia.Base.Enums.Unite displayUnit) { throw new NotImplementedException("the display unit's application is in no piece"); }

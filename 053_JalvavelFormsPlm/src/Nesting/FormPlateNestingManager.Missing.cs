@@ -27,7 +27,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private bool abkp;
         // The material equivalence table of the export link, loaded once (.WaitForNestingAndAutoFlagAlertEnd's GetMaterialEquivTable).
         private System.Data.DataTable abkm;
-        // The production-item tree and its dock panel (.25/.CreateDockControls create and dock it).
+        // The production-item tree and its dock panel (.OnNestdetAdded/.CreateDockControls create and dock it).
         private SpTreeView treeViewProductionItem;
         private DockPanel treeViewProductionItemDockPanel;
         // The nester's dock panel with its configuration key and title key (.OnNestdetAdded creates it and sizes it by the title);

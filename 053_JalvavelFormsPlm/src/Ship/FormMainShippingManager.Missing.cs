@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void OnSearchPackagingCompleted(Search.PackagingSearchResultArgs args) { throw NotShown(nameof(OnSearchPackagingCompleted)); }
 
         // .CanMoveSelectionToCarriage (left out: its ShowCarriageMefAssociation is another version's body) holds the routines below, which the built pieces call (CanMoveSelectionToCarriage .StartDragSelectedRows,
-        // ClearAllLocks .cs, RefreshPanelsVisibility .8/.OnMefSearchCompleted, RestoreAfterMefAssociation .OnMefSearchCompleted, ShowCarriageMefAssociation .cs); written here from its bodies (the sibling), ShowCarriageMefAssociation from .OnMefSearchCompleted's closure vr.
+        // ClearAllLocks .cs, RefreshPanelsVisibility .btnCmShpStatus_PopupOpen/.OnMefSearchCompleted, RestoreAfterMefAssociation .OnMefSearchCompleted, ShowCarriageMefAssociation .cs); written here from its bodies (the sibling), ShowCarriageMefAssociation from .OnMefSearchCompleted's closure vr.
 
         // The MEF association of the carriage before its save (carId > 0) or of the selected one (-1): the loader's Completed
         // handler is vr's (it opens FormAssociateMefManager and calls RestoreAfterMefAssociation); the answer is vr's dr.

@@ -8,7 +8,7 @@ using Jalvavel.Processes.Plm.Import.Objects;
 namespace Jalvavel.Processes.Plm.Import
 {
     /// <summary>
-    /// Routines of CamProjectImportManager that its main piece (RunImport) and pieces .5/.SetFacetteMacro call and no piece holds, written from
+    /// Routines of CamProjectImportManager that its main piece (RunImport) and pieces .ImportDstvCam/.SetFacetteMacro call and no piece holds, written from
     /// their callers and the sibling routines of the pieces (._manageTypology _manageMaterial/_managePainting, .BarHeader PartHeader, .CheckCamMachining, and the
     /// Cam3D manager's part and profile steps).
     /// </summary>

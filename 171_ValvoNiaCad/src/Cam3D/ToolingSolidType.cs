@@ -35,7 +35,7 @@ namespace ValvoNia.Cad.Cam3D
 		/// </para>
 		/// </summary>
 		FaceThicknessTooling = 4,
-		// Other-version members that 082's part check (CheckPartProcess .cs, .4, .9-.11) sorts tooling solids by; no part gives their values: chosen.
+		// Other-version members that 082's part check (CheckPartProcess .cs, .CheckToolings, .AddExtraToolingSolid, .GetOffsetScribingSolid, .ApplicationProcess) sorts tooling solids by; no part gives their values: chosen.
 		Undefined = 5,
 		Positive = 6,
 		Negative = 7,

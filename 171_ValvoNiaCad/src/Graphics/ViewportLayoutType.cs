@@ -260,7 +260,7 @@ namespace ValvoNia.Cad.Graphics
     DualViewsLeftToRight = TwoVertical,
     DualViewsTopToBottom = TwoHorizontal,
     Garlavel = Four,
-    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.SetTransparency/.29, ViewportVGraphic) reads; no part gives their values: chosen.
+    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.SetTransparency/.ViewportVGraphic2D, ViewportVGraphic) reads; no part gives their values: chosen.
     TripleViewLeftRight = 8,
     TripleViewRightLeft = 9,
     XY = 10,
@@ -294,7 +294,7 @@ namespace ValvoNia.Cad.Graphics
     View2D = 9,
     // Other-version name that ElnoRa.Graphics (169: ViewportEyeshot.ActivateLabels) reads and sets as the library's Rear view.
     Back = Rear,
-    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.ConvertToStepFile/.24, ViewportVGraphic) reads; no part gives their values: chosen.
+    // Other-version names that ElnoRa.Graphics (169: ViewportEyeshot.ConvertToStepFile/.ActivateLabels, ViewportVGraphic) reads; no part gives their values: chosen.
     None = 10,
     Ground = 11,
     Other = 12,

@@ -59,7 +59,7 @@ namespace ZalneBex.Nesting
 
 		public int SourceOrderDetailId { get; set; }
 
-		// Other-version members that 053's stock update (UpdateStockPlmNesting) fills and 062's NestingStockService (.8/.9) reads:
+		// Other-version members that 053's stock update (UpdateStockPlmNesting) fills and 062's NestingStockService (.ProcessConsolidatedSubStocks/.FeedStockNestingReconciliation) reads:
 		// the other contract or project a reserved stock row is taken from.
 		public int? OtherProjectId { get; set; }
 
