@@ -30,7 +30,7 @@ namespace Jalvavel.RabbitMQ.Tests
                     { "Type", "Warning" },
                 }
             };
-            var delivery = new BasicDeliverEventArgs("tag", 7UL, false, "Pub.Top", "Workstation.Refresh", properties, Encoding.UTF8.GetBytes(body));
+            var delivery = new BasicDeliverEventArgs("tag", 7UL, false, "Pub.Top", "Workstation.4", properties, Encoding.UTF8.GetBytes(body));
 
             RabbitMQMessageEvent message = new RabbitMQMessageEvent(delivery);
 
@@ -40,7 +40,7 @@ namespace Jalvavel.RabbitMQ.Tests
             Assert.Equal("K1", message.MessageKey);
             Assert.Equal(MessageStatus.Temporary, message.MessageStatus);
             Assert.Equal(7UL, message.DeliveryTag);
-            Assert.Equal("Workstation.Refresh", message.RoutingKey);
+            Assert.Equal("Workstation.4", message.RoutingKey);
             Assert.Equal(42, message.ConversationId);
             Assert.Equal(guid, message.MessageGuid);
             // A header that is not a byte array is dropped, so the type falls back.
