@@ -83,7 +83,7 @@ namespace Jalvavel.Processes.Plm
         }
 
         /// <summary>
-        /// Written (in no piece): one selected row's work in .OnRun's OnRun: the parts loaded for it, and, when a single part is checked
+        /// Written (in no piece): one selected row's work in .OnRun: the parts loaded for it, and, when a single part is checked
         /// from its grid row, that row, refreshed on the UI thread with the checked part's CAM through .AddPartPbProcess's CopyCam (which nothing
         /// else calls).
         /// </summary>

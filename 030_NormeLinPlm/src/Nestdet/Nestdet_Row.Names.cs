@@ -71,7 +71,7 @@ namespace NormeLin.Plm.Nestdet {
         // Writes a notch width into the workstation part row of this detail (Nestdet_Row.GetLinearNestingBreakNotch); its body did not come with the commit.
         private void UpdateNestwsPart(ValvoNia.Cad.Cam3D.PartMacroPosition position, double width) => throw new System.NotSupportedException("Nestdet_Row.UpdateNestwsPart: its body did not come with the commit");
         // The row of the target workstation that receives a moved quantity, and the move of one item's quantity onto it
-        // (Nestdet_Row.MoveToWorkstation MoveToWorkstation); their bodies did not come with the commit.
+        // (Nestdet_Row.MoveToWorkstation); their bodies did not come with the commit.
         private Nestdet_Row GetRowToInsert(object wsId, int qty) => throw new System.NotSupportedException("Nestdet_Row.GetRowToInsert: its body did not come with the commit");
         private void MoveToWorkstation(NormeLin.Plm.NestItem.NestItem_Row nestItemRow, NormeLin.Plm.NestBar.NestBar_Row nestBarRow, Nestdet_Row target, NormeLin.Plm.NestItem.NestItem_Table nestItemTable, ref int qty) => throw new System.NotSupportedException("Nestdet_Row.MoveToWorkstation: its body did not come with the commit");
         // The detail type column the production pieces test (0 is a part).

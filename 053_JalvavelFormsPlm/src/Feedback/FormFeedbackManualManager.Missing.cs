@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             throw new NotImplementedException("FormFeedbackManualManager.LoadControls: no piece shows which controls a tab loads");
         }
 
-        /// <summary>The column names the edit controls are bound through (.UpdateDataBinding's UpdateDataBinding); they did not come.</summary>
+        /// <summary>The column names the edit controls are bound through (.UpdateDataBinding); they did not come.</summary>
         private static class View_Feedback_Man
         {
             private static string Missing(string name) => throw new NotImplementedException("View_Feedback_Man." + name + ": the column-name table did not come");
@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             public static string CST_SearchButtonDropSearch => Missing(nameof(CST_SearchButtonDropSearch));
         }
 
-        /// <summary>The part filter's column names and clause (.ApplyPartFilter's ApplyPartFilter); the text table did not come.</summary>
+        /// <summary>The part filter's column names and clause (.ApplyPartFilter); the text table did not come.</summary>
         private static class View_Feedback_Man_Part_Sat
         {
             private static string Missing(string name) => throw new NotImplementedException("View_Feedback_Man_Part_Sat." + name + ": the text table did not come");

@@ -134,7 +134,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private void VisibilityChanged(object sender, EventArgs e) { throw new NotImplementedException("the progress panel's visibility follow-up is in no piece"); }
         // .cs: the bundle data's load.
         protected virtual void LoadBundleData() { throw new NotImplementedException("the bundle data's load is in no piece"); }
-            // .UpdatePartMasterOrFinished reads these once on open (AfterOpenAndNew) and hands them to InitializeNestingOptions on the UI thread; .OnLoaded (OnLoaded)
+            // .UpdatePartMasterOrFinished reads these once on open (AfterOpenAndNew) and hands them to InitializeNestingOptions on the UI thread; .OnLoaded
         // reads them to show the DDX and tube buttons and to fill the part/phase grouping combos.
         private bool isDDXEnabled;
         private bool isTubeCuttingEnabled;
@@ -243,7 +243,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private System.Windows.Forms.Form formValidnest;
         // _Abstract_1: the message the tube creator's failure is logged with; no piece sets it (a holder, chosen string).
         private string MDesc;
-        // .Initialize2 (Initialize2, which nothing calls): another version's link panels of the job and of the nesting, refreshed
+        // .Initialize2 (which nothing calls): another version's link panels of the job and of the nesting, refreshed
         // with their link kinds; ElnoRa.Data's ButtonExport has all the members they are asked for (chosen). No piece makes them.
         private ElnoRa.Data.ButtonExport fabjobLinkPanel;
         private ElnoRa.Data.ButtonExport nestingLinkPanel;

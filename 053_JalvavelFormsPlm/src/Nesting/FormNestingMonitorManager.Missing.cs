@@ -1,5 +1,5 @@
 // FormNestingMonitorManager: the manager of the nesting monitor dialog (FormNestingMonitor, in the build). In no part; written
-// from its caller (FormNestingManager.EditCurrentProcessingMonitor's EditCurrentProcessingMonitor): it opens on a company, a job, a nesting and a monitor
+// from its caller (FormNestingManager.EditCurrentProcessingMonitor): it opens on a company, a job, a nesting and a monitor
 // id (-1 when no monitor is picked) and is shown as a dialog. No piece shows how it loads or saves the monitor: Initialize throws.
 using System;
 

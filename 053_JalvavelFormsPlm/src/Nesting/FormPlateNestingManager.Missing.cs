@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private DockPanel pDpNester;
         private readonly string pDpNester_Id = "pDpNester_Id";
         private readonly string pDpNester_Title = "pDpNester_Title";
-        // The part tools tree (.LoadPartTools's LoadPartTools fills it).
+        // The part tools tree (.LoadPartTools fills it).
         private DevComponents.AdvTree.AdvTree tvTools;
         // The AGI file manager of the nesting shown (.OnFormPlateLeftoverSpaceDisposing keeps one per nesting and disposes it when it changes).
         private AgiFileManager pAgiFileManager;

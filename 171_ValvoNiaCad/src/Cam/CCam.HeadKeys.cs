@@ -3,7 +3,7 @@ using System;
 namespace ValvoNia.Cad.Cam
 {
     /// <summary>
-    /// Header keys that CamConverter.ConvertCCam (ConvertCCam) reads. In the version that piece comes from
+    /// Header keys that CamConverter.ConvertCCam reads. In the version that piece comes from
     /// they are hidden strings, and their ids did not come with the commit, so each key throws
     /// NotSupportedException when read (ConvertCCam's caller records it as the HEAD block in error).
     /// </summary>

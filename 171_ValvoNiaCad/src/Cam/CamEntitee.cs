@@ -13,7 +13,7 @@ namespace ValvoNia.Cad.Cam {
         CAM_STOCK = 0x20,
         CAM_PLATE = 0x30,
 
-        /// <summary>Named only by CCam.Ecrire (Ecrire), a piece of another version; nothing in this version sets it.</summary>
+        /// <summary>Named only by CCam.Ecrire, a piece of another version; nothing in this version sets it.</summary>
         CAM_POSITION_ITEM = 0x40,
 
         /// <summary>Named only by CCam.CheckScribings (CheckTubes, FixHaunchErrors), a piece of another version; nothing in this version sets it.</summary>

@@ -3,7 +3,7 @@ using System;
 namespace ValvoNia.Cad.Cam
 {
     /// <summary>
-    /// Profile category texts that CamConverter.GetPartFold (GetPartFold) compares with the CAM header
+    /// Profile category texts that CamConverter.GetPartFold compares with the CAM header
     /// "MHC". In the version that piece comes from they are hidden strings, and their ids did not
     /// come with the commit, so each one throws NotSupportedException when read.
     /// </summary>

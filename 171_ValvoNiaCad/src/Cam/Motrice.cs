@@ -8,7 +8,7 @@ namespace ValvoNia.Cad.Cam {
         Mot_2 = 2,
         Mot_3 = 3,
         Mot_4 = 4,
-        // Other-version member that 082's CamProjectImportManager (.CheckCamMachining CheckCamMachining, the post-processor's drive) names; own value (chosen).
+        // Other-version member that 082's CamProjectImportManager (.CheckCamMachining, the post-processor's drive) names; own value (chosen).
         charpente = 5,
     }
 }

@@ -23,7 +23,7 @@ namespace ValvoNia.Cad.Cam {
         // Other-version member that 116's Tecnometal import gives its angles' origin; own value.
         Inline = 103, // chosen
 
-        // Other-version solicitation types and origin planes that 082's CamProjectImportManager (.SetFacetteMacro SetPercageRef, .GetOriginForWing GetOriginForWing)
+        // Other-version solicitation types and origin planes that 082's CamProjectImportManager (.SetFacetteMacro SetPercageRef, .GetOriginForWing)
         // names; no part gives their values (chosen).
         AUCUNE = 104,
         PercMonteeEnHaut = 105,

@@ -27,7 +27,7 @@ namespace ValvoNia.Cad.Cam3D
 		[TradKeyWord("AILE INFERIEURE INTERNE")]
 		InternalBottomFlange = 8,
 
-		/// <summary>Named only by CCam.ConvertLeadcut (ConvertLeadcut), a piece of another version; nothing in this version sets them.</summary>
+		/// <summary>Named only by CCam.ConvertLeadcut, a piece of another version; nothing in this version sets them.</summary>
 		Web = 9,
 		BobtailWeb = 10,
 		/// <summary>Named by Jalvavel.Fnc (FncConverter.GetFncFace, another version: the X, Y and XZ planes); own values.</summary>

@@ -120,7 +120,7 @@ namespace Jalvavel.Processes.Base.BackendApi
                 var api = new PriceEnquiryApiClient(httpClient);
                 // The uploaded file, language number and display unit system are forwarded
                 // unchanged; any parsing and unit conversion happen in the backend.
-                // The client takes the file last, as a FileParameter (as .ImportPriceResponseFile's ImportPriceResponseFile passes it).
+                // The client takes the file last, as a FileParameter (as .ImportPriceResponseFile passes it).
                 return api.ImportPriceResponses(priceEnquiryId,
                     supplierId,
                     languageNumber,

@@ -1,7 +1,7 @@
 namespace Jalvavel.Processes.Base.BackendApi
 {
     // The NSwag-generated request bodies of this client that did not come with the commit: the reads go to the
-    // generated bodies of BookingApiClient.GetAsync (GetAsync), the others are written on the back-end's booking routes
+    // generated bodies of BookingApiClient.GetAsync, the others are written on the back-end's booking routes
     // (177's BookingController: booking, bookings, booking/savelist, bookedqty).
     public partial class BookingApiClient
     {

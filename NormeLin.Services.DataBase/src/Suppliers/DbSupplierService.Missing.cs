@@ -225,7 +225,7 @@ public partial class DbSupplierService
 
     /// <summary>
     /// Deletes the suppliers of the ids (with a type given, only those of that type) with their addresses, contacts,
-    /// tooling and company links (as .RemoveWithExpandAsync's RemoveWithExpandAsync); none found is a failure naming the ids.
+    /// tooling and company links (as .RemoveWithExpandAsync); none found is a failure naming the ids.
     /// </summary>
     public async Task<Result<int>> DeleteByIds(IEnumerable<int> ids, SupplierType? supplierType = null, CancellationToken cancellationToken = default)
     {

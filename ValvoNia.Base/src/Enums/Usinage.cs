@@ -97,7 +97,7 @@ namespace ValvoNia.Base.Enums
         Transformation_Pliage = Transformation + (8 << 16),//524305
         Transformation_Chanfrein = Transformation + (16 << 16),//1048593
 
-        /// <summary>Status requests named only by CCam.UpdateStatus (UpdateStatus), a piece of another version; nothing in this version sets them.</summary>
+        /// <summary>Status requests named only by CCam.UpdateStatus, a piece of another version; nothing in this version sets them.</summary>
         PR_MAR00 = 101,
         PR_MAR10 = 102,
         P_MACRO = 103,

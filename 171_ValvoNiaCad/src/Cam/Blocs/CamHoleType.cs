@@ -137,7 +137,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         // Other-version members: the forbidden hole kinds 116's Tecnometal export writes shifted (type) or with no diameter (hole); own values.
         Forbidden_type = 158, // chosen
         Forbidden_hole = 159, // chosen
-        // Other-version hole types that 082's CamProjectImportManager.CheckCamMachining (CheckCamMachining) names; own values (chosen).
+        // Other-version hole types that 082's CamProjectImportManager.CheckCamMachining names; own values (chosen).
         oublie = 160,
         blocage = 161,
         // Other-version hole types that 164's Seldelio counting-sheet export (Exp2) names its columns by; own values (chosen).

@@ -23,7 +23,7 @@ public partial class CamMacro
         set { throw new NotSupportedException("CamMacro.Profondeur: its body did not come with the commit"); }
     }
 
-    // Window-macro values that NormeLin.Plm Part_Row.BuildCamForTToI_Macro (BuildCamForTToI_Macro, another version) sets: the macro name is nom under
+    // Window-macro values that NormeLin.Plm Part_Row.BuildCamForTToI_Macro (another version) sets: the macro name is nom under
     // another name; which macro value each of the others stands for did not come with the commit, so each throws when reached.
     public string Nom { get => nom; set => nom = value; }
 

@@ -22,7 +22,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         Type15 = 15,
         Type16 = 16,
 
-        /// <summary>Named only by CCam.UpdateStatus (UpdateStatus), a piece of another version; nothing in this version sets it.</summary>
+        /// <summary>Named only by CCam.UpdateStatus, a piece of another version; nothing in this version sets it.</summary>
         Undefined = 17,
 
         /// <summary>Named only by CMacro.DrawGroup1SubType117, .34 and .72 (macro outlines), pieces of another version; nothing else in this version sets them.</summary>

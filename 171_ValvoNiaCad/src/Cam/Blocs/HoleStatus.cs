@@ -14,7 +14,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         ToDelete = 5,
         // Other-version state of the drill hole that 082's notch TriangularTool lays; own value (chosen).
         Found = 6,
-        // Other-version member that 082's CamProjectImportManager (.CheckCamMachining CheckCamMachining: a hole out of the profile or overlapping) names; own value (chosen).
+        // Other-version member that 082's CamProjectImportManager (.CheckCamMachining: a hole out of the profile or overlapping) names; own value (chosen).
         incorrect_position = 7,
     }
 }

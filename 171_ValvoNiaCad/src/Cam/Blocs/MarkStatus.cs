@@ -21,7 +21,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         ToSuppress = 21,
         // State of the line mark that 116's Excel import (another version) adds: not to be changed; own value (chosen).
         NonModifier = 22,
-        // Other-version member that 082's CamProjectImportManager (.CheckCamMachining CheckCamMachining: a mark out of the profile) names; own value (chosen).
+        // Other-version member that 082's CamProjectImportManager (.CheckCamMachining: a mark out of the profile) names; own value (chosen).
         incorrect_position = 23,
     }
 }

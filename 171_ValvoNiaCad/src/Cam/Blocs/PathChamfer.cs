@@ -29,7 +29,7 @@ namespace ValvoNia.Cad.Cam.Blocs {
         CompensationRight = 0x18000,
         CompensationLeft = 0x10000,
 
-        /// <summary>Named only by CCam.ConvertLeadcut (ConvertLeadcut), a piece of another version; nothing in this version sets them.</summary>
+        /// <summary>Named only by CCam.ConvertLeadcut, a piece of another version; nothing in this version sets them.</summary>
         Type1Reversed = 14,
         Type1Strip = 15,
         Type1ReversedStrip = 16,

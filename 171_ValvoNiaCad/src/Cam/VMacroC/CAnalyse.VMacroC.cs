@@ -3,7 +3,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
     partial class CAnalyse
     {
         /// <summary>
-        /// The category values that CAnalyse.cotes_figure_int (cotes_figure_int) compares <c>cat</c> against as
+        /// The category values that CAnalyse.cotes_figure_int compares <c>cat</c> against as
         /// <c>VMacroC.YES</c> and so on. The class did not come with the commit; the values are
         /// chosen (each its own name). It is nested in CAnalyse so that it does not hide the
         /// namespace ValvoNia.Cad.Cam.VMacroC from the other classes. Analyse_macro sets

@@ -1,7 +1,7 @@
 namespace ValvoNia.Cad.Cam.VMacroC
 {
     /// <summary>
-    /// The cutting categories that CAnalyse.verif_figure_int (verif_figure_int) compares the analysed category
+    /// The cutting categories that CAnalyse.verif_figure_int compares the analysed category
     /// string <c>cat</c> against. The class did not come with the commit; the values are chosen
     /// (each its own name). Analyse_macro sets <c>cat</c> to other labels in this version, so these
     /// comparisons do not match here.

@@ -7,7 +7,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 	/// <summary>
 	/// The TDK program writer's main pass, which the Velsato export runs for a bar nesting (project name, bar) or for a single
 	/// part. No piece holds it: ExportTDK.cs/.ReadProfileDimensions keep its fields and line writers, .Affranch2 (the saw steps Affranch2, CompleteStep,
-	/// procSwingRotation), .AddTool (AddTool, PositionX, GetToolName, GetSpeed, SlotToTwoHoles, GetRotationFromControl) and .IsPlateHoleOnXPlaneFromLimit the
+	/// procSwingRotation), .AddTool (PositionX, GetToolName, GetSpeed, SlotToTwoHoles, GetRotationFromControl) and .IsPlateHoleOnXPlaneFromLimit the
 	/// steps it calls, but nothing shows the order it runs them in, so building it throws; the export's bar and part loops
 	/// pass it on to the run, which logs it and writes no TDK file (the AFPS writer is unaffected). Before it, the fields'
 	/// initialisers read their texts through the hidden strings (ih.ffq), so a writer is not built here at all.

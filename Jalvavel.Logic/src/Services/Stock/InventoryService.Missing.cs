@@ -36,7 +36,7 @@ namespace Jalvavel.Logic.Services.Stock
         }
 
         /// <summary>
-        /// Files an imported row under its status with its message (.ProcessImportedInventories, another version's name and form of .SetError's SetError).
+        /// Files an imported row under its status with its message (.ProcessImportedInventories, another version's name and form of .SetError).
         /// </summary>
         private void SetInventoryStatus(InventoryDto inventoryDto, string errorFieldTradKey, string errorValue, ImportedDataStatus dataStatus,
             Dictionary<ImportedDataStatus, List<InventoryDto>> processedInventories, Dictionary<string, string> translatedKeys)

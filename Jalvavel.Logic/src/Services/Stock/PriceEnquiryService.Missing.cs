@@ -9,7 +9,7 @@ namespace Jalvavel.Logic.Services.Stock
     internal partial class PriceEnquiryService
     {
         /// <summary>
-        /// The state of the article weight step (.SetProductionChangeForArticleWeight's SetProductionChangeForArticleWeight): the responses whose
+        /// The state of the article weight step (.SetProductionChangeForArticleWeight): the responses whose
         /// weight is computed, each with its enquiry line.
         /// </summary>
         private struct bk

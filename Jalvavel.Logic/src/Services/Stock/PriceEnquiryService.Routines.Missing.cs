@@ -20,7 +20,7 @@ namespace Jalvavel.Logic.Services.Stock
     {
         #region The detail save's shared state (.4 and .13: the decompiled closure's locals, read as fields)
 
-        // The manager of the save in progress: .PreparePriceEnquiryDetail's PreparePriceEnquiryDetail sets it with the other fields below, and
+        // The manager of the save in progress: .PreparePriceEnquiryDetail sets it with the other fields below, and
         // .PreparePriceEnquiryDetailToSave's steps read it.
         private IPriceEnquiryManager priceEnquiryManager;
         private bool hasEmptyWeights;
@@ -97,7 +97,7 @@ namespace Jalvavel.Logic.Services.Stock
 
         #region Detail preparation (.4)
 
-        /// <summary>An incoming line with a positive id updates its stored line: .PreparePriceEnquiryDetailToSave's PreparePriceEnquiryDetailToSave.</summary>
+        /// <summary>An incoming line with a positive id updates its stored line: .PreparePriceEnquiryDetailToSave.</summary>
         private void UpdateDetailPriceEnquiry(IPriceEnquiryDetailSaveDto detail, IPriceEnquiryDto existingEnquiry) =>
             PreparePriceEnquiryDetailToSave(detail, existingEnquiry);
 
@@ -209,7 +209,7 @@ namespace Jalvavel.Logic.Services.Stock
             return (null, null);
         }
 
-        /// <summary>The weights of the responses that have none: .SetProductionChangeForArticleWeight's SetProductionChangeForArticleWeight (the insert list is not changed).</summary>
+        /// <summary>The weights of the responses that have none: .SetProductionChangeForArticleWeight (the insert list is not changed).</summary>
         private void ComputeResponseWeight(List<(IPriceResponseDto responseToPrepare, IPriceEnquiryDetailDto detailExisting)> responseToComputeWeightList, ref List<IPriceResponseDto> priceResponseToInsertList)
         {
             var context = new bk { responseToComputeWeightList = responseToComputeWeightList.Select(x => (x.responseToPrepare, x.detailExisting)).ToList() };

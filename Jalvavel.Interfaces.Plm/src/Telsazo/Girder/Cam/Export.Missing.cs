@@ -3,7 +3,7 @@ namespace Jalvavel.Interfaces.Plm.Telsazo.Girder.Cam
     using System;
 
     /// <summary>
-    /// The girder CAM export's stages after SearchPartGraphics, which SetAssemblyRow runs in turn (Export.PrepareMesh's PrepareMesh,
+    /// The girder CAM export's stages after SearchPartGraphics, which SetAssemblyRow runs in turn (Export.PrepareMesh,
     /// CreateStructure, ExportCam3D and ExportStp): the meshes are prepared, the structure is built (part functions,
     /// crossing analysis, orientation), the CAM file is written, then the optional STEP file. The routines below hold what
     /// those stages call and no piece holds under that name.
