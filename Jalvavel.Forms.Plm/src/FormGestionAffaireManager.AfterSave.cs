@@ -37,14 +37,14 @@ namespace Jalvavel.Forms.Plm
 							{
 								if (refreshing)
 								{
-									// Each level detaches OnNeedUpdateSelection only while cpd is set, then clears
-									// cpd, so a second save never removes the handler twice and
+									// Each level detaches OnNeedUpdateSelection only while refreshing is set, then clears
+									// refreshing, so a second save never removes the handler twice and
 									// the flag stays in step with the subscription.
 									projectTable.NeedUpdateSelection -= OnNeedUpdateSelection;
 									refreshing = false;
 								}
 							}
-							cwj();
+							ReleaseActionLocks();
 							break;
 
 						case ValvoNia.Base.Enums.Level.Drawing:
@@ -57,7 +57,7 @@ namespace Jalvavel.Forms.Plm
 									refreshing = false;
 								}
 							}
-							cwj();
+							ReleaseActionLocks();
 							// The master list takes precedence: when both master and assembly
 							// lists hold entries, only the master update runs.
 							if (pendingStatuses != null && pendingStatuses.Count > 0)
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm
 							if (Param.AlertPartProduction)
 							{
 								// Guarded by the same setting as the subscription, so the handler
-								// is removed only when the production alert is enabled; cpo is
+								// is removed only when the production alert is enabled; partViewTable is
 								// dereferenced here without the null check used above.
 								partViewTable.GetPartTable().PartUpdateProduction -= PartTable_PartUpdateProduction;
 							}
@@ -318,7 +318,7 @@ namespace Jalvavel.Forms.Plm
 						Form.dgvProject.CurrentCell = Form.dgvProject.Rows[Form.dgvProject.Rows.Count - 1].Cells["csInfoProject"];
 					}
 
-					cwj();
+					ReleaseActionLocks();
 					break;
 
 				case ValvoNia.Base.Enums.Level.Drawing:
@@ -331,7 +331,7 @@ namespace Jalvavel.Forms.Plm
 					{
 						Form.dgvDrawing.CurrentCell = Form.dgvDrawing.Rows[Form.dgvDrawing.Rows.Count - 1].Cells["csInfoDrawing"];
 					}
-					cwj();
+					ReleaseActionLocks();
 					break;
 
 				case ValvoNia.Base.Enums.Level.Assembly:
@@ -367,7 +367,7 @@ namespace Jalvavel.Forms.Plm
 					break;
 			}
 			// The phase binding is reset independently of the top-level grid, using the phase
-			// level held in cre.
+			// level held in openLevel.
 			switch (openLevel)
 			{
 				case ValvoNia.Base.Enums.Level.Contract:
@@ -450,7 +450,7 @@ namespace Jalvavel.Forms.Plm
 
 		/// <summary>
 		/// Opening starts at the part level with the phase view on job details, and the top level
-		/// starts at contract or project depending on ctg.
+		/// starts at contract or project depending on previewLoaded.
 		/// </summary>
 		protected override void FormVisible()
 		{

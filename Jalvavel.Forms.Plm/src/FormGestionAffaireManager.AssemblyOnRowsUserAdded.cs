@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm
 
         private void AssemblyOnRowsUserAdded(object sender, DataGridViewRowsAddedEventArgs e)
         {
-            // CheckingDoubleNomen runs only when cth is false, so rows added while cth is set are
+            // CheckingDoubleNomen runs only when closingRequested is false, so rows added while closingRequested is set are
             // not checked.
             if (!closingRequested) {
                 CheckingDoubleNomen();
@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm
 
         private void AssemblyOnRowsUserDeleted(object sender, NormeLinGridViewEndRemovedEventArgs e)
         {
-            // Same guard as for added rows: deletions made while cth is set are not checked.
+            // Same guard as for added rows: deletions made while closingRequested is set are not checked.
             if (!closingRequested) {
                 CheckingDoubleNomen();
             }
@@ -133,14 +133,14 @@ namespace Jalvavel.Forms.Plm
                 // column stays read-only.
                 e.ReadOnly = e.DataPropertyName != DbSearchTextBoxColumn.COLUMN_ASSEMBLY || assemblyViewTable.RenameAssemblyMode;
             } else {
-                // Without cpn the assembly column is the only editable cell of a new row.
+                // Without assemblyViewTable the assembly column is the only editable cell of a new row.
                 e.ReadOnly = e.DataPropertyName != DbSearchTextBoxColumn.COLUMN_ASSEMBLY;
             }
         }
 
         private void HandleGridClic(object sender, NormeLinGridViewClicEventArgs e)
         {
-            // cpc makes the refresh happen once per click; it is cleared first so a re-entrant
+            // loading makes the refresh happen once per click; it is cleared first so a re-entrant
             // click does not refresh twice.
             if (loading) {
                 loading = false;
@@ -151,7 +151,7 @@ namespace Jalvavel.Forms.Plm
         private void HandleSelectionChanged(object sender, EventArgs e)
         {
             string currGuid = string.Empty, secondGuid = string.Empty;
-            // Buttons follow the assembly grid only while the assembly level is active and cqr is
+            // Buttons follow the assembly grid only while the assembly level is active and gridEditing is
             // false, and never while the grid is processing.
             if (this.gridEditing == false && currentLevel == (ALockType)Level.Assembly) {
                 if (!((SP_DataGridView)Form.dgvAssembly).IsProcessing) {
@@ -164,7 +164,7 @@ namespace Jalvavel.Forms.Plm
                             if (currentAssemblyView != null && currentAssemblyView.AssemblyViewRowPere != null && currentAssemblyView.HaveInternalGuid) {
                                 secondGuid = currentAssemblyView.InternalGuid.ToString();
                             }
-                            // Same ASS_ID and same internal guid as cps means the selection did
+                            // Same ASS_ID and same internal guid as currentAssemblyView means the selection did
                             // not really move, so the buttons are not refreshed again; both guids
                             // stay empty when a row has no parent or no internal guid.
                             if (currentAssemblyView != null && currentAssemblyView.GetAssemblyRow() != null && Convert.ToInt32(currentAssemblyView.ASS_ID) == Convert.ToInt32(aAssemblyView_Row.ASS_ID) && currGuid == secondGuid) {
@@ -236,7 +236,7 @@ namespace Jalvavel.Forms.Plm
         {
             string partName;
             int partId;
-            // cqq is set to the product grid for the edit check, then switched to the part grid
+            // activeGrid is set to the product grid for the edit check, then switched to the part grid
             // before the part is opened.
             activeGrid = Form.dgvProduct;
             if (!activeGrid.EditGrid) {
@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm
 
         private void HandleProductResultCellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Clicking a cell whose value equals cqv, while crc is false, releases the current
+            // Clicking a cell whose value equals lastSearch, while statusHistoryLoaded is false, releases the current
             // lock, since the value has been put back.
             if (Form.dgvProduct.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null) {
                 if (statusHistoryLoaded == false) {
@@ -351,7 +351,7 @@ namespace Jalvavel.Forms.Plm
         private void HandlePartResultCellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (Form.dgvPart.Columns[e.ColumnIndex].Name == DbSearchTextBoxColumn.COLUMN_NAME) {
-                // Clicking the name column makes the clicked part the selected element, and cpt is
+                // Clicking the name column makes the clicked part the selected element, and currentPartView is
                 // bound only the first time so its PropertyChanged handler is attached once.
                 Form.btnPart.SelectedElement = Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue.ToString();
                 if (currentPartView == null) {
@@ -361,14 +361,14 @@ namespace Jalvavel.Forms.Plm
                 }
             }
             if (dataSetLoaded) {
-                // In cqu mode, choosing a steel grade different from cqv marks the part's profile
+                // In dataSetLoaded mode, choosing a steel grade different from lastSearch marks the part's profile
                 // group as forced.
                 if (Form.dgvPart.Columns[e.ColumnIndex].Name == DbSearchTextBoxColumn.COLUMN_NUANCEACIER) {
                     if (lastSearch != Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString())
                         ((PartView_Row)Form.dgvPart.Rows[e.RowIndex].DataBoundItem).GetPartRow().GrpProfilForced = true;
                 }
             }
-            // Same lock release as the product grid: coming back to the value in cqv cancels the
+            // Same lock release as the product grid: coming back to the value in lastSearch cancels the
             // current lock.
             if (Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null) {
                 if (statusHistoryLoaded == false) {

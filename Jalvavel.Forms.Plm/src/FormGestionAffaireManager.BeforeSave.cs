@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Plm
                         // The cache is released and set to null so the next load builds it again.
                         if (selectedProjects != null && selectedProjects.Count > 0) { UpdateDrawingsStatusFromProjects(selectedProjects); selectedProjects = null; } // Clear Project List Cache if not modified
                         // The selection refresh is hooked up only when the part selection already
-                        // holds parts, and cpd records that a refresh is pending.
+                        // holds parts, and refreshing records that a refresh is pending.
                         if (partSelection != null && partSelection.NbPartInSelectPart > 0 && projectTable != null) { projectTable.NeedUpdateSelection += OnNeedUpdateSelection; refreshing = true; }
                         break;
                     case Level.Drawing:

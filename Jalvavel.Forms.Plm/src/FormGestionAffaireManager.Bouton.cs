@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm
                                         finally
                                         {
                                             // The handler is removed and the worker form disposed
-                                            // as soon as RunWorkerAsync returns or throws. ctl is
+                                            // as soon as RunWorkerAsync returns or throws. nestingWorker is
                                             // set to null so a later click starts from a new form.
                                             if (nestingWorker != null)
                                             {
@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Plm
                                 }
                             }
                             // At Affaire level the whole screen is refreshed through the refresh
-                            // button handler; at other levels dla is called instead. The
+                            // button handler; at other levels ReloadCurrentLevel is called instead. The
                             // non-short-circuit & gives the same result here as && because both
                             // sides are plain booleans.
                             if (eInvoke == Level.Affaire & flag)
@@ -336,7 +336,7 @@ namespace Jalvavel.Forms.Plm
                                 return;
                             }
                             // The identifier is built only when a current part exists. With a null
-                            // cpt nothing is built, but the refresh at the end still runs.
+                            // currentPartView nothing is built, but the refresh at the end still runs.
                             currentPartView.GetPartRow().BuildGuid();
                         }
                     }

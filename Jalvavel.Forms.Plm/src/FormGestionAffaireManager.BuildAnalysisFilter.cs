@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm
             }
             else if (level == Level.Drawing)
             {
-                // Drawing filters are scoped to the project currently shown (cpx), not to the ids
+                // Drawing filters are scoped to the project currently shown (projectElement), not to the ids
                 // passed in.
                 var comId = this.projectElement.ID;
                 var dwgId = this.drawingElement.ID;
@@ -177,7 +177,7 @@ namespace Jalvavel.Forms.Plm
             }
             else if (level == Level.Phase)
             {
-                // On the phase tab the parent project comes from crl rather than cpx, so each tab
+                // On the phase tab the parent project comes from jobViewElement rather than projectElement, so each tab
                 // keeps its own current project.
                 var comId = this.jobViewElement.ID;
                 var phaId = this.jobDetViewElement.ID;
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Plm
             if (this.form.tabStripGeneral.SelectedTab != null)
             {
                 // Returns early when the 3D control for the current display mode has not been
-                // created: css is checked when B-reps are off, csu when they are on.
+                // created: preview is checked when B-reps are off, cadPreview when they are on.
                 if ((this.preview == null || Param.Display3DUseBReps) && (this.cadPreview == null || Param.Display3DUseBReps == false))
                 {
                     return;
@@ -471,8 +471,8 @@ namespace Jalvavel.Forms.Plm
                 // The form is repainted first so the column changes show before the data is
                 // reloaded.
                 this.form.Refresh();
-                // Showing phases reloads the contract views through dla so the phase columns get
-                // data; hiding only redraws cqq.
+                // Showing phases reloads the contract views through ReloadCurrentLevel so the phase columns get
+                // data; hiding only redraws activeGrid.
                 if (this.form.btnShowPhases.Checked == true)
                 {
                     this.ReloadCurrentLevel();

@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm
             // click does nothing and nothing is saved or refreshed.
             if (this.IsItemEnabled(sender) && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem)
             {
-                // Conversion is offered only at the App level of cpi.
+                // Conversion is offered only at the App level of currentLevel.
                 if (currentLevel == Level.Part)
                 {
                     try

@@ -304,7 +304,7 @@ namespace Jalvavel.Forms.Plm
             this.lockManager = null;
 
             this.lastSearch = "";
-            // cqv is cleared before dnh runs so that dnh starts from an empty value.
+            // lastSearch is cleared before dnh runs so that dnh starts from an empty value.
             this.BuildColumns();
 
             #region Initialisation des Valeurs par defaut du PartView
@@ -356,8 +356,8 @@ namespace Jalvavel.Forms.Plm
             #endregion
 
             #region drawing processing
-            // Loads the company's fabrication groups. cqu records whether at least one exists. An
-            // empty table leaves cqu false.
+            // Loads the company's fabrication groups. dataSetLoaded records whether at least one exists. An
+            // empty table leaves dataSetLoaded false.
             dataSet = GrpFab_Factory.GetDataSetGrpFab(
                 GrpFab_Factory.GetForCompany_OrderByNam(CurrentCompany.ID)
                     .GetTable(),
@@ -421,7 +421,7 @@ namespace Jalvavel.Forms.Plm
             this.Form.btnEditerPriorites.Enabled =
                 projectFunction != null && projectFunction.bModification;
 
-            // The progress monitor is created only in production mode. In project mode ctw is
+            // The progress monitor is created only in production mode. In project mode progressMonitor is
             // never assigned here, so its use must be guarded.
             if (this.mode == ProjectManagerMode.ProductionManager) {
                 this.progressMonitor = new ElnoRa.Data.Alridex.ProgressMonitorManager(
@@ -471,7 +471,7 @@ namespace Jalvavel.Forms.Plm
                 VelviLor.Manager.HaveAutorisation(Features.ShippingManagement);
 
             // All 3D cutting add/remove buttons follow the single licence check made earlier into
-            // cux.
+            // refreshSuspended.
             this.Form.btnProject3DCuttingAdd.Visible = this.refreshSuspended;
             this.Form.btnProject3DCuttingRemove.Visible = this.refreshSuspended;
 

@@ -92,14 +92,14 @@ namespace Jalvavel.Forms.Plm
                 // warned and no dialog opens.
                 if (Param.GetGussetPrefix(Unite.Millimeter) != null)
                 {
-                    // When cpz is null the method returns without doing anything and shows no
+                    // When assemblyElement is null the method returns without doing anything and shows no
                     // message.
                     if (assemblyElement != null)
                     {
                         cqg = Element.Null;
                         var function = new Function();
-                        // Binding is suspended and cpo is taken out of its current database before
-                        // the build dialog gets it, so the dialog works on a detached cpo.
+                        // Binding is suspended and partViewTable is taken out of its current database before
+                        // the build dialog gets it, so the dialog works on a detached partViewTable.
                         SuspendBindingNormeLinBase = true;
                         if (partViewTable.CurrentDatabase != null)
                         {
@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm
                         function.TypeFunction = typeof(FormBuildPRSManager);
                         function.bModification = true;
                         // The build manager reads these parameters by position: name, source part
-                        // row (may be null), cpo, then the child-of-assembly flag.
+                        // row (may be null), partViewTable, then the child-of-assembly flag.
                         function.Parameter = new object[]
                         {
                             currentProject.Name, partViewRow, partViewTable,
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm
         {
             try
             {
-                // Part-level feedback needs a valid cpx and cpy; the assembly and tooling ids are
+                // Part-level feedback needs a valid projectElement and drawingElement; the assembly and tooling ids are
                 // passed as -1, meaning not set.
                 if (currentLevel == Level.Part)
                 {
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if (currentLevel == Level.Assembly)
                 {
-                    // The guard checks cpz, but cpy.ID is passed on to the loader unchecked.
+                    // The guard checks assemblyElement, but drawingElement.ID is passed on to the loader unchecked.
                     if (projectElement.ID > 0 && assemblyElement.ID > 0)
                     {
                         var dataloader =

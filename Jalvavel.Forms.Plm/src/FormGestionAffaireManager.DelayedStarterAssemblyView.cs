@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm
 
         /// <summary>
         /// Switches the phase-mode screen to the requested level only when it is valid to leave the
-        /// current one: the current grid must validate, dno() must return false, phase mode must be
+        /// current one: the current grid must validate, IsPhaseLoaderBusy() must return false, phase mode must be
         /// on and no unsaved edit may be pending (the save button is disabled).
         /// </summary>
         private void RetrieveAdditionalLevelDataJobDet(Level Selector)
@@ -131,8 +131,8 @@ namespace Jalvavel.Forms.Plm
                             {
                                 case Level.Project:
                                     // At project level the selection counts as changed only when
-                                    // ctg is set and the project ID differs from its counterpart;
-                                    // with ctg false, staying on this level never refreshes the
+                                    // previewLoaded is set and the project ID differs from its counterpart;
+                                    // with previewLoaded false, staying on this level never refreshes the
                                     // database cache.
                                     bSelectionChange = previewLoaded && menuContractElement.ID != phaseViewElement.ID;
                                     break;
@@ -150,7 +150,7 @@ namespace Jalvavel.Forms.Plm
                                     break;
                             }
 
-                            // When the switch is refused because the required ID is -1, cre still
+                            // When the switch is refused because the required ID is -1, openLevel still
                             // holds the old level, yet the code below still runs dex() and, on a
                             // level change, dhp() for the requested Selector.
                             if (bLevelChange || bSelectionChange)
@@ -164,7 +164,7 @@ namespace Jalvavel.Forms.Plm
                                 {
                                     // Each case shows exactly one grid and checks exactly one
                                     // toggle button, keeping the visible grid, the checked button
-                                    // and cre in step; when adding a level, update all five grids
+                                    // and openLevel in step; when adding a level, update all five grids
                                     // and buttons in every case.
                                     case Level.Contract:
                                         lastGrid = Form.dgvPhaseContract;
@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm
                                         PreselectionPhase();
                                         break;
                                     case Level.Phase:
-                                        // The phase and job levels are entered only when crl holds
+                                        // The phase and job levels are entered only when jobViewElement holds
                                         // a real element; an ID of -1 stands for no selection, and
                                         // the screen then stays on its current level.
                                         if (jobViewElement.ID != -1)
@@ -248,7 +248,7 @@ namespace Jalvavel.Forms.Plm
                                         }
                                         break;
                                     case Level.JobDet:
-                                        // The job-detail level requires crn, not crl, to be
+                                        // The job-detail level requires toolingElement, not jobViewElement, to be
                                         // selected; when it is -1 the level is not entered.
                                         if (toolingElement.ID != -1)
                                         {
@@ -312,7 +312,7 @@ namespace Jalvavel.Forms.Plm
                     Form.btnPhaseProject.SelectedElement = IDElement;
                     // The project button icon has three states. Archived takes precedence over
                     // everything. The locked icon appears only when Param.DrawingStatus is on.
-                    // Otherwise, including when crp is null, the plain project icon is used.
+                    // Otherwise, including when openedProject is null, the plain project icon is used.
                     if (openedProject != null)
                         if (openedProject.ArcLocked)
                             Form.btnPhaseProject.Icon = new System.Drawing.Icon(Properties.Resource.Archivage_archive, new System.Drawing.Size(22, 22));
@@ -345,7 +345,7 @@ namespace Jalvavel.Forms.Plm
         #region CurrentChange Event
 
         /// <summary>
-        /// The selection handlers react only when cqr is false and the grid belongs to the current
+        /// The selection handlers react only when gridEditing is false and the grid belongs to the current
         /// level, so rows changed on a hidden grid do not drive the selection.
         /// </summary>
         private void dgvPhaseContract_CurrentSelectionChanged(object a, EventArgs b)
@@ -423,7 +423,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         // Setting CurrentCell may itself raise CurrentSelectionChanged; dol() is
                         // still called explicitly, so the row is handled even when the event is
-                        // suppressed by cqr.
+                        // suppressed by gridEditing.
                         Form.dgvPhaseContract.CurrentCell = Form.dgvPhaseContract.Rows[iCount].Cells["CUS_COD"];
                         UpdateContractByPhase(Form.dgvPhaseContract.CurrentRow);
                         return;

@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Plm
             }
         }
 
-        private void dlx(
+        private void AddPartExtRefLateLoadingColumns(
           LateLoadingDataRequiredEventArgs A_0,
           DataView A_1)
         {
@@ -272,7 +272,7 @@ namespace Jalvavel.Forms.Plm
             A_0.Data.Add(ResGettingPartColumnName.PrfZExtRef, A_1);
         }
 
-        private void dly(
+        private void AddPartLateLoadingColumns(
           LateLoadingDataRequiredEventArgs A_0,
           DataView A_1)
         {
@@ -286,7 +286,7 @@ namespace Jalvavel.Forms.Plm
             A_0.Data.Add(ResGettingPartColumnName.PartLastCnc, A_1);
         }
 
-        private void dlz(
+        private void AddProductLateLoadingColumns(
           LateLoadingDataRequiredEventArgs A_0,
           DataView A_1)
         {

@@ -379,8 +379,8 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Loads the 3D display settings into one viewer only. css is used when
-        /// Param.Display3DUseBReps is false, and csu when it is true. Both read the same stored
+        /// Loads the 3D display settings into one viewer only. preview is used when
+        /// Param.Display3DUseBReps is false, and cadPreview when it is true. Both read the same stored
         /// setting after it passes through dkk.
         /// </summary>
         private void LoadDisplayConfiguration()

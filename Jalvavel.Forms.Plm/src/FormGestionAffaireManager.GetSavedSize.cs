@@ -165,7 +165,7 @@ namespace Jalvavel.Forms.Plm
                 SaveContext(Level.Piece, assemblyElement);
 
                 // A row that belongs to a sub-assembly is saved through its parent part's name and
-                // ID rather than through cqa, so that the parent is what gets reselected on the
+                // ID rather than through partElement, so that the parent is what gets reselected on the
                 // next opening. The project GUID is left as ProjectGuid.Null.
                 if (currentPartView is null || !currentPartView.RowIsPartOfSubAssembly)
                 {
@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm
                 base.Form.btnPoidsSurface.Visible = Matprofupd_Factory.EnAttentePourCompanyCourante();
 
                 // Layout is suspended on both the form and the bar manager while buttons and
-                // panels are restored. It must be resumed at line 274 on the same path, and csn
+                // panels are restored. It must be resumed at line 274 on the same path, and fullScreen
                 // marks this window.
                 base.GetBarManager().ParentForm.SuspendLayout();
                 base.GetBarManager().SuspendLayout = true;
@@ -297,8 +297,8 @@ namespace Jalvavel.Forms.Plm
                 base.GetBarManager().SuspendLayout = false;
                 base.GetBarManager().ParentForm.ResumeLayout();
 
-                // Full-screen docking is applied only when csm exists, and it happens inside a
-                // separate suspend and resume on csm's bar manager.
+                // Full-screen docking is applied only when fullScreenManager exists, and it happens inside a
+                // separate suspend and resume on fullScreenManager's bar manager.
                 if (fullScreenManager is not null)
                 {
                     fullScreenManager.GetBarManager().SuspendLayout = true;
@@ -372,11 +372,11 @@ namespace Jalvavel.Forms.Plm
                                             sousEnsembleProjectSelected.ID
                                         );
 
-                                        // The saved level is clamped into the range cpj to the
+                                        // The saved level is clamped into the range previousLevel to the
                                         // deepest level that the saved elements still reach in the
                                         // data. For example, if Piece was saved but the data now
-                                        // only reaches Ensemble, Ensemble is selected. If cpj is
-                                        // above that maximum, cpj wins, because this check runs
+                                        // only reaches Ensemble, Ensemble is selected. If previousLevel is
+                                        // above that maximum, previousLevel wins, because this check runs
                                         // second.
                                         if (topLevelSelected > currentContractLevelMax)
                                         {
@@ -463,7 +463,7 @@ namespace Jalvavel.Forms.Plm
                                         );
 
                                         // This is the same clamp for the phase tree, with bounds
-                                        // cpj and GetPhaseLevelMax. For example, with Tache saved
+                                        // previousLevel and GetPhaseLevelMax. For example, with Tache saved
                                         // and a maximum of Phase, the level becomes Phase and the
                                         // SousPhase and Tache elements are emptied.
                                         if (phasesLevelError > currentContractLevelMax)

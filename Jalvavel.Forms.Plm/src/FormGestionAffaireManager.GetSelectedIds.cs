@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm
 			// Only the contract and project are taken from the event; the lower levels are reset
 			// to empty elements.
 			this.Select(Level.Project, e.Contract, e.Project, new Element(), new Element(), new Element(), false);
-			// Blocks until the project loader finishes so that cpl holds the projects of the new
+			// Blocks until the project loader finishes so that projectTable holds the projects of the new
 			// contract before it is handed back as the result table.
 			base.Form.bgwLoadProject.Join();
 			e.ResultTable = projectTable;
@@ -270,7 +270,7 @@ namespace Jalvavel.Forms.Plm
 				FromPart = new ContractElement(Level.Part, -1);
 			}
 
-			// cpi is passed as the current level so the definition knows which element is the
+			// currentLevel is passed as the current level so the definition knows which element is the
 			// active one.
 			return new ContractElementDef(FromContract, FromProject, FromDrawing, FromAssembly, FromPart, currentLevel);
 		}

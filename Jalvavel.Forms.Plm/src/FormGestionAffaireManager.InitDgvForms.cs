@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm
 			}
 			else if (object.ReferenceEquals(dgv, base.Form.dgvDrawing))
 			{
-				// Reset before the checks so cqx ends up true only when one of the lock branches
+				// Reset before the checks so drawingGridLocked ends up true only when one of the lock branches
 				// below is taken.
 				drawingGridLocked = false;
 				// For project types other than BookOfArc, locks are ignored. The grid gets full
@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					dgv.Function = drawingFunction;
 				}
-				// crz, csa and cymerel may be null. An empty Function means no rights and keeps the
+				// drawingFunction, assemblyFunction and cymerel may be null. An empty Function means no rights and keeps the
 				// CanEditGrid read below from failing.
 				if (dgv.Function == null)
 				{
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm
 			}
 			else if (object.ReferenceEquals(dgv, base.Form.dgvPhasePhase))
 			{
-				// Phase-tab lists lock on crp, not on cpq or cpr.
+				// Phase-tab lists lock on openedProject, not on currentProject or currentDrawing.
 				if (openedProject != null && openedProject.ArcLocked)
 				{
 					phaseGridLocked = true;
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm
 
 		/// <summary>
 		/// An explicit level is kept as given. Only Level.Undefined is replaced by the tab's
-		/// current level, cpi on the contract tab or cre on the phase tab.
+		/// current level, currentLevel on the contract tab or openLevel on the phase tab.
 		/// </summary>
 		private (Level level, SP_DataGridView dgv, int[] ids) GetSelectedLevelAndGrid(Level level = Level.Null)
 		{
@@ -332,8 +332,8 @@ namespace Jalvavel.Forms.Plm
 					idsParam.Value = ids;
 				}
 			}
-			// Parents are added by level ordinal: cpw when the ordinal is above 0, cpx above 1,
-			// cpy above 2 and cpz above 3. At ordinal 2, for example, cpw and cpx are saved. An ID
+			// Parents are added by level ordinal: contractElement when the ordinal is above 0, projectElement above 1,
+			// drawingElement above 2 and assemblyElement above 3. At ordinal 2, for example, contractElement and projectElement are saved. An ID
 			// of 0 or less is skipped.
 			if (contractElement.ID > 0 && (int)level > 0)
 			{

@@ -190,7 +190,7 @@ namespace Jalvavel.Forms.Plm
                                 // Completion handling runs through
                                 // OnRenamePartForAssemblyCompleted rather than inline here.
                                 processForm.RunWorkerCompleted += this.OnRenamePartForAssemblyCompleted;
-                                // The rename targets cpz and cqa together with the name picked in
+                                // The rename targets assemblyElement and partElement together with the name picked in
                                 // the dialog.
                                 RenamePartForAssemblyProcessArgs arg = new RenamePartForAssemblyProcessArgs(this.assemblyElement.ID, this.partElement.ID, renamePartForAssemblyForm.SelectedPartName);
                                 processForm.RunWorkerAsync(arg);

@@ -45,14 +45,14 @@ namespace Jalvavel.Forms.Plm
             // other child just releases the reference.
             if (sender is Jalvavel.Forms.Plm.BuildPRS.FormBuildPRSManager || sender is FormMainShippingManager)
             {
-                // cpo is written to SpDatabase only when present, and before binding is resumed,
+                // partViewTable is written to SpDatabase only when present, and before binding is resumed,
                 // so the added data is in place when binding starts again.
                 if (partViewTable != null)
                 {
                     partViewTable.AddToDatabase(SpDatabase);
                 }
                 base.SuspendBindingNormeLinBase = false;
-                // Reloading through dla runs only when the contract view is at part level; other
+                // Reloading through ReloadCurrentLevel runs only when the contract view is at part level; other
                 // levels keep their current rows.
                 if (currentLevel == Level.Part)
                 {
@@ -128,7 +128,7 @@ namespace Jalvavel.Forms.Plm
         private void ShowContractLevel(object sender, EventArgs e)
         {
             // Switching level is allowed only while tsBtnSave is disabled, so the view never
-            // changes with pending edits. dnn must also return false.
+            // changes with pending edits. IsContractLoaderBusy must also return false.
             if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0)
             {
                 if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
@@ -191,7 +191,7 @@ namespace Jalvavel.Forms.Plm
         }
         private void ShowPlanningContractLevel(object sender, EventArgs e)
         {
-            // Planning levels check dno first, then the save state; both must be false before dny
+            // Planning levels check IsPhaseLoaderBusy first, then the save state; both must be false before dny
             // runs.
             if ((!IsPhaseLoaderBusy() ? 0 : 1) == 0)
             {
@@ -256,7 +256,7 @@ namespace Jalvavel.Forms.Plm
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && currentLevel == Level.Project && contractElement.ID != -1)
                 {
-                    // Passing -1 with an empty name clears the selection; dla then reloads the
+                    // Passing -1 with an empty name clears the selection; ReloadCurrentLevel then reloads the
                     // grid and drw refreshes the screen, in that order.
                     OnContractElementChangedEvent(-1, "");
                     ReloadCurrentLevel();
@@ -296,7 +296,7 @@ namespace Jalvavel.Forms.Plm
         {
             if ((!IsContractLoaderBusy() ? 0 : 1) == 0)
             {
-                // The planning reload uses dqe instead of dla, since it acts on the planning grid.
+                // The planning reload uses PreselectionPhase instead of ReloadCurrentLevel, since it acts on the planning grid.
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && openLevel == Level.Project && phaseViewElement.ID != -1)
                 {
                     DoUpdateContract(-1, "");
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Plm
         }
         private void OnPlanningPhaseResetMouseClick(object sender, MouseEventArgs e)
         {
-            // The phase reset is gated on dno rather than dnn, unlike the project reset above it.
+            // The phase reset is gated on IsPhaseLoaderBusy rather than IsContractLoaderBusy, unlike the project reset above it.
             if ((!IsPhaseLoaderBusy() ? 0 : 1) == 0)
             {
                 if ((!((BaseItem)Form.tsBtnSave).Enabled ? 0 : 1) == 0 && e.Button == MouseButtons.Right && openLevel != Level.Phase && jobDetViewElement.ID != -1)
@@ -326,24 +326,24 @@ namespace Jalvavel.Forms.Plm
         {
             if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
             {
-                cwe(sender, e);
+                ShowPhaseLevelAbove(sender, e);
             }
             else
             if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
-                cwg(sender, e);
+                ShowContractLevelAbove(sender, e);
             }
         }
         private void OnTabCommand2Click(object sender, EventArgs e)
         {
             if (Form.tabStripGeneral.SelectedTab == Form.PhaseTabItem)
             {
-                cwf(sender, e);
+                ShowPhaseLevelBelow(sender, e);
             }
             else
             if (Form.tabStripGeneral.SelectedTab == Form.ContratTabItem)
             {
-                cwh(sender, e);
+                ShowContractLevelBelow(sender, e);
             }
         }
     }

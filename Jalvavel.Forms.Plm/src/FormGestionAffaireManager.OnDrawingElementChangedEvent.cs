@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm
     {
         /// <summary>
         /// Handles a new drawing selection. Nothing runs when the id equals the one already held in
-        /// cpy, so reselecting the same drawing keeps its assembly and part state.
+        /// drawingElement, so reselecting the same drawing keeps its assembly and part state.
         /// </summary>
         private void OnDrawingElementChangedEvent(int id, string name)
         {
@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm
                     var isTemplate = false;
                     if (currentProject != null)
                         isTemplate = currentProject.ArcMoved;
-                    // When the factory returns no match, GetFirst leaves cpr without a row for the
+                    // When the factory returns no match, GetFirst leaves currentDrawing without a row for the
                     // id.
                     currentDrawing = Drawing_Factory.GetById(id, isTemplate).GetFirst();
                 }
@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm
                 else if (id > 0)
                 {
                     // This branch is only reached on the drawing level with no current grid row. A
-                    // lookup failure is swallowed here, so cpr keeps its previous value, and it is
+                    // lookup failure is swallowed here, so currentDrawing keeps its previous value, and it is
                     // rethrown only for the one user flag checked below.
                     try
                     {
@@ -115,7 +115,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Handles a new assembly selection, keyed on both id and guid. A missing cps forces a run
+        /// Handles a new assembly selection, keyed on both id and guid. A missing currentAssemblyView forces a run
         /// even when the id and guid are unchanged, so a dropped assembly row is always rebuilt.
         /// </summary>
         private void OnAssemblyElementChangedEvent(int id, ProjectGuid guid, string name)
@@ -125,13 +125,13 @@ namespace Jalvavel.Forms.Plm
                 cqc = guid;
                 assemblyElement.Set(name, cqc, id);
                 // The part and product views depend on the assembly, so they are reset first. With
-                // a part row the part handler would also run, but cpt is null whenever cps was
+                // a part row the part handler would also run, but currentPartView is null whenever currentAssemblyView was
                 // cleared by the drawing handler.
                 OnPartElementChangedEvent(-1, ProjectGuid.Null, string.Empty, -1, NormeLin.Plm.Enums.PartsOfPRS.Undefined);
                 Form.bsPartViewTable.DataSource = null;
                 Form.bsProductViewTable.DataSource = null;
-                // On the assembly level, cps comes from the grid's current row. This also clears
-                // cpt.
+                // On the assembly level, currentAssemblyView comes from the grid's current row. This also clears
+                // currentPartView.
                 if (currentLevel == ValvoNia.Base.Enums.Level.Assembly)
                     RefreshSelectedAssemblyRow();
 
@@ -142,11 +142,11 @@ namespace Jalvavel.Forms.Plm
                 }
                 else
                 {
-                    // cpq is dereferenced here without a null check, so a project must be loaded
+                    // currentProject is dereferenced here without a null check, so a project must be loaded
                     // before any non-empty assembly id arrives.
                     SetHierarchy(ValvoNia.Base.Enums.Level.Assembly, name, cqc);
 
-                    // cps is rebuilt from the store when the grid did not supply it, that is, off
+                    // currentAssemblyView is rebuilt from the store when the grid did not supply it, that is, off
                     // the assembly level or when the grid has no current row.
                     if (currentLevel != ValvoNia.Base.Enums.Level.Assembly || currentAssemblyView == null)
                     {
@@ -164,7 +164,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// Handles a new part selection. A change in id, guid, planning id or part type reruns it,
         /// because the same part can appear under several plannings or as several PRS kinds. A
-        /// missing cpt also forces a run.
+        /// missing currentPartView also forces a run.
         /// </summary>
         private void OnPartElementChangedEvent(int id, ValvoNia.Base.ProjectGuid guid, string name, int planningId, NormeLin.Plm.Enums.PartsOfPRS partType = NormeLin.Plm.Enums.PartsOfPRS.Undefined)
         {
@@ -174,7 +174,7 @@ namespace Jalvavel.Forms.Plm
                 cqd = guid;
                 partElement.Set(name, cqd, id);
                 cqe = partType;
-                // cpt is refreshed from the part grid only on the part level. On other levels it
+                // currentPartView is refreshed from the part grid only on the part level. On other levels it
                 // keeps whatever the assembly refresh left, which is null.
                 if (currentLevel == ValvoNia.Base.Enums.Level.Part)
                     RefreshSelectedPartRow();
@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Skipped entirely while csr has focus, so editing there does not swap the part row under
+        /// Skipped entirely while partSelection has focus, so editing there does not swap the part row under
         /// it.
         /// </summary>
         private void RefreshSelectedPartRow()
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm
 
         /// <summary>
         /// Same handler swap as for parts, using dfg. A new assembly row invalidates the part row,
-        /// so cpt is cleared.
+        /// so currentPartView is cleared.
         /// </summary>
         private void RefreshSelectedAssemblyRow()
         {
@@ -286,10 +286,10 @@ namespace Jalvavel.Forms.Plm
                             }
                         }
                     }
-                    // Compares the ids remembered for the current level (cqj to cqm) with the live
-                    // selection (cpw to cpz). This decides whether the grid must be re-shown even
+                    // Compares the ids remembered for the current level (contractFilterElement to assemblyFilterElement) with the live
+                    // selection (contractElement to assemblyElement). This decides whether the grid must be re-shown even
                     // when the level is unchanged. For the project level this check only runs when
-                    // ctg is set.
+                    // previewLoaded is set.
                     bool switchRow = false;
 
                     if (force)
@@ -354,8 +354,8 @@ namespace Jalvavel.Forms.Plm
                                 ReloadCurrentLevel();
                                 break;
                             case Level.Drawing:
-                                // The drawing, assembly and part levels need a project (cpx.ID !=
-                                // -1). Without one, the request is ignored and cpi keeps its
+                                // The drawing, assembly and part levels need a project (projectElement.ID !=
+                                // -1). Without one, the request is ignored and currentLevel keeps its
                                 // previous level.
                                 if (projectElement.ID != -1)
                                 {

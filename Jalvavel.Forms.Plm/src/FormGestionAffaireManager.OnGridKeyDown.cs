@@ -14,10 +14,10 @@ namespace Jalvavel.Forms.Plm
     FormStandardManager<FormGestionAffaire>, Jalvavel.Processes.Plm.PartAction.IPartActionContext, Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext
   {
     /// <summary>
-    /// Dispatch depends on the level held in cre; levels not listed, and MatP3 when ctg is false,
+    /// Dispatch depends on the level held in openLevel; levels not listed, and the project level when previewLoaded is false,
     /// do nothing.
     /// </summary>
-    private void cwe(object sender, EventArgs e)
+    private void ShowPhaseLevelAbove(object sender, EventArgs e)
     {
       if (!IsPhaseLoaderBusy())
       {
@@ -43,10 +43,10 @@ namespace Jalvavel.Forms.Plm
     }
 
     /// <summary>
-    /// Same guard as above but each level maps one handler further along, so PRODUIT reaches cvt
-    /// and SPECIAL reaches cvw.
+    /// Same guard as above but each level maps one level further down, so the job level reaches
+    /// ShowPlanningOperationLevel.
     /// </summary>
-    private void cwf(object sender, EventArgs e)
+    private void ShowPhaseLevelBelow(object sender, EventArgs e)
     {
       if (!IsPhaseLoaderBusy())
       {
@@ -69,9 +69,9 @@ namespace Jalvavel.Forms.Plm
     }
 
     /// <summary>
-    /// Routes by the level in cpi rather than cre, guarded by dnn instead of dno.
+    /// Routes by the level in currentLevel rather than openLevel, guarded by IsContractLoaderBusy instead of IsPhaseLoaderBusy.
     /// </summary>
-    private void cwg(object sender, EventArgs e)
+    private void ShowContractLevelAbove(object sender, EventArgs e)
     {
       if (!IsContractLoaderBusy())
       {
@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm
       }
     }
 
-    private void cwh(object sender, EventArgs e)
+    private void ShowContractLevelBelow(object sender, EventArgs e)
     {
       if (!IsContractLoaderBusy())
       {
@@ -122,7 +122,7 @@ namespace Jalvavel.Forms.Plm
     /// Runs the 3D machining import check on the given ids in the background and, when the run
     /// yields an ILinkImportResultWithCam3D, shows its log in a modal dialog.
     /// </summary>
-    private void cwi(Refresh3DPartLevel level, int[] ids)
+    private void CheckImportCam3DInBackground(Refresh3DPartLevel level, int[] ids)
     {
       BackGroundWorkerForm formCheckFile = new FormProcess(new CheckImportCam3D(level), false, true, false, false);
       try
@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm
     /// <summary>
     /// Each lock is deleted only if held and then cleared, so calling this twice is harmless.
     /// </summary>
-    private void cwj()
+    private void ReleaseActionLocks()
     {
       if (ctx!=null)
       {
@@ -192,9 +192,9 @@ namespace Jalvavel.Forms.Plm
       }
     }
 
-    private void cwl(object sender, DevComponents.DotNetBar.PopupOpenEventArgs e)
+    private void ProjectMenu_PopupOpen(object sender, DevComponents.DotNetBar.PopupOpenEventArgs e)
     {
-      // The menu may open only for a saved MatP3 element (ID above zero) whose archive is not
+      // The menu may open only for a saved project element (ID above zero) whose archive is not
       // locked; otherwise opening is cancelled.
       if (currentLevel == Level.Project && projectElement.ID > 0 && !currentProject.ArcLocked)
       {

@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm
                     function.bCreation = true;
                     function2.bModification = true;
                     function2.iCompanyId = CurrentCompany.ID;
-                    // The viewer gets three parameters in this order: cpx.ID, cpy.ID, and whether
+                    // The viewer gets three parameters in this order: projectElement.ID, drawingElement.ID, and whether
                     // the screen runs in ProductionManager mode.
                     function2.Parameter = new object[3]
                     {

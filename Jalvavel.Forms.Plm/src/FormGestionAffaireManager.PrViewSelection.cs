@@ -50,13 +50,13 @@ namespace Jalvavel.Forms.Plm
             // Captured before any preview work so focus can go back to the same control at the
             // end. Loading into a viewer can take focus away from the grid.
             activeControl = Form.ActiveControl;
-            // The preview runs only when the viewer matching the current mode exists: csu when
-            // Display3DUseBReps is set, css otherwise. With neither, the method only restores
+            // The preview runs only when the viewer matching the current mode exists: cadPreview when
+            // Display3DUseBReps is set, preview otherwise. With neither, the method only restores
             // focus.
             if ((preview != null) && !Param.Display3DUseBReps || (cadPreview != null) && Param.Display3DUseBReps)
             {
-                // When cpc is false, the source depends on the selected tab and the level in cpi.
-                // When it is true, the part comes from csr or cpv.
+                // When loading is false, the source depends on the selected tab and the level in currentLevel.
+                // When it is true, the part comes from partSelection or currentJobDet.
                 if (!loading)
                 {
                     // On the phase tab there is nothing to preview, so the display is suspended.
@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm
                                 if (Variables.IsModeDebug || !ModuleManager.Manager.HaveModule(Features.PartManager))
                                 {
                                     previewDockPanel.Text = Traduction.TradWord(155389);
-                                    // An ID of -1 on cpx means there is no real selection. The
+                                    // An ID of -1 on projectElement means there is no real selection. The
                                     // caption stays reset and the previous geometry is left as it
                                     // is.
                                     if (projectElement.ID == -1)
@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm
                                                     thdClean = new Thread(new ParameterizedThreadStart(DisplayAssembly_3DBrep));
                                                 else
                                                     thdCleanBrep = new Thread(new ParameterizedThreadStart(DisplayAssembly_3D));
-                                                // With no cps, there is no assembly to show, so the
+                                                // With no currentAssemblyView, there is no assembly to show, so the
                                                 // display is suspended.
                                                 if (currentAssemblyView != null)
                                                 {
@@ -231,7 +231,7 @@ namespace Jalvavel.Forms.Plm
                         else
                             displayPartBrep = new Thread(DisplayPart_3DBrep);
 
-                        // A part selected through csr takes priority over the one in cpv.
+                        // A part selected through partSelection takes priority over the one in currentJobDet.
                         if (partSelection != null && partSelection.CurrentSelectPartRow != null)
                         {
                             Part_Row pr = null;
@@ -265,7 +265,7 @@ namespace Jalvavel.Forms.Plm
                             Part_Row pr = null;
                             if (currentJobDet != null)
                             {
-                                // Only nodes of cpv that report IsPart are loaded. Any other node
+                                // Only nodes of currentJobDet that report IsPart are loaded. Any other node
                                 // gives null, and the viewer is cleared.
                                 if (currentJobDet.IsPart())
                                     pr = Part_Factory.GetById(currentJobDet.PCE_ID.ToInt32(0)).GetFirst();
@@ -294,14 +294,14 @@ namespace Jalvavel.Forms.Plm
                         SuspendDisplay(false);
                 }
             }
-            // Focus is restored only when csm is null. This matches the rule in the workers, which
+            // Focus is restored only when fullScreenManager is null. This matches the rule in the workers, which
             // suspend the display only under the same condition.
             if (fullScreenManager == null)
                 if (activeControl != null)
                     activeControl.Focus();
         }
         /// <summary>
-        /// Runs on a worker thread. A null or non-assembly argument clears css, and any exception
+        /// Runs on a worker thread. A null or non-assembly argument clears preview, and any exception
         /// also clears it, so a failed load never leaves half-drawn geometry.
         /// </summary>
         private void DisplayAssembly_3D(object p_Row)
@@ -321,12 +321,12 @@ namespace Jalvavel.Forms.Plm
                     if (go != null)
                     {
                         // The dth delegate runs on the UI thread through the assembly grid before
-                        // the geometry is pushed. cto is set back to null right after, so it only
+                        // the geometry is pushed. multiThreading is set back to null right after, so it only
                         // holds a value during the call.
                         multiThreading = new MultiThreading(Form.dgvAssembly);
                         multiThreading.InvokeMethod(dth);
                         multiThreading = null;
-                        // If cso is set, geometry is not handed to the viewer, but the step above
+                        // If explorerVisible is set, geometry is not handed to the viewer, but the step above
                         // still runs.
                         if (!explorerVisible)
                             preview.Invoke(cst, go);
@@ -357,8 +357,8 @@ namespace Jalvavel.Forms.Plm
             }
         }
         /// <summary>
-        /// Same rules as DisplayAssembly_3D, but it uses csu, GraphicsData and the part grid. It
-        /// also suspends the display at the end when csm is null.
+        /// Same rules as DisplayAssembly_3D, but it uses cadPreview, GraphicsData and the part grid. It
+        /// also suspends the display at the end when fullScreenManager is null.
         /// </summary>
         private void DisplayPart_3D(object p_Row)
         {
@@ -376,7 +376,7 @@ namespace Jalvavel.Forms.Plm
                     if (gd != null)
                     {
                         multiThreading = new MultiThreading(Form.dgvPart);
-                        // dtd runs on the UI thread before csu gets the data, the same pattern as
+                        // dtd runs on the UI thread before cadPreview gets the data, the same pattern as
                         // dth for assemblies.
                         multiThreading.InvokeMethod(dtd);
                         multiThreading = null;
@@ -414,7 +414,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Fills css from a part row. The representation options are set from the row's profile
+        /// Fills preview from a part row. The representation options are set from the row's profile
         /// category before the geometry is shown.
         /// </summary>
         private void DisplayPart_3DBrep(object p_Row)
@@ -428,7 +428,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         gd = (p_Row as Part_Row).Graphics;
                         // The options are set as soon as the row is read, so the same options are
-                        // used when css.Invoke draws below. The section type is fixed to
+                        // used when preview.Invoke draws below. The section type is fixed to
                         // Corrugate.
                         preview.Options.RepresentationOptions = representationOptions.GetByProfil(ValvoNia.Cad.Cam.CamConverter.ToProfileSection((p_Row as Part_Row).PRF_CAT, SectionType.Corrugate));
                     }
@@ -467,7 +467,7 @@ namespace Jalvavel.Forms.Plm
                     multiThreading = null;
                 }
             }
-            // Same closing rule as DisplayPart_3D: suspend on the UI thread only when csm is null.
+            // Same closing rule as DisplayPart_3D: suspend on the UI thread only when fullScreenManager is null.
             if (fullScreenManager == null)
                 MultiThreading.InvokeMethod(Form, () => { SuspendDisplay(false); });
         }

@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Plm
 
             if (Form.btnProjectVentilationError.Visible)
             {
-                // cpq is not null-checked here, unlike lines 26 and 101. Visibility from dhm is
+                // currentProject is not null-checked here, unlike lines 26 and 101. Visibility from dhm is
                 // the only guard before PCE_ERR_IMP is read. A missing or unparsable value counts
                 // as 0 and shows the check entry.
                 if (currentProject.PCE_ERR_IMP.ToInt32(0) == 1)
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm
 
         /// <summary>
         /// This handler sets up the drawing menu each time it opens, in the same way as the project
-        /// menu but keyed on the current drawing cpr.
+        /// menu but keyed on the current drawing currentDrawing.
         /// </summary>
         private void DrawingActionsPopupOpen(object sender, PopupOpenEventArgs e)
         {
@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm
 
             if (Form.btnDrawingVentilationError.Visible)
             {
-                // cpr is dereferenced without the null check used on line 188. A PCE_ERR_IMP of 1
+                // currentDrawing is dereferenced without the null check used on line 188. A PCE_ERR_IMP of 1
                 // marks an import error on the drawing. Any other value, including an unparsable
                 // one read as 0, offers the check action.
                 if (currentDrawing.PCE_ERR_IMP.ToInt32(0) == 1)

@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm
 	public sealed partial class FormGestionAffaireManager : FormStandardManager<FormGestionAffaire>, IPartActionContext, IAssemblyActionContext
 	{
 		/// <summary>
-		/// Rebuilds the grids for the current level (cpi): drops the previous level's event hooks
+		/// Rebuilds the grids for the current level (currentLevel): drops the previous level's event hooks
 		/// and table, cancels every background load, then locks the chosen level and starts its
 		/// loader, or ends loading at once when the lock cannot be taken.
 		/// </summary>
@@ -119,7 +119,7 @@ namespace Jalvavel.Forms.Plm
 			default:
 				break;
 			case Level.Contract:
-				// Only this level removes the previous lock visualisation before replacing cte. It
+				// Only this level removes the previous lock visualisation before replacing lockManager. It
 				// also starts loading without taking a lock of its own.
 				this.filterText = global::aps.aicm(311893);
 				this.sortText = global::aps.aicm(311974);
@@ -170,7 +170,7 @@ namespace Jalvavel.Forms.Plm
 				this.lockManager = new LockManager(base.Name, global::aps.aicm(312052));
 				this.lockManager.CanIgnore = false;
 				// The lock key carries the IDs down to the current level and -1 for each level
-				// below it. When the lock fails, ctd is set, the grid source is nulled and
+				// below it. When the lock fails, docking is set, the grid source is nulled and
 				// EndLoading runs here, because no background worker will run to finish the load.
 				if (this.lockManager.SetLockVisualisation(this.currentLevel, this.contractElement.ID, this.projectElement.ID, this.drawingElement.ID, -1, -1, TopLevel.Assembly))
 				{
@@ -188,7 +188,7 @@ namespace Jalvavel.Forms.Plm
 				if (this.activeGrid.Columns[global::aps.aicm(312061)] != null)
 				{
 					DataGridViewColumn dataGridViewColumn = this.activeGrid.Columns[global::aps.aicm(312061)];
-					// The column is shown only when there is no cpz or its ID is not positive. For
+					// The column is shown only when there is no assemblyElement or its ID is not positive. For
 					// example, it is visible for ID 0 or -1 and hidden for ID 5.
 					dataGridViewColumn.Visible = (this.assemblyElement == null || !(this.assemblyElement.ID > 0));
 				}
@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm
 					// from it, so it must be set before that call.
 					if (this.currentProject == null)
 					{
-						// Taking the first project found for cpx.ID assumes the lookup returns at
+						// Taking the first project found for projectElement.ID assumes the lookup returns at
 						// least one row.
 						this.currentProject = Project_Factory.GetById(this.projectElement.ID, null, false, false).GetFirst();
 					}
@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Plm
 		}
 
 		/// <summary>
-		/// Each default is -1 when no assembly is selected (cpy.ID == -1) or the source column is
+		/// Each default is -1 when no assembly is selected (drawingElement.ID == -1) or the source column is
 		/// DBNull. The unit comes from the project, with Param.Unite as the fallback.
 		/// </summary>
 		private void InitAssemblyDefaultValues()
@@ -247,8 +247,8 @@ namespace Jalvavel.Forms.Plm
 		}
 
 		/// <summary>
-		/// Part defaults come from the parent assembly row when there is one, else from cps's own
-		/// assembly row. With no part level (cpz.ID == -1), everything stays at -1 and the unit
+		/// Part defaults come from the parent assembly row when there is one, else from currentAssemblyView's own
+		/// assembly row. With no part level (assemblyElement.ID == -1), everything stays at -1 and the unit
 		/// stays in millimetres.
 		/// </summary>
 		private void InitPartDefaultValues()
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm
 
 		/// <summary>
 		/// Shared completion path for the failed-lock branches and the loaders. It clears the
-		/// loading flag cth set in ReloadCurrentLevel and restores the cursors and wait animations
+		/// loading flag closingRequested set in ReloadCurrentLevel and restores the cursors and wait animations
 		/// on both grids.
 		/// </summary>
 		private void EndLoading()
@@ -347,7 +347,7 @@ namespace Jalvavel.Forms.Plm
 			this.activeGrid.Refresh();
 			this.form.dgvProduct.Refresh();
 			this.UpdateButtonStates();
-			// A deferred rebuild flagged by cqw, only for parts under an assembly top level.
+			// A deferred rebuild flagged by searchPending, only for parts under an assembly top level.
 			// Binding is suspended so the table swap out of and back into SpDatabase does not fire
 			// grid updates halfway through.
 			if (this.currentLevel == Level.Part && this.topLevel == TopLevel.Assembly && this.searchPending)

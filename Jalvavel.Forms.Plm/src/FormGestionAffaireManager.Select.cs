@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm
             try
             {
                 // These values are captured before any dg* call. Later checks compare them with
-                // cpi, cpw, cpx, cpy and cpz to see whether the current state still matches the
+                // currentLevel, contractElement, projectElement, drawingElement and assemblyElement to see whether the current state still matches the
                 // one on entry.
                 Level curXLevel = currentLevel;
                 Element curXContract = contractElement;
@@ -69,7 +69,7 @@ namespace Jalvavel.Forms.Plm
                         break;
 
                     case Level.Project:
-                        // This check runs before OnContractElementChangedEvent, so cpw is still compared with the value
+                        // This check runs before OnContractElementChangedEvent, so contractElement is still compared with the value
                         // captured on entry.
                         if (curXLevel == Level.Project)
                         {
@@ -130,8 +130,8 @@ namespace Jalvavel.Forms.Plm
                         OnPartElementChangedEvent(Part.ID, ProjectGuid.Null, Part.Name, -1, PartsOfPRS.Undefined);
                         OnLevelChangedEvent(level, forceUpdate);
                         // Unlike the other branches, this comparison runs after every setter and
-                        // dgw. dgf therefore only runs if none of those calls replaced cpw, cpx,
-                        // cpy or cpz.
+                        // dgw. dgf therefore only runs if none of those calls replaced contractElement, projectElement,
+                        // drawingElement or assemblyElement.
                         if (curXLevel == Level.Part)
                         {
                             if (curXContract == contractElement)
@@ -150,7 +150,7 @@ namespace Jalvavel.Forms.Plm
             }
             catch
             {
-                // Any exception from the calls above is absorbed, and dgw is called again with cpj
+                // Any exception from the calls above is absorbed, and dgw is called again with previousLevel
                 // and no forced update.
                 OnLevelChangedEvent(previousLevel, false);
             }
@@ -172,7 +172,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Collects the integer IDs of the selected rows for the current level cpi. Rows without a
+        /// Collects the integer IDs of the selected rows for the current level currentLevel. Rows without a
         /// bound item or of an unexpected row type are skipped. An ID that cannot be converted is
         /// added as -1.
         /// </summary>
@@ -216,12 +216,12 @@ namespace Jalvavel.Forms.Plm
         }
         /// <summary>
         /// Builds one ContractElementDef per usable selected row. The row's quantity is stored in
-        /// Tag. When productDataGridView is given, its selection is read instead of cqq, and
+        /// Tag. When productDataGridView is given, its selection is read instead of activeGrid, and
         /// product-group entries are added.
         /// </summary>
         public ContractElementDefCollection GetElementsContractData(bool withSubAssembly = true, SP_DataGridView productDataGridView = null)
         {
-            // The elements above and below the selected level come from cpw through cqa. They are
+            // The elements above and below the selected level come from contractElement through partElement. They are
             // shared by every def built in this call.
             var root = new ContractElement(Level.Contract, contractElement.ID, ProjectGuid.Null, contractElement.Name);
             var curcontactProject = new ContractElement(Level.Project, projectElement.ID, ProjectGuid.Null, projectElement.Name);
@@ -258,8 +258,8 @@ namespace Jalvavel.Forms.Plm
                 var guid = ProjectGuid.Null;
                 // The guid stays ProjectGuid.Null unless an assembly row reports HaveInternalGuid.
                 if (currentLevel == Level.Assembly && assemblyView_Row != null && assemblyView_Row.HaveInternalGuid) guid = ProjectGuid.Parse(((object)assemblyView_Row.InternalGuid).ToString());
-                // With productDataGridView, the element is built from the cqo cell alone, with no
-                // guid or cqp name.
+                // With productDataGridView, the element is built from the filterText cell alone, with no
+                // guid or sortText name.
                 ContractElement element = productDataGridView != null ? new ContractElement(currentLevel, System.Convert.ToInt32(dataGridViewRow.Cells[filterText].Value)) : new ContractElement(currentLevel, System.Convert.ToInt32(dataGridViewRow.Cells[filterText].Value), guid, dataGridViewRow.Cells[sortText].Value.ToString());
                 switch (currentLevel)
                 {

@@ -81,7 +81,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	}
 
 	/// <summary>
-	/// cti suppresses the refresh while grids are filled programmatically, so only user-driven row
+	/// saving suppresses the refresh while grids are filled programmatically, so only user-driven row
 	/// changes trigger dmm.
 	/// </summary>
 	private void dgvPhaseContract_RowsAdded(object sender, DataGridViewRowsAddedEventArgs e)
@@ -342,7 +342,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 	/// <summary>
 	/// Drop is accepted only with creation rights, a non-empty selection all at one level, a level
 	/// that is not Contract, Project, Phase, Job, JobDet or None, and items from the currently
-	/// selected project (crl). Any failed check falls through to DragDropEffects.None.
+	/// selected project (jobViewElement). Any failed check falls through to DragDropEffects.None.
 	/// </summary>
 	private void dgvPhaseJobDet_DragOver(object sender, DragEventArgs e)
 	{
@@ -394,7 +394,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 
 	/// <summary>
 	/// Drop handler: turns the dragged drawings, assemblies or parts into job lines of the selected
-	/// job (crn) under project crl. A line whose drawing, assembly and piece ids are already
+	/// job (toolingElement) under project jobViewElement. A line whose drawing, assembly and piece ids are already
 	/// present only has its LAN_QTY overwritten with the proposed quantity, so dropping the same
 	/// items twice never duplicates lines.
 	/// </summary>
@@ -494,7 +494,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 
 	private void dgvPhaseJobDet_EditGridClick(object sender, EventArgs e)
 	{
-		dqq(base.Form.dgvPhaseJobDet.EditGrid);
+		SetPhaseJobDetColumnsReadOnly(base.Form.dgvPhaseJobDet.EditGrid);
 	}
 
 	private void dgvPhaseJobDet_EndRemoved(object sender, NormeLinGridViewEndRemovedEventArgs e)

@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm {
                     }
                 }
 
-                // The lower levels are reset only when ctg is set. Otherwise only the contract
+                // The lower levels are reset only when previewLoaded is set. Otherwise only the contract
                 // state changes.
                 if (this.previewLoaded) {
                     if (atResult == -1) {
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm {
                             throw new Exception("FormGestionAffaire dgo2 GetProjectFirst:", exp);
                     }
 
-                    // A null row leaves cpq and the cached lower rows untouched.
+                    // A null row leaves currentProject and the cached lower rows untouched.
                     if (projectRow != null) {
                         this.currentProject = projectRow;
                         this.currentAssemblyView = null;

@@ -38,7 +38,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		// Columns set to true here are locked whatever the access flag is. Only the columns
 		// assigned !access follow the user's rights.
 		base.Form.dgvAssembly.Columns[aps.aicm(156119)].ReadOnly = true;
-		// With cpy.ID at -1 this column stays locked even when access is granted.
+		// With drawingElement.ID at -1 this column stays locked even when access is granted.
 		if (drawingElement.ID == -1)
 		{
 			base.Form.dgvAssembly.Columns[aps.aicm(155838)].ReadOnly = true;
@@ -73,7 +73,7 @@ public sealed partial class FormGestionAffaireManager : FormStandardManager<Form
 		base.Form.dgvPart.Columns[aps.aicm(159384)].ReadOnly = true;
 		base.Form.dgvPart.Columns[aps.aicm(159408)].ReadOnly = true;
 		base.Form.dgvPart.Columns[aps.aicm(159371)].ReadOnly = !access;
-		// With cpz.ID at -1 this part column stays locked whatever the access flag is.
+		// With assemblyElement.ID at -1 this part column stays locked whatever the access flag is.
 		if (assemblyElement.ID == -1)
 		{
 			base.Form.dgvPart.Columns[aps.aicm(159362)].ReadOnly = true;

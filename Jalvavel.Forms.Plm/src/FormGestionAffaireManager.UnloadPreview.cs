@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Plm
     {
         #region Preview
         /// <summary>
-        /// Releases the 3D preview. Only runs when csu exists, so calling it twice does nothing.
+        /// Releases the 3D preview. Only runs when cadPreview exists, so calling it twice does nothing.
         /// Handlers are detached before Dispose so that a late timer tick or viewport event cannot
         /// reach a disposed control.
         /// </summary>
@@ -36,14 +36,14 @@ namespace Jalvavel.Forms.Plm
         {
             if (cadPreview != null)
             {
-                // csx is assumed non-null whenever csu is set. If the timer was never created,
+                // refreshTimer is assumed non-null whenever cadPreview is set. If the timer was never created,
                 // this line throws.
                 this.refreshTimer.Elapsed -= new System.Timers.ElapsedEventHandler(SetPreview);
                 this.refreshTimer = null;
                 cadPreview.DoubleClick -= new EventHandler(DisplayPreviewDoubleClick3D);
                 cadPreview.ViewportOptionsChanged -= new ValvoNia.UI.Cad.Events.ViewportEventHandler(SaveContractPreviewOptions);
                 // Graphic options are saved under the control's Name before disposing, because the
-                // settings cannot be read from csu after Dispose.
+                // settings cannot be read from cadPreview after Dispose.
                 LocalSettings.SaveGraphicOptions(cadPreview.GraphicsOptions, cadPreview.Name);
                 cadPreview.Dispose();
                 cadPreview = null;
@@ -255,7 +255,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Runs when a panel returns from full screen. csm is dropped once it holds no panels, so
+        /// Runs when a panel returns from full screen. fullScreenManager is dropped once it holds no panels, so
         /// the next full-screen request creates a new one.
         /// </summary>
         private void ResetDockFullScreenHandler(object a, EventArgs b)

@@ -41,7 +41,7 @@ namespace Jalvavel.Forms.Plm
       if (partSelected && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !pendingChanges && !this.docking && this.currentLevel == Level.Part && this.currentPartView != null && !this.currentPartView.RowIsProduct && !this.currentPartView.IsCustomProfile)
       {
         // Non-standard project types are checked against the csf rights, while standard types and
-        // a null cpq fall back to the cymerel rights.
+        // a null currentProject fall back to the cymerel rights.
         if (this.currentProject != null && ((object) this.currentProject.COM_STD).ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard)
           this.Form.btnDessin.Enabled = this.csf != null && this.csf.bModification;
         else

@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm
         /// <summary>
         /// lancée une fois cmd etude de structure terminé
         /// </summary>
-        private void dcd(object sender, RunWorkerCompletedEventArgs e)
+        private void StructureStudy_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The dialog appears only when the worker result is a non-empty dictionary; a null
             // result, another type or an empty dictionary show nothing.

@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm
                     if (drawingElement.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + drawingElement.ID.ToString() + Const.txtCLOSEOPTION;
                     break;
                 case Level.Assembly:
-                    // The choice of drawing or no-drawing separator rests on cpy.ID and bBypassDev
+                    // The choice of drawing or no-drawing separator rests on drawingElement.ID and bBypassDev
                     // together, so with the ID bypass off the drawing name is left out even when a
                     // drawing is selected.
                     if (drawingElement.ID != -1 && bBypassDev)
@@ -71,7 +71,7 @@ namespace Jalvavel.Forms.Plm
                     break;
                 case Level.Part:
 
-                    // Four layouts, by whether a drawing (cpy) and an assembly (cpz) are selected;
+                    // Four layouts, by whether a drawing (drawingElement) and an assembly (assemblyElement) are selected;
                     // a missing level is replaced by a different separator constant rather than an
                     // empty name.
                     if (drawingElement.ID == -1 && assemblyElement.ID != -1)
@@ -82,8 +82,8 @@ namespace Jalvavel.Forms.Plm
                         _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG19;
                     else
                         _selectedItem = Form.btnPart.TradLevelText + Const.txtSEPARATOR + Form.btnContract.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnProject.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnDrawing.SelectedElement + Const.txtSEPARATORMSG1 + Form.btnAssembly.SelectedElement + Const.txtSEPARATORMSG1;
-                    // The part ID comes from cqa, unlike the other levels which use cpw, cpx, cpy
-                    // and cpz.
+                    // The part ID comes from partElement, unlike the other levels which use contractElement, projectElement, drawingElement
+                    // and assemblyElement.
                     if (partElement.ID != -1 && bBypassDev) _selectedItem += Const.txtOPENION2 + partElement.ID.ToString() + Const.txtCLOSEOPTION;
                     break;
             }
@@ -130,12 +130,12 @@ namespace Jalvavel.Forms.Plm
                         _formContrat.SelectedContract = phaseViewElement.ID;
                         _formContrat.ContractTable = contractLookupTable;
                         OpenModalManagedForm(_formContrat, true, GetLevelString(uLevel));
-                        // SetContract runs only when the picker's choice differs from crk.ID, so
+                        // SetContract runs only when the picker's choice differs from phaseViewElement.ID, so
                         // reselecting the current contract triggers no reload.
                         if (_formContrat.SelectedContract != phaseViewElement.ID)
                             SetContract(_formContrat.SelectedContract);
-                        // The tab move compares against cpw.ID saved before the dialog, not
-                        // crk.ID, so it follows what was selected when the picker opened.
+                        // The tab move compares against contractElement.ID saved before the dialog, not
+                        // phaseViewElement.ID, so it follows what was selected when the picker opened.
                         if (_formContrat.SelectedContract != saveContractID)
                         {
                             if (Param.NextTab && cqg == null)
@@ -153,7 +153,7 @@ namespace Jalvavel.Forms.Plm
                         _formProjet.SelectedProject = jobViewElement.ID;
                         _formProjet.Projecttable = projectLookupTable;
                         // The selection-update handler is attached only while parts are selected
-                        // in csr, and cpd records it so the same handler is detached after the
+                        // in partSelection, and refreshing records it so the same handler is detached after the
                         // dialog closes.
                         if (partSelection != null && partSelection.NbPartInSelectPart > 0)
                         {
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm
                         }
                         _formProjet.bPhaseLancement = true;
                         _formProjet.ContractChanged += _formProjet_ContractChanged;
-                        // A null cry becomes an empty Function, so the project picker always
+                        // A null projectFunction becomes an empty Function, so the project picker always
                         // receives a rights object.
                         if (projectFunction == null)
                             _formProjet.SetDroits(new Function());
@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm
                         break;
 
                     case Level.Phase:
-                        // Phase and job pickers need a selected project; with crl.ID of -1 nothing
+                        // Phase and job pickers need a selected project; with jobViewElement.ID of -1 nothing
                         // opens.
                         if (jobViewElement.ID != -1)
                         {
@@ -253,7 +253,7 @@ namespace Jalvavel.Forms.Plm
                         break;
 
                     case Level.JobDet:
-                        // The job detail picker needs a selected job; with crn.ID of -1 nothing
+                        // The job detail picker needs a selected job; with toolingElement.ID of -1 nothing
                         // opens.
                         if (toolingElement.ID != -1)
                         {
@@ -309,7 +309,7 @@ namespace Jalvavel.Forms.Plm
                 case Level.Project: _RC = Form.btnPhaseProject.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47; break;
                 case Level.Phase: _RC = Form.btnPhasePhase.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG47; break;
                 case Level.Job:
-                    // Without a selected phase (crm.ID of -1), the phase name is replaced by a
+                    // Without a selected phase (jobDetViewElement.ID of -1), the phase name is replaced by a
                     // different separator constant.
                     if (jobDetViewElement.ID != -1)
                         _RC = Form.btnPhaseJob.TradLevelText + Const.txtSEPARATORMSG42 + Form.btnPhaseContract.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhaseProject.SelectedElement + Const.txtSEPARATORMSG47 + Form.btnPhasePhase.SelectedElement + Const.txtSEPARATORMSG47;
@@ -342,7 +342,7 @@ namespace Jalvavel.Forms.Plm
                     if (currentProject != null)
                     {
                         // Archive lock wins over the drawing-status lock, and the default project
-                        // icon is set only when cpq is not null.
+                        // icon is set only when currentProject is not null.
                         if (currentProject.ArcLocked) { Form.btnProject.Icon = new Icon(Properties.Resource.Archivage_archive, 22, 22); return; }
                         if (Param.DrawingStatus)
                             if (currentProject.Locked) { Form.btnProject.Icon = new Icon(Properties.Resource.Project_Locked, 22, 22); return; }
@@ -352,7 +352,7 @@ namespace Jalvavel.Forms.Plm
                 case Level.Drawing:
                     Form.btnDrawing.SelectedElement = pElementSelectName;
                     // The locked drawing icon needs DrawingStatus, a non-null name and a locked
-                    // cpr, all together.
+                    // currentDrawing, all together.
                     if (Param.DrawingStatus)
                         if (pElementSelectName != null)
                             if (currentDrawing != null)
@@ -383,7 +383,7 @@ namespace Jalvavel.Forms.Plm
                         Form.btnPart.SelectedGUID = pElementGuid.ToString();
                     else
                         Form.btnPart.SelectedGUID = string.Empty;
-                    // The product icon needs a row cpt, a non-null part element cqa, and that row
+                    // The product icon needs a row currentPartView, a non-null part element partElement, and that row
                     // marked as a product.
                     if (currentPartView != null)
                         if (partElement != Element.Null)

@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Checks profile groups for the whole set held in cqt; the per-project variant below
+        /// Checks profile groups for the whole set held in dataSet; the per-project variant below
         /// limits the check to the selected project row.
         /// </summary>
         private void bar2ItemCheckProjectProfil(object a, System.EventArgs b)
@@ -261,7 +261,7 @@ namespace Jalvavel.Forms.Plm
         private void bar1Item1OpenDessin(object a, System.EventArgs b)
         {
             // The drawing is opened through BeginInvoke, so it runs after the current click
-            // handler has returned, and only while cpc is false.
+            // handler has returned, and only while loading is false.
             if ((this.loading == false))
             {
                 this.Form.BeginInvoke(new OpenDessin(this.OpenSelectedPartDessin));
@@ -359,8 +359,8 @@ namespace Jalvavel.Forms.Plm
         #region Menu contextuel
 
         /// <summary>
-        /// Builds the contract explorer. Contract is first set to true and then replaced by ctg, so
-        /// ctg decides the final value.
+        /// Builds the contract explorer. Contract is first set to true and then replaced by previewLoaded, so
+        /// previewLoaded decides the final value.
         /// </summary>
         private Control CreateContractExplorertbxExplorateur()
         {

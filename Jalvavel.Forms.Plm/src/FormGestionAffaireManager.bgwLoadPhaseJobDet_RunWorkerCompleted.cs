@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm
 			PostloadingPhase();
 		}
 
-		private void dqq(bool editable)
+		private void SetPhaseJobDetColumnsReadOnly(bool editable)
 		{
 			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(303136)].ReadOnly = true;
 			base.Form.dgvPhaseJobDet.Columns[global::aps.aicm(346041)].ReadOnly = true;
@@ -105,8 +105,8 @@ namespace Jalvavel.Forms.Plm
 			{
 				JobDet = new Element();
 			}
-			// These are captured before the do* calls, because those calls can change cre and
-			// crk..crn. The comparisons below need the values from before this selection.
+			// These are captured before the do* calls, because those calls can change openLevel and
+			// phaseViewElement..toolingElement. The comparisons below need the values from before this selection.
 			Level previousLevel = openLevel;
 			Element previousContract = phaseViewElement;
 			Element previousProject = jobViewElement;
@@ -192,10 +192,10 @@ namespace Jalvavel.Forms.Plm
 		}
 
 		/// <summary>
-		/// This only acts while the phase tab is shown and dno() is false. A click on a contract or
+		/// This only acts while the phase tab is shown and IsPhaseLoaderBusy() is false. A click on a contract or
 		/// phase node can be moved to another level before the selection is applied.
 		/// </summary>
-		private void dqr(object sender, NodeClickEventArgs e)
+		private void PhaseExplorer_NodeClick(object sender, NodeClickEventArgs e)
 		{
 			if (base.Form.tabStripGeneral.SelectedTab == base.Form.PhaseTabItem && !IsPhaseLoaderBusy())
 			{
@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm
 		/// This switches to the phase tab first, so SelectPhase works on the visible tab at the
 		/// clicked level.
 		/// </summary>
-		private void dqs(object sender, NodeClickEventArgs e)
+		private void ContractExplorer_PhaseNodeClick(object sender, NodeClickEventArgs e)
 		{
 			base.Form.tabStripGeneral.SelectedTab = base.Form.PhaseTabItem;
 			SelectPhase(e.SelectedLevel, new Element(e.SelectedContractName, ProjectGuid.Null, e.SelectedContractID), new Element(e.SelectedProjectName, ProjectGuid.Null, e.SelectedProjectID), new Element(e.SelectedDrawingName, ProjectGuid.Null, e.SelectedDrawingID), new Element(e.SelectedAssemblyName, ProjectGuid.Null, e.SelectedAssemblyID), new Element(e.SelectedPartName, ProjectGuid.Null, e.SelectedPartID));
@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm
 			ContractElementDef item = null;
 			ContractElementDefCollection collection = new ContractElementDefCollection();
 			// One definition is built per selected grid row. The row's element replaces the
-			// element at the current level cre, and the other levels keep the current selection.
+			// element at the current level openLevel, and the other levels keep the current selection.
 			foreach (DataGridViewRow row in lastGrid.SelectedRow)
 			{
 				// The ID is read from column crv and the name from the formatted value of column
@@ -259,7 +259,7 @@ namespace Jalvavel.Forms.Plm
 			return collection;
 		}
 
-		private ContractElementDef dqt()
+		private ContractElementDef GetOpenLevelContractElementDef()
 		{
 			ContractElement contract = new ContractElement(Level.Contract, contractElement);
 			ContractElement project = new ContractElement(Level.Project, projectElement);
@@ -270,7 +270,7 @@ namespace Jalvavel.Forms.Plm
 		}
 
 		/// <summary>
-		/// The selection update is invoked through MultiThreading on csr, because the event can be
+		/// The selection update is invoked through MultiThreading on partSelection, because the event can be
 		/// raised off the UI thread. The closure carries the event arguments.
 		/// </summary>
 		private void OnNeedUpdateSelection(object sender, NeedSelectionUpdateEventArgs e)
@@ -309,7 +309,7 @@ namespace Jalvavel.Forms.Plm
 		/// When the grid filter is unchecked, only cty is applied. The user filter and the virtual
 		/// filter are dropped, and nothing is cleared from cty.
 		/// </summary>
-		private void dqx()
+		private void ApplyContractExplorerFilter()
 		{
 			BarFilterItem filterItem = base.Form.dgvProject.btnApplyFilter;
 			if (contractExplorer != null)
@@ -328,8 +328,8 @@ namespace Jalvavel.Forms.Plm
 		}
 
 		/// <summary>
-		/// A change in a virtual filter needs a full reload through dla. Otherwise only the filter
-		/// string is reapplied on the existing data through dqx.
+		/// A change in a virtual filter needs a full reload through ReloadCurrentLevel. Otherwise only the filter
+		/// string is reapplied on the existing data through ApplyContractExplorerFilter.
 		/// </summary>
 		private void OnApplyFilterChanged(object sender, EventArgs e)
 		{
@@ -346,7 +346,7 @@ namespace Jalvavel.Forms.Plm
 			// view is already up to date.
 			if (base.Form.dgvProject.btnApplyFilter.Checked && projectTable != null)
 			{
-				dqx();
+				ApplyContractExplorerFilter();
 				if (projectTable.VirtualFilter != base.Form.dgvProject.btnApplyFilter.VirtualFilter.SqlValue)
 				{
 					flag = true;
@@ -358,11 +358,11 @@ namespace Jalvavel.Forms.Plm
 			}
 			else
 			{
-				dqx();
+				ApplyContractExplorerFilter();
 			}
 		}
 
-		private void dqz()
+		private void ApplySecondaryContractExplorerFilter()
 		{
 			BarFilterItem filterItem = base.Form.dgvPhaseProject.btnApplyFilter;
 			if (secondaryContractExplorer != null)
@@ -382,13 +382,13 @@ namespace Jalvavel.Forms.Plm
 
 		/// <summary>
 		/// The phase filter string is always reapplied. The phase project data is only reloaded
-		/// through dqe when its virtual filter differs from the one on the grid.
+		/// through PreselectionPhase when its virtual filter differs from the one on the grid.
 		/// </summary>
 		private void PhaseProjectApplyFilter_PopupClose(object sender, EventArgs e)
 		{
 			if (projectLookupTable != null)
 			{
-				dqz();
+				ApplySecondaryContractExplorerFilter();
 				if (projectLookupTable.VirtualFilter != base.Form.dgvPhaseProject.btnApplyFilter.VirtualFilter.SqlValue)
 				{
 					PreselectionPhase();

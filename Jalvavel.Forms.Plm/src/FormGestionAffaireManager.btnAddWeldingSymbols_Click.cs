@@ -261,7 +261,7 @@ namespace Jalvavel.Forms.Plm
                     if (projectFunction != null)
                     {
                         // The project viewer opens only at the Projet level, with modification
-                        // rights on cry and a saved project (ID > 0).
+                        // rights on projectFunction and a saved project (ID > 0).
                         if (projectFunction.bModification && currentLevel == Level.Project && projectElement.ID > 0)
                         {
                             PrepareOpeningForm();

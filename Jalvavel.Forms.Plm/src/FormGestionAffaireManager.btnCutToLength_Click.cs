@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				return;
 			}
-			// Acts only on the single part held in cpt, not on the whole selection.
+			// Acts only on the single part held in currentPartView, not on the whole selection.
 			if (currentPartView != null)
 			{
 				// An unreadable value falls back to the default, so it is treated like the default
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Shared by the three shorten buttons. It works on cpq alone, so it needs no part row and
+        /// Shared by the three shorten buttons. It works on currentProject alone, so it needs no part row and
         /// no Piece level.
         /// </summary>
         private void AssemblyEditShorten()
@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm
 				{
 					return;
 				}
-				// cpq is checked even for a single selection, since the multi-row branch reads its
+				// currentProject is checked even for a single selection, since the multi-row branch reads its
 				// unit.
 				if ((currentLevel != ValvoNia.Base.Enums.Level.Part) || ((partView_Row = base.Form.dgvPart.CurrentRow.DataBoundItem as PartView_Row) == null) || (currentProject == null))
 				{
@@ -224,7 +224,7 @@ namespace Jalvavel.Forms.Plm
 				}
 				base.SuspendBindingNormeLinBase = true;
 				// With exactly one selected row, the dialog gets that part's length and unit. With
-				// several, it gets only the unit from cpq, because no single length applies.
+				// several, it gets only the unit from currentProject, because no single length applies.
 				if (base.Form.dgvPart.SelectedRow.Count == 1)
 				{
 					using (FormShortenPartManager formShortenPartManager = new FormShortenPartManager(partView_Row.PCE_LEN.ToDouble(0.0), partView_Row.PCE_UNI.ToEnumType<ValvoNia.Base.Enums.Unite>()))

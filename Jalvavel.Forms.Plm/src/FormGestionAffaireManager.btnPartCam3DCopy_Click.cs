@@ -185,7 +185,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void OpenSelectedElement(object sender, EventArgs e)
 		{
-			// The element's name comes from column cqp and its numeric id from column cqo of the
+			// The element's name comes from column sortText and its numeric id from column filterText of the
 			// first selected row; a non-numeric value there makes Convert.ToInt32 throw.
 			if (IsItemEnabled(sender) && activeGrid.SelectedRow.Count > 0)
 			{

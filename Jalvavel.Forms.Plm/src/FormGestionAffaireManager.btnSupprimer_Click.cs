@@ -52,8 +52,8 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (Form.dgvPart.SelectedRow.Count == 1)
                         {
-                            // With exactly one selected row, the current part cpt is deleted; if
-                            // cpt is null nothing is deleted, but the grid is still refreshed.
+                            // With exactly one selected row, the current part currentPartView is deleted; if
+                            // currentPartView is null nothing is deleted, but the grid is still refreshed.
                             if (currentPartView != null)
                             {
                                 currentPartView.GetPartRow().DeleteGuid();
@@ -61,7 +61,7 @@ namespace Jalvavel.Forms.Plm
                         }
                         else
                         {
-                            // cto holds the worker state for fnDelete_DoWork only while the worker
+                            // multiThreading holds the worker state for fnDelete_DoWork only while the worker
                             // form is in use; it is cleared in the finally block below.
                             this.multiThreading = new MultiThreading(Form.dgvPart);
                             using (BackGroundWorkerForm bwForm = new BackGroundWorkerForm(false, false, false) { Text = Resources.PartSuppression })
@@ -395,7 +395,7 @@ namespace Jalvavel.Forms.Plm
                     fc.sValeurCle1 = iRevision.ToString();
                     fc.ShowModal();
 
-                    // The project row is reloaded from cpl so cpq reflects the revision just
+                    // The project row is reloaded from projectTable so currentProject reflects the revision just
                     // created.
                     currentProject = projectTable.FindPrimaryKey(new object[] { currentProject.COM_ID });
                 }

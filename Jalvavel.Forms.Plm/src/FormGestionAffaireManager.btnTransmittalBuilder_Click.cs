@@ -94,7 +94,7 @@ namespace Jalvavel.Forms.Plm
                 }
                 if (!base.Form.tsBtnSave.Enabled)
                 {
-                    // An ID of -1 counts as unset here, the same as null. When cpw is already
+                    // An ID of -1 counts as unset here, the same as null. When contractElement is already
                     // known, the screen jumps straight to it.
                     if (contractElement != null && contractElement.ID != -1)
                     {
@@ -103,11 +103,11 @@ namespace Jalvavel.Forms.Plm
 
                     else if (projectElement != null && projectElement.ID != -1)
                     {
-                        // Only the first contract linked to the project is used, and cpp is
+                        // Only the first contract linked to the project is used, and currentContract is
                         // overwritten on each click.
                         currentContract = Contract_Factory.GetByComId(projectElement.ID).GetFirst();
 
-                        // cpw is rebuilt from that contract's name and ID with a null project
+                        // contractElement is rebuilt from that contract's name and ID with a null project
                         // GUID, so the jump targets the contract level.
                         contractElement.Set(currentContract.CNT_NAM.ToString(), ProjectGuid.Null, currentContract.CNT_ID.ToInt32());
                         Select(ValvoNia.Base.Enums.Level.Contract, contractElement, new Element(), new Element(), new Element(), new Element(), false);
@@ -272,7 +272,7 @@ namespace Jalvavel.Forms.Plm
                     int i;
                     NormeLin.Plm.Drawing.Drawing_Row drawing;
 
-                    // COM_SRC is read before the cancellation check, so a null cpq throws and is
+                    // COM_SRC is read before the cancellation check, so a null currentProject throws and is
                     // reported below.
                     string projectName = currentProject.COM_SRC.ToString();
                     string[] drawingNames = null;

@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm
 
             Int32 rowIndex;
 
-            // crc is reset on every edit start so a stale "already locked" flag from a previous
+            // statusHistoryLoaded is reset on every edit start so a stale "already locked" flag from a previous
             // cell never carries over.
             this.statusHistoryLoaded = false;
 
@@ -70,7 +70,7 @@ namespace Jalvavel.Forms.Plm
                             if (this.Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null
                                 && this.Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != DBNull.Value)
                             {
-                                // The value before editing is kept in cqv; a null or DBNull cell
+                                // The value before editing is kept in lastSearch; a null or DBNull cell
                                 // is stored as an empty string so later comparisons never meet
                                 // null.
                                 this.lastSearch = this.Form.dgvPart.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm
                             else
                             {
                                 // A lock ID already recorded in crb means this row was locked by
-                                // an earlier edit in the session; crc flags that case so the lock
+                                // an earlier edit in the session; statusHistoryLoaded flags that case so the lock
                                 // is not counted twice.
                                 if (!this.crb.Contains(this.lockManager.CurrentLock.ID))
                                 {
@@ -159,7 +159,7 @@ namespace Jalvavel.Forms.Plm
                 }
 
                 // The search text is bound through @@PartSearch by the search column; the step ID
-                // is inlined as an integer because it comes from cpx.ID, not from user input.
+                // is inlined as an integer because it comes from projectElement.ID, not from user input.
                 requete = requete + "WHERE [PCE].[PCE_REPERE] LIKE @@PartSearch" + Environment.NewLine;
                 requete = requete + "    AND [ENS].[ID_ETAPE] = " + this.projectElement.ID.ToString() + Environment.NewLine;
 
@@ -250,7 +250,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Product grid counterpart of the part grid handler: same locking and crc bookkeeping,
+        /// Product grid counterpart of the part grid handler: same locking and statusHistoryLoaded bookkeeping,
         /// without the mark and profile search lists.
         /// </summary>
         private void dgvProduct_CellBeginEdit(Object sender, DataGridViewCellCancelEventArgs e)
@@ -333,7 +333,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Totals are recomputed after rows are added unless cth is set, which suppresses the
+        /// Totals are recomputed after rows are added unless closingRequested is set, which suppresses the
         /// refresh during bulk grid changes.
         /// </summary>
         private void dgvPart_RowsAdded(Object sender, DataGridViewRowsAddedEventArgs e)
@@ -484,7 +484,7 @@ namespace Jalvavel.Forms.Plm
         }
 
         /// <summary>
-        /// Runs only at activity level and outside the cqr state, and is skipped while the grid is
+        /// Runs only at activity level and outside the gridEditing state, and is skipped while the grid is
         /// processing, so transient current-row changes do not reload the detail.
         /// </summary>
         private void dgvPart_CurrentRowChanged(Object sender, EventArgs e)

@@ -17,7 +17,7 @@ public sealed partial class FormGestionAffaireManager :
     private void onPopUpOpenEditionMenu(object sender, PopupOpenEventArgs arg)
     {
         this.Form.btnEditerAssembly.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnEditerAssembly);
-        // The edit caption is only rewritten when the button is enabled; with no cpq or an
+        // The edit caption is only rewritten when the button is enabled; with no currentProject or an
         // unlocked archive it shows word 64, otherwise word 133.
         if (this.Form.btnEditerAssembly.Enabled)
             this.Form.btnEditerAssembly.Text = this.currentProject == null || !this.currentProject.ArcLocked ? this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(64 /*0x40*/) : this.Form.btnEditerAssembly.Text = ValvoNia.Base.Traduction.TradWord(133);
@@ -26,7 +26,7 @@ public sealed partial class FormGestionAffaireManager :
         this.Form.btnAssemblyDraw.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyDraw);
         this.Form.btnAssemblyTools.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnAssemblyTools);
         this.Form.btnVentilationAssembly.Enabled = this.IsItemEnabled((DevComponents.DotNetBar.BaseItem) this.Form.btnVentilationAssembly);
-        // FromArchive is left unchanged when cpq is null or the button is disabled.
+        // FromArchive is left unchanged when currentProject is null or the button is disabled.
         if (this.Form.btnVentilationAssembly.Enabled && this.currentProject != null)
             this.Form.btnVentilationAssembly.FromArchive = this.currentProject.ArcMoved;
         this.Form.btnCheckAssembly.Visible = this.Checker(this.Form.btnCheckAssembly);
@@ -75,7 +75,7 @@ public sealed partial class FormGestionAffaireManager :
         this.Form.btnAssemblyTools.Visible = this.Form.btnAssemblyTools.VisibleSubItems > 0;
         if (this.Form.btnAssemblyVentilationError.Visible)
         {
-            // A PCE_ERR_IMP value of exactly 1 marks an import error; any other value, or no cpr,
+            // A PCE_ERR_IMP value of exactly 1 marks an import error; any other value, or no currentDrawing,
             // falls to the error check state. ToInt32(0) supplies 0 when the field cannot be read
             // as a number.
             if (this.currentDrawing != null && this.currentDrawing.PCE_ERR_IMP.ToInt32(0) == 1)

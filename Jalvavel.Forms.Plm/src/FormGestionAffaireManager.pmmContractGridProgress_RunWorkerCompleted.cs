@@ -66,11 +66,11 @@ namespace Jalvavel.Forms.Plm
 				SpDatabase.Add(contractTable);
 				currentContract = null;
 				// The selected contract ID is read before rebinding, because changing the data
-				// source can move the current row and change cpw.
+				// source can move the current row and change contractElement.
 				int comId = contractElement.ID;
 				Form.bsContractTable.DataSource = contractTable;
 				ContractGridDataSourceChanged();
-				// cqr is cleared before the row is restored, so the selection that follows is
+				// gridEditing is cleared before the row is restored, so the selection that follows is
 				// handled as a normal selection.
 				gridEditing = false;
 				SelectContractRow(comId);
@@ -194,8 +194,8 @@ namespace Jalvavel.Forms.Plm
 
 		private void pmmDrawingGridProgress_DoWork(object sender, DoWorkEventArgs e)
 		{
-			// A cancel when cpq is null makes RunWorkerCompleted skip all rebinding; the drawing
-			// query needs cpq.ArcMoved.
+			// A cancel when currentProject is null makes RunWorkerCompleted skip all rebinding; the drawing
+			// query needs currentProject.ArcMoved.
 			if (currentProject == null)
 			{
 				e.Cancel = true;
@@ -381,7 +381,7 @@ namespace Jalvavel.Forms.Plm
 
 		private void pmmPartAssembliesGridProgress_DoWork(object sender, DoWorkEventArgs e)
 		{
-			// The part view needs cpq.ArcMoved, so the load is cancelled when no project record is
+			// The part view needs currentProject.ArcMoved, so the load is cancelled when no project record is
 			// selected.
 			if (currentProject == null)
 			{

@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // The drawing can only be edited when its DWG_NAM holds a non-blank value;
                     // DBNull, null and whitespace-only names all disable the button, and the null
-                    // check on cpr comes first so the field reads cannot throw.
+                    // check on currentDrawing comes first so the field reads cannot throw.
                     return hasDrawing && !docking && !base.Form.tsBtnSave.Enabled && currentDrawing != null && currentDrawing.DWG_NAM != System.DBNull.Value && currentDrawing.DWG_NAM != null && currentDrawing.DWG_NAM.ToString().Trim() != "";
                 }
                 else if (item == base.Form.btnEditerAssembly)
@@ -206,7 +206,7 @@ namespace Jalvavel.Forms.Plm
                 else if (item == base.Form.btnMasterPart)
                 {
                     // The cheap permission and lock checks run first; the level and sub-assembly
-                    // membership checks run only if those pass. cpq is read without a null check
+                    // membership checks run only if those pass. currentProject is read without a null check
                     // here.
                     bool bok = base.Form.dgvAssembly.Function.bModification && hasAssembly && hasPart && !docking && !currentProject.Locked && !currentProject.ArcLocked;
                     if (bok)
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm
                 }
                 else if (item == base.Form.btnCreationRevision)
                 {
-                    // Revision creation depends on rights from cry rather than a grid function,
+                    // Revision creation depends on rights from projectFunction rather than a grid function,
                     // and it is blocked only by an archive lock, not by the ordinary lock.
                     return ValvoNia.Base.Param.GestionRevision && projectFunction.bModification && hasProject && currentProject != null && !currentProject.ArcLocked;
                 }
