@@ -99,7 +99,6 @@ namespace Jalvavel.Forms.Plm
                 if (this.form.dgvContract.btnApplyFilter.Checked)
                     commercialFilter = this.form.dgvContract.btnApplyFilter.Filter.Value;
 
-                // #27227
                 this.form.bsContractTable.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(ValvoNia.Base.Param.FilterSeparator, cty, commercialFilter);
                 // cty is also given to the grid separately, so its own filter UI keeps the base
                 // condition.

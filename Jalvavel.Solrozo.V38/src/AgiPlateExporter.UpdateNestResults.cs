@@ -253,7 +253,7 @@ namespace Jalvavel.Solrozo.V38
                                     }
                                     else
                                     {
-                                        //#95257 SI ON SUPPRIME TOUTES LES PLAQUES, MAIS SANS SUPPRIMER LES FICHIERS POUVANT éTRE RELANCéS AVANT CONFIRMATION, ON LES SUPPRIME SE
+                                        //SI ON SUPPRIME TOUTES LES PLAQUES, MAIS SANS SUPPRIMER LES FICHIERS POUVANT éTRE RELANCéS AVANT CONFIRMATION, ON LES SUPPRIME SE
                                         //QUI FAIT CRASHER METRA.
                                         DisposeAgiRin();
                                         // The session is disposed first so the file is released

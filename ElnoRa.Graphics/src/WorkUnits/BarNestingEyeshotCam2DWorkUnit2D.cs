@@ -321,7 +321,7 @@ namespace ElnoRa.Graphics.WorkUnits
             this.secondIndex = 0;
             holeProperties = null;
             this.thirdIndex = 0;
-            this.faceGap = 0; // #385
+            this.faceGap = 0;
 
             cotations = new List<devDept.Eyeshot.Control.Labels.LeaderAndText>();
 

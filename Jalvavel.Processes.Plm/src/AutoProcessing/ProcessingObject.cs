@@ -160,7 +160,7 @@ namespace Jalvavel.Processes.Plm.AutoProcessing
             if (((object)this.AutoProcessing).ToInt32(0) > 0 && objAutomaticTypeIndex > 0)
                 return 0;
 
-            //Sonnderfall für Montage demontage siehe Ticket #32787
+            //Sonnderfall für Montage demontage
             if (((object)this.AutoProcessing).ToInt32(0) > 0 && objAutomaticTypeIndex <= 0)
                 return -1;
 

@@ -60,21 +60,19 @@ namespace Jalvavel.Processes.Plm.Met
                 return null;
             }
 
-            // OSM #240469
             if (drawingPartHole.SlopedAngle != 0d)
             {
                 partHoleProcess = PartHoleProcess.BlindHoleLine;
             }
             else if (drawingPartHole.Depth == 0d && drawingPartHole.Quality == PartHoleQuality.Flanged)
             {
-                // OSM #244109
                 if (!solrozoCamDrafterToolingGrants.TrueHoleEnabled)
                 {
                     partHoleProcess = PartHoleProcess.BlindHoleLine;
                 }
             }
 
-            // OSM #242903 - Rimappiamo le frasi che la macchina non riesce a fare
+            // Rimappiamo le frasi che la macchina non riesce a fare
             if (partHoleProcess == PartHoleProcess.NotSet)
             {
                 // The resolver only runs when no process is set yet. If it finds none, the local
@@ -129,7 +127,6 @@ namespace Jalvavel.Processes.Plm.Met
                         PartHoleOptions options = drawingPartHole.Options;
                         if (options != null && options.Count == 0)
                         {
-                            // OSM #362619
                             if (this.CountersinkExists(metId, technology, drawingPartHole, false, toolDiameterOffsetPrecision))
                             {
                                 solrozoCamDrafterToolingGrants.HMillEnabled = true;
@@ -316,7 +313,7 @@ namespace Jalvavel.Processes.Plm.Met
 
                         int? ellipsisLine = this.WsParamGetter.GetCustomEllipsisTooling(metId, technology);
 
-                        // Oss #143953: se il parametro ellipsis enabled è a 7 si valuta il foro vero.
+                        // Se il parametro ellipsis enabled è a 7 si valuta il foro vero.
                         if (ellipsisLine == 7)
                         {
                             if (solrozoCamDrafterToolingGrants.TrueHoleEnabled)
@@ -424,7 +421,7 @@ namespace Jalvavel.Processes.Plm.Met
                 Depth = masterHole.Depth
             };
 
-            // ItemParent dello slave è sempre uguale a quello del master, a prescindere da Road (OSM #200083).
+            // ItemParent dello slave è sempre uguale a quello del master, a prescindere da Road.
             result.ItemParent = masterHole.ItemParent;
             result.ToolCode = toolCode;
             result.Origin = ToolingOrigin.DoubleHoleSlave;

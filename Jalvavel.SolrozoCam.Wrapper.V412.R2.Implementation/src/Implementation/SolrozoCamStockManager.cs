@@ -385,7 +385,7 @@ namespace Jalvavel.SolrozoCam.Wrapper.V412.R2.Implementation
                                 stockPlate.Id.ToString(), SolrozoCamConst.FIELD_REFERENCE, ConditionOperator.Equal,
                                 material.Id) > 0)
                         {
-                            // Anomalie #4301 : Mise jour des taules dj existantes dans l'SolrozoCam
+                            // Mise jour des taules dj existantes dans l'SolrozoCam
                             CreateAndSaveEntity(stockPlate, false, true);
                         }
                         else

@@ -230,7 +230,6 @@ namespace NormeLin.Plm.LinearAuto
 
             if (updateLength)
             {
-                // #43183
                 if (cjw.Count > 0)
                 {
                     SetItemDeltas();

@@ -325,7 +325,7 @@ namespace NormeLin.Plm.Plate_Offcut
             }
             else if (propertyName == "PLO_LEN")
             {
-                // *************** BUG #24415 : Etat des chutes ***************
+                // *************** Etat des chutes ***************
                 return BAR_ID != DBNull.Value || PLO_USED_QTY.ToInt32(0) != 0;
             }
             else if (propertyName == "PLO_QTY" || propertyName == "NST_ROT")
@@ -335,7 +335,7 @@ namespace NormeLin.Plm.Plate_Offcut
             }
             else if (propertyName == "NST_ROT_DISPLAY")
             {
-                // *************** BUG #24579 : Sens des chutes ***************
+                // *************** Sens des chutes ***************
                 return !(PLO_REUSABLE.ToInt32(0) == (int)PlateOffcutStatus.Scrap);
             }
 

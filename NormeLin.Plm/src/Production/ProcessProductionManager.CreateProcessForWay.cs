@@ -455,7 +455,7 @@ namespace NormeLin.Plm.Production
                                 }
 
                                 if (!isFound && bradavanWsOnWay.IndexOf(wayQty.WsCutId) >= 0)
-                                    wsCutId = wayQty.WsCutId; //#2944 On à pris l'option de prendre le wsCut d'origine comme priorité
+                                    wsCutId = wayQty.WsCutId; //On à pris l'option de prendre le wsCut d'origine comme priorité
                             }
 
                             if (bradavanWsStop != null)

@@ -2266,7 +2266,6 @@ namespace NormeLin.Plm.Production
             // phases
             if (Param.bPhase)
             {
-                //Ticket 2609
                 query += "AND [NomtSts] = 20 " + Environment.NewLine;
 
                 switch (productionEntityType)
@@ -2285,7 +2284,6 @@ namespace NormeLin.Plm.Production
             }
             else
             {
-                //Ticket 2609
                 query += "AND [NomtSts] = 20 AND (MEF_llmeNstSts IN (14 , 15))" + Environment.NewLine;
             }
 

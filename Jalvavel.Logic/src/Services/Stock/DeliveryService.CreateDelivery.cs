@@ -322,7 +322,7 @@ namespace Jalvavel.Logic.Services.Stock
                     double newDeliveredQuantity = deliveredQuantity + deliveryQuantity;
                     double orderDetailQuantity = exisitingOrderDetail?.Quantity ?? 0;
 
-                    // [REG-1182]: La commande était considérée clôturée car les quantités 
+                    // La commande était considérée clôturée car les quantités 
                     // des projets contenaient des décimales "parasites" et la quantité
                     // livrée était comparée de manière strictement égale (par rapport à 
                     // la quantité de la ligne de commande).
@@ -342,7 +342,7 @@ namespace Jalvavel.Logic.Services.Stock
                         {
                             deliveryDetail.DeliveryDetailProjects = null;
 
-                            // [REG-1182]: Dans ce cas, on vérifie que le reste à livrer avec ce stockArticles est cohérente avec 
+                            // Dans ce cas, on vérifie que le reste à livrer avec ce stockArticles est cohérente avec 
                             // les quantités projets restantes.
                             // Exemple avec 100 barres uniquement sur le projet 42 pour 110 à livrer sur tous les projets 
                             // (42 + default). Il a fallu supprimer l'affectation projet pour 10 barres pour que les quantités
@@ -363,7 +363,7 @@ namespace Jalvavel.Logic.Services.Stock
                                         .Where(e => e.OrderDetailId == exisitingOrderDetail.Id)
                                         .Sum(odp => odp.Quantity);
 
-                                // Check if quantities are consistent and remove order detail suppliers if not (diff due to conversion in REG-1182)
+                                // Check if quantities are consistent and remove order detail suppliers if not (diff due to conversion)
                                 if (exisitingOrderDetailLeftToDeliver < odpTotalQuantity)
                                 {
                                     double odpDiff = odpTotalQuantity - exisitingOrderDetailLeftToDeliver;

@@ -169,7 +169,7 @@ namespace Jalvavel.Logic.Services.Stock
             // Storage thresholds are not queued for deletion on their own. The repository call
             // below handles them together with the article.
             stockArticleManager.ToDeleteList.Add(stockArticleId);
-            // #1232 do not delete storage thresholds separately because it used with articleid key methods
+            // Do not delete storage thresholds separately because it used with articleid key methods
 
             //STORAGE THRESHOLD
             List<IStorageThresholdDto> storageThresholds = null;

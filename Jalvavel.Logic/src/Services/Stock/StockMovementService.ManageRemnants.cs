@@ -120,7 +120,7 @@ namespace Jalvavel.Logic.Services.Stock {
 
                     }
 
-                    // reusable chute check DEV-723
+                    // reusable chute check
                     if (!scrapReuse && !baseInfoService.Value.IsReusable(stockOutput.CompanyId, stockOutput.StockArticle.Profile.Id, scrapScrapLength, scrapScrapWidth, stockOutput.Length)) {
                         continue;
                     }
@@ -205,7 +205,7 @@ namespace Jalvavel.Logic.Services.Stock {
                         stockMovementList.Add(Jalvavel.Logic.Mappers.Stock.StockMovementMapper.ToPoco.StockMovementDto(scrapStock) as Jalvavel.Logic.Objects.Stock.StockMovement);
                     }
 
-                    // DEV-537 manage nesting stock (neststk) of plateoffcut 
+                    // manage nesting stock (neststk) of plateoffcut 
                     if (scrapStock != null && scrapPlateOffcutId != null && scrapPlateOffcutId != 0) {
                         // Nesting stock rows that reference this plate offcut are rebooked against
                         // the new remnant.

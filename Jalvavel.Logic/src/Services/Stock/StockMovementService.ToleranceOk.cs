@@ -64,7 +64,6 @@ namespace Jalvavel.Logic.Services.Stock
         /// <returns>true if common stock rules ok</returns>
         private bool CommonRulesOk(IStockInfoBase stockInfo, ITrackingCharacteristics feedbackBarStock)
         {
-            //BMN-394
             //Abfrage, ob noch Mengen auf dem Lagerplatz vorhanden sind
             if (stockInfo.Quantity > 0)
             {
@@ -209,7 +208,6 @@ namespace Jalvavel.Logic.Services.Stock
 
         private bool ReassignmentRulesOk(IStockInfoBase stockInfo, IFeedbackBarStock feedbackBarStock, string trackingNumber = null)
         {
-            //BMN-394
             //Abfrage, ob noch Mengen auf dem Lagerplatz vorhanden sind
             bool isProfileAndMaterialAndTreatmentEqual = false;
             // A booking with no quantity keeps the flag false, so it fails both tracking branches

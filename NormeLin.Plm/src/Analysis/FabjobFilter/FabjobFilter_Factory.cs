@@ -68,7 +68,7 @@ namespace NormeLin.Plm.Analysis.FabjobFilter
                     sqlstatement += " AND MEF.MEF_TRT_COD = @CONF_SUPPLIER_INDICATOR";
                 }
 
-                //#416829. Par exemple le filtre de recherche automatique n'utilise pas ces critères
+                //Par exemple le filtre de recherche automatique n'utilise pas ces critères
                 if (archiveStatusFilter != MefArchiveStatusFilter.Undefined)
                 {
                     // The state code goes straight into the SQL text, so it comes from the enum
@@ -77,7 +77,7 @@ namespace NormeLin.Plm.Analysis.FabjobFilter
                 }
                 else if (statusFilter != null && statusFilter.Count >= 1 && statusFilter[0] != MefStatusFilter.Undefined)
                 {
-                    //#428738: seul le critère du premier élément est pris en compte dans le cas de multiStatusFilter pour ne pas risquer de tomber dans le problème de MEF archivée qui ne
+                    //seul le critère du premier élément est pris en compte dans le cas de multiStatusFilter pour ne pas risquer de tomber dans le problème de MEF archivée qui ne
                     //servirait à rien de vouloir chercher. La fonction appelante devrait normalement gérée le retrait des archivé de toutes façon. Car ici on ne fait pas une jointure
                     //sur le statusfilter. Il y déjà un statusFilter sur lequel ont peut filtrer.
                     List<int> bradavanStatus = new List<int>();

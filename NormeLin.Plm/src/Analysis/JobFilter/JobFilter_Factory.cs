@@ -77,7 +77,7 @@ namespace NormeLin.Plm.Analysis.JobFilter
                         sqlstatement += " FROM JOB";
                     }
                 }
-                //Nouveau: #365416 ajouter le test sur le JOB_SUP_COD pour ne pas avoir de projets client! les null sont gérés aussi!
+                //ajouter le test sur le JOB_SUP_COD pour ne pas avoir de projets client! les null sont gérés aussi!
                 sqlstatement += Environment.NewLine;
                 // The inner join drops any job whose article is missing, because ART_TYP_COD and
                 // ART_ARCHIVED are read from it.
@@ -162,7 +162,7 @@ namespace NormeLin.Plm.Analysis.JobFilter
                     sqlstatement += " FROM JOB";
                 }
             }
-            //Nouveau: #365416 ajouter le test sur le JOB_SUP_COD pour ne pas avoir de projets client! les null sont gérés aussi!
+            //ajouter le test sur le JOB_SUP_COD pour ne pas avoir de projets client! les null sont gérés aussi!
             sqlstatement += Environment.NewLine;
             sqlstatement += " INNER JOIN ART ON (ART.ART_ID = JOB.ART_ID)";
             sqlstatement += " WHERE JOB_SUP_COD = '-' AND CPY_ID = @CPY_ID";
