@@ -28,19 +28,19 @@ namespace ElnoRa.Graphics.Viewports
             {
                 return;
             }
-            int count = ark.Count;
+            int count = _selectedSnapPoints.Count;
             switch (count)
             {
                 case 0:
                     if (CurrentSnapPointLocation != null)
                     {
-                        ark.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
+                        _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
 
                         // Listeners hear of each accepted point. arq may be null, so every raise
                         // is guarded.
                         if (arq != null)
                         {
-                            arq(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(ark[0].Item1), ark[0].Item2) });
+                            arq(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2) });
                         }
                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                         {
@@ -57,13 +57,13 @@ namespace ElnoRa.Graphics.Viewports
                     {
                         // A point equal to one already picked is dropped, since a line between
                         // them would have no direction.
-                        if (CurrentSnapPointLocation != ark[0].Item1)
+                        if (CurrentSnapPointLocation != _selectedSnapPoints[0].Item1)
                         {
-                            ark.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
+                            _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
 
                             if (arq != null)
                             {
-                                arq(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(ark[0].Item1), ark[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(ark[1].Item1), ark[1].Item2) });
+                                arq(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2) });
                             }
                             if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                             {
@@ -77,11 +77,11 @@ namespace ElnoRa.Graphics.Viewports
                 case 2:
                     if (CurrentSnapPointLocation != null)
                     {
-                        if (CurrentSnapPointLocation != ark[0].Item1)
+                        if (CurrentSnapPointLocation != _selectedSnapPoints[0].Item1)
                         {
-                            if (CurrentSnapPointLocation != ark[1].Item1)
+                            if (CurrentSnapPointLocation != _selectedSnapPoints[1].Item1)
                             {
-                                ark.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
+                                _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
 
 
                                 // The angle is only worked out when a listener is attached.
@@ -91,8 +91,8 @@ namespace ElnoRa.Graphics.Viewports
                                 {
                                     // Both lines start at the first point, which is the vertex of
                                     // the angle. The second and third points set the two arms.
-                                    Line l1 = new Line(ark[0].Item1, ark[1].Item1);
-                                    Line l2 = new Line(ark[0].Item1, ark[2].Item1);
+                                    Line l1 = new Line(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1);
+                                    Line l2 = new Line(_selectedSnapPoints[0].Item1, _selectedSnapPoints[2].Item1);
                                     Vector3D vecbegin = new Vector3D();
                                     Vector3D vecMiddle = new Vector3D();
                                     Vector3D vecEnd = new Vector3D();
@@ -115,7 +115,7 @@ namespace ElnoRa.Graphics.Viewports
                                     // three-point event.
                                     if (IsParallel(vecbegin, vecEnd) && Vector3D.Dot(vecbegin, vecEnd) > 0)
                                     {
-                                        DisplayAngularDimensioning(ark[0].Item1, 0);
+                                        DisplayAngularDimensioning(_selectedSnapPoints[0].Item1, 0);
                                         ActionMode = DefaultActionMode;
                                         Computer4Dimensioning();
                                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
@@ -126,7 +126,7 @@ namespace ElnoRa.Graphics.Viewports
                                     }
                                     else if (IsParallel(vecMiddle, vecEnd) && Vector3D.Dot(vecMiddle, vecEnd) > 0)
                                     {
-                                        DisplayAngularDimensioning(ark[0].Item1, 180);
+                                        DisplayAngularDimensioning(_selectedSnapPoints[0].Item1, 180);
                                         ActionMode = DefaultActionMode;
                                         Computer4Dimensioning();
                                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
@@ -143,7 +143,7 @@ namespace ElnoRa.Graphics.Viewports
                                         // into the label sent with all three points.
                                         Utility.GetRotationAxisAndAngle(l1.Direction, l2.Direction, out axis, out angle);
 
-                                        arq(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(ark[0].Item1), ark[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(ark[1].Item1), ark[1].Item2), ThirdPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(ark[2].Item1), ark[2].Item2), Label = GetAngularDimensioningLabel(angle) });
+                                        arq(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2), ThirdPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[2].Item1), _selectedSnapPoints[2].Item2), Label = GetAngularDimensioningLabel(angle) });
 
                                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                                         {
@@ -160,11 +160,11 @@ namespace ElnoRa.Graphics.Viewports
                 case 3:
                         // The three picked points set the plane on which the placement click is
                         // projected.
-                        Vector3D arm1 = new Vector3D(ark[0].Item1, ark[1].Item1);
-                        Vector3D arm2 = new Vector3D(ark[0].Item1, ark[2].Item1);
+                        Vector3D arm1 = new Vector3D(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1);
+                        Vector3D arm2 = new Vector3D(_selectedSnapPoints[0].Item1, _selectedSnapPoints[2].Item1);
                         arm1.Normalize();
                         arm2.Normalize();
-                        Plane plane = IsParallel(arm1, arm2) ? null : new Plane(ark[0].Item1, ark[1].Item1, ark[2].Item1);
+                        Plane plane = IsParallel(arm1, arm2) ? null : new Plane(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, _selectedSnapPoints[2].Item1);
 
                         if (plane != null)
                         {
@@ -176,13 +176,13 @@ namespace ElnoRa.Graphics.Viewports
                             {
                                 // The placement point must differ from all three picked points
                                 // before it is stored as a free point and the dimension is drawn.
-                                if (PointOnPlane != ark[0].Item1)
+                                if (PointOnPlane != _selectedSnapPoints[0].Item1)
                                 {
-                                    if (PointOnPlane != ark[1].Item1)
+                                    if (PointOnPlane != _selectedSnapPoints[1].Item1)
                                     {
-                                        if (PointOnPlane != ark[2].Item1)
+                                        if (PointOnPlane != _selectedSnapPoints[2].Item1)
                                         {
-                                            ark.Add(new Tuple<Point3D, SnapPointType>(PointOnPlane, SnapPointType.Free));
+                                            _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(PointOnPlane, SnapPointType.Free));
                                             DisplayAngularDimensioningAndreset();
                                         }
                                     }
@@ -201,7 +201,7 @@ namespace ElnoRa.Graphics.Viewports
         }
 
         private void DisplayAngularDimensioningAndreset()
-        { DisplayAngularDimensioning(ark); }
+        { DisplayAngularDimensioning(_selectedSnapPoints); }
 
         private bool IsParallel(Vector3D a, Vector3D b)
         {

@@ -370,11 +370,11 @@ namespace ElnoRa.Graphics.Viewports
                                 break;
                             }
                             List<Point3D> list = this.snapPoints[snapType];
-                            // Perpendicular markers come from the keys of arf rather than from the
+                            // Perpendicular markers come from the keys of _connectedSnapPoints rather than from the
                             // per-type list.
                             if (snapType == SnapPointType.Perpendicular)
                             {
-                                list = this.arf.Keys.ToList<Point3D>();
+                                list = this._connectedSnapPoints.Keys.ToList<Point3D>();
                             }
                             // The list is copied so that changes to the source while drawing do
                             // not break the enumeration.

@@ -138,20 +138,20 @@ namespace ElnoRa.Graphics.Viewports
                     // The number of stored snaps drives the steps: first snap, second snap, then a
                     // placement click that creates the dimension. With three or more stored snaps
                     // the click is ignored.
-                    switch (ark.Count)
+                    switch (_selectedSnapPoints.Count)
                     {
                         // There is no snap
                         case 0:
                             // Add snap
                             if (CurrentSnapPointLocation != null)
                             {
-                                ark.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
+                                _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
                                 // Listeners are told about each pick; the first event carries only
                                 // the first point.
                                 if (arp != null)
                                     arp(this, new LinearDimensioningEventArgs()
                                     {
-                                        FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(ark[0].Item1), ark[0].Item2)
+                                        FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2)
                                     });
                                 // Draw the label at the snap point if needed
                                 if (manager.Options.DimensioningOptions.DisplayLocationSnap)
@@ -161,16 +161,16 @@ namespace ElnoRa.Graphics.Viewports
                         // There is 1 snap
                         case 1:
                             // Add snap if it is not the first
-                            if (CurrentSnapPointLocation != null && CurrentSnapPointLocation != ark[0].Item1)
+                            if (CurrentSnapPointLocation != null && CurrentSnapPointLocation != _selectedSnapPoints[0].Item1)
                             {
-                                ark.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
+                                _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
                                 // The second event adds the second point and the measured label.
                                 if (arp != null)
                                     arp(this, new LinearDimensioningEventArgs()
                                     {
-                                        FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(ark[0].Item1), ark[0].Item2),
-                                        SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(ark[1].Item1), ark[1].Item2),
-                                        Label = GetLinearDimensioningLabel(ark[0].Item1, ark[1].Item1)
+                                        FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2),
+                                        SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2),
+                                        Label = GetLinearDimensioningLabel(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1)
                                     });
                                 // Draw the label at the snap point if needed
                                 if (manager.Options.DimensioningOptions.DisplayLocationSnap)
@@ -180,10 +180,10 @@ namespace ElnoRa.Graphics.Viewports
                         // There are 2 snaps
                         case 2:
                             // Check if snap are different
-                            if ((object)ark[0] != (object)ark[1])
+                            if ((object)_selectedSnapPoints[0] != (object)_selectedSnapPoints[1])
                             {
                                 // Get the plane between the 2 points
-                                Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(ark[0].Item1, ark[1].Item1, arj);
+                                Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, arj);
                                 if (plane != null)
                                 {
                                     // Project the clicked point onto the plane
@@ -196,10 +196,10 @@ namespace ElnoRa.Graphics.Viewports
                                         // The placement point must differ from both snaps,
                                         // otherwise the click is ignored and the two snaps are
                                         // kept.
-                                        if (newPoint != ark[0].Item1 && newPoint != ark[1].Item1)
+                                        if (newPoint != _selectedSnapPoints[0].Item1 && newPoint != _selectedSnapPoints[1].Item1)
                                         {
                                             // Adding a free snap
-                                            ark.Add(new Tuple<Point3D, SnapPointType>(newPoint, SnapPointType.Free));
+                                            _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(newPoint, SnapPointType.Free));
                                             // Add the dimensioning
                                             CreateLinearDimensioning();
                                             // Raise the event
@@ -224,7 +224,7 @@ namespace ElnoRa.Graphics.Viewports
 
         private void CreateLinearDimensioning()
         {
-            CreateLinearDimensioning(ark);
+            CreateLinearDimensioning(_selectedSnapPoints);
         }
 
         protected void CreateLinearDimensioning(List<Tuple<Point3D, SnapPointType>> snapPoints)
@@ -242,19 +242,19 @@ namespace ElnoRa.Graphics.Viewports
             if (DimensioningActivated)
             {
                 // Get the plane between the 2 points
-                Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(ark[0].Item1, ark[1].Item1, arj);
+                Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, arj);
                 if (plane != null)
                 {
                     // Anchoring the plane at the first snap makes the projected placement point
                     // lie in the same plane as the measured points.
-                    plane.Origin = ark[0].Item1;
+                    plane.Origin = _selectedSnapPoints[0].Item1;
                     // Project the mouse location onto the plane
                     pt = PointToClient(Cursor.Position);
                     ScreenToPlane(pt, plane, out pos);
                     if (pos != null)
                     {
                         // Display the dimension
-                        LinearDim dimGeometry = new LinearDim(plane, ark[0].Item1, ark[1].Item1, pos, 0);
+                        LinearDim dimGeometry = new LinearDim(plane, _selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, pos, 0);
                         // Regen uses the viewport tolerance from the options.
                         dimGeometry.Regen(new RegenParams(manager.Options.ViewportOptions.OptionsEyeshot.Tolerance, this));
                         // Set the style

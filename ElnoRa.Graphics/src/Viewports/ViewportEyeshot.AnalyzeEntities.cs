@@ -138,9 +138,9 @@ namespace ElnoRa.Graphics.Viewports
         /// </summary>
         private void GenerateSnapPoints(Plane plane)
         {
-            // aqp is cleared on every call, including when no perpendicular points are produced.
-            aqp[0] = null;
-            aqp[1] = null;
+            // _currentPlane is cleared on every call, including when no perpendicular points are produced.
+            _currentPlane[0] = null;
+            _currentPlane[1] = null;
 
             // InitializeAnalysis always adds this key, so the body runs on any call made after an
             // initialization.
@@ -195,14 +195,14 @@ namespace ElnoRa.Graphics.Viewports
                                     // both snap points.
                                     if (Point3D.Distance(intPoint, intPointB) < 0.0001 && Point3D.Distance(intPoint, cem) < 150.0 && Point3D.Distance(intPoint, cen) < 150.0)
                                     {
-                                        // arf is keyed by the corner point. Every pair that
+                                        // _connectedSnapPoints is keyed by the corner point. Every pair that
                                         // reaches an existing corner appends its two points, so
                                         // one key can hold several pairs, and a pair visited in
                                         // both orders can appear twice.
-                                        if (arf.ContainsKey(intPoint) == false)
-                                            arf.Add(intPoint, new List<Point3D>() { cem, cen });
+                                        if (_connectedSnapPoints.ContainsKey(intPoint) == false)
+                                            _connectedSnapPoints.Add(intPoint, new List<Point3D>() { cem, cen });
                                         else
-                                            arf[intPoint].AddRange(new List<Point3D>() { cem, cen });
+                                            _connectedSnapPoints[intPoint].AddRange(new List<Point3D>() { cem, cen });
                                     }
                                 }
                                 else
@@ -228,10 +228,10 @@ namespace ElnoRa.Graphics.Viewports
                                     if (Segment3D.Intersection(lineA, lineB, true, out intPoint, out intPointB)
                                         && Point3D.Distance(intPoint, intPointB) < 0.0001 && Point3D.Distance(intPoint, cem) < 150.0 && Point3D.Distance(intPoint, cen) < 150.0)
                                     {
-                                        if (arf.ContainsKey(intPoint) == false)
-                                            arf.Add(intPoint, new List<Point3D>() { cem, cen });
+                                        if (_connectedSnapPoints.ContainsKey(intPoint) == false)
+                                            _connectedSnapPoints.Add(intPoint, new List<Point3D>() { cem, cen });
                                         else
-                                            arf[intPoint].AddRange(new List<Point3D>() { cem, cen });
+                                            _connectedSnapPoints[intPoint].AddRange(new List<Point3D>() { cem, cen });
                                     }
                                 }
                             }
@@ -257,7 +257,7 @@ namespace ElnoRa.Graphics.Viewports
             snapPoints.Add(SnapPointType.Perpendicular, new List<Point3D>());
             snapPoints.Add(SnapPointType.Free, new List<Point3D>());
 
-            arf = new Dictionary<Point3D, List<Point3D>>();
+            _connectedSnapPoints = new Dictionary<Point3D, List<Point3D>>();
 
             snapPoints3D = new Dictionary<SnapPointType, List<devDept.Eyeshot.Entities.Point>>();
 

@@ -37,12 +37,12 @@ namespace ElnoRa.Graphics.Viewports
 
             // First pass: start with empty snap-point, label and block-reference maps, make labels
             // visible, and record how many labels exist before any dimension labels are added.
-            if (ark == null || ark.Count == 0)
+            if (_selectedSnapPoints == null || _selectedSnapPoints.Count == 0)
             {
-                ark = new List<Tuple<Point3D, SnapPointType>>();
+                _selectedSnapPoints = new List<Tuple<Point3D, SnapPointType>>();
 
-                arm = new Dictionary<Guid, LeaderAndText>();
-                arn = new Dictionary<Guid, BlockReference>();
+                _dimensioningLabels = new Dictionary<Guid, LeaderAndText>();
+                _dimensioningBlocks = new Dictionary<Guid, BlockReference>();
 
 
                 if (ActiveViewport != null)
@@ -50,7 +50,7 @@ namespace ElnoRa.Graphics.Viewports
                     if (!ActiveViewport.ShowLabels) ActivateLabels();
                 }
 
-                if (ActiveViewport != null) this.arl = ActiveViewport.Labels.Count;
+                if (ActiveViewport != null) this._dimensioningStep = ActiveViewport.Labels.Count;
                 return;
             }
 
@@ -58,9 +58,9 @@ namespace ElnoRa.Graphics.Viewports
             #region ClassSnap
             // Only reached when ark is non-null and non-empty, so this always resets the collected
             // snap points and redraws without a full regeneration.
-            if (ark == null || ark.Count > 0)
+            if (_selectedSnapPoints == null || _selectedSnapPoints.Count > 0)
             {
-                ark = new List<Tuple<Point3D, SnapPointType>>();
+                _selectedSnapPoints = new List<Tuple<Point3D, SnapPointType>>();
                 this.RefreshViewport(false);
             }
             #endregion
@@ -214,7 +214,7 @@ namespace ElnoRa.Graphics.Viewports
                                         ActiveViewport.Labels.Remove(labels[0]);
 
                                     DimensioningBlocksReferences.Remove(guids[0]);
-                                    arm.Remove(guids[0]);
+                                    _dimensioningLabels.Remove(guids[0]);
 
                                     // After the block is removed, Blocks[i] is no longer valid, so
                                     // both loops leave at once through blockRemoved.
@@ -249,7 +249,7 @@ namespace ElnoRa.Graphics.Viewports
         /// </summary>
         void IGraphicSelector.SelectEntity(List<int> b)
         {
-            this.aqj.Clear();
+            this._modelEntities.Clear();
 
             if (!ActivateSelection)
                 return;
@@ -259,21 +259,21 @@ namespace ElnoRa.Graphics.Viewports
                 foreach (int i in b)
                 {
                     // Indices are not range-checked here, unlike the single-index overload.
-                    aqj.Add(Entities[i]);
+                    _modelEntities.Add(Entities[i]);
                 }
             }
         }
 
         void IGraphicSelector.SelectEntity(List<Entity> b)
         {
-            this.aqj.Clear();
+            this._modelEntities.Clear();
 
             if (!ActivateSelection)
                 return;
 
             if (b != null)
             {
-                aqj.AddRange(b);
+                _modelEntities.AddRange(b);
             }
         }
 
@@ -284,21 +284,21 @@ namespace ElnoRa.Graphics.Viewports
         /// </summary>
         void IGraphicSelector.SelectEntity(Entity b)
         {
-            this.aqj.Clear();
+            this._modelEntities.Clear();
 
             if (b != null)
                 if (Entities.Contains(b))
                 {
-                    aqj.Add(b);
+                    _modelEntities.Add(b);
                 }
         }
         void IGraphicSelector.SelectEntity(int b)
         {
-            this.aqj.Clear();
+            this._modelEntities.Clear();
 
             if (b >= 0 && b < Entities.Count)
             {
-                aqj.Add(Entities[b]);
+                _modelEntities.Add(Entities[b]);
             }
         }
 

@@ -63,16 +63,16 @@ namespace ElnoRa.Graphics.Viewports
         {
             if (this.ActivateDraft)
             {
-                asb = null;
-                aql.Clear();
+                _draftCurve = null;
+                _assistedPoints.Clear();
 
                 this.ActivateSnapPointsFree = false;
 
-                // Rotate and Copy keep the aqj collection, so a rotate or copy can run on what it
+                // Rotate and Copy keep the _modelEntities collection, so a rotate or copy can run on what it
                 // already holds.
                 if (DraftMode.Rotate != draftMode && DraftMode.Copy != draftMode)
                 {
-                    aqj.Clear();
+                    _modelEntities.Clear();
                 }
 
                 // Resets the action mode before the input is loaded and the other modes are
@@ -80,7 +80,7 @@ namespace ElnoRa.Graphics.Viewports
                 this.ActionMode = DefaultActionMode;
 
                 // Mode input loading.
-                this.aqn.LoadInput(draftMode);
+                this._drafterInputManager.LoadInput(draftMode);
 
 
                 if (DimensioningActivated && this.dimensioningAction != DimensioningAction.None)
@@ -106,7 +106,7 @@ namespace ElnoRa.Graphics.Viewports
 
                 if (draftMode != DraftMode.NONE)
                 {
-                    // The eraser works through box selection and gets no preview curve, so asb
+                    // The eraser works through box selection and gets no preview curve, so _draftCurve
                     // stays null.
                     if (draftMode == DraftMode.Eraser)
                     {
@@ -124,7 +124,7 @@ namespace ElnoRa.Graphics.Viewports
                             this.ActivateSnapPointsFree = true;
                         }
 
-                        asb = new CompositeCurve();
+                        _draftCurve = new CompositeCurve();
                     }
                 }
             }
@@ -138,7 +138,7 @@ namespace ElnoRa.Graphics.Viewports
         {
             if (this.ActivateDraft)
             {
-                return aql;
+                return _assistedPoints;
             }
             return null;
         }
@@ -147,20 +147,20 @@ namespace ElnoRa.Graphics.Viewports
 
         private bool RecalculateCompositeCurveClose()
         {
-            this.asb = GetCompositeCurveClose();
+            this._draftCurve = GetCompositeCurveClose();
 
-            // An open polyline returns false even when asb has been rebuilt.
-            return this.asb != null && this.asb.IsClosed;
+            // An open polyline returns false even when _draftCurve has been rebuilt.
+            return this._draftCurve != null && this._draftCurve.IsClosed;
         }
 
         private void CompositeCurveSelecting()
         {
             // The preview is the committed polyline plus a rubber-band segment from the last
             // picked point to the snapped mouse location.
-            if (this.aql.Count >= 1)
+            if (this._assistedPoints.Count >= 1)
             {
-                DrawEntity(asb);
-                DrawEntity(new Line(this.aql.Last(), this.assistedMouseLocation));
+                DrawEntity(_draftCurve);
+                DrawEntity(new Line(this._assistedPoints.Last(), this.assistedMouseLocation));
             }
         }
 
@@ -176,13 +176,13 @@ namespace ElnoRa.Graphics.Viewports
 
             CompositeCurve compositeCurve = null;
 
-            if (this.aql.Count > 1)
+            if (this._assistedPoints.Count > 1)
             {
                 compositeCurve = new CompositeCurve();
 
-                for (; indice < aql.Count; indice++)
+                for (; indice < _assistedPoints.Count; indice++)
                 {
-                    ln = new Line(this.aql[indice - 1], this.aql[indice]);
+                    ln = new Line(this._assistedPoints[indice - 1], this._assistedPoints[indice]);
 
                     compositeCurve.CurveList.Add(ln);
                 }
@@ -194,10 +194,10 @@ namespace ElnoRa.Graphics.Viewports
         #region Draft Circle
         private bool RecalculateCircleClose()
         {
-            this.asb = GetCircleCloseCompositeCurve();
+            this._draftCurve = GetCircleCloseCompositeCurve();
 
-            return this.asb != null && this.asb.IsClosed
-                && ((aql.Count > 1) ^ (aql.Count > 0 && this.aqn != null && this.aqn.CircleRadiusValue > 0));
+            return this._draftCurve != null && this._draftCurve.IsClosed
+                && ((_assistedPoints.Count > 1) ^ (_assistedPoints.Count > 0 && this._drafterInputManager != null && this._drafterInputManager.CircleRadiusValue > 0));
         }
 
         /// <summary>
@@ -208,27 +208,27 @@ namespace ElnoRa.Graphics.Viewports
         {
             Point3D center = this.assistedMouseLocation.Clone() as Point3D;
 
-            if (aql.Count > 0)
+            if (_assistedPoints.Count > 0)
             {
-                center = this.aql[0].Clone() as Point3D;
+                center = this._assistedPoints[0].Clone() as Point3D;
             }
 
             Point3D pt1 = null;
 
-            if (aql.Count > 1)
+            if (_assistedPoints.Count > 1)
             {
-                pt1 = this.aql[1].Clone() as Point3D;
+                pt1 = this._assistedPoints[1].Clone() as Point3D;
             }
-            else if (aql.Count == 1)
+            else if (_assistedPoints.Count == 1)
             {
                 pt1 = this.assistedMouseLocation.Clone() as Point3D;
             }
 
             double circleRadius = 0;
 
-            if (this.aqn != null && this.aqn.CircleRadiusValue > 0)
+            if (this._drafterInputManager != null && this._drafterInputManager.CircleRadiusValue > 0)
             {
-                circleRadius = this.aqn.CircleRadiusValue;
+                circleRadius = this._drafterInputManager.CircleRadiusValue;
             }
             else
             {
@@ -275,39 +275,39 @@ namespace ElnoRa.Graphics.Viewports
         #region Draft CompositeCurvePoint
         private bool RecalculateCompositeCurvePointClose()
         {
-            this.asb = GetCompositeCurvePointClose();
+            this._draftCurve = GetCompositeCurvePointClose();
 
             // Needs three committed points; a circle that only passes through the mouse position
             // is not accepted.
-            return this.asb != null && this.asb.IsClosed && this.aql.Count > 2;
+            return this._draftCurve != null && this._draftCurve.IsClosed && this._assistedPoints.Count > 2;
         }
 
         private Circle GetCircleThreePoint()
         {
             Point3D center = this.assistedMouseLocation.Clone() as Point3D;
 
-            if (aql.Count > 0)
+            if (_assistedPoints.Count > 0)
             {
-                center = this.aql[0].Clone() as Point3D;
+                center = this._assistedPoints[0].Clone() as Point3D;
             }
 
             Point3D pt1 = null;
 
-            if (aql.Count > 1)
+            if (_assistedPoints.Count > 1)
             {
-                pt1 = this.aql[1].Clone() as Point3D;
+                pt1 = this._assistedPoints[1].Clone() as Point3D;
             }
-            else if (aql.Count == 1)
+            else if (_assistedPoints.Count == 1)
             {
                 pt1 = this.assistedMouseLocation.Clone() as Point3D;
             }
 
             Point3D pt2 = null;
-            if (aql.Count > 2)
+            if (_assistedPoints.Count > 2)
             {
-                pt2 = this.aql[2].Clone() as Point3D;
+                pt2 = this._assistedPoints[2].Clone() as Point3D;
             }
-            else if (aql.Count == 2)
+            else if (_assistedPoints.Count == 2)
             {
                 pt2 = this.assistedMouseLocation.Clone() as Point3D;
             }
@@ -335,9 +335,9 @@ namespace ElnoRa.Graphics.Viewports
 
             // With one point picked no circle exists yet, so a guide line to the mouse is the
             // whole preview.
-            if (aql.Count == 1)
+            if (_assistedPoints.Count == 1)
             {
-                DrawEntity(new Line(aql[0], assistedMouseLocation));
+                DrawEntity(new Line(_assistedPoints[0], assistedMouseLocation));
             }
         }
 

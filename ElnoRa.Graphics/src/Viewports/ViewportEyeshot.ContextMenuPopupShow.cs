@@ -23,12 +23,12 @@ namespace ElnoRa.Graphics.Viewports
         #region ContextMenuEvents
 
         /// <summary>
-        /// Runs before the menu shows. aqi stays true while the menu is open and goes back to false
+        /// Runs before the menu shows. _doNotShowDialog stays true while the menu is open and goes back to false
         /// when it closes or the open is cancelled.
         /// </summary>
         private void ContextMenuPopupShow(object sender, DevComponents.DotNetBar.PopupOpenEventArgs e)
         {
-            aqi = true;
+            _doNotShowDialog = true;
         
             // The menu opens only when ars is false, selection is enabled, no draft mode is active
             // and an entity is picked that is not on the "Cibles" layer. In every other case the
@@ -36,35 +36,35 @@ namespace ElnoRa.Graphics.Viewports
             if ((!ars) &&
                     (ActivateSelection) &&
                     (aqk == DraftMode.None) &&
-                    (aqf != null) &&
-                    (aqf.LayerName != "Cibles")
+                    (_selectedEntity != null) &&
+                    (_selectedEntity.LayerName != "Cibles")
                     )
                 {
                         // The buttons are rebuilt on every open, because ContextMenuPopupClosed
-                        // clears aqh.SubItems.
+                        // clears _btnAddItem.SubItems.
                         AddContextMenuButtons();
                         if (arz != null)
                         {
                             // Subscribers receive the picked entity as sender, so they can add
                             // their own actions through AddContextMenuAction.
-                            arz(aqf, new EventArgs());
+                            arz(_selectedEntity, new EventArgs());
                         }
                 }
             else
             {
-                // Cancelling keeps an empty or unrelated menu from showing, and aqi is reset
+                // Cancelling keeps an empty or unrelated menu from showing, and _doNotShowDialog is reset
                 // because no close event will follow.
                 e.Cancel = true;
-                aqi = false;
+                _doNotShowDialog = false;
             }
         }
 
         private void ContextMenuPopupClosed(object sender, EventArgs e)
         {
-            aqi = false;
+            _doNotShowDialog = false;
             // Clearing here keeps the next open from stacking duplicate buttons on top of the old
             // ones.
-            aqh.SubItems.Clear();
+            _btnAddItem.SubItems.Clear();
         }
 
         #endregion
@@ -72,11 +72,11 @@ namespace ElnoRa.Graphics.Viewports
         #region Selection events
 
         /// <summary>
-        /// Adds one menu entry for an action. Nothing is added unless both aqg and aqh are set.
+        /// Adds one menu entry for an action. Nothing is added unless both _contextMenuBar and _btnAddItem are set.
         /// </summary>
         protected void AddContextMenuAction(Type actionType, Enum actionEnum, bool newGroup)
         {
-            if (aqg != null && aqh != null)
+            if (_contextMenuBar != null && _btnAddItem != null)
             {
                 ButtonItem actionButton = new ButtonItem();
                 // The label is looked up first by the type and enum key, then by the bare enum
@@ -89,14 +89,14 @@ namespace ElnoRa.Graphics.Viewports
                     actionButton.Text = Traduction.TradWord(actionEnum.ToString());
                 }
                 if (actionButton.Text.Length == 0)
-                    actionButton.Text = "action" + (aqh.SubItems.Count + 1).ToString();
+                    actionButton.Text = "action" + (_btnAddItem.SubItems.Count + 1).ToString();
                 actionButton.Name = actionEnum.ToString();
                 // The Tag keeps both the type and the enum, so the click handler can tell apart
                 // enums with the same name from different types.
                 actionButton.Tag = new Tuple<Type, Enum>(actionType, actionEnum);
                 // When true, DotNetBar draws a separator above this entry.
                 actionButton.BeginGroup = newGroup;
-                aqh.SubItems.Add(actionButton);
+                _btnAddItem.SubItems.Add(actionButton);
 
                 // Each button is a new object that is dropped when the menu clears, so the handler
                 // never piles up on one button.

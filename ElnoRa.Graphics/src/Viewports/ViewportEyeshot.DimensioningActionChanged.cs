@@ -252,7 +252,7 @@ namespace ElnoRa.Graphics.Viewports
             {
                 // This returns the live dictionary rather than a copy, so callers who change it
                 // change the viewport's own set of block references, keyed by Guid.
-                return arn;
+                return _dimensioningBlocks;
             }
         }
         #endregion

@@ -33,11 +33,11 @@ namespace ElnoRa.Graphics.Viewports
                 RenderContext.SetLineSize(2, true, false);
                 // Counts other than 1, 2 or 3 draw nothing, but the line width is still restored
                 // below.
-                if (ark != null && ark.Count > 0)
+                if (_selectedSnapPoints != null && _selectedSnapPoints.Count > 0)
                 {
-                    if (ark != null && ark.Count == 1)
+                    if (_selectedSnapPoints != null && _selectedSnapPoints.Count == 1)
                     {
-                        Point2D pnBasePt = WorldToScreen(ark[0].Item1);
+                        Point2D pnBasePt = WorldToScreen(_selectedSnapPoints[0].Item1);
                         if (pnBasePt != null)
                         {
                             // With one point there is no plane yet, so the cursor is projected
@@ -49,15 +49,15 @@ namespace ElnoRa.Graphics.Viewports
                             RenderContext.DrawLine(pnNewPt, new Point2D(pnBasePt.X, pnBasePt.Y));
                         }
                     }
-                    else if (ark != null && ark.Count == 2)
+                    else if (_selectedSnapPoints != null && _selectedSnapPoints.Count == 2)
                     {
-                        Point2D pnFirstPt = WorldToScreen(ark[0].Item1);
-                        Point2D pnSecondPt = WorldToScreen(ark[1].Item1);
+                        Point2D pnFirstPt = WorldToScreen(_selectedSnapPoints[0].Item1);
+                        Point2D pnSecondPt = WorldToScreen(_selectedSnapPoints[1].Item1);
                         if (pnFirstPt != null && pnSecondPt != null)
                         {
                             // The plane is built from the two picked points and arj; if no plane
                             // comes back, nothing is drawn for this frame.
-                            Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(ark[0].Item1, ark[1].Item1, arj);
+                            Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, arj);
                             if (plane != null)
                             {
                                 Point mousePoint;
@@ -69,11 +69,11 @@ namespace ElnoRa.Graphics.Viewports
                             }
                         }
                     }
-                    else if (ark != null && ark.Count == 3)
+                    else if (_selectedSnapPoints != null && _selectedSnapPoints.Count == 3)
                     {
-                        pnLastPt = WorldToScreen(ark[0].Item1);
-                        pnNewPt = WorldToScreen(ark[1].Item1);
-                        Point2D pnThirdPt = WorldToScreen(ark[2].Item1);
+                        pnLastPt = WorldToScreen(_selectedSnapPoints[0].Item1);
+                        pnNewPt = WorldToScreen(_selectedSnapPoints[1].Item1);
+                        Point2D pnThirdPt = WorldToScreen(_selectedSnapPoints[2].Item1);
                         if (pnLastPt != null && pnNewPt != null && pnThirdPt != null)
                         {
                             Line linFirst, linSecond;
@@ -84,11 +84,11 @@ namespace ElnoRa.Graphics.Viewports
                             Point3D ptNewAnglePt;
                             Vector3D vecFirst;
                             vecAngleAxis = null;
-                            linFirst = new Line(ark[0].Item1, ark[1].Item1);
-                            linSecond = new Line(ark[0].Item1, ark[2].Item1);
+                            linFirst = new Line(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1);
+                            linSecond = new Line(_selectedSnapPoints[0].Item1, _selectedSnapPoints[2].Item1);
                             // The plane passes through the vertex and both picked points;
                             // collinear points give no usable plane for projecting the cursor.
-                            Plane plane = new Plane(ark[0].Item1, ark[1].Item1, ark[2].Item1);
+                            Plane plane = new Plane(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, _selectedSnapPoints[2].Item1);
                             devDept.Geometry.Utility.GetRotationAxisAndAngle(linFirst.Direction, linSecond.Direction, out vecAngleAxis, out angleRad);
                             // The angle comes back in degrees and is turned into radians with its
                             // sign flipped. For example, 90 becomes -π/2, so the half-turn below
@@ -101,7 +101,7 @@ namespace ElnoRa.Graphics.Viewports
                             linSelect.Rotate(angleRad / 2, vecAngleAxis);
                             vecFirst = (Vector3D)linSelect.Direction.Clone();
                             vecFirst.Normalize();
-                            ptNewAngleFirst = new Point3D(ark[0].Item1.X, ark[0].Item1.Y, ark[0].Item1.Z) + vecFirst;
+                            ptNewAngleFirst = new Point3D(_selectedSnapPoints[0].Item1.X, _selectedSnapPoints[0].Item1.Y, _selectedSnapPoints[0].Item1.Z) + vecFirst;
                             mousePosition = this.PointToClient(Cursor.Position);
                             ScreenToPlane(mousePosition, plane, out ptNewAnglePt);
                             angularDim = new AngularDim(plane, linFirst, linSecond, ptNewAngleFirst, ptNewAnglePt, 0);
@@ -162,11 +162,11 @@ namespace ElnoRa.Graphics.Viewports
                 Point mousePosition;
                 RenderContext.SetColorWireframe(GetOverlayLineColor(), false);
                 RenderContext.SetLineSize(2, true, false);
-                if (ark != null && ark.Count > 0)
+                if (_selectedSnapPoints != null && _selectedSnapPoints.Count > 0)
                 {
-                    if (ark.Count == 1)
+                    if (_selectedSnapPoints.Count == 1)
                     {
-                        Point2D pnBasePt = WorldToScreen(ark[0].Item1);
+                        Point2D pnBasePt = WorldToScreen(_selectedSnapPoints[0].Item1);
                         if (pnBasePt != null)
                         {
                             Plane plane = new Plane(new Point3D(0, 0, 0), new Vector3D(1, 0, 0), new Vector3D(0, 1, 0));
@@ -178,10 +178,10 @@ namespace ElnoRa.Graphics.Viewports
                             RenderContext.DrawLine(pnNewPt, new Point2D(pnBasePt.X, pnBasePt.Y));
                         }
                     }
-                    else if (ark.Count == 2)
+                    else if (_selectedSnapPoints.Count == 2)
                     {
-                        Point2D pnBasePt = WorldToScreen(ark[0].Item1);
-                        Point2D pnFirstPt = WorldToScreen(ark[1].Item1);
+                        Point2D pnBasePt = WorldToScreen(_selectedSnapPoints[0].Item1);
+                        Point2D pnFirstPt = WorldToScreen(_selectedSnapPoints[1].Item1);
                         // Both the base point and pnFirstPt are checked for null.
                         if (pnBasePt != null && pnFirstPt != null)
                         {
@@ -236,12 +236,12 @@ namespace ElnoRa.Graphics.Viewports
                                 // parses as a Guid that is a key in arm.
                                 if (cast.LabelData != null && string.IsNullOrEmpty(cast.LabelData.ToString()) == false && Guid.TryParse(cast.LabelData.ToString(), out guid))
                                 {
-                                    if (arm.ContainsKey(guid))
+                                    if (_dimensioningLabels.ContainsKey(guid))
                                     {
-                                        if (arm.ContainsKey(guid))
+                                        if (_dimensioningLabels.ContainsKey(guid))
                                         {
-                                            LeaderAndText lblTextToDelete = arm[guid];
-                                            arm.Remove(guid);
+                                            LeaderAndText lblTextToDelete = _dimensioningLabels[guid];
+                                            _dimensioningLabels.Remove(guid);
                                             this.ActiveViewport.Labels.Remove(lblTextToDelete);
                                         }
                                         if (DimensioningBlocksReferences.ContainsKey(guid))
@@ -285,10 +285,10 @@ namespace ElnoRa.Graphics.Viewports
                                     Entities.RemoveAt(id);
                                     Blocks.Remove(cast.BlockName);
                                     DimensioningBlocksReferences.Remove(guid);
-                                    if (arm.ContainsKey(guid))
+                                    if (_dimensioningLabels.ContainsKey(guid))
                                     {
-                                        LeaderAndText lbl = arm[guid];
-                                        arm.Remove(guid);
+                                        LeaderAndText lbl = _dimensioningLabels[guid];
+                                        _dimensioningLabels.Remove(guid);
                                         this.ActiveViewport.Labels.Remove(lbl);
                                     }
                                     RefreshViewport(false);
@@ -313,16 +313,16 @@ namespace ElnoRa.Graphics.Viewports
                 Layers.Empty(ValvoNia.Cad.Entity.Custom.LayerCustom.Dimensioning.ToString());
                 Layers.Empty(ValvoNia.Cad.Entity.Custom.LayerCustom.Hatching.ToString());
                 Layers.Empty(ValvoNia.Cad.Entity.Custom.LayerCustom.Default.ToString());
-                if (arm != null)
-                if (arm.Count > 0)
+                if (_dimensioningLabels != null)
+                if (_dimensioningLabels.Count > 0)
                 {
                     if (this.ActiveViewport != null)
                     {
-                        // Removes arm.Count labels starting at index arl. This assumes the
-                        // dimension labels sit together from arl onward. If there is no active
+                        // Removes arm.Count labels starting at index _dimensioningStep. This assumes the
+                        // dimension labels sit together from _dimensioningStep onward. If there is no active
                         // viewport, arm is left unchanged.
-                        this.ActiveViewport.Labels.RemoveRange(arl, arm.Count);
-                        arm.Clear();
+                        this.ActiveViewport.Labels.RemoveRange(_dimensioningStep, _dimensioningLabels.Count);
+                        _dimensioningLabels.Clear();
                     }
                 }
                 if (DimensioningBlocksReferences != null)

@@ -101,7 +101,7 @@ namespace ElnoRa.Graphics.Viewports
                             // queues each one as updated so the change is passed on as a drag
                             // result.
                             item.Rotate(angle, draftingPlane.AxisZ, _GraphicalPoint[0]);
-                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, item));
+                            _drafts.Add(new Tuple<DraftView, Entity>(DraftView.Updated, item));
                         }
 
                         // Regenerated once after all entities are rotated so the display matches
@@ -250,7 +250,7 @@ namespace ElnoRa.Graphics.Viewports
                                 // One dashed guide is drawn from each foot point stored for the
                                 // snapped entity to the assisted cursor, each with a perpendicular
                                 // symbol.
-                                foreach (var p1 in arf[currentSnapPoint.Item1])
+                                foreach (var p1 in _connectedSnapPoints[currentSnapPoint.Item1])
                                 {
                                     RenderContext.SetLineSize(1f, true, false);
                                     RenderContext.EnableLineStipple(true);

@@ -87,11 +87,11 @@ public abstract partial class ViewportEyeshot :
         if (!ActivateDraft)
             return;
 
-        if (asb != null)
+        if (_draftCurve != null)
         {
-            if (asb.CurveList != null && asb.CurveList.Count > 0)
+            if (_draftCurve.CurveList != null && _draftCurve.CurveList.Count > 0)
             {
-                ICurve[] ss = asb.GetIndividualCurves();
+                ICurve[] ss = _draftCurve.GetIndividualCurves();
                 for (int i = 0; i < ss.Length; i++)
                 {
                     Entity currentEntity = (Entity)ss[i];
@@ -106,8 +106,8 @@ public abstract partial class ViewportEyeshot :
                     // Screen Y is flipped against Height to turn the projected first clicked point
                     // into the mouse-space point that picking expects.
                     System.Drawing.Point mousePoint = new System.Drawing.Point(
-                        (int)WorldToScreen(aql[0]).X,
-                        Height - (int)WorldToScreen(aql[0]).Y);
+                        (int)WorldToScreen(_assistedPoints[0]).X,
+                        Height - (int)WorldToScreen(_assistedPoints[0]).Y);
 
                     int hoverEntity = GetEntityUnderMouseCursor(mousePoint, false);
 
@@ -126,7 +126,7 @@ public abstract partial class ViewportEyeshot :
                     currentEntity.Selectable = true;
                     Entities.Add(currentEntity);
                     // Recorded as new so the host gets it in the added list, not the updated one.
-                    aqm.Add(new Tuple<DraftView, Entity>(DraftView.New, currentEntity));
+                    _drafts.Add(new Tuple<DraftView, Entity>(DraftView.New, currentEntity));
                 }
             }
         }
@@ -134,7 +134,7 @@ public abstract partial class ViewportEyeshot :
         DataCollected();
 
         // Cleared so the same curves are never added twice on a later call.
-        asb = null;
+        _draftCurve = null;
 
         // Rotate is a one-shot command: draft mode turns off after a single rotation.
         if (aqk == DraftMode.Rotate)
@@ -146,15 +146,15 @@ public abstract partial class ViewportEyeshot :
     /// </summary>
     private void DataCollected()
     {
-        // Nothing to validate without collected entities; aql is then left as it is.
-        if (!ActivateDraft || aqm == null || aqm.Count <= 0) return;
+        // Nothing to validate without collected entities; _assistedPoints is then left as it is.
+        if (!ActivateDraft || _drafts == null || _drafts.Count <= 0) return;
 
         if (DraftValidated != null)
         {
             ElementFace currentFace;
             // Only the first collected entity picks the face, so a mixed batch is remounted as a
             // whole onto that one face; any unknown layer falls back to Top.
-            switch (aqm[0].Item2.LayerName)
+            switch (_drafts[0].Item2.LayerName)
             {
                 case layer.DEFAULT:
                     currentFace = ElementFace.Top;
@@ -173,13 +173,13 @@ public abstract partial class ViewportEyeshot :
                     break;
             }
 
-            // Entities are drawn in the working frame set by aqo, so each clone is taken back
-            // through the inverse of aqo first; with aqo null the inverse is the identity and
+            // Entities are drawn in the working frame set by _currentPlaneTransformation, so each clone is taken back
+            // through the inverse of _currentPlaneTransformation first; with _currentPlaneTransformation null the inverse is the identity and
             // nothing moves.
             Transformation remountTrans = null;
             Transformation inverseTrans = new Identity();
-            if (aqo != null)
-                inverseTrans *= aqo;
+            if (_currentPlaneTransformation != null)
+                inverseTrans *= _currentPlaneTransformation;
 
             inverseTrans.Invert();
 
@@ -190,7 +190,7 @@ public abstract partial class ViewportEyeshot :
             List<Entity> updated = new List<Entity>();
             List<Entity> added = new List<Entity>();
 
-            foreach (Tuple<DraftView, Entity> data in aqm)
+            foreach (Tuple<DraftView, Entity> data in _drafts)
             {
 
                 // Clone so the host receives remounted copies while the scene entities stay where
@@ -198,7 +198,7 @@ public abstract partial class ViewportEyeshot :
                 Entity cloned = data.Item2.Clone() as Entity;
                 cloned.EntityData = data.Item2.EntityData;
 
-                if (aqo != null)
+                if (_currentPlaneTransformation != null)
                     cloned.TransformBy(inverseTrans);
 
                 if (remountTrans != null)
@@ -220,11 +220,11 @@ public abstract partial class ViewportEyeshot :
 
         // The drafted entities are removed from the scene whether or not a handler is attached, so
         // they exist only until validation.
-        for (int i = 0; i < aqm.Count; i++)
-            Entities.Remove(aqm[i].Item2);
+        for (int i = 0; i < _drafts.Count; i++)
+            Entities.Remove(_drafts[i].Item2);
 
-        aqm.Clear();
-        aql.Clear();
+        _drafts.Clear();
+        _assistedPoints.Clear();
     }
 
     #region IGraphicDraft Members

@@ -143,7 +143,7 @@ namespace ElnoRa.Graphics.Viewports
                 // width at the start and later drawing in the same pass is not left with the
                 // widths of 2 or 3 set by the helpers.
                 RenderContext.SetLineSize(1f, true, false);
-                if (ark != null && ark.Count > 0)
+                if (_selectedSnapPoints != null && _selectedSnapPoints.Count > 0)
                 {
                     DrawTemporaryDimensioningPoints();
                     // Actions not listed here draw only the snap markers.
@@ -173,9 +173,9 @@ namespace ElnoRa.Graphics.Viewports
         {
             if (DimensioningActivated)
             {
-                if (ark != null && ark.Count > 0)
+                if (_selectedSnapPoints != null && _selectedSnapPoints.Count > 0)
                 {
-                    foreach (Tuple<Point3D, SnapPointType> item in ark)
+                    foreach (Tuple<Point3D, SnapPointType> item in _selectedSnapPoints)
                     {
                         RenderContext.SetLineSize(3f, true, false);
                         // Screen coordinates are truncated to whole pixels for the marker
@@ -215,13 +215,13 @@ namespace ElnoRa.Graphics.Viewports
                 {
                     RenderContext.SetColorWireframe(GetOverlayLineColor(), false);
                     RenderContext.SetLineSize(2f, true, false);
-                    if (ark != null && ark.Count > 0)
+                    if (_selectedSnapPoints != null && _selectedSnapPoints.Count > 0)
                     {
                         // The cursor is projected onto the world XY plane through the origin, so
                         // the rubber line ends on that plane whatever the current view.
-                        if (ark.Count == 1)
+                        if (_selectedSnapPoints.Count == 1)
                         {
-                            Point2D point2D1 = WorldToScreen(ark[0].Item1);
+                            Point2D point2D1 = WorldToScreen(_selectedSnapPoints[0].Item1);
                             if (point2D1 != null)
                             {
                                 Plane plane1 = new Plane(new Point3D(0.0, 0.0, 0.0), new Vector3D(1.0, 0.0, 0.0),
@@ -234,22 +234,22 @@ namespace ElnoRa.Graphics.Viewports
                                 }
                             }
                         }
-                        else if (ark.Count == 2)
+                        else if (_selectedSnapPoints.Count == 2)
                         {
-                            Point2D point2D1 = WorldToScreen(ark[0].Item1);
-                            Point2D point2D2 = WorldToScreen(ark[1].Item1);
+                            Point2D point2D1 = WorldToScreen(_selectedSnapPoints[0].Item1);
+                            Point2D point2D2 = WorldToScreen(_selectedSnapPoints[1].Item1);
                             if (point2D1 != null && point2D2 != null)
                             {
                                 Plane planeFromTwoPoints =
-                                    EyeshotHelper.GetPlaneFromTwoPoints(ark[0].Item1,
-                                        ark[1].Item1, arj);
+                                    EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1,
+                                        _selectedSnapPoints[1].Item1, arj);
 
                                 if (planeFromTwoPoints != null)
                                 {
                                     // The plane origin is moved onto the first point so that the
                                     // dimension and the cursor projection share a frame anchored
                                     // at that point.
-                                    planeFromTwoPoints.Origin = ark[0].Item1;
+                                    planeFromTwoPoints.Origin = _selectedSnapPoints[0].Item1;
                                     ScreenToPlane(PointToClient(Cursor.Position), planeFromTwoPoints,
                                         out var worldpoint);
                                     if (worldpoint != null)
@@ -258,8 +258,8 @@ namespace ElnoRa.Graphics.Viewports
                                         // its vertex pairs 0-1, 2-3 and 4-5 are drawn below as the
                                         // three segments.
                                         LinearDim linearDim = new LinearDim(planeFromTwoPoints,
-                                            ark[0].Item1,
-                                            ark[1].Item1, worldpoint, 0.0);
+                                            _selectedSnapPoints[0].Item1,
+                                            _selectedSnapPoints[1].Item1, worldpoint, 0.0);
 
                                         linearDim.Regen(new RegenParams(manager.Options.ViewportOptions.OptionsEyeshot.Tolerance, this));
 
@@ -295,8 +295,8 @@ namespace ElnoRa.Graphics.Viewports
                                                 v_y.Normalize();
                                                 v_z.Normalize();
 
-                                                var thicknessLien = new Line(ark[0].Item1,
-                                                    ark[1].Item1);
+                                                var thicknessLien = new Line(_selectedSnapPoints[0].Item1,
+                                                    _selectedSnapPoints[1].Item1);
 
                                                 // Debug axes are drawn at three times the picked
                                                 // length, with a floor of 1000; for picks 100 apart

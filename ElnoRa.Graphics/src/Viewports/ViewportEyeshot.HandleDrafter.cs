@@ -25,9 +25,9 @@ namespace ElnoRa.Graphics.Viewports
         {
             var returnValue = new List<Entity>();
 
-            if (aqn != null)
+            if (_drafterInputManager != null)
             {
-                var cornerValue = aqn.CornerValue;
+                var cornerValue = _drafterInputManager.CornerValue;
 
                 if (cornerValue > 0)
                 {
@@ -195,7 +195,7 @@ namespace ElnoRa.Graphics.Viewports
         }
 
         /// <summary>
-        /// Returns a composite holding only the arc, and queues both lines as Updated in aqm. It
+        /// Returns a composite holding only the arc, and queues both lines as Updated in _drafts. It
         /// returns null when no fillet could be built.
         /// </summary>
         private CompositeCurve TryFilletWithArc()
@@ -217,8 +217,8 @@ namespace ElnoRa.Graphics.Viewports
                             returnValue.CurveList.Add(entities[0] as Arc);
                             // These are the same line objects GetDrawLine returned, so they are
                             // the ones recorded.
-                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[1]));
-                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[2]));
+                            _drafts.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[1]));
+                            _drafts.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[2]));
                         }
                     }
                 }
@@ -234,11 +234,11 @@ namespace ElnoRa.Graphics.Viewports
         {
             var returnValue = new List<Entity>();
 
-            if (aqn != null)
+            if (_drafterInputManager != null)
             {
                 if (currentSnapPoint != null)
                 {
-                    var cornerValue = aqn.CornerValue;
+                    var cornerValue = _drafterInputManager.CornerValue;
 
                     if (cornerValue > 0)
                     {
@@ -387,8 +387,8 @@ namespace ElnoRa.Graphics.Viewports
 
 
                             returnValue.CurveList.Add(entities[0] as Arc);
-                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[1]));
-                            aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[2]));
+                            _drafts.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[1]));
+                            _drafts.Add(new Tuple<DraftView, Entity>(DraftView.Updated, entities[2]));
                         }
                     }
                 }

@@ -25,10 +25,10 @@ namespace ElnoRa.Graphics.Viewports
     {
         private bool IsValidArcSketchingBasedByThreePoints()
         {
-            asb = ArcSketchingBasedByThreePoints();
+            _draftCurve = ArcSketchingBasedByThreePoints();
             // The count check repeats the rule in ArcSketchingBasedByThreePoints: a valid arc
             // needs three fixed points.
-            return asb != null && aql.Count > 2;
+            return _draftCurve != null && _assistedPoints.Count > 2;
         }
 
         private Arc CreateArcByThreePoints()
@@ -36,29 +36,29 @@ namespace ElnoRa.Graphics.Viewports
             Point3D center = default;
             Arc arc = null;
 
-            if (aql.Count > 0)
+            if (_assistedPoints.Count > 0)
             {
                 // Picked points feed the arc; once fewer than three are fixed, the mouse location
                 // stands in for the next one so the preview follows the cursor.
-                center = (aql[0] as Point3D).Clone() as Point3D;
+                center = (_assistedPoints[0] as Point3D).Clone() as Point3D;
             }
 
             Point3D startPoint = null;
-            if (aql.Count > 1)
+            if (_assistedPoints.Count > 1)
             {
-                startPoint = (aql[1] as Point3D).Clone() as Point3D;
+                startPoint = (_assistedPoints[1] as Point3D).Clone() as Point3D;
             }
-            else if (aql.Count == 1)
+            else if (_assistedPoints.Count == 1)
             {
                 startPoint = (assistedMouseLocation as Point3D).Clone() as Point3D;
             }
 
             Point3D middlePoint = null;
-            if (aql.Count > 2)
+            if (_assistedPoints.Count > 2)
             {
-                middlePoint = (aql[2] as Point3D).Clone() as Point3D;
+                middlePoint = (_assistedPoints[2] as Point3D).Clone() as Point3D;
             }
-            else if (aql.Count == 2)
+            else if (_assistedPoints.Count == 2)
             {
                 middlePoint = (assistedMouseLocation as Point3D).Clone() as Point3D;
             }
@@ -83,9 +83,9 @@ namespace ElnoRa.Graphics.Viewports
         {
             // With only the centre picked, a rubber-band line from the centre to the mouse shows
             // the radius.
-            if (aql.Count == 1)
+            if (_assistedPoints.Count == 1)
             {
-                DrawEntity(new Line(aql[0], assistedMouseLocation));
+                DrawEntity(new Line(_assistedPoints[0], assistedMouseLocation));
             }
 
             var tempArc = CreateArcByThreePoints();
@@ -103,7 +103,7 @@ namespace ElnoRa.Graphics.Viewports
             {
                 // Only a full set of three picked points yields a composite; previews with the
                 // mouse point return null.
-                switch (aql.Count)
+                switch (_assistedPoints.Count)
                 {
                     case 3:
                         composite = new CompositeCurve(new ICurve[] { });
@@ -119,8 +119,8 @@ namespace ElnoRa.Graphics.Viewports
 
         private bool IsValid3DArcSketchingBased()
         {
-            asb = Arc3DSketchingBased();
-            return asb != null && aql.Count > 2;
+            _draftCurve = Arc3DSketchingBased();
+            return _draftCurve != null && _assistedPoints.Count > 2;
         }
 
         private Arc Create3DArc()
@@ -131,27 +131,27 @@ namespace ElnoRa.Graphics.Viewports
             Point3D newCenter = default;
             Arc arc = null;
 
-            if (aql.Count > 0)
+            if (_assistedPoints.Count > 0)
             {
-                startPoint = (aql[0] as Point3D).Clone() as Point3D;
+                startPoint = (_assistedPoints[0] as Point3D).Clone() as Point3D;
             }
 
             Point3D middlePoint = null;
-            if (aql.Count > 1)
+            if (_assistedPoints.Count > 1)
             {
-                middlePoint = (aql[1] as Point3D).Clone() as Point3D;
+                middlePoint = (_assistedPoints[1] as Point3D).Clone() as Point3D;
             }
-            else if (aql.Count == 1)
+            else if (_assistedPoints.Count == 1)
             {
                 middlePoint = (assistedMouseLocation as Point3D).Clone() as Point3D;
             }
 
             Point3D endPoint = null;
-            if (aql.Count > 2)
+            if (_assistedPoints.Count > 2)
             {
-                endPoint = (aql[2] as Point3D).Clone() as Point3D;
+                endPoint = (_assistedPoints[2] as Point3D).Clone() as Point3D;
             }
-            else if (aql.Count == 2)
+            else if (_assistedPoints.Count == 2)
             {
                 endPoint = (assistedMouseLocation as Point3D).Clone() as Point3D;
             }
@@ -203,9 +203,9 @@ namespace ElnoRa.Graphics.Viewports
 
         private void Draw3DArcPreview()
         {
-            if (aql.Count == 1)
+            if (_assistedPoints.Count == 1)
             {
-                DrawEntity(new Line(aql[0], assistedMouseLocation));
+                DrawEntity(new Line(_assistedPoints[0], assistedMouseLocation));
             }
 
             var tempArc = Create3DArc();
@@ -218,7 +218,7 @@ namespace ElnoRa.Graphics.Viewports
         private CompositeCurve Arc3DSketchingBased()
         {
             CompositeCurve composite = null;
-            switch (aql.Count)
+            switch (_assistedPoints.Count)
             {
                 case 3:
                     var arc3D = Create3DArc();
@@ -240,28 +240,28 @@ namespace ElnoRa.Graphics.Viewports
 
         private bool IsValidParallelogramSketchingBased()
         {
-            asb = ParallelogramSketchingBased();
+            _draftCurve = ParallelogramSketchingBased();
             // The four-sided loop from two corners is required to be closed before it counts as
             // valid.
-            return asb != null && asb.IsClosed;
+            return _draftCurve != null && _draftCurve.IsClosed;
         }
 
         private void DrawParallelogramPreview()
         {
-            if (aql.Count > 0)
+            if (_assistedPoints.Count > 0)
             {
                 // The preview is drawn in screen space from the first corner and the mouse (or the
                 // second corner) as opposite corners of an axis-aligned box.
-                var screenPoint = WorldToScreen(aql.First());
+                var screenPoint = WorldToScreen(_assistedPoints.First());
                 Point3D screenSecondPoint = null;
 
-                if (aql.Count == 1)
+                if (_assistedPoints.Count == 1)
                 {
                     screenSecondPoint = WorldToScreen(assistedMouseLocation);
                 }
                 else
                 {
-                    screenSecondPoint = WorldToScreen(aql[1]);
+                    screenSecondPoint = WorldToScreen(_assistedPoints[1]);
                 }
 
                 RenderContext.DrawLine(new Point2D(screenPoint.X, screenPoint.Y), new Point2D(screenSecondPoint.X, screenPoint.Y));
@@ -275,12 +275,12 @@ namespace ElnoRa.Graphics.Viewports
             Point3D start = default, end = default;
 
             CompositeCurve composite = null;
-            if (aql.Count >= 2)
+            if (_assistedPoints.Count >= 2)
             {
                 composite = new CompositeCurve(new ICurve[] { });
 
-                start = aql[0];
-                end = aql[1];
+                start = _assistedPoints[0];
+                end = _assistedPoints[1];
 
                 // With fewer than two points null is returned; with a null corner an empty
                 // composite is returned.
@@ -301,8 +301,8 @@ namespace ElnoRa.Graphics.Viewports
 
         private bool IsValidOffsetSketchingBased()
         {
-            asb = OffsetSketchingBased();
-            return asb != null && aql.Count > 0;
+            _draftCurve = OffsetSketchingBased();
+            return _draftCurve != null && _assistedPoints.Count > 0;
         }
 
         private Entity CreateOffsetBasedOn(Entity entity, Point3D point)
@@ -321,9 +321,9 @@ namespace ElnoRa.Graphics.Viewports
                 // Offset magnitude defaults to the mouse's distance from the curve; a positive
                 // typed OffsetValue overrides it, but the side is still chosen by the mouse.
                 offset1 = distance;
-                if (aqn != null && aqn.OffsetValue > 0)
+                if (_drafterInputManager != null && _drafterInputManager.OffsetValue > 0)
                 {
-                    offset1 = aqn.OffsetValue;
+                    offset1 = _drafterInputManager.OffsetValue;
                 }
 
                 // Probe offset at the unadjusted distance: if the mouse point lies on it (within
@@ -353,7 +353,7 @@ namespace ElnoRa.Graphics.Viewports
                 {
                     // An exception while offsetting drops the selected entity, so the preview and
                     // the commit have nothing to work on until something is selected again.
-                    aqj.Clear();
+                    _modelEntities.Clear();
                 }
 
                 // A line offset is stretched to a long construction line centred on its midpoint:
@@ -379,9 +379,9 @@ namespace ElnoRa.Graphics.Viewports
         private void DrawOffsetPreview()
         {
             // The preview needs exactly one selected entity to offset.
-            if (aqj.Count == 1)
+            if (_modelEntities.Count == 1)
             {
-                var tempEntity = CreateOffsetBasedOn(aqj[0]
+                var tempEntity = CreateOffsetBasedOn(_modelEntities[0]
                     , assistedMouseLocation);
                 if (tempEntity != null)
                 {
@@ -393,7 +393,7 @@ namespace ElnoRa.Graphics.Viewports
         {
             CompositeCurve composite = null;
             // Assumes one entity has been selected; an empty selection list throws here.
-            var tempEntity = CreateOffsetBasedOn(aqj[0],
+            var tempEntity = CreateOffsetBasedOn(_modelEntities[0],
                  assistedMouseLocation);
             if (tempEntity != null)
             {
@@ -406,8 +406,8 @@ namespace ElnoRa.Graphics.Viewports
 
         private bool IsValidSketchingRectangle()
         {
-            asb = ParallelogramSketchingBased();
-            return asb != null && aql.Count > 0;
+            _draftCurve = ParallelogramSketchingBased();
+            return _draftCurve != null && _assistedPoints.Count > 0;
         }
     }
 }

@@ -176,7 +176,7 @@ namespace ElnoRa.Graphics.Viewports
         List<int> IGraphicSelector.GetSelectedEntitiesId()
         {
             List<int> ids = new List<int>();
-            foreach(Entity ent in this.aqj)
+            foreach(Entity ent in this._modelEntities)
                 ids.Add(this.Entities.IndexOf(ent));
             return ids;
         }
@@ -187,7 +187,7 @@ namespace ElnoRa.Graphics.Viewports
         EntityList IGraphicSelector.GetSelectedEntities()
         {
             EntityList entities = new EntityList();
-            entities.AddRange(this.aqj);
+            entities.AddRange(this._modelEntities);
             return entities;
         }
 
@@ -228,7 +228,7 @@ namespace ElnoRa.Graphics.Viewports
         {
             // The viewport redraws immediately, so highlight marks disappear without waiting for
             // another repaint.
-            this.aqj.Clear();
+            this._modelEntities.Clear();
             this.Refresh();
         }
 
@@ -281,7 +281,7 @@ namespace ElnoRa.Graphics.Viewports
         /// </summary>
         private void DisplayDraftLine()
         {
-            if (this.ActivateSelection && aqf != null)
+            if (this.ActivateSelection && _selectedEntity != null)
             {
                 if (aqk == DraftMode.None || aqk == DraftMode.Offset || aqk == DraftMode.Perpendicular)
                 {
@@ -291,11 +291,11 @@ namespace ElnoRa.Graphics.Viewports
                     Line lin = null;
                     // Null Vertices makes the bound 0, so nothing is drawn. A single vertex gives
                     // a bound of 0 as well.
-                    while (i < (((aqf.Vertices?.Length) - 1) ?? 0))
+                    while (i < (((_selectedEntity.Vertices?.Length) - 1) ?? 0))
                     {
                         // Vertices are cloned so the temporary line cannot move the draft entity's
                         // own points.
-                        lin = new Line(aqf.Vertices[i].Clone() as Point3D, (Point3D)aqf.Vertices[i + 1].Clone());
+                        lin = new Line(_selectedEntity.Vertices[i].Clone() as Point3D, (Point3D)_selectedEntity.Vertices[i + 1].Clone());
                         this.RenderContext.DrawLines(this.WorldToScreen(lin.Vertices));
                         i++;
                     }

@@ -28,11 +28,11 @@ namespace ElnoRa.Graphics.Viewports
         {
             // The pending transform is applied to every entity before Regen, so the refreshed view
             // shows the moved geometry.
-            if (aqo != null)
+            if (_currentPlaneTransformation != null)
             {
                 foreach (var entity in Entities)
                 {
-                    entity.TransformBy(aqo);
+                    entity.TransformBy(_currentPlaneTransformation);
                 }
                 Entities.Regen();
                 Refresh();
@@ -178,7 +178,7 @@ namespace ElnoRa.Graphics.Viewports
 
         protected virtual void AddContextMenuButtons()
         {
-            aqh.BeginGroup = false;
+            _btnAddItem.BeginGroup = false;
             if (ActivateSelection)
             {
                 if (art)
@@ -223,10 +223,10 @@ namespace ElnoRa.Graphics.Viewports
             if (t != null && t.Item1 != null && t.Item2 != null)
             {
                 ViewportContextMenuButtonActionEventArgs e1 = null;
-                // Without box selection the action targets only aqf; with it, every selected
+                // Without box selection the action targets only _selectedEntity; with it, every selected
                 // entity is passed.
                 if (!selectionByBoxEnabled)
-                    e1 = new ViewportContextMenuButtonActionEventArgs(t.Item1, t.Item2, new List<Entity>() { aqf });
+                    e1 = new ViewportContextMenuButtonActionEventArgs(t.Item1, t.Item2, new List<Entity>() { _selectedEntity });
                 else
                     e1 = new ViewportContextMenuButtonActionEventArgs(t.Item1, t.Item2, Entities.Where(en => en.Selected).ToList());
                 // Subclass handling runs before subscribers are notified.

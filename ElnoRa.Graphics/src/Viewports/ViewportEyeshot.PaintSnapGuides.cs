@@ -26,16 +26,16 @@ namespace ElnoRa.Graphics.Viewports;
 public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
 {
    /// <summary>
-   /// Draws a guide perpendicular to the single entry in aqj, centred on the assisted cursor
-   /// position. Nothing is drawn unless aqj holds exactly one Line.
+   /// Draws a guide perpendicular to the single entry in _modelEntities, centred on the assisted cursor
+   /// position. Nothing is drawn unless _modelEntities holds exactly one Line.
    /// </summary>
    private void PaintSnapGuides()
    {
       Line line;
 
-      if (aqj.Count == 1)
+      if (_modelEntities.Count == 1)
       {
-         if (aqj[0] is Line axis)
+         if (_modelEntities[0] is Line axis)
          {
             Vector3D snapDir = axis.Direction;
 
@@ -62,20 +62,20 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
    #region  CompositeCurve sobrecargado
 
    /// <summary>
-   /// Builds the same perpendicular guide as PaintSnapGuides, but centred on aql[0] instead of the
-   /// cursor. Returns null when aqj does not hold exactly one Line or an endpoint is null.
+   /// Builds the same perpendicular guide as PaintSnapGuides, but centred on _assistedPoints[0] instead of the
+   /// cursor. Returns null when _modelEntities does not hold exactly one Line or an endpoint is null.
    /// </summary>
    private CompositeCurve PaintSnapGuides_2()
    {
       CompositeCurve resultHorizontalVertical = null;
 
-      if (aqj.Count == 1)
+      if (_modelEntities.Count == 1)
       {
-         if (aqj[0] is Line horizontalVertical)
+         if (_modelEntities[0] is Line horizontalVertical)
          {
             Point3D lDot = horizontalVertical.StartPoint;
             Point3D rDot = horizontalVertical.EndPoint;
-            Point3D rubberDot = aql[0];
+            Point3D rubberDot = _assistedPoints[0];
 
             if (lDot is not null && rDot is not null)
             {
@@ -87,7 +87,7 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
                   direction.Normalize();
                   direction *= 99999;
 
-                  // The clicked point is cloned before the offset so that aql[0] is left
+                  // The clicked point is cloned before the offset so that _assistedPoints[0] is left
                   // unchanged.
                   Line axis = new((rubberDot.Clone() as Point3D) - direction,
                      (rubberDot.Clone() as Point3D) + direction);
@@ -110,10 +110,10 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
    /// </summary>
    private void PaintSnapGuidesLabel()
    {
-      if (aql.Count == 1)
+      if (_assistedPoints.Count == 1)
       {
          // Starts at the last clicked point and points toward the cursor.
-         Line guideLine = new(aql.Last(), assistedMouseLocation);
+         Line guideLine = new(_assistedPoints.Last(), assistedMouseLocation);
          // Moves the end to parameter 40 along the guide, so the arrow keeps a fixed extent
          // whatever the cursor distance.
          guideLine.EndPoint = guideLine.PointAt(40);
@@ -153,7 +153,7 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
 
    private void AlignToClickedPoints()
    {
-      if (aql.Count == 2)
+      if (_assistedPoints.Count == 2)
       {
          // Preview entities are removed first so the transformation below does not move them.
          Entities.RemoveAll(e => e.LayerName == "PreviewLayer");
@@ -165,8 +165,8 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
          CadVector3D direction, normal, perpendicularDirection;
 
          currentCs = new CoordinateSystem3D();
-         lDot = EyeshotHelper.FromPoint3D(aql[0]);
-         rDot = EyeshotHelper.FromPoint3D(aql[1]);
+         lDot = EyeshotHelper.FromPoint3D(_assistedPoints[0]);
+         rDot = EyeshotHelper.FromPoint3D(_assistedPoints[1]);
 
          // The new X axis runs from the first clicked point toward the second, with its origin at
          // the first point.
@@ -196,19 +196,19 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
          ZoomFit();
 
          // Both points are cleared after use, so the next alignment needs two fresh clicks.
-         aql.Clear();
+         _assistedPoints.Clear();
 
          AnalysisInternal();
 
-         // aqo accumulates every alignment applied so far. Each new transformation is multiplied
+         // _currentPlaneTransformation accumulates every alignment applied so far. Each new transformation is multiplied
          // on the left of the previous ones, so it applies after them.
-         if (aqo == null)
+         if (_currentPlaneTransformation == null)
          {
-            aqo = transformation;
+            _currentPlaneTransformation = transformation;
          }
          else
          {
-            aqo = transformation * aqo;
+            _currentPlaneTransformation = transformation * _currentPlaneTransformation;
          }
 
          ((IGraphicDraft)this).EnableDraft(DraftMode.None);
@@ -221,9 +221,9 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
    private List<Line> LinesToPlace()
    {
       List<Line> result = new();
-      if (aqn is not null)
+      if (_drafterInputManager is not null)
       {
-         double distance = aqn.CornerValue;
+         double distance = _drafterInputManager.CornerValue;
 
          // A corner value of zero or less yields an empty list.
          if (distance > 0)
@@ -331,8 +331,8 @@ public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport
 
          // The two shortened lines are recorded as Updated. Only the connecting line becomes the
          // preview shape.
-         aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, lines[1]));
-         aqm.Add(new Tuple<DraftView, Entity>(DraftView.Updated, lines[2]));
+         _drafts.Add(new Tuple<DraftView, Entity>(DraftView.Updated, lines[1]));
+         _drafts.Add(new Tuple<DraftView, Entity>(DraftView.Updated, lines[2]));
       }
 
       return resultShape;

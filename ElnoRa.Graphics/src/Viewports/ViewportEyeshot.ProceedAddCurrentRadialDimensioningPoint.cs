@@ -41,7 +41,7 @@ namespace ElnoRa.Graphics.Viewports
 
             #endregion
 
-            switch (ark.Count)
+            switch (_selectedSnapPoints.Count)
             {
                 case 0:
                     // The first pick must snap to a centre. Any other snap, or no snap at all, is
@@ -49,11 +49,11 @@ namespace ElnoRa.Graphics.Viewports
                     if (CurrentSnapPointLocation == null || CurrentSnapPointType != SnapPointType.Center)
                         return;
 
-                    ark.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
+                    _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
 
                     // Listeners get the centre as soon as it is picked. The second notification
                     // also carries the point on the curve and the label.
-                    arr?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(ark[0].Item1), ark[0].Item2) });
+                    arr?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2) });
 
                     if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                         DisplaySnapCircle(CurrentSnapPointLocation);
@@ -62,14 +62,14 @@ namespace ElnoRa.Graphics.Viewports
                 case 1:
                     // The second pick may be any snap type, but it must differ from the centre.
                     // Otherwise the radius would be zero.
-                    if (CurrentSnapPointLocation == null || CurrentSnapPointLocation == ark[0].Item1)
+                    if (CurrentSnapPointLocation == null || CurrentSnapPointLocation == _selectedSnapPoints[0].Item1)
                         return;
 
-                    ark.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
+                    _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
 
                     // The label passed to listeners is computed the same way as the label on the
                     // final dimension, from the centre and the second pick.
-                    arr?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(ark[0].Item1), ark[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(ark[1].Item1), ark[1].Item2), Label = GetRadialDimensioningLabel(ark[0].Item1, ark[1].Item1) });
+                    arr?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2), Label = GetRadialDimensioningLabel(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1) });
 
                     if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                         DisplaySnapCircle(CurrentSnapPointLocation);
@@ -78,7 +78,7 @@ namespace ElnoRa.Graphics.Viewports
                     // The third click is projected onto the plane through the centre and the point
                     // on the curve. If no plane can be built, the click is ignored and the picked
                     // points stay as they are.
-                    var plane = EyeshotHelper.GetPlaneFromTwoPoints(ark[0].Item1, ark[1].Item1, arj);
+                    var plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, arj);
 
                     if (plane != null)
                     {
@@ -88,9 +88,9 @@ namespace ElnoRa.Graphics.Viewports
 
                         // A click that falls on either earlier pick is ignored, so the label
                         // position always differs from the centre and the point on the curve.
-                        if ((pt != null) && (pt != ark[0].Item1) && (pt != ark[1].Item1))
+                        if ((pt != null) && (pt != _selectedSnapPoints[0].Item1) && (pt != _selectedSnapPoints[1].Item1))
                         {
-                            ark.Add(new Tuple<Point3D, SnapPointType>(pt, SnapPointType.Free));
+                            _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(pt, SnapPointType.Free));
 
                             var radialDimensioningCurvesBySnapPoints = curvesBySnapPoints.Where(IsRadialDimensioningCurve).ToList();
 
@@ -161,7 +161,7 @@ namespace ElnoRa.Graphics.Viewports
         /// </summary>
         private bool IsRadialDimensioningCurve(KeyValuePair<Point3D, List<Tuple<int, SnapPointType>>> curvesBySnapPoint)
         {
-            return curvesBySnapPoint.Key == ark[0].Item1;
+            return curvesBySnapPoint.Key == _selectedSnapPoints[0].Item1;
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace ElnoRa.Graphics.Viewports
         /// </summary>
         private bool IsCurrentRadialDimensioningPointCurve(KeyValuePair<Point3D, List<Tuple<int, SnapPointType>>> curvesBySnapPoint)
         {
-            return curvesBySnapPoint.Key == ark[1].Item1;
+            return curvesBySnapPoint.Key == _selectedSnapPoints[1].Item1;
         }
 
         /// <summary>
@@ -178,7 +178,7 @@ namespace ElnoRa.Graphics.Viewports
         /// <param name="arc">The arc.</param>
         private void CreateArcRadialDimensioning(devDept.Eyeshot.Entities.Arc arc)
         {
-            CreateArcRadialDimensioning(ark, arc);
+            CreateArcRadialDimensioning(_selectedSnapPoints, arc);
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace ElnoRa.Graphics.Viewports
         /// <param name="circle">The circle.</param>
         private void CreateCircleRadialDimensioning(devDept.Eyeshot.Entities.Circle circle)
         {
-            CreateCircleRadialDimensioning(ark, circle);
+            CreateCircleRadialDimensioning(_selectedSnapPoints, circle);
         }
 
         /// <summary>
@@ -441,7 +441,7 @@ namespace ElnoRa.Graphics.Viewports
 
             // The same GUID keys both the block reference and the label, so they can be found
             // together later.
-            arm.Add(valueId, label);
+            _dimensioningLabels.Add(valueId, label);
         }
 
         #endregion

@@ -86,23 +86,23 @@ namespace ElnoRa.Graphics.Viewports
             // The context menu is created before the drafting lists and before the input manager
             // is added.
             CreateContextMenu();
-            this.aqj = new BindingEntityList();
+            this._modelEntities = new BindingEntityList();
             this.aqk = DraftMode.None;
-            this.aql = new BindingList<Point3D>();
-            this.aqm = new List<Tuple<DraftView, Entity>>();
+            this._assistedPoints = new BindingList<Point3D>();
+            this._drafts = new List<Tuple<DraftView, Entity>>();
             // This array always holds exactly two points.
-            this.aqp = new Point3D[2];
+            this._currentPlane = new Point3D[2];
             if (ActivateDraft)
             {
 
                 // The input manager gets the same point list and entity list created above, so
                 // points and shapes it adds are the ones this viewport holds; these must be built
                 // before this call.
-                this.aqn = new Drafter.DrafterInput.DrafterInputManager(this.aql, this.aqj, Core.Base.Param.Unite);
+                this._drafterInputManager = new Drafter.DrafterInput.DrafterInputManager(this._assistedPoints, this._modelEntities, Core.Base.Param.Unite);
                 // The input manager is added to this viewport's child controls, so it is laid out
                 // and receives input as part of the viewport; it only exists when ActivateDraft is
-                // true, so aqn stays null otherwise.
-                Controls.Add(this.aqn);   // Ajout du DrafterInputManager dans le viewport
+                // true, so _drafterInputManager stays null otherwise.
+                Controls.Add(this._drafterInputManager);   // Ajout du DrafterInputManager dans le viewport
             }
         }
 

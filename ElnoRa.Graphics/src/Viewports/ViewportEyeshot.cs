@@ -227,23 +227,7 @@ namespace ElnoRa.Graphics.Viewports
         private CompositeCurve _draftCurve;
 
         // The pieces of other versions read the fields above under their obfuscated names (same order, same types).
-        private Entity aqf { get => _selectedEntity; set => _selectedEntity = value; }
-        private ContextMenuBar aqg { get => _contextMenuBar; set => _contextMenuBar = value; }
-        private ButtonItem aqh { get => _btnAddItem; set => _btnAddItem = value; }
-        private bool aqi { get => _doNotShowDialog; set => _doNotShowDialog = value; }
-        private BindingEntityList aqj { get => _modelEntities; set => _modelEntities = value; }
         private DraftMode aqk { get => draftMode; set => draftMode = value; }
-        private BindingList<Point3D> aql { get => _assistedPoints; set => _assistedPoints = value; }
-        private List<Tuple<DraftView, Entity>> aqm { get => _drafts; set => _drafts = value; }
-        private DrafterInputManager aqn { get => _drafterInputManager; set => _drafterInputManager = value; }
-        private Transformation aqo { get => _currentPlaneTransformation; set => _currentPlaneTransformation = value; }
-        private Point3D[] aqp { get => _currentPlane; set => _currentPlane = value; }
-        private Dictionary<Point3D, List<Point3D>> arf { get => _connectedSnapPoints; set => _connectedSnapPoints = value; }
-        private List<Tuple<Point3D, SnapPointType>> ark { get => _selectedSnapPoints; set => _selectedSnapPoints = value; }
-        private int arl { get => _dimensioningStep; set => _dimensioningStep = value; }
-        private Dictionary<Guid, LeaderAndText> arm { get => _dimensioningLabels; set => _dimensioningLabels = value; }
-        private Dictionary<Guid, BlockReference> arn { get => _dimensioningBlocks; set => _dimensioningBlocks = value; }
-        private CompositeCurve asb { get => _draftCurve; set => _draftCurve = value; }
         // The same fields under the names that the other pieces (Events, 18, 27) give them.
         private Entity entityUnderMouseLocation { get => _selectedEntity; set => _selectedEntity = value; }
         private Entity clickedEntityOnSelectionBorder { get => _selectedEntity; set => _selectedEntity = value; }

@@ -249,14 +249,14 @@ namespace ElnoRa.Graphics.Viewports
         /// </summary>
         protected void CreateContextMenu()
         {
-            aqh = new ButtonItem();
-            aqh.PopupOpen += ContextMenuPopupShow;
-            aqh.PopupClose += ContextMenuPopupClosed;
-            aqg = new ContextMenuBar();
-            aqg.Items.Add(aqh);
+            _btnAddItem = new ButtonItem();
+            _btnAddItem.PopupOpen += ContextMenuPopupShow;
+            _btnAddItem.PopupClose += ContextMenuPopupClosed;
+            _contextMenuBar = new ContextMenuBar();
+            _contextMenuBar.Items.Add(_btnAddItem);
             // The context menu is attached to this viewport; its popup open and close handlers are
             // wired before attachment.
-            aqg.SetContextMenuEx(this, aqh);
+            _contextMenuBar.SetContextMenuEx(this, _btnAddItem);
         }
         /// <summary>
         /// Detruit le context menu
@@ -264,10 +264,10 @@ namespace ElnoRa.Graphics.Viewports
         protected void DisposeContextMenu()
         {
             // Only the bar is disposed; it holds the button item added at 230.
-            if (aqg != null)
+            if (_contextMenuBar != null)
             {
-                aqg.Dispose();
-                aqg = null;
+                _contextMenuBar.Dispose();
+                _contextMenuBar = null;
             }
         }
 

@@ -13,8 +13,8 @@ private System.Collections.Generic.List<devDept.Eyeshot.Entities.Line> GetIndent
     // intersect in this point
     System.Collections.Generic.List<devDept.Eyeshot.Entities.Line> crossedLines = new System.Collections.Generic.List<devDept.Eyeshot.Entities.Line>();
 
-    if (aqn != null) {
-        double value = aqn.CornerValue;
+    if (_drafterInputManager != null) {
+        double value = _drafterInputManager.CornerValue;
         if (value > 0) {
             if (currentSnapPoint != null) {
                 // we search the curves that contains the tangent point
@@ -116,10 +116,10 @@ private devDept.Eyeshot.Entities.CompositeCurve CreateIndentCurve() {
             curve = new devDept.Eyeshot.Entities.CompositeCurve();
             curve.CurveList.Add(crossedLines[0]);
             curve.CurveList.Add(crossedLines[1]);
-            // The shortened lines are added to aqm as Updated entries, and the composite curve
+            // The shortened lines are added to _drafts as Updated entries, and the composite curve
             // holds only the new segments.
-            aqm.Add(new System.Tuple<DraftView, devDept.Eyeshot.Entities.Entity>(DraftView.Updated, crossedLines[2]));
-            aqm.Add(new System.Tuple<DraftView, devDept.Eyeshot.Entities.Entity>(DraftView.Updated, crossedLines[3]));
+            _drafts.Add(new System.Tuple<DraftView, devDept.Eyeshot.Entities.Entity>(DraftView.Updated, crossedLines[2]));
+            _drafts.Add(new System.Tuple<DraftView, devDept.Eyeshot.Entities.Entity>(DraftView.Updated, crossedLines[3]));
         }
     }
     return curve;
@@ -128,21 +128,21 @@ private devDept.Eyeshot.Entities.CompositeCurve CreateIndentCurve() {
 private bool UpdateCornerCurve() {
     switch (aqk) {
         case DraftMode.CornerAngle:
-            asb = auz();
+            _draftCurve = auz();
             break;
         case DraftMode.CornerTangent:
-            asb = avc();
+            _draftCurve = avc();
             break;
         case DraftMode.CornerRounded:
-            asb = avf();
+            _draftCurve = avf();
             break;
         case DraftMode.CornerIndent:
-            asb = CreateIndentCurve();
+            _draftCurve = CreateIndentCurve();
             break;
     }
-    // The result counts only when a curve was built, exactly two entries sit in aqm, and aql holds
+    // The result counts only when a curve was built, exactly two entries sit in _drafts, and _assistedPoints holds
     // at least one point.
-    return asb != null && aqm.Count == 2 && aql.Count > 0;
+    return _draftCurve != null && _drafts.Count == 2 && _assistedPoints.Count > 0;
 }
 
 private System.Tuple<devDept.Eyeshot.Entities.Line, devDept.Eyeshot.Entities.Line> FindCornerLines(System.Tuple<devDept.Geometry.Point3D, SnapPointType> snapPoint) {
@@ -213,39 +213,39 @@ do {
 
 
 private bool UpdateMoveCurve() {
-    asb = GetMovedCurve();
-    return asb != null && aql.Count > 1;
+    _draftCurve = GetMovedCurve();
+    return _draftCurve != null && _assistedPoints.Count > 1;
 }
 
 private devDept.Eyeshot.Entities.CompositeCurve CreateMovedCurve() {
     devDept.Geometry.Vector3D move = null, dif = null;
     System.Collections.Generic.List<devDept.Eyeshot.Entities.ICurve> entities = null;
     devDept.Eyeshot.Entities.CompositeCurve curve = null;
-    if (aqj.Count > 0) {
-        if (aql.Count == 1 || aql.Count == 2) {
+    if (_modelEntities.Count > 0) {
+        if (_assistedPoints.Count == 1 || _assistedPoints.Count == 2) {
             devDept.Geometry.Point3D location = null;
             // With only the base point chosen, the copy follows the assisted mouse location. Once
             // a second point exists, that point fixes where the copy goes.
-            if (aql.Count == 1) {
+            if (_assistedPoints.Count == 1) {
                 location = (assistedMouseLocation as devDept.Geometry.Point3D)?.Clone() as devDept.Geometry.Point3D;
             } else {
-                location = aql[1];
+                location = _assistedPoints[1];
             }
             // The minimum box corner cancels out of the sum below. The net shift is location minus
-            // aql[0]. For example, with base (1,1,0) and target (4,5,0), every entity moves by
+            // _assistedPoints[0]. For example, with base (1,1,0) and target (4,5,0), every entity moves by
             // (3,4,0).
-            double x = aqj.Min(en => en.BoxMin.X);
-            double y = aqj.Min(en => en.BoxMin.Y);
-            double z = aqj.Min(en => en.BoxMin.Z);
+            double x = _modelEntities.Min(en => en.BoxMin.X);
+            double y = _modelEntities.Min(en => en.BoxMin.Y);
+            double z = _modelEntities.Min(en => en.BoxMin.Z);
             // nos indica el vector entre el punto inicial escogido y el
             // punto al cual vamos mover las entidades, entidades seleccionadas previamente
                 move = new devDept.Geometry.Vector3D(x, y, z);
                 move.Reverse();
-                dif = new devDept.Geometry.Vector3D(aql[0].X - x, aql[0].Y - y, aql[0].Z - z);
+                dif = new devDept.Geometry.Vector3D(_assistedPoints[0].X - x, _assistedPoints[0].Y - y, _assistedPoints[0].Z - z);
                 dif.Reverse();
             curve = new devDept.Eyeshot.Entities.CompositeCurve();
             entities = new System.Collections.Generic.List<devDept.Eyeshot.Entities.ICurve>();
-            foreach (devDept.Eyeshot.Entities.Entity entity in aqj) {
+            foreach (devDept.Eyeshot.Entities.Entity entity in _modelEntities) {
                 // Each entity is cloned, so the selection itself is never moved. Entities that are
                 // not ICurve are added as null.
                 var temp = entity.Clone() as devDept.Eyeshot.Entities.Entity;
@@ -272,9 +272,9 @@ private devDept.Eyeshot.Entities.CompositeCurve GetMovedCurve() {
 
 private bool ClearPreviewCurve() {
     avr();
-    asb = null;
-    // After clearing, the caller is told whether more than one point remains in aql.
-    return aql.Count > 1;
+    _draftCurve = null;
+    // After clearing, the caller is told whether more than one point remains in _assistedPoints.
+    return _assistedPoints.Count > 1;
 }
 
     }

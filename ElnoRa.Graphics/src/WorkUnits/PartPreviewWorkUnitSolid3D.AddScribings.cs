@@ -210,25 +210,25 @@ namespace ElnoRa.Graphics.WorkUnits
         }
 
         /// <summary>
-        /// Same flow as AddScribings, applied to the routing solids in akw and collecting into ali.
+        /// Same flow as AddScribings, applied to the routing solids in millingGraphics and collecting into ali.
         /// Here the 3D branch handles ExtrudedSolid and is governed by the pocketing display
         /// options.
         /// </summary>
         private void AddMillings()
         {
-            if (akw != null)
+            if (millingGraphics != null)
             {
-                if (akw.Solids != null)
+                if (millingGraphics.Solids != null)
                 {
-                    if (akw.Solids.Count > 0)
+                    if (millingGraphics.Solids.Count > 0)
                     {
                         this.SetProgressBarText(Traduction.TradWord("routing"));
 
                         if (this.RefreshProgressBar())
                         {
-                            ali = new List<Entity>();
+                            millings = new List<Entity>();
 
-                            foreach (SolidData milling in akw.Solids)
+                            foreach (SolidData milling in millingGraphics.Solids)
                             {
                                 if (milling.Solid != null)
                                 {
@@ -252,7 +252,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     {
                                                         Entity entity = millingEntity;
 
-                                                        ali.Add(entity);
+                                                        millings.Add(entity);
 
                                                         if (milling.ElementData.Color != Color.Empty)
                                                         {
@@ -305,7 +305,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     {
                                                         Solid entity = millingSolid;
 
-                                                        ali.Add(entity);
+                                                        millings.Add(entity);
 
                                                         if (milling.ElementData.Color != Color.Empty)
                                                         {

@@ -31,9 +31,9 @@ namespace ElnoRa.Graphics.WorkUnits
         /// </summary>
         private void AddSolidCollectionData()
         {
-            if (this.akz != null &&
-                this.akz.Solids != null &&
-                this.akz.Solids.Count > 0)
+            if (this.foldGraphics != null &&
+                this.foldGraphics.Solids != null &&
+                this.foldGraphics.Solids.Count > 0)
             {
                 this.SetProgressBarText(Traduction.TradWord("Solide en cours de génération..."));
 
@@ -41,9 +41,9 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     // A fresh list is created on every run, so entities from an earlier run are
                     // dropped rather than merged.
-                    this.all = new List<Entity>(); 
+                    this.folds = new List<Entity>(); 
 
-                    foreach (var solidData in this.akz.Solids)
+                    foreach (var solidData in this.foldGraphics.Solids)
                     {
 
                         // With ShowMachinedSolids off, every solid is taken. With it on, virtual
@@ -97,7 +97,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // list is read on that side.
                                         this.multiThreading.InvokeMethod(delegate()
                                         {
-                                            this.all.Add(item);
+                                            this.folds.Add(item);
                                         });
 
                                         // Cancellation is checked after each entity, so a
@@ -127,21 +127,21 @@ namespace ElnoRa.Graphics.WorkUnits
         /// </summary>
         private void AddLegendCollectionData()
         {
-            if (this.alb != null &&
-                this.alb.Legends != null &&
-                this.alb.Legends.Count > 0)
+            if (this.legendGraphics != null &&
+                this.legendGraphics.Legends != null &&
+                this.legendGraphics.Legends.Count > 0)
             {
                 this.SetProgressBarText(Traduction.TradWord("Export des légendes en cours de génération..."));
 
                 if (this.RefreshProgressBar())
                 {
-                    this.alm = new List<GraphicLegendItem>();
+                    this.holeLegends = new List<GraphicLegendItem>();
 
-                    foreach (LegendData baseData in this.alb.Legends)
+                    foreach (LegendData baseData in this.legendGraphics.Legends)
                     {
                         GraphicLegendItem item = new GraphicLegendItem(baseData);
 
-                        this.alm.Add(item);
+                        this.holeLegends.Add(item);
 
                         if (!this.UpdateProgressBar())
                         {
@@ -172,17 +172,17 @@ namespace ElnoRa.Graphics.WorkUnits
         /// </summary>
         private void AddBrep()
         {
-            if (this.ala != null && this.ala.Brep != null)
+            if (this.brepGraphics != null && this.brepGraphics.Brep != null)
             {
                 if (this.RefreshProgressBar())
                 {
-                    this.brep = EyeshotHelper.ToBrep(this.ala.Brep);
+                    this.brep = EyeshotHelper.ToBrep(this.brepGraphics.Brep);
 
                     // byParent lets the faces carry their own colours, which are set in the loop
                     // below.
                     this.brep.ColorMethod = colorMethodType.byParent;
 
-                    this.brep.Color = this.ala.ElementData.Color;
+                    this.brep.Color = this.brepGraphics.ElementData.Color;
 
                     if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                     {
@@ -195,7 +195,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     {
                         Brep.Face face = faces[i];
 
-                        face.Color = this.ala.ElementData.Color;
+                        face.Color = this.brepGraphics.ElementData.Color;
                         if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                         {
                             // FromArgb replaces the alpha rather than combining it. Using the

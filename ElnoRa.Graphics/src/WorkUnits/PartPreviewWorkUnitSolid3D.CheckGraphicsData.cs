@@ -32,16 +32,16 @@ namespace ElnoRa.Graphics.WorkUnits
             {
                 if (RefreshProgressBar())
                 {
-                    if (this.akp != null)
+                    if (this.partGraphics != null)
                     {
                         // An empty or null list, or a null first solid, fails the whole check
                         // instead of being skipped like the other groups.
-                        if (this.akp != null && (this.akp.Solids == null || this.akp.Solids.Count == 0 || this.akp.Solids[0]?.Solid == null))
+                        if (this.partGraphics != null && (this.partGraphics.Solids == null || this.partGraphics.Solids.Count == 0 || this.partGraphics.Solids[0]?.Solid == null))
                             return false;
 
                         // Only the first entry of this group is checked, and it must be an
                         // extruded or swept solid. Any further entries are not inspected here.
-                        if (!(this.akp.Solids[0].Solid is ExtrudedSolid) && !(this.akp.Solids[0].Solid is SweptSolid))
+                        if (!(this.partGraphics.Solids[0].Solid is ExtrudedSolid) && !(this.partGraphics.Solids[0].Solid is SweptSolid))
                             return false;
 
                         // Every accepted solid adds one to pgbTotal and resizes the bar. For
@@ -52,13 +52,13 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
                     if (IsCanceled()) return false;
 
-                    if (this.akr != null)
+                    if (this.outlineGraphics != null)
                     {
                         // A null or empty list is not an error. Only a null or wrongly typed item
                         // inside a non-empty list makes the check fail.
-                        if (this.akr.Solids != null && this.akr.Solids.Count > 0)
+                        if (this.outlineGraphics.Solids != null && this.outlineGraphics.Solids.Count > 0)
                         {
-                            foreach (var item in this.akr.Solids)
+                            foreach (var item in this.outlineGraphics.Solids)
                             {
                                 if (item.Solid == null)
                                     return false;
@@ -74,11 +74,11 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
                     if (IsCanceled()) return false;
 
-                    if (this.aks != null)
+                    if (this.inlineGraphics != null)
                     {
-                        if (this.aks.Solids != null && this.aks.Solids.Count > 0)
+                        if (this.inlineGraphics.Solids != null && this.inlineGraphics.Solids.Count > 0)
                         {
-                            foreach (var item in this.aks.Solids)
+                            foreach (var item in this.inlineGraphics.Solids)
                             {
                                 if (item.Solid == null)
                                     return false;
@@ -95,11 +95,11 @@ namespace ElnoRa.Graphics.WorkUnits
                     if (IsCanceled()) return false;
 
                     // アニメーション有りのヘッドPCDHOLEはSweptmSolidかPlalarSolidが入ってくる。
-                    if (this.aku != null)
+                    if (this.chamferGraphics != null)
                     {
-                        if (this.aku.Solids != null && this.aku.Solids.Count > 0)
+                        if (this.chamferGraphics.Solids != null && this.chamferGraphics.Solids.Count > 0)
                         {
-                            foreach (var item in this.aku.Solids)
+                            foreach (var item in this.chamferGraphics.Solids)
                             {
                                 if (item.Solid == null)
                                     return false;
@@ -117,11 +117,11 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
                     if (IsCanceled()) return false;
 
-                    if (this.akq != null)
+                    if (this.cutGraphics != null)
                     {
-                        if (this.akq.Solids != null && this.akq.Solids.Count > 0)
+                        if (this.cutGraphics.Solids != null && this.cutGraphics.Solids.Count > 0)
                         {
-                            foreach (var item in this.akq.Solids)
+                            foreach (var item in this.cutGraphics.Solids)
                             {
                                 if (item.Solid == null)
                                     return false;
@@ -137,11 +137,11 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
                     if (IsCanceled()) return false;
 
-                    if (this.akt != null)
+                    if (this.macroGraphics != null)
                     {
-                        if (this.akt.Solids != null && this.akt.Solids.Count > 0)
+                        if (this.macroGraphics.Solids != null && this.macroGraphics.Solids.Count > 0)
                         {
-                            foreach (var item in this.akt.Solids)
+                            foreach (var item in this.macroGraphics.Solids)
                             {
                                 if (item.Solid == null)
                                     return false;
@@ -171,11 +171,11 @@ namespace ElnoRa.Graphics.WorkUnits
             {
                 if (RefreshProgressBar())
                 {
-                    if (this.akv != null)
+                    if (this.holeGraphics != null)
                     {
-                        if (this.akv.Solids != null && this.akv.Solids.Count > 0)
+                        if (this.holeGraphics.Solids != null && this.holeGraphics.Solids.Count > 0)
                         {
-                            foreach (var item in this.akv.Solids)
+                            foreach (var item in this.holeGraphics.Solids)
                             {
                                 if (item.Solid == null)
                                     return false;
@@ -233,11 +233,11 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
                     if (IsCanceled()) return false;
 
-                    if (this.akw != null)
+                    if (this.millingGraphics != null)
                     {
-                        if (this.akw.Solids != null && this.akw.Solids.Count > 0)
+                        if (this.millingGraphics.Solids != null && this.millingGraphics.Solids.Count > 0)
                         {
-                            foreach (var item in this.akw.Solids)
+                            foreach (var item in this.millingGraphics.Solids)
                             {
                                 if (item.Solid == null)
                                     return false;
@@ -265,7 +265,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     if (IsCanceled()) return false;
                     // This group and the next are checked only for a Single profile type. For any
                     // other profile type their contents are ignored, whatever they hold.
-                    if (akn == ProfileType.Single)
+                    if (profileType == ProfileType.Single)
                     {
                         if (this.leadcutGraphics != null)
                         {
@@ -287,13 +287,13 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
                         if (IsCanceled()) return false;
                     }
-                    if (akn == ProfileType.Single)
+                    if (profileType == ProfileType.Single)
                     {
-                        if (this.akx != null)
+                        if (this.toolpathGraphics != null)
                         {
-                            if (this.akx.Solids != null && this.akx.Solids.Count > 0)
+                            if (this.toolpathGraphics.Solids != null && this.toolpathGraphics.Solids.Count > 0)
                             {
-                                foreach (var item in this.akx.Solids)
+                                foreach (var item in this.toolpathGraphics.Solids)
                                 {
                                     if (item.Solid == null)
                                         return false;
@@ -310,11 +310,11 @@ namespace ElnoRa.Graphics.WorkUnits
                         if (IsCanceled()) return false;
                     }
 
-                    if (this.aky != null)
+                    if (this.markingGraphics != null)
                     {
-                        if (this.aky.Solids != null && this.aky.Solids.Count > 0)
+                        if (this.markingGraphics.Solids != null && this.markingGraphics.Solids.Count > 0)
                         {
-                            foreach (var item in this.aky.Solids)
+                            foreach (var item in this.markingGraphics.Solids)
                             {
                                 if (item.Solid == null)
                                     return false;
@@ -331,11 +331,11 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
                     if (IsCanceled()) return false;
 
-                    if (this.akz != null)
+                    if (this.foldGraphics != null)
                     {
-                        if (this.akz.Solids != null && this.akz.Solids.Count > 0)
+                        if (this.foldGraphics.Solids != null && this.foldGraphics.Solids.Count > 0)
                         {
-                            foreach (var item in this.akz.Solids)
+                            foreach (var item in this.foldGraphics.Solids)
                             {
                                 if (item.Solid == null)
                                     return false;
@@ -351,11 +351,11 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
                     if (IsCanceled()) return false;
 
-                    if (this.alb != null)
+                    if (this.legendGraphics != null)
                     {
-                        if (this.alb.Legends != null && this.alb.Legends.Count > 0)
+                        if (this.legendGraphics.Legends != null && this.legendGraphics.Legends.Count > 0)
                         {
-                            foreach (var item in this.alb.Legends)
+                            foreach (var item in this.legendGraphics.Legends)
                             {
                                 // A legend is rejected when it has no label text or when its
                                 // colour equals Color.Empty.

@@ -51,30 +51,30 @@ namespace ElnoRa.Graphics.WorkUnits
 								// real flat, fast flat. A fast deformed solid is preferred over a
 								// real flat one, so the shape stays consistent with the deformed
 								// option.
-								akp = p.RealDeformedPartProfileSolids;
+								partGraphics = p.RealDeformedPartProfileSolids;
 
-								if (akp == null)
+								if (partGraphics == null)
 								{
-									akp = p.FastDeformedPartProfileSolids;
+									partGraphics = p.FastDeformedPartProfileSolids;
 								}
 
-								if (akp == null)
+								if (partGraphics == null)
 								{
-									akp = p.RealPartProfileSolids;
+									partGraphics = p.RealPartProfileSolids;
 								}
 
-								if (akp == null)
+								if (partGraphics == null)
 								{
-									akp = p.FastPartProfileSolids;
+									partGraphics = p.FastPartProfileSolids;
 								}
 							}
 							else
 							{
-								akp = p.RealPartProfileSolids;
+								partGraphics = p.RealPartProfileSolids;
 
-								if (akp == null)
+								if (partGraphics == null)
 								{
-									akp = p.FastPartProfileSolids;
+									partGraphics = p.FastPartProfileSolids;
 								}
 							}
 						}
@@ -84,28 +84,28 @@ namespace ElnoRa.Graphics.WorkUnits
 							{
 								// In the fast branch, real solids are never read, even when they
 								// exist on the part.
-								akp = p.FastDeformedPartProfileSolids;
+								partGraphics = p.FastDeformedPartProfileSolids;
 
-								if (akp == null)
+								if (partGraphics == null)
 								{
-									akp = p.FastPartProfileSolids;
+									partGraphics = p.FastPartProfileSolids;
 								}
 							}
 							else
 							{
-								akp = p.FastPartProfileSolids;
+								partGraphics = p.FastPartProfileSolids;
 							}
 						}
 
-						akn = p.GetProfileType();
+						profileType = p.GetProfileType();
 
-						if (akp != null)
+						if (partGraphics != null)
 						{
 							// ako follows the deformation state of the profile actually loaded,
 							// not the ShowDeformedSolids option, so a flat fallback profile makes
-							// every later feature load flat. When akp is null, ako keeps whatever
+							// every later feature load flat. When partGraphics is null, ako keeps whatever
 							// value it already had.
-							ako = akp.ItemData.Deformation == DeformationState.Deformed;
+							profileDefined = partGraphics.ItemData.Deformation == DeformationState.Deformed;
 						}
 
 						// Each cancel check returns false with the fields assigned so far left
@@ -118,21 +118,21 @@ namespace ElnoRa.Graphics.WorkUnits
 						// Outlines, inlines and chamfers apply only to plates, and breaks and
 						// macros only to beams. For any other profile type these fields are not
 						// assigned.
-						if (akn == ProfileType.Plate &&
+						if (profileType == ProfileType.Plate &&
 							viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateOutlines)
 						{
-							if (ako)
+							if (profileDefined)
 							{
-								akr = p.DeformedOutlineSolids;
+								outlineGraphics = p.DeformedOutlineSolids;
 
-								if (akr == null)
+								if (outlineGraphics == null)
 								{
-									akr = p.OutlineSolids;
+									outlineGraphics = p.OutlineSolids;
 								}
 							}
 							else
 							{
-								akr = p.OutlineSolids;
+								outlineGraphics = p.OutlineSolids;
 							}
 						}
 
@@ -141,21 +141,21 @@ namespace ElnoRa.Graphics.WorkUnits
 							return false;
 						}
 
-						if (akn == ProfileType.Plate &&
+						if (profileType == ProfileType.Plate &&
 							viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateInlines)
 						{
-							if (ako)
+							if (profileDefined)
 							{
-								aks = p.DeformedInlineSolids;
+								inlineGraphics = p.DeformedInlineSolids;
 
-								if (aks == null)
+								if (inlineGraphics == null)
 								{
-									aks = p.InlineSolids;
+									inlineGraphics = p.InlineSolids;
 								}
 							}
 							else
 							{
-								aks = p.InlineSolids;
+								inlineGraphics = p.InlineSolids;
 							}
 						}
 
@@ -164,21 +164,21 @@ namespace ElnoRa.Graphics.WorkUnits
 							return false;
 						}
 
-						if (akn == ProfileType.Plate &&
+						if (profileType == ProfileType.Plate &&
 							viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateChamfers)
 						{
-							if (ako)
+							if (profileDefined)
 							{
-								aku = p.DeformedChamferSolids;
+								chamferGraphics = p.DeformedChamferSolids;
 
-								if (aku == null)
+								if (chamferGraphics == null)
 								{
-									aku = p.ChamferSolids;
+									chamferGraphics = p.ChamferSolids;
 								}
 							}
 							else
 							{
-								aku = p.ChamferSolids;
+								chamferGraphics = p.ChamferSolids;
 							}
 						}
 
@@ -187,10 +187,10 @@ namespace ElnoRa.Graphics.WorkUnits
 							return false;
 						}
 
-						if (akn == ProfileType.Beam &&
+						if (profileType == ProfileType.Beam &&
 							viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateBreaks)
 						{
-							akq = p.BreakSolids;
+							cutGraphics = p.BreakSolids;
 						}
 
 						if (IsCanceled())
@@ -198,10 +198,10 @@ namespace ElnoRa.Graphics.WorkUnits
 							return false;
 						}
 
-						if (akn == ProfileType.Beam &&
+						if (profileType == ProfileType.Beam &&
 							viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateMacros)
 						{
-							akt = p.MacroSolids;
+							macroGraphics = p.MacroSolids;
 						}
 
 						if (IsCanceled())
@@ -213,7 +213,7 @@ namespace ElnoRa.Graphics.WorkUnits
 						// on; otherwise ala is not assigned.
 						if (Param.ComplexPartManagement)
 						{
-							ala = p.PartProfileBrep;
+							brepGraphics = p.PartProfileBrep;
 						}
 
 						if (IsCanceled())
@@ -259,7 +259,7 @@ namespace ElnoRa.Graphics.WorkUnits
 							// ako is a field, so in PartialLastStep it still holds the value set
 							// by the earlier PartialFirstStep call. The preload step must run
 							// first for deformed or flat to match the profile.
-							if (ako)
+							if (profileDefined)
 							{
 								leadcutGraphics = p.DeformedLeadcutSolids;
 
@@ -281,7 +281,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
 						if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateToolpaths)
 						{
-							akx = p.ToolpathSolids;
+							toolpathGraphics = p.ToolpathSolids;
 						}
 
 						if (IsCanceled())
@@ -292,10 +292,10 @@ namespace ElnoRa.Graphics.WorkUnits
 						if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateFolds)
 						{
 							// Folds are only loaded for a flat profile. With a deformed profile
-							// akz is not assigned here.
-							if (!ako)
+							// foldGraphics is not assigned here.
+							if (!profileDefined)
 							{
-								akz = p.FoldSolids;
+								foldGraphics = p.FoldSolids;
 							}
 						}
 
@@ -312,7 +312,7 @@ namespace ElnoRa.Graphics.WorkUnits
 								(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Fast &&
 								 viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealScribingsSolids))
 							{
-								if (ako)
+								if (profileDefined)
 								{
 									scribingGraphics = p.RealDeformedScribingSolids;
 
@@ -343,7 +343,7 @@ namespace ElnoRa.Graphics.WorkUnits
 							}
 							else
 							{
-								if (ako)
+								if (profileDefined)
 								{
 									scribingGraphics = p.FastDeformedScribingSolids;
 
@@ -370,49 +370,49 @@ namespace ElnoRa.Graphics.WorkUnits
 								(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Fast &&
 								 viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealHolesSolids))
 							{
-								if (ako)
+								if (profileDefined)
 								{
-									akv = p.RealDeformedHoleSolids;
+									holeGraphics = p.RealDeformedHoleSolids;
 
-									if (akv == null)
+									if (holeGraphics == null)
 									{
-										akv = p.FastDeformedHoleSolids;
+										holeGraphics = p.FastDeformedHoleSolids;
 									}
 
-									if (akv == null)
+									if (holeGraphics == null)
 									{
-										akv = p.RealHoleSolids;
+										holeGraphics = p.RealHoleSolids;
 									}
 
-									if (akv == null)
+									if (holeGraphics == null)
 									{
-										akv = p.FastHoleSolids;
+										holeGraphics = p.FastHoleSolids;
 									}
 								}
 								else
 								{
-									akv = p.RealHoleSolids;
+									holeGraphics = p.RealHoleSolids;
 
-									if (akv == null)
+									if (holeGraphics == null)
 									{
-										akv = p.FastHoleSolids;
+										holeGraphics = p.FastHoleSolids;
 									}
 								}
 							}
 							else
 							{
-								if (ako)
+								if (profileDefined)
 								{
-									akv = p.FastDeformedHoleSolids;
+									holeGraphics = p.FastDeformedHoleSolids;
 
-									if (akv == null)
+									if (holeGraphics == null)
 									{
-										akv = p.FastHoleSolids;
+										holeGraphics = p.FastHoleSolids;
 									}
 								}
 								else
 								{
-									akv = p.FastHoleSolids;
+									holeGraphics = p.FastHoleSolids;
 								}
 							}
 						}
@@ -428,49 +428,49 @@ namespace ElnoRa.Graphics.WorkUnits
 								(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Fast &&
 								 viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealPocketingsSolids))
 							{
-								if (ako)
+								if (profileDefined)
 								{
-									akw = p.RealDeformedMillingSolids;
+									millingGraphics = p.RealDeformedMillingSolids;
 
-									if (akw == null)
+									if (millingGraphics == null)
 									{
-										akw = p.FastDeformedMillingSolids;
+										millingGraphics = p.FastDeformedMillingSolids;
 									}
 
-									if (akw == null)
+									if (millingGraphics == null)
 									{
-										akw = p.RealMillingSolids;
+										millingGraphics = p.RealMillingSolids;
 									}
 
-									if (akw == null)
+									if (millingGraphics == null)
 									{
-										akw = p.FastMillingSolids;
+										millingGraphics = p.FastMillingSolids;
 									}
 								}
 								else
 								{
-									akw = p.RealMillingSolids;
+									millingGraphics = p.RealMillingSolids;
 
-									if (akw == null)
+									if (millingGraphics == null)
 									{
-										akw = p.FastMillingSolids;
+										millingGraphics = p.FastMillingSolids;
 									}
 								}
 							}
 							else
 							{
-								if (ako)
+								if (profileDefined)
 								{
-									akw = p.FastDeformedMillingSolids;
+									millingGraphics = p.FastDeformedMillingSolids;
 
-									if (akw == null)
+									if (millingGraphics == null)
 									{
-										akw = p.FastMillingSolids;
+										millingGraphics = p.FastMillingSolids;
 									}
 								}
 								else
 								{
-									akw = p.FastMillingSolids;
+									millingGraphics = p.FastMillingSolids;
 								}
 							}
 						}
@@ -486,49 +486,49 @@ namespace ElnoRa.Graphics.WorkUnits
 								(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Fast &&
 								 viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealMarkingsSolids))
 							{
-								if (ako)
+								if (profileDefined)
 								{
-									aky = p.RealDeformedMarkingSolids;
+									markingGraphics = p.RealDeformedMarkingSolids;
 
-									if (aky == null)
+									if (markingGraphics == null)
 									{
-										aky = p.FastDeformedMarkingSolids;
+										markingGraphics = p.FastDeformedMarkingSolids;
 									}
 
-									if (aky == null)
+									if (markingGraphics == null)
 									{
-										aky = p.RealMarkingSolids;
+										markingGraphics = p.RealMarkingSolids;
 									}
 
-									if (aky == null)
+									if (markingGraphics == null)
 									{
-										aky = p.FastMarkingSolids;
+										markingGraphics = p.FastMarkingSolids;
 									}
 								}
 								else
 								{
-									aky = p.RealMarkingSolids;
+									markingGraphics = p.RealMarkingSolids;
 
-									if (aky == null)
+									if (markingGraphics == null)
 									{
-										aky = p.FastMarkingSolids;
+										markingGraphics = p.FastMarkingSolids;
 									}
 								}
 							}
 							else
 							{
-								if (ako)
+								if (profileDefined)
 								{
-									aky = p.FastDeformedMarkingSolids;
+									markingGraphics = p.FastDeformedMarkingSolids;
 
-									if (aky == null)
+									if (markingGraphics == null)
 									{
-										aky = p.FastMarkingSolids;
+										markingGraphics = p.FastMarkingSolids;
 									}
 								}
 								else
 								{
-									aky = p.FastMarkingSolids;
+									markingGraphics = p.FastMarkingSolids;
 								}
 							}
 						}
@@ -542,7 +542,7 @@ namespace ElnoRa.Graphics.WorkUnits
 						// holes off hides both.
 						if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateHoles)
 						{
-							alb = p.HoleLegends;
+							legendGraphics = p.HoleLegends;
 						}
 
 						if (IsCanceled())

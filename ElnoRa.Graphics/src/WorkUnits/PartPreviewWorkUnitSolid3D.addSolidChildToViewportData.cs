@@ -13,9 +13,9 @@ namespace ElnoRa.Graphics.WorkUnits
         private void addSolidChildToViewportData()
         {
             // Nothing is added when there are no base solids, and parts then stays as it was.
-            if (akp?.Solids is null || akp.Solids.Count <= 0) return;
+            if (partGraphics?.Solids is null || partGraphics.Solids.Count <= 0) return;
 
-            foreach (var solidData in akp.Solids)
+            foreach (var solidData in partGraphics.Solids)
                 if (solidData.Solid is not null)
                 {
                     var solids =
@@ -50,7 +50,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void addSolidChildWithOutlineRemoveInlineToScene()
         {
-            if (akr == null || akr.Solids == null || akr.Solids.Count == 0) return;
+            if (outlineGraphics == null || outlineGraphics.Solids == null || outlineGraphics.Solids.Count == 0) return;
 
             SetProgressBarText(Traduction.TradWord("Solide Create"));
 
@@ -63,7 +63,7 @@ namespace ElnoRa.Graphics.WorkUnits
             ald = new List<Entity>();
             var profiles = new List<Solid>();
 
-            foreach (var solidData in akr.Solids)
+            foreach (var solidData in outlineGraphics.Solids)
             {
                 // With ShowMachinedSolids on, virtual elements are skipped; with it off, every
                 // element is used. Only ExtrudedSolid instances are processed; any other solid
@@ -92,14 +92,14 @@ namespace ElnoRa.Graphics.WorkUnits
                                 }
                                 else if (solidData.ElementData.Subtype == ElementSubtype.OutlineContourTooling)
                                 {
-                                    if (ako == false)
+                                    if (profileDefined == false)
                                         part = outline;
                                     else if (profiles.Count > 0)
                                     {
                                         // The n-th outline is paired with the n-th profile because
                                         // ald grows by exactly one entry per outline (line 98).
                                         // Profiles must therefore come before their outlines in
-                                        // akr.Solids, and in the same order. An outline with no
+                                        // outlineGraphics.Solids, and in the same order. An outline with no
                                         // matching profile yet leaves part null, so parts[0] keeps
                                         // its current solid.
                                         var index = ald.Count;
@@ -121,7 +121,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     // profiles list and parts[0] is not replaced. Outline results,
                                     // or every result when ako is off, replace parts[0] and take
                                     // over its colour settings.
-                                    if (ako == false || solidData.ElementData.Subtype != ElementSubtype.Profile)
+                                    if (profileDefined == false || solidData.ElementData.Subtype != ElementSubtype.Profile)
                                     {
                                         part.Color = parts[0].Color;
                                         part.ColorMethod = parts[0].ColorMethod;
@@ -146,7 +146,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void removeSolidInside()
         {
-            if (aks == null || aks.Solids == null ||  aks.Solids.Count == 0) return;
+            if (inlineGraphics == null || inlineGraphics.Solids == null ||  inlineGraphics.Solids.Count == 0) return;
 
             SetProgressBarText(Traduction.TradWord("Solide Insideß"));
 
@@ -155,7 +155,7 @@ namespace ElnoRa.Graphics.WorkUnits
             // ale collects every inline solid, even when no part was changed by it.
             ale = new List<Entity>();
 
-            foreach (var solidData in aks.Solids)
+            foreach (var solidData in inlineGraphics.Solids)
             {
                 if (solidData.Solid is not null && solidData.ElementData != null &&
                     (viewport != null &&
@@ -205,7 +205,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void removeCutFromAssembly()
         {
-            if (akq == null || akq.Solids == null || akq.Solids.Count == 0) return;
+            if (cutGraphics == null || cutGraphics.Solids == null || cutGraphics.Solids.Count == 0) return;
 
             SetProgressBarText(Traduction.TradWord("Solide Remove"));
 
@@ -214,7 +214,7 @@ namespace ElnoRa.Graphics.WorkUnits
             // alc collects every cut solid, even when no part was changed by it.
             alc = new List<Entity>();
 
-            foreach (var solidData in akq.Solids)
+            foreach (var solidData in cutGraphics.Solids)
             {
                 if (solidData.Solid is not null && solidData.ElementData != null &&
                     (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMachinedSolids == false ||

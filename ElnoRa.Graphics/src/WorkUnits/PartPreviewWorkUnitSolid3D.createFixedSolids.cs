@@ -23,9 +23,9 @@ namespace ElnoRa.Graphics.WorkUnits
         /// </summary>
         private void createFixedSolids()
         {
-            if (akt != null)
+            if (macroGraphics != null)
             {
-                if (akt.Solids != null && akt.Solids.Count > 0)
+                if (macroGraphics.Solids != null && macroGraphics.Solids.Count > 0)
                 {
                     //affichage des macroformes de la pièce fixe
                     SetProgressBarText(global::ValvoNia.Base.Traduction.TradWord(31016));
@@ -35,7 +35,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         // The list is rebuilt on each run, so shapes from an earlier preview are
                         // not kept.
                         alf = new List<Entity>();
-                        foreach (SolidData solidData in akt.Solids)
+                        foreach (SolidData solidData in macroGraphics.Solids)
                         {
                             if (solidData.Solid != null && solidData.ElementData != null)
                             {
@@ -140,16 +140,16 @@ namespace ElnoRa.Graphics.WorkUnits
         /// </summary>
         private void createMovableSolids()
         {
-            if (aku != null)
+            if (chamferGraphics != null)
             {
-                if (aku.Solids != null && aku.Solids.Count > 0)
+                if (chamferGraphics.Solids != null && chamferGraphics.Solids.Count > 0)
                 {
                     //affichage des usinages de la pièce mobile
                     SetProgressBarText(global::ValvoNia.Base.Traduction.TradWord(31407));
                     if (!RefreshProgressBar())
                     {
-                        alg = new List<Entity>();
-                        foreach (SolidData solidData in aku.Solids)
+                        chamfers = new List<Entity>();
+                        foreach (SolidData solidData in chamferGraphics.Solids)
                         {
                             if (solidData.Solid != null && solidData.ElementData != null)
                             {
@@ -166,7 +166,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         {
                                             foreach (Solid chamfer in solids)
                                             {
-                                                alg.Add(chamfer);
+                                                chamfers.Add(chamfer);
                                                 if (solidData.ElementData.Color != Color.Empty)
                                                 {
                                                     chamfer.ColorMethod = colorMethodType.byEntity;
@@ -210,7 +210,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 var sol = CreatePin(solidData, entity.Vertices[0], entity.Vertices.Last(), false, 0.65, Color.LightGray, solidData.ElementData.Color);
                                                 // The pin entities are only displayed and stored;
                                                 // they are not subtracted from the parts.
-                                                alg.AddRange(sol);
+                                                chamfers.AddRange(sol);
                                                 multiThreading.InvokeMethod(delegate
                                                 {
                                                     // ShowChamfers does not apply to pins, so they are

@@ -87,29 +87,10 @@ namespace ElnoRa.Graphics.WorkUnits
 		private LegendCollectionData legendGraphics;
 
 		// The other-version pieces (.LoadGraphicsData to .LoadGraphics) name the private fields as below; each forwards to its declaration above.
-		private ProfileType akn { get => profileType; set => profileType = value; }
-		private bool ako { get => profileDefined; set => profileDefined = value; }
-		private SolidCollectionData akp { get => partGraphics; set => partGraphics = value; }
-		private SolidCollectionData akq { get => cutGraphics; set => cutGraphics = value; }
-		private SolidCollectionData akr { get => outlineGraphics; set => outlineGraphics = value; }
-		private SolidCollectionData aks { get => inlineGraphics; set => inlineGraphics = value; }
-		private SolidCollectionData akt { get => macroGraphics; set => macroGraphics = value; }
-		private SolidCollectionData aku { get => chamferGraphics; set => chamferGraphics = value; }
-		private SolidCollectionData akv { get => holeGraphics; set => holeGraphics = value; }
-		private SolidCollectionData akw { get => millingGraphics; set => millingGraphics = value; }
-		private SolidCollectionData akx { get => toolpathGraphics; set => toolpathGraphics = value; }
-		private SolidCollectionData aky { get => markingGraphics; set => markingGraphics = value; }
-		private SolidCollectionData akz { get => foldGraphics; set => foldGraphics = value; }
-		private BrepData ala { get => brepGraphics; set => brepGraphics = value; }
-		private LegendCollectionData alb { get => legendGraphics; set => legendGraphics = value; }
 		private List<Entity> alc { get => cuts; set => cuts = value; }
 		private List<Entity> ald { get => outlines; set => outlines = value; }
 		private List<Entity> ale { get => inlines; set => inlines = value; }
 		private List<Entity> alf { get => macros; set => macros = value; }
-		private List<Entity> alg { get => chamfers; set => chamfers = value; }
-		private List<Entity> ali { get => millings; set => millings = value; }
-		private List<Entity> all { get => folds; set => folds = value; }
-		private List<GraphicLegendItem> alm { get => holeLegends; set => holeLegends = value; }
 
 		internal List<Solid> Parts => parts;
 
