@@ -19,13 +19,13 @@ namespace NormeLin.Plm
         /// </summary>
         private Nesting_Status_Evol_Table GetNestMef()
         {
-            if (qt == null)
+            if (nestingStatusEvolTable == null)
             {
-                qt = Nesting_Status_Evol_Factory.GetByMefId(pd);
-                pc.Add(qt);
-                pc.AddDependency(qt, new string[] { lm.iwe(141595) }, pi, new string[] { lm.iwe(141595) }, lm.iwe(141546));
+                nestingStatusEvolTable = Nesting_Status_Evol_Factory.GetByMefId(mefId);
+                Database.Add(nestingStatusEvolTable);
+                Database.AddDependency(nestingStatusEvolTable, new string[] { lm.iwe(141595) }, nestingTable, new string[] { lm.iwe(141595) }, lm.iwe(141546));
             }
-            return qt;
+            return nestingStatusEvolTable;
         }
 
         /// <summary>
@@ -33,9 +33,9 @@ namespace NormeLin.Plm
         /// on each row's own id so the whole subtree is marked; cyclic links would recurse without
         /// end.
         /// </summary>
-        private void ChangeSubAssSolveQty(int qty)
+        private void ChangeSubAssSolveQty(int partTable)
 		{
-			DataRow[] fabdetRows = ph.SelectDataRows(lm.iwe(141527) + qty.ToString());
+			DataRow[] fabdetRows = fabdetTable.SelectDataRows(lm.iwe(141527) + partTable.ToString());
             if (fabdetRows != null)
             {
 				DataRow[] array = fabdetRows;
@@ -60,7 +60,7 @@ namespace NormeLin.Plm
 			DataRow[] nestdetRows = null;
 			// Only rows whose filter matches the parent's id are processed; with none found,
 			// nothing is changed.
-			var fabdetRow2 = ph.SelectDataRows(lm.iwe(193773) + ObjectExtensions.ToInt32(fabdetRow[lm.iwe(193778)]).ToString());
+			var fabdetRow2 = fabdetTable.SelectDataRows(lm.iwe(193773) + ObjectExtensions.ToInt32(fabdetRow[lm.iwe(193778)]).ToString());
             if (fabdetRow2 != null && fabdetRow2.Length != 0)
             {
 				var fabdetRow3 = fabdetRow.ToSpRow<Fabdet_Row>();
@@ -75,15 +75,15 @@ namespace NormeLin.Plm
 					dwgId = ObjectExtensions.ToInt32(fabdetRow3.DWG_ID);
 					assId = ObjectExtensions.ToInt32(fabdetRow3.ASS_ID);
 					pceId = ObjectExtensions.ToInt32(fabdetRow3.PCE_ID);
-					nestdetRows = pk.SelectDataRows(lm.iwe(193737) + pceId.ToString());
+					nestdetRows = nestdetTable.SelectDataRows(lm.iwe(193737) + pceId.ToString());
                     if (nestdetRows != null && nestdetRows.Length != 0)
                     {
 						var nestdetRow = nestdetRows[0].ToSpRow<Nestdet_Row>();
-						filter = ry(nestdetRow, fabdetRow3);
+						filter = BuildGroupingFilter(nestdetRow, fabdetRow3);
 					}
 					// If no nestdet row matched the piece id, filter stays empty and no
 					// selection is made.
-					nestdetRows = string.IsNullOrEmpty(filter) ? null : pk.SelectDataRows(filter);
+					nestdetRows = string.IsNullOrEmpty(filter) ? null : nestdetTable.SelectDataRows(filter);
 				}
 				foreach(var dr in fabdetRow2)
                 {
@@ -109,7 +109,7 @@ namespace NormeLin.Plm
 		private List<int> RecursivelyGetFabdetRowId(int parentFabdetRowId)
 		{
 			List<int> bradavanFabdetRowId = new List<int>();
-			DataRow[] array = ph.SelectDataRows(lm.iwe(194490) + parentFabdetRowId.ToString());
+			DataRow[] array = fabdetTable.SelectDataRows(lm.iwe(194490) + parentFabdetRowId.ToString());
             foreach (DataRow item in array)
 			{
 				bradavanFabdetRowId.Add(ObjectExtensions.ToInt32(item[lm.iwe(194384)]));
@@ -129,7 +129,7 @@ namespace NormeLin.Plm
         private bool RecursivelyCheckAssyIntegrity(int nestItemId, int assId, ref List<int> bradavanFabdetRowId)
         {
             bool result = true;
-            DataRow[] array = pq.SelectDataRows(lm.iwe(194339) + nestItemId.ToString());
+            DataRow[] array = nestItemTable.SelectDataRows(lm.iwe(194339) + nestItemId.ToString());
             if (array != null)
             {
                 DataRow[] array2 = array;
@@ -139,7 +139,7 @@ namespace NormeLin.Plm
 					{
 						// Only the first matched fabdet row is checked; an empty match is skipped
 						// and counts as passing.
-						var rows = ph.SelectDataRows(lm.iwe(195017) + ((dataRow[lm.iwe(194278)] == null) ? null : dataRow[lm.iwe(194278)].ToString()));
+						var rows = fabdetTable.SelectDataRows(lm.iwe(195017) + ((dataRow[lm.iwe(194278)] == null) ? null : dataRow[lm.iwe(194278)].ToString()));
                         if (rows != null)
                         {
                             if (rows.Length != 0)
@@ -182,7 +182,7 @@ namespace NormeLin.Plm
         private bool RecursivelyCheckRawIntegrity(int nestItemId, int prfId, ref List<int> bradavanFabdetRowId)
         {
             bool result = true;
-            DataRow[] array = pq.SelectDataRows(lm.iwe(196357) + nestItemId.ToString());
+            DataRow[] array = nestItemTable.SelectDataRows(lm.iwe(196357) + nestItemId.ToString());
             if (array != null)
             {
                 DataRow[] array2 = array;
@@ -190,7 +190,7 @@ namespace NormeLin.Plm
                 {
 					if (dataRow[lm.iwe(196323)] != DBNull.Value)
 					{
-						var rows = ph.SelectDataRows(lm.iwe(196346) + ((dataRow[lm.iwe(196323)] == null) ? null : dataRow[lm.iwe(196323)].ToString()));
+						var rows = fabdetTable.SelectDataRows(lm.iwe(196346) + ((dataRow[lm.iwe(196323)] == null) ? null : dataRow[lm.iwe(196323)].ToString()));
                         if (rows != null)
                         {
                             if (rows.Length != 0)

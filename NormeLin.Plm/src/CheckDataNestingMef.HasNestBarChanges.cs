@@ -37,7 +37,7 @@ namespace NormeLin.Plm
                         }
                         // A modified bar whose nesting is not found is skipped and does not count
                         // as a change.
-                        Nesting_Row nesting_Row = pi.FindPrimaryKey(new object[] { nestBar.NES_ID });
+                        Nesting_Row nesting_Row = nestingTable.FindPrimaryKey(new object[] { nestBar.NES_ID });
                         if (nesting_Row == null)
                         {
                             continue;
@@ -93,22 +93,22 @@ namespace NormeLin.Plm
         /// <summary>
         /// The table is loaded once, on first use, and then reused.
         /// </summary>
-        private SubAssembly_Table GetSubAssemblies() { if (rn == null) { rn = SubAssembly_Factory.GetForMefId(pd); } return rn; }
+        private SubAssembly_Table GetSubAssemblies() { if (subAssemblyTable == null) { subAssemblyTable = SubAssembly_Factory.GetForMefId(mefId); } return subAssemblyTable; }
 
         private bool HasSubAssembly(int id)
         {
             // Results are cached by id, so each id is looked up in the subassembly table at most
             // once.
-            if (rm == null) { rm = new Dictionary<int, bool>(); } if (rm.ContainsKey(id)) { return rm[id]; }
+            if (mefFlags == null) { mefFlags = new Dictionary<int, bool>(); } if (mefFlags.ContainsKey(id)) { return mefFlags[id]; }
             DataRow[] rows = GetSubAssemblies().SelectDataRows(string.Format(lm.iwe(133887), id)); bool found = rows != null && rows.Length != 0;
-            rm.Add(id, found); return found;
+            mefFlags.Add(id, found); return found;
         }
 
         private void OnAfterSave(object sender, EventArgs e)
         {
             // The handler is raised with BeforeSave set to false, and only when rh is above 0 and
             // both rj and rk are set.
-            int num; if (rh > 0) { if (rj == null) { num = 1; } else { num = 0; } if (num == 0) { if (rk == null) { num = 1; } else { num = 0; } if (num == 0) { rk.BeforeSave = false; rj(sender, rk); } } }
+            int num; if (lnkIdExport > 0) { if (dataExport == null) { num = 1; } else { num = 0; } if (num == 0) { if (dataExportEventArgs == null) { num = 1; } else { num = 0; } if (num == 0) { dataExportEventArgs.BeforeSave = false; dataExport(sender, dataExportEventArgs); } } }
         }
 
         private string BuildGroupingFilter(Nestdet_Row nestdet, Fabdet_Row fabdet)
@@ -162,7 +162,7 @@ namespace NormeLin.Plm
         private void ReduceNestdetQuantity(int quantity, string filter, int state, SP_Database database, int groupId, int subGroupId, int extraId, List<NestdetUpdateInfo> updates)
         {
             int remaining = quantity;
-            DataView view = new DataView(pk.GetTable());
+            DataView view = new DataView(nestdetTable.GetTable());
             try
             {
                 // The first pass is limited by an extra filter term, and only the excess quantity
@@ -216,14 +216,14 @@ namespace NormeLin.Plm
                             // A value of -1 leaves that term out.
                             if (subGroupId > -1) { str = lm.iwe(136114) + groupId.ToString() + lm.iwe(136067) + subGroupId.ToString(); }
                             if (extraId > -1) { str = str + lm.iwe(135846) + extraId.ToString(); }
-                            DataRow[] items = te().SelectDataRows(string.Format(lm.iwe(135817), view[0][lm.iwe(136123)]) + str, lm.iwe(135814));
+                            DataRow[] items = PartWithId().SelectDataRows(string.Format(lm.iwe(135817), view[0][lm.iwe(136123)]) + str, lm.iwe(135814));
                             if (items != null)
                             {
                                 for (int i = 0; i < items.Length; i++)
                                 {
                                     DataRow item = items[i];
-                                    NestBar_Row nestBar = td().FindPrimaryKey(new object[] { item[lm.iwe(137365)] });
-                                    DataRow[] barItems = te().SelectDataRows(string.Format(lm.iwe(137332), nestBar.BAR_ID));
+                                    NestBar_Row nestBar = Nestbar().FindPrimaryKey(new object[] { item[lm.iwe(137365)] });
+                                    DataRow[] barItems = PartWithId().SelectDataRows(string.Format(lm.iwe(137332), nestBar.BAR_ID));
                                     // A bar cut more than once with a single item of count 1 is
                                     // handled by lowering the bar count. For example, a bar count
                                     // of 5 with 2 to remove gives 3, and the bar is marked for
@@ -240,7 +240,7 @@ namespace NormeLin.Plm
                                             toRemove -= nestBar.BAR_QTY.ToInt32(0);
                                             nestBar.BAR_QTY = 0;
                                         }
-                                        if (nestBar.BAR_QTY.ToInt32(0) <= 0) { pp.Remove(nestBar); } else { nestBar.BAR_NEED_RECALC = 1; }
+                                        if (nestBar.BAR_QTY.ToInt32(0) <= 0) { nestBarTable.Remove(nestBar); } else { nestBar.BAR_NEED_RECALC = 1; }
                                         continue;
                                     }
                                     // Otherwise the item count drops one at a time while quantity
@@ -253,7 +253,7 @@ namespace NormeLin.Plm
                                         toRemove -= Math.Min(toRemove, nestBar.BAR_QTY.ToInt32(0));
                                         nestBar.BAR_NEED_RECALC = 1;
                                     }
-                                    if (item[lm.iwe(137281)].ToInt32(0) == 0) { pq.Remove(item.ToSpRow<NestItem_Row>()); }
+                                    if (item[lm.iwe(137281)].ToInt32(0) == 0) { nestItemTable.Remove(item.ToSpRow<NestItem_Row>()); }
                                     if (toRemove == 0) { break; }
                                 }
                             }
@@ -272,14 +272,14 @@ namespace NormeLin.Plm
                         // When the row is consumed completely, every nest item that points to it
                         // is removed. Each affected bar is marked for recalculation and for a
                         // production re-check.
-                        DataRow[] nestItems = te().SelectDataRows(string.Format(lm.iwe(135817), view[0][lm.iwe(136123)]));
+                        DataRow[] nestItems = PartWithId().SelectDataRows(string.Format(lm.iwe(135817), view[0][lm.iwe(136123)]));
                         if (nestItems != null)
                         {
                             for (int i = 0; i < nestItems.Length; i++)
                             {
                                 DataRow nestItem = nestItems[i];
-                                NestBar_Row nestBar = td().FindPrimaryKey(new object[] { nestItem[lm.iwe(137365)] });
-                                pq.Remove(nestItem.ToSpRow<NestItem_Row>());
+                                NestBar_Row nestBar = Nestbar().FindPrimaryKey(new object[] { nestItem[lm.iwe(137365)] });
+                                nestItemTable.Remove(nestItem.ToSpRow<NestItem_Row>());
                                 nestBar.BAR_NEED_RECALC = 1;
                                 Production_Entity_Row barEntity = Production_Factory.GetProductionEntityRow(ProductionEntityType.NEST_BAR, nestBar.BAR_ID.ToInt32(0));
                                 if (barEntity != null)
@@ -315,18 +315,18 @@ namespace NormeLin.Plm
         {
             // The tool table is loaded on first use and registered with a dependency on the
             // nesting details, so their changes are saved together.
-            if (pm == null)
+            if (nestdetWsToolTable == null)
             {
-                pm = Nestdet_Ws_Tool_Factory.GetByMefId(pd); pc.Add(pm); pc.AddDependency(pm, new string[] { lm.iwe(137834) }, pk, new string[] { lm.iwe(137834) }, lm.iwe(138352));
+                nestdetWsToolTable = Nestdet_Ws_Tool_Factory.GetByMefId(mefId); Database.Add(nestdetWsToolTable); Database.AddDependency(nestdetWsToolTable, new string[] { lm.iwe(137834) }, nestdetTable, new string[] { lm.iwe(137834) }, lm.iwe(138352));
             }
-            Nestdet_Ws_Tool_Row[] rowArray = pm.Select(lm.iwe(138334) + nestdet.NED_ID);
+            Nestdet_Ws_Tool_Row[] rowArray = nestdetWsToolTable.Select(lm.iwe(138334) + nestdet.NED_ID);
             // The loop runs backward so that removing a row does not disturb the positions still
             // to be visited. Tools are removed before their detail.
             for (int i = rowArray.Length - 1; i >= 0; i--)
             {
-                pm.Remove(rowArray[i]);
+                nestdetWsToolTable.Remove(rowArray[i]);
             }
-            pk.Remove(nestdet);
+            nestdetTable.Remove(nestdet);
         }
     }
 }

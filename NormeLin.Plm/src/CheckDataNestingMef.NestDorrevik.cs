@@ -38,109 +38,109 @@ namespace NormeLin.Plm
 		/// </summary>
 		private Neststk_Table NestDorrevik()
 		{
-			if (pr == null)
+			if (neststkTable == null)
 			{
-				pr = Neststk_Factory.GetByMefId(pd);
-				this.pc.Add(pr);
+				neststkTable = Neststk_Factory.GetByMefId(mefId);
+				this.Database.Add(neststkTable);
 				// The dependency needs both tables in the context, so it is only added once the
 				// bars exist.
-				bool flag = this.pp != null;
+				bool flag = this.nestBarTable != null;
 				if (flag)
 				{
-					this.pc.AddDependency(pp, new[] { "NEST_ID" }, pr, new[] { "NEST_ID" }, "NestBarNestDorrevik");
+					this.Database.AddDependency(nestBarTable, new[] { "NEST_ID" }, neststkTable, new[] { "NEST_ID" }, "NestBarNestDorrevik");
 				}
 			}
-			return pr;
+			return neststkTable;
 		}
 
 		private Equivalence_Table EquivalenceMaterial()
 		{
-			if (this.pu == null)
+			if (this.equivalenceTable == null)
 			{
 				// Equivalences are read only when at least one project row has EQUIV_MATERIAL set;
 				// in every other case an empty table is cached, so later calls never query again.
 				if (Project().Count > 0)
 				{
-					DataRow[] rows = pt.SelectDataRows("EQUIV_MATERIAL = 1");
+					DataRow[] rows = projectTable.SelectDataRows("EQUIV_MATERIAL = 1");
 					if (rows != null && rows.Length != 0)
 					{
-						pu = Equivalence_Factory.GetEquivMaterialForFabjob(pd, null);
+						equivalenceTable = Equivalence_Factory.GetEquivMaterialForFabjob(mefId, null);
 					}
 				}
 				// Also covers the factory returning null, so callers always get a table.
-				if (this.pu == null)
+				if (this.equivalenceTable == null)
 				{
-					pu = Equivalence_Factory.GetTableEmpty();
+					equivalenceTable = Equivalence_Factory.GetTableEmpty();
 				}
 			}
-			return this.pu;
+			return this.equivalenceTable;
 		}
 
 		private Equivalence_Table EquivalenceProfile()
 		{
 			// Same rule as EquivalenceMaterial, keyed on EQUIV_PROFILE.
-			if (this.pv == null)
+			if (this.secondEquivalenceTable == null)
 			{
 				if (Project().Count > 0)
 				{
-					DataRow[] rows = pt.SelectDataRows("EQUIV_PROFILE = 1");
+					DataRow[] rows = projectTable.SelectDataRows("EQUIV_PROFILE = 1");
 					if (rows != null && rows.Length != 0)
 					{
-						pv = Equivalence_Factory.GetEquivProfileForFabjob(pd, null);
+						secondEquivalenceTable = Equivalence_Factory.GetEquivProfileForFabjob(mefId, null);
 					}
 				}
-				if (this.pv == null)
+				if (this.secondEquivalenceTable == null)
 				{
-					pv = Equivalence_Factory.GetTableEmpty();
+					secondEquivalenceTable = Equivalence_Factory.GetTableEmpty();
 				}
 			}
-			return this.pv;
+			return this.secondEquivalenceTable;
 		}
 
 		private NestBar_Table Nestbar()
 		{
-			if (pp == null)
+			if (nestBarTable == null)
 			{
 				// Whether bundles are included depends on storage being defined for the company,
 				// so Storage is loaded first.
-				pp = NestBar_Factory.GetByMefIdBundle(pd, Storage().Count > 0);
-				this.pc.Add(pp);
+				nestBarTable = NestBar_Factory.GetByMefIdBundle(mefId, Storage().Count > 0);
+				this.Database.Add(nestBarTable);
 				// Each link to stock or items is added by whichever of the paired tables loads
 				// second, so it is registered only once.
-				bool flag3 = this.pr != null;
+				bool flag3 = this.neststkTable != null;
 				if (flag3)
 				{
-					this.pc.AddDependency(pp, new[] { "NEST_ID" }, pr, new[] { "NEST_ID" }, "NestBarNestDorrevik");
+					this.Database.AddDependency(nestBarTable, new[] { "NEST_ID" }, neststkTable, new[] { "NEST_ID" }, "NestBarNestDorrevik");
 				}
-				bool flag4 = this.pq != null;
+				bool flag4 = this.nestItemTable != null;
 				if (flag4)
 				{
 					// Items point to bars in two ways: by their own MEF_ID and by BAR_MEF_ID.
-					this.pc.AddDependency(pq, new[] { "MEF_ID" }, pp, new[] { "MEF_ID" }, "NestItemNestBar");
-					this.pc.AddDependency(pq, new[] { "BAR_MEF_ID" }, pp, new[] { "MEF_ID" }, "NestItemNestBarMef");
+					this.Database.AddDependency(nestItemTable, new[] { "MEF_ID" }, nestBarTable, new[] { "MEF_ID" }, "NestItemNestBar");
+					this.Database.AddDependency(nestItemTable, new[] { "BAR_MEF_ID" }, nestBarTable, new[] { "MEF_ID" }, "NestItemNestBarMef");
 				}
 			}
-			return pp;
+			return nestBarTable;
 		}
 
 		private NestItem_Table PartWithId()
 		{
-			if (pq == null)
+			if (nestItemTable == null)
 			{
-				this.pq = NestItem_Factory.GetByMefIdWithPceId(this.pd);
-				this.pc.Add(pq);
-				bool flag = this.pp != null;
+				this.nestItemTable = NestItem_Factory.GetByMefIdWithPceId(this.mefId);
+				this.Database.Add(nestItemTable);
+				bool flag = this.nestBarTable != null;
 				if (flag)
 				{
-					this.pc.AddDependency(pq, new[] { "MEF_ID" }, pp, new[] { "MEF_ID" }, "NestItemNestBar");
-					this.pc.AddDependency(pq, new[] { "BAR_MEF_ID" }, pp, new[] { "MEF_ID" }, "NestItemNestBarMef");
+					this.Database.AddDependency(nestItemTable, new[] { "MEF_ID" }, nestBarTable, new[] { "MEF_ID" }, "NestItemNestBar");
+					this.Database.AddDependency(nestItemTable, new[] { "BAR_MEF_ID" }, nestBarTable, new[] { "MEF_ID" }, "NestItemNestBarMef");
 				}
-				bool flag2 = this.pk != null;
+				bool flag2 = this.nestdetTable != null;
 				if (flag2)
 				{
 					// Linked to pk only if it is already loaded; the order of calls decides
 					// whether this link is made.
-					this.pc.AddDependency(pq, new[] { "NESTING_ID" }, pk, new[] { "NESTING_ID" }, "NestItemNestDet");
+					this.Database.AddDependency(nestItemTable, new[] { "NESTING_ID" }, nestdetTable, new[] { "NESTING_ID" }, "NestItemNestDet");
 				}
 				// Bundle items are loaded only when a shot-blasting-after-cutting workshop exists,
 				// and only together with the items, because they are keyed on the item columns
@@ -148,134 +148,134 @@ namespace NormeLin.Plm
 				bool flag4 = WsShotBlastingAfterCutting().Rows.Count > 0;
 				if (flag4)
 				{
-					if (py == null)
+					if (bundleNestitemTable == null)
 					{
-						this.py = Bundle_Nestitem_Factory.GetByMefId(this.pd);
-						this.pc.Add(py);
-						this.pc.AddDependency(py, new[] { "NESTING_ID" }, pi, new[] { "NESTING_ID" }, "BundleNestItemNesting");
-						this.pc.AddDependency(py, new[] { "MEF_ID", "BAR_NUM", "ITEM_NUM" },
-							               pq, new[] { "MEF_ID", "BAR_NUM", "ITEM_NUM" }, "");
+						this.bundleNestitemTable = Bundle_Nestitem_Factory.GetByMefId(this.mefId);
+						this.Database.Add(bundleNestitemTable);
+						this.Database.AddDependency(bundleNestitemTable, new[] { "NESTING_ID" }, nestingTable, new[] { "NESTING_ID" }, "BundleNestItemNesting");
+						this.Database.AddDependency(bundleNestitemTable, new[] { "MEF_ID", "BAR_NUM", "ITEM_NUM" },
+							               nestItemTable, new[] { "MEF_ID", "BAR_NUM", "ITEM_NUM" }, "");
 					}
 				}
 			}
-			return pq;
+			return nestItemTable;
 		}
 
 		private DataTable WsCutForGroupingCutty()
 		{
-			if (this.po == null)
+			if (this.wayGrpWsCut == null)
 			{
-				this.po = Grp_Ws_Way.Grp_Ws_Way_Factory.GetWsCutForGrp(CurrentCompany.ID, NestingType.PuzzlePipe);
+				this.wayGrpWsCut = Grp_Ws_Way.Grp_Ws_Way_Factory.GetWsCutForGrp(CurrentCompany.ID, NestingType.PuzzlePipe);
 			}
 
-			return this.po;
+			return this.wayGrpWsCut;
 		}
 
 		private Project_Table Project()
 		{
-			if (this.pt == null)
+			if (this.projectTable == null)
 			{
 				// A list of orders takes precedence over the single order pd.
-				if (re != null)
+				if (bradavanMef != null)
 				{
-					pt = Project_Factory.GetProjectEquivStatusForListMef(re);
+					projectTable = Project_Factory.GetProjectEquivStatusForListMef(bradavanMef);
 				}
 				else
 				{
-					pt = Project_Factory.GetProjectEquivStatusForListMef(new List<int> { this.pd });
+					projectTable = Project_Factory.GetProjectEquivStatusForListMef(new List<int> { this.mefId });
 				}
 			}
-			return this.pt;
+			return this.projectTable;
 		}
 
 		private DataTable CorrespondanceTAndI()
 		{
-			if (this.qb == null)
+			if (this.profileTI == null)
 			{
-				qb = Profile_Factory.GetCorrespondanceTAndI(null);
+				profileTI = Profile_Factory.GetCorrespondanceTAndI(null);
 			}
-			return this.qb;
+			return this.profileTI;
 		}
 
 		private PartTool_Table StaCutOutline()
 		{
-			if (this.rc == null)
+			if (this.partToolTable == null)
 			{
-				rc = PartTool_Factory.ActivePartToolCutOutlineByMef(this.pd);
+				partToolTable = PartTool_Factory.ActivePartToolCutOutlineByMef(this.mefId);
 			}
-			return this.rc;
+			return this.partToolTable;
 		}
 
 		private WSPARAM_Table Wsparam()
 		{
-			if (this.qh == null)
+			if (this.wsParamTable == null)
 			{
-				this.qh = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, NestingType.PuzzlePipe);
+				this.wsParamTable = WSPARAM_Factory.GetByCompanyAndNestingType(CurrentCompany.ID, NestingType.PuzzlePipe);
 			}
-			return qh;
+			return wsParamTable;
 		}
 
 		private Ws_Table GetWsCut()
 		{
-			if (this.qj == null)
+			if (this.wsTable == null)
 			{
-				this.qj = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, NestingType.PuzzlePipe);
+				this.wsTable = Ws_Factory.GetWsByCpyIDForType(CurrentCompany.ID, NestingType.PuzzlePipe);
 			}
-			return qj;
+			return wsTable;
 		}
 
 		private Profile_Table GetAllProfile()
 		{
-			if (this.qk == null)
+			if (this.profileTable == null)
 			{
-				qk = Profile_Factory.GetAll();
+				profileTable = Profile_Factory.GetAll();
 			}
-			return this.qk;
+			return this.profileTable;
 		}
 
 		private Material_Table GetAllMat()
 		{
-			if (this.ql == null)
+			if (this.materialTable == null)
 			{
-				ql = Material_Factory.GetAll();
+				materialTable = Material_Factory.GetAll();
 			}
-			return this.ql;
+			return this.materialTable;
 		}
 
 		private Treatment_Table GetAllTre()
 		{
-			if (this.qm == null)
+			if (this.treatmentTable == null)
 			{
-				qm = Treatment_Factory.GetAll();
+				treatmentTable = Treatment_Factory.GetAll();
 			}
-			return this.qm;
+			return this.treatmentTable;
 		}
 
 		private DataTable WsShotBlastingBeforeCutting()
 		{
-			if (this.qc == null)
+			if (this.dtWsShotBlastingBefore == null)
 			{
-				this.qc = Ws_Factory.GetShotBlastingBeforeCutting(null);
+				this.dtWsShotBlastingBefore = Ws_Factory.GetShotBlastingBeforeCutting(null);
 			}
-			return this.qc;
+			return this.dtWsShotBlastingBefore;
 		}
 
 		private DataTable WsShotBlastingAfterCutting()
 		{
-			if (this.qd == null)
+			if (this.dtWsShotBlastingAfter == null)
 			{
-				this.qd = Ws_Factory.GetShotBlastingAfterCutting();
+				this.dtWsShotBlastingAfter = Ws_Factory.GetShotBlastingAfterCutting();
 			}
-			return this.qd;
+			return this.dtWsShotBlastingAfter;
 		}
 
 		private Storage_Table Storage()
 		{
-			if (this.qe == null)
+			if (this.storageTable == null)
 			{
-				qe = Storage_Factory.GetForCompany(CurrentCompany.ID);
+				storageTable = Storage_Factory.GetForCompany(CurrentCompany.ID);
 			}
-			return qe;
+			return storageTable;
 		}
 
 		/// <summary>
@@ -283,14 +283,14 @@ namespace NormeLin.Plm
 		/// </summary>
 		private DataTable WsStorage()
 		{
-			if (this.qf == null)
+			if (this.dtStockageWsCut == null)
 			{ // if storage are defined
 				if (this.Storage().Count > 0)
 				{
-					this.qf = Ws_Factory.GetStorageForWsCut();
+					this.dtStockageWsCut = Ws_Factory.GetStorageForWsCut();
 				}
 			}
-			return qf;
+			return dtStockageWsCut;
 		}
 
 		private DataTable FeedBackBarForCompany()
@@ -298,66 +298,66 @@ namespace NormeLin.Plm
 			// Without the production module this always returns null, and nothing is cached.
 			if (Core.Base.Module.ModuleManager.Manager.HaveModule(Core.Base.Features.ProductionManager))
 			{
-				if (this.pn == null)
+				if (this.feedBackBar == null)
 				{
-					pn = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetFeedBackBarForCompany(CurrentCompany.ID);
+					feedBackBar = NormeLin.Plm.Feedback.FeedbackFbkCsl.FeedbackFbkCsl_Factory.GetFeedBackBarForCompany(CurrentCompany.ID);
 				}
 			}
-			return pn;
+			return feedBackBar;
 		}
 
 		private List<int> LotUnit()
 		{
-			if (this.qg == null)
+			if (this.bradavanPaintingLotUnit == null)
 			{
 				NormeLin.Base.Painting.Painting_Table paintTable = Painting_Factory.GetAll();
 				// A null painting table yields an empty lot-unit list instead of null.
 				if (paintTable != null)
 				{
-					qg = paintTable.GetLotUnit();
+					bradavanPaintingLotUnit = paintTable.GetLotUnit();
 				}
 				else
 				{
-					qg = new List<int>();
+					bradavanPaintingLotUnit = new List<int>();
 				}
 			}
-			return this.qg;
+			return this.bradavanPaintingLotUnit;
 		}
 
 		private WsCutParamset_Table StaCut()
 		{
-			if (this.qn == null)
+			if (this.wsCutParamSetTable == null)
 			{
-				qn = WsCutParamset_Factory.GetAll();
+				wsCutParamSetTable = WsCutParamset_Factory.GetAll();
 			}
-			return qn;
+			return wsCutParamSetTable;
 		}
 
 		private WsHoleParamset_Table StaHole()
 		{
-			if (this.qo == null)
+			if (this.wsHoleParamSetTable == null)
 			{
-				qo = WsHoleParamset_Factory.GetAll();
+				wsHoleParamSetTable = WsHoleParamset_Factory.GetAll();
 			}
-			return this.qo;
+			return this.wsHoleParamSetTable;
 		}
 
 		private ProfileEquality_Table AllProfileEquality()
 		{
-			if (this.qp == null)
+			if (this.profileEqualityTable == null)
 			{
-				qp = ProfileEquality_Factory.GetAll();
+				profileEqualityTable = ProfileEquality_Factory.GetAll();
 			}
-			return this.qp;
+			return this.profileEqualityTable;
 		}
 
 		private MaterialEqualityList AllMaterialEquality()
 		{
-			if (this.qq == null)
+			if (this.bradavanMaterialEquality == null)
 			{
-				qq = new MaterialEqualityList(MaterialEquality_Factory.GetAll());
+				bradavanMaterialEquality = new MaterialEqualityList(MaterialEquality_Factory.GetAll());
 			}
-			return this.qq;
+			return this.bradavanMaterialEquality;
 		}
 
 		/// <summary>
@@ -374,38 +374,38 @@ namespace NormeLin.Plm
 
 		private NestDorrevikRab_Table NestRabBar()
 		{
-			if (this.qr == null)
+			if (this.nestDorrevikRabTable == null)
 			{
-				this.qr = NestDorrevikRab_Factory.GetByMefId(this.pd, null);
-				this.pc.Add(this.qr);
+				this.nestDorrevikRabTable = NestDorrevikRab_Factory.GetByMefId(this.mefId, null);
+				this.Database.Add(this.nestDorrevikRabTable);
 				// Assumes the stock table pr is already loaded; call NestDorrevik before this.
-				this.pc.AddDependency(qr, new[] { "ID" }, pr, new[] { "ID" }, "RabBarNestDorrevik");
+				this.Database.AddDependency(nestDorrevikRabTable, new[] { "ID" }, neststkTable, new[] { "ID" }, "RabBarNestDorrevik");
 			}
-			return this.qr;
+			return this.nestDorrevikRabTable;
 		}
 
 		private Nestwspart_Table NestWsPart()
 		{
-			if (this.qs == null)
+			if (this.nestwspartTable == null)
 			{
-				this.qs = Nestwspart_Factory.GetByMefId(this.pd);
-				pc.Add(this.qs);
+				this.nestwspartTable = Nestwspart_Factory.GetByMefId(this.mefId);
+				Database.Add(this.nestwspartTable);
 				// Needs the nesting table pi to be loaded first, because the link is made to it.
-				this.pc.AddDependency(qs, new[] { "NESTING_ID" }, pi, new[] { "NESTING_ID" }, "NestWsPartNesting");
+				this.Database.AddDependency(nestwspartTable, new[] { "NESTING_ID" }, nestingTable, new[] { "NESTING_ID" }, "NestWsPartNesting");
 			}
-			return this.qs;
+			return this.nestwspartTable;
 		}
 
 		private Nesting_Gap_Table NestingGap()
 		{
-			if (this.qu == null)
+			if (this.nestingGapTable == null)
 			{
-				this.qu = Nesting_Gap_Factory.GetByMefId(this.pd);
-				this.pc.Add(this.qu);
+				this.nestingGapTable = Nesting_Gap_Factory.GetByMefId(this.mefId);
+				this.Database.Add(this.nestingGapTable);
 				// Needs pi to be loaded before this is called.
-				this.pc.AddDependency(qu, new[] { "NESTING_ID" }, pi, new[] { "NESTING_ID" }, "NestingGapNesting");
+				this.Database.AddDependency(nestingGapTable, new[] { "NESTING_ID" }, nestingTable, new[] { "NESTING_ID" }, "NestingGapNesting");
 			}
-			return this.qu;
+			return this.nestingGapTable;
 		}
 	}
 }

@@ -85,11 +85,11 @@ namespace NormeLin.Plm
                     tableManager.Load();
                 }
 
-                qty = Part.Part_Factory.GetForMefIdWithvVirtualPart(prmMefId);
+                partTable = Part.Part_Factory.GetForMefIdWithvVirtualPart(prmMefId);
 
-                dbc.Add(nestingTable);
-                dbc.Add(nestdetTable);
-                dbc.AddDependency(nestdetTable, new[] { "NES_ID" }, nestingTable, new[] { "NES_ID" }, "NESTDET_NESTING");
+                Database.Add(nestingTable);
+                Database.Add(nestdetTable);
+                Database.AddDependency(nestdetTable, new[] { "NES_ID" }, nestingTable, new[] { "NES_ID" }, "NESTDET_NESTING");
 
                 int lintDwgId = -1;
                 int lintAssId = -1;
@@ -120,12 +120,12 @@ namespace NormeLin.Plm
                         subAssemblyVirtualTable.DeleteItem = true;
                         keyAssTableVirtual = KeyAss_Factory.GetVirtualForMefId(prmMefId);
                         KeyAss_Factory.SetPartViewCommand(true);
-                        dbc.Add(qty);
-                        dbc.Add(subAssemblyVirtualTable);
-                        dbc.AddDependency(subAssemblyVirtualTable, new[] { "PRE_ID" }, qty, new[] { "PCE_ID" }, "SUBASSEMBLY_PART");
-                        dbc.Add(keyAssTableVirtual);
-                        dbc.AddDependency(keyAssTableVirtual, new[] { "PCE_ID" }, qty, new[] { "PCE_ID" }, "KEYASS_PART");
-                        dbc.AddDependency(nestdetTable, new[] { "NED_ID_PARENT" }, nestdetTable, new[] { "NED_ID" }, "NESTDET_NESTDET");
+                        Database.Add(partTable);
+                        Database.Add(subAssemblyVirtualTable);
+                        Database.AddDependency(subAssemblyVirtualTable, new[] { "PRE_ID" }, partTable, new[] { "PCE_ID" }, "SUBASSEMBLY_PART");
+                        Database.Add(keyAssTableVirtual);
+                        Database.AddDependency(keyAssTableVirtual, new[] { "PCE_ID" }, partTable, new[] { "PCE_ID" }, "KEYASS_PART");
+                        Database.AddDependency(nestdetTable, new[] { "NED_ID_PARENT" }, nestdetTable, new[] { "NED_ID" }, "NESTDET_NESTDET");
 
                         var linkedFabdetIds = new List<int>();
                         foreach (DataRow deletedRow in deletedRows)
@@ -151,21 +151,21 @@ namespace NormeLin.Plm
                     LinkFabdetMonitor_Table linkFabdetMonitorTable = null;
 
                     Fab_Error_Table fab_Error = Fab_Error_Factory.GetByMefId(prmMefId);
-                    dbc.Add(fab_Error);
-                    dbc.AddDependency(fab_Error, new[] { "LMF_ID" }, fabdetTable, new[] { "LMF_ID" }, "FAB_ERROR_FABDET");
+                    Database.Add(fab_Error);
+                    Database.AddDependency(fab_Error, new[] { "LMF_ID" }, fabdetTable, new[] { "LMF_ID" }, "FAB_ERROR_FABDET");
 
                     if (ModuleManager.Manager.HaveModule(Features.ProductionManager))
                     {
                         processingFabdetTable = Processing_Fabdet_Factory.GetByMefId(prmMefId);
                         processingFabdetTable.FastSvg = true;
-                        dbc.Add(processingFabdetTable);
-                        dbc.AddDependency(processingFabdetTable, new[] { "LMF_ID" }, fabdetTable, new[] { "LMF_ID" }, "PROCESSING_FABDET_FABDET");
+                        Database.Add(processingFabdetTable);
+                        Database.AddDependency(processingFabdetTable, new[] { "LMF_ID" }, fabdetTable, new[] { "LMF_ID" }, "PROCESSING_FABDET_FABDET");
                         fabdetMonitorTable = Fabdet_Monitor_Factory.GetFabdetMonitorForMefId(prmMefId);
-                        dbc.Add(fabdetMonitorTable);
-                        dbc.AddDependency(fabdetMonitorTable, new[] { "LMF_ID" }, fabdetTable, new[] { "LMF_ID" }, "FABDET_MONITOR_FABDET");
+                        Database.Add(fabdetMonitorTable);
+                        Database.AddDependency(fabdetMonitorTable, new[] { "LMF_ID" }, fabdetTable, new[] { "LMF_ID" }, "FABDET_MONITOR_FABDET");
                         linkFabdetMonitorTable = LinkFabdetMonitor_Factory.GetByMefId(prmMefId);
-                        dbc.Add(linkFabdetMonitorTable);
-                        dbc.AddDependency(linkFabdetMonitorTable, new[] { "LMM_ID" }, fabdetMonitorTable, new[] { "LMM_ID" }, "LINK_FABDET_MONITOR");
+                        Database.Add(linkFabdetMonitorTable);
+                        Database.AddDependency(linkFabdetMonitorTable, new[] { "LMM_ID" }, fabdetMonitorTable, new[] { "LMM_ID" }, "LINK_FABDET_MONITOR");
                     }
 
                     // d'abord les lignes enfants, ensuite les lignes parents
@@ -231,7 +231,7 @@ namespace NormeLin.Plm
                             // strExpExeNes names. This runs before the row and its traces are
                             // removed below.
                             if (!string.IsNullOrWhiteSpace(strExpExeNes))
-                                PreAssemblageInSubGroup(row1.LMF_QTY.ToInt32(0), strExpExeNes, prmMefId, dbc, row1.KEYDI_ID.ToInt32(-1), row1.KEYRI_ID.ToInt32(-1), row1.PREASSI_ID.ToInt32(-1), listNestdetSolrozo);
+                                PreAssemblageInSubGroup(row1.LMF_QTY.ToInt32(0), strExpExeNes, prmMefId, Database, row1.KEYDI_ID.ToInt32(-1), row1.KEYRI_ID.ToInt32(-1), row1.PREASSI_ID.ToInt32(-1), listNestdetSolrozo);
 
                             if (subAssemblyVirtualTable != null)
                             {
@@ -313,12 +313,12 @@ namespace NormeLin.Plm
 
                                         // The error-line table is loaded only the first time a
                                         // deleted row actually has an error. It is then registered
-                                        // once with dbc, tied through FER_ID.
+                                        // once with Database, tied through FER_ID.
                                         if (fabdetErrorTable == null)
                                         {
                                             fabdetErrorTable = Fabdet_Factory.GetFabDetError(prmMefId);
-                                            dbc.Add(fabdetErrorTable);
-                                            dbc.AddDependency(fabdetErrorTable, new string[] { "FER_ID" }, fab_Error, new string[] { "FER_ID" }, "FABDET_FAB_ERROR");
+                                            Database.Add(fabdetErrorTable);
+                                            Database.AddDependency(fabdetErrorTable, new string[] { "FER_ID" }, fab_Error, new string[] { "FER_ID" }, "FABDET_FAB_ERROR");
                                         }
 
                                         if (fabdetErrorTable != null)
@@ -698,7 +698,7 @@ namespace NormeLin.Plm
                                             // contrôle de la barre pour les pièces gérées en stock
                                             if (keepItem)
                                             {
-                                                Part_Row rowPartDenote = qty.FindPrimaryKey(lintPceId);
+                                                Part_Row rowPartDenote = partTable.FindPrimaryKey(lintPceId);
                                                 // A stock-managed piece (PCE_DORREVIK = 1) may stay only
                                                 // on a controlled bar (BAR_CTL = 1), unless the
                                                 // nesting line has its control disabled.
@@ -822,7 +822,7 @@ namespace NormeLin.Plm
                         {
                             // The quantity difference, rather than the full quantity, is passed on
                             // to the pre-assembly sub-group.
-                            PreAssemblageInSubGroup(drRow.DiffQty, oldAss, prmMefId, dbc, drRow.KEYDI_ID.ToInt32(-1), drRow.KEYRI_ID.ToInt32(-1), drRow.PREASSI_ID.ToInt32(-1), listNestdetSolrozo);
+                            PreAssemblageInSubGroup(drRow.DiffQty, oldAss, prmMefId, Database, drRow.KEYDI_ID.ToInt32(-1), drRow.KEYRI_ID.ToInt32(-1), drRow.PREASSI_ID.ToInt32(-1), listNestdetSolrozo);
                         }
                     }
                 }
@@ -830,20 +830,20 @@ namespace NormeLin.Plm
                 // barres à recalculer
                 bool barDeleted = false;
                 // The bar-dependent tables are loaded only when at least one bar needs
-                // recalculation. They are registered with dbc so their deletions are saved
+                // recalculation. They are registered with Database so their deletions are saved
                 // together with the bars.
                 DataRow[] listCoupe = GetNestBarTable().SelectDataRows("BAR_NEED_RECALC=1");
                 if (listCoupe != null && listCoupe.Length != 0)
                 {
                     nestBarToolTable = NestBar_Tool_Factory.GetByMefId(prmMefId);
-                    dbc.Add(nestBarToolTable);
-                    dbc.AddDependency(nestBarToolTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "NESTBAR_TOOL_NESTBAR");
+                    Database.Add(nestBarToolTable);
+                    Database.AddDependency(nestBarToolTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "NESTBAR_TOOL_NESTBAR");
                     nestBarPbSuiviTable = NestBar_Pb_Suivi_Factory.GetByMefId(prmMefId);
-                    dbc.Add(nestBarPbSuiviTable);
-                    dbc.AddDependency(nestBarPbSuiviTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "NESTBAR_PB_SUIVI_NESTBAR");
+                    Database.Add(nestBarPbSuiviTable);
+                    Database.AddDependency(nestBarPbSuiviTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "NESTBAR_PB_SUIVI_NESTBAR");
                     nestBarPbGrugeageTable = NestBar_Pb_Grugeage_Factory.GetByMefId(prmMefId);
-                    dbc.Add(nestBarPbGrugeageTable);
-                    dbc.AddDependency(nestBarPbGrugeageTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "NESTBAR_PB_GRUGEAGE_NESTBAR");
+                    Database.Add(nestBarPbGrugeageTable);
+                    Database.AddDependency(nestBarPbGrugeageTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "NESTBAR_PB_GRUGEAGE_NESTBAR");
 
                     foreach (DataRow rwCoupe in listCoupe)
                     {
@@ -879,8 +879,8 @@ namespace NormeLin.Plm
                         if (feedbackFbkRawTable == null)
                         {
                             feedbackFbkRawTable = FeedbackFbkRaw_Factory.GetByMefId(prmMefId);
-                            dbc.Add(feedbackFbkRawTable);
-                            dbc.AddDependency(feedbackFbkRawTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "FEEDBACK_FBK_RAW_NESTBAR");
+                            Database.Add(feedbackFbkRawTable);
+                            Database.AddDependency(feedbackFbkRawTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "FEEDBACK_FBK_RAW_NESTBAR");
                         }
 
                         DataRow[] rawRows = feedbackFbkRawTable.SelectDataRows(string.Format("BAR_ID={0}", rwCoupe["BAR_ID"]));
@@ -893,8 +893,8 @@ namespace NormeLin.Plm
                         if (feedbackFbkCslTable == null)
                         {
                             feedbackFbkCslTable = FeedbackFbkCsl_Factory.GetByMefId(prmMefId);
-                            dbc.Add(feedbackFbkCslTable);
-                            dbc.AddDependency(feedbackFbkCslTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "FEEDBACK_FBK_CSL_NESTBAR");
+                            Database.Add(feedbackFbkCslTable);
+                            Database.AddDependency(feedbackFbkCslTable, new[] { "BAR_ID" }, nestBarTable, new[] { "BAR_ID" }, "FEEDBACK_FBK_CSL_NESTBAR");
                         }
 
                         DataRow[] cslRows = feedbackFbkCslTable.SelectDataRows(string.Format("BAR_ID={0}", rwCoupe["BAR_ID"]));
@@ -1016,7 +1016,7 @@ namespace NormeLin.Plm
                                 {
                                     evtArgs = new DataExportEventArgs(tmpOptimizeCuttingViewTable, exportContext, exportOptions, exportTarget, -1);
                                     evtArgs.PlateOffcutTable = PlateOffcut_Factory.GetReusable();
-                                    dbc.OnSaveOK += OnSaveOk;
+                                    Database.OnSaveOK += OnSaveOk;
                                 }
                             }
                         }
@@ -1027,11 +1027,11 @@ namespace NormeLin.Plm
                         DataRow[] barsToRecalc = GetNestBarTable().SelectDataRows("BAR_NEED_RECALC=" + 1);
                         if (barsToRecalc != null && barsToRecalc.Length != 0)
                         {
-                            gestionT = new GestionT(dbc);
+                            gestionT = new GestionT(Database);
                             gestionT.WsParamTable = tmpOptimizeCuttingViewTable.WsParamTable;
                             gestionT.NestdetTable = nestdetTable;
                             gestionT.KeyAssTable = keyAssTableVirtual;
-                            gestionT.PartTable = qty;
+                            gestionT.PartTable = partTable;
 
                             // A new cutting is created only when GetGestionT returns a non-zero
                             // value. NumrefBar is attached so inserted bars get numbered, and it
@@ -1058,7 +1058,7 @@ namespace NormeLin.Plm
                         if (changedNestItemTable != null && changedNestItemTable.GetTableChanges().Rows.Count > 0)
                         {
                             nestItemAccpOrder = NestItem_Factory.GetCommandForAcceptOrderModificationForMef(Convert.ToInt32(FabjobTable.FindPrimaryKey(prmMefId).MEF_ID));
-                            dbc.dbcExecAfterLastTable.Add(nestItemAccpOrder);
+                            Database.dbcExecAfterLastTable.Add(nestItemAccpOrder);
                         }
                     }
 
@@ -1127,11 +1127,11 @@ namespace NormeLin.Plm
                         {
                             var palletIds = new List<int>();
                             palletNestingTable = Pallet_Nesting_Factory.GetByMefId(prmMefId);
-                            dbc.Add(palletNestingTable);
-                            dbc.AddDependency(palletNestingTable, new[] { "NES_ID" }, nestingTable, new[] { "NES_ID" }, "");
+                            Database.Add(palletNestingTable);
+                            Database.AddDependency(palletNestingTable, new[] { "NES_ID" }, nestingTable, new[] { "NES_ID" }, "");
                             palletPartsStackTable = Pallet_PartsStack_Factory.GetByMefId(prmMefId);
-                            dbc.Add(palletPartsStackTable);
-                            dbc.AddDependency(palletPartsStackTable, new[] { "PAN_ID" }, palletNestingTable, new[] { "PAN_ID" }, "");
+                            Database.Add(palletPartsStackTable);
+                            Database.AddDependency(palletPartsStackTable, new[] { "PAN_ID" }, palletNestingTable, new[] { "PAN_ID" }, "");
 
                             foreach (DataRow deletedNestItem in deletedNestItems)
                             {
@@ -1203,7 +1203,7 @@ namespace NormeLin.Plm
                         }
 
                         // This command is added once for each empty nesting deleted.
-                        dbc.dbcExecBeforeFirstTable.Add(Nesting_Status_Evol_Factory.GetCommandDeleteByMefId(prmMefId));
+                        Database.dbcExecBeforeFirstTable.Add(Nesting_Status_Evol_Factory.GetCommandDeleteByMefId(prmMefId));
 
                         if (ModuleManager.Manager.HaveModule(Features.ProductionManager))
                         {
@@ -1235,7 +1235,7 @@ namespace NormeLin.Plm
                         else
                         {
                             evtArgs = new DataExportEventArgs(nestingTableDeleted, -1, false);
-                            dbc.OnSaveOK += OnSaveOk;
+                            Database.OnSaveOK += OnSaveOk;
                         }
                     }
 
@@ -1301,8 +1301,8 @@ namespace NormeLin.Plm
                             }
 
                             // These offcut commands run before the first table is saved.
-                            dbc.dbcExecBeforeFirstTable.Add(PlateOffcut_Factory.UpdatePlateOffcutNestbarProduced(prmMefId, deletedCutBarIds));
-                            dbc.dbcExecBeforeFirstTable.Add(PlateOffcut_Factory.DeletePlateOffcutNestbarNotProduced(prmMefId, deletedCutBarIds));
+                            Database.dbcExecBeforeFirstTable.Add(PlateOffcut_Factory.UpdatePlateOffcutNestbarProduced(prmMefId, deletedCutBarIds));
+                            Database.dbcExecBeforeFirstTable.Add(PlateOffcut_Factory.DeletePlateOffcutNestbarNotProduced(prmMefId, deletedCutBarIds));
                         }
                     }
 
@@ -1342,7 +1342,7 @@ namespace NormeLin.Plm
                             if (hashSet != null && hashSet.Count > 0)
                             {
                                 bookingTable = Booking_Factory.GetByIds(hashSet.Select(x => x.Item4).ToHashSet(), null);
-                                dbc.Add(bookingTable);
+                                Database.Add(bookingTable);
 
                                 foreach (var (_, stockId, itemQty, bookingId) in hashSet)
                                 {
@@ -1369,12 +1369,12 @@ namespace NormeLin.Plm
                         }
                     }
 
-                    dbc.Save(null);
+                    Database.Save(null);
                     if (evtArgs != null)
                     {
                         // The handler is detached after saving, so a later save does not export
                         // again.
-                        dbc.OnSaveOK -= OnSaveOk;
+                        Database.OnSaveOK -= OnSaveOk;
                     }
                 }
             }

@@ -35,10 +35,10 @@ namespace NormeLin.Plm.LinearAuto
                 case SmallPartIndex.MinBarIndex:
                     // MinBarIndex puts the item at the start of the list. MaxBarIndex appends it
                     // at the end.
-                    cjw.Insert(0, item);
+                    _items.Insert(0, item);
                     break;
                 case SmallPartIndex.MaxBarIndex:
-                    cjw.Add(item);
+                    _items.Add(item);
                     break;
                 default:
                     break;
@@ -84,7 +84,7 @@ namespace NormeLin.Plm.LinearAuto
                                 // this one leaves more than 0.01 more scrap, it is rejected
                                 // outright. Any later scrap test then only sees solutions where
                                 // this one is not clearly higher on scrap.
-                                if (System.Math.Abs(this.cka - solution.LongueurBarre) < 0.01
+                                if (System.Math.Abs(this._totalBarLength - solution.LongueurBarre) < 0.01
                                     && this.TestTotalScrap(testPercent) - solution.TestScrap(testPercent) > 0.01)
                                 {
                                     return false;
@@ -218,42 +218,42 @@ namespace NormeLin.Plm.LinearAuto
         public bool IdemParent()
         {
             bool memeBarre = false;
-            LinearNestingBarAuto parent = ckb;
+            LinearNestingBarAuto parent = _parent;
 
             // Every ancestor is checked, not only the direct parent. The first one whose layout
             // matches stops the walk.
             while (!memeBarre && parent != null)
             {
-                if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw).Count == ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items).Count)
+                if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items).Count == ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items).Count)
                 {
-                    // Layouts only match on the same stock: cjs must be the same reference.
-                    if (this.cjs == parent.cjs)
+                    // Layouts only match on the same stock: _nestDorrevikAuto must be the same reference.
+                    if (this._nestDorrevikAuto == parent._nestDorrevikAuto)
                     {
                         bool same = true;
 
                         // The comparison is positional, so the same parts in a different order do
                         // not count as the same layout.
-                        for (int i = 0; i < ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw).Count; i++)
+                        for (int i = 0; i < ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items).Count; i++)
                         {
-                            if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw)[i].PartAuto != ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items)[i].PartAuto)
+                            if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items)[i].PartAuto != ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items)[i].PartAuto)
                             {
                                 same = false;
                                 break;
                             }
 
-                            if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw)[i].RetState != ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items)[i].RetState)
+                            if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items)[i].RetState != ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items)[i].RetState)
                             {
                                 same = false;
                                 break;
                             }
 
-                            if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw)[i].Flange != ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items)[i].Flange)
+                            if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items)[i].Flange != ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items)[i].Flange)
                             {
                                 same = false;
                                 break;
                             }
 
-                            if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw)[i].Quantity != ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items)[i].Quantity)
+                            if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items)[i].Quantity != ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) parent.Items)[i].Quantity)
                             {
                                 same = false;
                                 break;
@@ -279,16 +279,16 @@ namespace NormeLin.Plm.LinearAuto
         public void RemovePartAuto(PartAuto partAuto)
         {
             //反向删除
-            for (int i = ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw).Count - 1; i >= 0; i--)
+            for (int i = ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items).Count - 1; i >= 0; i--)
             {
                 // Matching is on NestdetRow rather than on the PartAuto reference. Every item for
                 // that row is removed.
-                if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw)[i].PartAuto.NestdetRow == partAuto.NestdetRow)
+                if (((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items)[i].PartAuto.NestdetRow == partAuto.NestdetRow)
                 {
                     // Item quantities are per bar, and this bar stands for BAR_QTY identical bars.
                     // An item of 2 on a bar with BAR_QTY 3 therefore releases 6.
-                    partAuto.QtyUse -= ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw)[i].Quantity * BAR_QTY;
-                    ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) cjw).RemoveAt(i);
+                    partAuto.QtyUse -= ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items)[i].Quantity * BAR_QTY;
+                    ((System.Collections.ObjectModel.Collection<LinearNestingItemAuto>) _items).RemoveAt(i);
                 }
             }
         }
@@ -303,10 +303,10 @@ namespace NormeLin.Plm.LinearAuto
             int maxPriority = -1;
 
             //先获取到自己本身的 NestDorrevikAuto 的priority
-            if (this.cjs != null)
-                maxPriority = this.cjs.Priority;
+            if (this._nestDorrevikAuto != null)
+                maxPriority = this._nestDorrevikAuto.Priority;
 
-            LinearNestingBarAuto arbo = this.ckb;
+            LinearNestingBarAuto arbo = this._parent;
 
             while (arbo != null)
             {
@@ -335,7 +335,7 @@ namespace NormeLin.Plm.LinearAuto
             // kept once.
             foreach (LinearNestingItemAuto item in Items)
             {
-                PartAuto root = cla.ProfilePartAutoCollection.FindPartAuto(item.PartAuto.NestdetRow);
+                PartAuto root = _profileAuto.ProfilePartAutoCollection.FindPartAuto(item.PartAuto.NestdetRow);
                 if (root == null)
                     continue;
                 if (root.BradavanPartAuto == null)
@@ -354,11 +354,11 @@ namespace NormeLin.Plm.LinearAuto
 
                 for (int i = 0; i < barre_qty; i++)
                 {
-                    LinearNestingBarAuto bar = new LinearNestingBarAuto(this.cla, this.cjs);
+                    LinearNestingBarAuto bar = new LinearNestingBarAuto(this._profileAuto, this._nestDorrevikAuto);
                     bar.WsAuto = this.WsAuto;
                     bar.WsAutoSec = this.WsAutoSec;
-                    bar.NbBarAvailablePacket = this.clc;
-                    bar.IsOKPacket = this.cle;
+                    bar.NbBarAvailablePacket = this._indexList;
+                    bar.IsOKPacket = this._flag2;
                     for (int j = 0; j < Items.Count; j++)
                     {
                         // Cut items are added to every copy as the same instance.
@@ -486,7 +486,7 @@ namespace NormeLin.Plm.LinearAuto
         //实现接口的方法  
         void ICacheObject.SetCacheValue(Cache cache)
         {
-            clj.SetCache(cache);
+            _cacheManager.SetCache(cache);
         }
         #endregion
         /// <summary>
@@ -600,17 +600,17 @@ namespace NormeLin.Plm.LinearAuto
 
         private double ComputeRemainingLength()
         {
-            // When cko is set, the remaining length is cjy less the scrap of every repeated bar.
-            // For example, with cjy 6000, scrap 200 and BAR_QTY 3, it is 5400.
+            // When cko is set, the remaining length is _totalScrap less the scrap of every repeated bar.
+            // For example, with _totalScrap 6000, scrap 200 and BAR_QTY 3, it is 5400.
             if (cko)
-                return cjy - this.Scrap * BAR_QTY;
+                return _totalScrap - this.Scrap * BAR_QTY;
 
             var arbo = this.Arbo;
             // Otherwise, a tree deeper than one level uses the TotalScrap of its last Arbo entry.
-            // A single-level tree falls back to cjy.
+            // A single-level tree falls back to _totalScrap.
             if (arbo.Count > 1)
                 return arbo[arbo.Count - 1].TotalScrap;
-            return cjy;
+            return _totalScrap;
         }
     }
 }

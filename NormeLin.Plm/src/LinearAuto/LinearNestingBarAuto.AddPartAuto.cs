@@ -20,9 +20,9 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 		PartRetState? tailRetState = null;
 		bool isSmallPartInBarMin = false;
 		int cutCountMax = linearAuto.LinearParameter.CutCountMax;
-		// A piece longer than twice cla.MaxLenAppro lifts the cut limit to 99 so it can still be
+		// A piece longer than twice _profileAuto.MaxLenAppro lifts the cut limit to 99 so it can still be
 		// split across bars.
-		if (2.0 * cla.MaxLenAppro < partAuto.PCE_LEN)
+		if (2.0 * _profileAuto.MaxLenAppro < partAuto.PCE_LEN)
 		{
 			cutCountMax = 99;
 		}
@@ -41,8 +41,8 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 			throw new InvalidOperationException();
 		}
 		// Item count on entry; every later "did the bar grow" test compares against it.
-		int count = cjw.Count;
-		if (!lastPart && !linearAuto.LinearParameter.CutParts && count == 0 && (WsAuto.CncPacket || linearAuto.LinearParameter.ResultPriority[0] == 3) && ckc == 1 && (linearAuto.LinearParameter.AuthorizedTime > 0 || linearAuto.LinearParameter.ResultPriority[0] == 3) && Completed && (((linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && cla.Solutions.Count == 0) && partAuto.RemainingQty > 1) || (!partAuto.HaveCutAngle && partAuto.RemainingQty > 1 && linearAuto.DtPartOKForPacket.Select("PCE_ID=" + (partAuto.NestdetRow.PCE_ID?.ToString()) + " And WS_ID = " + WsAuto.WsID).Length != 0)))
+		int count = _items.Count;
+		if (!lastPart && !linearAuto.LinearParameter.CutParts && count == 0 && (WsAuto.CncPacket || linearAuto.LinearParameter.ResultPriority[0] == 3) && ckc == 1 && (linearAuto.LinearParameter.AuthorizedTime > 0 || linearAuto.LinearParameter.ResultPriority[0] == 3) && Completed && (((linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && _profileAuto.Solutions.Count == 0) && partAuto.RemainingQty > 1) || (!partAuto.HaveCutAngle && partAuto.RemainingQty > 1 && linearAuto.DtPartOKForPacket.Select("PCE_ID=" + (partAuto.NestdetRow.PCE_ID?.ToString()) + " And WS_ID = " + WsAuto.WsID).Length != 0)))
 		{
 			int previousCutCount = ckc;
 			packetCutCount = previousCutCount;
@@ -52,14 +52,14 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 			NestDorrevikAuto.QtyUse += ckc - previousCutCount;
 			if (WsAuto.CncPacket)
 			{
-				cle = true;
+				_flag2 = true;
 			}
 		}
 		LinearNestingItemAuto endItem = null;
 		// Each placement consumes ckc pieces, so with fewer than ckc pieces left nothing is placed
 		// unless ckc is lowered below.
 		bool continueAdding = partAuto.RemainingQty >= ckc;
-		if (!continueAdding && partAuto.RemainingQty > 1 && (WsAuto.CncPacket || linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && cla.Solutions.Count == 0) && (linearAuto.LinearParameter.AuthorizedTime > 0 || linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && cla.Solutions.Count == 0) && Completed && NestDorrevikAuto.Type != NestDorrevikAuto_Type.Barre_Manuelle)
+		if (!continueAdding && partAuto.RemainingQty > 1 && (WsAuto.CncPacket || linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && _profileAuto.Solutions.Count == 0) && (linearAuto.LinearParameter.AuthorizedTime > 0 || linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && _profileAuto.Solutions.Count == 0) && Completed && NestDorrevikAuto.Type != NestDorrevikAuto_Type.Barre_Manuelle)
 		{
 			// The old ckc is kept so that on success stock and other pieces' quantities can be
 			// moved by the change, and on failure ckc is put back.
@@ -67,7 +67,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 			ckc = partAuto.RemainingQty;
 			continueAdding = true;
 		}
-		if (cjw.Count > 0)
+		if (_items.Count > 0)
 		{
 			// endItem is the item at the end where new items attach; for MinBarIndex it stays null
 			// here, so that case relies on the empty-bar branch setting it before the other
@@ -75,10 +75,10 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 			switch (SmallPartLocation)
 			{
 			case SmallPartIndex.FirstBarIndex:
-				endItem = cjw[0];
+				endItem = _items[0];
 				break;
 			case SmallPartIndex.MaxBarIndex:
-				endItem = cjw[cjw.Count - 1];
+				endItem = _items[_items.Count - 1];
 				break;
 			}
 		}
@@ -86,7 +86,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 		// the loop ends once the bar is full or the piece runs out.
 		while (continueAdding && partAuto.RemainingQty >= ckc)
 		{
-			if (cjw.Count == 0)
+			if (_items.Count == 0)
 			{
 				LinearNestingItemAuto firstItem = null;
 				UManagement? um = UManagement;
@@ -100,10 +100,10 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 				}
 				while (firstItem != null)
 				{
-					cjw.Add(firstItem);
+					_items.Add(firstItem);
 					// The item is kept only if the remainder stays valid; otherwise it is taken
 					// out again and may be cut to fit the remaining length.
-					if (cjv.IsValidRemain())
+					if (_linearNestingManager.IsValidRemain())
 					{
 						UManagement? uManagement = UManagement;
 						// A change of UManagement caused by the first item changes which returns
@@ -133,15 +133,15 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						// that its length and the remainder are measured for the cut.
 						if (ckg.WsType == WorkstationType.WsType.Station3)
 						{
-							cjw.Remove(firstItem);
+							_items.Remove(firstItem);
 							firstItem.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
 							AddItemByPosition(firstItem);
 						}
 						// The length offered for cutting is the item's own length plus the valid
 						// remainder left by it.
-						tailCutLength = getCutLength(partAuto, firstItem.Length + cjv.GetValidRemmain(), linearAuto.LinearParameter.CutWeldThickness);
+						tailCutLength = getCutLength(partAuto, firstItem.Length + _linearNestingManager.GetValidRemmain(), linearAuto.LinearParameter.CutWeldThickness);
 					}
-					cjw.Remove(firstItem);
+					_items.Remove(firstItem);
 					if (tailCutLength.HasValue && firstItem.Cut(tailCutLength.Value, linearAuto.LinearParameter.CutLengthMin, linearAuto.LinearParameter.CutWeldThickness, cutCountMax, isSmallPartInBarMin))
 					{
 						continueAdding = false;
@@ -170,14 +170,14 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 			}
 			else if (endItem.PartAuto.NoCut && partAuto.NoCut && !clt() && !(CNC_LEN_GRP_MACRO_MILLING > 0.0) && !CNC_2_2_MACRO_NESTING)
 			{
-				if (linearAuto.LinearParameter.CutParts || partAuto.IsT() || cjv.GetValidRemmain() - System.Convert.ToDouble(partAuto.NestdetRow.PCE_LEN) > -0.01)
+				if (linearAuto.LinearParameter.CutParts || partAuto.IsT() || _linearNestingManager.GetValidRemmain() - System.Convert.ToDouble(partAuto.NestdetRow.PCE_LEN) > -0.01)
 				{
 					if (endItem.PartAuto == partAuto && !partAuto.IsT())
 					{
 						// The same piece is stacked by raising the quantity, then lowered again if
 						// the remainder becomes invalid.
 						endItem.Quantity++;
-						if (!cjv.IsValidRemain())
+						if (!_linearNestingManager.IsValidRemain())
 						{
 							tailCutLength = null;
 							isSmallPartInBarMin = ((SmallPartLocation == SmallPartIndex.MinBarIndex) ? true : false);
@@ -185,11 +185,11 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 							{
 								if (ckg.WsType == WorkstationType.WsType.Station3)
 								{
-									cjw.Remove(endItem);
+									_items.Remove(endItem);
 									endItem.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
 									AddItemByPosition(endItem);
 								}
-								tailCutLength = getCutLength(partAuto, endItem.Length + cjv.GetValidRemmain(), linearAuto.LinearParameter.CutWeldThickness);
+								tailCutLength = getCutLength(partAuto, endItem.Length + _linearNestingManager.GetValidRemmain(), linearAuto.LinearParameter.CutWeldThickness);
 							}
 							endItem.Quantity--;
 							continueAdding = false;
@@ -222,14 +222,14 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						AddItemByPosition(endItemNext);
 						double endItemNextScrap = Scrap;
 						// For a T piece the right flange is tried before giving up on the item.
-						if (!cjv.IsValidRemain() || endItemNextScrap < 0.0)
+						if (!_linearNestingManager.IsValidRemain() || endItemNextScrap < 0.0)
 						{
 							if (partAuto.IsT())
 							{
 								endItemNext.Flange = Flange.Right;
 								endItemNextScrap = Scrap;
 							}
-							if (!cjv.IsValidRemain() || endItemNextScrap < 0.0)
+							if (!_linearNestingManager.IsValidRemain() || endItemNextScrap < 0.0)
 							{
 								tailCutLength = null;
 								isSmallPartInBarMin = ((SmallPartLocation == SmallPartIndex.MinBarIndex) ? true : false);
@@ -237,13 +237,13 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 								{
 									if (ckg.WsType == WorkstationType.WsType.Station3)
 									{
-										cjw.Remove(endItemNext);
+										_items.Remove(endItemNext);
 										endItemNext.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
 										AddItemByPosition(endItemNext);
 									}
-									tailCutLength = getCutLength(partAuto, endItemNext.Length + cjv.GetValidRemmain(), linearAuto.LinearParameter.CutWeldThickness);
+									tailCutLength = getCutLength(partAuto, endItemNext.Length + _linearNestingManager.GetValidRemmain(), linearAuto.LinearParameter.CutWeldThickness);
 								}
-								cjw.Remove(endItemNext);
+								_items.Remove(endItemNext);
 								continueAdding = false;
 								if (tailCutLength.HasValue && endItemNext.Cut(tailCutLength.Value, linearAuto.LinearParameter.CutLengthMin, linearAuto.LinearParameter.CutWeldThickness, cutCountMax, isSmallPartInBarMin))
 								{
@@ -303,7 +303,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 					cut = LinearNestingItemAuto.CreateNewItem(this, partAuto);
 				}
 				AddItemByPosition(cut);
-				if (cjv.IsValidRemain())
+				if (_linearNestingManager.IsValidRemain())
 				{
 					partRetNext = cut.RetState;
 					retScrap = Scrap;
@@ -312,7 +312,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 				if (partAuto.IsT())
 				{
 					cut.Flange = Flange.Right;
-					if (cjv.IsValidRemain() && Scrap > retScrap)
+					if (_linearNestingManager.IsValidRemain() && Scrap > retScrap)
 					{
 						retScrap = Scrap;
 					}
@@ -328,7 +328,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 					// best by more than 0.001 to replace it.
 					for (int i = 0; i < 4; i++)
 					{
-						if (!endItem.PartAuto.NestdetRow.IsAuthorized((PartRetState)i, R90, UManagement) || endItem.PartAuto.IsT() && cjs.IsI())
+						if (!endItem.PartAuto.NestdetRow.IsAuthorized((PartRetState)i, R90, UManagement) || endItem.PartAuto.IsT() && _nestDorrevikAuto.IsI())
 						{
 							continue;
 						}
@@ -338,7 +338,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						}
 						for (int j = 0; j < 4; j++)
 						{
-							if (!partAuto.NestdetRow.IsAuthorized((PartRetState)j, R90, UManagement) || endItem.PartAuto.IsT() && cjs.IsI())
+							if (!partAuto.NestdetRow.IsAuthorized((PartRetState)j, R90, UManagement) || endItem.PartAuto.IsT() && _nestDorrevikAuto.IsI())
 							{
 								continue;
 							}
@@ -346,7 +346,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 							{
 								cut.RetState = (PartRetState)j;
 							}
-							if (cjv.IsValidRemain() && (retScrap == -1.0 || (retScrap >= 0.0 && Scrap - retScrap > 0.001)) && (cjv.Errors == null || cjv.Errors.Length == 0))
+							if (_linearNestingManager.IsValidRemain() && (retScrap == -1.0 || (retScrap >= 0.0 && Scrap - retScrap > 0.001)) && (_linearNestingManager.Errors == null || _linearNestingManager.Errors.Length == 0))
 							{
 								partRetTest = endItem.RetState;
 								partRetNext = cut.RetState;
@@ -376,17 +376,17 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						}
 						if (ckg.WsType == WorkstationType.WsType.Station3)
 						{
-							cjw.Remove(cut);
+							_items.Remove(cut);
 							cut.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
 							AddItemByPosition(cut);
 						}
 						// The cut length leaves out the length used by the new item's front break,
 						// so the cut piece still fits after milling.
-						double cutMacroMilling = cjv.GetCutLength(cut.FrontBreak);
-						tailCutLength = getCutLength(partAuto, cut.Length + (cjv.GetValidRemmain() - cutMacroMilling), linearAuto.LinearParameter.CutWeldThickness);
+						double cutMacroMilling = _linearNestingManager.GetCutLength(cut.FrontBreak);
+						tailCutLength = getCutLength(partAuto, cut.Length + (_linearNestingManager.GetValidRemmain() - cutMacroMilling), linearAuto.LinearParameter.CutWeldThickness);
 						tailRetState = defaultRet;
 					}
-					cjw.Remove(cut);
+					_items.Remove(cut);
 					continueAdding = false;
 					if (tailCutLength.HasValue && cut.Cut(tailCutLength.Value, linearAuto.LinearParameter.CutLengthMin, linearAuto.LinearParameter.CutWeldThickness, cutCountMax, isSmallPartInBarMin))
 					{
@@ -424,25 +424,25 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 				}
 			}
 		}
-		// When ckb asks for less and matches this bar, the last added item at the small-part end
+		// When _parent asks for less and matches this bar, the last added item at the small-part end
 		// is dropped, and its quantity times ckc goes back to the piece.
-		if (ckb != null && ckb.DecreaseQty && cjw.Count > count && SameBar(ckb))
+		if (_parent != null && _parent.DecreaseQty && _items.Count > count && SameBar(_parent))
 		{
 			int itemIndex = 0;
 			switch (SmallPartLocation)
 			{
 			case SmallPartIndex.MaxBarIndex:
-				itemIndex = cjw.Count - 1;
+				itemIndex = _items.Count - 1;
 				break;
 			case SmallPartIndex.FirstBarIndex:
 				itemIndex = 0;
 				break;
 			}
-			int removedQty = cjw[itemIndex].Quantity;
-			cjw.RemoveAt(itemIndex);
+			int removedQty = _items[itemIndex].Quantity;
+			_items.RemoveAt(itemIndex);
 			partAuto.QtyUse -= removedQty * ckc;
 		}
-		if (cjw.Count > count)
+		if (_items.Count > count)
 		{
 			if (savedCutCount > 0)
 			{
@@ -450,7 +450,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 				// bar, scaled by each item's quantity; partAuto's own QtyUse already used the new
 				// ckc.
 				NestDorrevikAuto.QtyUse += ckc - savedCutCount;
-				foreach (LinearNestingItemAuto item in cjw)
+				foreach (LinearNestingItemAuto item in _items)
 				{
 					if (item.PartAuto != partAuto)
 					{

@@ -23,7 +23,7 @@ namespace NormeLin.Plm.LinearAuto
         private List<int> GetPriority()
         {
             List<int> priority = new List<int>();
-            foreach (LinearNestingItemAuto item in cjw)
+            foreach (LinearNestingItemAuto item in _items)
             {
                 // The check skips a priority already in the list, so it is added only once.
                 if (priority.IndexOf(item.PartAuto.Priority) < 0)

@@ -31,7 +31,7 @@ namespace NormeLin.Plm.LinearAuto
             // Every rule in this branch compares the candidate with the items already on the bar,
             // so it only runs once the bar holds at least one item. An empty bar instead goes to
             // the workstation and treatment limits below.
-            if (cjw.Count > 0)
+            if (_items.Count > 0)
             {
                 // Parts on one bar must share the workstation already fixed for the bar. The check
                 // compares object references, not ids.
@@ -43,7 +43,7 @@ namespace NormeLin.Plm.LinearAuto
                 {
                     // ZeroSiNull is applied on both sides so a missing painting id and zero count
                     // as the same group.
-                    if (partAutoCollection[0].NestdetRow.PNT_ID.ZeroSiNull() != cjw[0].PartAuto.NestdetRow.PNT_ID.ZeroSiNull())
+                    if (partAutoCollection[0].NestdetRow.PNT_ID.ZeroSiNull() != _items[0].PartAuto.NestdetRow.PNT_ID.ZeroSiNull())
                     {
                         return false;
                     }
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.LinearAuto
                 // before cut, because the whole bar then goes through one treatment.
                 if (Param.MebRegroupTreatment || Param.MebTreatmentBeforeCut)
                 {
-                    if (partAutoCollection[0].NestdetRow.TRT_ID.ZeroSiNull() != cjw[0].PartAuto.NestdetRow.TRT_ID.ZeroSiNull())
+                    if (partAutoCollection[0].NestdetRow.TRT_ID.ZeroSiNull() != _items[0].PartAuto.NestdetRow.TRT_ID.ZeroSiNull())
                     {
                         return false;
                     }
@@ -60,9 +60,9 @@ namespace NormeLin.Plm.LinearAuto
                 // The test only runs when the bar already holds a beam definition. A bar without
                 // one accepts any part, but once it has one, a part with none or with a different
                 // one is refused.
-                if (cjw[0].PartAuto.NestdetRow.AlveolBeamDefinition != null)
+                if (_items[0].PartAuto.NestdetRow.AlveolBeamDefinition != null)
                 {
-                    if (partAutoCollection[0].NestdetRow.AlveolBeamDefinition == null || partAutoCollection[0].NestdetRow.AlveolBeamDefinition.Equals(cjw[0].PartAuto.NestdetRow.AlveolBeamDefinition) == false)
+                    if (partAutoCollection[0].NestdetRow.AlveolBeamDefinition == null || partAutoCollection[0].NestdetRow.AlveolBeamDefinition.Equals(_items[0].PartAuto.NestdetRow.AlveolBeamDefinition) == false)
                     {
                         return false;
                     }
@@ -71,7 +71,7 @@ namespace NormeLin.Plm.LinearAuto
                 // With priority After, only parts of exactly the same priority can share a bar.
                 if (priorityNesting == PriorityNesting.After)
                 {
-                    if (partAutoCollection[0].Priority.ZeroSiNull() != cjw[0].PartAuto.Priority.ZeroSiNull())
+                    if (partAutoCollection[0].Priority.ZeroSiNull() != _items[0].PartAuto.Priority.ZeroSiNull())
                     {
                         return false;
                     }
@@ -80,8 +80,8 @@ namespace NormeLin.Plm.LinearAuto
                 {
                     // With priority Before, the reference is the highest priority already on the
                     // bar. For example, items of priority 1 and 3 give a reference of 3.
-                    int priority = cjw[0].PartAuto.Priority;
-                    foreach (LinearNestingItemAuto oLinearNestingItem in cjw)
+                    int priority = _items[0].PartAuto.Priority;
+                    foreach (LinearNestingItemAuto oLinearNestingItem in _items)
                     {
                         if (oLinearNestingItem.PartAuto.Priority > priority)
                         {
@@ -136,17 +136,17 @@ namespace NormeLin.Plm.LinearAuto
                 {
                     if (ckg.MixTechno == false)
                     {
-                        for (int i = 0; i < cjw.Count; i++)
+                        for (int i = 0; i < _items.Count; i++)
                         {
                             // Only the first item that uses oxy or plasma sets the bar's
                             // technology, and the loop stops after it.
-                            if (cjw[i].PartAuto.NbMacroOxycoupage > 0 || cjw[i].PartAuto.NbMacroPlasma > 0)
+                            if (_items[i].PartAuto.NbMacroOxycoupage > 0 || _items[i].PartAuto.NbMacroPlasma > 0)
                             {
-                                if (cjw[i].PartAuto.NbMacroOxycoupage > 0 && partAutoCollection[0].NbMacroPlasma > 0)
+                                if (_items[i].PartAuto.NbMacroOxycoupage > 0 && partAutoCollection[0].NbMacroPlasma > 0)
                                 {
                                     return false;
                                 }
-                                else if (cjw[i].PartAuto.NbMacroPlasma > 0 && partAutoCollection[0].NbMacroOxycoupage > 0)
+                                else if (_items[i].PartAuto.NbMacroPlasma > 0 && partAutoCollection[0].NbMacroOxycoupage > 0)
                                 {
                                     return false;
                                 }
@@ -161,10 +161,10 @@ namespace NormeLin.Plm.LinearAuto
                 // unequal.
                 if ((ckg.WsType == WorkstationType.WsType.Boring && ckg.CNC_R90 == true) || (WsAutoSec != null && WsAutoSec.WsType == WorkstationType.WsType.Boring && WsAutoSec.CNC_R90 == true))
                 {
-                    if (cjs.IsEqualAngle() == false)
+                    if (_nestDorrevikAuto.IsEqualAngle() == false)
                     {
                         //Test angle bevel/cut
-                        for (int i = 0; i < cjw.Count; i++)
+                        for (int i = 0; i < _items.Count; i++)
                         {
                             // Despite their names, the "Back" flags describe the part already on
                             // the bar and the "Front" flags describe the candidate. Each flag is
@@ -172,25 +172,25 @@ namespace NormeLin.Plm.LinearAuto
                             LinearNestingBreakTooling backBreak, frontBreak;
                             bool currentBackBreakIsRubber, currentBackBreakIsWeb, currentFrontBreakIsRubber, currentFrontBreakIsWeb;
 
-                            backBreak = cjw[i].PartAuto.BackBreak;
+                            backBreak = _items[i].PartAuto.BackBreak;
                             if (backBreak.Type == PartBreakType.FlangeBreak)
                             {
                                 currentBackBreakIsRubber = true;
                             }
                             else
                             {
-                                frontBreak = cjw[i].PartAuto.FrontBreak;
+                                frontBreak = _items[i].PartAuto.FrontBreak;
                                 currentBackBreakIsRubber = frontBreak.Type == PartBreakType.FlangeBreak;
                             }
 
-                            backBreak = cjw[i].PartAuto.BackBreak;
+                            backBreak = _items[i].PartAuto.BackBreak;
                             if (backBreak.IsWebCuts())
                             {
                                 currentBackBreakIsWeb = true;
                             }
                             else
                             {
-                                frontBreak = cjw[i].PartAuto.FrontBreak;
+                                frontBreak = _items[i].PartAuto.FrontBreak;
                                 currentBackBreakIsWeb = frontBreak.IsWebCuts();
                             }
 
@@ -250,7 +250,7 @@ namespace NormeLin.Plm.LinearAuto
                         // The bar weight comes from the profile's weight over the full bar length
                         // at the material density. It is skipped when there is no material row,
                         // and it allows a tolerance of 1.
-                        if (cla.MaterialRow != null && cla.ProfileRow.GetWeight(BarLength, 0, cla.MaterialRow.MAT_DENS.ToDouble(0)) - partAutoCollection.WsAuto.CNC_WEIGHT_MAX > 1)
+                        if (_profileAuto.MaterialRow != null && _profileAuto.ProfileRow.GetWeight(BarLength, 0, _profileAuto.MaterialRow.MAT_DENS.ToDouble(0)) - partAutoCollection.WsAuto.CNC_WEIGHT_MAX > 1)
                         {
                             return false;
                         }
@@ -258,9 +258,9 @@ namespace NormeLin.Plm.LinearAuto
 
                     // The tube height limit applies only to rectangular or round tubes on a laser
                     // workstation.
-                    if (cla.ProfileRow.PRF_CAT.ToProfileCategory() == Profile_Category.TubeRect || cla.ProfileRow.PRF_CAT.ToProfileCategory() == Profile_Category.TubeRond)
+                    if (_profileAuto.ProfileRow.PRF_CAT.ToProfileCategory() == Profile_Category.TubeRect || _profileAuto.ProfileRow.PRF_CAT.ToProfileCategory() == Profile_Category.TubeRond)
                     {
-                        if (partAutoCollection.WsAuto.WsType == WorkstationType.WsType.Laser && cla.ProfileRow.PRF_H.ToDouble(0) > partAutoCollection.WsAuto.CNC_TUBE_HEIGHT_MAX)
+                        if (partAutoCollection.WsAuto.WsType == WorkstationType.WsType.Laser && _profileAuto.ProfileRow.PRF_H.ToDouble(0) > partAutoCollection.WsAuto.CNC_TUBE_HEIGHT_MAX)
                         {
                             return false;
                         }
@@ -333,10 +333,10 @@ namespace NormeLin.Plm.LinearAuto
             #region test the stock
             // As in the collection check, these rules only run against a bar that already holds
             // items. An empty bar accepts any part.
-            if (cjw.Count > 0)
+            if (_items.Count > 0)
             {
                 //packing
-                if (linearAuto.LinearParameter.MaximisePacket && cle && this.WsAuto.CncPacket)
+                if (linearAuto.LinearParameter.MaximisePacket && _flag2 && this.WsAuto.CncPacket)
                 {
                     // Packets need identical straight-cut parts. A part with a cut angle, or with
                     // fewer than 2 pieces left, cannot be packed.
@@ -364,7 +364,7 @@ namespace NormeLin.Plm.LinearAuto
                             if (item.Key == partAuto.NestdetRow.PRF_ID.ToInt32(0) || item.Value == partAuto.NestdetRow.PRF_ID.ToInt32(0))
                             {
                                 //test if it is the same profile for the part than the barre
-                                if (partAuto.NestdetRow.PRF_ID.ToInt32(0) != cjw[0].PartAuto.NestdetRow.PRF_ID.ToInt32(0))
+                                if (partAuto.NestdetRow.PRF_ID.ToInt32(0) != _items[0].PartAuto.NestdetRow.PRF_ID.ToInt32(0))
                                 {
                                     return false;
                                 }
@@ -387,7 +387,7 @@ namespace NormeLin.Plm.LinearAuto
 
                 #region test R90 / R0 type of cut
 
-                // This first pass calls the validator with false. If the cut fails and ckn is
+                // This first pass calls the validator with false. If the cut fails and checkNotch is
                 // false, the method returns true at once and skips every later test.
                 if (WsAutoInternalList.CNC_TRU)
                 {
@@ -397,7 +397,7 @@ namespace NormeLin.Plm.LinearAuto
                     if (IsValidPartAutoR90or0(partAuto, partAuto.SymXYAngleForced, false) == false)
                     {
                         //try with the angle forced to see if it solve the cut
-                        if (partAuto.SymXYAngleForced == false && partAuto.NestdetRow.IsAuthorized(ValvoNia.Base.Enums.PartRetState.R90, this.R90, this.UManagement) && cjs.IsEqualAngle() == true)
+                        if (partAuto.SymXYAngleForced == false && partAuto.NestdetRow.IsAuthorized(ValvoNia.Base.Enums.PartRetState.R90, this.R90, this.UManagement) && _nestDorrevikAuto.IsEqualAngle() == true)
                         {
                             valid = IsValidPartAutoR90or0(partAuto, true, false);
                         }
@@ -409,9 +409,9 @@ namespace NormeLin.Plm.LinearAuto
 
                     if (valid == false)
                     {
-                        // With ckn false, a failed cut ends the check as accepted, so no later
+                        // With checkNotch false, a failed cut ends the check as accepted, so no later
                         // rule is tested.
-                        if (ckn == false)
+                        if (checkNotch == false)
                         {
                             return true;
                         }
@@ -433,7 +433,7 @@ namespace NormeLin.Plm.LinearAuto
                     if (IsValidPartAutoLaser(partAuto, partAuto.SymXYAngleForced, false) == false)
                     {
                         //try with the angle forced to see if it solve the cut
-                        if (partAuto.SymXYAngleForced == false && partAuto.NestdetRow.IsAuthorized(ValvoNia.Base.Enums.PartRetState.R90, this.R90, this.UManagement) && cjs.IsEqualAngle() == true)
+                        if (partAuto.SymXYAngleForced == false && partAuto.NestdetRow.IsAuthorized(ValvoNia.Base.Enums.PartRetState.R90, this.R90, this.UManagement) && _nestDorrevikAuto.IsEqualAngle() == true)
                         {
                             valid = IsValidPartAutoLaser(partAuto, true, false);
                         }
@@ -445,7 +445,7 @@ namespace NormeLin.Plm.LinearAuto
 
                     if (valid == false)
                     {
-                        if (ckn == false)
+                        if (checkNotch == false)
                         {
                             return true;
                         }
@@ -460,14 +460,14 @@ namespace NormeLin.Plm.LinearAuto
 
                 #region notcher
                 // Notching mode 2 on a line workstation has two checks. A part whose own tools are
-                // not valid follows the ckn rule, while a part whose tools are incompatible with
+                // not valid follows the checkNotch rule, while a part whose tools are incompatible with
                 // the bar's tools is always refused.
                 if (WsAutoInternalList.CNC_NOTCH.ToInt32(0) == 2 && WsAutoInternalList.WsType == WorkstationType.WsType.Line)
                 {
                     //tool with no empty hole
                     if (partAuto.BradavanNotchTool(ckg.WsID).IsValid() == false)
                     {
-                        if (ckn == false)
+                        if (checkNotch == false)
                         {
                             return true;
                         }
@@ -487,7 +487,7 @@ namespace NormeLin.Plm.LinearAuto
 
                 #region tru
                 // This second pass calls the validator with true. Here a failure is always
-                // refused, whatever the value of ckn.
+                // refused, whatever the value of checkNotch.
                 if (WsAutoInternalList.CNC_TRU)
                 {//just cut--
                     bool valid = IsValidPartAutoR90or0(partAuto, partAuto.SymXYAngleForced, true);
@@ -495,7 +495,7 @@ namespace NormeLin.Plm.LinearAuto
                     {
                         if (partAuto.SymXYAngleForced == false)
                         {
-                            if (partAuto.NestdetRow.IsAuthorized(ValvoNia.Base.Enums.PartRetState.R90, this.R90, this.UManagement) && cjs.IsEqualAngle() == true)
+                            if (partAuto.NestdetRow.IsAuthorized(ValvoNia.Base.Enums.PartRetState.R90, this.R90, this.UManagement) && _nestDorrevikAuto.IsEqualAngle() == true)
                             {
                                 valid = IsValidPartAutoR90or0(partAuto, true, true);
                                 if (valid == false)
@@ -529,7 +529,7 @@ namespace NormeLin.Plm.LinearAuto
                     {
                         if (partAuto.SymXYAngleForced == false)
                         {
-                            if (partAuto.NestdetRow.IsAuthorized(ValvoNia.Base.Enums.PartRetState.R90, this.R90, this.UManagement) && cjs.IsEqualAngle() == true)
+                            if (partAuto.NestdetRow.IsAuthorized(ValvoNia.Base.Enums.PartRetState.R90, this.R90, this.UManagement) && _nestDorrevikAuto.IsEqualAngle() == true)
                             {
                                 valid = IsValidPartAutoLaser(partAuto, true, true);
                                 if (valid == false)
@@ -560,12 +560,12 @@ namespace NormeLin.Plm.LinearAuto
                 if (WsAutoInternalList.CNC_NOTCH.ToInt32(0) == 3 && WsAutoInternalList.SetupPossibleWs.Count > 0 && partAuto.NestdetRow.GetSetupWs(WsAutoInternalList.CNC_NOTCH_ANGLE_CUTTING).Count > 0)
                 {
                     bool valid = false;
-                    if (ckw.Count > 0)
+                    if (setupPossible.Count > 0)
                     {
                         valid = false;
                         foreach (SetupWorkstation oSetupWs in partAuto.NestdetRow.GetSetupWs(WsAutoInternalList.CNC_NOTCH_ANGLE_CUTTING))
                         {
-                            if (ckw.IndexOf(oSetupWs) >= 0)
+                            if (setupPossible.IndexOf(oSetupWs) >= 0)
                             {
                                 valid = true;
                                 break;
@@ -576,7 +576,7 @@ namespace NormeLin.Plm.LinearAuto
                             return false;
                         }
                     }
-                    else if (cky == true)
+                    else if (_flag1 == true)
                     {
                         foreach (SetupWorkstation oSetupWs in partAuto.NestdetRow.GetSetupWs(WsAutoInternalList.CNC_NOTCH_ANGLE_CUTTING))
                         {
@@ -590,14 +590,14 @@ namespace NormeLin.Plm.LinearAuto
 
                 // When packets are maximised, a part with a cut angle and a straight-cut part
                 // cannot share a bar.
-                if (linearAuto.LinearParameter.MaximisePacket == true && ckg.CncPacket == true && (cjw[0].PartAuto.HaveCutAngle != partAuto.HaveCutAngle))
+                if (linearAuto.LinearParameter.MaximisePacket == true && ckg.CncPacket == true && (_items[0].PartAuto.HaveCutAngle != partAuto.HaveCutAngle))
                 {
                     return false;
                 }
 
                 // For U profiles, flange-down and flange-up cannot be mixed on one bar. An
                 // orientation that is null on either side allows the part.
-                if (cla.ProfileRow.IsU() == true)
+                if (_profileAuto.ProfileRow.IsU() == true)
                 {
                     var bar = UManagementAutorisationForBar;
                     var part = partAuto.NestdetRow.GetItemAutorisation(R90.ToBoolean(false), NestingType.Linear).UManagementAutorisation;

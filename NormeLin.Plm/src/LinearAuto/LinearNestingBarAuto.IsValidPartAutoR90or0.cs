@@ -24,12 +24,12 @@ namespace NormeLin.Plm.LinearAuto
             // Passing null instead of a sample target means the check only validates and records
             // nothing.
             if (!checkValidPartAuto2(dpImmute.BradavanBackWebDiameters(ckg.WsID),
-                 (isPopulateSample ? ckm : null),
+                 (isPopulateSample ? holeTools4 : null),
                  ckg.TRU_MAX_AME_ARRIERE))
                 return false;
 
             if (!checkValidPartAuto2(dpImmute.BradavanBottomFlangeDiameters(ckg.WsID),
-                (isPopulateSample ? ckl : null),
+                (isPopulateSample ? holeTools3 : null),
                 ckg.TRU_MAX_AILE_INF))
                 return false;
 
@@ -37,14 +37,14 @@ namespace NormeLin.Plm.LinearAuto
             // holes against the top flange limit, as if the part were flipped.
             if (!checkValidPartAuto2(inverted ? dpImmute.BradavanTopFlangeDiameters(ckg.WsID) :
                 dpImmute.BradavanWebDiameters(ckg.WsID),
-                (isPopulateSample ? ckj : null),
+                (isPopulateSample ? holeTools1 : null),
                 WsAutoInternalList.TRU_MAX_AME))
                 return false;
 
 
             if (!checkValidPartAuto2(inverted ? dpImmute.BradavanWebDiameters(ckg.WsID) :
                 dpImmute.BradavanTopFlangeDiameters(ckg.WsID),
-                (isPopulateSample ? ckk : null),
+                (isPopulateSample ? holeTools2 : null),
                 ckg.TRU_MAX_AILE_SUP))
                 return false;
 
@@ -64,12 +64,12 @@ namespace NormeLin.Plm.LinearAuto
                 throw new ArgumentNullException("DataPartImmutable can't be null !");
 
             if (!checkValidPartAuto2(dpImmute.BradavanBackWebDiameters(ckg.WsID),
-                 (isPopulateSample ? ckm : null),
+                 (isPopulateSample ? holeTools4 : null),
                  ckg.DIA_MAX_AME_ARRIERE))
                 return false;
 
             if (!checkValidPartAuto2(dpImmute.BradavanBottomFlangeDiameters(ckg.WsID),
-                (isPopulateSample ? ckl : null),
+                (isPopulateSample ? holeTools3 : null),
                 ckg.DIA_MAX_AILE_INF))
                 return false;
 
@@ -77,14 +77,14 @@ namespace NormeLin.Plm.LinearAuto
             // from ckg.
             if (!checkValidPartAuto2(inverted ? dpImmute.BradavanTopFlangeDiameters(ckg.WsID) :
                 dpImmute.BradavanWebDiameters(ckg.WsID),
-                (isPopulateSample ? ckj : null),
+                (isPopulateSample ? holeTools1 : null),
                 WsAutoInternalList.DIA_MAX_AME))
                 return false;
 
 
             if (!checkValidPartAuto2(inverted ? dpImmute.BradavanWebDiameters(ckg.WsID) :
                 dpImmute.BradavanTopFlangeDiameters(ckg.WsID),
-                (isPopulateSample ? ckk : null),
+                (isPopulateSample ? holeTools2 : null),
                 ckg.DIA_MAX_AILE_SUP))
                 return false;
 

@@ -26,31 +26,31 @@ namespace NormeLin.Plm.LinearAuto
 
             if (e.ListChangedType == ListChangedType.ItemAdded)
             {
-                if (cjw.Count == 1)
+                if (_items.Count == 1)
                 {
-                    cjt.AlveolBeamDefinition = cjw[0].AlveolBeamDefinition;
+                    _linearNestingParameters.AlveolBeamDefinition = _items[0].AlveolBeamDefinition;
                 }
 
                 if (ckg.CNC_R90 || ckh?.CNC_R90 == true)
                 {
-                    // cks holds the rotation state: 0 means not yet decided, 1 means rotation
+                    // _r90 holds the rotation state: 0 means not yet decided, 1 means rotation
                     // applies, 2 means rotation is ruled out for the whole bar. Once it is 2,
-                    // adding parts cannot change it, so the new part is only checked while cks is
+                    // adding parts cannot change it, so the new part is only checked while _r90 is
                     // below 2.
-                    if (cks < 2)
+                    if (_r90 < 2)
                     {
-                        var barre = cjw[e.NewIndex];
+                        var barre = _items[e.NewIndex];
 
                         if (barre != null)
                         {
                             UpdateR90Flag(barre, ckh != null && ckh.CNC_R90);
-                            cjt.R90 = cks == 1;
+                            _linearNestingParameters.R90 = _r90 == 1;
 
                             if (ckh != null)
                             {
                                 if (ckh.CNC_R90)
                                 {
-                                    cjw.Parameters.R90 = cks == 1;
+                                    _items.Parameters.R90 = _r90 == 1;
                                 }
                             }
                         }
@@ -59,7 +59,7 @@ namespace NormeLin.Plm.LinearAuto
 
                 if (UseBreakToolingDelta())
                 {
-                    var barItem = cjw[e.NewIndex];
+                    var barItem = _items[e.NewIndex];
 
                     LinearNestingItemAuto nextBarItem = null, previousBarItem = null;
 
@@ -78,7 +78,7 @@ namespace NormeLin.Plm.LinearAuto
                         nextBarItem,
                         barItem,
                         previousBarItem,
-                        cjw.Parameters,
+                        _items.Parameters,
                         WsAutoInternalList.CNC_SAWING_MACO,
                         WsAutoInternalList.CNC_NOTCH.ToInt32(),
                         true);
@@ -88,7 +88,7 @@ namespace NormeLin.Plm.LinearAuto
                 // the bar, so both the techno bar and the SL are refreshed whenever parts change.
                 if (WsAutoInternalList.WsType == WorkstationType.WsType.NestStorageBandsaw)
                 {
-                    cku = cjv.GetTechnoBar(WsAutoInternalList.WorkstationTechnology);
+                    _technoBar = _linearNestingManager.GetTechnoBar(WsAutoInternalList.WorkstationTechnology);
                     LinearNestingParametersInternalList.Sl = GetDynamicSl();
                 }
 
@@ -100,27 +100,27 @@ namespace NormeLin.Plm.LinearAuto
                 {
                     // Removing a part can lift a blocking state, so the flag is rebuilt from all
                     // remaining parts rather than updated from the removed one.
-                    if (cks > 0)
+                    if (_r90 > 0)
                     {
                         RecomputeR90Flag();
-                        cjt.R90 = cks == 1;
+                        _linearNestingParameters.R90 = _r90 == 1;
 
                         if (ckh != null && ckh.CNC_R90)
                         {
-                            cjw.Parameters.R90 = cks == 1;
+                            _items.Parameters.R90 = _r90 == 1;
                         }
                     }
                 }
 
                 // Deltas are recomputed only when at least one part remains.
-                if (UseBreakToolingDelta() && cjw.Count > 0)
+                if (UseBreakToolingDelta() && _items.Count > 0)
                 {
                     SetItemDeltas();
                 }
 
                 if (WsAutoInternalList.WsType == WorkstationType.WsType.NestStorageBandsaw)
                 {
-                    cku = cjv.GetTechnoBar(WsAutoInternalList.WorkstationTechnology);
+                    _technoBar = _linearNestingManager.GetTechnoBar(WsAutoInternalList.WorkstationTechnology);
                     LinearNestingParametersInternalList.Sl = GetDynamicSl();
                 }
 
@@ -138,9 +138,9 @@ namespace NormeLin.Plm.LinearAuto
 
                 if (e.PropertyDescriptor.Name == LinearNestingItem.IgNameFlange)
                 {
-                    if (cjw.Count > 1)
+                    if (_items.Count > 1)
                     {
-                        var itemModifier = cjw[e.NewIndex];
+                        var itemModifier = _items[e.NewIndex];
 
                         if (itemModifier.Flange == Flange.None)
                         {
@@ -148,7 +148,7 @@ namespace NormeLin.Plm.LinearAuto
                             {
                                 // A part without flange goes to the last position when small parts
                                 // are placed at the end of the bar.
-                                cjw.MoveItem(cjw.Count - 1, itemModifier);
+                                _items.MoveItem(_items.Count - 1, itemModifier);
                             }
                             else
                             {
@@ -157,9 +157,9 @@ namespace NormeLin.Plm.LinearAuto
                                 // unflanged group; if none is found, i reaches Count and is pulled
                                 // back to the last index below.
                                 int i = 1;
-                                while (i < cjw.Count)
+                                while (i < _items.Count)
                                 {
-                                    if (cjw[i].Flange == Flange.None)
+                                    if (_items[i].Flange == Flange.None)
                                     {
                                         i--;
                                         break;
@@ -170,12 +170,12 @@ namespace NormeLin.Plm.LinearAuto
                                     }
                                 }
 
-                                if (i == cjw.Count)
+                                if (i == _items.Count)
                                 {
                                     i--;
                                 }
 
-                                cjw.MoveItem(i, itemModifier);
+                                _items.MoveItem(i, itemModifier);
                             }
                         }
                         else if (SmallPartLocation == SmallPartIndex.MaxBarIndex)
@@ -185,9 +185,9 @@ namespace NormeLin.Plm.LinearAuto
                             // 1 so the target index stays valid when every part is flanged.
                             int i = 0;
 
-                            while (i < cjw.Count - 1)
+                            while (i < _items.Count - 1)
                             {
-                                if (cjw[i].Flange == Flange.None)
+                                if (_items[i].Flange == Flange.None)
                                 {
                                     break;
                                 }
@@ -195,12 +195,12 @@ namespace NormeLin.Plm.LinearAuto
                                 i++;
                             }
 
-                            cjw.MoveItem(i, itemModifier);
+                            _items.MoveItem(i, itemModifier);
                         }
                         else
                         {
                             // Otherwise flanged parts are kept at the head of the bar.
-                            cjw.MoveItem(0, itemModifier);
+                            _items.MoveItem(0, itemModifier);
                         }
                     }
                 }
@@ -209,7 +209,7 @@ namespace NormeLin.Plm.LinearAuto
                 {
                     if (UseBreakToolingDelta())
                     {
-                        var barItem = cjw[e.NewIndex];
+                        var barItem = _items[e.NewIndex];
 
                         LinearNestingItemAuto nextBarItem = null, previousBarItem = null;
 
@@ -223,19 +223,19 @@ namespace NormeLin.Plm.LinearAuto
                             nextBarItem = Items[e.NewIndex + 1];
                         }
 
-                        LinearNestingBreakTooling.SetDelta(this, nextBarItem, barItem, previousBarItem, cjw.Parameters, WsAutoInternalList.CNC_SAWING_MACO, WsAutoInternalList.CNC_NOTCH.ToInt32(), true);
+                        LinearNestingBreakTooling.SetDelta(this, nextBarItem, barItem, previousBarItem, _items.Parameters, WsAutoInternalList.CNC_SAWING_MACO, WsAutoInternalList.CNC_NOTCH.ToInt32(), true);
                     }
                 }
             }
 
             if (updateLength)
             {
-                if (cjw.Count > 0)
+                if (_items.Count > 0)
                 {
                     SetItemDeltas();
                 }
 
-                cjv.ComputeLength();
+                _linearNestingManager.ComputeLength();
             }
         }
 
@@ -247,16 +247,16 @@ namespace NormeLin.Plm.LinearAuto
         {
             // With no parts there is no material or thickness, so the workstation's fixed SL is
             // used.
-            if (cjw.Count == 0)
+            if (_items.Count == 0)
             {
                 return WsAutoInternalList.CNC_SL;
             }
 
             var arg = new WsAutoKerfArgs()
             {
-                MatId = cjw[0].PartAuto.NestdetRow.MAT_ID.ToInt32(-1),
-                Thickness = cjw.GetMaxCutThickness(),
-                TechnoBar = cku
+                MatId = _items[0].PartAuto.NestdetRow.MAT_ID.ToInt32(-1),
+                Thickness = _items.GetMaxCutThickness(),
+                TechnoBar = _technoBar
             };
             return WsAutoInternalList.GetSl(arg);
         }
@@ -271,27 +271,27 @@ namespace NormeLin.Plm.LinearAuto
         {
             // Copies the parent's running totals so that this bar starts from the same figures as
             // the chain above it.
-            ckd = parent.TotalNbBarre;
-            cjy = parent.TotalScrap;
-            cjz = parent.TotalRiblon;
-            ckf = parent.MaxScrapLength;
-            cka = parent.TotalBarLength;
-            cke = parent.NbBarScrap;
-            cld = parent.TotalPacket;
+            _totalNbBarre = parent.TotalNbBarre;
+            _totalScrap = parent.TotalScrap;
+            _totalRiblon = parent.TotalRiblon;
+            _maxScrapLength = parent.MaxScrapLength;
+            _totalBarLength = parent.TotalBarLength;
+            _nbBarScrap = parent.NbBarScrap;
+            _totalPacket = parent.TotalPacket;
         }
 
         private void RecomputeR90Flag()
         {
             // Starts from the undecided state and stops at the first part that forbids rotation,
             // since 2 is final.
-            cks = 0;
+            _r90 = 0;
 
-            for (int i = 0; i < cjw.Count; i++)
+            for (int i = 0; i < _items.Count; i++)
             {
-                var item = cjw[i];
+                var item = _items[i];
                 UpdateR90Flag(item, ckh != null && ckh.CNC_R90);
 
-                if (cks == 2)
+                if (_r90 == 2)
                 {
                     break;
                 }
@@ -305,11 +305,11 @@ namespace NormeLin.Plm.LinearAuto
         {
             // For angle profiles with flange cutting enabled, rotation is set without looking at
             // the part's break tooling.
-            if (cla.ProfileRow.PRF_CAT.ToProfileCategory().IsAngle())
+            if (_profileAuto.ProfileRow.PRF_CAT.ToProfileCategory().IsAngle())
             {
                 if (ckg.CNC_ANGLE_FLANGE_CUT)
                 {
-                    cks = 1;
+                    _r90 = 1;
                     return;
                 }
             }
@@ -323,7 +323,7 @@ namespace NormeLin.Plm.LinearAuto
             // Web cuts without any flange cut block rotation for the whole bar.
             if (isWeb && !isFlange)
             {
-                cks = 2;
+                _r90 = 2;
                 return;
             }
 
@@ -331,15 +331,15 @@ namespace NormeLin.Plm.LinearAuto
 
             if (!nestdet.AutoRotation90(false, null, r90))
             {
-                cks = 2;
+                _r90 = 2;
                 return;
             }
 
-            // A part with flange cuts sets rotation; a part with neither leaves cks unchanged, so
+            // A part with flange cuts sets rotation; a part with neither leaves _r90 unchanged, so
             // one part alone never clears an earlier state.
             if (isFlange)
             {
-                cks = 1;
+                _r90 = 1;
             }
         }
 
@@ -350,21 +350,21 @@ namespace NormeLin.Plm.LinearAuto
         {
             // The child count is raised here and lowered in Dispose; the two must stay paired or
             // the parent is never released.
-            ckb = parent;
+            _parent = parent;
 
-            if (ckb != null)
+            if (_parent != null)
             {
-                ckb.NbChild++;
+                _parent.NbChild++;
             }
 
-            if (ckb == null)
+            if (_parent == null)
             {
                 // Root bars are level 1; each child is one level below its parent.
-                cjx = 1;
+                _level = 1;
             }
             else
             {
-                cjx = ckb.Level + 1;
+                _level = _parent.Level + 1;
             }
         }
 
@@ -375,7 +375,7 @@ namespace NormeLin.Plm.LinearAuto
         {
             // The delta is needed when the notch mode is 2 or 3, when a sawing value is positive,
             // when an alveol beam is defined, or when common cut is set on the parameters or on
-            // cju; it is skipped only if none of these holds.
+            // _linearNestingParametersSec; it is skipped only if none of these holds.
             if (WsAutoInternalList.CNC_NOTCH.ToInt32() != 3)
             {
                 if (WsAutoInternalList.CNC_NOTCH.ToInt32() != 2)
@@ -386,7 +386,7 @@ namespace NormeLin.Plm.LinearAuto
                         {
                             if (!LinearNestingParameters.CommonCut)
                             {
-                                return cju?.CommonCut == true;
+                                return _linearNestingParametersSec?.CommonCut == true;
                             }
                         }
                     }
@@ -398,7 +398,7 @@ namespace NormeLin.Plm.LinearAuto
 
         public bool ContainCut()
         {
-            foreach (var item in cjw)
+            foreach (var item in _items)
             {
                 if (item is CutLinearNestingItemAuto)
                 {
@@ -423,31 +423,31 @@ namespace NormeLin.Plm.LinearAuto
                 return false;
             }
 
-            if (cjw.Count != other.Items.Count)
+            if (_items.Count != other.Items.Count)
             {
                 return false;
             }
 
-            if (!cjs.Equals(other.NestDorrevikAuto))
+            if (!_nestDorrevikAuto.Equals(other.NestDorrevikAuto))
             {
                 return false;
             }
 
-            for (int i = 0; i < cjw.Count; i++)
+            for (int i = 0; i < _items.Count; i++)
             {
-                if (cjw[i].PartAuto.NestdetRow != other.Items[i].PartAuto.NestdetRow)
+                if (_items[i].PartAuto.NestdetRow != other.Items[i].PartAuto.NestdetRow)
                 {
                     return false;
                 }
-                if (cjw[i].RetState != other.Items[i].RetState)
+                if (_items[i].RetState != other.Items[i].RetState)
                 {
                     return false;
                 }
-                if (cjw[i].Quantity != other.Items[i].Quantity)
+                if (_items[i].Quantity != other.Items[i].Quantity)
                 {
                     return false;
                 }
-                if (cjw[i].Flange != other.Items[i].Flange)
+                if (_items[i].Flange != other.Items[i].Flange)
                 {
                     return false;
                 }
@@ -465,39 +465,39 @@ namespace NormeLin.Plm.LinearAuto
             // totals from it.
             if (NbChild == 0)
             {
-                if (!ckv)
+                if (!_inSolution)
                 {
-                    cla.BarCompleted.Remove(this);
-                    cla.BarNotProcessed.Remove(this);
+                    _profileAuto.BarCompleted.Remove(this);
+                    _profileAuto.BarNotProcessed.Remove(this);
 
-                    if (cjw != null)
+                    if (_items != null)
                     {
-                        cjw.ListChanged -= OnItemsListChanged;
-                        cjw.Dispose();
-                        cjw = null;
+                        _items.ListChanged -= OnItemsListChanged;
+                        _items.Dispose();
+                        _items = null;
                     }
 
-                    if (cjv != null)
+                    if (_linearNestingManager != null)
                     {
-                        cjv.Dispose();
-                        cjv = null;
+                        _linearNestingManager.Dispose();
+                        _linearNestingManager = null;
                     }
 
-                    if (ckb != null)
+                    if (_parent != null)
                     {
                         // Releasing the last child also releases the parent when DisposeParent is
                         // set, which can cascade up the chain.
-                        ckb.NbChild--;
+                        _parent.NbChild--;
 
                         if (DisposeParent)
                         {
-                            if (ckb.NbChild == 0)
+                            if (_parent.NbChild == 0)
                             {
-                                cla.BarCompleted.Remove(ckb);
-                                ckb.Dispose();
-                                cla.BarNotProcessed.Remove(ckb);
+                                _profileAuto.BarCompleted.Remove(_parent);
+                                _parent.Dispose();
+                                _profileAuto.BarNotProcessed.Remove(_parent);
 
-                                ckb = null;
+                                _parent = null;
                             }
                         }
                     }
@@ -523,33 +523,33 @@ namespace NormeLin.Plm.LinearAuto
 
             // A root bar's totals are its own values multiplied by BAR_QTY, and the longest scrap
             // is its own size.
-            if (ckb == null)
+            if (_parent == null)
             {
-                cjy = Scrap * BAR_QTY;
-                cjz = Traverse * BAR_QTY;
-                cka = BarLength * BAR_QTY;
-                ckf = Taille;
-                cke = nb;
+                _totalScrap = Scrap * BAR_QTY;
+                _totalRiblon = Traverse * BAR_QTY;
+                _totalBarLength = BarLength * BAR_QTY;
+                _maxScrapLength = Taille;
+                _nbBarScrap = nb;
 
                 return;
             }
 
             // A child adds its own values to the parent's totals, so each bar holds the totals for
             // the whole chain down to itself.
-            cjy = ckb.TotalScrap + Scrap * BAR_QTY;
-            cjz = ckb.TotalRiblon + Traverse * BAR_QTY;
-            cka = ckb.TotalBarLength + BarLength * BAR_QTY;
-            cke = ckb.NbBarScrap + nb;
+            _totalScrap = _parent.TotalScrap + Scrap * BAR_QTY;
+            _totalRiblon = _parent.TotalRiblon + Traverse * BAR_QTY;
+            _totalBarLength = _parent.TotalBarLength + BarLength * BAR_QTY;
+            _nbBarScrap = _parent.NbBarScrap + nb;
 
             // Keeps the larger of this bar's scrap and the parent's maximum; within 0.01 of each
             // other, this bar's value is used.
-            if ((Taille - ckb.MaxScrapLength) > -0.01)
+            if ((Taille - _parent.MaxScrapLength) > -0.01)
             {
-                ckf = Taille;
+                _maxScrapLength = Taille;
             }
             else
             {
-                ckf = ckb.MaxScrapLength;
+                _maxScrapLength = _parent.MaxScrapLength;
             }
         }
     }

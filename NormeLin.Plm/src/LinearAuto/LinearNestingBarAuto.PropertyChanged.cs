@@ -150,7 +150,7 @@ namespace NormeLin.Plm.LinearAuto {
 
         public bool SetupKO {
             get {
-                return this.cky;
+                return this._flag1;
             }
         }
 
@@ -182,7 +182,7 @@ namespace NormeLin.Plm.LinearAuto {
         public double MaxLengthItem {
             get {
                 double maxLength = 0.0;
-                foreach (LinearNestingItemAuto item in this.cjw) {
+                foreach (LinearNestingItemAuto item in this._items) {
                     // A missing or unconvertible PCE_LEN is read as 0.
                     if (ObjectExtensions.ToDouble(item.PartAuto.NestdetRow.PCE_LEN, 0.0) - maxLength > 0.01) {
                         maxLength = ObjectExtensions.ToDouble(item.PartAuto.NestdetRow.PCE_LEN, 0.0);
@@ -198,7 +198,7 @@ namespace NormeLin.Plm.LinearAuto {
         public int NbPart {
             get {
                 int count = 0;
-                foreach (LinearNestingItemAuto item in this.cjw) {
+                foreach (LinearNestingItemAuto item in this._items) {
                     count += item.Quantity;
                 }
                 return count;
@@ -222,7 +222,7 @@ namespace NormeLin.Plm.LinearAuto {
             get {
                 this.arbo.Clear();
                 this.arbo.Add(this);
-                for (LinearNestingBarAuto bar = this.ckb; bar != null; bar = bar.Parent) {
+                for (LinearNestingBarAuto bar = this._parent; bar != null; bar = bar.Parent) {
                     this.arbo.Add(bar);
                 }
                 return this.arbo;
@@ -231,25 +231,25 @@ namespace NormeLin.Plm.LinearAuto {
 
         public List<int> NbBarAvailablePacket {
             get {
-                return this.clc;
+                return this._indexList;
             }
             set {
-                this.clc = value;
+                this._indexList = value;
             }
         }
 
         public bool IsOKPacket {
             get {
-                return this.cle;
+                return this._flag2;
             }
             set {
-                this.cle = value;
+                this._flag2 = value;
             }
         }
 
         public ProfileAuto ProfileAuto {
             get {
-                return this.cla;
+                return this._profileAuto;
             }
         }
 
@@ -261,12 +261,12 @@ namespace NormeLin.Plm.LinearAuto {
         public StockType StockType {
             get {
                 StockType stockType = StockType.None;
-                if (this.cjs.Type == NestDorrevikAuto_Type.Longueur_Commerciale) {
+                if (this._nestDorrevikAuto.Type == NestDorrevikAuto_Type.Longueur_Commerciale) {
                     stockType = StockType.Bar;
-                } else if (this.cjs.Type == NestDorrevikAuto_Type.NestDorrevikRow) {
-                    stockType = ObjectExtensions.ToEnumType<StockType>(this.cjs.NeststkRow.NST_TYP);
-                } else if (this.cjs.Type == NestDorrevikAuto_Type.Barre_Manuelle) {
-                    OptimizeCutting row = this.cjs.OptimizecuttingViewRow as OptimizeCutting;
+                } else if (this._nestDorrevikAuto.Type == NestDorrevikAuto_Type.NestDorrevikRow) {
+                    stockType = ObjectExtensions.ToEnumType<StockType>(this._nestDorrevikAuto.NeststkRow.NST_TYP);
+                } else if (this._nestDorrevikAuto.Type == NestDorrevikAuto_Type.Barre_Manuelle) {
+                    OptimizeCutting row = this._nestDorrevikAuto.OptimizecuttingViewRow as OptimizeCutting;
                     if (row != null) {
                         stockType = ObjectExtensions.ToEnumType<StockType>(row.NestDorrevikRow.NST_TYP);
                     }
@@ -280,16 +280,16 @@ namespace NormeLin.Plm.LinearAuto {
         /// </summary>
         public List<int> Priority {
             get {
-                return this.clj.Get<List<int>>(new Func<List<int>>(this.GetPriority), lm.iwe(638553));
+                return this._cacheManager.Get<List<int>>(new Func<List<int>>(this.GetPriority), lm.iwe(638553));
             }
         }
 
         public bool DecreaseQty {
             get {
-                return this.clf;
+                return this._flag3;
             }
             set {
-                this.clf = value;
+                this._flag3 = value;
             }
         }
 
@@ -304,10 +304,10 @@ namespace NormeLin.Plm.LinearAuto {
 
         public bool NeedIncreaseQty {
             get {
-                return this.cli;
+                return this._flag4;
             }
             set {
-                this.cli = value;
+                this._flag4 = value;
             }
         }
         
@@ -316,11 +316,11 @@ namespace NormeLin.Plm.LinearAuto {
         /// them.
         /// </summary>
         public LinearNestingBarAuto(ProfileAuto profileAuto, NestDorrevikAuto neststkauto) {
-            this.clj = new CacheManager(this);
-            this.cjw = new LinearNestingList<LinearNestingItemAuto>(this);
-            this.cjw.ListChanged += this.OnItemsListChanged;
-            this.cjs = neststkauto;
-            this.cla = profileAuto;
+            this._cacheManager = new CacheManager(this);
+            this._items = new LinearNestingList<LinearNestingItemAuto>(this);
+            this._items.ListChanged += this.OnItemsListChanged;
+            this._nestDorrevikAuto = neststkauto;
+            this._profileAuto = profileAuto;
         }
 
         /// <summary>
@@ -362,13 +362,13 @@ namespace NormeLin.Plm.LinearAuto {
             this.WsAutoSec = wsAutoSec;
             // Only manual bars copy their quantity and items from the source bar. Each copy is
             // re-parented to this bar and then gets its tooling diameters from wsAuto.
-            if (this.cjs.Type == NestDorrevikAuto_Type.Barre_Manuelle) {
-                this.BAR_QTY = this.cjs.LinearNestingBar.BAR_QTY;
-                IEnumerator enumerator = this.cjs.LinearNestingBar.Items.GetEnumerator();
+            if (this._nestDorrevikAuto.Type == NestDorrevikAuto_Type.Barre_Manuelle) {
+                this.BAR_QTY = this._nestDorrevikAuto.LinearNestingBar.BAR_QTY;
+                IEnumerator enumerator = this._nestDorrevikAuto.LinearNestingBar.Items.GetEnumerator();
                 try {
                     while (enumerator.MoveNext()) {
                         LinearNestingItemAuto current = (LinearNestingItemAuto) enumerator.Current;
-                        this.cjw.Add(new LinearNestingItemAuto(this, current));
+                        this._items.Add(new LinearNestingItemAuto(this, current));
                         // The new item is always the last one, which is why it is read back at
                         // Count - 1.
                         this.SetTrusquinsDiametre(this.Items[this.Items.Count - 1], wsAuto);
@@ -389,24 +389,24 @@ namespace NormeLin.Plm.LinearAuto {
 
         private void SetItemDeltas() {
             int num = 0;
-            LinearNestingParameters parameters = this.cjt;
+            LinearNestingParameters parameters = this._linearNestingParameters;
             // Uses the item list's own parameters when they differ from the bar's field, so the
             // deltas follow the settings the list was nested with.
-            if (!ReferenceEquals(this.cjw.Parameters, parameters)) {
-                parameters = this.cjw.Parameters;
+            if (!ReferenceEquals(this._items.Parameters, parameters)) {
+                parameters = this._items.Parameters;
             }
             // Always applies to the last item first, with only its previous item, if any, as a
             // neighbour, so a bar with a single part still gets its end adjustment. Throws if the
             // item list is empty, because the index becomes -1.
-            LinearNestingBreakTooling.SetDelta(this, null, this.cjw[this.cjw.Count - 1], this.cjw.Count > 1 ? this.cjw[this.cjw.Count - 2] : null, parameters, this.WsAutoInternalList.CNC_SAWING_MACO, ObjectExtensions.ToInt32(this.WsAutoInternalList.CNC_NOTCH, 0), true);
+            LinearNestingBreakTooling.SetDelta(this, null, this._items[this._items.Count - 1], this._items.Count > 1 ? this._items[this._items.Count - 2] : null, parameters, this.WsAutoInternalList.CNC_SAWING_MACO, ObjectExtensions.ToInt32(this.WsAutoInternalList.CNC_NOTCH, 0), true);
             // With two or more items, the first item is then adjusted against the second, followed
             // by each middle item against both neighbours. For example, with 4 items the middle
             // loop runs for indices 1 and 2.
-            if (this.cjw.Count > 1) {
-                LinearNestingBreakTooling.SetDelta(this, this.cjw[1], this.cjw[0], null, parameters, this.WsAutoInternalList.CNC_SAWING_MACO, ObjectExtensions.ToInt32(this.WsAutoInternalList.CNC_NOTCH, 0), true);
+            if (this._items.Count > 1) {
+                LinearNestingBreakTooling.SetDelta(this, this._items[1], this._items[0], null, parameters, this.WsAutoInternalList.CNC_SAWING_MACO, ObjectExtensions.ToInt32(this.WsAutoInternalList.CNC_NOTCH, 0), true);
                 num = 1;
-                while (num < (this.cjw.Count - 1)) {
-                    LinearNestingBreakTooling.SetDelta(this, this.cjw[num + 1], this.cjw[num], this.cjw[num - 1], parameters, this.WsAutoInternalList.CNC_SAWING_MACO, ObjectExtensions.ToInt32(this.WsAutoInternalList.CNC_NOTCH, 0), true);
+                while (num < (this._items.Count - 1)) {
+                    LinearNestingBreakTooling.SetDelta(this, this._items[num + 1], this._items[num], this._items[num - 1], parameters, this.WsAutoInternalList.CNC_SAWING_MACO, ObjectExtensions.ToInt32(this.WsAutoInternalList.CNC_NOTCH, 0), true);
                     num++;
                 }
             }

@@ -19,19 +19,19 @@ namespace NormeLin.Plm.LinearAuto
         public void SetTrusquinsDiametre(LinearNestingItemAuto item, WsAuto wsAuto)
         {
             #region IsEqualAngles
-            item.IsEqualAngle = cjs.IsEqualAngle();
+            item.IsEqualAngle = _nestDorrevikAuto.IsEqualAngle();
             #endregion
 
             #region NOTCH
             // Notch tools are merged only on a COU workstation whose CNC_NOTCH is 2.
             if (WsAutoInternalList.WsType == ValvoNia.Base.WorkstationType.WsType.COU && WsAutoInternalList.CNC_NOTCH.ToInt32() == 2)
             {
-                cki = NotchToolList.Union(cki, item.PartAuto.BradavanNotchTool(wsAuto.WsID));
+                notchTools = NotchToolList.Union(notchTools, item.PartAuto.BradavanNotchTool(wsAuto.WsID));
 
-                // ckn is only ever lowered here. Once false, later checks are skipped and it stays
+                // checkNotch is only ever lowered here. Once false, later checks are skipped and it stays
                 // false.
-                if (ckn)
-                    ckn = cki.IsValid();
+                if (checkNotch)
+                    checkNotch = notchTools.IsValid();
             }
             #endregion
 
@@ -40,10 +40,10 @@ namespace NormeLin.Plm.LinearAuto
             {
                 // The diameter sets grow with every item added, so the limits below apply to the
                 // whole bar rather than to one part.
-                ckj.CustomUnionWith(item.BradavanWebDiametersAfterPartSymmetry);
-                ckk.CustomUnionWith(item.BradavanTopFlangeDiametersAfterPartSymmetry);
-                ckl.CustomUnionWith(item.BradavanBottomFlangeDiametersAfterPartSymmetry);
-                ckm.CustomUnionWith(item.BradavanBackWebDiametersAfterPartSymmetry);
+                holeTools1.CustomUnionWith(item.BradavanWebDiametersAfterPartSymmetry);
+                holeTools2.CustomUnionWith(item.BradavanTopFlangeDiametersAfterPartSymmetry);
+                holeTools3.CustomUnionWith(item.BradavanBottomFlangeDiametersAfterPartSymmetry);
+                holeTools4.CustomUnionWith(item.BradavanBackWebDiametersAfterPartSymmetry);
             }
 
 
@@ -51,29 +51,29 @@ namespace NormeLin.Plm.LinearAuto
             // face's maximum. For example, 4 web entries against DIA_MAX_AME 3 fails.
             if (wsAuto.CNC_DIA)
             {
-                if (ckn)
-                    ckn =
-                    ckj.Count <= wsAuto.DIA_MAX_AME
+                if (checkNotch)
+                    checkNotch =
+                    holeTools1.Count <= wsAuto.DIA_MAX_AME
                     &&
-                    ckm.Count <= wsAuto.DIA_MAX_AME_ARRIERE
+                    holeTools4.Count <= wsAuto.DIA_MAX_AME_ARRIERE
                     &&
-                    ckl.Count <= wsAuto.DIA_MAX_AILE_INF
+                    holeTools3.Count <= wsAuto.DIA_MAX_AILE_INF
                     &&
-                    ckk.Count <= wsAuto.DIA_MAX_AILE_SUP;
+                    holeTools2.Count <= wsAuto.DIA_MAX_AILE_SUP;
             }
 
             // With CNC_TRU, each face's set is checked against its own TRU maximum.
             if (wsAuto.CNC_TRU)
             {
-                if (ckn)
-                    ckn =
-                    ckj.CheckTrusquinMax(wsAuto.TRU_MAX_AME)
+                if (checkNotch)
+                    checkNotch =
+                    holeTools1.CheckTrusquinMax(wsAuto.TRU_MAX_AME)
                     &&
-                    ckm.CheckTrusquinMax(wsAuto.TRU_MAX_AME_ARRIERE)
+                    holeTools4.CheckTrusquinMax(wsAuto.TRU_MAX_AME_ARRIERE)
                     &&
-                    ckl.CheckTrusquinMax(wsAuto.TRU_MAX_AILE_INF)
+                    holeTools3.CheckTrusquinMax(wsAuto.TRU_MAX_AILE_INF)
                     &&
-                    ckk.CheckTrusquinMax(wsAuto.TRU_MAX_AILE_SUP);
+                    holeTools2.CheckTrusquinMax(wsAuto.TRU_MAX_AILE_SUP);
             }
             #endregion
 
@@ -85,13 +85,13 @@ namespace NormeLin.Plm.LinearAuto
                 if (item.PartAuto.NestdetRow.GetSetupWs(WsAutoInternalList.CNC_NOTCH_ANGLE_CUTTING).Count > 0)
                 {
                     // Cleanup of items that no longer meet the criteria
-                    if (ckw.Count > 0)
+                    if (setupPossible.Count > 0)
                     {
                         // Walk backwards so that RemoveAt does not shift a not-yet-checked entry
                         // into the current index and skip it.
-                        for (int i = ckw.Count - 1; i >= 0; i--)
-                            if (!item.PartAuto.NestdetRow.GetSetupWs(WsAutoInternalList.CNC_NOTCH_ANGLE_CUTTING).Contains(ckw[i]))
-                                ckw.RemoveAt(i);
+                        for (int i = setupPossible.Count - 1; i >= 0; i--)
+                            if (!item.PartAuto.NestdetRow.GetSetupWs(WsAutoInternalList.CNC_NOTCH_ANGLE_CUTTING).Contains(setupPossible[i]))
+                                setupPossible.RemoveAt(i);
                     }
                     else
                     {
@@ -100,17 +100,17 @@ namespace NormeLin.Plm.LinearAuto
                         {
                             if (WsAutoInternalList.SetupPossibleWs.IndexOf(oSetupWs) >= 0)
                             {
-                                ckw.Add(oSetupWs);
+                                setupPossible.Add(oSetupWs);
                             }
                         }
                     }
 
                     // The first remaining station becomes CNC_NOTCH_SUPN. If no station is left,
-                    // cky is set instead.
-                    if (ckw.Count > 0)
-                        CNC_NOTCH_SUPN = (int)ckw[0];
+                    // _flag1 is set instead.
+                    if (setupPossible.Count > 0)
+                        CNC_NOTCH_SUPN = (int)setupPossible[0];
                     else
-                        cky = true;
+                        _flag1 = true;
                 }
             }
             #endregion
@@ -123,11 +123,11 @@ namespace NormeLin.Plm.LinearAuto
         {
             HashSet<int> result = new HashSet<int>();
 
-            for (int i = 0; i < cjw.Count; i++)
+            for (int i = 0; i < _items.Count; i++)
             {
-                // Parts that repeat on the bar collapse to one identifier. An empty cjw gives an
+                // Parts that repeat on the bar collapse to one identifier. An empty _items gives an
                 // empty set.
-                result.Add(cjw[i].PartAuto.NestdetRow.PCE_ID.ToInt32());
+                result.Add(_items[i].PartAuto.NestdetRow.PCE_ID.ToInt32());
             }
 
             return result;
@@ -202,9 +202,9 @@ namespace NormeLin.Plm.LinearAuto
 
             string ret = string.Concat(string.Concat(string.Concat(string.Concat(string.Concat(string.Concat("Lvl : ", Level), " - Lvl : ", LevelPartAuto, " - Bar "), sLengthType, BarLength), " - Qu :", BAR_QTY), "  - Scrap :", Scrap), " ");
 
-            for (int i = 0; i < this.cjw.Count; i++)
+            for (int i = 0; i < this._items.Count; i++)
             {
-                ret = string.Concat(string.Concat(string.Concat(ret, " - ", cjw[i].PartAuto.NestdetRow.PCE_NAM.ToString(), " : "), cjw[i].Quantity)).ToString();
+                ret = string.Concat(string.Concat(string.Concat(ret, " - ", _items[i].PartAuto.NestdetRow.PCE_NAM.ToString(), " : "), _items[i].Quantity)).ToString();
             }
 
             return ret;
@@ -213,13 +213,13 @@ namespace NormeLin.Plm.LinearAuto
         public string GetKeyHash()
         {
             Key k = new Key();
-            // Items are added in cjw order, so the key depends on that order as well as on names
+            // Items are added in _items order, so the key depends on that order as well as on names
             // and quantities.
-            for (int j = 0; j < cjw.Count; j++)
+            for (int j = 0; j < _items.Count; j++)
             {
                 keyItem item = new keyItem();
-                item.PartName = cjw[j].PartAuto.NestdetRow.PCE_NAM.ToString();
-                item.Quantity = cjw[j].Quantity;
+                item.PartName = _items[j].PartAuto.NestdetRow.PCE_NAM.ToString();
+                item.Quantity = _items[j].Quantity;
                 k.Items.Add(item);
             }
 
@@ -234,8 +234,8 @@ namespace NormeLin.Plm.LinearAuto
             // bars with equal content and levels hash the same whatever their parent.
             if (ckg.CncPacket)
             {
-                if (ckb != null)
-                    k.Parent = ckb.GetKeyHash();
+                if (_parent != null)
+                    k.Parent = _parent.GetKeyHash();
                 else
                     k.Parent = string.Empty;
             }
@@ -270,19 +270,19 @@ namespace NormeLin.Plm.LinearAuto
 
         public double TestTotalScrap(bool percent)
         {
-            // The total ratio divides by cka, not by BarLength.
+            // The total ratio divides by _totalBarLength, not by BarLength.
             if (percent)
-                return cjy / cka;
+                return _totalScrap / _totalBarLength;
             else
-                return cjy;
+                return _totalScrap;
         }
 
         public double TestTotalRiblon(bool percent)
         {
             if (percent)
-                return cjz / cka;
+                return _totalRiblon / _totalBarLength;
             else
-                return cjz;
+                return _totalRiblon;
         }
     }
 }

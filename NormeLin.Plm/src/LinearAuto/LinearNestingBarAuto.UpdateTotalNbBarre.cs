@@ -10,51 +10,51 @@ namespace NormeLin.Plm.LinearAuto
       {
          int packetSize = 0;
 
-         if (this.clc != null && this.clc.Count > 0)
+         if (this._indexList != null && this._indexList.Count > 0)
          {
-            // The last entry of clc is taken as the packet size. If clc is null or empty, the size
+            // The last entry of _indexList is taken as the packet size. If _indexList is null or empty, the size
             // stays 0 and no packet count is computed.
-            packetSize = this.clc[this.clc.Count - 1];
+            packetSize = this._indexList[this._indexList.Count - 1];
          }
 
-         if (this.ckb == null)
+         if (this._parent == null)
          {
             if (packetSize > 0)
             {
-               if (this.cle)
+               if (this._flag2)
                {
                   // With packets enabled, quantities are rounded up to whole packets: 7 bars in
                   // packets of 3 give Ceiling(7/3) = 3 packets.
-                  this.cld = (int)System.Math.Ceiling(ValvoNia.Base.Extensions.ObjectExtensions.ToDouble((object)this.BAR_QTY, (double)0) / packetSize);
+                  this._totalPacket = (int)System.Math.Ceiling(ValvoNia.Base.Extensions.ObjectExtensions.ToDouble((object)this.BAR_QTY, (double)0) / packetSize);
                }
                else
                {
-                  this.cld = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)this.BAR_QTY, 0);
+                  this._totalPacket = ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)this.BAR_QTY, 0);
                }
             }
 
-            this.ckd = this.BAR_QTY;
+            this._totalNbBarre = this.BAR_QTY;
          }
          else
          {
-            this.ckd = this.ckb.TotalNbBarre + this.BAR_QTY;
+            this._totalNbBarre = this._parent.TotalNbBarre + this.BAR_QTY;
 
             if (packetSize > 0)
             {
-               if (this.cle)
+               if (this._flag2)
                {
-                  this.cld = this.ckb.TotalPacket + (int)System.Math.Ceiling(ValvoNia.Base.Extensions.ObjectExtensions.ToDouble((object)this.BAR_QTY, (double)0) / packetSize);
+                  this._totalPacket = this._parent.TotalPacket + (int)System.Math.Ceiling(ValvoNia.Base.Extensions.ObjectExtensions.ToDouble((object)this.BAR_QTY, (double)0) / packetSize);
                }
                else
                {
-                  this.cld = this.ckb.TotalPacket + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)this.BAR_QTY, 0);
+                  this._totalPacket = this._parent.TotalPacket + ValvoNia.Base.Extensions.ObjectExtensions.ToInt32((object)this.BAR_QTY, 0);
                }
             }
             else
             {
                // With no packet size, this bar adds no packets and simply inherits the parent's
                // total.
-               this.cld = this.ckb.TotalPacket;
+               this._totalPacket = this._parent.TotalPacket;
             }
          }
       }
@@ -69,35 +69,35 @@ namespace NormeLin.Plm.LinearAuto
          }
 
          // Each total drops by the per-bar value times the removed count. For example, going from
-         // 5 to 3 with a scrap of 120 lowers cjy by 240.
-         this.ckd = this.ckd - (origQty - newQty);
-         this.cjy = this.cjy - this.Scrap * (origQty - newQty);
-         this.cka = this.cka - this.BarLength * (origQty - newQty);
-         this.cjz = this.cjz - this.Riblon * (origQty - newQty);
+         // 5 to 3 with a scrap of 120 lowers _totalScrap by 240.
+         this._totalNbBarre = this._totalNbBarre - (origQty - newQty);
+         this._totalScrap = this._totalScrap - this.Scrap * (origQty - newQty);
+         this._totalBarLength = this._totalBarLength - this.BarLength * (origQty - newQty);
+         this._totalRiblon = this._totalRiblon - this.Riblon * (origQty - newQty);
 
-         if (this.cle)
+         if (this._flag2)
          {
             // Defaults to 1 so the division below never divides by zero when no packet list is
             // set.
             int packetSize = 1;
 
-            if (this.clc != null && this.clc.Count > 0)
+            if (this._indexList != null && this._indexList.Count > 0)
             {
-               packetSize = this.clc[this.clc.Count - 1];
+               packetSize = this._indexList[this._indexList.Count - 1];
             }
 
             // Packets are removed as the difference of rounded-up counts. With a size of 3, going
-            // from 7 to 5 bars keeps Ceiling(7/3) = Ceiling(5/3) = 2 packets, so cld is unchanged.
+            // from 7 to 5 bars keeps Ceiling(7/3) = Ceiling(5/3) = 2 packets, so _totalPacket is unchanged.
             int origPackets = (int)System.Math.Ceiling(ValvoNia.Base.Extensions.ObjectExtensions.ToDouble((object)origQty, (double)0) / packetSize);
             int newPackets = (int)System.Math.Ceiling(ValvoNia.Base.Extensions.ObjectExtensions.ToDouble((object)newQty, (double)0) / packetSize);
-            this.cld = this.cld - (origPackets - newPackets);
+            this._totalPacket = this._totalPacket - (origPackets - newPackets);
             return;
          }
 
-         // Without packets, cld tracks the bar count itself, but only while it is positive.
-         if (this.cld > 0)
+         // Without packets, _totalPacket tracks the bar count itself, but only while it is positive.
+         if (this._totalPacket > 0)
          {
-            this.cld = this.cld - (origQty - newQty);
+            this._totalPacket = this._totalPacket - (origQty - newQty);
          }
       }
 
@@ -127,7 +127,7 @@ namespace NormeLin.Plm.LinearAuto
 
          var result = false;
 
-         foreach (LinearNestingItemAuto item in this.cjw)
+         foreach (LinearNestingItemAuto item in this._items)
          {
             // Cut items are skipped; only plain items have their PCE_ID looked up.
             if (!(item is CutLinearNestingItemAuto))
@@ -196,14 +196,14 @@ namespace NormeLin.Plm.LinearAuto
 
       public LinearNestingBarAuto DupliqueBar()
       {
-         var copy = new LinearNestingBarAuto(this.cla, this.Parent, this.NestDorrevikAuto, this.ckg, this.ckh);
+         var copy = new LinearNestingBarAuto(this._profileAuto, this.Parent, this.NestDorrevikAuto, this.ckg, this.ckh);
 
          copy.Completed = this.cko;
          copy.ckc = this.ckc;
-         copy.LevelCollection = this.ckp;
-         copy.LevelPartAuto = this.ckq;
-         copy.IsOKPacket = this.cle;
-         copy.NbBarAvailablePacket = this.clc;
+         copy.LevelCollection = this._levelCollection;
+         copy.LevelPartAuto = this._levelPartAuto;
+         copy.IsOKPacket = this._flag2;
+         copy.NbBarAvailablePacket = this._indexList;
          // The copy takes this bar's running totals; items are copied from the copy's current item
          // count, so none is duplicated.
          copy.CopyParentTotals(this);
@@ -225,7 +225,7 @@ namespace NormeLin.Plm.LinearAuto
       public LinearNestingBarAuto DupliqueBarAndParent()
       {
          var parents = new System.Collections.Generic.List<LinearNestingBarAuto>();
-         var parent = this.ckb;
+         var parent = this._parent;
 
          while (parent != null)
          {
@@ -253,7 +253,7 @@ namespace NormeLin.Plm.LinearAuto
 
       public void IncreaseQuantity()
       {
-         if (this.NestDorrevikAuto.NotCompleted && this.BAR_QTY < this.ckz)
+         if (this.NestDorrevikAuto.NotCompleted && this.BAR_QTY < this.maxQty)
          {
             bool canIncrease = true;
 
@@ -282,8 +282,8 @@ namespace NormeLin.Plm.LinearAuto
                if (canIncrease)
                {
                   ++this.ckc;
-                  ++this.cjs.QtyUse;
-                  canIncrease = this.cjs.NotCompleted && this.BAR_QTY < this.ckz;
+                  ++this._nestDorrevikAuto.QtyUse;
+                  canIncrease = this._nestDorrevikAuto.NotCompleted && this.BAR_QTY < this.maxQty;
                }
             }
          }

@@ -42,42 +42,8 @@ namespace NormeLin.Plm.LinearAuto
         private CacheManager _cacheManager;
         private PropertyChangedEventHandler _propertyChanged;
         // the other pieces name these fields under other names
-        private NestDorrevikAuto cjs { get => _nestDorrevikAuto; set => _nestDorrevikAuto = value; }
-        private LinearNestingParameters cjt { get => _linearNestingParameters; set => _linearNestingParameters = value; }
-        private LinearNestingManager<LinearNestingItemAuto> cjv { get => _linearNestingManager; set => _linearNestingManager = value; }
-        private LinearNestingList<LinearNestingItemAuto> cjw { get => _items; set => _items = value; }
-        private int cjx { get => _level; set => _level = value; }
-        private LinearNestingParameters cju { get => _linearNestingParametersSec; set => _linearNestingParametersSec = value; }
-        private bool ckv { get => _inSolution; set => _inSolution = value; }
-        private LinearNestingBarAuto ckb { get => _parent; set => _parent = value; }
         private WsAuto ckg { get => _wsAuto; set => _wsAuto = value; }
         private WsAuto ckh { get => _wsAutoSec; set => _wsAutoSec = value; }
-        private Nestdet.NotchToolList cki { get => notchTools; set => notchTools = value; }
-        private Nestdet.HoleToolList ckj { get => holeTools1; set => holeTools1 = value; }
-        private Nestdet.HoleToolList ckk { get => holeTools2; set => holeTools2 = value; }
-        private Nestdet.HoleToolList ckl { get => holeTools3; set => holeTools3 = value; }
-        private Nestdet.HoleToolList ckm { get => holeTools4; set => holeTools4 = value; }
-        private double cjy { get => _totalScrap; set => _totalScrap = value; }
-        private double cjz { get => _totalRiblon; set => _totalRiblon = value; }
-        private double cka { get => _totalBarLength; set => _totalBarLength = value; }
-        private int ckd { get => _totalNbBarre; set => _totalNbBarre = value; }
-        private int cke { get => _nbBarScrap; set => _nbBarScrap = value; }
-        private double ckf { get => _maxScrapLength; set => _maxScrapLength = value; }
-        private bool ckn { get => checkNotch; set => checkNotch = value; }
-        private int ckp { get => _levelCollection; set => _levelCollection = value; }
-        private int ckq { get => _levelPartAuto; set => _levelPartAuto = value; }
-        private int cks { get => _r90; set => _r90 = value; }
-        private ValvoNia.Base.Enums.WksCuttingTechno cku { get => _technoBar; set => _technoBar = value; }
-        private List<SetupWorkstation> ckw { get => setupPossible; set => setupPossible = value; }
-        private bool cky { get => _flag1; set => _flag1 = value; }
-        private int ckz { get => maxQty; set => maxQty = value; }
-        private ProfileAuto cla { get => _profileAuto; set => _profileAuto = value; }
-        private List<int> clc { get => _indexList; set => _indexList = value; }
-        private int cld { get => _totalPacket; set => _totalPacket = value; }
-        private bool cle { get => _flag2; set => _flag2 = value; }
-        private bool clf { get => _flag3; set => _flag3 = value; }
-        private bool cli { get => _flag4; set => _flag4 = value; }
-        private CacheManager clj { get => _cacheManager; set => _cacheManager = value; }
         // Bar quantity, completed flag and dispose-parent flag: no field of the decompiled pieces holds them. A new bar counts
         // one bar (AddPartAuto tests ckc == 1 on an empty bar).
         private int ckc = 1;
@@ -199,17 +165,17 @@ namespace NormeLin.Plm.LinearAuto
 
         public int BAR_QTY { get => ckc; set => ckc = value; }
 
-        public Nestdet.NotchToolList BradavanNotchTool => cki;
+        public Nestdet.NotchToolList BradavanNotchTool => notchTools;
 
-        public Nestdet.HoleToolList BradavanDiametreAme => ckj;
+        public Nestdet.HoleToolList BradavanDiametreAme => holeTools1;
 
-        public Nestdet.HoleToolList BradavanDiametreAileSup => ckk;
+        public Nestdet.HoleToolList BradavanDiametreAileSup => holeTools2;
 
-        public Nestdet.HoleToolList BradavanDiametreAileInf => ckl;
+        public Nestdet.HoleToolList BradavanDiametreAileInf => holeTools3;
 
-        public Nestdet.HoleToolList BradavanDiametreAmeArriere => ckm;
+        public Nestdet.HoleToolList BradavanDiametreAmeArriere => holeTools4;
 
-        public bool BarValid => ckn;
+        public bool BarValid => checkNotch;
 
         public bool Completed { get => cko; set => cko = value; }
 

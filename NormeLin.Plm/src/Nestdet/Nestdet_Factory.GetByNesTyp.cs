@@ -151,8 +151,8 @@ namespace NormeLin.Plm.Nestdet {
 			// The bar ids are sent as one list parameter named @bars.
 			ConnexionManager.PlmMain.AddIntListParameter(dbCommand, "@bars", barIds);
 			Nestdet_Factory.ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
-			// ffh runs on the raw table before it is wrapped.
-			Nestdet_Factory.ffh(dataTable);
+			// PrepareEditableColumns runs on the raw table before it is wrapped.
+			Nestdet_Factory.PrepareEditableColumns(dataTable);
 			return new Nestdet_Table(dataTable);
 		}
 		public static DataTable GetNestDetForTreeView(int mefId) {

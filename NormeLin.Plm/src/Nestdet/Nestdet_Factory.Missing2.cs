@@ -15,7 +15,7 @@ namespace NormeLin.Plm.Nestdet
         private static void FETCH_0(SP_DataTable table) => throw new NotSupportedException("Nestdet_Factory.FETCH_0: its body did not come with the commit");
         private static void StrongTyping(SP_DataTable table) => throw new NotSupportedException("Nestdet_Factory.StrongTyping: its body did not come with the commit");
 
-        // Other-version name of the preparation that runs on the raw detail table before it is wrapped (as InitTable and ffh).
+        // Other-version name of the preparation that runs on the raw detail table before it is wrapped (as InitTable and PrepareEditableColumns).
         private static void InitRole(SP_DataTable table) => PrepareEditableColumns(table);
     }
 

@@ -160,9 +160,9 @@ namespace NormeLin.Plm.Nestdet {
                 //On recherche un nouveau profil soit avec le prf_id, soit avec l'equalitytable
                 if (Table is Nestdet_Table tbl) {
                     // Only a display unit other than None can trigger a profile lookup; with None
-                    // the row always shows its own PRF_ID. fgr caches the equivalent profile once
+                    // the row always shows its own PRF_ID. profileRow caches the equivalent profile once
                     // found, so the search runs only while that cache is empty.
-                    if (fgr is null && tbl.DisplayUnit != Unite.None) {
+                    if (profileRow is null && tbl.DisplayUnit != Unite.None) {
                         var table = tbl.ProfileEqualityTable;
 
                         // Without a filled equality table or profile table, or when PRF_ID has no
@@ -180,34 +180,34 @@ namespace NormeLin.Plm.Nestdet {
 
                             int? newPrf = null;
                             // If the stored profile is already in the display unit, no equivalent
-                            // is needed and fgr is left untouched.
+                            // is needed and profileRow is left untouched.
                             if (prfBase.PRF_UNI.ToEnumType<Unite>() == tbl.DisplayUnit) {
                                 return PRF_ID;
                             }
 
                             // A PRF_ID that cannot be converted is passed as 0 to the equality
-                            // search. When no equivalent is found, fgr stays null and the row's
+                            // search. When no equivalent is found, profileRow stays null and the row's
                             // own PRF_ID is returned.
                             newPrf = tbl.ProfileEqualityTable.FindEquality(PRF_ID.ToInt32(0));
 
                             if (newPrf.HasValue) {
-                                fgr = tbl.ProfileTable.FindPrimaryKey(newPrf.Value);
+                                profileRow = tbl.ProfileTable.FindPrimaryKey(newPrf.Value);
                             }
 
-                            return fgr?.PRF_ID ?? PRF_ID;
+                            return profileRow?.PRF_ID ?? PRF_ID;
                         }
                     }
 
                     // A cached profile is dropped as soon as the table's display unit no longer
                     // matches its unit, so the next read searches again for the new unit instead
                     // of showing a profile in the old unit.
-                    if (fgr != null && tbl.DisplayUnit != fgr.PRF_UNI.ToEnumType<Unite>()) {
-                        fgr = null;
+                    if (profileRow != null && tbl.DisplayUnit != profileRow.PRF_UNI.ToEnumType<Unite>()) {
+                        profileRow = null;
                     }
                 }
 
 
-                return fgr?.PRF_ID ?? PRF_ID;
+                return profileRow?.PRF_ID ?? PRF_ID;
             }
         }
 

@@ -95,9 +95,9 @@ namespace NormeLin.Plm.Nestdet
                                     // A3, for example, is skipped.
                                     if (!(a.HasValue && b.HasValue) && !(c1.HasValue && d.HasValue)) continue;
 
-                                    // The first qualifying macro is stored in fga even when the
+                                    // The first qualifying macro is stored in partMacro even when the
                                     // break rule below then leaves the flag at 0.
-                                    fga = item;
+                                    partMacro = item;
 
                                     // coupures avant et arrière différentes avec des haunches des deux côtés : on sort sans marquer de haunche
                                     if ((BackBreak != FrontBreak) && (a.HasValue || b.HasValue) && (c1.HasValue || d.HasValue))
@@ -172,10 +172,10 @@ namespace NormeLin.Plm.Nestdet
         }
 
         /// <summary>
-        /// fgf is a nullable flag filled by SetInfosCamMacro; reading .Value relies on that call
+        /// cachedCondition is a nullable flag filled by SetInfosCamMacro; reading .Value relies on that call
         /// having set it.
         /// </summary>
-        public bool HaveNotchNdif09 { get { if (fgf == null) SetInfosCamMacro(); return fgf.Value; } }
+        public bool HaveNotchNdif09 { get { if (cachedCondition == null) SetInfosCamMacro(); return cachedCondition.Value; } }
 
         /// <summary>
         /// Retourne true si ce nestdet est un nestdet valid. Ce type de nestdet compte automatiquement dans les résultats d'optimisation
@@ -186,8 +186,8 @@ namespace NormeLin.Plm.Nestdet
         #region Calcul section
         public NormeLin.Plm.Production.Production_Entity_Row ProductionEntityRow
         {
-            get { return fgh; }
-            set { fgh = value; }
+            get { return productionEntityRow; }
+            set { productionEntityRow = value; }
         }
         #endregion
 
@@ -798,10 +798,10 @@ namespace NormeLin.Plm.Nestdet
         #region AlveolBeam
 
         /// <summary>
-        /// The alveolar-beam definition is computed lazily; fgl marks that CalculateAlveolBeam has
-        /// run, after which the stored fgk is returned even if it is null.
+        /// The alveolar-beam definition is computed lazily; stateFlag marks that CalculateAlveolBeam has
+        /// run, after which the stored alveolBeamDefinition is returned even if it is null.
         /// </summary>
-        public AlveolBeamDefinition AlveolBeamDefinition { get { if (!fgl) CalculateAlveolBeam(); return fgk; } }
+        public AlveolBeamDefinition AlveolBeamDefinition { get { if (!stateFlag) CalculateAlveolBeam(); return alveolBeamDefinition; } }
 
         #endregion
 

@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Nestdet
     {
         /// <summary>
         /// Works out the cut angles and break toolings at both ends of the part and stores them in
-        /// ffs/fft (front) and ffu/ffv (back), then ffy/ffz. ffw is cleared at the end.
+        /// cachedValue2/cachedValue3 (front) and cachedValue4/cachedValue5 (back), then ffy/ffz. ffw is cleared at the end.
         /// </summary>
         private void CalculateBreak()
         {
@@ -99,41 +99,41 @@ namespace NormeLin.Plm.Nestdet
                             switch ( par_break.Side )
                             {
                                 case PartBreakSide.Front:
-                                    ffs = par_break.FlangeAngle;
-                                    fft = par_break.WebAngle;
+                                    cachedValue2 = par_break.FlangeAngle;
+                                    cachedValue3 = par_break.WebAngle;
                                     break;
 
                                 case PartBreakSide.Back:
-                                    ffu = par_break.FlangeAngle;
-                                    ffv = par_break.WebAngle;
+                                    cachedValue4 = par_break.FlangeAngle;
+                                    cachedValue5 = par_break.WebAngle;
                                     break;
                             }
                         }
                     }
                     else
                     {
-                        if ( BOO_HAUNCH.ToInt32() == 1 && fga != null )
+                        if ( BOO_HAUNCH.ToInt32() == 1 && partMacro != null )
                         {
-                            // The front web angle is the arctangent of the ratio of two fga
+                            // The front web angle is the arctangent of the ratio of two partMacro
                             // parameters, in degrees. For example, 100 / 100 gives 45°.
-                            fft = Utility.RadiansToDegrees( Math.Atan( fga.Parameters[global::lm.iwe( 2104225 )].ToDouble() / fga.Parameters[global::lm.iwe( 2104227 )].ToDouble() ) );
+                            cachedValue3 = Utility.RadiansToDegrees( Math.Atan( partMacro.Parameters[global::lm.iwe( 2104225 )].ToDouble() / partMacro.Parameters[global::lm.iwe( 2104227 )].ToDouble() ) );
                             // The back web angle is measured from the perpendicular: 90 minus the
                             // arctangent, so a ratio of 1 also gives 45°. A zero or negative first
                             // parameter gives 0.
-                            ffv = ( fga.Parameters[global::lm.iwe( 2104229 )].ToDouble() > 0 ? 90.0 - Utility.RadiansToDegrees( Math.Atan( fga.Parameters[global::lm.iwe( 2104229 )].ToDouble() / fga.Parameters[global::lm.iwe( 2104231 )].ToDouble() ) ) : 0.0 );
+                            cachedValue5 = ( partMacro.Parameters[global::lm.iwe( 2104229 )].ToDouble() > 0 ? 90.0 - Utility.RadiansToDegrees( Math.Atan( partMacro.Parameters[global::lm.iwe( 2104229 )].ToDouble() / partMacro.Parameters[global::lm.iwe( 2104231 )].ToDouble() ) ) : 0.0 );
 
                             // For these two macro names the ends are mirrored: front and back web
                             // angles trade places and change sign.
-                            if ( fga.Name == global::lm.iwe( 2106551 ) || fga.Name == global::lm.iwe( 2106480 ) )
+                            if ( partMacro.Name == global::lm.iwe( 2106551 ) || partMacro.Name == global::lm.iwe( 2106480 ) )
                             {
-                                var swap = fft;
-                                fft = -ffv;
-                                ffv = -swap;
+                                var swap = cachedValue3;
+                                cachedValue3 = -cachedValue5;
+                                cachedValue5 = -swap;
                             }
-                            ffy.WebAngle = fft;
-                            ffy.FlangeAngle = ffs;
-                            ffz.FlangeAngle = ffu;
-                            ffz.WebAngle = ffv;
+                            ffy.WebAngle = cachedValue3;
+                            ffy.FlangeAngle = cachedValue2;
+                            ffz.FlangeAngle = cachedValue4;
+                            ffz.WebAngle = cachedValue5;
                         }
                     }
                 }
@@ -149,12 +149,12 @@ namespace NormeLin.Plm.Nestdet
             // it is. Any other type is rebuilt from the computed angles.
             if ( ffy.Type != PartBreakType.Description && ffy.Type != PartBreakType.MacroMilling )
             {
-                ffy = new LinearNestingBreakTooling( ffs, fft, fga != null, boo1, sMacroname );
+                ffy = new LinearNestingBreakTooling( cachedValue2, cachedValue3, partMacro != null, boo1, sMacroname );
             }
 
             if ( ffz.Type != PartBreakType.Description && ffz.Type != PartBreakType.MacroMilling )
             {
-                ffz = new LinearNestingBreakTooling( ffu, ffv, fga != null, boo2, sMacroname );
+                ffz = new LinearNestingBreakTooling( cachedValue4, cachedValue5, partMacro != null, boo2, sMacroname );
             }
 
             ffw = false;
@@ -187,7 +187,7 @@ namespace NormeLin.Plm.Nestdet
         /// </summary>
         private void ComputeAlveolBeam()
         {
-            fgk = null;
+            alveolBeamDefinition = null;
             if ( Param.AlveolarBeam.Trim() != string.Empty )
             {
                 if ( StringFunctions.SP_Substring( PRF_NAM.ToString().Trim(), 0, Param.AlveolarBeam.Trim().Length ) == Param.AlveolarBeam.Trim() )
@@ -247,7 +247,7 @@ namespace NormeLin.Plm.Nestdet
                         // duplicate positions the delta is 0 and no pattern is made.
                         if ( currDelta > 0 )
                         {
-                            fgk = new AlveolBeamDefinition()
+                            alveolBeamDefinition = new AlveolBeamDefinition()
                             {
                                 AlveolBeamBackPosition = ( PCE_LEN.ToDouble() - tempPositions[tempPositions.Count - 1] ),
                                 AlveoBeamDelta = currDelta,
@@ -259,7 +259,7 @@ namespace NormeLin.Plm.Nestdet
                 }
                 // The check is marked as done whenever the prefix is configured, even if no
                 // pattern was found.
-                fgl = true;
+                stateFlag = true;
             }
         }
 

@@ -36,19 +36,19 @@ namespace NormeLin.Plm.Nestdet
 
         public AutoMarkPartStat GetAutoMarkPartStat()
         {
-            // The stat is looked up once and cached in ffl. If the lookup returns no list, the
+            // The stat is looked up once and cached in autoMarkPartStat. If the lookup returns no list, the
             // next call tries again. A null or unconvertible PCE_ID is looked up as 0.
-            if (ffl == null)
+            if (autoMarkPartStat == null)
             {
                 AutoMarkPartStatList list = Part_Factory.GetPartStatForAutoMarking(Level.PCE_LIST, this.PCE_ID.ToInt32(0), false);
 
                 if (list != null)
                 {
-                    ffl = list[this.PCE_ID.ToInt32(0)];
+                    autoMarkPartStat = list[this.PCE_ID.ToInt32(0)];
                 }
             }
 
-            return ffl;
+            return autoMarkPartStat;
         }
         public bool IsRat()
         {
@@ -128,8 +128,8 @@ namespace NormeLin.Plm.Nestdet
         public bool HaunchBreakOK()
         {
             bool retBool = true;
-            // With no fga loaded the break cannot be judged, so it reports not OK rather than OK.
-            if (this.fga == null)
+            // With no partMacro loaded the break cannot be judged, so it reports not OK rather than OK.
+            if (this.partMacro == null)
                 return false;
             // Equal back and front breaks are accepted as they are. When they differ, it passes if
             // the back break is flat (both angles 0), or else only if the front break is flat.
@@ -303,17 +303,17 @@ namespace NormeLin.Plm.Nestdet
         {
             get
             {
-                // Built lazily on first access by fgz, which is expected to set fgn.
-                if (fgn == null)
-                    fgz();
-                return fgn;
+                // Built lazily on first access by FillNestingInfo, which is expected to set millingMacroNestingInfo.
+                if (millingMacroNestingInfo == null)
+                    FillNestingInfo();
+                return millingMacroNestingInfo;
             }
         }
 
         public string InternalProjectEntityId
         {
-            get { return fgv; }
-            set { fgv = value; }
+            get { return cachedText; }
+            set { cachedText = value; }
         }
 
         public object FIL_STA

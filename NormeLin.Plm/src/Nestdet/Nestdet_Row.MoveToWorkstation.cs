@@ -98,8 +98,8 @@ namespace NormeLin.Plm.Nestdet {
         public PartMacro MacroHaunch {
             // A BOO_HAUNCH of -1, or a value that does not convert, hides the stored macro. The
             // setter stores the value regardless.
-            get { return this.BOO_HAUNCH.ToInt32(-1) == -1 ? null : this.fga; }
-            set { this.fga = value; }
+            get { return this.BOO_HAUNCH.ToInt32(-1) == -1 ? null : this.partMacro; }
+            set { this.partMacro = value; }
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace NormeLin.Plm.Nestdet {
                 // The hole, rath, end and mill counters are reset before counting.
                 this.fgd = this.fgc = this.fgb = 0;
                 this.fge = 0;
-                this.fgf = false;
+                this.cachedCondition = false;
                 for (int j = 0; j < this.GetManager().Cam.Macro.Count; j++) {
                     type = this.GetManager().Cam.Macro[j].type;
                     if (type == MacroType.itUsiHole)
@@ -128,8 +128,8 @@ namespace NormeLin.Plm.Nestdet {
                 for (int i = 0; i < this.GetManager().Cam.Notch.Count; i++) {
                     // The match on "COPYS" is exact and case-sensitive. Once the flag is set it
                     // stays set for the rest of the loop.
-                    if (!this.fgf.Value && this.GetManager().Cam.Notch[i].nom == "COPYS")
-                        this.fgf = true;
+                    if (!this.cachedCondition.Value && this.GetManager().Cam.Notch[i].nom == "COPYS")
+                        this.cachedCondition = true;
                 }
             } catch {
                 this.fgg = false;

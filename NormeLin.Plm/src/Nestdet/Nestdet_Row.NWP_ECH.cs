@@ -61,12 +61,12 @@ namespace NormeLin.Plm.Nestdet
             get
             {
                 // When NWP_ECA reads as true, or cannot be read and falls back to true, every
-                // *_VIEW property shows the flange-visibility value ffn in place of its own
+                // *_VIEW property shows the flange-visibility value cachedValue in place of its own
                 // column. The visibility is refreshed before each read.
                 if (NWP_ECA.ToBoolean(true))
                 {
                     _UpdateFlangeVisibility();
-                    return this.ffn;
+                    return this.cachedValue;
                 }
                 return this.NWP_ECD;
             }
@@ -79,7 +79,7 @@ namespace NormeLin.Plm.Nestdet
                 if (NWP_ECA.ToBoolean(true))
                 {
                     _UpdateFlangeVisibility();
-                    return this.ffn;
+                    return this.cachedValue;
                 }
                 return this.NWP_ECG;
             }
@@ -92,7 +92,7 @@ namespace NormeLin.Plm.Nestdet
                 if (NWP_ECA.ToBoolean(true))
                 {
                     _UpdateFlangeVisibility();
-                    return this.ffn;
+                    return this.cachedValue;
                 }
                 return this.NWP_ECH;
             }
@@ -106,7 +106,7 @@ namespace NormeLin.Plm.Nestdet
                 if (NWP_ECA.ToBoolean(true))
                 {
                     _UpdateFlangeVisibility();
-                    return this.ffn;
+                    return this.cachedValue;
                 }
                 return this.NWP_ECB;
             }
@@ -384,12 +384,12 @@ namespace NormeLin.Plm.Nestdet
         /// <summary>
         /// Sensé afficher un résumé sur la fabrication , par atelier... ?
         /// </summary>
-        public Dictionary<string, ProgressMonitorData> ProgressMonitor { get => ffq; set => ffq = value; }
+        public Dictionary<string, ProgressMonitorData> ProgressMonitor { get => progressMonitorData; set => progressMonitorData = value; }
 
         /// <summary>
         /// Savoir si les données ont été chargés ... avec un booléen = true par atelier voir LinearMonitorRow
         /// </summary>
-        public Dictionary<string, bool> Loaded { get => fgu; set => fgu = value; }
+        public Dictionary<string, bool> Loaded { get => flagsByKey; set => flagsByKey = value; }
 
         /// <summary>
         /// Only raises the change notification. Bound views re-read the ProgressMonitor dictionary,
@@ -405,13 +405,13 @@ namespace NormeLin.Plm.Nestdet
         /// ffw marks the break values as stale. Every angle and break getter refreshes them first,
         /// so the values returned come from a single RefreshBreak.
         /// </summary>
-        public double FrontFlangeAngle { get { if (this.ffw) this.RefreshBreak(); return this.ffs; } }
+        public double FrontFlangeAngle { get { if (this.ffw) this.RefreshBreak(); return this.cachedValue2; } }
 
-        public double FrontWebAngle { get { if (this.ffw) this.RefreshBreak(); return this.fft; } }
+        public double FrontWebAngle { get { if (this.ffw) this.RefreshBreak(); return this.cachedValue3; } }
 
-        public double BackFlangeAngle { get { if (this.ffw) this.RefreshBreak(); return this.ffu; } }
+        public double BackFlangeAngle { get { if (this.ffw) this.RefreshBreak(); return this.cachedValue4; } }
 
-        public double BackWebAngle { get { if (this.ffw) this.RefreshBreak(); return this.ffv; } }
+        public double BackWebAngle { get { if (this.ffw) this.RefreshBreak(); return this.cachedValue5; } }
 
         public LinearNestingBreakTooling FrontBreak { get { if (this.ffw) this.RefreshBreak(); return this.ffy; } }
 

@@ -18,32 +18,9 @@ namespace NormeLin.Plm.Nestdet {
     using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     // The other-version names the later pieces of this class call its fields by; each forwards to the field of Nestdet_Row.cs it stands for (their order, types and uses match).
     public partial class Nestdet_Row {
-        private AutoMarkPartStat ffl { get => autoMarkPartStat; set => autoMarkPartStat = value; }
-        private DataTable ffm { get => cadDataTable; set => cadDataTable = value; }
-        private double ffn { get => cachedValue; set => cachedValue = value; }
-        private bool ffo { get => cachedFlag; set => cachedFlag = value; }
-        private bool ffp { get => wsStateFlag; set => wsStateFlag = value; }
-        private Dictionary<string, ProgressMonitorData> ffq { get => progressMonitorData; set => progressMonitorData = value; }
-        private double ffs { get => cachedValue2; set => cachedValue2 = value; }
-        private double fft { get => cachedValue3; set => cachedValue3 = value; }
-        private double ffu { get => cachedValue4; set => cachedValue4 = value; }
-        private double ffv { get => cachedValue5; set => cachedValue5 = value; }
         private ref LinearNestingBreakTooling ffy => ref breakTooling1;
         private ref LinearNestingBreakTooling ffz => ref breakTooling2;
-        private PartMacro fga { get => partMacro; set => partMacro = value; }
-        private bool? fgf { get => cachedCondition; set => cachedCondition = value; }
-        private Production_Entity_Row fgh { get => productionEntityRow; set => productionEntityRow = value; }
-        private HashSet<SetupWorkstation> fgi { get => setupWorkstations; set => setupWorkstations = value; }
-        private HashSet<SetupWorkstation> fgj { get => setupWorkstations2; set => setupWorkstations2 = value; }
-        private AlveolBeamDefinition fgk { get => alveolBeamDefinition; set => alveolBeamDefinition = value; }
-        private bool fgl { get => stateFlag; set => stateFlag = value; }
-        private MillingMacroNestingInfo fgn { get => millingMacroNestingInfo; set => millingMacroNestingInfo = value; }
-        private Profile_Row fgr { get => profileRow; set => profileRow = value; }
-        private NestDetRowNestingSubstitutions fgs { get => nestingSubstitutions; set => nestingSubstitutions = value; }
-        private Dictionary<string, bool> fgu { get => flagsByKey; set => flagsByKey = value; }
-        private string fgv { get => cachedText; set => cachedText = value; }
 
-        private void fgz() => FillNestingInfo();
         // Columns that piece 2 names through nameof(Nestdet_Row.X); each is the column of its own name.
         internal const string NAM = "NAM";
         internal const string NED_BDN_ID = "NED_BDN_ID";
@@ -63,10 +40,10 @@ namespace NormeLin.Plm.Nestdet {
         // The typed table the later pieces read (this.Table.WsParamTable, NestwsPartTable, ToolmillTable, GetDeltaForMacro).
         public new Nestdet_Table Table { get => base.Table as Nestdet_Table; set => base.Table = value; }
         // Other-version names of the break calculation (CalculateBreak, Nestdet_Row.CalculateBreak) and of the standard edge gap load that the
-        // *_VIEW gap properties refresh before they read ffn (LoadStandardEdgeGap, Nestdet_Row.SetPartEdgeGap).
+        // *_VIEW gap properties refresh before they read cachedValue (LoadStandardEdgeGap, Nestdet_Row.SetPartEdgeGap).
         private void RefreshBreak() => CalculateBreak();
         private void _UpdateFlangeVisibility() => LoadStandardEdgeGap();
-        // Other-version name of the castellated-beam calculation that sets fgk and marks fgl (ComputeAlveolBeam, Nestdet_Row.CalculateBreak).
+        // Other-version name of the castellated-beam calculation that sets alveolBeamDefinition and marks stateFlag (ComputeAlveolBeam, Nestdet_Row.CalculateBreak).
         private void CalculateAlveolBeam() => ComputeAlveolBeam();
         // Writes a notch width into the workstation part row of this detail (Nestdet_Row.GetLinearNestingBreakNotch); its body did not come with the commit.
         private void UpdateNestwsPart(ValvoNia.Cad.Cam3D.PartMacroPosition position, double width) => throw new System.NotSupportedException("Nestdet_Row.UpdateNestwsPart: its body did not come with the commit");

@@ -25,8 +25,8 @@ namespace NormeLin.Plm.Nestdet
 		{
 			// The first call captures the row's current MAT_ID and PRF_ID, with -1 standing for
 			// none, as the originals to revert to.
-			if (fgs == null)
-				fgs = new NestDetRowNestingSubstitutions(
+			if (nestingSubstitutions == null)
+				nestingSubstitutions = new NestDetRowNestingSubstitutions(
 					MAT_ID.ToInt32(-1) == -1 ? (int?)null : MAT_ID.ToInt32(-1),
 					PRF_ID.ToInt32(-1) == -1 ? (int?)null : PRF_ID.ToInt32(-1)
 				);
@@ -35,7 +35,7 @@ namespace NormeLin.Plm.Nestdet
 			// when this call removes the last substitution.
 			var allreadyHasSubstitutions = HasSubstitutions();
 
-			fgs.SetSubstitutions(matId, prfId);
+			nestingSubstitutions.SetSubstitutions(matId, prfId);
 			allreadyHasSubstitutions |= HasSubstitutions();
 
 			Material_Row material = null;
@@ -59,9 +59,9 @@ namespace NormeLin.Plm.Nestdet
 
 				// With no new material given, the row reverts to the captured original only when
 				// it differs, avoiding a needless notification.
-				if (MAT_ID.ToInt32(-1) != fgs.MAT_ID.GetValueOrDefault(-1))
+				if (MAT_ID.ToInt32(-1) != nestingSubstitutions.MAT_ID.GetValueOrDefault(-1))
 				{
-					MAT_ID = fgs?.MAT_ID;
+					MAT_ID = nestingSubstitutions?.MAT_ID;
 
 					material = materialTable.FindPrimaryKey(MAT_ID);
 					if (material != null)
@@ -94,9 +94,9 @@ namespace NormeLin.Plm.Nestdet
 				if (!isLoading)
 					PRF_NAM_ORI = DBNull.Value;
 
-				if (PRF_ID.ToInt32(-1) != fgs.PRF_ID.GetValueOrDefault(-1))
+				if (PRF_ID.ToInt32(-1) != nestingSubstitutions.PRF_ID.GetValueOrDefault(-1))
 				{
-					PRF_ID = fgs?.PRF_ID;
+					PRF_ID = nestingSubstitutions?.PRF_ID;
 
 					profile = nestdetTable.ProfileTable.FindPrimaryKey(PRF_ID);
 
@@ -144,13 +144,13 @@ namespace NormeLin.Plm.Nestdet
 			}
 		}
 
-		public NestdetSubstitutionType HasSubstitutions() => this.fgs?.HasSubstitutions ?? NestdetSubstitutionType.None;
+		public NestdetSubstitutionType HasSubstitutions() => this.nestingSubstitutions?.HasSubstitutions ?? NestdetSubstitutionType.None;
 
 		void FillNestingInfo()
 		{
 			var cam = GetManager().GetCam3D(Cam3DUpdateLevel.Position);
 			var part = cam.ProjectStructure.Parts.GetFirst();
-			this.fgn = part.GetNestingAutorisation();
+			this.millingMacroNestingInfo = part.GetNestingAutorisation();
 		}
 
 		Nestdet_Row copyRow(object WS_ID, int QTY)

@@ -197,22 +197,22 @@ namespace NormeLin.Plm.Nestdet
                 // Setups with and without cut are cached in separate sets. Each set is built from
                 // the first part of the 3D project only once and then reused until reset
                 // elsewhere.
-                if (fgj == null)
+                if (setupWorkstations2 == null)
                 {
                     Cam3D cam3D = this.GetManager().GetCam3D(Cam3DUpdateLevel.Cam3DUpdateLevelPartMacroWithSetup);
-                    fgj = new HashSet<SetupWorkstation>(cam3D.ProjectStructure.Parts.GetFirst().GetSetup(true));
+                    setupWorkstations2 = new HashSet<SetupWorkstation>(cam3D.ProjectStructure.Parts.GetFirst().GetSetup(true));
                 }
 
-                return fgj;
+                return setupWorkstations2;
             }
 
-            if (fgi == null)
+            if (setupWorkstations == null)
             {
                 Cam3D cam3D = this.GetManager().GetCam3D(Cam3DUpdateLevel.Cam3DUpdateLevelPartMacroWithSetup);
-                fgi = new HashSet<SetupWorkstation>(cam3D.ProjectStructure.Parts.GetFirst().GetSetup(false));
+                setupWorkstations = new HashSet<SetupWorkstation>(cam3D.ProjectStructure.Parts.GetFirst().GetSetup(false));
             }
 
-            return fgi;
+            return setupWorkstations;
         }
 
 
@@ -328,11 +328,11 @@ namespace NormeLin.Plm.Nestdet
             // and left outputs are all 5.
             LoadStandardEdgeGap();
 
-            standardEdgeGapBottom = ffn;
-            standardEdgeGapTop = ffn;
-            standardEdgeGapRight = ffn;
-            standardEdgeGapLeft = ffn;
-            standardEdgeGapForced = ffo;
+            standardEdgeGapBottom = cachedValue;
+            standardEdgeGapTop = cachedValue;
+            standardEdgeGapRight = cachedValue;
+            standardEdgeGapLeft = cachedValue;
+            standardEdgeGapForced = cachedFlag;
         }
 
         private void LoadStandardEdgeGap()
@@ -341,23 +341,23 @@ namespace NormeLin.Plm.Nestdet
             if (tre != null)
             {
                 // The gap is reloaded only when the table reference is unset or replaced; while
-                // the same table stays attached, the cached ffn and ffo are returned without a new
+                // the same table stays attached, the cached cachedValue and cachedFlag are returned without a new
                 // lookup.
-                if (ffm == null || ffm != tre.StandardEdgeGapTable)
+                if (cadDataTable == null || cadDataTable != tre.StandardEdgeGapTable)
                 {
-                    ffm = tre.StandardEdgeGapTable;
-                    var gapRow = ffm?.Rows.Find(NED_ID);
+                    cadDataTable = tre.StandardEdgeGapTable;
+                    var gapRow = cadDataTable?.Rows.Find(NED_ID);
                     var sgt = 0.0;
                     var sgf = false;
                     if (gapRow != null)
                     {
                         sgt = gapRow["WP_GAPSTAN"].ToDouble();
                         sgf = gapRow["WSPG_FORCED"].ToBoolean();
-                        ffn = sgt;
-                        ffo = sgf;
+                        cachedValue = sgt;
+                        cachedFlag = sgf;
                         return;
                     }
-                    else if(!ffp)
+                    else if(!wsStateFlag)
                     {
                         var wsPlateGap = WsPlateGap_Factory
                             .GetByWsIdWithMatCod(CurrentCompany.ID, WS_ID.ToInt32(0), 0)
@@ -369,11 +369,11 @@ namespace NormeLin.Plm.Nestdet
                             // A gap taken from the workstation settings is never reported as
                             // forced, unlike one read from the standard edge gap table.
                             sgf = false;
-                            ffp = true;
+                            wsStateFlag = true;
                         }
 
-                        ffn = sgt;
-                        ffo = sgf;
+                        cachedValue = sgt;
+                        cachedFlag = sgf;
                         return;
                     }
                 }

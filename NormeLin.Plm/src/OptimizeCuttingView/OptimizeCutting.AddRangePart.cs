@@ -44,8 +44,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 var list = new OptimizeCuttingItem[nestDetRowList.Length];
                 for (var i = 0; i < nestDetRowList.Length; i++)
                 {
-                    // isPartSet or gge bypasses the remaining-quantity check.
-                    if (nestDetRowList[i] != null && (isPartSet || gge || CanAddNestDetRow(nestDetRowList[i])))
+                    // isPartSet or flag21 bypasses the remaining-quantity check.
+                    if (nestDetRowList[i] != null && (isPartSet || flag21 || CanAddNestDetRow(nestDetRowList[i])))
                     {
                         // A negative qty means one piece. The loop can emit several nest item rows
                         // when each preassembly record covers only part of the requested quantity.
@@ -68,7 +68,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             newNestItemRow.PCE_ID = nestDetRowList[i].PCE_ID;
                             var f = q;
 
-                            if (gge == false)
+                            if (flag21 == false)
                                 if (optimizeCuttingViewTable.DtFabdetGuid != null && optimizeCuttingViewTable.DtFabdetGuid.Rows.Count > 0)
                                 {
                                     var ned = optimizeCuttingViewTable.NestDetTable.FindPrimaryKey(newNestItemRow.NED_ID);
@@ -147,7 +147,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                             gcv.Insert(indexItem, optimizeCuttingItem);
                             list[i] = optimizeCuttingItem;
-                            if (gge == false)
+                            if (flag21 == false)
                                 nestDetRowList[i].QTY_USE = nestDetRowList[i].QTY_USE.ToInt32(0) + (f > 0 ? (f * BAR_QTY.ToInt32(0)) : BAR_QTY.ToInt32(0));
                             // ITM_QTY is set after the usage update, so it holds the portion
                             // assigned in this pass.

@@ -34,7 +34,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         if (this.gcp.BAR_CTL.ToInt32() != 1 && this.gcv.Count > 0)
         {
           this.gcp.BAR_NO_VALID = 1;
-          this.gfc = Traduction.TradWord("Cet article n'a pas de poste intégré");
+          this.objectValue01 = Traduction.TradWord("Cet article n'a pas de poste intégré");
         }
       }
       else
@@ -57,54 +57,54 @@ namespace NormeLin.Plm.OptimizeCuttingView
         // nomenclature, price and length recompute at the end.
         bool notSuspended = !this.gdl.IsSuspend;
         var suspend = this.gdl.StartSuspend();
-        this.gfw = this.gfb.WS_BRAND.ToEnumType<Enums.WorkstationBrand>(Enums.WorkstationBrand.Undefined);
-        this.gfx = this.gfb.WS_TYP_CNC.ToEnumType<Enums.WorkstationCnc>(Enums.WorkstationCnc.Undefined);
-        this.gfv = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.ChangementOutil, WsParamType.Numeric).ToBoolean();
+        this.gfw = this.wsRow.WS_BRAND.ToEnumType<Enums.WorkstationBrand>(Enums.WorkstationBrand.Undefined);
+        this.gfx = this.wsRow.WS_TYP_CNC.ToEnumType<Enums.WorkstationCnc>(Enums.WorkstationCnc.Undefined);
+        this.flag18 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.ChangementOutil, WsParamType.Numeric).ToBoolean();
         // Only the tool-change case on a CNC with an Equerre profile sets BAR_R90 to 1. Otherwise
         // it is only cleared, for sawing type YES or a robot, and is left unchanged in every other
         // case.
-        if (this.gfv && this.gga == WsType.CommandeNumerique && this.ProfileCategorie == Profile_Category.Equerre)
+        if (this.flag18 && this.wsType == WsType.CommandeNumerique && this.ProfileCategorie == Profile_Category.Equerre)
         {
           this.gcp.BAR_R90 = 1;
         }
         else
         {
           this.sawingType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.SawingType, WsParamType.Numeric).ToInt32();
-          if (this.sawingType.ToString() == Enums.WSPARAM.YES || this.gga == WsType.Robot)
+          if (this.sawingType.ToString() == Enums.WSPARAM.YES || this.wsType == WsType.Robot)
             this.gcp.BAR_R90 = 0;
         }
         if (this.LinearNestingParameters != null)
         {
-          this.LinearNestingParameters.MachineType = this.gfy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MachineType, WsParamType.Numeric).ToEnumType<MachineType>();
+          this.LinearNestingParameters.MachineType = this.machineType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MachineType, WsParamType.Numeric).ToEnumType<MachineType>();
           this.LinearNestingParameters.CommonCut = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CommonCut, WsParamType.Numeric).ToBoolean();
           this.LinearNestingParameters.CommonCutWidth = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.SpaceBetweenCut, WsParamType.Numeric).ToDouble();
           this.LinearNestingParameters.CommonCutAlways = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CommonCutOnLoopUnloadIfBlocInside, WsParamType.Numeric).ToBoolean();
           // For a cut-to-length bar, or a regular bar with BAR_FORC_PRM 0, this value is
-          // overwritten below when gge is false.
+          // overwritten below when flag21 is false.
           this.CanChangeTechno = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.PreferredType, WsParamType.Numeric).ToEnumType<WksCuttingTechno>(WksCuttingTechno.Oxycutting) == WksCuttingTechno.Plasma;
-          this.gdd.CheckUnloadLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.CheckUnloadLength, WsParamType.Numeric).ToBoolean();
-          this.gdd.CheckUnloadLengthValue = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.MinimumLengthForUnloadConcideration, WsParamType.Numeric).ToDouble();
+          this.linearNestingParameters.CheckUnloadLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.CheckUnloadLength, WsParamType.Numeric).ToBoolean();
+          this.linearNestingParameters.CheckUnloadLengthValue = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.MinimumLengthForUnloadConcideration, WsParamType.Numeric).ToDouble();
         }
         if (!this.IsCutToLength)
         {
           // && binds tighter than ||, so this means a robot, or an Esab XBlade CNC.
-          if (this.gga == WsType.Robot || this.gga == WsType.CommandeNumerique && this.gfx == Enums.WorkstationCnc.XBlade && this.gfw == Enums.WorkstationBrand.Esab)
+          if (this.wsType == WsType.Robot || this.wsType == WsType.CommandeNumerique && this.gfx == Enums.WorkstationCnc.XBlade && this.gfw == Enums.WorkstationBrand.Esab)
             this.gcp.BAR_ALLOW_BOTH_CUT = Enums.WSPARAM.WsNbNoValue;
           else
             this.gcp.BAR_ALLOW_BOTH_CUT = Enums.WSPARAM.YES;
           if (this.optimizeCuttingViewTable.WsParamProfileTable != null && this.optimizeCuttingViewTable.WsParamProfileTable.Count > 0)
-            this.gfe = this.optimizeCuttingViewTable.WsParamProfileTable.GetWsParamProfileRowForProfileRow(this.ProfileRow, wsId);
+            this.wsParamProfileRow = this.optimizeCuttingViewTable.WsParamProfileTable.GetWsParamProfileRowForProfileRow(this.ProfileRow, wsId);
           // With BAR_FORC_PRM 0 the allowances come from the profile row, or else from workstation
           // defaults. Any other value applies the forced parameters instead.
           if (this.gcp.BAR_FORC_PRM.ToInt32() == 0)
           {
-            if (this.gfe != null)
+            if (this.wsParamProfileRow != null)
             {
-              this.gcp.BAR_SL = this.gfe.WSPR_SL.ToDouble();
-              this.gcp.BAR_SC = this.gfe.WSPR_SC.ToDouble();
-              this.gcp.BAR_SP = this.gfe.WSPR_SP.ToDouble();
-              this.gcp.BAR_SRS = this.gfe.WSPR_SRS.ToDouble();
-              this.gcp.BAR_TEC = this.gfe.WSPR_TEC.ToDouble();
+              this.gcp.BAR_SL = this.wsParamProfileRow.WSPR_SL.ToDouble();
+              this.gcp.BAR_SC = this.wsParamProfileRow.WSPR_SC.ToDouble();
+              this.gcp.BAR_SP = this.wsParamProfileRow.WSPR_SP.ToDouble();
+              this.gcp.BAR_SRS = this.wsParamProfileRow.WSPR_SRS.ToDouble();
+              this.gcp.BAR_TEC = this.wsParamProfileRow.WSPR_TEC.ToDouble();
             }
             else
             {
@@ -116,7 +116,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
               this.gcp.BAR_SRS = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.SpaceFace, WsParamType.Numeric);
               this.gcp.BAR_TEC = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MaximumVariation, WsParamType.Numeric);
             }
-            if (!this.gge)
+            if (!this.flag21)
             {
               object preferredType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.PreferredType, WsParamType.Numeric);
               if (!preferredType.IsNullOrDbNull())
@@ -155,7 +155,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           // ggb is cleared on every call and refilled only in notch mode 3, so other modes leave
           // it empty.
           this.ggb.Clear();
-          this.gem = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.MIN_SETUP_TIME_WORKSTATION, WsParamType.Numeric).ToDouble();
+          this.doubleValue07 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.MIN_SETUP_TIME_WORKSTATION, WsParamType.Numeric).ToDouble();
           this.gcp.BAR_NOTCH = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.WITHOUT_TOOL_CHANGE, WsParamType.Numeric);
           this.gcp.BAR_SAWING_MACRO = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CutMacro, WsParamType.Numeric);
           // Must run after BAR_NOTCH is loaded, because each entry updates its notch from the new
@@ -164,7 +164,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             this.gcv[index].UpdateNotch();
           // Evaluated as (macro > 0 and NST program) or common cut. It takes priority over notch
           // modes 1 and 3.
-          if (this.gcp.BAR_SAWING_MACRO.ToInt32() > 0 && this.CheckIsNstProgram() || this.gdd != null && this.gdd.CommonCut)
+          if (this.gcp.BAR_SAWING_MACRO.ToInt32() > 0 && this.CheckIsNstProgram() || this.linearNestingParameters != null && this.linearNestingParameters.CommonCut)
           {
             this.DoCommonCuttingOperations(this.gcp.BAR_NOTCH.ToInt32(), this.gcp.BAR_SAWING_MACRO.ToInt32());
           }
@@ -182,15 +182,15 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // SetupWorkstation.
             foreach (string str in this.optimizeCuttingViewTable.WsParamTable.GetParameterValue(this.NestBarRow.WS_ID.ToInt32(), Enums.WSPARAM.RestrainingMaterial, WsParamType.Multi).ToString().Split(','))
               this.ggb.Add((ValvoNia.Base.Enums.SetupWorkstation) str.ToInt32());
-            this.gfi = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MinSetupTimeManualSettingOfRetaining, WsParamType.Numeric).ToDouble();
-            this.gfj = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteDistanceParToBar, WsParamType.Numeric).ToDouble();
-            this.gfk = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.OffsetAxeY, WsParamType.Numeric).ToDouble();
-            this.gfl = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.FixedChangeTimeOfTheRetainingElement, WsParamType.Numeric).ToDouble();
-            this.gfm = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DistanceAxeZ, WsParamType.Numeric).ToDouble();
-            this.gfn = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteBeginBarOffsetY, WsParamType.Numeric).ToDouble();
-            this.gfo = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeltaAngleMotor, WsParamType.Numeric).ToDouble();
-            this.gfu = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.RetainingDontNeedFlipping, WsParamType.Numeric).ToBoolean();
-            this.gfr = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.ConsiderLoadingUnloadingMachineForDelete, WsParamType.Numeric).ToBoolean();
+            this.doubleValue08 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MinSetupTimeManualSettingOfRetaining, WsParamType.Numeric).ToDouble();
+            this.doubleValue09 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteDistanceParToBar, WsParamType.Numeric).ToDouble();
+            this.doubleValue10 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.OffsetAxeY, WsParamType.Numeric).ToDouble();
+            this.doubleValue11 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.FixedChangeTimeOfTheRetainingElement, WsParamType.Numeric).ToDouble();
+            this.doubleValue12 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DistanceAxeZ, WsParamType.Numeric).ToDouble();
+            this.doubleValue13 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteBeginBarOffsetY, WsParamType.Numeric).ToDouble();
+            this.doubleValue14 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeltaAngleMotor, WsParamType.Numeric).ToDouble();
+            this.flag17 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.RetainingDontNeedFlipping, WsParamType.Numeric).ToBoolean();
+            this.flag14 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.ConsiderLoadingUnloadingMachineForDelete, WsParamType.Numeric).ToBoolean();
             if (this.CheckIsNstProgram())
               this.DoCommonCuttingOperations(this.gcp.BAR_NOTCH.ToInt32(), 0);
           }
@@ -217,7 +217,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           this.gcp.BAR_SAWING_MACRO = 0;
           this.gcp.BAR_SLN = 0;
           this.gcp.BAR_DMINSTZ = 0;
-          if (!this.gge)
+          if (!this.flag21)
           {
             object preferredType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.PreferredType, WsParamType.Numeric);
             if (!preferredType.IsNullOrDbNull())
@@ -242,13 +242,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
             this.ComputeNomenclatureAndPrice();
           // The length is recomputed unless the state is Barre with split Aucun. That bar cannot
           // be cut alone and is marked invalid.
-          if (this.BAR_STATE == BarState.Barre && this.gen != SplitT.No || this.BAR_STATE != BarState.Barre)
+          if (this.BAR_STATE == BarState.Barre && this.splitT != SplitT.No || this.BAR_STATE != BarState.Barre)
           {
             this.ComputeLength(false, false);
           }
           else
           {
-            this.gfc = Traduction.TradWord("Cette barre ne peut etre debitée seul");
+            this.objectValue01 = Traduction.TradWord("Cette barre ne peut etre debitée seul");
             this.gcp.BAR_NO_VALID = 1;
           }
         }

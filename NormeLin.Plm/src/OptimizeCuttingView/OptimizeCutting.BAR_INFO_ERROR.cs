@@ -84,7 +84,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
         }
         /// <summary>
-        /// The check tooltip is built once and cached in ghn, then reused on later reads.
+        /// The check tooltip is built once and cached in superTooltipInfo, then reused on later reads.
         /// ClearCheckState is the only place shown that drops the check state, and it is called
         /// when checking is turned off.
         /// </summary>
@@ -94,11 +94,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 if (CheckStateEnabled)
                 {
-                    if (ghn == null)
+                    if (superTooltipInfo == null)
                     {
-                        ghn = new SuperTooltipInfo();
-                        ghn.HeaderText = gcp.BAR_CHK.ToString();
-                        ghn.BodyText = string.Empty;
+                        superTooltipInfo = new SuperTooltipInfo();
+                        superTooltipInfo.HeaderText = gcp.BAR_CHK.ToString();
+                        superTooltipInfo.BodyText = string.Empty;
                         NestBar_Pb_Grugeage_Row[] grugeageRows =
                             OptimizeCuttingViewTable.NestBarPbGrugeageTable.Select(
                                 string.Format("NCST_2SIDE_2.LNest.False.Horizontal.199046", gcp.BAR_ID));
@@ -107,10 +107,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         {
                             NestBar_Pb_Grugeage_Row nbgr = grugeageRows[indexerPb_Grugeage];
                             // Entries after the first are separated by a blank line.
-                            if (ghn.BodyText != string.Empty)
+                            if (superTooltipInfo.BodyText != string.Empty)
                             {
-                                ghn.BodyText += Environment.NewLine;
-                                ghn.BodyText += Environment.NewLine;
+                                superTooltipInfo.BodyText += Environment.NewLine;
+                                superTooltipInfo.BodyText += Environment.NewLine;
                             }
                             var lig_idt = default(string);
                             if (nbgr.PCE_ID.IsNullOrDbNull() == false)
@@ -130,13 +130,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             string msg = nbgr.BPG_MESS.ToString();
                             if (lig_idt != null)
                             {
-                                ghn.BodyText += lig_idt;
+                                superTooltipInfo.BodyText += lig_idt;
                             }
-                            ghn.BodyText += nbgr.BPG_MESS.ToString();
+                            superTooltipInfo.BodyText += nbgr.BPG_MESS.ToString();
                             indexerPb_Grugeage += 1;
                         }
                     }
-                    return ghn;
+                    return superTooltipInfo;
                 }
                 return DBNull.Value;
             }
@@ -301,9 +301,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                // Rotation is forced only for profiles in category D or L, and only when gfv is
+                // Rotation is forced only for profiles in category D or L, and only when flag18 is
                 // set.
-                return gfv && (ProfileCategorie == Profile_Category.D || ProfileCategorie == Profile_Category.L);
+                return flag18 && (ProfileCategorie == Profile_Category.D || ProfileCategorie == Profile_Category.L);
             }
         }
         public object BAR_RIB_MAX
@@ -318,7 +318,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gen;
+                return splitT;
             }
         }
 
@@ -326,18 +326,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gew;
+                return flag12;
             }
         }
         public double BarTime
         {
             get
             {
-                return gho;
+                return doubleValue20;
             }
             set
             {
-                gho = value;
+                doubleValue20 = value;
             }
         }
         public BarState BAR_STATE
@@ -492,28 +492,28 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfy;
+                return machineType;
             }
         }
         public double CNC_NOTCH_GEN413
         {
             get
             {
-                return gfi;
+                return doubleValue08;
             }
         }
         public bool CNC_NESTING_HAUNCH_SCRIBING
         {
             get
             {
-                return gfh;
+                return flag13;
             }
         }
         public double CNC_NOTCH_GEN415
         {
             get
             {
-                return gfj;
+                return doubleValue09;
             }
         }
 
@@ -521,7 +521,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfk;
+                return doubleValue10;
             }
         }
 
@@ -529,7 +529,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfl;
+                return doubleValue11;
             }
         }
 
@@ -537,7 +537,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfm;
+                return doubleValue12;
             }
         }
 
@@ -545,7 +545,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfn;
+                return doubleValue13;
             }
         }
 
@@ -553,7 +553,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfo;
+                return doubleValue14;
             }
         }
 
@@ -561,7 +561,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfp;
+                return doubleValue15;
             }
         }
 
@@ -569,7 +569,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfq;
+                return doubleValue16;
             }
         }
 
@@ -577,7 +577,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfr;
+                return flag14;
             }
         }
 
@@ -585,7 +585,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfs;
+                return flag15;
             }
         }
 
@@ -593,7 +593,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gft;
+                return flag16;
             }
         }
 
@@ -601,7 +601,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfu;
+                return flag17;
             }
         }
 
@@ -609,7 +609,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gdd;
+                return linearNestingParameters;
             }
         }
         /// <summary>
@@ -642,7 +642,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// <summary>
         /// Packet count is 0 unless packet nesting is on, a profile is set, BAR_CTL is not 1, the
         /// packet list is non-empty, and every child piece passes the checks below; otherwise it is
-        /// the last entry of ggp.
+        /// the last entry of intList.
         /// </summary>
         public int NbBarPacket
         {
@@ -651,13 +651,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // This getter can write BAR_SP and recompute the length, so reading it is not free
                 // of side effects.
                 var packet = 0;
-                if (ggj)
+                if (flag22)
                 {
                     if (gcr != null)
                     {
                         if (gcp.BAR_CTL.ToInt32(0) != 1)
                         {
-                            if (ggp.Count > 0)
+                            if (intList.Count > 0)
                             {
                                 var packetOk = true;
                                 var linearLig = default(LinearNestingBreakTooling);
@@ -689,9 +689,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                         packetOk = false;
                                         break;
                                     }
-                                    // With gef set, a piece that has a row in
+                                    // With barUnit set, a piece that has a row in
                                     // DtPceUsiOtherCorrespo also excludes the bar from packets.
-                                    if (gef)
+                                    if (barUnit)
                                     {
                                         if (optimizeCuttingViewTable.DtPceUsiOtherCorrespo.Select("NCST_2SIDE_2.LNest.False.Horizontal.198822" + lig.NestDetRow.PCE_ID.ToInt32(0)).Length > 0)
                                         {
@@ -702,9 +702,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 }
                                 if (packetOk && gcv.Count > 0)
                                 {
-                                    // The packet saw parameter ggo replaces BAR_SP only when it is
+                                    // The packet saw parameter doubleValue19 replaces BAR_SP only when it is
                                     // above 0.01 and BAR_SP is not forced (BAR_FORC_PRM is 0).
-                                    if (ggo > 0.01)
+                                    if (doubleValue19 > 0.01)
                                     {
                                         if (gcp.BAR_FORC_PRM.ToInt32(0) == 0)
                                         {
@@ -713,7 +713,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                             // ComputeLength.
                                             using (gdl.StartSuspend())
                                             {
-                                                gcp.BAR_SP = ggo;
+                                                gcp.BAR_SP = doubleValue19;
                                             }
                                             ComputeLength(false, false);
                                             // If the packet setting leaves a negative remain, the
@@ -733,7 +733,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                     }
                                     if (packetOk)
                                     {
-                                        packet = ggp[ggp.Count - 1];
+                                        packet = intList[intList.Count - 1];
                                     }
                                 }
                             }
@@ -747,14 +747,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return ggk;
+                return doubleValue17;
             }
             // Change notification fires only when the value actually changes.
             private set
             {
-                if (ggk != value)
+                if (doubleValue17 != value)
                 {
-                    ggk = value;
+                    doubleValue17 = value;
                     OnPropertyChanged("NCST_2SIDE_2.LNest.False.Horizontal.200207");
                 }
             }
@@ -763,13 +763,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return ggl;
+                return doubleValue18;
             }
             private set
             {
-                if (ggl != value)
+                if (doubleValue18 != value)
                 {
-                    ggl = value;
+                    doubleValue18 = value;
                     OnPropertyChanged("NCST_2SIDE_2.LNest.False.Horizontal.201651");
                 }
             }
@@ -779,7 +779,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return ggm;
+                return flag23;
             }
         }
         public bool CncPacketRect
@@ -797,12 +797,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return ghp;
+                return flag32;
             }
             // Turning checking off clears any non-Normal check state before the flag is stored.
             set
             {
-                if (ghp != value)
+                if (flag32 != value)
                 {
                     if (value == false)
                     {
@@ -811,7 +811,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             ClearCheckState();
                         }
                     }
-                    ghp = value;
+                    flag32 = value;
                 }
             }
         }
@@ -820,13 +820,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return ghq;
+                return flag33;
             }
             private set
             {
-                if (ghq != value)
+                if (flag33 != value)
                 {
-                    ghq = value;
+                    flag33 = value;
                 }
             }
         }

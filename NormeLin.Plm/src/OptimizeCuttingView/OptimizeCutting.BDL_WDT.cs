@@ -91,8 +91,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // Child rows share the monitor list of their parent row so both show the same
                 // feedback.
                 if (ParentOptimizeCutting != null)
-                    return gcl.gfd;
-                return gfd;
+                    return gcl.processingMonitorView;
+                return processingMonitorView;
             }
         }
 
@@ -101,8 +101,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public bool TestWs
         {
-            get => gge;
-            set => gge = value;
+            get => flag21;
+            set => flag21 = value;
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// <summary>
         /// Indique si il y a des traitement en cours sur les poutres
         /// </summary>
-        public bool IsInHandling => ghl;
+        public bool IsInHandling => flag31;
 
         /// <summary>
         /// Message d'erreurs
@@ -134,13 +134,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // returned, so reordering these blocks changes which message the user sees.
             get
             {
-                if (gfd != null && gfd.Count > 0)
+                if (processingMonitorView != null && processingMonitorView.Count > 0)
                     return null;
 
                 // A remnant below zero only counts as an error once a nesting id exists and the
                 // negative value is outside the allowed tolerance; monitor entries checked above
                 // take precedence and suppress every other message.
-                if (gdd != null
+                if (linearNestingParameters != null
   && ((NestBarRow.NST_ID.IsNullOrDbNull() == false)                      /* If remain is negative, return error */
     && (GetActiveRemain() < 0)
     && (NegativeBarRemnantInTolerance() == false)))
@@ -152,13 +152,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     return TradWord("ERR_PERTE_POS");
                 }
 
-                if (ggw)
+                if (flag29)
                     return TradWord("TOC_SYNC_ER");
 
                 if (gcp.BAR_NO_VALID.ToInt32(0) == 1)
                 {
-                    if (gfc != null)
-                        return gfc.ToString();
+                    if (objectValue01 != null)
+                        return objectValue01.ToString();
                 }
 
                 if (LinearNestingManager != null)
@@ -182,7 +182,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // Active remain is the recut remnant computed from the stored scrap minus the total
             // waste of the row; with scrap 120 and total waste 150 the result is -30, which
             // triggers the errors.
-            return gdd.GetActiveRemain(gcp.BAR_CHU.ToDouble(0)) - BAR_TOTAL_WASTE.ToDouble(0); 
+            return linearNestingParameters.GetActiveRemain(gcp.BAR_CHU.ToDouble(0)) - BAR_TOTAL_WASTE.ToDouble(0); 
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gdd != null)
+                if (linearNestingParameters != null)
                 {
                     // Only the three waste and used-length columns are validated; every other
                     // column reports no error.
@@ -232,7 +232,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // The value is resolved once per row and cached; a missing workstation leaves the
                 // cache empty so the property reads false until a station is set.
-                if (ghf == null && gcp.WS_ID != DBNull.Value)
+                if (nullableFlag == null && gcp.WS_ID != DBNull.Value)
                 {
                     object obj = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "TYPE_COUPE_INDEXE", WsParamType.Numeric);
                     // The first parameter decides alone when it yields a number, even if that
@@ -240,22 +240,22 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     // absent or not numeric.
                     if (obj != null && obj is double)
                     {
-                        ghf = (double)obj == 1;
+                        nullableFlag = (double)obj == 1;
                     }
                     else
                     {
                         obj = optimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "TYPE_COUPE_INDEXE_2", WsParamType.Numeric);
                         if (obj != null && obj is double && (double)obj == 1)
                         {
-                            ghf = new bool?(true);
+                            nullableFlag = new bool?(true);
                         }
                         else
                         {
-                            ghf = new bool?(false);
+                            nullableFlag = new bool?(false);
                         }
                     }
                 }
-                return ghf.GetValueOrDefault();
+                return nullableFlag.GetValueOrDefault();
             }
         }
 
@@ -285,7 +285,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // flag picks the icon.
                 if (gcv != null && gcv.Count > 0)
                 {
-                    if (gco)
+                    if (flag01)
                         return "expander";
                     return "expander-down";
                 }
@@ -309,12 +309,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     if (str2 == "expander-down" && str1 == "expander")
                     {
                         this.optimizeCuttingViewTable.ExpandRow(this, false);
-                        gco = false;
+                        flag01 = false;
                     }
                     else if (str2 == "expander" && str1 == "expander-down")
                     {
                         this.optimizeCuttingViewTable.ExpandRow(this, true);
-                        gco = true;
+                        flag01 = true;
                     }
                 }
             }
@@ -377,7 +377,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // The equivalent profile is looked up only while none is cached and a display unit
                 // is set, and only when the display unit differs from the profile unit.
-                if (ggy == null && optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit != Unite.UNDEFINED)
+                if (secondProfileRow == null && optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit != Unite.UNDEFINED)
                 {
                     ProfileEquality_Table profileEqualityTable = optimizeCuttingViewTable.ProfileEqualityTable;
                     if (profileEqualityTable != null && ((System.Collections.ObjectModel.Collection<ProfileEquality_Row>)profileEqualityTable).Count > 0)
@@ -386,18 +386,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                         if (!optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit.Equals(gcr.PRF_UNI.ToEnumType<Unite>()) && profilEqualityByNum.HasValue)
                         {
-                            ggy = optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(profilEqualityByNum.Value);
+                            secondProfileRow = optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(profilEqualityByNum.Value);
                         }
                     }
                 }
 
                 // A cached equivalent is dropped when the display unit no longer matches it, so
                 // unit changes take effect on the next read.
-                if (ggy != null && optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit != ggy.PRF_UNI.ToEnumType<Unite>())
-                    ggy = null;
+                if (secondProfileRow != null && optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit != secondProfileRow.PRF_UNI.ToEnumType<Unite>())
+                    secondProfileRow = null;
 
                 // Falls back to the row's own profile when no equivalent applies.
-                return ggy?.PRF_ID ?? PRF_ID;
+                return secondProfileRow?.PRF_ID ?? PRF_ID;
             }
         }
 
@@ -433,7 +433,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 if (CompareFunctions.NullOrDbNull(gcp.WS_ID) != CompareFunctions.NullOrDbNull(value)
                 || gcp.WS_ID.ToInt32(0) != value.ToInt32(0))
                 {
-                    giv(value);
+                    ApplyWorkstation(value);
                 }
             }
         }
@@ -445,8 +445,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (ghe != null)
-                    return ghe.Value;
+                if (nullableIntValue != null)
+                    return nullableIntValue.Value;
                 return DBNull.Value;
             }
         }
@@ -456,7 +456,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public bool HaveWsIdSec
         {
-            get { return ghe.HasValue; }
+            get { return nullableIntValue.HasValue; }
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gfb?.WS_NAM;
+                return wsRow?.WS_NAM;
             }
         }
 
@@ -490,7 +490,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // cause no update.
                 if (gcp.BAR_QTY.ToInt32(0) != value.ToInt32(0))
                 {
-                    gir(value.ToInt32(0));
+                    SetQuantity(value.ToInt32(0));
                 }
             }
         }
@@ -529,8 +529,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // In recut mode, or incremental mode where this bar is itself a recut, the recut
                 // scrap replaces the stored scrap.
                 if (optimizeCuttingViewTable.NestingType == NestingType.RECUT
-                || (optimizeCuttingViewTable.NestingType == NestingType.INCREMENTAL && gjx(gcp) == NestingType.RECUT))
-                    return gdj;
+                || (optimizeCuttingViewTable.NestingType == NestingType.INCREMENTAL && GetNestingType(gcp) == NestingType.RECUT))
+                    return doubleValue01;
                 return gcp.BAR_CHU;
             }
         }
@@ -542,7 +542,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gdk;
+                return doubleValue02;
             }
         }
 
@@ -642,7 +642,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 if (NestBarMonitorRows.Count > 0)
                     return 1;
 
-                if (ghl)
+                if (flag31)
                     return 2;
 
                 return 0;
@@ -701,8 +701,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             // A locally set value overrides the stored one; setting it never writes back to the
             // bar row.
-            get { return ggg ?? gcp.BAR_NEED_RECALC; }
-            set { ggg = value; }
+            get { return objectValue02 ?? gcp.BAR_NEED_RECALC; }
+            set { objectValue02 = value; }
         }
 
         /// <summary>
@@ -729,9 +729,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public override object BAR_IDX
         {
-            get { return ggf; }
+            get { return intValue13; }
             // Non-integer values are converted, with 0 used when conversion fails.
-            set { ggf = value.ToInt32(0); }
+            set { intValue13 = value.ToInt32(0); }
         }
     }
 }

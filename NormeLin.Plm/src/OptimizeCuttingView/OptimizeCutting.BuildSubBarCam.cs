@@ -38,7 +38,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         nestBar.BAR_STATE = 1;
                         subBar.GetPartManagerLeadCut(out var firstManagers, out var secondManagers);
-                        part.BuildCamForTToI_LeadCut(firstManagers, secondManagers, gdd.Sl, gcr,
+                        part.BuildCamForTToI_LeadCut(firstManagers, secondManagers, linearNestingParameters.Sl, gcr,
                             optimizeCuttingViewTable.PartToolTable, 0, ggz, gha, ghb, ghc, ghd, camFromManager);
                         return;
                     }
@@ -78,7 +78,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         else
                             camBreak.cut[0, 1] = backAngle;
                         part.BuildCamForTToI_Haunch(managers, gcr,
-                            optimizeCuttingViewTable.PartToolTable, 0, camBreak, camFromManager, gfh);
+                            optimizeCuttingViewTable.PartToolTable, 0, camBreak, camFromManager, flag13);
                         return;
                     }
                     default:
@@ -100,31 +100,31 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         /// <summary>
         /// Returns the single haunch sub-bar, creating and registering it the first time. It is
-        /// created only when gcz is empty, gcv has items and gcx is null or empty. Otherwise it
-        /// returns null, or the sub-bar already stored at gcz[0].
+        /// created only when sousBarreObjects is empty, gcv has items and gcx is null or empty. Otherwise it
+        /// returns null, or the sub-bar already stored at sousBarreObjects[0].
         /// </summary>
         private SousBar GetOrCreateHaunchSubBar(out bool created)
         {
             created = false;
             SousBar subBar = null;
 
-            if (gcz.Count == 0)
+            if (sousBarreObjects.Count == 0)
             {
                 if (((Collection<OptimizeCuttingItem>)gcv).Count > 0)
                 {
                     if (gcx == null || ((Collection<OptimizeCuttingItem>)gcx).Count == 0)
                     {
-                        subBar = new SousBar(BarState.Haunch, gcr, gdd);
+                        subBar = new SousBar(BarState.Haunch, gcr, linearNestingParameters);
                         var barIndex = 0;
                         subBar.Ord = AssignNestBarRow(subBar, ref barIndex, out created);
 
                         if (created)
                         {
-                            // A newly created nest bar row needs the value in ghe for WS_ID, so
-                            // the method throws when ghe has no value.
-                            if (!ghe.HasValue)
+                            // A newly created nest bar row needs the value in nullableIntValue for WS_ID, so
+                            // the method throws when nullableIntValue has no value.
+                            if (!nullableIntValue.HasValue)
                                 throw new InvalidOperationException();
-                            subBar.NestBarRow.WS_ID = ghe.Value;
+                            subBar.NestBarRow.WS_ID = nullableIntValue.Value;
                             var ord = 0;
                             // A stored order of 0 means no existing order, so the new bar is given
                             // -1. Negative orders mark bars that still have to be numbered.
@@ -135,13 +135,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             }
                         }
 
-                        gcz.Add(subBar);
+                        sousBarreObjects.Add(subBar);
                     }
                 }
             }
             else
             {
-                subBar = gcz[0];
+                subBar = sousBarreObjects[0];
             }
 
             if (subBar != null)
@@ -155,7 +155,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
 
                 if (created)
-                    gjv(subBar);
+                    AddSousBarItem(subBar);
 
                 return subBar;
             }
@@ -180,7 +180,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
 
             var trimOffset = 0; //offset sur la liste des groups trim end cut
-            gjw();
+            ClearSousBars();
 
             SousBar subBar = null;
             var ord = 0;
@@ -191,11 +191,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     var itemIndex = gdc.GetFirstItem(item);
                     if (item.NestDetRow.MacroHaunch == null)
                     {
-                        switch (gen)
+                        switch (splitT)
                         {
                             case SplitT.Regular:
                             {
-                                subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                                subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
                                 subBar.Ord = AssignNestBarRow(subBar, ref barIndex);
                                 // When no stored order is available, the sub-bar gets the next
                                 // negative number: -1, -2 and so on. A stored order n sets the
@@ -211,7 +211,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                     ord = -subBar.Ord;
                                 }
 
-                                gcz.Add(subBar);
+                                sousBarreObjects.Add(subBar);
                                 subBar.Items.Add(item);
                                 if (firstTrim >= 0 && firstTrim + trimOffset < gdc.Count)
                                 {
@@ -227,7 +227,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 }
 
                                 if (subBar.Ord < 0)
-                                    gjv(subBar);
+                                    AddSousBarItem(subBar);
 
                                 break;
                             }
@@ -249,7 +249,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                      && Math.Abs(
                                          gdc[firstTrim + trimOffset].LinearLocation - gdc[itemIndex].LinearLocation) < 0.01))
                                 {
-                                    subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                                    subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
                                     subBar.Ord = AssignNestBarRow(subBar, ref barIndex, out rowCreated);
                                     if (subBar.Ord == 0)
                                     {
@@ -261,7 +261,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                         ord = -subBar.Ord;
                                     }
 
-                                    gcz.Add(subBar);
+                                    sousBarreObjects.Add(subBar);
                                     isNew = true;
                                 }
 
@@ -277,9 +277,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 }
 
                                 // Only a new sub-bar with a new row and a made-up negative order
-                                // is registered through gjv. Existing rows keep their numbering.
+                                // is registered through AddSousBarItem. Existing rows keep their numbering.
                                 if (isNew && subBar.Ord < 0 && rowCreated)
-                                    gjv(subBar);
+                                    AddSousBarItem(subBar);
 
                                 break;
                             }
@@ -289,7 +289,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     }
 
                     var created = false;
-                    subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                    subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
                     subBar.Ord = AssignNestBarRow(subBar, ref barIndex, out created);
                     if (subBar.Ord == 0)
                     {
@@ -301,7 +301,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         ord = -subBar.Ord;
                     }
 
-                    gcz.Add(subBar);
+                    sousBarreObjects.Add(subBar);
                     subBar.Items.Add(item);
                     subBar.BackBreak = item.BackBreak;
                     subBar.FrontBreak = item.FrontBreak;
@@ -329,17 +329,17 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     }
 
                     if (created)
-                        gjv(subBar);
+                        AddSousBarItem(subBar);
                 }
                 else
                 {
                     // An item that is not a T gets its own sub-bar, and never takes a row from
-                    // gcy. subBar is reset afterwards so that a following Half split cannot add
+                    // sousBarreItems. subBar is reset afterwards so that a following Half split cannot add
                     // items to it.
-                    subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                    subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
                     ord--;
                     subBar.Ord = ord;
-                    gcz.Add(subBar);
+                    sousBarreObjects.Add(subBar);
                     subBar.Items.Add(item);
                     subBar.ApplyRetState();
                     subBar = null;
@@ -351,18 +351,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 if (((Collection<OptimizeCuttingItem>)gcx)[trimOffset].NestDetRow.MacroHaunch == null)
                 {
-                    switch (gen)
+                    switch (splitT)
                     {
                         case SplitT.Regular:
                         {
-                            subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                            subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
                             AssignNestBarRow(subBar, ref barIndex);
                             ord--;
                             subBar.Ord = ord;
-                            gcz.Add(subBar);
+                            sousBarreObjects.Add(subBar);
                             subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
                             trimOffset++;
-                            gjv(subBar);
+                            AddSousBarItem(subBar);
                             break;
                         }
                         case SplitT.Half:
@@ -375,71 +375,71 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             if (subBar == null || firstTrim > 0 && gdc[firstTrim + trimOffset].LinearLocation >=
                                 gdc[firstTrim - 1].LinearLocation
                                 + ((Collection<OptimizeCuttingItem>)gcw)[((Collection<OptimizeCuttingItem>)gcw).Count - 1].Length
-                                + gdd.Sl)
+                                + linearNestingParameters.Sl)
                             {
-                                subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                                subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
                                 AssignNestBarRow(subBar, ref barIndex, out rowCreated);
                                 ord--;
                                 subBar.Ord = ord;
-                                gcz.Add(subBar);
+                                sousBarreObjects.Add(subBar);
                                 isNew = true;
                             }
 
                             subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
                             trimOffset++;
                             if (isNew && subBar.Ord < 0 && rowCreated)
-                                gjv(subBar);
+                                AddSousBarItem(subBar);
                             break;
                         }
                         default:
                             // Only Regular and Half are handled. Any other split type stops the
                             // method with an exception.
-                            throw new InvalidOperationException(Traduction.TradWord("Invalid Split Type ") + gen);
+                            throw new InvalidOperationException(Traduction.TradWord("Invalid Split Type ") + splitT);
                     }
                 }
                 else
                 {
-                    subBar = new SousBar(BarState.LeadCut, gcr, gdd);
+                    subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
                     AssignNestBarRow(subBar, ref barIndex);
                     ord--;
                     subBar.Ord = ord;
                     subBar.BackBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].FrontBreak;
                     subBar.FrontBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].BackBreak;
-                    gcz.Add(subBar);
+                    sousBarreObjects.Add(subBar);
                     subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
-                    gjv(subBar);
+                    AddSousBarItem(subBar);
                     trimOffset++;
                 }
             }
 
             // Break data is recalculated once, after all sub-bars exist, because it depends on the
-            // complete list in gcz.
+            // complete list in sousBarreObjects.
             var items = new List<ILinearNestingItem>();
-            foreach (ILinearNestingItem bar in gcz)
+            foreach (ILinearNestingItem bar in sousBarreObjects)
                 items.Add(bar);
             gcv.CalcNestdetBreakCollection(items);
         }
 
         /// <summary>
-        /// Builds one GroupMacro sub-bar per group in ghs. Groups of two or more may reuse existing
+        /// Builds one GroupMacro sub-bar per group in groupMacroLists. Groups of two or more may reuse existing
         /// rows. A single-item group always gets a new negative order and goes through
         /// ApplyRetState. Empty groups are skipped.
         /// </summary>
         private void BuildGroupMacroSubBars()
         {
-            gjw();
+            ClearSousBars();
             SousBar subBar = null;
             var ord = 0;
             var barIndex = 0; //verif ord de reconstitution
-            if (ghs != null)
+            if (groupMacroLists != null)
             {
-                foreach (var group in ghs)
+                foreach (var group in groupMacroLists)
                 {
                     if (group.Count > 1)
                     {
                         // barIndex carries across groups, so each group with more than one item
-                        // tries to reuse the next entry of gcy.
-                        subBar = new SousBar(BarState.GroupMacro, gcr, gdd, group);
+                        // tries to reuse the next entry of sousBarreItems.
+                        subBar = new SousBar(BarState.GroupMacro, gcr, linearNestingParameters, group);
                         subBar.Ord = AssignNestBarRow(subBar, ref barIndex);
                         if (subBar.Ord == 0)
                         {
@@ -451,43 +451,43 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             ord = -subBar.Ord;
                         }
 
-                        gcz.Add(subBar);
+                        sousBarreObjects.Add(subBar);
                         foreach (OptimizeCuttingItem item in group)
                         {
                             subBar.Items.Add(item);
                         }
 
                         if (subBar.Ord < 0)
-                            gjv(subBar);
+                            AddSousBarItem(subBar);
                     }
                     else if (group.Count == 1)
                     {
                         var item = (OptimizeCuttingItem)group[0];
-                        subBar = new SousBar(BarState.GroupMacro, gcr, gdd, group);
+                        subBar = new SousBar(BarState.GroupMacro, gcr, linearNestingParameters, group);
                         ord--;
                         subBar.Ord = ord;
-                        gcz.Add(subBar);
+                        sousBarreObjects.Add(subBar);
                         subBar.Items.Add(item);
                         subBar.ApplyRetState();
-                        gjv(subBar);
+                        AddSousBarItem(subBar);
                         subBar = null;
                     }
                 }
             }
 
             var items = new List<ILinearNestingItem>();
-            foreach (ILinearNestingItem bar in gcz)
+            foreach (ILinearNestingItem bar in sousBarreObjects)
                 items.Add(bar);
             gcv.CalcNestdetBreakCollection(items);
         }
 
         public NestBar_Row GetTrimCutSubBar()
         {
-            // Returns a row only when ghe has a value and gcy has at least one entry. Otherwise it
+            // Returns a row only when nullableIntValue has a value and sousBarreItems has at least one entry. Otherwise it
             // returns null.
-            if (ghe.HasValue && gcy.Count > 0)
+            if (nullableIntValue.HasValue && sousBarreItems.Count > 0)
             {
-                return optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(gcy[0].BAR_IDS.ToInt32(0));
+                return optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(sousBarreItems[0].BAR_IDS.ToInt32(0));
             }
 
             return null;
@@ -500,20 +500,20 @@ namespace NormeLin.Plm.OptimizeCuttingView
         }
 
         /// <summary>
-        /// Takes the existing row at gcy[index] when there is one and returns its ITM_ORD.
+        /// Takes the existing row at sousBarreItems[index] when there is one and returns its ITM_ORD.
         /// Otherwise it creates and adds a new NestBar row and returns 0. In both cases index goes
-        /// up by one, so calls made in sequence use gcy in order.
+        /// up by one, so calls made in sequence use sousBarreItems in order.
         /// </summary>
         private int AssignNestBarRow(SousBar subBar, ref int index, out bool created)
         {
             var ord = 0;
 
-            if (index < gcy.Count)
+            if (index < sousBarreItems.Count)
             {
                 created = false;
-                var existing = optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(gcy[index].BAR_IDS.ToInt32(0));
+                var existing = optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(sousBarreItems[index].BAR_IDS.ToInt32(0));
                 subBar.NestBarRow = existing;
-                ord = gcy[index].ITM_ORD.ToInt32(0);
+                ord = sousBarreItems[index].ITM_ORD.ToInt32(0);
             }
             else
             {
@@ -566,7 +566,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         private OptimizeCutting GetTrimCutOptimizeCutting(bool a)
         {
-            return gju(GetTrimCutSubBar(), a);
+            return GetOrCreateOptimizeCuttingSec(GetTrimCutSubBar(), a);
         }
     }
 }

@@ -106,83 +106,83 @@ namespace NormeLin.Plm.OptimizeCuttingView
             this.SetNestBarRow(nestBarRow);
 
             // Linear nesting is set up when the table asks for it, or when the table leaves the
-            // type undefined and gjx reports Linear for this bar's row. Otherwise gdd and gdc are
+            // type undefined and GetNestingType reports Linear for this bar's row. Otherwise linearNestingParameters and gdc are
             // not created here.
             if ((this.optimizeCuttingViewTable.NestingType == NestingType.Linear)
                 || ((this.optimizeCuttingViewTable.NestingType == NestingType.Undefined)
-                    && (this.gjx(this.gcp) == NestingType.Linear)))
+                    && (this.GetNestingType(this.gcp) == NestingType.Linear)))
             {
                 // linearNesting
 
-                this.gdd = this.gcp.GetLinearNestingParameters();
+                this.linearNestingParameters = this.gcp.GetLinearNestingParameters();
                 // Without a workstation parameter table, the parameters stay as
                 // GetLinearNestingParameters returned them. Every value read below is keyed on the
                 // bar's WS_ID, and a missing or unparsable value falls back to the default given
                 // to its conversion.
                 if (this.OptimizeCuttingViewTable.WsParamTable != null)
                 {
-                    this.gdd.SplitT = (SplitT)this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1329000), WSPARAM.WsParamType.Numeric).ToInt32(0);
-                    this.gen = this.gdd.SplitT;
-                    this.gdd.MinCutAngleOxy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331376), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.gdd.MaxCutAngleOxy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330032), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.gdd.MinCutAnglePlasma = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331560), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.gdd.MaxCutAnglePlasma = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331556), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.gdd.MaxCutLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1329989), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.gdd.CommonCut = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330060), WSPARAM.WsParamType.Numeric).ToBoolean(false);
-                    this.gdd.CommonCutWidth = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330709), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.gdd.CommonCutAlways = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330091), WSPARAM.WsParamType.Numeric).ToBoolean(false);
-                    this.gdd.SawingMacroPincherSide = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331706), WSPARAM.WsParamType.Numeric).ToBoolean(false);
-                    this.gdd.MillingMacroLengthGroup = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330070), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.gdd.MachineType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331440), WSPARAM.WsParamType.Numeric).ToEnumType<MachineType>(MachineType.AxisX);
+                    this.linearNestingParameters.SplitT = (SplitT)this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1329000), WSPARAM.WsParamType.Numeric).ToInt32(0);
+                    this.splitT = this.linearNestingParameters.SplitT;
+                    this.linearNestingParameters.MinCutAngleOxy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331376), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MaxCutAngleOxy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330032), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MinCutAnglePlasma = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331560), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MaxCutAnglePlasma = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331556), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MaxCutLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1329989), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.CommonCut = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330060), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.CommonCutWidth = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330709), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.CommonCutAlways = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330091), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.SawingMacroPincherSide = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331706), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.MillingMacroLengthGroup = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330070), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MachineType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331440), WSPARAM.WsParamType.Numeric).ToEnumType<MachineType>(MachineType.AxisX);
                     this.CanChangeTechno = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330075), WSPARAM.WsParamType.Numeric).ToEnumType<WksCuttingTechno>(WksCuttingTechno.Saw) == WksCuttingTechno.Plasma;
-                    this.gdd.CheckUnloadLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331340), WSPARAM.WsParamType.Numeric).ToBoolean(false);
-                    this.gdd.CheckUnloadLengthValue = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331568), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.CheckUnloadLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331340), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.CheckUnloadLengthValue = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331568), WSPARAM.WsParamType.Numeric).ToDouble(0);
                     // Only the setting that matches the sawing macro type is read: a band-saw flag
                     // for 1, a numeric value for 2, and nothing for other values.
-                    int sawingMacro = this.gdd.SawingMacro;
+                    int sawingMacro = this.linearNestingParameters.SawingMacro;
                     if (sawingMacro == 1)
-                        this.gdd.SawingMacroBandSaw = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331304), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                        this.linearNestingParameters.SawingMacroBandSaw = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331304), WSPARAM.WsParamType.Numeric).ToBoolean(false);
                     else if (sawingMacro == 2)
-                        this.gdd.ValueSawingMacro = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1332229), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                        this.linearNestingParameters.ValueSawingMacro = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1332229), WSPARAM.WsParamType.Numeric).ToDouble(0);
 
-                    this.gdd.CncSirio = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333228), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.CncSirio = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333228), WSPARAM.WsParamType.Numeric).ToBoolean(false);
                     // The two extra values are read only when the CncSirio flag is set.
-                    if (this.gdd.CncSirio == true)
+                    if (this.linearNestingParameters.CncSirio == true)
                     {
-                        this.gdd.Gen1349 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333222), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                        this.gdd.Gen1350 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1332998), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                        this.linearNestingParameters.Gen1349 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333222), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                        this.linearNestingParameters.Gen1350 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1332998), WSPARAM.WsParamType.Numeric).ToDouble(0);
                     }
                 }
                 // The brand must be set before the manager is built, because the manager receives
-                // gdd here.
-                if (gfb != null)
-                    this.gdd.Brand = gfb.WS_BRAND.ToEnumType<WorkstationBrand>(WorkstationBrand.Undefined);
+                // linearNestingParameters here.
+                if (wsRow != null)
+                    this.linearNestingParameters.Brand = wsRow.WS_BRAND.ToEnumType<WorkstationBrand>(WorkstationBrand.Undefined);
                 // create manager
-                this.gdc = new LinearNestingManager<OptimizeCuttingItem>(this, gdd, this.IsCutToLength || cutToLength, false);
+                this.gdc = new LinearNestingManager<OptimizeCuttingItem>(this, linearNestingParameters, this.IsCutToLength || cutToLength, false);
                 // The same parameter table is checked again after the manager is created. When it
                 // is missing, jbk takes the resource default instead.
                 if (this.OptimizeCuttingViewTable.WsParamTable != null)
                 {
                     this.jbk = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333387), WSPARAM.WsParamType.Numeric).ToInt32(0);
-                    this.gfv = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333379), WSPARAM.WsParamType.Numeric).ToBoolean(false);
-                    // When the gfv flag is read as true for a category C profile, BAR_R90 on the
+                    this.flag18 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333379), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    // When the flag18 flag is read as true for a category C profile, BAR_R90 on the
                     // bar row is forced to 1.
-                    if ((this.gfv == true) && ((this.ProfileCategorie == Profile_Category.C) || (this.ProfileCategorie == Profile_Category.C)))
+                    if ((this.flag18 == true) && ((this.ProfileCategorie == Profile_Category.C) || (this.ProfileCategorie == Profile_Category.C)))
                         this.gcp.BAR_R90 = 1;
                 }
                 else
                     this.jbk = Resources.iwe(1329093);
                 // подписка события
-                gdd.PropertyChanged += this.LinearNestingParameters_PropertyChanged;
+                linearNestingParameters.PropertyChanged += this.LinearNestingParameters_PropertyChanged;
                 this.ComputeUsableAndScrapLength();
             }
 
             // These collections are created for every bar, whatever the nesting type.
             this.gcx = new SortableBindingList<OptimizeCuttingItem>();
             this.gcw = new SortableBindingList<OptimizeCuttingItem>();
-            this.gcy = new List<NestItem.NestItem_Row>();
-            this.gcz = new List<SousBar> { };
-            this.ghl = barIsInHandling;
+            this.sousBarreItems = new List<NestItem.NestItem_Row>();
+            this.sousBarreObjects = new List<SousBar> { };
+            this.flag31 = barIsInHandling;
 
         }
 
@@ -191,7 +191,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             // The monitor rows are assigned after the main constructor has finished all of its
             // setup.
-            gfd = nestBarMonitorRows;
+            processingMonitorView = nestBarMonitorRows;
         }
 
         private void SplitBarQuantity()

@@ -71,50 +71,50 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		}
 
 		/// <summary>
-		/// Lazily resolves the workstation on first use; gga keeps its previous value if the
+		/// Lazily resolves the workstation on first use; wsType keeps its previous value if the
 		/// workstation is not found.
 		/// </summary>
 		private ValvoNia.Base.WorkstationType.WsType GetWsType()
 		{
-			if (gfb == null)
+			if (wsRow == null)
 			{
 				init();
 			}
-			return gga;
+			return wsType;
 		}
 
 		private void init(bool forceRefresh = false)
 		{
-			gfb = OptimizeCuttingViewTable.WsTable.FindPrimaryKey(gcp.WS_ID.ToInt32(0));
+			wsRow = OptimizeCuttingViewTable.WsTable.FindPrimaryKey(gcp.WS_ID.ToInt32(0));
 
 			if (forceRefresh == false)
 			{
-				if (gfb != null && this.OptimizeCuttingViewTable.WsParamTable != null)
+				if (wsRow != null && this.OptimizeCuttingViewTable.WsParamTable != null)
 				{
-					gjk();
+					LoadWorkstationParameters();
 				}
 			}
 
 			// Both parameter views are filtered to this bar's workstation; without a workstation
 			// they are cleared.
-			if (gfb != null)
+			if (wsRow != null)
 			{
-				gff = new DataView(OptimizeCuttingViewTable.WsCutParamsetTable.GetTable());
-				gfg = new DataView(OptimizeCuttingViewTable.WsHoleParamsetTable.GetTable());
-				gff.RowFilter = lm.iwe(1396395) + gcp.WS_ID;
-				gfg.RowFilter = lm.iwe(1396395) + gcp.WS_ID;
-				gga = (ValvoNia.Base.WorkstationType.WsType)gfb.WS_TYP.ToInt32(0);
+				dataView01 = new DataView(OptimizeCuttingViewTable.WsCutParamsetTable.GetTable());
+				dataView02 = new DataView(OptimizeCuttingViewTable.WsHoleParamsetTable.GetTable());
+				dataView01.RowFilter = lm.iwe(1396395) + gcp.WS_ID;
+				dataView02.RowFilter = lm.iwe(1396395) + gcp.WS_ID;
+				wsType = (ValvoNia.Base.WorkstationType.WsType)wsRow.WS_TYP.ToInt32(0);
 			}
 			else {
-				gff = null;
-				gfg = null;
+				dataView01 = null;
+				dataView02 = null;
 			}
 			UpdateKerfList();
 		}
 
 		public void ReInitWsParams()
 		{
-			giv(gcp.WS_ID);
+			ApplyWorkstation(gcp.WS_ID);
 			gcp.BAR_FORC_PRM = 0;
 		}
 	}

@@ -51,7 +51,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
 
 
-                this.ghn = null;
+                this.superTooltipInfo = null;
                 this.ghj = null;
                 this.ghk = null;
                 this.NestBarRow.BAR_CHK = (int)NestBarCheckState.UnChecked; 
@@ -132,7 +132,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             suivi.USR_ID = Core.Base.CurrentUser.ID;
 
                             optimizeCuttingViewTable.NestBarPbSuiviTable.NewRow(suivi);
-                            this.jbn.Add(suivi);
+                            this.NestBarPbSuiviRows.Add(suivi);
                             subs.Add(error.Type, 0);
 
                         }
@@ -158,14 +158,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         grug.USR_ID = Core.Base.CurrentUser.ID;
                         optimizeCuttingViewTable.NestBarPbGrugeageTable.NewRow(grug);
 
-                        this.jbo.Add(grug);
+                        this.NestBarPbGrugeageRows.Add(grug);
 
                     }
-                    this.ghn = null;
+                    this.superTooltipInfo = null;
                     this.NestBarRow.BAR_CHK = (int)NestBarCheckState.CheckedAndError;
                     return;
                 }
-                this.ghn = null; 
+                this.superTooltipInfo = null; 
                 this.NestBarRow.BAR_CHK = (int)NestBarCheckState.CheckedAndValid;
                 return;
             }
@@ -218,7 +218,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     var nestRows = optimizeCuttingViewTable.NestBarPbSuiviTable.Select($"Bar_id = {this.NestBarRow.BAR_ID}");
                     if (nestRows == null || nestRows.Length == 0)
                     {
-                        this.ghn = null;
+                        this.superTooltipInfo = null;
                         this.NestBarRow.BAR_CHK = (int)NestBarCheckState.CheckedAndValid;
                     }
 
@@ -238,9 +238,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         public void SetSubBarOrd()
         {
             SousBar subBar; 
-            for (int i = 0; i < gcz.Count; i++)
+            for (int i = 0; i < sousBarreObjects.Count; i++)
             {
-                subBar = gcz[i];
+                subBar = sousBarreObjects[i];
                 // A negative order is made positive, so -3 becomes 3. Zero and positive orders are
                 // left as they are.
                 if (subBar.Ord < 0)
@@ -254,7 +254,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // In any state other than EMPTY or FREE this does nothing.
             if (BAR_STATE == BarState.EMPTY || BAR_STATE == BarState.FREE)
             {
-                gjw();
+                ClearSousBars();
             }
 
         }
@@ -279,7 +279,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                     // A single sub-bar whose row has a null BAR_LOC is enough to trigger the
                     // length recompute, so the loop stops at the first one.
-                    foreach (SousBar sub in gcz)
+                    foreach (SousBar sub in sousBarreObjects)
 
                     {
                         if (haveSubLnum) break;

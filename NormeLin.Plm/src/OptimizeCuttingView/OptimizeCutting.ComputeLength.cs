@@ -51,11 +51,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
             // The group macro error flag is cleared on every pass, so it only reflects the current
             // computation.
-            ggw = false;
+            flag29 = false;
 
             #region Group macro
 
-            if (!supendGroupMacroChecking && gfz)
+            if (!supendGroupMacroChecking && flag19)
             {
                 var macroNames = GroupMacroPartManager.GetMacroNames();
 
@@ -70,22 +70,22 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // Any group with an error raises the flag, but grouping still goes on with the
                 // remaining groups.
                 if (gml.Any(item => item.Error))
-                    ggw = true;
+                    flag29 = true;
                 // Grouping only replaces the state of a bar that is unchanged or already grouped;
                 // other states keep their own data and drop any stored groups.
                 if (BAR_STATE == BarState.NotChanged || BAR_STATE == BarState.GroupMacro)
                     if (gml.Any(item => item.Count > 1))
                     {
                         gcp.BAR_STATE = (int)BarState.GroupMacro;
-                        ghs = gml;
+                        groupMacroLists = gml;
                     }
                     else
                     {
                         gcp.BAR_STATE = (int)BarState.NotChanged;
-                        ghs = null;
+                        groupMacroLists = null;
                     }
                 else
-                    ghs = null;
+                    groupMacroLists = null;
             }
 
             #endregion
@@ -100,7 +100,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     case BarState.NotChanged:
                         // When sub-bars exist, the trim cut of the main bar must not double the
                         // sub-bar cuts, so it is removed before the optimal rib is set.
-                        if (gck != null)
+                        if (linkedOptimizeCutting != null)
                             AvoidOptimizeCuttingTrimCutSubBar();
                         SetOptimalRib();
                         break;
@@ -110,13 +110,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         // before the sub-bar length is recomputed.
                         AvoidDecoupePart(out isd);
                         SetDecoupeState(isd);
-                        gck.ComputeLength();
+                        linkedOptimizeCutting.ComputeLength();
                         break;
                 }
 
                 // The 90° rotation flag is taken from the sub-bar when one exists.
-                if (gck != null)
-                    SetR90(gck);
+                if (linkedOptimizeCutting != null)
+                    SetR90(linkedOptimizeCutting);
 
                 // The nesting length must be computed before BAR_CHU is read, because both scrap
                 // lengths come from it.
@@ -125,9 +125,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // For a nested bar that is not cut to length, the remnant is the front or back
                 // scrap, chosen by the creation technique. Any other technique throws.
                 if (!IsCutToLength && !gcp.NST_ID.IsNullOrDbNull())
-                    if (gdd.Tec == LinearNestingTec.CreationFrontLost)
+                    if (linearNestingParameters.Tec == LinearNestingTec.CreationFrontLost)
                         gcp.BAR_CHU = gdc.FrontScrapLength;
-                    else if (gdd.Tec == LinearNestingTec.CreationBackLost)
+                    else if (linearNestingParameters.Tec == LinearNestingTec.CreationBackLost)
                         gcp.BAR_CHU = gdc.BackScrapLength;
                     else
                         throw new InvalidOperationException();
@@ -140,9 +140,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
                 SetRib();
 
-                // The beam result is rebuilt only when gge is not set, unless the caller forces
+                // The beam result is rebuilt only when flag21 is not set, unless the caller forces
                 // it.
-                if (!gge || forceComputeBeamResult)
+                if (!flag21 || forceComputeBeamResult)
                 {
                     switch (BAR_STATE)
                     {
@@ -422,8 +422,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // replaced.
             gcp.SetNestingResult(br);
 
-            // The cached gci value is reset after the new result is stored.
-            gci = null;
+            // The cached remnantInvalid value is reset after the new result is stored.
+            remnantInvalid = null;
         }
         #endregion
     }

@@ -29,22 +29,22 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         // Only the recovery-scraps and linear-cuttings techniques give a remainder length; any
         // other technique throws instead of silently counting zero.
-        if (gdd.Tec == LinearNestingTec.RecoveryScraps)
-          remainderLength = gdd.Sc + gdd.DeltaSc;
-        else if (gdd.Tec == LinearNestingTec.LinearCuttings)
-          remainderLength = gdd.Sp;
+        if (linearNestingParameters.Tec == LinearNestingTec.RecoveryScraps)
+          remainderLength = linearNestingParameters.Sc + linearNestingParameters.DeltaSc;
+        else if (linearNestingParameters.Tec == LinearNestingTec.LinearCuttings)
+          remainderLength = linearNestingParameters.Sp;
 
         else
           throw new InvalidOperationException();
 
         // The bar and the remainder are classified separately, so one may count as usable and the
         // other as scrap.
-        if (!gdd.IsScrap(barLength))
+        if (!linearNestingParameters.IsScrap(barLength))
           usableLength += barLength;
         else
           scrapLength += barLength;
 
-        if (!gdd.IsScrap(remainderLength))
+        if (!linearNestingParameters.IsScrap(remainderLength))
           usableLength += remainderLength;
         else
           scrapLength += remainderLength;
@@ -59,16 +59,16 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
       // Change notifications fire only when a value actually differs, so recomputing with the same
       // result raises no events.
-      if (gdj != usableLength)
+      if (doubleValue01 != usableLength)
       {
-        gdj = usableLength;
+        doubleValue01 = usableLength;
         OnPropertyChanged(nameof(BAR_CHU));
         OnPropertyChanged(nameof(BAR_CHU_PERCENT));
       }
 
-      if (gdk != scrapLength)
+      if (doubleValue02 != scrapLength)
       {
-        gdk = scrapLength;
+        doubleValue02 = scrapLength;
         OnPropertyChanged(nameof(BAR_RIB));
         OnPropertyChanged(nameof(BAR_RIB_PERCENT));
       }
@@ -92,36 +92,36 @@ namespace NormeLin.Plm.OptimizeCuttingView
             UpdateCuttingTechno();
         }
 
-        giu(gfb == null);
+        init(wsRow == null);
       }
 
-      if (gfb != null && this.OptimizeCuttingViewTable.WsParamTable != null && this.OptimizeCuttingViewTable.CheckBar)
+      if (wsRow != null && this.OptimizeCuttingViewTable.WsParamTable != null && this.OptimizeCuttingViewTable.CheckBar)
       {
         // The bar starts valid and all per-piece check state is cleared before every piece is
         // re-checked; the bar is marked invalid only if an error remains afterwards.
         gcp.BAR_NO_VALID = 0;
 
-        gfc = null;
+        objectValue01 = null;
         ggc.Clear();
-        ggd = false;
+        flag20 = false;
 
         ges.Clear();
         geo.Clear();
         geq.Clear();
 
-        gfa = 0;
+        intValue12 = 0;
 
         ggh.Clear();
         gep.Clear();
 
-        gey = 0;
+        intValue10 = 0;
         ger.Clear();
 
-        gez = 0;
+        intValue11 = 0;
 
         if (gcv != null)
           foreach (var item in gcv)
-            gjm(item);
+            CheckPartsValidity(item);
 
         if (Error != null)
           gcp.BAR_NO_VALID = 1;

@@ -69,7 +69,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
             if(IsCutToLength == false) {
                 //Nested bar
                 duplicateNesting.UpdateMacroSettings();
-                if ((this.gcp.BAR_SAWING_MACRO.ToInt32(0) > 0 && this.CanUseSawingMacro() == true) || (this.gdd != null && this.gdd.CommonCut == true)) {
+                if ((this.gcp.BAR_SAWING_MACRO.ToInt32(0) > 0 && this.CanUseSawingMacro() == true) || (this.linearNestingParameters != null && this.linearNestingParameters.CommonCut == true)) {
                     duplicateNesting.ComputeAndSetMacroLength(this.gcp.BAR_NOTCH.ToInt32(0), this.gcp.BAR_SAWING_MACRO.ToInt32(0));
                 }
             }
@@ -144,8 +144,8 @@ namespace NormeLin.Plm.OptimizeCuttingView {
         #region CheckQuantityBar
         public void CheckQuantityBar() {
             //Workaround all barre con quantità piu di uno sono taglio a filo
-            if (this.gge == false) {
-                if (this.gef == true) {
+            if (this.flag21 == false) {
+                if (this.barUnit == true) {
                     // A missing or unreadable BAR_QTY counts as 0, so only a parsed value above 1
                     // resets the piece quantities.
                     if (BAR_QTY.ToInt32(0) > 1) {

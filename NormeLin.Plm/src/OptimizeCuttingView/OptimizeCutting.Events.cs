@@ -29,7 +29,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // Read before any change, so delete and change events use the workstation as it stood
             // when the event came in. For an add of the first part it is recomputed further down,
             // once WS_ID is known.
-            bool isTechnoAuto = gfb != null && gfb.WS_TYPint == 5 && geu == Core.Base.Enums.WksCuttingTechno.Auto;
+            bool isTechnoAuto = wsRow != null && wsRow.WS_TYPint == 5 && cuttingTechno == Core.Base.Enums.WksCuttingTechno.Auto;
 
             // Every item change except FrontCut marks the other-data summary as out of date.
             if (e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor.Name != "FrontCut")
@@ -106,7 +106,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         prev = gcv[e.NewIndex - 1];
                     }
-                    LinearNestingBreakTooling.SetDelta(this, next, currentChild, prev, gdd, gcp.BAR_SAWING_MACRO.ToInt32(0), gcp.BAR_NOTCH.ToInt32(0), true);
+                    LinearNestingBreakTooling.SetDelta(this, next, currentChild, prev, linearNestingParameters, gcp.BAR_SAWING_MACRO.ToInt32(0), gcp.BAR_NOTCH.ToInt32(0), true);
                     if (e.PropertyDescriptor.Name == "FlangeThickness")
                     {
                         // A flange thickness change alters the deltas just computed, so the length
@@ -136,7 +136,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         {
                             OnPropertyChanged("ParentNestRow");
                         }
-                        if (gco)
+                        if (flag01)
                         {
                             // get the index
                             int idx = optimizeCuttingViewTable.IndexOf(this) + 1 + e.NewIndex;
@@ -210,10 +210,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             }
                             // Recomputed now that WS_ID comes from the first part, because the
                             // value read at entry was based on the bar's previous state.
-                            isTechnoAuto = gfb != null && gfb.WS_TYPint == 5 && geu == Core.Base.Enums.WksCuttingTechno.Auto;
-                            if (this.gdd != null)
+                            isTechnoAuto = wsRow != null && wsRow.WS_TYPint == 5 && cuttingTechno == Core.Base.Enums.WksCuttingTechno.Auto;
+                            if (this.linearNestingParameters != null)
                             {
-                                this.gdd.AlveolBeamDefinition = gcv[0].NestDetRow.AlveolBeamDefinition;
+                                this.linearNestingParameters.AlveolBeamDefinition = gcv[0].NestDetRow.AlveolBeamDefinition;
                             }
                         }
                         else // not first part now choose
@@ -267,7 +267,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             next = item2;
                             prev = item1;
                             currentInChildren = gcv.AddedItem;
-                            LinearNestingBreakTooling.SetDelta(this, next, currentInChildren, prev, gdd, gcp.BAR_SAWING_MACRO.ToInt32(0), gcp.BAR_NOTCH.ToInt32(0), true);
+                            LinearNestingBreakTooling.SetDelta(this, next, currentInChildren, prev, linearNestingParameters, gcp.BAR_SAWING_MACRO.ToInt32(0), gcp.BAR_NOTCH.ToInt32(0), true);
                         }
                     }
                     else if (e.ListChangedType == ListChangedType.ItemDeleted)
@@ -365,7 +365,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             }
                         }
 
-                        if(ggj)
+                        if(flag22)
                         if (gcv.Count > 0 && NbBarPacket > 0)
                         {
                             if(BAR_QTY.ToInt32(0) > NbBarPacket)
@@ -376,7 +376,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         // With the automatic technique, the bar process comes from the workstation
                         // each time a part is added or removed.
-                        this.gcp.BAR_PRC = (int)this.gdc.GetTechnoBar(geu);
+                        this.gcp.BAR_PRC = (int)this.gdc.GetTechnoBar(cuttingTechno);
                     }
                     UpdateNumDraw();
                     UpdateBarData();

@@ -37,7 +37,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 {
 	    public OptimizeCutting GetOptimizeCuttingSec()
 	    {
-	        return gck;
+	        return linkedOptimizeCutting;
 	    }
 
 	    /// <summary>
@@ -46,16 +46,16 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	    /// </summary>
 	    public void AvoidOptimizeCuttingTrimCutSubBar()
 	    {
-	        if (gck != null)
+	        if (linkedOptimizeCutting != null)
 	        {
-	            optimizeCuttingViewTable.RemoveOptimizeTrimCut(gck);
+	            optimizeCuttingViewTable.RemoveOptimizeTrimCut(linkedOptimizeCutting);
 	            // ChildRows is shared with this bar, so it is detached before Dispose to keep the
 	            // secondary from tearing down our items.
-	            gck.ChildRows = null;
+	            linkedOptimizeCutting.ChildRows = null;
 	            // Only the wrapper is disposed; the underlying bar row must survive.
-	            gck.SetDeleteBaseRowOnDispose(false);
-	            gck.Dispose();
-	            gck = null;
+	            linkedOptimizeCutting.SetDeleteBaseRowOnDispose(false);
+	            linkedOptimizeCutting.Dispose();
+	            linkedOptimizeCutting = null;
 	            return;
 	        }
 	        throw new InvalidOperationException();
@@ -85,26 +85,26 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         private OptimizeCutting GetOrCreateOptimizeCuttingSec(NestBar_Row nestBarRow, bool setWsId)
 	    {
-	        if (gck != null)
+	        if (linkedOptimizeCutting != null)
 	        {
-	            return gck;
+	            return linkedOptimizeCutting;
 	        }
 	        if (nestBarRow != null)
 	        {
-                gck = new OptimizeCutting(optimizeCuttingViewTable, nestBarRow, ghl, this, false, false);
+                linkedOptimizeCutting = new OptimizeCutting(optimizeCuttingViewTable, nestBarRow, flag31, this, false, false);
 	            // The secondary shares this bar's child rows, and automatic parameters are
 	            // switched off so the items take the secondary's linear nesting parameters
 	            // instead.
-	            gck.ChildRows = ChildRows;
+	            linkedOptimizeCutting.ChildRows = ChildRows;
 	            if (setWsId)
 	            {
-	                gck.WS_ID = ghe.Value;
-	                gck.ReInitWsParams();
+	                linkedOptimizeCutting.WS_ID = nullableIntValue.Value;
+	                linkedOptimizeCutting.ReInitWsParams();
 	            }
 	            ChildRows.AutoSetParams = false;
-	            ChildRows.Parameters = gck.LinearNestingParameters;
-	            optimizeCuttingViewTable.AddOptimizeTrimCut(gck);
-	            return gck;
+	            ChildRows.Parameters = linkedOptimizeCutting.LinearNestingParameters;
+	            optimizeCuttingViewTable.AddOptimizeTrimCut(linkedOptimizeCutting);
+	            return linkedOptimizeCutting;
 	        }
 	        return null;
 	    }
@@ -149,19 +149,19 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	            nestItem_Row.ITM_SUP = (object)1;
 	        }
 	        sousBar.SetPriority(nestItem_Row);
-	        gcy.Add(nestItem_Row);
+	        sousBarreItems.Add(nestItem_Row);
 	    }
 
         /// <summary>
         /// Removes every sub-bar in two passes: first the items linking this bar to each sub-bar,
         /// then the sub-bar rows themselves. Both loops run backwards because the second removes
-        /// entries from gcz while iterating.
+        /// entries from sousBarreObjects while iterating.
         /// </summary>
         private void ClearSousBars()
 	    {
-	        for (int num = gcz.Count - 1; num >= 0; num--)
+	        for (int num = sousBarreObjects.Count - 1; num >= 0; num--)
 	        {
-	            SousBar sousBar = gcz[num];
+	            SousBar sousBar = sousBarreObjects[num];
 	            if (sousBar.NestBarRow != null)
 	            {
 	                DataRow[] array =
@@ -179,9 +179,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	                }
 	            }
 	        }
-	        for (int num2 = gcz.Count - 1; num2 >= 0; num2--)
+	        for (int num2 = sousBarreObjects.Count - 1; num2 >= 0; num2--)
 	        {
-	            SousBar sousBar2 = gcz[num2];
+	            SousBar sousBar2 = sousBarreObjects[num2];
 	            if (sousBar2.NestBarRow != null)
 	            {
 	                    // Items still pointing at the sub-bar are moved back onto this bar before
@@ -196,32 +196,32 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	                    optimizeCuttingViewTable.NestBarTable.Remove(sousBar2.NestBarRow);
 	                    sousBar2.NestBarRow = null;
 	            }
-	            gcz.Remove(sousBar2);
+	            sousBarreObjects.Remove(sousBar2);
                 sousBar2.Dispose();
 	        }
 	    }
 
         private void RaiseUpdated()
 	    {
-	        if (gdg != null)
+	        if (nestbarDrillChanged != null)
 	        {
-	            gdg(this, new EventArgs());
+	            nestbarDrillChanged(this, new EventArgs());
 	        }
 	    }
 
         private void RaiseWhenReload()
 	    {
-	        if (gdh != null)
+	        if (nestbarToolChanged != null)
 	        {
-	            gdh(this, new EventArgs());
+	            nestbarToolChanged(this, new EventArgs());
 	        }
 	    }
 
         private void RaiseNestDorrevikRowChanged(Neststk_Row oldRow, Neststk_Row newRow)
 	    {
-	        if (gdi != null)
+	        if (nestDorrevikRowChanged != null)
 	        {
-	            gdi(this, new NestDorrevikRowChangedEventArgs(oldRow, newRow));
+	            nestDorrevikRowChanged(this, new NestDorrevikRowChangedEventArgs(oldRow, newRow));
 	        }
 	    }
 
@@ -236,7 +236,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	        bool flag2 = false;
 	        // When macro checking is Undefined, the macro and technology flags stay false and the
 	        // per-item checks are skipped.
-	        if (gdm != MillingMacoChecking.Undefined)
+	        if (cncMillingMacroChecking != MillingMacoChecking.Undefined)
 	        {
 	            List<Part> list = new List<Part>();
 	            foreach (OptimizeCuttingItem optimizeCuttingItem in gcv)
@@ -272,7 +272,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	            }
 	        }
 	        flag = false;
-	        if (geb != CncHolesFace.Undefined)
+	        if (cncHolesFace != CncHolesFace.Undefined)
 	        {
 	            // Hole-face validation applies only to profile categories that support it; for
 	            // others the hole-face flag stays false.
@@ -288,7 +288,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		                {
 		                    dictionary2 = ItemAutorisation.GetHoleCountByFace(
 		                        optimizeCuttingItem2.GetManager().GetCam3D().ProjectStructure.Parts.GetFirst(),
-		                        ged);
+		                        flag08);
 		                }
 		                else
 		                {
@@ -330,18 +330,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		                }
 	                    if (!ItemAutorisation.IsValidHoleFace(optimizeCuttingItem2.RetState, dictionary2,
 	                        ProfileCategorie,
-	                        geb, gec, true))
+	                        cncHolesFace, flag07, true))
 	                    {
 	                        flag = true;
 	                    }
 	                }
 	            }
 	        }
-	        if (ghh != macrosErrors || ghi != flag2 || ghg != flag)
+	        if (sameZTopBottom != macrosErrors || sameZLeftRight != flag2 || flag30 != flag)
 	        {
-	            ghg = flag;
-	            ghh = macrosErrors;
-	            ghi = flag2;
+	            flag30 = flag;
+	            sameZTopBottom = macrosErrors;
+	            sameZLeftRight = flag2;
 	            OnPropertyChanged("HasError");
 	        }
 	    }
@@ -408,12 +408,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		}
 
 	    /// <summary>
-	    /// Check state is left alone while gge is set or checking is disabled; otherwise any state
+	    /// Check state is left alone while flag21 is set or checking is disabled; otherwise any state
 	    /// other than Checked is cleared.
 	    /// </summary>
 	    public void TestAndClearCheckState()
 	    {
-	        if (gge)
+	        if (flag21)
 	        {
 	            return;
 	        }

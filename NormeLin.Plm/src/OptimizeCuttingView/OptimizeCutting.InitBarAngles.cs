@@ -32,7 +32,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             double angle;
             // Non-Cad workstations take the SDC angle limits as they come and return early, so the
             // cutting technique is never consulted for them.
-            if (gga != WsType.Cad)
+            if (wsType != WsType.Cad)
             {
                 gcp.BAR_ANG_MIN = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "SDC_ANGMIN", WsParamType.Numeric);
                 gcp.BAR_ANG_MAX = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "SDC_ANGMAX", WsParamType.Numeric);
@@ -167,15 +167,15 @@ namespace NormeLin.Plm.OptimizeCuttingView
             if ((gcv.Count > 0))
             {
                 // The last part is given only its previous part, if any, as a neighbour.
-                LinearNestingBreakTooling.SetDelta(this, null, gcv[gcv.Count - 1], gcv.Count > 1 ? gcv[gcv.Count - 2] : null, gdd, secondValue, firstValue, true);
+                LinearNestingBreakTooling.SetDelta(this, null, gcv[gcv.Count - 1], gcv.Count > 1 ? gcv[gcv.Count - 2] : null, linearNestingParameters, secondValue, firstValue, true);
                 if (gcv.Count > 1)
                 {
                     // The first part is given only gcv[1] as a neighbour. The loop below covers
                     // every inner part with both of its neighbours.
-                    LinearNestingBreakTooling.SetDelta(this, gcv[1], gcv[0], null, gdd, secondValue, firstValue, true);
+                    LinearNestingBreakTooling.SetDelta(this, gcv[1], gcv[0], null, linearNestingParameters, secondValue, firstValue, true);
                     for (int i = 1; i < gcv.Count - 1; ++i)
                     {
-                        LinearNestingBreakTooling.SetDelta(this, gcv[i + 1], gcv[i], gcv[i - 1], gdd, secondValue, firstValue, true);
+                        LinearNestingBreakTooling.SetDelta(this, gcv[i + 1], gcv[i], gcv[i - 1], linearNestingParameters, secondValue, firstValue, true);
                     }
                 }
             }

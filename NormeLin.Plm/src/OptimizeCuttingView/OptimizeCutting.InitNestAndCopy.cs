@@ -25,19 +25,19 @@ namespace NormeLin.Plm.OptimizeCuttingView {
 		#region Function private
 
 		private void InitNestAndCopy(int? workstationId) {
-			this.ghe = workstationId;
-			if (this.ghe != null) {
+			this.nullableIntValue = workstationId;
+			if (this.nullableIntValue != null) {
 				// A missing or unconvertible parameter value reads as false.
-				this.ggr = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.ghe.Value, global::lm.iwe(1316547), WsParamType.Numeric), false);
-				this.ggt = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.ghe.Value, global::lm.iwe(1316518), WsParamType.Numeric), false);
+				this.flag25 = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nullableIntValue.Value, global::lm.iwe(1316547), WsParamType.Numeric), false);
+				this.flag27 = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nullableIntValue.Value, global::lm.iwe(1316518), WsParamType.Numeric), false);
 			} else {
-				this.ggr = false;
-				this.ggt = false;
+				this.flag25 = false;
+				this.flag27 = false;
 			}
 			// Each option is on if either its own flag or the workstation setting is on; with no
 			// workstation only the own flag counts.
-			this.CheckStateEnabled = this.ggq || this.ggr;
-			this.TimeCalcEnable = this.ggs || this.ggt;
+			this.CheckStateEnabled = this.flag24 || this.flag25;
+			this.TimeCalcEnable = this.flag26 || this.flag27;
 		}
 
 		private void GenerateBundle() {
@@ -72,15 +72,15 @@ namespace NormeLin.Plm.OptimizeCuttingView {
 									// A bar count missing from the allowed list keeps the bundle
 									// but marks the row invalid; the message is translated once
 									// and kept.
-									if (this.ggp.IndexOf(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.BAR_QTY, 0)) < 0) {
-										if (this.gfc == null) {
-											this.gfc = ValvoNia.Base.Traduction.TradWord(global::lm.iwe(1316463));
+									if (this.intList.IndexOf(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.BAR_QTY, 0)) < 0) {
+										if (this.objectValue01 == null) {
+											this.objectValue01 = ValvoNia.Base.Traduction.TradWord(global::lm.iwe(1316463));
 										}
 										this.gcp.BAR_NO_VALID = 1;
 									} else {
 										// Lot order is reset only once the invalid message has
 										// been loaded.
-										if (this.gfc != null) {
+										if (this.objectValue01 != null) {
 											this.SetLotOrd();
 										}
 									}
@@ -121,7 +121,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
 					double height = 0.0;
 					int qtyHeight = 0;
 					int qtyWidth = 0;
-					this.gcr.GetWidthHeightPacket(barCount, this.CncPacketWidth, this.CncPacketHeight, this.ggm, out width, out height, out qtyWidth, out qtyHeight);
+					this.gcr.GetWidthHeightPacket(barCount, this.CncPacketWidth, this.CncPacketHeight, this.flag23, out width, out height, out qtyWidth, out qtyHeight);
 					this.BDL_WDT = width;
 					this.BDL_HEI = height;
 					this.BDL_QTY_WDT = qtyWidth;

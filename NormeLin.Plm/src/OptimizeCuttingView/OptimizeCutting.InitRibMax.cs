@@ -127,7 +127,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						}
 					}
 					ComputeLength();
-					gka(nestDorrevikRow, newNestDorrevikRow);
+					RaiseNestDorrevikRowChanged(nestDorrevikRow, newNestDorrevikRow);
 				}
 				catch
 				{
@@ -153,9 +153,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		public int GetNestBarLeftQty()
 		{
 			int usedQty = 0;
-			if (gfd != null)
+			if (processingMonitorView != null)
 			{
-				foreach (Processing_Monitor_Row processing_Monitor_Row in gfd)
+				foreach (Processing_Monitor_Row processing_Monitor_Row in processingMonitorView)
 				{
 					usedQty += processing_Monitor_Row.PCM_QTY.ToInt32();
 				}
@@ -172,9 +172,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
 		public void CheckBar()
 		{
-			gfb = null;
-			gff = null;
-			gfg = null;
+			wsRow = null;
+			dataView01 = null;
+			dataView02 = null;
 			RecheckBar();
 			UpdateNestBarDrill();
 		}
@@ -183,7 +183,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		{
 			// Only this stock shape with splitting turned on can report T; it does so when at
 			// least one item on the bar is T.
-			if (NestDorrevikRow.IsI() && (gen != SplitT.No || gew))
+			if (NestDorrevikRow.IsI() && (splitT != SplitT.No || flag12))
 			{
 				bool hasT = false;
 				foreach (OptimizeCuttingItem item in gcv)
@@ -195,9 +195,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				}
 				return hasT ? PartBarState.T : PartBarState.No;
 			}
-			if (gfz && ghs != null)
+			if (flag19 && groupMacroLists != null)
 			{
-				foreach (GroupMacroList groupMacroList in ghs)
+				foreach (GroupMacroList groupMacroList in groupMacroLists)
 				{
 					// A group macro counts only when one of its lists holds more than one entry;
 					// single-entry lists give No.
@@ -215,20 +215,20 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			bool removed = false;
 			// The sub-bars are built by ComputeLength, so an empty list is filled first before any
 			// matching.
-			if (gcz.Count == 0)
+			if (sousBarreObjects.Count == 0)
 			{
 				ComputeLength();
 			}
-			foreach (SousBar item in gcz)
+			foreach (SousBar item in sousBarreObjects)
 			{
 				if (item.NestBarRow != null)
 				{
 					bool isNew = true;
-					for (int i = 0; i < gcy.Count; i++)
+					for (int i = 0; i < sousBarreItems.Count; i++)
 					{
 						// An existing sub-bar is matched on its bar id and updated in place,
 						// keeping its part and assembly rows instead of creating new ones.
-						if (item.NestBarRow.BAR_ID.ToInt32() == gcy[i].BAR_IDS.ToInt32())
+						if (item.NestBarRow.BAR_ID.ToInt32() == sousBarreItems[i].BAR_IDS.ToInt32())
 						{
 							SousBarreItem[i].ITM_ORD = item.Ord;
 							Part_Row partRowBarre = optimizeCuttingViewTable.GetPartRowBarre(item.NestBarRow.BAR_ID);
@@ -302,7 +302,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 							PCE_ID = part_Row.PCE_ID
 						};
 						optimizeCuttingViewTable.KeyAssItemTable.NewRow(keyAssItemRow);
-						if (!ggu)
+						if (!flag28)
 						{
 							getCamAutoMark = null;
 						}
@@ -311,11 +311,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				}
 			}
 			// The loop runs backwards so RemoveAt does not shift the indexes still to be checked.
-			for (int index = gcy.Count - 1; index >= 0; index--)
+			for (int index = sousBarreItems.Count - 1; index >= 0; index--)
 			{
 				bool isOrphan = true;
-				NestBar_Row nestBar_Row2 = optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(gcy[index].BAR_IDS);
-				foreach (SousBar item2 in gcz)
+				NestBar_Row nestBar_Row2 = optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(sousBarreItems[index].BAR_IDS);
+				foreach (SousBar item2 in sousBarreObjects)
 				{
 					if (item2.NestBarRow == nestBar_Row2)
 					{
@@ -346,7 +346,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						}
 					}
 					optimizeCuttingViewTable.NestBarTable.Remove(nestBar_Row2);
-					optimizeCuttingViewTable.NestItemTable.Remove(gcy[index]);
+					optimizeCuttingViewTable.NestItemTable.Remove(sousBarreItems[index]);
 					SousBarreItem.RemoveAt(index);
 					removed = true;
 				}

@@ -33,7 +33,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar, INotifyPropertyChanged
 	{
 		/// <summary>
-		/// Copies a changed setting from gdd onto the bar record gcp. Boolean settings are stored
+		/// Copies a changed setting from linearNestingParameters onto the bar record gcp. Boolean settings are stored
 		/// as "1" or "0", and TEC and U_MGT are cast to int.
 		/// </summary>
 		private void LinearNestingParameters_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -41,58 +41,58 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			switch (e.PropertyName)
 			{
 				case "BAR_SC":
-					gcp.BAR_SC = gdd.Sc;
+					gcp.BAR_SC = linearNestingParameters.Sc;
 					break;
 				case "BAR_SL":
-					gcp.BAR_SL = gdd.Sl;
+					gcp.BAR_SL = linearNestingParameters.Sl;
 					break;
 				case "BAR_SP":
-					gcp.BAR_SP = gdd.Sp;
+					gcp.BAR_SP = linearNestingParameters.Sp;
 					break;
 				case "BAR_SRS":
-					gcp.BAR_SRS = gdd.Srs;
+					gcp.BAR_SRS = linearNestingParameters.Srs;
 					break;
 				case "BAR_TEC":
-					gcp.BAR_TEC = (int)gdd.Tec;
+					gcp.BAR_TEC = (int)linearNestingParameters.Tec;
 					break;
 				case "BAR_R90":
-					gcp.BAR_R90 = gdd.R90 ? "1" : "0";
+					gcp.BAR_R90 = linearNestingParameters.R90 ? "1" : "0";
 					break;
 				case "BAR_ASL":
-					gcp.BAR_ASL = gdd.Asl ? "1" : "0";
+					gcp.BAR_ASL = linearNestingParameters.Asl ? "1" : "0";
 					break;
 				case "BAR_CHK_ANG":
-					gcp.BAR_CHK_ANG = gdd.CheckCutAngles ? "1" : "0";
+					gcp.BAR_CHK_ANG = linearNestingParameters.CheckCutAngles ? "1" : "0";
 					break;
 				case "BAR_ANG_MIN":
-					gcp.BAR_ANG_MIN = gdd.MinCutAngle;
+					gcp.BAR_ANG_MIN = linearNestingParameters.MinCutAngle;
 					break;
 				case "BAR_ANG_MAX":
-					gcp.BAR_ANG_MAX = gdd.MaxCutAngle;
+					gcp.BAR_ANG_MAX = linearNestingParameters.MaxCutAngle;
 					break;
 				case "BAR_NOTCH":
-					gcp.BAR_NOTCH = gdd.GestionNotch;
+					gcp.BAR_NOTCH = linearNestingParameters.GestionNotch;
 					break;
 				case "BAR_SAWING_MACRO":
-					gcp.BAR_SAWING_MACRO = gdd.SawingMacro;
+					gcp.BAR_SAWING_MACRO = linearNestingParameters.SawingMacro;
 					break;
 				case "BAR_SLN":
-					gcp.BAR_SLN = gdd.SlNotch;
+					gcp.BAR_SLN = linearNestingParameters.SlNotch;
 					break;
 				case "BAR_SLN_AUTO":
-					gcp.BAR_SLN_AUTO = gdd.SlNotchAuto;
+					gcp.BAR_SLN_AUTO = linearNestingParameters.SlNotchAuto;
 					break;
 				case "BAR_RIB_MAX":
-					gcp.BAR_RIB_MAX = gdd.MaximumScrapValue;
+					gcp.BAR_RIB_MAX = linearNestingParameters.MaximumScrapValue;
 					break;
 				case "BAR_ALLOW_BOTH_CUT":
-					gcp.BAR_ALLOW_BOTH_CUT = gdd.AllowBothCut ? "1" : "0";
+					gcp.BAR_ALLOW_BOTH_CUT = linearNestingParameters.AllowBothCut ? "1" : "0";
 					break;
 				case "BAR_DMINSTZ":
-					gcp.BAR_DMINSTZ = gdd.DistMacroMilling;
+					gcp.BAR_DMINSTZ = linearNestingParameters.DistMacroMilling;
 					break;
 				case "BAR_U_MGT":
-					gcp.BAR_U_MGT = (int)gdd.UManagement;
+					gcp.BAR_U_MGT = (int)linearNestingParameters.UManagement;
 					break;
 			}
 
@@ -223,18 +223,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				{
 					if (hasDifferentProfile)
 					{
-						// For cut-to-length bars, or when the parameter table is empty, gfe keeps
+						// For cut-to-length bars, or when the parameter table is empty, wsParamProfileRow keeps
 						// its previous value and may still be applied below.
 						if (!IsCutToLength && optimizeCuttingViewTable.WsParamProfileTable != null && optimizeCuttingViewTable.WsParamProfileTable.Count > 0)
-							gfe = optimizeCuttingViewTable.WsParamProfileTable.GetWsParamProfileRowForProfileRow(gcr, gcp.WS_ID.ToInt32(-1));
+							wsParamProfileRow = optimizeCuttingViewTable.WsParamProfileTable.GetWsParamProfileRowForProfileRow(gcr, gcp.WS_ID.ToInt32(-1));
 
-						if (gfe != null)
+						if (wsParamProfileRow != null)
 						{
-							gcp.BAR_SL = gfe.WSPR_SL.ToDouble(0);
-							gcp.BAR_SP = gfe.WSPR_SP.ToDouble(0);
-							gcp.BAR_SRS = gfe.WSPR_SRS.ToDouble(0);
-							gcp.BAR_SC = gfe.WSPR_SC.ToDouble(0);
-							gcp.BAR_TEC = gfe.WSPR_TEC.ToDouble(0);
+							gcp.BAR_SL = wsParamProfileRow.WSPR_SL.ToDouble(0);
+							gcp.BAR_SP = wsParamProfileRow.WSPR_SP.ToDouble(0);
+							gcp.BAR_SRS = wsParamProfileRow.WSPR_SRS.ToDouble(0);
+							gcp.BAR_SC = wsParamProfileRow.WSPR_SC.ToDouble(0);
+							gcp.BAR_TEC = wsParamProfileRow.WSPR_TEC.ToDouble(0);
 						}
 					}
 

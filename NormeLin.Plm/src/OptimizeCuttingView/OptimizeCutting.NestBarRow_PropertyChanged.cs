@@ -24,7 +24,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
   public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem
   {
     /// <summary>
-    /// Handles property changes on the nest bar row; mirrors each value into gdd, the nesting
+    /// Handles property changes on the nest bar row; mirrors each value into linearNestingParameters, the nesting
     /// parameter object, and re-raises the change on this row. While SuspendNestBarRowChanged is
     /// set, nothing is mirrored or re-raised.
     /// </summary>
@@ -35,9 +35,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
       string propertyName = e.PropertyName;
       if (propertyName == "BAR_U_MGT")
       {
-        if (this.gdd != null)
+        if (this.linearNestingParameters != null)
         {
-          this.gdd.UManagement = this.gcp.BAR_U_MGT.ToEnumType<UManagement>(ValvoNia.Base.Enums.UManagement.Centre);
+          this.linearNestingParameters.UManagement = this.gcp.BAR_U_MGT.ToEnumType<UManagement>(ValvoNia.Base.Enums.UManagement.Centre);
           // gdl is cast to bool, so it must hold a boolean. Unless it is set, any edit to a
           // nesting parameter sets BAR_FORC_PRM to 1. Most cases below follow the same pattern.
           if (!(bool) this.gdl)
@@ -46,12 +46,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
       }
       else if (propertyName == "GESTION_NOTCH")
       {
-        if (this.gdd != null)
+        if (this.linearNestingParameters != null)
         {
           // The kerf list and the workstation parameters depend on the notch mode, so both are
           // rebuilt before the force flag is raised.
           this.UpdateKerfList();
-          this.giw(this.gcp.WS_ID.ToInt32(0));
+          this.InitBarAngles(this.gcp.WS_ID.ToInt32(0));
           if (!(bool) this.gdl)
             this.BAR_FORC_PRM = (object) 1;
         }
@@ -74,134 +74,134 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "BAR_FORC_PRM":
           if (this.gcp.BAR_FORC_PRM.ToInt32(0) != 0)
             break;
-          this.giv(this.gcp.WS_ID);
+          this.ApplyWorkstation(this.gcp.WS_ID);
           break;
         case "WS_ID":
-          this.giu(false);
+          this.init(false);
           break;
         case "SC":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.Sc = this.gcp.BAR_SC.ToDouble(0.0);
+          this.linearNestingParameters.Sc = this.gcp.BAR_SC.ToDouble(0.0);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
         case "SL":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.Sl = this.gcp.BAR_SL.ToDouble(0.0);
+          this.linearNestingParameters.Sl = this.gcp.BAR_SL.ToDouble(0.0);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
         case "SP":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.Sp = this.gcp.BAR_SP.ToDouble(0.0);
+          this.linearNestingParameters.Sp = this.gcp.BAR_SP.ToDouble(0.0);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
         case "SRS":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.Srs = this.gcp.BAR_SRS.ToDouble(0.0);
+          this.linearNestingParameters.Srs = this.gcp.BAR_SRS.ToDouble(0.0);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
         case "TEC":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.Tec = (LinearNestingTec) this.gcp.BAR_TEC.ToEnumType(typeof (LinearNestingTec), (object) LinearNestingTec.SwiftWithOptimization);
+          this.linearNestingParameters.Tec = (LinearNestingTec) this.gcp.BAR_TEC.ToEnumType(typeof (LinearNestingTec), (object) LinearNestingTec.SwiftWithOptimization);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
         case "R90":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.R90 = this.gcp.BAR_R90.ToBoolean(false);
+          this.linearNestingParameters.R90 = this.gcp.BAR_R90.ToBoolean(false);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
         case "ASL":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.Asl = this.gcp.BAR_ASL.ToBoolean(false);
+          this.linearNestingParameters.Asl = this.gcp.BAR_ASL.ToBoolean(false);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
-        // The angle checks and the notch mode go straight into gdd without setting BAR_FORC_PRM.
+        // The angle checks and the notch mode go straight into linearNestingParameters without setting BAR_FORC_PRM.
         case "CHK_ANG":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.CheckCutAngles = this.gcp.BAR_CHK_ANG.ToBoolean(false);
+          this.linearNestingParameters.CheckCutAngles = this.gcp.BAR_CHK_ANG.ToBoolean(false);
           break;
         case "ANG_MIN":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.MinCutAngle = this.gcp.BAR_ANG_MIN.ToDouble(0.0);
+          this.linearNestingParameters.MinCutAngle = this.gcp.BAR_ANG_MIN.ToDouble(0.0);
           break;
         case "ANG_MAX":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.MaxCutAngle = this.gcp.BAR_ANG_MAX.ToDouble(0.0);
+          this.linearNestingParameters.MaxCutAngle = this.gcp.BAR_ANG_MAX.ToDouble(0.0);
           break;
         case "GESTION_NOTCH":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.GestionNotch = this.gcp.BAR_NOTCH.ToInt32(0);
+          this.linearNestingParameters.GestionNotch = this.gcp.BAR_NOTCH.ToInt32(0);
           break;
         case "SAWING_MACRO":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.SawingMacro = this.gcp.BAR_SAWING_MACRO.ToInt32(0);
+          this.linearNestingParameters.SawingMacro = this.gcp.BAR_SAWING_MACRO.ToInt32(0);
           // 1 reads the ENGINE parameter of the current workstation as the band-saw flag. 2 reads
           // DECALAGE as the macro offset. Any other value only stores the macro number. The nested
           // switch returns, so it never reaches code after the outer switch.
-          switch (this.gdd.SawingMacro)
+          switch (this.linearNestingParameters.SawingMacro)
           {
             case 1:
-              this.gdd.SawingMacroBandSaw = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), "ENGINE", WsParamType.Numeric).ToBoolean(false);
+              this.linearNestingParameters.SawingMacroBandSaw = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), "ENGINE", WsParamType.Numeric).ToBoolean(false);
               return;
             case 2:
-              this.gdd.ValueSawingMacro = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), "DECALAGE", WsParamType.Numeric).ToDouble(0.0);
+              this.linearNestingParameters.ValueSawingMacro = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), "DECALAGE", WsParamType.Numeric).ToDouble(0.0);
               return;
             default:
               return;
           }
         case "SLN":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.SlNotch = this.gcp.BAR_SLN.ToDouble(0.0);
+          this.linearNestingParameters.SlNotch = this.gcp.BAR_SLN.ToDouble(0.0);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
         case "RIB_MAX":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.MaximumScrapValue = this.gcp.BAR_RIB_MAX.ToDouble(0.0);
+          this.linearNestingParameters.MaximumScrapValue = this.gcp.BAR_RIB_MAX.ToDouble(0.0);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
         case "ALLOW_BOTH_CUT":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.AllowBothCut = this.gcp.BAR_ALLOW_BOTH_CUT.ToBoolean(false);
+          this.linearNestingParameters.AllowBothCut = this.gcp.BAR_ALLOW_BOTH_CUT.ToBoolean(false);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
         case "DMINSTZ":
-          if (this.gdd == null)
+          if (this.linearNestingParameters == null)
             break;
-          this.gdd.DistMacroMilling = this.gcp.BAR_DMINSTZ.ToDouble(0.0);
+          this.linearNestingParameters.DistMacroMilling = this.gcp.BAR_DMINSTZ.ToDouble(0.0);
           if ((bool) this.gdl)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -289,24 +289,24 @@ namespace NormeLin.Plm.OptimizeCuttingView
     }
 
     /// <summary>
-    /// Recomputes ggp, the bars per packet, when ggj is set. Otherwise it empties the existing
+    /// Recomputes intList, the bars per packet, when flag22 is set. Otherwise it empties the existing
     /// result. The weight is 0 until profile, material and stock row are all present.
     /// </summary>
     private void ComputeBarsPerPacket()
     {
-      if (this.ggj)
+      if (this.flag22)
       {
         double length = 0.0;
         if (this.gcr != null && this.gcs != null && this.NestDorrevikRow != null)
           length = this.gcr.GetWeight(this.NestDorrevikRow.NST_LEN.ToDouble(0.0), 0.0, this.gcs.MAT_DENS.ToDouble(0.0));
         if (this.gcr != null)
-          this.ggp = this.gcr.GetNbBarOnPacket(this.CncPacketWidth, this.CncPacketHeight, this.gef, this.ggm, this.ggn, length, this.gek);
+          this.intList = this.gcr.GetNbBarOnPacket(this.CncPacketWidth, this.CncPacketHeight, this.barUnit, this.flag23, this.ggn, length, this.doubleValue05);
       }
       else
       {
-        if (this.ggp == null)
+        if (this.intList == null)
           return;
-        this.ggp.Clear();
+        this.intList.Clear();
       }
     }
   }

@@ -26,7 +26,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         #region Method disposed
         protected override void OnDisposing()
         {
-            if (gck != null)
+            if (linkedOptimizeCutting != null)
                 AvoidOptimizeCuttingTrimCutSubBar();
 
             if (GetNestingType() != NestingType.Consumption)
@@ -65,7 +65,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 gcv = null;
             }
 
-            if (!gge)
+            if (!flag21)
             {
                 if (NestDorrevikRow != null)
                 {
@@ -101,11 +101,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
             }
 
-            if (gcy != null && gcy.Count > 0)
+            if (sousBarreItems != null && sousBarreItems.Count > 0)
             {
-                for (int i = 0; i < gcy.Count; i++)
+                for (int i = 0; i < sousBarreItems.Count; i++)
                 {
-                    NestBar_Row row = optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(gcy[i].BAR_IDS);
+                    NestBar_Row row = optimizeCuttingViewTable.NestBarTable.FindPrimaryKey(sousBarreItems[i].BAR_IDS);
                     if (row != null)
                     {
                         if (DeleteBaseRowOnDispose)
@@ -120,13 +120,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
             }
 
-            if (gcz != null && gcz.Count > 0)
+            if (sousBarreObjects != null && sousBarreObjects.Count > 0)
             {
                 if (DeleteBaseRowOnDispose)
                 {
-                    for (int i = 0; i < gcz.Count; i++)
+                    for (int i = 0; i < sousBarreObjects.Count; i++)
                     {
-                        NestBar_Row row = gcz[i].NestBarRow;
+                        NestBar_Row row = sousBarreObjects[i].NestBarRow;
                         // Rows already deleted or detached are skipped, so only live rows are
                         // removed from the table.
                         if (row != null && row.State != DataRowState.Deleted && row.State != DataRowState.Detached)
@@ -151,7 +151,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                     if (isExist)
                     {
-                        if (!gge)
+                        if (!flag21)
                         {
                             // With a filter set, renumbering is not done now; NeedTestBarIdt marks
                             // it as pending instead.
@@ -184,7 +184,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     NestDorrevikRow = null;
             }
 
-            gco = false;
+            flag01 = false;
 
             if (gdc != null)
             {
@@ -192,16 +192,16 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 gdc = null;
             }
 
-            if (gdd != null)
+            if (linearNestingParameters != null)
             {
-                gdd.PropertyChanged -= LinearNestingParameters_PropertyChanged;
-                gdd = null;
+                linearNestingParameters.PropertyChanged -= LinearNestingParameters_PropertyChanged;
+                linearNestingParameters = null;
             }
 
-            if (gfd != null)
+            if (processingMonitorView != null)
             {
-                gfd.Dispose();
-                gfd = null;
+                processingMonitorView.Dispose();
+                processingMonitorView = null;
             }
 
             DisposeManager();
@@ -224,7 +224,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // Deletion is refused while monitor rows exist for this bar or the blocking flag is
             // set.
             if ((NestBarMonitorRows.Count == 0)
-                && !ghl)
+                && !flag31)
             {
                 return base.CanDeleteObject();
             }
@@ -282,7 +282,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         public Row Row { get { return gcp; } }
         public SOLVEVAN_Table Table { get { return gcp == null ? null : gcp.Table; } }
         public SOLVEVAN_Cam3DTableItem ItemTable { get { return optimizeCuttingViewTable; } }
-        public bool GroupMillingParts { get { return gem > 0; } }
+        public bool GroupMillingParts { get { return doubleValue07 > 0; } }
 
         public void NotifyCam3DPropertyChanged()
         {
@@ -297,16 +297,16 @@ namespace NormeLin.Plm.OptimizeCuttingView
         private (bool, string) CheckMillingMacroChecking()
         {
             string message = null;
-            if (ghh || ghi)
+            if (sameZTopBottom || sameZLeftRight)
             {
                 message = "Error - " + Traduction.TradWord("Macro non valide");
-                if (ghh)
+                if (sameZTopBottom)
                 {
                     if (message != null)
                         message += Environment.NewLine;
                     message += "Alert - " + Traduction.TradWord("Pas toutes les macros sont activés");
                 }
-                if (ghi)
+                if (sameZLeftRight)
                 {
                     if (message != null)
                         message += Environment.NewLine;
@@ -315,13 +315,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
             // The returned flag comes only from the macro checking state and does not depend on
             // whether a message was built.
-            return (gdm == MillingMacoChecking.Error, message);
+            return (cncMillingMacroChecking == MillingMacoChecking.Error, message);
         }
 
         private (bool, string) CheckAgregateOperationForBarRollViaRegroupItemVM()
         {
             string message = null;
-            if (ghg)
+            if (flag30)
             {
                 message = "Notification - " + Traduction.TradWord("Vous devez sauvegarder et recalculer les vues de production. Le regroupement de barres est à présent activé.");
             }

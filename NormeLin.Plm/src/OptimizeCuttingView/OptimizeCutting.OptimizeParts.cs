@@ -31,7 +31,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 {
                     u = NestBarRow.BAR_U_MGT.ToEnumType<UManagement>(default(UManagement));
                 }
-                SmallPartIndex smallPartIndex = LinearNestingBarAuto.GetSmallPartIndex(gex, gfy, gcr.GetCategory(), u);
+                SmallPartIndex smallPartIndex = LinearNestingBarAuto.GetSmallPartIndex(gex, machineType, gcr.GetCategory(), u);
                 for (int pcpt = 0; pcpt < gcv.Count; pcpt++)
                 {
                     Nestdet_Row d = gcv[pcpt].NestDetRow;
@@ -206,7 +206,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                     // on the previous row. This is skipped for the tolerance cut
                                     // states and for common cut, which need a separate row for
                                     // each piece.
-                                    if (BAR_STATE != BarState.CutWithTolerancePpRes && BAR_STATE != BarState.CutWithToleranceRes && (gdd == null || gdd.CommonCut == false))
+                                    if (BAR_STATE != BarState.CutWithTolerancePpRes && BAR_STATE != BarState.CutWithToleranceRes && (linearNestingParameters == null || linearNestingParameters.CommonCut == false))
                                     {
                                         last.BAR_QTY = last.BAR_QTY.ToInt32(0) + 1;
                                     }
@@ -266,7 +266,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                 // In notch mode, parts that have HaveNotchNdif09 are moved to the end of the
                 // cutting order, and the other parts keep their relative order.
-                if (gfu && NestBarRow.BAR_NOTCH.ToInt32(0) == (int)LinearNestCutMode.Notch)
+                if (flag17 && NestBarRow.BAR_NOTCH.ToInt32(0) == (int)LinearNestCutMode.Notch)
                 {
                     if (HaveNotchNdif09())
                     {
@@ -323,22 +323,22 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         public void UpdateKerfList()
         {
-            // ghr keeps the method from running again while it is already running, for example
+            // flag34 keeps the method from running again while it is already running, for example
             // when setting KerfList triggers another call. The finally block clears it even if an
             // exception is thrown.
-            if (!ghr)
+            if (!flag34)
             {
-                ghr = true;
+                flag34 = true;
                 try
                 {
                     if (!isDisposing && !isDisposed && DeleteBaseRowOnDispose)
                     {
                         KerfList ListKerf = null;
-                        if (gfb != null && gcv != null)
+                        if (wsRow != null && gcv != null)
                         {
                             double max_sig;
                             bool ok;
-                            if (gfb.WS_TYP.ToInt32(0) == (int)WorkspaceType.Laser)
+                            if (wsRow.WS_TYP.ToInt32(0) == (int)WorkspaceType.Laser)
                             {
                                 max_sig = gcv.GetMaxCutThickness();
                                 // A maximum cut thickness of 0 skips the kerf lookup, so the list
@@ -361,7 +361,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                         }
                                     }
 
-                                    if (optimizeCuttingViewTable.WsCutParamsetTable.TryGetKerf(wct, gfb.WS_ID.ToInt32(-1), NestDorrevikRow.MAT_ID.ToInt32(-1), max_sig, out ListKerf) == false)
+                                    if (optimizeCuttingViewTable.WsCutParamsetTable.TryGetKerf(wct, wsRow.WS_ID.ToInt32(-1), NestDorrevikRow.MAT_ID.ToInt32(-1), max_sig, out ListKerf) == false)
                                     {
                                         ListKerf = null;
                                     }
@@ -379,13 +379,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                         }
                                         else
                                         {
-                                            if (gfb != null)
+                                            if (wsRow != null)
                                             {
-                                                iiup = optimizeCuttingViewTable.WsParamTable.GetParameterValue(gfb.WS_ID.ToInt32(-1), LinearNestParameterConsts.MinossProtection, WsParamType.Numeric).ToDouble(0);
+                                                iiup = optimizeCuttingViewTable.WsParamTable.GetParameterValue(wsRow.WS_ID.ToInt32(-1), LinearNestParameterConsts.MinossProtection, WsParamType.Numeric).ToDouble(0);
                                             }
                                         }
                                         KerfList plasmaKerfs = null;
-                                        if (optimizeCuttingViewTable.WsCutParamsetTable.TryGetKerf(WksCuttingTechno.Plasma, gfb.WS_ID.ToInt32(-1), NestDorrevikRow.MAT_ID.ToInt32(-1), max_sig, out plasmaKerfs))
+                                        if (optimizeCuttingViewTable.WsCutParamsetTable.TryGetKerf(WksCuttingTechno.Plasma, wsRow.WS_ID.ToInt32(-1), NestDorrevikRow.MAT_ID.ToInt32(-1), max_sig, out plasmaKerfs))
                                         {
                                             ListKerf = new KerfList();
 
@@ -407,9 +407,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             if (ListKerf.Count == 0)
                             {
                                 double iiup = 0;
-                                if (gfb != null)
+                                if (wsRow != null)
                                 {
-                                    iiup = optimizeCuttingViewTable.WsParamTable.GetParameterValue(gfb.WS_ID.ToInt32(-1), LinearNestParameterConsts.MinossProtection, WsParamType.Numeric).ToDouble(0);
+                                    iiup = optimizeCuttingViewTable.WsParamTable.GetParameterValue(wsRow.WS_ID.ToInt32(-1), LinearNestParameterConsts.MinossProtection, WsParamType.Numeric).ToDouble(0);
                                 }
                                 ListKerf.Add(new Kerf(iiup));
                             }
@@ -419,7 +419,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
                 finally
                 {
-                    ghr = false;
+                    flag34 = false;
                 }
             }
         }
@@ -434,9 +434,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             if (KerfList != null)
             {
-                if (gfb != null)
+                if (wsRow != null)
                 {
-                    if (gfb.WS_TYP.ToInt32(0) == (int)WorkspaceType.Laser)
+                    if (wsRow.WS_TYP.ToInt32(0) == (int)WorkspaceType.Laser)
                     {
                         // For laser or plasma, the kerf that matches the bar amperage is
                         // preferred. When there is no match, or for any other case, the kerf with
@@ -480,9 +480,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         void UpdateCuttingTechno()
         {
-            if (gfb != null && gfb.WS_TYPint == (int)WorkspaceType.Laser)
+            if (wsRow != null && wsRow.WS_TYPint == (int)WorkspaceType.Laser)
             {
-                gcp.BAR_PRC = (int)gdc.GetTechnoBar(geu);
+                gcp.BAR_PRC = (int)gdc.GetTechnoBar(cuttingTechno);
             }
         }
 
@@ -495,11 +495,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             if (!isDisposing && !isDisposed && DeleteBaseRowOnDispose)
             {
-                // Kerf selection runs only for laser workspaces that have rows in gff, and only
+                // Kerf selection runs only for laser workspaces that have rows in dataView01, and only
                 // while this row is live.
-                if (gfb != null && gfb.WS_TYP.ToInt32(0) == (int)WorkspaceType.Laser)
+                if (wsRow != null && wsRow.WS_TYP.ToInt32(0) == (int)WorkspaceType.Laser)
                 {
-                    if (gff != null && gff.Count > 0)
+                    if (dataView01 != null && dataView01.Count > 0)
                     {
                         SelectKerf();
                     }

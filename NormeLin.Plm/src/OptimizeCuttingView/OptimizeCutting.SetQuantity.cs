@@ -198,8 +198,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				// needs checking and this bar resolves to castellated.
 				if(optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.Alveolee || (optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.AlveolBeamCheckingNeeded && GetNestingType(gcp) == ValvoNia.Base.Enums.NestingType.Alveolee))
 				{
-					if(gcv != null && gcv.Count > 0 && gdd != null)
-						gdd.AlveolBeamDefinition = gcv[0].AlveolBeamDefinition;
+					if(gcv != null && gcv.Count > 0 && linearNestingParameters != null)
+						linearNestingParameters.AlveolBeamDefinition = gcv[0].AlveolBeamDefinition;
 					gdc.NestingList = gcv;
 					if(gcv != null)
 						CheckItemsQtyUnitaire();
@@ -219,8 +219,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				{
 					bool resRub = false;
 					CheckRub(out resRub);
-					// Uses the workstation of the first gcz entry. gcz is assumed non-empty here.
-					NestingTraffic(gcz[0].NestBarRow.WS_ID.ToInt32(0));
+					// Uses the workstation of the first sousBarreObjects entry. sousBarreObjects is assumed non-empty here.
+					NestingTraffic(sousBarreObjects[0].NestBarRow.WS_ID.ToInt32(0));
 					GetOptimizeCuttingTrimCutSubBar();
 				}
 				CheckQuantityBar();
@@ -254,7 +254,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 								{
 									if(gcp.BAR_SAWING_MACRO.ToInt32(0) <= 0 || !IsSawingToCheck())
 									{
-										if(gdd == null || gdd.CommonCut == false)
+										if(linearNestingParameters == null || linearNestingParameters.CommonCut == false)
 										{
 											sawingNeeded = false;
 										}
@@ -317,19 +317,19 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					}
 					else if(gcp.BAR_NOTCH.ToInt32(0) == (int)NestBarNotch.Slot)
 					{
-						gfi = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_DIME_MOTIF_CARRE", WsParamType.Numeric).ToDouble(0d);
-						gfq = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_MIN_X", WsParamType.Numeric).ToDouble(0d);
-						gfr = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_DECOUPEE", WsParamType.Numeric).ToBoolean(false);
-						gft = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RANG_STOCK", WsParamType.Numeric).ToBoolean(false);
-						gfj = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERTE_STOCK", WsParamType.Numeric).ToDouble(0d);
-						gfs = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RET_AU_FORMAT", WsParamType.Numeric).ToBoolean(false);
-						gfn = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RET_X", WsParamType.Numeric).ToDouble(0d);
-						gfk = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NX_MIN", WsParamType.Numeric).ToDouble(0d);
-						gfp = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_NX_MAX", WsParamType.Numeric).ToDouble(0d);
-						gfo = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_X_MIN", WsParamType.Numeric).ToDouble(0d);
-						gfu = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_DEC", WsParamType.Numeric).ToBoolean(false);
-						gfm = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MIN_X", WsParamType.Numeric).ToDouble(0d);
-						gfl = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MAX_X", WsParamType.Numeric).ToDouble(0d);
+						doubleValue08 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_DIME_MOTIF_CARRE", WsParamType.Numeric).ToDouble(0d);
+						doubleValue16 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_MIN_X", WsParamType.Numeric).ToDouble(0d);
+						flag14 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_DECOUPEE", WsParamType.Numeric).ToBoolean(false);
+						flag16 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RANG_STOCK", WsParamType.Numeric).ToBoolean(false);
+						doubleValue09 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERTE_STOCK", WsParamType.Numeric).ToDouble(0d);
+						flag15 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RET_AU_FORMAT", WsParamType.Numeric).ToBoolean(false);
+						doubleValue13 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RET_X", WsParamType.Numeric).ToDouble(0d);
+						doubleValue10 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NX_MIN", WsParamType.Numeric).ToDouble(0d);
+						doubleValue15 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_NX_MAX", WsParamType.Numeric).ToDouble(0d);
+						doubleValue14 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_X_MIN", WsParamType.Numeric).ToDouble(0d);
+						flag17 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_DEC", WsParamType.Numeric).ToBoolean(false);
+						doubleValue12 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MIN_X", WsParamType.Numeric).ToDouble(0d);
+						doubleValue11 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MAX_X", WsParamType.Numeric).ToDouble(0d);
 						
 						// A comma-separated list of workstation codes. An entry that does not
 						// parse becomes 0.

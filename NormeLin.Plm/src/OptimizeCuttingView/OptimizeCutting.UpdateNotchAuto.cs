@@ -17,7 +17,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     {
         /// <summary>
         /// Notching runs when the bar asks for notch mode 2 or 3 or a sawing macro, but only if
-        /// gix() also agrees, or whenever gdd is marked as a common cut, whatever the notch
+        /// HasDescriptionBreak() also agrees, or whenever linearNestingParameters is marked as a common cut, whatever the notch
         /// settings are.
         /// </summary>
         public void UpdateNotchAuto()
@@ -25,12 +25,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
             bool notchRequested = gcp.BAR_NOTCH.ToInt32(0) == 3
                 || gcp.BAR_NOTCH.ToInt32(0) == 2
                 || gcp.BAR_SAWING_MACRO.ToInt32(0) > 0;
-            if ((notchRequested && gix()) || (gdd != null && gdd.CommonCut))
+            if ((notchRequested && HasDescriptionBreak()) || (linearNestingParameters != null && linearNestingParameters.CommonCut))
             {
-                // RecheckBar() runs before gja() is given the notch mode and the sawing macro, and a
+                // RecheckBar() runs before SplitPartsAndSetDelta() is given the notch mode and the sawing macro, and a
                 // missing or unparseable value counts as 0.
                 RecheckBar();
-                gja(gcp.BAR_NOTCH.ToInt32(0), gcp.BAR_SAWING_MACRO.ToInt32(0));
+                SplitPartsAndSetDelta(gcp.BAR_NOTCH.ToInt32(0), gcp.BAR_SAWING_MACRO.ToInt32(0));
             }
         }
 
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 return optimizeCuttingViewTable.NestingType;
             }
-            return gjx(gcp);
+            return GetNestingType(gcp);
         }
 
         /// <summary>
@@ -61,17 +61,17 @@ namespace NormeLin.Plm.OptimizeCuttingView
             HoleToolList holeToolList = new HoleToolList();
             // With no special operations there are no hole tools, so the bar's drill list comes
             // out empty.
-            if (gfg == null)
+            if (dataView02 == null)
             {
                 return holeToolList;
             }
-            using (DataTable cam3DSpecicalOperationTable = gfg.ToTable())
+            using (DataTable cam3DSpecicalOperationTable = dataView02.ToTable())
             {
                 foreach (OptimizeCuttingItem item in gcv)
                 {
                     foreach (HoleTool hole in item.BradavanWebDiametersAfterPartSymmetry(wsId))
                     {
-                        HoleTool holeTool = gjl(hole, cam3DSpecicalOperationTable, Cam3dProfile.GetWebThickness(false), MAT_ID.ToInt32(0));
+                        HoleTool holeTool = CreateNewHoleToolFromDictionary(hole, cam3DSpecicalOperationTable, Cam3dProfile.GetWebThickness(false), MAT_ID.ToInt32(0));
                         // CustomUnionWith merges each tool into the list one at a time, so the
                         // same hole showing up on several parts does not have to give a separate
                         // entry.
@@ -79,17 +79,17 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     }
                     foreach (HoleTool hole in item.BradavanBackWebDiametersAfterPartSymmetry(wsId))
                     {
-                        HoleTool holeTool = gjl(hole, cam3DSpecicalOperationTable, Cam3dProfile.GetWebThickness(false), MAT_ID.ToInt32(0));
+                        HoleTool holeTool = CreateNewHoleToolFromDictionary(hole, cam3DSpecicalOperationTable, Cam3dProfile.GetWebThickness(false), MAT_ID.ToInt32(0));
                         holeToolList.CustomUnionWith(new HoleTool[] { holeTool });
                     }
                     foreach (HoleTool hole in item.BradavanTopFlangeDiametersAfterPartSymmetry(wsId))
                     {
-                        HoleTool holeTool = gjl(hole, cam3DSpecicalOperationTable, Cam3dProfile.GetTopFlangeThickness(false), MAT_ID.ToInt32(0));
+                        HoleTool holeTool = CreateNewHoleToolFromDictionary(hole, cam3DSpecicalOperationTable, Cam3dProfile.GetTopFlangeThickness(false), MAT_ID.ToInt32(0));
                         holeToolList.CustomUnionWith(new HoleTool[] { holeTool });
                     }
                     foreach (HoleTool hole in item.BradavanBottomFlangeDiametersAfterPartSymmetry(wsId))
                     {
-                        HoleTool holeTool = gjl(hole, cam3DSpecicalOperationTable, Cam3dProfile.GetBottomFlangeThickness(false), MAT_ID.ToInt32(0));
+                        HoleTool holeTool = CreateNewHoleToolFromDictionary(hole, cam3DSpecicalOperationTable, Cam3dProfile.GetBottomFlangeThickness(false), MAT_ID.ToInt32(0));
                         holeToolList.CustomUnionWith(new HoleTool[] { holeTool });
                     }
                 }
@@ -143,7 +143,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 nestBar_Tool_Row.BAT_PLANE = (int)current.PartPlane;
                 optimizeCuttingViewTable.NestbarToolTable.NewRow(nestBar_Tool_Row);
             }
-            gjy();
+            RaiseUpdated();
         }
 
         public void UpdateNestbarTool()
@@ -164,7 +164,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // UpdateNestBarDrill instead.
             if (DeleteBaseRowOnDispose && GetNestingType() == NestingType.Plasma)
             {
-                gjz();
+                RaiseWhenReload();
             }
         }
 
@@ -179,7 +179,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public bool NegativeBarRemnantInTolerance()
         {
-            if (gdd == null)
+            if (linearNestingParameters == null)
             {
                 return false;
             }
@@ -189,9 +189,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         public bool BarScrapOversize()
         {
-            // Only counts when geh is set and the remain is strictly above gej, so a remain equal
+            // Only counts when flag10 is set and the remain is strictly above gej, so a remain equal
             // to the limit is not oversize.
-            if (gdd != null && geh && GetActiveRemain() > gej)
+            if (linearNestingParameters != null && flag10 && GetActiveRemain() > gej)
             {
                 return true;
             }
@@ -251,9 +251,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
             // The handler is copied into no local, so a subscriber that detaches on another thread
             // between the check and the call could leave a null call.
-            if (gdf != null)
+            if (computed != null)
             {
-                gdf(this, new EventArgs());
+                computed(this, new EventArgs());
             }
         }
 

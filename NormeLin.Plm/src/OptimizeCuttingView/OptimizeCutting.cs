@@ -72,145 +72,25 @@ namespace NormeLin.Plm.OptimizeCuttingView
         // the other pieces name these fields under other names
         private NormeLin.Plm.NestBar.NestBar_Row gcp { get => nestBarRow; set => nestBarRow = value; }
         private LinearNestingList<OptimizeCuttingItem> gcv { get => childRows; set => childRows = value; }
-        private LinearNestingParameters gdd { get => linearNestingParameters; set => linearNestingParameters = value; }
-        private OptimizeCutting gck { get => linkedOptimizeCutting; set => linkedOptimizeCutting = value; }
         private OptimizeCutting gcl { get => parentOptimizeCutting; set => parentOptimizeCutting = value; }
         private NormeLin.Plm.WsCutParamset.Kerf gcm { get => kerf; set => kerf = value; }
-        private bool gco { get => flag01; set => flag01 = value; }
         private NormeLin.Base.Profile.Profile_Row gcr { get => profileRow; set => profileRow = value; }
         private NormeLin.Base.Material.Material_Row gcs { get => materialRow; set => materialRow = value; }
         private NormeLin.Base.Treatment.Treatment_Row gct { get => treatmentRow; set => treatmentRow = value; }
         private NormeLin.Plm.Bundle.Bundle_Row gcu { get => bundleRow; set => bundleRow = value; }
         private SortableBindingList<OptimizeCuttingItem> gcw { get => childRowsAileSup; set => childRowsAileSup = value; }
         private SortableBindingList<OptimizeCuttingItem> gcx { get => childRowsAileInf; set => childRowsAileInf = value; }
-        private List<NestItem_Row> gcy { get => sousBarreItems; set => sousBarreItems = value; }
-        private List<SousBar> gcz { get => sousBarreObjects; set => sousBarreObjects = value; }
         private ValvoNia.Cad.Cam3D.BaseData.Material gdb { get => cam3dMaterial; set => cam3dMaterial = value; }
         private NormeLin.Plm.LinearNesting.LinearNestingManager<OptimizeCuttingItem> gdc { get => linearNestingManager; set => linearNestingManager = value; }
-        private NormeLin.Plm.Ws.Ws_Row gfb { get => wsRow; set => wsRow = value; }
         private NormeLin.Plm.NestBar.NestBar_Row barRow { get => nestBarRow; set => nestBarRow = value; }
-        private double? gci { get => remnantInvalid; set => remnantInvalid = value; }
-        private bool? gcj { get => deleteBaseRowOnDispose; set => deleteBaseRowOnDispose = value; }
         private NormeLin.Plm.WsCutParamset.KerfList gcn { get => kerfList; set => kerfList = value; }
         private NormeLin.Plm.Neststk.Neststk_Row gcq { get => nestDorrevikRow; set => nestDorrevikRow = value; }
-        private ValvoNia.Cad.Cam3D.BaseData.Profile gda { get => cam3dProfile; set => cam3dProfile = value; }
-        private EventHandler gdf { get => computed; set => computed = value; }
-        private EventHandler gdg { get => nestbarDrillChanged; set => nestbarDrillChanged = value; }
-        private EventHandler gdh { get => nestbarToolChanged; set => nestbarToolChanged = value; }
-        private NestDorrevikRowChangedEventHandler gdi { get => nestDorrevikRowChanged; set => nestDorrevikRowChanged = value; }
-        private double gdj { get => doubleValue01; set => doubleValue01 = value; }
-        private double gdk { get => doubleValue02; set => doubleValue02 = value; }
-        private ValvoNia.Base.Enums.MillingMacoChecking gdm { get => cncMillingMacroChecking; set => cncMillingMacroChecking = value; }
-        private bool gdn { get => flag02; set => flag02 = value; }
-        private bool gdo { get => flag03; set => flag03 = value; }
-        private int gdp { get => intValue01; set => intValue01 = value; }
-        private bool gdq { get => flag04; set => flag04 = value; }
-        private int gdr { get => intValue02; set => intValue02 = value; }
-        private int gds { get => intValue03; set => intValue03 = value; }
-        private int gdt { get => intValue04; set => intValue04 = value; }
-        private double gdu { get => doubleValue03; set => doubleValue03 = value; }
-        private bool gdv { get => flag05; set => flag05 = value; }
-        private int gdw { get => intValue05; set => intValue05 = value; }
-        private int gdx { get => intValue06; set => intValue06 = value; }
-        private int gdy { get => intValue07; set => intValue07 = value; }
-        private int gdz { get => intValue08; set => intValue08 = value; }
-        private bool gea { get => flag06; set => flag06 = value; }
-        private NormeLin.Plm.Enums.CncHolesFace geb { get => cncHolesFace; set => cncHolesFace = value; }
-        private bool gec { get => flag07; set => flag07 = value; }
-        private bool ged { get => flag08; set => flag08 = value; }
-        private int gee { get => intValue09; set => intValue09 = value; }
-        private bool gef { get => barUnit; set => barUnit = value; }
-        private bool geg { get => flag09; set => flag09 = value; }
-        private bool geh { get => flag10; set => flag10 = value; }
-        private double gei { get => doubleValue04; set => doubleValue04 = value; }
-        private double gek { get => doubleValue05; set => doubleValue05 = value; }
-        private double gel { get => doubleValue06; set => doubleValue06 = value; }
-        private double gem { get => doubleValue07; set => doubleValue07 = value; }
-        private ValvoNia.Base.Enums.SplitT gen { get => splitT; set => splitT = value; }
-        private ValvoNia.Base.Enums.WksCuttingTechno geu { get => cuttingTechno; set => cuttingTechno = value; }
-        private bool gev { get => flag11; set => flag11 = value; }
-        private bool gew { get => flag12; set => flag12 = value; }
-        private int gey { get => intValue10; set => intValue10 = value; }
-        private int gez { get => intValue11; set => intValue11 = value; }
-        private int gfa { get => intValue12; set => intValue12 = value; }
-        private object gfc { get => objectValue01; set => objectValue01 = value; }
-        private View<Processing_Monitor_Row> gfd { get => processingMonitorView; set => processingMonitorView = value; }
-        private WsParam_Profile_Row gfe { get => wsParamProfileRow; set => wsParamProfileRow = value; }
-        private DataView gff { get => dataView01; set => dataView01 = value; }
-        private DataView gfg { get => dataView02; set => dataView02 = value; }
-        private bool gfh { get => flag13; set => flag13 = value; }
-        private double gfi { get => doubleValue08; set => doubleValue08 = value; }
-        private double gfj { get => doubleValue09; set => doubleValue09 = value; }
-        private double gfk { get => doubleValue10; set => doubleValue10 = value; }
-        private double gfl { get => doubleValue11; set => doubleValue11 = value; }
-        private double gfm { get => doubleValue12; set => doubleValue12 = value; }
-        private double gfn { get => doubleValue13; set => doubleValue13 = value; }
-        private double gfo { get => doubleValue14; set => doubleValue14 = value; }
-        private double gfp { get => doubleValue15; set => doubleValue15 = value; }
-        private double gfq { get => doubleValue16; set => doubleValue16 = value; }
-        private bool gfr { get => flag14; set => flag14 = value; }
-        private bool gfs { get => flag15; set => flag15 = value; }
-        private bool gft { get => flag16; set => flag16 = value; }
-        private bool gfu { get => flag17; set => flag17 = value; }
-        private bool gfv { get => flag18; set => flag18 = value; }
-        private ValvoNia.Base.Enums.MachineType gfy { get => machineType; set => machineType = value; }
-        private bool gfz { get => flag19; set => flag19 = value; }
-        private ValvoNia.Base.WorkstationType.WsType gga { get => wsType; set => wsType = value; }
-        private bool ggd { get => flag20; set => flag20 = value; }
-        private bool gge { get => flag21; set => flag21 = value; }
-        private int ggf { get => intValue13; set => intValue13 = value; }
-        private object ggg { get => objectValue02; set => objectValue02 = value; }
-        private bool ggj { get => flag22; set => flag22 = value; }
-        private double ggk { get => doubleValue17; set => doubleValue17 = value; }
-        private double ggl { get => doubleValue18; set => doubleValue18 = value; }
-        private bool ggm { get => flag23; set => flag23 = value; }
-        private double ggo { get => doubleValue19; set => doubleValue19 = value; }
-        private List<int> ggp { get => intList; set => intList = value; }
-        private bool ggq { get => flag24; set => flag24 = value; }
-        private bool ggr { get => flag25; set => flag25 = value; }
-        private bool ggs { get => flag26; set => flag26 = value; }
-        private bool ggt { get => flag27; set => flag27 = value; }
-        private bool ggu { get => flag28; set => flag28 = value; }
-        private bool ggw { get => flag29; set => flag29 = value; }
-        private bool ggx { get => canChangeTechno; set => canChangeTechno = value; }
-        private Profile_Row ggy { get => secondProfileRow; set => secondProfileRow = value; }
-        private int? ghe { get => nullableIntValue; set => nullableIntValue = value; }
-        private bool? ghf { get => nullableFlag; set => nullableFlag = value; }
-        private bool ghg { get => flag30; set => flag30 = value; }
-        private bool ghh { get => sameZTopBottom; set => sameZTopBottom = value; }
-        private bool ghi { get => sameZLeftRight; set => sameZLeftRight = value; }
         private List<NestBar_Pb_Suivi_Row> ghj { get => nestBarPbSuiviRows; set => nestBarPbSuiviRows = value; }
         private List<NestBar_Pb_Grugeage_Row> ghk { get => nestBarPbGrugeageRows; set => nestBarPbGrugeageRows = value; }
-        private bool ghl { get => flag31; set => flag31 = value; }
         private bool ghm { get => suspendNestBarRowChanged; set => suspendNestBarRowChanged = value; }
-        private SuperTooltipInfo ghn { get => superTooltipInfo; set => superTooltipInfo = value; }
-        private double gho { get => doubleValue20; set => doubleValue20 = value; }
-        private bool ghp { get => flag32; set => flag32 = value; }
-        private bool ghq { get => flag33; set => flag33 = value; }
-        private bool ghr { get => flag34; set => flag34 = value; }
-        private List<GroupMacroList> ghs { get => groupMacroLists; set => groupMacroLists = value; }
         // the other pieces call these methods under other names
-        private void gir(int quantity) => SetQuantity(quantity);
-        private void gis(LinearNestingList<OptimizeCuttingItem> list) => SetNestBarLinearNestingList(list);
-        private void giu(bool forceRefresh) => init(forceRefresh);
-        private void giv(object wsId) => ApplyWorkstation(wsId);
-        private void giw(int workstationId) => InitBarAngles(workstationId);
-        private bool gix() => HasDescriptionBreak();
-        private void gja(int firstValue, int secondValue) => SplitPartsAndSetDelta(firstValue, secondValue);
-        private void gjk() => LoadWorkstationParameters();
-        private static NormeLin.Plm.Nestdet.HoleTool gjl(NormeLin.Plm.Nestdet.HoleTool holeTool, DataTable dataTable, double flangeHeight, int persoID) => CreateNewHoleToolFromDictionary(holeTool, dataTable, flangeHeight, persoID);
-        private void gjm(OptimizeCuttingItem part) => CheckPartsValidity(part);
-        private OptimizeCutting gju(NestBar_Row nestBarRow, bool setWsId) => GetOrCreateOptimizeCuttingSec(nestBarRow, setWsId);
-        private void gjv(SousBar sousBar) => AddSousBarItem(sousBar);
-        private void gjw() => ClearSousBars();
-        private ValvoNia.Base.Enums.NestingType gjx(NestBar_Row nestBarRow) => GetNestingType(nestBarRow);
-        private void gjy() => RaiseUpdated();
-        private void gjz() => RaiseWhenReload();
-        private void gka(Neststk_Row oldRow, Neststk_Row newRow) => RaiseNestDorrevikRowChanged(oldRow, newRow);
-        private List<NestBar_Pb_Suivi_Row> jbn => NestBarPbSuiviRows;
-        private List<NestBar_Pb_Grugeage_Row> jbo => NestBarPbGrugeageRows;
         private void OnListChanged(object sender, ListChangedEventArgs e) => ChildRows_ListChanged(sender, e);
-        // the notch/sawing-macro guard and step that UpdateNotchAuto runs as gix()/gja(), under the names of other pieces
+        // the notch/sawing-macro guard and step that UpdateNotchAuto runs as HasDescriptionBreak()/SplitPartsAndSetDelta(), under the names of other pieces
         private bool CheckIsNstProgram() => HasDescriptionBreak();
         private bool CanUseSawingMacro() => HasDescriptionBreak();
         private void DoCommonCuttingOperations(int notch, int sawingMacro) => SplitPartsAndSetDelta(notch, sawingMacro);
@@ -475,7 +355,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                     // The notch and sawing macro are reapplied with the new U management before
                     // the length is recomputed, since the length depends on them.
-                    gja(nestBarRow.BAR_NOTCH.ToInt32(0), nestBarRow.BAR_SAWING_MACRO.ToInt32(0));
+                    SplitPartsAndSetDelta(nestBarRow.BAR_NOTCH.ToInt32(0), nestBarRow.BAR_SAWING_MACRO.ToInt32(0));
 
                     this.ComputeLength();
                 }
@@ -876,8 +756,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
             internal set
             {
-                // Assignment goes through gis rather than storing the list directly.
-                gis(value);
+                // Assignment goes through SetNestBarLinearNestingList rather than storing the list directly.
+                SetNestBarLinearNestingList(value);
             }
         }
         public SortableBindingList<OptimizeCuttingItem> ChildRowsAileSup

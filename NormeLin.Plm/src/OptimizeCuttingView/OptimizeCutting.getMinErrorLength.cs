@@ -257,9 +257,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					// A bar already in trim-cut state is re-routed only when its stored secondary
 					// workstation differs from the computed one; the trim cut is removed first so
 					// addTrimCut sees a Normal bar.
-					if (ghe != null && minErrorLengthResult.WsIdSec != null)
+					if (nullableIntValue != null && minErrorLengthResult.WsIdSec != null)
 					{
-						if (ghe.Value != minErrorLengthResult.WsIdSec.Value)
+						if (nullableIntValue.Value != minErrorLengthResult.WsIdSec.Value)
 						{
 							RemoveTrimCut();
 

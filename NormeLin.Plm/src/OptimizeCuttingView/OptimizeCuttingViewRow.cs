@@ -21,22 +21,22 @@ using Core = ValvoNia;
     /// </summary>
     public partial class OptimizeCutting : OptimizeCuttingViewRow, Core.Base.Collections.IExpandParentObject<OptimizeCuttingItem>, Core.Base.Collections.IExpandParentObject, Core.Base.Collections.IExpandObject, ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem {
         // this piece names the workstation check state that the other pieces keep under other names
-        private object workstationExtraMaterialMsgError { get => gfc; set => gfc = value; }
-        private NormeLin.Plm.Ws.Ws_Row workstationType { get => gfb; set => gfb = value; }
-        private bool workstationValidHoles { get => gdv; set => gdv = value; }
-        private int workstationWebHoleMax { get => gdw; set => gdw = value; }
-        private int workstationWebBackHoleMax { get => gdx; set => gdx = value; }
-        private int workstationFlangeTopHoleMax { get => gdy; set => gdy = value; }
-        private int workstationFlangeBottomHoleMax { get => gdz; set => gdz = value; }
-        private bool workstationValidTruAile { get => gdo; set => gdo = value; }
-        private bool workstationForceFreeTrusquinAxe { get => gdq; set => gdq = value; }
-        private int workstationMaxPierresAlie { get => gdp; set => gdp = value; }
-        private int workstationMaxPierresAilieBas { get => gdr; set => gdr = value; }
-        private int workstationMaxPierresAme { get => gds; set => gds = value; }
-        private int workstationMaxPierresAilleHaut { get => gdt; set => gdt = value; }
-        private double workstationMinHeightTruAlie { get => gdu; set => gdu = value; }
-        private bool workstationEquivalentLine { get => gea; set => gea = value; }
-        private int workstationEquivalentlineMax { get => gee; set => gee = value; }
+        private object workstationExtraMaterialMsgError { get => objectValue01; set => objectValue01 = value; }
+        private NormeLin.Plm.Ws.Ws_Row workstationType { get => wsRow; set => wsRow = value; }
+        private bool workstationValidHoles { get => flag05; set => flag05 = value; }
+        private int workstationWebHoleMax { get => intValue05; set => intValue05 = value; }
+        private int workstationWebBackHoleMax { get => intValue06; set => intValue06 = value; }
+        private int workstationFlangeTopHoleMax { get => intValue07; set => intValue07 = value; }
+        private int workstationFlangeBottomHoleMax { get => intValue08; set => intValue08 = value; }
+        private bool workstationValidTruAile { get => flag03; set => flag03 = value; }
+        private bool workstationForceFreeTrusquinAxe { get => flag04; set => flag04 = value; }
+        private int workstationMaxPierresAlie { get => intValue01; set => intValue01 = value; }
+        private int workstationMaxPierresAilieBas { get => intValue02; set => intValue02 = value; }
+        private int workstationMaxPierresAme { get => intValue03; set => intValue03 = value; }
+        private int workstationMaxPierresAilleHaut { get => intValue04; set => intValue04 = value; }
+        private double workstationMinHeightTruAlie { get => doubleValue03; set => doubleValue03 = value; }
+        private bool workstationEquivalentLine { get => flag06; set => flag06 = value; }
+        private int workstationEquivalentlineMax { get => intValue09; set => intValue09 = value; }
         private System.Collections.Generic.List<int> workstationEquivalentlineParts { get => ges; set => ges = value; }
         private NormeLin.Plm.Nestdet.HoleToolList workstationWebHoleTools { get => geo; set => geo = value; }
         private NormeLin.Plm.Nestdet.HoleToolList workstationWebBackHoleTools { get => gep; set => gep = value; }
@@ -46,29 +46,29 @@ using Core = ValvoNia;
         private System.Collections.Generic.HashSet<CncHoleTechnologies> workstationMachinesHolesTechnology { get => ggi; set => ggi = value; }
         private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> workstationSectorRow { get => ggb; set => ggb = value; }
         private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> workstationSetupWorkstation_OffByProfileInfosRow { get => ggc; set => ggc = value; }
-        private WksCuttingTechno workstationMarkingTechnology { get => geu; set => geu = value; }
-        private bool workstationCheckMaxMarking { get => gev; set => gev = value; }
-        private bool workstationIncompatibleLaserOxyCutDefinedBrotherhood { get => gdn; set => gdn = value; }
-        private int holesNumber { get => gey; set => gey = value; }
-        private int macroNumberLaser { get => gez; set => gez = value; }
-        private int macroNumberOxycut { get => gfa; set => gfa = value; }
-        private System.Data.DataView workstationValid => gfg;
+        private WksCuttingTechno workstationMarkingTechnology { get => cuttingTechno; set => cuttingTechno = value; }
+        private bool workstationCheckMaxMarking { get => flag11; set => flag11 = value; }
+        private bool workstationIncompatibleLaserOxyCutDefinedBrotherhood { get => flag02; set => flag02 = value; }
+        private int holesNumber { get => intValue10; set => intValue10 = value; }
+        private int macroNumberLaser { get => intValue11; set => intValue11 = value; }
+        private int macroNumberOxycut { get => intValue12; set => intValue12 = value; }
+        private System.Data.DataView workstationValid => dataView02;
         private ValvoNia.Base.WorkstationType.WsType _workstationType => GetWsType();
         private ValvoNia.Base.WorkstationType.WsType GetWorkstationType() => GetWsType();
         private SuspendManager suspendTracker => gdl;
         private LinearNestingList<OptimizeCuttingItem> workstationBarList => gcv; // the bar's pieces, that RecheckBar checks one by one
         private NormeLin.Base.Profile.Profile_Row workstationPartProfileType => gcr;
-        // the settings that LoadWorkstationParameters reads as geg, gei, gek, gel and no other piece reads, in the order
-        // this check reads them; gek is also GetNbBarOnPacket's weightCnc ("Poids max"), 99999 = no limit
-        private bool SupportedSectionEnable => geg;
-        private double supportedSectionLengthMax => gei;
-        private double workstationVolumeMax => gek;
-        private double workstationWebHMax => gel;
+        // the settings that LoadWorkstationParameters reads as flag09, doubleValue04, doubleValue05, gel and no other piece reads, in the order
+        // this check reads them; doubleValue05 is also GetNbBarOnPacket's weightCnc ("Poids max"), 99999 = no limit
+        private bool SupportedSectionEnable => flag09;
+        private double supportedSectionLengthMax => doubleValue04;
+        private double workstationVolumeMax => doubleValue05;
+        private double workstationWebHMax => doubleValue06;
         private bool gsRow => CNC_NOTCH_ANGLE_CUTTING; // GetSetupWs(withCut) takes it, as LinearAuto does
         private void ActionForceSetupWorkstation(int notch, int sawingMacro) => SplitPartsAndSetDelta(notch, sawingMacro);
-        // RecheckBar clears the message (gfc) once before the pieces are checked, so that the first message is kept across them;
-        // what it clears besides is the bool ggd, which nothing else reads: the error flag this reset stands for
-        private void ResetExtraMaterialError() => ggd = false;
+        // RecheckBar clears the message (objectValue01) once before the pieces are checked, so that the first message is kept across them;
+        // what it clears besides is the bool flag20, which nothing else reads: the error flag this reset stands for
+        private void ResetExtraMaterialError() => flag20 = false;
         private static NormeLin.Plm.Nestdet.HoleTool CreateHoleTool(NormeLin.Plm.Nestdet.HoleTool holeTool, System.Data.DataTable dataTable, double flangeHeight, int persoID) => CreateNewHoleToolFromDictionary(holeTool, dataTable, flangeHeight, persoID);
         /// <summary>
         /// Check part's parameters validity in accordance with workstation parameters

@@ -274,19 +274,19 @@ namespace NormeLin.Plm.Part
 
         private AutoMarkPartStat AutoMarkPartStat()
         {
-            // The stats are loaded once and cached in exf. If the lookup returns no list, exf
+            // The stats are loaded once and cached in autoMarkPartSTat. If the lookup returns no list, autoMarkPartSTat
             // stays null and the lookup runs again on the next call.
-            if (exf is null)
+            if (autoMarkPartSTat is null)
             {
                 AutoMarkPartStatList autoStatList = Part_Factory.GetPartStatForAutoMarking(Level.Contour2D, PCE_ID.ToInt32(0));
 
                 if (autoStatList is object)
                 {
-                    exf = autoStatList[PCE_ID.ToInt32(0)];
+                    autoMarkPartSTat = autoStatList[PCE_ID.ToInt32(0)];
                 }
             }
 
-            return exf;
+            return autoMarkPartSTat;
         }
 
         public MasterPartState GetMasterPartState()
@@ -341,12 +341,12 @@ namespace NormeLin.Plm.Part
         private NormeLin.Base.Profile.Profile_Row ProfileRow()
         {
             // The cached profile is reloaded whenever PRF_ID no longer matches it.
-            if (this.exm == null || this.exm.PRF_ID.ToInt32(0) != this.PRF_ID.ToInt32(0))
+            if (this._ProfileRow == null || this._ProfileRow.PRF_ID.ToInt32(0) != this.PRF_ID.ToInt32(0))
             {
-                this.exm = Profile_Factory.GetById(this.PRF_ID.ToInt32(0)).GetFirst();
+                this._ProfileRow = Profile_Factory.GetById(this.PRF_ID.ToInt32(0)).GetFirst();
             }
 
-            return this.exm;
+            return this._ProfileRow;
         }
 
         private void ProfileRow(NormeLin.Base.Profile.Profile_Row profileRow)
@@ -354,14 +354,14 @@ namespace NormeLin.Plm.Part
             // Only a profile whose PRF_ID matches the row's PRF_ID replaces the cache.
             if (profileRow != null && profileRow.PRF_ID.ToInt32(0) == this.PRF_ID.ToInt32(0))
             {
-                this.exm = profileRow;
+                this._ProfileRow = profileRow;
             }
         }
 
         private void LoadMillingMacroNestingInfo()
         {
             Part nestablePart = GetManager().GetCam3D(Cam3DUpdateLevel.OutlineTurnovers).ProjectStructure.Parts.GetFirst();
-            this.exo = nestablePart.GetNestingAutorisation();
+            this._MillNestigInfo = nestablePart.GetNestingAutorisation();
         }
 
         /// <summary>
@@ -376,14 +376,14 @@ namespace NormeLin.Plm.Part
             // cherhce d'abord la densite de base
             if (!(MAT_ID.IsNullOrDbNull()) && (!(PRF_ID.IsNullOrDbNull())))
             {
-                if (this.exl == null || this.exl.MAT_ID.ToInt32(0) != this.MAT_ID.ToInt32(0))
+                if (this._MaterialRow == null || this._MaterialRow.MAT_ID.ToInt32(0) != this.MAT_ID.ToInt32(0))
                 {
-                    this.exl = Material_Factory.GetById(this.MAT_ID.ToInt32(0)).GetFirst();
+                    this._MaterialRow = Material_Factory.GetById(this.MAT_ID.ToInt32(0)).GetFirst();
                 }
                 // la densiteMetre est celle de la piece ((en kg/m3))
                 Double pceLen = ConversionFunctions.ZeroSiNull(PCE_LEN);
                 pceWdt = ConversionFunctions.ZeroSiNull(PCE_WDT);
-                densiteMetre = ConversionFunctions.ZeroSiNull(exl.MAT_DENS);
+                densiteMetre = ConversionFunctions.ZeroSiNull(_MaterialRow.MAT_DENS);
 
                 camPlate = this.GetManager().Cam;
                 // For these plate categories, an empty outline gets a rectangle of Length by Width
@@ -407,13 +407,13 @@ namespace NormeLin.Plm.Part
 
             if ((!(PRD_ID == DBNull.Value)))
             {
-                if (exn == null || this.exn.PRD_ID.ToInt32(0) != this.PRD_ID.ToInt32(0))
+                if (_ProductRow == null || this._ProductRow.PRD_ID.ToInt32(0) != this.PRD_ID.ToInt32(0))
                 {
-                    exn = Product_Factory.GetByIdWithAdditionalFields(this.PRD_ID.ToInt32(0)).GetFirst();
+                    _ProductRow = Product_Factory.GetByIdWithAdditionalFields(this.PRD_ID.ToInt32(0)).GetFirst();
                 }
-                if (this.exn != null)
+                if (this._ProductRow != null)
                 {
-                    return DoComputeWeight(this.exn);
+                    return DoComputeWeight(this._ProductRow);
                 }
             }
 
@@ -425,11 +425,11 @@ namespace NormeLin.Plm.Part
             try
             {
                 // The default density is in kg/dm3, unlike the kg/m3 noted in DoComputeWeight.
-                // When exl is cached, its MAT_DENS replaces this value unchanged.
+                // When _MaterialRow is cached, its MAT_DENS replaces this value unchanged.
                 double densiteMetre = 7.85; // la densite pour une tole moyenne de type S235 en kg/dm3
-                if (this.exl is object)
+                if (this._MaterialRow is object)
                 {
-                    densiteMetre = ConversionFunctions.ZeroSiNull(exl.MAT_DENS);
+                    densiteMetre = ConversionFunctions.ZeroSiNull(_MaterialRow.MAT_DENS);
                 }
 
                 Cam3D camPart = this.GetManager().GetCam3D(Cam3DUpdateLevel.GrossEstimation);

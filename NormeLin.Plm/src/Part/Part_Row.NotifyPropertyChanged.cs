@@ -186,9 +186,9 @@ namespace NormeLin.Plm.Part
             get
             {
                 // Loaded on first access and kept afterwards.
-                if (this.exo == null)
+                if (this._MillNestigInfo == null)
                     LoadMillingMacroNestingInfo();
-                return this.exo;
+                return this._MillNestigInfo;
             }
         }
 
@@ -346,9 +346,9 @@ namespace NormeLin.Plm.Part
       {
             // Rows passed in replace the cached ones; null keeps the cache.
             if(materialRow != null)
-                this.exl = materialRow;
+                this._MaterialRow = materialRow;
             if(productRow!=null)
-                this.exn=productRow;
+                this._ProductRow=productRow;
 
             GetProfileRow(profileRow);
 
@@ -358,8 +358,8 @@ namespace NormeLin.Plm.Part
                this.PRF_ID != null && this.PRF_ID != DBNull.Value) {
                 // The cached material is reloaded whenever its id no longer matches the part, for
                 // example after MAT_ID changes.
-                if (this.exl == null || this.exl.MAT_ID.ToInt32(0) != this.MAT_ID.ToInt32(0))
-                    this.exl = Material_Factory.GetById(this.MAT_ID.ToInt32(0)).GetFirst();
+                if (this._MaterialRow == null || this._MaterialRow.MAT_ID.ToInt32(0) != this.MAT_ID.ToInt32(0))
+                    this._MaterialRow = Material_Factory.GetById(this.MAT_ID.ToInt32(0)).GetFirst();
 
                 UpdateNetAndGrossWeightForMaterial(excludeGrossWeigtForProfile);
 
@@ -372,11 +372,11 @@ namespace NormeLin.Plm.Part
             }else if(this.PRD_ID!=DBNull.Value){
                 // Same rule as for material: the product is fetched again when the cached one
                 // belongs to another PRD_ID.
-                if (this.exn == null || this.exn.PRD_ID.ToInt32(0) != this.PRD_ID.ToInt32(0))
-                    this.exn = Product_Factory.GetByIdWithAdditionalFields(this.PRD_ID.ToInt32(0)).GetFirst();
+                if (this._ProductRow == null || this._ProductRow.PRD_ID.ToInt32(0) != this.PRD_ID.ToInt32(0))
+                    this._ProductRow = Product_Factory.GetByIdWithAdditionalFields(this.PRD_ID.ToInt32(0)).GetFirst();
                 // If the product is not found, PCE_PDS keeps its previous value.
-                if (this.exn != null) {
-                    this.PCE_PDS = this.GetUnitaryWeight(this.exn);
+                if (this._ProductRow != null) {
+                    this.PCE_PDS = this.GetUnitaryWeight(this._ProductRow);
                }
             }
        }
@@ -398,7 +398,7 @@ namespace NormeLin.Plm.Part
             // Only a positive MAT_ID replaces the cached material. Otherwise the weight is
             // computed with whatever material was cached before.
             if (this.MAT_ID != null && this.MAT_ID.ToInt32Nullable() > 0)
-                this.exl = materialTable.FindPrimaryKey(Convert.ToInt32(MAT_ID));
+                this._MaterialRow = materialTable.FindPrimaryKey(Convert.ToInt32(MAT_ID));
 
             this.UpdateNetAndGrossWeightForMaterial(false);
             // A zero or null length gives a surface of 0 without asking the profile.

@@ -21,12 +21,6 @@ namespace NormeLin.Plm.Part
         // total that ComNbRev reads.
         public const string cFLD_COM_NB_REV = CommProp.TOT_NB_REV.Name;
 
-        private Material_Row exl { get => _MaterialRow; set => _MaterialRow = value; }
-        private Product_Row exn { get => _ProductRow; set => _ProductRow = value; }
-        private Profile_Row exm { get => _ProfileRow; set => _ProfileRow = value; }
-        private MillingMacroNestingInfo exo { get => _MillNestigInfo; set => _MillNestigInfo = value; }
-        private AutoMarkPartStat exf { get => autoMarkPartSTat; set => autoMarkPartSTat = value; }
-
         // Backing fields of BradavanUsi, BradavanUsiNotMachine, GrpProfilForced and PreviousStandardProductName (Part_Row.NotifyPropertyChanged).
         private List<int> exh;
         private List<int> exi;

@@ -160,9 +160,9 @@ namespace NormeLin.Plm.PartView
 			}
 
 			// A row that belongs to a sub-assembly, or is one, is never stretched; false comes
-			// back without calling amm.
+			// back without calling _partRow.
 			return !RowIsPartOfSubAssemblyOrSubAssembly &&
-				amm.Stretch(stretchLength);
+				_partRow.Stretch(stretchLength);
 		}
 		public int? GetPartQuantity()
 		{

@@ -40,7 +40,7 @@ namespace NormeLin.Plm.PartView
 
             // The stored state follows the last request, whether or not the table had anything to
             // show.
-            amu = pIsExpand;
+            _isExpanded = pIsExpand;
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace NormeLin.Plm.PartView
 
                     // The grid-side wrapper is kept so that a later quantity decrease can find the
                     // item and its GUID links again.
-                    amj.Add(sair);
+                    _subAssemblyItemRows.Add(sair);
                 }
             }
             else if (pCount < 0)
@@ -88,7 +88,7 @@ namespace NormeLin.Plm.PartView
 
                 // The list is sorted first so that removal always takes the last entries in sort
                 // order.
-                amj.Sort();
+                _subAssemblyItemRows.Sort();
 
                 int a = 0;
 
@@ -96,9 +96,9 @@ namespace NormeLin.Plm.PartView
                 {
                     // If fewer items exist than requested, the extra passes of the loop remove
                     // nothing but still count towards pCount.
-                    if (amj.Count > 0)
+                    if (_subAssemblyItemRows.Count > 0)
                     {
-                        SubAssemblyItemRow sar = amj[amj.Count - 1];
+                        SubAssemblyItemRow sar = _subAssemblyItemRows[_subAssemblyItemRows.Count - 1];
                         aml.GetSubAssemblyItemTable().Remove(sar.Item);
 
                         if (Param.GestionGuid)
@@ -115,7 +115,7 @@ namespace NormeLin.Plm.PartView
                             }
                         // The grid entry is removed last, after its table rows, because sar still
                         // supplies the item and its GUID list above.
-                        amj.Remove(sar);
+                        _subAssemblyItemRows.Remove(sar);
                     }
                     a++;
                 }
@@ -187,8 +187,8 @@ namespace NormeLin.Plm.PartView
             int index;
             Profile_Row prRow;
 
-            amm = new Part_Row(aml.GetPartTable().GetTable());
-            amm.PCE_NAM = amw;
+            _partRow = new Part_Row(aml.GetPartTable().GetTable());
+            _partRow.PCE_NAM = _change_pce_nam_value;
 
             PartView_Row parentRow = null;
             #region feuille
@@ -197,23 +197,23 @@ namespace NormeLin.Plm.PartView
             {
                 // A GUID-bearing parent marks the part with GUID flag 2.
                 if (amr.HaveGuid)
-                    amm.PCE_BOO_GUID = 2;
+                    _partRow.PCE_BOO_GUID = 2;
 
                 // Under a parent that is not PRS, the part inherits painting, treatment, profile,
                 // material and type, ids and display names, from amr.
                 if (!ParentRow.RowIsPRS)
                 {
-                    amm.PNT_ID = amr.PNT_ID;
-                    amm[Part_Table.PNT_NOM] = amr.GetPartRow()[Part_Table.PNT_NOM];
-                    amm.TRT_ID = amr.TRT_ID;
-                    amm[Part_Table.TRT_NOM] = amr.GetPartRow()[Part_Table.TRT_NOM];
-                    amm.PRF_ID = amr.PRF_ID;
-                    amm[Part_Table.PRF_NAM] = amr.GetPartRow()[Part_Table.PRF_NAM];
-                    amm[Part_Table.PRF_CAT] = amr.GetPartRow()[Part_Table.PRF_CAT];
-                    amm.MAT_ID = amr.MAT_ID;
-                    amm[Part_Table.MAT_NOM] = amr.GetPartRow()[Part_Table.MAT_NOM];
-                    amm.PCE_TYP_ID = amr.PCE_TYP_ID;
-                    amm[Part_Table.PCE_TYP_NAM] = amr.GetPartRow()[Part_Table.PCE_TYP_NAM];
+                    _partRow.PNT_ID = amr.PNT_ID;
+                    _partRow[Part_Table.PNT_NOM] = amr.GetPartRow()[Part_Table.PNT_NOM];
+                    _partRow.TRT_ID = amr.TRT_ID;
+                    _partRow[Part_Table.TRT_NOM] = amr.GetPartRow()[Part_Table.TRT_NOM];
+                    _partRow.PRF_ID = amr.PRF_ID;
+                    _partRow[Part_Table.PRF_NAM] = amr.GetPartRow()[Part_Table.PRF_NAM];
+                    _partRow[Part_Table.PRF_CAT] = amr.GetPartRow()[Part_Table.PRF_CAT];
+                    _partRow.MAT_ID = amr.MAT_ID;
+                    _partRow[Part_Table.MAT_NOM] = amr.GetPartRow()[Part_Table.MAT_NOM];
+                    _partRow.PCE_TYP_ID = amr.PCE_TYP_ID;
+                    _partRow[Part_Table.PCE_TYP_NAM] = amr.GetPartRow()[Part_Table.PCE_TYP_NAM];
                 }
                 else
                 {
@@ -248,52 +248,52 @@ namespace NormeLin.Plm.PartView
                     }
                 }
 
-                // The defaults are also used when amh is set, even if a usable line exists above.
-                if (parentRow == null || amh)
+                // The defaults are also used when _rowIsProduct is set, even if a usable line exists above.
+                if (parentRow == null || _rowIsProduct)
                 {
                     // A default id of -1 means none: profile and material are cleared to DBNull,
                     // while painting and treatment are left untouched.
                     if (aml.GetDefaultValues().PrfId == -1)
                     {
-                        amm.PRF_ID = DBNull.Value;
-                        amm[Part_Table.PRF_NAM] = DBNull.Value;
-                        amm[Part_Table.PRF_CAT] = DBNull.Value;
+                        _partRow.PRF_ID = DBNull.Value;
+                        _partRow[Part_Table.PRF_NAM] = DBNull.Value;
+                        _partRow[Part_Table.PRF_CAT] = DBNull.Value;
 
                     }
                     else
                     {
-                        amm.PRF_ID = aml.GetDefaultValues().PrfId;
+                        _partRow.PRF_ID = aml.GetDefaultValues().PrfId;
                         // Any other default id must match an existing record, because GetFirst is
                         // read without a null check.
-                        prRow = (Profile_Factory.GetById((Int32) amm.PRF_ID)).GetFirst();
-                        amm[Part_Table.PRF_NAM] = prRow.PRF_NAM;
-                        amm[Part_Table.PRF_A] = prRow.PRF_A;
-                        amm[Part_Table.PRF_PRS] = prRow.PRF_PRS;
-                        amm[Part_Table.PRF_CAT] = prRow.PRF_CAT;
+                        prRow = (Profile_Factory.GetById((Int32) _partRow.PRF_ID)).GetFirst();
+                        _partRow[Part_Table.PRF_NAM] = prRow.PRF_NAM;
+                        _partRow[Part_Table.PRF_A] = prRow.PRF_A;
+                        _partRow[Part_Table.PRF_PRS] = prRow.PRF_PRS;
+                        _partRow[Part_Table.PRF_CAT] = prRow.PRF_CAT;
                     }
 
                     if (aml.GetDefaultValues().MatId == -1)
                     {
-                        amm.MAT_ID = DBNull.Value;
-                        amm[Part_Table.MAT_NOM] = DBNull.Value;
+                        _partRow.MAT_ID = DBNull.Value;
+                        _partRow[Part_Table.MAT_NOM] = DBNull.Value;
                     }
                     else
                     {
-                        amm.MAT_ID = aml.GetDefaultValues().MatId;
-                        amm[Part_Table.MAT_NOM] = Material_Factory.GetById((Int32) amm.MAT_ID).
+                        _partRow.MAT_ID = aml.GetDefaultValues().MatId;
+                        _partRow[Part_Table.MAT_NOM] = Material_Factory.GetById((Int32) _partRow.MAT_ID).
                             GetFirst().MAT_NAM;
                     }
 
                     if (aml.GetDefaultValues().PntId != -1)
                     {
-                        amm.PNT_ID = aml.GetDefaultValues().PntId;
-                        amm[Part_Table.PNT_NOM] = Painting_Factory.GetById((Int32) amm.PNT_ID).GetFirst().PNT_NOM;
+                        _partRow.PNT_ID = aml.GetDefaultValues().PntId;
+                        _partRow[Part_Table.PNT_NOM] = Painting_Factory.GetById((Int32) _partRow.PNT_ID).GetFirst().PNT_NOM;
                     }
 
                     if (aml.GetDefaultValues().TrtId != -1)
                     {
-                        amm.TRT_ID = aml.GetDefaultValues().TrtId;
-                        amm[Part_Table.TRT_NOM] = Treatment_Factory.GetById((Int32) amm.TRT_ID).GetFirst().TRT_NOM;
+                        _partRow.TRT_ID = aml.GetDefaultValues().TrtId;
+                        _partRow[Part_Table.TRT_NOM] = Treatment_Factory.GetById((Int32) _partRow.TRT_ID).GetFirst().TRT_NOM;
                     }
                 }
                 else
@@ -304,33 +304,33 @@ namespace NormeLin.Plm.PartView
 
             #endregion Cas Standard
 
-            amm.PCE_UNI = (int)aml.GetDefaultValues().PceUni;
+            _partRow.PCE_UNI = (int)aml.GetDefaultValues().PceUni;
 
-            amm.COM_ID = aml.GetComId();
+            _partRow.COM_ID = aml.GetComId();
             // Project name and standard are filled only when the project is found; COM_ID is set
             // in any case.
             projectRow = Project_Factory.GetById(aml.GetComId(), null, false, false).GetFirst();
 
             if (projectRow != null)
             {
-                amm.COM_NAM = projectRow.COM_NAM;
-                amm.COM_STD = projectRow.COM_STD;
+                _partRow.COM_NAM = projectRow.COM_NAM;
+                _partRow.COM_STD = projectRow.COM_STD;
             }
 
             if (Param.GestionRevision)
             {
-                amm.PCE_REV = aml.ComNbRev;
-                amm.ComNbRev = aml.ComNbRev;                
+                _partRow.PCE_REV = aml.ComNbRev;
+                _partRow.ComNbRev = aml.ComNbRev;                
             }
 
             // The row is added to the part table before CommitPartRow, so GUID initialisation runs
             // on a row that already belongs to the table.
-            aml.GetPartTable().NewRow(amm);
-            CommitPartRow(amm, pCreateGui);
+            aml.GetPartTable().NewRow(_partRow);
+            CommitPartRow(_partRow, pCreateGui);
 
             // Weight is flagged for recalculation after commit, once profile and material are
             // final.
-            amm.NeedCalculateWeight = true;
+            _partRow.NeedCalculateWeight = true;
         }
         /// <summary>
         /// Permet de réaliser toutes les opérations d'initialisation de Part_Row depuis PartView_Row
@@ -341,24 +341,24 @@ namespace NormeLin.Plm.PartView
             // whatever it already had.
             if (prow.GetPartRow() != null)
             {
-                amm.PRF_ID = prow.GetPartRow().PRF_ID;
-                amm.MAT_ID = prow.GetPartRow().MAT_ID;
-                amm.PNT_ID = prow.GetPartRow().PNT_ID;
-                amm.TRT_ID = prow.GetPartRow().TRT_ID;
-                amm.GRP_ID = prow.GetPartRow().GRP_ID;
-                amm[Part_Table.MAT_NOM] = prow.GetPartRow()[Part_Table.MAT_NOM];
-                amm[Part_Table.TRT_NOM] = prow.GetPartRow()[Part_Table.TRT_NOM];
-                amm[Part_Table.PNT_NOM] = prow.GetPartRow()[Part_Table.PNT_NOM];
-                amm[Part_Table.PRF_CAT] = prow.GetPartRow()[Part_Table.PRF_CAT];
-                amm[Part_Table.PRF_DES] = prow.GetPartRow()[Part_Table.PRF_DES];
-                amm[Part_Table.PRF_A] = prow.GetPartRow()[Part_Table.PRF_A];
-                amm[Part_Table.PRF_PRS] = prow.GetPartRow()[Part_Table.PRF_PRS];
-                amm[Part_Table.PRF_NAM] = prow.GetPartRow()[Part_Table.PRF_NAM];
-                amm[Part_Table.PCE_TYP_NAM] = prow.GetPartRow()[Part_Table.PCE_TYP_NAM];
+                _partRow.PRF_ID = prow.GetPartRow().PRF_ID;
+                _partRow.MAT_ID = prow.GetPartRow().MAT_ID;
+                _partRow.PNT_ID = prow.GetPartRow().PNT_ID;
+                _partRow.TRT_ID = prow.GetPartRow().TRT_ID;
+                _partRow.GRP_ID = prow.GetPartRow().GRP_ID;
+                _partRow[Part_Table.MAT_NOM] = prow.GetPartRow()[Part_Table.MAT_NOM];
+                _partRow[Part_Table.TRT_NOM] = prow.GetPartRow()[Part_Table.TRT_NOM];
+                _partRow[Part_Table.PNT_NOM] = prow.GetPartRow()[Part_Table.PNT_NOM];
+                _partRow[Part_Table.PRF_CAT] = prow.GetPartRow()[Part_Table.PRF_CAT];
+                _partRow[Part_Table.PRF_DES] = prow.GetPartRow()[Part_Table.PRF_DES];
+                _partRow[Part_Table.PRF_A] = prow.GetPartRow()[Part_Table.PRF_A];
+                _partRow[Part_Table.PRF_PRS] = prow.GetPartRow()[Part_Table.PRF_PRS];
+                _partRow[Part_Table.PRF_NAM] = prow.GetPartRow()[Part_Table.PRF_NAM];
+                _partRow[Part_Table.PCE_TYP_NAM] = prow.GetPartRow()[Part_Table.PCE_TYP_NAM];
                 if (prow.GetPartRow().ContainProperty(Part_Table.PRF_CAT))
-                    amm[Part_Table.PRF_CAT] = prow.GetPartRow()[Part_Table.PRF_CAT];
+                    _partRow[Part_Table.PRF_CAT] = prow.GetPartRow()[Part_Table.PRF_CAT];
                 if (!prow.GetPartRow().ContainProperty(Part_Table.PRF_CAT)) 
-                    amm[Part_Table.PRF_CAT] = 1;                
+                    _partRow[Part_Table.PRF_CAT] = 1;                
             }
         }
         /// <summary>
@@ -367,10 +367,10 @@ namespace NormeLin.Plm.PartView
         /// <param name="pCreateGui">permet de savoir si on demande l'ajout d'un Guid dans le système</param>
         private void CommitPartRow(Part_Row prow, bool pCreateGui = false)
         {
-            amm = prow;
+            _partRow = prow;
             // The handler is attached before InitGuid, so GUID changes made there also reach
             // OnPartPropertyChanged.
-            amm.PropertyChanged += new PropertyChangedEventHandler(OnPartPropertyChanged);
+            _partRow.PropertyChanged += new PropertyChangedEventHandler(OnPartPropertyChanged);
             InitGuid(pCreateGui);
 
             // Every row with a GUID gets a new, empty GUID list here, replacing any earlier one.

@@ -34,12 +34,12 @@ namespace NormeLin.Plm.PartView
 			get
 			{
 				if (amv) return System.DBNull.Value;
-				if (amm != null && amm["GRP_NAM"] != null && amm["GRP_NAM"] != System.DBNull.Value) return ((System.String)amm["GRP_NAM"]).Trim();
-				if (amm != null && amm.GRP_ID != null && amm.GRP_ID != System.DBNull.Value)
+				if (_partRow != null && _partRow["GRP_NAM"] != null && _partRow["GRP_NAM"] != System.DBNull.Value) return ((System.String)_partRow["GRP_NAM"]).Trim();
+				if (_partRow != null && _partRow.GRP_ID != null && _partRow.GRP_ID != System.DBNull.Value)
 				{
-					if ((Int32)amm.GRP_ID <= 0) return System.DBNull.Value;
-					amm["GRP_NAM"] = ((System.String)((NormeLin.Plm.GrpFab.GrpFab_Table)(NormeLin.Plm.GrpFab.GrpFab_Factory.GetById(System.Convert.ToInt32(amm.GRP_ID)))).GetFirst().GRP_NAM).Trim();
-					return amm["GRP_NAM"];
+					if ((Int32)_partRow.GRP_ID <= 0) return System.DBNull.Value;
+					_partRow["GRP_NAM"] = ((System.String)((NormeLin.Plm.GrpFab.GrpFab_Table)(NormeLin.Plm.GrpFab.GrpFab_Factory.GetById(System.Convert.ToInt32(_partRow.GRP_ID)))).GetFirst().GRP_NAM).Trim();
+					return _partRow["GRP_NAM"];
 				}
 				return System.DBNull.Value;
 			}
@@ -47,14 +47,14 @@ namespace NormeLin.Plm.PartView
 			{
 				if (IsReadOnlyProperty("GRP_NAM")) return;
 				if (amv) return;
-				if (amm == null) return;
-				var old = amm["GRP_NAM"];
+				if (_partRow == null) return;
+				var old = _partRow["GRP_NAM"];
 				// on arrive quand on tape dans la grille (après le UNDO qui transmet null)
 				if (old == System.DBNull.Value && (value == System.DBNull.Value || value == null)) return;
 				if (old != System.DBNull.Value && (value == System.DBNull.Value || value == null))
 				{
-					amm.GRP_ID = System.DBNull.Value;
-					amm["GRP_NAM"] = System.DBNull.Value;
+					_partRow.GRP_ID = System.DBNull.Value;
+					_partRow["GRP_NAM"] = System.DBNull.Value;
 					OnPropertyChanged("GRP_NAM");
 					OnPropertyChanged("GRP_NAM");
 					return;
@@ -64,8 +64,8 @@ namespace NormeLin.Plm.PartView
 					var new_value = ((string)value).Trim().ToUpper();
 					if (string.IsNullOrEmpty(new_value))
 					{
-						amm.GRP_ID = System.DBNull.Value;
-						amm["GRP_NAM"] = System.DBNull.Value;
+						_partRow.GRP_ID = System.DBNull.Value;
+						_partRow["GRP_NAM"] = System.DBNull.Value;
 						OnPropertyChanged("GRP_NAM");
 						OnPropertyChanged("GRP_NAM");
 						return;
@@ -74,14 +74,14 @@ namespace NormeLin.Plm.PartView
 					{
 						Project_Row cpy_affair = null;
 						GrpFab_Row grp = null;
-						if ((cpy_affair = ((NormeLin.Base.Project.Project_Table)NormeLin.Base.Project.Project_Factory.GetById(System.Convert.ToInt32(amm.COM_ID))).GetFirst()) != null)
+						if ((cpy_affair = ((NormeLin.Base.Project.Project_Table)NormeLin.Base.Project.Project_Factory.GetById(System.Convert.ToInt32(_partRow.COM_ID))).GetFirst()) != null)
 						{
 							// on regarde si la tôlerie existe sur l'affaire
 							if ((grp = GrpFab_Factory.GetByNam((int)cpy_affair.CPY_ID, (string)value).GetFirst()) != null)
 							{
 								// oui on met son ID
-								amm.GRP_ID = grp.GRP_ID;
-								amm["GRP_NAM"] = new_value;
+								_partRow.GRP_ID = grp.GRP_ID;
+								_partRow["GRP_NAM"] = new_value;
 								OnPropertyChanged("GRP_NAM");
 								OnPropertyChanged("GRP_NAM");
 							}
@@ -99,12 +99,12 @@ namespace NormeLin.Plm.PartView
 			get
 			{
 				if (amv) return System.DBNull.Value;
-				if (amm != null && amm["PRF_CAT"] != null && amm["PRF_CAT"] != System.DBNull.Value) return ((System.String)amm["PRF_CAT"]).Trim();
-				if (amm != null && amm.PRF_ID != System.DBNull.Value)
+				if (_partRow != null && _partRow["PRF_CAT"] != null && _partRow["PRF_CAT"] != System.DBNull.Value) return ((System.String)_partRow["PRF_CAT"]).Trim();
+				if (_partRow != null && _partRow.PRF_ID != System.DBNull.Value)
 				{
-					if ((Int32)amm.PRF_ID <= 0) return System.DBNull.Value;
-					amm["PRF_CAT"] = ((System.String)((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)amm.PRF_ID))).GetFirst().PRF_CAT).Trim();
-					return amm["PRF_CAT"];
+					if ((Int32)_partRow.PRF_ID <= 0) return System.DBNull.Value;
+					_partRow["PRF_CAT"] = ((System.String)((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)_partRow.PRF_ID))).GetFirst().PRF_CAT).Trim();
+					return _partRow["PRF_CAT"];
 				}
 				return System.DBNull.Value;
 			}
@@ -112,8 +112,8 @@ namespace NormeLin.Plm.PartView
 			{
 				if (IsReadOnlyProperty(NormeLin.Base.Profile.Profile_Table.Cols.PRF_CAT)) return;
 				if (amv) return;
-				if (amm == null) return;
-				amm[NormeLin.Base.Profile.Profile_Table.Cols.PRF_CAT] = value; OnPropertyChanged("PRF_CAT");
+				if (_partRow == null) return;
+				_partRow[NormeLin.Base.Profile.Profile_Table.Cols.PRF_CAT] = value; OnPropertyChanged("PRF_CAT");
 			}
 		}
 
@@ -125,12 +125,12 @@ namespace NormeLin.Plm.PartView
 			get
 			{
 				if (amv) return System.DBNull.Value;
-				if (amm != null && amm["PRF_A"] != null && amm["PRF_A"] != System.DBNull.Value) return amm["PRF_A"];
-				if (amm != null && amm.PRF_ID != System.DBNull.Value)
+				if (_partRow != null && _partRow["PRF_A"] != null && _partRow["PRF_A"] != System.DBNull.Value) return _partRow["PRF_A"];
+				if (_partRow != null && _partRow.PRF_ID != System.DBNull.Value)
 				{
-					amm["PRF_A"] = ((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)amm.PRF_ID))).GetFirst().PRF_A;
-					if ((Int32)amm.PRF_ID <= 0) return System.DBNull.Value;
-					return amm["PRF_A"];
+					_partRow["PRF_A"] = ((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)_partRow.PRF_ID))).GetFirst().PRF_A;
+					if ((Int32)_partRow.PRF_ID <= 0) return System.DBNull.Value;
+					return _partRow["PRF_A"];
 				}
 				return System.DBNull.Value;
 			}
@@ -140,7 +140,7 @@ namespace NormeLin.Plm.PartView
 				{
 					if (IsReadOnlyProperty(NormeLin.Base.Profile.Profile_Table.Cols.PRF_A)) return;
 					if (amv) return;
-					if (amm == null) return;
+					if (_partRow == null) return;
 
 					var prefix = Param.GetGussetPrefix(); if (prefix == null) return;
 					string new_nom = prefix.ToString() + value;
@@ -162,15 +162,15 @@ namespace NormeLin.Plm.PartView
 			get
 			{
 				if (amv) return System.DBNull.Value;
-				if (amm == null) return System.DBNull.Value;
-				if (amm[Part_Table.Cols.IsPRF_PRS_Downloaded].ToInt32(0) == 1) return amm[Part_Table.Cols.PRF_PRS];
-				if (amm.PRF_ID.ToInt32(0) > 0)
+				if (_partRow == null) return System.DBNull.Value;
+				if (_partRow[Part_Table.Cols.IsPRF_PRS_Downloaded].ToInt32(0) == 1) return _partRow[Part_Table.Cols.PRF_PRS];
+				if (_partRow.PRF_ID.ToInt32(0) > 0)
 				{
-					NormeLin.Base.Profile.Profile_Row profile_row = PartViewTable.GetProfileTable().FindPrimaryKey(amm.PRF_ID);
-					if (profile_row == null) profile_row = ((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)amm.PRF_ID))).GetFirst();
-					amm[Part_Table.Cols.PRF_PRS] =profile_row.PRF_PRS;
-					amm[Part_Table.Cols.IsPRF_PRS_Downloaded]=1;
-					return amm[Part_Table.Cols.PRF_PRS];
+					NormeLin.Base.Profile.Profile_Row profile_row = PartViewTable.GetProfileTable().FindPrimaryKey(_partRow.PRF_ID);
+					if (profile_row == null) profile_row = ((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)_partRow.PRF_ID))).GetFirst();
+					_partRow[Part_Table.Cols.PRF_PRS] =profile_row.PRF_PRS;
+					_partRow[Part_Table.Cols.IsPRF_PRS_Downloaded]=1;
+					return _partRow[Part_Table.Cols.PRF_PRS];
 				}
 				return System.DBNull.Value;
 			}
@@ -178,10 +178,10 @@ namespace NormeLin.Plm.PartView
 			{
 				if (IsReadOnlyProperty(NormeLin.Base.Profile.Profile_Table.Cols.PRF_PRS)) return;
 				if (amv) return;
-				if (amm == null) return;
+				if (_partRow == null) return;
 
-				amm[NormeLin.Base.Profile.Profile_Table.Cols.PRF_PRS] = value;
-				amm[Part_Table.Cols.IsPRF_PRS_Downloaded] = 1;
+				_partRow[NormeLin.Base.Profile.Profile_Table.Cols.PRF_PRS] = value;
+				_partRow[Part_Table.Cols.IsPRF_PRS_Downloaded] = 1;
 				OnPropertyChanged("PRF_PRS");
 			}
 		}
@@ -194,9 +194,9 @@ namespace NormeLin.Plm.PartView
 			get
 			{
 				if (amv) return System.DBNull.Value;
-				if (amm != null)
+				if (_partRow != null)
 				{
-					return amm.PCE_CAM;
+					return _partRow.PCE_CAM;
 				}
 				return System.DBNull.Value;
 
@@ -212,11 +212,11 @@ namespace NormeLin.Plm.PartView
 			get
 			{
 				if (amv) return System.DBNull.Value;
-				if (amm != null)
+				if (_partRow != null)
 				{
-					if (amm.PCE_LEN != System.DBNull.Value && amm.PCE_LEN != null)
+					if (_partRow.PCE_LEN != System.DBNull.Value && _partRow.PCE_LEN != null)
 					{
-						return amm.PCE_LEN;
+						return _partRow.PCE_LEN;
 					}
 				}
 				return System.DBNull.Value;
@@ -225,29 +225,29 @@ namespace NormeLin.Plm.PartView
 			{
 				if (IsReadOnlyProperty("PCE_LEN"))
 				{
-					if (amm != null)
+					if (_partRow != null)
 					{
-						amm.PCE_LEN = 0;
+						_partRow.PCE_LEN = 0;
 						OnPropertyChanged("PCE_LEN");
 					}
 				}
-				else if (!amv && amm != null)
+				else if (!amv && _partRow != null)
 				{
 					if (PCE_CAM != System.DBNull.Value && PCE_CAM != null)
 					{
 						string COM_NAM = (string)((NormeLin.Base.Project.Project_Base_Row)((NormeLin.Base.Project.Project_Table)NormeLin.Base.Project.Project_Factory.GetById(System.Convert.ToInt32(GetPartRow().COM_ID))).GetFirst()).COM_NAM;
-						GetPartRow().PCE_CAM = CalculeCut(COM_NAM, PCE_NAM, PRF_NAM, value, amm.PCE_WDT, GetPartRow().PCE_UNI, PCE_CAM);
+						GetPartRow().PCE_CAM = CalculeCut(COM_NAM, PCE_NAM, PRF_NAM, value, _partRow.PCE_WDT, GetPartRow().PCE_UNI, PCE_CAM);
 						OnPropertyChanged("PCE_CAM");
 					}
 					if (value != System.DBNull.Value && value != null)
 					{
-						amm.PCE_LEN = value;
+						_partRow.PCE_LEN = value;
 						ane.Length = ConversionFunctions.ZeroSiNull(PCE_LEN);
 						ane.NotifyPropertyChanged("PCE_LEN", ConversionFunctions.ZeroSiNull(PCE_LEN));
 					}
 					else
 					{
-						amm.PCE_LEN = System.DBNull.Value;
+						_partRow.PCE_LEN = System.DBNull.Value;
 					}
 					OnPropertyChanged("PCE_LEN");
 				}

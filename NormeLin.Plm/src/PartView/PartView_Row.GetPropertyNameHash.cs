@@ -126,7 +126,7 @@ namespace NormeLin.Plm.PartView
 						{
 							// For a product the field is editable only when the family defines at
 							// least one dimension; the next case needs at least two.
-							return ObjectExtensions.ToInt32(amm.FAM_DIM_COUNT, 0) < 1;
+							return ObjectExtensions.ToInt32(_partRow.FAM_DIM_COUNT, 0) < 1;
 						}
 						if (!amv && !ObjectExtensions.IsNullOrDbNull(PRF_NAM) && category != Profile_Category.None && category != Profile_Category.Unknown && !IsReadOnlyPRS && (amr == null || !amr.ang))
 						{
@@ -142,7 +142,7 @@ namespace NormeLin.Plm.PartView
 						Profile_Category category = ObjectExtensions.ToProfileCategory(PRF_CAT, Profile_Category.None);
 						if (RowIsProduct)
 						{
-							return ObjectExtensions.ToInt32(amm.FAM_DIM_COUNT, 0) < 2;
+							return ObjectExtensions.ToInt32(_partRow.FAM_DIM_COUNT, 0) < 2;
 						}
 						if (!amv && PRF_NAM != DBNull.Value && PRF_NAM != null && !IsReadOnlyPRS && (amr == null || !amr.ang))
 						{
@@ -189,11 +189,11 @@ namespace NormeLin.Plm.PartView
 		public void Dispose()
 		{
 			// The flag is set first, before any handler is detached.
-			this.amk = true;
-			if (this.amm != null)
+			this._isDisposed = true;
+			if (this._partRow != null)
 			{
-				this.amm.PropertyChanged -= new PropertyChangedEventHandler(this.OnPartPropertyChanged);
-				this.amm = null;
+				this._partRow.PropertyChanged -= new PropertyChangedEventHandler(this.OnPartPropertyChanged);
+				this._partRow = null;
 			}
 			if (this.amo != null)
 			{
@@ -206,10 +206,10 @@ namespace NormeLin.Plm.PartView
 			{
 				this.aml.GetAssemblyRow().PropertyChanged -= new PropertyChangedEventHandler(this.OnAssemblyPropertyChanged);
 			}
-			if (this.amn != null)
+			if (this._keyAssRow != null)
 			{
-				this.amn.PropertyChanged -= new PropertyChangedEventHandler(this.OnKeyAssPropertyChanged);
-				this.amn = null;
+				this._keyAssRow.PropertyChanged -= new PropertyChangedEventHandler(this.OnKeyAssPropertyChanged);
+				this._keyAssRow = null;
 			}
 			this.amr = null;
 			if (this.amq != null)
@@ -241,22 +241,22 @@ namespace NormeLin.Plm.PartView
 
 		public NormeLin.Plm.Part.Part_Row GetPartRow()
 		{
-			if (this.amm == null)
+			if (this._partRow == null)
 			{
 				return null;
 			}
 			// Deleted or detached part rows are reported as null so callers never read fields from
 			// a dead row.
-			if (this.amm.State == DataRowState.Deleted || this.amm.State == DataRowState.Detached)
+			if (this._partRow.State == DataRowState.Deleted || this._partRow.State == DataRowState.Detached)
 			{
 				return null;
 			}
-			return this.amm;
+			return this._partRow;
 		}
 
 		public NormeLin.Plm.KeyAss.KeyAss_Row GetKeyAssRow()
 		{
-			return this.amn;
+			return this._keyAssRow;
 		}
 
 		public NormeLin.Plm.SubAssembly.SubAssembly_Row GetSubAssemblyRow()
@@ -297,7 +297,7 @@ namespace NormeLin.Plm.PartView
 			// 0, otherwise null is returned and nothing is cached.
 			if (this.anb == null && this.aml != null)
 			{
-				if (ObjectExtensions.ToInt32(this.amm.PCE_CHK, 0) > 1 || ObjectExtensions.ToInt32(this.amm.PCE_ERR_IMP, 0) > 0)
+				if (ObjectExtensions.ToInt32(this._partRow.PCE_CHK, 0) > 1 || ObjectExtensions.ToInt32(this._partRow.PCE_ERR_IMP, 0) > 0)
 				{
 					this.anb = this.aml.GetProblemText(this);
 				}

@@ -33,30 +33,30 @@ namespace NormeLin.Plm.PartView
         {
           get {
             int quantity = default(int);
-            if ((amm != null)) {
+            if ((_partRow != null)) {
               if ((PartViewTable.WithItemQuantity)) {
-                if ((amm[global::lm.iwe(61791)] != DBNull.Value)) {
+                if ((_partRow[global::lm.iwe(61791)] != DBNull.Value)) {
                   NormeLin.Plm.KeyAss.KeyAss_Row keyAssRow = null;
                   int factor = 1;
                   // A part that is not in a subassembly takes its required count from its own key
                   // assembly row. A part in a subassembly uses the parent's key assembly row
                   // instead, multiplied by the subassembly quantity.
                   if ((RowIsPartOfSubAssembly == false)) {
-                    if (((amn ?? null) == null || amn[global::lm.iwe(62244)] == DBNull.Value))
+                    if (((_keyAssRow ?? null) == null || _keyAssRow[global::lm.iwe(62244)] == DBNull.Value))
                       return DBNull.Value;
-                    keyAssRow = amn;
+                    keyAssRow = _keyAssRow;
                   }
                   else {
-                    if (((amr == null || amr.amn == null) || ((amo ?? null) == null || (amr.amn == null ||
-                                                                                        amr.amn[global::lm.iwe(62244)] ==
+                    if (((amr == null || amr._keyAssRow == null) || ((amo ?? null) == null || (amr._keyAssRow == null ||
+                                                                                        amr._keyAssRow[global::lm.iwe(62244)] ==
                                                                                         DBNull.Value))))
                       return DBNull.Value;
-                    keyAssRow = amr.amn;
+                    keyAssRow = amr._keyAssRow;
                     // PREASS_QTE falls back to 1, so a missing subassembly quantity never zeroes
                     // the required count.
                     factor = amo.PREASS_QTE.ToInt32(1);
                   }
-                  int itemQuantity = Convert.ToInt32(amm[global::lm.iwe(61791)].ToString());
+                  int itemQuantity = Convert.ToInt32(_partRow[global::lm.iwe(61791)].ToString());
 
                   // With an assembly id set, the required count is the product of two key assembly
                   // columns. Without one, only the single count column is used. For example, 3 x 4
@@ -94,38 +94,38 @@ namespace NormeLin.Plm.PartView
             int quantity = default(int);
             if ((amv))
               return DBNull.Value;
-            if ((amm != null)) {
+            if ((_partRow != null)) {
               if ((PartViewTable.WithItemQuantity)) {
-                if ((amm[global::lm.iwe(62094)] != DBNull.Value)) {
-                  if ((Convert.ToInt32(amm[global::lm.iwe(62094)].ToString()) != 0)) {
-                    if ((Convert.ToInt32(amm[global::lm.iwe(62073)].ToString()).ToEnumType<ProjectTypeStd>() ==
+                if ((_partRow[global::lm.iwe(62094)] != DBNull.Value)) {
+                  if ((Convert.ToInt32(_partRow[global::lm.iwe(62094)].ToString()) != 0)) {
+                    if ((Convert.ToInt32(_partRow[global::lm.iwe(62073)].ToString()).ToEnumType<ProjectTypeStd>() ==
                          default(ProjectTypeStd))) {
                       NormeLin.Plm.KeyAss.KeyAss_Row keyAssRow = null;
                       int factor = 1;
-                      // In the non-subassembly branch, keyAssRow is taken from amn directly. When
+                      // In the non-subassembly branch, keyAssRow is taken from _keyAssRow directly. When
                       // the key assembly row is missing, the computed quantity is shown as DBNull.
                       if ((RowIsPartOfSubAssembly == false)) {
-                        keyAssRow = amn;
+                        keyAssRow = _keyAssRow;
                       }
                       else {
-                        if (((amr == null || amr.amn == null) || ((amo ?? null) == null)))
+                        if (((amr == null || amr._keyAssRow == null) || ((amo ?? null) == null)))
                           return DBNull.Value;
-                        keyAssRow = amr.amn;
+                        keyAssRow = amr._keyAssRow;
                         factor = amo.PREASS_QTE.ToInt32(1);
                       }
                       // A stored quantity of -1 skips the arithmetic and is shown as fixed text
                       // instead.
-                      if ((Convert.ToInt32(amm[global::lm.iwe(62094)].ToString()) != -1)) {
+                      if ((Convert.ToInt32(_partRow[global::lm.iwe(62094)].ToString()) != -1)) {
                         if ((keyAssRow == null))
                           return DBNull.Value;
                         if (PartViewTable.GetAssId() > 0) {
                           // The assignment to quantity inside the expression only captures the
                           // value; the local is not read afterwards.
-                          return amm[global::lm.iwe(62094)].ToString() +
+                          return _partRow[global::lm.iwe(62094)].ToString() +
                                  global::lm.iwe(62065) +
                                  (quantity = (Convert.ToInt32(keyAssRow[global::lm.iwe(62586)]) * Convert.ToInt32(keyAssRow[global::lm.iwe(62535)])) * factor);
                         }
-                        return amm[global::lm.iwe(62094)].ToString() + global::lm.iwe(62065) +
+                        return _partRow[global::lm.iwe(62094)].ToString() + global::lm.iwe(62065) +
                                (quantity = (keyAssRow[global::lm.iwe(62535)].ToInt32(0) * factor));
                       }
                       return global::lm.iwe(62498);
@@ -148,14 +148,14 @@ namespace NormeLin.Plm.PartView
             get {
                 if ((amv))
                     return DBNull.Value;
-                if ((amm != null)) {
-                    if (((amm[global::lm.iwe(63193)] != null) && amm[global::lm.iwe(63193)] != DBNull.Value)) {
-                        return ((string) amm[global::lm.iwe(63193)]).Trim();
+                if ((_partRow != null)) {
+                    if (((_partRow[global::lm.iwe(63193)] != null) && _partRow[global::lm.iwe(63193)] != DBNull.Value)) {
+                        return ((string) _partRow[global::lm.iwe(63193)]).Trim();
                     }
-                    if (amm.PRF_ID != DBNull.Value && (int) amm.PRF_ID > 0)
+                    if (_partRow.PRF_ID != DBNull.Value && (int) _partRow.PRF_ID > 0)
                     {
-                        amm[global::lm.iwe(63193)] = ((string) ((Table<Profile_Row>) Profile_Factory.GetById((int) amm.PRF_ID, (ConnectionFlavorBase) null)).GetFirst().PRF_NAM).Trim();
-                        return amm[global::lm.iwe(63193)];
+                        _partRow[global::lm.iwe(63193)] = ((string) ((Table<Profile_Row>) Profile_Factory.GetById((int) _partRow.PRF_ID, (ConnectionFlavorBase) null)).GetFirst().PRF_NAM).Trim();
+                        return _partRow[global::lm.iwe(63193)];
                     }
                     else
                         return DBNull.Value;
@@ -168,12 +168,12 @@ namespace NormeLin.Plm.PartView
             set {
                 if (IsReadOnlyProperty(global::lm.iwe(63011)) == false) {
                     if (amv == false) {
-                        if ((amm != null)) {
+                        if ((_partRow != null)) {
                             if ((value != DBNull.Value)) {
                                 if ((value != null)) {
                                     // The name is compared after trimming and upper-casing, so a
                                     // change of case or spacing alone changes nothing.
-                                    if (amm[global::lm.iwe(63011)].ToString() == value.ToString().Trim().ToUpper())
+                                    if (_partRow[global::lm.iwe(63011)].ToString() == value.ToString().Trim().ToUpper())
                                         return;
                                     Profile_Row profileRow = null;
                                     Profile_Category category;
@@ -200,7 +200,7 @@ namespace NormeLin.Plm.PartView
                                             // The project is looked up from the part's COM_ID.
                                             // This assumes the project exists; otherwise GetFirst
                                             // returns nothing to cast from.
-                                            GetPartRow().PCE_CAM = GetCamName(projectName, PCE_NAM, value.ToString().Trim().ToUpper(), amm.PCE_LEN, amm.PCE_WDT, GetPartRow().PCE_UNI, PCE_CAM);
+                                            GetPartRow().PCE_CAM = GetCamName(projectName, PCE_NAM, value.ToString().Trim().ToUpper(), _partRow.PCE_LEN, _partRow.PCE_WDT, GetPartRow().PCE_UNI, PCE_CAM);
                                           } else {
                                             GetPartRow().PCE_CAM = DBNull.Value;
                                           }
@@ -209,20 +209,20 @@ namespace NormeLin.Plm.PartView
                                         }
                                         PRF_ID = profileRow.PRF_ID;
                                         object profileCategory = profileRow.PRF_CAT;
-                                        amm[global::lm.iwe(63011)] = value.ToString().Trim().ToUpper();
-                                        amm[global::lm.iwe(63940)] = profileCategory.ToString().ToUpper();
-                                        amm[global::lm.iwe(62998)] = profileRow.PRF_A;
-                                        amm[global::lm.iwe(63964)] = profileRow.PRF_PRS;
+                                        _partRow[global::lm.iwe(63011)] = value.ToString().Trim().ToUpper();
+                                        _partRow[global::lm.iwe(63940)] = profileCategory.ToString().ToUpper();
+                                        _partRow[global::lm.iwe(62998)] = profileRow.PRF_A;
+                                        _partRow[global::lm.iwe(63964)] = profileRow.PRF_PRS;
                                         // After a profile is found, its identity and data are
                                         // copied into the row before notifications are raised, so
                                         // listeners read the updated values.
-                                        amm[global::lm.iwe(63989)] = 1;
+                                        _partRow[global::lm.iwe(63989)] = 1;
                                         if (category == Profile_Category.SECTION62)
-                                            amm[global::lm.iwe(63956)] = 0;
+                                            _partRow[global::lm.iwe(63956)] = 0;
                                         // Only the PLSPEC52, STD24 and STD34 categories keep this
                                         // column; every other category resets it to 0.
                                         if (category != Profile_Category.PLSPEC52 && category != Profile_Category.STD24 && category != Profile_Category.STD34)
-                                            amm[global::lm.iwe(63916)] = 0;
+                                            _partRow[global::lm.iwe(63916)] = 0;
                                         OnPropertyChanged(global::lm.iwe(63011));
                                         OnPropertyChanged(global::lm.iwe(63956));
                                         OnPropertyChanged(global::lm.iwe(63940));
@@ -239,9 +239,9 @@ namespace NormeLin.Plm.PartView
                                     // An unknown profile name is still stored as typed, but only
                                     // under these row flags and when the referenced column holds a
                                     // negative value. Otherwise the input is ignored.
-                                    if (anf && ang == false && amm[global::lm.iwe(63629)].ToInt32(0) < 0)
+                                    if (anf && ang == false && _partRow[global::lm.iwe(63629)].ToInt32(0) < 0)
                                     {
-                                        amm[global::lm.iwe(63011)] = (object) value.ToString().Trim().ToUpper();
+                                        _partRow[global::lm.iwe(63011)] = (object) value.ToString().Trim().ToUpper();
                                         OnPropertyChanged(global::lm.iwe(63011));
                                     }
                                     return;
@@ -249,11 +249,11 @@ namespace NormeLin.Plm.PartView
                             }
                             // Clearing happens only when a name was set, so repeated clears raise
                             // no notifications.
-                            if ((amm[global::lm.iwe(63011)] != DBNull.Value)) {
-                                if ((amm[global::lm.iwe(63011)] != null)) {
-                                    amm[global::lm.iwe(63011)] = (object) DBNull.Value;
-                                    amm[global::lm.iwe(63629)] = DBNull.Value;
-                                    amm[global::lm.iwe(63940)] = DBNull.Value;
+                            if ((_partRow[global::lm.iwe(63011)] != DBNull.Value)) {
+                                if ((_partRow[global::lm.iwe(63011)] != null)) {
+                                    _partRow[global::lm.iwe(63011)] = (object) DBNull.Value;
+                                    _partRow[global::lm.iwe(63629)] = DBNull.Value;
+                                    _partRow[global::lm.iwe(63940)] = DBNull.Value;
                                     OnPropertyChanged(global::lm.iwe(63011));
                                     OnPropertyChanged(global::lm.iwe(63940));
                                     OnPropertyChanged(global::lm.iwe(63908));

@@ -78,10 +78,10 @@ namespace NormeLin.Plm.PartView
                     }
                     // -1 is the fallback when an id is missing, so Find then looks up an id that
                     // matches no row and a new link row is created below.
-                    NormeLin.Plm.SubAssembly.SubAssembly_Row row5 = this.aml.GetSubAssemblyTable().Find(this.amm.PCE_ID.ToInt32(-1), row.PCE_ID.ToInt32(-1));
+                    NormeLin.Plm.SubAssembly.SubAssembly_Row row5 = this.aml.GetSubAssemblyTable().Find(this._partRow.PCE_ID.ToInt32(-1), row.PCE_ID.ToInt32(-1));
                     if ((row5 == null))
                     {
-                        row5 = new SubAssembly_Row(this.NewSubAssemblyDataRow(Convert.ToInt32(this.amm.PCE_ID), Convert.ToInt32(row.PCE_ID), Convert.ToInt32(guidRows[num][GetOtherDecodeString(151063)]), Convert.ToInt32(guidRows[num][GetOtherDecodeString(152034)])));
+                        row5 = new SubAssembly_Row(this.NewSubAssemblyDataRow(Convert.ToInt32(this._partRow.PCE_ID), Convert.ToInt32(row.PCE_ID), Convert.ToInt32(guidRows[num][GetOtherDecodeString(151063)]), Convert.ToInt32(guidRows[num][GetOtherDecodeString(152034)])));
                         row5.ComNbRev = this.aml.ComNbRev;
                         this.aml.GetSubAssemblyTable().NewRowExistant(row5);
                         row5.DataRow.AcceptChanges();
@@ -114,7 +114,7 @@ namespace NormeLin.Plm.PartView
                 {
                     NormeLin.Plm.SubAssembly.SubAssembly_Row row = new NormeLin.Plm.SubAssembly.SubAssembly_Row(this.PartViewTable.GetSubAssemblyTable().GetTable());
                     row.PRE_PLANE = this.PRE_PLANE;
-                    row.PCE_ID = this.amm.PCE_ID;
+                    row.PCE_ID = this._partRow.PCE_ID;
                     row.PRE_ID = this.amr.PCE_ID;
                     if (Param.GestionRevision)
                     {
@@ -127,10 +127,10 @@ namespace NormeLin.Plm.PartView
                     row.PREASS_QTE = 1;
                     this.PartViewTable.GetSubAssemblyTable().NewRow(row);
                     this.AttachSubAssemblyRow(row);
-                    // The item list is replaced with an empty one before aod runs, so items always
+                    // The item list is replaced with an empty one before AddOrInsertItemInSubAssemblyGuid runs, so items always
                     // follow the new row's quantity.
-                    this.amj = new System.Collections.Generic.List<SubAssemblyItemRow>();
-                    this.aod(row.PREASS_QTE.ToInt32(0));
+                    this._subAssemblyItemRows = new System.Collections.Generic.List<SubAssemblyItemRow>();
+                    this.AddOrInsertItemInSubAssemblyGuid(row.PREASS_QTE.ToInt32(0));
                 }
             }
             
@@ -149,8 +149,8 @@ namespace NormeLin.Plm.PartView
             private void CreateKeyAssRow()
             {
                 NormeLin.Plm.KeyAss.KeyAss_Row row = new NormeLin.Plm.KeyAss.KeyAss_Row(this.aml.GetKeyAssTable().GetTable());
-                row[GetOtherDecodeString(151932)] = this.amm[GetOtherDecodeString(151932)];
-                row.PCE_ID = this.amm.PCE_ID;
+                row[GetOtherDecodeString(151932)] = this._partRow[GetOtherDecodeString(151932)];
+                row.PCE_ID = this._partRow.PCE_ID;
                 row.ASS_ID = this.aml.GetAssId();
                 if (Param.GestionRevision)
                 {
@@ -165,19 +165,19 @@ namespace NormeLin.Plm.PartView
                 }
                 this.aml.GetKeyAssTable().NewRow(row);
                 this.AttachKeyAssRow(row);
-                this.ami = new System.Collections.Generic.List<PartItemRow>();
+                this._partItemRows = new System.Collections.Generic.List<PartItemRow>();
                 // For non-product rows, items are built from KEYR_QTY, and a missing quantity
                 // counts as zero.
                 if ((this.RowIsProduct == false))
                 {
-                    this.aob(this.amn.KEYR_QTY.ToInt32(0));
+                    this.UpdateItemCount(this._keyAssRow.KEYR_QTY.ToInt32(0));
                 }
             }
             
             private void AttachKeyAssRow(NormeLin.Plm.KeyAss.KeyAss_Row keyAssRow)
             {
-                this.amn = keyAssRow;
-                this.amn.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnKeyAssPropertyChanged);
+                this._keyAssRow = keyAssRow;
+                this._keyAssRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnKeyAssPropertyChanged);
             }
             
             /// <summary>
@@ -280,19 +280,19 @@ namespace NormeLin.Plm.PartView
                         NormeLin.Plm.Part.Part_Row partPceNamAndComId = default(NormeLin.Plm.Part.Part_Row);
                         System.Data.DataRow byPceNamAndComIdForPartView = default(System.Data.DataRow);
                         System.Collections.Generic.List<System.Data.DataRow> guidWithPceNamList = null;
-                        byPceNamAndComIdForPartView = NormeLin.Plm.Part.Part_Factory.GetByPceNamAndComIdForPartView(((string)(this.amw)), this.PartViewTable.GetComId(), out guidWithPceNamList, true);
-                        partPceNamAndComId = this.aml.GetPartTable().FindName(this.PartViewTable.GetComId(), ((string)(this.amw)));
+                        byPceNamAndComIdForPartView = NormeLin.Plm.Part.Part_Factory.GetByPceNamAndComIdForPartView(((string)(this._change_pce_nam_value)), this.PartViewTable.GetComId(), out guidWithPceNamList, true);
+                        partPceNamAndComId = this.aml.GetPartTable().FindName(this.PartViewTable.GetComId(), ((string)(this._change_pce_nam_value)));
                         if ((this.RowIsPartOfSubAssembly == false))
                             {
                                 // If the part is no longer in the database, any stale in-memory
-                                // copy is removed before aoh runs.
+                                // copy is removed before CreatePartRow runs.
                                 if ((byPceNamAndComIdForPartView == null))
                                     {
                                         if ((partPceNamAndComId != null))
                                         {
                                             this.aml.GetPartTable().Remove(partPceNamAndComId);
                                         }
-                                        this.aoh(false);
+                                        this.CreatePartRow(false);
                                     }
                                 else
                                     if ((partPceNamAndComId != null))
@@ -315,7 +315,7 @@ namespace NormeLin.Plm.PartView
                                             // After the assembly GUIDs are rebuilt, only items
                                             // that still have an empty GUID list are given GUIDs,
                                             // so existing ones stay as they are.
-                                            foreach (PartItemRow partItemRow in this.ami)
+                                            foreach (PartItemRow partItemRow in this._partItemRows)
                                             {
                                                 if ((partItemRow.GuidList.Count == 0))
                                                 {
@@ -326,11 +326,11 @@ namespace NormeLin.Plm.PartView
                                                 {
                                                     foreach (PartView_Row partViewRow in this.ChildRows)
                                                     {
-                                                        foreach (SubAssemblyItemRow subAssemblyItemRow in partViewRow.amj)
+                                                        foreach (SubAssemblyItemRow subAssemblyItemRow in partViewRow._subAssemblyItemRows)
                                                         {
                                                             if ((subAssemblyItemRow.GuidList.Count == 0))
                                                                 {
-                                                                    partViewRow.aoe(subAssemblyItemRow);
+                                                                    partViewRow.AddGuid(subAssemblyItemRow);
                                                                 }
                                                         }
                                                     }
@@ -351,7 +351,7 @@ namespace NormeLin.Plm.PartView
                             if (((partPceNamAndComId == null) 
                                         && (byPceNamAndComIdForPartView == null)))
                             {
-                                this.aoh(false);
+                                this.CreatePartRow(false);
                                 this.CreateSubAssemblyRow();
                             }
                             else
@@ -434,14 +434,14 @@ namespace NormeLin.Plm.PartView
                 }
                 if (obj2.IsNullOrDbNull())
                 {
-                    obj2 = this.amm.PRD_MAJO;
+                    obj2 = this._partRow.PRD_MAJO;
                 }
                 // Zero is treated the same as no value, so a product surcharge of 0 still falls
                 // back to the family value.
                 if ((obj2.IsNullOrDbNull() 
                         || (obj2.ToInt32(0) == 0)))
                 {
-                    obj2 = this.amm.FAM_MAJO;
+                    obj2 = this._partRow.FAM_MAJO;
                 }
                 return obj2;
             }
@@ -450,11 +450,11 @@ namespace NormeLin.Plm.PartView
             {
                 // A row without items gets a key-assembly row first, so the item list exists
                 // before it is transformed.
-                if ((this.ami == null))
+                if ((this._partItemRows == null))
                 {
                     this.CreateKeyAssRow();
                 }
-                foreach (PartItemRow partItemRow in this.ami)
+                foreach (PartItemRow partItemRow in this._partItemRows)
                 {
                     if (partItemRow.Item.HaveMatrix)
                     {
@@ -469,9 +469,9 @@ namespace NormeLin.Plm.PartView
             public void SetPartCheckState(ValvoNia.Base.Enums.PartCheckState state, bool errorImport)
             {
                 // Does nothing when no part row is attached.
-                if ((this.amm == null == false))
+                if ((this._partRow == null == false))
                 {
-                    this.amm.SetPartCheckState(state, errorImport);
+                    this._partRow.SetPartCheckState(state, errorImport);
                 }
             }
             

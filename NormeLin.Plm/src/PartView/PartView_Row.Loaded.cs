@@ -34,27 +34,27 @@ namespace NormeLin.Plm.PartView
 
 
     #region "Part"
-    public object EXC_CLS_ID { get => amv ? DBNull.Value : amm?.EXC_CLS_ID; set { if (amv) return; if (amm != null) { amm.EXC_CLS_ID = value; OnPropertyChanged(ColumnIdents.EXC_CLS_ID); } } }
-    public object PCE_DEG_PREP { get => amv ? DBNull.Value : amm?.PCE_DEG_PREP; set { if (amv) return; if (amm != null) { amm.PCE_DEG_PREP = value; OnPropertyChanged(ColumnIdents.PCE_DEG_PREP); } } }
+    public object EXC_CLS_ID { get => amv ? DBNull.Value : _partRow?.EXC_CLS_ID; set { if (amv) return; if (_partRow != null) { _partRow.EXC_CLS_ID = value; OnPropertyChanged(ColumnIdents.EXC_CLS_ID); } } }
+    public object PCE_DEG_PREP { get => amv ? DBNull.Value : _partRow?.PCE_DEG_PREP; set { if (amv) return; if (_partRow != null) { _partRow.PCE_DEG_PREP = value; OnPropertyChanged(ColumnIdents.PCE_DEG_PREP); } } }
     /// <summary>
     /// When amv is set, properties return "", null or DBNull.Value depending on the column. Callers
     /// must treat all three as empty.
     /// </summary>
-    public object PCE_COD => amv ? "" : amm?.PCE_COD;
+    public object PCE_COD => amv ? "" : _partRow?.PCE_COD;
     /// <summary>
     /// The machining counts raise no change notification when set, so bound views do not refresh on
     /// their own after these setters run.
     /// </summary>
-    public object NUMBEROFDRILLINGS { get => amv ? null : amm?.NUMBEROFDRILLINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFDRILLINGS = value; } } }
-    public object NUMBEROFMARKINGS { get => amv ? null : amm?.NUMBEROFMARKINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFMARKINGS = value; } } }
-    public object NUMBEROFCUTTINGS { get => amv ? null : amm?.NUMBEROFCUTTINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFCUTTINGS = value; } } }
-    public object NUMBEROFCOPINGS { get => amv ? null : amm?.NUMBEROFCOPINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFCOPINGS = value; } } }
-    public object NUMBEROFSCRIBINGS { get => amv ? null : amm?.NUMBEROFSCRIBINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFSCRIBINGS = value; } } }
-    public object NUMBEROFBENDINGS { get => amv ? null : amm?.NUMBEROFBENDINGS; set { if (amv) return; if (amm != null) { amm.NUMBEROFBENDINGS = value; } } }
-    public object NUMBEROFCHAMFERS { get => amv ? null : amm?.NUMBEROFCHAMFERS; set { if (amv) return; if (amm != null) { amm.NUMBEROFCHAMFERS = value; } } }
+    public object NUMBEROFDRILLINGS { get => amv ? null : _partRow?.NUMBEROFDRILLINGS; set { if (amv) return; if (_partRow != null) { _partRow.NUMBEROFDRILLINGS = value; } } }
+    public object NUMBEROFMARKINGS { get => amv ? null : _partRow?.NUMBEROFMARKINGS; set { if (amv) return; if (_partRow != null) { _partRow.NUMBEROFMARKINGS = value; } } }
+    public object NUMBEROFCUTTINGS { get => amv ? null : _partRow?.NUMBEROFCUTTINGS; set { if (amv) return; if (_partRow != null) { _partRow.NUMBEROFCUTTINGS = value; } } }
+    public object NUMBEROFCOPINGS { get => amv ? null : _partRow?.NUMBEROFCOPINGS; set { if (amv) return; if (_partRow != null) { _partRow.NUMBEROFCOPINGS = value; } } }
+    public object NUMBEROFSCRIBINGS { get => amv ? null : _partRow?.NUMBEROFSCRIBINGS; set { if (amv) return; if (_partRow != null) { _partRow.NUMBEROFSCRIBINGS = value; } } }
+    public object NUMBEROFBENDINGS { get => amv ? null : _partRow?.NUMBEROFBENDINGS; set { if (amv) return; if (_partRow != null) { _partRow.NUMBEROFBENDINGS = value; } } }
+    public object NUMBEROFCHAMFERS { get => amv ? null : _partRow?.NUMBEROFCHAMFERS; set { if (amv) return; if (_partRow != null) { _partRow.NUMBEROFCHAMFERS = value; } } }
 
 
-    public object CON_TYP => amv ? null : amm?.CON_TYP;
+    public object CON_TYP => amv ? null : _partRow?.CON_TYP;
 
 
 
@@ -104,31 +104,31 @@ namespace NormeLin.Plm.PartView
 
 
     public object MAX_QTY => GetMaxQuantity();
-    public object PCE_ANL => amv ? "" : amm != null ? amm.PCE_ANL : DBNull.Value;
+    public object PCE_ANL => amv ? "" : _partRow != null ? _partRow.PCE_ANL : DBNull.Value;
     /// <summary>
     /// The read-only check comes before the amv check, so a read-only column rejects writes even
     /// when amv would allow them.
     /// </summary>
-    public object PCE_DOC_FLG { get => amv ? DBNull.Value : amm?.PCE_DOC_FLG; set { if (IsReadOnlyProperty(ColumnIdents.PCE_DOC_FLG)) return; if (amv) return; if (amm != null) { amm.PCE_DOC_FLG = value; OnPropertyChanged(ColumnIdents.PCE_DOC_FLG); } } }
+    public object PCE_DOC_FLG { get => amv ? DBNull.Value : _partRow?.PCE_DOC_FLG; set { if (IsReadOnlyProperty(ColumnIdents.PCE_DOC_FLG)) return; if (amv) return; if (_partRow != null) { _partRow.PCE_DOC_FLG = value; OnPropertyChanged(ColumnIdents.PCE_DOC_FLG); } } }
     public object BPR_ID
     {
-      get => amv ? null : amm?.BPR_ID;
-      set { if (amv) return; if (amm != null) { amm.BPR_ID = value; OnPropertyChanged(ColumnIdents.BPR_ID); } }
+      get => amv ? null : _partRow?.BPR_ID;
+      set { if (amv) return; if (_partRow != null) { _partRow.BPR_ID = value; OnPropertyChanged(ColumnIdents.BPR_ID); } }
     }
 
     public PartCuttingMacro PartCuttingMacro => ane;
 
     /// <summary>
-    /// When amo is present, its SPCE_TYP wins over amn's KPCE_TYP. The setter follows the same
+    /// When amo is present, its SPCE_TYP wins over _keyAssRow's KPCE_TYP. The setter follows the same
     /// priority so a read after a write returns the value just written.
     /// </summary>
     public object KPCE_TYP
     {
-      get => amv ? DBNull.Value : amm != null
+      get => amv ? DBNull.Value : _partRow != null
         ? amo != null
           ? (object)amo.SPCE_TYP.ToInt32()
-          : amn != null
-            ? (object)amn.KPCE_TYP.ToInt32()
+          : _keyAssRow != null
+            ? (object)_keyAssRow.KPCE_TYP.ToInt32()
             : null
         : null;
       set
@@ -136,7 +136,7 @@ namespace NormeLin.Plm.PartView
         if (IsReadOnlyProperty(ColumnIdents.KPCE_TYP)) return;
 
         if (amv) return;
-        if (amm != null)
+        if (_partRow != null)
         {
           if (amo != null)
           {
@@ -145,9 +145,9 @@ namespace NormeLin.Plm.PartView
             amo.SPCE_TYP = !CompareFunctions.NullOrDbNull(value) ? value : 0;
             OnPropertyChanged(ColumnIdents.KPCE_TYP);
           }
-          else if (amn != null)
+          else if (_keyAssRow != null)
           {
-            amn.KPCE_TYP = !CompareFunctions.NullOrDbNull(value) ? value : 0;
+            _keyAssRow.KPCE_TYP = !CompareFunctions.NullOrDbNull(value) ? value : 0;
             OnPropertyChanged(ColumnIdents.KPCE_TYP);
           }
         }
@@ -157,13 +157,13 @@ namespace NormeLin.Plm.PartView
     /// <summary>
     /// Reading this has a side effect: if the cached supplier name is empty and SUP_ID is a
     /// positive int, the name is looked up by id and written back into the PROD_SUP_NAM column.
-    /// Later reads then return the cached name. The sub-assembly row is checked before amn.
+    /// Later reads then return the cached name. The sub-assembly row is checked before _keyAssRow.
     /// </summary>
     public object SUP_NAM
     {
       // The cast (int)SUP_ID only holds if the stored id is a boxed int. A boxed long or decimal
       // would throw InvalidCastException here.
-      get => amv ? DBNull.Value : amm != null
+      get => amv ? DBNull.Value : _partRow != null
         ? SubAssemblyRow != null
           ? (SubAssemblyRow[ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
              SubAssemblyRow[ColumnIdents.PROD_SUP_NAM] != null)
@@ -172,11 +172,11 @@ namespace NormeLin.Plm.PartView
               ? SubAssemblyRow[ColumnIdents.PROD_SUP_NAM] = Supplier_Factory
                 .GetById((int)SubAssemblyRow.SUP_ID).GetFirst()?.SUP_NAM.ToStringTrim() ?? (object)DBNull.Value
               : DBNull.Value
-          : amn != null ? ((amn[ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
-                            amn[ColumnIdents.PROD_SUP_NAM] != null)
-            ? amn[ColumnIdents.PROD_SUP_NAM].ToStringTrim()
-            : (amn.SUP_ID != DBNull.Value && amn.SUP_ID != null && (int)amn.SUP_ID > 0)
-              ? (amn[ColumnIdents.PROD_SUP_NAM] = Supplier_Factory.GetById((int)amn.SUP_ID)
+          : _keyAssRow != null ? ((_keyAssRow[ColumnIdents.PROD_SUP_NAM] != DBNull.Value &&
+                            _keyAssRow[ColumnIdents.PROD_SUP_NAM] != null)
+            ? _keyAssRow[ColumnIdents.PROD_SUP_NAM].ToStringTrim()
+            : (_keyAssRow.SUP_ID != DBNull.Value && _keyAssRow.SUP_ID != null && (int)_keyAssRow.SUP_ID > 0)
+              ? (_keyAssRow[ColumnIdents.PROD_SUP_NAM] = Supplier_Factory.GetById((int)_keyAssRow.SUP_ID)
                 .GetFirst()?.SUP_NAM.ToStringTrim() ?? (object)DBNull.Value)
               : DBNull.Value)
           : DBNull.Value
@@ -190,9 +190,9 @@ namespace NormeLin.Plm.PartView
         if (IsReadOnlyProperty(ColumnIdents.SUP_NAM)) return;
 
         if (amv) return;
-        if (amm != null)
+        if (_partRow != null)
         {
-          if (amn != null || amo != null)
+          if (_keyAssRow != null || amo != null)
           {
             Supplier_Row sup = null;
 
@@ -203,10 +203,10 @@ namespace NormeLin.Plm.PartView
                 SubAssemblyRow.SUP_ID = DBNull.Value;
                 SubAssemblyRow[ColumnIdents.SUP_NAM] = DBNull.Value;
               }
-              else if (amn != null)
+              else if (_keyAssRow != null)
               {
-                amn.SUP_ID = DBNull.Value;
-                amn[ColumnIdents.SUP_NAM] = DBNull.Value;
+                _keyAssRow.SUP_ID = DBNull.Value;
+                _keyAssRow[ColumnIdents.SUP_NAM] = DBNull.Value;
               }
             }
             else if ((sup = Supplier_Factory.GetByNam((string)value).GetFirst()) != null)
@@ -216,10 +216,10 @@ namespace NormeLin.Plm.PartView
                 SubAssemblyRow.SUP_ID = sup.SUP_ID;
                 SubAssemblyRow[ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
               }
-              else if (amn != null)
+              else if (_keyAssRow != null)
               {
-                amn.SUP_ID = sup.SUP_ID;
-                amn[ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
+                _keyAssRow.SUP_ID = sup.SUP_ID;
+                _keyAssRow[ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
               }
             }
             else
@@ -229,15 +229,15 @@ namespace NormeLin.Plm.PartView
                 SubAssemblyRow.SUP_ID = DBNull.Value;
                 SubAssemblyRow[ColumnIdents.SUP_NAM] = DBNull.Value;
               }
-              else if (amn != null)
+              else if (_keyAssRow != null)
               {
-                amn.SUP_ID = DBNull.Value;
-                amn[ColumnIdents.SUP_NAM] = DBNull.Value;
+                _keyAssRow.SUP_ID = DBNull.Value;
+                _keyAssRow[ColumnIdents.SUP_NAM] = DBNull.Value;
               }
             }
 
             if (SubAssemblyRow != null) SubAssemblyRow[ColumnIdents.PROD_SUP_NAM] = DBNull.Value;
-            else if (amn != null) amn[ColumnIdents.PROD_SUP_NAM] = DBNull.Value;
+            else if (_keyAssRow != null) _keyAssRow[ColumnIdents.PROD_SUP_NAM] = DBNull.Value;
 
             // Both notifications are raised because a name change also replaces SUP_ID. This way,
             // bound views refresh both columns.
@@ -252,10 +252,10 @@ namespace NormeLin.Plm.PartView
     {
       get => amv
         ? DBNull.Value
-        : amm != null ? (SubAssemblyRow != null) ? SubAssemblyRow.SUP_ID : amn?.SUP_ID : null;
+        : _partRow != null ? (SubAssemblyRow != null) ? SubAssemblyRow.SUP_ID : _keyAssRow?.SUP_ID : null;
       // The read-only check uses the PROD_SUP_ID key, not SUP_ID. That is the key SUP_NAM's setter
       // notifies, so both properties share one lock and one change event.
-      set { if (IsReadOnlyProperty(ColumnIdents.PROD_SUP_ID)) return; if (amv) return; if (amm != null) { if (amo != null) amo.SUP_ID = value; else if (amn != null) amn.SUP_ID = value; OnPropertyChanged(ColumnIdents.PROD_SUP_ID); } }
+      set { if (IsReadOnlyProperty(ColumnIdents.PROD_SUP_ID)) return; if (amv) return; if (_partRow != null) { if (amo != null) amo.SUP_ID = value; else if (_keyAssRow != null) _keyAssRow.SUP_ID = value; OnPropertyChanged(ColumnIdents.PROD_SUP_ID); } }
     }
     #endregion
 
@@ -295,11 +295,11 @@ namespace NormeLin.Plm.PartView
     /// Unlike the other setters, these four write even when amv is set. The getters still return
     /// DBNull.Value in that case, so a value written here stays hidden until amv is cleared.
     /// </summary>
-    public object FFAM_ID { get => !amv && amm != null ? amm.FFAM_ID : DBNull.Value; set { if (amm != null) { amm.FFAM_ID = value; OnPropertyChanged(ColumnIdents.FFAM_ID); } } }
+    public object FFAM_ID { get => !amv && _partRow != null ? _partRow.FFAM_ID : DBNull.Value; set { if (_partRow != null) { _partRow.FFAM_ID = value; OnPropertyChanged(ColumnIdents.FFAM_ID); } } }
 
-    public object PRD_CODE { get => !amv && amm != null ? amm.PRD_CODE : DBNull.Value; set { if (amm != null) { amm.PRD_CODE = value; OnPropertyChanged(ColumnIdents.PRD_CODE); } } }
-    public object PRD_NAME { get => !amv && amm != null ? amm.PRD_NAME : DBNull.Value; set { if (amm != null) { amm.PRD_NAME = value; OnPropertyChanged(ColumnIdents.PRD_NAME); } } }
-    public object PRD_UNI_WEIGHT { get => !amv && amm != null ? amm.PRD_UNI_WEIGHT : DBNull.Value; set { if (amm != null) { amm.PRD_UNI_WEIGHT = value; OnPropertyChanged(ColumnIdents.PRD_UNI_WEIGHT); } } }
+    public object PRD_CODE { get => !amv && _partRow != null ? _partRow.PRD_CODE : DBNull.Value; set { if (_partRow != null) { _partRow.PRD_CODE = value; OnPropertyChanged(ColumnIdents.PRD_CODE); } } }
+    public object PRD_NAME { get => !amv && _partRow != null ? _partRow.PRD_NAME : DBNull.Value; set { if (_partRow != null) { _partRow.PRD_NAME = value; OnPropertyChanged(ColumnIdents.PRD_NAME); } } }
+    public object PRD_UNI_WEIGHT { get => !amv && _partRow != null ? _partRow.PRD_UNI_WEIGHT : DBNull.Value; set { if (_partRow != null) { _partRow.PRD_UNI_WEIGHT = value; OnPropertyChanged(ColumnIdents.PRD_UNI_WEIGHT); } } }
     #endregion
     #endregion
 

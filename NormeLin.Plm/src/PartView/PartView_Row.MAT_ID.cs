@@ -24,9 +24,9 @@ namespace NormeLin.Plm.PartView
                 // record, so bound cells show an empty value in the first case and nothing in the
                 // second.
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.MAT_ID;
+                    return _partRow.MAT_ID;
                 }
                 return null;
             }
@@ -36,27 +36,27 @@ namespace NormeLin.Plm.PartView
                 // when there is no part record; no change is raised then.
                 if (this.IsReadOnlyProperty(nameof(Part_Row.MAT_ID))) return;
                 if (amv) return;
-                if (this.amm == null) return;
+                if (this._partRow == null) return;
                 // A non-empty value replaces the material unless it equals the stored id as an
                 // integer, so 5 and "5" count as the same and raise no change.
                 if (value != DBNull.Value && value != null)
                 {
-                    if (amm.MAT_ID != DBNull.Value && amm.MAT_ID != null)
+                    if (_partRow.MAT_ID != DBNull.Value && _partRow.MAT_ID != null)
                     {
-                        if (Convert.ToInt32(amm.MAT_ID) == Convert.ToInt32(value))
+                        if (Convert.ToInt32(_partRow.MAT_ID) == Convert.ToInt32(value))
                             return;
                     }
-                    amm.MAT_ID = value;
+                    _partRow.MAT_ID = value;
                 }
                 else
                 {
                     // Clearing an already empty material raises no change and does not trigger
                     // master selection.
-                    if (amm[nameof(Part.Part_Row.MAT_ID)] == DBNull.Value || amm[nameof(Part.Part_Row.MAT_ID)] == null)
+                    if (_partRow[nameof(Part.Part_Row.MAT_ID)] == DBNull.Value || _partRow[nameof(Part.Part_Row.MAT_ID)] == null)
                         return;
                     // The material name is cleared together with the id so the two never disagree.
-                    amm[nameof(Part.Part_Row.MAT_NAM)] = DBNull.Value;
-                    amm[nameof(Part.Part_Row.MAT_ID)] = DBNull.Value;
+                    _partRow[nameof(Part.Part_Row.MAT_NAM)] = DBNull.Value;
+                    _partRow[nameof(Part.Part_Row.MAT_ID)] = DBNull.Value;
                     OnPropertyChanged(nameof(Part_Row.MAT_NAM));
                 }
                 OnPropertyChanged(nameof(Part_Row.MAT_ID));
@@ -73,9 +73,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.TRT_ID;
+                    return _partRow.TRT_ID;
                 }
                 return null;
             }
@@ -83,10 +83,10 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.TRT_ID))) return;
                 if (amv) return;
-                if (this.amm == null) return;
+                if (this._partRow == null) return;
                 // This and the similar setters below store the value as given, with no duplicate
                 // check, so a change is raised even when the value is unchanged.
-                amm.TRT_ID = value;
+                _partRow.TRT_ID = value;
                 OnPropertyChanged(nameof(Part_Row.TRT_ID));
 
             }
@@ -98,9 +98,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.PNT_ID;
+                    return _partRow.PNT_ID;
                 }
                 return null;
             }
@@ -108,8 +108,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.PNT_ID))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.PNT_ID = value;
+                if (this._partRow == null) return;
+                _partRow.PNT_ID = value;
                 OnPropertyChanged(nameof(Part_Row.PNT_ID));
 
             }
@@ -121,9 +121,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.PCE_ARROW;
+                    return _partRow.PCE_ARROW;
                 }
                 return null;
             }
@@ -131,8 +131,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.PCE_ARROW))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.PCE_ARROW = value;
+                if (this._partRow == null) return;
+                _partRow.PCE_ARROW = value;
                 OnPropertyChanged(nameof(Part_Row.PCE_ARROW));
 
             }
@@ -144,9 +144,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.PCE_TYP_ID;
+                    return _partRow.PCE_TYP_ID;
                 }
                 return null;
             }
@@ -154,8 +154,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.PCE_TYP_ID))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.PCE_TYP_ID = value;
+                if (this._partRow == null) return;
+                _partRow.PCE_TYP_ID = value;
                 OnPropertyChanged(nameof(Part_Row.PCE_TYP_ID));
 
             }
@@ -167,9 +167,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.PRF_ID;
+                    return _partRow.PRF_ID;
                 }
                 return null;
             }
@@ -177,14 +177,14 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.PRF_ID))) return;
                 if (amv) return;
-                if (this.amm == null) return;
+                if (this._partRow == null) return;
                 // A value of -1 counts as "no profile" alongside null and DBNull, and falls
                 // through to the clearing branch below; a string like "12" is accepted because it
                 // is converted before comparison.
                 if (value != DBNull.Value && value != null && Convert.ToInt32(value) != -1)
                 {
                     object obj = Convert.ToInt32(value.ToString());
-                    if (amm.PRF_ID != DBNull.Value && amm.PRF_ID != null && Convert.ToInt32(obj) == Convert.ToInt32(amm.PRF_ID))
+                    if (_partRow.PRF_ID != DBNull.Value && _partRow.PRF_ID != null && Convert.ToInt32(obj) == Convert.ToInt32(_partRow.PRF_ID))
                         return;
                     NormeLin.Base.Profile.Profile_Row pr_row;
                     // If the profile id does not resolve to a profile row, the edit is dropped:
@@ -208,7 +208,7 @@ namespace NormeLin.Plm.PartView
                             // The code is built from the project name, part name, new profile
                             // name, length, width and unit, so it must run before PRF_ID is stored
                             // but after the new profile row is loaded.
-                            pceCam = FunctionCAM((string)NormeLin.Base.Project.Project_Factory.GetById((int)this.GetPartRow().COM_ID, null, false, false).GetFirst().COM_NAM, PCE_NAM, pr_row.PRF_NAM.ToString(), amm.PCE_LEN, amm.PCE_WDT, this.GetPartRow().PCE_UNI, PCE_CAM);
+                            pceCam = FunctionCAM((string)NormeLin.Base.Project.Project_Factory.GetById((int)this.GetPartRow().COM_ID, null, false, false).GetFirst().COM_NAM, PCE_NAM, pr_row.PRF_NAM.ToString(), _partRow.PCE_LEN, _partRow.PCE_WDT, this.GetPartRow().PCE_UNI, PCE_CAM);
                         }
 
                         GetPartRow().PCE_CAM = pceCam;
@@ -219,19 +219,19 @@ namespace NormeLin.Plm.PartView
                     // The id and the name, category, PRS and group values copied from the profile
                     // row are written together, so they are never taken from two different
                     // profiles.
-                    amm.PRF_ID = obj;
-                    amm[nameof(Part.Part_Row.___Fields.PRF_NAM)] = pr_row.PRF_NAM.ToString();
-                    amm[nameof(Part.Part_Row.___Fields.PRF_CAT)] = (object)pr_row.PRF_CAT.ToString().ToUpper();
-                    amm[nameof(Part.Part_Row.___Fields.PRF_PRS)] = pr_row.PRF_PRS;
-                    amm[nameof(Part.Part_Row.___Fields.PCE_GRP)] = 1;
+                    _partRow.PRF_ID = obj;
+                    _partRow[nameof(Part.Part_Row.___Fields.PRF_NAM)] = pr_row.PRF_NAM.ToString();
+                    _partRow[nameof(Part.Part_Row.___Fields.PRF_CAT)] = (object)pr_row.PRF_CAT.ToString().ToUpper();
+                    _partRow[nameof(Part.Part_Row.___Fields.PRF_PRS)] = pr_row.PRF_PRS;
+                    _partRow[nameof(Part.Part_Row.___Fields.PCE_GRP)] = 1;
                     // I_E profiles have PCE_CAM set to 0, which overrides the DBNull written just
                     // above.
                     if (t == Profile_Category.I_E)
-                        amm[nameof(Part.Part_Row.___Fields.PCE_CAM)] = 0;
+                        _partRow[nameof(Part.Part_Row.___Fields.PCE_CAM)] = 0;
                     // USR_CUT is reset to 0 for every category except U, PP and PI.
                     if (t != Profile_Category.U && t != Profile_Category.PP && t != Profile_Category.PI)
                     {
-                        amm[nameof(Part.Part_Row.___Fields.USR_CUT)] = 0;
+                        _partRow[nameof(Part.Part_Row.___Fields.USR_CUT)] = 0;
                     }
                     OnPropertyChanged(Part.Part_Row.___Fields.PRF_NAM);
                     OnPropertyChanged(Part.Part_Row.___Fields.PCE_CAM);
@@ -250,9 +250,9 @@ namespace NormeLin.Plm.PartView
                 }
                 // Clearing the profile only blanks PRF_NAM; PRF_ID itself and the other derived
                 // fields are left unchanged.
-                if (amm.PRF_ID != DBNull.Value && amm.PRF_ID != null)
+                if (_partRow.PRF_ID != DBNull.Value && _partRow.PRF_ID != null)
                 {
-                    amm[nameof(Part.Part_Row.___Fields.PRF_NAM)] = DBNull.Value;
+                    _partRow[nameof(Part.Part_Row.___Fields.PRF_NAM)] = DBNull.Value;
                     OnPropertyChanged(Part_Row.___Fields.PRF_NAM);
 
                 }
@@ -265,9 +265,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.GRP_ID;
+                    return _partRow.GRP_ID;
                 }
                 return null;
             }
@@ -275,8 +275,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.GRP_ID))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.GRP_ID = value;
+                if (this._partRow == null) return;
+                _partRow.GRP_ID = value;
                 OnPropertyChanged(nameof(Part_Row.GRP_ID));
 
             }
@@ -288,9 +288,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.USR_IDC;
+                    return _partRow.USR_IDC;
                 }
                 return null;
             }
@@ -298,8 +298,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.USR_IDC))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.USR_IDC = value;
+                if (this._partRow == null) return;
+                _partRow.USR_IDC = value;
                 OnPropertyChanged(nameof(Part_Row.USR_IDC));
 
             }
@@ -311,9 +311,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.USR_IDM;
+                    return _partRow.USR_IDM;
                 }
                 return null;
             }
@@ -321,8 +321,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.USR_IDM))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.USR_IDM = value;
+                if (this._partRow == null) return;
+                _partRow.USR_IDM = value;
                 OnPropertyChanged(nameof(Part_Row.USR_IDM));
 
             }
@@ -334,9 +334,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.PCE_CMT1;
+                    return _partRow.PCE_CMT1;
                 }
                 return null;
             }
@@ -344,8 +344,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.PCE_CMT1))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.PCE_CMT1 = value;
+                if (this._partRow == null) return;
+                _partRow.PCE_CMT1 = value;
                 OnPropertyChanged(nameof(Part_Row.PCE_CMT1));
 
             }
@@ -357,9 +357,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.PCE_CMT2;
+                    return _partRow.PCE_CMT2;
                 }
                 return null;
             }
@@ -367,8 +367,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.PCE_CMT2))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.PCE_CMT2 = value;
+                if (this._partRow == null) return;
+                _partRow.PCE_CMT2 = value;
                 OnPropertyChanged(nameof(Part_Row.PCE_CMT2));
 
             }
@@ -380,9 +380,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.PCE_CMT3;
+                    return _partRow.PCE_CMT3;
                 }
                 return null;
             }
@@ -390,8 +390,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.PCE_CMT3))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.PCE_CMT3 = value;
+                if (this._partRow == null) return;
+                _partRow.PCE_CMT3 = value;
                 OnPropertyChanged(nameof(Part_Row.PCE_CMT3));
 
             }
@@ -403,11 +403,11 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
                     // The getter turns an empty value into 0, while the setter stores the value as
                     // given.
-                    return amm.PCE_PRD_UTL.ToInt32(0);
+                    return _partRow.PCE_PRD_UTL.ToInt32(0);
                 }
                 return null;
             }
@@ -415,8 +415,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.PCE_PRD_UTL))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.PCE_PRD_UTL = value;
+                if (this._partRow == null) return;
+                _partRow.PCE_PRD_UTL = value;
                 OnPropertyChanged(nameof(Part_Row.PCE_PRD_UTL));
 
             }
@@ -428,9 +428,9 @@ namespace NormeLin.Plm.PartView
             get
             {
                 if (amv) return DBNull.Value;
-                if (this.amm != null)
+                if (this._partRow != null)
                 {
-                    return amm.PCE_APP;
+                    return _partRow.PCE_APP;
                 }
                 return null;
             }
@@ -438,8 +438,8 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.IsReadOnlyProperty(nameof(Part_Row.PCE_APP))) return;
                 if (amv) return;
-                if (this.amm == null) return;
-                amm.PCE_APP = value;
+                if (this._partRow == null) return;
+                _partRow.PCE_APP = value;
                 OnPropertyChanged(nameof(Part_Row.PCE_APP));
 
             }
@@ -452,7 +452,7 @@ namespace NormeLin.Plm.PartView
                 // other fields.
                 if (this.amv)
                     return "";
-                if (this.amm != null)
+                if (this._partRow != null)
                     return this.CreationModificationDate(GetDateType.Creation);
                 return null;
             }
@@ -464,7 +464,7 @@ namespace NormeLin.Plm.PartView
             {
                 if (this.amv)
                     return "";
-                if (this.amm != null)
+                if (this._partRow != null)
                     return this.CreationModificationDate(GetDateType.Modification);
                 return null;
             }
@@ -486,15 +486,15 @@ namespace NormeLin.Plm.PartView
                 {
                     // Starts from the part revision; the sources below only raise it, for example
                     // part 2, profile 3 and a child row at 4 give 4.
-                    num = Convert.ToInt32(this.amm.PCE_REV);
+                    num = Convert.ToInt32(this._partRow.PCE_REV);
                     // PRF_REV and KEYR_CODREV are checked only when the record carries those
                     // columns and they are not DBNull.
-                    if (this.amm.ContainProperty(Part.Part_Row.___Fields.PRF_REV) && this.amm[Part.Part_Row.___Fields.PRF_REV] != DBNull.Value && Convert.ToInt32(this.amm[Part.Part_Row.___Fields.PRF_REV]) > num)
-                        num = Convert.ToInt32(this.amm[Part.Part_Row.___Fields.PRF_REV]);
-                    if (this.amm.ContainProperty(Part.Part_Row.___Fields.KEYR_CODREV) && this.amm[Part.Part_Row.___Fields.KEYR_CODREV] != DBNull.Value && Convert.ToInt32(this.amm[Part.Part_Row.___Fields.KEYR_CODREV]) > num)
-                        num = Convert.ToInt32(this.amm[Part.Part_Row.___Fields.KEYR_CODREV]);
-                    if (this.amn != null && !this.amn.KEYR_REV.IsNullOrDbNull() && Convert.ToInt32(this.amn.KEYR_REV) > num)
-                        num = Convert.ToInt32(this.amn.KEYR_REV);
+                    if (this._partRow.ContainProperty(Part.Part_Row.___Fields.PRF_REV) && this._partRow[Part.Part_Row.___Fields.PRF_REV] != DBNull.Value && Convert.ToInt32(this._partRow[Part.Part_Row.___Fields.PRF_REV]) > num)
+                        num = Convert.ToInt32(this._partRow[Part.Part_Row.___Fields.PRF_REV]);
+                    if (this._partRow.ContainProperty(Part.Part_Row.___Fields.KEYR_CODREV) && this._partRow[Part.Part_Row.___Fields.KEYR_CODREV] != DBNull.Value && Convert.ToInt32(this._partRow[Part.Part_Row.___Fields.KEYR_CODREV]) > num)
+                        num = Convert.ToInt32(this._partRow[Part.Part_Row.___Fields.KEYR_CODREV]);
+                    if (this._keyAssRow != null && !this._keyAssRow.KEYR_REV.IsNullOrDbNull() && Convert.ToInt32(this._keyAssRow.KEYR_REV) > num)
+                        num = Convert.ToInt32(this._keyAssRow.KEYR_REV);
                     if (this.amq != null)
                     {
                         // Child rows are read through their own PCE_REV, so the maximum is taken

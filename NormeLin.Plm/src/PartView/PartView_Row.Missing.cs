@@ -60,6 +60,5 @@ namespace NormeLin.Plm.PartView
         // The same rebuild under the names the other pieces call it.
         private static object GetCamName(string projectName, object pceNam, object prfNam, object pceLen, object pceWdt, object pceUni, object pceCam) => CalculeCut(projectName, pceNam, prfNam, pceLen, pceWdt, pceUni, pceCam);
         private static object FunctionCAM(string projectName, object pceNam, object prfNam, object pceLen, object pceWdt, object pceUni, object pceCam) => CalculeCut(projectName, pceNam, prfNam, pceLen, pceWdt, pceUni, pceCam);
-        private static object aoy(string projectName, object pceNam, object prfNam, object pceLen, object pceWdt, object pceUni, object pceCam) => CalculeCut(projectName, pceNam, prfNam, pceLen, pceWdt, pceUni, pceCam);
     }
 }

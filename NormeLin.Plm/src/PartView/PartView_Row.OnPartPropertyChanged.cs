@@ -28,15 +28,15 @@ namespace NormeLin.Plm.PartView
 		{
 			// Every handler here ignores changes while this flag is set, so changes made during
 			// that window are not relayed or recomputed.
-			if (!amk)
+			if (!_isDisposed)
 			{
-				if (amh && (e.PropertyName == lm.iwe(101517) || e.PropertyName == lm.iwe(101395) || e.PropertyName == lm.iwe(102379) || e.PropertyName == lm.iwe(102330)))
+				if (_rowIsProduct && (e.PropertyName == lm.iwe(101517) || e.PropertyName == lm.iwe(101395) || e.PropertyName == lm.iwe(102379) || e.PropertyName == lm.iwe(102330)))
 				{
 					// The current name is kept as the previous standard name only once, for
 					// template parts, before it is replaced by the regenerated name.
-					if (string.IsNullOrWhiteSpace(amm.PreviousStandardProductName) && IsTemplatePart())
+					if (string.IsNullOrWhiteSpace(_partRow.PreviousStandardProductName) && IsTemplatePart())
 					{
-						amm.PreviousStandardProductName = PCE_NAM_NO_TEST.ToStringValue(null);
+						_partRow.PreviousStandardProductName = PCE_NAM_NO_TEST.ToStringValue(null);
 					}
 					PCE_NAM_NO_TEST = GetProductPartName();
 				}
@@ -66,26 +66,26 @@ namespace NormeLin.Plm.PartView
 				{
 					// A missing, zero or negative profile id leaves the profile display fields as
 					// they are and raises no notification.
-					if (!ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(amm.PRF_ID) && (int)amm.PRF_ID > 0)
+					if (!ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(_partRow.PRF_ID) && (int)_partRow.PRF_ID > 0)
 					{
-						Profile_Row profile = Profile_Factory.GetById((int)amm.PRF_ID).GetFirst();
+						Profile_Row profile = Profile_Factory.GetById((int)_partRow.PRF_ID).GetFirst();
 						if (profile != null)
 						{
-							amm[lm.iwe(102641)] = profile.PRF_NAM;
-							amm[lm.iwe(102614)] = profile.PRF_CAT;
-							amm[lm.iwe(102607)] = profile.PRF_PRS;
-							amm[lm.iwe(102601)] = profile.PRF_A;
+							_partRow[lm.iwe(102641)] = profile.PRF_NAM;
+							_partRow[lm.iwe(102614)] = profile.PRF_CAT;
+							_partRow[lm.iwe(102607)] = profile.PRF_PRS;
+							_partRow[lm.iwe(102601)] = profile.PRF_A;
 							// This field is set to 1 whether or not the profile was found. When it
 							// is not found, all four profile display fields are cleared.
-							amm[lm.iwe(102599)] = 1;
+							_partRow[lm.iwe(102599)] = 1;
 						}
 						else
 						{
-							amm[lm.iwe(102641)] = DBNull.Value;
-							amm[lm.iwe(102614)] = DBNull.Value;
-							amm[lm.iwe(102607)] = DBNull.Value;
-							amm[lm.iwe(102601)] = DBNull.Value;
-							amm[lm.iwe(102599)] = 1;
+							_partRow[lm.iwe(102641)] = DBNull.Value;
+							_partRow[lm.iwe(102614)] = DBNull.Value;
+							_partRow[lm.iwe(102607)] = DBNull.Value;
+							_partRow[lm.iwe(102601)] = DBNull.Value;
+							_partRow[lm.iwe(102599)] = 1;
 						}
 						OnPropertyChanged(lm.iwe(102641));
 						OnPropertyChanged(lm.iwe(101395));
@@ -97,97 +97,97 @@ namespace NormeLin.Plm.PartView
 					// A missing material id leaves the material name unchanged and raises no
 					// notification. The treatment, painting, type and group branches below clear
 					// their names instead.
-					if (!ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(amm.MAT_ID))
+					if (!ValvoNia.Base.Tools.CompareFunctions.NullOrDbNull(_partRow.MAT_ID))
 					{
-						Material_Row material = Material_Factory.GetById((int)amm.MAT_ID).GetFirst();
+						Material_Row material = Material_Factory.GetById((int)_partRow.MAT_ID).GetFirst();
 						if (material != null)
 						{
-							amm[lm.iwe(102540)] = material.MAT_NAM;
+							_partRow[lm.iwe(102540)] = material.MAT_NAM;
 						}
 						else
 						{
-							amm[lm.iwe(102540)] = DBNull.Value;
+							_partRow[lm.iwe(102540)] = DBNull.Value;
 						}
 						OnPropertyChanged(lm.iwe(102540));
 					}
 				}
 				else if (e.PropertyName == lm.iwe(102444))
 				{
-					if (amm.TRT_ID != DBNull.Value && amm.TRT_ID != null)
+					if (_partRow.TRT_ID != DBNull.Value && _partRow.TRT_ID != null)
 					{
-						Treatment_Row treatment = Treatment_Factory.GetById((int)amm.TRT_ID).GetFirst();
+						Treatment_Row treatment = Treatment_Factory.GetById((int)_partRow.TRT_ID).GetFirst();
 						if (treatment != null)
 						{
-							amm[lm.iwe(102455)] = treatment.TRT_NOM;
+							_partRow[lm.iwe(102455)] = treatment.TRT_NOM;
 						}
 						else
 						{
-							amm[lm.iwe(102455)] = DBNull.Value;
+							_partRow[lm.iwe(102455)] = DBNull.Value;
 						}
 					}
 					else
 					{
-						amm[lm.iwe(102455)] = DBNull.Value;
+						_partRow[lm.iwe(102455)] = DBNull.Value;
 					}
 					OnPropertyChanged(lm.iwe(102455));
 				}
 				else if (e.PropertyName == lm.iwe(103376))
 				{
-					if (amm.PNT_ID != DBNull.Value && amm.PNT_ID != null)
+					if (_partRow.PNT_ID != DBNull.Value && _partRow.PNT_ID != null)
 					{
-						Painting_Row painting = Painting_Factory.GetById((int)amm.PNT_ID).GetFirst();
+						Painting_Row painting = Painting_Factory.GetById((int)_partRow.PNT_ID).GetFirst();
 						if (painting != null)
 						{
-							amm[lm.iwe(103274)] = painting.PNT_NOM;
+							_partRow[lm.iwe(103274)] = painting.PNT_NOM;
 						}
 						else
 						{
-							amm[lm.iwe(103274)] = DBNull.Value;
+							_partRow[lm.iwe(103274)] = DBNull.Value;
 						}
 					}
 					else
 					{
-						amm[lm.iwe(103274)] = DBNull.Value;
+						_partRow[lm.iwe(103274)] = DBNull.Value;
 					}
 					OnPropertyChanged(lm.iwe(103274));
 				}
 				else if (e.PropertyName == lm.iwe(103215))
 				{
-					if (amm.PCE_TYP_ID != DBNull.Value && amm.PCE_TYP_ID != null)
+					if (_partRow.PCE_TYP_ID != DBNull.Value && _partRow.PCE_TYP_ID != null)
 					{
-						Part_Type_Row partType = Part_Type_Factory.GetById((int)amm.PCE_TYP_ID).GetFirst();
+						Part_Type_Row partType = Part_Type_Factory.GetById((int)_partRow.PCE_TYP_ID).GetFirst();
 						if (partType != null)
 						{
-							amm[lm.iwe(103218)] = partType.PCE_TYP_NAM;
+							_partRow[lm.iwe(103218)] = partType.PCE_TYP_NAM;
 						}
 						else
 						{
-							amm[lm.iwe(103218)] = DBNull.Value;
+							_partRow[lm.iwe(103218)] = DBNull.Value;
 						}
 					}
 					else
 					{
-						amm[lm.iwe(103218)] = DBNull.Value;
+						_partRow[lm.iwe(103218)] = DBNull.Value;
 					}
 					OnPropertyChanged(lm.iwe(103218));
 				}
 				else if (e.PropertyName == lm.iwe(103164))
 				{
-					if (amm.GRP_ID != DBNull.Value && amm.GRP_ID != null)
+					if (_partRow.GRP_ID != DBNull.Value && _partRow.GRP_ID != null)
 					{
-						NormeLin.Plm.GrpFab.GrpFab_Row group = GrpFab_Factory.GetById((int)amm.GRP_ID).GetFirst();
+						NormeLin.Plm.GrpFab.GrpFab_Row group = GrpFab_Factory.GetById((int)_partRow.GRP_ID).GetFirst();
 						if (group != null)
 						{
-							amm[lm.iwe(103091)] = group.GRP_NAM;
+							_partRow[lm.iwe(103091)] = group.GRP_NAM;
 						}
 						else
 						{
-							amm[lm.iwe(103091)] = DBNull.Value;
+							_partRow[lm.iwe(103091)] = DBNull.Value;
 						}
 					}
 					else
 					{
-						amm[lm.iwe(103091)] = DBNull.Value;
+						_partRow[lm.iwe(103091)] = DBNull.Value;
 					}
 					OnPropertyChanged(lm.iwe(103091));
 				}
@@ -200,7 +200,7 @@ namespace NormeLin.Plm.PartView
 
 		private void OnKeyAssPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			if (!amk)
+			if (!_isDisposed)
 			{
 				if (e.PropertyName == lm.iwe(148912))
 				{
@@ -219,7 +219,7 @@ namespace NormeLin.Plm.PartView
 
 		private void OnRelatedRowPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			if (!amk)
+			if (!_isDisposed)
 			{
 				if (e.PropertyName == lm.iwe(148867))
 				{
@@ -242,13 +242,13 @@ namespace NormeLin.Plm.PartView
 			// main part only when the assembly's main part id equals this part's id. A missing
 			// main part id means No, and the defaults -1 and 0 keep an unreadable value from
 			// matching.
-			if (!amk && e.PropertyName == lm.iwe(148833) && !ObjectExtensions.IsNullOrDbNull(amm) && !ObjectExtensions.IsNullOrDbNull(amm.PCE_ID) && aml.GetAssemblyRow() != null)
+			if (!_isDisposed && e.PropertyName == lm.iwe(148833) && !ObjectExtensions.IsNullOrDbNull(_partRow) && !ObjectExtensions.IsNullOrDbNull(_partRow.PCE_ID) && aml.GetAssemblyRow() != null)
 			{
 				if (ObjectExtensions.IsNullOrDbNull(aml.GetAssemblyRow().ASS_PRI))
 				{
 					MasterPart = NormeLin.Plm.Part.MasterPartState.No;
 				}
-				else if (aml.GetAssemblyRow().ASS_PRI.ToInt32(-1) != amm.PCE_ID.ToInt32(0))
+				else if (aml.GetAssemblyRow().ASS_PRI.ToInt32(-1) != _partRow.PCE_ID.ToInt32(0))
 				{
 					MasterPart = NormeLin.Plm.Part.MasterPartState.No;
 				}
@@ -272,8 +272,8 @@ namespace NormeLin.Plm.PartView
 					// Each new item is tied to this part's assembly and part ids, and gets the
 					// current revision number when revisions are managed.
 					KeyAss_Item_Row keyAss_Item_Row = new KeyAss_Item_Row(aml.GetKeyAssItemTable().GetTable());
-					keyAss_Item_Row.ASS_ID = amn.ASS_ID;
-					keyAss_Item_Row.PCE_ID = amn.PCE_ID;
+					keyAss_Item_Row.ASS_ID = _keyAssRow.ASS_ID;
+					keyAss_Item_Row.PCE_ID = _keyAssRow.PCE_ID;
 					if (ValvoNia.Base.Param.GestionRevision)
 					{
 						keyAss_Item_Row.KEYRI_REV = aml.ComNbRev;
@@ -287,7 +287,7 @@ namespace NormeLin.Plm.PartView
 					{
 						AddGuidRows(partItemRow);
 					}
-					ami.Add(partItemRow);
+					_partItemRows.Add(partItemRow);
 				}
 			}
 			else
@@ -301,16 +301,16 @@ namespace NormeLin.Plm.PartView
 				int removeCount = System.Math.Abs(count);
 				// Sorting first makes the last element the one removed, so removal follows the
 				// sort order, not insertion order.
-				ami.Sort();
+				_partItemRows.Sort();
 				for (int i = 0; i < removeCount; i++)
 				{
 					// Stops early when more removals are asked for than items exist, instead of
 					// indexing an empty list.
-					if (ami.Count <= 0)
+					if (_partItemRows.Count <= 0)
 					{
 						break;
 					}
-					PartItemRow partItemRow = ami[ami.Count - 1];
+					PartItemRow partItemRow = _partItemRows[_partItemRows.Count - 1];
 					// Each removed item also drops its drawing identifier link rows, from both the
 					// table and the shared list, so no link points at a removed item.
 					aml.GetKeyAssItemTable().Remove(partItemRow.Item);
@@ -323,7 +323,7 @@ namespace NormeLin.Plm.PartView
 							guids.Remove(item);
 						}
 					}
-					ami.Remove(partItemRow);
+					_partItemRows.Remove(partItemRow);
 				}
 			}
 		}

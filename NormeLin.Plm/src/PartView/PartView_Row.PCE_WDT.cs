@@ -30,9 +30,9 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                if (amv || amm == null || amm.PCE_WDT == DBNull.Value || amm.PCE_WDT == null)
+                if (amv || _partRow == null || _partRow.PCE_WDT == DBNull.Value || _partRow.PCE_WDT == null)
                     return DBNull.Value;
-                return amm.PCE_WDT;
+                return _partRow.PCE_WDT;
             }
             set
             {
@@ -40,13 +40,13 @@ namespace NormeLin.Plm.PartView
                 // still announced.
                 if (IsReadOnlyProperty(lm.iwe(117422)))
                 {
-                    if (amm != null)
+                    if (_partRow != null)
                     {
-                        amm.PCE_WDT = 0;
+                        _partRow.PCE_WDT = 0;
                         OnPropertyChanged(lm.iwe(117422));
                     }
                 }
-                else if (!amv && amm != null)
+                else if (!amv && _partRow != null)
                 {
                     // The machining-file name is only regenerated when one is already linked; a
                     // row without one keeps none.
@@ -58,16 +58,16 @@ namespace NormeLin.Plm.PartView
                         String comName = (string)(((Project_Factory.GetById((int)GetPartRow().COM_ID) as Table<Project_Row>).GetFirst() as Project_Base_Row).COM_NAM);
                         // The machining-file name is rebuilt from the new width before the width
                         // itself is written, so it must be passed the incoming value rather than
-                        // read back from amm.PCE_WDT.
-                        GetPartRow().PCE_CAM = aoy(comName, PCE_NAM, PRF_NAM, amm.PCE_LEN, value, GetPartRow().PCE_UNI, PCE_CAM);
+                        // read back from _partRow.PCE_WDT.
+                        GetPartRow().PCE_CAM = CalculeCut(comName, PCE_NAM, PRF_NAM, _partRow.PCE_LEN, value, GetPartRow().PCE_UNI, PCE_CAM);
                         OnPropertyChanged(lm.iwe(118195));
                     }
                     // Both null and DBNull are stored as DBNull.Value so the underlying row never
                     // holds a plain null.
                     if (value != DBNull.Value && value != null)
-                        amm.PCE_WDT = value;
+                        _partRow.PCE_WDT = value;
                     else
-                        amm.PCE_WDT = DBNull.Value;
+                        _partRow.PCE_WDT = DBNull.Value;
 
                     OnPropertyChanged(lm.iwe(117422));
                 }
@@ -81,11 +81,11 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                // While amm.NeedCalculateWeight is set the stored weight is stale, so DBNull.Value
+                // While _partRow.NeedCalculateWeight is set the stored weight is stale, so DBNull.Value
                 // is shown instead of a wrong number.
-                if (amv || amm == null || amm.PCE_PDS == DBNull.Value || amm.PCE_PDS == null || amm.NeedCalculateWeight)
+                if (amv || _partRow == null || _partRow.PCE_PDS == DBNull.Value || _partRow.PCE_PDS == null || _partRow.NeedCalculateWeight)
                     return DBNull.Value;
-                return amm.PCE_PDS;
+                return _partRow.PCE_PDS;
             }
             set
             {
@@ -95,12 +95,12 @@ namespace NormeLin.Plm.PartView
                     return;
                 if (amv)
                     return;
-                if (amm == null)
+                if (_partRow == null)
                     return;
                 if (value != DBNull.Value && value != null)
-                    amm.PCE_PDS = value;
+                    _partRow.PCE_PDS = value;
                 else
-                    amm.PCE_PDS = DBNull.Value;
+                    _partRow.PCE_PDS = DBNull.Value;
 
                 OnPropertyChanged(lm.iwe(119065));
             }
@@ -109,9 +109,9 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                if (amv || amm == null || amm.PCE_PDS_BRUT == DBNull.Value || amm.PCE_PDS_BRUT == null || amm.NeedCalculateWeight)
+                if (amv || _partRow == null || _partRow.PCE_PDS_BRUT == DBNull.Value || _partRow.PCE_PDS_BRUT == null || _partRow.NeedCalculateWeight)
                     return DBNull.Value;
-                return amm.PCE_PDS_BRUT;
+                return _partRow.PCE_PDS_BRUT;
             }
             set
             {
@@ -119,12 +119,12 @@ namespace NormeLin.Plm.PartView
                     return;
                 if (amv)
                     return;
-                if (amm == null)
+                if (_partRow == null)
                     return;
                 if (value != DBNull.Value && value != null)
-                    amm.PCE_PDS_BRUT = value;
+                    _partRow.PCE_PDS_BRUT = value;
                 else
-                    amm.PCE_PDS_BRUT = DBNull.Value;
+                    _partRow.PCE_PDS_BRUT = DBNull.Value;
 
                 OnPropertyChanged(lm.iwe(119015));
             }
@@ -140,11 +140,11 @@ namespace NormeLin.Plm.PartView
                 if (amv)
                     return DBNull.Value;
 
-                if (amm != null && amm.PCE_PDS_CAD != DBNull.Value && amm.PCE_PDS_CAD != null)
-                    return amm.PCE_PDS_CAD;
+                if (_partRow != null && _partRow.PCE_PDS_CAD != DBNull.Value && _partRow.PCE_PDS_CAD != null)
+                    return _partRow.PCE_PDS_CAD;
 
-                if (amm != null && !amm.NeedCalculateWeight)
-                    return amm.PCE_PDS;
+                if (_partRow != null && !_partRow.NeedCalculateWeight)
+                    return _partRow.PCE_PDS;
 
                 return DBNull.Value;
 
@@ -154,9 +154,9 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                if (amv || amm == null || amm.PCE_PDS_CUST == DBNull.Value || amm.PCE_PDS_CUST == null)
+                if (amv || _partRow == null || _partRow.PCE_PDS_CUST == DBNull.Value || _partRow.PCE_PDS_CUST == null)
                     return DBNull.Value;
-                return amm.PCE_PDS_CUST;
+                return _partRow.PCE_PDS_CUST;
             }
             set
             {
@@ -164,12 +164,12 @@ namespace NormeLin.Plm.PartView
                     return;
                 if (amv)
                     return;
-                if (amm == null)
+                if (_partRow == null)
                     return;
                 if (value != DBNull.Value && value != null)
-                    amm.PCE_PDS_CUST = value;
+                    _partRow.PCE_PDS_CUST = value;
                 else
-                    amm.PCE_PDS_CUST = DBNull.Value;
+                    _partRow.PCE_PDS_CUST = DBNull.Value;
 
                 OnPropertyChanged(lm.iwe(118910));
             }
@@ -180,9 +180,9 @@ namespace NormeLin.Plm.PartView
             {
                 // The surface is hidden with the weights while recalculation is pending, unlike
                 // the perimeters below, which are always shown when stored.
-                if (amv || amm == null || amm.PCE_SUR == DBNull.Value || amm.PCE_SUR == null || amm.NeedCalculateWeight)
+                if (amv || _partRow == null || _partRow.PCE_SUR == DBNull.Value || _partRow.PCE_SUR == null || _partRow.NeedCalculateWeight)
                     return DBNull.Value;
-                return amm.PCE_SUR;
+                return _partRow.PCE_SUR;
             }
             set
             {
@@ -191,12 +191,12 @@ namespace NormeLin.Plm.PartView
 
                 if (amv)
                     return;
-                if (amm == null)
+                if (_partRow == null)
                     return;
                 if (value != DBNull.Value && value != null)
-                    amm.PCE_SUR = value;
+                    _partRow.PCE_SUR = value;
                 else
-                    amm.PCE_SUR = DBNull.Value;
+                    _partRow.PCE_SUR = DBNull.Value;
 
                 OnPropertyChanged(lm.iwe(119772));
             }
@@ -205,9 +205,9 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                if (amv || amm == null || amm.PCE_PERI_EXT == DBNull.Value || amm.PCE_PERI_EXT == null)
+                if (amv || _partRow == null || _partRow.PCE_PERI_EXT == DBNull.Value || _partRow.PCE_PERI_EXT == null)
                     return DBNull.Value;
-                return amm.PCE_PERI_EXT;
+                return _partRow.PCE_PERI_EXT;
             }
             set
             {
@@ -216,12 +216,12 @@ namespace NormeLin.Plm.PartView
 
                 if (amv)
                     return;
-                if (amm == null)
+                if (_partRow == null)
                     return;
                 if (value != DBNull.Value && value != null)
-                    amm.PCE_PERI_EXT = value;
+                    _partRow.PCE_PERI_EXT = value;
                 else
-                    amm.PCE_PERI_EXT = DBNull.Value;
+                    _partRow.PCE_PERI_EXT = DBNull.Value;
 
                 OnPropertyChanged(lm.iwe(119619));
             }
@@ -230,9 +230,9 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                if (amv || amm == null || amm.PCE_PERI_INT == DBNull.Value || amm.PCE_PERI_INT == null)
+                if (amv || _partRow == null || _partRow.PCE_PERI_INT == DBNull.Value || _partRow.PCE_PERI_INT == null)
                     return DBNull.Value;
-                return amm.PCE_PERI_INT;
+                return _partRow.PCE_PERI_INT;
             }
             set
             {
@@ -241,12 +241,12 @@ namespace NormeLin.Plm.PartView
 
                 if (amv)
                     return;
-                if (amm == null)
+                if (_partRow == null)
                     return;
                 if (value != DBNull.Value && value != null)
-                    amm.PCE_PERI_INT = value;
+                    _partRow.PCE_PERI_INT = value;
                 else
-                    amm.PCE_PERI_INT = DBNull.Value;
+                    _partRow.PCE_PERI_INT = DBNull.Value;
 
                 OnPropertyChanged(lm.iwe(119567));
             }
@@ -259,7 +259,7 @@ namespace NormeLin.Plm.PartView
                     return DBNull.Value;
                 // Unlike most properties here, a missing part yields null rather than
                 // DBNull.Value.
-                if (amm == null)
+                if (_partRow == null)
                     return null;
                 if (amr != null)
                 {
@@ -267,7 +267,7 @@ namespace NormeLin.Plm.PartView
                     // translated plate name; the translated text is only returned and never
                     // written back. A plane not listed in the switch falls through to the stored
                     // description.
-                    if(amm.PCE_DES.ToString() == String.Empty && PRE_PLANE != PartsOfPRS.Undefined)
+                    if(_partRow.PCE_DES.ToString() == String.Empty && PRE_PLANE != PartsOfPRS.Undefined)
                     switch (PRE_PLANE)
                     {
                         case PartsOfPRS.Web: return Traduction.TradWord(lm.iwe(119430));
@@ -276,7 +276,7 @@ namespace NormeLin.Plm.PartView
                         case PartsOfPRS.BackWeb: return Traduction.TradWord(lm.iwe(119830));
                     }
                 }
-                return amm.PCE_DES;
+                return _partRow.PCE_DES;
             }
             set
             {
@@ -285,7 +285,7 @@ namespace NormeLin.Plm.PartView
 
                 if (amv)
                     return;
-                if (amm == null)
+                if (_partRow == null)
                     return;
                 if (!CompareFunctions.NullOrDbNull(value))
                 {
@@ -294,10 +294,10 @@ namespace NormeLin.Plm.PartView
                     // with a limit of 50 a 60-character text keeps its first 50 characters.
                     if (newString.Length > PartViewTable.GetPartTable().PCE_DES_LENGTH)
                         newString = newString.Substring(0, PartViewTable.GetPartTable().PCE_DES_LENGTH);
-                    amm.PCE_DES = newString;
+                    _partRow.PCE_DES = newString;
                 }
                 else
-                    amm.PCE_DES = value;
+                    _partRow.PCE_DES = value;
                 OnPropertyChanged(lm.iwe(121277));
             }
         }
@@ -308,8 +308,8 @@ namespace NormeLin.Plm.PartView
                 if (amv)
                     return DBNull.Value;
                 // Returns null rather than DBNull.Value when there is no underlying part.
-                if (amm != null)
-                    return amm.PCE_UNI;
+                if (_partRow != null)
+                    return _partRow.PCE_UNI;
                 else
                     return null;
             }
@@ -320,17 +320,17 @@ namespace NormeLin.Plm.PartView
 
                 if (amv)
                     return;
-                if (amm == null)
+                if (_partRow == null)
                     return;
                 // As with the width, the machining-file name depends on the unit and is rebuilt
                 // from the incoming value before the unit is stored.
                 if (PCE_CAM != DBNull.Value && PCE_CAM != null)
                 {
                     String comName = (string)(((Project_Factory.GetById((int)GetPartRow().COM_ID) as Table<Project_Row>).GetFirst() as Project_Base_Row).COM_NAM);
-                    GetPartRow().PCE_CAM = aoy(comName, PCE_NAM, PRF_NAM, amm.PCE_LEN, amm.PCE_WDT, value, PCE_CAM);
+                    GetPartRow().PCE_CAM = CalculeCut(comName, PCE_NAM, PRF_NAM, _partRow.PCE_LEN, _partRow.PCE_WDT, value, PCE_CAM);
                     OnPropertyChanged(lm.iwe(121118));
                 }
-                amm.PCE_UNI = value;
+                _partRow.PCE_UNI = value;
                 OnPropertyChanged(lm.iwe(121138));
                 // The unit also changes how other values are shown, so two more property names are
                 // announced after the unit itself.

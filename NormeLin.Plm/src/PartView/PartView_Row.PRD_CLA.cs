@@ -52,20 +52,20 @@ namespace NormeLin.Plm.PartView
 
 
         /// <summary>
-        /// The flag amh only ever moves from false to true: once set, later calls skip the part-row
+        /// The flag _rowIsProduct only ever moves from false to true: once set, later calls skip the part-row
         /// lookup, and passing true forces it regardless of PRD_ID.
         /// </summary>
-        void anw(bool a = false) { if (!amh) { amh = (GetPartRow() != null && GetPartRow().PRD_ID != DBNull.Value && GetPartRow().PRD_ID != null) | a; } }
+        void anw(bool a = false) { if (!_rowIsProduct) { _rowIsProduct = (GetPartRow() != null && GetPartRow().PRD_ID != DBNull.Value && GetPartRow().PRD_ID != null) | a; } }
 
         #endregion Guid
 
 
         /// <summary>
-        /// While amv is true, or when amm is null, the getter yields DBNull.Value; the setter
-        /// writes through to amm and raises the change only when amm is not null.
+        /// While amv is true, or when _partRow is null, the getter yields DBNull.Value; the setter
+        /// writes through to _partRow and raises the change only when _partRow is not null.
         /// </summary>
-        public object PRD_CLA { get { return !amv ? amm == null ? DBNull.Value : amm.PRD_CLA : DBNull.Value; } set { if (amm != null) { amm.PRD_CLA = value; OnPropertyChanged (global::lm.iwe(100071)); } } }
-        public object PRD_NRM { get { return !amv ? amm == null ? DBNull.Value : amm.PRD_NRM : DBNull.Value; } set { if (amm != null) { amm.PRD_NRM = value; OnPropertyChanged (global::lm.iwe(100095)); } } }
+        public object PRD_CLA { get { return !amv ? _partRow == null ? DBNull.Value : _partRow.PRD_CLA : DBNull.Value; } set { if (_partRow != null) { _partRow.PRD_CLA = value; OnPropertyChanged (global::lm.iwe(100071)); } } }
+        public object PRD_NRM { get { return !amv ? _partRow == null ? DBNull.Value : _partRow.PRD_NRM : DBNull.Value; } set { if (_partRow != null) { _partRow.PRD_NRM = value; OnPropertyChanged (global::lm.iwe(100095)); } } }
 
         public bool IsComplex { get { return PCE_ANL.ToInt32() == (int)PartAnalysis.ComplexPart; } }
         /// <summary>
@@ -74,20 +74,20 @@ namespace NormeLin.Plm.PartView
         /// </summary>
         public bool IsCustomProfile { get { return PRF_CAT.ToEnumType<Profile_Category>() == Profile_Category.PROCUSTOM || PCE_ANL.ToInt32() == (int)PartAnalysis.CustomProfile; } }
         /// <summary>
-        /// Like the getter, the setter checks amm for null, and raises the change only
+        /// Like the getter, the setter checks _partRow for null, and raises the change only
         /// when the value actually differs.
         /// </summary>
-        public bool PCE_3D_CUT { get { return !amv ? amm == null ? false : amm.PCE_3D_CUT.ToBoolean(false) : false; } set { if (amm != null && amm.PCE_3D_CUT.ToBoolean(false) != value) { amm.PCE_3D_CUT = value; OnPropertyChanged (global::lm.iwe(100087)); } } }
+        public bool PCE_3D_CUT { get { return !amv ? _partRow == null ? false : _partRow.PCE_3D_CUT.ToBoolean(false) : false; } set { if (_partRow != null && _partRow.PCE_3D_CUT.ToBoolean(false) != value) { _partRow.PCE_3D_CUT = value; OnPropertyChanged (global::lm.iwe(100087)); } } }
 
 
         public Cam3D Cam3D
         {
-            get { return !amv ? amm == null ? null : amm.Cam3D : null; }
+            get { return !amv ? _partRow == null ? null : _partRow.Cam3D : null; }
 
         }
         public PartObject Graphics
         {
-            get { return !amv ? amm == null ? null : amm.Graphics : null; }
+            get { return !amv ? _partRow == null ? null : _partRow.Graphics : null; }
 
         }
 
@@ -117,13 +117,13 @@ namespace NormeLin.Plm.PartView
         }
         internal string GetProductPartName(int prdId)
         {
-            var assname = amn.ASS_ID.ToTrim();
-            if (amn.ASS_ID.ToInt32() <= 0)
+            var assname = _keyAssRow.ASS_ID.ToTrim();
+            if (_keyAssRow.ASS_ID.ToInt32() <= 0)
             {
                 // With no positive ASS_ID the assembly name is taken from
                 // PreviousStandardProductName up to its first underscore; that name must contain
                 // '_', otherwise IndexOf returns -1 and Substring throws.
-                assname = amm.PreviousStandardProductName.Substring(0, amm.PreviousStandardProductName.IndexOf('_'));
+                assname = _partRow.PreviousStandardProductName.Substring(0, _partRow.PreviousStandardProductName.IndexOf('_'));
             }
             string name = string.Format(global::lm.iwe(100052), assname, prdId, PCE_PRD_UTL.ToString() == "" ? global::lm.iwe(100000) : PCE_PRD_UTL.ToString());
 
@@ -142,13 +142,13 @@ namespace NormeLin.Plm.PartView
             if (parentRow == null) { throw new ArgumentNullException(global::lm.iwe(100619)); }
 
             amr = parentRow;
-            // parentRow is assigned before this check, but amm is read before aov and aog run.
-            if (parentRow.HaveGuid && parentRow.HaveInternalGuid && amm != null)
+            // parentRow is assigned before this check, but _partRow is read before ResetSubAssemblyRowCollection and AttachPartViewTable run.
+            if (parentRow.HaveGuid && parentRow.HaveInternalGuid && _partRow != null)
             {
-                amm.PCE_BOO_GUID = 2;
+                _partRow.PCE_BOO_GUID = 2;
             }
-            aov();
-            aog(partViewTable);
+            ResetSubAssemblyRowCollection();
+            AttachPartViewTable(partViewTable);
         }
     }
 }

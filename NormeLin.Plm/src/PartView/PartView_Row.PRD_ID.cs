@@ -15,33 +15,33 @@ namespace NormeLin.Plm.PartView {
     public partial class PartView_Row : INotifyPropertyChanged, IDataErrorInfo, IExpandChildObject, IExpandObject, IExpandParentObject<PartView_Row>, IExpandParentObject, IReadOnlyPropertyObject, IDisposable, IMandatoryPropertyObject, SOLVEVAN_MasterPartRow, SOLVEVAN_ProgressMonitorRow, SOLVEVAN_LateLoading {
         #region Properties
         public object PRD_ID {
-            get { return amv ? DBNull.Value : amm == null ? DBNull.Value : amm.PRD_ID == DBNull.Value ? DBNull.Value : amm.PRD_ID == null ? DBNull.Value : amm.PRD_ID; }
+            get { return amv ? DBNull.Value : _partRow == null ? DBNull.Value : _partRow.PRD_ID == DBNull.Value ? DBNull.Value : _partRow.PRD_ID == null ? DBNull.Value : _partRow.PRD_ID; }
             set {
                 if (IsReadOnlyProperty(FactColPart.PRD_NAM)) return;
-                if (amv || amm == null) return;
+                if (amv || _partRow == null) return;
 
                 // The dimension count is reset first so that a failed product lookup does not
                 // leave the previous product's count in place.
-                amm.FAM_DIM_COUNT = 0;
+                _partRow.FAM_DIM_COUNT = 0;
                 if (value != DBNull.Value && value != null) {
-                    amm.PRD_ID = value;
+                    _partRow.PRD_ID = value;
                     // GetFirst is used without a check, so the product id is expected to exist
                     // with its family data.
-                    Product_Row product_Row = Product_Factory.GetByPrdIdWithFamilyData(amm.PRD_ID.ToInt32(), null).GetFirst();
-                    amm.FAM_DIM_COUNT = product_Row.FAM_DIM_COUNT;
-                    amm.PRD_MAJO = product_Row.PRD_MAJO;
-                    amm.FAM_MAJO = product_Row.FAM_MAJO;
+                    Product_Row product_Row = Product_Factory.GetByPrdIdWithFamilyData(_partRow.PRD_ID.ToInt32(), null).GetFirst();
+                    _partRow.FAM_DIM_COUNT = product_Row.FAM_DIM_COUNT;
+                    _partRow.PRD_MAJO = product_Row.PRD_MAJO;
+                    _partRow.FAM_MAJO = product_Row.FAM_MAJO;
                 } else {
-                    amm.FAM_DIM_COUNT = null;
-                    amm.PRD_MAJO = null;
-                    amm.FAM_MAJO = null;
-                    amm.PRD_ID = DBNull.Value;
+                    _partRow.FAM_DIM_COUNT = null;
+                    _partRow.PRD_MAJO = null;
+                    _partRow.FAM_MAJO = null;
+                    _partRow.PRD_ID = DBNull.Value;
                 }
 
                 // A family with no dimensions keeps no length, and one with fewer than two keeps
                 // no width; the stale values are zeroed.
-                if (amm.FAM_DIM_COUNT.ToInt32(0) < 1) amm[FactColPart._LEN] = 0;
-                if (amm.FAM_DIM_COUNT.ToInt32(0) < 2) amm[FactColPart._WDT] = 0;
+                if (_partRow.FAM_DIM_COUNT.ToInt32(0) < 1) _partRow[FactColPart._LEN] = 0;
+                if (_partRow.FAM_DIM_COUNT.ToInt32(0) < 2) _partRow[FactColPart._WDT] = 0;
                 OnPropertyChanged(FactColPart._FAM_DIM_COUNT);
 
                 // Every displayed field that depends on the product, its dimensions or its
@@ -76,7 +76,7 @@ namespace NormeLin.Plm.PartView {
                     _PCE_MAJO = PCE_MAJO;
                     // With no assembly id, a missing surcharge is looked up directly by company
                     // and drawing ids, without going through the cached value that PCE_MAJO keeps.
-                    if (_PCE_MAJO.IsNullOrDbNull()) _PCE_MAJO = aox(_comId, _dwgId, _assId);
+                    if (_PCE_MAJO.IsNullOrDbNull()) _PCE_MAJO = GetMajoration(_comId, _dwgId, _assId);
                 }
 
                 // Quantity times surcharge percent: a KEYR_QTY of 40 with PCE_MAJO 12.5 gives 40 /
@@ -107,13 +107,13 @@ namespace NormeLin.Plm.PartView {
 
                 // The switch above runs before this check, so an unknown surcharge type throws
                 // even when no surcharge applies and the plain quantity would be returned.
-                if (amv || amm == null || _PCE_MAJO.IsNullOrDbNull()) return KEYR_QTY.ToInt32(0);
+                if (amv || _partRow == null || _PCE_MAJO.IsNullOrDbNull()) return KEYR_QTY.ToInt32(0);
                 return KEYR_QTY.ToInt32(0) + _increase;
             }
         }
         public int SumPrdIncrease {
             get {
-                if (amv || amm == null) return 0;
+                if (amv || _partRow == null) return 0;
                 double _value = PCE_MAJO.ToDouble(0);
                 double _prdValue = 0;
                 if (IsGroupedProduct) {
@@ -144,10 +144,10 @@ namespace NormeLin.Plm.PartView {
 
         public bool IsAssignedMajoration {
             get{
-                if (amm == null || IsGroupedProduct)
+                if (_partRow == null || IsGroupedProduct)
                     return false;
                 else
-                    return !(amm.PCE_MAJO.ToDouble(0) == 0);
+                    return !(_partRow.PCE_MAJO.ToDouble(0) == 0);
             }
             
         }
@@ -176,25 +176,25 @@ namespace NormeLin.Plm.PartView {
             get {
                 // Grouped products carry no per-part surcharge; their value comes from
                 // PRD_MAJO_GROUPED.
-                if (amv || amm == null || IsGroupedProduct) return DBNull.Value;
+                if (amv || _partRow == null || IsGroupedProduct) return DBNull.Value;
                 // An empty stored surcharge falls back to a looked-up value, which is computed
                 // once and cached in ank until the setter clears anj.
-                if (amm.PCE_MAJO.IsNullOrDbNull()) {
+                if (_partRow.PCE_MAJO.IsNullOrDbNull()) {
                     Int32 comId = PartViewTable.GetComId();
                     int dwgId = PartViewTable.GetDwgId();
                     int assId = PartViewTable.GetAssId();
                     if (!anj) {
-                        ank = aox(comId, dwgId, assId);
+                        ank = GetMajoration(comId, dwgId, assId);
                         anj = true;
                     }
                     return ank;
                 }
-                return amm.PCE_MAJO;
+                return _partRow.PCE_MAJO;
             }
             set {
-                if (amv || amm == null) return;
+                if (amv || _partRow == null) return;
                 if (IsReadOnlyProperty(FactColPart.PCE_MAJO)) return;
-                amm.PCE_MAJO = value;
+                _partRow.PCE_MAJO = value;
                 // Clearing the cache flag makes the next read look the fallback value up again in
                 // case the stored value is emptied later.
                 anj = false;
@@ -246,24 +246,24 @@ namespace NormeLin.Plm.PartView {
         /// <summary>
         /// Rows flagged by amv show empty text, while rows without data show null.
         /// </summary>
-        public object COM_SRC { get { return amv ? "" : amm == null ? null : amm.COM_SRC; } }
-        public object PCE_SRC { get { return amv ? "" : amm == null ? null : amm.PCE_SRC; } }
-        public object REV_SRC { get { return amv ? "" : amm == null ? null : amm.REV_SRC; } }
-        public object PCE_CHK { get { return amv ? "" : amm == null ? null : amm.PCE_CHK; } }
-        public object TOL_NAM_LIST { get { return amv ? "" : amm == null ? null : amm.TOL_NAM_LIST; } }
-        public object PCE_ERR_IMP { get { return amv ? "" : (amm == null ? null : amm.PCE_ERR_IMP); } }
+        public object COM_SRC { get { return amv ? "" : _partRow == null ? null : _partRow.COM_SRC; } }
+        public object PCE_SRC { get { return amv ? "" : _partRow == null ? null : _partRow.PCE_SRC; } }
+        public object REV_SRC { get { return amv ? "" : _partRow == null ? null : _partRow.REV_SRC; } }
+        public object PCE_CHK { get { return amv ? "" : _partRow == null ? null : _partRow.PCE_CHK; } }
+        public object TOL_NAM_LIST { get { return amv ? "" : _partRow == null ? null : _partRow.TOL_NAM_LIST; } }
+        public object PCE_ERR_IMP { get { return amv ? "" : (_partRow == null ? null : _partRow.PCE_ERR_IMP); } }
         public object PCE_DORREVIK {
             get {
                 // Flagged rows show "N/A" in stock and rows without data show zero.
-                return amv ? "N/A" : amm == null ? (object)0 : amm.PCE_DORREVIK;
+                return amv ? "N/A" : _partRow == null ? (object)0 : _partRow.PCE_DORREVIK;
             }
             set {
-                if (amv || amm == null) return;
+                if (amv || _partRow == null) return;
                 // This compares object references, so a boxed value equal to the current one still
                 // counts as a change.
-                if (value == amm.PCE_DORREVIK) return;
+                if (value == _partRow.PCE_DORREVIK) return;
 
-                amm.PCE_DORREVIK = value;
+                _partRow.PCE_DORREVIK = value;
                 // A stock change is passed on to the part's tool data, where other row setters
                 // only raise a change notice.
                 UpdateParttool(true);
@@ -271,12 +271,12 @@ namespace NormeLin.Plm.PartView {
         }
         public object PCE_REF {
             get {
-                return amv ? DBNull.Value : amm == null ? null : amm.PCE_REF;
+                return amv ? DBNull.Value : _partRow == null ? null : _partRow.PCE_REF;
             }
             set {
                 if (IsReadOnlyProperty(FactColPart.PCE_REF)) return;
-                if (amv || amm == null) return;
-                amm.PCE_REF = value;
+                if (amv || _partRow == null) return;
+                _partRow.PCE_REF = value;
                 OnPropertyChanged(FactColPart._PCE_REF);
             }
         }
@@ -292,9 +292,9 @@ namespace NormeLin.Plm.PartView {
             }
         }
 
-        public string JoinExpression { get { return amm == null ? null : amm.JoinExpression; } }
+        public string JoinExpression { get { return _partRow == null ? null : _partRow.JoinExpression; } }
 
-        public string Name { get { return amm == null ? null : amm.Name; } }
+        public string Name { get { return _partRow == null ? null : _partRow.Name; } }
 
         #endregion //Properties
 
@@ -302,7 +302,7 @@ namespace NormeLin.Plm.PartView {
         /// <summary>
         /// The getter tolerates missing row data but the setter does not.
         /// </summary>
-        public Dictionary<string, ProgressMonitorData> ProgressMonitor { get { return amm == null ? null : amm.ProgressMonitor; } set { amm.ProgressMonitor = value; } }
+        public Dictionary<string, ProgressMonitorData> ProgressMonitor { get { return _partRow == null ? null : _partRow.ProgressMonitor; } set { _partRow.ProgressMonitor = value; } }
         #endregion //ProgressMonitor
     }
 }

@@ -9,8 +9,8 @@ namespace NormeLin.Plm.PartView
     /// </summary>
     public partial class PartView_Row
     {
-        public object TRT_NOM => amv ? DBNull.Value : this.amm != null ? amm.TRT_NOM : null;
-        public object PNT_NOM => amv ? DBNull.Value : this.amm != null ? amm[Part_Table.PNT_NOM] : null;
-        public object MAT_NAM => amv ? DBNull.Value : this.amm != null ? amm.MAT_NAM : null;
+        public object TRT_NOM => amv ? DBNull.Value : this._partRow != null ? _partRow.TRT_NOM : null;
+        public object PNT_NOM => amv ? DBNull.Value : this._partRow != null ? _partRow[Part_Table.PNT_NOM] : null;
+        public object MAT_NAM => amv ? DBNull.Value : this._partRow != null ? _partRow.MAT_NAM : null;
     }
 }

@@ -142,11 +142,11 @@ namespace NormeLin.Plm.PartView {
         
         internal List<PartItemRow> GetItemCollection()
         {
-            return ami;
+            return _partItemRows;
         }
         internal List<SubAssemblyItemRow> GetSubassemblyItemCollection()
         {
-            return amj;
+            return _subAssemblyItemRows;
         }
 
         System.ComponentModel.IBindingList ValvoNia.Base.Collections.IExpandParentObject.ChildRowBindingList
@@ -174,9 +174,9 @@ namespace NormeLin.Plm.PartView {
         }
         protected internal virtual void OnPropertyChanged(string PropertyName)
         {
-            if (amg != null)
+            if (PropertyChanged != null)
             {
-                amg(this, new PropertyChangedEventArgs(PropertyName));
+                PropertyChanged(this, new PropertyChangedEventArgs(PropertyName));
             }
         }
 
@@ -213,16 +213,16 @@ namespace NormeLin.Plm.PartView {
         {
             // The list is created once, then cleared and refilled from the part tool table on each
             // call.
-            if (amp == null)
-                amp = new List<PartTool_Row>();
-            amp.Clear();
+            if (_partToolRows == null)
+                _partToolRows = new List<PartTool_Row>();
+            _partToolRows.Clear();
 
             var tab = aml.GetParttoolTable();
             var snt = tab.Select(@"PCE_ID=" + PCE_ID);
             for (int j = 0; j < snt.Length; j++)
             {
                 PartTool_Row tool = (PartTool_Row)snt[j];
-                amp.Add(tool);
+                _partToolRows.Add(tool);
             }
         }
 
@@ -235,7 +235,7 @@ namespace NormeLin.Plm.PartView {
             // Refreshes the part tool list before it is read below.
             UpdateParttool(true);
 
-            foreach (var ptnonprod in amp)
+            foreach (var ptnonprod in _partToolRows)
             {
                 var tooling = tab.FindPrimaryKey(ptnonprod.TOL_ID);
                 // Part tools whose tooling is not in the tooling table are left out.
@@ -250,7 +250,7 @@ namespace NormeLin.Plm.PartView {
             return ptlist.ToArray();
         }
 
-        public PartsOfPRS PRE_PLANE { get => ans; internal set => ans = value; }
+        public PartsOfPRS PRE_PLANE { get => _partsOfPRS; internal set => _partsOfPRS = value; }
         public int PRE_ORD { get => ant; internal set => ant = value; }
     }
 }

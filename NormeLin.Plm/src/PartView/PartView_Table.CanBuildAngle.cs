@@ -67,7 +67,7 @@ namespace NormeLin.Plm.PartView
 
                 converter = new FlatStdConverter(param);
 
-                converter.ProfileFlatStdPlatRequired += alo;
+                converter.ProfileFlatStdPlatRequired += Profile_Required;
                 converter.SelectFlatStdSolution += OnConverterSelectFlatStdSolution;
 
                 cam.Lire(camString);
@@ -133,7 +133,7 @@ namespace NormeLin.Plm.PartView
                 }
                 // The handlers are detached so the converter does not keep this table alive
                 // through its events.
-                converter.ProfileFlatStdPlatRequired -= alo;
+                converter.ProfileFlatStdPlatRequired -= Profile_Required;
                 converter.SelectFlatStdSolution -= OnConverterSelectFlatStdSolution;
             }
             else
@@ -154,7 +154,7 @@ namespace NormeLin.Plm.PartView
         {
             // The handler is copied to a local first so a handler removed on another thread
             // between the check and the call cannot cause a null call.
-            FlatStdSelectSolutionEventHandler selectFlatStdSolution = akh;
+            FlatStdSelectSolutionEventHandler selectFlatStdSolution = SelectFlatStdSolution;
             if (selectFlatStdSolution != null)
             {
                 selectFlatStdSolution(this, e);

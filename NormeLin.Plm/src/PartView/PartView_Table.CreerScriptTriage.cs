@@ -110,24 +110,24 @@ namespace NormeLin.Plm.PartView
         /// </summary>
         public void RemoveFromDataBase()
         {
-            if (ajw == null) throw new InvalidOperationException();
-            if (!ajw.IsDisposed) ajw.Remove(aiw.PartTable);
+            if (myDatabase == null) throw new InvalidOperationException();
+            if (!myDatabase.IsDisposed) myDatabase.Remove(aiw.PartTable);
             if (Param.GestionRevision)
             {
-                if (!ajw.IsDisposed)
+                if (!myDatabase.IsDisposed)
                 {
-                    ajw.Remove(aix);
-                    ajw.Remove(ajb);
+                    myDatabase.Remove(aix);
+                    myDatabase.Remove(ajb);
                 }
             }
             if (Param.bPreAssemblage)
             {
-                if (!ajw.IsDisposed)
-                    ajw.Remove(aiw.SubAssemblyTable);
+                if (!myDatabase.IsDisposed)
+                    myDatabase.Remove(aiw.SubAssemblyTable);
                 if (Param.GestionRevision)
                 {
-                    if (!ajw.IsDisposed)
-                        ajw.Remove(aiz);
+                    if (!myDatabase.IsDisposed)
+                        myDatabase.Remove(aiz);
                     // Cleared even when the database is already disposed, so the sub-assembly
                     // table holds no revision table from this attachment.
                     aiw.SubAssemblyTable.SubAssemblyRevTable = null;
@@ -135,70 +135,70 @@ namespace NormeLin.Plm.PartView
             }
             if (aiw.KeyAssTable != null)
             {
-                if (!ajw.IsDisposed)
-                    ajw.Remove(aiw.KeyAssTable);
+                if (!myDatabase.IsDisposed)
+                    myDatabase.Remove(aiw.KeyAssTable);
                 if (Param.GestionRevision)
                 {
-                    if (!ajw.IsDisposed)
-                        ajw.Remove(aiy);
+                    if (!myDatabase.IsDisposed)
+                        myDatabase.Remove(aiy);
                     aiw.KeyAssTable.KeyAssRevTable = null;
                 }
             }
             if (aiw.KeyAssItemTable != null)
             {
-                if (!ajw.IsDisposed)
-                    ajw.Remove(aiw.KeyAssItemTable);
+                if (!myDatabase.IsDisposed)
+                    myDatabase.Remove(aiw.KeyAssItemTable);
             }
             if (Param.GestionGuid)
             {
-                if (!ajw.IsDisposed)
+                if (!myDatabase.IsDisposed)
                 {
-                    ajw.Remove(aiw.KeyAssGuidTable);
-                    ajw.Remove(aiw.KeyDwgGuidTable);
+                    myDatabase.Remove(aiw.KeyAssGuidTable);
+                    myDatabase.Remove(aiw.KeyDwgGuidTable);
                     // The sub-assembly GUID table is registered only when both GUID handling and
                     // pre-assembly are on, so removal checks both flags too.
                     if (Param.bPreAssemblage)
-                        ajw.Remove(aiw.SubAssemblyGuidTable);
+                        myDatabase.Remove(aiw.SubAssemblyGuidTable);
                 }
                
             }
             if (Param.bPreAssemblage)
             {
-                if (!ajw.IsDisposed)
-                    ajw.Remove(aiw.SubAssemblyItemTable);
+                if (!myDatabase.IsDisposed)
+                    myDatabase.Remove(aiw.SubAssemblyItemTable);
             }
             if (aiw.AssemblyTable != null)
             {
-                if (!ajw.IsDisposed)
-                    ajw.Remove(aiw.AssemblyTable);
+                if (!myDatabase.IsDisposed)
+                    myDatabase.Remove(aiw.AssemblyTable);
                 if (Param.GestionRevision)
                 {
-                    if (!ajw.IsDisposed)
-                        ajw.Remove(aja);
+                    if (!myDatabase.IsDisposed)
+                        myDatabase.Remove(aja);
                     aiw.AssemblyTable.AssemblyRevTable = null;
                 }
             }
             if (ajg != null)
             {
-                if(!ajw.IsDisposed)
-                ajw.Remove(ajg);
+                if(!myDatabase.IsDisposed)
+                myDatabase.Remove(ajg);
             }
             // Leaves data-set mode and drops queued after-last-table actions, undoing the mode
             // that AddToDatabase switched on.
-            if (!ajw.IsDisposed)
+            if (!myDatabase.IsDisposed)
             {
-               ajw.DataSetMode = false;
-               ajw.dbcExecAfterLastTable.Clear();
+               myDatabase.DataSetMode = false;
+               myDatabase.dbcExecAfterLastTable.Clear();
             }       
              
             // These unsubscriptions mirror the four subscriptions made at the end of
             // AddToDatabase.
-            ajw.BeforeSave -= _Database_BeforeSave;
-            ajw.OnSaveOK -= _Database_OnSaveOKEvent;
-            ajw.BeforeCancel -= _Database_BeforeCancelEvent;
-            ajw.AfterCancel -= _Database_AfterCancelEvent;
+            myDatabase.BeforeSave -= _Database_BeforeSave;
+            myDatabase.OnSaveOK -= _Database_OnSaveOKEvent;
+            myDatabase.BeforeCancel -= _Database_BeforeCancelEvent;
+            myDatabase.AfterCancel -= _Database_AfterCancelEvent;
             // With the reference cleared, AddToDatabase will accept a database again.
-            ajw = null;
+            myDatabase = null;
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace NormeLin.Plm.PartView
             // This is set before the already-attached check, so a rejected call still leaves the
             // given database in data-set mode.
             database.DataSetMode = true;
-            if (ajw != null) throw new InvalidOperationException(
+            if (myDatabase != null) throw new InvalidOperationException(
               "Vous ne pouvez pas changer la base de données côté PartView");
 
             //Table Part
@@ -350,7 +350,7 @@ namespace NormeLin.Plm.PartView
             database.AfterCancel += _Database_AfterCancelEvent;
 
             // Stored last, after every table and handler is in place.
-            ajw = database;
+            myDatabase = database;
         }
 
 

@@ -108,12 +108,12 @@ namespace NormeLin.Plm.PartView
         {
             // The problem manager is created on first use and reused after that; only its mode
             // changes per row.
-            if (akd == null)
+            if (myPartPbManager == null)
             {
-                akd = new PartPbManager();
+                myPartPbManager = new PartPbManager();
             }
-            akd.Mode = partviewRow.PartPbManagerMode;
-            return akd.GetPartProblemText(partviewRow.GetPartRow());
+            myPartPbManager.Mode = partviewRow.PartPbManagerMode;
+            return myPartPbManager.GetPartProblemText(partviewRow.GetPartRow());
         }
 
         private PartView_Row BuildSubPartAssemblyPlate(PartView_Row subPartAssemblyRow, Profile_Row profileRow, Niveau currentNiveau, CCam cam, string parentCamNameAndDxfName = null)

@@ -42,17 +42,6 @@ namespace NormeLin.Plm.PartView
         private int ajm, ajn, ajo, ajq;
         private ProjectGuid ajp;
         private bool ajt, aju, ajv, ajx, ajy, ajz, akc;
-        private SP_Database ajw { get => myDatabase; set => myDatabase = value; }
-        private PartPbManager akd { get => myPartPbManager; set => myPartPbManager = value; }
-        private ConnectionFlavorBase ake { get => myConnectionFlavor; set => myConnectionFlavor = value; }
-        private ValvoNia.Cad.Cam.FlatStdSelectSolutionEventHandler akh => SelectFlatStdSolution;
-        private RenameSubAssemblyElementEventHandler aki => RenameSubAssemblyElement;
-        private EventHandler akj => MasterPartChanged;
-        private MasterPartChangingEventHandler akk => MasterPartChanging;
-        private SelectProfileEventHandler akl => SelectProfile;
-        private void alb() => BuildPartTable();
-        private void ale() => AddingNew();
-        private void alo(object a, ValvoNia.Cad.Cam.ProfileFlatStdPlatRequiredEventArgs b) => Profile_Required(a, b);
         private void Fc_ProfileFlatStdPlatRequired(object a, ValvoNia.Cad.Cam.ProfileFlatStdPlatRequiredEventArgs b) => Profile_Required(a, b);
         private void FlatStdConverter_ProfileFlatStdPlatRequired(object a, ValvoNia.Cad.Cam.ProfileFlatStdPlatRequiredEventArgs b) => Profile_Required(a, b);
         private void PartView_Table_NeedUpdateSelection(object sender, NeedSelectionUpdateEventArgs e) => nestbar_NestbarCleared(sender, e);
@@ -112,7 +101,7 @@ namespace NormeLin.Plm.PartView
                               bool fromArchive,
                               ConnectionFlavorBase cnxObject)
         {
-            ake = cnxObject;
+            myConnectionFlavor = cnxObject;
             aiw = partViewTableSource;
             ajg = PartTool_Factory.GetByPceId(-1, false, fromArchive);
             ajm = comId;
@@ -141,13 +130,13 @@ namespace NormeLin.Plm.PartView
                 }
             }
             //---------------------------------------------
-            alb();
+            BuildPartTable();
         }
 
         //Par copie
         internal PartView_Table(PartView_Table partViewTable)
         {
-            ake = partViewTable.ake;
+            myConnectionFlavor = partViewTable.myConnectionFlavor;
             aiw = partViewTable.aiw;
             // Part tools are loaded again for the copy instead of sharing the source's list.
             ajg = PartTool_Factory.GetByPceId(-1, false, partViewTable.akc);
@@ -180,7 +169,7 @@ namespace NormeLin.Plm.PartView
             set
             {
                 ajr = value;
-                ale();
+                AddingNew();
             }
         }
 
@@ -362,7 +351,7 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return ajw;
+                return myDatabase;
             }
         }
 
@@ -370,7 +359,7 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return ajw is object;
+                return myDatabase is object;
             }
         }
 
@@ -398,7 +387,7 @@ namespace NormeLin.Plm.PartView
                     // do not add them twice.
                     if (GetKeyDwgGuidTable().Count == 0)
                     {
-                        KeyDwg_Guid_Table pieceGuidTable = KeyDwg_Guid_Factory.GetForPartView(ajm, ajn, ajo, ajq, ajp, akc, ake);
+                        KeyDwg_Guid_Table pieceGuidTable = KeyDwg_Guid_Factory.GetForPartView(ajm, ajn, ajo, ajq, ajp, akc, myConnectionFlavor);
                         aiw.KeyDwgGuidTable.AddRowFromTable(pieceGuidTable);
                     }
                 }

@@ -297,8 +297,8 @@ namespace NormeLin.Plm.PartView
         /// </summary>
         protected virtual void OnMasterPartChanged()
         {
-            if (akj != null)
-                akj(this, new EventArgs());
+            if (MasterPartChanged != null)
+                MasterPartChanged(this, new EventArgs());
         }
 
         /// <summary>
@@ -306,8 +306,8 @@ namespace NormeLin.Plm.PartView
         /// </summary>
         protected virtual void OnMasterPartChanging(MasterPartChangingEventArgs e)
         {
-            if (akk != null)
-                akk(this, e);
+            if (MasterPartChanging != null)
+                MasterPartChanging(this, e);
         }
 
         /// <summary>
@@ -316,8 +316,8 @@ namespace NormeLin.Plm.PartView
         /// <param name="args"></param>
         protected virtual void OnSelectProfile(SelectProfileEventArgs args)
         {
-            if (akl != null)
-                akl(this, args);
+            if (SelectProfile != null)
+                SelectProfile(this, args);
         }
 
         /// <summary>
@@ -326,8 +326,8 @@ namespace NormeLin.Plm.PartView
         /// <param name="args"></param>
         protected virtual void OnRenameSubAssemblyElement(RenameSubAssemblyElementEventArgs args)
         {
-            if (aki != null)
-                aki(this, args);
+            if (RenameSubAssemblyElement != null)
+                RenameSubAssemblyElement(this, args);
         }
         protected virtual void OnNeedUpdateSelection(List<UpdateData> updateDataCollection)
         {

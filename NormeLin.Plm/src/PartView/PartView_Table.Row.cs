@@ -62,30 +62,19 @@ namespace NormeLin.Plm.PartView
         private PartsOfPRS _partsOfPRS;
         private int _progress;
         // the other pieces name these fields under other names
-        private Part_Row amm { get => _partRow; set => _partRow = value; }
         private Part_Row m_Part_Row { get => _partRow; set => _partRow = value; }
         private PartView_Table aml { get => _partViewTable; set => _partViewTable = value; }
         private PartView_Table m_PartViewTable { get => _partViewTable; set => _partViewTable = value; }
-        private KeyAss_Row amn { get => _keyAssRow; set => _keyAssRow = value; }
         private KeyAss_Row m_KeyAss_Row { get => _keyAssRow; set => _keyAssRow = value; }
         private NormeLin.Plm.SubAssembly.SubAssembly_Row amo { get => _subAssemblyRow; set => _subAssemblyRow = value; }
         private NormeLin.Plm.SubAssembly.SubAssembly_Row m_Subass_Row { get => _subAssemblyRow; set => _subAssemblyRow = value; }
         private PartView_Row amr { get => _parentRow; set => _parentRow = value; }
         private PartView_Row m_ParentRow { get => _parentRow; set => _parentRow = value; }
-        private PropertyChangedEventHandler amg => PropertyChanged;
-        private bool amh { get => _rowIsProduct; set => _rowIsProduct = value; }
-        private List<PartItemRow> ami { get => _partItemRows; set => _partItemRows = value; }
-        private List<SubAssemblyItemRow> amj { get => _subAssemblyItemRows; set => _subAssemblyItemRows = value; }
-        private bool amk { get => _isDisposed; set => _isDisposed = value; }
-        private List<PartTool_Row> amp { get => _partToolRows; set => _partToolRows = value; }
         private SubAssemblyRowCollection amq { get => _subAssemblyRowCollection; set => _subAssemblyRowCollection = value; }
-        private bool amu { get => _isExpanded; set => _isExpanded = value; }
         private object _change_pce_nam_value;
-        private object amw { get => _change_pce_nam_value; set => _change_pce_nam_value = value; }
         private bool m_RowIsPart { get => amv; set => amv = value; }
         private GuidList amy { get => _guidList; set => _guidList = value; }
         private double ani { get => _prdMajoGrouped; set => _prdMajoGrouped = value; }
-        private PartsOfPRS ans { get => _partsOfPRS; set => _partsOfPRS = value; }
         // fields that only the other-version pieces name: item quantity error logged, part tools read, problem text,
         // profile flags, product quantity sum, surcharge cache, PRS switches, loaded columns, PRE_ORD
         private bool amx, ana, anf, ang, anj, anm, ano, anr;
@@ -96,8 +85,8 @@ namespace NormeLin.Plm.PartView
         // names of another version's PartView_Row piece (quantities): the key-assembly quantity column, the item lists,
         // the routines that add or remove items, the part ids of a product group, the production quantity
         private const string m_Column_KEYR_QTY = "KEYR_QTY";
-        private List<SubAssemblyItemRow> m_ParentSubAssemblyCollection => amj;
-        private List<PartItemRow> m_ParentPartItemCollection => ami;
+        private List<SubAssemblyItemRow> m_ParentSubAssemblyCollection => _subAssemblyItemRows;
+        private List<PartItemRow> m_ParentPartItemCollection => _partItemRows;
         private void DecreaseIncreaseAllSubAssemblyItems(int count) => AddOrInsertItemInSubAssemblyGuid(count);
         private void DecreaseIncreaseAllPartItems(int count) => UpdateItemCount(count);
         private List<int> m_PceIdListForProductGroup => anp;
@@ -111,15 +100,8 @@ namespace NormeLin.Plm.PartView
         private static readonly PartViewColumnName PCE_QTY = new PartViewColumnName("PCE_QTY");
         // the hidden-string lookup by the name another version's piece calls it
         private static string GetOtherDecodeString(int id) => lm.iwe(id);
-        private void aob(int count) => UpdateItemCount(count);
         private void aoc(PartItemRow partItemRow, bool addToGuidList = true) => AddGuidRows(partItemRow, addToGuidList);
-        private void aod(int pCount) => AddOrInsertItemInSubAssemblyGuid(pCount);
-        private void aoe(SubAssemblyItemRow pSimpleItemListRow) => AddGuid(pSimpleItemListRow);
-        private void aog(PartView_Table pTable) => AttachPartViewTable(pTable);
-        private void aoh(bool pCreateGui) => CreatePartRow(pCreateGui);
         private void aoj(Part_Row prow, bool pCreateGui = false) => CommitPartRow(prow, pCreateGui);
-        private void aov() => ResetSubAssemblyRowCollection();
-        private object aox(int projectId, int drawingId, int assemblyId) => GetMajoration(projectId, drawingId, assemblyId);
 
 #region
         public event PropertyChangedEventHandler PropertyChanged;

@@ -148,7 +148,7 @@ namespace NormeLin.Plm.Production {
                                         }
                                     }
                                 }
-                                productionEntity.CreateProcessToolingRemoved(array4[0][GrpWsWaySql.WWV_iWS_ID].ToInt32(0), wayOrder, wayQuantity, array4[0]["PTT_iID"].ToInt32(0), array4[0]["WAY_ORDER"].ToInt32(0), dum, processingRow2, list2, null, false);
+                                productionEntity.CreateProcessToolingRemoved(array4[0][GrpWsWaySql.WWV_iWS_ID].ToInt32(0), wayOrder, wayQuantity, array4[0]["PTT_iID"].ToInt32(0), array4[0]["WAY_ORDER"].ToInt32(0), mefId, processingRow2, list2, null, false);
                             } else {
                                 // No step in the window, so the search recurses on the same route
                                 // without a workstation filter.
@@ -172,7 +172,7 @@ namespace NormeLin.Plm.Production {
                                 if (array6 != null && array6.Length != 0) {
                                     WayQuantity wayQuantity2 = new WayQuantity(productionEntity.PDE_ID.ToInt32(0), num2);
                                     wayQuantity2.Way = array5[0]["WAY_ID"].ToInt32(0);
-                                    productionEntity.CreateProcessToolingRemoved(array6[0][GrpWsWaySql.WWV_iWS_ID].ToInt32(0), wayOrder, wayQuantity2, array6[0]["PTT_iID"].ToInt32(0), array6[0]["WAY_ORDER"].ToInt32(0), dum, processingRow, list2, null, false);
+                                    productionEntity.CreateProcessToolingRemoved(array6[0][GrpWsWaySql.WWV_iWS_ID].ToInt32(0), wayOrder, wayQuantity2, array6[0]["PTT_iID"].ToInt32(0), array6[0]["WAY_ORDER"].ToInt32(0), mefId, processingRow, list2, null, false);
                                 } else {
                                     CreateToolingRemovedOnWay(productionEntity, array5[0]["WAY_ID"].ToInt32(0), wayOrder, -1);
                                 }

@@ -26,7 +26,6 @@ namespace NormeLin.Plm.Production
         }
 
         // The other version's names for the events this class raises, and the step ids the export collects.
-        private ProductionEntityDeleteEventHandler dup => ProductionEntityDelete;
         private NestbarUpdateHandler NestbarUpdated => NestbarUpdate;
         private readonly List<int> duo = new List<int>();
 

@@ -207,7 +207,7 @@ namespace NormeLin.Plm.Production
                             if (processProductionData.BradavanToolingCut.IndexOf(tolId) >= 0)
                                 productionEntity.ChangeWsCutOnRowAttached(wayValidCurrent.WS_ID.ToInt32(0));
                             productionEntity.CreateProcessToolingRemoved(wayValidCurrent.WS_ID.ToInt32(0), tolId, bradavanWayquantity[0],
-                                wayValidCurrent.USI_QTY.ToInt32(0), wayValidCurrent.GWW_LEVEL.ToInt32(0), dum, null, new List<int>(), processingRowEdited, false);
+                                wayValidCurrent.USI_QTY.ToInt32(0), wayValidCurrent.GWW_LEVEL.ToInt32(0), mefId, null, new List<int>(), processingRowEdited, false);
                             // For a bar, every remaining tool on the processing row is also moved
                             // to the new workstation, and the operation is zeroed regardless of
                             // the TOL_ACT check above.
@@ -220,7 +220,7 @@ namespace NormeLin.Plm.Production
                                     if (processProductionData.BradavanToolingCut.IndexOf(row[global::lm.iwe(1313681)].ToInt32(0)) >= 0)
                                         productionEntity.ChangeWsCutOnRowAttached(wayValidCurrent.WS_ID.ToInt32(0));
                                     productionEntity.CreateProcessToolingRemoved(wayValidCurrent.WS_ID.ToInt32(0), row[global::lm.iwe(1313681)].ToInt32(0), bradavanWayquantity[0],
-                                        wayValidCurrent.USI_QTY.ToInt32(0), wayValidCurrent.GWW_LEVEL.ToInt32(0), dum, null, new List<int>(), processingRowEdited, false);
+                                        wayValidCurrent.USI_QTY.ToInt32(0), wayValidCurrent.GWW_LEVEL.ToInt32(0), mefId, null, new List<int>(), processingRowEdited, false);
                                 }
                                 processingRowEdited.NB_PART = 0;
                             }
@@ -313,7 +313,7 @@ namespace NormeLin.Plm.Production
                             if (dwayValid.Count > 0)
                             {
                                 int wscut = dwayValid[0][global::lm.iwe(1313283)].ToInt32(0);
-                                productionEntity.DisableAndCreateProcess(bradavanWayQuantity[0], wsId, bradavanWayQuantity[0].WsCutId, tolId, wscut, dwayValid[0][global::lm.iwe(1313867)].ToInt32(0), dum, processingRowEdited);
+                                productionEntity.DisableAndCreateProcess(bradavanWayQuantity[0], wsId, bradavanWayQuantity[0].WsCutId, tolId, wscut, dwayValid[0][global::lm.iwe(1313867)].ToInt32(0), mefId, processingRowEdited);
 
                                 // Substitutes get the same removal by recursion, always without
                                 // subcontracting; afterwards this entity is announced through the
@@ -322,7 +322,7 @@ namespace NormeLin.Plm.Production
                                 {
                                     foreach (ProductionEntity item in productionEntity.BradavanSubstitute)
                                         RemoveToolingForProductionEntityOnWs(item, wsId, tolId);
-                                    dup(this, new ProductionEntityDeleteEventArgs(productionEntity));
+                                    ProductionEntityDelete(this, new ProductionEntityDeleteEventArgs(productionEntity));
                                 }
 
                             }
@@ -349,11 +349,11 @@ namespace NormeLin.Plm.Production
                                     foreach (int item in bradavanWayQuantity[i].BradavanInt)
                                     {
                                         InitProgress(productionEntity, item, bradavanWayQuantity[i].Quantity, false, false, null, out bradavanWscut, ref processingRowCreated);
-                                        row = newprodEntity.CreateProcess(row, item, bradavanWayQuantity[i].Quantity, bradavanWayQuantity[i].Way, lstprodEntity, i, dum, out create, null, false, false);
+                                        row = newprodEntity.CreateProcess(row, item, bradavanWayQuantity[i].Quantity, bradavanWayQuantity[i].Way, lstprodEntity, i, mefId, out create, null, false, false);
                                     }
                                     dwayValid.RowFilter = global::lm.iwe(1313423) + bradavanWayQuantity[i].Way + global::lm.iwe(1313425) + bradavanWayQuantity[i].WsCutId + " AND WSV_TOL = " + tolId;
                                     if (dwayValid.Count > 0)
-                                        newprodEntity.DisableAndCreateProcess(bradavanWayQuantity[i], wsId, bradavanWayQuantity[i].WsCutId, tolId, dwayValid[0][global::lm.iwe(1313283)].ToInt32(0), dwayValid[0][global::lm.iwe(1313867)].ToInt32(0), dum, processingRowEdited);
+                                        newprodEntity.DisableAndCreateProcess(bradavanWayQuantity[i], wsId, bradavanWayQuantity[i].WsCutId, tolId, dwayValid[0][global::lm.iwe(1313283)].ToInt32(0), dwayValid[0][global::lm.iwe(1313867)].ToInt32(0), mefId, processingRowEdited);
                                     else
                                         newprodEntity.DisableProcessingTooling(wsId, tolId);
                                 }
@@ -365,7 +365,7 @@ namespace NormeLin.Plm.Production
                                     // tolId) are considered.
                                     dwayValid.RowFilter = global::lm.iwe(1313423) + bradavanWayQuantity[i].Way + global::lm.iwe(1313425) + bradavanWayQuantity[i].WsCutId + " AND WSV_TOL <> " + tolId;
                                     if (dwayValid.Count > 0)
-                                        productionEntity.DisableAndCreateProcess(bradavanWayQuantity[i], wsId, bradavanWayQuantity[i].WsCutId, tolId, dwayValid[0][global::lm.iwe(1313283)].ToInt32(0), dwayValid[0][global::lm.iwe(1313867)].ToInt32(0), dum, processingRowEdited);
+                                        productionEntity.DisableAndCreateProcess(bradavanWayQuantity[i], wsId, bradavanWayQuantity[i].WsCutId, tolId, dwayValid[0][global::lm.iwe(1313283)].ToInt32(0), dwayValid[0][global::lm.iwe(1313867)].ToInt32(0), mefId, processingRowEdited);
                                     else
                                         productionEntity.DisableProcessingTooling(wsId, tolId);
                                 }
@@ -402,7 +402,7 @@ namespace NormeLin.Plm.Production
                             if (!isjoin && dwayValid.Count > 0)
                             {
 
-                                productionEntity.DisableAndCreateProcess(wayQuantity, wsId, dwayValid[0][global::lm.iwe(1312953)].ToInt32(0), tolId, dwayValid[0][global::lm.iwe(1313283)].ToInt32(0), dwayValid[0][global::lm.iwe(1313867)].ToInt32(0), dum, processingRowEdited);
+                                productionEntity.DisableAndCreateProcess(wayQuantity, wsId, dwayValid[0][global::lm.iwe(1312953)].ToInt32(0), tolId, dwayValid[0][global::lm.iwe(1313283)].ToInt32(0), dwayValid[0][global::lm.iwe(1313867)].ToInt32(0), mefId, processingRowEdited);
                             }
                             else
                             {

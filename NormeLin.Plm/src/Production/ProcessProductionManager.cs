@@ -59,7 +59,6 @@ namespace NormeLin.Plm.Production
         }
         private int mefId = 0;
         // The name the pieces of another version pass the manufacturing job id by.
-        private int dum => mefId;
         private int processorProduction => mefId;
 
 

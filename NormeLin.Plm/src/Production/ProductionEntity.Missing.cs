@@ -9,11 +9,6 @@ namespace NormeLin.Plm.Production
     /// </summary>
     public abstract partial class ProductionEntity
     {
-        // The other version's names of the processing-time cache fields the static constructor resets.
-        private static IProcessingTimeCalculation dww { get => timeCalculator; set => timeCalculator = value; }
-        private static bool dwx { get => suspendTimeCalc; set => suspendTimeCalc = value; }
-        private static List<Tuple<ProcessingTimeCalculationArgs, IProcessingTimeCalculation>> dwy { get => lastArgs; set => lastArgs = value; }
-
         // Places the processing of the quantity on the way, from the source processing.
         protected void Process(Processing_Row processingSrc, int qty, int mefId, List<int> bradavanUsi, int way, int wsWay, int level, bool usedProcessingSrcQuantity)
         {

@@ -129,9 +129,9 @@ namespace NormeLin.Plm.Production
         /// </summary>
         static ProductionEntity()
         {
-            dww = null;
-            dwx = false;
-            dwy = new List<Tuple<ProcessingTimeCalculationArgs, IProcessingTimeCalculation>>();
+            timeCalculator = null;
+            suspendTimeCalc = false;
+            lastArgs = new List<Tuple<ProcessingTimeCalculationArgs, IProcessingTimeCalculation>>();
         }
         #endregion
     }
