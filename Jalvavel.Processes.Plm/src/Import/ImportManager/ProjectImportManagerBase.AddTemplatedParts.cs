@@ -187,7 +187,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         bridadorPartPbSuiviTable.AddError(item, 1012);
                     }
-                    if (jrm.Contains(item.COM_NAM?.ToString() + abc.lch(173543) + item.PCE_NAM?.ToString()))
+                    if (partsWithGeneratedProfileName.Contains(item.COM_NAM?.ToString() + abc.lch(173543) + item.PCE_NAM?.ToString()))
                     {
                         bridadorPartPbSuiviTable.AddError(item, 1013);
                     }

@@ -31,16 +31,16 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
       // An empty name falls back to the configured default id only when that id is positive;
       // otherwise the row value is left as it is.
       if (part.PCE_TRT != string.Empty)
-        row.TRT_ID = (object) this.RecupID(part.PCE_TRT, this.jom);
+        row.TRT_ID = (object) this.RecupID(part.PCE_TRT, this.treatmentKeys);
       else if (this.counter5 > 0)
         row.TRT_ID = (object) this.counter5;
       if (part.PCE_PNT != string.Empty)
-        row.PNT_ID = (object) this.RecupID(part.PCE_PNT, this.jon);
+        row.PNT_ID = (object) this.RecupID(part.PCE_PNT, this.paintingKeys);
       else if (this.counter6 > 0)
         row.PNT_ID = (object) this.counter6;
       if (part.PCE_MAT != string.Empty)
       {
-        row.MAT_ID = (object) this.RecupID(part.PCE_MAT, this.jol);
+        row.MAT_ID = (object) this.RecupID(part.PCE_MAT, this.materialKeys);
       }
       else
       {
@@ -49,10 +49,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
           row.MAT_ID = (object) this.counter4;
           this.OnLogMessageAdded(Traduction.TradWord(global::abc.lch(187781)) + global::abc.lch(187803) + part.COM_NAM + global::abc.lch(187805) + part.PCE_NAM + global::abc.lch(187803) + Traduction.TradWord(global::abc.lch(187807)) + Environment.NewLine);
         }
-        else if (this.jol.Count > 0)
+        else if (this.materialKeys.Count > 0)
         {
-          row.MAT_ID = (object) this.jol[0].ID;
-          this.OnLogMessageAdded(Traduction.TradWord(global::abc.lch(187781)) + global::abc.lch(187803) + part.COM_NAM + global::abc.lch(187805) + part.PCE_NAM + global::abc.lch(187803) + Traduction.TradWord(global::abc.lch(187723)) + global::abc.lch(187803) + this.jol[0].NAM_BASE + Environment.NewLine);
+          row.MAT_ID = (object) this.materialKeys[0].ID;
+          this.OnLogMessageAdded(Traduction.TradWord(global::abc.lch(187781)) + global::abc.lch(187803) + part.COM_NAM + global::abc.lch(187805) + part.PCE_NAM + global::abc.lch(187803) + Traduction.TradWord(global::abc.lch(187723)) + global::abc.lch(187803) + this.materialKeys[0].NAM_BASE + Environment.NewLine);
         }
         else
         {
@@ -166,11 +166,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
       bool GenereContour = true;
       if (part.PCE_PRF != string.Empty)
       {
-        if (this.joz.ContainsKey(part.PCE_PRF))
+        if (this.profileImportNames.ContainsKey(part.PCE_PRF))
         {
           Profile_Row profileRow = ((Table<Profile_Row>) this.profileTable).FindPrimaryKey(new object[1]
           {
-            (object) this.joz[part.PCE_PRF]
+            (object) this.profileImportNames[part.PCE_PRF]
           });
           row.PRF_ID = (object) profileRow.PRF_ID.ToInt32(0);
           part.autoGenerateProfileName = false;
@@ -183,15 +183,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
           // For a profile name not found among the known ones, RecupID may rewrite PCE_PRF through ref
           // and reports through GenereContour whether the contour should be generated.
-          row.PRF_ID = (object) this.RecupID(ref part.PCE_PRF, this.joo, out GenereContour);
+          row.PRF_ID = (object) this.RecupID(ref part.PCE_PRF, this.profileKeys, out GenereContour);
           if (part.autoGenerateProfileName && !GenereContour)
             part.autoGenerateProfileName = false;
         }
       }
-      else if (this.joo.Count > 0)
+      else if (this.profileKeys.Count > 0)
       {
-        row.PRF_ID = (object) this.joo[0].ID;
-        this.OnLogMessageAdded(Traduction.TradWord(global::abc.lch(187781)) + global::abc.lch(187803) + part.COM_NAM + global::abc.lch(187805) + part.PCE_NAM + global::abc.lch(187803) + Traduction.TradWord(global::abc.lch(187668)) + global::abc.lch(187803) + this.joo[0].NAM_BASE + Environment.NewLine);
+        row.PRF_ID = (object) this.profileKeys[0].ID;
+        this.OnLogMessageAdded(Traduction.TradWord(global::abc.lch(187781)) + global::abc.lch(187803) + part.COM_NAM + global::abc.lch(187805) + part.PCE_NAM + global::abc.lch(187803) + Traduction.TradWord(global::abc.lch(187668)) + global::abc.lch(187803) + this.profileKeys[0].NAM_BASE + Environment.NewLine);
       }
       else
         this.OnLogMessageAdded(Traduction.TradWord(global::abc.lch(187781)) + global::abc.lch(187803) + part.COM_NAM + global::abc.lch(187805) + part.PCE_NAM + global::abc.lch(187803) + Traduction.TradWord(global::abc.lch(187701)) + Environment.NewLine);
@@ -209,9 +209,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
           // must already be set before the CAM data is built.
           cam.InitCam((IProfileDim) profileRow.ToProfileCam(), ConversionFunctions.StringToDouble(Convert.ToString(row.PCE_LEN)), ConversionFunctions.StringToDouble(Convert.ToString(row.PCE_WDT)), (Unite) Convert.ToInt32(row.PCE_UNI), false);
           // The shape is kept when contour generation stayed enabled and the profile id is not in
-          // jox; otherwise a non-plate profile gets its contour regenerated before the bytes are
+          // recategorizedProfileIds; otherwise a non-plate profile gets its contour regenerated before the bytes are
           // stored.
-          bool keepCam = GenereContour && (this.jox == null || !this.jox.Contains(row.PRF_ID.ToInt32(0)));
+          bool keepCam = GenereContour && (this.recategorizedProfileIds == null || !this.recategorizedProfileIds.Contains(row.PRF_ID.ToInt32(0)));
           if (!keepCam && !cam.Shape.Category.IsPlate())
           {
             // The regenerated contour is written both as the part manager's CamString and as the
@@ -239,7 +239,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         else if (this.options.AutoSetProfileGroup)
         {
           // With no matching fabrication group, the part is grouped by profile: tools already
-          // stored for the part are loaded first, then imported tool names not listed in jqj are
+          // stored for the part are loaded first, then imported tool names not listed in ignoredToolNames are
           // resolved and added without duplicates.
           row.PCE_MAN = (object) 0;
           row.BradavanUsi = new List<int>();
@@ -247,18 +247,18 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
           this.LoadPartTools(row.PCE_ID.ToInt32(0), row.BradavanUsi, row.BradavanUsiNotMachine);
           foreach (string str in part.BradavanUsi)
           {
-            if (!this.jqj.Contains(str))
+            if (!this.ignoredToolNames.Contains(str))
             {
-              int int32 = Convert.ToInt32(this.RecupID(str, this.jop));
+              int int32 = Convert.ToInt32(this.RecupID(str, this.toolingKeys));
               if (!row.BradavanUsi.Contains(int32))
                 row.BradavanUsi.Add(int32);
             }
           }
           foreach (string str in part.BradavanUsiNotMachine)
           {
-            if (!this.jqj.Contains(str))
+            if (!this.ignoredToolNames.Contains(str))
             {
-              int int32 = Convert.ToInt32(this.RecupID(str, this.jop));
+              int int32 = Convert.ToInt32(this.RecupID(str, this.toolingKeys));
               if (!row.BradavanUsiNotMachine.Contains(int32))
                 row.BradavanUsiNotMachine.Add(int32);
             }
@@ -324,21 +324,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
     private void ApplyProjectValues(Project_Import project, Project_Row row)
     {
       if (!string.IsNullOrWhiteSpace(project.COM_TRT.ToString()))
-        row.TRT_ID = (object) this.RecupID(project.COM_TRT, this.jom);
+        row.TRT_ID = (object) this.RecupID(project.COM_TRT, this.treatmentKeys);
       if (!string.IsNullOrWhiteSpace(project.COM_MAT.ToString()))
-        row.MAT_ID = (object) this.RecupID(project.COM_MAT, this.jol);
+        row.MAT_ID = (object) this.RecupID(project.COM_MAT, this.materialKeys);
       if (!string.IsNullOrWhiteSpace(project.COM_PNT.ToString()))
-        row.PNT_ID = (object) this.RecupID(project.COM_PNT, this.jon);
+        row.PNT_ID = (object) this.RecupID(project.COM_PNT, this.paintingKeys);
       if (!string.IsNullOrWhiteSpace(project.COM_CLI.ToString()))
-        row.CLI_ID = (object) this.RecupID(project.COM_CLI, this.joq);
+        row.CLI_ID = (object) this.RecupID(project.COM_CLI, this.customerKeys);
       if (!string.IsNullOrWhiteSpace(project.EXC_CLS_ID.ToString()))
         row.EXC_CLS_ID = (object) project.EXC_CLS_ID.ToInt32(0);
       if (!string.IsNullOrWhiteSpace(project.EMP_ID))
-        row.EMP_ID = (object) this.RecupID(project.EMP_ID, this.jov);
+        row.EMP_ID = (object) this.RecupID(project.EMP_ID, this.employeeKeys);
       if (!string.IsNullOrWhiteSpace(project.COM_CAT_ID))
-        row.COM_CAT_ID = (object) this.RecupID(project.COM_CAT_ID, this.jot);
+        row.COM_CAT_ID = (object) this.RecupID(project.COM_CAT_ID, this.projectCategoryKeys);
       if (!string.IsNullOrWhiteSpace(project.COM_TYP_ID))
-        row.COM_TYP_ID = (object) this.RecupID(project.COM_TYP_ID, this.jos);
+        row.COM_TYP_ID = (object) this.RecupID(project.COM_TYP_ID, this.projectTypologyKeys);
       if (!string.IsNullOrWhiteSpace(((object) project.COM_DEG).ToTrim()))
         row.COM_DEG_PREP = (object) this.__setPreparationDegreeNumber(((object) project.COM_DEG).ToTrim());
       if (!string.IsNullOrWhiteSpace(project.COM_STD.ToString()))
@@ -353,17 +353,17 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
     private void ApplyAssemblyValues(Assembly_Import assembly, Assembly_Row row, int id)
     {
       if (!string.IsNullOrWhiteSpace(assembly.ASS_TRT.ToString()))
-        row.TRT_ID = (object) this.RecupID(assembly.ASS_TRT, this.jom);
+        row.TRT_ID = (object) this.RecupID(assembly.ASS_TRT, this.treatmentKeys);
       if (!string.IsNullOrWhiteSpace(assembly.ASS_MAT.ToString()))
-        row.MAT_ID = (object) this.RecupID(assembly.ASS_MAT, this.jol);
+        row.MAT_ID = (object) this.RecupID(assembly.ASS_MAT, this.materialKeys);
       if (!string.IsNullOrWhiteSpace(assembly.ASS_PNT.ToString()))
-        row.PNT_ID = (object) this.RecupID(assembly.ASS_PNT, this.jon);
+        row.PNT_ID = (object) this.RecupID(assembly.ASS_PNT, this.paintingKeys);
       if (!string.IsNullOrWhiteSpace(assembly.EXC_CLS_ID.ToString()))
         row.EXC_CLS_ID = (object) this.__setExecutionClassForeignKeyValue(assembly.EXC_CLS_ID.ToInt32(0));
       if (!string.IsNullOrWhiteSpace(((object) assembly.ASS_DEG).ToTrim()))
         row.ASS_DEG_PREP = (object) this.__setPreparationDegreeNumber(((object) assembly.ASS_DEG).ToTrim());
       if (!string.IsNullOrWhiteSpace(assembly.ASS_CAT))
-        row.ASS_CAT_ID = (object) this.RecupID(assembly.ASS_CAT, this.jou);
+        row.ASS_CAT_ID = (object) this.RecupID(assembly.ASS_CAT, this.assemblyCategoryKeys);
     }
 
     /// <summary>

@@ -27,7 +27,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             {
                 var profileRow = profileTable.FindPrimaryKey(key);
                 // A modified profile only has its row dimensions rewritten. The continue skips the
-                // category mismatch record and the jox entry below.
+                // category mismatch record and the recategorizedProfileIds entry below.
                 if (modifiedProfiles != null && modifiedProfiles.Contains(key))
                 {
                     comparisons[key].ModifyRowDimension(profileRow);
@@ -40,9 +40,9 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 // Each tuple holds the import category first and the database category second.
                 if (comparisons[key].DatabasePRF_CAT != comparisons[key].ImportPRF_CAT)
                 {
-                    joy.Add(key, new Tuple<string, string>(comparisons[key].ImportPRF_CAT, comparisons[key].DatabasePRF_CAT));
+                    profileCategoryChanges.Add(key, new Tuple<string, string>(comparisons[key].ImportPRF_CAT, comparisons[key].DatabasePRF_CAT));
                 }
-                jox.Add(profileRow.PRF_ID.ToInt32());
+                recategorizedProfileIds.Add(profileRow.PRF_ID.ToInt32());
             }
         }
 
@@ -87,7 +87,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     }
                     // A DBNull result means no treatment. It is passed to FindProduct as null
                     // rather than as an id.
-                    object treatmentId = RecupID(productImport.PRD_TRT?.ToUpper(), jom);
+                    object treatmentId = RecupID(productImport.PRD_TRT?.ToUpper(), treatmentKeys);
                     // Products without a family fall back to the counter7 id.
                     int familyId = family != null ? family.FAM_ID.ToInt32() : counter7;
                     product = productTable.FindProduct(productImport.PRD_NAME, productImport.PRD_CODE, productImport.PRD_CLA, treatmentId != DBNull.Value ? (int?)treatmentId : null, productImport.PRD_NRM, familyId);
@@ -114,13 +114,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             product.TRT_ID = treatmentId;
                             // The key starts with ID 0 because the row has no database id until it
                             // is saved. It is resolved after the save below.
-                            jor.Add(productImport.ToBaseKey(treatmentId.ToInt32(), familyId, 0));
+                            productKeys.Add(productImport.ToBaseKey(treatmentId.ToInt32(), familyId, 0));
                             counter1++;
                         }
                     }
                     else
                     {
-                        jor.Add(productImport.ToBaseKey(treatmentId.ToInt32(), familyId, product.PRD_ID.ToInt32()));
+                        productKeys.Add(productImport.ToBaseKey(treatmentId.ToInt32(), familyId, product.PRD_ID.ToInt32()));
                     }
                     // Progress advances once per imported product, whether the product is found or
                     // created.
@@ -143,21 +143,21 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 {
                     // Import_FillingEvent runs once per import step, and only when something new was added.
                     Import_FillingEvent();
-                    for (index = 0; index < jor.Count; index++)
+                    for (index = 0; index < productKeys.Count; index++)
                     {
-                        if (jor[index].ID == 0)
+                        if (productKeys[index].ID == 0)
                         {
                             // Each unresolved key name is split back into its lookup fields. Index
                             // 0 is the name, 1 the code, 2 the class, 3 the norm, 4 the family id
                             // and 5 the treatment id. An empty treatment part means no treatment.
-                            var nameParts = jor[index].NAM.Split(new string[] { global::abc.lch(181855) }, StringSplitOptions.None);
+                            var nameParts = productKeys[index].NAM.Split(new string[] { global::abc.lch(181855) }, StringSplitOptions.None);
                             int? materialId = null;
                             if (nameParts[5] != "")
                                 materialId = nameParts[5].ToInt32();
                             product = productTable.FindProduct(nameParts[0], nameParts[1], nameParts[2], materialId, nameParts[3], nameParts[4].ToInt32());
                             // Keys whose product still cannot be found keep ID 0.
                             if (product != null)
-                                jor[index].SetValue(product.PRD_ID.ToInt32());
+                                productKeys[index].SetValue(product.PRD_ID.ToInt32());
                         }
                     }
                 }
@@ -172,7 +172,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             Employee_Table employees = null;
             bool hasNewEmployees = false;
             BeginStep(global::abc.lch(181643));
-            // With an empty list, nothing is loaded and jov stays as it was.
+            // With an empty list, nothing is loaded and employeeKeys stays as it was.
             if (importFillingManager.BradavanEmployees.Count > 0)
             {
                 employees = Employee_Factory.GetAll();
@@ -192,12 +192,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         employees.NewRow(employeeRow);
                         // ID 0 marks an employee created in this run. It is filled in after the
                         // save.
-                        jov.Add(new Base_Key(employee.EMP_REG_NUM, 0, null));
+                        employeeKeys.Add(new Base_Key(employee.EMP_REG_NUM, 0, null));
                         // counter1 counts every record created across the import steps.
                         counter1++;
                     }
                     else
-                        jov.Add(new Base_Key(employee.EMP_REG_NUM, existing.EMP_ID.ToInt32(), null));
+                        employeeKeys.Add(new Base_Key(employee.EMP_REG_NUM, existing.EMP_ID.ToInt32(), null));
                 }
                 if (hasNewEmployees)
                 {
@@ -206,13 +206,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     Employee_Factory.Save(employees);
                     // Only the placeholders are looked up again. Keys that already have an id are
                     // left as they were.
-                    for (int j = 0; j < jov.Count; j++)
+                    for (int j = 0; j < employeeKeys.Count; j++)
                     {
-                        if (jov[j].ID != 0)
+                        if (employeeKeys[j].ID != 0)
                             continue;
-                        employeeRow = employees.FindPrimaryKey(jov[j].NAM);
+                        employeeRow = employees.FindPrimaryKey(employeeKeys[j].NAM);
                         if (employeeRow != null)
-                            jov[j].SetValue(employeeRow.EMP_ID.ToInt32());
+                            employeeKeys[j].SetValue(employeeRow.EMP_ID.ToInt32());
                     }
                 }
             }
@@ -230,8 +230,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             if (importFillingManager.BradavanCategories.Count > 0)
             {
                 // Project categories and assembly categories are matched by COM_CAT_NAM in
-                // separate tables and each keeps its own key list. jot holds the project
-                // categories and jou holds the assembly categories.
+                // separate tables and each keeps its own key list. projectCategoryKeys holds the project
+                // categories and assemblyCategoryKeys holds the assembly categories.
                 hasNewCategories = false;
                 projectCategories = Project_Category_Factory.GetAll();
                 projectCategories.SetPrimaryKey(global::abc.lch(181673));
@@ -244,11 +244,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         row = new Project_Category_Row(projectCategories.GetTable());
                         category.SetInRow(row);
                         projectCategories.NewRow(row);
-                        jot.Add(new Base_Key(category.COM_CAT_NAM, 0, null));
+                        projectCategoryKeys.Add(new Base_Key(category.COM_CAT_NAM, 0, null));
                         counter1++;
                         continue;
                     }
-                    jot.Add(new Base_Key(category.COM_CAT_NAM, row.COM_CAT_ID.ToInt32(), null));
+                    projectCategoryKeys.Add(new Base_Key(category.COM_CAT_NAM, row.COM_CAT_ID.ToInt32(), null));
                 }
                 if (hasNewCategories)
                 {
@@ -256,13 +256,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     projectCategories.BeginSave();
                     Project_Category_Factory.Save(projectCategories);
                     Project_Category_Row savedRow = null;
-                    for (int i = 0; i < jot.Count; i++)
+                    for (int i = 0; i < projectCategoryKeys.Count; i++)
                     {
-                        if (jot[i].ID != 0)
+                        if (projectCategoryKeys[i].ID != 0)
                             continue;
-                        savedRow = projectCategories.FindPrimaryKey(jot[i].NAM);
+                        savedRow = projectCategories.FindPrimaryKey(projectCategoryKeys[i].NAM);
                         if (savedRow != null)
-                            jot[i].SetValue(savedRow.COM_CAT_ID.ToInt32());
+                            projectCategoryKeys[i].SetValue(savedRow.COM_CAT_ID.ToInt32());
                     }
                 }
             }
@@ -282,11 +282,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         row = new Assembly_Category_Row(assemblyCategories.GetTable());
                         category.SetInRow(row);
                         assemblyCategories.NewRow(row);
-                        jou.Add(new Base_Key(category.COM_CAT_NAM, 0, null));
+                        assemblyCategoryKeys.Add(new Base_Key(category.COM_CAT_NAM, 0, null));
                         counter1++;
                         continue;
                     }
-                    jou.Add(new Base_Key(category.COM_CAT_NAM, row.ASS_CAT_ID.ToInt32(), null));
+                    assemblyCategoryKeys.Add(new Base_Key(category.COM_CAT_NAM, row.ASS_CAT_ID.ToInt32(), null));
                 }
                 if (hasNewAssemblyCategories)
                 {
@@ -296,13 +296,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     assemblyCategories.BeginSave();
                     Assembly_Category_Factory.Save(assemblyCategories);
                     Assembly_Category_Row savedRow = null;
-                    for (int i = 0; i < jou.Count; i++)
+                    for (int i = 0; i < assemblyCategoryKeys.Count; i++)
                     {
-                        if (jou[i].ID != 0)
+                        if (assemblyCategoryKeys[i].ID != 0)
                             continue;
-                        savedRow = assemblyCategories.FindPrimaryKey(jou[i].NAM);
+                        savedRow = assemblyCategories.FindPrimaryKey(assemblyCategoryKeys[i].NAM);
                         if (savedRow != null)
-                            jou[i].SetValue(savedRow.ASS_CAT_ID.ToInt32());
+                            assemblyCategoryKeys[i].SetValue(savedRow.ASS_CAT_ID.ToInt32());
                     }
                 }
 
@@ -333,11 +333,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         row = new Project_Type_Row(projectTypes.GetTable());
                         importFillingManager.BradavanTypologies[i].SetInRow(row);
                         projectTypes.NewRow(row);
-                        jos.Add(new Base_Key(importFillingManager.BradavanTypologies[i].COM_TYP_NAM, 0, null));
+                        projectTypologyKeys.Add(new Base_Key(importFillingManager.BradavanTypologies[i].COM_TYP_NAM, 0, null));
                         counter1++;
                         continue;
                     }
-                    jos.Add(new Base_Key(importFillingManager.BradavanTypologies[i].COM_TYP_NAM, row.COM_TYP_ID.ToInt32(), null));
+                    projectTypologyKeys.Add(new Base_Key(importFillingManager.BradavanTypologies[i].COM_TYP_NAM, row.COM_TYP_ID.ToInt32(), null));
                 }
                 if (hasNewTypes)
                 {
@@ -346,13 +346,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     Project_Type_Factory.Save(projectTypes);
                     // row is reused as the lookup result for resolving the placeholder keys.
                     row = null;
-                    for (int i = 0; i < jos.Count; i++)
+                    for (int i = 0; i < projectTypologyKeys.Count; i++)
                     {
-                        if (jos[i].ID != 0)
+                        if (projectTypologyKeys[i].ID != 0)
                             continue;
-                        row = projectTypes.FindPrimaryKey(jos[i].NAM);
+                        row = projectTypes.FindPrimaryKey(projectTypologyKeys[i].NAM);
                         if (row != null)
-                            jos[i].SetValue(row.COM_TYP_ID.ToInt32());
+                            projectTypologyKeys[i].SetValue(row.COM_TYP_ID.ToInt32());
                     }
                 }
             }

@@ -108,7 +108,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 if (tblKeyDwgs.Select(C_KeyDwg.COM_ID + "=" + keyDwgId + " AND " + C_KeyDwg.ASS_ID + "=" + row[C_Assembly.C_ASS_ID]).Length != 0)
                                 {
                                     assyId = row[C_Assembly.C_ASS_ID].ToInt32(0);
-                                    jrr[keyDwg.ASS_NAM] = assyId;
+                                    boltDrawingAssemblyIds[keyDwg.ASS_NAM] = assyId;
                                     break;
                                 }
                             }

@@ -37,7 +37,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             DataView dataViewCountry;
             BeginStep("Préparation des nouveaux clients...");
             bool boo_nouveau = false;
-            // With no customers to import, nothing is loaded or saved, and joq stays as it was.
+            // With no customers to import, nothing is loaded or saved, and customerKeys stays as it was.
             if (importFillingManager.BradavanCustomer.Count > 0)
             {
 
@@ -212,14 +212,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                             #endregion
 
-                            joq.Add(new Processes.Plm.Import.Objects.Base_Key(customer.CLI_NAM, 0, null));
+                            customerKeys.Add(new Processes.Plm.Import.Objects.Base_Key(customer.CLI_NAM, 0, null));
                             counter1++;
                         }
                         else
                         {
                             // The key of an existing customer is final at once and needs no lookup
                             // after the save.
-                            joq.Add(new Processes.Plm.Import.Objects.Base_Key(customer.CLI_NAM, (int)customerRow.CLI_ID, null));
+                            customerKeys.Add(new Processes.Plm.Import.Objects.Base_Key(customer.CLI_NAM, (int)customerRow.CLI_ID, null));
                         }
 
                         IgnoreData_Import_ValidRowEvent("Ajout du client");
@@ -237,11 +237,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         // Only the placeholder entries with ID 0 are revisited. The lookup goes by
                         // name through the same view, so it finds the customer rows held in
                         // customerTable after Save.
-                        for (int i = 0; i < joq.Count; i++)
+                        for (int i = 0; i < customerKeys.Count; i++)
                         {
-                            if (joq[i].ID == 0)
+                            if (customerKeys[i].ID == 0)
                             {
-                                dataViewCustomer.RowFilter = string.Format("CLI_NAM IN ({0})", Core.Base.Tools.StringFunctions.StringToRowFilter(joq[i].NAM));
+                                dataViewCustomer.RowFilter = string.Format("CLI_NAM IN ({0})", Core.Base.Tools.StringFunctions.StringToRowFilter(customerKeys[i].NAM));
 
                                 if (dataViewCustomer.Count > 0) // If a customer has been found
                                 {
@@ -249,7 +249,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                                     if (customerRow is object)
                                     {
-                                        joq[i].SetValue((int)customerRow.CLI_ID);
+                                        customerKeys[i].SetValue((int)customerRow.CLI_ID);
                                     }
                                 }
                             }

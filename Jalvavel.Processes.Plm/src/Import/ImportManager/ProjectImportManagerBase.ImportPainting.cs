@@ -105,7 +105,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                             //:Set SeqPaintingCreateCount to SeqPaintingCreateCount + 1
 
-                            jon.Add(new Objects.Base_Key(Row_Import.PNT_NOM, 0, null));
+                            paintingKeys.Add(new Objects.Base_Key(Row_Import.PNT_NOM, 0, null));
 
                             //:bradavanKey.Add(New Base_Key(Row_Import.PNT_NOM, 0))
                         }
@@ -122,7 +122,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         //## Found
 
-                        jon.Add(new Objects.Base_Key(Row_Import.PNT_NOM, Convert.ToInt32(Row_Db.PNT_ID), null));
+                        paintingKeys.Add(new Objects.Base_Key(Row_Import.PNT_NOM, Convert.ToInt32(Row_Db.PNT_ID), null));
 
                         //:bradavanKey.Add(New Base_Key(Row_Import.PNT_NOM, Row_Db.PNT_ID))
                     }
@@ -173,19 +173,19 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                     // The whole key list is walked, so any entry with ID 0 is retried, not only
                     // those added in this call.
-                    for (I = 0; I < jon.Count; I++)
+                    for (I = 0; I < paintingKeys.Count; I++)
                     {
                         // ID 0 marks a finish created in this pass whose database key was not
                         // known when it was added.
-                        if (jon[I].ID == 0)
+                        if (paintingKeys[I].ID == 0)
                         {
                             // Looks the name up again in the same table that was saved, so the
                             // row's PNT_ID is read after the save.
-                            Painting_Row rowPnt = paintingTable.FindName(jon[I].NAM);
+                            Painting_Row rowPnt = paintingTable.FindName(paintingKeys[I].NAM);
 
                             // A name still missing leaves its key at 0.
                             if (rowPnt != null)
-                                jon[I].SetValue(Convert.ToInt32(rowPnt.PNT_ID));
+                                paintingKeys[I].SetValue(Convert.ToInt32(rowPnt.PNT_ID));
                         }
                     }
                 }

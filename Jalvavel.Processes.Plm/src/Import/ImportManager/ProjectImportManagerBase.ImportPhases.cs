@@ -128,11 +128,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 				        if (!string.IsNullOrEmpty(text))
 				        {
 				            cCam.Lire(text);
-				            // The profile category is set only when joy has an entry for the
+				            // The profile category is set only when profileCategoryChanges has an entry for the
 				            // part's profile; otherwise the shape keeps its default.
-				            if (this.joy != null && this.joy.ContainsKey(current.PCE_PRF))
+				            if (this.profileCategoryChanges != null && this.profileCategoryChanges.ContainsKey(current.PCE_PRF))
 				            {
-				                cCam.Shape.Category = this.joy[current.PCE_PRF].Item2.ToProfileCategory(Profile_Category.None);
+				                cCam.Shape.Category = this.profileCategoryChanges[current.PCE_PRF].Item2.ToProfileCategory(Profile_Category.None);
 				            }
 				            this.fileImportManager.ParcoursCamPartTool(project_Import, current, cCam);
 				        }
@@ -142,7 +142,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             flag = false;
             sortableBindingList = new SortableBindingList<Tooling_Strict>();
             BeginStep("Initialisation");
-            // With no tools to import, the method returns before anything is saved and jop gets no
+            // With no tools to import, the method returns before anything is saved and toolingKeys gets no
             // tool entries.
             if (this.importFillingManager.BradavanTooling.Count <= 0)
             {
@@ -172,13 +172,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         this.importFillingManager.ToolingTable.NewRow(tooling_Row);
                         // A new tool has no database id yet, so it is recorded with id 0. That id
                         // is filled in after the save below.
-                        this.jop.Add(new Base_Key(current2.TOL_NAM, 0, null));
+                        this.toolingKeys.Add(new Base_Key(current2.TOL_NAM, 0, null));
                         this.counter1++;
                     }
                 }
                 else
                 {
-                    this.jop.Add(new Base_Key(current2.TOL_NAM, (int)tooling_Row.TOL_ID, null));
+                    this.toolingKeys.Add(new Base_Key(current2.TOL_NAM, (int)tooling_Row.TOL_ID, null));
                 }
                 IgnoreData_Import_ValidRowEvent("Traitement");
             }
@@ -202,17 +202,17 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 // After the save, each id-0 entry is matched again by name to pick up the
                 // generated TOL_ID. A tool that is still not found keeps id 0 and is skipped later
                 // by ImportPartTools.
-                for (int num2 = 0; num2 < this.jop.Count; num2++)
+                for (int num2 = 0; num2 < this.toolingKeys.Count; num2++)
                 {
-                    if (this.jop[num2].ID == 0)
+                    if (this.toolingKeys[num2].ID == 0)
                     {
                         tooling_Row = this.importFillingManager.ToolingTable.FindPrimaryKey(new object[]
 						{
-							this.jop[num2].NAM
+							this.toolingKeys[num2].NAM
 						});
                         if (tooling_Row != null)
                         {
-                            this.jop[num2].SetValue((int)tooling_Row.TOL_ID);
+                            this.toolingKeys[num2].SetValue((int)tooling_Row.TOL_ID);
                         }
                     }
                 }
@@ -254,16 +254,16 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 foreach (PartTool_Import current2 in current.BradavanPartTool)
                 {
                     // Tools held back in strict mode are skipped and create no link.
-                    if (this.flag2 && this.jqj.Contains(current2.TOL_NAM))
+                    if (this.flag2 && this.ignoredToolNames.Contains(current2.TOL_NAM))
                     {
                         IgnoreData_Import_ValidRowEvent("Traitement");
                         continue;
                     }
                     partId = 0;
                     commandId = current.COM_ID;
-                    // A tool name that jop cannot resolve to a positive id gives 0, and the link
+                    // A tool name that toolingKeys cannot resolve to a positive id gives 0, and the link
                     // is dropped.
-                    if (!int.TryParse(RecupID(current2.TOL_NAM, this.jop).ToString(), out toolId))
+                    if (!int.TryParse(RecupID(current2.TOL_NAM, this.toolingKeys).ToString(), out toolId))
                     {
                         toolId = 0;
                     }
@@ -382,10 +382,10 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 // Column 22 is used as the tool name and column 21 as its id, so existing tools
                 // resolve in RecupID without a new lookup.
                 Base_Key item = new Base_Key(dataRow[22].ToString().Trim(), ObjectExtensions.ToInt32(dataRow[21], 0), null);
-                // A key already held in jop is not added again.
-                if (this.jop.IndexOf(item) < 0)
+                // A key already held in toolingKeys is not added again.
+                if (this.toolingKeys.IndexOf(item) < 0)
                 {
-                    this.jop.Add(item);
+                    this.toolingKeys.Add(item);
                 }
                 PartTool_Import partTool_Import = new PartTool_Import(project_Import.COM_NAM, dataRow[23].ToString().Trim(), dataRow[22].ToString().Trim());
                 partTool_Import.PTO_QTY = ObjectExtensions.ToInt32(dataRow[20], 0);

@@ -33,7 +33,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
 			Log.WriteLog(LogEventType.Start, global::abc.lch(183702), "", "");
 			dicProfileToUpd = new Dictionary<string, ProfileComparison>();
-			jox = new List<int>();
+			recategorizedProfileIds = new List<int>();
 			bradavanProfileImpIdentique = new List<Profile_Identique>();
 			bradavanAddNewProfile = new List<Profile_Row>();
 			bradavanProfileStrict = new SortableBindingList<Profile_Strict>();
@@ -98,20 +98,20 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							if (Param.DefaultPrfAutoSquarTubeId > 0 && item.PRF_H == item.PRF_B)
 							{
 								profileThicknessId = Param.DefaultPrfAutoSquarTubeId;
-								joz[item.PRF_NAM] = item.PRF_NAM.ToString();
+								profileImportNames[item.PRF_NAM] = item.PRF_NAM.ToString();
 								existProfileParent = true;
 							}
 							else if (Param.DefaultPrfAutoRectTubeId > 0)
 							{
 								profileThicknessId = Param.DefaultPrfAutoRectTubeId;
-								joz[item.PRF_NAM] = item.PRF_NAM.ToString();
+								profileImportNames[item.PRF_NAM] = item.PRF_NAM.ToString();
 								existProfileParent = true;
 							}
 						}
 						else if (item.PRF_CAT == Profile_Category.RoundTube && Param.DefaultPrfAutoRoundTubeId > 0)
 						{
 							profileThicknessId = Param.DefaultPrfAutoRoundTubeId;
-							joz[item.PRF_NAM] = item.PRF_NAM.ToString();
+							profileImportNames[item.PRF_NAM] = item.PRF_NAM.ToString();
 							existProfileParent = true;
 						}
 						// Any profile that reaches this point may be added with id 0, so the final
@@ -155,11 +155,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 									existProfileParentId = System.Math.Abs((int)prfRow.PRF_ID);
 									if (prfRow.State != DataRowState.Added)
 									{
-										joo.Add(new Base_Key(item.PRF_NAM, (int)prfRow.PRF_ID, prfRow.PRF_NAM.ToString(), item.Metadata));
+										profileKeys.Add(new Base_Key(item.PRF_NAM, (int)prfRow.PRF_ID, prfRow.PRF_NAM.ToString(), item.Metadata));
 									}
 									else
 									{
-										joo.Add(new Base_Key(item.PRF_NAM, 0, prfRow.PRF_NAM.ToString(), item.Metadata));
+										profileKeys.Add(new Base_Key(item.PRF_NAM, 0, prfRow.PRF_NAM.ToString(), item.Metadata));
 										bradavanProfileImpIdentique.Add(new Profile_Identique(item.PRF_NAM, prfRow.PRF_NAM.ToString()));
 									}
 									break;
@@ -241,7 +241,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 								{
 									bradavanAddNewProfile.Add(prfRow);
 								}
-								joo.Add(new Base_Key(item.PRF_NAM, 0, item.Metadata));
+								profileKeys.Add(new Base_Key(item.PRF_NAM, 0, item.Metadata));
 								counter1++;
 							}
 						}
@@ -251,11 +251,11 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 						Profile_Row sameRow = profileTable.FindById(existProfileParentId);
 						if (sameRow.State != DataRowState.Added)
 						{
-							joo.Add(new Base_Key(item.PRF_NAM, (int)sameRow.PRF_ID, sameRow.PRF_NAM.ToString(), item.Metadata));
+							profileKeys.Add(new Base_Key(item.PRF_NAM, (int)sameRow.PRF_ID, sameRow.PRF_NAM.ToString(), item.Metadata));
 						}
 						else
 						{
-							joo.Add(new Base_Key(item.PRF_NAM, 0, sameRow.PRF_NAM.ToString(), item.Metadata));
+							profileKeys.Add(new Base_Key(item.PRF_NAM, 0, sameRow.PRF_NAM.ToString(), item.Metadata));
 							bradavanProfileImpIdentique.Add(new Profile_Identique(item.PRF_NAM, sameRow.PRF_NAM.ToString()));
 						}
 					}
@@ -278,7 +278,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							item.PRF_UNI = parentRow.PRF_UNI.ToEnumType<Unite>();
 						}
 					}
-					joo.Add(new Base_Key(item.PRF_NAM, (int)prfRow.PRF_ID, item.Metadata));
+					profileKeys.Add(new Base_Key(item.PRF_NAM, (int)prfRow.PRF_ID, item.Metadata));
 					if (!prfRow.HaveSameDim(item, true))
 					{
 						dicProfileToUpd[item.PRF_NAM] = new ProfileComparison(prfRow, item);
@@ -352,7 +352,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 					{
 						profileTable.Remove(updRow);
 					}
-					joz[current.ProfileImp.PRF_NAM.ToString()] = current.ProfileImp.ProfileAutoName;
+					profileImportNames[current.ProfileImp.PRF_NAM.ToString()] = current.ProfileImp.ProfileAutoName;
 				}
 			}
 
@@ -370,13 +370,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			{
 				Import_FillingEvent();
 				string sPRF_NAME = string.Empty;
-				for (int k = 0; k < joo.Count; k++)
+				for (int k = 0; k < profileKeys.Count; k++)
 				{
-					if (joo[k].ID == 0)
+					if (profileKeys[k].ID == 0)
 					{
 						if (bradavanProfileImpIdentique.Count > 0)
 						{
-							Profile_Identique profile_Identique = new Profile_Identique(joo[k].NAM);
+							Profile_Identique profile_Identique = new Profile_Identique(profileKeys[k].NAM);
 							int identiqueIndex = bradavanProfileImpIdentique.IndexOf(profile_Identique);
 							if (identiqueIndex >= 0)
 							{
@@ -384,24 +384,24 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							}
 							else
 							{
-								sPRF_NAME = joo[k].NAM;
+								sPRF_NAME = profileKeys[k].NAM;
 							}
 						}
 						else
 						{
-							sPRF_NAME = joo[k].NAM;
+							sPRF_NAME = profileKeys[k].NAM;
 						}
 						Profile_Row foundRow = profileTable.FindPrimaryKey(new object[] { sPRF_NAME });
 						if (foundRow != null)
 						{
-							joo[k].SetValue((int)foundRow.PRF_ID);
+							profileKeys[k].SetValue((int)foundRow.PRF_ID);
 						}
 					}
 				}
 			}
 
 			// Metadata is loaded for all used ids in one call, then saved once.
-			IEnumerable<Base_Key> keysWithMetadata = joo.Where(key => key.Metadata != null && key.Metadata.Count > 0);
+			IEnumerable<Base_Key> keysWithMetadata = profileKeys.Where(key => key.Metadata != null && key.Metadata.Count > 0);
 			if (keysWithMetadata != null && keysWithMetadata.Count() > 0)
 			{
 				List<int> rowIdsUsed = keysWithMetadata.Select(key => key.ID).Distinct().ToList();

@@ -200,8 +200,8 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             // The key and the part-tool link are each added at most once. A repeated call keeps
             // the quantity from the first one, because PTO_QTY is set only before the first add.
             Base_Key bk = new Base_Key(assembly, ASS_PRI, null);
-            if (!jop.Contains(bk))
-                jop.Add(bk);
+            if (!toolingKeys.Contains(bk))
+                toolingKeys.Add(bk);
 
             PartTool_Import pti = new PartTool_Import(projectImport.COM_NAM, part, assembly);
             if (!projectImport.BradavanPartTool.Contains(pti))

@@ -93,7 +93,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 							{
 								// A bolt assembly name missing from the dictionary leaves ASS_ID
 								// at 0, which forces the new-link path below.
-								this.jrr.TryGetValue(KAS_IMP.ASS_NAM, out ASS_ID);
+								this.boltDrawingAssemblyIds.TryGetValue(KAS_IMP.ASS_NAM, out ASS_ID);
 							}
 							PCE_ID = (int)RecupPartId(COM_ID, KAS_IMP.PCE_NAM);
 						}

@@ -55,7 +55,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 // closed in the finally block, even when the manager throws.
                 ConnexionManager.Default.StartSelectOnSavingConnexion();
 
-                pManager = new ProductStrictManager(productTable, jor, bradavanBindingList);
+                pManager = new ProductStrictManager(productTable, productKeys, bradavanBindingList);
 
                 bReturn = OnProductStrict(pManager);
 
@@ -93,7 +93,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             {
                 ConnexionManager.Default.StartSelectOnSavingConnexion();
 
-                sManager = new ToolingStrictManager(importFillingManager.ToolingTable, jop, jqj, bradavanBindingList);
+                sManager = new ToolingStrictManager(importFillingManager.ToolingTable, toolingKeys, ignoredToolNames, bradavanBindingList);
                 OnToolingStrict(sManager);
                 if (bReturn)
                 {

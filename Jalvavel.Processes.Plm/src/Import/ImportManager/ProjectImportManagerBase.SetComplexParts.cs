@@ -112,12 +112,12 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
         {
             using (DbDataReader dr = Bridador_Project_Factory.drIdProjectImport(noImport))
             {
-                // Only the first row is read. If there are no rows, jrc and jrd keep their
+                // Only the first row is read. If there are no rows, contractElement and projectElement keep their
                 // previous values.
                 if (dr.Read())
                 {
-                    jrc.Set(dr["ARE_ID_O"].ToString(), ProjectGuid.Null, Convert.ToInt32(dr["PRJ_ID"]));
-                    jrd.Set(dr["ARE_ID_O"].ToString(), ProjectGuid.Null, Convert.ToInt32(dr["OPT_ID"]));
+                    contractElement.Set(dr["ARE_ID_O"].ToString(), ProjectGuid.Null, Convert.ToInt32(dr["PRJ_ID"]));
+                    projectElement.Set(dr["ARE_ID_O"].ToString(), ProjectGuid.Null, Convert.ToInt32(dr["OPT_ID"]));
                 }
             }
         }

@@ -69,14 +69,14 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                             materialTable.NewRow(row);
                             // New materials are keyed with ID 0 until the table is saved. The loop
                             // after the save looks each one up again by name to read its MAT_ID.
-                            jol.Add(new Base_Key(iMaterial.MAT_NAM, 0, iMaterial.Metadata));
+                            materialKeys.Add(new Base_Key(iMaterial.MAT_NAM, 0, iMaterial.Metadata));
 
                             counter1++;
                         }
                     }
                     else
                     {
-                        jol.Add(new Base_Key(iMaterial.MAT_NAM, (int)row.MAT_ID, iMaterial.Metadata));
+                        materialKeys.Add(new Base_Key(iMaterial.MAT_NAM, (int)row.MAT_ID, iMaterial.Metadata));
                     }
                     IgnoreData_Import_ValidRowEvent(Ctes.Material);
                 }
@@ -120,17 +120,17 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         tblFFamAllowMat = FFam_Allow_Mat_Factory.GetTblEmpty();
                     }
 
-                    for (int i = 0; i < jol.Count; i++)
+                    for (int i = 0; i < materialKeys.Count; i++)
                     {
                         // An ID of 0 marks an entry created in this pass. Entries that already
                         // existed carry their real MAT_ID from the first loop.
-                        if (jol[i].ID == 0)
+                        if (materialKeys[i].ID == 0)
                         {
-                            var row = materialTable.FindPrimaryKey(jol[i].NAM);
+                            var row = materialTable.FindPrimaryKey(materialKeys[i].NAM);
 
                             if (row != null)
                             {
-                                jol[i].SetValue((int)row.MAT_ID);
+                                materialKeys[i].SetValue((int)row.MAT_ID);
 
                                 // Family links need counter7 above 0. With counter7 at 0 or less, no link
                                 // rows are made, but the empty table is still saved below.
@@ -185,7 +185,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 }
 
                 //Create metadata
-                var mergedMat = jol.Where(pk => pk.Metadata.Count > 0);
+                var mergedMat = materialKeys.Where(pk => pk.Metadata.Count > 0);
                 if (mergedMat != null && mergedMat.Count() > 0)
                 {
                     // Distinct matters because the same ID can appear more than once, for example
@@ -254,13 +254,13 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                                 row.TRT_SCOPE = 0;
                             }
                             treatmentTable.NewRow(row);
-                            jom.Add(new Base_Key(TreatmentElem.TRT_NOM, 0, TreatmentElem.Metadata));
+                            treatmentKeys.Add(new Base_Key(TreatmentElem.TRT_NOM, 0, TreatmentElem.Metadata));
                             counter1++;
                         }
                     }
                     else
                     {
-                        jom.Add(new Base_Key(TreatmentElem.TRT_NOM, (int)row.TRT_ID, TreatmentElem.Metadata));
+                        treatmentKeys.Add(new Base_Key(TreatmentElem.TRT_NOM, (int)row.TRT_ID, TreatmentElem.Metadata));
                     }
                     IgnoreData_Import_ValidRowEvent(Ctes.Treatment);
                 }
@@ -289,15 +289,15 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     // This runs before the loop that reads counter7.
                     counter7 = NormeLin.Base.Funct_Fam.Funct_Fam_Factory.FamilleSystemeBoulon();
 
-                    for (int i = 0; i < jom.Count; i++)
+                    for (int i = 0; i < treatmentKeys.Count; i++)
                     {
-                        if (jom[i].ID == 0)
+                        if (treatmentKeys[i].ID == 0)
                         {
-                            var row = treatmentTable.FindPrimaryKey(jom[i].NAM);
+                            var row = treatmentTable.FindPrimaryKey(treatmentKeys[i].NAM);
 
                             if (row != null)
                             {
-                                jom[i].SetValue((int)row.TRT_ID);
+                                treatmentKeys[i].SetValue((int)row.TRT_ID);
 
                                 if (Param.GestionProduit && counter7 > 0)
                                 {
@@ -324,7 +324,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                 }
 
                 //Create metadata
-                var mergedTrt = jom.Where(pk => pk.Metadata.Count > 0);
+                var mergedTrt = treatmentKeys.Where(pk => pk.Metadata.Count > 0);
                 if (mergedTrt != null && mergedTrt.Count() > 0)
                 {
                     var bradavanIds = mergedTrt.Select(pk => pk.ID).Distinct().ToList();

@@ -27,19 +27,19 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 			// existing key on the drawing is kept otherwise.
 			if (!string.IsNullOrWhiteSpace(importDrawing.DWG_TRT.ToString()))
 			{
-				drawing.TRT_ID = RecupID(importDrawing.DWG_TRT, jom);
+				drawing.TRT_ID = RecupID(importDrawing.DWG_TRT, treatmentKeys);
 			}
 			if (!string.IsNullOrWhiteSpace(importDrawing.DWG_MAT.ToString()))
 			{
-				drawing.MAT_ID = RecupID(importDrawing.DWG_MAT, jol);
+				drawing.MAT_ID = RecupID(importDrawing.DWG_MAT, materialKeys);
 			}
 			if (!string.IsNullOrWhiteSpace(importDrawing.DWG_PNT.ToString()))
 			{
-				drawing.PNT_ID = RecupID(importDrawing.DWG_PNT, jon);
+				drawing.PNT_ID = RecupID(importDrawing.DWG_PNT, paintingKeys);
 			}
 			if (!string.IsNullOrWhiteSpace(importDrawing.DWG_CAT.ToString()))
 			{
-				drawing.COM_CAT_ID = RecupID(importDrawing.DWG_CAT, jot);
+				drawing.COM_CAT_ID = RecupID(importDrawing.DWG_CAT, projectCategoryKeys);
 			}
 			if (!string.IsNullOrWhiteSpace(importDrawing.EXC_CLS_ID.ToString()))
 			{

@@ -237,19 +237,19 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager {
 		}
 
 		/// <summary>
-		/// Returns the jrc field as is: created with the manager, GetIds sets it from the import's first row.
+		/// Returns the contractElement field as is: created with the manager, GetIds sets it from the import's first row.
 		/// </summary>
 		public Element ContractElement {
 
-			get { return jrc; }
+			get { return contractElement; }
 		}
 
 		/// <summary>
-		/// Returns the jrd field as is: created with the manager, GetIds sets it from the import's first row.
+		/// Returns the projectElement field as is: created with the manager, GetIds sets it from the import's first row.
 		/// </summary>
 		public Element ProjectElement {
 
-			get { return jrd; }
+			get { return projectElement; }
 		}
 
 		/// <summary>

@@ -48,7 +48,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
             Log.WriteLog(LogEventType.Information, "start import project cad", "", "");
             UnitConverter unitConvert = new UnitConverter(2, DecimalSeparator.Comma, Unite.Millimeter, MeasurementType.Metric);
 
-            jrm = new HashSet<string>();
+            partsWithGeneratedProfileName = new HashSet<string>();
 
             partTable = Part_Factory.GetForImport(noImport);
             if (partTable == null) { throw new Exception("e-Commerce : Table des pièces introuvable"); }
@@ -88,7 +88,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                     {
                         hasBolt = true;
                         var prdTrt = pi.PRD_TRT?.ToUpper();
-                        var familyID = RecupID(prdTrt, jom);
+                        var familyID = RecupID(prdTrt, treatmentKeys);
                         Funct_Fam_Row familyFuncType = null;
                         if (pi.PRD_FAM != null)
                         {
@@ -98,7 +98,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
                         int primaryUnitID = familyFuncType == null ? counter7 : familyFuncType.FAM_ID.ToInt32();
 
                         var productBaseKey = pi.ToProductBaseKey(familyID.ToInt32(), primaryUnitID);
-                        Base_Key prdBaseKeyFind = jor.Find(k => k.Equals(productBaseKey));
+                        Base_Key prdBaseKeyFind = productKeys.Find(k => k.Equals(productBaseKey));
 
                         Product_Row prdRow = null;
                         if (prdBaseKeyFind != null)
@@ -261,7 +261,7 @@ namespace Jalvavel.Processes.Plm.Import.ImportManager
 
                     if (pi.autoGenerateProfileName)
                     {
-                        jrm.Add(ip.COM_NAM + "_" + pi.PCE_NAM);
+                        partsWithGeneratedProfileName.Add(ip.COM_NAM + "_" + pi.PCE_NAM);
                     }
 
 
