@@ -26,12 +26,12 @@ namespace Jalvavel.Forms.Data
             Node priorityNode;
             Dictionary<int, Node> dictionary;
             this.FillInterfaceServiceTree();
-            InterfaceServiceParams interfaceServiceParam = this.qs as InterfaceServiceParams;
+            InterfaceServiceParams interfaceServiceParam = this.serviceParams as InterfaceServiceParams;
             if (interfaceServiceParam != null)
             {
-                this.rp = interfaceServiceParam.LinkIds;
-                this.rq = interfaceServiceParam.SendToProductionIds;
-                this.rr = interfaceServiceParam.AutoNestingIds;
+                this.interfaceLinkIds = interfaceServiceParam.LinkIds;
+                this.sendToProductionLinkIds = interfaceServiceParam.SendToProductionIds;
+                this.autoNestingParams = interfaceServiceParam.AutoNestingIds;
                 List<int> linkIds = interfaceServiceParam.LinkIds;
                 if (linkIds != null && linkIds.Count > 0)
                 {
@@ -39,30 +39,30 @@ namespace Jalvavel.Forms.Data
                     // The loop advances only when a link's node is found; a missing link is
                     // removed from the stored lists in place and the same index is read again, so
                     // stale ids are dropped without skipping the next entry.
-                    while (num1 < this.rp.Count)
+                    while (num1 < this.interfaceLinkIds.Count)
                     {
-                        int linkId = this.rp[num1];
+                        int linkId = this.interfaceLinkIds[num1];
                         Node[] found = base.Form.advInterfaceServiceTree.Nodes.Find(string.Concat(bhx(44013), linkId.ToString()), true);
                         if (found == null || found.Length == 0)
                         {
                             // Saving writes these same list instances back, so ids of links no
                             // longer offered by the tree are dropped from the saved settings too.
-                            this.rp.Remove(linkId);
+                            this.interfaceLinkIds.Remove(linkId);
                             // The id is not removed from the auto-nesting dictionary here, so a
                             // stale entry there survives until the dictionary is rebuilt
                             // elsewhere.
-                            this.rq?.Remove(linkId);
+                            this.sendToProductionLinkIds?.Remove(linkId);
                             continue;
                         }
                         Node nodes = found[0];
                         nodes.Checked = true;
-                        List<int> list = this.rq;
+                        List<int> list = this.sendToProductionLinkIds;
                         if (list != null && list.Count > 0 && list.Contains(linkId))
                         {
                             nodes.Cells[1].Enabled = true;
                             nodes.Cells[1].Checked = true;
                         }
-                        SerializableDictionary<int, NestingAutoParams> serializableDictionary = this.rr;
+                        SerializableDictionary<int, NestingAutoParams> serializableDictionary = this.autoNestingParams;
                         if (serializableDictionary != null
                             && ((Dictionary<int, NestingAutoParams>)serializableDictionary).Count > 0
                             && ((Dictionary<int, NestingAutoParams>)serializableDictionary).ContainsKey(linkId))
@@ -72,7 +72,7 @@ namespace Jalvavel.Forms.Data
                             // child the priority list.
                             nodes.Nodes[0].Cells[1].Enabled = true;
                             nodes.Nodes[0].Cells[1].Checked = true;
-                            ((SpIntegerInput)nodes.Nodes[0].Nodes[0].Cells[1].HostedControl).Value = ((Dictionary<int, NestingAutoParams>)this.rr)[linkId].AuthorizedTime;
+                            ((SpIntegerInput)nodes.Nodes[0].Nodes[0].Cells[1].HostedControl).Value = ((Dictionary<int, NestingAutoParams>)this.autoNestingParams)[linkId].AuthorizedTime;
                             priorityNode = nodes.Nodes[0].Nodes[1];
                             // Indexes the existing priority nodes by value so they can be re-added
                             // in saved order; a duplicate value in the tree would make Add throw.
@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Data
                             // Saved priorities come first in their stored order; unknown or
                             // repeated values are skipped because each node is removed from the
                             // index once placed.
-                            foreach (int priority in ((Dictionary<int, NestingAutoParams>)this.rr)[linkId].Priorities)
+                            foreach (int priority in ((Dictionary<int, NestingAutoParams>)this.autoNestingParams)[linkId].Priorities)
                             {
                                 if (!dictionary.ContainsKey(priority))
                                 {
@@ -323,18 +323,18 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void SaveInterfaceServiceParams()
         {
-            InterfaceServiceParams interfaceServiceParam = this.qs as InterfaceServiceParams;
+            InterfaceServiceParams interfaceServiceParam = this.serviceParams as InterfaceServiceParams;
             if (interfaceServiceParam != null)
             {
-                interfaceServiceParam.LinkIds = this.rp;
-                interfaceServiceParam.SendToProductionIds = this.rq;
-                interfaceServiceParam.AutoNestingIds = this.rr;
+                interfaceServiceParam.LinkIds = this.interfaceLinkIds;
+                interfaceServiceParam.SendToProductionIds = this.sendToProductionLinkIds;
+                interfaceServiceParam.AutoNestingIds = this.autoNestingParams;
             }
         }
 
         private void LoadCncServiceParams()
         {
-            CncServiceParams cncServiceParam = this.qs as CncServiceParams;
+            CncServiceParams cncServiceParam = this.serviceParams as CncServiceParams;
             if (cncServiceParam != null)
             {
                 base.Form.dbstbWs.ValeurCleInt = cncServiceParam.WsId;
@@ -345,7 +345,7 @@ namespace Jalvavel.Forms.Data
 
         private void SaveCncServiceParams()
         {
-            CncServiceParams cncServiceParam = this.qs as CncServiceParams;
+            CncServiceParams cncServiceParam = this.serviceParams as CncServiceParams;
             if (cncServiceParam != null)
             {
                 // Convert.ToInt32 turns a null key into 0, so an empty workstation or employee

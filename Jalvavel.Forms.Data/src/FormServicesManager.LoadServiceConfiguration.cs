@@ -32,11 +32,11 @@ namespace Jalvavel.Forms.Data
 
             try
             {
-                // A channel is created afresh on each load, and qt and qs are replaced together so
+                // A channel is created afresh on each load, and configurationChannel and serviceParams are replaced together so
                 // that ShowParameters and ReadParameters work on the configuration of the service
                 // just chosen.
-                qt = TeldaRia.Clients.ConfigurationClient.CreateChannel(address);
-                qs = (BaseServiceParams)qt.GetConfiguration();
+                configurationChannel = TeldaRia.Clients.ConfigurationClient.CreateChannel(address);
+                serviceParams = (BaseServiceParams)configurationChannel.GetConfiguration();
                 // The shared fields (database, licence server, recurrence) are shown before the
                 // switch, because every parameter type fills them; the switch only adds the
                 // contract-specific tab.
@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Data
 
                 // A parameter type that matches no case leaves the screen on the empty tab chosen
                 // at the start.
-                switch (qs)
+                switch (serviceParams)
                 {
                     case BackgroundTasksServiceParams _:
                         SelectContractTab(ServiceContractType.BackgroundTasksContract);
@@ -222,20 +222,20 @@ namespace Jalvavel.Forms.Data
         void ShowParameters()
         {
             // Layout is suspended during the bulk update and resumed in finally, so an exception
-            // from qs or qt cannot leave the panel suspended.
+            // from serviceParams or configurationChannel cannot leave the panel suspended.
             Form.stcpConfig.SuspendLayout();
             try
             {
-                Form.dbChooserControl.InitialValues(qs.DbName, qs.DbServer);
+                Form.dbChooserControl.InitialValues(serviceParams.DbName, serviceParams.DbServer);
 
                 List<string> hosts = new List<string>();
                 // The service's own key server comes first, with "srv002" added as a fallback
                 // unless it is already there. A null ProtectionKeyServer is still added to the
                 // list.
-                hosts.Add(qs.ProtectionKeyServer);
+                hosts.Add(serviceParams.ProtectionKeyServer);
                 if (!hosts.Contains("srv002"))
                 { hosts.Add("srv002"); }
-                if (qt.NeedProtection)
+                if (configurationChannel.NeedProtection)
                 {
                     Form.pnlLicenceServer.Visible = true;
                     setProtKeysServersComboBox(hosts);
@@ -244,12 +244,12 @@ namespace Jalvavel.Forms.Data
                 {
                     Form.pnlLicenceServer.Visible = false;
                 }
-                if (qt.CanUseRecurrence)
+                if (configurationChannel.CanUseRecurrence)
                 {
                     // If RecurrenceType has a value outside the three cases, all three check boxes
                     // keep their previous state.
-                    Form.iiRecIntv.Value = qs.RecurrenceInterval;
-                    switch (qs.RecurrenceType)
+                    Form.iiRecIntv.Value = serviceParams.RecurrenceInterval;
+                    switch (serviceParams.RecurrenceType)
                     {
                         case RecurrenceType.Disable:
                             Form.chbRecurrenceTypeMinutes.Checked = false;
@@ -268,17 +268,17 @@ namespace Jalvavel.Forms.Data
                             break;
                     }
 
-                    Form.chbMonday.Checked = qs.WeekRecurrenceDescription.Monday;
-                    Form.chbTuesday.Checked = qs.WeekRecurrenceDescription.Tuesday;
-                    Form.chbWednesday.Checked = qs.WeekRecurrenceDescription.Wednesday;
-                    Form.chbThursday.Checked = qs.WeekRecurrenceDescription.Thursday;
-                    Form.chbFriday.Checked = qs.WeekRecurrenceDescription.Friday;
-                    Form.chbSaturday.Checked = qs.WeekRecurrenceDescription.Saturday;
-                    Form.chbSunday.Checked = qs.WeekRecurrenceDescription.Sunday;
+                    Form.chbMonday.Checked = serviceParams.WeekRecurrenceDescription.Monday;
+                    Form.chbTuesday.Checked = serviceParams.WeekRecurrenceDescription.Tuesday;
+                    Form.chbWednesday.Checked = serviceParams.WeekRecurrenceDescription.Wednesday;
+                    Form.chbThursday.Checked = serviceParams.WeekRecurrenceDescription.Thursday;
+                    Form.chbFriday.Checked = serviceParams.WeekRecurrenceDescription.Friday;
+                    Form.chbSaturday.Checked = serviceParams.WeekRecurrenceDescription.Saturday;
+                    Form.chbSunday.Checked = serviceParams.WeekRecurrenceDescription.Sunday;
                     // Only the hour and minute carry meaning; the date part is a placeholder. Hour
                     // must be 0–23 and Minute 0–59, or the DateTime constructor throws and the
                     // error is shown by the caller.
-                    Form.dtiWeekRecurrenceHour.Value = new DateTime(1, 1, 1, qs.WeekRecurrenceDescription.Hour, qs.WeekRecurrenceDescription.Minute, 0);
+                    Form.dtiWeekRecurrenceHour.Value = new DateTime(1, 1, 1, serviceParams.WeekRecurrenceDescription.Hour, serviceParams.WeekRecurrenceDescription.Minute, 0);
 
                     Form.pnlRecurrence.Visible = true;
                 }
@@ -298,49 +298,49 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// Copies the form back into qs, overwriting every shared field. The stored credentials
+        /// Copies the form back into serviceParams, overwriting every shared field. The stored credentials
         /// come from the root parameters and not from the form, and each is encrypted in place
         /// through the ref argument before being stored.
         /// </summary>
         void ReadParameters()
         {
-            qs.DbServer = Form.dbChooserControl.ServerName;
-            qs.DbName = Form.dbChooserControl.DatabaseName;
+            serviceParams.DbServer = Form.dbChooserControl.ServerName;
+            serviceParams.DbName = Form.dbChooserControl.DatabaseName;
             string value = ValvoNia.Base.Variables.RootParameters.UserName;
             ValvoNia.Single.Tools.Encrypt(ValvoNia.Single.InputKind.Normal, ref value);
-            qs.UserName = value;
+            serviceParams.UserName = value;
             value = ValvoNia.Base.Variables.RootParameters.UserPassword;
             // The password uses a different InputKind from the user name; changing either kind
             // changes the stored value.
             ValvoNia.Single.Tools.Encrypt(ValvoNia.Single.InputKind.AdminName, ref value);
-            qs.PassWord = value;
-            qs.ProtectionKeyServer = Form.cbProtKeySrv.Text;
-            qs.RecurrenceInterval = Form.iiRecIntv.Value;
+            serviceParams.PassWord = value;
+            serviceParams.ProtectionKeyServer = Form.cbProtKeySrv.Text;
+            serviceParams.RecurrenceInterval = Form.iiRecIntv.Value;
             // Minutes take priority over weeks if both are checked. If neither is checked, the
             // recurrence is disabled, whatever the Disable box shows.
             if (Form.chbRecurrenceTypeMinutes.Checked)
             {
-                qs.RecurrenceType = RecurrenceType.Minutes;
+                serviceParams.RecurrenceType = RecurrenceType.Minutes;
             }
             else if (Form.chbRecurrenceTypeWeeks.Checked)
             {
-                qs.RecurrenceType = RecurrenceType.Weeks;
+                serviceParams.RecurrenceType = RecurrenceType.Weeks;
             }
             else
             {
-                qs.RecurrenceType = RecurrenceType.Disable;
+                serviceParams.RecurrenceType = RecurrenceType.Disable;
             }
-            qs.WeekRecurrenceDescription.Monday = Form.chbMonday.Checked;
-            qs.WeekRecurrenceDescription.Tuesday = Form.chbTuesday.Checked;
-            qs.WeekRecurrenceDescription.Wednesday = Form.chbWednesday.Checked;
-            qs.WeekRecurrenceDescription.Thursday = Form.chbThursday.Checked;
-            qs.WeekRecurrenceDescription.Friday = Form.chbFriday.Checked;
-            qs.WeekRecurrenceDescription.Saturday = Form.chbSaturday.Checked;
-            qs.WeekRecurrenceDescription.Sunday = Form.chbSunday.Checked;
+            serviceParams.WeekRecurrenceDescription.Monday = Form.chbMonday.Checked;
+            serviceParams.WeekRecurrenceDescription.Tuesday = Form.chbTuesday.Checked;
+            serviceParams.WeekRecurrenceDescription.Wednesday = Form.chbWednesday.Checked;
+            serviceParams.WeekRecurrenceDescription.Thursday = Form.chbThursday.Checked;
+            serviceParams.WeekRecurrenceDescription.Friday = Form.chbFriday.Checked;
+            serviceParams.WeekRecurrenceDescription.Saturday = Form.chbSaturday.Checked;
+            serviceParams.WeekRecurrenceDescription.Sunday = Form.chbSunday.Checked;
             // Only the time of day is kept from the picker; its date is dropped. For example,
             // 14:30 is stored as Hour 14, Minute 30.
-            qs.WeekRecurrenceDescription.Hour = Form.dtiWeekRecurrenceHour.Value.Hour;
-            qs.WeekRecurrenceDescription.Minute = Form.dtiWeekRecurrenceHour.Value.Minute;
+            serviceParams.WeekRecurrenceDescription.Hour = Form.dtiWeekRecurrenceHour.Value.Hour;
+            serviceParams.WeekRecurrenceDescription.Minute = Form.dtiWeekRecurrenceHour.Value.Minute;
         }
 
         void ShowBackendParameters()
@@ -352,7 +352,7 @@ namespace Jalvavel.Forms.Data
         {
             // The backup fields are filled only for maintenance-plan parameters; for any other
             // type, the tab is selected with whatever the fields already hold.
-            if (qs is MaintenancePlanServiceParams mMaintenancePlanServiceParams)
+            if (serviceParams is MaintenancePlanServiceParams mMaintenancePlanServiceParams)
             {
                 Form.iiMaxBackupDays.Value = mMaintenancePlanServiceParams.BackupHistoryDay;
                 Form.ptbBackupPath.Text = mMaintenancePlanServiceParams.BackupPath;
@@ -362,9 +362,9 @@ namespace Jalvavel.Forms.Data
 
         void ReadMaintenancePlanParameters()
         {
-            // This is a no-op unless qs is maintenance-plan parameters, so it is safe to call for
+            // This is a no-op unless serviceParams is maintenance-plan parameters, so it is safe to call for
             // any loaded service.
-            if (qs is MaintenancePlanServiceParams mMaintenancePlanServiceParams)
+            if (serviceParams is MaintenancePlanServiceParams mMaintenancePlanServiceParams)
             {
                 mMaintenancePlanServiceParams.BackupHistoryDay = Form.iiMaxBackupDays.Value;
                 mMaintenancePlanServiceParams.BackupPath = Form.ptbBackupPath.Text;

@@ -1,4 +1,4 @@
-// Members of FormServicesManager that its pieces use and no piece declares: the fields (the obfuscated qq, qr, ... of one
+// Members of FormServicesManager that its pieces use and no piece declares: the fields (the obfuscated ones of one
 // version and the readable ones of another, joined where both name the same thing), the event wiring, and the routines
 // that no piece holds, written from their callers. Those whose work nothing shows throw.
 using System;
@@ -26,32 +26,32 @@ namespace Jalvavel.Forms.Data
         #region Fields
 
         /// <summary>The configuration services found by the network search (identity, address).</summary>
-        private Dictionary<ServiceIdentity, EndpointAddress> qq;
+        private Dictionary<ServiceIdentity, EndpointAddress> configurationServices;
         /// <summary>The back-end services announced by mDNS.</summary>
-        private List<MDNSService> qr;
+        private List<MDNSService> backendServices;
         /// <summary>The configuration of the selected service, as read from it and sent back.</summary>
-        private BaseServiceParams qs;
+        private BaseServiceParams serviceParams;
         /// <summary>The configuration channel of the selected service.</summary>
-        private SolveVanServiceBase qt;
+        private SolveVanServiceBase configurationChannel;
         /// <summary>The address of the selected configuration service.</summary>
-        private EndpointAddress qu;
+        private EndpointAddress selectedServiceAddress;
         /// <summary>The selected back-end service.</summary>
-        private MDNSService qv;
+        private MDNSService selectedBackendService;
         /// <summary>The database and server the new-configuration chooser starts from.</summary>
-        private string qy;
-        private string qz;
+        private string newDbServer;
+        private string newDbName;
         /// <summary>The database user and password the new-configuration tab starts from.</summary>
-        private string ra;
-        private string rb;
+        private string newDbUser;
+        private string newDbPassword;
         /// <summary>The interface service's links, its send-to-production links and its auto-nesting options per link.</summary>
-        private List<int> rp = new List<int>();
-        private List<int> rq = new List<int>();
-        private SerializableDictionary<int, NestingAutoParams> rr = new SerializableDictionary<int, NestingAutoParams>();
+        private List<int> interfaceLinkIds = new List<int>();
+        private List<int> sendToProductionLinkIds = new List<int>();
+        private SerializableDictionary<int, NestingAutoParams> autoNestingParams = new SerializableDictionary<int, NestingAutoParams>();
         /// <summary>Set once the message server answered and its settings were read (the bus assistant's exit clears it).</summary>
-        private bool rx;
+        private bool rabbitSettingsLoaded;
         private bool rw;
         /// <summary>Whether the settings are still to be read when the server name is typed.</summary>
-        private bool ry;
+        private bool rabbitSettingsToLoad;
 
         /// <summary>The database and key server the configuration chooser starts from (the readable version's names).</summary>
         private string fsetKeyDBValue;
@@ -150,7 +150,7 @@ namespace Jalvavel.Forms.Data
         /// <summary>Shows the feedback service's proxy account.</summary>
         private void ShowFeedbackParameters()
         {
-            if (qs is FeedbackServiceParams feedbackParams)
+            if (serviceParams is FeedbackServiceParams feedbackParams)
             {
                 Form.tbProxyUser.Text = feedbackParams.ProxyUser;
                 Form.tbProxyPassword.Text = feedbackParams.ProxyPassword;
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Data
         /// <summary>Copies the proxy account back into the feedback service's parameters.</summary>
         private void setFeedbackServiceParams()
         {
-            if (qs is FeedbackServiceParams feedbackParams)
+            if (serviceParams is FeedbackServiceParams feedbackParams)
             {
                 feedbackParams.ProxyUser = Form.tbProxyUser.Text;
                 feedbackParams.ProxyPassword = Form.tbProxyPassword.Text;
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Data
         /// <summary>Shows the diagnostics of the chosen configuration service.</summary>
         private void loadBaseGUI(EndpointAddress address)
         {
-            ServiceIdentity identity = qq?.FirstOrDefault(kvp => kvp.Value == address).Key;
+            ServiceIdentity identity = configurationServices?.FirstOrDefault(kvp => kvp.Value == address).Key;
             if (identity != null)
             {
                 StartDiscovery(identity.ServiceContract, identity.ServerName);
@@ -200,9 +200,9 @@ namespace Jalvavel.Forms.Data
         private void StartDiscovery(ServiceContractType contractType, string name)
         {
             Form.ipDiag.Items.Clear();
-            if (qq != null && contractType != ServiceContractType.BackendService)
+            if (configurationServices != null && contractType != ServiceContractType.BackendService)
             {
-                foreach (var kvp in qq)
+                foreach (var kvp in configurationServices)
                 {
                     if ((contractType != ServiceContractType.UnknownContract && kvp.Key.ServiceContract != contractType)
                         || (name != null && kvp.Key.ServerName != name))
@@ -222,9 +222,9 @@ namespace Jalvavel.Forms.Data
                     }
                 }
             }
-            if (qr != null && (contractType == ServiceContractType.UnknownContract || contractType == ServiceContractType.BackendService))
+            if (backendServices != null && (contractType == ServiceContractType.UnknownContract || contractType == ServiceContractType.BackendService))
             {
-                foreach (MDNSService service in qr.Where(s => s != null && (name == null || s.ServiceName == name)))
+                foreach (MDNSService service in backendServices.Where(s => s != null && (name == null || s.ServiceName == name)))
                 {
                     try
                     {

@@ -30,11 +30,11 @@ namespace Jalvavel.Forms.Data
     {
         private void OnFormStandardManagerClickCopyLogToClipboard(object sender, EventArgs e)
         {
-            if (qu != null)
+            if (selectedServiceAddress != null)
             {
                 try
                 {
-                    var logContent = TeldaRia.Clients.Refresh3DClient.GetLog(qu);
+                    var logContent = TeldaRia.Clients.Refresh3DClient.GetLog(selectedServiceAddress);
                     var logFile = GenerateLogFileName();
                     File.WriteAllText(logFile, logContent);
                     var psi = new ProcessStartInfo(logFile) { Verb = ck.bhx(40631) };
@@ -75,16 +75,16 @@ namespace Jalvavel.Forms.Data
             // The dragged priority node sits three levels below the node whose TagString holds the
             // id, so the tree must keep that depth or the lookup reads the wrong node.
             var raiId = e.Node.Parent.Parent.Parent.TagString.ToInt32();
-            if (rr.ContainsKey(raiId))
+            if (autoNestingParams.ContainsKey(raiId))
             {
                 // The priority list is rebuilt from the sibling order after the drop, so the
-                // stored order always matches what is shown; ids without an entry in rr are
+                // stored order always matches what is shown; ids without an entry in autoNestingParams are
                 // ignored.
-                rr[raiId].Priorities = new List<int>();
+                autoNestingParams[raiId].Priorities = new List<int>();
                 foreach (var t in e.Node.Parent.Nodes)
                 {
                     var node = (ResultMebPriority)((Node)t).Tag;
-                    rr[raiId].Priorities.Add(node.Value);
+                    autoNestingParams[raiId].Priorities.Add(node.Value);
                 }
             }
             Form.btnSendParams.Enabled = true;
@@ -131,11 +131,11 @@ namespace Jalvavel.Forms.Data
                     var value = e.Cell.Parent.TagString.ToInt32();
                     if (e.Cell.Checked)
                     {
-                        rq.Add(value);
+                        sendToProductionLinkIds.Add(value);
                     }
                     else
                     {
-                        rq.Remove(value);
+                        sendToProductionLinkIds.Remove(value);
                     }
                 }
                 else if (e.Cell.Name.Contains(ck.bhx(39437)))
@@ -143,19 +143,19 @@ namespace Jalvavel.Forms.Data
                     var value = e.Cell.Parent.Parent.TagString.ToInt32();
                     if (e.Cell.Checked)
                     {
-                        if (rr.ContainsKey(value) == false)
+                        if (autoNestingParams.ContainsKey(value) == false)
                         {
                             // Checking adds an entry only once and unchecking removes it only if
                             // present, so repeated events never throw on a duplicate or missing
                             // key.
-                            rr.Add(value, new NestingAutoParams());
+                            autoNestingParams.Add(value, new NestingAutoParams());
                         }
                     }
                     else
                     {
-                        if (rr.ContainsKey(value))
+                        if (autoNestingParams.ContainsKey(value))
                         {
-                            rr.Remove(value);
+                            autoNestingParams.Remove(value);
                         }
                     }
                 }
@@ -184,17 +184,17 @@ namespace Jalvavel.Forms.Data
                 var raId = node.TagString.ToInt32();
                 if (node.Checked)
                 {
-                    if (rp.Contains(raId) == false)
+                    if (interfaceLinkIds.Contains(raId) == false)
                     {
-                        rp.Add(raId);
+                        interfaceLinkIds.Add(raId);
                     }
                 }
                 else
                 {
-                    // Unchecking this node also drops its id from rq, so no id stays selected
+                    // Unchecking this node also drops its id from sendToProductionLinkIds, so no id stays selected
                     // there under an unchecked parent.
-                    rp.Remove(raId);
-                    rq.Remove(raId);
+                    interfaceLinkIds.Remove(raId);
+                    sendToProductionLinkIds.Remove(raId);
                 }
             }
             // An unchecked node unchecks all of its ancestors; a checked node checks them only
@@ -273,10 +273,10 @@ namespace Jalvavel.Forms.Data
         private void OnFormDevlManagerOnManagerLoaded(object sender, EventArgs e)
         {
             //for server license part
-            Form.dbccNew.InitialValues(qz, qy);
+            Form.dbccNew.InitialValues(newDbName, newDbServer);
             var sl = new List<string> { ValvoNia.Base.Variables.ServerKey };
-            Form.sptbNewDbPassword.Text = rb;
-            Form.sptbNewDbUser.Text = ra;
+            Form.sptbNewDbPassword.Text = newDbPassword;
+            Form.sptbNewDbUser.Text = newDbUser;
             // The list always holds this fixed server key as well as the configured one, with no
             // duplicate.
             if (!sl.Contains(ck.bhx(42905))) sl.Add(ck.bhx(42905));

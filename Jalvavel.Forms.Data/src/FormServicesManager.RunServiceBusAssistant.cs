@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Data
 			// state untouched.
 			if (s is Process && process.ExitCode == 0)
 			{
-				this.rx = false;
+				this.rabbitSettingsLoaded = false;
 				this._statusDico = null;
 				// Control access must be marshalled back to the UI thread, hence the invoke.
 				this.InvokeMethod(new MethodInvoker(delegate
@@ -95,12 +95,12 @@ namespace Jalvavel.Forms.Data
 				this._serverName = text;
 				// Short-circuit order matters: settings are loaded only after the address lookup
 				// succeeds.
-				if (this.ry && this.GetIP(this._serverName) && this.LoadRabbitSettings())
+				if (this.rabbitSettingsToLoad && this.GetIP(this._serverName) && this.LoadRabbitSettings())
 				{
 					((Control)base.Form.btnResetServerName).Enabled = false;
-					this.rx = true;
+					this.rabbitSettingsLoaded = true;
 					this.rw = true;
-					this.ry = false;
+					this.rabbitSettingsToLoad = false;
 				}
 				if (this.connectToRabbitMQ())
 				{
@@ -111,9 +111,9 @@ namespace Jalvavel.Forms.Data
 		private void AddMdnsService(MDNSService service)
 		{
 			// Ignores null and entries already in the list, so each service appears once.
-			if (service != null && !this.qr.Contains(service))
+			if (service != null && !this.backendServices.Contains(service))
 			{
-				this.qr.Add(service);
+				this.backendServices.Add(service);
 			}
 		}
 		private void base_Form_numPortMDnsService_ValueChanged(object s, EventArgs e)
@@ -125,9 +125,9 @@ namespace Jalvavel.Forms.Data
 			// parsed becomes 0.
 			int key = ((object)cell.Parent.Parent.Parent.TagString).ToInt32(0);
 			// Unknown keys update only the cell text. Sending is enabled either way.
-			if (((Dictionary<int, NestingAutoParams>)this.rr).ContainsKey(key))
+			if (((Dictionary<int, NestingAutoParams>)this.autoNestingParams).ContainsKey(key))
 			{
-				((Dictionary<int, NestingAutoParams>)this.rr)[key].AuthorizedTime = ((DevComponents.Editors.IntegerInput)integerInput).Value;
+				((Dictionary<int, NestingAutoParams>)this.autoNestingParams)[key].AuthorizedTime = ((DevComponents.Editors.IntegerInput)integerInput).Value;
 			}
 			((Control)base.Form.btnSendParams).Enabled = true;
 		}

@@ -32,13 +32,13 @@ namespace Jalvavel.Forms.Data
             IBackendServiceResponse chkLogin = null;
             ILocalParams localParams = null;
             
-            if (!qv.IsBackendService)
+            if (!selectedBackendService.IsBackendService)
             {
                 var api = new BackendApiCallerDiagnostic((IContext)null, ContributorRole.Admin);
-                api.SetServer(qv.HostName);
+                api.SetServer(selectedBackendService.HostName);
                 // A blank or non-numeric port gives null, and the caller then keeps its own
                 // default port.
-                port = qv.Port.ToInt32Nullable();
+                port = selectedBackendService.Port.ToInt32Nullable();
                 if (port != null)
                 {
                     api.SetPort((int)port);
@@ -56,7 +56,7 @@ namespace Jalvavel.Forms.Data
             else
             {
                 var svc = new ServiceCaller((IContext)BackendServiceContext.ServiceContext);
-                svc.SetServer(qv.HostName);
+                svc.SetServer(selectedBackendService.HostName);
                 (chkLogin, localParams) = svc.UpdateParameters(new LocalParams
                 {
                     SqlServerName = base.Form.dbccNew.ServerName,
@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Data
                 }
 
                 // config params
-                LoadServiceParameters(qv);
+                LoadServiceParameters(selectedBackendService);
                 base.Form.dbccNew.InitialValues(localParams.SqlDatabase, localParams.SqlServerName);
                 base.Form.sptbNewDbUser.Text = localParams.SqlUser;
                 base.Form.sptbNewDbPassword.Text = localParams.SqlPassword;
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Data
 
             // Discovery restarts for this service name so the diagnostic view reflects the new
             // settings.
-            StartDiscovery(ServiceContractType.BackendService, qv.ServiceName);
+            StartDiscovery(ServiceContractType.BackendService, selectedBackendService.ServiceName);
         }
         private void btnUseThisBE_Click(object sender, EventArgs e)
         {
@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Data
         private void btnUseThisBECustomHost_Click(object sender, EventArgs e)
         {
             // Only a host confirmed with OK is written; the dialog is disposed either way.
-            using (var fup = new FormUseBackendCustomManager(qv))
+            using (var fup = new FormUseBackendCustomManager(selectedBackendService))
             {
                 fup.Load();
                 if (fup.ShowDialog() == DialogResult.OK)
@@ -144,11 +144,11 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void WriteSelectedBackendInConfigFile(string host = null, bool reset=true)
         {
-            var backendUrl = GetFormattedBackendUrl(qv, host);
+            var backendUrl = GetFormattedBackendUrl(selectedBackendService, host);
 
             // Backend services and WCF services are stored under different parameter sets, so
             // switching kind does not overwrite the other entry.
-            if (qv.IsBackendService)
+            if (selectedBackendService.IsBackendService)
             {
                 Param_Factory.EcritParam(0, "spFormsDataUseThisBackendService", "UseThisBackendService", backendUrl);
             }
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Data
             if (reset)
             {
 
-                this.LoadServiceParameters(qv);
+                this.LoadServiceParameters(selectedBackendService);
 
             }
 
@@ -193,8 +193,8 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void RetrieveServices()
         {
-            qu = null;
-            qv = null;
+            selectedServiceAddress = null;
+            selectedBackendService = null;
             this.Form.stcServiceDetails.Enabled = false;
             this.Form.slvServices.ListView.Items.Clear();
             StartDiagnostic();
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Data
             InvokeMethod(() => {
                 // Stored on the UI thread so DisplayServices, which also runs there, reads a
                 // consistent reference.
-                qq = e.UserState as Dictionary<ServiceIdentity, EndpointAddress>;
+                configurationServices = e.UserState as Dictionary<ServiceIdentity, EndpointAddress>;
             });
         }
 
@@ -222,7 +222,7 @@ namespace Jalvavel.Forms.Data
             // again, does not get each event twice.
             ConfigurationClient.ReportSearchProgress -= new ProgressChangedEventHandler(DataBaseServicesManager_ReportSearchProgress);
             ConfigurationClient.ReportSearchEnd -= new RunWorkerCompletedEventHandler(ConfigurationClient_ReportSearchEnd);
-            // A cancelled or failed search leaves the previous qq in place and still closes the BeginUpdate
+            // A cancelled or failed search leaves the previous configurationServices in place and still closes the BeginUpdate
             // opened in RetrieveServices, so the list view is not left frozen.
             if (e.Cancelled || e.Error != null)
             {
@@ -232,23 +232,23 @@ namespace Jalvavel.Forms.Data
                 return;
             }
             // A result of any other type becomes null here, which then skips DisplayServices.
-            qq = e.Result as Dictionary<ServiceIdentity, EndpointAddress>;
-            qr = new List<MDNSService>();
+            configurationServices = e.Result as Dictionary<ServiceIdentity, EndpointAddress>;
+            backendServices = new List<MDNSService>();
             using (MDNSDiscoverer mDNSDiscoverer = new MDNSDiscoverer())
             {
                 // each time 1 backend is found in the network, we execute the code below
                 mDNSDiscoverer.OnServiceDiscovered = new Action<MDNSService>(AddMdnsService);
                 mDNSDiscoverer.StartDiscovery();
                 // The discoverer lives only inside this using block, so this one-second pause is
-                // the only window in which announced backends reach qr; shortening it drops slower
+                // the only window in which announced backends reach backendServices; shortening it drops slower
                 // hosts from the list.
                 Thread.Sleep(1000);
             }
 
-            // By operator precedence this reads qq != null || (qr != null && qr.Count > 0), so the
+            // By operator precedence this reads configurationServices != null || (backendServices != null && backendServices.Count > 0), so the
             // list is refreshed when the database search returned any dictionary, even an empty
             // one.
-            if (qq != null || qr != null && qr.Count > 0)
+            if (configurationServices != null || backendServices != null && backendServices.Count > 0)
             {
                 InvokeMethod(new MethodInvoker(DisplayServices));
             }
@@ -262,17 +262,17 @@ namespace Jalvavel.Forms.Data
         private void DisplayServices()
         {
             // Nothing is drawn when the database search returned no dictionary, even if network
-            // discovery filled qr; the "no service found" overlay is only shown when qq exists but
+            // discovery filled backendServices; the "no service found" overlay is only shown when configurationServices exists but
             // both sources are empty.
-            if (qq != null)
+            if (configurationServices != null)
             {
-                if (qq.Count > 0 || qr != null && qr.Count > 0)
+                if (configurationServices.Count > 0 || backendServices != null && backendServices.Count > 0)
                 {
                     this.Form.slvServices.ListView.Items.Clear();
 
-                    if (qq != null && qq.Count > 0)
+                    if (configurationServices != null && configurationServices.Count > 0)
                     {
-                        foreach (var kvp in qq)
+                        foreach (var kvp in configurationServices)
                         {
                             ListViewItem item = default;
                             string contract = default;
@@ -295,10 +295,10 @@ namespace Jalvavel.Forms.Data
                         }
                     }
 
-                    if (qr != null && qr.Count > 0)
+                    if (backendServices != null && backendServices.Count > 0)
                     {
-                        // Null entries are skipped, since discovery may have added them to qr.
-                        using (var dic = qr.Where(s => s != null).ToList().GetEnumerator())
+                        // Null entries are skipped, since discovery may have added them to backendServices.
+                        using (var dic = backendServices.Where(s => s != null).ToList().GetEnumerator())
                         {
                             while (dic.MoveNext())
                             {

@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Data
 
             Func<ServiceIdentity> funca = () =>
             {
-                this.qr = new List<MDNSService>();
+                this.backendServices = new List<MDNSService>();
                 return null;
             };
 
@@ -55,7 +55,7 @@ namespace Jalvavel.Forms.Data
             };
             Func<ServiceIdentity> funcd = () =>
             {
-                this.qq = new Dictionary<ServiceIdentity, EndpointAddress>();
+                this.configurationServices = new Dictionary<ServiceIdentity, EndpointAddress>();
                 return null;
             };
             Func<ServiceIdentity> funce = () =>
@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Data
                     {
                         //cet object est récupéré lors de la recherche des services par le processus de 
                         //recherche multicast via le clientCallback
-                        this.qu = edpt;
+                        this.selectedServiceAddress = edpt;
                         // The selected item is kept so later code can know which row was chosen
                         // after the selection changes.
                         this.lviSelectedItem = this.Form.slvServices.ListView.SelectedItems[0];
@@ -122,9 +122,9 @@ namespace Jalvavel.Forms.Data
                         {
                             // If loading the configuration or the GUI throws, the error is
                             // shown and the details panel is disabled.
-                            LoadServiceConfiguration(qu);
+                            LoadServiceConfiguration(selectedServiceAddress);
 
-                            loadBaseGUI(qu);
+                            loadBaseGUI(selectedServiceAddress);
 
                             this.Form.stcServiceDetails.Enabled = true;
                         }
@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Data
                         {
                             //cet object est récupéré lors de la recherche des services par le processus de 
                             //recherche multicast via le clientCallback
-                            this.qv = mdnsSvc;
+                            this.selectedBackendService = mdnsSvc;
                             this.lviSelectedItem = this.Form.slvServices.ListView.SelectedItems[0];
 
                             //Ceci mets a jour le formatage des items
@@ -157,9 +157,9 @@ namespace Jalvavel.Forms.Data
                             try
                             {
 
-                                LoadServiceParameters(qv);
+                                LoadServiceParameters(selectedBackendService);
 
-                                loadMDNSGUI(qv);
+                                loadMDNSGUI(selectedBackendService);
 
                                 this.Form.stcServiceDetails.Enabled = true;
                             }
@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Data
         /// <param name="e"></param>
         void btnSendBaseParams_Click(object sender, EventArgs e)
         {
-            if (qu != null)
+            if (selectedServiceAddress != null)
             {
                 try
                 {
@@ -348,38 +348,38 @@ namespace Jalvavel.Forms.Data
                     // its base settings only.
                     ReadParameters();
 
-                    if (this.qs is BackgroundTasksServiceParams)
+                    if (this.serviceParams is BackgroundTasksServiceParams)
                     {
                         setBackgroundTasksServiceParams();
                     }
                     else
                     {
-                        if (this.qs is Refresh3DServiceParams)
+                        if (this.serviceParams is Refresh3DServiceParams)
                         {
                             set3DRefreshServiceParams();
                         }
                         else
                         {
-                            if (this.qs is FeedbackServiceParams)
+                            if (this.serviceParams is FeedbackServiceParams)
                             {
                                 setFeedbackServiceParams();
 
                             }
                             else
                             {
-                                if (this.qs is MaintenancePlanServiceParams)
+                                if (this.serviceParams is MaintenancePlanServiceParams)
                                 {
                                     ReadMaintenancePlanParameters();
                                 }
                                 else
                                 {
-                                    if (this.qs is InterfaceServiceParams)
+                                    if (this.serviceParams is InterfaceServiceParams)
                                     {
                                         SaveInterfaceServiceParams();
                                     }
                                     else
                                     {
-                                        if (this.qs is CncServiceParams)
+                                        if (this.serviceParams is CncServiceParams)
                                         {
                                             SaveCncServiceParams();
                                         }
@@ -392,11 +392,11 @@ namespace Jalvavel.Forms.Data
                     // The send button is disabled only after a successful send, and the
                     // configuration is read again from the service so the form shows what the
                     // service kept.
-                    ConfigurationClient.SetConfiguration(qu, qs);
+                    ConfigurationClient.SetConfiguration(selectedServiceAddress, serviceParams);
 
                     Form.btnSendParams.Enabled = false;
 
-                    LoadServiceConfiguration(qu);
+                    LoadServiceConfiguration(selectedServiceAddress);
                 }
                 catch (Exception ex)
                 {
@@ -414,13 +414,13 @@ namespace Jalvavel.Forms.Data
 
         private void btnRefresh3D_Click(object sender, EventArgs e)
         {
-            if (qu != null)
+            if (selectedServiceAddress != null)
             {
                 try
                 {
                     // Gets the current 3D refresh state from the selected service; binding it to
                     // the source fires ListChanged, which updates the progress bar.
-                    fcurrent3DRefreshState = Refresh3DClient.GetStatus(qu);
+                    fcurrent3DRefreshState = Refresh3DClient.GetStatus(selectedServiceAddress);
 
                     this.Form.bsR3DStatusResp.DataSource = fcurrent3DRefreshState;
                 }
@@ -437,11 +437,11 @@ namespace Jalvavel.Forms.Data
             // call.
             PerformApplicationLevelRefresh3DStatus applicationLevelRefresh3DStatus = PerformApplicationLevelRefresh3DStatus.Error;
 
-            if (qu != null)
+            if (selectedServiceAddress != null)
             {
                 try
                 {
-                    applicationLevelRefresh3DStatus = Refresh3DClient.PerformApplicationLevelRefresh3D(qu);
+                    applicationLevelRefresh3DStatus = Refresh3DClient.PerformApplicationLevelRefresh3D(selectedServiceAddress);
 
                     switch (applicationLevelRefresh3DStatus)
                     {

@@ -40,8 +40,8 @@ namespace Jalvavel.Forms.Data.Tests
             FormServicesManager manager = Manager(form);
             var address = new EndpointAddress("http://127.0.0.1:8733/config");
             var identity = new ServiceIdentity { ServerName = "srv", ServiceContract = ServiceContractType.FeedbackContract };
-            Set(manager, "qq", new Dictionary<ServiceIdentity, EndpointAddress> { { identity, address } });
-            Set(manager, "qr", new List<MDNSService> { null, new MDNSService { HostName = "127.0.0.1", ServiceName = "GarteViaService" } });
+            Set(manager, "configurationServices", new Dictionary<ServiceIdentity, EndpointAddress> { { identity, address } });
+            Set(manager, "backendServices", new List<MDNSService> { null, new MDNSService { HostName = "127.0.0.1", ServiceName = "GarteViaService" } });
 
             Display(manager);
 
@@ -54,8 +54,8 @@ namespace Jalvavel.Forms.Data.Tests
             Assert.False(list.EnableMessageOverlay);
 
             // A search that found nothing leaves the list as it is under a "none found" message.
-            Set(manager, "qq", new Dictionary<ServiceIdentity, EndpointAddress>());
-            Set(manager, "qr", new List<MDNSService>());
+            Set(manager, "configurationServices", new Dictionary<ServiceIdentity, EndpointAddress>());
+            Set(manager, "backendServices", new List<MDNSService>());
             Display(manager);
             Assert.True(list.EnableMessageOverlay);
             Assert.Equal("Aucun service trouvé", list.MessageOverlay, ignoreCase: true);
