@@ -17,15 +17,15 @@ namespace ElnoRa
     public class UsinageUnitPicker : SpUserControl, INotifyPropertyChanged
     {
 
-        int nx;
+        int selectedIndex;
 
         private System.ComponentModel.IContainer components;
-        private DevComponents.DotNetBar.Controls.GroupPanel chs;
-        private DevComponents.DotNetBar.Controls.CheckBoxX cht;
-        private DevComponents.DotNetBar.Controls.CheckBoxX chu;
-        private DevComponents.DotNetBar.Controls.CheckBoxX chv;
-        private DevComponents.DotNetBar.Controls.CheckBoxX chw;
-        private DevComponents.DotNetBar.Controls.CheckBoxX chx;
+        private DevComponents.DotNetBar.Controls.GroupPanel grpUnit;
+        private DevComponents.DotNetBar.Controls.CheckBoxX rbAll;
+        private DevComponents.DotNetBar.Controls.CheckBoxX rbDeltaZero;
+        private DevComponents.DotNetBar.Controls.CheckBoxX rbExploitRep;
+        private DevComponents.DotNetBar.Controls.CheckBoxX rbSizing;
+        private DevComponents.DotNetBar.Controls.CheckBoxX rbRoughing;
 
         /// <summary>
         /// Setting a value outside 0 to 4 is stored as given but checks no button, so the previous
@@ -33,13 +33,13 @@ namespace ElnoRa
         /// </summary>
         public int SP_Val
         {
-            get { return nx; }
+            get { return selectedIndex; }
             set
             {
-                nx = value;
-                // Checking a button raises CheckedChangedEx, which sets nx again and raises the
+                selectedIndex = value;
+                // Checking a button raises CheckedChangedEx, which sets selectedIndex again and raises the
                 // event, so one set can notify twice.
-                Init(nx);
+                Init(selectedIndex);
                 this.OnPropertyChanged("SP_Val");
             }
         }
@@ -60,23 +60,23 @@ namespace ElnoRa
             switch (name)
             {
                 case "cht":
-                    nx = 0;
+                    selectedIndex = 0;
                     this.OnPropertyChanged("SP_Val");
                     break;
                 case "chx":
-                    nx = 1;
+                    selectedIndex = 1;
                     this.OnPropertyChanged("SP_Val");
                     break;
                 case "chv":
-                    nx = 2;
+                    selectedIndex = 2;
                     this.OnPropertyChanged("SP_Val");
                     break;
                 case "chw":
-                    nx = 3;
+                    selectedIndex = 3;
                     this.OnPropertyChanged("SP_Val");
                     break;
                 case "chu":
-                    nx = 4;
+                    selectedIndex = 4;
                     this.OnPropertyChanged("SP_Val");
                     break;
                 default:
@@ -89,19 +89,19 @@ namespace ElnoRa
             switch (index)
             {
                 case 0:
-                    cht.Checked = true;
+                    rbAll.Checked = true;
                     break;
                 case 1:
-                    chx.Checked = true;
+                    rbRoughing.Checked = true;
                     break;
                 case 2:
-                    chv.Checked = true;
+                    rbExploitRep.Checked = true;
                     break;
                 case 3:
-                    chw.Checked = true;
+                    rbSizing.Checked = true;
                     break;
                 case 4:
-                    chu.Checked = true;
+                    rbDeltaZero.Checked = true;
                     break;
                 default:
                     break;
@@ -130,94 +130,94 @@ namespace ElnoRa
         #region Form Constructor
         private void InitializeComponent()
         {
-            this.chs = new DevComponents.DotNetBar.Controls.GroupPanel();
-            this.cht = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.chu = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.chv = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.chw = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.chx = new DevComponents.DotNetBar.Controls.CheckBoxX();
-            this.chs.SuspendLayout();
+            this.grpUnit = new DevComponents.DotNetBar.Controls.GroupPanel();
+            this.rbAll = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.rbDeltaZero = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.rbExploitRep = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.rbSizing = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.rbRoughing = new DevComponents.DotNetBar.Controls.CheckBoxX();
+            this.grpUnit.SuspendLayout();
             this.SuspendLayout();
             // chs
-            this.chs.CanvasColor = System.Drawing.SystemColors.Control;
-            this.chs.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.chs.Controls.Add(this.chu);
-            this.chs.Controls.Add(this.chv);
-            this.chs.Controls.Add(this.chw);
-            this.chs.Controls.Add(this.chx);
-            this.chs.Controls.Add(this.cht);
-            this.chs.Text = "Unité";
-            this.chs.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.chs.Location = new System.Drawing.Point(0, 0);
-            this.chs.Name = "chs";
-            this.chs.Size = new System.Drawing.Size(140, 145);
-            this.chs.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground;
-            this.chs.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground2;
-            this.chs.Style.BackColorGradientAngle = 90;
-            this.chs.Style.Border = DevComponents.DotNetBar.eStyleBorderType.Solid; // another version named the single line eBorderType.SingleLine
-            this.chs.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.chs.Style.BorderBottomWidth = 1;
-            this.chs.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;
-            this.chs.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.chs.Style.BorderLeftWidth = 1;
-            this.chs.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.chs.Style.BorderRightWidth = 1;
-            this.chs.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
-            this.chs.Style.BorderTopWidth = 1;
-            this.chs.Style.CornerDiameter = 4;
-            this.chs.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
-            this.chs.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
-            this.chs.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarText;
-            this.chs.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
-            this.chs.TabIndex = 0;
+            this.grpUnit.CanvasColor = System.Drawing.SystemColors.Control;
+            this.grpUnit.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.grpUnit.Controls.Add(this.rbDeltaZero);
+            this.grpUnit.Controls.Add(this.rbExploitRep);
+            this.grpUnit.Controls.Add(this.rbSizing);
+            this.grpUnit.Controls.Add(this.rbRoughing);
+            this.grpUnit.Controls.Add(this.rbAll);
+            this.grpUnit.Text = "Unité";
+            this.grpUnit.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grpUnit.Location = new System.Drawing.Point(0, 0);
+            this.grpUnit.Name = "chs";
+            this.grpUnit.Size = new System.Drawing.Size(140, 145);
+            this.grpUnit.Style.BackColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground;
+            this.grpUnit.Style.BackColor2SchemePart = DevComponents.DotNetBar.eColorSchemePart.BarBackground2;
+            this.grpUnit.Style.BackColorGradientAngle = 90;
+            this.grpUnit.Style.Border = DevComponents.DotNetBar.eStyleBorderType.Solid; // another version named the single line eBorderType.SingleLine
+            this.grpUnit.Style.BorderBottom = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpUnit.Style.BorderBottomWidth = 1;
+            this.grpUnit.Style.BorderColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarDockedBorder;
+            this.grpUnit.Style.BorderLeft = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpUnit.Style.BorderLeftWidth = 1;
+            this.grpUnit.Style.BorderRight = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpUnit.Style.BorderRightWidth = 1;
+            this.grpUnit.Style.BorderTop = DevComponents.DotNetBar.eStyleBorderType.Solid;
+            this.grpUnit.Style.BorderTopWidth = 1;
+            this.grpUnit.Style.CornerDiameter = 4;
+            this.grpUnit.Style.CornerType = DevComponents.DotNetBar.eCornerType.Rounded;
+            this.grpUnit.Style.TextAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Center;
+            this.grpUnit.Style.TextColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.BarText;
+            this.grpUnit.Style.TextLineAlignment = DevComponents.DotNetBar.eStyleTextAlignment.Near;
+            this.grpUnit.TabIndex = 0;
             // cht
-            this.cht.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
-            this.cht.Location = new System.Drawing.Point(3, 3);
-            this.cht.Name = "cht";
-            this.cht.Size = new System.Drawing.Size(127, 23);
-            this.cht.TabIndex = 0;
-            this.cht.Text = "tous";
-            this.cht.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
+            this.rbAll.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
+            this.rbAll.Location = new System.Drawing.Point(3, 3);
+            this.rbAll.Name = "cht";
+            this.rbAll.Size = new System.Drawing.Size(127, 23);
+            this.rbAll.TabIndex = 0;
+            this.rbAll.Text = "tous";
+            this.rbAll.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
             // chu
-            this.chu.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
-            this.chu.Location = new System.Drawing.Point(3, 95);
-            this.chu.Name = "chu";
-            this.chu.Size = new System.Drawing.Size(127, 23);
-            this.chu.TabIndex = 4;
-            this.chu.Text = "delta 0";
-            this.chu.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
+            this.rbDeltaZero.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
+            this.rbDeltaZero.Location = new System.Drawing.Point(3, 95);
+            this.rbDeltaZero.Name = "chu";
+            this.rbDeltaZero.Size = new System.Drawing.Size(127, 23);
+            this.rbDeltaZero.TabIndex = 4;
+            this.rbDeltaZero.Text = "delta 0";
+            this.rbDeltaZero.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
             // chv
-            this.chv.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
-            this.chv.Location = new System.Drawing.Point(3, 49);
-            this.chv.Name = "chv";
-            this.chv.Size = new System.Drawing.Size(127, 23);
-            this.chv.TabIndex = 3;
-            this.chv.Text = "Exploit. Rep.";
-            this.chv.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
+            this.rbExploitRep.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
+            this.rbExploitRep.Location = new System.Drawing.Point(3, 49);
+            this.rbExploitRep.Name = "chv";
+            this.rbExploitRep.Size = new System.Drawing.Size(127, 23);
+            this.rbExploitRep.TabIndex = 3;
+            this.rbExploitRep.Text = "Exploit. Rep.";
+            this.rbExploitRep.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
             // chw
-            this.chw.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
-            this.chw.Location = new System.Drawing.Point(3, 72);
-            this.chw.Name = "chw";
-            this.chw.Size = new System.Drawing.Size(127, 23);
-            this.chw.TabIndex = 2;
-            this.chw.Text = "Mise Ö Dim.";
-            this.chw.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
+            this.rbSizing.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
+            this.rbSizing.Location = new System.Drawing.Point(3, 72);
+            this.rbSizing.Name = "chw";
+            this.rbSizing.Size = new System.Drawing.Size(127, 23);
+            this.rbSizing.TabIndex = 2;
+            this.rbSizing.Text = "Mise Ö Dim.";
+            this.rbSizing.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
             // chx
-            this.chx.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
-            this.chx.Location = new System.Drawing.Point(3, 26);
-            this.chx.Name = "chx";
-            this.chx.Size = new System.Drawing.Size(127, 23);
-            this.chx.TabIndex = 1;
-            this.chx.Text = "Ebauche";
-            this.chx.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
+            this.rbRoughing.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.RadioButton;
+            this.rbRoughing.Location = new System.Drawing.Point(3, 26);
+            this.rbRoughing.Name = "chx";
+            this.rbRoughing.Size = new System.Drawing.Size(127, 23);
+            this.rbRoughing.TabIndex = 1;
+            this.rbRoughing.Text = "Ebauche";
+            this.rbRoughing.CheckedChangedEx += new DevComponents.DotNetBar.Controls.CheckBoxXChangeEventHandler(this.OnCheckedChangedEx);
             // UsinageUnitPicker
             this.BackColor = System.Drawing.Color.Transparent;
-            this.Controls.Add(this.chs);
+            this.Controls.Add(this.grpUnit);
             this.MaximumSize = new System.Drawing.Size(140, 145);
             this.MinimumSize = new System.Drawing.Size(140, 145);
             this.Name = "UsinageUnitPicker";
             this.Size = new System.Drawing.Size(140, 145);
-            this.chs.ResumeLayout(false);
+            this.grpUnit.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
