@@ -36,9 +36,9 @@ namespace Jalvavel.Interfaces.Plm.Tests
             VelsatoOptions options = new VelsatoOptions();
             options.Export.Symmetries.IProfileSymmetry = symmetry;
             options.Export.Symmetries.LProfileSymmetry = symmetry;
-            Writer.GetField("bgi", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(writer, options);
+            Writer.GetField("options", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(writer, options);
             List<RotationType> rotations = new List<RotationType>();
-            Writer.GetField("bjf", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(writer, rotations);
+            Writer.GetField("rotations", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(writer, rotations);
             Profile profile = new I_Profile(300, 150, 7.1, 10.7);
             profile.Type = section;
             Writer.GetMethod("GetRotationFromControl").Invoke(writer, new object[] { profile });

@@ -48,23 +48,23 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     case PartPlane.rx:
                         // The web start is pulled back by the feed and by bhi. The end is offset
                         // by the countersink diameter, not by the work depth.
-                        yStart = bgi.ZeroPoint3.Y - bgi.DeltaY - System.Convert.ToDouble(vspeed.Feed) - bhi;
-                        yFin = bgi.ZeroPoint3.Y - bgi.DeltaY - bhi + (opt.Diameter);
+                        yStart = options.ZeroPoint3.Y - options.DeltaY - System.Convert.ToDouble(vspeed.Feed) - bhi;
+                        yFin = options.ZeroPoint3.Y - options.DeltaY - bhi + (opt.Diameter);
                         break;
                     case PartPlane.lx:
                         // Back and flange use the W and Z zero points and do not subtract bhi.
-                        yStart = bgi.ZeroPoint3.W - bgi.DeltaW - System.Convert.ToDouble(vspeed.Feed);
-                        yFin = bgi.ZeroPoint3.W - bgi.DeltaW + (opt.Diameter);
+                        yStart = options.ZeroPoint3.W - options.DeltaW - System.Convert.ToDouble(vspeed.Feed);
+                        yFin = options.ZeroPoint3.W - options.DeltaW + (opt.Diameter);
                         break;
                     case PartPlane.ry:
-                        yStart = bgi.ZeroPoint3.Z - bgi.DeltaZ - System.Convert.ToDouble(vspeed.Feed);
-                        yFin = bgi.ZeroPoint3.Z - bgi.DeltaZ + (opt.Diameter);
+                        yStart = options.ZeroPoint3.Z - options.DeltaZ - System.Convert.ToDouble(vspeed.Feed);
+                        yFin = options.ZeroPoint3.Z - options.DeltaZ + (opt.Diameter);
                         break;
                 }
                 // The speed is selected before the countersink function so the machine already has
                 // it when the countersink runs.
                 AddFunction(Functions.SELECT_SPEED, vspeed.Vitesse);
-                AddFunction(Functions.COUNTER_SINKING, biw[hole.Plane], yStart, yFin, vspeed.Work, vspeed.Vitesse);
+                AddFunction(Functions.COUNTER_SINKING, faceLetters[hole.Plane], yStart, yFin, vspeed.Work, vspeed.Vitesse);
             }
             else
             {
@@ -75,49 +75,49 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     {
                         case PartPlane.ly:
                         case PartPlane.rx:
-                            yStart = bgi.ZeroPoint3.Y - bgi.DeltaY - System.Convert.ToDouble(vspeed.Feed) - bhi;
-                            // The slot end adds the work depth plus bhf on the web, but bhe on the
+                            yStart = options.ZeroPoint3.Y - options.DeltaY - System.Convert.ToDouble(vspeed.Feed) - bhi;
+                            // The slot end adds the work depth plus webThickness on the web, but flangeThickness on the
                             // back and flange.
-                            yFin = bgi.ZeroPoint3.Y - bgi.DeltaY - bhi + System.Convert.ToDouble(vspeed.Work) + bhf;
+                            yFin = options.ZeroPoint3.Y - options.DeltaY - bhi + System.Convert.ToDouble(vspeed.Work) + webThickness;
                             break;
 
                         case PartPlane.lx:
-                            yStart = bgi.ZeroPoint3.W - bgi.DeltaW - System.Convert.ToDouble(vspeed.Feed);
-                            yFin = bgi.ZeroPoint3.W - bgi.DeltaW + System.Convert.ToDouble(vspeed.Work) + bhe;
+                            yStart = options.ZeroPoint3.W - options.DeltaW - System.Convert.ToDouble(vspeed.Feed);
+                            yFin = options.ZeroPoint3.W - options.DeltaW + System.Convert.ToDouble(vspeed.Work) + flangeThickness;
                             break;
                         case PartPlane.ry:
-                            yStart = bgi.ZeroPoint3.Z - bgi.DeltaZ - System.Convert.ToDouble(vspeed.Feed);
-                            yFin = bgi.ZeroPoint3.Z - bgi.DeltaZ + System.Convert.ToDouble(vspeed.Work) + bhe;
+                            yStart = options.ZeroPoint3.Z - options.DeltaZ - System.Convert.ToDouble(vspeed.Feed);
+                            yFin = options.ZeroPoint3.Z - options.DeltaZ + System.Convert.ToDouble(vspeed.Work) + flangeThickness;
                             break;
                     }
                     // The hole diameter is truncated to an int here, so 21.7 becomes 21.
-                    AddFunction(Functions.SLOTTING, biw[hole.Plane], yStart, yFin, (int)hole.Diameter, vspeed.Vitesse);
+                    AddFunction(Functions.SLOTTING, faceLetters[hole.Plane], yStart, yFin, (int)hole.Diameter, vspeed.Vitesse);
                 }
                 else
                 {
                     // if speed are manually defined
-                    if (bgi.Format == Formats.F0_TDK)
+                    if (options.Format == Formats.F0_TDK)
                     {
                         AddFunction(Functions.TOOL, ab.Tool);
                     }
-                    if (bgi.Format == Formats.F1_TDK)
+                    if (options.Format == Formats.F1_TDK)
                     {
-                        biu = string.Format("{0}\nTN={1}", biu, ab.Tool);
+                        toolLines = string.Format("{0}\nTN={1}", toolLines, ab.Tool);
                     }
-                    if (bgi.Format == Formats.F2_TDK)
+                    if (options.Format == Formats.F2_TDK)
                     {
                         vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.Standard);
                         // The tool number is mapped to a station index by Tool / 10 - 4 in integer
                         // division, so tool 57 gives 1.
                         AddFunction(Functions.DRILLING, ab.Tool / 10 - 4, vspeed.Vitesse, ab.Tete);
                     }
-                    if (bgi.Format == Formats.F3_TDK)
+                    if (options.Format == Formats.F3_TDK)
                     {
                         vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.Standard);
                         AddFunction(Functions.SELECT_TOOL, ab.Tool / 10 - 4, ab.Tool / 10 - 4, System.Convert.ToDouble(vspeed.Vitesse) / Kh[ab.Tete]);
                         AddFunction(Functions.DRILLING, ab.Tool, ab.Tool / 10 - 4, vspeed.Feed, ab.Tool / 10 - 4, vspeed.Work);
                     }
-                    if (bgi.Format == Formats.F4_TDK)
+                    if (options.Format == Formats.F4_TDK)
                     {
                         // This maps each plane to the prefix digit of the F4_TDK tool line. Web
                         // and web punching share '2'; any other plane throws KeyNotFoundException.
@@ -129,13 +129,13 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                             { PartPlane.rx, '2' }
                         };
                         vspeed = GetSpeed(hole.Diameter, PartHoleOptionType.Standard);
-                        biu = string.Format("{0}\n{1}{2}TN={3}", biu, plans[hole.Plane], vspeed.Vitesse, ab.Tool);
+                        toolLines = string.Format("{0}\n{1}{2}TN={3}", toolLines, plans[hole.Plane], vspeed.Vitesse, ab.Tool);
                     }
                 }
             }
-            // bil is set once a tool has been written, on every path, including when no format
+            // toolWritten is set once a tool has been written, on every path, including when no format
             // branch matched.
-            bil = true;
+            toolWritten = true;
         }
         /// <summary>
         /// Retourne la posision X à inscrire dans le Bat et s'il s'agit TPX ou T3
@@ -144,19 +144,19 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
         public void PositionX(double x)
         {
             // cWay flips the sign of the emitted cut position: only the F0_TDK format cuts from
-            // the other end, when the new position is before the previous one stored in bhr.
+            // the other end, when the new position is before the previous one stored in lastPositionX.
             int cWay = 1;
             // checkway dit qu'ol faut sectionner la pièce sur l'autre bout si l'usinage est trop près du debut (<0);
-            if (((bgi.Format == Formats.F0_TDK)) && (x < bhr))
+            if (((options.Format == Formats.F0_TDK)) && (x < lastPositionX))
                 cWay = -1;
             // Two consecutive cuts at the same X are nudged apart by 0.05, so 1200 followed by
-            // 1200 becomes 1200.05; bhr then keeps the nudged value for the next comparison.
-            if (x == bhr)
+            // 1200 becomes 1200.05; lastPositionX then keeps the nudged value for the next comparison.
+            if (x == lastPositionX)
                 x = x + 0.05;
-            bhr = x;
+            lastPositionX = x;
 
             // switch the options
-            switch (bgi.Format)
+            switch (options.Format)
             {
                 //
                 //*************************** T3 ***************************
@@ -169,7 +169,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                         if (x < 0)
                         {
                             if (!bjl)
-                                x = x + 45000 + bgi.SawSpeed;
+                                x = x + 45000 + options.SawSpeed;
                         }
                         AddFunction(Functions.CUT_OFFSET, cWay * Math.Abs(x));
                         break;
@@ -179,7 +179,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 //
                 case Formats.F1_TDK:
                     {
-                        // F1_TDK emits no cut function here; only bhr is updated.
+                        // F1_TDK emits no cut function here; only lastPositionX is updated.
                         break;
                     }
                 //
@@ -241,7 +241,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 {
                     case Tools.LEVELS.CUT_WEB:
                         {
-                            List<string> lCuts = (pass == 1) ? bhu : bhv;
+                            List<string> lCuts = (pass == 1) ? cutWebToolsPass1 : cutWebToolsPass2;
                             result = (!string.IsNullOrEmpty(lCuts[position - 1])) ? lCuts[position - 1] : result;
                         }
                         break;
@@ -253,18 +253,18 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                             {
                                 // A non-zero bjk selects the inverted-slot lists instead of the
                                 // normal ones.
-                                lHoles = (bjk != 0) ? bhx : bhw;
+                                lHoles = (bjk != 0) ? invertedDrillWebToolsPass1 : drillWebToolsPass1;
                             }
                             else
                             {
-                                lHoles = (bjk != 0) ? bhz : bhy;
+                                lHoles = (bjk != 0) ? invertedDrillWebToolsPass2 : drillWebToolsPass2;
                             }
                             result = (!string.IsNullOrEmpty(lHoles[position - 1])) ? lHoles[position - 1] : result;
                             break;
                         }
                     case Tools.LEVELS.SLOT_COPE:
                         {
-                            List<string> lCopies = (pass == 1) ? bia : bib;
+                            List<string> lCopies = (pass == 1) ? slotCopeToolsPass1 : slotCopeToolsPass2;
                             result = (!string.IsNullOrEmpty(lCopies[position - 1])) ? lCopies[position - 1] : result;
                         }
                         break;
@@ -297,26 +297,26 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             double compare;
             // If no speed table is loaded, vNormal is returned for every hole type, before the
             // special-type check.
-            if (bgi.Speeds == null || bgi.Speeds.Count == 0)
+            if (options.Speeds == null || options.Speeds.Count == 0)
             {
-                return bgi.vNormal;
+                return options.vNormal;
             }
             // Countersinking and slotting ignore the diameter and always use vSpecial.
             if (holeType == PartHoleOptionType.Countersink || holeType == PartHoleOptionType.Slot)
             {
-                return bgi.vSpecial;
+                return options.vSpecial;
             }
 
-            Speed result = bgi.Speeds[0];
-            for (; index < bgi.Speeds.Count; index++)
+            Speed result = options.Speeds[0];
+            for (; index < options.Speeds.Count; index++)
             {
-                compare = Math.Abs(Convert.ToDouble(bgi.Speeds[index].Diameter) - diameter);
+                compare = Math.Abs(Convert.ToDouble(options.Speeds[index].Diameter) - diameter);
                 // The entry with the nearest diameter wins. The <= lets a later entry win a tie,
                 // so for 18 with table entries 16 and 20, the 20 entry is used.
                 if ((index == 0) || (compare <= last))
                 {
                     last = compare;
-                    result = bgi.Speeds[index];
+                    result = options.Speeds[index];
                 }
             }
             return result;
@@ -382,8 +382,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
 
         /// <summary>
-        /// Adds the rotations implied by the profile's configured symmetry to bjf. The returned
-        /// list is always empty, so callers must read bjf. Tube and circular sections get no
+        /// Adds the rotations implied by the profile's configured symmetry to rotations. The returned
+        /// list is always empty, so callers must read rotations. Tube and circular sections get no
         /// rotation.
         /// </summary>
         public List<RotationType> GetRotationFromControl(Profile profile)
@@ -394,37 +394,37 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 case SectionType.IProfile:
                     {
-                        opt = bgi.Export.Symmetries.IProfileSymmetry;
+                        opt = options.Export.Symmetries.IProfileSymmetry;
                         break;
                     }
                 case SectionType.LProfile:
                     {
-                        opt = bgi.Export.Symmetries.LProfileSymmetry;
+                        opt = options.Export.Symmetries.LProfileSymmetry;
                         break;
                     }
                 case SectionType.BProfile:
                     {
-                        opt = bgi.Export.Symmetries.BProfileSymmetry;
+                        opt = options.Export.Symmetries.BProfileSymmetry;
                         break;
                     }
                 case SectionType.UProfile:
                     {
-                        opt = bgi.Export.Symmetries.UProfileSymmetry;
+                        opt = options.Export.Symmetries.UProfileSymmetry;
                         break;
                     }
                 case SectionType.MProfile:
                     {
-                        opt = bgi.Export.Symmetries.MProfileSymmetry;
+                        opt = options.Export.Symmetries.MProfileSymmetry;
                         break;
                     }
                 case SectionType.TProfile:
                     {
-                        opt = bgi.Export.Symmetries.TProfileSymmetry;
+                        opt = options.Export.Symmetries.TProfileSymmetry;
                         break;
                     }
                 case SectionType.CProfile:
                     {
-                        opt = bgi.Export.Symmetries.CProfileSymmetry;
+                        opt = options.Export.Symmetries.CProfileSymmetry;
                         break;
                     }
                 case SectionType.ROProfile:
@@ -466,24 +466,24 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (profile.Type != SectionType.LProfile)
                 {
-                    this.bjf.Add(RotationType.RotRev);
+                    this.rotations.Add(RotationType.RotRev);
                 }
                 else
                 {
                     // L profile needs Y180 and Z180 rotation
-                    this.bjf.Add(RotationType.RotX);
-                    this.bjf.Add(RotationType.RotZ);
+                    this.rotations.Add(RotationType.RotX);
+                    this.rotations.Add(RotationType.RotZ);
                 }
             }
             else
             {
                 if (b_sym_vertical)
                 {
-                    this.bjf.Add(RotationType.RotZ);
+                    this.rotations.Add(RotationType.RotZ);
                 }
                 else if (b_sym_horizontal)
                 {
-                    this.bjf.Add(RotationType.RotY);
+                    this.rotations.Add(RotationType.RotY);
                 }
             }
             return result;
@@ -503,8 +503,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (a.Tooling.Plane == PartPlane.ly)
                 {
-                    // A web cut at or beyond bjn also cuts the top flange.
-                    return a.X >= bjn;
+                    // A web cut at or beyond limitX also cuts the top flange.
+                    return a.X >= limitX;
                 }
             }
             return false;
@@ -520,8 +520,8 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (a.Tooling.Plane == PartPlane.lx)
                 {
-                    // A back cut at or beyond bjn also cuts the bottom flange.
-                    return a.X >= bjn;
+                    // A back cut at or beyond limitX also cuts the bottom flange.
+                    return a.X >= limitX;
                 }
             }
             return false;

@@ -24,7 +24,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
         /// <summary>
         /// Writes one saw step for the tooling in Vab: an approach X and Y, then the header, angle,
-        /// reference, feed-move and step-end lines of the dialect selected by bgi.Format. Dialects
+        /// reference, feed-move and step-end lines of the dialect selected by options.Format. Dialects
         /// with no branch here get no lines from that block.
         /// </summary>
         private void Affranch2(int N1, JalnoRa Vab)
@@ -37,27 +37,27 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             double YY;
             int TDK;
             PartBreak Br = (PartBreak)Vab.Tooling;
-            double THFW = bgi.StpTDK.Rot == Rotation.Positif90 ? Br.FlangeAngle : Br.WebAngle;
+            double THFW = options.StpTDK.Rot == Rotation.Positif90 ? Br.FlangeAngle : Br.WebAngle;
 
-            bik++;
+            sawStepNumber++;
 
-            YY = bje ? bhg : bhh;
+            YY = bje ? profileHeight : profileWidth;
             // TH is the angle on the saw circle whose vertical offset from the saw centre equals
             // SawCenterY - YY. Acos returns NaN once that offset is larger than the saw radius, so
             // YY must stay within one radius of SawCenterY.
-            TH = System.Math.Acos((bgi.SawCenterY - YY) / (bgi.SawDiameter * 0.5));
+            TH = System.Math.Acos((options.SawCenterY - YY) / (options.SawDiameter * 0.5));
             // Blade contact X = centre X minus radius * sin(TH). Example: radius 500 and TH = 0.6
             // rad gives an offset of about 282.3.
-            X = bgi.SawCenterX - (bgi.SawDiameter * 0.5) * System.Math.Sin(TH);
+            X = options.SawCenterX - (options.SawDiameter * 0.5) * System.Math.Sin(TH);
 
             // Dividing the other section dimension by |cos(angle)| turns it into its length along
             // a mitred cut. Example: 100 at 60° becomes 200. At 90° the cosine is near zero and YS
             // grows without bound.
-            YS = (bje ? bhh : bhg) / (System.Math.Abs(System.Math.Cos(THFW * System.Math.PI / 180)));
+            YS = (bje ? profileWidth : profileHeight) / (System.Math.Abs(System.Math.Cos(THFW * System.Math.PI / 180)));
             // TH is reused here with a different meaning. It is now the Asin angle of SawCenterY
             // over the radius, and it is NaN when SawCenterY exceeds the radius.
-            TH = System.Math.Asin(bgi.SawCenterY / (bgi.SawDiameter * 0.5));
-            Y = YS + bgi.SawCenterX - (bgi.SawDiameter * 0.5) * System.Math.Cos(TH);
+            TH = System.Math.Asin(options.SawCenterY / (options.SawDiameter * 0.5));
+            Y = YS + options.SawCenterX - (options.SawDiameter * 0.5) * System.Math.Cos(TH);
             // test profil coté aflangé
             if (Vab.Affranch == true)
             {
@@ -67,7 +67,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 if (Br.Type == PartBreakType.Part)
                     dTools = big[13];
 
-                switch (bgi.Format)
+                switch (options.Format)
                 {
                     case Formats.F0_TDK:
                         // F0, F2, F3, F4 and F5 pass -THFW with the tool line, while F1 passes
@@ -90,16 +90,16 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     case Formats.F4_TDK:
                         WriteNcLine("@'Tools/99Track/25mm/" + dTools + "'", -THFW);
                         WriteNcLine(" ");
-                        // The %01 step number is offset 7 from bih. The same offset is used in the
+                        // The %01 step number is offset 7 from lineNumber. The same offset is used in the
                         // non-Affranch branch, so the two must stay equal.
-                        WriteNcLine("%01{0:D4}", bih + 7);
+                        WriteNcLine("%01{0:D4}", lineNumber + 7);
                         // The L sign is '-' for any positive angle. Here zero takes '+', while the
                         // non-Affranch branch uses >= and writes '-' for zero.
                         WriteNcLine("Y99A{0:F3}L{1}", -THFW, THFW > 0 ? "-" : "+");
-                        WriteNcLine("L{0:F3}", bhg);
+                        WriteNcLine("L{0:F3}", profileHeight);
                         WriteNcLine("Z300");
                         WriteNcLine(" ");
-                        WriteNcLine("S{0}M3)", bgi.SawSpeed);
+                        WriteNcLine("S{0}M3)", options.SawSpeed);
                         WriteNcLine("Y99M7)");
                         break;
                     case Formats.F5_BDL:
@@ -114,7 +114,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 // X positioning is written only in the non-Affranch branch, before the tool line.
                 PositionX(Vab.X);
-                switch (bgi.Format)
+                switch (options.Format)
                 {
                     case Formats.F0_TDK:
                         WriteNcLine("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
@@ -122,44 +122,44 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                         break;
                     case Formats.F1_TDK:
                         WriteTdkLine("*Tools/99Track/20mm*" + big[2] + "')", THFW);
-                        WriteNcLine("_M4={0:F3}", bhr);
+                        WriteNcLine("_M4={0:F3}", lastPositionX);
                         break;
                     case Formats.F2_TDK:
                         WriteNcLine("'Tools/99Track/20mm/" + big[2] + "'", -THFW);
                         break;
                     case Formats.F3_TDK:
-                        // bil is cleared after the first saw step, so the positioning preamble
-                        // comes out only once until bil is set again.
-                        if (bil)
+                        // toolWritten is cleared after the first saw step, so the positioning preamble
+                        // comes out only once until toolWritten is set again.
+                        if (toolWritten)
                         {
                             WriteNcLine(" ;Saw Positioning");
                         }
 
-                        bil = false;
+                        toolWritten = false;
 
                         WriteNcLine("INCLUDE F_" + big[2] + "')", -THFW);
                         break;
                     case Formats.F4_TDK:
-                        if (bil)
+                        if (toolWritten)
                         {
                             WriteNcLine("Z290");
                             WriteNcLine("L-0:001");
                             WriteNcLine("L0.001");
                         }
 
-                        bil = false;
+                        toolWritten = false;
                         WriteNcLine("@'Tools/99Track/25mm/" + big[2] + "')", -THFW);
                         WriteNcLine(" ");
-                        WriteNcLine("%01{0:D4}", bih + 7);
+                        WriteNcLine("%01{0:D4}", lineNumber + 7);
                         WriteNcLine("Y99A{0:F3}L{1}", -THFW, THFW >= 0 ? "-" : "+");
-                        WriteNcLine("L{0:F3}", bhg);
+                        WriteNcLine("L{0:F3}", profileHeight);
                         WriteNcLine("Z300");
                         WriteNcLine(" ");
-                        WriteNcLine("S{0}M3)", bgi.SawSpeed);
+                        WriteNcLine("S{0}M3)", options.SawSpeed);
                         WriteNcLine("Y99M7)");
                         break;
                     case Formats.F5_BDL:
-                        WriteNcLine(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
+                        WriteNcLine(" M991 (PLATINE {0:F3})", -THFW * options.SawCoefficient);
                         break;
                     case Formats.F6_PCD:
                         WriteNcLine(" M991 (PLATINE {0:F3})", -THFW);
@@ -169,22 +169,22 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 }
             }
 
-            // bhq keeps the remaining length past the saw. A negative result falls back to the
+            // remainingLength keeps the remaining length past the saw. A negative result falls back to the
             // full stock length.
-            bhq = Vab.X - bgi.Saw;
-            bhs = THFW;
+            remainingLength = Vab.X - options.Saw;
+            lastSawAngle = THFW;
 
-            if (bhq < 0)
+            if (remainingLength < 0)
             {
-                bhq = bgi.StpTDK.Length;
+                remainingLength = options.StpTDK.Length;
             }
 
-            if (bgi.Format == Formats.F0_TDK)
+            if (options.Format == Formats.F0_TDK)
             {
-                WriteNcLine("%02{0:D4}.;nn", bik);
+                WriteNcLine("%02{0:D4}.;nn", sawStepNumber);
             }
 
-            if (bgi.Format == Formats.F2_TDK)
+            if (options.Format == Formats.F2_TDK)
             {
                 WriteNcLine("; Saw Positioning");
                 WriteNcLine("; Saw Process");
@@ -218,45 +218,45 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     }
                 }
 
-                WriteNcLine("AutoSet End0=0 ; {0}", bih + TDK);
+                WriteNcLine("AutoSet End0=0 ; {0}", lineNumber + TDK);
             }
 
             // An angle offset is written only for a non-zero angle. The matching reset to 0.000
             // further down uses the same test, so the two always come in pairs.
             if (THFW != 0)
             {
-                if (bgi.Format == Formats.F0_TDK)
+                if (options.Format == Formats.F0_TDK)
                 {
                     WriteNcLine("; Saw Process");
                     // The angle is scaled by SawCoefficient for F0, F2, F3 and F5 here, but F6
                     // earlier writes the raw angle.
-                    WriteNcLine("M476=M457+M477*{0}", -THFW * bgi.SawCoefficient);
+                    WriteNcLine("M476=M457+M477*{0}", -THFW * options.SawCoefficient);
                 }
 
-                if (bgi.Format == Formats.F2_TDK)
+                if (options.Format == Formats.F2_TDK)
                 {
-                    WriteNcLine("Mov.XYR {0}, M476=M457+M477*{1}", bgi.SawSpeed, -THFW * bgi.SawCoefficient);
+                    WriteNcLine("Mov.XYR {0}, M476=M457+M477*{1}", options.SawSpeed, -THFW * options.SawCoefficient);
                 }
 
-                if (bgi.Format == Formats.F3_TDK)
+                if (options.Format == Formats.F3_TDK)
                 {
-                    WriteNcLine("LD=B-10-{0:F3}", -THFW * bgi.SawCoefficient);
+                    WriteNcLine("LD=B-10-{0:F3}", -THFW * options.SawCoefficient);
                 }
 
-                if (bgi.Format == Formats.F5_BDL)
+                if (options.Format == Formats.F5_BDL)
                 {
-                    WriteNcLine(" M991 (PLATINE {0:F3})", -THFW * bgi.SawCoefficient);
+                    WriteNcLine(" M991 (PLATINE {0:F3})", -THFW * options.SawCoefficient);
                 }
             }
 
             if (Vab.Affranch == true)
             {
-                if (bgi.Format == Formats.F0_TDK || bgi.Format == Formats.F2_TDK)
+                if (options.Format == Formats.F0_TDK || options.Format == Formats.F2_TDK)
                 {
                     WriteNcLine("Ref#{0}", big[3]);
                 }
 
-                if (bgi.Format == Formats.F3_TDK)
+                if (options.Format == Formats.F3_TDK)
                 {
                     WriteNcLine("INCLUDE F_{0}.IMP", big[3]);
                     WriteNcLine(" ;Cutting Order");
@@ -264,67 +264,67 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     WriteNcLine("INCLUDE F_Cutting_Without_Y.IMP");
                 }
 
-                if (bgi.Format == Formats.F5_BDL)
+                if (options.Format == Formats.F5_BDL)
                 {
                     WriteNcLine(" M992 (ZERO CARACTERS)");
                 }
             }
             else
             {
-                if (bgi.Format == Formats.F3_TDK)
+                if (options.Format == Formats.F3_TDK)
                 {
                     WriteNcLine("JUMPLBL1 IX=Ref");
                 }
 
-                if (bgi.Format == Formats.F5_BDL)
+                if (options.Format == Formats.F5_BDL)
                 {
                     WriteNcLine("G17");
                 }
             }
 
-            if (bgi.Format == Formats.F0_TDK)
+            if (options.Format == Formats.F0_TDK)
             {
                 WriteNcLine("LBL 5");
                 WriteNcLine("SD0=^005");
                 // These are three feed positions: X shifted by SawFeed1, then by SawFeed2, then Y
                 // shifted by SawFeed3.
-                WriteNcLine("!%050SD11={0}", X + bgi.SawFeed1);
+                WriteNcLine("!%050SD11={0}", X + options.SawFeed1);
                 WriteNcLine("LBL -50");
-                WriteNcLine("!%050SD11={0}", X + bgi.SawFeed2);
+                WriteNcLine("!%050SD11={0}", X + options.SawFeed2);
                 WriteNcLine("LBL -51");
-                WriteNcLine("!%050SD11={0}", Y + bgi.SawFeed3);
+                WriteNcLine("!%050SD11={0}", Y + options.SawFeed3);
                 WriteNcLine("SD0=^005");
                 WriteNcLine("SD0=^005!%050M457=M817M456=M816");
                 WriteNcLine("INCLUDE F_Cutting_Without_Y.IMP");
             }
 
-            if (bgi.Format == Formats.F2_TDK)
+            if (options.Format == Formats.F2_TDK)
             {
                 WriteNcLine("LBL 5");
-                WriteNcLine("!Spindle.start.positioning, Check, X0_000, Y{0}, W45", X + bgi.SawFeed1);
-                WriteNcLine("!Spindle.start.positioning, Check, X{0}, W-135", X + bgi.SawFeed2);
-                WriteNcLine("!Spindle.start.positioning, Check, Y{0}, W-135", Y + bgi.SawFeed3);
+                WriteNcLine("!Spindle.start.positioning, Check, X0_000, Y{0}, W45", X + options.SawFeed1);
+                WriteNcLine("!Spindle.start.positioning, Check, X{0}, W-135", X + options.SawFeed2);
+                WriteNcLine("!Spindle.start.positioning, Check, Y{0}, W-135", Y + options.SawFeed3);
                 WriteNcLine("AngXYW 135");
                 WriteNcLine("M30(1)");
             }
 
-            if (bgi.Format == Formats.F3_TDK)
+            if (options.Format == Formats.F3_TDK)
             {
-                WriteNcLine("_WD = {0,0:00}", bgi.R99);
-                WriteNcLine("_WB = {0,0:00}", X + bgi.SawFeed1);
-                WriteNcLine("_WJ = {0,0:00}", X + bgi.SawFeed2);
+                WriteNcLine("_WD = {0,0:00}", options.R99);
+                WriteNcLine("_WB = {0,0:00}", X + options.SawFeed1);
+                WriteNcLine("_WJ = {0,0:00}", X + options.SawFeed2);
 
                 // For 'I' and 'U' profiles _WJ is written a second time with Y + SawFeed3, which
                 // replaces the X-based value just above. _WH also takes Y - SawFeed2 instead of Y
                 // + SawFeed3.
-                if (bhp == 'I' || bhp == 'U')
+                if (sectionLetter == 'I' || sectionLetter == 'U')
                 {
-                    WriteNcLine("_WH = {0,0:00}", Y - bgi.SawFeed2);
-                    WriteNcLine("_WJ = {0,0:00}", Y + bgi.SawFeed3);
+                    WriteNcLine("_WH = {0,0:00}", Y - options.SawFeed2);
+                    WriteNcLine("_WJ = {0,0:00}", Y + options.SawFeed3);
                 }
                 else
                 {
-                    WriteNcLine("_WH = {0,0:00}", Y + bgi.SawFeed3);
+                    WriteNcLine("_WH = {0,0:00}", Y + options.SawFeed3);
                 }
 
                 WriteNcLine("G97 INCLUDE F_SCIE~1.IMP");
@@ -336,19 +336,19 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 if (THFW != 0)
                 {
-                    if (bgi.Format == Formats.F0_TDK || bgi.Format == Formats.F2_TDK)
+                    if (options.Format == Formats.F0_TDK || options.Format == Formats.F2_TDK)
                     {
                         WriteNcLine("Ref#{0}", big[4]);
                     }
 
-                    if (bgi.Format == Formats.F3_TDK)
+                    if (options.Format == Formats.F3_TDK)
                     {
                         WriteNcLine("INCLUDE F_{0}.IMP", big[4]);
                         WriteNcLine(" ;Cutting Order");
                         WriteNcLine(" ");
                     }
 
-                    if (bgi.Format == Formats.F5_BDL)
+                    if (options.Format == Formats.F5_BDL)
                     {
                         WriteNcLine(" M992 (MILLING PLATINE {0})", big[4]);
                     }
@@ -358,26 +358,26 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             {
                 // && binds tighter than ||, so this reads as (F0 and bjl) or F2. F2 writes the
                 // reference whether bjl is set or not.
-                if (bgi.Format == Formats.F0_TDK && bjl || bgi.Format == Formats.F2_TDK)
+                if (options.Format == Formats.F0_TDK && bjl || options.Format == Formats.F2_TDK)
                 {
                     WriteNcLine("Ref#{0}", big[5]);
                 }
 
-                if (bgi.Format == Formats.F3_TDK)
+                if (options.Format == Formats.F3_TDK)
                 {
                     WriteNcLine("INCLUDE F_{0}.IMP", big[5]);
                     WriteNcLine(" ;Cutting Order");
                     WriteNcLine(" ");
                 }
 
-                if (bgi.Format == Formats.F4_TDK)
+                if (options.Format == Formats.F4_TDK)
                 {
                     WriteNcLine("@'Tools/99Track/25mm/{0}'", big[5]);
                     WriteNcLine(" ;Cutting Order");
                     WriteNcLine("@'Jalvavel/J29_PL1/CUT_ORDER'");
                 }
 
-                if (bgi.Format == Formats.F5_BDL)
+                if (options.Format == Formats.F5_BDL)
                 {
                     if (bjl)
                     {
@@ -390,46 +390,46 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             // inherit the mitre.
             if (THFW != 0)
             {
-                if (bgi.Format == Formats.F0_TDK)
+                if (options.Format == Formats.F0_TDK)
                 {
                     WriteNcLine("; Saw Process");
                     WriteNcLine("M476 = M457 + M477 * 0.000");
                 }
 
-                if (bgi.Format == Formats.F3_TDK)
+                if (options.Format == Formats.F3_TDK)
                 {
                     WriteNcLine("LD = 0.000");
                 }
 
-                if (bgi.Format == Formats.F5_BDL)
+                if (options.Format == Formats.F5_BDL)
                 {
                     WriteNcLine(" M992 (L LAME 0.000)");
                 }
             }
 
-            if (bgi.Format == Formats.F0_TDK)
+            if (options.Format == Formats.F0_TDK)
             {
                 // The step-end marker depends on Affranch: %03 for Affranch steps and %01 for the
                 // rest.
                 if (Vab.Affranch == true)
                 {
-                    WriteNcLine("%03{0:D4}null;  Step end", bik);
+                    WriteNcLine("%03{0:D4}null;  Step end", sawStepNumber);
                 }
                 else
                 {
-                    WriteNcLine("%01{0:D4}null;  Step end", bik);
+                    WriteNcLine("%01{0:D4}null;  Step end", sawStepNumber);
                 }
             }
 
-            if (bgi.Format == Formats.F2_TDK)
+            if (options.Format == Formats.F2_TDK)
             {
-                WriteNcLine("!Spindle.start.positioning, Check, X0_000, Y{0}", bgi.SawSpeed);
+                WriteNcLine("!Spindle.start.positioning, Check, X0_000, Y{0}", options.SawSpeed);
                 WriteNcLine("nn{0}.; Process Finish", bid);
             }
         }
 
         /// <summary>
-        /// Writes the zero-point sensing settings for the sensing mode in bgi.StpTDK.Sens. In that
+        /// Writes the zero-point sensing settings for the sensing mode in options.StpTDK.Sens. In that
         /// mode WZ covers both W and Z. Only F0, F2 and F3 produce output here.
         /// </summary>
         private void CompleteStep()
@@ -437,47 +437,47 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
             double PosW;
             double PosZ;
 
-            if (bgi.Format == Formats.F0_TDK)
+            if (options.Format == Formats.F0_TDK)
             {
-                switch (bgi.StpTDK.Sens)
+                switch (options.StpTDK.Sens)
                 {
                     case Sensing.WZ:
                         WriteNcLine(" M300 (MODE WZ)");
-                        // The zero point is moved by half the difference between bhh and bhf.
+                        // The zero point is moved by half the difference between profileWidth and webThickness.
                         // Example: 300 and 280 shift it by 10.
-                        WriteNcLine(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
-                        WriteNcLine("_WK = {0,0:00}", bhh / 4);
-                        WriteNcLine(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
-                        WriteNcLine("_WJ = {0,0:00}", bhh / 4);
+                        WriteNcLine(" M412 (W O = {0:F3})", options.ZeroPoint2.W + ((profileWidth - webThickness) / 2));
+                        WriteNcLine("_WK = {0,0:00}", profileWidth / 4);
+                        WriteNcLine(" M415 (Z O = {0:F3})", options.ZeroPoint2.Z + ((profileWidth - webThickness) / 2));
+                        WriteNcLine("_WJ = {0,0:00}", profileWidth / 4);
                         break;
                     case Sensing.W:
                         WriteNcLine(" M300 (MODE W)");
-                        WriteNcLine(" M412 (W O = {0:F3})", bgi.ZeroPoint2.W + ((bhh - bhf) / 2));
-                        WriteNcLine("_WK = {0,0:00}", bhh / 4);
+                        WriteNcLine(" M412 (W O = {0:F3})", options.ZeroPoint2.W + ((profileWidth - webThickness) / 2));
+                        WriteNcLine("_WK = {0,0:00}", profileWidth / 4);
                         break;
                     case Sensing.Z:
                         WriteNcLine(" M300 (MODE Z)");
-                        WriteNcLine(" M415 (Z O = {0:F3})", bgi.ZeroPoint2.Z + ((bhh - bhf) / 2));
-                        WriteNcLine("_WJ = {0,0:00}", bhh / 4);
+                        WriteNcLine(" M415 (Z O = {0:F3})", options.ZeroPoint2.Z + ((profileWidth - webThickness) / 2));
+                        WriteNcLine("_WJ = {0,0:00}", profileWidth / 4);
                         break;
                     default:
                         break;
                 }
             }
 
-            if (bgi.Format == Formats.F2_TDK)
+            if (options.Format == Formats.F2_TDK)
             {
-                if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.W)
+                if (options.StpTDK.Sens == Sensing.WZ || options.StpTDK.Sens == Sensing.W)
                 {
-                    PosW = bgi.ZeroPoint2.W;
+                    PosW = options.ZeroPoint2.W;
 
-                    // Only 'I' profiles get the half-difference shift. From a bhh of 300 upward
+                    // Only 'I' profiles get the half-difference shift. From a profileWidth of 300 upward
                     // they also pull back another 50.
-                    if (bhp == 'I')
+                    if (sectionLetter == 'I')
                     {
-                        PosW += (bhh - bhf) / 2;
+                        PosW += (profileWidth - webThickness) / 2;
 
-                        if (bhh >= 300)
+                        if (profileWidth >= 300)
                         {
                             PosW -= 50;
                         }
@@ -494,15 +494,15 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                     WriteNcLine("@Slp.ZeroPoint.X={0}", PosW - 40);
                 }
 
-                if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.Z)
+                if (options.StpTDK.Sens == Sensing.WZ || options.StpTDK.Sens == Sensing.Z)
                 {
-                    PosZ = bgi.ZeroPoint2.Z;
+                    PosZ = options.ZeroPoint2.Z;
 
-                    if (bhp == 'I')
+                    if (sectionLetter == 'I')
                     {
-                        PosZ += (bhh - bhf) / 2;
+                        PosZ += (profileWidth - webThickness) / 2;
 
-                        if (bhh >= 300)
+                        if (profileWidth >= 300)
                         {
                             PosZ -= 50;
                         }
@@ -518,21 +518,21 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 }
             }
 
-            if (bgi.Format == Formats.F3_TDK)
+            if (options.Format == Formats.F3_TDK)
             {
-                if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.W)
+                if (options.StpTDK.Sens == Sensing.WZ || options.StpTDK.Sens == Sensing.W)
                 {
                     // For F3 the W and Z blocks differ only in the PETITE and GROSSE selector. In
                     // WZ mode both blocks are written one after the other.
-                    WriteNcLine("_WB = {0,0:00}", bhh / 2);
+                    WriteNcLine("_WB = {0,0:00}", profileWidth / 2);
                     WriteNcLine("_WH=^PETITE");
                     WriteNcLine("ZERO_Y");
                     WriteNcLine(";End WZ");
                 }
 
-                if (bgi.StpTDK.Sens == Sensing.WZ || bgi.StpTDK.Sens == Sensing.Z)
+                if (options.StpTDK.Sens == Sensing.WZ || options.StpTDK.Sens == Sensing.Z)
                 {
-                    WriteNcLine("_WB = {0,0:00}", bhh / 2);
+                    WriteNcLine("_WB = {0,0:00}", profileWidth / 2);
                     WriteNcLine("_WH=^GROSSE");
                     WriteNcLine("ZERO_Y");
                     WriteNcLine(";End WZ");
@@ -555,15 +555,15 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 case 1:
                     break;
                 case 3:
-                    // The Y target is bhg minus (bhe + bhj + 28). Example: bhg 400, bhe 50 and bhj
+                    // The Y target is profileHeight minus (flangeThickness + webRadius + 28). Example: profileHeight 400, flangeThickness 50 and webRadius
                     // 30 give 292. Mode 2 instead moves to the sum plus 20.
-                    TH = bhe + bhj + 28;
-                    TH = (bhg - TH);
+                    TH = flangeThickness + webRadius + 28;
+                    TH = (profileHeight - TH);
                     WriteNcLine("G1Y{0}", TH);
 
                     // N100 is used only for F6 when bii is set, and N30 in every other case. The
                     // M91x line below also picks 912 under the same condition.
-                    if (bii == false || bgi.Format != Formats.F6_PCD)
+                    if (bii == false || options.Format != Formats.F6_PCD)
                     {
                         WriteNcLine("N30");
                     }
@@ -572,22 +572,22 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                         WriteNcLine("N100");
                     }
 
-                    if (bgi.Format == Formats.F5_BDL || bgi.Format == Formats.F6_PCD)
+                    if (options.Format == Formats.F5_BDL || options.Format == Formats.F6_PCD)
                     {
                         WriteNcLine("M993 (NOT CENTRED MODE)");
                     }
 
-                    WriteNcLine("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
+                    WriteNcLine("M91{0} (RUN PLATINE PL)", bii && options.Format == Formats.F6_PCD ? 2 : 1);
 
                     // After the platine run, Y returns to bhi at the fixed feed.
                     WriteNcLine("G01 Y{0} ^F20000", bhi);
                     WriteNcLine("G04U0.1");
                     break;
                 case 2:
-                    Y = bhe + bhj + 20;
+                    Y = flangeThickness + webRadius + 20;
                     WriteNcLine("G1Y{0}", Y);
 
-                    if (bii == false || bgi.Format != Formats.F6_PCD)
+                    if (bii == false || options.Format != Formats.F6_PCD)
                     {
                         WriteNcLine("N30");
                     }
@@ -596,12 +596,12 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                         WriteNcLine("N100");
                     }
 
-                    if (bgi.Format == Formats.F5_BDL || bgi.Format == Formats.F6_PCD)
+                    if (options.Format == Formats.F5_BDL || options.Format == Formats.F6_PCD)
                     {
                         WriteNcLine("M993 (NOT CENTRED MODE)");
                     }
 
-                    WriteNcLine("M91{0} (RUN PLATINE PL)", bii && bgi.Format == Formats.F6_PCD ? 2 : 1);
+                    WriteNcLine("M91{0} (RUN PLATINE PL)", bii && options.Format == Formats.F6_PCD ? 2 : 1);
 
                     WriteNcLine("G01 Y{0} ^F20000", bhi);
                     WriteNcLine("M991 (ROT 90)");

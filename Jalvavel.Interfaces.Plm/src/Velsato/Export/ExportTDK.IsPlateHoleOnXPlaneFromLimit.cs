@@ -11,9 +11,9 @@ using ZalneBex;
 
 internal partial class ExportTDK {
     /// <summary>
-    /// True only for a hole-on-plate tooling on the X plane whose X position is at or past bjn. The
-    /// comparison is inclusive, so a hole lying exactly at bjn counts. Toolings of any other type
+    /// True only for a hole-on-plate tooling on the X plane whose X position is at or past limitX. The
+    /// comparison is inclusive, so a hole lying exactly at limitX counts. Toolings of any other type
     /// or plane never match.
     /// </summary>
-    bool IsPlateHoleOnXPlaneFromLimit(JalnoRa jalnoRa) => jalnoRa.Tooling.ToolingType == ToolingType.Hole && jalnoRa.Tooling.Plane == PartPlane.X && jalnoRa.X >= bjn;
+    bool IsPlateHoleOnXPlaneFromLimit(JalnoRa jalnoRa) => jalnoRa.Tooling.ToolingType == ToolingType.Hole && jalnoRa.Tooling.Plane == PartPlane.X && jalnoRa.X >= limitX;
 }

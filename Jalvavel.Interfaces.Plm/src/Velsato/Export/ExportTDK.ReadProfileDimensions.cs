@@ -22,21 +22,21 @@ internal partial class ExportTDK
     private void ReadProfileDimensions(bool isRotated)
     {
         S11 = 0.0;
-        bhj = 0.0;
+        webRadius = 0.0;
         // Categories not listed leave the dimension fields and the section letter as they were
-        // from the previous call; only S11 and bhj are reset.
-        switch (bho.GetProfileCategory())
+        // from the previous call; only S11 and webRadius are reset.
+        switch (currentProfile.GetProfileCategory())
         {
             case Profile_Category.B:
             case Profile_Category.C:
-                bhp = 'I';
-                bhg = bho.GetHeight();
-                bhf = bho.GetWebThickness(false);
-                bhh = bho.GetWidth();
-                bhe = bho.GetFlangeThickness(true);
-                bhk = bho.GetWidth();
-                bhj = bho.GetWebRadius();
-                bhl = bho.GetFlangeThickness(true);
+                sectionLetter = 'I';
+                profileHeight = currentProfile.GetHeight();
+                webThickness = currentProfile.GetWebThickness(false);
+                profileWidth = currentProfile.GetWidth();
+                flangeThickness = currentProfile.GetFlangeThickness(true);
+                bhk = currentProfile.GetWidth();
+                webRadius = currentProfile.GetWebRadius();
+                bhl = currentProfile.GetFlangeThickness(true);
                 // A value of -1 is only a marker meaning "choose the roller from the half width
                 // below"; it never survives to the final result.
                 if (!isRotated)
@@ -46,12 +46,12 @@ internal partial class ExportTDK
 
                 break;
             case Profile_Category.P:
-                bhp = 'I';
-                bhg = bho.GetHeight();
-                bhf = bho.GetWebThickness(false);
-                bhh = bho.GetBottomWidth();
-                bhe = bho.GetBottomFlangeThickness(true);
-                bhl = bho.GetTopFlangeThickness(true);
+                sectionLetter = 'I';
+                profileHeight = currentProfile.GetHeight();
+                webThickness = currentProfile.GetWebThickness(false);
+                profileWidth = currentProfile.GetBottomWidth();
+                flangeThickness = currentProfile.GetBottomFlangeThickness(true);
+                bhl = currentProfile.GetTopFlangeThickness(true);
                 if (!isRotated)
                 {
                     S11 = -1.0;
@@ -60,36 +60,36 @@ internal partial class ExportTDK
                 break;
             case Profile_Category.A:
             case Profile_Category.T:
-                bhp = 'U';
-                bhg = bho.GetHeight();
-                bhf = bho.GetWebThickness(false);
-                bhh = bho.GetBottomWidth();
-                bhe = bho.GetBottomFlangeThickness(true);
-                bhk = bho.GetBottomWidth();
-                bhl = bho.GetBottomFlangeThickness(true);
+                sectionLetter = 'U';
+                profileHeight = currentProfile.GetHeight();
+                webThickness = currentProfile.GetWebThickness(false);
+                profileWidth = currentProfile.GetBottomWidth();
+                flangeThickness = currentProfile.GetBottomFlangeThickness(true);
+                bhk = currentProfile.GetBottomWidth();
+                bhl = currentProfile.GetBottomFlangeThickness(true);
                 break;
             case Profile_Category.M:
             case Profile_Category.N:
-                bhp = 'U';
-                bhg = bho.GetHeight();
-                bhf = bho.GetWebThickness(false);
-                bhh = bho.GetBottomWidth();
-                bhe = bho.GetWebThickness(false);
-                bhk = bho.GetBottomWidth();
-                bhl = bho.GetWebThickness(false);
+                sectionLetter = 'U';
+                profileHeight = currentProfile.GetHeight();
+                webThickness = currentProfile.GetWebThickness(false);
+                profileWidth = currentProfile.GetBottomWidth();
+                flangeThickness = currentProfile.GetWebThickness(false);
+                bhk = currentProfile.GetBottomWidth();
+                bhl = currentProfile.GetWebThickness(false);
                 break;
             case Profile_Category.D:
             case Profile_Category.L:
-                bhp = 'L';
-                bhg = bho.GetHeight();
-                bhf = bho.GetWebThickness(false);
-                bhh = bho.GetBottomWidth();
-                bhe = bho.GetWebThickness(false);
-                bhk = bho.GetWebThickness(false);
+                sectionLetter = 'L';
+                profileHeight = currentProfile.GetHeight();
+                webThickness = currentProfile.GetWebThickness(false);
+                profileWidth = currentProfile.GetBottomWidth();
+                flangeThickness = currentProfile.GetWebThickness(false);
+                bhk = currentProfile.GetWebThickness(false);
                 bhl = 0.0;
-                // Here the roller lookup depends on the bgi.S11 option rather than on the rotation
+                // Here the roller lookup depends on the options.S11 option rather than on the rotation
                 // flag.
-                if (!bgi.S11)
+                if (!options.S11)
                 {
                     S11 = -1.0;
                 }
@@ -97,12 +97,12 @@ internal partial class ExportTDK
                 break;
             case Profile_Category.R:
             case Profile_Category.Y:
-                bhp = 'P';
-                bhg = bho.GetHeight();
-                bhf = bho.GetWebThickness(false);
-                bhh = bho.GetWebThickness(false);
-                bhe = 0.0;
-                bhk = bho.GetHeight();
+                sectionLetter = 'P';
+                profileHeight = currentProfile.GetHeight();
+                webThickness = currentProfile.GetWebThickness(false);
+                profileWidth = currentProfile.GetWebThickness(false);
+                flangeThickness = 0.0;
+                bhk = currentProfile.GetHeight();
                 bhl = 0.0;
                 if (isRotated)
                 {
@@ -111,29 +111,29 @@ internal partial class ExportTDK
 
                 break;
             case Profile_Category.E:
-                bhp = 'T';
-                bhg = bho.GetHeight();
-                bhf = bho.GetWebThickness(false);
-                bhh = bho.GetBottomWidth();
-                bhe = bho.GetTopFlangeThickness(true);
-                bhk = bho.GetBottomWidth();
-                bhl = bho.GetTopFlangeThickness(true);
+                sectionLetter = 'T';
+                profileHeight = currentProfile.GetHeight();
+                webThickness = currentProfile.GetWebThickness(false);
+                profileWidth = currentProfile.GetBottomWidth();
+                flangeThickness = currentProfile.GetTopFlangeThickness(true);
+                bhk = currentProfile.GetBottomWidth();
+                bhl = currentProfile.GetTopFlangeThickness(true);
                 // A fixed roller of 1 (final value 12) applies only when the web is at least 6
                 // thick; thinner webs keep 0 and end at 11.
-                if (bhf >= 6.0)
+                if (webThickness >= 6.0)
                 {
                     S11 = 1.0;
                 }
 
                 break;
             case Profile_Category.F:
-                bhp = 'T';
-                bhg = bho.GetHeight();
-                bhf = bho.GetWebThickness(false);
-                bhh = bho.GetHeight();
-                bhk = bho.GetHeight();
-                bhl = bho.GetWebThickness(false);
-                bhe = bho.GetWebThickness(false);
+                sectionLetter = 'T';
+                profileHeight = currentProfile.GetHeight();
+                webThickness = currentProfile.GetWebThickness(false);
+                profileWidth = currentProfile.GetHeight();
+                bhk = currentProfile.GetHeight();
+                bhl = currentProfile.GetWebThickness(false);
+                flangeThickness = currentProfile.GetWebThickness(false);
                 S11 = -1.0;
                 break;
         }
@@ -142,25 +142,25 @@ internal partial class ExportTDK
         // use the dimensions as they lie on the machine.
         if (isRotated)
         {
-            double height = bhg;
-            bhg = bhh;
-            bhh = height;
+            double height = profileHeight;
+            profileHeight = profileWidth;
+            profileWidth = height;
         }
 
-        switch (bhp)
+        switch (sectionLetter)
         {
             case 'I':
-                bhi = (bhh + bhf) / 2.0;
+                bhi = (profileWidth + webThickness) / 2.0;
                 break;
             case 'U':
-                bhi = bhh;
+                bhi = profileWidth;
                 break;
             case 'L':
             case 'P':
-                bhi = bhf;
+                bhi = webThickness;
                 break;
             case 'T':
-                bhi = bhh;
+                bhi = profileWidth;
                 break;
         }
 
@@ -171,37 +171,37 @@ internal partial class ExportTDK
         // 10.
         if (S11 < 0.0)
         {
-            if (bhh / 2.0 >= bgi.Roller.S12)
+            if (profileWidth / 2.0 >= options.Roller.S12)
             {
                 S11 = 1.0;
             }
 
-            if (bhh / 2.0 >= bgi.Roller.S13)
+            if (profileWidth / 2.0 >= options.Roller.S13)
             {
                 S11 = 2.0;
             }
 
-            if (bhh / 2.0 >= bgi.Roller.S14)
+            if (profileWidth / 2.0 >= options.Roller.S14)
             {
                 S11 = 3.0;
             }
 
-            if (bhh / 2.0 >= bgi.Roller.S15)
+            if (profileWidth / 2.0 >= options.Roller.S15)
             {
                 S11 = 4.0;
             }
 
-            if (bhh / 2.0 >= bgi.Roller.S16)
+            if (profileWidth / 2.0 >= options.Roller.S16)
             {
                 S11 = 5.0;
             }
 
-            if (bhh / 2.0 >= bgi.Roller.S17)
+            if (profileWidth / 2.0 >= options.Roller.S17)
             {
                 S11 = 6.0;
             }
 
-            if (bhh / 2.0 >= bgi.Roller.S18)
+            if (profileWidth / 2.0 >= options.Roller.S18)
             {
                 S11 = 7.0;
             }
@@ -212,57 +212,57 @@ internal partial class ExportTDK
 
     /// <summary>
     /// Writes a ToolMarkerPosition line only when the head on the plane being marked changes. A
-    /// quote character stands for "no head" in each slot, and bjd keeps the last written 1-based
+    /// quote character stands for "no head" in each slot, and lastMarkerHeads keeps the last written 1-based
     /// head per slot, with -1 for none.
     /// </summary>
     private void WriteToolMarkerPosition()
     {
-        int index0 = bit.IndexOf(bit.FirstOrDefault(bkc));
-        string head0 = ((index0 != -1) ? (bit[index0].Tete + 1).ToString() : "'");
-        int index1 = bit.IndexOf(bit.FirstOrDefault(bkd));
-        string head1 = ((index1 != -1) ? (bit[index1].Tete + 1).ToString() : "'");
-        int index2 = bit.IndexOf(bit.FirstOrDefault(bke));
-        string head2 = ((index2 != -1) ? (bit[index2].Tete + 1).ToString() : "'");
+        int index0 = rows.IndexOf(rows.FirstOrDefault(bkc));
+        string head0 = ((index0 != -1) ? (rows[index0].Tete + 1).ToString() : "'");
+        int index1 = rows.IndexOf(rows.FirstOrDefault(bkd));
+        string head1 = ((index1 != -1) ? (rows[index1].Tete + 1).ToString() : "'");
+        int index2 = rows.IndexOf(rows.FirstOrDefault(bke));
+        string head2 = ((index2 != -1) ? (rows[index2].Tete + 1).ToString() : "'");
         // A head equal to the one last written is blanked so it is not repeated. When bjs is set,
         // a slot already flagged once is also blanked.
-        if (head0 == bjd[0].ToString() || (bjs && bjp))
+        if (head0 == lastMarkerHeads[0].ToString() || (bjs && head0Written))
         {
             head0 = "'";
         }
 
-        if (head1 == bjd[1].ToString() || (bjs && bjr))
+        if (head1 == lastMarkerHeads[1].ToString() || (bjs && head1Written))
         {
             head1 = "'";
         }
 
-        if (head2 == bjd[2].ToString() || (bjs && bjq))
+        if (head2 == lastMarkerHeads[2].ToString() || (bjs && head2Written))
         {
             head2 = "'";
         }
 
         if (head0 != "'")
         {
-            bjp = true;
+            head0Written = true;
         }
 
         if (head1 != "'")
         {
-            bjr = true;
+            head1Written = true;
         }
 
         if (head2 != "'")
         {
-            bjq = true;
+            head2Written = true;
         }
 
-        // The written order is slot 0, slot 2, slot 1, matching xz, yz and xy, and bjd is updated
+        // The written order is slot 0, slot 2, slot 1, matching xz, yz and xy, and lastMarkerHeads is updated
         // only when a line is actually written.
-        if ((bjo == PartPlane.XZ && head0 != "'") || (bjo == PartPlane.YZ && head2 != "'") || (bjo == PartPlane.XY && head1 != "'"))
+        if ((markedPlane == PartPlane.XZ && head0 != "'") || (markedPlane == PartPlane.YZ && head2 != "'") || (markedPlane == PartPlane.XY && head1 != "'"))
         {
             WriteNcLine("ToolMarkerPosition={0},{1},{2})", head0, head2, head1);
-            bjd[0] = ((index0 != -1) ? (bit[index0].Tete + 1) : (-1));
-            bjd[2] = ((index2 != -1) ? (bit[index2].Tete + 1) : (-1));
-            bjd[1] = ((index1 != -1) ? (bit[index1].Tete + 1) : (-1));
+            lastMarkerHeads[0] = ((index0 != -1) ? (rows[index0].Tete + 1) : (-1));
+            lastMarkerHeads[2] = ((index2 != -1) ? (rows[index2].Tete + 1) : (-1));
+            lastMarkerHeads[1] = ((index1 != -1) ? (rows[index1].Tete + 1) : (-1));
         }
     }
 
@@ -274,7 +274,7 @@ internal partial class ExportTDK
     private void WriteMarkingLetters(JalnoRa marking)
     {
         string letter = "";
-        double characterWidth = bgi.AutoMarkOptions.Text.CharacterWidth;
+        double characterWidth = options.AutoMarkOptions.Text.CharacterWidth;
         PartMarking partMarking = (PartMarking)marking.Tooling;
         bool anyStarted = false;
         for (int index = 0; index < partMarking.Text.Length; index++)
@@ -334,9 +334,9 @@ internal partial class ExportTDK
             StreamReader streamReader = null;
             if (letter != "")
             {
-                // Templates come from bgl when set, otherwise from the application folder. A
+                // Templates come from lettersFolder when set, otherwise from the application folder. A
                 // missing file makes the StreamReader constructor throw and stops the export.
-                letter = Path.Combine(string.IsNullOrEmpty(bgl) ? Application.StartupPath : bgl, "Letters-" + letter + ".nc");
+                letter = Path.Combine(string.IsNullOrEmpty(lettersFolder) ? Application.StartupPath : lettersFolder, "Letters-" + letter + ".nc");
                 streamReader = new StreamReader(letter);
             }
 
@@ -345,9 +345,9 @@ internal partial class ExportTDK
                 double lastX = 0.0;
                 double lastY = 0.0;
                 // BDL never mirrors X but always flips Y. Other formats mirror X only on the plane
-                // that bix maps to 1.
-                int xSign = ((bgi.Format == Formats.F5_BDL) ? 1 : ((bix[marking.Tooling.Plane] != 1) ? 1 : (-1)));
-                int ySign = ((bgi.Format == Formats.F5_BDL) ? (-1) : 1);
+                // that faceIndexes maps to 1.
+                int xSign = ((options.Format == Formats.F5_BDL) ? 1 : ((faceIndexes[marking.Tooling.Plane] != 1) ? 1 : (-1)));
+                int ySign = ((options.Format == Formats.F5_BDL) ? (-1) : 1);
                 string line;
                 while ((line = streamReader.ReadLine()) != null)
                 {
@@ -366,42 +366,42 @@ internal partial class ExportTDK
                         // always written as an absolute position.
                         if (penDown)
                         {
-                            if (bgi.Format == Formats.F5_BDL)
+                            if (options.Format == Formats.F5_BDL)
                             {
                                 WriteNcLine("T1");
                             }
 
-                            if (bgi.Format == Formats.F6_PCD)
+                            if (options.Format == Formats.F6_PCD)
                             {
                                 WriteNcLine("T3");
                             }
 
-                            WriteNcLine("G0X{0:####.##}{1}Y{2:####.##}", targetX - lastX, biw[marking.Tooling.Plane], targetY - lastY);
+                            WriteNcLine("G0X{0:####.##}{1}Y{2:####.##}", targetX - lastX, faceLetters[marking.Tooling.Plane], targetY - lastY);
                         }
                         else
                         {
-                            WriteNcLine("G0X{0:####.##}{1}Y{2:####.##}", targetX, biw[marking.Tooling.Plane], targetY);
+                            WriteNcLine("G0X{0:####.##}{1}Y{2:####.##}", targetX, faceLetters[marking.Tooling.Plane], targetY);
                         }
 
-                        if (bgi.Format == Formats.F5_BDL)
+                        if (options.Format == Formats.F5_BDL)
                         {
                             toolCommand = "T8";
                         }
 
-                        if (bgi.Format == Formats.F6_PCD)
+                        if (options.Format == Formats.F6_PCD)
                         {
-                            switch (bix[marking.Tooling.Plane])
+                            switch (faceIndexes[marking.Tooling.Plane])
                             {
                                 case 0:
-                                    bjc[0] = marking.Tete + 1;
+                                    markerHeads[0] = marking.Tete + 1;
                                     toolCommand = "T20";
                                     break;
                                 case 1:
-                                    bjc[1] = marking.Tete + 1;
+                                    markerHeads[1] = marking.Tete + 1;
                                     toolCommand = "T22";
                                     break;
                                 case 2:
-                                    bjc[2] = marking.Tete + 1;
+                                    markerHeads[2] = marking.Tete + 1;
                                     toolCommand = "T24";
                                     break;
                             }
@@ -410,7 +410,7 @@ internal partial class ExportTDK
                         }
 
                         WriteNcLine("T3");
-                        WriteNcLine("{0}", bgi.MarkF13);
+                        WriteNcLine("{0}", options.MarkF13);
                         started = true;
                         anyStarted = true;
                         lastX = targetX;
@@ -425,7 +425,7 @@ internal partial class ExportTDK
                         double targetY = originY + ySign * offsetY;
                         // F moves are relative to the last point. The tool command is appended
                         // only to the first F after a pen-up, which starts marking.
-                        WriteNcLine("G1X{0:####.##}{1}Y{2:####.##}{3}", targetX - lastX, biw[marking.Tooling.Plane], targetY - lastY, penDown ? "" : toolCommand);
+                        WriteNcLine("G1X{0:####.##}{1}Y{2:####.##}{3}", targetX - lastX, faceLetters[marking.Tooling.Plane], targetY - lastY, penDown ? "" : toolCommand);
                         lastX = targetX;
                         lastY = targetY;
                         penDown = true;
@@ -435,12 +435,12 @@ internal partial class ExportTDK
                 streamReader.Close();
                 if (started)
                 {
-                    if (bgi.Format == Formats.F5_BDL)
+                    if (options.Format == Formats.F5_BDL)
                     {
                         WriteNcLine("T1");
                     }
 
-                    if (bgi.Format == Formats.F6_PCD)
+                    if (options.Format == Formats.F6_PCD)
                     {
                         WriteNcLine("T3");
                     }
@@ -449,9 +449,9 @@ internal partial class ExportTDK
                     // PCD closes the program after every character, while BDL closes it only after
                     // the last character. A final character with no template, such as a space,
                     // still closes a BDL program once an earlier character was marked.
-                    if (bgi.Format == Formats.F6_PCD || index == partMarking.Text.Length - 1)
+                    if (options.Format == Formats.F6_PCD || index == partMarking.Text.Length - 1)
                     {
-                        if (bgi.Format == Formats.F5_BDL)
+                        if (options.Format == Formats.F5_BDL)
                         {
                             WriteNcLine("TO");
                         }
@@ -462,7 +462,7 @@ internal partial class ExportTDK
                 }
             }
 
-            if (bgi.Format == Formats.F5_BDL && !started && anyStarted && index == partMarking.Text.Length - 1)
+            if (options.Format == Formats.F5_BDL && !started && anyStarted && index == partMarking.Text.Length - 1)
             {
                 WriteNcLine("TO");
                 WriteNcLine("M02");
@@ -477,7 +477,7 @@ internal partial class ExportTDK
     /// </summary>
     private void WriteTdkLine(string format, params object[] args)
     {
-        StreamWriter streamWriter = new StreamWriter(Path.Combine(bhm, bjl ? (bgv + "_" + bgw + ".tdk") : (biv.Name + ".tdk")), true, Encoding.GetEncoding(1252));
+        StreamWriter streamWriter = new StreamWriter(Path.Combine(outputFolder, bjl ? (bgv + "_" + bgw + ".tdk") : (part.Name + ".tdk")), true, Encoding.GetEncoding(1252));
         try
         {
             string value = string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
@@ -494,17 +494,17 @@ internal partial class ExportTDK
 
     /// <summary>
     /// Appends one line to the NC file. Every format except the default and F2_TDK gets an N block
-    /// number, and bih goes up once per line. F1_TDK numbers in tens, for example bih 7 gives N70.
+    /// number, and lineNumber goes up once per line. F1_TDK numbers in tens, for example lineNumber 7 gives N70.
     /// </summary>
     private void WriteNcLine(string format, params object[] args)
     {
-        StreamWriter streamWriter = new StreamWriter(Path.Combine(bhm, bjl ? (bgv + "_" + bgw + ".nc") : (biv.Name + ".nc")), true, Encoding.GetEncoding(1252));
+        StreamWriter streamWriter = new StreamWriter(Path.Combine(outputFolder, bjl ? (bgv + "_" + bgw + ".nc") : (part.Name + ".nc")), true, Encoding.GetEncoding(1252));
         try
         {
             string value = string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
-            if (bgi.Format != default(Formats) && bgi.Format != Formats.F2_TDK)
+            if (options.Format != default(Formats) && options.Format != Formats.F2_TDK)
             {
-                streamWriter.Write("N{0}", ((bgi.Format == Formats.F1_TDK) ? 10 : 1) * bih++);
+                streamWriter.Write("N{0}", ((options.Format == Formats.F1_TDK) ? 10 : 1) * lineNumber++);
             }
 
             streamWriter.WriteLine(value);

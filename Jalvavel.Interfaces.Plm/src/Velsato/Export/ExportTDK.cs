@@ -19,13 +19,13 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 {
 	internal partial class ExportTDK
 	{
-		private ExportOptions bgi;
+		private ExportOptions options;
 
 		private double bgj;
 
 		private double bgk;
 
-		private string bgl;
+		private string lettersFolder;
 
 		private double bgm;
 
@@ -63,47 +63,47 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
 		private double bhd;
 
-		private double bhe;
+		private double flangeThickness;
 
-		private double bhf;
+		private double webThickness;
 
-		private double bhg;
+		private double profileHeight;
 
-		private double bhh;
+		private double profileWidth;
 
 		private double bhi;
 
-		private double bhj;
+		private double webRadius;
 
 		private double bhk;
 
 		private double bhl;
 
 		/// <summary>
-		/// One tool list per face, indexed 0 to 3 like the values in bix; the four lists exist from
+		/// One tool list per face, indexed 0 to 3 like the values in faceIndexes; the four lists exist from
 		/// construction, so index access needs no null check.
 		/// </summary>
-		private List<List<Tool>> bht = new List<List<Tool>>{new List<Tool>(), new List<Tool>(), new List<Tool>(), new List<Tool>()};
+		private List<List<Tool>> toolsByFace = new List<List<Tool>>{new List<Tool>(), new List<Tool>(), new List<Tool>(), new List<Tool>()};
 
-		private string bhm;
+		private string outputFolder;
 
 		private double bhn;
 
-		private List<string> bhu = new List<string>();
+		private List<string> cutWebToolsPass1 = new List<string>();
 
-		private List<string> bhv = new List<string>();
+		private List<string> cutWebToolsPass2 = new List<string>();
 
-		private List<string> bhw = new List<string>();
+		private List<string> drillWebToolsPass1 = new List<string>();
 
-		private List<string> bhx = new List<string>();
+		private List<string> invertedDrillWebToolsPass1 = new List<string>();
 
-		private List<string> bhy = new List<string>();
+		private List<string> drillWebToolsPass2 = new List<string>();
 
-		private List<string> bhz = new List<string>();
+		private List<string> invertedDrillWebToolsPass2 = new List<string>();
 
-		private List<string> bia = new List<string>();
+		private List<string> slotCopeToolsPass1 = new List<string>();
 
-		private List<string> bib = new List<string>();
+		private List<string> slotCopeToolsPass2 = new List<string>();
 
 		/// <summary>
 		/// Indexed by a numeric code; entries holding an empty string give that code no text.
@@ -140,27 +140,27 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
 		private bool bip;
 
-		private string biu;
+		private string toolLines;
 
 		private bool bii;
 
 		private bool bij;
 
-		private int bik;
+		private int sawStepNumber;
 
-		private bool bil;
+		private bool toolWritten;
 
 		private bool bje;
 
-		private Profile bho;
+		private Profile currentProfile;
 
-		private char bhp;
+		private char sectionLetter;
 
-		private double bhq;
+		private double remainingLength;
 
-		private double bhr;
+		private double lastPositionX;
 
-		private double bhs;
+		private double lastSawAngle;
 
 		private double S11;
 
@@ -172,11 +172,11 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
 		private string bif;
 
-		private int bih;
+		private int lineNumber;
 
-		private Part biv;
+		private Part part;
 
-		private List<RotationType> bjf;
+		private List<RotationType> rotations;
 
 		private NestingToolingData bjg;
 
@@ -186,7 +186,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
 		private List<Tuple<PartTooling, double>> bjj;
 
-		private List<JalnoRa> bit = new List<JalnoRa>();
+		private List<JalnoRa> rows = new List<JalnoRa>();
 
 		private int bjk;
 
@@ -194,15 +194,15 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
 		private double bjm;
 
-		private double bjn;
+		private double limitX;
 
-		private PartPlane bjo;
+		private PartPlane markedPlane;
 
-		private bool bjp;
+		private bool head0Written;
 
-		private bool bjq;
+		private bool head2Written;
 
-		private bool bjr;
+		private bool head1Written;
 
 		private bool bjs;
 
@@ -211,7 +211,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 		/// does not identify the face; rz has no entry, so an indexer lookup with rz throws
 		/// KeyNotFoundException.
 		/// </summary>
-		private Dictionary<PartPlane, char> biw = new Dictionary<PartPlane, char>
+		private Dictionary<PartPlane, char> faceLetters = new Dictionary<PartPlane, char>
 		{
 			{
 				PartPlane.ly,
@@ -232,10 +232,10 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 		};
 
 		/// <summary>
-		/// Face to index into bht and biy. rz maps to 99, outside 0 to 3, so using it to index bht
+		/// Face to index into toolsByFace and facesByIndex. rz maps to 99, outside 0 to 3, so using it to index toolsByFace
 		/// would throw ArgumentOutOfRangeException.
 		/// </summary>
-		private Dictionary<PartPlane, int> bix = new Dictionary<PartPlane, int>
+		private Dictionary<PartPlane, int> faceIndexes = new Dictionary<PartPlane, int>
 		{
 			{
 				PartPlane.ly,
@@ -260,9 +260,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 		};
 
 		/// <summary>
-		/// Inverse of bix for indices 0 to 3 only; 99 has no entry here.
+		/// Inverse of faceIndexes for indices 0 to 3 only; 99 has no entry here.
 		/// </summary>
-		private Dictionary<int, PartPlane> biy = new Dictionary<int, PartPlane>
+		private Dictionary<int, PartPlane> facesByIndex = new Dictionary<int, PartPlane>
 		{
 			{
 				0,
@@ -313,9 +313,9 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 		/// <summary>
 		/// Every slot starts at -1.
 		/// </summary>
-		private int[] bjc = new int[3] { -1, -1, -1 };
+		private int[] markerHeads = new int[3] { -1, -1, -1 };
 
-		private int[] bjd = new int[3] { -1, -1, -1 };
+		private int[] lastMarkerHeads = new int[3] { -1, -1, -1 };
 
 		internal ExportTDK()
 		{
