@@ -40,19 +40,19 @@ namespace Jalvavel.Processes.Plm
                 {
                     throw new ArgumentNullException("solid");
                 }
-                if (this.aje == null)
+                if (this.extraToolingSolidList == null)
                 {
-                    this.aje = new Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>>();
+                    this.extraToolingSolidList = new Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>>();
                 }
                 List<Tuple<ToolingSolidType, Solid>> list = null;
-                if (this.aje.ContainsKey(plane))
+                if (this.extraToolingSolidList.ContainsKey(plane))
                 {
-                    list = this.aje[plane];
+                    list = this.extraToolingSolidList[plane];
                 }
                 else
                 {
                     list = new List<Tuple<ToolingSolidType, Solid>>();
-                    this.aje.Add(plane, list);
+                    this.extraToolingSolidList.Add(plane, list);
                 }
                 list.Add(new Tuple<ToolingSolidType, Solid>(toolingSolidType, solid));
             }
@@ -72,19 +72,19 @@ namespace Jalvavel.Processes.Plm
                 {
                     throw new ArgumentNullException("solid");
                 }
-                if (this.ajb == null)
+                if (this.markingSolidList == null)
                 {
-                    this.ajb = new Dictionary<PartPlane, List<Solid>>();
+                    this.markingSolidList = new Dictionary<PartPlane, List<Solid>>();
                 }
                 List<Solid> list = null;
-                if (this.ajb.ContainsKey(plane))
+                if (this.markingSolidList.ContainsKey(plane))
                 {
-                    list = this.ajb[plane];
+                    list = this.markingSolidList[plane];
                 }
                 else
                 {
                     list = new List<Solid>();
-                    this.ajb.Add(plane, list);
+                    this.markingSolidList.Add(plane, list);
                 }
                 list.Add(solid);
             }
@@ -103,19 +103,19 @@ namespace Jalvavel.Processes.Plm
                 {
                     throw new ArgumentNullException("solid");
                 }
-                if (this.ajc == null)
+                if (this.holeSolidList == null)
                 {
-                    this.ajc = new Dictionary<PartPlane, List<Solid>>();
+                    this.holeSolidList = new Dictionary<PartPlane, List<Solid>>();
                 }
                 List<Solid> list = null;
-                if (this.ajc.ContainsKey(plane))
+                if (this.holeSolidList.ContainsKey(plane))
                 {
-                    list = this.ajc[plane];
+                    list = this.holeSolidList[plane];
                 }
                 else
                 {
                     list = new List<Solid>();
-                    this.ajc.Add(plane, list);
+                    this.holeSolidList.Add(plane, list);
                 }
                 list.Add(solid);
             }
@@ -139,19 +139,19 @@ namespace Jalvavel.Processes.Plm
                 {
                     throw new ArgumentNullException("solid");
                 }
-                if (this.ajd == null)
+                if (this.toolingSolidList == null)
                 {
-                    this.ajd = new Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>>();
+                    this.toolingSolidList = new Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>>();
                 }
                 List<Tuple<ToolingSolidType, Solid>> list = null;
-                if (this.ajd.ContainsKey(plane))
+                if (this.toolingSolidList.ContainsKey(plane))
                 {
-                    list = this.ajd[plane];
+                    list = this.toolingSolidList[plane];
                 }
                 else
                 {
                     list = new List<Tuple<ToolingSolidType, Solid>>();
-                    this.ajd.Add(plane, list);
+                    this.toolingSolidList.Add(plane, list);
                 }
                 list.Add(new Tuple<ToolingSolidType, Solid>(toolingSolidType, solid));
             }
@@ -166,9 +166,9 @@ namespace Jalvavel.Processes.Plm
                 List<Solid> list = new List<Solid>();
                 List<Solid> result = new List<Solid>();
                 Dictionary<ToolingSolidType, List<Solid>> dictionary = null;
-                if (this.ajf.ContainsKey(plane))
+                if (this.solidsByPlane.ContainsKey(plane))
                 {
-                    dictionary = this.ajf[plane];
+                    dictionary = this.solidsByPlane[plane];
                     if (dictionary != null && dictionary.Count > 0)
                     {
                         foreach (KeyValuePair<ToolingSolidType, List<Solid>> keyValuePair in dictionary)
@@ -228,28 +228,28 @@ namespace Jalvavel.Processes.Plm
                         {
                             ProfileItem profileItem = part.GetProfileItem();
                             // The faces must be built first. Every later collection step depends
-                            // on aja, which stays null when the solid modelling failed.
+                            // on partSolid, which stays null when the solid modelling failed.
                             BuildPartSolid(result, part2, profileItem.ProfileType);
-                            if (result.aja != null)
+                            if (result.partSolid != null)
                             {
                                 AddToolingSolids(result, profileItem);
                                 // Each kind of check is collected only when it is enabled in the
                                 // parameters, so the lookups for disabled kinds return nothing.
                                 if (Param.CheckHoles)
                                 {
-                                    ajo(result, part2, toolings);
+                                    CollectHoleSolids(result, part2, toolings);
                                 }
                                 if (Param.CheckMarking)
                                 {
-                                    ajp(result, part2, toolings, viewportLayout);
+                                    CollectMarkingSolids(result, part2, toolings, viewportLayout);
                                 }
                                 if (Param.CheckScribing)
                                 {
-                                    ajq(result, part2, toolings);
+                                    CollectScribingSolids(result, part2, toolings);
                                 }
                                 if (Param.CheckMilling)
                                 {
-                                    ajr(result, part2, toolings);
+                                    CollectMillingSolids(result, part2, toolings);
                                 }
                             }
                             else

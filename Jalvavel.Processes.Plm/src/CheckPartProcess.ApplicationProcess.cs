@@ -28,7 +28,7 @@ namespace Jalvavel.Processes.Plm
             /// the hole's plane. Holes processed as markings, virtual holes and ids that do not
             /// resolve to a PartHole add nothing.
             /// </summary>
-            private static void ajo(CheckPartProcess.cc checker, PartGraphics graphics, PartToolings toolings)
+            private static void CollectHoleSolids(CheckPartProcess.cc checker, PartGraphics graphics, PartToolings toolings)
             {
                 if (checker == null)
                 {
@@ -232,7 +232,7 @@ namespace Jalvavel.Processes.Plm
                                     // The tag links the solid back to its source solid and
                                     // tooling, so a check failure can be reported on that element.
                                     solid1.EntityData = new CheckPartProcess.cc.cd(solidDataItem, itemByIdx);
-                                    checker.ajh(itemByIdx.RefPoints.Plane, toolingSolidType, solid1);
+                                    checker.AddDrillingSolid(itemByIdx.RefPoints.Plane, toolingSolidType, solid1);
                                 }
                             }
                         }
@@ -244,7 +244,7 @@ namespace Jalvavel.Processes.Plm
             /// Passes each real marking to the checker as a bounding-box solid on the marking's
             /// plane. Point and warning markings, virtual markings and unresolved ids are skipped.
             /// </summary>
-            private static void ajp(CheckPartProcess.cc checker, PartGraphics graphics, PartToolings toolings, devDept.Eyeshot.Control.Design design)
+            private static void CollectMarkingSolids(CheckPartProcess.cc checker, PartGraphics graphics, PartToolings toolings, devDept.Eyeshot.Control.Design design)
             {
                 if (checker == null)
                 {
@@ -326,7 +326,7 @@ namespace Jalvavel.Processes.Plm
             /// Passes every 3D solid of each real scribing to the checker on the scribing's plane.
             /// Warning scribings, virtual scribings and unresolved ids are skipped.
             /// </summary>
-            private static void ajq(CheckPartProcess.cc checker, PartGraphics graphics, PartToolings toolings)
+            private static void CollectScribingSolids(CheckPartProcess.cc checker, PartGraphics graphics, PartToolings toolings)
             {
                 if (checker == null)
                 {
@@ -360,7 +360,7 @@ namespace Jalvavel.Processes.Plm
                                         {
                                             devDept.Eyeshot.Entities.Solid solid = enumerator1.Current;
                                             solid.EntityData = new CheckPartProcess.cc.cd(current, itemByIdx);
-                                            checker.ajj(itemByIdx.Plane, solid);
+                                            checker.AddScribingSolid(itemByIdx.Plane, solid);
                                         }
                                     }
                                 }
@@ -384,7 +384,7 @@ namespace Jalvavel.Processes.Plm
             /// Passes every 3D solid of each real milling to the checker on the milling's plane.
             /// The cut type depends on the milling type and depth.
             /// </summary>
-            private static void ajr(CheckPartProcess.cc checker, PartGraphics graphics, PartToolings toolings)
+            private static void CollectMillingSolids(CheckPartProcess.cc checker, PartGraphics graphics, PartToolings toolings)
             {
                 if (checker == null)
                 {
@@ -442,7 +442,7 @@ namespace Jalvavel.Processes.Plm
                                             {
                                                 devDept.Eyeshot.Entities.Solid solid = enumerator1.Current;
                                                 solid.EntityData = new CheckPartProcess.cc.cd(current, itemByIdx);
-                                                checker.ajk(itemByIdx.Plane, toolingSolidType, solid);
+                                                checker.AddMillingSolid(itemByIdx.Plane, toolingSolidType, solid);
                                             }
                                         }
                                         continue;

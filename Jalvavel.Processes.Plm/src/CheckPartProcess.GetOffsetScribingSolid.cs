@@ -169,7 +169,7 @@ namespace Jalvavel.Processes.Plm
             }
 
             /// <summary>
-            /// Stores in checker.aja the fast profile solid with the chosen shapes cut out: outline
+            /// Stores in checker.partSolid the fast profile solid with the chosen shapes cut out: outline
             /// and inner shapes for Part, break and macro shapes for Cut. Any other profile type
             /// throws.
             /// </summary>
@@ -233,7 +233,7 @@ namespace Jalvavel.Processes.Plm
                     }
                     try
                     {
-                        checker.aja = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solidData, list, false);
+                        checker.partSolid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(solidData, list, false);
                     }
                     catch
                     {
@@ -245,7 +245,7 @@ namespace Jalvavel.Processes.Plm
             }
 
             /// <summary>
-            /// Hands every 3D solid of every tooling solid on the item to checker.ajg, along with
+            /// Hands every 3D solid of every tooling solid on the item to checker.AddSolid, along with
             /// its plane and tooling type.
             /// </summary>
             private static void AddToolingSolids(cc checker, ProfileItem profileItem)
@@ -270,7 +270,7 @@ namespace Jalvavel.Processes.Plm
                             // Each piece is tagged with its ToolingSolid, not a cd, so
                             // GetToolingData returns null for these pieces.
                             item.EntityData = toolingSolid;
-                            checker.ajg(toolingSolid.Plane, toolingSolid.ToolingType, item);
+                            checker.AddSolid(toolingSolid.Plane, toolingSolid.ToolingType, item);
                         }
                     }
                 }

@@ -153,29 +153,29 @@ namespace Jalvavel.Processes.Plm
 
         private partial class cc
         {
-            // Written (in no piece): the solids the pieces .9-.ApplicationProcess collect for one part, under the bare names they read and write
+            // Written (in no piece): the solids the pieces .9-.ApplicationProcess collect for one part, under the names they read and write
             // (.AddPartPbProcess's ToolingSolids holds the same lists under readable names).
-            internal Solid aja; // the part's solid, with its outline and inner shapes cut out (BuildPartSolid)
-            private Dictionary<PartPlane, List<Solid>> ajb; // marking solids by face (AddMarkingSolid)
-            private Dictionary<PartPlane, List<Solid>> ajc; // hole solids by face (AddHoleSolid)
-            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> ajd; // milling and scribing solids by face (AddToolingSolid)
-            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> aje; // extra milling and scribing solids by face (AddExtraToolingSolid)
-            private Dictionary<PartPlane, Dictionary<ToolingSolidType, List<Solid>>> ajf = new Dictionary<PartPlane, Dictionary<ToolingSolidType, List<Solid>>>(); // the profile's tooling solids by face and type (GetToolingSolids reads it)
+            internal Solid partSolid; // the part's solid, with its outline and inner shapes cut out (BuildPartSolid)
+            private Dictionary<PartPlane, List<Solid>> markingSolidList; // marking solids by face (AddMarkingSolid)
+            private Dictionary<PartPlane, List<Solid>> holeSolidList; // hole solids by face (AddHoleSolid)
+            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> toolingSolidList; // milling and scribing solids by face (AddToolingSolid)
+            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> extraToolingSolidList; // extra milling and scribing solids by face (AddExtraToolingSolid)
+            private Dictionary<PartPlane, Dictionary<ToolingSolidType, List<Solid>>> solidsByPlane = new Dictionary<PartPlane, Dictionary<ToolingSolidType, List<Solid>>>(); // the profile's tooling solids by face and type (GetToolingSolids reads it)
 
             // Written (in no piece): the lists that the four checks of .cs read (as .AddPartPbProcess's ToolingSolids names them) and the adders
-            // that .ApplicationProcess fills them through (ajh holes, ajj scribings, ajk millings; markings go through .AddExtraToolingSolid's AddMarkingSolid).
-            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> drillingSolidList; // hole solids by face, cut or recut (ajh)
-            private Dictionary<PartPlane, List<Solid>> scribingSolidList; // scribing solids by face (ajj)
-            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> millingSolidList; // milling solids by face, cut or recut (ajk)
+            // that .ApplicationProcess fills them through (AddDrillingSolid holes, AddScribingSolid scribings, AddMillingSolid millings; markings go through .AddExtraToolingSolid's AddMarkingSolid).
+            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> drillingSolidList; // hole solids by face, cut or recut (AddDrillingSolid)
+            private Dictionary<PartPlane, List<Solid>> scribingSolidList; // scribing solids by face (AddScribingSolid)
+            private Dictionary<PartPlane, List<Tuple<ToolingSolidType, Solid>>> millingSolidList; // milling solids by face, cut or recut (AddMillingSolid)
 
             public Solid PartSolid
             {
-                get { return this.aja; }
+                get { return this.partSolid; }
             }
 
             public Dictionary<PartPlane, List<Solid>> MarkingSolidList
             {
-                get { return this.ajb; }
+                get { return this.markingSolidList; }
             }
 
             public Dictionary<PartPlane, List<Solid>> ScribingSolidList
@@ -193,14 +193,14 @@ namespace Jalvavel.Processes.Plm
                 get { return this.millingSolidList; }
             }
 
-            /// <summary>Records a hole solid for a face with its kind (StandardCut or StandardRecut, as ajo sets it).</summary>
-            private void ajh(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
+            /// <summary>Records a hole solid for a face with its kind (StandardCut or StandardRecut, as CollectHoleSolids sets it).</summary>
+            private void AddDrillingSolid(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
             {
                 AddTyped(ref this.drillingSolidList, plane, toolingSolidType, solid);
             }
 
-            /// <summary>Records a scribing solid for a face (ajq), under the rules of AddMarkingSolid.</summary>
-            private void ajj(PartPlane plane, Solid solid)
+            /// <summary>Records a scribing solid for a face (CollectScribingSolids), under the rules of AddMarkingSolid.</summary>
+            private void AddScribingSolid(PartPlane plane, Solid solid)
             {
                 if (plane == PartPlane.None)
                 {
@@ -223,8 +223,8 @@ namespace Jalvavel.Processes.Plm
                 list.Add(solid);
             }
 
-            /// <summary>Records a milling solid for a face with its kind (StandardCut or StandardRecut, as ajr sets it).</summary>
-            private void ajk(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
+            /// <summary>Records a milling solid for a face with its kind (StandardCut or StandardRecut, as CollectMillingSolids sets it).</summary>
+            private void AddMillingSolid(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
             {
                 AddTyped(ref this.millingSolidList, plane, toolingSolidType, solid);
             }
@@ -257,17 +257,17 @@ namespace Jalvavel.Processes.Plm
             /// Records one of the profile's tooling solids under its face and type (AddToolingSolids hands them on), as .AddPartPbProcess's
             /// ToolingSolids.AddSolid does.
             /// </summary>
-            private void ajg(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
+            private void AddSolid(PartPlane plane, ToolingSolidType toolingSolidType, Solid solid)
             {
                 if (solid == null)
                 {
                     throw new ArgumentNullException("solid");
                 }
                 Dictionary<ToolingSolidType, List<Solid>> byType;
-                if (!this.ajf.TryGetValue(plane, out byType))
+                if (!this.solidsByPlane.TryGetValue(plane, out byType))
                 {
                     byType = new Dictionary<ToolingSolidType, List<Solid>>();
-                    this.ajf.Add(plane, byType);
+                    this.solidsByPlane.Add(plane, byType);
                 }
                 List<Solid> list;
                 if (!byType.TryGetValue(toolingSolidType, out list))
