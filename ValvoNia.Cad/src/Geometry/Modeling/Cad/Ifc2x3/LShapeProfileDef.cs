@@ -29,71 +29,71 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
         #region Properties
 
         // the width of the horizontal leg of the L shape
-        private double bzg = 0;
+        private double width = 0;
         /// <summary>
         /// All dimensions start at 0 and nothing checks their range. A profile made with the
         /// default constructor has zero size until the values are set.
         /// </summary>
         public double Width
         {
-            get { return bzg; }
-            set { bzg = value;}
+            get { return width; }
+            set { width = value;}
         }
 
         // the height of the vertical leg of the L shape
-        private double bzf = 0;
+        private double depth = 0;
         public double Depth
         {
-            get { return bzf; }
-            set { bzf = value; }
+            get { return depth; }
+            set { depth = value; }
         }
 
         // the thickness of the material (for web and flange)
-        private double bzh = 0;
+        private double thickness = 0;
         public double Thickness
         {
-            get { return bzh; }
-            set { bzh = value; }
+            get { return thickness; }
+            set { thickness = value; }
         }
 
         // the radius of the fillet circle (optional)
-        private double bzi = 0;
+        private double filletRadius = 0;
         public double FilletRadius
         {
-            get { return bzi; }
-            set { bzi = value; }
+            get { return filletRadius; }
+            set { filletRadius = value; }
         }
 
         // the radius of the rounding circle for the one-legged edge (on flange only)
-        private double bzj = 0;
+        private double edgeRadius = 0;
         public double EdgeRadius
         {
-            get { return bzj; }
-            set { bzj = value; }
+            get { return edgeRadius; }
+            set { edgeRadius = value; }
         }
 
         // the slope of the leg of the L shape
-        private double bzk = 0;
+        private double legSlope = 0;
         public double LegSlope
         {
-            get { return bzk; }
-            set { bzk = value; }
+            get { return legSlope; }
+            set { legSlope = value; }
         }
 
         // the distance to the centre of gravity of the shape, measured along the x axis of the local profile coordinate system 
-        private double bzl = 0;
+        private double centreOfGravityInX = 0;
         public double CentreOfGravityInX
         {
-            get { return bzl; }
-            set { bzl = value; }
+            get { return centreOfGravityInX; }
+            set { centreOfGravityInX = value; }
         }
 
         // the distance to the centre of gravity of the shape, measured along the Y axis of the local profile coordinate system 
-        private double bzm = 0;
+        private double centreOfGravityInY = 0;
         public double CentreOfGravityInY
         {
-            get { return bzm; }
-            set { bzm = value; }
+            get { return centreOfGravityInY; }
+            set { centreOfGravityInY = value; }
         }
         #endregion
 

@@ -47,11 +47,11 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
 
         #endregion
 
-        private ClosedShell bzn;
+        private ClosedShell outer;
         public ClosedShell Outer
         {
-            get { return bzn; }
-            set { bzn = value; }
+            get { return outer; }
+            set { outer = value; }
         }
     }
 }

@@ -27,19 +27,19 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
 
         #region Properties
         // A reference to a definition of a geometric item, which is realized somewhere and provided somewhere in the model (map, it is as if it is printed onto the geometric representation context).
-        private RepresentationMap bzo;
+        private RepresentationMap mappingSource;
         public RepresentationMap MappingSource
         {
-            get { return bzo; }
-            set { bzo = value; }
+            get { return mappingSource; }
+            set { mappingSource = value; }
         }
 
         // The operator that applies to the mapped source, including the mapped origin, which is positioning the mapped item in the coordinate system of the geometric representation context.
-        private CartesianTransformationOperator bzp;
+        private CartesianTransformationOperator mappingTarget;
         public CartesianTransformationOperator MappingTarget
         {
-            get { return bzp; }
-            set { bzp = value; }
+            get { return mappingTarget; }
+            set { mappingTarget = value; }
         }
         #endregion
 

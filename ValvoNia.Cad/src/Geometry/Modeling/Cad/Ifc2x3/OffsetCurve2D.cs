@@ -24,25 +24,25 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
 
 
         #region Properties
-        private Curve bzq;
+        private Curve basisCurve;
         public Curve BasisCurve
         {
-            get { return bzq; }
-            set { bzq = value; }
+            get { return basisCurve; }
+            set { basisCurve = value; }
         }
 
-        private double bzr;
+        private double distance;
         public double Distance
         {
-            get { return bzr; }
-            set { bzr = value; }
+            get { return distance; }
+            set { distance = value; }
         }
 
-        private bool bzs;
+        private bool selfIntersect;
         public bool SelfIntersect
         {
-            get { return bzs; }
-            set { bzs = value; }
+            get { return selfIntersect; }
+            set { selfIntersect = value; }
         }
         #endregion
 

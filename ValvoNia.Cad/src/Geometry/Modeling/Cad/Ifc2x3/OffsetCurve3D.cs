@@ -25,32 +25,32 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
      
 
         #region Properties
-        private Curve bzt;
+        private Curve basisCurve;
         public Curve BasisCurve
         {
-            get { return bzt; }
-            set { bzt = value; }
+            get { return basisCurve; }
+            set { basisCurve = value; }
         }
 
-        private double bzu;
+        private double distance;
         public double Distance
         {
-            get { return bzu; }
-            set { bzu = value; }
+            get { return distance; }
+            set { distance = value; }
         }
 
-        private bool bzv;
+        private bool selfIntersect;
         public bool SelfIntersect
         {
-            get { return bzv; }
-            set { bzv = value; }
+            get { return selfIntersect; }
+            set { selfIntersect = value; }
         }
 
-        private Direction bzw;
+        private Direction refDirection;
         public Direction RefDirection
         {
-            get { return bzw; }
-            set { bzw = value; }
+            get { return refDirection; }
+            set { refDirection = value; }
         }
         #endregion
 

@@ -21,26 +21,26 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
         #region Properties
 
         // A reference to the directed edge of the original edge element.
-        private Edge bzx;
+        private Edge edgeElement;
         /// <summary>
         /// Holds the edge that gives this edge its direction. On a new object it is null, because
         /// the constructor does not create one.
         /// </summary>
         public Edge EdgeElement
         {
-            get { return bzx; }
-            set { bzx = value; }
+            get { return edgeElement; }
+            set { edgeElement = value; }
         }
 
         // The orientation of the edge reference with respect to the direction of the underlying edge, true indicates that the orientations are the same.
-        private bool bzy;
+        private bool orientation;
         /// <summary>
         /// Defaults to false on a new object. True means the direction follows the referenced edge.
         /// </summary>
         public bool Orientation
         {
-            get { return bzy; }
-            set { bzy = value; }
+            get { return orientation; }
+            set { orientation = value; }
         }
         #endregion
 

@@ -34,11 +34,11 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
 
         #region Properties
         // the position of profile in the elevation direction (optional)
-        private Axis2Placement2D bzz;
+        private Axis2Placement2D position;
         public Axis2Placement2D Position
         {
-            get { return bzz; }
-            set { bzz = value; }
+            get { return position; }
+            set { position = value; }
         }
         #endregion
 
@@ -53,7 +53,7 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
             // The check uses the property but clones the backing field. Both refer to the same
             // object here. A null Position stays null in the copy.
             if (clone.Position != null)
-                Position = (Axis2Placement2D)clone.bzz.Clone();
+                Position = (Axis2Placement2D)clone.position.Clone();
         }
 
         /// <summary>

@@ -22,11 +22,11 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
             
         #region Properties
         // the list of oriented edges of the path
-        private List<OrientedEdge> caa;
+        private List<OrientedEdge> edgeList;
         public List<OrientedEdge> EdgeList
         {
-            get { return caa; }
-            set { caa = value; }
+            get { return edgeList; }
+            set { edgeList = value; }
         }
         #endregion
 

@@ -29,11 +29,11 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
 
         #region Properties
         // défini le point d'emplacement de la piece
-        private CartesianPoint cab;
+        private CartesianPoint location;
         public CartesianPoint Location
         {
-            get { return cab; }
-            set { cab = value; }
+            get { return location; }
+            set { location = value; }
         }
        #endregion
 

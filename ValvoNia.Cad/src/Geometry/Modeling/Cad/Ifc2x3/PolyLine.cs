@@ -25,11 +25,11 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
 
         #region Properties
         // Une liste d'emplacement
-        private List<CartesianPoint> cae;
+        private List<CartesianPoint> points;
         public List<CartesianPoint> Points
         {
-            get { return cae; }
-            set { cae = value; }
+            get { return points; }
+            set { points = value; }
         }
         #endregion
 

@@ -25,11 +25,11 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
 
         #region Properties
         // the associated list of cartesianPoints
-        private List<CartesianPoint> caf;
+        private List<CartesianPoint> polygon;
         public List<CartesianPoint> Polygon
         {
-            get { return caf; }
-            set { caf = value; }
+            get { return polygon; }
+            set { polygon = value; }
         }
         #endregion
 

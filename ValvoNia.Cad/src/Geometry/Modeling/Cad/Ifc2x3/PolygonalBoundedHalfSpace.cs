@@ -22,18 +22,18 @@ namespace ValvoNia.Cad.Geometry.Modeling.Cad.Ifc2x3
 
 
         #region Properties
-        private Axis2Placement3D cac;
+        private Axis2Placement3D position;
         public Axis2Placement3D Position
         {
-            get { return cac; }
-            set { cac = value; }
+            get { return position; }
+            set { position = value; }
         }
 
-        private BoundedCurve cad;
+        private BoundedCurve polygonalBoundary;
         public BoundedCurve PolygonalBoundary
         {
-            get { return cad; }
-            set { cad = value; }
+            get { return polygonalBoundary; }
+            set { polygonalBoundary = value; }
         }
         #endregion
 
