@@ -55,7 +55,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
         /// <summary>
         /// Set by SetReadOnly and passed on to the options form.
         /// </summary>
-        private bool emet;
+        private bool readOnly;
         private FeatureInfo licenceInfo;
         private ImportOptions importOptions;
 
@@ -208,7 +208,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
             }
             var result = DialogResult.None;
 
-            using (var fm = new FormImportOptionsManager(importOptions, emet))
+            using (var fm = new FormImportOptionsManager(importOptions, readOnly))
             {
                 fm.Load();
                 result = fm.ShowDialog();
@@ -282,7 +282,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
 
         public void SetReadOnly(bool value)
         {
-            emet = value;
+            readOnly = value;
         }
 
         #endregion

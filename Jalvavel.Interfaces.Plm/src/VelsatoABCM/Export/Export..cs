@@ -559,7 +559,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
             // The form is disposed even if Load or ShowDialog throws.
             try
             {
-                fom = new FormExportOptionsManager(_exportOptions, brr);
+                fom = new FormExportOptionsManager(_exportOptions, _readOnly);
                 fom.Load();
                 r = fom.ShowDialog();
             }
@@ -612,7 +612,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
 
         public void SetReadOnly(bool value)
         {
-            brr = value;
+            _readOnly = value;
         }
     }
 }

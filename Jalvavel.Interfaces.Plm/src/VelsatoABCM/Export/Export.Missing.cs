@@ -8,7 +8,7 @@ namespace Jalvavel.Interfaces.Plm.VelsatoABCM.Export
     public partial class Export
     {
         /// <summary>Whether the options dialog opens read-only (SetReadOnly sets it).</summary>
-        private bool brr;
+        private bool _readOnly;
 
         /// <summary>
         /// Returns the direction from point 1 to point 0 in degrees, in the range -180..180 from
