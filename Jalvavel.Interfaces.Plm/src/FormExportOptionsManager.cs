@@ -16,15 +16,15 @@ namespace Jalvavel.Interfaces.Plm
             /// </summary>
             public class FormExportOptionsManager : FormBaseOptionsManager<FormExportOptions>
             {
-                private ExportOptions ecd;
+                private ExportOptions exportOptions;
                 public FormExportOptionsManager(ExportOptions options, bool isReadOnly) :
                     base(isReadOnly)
                 {
-                    ecd = options;
+                    exportOptions = options;
 
                     // Binding the options first means the controls set up below already point at
                     // the same ExportOptions instance when the form appears.
-                    this.Form.bsOptions.DataSource = this.ecd;
+                    this.Form.bsOptions.DataSource = this.exportOptions;
                     // Column order in the grids follows the order of the Add calls below, so
                     // moving a block moves the column on screen.
                     AddToolListColumns();
@@ -34,26 +34,26 @@ namespace Jalvavel.Interfaces.Plm
                     // whatever tab was last active in the designer.
                     this.Form.tsOptions.SelectedTab = this.Form.tbToolings;
 
-                    // The sub-option controls get the nested objects of ecd itself, so edits made
+                    // The sub-option controls get the nested objects of exportOptions itself, so edits made
                     // there land in the same options being exported.
-                    this.Form.dstvSymmetriesExportOptions.Options = ecd.Export.Symmetries;
-                    this.Form.autoMarkProfileOptions.Options = ecd.AutoMarkOptions;
-                    this.Form.nibblingOptionControl.Options = ecd.NibblingOptions;
+                    this.Form.dstvSymmetriesExportOptions.Options = exportOptions.Export.Symmetries;
+                    this.Form.autoMarkProfileOptions.Options = exportOptions.AutoMarkOptions;
+                    this.Form.nibblingOptionControl.Options = exportOptions.NibblingOptions;
 
                     // Each tooling tab is shown only when the matching flag on the options is set;
                     // a hidden tab keeps its controls but the user cannot reach them.
-                    this.Form.tiScribing.Visible = ecd.ScribingTooling;
-                    this.Form.tiMarquage.Visible = ecd.MarkTooling;
+                    this.Form.tiScribing.Visible = exportOptions.ScribingTooling;
+                    this.Form.tiMarquage.Visible = exportOptions.MarkTooling;
                     // The manual and automatic marking tabs share one flag, so both appear or both
                     // vanish together.
-                    this.Form.tiMarquageAuto.Visible = ecd.MarkTooling;
-                    this.Form.tiPercage.Visible = ecd.DrillTooling;
-                    this.Form.tiFraisage.Visible = ecd.MillTooling;
-                    this.Form.tiMacro.Visible = ecd.CopeTooling;
+                    this.Form.tiMarquageAuto.Visible = exportOptions.MarkTooling;
+                    this.Form.tiPercage.Visible = exportOptions.DrillTooling;
+                    this.Form.tiFraisage.Visible = exportOptions.MillTooling;
+                    this.Form.tiMacro.Visible = exportOptions.CopeTooling;
 
                     // The material tab stays visible but is editable only when MaterialAlways is
                     // set.
-                    this.Form.tbMaterial.Enabled = ecd.MaterialAlways;
+                    this.Form.tbMaterial.Enabled = exportOptions.MaterialAlways;
                 }
                 #region Private
                 /// <summary>

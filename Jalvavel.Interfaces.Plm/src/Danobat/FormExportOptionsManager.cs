@@ -15,25 +15,25 @@ namespace Jalvavel.Interfaces.Plm.Danobat
     /// </summary>
     public class FormExportOptionsManager : FormBaseOptionsManager<FormExportOptions>
     {
-        ExportOptions ejs;
+        ExportOptions exportOptions;
         public FormExportOptionsManager(ExportOptions options, bool readOnly) : base(readOnly)
         {
-            this.ejs = options;
+            this.exportOptions = options;
             Form.bsOptions.DataSource = options;
-            Form.symmetriesExportControl.Options = ejs.Export.Symmetries;
-            Form.autoMarkProfileOptions.Options = ejs.AutoMarkOptions;
+            Form.symmetriesExportControl.Options = exportOptions.Export.Symmetries;
+            Form.autoMarkProfileOptions.Options = exportOptions.AutoMarkOptions;
             // The cutting page is hidden while the machine is Mach.N and shown for any other
             // machine; this is set once from the options passed in and is not refreshed by this
             // constructor.
-            Form.tiCutting.Visible = ejs.Machine != Mach.N;
+            Form.tiCutting.Visible = exportOptions.Machine != Mach.N;
             // The pickers list every value of their enum, so a value added to Mach or Unit appears
             // in the list without further changes here.
             Form.cbMachine.DataSource = Enum.GetValues(typeof(Mach));
             // SelectedItem is set after DataSource because the value must already be in the list
             // for the selection to take effect.
-            Form.cbMachine.SelectedItem = ejs.Machine;
+            Form.cbMachine.SelectedItem = exportOptions.Machine;
             Form.cbUnit.DataSource = Enum.GetValues(typeof(Unit));
-            Form.cbUnit.SelectedItem = ejs.Unite;
+            Form.cbUnit.SelectedItem = exportOptions.Unite;
 
             SP_TextBoxDataGridViewColumn tc_d;
             // The same steps repeat for each text column: create it, force upper case, set the

@@ -19,7 +19,7 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
         /// Default subfolder name, kept unless BlueprintSubFolder is set; the field is exposed only
         /// under that property name.
         /// </summary>
-        private string apy = "Blueprints";
+        private string blueprintSubFolder = "Blueprints";
         private bool checkDstvFiles;
         private bool checkFile;
         private bool checkProjectName;
@@ -143,8 +143,8 @@ namespace Jalvavel.Interfaces.Plm.Kiss.Import
 
         public string BlueprintSubFolder
         {
-            get { return apy; }
-            set { apy = value; }
+            get { return blueprintSubFolder; }
+            set { blueprintSubFolder = value; }
         }
     }
 }
