@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Plm.Tests
             dt.Columns.Add("MEF_STA", typeof(int));
             dt.Rows.Add(5, (int)status);
             dt.AcceptChanges();
-            Manager.GetField("wrp", Private).SetValue(manager, new Fabjob_Table(dt).GetFirst());
+            Manager.GetField("fabjobRow", Private).SetValue(manager, new Fabjob_Table(dt).GetFirst());
             return manager;
         }
 
@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 var inProduction = NewManager(MefStatusFilter.Enproduction);
                 Assert.True(Call(inProduction, "IsSendAllowedByParameters"));
                 Assert.True(Call(inProduction, "IsSendForcedByParameters"));
-                Manager.GetField("wrk", Private).SetValue(inProduction, true);
+                Manager.GetField("timesCalculated", Private).SetValue(inProduction, true);
                 Assert.False(Call(inProduction, "IsSendForcedByParameters"));
 
                 Param.MefProdTmp = 0;

@@ -108,7 +108,7 @@ namespace Jalvavel.Forms.Plm.Production
             Form.btnVentilationPart.VentilationRowClic -= new VentilationRowClicEventHandler(Ventilation_RowClic);
             Form.tvOptimizeCutting.EndLoading -= new EventHandler(tvOptimizeCutting_EndLoading);           
             Form.tvOptimizeCutting.NestingDoubleClick -= new EventHandler(tvOptimizeCutting_NestingDoubleClick);
-            wrt.RunLink -= new RunLinkEventHandler(OnExportLinkRun);
+            exportButton.RunLink -= new RunLinkEventHandler(OnExportLinkRun);
 
             if (Param.SubContracting)
             {
@@ -155,13 +155,13 @@ namespace Jalvavel.Forms.Plm.Production
 
             // The lock is taken only for an existing job (positive id); a new or unset job opens
             // without one.
-            if (wre > 0)
+            if (currentMefId > 0)
             {
                 FermetureSurAutreSaisie = true;
 
                 // The lock key is built from the job id, so two screens cannot edit the same job
                 // at once.
-                Verrou = LockFonction.AddVerrou(Form.Name, "lkKey.mef=", LockKey.Key(wre.ToString()), out wrw);
+                Verrou = LockFonction.AddVerrou(Form.Name, "lkKey.mef=", LockKey.Key(currentMefId.ToString()), out mefLock);
             }
         }
 
@@ -173,35 +173,35 @@ namespace Jalvavel.Forms.Plm.Production
 
             Nesting_Table nestingTable;
 
-            if (wre > 0)
+            if (currentMefId > 0)
             {
-                wro = Fabjob_Factory.GetById(wre);
+                fabjobTable = Fabjob_Factory.GetById(currentMefId);
 
-                nestingTable = Nesting_Factory.GetByMefId(wre);
+                nestingTable = Nesting_Factory.GetByMefId(currentMefId);
 
                 // A nesting whose NES_DORREVIK converts to 2 is treated as subcontracted; the whole
                 // group counts as subcontracted only when every nesting is. With no nestings (null
-                // table) wsk stays null and is read as false.
-                wsk = nestingTable?.All(nes => nes.NES_DORREVIK.ToInt32(0) == 2);
+                // table) allSubcontracted stays null and is read as false.
+                allSubcontracted = nestingTable?.All(nes => nes.NES_DORREVIK.ToInt32(0) == 2);
 
                 // When the whole group is subcontracted, the mixed-group flag is forced to false,
                 // so the two flags are never both true.
-                if (wsk.GetValueOrDefault())
+                if (allSubcontracted.GetValueOrDefault())
                 {
-                    wsl = false;
+                    partlySubcontracted = false;
                 }
                 else
                 {
                     // Mixed case: at least one nesting is subcontracted but not all. Null when the
                     // table is null.
-                    wsl = nestingTable?.Any(nes => nes.NES_DORREVIK.ToInt32(0) == 2);
+                    partlySubcontracted = nestingTable?.Any(nes => nes.NES_DORREVIK.ToInt32(0) == 2);
                 }
             }
             else
             {
                 // Without a job id, jobs are loaded by cpyId instead; a value that cannot be
                 // converted becomes 0.
-                wro = Fabjob_Factory.GetByCpyId(cpyId.ToInt32(0));
+                fabjobTable = Fabjob_Factory.GetByCpyId(cpyId.ToInt32(0));
             }
 
             // Tables are loaded through InvokeMethod, after the job tables above have been read.
@@ -216,15 +216,15 @@ namespace Jalvavel.Forms.Plm.Production
 
             // Production data is rolled back before the part view is rebuilt, so the view reflects
             // the restored state.
-            wsd.ProcessProductionData.Cancel();
+            processProductionManager.ProcessProductionData.Cancel();
 
-            wqt.Build(false);
+            nestDetViewTable.Build(false);
 
-            wqt.UpdatePartError();
+            nestDetViewTable.UpdatePartError();
 
             // Each production entity is reset after the rollback so its cached state matches the
             // restored data.
-            foreach (Production_Entity_Row prodEntityRow in wsd.ProcessProductionData.ProductionEntityTable)
+            foreach (Production_Entity_Row prodEntityRow in processProductionManager.ProcessProductionData.ProductionEntityTable)
             {
                 prodEntityRow.ProductionEntity.Reset();
             }
@@ -242,11 +242,11 @@ namespace Jalvavel.Forms.Plm.Production
             wsPathViewTable.GrpFabFilter = null;
             workstationViewTable.GrpFabFilter = null;
 
-            if (wrr != null)
+            if (selectedNestDetViewRow != null)
             {
                 // Both views are filtered to the current row's group; if it is not found the
                 // filter stays null.
-                GrpFab_Row grpFabRow = wsPathViewTable.GrpFabTable.FindPrimaryKey(new object[] { wrr.GRP_ID });
+                GrpFab_Row grpFabRow = wsPathViewTable.GrpFabTable.FindPrimaryKey(new object[] { selectedNestDetViewRow.GRP_ID });
 
                 wsPathViewTable.GrpFabFilter = grpFabRow;
                 workstationViewTable.GrpFabFilter = grpFabRow;
@@ -254,8 +254,8 @@ namespace Jalvavel.Forms.Plm.Production
 
             // Both trees reload every entity for the job and company, discarding unsaved layout
             // edits.
-            Form.tvOptimizeCutting.RefreshImbrication(wre, cpyId, FilterMode.Any, -1, false);
-            Form.tvBundle.RefreshImbrication(wre, cpyId, FilterMode.Any, -1, false);
+            Form.tvOptimizeCutting.RefreshImbrication(currentMefId, cpyId, FilterMode.Any, -1, false);
+            Form.tvBundle.RefreshImbrication(currentMefId, cpyId, FilterMode.Any, -1, false);
             Form.tvProductionWorkflow.ResetBinding();
         }
 
@@ -269,38 +269,38 @@ namespace Jalvavel.Forms.Plm.Production
             SpDatabase.dbcExecAfterLastTable.Clear();
 
             // Cleared before saving so that AfterSave only sees the bars inserted by this save.
-            wsd.ProcessProductionData.BradavanNestBarInsert.Clear();
+            processProductionManager.ProcessProductionData.BradavanNestBarInsert.Clear();
 
             if (_nestingModified)
             {
                 // When nesting changed, stored processing times for this job are deleted before
                 // any table is written, so they cannot survive alongside the new layout.
-                SpDatabase.dbcExecBeforeFirstTable.Add(ProcessingTtsTime_Factory.GetCommandDeleteProcessingTTSTimeForMEF(wre));
+                SpDatabase.dbcExecBeforeFirstTable.Add(ProcessingTtsTime_Factory.GetCommandDeleteProcessingTTSTimeForMEF(currentMefId));
 
             }
 
-            if (wqm != null && wqm.GetTableChanges().Rows.Count > 0)
+            if (nestItemTable != null && nestItemTable.GetTableChanges().Rows.Count > 0)
             {
                 // Order changes are accepted only after all tables are written, and only if the
                 // nest items really have pending row changes.
-                SpDatabase.dbcExecAfterLastTable.Add(NestItem_Factory.GetCommandForAcceptOrderModificationForMef(wre));
+                SpDatabase.dbcExecAfterLastTable.Add(NestItem_Factory.GetCommandForAcceptOrderModificationForMef(currentMefId));
             }
 
-            if (wsd.BradavanPcsIdExport.Count > 0)
+            if (processProductionManager.BradavanPcsIdExport.Count > 0)
             {
                 // Export monitoring counters are decreased for the parts queued for export before
                 // the processing run.
-                new FabdetMonitorManager(wsd.ProcessProductionData.FabdetMonitorTable,
-                    wsd.ProcessProductionData.ProcessingFabdetAlreadyExport).
-                    DecreaseExportMonitorProcessing(wsd.BradavanPcsIdExport);
+                new FabdetMonitorManager(processProductionManager.ProcessProductionData.FabdetMonitorTable,
+                    processProductionManager.ProcessProductionData.ProcessingFabdetAlreadyExport).
+                    DecreaseExportMonitorProcessing(processProductionManager.BradavanPcsIdExport);
             }
 
             // Bundle and packet consistency is checked before part-level processing runs.
-            wsd.ProcessProductionData.CheckBundlePacket();
+            processProductionManager.ProcessProductionData.CheckBundlePacket();
 
             ProcessProcessingFabdet processProcessingFabdet = new ProcessProcessingFabdet
             {
-                ProcessProductionData = wsd.ProcessProductionData
+                ProcessProductionData = processProductionManager.ProcessProductionData
             };
 
             // A failure in part processing shows the error and cancels the save; the base handler
@@ -335,12 +335,12 @@ namespace Jalvavel.Forms.Plm.Production
 
             btnDisplayWorkload(true);
 
-            wsd.ClearDataExport();
+            processProductionManager.ClearDataExport();
 
             // Linear stock is refreshed only when this save inserted bars.
-            if (wsd.ProcessProductionData.BradavanNestBarInsert.Count > 0)
+            if (processProductionManager.ProcessProductionData.BradavanNestBarInsert.Count > 0)
             {
-                updateNestbar(wsd.ProcessProductionData.BradavanNestBarInsert);
+                updateNestbar(processProductionManager.ProcessProductionData.BradavanNestBarInsert);
             }
 
             enableDisplayToolButton();
@@ -349,8 +349,8 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 // Subcontracting is enabled only for an unchecked job (MEF_CHECK converts to 0)
                 // that has at least one processing row with a positive WS_CON.
-                form.btnSubContracting.Enabled = wrp.MEF_CHECK.ToInt32(0) == 0
-                                                && wsd.ProcessProductionData.ProcessingTable.Where(p => p.WS_CON.ToInt32(0) > 0).Count() > 0;
+                form.btnSubContracting.Enabled = fabjobRow.MEF_CHECK.ToInt32(0) == 0
+                                                && processProductionManager.ProcessProductionData.ProcessingTable.Where(p => p.WS_CON.ToInt32(0) > 0).Count() > 0;
             }
         }
 

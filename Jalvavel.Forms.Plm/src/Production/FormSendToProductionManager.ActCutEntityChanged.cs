@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Production
 										// The 3D export status is only handled when the
 										// destination workstation exists and the detected version
 										// is Vd_2_5.
-										if (wsd.ProcessProductionData.WsTable.FindById(idWsDest) != null && ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.Vd_2_5)
+										if (processProductionManager.ProcessProductionData.WsTable.FindById(idWsDest) != null && ActcutManager.DetectedVersion == ValvoNia.Base.Enums.ActcutVersion.Vd_2_5)
 										{
 											if (bradavanActCutWay.Any(ws => ws.WS_ID == idWsDest))
 											{
@@ -177,7 +177,7 @@ namespace Jalvavel.Forms.Plm.Production
 									// List change events on the child rows are suspended during
 									// the move and turned back on after MoveProductionEntity,
 									// which avoids list refreshes for each row change.
-									nestdetViewRow = wqt.GetNestdetViewRow(nestdetRow);
+									nestdetViewRow = nestDetViewTable.GetNestdetViewRow(nestdetRow);
 									if (nestdetViewRow != null)
 										nestdetViewRow.ChildRows.RaiseListChangedEvents = false;
                                 }
@@ -189,14 +189,14 @@ namespace Jalvavel.Forms.Plm.Production
                                 foreach (ProductionEntity pdeBundleRow in ((ProductionEntity_Bundle)pde).GetNewBundleToNewWay(idWsDest))
                                 {
                                     Log.WriteLog(LogEventType.Info, "Envoi dans la gamme : (" + idWsSrc + ") vers la gamme : (" + idWsDest + ") --> " + pdeBundleRow.PDE_ID, "", "");
-                                    wsd.MoveProductionEntity(pdeBundleRow, idWsSrc, idWsDest, pdeBundleRow.PDE_QTY.ToInt32(0), true);
+                                    processProductionManager.MoveProductionEntity(pdeBundleRow, idWsSrc, idWsDest, pdeBundleRow.PDE_QTY.ToInt32(0), true);
                                 }
 
                                 CreateNewHistoryBundleRow((ProductionEntity_Bundle)pde, idWsSrc, idWsDest);
                                 break;
 
                             case ProductionEntityType.Bar:
-                                Nesting_Row nestRow = wsd.ProcessProductionData.NestingTable.FindPrimaryKey(((ProductionEntity_Bar)pde).NestId);
+                                Nesting_Row nestRow = processProductionManager.ProcessProductionData.NestingTable.FindPrimaryKey(((ProductionEntity_Bar)pde).NestId);
                                 if (nestRow != null && nestRow.NES_TYP.ToEnumType<NestingType>() == NestingType.Normal)
                                 {
                                     var bradavanActCutWaybyDc2Process02 = pde.GetActuallyWay();
@@ -211,9 +211,9 @@ namespace Jalvavel.Forms.Plm.Production
 
                                         //Laisser la capacité de produire meme si skip operator
                                         bool need_recalc = true;
-                                        if (Param.SubContracting && wsd.ProcessProductionData.SupplierTable.Count > 0)
+                                        if (Param.SubContracting && processProductionManager.ProcessProductionData.SupplierTable.Count > 0)
                                         {
-                                            Ws_Row ws_Row = wsd.ProcessProductionData.WsTable.FindById(idWsDest);
+                                            Ws_Row ws_Row = processProductionManager.ProcessProductionData.WsTable.FindById(idWsDest);
                                             if (ws_Row != null)
                                             {
                                                 need_recalc = ws_Row.WS_CON.ToInt32(0) != 1;
@@ -243,7 +243,7 @@ namespace Jalvavel.Forms.Plm.Production
                         ProductionEntity pdeMoved = pde; int qlem = pde.PDE_QTY.ToInt32(0); bool qtyChanged = changeQtyPartToProcessBar == true && qtyModified.ContainsKey(pde) == true; if (qtyChanged) qlem = qtyModified[pde];
                         Log.WriteLog(LogEventType.Info, "Nouvelle pce dans la gamme : (" + idWsSrc + ") vers la gamme : (" + idWsDest + ") --> " + pdeMoved.PDE_ID, "", "");
                         isChangeEntity = true;
-                        wsd.MoveProductionEntity(pdeMoved, idWsSrc, idWsDest, qlem, true, qtyChanged);
+                        processProductionManager.MoveProductionEntity(pdeMoved, idWsSrc, idWsDest, qlem, true, qtyChanged);
 
 						if (nestdetViewRow != null)
 							nestdetViewRow.ChildRows.RaiseListChangedEvents = true;
@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Production
                 {
                     if (!bradavanPdeChanged.Contains(pde) && pde.PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.Bar)
                     {
-                        var barNestRow = wsd.ProcessProductionData.NestingTable.FindPrimaryKey(((ProductionEntity_Bar)pde).NestId);
+                        var barNestRow = processProductionManager.ProcessProductionData.NestingTable.FindPrimaryKey(((ProductionEntity_Bar)pde).NestId);
                         if (barNestRow != null && barNestRow.NES_TYP.ToEnumType<NestingType>() == NestingType.Normal)
                         {
                             var nestBar_Row = pde.RowAttached as NestBar_Row;
@@ -293,7 +293,7 @@ namespace Jalvavel.Forms.Plm.Production
                             int[] idS = GetNestdetIds(nestBar_Row);
                             for (int m = 0; m < idS.Length; m++)
                             {
-                                Production_Entity_Row pdePart = wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, idS[m]);
+                                Production_Entity_Row pdePart = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bar, idS[m]);
                                 if (pdePart != null && pdePart.ProductionEntity != null)
                                     bradavanPdeMoved.Add(pdePart.ProductionEntity);
                             }

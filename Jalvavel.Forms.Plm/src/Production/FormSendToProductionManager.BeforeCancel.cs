@@ -50,11 +50,11 @@ namespace Jalvavel.Forms.Plm.Production
             Form.stcLayout.SuspendLayout();
             layoutManager.SuspendPainting(true);
             wur(false);
-            // wqt is disposed here but not set to null. It is unhooked and disposed a second time
+            // nestDetViewTable is disposed here but not set to null. It is unhooked and disposed a second time
             // in Dispose.
-            this.wqt.Dispose();
-            wse.Clear();
-            this.wsd.ProcessProductionData.BeforeCancel();
+            this.nestDetViewTable.Dispose();
+            selectedProductionEntities.Clear();
+            this.processProductionManager.ProcessProductionData.BeforeCancel();
             base.BeforeCancel();
         }
 
@@ -80,10 +80,10 @@ namespace Jalvavel.Forms.Plm.Production
             base.BeforeClose();
 
             // On vient déverrouiller la fabjob.
-            if (wrw != null)
+            if (mefLock != null)
             {
-                LockFonction.DelVerrou(wrw);
-                wrw = null;
+                LockFonction.DelVerrou(mefLock);
+                mefLock = null;
             }
         }
 
@@ -109,17 +109,17 @@ namespace Jalvavel.Forms.Plm.Production
                 // once the screen is gone.
                 ProductionEntity.TimeCalculator = null;
 
-                if (wqt != null)
+                if (nestDetViewTable != null)
                 {
                     // The ErrorRow handler is removed before disposal, so ErrorRow_ListChanged no longer receives
                     // list change notifications.
-                    wqt.ErrorRow.ListChanged -= this.ErrorRow_ListChanged;
-                    wqt.Dispose();
-                    wqt = null;
+                    nestDetViewTable.ErrorRow.ListChanged -= this.ErrorRow_ListChanged;
+                    nestDetViewTable.Dispose();
+                    nestDetViewTable = null;
                 }
 
-                if (this.wsd != null)
-                    this.wsd.Dispose();
+                if (this.processProductionManager != null)
+                    this.processProductionManager.Dispose();
             }
 
             return done;
@@ -132,8 +132,8 @@ namespace Jalvavel.Forms.Plm.Production
             if (managedForm is FormFabJobManager)
             {
                 if (Variables.IsModeDebugTech)
-                    formManager.SetTitleExtension($"[Id:{wrp.MEF_ID.ToString()}]");
-                ((FormFabJobManager)managedForm).SetCle1(wrp.MEF_NAM.ToString().Trim(), wrp.MEF_ID.ToInt32(-1), false);
+                    formManager.SetTitleExtension($"[Id:{fabjobRow.MEF_ID.ToString()}]");
+                ((FormFabJobManager)managedForm).SetCle1(fabjobRow.MEF_NAM.ToString().Trim(), fabjobRow.MEF_ID.ToInt32(-1), false);
             }
 
             if (managedForm is FormPartManager)
@@ -160,21 +160,21 @@ namespace Jalvavel.Forms.Plm.Production
 
         /// <summary>
         /// Marks the first production entity as the tree's default selection before the base
-        /// handler runs. This throws when wse is empty.
+        /// handler runs. This throws when selectedProductionEntities is empty.
         /// </summary>
         protected override void ProductionToolingRemoved(ProductionToolingRemovedEventArgs e)
         {
-            base.Form.processProductionTreeView.DefaultSelectedProductionEntity = wse[0];
+            base.Form.processProductionTreeView.DefaultSelectedProductionEntity = selectedProductionEntities[0];
             base.ProductionToolingRemoved(e);
-            // The loop works on a copy of wse, so the base handler and the tooling removal can
-            // change wse without breaking the enumeration.
-            List<ProductionEntity> productions = new List<ProductionEntity>(wse);
+            // The loop works on a copy of selectedProductionEntities, so the base handler and the tooling removal can
+            // change selectedProductionEntities without breaking the enumeration.
+            List<ProductionEntity> productions = new List<ProductionEntity>(selectedProductionEntities);
 
-            bool handlingListExist = this.wqq != null && this.wqq.Count > 0;
+            bool handlingListExist = this.handlingTable != null && this.handlingTable.Count > 0;
             // Tooling is removed as subcontracted only when the event asks for it, subcontracting
             // is enabled in Param, and at least one supplier is loaded.
-            bool subcontract = e.SubContract && Param.SubContracting && wsd.ProcessProductionData.SupplierTable.Count > 0;
-            bool useCrawlingWithHandling = this.wqr != null && this.wqr.Count > 0;
+            bool subcontract = e.SubContract && Param.SubContracting && processProductionManager.ProcessProductionData.SupplierTable.Count > 0;
+            bool useCrawlingWithHandling = this.cutting3DWsTable != null && this.cutting3DWsTable.Count > 0;
             
             bool send = false;
             bool errorsHandling = false;
@@ -190,13 +190,13 @@ namespace Jalvavel.Forms.Plm.Production
                     // Gets the processing rows of this production entity on the target
                     // workstation. If one of them hands off through WKF_HAN_OUT to a known
                     // handling workflow, the tooling stays in place.
-                    DataRow[] dr = this.wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"PDE_ID={pe.PDE_ID.ToInt32(0)} AND WS_ID={wsid}");
+                    DataRow[] dr = this.processProductionManager.ProcessProductionData.ProcessingTable.SelectDataRows($"PDE_ID={pe.PDE_ID.ToInt32(0)} AND WS_ID={wsid}");
                     for (int i = 0; i < dr.Length; i++)
                     {
                         DataRow row = dr[i];
                         // One match is enough to keep the tooling and to raise the warning, so the
                         // scan stops at the first hit.
-                        Handling_Row ro = this.wqq.SelectFirst($"WKF_ID={row["WKF_HAN_OUT"].ToInt32(0)}");
+                        Handling_Row ro = this.handlingTable.SelectFirst($"WKF_ID={row["WKF_HAN_OUT"].ToInt32(0)}");
                         if (ro != null)
                         {
                             removeTooling = false;
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Plm.Production
                     // The part's error row is reset before the removal, so the error grid refresh
                     // further down is based on the new state.
                     pe.ResetErrorNestdetRow();
-                    wsd.RemoveToolingForProductionEntityOnWs(pe, wsid, e.TolId, subcontract);
+                    processProductionManager.RemoveToolingForProductionEntityOnWs(pe, wsid, e.TolId, subcontract);
                     // The 3D export status is recomputed only when crawler workflows exist.
                     // Otherwise it is left as it was.
                     if (useCrawlingWithHandling)
@@ -224,7 +224,7 @@ namespace Jalvavel.Forms.Plm.Production
                             // NoExported.
                             if (nestdetRow.PCE_3D_CUT.ToInt32(0) != 0)
                             {
-                                if (this.wqr.Any(rr => rr.WKF_ID.ToInt32(0) == nestdetRow.PCE_3D_ROBOT.ToInt32(0)))
+                                if (this.cutting3DWsTable.Any(rr => rr.WKF_ID.ToInt32(0) == nestdetRow.PCE_3D_ROBOT.ToInt32(0)))
                                 {
                                     nestdetRow.PCE_3D_STATUS_EXPORT = (int)Status3DExport.Crawler;
                                 }
@@ -252,8 +252,8 @@ namespace Jalvavel.Forms.Plm.Production
             // On vient mettre à jour l'affichage.
             if (send)
             {
-                this.wsg = true;
-                this.wqt.UpdatePartError(false);
+                this.needReinitTtsTime = true;
+                this.nestDetViewTable.UpdatePartError(false);
                 this.workstationViewTable.UpdateProgressMonitor();
                 this.wwb();
                 base.Form.processProductionTreeView.RefreshData();
@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm.Production
         
         protected override void EditWorkstationTimes(Workstation workstation)
         {
-            using (FormEditWorkstationTimesManager formEditWorkstationTimesManager = new FormEditWorkstationTimesManager(wre, workstation.WorkstationItem.WorkstationViewRow.WS_ID.ToInt32(0)))
+            using (FormEditWorkstationTimesManager formEditWorkstationTimesManager = new FormEditWorkstationTimesManager(currentMefId, workstation.WorkstationItem.WorkstationViewRow.WS_ID.ToInt32(0)))
             {
                 formEditWorkstationTimesManager.Load();
 
@@ -278,9 +278,9 @@ namespace Jalvavel.Forms.Plm.Production
         }
         protected override bool OnlyUsedWs()
         {
-            // Only used workstations are shown when the base class also asks for it and wre is
+            // Only used workstations are shown when the base class also asks for it and currentMefId is
             // positive. A value of zero or less always shows all of them.
-            return base.OnlyUsedWs() && wre > 0;
+            return base.OnlyUsedWs() && currentMefId > 0;
         }
         #endregion
 
@@ -313,9 +313,9 @@ namespace Jalvavel.Forms.Plm.Production
         {
             // On deselectionne tout dans le layout.
             this.Form.layout.UnSelectAll(true);
-            // wrg records that the layout side triggered this update. UpdatePartGrid sets it back
+            // updatingFromLayout records that the layout side triggered this update. UpdatePartGrid sets it back
             // to false before calling wup.
-            this.wrg = true;
+            this.updatingFromLayout = true;
             this.wup();
         }
 
@@ -324,10 +324,10 @@ namespace Jalvavel.Forms.Plm.Production
         /// </summary>
         private void UpdatePartGrid()
         {
-            this.Form.bsNestdetViewTable.DataSource = this.wqt;
+            this.Form.bsNestdetViewTable.DataSource = this.nestDetViewTable;
             // The error button is shown only while the part table has at least one error row.
-            this.Form.btnFabError.Visible = wqt.ErrorRow.Count > 0;
-            this.wrg = false;
+            this.Form.btnFabError.Visible = nestDetViewTable.ErrorRow.Count > 0;
+            this.updatingFromLayout = false;
             this.wup();
         }
 

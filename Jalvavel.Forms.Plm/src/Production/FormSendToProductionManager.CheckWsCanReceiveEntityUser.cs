@@ -84,15 +84,15 @@ namespace Jalvavel.Forms.Plm.Production
                 }
 
                 // When the processing is being changed, this check is skipped. Otherwise the item
-                // is rejected as soon as one of its processing rows has a matching row in wqq.
+                // is rejected as soon as one of its processing rows has a matching row in handlingTable.
                 if (!pChangeProcessing)
                 {
-                    if (wqq != null && wqq.Count > 0)
+                    if (handlingTable != null && handlingTable.Count > 0)
                     {
-                        DataRow[] dtRowProcessing = wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.NameTable.PDE_ID}={pe.PDE_ID.ToInt32(0)}");
+                        DataRow[] dtRowProcessing = processProductionManager.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.NameTable.PDE_ID}={pe.PDE_ID.ToInt32(0)}");
                         foreach (DataRow element in dtRowProcessing)
                         {
-                            Handling_Row handlingRow = wqq.SelectFirst($"{Handling_Cols.PCS_ID}={element[Processing_Cols.PCS_ID].ToInt32(0)}");
+                            Handling_Row handlingRow = handlingTable.SelectFirst($"{Handling_Cols.PCS_ID}={element[Processing_Cols.PCS_ID].ToInt32(0)}");
                             if (handlingRow != null)
                             {
                                 strMessAssembly = Traduction.TradWord("An Assembly cannot be treated") + " : " + Traduction.TradWord("Its cut has not been sent");
@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm.Production
                         {
                             if (WsCutId == row.WsCutId && pe is ProductionEntity_Bar)
                             {
-                                if (wsd.ProducedPe(pe, hashWsId))
+                                if (processProductionManager.ProducedPe(pe, hashWsId))
                                 {
                                     strMessAssembly = Traduction.TradWord("An Assembly cannot be treated if the previous production have not be done.");
                                 }
@@ -163,18 +163,18 @@ namespace Jalvavel.Forms.Plm.Production
                             else
                             {
                                 HashSet<int> hashAlreadyDone = new HashSet<int>();
-                                foreach (int prcId in wsd.GetProcessing(pe.PDE_ID.ToInt32(0), WsCutId))
+                                foreach (int prcId in processProductionManager.GetProcessing(pe.PDE_ID.ToInt32(0), WsCutId))
                                 {
                                     // The HashSet already ignores duplicates, so this Contains
                                     // test does not change the result.
                                     if (!hashAlreadyDone.Contains(prcId))
                                         hashAlreadyDone.Add(prcId);
 
-                                    HashSet<int> hashTemp = wsd.GetAllNextProcessingId(prcId);
+                                    HashSet<int> hashTemp = processProductionManager.GetAllNextProcessingId(prcId);
                                     hashAlreadyDone.UnionWith(hashTemp);
                                 }
 
-                                if (wsd.ProducedProcessing(hashAlreadyDone, new HashSet<int>()))
+                                if (processProductionManager.ProducedProcessing(hashAlreadyDone, new HashSet<int>()))
                                 {
                                     strMessAssembly = Traduction.TradWord("An Assembly cannot be treated if the previous production have not be done.");
                                 }
@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm.Production
                         // up.
                         if (strMessAssembly == string.Empty && row.PcsIdSrc == null)
                         {
-                            if (wsd.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.NameTable.PDE_ID}={pe.PDE_ID.ToInt32(0)} AND {Ws_Cols.WS_ID}={row.BradavanInt[0].ToInt32(0)}").Length == 0)
+                            if (processProductionManager.ProcessProductionData.ProcessingTable.SelectDataRows($"{Processing_Row.NameTable.PDE_ID}={pe.PDE_ID.ToInt32(0)} AND {Ws_Cols.WS_ID}={row.BradavanInt[0].ToInt32(0)}").Length == 0)
                             {
                                 strMessAssembly = Traduction.TradWord("An Assembly cannot be treated") + " : " + Traduction.TradWord("Invalid workstation dependency");
                             }
@@ -199,14 +199,14 @@ namespace Jalvavel.Forms.Plm.Production
                                 // This check only applies when nest items are linked to this
                                 // entity's key and the way comes from a cut workstation. The
                                 // filter has the form "cut & dest", for example "12 & 40".
-                                if (wsd.ProcessProductionData.NestItemTable.Select($"{NestItem_Row.BAR_GUID_NAME}='{string.Concat(pe.PDE_KEY_1).Replace("'", "''")}'").Length > 0)
+                                if (processProductionManager.ProcessProductionData.NestItemTable.Select($"{NestItem_Row.BAR_GUID_NAME}='{string.Concat(pe.PDE_KEY_1).Replace("'", "''")}'").Length > 0)
                                 {
                                     int wsCutTempo = row.WsCutId;
                                     string strFilter = wsCutTempo + " & " + pWsDestId;
                                     // The item is rejected when the destination is in the cutting
                                     // list at any position except the first, or when no valid way
                                     // matches the filter.
-                                    if (wsd.ProcessProductionData.BradavanWsCutting.IndexOf(pWsDestId) > 0 || pe.SelectWayValidRowsForWs(strFilter, false).Length == 0)
+                                    if (processProductionManager.ProcessProductionData.BradavanWsCutting.IndexOf(pWsDestId) > 0 || pe.SelectWayValidRowsForWs(strFilter, false).Length == 0)
                                     {
                                         strMessAssembly = Traduction.TradWord("An Assembly cannot be treated") + " : " + Traduction.TradWord("Invalid source");
                                     }
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Production
                 {
                     if (!pChangeProcessing)
                     {
-                        if (wsd.ProducedPe(pe, new HashSet<int>()))
+                        if (processProductionManager.ProducedPe(pe, new HashSet<int>()))
                         {
                             strMessAssembly = Traduction.TradWord("An Assembly cannot be treated if the previous production have not be done.");
                         }
@@ -289,12 +289,12 @@ namespace Jalvavel.Forms.Plm.Production
 
         /// <summary>
         /// Sets the drop effect for a workstation being dragged over. Nothing can be dropped unless
-        /// wre is positive, the sender is a Workstation and its parent layout is not read-only. The
+        /// currentMefId is positive, the sender is a Workstation and its parent layout is not read-only. The
         /// sources are tested in a fixed order, and the first one present decides the effect.
         /// </summary>
         private void dgvPart_DragOver(object sender, DragEventArgs e)
         {
-            if ((wre > 0))
+            if ((currentMefId > 0))
             {
                 if ((sender is Workstation))
                 {
@@ -339,9 +339,9 @@ namespace Jalvavel.Forms.Plm.Production
 
                     if ((!currentLayout.ReadOnly))
                     {
-                        // Dropping several nodes from the cutting tree is only allowed when wsf is
+                        // Dropping several nodes from the cutting tree is only allowed when cuttingNodeDragStarted is
                         // set.
-                        if ((wsf))
+                        if ((cuttingNodeDragStarted))
                         {
                             if ((Form.tvOptimizeCutting.SelectedNodes != null))
                             {
@@ -387,10 +387,10 @@ namespace Jalvavel.Forms.Plm.Production
                         {
                             if ((GetSelectedLayout().CurrentWorksation != null))
                             {
-                                // Moving between workstations is only offered when wsd says the
+                                // Moving between workstations is only offered when processProductionManager says the
                                 // way of the items must change. A source with no identifier is
                                 // passed as -1.
-                                if ((wsd.NeedChangeWayEntity(wse, GetSelectedLayout().CurrentWorksation.WorkstationViewRow.WS_ID.ToInt32(-1), currentWs.WorkstationViewRow.WS_ID.ToInt32(0))))
+                                if ((processProductionManager.NeedChangeWayEntity(selectedProductionEntities, GetSelectedLayout().CurrentWorksation.WorkstationViewRow.WS_ID.ToInt32(-1), currentWs.WorkstationViewRow.WS_ID.ToInt32(0))))
                                 {
                                     bool isValidSite = true;
                                     // Site rights only apply on the main layout and only to
@@ -447,7 +447,7 @@ namespace Jalvavel.Forms.Plm.Production
         /// </summary>
         private void form_InnerControlDragStart(object sender, EventArgs e)
         {
-            if ((wre > 0))
+            if ((currentMefId > 0))
             {
                 Workstation currentWs = sender as Workstation;
                 bool isValidSite = true;
@@ -466,15 +466,15 @@ namespace Jalvavel.Forms.Plm.Production
                     }
                 }
 
-                if (isValidSite && wre > 0)
+                if (isValidSite && currentMefId > 0)
                 {
                     if (currentWs != null)
                     {
                         if (currentWs.WorkstationItem.DisplayedInfo != null)
                         {
-                            // When the first item in wse is a fabrication phase, the workstations
+                            // When the first item in selectedProductionEntities is a fabrication phase, the workstations
                             // are filtered for the checked group before the drag begins.
-                            if (wse.Count > 0 && wse[0].PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.FabricationPhase)
+                            if (selectedProductionEntities.Count > 0 && selectedProductionEntities[0].PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.FabricationPhase)
                             {
                                 GetSelectedLayout().FilterWorkstationForCheckedGrp(true);
                             }

@@ -52,18 +52,18 @@ namespace Jalvavel.Forms.Plm.Production
         /// </summary>
         private void GrpFabTableView_SelectedChanged(NormeLin.Plm.Nestdet.NestDetViewRow value)
         {
-            if (wrr != value)
+            if (selectedNestDetViewRow != value)
             {
                 //suspend Painting Layout
                 GetSelectedLayout().SuspendPainting = true;
 
-                wrr = value;
+                selectedNestDetViewRow = value;
 
-                if (wrr != null)
+                if (selectedNestDetViewRow != null)
                 {
                     // Looks up the part group of the selected nesting detail row. If the key is
                     // not found, the lookup result is passed on as the filter.
-                    NormeLin.Plm.GrpFab.GrpFab_Row grpFab_Row = wsPathViewTable.GrpFabTable.FindPrimaryKey(wrr.GRP_ID);
+                    NormeLin.Plm.GrpFab.GrpFab_Row grpFab_Row = wsPathViewTable.GrpFabTable.FindPrimaryKey(selectedNestDetViewRow.GRP_ID);
 
                     workstationViewTable.GrpFabFilter = grpFab_Row;
                     wsPathViewTable.GrpFabFilter = grpFab_Row;
@@ -90,11 +90,11 @@ namespace Jalvavel.Forms.Plm.Production
         /// </summary>
         private void ctsDataRequired(object sender, DataRequiredEventArgs e)
         {
-            if (wqh != null)
+            if (mefNestingTable != null)
             {
                 DataTable dt = null;
 
-                using (DataView dv = new DataView(wqh.GetTable()))
+                using (DataView dv = new DataView(mefNestingTable.GetTable()))
                 {
                     if (e.ButtonItem == Form.btnPlateNesting)
                         dv.RowFilter = NestingTypeFilter + 2.ToString();
@@ -137,16 +137,16 @@ namespace Jalvavel.Forms.Plm.Production
 
                     ApplyFunctionSecurity();
 
-                    wrs = SendRibbonDroitManager(function);
+                    formFunction = SendRibbonDroitManager(function);
 
                     #region Event Closed
 
                     // SendRibbonDroitManager can return null. Handlers are attached only when a
                     // form came back.
-                    if (wrs != null)
+                    if (formFunction != null)
                     {
-                        wrs.SpDisposing += formFunction_SpDisposing;
-                        wrs.Closed += formFunction_Closed;
+                        formFunction.SpDisposing += formFunction_SpDisposing;
+                        formFunction.Closed += formFunction_Closed;
                     }
 
                     #endregion
@@ -163,7 +163,7 @@ namespace Jalvavel.Forms.Plm.Production
         /// </summary>
         private void ExecuteLinearNesting(Function function, NestingType nestingType)
         {
-            if (wrp == null)
+            if (fabjobRow == null)
                 return;
 
             if (_fabJobCount <= 0)
@@ -178,7 +178,7 @@ namespace Jalvavel.Forms.Plm.Production
             // If MEF_ID cannot be converted, -1 is passed as the job id.
             Nestdet_Table nestDet_Table =
                 Nestdet_Factory.GetNestDetTableForNesting(
-                    wrp.MEF_ID.ToInt32(-1),
+                    fabjobRow.MEF_ID.ToInt32(-1),
                     NestingType.Definition
                     , nestingType,
                     -1, true, false);
@@ -190,20 +190,20 @@ namespace Jalvavel.Forms.Plm.Production
                 return;
             }
 
-            function.Parameter = new object[] { wrp.MEF_ID, wrp.MEF_NAM, nestDet_Table };
+            function.Parameter = new object[] { fabjobRow.MEF_ID, fabjobRow.MEF_NAM, nestDet_Table };
 
             PrepareFunctionForm();
 
             ApplyFunctionSecurity();
 
-            wrs = SendRibbonDroitManager(function);
+            formFunction = SendRibbonDroitManager(function);
 
             #region Event Closed
 
-            if (wrs != null)
+            if (formFunction != null)
             {
-                wrs.SpDisposing += formFunction_SpDisposing;
-                wrs.Closed += formFunction_Closed;
+                formFunction.SpDisposing += formFunction_SpDisposing;
+                formFunction.Closed += formFunction_Closed;
             }
 
             #endregion
@@ -218,23 +218,23 @@ namespace Jalvavel.Forms.Plm.Production
             // happens and no message is shown.
             if (function != null && (int)ActcutManager.DetectedVersion == 1000)
             {
-                if (wrp != null)
+                if (fabjobRow != null)
                 {
                     if (_fabJobCount > 0)
                     {
                         // Manage_Creation_Production
-                        function.Parameter = new object[] { wrp.MEF_ID.ToInt32(0) };
+                        function.Parameter = new object[] { fabjobRow.MEF_ID.ToInt32(0) };
 
                         PrepareFunctionForm();
 
                         ApplyFunctionSecurity();
 
-                        wrs = SendRibbonDroitManager(function);
+                        formFunction = SendRibbonDroitManager(function);
 
-                        if (wrs != null)
+                        if (formFunction != null)
                         {
-                            wrs.SpDisposing += formFunction_SpDisposing;
-                            wrs.Closed += formFunction_Closed;
+                            formFunction.SpDisposing += formFunction_SpDisposing;
+                            formFunction.Closed += formFunction_Closed;
                         }
 
                         //Clear parameter
@@ -281,12 +281,12 @@ namespace Jalvavel.Forms.Plm.Production
 
                         ApplyFunctionSecurity();
 
-                        wrs = SendRibbonDroitManager(nodeBonDebit.Function);
+                        formFunction = SendRibbonDroitManager(nodeBonDebit.Function);
 
-                        if (wrs != null)
+                        if (formFunction != null)
                         {
-                            wrs.SpDisposing += formFunction_SpDisposing;
-                            wrs.Closed += formFunction_Closed;
+                            formFunction.SpDisposing += formFunction_SpDisposing;
+                            formFunction.Closed += formFunction_Closed;
                         }
 
                         #endregion
@@ -308,8 +308,8 @@ namespace Jalvavel.Forms.Plm.Production
             if (b_Quit)
                 CloseAction();
 
-            wrs.Closed -= formFunction_Closed;
-            wrs = null;
+            formFunction.Closed -= formFunction_Closed;
+            formFunction = null;
         }
 
         private void formFunction_SpDisposing(object sender, EventArgs e)
@@ -323,7 +323,7 @@ namespace Jalvavel.Forms.Plm.Production
 
             UpdateLayoutWorkflow();
 
-            wrs.SpDisposing -= formFunction_SpDisposing;
+            formFunction.SpDisposing -= formFunction_SpDisposing;
         }
 
         #endregion
@@ -367,7 +367,7 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void layout_ViewLoaded(ElnoRa.Data.Alridex.LayoutGamme.Layout layoutControlBase)
         {
-            if (wqt != null)
+            if (nestDetViewTable != null)
             {
                 Form.btnFabError.Checked = false;
 
@@ -383,13 +383,13 @@ namespace Jalvavel.Forms.Plm.Production
                 if (layoutControlBase.CurrentWorksation != null
                     && layoutControlBase.CurrentWorksation.WorkstationItem != null)
                 {
-                    wqt.FilterWsId = layoutControlBase.CurrentWorksation.WorkstationItem.WorkstationViewRow.WS_ID.ToInt32(-1);
+                    nestDetViewTable.FilterWsId = layoutControlBase.CurrentWorksation.WorkstationItem.WorkstationViewRow.WS_ID.ToInt32(-1);
                 }
                 else
                 {
                     // -1 means no workstation is selected. The tree view takes the same value
                     // below.
-                    wqt.FilterWsId = -1;
+                    nestDetViewTable.FilterWsId = -1;
                 }
 
                 #region Process Entity associated to WORKSTATION 
@@ -398,15 +398,15 @@ namespace Jalvavel.Forms.Plm.Production
                 && layoutControlBase.CurrentWorksation.WorkstationItem != null)
                 {
                     if (layoutControlBase.CurrentWorksation.WorkstationItem.WorkstationViewRow.DisplayedInfo != null)
-                        Form.processProductionTreeView.DefaultSelectedProductionEntity = wse[0];
+                        Form.processProductionTreeView.DefaultSelectedProductionEntity = selectedProductionEntities[0];
 
                     // The tree view id and title are reset only when no info is displayed or the
                     // workstation has changed since the last view.
                     if (layoutControlBase.CurrentWorksation.WorkstationItem.WorkstationViewRow.DisplayedInfo == null ||
-                        wqt.FilterWsId != Form.processProductionTreeView.WsId)
+                        nestDetViewTable.FilterWsId != Form.processProductionTreeView.WsId)
                     {
 
-                        Form.processProductionTreeView.WsId = wqt.FilterWsId;
+                        Form.processProductionTreeView.WsId = nestDetViewTable.FilterWsId;
 
                         Ws_Row ws_Row = workstationViewTable.WsTable.FindPrimaryKey(Form.processProductionTreeView.WsId);
                         if (ws_Row != null)
@@ -449,7 +449,7 @@ namespace Jalvavel.Forms.Plm.Production
         private void FillInfoEntity()
         {
             if (!b_WServiceNotAccessible)
-                workstationViewTable.SetInfoDisplay(wse, true);
+                workstationViewTable.SetInfoDisplay(selectedProductionEntities, true);
         }
 
         /// <summary>
@@ -459,7 +459,7 @@ namespace Jalvavel.Forms.Plm.Production
         /// </summary>
         private void RefreshProductionEntities(object sender)
         {
-            wse.Clear();
+            selectedProductionEntities.Clear();
 
             if (Form.tabStripEntity.SelectedTab == Form.tiBundle)
             {

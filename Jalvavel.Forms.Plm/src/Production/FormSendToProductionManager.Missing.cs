@@ -1,5 +1,5 @@
 // FormSendToProductionManager.Missing.cs: written from its callers (no piece declares it).
-// aaa is the delegate held in wrn, through which the preview's Invoke hands the built
+// aaa is the delegate held in displayGraphicsHandler, through which the preview's Invoke hands the built
 // GraphicsObject to DisplayGraphics on the UI thread (the same signature as DisplayGraphics).
 // The fields below are the plain state flags and list of other builds' pieces, each set and read there.
 // The routines below are called by the pieces but their work is in no piece: each is declared with the
@@ -66,19 +66,19 @@ namespace Jalvavel.Forms.Plm.Production
         public FormSendToProductionManager()
         {
             SetTradControlRecursifException(Form.previewControl);
-            wrn = new aaa(DisplayGraphics);
+            displayGraphicsHandler = new aaa(DisplayGraphics);
             InitPreview();
-            wse = new List<ProductionEntity>();
-            wqf = NormeLin.Plm.Grp_Ws_Way.Grp_Ws_Way_Factory.GetByCpyId(ValvoNia.Base.CurrentCompany.ID);
-            wqy = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager));
-            wqz = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormPlateNestingManager));
-            wra = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormFabJobManager));
-            wrb = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Ship.FormPackageManager));
-            wrc = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Plan.FormProductionPlanManager));
-            wrd = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm._3DCutting.Form3DCuttingManager));
-            wrt = new ElnoRa.Data.ButtonExport();
-            wrt.BtnExport = Form.btnSimulation;
-            wrt.CompanyId = ValvoNia.Base.CurrentCompany.ID;
+            selectedProductionEntities = new List<ProductionEntity>();
+            grpWsWayTable = NormeLin.Plm.Grp_Ws_Way.Grp_Ws_Way_Factory.GetByCpyId(ValvoNia.Base.CurrentCompany.ID);
+            linearNestingFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormLinearNestingManager));
+            plateNestingFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormPlateNestingManager));
+            fabJobFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Nesting.FormFabJobManager));
+            packageFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Ship.FormPackageManager));
+            productionPlanFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Plan.FormProductionPlanManager));
+            cutting3DFunction = ValvoNia.Base.CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm._3DCutting.Form3DCuttingManager));
+            exportButton = new ElnoRa.Data.ButtonExport();
+            exportButton.BtnExport = Form.btnSimulation;
+            exportButton.CompanyId = ValvoNia.Base.CurrentCompany.ID;
         }
 
         /// <summary>True at design time (the tree's LicenseManager test, as FormStandard's).</summary>

@@ -25,10 +25,10 @@ namespace Jalvavel.Forms.Plm.Production
 
             // A set, so a bundle reached through several related bars is moved only once.
             var BradavanBarResultToMove = new HashSet<int>();
-            var bradavanNestBar_Row = this.wsd.ProcessProductionData.NestbarTable.Select(string.Format(aps.aicm(392376), _Bundle_Row.BDL_ID));
+            var bradavanNestBar_Row = this.processProductionManager.ProcessProductionData.NestbarTable.Select(string.Format(aps.aicm(392376), _Bundle_Row.BDL_ID));
             foreach (var rowResult in bradavanNestBar_Row)
             {
-                var nesting_Row = this.wsd.ProcessProductionData.NestingTable.FindPrimaryKey(rowResult.NES_ID);
+                var nesting_Row = this.processProductionManager.ProcessProductionData.NestingTable.FindPrimaryKey(rowResult.NES_ID);
                 var nest_Type = nesting_Row.NES_TYP.ToEnumType<NestingType>();
                 // Only bars from a plain nesting have siblings that must travel together; other
                 // nesting types are skipped.
@@ -40,7 +40,7 @@ namespace Jalvavel.Forms.Plm.Production
                 for (int i = 0; i < bradavanRelatedResult.Length; i++)
                 {
                     var relatedResultRowId = bradavanRelatedResult[i];
-                    var relatedResultRow = this.wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(relatedResultRowId);
+                    var relatedResultRow = this.processProductionManager.ProcessProductionData.NestbarTable.FindPrimaryKey(relatedResultRowId);
                     // A related bar with no bundle, or in this same bundle, needs no separate
                     // move.
                     var sameBundle = relatedResultRow.BDL_ID.IsNullOrDbNull() || _Bundle_Row.BDL_ID.ToInt32(0) == relatedResultRow.BDL_ID.ToInt32(0);
@@ -54,13 +54,13 @@ namespace Jalvavel.Forms.Plm.Production
 
             foreach (var bdlId in BradavanBarResultToMove)
             {
-                var otherBundle = this.wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bundle, bdlId);
+                var otherBundle = this.processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Bundle, bdlId);
 
                 if (otherBundle?.ProductionEntity != null)
                 {
                     // The whole quantity of the other bundle is moved, so it lands entirely on the
                     // target workstation with this one.
-                    this.wsd.MoveProductionEntity(otherBundle.ProductionEntity, fromWsId, toWsIdArg, otherBundle.ProductionEntity.PDE_QTY.ToInt32(0), true);
+                    this.processProductionManager.MoveProductionEntity(otherBundle.ProductionEntity, fromWsId, toWsIdArg, otherBundle.ProductionEntity.PDE_QTY.ToInt32(0), true);
                     UpdateNestdetStatus(toWsIdArg, otherBundle.ProductionEntity);
                 }
             }
@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Production
                 for (int relatedNestBarIndex = 0; relatedNestBarIndex < relatedResults.Length; relatedNestBarIndex++)
                 {
                     var relatedNestbarRowId = relatedResults[relatedNestBarIndex];
-                    var relatedNestbarRow = this.wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.NestBar, relatedNestbarRowId);
+                    var relatedNestbarRow = this.processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.NestBar, relatedNestbarRowId);
 
                     if (relatedNestbarRow?.ProductionEntity is null)
                     {
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Production
                     relatedNestbarManagerRow.BAR_NEED_RECALC = _NestBar_Row.BAR_NEED_RECALC.ToInt32(0);
                     relatedNestbarManagerRow.WS_ID = _NestBar_Row.WS_ID.ToInt32(0);
 
-                    this.wsd.MoveProductionEntity(relatedNestbarRow.ProductionEntity, fromWsId, toWsIdArg, relatedNestbarRow.ProductionEntity.PDE_QTY.ToInt32(0), true);
+                    this.processProductionManager.MoveProductionEntity(relatedNestbarRow.ProductionEntity, fromWsId, toWsIdArg, relatedNestbarRow.ProductionEntity.PDE_QTY.ToInt32(0), true);
                     setReferenceToFasgel = true;
 
                     UpdateNestdetStatus(toWsIdArg, relatedNestbarRow.ProductionEntity);

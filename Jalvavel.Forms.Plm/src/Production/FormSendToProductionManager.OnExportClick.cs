@@ -53,19 +53,19 @@ namespace Jalvavel.Forms.Plm.Production
                     // The count is taken before the filter is applied so the two counts can be
                     // compared. If the filter removes any rows, not every nesting is included, and
                     // the export must not be treated as covering the whole job.
-                    int countNestings = wqh.Count;
-                    // The filter applied here stays on wqh while the export dialog reads
+                    int countNestings = mefNestingTable.Count;
+                    // The filter applied here stays on mefNestingTable while the export dialog reads
                     // the table. It is cleared again only on the normal path below. An exception
                     // skips that reset and leaves the filter in place.
-                    wqh.Filter = string.Format(global::aps.aicm(379980), 2);
-                    bool tousNestings = countNestings != wqh.Count;
+                    mefNestingTable.Filter = string.Format(global::aps.aicm(379980), 2);
+                    bool tousNestings = countNestings != mefNestingTable.Count;
 
-                    using (FormExportProductionManager formManager = new FormExportProductionManager(new Element(wrp.MEF_NAM.ToTrim(), wrp.MEF_ID.ToInt32())))
+                    using (FormExportProductionManager formManager = new FormExportProductionManager(new Element(fabjobRow.MEF_NAM.ToTrim(), fabjobRow.MEF_ID.ToInt32())))
                     {
                         // Rows start unchecked, so the user must pick what to export.
                         formManager.DefaultCheckState = false;
-                        formManager.NestingTable = this.wqh;
-                        formManager.NestdetTable = this.wqg;
+                        formManager.NestingTable = this.mefNestingTable;
+                        formManager.NestdetTable = this.nestdetTable;
                         formManager.Load();
                         if (formManager.ShowDialog() == DialogResult.OK)
                         {
@@ -132,13 +132,13 @@ namespace Jalvavel.Forms.Plm.Production
                             }
                             // Protocol link timing for this job is refreshed whenever the dialog
                             // was confirmed, even if the export produced nothing.
-                            updateProtocolLinkPpsTime(new HashSet<int>() { wrp.MEF_ID.ToInt32() });
+                            updateProtocolLinkPpsTime(new HashSet<int>() { fabjobRow.MEF_ID.ToInt32() });
                             // May be passed null when nothing was exported or the export state
                             // check failed.
                             UpdateExportedProcessingState(exportedProcessingIds);
                         }
                     }
-                    wqh.Filter = null;
+                    mefNestingTable.Filter = null;
                 }
             }
             catch (Exception ex)
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Production
                 // The button works as a toggle, and the detail view is rebuilt to show or hide
                 // fabrication errors according to the new state.
                 Form.btnFabError.Checked = !Form.btnFabError.Checked;
-                this.wqt.Build(Form.btnFabError.Checked);
+                this.nestDetViewTable.Build(Form.btnFabError.Checked);
             }
             catch (Exception ex)
             {
@@ -213,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Production
                     // Workload data is loaded once, on the first time the button is switched on.
                     // Later toggles reuse the same table, which is never reloaded while the form
                     // is open.
-                    if (this.wrx == null)
+                    if (this.viewWsWorkloadTable == null)
                     {
                         // The ids follow the current contents of wsTable. Workstations added after
                         // the first load are not in the workload table.
@@ -222,11 +222,11 @@ namespace Jalvavel.Forms.Plm.Production
                         {
                             idsWs[i] = this.wsTable[i].WS_ID.ToInt32();
                         }
-                        this.wrx = NormeLin.Plm.Feedback.ViewWsWorkload.ViewWsWorkload_Factory.GetByCpyId(cpyId, idsWs);
-                        this.SpDatabase.Add(this.wrx);
+                        this.viewWsWorkloadTable = NormeLin.Plm.Feedback.ViewWsWorkload.ViewWsWorkload_Factory.GetByCpyId(cpyId, idsWs);
+                        this.SpDatabase.Add(this.viewWsWorkloadTable);
                         // Links workload rows to workstation rows through WS_ID, so the
                         // workstation view can show each workstation's load.
-                        this.SpDatabase.AddDependency(this.wrx, new string[] { "WS_ID" }, this.wsTable, new string[] { "WS_ID" }, "WS_WorkLoad_FK");
+                        this.SpDatabase.AddDependency(this.viewWsWorkloadTable, new string[] { "WS_ID" }, this.wsTable, new string[] { "WS_ID" }, "WS_WorkLoad_FK");
                     }
                 }
                 // The filters and progress display are refreshed whether the toggle turned on or
@@ -256,16 +256,16 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 // A job id of zero or less means no job is loaded, and the button then does
                 // nothing.
-                if (wre > 0)
+                if (currentMefId > 0)
                 {
                     FormFabJobManager formMef = new FormFabJobManager();
-                    formMef.FabJobRow = this.wrp;
+                    formMef.FabJobRow = this.fabjobRow;
                     // FermetureSurAutreSaisie is set to true, deletion of the job and adding parts
                     // are turned off, and the current row and table are shared with the child
                     // screen.
                     formMef.FermetureSurAutreSaisie = true;
                     formMef.CanDeleteMEF = false;
-                    formMef.FabJobTable = this.wro;
+                    formMef.FabJobTable = this.fabjobTable;
                     formMef.CanAddPart = false;
                     OpenModalManagedForm(formMef, false);
                 }
@@ -286,20 +286,20 @@ namespace Jalvavel.Forms.Plm.Production
 
             try
             {
-                if (wre > 0)
+                if (currentMefId > 0)
                 {
-                    if (this.wrb != null)
+                    if (this.packageFunction != null)
                     {
                         if (this.ForceUserToSave())
                         {
                             // The job id is attached to the ribbon function only for this one
                             // dispatch and is cleared right after, so a later dispatch does not
                             // carry it along.
-                            this.wrb.Parameter = new object[] { wre };
+                            this.packageFunction.Parameter = new object[] { currentMefId };
                             this.RefreshBinding();
                             // Envoie du paramètre vers le routing
-                            this.SendRibbonDroitManager(this.wrb);
-                            this.wrb.Parameter = null;
+                            this.SendRibbonDroitManager(this.packageFunction);
+                            this.packageFunction.Parameter = null;
                         }
                     }
                 }
@@ -320,16 +320,16 @@ namespace Jalvavel.Forms.Plm.Production
 
             try
             {
-                if (wre > 0)
+                if (currentMefId > 0)
                 {
-                    if (this.wrc != null)
+                    if (this.productionPlanFunction != null)
                     {
                         if (this.ForceUserToSave())
                         {
                             // The wait cursor is put back only on the normal path. If an exception
                             // is thrown, the cursor stays as a wait cursor.
                             Form.Cursor = Cursors.WaitCursor;
-                            ProdPlanType prodPlanType = Fabjob_Factory.GetProdPlanType(wre);
+                            ProdPlanType prodPlanType = Fabjob_Factory.GetProdPlanType(currentMefId);
 
                             switch (prodPlanType)
                             {
@@ -337,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Production
 
                                     using (MefPlanningManager pManager = new MefPlanningManager())
                                     {
-                                        pManager.CheckPlanning(this.wrp);
+                                        pManager.CheckPlanning(this.fabjobRow);
                                     }
                                     break;
 
@@ -345,7 +345,7 @@ namespace Jalvavel.Forms.Plm.Production
                                 // has its planning checked on its own.
                                 case ProdPlanType.Nesting:
 
-                                    Nesting_Table dtNesting = Nesting_Factory.GetByMefIdSansProvisoire(wre);
+                                    Nesting_Table dtNesting = Nesting_Factory.GetByMefIdSansProvisoire(currentMefId);
                                     if (dtNesting.Count > 0)
                                     {
                                         using (NestingPlanningManager pManager = new NestingPlanningManager())
@@ -363,7 +363,7 @@ namespace Jalvavel.Forms.Plm.Production
 
                                     using (MefPlanningManager pManager = new MefPlanningManager())
                                     {
-                                        pManager.CheckPlanning(this.wrp);
+                                        pManager.CheckPlanning(this.fabjobRow);
                                     }
                                     break;
 
@@ -374,12 +374,12 @@ namespace Jalvavel.Forms.Plm.Production
                             }
 
                             // On évite que le paramètre repasse d'abord sur un autre gestionnaire.
-                            this.wrc.Parameter = new object[] { wre };
+                            this.productionPlanFunction.Parameter = new object[] { currentMefId };
                             RefreshBinding();
                             // Envoie du paramètre vers la planification.
-                            this.SendRibbonDroitManager(this.wrc);
+                            this.SendRibbonDroitManager(this.productionPlanFunction);
 
-                            this.wrc.Parameter = null;
+                            this.productionPlanFunction.Parameter = null;
                             Form.Cursor = Cursors.Arrow;
                         }
                     }
@@ -403,7 +403,7 @@ namespace Jalvavel.Forms.Plm.Production
             {
                 if (this.ForceUserToSave())
                 {
-                    using (FormToolingForMefManager fManager = new FormToolingForMefManager(this.wre))
+                    using (FormToolingForMefManager fManager = new FormToolingForMefManager(this.currentMefId))
                     {
                         fManager.Load();
                         fManager.ShowDialog();
@@ -439,13 +439,13 @@ namespace Jalvavel.Forms.Plm.Production
             e.Element = this.GetContractElementSelectedRow();
             // The popup gets a null job id when no job is loaded (id zero or less), instead of an
             // invalid id.
-            if (this.wre <= 0)
+            if (this.currentMefId <= 0)
             {
                 e.MefId = null;
             }
             else
             {
-                e.MefId = wre;
+                e.MefId = currentMefId;
             }
         }
         #endregion public function

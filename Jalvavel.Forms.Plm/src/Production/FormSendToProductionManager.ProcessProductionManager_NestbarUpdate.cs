@@ -60,9 +60,9 @@ namespace Jalvavel.Forms.Plm.Production
                         nestbarRow = nodeBarreTole.NestbarRow;
                     }
                 }
-                var nestingRow = wqh.FindPrimaryKey(nestbarRow.NES_ID);
+                var nestingRow = mefNestingTable.FindPrimaryKey(nestbarRow.NES_ID);
 
-                var neststkRow = wsd.ProcessProductionData.OptimizeCuttingViewTable.NestDorrevikTable.FindPrimaryKey(nestbarRow.NST_ID);
+                var neststkRow = processProductionManager.ProcessProductionData.OptimizeCuttingViewTable.NestDorrevikTable.FindPrimaryKey(nestbarRow.NST_ID);
                 // Item nodes are read before the bar node is rebuilt so that they can be handed
                 // back to the new node.
                 var nodeItemBarreToles = Form.tvOptimizeCutting.GetNodeItemBarreTole(nodeBarreTole);
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Production
                 {
                     Form.tvOptimizeCutting.AddNodeBarreTole(nestbarRow, nestingRow, null, neststkRow, indexNodeBarreTole, null);
 
-                    var optData = wsd.ProcessProductionData.OptimizeCuttingViewTable.FindByNestBarRow(e.NestbarRow);
+                    var optData = processProductionManager.ProcessProductionData.OptimizeCuttingViewTable.FindByNestBarRow(e.NestbarRow);
                     if (optData != null)
                     {
                         var opt = optData.GetOptimizeCuttingSec();
@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Production
                 var node = Form.tvOptimizeCutting.GetNodeWithBarId(e.BradavanNestBarRowID[i]);
                 if (node != null)
                 {
-                    var nestBarRow = wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(e.BradavanNestBarRowID[i]);
+                    var nestBarRow = processProductionManager.ProcessProductionData.NestbarTable.FindPrimaryKey(e.BradavanNestBarRowID[i]);
 
                     // A bar row that is gone, or whose quantity is zero, loses its node. Any other
                     // bar keeps its node, and only the quantity cell is updated.
@@ -196,15 +196,15 @@ namespace Jalvavel.Forms.Plm.Production
                 {
                     // A bar with no node yet is created in the tree, when it still exists in the
                     // nestbar table.
-                    var nestbarRow = wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(e.BradavanNestBarRowID[i]);
+                    var nestbarRow = processProductionManager.ProcessProductionData.NestbarTable.FindPrimaryKey(e.BradavanNestBarRowID[i]);
                     if (nestbarRow == null)
                     {
                         continue;
                     }
 
                     NestItem_Row[] nestItemRows;
-                    var nestingRow = wqh.FindPrimaryKey(nestbarRow.NES_ID);
-                    var neststkRow = wsd.ProcessProductionData.OptimizeCuttingViewTable.NestDorrevikTable.FindPrimaryKey(nestbarRow.NST_ID);
+                    var nestingRow = mefNestingTable.FindPrimaryKey(nestbarRow.NES_ID);
+                    var neststkRow = processProductionManager.ProcessProductionData.OptimizeCuttingViewTable.NestDorrevikTable.FindPrimaryKey(nestbarRow.NST_ID);
 
                     NestBar_Row nestbarRowRoot = null;
                     // Without stock, the bar is placed under the bar whose item names it as sub-bar
@@ -212,10 +212,10 @@ namespace Jalvavel.Forms.Plm.Production
                     if (neststkRow == null)
                     {
                         nestItemRows =
-                            wsd.ProcessProductionData.NestItemTable.Select(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_IDS, BinaryOperatorType.Equal, nestbarRow.BAR_ID));
+                            processProductionManager.ProcessProductionData.NestItemTable.Select(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_IDS, BinaryOperatorType.Equal, nestbarRow.BAR_ID));
                         if (nestItemRows.Length > 0)
                         {
-                            nestbarRowRoot = wsd.ProcessProductionData.NestbarTable.FindPrimaryKey(nestItemRows[0].BAR_ID);
+                            nestbarRowRoot = processProductionManager.ProcessProductionData.NestbarTable.FindPrimaryKey(nestItemRows[0].BAR_ID);
                         }
                     }
 
@@ -227,7 +227,7 @@ namespace Jalvavel.Forms.Plm.Production
 
                     if (node != null)
                     {
-                        var nestItemRows3 = wsd.ProcessProductionData.NestItemTable.Select(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_ID, BinaryOperatorType.Equal, nestbarRow.BAR_ID));
+                        var nestItemRows3 = processProductionManager.ProcessProductionData.NestItemTable.Select(LinqExpressionBuilder.BinaryExpressionOm(c1 => c1.BAR_ID, BinaryOperatorType.Equal, nestbarRow.BAR_ID));
 
                         foreach (var nestItemRow in nestItemRows3)
                         {
@@ -258,22 +258,22 @@ namespace Jalvavel.Forms.Plm.Production
         {
             // The base tab text is captured once, so repeated calls replace the suffix instead of
             // appending another one.
-            if (wrz == null)
+            if (baseTabText == null)
             {
-                wrz = RibbonToolPanel.TabText;
+                baseTabText = RibbonToolPanel.TabText;
             }
 
-            RibbonToolPanel.TabText = wrz + string.Format(AppResources.Form_FormSendToProduction_FormSendToProduction, wrp.MEF_NAM.ToString());
+            RibbonToolPanel.TabText = baseTabText + string.Format(AppResources.Form_FormSendToProduction_FormSendToProduction, fabjobRow.MEF_NAM.ToString());
         }
 
         private void InitializeWorkspace()
         {
             // A manager left from an earlier load is disposed before a new one is built over the
             // reloaded nestdet table.
-            if (wqp != null)
+            if (cam3DNestdetTableManager != null)
             {
-                wqp.Dispose();
-                wqp = null;
+                cam3DNestdetTableManager.Dispose();
+                cam3DNestdetTableManager = null;
             }
 
             InvokeMethod(new MethodInvoker(() =>
@@ -283,55 +283,55 @@ namespace Jalvavel.Forms.Plm.Production
             }));
 
             // nestbar :
-            wql = NestBar_Factory.GetByMefIdWithInfoBar(wre, cpyId, null);
-            wql.MetaDataManager.MaxCount = 20;
-            SpDatabase.Add(wql);
+            nestBarTable = NestBar_Factory.GetByMefIdWithInfoBar(currentMefId, cpyId, null);
+            nestBarTable.MetaDataManager.MaxCount = 20;
+            SpDatabase.Add(nestBarTable);
 
             // Nest items are loaded and linked to the nestbar table only when the id is positive.
-            // Otherwise wqm stays null and the production data gets a null item table.
-            if (wre > 0)
+            // Otherwise nestItemTable stays null and the production data gets a null item table.
+            if (currentMefId > 0)
             {
-                wqm = NestItem_Factory.GetByMefId(wre);
-                SpDatabase.Add(wqm);
-                SpDatabase.AddDependency(wqm, new[] { NormeLin.Plm.Production.NestItem_Cols.BAR_ID }, wql, new[] { NormeLin.Plm.Production.NestItem_Cols.BAR_ID }, AppResources.NormeLin_NestBar_NestBar_Table);
-                SpDatabase.AddDependency(wqm, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnNDE_ID }, wql, new[] { NormeLin.Plm.Production.NestItem_Cols.BAR_ID }, AppResources.NormeLin_NestItem_NestItem_Table_Nesting_Table);
+                nestItemTable = NestItem_Factory.GetByMefId(currentMefId);
+                SpDatabase.Add(nestItemTable);
+                SpDatabase.AddDependency(nestItemTable, new[] { NormeLin.Plm.Production.NestItem_Cols.BAR_ID }, nestBarTable, new[] { NormeLin.Plm.Production.NestItem_Cols.BAR_ID }, AppResources.NormeLin_NestBar_NestBar_Table);
+                SpDatabase.AddDependency(nestItemTable, new[] { AppResources.NormeLin_NestItem_NestItem_Table_PropColumnNDE_ID }, nestBarTable, new[] { NormeLin.Plm.Production.NestItem_Cols.BAR_ID }, AppResources.NormeLin_NestItem_NestItem_Table_Nesting_Table);
             }
 
-            wqg = Nestdet_Factory.GetByMefIdWithOtherFields(cpyId, wre, null);
+            nestdetTable = Nestdet_Factory.GetByMefIdWithOtherFields(cpyId, currentMefId, null);
 
-            wqg.SetWorkstationFromGrpFab(wsPathViewTable.GrpFabTable);
-            wqg.AddIndex(NormeLin.Plm.Production.Nestdet_Cols.ProjectId, NormeLin.Plm.Production.Nestdet_Cols.PartId, NormeLin.Plm.Production.Nestdet_Cols.DrawingId, NormeLin.Plm.Production.Nestdet_Cols.AssemblyId);
-            wqg.MetaDataManager.MaxCount = 400;
-            SpDatabase.Add(wqg);
+            nestdetTable.SetWorkstationFromGrpFab(wsPathViewTable.GrpFabTable);
+            nestdetTable.AddIndex(NormeLin.Plm.Production.Nestdet_Cols.ProjectId, NormeLin.Plm.Production.Nestdet_Cols.PartId, NormeLin.Plm.Production.Nestdet_Cols.DrawingId, NormeLin.Plm.Production.Nestdet_Cols.AssemblyId);
+            nestdetTable.MetaDataManager.MaxCount = 400;
+            SpDatabase.Add(nestdetTable);
 
             // Nestdet files are loaded and linked only when the 3D cutting module is present.
             if (ModuleManager.Manager.HaveModule(Features._3DCutting))
             {
-                wqs = NestdetFile_Factory.GetByMefId(wre);
-                SpDatabase.Add(wqs);
-                SpDatabase.AddDependency(wqs, new[] { AppResources.NormeLin_Nestdet_NestDetFile_Table_PropColumnREG_ID }, wqg, new[] { AppResources.NormeLin_Nestdet_NestDetFile_Table_PropColumnREG_ID }, AppResources.NormeLin_Nestdet_NestDet_Table);
+                nestdetFileTable = NestdetFile_Factory.GetByMefId(currentMefId);
+                SpDatabase.Add(nestdetFileTable);
+                SpDatabase.AddDependency(nestdetFileTable, new[] { AppResources.NormeLin_Nestdet_NestDetFile_Table_PropColumnREG_ID }, nestdetTable, new[] { AppResources.NormeLin_Nestdet_NestDetFile_Table_PropColumnREG_ID }, AppResources.NormeLin_Nestdet_NestDet_Table);
             }
 
             // The tables are handed to the production data before the Cam3D manager and the view
             // table are built, and those use these tables.
-            wsd.ProcessProductionData.NestdetTable = wqg;
-            wsd.ProcessProductionData.NestbarTable = wql;
-            wsd.ProcessProductionData.NestingTable = wqh;
-            wsd.ProcessProductionData.NestItemTable = wqm;
+            processProductionManager.ProcessProductionData.NestdetTable = nestdetTable;
+            processProductionManager.ProcessProductionData.NestbarTable = nestBarTable;
+            processProductionManager.ProcessProductionData.NestingTable = mefNestingTable;
+            processProductionManager.ProcessProductionData.NestItemTable = nestItemTable;
 
-            wqp = new Cam3DNestdetTableManager((SOLVEVAN_Cam3DTableItem)wqg);
-            wqp.Context.Level = Cam3DUpdateLevel.Item;
+            cam3DNestdetTableManager = new Cam3DNestdetTableManager((SOLVEVAN_Cam3DTableItem)nestdetTable);
+            cam3DNestdetTableManager.Context.Level = Cam3DUpdateLevel.Item;
             // The manager is loaded with updates switched off, at element level.
-            wqp.Context.Mode = Cam3DUpdateMode.Offline;
-            wqp.Load();
+            cam3DNestdetTableManager.Context.Mode = Cam3DUpdateMode.Offline;
+            cam3DNestdetTableManager.Load();
 
-            wqt = new NestDetViewTable(wre, wqg, wqi, wsTable, wsParamTable, wqj, wsd.ProcessProductionData);
+            nestDetViewTable = new NestDetViewTable(currentMefId, nestdetTable, partToolTable, wsTable, wsParamTable, wsHoleParamsetTable, processProductionManager.ProcessProductionData);
 
-            if (wqt != null)
+            if (nestDetViewTable != null)
             {
                 // The error button follows the error row list. The handler is removed again in
                 // CloseWorkspace.
-                wqt.ErrorRow.ListChanged += ErrorRow_ListChanged;
+                nestDetViewTable.ErrorRow.ListChanged += ErrorRow_ListChanged;
             }
 
             InvokeMethod(new MethodInvoker(() =>
@@ -342,9 +342,9 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void ErrorRow_ListChanged(object sender, ListChangedEventArgs e)
         {
-            if (wqt != null)
+            if (nestDetViewTable != null)
             {
-                Form.btnFabError.Visible = wqt.ErrorRow.Count > 0;
+                Form.btnFabError.Visible = nestDetViewTable.ErrorRow.Count > 0;
             }
         }
 
@@ -354,58 +354,58 @@ namespace Jalvavel.Forms.Plm.Production
             // database.
             CloseEditableObject(false);
 
-            if (wqt != null)
+            if (nestDetViewTable != null)
             {
                 // The handler is removed before disposal, so that late list changes do not reach a
                 // disposed view table.
-                wqt.ErrorRow.ListChanged -= ErrorRow_ListChanged;
-                wqt.Dispose();
-                wqt = null;
+                nestDetViewTable.ErrorRow.ListChanged -= ErrorRow_ListChanged;
+                nestDetViewTable.Dispose();
+                nestDetViewTable = null;
             }
 
-            wsd.Clear();
+            processProductionManager.Clear();
 
-            if (wrx != null)
+            if (viewWsWorkloadTable != null)
             {
-                SpDatabase.Remove(wrx);
-                wrx = null;
+                SpDatabase.Remove(viewWsWorkloadTable);
+                viewWsWorkloadTable = null;
             }
 
-            if (wql != null)
+            if (nestBarTable != null)
             {
-                SpDatabase.Remove(wql);
-                wql = null;
+                SpDatabase.Remove(nestBarTable);
+                nestBarTable = null;
             }
 
-            if (wqm != null)
+            if (nestItemTable != null)
             {
-                SpDatabase.Remove(wqm);
-                wqm = null;
+                SpDatabase.Remove(nestItemTable);
+                nestItemTable = null;
             }
 
-            if (wqs != null)
+            if (nestdetFileTable != null)
             {
-                SpDatabase.Remove(wqs);
-                wqs = null;
+                SpDatabase.Remove(nestdetFileTable);
+                nestdetFileTable = null;
             }
 
-            if (wqg != null)
+            if (nestdetTable != null)
             {
-                SpDatabase.Remove(wqg);
-                wqg = null;
+                SpDatabase.Remove(nestdetTable);
+                nestdetTable = null;
             }
 
-            if (wqn != null)
+            if (fabjobPiTable != null)
             {
-                SpDatabase.Remove(wqn);
-                wqn = null;
+                SpDatabase.Remove(fabjobPiTable);
+                fabjobPiTable = null;
             }
 
             // The production event handlers are removed here, so that a closed workspace no longer
             // changes the tree.
-            wsd.ProductionEntityBarQtyChanged -= ProcessProductionManager_ProductionEntityBarQtyChange;
-            wsd.ProductionEntityDelete -= this.ProcessProductionManager_ProductionEntityDelete;
-            wsd.NestbarUpdate -= this.ProcessProductionManager_NestbarUpdate;
+            processProductionManager.ProductionEntityBarQtyChanged -= ProcessProductionManager_ProductionEntityBarQtyChange;
+            processProductionManager.ProductionEntityDelete -= this.ProcessProductionManager_ProductionEntityDelete;
+            processProductionManager.NestbarUpdate -= this.ProcessProductionManager_NestbarUpdate;
         }
         #endregion
 
@@ -413,7 +413,7 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void PnlCadViewerDockPanel_VisibleChanged(object sender, EventArgs e)
         {
-            var x = wqu.Visible;
+            var x = previewDockPanel.Visible;
         }
 
         private void DockContainerItem_ActiveDockContainerChanged(object sender, ActiveDockContainerChangedEventArgs e)

@@ -22,9 +22,9 @@ namespace Jalvavel.Forms.Plm.Production
             this.Form.btnMefPlan.Visible = Variables.IsModeDebug;
 
             // Boutons d'action sur le parent
-            this.Form.btnLinearNesting.Enabled = wqy != null;
-            this.Form.btnPlateNesting.Enabled = wqz != null;
-            this.Form.btn3DCutting.Enabled = wrd != null && this.wre > 0 ;
+            this.Form.btnLinearNesting.Enabled = linearNestingFunction != null;
+            this.Form.btnPlateNesting.Enabled = plateNestingFunction != null;
+            this.Form.btn3DCutting.Enabled = cutting3DFunction != null && this.currentMefId > 0 ;
             this.Form.btnSimulation.Enabled = true;
 
             // Bouton exportation
@@ -32,18 +32,18 @@ namespace Jalvavel.Forms.Plm.Production
             var isProject = isGestionAffaireManager && ((FormGestionAffaireManager)ParentForm).Mode == ProjectManagerMode.ProjectManager;
             // Export needs the ExportSelectManager function right and a loaded batch; in project
             // manager mode it also needs the MefProjectManagerExport parameter.
-            var isExport = (CurrentUser.GetFunctionByType(typeof(ExportSelectManager)) != null && this.wre > 0)
+            var isExport = (CurrentUser.GetFunctionByType(typeof(ExportSelectManager)) != null && this.currentMefId > 0)
                 && (!isProject || Param.MefProjectManagerExport == true);
             var isExportEnabled = isExport;
             var isActionEnabled = isExportEnabled;
             // Action starts from the export rights, so without export permission the action button
             // is also disabled; the status and stock checks below can only narrow both.
-            if (this.wrp != null && isExport)
+            if (this.fabjobRow != null && isExport)
             {
                 if (Param.DrawingStatus == true)
                 {
                     // Plan ni signé ni en imbrication
-                    var status = this.wrp.MEF_STA.ToInt32(0).ToEnumType((DrawingStatus)(-1));
+                    var status = this.fabjobRow.MEF_STA.ToInt32(0).ToEnumType((DrawingStatus)(-1));
                     switch (status)
                     {
                         // Any status other than DrawingSigned or EnNesting, including -1 for a
@@ -59,14 +59,14 @@ namespace Jalvavel.Forms.Plm.Production
                 {
                     // Export is further blocked when MEF_DORREVIK_MIN equals 2, or when MEF_DORREVIK_MIN has
                     // no value while a run is in progress.
-                    if (isExportEnabled && (this.wrp.MEF_DORREVIK_MIN.ToInt32(0) == 2 || (this.wrp.MEF_DORREVIK_MIN.IsNullOrDbNull() == true && this.isRunning == true)))
+                    if (isExportEnabled && (this.fabjobRow.MEF_DORREVIK_MIN.ToInt32(0) == 2 || (this.fabjobRow.MEF_DORREVIK_MIN.IsNullOrDbNull() == true && this.isRunning == true)))
                     {
                         isExportEnabled = false;
                     }
 
                     // Blocks only the action button, not export: MEF_DORREVIK equal to 2, or no MEF_DORREVIK
                     // value while isChangeMode is set.
-                    if (isActionEnabled && (this.wrp.MEF_DORREVIK.ToInt32(0) == 2 || (this.wrp.MEF_DORREVIK.IsNullOrDbNull() == true && this.isChangeMode == true)))
+                    if (isActionEnabled && (this.fabjobRow.MEF_DORREVIK.ToInt32(0) == 2 || (this.fabjobRow.MEF_DORREVIK.IsNullOrDbNull() == true && this.isChangeMode == true)))
                     {
                         isActionEnabled = false;
                     }
@@ -82,21 +82,21 @@ namespace Jalvavel.Forms.Plm.Production
             this.Form.btnEdition.Enabled = true;
             
             // Boutons visible
-            this.Form.btnLinearNesting.Visible = this.wre > 0;
-            this.Form.btnPlateNesting.Visible = this.wre > 0;
-            this.Form.btn3DCutting.Visible = this.wre > 0 && this.wrd != null ;
+            this.Form.btnLinearNesting.Visible = this.currentMefId > 0;
+            this.Form.btnPlateNesting.Visible = this.currentMefId > 0;
+            this.Form.btn3DCutting.Visible = this.currentMefId > 0 && this.cutting3DFunction != null ;
             // Simulation stays hidden when it has no sub items, although it is always enabled.
-            this.Form.btnSimulation.Visible = this.wre > 0 && this.Form.btnSimulation.SubItems.Count > 0;
-            this.Form.btnExport.Visible = this.wre > 0;
-            this.Form.btnAction.Visible = this.wre > 0;
-            this.Form.btnTools.Visible = this.wre > 0;
-            this.Form.btnWorkLoad.Visible = this.wre > 0;
-            this.Form.btnEdition.Visible = this.wre > 0;
-            this.Form.btnOpenMef.Visible = this.wre > 0 && this.wra != null;
-            this.Form.btnMefShipping.Visible = this.wre > 0 && this.wrb != null;
+            this.Form.btnSimulation.Visible = this.currentMefId > 0 && this.Form.btnSimulation.SubItems.Count > 0;
+            this.Form.btnExport.Visible = this.currentMefId > 0;
+            this.Form.btnAction.Visible = this.currentMefId > 0;
+            this.Form.btnTools.Visible = this.currentMefId > 0;
+            this.Form.btnWorkLoad.Visible = this.currentMefId > 0;
+            this.Form.btnEdition.Visible = this.currentMefId > 0;
+            this.Form.btnOpenMef.Visible = this.currentMefId > 0 && this.fabJobFunction != null;
+            this.Form.btnMefShipping.Visible = this.currentMefId > 0 && this.packageFunction != null;
             // This overrides the debug visibility set at the top of the method.
-            this.Form.btnMefPlan.Visible = this.wre > 0 && this.wrc != null;
-            this.Form.btnTempCalc.Visible = this.wre > 0;
+            this.Form.btnMefPlan.Visible = this.currentMefId > 0 && this.productionPlanFunction != null;
+            this.Form.btnTempCalc.Visible = this.currentMefId > 0;
         }
 
         /// <summary>
@@ -128,27 +128,27 @@ namespace Jalvavel.Forms.Plm.Production
         /// </summary>
         private void InitializeData()
         {
-            // Raised while the row and wre are being reassigned, and lowered before the grid
+            // Raised while the row and currentMefId are being reassigned, and lowered before the grid
             // and list are rebound.
             isFormLoading = true;
             // Fabjob
-            if ((int)this.wre <= 0)
+            if ((int)this.currentMefId <= 0)
             {
-                wrp = null;
+                fabjobRow = null;
             }
             else
             {
                 // When the key is not found the row is null and the next line throws before
-                // wre can fall back to -1.
-                wrp = wro.FindPrimaryKey(this.wre);
-                ((NormeLin.Row)wrp).PropertyChanged += FabJobRow_PropertyChanged;
+                // currentMefId can fall back to -1.
+                fabjobRow = fabjobTable.FindPrimaryKey(this.currentMefId);
+                ((NormeLin.Row)fabjobRow).PropertyChanged += FabJobRow_PropertyChanged;
             }
 
             // Id du mef
-            if(wrp != null)
-                this.wre = wrp.MEF_ID.ToInt32(0);
+            if(fabjobRow != null)
+                this.currentMefId = fabjobRow.MEF_ID.ToInt32(0);
             else
-                this.wre = -1;
+                this.currentMefId = -1;
 
             isFormLoading = false;
 

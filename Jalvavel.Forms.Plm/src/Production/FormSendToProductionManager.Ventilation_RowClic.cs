@@ -74,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Production
     /// </summary>
     private bool CheckExport()
     {
-      if (wql != null && wql.SelectDataRows("HasNestDetRows = false").Length > 0)
+      if (nestBarTable != null && nestBarTable.SelectDataRows("HasNestDetRows = false").Length > 0)
       {
         if (MessageBox.Show(
                 Traduction.TradWord(
@@ -90,7 +90,7 @@ namespace Jalvavel.Forms.Plm.Production
         }
       }
 
-      if (wsd != null && wsd.HaveUncheckedBars())
+      if (processProductionManager != null && processProductionManager.HaveUncheckedBars())
       {
         if (MessageBox.Show(
           Traduction.TradWord("Certaines tôles ne sont pas cochées voulez-vous le faire ?", "Some bars are not checked, do you want to do it ?"),
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Plm.Production
       // or less no bar is tested.
       if (Param.MebTolerance > 0)
       {
-        if (wsd != null && wsd.HaveNegativeBarRemnantInTolerance())
+        if (processProductionManager != null && processProductionManager.HaveNegativeBarRemnantInTolerance())
         {
           if (MessageBox.Show(
              Traduction.TradWord(
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm.Production
       {
         if (_wsDaf != null && _wsDaf.Count > 0)
         {
-          if (wqg != null && wqg.SelectDataRows("ASS_OPE = 1").Length > 0)
+          if (nestdetTable != null && nestdetTable.SelectDataRows("ASS_OPE = 1").Length > 0)
           {
             if (MessageBox.Show(
               Traduction.TradWord(
@@ -182,11 +182,11 @@ namespace Jalvavel.Forms.Plm.Production
 
           ExportToProductionArgs w_exp2dArgs = new ExportToProductionArgs();
           w_exp2dArgs.ExportThreadingManager = new ExportThreadingManager(w_form);
-          w_exp2dArgs.NestingTable = wqh;
-          w_exp2dArgs.NestdetTable = wqg;
-          w_exp2dArgs.MefName = wrp.MEF_NAM.ToString().Trim();
+          w_exp2dArgs.NestingTable = mefNestingTable;
+          w_exp2dArgs.NestdetTable = nestdetTable;
+          w_exp2dArgs.MefName = fabjobRow.MEF_NAM.ToString().Trim();
           w_exp2dArgs.EntireMef = true;
-          w_exp2dArgs.MefId = wre;
+          w_exp2dArgs.MefId = currentMefId;
           w_exp2dArgs.PrintShopDrawing = true;
           w_exp2dArgs.RunExports = true;
           Log.WriteLog(LogEventType.ActionUser,"Export2d (form): start processing");
@@ -220,7 +220,7 @@ namespace Jalvavel.Forms.Plm.Production
         }
 
         //Dans tous les cas des exports sont lancé donc on met a jour les infos
-        Update(new HashSet<int>() { wre });
+        Update(new HashSet<int>() { currentMefId });
         // This runs after Update for the current fabrication job, so the status written here is
         // applied after the refresh and not replaced by it.
         UpdateExportedProcessingState(w_resultExportedProcessing);
@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Production
 
       foreach (int w_idProc in exportedProcessing)
       {
-        Processing_Row w_row = wsd.ProcessProductionData.ProcessingTable.FindPrimaryKey(w_idProc);
+        Processing_Row w_row = processProductionManager.ProcessProductionData.ProcessingTable.FindPrimaryKey(w_idProc);
         // Binding is suspended around each single field write and turned back on straight after
         // it.
         SuspendBindingNormeLinBase = true;
@@ -291,7 +291,7 @@ namespace Jalvavel.Forms.Plm.Production
 
       //Layout group
       Form.layoutContainer.Enabled = w_enabled;
-      Form.btnEdition.Enabled = wre > 0;
+      Form.btnEdition.Enabled = currentMefId > 0;
     }
 
     private void UpdateFormCommands()
@@ -314,13 +314,13 @@ namespace Jalvavel.Forms.Plm.Production
         string w_colExp = null;
 
         //Charge requise:
-        if (a_checked && wrx != null && (Form.btnWorkLoad.Checked || wre <= 0))
+        if (a_checked && viewWsWorkloadTable != null && (Form.btnWorkLoad.Checked || currentMefId <= 0))
         {
           wsTable.GetTable().Columns["DAZ"].Expression = "[COUNT(Fk_Ws)]";
 
           // The sum is rounded to one decimal before it is put into the label text. For example,
           // 12.34 + 0.5 gives 12.8.
-          double w_val = wrx.GetTable().Compute("ROUND(SUM(Workloa),1)", null).ToDouble(0d);
+          double w_val = viewWsWorkloadTable.GetTable().Compute("ROUND(SUM(Workloa),1)", null).ToDouble(0d);
           if(w_val == 0)
           {
             w_colExp = "'Charge requise (s) : 0'";
@@ -333,7 +333,7 @@ namespace Jalvavel.Forms.Plm.Production
 
           wsTable.GetTable().Columns["LB_DAZ"].Expression = w_colExp;
 
-          double w_val2 = wrx.GetTable().Compute("ROUND(SUM(EmptyWorke),1)", null).ToDouble(0d);
+          double w_val2 = viewWsWorkloadTable.GetTable().Compute("ROUND(SUM(EmptyWorke),1)", null).ToDouble(0d);
           // When the empty-time sum is zero the label has no value suffix. The load label, by
           // contrast, shows ": 0".
           w_colExp = "'Temps vide requis (s)'";
@@ -350,7 +350,7 @@ namespace Jalvavel.Forms.Plm.Production
           // Seconds are converted to hours with two decimals. For example, a workload sum of 5400
           // s gives 1.5.
           wsTable.GetTable().Columns["DAZ_hcubed"].Expression = "ROUND(CONVERT((SUM(Workloa) / 3600), System.Double), 2)";
-          double w_val3 = wrx.GetTable().Compute("SUM(Workloa)", null).ToDouble(0d);
+          double w_val3 = viewWsWorkloadTable.GetTable().Compute("SUM(Workloa)", null).ToDouble(0d);
           if (w_val3 == 0)
           {
             w_colExp = "'Charge requise (h)'";
@@ -375,11 +375,11 @@ namespace Jalvavel.Forms.Plm.Production
         }
 
         //Nombre de machines:
-        if (wre > 0 && a_checked)
+        if (currentMefId > 0 && a_checked)
             {
                 wsTable.GetTable().Columns["GDG_IDD"].Expression = "[nestingdetail.FK_Ws]";
 
-                int w_count = wqg.GetTable().Compute("[COUNT(Nt_Workshop)]", "Nt_Workshop").ToInt32(0);
+                int w_count = nestdetTable.GetTable().Compute("[COUNT(Nt_Workshop)]", "Nt_Workshop").ToInt32(0);
 
                 if (w_count == 0)
                 {
@@ -401,9 +401,9 @@ namespace Jalvavel.Forms.Plm.Production
             if (a_checked)
             {
                 //Feuille d'usinage
-                wsd.ProcessProductionData.ProcessingTable.GetTable().Columns["GDPIW"].Expression = "ROUND(SUM(en_attente_op * pInterval) / 60, 1)";
+                processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Columns["GDPIW"].Expression = "ROUND(SUM(en_attente_op * pInterval) / 60, 1)";
                 wsTable.GetTable().Columns["LIB_GDITE3"].Expression = "'Temps d\'attente entre fours'";
-                double w_val4 = wsd.ProcessProductionData.ProcessingTable.GetTable().Compute("SUM(en_attente_op)", null).ToDouble(0d);
+                double w_val4 = processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Compute("SUM(en_attente_op)", null).ToDouble(0d);
                 if(w_val4 == 0)
                 {
                     w_colExp = "'Usinage feuille (min) : 0'";
@@ -416,11 +416,11 @@ namespace Jalvavel.Forms.Plm.Production
                 wsTable.GetTable().Columns["LIB_GDPIW"].Expression = w_colExp;
 
                 //Sechage filetage
-                wsd.ProcessProductionData.ProcessingTable.GetTable().Columns["GDSTORAGE"].Expression =
+                processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Columns["GDSTORAGE"].Expression =
                   "SUM( ((tooling_dur_before + tooling_dur_after +" +
                   " (tooling_dur * nb_repeat))* pInterval)/60 ) ";
 
-                wsd.ProcessProductionData.ProcessingToolingTable.GetTable().Columns["GDPIW"].Expression =
+                processProductionManager.ProcessProductionData.ProcessingToolingTable.GetTable().Columns["GDPIW"].Expression =
                   "((tooling_dur_before + tooling_dur_after +" +
                   " (tooling_dur * nb_repeat))* pInterval)/60 ";
 
@@ -432,10 +432,10 @@ namespace Jalvavel.Forms.Plm.Production
 
                 // ProcessingTable is null-checked only when clearing; the checked branch uses it
                 // directly.
-                if(wsd.ProcessProductionData.ProcessingTable != null)
+                if(processProductionManager.ProcessProductionData.ProcessingTable != null)
                 {
-                    wsd.ProcessProductionData.ProcessingTable.GetTable().Columns["GDPIW"].Expression = string.Empty;
-                    wsd.ProcessProductionData.ProcessingTable.GetTable().Columns["GDSTORAGE"].Expression = string.Empty;
+                    processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Columns["GDPIW"].Expression = string.Empty;
+                    processProductionManager.ProcessProductionData.ProcessingTable.GetTable().Columns["GDSTORAGE"].Expression = string.Empty;
                 }
 
                 wsTable.GetTable().Columns["LIB_GDPIW"].Expression = string.Empty;

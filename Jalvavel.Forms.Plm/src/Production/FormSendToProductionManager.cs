@@ -24,99 +24,99 @@ namespace Jalvavel.Forms.Plm.Production
 	public sealed partial class FormSendToProductionManager : FormWorkflowBaseManager<FormSendToProduction>
 	{
 		
-		private NormeLin.Plm.Grp_Ws_Way.Grp_Ws_Way_Table wqf;
+		private NormeLin.Plm.Grp_Ws_Way.Grp_Ws_Way_Table grpWsWayTable;
 		
-		private NormeLin.Plm.Nestdet.Nestdet_Table wqg;
+		private NormeLin.Plm.Nestdet.Nestdet_Table nestdetTable;
 		
-		private NormeLin.Plm.Nesting.Nesting_Table wqh;
+		private NormeLin.Plm.Nesting.Nesting_Table mefNestingTable;
 		
-		private NormeLin.Plm.PartTool.PartTool_Table wqi;
+		private NormeLin.Plm.PartTool.PartTool_Table partToolTable;
 		
-		private NormeLin.Plm.WsHoleParamset.WsHoleParamset_Table wqj;
+		private NormeLin.Plm.WsHoleParamset.WsHoleParamset_Table wsHoleParamsetTable;
 		
-		private NormeLin.Plm.Fabdet.Fabdet_Table wqk;
+		private NormeLin.Plm.Fabdet.Fabdet_Table fabdetTable;
 		
-		private NormeLin.Plm.NestBar.NestBar_Table wql;
+		private NormeLin.Plm.NestBar.NestBar_Table nestBarTable;
 		
-		private NormeLin.Plm.NestItem.NestItem_Table wqm;
+		private NormeLin.Plm.NestItem.NestItem_Table nestItemTable;
 		
-		private NormeLin.Plm.FabjobPi.FabjobPi_Table wqn;
+		private NormeLin.Plm.FabjobPi.FabjobPi_Table fabjobPiTable;
 		
-		private NormeLin.Plm.ProcessingTtsTime.ProcessingTtsTime_Table wqo;
+		private NormeLin.Plm.ProcessingTtsTime.ProcessingTtsTime_Table processingTtsTimeTable;
 		
-		private NormeLin.Plm.Cam3D.Cam3DNestdetTableManager wqp;
+		private NormeLin.Plm.Cam3D.Cam3DNestdetTableManager cam3DNestdetTableManager;
 		
-		private NormeLin.Plm.Handling.Handling_Table wqq;
+		private NormeLin.Plm.Handling.Handling_Table handlingTable;
 		
-		private NormeLin.Plm.Ws.Ws_Table wqr;
+		private NormeLin.Plm.Ws.Ws_Table cutting3DWsTable;
 		
-		private NormeLin.Plm.NestdetFile.NestdetFile_Table wqs;
+		private NormeLin.Plm.NestdetFile.NestdetFile_Table nestdetFileTable;
 		
-		private NormeLin.Plm.Nestdet.NestDetViewTable wqt;
+		private NormeLin.Plm.Nestdet.NestDetViewTable nestDetViewTable;
 		
-		private ElnoRa.DockPanel wqu;
+		private ElnoRa.DockPanel previewDockPanel;
 		
-		private ElnoRa.DockPanel wqv;
+		private ElnoRa.DockPanel entityDockPanel;
 		
-		private ElnoRa.DockPanel wqw;
+		private ElnoRa.DockPanel processDockPanel;
 		
-		private ElnoRa.DockPanel wqx;
+		private ElnoRa.DockPanel layoutDockPanel;
 		
-		private ValvoNia.Base.Function wqy;
+		private ValvoNia.Base.Function linearNestingFunction;
 		
-		private ValvoNia.Base.Function wqz;
+		private ValvoNia.Base.Function plateNestingFunction;
 		
-		private ValvoNia.Base.Function wra;
+		private ValvoNia.Base.Function fabJobFunction;
 		
-		private ValvoNia.Base.Function wrb;
+		private ValvoNia.Base.Function packageFunction;
 		
-		private ValvoNia.Base.Function wrc;
+		private ValvoNia.Base.Function productionPlanFunction;
 		
-		private ValvoNia.Base.Function wrd;
+		private ValvoNia.Base.Function cutting3DFunction;
 		
-		private int wre;
+		private int currentMefId;
 		
-		private bool wrf;
+		private bool automaticScrap;
 		
-		private bool wrg;
+		private bool updatingFromLayout;
 		
-		private bool wrh;
+		private bool bundleEnabled;
 		
-		private bool wri;
+		private bool refreshingPreview;
 		
 		private bool wrj;
 		
-		private bool wrk;
+		private bool timesCalculated;
 		
-		private Jalvavel.Forms.Plm.Nesting.NodeBarreTole wrl;
+		private Jalvavel.Forms.Plm.Nesting.NodeBarreTole currentOptimizeCuttingNode;
 		
-		private Jalvavel.Forms.Plm.Nesting.NodeItemBarreTole wrm;
+		private Jalvavel.Forms.Plm.Nesting.NodeItemBarreTole currentOptimizeCuttingItemNode;
 		
-		private FormSendToProductionManager.aaa wrn;
+		private FormSendToProductionManager.aaa displayGraphicsHandler;
 		
-		private NormeLin.Plm.Fabjob.Fabjob_Table wro;
+		private NormeLin.Plm.Fabjob.Fabjob_Table fabjobTable;
 		
-		private NormeLin.Plm.Fabjob.Fabjob_Row wrp;
+		private NormeLin.Plm.Fabjob.Fabjob_Row fabjobRow;
 		
-		private DevComponents.DotNetBar.DockContainerItem wrq;
+		private DevComponents.DotNetBar.DockContainerItem activeDockItem;
 		
-		private NormeLin.Plm.Nestdet.NestDetViewRow wrr;
+		private NormeLin.Plm.Nestdet.NestDetViewRow selectedNestDetViewRow;
 		
-		private ManagedForm wrs;
+		private ManagedForm formFunction;
 		
-		private ButtonExport wrt;
+		private ButtonExport exportButton;
 		
-		private Jalvavel.Processes.Plm.TimeCalculation.TimeCalculationProcess wru;
+		private Jalvavel.Processes.Plm.TimeCalculation.TimeCalculationProcess timeCalculationProcess;
 		
 		private BackGroundWorkerForm wrv;
 		
-		private NormeLin.Base.Lock.Lock wrw;
+		private NormeLin.Base.Lock.Lock mefLock;
 		
-		private NormeLin.Plm.Feedback.ViewWsWorkload.ViewWsWorkload_Table wrx;
+		private NormeLin.Plm.Feedback.ViewWsWorkload.ViewWsWorkload_Table viewWsWorkloadTable;
 		
 		private bool wry;
 		
-		private string wrz;
+		private string baseTabText;
 		
 		private bool wsa;
 		
@@ -124,23 +124,23 @@ namespace Jalvavel.Forms.Plm.Production
 		
 		private bool wsc;
 		
-		private NormeLin.Plm.Production.ProcessProductionManager wsd;
+		private NormeLin.Plm.Production.ProcessProductionManager processProductionManager;
 		
-		private List<NormeLin.Plm.Production.ProductionEntity> wse;
+		private List<NormeLin.Plm.Production.ProductionEntity> selectedProductionEntities;
 		
-		private bool wsf;
+		private bool cuttingNodeDragStarted;
 		
-		private bool wsg;
+		private bool needReinitTtsTime;
 		
 		private bool wsh;
 		
-		private ValvoNia.Cad.Graphics.Options.Representation2DOptions wsi;
+		private ValvoNia.Cad.Graphics.Options.Representation2DOptions representationOptions;
 		
 		private readonly bool wsj;
 		
-		private bool? wsk;
+		private bool? allSubcontracted;
 		
-		private bool? wsl;
+		private bool? partlySubcontracted;
 		
 		private bool aiiq
 		{
@@ -152,7 +152,7 @@ namespace Jalvavel.Forms.Plm.Production
 		
 		/// <summary>
 		/// Only a positive mefId switches the screen to this mode: it shows the time calculation
-		/// button (enabled unless wrk is set), rebinds the quantity, time and weight columns and
+		/// button (enabled unless timesCalculated is set), rebinds the quantity, time and weight columns and
 		/// sets help id 111. Zero or a negative id leaves the defaults from the parameterless
 		/// constructor.
 		/// </summary>
@@ -160,9 +160,9 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			if (mefId > 0)
 			{
-				this.wre = mefId;
+				this.currentMefId = mefId;
 				((BaseItem)base.Form.btnTempCalc).Visible = true;
-				((BaseItem)base.Form.btnTempCalc).Enabled = !this.wrk;
+				((BaseItem)base.Form.btnTempCalc).Enabled = !this.timesCalculated;
 				// The five columns are rebound together so that the unit and total values keep
 				// coming from matching fields.
 				base.Form.tvProductionWorkflow.QtyColumn.DataFieldName = global::aps.aicm(342600);
@@ -185,16 +185,16 @@ namespace Jalvavel.Forms.Plm.Production
 			{
 				base.Form.previewControl.Options.LoadFromLocalSettings(global::aps.aicm(342667), true, true, true);
 				// The company setting wins when it gives representation options. If it is missing
-				// or holds none, a RealSide default is used, so wsi is never null after this
+				// or holds none, a RealSide default is used, so representationOptions is never null after this
 				// method runs.
 				Preview2DOptions previewOptions = Preview2DOptions.Deserialize(CurrentCompany.Preview2DOptions);
 				if (previewOptions != null)
 				{
-					this.wsi = previewOptions.RepresentationOptions;
+					this.representationOptions = previewOptions.RepresentationOptions;
 				}
-				if (this.wsi == null)
+				if (this.representationOptions == null)
 				{
-					this.wsi = new Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.RealSide);
+					this.representationOptions = new Representation2DOptions(ValvoNia.Base.Enums.RepresentationMode.RealSide);
 				}
 				// Initialize must run before managers are added, and managers must exist before
 				// viewports are created for them.
@@ -236,21 +236,21 @@ namespace Jalvavel.Forms.Plm.Production
 		}
 		
 		/// <summary>
-		/// Refreshes the preview for whatever dock and tab are now active. The wri flag blocks
+		/// Refreshes the preview for whatever dock and tab are now active. The refreshingPreview flag blocks
 		/// reentry while the refresh runs, for example when activating or deactivating the preview
 		/// raises dock events that call back here.
 		/// </summary>
 		private void RefreshPreview()
 		{
-			if (!this.wri)
+			if (!this.refreshingPreview)
 			{
-				this.wri = true;
+				this.refreshingPreview = true;
 				// The active dock item is recorded before any activation, so it reflects what the
 				// user selected.
-				this.wrq = base.Form.barManager.ActiveDockContainerItem;
+				this.activeDockItem = base.Form.barManager.ActiveDockContainerItem;
 				if (base.Form.previewControl != null)
 				{
-					if (base.Form.barManager.ActiveDockContainerItem == this.wqv.DockItem || base.Form.barManager.ActiveDockContainerItem == this.wqw.DockItem)
+					if (base.Form.barManager.ActiveDockContainerItem == this.entityDockPanel.DockItem || base.Form.barManager.ActiveDockContainerItem == this.processDockPanel.DockItem)
 					{
 						if (base.Form.tabStripEntity.SelectedTab == base.Form.tiBar)
 						{
@@ -270,38 +270,38 @@ namespace Jalvavel.Forms.Plm.Production
 					}
 					else
 					{
-						// The wqu and wqx docks keep their current preview state. Every other dock
+						// The previewDockPanel and layoutDockPanel docks keep their current preview state. Every other dock
 						// deactivates the preview.
-						if (base.Form.barManager.ActiveDockContainerItem != this.wqu.DockItem && base.Form.barManager.ActiveDockContainerItem != this.wqx.DockItem)
+						if (base.Form.barManager.ActiveDockContainerItem != this.previewDockPanel.DockItem && base.Form.barManager.ActiveDockContainerItem != this.layoutDockPanel.DockItem)
 						{
 							base.Form.previewControl.Deactivate();
 						}
 					}
 				}
-				this.wri = false;
+				this.refreshingPreview = false;
 			}
 		}
 		
 		/// <summary>
-		/// Shows the selected cut detail (wrr) with the Cam3D manager. The preview is deactivated
-		/// when the wqu dock is neither visible nor full screen, or when no row is selected.
+		/// Shows the selected cut detail (selectedNestDetViewRow) with the Cam3D manager. The preview is deactivated
+		/// when the previewDockPanel dock is neither visible nor full screen, or when no row is selected.
 		/// </summary>
 		private void ShowSelectedCutDetailPreview()
 		{
-			if (!this.wqu.Visible && !this.wqu.IsFullScreen)
+			if (!this.previewDockPanel.Visible && !this.previewDockPanel.IsFullScreen)
 			{
 				base.Form.previewControl.Deactivate();
 				return;
 			}
 			ParameterizedThreadStart start = new ParameterizedThreadStart(this.BuildCutDetailGraphics);
-			if (this.wrr != null)
+			if (this.selectedNestDetViewRow != null)
 			{
 				try
 				{
 					base.Form.previewControl.Activate(ManagerType.PartPreview, true);
 					// Building the graphics runs on a worker thread so the UI does not stall. The
-					// result comes back through wrn.
-					new Thread(start).Start(this.wrr);
+					// result comes back through displayGraphicsHandler.
+					new Thread(start).Start(this.selectedNestDetViewRow);
 					return;
 				}
 				catch (Exception)
@@ -318,26 +318,26 @@ namespace Jalvavel.Forms.Plm.Production
 		/// </summary>
 		private void ShowSelectedNestingPreview()
 		{
-			if (!this.wqu.Visible && !this.wqu.IsFullScreen)
+			if (!this.previewDockPanel.Visible && !this.previewDockPanel.IsFullScreen)
 			{
 				base.Form.previewControl.Deactivate();
 			}
 			else
 			{
 				ParameterizedThreadStart start = new ParameterizedThreadStart(this.BuildNestingGraphics);
-				if (this.wrl != null)
+				if (this.currentOptimizeCuttingNode != null)
 				{
 					try
 					{
-						switch (this.wrl.NestingType)
+						switch (this.currentOptimizeCuttingNode.NestingType)
 						{
 							case ValvoNia.Base.Enums.NestingType.TwoD:
 								base.Form.previewControl.Activate(ManagerType.PlateNestingPreview, true);
-								new Thread(start).Start(this.wrl);
+								new Thread(start).Start(this.currentOptimizeCuttingNode);
 								return;
 							case ValvoNia.Base.Enums.NestingType.ThreeD:
 								base.Form.previewControl.Activate(ManagerType.BarNestingPreview, true);
-								new Thread(start).Start(this.wrl);
+								new Thread(start).Start(this.currentOptimizeCuttingNode);
 								return;
 							default:
 								base.Form.previewControl.Deactivate();
@@ -372,7 +372,7 @@ namespace Jalvavel.Forms.Plm.Production
 					{
 						// Graphics from the optimized cutting entry for this bar take precedence.
 						// The bar row's own graphics are the fallback. A null BAR_ID becomes 0.
-						NormeLin.Plm.OptimizeCuttingView.OptimizeCutting optimizeCutting = wsd.ProcessProductionData.OptimizeCuttingViewTable.FindByBAR_ID(r.BAR_ID.ToInt32(0));
+						NormeLin.Plm.OptimizeCuttingView.OptimizeCutting optimizeCutting = processProductionManager.ProcessProductionData.OptimizeCuttingViewTable.FindByBAR_ID(r.BAR_ID.ToInt32(0));
 						if (optimizeCutting != null)
 						{
 							graphicsObject = optimizeCutting.GetManager().Graphics;
@@ -389,7 +389,7 @@ namespace Jalvavel.Forms.Plm.Production
 							if (neststk_Table.Count > 0)
 							{
 								NormeLin.Plm.Neststk.Neststk_Row neststk_Row = neststk_Table[0];
-								base.Form.previewControl.Options.RepresentationOptions = this.wsi.GetByProfil(CamConverter.ToProfileSection(neststk_Row.PRF_CAT, SectionType.Real));
+								base.Form.previewControl.Options.RepresentationOptions = this.representationOptions.GetByProfil(CamConverter.ToProfileSection(neststk_Row.PRF_CAT, SectionType.Real));
 							}
 						}
 					}
@@ -397,7 +397,7 @@ namespace Jalvavel.Forms.Plm.Production
 					{
 						// Invoke marshals the result onto the UI thread that owns previewControl.
 						// This call blocks until DisplayGraphics finishes.
-						base.Form.previewControl.Invoke(this.wrn, new object[]{graphicsObject});
+						base.Form.previewControl.Invoke(this.displayGraphicsHandler, new object[]{graphicsObject});
 					}
 				}
 			}
@@ -422,11 +422,11 @@ namespace Jalvavel.Forms.Plm.Production
 					ValvoNia.Base.Collections.SortableBindingList<NormeLin.Plm.Nestdet.Nestdet_Row> childRows = ((NormeLin.Plm.Nestdet.NestDetViewRow)row).ChildRows;
 					if (childRows != null && childRows.Count > 0)
 					{
-						base.Form.previewControl.Options.RepresentationOptions = this.wsi.GetByProfil(CamConverter.ToProfileSection(((NormeLin.Plm.Nestdet.NestDetViewRow)row).ChildRows[0].PRF_CAT, SectionType.Real));
+						base.Form.previewControl.Options.RepresentationOptions = this.representationOptions.GetByProfil(CamConverter.ToProfileSection(((NormeLin.Plm.Nestdet.NestDetViewRow)row).ChildRows[0].PRF_CAT, SectionType.Real));
 					}
 					if (base.Form.previewControl != null)
 					{
-						base.Form.previewControl.Invoke(this.wrn, new object[]{graphicsObject});
+						base.Form.previewControl.Invoke(this.displayGraphicsHandler, new object[]{graphicsObject});
 					}
 				}
 			}

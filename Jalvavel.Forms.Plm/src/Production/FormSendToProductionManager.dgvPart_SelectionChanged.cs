@@ -28,13 +28,13 @@ namespace Jalvavel.Forms.Plm.Production
 	{
 		private void dgvPart_SelectionChanged(object sender, EventArgs e)
 		{
-			// Skips while the grid is still loading or when the wrg flag is set, so a selection
+			// Skips while the grid is still loading or when the updatingFromLayout flag is set, so a selection
 			// change fired by rebinding does not rebuild the part list.
-			if (!base.Form.dgvPart.IsProcessing && !wrg)
+			if (!base.Form.dgvPart.IsProcessing && !updatingFromLayout)
 			{
-				// wse is rebuilt from scratch on every selection change; a selected row whose
+				// selectedProductionEntities is rebuilt from scratch on every selection change; a selected row whose
 				// children have no matching production entity adds nothing.
-				wse.Clear();
+				selectedProductionEntities.Clear();
 				IEnumerator enumerator = base.Form.dgvPart.SelectedRow.GetEnumerator();
 				try
 				{
@@ -51,10 +51,10 @@ namespace Jalvavel.Forms.Plm.Production
 									Nestdet_Row nestdet_Row = (Nestdet_Row)enumerator2.Current;
 									// A NED_ID that cannot be converted falls back to 0, which is
 									// looked up like any other Part identifier.
-									Production_Entity_Row productionEntityRow = wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, nestdet_Row.NED_ID.ToInt32(0));
+									Production_Entity_Row productionEntityRow = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ProductionEntityType.Part, nestdet_Row.NED_ID.ToInt32(0));
 									if ((object)productionEntityRow != null)
 									{
-										wse.Add(productionEntityRow.ProductionEntity);
+										selectedProductionEntities.Add(productionEntityRow.ProductionEntity);
 									}
 								}
 							}
@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Production
 					}
 				}
 				// Runs even when nothing matched, so an empty selection still refreshes through
-				// wwb with an empty wse.
+				// wwb with an empty selectedProductionEntities.
 				wwb();
 			}
 		}
@@ -260,36 +260,36 @@ namespace Jalvavel.Forms.Plm.Production
 				ValvoNia.Base.Log.WriteLog(LogEventType.Debug, "HandleLinkExport CALL", "", "");
 				// The view table is emptied before the export fills it again, and it is rebuilt
 				// after the export returns.
-				wqt.ClearElements();
+				nestDetViewTable.ClearElements();
 				FabJobSimulationExportParameters fabJobSimulationExportParameters = new FabJobSimulationExportParameters();
-				fabJobSimulationExportParameters.SourcePPM = wsd;
-				fabJobSimulationExportParameters.NestBarTable = wql;
-				fabJobSimulationExportParameters.NestItemTable = wqm;
-				fabJobSimulationExportParameters.NestDetViewTable = wqt;
-				fabJobSimulationExportParameters.FabJobPiTable = wqn;
+				fabJobSimulationExportParameters.SourcePPM = processProductionManager;
+				fabJobSimulationExportParameters.NestBarTable = nestBarTable;
+				fabJobSimulationExportParameters.NestItemTable = nestItemTable;
+				fabJobSimulationExportParameters.NestDetViewTable = nestDetViewTable;
+				fabJobSimulationExportParameters.FabJobPiTable = fabjobPiTable;
 				// Any earlier timing table is removed from SpDatabase before a new one is added,
 				// so only one is registered at a time.
-				if (wqo != null && SpDatabase.Contains(wqo))
+				if (processingTtsTimeTable != null && SpDatabase.Contains(processingTtsTimeTable))
 				{
-					SpDatabase.Remove(wqo);
+					SpDatabase.Remove(processingTtsTimeTable);
 				}
-				wqo = ProcessingTtsTime_Factory.GetByPcsID(-1);
-				SpDatabase.Add(wqo);
+				processingTtsTimeTable = ProcessingTtsTime_Factory.GetByPcsID(-1);
+				SpDatabase.Add(processingTtsTimeTable);
 				// The new timing table is linked to the processing table through an empty key
 				// mapping.
-				SpDatabase.AddDependency(wqo, new string[] { "" }, wsd.ProcessProductionData.ProcessingTable, new string[] { "" }, "");
-				fabJobSimulationExportParameters.PttTable = wqo;
+				SpDatabase.AddDependency(processingTtsTimeTable, new string[] { "" }, processProductionManager.ProcessProductionData.ProcessingTable, new string[] { "" }, "");
+				fabJobSimulationExportParameters.PttTable = processingTtsTimeTable;
 				new LinkManager(Link_Factory.GetById(e.LinkId, null).GetFirst()).RunExport(fabJobSimulationExportParameters);
-				// If the export wrote any timing rows, wsg marks the timing data as needing a
+				// If the export wrote any timing rows, needReinitTtsTime marks the timing data as needing a
 				// reinitialisation.
-				wsg = wsg || wqo.Count > 0;
-				wqt.Build(false);
+				needReinitTtsTime = needReinitTtsTime || processingTtsTimeTable.Count > 0;
+				nestDetViewTable.Build(false);
 				workstationViewTable.UpdateProgressMonitor();
 				RefreshProductionEntities(sender);
 				base.Form.tvProductionWorkflow.ResetBinding();
 				base.Form.processProductionTreeView.RefreshData();
-				base.Form.tvBundle.RefreshImbrication(wsd.ProcessProductionData.BundleTable, wsd.ProcessProductionData.OptimizeCuttingViewTable);
-				base.Form.tvOptimizeCutting.RefreshImbrication(wsd.ProcessProductionData.BundleTable, wsd.ProcessProductionData.OptimizeCuttingViewTable);
+				base.Form.tvBundle.RefreshImbrication(processProductionManager.ProcessProductionData.BundleTable, processProductionManager.ProcessProductionData.OptimizeCuttingViewTable);
+				base.Form.tvOptimizeCutting.RefreshImbrication(processProductionManager.ProcessProductionData.BundleTable, processProductionManager.ProcessProductionData.OptimizeCuttingViewTable);
 			}
 			catch (Exception ex)
 			{
@@ -305,9 +305,9 @@ namespace Jalvavel.Forms.Plm.Production
 			CheckProductionMef checkProductionMef = new CheckProductionMef();
 			checkProductionMef.BradavanMef = new List<int>
 			{
-				wre
+				currentMefId
 			};
-			checkProductionMef.ProcessProductionManager = wsd;
+			checkProductionMef.ProcessProductionManager = processProductionManager;
 			checkProductionMef.AllowFilter = false;
 			try
 			{
@@ -318,17 +318,17 @@ namespace Jalvavel.Forms.Plm.Production
 				base.Form.bsNestdetViewTable.ResumeBinding();
 				throw;
 			}
-			// wsg is only raised here, never cleared, so a true value set by an earlier export
+			// needReinitTtsTime is only raised here, never cleared, so a true value set by an earlier export
 			// survives the check.
-			if (!wsg)
+			if (!needReinitTtsTime)
 			{
-				wsg = checkProductionMef.NeedReinitTTSTime;
+				needReinitTtsTime = checkProductionMef.NeedReinitTTSTime;
 			}
-			wqt.Build(false);
+			nestDetViewTable.Build(false);
 			workstationViewTable.UpdateProgressMonitor();
 			base.Form.bsNestdetViewTable.ResumeBinding();
 			wwb();
-			wqt.UpdatePartError();
+			nestDetViewTable.UpdatePartError();
 			base.Form.tvProductionWorkflow.ResetBinding();
 		}
 
@@ -339,9 +339,9 @@ namespace Jalvavel.Forms.Plm.Production
 			{
 				// Nesting needs a saved job with a positive id; ForceUserToSave returning true
 				// stops it.
-				if (wre > 0 && !base.ForceUserToSave())
+				if (currentMefId > 0 && !base.ForceUserToSave())
 				{
-					ExecuteLinearNesting(wqy, NestingType.Linear);
+					ExecuteLinearNesting(linearNestingFunction, NestingType.Linear);
 				}
 			}
 			catch (Exception ex)
@@ -355,9 +355,9 @@ namespace Jalvavel.Forms.Plm.Production
 			ValvoNia.UI.Log.WriteLogClickButton(base.Form.btnPlateNesting);
 			try
 			{
-				if (wre > 0 && !base.ForceUserToSave())
+				if (currentMefId > 0 && !base.ForceUserToSave())
 				{
-					ExecuteLinearNesting(wqz, NestingType.Plate);
+					ExecuteLinearNesting(plateNestingFunction, NestingType.Plate);
 				}
 			}
 			catch (Exception ex)
@@ -368,18 +368,18 @@ namespace Jalvavel.Forms.Plm.Production
 
 		private void btn3DCutting_Click(object sender, EventArgs e)
 		{
-			// 3D cutting only runs when wrd is set and the detected Actcut version equals 1000;
+			// 3D cutting only runs when cutting3DFunction is set and the detected Actcut version equals 1000;
 			// otherwise the click is ignored, not even logged.
-			if (wrd == null || (int)ActcutManager.DetectedVersion != 1000)
+			if (cutting3DFunction == null || (int)ActcutManager.DetectedVersion != 1000)
 			{
 				return;
 			}
 			ValvoNia.UI.Log.WriteLogClickButton(base.Form.btn3DCutting);
 			try
 			{
-				if (wre > 0 && !base.ForceUserToSave())
+				if (currentMefId > 0 && !base.ForceUserToSave())
 				{
-					ExecuteFabricFunction(wrd);
+					ExecuteFabricFunction(cutting3DFunction);
 				}
 			}
 			catch (Exception ex)
@@ -400,10 +400,10 @@ namespace Jalvavel.Forms.Plm.Production
 					ReportContext reportContext = new ReportContext();
 					reportContext.ReportModule = ReportModule.ModuleFailure;
 					reportContext.UserId = CurrentUser.ID;
-					reportContext.AddParam("NumDoss", "Numéros de dossier", ReportParamType.Integer).Value = wre;
+					reportContext.AddParam("NumDoss", "Numéros de dossier", ReportParamType.Integer).Value = currentMefId;
 					// Report file name: "dem-FAB-" followed by MEF_NAM. Because MEF_NAM is passed
 					// as a string, the 00000 format does not pad it.
-					reportContext.FilePattern = string.Format("dem-{0}-{1:00000}", "FAB", wrp.MEF_NAM.ToString());
+					reportContext.FilePattern = string.Format("dem-{0}-{1:00000}", "FAB", fabjobRow.MEF_NAM.ToString());
 					function.Parameter = new object[1]
 					{
 						reportContext

@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			// Only while a job is loaded, a drop or an Escape ends the drag without a target, so
 			// the workstation filter set for the checked group is turned off again.
-			if (wre > 0
+			if (currentMefId > 0
 				&& (e.Action == System.Windows.Forms.DragAction.Drop
 					|| e.Action == System.Windows.Forms.DragAction.Cancel)
 				)
@@ -41,13 +41,13 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			// Either nesting table may not be loaded yet, so each is checked before its metadata
 			// is cleared.
-			if (wqg != null)
+			if (nestdetTable != null)
 			{
-				wqg.MetaDataManager.ClearMetaData();
+				nestdetTable.MetaDataManager.ClearMetaData();
 			}
-			if (wql != null)
+			if (nestBarTable != null)
 			{
-				wql.MetaDataManager.ClearMetaData();
+				nestBarTable.MetaDataManager.ClearMetaData();
 			}
 		}
 
@@ -55,10 +55,10 @@ namespace Jalvavel.Forms.Plm.Production
 		{
 			// Disposes the time calculation process once and nulls the field, so a second call
 			// does nothing.
-			if (wru != null)
+			if (timeCalculationProcess != null)
 			{
-				wru.Dispose();
-				wru = null;
+				timeCalculationProcess.Dispose();
+				timeCalculationProcess = null;
 			}
 		}
 
@@ -113,43 +113,43 @@ namespace Jalvavel.Forms.Plm.Production
 
 			// Each panel field is reset before lookup, so a panel whose control has no dock
 			// properties stays null instead of keeping an old value.
-			wqu = null;
+			previewDockPanel = null;
 			var spProperties = Form.spDockingExtender1.GetSpDockProperties(Form.previewControl);
 			if (spProperties != null)
 			{
-				if (wqu == null)
+				if (previewDockPanel == null)
 				{
-					wqu = spProperties.DockPanel;
+					previewDockPanel = spProperties.DockPanel;
 					// The handler is attached each time the form is shown. Showing it again
 					// without detaching adds a second subscription.
-					wqu.VisibilityChanged += PnlCadViewerDockPanel_VisibleChanged;
+					previewDockPanel.VisibilityChanged += PnlCadViewerDockPanel_VisibleChanged;
 				}
 			}
 
-			wqv = null;
+			entityDockPanel = null;
 			spProperties = Form.spDockingExtender1.GetSpDockProperties(Form.pnlEntity);
 			if (spProperties != null)
 			{
-				if (wqv == null)
+				if (entityDockPanel == null)
 				{
-					wqv = spProperties.DockPanel;
+					entityDockPanel = spProperties.DockPanel;
 				}
 			}
 
-			wqw = null;
+			processDockPanel = null;
 			spProperties = Form.spDockingExtender1.GetSpDockProperties(Form.pnlProcess);
 			if (spProperties != null)
 			{
-				wqw = spProperties.DockPanel;
+				processDockPanel = spProperties.DockPanel;
 			}
 
-			wqx = null;
+			layoutDockPanel = null;
 			spProperties = Form.spDockingExtender1.GetSpDockProperties(Form.stcLayout);
 			if (spProperties != null)
 			{
-				if (wqx == null)
+				if (layoutDockPanel == null)
 				{
-					wqx = spProperties.DockPanel;
+					layoutDockPanel = spProperties.DockPanel;
 				}
 			}
 
@@ -178,8 +178,8 @@ namespace Jalvavel.Forms.Plm.Production
 
 			base.FormVisible();
 
-			wsd =
-				new NormeLin.Plm.Production.ProcessProductionManager(wre, 
+			processProductionManager =
+				new NormeLin.Plm.Production.ProcessProductionManager(currentMefId, 
 					SpDatabase, 
 					new Jalvavel.Processes.Plm.HanchAutoMarkManager());
 
@@ -187,21 +187,21 @@ namespace Jalvavel.Forms.Plm.Production
 			{
 				// The workstation and tooling tables must be handed over before
 				// InitStartWorkstation, which works from this data.
-				wsd.ProcessProductionData.WsTable = wsTable;
-				wsd.ProcessProductionData.WstoolTable = wsToolTable;
-				wsd.ProcessProductionData.ToolingTable = toolingTable;
-				wsd.ProcessProductionData.GrpWsToolRemovedTable = grpWstoolRemovedTable;
+				processProductionManager.ProcessProductionData.WsTable = wsTable;
+				processProductionManager.ProcessProductionData.WstoolTable = wsToolTable;
+				processProductionManager.ProcessProductionData.ToolingTable = toolingTable;
+				processProductionManager.ProcessProductionData.GrpWsToolRemovedTable = grpWstoolRemovedTable;
 				InitStartWorkstation(null);
 
 				// With no job id, time, subcontracting and grid setup are all skipped and only
 				// AfterFormLoaded runs.
-				if (wre > 0)
+				if (currentMefId > 0)
 				{
-					if (wsd.ProcessProductionData.ProcessingTable.Count > 0)
+					if (processProductionManager.ProcessProductionData.ProcessingTable.Count > 0)
 					{
 						// Time counts as present only when the PCS_TIM total is above 0. Rows with
 						// an empty value add 0.
-						if (wsd.ProcessProductionData.ProcessingTable.Sum(rw => rw.PCS_TIM.ToDouble(0)) > 0)
+						if (processProductionManager.ProcessProductionData.ProcessingTable.Sum(rw => rw.PCS_TIM.ToDouble(0)) > 0)
 						{
 							m_HasTime = true;
 						}
@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm.Production
 					{
 						// Subcontracting is offered only while MEF_CHECK is 0 and at least one
 						// processing row has a WS_CON above 0.
-						Form.btnSubContracting.Enabled = wrp.MEF_CHECK.ToInt32(0) == 0 && wsd.ProcessProductionData.ProcessingTable.Where(p => p.WS_CON.ToInt32(0) > 0).Count() > 0;
+						Form.btnSubContracting.Enabled = fabjobRow.MEF_CHECK.ToInt32(0) == 0 && processProductionManager.ProcessProductionData.ProcessingTable.Where(p => p.WS_CON.ToInt32(0) > 0).Count() > 0;
 					}
 					// The time calculator is shared through a static property, so it is created
 					// only if no earlier screen has set it.
@@ -218,7 +218,7 @@ namespace Jalvavel.Forms.Plm.Production
 					{
 						if (!IsFormDesigning())
 						{
-							NormeLin.Plm.Production.ProductionEntity.TimeCalculator = new Jalvavel.Processes.Plm.TimeCalculation.TimeCalculationProcess(wre, wsd, null);
+							NormeLin.Plm.Production.ProductionEntity.TimeCalculator = new Jalvavel.Processes.Plm.TimeCalculation.TimeCalculationProcess(currentMefId, processProductionManager, null);
 						}
 					}
 
@@ -356,7 +356,7 @@ namespace Jalvavel.Forms.Plm.Production
 			Form.processProductionTreeView.PerformDisplayWs += ctsLayout_PerformProcess;
 			Form.processProductionTreeView.StopDisplayWs += ctsLayout_EndProcess;
 
-			wrt.RunLink += OnExportLinkRun;
+			exportButton.RunLink += OnExportLinkRun;
 		}
 
         #endregion HandleEvents
@@ -368,7 +368,7 @@ namespace Jalvavel.Forms.Plm.Production
 			// on saved job data.
 			if (ForceUserToSave())
 			{
-				NormeLin.Plm.Fabjob.Fabjob_Row row = wrp;
+				NormeLin.Plm.Fabjob.Fabjob_Row row = fabjobRow;
 				if (row != null)
 				{
 					var mefId = row.MEF_ID.ToInt32(0);
@@ -386,12 +386,12 @@ namespace Jalvavel.Forms.Plm.Production
 
 					function.bModification = true;
 
-					wrs = SendRibbonDroitManager(function);
-					if (wrs != null)
+					formFunction = SendRibbonDroitManager(function);
+					if (formFunction != null)
 					{
 						// The form may be null if SendRibbonDroitManager does not open it, so the
 						// disposing handler is attached only when a form came back.
-						wrs.SpDisposing += new EventHandler(formSubContraManager_SpDisposing);
+						formFunction.SpDisposing += new EventHandler(formSubContraManager_SpDisposing);
 					}
 				}
 			}

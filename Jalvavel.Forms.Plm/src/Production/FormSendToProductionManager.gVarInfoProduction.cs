@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm.Production
         }
 
         /// <summary>
-        /// Rebuilds wse from every node selected in the cutting tree, then calls wwb with the
+        /// Rebuilds selectedProductionEntities from every node selected in the cutting tree, then calls wwb with the
         /// result. Bars and bundles are looked up by id. A cutting-order node contributes bar
         /// entities only, found through its nesting row.
         /// </summary>
@@ -240,48 +240,48 @@ namespace Jalvavel.Forms.Plm.Production
             DataRow[] nestingRow = null;
             // The list is cleared up front, so it never keeps entities from an earlier selection.
             // With nothing selected, wwb receives an empty list.
-            wse.Clear();
+            selectedProductionEntities.Clear();
             foreach (DevComponents.AdvTree.Node selectedNode in Form.tvOptimizeCutting.SelectedNodes)
             {
                 if (selectedNode is NodeBarreTole)
                 {
-                    production_Entity_Row = wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.Bar, (selectedNode as NodeBarreTole).BarId);
+                    production_Entity_Row = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.Bar, (selectedNode as NodeBarreTole).BarId);
                     // IndexOf guards against duplicates when several selected nodes resolve to the
                     // same production entity.
-                    if (production_Entity_Row != null && wse.IndexOf(production_Entity_Row.ProductionEntity) < 0)
+                    if (production_Entity_Row != null && selectedProductionEntities.IndexOf(production_Entity_Row.ProductionEntity) < 0)
                     {
-                        wse.Add(production_Entity_Row.ProductionEntity);
+                        selectedProductionEntities.Add(production_Entity_Row.ProductionEntity);
                     }
 
                 }
                 else if (selectedNode is NodePacket)
                 {
-                    production_Entity_Row = wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.Bundle,
+                    production_Entity_Row = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.Bundle,
                         (selectedNode as NodePacket).BdlId);
-                    if (production_Entity_Row != null && wse.IndexOf(production_Entity_Row.ProductionEntity) < 0)
+                    if (production_Entity_Row != null && selectedProductionEntities.IndexOf(production_Entity_Row.ProductionEntity) < 0)
                     {
-                        wse.Add(production_Entity_Row.ProductionEntity);
+                        selectedProductionEntities.Add(production_Entity_Row.ProductionEntity);
                     }
                 }
                 else if (selectedNode is NodeBonDebit nodeBonDebit)
                 {
-                    nestingRow = wsd.ProcessProductionData.NestingTable.SelectDataRows(global::aps.aicm(378238) + nodeBonDebit.Tag);
+                    nestingRow = processProductionManager.ProcessProductionData.NestingTable.SelectDataRows(global::aps.aicm(378238) + nodeBonDebit.Tag);
                     // If no nesting row matches the node's Tag, that cutting order adds nothing.
                     // Only the first matching row is used.
                     if (nestingRow.Length != 0)
                     {
-                        var _productionEntityQueryRows = wsd.ProcessProductionData.ProductionEntityTable.SelectDataRows(global::aps.aicm(378195) + 1
+                        var _productionEntityQueryRows = processProductionManager.ProcessProductionData.ProductionEntityTable.SelectDataRows(global::aps.aicm(378195) + 1
                             + global::aps.aicm(378204) + nestingRow[0][global::aps.aicm(378300)]);
                         for (int i = 0; i < _productionEntityQueryRows.Length; i++)
                         {
                             production_Entity_Row = (_productionEntityQueryRows[i] as DataRow).ToSpRow<Production_Entity_Row>();
-                            if (production_Entity_Row != null && wse.IndexOf(production_Entity_Row.ProductionEntity) < 0)
+                            if (production_Entity_Row != null && selectedProductionEntities.IndexOf(production_Entity_Row.ProductionEntity) < 0)
                             {
                                 // Unlike the single-select handler, this path keeps only bar
                                 // entities from the order's rows.
                                 if (production_Entity_Row.ProductionEntity is ProductionEntity_Bar)
                                 {
-                                    wse.Add(production_Entity_Row.ProductionEntity);
+                                    selectedProductionEntities.Add(production_Entity_Row.ProductionEntity);
                                 }
                             }
                         }
@@ -344,28 +344,28 @@ namespace Jalvavel.Forms.Plm.Production
         /// </summary>
         private void tvOptimizeCutting_AfterNodeSelect(object sender, EventArgs e)
         {
-            wrl = Form.tvOptimizeCutting.CurrentOptimizeCuttingNode;
+            currentOptimizeCuttingNode = Form.tvOptimizeCutting.CurrentOptimizeCuttingNode;
 
             Production_Entity_Row production_Entity_Row = null;
             DataRow[] nestingRow = null;
             Production_Entity_Row _child = null;
-            wrm = Form.tvOptimizeCutting.CurrentOptimizeCuttingItemNode;
-            // wrl and wrm are refreshed from the tree before wse is cleared and rebuilt.
-            wse.Clear();
-            if (wrl != null)
+            currentOptimizeCuttingItemNode = Form.tvOptimizeCutting.CurrentOptimizeCuttingItemNode;
+            // currentOptimizeCuttingNode and currentOptimizeCuttingItemNode are refreshed from the tree before selectedProductionEntities is cleared and rebuilt.
+            selectedProductionEntities.Clear();
+            if (currentOptimizeCuttingNode != null)
             {
-                production_Entity_Row = wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.Bar, wrl.BarId);
+                production_Entity_Row = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.Bar, currentOptimizeCuttingNode.BarId);
                 if (production_Entity_Row != null)
                 {
-                    wse.Add(production_Entity_Row.ProductionEntity);
+                    selectedProductionEntities.Add(production_Entity_Row.ProductionEntity);
                 }
             }
             else if (Form.tvOptimizeCutting.SelectedNode is NodeBonDebit nodeBonDebit)
             {
-                nestingRow = wsd.ProcessProductionData.NestingTable.SelectDataRows(global::aps.aicm(377359) + nodeBonDebit.Tag);
+                nestingRow = processProductionManager.ProcessProductionData.NestingTable.SelectDataRows(global::aps.aicm(377359) + nodeBonDebit.Tag);
                 if (nestingRow.Length != 0)
                 {
-                    var _productionEntityQueryRows = wsd.ProcessProductionData.ProductionEntityTable.SelectDataRows(global::aps.aicm(377370) + 1
+                    var _productionEntityQueryRows = processProductionManager.ProcessProductionData.ProductionEntityTable.SelectDataRows(global::aps.aicm(377370) + 1
                         + global::aps.aicm(377443) + nestingRow[0][global::aps.aicm(377456)]);
                     // Unlike the multi-select path, every entity row of the order is added, not
                     // just bars, and without a duplicate check.
@@ -374,21 +374,21 @@ namespace Jalvavel.Forms.Plm.Production
                         production_Entity_Row = (_productionEntityQueryRows[i] as DataRow).ToSpRow<Production_Entity_Row>();
                         if (production_Entity_Row != null)
                         {
-                            wse.Add(production_Entity_Row.ProductionEntity);
+                            selectedProductionEntities.Add(production_Entity_Row.ProductionEntity);
                         }
                     }
                 }
             }
             else
             {
-                // Any other node type leaves wse empty, so wwb still runs with an empty list.
+                // Any other node type leaves selectedProductionEntities empty, so wwb still runs with an empty list.
                 if (Form.tvOptimizeCutting.SelectedNode is NodePacket nodePkg)
                 {
-                    _child = wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.Bundle,
+                    _child = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.Bundle,
                     nodePkg.BdlId);
-                    if (_child != null && wse.IndexOf(_child.ProductionEntity) < 0)
+                    if (_child != null && selectedProductionEntities.IndexOf(_child.ProductionEntity) < 0)
                     {
-                        wse.Add(_child.ProductionEntity);
+                        selectedProductionEntities.Add(_child.ProductionEntity);
                     }
                 }
             }
@@ -399,15 +399,15 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void btnManualScrap_Click(object sender, EventArgs e)
         {
-            // wrf records the scrap mode: false for manual, true for automatic. wup is called
+            // automaticScrap records the scrap mode: false for manual, true for automatic. wup is called
             // after each change so the screen reflects the new value.
-            wrf = false;
+            automaticScrap = false;
             wup();
         }
 
         private void btnAutoScrap_Click(object sender, EventArgs e)
         {
-            wrf = true;
+            automaticScrap = true;
             wup();
         }
 
@@ -417,13 +417,13 @@ namespace Jalvavel.Forms.Plm.Production
         }
 
         /// <summary>
-        /// Only bar nodes may be dragged, and only while wre is positive. Every other drag is
-        /// cancelled. wsf is set even when the drag is cancelled.
+        /// Only bar nodes may be dragged, and only while currentMefId is positive. Every other drag is
+        /// cancelled. cuttingNodeDragStarted is set even when the drag is cancelled.
         /// </summary>
         private void tvOptimizeCutting_BeforeNodeDragStart(object sender, AdvTreeNodeCancelEventArgs e)
         {
-            wsf = true;
-            if (!(e.Node is NodeBarreTole) || wre <= 0)
+            cuttingNodeDragStarted = true;
+            if (!(e.Node is NodeBarreTole) || currentMefId <= 0)
             {
                 e.Cancel = true;
             }
@@ -431,7 +431,7 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void BundleOption_Disabled(object sender, EventArgs e)
         {
-            wrh = false;
+            bundleEnabled = false;
             wup();
             // Once bundling is off, the bundle tab stays visible only while the bundle tree still
             // has nodes.
@@ -440,25 +440,25 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void BundleOption_Enabled(object sender, EventArgs e)
         {
-            wrh = true;
+            bundleEnabled = true;
             wup();
         }
 
         /// <summary>
         /// Only NodeBundleMef selections contribute, looked up as Barbundle entities. Any other
-        /// selection leaves wse empty.
+        /// selection leaves selectedProductionEntities empty.
         /// </summary>
         private void tvBundle_AfterNodeSelect(object sender, EventArgs e)
         {
-            wse.Clear();
+            selectedProductionEntities.Clear();
             NodeBundleMef nodeBundleMef = Form.tvBundle.SelectedNode as NodeBundleMef;
             Production_Entity_Row _production_Entity_Row;
             if (nodeBundleMef != null)
             {
-                _production_Entity_Row = wsd.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.BarBundle, nodeBundleMef.BdlId);
+                _production_Entity_Row = processProductionManager.ProcessProductionData.ProductionEntityTable.GetProductionEntityRow(ValvoNia.Base.Enums.ProductionEntityType.BarBundle, nodeBundleMef.BdlId);
                 if (_production_Entity_Row != null)
                 {
-                    wse.Add(_production_Entity_Row.ProductionEntity);
+                    selectedProductionEntities.Add(_production_Entity_Row.ProductionEntity);
                 }
             }
 
@@ -466,12 +466,12 @@ namespace Jalvavel.Forms.Plm.Production
         }
 
         /// <summary>
-        /// Same rule as the cutting tree: only bundle nodes may be dragged, and only while wre is
+        /// Same rule as the cutting tree: only bundle nodes may be dragged, and only while currentMefId is
         /// positive.
         /// </summary>
         private void tvBundle_BeforeNodeDragStart(object sender, AdvTreeNodeCancelEventArgs e)
         {
-            if (!(e.Node is NodeBundleMef) || wre <= 0)
+            if (!(e.Node is NodeBundleMef) || currentMefId <= 0)
             {
                 e.Cancel = true;
             }
@@ -479,7 +479,7 @@ namespace Jalvavel.Forms.Plm.Production
 
         private void dgvPart_MouseDown(object sender, EventArgs e)
         {
-            if (wre > 0)
+            if (currentMefId > 0)
             {
                 // The workstation filter is switched on before the drag starts. DoDragDrop blocks
                 // until the drop or cancel, and QueryContinueDrag switches the filter off again.

@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm.Production
         /// <param name="e">Obtient les données pour l'événement DragEventArgs</param>
         private void layoutManager_InnerControlDragDrop(object sender, DragEventArgs e)
         {
-            if (wre > 0)
+            if (currentMefId > 0)
             {
                 if (sender is Workstation)
                 {
@@ -43,8 +43,8 @@ namespace Jalvavel.Forms.Plm.Production
                         if (e.Effect == DragDropEffects.Copy)
                         {
                             dgvPart_SelectionChanged(base.Form.dgvPart, EventArgs.Empty);
-                            MoveProductionEntity(wse, -1, wsIdDest, false, true);
-                            wqt.Build();
+                            MoveProductionEntity(selectedProductionEntities, -1, wsIdDest, false, true);
+                            nestDetViewTable.Build();
                         }
                     }
                     else if (e.Data.GetDataPresent(typeof(Workstation)))
@@ -57,22 +57,22 @@ namespace Jalvavel.Forms.Plm.Production
                         }
 
                         Log.WriteLog(LogEventType.DEBUG, global::aps.aicm(363153) + wsIdSource);
-                        if (wse.Count > 0)
+                        if (selectedProductionEntities.Count > 0)
                         {
                             var isBundle = false;
                             var quantity = 0;
                             NestDetViewRow nestdetViewRow = null;
                             var entities = new List<ProductionEntity>();
-                            var firstEntity = wse[0];
+                            var firstEntity = selectedProductionEntities[0];
                             if (firstEntity is ProductionEntity_Part)
                             {
                                 // A dropped part stands for its whole nesting detail group: every
                                 // child row that still has quantity on the source station is
                                 // collected and its quantity added to the total.
-                                nestdetViewRow = wqt.GetNestdetViewRow((Nestdet_Row)firstEntity.RowAttached);
+                                nestdetViewRow = nestDetViewTable.GetNestdetViewRow((Nestdet_Row)firstEntity.RowAttached);
                                 foreach (Nestdet_Row nestdetRow in nestdetViewRow.ChildRows)
                                 {
-                                    var entityRow = wsd.ProcessProductionData.ProductionEntityTable
+                                    var entityRow = processProductionManager.ProcessProductionData.ProductionEntityTable
                                         .GetProductionEntityRow(ProductionEntityType.Part, nestdetRow.NED_ID.ToInt32());
                                     if (entityRow != null && entityRow.ProductionEntity.GetQuantityOnWs(wsIdSource) > 0)
                                     {
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Production
                             {
                                 entities.Add(firstEntity);
                                 quantity = firstEntity.GetQuantityOnWs(wsIdSource);
-                                if (wrl != null && wrl.NestingType == NestingType.BUNDLE)
+                                if (currentOptimizeCuttingNode != null && currentOptimizeCuttingNode.NestingType == NestingType.BUNDLE)
                                 {
                                     isBundle = true;
                                 }
@@ -160,12 +160,12 @@ namespace Jalvavel.Forms.Plm.Production
                                     {
                                         for (var j = 0; j < quantityOnWs; j++)
                                         {
-                                            wsd.MoveProductionEntity(entities[i], wsIdSource, wsIdDest, 1);
+                                            processProductionManager.MoveProductionEntity(entities[i], wsIdSource, wsIdDest, 1);
                                         }
                                     }
                                     else
                                     {
-                                        wsd.MoveProductionEntity(entities[i], wsIdSource, wsIdDest, quantityOnWs);
+                                        processProductionManager.MoveProductionEntity(entities[i], wsIdSource, wsIdDest, quantityOnWs);
                                         if (entities[i] is ProductionEntity_Bundle productionEntity_Bundle)
                                         {
                                             // Bundles moved in a single block also need their
@@ -205,17 +205,17 @@ namespace Jalvavel.Forms.Plm.Production
                                         {
                                             childRow.NED_STA = 1;
                                         }
-                                        else if (wsd.ProcessProductionData.WsTable.FindById(wsIdDest) != null && (int)ActcutManager.DetectedVersion == 1000)
+                                        else if (processProductionManager.ProcessProductionData.WsTable.FindById(wsIdDest) != null && (int)ActcutManager.DetectedVersion == 1000)
                                         {
-                                            // Moving onto a station in wqr sets export status 2,
+                                            // Moving onto a station in cutting3DWsTable sets export status 2,
                                             // moving off one keeps NED_STA 1, and any other move
                                             // sets the export status back to 0.
-                                            if (wqr.Any(ws => ws.WS_ID.ToInt32(0) == wsIdDest))
+                                            if (cutting3DWsTable.Any(ws => ws.WS_ID.ToInt32(0) == wsIdDest))
                                             {
                                                 childRow.NED_STA = 1;
                                                 childRow.PCE_3D_STATUS_EXPORT = 2;
                                             }
-                                            else if (wqr.Any(ws => ws.WS_ID.ToInt32(0) == wsIdSource))
+                                            else if (cutting3DWsTable.Any(ws => ws.WS_ID.ToInt32(0) == wsIdSource))
                                             {
                                                 childRow.NED_STA = 1;
                                             }
@@ -226,31 +226,31 @@ namespace Jalvavel.Forms.Plm.Production
                                         }
                                     }
 
-                                    wqt.Build();
+                                    nestDetViewTable.Build();
                                 }
 
                                 // Both the dropped group and the current nesting type must be
                                 // bundles before the bundle entries are sent on to the
                                 // destination.
-                                if (isBundle && wrl != null && wrl.NestingType == NestingType.BUNDLE)
+                                if (isBundle && currentOptimizeCuttingNode != null && currentOptimizeCuttingNode.NestingType == NestingType.BUNDLE)
                                 {
-                                    MoveProductionEntity(wse, -1, wsIdDest, true);
+                                    MoveProductionEntity(selectedProductionEntities, -1, wsIdDest, true);
                                 }
                             }
                         }
                     }
                     else if ((base.Form.tvOptimizeCutting.SelectedNode != null && e.Data.GetDataPresent(base.Form.tvOptimizeCutting.SelectedNode.GetType()))
-                             || (base.Form.tvOptimizeCutting.SelectedNodes != null && wsf
+                             || (base.Form.tvOptimizeCutting.SelectedNodes != null && cuttingNodeDragStarted
                                  && (e.Data.GetDataPresent(typeof(Node[])) || e.Data.GetDataPresent(typeof(Node)))))
                     {
                         Log.WriteLog(LogEventType.DEBUG, global::aps.aicm(362833));
                         // The flag is cleared first so that this branch runs once per drag even
                         // when a later drop carries node data as well.
-                        wsf = false;
+                        cuttingNodeDragStarted = false;
                         var list = new List<ProductionEntity>();
                         if (wsParamTable.GetParameterValue(wsIdDest, global::aps.aicm(362825), WsParamType.USER).ToBoolean())
                         {
-                            foreach (var item2 in wse)
+                            foreach (var item2 in selectedProductionEntities)
                             {
                                 if (item2.PDE_TYP.ToInt32() == 1 && item2.PDE_QTY.ToInt32() > 1)
                                 {
@@ -259,23 +259,23 @@ namespace Jalvavel.Forms.Plm.Production
                             }
                         }
 
-                        // Entities removed from wse here are moved one unit at a time from the
+                        // Entities removed from selectedProductionEntities here are moved one unit at a time from the
                         // unassigned pool (-1), so the bulk call below doesn't move them a second
                         // time.
                         if (list.Count() > 0)
                         {
                             foreach (var item3 in list)
                             {
-                                wse.Remove(item3);
+                                selectedProductionEntities.Remove(item3);
                                 var quantity3 = item3.PDE_QTY.ToInt32();
                                 for (var k = 0; k < quantity3; k++)
                                 {
-                                    wsd.MoveProductionEntity(item3, -1, wsIdDest, 1);
+                                    processProductionManager.MoveProductionEntity(item3, -1, wsIdDest, 1);
                                 }
                             }
                         }
 
-                        MoveProductionEntity(wse, -1, wsIdDest);
+                        MoveProductionEntity(selectedProductionEntities, -1, wsIdDest);
                     }
                     else if (base.Form.tvBundle.SelectedNode != null && e.Data.GetDataPresent(base.Form.tvBundle.SelectedNode.GetType()))
                     {
@@ -283,29 +283,29 @@ namespace Jalvavel.Forms.Plm.Production
                         // Only a bundle with more than one bar can change the bundle table shape,
                         // so the tree rebuild below is skipped for simpler drops.
                         var flag = false;
-                        for (var l = 0; l < wse.Count; l++)
+                        for (var l = 0; l < selectedProductionEntities.Count; l++)
                         {
-                            if (wse[l] is ProductionEntity_Bundle productionEntity_Bundle2 && productionEntity_Bundle2.BradavanProductionEntityBar.Count > 1)
+                            if (selectedProductionEntities[l] is ProductionEntity_Bundle productionEntity_Bundle2 && productionEntity_Bundle2.BradavanProductionEntityBar.Count > 1)
                             {
                                 flag = true;
                                 break;
                             }
                         }
 
-                        MoveProductionEntity(wse, -1, wsIdDest);
+                        MoveProductionEntity(selectedProductionEntities, -1, wsIdDest);
                         if (flag)
                         {
                             // Every bundle that has no tree node yet gets one, and its bars are
                             // moved under it; bundles that already have a node only get their lot
                             // number updated from BDL_ORD.
-                            foreach (Bundle_Row item4 in wsd.ProcessProductionData.BundleTable)
+                            foreach (Bundle_Row item4 in processProductionManager.ProcessProductionData.BundleTable)
                             {
                                 var nodeWithBundle = base.Form.tvBundle.GetNodeWithBundle(item4.BDL_ID.ToInt32());
                                 if (nodeWithBundle == null)
                                 {
-                                    var index = wsd.ProcessProductionData.NestingTable.FindPrimaryKey(item4.NES_ID);
+                                    var index = processProductionManager.ProcessProductionData.NestingTable.FindPrimaryKey(item4.NES_ID);
                                     nodeWithBundle = base.Form.tvBundle.AddNodeBundle(index, item4);
-                                    var productionEntity_Bundle3 = wsd.ProcessProductionData.ProductionEntityTable
+                                    var productionEntity_Bundle3 = processProductionManager.ProcessProductionData.ProductionEntityTable
                                         .GetProductionEntityRow(ProductionEntityType.Bundle, item4.BDL_ID.ToInt32()).ProductionEntity as ProductionEntity_Bundle;
                                     // The production entity found for the bundle ID must be
                                     // attached to this exact bundle row; any mismatch is thrown as
@@ -374,25 +374,25 @@ namespace Jalvavel.Forms.Plm.Production
                                 {
                                     for (var num6 = 0; num6 < quantity4; num6++)
                                     {
-                                        wsd.MoveProductionEntity(productionEntity2, num5, wsIdDest, 1);
+                                        processProductionManager.MoveProductionEntity(productionEntity2, num5, wsIdDest, 1);
                                     }
                                 }
                                 else
                                 {
-                                    wsd.MoveProductionEntity(productionEntity2, num5, wsIdDest, quantity4);
+                                    processProductionManager.MoveProductionEntity(productionEntity2, num5, wsIdDest, quantity4);
                                 }
 
-                                // Export status is only touched when wqr has stations: rows with a
-                                // 3D cut set get 2 when the destination is in wqr and 0 otherwise,
+                                // Export status is only touched when cutting3DWsTable has stations: rows with a
+                                // 3D cut set get 2 when the destination is in cutting3DWsTable and 0 otherwise,
                                 // and rows without a 3D cut always get 0.
-                                if (wqr != null && wqr.Count > 0)
+                                if (cutting3DWsTable != null && cutting3DWsTable.Count > 0)
                                 {
                                     var nestdetRow = productionEntity2.RowAttached as Nestdet_Row;
                                     if (nestdetRow != null)
                                     {
                                         if (nestdetRow.PCE_3D_CUT.ToInt32() != 0)
                                         {
-                                            if (wqr.Any(ws => ws.WS_ID.ToInt32(0) == wsIdDest))
+                                            if (cutting3DWsTable.Any(ws => ws.WS_ID.ToInt32(0) == wsIdDest))
                                             {
                                                 nestdetRow.PCE_3D_STATUS_EXPORT = 2;
                                             }
@@ -409,9 +409,9 @@ namespace Jalvavel.Forms.Plm.Production
                                         // The file rows linked to the moved nesting detail row are
                                         // marked for deletion, so they go away when the data is
                                         // saved.
-                                        if (wqs != null && wqs.Count > 0)
+                                        if (nestdetFileTable != null && nestdetFileTable.Count > 0)
                                         {
-                                            var list4 = (from item in wqs
+                                            var list4 = (from item in nestdetFileTable
                                                          where item.NED_ID == nestdetRow.NED_ID
                                                          select item).ToList();
                                             list4.ForEach(delegate (NestdetFile_Row row)
@@ -423,17 +423,17 @@ namespace Jalvavel.Forms.Plm.Production
                                 }
                             }
 
-                            // Bundle follow-up runs only when the first entry in wse is a nesting.
-                            if (flag2 && wse.Count > 0 && wse[0].PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.Nesting)
+                            // Bundle follow-up runs only when the first entry in selectedProductionEntities is a nesting.
+                            if (flag2 && selectedProductionEntities.Count > 0 && selectedProductionEntities[0].PDE_TYP.ToEnumType<ProductionEntityType>() == ProductionEntityType.Nesting)
                             {
-                                MoveProductionEntity(wse, num5, wsIdDest, true);
+                                MoveProductionEntity(selectedProductionEntities, num5, wsIdDest, true);
                             }
                         }
                     }
 
                     // The refresh runs after every drop branch, including one that moved nothing,
                     // and finishes by putting the wait cursor set at the start back to an arrow.
-                    wqt.UpdatePartError();
+                    nestDetViewTable.UpdatePartError();
                     workstationViewTable.UpdateProgressMonitor();
                     RefreshProductionEntities(sender);
                     base.Form.tvProductionWorkflow.ResetBinding();
