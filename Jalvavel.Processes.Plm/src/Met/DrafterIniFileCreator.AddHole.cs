@@ -56,15 +56,15 @@ namespace Jalvavel.Processes.Plm.Met
                             {
                                 if (WsParamGetter.IsTrueHoleAllowed(WsId, wsName, hlProps, dbl_PunchMinThickness, true))
                                 {
-                                    // fir is reset before writing the contour so the marking
+                                    // curveCenters is reset before writing the contour so the marking
                                     // updater gets only this hole's points, copied into a new
                                     // list.
-                                    fir = new List<Point3D>();
+                                    curveCenters = new List<Point3D>();
                                     WriteDircontour(hl, 1);
                                     if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out var dprFileUpdaters))
                                     {
                                         GenericTool punchingTool = new GenericTool(ToolCompareType.Diameter) { Description = "Jalvavel-pluginLaser" };
-                                        DrafterDprFileUpdater drafterDprFileUpdater = new DrafterDprFileUpdater(Usinage.Marquage, new List<Point3D>(fir), punchingTool);
+                                        DrafterDprFileUpdater drafterDprFileUpdater = new DrafterDprFileUpdater(Usinage.Marquage, new List<Point3D>(curveCenters), punchingTool);
                                         drafterDprFileUpdater.HoleDiameter = hl.Diameter;
                                         dprFileUpdaters.Add(drafterDprFileUpdater);
                                     }

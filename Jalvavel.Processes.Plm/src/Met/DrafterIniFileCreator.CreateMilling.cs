@@ -346,7 +346,7 @@ namespace Jalvavel.Processes.Plm.Met
                     // written.
                     if (_partChamfers != null && _partChamfers.Count > 0)
                     {
-                        fir = new List<Point3D>();
+                        curveCenters = new List<Point3D>();
                     }
 
                     // Contours are written only after all of them were simplified, in the order

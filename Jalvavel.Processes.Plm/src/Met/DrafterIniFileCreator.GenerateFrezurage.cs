@@ -31,9 +31,9 @@ namespace Jalvavel.Processes.Plm.Met
     {
         private void GenerateFrezurage(PartHole partHole, PartHoleProperties partHoleProperties, bool isCustomHole = false, double thresholdForSegments = 0, DprGenerationMethod? dprGenerationMethod = null)
         {
-            // Accurate drilling is allowed only when fit holds and the method is unspecified or
+            // Accurate drilling is allowed only when accurateDrillingAllowed holds and the method is unspecified or
             // Helical; any other explicit method disables it for both tool lookups below.
-            bool enableAccurateDrilling = fit && (dprGenerationMethod == null || dprGenerationMethod == DprGenerationMethod.Helical);
+            bool enableAccurateDrilling = accurateDrillingAllowed && (dprGenerationMethod == null || dprGenerationMethod == DprGenerationMethod.Helical);
             // The lookup tries contingency code 3 first and falls back to code 2 only when no tool
             // matches, so a code-3 tool always wins when both exist.
             GenericTool gt = GetGenericTool(partHole, ToolType.Milling, partHoleProperties, 3, true, false, thresholdForSegments, enableAccurateDrilling);
@@ -205,17 +205,17 @@ namespace Jalvavel.Processes.Plm.Met
 
         private void GenerateDrillDrp(PartHole partHole, double thresholdForSegments, PartHoleProperties partHoleProperties, bool forceTrueHole, DprGenerationMethod? dprGenerationMethod, bool generateDprInDrpFileOnSpecialCase)
         {
-            // A true hole clears fir before recording it, so the updater below is always built
+            // A true hole clears curveCenters before recording it, so the updater below is always built
             // from an empty point list and carries only the diameter and machining type.
             if (IsTrueHoleRequested())
             {
-                fir = new List<Point3D>();
+                curveCenters = new List<Point3D>();
                 SetPartHoleParameters(partHole, type: 1);
                 if (DprFileUpdater != null && DprFileUpdater.TryGetValue(_iniFile.Name, out List<IDrafterDprFileUpdater> dprFileUpdaters))
                 {
                     var genericTool = new GenericTool() { Description = "99_Percage" };
 
-                    var updater = new DrafterDprFileUpdater(Usinage.Percage, new List<Point3D>(fir), genericTool);
+                    var updater = new DrafterDprFileUpdater(Usinage.Percage, new List<Point3D>(curveCenters), genericTool);
                     updater.HoleDiameter = partHole.Diameter;
                     dprFileUpdaters.Add(updater);
                 }

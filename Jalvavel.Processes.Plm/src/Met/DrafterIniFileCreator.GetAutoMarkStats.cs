@@ -48,9 +48,9 @@ namespace Jalvavel.Processes.Plm.Met
 
         bool NestingMatchingFilter(Nestdet_Row nestingRow)
         {
-            // A nesting row passes only when its id is already in fia; if fia is empty, every row
+            // A nesting row passes only when its id is already in matchingNestingIds; if matchingNestingIds is empty, every row
             // is filtered out.
-            return fia.Contains(nestingRow.GetId());
+            return matchingNestingIds.Contains(nestingRow.GetId());
         }
 
         #endregion

@@ -23,12 +23,12 @@ namespace Jalvavel.Processes.Plm.Met
 		private List<ValvoNia.Base.StartingPoint> GetPartStartingPoints()
 		{
 			List<StartingPoint> list = null;
-			// The metadata lookup runs once; fiu caches whether the job is of PNI origin, so a
+			// The metadata lookup runs once; isPniOrigin caches whether the job is of PNI origin, so a
 			// non-PNI job isn't checked again and _fabjobMetaDataInfoInfo stays null.
-			if (_fabjobMetaDataInfoInfo == null && !fiu.HasValue && _Fabjob_Row != null)
+			if (_fabjobMetaDataInfoInfo == null && !isPniOrigin.HasValue && _Fabjob_Row != null)
 			{
-				fiu = new bool?(_Fabjob_Row.IsPniOrigin());
-				if (fiu.Value)
+				isPniOrigin = new bool?(_Fabjob_Row.IsPniOrigin());
+				if (isPniOrigin.Value)
 				{
 					FabjobMetaData metaData = _Fabjob_Row.MetaData;
 					if (metaData != null && metaData.Count > 0)
@@ -86,8 +86,8 @@ namespace Jalvavel.Processes.Plm.Met
 		{
 			List<MarkProcess> availableProcesses;
 			// The supported marking processes are read from the tool library once per WsId and
-			// cached in fis, so later calls skip the library lookup.
-			if (!fis.TryGetValue(WsId, out availableProcesses))
+			// cached in markProcessesByWorkstation, so later calls skip the library lookup.
+			if (!markProcessesByWorkstation.TryGetValue(WsId, out availableProcesses))
 			{
 				availableProcesses = new List<MarkProcess>();
 				foreach (GenericTool tool in ActcutManager.GetRscEditorInstance(wsName, null).GetToolList(new ToolType[] { ToolType.Marking }))
@@ -96,7 +96,7 @@ namespace Jalvavel.Processes.Plm.Met
 					// Standard can appear in the list more than once.
 					availableProcesses.Add(ObjectExtensions.ToEnumType<MarkProcess>(tool.Code, MarkProcess.Standard));
 				}
-				fis.Add(WsId, availableProcesses);
+				markProcessesByWorkstation.Add(WsId, availableProcesses);
 			}
 			MarkProcess result = MarkProcess.Standard;
 			switch (markProcess)

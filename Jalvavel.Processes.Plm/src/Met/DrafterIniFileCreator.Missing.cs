@@ -37,23 +37,23 @@ namespace Jalvavel.Processes.Plm.Met
         /// <summary>Ids of the modified nested items that could not be regenerated in this run.</summary>
         private List<string> needRecursiveStopped = new List<string>();
 
-        /// <summary>Ids of the nestings NestingMatchingFilter lets through (fia; nothing fills it in this version: chosen, empty).</summary>
-        private List<string> fia = new List<string>();
+        /// <summary>Ids of the nestings NestingMatchingFilter lets through (nothing fills it in this version: chosen, empty).</summary>
+        private List<string> matchingNestingIds = new List<string>();
 
-        /// <summary>Arc and circle centres collected while writing the current path (fir); the callers clear it per path.</summary>
-        private List<Point3D> fir = new List<Point3D>();
+        /// <summary>Arc and circle centres collected while writing the current path; the callers clear it per path.</summary>
+        private List<Point3D> curveCenters = new List<Point3D>();
 
-        /// <summary>A stable number for each chamfer id across calls (fiy).</summary>
-        private Dictionary<int, int> fiy = new Dictionary<int, int>();
+        /// <summary>A stable number for each chamfer id across calls.</summary>
+        private Dictionary<int, int> chamferNumbers = new Dictionary<int, int>();
 
-        /// <summary>The marking processes of the tool library, cached per workstation id (fis).</summary>
-        private Dictionary<int, List<SolrozoConstants.ToolCodes.MarkProcess>> fis = new Dictionary<int, List<SolrozoConstants.ToolCodes.MarkProcess>>();
+        /// <summary>The marking processes of the tool library, cached per workstation id.</summary>
+        private Dictionary<int, List<SolrozoConstants.ToolCodes.MarkProcess>> markProcessesByWorkstation = new Dictionary<int, List<SolrozoConstants.ToolCodes.MarkProcess>>();
 
-        /// <summary>Whether the fabjob is of PNI origin, once read (fiu).</summary>
-        private bool? fiu;
+        /// <summary>Whether the fabjob is of PNI origin, once read.</summary>
+        private bool? isPniOrigin;
 
-        /// <summary>Accurate drilling allowed (fit); nothing sets it in this version: false (chosen).</summary>
-        private bool fit;
+        /// <summary>Accurate drilling allowed; nothing sets it in this version: false (chosen).</summary>
+        private bool accurateDrillingAllowed;
 
         /// <summary>The nested item is cut by a 5-axis head (the run sets it from the material code).</summary>
         private bool is5Axis;

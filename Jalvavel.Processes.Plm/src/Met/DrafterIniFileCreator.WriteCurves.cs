@@ -33,10 +33,10 @@ namespace Jalvavel.Processes.Plm.Met
             if (curvesList != null && curvesList.Count > 0)
             {
                 int curveIndex;
-                // fir collects arc and circle centres for this call only, so it is cleared first.
+                // curveCenters collects arc and circle centres for this call only, so it is cleared first.
                 // Otherwise centres from an earlier contour would reach the notch update.
-                if (fir != null)
-                    this.fir.Clear();
+                if (curveCenters != null)
+                    this.curveCenters.Clear();
 
                 curveIndex = 0;
 
@@ -88,13 +88,13 @@ namespace Jalvavel.Processes.Plm.Met
                                 if (partContourProcess != PartContourProcess.Undefined)
                                     process = partContourProcess;
 
-                            // fiy gives each chamfer Id a number that stays the same across calls.
+                            // chamferNumbers gives each chamfer Id a number that stays the same across calls.
                             // New Ids are numbered from the map's current count plus one, so the
                             // first gets 1.
-                            if (!fiy.TryGetValue(partChamfer.Id, out curveChamferId))
+                            if (!chamferNumbers.TryGetValue(partChamfer.Id, out curveChamferId))
                             {
-                                curveChamferId = fiy.Count + 1;
-                                fiy.Add(partChamfer.Id, curveChamferId);
+                                curveChamferId = chamferNumbers.Count + 1;
+                                chamferNumbers.Add(partChamfer.Id, curveChamferId);
                             }
 
                             var chamferType = GetChamferToolType(process);
@@ -137,8 +137,8 @@ namespace Jalvavel.Processes.Plm.Met
                                 arc.EndPoint.Y, arc.Center.X, arc.Center.Y,
                                 isClockwise ? 1 : 0, toolId, compensation, toolTrajectory, other2Value,
                                 curveChamferId);
-                            if (fir != null)
-                                this.fir.Add(arc.Center);
+                            if (curveCenters != null)
+                                this.curveCenters.Add(arc.Center);
                             break;
                         case ValvoNia.Cad.Geometry.CurveType.Circle:
                             var circle = (Circle3D) curve;
@@ -151,8 +151,8 @@ namespace Jalvavel.Processes.Plm.Met
                                 AddCoordCircle(tooling, circle.Center.X, circle.Center.Y, circle.Radius, toolId,
                                     compensation, toolTrajectory, other2Value, curveChamferId);
 
-                                if (fir != null)
-                                    this.fir.Add(circle.Center);
+                                if (curveCenters != null)
+                                    this.curveCenters.Add(circle.Center);
                             }
 
                             // Get the defined notch tool
@@ -236,10 +236,10 @@ namespace Jalvavel.Processes.Plm.Met
                         // one tool diameter covers every collected centre.
                         if (millChamferTool != null)
                         {
-                            // A copy of fir is passed so that clearing fir on the next call leaves
+                            // A copy of curveCenters is passed so that clearing curveCenters on the next call leaves
                             // this update unchanged.
                             updater.Add(new DrafterDprFileUpdater(millChamferTool.Diameter, 0,
-                                new List<Point3D>(fir), millChamferTool, 0, wsName, null, false)
+                                new List<Point3D>(curveCenters), millChamferTool, 0, wsName, null, false)
                             {
                                 MillChamfer = chamferPostfix
                             });
