@@ -100,17 +100,17 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
                 List<ProductionEntity_Bundle> bundles = _productionManager.GetBundlePEList();
                 List<ProductionEntity_Bar> singleBars = _productionManager.GetSingleBarPEList();
 
-                dpz = bundles.Count + singleBars.Count;
+                progressItemCount = bundles.Count + singleBars.Count;
                 // A zero count is treated as incomplete data. The check also keeps the step
                 // calculation below from dividing by zero.
-                if (dpz <= 0) throw new Exception("Base de donnée incomplète, impossible de charger des données pour la génération de l'arborescence");
+                if (progressItemCount <= 0) throw new Exception("Base de donnée incomplète, impossible de charger des données pour la génération de l'arborescence");
                 
                 // Each batch advances the progress position by an equal share of 850000, starting
                 // after the 77000 reached by profile loading. For example, 10 batches give a step
                 // of 85000, so the last one reports 77000 + 850000 = 927000. Integer division
                 // drops the remainder, so the final position can fall a little short.
-                dqa = 850000 / dpz;
-                dqb = 77000;
+                progressStep = 850000 / progressItemCount;
+                progressPosition = 77000;
 
                 string messageFormat = Traduction.TradWord("Création de l'arborescence bundle: {0} {1}");
 
@@ -127,9 +127,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                 foreach (var peb in bundles)
                 {
-                    dqb += dqa;
+                    progressPosition += progressStep;
 
-                    RaiseReportProgress(0, dqb, string.Format(messageFormat, peb.DisplayName, Traduction.TradWord("en cours de chargement")));
+                    RaiseReportProgress(0, progressPosition, string.Format(messageFormat, peb.DisplayName, Traduction.TradWord("en cours de chargement")));
 
                     var batch = new Serialization.Batch(productionId, peb.NestId, peb.BundleId, false);
                     fabricationJob.Batches.Add(batch);
@@ -194,9 +194,9 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 
                 foreach (ProductionEntity_Bar singleBar in sortedBars)
                 {
-                    dqb += dqa;
+                    progressPosition += progressStep;
 
-                    RaiseReportProgress(0, dqb, string.Format(messageFormat, singleBar.DisplayName, Traduction.TradWord("en cours de chargement")));
+                    RaiseReportProgress(0, progressPosition, string.Format(messageFormat, singleBar.DisplayName, Traduction.TradWord("en cours de chargement")));
 
                     // A single-bar batch gets a fresh id from NextIndex and the single flag set to true,
                     // unlike bundle batches, which use the bundle id.

@@ -16,20 +16,20 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
     {
         #region Fields of a build
 
-        /// <summary>The profile-group toolings handed to each created part (dps); ResetData clears it and nothing fills it.</summary>
-        private static SP_DataTable dps;
+        /// <summary>The profile-group toolings handed to each created part; ResetData clears it and nothing fills it.</summary>
+        private static SP_DataTable profileGroupToolings;
 
         /// <summary>The counters of NextNegativeIndex (copied bar ids, from -1 down), NextIndex (batch ids) and NextSecondaryIndex
         /// (transform numbers); ResetData sets them back.</summary>
-        private static int dpx = -1;
-        private static int dpw = 1;
-        private static int dpy = 1;
+        private static int nextNegativeId = -1;
+        private static int nextBatchId = 1;
+        private static int nextTransformNumber = 1;
 
-        /// <summary>The progress of the tree build: the number of bundles and single bars (dpz), the step each one advances
-        /// (dqa) and the position reached (dqb).</summary>
-        private static int dpz;
-        private static int dqa;
-        private static int dqb;
+        /// <summary>The progress of the tree build: the number of bundles and single bars, the step each one advances
+        /// and the position reached.</summary>
+        private static int progressItemCount;
+        private static int progressStep;
+        private static int progressPosition;
 
         /// <summary>The feedback processing info of the order (Processing_Factory.GetFeedbackProcessingInfoForPeBar): a
         /// processing with a row here is taken as done.</summary>

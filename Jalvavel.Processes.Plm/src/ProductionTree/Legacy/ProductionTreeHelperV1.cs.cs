@@ -165,7 +165,7 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 			part.Weight = ndr.PCE_PDS.ToDouble(0.0) * 1000.0;
 			part.Quantity = nitem.ITM_QTY.ToInt32(0);
 			part.Contract = ndr.COM_NAM.ToString();
-			part.GetToolings(dps);
+			part.GetToolings(profileGroupToolings);
 			//2 - second way
 			if (_fabdets == null)
 			{
@@ -276,24 +276,24 @@ namespace Jalvavel.Processes.Plm.ProductionTree.Legacy
 		/// </summary>
 		private static void ResetData()
 		{
-			dps = null;
-			dpx = -1;
-			dpy = 1;
-			dpw = 1;
+			profileGroupToolings = null;
+			nextNegativeId = -1;
+			nextTransformNumber = 1;
+			nextBatchId = 1;
 			_mefId = -1;
 		}
 
 		/// <summary>
 		/// Returns the current value and then decrements it, so the first call returns -1, then -2.
 		/// </summary>
-		private static int NextNegativeIndex() => dpx--;
+		private static int NextNegativeIndex() => nextNegativeId--;
 		private static int NextIndex()
 		{
-			return dpw++;
+			return nextBatchId++;
 		}
 		private static int NextSecondaryIndex()
 		{
-			return dpy++;
+			return nextTransformNumber++;
 		}
 
 		#endregion Methods
