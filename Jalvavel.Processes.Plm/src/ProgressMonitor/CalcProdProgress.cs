@@ -31,9 +31,9 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
 		/// </summary>
 		private NormeLin.Base.Enums.ProgressBarLevel level = (NormeLin.Base.Enums.ProgressBarLevel)(-1);
 		
-		private NormeLin.ConnectionMsSql ddx;
+		private NormeLin.ConnectionMsSql sqlConnection;
 		
-		private List<int> ddz;
+		private List<int> bradavanIds;
 		#endregion
 
 		#region Props
@@ -53,11 +53,11 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
 		{
 			get
 			{
-				return ddz;
+				return bradavanIds;
 			}
 			set
 			{
-				ddz = value;
+				bradavanIds = value;
 			}
 		}
 		#endregion
@@ -70,7 +70,7 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
 		{
 			if (connection == null)
 				connection = NormeLin.ConnexionManager.PlmMain;
-			ddx = connection;
+			sqlConnection = connection;
 		}
 
 		public CalcProdProgress(NormeLin.Base.Enums.ProgressBarLevel level, NormeLin.ConnectionMsSql connection = null)
@@ -91,18 +91,18 @@ namespace Jalvavel.Processes.Plm.ProgressMonitor
 			OnProgressChanged(-1, "");
 			if (level == NormeLin.Base.Enums.ProgressBarLevel.Fabrication)
 			{
-				NormeLin.Plm.Fabjob.Fabjob_Factory.CalcProdProgressBar(ddz, NormeLin.Base.Enums.ProgressBarLevel.Fabrication, !ValvoNia.Base.Param.SubContracting, ddx);
+				NormeLin.Plm.Fabjob.Fabjob_Factory.CalcProdProgressBar(bradavanIds, NormeLin.Base.Enums.ProgressBarLevel.Fabrication, !ValvoNia.Base.Param.SubContracting, sqlConnection);
 				if (!ValvoNia.Base.Param.SubContracting)
-					NormeLin.Plm.Fabjob.Fabjob_Factory.CalcProdProgressBar(ddz, NormeLin.Base.Enums.ProgressBarLevel.FabricationDetail, true, ddx);
+					NormeLin.Plm.Fabjob.Fabjob_Factory.CalcProdProgressBar(bradavanIds, NormeLin.Base.Enums.ProgressBarLevel.FabricationDetail, true, sqlConnection);
 			}
 			else
 			{
 				if (level == NormeLin.Base.Enums.ProgressBarLevel.Project)
 				{
 					// Project analyse
-					NormeLin.Base.Project.Project_Factory.CalcProdProgressBar(ddz, NormeLin.Base.Enums.ProgressBarLevel.Project, (!ValvoNia.Base.Param.SubContracting), ddx);
+					NormeLin.Base.Project.Project_Factory.CalcProdProgressBar(bradavanIds, NormeLin.Base.Enums.ProgressBarLevel.Project, (!ValvoNia.Base.Param.SubContracting), sqlConnection);
 					if (!ValvoNia.Base.Param.SubContracting)
-						NormeLin.Base.Project.Project_Factory.CalcProdProgressBar(ddz, NormeLin.Base.Enums.ProgressBarLevel.ProjectSection, true, ddx);
+						NormeLin.Base.Project.Project_Factory.CalcProdProgressBar(bradavanIds, NormeLin.Base.Enums.ProgressBarLevel.ProjectSection, true, sqlConnection);
 				}
 				else
 					throw new NotImplementedException();
