@@ -46,7 +46,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
         private VelviLor.FeatureInfo licenseVelsatoInterface;
 
         private ExportOptions exportOptions;
-        private string mes;
+        private string exportFolder;
         private bool isReadOnly;
 
         const string xml = @"Interfaces/Velsato_Exporter.xml";
@@ -135,7 +135,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                 List<string> wsNames;
                 List<string> wsDescriptions;
 
-                mes = exportFolderPath;
+                exportFolder = exportFolderPath;
 
                 if (parameters != null)
                 {
@@ -163,7 +163,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
 
                                 var wsId = projectExport.WsIdList[0];
 
-                                if (!string.IsNullOrEmpty(mes) && id > -1 && wsId > -1)
+                                if (!string.IsNullOrEmpty(exportFolder) && id > -1 && wsId > -1)
                                 {
                                     partTable = Part_Factory.GetPartsFromMefAndWs(id, wsId);
                                     nestBarTable = NestBar_Factory.GetByMefAndBradavanWs(id, projectExport.WsIdList, null, true); // On exporte les débits valide, et tous les autres valide ou non validé
@@ -194,7 +194,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                             if (defaultExport.SelectionId > -1 && exportThreading is not null)
                             {
                                 var slcId = defaultExport.SelectionId;
-                                if (!string.IsNullOrEmpty(mes) && slcId > -1)
+                                if (!string.IsNullOrEmpty(exportFolder) && slcId > -1)
                                     partTable = Part_Factory.GetBySlcId(slcId);
                             }
                         }
@@ -278,7 +278,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                                     // instead of being called directly. The lambda captures the
                                     // current values of the options, folder, name and lists.
                                     exportThreading.InvokMethod(new MethodInvoker(() => ExportPartAtBar3D(
-                                        barRowManager, mes, exportName, cuttingSheet, wsNames, wsDescriptions, nam)));
+                                        barRowManager, exportFolder, exportName, cuttingSheet, wsNames, wsDescriptions, nam)));
 
                                     tableRowsCount++;
                                     // After the last row this reaches exactly 100, for example 12
@@ -316,7 +316,7 @@ namespace Jalvavel.Interfaces.Plm.Velsato.Export
                                     // nestings. When bars exist, the parts are covered by the bar
                                     // files.
                                     if (nestBarTable == null || nestBarTable.Count <= 0)
-                                        exportThreading.InvokMethod(new MethodInvoker(() => ExportNestedPart3D(partRow, mes, null)));
+                                        exportThreading.InvokMethod(new MethodInvoker(() => ExportNestedPart3D(partRow, exportFolder, null)));
 
                                     tableRowsCount++;
 

@@ -12,14 +12,14 @@ namespace Jalvavel.Interfaces.Plm.ZalmeTix.Export
     /// </summary>
     public class FormExportOptionsManager : FormBaseOptionsManager<FormExportOptions>
     {
-        private ExportOptions os;
+        private ExportOptions exportOptions;
 
         public FormExportOptionsManager(ExportOptions options, bool readOnly)
             : base(readOnly)
         {
-            os = options;
+            exportOptions = options;
             // Controls bound to bsOptions now edit this same options instance.
-            Form.bsOptions.DataSource = os;
+            Form.bsOptions.DataSource = exportOptions;
         }
 
         public override void Load()
