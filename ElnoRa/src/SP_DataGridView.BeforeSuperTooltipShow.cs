@@ -119,14 +119,14 @@ namespace ElnoRa
         [DefaultValue(false)]
         public bool AlternateRowColor
         {
-            get { return anl; }
+            get { return alternateRowColor; }
             set
             {
                 // The change notification is raised only on a real change, so setting the same
                 // value twice notifies once.
-                if (anl != value)
+                if (alternateRowColor != value)
                 {
-                    anl = value;
+                    alternateRowColor = value;
                     OnPropertyChanged("AlternateRowColor");
                 }
             }
@@ -137,12 +137,12 @@ namespace ElnoRa
         [Browsable(true)]
         public bool SupportFiltering
         {
-            get { return amu; }
+            get { return supportFiltering; }
             set
             {
-                if (amu != value)
+                if (supportFiltering != value)
                 {
-                    amu = value;
+                    supportFiltering = value;
                     // Toggling filtering changes how many grid columns are shown, so the count is
                     // recomputed, but only when the value actually changes.
                     SetGridVisibleColumnsCount();
@@ -155,12 +155,12 @@ namespace ElnoRa
         [Browsable(true)]
         public bool SupportMove
         {
-            get { return amv; }
+            get { return supportMove; }
             set
             {
-                if (amv != value)
+                if (supportMove != value)
                 {
-                    amv = value;
+                    supportMove = value;
                     // The move buttons take up columns too, so the visible column count is
                     // recomputed whenever this option flips.
                     SetGridVisibleColumnsCount();
@@ -230,64 +230,64 @@ namespace ElnoRa
                     // This flag stays true only while the data source is being swapped; it is
                     // reset at the end of this block, and an exception thrown in between leaves it
                     // set.
-                    amg = true;
+                    settingDataSource = true;
 
-                    if (alj != null)
+                    if (bindingSource != null)
                     {
-                        alj.DataSourceChanged -= new EventHandler(bindingSource_DataSourceChanged);
-                        alj = null;
+                        bindingSource.DataSourceChanged -= new EventHandler(bindingSource_DataSourceChanged);
+                        bindingSource = null;
                     }
 
-                    if (anb != null)
+                    if (sourceGridTable != null)
                     {
-                        anb.PendingChangesChanged -= new EventHandler(dataSource_PendingChangesChanged);
-                        anb = null;
+                        sourceGridTable.PendingChangesChanged -= new EventHandler(dataSource_PendingChangesChanged);
+                        sourceGridTable = null;
                     }
 
-                    if (amy != null)
+                    if (sourceNotifyProcessing != null)
                     {
-                        amy.ProcessStarting -= new EventHandler(dataSource_ProcessStarting);
-                        amy.ProcessEnded -= new EventHandler(dataSource_ProcessEnded);
-                        amy = null;
+                        sourceNotifyProcessing.ProcessStarting -= new EventHandler(dataSource_ProcessStarting);
+                        sourceNotifyProcessing.ProcessEnded -= new EventHandler(dataSource_ProcessEnded);
+                        sourceNotifyProcessing = null;
                     }
 
-                    if (amz != null)
+                    if (sourceFormattedValueSorting != null)
                     {
-                        amz.FormattedValueSorting -= new FormattedValuesSortingEventHandler(dataSource_FormattedValueSorting);
-                        amz.FormattedValueRequired -= new FormattedValueRequiredEventHandler(dataSource_FormattedValueRequired);
+                        sourceFormattedValueSorting.FormattedValueSorting -= new FormattedValuesSortingEventHandler(dataSource_FormattedValueSorting);
+                        sourceFormattedValueSorting.FormattedValueRequired -= new FormattedValueRequiredEventHandler(dataSource_FormattedValueRequired);
 
-                        amz = null;
+                        sourceFormattedValueSorting = null;
                     }
 
                     // When the value is a BindingSource, the capability interfaces are read from
                     // its inner DataSource rather than from the binding source itself, so a
                     // wrapped list keeps its filtering, moving and sorting features.
-                    alj = value as BindingSource;
+                    bindingSource = value as BindingSource;
                     apx.DataSource = value;
 
-                    if (alj != null)
+                    if (bindingSource != null)
                     {
-                        alj.DataSourceChanged += new EventHandler(bindingSource_DataSourceChanged);
+                        bindingSource.DataSourceChanged += new EventHandler(bindingSource_DataSourceChanged);
                         // The BindingSource branch does not call InitializeDataSource; the
                         // DataSourceChanged subscription above is the hook that responds when the
                         // binding source's inner list changes.
-                        anb = alj.DataSource as GridTable;
-                        amy = alj.DataSource as INotifyProcessing;
-                        amz = alj.DataSource as IFormattedValueSorting;
-                        // ana is only assigned here and is never cleared when the source is
+                        sourceGridTable = bindingSource.DataSource as GridTable;
+                        sourceNotifyProcessing = bindingSource.DataSource as INotifyProcessing;
+                        sourceFormattedValueSorting = bindingSource.DataSource as IFormattedValueSorting;
+                        // sourceMovableList is only assigned here and is never cleared when the source is
                         // replaced; if the new source is not movable the cast sets it to null.
-                        ana = alj.DataSource as IMovableItemList;
-                        anc = alj.DataSource as IBindingListView;
-                        SetSortableBindingList(alj.DataSource as ISortableBindingList);
+                        sourceMovableList = bindingSource.DataSource as IMovableItemList;
+                        sourceBindingListView = bindingSource.DataSource as IBindingListView;
+                        SetSortableBindingList(bindingSource.DataSource as ISortableBindingList);
                     }
                     else
                     {
-                        amy = value as INotifyProcessing;
+                        sourceNotifyProcessing = value as INotifyProcessing;
 
-                        anb = value as GridTable;
-                        anc = value as IBindingListView;
-                        amz = value as IFormattedValueSorting;
-                        ana = value as IMovableItemList;
+                        sourceGridTable = value as GridTable;
+                        sourceBindingListView = value as IBindingListView;
+                        sourceFormattedValueSorting = value as IFormattedValueSorting;
+                        sourceMovableList = value as IMovableItemList;
                         SetSortableBindingList(value as ISortableBindingList);
                         // InitializeDataSource runs only for sources set directly, after every
                         // capability field has been read, so it sees the new interfaces and not
@@ -295,28 +295,28 @@ namespace ElnoRa
                         InitializeDataSource();
                     }
 
-                    if (anb != null)
+                    if (sourceGridTable != null)
                     {
-                        anb.PendingChangesChanged += new EventHandler(dataSource_PendingChangesChanged);
+                        sourceGridTable.PendingChangesChanged += new EventHandler(dataSource_PendingChangesChanged);
                     }
 
-                    if (amy != null)
+                    if (sourceNotifyProcessing != null)
                     {
-                        amy.ProcessStarting += new EventHandler(dataSource_ProcessStarting);
-                        amy.ProcessEnded += new EventHandler(dataSource_ProcessEnded);
+                        sourceNotifyProcessing.ProcessStarting += new EventHandler(dataSource_ProcessStarting);
+                        sourceNotifyProcessing.ProcessEnded += new EventHandler(dataSource_ProcessEnded);
                     }
 
-                    if (amz != null)
+                    if (sourceFormattedValueSorting != null)
                     {
-                        amz.FormattedValueSorting += new FormattedValuesSortingEventHandler(dataSource_FormattedValueSorting);
-                        amz.FormattedValueRequired += new FormattedValueRequiredEventHandler(dataSource_FormattedValueRequired);
+                        sourceFormattedValueSorting.FormattedValueSorting += new FormattedValuesSortingEventHandler(dataSource_FormattedValueSorting);
+                        sourceFormattedValueSorting.FormattedValueRequired += new FormattedValueRequiredEventHandler(dataSource_FormattedValueRequired);
                     }
 
                     // Recomputed last because the visible column count can depend on the filter
                     // and move options and on the capabilities of the new source.
                     SetGridVisibleColumnsCount();
 
-                    amg = false;
+                    settingDataSource = false;
                 }
             }
         }
@@ -326,7 +326,7 @@ namespace ElnoRa
         [Browsable(true)]
         public string SortString
         {
-            get { return ami; }
+            get { return sortString; }
             set
             {
                 // While the apply-sort button is checked, the string is only stored in both fields
@@ -334,15 +334,15 @@ namespace ElnoRa
                 // step that applies it.
                 if (btnApplySort != null && btnApplySort.Checked)
                 {
-                    ami = value;
-                    anm = value;
+                    sortString = value;
+                    savedSortString = value;
                     return;
                 }
 
                 ListSortDirection direction = ListSortDirection.Ascending;
 
                 // A null or empty value, a missing data source, a source that is not a sortable
-                // IBindingList, or a grid with no columns leaves the current sort unchanged. ami
+                // IBindingList, or a grid with no columns leaves the current sort unchanged. sortString
                 // is not updated on these paths.
                 if (!string.IsNullOrEmpty(value))
                 {
@@ -433,16 +433,16 @@ namespace ElnoRa
         [DefaultValue(41)]
         public int RowHeadersWidth
         {
-            get { return alc; }
+            get { return rowHeadersWidth; }
             set
             {
-                if (alc != value)
+                if (rowHeadersWidth != value)
                 {
-                    alc = value;
-                    // The logical width is kept in alc, and the grid receives the value scaled
-                    // through ale.GetX. The getter therefore returns the unscaled number that was
+                    rowHeadersWidth = value;
+                    // The logical width is kept in rowHeadersWidth, and the grid receives the value scaled
+                    // through dpi.GetX. The getter therefore returns the unscaled number that was
                     // set.
-                    apx.RowHeadersWidth = ale.GetX(alc);
+                    apx.RowHeadersWidth = dpi.GetX(rowHeadersWidth);
                 }
             }
         }
@@ -453,15 +453,15 @@ namespace ElnoRa
         [DefaultValue(23)]
         public int ColumnHeadersHeight
         {
-            get { return ald; }
+            get { return columnHeadersHeight; }
             set
             {
-                if (ald != value)
+                if (columnHeadersHeight != value)
                 {
-                    ald = value;
-                    // Same scheme as RowHeadersWidth: ald holds the logical height and the grid
-                    // gets the value scaled through ale.GetY.
-                    apx.ColumnHeadersHeight = ale.GetY(ald);
+                    columnHeadersHeight = value;
+                    // Same scheme as RowHeadersWidth: columnHeadersHeight holds the logical height and the grid
+                    // gets the value scaled through dpi.GetY.
+                    apx.ColumnHeadersHeight = dpi.GetY(columnHeadersHeight);
                 }
             }
         }
@@ -490,8 +490,8 @@ namespace ElnoRa
         [Browsable(true)]
         public bool SaveConfig
         {
-            get { return ame; }
-            set { ame = value; }
+            get { return saveConfig; }
+            set { saveConfig = value; }
         }
 
         [Category("SelbeRel")]
@@ -509,15 +509,15 @@ namespace ElnoRa
         [DefaultValue(22)]
         public int RowTemplateHeight
         {
-            get { return alb; }
+            get { return rowTemplateHeight; }
             set
             {
-                if (alb != value)
+                if (rowTemplateHeight != value)
                 {
-                    alb = value;
-                    // The unscaled height is kept in alb, and only the row template (ala) receives
+                    rowTemplateHeight = value;
+                    // The unscaled height is kept in rowTemplateHeight, and only the row template (rowTemplate) receives
                     // the scaled height. This means only rows created after the change use it.
-                    ala.Height = ale.GetY(alb);
+                    rowTemplate.Height = dpi.GetY(rowTemplateHeight);
                 }
             }
         }

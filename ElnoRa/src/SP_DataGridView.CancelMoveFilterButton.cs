@@ -30,7 +30,7 @@ namespace ElnoRa
                 else
                     throw new InvalidOperationException();
                 btnApplyFilter.Size = new Size(14, 16);
-                alt.SubItems.Add(btnApplyFilter);
+                contextMenuItem.SubItems.Add(btnApplyFilter);
                 // HeaderToolBar is cleared so that a second call throws instead of adding the
                 // button to the context menu twice.
                 HeaderToolBar = null;
@@ -47,19 +47,19 @@ namespace ElnoRa
             else iColumn = -1;
             // Search state is reset only when the column actually changes. Selecting the same
             // column again keeps the current search text and results.
-            if (alu != iColumn)
+            if (searchColumnIndex != iColumn)
             {
 
-                alu = iColumn;
+                searchColumnIndex = iColumn;
                 // A null column gives -1, which skips the caption update, so the previous caption
                 // stays visible.
-                if (alu >= 0 && apx.Columns.Count > 0)
+                if (searchColumnIndex >= 0 && apx.Columns.Count > 0)
                     aqm.Caption = column.HeaderText;
                 aqk.Text = "";
 
                 apz.Refresh();
                 aqm.TextBox.Text = "";
-                if (alv != null) alv.Clear();
+                if (searchResults != null) searchResults.Clear();
                 apx.Refresh();
             }
             return iColumn;
@@ -118,7 +118,7 @@ namespace ElnoRa
         {
             // -2 can never equal an index or the "no column" value -1, so the next
             // SetColumnRecherche call always counts as a change and resets the search.
-            alu = -2;
+            searchColumnIndex = -2;
             apx.Columns.Clear();
         }
 
@@ -142,10 +142,10 @@ namespace ElnoRa
             // values from the last load are reused unchanged.
             if (btnApplyFilter.Checked)
             {
-                alk = btnApplyFilter.Filter;
-                all = btnApplyFilter.VirtualFilter;
+                currentFilter = btnApplyFilter.Filter;
+                currentVirtualFilter = btnApplyFilter.VirtualFilter;
             }
-            LoadingDataAutoEventArgs lda = new LoadingDataAutoEventArgs(all, alk);
+            LoadingDataAutoEventArgs lda = new LoadingDataAutoEventArgs(currentVirtualFilter, currentFilter);
 
             // With no data source nothing is loaded, and the event args built above go unused.
             if (LoadingDataAuto != null)
@@ -155,9 +155,9 @@ namespace ElnoRa
                 // A second call while a load is still running does nothing: the worker is not
                 // restarted and DoExecuteProgress is not called again. The wait animation and
                 // OnBeginLoadDataAuto are still triggered.
-                if (!ali.IsBusy)
+                if (!backgroundWorker.IsBusy)
                 {
-                    ali.RunWorkerAsync((object)lda);
+                    backgroundWorker.RunWorkerAsync((object)lda);
 
                     DoExecuteProgress();
                 }
@@ -190,9 +190,9 @@ namespace ElnoRa
         public bool IsColumnContextMenuHidden(string sColumnName)
         {
             // An unknown or empty name reports false, the same as a visible item.
-            if (!string.IsNullOrEmpty(sColumnName) && amp.SubItems.Contains(sColumnName))
+            if (!string.IsNullOrEmpty(sColumnName) && menuColumns.SubItems.Contains(sColumnName))
             {
-                return !amp.SubItems[sColumnName].Visible;
+                return !menuColumns.SubItems[sColumnName].Visible;
             }
             return false;
         }
@@ -214,9 +214,9 @@ namespace ElnoRa
                 string columnName = strColumnNameList[i];
                 // This overload only hides items: names that are empty or have no menu item are
                 // ignored, and nothing is shown again.
-                if (!String.IsNullOrEmpty(columnName) && amp.SubItems.Contains(columnName))
+                if (!String.IsNullOrEmpty(columnName) && menuColumns.SubItems.Contains(columnName))
                 {
-                    amp.SubItems[columnName].Visible = false;
+                    menuColumns.SubItems[columnName].Visible = false;
                 }
             }
         }
@@ -233,7 +233,7 @@ namespace ElnoRa
             // Every column menu item is reset here. Virtual filter columns are always hidden,
             // listed columns are hidden, and all other items, including those with no matching
             // column, are shown again. Items hidden by earlier calls therefore reappear.
-            foreach (BaseItem col in amp.SubItems)
+            foreach (BaseItem col in menuColumns.SubItems)
             {
                 if (Columns.Contains(col.Name))
                 {
@@ -379,19 +379,19 @@ namespace ElnoRa
         protected override void Dispose(bool disposing)
         {
             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "--Dispose-- Debut", "", "");
-            if (ali != null)
+            if (backgroundWorker != null)
             {
-                if (ali.IsBusy)
+                if (backgroundWorker.IsBusy)
                 {
                     // Raise the cancel request with the tracked thread first;
-                    // OnCancelThreadLoading throws ArgumentNullException if apu is null
+                    // OnCancelThreadLoading throws ArgumentNullException if loadingThread is null
                     // while the worker is still busy.
-                    OnCancelThreadLoading(apu);
+                    OnCancelThreadLoading(loadingThread);
                     // Block until the background load has finished before disposing, so the worker
                     // never touches disposed controls. DoEvents keeps the UI thread pumping while
                     // waiting; without it, a worker that marshals back to the UI thread could
                     // deadlock this loop.
-                    while (ali.IsBusy)
+                    while (backgroundWorker.IsBusy)
                     {
                         Thread.Sleep(100);
                         Application.DoEvents();
@@ -404,16 +404,16 @@ namespace ElnoRa
 
             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "--Dispose-- FIN OnDispose", "", "");
 
-            if (ame)
+            if (saveConfig)
             {
-                if (amf != null)
+                if (gridConfig != null)
                 {
                     if (DesignMode == false)
                     {
                         ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "-Dispose-- DelConfig", "", "");
                         // Layout settings are written here, only at run time, and before the child
                         // controls below are released.
-                        amf.SetConfig();
+                        gridConfig.SetConfig();
                     }
                 }
             }
@@ -467,10 +467,10 @@ namespace ElnoRa
                 btnApplyFilter = null;
 
                 // ReSharper disable once UseNullPropagation
-                if (als != null)
+                if (contextMenu != null)
                 {
                     ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "contextMenuBar--OnDispose()-- debut", "", "");
-                    als.Dispose();
+                    contextMenu.Dispose();
                 }
             }
             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "--Dispose-- debut", "", "");

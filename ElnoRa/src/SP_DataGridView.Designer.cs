@@ -44,7 +44,7 @@ namespace ElnoRa
         [System.ComponentModel.Description("Evenement déclenché lorsque la propriété ShowToolBar a été modifiée.")]
         public event EventHandler ShowToolBarChanged;
 
-        public bool ShowToolBar { get { return amc; } set { SetShowToolBar(value); } }
+        public bool ShowToolBar { get { return showToolBar; } set { SetShowToolBar(value); } }
 
         #region INotifyPropertyChanged Membres
         public event PropertyChangedEventHandler PropertyChanged;

@@ -19,14 +19,14 @@ namespace ElnoRa
     public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, ISupportInitialize, IDisposable, SOLVEVANReadOnly
     {
         /// <summary>
-        /// Lets OnCellFormatting colour the cells (the flag amn it reads); a CellFormatting handler may still turn it off
+        /// Lets OnCellFormatting colour the cells (the flag allowCellFormattingOnSort it reads); a CellFormatting handler may still turn it off
         /// for one cell (e.AllowCellFormattingOnSort). 011's handling screen turns it on.
         /// </summary>
         [DefaultValue(false)]
         public bool AllowCellFormattingOnSort
         {
-            get { return amn; }
-            set { amn = value; }
+            get { return allowCellFormattingOnSort; }
+            set { allowCellFormattingOnSort = value; }
         }
 
         // Stored values of the designer properties that no field of the pieces holds.
@@ -44,38 +44,38 @@ namespace ElnoRa
 
         /// <summary>
         /// True while the bound list is processing (between its ProcessStarting and ProcessEnded, which this grid follows
-        /// in anh).
+        /// in sourceProcessing).
         /// </summary>
-        public bool IsProcessing => anh;
+        public bool IsProcessing => sourceProcessing;
 
         /// <summary>
-        /// True while the grid's automatic load (BeginLoadDataAuto/LoadingDataAuto on its worker ali) runs.
+        /// True while the grid's automatic load (BeginLoadDataAuto/LoadingDataAuto on its worker backgroundWorker) runs.
         /// </summary>
-        public bool IsBusy => ali.IsBusy;
+        public bool IsBusy => backgroundWorker.IsBusy;
 
         public SP_DataGridView()
         {
             InitializeComponent();
-            ale = DpiManager.GetDefault();
-            ala = apx.RowTemplate;
-            alb = DefaultRowTemplateHeight;
-            alc = DefaultRowHeaderWidth;
-            ald = DefaultColumnHeadersHeight;
-            alk = new FilterValue();
-            all = new FilterValue();
+            dpi = DpiManager.GetDefault();
+            rowTemplate = apx.RowTemplate;
+            rowTemplateHeight = DefaultRowTemplateHeight;
+            rowHeadersWidth = DefaultRowHeaderWidth;
+            columnHeadersHeight = DefaultColumnHeadersHeight;
+            currentFilter = new FilterValue();
+            currentVirtualFilter = new FilterValue();
             // No search column and no search result yet.
-            alu = -1;
-            alw = -1;
+            searchColumnIndex = -1;
+            searchResultIndex = -1;
             // The saved configuration loads itself on Load unless ManualConfigMode is set.
-            anp = true;
+            loadConfigOnLoad = true;
             // The column menu (one checked item per column, see dataGridViewX_ColumnAdded) and the
             // header context menu that shows it.
-            amp = new ButtonItem("menuColumns");
-            amo = new ContextMenuBar();
-            amo.Items.Add(amp);
-            ali = new BackgroundWorker();
-            ali.DoWork += backgroundWorker_DoWork;
-            ali.RunWorkerCompleted += backgroundWorker_RunWorkerCompleted;
+            menuColumns = new ButtonItem("menuColumns");
+            columnsContextMenuBar = new ContextMenuBar();
+            columnsContextMenuBar.Items.Add(menuColumns);
+            backgroundWorker = new BackgroundWorker();
+            backgroundWorker.DoWork += backgroundWorker_DoWork;
+            backgroundWorker.RunWorkerCompleted += backgroundWorker_RunWorkerCompleted;
             SubscribeEvents();
         }
 
@@ -85,32 +85,32 @@ namespace ElnoRa
         [Browsable(false)]
         public System.Data.DataTable DataTable
         {
-            get { return alx; }
-            set { alx = value; }
+            get { return dataTable; }
+            set { dataTable = value; }
         }
 
         [Browsable(false)]
         public int IndexColumnRecherche
         {
-            get { return alu; }
+            get { return searchColumnIndex; }
             set { SetColumnRecherche(value); }
         }
 
         public bool EditGrid
         {
-            get { return ama; }
+            get { return editMode; }
             set { SetEditMode(value); }
         }
 
         public bool CanEditGrid
         {
-            get { return alz; }
+            get { return canEditGrid; }
             set { SetCanEditGrid(value); }
         }
 
         public bool CanShowToolBar
         {
-            get { return amb; }
+            get { return canShowToolBar; }
             set { SetCanShowToolBar(value); }
         }
 
@@ -168,8 +168,8 @@ namespace ElnoRa
         [Browsable(false)]
         public Function Function
         {
-            get { return ams; }
-            set { ams = value; }
+            get { return function; }
+            set { function = value; }
         }
 
         public bool EnableWaitAnim
@@ -184,11 +184,11 @@ namespace ElnoRa
         /// </summary>
         public bool MultiSelect
         {
-            get { return amw; }
+            get { return multiSelect; }
             set
             {
-                amw = value;
-                if (!ama)
+                multiSelect = value;
+                if (!editMode)
                     apx.MultiSelect = value;
             }
         }
@@ -208,7 +208,7 @@ namespace ElnoRa
             set
             {
                 allowUserToAddRows = value;
-                apx.AllowUserToAddRows = value && ama;
+                apx.AllowUserToAddRows = value && editMode;
             }
         }
 
@@ -227,30 +227,30 @@ namespace ElnoRa
 
         public bool ShowColumnContextMenu
         {
-            get { return amq; }
-            set { amq = value; }
+            get { return showColumnContextMenu; }
+            set { showColumnContextMenu = value; }
         }
 
         public bool AllowExpandButtons
         {
-            get { return ank; }
+            get { return allowExpandButtons; }
             set
             {
-                ank = value;
+                allowExpandButtons = value;
                 UpdateNodeContainerVisibility();
             }
         }
 
         public bool AllowUserToChangeEditGrid
         {
-            get { return amm; }
-            set { amm = value; }
+            get { return allowUserToChangeEditGrid; }
+            set { allowUserToChangeEditGrid = value; }
         }
 
         public bool EnableButtonSupprInBar
         {
-            get { return amk; }
-            set { amk = value; }
+            get { return enableButtonSupprInBar; }
+            set { enableButtonSupprInBar = value; }
         }
 
         public bool EnableButtonNewInBar
@@ -268,8 +268,8 @@ namespace ElnoRa
             set
             {
                 stringAlphaNumeric = value;
-                if (and != null)
-                    and.StringAlphaNumeric = value;
+                if (sourceSortableList != null)
+                    sourceSortableList.StringAlphaNumeric = value;
             }
         }
 
@@ -279,8 +279,8 @@ namespace ElnoRa
         [Browsable(false)]
         public Control OverridedParent
         {
-            get { return ano; }
-            set { ano = value; }
+            get { return overridedParent; }
+            set { overridedParent = value; }
         }
 
         /// <summary>
@@ -288,19 +288,19 @@ namespace ElnoRa
         /// </summary>
         public bool ManualConfigMode
         {
-            get { return !anp; }
-            set { anp = !value; }
+            get { return !loadConfigOnLoad; }
+            set { loadConfigOnLoad = !value; }
         }
 
         public ContextMenuBar SP_ContextMenuBar
         {
-            get { return als; }
+            get { return contextMenu; }
             set { SetContextMenuBar(value); }
         }
 
         public string SP_ContextMenuName
         {
-            get { return alr; }
+            get { return contextMenuItemName; }
             set { SetContextMenuItemName(value); }
         }
 
@@ -311,9 +311,9 @@ namespace ElnoRa
         /// </summary>
         private void SetSortableBindingList(ISortableBindingList sortableBindingList)
         {
-            and = sortableBindingList;
-            if (and != null)
-                and.StringAlphaNumeric = stringAlphaNumeric;
+            sourceSortableList = sortableBindingList;
+            if (sourceSortableList != null)
+                sourceSortableList.StringAlphaNumeric = stringAlphaNumeric;
         }
 
         /// <summary>
@@ -348,14 +348,14 @@ namespace ElnoRa
 
         public string[] NewRowReadOnlyList
         {
-            get { return ani; }
-            set { ani = value; }
+            get { return newRowReadOnlyList; }
+            set { newRowReadOnlyList = value; }
         }
 
         public string[] NewRowChampObligatoireList
         {
-            get { return anj; }
-            set { anj = value; }
+            get { return newRowChampObligatoireList; }
+            set { newRowChampObligatoireList = value; }
         }
 
         /// <summary>
@@ -380,8 +380,8 @@ namespace ElnoRa
         /// </summary>
         private void InitializeDataSource()
         {
-            if (amu && anc != null && anc.SupportsFiltering)
-                anc.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { alm, alk.Value });
+            if (supportFiltering && sourceBindingListView != null && sourceBindingListView.SupportsFiltering)
+                sourceBindingListView.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { additionalFilterText, currentFilter.Value });
             SetGridVisibleColumnsCount();
         }
 
@@ -393,8 +393,8 @@ namespace ElnoRa
         /// </summary>
         private void SetGridVisibleColumnsCount()
         {
-            bool showFilter = amu && anc != null && anc.SupportsFiltering;
-            bool showSort = anc != null && anc.SupportsAdvancedSorting;
+            bool showFilter = supportFiltering && sourceBindingListView != null && sourceBindingListView.SupportsFiltering;
+            bool showSort = sourceBindingListView != null && sourceBindingListView.SupportsAdvancedSorting;
             if (btnApplyFilter != null)
                 btnApplyFilter.Visible = showFilter;
             if (btnApplySort != null)
@@ -420,7 +420,7 @@ namespace ElnoRa
         /// </summary>
         private bool CanDeleteRows()
         {
-            return alz && (ams == null || ams.bDelete);
+            return canEditGrid && (function == null || function.bDelete);
         }
 
         private void ava()

@@ -284,7 +284,7 @@ namespace ElnoRa
 
         protected virtual void OnCellFormatting(NormeLinGridViewCellFormattingEventArgs e)
         {
-            bool cellFormatingDoAColoration = amn;
+            bool cellFormatingDoAColoration = allowCellFormattingOnSort;
             if (CellFormatting != null)
             {
                 CellFormatting(this, e);
@@ -292,7 +292,7 @@ namespace ElnoRa
             }
             if (cellFormatingDoAColoration)
             {
-                if (anc != null && anc.IsSorted)
+                if (sourceBindingListView != null && sourceBindingListView.IsSorted)
                 {
                     if (Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly)
                     {
@@ -300,13 +300,13 @@ namespace ElnoRa
                         int coeff = 0;
                         bool filter = false;
 
-                        if (anc.SortProperty != null)
+                        if (sourceBindingListView.SortProperty != null)
                         {
-                            filter = Columns[e.ColumnIndex].DataPropertyName == anc.SortProperty.Name;
+                            filter = Columns[e.ColumnIndex].DataPropertyName == sourceBindingListView.SortProperty.Name;
                         } // In Case SuperGrid.
-                        else if (anc.SortDescriptions != null && anc.SortDescriptions.Count > 0)
+                        else if (sourceBindingListView.SortDescriptions != null && sourceBindingListView.SortDescriptions.Count > 0)
                         {
-                            foreach (ListSortDescription item in anc.SortDescriptions)
+                            foreach (ListSortDescription item in sourceBindingListView.SortDescriptions)
                             {
                                 if (item.PropertyDescriptor.Name == Columns[e.ColumnIndex].DataPropertyName)
                                 {
@@ -653,7 +653,7 @@ namespace ElnoRa
         protected virtual void OnEndRowsRemoved()
         {
             if (apf != null)
-                apf(this, new NormeLinGridViewEndRemovedEventArgs(amh));
+                apf(this, new NormeLinGridViewEndRemovedEventArgs(removedRowsCount));
         }
 
         #endregion
@@ -679,7 +679,7 @@ namespace ElnoRa
         protected virtual void OnBeginLoadDataAuto()
         {
             if (BeginLoadDataAuto != null)
-                BeginLoadDataAuto(this, new BeginLoadDataAutoEventArgs(all, alk));
+                BeginLoadDataAuto(this, new BeginLoadDataAutoEventArgs(currentVirtualFilter, currentFilter));
         }
 
         protected virtual void OnLoadDataAutoCompleted(LoadDataAutoCompletedEventArgs args)

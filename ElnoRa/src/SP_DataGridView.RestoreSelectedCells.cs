@@ -17,12 +17,12 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 {
 	private void RestoreSelectedCells(object? sender, EventArgs e)
 	{
-		if (alv != null && alv.Count > 0)
+		if (searchResults != null && searchResults.Count > 0)
 		{
 			apx.ClearSelection();
-			for (int i = 0; i < alv.Count; i++)
+			for (int i = 0; i < searchResults.Count; i++)
 			{
-				apx.Rows[alv[i].RowIndex].Selected = true;
+				apx.Rows[searchResults[i].RowIndex].Selected = true;
 			}
 		}
 	}
@@ -55,13 +55,13 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 	private void ItemApplySort_CheckedChanged(object? sender, EventArgs e)
 	{
 		btnApplySort.Checked = !btnApplySort.Checked;
-		if (anc != null && anc.SupportsAdvancedSorting)
+		if (sourceBindingListView != null && sourceBindingListView.SupportsAdvancedSorting)
 		{
 			if (btnApplySort.Checked)
 			{
-				anm = ami;
-				// Switching advanced sort on keeps the current simple sort string in anm, copied
-				// from ami, so that switching it off can put it back through SortString.
+				savedSortString = sortString;
+				// Switching advanced sort on keeps the current simple sort string in savedSortString, copied
+				// from sortString, so that switching it off can put it back through SortString.
 				ApplyAdvSort();
 				// The grid's own sort option is disabled while advanced sort is on, so the two
 				// sorts cannot be active together.
@@ -69,7 +69,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 			}
 			else
 			{
-				anc.RemoveSort();
+				sourceBindingListView.RemoveSort();
 				foreach (DataGridViewColumn column in apx.Columns)
 				{
 					// Turning advanced sort off gives columns back their normal header-click
@@ -77,7 +77,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 					column.SortMode = DataGridViewColumnSortMode.Automatic;
 					column.HeaderCell.SortGlyphDirection = SortOrder.None;
 				}
-				SortString = anm;
+				SortString = savedSortString;
 				aqr.Enabled = true;
 			}
 		}
@@ -85,7 +85,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 
 	private void ItemApplySort_PreViewCheckedStatus(object sender, EventArgs e)
 	{
-		if (btnApplySort.Checked && anc != null && anc.SupportsAdvancedSorting)
+		if (btnApplySort.Checked && sourceBindingListView != null && sourceBindingListView.SupportsAdvancedSorting)
 		{
 			ApplyAdvSort();
 		}
@@ -98,7 +98,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 
 	private void ApplyAdvSort(SortDescriptionList sortDescriptions)
 	{
-		if (anc == null)
+		if (sourceBindingListView == null)
 		{
 			throw new InvalidOperationException("Unable to set sorting on an unbound DataGridView column.");
 		}
@@ -125,10 +125,10 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 				}
 			}
 		}
-		anc.ApplySort(new ListSortDescriptionCollection(list.ToArray()));
+		sourceBindingListView.ApplySort(new ListSortDescriptionCollection(list.ToArray()));
 		// Glyphs are set only when the list reports itself sorted. Entries that were skipped above
 		// still get a glyph.
-		if (anc.IsSorted)
+		if (sourceBindingListView.IsSorted)
 		{
 			for (int j = 0; j < sortDescriptions.Count; j++)
 			{
@@ -175,14 +175,14 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 	private void backgroundWorker_RunWorkerCompleted(object? sender, RunWorkerCompletedEventArgs e)
 	{
 		LoadDataAutoCompletedEventArgs loadDataAutoCompletedEventArgs = null;
-		apu = null;
+		loadingThread = null;
 		object obj = null;
 		if (e.Error == null && e.Result != null)
 		{
 			IBindingListView bindingListView = e.Result as IBindingListView;
-			// A default filter (amu) needs a result that can be filtered, unless the result is a
+			// A default filter (supportFiltering) needs a result that can be filtered, unless the result is a
 			// GridTable.
-			if (!(e.Result is GridTable) && amu && (bindingListView == null || !bindingListView.SupportsFiltering))
+			if (!(e.Result is GridTable) && supportFiltering && (bindingListView == null || !bindingListView.SupportsFiltering))
 			{
 				throw new Exception("Can't set default filter on result. No bindable result has been returned from LoadDataAuto");
 			}
@@ -197,27 +197,27 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 			{
 				BindingSource dataSource = new BindingSource();
 				// The BindingSource is bound to the result's type first, so the schema exists
-				// before the data itself is assigned to alj.
+				// before the data itself is assigned to bindingSource.
 				dataSource.DataSource = e.Result.GetType();
 				DataSource = dataSource;
 			}
-			// anf stays true only while the data source and filter are replaced. If an exception
+			// waitCursorShown stays true only while the data source and filter are replaced. If an exception
 			// is thrown in between, it stays true.
-			anf = true;
-			alj.DataSource = e.Result;
-			if (amu)
+			waitCursorShown = true;
+			bindingSource.DataSource = e.Result;
+			if (supportFiltering)
 			{
 				// JoinIgnoreNull builds the filter from the extra filter and the user filter. For
 				// example, "A=1" and "B=2" give "A=1 AND B=2".
-				alj.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { alm, alk.Value });
+				bindingSource.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { additionalFilterText, currentFilter.Value });
 			}
 			obj = e.Result;
-			anf = false;
+			waitCursorShown = false;
 		}
 		// The wait animation and the completed event run even when loading fails. In that case the
 		// event carries e.Error and a null result.
 		EnableWaitAnim = false;
-		loadDataAutoCompletedEventArgs = new LoadDataAutoCompletedEventArgs(all, alk, obj, e.Error);
+		loadDataAutoCompletedEventArgs = new LoadDataAutoCompletedEventArgs(currentVirtualFilter, currentFilter, obj, e.Error);
 		OnLoadDataAutoCompleted(loadDataAutoCompletedEventArgs);
 		if (loadDataAutoCompletedEventArgs.ForceGridFocus && !Focused)
 		{
@@ -229,9 +229,9 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 	private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
 	{
 		LoadingDataAutoEventArgs loadingDataAutoEventArgs = null;
-		// The worker thread is stored in apu while loading and cleared on completion. The thread
+		// The worker thread is stored in loadingThread while loading and cleared on completion. The thread
 		// culture is set so that parsing and formatting match the UI.
-		apu = Thread.CurrentThread;
+		loadingThread = Thread.CurrentThread;
 		Thread.CurrentThread.CurrentCulture = ValvoNia.Base.Variables.Culture;
 		loadingDataAutoEventArgs = e.Argument as LoadingDataAutoEventArgs;
 		OnLoadingDataAuto(loadingDataAutoEventArgs);
@@ -248,7 +248,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 
 	public void SetAdditionalFilter(string additionalFilter)
 	{
-		alm = additionalFilter;
+		additionalFilterText = additionalFilter;
 	}
 
 	private void ApplyFilterString(FilterValue filter, FilterValue virtualFilter, bool reinit = false)
@@ -263,20 +263,20 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 		}
 		if (reinit)
 		{
-			alk = new FilterValue();
+			currentFilter = new FilterValue();
 		}
 		// A changed virtual filter needs a full reload. If only the normal filter changed, it is
 		// reapplied to the loaded data.
-		if (all != virtualFilter)
+		if (currentVirtualFilter != virtualFilter)
 		{
-			alk = filter;
-			all = virtualFilter;
+			currentFilter = filter;
+			currentVirtualFilter = virtualFilter;
 			LoadDataAuto();
 		}
-		else if (alj != null && (alk != filter || (filter.Value == null && !string.IsNullOrEmpty(alj.Filter))))
+		else if (bindingSource != null && (currentFilter != filter || (filter.Value == null && !string.IsNullOrEmpty(bindingSource.Filter))))
 		{
-			alk = filter;
-			alj.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { alm, filter.Value });
+			currentFilter = filter;
+			bindingSource.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(" AND ", new string[2] { additionalFilterText, filter.Value });
 			OnSortMainChanged();
 		}
 	}

@@ -180,11 +180,11 @@ namespace ElnoRa
             {
                 //Positionnée au dessus du header
                 SetColumnRecherche(apx.Columns[e.ColumnIndex]);
-                // Anything held in alv is cleared and released after the search column changes.
-                if (alv != null)
+                // Anything held in searchResults is cleared and released after the search column changes.
+                if (searchResults != null)
                 {
-                    alv.Clear();
-                    alv = null;
+                    searchResults.Clear();
+                    searchResults = null;
                 }
             }
             else
@@ -223,7 +223,7 @@ namespace ElnoRa
             // gets the icon.
             if (e.RowIndex == -1)
             {
-                if (e.ColumnIndex == alu)
+                if (e.ColumnIndex == searchColumnIndex)
                 {
                     DpiManager dpiManager = DpiManager.GetFrom(e.Graphics);
 

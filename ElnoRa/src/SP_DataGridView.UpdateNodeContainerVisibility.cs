@@ -16,8 +16,8 @@ public partial class SP_DataGridView :
 	{
 	#region 折叠代码
 		private void UpdateNodeContainerVisibility() {
-			// aqo is visible only when ank is set and at least one column is a NodeColumn.
-			if (!this.ank)
+			// aqo is visible only when allowExpandButtons is set and at least one column is a NodeColumn.
+			if (!this.allowExpandButtons)
 			{
 				this.aqo.Visible = false;
 			}
@@ -36,30 +36,30 @@ public partial class SP_DataGridView :
 		}
 
 		private void SetContextMenuBar(ContextMenuBar contextMenuBar) {
-			if (this.als != contextMenuBar)
+			if (this.contextMenu != contextMenuBar)
 			{
 				// The Disposed handler moves with the menu bar, so a disposed bar detaches itself
 				// through SetContextMenuBar(null).
-				if (this.als != null)
+				if (this.contextMenu != null)
 				{
-					this.als.Disposed -= new global::System.EventHandler(this.OnContextMenuBarDisposed);
+					this.contextMenu.Disposed -= new global::System.EventHandler(this.OnContextMenuBarDisposed);
 				}
-				this.als = contextMenuBar;
-				if (this.als != null)
+				this.contextMenu = contextMenuBar;
+				if (this.contextMenu != null)
 				{
 					global::DevComponents.DotNetBar.BaseItem item;
 					// The item is looked up by name; an unset name or one missing from the bar
 					// leaves no menu item attached.
-					if (this.alr != null && this.als.Items.Contains(this.alr))
+					if (this.contextMenuItemName != null && this.contextMenu.Items.Contains(this.contextMenuItemName))
 					{
-						item = this.als.Items[this.alr];
+						item = this.contextMenu.Items[this.contextMenuItemName];
 					}
 					else
 					{
 						item = null;
 					}
 					this.SetContextMenuItem(item);
-					this.als.Disposed += new global::System.EventHandler(this.OnContextMenuBarDisposed);
+					this.contextMenu.Disposed += new global::System.EventHandler(this.OnContextMenuBarDisposed);
 					return;
 				}
 				this.SetContextMenuItem(null);
@@ -67,15 +67,15 @@ public partial class SP_DataGridView :
 		}
 
 		private void SetContextMenuItemName(global::System.String itemName) {
-			if (this.alr != itemName)
+			if (this.contextMenuItemName != itemName)
 			{
-				this.alr = itemName;
-				if (this.als != null)
+				this.contextMenuItemName = itemName;
+				if (this.contextMenu != null)
 				{
 					global::DevComponents.DotNetBar.BaseItem item;
-					if (this.alr != null && this.als.Items.Contains(this.alr))
+					if (this.contextMenuItemName != null && this.contextMenu.Items.Contains(this.contextMenuItemName))
 					{
-						item = this.als.Items[this.alr];
+						item = this.contextMenu.Items[this.contextMenuItemName];
 					}
 					else
 					{
@@ -89,45 +89,45 @@ public partial class SP_DataGridView :
 		}
 
 		private void SetContextMenuItem(DevComponents.DotNetBar.BaseItem item) {
-			if (this.alt != item)
+			if (this.contextMenuItem != item)
 			{
 				// The four items are removed from the old menu item first so they never belong to
 				// two menus at once.
-				if (this.alt != null)
+				if (this.contextMenuItem != null)
 				{
-					if (this.alt.SubItems.Contains(this.alp))
+					if (this.contextMenuItem.SubItems.Contains(this.alp))
 					{
-						this.alt.SubItems.Remove(this.alp);
+						this.contextMenuItem.SubItems.Remove(this.alp);
 					}
-					if (this.alt.SubItems.Contains(this.alo))
+					if (this.contextMenuItem.SubItems.Contains(this.editModeMenuItem))
 					{
-						this.alt.SubItems.Remove(this.alo);
+						this.contextMenuItem.SubItems.Remove(this.editModeMenuItem);
 					}
-					if (this.alt.SubItems.Contains(this.aln))
+					if (this.contextMenuItem.SubItems.Contains(this.aln))
 					{
-						this.alt.SubItems.Remove(this.aln);
+						this.contextMenuItem.SubItems.Remove(this.aln);
 					}
-					if (this.alt.SubItems.Contains(this.alq))
+					if (this.contextMenuItem.SubItems.Contains(this.showToolBarMenuItem))
 					{
-						this.alt.SubItems.Remove(this.alq);
+						this.contextMenuItem.SubItems.Remove(this.showToolBarMenuItem);
 					}
 				}
-				this.alt = item;
-				if (this.alt != null)
+				this.contextMenuItem = item;
+				if (this.contextMenuItem != null)
 				{
-					// Each Add inserts at index 0, so the final order is aln, alo, alp, alq ahead
-					// of any existing sub-items, and index 3 (alq) starts a new group.
-					this.alt.SubItems.Add(this.alq, 0);
-					this.alt.SubItems.Add(this.alp, 0);
-					this.alt.SubItems.Add(this.alo, 0);
-					this.alt.SubItems.Add(this.aln, 0);
-					if (this.alt.SubItems.Count >= 4)
+					// Each Add inserts at index 0, so the final order is aln, editModeMenuItem, alp, showToolBarMenuItem ahead
+					// of any existing sub-items, and index 3 (showToolBarMenuItem) starts a new group.
+					this.contextMenuItem.SubItems.Add(this.showToolBarMenuItem, 0);
+					this.contextMenuItem.SubItems.Add(this.alp, 0);
+					this.contextMenuItem.SubItems.Add(this.editModeMenuItem, 0);
+					this.contextMenuItem.SubItems.Add(this.aln, 0);
+					if (this.contextMenuItem.SubItems.Count >= 4)
 					{
-						this.alt.SubItems[3].BeginGroup = true;
+						this.contextMenuItem.SubItems[3].BeginGroup = true;
 					}
-					for (global::System.Int32 i = 0; i < this.alt.SubItems.Count; i++)
+					for (global::System.Int32 i = 0; i < this.contextMenuItem.SubItems.Count; i++)
 					{
-						global::DevComponents.DotNetBar.ButtonItem buttonItem = this.alt.SubItems[i] as global::DevComponents.DotNetBar.ButtonItem;
+						global::DevComponents.DotNetBar.ButtonItem buttonItem = this.contextMenuItem.SubItems[i] as global::DevComponents.DotNetBar.ButtonItem;
 						if (buttonItem != null)
 						{
 							buttonItem.ImageFixedSize = new global::System.Drawing.Size(16, 16);
@@ -142,18 +142,18 @@ public partial class SP_DataGridView :
 		}
 
 		private void SetCanEditGrid(global::System.Boolean value) {
-			this.alz = value;
+			this.canEditGrid = value;
 			this.apx.AllowUserToDeleteRows = this.CanDeleteRows();
 		}
 
 		private void SetCanDeleteRows(global::System.Boolean value) {
-			this.aly = value;
-			// Enabling delete still depends on amk; disabling always turns both delete controls
+			this.canDeleteRows = value;
+			// Enabling delete still depends on enableButtonSupprInBar; disabling always turns both delete controls
 			// off.
-			if (this.aly)
+			if (this.canDeleteRows)
 			{
-				this.aqh.Enabled = this.amk;
-				this.aln.Enabled = this.amk;
+				this.aqh.Enabled = this.enableButtonSupprInBar;
+				this.aln.Enabled = this.enableButtonSupprInBar;
 				return;
 			}
 			this.aqh.Enabled = false;
@@ -161,9 +161,9 @@ public partial class SP_DataGridView :
 		}
 
 		private void SetCanShowToolBar(global::System.Boolean value) {
-			this.amb = value;
+			this.canShowToolBar = value;
 			// Hiding the toolbar also leaves edit mode.
-			if (!this.amb)
+			if (!this.canShowToolBar)
 			{
 				this.SetEditMode(false);
 			}
@@ -175,13 +175,13 @@ public partial class SP_DataGridView :
 			// selection mode.
 			if (this.CanEditGrid)
 			{
-				this.ama = value;
-				if (this.aqg.Checked != this.ama)
+				this.editMode = value;
+				if (this.aqg.Checked != this.editMode)
 				{
 					// When leaving edit mode on the last row, the current cell moves off that row:
 					// up one row when the grid still shows an add row, or cleared when the grid
 					// has a single row.
-					if (this.apx.CurrentCell != null && !this.ama)
+					if (this.apx.CurrentCell != null && !this.editMode)
 					{
 						if (this.apx.CurrentCell.RowIndex == this.apx.Rows.Count - 1)
 						{
@@ -196,12 +196,12 @@ public partial class SP_DataGridView :
 						}
 					}
 				}
-				this.aqg.Checked = this.ama;
-				// Deleting is offered only outside edit mode, and only when amk and aly both allow
+				this.aqg.Checked = this.editMode;
+				// Deleting is offered only outside edit mode, and only when enableButtonSupprInBar and canDeleteRows both allow
 				// it.
-				this.aqh.Enabled = (!this.ama && this.amk && this.aly);
-				this.alo.Checked = this.ama;
-				if (this.ama)
+				this.aqh.Enabled = (!this.editMode && this.enableButtonSupprInBar && this.canDeleteRows);
+				this.editModeMenuItem.Checked = this.editMode;
+				if (this.editMode)
 				{
 					this.apx.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
 					this.apx.MultiSelect = false;
@@ -209,23 +209,23 @@ public partial class SP_DataGridView :
 				else
 				{
 					this.apx.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-					this.apx.MultiSelect = this.amw;
+					this.apx.MultiSelect = this.multiSelect;
 				}
 				if (this.apx.CurrentCell != null)
 				{
-					this.amx = true;
+					this.reassigningCurrentCell = true;
 					DataGridViewCell currentCell = this.apx.CurrentCell;
 					// Reassigning the same cell makes the grid re-apply the new selection mode to
-					// it; amx is true only during this swap.
+					// it; reassigningCurrentCell is true only during this swap.
 					this.apx.CurrentCell = null;
 					this.apx.CurrentCell = currentCell;
-					this.amx = false;
+					this.reassigningCurrentCell = false;
 				}
 				// New rows can be typed in only while in edit mode, and never when
 				// AllowUserToAddRows is off.
 				if (this.AllowUserToAddRows)
 				{
-					this.apx.AllowUserToAddRows = this.ama;
+					this.apx.AllowUserToAddRows = this.editMode;
 				}
 				else
 				{
@@ -240,8 +240,8 @@ public partial class SP_DataGridView :
 		}
 
 		private void SetCanOpenToolBar(global::System.Boolean value) {
-			this.amd = value;
-			if (!this.amd)
+			this.canOpenToolBar = value;
+			if (!this.canOpenToolBar)
 			{
 				// Forbidding the toolbar closes it and hides apy, so neither toolbar nor opener
 				// stays visible.
@@ -252,28 +252,28 @@ public partial class SP_DataGridView :
 			{
 				this.apy.Visible = true;
 			}
-			this.alq.Visible = value;
+			this.showToolBarMenuItem.Visible = value;
 		}
 
 		private void SetShowToolBar(global::System.Boolean value) {
 			if (this.CanShowToolBar)
 			{
-				if (this.amc != value)
+				if (this.showToolBar != value)
 				{
-					this.amc = value;
-					this.alq.Checked = value;
+					this.showToolBar = value;
+					this.showToolBarMenuItem.Checked = value;
 					if (value)
 					{
-						this.alq.Checked = true;
+						this.showToolBarMenuItem.Checked = true;
 					}
 					else
 					{
-						this.alq.Checked = false;
+						this.showToolBarMenuItem.Checked = false;
 					}
 					// Layout is suspended so the toolbar and its opener swap in one layout pass.
 					base.SuspendLayout();
-					this.apz.Visible = this.amc;
-					this.apy.Visible = !this.amc;
+					this.apz.Visible = this.showToolBar;
+					this.apy.Visible = !this.showToolBar;
 					base.ResumeLayout();
 					this.OnShowToolBarChanged();
 				}
@@ -293,10 +293,10 @@ public partial class SP_DataGridView :
 				global::ValvoNia.Base.Tools.SearchPattern searchPattern = global::ValvoNia.Base.Tools.SearchPattern.FromString(searchText);
 				if (searchPattern != null && this.apx.Columns.Count > 0)
 				{
-					if (this.alu < 0)
+					if (this.searchColumnIndex < 0)
 					{
-						// The loop ends as soon as alu becomes non-negative.
-						for (global::System.Int32 columnIndex = 0; columnIndex < this.apx.Columns.Count && this.alu < 0; columnIndex++)
+						// The loop ends as soon as searchColumnIndex becomes non-negative.
+						for (global::System.Int32 columnIndex = 0; columnIndex < this.apx.Columns.Count && this.searchColumnIndex < 0; columnIndex++)
 						{
 							if (this.apx.Columns[columnIndex].Visible)
 							{
@@ -306,42 +306,42 @@ public partial class SP_DataGridView :
 					}
 					// Each search builds a fresh result list of matching cells in the search
 					// column.
-					if (this.alv != null)
+					if (this.searchResults != null)
 					{
-						this.alv.Clear();
-						this.alv = null;
+						this.searchResults.Clear();
+						this.searchResults = null;
 					}
-					this.alv = new global::System.Collections.Generic.List<global::System.Windows.Forms.DataGridViewCell>();
+					this.searchResults = new global::System.Collections.Generic.List<global::System.Windows.Forms.DataGridViewCell>();
 					for (global::System.Int32 i = 0; i < this.apx.Rows.Count; i++)
 					{
-						if (this.apx.Rows[i].Cells[this.alu].FormattedValue != global::System.Convert.DBNull)
+						if (this.apx.Rows[i].Cells[this.searchColumnIndex].FormattedValue != global::System.Convert.DBNull)
 						{
 							if (this.apx.Rows[i].Cells[this.IndexColumnRecherche].FormattedValue != null)
 							{
-								global::System.String cellText = this.apx.Rows[i].Cells[this.alu].FormattedValue.ToString().Trim();
+								global::System.String cellText = this.apx.Rows[i].Cells[this.searchColumnIndex].FormattedValue.ToString().Trim();
 								if (!this.aql.Checked)
 								{
 									cellText = cellText.ToUpperInvariant();
 								}
 								if (searchPattern.Match(cellText))
 								{
-									this.alv.Add(this.apx.Rows[i].Cells[this.alu]);
+									this.searchResults.Add(this.apx.Rows[i].Cells[this.searchColumnIndex]);
 								}
 							}
 						}
 					}
-					if (this.alv != null)
+					if (this.searchResults != null)
 					{
-						this.aqk.Text = this.alv.Count + " " + global::ValvoNia.Base.Traduction.TradWord("résultats trouvé(s)");
-						if (this.alv.Count >= 1)
+						this.aqk.Text = this.searchResults.Count + " " + global::ValvoNia.Base.Traduction.TradWord("résultats trouvé(s)");
+						if (this.searchResults.Count >= 1)
 						{
 							// An out-of-range result position restarts at the first match, e.g.
 							// position 5 with 3 matches becomes 0.
-							if (this.alw < 0 || this.alw >= this.alv.Count)
+							if (this.searchResultIndex < 0 || this.searchResultIndex >= this.searchResults.Count)
 							{
-								this.alw = 0;
+								this.searchResultIndex = 0;
 							}
-							this.apx.CurrentCell = this.alv[this.alw];
+							this.apx.CurrentCell = this.searchResults[this.searchResultIndex];
 							this.apx.Focus();
 						}
 						else

@@ -260,9 +260,9 @@ namespace ElnoRa
 
         private void butNavigateNextCellResult_Click(object sender, EventArgs e)
         {
-            if (alv != null)
+            if (searchResults != null)
             {
-                if (alv.Count > 0)
+                if (searchResults.Count > 0)
                 {
                     var intRowIndex = apx.CurrentCell.RowIndex;
 
@@ -273,16 +273,16 @@ namespace ElnoRa
                     // becomes current.
                     do
                     {
-                        alw += 1;
-                        if (alw >= alv.Count)
+                        searchResultIndex += 1;
+                        if (searchResultIndex >= searchResults.Count)
                         {
-                            alw = 0;
+                            searchResultIndex = 0;
                             break;
                         }
                     }
-                    while (alv[alw].RowIndex <= intRowIndex);
+                    while (searchResults[searchResultIndex].RowIndex <= intRowIndex);
 
-                    apx.CurrentCell = alv[alw];
+                    apx.CurrentCell = searchResults[searchResultIndex];
                 }
             }
         }
@@ -308,8 +308,8 @@ namespace ElnoRa
             try
             {
                 // FileDialog.FilterIndex is 1-based while the array is 0-based. Example: choosing
-                // the second filter in the dialog (FilterIndex 2) runs alf[1].
-                alf[aqu.FilterIndex - 1]
+                // the second filter in the dialog (FilterIndex 2) runs dataGridExports[1].
+                dataGridExports[aqu.FilterIndex - 1]
                     .Run(apx, aqu.FileName); 
 
             }
@@ -323,9 +323,9 @@ namespace ElnoRa
 
         private void butNavigateBackCellResult_Click(object sender, EventArgs e)
         {
-            if (alv != null)
+            if (searchResults != null)
             {
-                if (alv.Count > 0)
+                if (searchResults.Count > 0)
                 {
                     var intRowIndex = apx.CurrentCell.RowIndex;
                     // This steps backward until a hit lies on a row before the current row. The
@@ -333,23 +333,23 @@ namespace ElnoRa
                     // the current row.
                     do
                     {
-                        alw -= 1;
-                        if (alw <= 0)
+                        searchResultIndex -= 1;
+                        if (searchResultIndex <= 0)
                         {
                             break;
                         }
                     }
-                    while (alv[alw].RowIndex >= intRowIndex);
+                    while (searchResults[searchResultIndex].RowIndex >= intRowIndex);
 
                     // The index can only be negative here if it was already 0 on entry. It then
                     // wraps to the last hit. Example: with 3 hits and the index at 0, one step
                     // gives -1, which becomes 2.
-                    if (alw < 0)
+                    if (searchResultIndex < 0)
                     {
-                        alw = alv.Count - 1;
+                        searchResultIndex = searchResults.Count - 1;
                     }
 
-                    apx.CurrentCell = alv[alw];
+                    apx.CurrentCell = searchResults[searchResultIndex];
                 }
             }
         }
@@ -368,11 +368,11 @@ namespace ElnoRa
         /// <param name="e"></param>
         private void barButtonItemEdit_Click(object sender, EventArgs e)
         {
-            // The click is ignored unless amm is set. Otherwise it sets read-only to the opposite
-            // of ama, then raises the edit event.
-            if (amm)
+            // The click is ignored unless allowUserToChangeEditGrid is set. Otherwise it sets read-only to the opposite
+            // of editMode, then raises the edit event.
+            if (allowUserToChangeEditGrid)
             {
-                SetReadOnly(!ama);
+                SetReadOnly(!editMode);
  
                 OnClickEditGrid();
             }
@@ -409,22 +409,22 @@ namespace ElnoRa
         /// <param name="e"></param>
         private void Down_Click(object sender, EventArgs e)
         {
-            if (ana is object)
+            if (sourceMovableList is object)
             {
-                if (amj is object)
+                if (lastCurrentRow is object)
                 {
-                    ana.Move(amj.Index, -1);
+                    sourceMovableList.Move(lastCurrentRow.Index, -1);
                 }
             }
         }
 
         void UpClick(object sender, EventArgs e)
         {
-            if (ana is object)
+            if (sourceMovableList is object)
             {
-                if (amj is object)
+                if (lastCurrentRow is object)
                 {
-                    ana.Move(amj.Index, 1);
+                    sourceMovableList.Move(lastCurrentRow.Index, 1);
                 }
             }
         }
@@ -460,7 +460,7 @@ namespace ElnoRa
         /// <param name="e"></param>
         private void ButtonItem_SwitchColumn_Click(object sender, EventArgs e)
         {
-            ChangeAllColumnVisibility(!amc);
+            ChangeAllColumnVisibility(!showToolBar);
         }
 
 
@@ -507,23 +507,23 @@ namespace ElnoRa
                     // then writes Visible back into Checked, so the menu and the grid stay in step
                     // in both directions.
                     bt.CheckedChanged += ButtonItem_Column_Checked;
-                    ((DevComponents.DotNetBar.BaseItem)amp).SubItems.Add(bt);
+                    ((DevComponents.DotNetBar.BaseItem)menuColumns).SubItems.Add(bt);
                 }
             }
 
-            if (ame)
+            if (saveConfig)
             {
-                if (this.amf is null == false)
+                if (this.gridConfig is null == false)
                 {
                     if (e.Column is VirtualColumnFilter == false)
                     {
-                        this.amf.SetColumnConfig(e.Column.Name);
+                        this.gridConfig.SetColumnConfig(e.Column.Name);
                     }
                 }
             }
 
 
-            if (this.ank)
+            if (this.allowExpandButtons)
             {
                 if (e.Column is NodeColumn)
                 {
@@ -542,9 +542,9 @@ namespace ElnoRa
 
             // Columns that were never added to the menu, such as filter columns or ones with blank
             // headers, are ignored here.
-            if (((DevComponents.DotNetBar.BaseItem)amp).SubItems.Contains(e.Column.Name))
+            if (((DevComponents.DotNetBar.BaseItem)menuColumns).SubItems.Contains(e.Column.Name))
             {
-                ButtonItem bt = ((DevComponents.DotNetBar.BaseItem)amp).SubItems[e.Column.Name] as ButtonItem;
+                ButtonItem bt = ((DevComponents.DotNetBar.BaseItem)menuColumns).SubItems[e.Column.Name] as ButtonItem;
                 if (bt is null == false)
                 {
                     // The handler is detached before the item is dropped so the removed item holds
@@ -552,7 +552,7 @@ namespace ElnoRa
                     bt.CheckedChanged -= ButtonItem_Column_Checked;
                 }
 
-                ((DevComponents.DotNetBar.BaseItem)amp).SubItems.Remove(((DevComponents.DotNetBar.BaseItem)amp).SubItems[e.Column.Name]);
+                ((DevComponents.DotNetBar.BaseItem)menuColumns).SubItems.Remove(((DevComponents.DotNetBar.BaseItem)menuColumns).SubItems[e.Column.Name]);
             }
 
             SetMaxWithHeaderColumn();
@@ -560,9 +560,9 @@ namespace ElnoRa
 
         private void dataGridViewX_ColumnHeaderTextChanged(object sender, DataGridViewColumnEventArgs e)
         {
-            if (((DevComponents.DotNetBar.BaseItem)amp).SubItems.Contains(e.Column.Name))
+            if (((DevComponents.DotNetBar.BaseItem)menuColumns).SubItems.Contains(e.Column.Name))
             {
-                ((DevComponents.DotNetBar.BaseItem)amp).SubItems[e.Column.Name].Text = e.Column.HeaderText;
+                ((DevComponents.DotNetBar.BaseItem)menuColumns).SubItems[e.Column.Name].Text = e.Column.HeaderText;
             }
         }
 
@@ -572,9 +572,9 @@ namespace ElnoRa
             // frozen are ignored.
             if(e.StateChanged== DataGridViewElementStates.Visible)
             {
-                if (((DevComponents.DotNetBar.BaseItem)amp).SubItems.Contains(e.Column.Name))
+                if (((DevComponents.DotNetBar.BaseItem)menuColumns).SubItems.Contains(e.Column.Name))
                 {
-                    ButtonItem bt = ((DevComponents.DotNetBar.BaseItem)amp).SubItems[e.Column.Name] as ButtonItem;
+                    ButtonItem bt = ((DevComponents.DotNetBar.BaseItem)menuColumns).SubItems[e.Column.Name] as ButtonItem;
                     if (bt is null == false)
                     {
                         bt.Checked = e.Column.Visible;

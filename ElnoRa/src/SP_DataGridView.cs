@@ -29,137 +29,137 @@ namespace ElnoRa
 
 		public const int DefaultColumnHeadersHeight = 23;
 
-		private DataGridViewRow ala;
+		private DataGridViewRow rowTemplate;
 
-		private int alb;
+		private int rowTemplateHeight;
 
-		private int alc;
+		private int rowHeadersWidth;
 
-		private int ald;
+		private int columnHeadersHeight;
 
-		private DpiManager ale;
+		private DpiManager dpi;
 
-		private DataGridExport[] alf;
+		private DataGridExport[] dataGridExports;
 
 		private SubItemsCollection alg;
 
-		private bool alh;
+		private bool pendingChanges;
 
-		private BackgroundWorker ali;
+		private BackgroundWorker backgroundWorker;
 
-		private BindingSource alj;
+		private BindingSource bindingSource;
 
-		private FilterValue alk;
+		private FilterValue currentFilter;
 
-		private FilterValue all;
+		private FilterValue currentVirtualFilter;
 
-		private string alm;
+		private string additionalFilterText;
 
 		private ButtonItem aln;
 
-		private ButtonItem alo;
+		private ButtonItem editModeMenuItem;
 
 		private ButtonItem alp;
 
-		private ButtonItem alq;
+		private ButtonItem showToolBarMenuItem;
 
-		private string alr;
+		private string contextMenuItemName;
 
-		private ContextMenuBar als;
+		private ContextMenuBar contextMenu;
 
-		private BaseItem alt;
+		private BaseItem contextMenuItem;
 
-		private int alu;
+		private int searchColumnIndex;
 
-		private List<DataGridViewCell> alv;
+		private List<DataGridViewCell> searchResults;
 
-		private int alw;
+		private int searchResultIndex;
 
-		private DataTable alx;
+		private DataTable dataTable;
 
-		private bool aly;
+		private bool canDeleteRows;
 
-		private bool alz;
+		private bool canEditGrid;
 
-		private bool ama;
+		private bool editMode;
 
-		private bool amb;
+		private bool canShowToolBar;
 
-		private bool amc;
+		private bool showToolBar;
 
-		private bool amd;
+		private bool canOpenToolBar;
 
-		private bool ame;
+		private bool saveConfig;
 
-		private SP_ConfigDataGridView amf;
+		private SP_ConfigDataGridView gridConfig;
 
-		private bool amg;
+		private bool settingDataSource;
 
-		private int amh;
+		private int removedRowsCount;
 
-		private string ami;
+		private string sortString;
 
-		private DataGridViewRow amj;
+		private DataGridViewRow lastCurrentRow;
 
-		private bool amk;
+		private bool enableButtonSupprInBar;
 
-		private bool amm;
+		private bool allowUserToChangeEditGrid;
 
-		private bool amn;
+		private bool allowCellFormattingOnSort;
 
-		private ContextMenuBar amo;
+		private ContextMenuBar columnsContextMenuBar;
 
-		private ButtonItem amp;
+		private ButtonItem menuColumns;
 
-		private bool amq;
+		private bool showColumnContextMenu;
 
-		private Color amr;
+		private Color readOnlyCellColor;
 
-		private Function ams;
+		private Function function;
 
 		private List<string> amt;
 
-		private bool amu;
+		private bool supportFiltering;
 
-		private bool amv;
+		private bool supportMove;
 
-		private bool amw;
+		private bool multiSelect;
 
-		private bool amx;
+		private bool reassigningCurrentCell;
 
-		private INotifyProcessing amy;
+		private INotifyProcessing sourceNotifyProcessing;
 
-		private IFormattedValueSorting amz;
+		private IFormattedValueSorting sourceFormattedValueSorting;
 
-		private IMovableItemList ana;
+		private IMovableItemList sourceMovableList;
 
-		private GridTable anb;
+		private GridTable sourceGridTable;
 
-		private IBindingListView anc;
+		private IBindingListView sourceBindingListView;
 
-		private ISortableBindingList and;
+		private ISortableBindingList sourceSortableList;
 
 		private bool ane;
 
-		private bool anf;
+		private bool waitCursorShown;
 
-		private bool anh;
+		private bool sourceProcessing;
 
-		private string[] ani;
+		private string[] newRowReadOnlyList;
 
-		private string[] anj;
+		private string[] newRowChampObligatoireList;
 
-		private bool ank;
+		private bool allowExpandButtons;
 
-		private bool anl;
+		private bool alternateRowColor;
 
-		private string anm;
+		private string savedSortString;
 
 		private bool ann;
 
-		private Control ano;
+		private Control overridedParent;
 
-		private bool anp;
+		private bool loadConfigOnLoad;
 
 		/// <summary>
 		/// One private delegate field holds each event's subscriber list, so the control keeps
@@ -229,10 +229,10 @@ namespace ElnoRa
 		private KeyEventHandler apt;
 
 		/// <summary>
-		/// apu (the loading thread) sits alongside the ali BackgroundWorker, so loading state can
+		/// loadingThread (the loading thread) sits alongside the backgroundWorker BackgroundWorker, so loading state can
 		/// come from either one. The CancelThreadLoading event belongs to the same loading path.
 		/// </summary>
-		private Thread apu;
+		private Thread loadingThread;
 
 		private IContainer apv;
 

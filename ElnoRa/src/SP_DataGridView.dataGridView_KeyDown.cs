@@ -23,8 +23,8 @@ namespace ElnoRa {
             }
 
             if (b.KeyCode == Keys.Escape) {
-                if (alv != null) {
-                    alv.Clear();
+                if (searchResults != null) {
+                    searchResults.Clear();
 
                     aqk.Text = "";
 
@@ -98,9 +98,9 @@ namespace ElnoRa {
                 return;
             }
 
-            // Delete only proceeds while alz is set; every other key not matched above ends here
+            // Delete only proceeds while canEditGrid is set; every other key not matched above ends here
             // with no effect.
-            if (b.KeyCode != Keys.Delete || !alz) {
+            if (b.KeyCode != Keys.Delete || !canEditGrid) {
                 return;
             }
 
@@ -120,7 +120,7 @@ namespace ElnoRa {
 
             // When the bound list refuses removal, the process is never started, so no matching
             // process end is raised for this key press.
-            if (alj != null && !alj.AllowRemove) {
+            if (bindingSource != null && !bindingSource.AllowRemove) {
                 return;
             }
 
@@ -128,35 +128,35 @@ namespace ElnoRa {
         }
 
         /// <summary>
-        /// Clears alv when it is empty so an empty collection is treated the same as none, then
-        /// reapplies it through atn only when it still holds items after the sort.
+        /// Clears searchResults when it is empty so an empty collection is treated the same as none, then
+        /// reapplies it through Search only when it still holds items after the sort.
         /// </summary>
         private void dataGridView_Sorted(object a, EventArgs b) {
             bool flag = false;
 
-            if (alv != null) {
-                if (alv.Count == 0) {
-                    alv = null;
+            if (searchResults != null) {
+                if (searchResults.Count == 0) {
+                    searchResults = null;
 
-                    alw = -1;
+                    searchResultIndex = -1;
                 }
 
-                if (alv != null) {
+                if (searchResults != null) {
                     flag = true;
                 }
             }
 
             // Rebuilds the sort text as the sorted column name plus " ASC" or " DESC", for example
             // "Name DESC"; it stays empty when the grid is unsorted.
-            ami = string.Empty;
+            sortString = string.Empty;
 
             if (apx.SortOrder != SortOrder.None) {
-                ami = apx.SortedColumn.Name;
+                sortString = apx.SortedColumn.Name;
 
                 if (apx.SortOrder == SortOrder.Ascending) {
-                    ami += " ASC";
+                    sortString += " ASC";
                 } else if (apx.SortOrder == SortOrder.Descending) {
-                    ami += " DESC";
+                    sortString += " DESC";
                 }
             }
 
@@ -192,9 +192,9 @@ namespace ElnoRa {
         }
 
         private void dataGridView_RowsRemoved(object a, DataGridViewRowsRemovedEventArgs b) {
-            // While amg is set, row removals are ignored entirely, including the counter and the
+            // While settingDataSource is set, row removals are ignored entirely, including the counter and the
             // ava call.
-            if (amg) {
+            if (settingDataSource) {
                 return;
             }
 
@@ -202,14 +202,14 @@ namespace ElnoRa {
 
             // Counts removed rows across one delete; once no selected rows remain, the end
             // notifications fire and the count restarts at zero.
-            amh++;
+            removedRowsCount++;
 
             if (apx.SelectedRows.Count == 0) {
                 OnProcessEnding();
 
                 OnEndRowsRemoved();
 
-                amh = 0;
+                removedRowsCount = 0;
             }
 
             ava();
@@ -242,11 +242,11 @@ namespace ElnoRa {
         private void dataGridView_SelectionChanged(object a, EventArgs b) {
             OnSelectionChanged(a, b);
 
-            // Deletion is allowed when there are no ams rights or they grant bDelete, and only
-            // while alz is also set.
-            bool flag = ams == null || ams.bDelete;
+            // Deletion is allowed when there are no function rights or they grant bDelete, and only
+            // while canEditGrid is also set.
+            bool flag = function == null || function.bDelete;
 
-            SetCanEditGrid(flag && alz);
+            SetCanEditGrid(flag && canEditGrid);
         }
 
         private void dataGridView_BeforeDispose(object a, EventArgs b) {
@@ -271,21 +271,21 @@ namespace ElnoRa {
         }
 
         private void ShowWaitCursor(object a, EventArgs b) {
-            anf = true;
+            waitCursorShown = true;
 
             this.Cursor = Cursors.WaitCursor;
         }
 
         /// <summary>
-        /// Acts only after ShowWaitCursor has set anf, so the wait cursor is reset and apo raised once per
+        /// Acts only after ShowWaitCursor has set waitCursorShown, so the wait cursor is reset and apo raised once per
         /// pair.
         /// </summary>
         private void EndWaitCursor(object a, EventArgs b) {
-            if (!anf) {
+            if (!waitCursorShown) {
                 return;
             }
 
-            anf = false;
+            waitCursorShown = false;
 
             this.Cursor = Cursors.Default;
 
@@ -299,19 +299,19 @@ namespace ElnoRa {
         /// thread.
         /// </summary>
         private void dataSource_ProcessEnded(object a, EventArgs b) {
-            anh = false;
+            sourceProcessing = false;
 
-            anf = true;
+            waitCursorShown = true;
 
             MultiThreading.InvokeMethod(apx, new MethodInvoker(avf));
         }
 
         private void dataSource_ProcessStarting(object a, EventArgs b) {
-            anh = true;
+            sourceProcessing = true;
         }
 
         private void dataSource_PendingChangesChanged(object a, EventArgs b) {
-            alh = anb.PendingChanges;
+            pendingChanges = sourceGridTable.PendingChanges;
 
             UpdateApplyFilterEnabled();
         }
@@ -348,9 +348,9 @@ namespace ElnoRa {
 
         private void UpdateApplyFilterEnabled() {
             if (btnApplyFilter != null) {
-                // Filtering can only be applied when there are no pending edits and ali is not
+                // Filtering can only be applied when there are no pending edits and backgroundWorker is not
                 // busy.
-                btnApplyFilter.Enabled = (!alh && !ali.IsBusy);
+                btnApplyFilter.Enabled = (!pendingChanges && !backgroundWorker.IsBusy);
             }
         }
 
@@ -360,64 +360,64 @@ namespace ElnoRa {
             // control.
             BindingSource bindingSource = apx.DataSource as BindingSource;
 
-            if (anb != null) {
-                anb.PendingChangesChanged -= dataSource_PendingChangesChanged;
+            if (sourceGridTable != null) {
+                sourceGridTable.PendingChangesChanged -= dataSource_PendingChangesChanged;
 
-                anb = null;
+                sourceGridTable = null;
             }
 
-            if (amy != null) {
-                amy.ProcessStarting -= dataSource_ProcessStarting;
+            if (sourceNotifyProcessing != null) {
+                sourceNotifyProcessing.ProcessStarting -= dataSource_ProcessStarting;
 
-                amy.ProcessEnded -= dataSource_ProcessEnded;
+                sourceNotifyProcessing.ProcessEnded -= dataSource_ProcessEnded;
 
-                amy = null;
+                sourceNotifyProcessing = null;
             }
 
-            if (amz != null) {
-                amz.FormattedValueSorting -= dataSource_FormattedValueSorting;
+            if (sourceFormattedValueSorting != null) {
+                sourceFormattedValueSorting.FormattedValueSorting -= dataSource_FormattedValueSorting;
 
-                amz.FormattedValueRequired -= dataSource_FormattedValueRequired;
+                sourceFormattedValueSorting.FormattedValueRequired -= dataSource_FormattedValueRequired;
 
-                amz = null;
+                sourceFormattedValueSorting = null;
             }
 
-            if (ana != null) {
-                ana = null;
+            if (sourceMovableList != null) {
+                sourceMovableList = null;
             }
 
             // If DataSource is not a BindingSource, bindingSource is null and every source
             // reference below is cleared before the null check further down.
             object dataSource = bindingSource != null ? bindingSource.DataSource : null;
 
-            anb = (dataSource as GridTable);
+            sourceGridTable = (dataSource as GridTable);
 
-            amy = (dataSource as INotifyProcessing);
+            sourceNotifyProcessing = (dataSource as INotifyProcessing);
 
             SetSortableBindingList(dataSource as ISortableBindingList);
 
-            amz = (dataSource as IFormattedValueSorting);
+            sourceFormattedValueSorting = (dataSource as IFormattedValueSorting);
 
-            ana = (dataSource as IMovableItemList);
+            sourceMovableList = (dataSource as IMovableItemList);
 
-            anc = (dataSource as IBindingListView);
+            sourceBindingListView = (dataSource as IBindingListView);
 
             InitializeDataSource();
 
-            if (anb != null) {
-                anb.PendingChangesChanged += dataSource_PendingChangesChanged;
+            if (sourceGridTable != null) {
+                sourceGridTable.PendingChangesChanged += dataSource_PendingChangesChanged;
             }
 
-            if (amy != null) {
-                amy.ProcessStarting += dataSource_ProcessStarting;
+            if (sourceNotifyProcessing != null) {
+                sourceNotifyProcessing.ProcessStarting += dataSource_ProcessStarting;
 
-                amy.ProcessEnded += dataSource_ProcessEnded;
+                sourceNotifyProcessing.ProcessEnded += dataSource_ProcessEnded;
             }
 
-            if (amz != null) {
-                amz.FormattedValueSorting += dataSource_FormattedValueSorting;
+            if (sourceFormattedValueSorting != null) {
+                sourceFormattedValueSorting.FormattedValueSorting += dataSource_FormattedValueSorting;
 
-                amz.FormattedValueRequired += dataSource_FormattedValueRequired;
+                sourceFormattedValueSorting.FormattedValueRequired += dataSource_FormattedValueRequired;
             }
 
             if (bindingSource == null) {
@@ -433,14 +433,14 @@ namespace ElnoRa {
 
         /// <summary>
         /// Sort priority is the advanced sort while btnApplySort is checked, then the last grid
-        /// sort text ami, then the saved configuration, and otherwise atn.
+        /// sort text sortString, then the saved configuration, and otherwise Search.
         /// </summary>
         private void ApplyCurrentSort() {
             if (apx.DataSource == null) {
                 return;
             }
 
-            if (anc != null && anc.SupportsAdvancedSorting && btnApplySort != null && btnApplySort.Checked) {
+            if (sourceBindingListView != null && sourceBindingListView.SupportsAdvancedSorting && btnApplySort != null && btnApplySort.Checked) {
                 ApplyAdvSort();
 
                 return;
@@ -448,31 +448,31 @@ namespace ElnoRa {
 
             // The empty string also takes this branch, because only null falls through to the
             // saved configuration.
-            if (ami != null) {
-                SortString = ami;
+            if (sortString != null) {
+                SortString = sortString;
 
                 return;
             }
 
-            // A saved sort string that is empty falls back to atn.
-            if (amf != null && amf.sSortStringConfig != string.Empty) {
-                SortString = amf.sSortStringConfig;
+            // A saved sort string that is empty falls back to Search.
+            if (gridConfig != null && gridConfig.sSortStringConfig != string.Empty) {
+                SortString = gridConfig.sSortStringConfig;
             } else {
                 Search();
             }
         }
 
         private void SP_DataGridView_Load(object a, EventArgs b) {
-            if (!ame || base.DesignMode) {
+            if (!saveConfig || base.DesignMode) {
                 return;
             }
 
-            // The saved configuration is loaded only once and only when anp is set; DesignMode
+            // The saved configuration is loaded only once and only when loadConfigOnLoad is set; DesignMode
             // skips it so it does not run in the designer.
-            if (amf == null && anp) {
-                amf = new SP_ConfigDataGridView(this);
+            if (gridConfig == null && loadConfigOnLoad) {
+                gridConfig = new SP_ConfigDataGridView(this);
 
-                amf.GetConfig();
+                gridConfig.GetConfig();
             }
 
             aqr.Enabled = (!btnApplySort.Checked);
@@ -484,15 +484,15 @@ namespace ElnoRa {
         /// Both ResetConfig and ManualConfig replace the configuration and reload it.
         /// </summary>
         public void ResetConfig() {
-            amf = new SP_ConfigDataGridView(this);
+            gridConfig = new SP_ConfigDataGridView(this);
 
-            amf.GetConfig();
+            gridConfig.GetConfig();
         }
 
         public void ManualConfig() {
-            amf = new SP_ConfigDataGridView(this);
+            gridConfig = new SP_ConfigDataGridView(this);
 
-            amf.GetConfig();
+            gridConfig.GetConfig();
         }
     }
 }

@@ -33,11 +33,11 @@ namespace ElnoRa
 		{
 			// The current-row comparison keeps OnCurrentRowChanged from firing when only the
 			// column changes within the same row.
-			if (!amx)
+			if (!reassigningCurrentCell)
 			{
-				if (amj != apx.CurrentRow)
+				if (lastCurrentRow != apx.CurrentRow)
 				{
-					amj = apx.CurrentRow;
+					lastCurrentRow = apx.CurrentRow;
 					OnCurrentRowChanged();
 				}
 				OnCurrentCellChanged();
@@ -110,8 +110,8 @@ namespace ElnoRa
 
 		private void Grid_SearchColumnHeaderCell(object sender, DataGridViewCellEventArgs e)
 		{
-			// Only the header of column alu updates the caption of aqm.
-			if (e.ColumnIndex == alu && e.RowIndex == -1)
+			// Only the header of column searchColumnIndex updates the caption of aqm.
+			if (e.ColumnIndex == searchColumnIndex && e.RowIndex == -1)
 			{
 				aqm.Caption = apx.Columns[e.ColumnIndex].HeaderText;
 				apz.Invalidate();
@@ -172,11 +172,11 @@ namespace ElnoRa
 					{
 						// A fixed list of read-only property names takes precedence; the
 						// NewRowReadOnlyCellState event is only raised when no list is set.
-						if (ani != null)
+						if (newRowReadOnlyList != null)
 						{
-							for (int i = 0; i < ani.Length; i++)
+							for (int i = 0; i < newRowReadOnlyList.Length; i++)
 							{
-								if (Columns[e.ColumnIndex].DataPropertyName == ani[i])
+								if (Columns[e.ColumnIndex].DataPropertyName == newRowReadOnlyList[i])
 								{
 									Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
 									break;
@@ -205,11 +205,11 @@ namespace ElnoRa
 				// background; with alternating colours, even rows drop back by the same 20 to the
 				// base tone.
 				hSLColor.Luminosity += 20.0;
-				amr = hSLColor;
-				Color rowBackgroundColor = amr;
+				readOnlyCellColor = hSLColor;
+				Color rowBackgroundColor = readOnlyCellColor;
 				if (AlternateRowColor)
 				{
-					HSLColor hSLColor2 = new HSLColor(amr);
+					HSLColor hSLColor2 = new HSLColor(readOnlyCellColor);
 					if (e.RowIndex % 2 == 0)
 					{
 						hSLColor2.Luminosity -= 20.0;
@@ -233,11 +233,11 @@ namespace ElnoRa
 						normeLinGridViewCellDataState = NormeLinGridViewCellDataState.DataEditMandatory;
 					}
 				}
-				else if (Rows[e.RowIndex].IsNewRow && anj != null)
+				else if (Rows[e.RowIndex].IsNewRow && newRowChampObligatoireList != null)
 				{
-					for (int j = 0; j < anj.Length; j++)
+					for (int j = 0; j < newRowChampObligatoireList.Length; j++)
 					{
-						if (Columns[e.ColumnIndex].DataPropertyName == anj[j])
+						if (Columns[e.ColumnIndex].DataPropertyName == newRowChampObligatoireList[j])
 						{
 							e.CellStyle.BackColor = Variables.ColorChampObligatoire;
 							e.CellStyle.ForeColor = Variables.ColorFontChampObligatoire;
@@ -249,7 +249,7 @@ namespace ElnoRa
 			}
 			// The search highlight is applied last so it overrides read-only or mandatory
 			// colouring for matched cells.
-			if (alv != null && alv.Contains(apx.Rows[e.RowIndex].Cells[e.ColumnIndex]))
+			if (searchResults != null && searchResults.Contains(apx.Rows[e.RowIndex].Cells[e.ColumnIndex]))
 			{
 				e.CellStyle.BackColor = Color.Yellow;
 				normeLinGridViewCellDataState = NormeLinGridViewCellDataState.DataFound;
@@ -289,15 +289,15 @@ namespace ElnoRa
 			DataGridView.HitTestInfo hitTestInfo = apx.HitTest(e.X, e.Y);
 			if (e.Button == MouseButtons.Right && hitTestInfo.ColumnIndex == -1 && hitTestInfo.RowIndex == -1 && hitTestInfo.Type == DataGridViewHitTestType.TopLeftHeader)
 			{
-				if (amq)
+				if (showColumnContextMenu)
 				{
 					// Only one menu is attached at a time; the other is detached so a stale menu
 					// does not open on the next click.
-					amo.SetContextMenuEx(apx, amp);
+					columnsContextMenuBar.SetContextMenuEx(apx, menuColumns);
 				}
-				if (als != null)
+				if (contextMenu != null)
 				{
-					als.SetContextMenuEx(apx, null);
+					contextMenu.SetContextMenuEx(apx, null);
 				}
 			}
 			else if (e.Button == MouseButtons.Right && (hitTestInfo.RowIndex >= 0 || (hitTestInfo.ColumnIndex == -1 && hitTestInfo.RowIndex == -1 && hitTestInfo.Type != DataGridViewHitTestType.TopLeftHeader)))
@@ -312,24 +312,24 @@ namespace ElnoRa
 						apx.CurrentCell = cell;
 					}
 				}
-				if (als != null)
+				if (contextMenu != null)
 				{
-					als.SetContextMenuEx(apx, als.Items[alr]);
+					contextMenu.SetContextMenuEx(apx, contextMenu.Items[contextMenuItemName]);
 				}
-				if (amq)
+				if (showColumnContextMenu)
 				{
-					amo.SetContextMenuEx(apx, null);
+					columnsContextMenuBar.SetContextMenuEx(apx, null);
 				}
 			}
 			else
 			{
-				if (als != null)
+				if (contextMenu != null)
 				{
-					als.SetContextMenuEx(apx, null);
+					contextMenu.SetContextMenuEx(apx, null);
 				}
-				if (amq)
+				if (showColumnContextMenu)
 				{
-					amo.SetContextMenuEx(apx, null);
+					columnsContextMenuBar.SetContextMenuEx(apx, null);
 				}
 			}
 			OnDataGridViewMouseDown(e);

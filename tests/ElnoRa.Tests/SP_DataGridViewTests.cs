@@ -31,7 +31,7 @@ namespace ElnoRa.Tests
             form.Controls.Add(inner);
             Set(grid, "apx", inner);
             Set(grid, "aqc", new ItemContainer());
-            Set(grid, "alk", Activator.CreateInstance(typeof(FilterValue), true));
+            Set(grid, "currentFilter", Activator.CreateInstance(typeof(FilterValue), true));
             grid.btnApplyFilter = (BarFilterItem)FormatterServices.GetUninitializedObject(typeof(BarFilterItem));
             grid.btnApplyFilter.Visible = true;
             grid.btnApplySort = new BarSortItem();

@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm.Tests
         {
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
             typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX());
-            typeof(SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            typeof(SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             return grid;
         }
 

@@ -25,7 +25,7 @@ namespace Jalvavel.Forms.Plm.Tests
             // inner grid keeps the test off those bodiless routines.
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
             typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX());
-            typeof(SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            typeof(SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             typeof(FormHisto).GetField("dgvData", Private).SetValue(form, grid);
             var manager = (FormEmployeeActivityHistoManager)FormatterServices.GetUninitializedObject(typeof(FormEmployeeActivityHistoManager));
             Type type = typeof(FormEmployeeActivityHistoManager);

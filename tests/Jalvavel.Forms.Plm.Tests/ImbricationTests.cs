@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 row.Selected = true;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
-            typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
 
             var form = (FormImbrication)FormatterServices.GetUninitializedObject(typeof(FormImbrication));
             form.dgvMef = grid;

@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.DataSource = parts;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
-            typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             var form = (FormFabJob)FormatterServices.GetUninitializedObject(typeof(FormFabJob));
             form.dgvComposition = grid;
             var manager = (FormFabJobManager)FormatterServices.GetUninitializedObject(typeof(FormFabJobManager));
@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.DataSource = parts;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
-            typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             var form = (FormFabJob)FormatterServices.GetUninitializedObject(typeof(FormFabJob));
             form.dgvComposition = grid;
             var manager = (FormFabJobManager)FormatterServices.GetUninitializedObject(typeof(FormFabJobManager));

@@ -31,7 +31,7 @@ namespace Jalvavel.Forms.Plm.Tests
             // ToolStdTests does, keeps the test off those bodiless routines.
             form.dgvPhaseComposer = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             SetField(form.dgvPhaseComposer, "apx", new ElnoRa.SP_DataGridViewX());
-            SetField(form.dgvPhaseComposer, "ama", true);
+            SetField(form.dgvPhaseComposer, "editMode", true);
             foreach (string name in new[] { "Ouvrages", "Port d'entrée", "Port de sortie", "Véhicules", "ArticleColumn1", "ArticleColumn2" })
                 form.dgvPhaseComposer.Columns.Add(name, name);
             for (int i = 1; i <= 10; i++)

@@ -61,7 +61,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.DataSource = lines;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
-            typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             var form = (FormProjectScheduling)FormatterServices.GetUninitializedObject(typeof(FormProjectScheduling));
             form.dgvPlanning = grid;
             form.btnApplyFilter = new DevComponents.DotNetBar.ButtonItem { Checked = true };

@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.DataSource = bundles;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
-            typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             var form = (FormWorkloadSequencing)FormatterServices.GetUninitializedObject(typeof(FormWorkloadSequencing));
             form.spdgvBundles = grid;
             GC.SuppressFinalize(form);

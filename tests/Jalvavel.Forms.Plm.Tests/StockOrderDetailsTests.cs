@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm.Tests
             var form = (FormStockOrderDetails)FormatterServices.GetUninitializedObject(typeof(FormStockOrderDetails));
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, new ElnoRa.SP_DataGridViewX());
-            typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             grid.btnApplyFilter = (ElnoRa.NormeLinGridView.Filters.BarFilterItem)FormatterServices.GetUninitializedObject(typeof(ElnoRa.NormeLinGridView.Filters.BarFilterItem));
             form.dgvDetails = grid;
             form.lblEmployee = new DevComponents.DotNetBar.LabelX();

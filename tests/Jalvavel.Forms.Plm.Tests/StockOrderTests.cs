@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Tests
             var form = (FormStockOrder)FormatterServices.GetUninitializedObject(typeof(FormStockOrder));
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
             typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, new ElnoRa.SP_DataGridViewX());
-            typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+            typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             grid.btnApplyFilter = (ElnoRa.NormeLinGridView.Filters.BarFilterItem)FormatterServices.GetUninitializedObject(typeof(ElnoRa.NormeLinGridView.Filters.BarFilterItem));
             form.dgvDeliveryDetails = grid;
             var manager = (FormStockOrderManager)FormatterServices.GetUninitializedObject(typeof(FormStockOrderManager));

@@ -98,8 +98,8 @@ namespace Jalvavel.Forms.Plm.Tests
                 var dgv = (ElnoRa.SP_DataGridView)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
                 var hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
                 typeof(ElnoRa.SP_DataGridView).GetField("apx", hidden).SetValue(dgv, new ElnoRa.SP_DataGridViewX());
-                typeof(ElnoRa.SP_DataGridView).GetField("ama", hidden).SetValue(dgv, true);
-                typeof(ElnoRa.SP_DataGridView).GetField("amp", hidden).SetValue(dgv, new DevComponents.DotNetBar.ButtonItem("menuColumns"));
+                typeof(ElnoRa.SP_DataGridView).GetField("editMode", hidden).SetValue(dgv, true);
+                typeof(ElnoRa.SP_DataGridView).GetField("menuColumns", hidden).SetValue(dgv, new DevComponents.DotNetBar.ButtonItem("menuColumns"));
                 {
                     BuildStockColumns.Orders(dgv, ValvoNia.Base.Enums.StockLevelManagement.None, false);
 

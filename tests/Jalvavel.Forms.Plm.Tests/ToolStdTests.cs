@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 // flag set, keeps the test off those bodiless routines.
                 var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
                 typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, new ElnoRa.SP_DataGridViewX());
-                typeof(ElnoRa.SP_DataGridView).GetField("ama", Private).SetValue(grid, true);
+                typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
                 grid.AllowUserToAddRows = true;
                 grid.AllowUserToDeleteRows = true;
                 grid.AllowUserToChangeEditGrid = true;
