@@ -10,86 +10,86 @@ namespace ValvoNia.Cad.Dstv.Entity
     {
         #region properties
 
-        string clx = string.Empty;
+        string cuttingSheet = string.Empty;
 
         /// <summary>
         /// Numéro du bon de débit
         /// </summary>
         public string CuttingSheet
         {
-            get { return clx; }
-            set { clx = value; }
+            get { return cuttingSheet; }
+            set { cuttingSheet = value; }
         }
 
-        string cly = string.Empty;
+        string barIdt = string.Empty;
 
         /// <summary>
         /// Matricule de la barre
         /// </summary>
         public string BarIdt
         {
-            get { return cly; }
-            set { cly = value; }
+            get { return barIdt; }
+            set { barIdt = value; }
         }
 
-        string clz = string.Empty;
+        string machine = string.Empty;
         /// <summary>
         /// Machine
         /// </summary>
         public string Machine
         {
-            get { return clz; }
-            set { clz = value; }
+            get { return machine; }
+            set { machine = value; }
         }
 
-        string cma = string.Empty;
+        string mat = string.Empty;
         /// <summary>
         /// Nuance
         /// </summary>
         public string Mat
         {
-            get { return cma; }
-            set { cma = value; }
+            get { return mat; }
+            set { mat = value; }
         }
 
-        int cmb = 0;
+        int qty = 0;
         /// <summary>
         /// Quantité produite pour cette barre
         /// </summary>
         public int Qty
         {
-            get { return cmb; }
-            set { cmb = value; }
+            get { return qty; }
+            set { qty = value; }
         }
 
-        string cmc = string.Empty;
+        string prf = string.Empty;
         /// <summary>
         /// Référence du profil
         /// </summary>
         public string Prf
         {
-            get { return cmc; }
-            set { cmc = value; }
+            get { return prf; }
+            set { prf = value; }
         }
 
-        DstvProfil cmd = DstvProfil.PRF_UNKNOW;
+        DstvProfil codePrf = DstvProfil.PRF_UNKNOW;
         /// <summary>
         /// Type de profil
         /// </summary>
         public DstvProfil Code_prf
         {
-            get { return cmd; }
-            set { cmd = value; }
+            get { return codePrf; }
+            set { codePrf = value; }
         }
 
-        double cme = 0;
+        double length = 0;
         /// <summary>
         /// Longueur
         /// </summary>
         public double Length
         {
-            get { return cme; }
-            set { cme = value; }
+            get { return length; }
+            set { length = value; }
         }
 
         double torvonix = 0;
@@ -102,95 +102,95 @@ namespace ValvoNia.Cad.Dstv.Entity
             set { torvonix = value; }
         }
 
-        double cmg = 0;
+        double flangeWidth = 0;
         /// <summary>
         /// Largeur de la semelle
         /// </summary>
         public double Flange_width
         {
-            get { return cmg; }
-            set { cmg = value; }
+            get { return flangeWidth; }
+            set { flangeWidth = value; }
         }
 
-        double cmh = 0;
+        double flangeThick = 0;
         /// <summary>
         /// Epaisseur de semelle
         /// </summary>
         public double Flange_thick
         {
-            get { return cmh; }
-            set { cmh = value; }
+            get { return flangeThick; }
+            set { flangeThick = value; }
         }
 
 
-        double cmi = 0;
+        double webThick = 0;
         /// <summary>
         /// Epaisseur d'âme
         /// </summary>
         public double Web_thick
         {
-            get { return cmi; }
-            set { cmi = value; }
+            get { return webThick; }
+            set { webThick = value; }
         }
 
-        double cmj = 0;
+        double radius = 0;
         /// <summary>
         /// rayon de congé
         /// </summary>
         public double Radius
         {
-            get { return cmj; }
-            set { cmj = value; }
+            get { return radius; }
+            set { radius = value; }
         }
 
-        double cmk = 0;
+        double weight = 0;
         /// <summary>
         /// Masse au mètre
         /// </summary>
         public double Weight
         {
-            get { return cmk; }
-            set { cmk = value; }
+            get { return weight; }
+            set { weight = value; }
         }
 
-        double cml = 0;
+        double exteriorSurface = 0;
         /// <summary>
         /// Section de surface extérieure
         /// </summary>
         public double Sl
         {
-            get { return cml; }
-            set { cml = value; }
+            get { return exteriorSurface; }
+            set { exteriorSurface = value; }
         }
 
-        double cmp = 0;
+        double strippedSurface = 0;
         /// <summary>
         /// Section de surface décapée
         /// </summary>
         public double Sc
         {
-            get { return cmp; }
-            set { cmp = value; }
+            get { return strippedSurface; }
+            set { strippedSurface = value; }
         }
 
-        double cmo = 0;
+        double paintedSurface = 0;
         /// <summary>
         /// Section de surface peinte
         /// </summary>
         public double Sp
         {
-            get { return cmo; }
-            set { cmo = value; }
+            get { return paintedSurface; }
+            set { paintedSurface = value; }
         }
 
-        double cmm = 0;
+        double profileSection = 0;
         /// <summary>
         /// Section du profil
         /// </summary>
         public double Srs
         {
-            get { return cmm; }
-            set { cmm = value; }
+            get { return profileSection; }
+            set { profileSection = value; }
         }
 
         string dorlafen = string.Empty;
@@ -203,58 +203,58 @@ namespace ValvoNia.Cad.Dstv.Entity
             set { dorlafen = value; }
         }
 
-        string cmq = string.Empty;
+        string r90 = string.Empty;
         /// <summary>
         /// Indique si le profilé a subit une rotation de 90°
         /// </summary>
         public string R90
         {
-            get { return cmq; }
-            set { cmq = value; }
+            get { return r90; }
+            set { r90 = value; }
         }
 
-        string cmr = string.Empty;
+        string comment1 = string.Empty;
 
         /// <summary>
         /// Champ commentaire 1
         /// </summary>
         public string Comment1
         {
-            get { return cmr; }
-            set { cmr = value; }
+            get { return comment1; }
+            set { comment1 = value; }
         }
 
-        string cms = string.Empty;
+        string comment2 = string.Empty;
 
         /// <summary>
         /// Champ commentaire 2
         /// </summary>
         public string Comment2
         {
-            get { return cms; }
-            set { cms = value; }
+            get { return comment2; }
+            set { comment2 = value; }
         }
 
-        string cmu = string.Empty;
+        string comment3 = string.Empty;
 
         /// <summary>
         /// Champ commentaire 3
         /// </summary>
         public string Comment3
         {
-            get { return cmu; }
-            set { cmu = value; }
+            get { return comment3; }
+            set { comment3 = value; }
         }
 
-        string cmv = string.Empty;
+        string comment4 = string.Empty;
 
         /// <summary>
         /// Champ commentaire 4
         /// </summary>
         public string Comment4
         {
-            get { return cmv; }
-            set { cmv = value; }
+            get { return comment4; }
+            set { comment4 = value; }
         }
         #endregion
 
@@ -292,12 +292,12 @@ namespace ValvoNia.Cad.Dstv.Entity
                         // TryParse writes the backing field directly, so text that does not parse
                         // sets Qty to 0 rather than keeping the earlier value. The same holds for
                         // every double below, which is parsed with the current culture.
-                        int.TryParse(value, out cmb);
+                        int.TryParse(value, out qty);
                         break;
                     case 5:
                         // This sets the field behind Prf directly, with the same upper-casing as
                         // the properties above.
-                        cmc = value.ToUpper();
+                        prf = value.ToUpper();
                         break;
                     case 6:
                         var ul = value;
@@ -325,45 +325,45 @@ namespace ValvoNia.Cad.Dstv.Entity
                         }
                         break;
                     case 7:
-                        double.TryParse(value, out cme);
+                        double.TryParse(value, out length);
                         break;
                     case 8:
                         double.TryParse(value, out torvonix);
                         break;
                     case 9:
-                        double.TryParse(value, out cmg);
+                        double.TryParse(value, out flangeWidth);
                         break;
                     case 10:
-                        double.TryParse(value, out cmh);
+                        double.TryParse(value, out flangeThick);
                         break;
                     case 11:
-                        double.TryParse(value, out cmi);
+                        double.TryParse(value, out webThick);
                         break;
                     case 12:
-                        double.TryParse(value, out cmj);
+                        double.TryParse(value, out radius);
                         break;
                     case 13:
-                        double.TryParse(value, out cmk);
+                        double.TryParse(value, out weight);
                         break;
                     case 14:
                         // Lines 14 to 17 are the four comment fields, upper-cased like the other
                         // text values.
-                        cmr = value.ToUpper();
+                        comment1 = value.ToUpper();
                         break;
                     case 15:
-                        cms = value.ToUpper();
+                        comment2 = value.ToUpper();
                         break;
                     case 16:
-                        cmu = value.ToUpper();
+                        comment3 = value.ToUpper();
                         break;
                     case 17:
-                        cmv = value.ToUpper();
+                        comment4 = value.ToUpper();
                         break;
                     case 18:
-                        double.TryParse(value, out cml);
+                        double.TryParse(value, out exteriorSurface);
                         break;
                     case 19:
-                        double.TryParse(value, out cmm);
+                        double.TryParse(value, out profileSection);
                         break;
                     case 20:
                         // The last line packs four fields: treatment; stripped surface; painted
@@ -376,9 +376,9 @@ namespace ValvoNia.Cad.Dstv.Entity
                             // Unlike the other text fields, these two are lower-cased.
                             dorlafen = vals[0].ToLower();
                             // A field that does not parse sets Sc or Jalvavel to 0.
-                            double.TryParse(vals[1], out cmp);
-                            double.TryParse(vals[2], out cmo);
-                            cmq = vals[3].ToLower();
+                            double.TryParse(vals[1], out strippedSurface);
+                            double.TryParse(vals[2], out paintedSurface);
+                            r90 = vals[3].ToLower();
                         }
                         break;
                 }

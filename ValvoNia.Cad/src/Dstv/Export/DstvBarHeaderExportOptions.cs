@@ -8,25 +8,25 @@ namespace ValvoNia.Cad.Dstv.Export
     /// </summary>
     public class DstvBarHeaderExportOptions : DstvOptions
     {
-        private DstvBarHeaderComment cni;
-        private DstvBarHeaderComment cnj;
-        private DstvBarHeaderComment cnk;
-        private DstvBarHeaderComment cnl;
+        private DstvBarHeaderComment comment1;
+        private DstvBarHeaderComment comment2;
+        private DstvBarHeaderComment comment3;
+        private DstvBarHeaderComment comment4;
 
         public DstvBarHeaderComment Comment1
         {
             get
             {
-                return this.cni;
+                return this.comment1;
             }
 
             set
             {
                 // Notification is raised only on an actual change, and it covers the integer
                 // mirror too, so bindings to either form refresh together.
-                if (this.cni != value)
+                if (this.comment1 != value)
                 {
-                    this.cni = value;
+                    this.comment1 = value;
                     this.OnPropertyChanged("Comment1");
                     this.OnPropertyChanged("Comment1Value");
                 }
@@ -37,14 +37,14 @@ namespace ValvoNia.Cad.Dstv.Export
         {
             get
             {
-                return this.cnj;
+                return this.comment2;
             }
 
             set
             {
-                if (this.cnj != value)
+                if (this.comment2 != value)
                 {
-                    this.cnj = value;
+                    this.comment2 = value;
                     this.OnPropertyChanged("Comment2");
                     this.OnPropertyChanged("Comment2Value");
                 }
@@ -56,14 +56,14 @@ namespace ValvoNia.Cad.Dstv.Export
         {
             get
             {
-                return this.cnk;
+                return this.comment3;
             }
 
             set
             {
-                if (this.cnk != value)
+                if (this.comment3 != value)
                 {
-                    this.cnk = value;
+                    this.comment3 = value;
                     this.OnPropertyChanged("Comment3");
                     this.OnPropertyChanged("Comment3Value");
                 }
@@ -74,14 +74,14 @@ namespace ValvoNia.Cad.Dstv.Export
         {
             get
             {
-                return this.cnl;
+                return this.comment4;
             }
 
             set
             {
-                if (this.cnl != value)
+                if (this.comment4 != value)
                 {
-                    this.cnl = value;
+                    this.comment4 = value;
                     this.OnPropertyChanged("Comment4");
                     this.OnPropertyChanged("Comment4Value");
                 }
@@ -97,14 +97,14 @@ namespace ValvoNia.Cad.Dstv.Export
         {
             get
             {
-                return (int)this.cni;
+                return (int)this.comment1;
             }
 
             set
             {
                 // An integer with no defined member is still stored as that raw value, because
                 // Enum.ToObject does not validate its input.
-                if ((int)this.cni != value)
+                if ((int)this.comment1 != value)
                     this.Comment1 = (DstvBarHeaderComment)System.Enum.ToObject(typeof(DstvBarHeaderComment), value);
             }
         }
@@ -114,12 +114,12 @@ namespace ValvoNia.Cad.Dstv.Export
         {
             get
             {
-                return (int)this.cnj;
+                return (int)this.comment2;
             }
 
             set
             {
-                if ((int)this.cnj != value)
+                if ((int)this.comment2 != value)
                     this.Comment2 = (DstvBarHeaderComment)System.Enum.ToObject(typeof(DstvBarHeaderComment), value);
             }
         }
@@ -129,12 +129,12 @@ namespace ValvoNia.Cad.Dstv.Export
         {
             get
             {
-                return (int)this.cnk;
+                return (int)this.comment3;
             }
 
             set
             {
-                if ((int)this.cnk != value)
+                if ((int)this.comment3 != value)
                     this.Comment3 = (DstvBarHeaderComment)System.Enum.ToObject(typeof(DstvBarHeaderComment), value);
             }
         }
@@ -144,12 +144,12 @@ namespace ValvoNia.Cad.Dstv.Export
         {
             get
             {
-                return (int)this.cnl;
+                return (int)this.comment4;
             }
 
             set
             {
-                if ((int)this.cnl != value)
+                if ((int)this.comment4 != value)
                     this.Comment4 = (DstvBarHeaderComment)System.Enum.ToObject(typeof(DstvBarHeaderComment), value);
             }
         }
@@ -159,10 +159,10 @@ namespace ValvoNia.Cad.Dstv.Export
         /// </summary>
         public DstvBarHeaderExportOptions()
         {
-            this.cni = DstvBarHeaderComment.None;
-            this.cnj = DstvBarHeaderComment.None;
-            this.cnk = DstvBarHeaderComment.None;
-            this.cnl = DstvBarHeaderComment.None;
+            this.comment1 = DstvBarHeaderComment.None;
+            this.comment2 = DstvBarHeaderComment.None;
+            this.comment3 = DstvBarHeaderComment.None;
+            this.comment4 = DstvBarHeaderComment.None;
         }
     }
 }
