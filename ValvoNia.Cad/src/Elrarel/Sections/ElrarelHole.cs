@@ -21,17 +21,17 @@ namespace ValvoNia.Cad.Elrarel.Sections
     {
         #region Fields
 
-        private int fni;
-        private double fnj;
-        private double fnk;
-        private double fnl;
-        private double fnm;
-        private string fnn;
-        private string fno;
-        private Point3D fnq;
-        private Point3D fnr;
-        private PartHole fns;
-        private PartMarking fnt;
+        private int faceNumber;
+        private double diameter;
+        private double oblongLength;
+        private double oblongHeight;
+        private double oblongAngle;
+        private string workCode;
+        private string slotDescription;
+        private Point3D firstCentre;
+        private Point3D secondCentre;
+        private PartHole partHole;
+        private PartMarking partMarking;
         #endregion
 
 
@@ -42,14 +42,14 @@ namespace ValvoNia.Cad.Elrarel.Sections
         public ElrarelHole()
         {
 
-            fni = 0;
-            fnn = null;
-            fnq = new Point3D();
-            fnr = new Point3D();
-            fnj = 0;
-            fnk = 0;
-            fnl = 0;
-            fnm = 0;
+            faceNumber = 0;
+            workCode = null;
+            firstCentre = new Point3D();
+            secondCentre = new Point3D();
+            diameter = 0;
+            oblongLength = 0;
+            oblongHeight = 0;
+            oblongAngle = 0;
         }
 
         /// <summary>
@@ -65,16 +65,16 @@ namespace ValvoNia.Cad.Elrarel.Sections
         /// <param name="centre2"></param>
         public ElrarelHole(PartHole holeCam3D, PartMarking markingCam3D, int face, double diametre, string typeOfWork, Point3D centre1, Point3D centre2, double oblHeight, double oblLength, double oblAngle) : this()
         {
-            fni = face;
-            fnj = diametre;
-            fnn = typeOfWork;
-            fnq = centre1;
-            fnr = centre2;
-            fns = holeCam3D;
-            fnt = markingCam3D;
-            fnl = oblHeight;
-            fnk = oblLength;
-            fnm = oblAngle;
+            faceNumber = face;
+            diameter = diametre;
+            workCode = typeOfWork;
+            firstCentre = centre1;
+            secondCentre = centre2;
+            partHole = holeCam3D;
+            partMarking = markingCam3D;
+            oblongHeight = oblHeight;
+            oblongLength = oblLength;
+            oblongAngle = oblAngle;
         }
 
         #endregion
@@ -85,7 +85,7 @@ namespace ValvoNia.Cad.Elrarel.Sections
         /// </summary>
         public PartHole HoleCam3D
         {
-            get { return fns; }
+            get { return partHole; }
         }
 
         /// <summary>
@@ -93,23 +93,23 @@ namespace ValvoNia.Cad.Elrarel.Sections
         /// </summary>
         public PartMarking MarkingCam3D
         {
-            get { return fnt; }
+            get { return partMarking; }
         }
         /// <summary>
         /// Obtient ou définit la face de l'avant-projet Aprom@v
         /// </summary>
         public int Face
         {
-            get { return fni; }
-            set { fni = value; }
+            get { return faceNumber; }
+            set { faceNumber = value; }
         }
         /// <summary>
         /// Obtient ou définit le diamètre du trou pour l'avant-projet Aprom@v
         /// </summary>
         public double Diameter
         {
-            get { return fnj; }
-            set { fnj = value; }
+            get { return diameter; }
+            set { diameter = value; }
         }
         /// <summary>
         /// Obtient ou définit la type du travaille du trou pour l'avant-projet Aprom@v
@@ -118,48 +118,48 @@ namespace ValvoNia.Cad.Elrarel.Sections
         /// </summary>
         public string TypeOfWork
         {
-            get { return fnn; }
-            set { fnn = value; }
+            get { return workCode; }
+            set { workCode = value; }
         }
         /// <summary>
         /// Obtient ou définit la description du slot (longueur;hauteur;angle) pour l'avant-projet Aprom@v
         /// </summary>
         public string SlotTypeOfWork
         {
-            get { return fno; }
-            set { fno = value; }
+            get { return slotDescription; }
+            set { slotDescription = value; }
         }
         /// <summary>
         /// Obtient ou définit la position du premier point du trou pour l'avant-projet Aprom@v
         /// </summary>
         public Point3D Centre1
         {
-            get { return fnq; }
-            set { fnq = value; }
+            get { return firstCentre; }
+            set { firstCentre = value; }
         }
         /// <summary>
         /// Obtient ou définit la position du deuxiéme point du trou pour l'avant-projet Aprom@v
         /// </summary>
         public Point3D Centre2
         {
-            get { return fnr; }
-            set { fnr = value; }
+            get { return secondCentre; }
+            set { secondCentre = value; }
         }
         /// <summary>
         /// Obtient ou définit la longueure pour l'avant-projet Aprom@v
         /// </summary>
         public double OblLength
         {
-            get { return fnk; }
-            set { fnk = value; }
+            get { return oblongLength; }
+            set { oblongLength = value; }
         }
         /// <summary>
         /// Obtient ou définit la hauteure pour l'avant-projet Aprom@v
         /// </summary>
         public double OblHeight
         {
-            get { return fnl; }
-            set { fnl = value; }
+            get { return oblongHeight; }
+            set { oblongHeight = value; }
         }
 
         /// <summary>
@@ -167,8 +167,8 @@ namespace ValvoNia.Cad.Elrarel.Sections
         /// </summary>
         public double OblAngle
         {
-            get { return fnm; }
-            set { fnm = value; }
+            get { return oblongAngle; }
+            set { oblongAngle = value; }
         }
         #endregion
 
@@ -176,7 +176,7 @@ namespace ValvoNia.Cad.Elrarel.Sections
         /// <summary>
         /// Obtient la ligne décrivant le trou au Format de L'avant-projet Aprom@v
         /// </summary>
-        string fnp = string.Empty;
+        string holeLines = string.Empty;
 
         #endregion
 
@@ -203,8 +203,8 @@ namespace ValvoNia.Cad.Elrarel.Sections
                     // The plane is read before the transformations are applied to the hole; keep
                     // this order if the face must reflect the final position.
                     hole.UpdateWithAllTransformations();
-                    fni = (int)(ElrarelConverter.GetElrarelFace(plane));
-                    fnj = hole.Diameter;
+                    faceNumber = (int)(ElrarelConverter.GetElrarelFace(plane));
+                    diameter = hole.Diameter;
                     pathContour3D = hole.GetContour(true);
                     pathContour2D = hole.GetGeometryPlane2D(true, false, pathContour3D);
                     // A circle's MidPoint is its start point, half a diameter right of the
@@ -225,34 +225,34 @@ namespace ValvoNia.Cad.Elrarel.Sections
                             // gives X 80.
                             Xc = (double)(pathContour2D.MidPoint.X - hole.Length / 2 * Math.Cos(hole.Angle * Math.PI / 180));
                             Yc = (double)(pathContour2D.MidPoint.Y - hole.Length / 2 * Math.Sin(hole.Angle * Math.PI / 180));
-                            fnq.X = Xc;
-                            fnq.Y = Yc;
+                            firstCentre.X = Xc;
+                            firstCentre.Y = Yc;
 
                             if (hole.Angle == 0)
                             {
-                                fnk = hole.Length;
-                                fnm = hole.Angle;
-                                fnl = 0;
+                                oblongLength = hole.Length;
+                                oblongAngle = hole.Angle;
+                                oblongHeight = 0;
                             }
                             else
                             {
-                                fnk = hole.Length;
+                                oblongLength = hole.Length;
                                 // Non-zero angles are written in the opposite rotation, so 30
                                 // degrees becomes 330.
-                                fnm = Math.Abs(360 - hole.Angle);
-                                fnl = 0;
+                                oblongAngle = Math.Abs(360 - hole.Angle);
+                                oblongHeight = 0;
                             }
                             //sp5.0 pour le format Aprom@v le typeOfWork des slots n'existent pas
-                            fno = string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", fnk, fnl, fnm);
+                            slotDescription = string.Format(CultureInfo.InvariantCulture, "{0};{1};{2}", oblongLength, oblongHeight, oblongAngle);
                         }
                         else if (options.Slots.SlotType == SlotExportType.Chamber)
                         {
                             ///Chambre
-                            fnq.X = pathContour2D.MidPoint.X;
+                            firstCentre.X = pathContour2D.MidPoint.X;
                             // Chamber mode writes one drilling at the slot middle with the hole
                             // diameter, leaving the elongation out.
-                            fnq.Y = pathContour2D.MidPoint.Y;
-                            fnn = "PER";
+                            firstCentre.Y = pathContour2D.MidPoint.Y;
+                            workCode = "PER";
 
                         }
                         else if (options.Slots.SlotType == SlotExportType.Extremities)
@@ -261,18 +261,18 @@ namespace ValvoNia.Cad.Elrarel.Sections
                             double offsetX, offsetY, slotDistance;
                             offsetX = hole.Length / 2 * Math.Cos(hole.Angle * Math.PI / 180);
                             offsetY = hole.Length / 2 * Math.Sin(hole.Angle * Math.PI / 180);
-                            fnq.X = pathContour2D.MidPoint.X - offsetX;
-                            fnq.Y = pathContour2D.MidPoint.Y - offsetY;
+                            firstCentre.X = pathContour2D.MidPoint.X - offsetX;
+                            firstCentre.Y = pathContour2D.MidPoint.Y - offsetY;
                             // The second end hole is added only when the end-to-end distance
                             // exceeds the diameter plus the slot distance option, or when that
                             // distance is negative. An unparsable distance, or ends too close,
                             // leave one hole at the first end and no work type.
                             if (double.TryParse(options.Slots.SlotDistance, out slotDistance)
-                                && (Math.Sqrt(Math.Pow(offsetX * 2, 2) + Math.Pow(offsetY * 2, 2)) > fnj + slotDistance || slotDistance < 0))
+                                && (Math.Sqrt(Math.Pow(offsetX * 2, 2) + Math.Pow(offsetY * 2, 2)) > diameter + slotDistance || slotDistance < 0))
                             {
-                                fnr.X = pathContour2D.MidPoint.X + offsetX;
-                                fnr.Y = pathContour2D.MidPoint.Y + offsetY;
-                                fnn = "PER";
+                                secondCentre.X = pathContour2D.MidPoint.X + offsetX;
+                                secondCentre.Y = pathContour2D.MidPoint.Y + offsetY;
+                                workCode = "PER";
 
                             }
                         }
@@ -282,25 +282,25 @@ namespace ValvoNia.Cad.Elrarel.Sections
                     #region Trou Circulaire
                     else
                     {
-                        fnq.X = centreD.X;
-                        fnq.Y = centreD.Y;
+                        firstCentre.X = centreD.X;
+                        firstCentre.Y = centreD.Y;
                         if (hole.Process == PartHoleProcess.Drilling
                             || hole.Process == PartHoleProcess.Punching
                             || hole.Process == PartHoleProcess.Pointing)
                         {
-                            fnn = "PER";
+                            workCode = "PER";
                         }
 
                         // Order matters: a pointing starts as PER and becomes POI only at zero
                         // diameter; the options below override both, and tapping wins over
                         // countersinking when both are present.
-                        if (hole.Process == PartHoleProcess.Pointing && fnj == 0)
+                        if (hole.Process == PartHoleProcess.Pointing && diameter == 0)
                         {
-                            fnn = "POI";
+                            workCode = "POI";
                         }
                         if (hole.Process == PartHoleProcess.Notch)
                         {
-                            fnn = "FLE";
+                            workCode = "FLE";
                         }
 
                         #region Options
@@ -310,11 +310,11 @@ namespace ValvoNia.Cad.Elrarel.Sections
                             {
                                 if (itemOption.Type == PartHoleOptionType.Countersink || itemOption.Type == PartHoleOptionType.Counterbore)
                                 {
-                                    fnn = "FRA";
+                                    workCode = "FRA";
                                 }
                                 if (itemOption.Type == PartHoleOptionType.Tapping)
                                 {
-                                    fnn = "TAR";
+                                    workCode = "TAR";
                                 }
                             }
                         }
@@ -331,14 +331,14 @@ namespace ValvoNia.Cad.Elrarel.Sections
                     PartMarking holeMarking = (PartMarking)tooling;
                     PartPlane plane = holeMarking.GetPlaneAfterAllTransformations();
                     holeMarking.UpdateWithAllTransformations();
-                    fni = (int)(ElrarelConverter.GetElrarelFace(plane));
-                    fnq.X = holeMarking.Point.X;
+                    faceNumber = (int)(ElrarelConverter.GetElrarelFace(plane));
+                    firstCentre.X = holeMarking.Point.X;
                     // Markings are written with Y measured from the other side of the profile
                     // height. Height 200 and point Y 50 give 150.
-                    fnq.Y = tooling.Part.GetProfile().GetHeight() - holeMarking.Point.Y;
+                    firstCentre.Y = tooling.Part.GetProfile().GetHeight() - holeMarking.Point.Y;
                     // A marking needs a small diameter in the file, so 1 is written.
-                    fnj = 1;
-                    fnn = "MAR";
+                    diameter = 1;
+                    workCode = "MAR";
                     //sp5.0 besoin d'un mini diamatre pour créer le point
                 }
                 #endregion
@@ -353,14 +353,14 @@ namespace ValvoNia.Cad.Elrarel.Sections
         {
             try
             {
-                fnp = string.Empty;
+                holeLines = string.Empty;
 
                 // A slot string takes priority over two centres; two lines are written only when
                 // the second centre differs from the default point.
                 if (SlotTypeOfWork != null)
                 {
                     // Coordinates are written as absolute values, so sign is lost on export.
-                    fnp += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X) , System.Math.Abs(Centre1.Y) , Diameter, SlotTypeOfWork);
+                    holeLines += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X) , System.Math.Abs(Centre1.Y) , Diameter, SlotTypeOfWork);
                 }
                 else
                 {
@@ -368,14 +368,14 @@ namespace ValvoNia.Cad.Elrarel.Sections
                     // at the origin would be taken as absent.
                     if (Centre2 != new Point3D())
                     {
-                        fnp += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
-                        fnp += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre2.X), System.Math.Abs(Centre2.Y), Diameter, TypeOfWork);
+                        holeLines += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
+                        holeLines += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre2.X), System.Math.Abs(Centre2.Y), Diameter, TypeOfWork);
 
                         
                     }
                     else
                     {
-                        fnp += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
+                        holeLines += string.Format(CultureInfo.InvariantCulture, Resource.ElrarelModule.Resources.ProfileOutputFileHoleStringFormat, Face, System.Math.Abs(Centre1.X), System.Math.Abs(Centre1.Y), Diameter, TypeOfWork);
                     }
                 
                  
@@ -383,7 +383,7 @@ namespace ValvoNia.Cad.Elrarel.Sections
                 }
                 // The line buffer is rebuilt on every call, so a second WriteTo on one instance
                 // writes only the current lines.
-                writer.Write(fnp);
+                writer.Write(holeLines);
             }
             catch (Exception ex)
             {
@@ -400,131 +400,131 @@ namespace ValvoNia.Cad.Elrarel.Sections
         {
             // Both outputs are recreated on every read, so an instance can be reused for each
             // line.
-            fns = new PartHole();
-            fnt = new PartMarking();
+            partHole = new PartHole();
+            partMarking = new PartMarking();
 
             // Fields are read by position: face, X, Y, diameter, work code, then for SLT slot
             // fields at 5 to 7. Numbers are parsed with the invariant culture, as WriteTo writes
             // them, so a decimal point never splits a field.
             String[] parameters = buffer.Split(',');
 
-            fni = int.Parse(parameters[0]);
+            faceNumber = int.Parse(parameters[0]);
             double positionX = double.Parse(parameters[1], CultureInfo.InvariantCulture);
             double positionY = double.Parse(parameters[2], CultureInfo.InvariantCulture);
-            fnj = double.Parse(parameters[3], CultureInfo.InvariantCulture);
-            fnn = parameters[4];
+            diameter = double.Parse(parameters[3], CultureInfo.InvariantCulture);
+            workCode = parameters[4];
 
-            fns.RefPoints.Reference = PartHoleReference.Middle;
-            fns.Origin = ToolingOrigin.Imported;
-            fns.Diameter = fnj;
-            fns.Plane = ElrarelConverter.GetPartPlane((ElrarelFaces)fni);
+            partHole.RefPoints.Reference = PartHoleReference.Middle;
+            partHole.Origin = ToolingOrigin.Imported;
+            partHole.Diameter = diameter;
+            partHole.Plane = ElrarelConverter.GetPartPlane((ElrarelFaces)faceNumber);
 
             //Perçage
-            if (fnn == "PER" && fns.Diameter >= 5)
+            if (workCode == "PER" && partHole.Diameter >= 5)
             {
 
-                fns.Geometry = PartHoleGeometry.Circle;
-                fns.Process = option.Punching ? PartHoleProcess.Punching : PartHoleProcess.Drilling;
-                if (fns.Plane == PartPlane.TopFlange || fns.Plane == PartPlane.BottomFlange)
-                    fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, 0, -positionY), 0);
+                partHole.Geometry = PartHoleGeometry.Circle;
+                partHole.Process = option.Punching ? PartHoleProcess.Punching : PartHoleProcess.Drilling;
+                if (partHole.Plane == PartPlane.TopFlange || partHole.Plane == PartPlane.BottomFlange)
+                    partHole.RefPoints = new PartHoleRefPoints(partHole, partHole.Plane, partHole.RefPoints.Reference, new Point3D(positionX, 0, -positionY), 0);
                 else
-                    fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, -positionY, 0), 0);
+                    partHole.RefPoints = new PartHoleRefPoints(partHole, partHole.Plane, partHole.RefPoints.Reference, new Point3D(positionX, -positionY, 0), 0);
             }
             //Pointage
-            if (fnn == "POI" || (fns.Diameter < 5 && fnn != "MAR"))
+            if (workCode == "POI" || (partHole.Diameter < 5 && workCode != "MAR"))
             {
 
                 if (!option.Pointing)
                 {
-                    fns.Process = PartHoleProcess.Pointing;
-                    fnn = "POI";
-                    if (fns.Plane == PartPlane.TopFlange || fns.Plane == PartPlane.BottomFlange)
-                        fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, 0, -positionY), 0);
+                    partHole.Process = PartHoleProcess.Pointing;
+                    workCode = "POI";
+                    if (partHole.Plane == PartPlane.TopFlange || partHole.Plane == PartPlane.BottomFlange)
+                        partHole.RefPoints = new PartHoleRefPoints(partHole, partHole.Plane, partHole.RefPoints.Reference, new Point3D(positionX, 0, -positionY), 0);
                     else
-                        fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, -positionY, 0), 0);
+                        partHole.RefPoints = new PartHoleRefPoints(partHole, partHole.Plane, partHole.RefPoints.Reference, new Point3D(positionX, -positionY, 0), 0);
                 }
                 else
-                    fns = new PartHole();
+                    partHole = new PartHole();
 
             }
             //Cuverture des ame
-            if (fnn == "FLE")
-                fns.Process = PartHoleProcess.Notch;
+            if (workCode == "FLE")
+                partHole.Process = PartHoleProcess.Notch;
 
             //Marquage
-            if (fnn == "MAR")
+            if (workCode == "MAR")
             {
                 // A marking line yields an empty hole, so callers get either the hole or the
                 // marking filled, not both. The Marking option drops markings the same way the
                 // Pointing option drops pointings.
-                fns = new PartHole();
+                partHole = new PartHole();
                 if (!option.Marking)
                 {
-                    fnt.Point.X = positionX;
-                    fnt.Point.Y = positionY;
-                    fnt.Plane = ElrarelConverter.GetPartPlane((ElrarelFaces)fni);
+                    partMarking.Point.X = positionX;
+                    partMarking.Point.Y = positionY;
+                    partMarking.Plane = ElrarelConverter.GetPartPlane((ElrarelFaces)faceNumber);
                 }
             }
 
             //Tapper
-            if (fnn == "TAR")
+            if (workCode == "TAR")
             {
                 PartHoleOption tapping = new PartHoleOption();
                 tapping.Type = PartHoleOptionType.Tapping;
-                fns.Options.Add(tapping);
+                partHole.Options.Add(tapping);
             }
             //Slots
-            if (fnn == "SLT")
+            if (workCode == "SLT")
             {
-                fns.Geometry = PartHoleGeometry.Slotted;
+                partHole.Geometry = PartHoleGeometry.Slotted;
 
                 //SP8.0 Port hole slot
                 if (double.Parse(parameters[5], CultureInfo.InvariantCulture) < 0.0001)
                 {
-                    fns.Length = double.Parse(parameters[6], CultureInfo.InvariantCulture);
+                    partHole.Length = double.Parse(parameters[6], CultureInfo.InvariantCulture);
                     // The file angle is turned by 90 degrees here, so an angle of 0 in the file
                     // gives a slot angle of 90.
-                    fns.Angle = 90 + double.Parse(parameters[7], CultureInfo.InvariantCulture);
-                    if (fns.Plane == PartPlane.FrontWeb)
+                    partHole.Angle = 90 + double.Parse(parameters[7], CultureInfo.InvariantCulture);
+                    if (partHole.Plane == PartPlane.FrontWeb)
                     {
                         // The file position is a slot end; moving by half the length along the
                         // angle gives the middle point that the Middle reference expects. Example:
                         // length 20 at angle 90 moves Y by 10 and X by about 0.
-                        positionX = positionX + (fns.Length / 2 * Math.Cos(fns.Angle * Math.PI / 180));
-                        positionY = positionY - (fns.Length / 2 * Math.Sin(fns.Angle * Math.PI / 180));
+                        positionX = positionX + (partHole.Length / 2 * Math.Cos(partHole.Angle * Math.PI / 180));
+                        positionY = positionY - (partHole.Length / 2 * Math.Sin(partHole.Angle * Math.PI / 180));
                     }
                     else
                     {
-                        positionX = positionX - (fns.Length / 2 * Math.Cos(fns.Angle * Math.PI / 180));
-                        positionY = positionY - (fns.Length / 2 * Math.Sin(fns.Angle * Math.PI / 180));
+                        positionX = positionX - (partHole.Length / 2 * Math.Cos(partHole.Angle * Math.PI / 180));
+                        positionY = positionY - (partHole.Length / 2 * Math.Sin(partHole.Angle * Math.PI / 180));
                     }
                 }
                 else
                 {
-                    fns.Length = double.Parse(parameters[5], CultureInfo.InvariantCulture);
+                    partHole.Length = double.Parse(parameters[5], CultureInfo.InvariantCulture);
                     // Two angle conventions: 180 minus the file angle on the front web, 360 minus
                     // it on other faces. Note the front web branch then moves along the raw file
                     // angle, not the converted one.
-                    fns.Angle = 180 - double.Parse(parameters[7], CultureInfo.InvariantCulture);
-                    if (fns.Plane != PartPlane.FrontWeb)
+                    partHole.Angle = 180 - double.Parse(parameters[7], CultureInfo.InvariantCulture);
+                    if (partHole.Plane != PartPlane.FrontWeb)
                     {
-                        fns.Angle = 360 - double.Parse(parameters[7], CultureInfo.InvariantCulture);
-                        positionX = positionX + (fns.Length / 2 * Math.Cos(fns.Angle * Math.PI / 180));
-                        positionY = positionY - (fns.Length / 2 * Math.Sin(fns.Angle * Math.PI / 180));
+                        partHole.Angle = 360 - double.Parse(parameters[7], CultureInfo.InvariantCulture);
+                        positionX = positionX + (partHole.Length / 2 * Math.Cos(partHole.Angle * Math.PI / 180));
+                        positionY = positionY - (partHole.Length / 2 * Math.Sin(partHole.Angle * Math.PI / 180));
                     }
                     else
                     {
-                        positionX = positionX + (fns.Length / 2 * Math.Cos(double.Parse(parameters[7], CultureInfo.InvariantCulture) * Math.PI / 180));
-                        positionY = positionY - (fns.Length / 2 * Math.Sin(double.Parse(parameters[7], CultureInfo.InvariantCulture) * Math.PI / 180));
+                        positionX = positionX + (partHole.Length / 2 * Math.Cos(double.Parse(parameters[7], CultureInfo.InvariantCulture) * Math.PI / 180));
+                        positionY = positionY - (partHole.Length / 2 * Math.Sin(double.Parse(parameters[7], CultureInfo.InvariantCulture) * Math.PI / 180));
                     }
                 }
 
                 // Flanges place the file Y on the Z axis, webs on the Y axis; both negate it
                 // because the file measures Y in the opposite direction.
-                if (fns.Plane == PartPlane.TopFlange || fns.Plane == PartPlane.BottomFlange)
-                    fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, 0, -positionY), 0);
+                if (partHole.Plane == PartPlane.TopFlange || partHole.Plane == PartPlane.BottomFlange)
+                    partHole.RefPoints = new PartHoleRefPoints(partHole, partHole.Plane, partHole.RefPoints.Reference, new Point3D(positionX, 0, -positionY), 0);
                 else
-                    fns.RefPoints = new PartHoleRefPoints(fns, fns.Plane, fns.RefPoints.Reference, new Point3D(positionX, -positionY, 0), 0);
+                    partHole.RefPoints = new PartHoleRefPoints(partHole, partHole.Plane, partHole.RefPoints.Reference, new Point3D(positionX, -positionY, 0), 0);
 
             }
         }

@@ -9,43 +9,43 @@ namespace ValvoNia.Cad.Elrarel.Sections
     /// </summary>
     public class ElrarelInfos
     {
-        private string fnu;
+        private string commentLine;
 
         public string Comment
         {
             get
             {
-                return fnu;
+                return commentLine;
             }
             set
             {
-                fnu = value;
+                commentLine = value;
             }
         }
 
-        private bool fnv;
+        private bool isInfos;
 
         public bool IsInfos
         {
             get
             {
-                return fnv;
+                return isInfos;
             }
             set
             {
-                fnv = value;
+                isInfos = value;
             }
         }
 
         public ElrarelInfos()
         {
-            fnu = string.Empty;
+            commentLine = string.Empty;
         }
 
         public ElrarelInfos(string comment)
             : this()
         {
-            fnu = comment;
+            commentLine = comment;
         }
 
         /// <summary>

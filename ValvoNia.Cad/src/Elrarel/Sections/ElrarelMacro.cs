@@ -8,17 +8,17 @@ namespace ValvoNia.Cad.Elrarel.Sections
     /// </summary>
     public class ElrarelMacro
     {
-        private bool fnw;
+        private bool isMacro;
 
         public bool IsMacro
         {
             get
             {
-                return fnw;
+                return isMacro;
             }
             set
             {
-                fnw = value;
+                isMacro = value;
             }
         }
 

@@ -10,73 +10,73 @@ namespace ValvoNia.Cad.Elrarel.Sections
     /// </summary>
     public class ElrarelProfile
     {
-        private SectionType fnx;
+        private SectionType form;
 
         public SectionType Form
         {
             get
             {
-                return fnx;
+                return form;
             }
             set
             {
-                fnx = value;
+                form = value;
             }
         }
 
-        private double fny;
+        private double width;
 
         public double Width
         {
             get
             {
-                return fny;
+                return width;
             }
             set
             {
-                fny = value;
+                width = value;
             }
         }
 
-        private double fnz;
+        private double height;
 
         public double Height
         {
             get
             {
-                return fnz;
+                return height;
             }
             set
             {
-                fnz = value;
+                height = value;
             }
         }
 
-        private double foa;
+        private double webThickness;
 
         public double WebThickness
         {
             get
             {
-                return foa;
+                return webThickness;
             }
             set
             {
-                foa = value;
+                webThickness = value;
             }
         }
 
-        private double fob;
+        private double flangeThickness;
 
         public double FlangeThickness
         {
             get
             {
-                return fob;
+                return flangeThickness;
             }
             set
             {
-                fob = value;
+                flangeThickness = value;
             }
         }
 
@@ -86,7 +86,7 @@ namespace ValvoNia.Cad.Elrarel.Sections
         /// </summary>
         public ElrarelProfile()
         {
-            fnx = SectionType.Unknown;
+            form = SectionType.Unknown;
             Width = 0d;
             Height = 0d;
             WebThickness = 0d;
