@@ -406,12 +406,12 @@ namespace ValvoNia.Cad.Cam
 
         public abstract partial class BaseCamContourConverter<T> : ICamContourConverter where T : ValvoNia.Cad.Cam3D.Toolings.PartTooling
         {
-            private T czp;
-            public T Item => czp;
+            private T item;
+            public T Item => item;
 
             public BaseCamContourConverter(T item)
             {
-                this.czp = item;
+                this.item = item;
             }
 
             public virtual ValvoNia.Cad.Cam.Blocs.ContourChamfer DefaultChamferType { get { return ValvoNia.Cad.Cam.Blocs.ContourChamfer.None; } }

@@ -16,14 +16,14 @@ namespace ValvoNia.Cad.Cam.Blocs
     /// </summary>
     public class CamPathEntity
     {
-        private List<CamPath> dpm;
-        private PathStatus dpn;
+        private List<CamPath> path;
+        private PathStatus status;
 
         public List<CamPath> Path
         {
             get
             {
-                return dpm;
+                return path;
             }
         }
 
@@ -35,7 +35,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         {
             get
             {
-                if (dpm.Count > 0)
+                if (path.Count > 0)
                 {
                     bool x = CompareFunctions.EqualWithPrecision(FirstPoint.X, EndPoint.X, 0.01);
                     bool y = CompareFunctions.EqualWithPrecision(FirstPoint.Y, EndPoint.Y, 0.01);
@@ -52,9 +52,9 @@ namespace ValvoNia.Cad.Cam.Blocs
         {
             get
             {
-                if (dpm.Count > 0)
+                if (path.Count > 0)
                 {
-                    return dpm[0];
+                    return path[0];
                 }
 
                 return null;
@@ -65,9 +65,9 @@ namespace ValvoNia.Cad.Cam.Blocs
         {
             get
             {
-                if (dpm.Count > 0)
+                if (path.Count > 0)
                 {
-                    return dpm[dpm.Count - 1];
+                    return path[path.Count - 1];
                 }
 
                 return null;
@@ -78,18 +78,18 @@ namespace ValvoNia.Cad.Cam.Blocs
         {
             get
             {
-                return dpn;
+                return status;
             }
             set
             {
-                dpn = value;
+                status = value;
             }
         }
 
         public CamPathEntity()
         {
-            dpm = new List<CamPath>();
-            dpn = PathStatus.Normal;
+            path = new List<CamPath>();
+            status = PathStatus.Normal;
         }
 
         public void ReverseOrientation()
@@ -98,22 +98,22 @@ namespace ValvoNia.Cad.Cam.Blocs
             List<CamPath> reversed = new List<CamPath>();
             CamPath current;
 
-            for (int i = 0; i < dpm.Count; i++)
+            for (int i = 0; i < path.Count; i++)
             {
-                current = dpm[i].Clone() as CamPath;
+                current = path[i].Clone() as CamPath;
 
                 if (Math.Abs(current.Radius) > 0)
                 {
                     current.Radius = 0;
                 }
 
-                if (i < dpm.Count - 1)
+                if (i < path.Count - 1)
                 {
                     // When reversing, each point takes the negated radius of the point after it,
                     // because an arc's radius is stored on its end point and that end becomes the
                     // start. The last point gets no successor and keeps radius 0, so the new first
                     // point is never an arc.
-                    current.Radius = -dpm[(i + 1)].Radius;
+                    current.Radius = -path[(i + 1)].Radius;
                 }
 
                 reversed.Insert(0, current);
@@ -156,10 +156,10 @@ namespace ValvoNia.Cad.Cam.Blocs
 
                 // The unmodified clone of the original point is kept, so the next iteration copies
                 // its chamfer and V values before they were reset or swapped.
-                previous = dpm[i].Clone() as CamPath;
+                previous = path[i].Clone() as CamPath;
             }
 
-            dpm = reversed;
+            path = reversed;
         }
 
         /// <summary>
@@ -175,18 +175,18 @@ namespace ValvoNia.Cad.Cam.Blocs
             bool skipEnd = false;
             CamPath lastPath = null;
 
-            for (int i = 0; i < dpm.Count; i++)
+            for (int i = 0; i < path.Count; i++)
             {
                 if (i != 0)
                 {
-                    lastPath = dpm[(i - 1)];
+                    lastPath = path[(i - 1)];
                 }
                 else
                 {
                     lastPath = null;
                 }
 
-                CamPath actual = dpm[i];
+                CamPath actual = path[i];
 
                 // This branch reads lastPath, which is null at index 0, so the first point must
                 // never carry a radius. ReverseOrientation keeps to this.
@@ -286,53 +286,53 @@ namespace ValvoNia.Cad.Cam.Blocs
                     // skipEnd is set only when the first point of a closed path was emitted
                     // because an arc follows it. In that case the closing point is dropped instead
                     // of taking over the first point's chamfer.
-                    if (i == (dpm.Count - 1) && skipEnd == false)
+                    if (i == (path.Count - 1) && skipEnd == false)
                     {
-                        if (new Point3D(dpm[0].X, dpm[0].Y, dpm[0].Z).Equals(new Point3D(actual.X, actual.Y, actual.Z), 0.0001))
+                        if (new Point3D(path[0].X, path[0].Y, path[0].Z).Equals(new Point3D(actual.X, actual.Y, actual.Z), 0.0001))
                         {
-                            if (dpm[0].Chamfer == PathChamfer.Type1 || dpm[0].Chamfer == PathChamfer.CompensationNone + 1 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 1 || dpm[0].Chamfer == PathChamfer.CompensationRight + 1 ||
-                                dpm[0].Chamfer == PathChamfer.Type2 || dpm[0].Chamfer == PathChamfer.CompensationNone + 2 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 2 || dpm[0].Chamfer == PathChamfer.CompensationRight + 2 ||
-                                dpm[0].Chamfer == PathChamfer.Type3 || dpm[0].Chamfer == PathChamfer.CompensationNone + 3 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 3 || dpm[0].Chamfer == PathChamfer.CompensationRight + 3 ||
-                                dpm[0].Chamfer == PathChamfer.Type4 || dpm[0].Chamfer == PathChamfer.CompensationNone + 4 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 4 || dpm[0].Chamfer == PathChamfer.CompensationRight + 4 ||
-                                dpm[0].Chamfer == PathChamfer.Type5 || dpm[0].Chamfer == PathChamfer.CompensationNone + 5 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 5 || dpm[0].Chamfer == PathChamfer.CompensationRight + 5 ||
-                                dpm[0].Chamfer == PathChamfer.Type6 || dpm[0].Chamfer == PathChamfer.CompensationNone + 6 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 6 || dpm[0].Chamfer == PathChamfer.CompensationRight + 6)
+                            if (path[0].Chamfer == PathChamfer.Type1 || path[0].Chamfer == PathChamfer.CompensationNone + 1 || path[0].Chamfer == PathChamfer.CompensationLeft + 1 || path[0].Chamfer == PathChamfer.CompensationRight + 1 ||
+                                path[0].Chamfer == PathChamfer.Type2 || path[0].Chamfer == PathChamfer.CompensationNone + 2 || path[0].Chamfer == PathChamfer.CompensationLeft + 2 || path[0].Chamfer == PathChamfer.CompensationRight + 2 ||
+                                path[0].Chamfer == PathChamfer.Type3 || path[0].Chamfer == PathChamfer.CompensationNone + 3 || path[0].Chamfer == PathChamfer.CompensationLeft + 3 || path[0].Chamfer == PathChamfer.CompensationRight + 3 ||
+                                path[0].Chamfer == PathChamfer.Type4 || path[0].Chamfer == PathChamfer.CompensationNone + 4 || path[0].Chamfer == PathChamfer.CompensationLeft + 4 || path[0].Chamfer == PathChamfer.CompensationRight + 4 ||
+                                path[0].Chamfer == PathChamfer.Type5 || path[0].Chamfer == PathChamfer.CompensationNone + 5 || path[0].Chamfer == PathChamfer.CompensationLeft + 5 || path[0].Chamfer == PathChamfer.CompensationRight + 5 ||
+                                path[0].Chamfer == PathChamfer.Type6 || path[0].Chamfer == PathChamfer.CompensationNone + 6 || path[0].Chamfer == PathChamfer.CompensationLeft + 6 || path[0].Chamfer == PathChamfer.CompensationRight + 6)
                             {
                                 if (actual.Chamfer == PathChamfer.CompensationNone || actual.Chamfer == PathChamfer.CompensationLeft || actual.Chamfer == PathChamfer.CompensationRight)
                                 {
-                                    if (dpm[0].Chamfer == PathChamfer.Type1 || dpm[0].Chamfer == PathChamfer.CompensationNone + 1 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 1 || dpm[0].Chamfer == PathChamfer.CompensationRight + 1)
+                                    if (path[0].Chamfer == PathChamfer.Type1 || path[0].Chamfer == PathChamfer.CompensationNone + 1 || path[0].Chamfer == PathChamfer.CompensationLeft + 1 || path[0].Chamfer == PathChamfer.CompensationRight + 1)
                                     {
                                         cont.Chamfer = ContourChamfer.Type1;
                                     }
 
-                                    if (dpm[0].Chamfer == PathChamfer.Type2 || dpm[0].Chamfer == PathChamfer.CompensationNone + 2 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 2 || dpm[0].Chamfer == PathChamfer.CompensationRight + 2)
+                                    if (path[0].Chamfer == PathChamfer.Type2 || path[0].Chamfer == PathChamfer.CompensationNone + 2 || path[0].Chamfer == PathChamfer.CompensationLeft + 2 || path[0].Chamfer == PathChamfer.CompensationRight + 2)
                                     {
                                         cont.Chamfer = ContourChamfer.Type2;
                                     }
 
-                                    if (dpm[0].Chamfer == PathChamfer.Type3 || dpm[0].Chamfer == PathChamfer.CompensationNone + 3 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 3 || dpm[0].Chamfer == PathChamfer.CompensationRight + 3)
+                                    if (path[0].Chamfer == PathChamfer.Type3 || path[0].Chamfer == PathChamfer.CompensationNone + 3 || path[0].Chamfer == PathChamfer.CompensationLeft + 3 || path[0].Chamfer == PathChamfer.CompensationRight + 3)
                                     {
                                         cont.Chamfer = ContourChamfer.Type3;
                                     }
 
-                                    if (dpm[0].Chamfer == PathChamfer.Type4 || dpm[0].Chamfer == PathChamfer.CompensationNone + 4 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 4 || dpm[0].Chamfer == PathChamfer.CompensationRight + 4)
+                                    if (path[0].Chamfer == PathChamfer.Type4 || path[0].Chamfer == PathChamfer.CompensationNone + 4 || path[0].Chamfer == PathChamfer.CompensationLeft + 4 || path[0].Chamfer == PathChamfer.CompensationRight + 4)
                                     {
                                         cont.Chamfer = ContourChamfer.Type4;
                                     }
 
-                                    if (dpm[0].Chamfer == PathChamfer.Type5 || dpm[0].Chamfer == PathChamfer.CompensationNone + 5 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 5 || dpm[0].Chamfer == PathChamfer.CompensationRight + 5)
+                                    if (path[0].Chamfer == PathChamfer.Type5 || path[0].Chamfer == PathChamfer.CompensationNone + 5 || path[0].Chamfer == PathChamfer.CompensationLeft + 5 || path[0].Chamfer == PathChamfer.CompensationRight + 5)
                                     {
                                         cont.Chamfer = ContourChamfer.Type5;
                                     }
 
-                                    if (dpm[0].Chamfer == PathChamfer.Type6 || dpm[0].Chamfer == PathChamfer.CompensationNone + 6 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 6 || dpm[0].Chamfer == PathChamfer.CompensationRight + 6)
+                                    if (path[0].Chamfer == PathChamfer.Type6 || path[0].Chamfer == PathChamfer.CompensationNone + 6 || path[0].Chamfer == PathChamfer.CompensationLeft + 6 || path[0].Chamfer == PathChamfer.CompensationRight + 6)
                                     {
                                         cont.Chamfer = ContourChamfer.Type6;
                                     }
 
-                                    cont.V0 = dpm[0].V0;
-                                    cont.V1 = dpm[0].V1;
-                                    cont.V2 = dpm[0].V2;
-                                    cont.V3 = dpm[0].V3;
+                                    cont.V0 = path[0].V0;
+                                    cont.V1 = path[0].V1;
+                                    cont.V2 = path[0].V2;
+                                    cont.V3 = path[0].V3;
                                 }
                             }
                         }
@@ -422,10 +422,10 @@ namespace ValvoNia.Cad.Cam.Blocs
                         // middle clause can only hold when i is not 0, so it adds nothing to the
                         // first clause.
                         if ((i != 0)
-                            || (dpm.Count - 1 == (i + 1)
-                                && dpm[(i + 1)].Radius != 0)
-                            || (i == 0 && dpm.Count > 1
-                            && dpm[(i + 1)].Radius != 0))
+                            || (path.Count - 1 == (i + 1)
+                                && path[(i + 1)].Radius != 0)
+                            || (i == 0 && path.Count > 1
+                            && path[(i + 1)].Radius != 0))
                         {
                             if (i == 0)
                             {
@@ -482,53 +482,53 @@ namespace ValvoNia.Cad.Cam.Blocs
                         // This edits the record already in the list. If the last point was not
                         // emitted, it is the preceding record that takes the first point's
                         // chamfer.
-                        if (i == (dpm.Count - 1) && skipEnd == false)
+                        if (i == (path.Count - 1) && skipEnd == false)
                         {
-                            if (new Point3D(dpm[0].X, dpm[0].Y, dpm[0].Z).Equals(new Point3D(actual.X, actual.Y, actual.Z), 0.0001))
+                            if (new Point3D(path[0].X, path[0].Y, path[0].Z).Equals(new Point3D(actual.X, actual.Y, actual.Z), 0.0001))
                             {
-                                if (dpm[0].Chamfer == PathChamfer.Type1 || dpm[0].Chamfer == PathChamfer.CompensationNone + 1 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 1 || dpm[0].Chamfer == PathChamfer.CompensationRight + 1 ||
-                                    dpm[0].Chamfer == PathChamfer.Type2 || dpm[0].Chamfer == PathChamfer.CompensationNone + 2 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 2 || dpm[0].Chamfer == PathChamfer.CompensationRight + 2 ||
-                                    dpm[0].Chamfer == PathChamfer.Type3 || dpm[0].Chamfer == PathChamfer.CompensationNone + 3 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 3 || dpm[0].Chamfer == PathChamfer.CompensationRight + 3 ||
-                                    dpm[0].Chamfer == PathChamfer.Type4 || dpm[0].Chamfer == PathChamfer.CompensationNone + 4 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 4 || dpm[0].Chamfer == PathChamfer.CompensationRight + 4 ||
-                                    dpm[0].Chamfer == PathChamfer.Type5 || dpm[0].Chamfer == PathChamfer.CompensationNone + 5 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 5 || dpm[0].Chamfer == PathChamfer.CompensationRight + 5 ||
-                                    dpm[0].Chamfer == PathChamfer.Type6 || dpm[0].Chamfer == PathChamfer.CompensationNone + 6 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 6 || dpm[0].Chamfer == PathChamfer.CompensationRight + 6)
+                                if (path[0].Chamfer == PathChamfer.Type1 || path[0].Chamfer == PathChamfer.CompensationNone + 1 || path[0].Chamfer == PathChamfer.CompensationLeft + 1 || path[0].Chamfer == PathChamfer.CompensationRight + 1 ||
+                                    path[0].Chamfer == PathChamfer.Type2 || path[0].Chamfer == PathChamfer.CompensationNone + 2 || path[0].Chamfer == PathChamfer.CompensationLeft + 2 || path[0].Chamfer == PathChamfer.CompensationRight + 2 ||
+                                    path[0].Chamfer == PathChamfer.Type3 || path[0].Chamfer == PathChamfer.CompensationNone + 3 || path[0].Chamfer == PathChamfer.CompensationLeft + 3 || path[0].Chamfer == PathChamfer.CompensationRight + 3 ||
+                                    path[0].Chamfer == PathChamfer.Type4 || path[0].Chamfer == PathChamfer.CompensationNone + 4 || path[0].Chamfer == PathChamfer.CompensationLeft + 4 || path[0].Chamfer == PathChamfer.CompensationRight + 4 ||
+                                    path[0].Chamfer == PathChamfer.Type5 || path[0].Chamfer == PathChamfer.CompensationNone + 5 || path[0].Chamfer == PathChamfer.CompensationLeft + 5 || path[0].Chamfer == PathChamfer.CompensationRight + 5 ||
+                                    path[0].Chamfer == PathChamfer.Type6 || path[0].Chamfer == PathChamfer.CompensationNone + 6 || path[0].Chamfer == PathChamfer.CompensationLeft + 6 || path[0].Chamfer == PathChamfer.CompensationRight + 6)
                                 {
                                     if (actual.Chamfer == PathChamfer.CompensationNone || actual.Chamfer == PathChamfer.CompensationLeft || actual.Chamfer == PathChamfer.CompensationRight)
                                     {
-                                        if (dpm[0].Chamfer == PathChamfer.Type1 || dpm[0].Chamfer == PathChamfer.CompensationNone + 1 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 1 || dpm[0].Chamfer == PathChamfer.CompensationRight + 1)
+                                        if (path[0].Chamfer == PathChamfer.Type1 || path[0].Chamfer == PathChamfer.CompensationNone + 1 || path[0].Chamfer == PathChamfer.CompensationLeft + 1 || path[0].Chamfer == PathChamfer.CompensationRight + 1)
                                         {
                                             result[(result.Count - 1)].Chamfer = ContourChamfer.Type1;
                                         }
 
-                                        if (dpm[0].Chamfer == PathChamfer.Type2 || dpm[0].Chamfer == PathChamfer.CompensationNone + 2 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 2 || dpm[0].Chamfer == PathChamfer.CompensationRight + 2)
+                                        if (path[0].Chamfer == PathChamfer.Type2 || path[0].Chamfer == PathChamfer.CompensationNone + 2 || path[0].Chamfer == PathChamfer.CompensationLeft + 2 || path[0].Chamfer == PathChamfer.CompensationRight + 2)
                                         {
                                             result[(result.Count - 1)].Chamfer = ContourChamfer.Type2;
                                         }
 
-                                        if (dpm[0].Chamfer == PathChamfer.Type3 || dpm[0].Chamfer == PathChamfer.CompensationNone + 3 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 3 || dpm[0].Chamfer == PathChamfer.CompensationRight + 3)
+                                        if (path[0].Chamfer == PathChamfer.Type3 || path[0].Chamfer == PathChamfer.CompensationNone + 3 || path[0].Chamfer == PathChamfer.CompensationLeft + 3 || path[0].Chamfer == PathChamfer.CompensationRight + 3)
                                         {
                                             result[(result.Count - 1)].Chamfer = ContourChamfer.Type3;
                                         }
 
-                                        if (dpm[0].Chamfer == PathChamfer.Type4 || dpm[0].Chamfer == PathChamfer.CompensationNone + 4 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 4 || dpm[0].Chamfer == PathChamfer.CompensationRight + 4)
+                                        if (path[0].Chamfer == PathChamfer.Type4 || path[0].Chamfer == PathChamfer.CompensationNone + 4 || path[0].Chamfer == PathChamfer.CompensationLeft + 4 || path[0].Chamfer == PathChamfer.CompensationRight + 4)
                                         {
                                             result[(result.Count - 1)].Chamfer = ContourChamfer.Type4;
                                         }
 
-                                        if (dpm[0].Chamfer == PathChamfer.Type5 || dpm[0].Chamfer == PathChamfer.CompensationNone + 5 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 5 || dpm[0].Chamfer == PathChamfer.CompensationRight + 5)
+                                        if (path[0].Chamfer == PathChamfer.Type5 || path[0].Chamfer == PathChamfer.CompensationNone + 5 || path[0].Chamfer == PathChamfer.CompensationLeft + 5 || path[0].Chamfer == PathChamfer.CompensationRight + 5)
                                         {
                                             result[(result.Count - 1)].Chamfer = ContourChamfer.Type5;
                                         }
 
-                                        if (dpm[0].Chamfer == PathChamfer.Type6 || dpm[0].Chamfer == PathChamfer.CompensationNone + 6 || dpm[0].Chamfer == PathChamfer.CompensationLeft + 6 || dpm[0].Chamfer == PathChamfer.CompensationRight + 6)
+                                        if (path[0].Chamfer == PathChamfer.Type6 || path[0].Chamfer == PathChamfer.CompensationNone + 6 || path[0].Chamfer == PathChamfer.CompensationLeft + 6 || path[0].Chamfer == PathChamfer.CompensationRight + 6)
                                         {
                                             result[(result.Count - 1)].Chamfer = ContourChamfer.Type6;
                                         }
 
-                                        result[(result.Count - 1)].V0 = dpm[0].V0;
-                                        result[(result.Count - 1)].V1 = dpm[0].V1;
-                                        result[(result.Count - 1)].V2 = dpm[0].V2;
-                                        result[(result.Count - 1)].V3 = dpm[0].V3;
+                                        result[(result.Count - 1)].V0 = path[0].V0;
+                                        result[(result.Count - 1)].V1 = path[0].V1;
+                                        result[(result.Count - 1)].V2 = path[0].V2;
+                                        result[(result.Count - 1)].V3 = path[0].V3;
                                     }
                                 }
                             }
@@ -549,7 +549,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             double xMin = double.MaxValue, yMin = double.MaxValue, zMin = double.MaxValue,
                   xMax = double.MinValue, yMax = double.MinValue, zMax = double.MinValue;
 
-            foreach (CamPath curr in dpm)
+            foreach (CamPath curr in path)
             {
                 if (xMin > curr.X)
                 {
@@ -713,7 +713,7 @@ namespace ValvoNia.Cad.Cam.Blocs
                     // Later outside points are queued for deletion. A two-point path whose segment
                     // crosses the box is handled as a special case.
                     if ((tpP != (CamPath)null && cut == false)
-                        || (pathEntity.dpm.Count == 2 & cut == true && tpP != (CamPath)null && IsSegmentOutside(boudingBox, tpP, tpA)))
+                        || (pathEntity.path.Count == 2 & cut == true && tpP != (CamPath)null && IsSegmentOutside(boudingBox, tpP, tpA)))
                     {
                         ICurve2D tf = GetCurve(tpP, tpA);
                         Point2D[] pot = GetPointOut(boudingBox, tf);
@@ -726,7 +726,7 @@ namespace ValvoNia.Cad.Cam.Blocs
                             // Both points of a two-point path lie outside, yet the segment crosses
                             // the box twice, so both ends are moved onto the crossings and the
                             // loop stops.
-                            if (pathEntity.dpm.Count == 2 & cut == true && tpP != (CamPath)null && pot.Length == 2)
+                            if (pathEntity.path.Count == 2 & cut == true && tpP != (CamPath)null && pot.Length == 2)
                             {
                                 tpP.X = pot[1].X;
                                 tpP.Y = pot[1].Y;

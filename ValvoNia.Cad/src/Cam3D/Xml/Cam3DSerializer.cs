@@ -19,7 +19,7 @@ namespace ValvoNia.Cad.Cam3D.Xml
 	{
 		#region "P R I V A T E"
 
-		private string dxy;
+		private string errorLog;
 
 		#endregion "P R I V A T E"
 
@@ -30,7 +30,7 @@ namespace ValvoNia.Cad.Cam3D.Xml
 		/// </summary>
 		internal Cam3DSerializer()
 		{
-			this.dxy = string.Empty;
+			this.errorLog = string.Empty;
 		}
 
 		/// <summary>
@@ -232,7 +232,7 @@ namespace ValvoNia.Cad.Cam3D.Xml
 				serializer.UnknownNode += new XmlNodeEventHandler(UnknownElement_CovertCncPart);
 				// Cleared before each read so problems from an earlier call on this instance do
 				// not leak into this result.
-				this.dxy = string.Empty;
+				this.errorLog = string.Empty;
 				sr = new StreamReader(path, Encoding.UTF8);
 				_cncPart = (T)serializer.Deserialize(sr);
 			}
@@ -269,9 +269,9 @@ namespace ValvoNia.Cad.Cam3D.Xml
 
 				// Raises the collected unknown-node report only when no other exception is already
 				// leaving the method, so the first error is not replaced by this one.
-				if ((string.IsNullOrEmpty(this.dxy) == false) && (swThrow == false))
+				if ((string.IsNullOrEmpty(this.errorLog) == false) && (swThrow == false))
 				{
-					throw new PrivoVik3DSerializerException(Cam3DSerializerExceptionType.Deserialize, this.dxy);
+					throw new PrivoVik3DSerializerException(Cam3DSerializerExceptionType.Deserialize, this.errorLog);
 				}
 			}
 
@@ -292,7 +292,7 @@ namespace ValvoNia.Cad.Cam3D.Xml
 
 			try
 			{
-				this.dxy = string.Empty;
+				this.errorLog = string.Empty;
 				serializer = new XmlSerializer(typeof(T));
 				serializer.UnknownNode += new XmlNodeEventHandler(UnknownElement_CovertCncPart);
 
@@ -332,9 +332,9 @@ namespace ValvoNia.Cad.Cam3D.Xml
 					serializer = null;
 				}
 				
-				if ((string.IsNullOrEmpty(this.dxy) == false) && (swThrow == false))
+				if ((string.IsNullOrEmpty(this.errorLog) == false) && (swThrow == false))
 				{
-					throw new PrivoVik3DSerializerException(Cam3DSerializerExceptionType.Deserialize, this.dxy);
+					throw new PrivoVik3DSerializerException(Cam3DSerializerExceptionType.Deserialize, this.errorLog);
 				}
 			}
 
@@ -356,7 +356,7 @@ namespace ValvoNia.Cad.Cam3D.Xml
 
 			try
 			{
-				this.dxy = string.Empty;
+				this.errorLog = string.Empty;
 				serializer.UnknownNode += new XmlNodeEventHandler(UnknownElement_CovertCncPart);
 
 				UnicodeEncoding uniEncoding = new UnicodeEncoding();
@@ -399,8 +399,8 @@ namespace ValvoNia.Cad.Cam3D.Xml
 
 				// Unlike the path and stream readers, this exception also carries the partly read
 				// object, so the caller can still use it.
-				if ((string.IsNullOrEmpty(this.dxy) == false) && (swThrow == false))
-					{ throw new PrivoVik3DSerializerException(Cam3DSerializerExceptionType.Deserialize, this.dxy, _cncpart); }
+				if ((string.IsNullOrEmpty(this.errorLog) == false) && (swThrow == false))
+					{ throw new PrivoVik3DSerializerException(Cam3DSerializerExceptionType.Deserialize, this.errorLog, _cncpart); }
 			}
 
 			return _cncpart;
@@ -422,7 +422,7 @@ namespace ValvoNia.Cad.Cam3D.Xml
 
 			try
 			{
-				this.dxy = string.Empty;
+				this.errorLog = string.Empty;
 				serializer.UnknownNode += new XmlNodeEventHandler(UnknownElement_CovertCncPart);
 
 				UnicodeEncoding uniEncoding = new UnicodeEncoding();
@@ -482,8 +482,8 @@ namespace ValvoNia.Cad.Cam3D.Xml
 					serializer = null;
 				}
 
-				if ((string.IsNullOrEmpty(this.dxy) == false) && (swThrow == false))
-					{ throw new PrivoVik3DSerializerException(Cam3DSerializerExceptionType.Deserialize, this.dxy, _cncpart); }
+				if ((string.IsNullOrEmpty(this.errorLog) == false) && (swThrow == false))
+					{ throw new PrivoVik3DSerializerException(Cam3DSerializerExceptionType.Deserialize, this.errorLog, _cncpart); }
 			}
 
 			return _cncpart;
@@ -494,7 +494,7 @@ namespace ValvoNia.Cad.Cam3D.Xml
 		#region "P R I V A T E   M E T H O D S"
 
 		/// <summary>
-		/// Called by XmlSerializer for each node it cannot map. Problems are appended to dxy rather
+		/// Called by XmlSerializer for each node it cannot map. Problems are appended to errorLog rather
 		/// than thrown, so one read reports every unknown item at once and the caller raises a
 		/// single exception afterwards.
 		/// </summary>
@@ -530,7 +530,7 @@ namespace ValvoNia.Cad.Cam3D.Xml
 			{
 				// Each recorded problem adds one line in the form "message - error - Details:
 				// details".
-				this.dxy = this.dxy + ex.Message + " - " + ex.Error + " - Details: " + ex.Details + Environment.NewLine;
+				this.errorLog = this.errorLog + ex.Message + " - " + ex.Error + " - Details: " + ex.Details + Environment.NewLine;
 			}
 		}
 
