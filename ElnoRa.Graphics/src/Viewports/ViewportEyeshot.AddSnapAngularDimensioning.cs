@@ -36,11 +36,11 @@ namespace ElnoRa.Graphics.Viewports
                     {
                         _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
 
-                        // Listeners hear of each accepted point. arq may be null, so every raise
+                        // Listeners hear of each accepted point. angularDimensioningClicked may be null, so every raise
                         // is guarded.
-                        if (arq != null)
+                        if (angularDimensioningClicked != null)
                         {
-                            arq(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2) });
+                            angularDimensioningClicked(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2) });
                         }
                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                         {
@@ -61,9 +61,9 @@ namespace ElnoRa.Graphics.Viewports
                         {
                             _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
 
-                            if (arq != null)
+                            if (angularDimensioningClicked != null)
                             {
-                                arq(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2) });
+                                angularDimensioningClicked(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2) });
                             }
                             if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                             {
@@ -87,7 +87,7 @@ namespace ElnoRa.Graphics.Viewports
                                 // The angle is only worked out when a listener is attached.
                                 // Without one, the third point is stored and nothing is drawn at
                                 // this step.
-                                if (arq != null)
+                                if (angularDimensioningClicked != null)
                                 {
                                     // Both lines start at the first point, which is the vertex of
                                     // the angle. The second and third points set the two arms.
@@ -143,7 +143,7 @@ namespace ElnoRa.Graphics.Viewports
                                         // into the label sent with all three points.
                                         Utility.GetRotationAxisAndAngle(l1.Direction, l2.Direction, out axis, out angle);
 
-                                        arq(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2), ThirdPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[2].Item1), _selectedSnapPoints[2].Item2), Label = GetAngularDimensioningLabel(angle) });
+                                        angularDimensioningClicked(this, new AngularDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2), ThirdPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(ValvoNia.Cad.Graphics.EyeshotHelper.FromPoint3D(_selectedSnapPoints[2].Item1), _selectedSnapPoints[2].Item2), Label = GetAngularDimensioningLabel(angle) });
 
                                         if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                                         {

@@ -406,27 +406,27 @@ namespace ElnoRa.Graphics.Viewports
                 base.RenderContext.SetLineSize(1f, true, false);
             }
         }
-        // The handlers of the snap point selected (ari) and changed (arh) notices; no piece declares their events.
-        private SnapPointEventHandler ari;
-        private SnapPointEventHandler arh;
+        // The handlers of the snap point selected (snapPointSelected) and changed (snapPointChanged) notices; no piece declares their events.
+        private SnapPointEventHandler snapPointSelected;
+        private SnapPointEventHandler snapPointChanged;
         private void OnSnapPointSelected()
         {
             if (this.AnalysisActivated)
             {
                 // Only the selection handler is notified here. A missing current point is reported
                 // as a null location with type Undefined, so handlers always get an argument.
-                if (this.ari != null)
+                if (this.snapPointSelected != null)
                 {
                     if (this.CurrentSnapPoint != null)
                     {
-                        this.ari(this, new SnapPointEventArgs
+                        this.snapPointSelected(this, new SnapPointEventArgs
                         {
                             Location = EyeshotHelper.FromPoint3D(this.CurrentSnapPointLocation),
                             Type = this.CurrentSnapPointType
                         });
                         return;
                     }
-                    this.ari(this, new SnapPointEventArgs
+                    this.snapPointSelected(this, new SnapPointEventArgs
                     {
                         Location = null,
                         Type = SnapPointType.Undefined
@@ -440,18 +440,18 @@ namespace ElnoRa.Graphics.Viewports
             {
                 // This mirrors OnSnapPointSelected but raises the change handler, again using a
                 // null location and Undefined type when there is no current point.
-                if (this.arh != null)
+                if (this.snapPointChanged != null)
                 {
                     if (this.CurrentSnapPoint != null)
                     {
-                        this.arh(this, new SnapPointEventArgs
+                        this.snapPointChanged(this, new SnapPointEventArgs
                         {
                             Location = EyeshotHelper.FromPoint3D(this.CurrentSnapPointLocation),
                             Type = this.CurrentSnapPointType
                         });
                         return;
                     }
-                    this.arh(this, new SnapPointEventArgs
+                    this.snapPointChanged(this, new SnapPointEventArgs
                     {
                         Location = null,
                         Type = SnapPointType.Undefined

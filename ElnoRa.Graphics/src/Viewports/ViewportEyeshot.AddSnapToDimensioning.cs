@@ -148,8 +148,8 @@ namespace ElnoRa.Graphics.Viewports
                                 _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
                                 // Listeners are told about each pick; the first event carries only
                                 // the first point.
-                                if (arp != null)
-                                    arp(this, new LinearDimensioningEventArgs()
+                                if (linearDimensioningClicked != null)
+                                    linearDimensioningClicked(this, new LinearDimensioningEventArgs()
                                     {
                                         FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2)
                                     });
@@ -165,8 +165,8 @@ namespace ElnoRa.Graphics.Viewports
                             {
                                 _selectedSnapPoints.Add(new Tuple<Point3D, SnapPointType>(CurrentSnapPointLocation, CurrentSnapPointType));
                                 // The second event adds the second point and the measured label.
-                                if (arp != null)
-                                    arp(this, new LinearDimensioningEventArgs()
+                                if (linearDimensioningClicked != null)
+                                    linearDimensioningClicked(this, new LinearDimensioningEventArgs()
                                     {
                                         FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2),
                                         SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2),
@@ -183,7 +183,7 @@ namespace ElnoRa.Graphics.Viewports
                             if ((object)_selectedSnapPoints[0] != (object)_selectedSnapPoints[1])
                             {
                                 // Get the plane between the 2 points
-                                Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, arj);
+                                Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, switchPlane);
                                 if (plane != null)
                                 {
                                     // Project the clicked point onto the plane
@@ -203,8 +203,8 @@ namespace ElnoRa.Graphics.Viewports
                                             // Add the dimensioning
                                             CreateLinearDimensioning();
                                             // Raise the event
-                                            if (arp != null)
-                                                arp(this, new LinearDimensioningEventArgs());
+                                            if (linearDimensioningClicked != null)
+                                                linearDimensioningClicked(this, new LinearDimensioningEventArgs());
                                             // Reset the snaps
                                             Computer4Dimensioning();
                                             // Remove the snap circles
@@ -242,7 +242,7 @@ namespace ElnoRa.Graphics.Viewports
             if (DimensioningActivated)
             {
                 // Get the plane between the 2 points
-                Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, arj);
+                Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, switchPlane);
                 if (plane != null)
                 {
                     // Anchoring the plane at the first snap makes the projected placement point

@@ -26,9 +26,9 @@ namespace ElnoRa.Graphics.Viewports
                             if (lines.Count > 0)
                                 foreach (var line in lines)
                                 {
-                                    // arg is checked before each line. Snap points already added
+                                    // stopAnalysis is checked before each line. Snap points already added
                                     // for earlier lines are kept when the loop returns early.
-                                    if (arg)
+                                    if (stopAnalysis)
                                         return;
                                     // The line is regenerated with a 0.25 tolerance before any of
                                     // its points or intersections are read.
@@ -66,7 +66,7 @@ namespace ElnoRa.Graphics.Viewports
                                     if (Entities?.Count > 0)
                                         foreach (var entity in Entities.Where(e => e is ICurve))
                                         {
-                                            if (arg)
+                                            if (stopAnalysis)
                                                 return;
 
                                             var curve1 = (ICurve)entity;
@@ -101,9 +101,9 @@ namespace ElnoRa.Graphics.Viewports
                             if (curves.Count > 0)
                                 foreach (var curve in curves)
                                 {
-                                    // arg is checked before each curve. Curves already handled
+                                    // stopAnalysis is checked before each curve. Curves already handled
                                     // keep their snap points.
-                                    if (arg)
+                                    if (stopAnalysis)
                                         return;
                                     curve.Regen(0.25);
 
@@ -289,8 +289,8 @@ namespace ElnoRa.Graphics.Viewports
                 }
             }
 
-            // aqc is set last, after all collections exist.
-            aqc = true;
+            // analysisInitialized is set last, after all collections exist.
+            analysisInitialized = true;
         }
         #endregion
 

@@ -28,16 +28,16 @@ namespace ElnoRa.Graphics.Viewports
 
                         foreach (Solid.Portion solidPortion in solid.Portions)
                         {
-                            // arg is checked before each portion, face and inner loop. A cancelled
+                            // stopAnalysis is checked before each portion, face and inner loop. A cancelled
                             // run still passes the partly filled list to the analysis below.
-                            if (arg)
+                            if (stopAnalysis)
                             {
                                 break;
                             }
 
                             for (int i = 0; i < solidPortion.FaceCount; i++)
                             {
-                                if (arg)
+                                if (stopAnalysis)
                                 {
                                     break;
                                 }
@@ -55,7 +55,7 @@ namespace ElnoRa.Graphics.Viewports
                                 {
                                     foreach (LinearPath linearPath in innerLoops)
                                     {
-                                        if (arg)
+                                        if (stopAnalysis)
                                         {
                                             break;
                                         }
@@ -99,7 +99,7 @@ namespace ElnoRa.Graphics.Viewports
 
                         foreach (CompositeCurve compositeCurve in curves)
                         {
-                            if (arg)
+                            if (stopAnalysis)
                             {
                                 break;
                             }
@@ -169,7 +169,7 @@ namespace ElnoRa.Graphics.Viewports
                     {
                         foreach (Circle circle in circles)
                         {
-                            if (arg)
+                            if (stopAnalysis)
                             {
                                 return;
                             }
@@ -293,7 +293,7 @@ namespace ElnoRa.Graphics.Viewports
                     {
                         foreach (Arc arc in arcs)
                         {
-                            if (arg)
+                            if (stopAnalysis)
                             {
                                 return;
                             }

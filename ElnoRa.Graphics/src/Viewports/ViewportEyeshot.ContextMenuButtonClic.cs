@@ -16,34 +16,34 @@ namespace ElnoRa.Graphics.Viewports
     public abstract partial class ViewportEyeshot : EyeshotEngine, IGraphicViewport, IGraphicEyeshotModeler, IGraphicDimensioning, IGraphicAnalysis, IGraphicSelector, IGraphicDraft, IGraphicConverter, IGraphicComputer
     {
         #region Events
-        private ViewportContextMenuButtonEventHandler ary;
+        private ViewportContextMenuButtonEventHandler contextMenuButtonClic;
         /// <summary>
         /// Event occured when a context menu button is clicked.
         /// </summary>
         public event ViewportContextMenuButtonEventHandler ContextMenuButtonClic
         {
-            add { ary += value; }
-            remove { ary -= value; }
+            add { contextMenuButtonClic += value; }
+            remove { contextMenuButtonClic -= value; }
         }
 
-        private System.EventHandler arz;
+        private System.EventHandler contextMenuOpen;
         /// <summary>
         /// Event occured when context menu is opened.
         /// </summary>
         public event System.EventHandler ContextMenuOpen
         {
-            add { arz += value; }
-            remove { arz -= value; }
+            add { contextMenuOpen += value; }
+            remove { contextMenuOpen -= value; }
         }
 
-        private EventHandler asa;
+        private EventHandler selectionByBoxCancelled;
         /// <summary>
         /// Event occured when selection by box is cancelled. (Escape for example)
         /// </summary>
         public event EventHandler SelectionByBoxCancelled
         {
-            add { asa += value; }
-            remove { asa -= value; }
+            add { selectionByBoxCancelled += value; }
+            remove { selectionByBoxCancelled -= value; }
         }
         #endregion
 
@@ -92,7 +92,7 @@ namespace ElnoRa.Graphics.Viewports
                 {
                     this.selectionByBoxEnabled = false;
                     this.ActionMode = this.DefaultActionMode;
-                    this.asa?.Invoke(this, new EventArgs());
+                    this.selectionByBoxCancelled?.Invoke(this, new EventArgs());
                 }
 
                 // The cancel event reports the old mode, so it must be raised before aqk is

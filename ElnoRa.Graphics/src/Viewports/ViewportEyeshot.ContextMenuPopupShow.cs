@@ -43,11 +43,11 @@ namespace ElnoRa.Graphics.Viewports
                         // The buttons are rebuilt on every open, because ContextMenuPopupClosed
                         // clears _btnAddItem.SubItems.
                         AddContextMenuButtons();
-                        if (arz != null)
+                        if (contextMenuOpen != null)
                         {
                             // Subscribers receive the picked entity as sender, so they can add
                             // their own actions through AddContextMenuAction.
-                            arz(_selectedEntity, new EventArgs());
+                            contextMenuOpen(_selectedEntity, new EventArgs());
                         }
                 }
             else

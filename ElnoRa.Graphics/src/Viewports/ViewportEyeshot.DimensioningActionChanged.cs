@@ -16,7 +16,7 @@ namespace ElnoRa.Graphics.Viewports
         #region Public Packages
 
         #region Events
-        private EventHandler aro;
+        private EventHandler dimensioningActionChanged;
         /// <summary>
         /// The add and remove accessors swap the delegate with a compare-and-exchange loop, so a
         /// subscription made from another thread is never lost. If another thread changes the field
@@ -26,108 +26,108 @@ namespace ElnoRa.Graphics.Viewports
         {
             add
             {
-                EventHandler eventHandler = aro;
+                EventHandler eventHandler = dimensioningActionChanged;
                 EventHandler eventHandler2;
                 do
                 {
                     eventHandler2 = eventHandler;
                     // CompareExchange returns the value it found in the field. The loop ends only
                     // when that value is still the one the new delegate was built from.
-                    eventHandler = System.Threading.Interlocked.CompareExchange(ref aro, (EventHandler)Delegate.Combine(eventHandler2, value), eventHandler2);
+                    eventHandler = System.Threading.Interlocked.CompareExchange(ref dimensioningActionChanged, (EventHandler)Delegate.Combine(eventHandler2, value), eventHandler2);
                 }
                 while ((object)eventHandler != eventHandler2);
             }
             remove
             {
-                EventHandler eventHandler = aro;
+                EventHandler eventHandler = dimensioningActionChanged;
                 EventHandler eventHandler2;
                 do
                 {
                     eventHandler2 = eventHandler;
                     // Delegate.Remove returns null when the last handler is removed, so the field
                     // goes back to null and the null checks in the setter skip raising the event.
-                    eventHandler = System.Threading.Interlocked.CompareExchange(ref aro, (EventHandler)Delegate.Remove(eventHandler2, value), eventHandler2);
+                    eventHandler = System.Threading.Interlocked.CompareExchange(ref dimensioningActionChanged, (EventHandler)Delegate.Remove(eventHandler2, value), eventHandler2);
                 }
                 while ((object)eventHandler != eventHandler2);
             }
         }
 
-        private LinearDimensioningEventHandler arp;
+        private LinearDimensioningEventHandler linearDimensioningClicked;
         public event LinearDimensioningEventHandler LinearDimensioningClicked
         {
             add
             {
-                LinearDimensioningEventHandler linearDimensioningEventHandler = arp;
+                LinearDimensioningEventHandler linearDimensioningEventHandler = linearDimensioningClicked;
                 LinearDimensioningEventHandler linearDimensioningEventHandler2;
                 do
                 {
                     linearDimensioningEventHandler2 = linearDimensioningEventHandler;
-                    linearDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref arp, (LinearDimensioningEventHandler)Delegate.Combine(linearDimensioningEventHandler2, value), linearDimensioningEventHandler2);
+                    linearDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref linearDimensioningClicked, (LinearDimensioningEventHandler)Delegate.Combine(linearDimensioningEventHandler2, value), linearDimensioningEventHandler2);
                 }
                 while ((object)linearDimensioningEventHandler != linearDimensioningEventHandler2);
             }
             remove
             {
-                LinearDimensioningEventHandler linearDimensioningEventHandler = arp;
+                LinearDimensioningEventHandler linearDimensioningEventHandler = linearDimensioningClicked;
                 LinearDimensioningEventHandler linearDimensioningEventHandler2;
                 do
                 {
                     linearDimensioningEventHandler2 = linearDimensioningEventHandler;
-                    linearDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref arp, (LinearDimensioningEventHandler)Delegate.Remove(linearDimensioningEventHandler2, value), linearDimensioningEventHandler2);
+                    linearDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref linearDimensioningClicked, (LinearDimensioningEventHandler)Delegate.Remove(linearDimensioningEventHandler2, value), linearDimensioningEventHandler2);
                 }
                 while ((object)linearDimensioningEventHandler != linearDimensioningEventHandler2);
             }
         }
 
-        private AngularDimensioningEventHandler arq;
+        private AngularDimensioningEventHandler angularDimensioningClicked;
         public event AngularDimensioningEventHandler AngularDimensioningClicked
         {
             add
             {
-                AngularDimensioningEventHandler angularDimensioningEventHandler = arq;
+                AngularDimensioningEventHandler angularDimensioningEventHandler = angularDimensioningClicked;
                 AngularDimensioningEventHandler angularDimensioningEventHandler2;
                 do
                 {
                     angularDimensioningEventHandler2 = angularDimensioningEventHandler;
-                    angularDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref arq, (AngularDimensioningEventHandler)Delegate.Combine(angularDimensioningEventHandler2, value), angularDimensioningEventHandler2);
+                    angularDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref angularDimensioningClicked, (AngularDimensioningEventHandler)Delegate.Combine(angularDimensioningEventHandler2, value), angularDimensioningEventHandler2);
                 }
                 while ((object)angularDimensioningEventHandler != angularDimensioningEventHandler2);
             }
             remove
             {
-                AngularDimensioningEventHandler angularDimensioningEventHandler = arq;
+                AngularDimensioningEventHandler angularDimensioningEventHandler = angularDimensioningClicked;
                 AngularDimensioningEventHandler angularDimensioningEventHandler2;
                 do
                 {
                     angularDimensioningEventHandler2 = angularDimensioningEventHandler;
-                    angularDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref arq, (AngularDimensioningEventHandler)Delegate.Remove(angularDimensioningEventHandler2, value), angularDimensioningEventHandler2);
+                    angularDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref angularDimensioningClicked, (AngularDimensioningEventHandler)Delegate.Remove(angularDimensioningEventHandler2, value), angularDimensioningEventHandler2);
                 }
                 while ((object)angularDimensioningEventHandler != angularDimensioningEventHandler2);
             }
         }
 
-        private RadialDimensioningEventHandler arr;
+        private RadialDimensioningEventHandler radialDimensioningClicked;
         public event RadialDimensioningEventHandler RadialDimensioningClicked
         {
             add
             {
-                RadialDimensioningEventHandler radialDimensioningEventHandler = arr;
+                RadialDimensioningEventHandler radialDimensioningEventHandler = radialDimensioningClicked;
                 RadialDimensioningEventHandler radialDimensioningEventHandler2;
                 do
                 {
                     radialDimensioningEventHandler2 = radialDimensioningEventHandler;
-                    radialDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref arr, (RadialDimensioningEventHandler)Delegate.Combine(radialDimensioningEventHandler2, value), radialDimensioningEventHandler2);
+                    radialDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref radialDimensioningClicked, (RadialDimensioningEventHandler)Delegate.Combine(radialDimensioningEventHandler2, value), radialDimensioningEventHandler2);
                 }
                 while ((object)radialDimensioningEventHandler != radialDimensioningEventHandler2);
             }
             remove
             {
-                RadialDimensioningEventHandler radialDimensioningEventHandler = arr;
+                RadialDimensioningEventHandler radialDimensioningEventHandler = radialDimensioningClicked;
                 RadialDimensioningEventHandler radialDimensioningEventHandler2;
                 do
                 {
                     radialDimensioningEventHandler2 = radialDimensioningEventHandler;
-                    radialDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref arr, (RadialDimensioningEventHandler)Delegate.Remove(radialDimensioningEventHandler2, value), radialDimensioningEventHandler2);
+                    radialDimensioningEventHandler = System.Threading.Interlocked.CompareExchange(ref radialDimensioningClicked, (RadialDimensioningEventHandler)Delegate.Remove(radialDimensioningEventHandler2, value), radialDimensioningEventHandler2);
                 }
                 while ((object)radialDimensioningEventHandler != radialDimensioningEventHandler2);
             }
@@ -171,11 +171,11 @@ namespace ElnoRa.Graphics.Viewports
                 {
                     selectionByBoxEnabled = false;
                     base.ActionMode = DefaultActionMode;
-                    if (asa != null)
+                    if (selectionByBoxCancelled != null)
                     {
                         // This notifies listeners that box selection was turned off as a side
                         // effect of the switch.
-                        asa(this, new EventArgs());
+                        selectionByBoxCancelled(this, new EventArgs());
                     }
                 }
                 // Any active drafting mode is ended first, so drafting and dimensioning are never
@@ -210,32 +210,32 @@ namespace ElnoRa.Graphics.Viewports
                 }
                 // The general change event fires for every accepted action, including Clear, Auto
                 // and None. It always fires before the mode-specific click event.
-                if (aro != null)
+                if (dimensioningActionChanged != null)
                 {
-                    aro(this, new EventArgs());
+                    dimensioningActionChanged(this, new EventArgs());
                 }
                 // Only Linear, Angular and Radial have a click event. Clear, Auto and None raise
                 // just the change event above.
                 switch (dimensioningAction)
                 {
                     case DimensioningAction.Linear:
-                        if (arp != null)
+                        if (linearDimensioningClicked != null)
                         {
                             // A fresh, empty event args object is passed on each switch. Handlers
                             // get no data about the click itself.
-                            arp(this, new LinearDimensioningEventArgs());
+                            linearDimensioningClicked(this, new LinearDimensioningEventArgs());
                         }
                         break;
                     case DimensioningAction.Angular:
-                        if (arq != null)
+                        if (angularDimensioningClicked != null)
                         {
-                            arq(this, new AngularDimensioningEventArgs());
+                            angularDimensioningClicked(this, new AngularDimensioningEventArgs());
                         }
                         break;
                     case DimensioningAction.Radial:
-                        if (arr != null)
+                        if (radialDimensioningClicked != null)
                         {
-                            arr(this, new RadialDimensioningEventArgs());
+                            radialDimensioningClicked(this, new RadialDimensioningEventArgs());
                         }
                         break;
                 }

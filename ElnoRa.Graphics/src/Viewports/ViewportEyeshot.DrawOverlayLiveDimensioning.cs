@@ -55,9 +55,9 @@ namespace ElnoRa.Graphics.Viewports
                         Point2D pnSecondPt = WorldToScreen(_selectedSnapPoints[1].Item1);
                         if (pnFirstPt != null && pnSecondPt != null)
                         {
-                            // The plane is built from the two picked points and arj; if no plane
+                            // The plane is built from the two picked points and switchPlane; if no plane
                             // comes back, nothing is drawn for this frame.
-                            Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, arj);
+                            Plane plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, switchPlane);
                             if (plane != null)
                             {
                                 Point mousePoint;

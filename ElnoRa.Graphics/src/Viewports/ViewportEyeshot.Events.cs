@@ -80,10 +80,10 @@ namespace ElnoRa.Graphics.Viewports
 
             // Subscribers are raised after the button handler, so they see the action mode and
             // selection already updated.
-            if (this.aqx != null)
+            if (this.viewportMouseUp != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.aqx(this, args);
+                this.viewportMouseUp(this, args);
             }
         }
 
@@ -173,10 +173,10 @@ namespace ElnoRa.Graphics.Viewports
                     break;
             }
 
-            if (this.aqy != null)
+            if (this.viewportMouseMove != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.aqy(this, args);
+                this.viewportMouseMove(this, args);
             }
             if (ActivateSelection)
             {
@@ -221,10 +221,10 @@ namespace ElnoRa.Graphics.Viewports
 
         protected virtual void ViewportMouseWheelHandler(object sender, MouseEventArgs e)
         {
-            if (this.aqz != null)
+            if (this.viewportMouseWheel != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.aqz(this, args);
+                this.viewportMouseWheel(this, args);
             }
         }       
 
@@ -233,10 +233,10 @@ namespace ElnoRa.Graphics.Viewports
             // Focus is taken on click so key state such as Ctrl and Shift reaches this control.
             Focus();
 
-            if (this.ara != null)
+            if (this.viewportMouseClick != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.ara(this, args);
+                this.viewportMouseClick(this, args);
             }
 
             if (AnalysisActivated)
@@ -261,9 +261,9 @@ namespace ElnoRa.Graphics.Viewports
                 // raise only ViewportMouseClickEvent.
                 if (this.entityUnderMouseLocation != null)
                 {
-                    if (this.aru != null)
+                    if (this.entityMouseClick != null)
                     {
-                        this.aru(this.entityUnderMouseLocation, e);
+                        this.entityMouseClick(this.entityUnderMouseLocation, e);
                     }
                 }
             }
@@ -271,19 +271,19 @@ namespace ElnoRa.Graphics.Viewports
 
         protected virtual void ViewportMouseDoubleClickHandler(object sender, MouseEventArgs e)
         {
-            if (this.arb != null)
+            if (this.viewportMouseDoubleClick != null)
             {
                 ViewportMouseEventArgs args = new ViewportMouseEventArgs(e, this.GetEventArgs());
-                this.arb(this, args);
+                this.viewportMouseDoubleClick(this, args);
             }
 
             if (ActivateSelection)
             {
                 if (entityUnderMouseLocation != null)
                 {
-                    if (arv != null)
+                    if (entityMouseDoubleClick != null)
                     {
-                        arv(entityUnderMouseLocation, e);
+                        entityMouseDoubleClick(entityUnderMouseLocation, e);
                     }
                 }
             }
@@ -346,9 +346,9 @@ namespace ElnoRa.Graphics.Viewports
                 }
                 HandleSelectionEvents();
 
-                if (arx != null)
+                if (selectionChanged != null)
                 {
-                    arx(linqSender, new BindingEntityListSelectionChangedEventArgs());
+                    selectionChanged(linqSender, new BindingEntityListSelectionChangedEventArgs());
                 }
 
                 if (ActivateDraft)
@@ -395,9 +395,9 @@ namespace ElnoRa.Graphics.Viewports
         {
             if (ActivateSelection)
             {
-                if (this.arx != null)
+                if (this.selectionChanged != null)
                 {
-                    this.arx(sender, e);
+                    this.selectionChanged(sender, e);
                 }
             }
         }

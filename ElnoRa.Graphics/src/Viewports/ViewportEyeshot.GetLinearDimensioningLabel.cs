@@ -242,7 +242,7 @@ namespace ElnoRa.Graphics.Viewports
                             {
                                 Plane planeFromTwoPoints =
                                     EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1,
-                                        _selectedSnapPoints[1].Item1, arj);
+                                        _selectedSnapPoints[1].Item1, switchPlane);
 
                                 if (planeFromTwoPoints != null)
                                 {

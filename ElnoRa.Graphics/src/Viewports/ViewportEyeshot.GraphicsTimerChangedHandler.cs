@@ -40,13 +40,13 @@ namespace ElnoRa.Graphics.Viewports
             Entity entity = null;
             // Reset before the loop so a stop request from an earlier pass does not end this one
             // at once.
-            arg = false;
+            stopAnalysis = false;
             while (entityindex < base.Entities.Count)
             {
                 entity = base.Entities[entityindex];
                 // The stop flag is checked before each entity, so the current entity always
                 // finishes its analysis before the pass ends.
-                if (arg == true)
+                if (stopAnalysis == true)
                     break;
                 RunEntityAnalysis(entity);
                 entityindex += 1;

@@ -25,7 +25,7 @@ namespace ElnoRa.Graphics.Viewports
     {
         #region Selection
 
-        private MouseEventHandler aru;
+        private MouseEventHandler entityMouseClick;
         /// <summary>
         /// Each accessor swaps the handler list with a compare-and-swap retry loop, so concurrent
         /// subscribe and unsubscribe calls never lose a handler. The other three events repeat this
@@ -36,7 +36,7 @@ namespace ElnoRa.Graphics.Viewports
             add
             {
                 MouseEventHandler @new;
-                MouseEventHandler old = this.aru;
+                MouseEventHandler old = this.entityMouseClick;
                 MouseEventHandler comparand;
                 do
                 {
@@ -44,14 +44,14 @@ namespace ElnoRa.Graphics.Viewports
                     @new = (MouseEventHandler)Delegate.Combine(old, value);
                     // If another thread changed the field after it was read, the exchange returns
                     // that newer value, and the loop combines again from it.
-                    old = Interlocked.CompareExchange(ref this.aru, @new, comparand);
+                    old = Interlocked.CompareExchange(ref this.entityMouseClick, @new, comparand);
                 }
                 while (old != comparand);
             }
             remove
             {
                 MouseEventHandler @new;
-                MouseEventHandler old = this.aru;
+                MouseEventHandler old = this.entityMouseClick;
                 MouseEventHandler comparand;
                 do
                 {
@@ -59,100 +59,100 @@ namespace ElnoRa.Graphics.Viewports
                     // Removing a handler that was never added leaves the list unchanged. Removing
                     // the last one leaves the field null.
                     @new = (MouseEventHandler)Delegate.Remove(old, value);
-                    old = Interlocked.CompareExchange(ref this.aru, @new, comparand);
+                    old = Interlocked.CompareExchange(ref this.entityMouseClick, @new, comparand);
                 }
                 while (old != comparand);
             }
         }
 
-        private MouseEventHandler arv;
+        private MouseEventHandler entityMouseDoubleClick;
         public event MouseEventHandler OnEntityMouseDoubleClick
         {
             add
             {
                 MouseEventHandler @new;
-                MouseEventHandler old = this.arv;
+                MouseEventHandler old = this.entityMouseDoubleClick;
                 MouseEventHandler comparand;
                 do
                 {
                     comparand = old;
                     @new = (MouseEventHandler)Delegate.Combine(old, value);
-                    old = Interlocked.CompareExchange(ref this.arv, @new, comparand);
+                    old = Interlocked.CompareExchange(ref this.entityMouseDoubleClick, @new, comparand);
                 }
                 while (old != comparand);
             }
             remove
             {
                 MouseEventHandler @new;
-                MouseEventHandler old = this.arv;
+                MouseEventHandler old = this.entityMouseDoubleClick;
                 MouseEventHandler comparand;
                 do
                 {
                     comparand = old;
                     @new = (MouseEventHandler)Delegate.Remove(old, value);
-                    old = Interlocked.CompareExchange(ref this.arv, @new, comparand);
+                    old = Interlocked.CompareExchange(ref this.entityMouseDoubleClick, @new, comparand);
                 }
                 while (old != comparand);
             }
         }
 
-        private MouseEventHandler arw;
+        private MouseEventHandler entityMouseLeftClick;
         public event MouseEventHandler OnEntityMouseLeftClick
         {
             add
             {
                 MouseEventHandler @new;
-                MouseEventHandler old = this.arw;
+                MouseEventHandler old = this.entityMouseLeftClick;
                 MouseEventHandler comparand;
                 do
                 {
                     comparand = old;
                     @new = (MouseEventHandler)Delegate.Combine(old, value);
-                    old = Interlocked.CompareExchange(ref this.arw, @new, comparand);
+                    old = Interlocked.CompareExchange(ref this.entityMouseLeftClick, @new, comparand);
                 }
                 while (old != comparand);
             }
             remove
             {
                 MouseEventHandler @new;
-                MouseEventHandler old = this.arw;
+                MouseEventHandler old = this.entityMouseLeftClick;
                 MouseEventHandler comparand;
                 do
                 {
                     comparand = old;
                     @new = (MouseEventHandler)Delegate.Remove(old, value);
-                    old = Interlocked.CompareExchange(ref this.arw, @new, comparand);
+                    old = Interlocked.CompareExchange(ref this.entityMouseLeftClick, @new, comparand);
                 }
                 while (old != comparand);
             }
         }
 
-        private BindingEntityListSelectionChangedEventHandler arx;
+        private BindingEntityListSelectionChangedEventHandler selectionChanged;
         public event BindingEntityListSelectionChangedEventHandler OnSelectionChanged
         {
             add
             {
                 BindingEntityListSelectionChangedEventHandler @new;
-                BindingEntityListSelectionChangedEventHandler old = this.arx;
+                BindingEntityListSelectionChangedEventHandler old = this.selectionChanged;
                 BindingEntityListSelectionChangedEventHandler comparand;
                 do
                 {
                     comparand = old;
                     @new = (BindingEntityListSelectionChangedEventHandler)Delegate.Combine(old, value);
-                    old = Interlocked.CompareExchange(ref this.arx, @new, comparand);
+                    old = Interlocked.CompareExchange(ref this.selectionChanged, @new, comparand);
                 }
                 while (old != comparand);
             }
             remove
             {
                 BindingEntityListSelectionChangedEventHandler @new;
-                BindingEntityListSelectionChangedEventHandler old = this.arx;
+                BindingEntityListSelectionChangedEventHandler old = this.selectionChanged;
                 BindingEntityListSelectionChangedEventHandler comparand;
                 do
                 {
                     comparand = old;
                     @new = (BindingEntityListSelectionChangedEventHandler)Delegate.Remove(old, value);
-                    old = Interlocked.CompareExchange(ref this.arx, @new, comparand);
+                    old = Interlocked.CompareExchange(ref this.selectionChanged, @new, comparand);
                 }
                 while (old != comparand);
             }
@@ -239,7 +239,7 @@ namespace ElnoRa.Graphics.Viewports
 
         void IGraphicSelector.ShowDefaultContextMenu(bool activate)
         {
-            art = activate;
+            showDefaultContextMenu = activate;
         }
 
         void IGraphicSelector.AddContextMenuAction(Type target, Enum flag, bool exit)

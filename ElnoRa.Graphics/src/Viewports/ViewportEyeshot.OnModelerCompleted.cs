@@ -181,7 +181,7 @@ namespace ElnoRa.Graphics.Viewports
             _btnAddItem.BeginGroup = false;
             if (ActivateSelection)
             {
-                if (art)
+                if (showDefaultContextMenu)
                 {
                     AddContextMenuAction(typeof(ViewportActionRequest), ViewportActionRequest.Edit, true);
                     AddContextMenuAction(typeof(ViewportActionRequest), ViewportActionRequest.Delete, false);
@@ -231,10 +231,10 @@ namespace ElnoRa.Graphics.Viewports
                     e1 = new ViewportContextMenuButtonActionEventArgs(t.Item1, t.Item2, Entities.Where(en => en.Selected).ToList());
                 // Subclass handling runs before subscribers are notified.
                 ExecuteContextMenuAction(e1);
-                if (ary != null)
+                if (contextMenuButtonClic != null)
                 {
                     if (e1 != null)
-                        ary.Invoke(sender, e1);
+                        contextMenuButtonClic.Invoke(sender, e1);
                 }
             }
         }

@@ -53,7 +53,7 @@ namespace ElnoRa.Graphics.Viewports
 
                     // Listeners get the centre as soon as it is picked. The second notification
                     // also carries the point on the curve and the label.
-                    arr?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2) });
+                    radialDimensioningClicked?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2) });
 
                     if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                         DisplaySnapCircle(CurrentSnapPointLocation);
@@ -69,7 +69,7 @@ namespace ElnoRa.Graphics.Viewports
 
                     // The label passed to listeners is computed the same way as the label on the
                     // final dimension, from the centre and the second pick.
-                    arr?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2), Label = GetRadialDimensioningLabel(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1) });
+                    radialDimensioningClicked?.Invoke(this, new RadialDimensioningEventArgs { FirstPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[0].Item1), _selectedSnapPoints[0].Item2), SecondPoint = new Tuple<ValvoNia.Cad.Geometry.Geometry3D.Point3D, SnapPointType>(EyeshotHelper.FromPoint3D(_selectedSnapPoints[1].Item1), _selectedSnapPoints[1].Item2), Label = GetRadialDimensioningLabel(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1) });
 
                     if (manager.Options.DimensioningOptions.DisplayLocationSnap)
                         DisplaySnapCircle(CurrentSnapPointLocation);
@@ -78,7 +78,7 @@ namespace ElnoRa.Graphics.Viewports
                     // The third click is projected onto the plane through the centre and the point
                     // on the curve. If no plane can be built, the click is ignored and the picked
                     // points stay as they are.
-                    var plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, arj);
+                    var plane = EyeshotHelper.GetPlaneFromTwoPoints(_selectedSnapPoints[0].Item1, _selectedSnapPoints[1].Item1, switchPlane);
 
                     if (plane != null)
                     {

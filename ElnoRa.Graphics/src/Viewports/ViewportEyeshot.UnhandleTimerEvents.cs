@@ -155,9 +155,9 @@ namespace ElnoRa.Graphics.Viewports
 
 		protected virtual void ViewportToolBarButtonClickHandler(object sender, EventArgs e)
 		{
-			if (aqu != null)
+			if (viewportToolbarClick != null)
 			{
-				aqu(sender, new ViewportToolbarEventArgs(e, GetEventArgs()));
+				viewportToolbarClick(sender, new ViewportToolbarEventArgs(e, GetEventArgs()));
 				if (sender is devDept.Eyeshot.Control.ToolBarButton)
 				{
 					// The toolbar button with this name clears every dimension and forces a full
@@ -239,18 +239,18 @@ namespace ElnoRa.Graphics.Viewports
 				}
 			}
 
-			if (arc != null)
+			if (viewportKeyDown != null)
 			{
-				arc(this, new ViewportKeyEventArgs(e, GetEventArgs()));
+				viewportKeyDown(this, new ViewportKeyEventArgs(e, GetEventArgs()));
 			}
 		}
 
 		protected virtual void ViewportKeyUpHandler(object sender, KeyEventArgs e)
 		{
 			pressedKey = Keys.None;
-			if (ard != null)
+			if (viewportKeyUp != null)
 			{
-				ard(this, new ViewportKeyEventArgs(e, GetEventArgs()));
+				viewportKeyUp(this, new ViewportKeyEventArgs(e, GetEventArgs()));
 			}
 		}
 
@@ -305,9 +305,9 @@ namespace ElnoRa.Graphics.Viewports
 					}
 
 					RefreshViewport(false);
-					if (asa != null)
+					if (selectionByBoxCancelled != null)
 					{
-						asa(this, new EventArgs());
+						selectionByBoxCancelled(this, new EventArgs());
 					}
 				}
 
@@ -325,9 +325,9 @@ namespace ElnoRa.Graphics.Viewports
 				}
 			}
 
-			if (are != null)
+			if (viewportKeyPress != null)
 			{
-				are(this, new ViewportKeyPressEventArgs(e, GetEventArgs()));
+				viewportKeyPress(this, new ViewportKeyPressEventArgs(e, GetEventArgs()));
 			}
 		}
 
@@ -351,9 +351,9 @@ namespace ElnoRa.Graphics.Viewports
 					break;
 			}
 
-			if (aqw != null)
+			if (viewportMouseDown != null)
 			{
-				aqw(this, new ViewportMouseEventArgs(e, GetEventArgs()));
+				viewportMouseDown(this, new ViewportMouseEventArgs(e, GetEventArgs()));
 			}
 		}
 
@@ -472,9 +472,9 @@ namespace ElnoRa.Graphics.Viewports
 			{
 				if (clickedEntityOnSelectionBorder != null)
 				{
-					if (arw != null)
+					if (entityMouseLeftClick != null)
 					{
-						arw(clickedEntityOnSelectionBorder, e);
+						entityMouseLeftClick(clickedEntityOnSelectionBorder, e);
 					}
 				}
 			}

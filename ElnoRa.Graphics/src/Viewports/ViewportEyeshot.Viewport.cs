@@ -50,8 +50,8 @@ namespace ElnoRa.Graphics.Viewports
                 if (zoomFit)
                     ZoomFit();
                 Invalidate();
-                // aqv is the store of the ViewportRefreshed event (ViewportEyeshot.ViewportToolbarClick.cs).
-                aqv?.Invoke(this, GetEventArgs());
+                // viewportRefreshed is the store of the ViewportRefreshed event (ViewportEyeshot.ViewportToolbarClick.cs).
+                viewportRefreshed?.Invoke(this, GetEventArgs());
             }
         }
 

@@ -28,39 +28,39 @@ namespace ElnoRa.Graphics.Viewports
         private bool refreshPending = true;
 
 #region IGraphicEvents
-        private ViewportMouseEventHandler ara;
+        private ViewportMouseEventHandler viewportMouseClick;
         /// <summary>
         /// Each public event forwards its subscribers to a private handler field, so adding and
         /// removing go straight to that field.
         /// </summary>
         public event ViewportMouseEventHandler ViewportMouseClick
         {
-            add { ara += value; }
-            remove { ara -= value; }
+            add { viewportMouseClick += value; }
+            remove { viewportMouseClick -= value; }
         }
-        private ViewportMouseEventHandler arb;
+        private ViewportMouseEventHandler viewportMouseDoubleClick;
         public event ViewportMouseEventHandler ViewportMouseDoubleClick
         {
-            add { arb += value; }
-            remove { arb -= value; }
+            add { viewportMouseDoubleClick += value; }
+            remove { viewportMouseDoubleClick -= value; }
         }
-        private ViewportKeyEventHandler arc;
+        private ViewportKeyEventHandler viewportKeyDown;
         public event ViewportKeyEventHandler ViewportKeyDown
         {
-            add { arc += value; }
-            remove { arc -= value; }
+            add { viewportKeyDown += value; }
+            remove { viewportKeyDown -= value; }
         }
-        private ViewportKeyEventHandler ard;
+        private ViewportKeyEventHandler viewportKeyUp;
         public event ViewportKeyEventHandler ViewportKeyUp
         {
-            add { ard += value; }
-            remove { ard -= value; }
+            add { viewportKeyUp += value; }
+            remove { viewportKeyUp -= value; }
         }
-        private ViewportKeyPressEventHandler are;
+        private ViewportKeyPressEventHandler viewportKeyPress;
         public event ViewportKeyPressEventHandler ViewportKeyPress
         {
-            add { are += value; }
-            remove { are -= value; }
+            add { viewportKeyPress += value; }
+            remove { viewportKeyPress -= value; }
         }
 #endregion
 #region Constructors

@@ -247,12 +247,12 @@ namespace ElnoRa.Graphics.Viewports
 
         // Fields those pieces read that no main piece declares: the analysis stop flag (nothing sets it),
         // the switchPlane flag the dimensions' planes are built with (nothing sets it), and the context-menu switches.
-        private bool arg;
-        private bool arj;
+        private bool stopAnalysis;
+        private bool switchPlane;
         private bool ars;
-        private bool art;
+        private bool showDefaultContextMenu;
         // Set at the end of InitializeAnalysis (ViewportEyeshot.AnalyzeEntities), once its collections exist; nothing reads it.
-        private bool aqc;
+        private bool analysisInitialized;
         // Toggled by the space key while dimensioning (ViewportEyeshot.UnhandleTimerEvents); nothing else reads it.
         private bool dimensioningToggled;
 

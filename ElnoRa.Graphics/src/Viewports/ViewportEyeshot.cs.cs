@@ -172,7 +172,7 @@ namespace ElnoRa.Graphics.Viewports
         }
         #region ----- Timers -----
 
-        private EventHandler asf;
+        private EventHandler workUnitStart;
         /// <summary>
         /// Gère le moment où une unité de travail démarre
         /// </summary>
@@ -180,11 +180,11 @@ namespace ElnoRa.Graphics.Viewports
         {
             add
             {
-                asf += value;
+                workUnitStart += value;
             }
             remove
             {
-                asf -= value;
+                workUnitStart -= value;
             }
         }
         /// <summary>
@@ -205,9 +205,9 @@ namespace ElnoRa.Graphics.Viewports
         protected virtual void WorkUnitStarted()
         {
             // Listeners receive the current work unit as sender.
-            if (asf != null)
+            if (workUnitStart != null)
             {
-                asf(workUnit, new EventArgs());
+                workUnitStart(workUnit, new EventArgs());
             }
         }
         /// <summary>
