@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 type = type.BaseType;
             type.GetField("form", Private).SetValue(manager, form);
             projects = new Project_Table();
-            typeof(FormMainShippingManager).GetField("smg", Private).SetValue(manager, projects);
+            typeof(FormMainShippingManager).GetField("shippingProjectTable", Private).SetValue(manager, projects);
             return manager;
         }
 

@@ -58,8 +58,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 double newPdsNet = 0;
                 ShipmentDet_Row detRow = null;
 
-                // segId is -1 when no shipment is selected; snf is null-checked further down.
-                int segId = snf != null ? snf.SHP_ID.ToInt32() : -1;
+                // segId is -1 when no shipment is selected; currentShipment is null-checked further down.
+                int segId = currentShipment != null ? currentShipment.SHP_ID.ToInt32() : -1;
 
                 // Cas n°1: C'est un élément de l'affichage des composants
                 if (item is ShipmentComponentView_Row)
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             scv.ASS_ID.ToInt32(), scv.FAS_ID.ToInt32(-1), scv.JOB_ID.ToInt32(-1));
 
 
-                        detRow = smr.FindRow(detKey);
+                        detRow = shipmentDetTable.FindRow(detKey);
 
                         // With the global view the assembly's parts are not counted one by one, so
                         // no quantity is transferred.
@@ -124,7 +124,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             partKey = string.Format("{0};{1};{2};{3};{4}", scv.DWG_ID.ToInt32(),
                                 scv.ASS_ID.ToInt32(), scv.PCE_ID.ToInt32(), scv.LMF_ID.ToInt32(), scv.WS_ID.ToInt32());
 
-                            detRow = smr.FindRow(partKey);
+                            detRow = shipmentDetTable.FindRow(partKey);
                         }
                         //Si c'est une pièce
                         else if (scv.IsPart())
@@ -141,17 +141,17 @@ namespace Jalvavel.Forms.Plm.Ship
                             partKey = string.Format("{0};{1};{2}{3};{4};{5}", scv.DWG_ID.ToInt32(),
                                 scv.ASS_ID.ToInt32(), scv.PCE_ID.ToInt32(), lmfIdText, scv.FAS_ID.ToInt32(-1), scv.JOB_ID.ToInt32(-1));
 
-                            detRow = smr.FindRow(partKey);
+                            detRow = shipmentDetTable.FindRow(partKey);
                             // With the by-assembly view single parts are not counted, so nothing
                             // is transferred.
                             if (Param.PackageComponentsView != PackageComponentsView.Assemblies)
                             {
                                 // Recherche d'un ensemble avec le même dwgId et assId
-                                if (!scv.IsProduct() || smr.FindAss(scv.DWG_ID.ToInt32(), scv.ASS_ID.ToInt32(), -1, -1) == null)
+                                if (!scv.IsProduct() || shipmentDetTable.FindAss(scv.DWG_ID.ToInt32(), scv.ASS_ID.ToInt32(), -1, -1) == null)
                                 {
-                                    if (smu != null)
+                                    if (shipmentAssemblyViewTable != null)
                                     {
-                                        TransferComponentQty(smu,
+                                        TransferComponentQty(shipmentAssemblyViewTable,
                                             scv.DWG_ID.ToInt32(), scv.ASS_ID.ToInt32(), scv.FAS_ID.ToInt32(-1), scv.JOB_ID.ToInt32(-1), qtyToLoad);
                                     }
                                     else if (smv != null)
@@ -177,13 +177,13 @@ namespace Jalvavel.Forms.Plm.Ship
                             partKey = string.Format("{0},{1},{2},{3}", scv.PCS_ID.ToInt32(),
                                 lmfIdText, scv.FAS_ID.ToInt32(-1), scv.JOB_ID.ToInt32(-1));
 
-                            detRow = smr.FindRow(partKey);
+                            detRow = shipmentDetTable.FindRow(partKey);
 
                             if (Param.PackageComponentsView != PackageComponentsView.Assemblies)
                             {
-                                if (smu != null)
+                                if (shipmentAssemblyViewTable != null)
                                 {
-                                    TransferComponentQty(smu,
+                                    TransferComponentQty(shipmentAssemblyViewTable,
                                         scv.DWG_ID.ToInt32(), scv.ASS_ID.ToInt32(), scv.FAS_ID.ToInt32(-1), scv.JOB_ID.ToInt32(-1), qtyToLoad);
                                 }
                                 else if (smv != null)
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     if (detRow.IsNullOrDbNull())
                     {
                         // ajout de la qté a charger
-                        detRow = new ShipmentDet_Row(smr.GetTable());
+                        detRow = new ShipmentDet_Row(shipmentDetTable.GetTable());
                         ShipmentDet_Factory.FillFromShipmentComponentViewRow(detRow, scv, segId, qtyToLoad);
                         // The progress monitor is only copied when production mode is checked.
                         if (form.btnProduction.Checked)
@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
 
                         // ajout dans le tableau
-                        smr.NewRow(detRow);
+                        shipmentDetTable.NewRow(detRow);
                     }
 
                     else
@@ -236,22 +236,22 @@ namespace Jalvavel.Forms.Plm.Ship
 					if (qtyToLoad == -1)
 						qtyToLoad = pva.QTY.ToInt32();
 
-                    detRow = smr.FindRow(key);
+                    detRow = shipmentDetTable.FindRow(key);
 
                     // Si la ligne n'existe pas, on la créer
                     if (detRow.IsNullOrDbNull())
                     {
                         // ajout de la qté a charger
-                        detRow = new ShipmentDet_Row(smr.GetTable());
+                        detRow = new ShipmentDet_Row(shipmentDetTable.GetTable());
                         ShipmentDet_Factory.FillFromPackageViewRow(detRow, pva, segId, qtyToLoad);
 
                         // Si possible on charge le package
-                        if (sne != null)
+                        if (currentCarriage != null)
                         {
                             // The line is flagged as independent only when a vehicle class is
                             // selected and its mode is compatible with the package mode; -1 is
                             // used when either mode is missing.
-                            if (PackageType_Factory.IsCompatibleMode(sne.VHC_CLS_MOD.ToInt32(-1), pva.PKG_MOD.ToInt32(-1)))
+                            if (PackageType_Factory.IsCompatibleMode(currentCarriage.VHC_CLS_MOD.ToInt32(-1), pva.PKG_MOD.ToInt32(-1)))
                             {
                                 // The flag is ORed in so that status bits already set by the
                                 // factory are kept.
@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
 
                         // ajout dans le tableau
-                        smr.NewRow(detRow);
+                        shipmentDetTable.NewRow(detRow);
                     }
                     else
                     {
@@ -272,11 +272,11 @@ namespace Jalvavel.Forms.Plm.Ship
                     newPdsNet = ((Package_Row)pva).PKG_NET_WGT.ToDouble(0.0);
                     newPdsBrut = ((Package_Row)pva).PKG_GRS_WGT.ToDouble(0.0);
 
-                    if (snf != null)
+                    if (currentShipment != null)
                     {
                         // An invalid package passes its check state to the whole shipment.
                         if (((Package_Row)pva).IsInvalid())
-                            snf.SHP_CHK = ((Package_Row)pva).PKG_CHK;
+                            currentShipment.SHP_CHK = ((Package_Row)pva).PKG_CHK;
                     }
 
                     // The loaded quantity is taken from the package's available quantity; with the
@@ -285,12 +285,12 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
 
                 // Pour chaque élément ajouté - mise à jour du poids de l'embarquement
-                if(snf != null)
+                if(currentShipment != null)
                 {
                     // Weights are totals for the loaded quantity, for example 4 × 12.5 kg = 50 kg
                     // gross. They are added to both the shipment and the vehicle, and only when a
                     // shipment is selected.
-                    snf.UpdateWeight(qtyToLoad * newPdsBrut, qtyToLoad * newPdsNet);
+                    currentShipment.UpdateWeight(qtyToLoad * newPdsBrut, qtyToLoad * newPdsNet);
 
                     // Mise a jour du poids de la camion
                     UpdateCarriageWeight(qtyToLoad * newPdsBrut, qtyToLoad * newPdsNet);
@@ -369,9 +369,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // Cas spécial à l'onglet Gestion d'embarquement
             if (form.spTabStrip1.SelectedTab == form.btnLevelComposition)
             {
-                if (snf != null)
+                if (currentShipment != null)
                 {
-                    if (snf.IsSiteShipment())
+                    if (currentShipment.IsSiteShipment())
                     {
                         // For a site shipment a note is only added when a filter other than the
                         // default is active; the MEF filter also shows the shipment's WS_ID.
@@ -379,7 +379,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             if (sly == MainShippingFilter.MefFilter)
                             {
-							    nonBlockingError.Add(aps.aicm(313302) + snf.WS_ID.ToInt32().ToString());
+							    nonBlockingError.Add(aps.aicm(313302) + currentShipment.WS_ID.ToInt32().ToString());
 						    }
 						    else
 						    {
@@ -398,7 +398,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         if (!cannotEditReason.Contains(aps.aicm(312626)))
                         {
-                            nonBlockingError.Add(string.Format(aps.aicm(312633), snf.COM_ID.ToString()));
+                            nonBlockingError.Add(string.Format(aps.aicm(312633), currentShipment.COM_ID.ToString()));
                         }
                     }
                 }

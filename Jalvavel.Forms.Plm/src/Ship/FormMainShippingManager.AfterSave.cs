@@ -50,13 +50,13 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else if (form.spTabStrip1.SelectedTab == form.btnLevelCarriage)
             {
-                if (sne != null)
+                if (currentCarriage != null)
                 {
                     // After a save, a carriage with status 2 loses its delayed flag. A null or
                     // unreadable flag counts as false, so it is left alone.
-                    if (sne.CAR_STA_Int == 2)
+                    if (currentCarriage.CAR_STA_Int == 2)
                     {
-                        if (sne.CAR_DELAYED.ToBoolean(false)) sne.CAR_DELAYED = false;
+                        if (currentCarriage.CAR_DELAYED.ToBoolean(false)) currentCarriage.CAR_DELAYED = false;
                     }
                 }
                 form.bsCarriageTable.ResetCurrentItem();
@@ -87,12 +87,12 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             base.AfterOpenAndNew();
             ReportLoadingProgress(-1, global::aps.aic(Jalvavel.Edition.Base.Block.ShippingActive));
-            smj = Country_Factory.GetAll();
-            smg = GetShippingProjects();
-            smo = GetVehicles();
-            smp = GetVehicleClasses();
-            sop = Company_Factory.GetCity(CurrentCompany.ID);
-            snc = PackageType_Factory.GetByCpyId(CurrentCompany.ID);
+            countryTable = Country_Factory.GetAll();
+            shippingProjectTable = GetShippingProjects();
+            vehicleTable = GetVehicles();
+            vehicleClassTable = GetVehicleClasses();
+            companyCity = Company_Factory.GetCity(CurrentCompany.ID);
+            packageTypeTable = PackageType_Factory.GetByCpyId(CurrentCompany.ID);
             InitializeAfterOpen();
         }
 
@@ -106,16 +106,16 @@ namespace Jalvavel.Forms.Plm.Ship
             if (ShipmentsHaveChanged())
             {
                 ReloadShipmentsAfterCancel();
-                if ((object)smq != null)
+                if ((object)shipmentTable != null)
                 {
-                    // The rows held in snh are removed from smq only when shipments changed. The
+                    // The rows held in snh are removed from shipmentTable only when shipments changed. The
                     // list is cleared only inside this branch, so it survives a cancel that did
                     // not touch shipments.
                     if (snh != null && snh.Count > 0)
                     {
                         foreach (var shipmentRow in snh)
                         {
-                            smq.RemoveRow(shipmentRow);
+                            shipmentTable.RemoveRow(shipmentRow);
                         }
                         snh = null;
                     }
@@ -149,32 +149,32 @@ namespace Jalvavel.Forms.Plm.Ship
             if (managedForm is FormCarriageManager)
             {
                 FormCarriageManager carriage = (FormCarriageManager)managedForm;
-                if (sne != null)
+                if (currentCarriage != null)
                 {
                     if (ValvoNia.Base.Variables.IsModeDebugTech) // para modo debug tecnico, mostramos el id
                     {
-                        formManager.SetTitleExtension(string.Format(" ({0})", sne.CAR_ID.ToString()));
+                        formManager.SetTitleExtension(string.Format(" ({0})", currentCarriage.CAR_ID.ToString()));
                     }
-                    carriage.SetCle1((sne.CAR_NAM).ToString(), sne.CAR_ID.ToInt32(0));
+                    carriage.SetCle1((currentCarriage.CAR_NAM).ToString(), currentCarriage.CAR_ID.ToInt32(0));
                 }
             }
             else if (managedForm is FormShippingFreeProductManager)
             {
-                ((FormShippingFreeProductManager)managedForm).ShipmentDetTable = smr;
+                ((FormShippingFreeProductManager)managedForm).ShipmentDetTable = shipmentDetTable;
 
-                // The carriage id comes from sne first and from sng only when sne is null.
-                if (sne != null)
+                // The carriage id comes from currentCarriage first and from currentShipmentDet only when currentCarriage is null.
+                if (currentCarriage != null)
                 {
-                    ((FormShippingFreeProductManager)managedForm).CarriageId = sne.CAR_ID.ToInt32(0);
+                    ((FormShippingFreeProductManager)managedForm).CarriageId = currentCarriage.CAR_ID.ToInt32(0);
                 }
-                else if (sng != null)
+                else if (currentShipmentDet != null)
                 {
-                    ((FormShippingFreeProductManager)managedForm).CarriageId = sng.CAR_ID.ToInt32(0);
+                    ((FormShippingFreeProductManager)managedForm).CarriageId = currentShipmentDet.CAR_ID.ToInt32(0);
                 }
 
-                if (sng != null)
+                if (currentShipmentDet != null)
                 {
-                    managedForm.SetCle0(sng.DESCRIPTION.ToString().ToUpper(), sng.SFP_ID.ToInt32(0));
+                    managedForm.SetCle0(currentShipmentDet.DESCRIPTION.ToString().ToUpper(), currentShipmentDet.SFP_ID.ToInt32(0));
                 }
             }
             else if (managedForm is FormShipmentManager)
@@ -218,15 +218,15 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                 }
 
-                // Fallback: the company is looked up through snf's COM_ID in smg. A missing table,
+                // Fallback: the company is looked up through currentShipment's COM_ID in shippingProjectTable. A missing table,
                 // missing row or missing key leaves the values unset.
                 if (idCompany < 0 || string.IsNullOrWhiteSpace(companyName))
                 {
-                    if ((object)smg != null)
+                    if ((object)shippingProjectTable != null)
                     {
-                        if ((object)snf != null)
+                        if ((object)currentShipment != null)
                         {
-                            Project_Row proj = smg.FindPrimaryKey(snf.COM_ID.ToInt32(0));
+                            Project_Row proj = shippingProjectTable.FindPrimaryKey(currentShipment.COM_ID.ToInt32(0));
                             if (proj != null)
                             {
                                 idCompany = proj.COM_ID.ToInt32(0);
@@ -244,12 +244,12 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         FormShipmentManager shipment = (FormShipmentManager)managedForm;
                         shipment.SetCle0(companyName, idCompany, true);
-                        if (snf != null)
+                        if (currentShipment != null)
                         {
-                            shipment.SetCle1((snf.SHP_NAM).ToString(), snf.SHP_ID.ToInt32(0));
+                            shipment.SetCle1((currentShipment.SHP_NAM).ToString(), currentShipment.SHP_ID.ToInt32(0));
                             if (ValvoNia.Base.Variables.IsModeDebugTech) // para modo debug tecnico, mostramos el id
                             {
-                                formManager.SetTitleExtension(string.Format(" ({0})", snf.SHP_ID.ToString(), true));
+                                formManager.SetTitleExtension(string.Format(" ({0})", currentShipment.SHP_ID.ToString(), true));
                             }
                         }
                     }
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if ((object)carriage.CarriageRow != null && carriage.CarriageRow.DataRow.RowState != DataRowState.Detached)
                 {
                     int idCarriageBefore = -1;
-                    if (sne != null) idCarriageBefore = sne.CAR_ID.ToInt32(0);
+                    if (currentCarriage != null) idCarriageBefore = currentCarriage.CAR_ID.ToInt32(0);
                     // A carriage left at status 2 always forces a full rebind of the bindings
                     // below.
                     if (carriage.CarriageRow.CAR_STA_Int == 2) hasBeenAChangeInCarriageOrShipmentOrShipmentDet = true;
@@ -293,9 +293,9 @@ namespace Jalvavel.Forms.Plm.Ship
                             if (carriage.StatusToApply > 0)
                             {
                                 // When the child window applied a status, the pending status
-                                // change on sne is rolled back, but only if it differs from the
+                                // change on currentCarriage is rolled back, but only if it differs from the
                                 // original value.
-                                if (sne != null && sne.CAR_STA_Int != sne.DataRow["CAR_STA", DataRowVersion.Original].ToInt32(0)) sne.DataRow.RejectChanges();
+                                if (currentCarriage != null && currentCarriage.CAR_STA_Int != currentCarriage.DataRow["CAR_STA", DataRowVersion.Original].ToInt32(0)) currentCarriage.DataRow.RejectChanges();
                             }
                         }
                         else
@@ -342,9 +342,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 // Closing the free-product window always triggers a full rebind, because its edits
                 // cannot be detected here.
                 LoadDataInSubDataGridShippingFreeProducts();
-                if (sng != null)
+                if (currentShipmentDet != null)
                 {
-                    sng.UpdateFromFreeProduct(((FormShippingFreeProductManager)managedForm).ShippingFreeProductRow);
+                    currentShipmentDet.UpdateFromFreeProduct(((FormShippingFreeProductManager)managedForm).ShippingFreeProductRow);
                 }
                 hasBeenAChangeInCarriageOrShipmentOrShipmentDet = true;
             }

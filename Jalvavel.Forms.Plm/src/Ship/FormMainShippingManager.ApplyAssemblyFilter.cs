@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // form of the text, so the caller can pass an empty string to apply no search text.
             var text = searchFilter ?? form.dgvAssemblies.btnApplyFilter.Filter.SqlValue;
 
-            if (smu != null && sly != MainShippingFilter.MefFilter)
+            if (shipmentAssemblyViewTable != null && sly != MainShippingFilter.MefFilter)
             {
                 // spr is -1 until a count is recorded; it is set only while the filter button is
                 // checked, from the base filter alone, so it reflects the count before any search
@@ -43,8 +43,8 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     if (form.dgvAssemblies.btnApplyFilter.Checked)
                     {
-                        smu.Filter = filter;
-                        spr = smu.Count;
+                        shipmentAssemblyViewTable.Filter = filter;
+                        spr = shipmentAssemblyViewTable.Count;
                     }
                 }
 
@@ -58,13 +58,13 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // Setting Filter to the same string would not refilter the table, so
                 // DoFilterAndSort is called instead to refresh rows that may have changed.
-                if (smu.Filter != filter)
+                if (shipmentAssemblyViewTable.Filter != filter)
                 {
-                    smu.Filter = filter;
+                    shipmentAssemblyViewTable.Filter = filter;
                 }
                 else
                 {
-                    smu.DoFilterAndSort();
+                    shipmentAssemblyViewTable.DoFilterAndSort();
                 }
             }
             else
@@ -246,7 +246,7 @@ namespace Jalvavel.Forms.Plm.Ship
             ComposeTexts(ref filter);
             ComposeTextsBis(ref filter, false);
 
-            if (snf != null)
+            if (currentShipment != null)
             {
                 // The workshop clause is added only when the filter does not already contain that
                 // text, so it is never added twice.
@@ -254,13 +254,13 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // A DBNull workshop gives its own clause; any other value converts to an int,
                     // with 0 as the fallback.
-                    if (snf.WS_ID is DBNull)
+                    if (currentShipment.WS_ID is DBNull)
                     {
                         filter += aps.aicm(319001);
                     }
                     else
                     {
-                        filter += String.Format(aps.aicm(319084), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(snf.WS_ID, 0));
+                        filter += String.Format(aps.aicm(319084), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(currentShipment.WS_ID, 0));
                     }
                 }
             }
@@ -394,7 +394,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 default:
                     // In the other groupings, a selected shipment with a positive SUP_ID uses smx;
                     // no shipment, or a missing or non-positive SUP_ID (read as -1), uses smw.
-                    if (snf != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(snf.SUP_ID, -1) > 0)
+                    if (currentShipment != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(currentShipment.SUP_ID, -1) > 0)
                     {
                         result = smx;
                     }

@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // Shipments may be added only in modification mode, when syv is false, the carriage
             // status is 0 and the grid has rows. None of the selected shipments may be in Progress
             // or Done.
-            return this.sns.bModification && !this.IsDetailGridAllowed() && this.sne.CAR_STA_Int == 0 && form.dgvAvailableShipments.Rows.Count > 0
+            return this.sns.bModification && !this.IsDetailGridAllowed() && this.currentCarriage.CAR_STA_Int == 0 && form.dgvAvailableShipments.Rows.Count > 0
                 && form.dgvAvailableShipments.SelectedRow.Cast<DataGridViewRow>().All(a =>
                 {
                     var l = a.DataBoundItem as Shipment_Row;
@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         /// <summary>
         /// Decides whether the selected rows in dgvSource may be moved into the carriage. Selecting
-        /// a product whose assembly is found by smr.FindAss blocks the move at once.
+        /// a product whose assembly is found by shipmentDetTable.FindAss blocks the move at once.
         /// </summary>
         private bool CanMoveSelectionToCarriage(SP_DataGridViewX dgvSource)
         {
@@ -60,17 +60,17 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     if (view.IsAssembly())
                         anyAssembly = true;
-                    else if (view.IsProduct() && this.smr.FindAss(view.DWG_ID.ToInt32(0), view.ASS_ID.ToInt32(0)) != null)
+                    else if (view.IsProduct() && this.shipmentDetTable.FindAss(view.DWG_ID.ToInt32(0), view.ASS_ID.ToInt32(0)) != null)
                         return false;
                 }
             }
             // The carriage must exist and be in Packing for both its package status and its
             // carriage status.
-            list.Add(() => this.sne.CAR_ID.ToInt32(0) > 0);
-            list.Add(() => this.sne.PKG_STA_Int == (int)CarriagePackingStates.Packing);
-            list.Add(() => this.sne.CAR_STA_Int == (int)CarriagePackingStates.Packing);
-            list.Add(() => this.sne.CAR_STA_Int == (int)CarriagePackingStates.Packing);
-            list.Add(() => this.sne.CAR_STA_Int == (int)CarriagePackingStates.Packing);
+            list.Add(() => this.currentCarriage.CAR_ID.ToInt32(0) > 0);
+            list.Add(() => this.currentCarriage.PKG_STA_Int == (int)CarriagePackingStates.Packing);
+            list.Add(() => this.currentCarriage.CAR_STA_Int == (int)CarriagePackingStates.Packing);
+            list.Add(() => this.currentCarriage.CAR_STA_Int == (int)CarriagePackingStates.Packing);
+            list.Add(() => this.currentCarriage.CAR_STA_Int == (int)CarriagePackingStates.Packing);
             // With package management on, at least one selected row must be a package.
             if (Param.PackageManagement)
                 list.Add(() => anyPackage);
@@ -87,9 +87,9 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private bool swv()
         {
-            if (this.IsDetailGridAllowed() && this.sne.CAR_STA_Int == 0)
+            if (this.IsDetailGridAllowed() && this.currentCarriage.CAR_STA_Int == 0)
                 return true;
-            if (this.sne == null && this.sly != MainShippingFilter.AnyFilter)
+            if (this.currentCarriage == null && this.sly != MainShippingFilter.AnyFilter)
                 return this.slz.ID > 0;
             return false;
         }
@@ -103,15 +103,15 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             bool ok = true;
 
-            if (!car.VHC_ID.IsNullOrDbNull() && this.smo.GetTable().Rows.Find(car.VHC_ID) == null)
+            if (!car.VHC_ID.IsNullOrDbNull() && this.vehicleTable.GetTable().Rows.Find(car.VHC_ID) == null)
             {
-                this.smo = this.GetVehicles();
+                this.vehicleTable = this.GetVehicles();
                 ok = false;
             }
 
-            if (!car.VHC_CLS_ID.IsNullOrDbNull() && this.smp.GetTable().Rows.Find(car.VHC_CLS_ID) == null)
+            if (!car.VHC_CLS_ID.IsNullOrDbNull() && this.vehicleClassTable.GetTable().Rows.Find(car.VHC_CLS_ID) == null)
             {
-                this.smp = this.GetVehicleClasses();
+                this.vehicleClassTable = this.GetVehicleClasses();
                 ok = false;
             }
             return ok;
@@ -158,20 +158,20 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void RefreshPanelsVisibility()
         {
-            this.spd = this.form.spDockingExtender.GetSpDockProperties(form.pnlPackages);
-            this.spe = this.form.spDockingExtender.GetSpDockProperties(form.pnlAssemblies);
-            this.spf = this.form.spDockingExtender.GetSpDockProperties(form.pnlParts);
-            this.spg = this.form.spDockingExtender.GetSpDockProperties(form.pnlAvailableShipments);
-            this.sph = this.form.spDockingExtender.GetSpDockProperties(form.pnlBars);
+            this.packagesDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlPackages);
+            this.assembliesDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlAssemblies);
+            this.partsDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlParts);
+            this.availableShipmentsDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlAvailableShipments);
+            this.barsDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlBars);
 
             if (this.IsShipmentTabSelected())
             {
-                spd.DockPanel.SetVisibility(false);
-                spe.DockPanel.SetVisibility(false);
-                spf.DockPanel.SetVisibility(false);
+                packagesDockProperties.DockPanel.SetVisibility(false);
+                assembliesDockProperties.DockPanel.SetVisibility(false);
+                partsDockProperties.DockPanel.SetVisibility(false);
                 
-                spg.DockPanel.SetVisibility(IsDetailGridAllowed());
-                sph.DockPanel.SetVisibility(false);
+                availableShipmentsDockProperties.DockPanel.SetVisibility(IsDetailGridAllowed());
+                barsDockProperties.DockPanel.SetVisibility(false);
             }
             else
             {
@@ -187,28 +187,28 @@ namespace Jalvavel.Forms.Plm.Ship
                     bool assemblyVisibility = Param.PackageComponentsView != PackageComponentsView.On && !hasParts;
 
                     bool packageVisibility = Param.PackageManagement;
-                    spd.DockPanel.SetVisibility(packageVisibility);
-                    spe.DockPanel.SetVisibility(assemblyVisibility);
-                    spf.DockPanel.SetVisibility(hasAssemblies);
-                    spg.DockPanel.SetVisibility(false);
-                    sph.DockPanel.SetVisibility(hasBars);
+                    packagesDockProperties.DockPanel.SetVisibility(packageVisibility);
+                    assembliesDockProperties.DockPanel.SetVisibility(assemblyVisibility);
+                    partsDockProperties.DockPanel.SetVisibility(hasAssemblies);
+                    availableShipmentsDockProperties.DockPanel.SetVisibility(false);
+                    barsDockProperties.DockPanel.SetVisibility(hasBars);
                 }
                 else
                 {
-                    spd.DockPanel.SetVisibility(false);
-                    spe.DockPanel.SetVisibility(false);
-                    spf.DockPanel.SetVisibility(false);
-                    spg.DockPanel.SetVisibility(false);
-                    sph.DockPanel.SetVisibility(false);
+                    packagesDockProperties.DockPanel.SetVisibility(false);
+                    assembliesDockProperties.DockPanel.SetVisibility(false);
+                    partsDockProperties.DockPanel.SetVisibility(false);
+                    availableShipmentsDockProperties.DockPanel.SetVisibility(false);
+                    barsDockProperties.DockPanel.SetVisibility(false);
                 }
             }
             // Barcode input is enabled only under the subcontractor, any or MEF filter, on the
-            // composition tab, and only for a pending or prepared snf.
+            // composition tab, and only for a pending or prepared currentShipment.
             form.btnBarCodeInput.Enabled = this.sly == MainShippingFilter.Subcontractor ||
                                            this.sly == MainShippingFilter.AnyFilter ||
                                            this.sly == MainShippingFilter.MefFilter ? 
                                                this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && 
-                                               this.snf != null && this.snf.IsPendingOrPrepared()
+                                               this.currentShipment != null && this.currentShipment.IsPendingOrPrepared()
                                            : false;
             this.SetCheckButtonsState();
             
@@ -224,19 +224,19 @@ namespace Jalvavel.Forms.Plm.Ship
         private DialogResult ShowCarriageMefAssociation(int carId = -1)
         {
             // A positive carId means the call comes just before a save for that carriage. The
-            // default of -1 means the currently selected carriage is used, read from sne below.
+            // default of -1 means the currently selected carriage is used, read from currentCarriage below.
             bool beforeSave = carId > 0;
             DialogResult dr = DialogResult.OK;
             try
             {
-                if (this.sne != null)
+                if (this.currentCarriage != null)
                 {
                     // Binding stays suspended while the carriage is processed, and RestoreAfterMefAssociation or the
                     // finally block of sxc turns it back on.
                     base.SuspendBindingNormeLinBase = true;
 
                     if (carId == -1)
-                        carId = this.sne.CAR_ID.ToInt32(0);
+                        carId = this.currentCarriage.CAR_ID.ToInt32(0);
 
                     var loader = new MefAssociationDataLoader(CurrentCompany.ID, carId);
                     loader.Completed += (e1, e2) =>
@@ -248,7 +248,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             var row = table[0];
                             string num = $"{row.OSP_NUM}.{row.Year}.{row.Quarter}.";
-                            string carName = $"{this.sne.CAR_NAM}";
+                            string carName = $"{this.currentCarriage.CAR_NAM}";
                             // Compares the carriage name's leading characters with the
                             // "OSP_NUM.Year.Quarter." prefix taken from the first association row.
                             // A name shorter than the prefix is compared whole, so Substring never
@@ -472,12 +472,12 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             try
             {
-                if (this.sne != null)
+                if (this.currentCarriage != null)
                 {
                     base.SuspendBindingNormeLinBase = true;
                     // The dialog is shown modally. The finally block restores binding and reloads
                     // even if it throws.
-                    var frm = new FormCreateMefManager(this.sne.CAR_ID.ToInt32(0), this.sne.CAR_NAM.ToString(), this.soe);
+                    var frm = new FormCreateMefManager(this.currentCarriage.CAR_ID.ToInt32(0), this.currentCarriage.CAR_NAM.ToString(), this.soe);
                     frm.Load();
                     frm.ShowDialog();
                 }
@@ -503,12 +503,12 @@ namespace Jalvavel.Forms.Plm.Ship
             var ids = GetSelectedCarriageId();
             // The carriage close runs only if the lock on the selected carriages is granted. The
             // change handler is detached first, so edits made by the control do not raise suq.
-            this.sof = new LockRequete(global::aps.aicm(312824), Carriage_Factory.GetLockCarriagesQuery(ids), this.Form.Name);
-            if (sof.Add(true))
+            this.carriageLock = new LockRequete(global::aps.aicm(312824), Carriage_Factory.GetLockCarriagesQuery(ids), this.Form.Name);
+            if (carriageLock.Add(true))
             {
                 base.SuspendBindingNormeLinBase = true;
                 this.SetControlButtonsState(false);
-                sml.RowDataColumnChange -= Carriage_RowDataColumnChange;
+                carriageTable.RowDataColumnChange -= Carriage_RowDataColumnChange;
                 CarriageControl carriageControl = new CarriageControl(ids);
                 carriageControl.Completed += formMain_DataLoadingComplete;
                 carriageControl.Start();
@@ -522,12 +522,12 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // The shipment close runs only if the shipment lock for the company ID in slz is
             // granted. sus is detached while ShipmentControl works.
-            this.sog = new LockRequete(global::aps.aicm(312354), Shipment_Factory.GetLockShipmentsByComIdQuery(this.slz.ID), this.Form.Name);
-            if (sog.Add(true))
+            this.shipmentLock = new LockRequete(global::aps.aicm(312354), Shipment_Factory.GetLockShipmentsByComIdQuery(this.slz.ID), this.Form.Name);
+            if (shipmentLock.Add(true))
             {
                 base.SuspendBindingNormeLinBase = true;
                 this.SetControlButtonsState(false);
-                smq.RowDataColumnChange -= ShipmentTable_RowDataColumnChange;
+                shipmentTable.RowDataColumnChange -= ShipmentTable_RowDataColumnChange;
                 var availables = this.GetCheckedShipmentIds();
                 // When syf returns null, null is passed to ShipmentControl instead of an empty
                 // set.

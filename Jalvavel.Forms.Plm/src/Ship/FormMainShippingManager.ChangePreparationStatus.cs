@@ -74,15 +74,15 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				// The previous status table is removed from the database set before a new one is
 				// loaded, so only the selected shipments' history is tracked.
-				if (this.smz != null && SpDatabase.Contains(this.smz))
+				if (this.selectedShipmentStatusTable != null && SpDatabase.Contains(this.selectedShipmentStatusTable))
 				{
-					SpDatabase.Remove(this.smz);
+					SpDatabase.Remove(this.selectedShipmentStatusTable);
 				}
-				this.smz = ShipmentStatus_Factory.GetByShpIds((from shpRow in selectShipmentRows
+				this.selectedShipmentStatusTable = ShipmentStatus_Factory.GetByShpIds((from shpRow in selectShipmentRows
 				select shpRow.SHP_ID.ToInt32()).ToList<int>(), null);
-				SpDatabase.Add(this.smz);
+				SpDatabase.Add(this.selectedShipmentStatusTable);
 
-				DateTime? beginDate = this.GetLastModify(selectShipmentRows, this.smz);
+				DateTime? beginDate = this.GetLastModify(selectShipmentRows, this.selectedShipmentStatusTable);
 
 				// Use the earliest of the current time and the last recorded status date as the
 				// suggested date, so the picker never proposes a date later than now. Example:
@@ -101,7 +101,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					{
 						selectShipmentRows.ForEach(row =>
 						{
-							ShipmentStatus_Row shpStaRow = new ShipmentStatus_Row(this.smz.GetTable());
+							ShipmentStatus_Row shpStaRow = new ShipmentStatus_Row(this.selectedShipmentStatusTable.GetTable());
 							shpStaRow.SHP_ID = row.SHP_ID;
 							// The shipment status is set before being copied, so the history row
 							// records the new status, not the old one.
@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm.Ship
 							shpStaRow.SHS_STA = row.SHP_STA;
 							shpStaRow.EMP_ID = formSetEmp.EmployeeId;
 							shpStaRow.SHS_DAT = formSetEmp.StatusDate;
-							this.smz.NewRow(shpStaRow);
+							this.selectedShipmentStatusTable.NewRow(shpStaRow);
 						});
 					}
 				}
@@ -159,15 +159,15 @@ namespace Jalvavel.Forms.Plm.Ship
 
                     if (dialogResult == DialogResult.Yes)
                     {
-                        if (this.smz != null && SpDatabase.Contains(this.smz))
+                        if (this.selectedShipmentStatusTable != null && SpDatabase.Contains(this.selectedShipmentStatusTable))
                         {
-                            SpDatabase.Remove(this.smz);
+                            SpDatabase.Remove(this.selectedShipmentStatusTable);
                         }
 
-                        this.smz = ShipmentStatus_Factory.GetByShpIds(shipments.Select(shpRow => shpRow.SHP_ID.ToInt32()).ToList(), null);
-                        SpDatabase.Add(this.smz);
+                        this.selectedShipmentStatusTable = ShipmentStatus_Factory.GetByShpIds(shipments.Select(shpRow => shpRow.SHP_ID.ToInt32()).ToList(), null);
+                        SpDatabase.Add(this.selectedShipmentStatusTable);
 
-                        beginDate = this.GetLastModify(shipments, this.smz);
+                        beginDate = this.GetLastModify(shipments, this.selectedShipmentStatusTable);
 
                         DateTime? now = !(beginDate.HasValue && DateTime.Now > beginDate.GetValueOrDefault()) ? beginDate : DateTime.Now;
 
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             {
                                 shipments.ForEach(row =>
                                 {
-                                    ShipmentStatus_Row shpStaRow = new ShipmentStatus_Row(this.smz.GetTable());
+                                    ShipmentStatus_Row shpStaRow = new ShipmentStatus_Row(this.selectedShipmentStatusTable.GetTable());
                                     shpStaRow.SHP_ID = row.SHP_ID;
                                     // The shipment status is set before being copied, so the
                                     // history row records the new status, not the old one.
@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                     shpStaRow.SHS_STA = row.SHP_STA;
                                     shpStaRow.EMP_ID = formSetEmp.EmployeeId;
                                     shpStaRow.SHS_DAT = formSetEmp.StatusDate;
-                                    this.smz.NewRow(shpStaRow);
+                                    this.selectedShipmentStatusTable.NewRow(shpStaRow);
                                 });
                             }
                             else
@@ -211,11 +211,11 @@ namespace Jalvavel.Forms.Plm.Ship
             Preview2DOptions preview2DOptions = Preview2DOptions.Deserialize(CurrentCompany.Preview2DOptions);
             if (preview2DOptions != null)
             {
-                this.soy = preview2DOptions.RepresentationOptions;
+                this.representationOptions = preview2DOptions.RepresentationOptions;
             }
-            if (this.soy == null)
+            if (this.representationOptions == null)
             {
-                this.soy = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(RepresentationMode.Colored);
+                this.representationOptions = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(RepresentationMode.Colored);
             }
             
             this.sot.Initialize();
@@ -283,7 +283,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         gph = ((NormeLin.Plm.Part.Part_Base_Row)((NormeLin.Plm.Part.Part_Row)data)).Graphics;
                         // The representation options follow the part's profile section, read as a
                         // rectangle section.
-                        this.sot.Options.RepresentationOptions = this.soy.GetByProfil(((NormeLin.Plm.Part.Part_Row)data).PRF_CAT.ToProfileSection(SectionType.Rectangular));
+                        this.sot.Options.RepresentationOptions = this.representationOptions.GetByProfil(((NormeLin.Plm.Part.Part_Row)data).PRF_CAT.ToProfileSection(SectionType.Rectangular));
                     }
                 }
 

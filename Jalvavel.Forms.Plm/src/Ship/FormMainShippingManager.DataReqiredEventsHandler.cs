@@ -165,8 +165,8 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 shippingId = slz.ID;
                 // A positive _filterMefId takes precedence over the selected filter element.
-                if (this.sob > 0 && shippingId != this.sob)
-                    shippingId = this.sob;
+                if (this.filterMefId > 0 && shippingId != this.filterMefId)
+                    shippingId = this.filterMefId;
                 dvData = QueriesFactory.GetShipmentCompositionDataMonitorByMefId(shippingId);
             }
             else
@@ -244,8 +244,8 @@ namespace Jalvavel.Forms.Plm.Ship
             if (this.sly == MainShippingFilter.MefFilter)
             {
                 shippingId = this.slz.ID;
-                if (this.sob > 0 && shippingId != this.sob)
-                    shippingId = this.sob;
+                if (this.filterMefId > 0 && shippingId != this.filterMefId)
+                    shippingId = this.filterMefId;
                 dvData = QueriesFactory.GetPartsDataMonitorByMefId(shippingId);
             }
             else

@@ -47,9 +47,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void DetRows_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			// Drops are refused until snf is set, because FreeProduct_Click and the drop handling
+			// Drops are refused until currentShipment is set, because FreeProduct_Click and the drop handling
 			// read from it.
-			if (snf != null && e.Data.GetDataPresent(typeof(System.Windows.Forms.DataGridViewSelectedRowCollection)) && e.Data.GetData(typeof(System.Windows.Forms.DataGridViewSelectedRowCollection)) is System.Windows.Forms.DataGridViewSelectedRowCollection rows && rows.Count > 0)
+			if (currentShipment != null && e.Data.GetDataPresent(typeof(System.Windows.Forms.DataGridViewSelectedRowCollection)) && e.Data.GetData(typeof(System.Windows.Forms.DataGridViewSelectedRowCollection)) is System.Windows.Forms.DataGridViewSelectedRowCollection rows && rows.Count > 0)
 			{
 				// A move is offered only for a single row dragged with the key state 9; any other
 				// drag of one or more rows copies.
@@ -109,10 +109,10 @@ namespace Jalvavel.Forms.Plm.Ship
 				// finally turns it back on even when the dialog throws.
 				base.SuspendBindingNormeLinBase = true;
 				scope = new vn();
-				scope.frmPartMgr = new FormShippingFreeProductManager(snf.SHP_ID.ToInt32(0), false);
+				scope.frmPartMgr = new FormShippingFreeProductManager(currentShipment.SHP_ID.ToInt32(0), false);
 				try
 				{
-					sng = null;
+					currentShipmentDet = null;
 					scope.frmPartMgr.SetDroits(new ValvoNia.Base.Function() { bCreation = true, bModification = true, bDelete = true });
 					scope.frmPartMgr.DisableBtnNextDbInput = true;
 					scope.frmPartMgr.Load();
@@ -125,11 +125,11 @@ namespace Jalvavel.Forms.Plm.Ship
 						{
 							mustSave = true;
 						}
-						if (System.Linq.Enumerable.FirstOrDefault(smr, scope.tfa) != null)
+						if (System.Linq.Enumerable.FirstOrDefault(shipmentDetTable, scope.tfa) != null)
 						{
-							sng = System.Linq.Enumerable.FirstOrDefault(smr, scope.tfb);
+							currentShipmentDet = System.Linq.Enumerable.FirstOrDefault(shipmentDetTable, scope.tfb);
 							base.SuspendBindingNormeLinBase = true;
-							sng.UpdateFromFreeProduct(scope.frmPartMgr.ShippingFreeProductRow);
+							currentShipmentDet.UpdateFromFreeProduct(scope.frmPartMgr.ShippingFreeProductRow);
 						}
 					}
 				}
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 				// The quantity is put back to the value held before the edit before sxf applies
 				// the capped one, so sxf works from the old quantity.
-				sng.SHP_DET_QTY = son;
+				currentShipmentDet.SHP_DET_QTY = son;
 				SetCurrentDetailQuantity(newQty);
 				ApplyAssemblyFilter(null);
 				ApplyPartFilter();

@@ -55,9 +55,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
         void DgvShipmentDragEnter(object sender, DragEventArgs e)
         {
-            // A drop is accepted only when sne is set and the payload carries at least one
+            // A drop is accepted only when currentCarriage is set and the payload carries at least one
             // selected grid row; every other case shows the no-drop cursor.
-            if (sne != null)
+            if (currentCarriage != null)
             {
                 if (e.Data.GetDataPresent(typeof(DataGridViewSelectedRowCollection)))
                 {
@@ -139,11 +139,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (CanAddShipment())
             {
-                if (smq != null)
+                if (shipmentTable != null)
                 {
-                    // A new shipment is created only when smq exists but is empty. A null smq
+                    // A new shipment is created only when shipmentTable exists but is empty. A null shipmentTable
                     // creates nothing.
-                    if (smq.Count == 0)
+                    if (shipmentTable.Count == 0)
                         NewShipment();
                 }
             }
@@ -184,11 +184,11 @@ namespace Jalvavel.Forms.Plm.Ship
                         // Finds the other sub-assembly rows with the same ASS_ID, leaving out the
                         // selected assembly itself, so they are removed together with their
                         // parent. A null id converts to 0 and a null kind to -1.
-                        ShipmentDet_Row[] rows = smr.Select("SHP_DET_ID <> " + detRow.SHP_DET_ID.ToInt32(0) + " AND ASS_ID = " + detRow.ASS_ID.ToInt32(0) + " AND DET_KND = " + DetailKind.SubAssembly.ToInt32(-1));
+                        ShipmentDet_Row[] rows = shipmentDetTable.Select("SHP_DET_ID <> " + detRow.SHP_DET_ID.ToInt32(0) + " AND ASS_ID = " + detRow.ASS_ID.ToInt32(0) + " AND DET_KND = " + DetailKind.SubAssembly.ToInt32(-1));
                         for (int i = 0; i < rows.Length; ++i)
                         {
                             ShipmentDet_Row curRow = rows[i];
-                            smr.Remove(curRow);
+                            shipmentDetTable.Remove(curRow);
                         }
                     }
                 }

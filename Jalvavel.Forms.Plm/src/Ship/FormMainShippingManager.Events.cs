@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (Form.spTabStrip1.SelectedTab == Form.btnLevelFilter)
             {
-                sng = null;
+                currentShipmentDet = null;
                 Form.btnControl.Enabled = false;
                 OnReloadData();
                 AfterFilterLevelLoad();
@@ -47,13 +47,13 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else if (isTreeVisible())
             {
-                if (sne != null)
+                if (currentCarriage != null)
                 {
-                    var carriageKey = LockKey.Key(sne.CAR_ID.ToString());
+                    var carriageKey = LockKey.Key(currentCarriage.CAR_ID.ToString());
                     // A failed lock add sets loadLock, so the carriage is marked as not locked by
                     // this screen and the live tree is not refreshed at the end.
                     loadLock = !soi.Add(carriageKey);
-                    sne.Locked = !loadLock;
+                    currentCarriage.Locked = !loadLock;
                 }
 
                 if (_levelFilterShp > 0)
@@ -64,19 +64,19 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // The carriage's Locked flag is set again after the grids reload, so it matches
                 // the outcome of the lock attempt made above.
-                if (sne != null)
-                    sne.Locked = !loadLock;
+                if (currentCarriage != null)
+                    currentCarriage.Locked = !loadLock;
             }
             else if (Form.spTabStrip1.SelectedTab == Form.btnLevelComposition)
             {
                 LockKey carriageKey = null;
-                if (sne != null)
+                if (currentCarriage != null)
                 {
-                    if (!sne.Locked)
+                    if (!currentCarriage.Locked)
                     {
-                        carriageKey = LockKey.Key(sne.CAR_ID.ToString());
+                        carriageKey = LockKey.Key(currentCarriage.CAR_ID.ToString());
                         loadLock = !soi.Add(carriageKey);
-                        sne.Locked = !loadLock;
+                        currentCarriage.Locked = !loadLock;
                     }
 
                     if (loadLock)
@@ -92,15 +92,15 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 if (!loadLock)
                 {
-                    if (snf != null)
+                    if (currentShipment != null)
                     {
-                        var shipmentKey = LockKey.Key(snf.SHP_ID.ToString());
+                        var shipmentKey = LockKey.Key(currentShipment.SHP_ID.ToString());
                         loadLock = !soj.Add(shipmentKey);
                         if (!loadLock)
                         {
-                            if (sne == null)
+                            if (currentCarriage == null)
                             {
-                                var carId = Carriage_Factory.GetCarIdOfShpId(snf.SHP_ID.ToInt32());
+                                var carId = Carriage_Factory.GetCarIdOfShpId(currentShipment.SHP_ID.ToInt32());
                                 if (carId > 0)
                                 {
                                     carriageKey = LockKey.Key(carId.ToString());
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (live == null)
                 return;
 
-            using (var shipments = new DataView(snf.DataRow.Table))
+            using (var shipments = new DataView(currentShipment.DataRow.Table))
             {
                 shipments.RowFilter = "SHP_ID = " + live.SHP_ID.ToInt32();
                 // Nothing is changed unless the id matches exactly one loaded shipment.
@@ -325,9 +325,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // This uses _selectedCarriage without a null check, so a carriage must be selected
                 // before a shipment is moved.
-                CarriageShp_Row riago = smm.FindPrimaryKey(sne.CAR_ID, live.SHP_ID);
+                CarriageShp_Row riago = carriageShpTable.FindPrimaryKey(currentCarriage.CAR_ID, live.SHP_ID);
                 if (riago != null)
-                    smm.Remove(riago);
+                    carriageShpTable.Remove(riago);
 
                 if (snh == null)
                     snh = new List<Shipment_Row>();

@@ -28,12 +28,12 @@ namespace Jalvavel.Forms.Plm.Ship
 	{
 		private void FormMainShippingManager_OnLoadDataAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
-			this.smq = (e.DataSource as Shipment_Table);
-			if (this.smq != null)
+			this.shipmentTable = (e.DataSource as Shipment_Table);
+			if (this.shipmentTable != null)
 			{
-				SpDatabase.Add(this.smq);
-				((Table<Shipment_Row>)this.smq).OnBeforeDeleteRow += this.ShipmentTable_OnBeforeDeleteRow;
-				((Table<Shipment_Row>)this.smq).RowDataColumnChange += this.ShipmentTable_RowDataColumnChange;
+				SpDatabase.Add(this.shipmentTable);
+				((Table<Shipment_Row>)this.shipmentTable).OnBeforeDeleteRow += this.ShipmentTable_OnBeforeDeleteRow;
+				((Table<Shipment_Row>)this.shipmentTable).RowDataColumnChange += this.ShipmentTable_RowDataColumnChange;
 			}
 			this.LoadViewStatus();
 			// snn is a pending shipment to select after load. It is cleared to -1 so later reloads
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				// Loading state tracking starts only after the shipment table has been registered
 				// and the view status restored.
-				this.soa.StartLoading((IList)this.smq);
+				this.soa.StartLoading((IList)this.shipmentTable);
 			}
 			// sma is true only while a load is running. It is set at load start and cleared here
 			// and at the end of the detail load.
@@ -188,10 +188,10 @@ namespace Jalvavel.Forms.Plm.Ship
 				this.snw.Reset();
 			}
 			this.sma = true;
-			if (this.smr != null)
+			if (this.shipmentDetTable != null)
 			{
-				((Table<ShipmentDet_Row>)this.smr).OnBeforeDeleteRow -= this.ShipmentDetTable_OnBeforeDeleteRow;
-				SpDatabase.Remove(this.smr);
+				((Table<ShipmentDet_Row>)this.shipmentDetTable).OnBeforeDeleteRow -= this.ShipmentDetTable_OnBeforeDeleteRow;
+				SpDatabase.Remove(this.shipmentDetTable);
 			}
 			this.SetSortIndexes();
 		}
@@ -203,18 +203,18 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void FormMainShippingManager_OnLoadDataAutoCompletedShipmentDet(object sender, LoadDataAutoCompletedEventArgs e)
 		{
-			this.smr = (e.DataSource as ShipmentDet_Table);
-			if (this.smr != null)
+			this.shipmentDetTable = (e.DataSource as ShipmentDet_Table);
+			if (this.shipmentDetTable != null)
 			{
-				SpDatabase.Add(this.smr);
-				((Table<ShipmentDet_Row>)this.smr).OnBeforeDeleteRow += this.ShipmentDetTable_OnBeforeDeleteRow;
+				SpDatabase.Add(this.shipmentDetTable);
+				((Table<ShipmentDet_Row>)this.shipmentDetTable).OnBeforeDeleteRow += this.ShipmentDetTable_OnBeforeDeleteRow;
 				if (this.Form.btnProduction.Checked && this.snz != null)
 				{
-					this.snz.SetProgress((IList)this.smr);
+					this.snz.SetProgress((IList)this.shipmentDetTable);
 				}
 			}
 			// Quantities are recalculated here only when no detail table was loaded.
-			if (this.smr == null)
+			if (this.shipmentDetTable == null)
 			{
 				this.SetShipmentQuantities();
 			}
@@ -223,34 +223,34 @@ namespace Jalvavel.Forms.Plm.Ship
 				// The mass column is shown only when mass is editable.
 				this.Form.dgvComposition.Columns[ApsLnks.SPQ_MASS].Visible = !this.IsMassFieldReadOnly();
 			}
-			if (this.spi != null)
+			if (this.ventilationRowArgs != null)
 			{
 				ShipmentDet_Row shipmentDet_Row = null;
 				// A level-3 element id takes precedence. Otherwise the match is on the contract
 				// element id, by order or tested-order level.
-				if (this.spi.Level3 != null && this.spi.Level3.ID > 0)
+				if (this.ventilationRowArgs.Level3 != null && this.ventilationRowArgs.Level3.ID > 0)
 				{
-					shipmentDet_Row = ((Table<ShipmentDet_Row>)this.smr).SelectFirst(ApsLnks.EQUALS_SHP_DET_ID + this.spi.Level3.ID.ToString());
+					shipmentDet_Row = ((Table<ShipmentDet_Row>)this.shipmentDetTable).SelectFirst(ApsLnks.EQUALS_SHP_DET_ID + this.ventilationRowArgs.Level3.ID.ToString());
 				}
-				else if (this.spi.ContractElement.Level == Level.Contract)
+				else if (this.ventilationRowArgs.ContractElement.Level == Level.Contract)
 				{
-					shipmentDet_Row = ((Table<ShipmentDet_Row>)this.smr).SelectFirst(ApsLnks.EQUALS_ORD_ID + this.spi.ContractElement.ID.ToString());
+					shipmentDet_Row = ((Table<ShipmentDet_Row>)this.shipmentDetTable).SelectFirst(ApsLnks.EQUALS_ORD_ID + this.ventilationRowArgs.ContractElement.ID.ToString());
 				}
-				else if (this.spi.ContractElement.Level == Level.ContractTested)
+				else if (this.ventilationRowArgs.ContractElement.Level == Level.ContractTested)
 				{
-					shipmentDet_Row = ((Table<ShipmentDet_Row>)this.smr).SelectFirst(ApsLnks.EQUALS_OTV_ID + this.spi.ContractElement.ID.ToString());
+					shipmentDet_Row = ((Table<ShipmentDet_Row>)this.shipmentDetTable).SelectFirst(ApsLnks.EQUALS_OTV_ID + this.ventilationRowArgs.ContractElement.ID.ToString());
 				}
 				if (shipmentDet_Row != null)
 				{
 					this.SelectShipCompRow(shipmentDet_Row.SHP_DET_ID.ToInt32(0));
 				}
-				if (this.spi.Level1 != null)
+				if (this.ventilationRowArgs.Level1 != null)
 				{
-					this.Form.btnLevelCarriage.SelectedElement = this.spi.Level1.Name;
+					this.Form.btnLevelCarriage.SelectedElement = this.ventilationRowArgs.Level1.Name;
 				}
-				if (this.spi.Level2 != null)
+				if (this.ventilationRowArgs.Level2 != null)
 				{
-					this.Form.btnLevelShipment.SelectedElement = this.spi.Level2.Name;
+					this.Form.btnLevelShipment.SelectedElement = this.ventilationRowArgs.Level2.Name;
 				}
 			}
 			// Grid status is saved before the loading flag is cleared and waiters are released.

@@ -21,12 +21,12 @@ namespace Jalvavel.Forms.Plm.Ship
 		private List<int> GetCheckedShipmentIds()
 		{
 			List<int> ids = new List<int>();
-			if (smq != null)
+			if (shipmentTable != null)
 			{
-				foreach (Shipment_Row shipment in smq)
+				foreach (Shipment_Row shipment in shipmentTable)
 				{
 					// Shipments with status 4 or 2 are skipped, and so are those whose SHP_CHK is
-					// not 16. A null smq yields an empty list.
+					// not 16. A null shipmentTable yields an empty list.
 					if (shipment.SHP_STA_Int == 4 || shipment.SHP_CHK.ToInt32(0) != 16 || shipment.SHP_STA_Int == 2)
 					{
 						continue;
@@ -62,18 +62,18 @@ namespace Jalvavel.Forms.Plm.Ship
 							skipSummary = true;
 							string carriageName = string.Empty;
 							double carriageWeight = 0.0;
-							if (sne != null && sne.DataRow.RowState == DataRowState.Unchanged)
+							if (currentCarriage != null && currentCarriage.DataRow.RowState == DataRowState.Unchanged)
 							{
-								carriageName = sne.CAR_NAM.ToString();
-								carriageWeight = sne.CAR_NET_WGT.ToDouble(0.0);
+								carriageName = currentCarriage.CAR_NAM.ToString();
+								carriageWeight = currentCarriage.CAR_NET_WGT.ToDouble(0.0);
 								summaryText = string.Format("{0} : {1} ({2:0.#kg})", this.slw.sLibUnit(), Traduction.TradWord("Camion") + string.Format(" {0}", carriageName), this.slw.SetVal(carriageWeight));
 							}
 						}
-						else if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && snf != null)
+						else if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && currentShipment != null)
 						{
 							// On the composition tab, the selected composition's COM_ID is summed
 							// with the project rules.
-							ComputeProjectWeights(snf.COM_ID.ToInt32(0), ref totalWeight, ref loadedWeight, ref shippedWeight);
+							ComputeProjectWeights(currentShipment.COM_ID.ToInt32(0), ref totalWeight, ref loadedWeight, ref shippedWeight);
 						}
 						else
 						{
@@ -282,7 +282,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			form.dgvComposition.Columns["SHP_PRD_GRP_CUR_STR"].Visible = form.btnProduction.Checked;
 			if (form.btnProduction.Checked && snz != null)
 			{
-				snz.SetProgress(smr);
+				snz.SetProgress(shipmentDetTable);
 			}
 			RefreshProgressColumns();
 		}
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				form.dgvAssemblies.Columns["SHP_ELE_PRD_GRP_CUR_STR"].Visible = form.btnProduction.Checked;
 				if (form.btnProduction.Checked && snz != null)
 				{
-					snz.SetProgress(smu);
+					snz.SetProgress(shipmentAssemblyViewTable);
 				}
 			}
 		}

@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Ship
             int result = 0;
             ShipmentComponentView_Row viewRow = null;
             // Without a current shipment detail there is nothing to size, so the result is 0.
-            if (sng == null)
+            if (currentShipmentDet == null)
             {
                 return result;
             }
@@ -132,7 +132,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // Packages take their whole quantity from the package table by primary key. A
                 // missing package leaves the result at 0.
-                pkgRow = snb.FindPrimaryKey(detailsRow.PKG_ID.ToInt32());
+                pkgRow = packageViewTable.FindPrimaryKey(detailsRow.PKG_ID.ToInt32());
                 if (pkgRow != null)
                 {
                     result = pkgRow.QTY.ToInt32();
@@ -197,7 +197,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                                    isCarriagesAllowed;
             form.dgvCarriages.CanEditGrid = active &&
                                             sns.bModification &&
-                                            sne != null &&
+                                            currentCarriage != null &&
                                             isCarriagesAllowed;
             // Carriage deletion also needs a site register.
             form.dgvCarriages.AllowUserToDeleteRows = active &&
@@ -226,9 +226,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // element.
             if ((sly == MainShippingFilter.AnyFilter ||
                  sly != default(MainShippingFilter)) &&
-                snf != null)
+                currentShipment != null)
             {
-                prjId = snf.COM_ID.ToInt32();
+                prjId = currentShipment.COM_ID.ToInt32();
             }
 
             if (prjId > 0)
@@ -264,7 +264,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                                         _currentShipmentId <= 0;
             base.Form.dgvShipments.CanEditGrid = canEdit &&
                                                  sns.bModification &&
-                                                 snf != null;
+                                                 currentShipment != null;
 
             // Deletion also needs CheckShipmentRemoval to pass.
             bool forDeletion = canEdit &&
@@ -280,7 +280,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 activeFunction.bCreation = canEdit && sns.bCreation && _currentShipmentId <= 0;
                 activeFunction.bModification = canEdit &&
                                                sns.bModification &&
-                                               snf != null &&
+                                               currentShipment != null &&
                                                _currentShipmentId <= 0;
 
                 this.form.dgvShipments.Function = activeFunction;
@@ -333,21 +333,21 @@ namespace Jalvavel.Forms.Plm.Ship
             // Otherwise only a pending or prepared shipment can have its composition changed.
             bool pendingState = sns == null
                                 ? false
-                                : snf != null && snf.IsPendingOrPrepared();
+                                : currentShipment != null && currentShipment.IsPendingOrPrepared();
 
             if (pendingState)
             {
                 // Exclusive or: editing stays allowed when exactly one side holds, either manage
                 // mode on a non-site shipment or assignment mode or an open site shipment. When
                 // both sides hold, or neither does, the composition is locked.
-                pendingState = (CheckIfManageMode() && !snf.IsSiteShipment()) ^
+                pendingState = (CheckIfManageMode() && !currentShipment.IsSiteShipment()) ^
                                (IsAssignmentMode() || IsOpenSiteShipment());
             }
 
             // A carriage that is selected but not locked blocks composition edits even for a
             // pending or prepared shipment, so this check runs last and overrides the result
             // above.
-            if (sne != null && !sne.Locked)
+            if (currentCarriage != null && !currentCarriage.Locked)
             {
                 pendingState = false;
             }
@@ -393,7 +393,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void ShowPackages()
         {
-            if (snb != null)
+            if (packageViewTable != null)
             {
                 string sFilter = ValidateQtyPkg();
                 string filter = this.form.dgvPackages.btnApplyFilter.Filter.Value;
@@ -408,10 +408,10 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 // Setting an equal filter may not refresh the view, so the list is filtered and
                 // sorted again explicitly.
-                if (snb.Filter != sFilter)
-                    snb.Filter = sFilter;
+                if (packageViewTable.Filter != sFilter)
+                    packageViewTable.Filter = sFilter;
                 else
-                    snb.DoFilterAndSort();
+                    packageViewTable.DoFilterAndSort();
 
                 ShowPackagingCaption();
             }

@@ -50,11 +50,11 @@ namespace Jalvavel.Forms.Plm.Ship
                         // FAS_ID and JOB_ID fall back to -1 when empty, so the filter text is
                         // always complete and matches rows with no phase or job.
                         string filter = string.Format(Strings.FormManagerShippingValidateQtyPackage.DWG_IDASS_IDFAS_IDJOB_ID, row.DWG_ID.ToInt32(), row.ASS_ID.ToInt32(), row.FAS_ID.ToInt32(-1), row.JOB_ID.ToInt32(-1));
-                        // smu takes precedence. smv is searched only when smu is null, and then
+                        // shipmentAssemblyViewTable takes precedence. smv is searched only when shipmentAssemblyViewTable is null, and then
                         // the process components come from smx instead of smw.
-                        if(smu != null)
+                        if(shipmentAssemblyViewTable != null)
                         {
-                            updateRow     = smu.FindRow(filter);
+                            updateRow     = shipmentAssemblyViewTable.FindRow(filter);
                             componentTable = smw;
                         }
                         else if(smv != null)
@@ -114,7 +114,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             else
                             {
                                 tablePartCmpl = smw;
-                                componentTable = smu;
+                                componentTable = shipmentAssemblyViewTable;
                             }
 
                             filterPartCmpl = string.Format(Strings.FormManagerShippingValidateQtyPackage.DWG_IDASS_IDPCE_IDFAS_IDJOB_ID, row.DWG_ID.ToInt32(), row.ASS_ID.ToInt32(), row.PCE_ID.ToInt32(), row.FAS_ID.ToInt32(-1), row.JOB_ID.ToInt32(-1));
@@ -192,14 +192,14 @@ namespace Jalvavel.Forms.Plm.Ship
 
                     else if(row.IsPackage())
                     {
-                        PackageView_Row packageView = snb.FindPrimaryKey(row.PKG_ID.ToInt32());
+                        PackageView_Row packageView = packageViewTable.FindPrimaryKey(row.PKG_ID.ToInt32());
 
                         if(packageView != null)
                         {
                             // A package taken off the shipment goes back to the package view, so
                             // its QTY grows by the detail quantity instead of shrinking.
                             packageView.QTY = packageView.QTY.ToInt32() + row.SHP_DET_QTY.ToInt32();
-                            if(snf != null)
+                            if(currentShipment != null)
                             {
                                 // The shipment check flag is cleared only when no other package
                                 // row on the same shipment is still invalid. One remaining invalid
@@ -207,13 +207,13 @@ namespace Jalvavel.Forms.Plm.Ship
                                 if(packageView.IsInvalid())
                                 {
                                     bool anyRowWithChk = false;
-                                    foreach(ShipmentDet_Row item in smr)
+                                    foreach(ShipmentDet_Row item in shipmentDetTable)
                                     {
                                         if(item.IsPackage())
                                         {
                                             // The current package is left out by PKG_ID, so its
                                             // own invalid state does not keep the flag set.
-                                            if(item.SHP_ID.ToInt32() == snf.SHP_ID.ToInt32() && item.PKG_ID.ToInt32() != packageView.PKG_ID.ToInt32())
+                                            if(item.SHP_ID.ToInt32() == currentShipment.SHP_ID.ToInt32() && item.PKG_ID.ToInt32() != packageView.PKG_ID.ToInt32())
                                             {
                                                 if(item.IsInvalid())
                                                 {
@@ -225,7 +225,7 @@ namespace Jalvavel.Forms.Plm.Ship
                                     }
                                     if(!anyRowWithChk)
                                     {
-                                        this.snf.SHP_CHK = 0;
+                                        this.currentShipment.SHP_CHK = 0;
                                     }
                                 }
 
@@ -272,12 +272,12 @@ namespace Jalvavel.Forms.Plm.Ship
             // The current item is kept only when it is of the expected row type; a different type
             // stores null.
             if(this.form.bsCarriageTable.Current != null) 
-                sne = this.form.bsCarriageTable.Current as Carriage_Row;
+                currentCarriage = this.form.bsCarriageTable.Current as Carriage_Row;
         }
         private void GetShipment()
         {
             if(this.form.bsShipmentTable.Current != null) 
-                snf = this.form.bsShipmentTable.Current as Shipment_Row;
+                currentShipment = this.form.bsShipmentTable.Current as Shipment_Row;
         }
 
         private void GetCarriageTable()

@@ -54,26 +54,26 @@ namespace Jalvavel.Forms.Plm.Ship
             // AnyFilter; the method then returns null.
             ShipmentDet_Table shipmentDetPrecheck = null;
             //si shiked dans le dernier si tousclient 
-            if (snf != null || (spi != null && spi.Level2 != null && spi.Level2.ID > 0))
+            if (currentShipment != null || (ventilationRowArgs != null && ventilationRowArgs.Level2 != null && ventilationRowArgs.Level2.ID > 0))
             {//Si on r'est pas en train de faire une recherche par client ou par projet 
                 int shp_id = -1;
-                // A selected shipment row takes precedence over the shipment picked in the spi
+                // A selected shipment row takes precedence over the shipment picked in the ventilationRowArgs
                 // tree.
-                if (snf != null)
-                    shp_id = snf.SHP_ID.ToInt32();
+                if (currentShipment != null)
+                    shp_id = currentShipment.SHP_ID.ToInt32();
                 else
-                    shp_id = spi.Level2.ID;
+                    shp_id = ventilationRowArgs.Level2.ID;
                 bool useFactoryFilter = false;
                 // The factory filter is only asked for when the selected shipment has a SUP_ID
                 // value.
-                if (snf != null && snf.SUP_ID != DBNull.Value)
+                if (currentShipment != null && currentShipment.SUP_ID != DBNull.Value)
                     useFactoryFilter = LoadDataWsMag();
 
                 shipmentDetPrecheck = ShipmentDet_Factory.GetByShpIdWithFilterIds(CurrentCompany.ID, shp_id, null, false, useFactoryFilter);
             }
-            else if (sne != null)
+            else if (currentCarriage != null)
             {
-                int car_id = sne.CAR_ID.ToInt32();
+                int car_id = currentCarriage.CAR_ID.ToInt32();
                 shipmentDetPrecheck = ShipmentDet_Factory.GetByCarIdWithFilterIds(CurrentCompany.ID, car_id, false);
             }
             else//tous les projets ou tous les clients
@@ -234,9 +234,9 @@ namespace Jalvavel.Forms.Plm.Ship
         //Autorise la grille détail
         private bool IsDetailGridAllowed()
         {
-            // The && binds tighter than ||, so the check is (a live selected carriage) or (spk >
+            // The && binds tighter than ||, so the check is (a live selected carriage) or (filterCarriageId >
             // 0), and the shipment tab must be selected in both cases.
-            return (sne != null && sne.DataRow.RowState != DataRowState.Deleted || spk > 0) && this.IsShipmentTabSelected();
+            return (currentCarriage != null && currentCarriage.DataRow.RowState != DataRowState.Deleted || filterCarriageId > 0) && this.IsShipmentTabSelected();
         }
 
         private bool IsShipmentTabSelected()
@@ -254,7 +254,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // Only a selected shipment that is not deleted and is pending or prepared enables
                 // the status on the composition tab.
-                isEnabled = snf != null && snf.DataRow.RowState != DataRowState.Deleted && snf.IsPendingOrPrepared();
+                isEnabled = currentShipment != null && currentShipment.DataRow.RowState != DataRowState.Deleted && currentShipment.IsPendingOrPrepared();
             }
             // Outside the composition tab this returns false, even though isEnabled stays true.
             return isTabShipment && isEnabled;
@@ -263,14 +263,14 @@ namespace Jalvavel.Forms.Plm.Ship
         //Autorise la sortie d'usine
         private bool IsFactoryExitAllowed()
         {
-            // snf is not null here, because IsStatusAllowed has already returned true only with a
+            // currentShipment is not null here, because IsStatusAllowed has already returned true only with a
             // selected shipment.
-            return IsStatusAllowed() && sly == MainShippingFilter.MefFilter && snf.IsSiteShipment();
+            return IsStatusAllowed() && sly == MainShippingFilter.MefFilter && currentShipment.IsSiteShipment();
         }
 
         private bool IsSiteExitAllowed()
         {
-            return this.IsStatusAllowed() && this.sly == MainShippingFilter.AnyFilter && this.snf.IsSiteShipment();
+            return this.IsStatusAllowed() && this.sly == MainShippingFilter.AnyFilter && this.currentShipment.IsSiteShipment();
         }
 
         //Autorise le wagon
@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // The carriage tab always allows it; the shipment tab allows it only when a carriage
             // is selected.
-            return (this.form.spTabStrip1.SelectedTab == form.btnLevelCarriage ? true : (sne != null && this.IsShipmentTabSelected()));
+            return (this.form.spTabStrip1.SelectedTab == form.btnLevelCarriage ? true : (currentCarriage != null && this.IsShipmentTabSelected()));
         }
 
         #endregion
@@ -289,9 +289,9 @@ namespace Jalvavel.Forms.Plm.Ship
         private void ResetTables()
         {
             //Transfert de tout les tables
-            snb = null;
+            packageViewTable = null;
             //Comp
-            smu = null;
+            shipmentAssemblyViewTable = null;
             smw = null;
             smx = null;
         }
@@ -357,12 +357,12 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 this.sno = dgv.CurrentRow.DataBoundItem as IDetRow;
                 var ship_id = 0;
-                // The shipment taken from sng comes before the selected shipment row; 0 is used
+                // The shipment taken from currentShipmentDet comes before the selected shipment row; 0 is used
                 // when neither is set.
-                if (sng != null)
-                    ship_id = sng.SHP_ID.ToInt32();
-                else if (snf != null)
-                    ship_id = snf.SHP_ID.ToInt32();
+                if (currentShipmentDet != null)
+                    ship_id = currentShipmentDet.SHP_ID.ToInt32();
+                else if (currentShipment != null)
+                    ship_id = currentShipment.SHP_ID.ToInt32();
                 //cela signifit que l'on est en z2 det et que on veut modifier le compo ou on te renvoit mais no save manager ouvert sur C
                 ShipHelper.OpenDetRowForm(this.sno, OpenModalManagedForm, ship_id, this.CheckCompositionTableState(), false);
             }
@@ -382,17 +382,17 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 this.form.dgvComposition.Enabled = false;
 
-                // smu is passed when it is set, otherwise smv is passed in the same argument
+                // shipmentAssemblyViewTable is passed when it is set, otherwise smv is passed in the same argument
                 // position.
-                if (smu != null)
+                if (shipmentAssemblyViewTable != null)
                 {
                     mgr = new FormShpScanningBarCodeManager(
-                      smg, snf, this.smr, this.smu, this.smw, this.snb, sly == MainShippingFilter.MefFilter ? this.smx : null);
+                      shippingProjectTable, currentShipment, this.shipmentDetTable, this.shipmentAssemblyViewTable, this.smw, this.packageViewTable, sly == MainShippingFilter.MefFilter ? this.smx : null);
                 }
                 else
                 {
                     mgr = new FormShpScanningBarCodeManager(
-                         smg, snf, this.smr, this.smv, this.smw, this.snb, sly == MainShippingFilter.MefFilter ? this.smx : null);
+                         shippingProjectTable, currentShipment, this.shipmentDetTable, this.smv, this.smw, this.packageViewTable, sly == MainShippingFilter.MefFilter ? this.smx : null);
                 }
                 // The handler is always detached in finally, so reopening the dialog never stacks
                 // handlers.

@@ -25,11 +25,11 @@ namespace Jalvavel.Forms.Plm.Ship
     {
         private void LoadCustomerData(object sender, LoadDataAutoCompletedEventArgs e)
         {
-            smh = e.DataSource as Customer_Table;
+            customerTable = e.DataSource as Customer_Table;
 
             // if it is a project progression we update the bar
             if (snz != null)
-                snz.SetProgress(smh);
+                snz.SetProgress(customerTable);
 
             // Clearing the busy flag before Display lets the screen leave its loading state once
             // this table is in.
@@ -41,11 +41,11 @@ namespace Jalvavel.Forms.Plm.Ship
         }
         private void LoadFabjobData(object a, LoadDataAutoCompletedEventArgs b)
         {
-            smi = b.DataSource as Fabjob_Table;
+            fabjobTable = b.DataSource as Fabjob_Table;
 
             // if it is a project
             if (snz != null)
-                snz.SetProgress(smi);
+                snz.SetProgress(fabjobTable);
 
             sma = false;
 
@@ -67,8 +67,8 @@ namespace Jalvavel.Forms.Plm.Ship
             Fabjob_Table ret = null;
 
             // A zero or negative value falls back to -1 when fetching the job names.
-            if (sob > 0)
-                ret = Fabjob_Factory.GetOnlyNameIdByCpyId(CurrentCompany.ID, sob);
+            if (filterMefId > 0)
+                ret = Fabjob_Factory.GetOnlyNameIdByCpyId(CurrentCompany.ID, filterMefId);
             else
                 ret = Fabjob_Factory.GetOnlyNameIdByCpyId(CurrentCompany.ID, -1);
 
@@ -81,11 +81,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void LoadSubcontractorData(object a, LoadDataAutoCompletedEventArgs b)
         {
-            smk = b.DataSource as Supplier_Table;
+            supplierTable = b.DataSource as Supplier_Table;
 
             // if it is a project
             if (snz != null)
-                snz.SetProgress(smk);
+                snz.SetProgress(supplierTable);
 
             sma = false;
 
@@ -111,22 +111,22 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void LoadCarriagesData(object a, LoadDataAutoCompletedEventArgs b)
         {
-            sml = b.DataSource as Carriage_Table;
+            carriageTable = b.DataSource as Carriage_Table;
 
-            if (sml != null)
+            if (carriageTable != null)
             {
                 // Register the new table and attach the vehicle tables before hooking change
                 // events, so handlers see a fully wired table.
-                SpDatabase.Add(sml);
+                SpDatabase.Add(carriageTable);
 
-                sml.VehicleTable = smo;
-                sml.VehicleClassTable = smp;
+                carriageTable.VehicleTable = vehicleTable;
+                carriageTable.VehicleClassTable = vehicleClassTable;
 
-                sml.RowDataColumnChange += Carriage_RowDataColumnChange;
+                carriageTable.RowDataColumnChange += Carriage_RowDataColumnChange;
             }
             
-            if (smm != null)
-                SpDatabase.Add(smm);
+            if (carriageShpTable != null)
+                SpDatabase.Add(carriageShpTable);
 
 
             form.bsCarriageTable.ResetCurrentItem();
@@ -147,7 +147,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // When a dependent loader is attached it receives the freshly loaded carriages and
             // takes over refreshing, otherwise the grid is redrawn here.
             if (soa != null)
-                soa.StartLoading(sml);
+                soa.StartLoading(carriageTable);
             else
                 form.dgvCarriages.Refresh();
 
@@ -173,14 +173,14 @@ namespace Jalvavel.Forms.Plm.Ship
             sma = true;
 
             // desactivate the binding data source event to the carriage shipment
-            if (sml != null)
+            if (carriageTable != null)
             {
-                sml.RowDataColumnChange -= Carriage_RowDataColumnChange;
-                SpDatabase.Remove(sml);
+                carriageTable.RowDataColumnChange -= Carriage_RowDataColumnChange;
+                SpDatabase.Remove(carriageTable);
             }
 
-            if (smm != null)
-                SpDatabase.Remove(smm);
+            if (carriageShpTable != null)
+                SpDatabase.Remove(carriageShpTable);
 
             Display();
         }
@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Cleared first because only the filter branches set it; with AnyFilter the carriage
             // shipments are fetched later per carriage when shipments load.
-            smm = null;
+            carriageShpTable = null;
             
             Carriage_Table ret = null;
 
@@ -211,14 +211,14 @@ namespace Jalvavel.Forms.Plm.Ship
                     // A selected carriage shipment wins over a carriage id, and both win over the
                     // company-wide state query, so the states filter only applies to that last
                     // case.
-                    if (spi != null && spi.Level1 != null && spi.Level1.ID > 0)
+                    if (ventilationRowArgs != null && ventilationRowArgs.Level1 != null && ventilationRowArgs.Level1.ID > 0)
                     {
                         // search for the CarriageId associated with the CarriageShipment
-                        ret = Carriage_Factory.GetById(spi.Level1.ID);
+                        ret = Carriage_Factory.GetById(ventilationRowArgs.Level1.ID);
                     }
-                    else if(spk > 0)
+                    else if(filterCarriageId > 0)
                     {
-                        ret = Carriage_Factory.GetById(spk);
+                        ret = Carriage_Factory.GetById(filterCarriageId);
                     }
                     else
                         ret = Carriage_Factory.GetByCpyId(CurrentCompany.ID, states);
@@ -232,21 +232,21 @@ namespace Jalvavel.Forms.Plm.Ship
                     int prjId = slz.ID;
 
                     ret = Carriage_Factory.GetByComId(prjId);
-                    smm = CarriageShp_Factory.GetByComId(prjId);
+                    carriageShpTable = CarriageShp_Factory.GetByComId(prjId);
                     break;
 
                 case MainShippingFilter.CustomerFilter:
 
                     int cliId = slz.ID;
                     ret = Carriage_Factory.GetByCliId(cliId);
-                    smm = CarriageShp_Factory.GetByCliId(cliId);
+                    carriageShpTable = CarriageShp_Factory.GetByCliId(cliId);
                     break;
 
                 case MainShippingFilter.MefFilter:
 
                     int mefId = slz.ID;                    
                     ret = Carriage_Factory.GetByMefId(mefId);
-                    smm = CarriageShp_Factory.GetByMefId(mefId);
+                    carriageShpTable = CarriageShp_Factory.GetByMefId(mefId);
 
                     break;
 
@@ -254,7 +254,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                     int subId = slz.ID;                    
                     ret = Carriage_Factory.GetBySupId(subId);
-                    smm = CarriageShp_Factory.GetBySupId(subId);
+                    carriageShpTable = CarriageShp_Factory.GetBySupId(subId);
 
                     break;
                 default:
@@ -277,11 +277,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Detach handlers and unregister the previous shipment table before reloading,
             // mirroring the carriage reload, so events from the stale table do not fire.
-            if(smq != null)
+            if(shipmentTable != null)
             {
-                smq.OnBeforeDeleteRow -= ShipmentTable_OnBeforeDeleteRow;
-                smq.RowDataColumnChange -= ShipmentTable_RowDataColumnChange;
-                SpDatabase.Remove(smq);
+                shipmentTable.OnBeforeDeleteRow -= ShipmentTable_OnBeforeDeleteRow;
+                shipmentTable.RowDataColumnChange -= ShipmentTable_RowDataColumnChange;
+                SpDatabase.Remove(shipmentTable);
             }
 
             Display();
@@ -293,20 +293,20 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // The carriage id is taken from the current carriage first, then from the selected
             // carriage shipment, then from the carriage id field; it stays -1 when none applies.
-            if (sne != null)
+            if (currentCarriage != null)
             {
-                carriageId = sne.CAR_ID.ToInt32();
+                carriageId = currentCarriage.CAR_ID.ToInt32();
             }
             else
             {
-                if (spi != null && spi.Level1 != null)
+                if (ventilationRowArgs != null && ventilationRowArgs.Level1 != null)
                 {
                     // search for the CarriageId associated with the CarriageShipment
-                    carriageId = spi.Level1.ID;
+                    carriageId = ventilationRowArgs.Level1.ID;
                 }
-                else if(spk > 0)
+                else if(filterCarriageId > 0)
                 {
-                    carriageId = spk;
+                    carriageId = filterCarriageId;
                 }
             }
 
@@ -325,12 +325,12 @@ namespace Jalvavel.Forms.Plm.Ship
                         ret = Shipment_Factory.GetByCarId(carriageId);
 
                         // and we find the associated ShipmentShp
-                        if (smm != null)
-                            SpDatabase.Remove(smm);
+                        if (carriageShpTable != null)
+                            SpDatabase.Remove(carriageShpTable);
 
-                        smm = CarriageShp_Factory.GetByCarId(carriageId);
-                        if (smm != null)
-                            SpDatabase.Add(smm);
+                        carriageShpTable = CarriageShp_Factory.GetByCarId(carriageId);
+                        if (carriageShpTable != null)
+                            SpDatabase.Add(carriageShpTable);
 
                     }
 

@@ -55,10 +55,10 @@ namespace Jalvavel.Forms.Plm.Ship
 		bool IsAssemblyMenuSelected()
 		{
 			if (sly == MainShippingFilter.MefFilter)
-				if (snf != null)
+				if (currentShipment != null)
 					if (Param.PackageComponentsView == PackageComponentsView.Hide)
 					{
-						return snf.Locations.IsToCustomer();
+						return currentShipment.Locations.IsToCustomer();
 					}
 
 			return false;
@@ -67,8 +67,8 @@ namespace Jalvavel.Forms.Plm.Ship
 		bool IsParent()
         {
 			if (UseFilter())
-				if (snf != null)
-					return snf.SUP_ID.ToInt32(0) > 0;
+				if (currentShipment != null)
+					return currentShipment.SUP_ID.ToInt32(0) > 0;
 
 			return false;
 		}
@@ -90,9 +90,9 @@ namespace Jalvavel.Forms.Plm.Ship
 				// shown in the unit from slw.
 				double totalWeight = 0;
 				// A null or empty list shows a weight of 0.
-				if (smr != null)
-					if (smr.Count > 0)
-						totalWeight = smr.Sum(d => d.PDS_NET.ToDouble(0.0) * d.SHP_DET_QTY.ToInt32(0));
+				if (shipmentDetTable != null)
+					if (shipmentDetTable.Count > 0)
+						totalWeight = shipmentDetTable.Sum(d => d.PDS_NET.ToDouble(0.0) * d.SHP_DET_QTY.ToInt32(0));
 
 				Form.lbActualWeight.Text = slw.SetVal((double)totalWeight) + " " + slw.sLibUnit();
 				return;
@@ -103,59 +103,59 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		void UpdateComponentFormTitle()
 		{
-			if (spe != null)
-				if (spe.DockPanel.Visible)
+			if (assembliesDockProperties != null)
+				if (assembliesDockProperties.DockPanel.Visible)
 				{
 					// Without the filter the title shows only the count; with it the title shows
 					// "count / spr".
 					if (!Form.dgvAssemblies.btnApplyFilter.Checked)
-						spe.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Elements"), Form.bsAssemblies.Count);
+						assembliesDockProperties.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Elements"), Form.bsAssemblies.Count);
 					else
 						if (Form.dgvAssemblies.btnApplyFilter.Checked)
-							spe.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Elements"), Form.bsAssemblies.Count, spr);
+							assembliesDockProperties.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Elements"), Form.bsAssemblies.Count, spr);
 				}
 		}
 
 		void UpdateUIPartsFormTitle()
 		{
-			if (spf != null)
-				if (spf.DockPanel.Visible)
+			if (partsDockProperties != null)
+				if (partsDockProperties.DockPanel.Visible)
 				{
 					if (!Form.dgvParts.btnApplyFilter.Checked)
-						spf.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Components"), Form.bsParts.Count);
+						partsDockProperties.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Components"), Form.bsParts.Count);
 					else
 						if (Form.dgvParts.btnApplyFilter.Checked)
-							spf.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Components"), Form.bsParts.Count, sps);
+							partsDockProperties.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Components"), Form.bsParts.Count, sps);
 				}
 		}
 
 		void UpdateAvailablePackagesPanel()
 		{
-			if (sph != null)
-				if (sph.DockPanel.Visible)
+			if (barsDockProperties != null)
+				if (barsDockProperties.DockPanel.Visible)
 				{
-					sph.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Jobs"), Form.bsBars.Count);
+					barsDockProperties.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Jobs"), Form.bsBars.Count);
 				}
 		}
 
 		void UpdatePackagesFormTitle()
 		{
-			if (spd != null)
-				if (spd.DockPanel.Visible)
+			if (packagesDockProperties != null)
+				if (packagesDockProperties.DockPanel.Visible)
 				{
 					if (!Form.dgvPackages.btnApplyFilter.Checked)
-						spd.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Packages"), Form.bsPackageViewTable.Count);
+						packagesDockProperties.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Packages"), Form.bsPackageViewTable.Count);
 					else
 						if (Form.dgvPackages.btnApplyFilter.Checked)
-							spd.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Packages"), Form.bsPackageViewTable.Count, spq);
+							packagesDockProperties.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Packages"), Form.bsPackageViewTable.Count, spq);
 				}
 		}
 
 		void UpdateCarriagesFormTitle()
 		{
-			if (spg != null)
-				if (spg.DockPanel.Visible)
-					spg.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Pending packages"), Form.bsAvailableShipments.Count);
+			if (availableShipmentsDockProperties != null)
+				if (availableShipmentsDockProperties.DockPanel.Visible)
+					availableShipmentsDockProperties.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Pending packages"), Form.bsAvailableShipments.Count);
 		}
 
 		/// <summary>

@@ -346,11 +346,11 @@ namespace Jalvavel.Forms.Plm.Ship
         private DialogResult ShowCarriageMefAssociation(int carId = -1)
         {
             var closure = new vr { tfr = this, beforeSave = carId > 0, carId = carId, dr = DialogResult.OK };
-            if (this.sne != null)
+            if (this.currentCarriage != null)
             {
                 base.SuspendBindingNormeLinBase = true;
                 if (closure.carId == -1)
-                    closure.carId = this.sne.CAR_ID.ToInt32(0);
+                    closure.carId = this.currentCarriage.CAR_ID.ToInt32(0);
                 var loader = new MefAssociationDataLoader(CurrentCompany.ID, closure.carId);
                 loader.Completed += closure.OnMefSearchCompleted;
                 loader.Load();
@@ -369,12 +369,12 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (row.DataBoundItem is PackageView_Row)
                     anyPackage = true;
                 if (row.DataBoundItem is ShipmentComponentView_Row view && !view.IsAssembly()
-                    && view.IsProduct() && this.smr.FindAss(view.DWG_ID.ToInt32(0), view.ASS_ID.ToInt32(0)) != null)
+                    && view.IsProduct() && this.shipmentDetTable.FindAss(view.DWG_ID.ToInt32(0), view.ASS_ID.ToInt32(0)) != null)
                     return false;
             }
-            list.Add(() => this.sne.CAR_ID.ToInt32(0) > 0);
-            list.Add(() => this.sne.CAR_CHK.ToInt32(0) == (int)CarriagePackingStates.Packing);
-            list.Add(() => this.sne.CAR_STA_Int == (int)CarriagePackingStates.Packing);
+            list.Add(() => this.currentCarriage.CAR_ID.ToInt32(0) > 0);
+            list.Add(() => this.currentCarriage.CAR_CHK.ToInt32(0) == (int)CarriagePackingStates.Packing);
+            list.Add(() => this.currentCarriage.CAR_STA_Int == (int)CarriagePackingStates.Packing);
             if (Param.PackageManagement)
                 list.Add(() => anyPackage);
             foreach (Func<bool> func in list)
@@ -410,23 +410,23 @@ namespace Jalvavel.Forms.Plm.Ship
         // created on the first call.
         private void RefreshPanelsVisibility()
         {
-            this.spd = this.form.spDockingExtender.GetSpDockProperties(form.pnlPackages);
-            this.spe = this.form.spDockingExtender.GetSpDockProperties(form.pnlAssemblies);
-            this.spf = this.form.spDockingExtender.GetSpDockProperties(form.pnlParts);
-            this.spg = this.form.spDockingExtender.GetSpDockProperties(form.pnlAvailableShipments);
-            this.sph = this.form.spDockingExtender.GetSpDockProperties(form.pnlBars);
+            this.packagesDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlPackages);
+            this.assembliesDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlAssemblies);
+            this.partsDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlParts);
+            this.availableShipmentsDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlAvailableShipments);
+            this.barsDockProperties = this.form.spDockingExtender.GetSpDockProperties(form.pnlBars);
             bool composition = !this.IsShipmentTabSelected() && form.spTabStrip1.SelectedTab == form.btnLevelComposition;
             bool hasParts = composition && this.IsParent();
-            spd.DockPanel.SetVisibility(composition && Param.PackageManagement);
-            spe.DockPanel.SetVisibility(composition && Param.PackageComponentsView != PackageComponentsView.On && !hasParts);
-            spf.DockPanel.SetVisibility(composition && (this.IsAssemblyMenuSelected()
+            packagesDockProperties.DockPanel.SetVisibility(composition && Param.PackageManagement);
+            assembliesDockProperties.DockPanel.SetVisibility(composition && Param.PackageComponentsView != PackageComponentsView.On && !hasParts);
+            partsDockProperties.DockPanel.SetVisibility(composition && (this.IsAssemblyMenuSelected()
                 ? (this.GetBindingSource() is ShipmentComponentView_Table table && table.Count > 0)
                 : this.UseFilter()));
-            spg.DockPanel.SetVisibility(this.IsShipmentTabSelected() && IsDetailGridAllowed());
-            sph.DockPanel.SetVisibility(hasParts && this.sly == MainShippingFilter.Subcontractor);
+            availableShipmentsDockProperties.DockPanel.SetVisibility(this.IsShipmentTabSelected() && IsDetailGridAllowed());
+            barsDockProperties.DockPanel.SetVisibility(hasParts && this.sly == MainShippingFilter.Subcontractor);
             form.btnBarCodeInput.Enabled = (this.sly == MainShippingFilter.Subcontractor || this.sly == MainShippingFilter.AnyFilter
                 || this.sly == MainShippingFilter.MefFilter)
-                && this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && this.snf != null && this.snf.IsPendingOrPrepared();
+                && this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && this.currentShipment != null && this.currentShipment.IsPendingOrPrepared();
             this.SetCheckButtonsState();
             if (this.form.pnlPreview.Controls.Count == 0)
             {

@@ -85,9 +85,9 @@ namespace Jalvavel.Forms.Plm.Ship
 			sma = true;
 			smb = true;
 			spq = -1;
-			if (snb != null)
+			if (packageViewTable != null)
 			{
-				SpDatabase.Remove(snb);
+				SpDatabase.Remove(packageViewTable);
 			}
 			BindViewState();
 		}
@@ -115,12 +115,12 @@ namespace Jalvavel.Forms.Plm.Ship
 				supId = slz.ID;
 				break;
 			// Any other filter falls back to slz.ID as a project id, but a selected shipment in
-			// snf overrides it with that shipment's project.
+			// currentShipment overrides it with that shipment's project.
 			default:
 				cpyId = slz.ID;
-				if (snf != null)
+				if (currentShipment != null)
 				{
-					cpyId = snf.COM_ID.ToInt32(0);
+					cpyId = currentShipment.COM_ID.ToInt32(0);
 				}
 				break;
 			}
@@ -147,17 +147,17 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void OnLoadDataPackageCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
-			snb = (e.DataSource as PackageView_Table);
-			if (snb != null)
+			packageViewTable = (e.DataSource as PackageView_Table);
+			if (packageViewTable != null)
 			{
-				SpDatabase.Add(snb);
+				SpDatabase.Add(packageViewTable);
 				string filter = GetShipmentFilter();
-				snb.Filter = filter;
+				packageViewTable.Filter = filter;
 				// spq is set only when it still holds -1, which the begin-loading handler restores
 				// before each package load.
 				if (spq == -1)
 				{
-					spq = snb.Count;
+					spq = packageViewTable.Count;
 				}
 				// The filter from the load arguments is appended to the base filter only when it
 				// is non-empty, so the table is filtered twice: first by the base filter alone,
@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					filter = filter + aps.aicm(272105) + e.Filter.Value;
 				}
-				snb.Filter = filter;
+				packageViewTable.Filter = filter;
 			}
 			sma = false;
 			smb = false;
@@ -189,11 +189,11 @@ namespace Jalvavel.Forms.Plm.Ship
 			int cliId = -1;
 			int mefId;
 			ShipmentComponentView_Table dataSource = null;
-			if (snf != null)
+			if (currentShipment != null)
 			{
 				// The factory's shared weight type must be set before any component query runs; it
 				// comes from the selected shipment, or defaults to WTP when none is selected.
-				NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Factory.shpTypWgt = snf.SHP_TYP_WGT.ToEnumType(WeightType.Net);
+				NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Factory.shpTypWgt = currentShipment.SHP_TYP_WGT.ToEnumType(WeightType.Net);
 			}
 			else
 			{
@@ -202,11 +202,11 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (sly == MainShippingFilter.MefFilter)
 			{
 				mefId = slz.ID;
-				// A positive sob that differs from the filter id takes precedence as the order to
+				// A positive filterMefId that differs from the filter id takes precedence as the order to
 				// load.
-				if ((sob > 0) && (mefId != sob))
+				if ((filterMefId > 0) && (mefId != filterMefId))
 				{
-					mefId = sob;
+					mefId = filterMefId;
 				}
 				if (IsFactoryExitAllowed())
 				{
@@ -220,12 +220,12 @@ namespace Jalvavel.Forms.Plm.Ship
 			else
 			{
 				Nullable<int> shipId = null;
-				if (snf != null)
+				if (currentShipment != null)
 				{
-					cpyId = snf.COM_ID.ToInt32(0);
+					cpyId = currentShipment.COM_ID.ToInt32(0);
 					// With a selected shipment, assemblies are limited to its project and shipment
 					// id; otherwise shipId stays null.
-					shipId = new Nullable<int>(snf.WS_ID.ToInt32(0));
+					shipId = new Nullable<int>(currentShipment.WS_ID.ToInt32(0));
 				}
 				else
 				{
@@ -233,11 +233,11 @@ namespace Jalvavel.Forms.Plm.Ship
 					if (mainFilter == MainShippingFilter.AnyFilter)
 					{
 						cpyId = slz.ID;
-						// A positive soc that differs from the filter id takes precedence as the
+						// A positive filterProjectId that differs from the filter id takes precedence as the
 						// project to load.
-						if ((soc > 0) && (cpyId != soc))
+						if ((filterProjectId > 0) && (cpyId != filterProjectId))
 						{
-							cpyId = soc;
+							cpyId = filterProjectId;
 						}
 					}
 					else if (mainFilter == MainShippingFilter.CustomerFilter)
@@ -259,16 +259,16 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void OnLoadDataSCVCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
-			if (smu != null)
+			if (shipmentAssemblyViewTable != null)
 			{
-				SpDatabase.Remove(smu);
+				SpDatabase.Remove(shipmentAssemblyViewTable);
 			}
 			// The result may be an assembly table or a component table; the cast to the assembly
 			// table is tried first and the component table is used only when that cast fails.
-			smu = (e.DataSource as ShipmentAssemblyView_Table);
-			if (smu != null)
+			shipmentAssemblyViewTable = (e.DataSource as ShipmentAssemblyView_Table);
+			if (shipmentAssemblyViewTable != null)
 			{
-				SpDatabase.Add(smu);
+				SpDatabase.Add(shipmentAssemblyViewTable);
 				ApplyAssemblyFilter(e.Filter.Value);
 				// Production progress is pushed onto the assemblies only while the production
 				// button is checked.
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					if (snz != null)
 					{
-						snz.SetProgress(smu);
+						snz.SetProgress(shipmentAssemblyViewTable);
 					}
 				}
 			}

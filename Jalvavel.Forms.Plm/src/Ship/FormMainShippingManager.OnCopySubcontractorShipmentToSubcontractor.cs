@@ -21,7 +21,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Copies the selected subcontractor package to another subcontractor chosen in the
             // dialog, using the configured weight coefficient.
-            using (FormSubcontractingShipmentCopyManager frm = new FormSubcontractingShipmentCopyManager(snf, CopyMode.ToSubContractor, sob))
+            using (FormSubcontractingShipmentCopyManager frm = new FormSubcontractingShipmentCopyManager(currentShipment, CopyMode.ToSubContractor, filterMefId))
             {
                 frm.Load();
                 DialogResult result = frm.ShowDialog();
@@ -37,10 +37,10 @@ namespace Jalvavel.Forms.Plm.Ship
                     int coef = Param.ShpWeightCoef;
                     try
                     {
-                        Shipment_Factory.CopySubcontractorShipmentToSubcontractor(snf.SHP_ID.ToInt32(), shipmentName, companyId, coef, CurrentUser.ID);
+                        Shipment_Factory.CopySubcontractorShipmentToSubcontractor(currentShipment.SHP_ID.ToInt32(), shipmentName, companyId, coef, CurrentUser.ID);
                         // The copy call does not report failure itself, so success is checked by
                         // finding the destination name under the source package's company.
-                        if (Shipment_Factory.GetByName(shipmentName, snf.COM_ID.ToInt32()).Count == 0)
+                        if (Shipment_Factory.GetByName(shipmentName, currentShipment.COM_ID.ToInt32()).Count == 0)
                         {
                             string msg = Traduction.TradWord("La copie n'a pu aboutir car le numéro de colis sous-traitant") + " " + Traduction.TradWord("pour la société sous-traitance sélectionnée");
                             string title = Traduction.TradWord("Message système");
@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
         /// <summary>
         /// Copies the selected subcontractor package into a customer shipment; does nothing when no
-        /// package is selected (snf is null).
+        /// package is selected (currentShipment is null).
         /// </summary>
         private void OnCopySubcontractorShipmentToShipment(object sender, EventArgs e)
         {
@@ -83,11 +83,11 @@ namespace Jalvavel.Forms.Plm.Ship
             int mode = -1;
 
 
-            if (snf != null)
+            if (currentShipment != null)
             {
                 if (Param.PackageAutoNumMode == ValvoNia.Base.Enums.PackageAutoNumMode.Disabled)
                 {
-                    using (FormSubcontractingShipmentCopyManager frm = new FormSubcontractingShipmentCopyManager(snf, CopyMode.ToShipment, sob))
+                    using (FormSubcontractingShipmentCopyManager frm = new FormSubcontractingShipmentCopyManager(currentShipment, CopyMode.ToShipment, filterMefId))
                     {
                         frm.Load();
                         DialogResult result = frm.ShowDialog();
@@ -104,7 +104,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // In automatic numbering the name comes from the company's next number; when
                     // that is null, shipmentName stays null and the copy still runs with it.
-                    var nextNum = Shipment_Factory.GetShipmentNextNum(snf.COM_ID.ToInt32());
+                    var nextNum = Shipment_Factory.GetShipmentNextNum(currentShipment.COM_ID.ToInt32());
                     if (nextNum != null)
                     {
                         shipmentName = nextNum.ToString();
@@ -123,12 +123,12 @@ namespace Jalvavel.Forms.Plm.Ship
                     int coef = Param.ShpWeightCoef;
                     try
                     {
-                        Shipment_Factory.CopySubcontractorShipmentToShipment(mode, snf.SHP_ID.ToInt32(), shipmentName, coef, CurrentUser.ID);
+                        Shipment_Factory.CopySubcontractorShipmentToShipment(mode, currentShipment.SHP_ID.ToInt32(), shipmentName, coef, CurrentUser.ID);
 
                         // Success is judged by looking the new name up under the source package's
                         // company; no match means the copy produced nothing and a warning is shown
                         // instead of refreshing.
-                        if (Shipment_Factory.GetByName(shipmentName, snf.COM_ID.ToInt32()).Count == 0)
+                        if (Shipment_Factory.GetByName(shipmentName, currentShipment.COM_ID.ToInt32()).Count == 0)
                         {
                             string msg = Traduction.TradWord("La copie n'a pu aboutir car le numéro de colis client") + " " + Traduction.TradWord("pour la société de service vous concernant");
                             string title = Traduction.TradWord("Message système");

@@ -37,14 +37,14 @@ namespace Jalvavel.Forms.Plm.Ship
         private void OnLoadingData(object sender, LoadingDataAutoEventArgs e)
         {
             // Configure
-            if (snf != null)
-                ShipmentComponentView_Factory.shpTypWgt = snf.SHP_TYP_WGT.ToEnumType(WeightType.Net);
+            if (currentShipment != null)
+                ShipmentComponentView_Factory.shpTypWgt = currentShipment.SHP_TYP_WGT.ToEnumType(WeightType.Net);
             else
                 ShipmentComponentView_Factory.shpTypWgt = WeightType.Net;
 
             var comId = -1;
-            var locations = snf != null
-                ? snf.Locations
+            var locations = currentShipment != null
+                ? currentShipment.Locations
                 : ShipmentLocations.BuildWorkshopToCustomer();
 
             // Init 
@@ -57,8 +57,8 @@ namespace Jalvavel.Forms.Plm.Ship
                     // A saved filter id (_filterId) overrides the id of the filter element when
                     // the two differ.
                     var mefId = slz.ID;
-                    if ((sob > 0) && (mefId != sob)) 
-                        mefId = sob;
+                    if ((filterMefId > 0) && (mefId != filterMefId)) 
+                        mefId = filterMefId;
 
                     if (UseSiteParts())
                     {
@@ -89,8 +89,8 @@ namespace Jalvavel.Forms.Plm.Ship
                     break;
                 
                 case MainShippingFilter.Subcontractor:
-                    if (snf != null)
-                        comId = snf.COM_ID.ToInt32();
+                    if (currentShipment != null)
+                        comId = currentShipment.COM_ID.ToInt32();
 
                     // Locations are always reset here: a positive filter element gives
                     // workshop-to-customer, otherwise locations becomes null and is then passed on
@@ -112,20 +112,20 @@ namespace Jalvavel.Forms.Plm.Ship
                 default:
                     var cliId = -1;
                     int? wsId = null;
-                    if (snf != null)
+                    if (currentShipment != null)
                     {
-                        comId = snf.COM_ID.ToInt32();
+                        comId = currentShipment.COM_ID.ToInt32();
                         // With a current shipment its COM_ID and WS_ID take precedence over any
                         // project or customer filter.
-                        wsId = (snf.WS_ID.ToInt32());
+                        wsId = (currentShipment.WS_ID.ToInt32());
                     }
                     else if (sly == MainShippingFilter.ProjectFilter)
                     {
                         comId = slz.ID;
                         // A saved project id (_filterIdProject) overrides the filter element id
                         // when the two differ.
-                        if ((soc > 0) && (comId != soc))
-                            comId = soc;
+                        if ((filterProjectId > 0) && (comId != filterProjectId))
+                            comId = filterProjectId;
                     }
                     else if (sly == MainShippingFilter.CustomerFilter)
                         cliId = slz.ID;
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void OnLoadDataCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
             Form.dgvParts.Columns["CPS_QTY_SHP"].Visible = (sly == MainShippingFilter.Subcontractor);
-            Form.dgvParts.Columns["SHP_DATE_CUS_PROD"].Visible = ((sly == MainShippingFilter.Subcontractor) || ((sly == MainShippingFilter.ProjectFilter) && (snf != null) && (snf.SUP_ID.ToInt32(-1) > 0)));
+            Form.dgvParts.Columns["SHP_DATE_CUS_PROD"].Visible = ((sly == MainShippingFilter.Subcontractor) || ((sly == MainShippingFilter.ProjectFilter) && (currentShipment != null) && (currentShipment.SUP_ID.ToInt32(-1) > 0)));
 
             SOLVEVAN_Table sp = GetPartsDataTable();
             if (sp != null)
@@ -247,8 +247,8 @@ namespace Jalvavel.Forms.Plm.Ship
         private void OnLoadingDataGenProd(object sender, LoadingDataAutoEventArgs e)
         {
             // Configure
-            if (snf != null)
-                ShipmentComponentView_Factory.shpTypWgt = snf.SHP_TYP_WGT.ToEnumType(WeightType.Net);
+            if (currentShipment != null)
+                ShipmentComponentView_Factory.shpTypWgt = currentShipment.SHP_TYP_WGT.ToEnumType(WeightType.Net);
             else
                 ShipmentComponentView_Factory.shpTypWgt = Param.ShpWeightType;
 
@@ -262,10 +262,10 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 case MainShippingFilter.MefFilter:
                     mefId = slz.ID;
-                    if ((sob > 0) && (mefId != sob)) mefId = sob;
+                    if ((filterMefId > 0) && (mefId != filterMefId)) mefId = filterMefId;
 
-                    if (snf != null)
-                        locations = snf.Locations;
+                    if (currentShipment != null)
+                        locations = currentShipment.Locations;
 
                     // The sixth argument is true here and false in OnLoadingData, separating the
                     // production preview from the shippable parts.
@@ -276,11 +276,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 
                 case MainShippingFilter.ProjectFilter:
                     projectId = slz.ID;
-                    if ((soc > 0) && (projectId != soc))
-                        projectId = soc;
+                    if ((filterProjectId > 0) && (projectId != filterProjectId))
+                        projectId = filterProjectId;
                         
-                    if (snf != null)
-                        locations = snf.Locations;
+                    if (currentShipment != null)
+                        locations = currentShipment.Locations;
 
                     // The project id is passed in the same position used for COM_ID elsewhere.
                     _dtProductionParts = ShipmentComponentView_Factory.GetPartsByMefId(-1, false, null, locations, projectId, true, false);
@@ -291,10 +291,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 case MainShippingFilter.Subcontractor:
 
                     var comId = -1;
-                    if (snf != null)
+                    if (currentShipment != null)
                     {
-                        locations = snf.Locations;
-                        comId = snf.COM_ID.ToInt32();
+                        locations = currentShipment.Locations;
+                        comId = currentShipment.COM_ID.ToInt32();
                     }
                     
                     _dtProductionParts = ShipmentComponentView_Factory.GetPartsByMefId(-1, false, null, locations, comId, true, false);

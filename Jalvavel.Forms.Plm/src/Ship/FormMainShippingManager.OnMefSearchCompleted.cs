@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
                 else
                 {
-                    FormAssociateMefManager fa = new FormAssociateMefManager(carId, tfr.sne.CAR_NAM.ToString(), e.Result as DataView);
+                    FormAssociateMefManager fa = new FormAssociateMefManager(carId, tfr.currentCarriage.CAR_NAM.ToString(), e.Result as DataView);
                     // Before a save the dialog offers an ignore option so the save can go on
                     // without linking.
                     fa.ShowIgnoreButton = beforeSave;
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 if (owner.args.CAR_ID > 0)
                 {
-                    if (owner.manager.sne == null || ObjectExtensions.ToInt32(owner.manager.sne.CAR_ID, 0) != owner.args.CAR_ID)
+                    if (owner.manager.currentCarriage == null || ObjectExtensions.ToInt32(owner.manager.currentCarriage.CAR_ID, 0) != owner.args.CAR_ID)
                     {
                         if (owner.manager.snt == null)
                         {
@@ -211,13 +211,13 @@ namespace Jalvavel.Forms.Plm.Ship
 
             internal void SelectShipmentLevel()
             {
-                if (owner.manager.sne == null || ObjectExtensions.ToInt32(owner.manager.sne.CAR_ID, 0) != owner.args.CAR_ID)
+                if (owner.manager.currentCarriage == null || ObjectExtensions.ToInt32(owner.manager.currentCarriage.CAR_ID, 0) != owner.args.CAR_ID)
                 {
                     // The carriage must be current before the shipment can be resolved under it.
                     owner.manager.SelectCarriage(owner.args.CAR_ID);
                 }
 
-                if (owner.manager.snf == null || ObjectExtensions.ToInt32(owner.manager.snf.SHP_ID, 0) != owner.args.SHP_ID)
+                if (owner.manager.currentShipment == null || ObjectExtensions.ToInt32(owner.manager.currentShipment.SHP_ID, 0) != owner.args.SHP_ID)
                 {
                     if (owner.manager.snv == null)
                     {
@@ -239,7 +239,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             internal void SelectCompositionLevel()
             {
-                if (owner.manager.snf == null || ObjectExtensions.ToInt32(owner.manager.snf.SHP_ID, 0) != owner.args.SHP_ID)
+                if (owner.manager.currentShipment == null || ObjectExtensions.ToInt32(owner.manager.currentShipment.SHP_ID, 0) != owner.args.SHP_ID)
                 {
                     // The shipment must be current before its composition can be shown.
                     owner.manager.SelectShipment(owner.args.SHP_ID);
@@ -270,14 +270,14 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The shipment status is reset to zero, and a history row is written with the
                 // employee and date from the status form.
                 shpRow.SHP_STA_Int = 0;
-                ShipmentStatus_Row sta = new ShipmentStatus_Row(manager.smz.GetTable());
+                ShipmentStatus_Row sta = new ShipmentStatus_Row(manager.selectedShipmentStatusTable.GetTable());
                 sta.SHP_ID = shpRow.SHP_ID;
                 // Copied after the reset, so the history row records the status as set on the line
                 // above.
                 sta.SHS_STA = shpRow.SHP_STA;
                 sta.EMP_ID = formSetEmp.EmployeeId;
                 sta.SHS_DAT = formSetEmp.StatusDate;
-                manager.smz.NewRow(sta);
+                manager.selectedShipmentStatusTable.NewRow(sta);
             }
         }
 

@@ -153,14 +153,14 @@ namespace Jalvavel.Forms.Plm.Ship
         private void OnFilterButton_Click(object sender, EventArgs e)
         {
             // A second click on the filter that is already active returns early, unless one of the
-            // listed conditions on sob, spk, soc or spl forces the filter to be rebuilt anyway.
+            // listed conditions on filterMefId, filterCarriageId, filterProjectId or spl forces the filter to be rebuilt anyway.
             if (slx == sender)
             {
-                if (!(sender == Form.btnMefFilter && sob > 0))
+                if (!(sender == Form.btnMefFilter && filterMefId > 0))
                 {
-                    if (!(sender == Form.btnAnyFilter && spk > 0))
+                    if (!(sender == Form.btnAnyFilter && filterCarriageId > 0))
                     {
-                        if (!(sender == Form.btnProjectFilter && soc > 0))
+                        if (!(sender == Form.btnProjectFilter && filterProjectId > 0))
                         {
                             if (!((sender == Form.btnProjectFilter && spl != null)))
                             {
@@ -194,9 +194,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 sly = MainShippingFilter.AnyFilter;
 
-                // When spk is positive, the carriage and shipment tools are hidden and the
+                // When filterCarriageId is positive, the carriage and shipment tools are hidden and the
                 // carriage and composition levels are disabled.
-                if (spk > 0)
+                if (filterCarriageId > 0)
                 {
                     Form.btnShowTree.Visible = false;
 
@@ -354,15 +354,15 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // The search form is created and loaded once and then reused for later searches
                 // until it is closed.
-                if (snj == null)
+                if (packagingSearchManager == null)
                 {
-                    snj = new FormPackagingSearchManager(SearchTarget.Shipping,
-                        snc, OnSearchPackagingCompleted);
-                    snj.FormClosed += FormSearchFormClosed;
-                    snj.Load();
+                    packagingSearchManager = new FormPackagingSearchManager(SearchTarget.Shipping,
+                        packageTypeTable, OnSearchPackagingCompleted);
+                    packagingSearchManager.FormClosed += FormSearchFormClosed;
+                    packagingSearchManager.Load();
                 }
 
-                snj.ShowDialog();
+                packagingSearchManager.ShowDialog();
             }
         }
 
@@ -370,9 +370,9 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // Closing unhooks the handler, disposes the form and clears the field, so the next
             // search builds a new form.
-            snj.FormClosed -= FormSearchFormClosed;
-            snj.Dispose();
-            snj = null;
+            packagingSearchManager.FormClosed -= FormSearchFormClosed;
+            packagingSearchManager.Dispose();
+            packagingSearchManager = null;
         }
 
 

@@ -43,14 +43,14 @@ namespace Jalvavel.Forms.Plm.Ship
             // else happens.
             if (form.tsBtnCancel.Enabled == false)
             {
-                if (sne != null)
+                if (currentCarriage != null)
                 {
                     string msg = null;
                     SP_Message_Image messageImage = SP_Message_Image.Question;
 
                     // For an invalid carriage the confirmation becomes a warning, and the
                     // status-change text is added after that warning line.
-                    if (sne.IsInvalid() == true)
+                    if (currentCarriage.IsInvalid() == true)
                     {
                         msg = ValvoNia.Base.Traduction.TradWord(aps.aicm(320119)) + Environment.NewLine;
                         messageImage = SP_Message_Image.Warning;
@@ -66,19 +66,19 @@ namespace Jalvavel.Forms.Plm.Ship
                         // The write lock is keyed by the carriage id, so only one session can
                         // change this carriage's status at a time. If the lock is not granted, the
                         // change is skipped.
-                        LockKey lockKey = LockKey.Key(sne.CAR_ID.ToString());
+                        LockKey lockKey = LockKey.Key(currentCarriage.CAR_ID.ToString());
                         if (soi.Add(lockKey, LockType.Modification) == true)
                         {
-                            if (smn == null)
+                            if (carriageStatusTable == null)
                             {
-                                smn = NormeLin.Plm.Ship.CarriageStatus.CarriageStatus_Factory.GetByCarId(sne.CAR_ID.ToInt32(), null);
+                                carriageStatusTable = NormeLin.Plm.Ship.CarriageStatus.CarriageStatus_Factory.GetByCarId(currentCarriage.CAR_ID.ToInt32(), null);
                             }
 
                             // The proposed date is never earlier than the last recorded status
                             // date. For example, if the last date is 10:00 and it is now 11:00,
                             // 11:00 is proposed. If the last date is later than now, the last date
                             // is kept.
-                            DateTime? lastStatusDate = GetLastModify(sne);
+                            DateTime? lastStatusDate = GetLastModify(currentCarriage);
 
                             DateTime? statusDate = lastStatusDate;
                             DateTime now = DateTime.Now;
@@ -100,21 +100,21 @@ namespace Jalvavel.Forms.Plm.Ship
                                 // above, so the carriage is not left locked.
                                 if (setEmpForm.ShowDialog() == DialogResult.OK)
                                 {
-                                    sne.CAR_STA_Int = (int)status;
+                                    currentCarriage.CAR_STA_Int = (int)status;
 
                                     // The old status table is detached from the database set
                                     // before a fresh one is loaded and added. This keeps a single
                                     // status table tracked for this carriage.
-                                    if (smn != null)
-                                        SpDatabase.Remove(smn);
+                                    if (carriageStatusTable != null)
+                                        SpDatabase.Remove(carriageStatusTable);
 
-                                    smn = NormeLin.Plm.Ship.CarriageStatus.CarriageStatus_Factory.GetByCarId(sne.CAR_ID.ToInt32(), null);
-                                    SpDatabase.Add(smn);
+                                    carriageStatusTable = NormeLin.Plm.Ship.CarriageStatus.CarriageStatus_Factory.GetByCarId(currentCarriage.CAR_ID.ToInt32(), null);
+                                    SpDatabase.Add(carriageStatusTable);
                                     // The new status row records the new status, the employee
                                     // chosen and the date confirmed in the dialog.
-                                    CarriageStatus_Row statusRow = new CarriageStatus_Row(smn.GetTable());
-                                    statusRow.CAR_ID = sne.CAR_ID;
-                                    statusRow.CAS_STA = sne.CAR_STA_Int;
+                                    CarriageStatus_Row statusRow = new CarriageStatus_Row(carriageStatusTable.GetTable());
+                                    statusRow.CAR_ID = currentCarriage.CAR_ID;
+                                    statusRow.CAS_STA = currentCarriage.CAR_STA_Int;
                                     statusRow.EMP_ID = setEmpForm.EmployeeId;
                                     statusRow.CAS_DAT = setEmpForm.StatusDate;
                                     
@@ -122,17 +122,17 @@ namespace Jalvavel.Forms.Plm.Ship
                                     {
                                         // The actual departure takes the confirmed status date,
                                         // not the clock time.
-                                        sne.CAR_DEP_REAL = statusRow.CAS_DAT;
+                                        currentCarriage.CAR_DEP_REAL = statusRow.CAS_DAT;
                                         
                                         // Only subcontractor carriages not yet sent are offered
                                         // for marking as delivered.
-                                        Carriage_Table subContractorCarriages = Carriage_Factory.GetNotSentSubContractorById(sne.CAR_ID.ToInt32());
+                                        Carriage_Table subContractorCarriages = Carriage_Factory.GetNotSentSubContractorById(currentCarriage.CAR_ID.ToInt32());
                                         if (subContractorCarriages != null && subContractorCarriages.Count > 0)
                                         {
                                             if (ElnoRa.MessageBox.Show(string.Format(ValvoNia.Base.Traduction.TradWord(aps.aicm(323492)), Environment.NewLine), ValvoNia.Base.Traduction.TradWord(aps.aicm(323410)), SP_Message_Image.Warning, 
                                             MessageBoxButtons.YesNo) == DialogResult.Yes)
                                             {
-                                                NormeLin.Plm.Ship.Carriage.Carriage_Factory.SetStatusDeliveredAndSave(sne, subContractorCarriages);
+                                                NormeLin.Plm.Ship.Carriage.Carriage_Factory.SetStatusDeliveredAndSave(currentCarriage, subContractorCarriages);
                                                 // Marking subcontractor carriages saves immediately,
                                                 // so the screen is saved afterwards as well.
                                                 saved = true;
@@ -141,15 +141,15 @@ namespace Jalvavel.Forms.Plm.Ship
 
                                         // Row deletion is recalculated because the carriage's new
                                         // state can change whether it may be deleted.
-                                        base.Form.dgvCarriages.AllowUserToDeleteRows = sne.CanDeleteObject();
+                                        base.Form.dgvCarriages.AllowUserToDeleteRows = currentCarriage.CanDeleteObject();
                                     }
                                     else if (status == PackageStatus.Delivered)
                                     {
                                         // The actual return takes the confirmed status date.
-                                        sne.CAR_RET_REAL = statusRow.CAS_DAT;
+                                        currentCarriage.CAR_RET_REAL = statusRow.CAS_DAT;
                                     }
 
-                                    smn.NewRow(statusRow);
+                                    carriageStatusTable.NewRow(statusRow);
                                 }
                                 else
                                     soi.CancelCurrentLock();
@@ -182,18 +182,18 @@ namespace Jalvavel.Forms.Plm.Ship
             int index = -1;
             if (carriageId > 0)
             {
-                if (sml != null)
+                if (carriageTable != null)
                 {
-                    Carriage_Row carriage = sml.FindPrimaryKey(carriageId);
+                    Carriage_Row carriage = carriageTable.FindPrimaryKey(carriageId);
 
                     // The source is rebound only when it differs, which avoids resetting the grid
                     // on every call.
-                    if (form.bsCarriageTable.DataSource != sml)
+                    if (form.bsCarriageTable.DataSource != carriageTable)
                     {
-                        form.bsCarriageTable.DataSource = sml;
+                        form.bsCarriageTable.DataSource = carriageTable;
                     }
 
-                    index = sml.IndexOf(carriage);
+                    index = carriageTable.IndexOf(carriage);
                 }
             }
 
@@ -267,13 +267,13 @@ namespace Jalvavel.Forms.Plm.Ship
             int index = -1;
             if (shpId > 0)
             {
-                Shipment_Row shipment = smq.FindPrimaryKey(shpId);
+                Shipment_Row shipment = shipmentTable.FindPrimaryKey(shpId);
 
-                if (form.bsShipmentTable.DataSource != smq)
+                if (form.bsShipmentTable.DataSource != shipmentTable)
                 {
-                    form.bsShipmentTable.DataSource = smq;
+                    form.bsShipmentTable.DataSource = shipmentTable;
                 }
-                index = smq.IndexOf(shipment);
+                index = shipmentTable.IndexOf(shipment);
             }
 
             if (index != -1)
@@ -302,14 +302,14 @@ namespace Jalvavel.Forms.Plm.Ship
             int index = -1;
             if (sdeId > 0)
             {
-                ShipmentDet_Row shipmentDet = smr.SelectFirst(aps.aicm(322320) + sdeId.ToString());
+                ShipmentDet_Row shipmentDet = shipmentDetTable.SelectFirst(aps.aicm(322320) + sdeId.ToString());
 
-                if (form.bsShipmentDetTable.DataSource != smr)
+                if (form.bsShipmentDetTable.DataSource != shipmentDetTable)
                 {
-                    form.bsShipmentDetTable.DataSource = smr;
+                    form.bsShipmentDetTable.DataSource = shipmentDetTable;
                 }
                 
-                index = smr.IndexOf(shipmentDet);
+                index = shipmentDetTable.IndexOf(shipmentDet);
             }
 
             if (index != -1)
@@ -403,9 +403,9 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         public void UpdateCarriageWeight(double grsWgtDelta, double netWgtDelta)
         {
-            if (sne != null)
+            if (currentCarriage != null)
             {
-                sne.UpdateWeight(grsWgtDelta, netWgtDelta, null);
+                currentCarriage.UpdateWeight(grsWgtDelta, netWgtDelta, null);
             }
         }
 
@@ -421,8 +421,8 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             try
             {
-                ((DbSearchTextBoxColumn)form.dgvAvailableShipments.Columns[aps.aicm(322447)]).SPTable = smj;
-                ((DbSearchTextBoxColumn)form.dgvPackages.Columns[aps.aicm(322459)]).SPTable = snc;
+                ((DbSearchTextBoxColumn)form.dgvAvailableShipments.Columns[aps.aicm(322447)]).SPTable = countryTable;
+                ((DbSearchTextBoxColumn)form.dgvPackages.Columns[aps.aicm(322459)]).SPTable = packageTypeTable;
             }
             catch
             {
@@ -439,21 +439,21 @@ namespace Jalvavel.Forms.Plm.Ship
             try
             {
                 // A lookup table that is not loaded leaves its column untouched.
-                if (smo != null)
+                if (vehicleTable != null)
                 {
                     DbSearchTextBoxColumn column = (DbSearchTextBoxColumn)form.dgvCarriages.Columns[aps.aicm(322534)];
                     if (column != null)
                     {
-                        column.SPTable = smo;
+                        column.SPTable = vehicleTable;
                     }
                 }
                 
-                if (smp != null)
+                if (vehicleClassTable != null)
                 {
                     DbSearchTextBoxColumn column = (DbSearchTextBoxColumn)form.dgvCarriages.Columns[aps.aicm(322549)];
                     if (column != null)
                     {
-                        column.SPTable = smp;
+                        column.SPTable = vehicleClassTable;
                     }
                 }
             }
@@ -469,13 +469,13 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void RefreshProgress(bool autoCompleteRequest = true)
         {
-            if (smg != null)
+            if (shippingProjectTable != null)
             {
                 try
                 {
                     if (snz != null && autoCompleteRequest == true)
                     {
-                        snz.SetProgress(smg);
+                        snz.SetProgress(shippingProjectTable);
                     }
                 }
                 catch

@@ -69,9 +69,9 @@ namespace Jalvavel.Forms.Plm.Ship
                             {
                                 assemblyFilter = string.Format("DWG_ID={0} AND ASS_ID={1} AND ASS_FAS_ID={2} AND JOB_ID={3}", ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.DWG_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.ASS_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.FAS_ID, -1), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.JOB_ID, -1));
                             }
-                            if (null != smu)
+                            if (null != shipmentAssemblyViewTable)
                             {
-                                state.scvRow = ((NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Table)smu).FindRow(assemblyFilter);
+                                state.scvRow = ((NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Table)shipmentAssemblyViewTable).FindRow(assemblyFilter);
                             }
                             // Part piece quantities are pushed into smw unless the package view is
                             // set to Count. When componentTable stays null,
@@ -80,7 +80,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             {
                                 componentTable = smw;
                             }
-                            NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row[] partRows = smr.Select(new Predicate<NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row>(state.MatchesComponent));
+                            NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row[] partRows = shipmentDetTable.Select(new Predicate<NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row>(state.MatchesComponent));
                             if (null != partRows && partRows.Any())
                             {
                                 // Ratio of the new assembly quantity to the most the line can
@@ -135,11 +135,11 @@ namespace Jalvavel.Forms.Plm.Ship
                                     state.scvRow = partTable.FindRow(partFilter);
                                 }
                             }
-                            // For plain parts the component table is smu unless the package view
+                            // For plain parts the component table is shipmentAssemblyViewTable unless the package view
                             // is set to Weight.
                             if (ValvoNia.Base.Param.PackageComponentsView != ValvoNia.Base.Enums.PackageComponentsView.Weight)
                             {
-                                componentTable = smu;
+                                componentTable = shipmentAssemblyViewTable;
                             }
                         }
                         else if (detRow.IsPartProcessing())
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                         else if (detRow.IsPackage())
                         {
-                            NormeLin.Plm.Ship.PackageView.PackageView_Row packageRow = snb.FindPrimaryKey(new object[] { ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.PKG_ID, 0) });
+                            NormeLin.Plm.Ship.PackageView.PackageView_Row packageRow = packageViewTable.FindPrimaryKey(new object[] { ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.PKG_ID, 0) });
                             if (null != packageRow)
                             {
                                 // A package stores the absolute new quantity, not the delta, and
@@ -205,12 +205,12 @@ namespace Jalvavel.Forms.Plm.Ship
                         // Weights change by delta times the unit gross and net weight, so a
                         // smaller quantity subtracts weight. Example: delta -2 with PDS 5.5 gives
                         // -11. The same amounts go to the shipment and the carriage.
-                        if (null != snf)
+                        if (null != currentShipment)
                         {
                             double netWeight = 0;
                             double weight = delta * ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(detRow.PDS, 0);
                             netWeight = delta * ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(detRow.PDS_NET, 0);
-                            snf.UpdateWeight(weight, netWeight);
+                            currentShipment.UpdateWeight(weight, netWeight);
                             UpdateCarriageWeight(weight, netWeight);
                         }
                     }
@@ -269,12 +269,12 @@ namespace Jalvavel.Forms.Plm.Ship
         }
 
         /// <summary>
-        /// Returns the QTY of the component view row for a plain part, and 0 when sng is null, the
+        /// Returns the QTY of the component view row for a plain part, and 0 when currentShipmentDet is null, the
         /// row is not a part, or nothing matches.
         /// </summary>
         int GetComponentQuantity(NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row detRow)
         {
-            if (sng == null)
+            if (currentShipmentDet == null)
                 return 0;
             NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row row = detRow;
             // A null argument falls back to the current grid row, which requires a current row to

@@ -139,13 +139,13 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			else if (IsStatusAllowed())
 			{
 				int value = shipment_Row.SHP_ID.ToInt32(0);
-				// The cached smr is rebuilt when it has no lines for this shipment, so lines added
+				// The cached shipmentDetTable is rebuilt when it has no lines for this shipment, so lines added
 				// since it was built are not missed.
-				if (smr == null || smr.GetByShpId(value).Length == 0)
+				if (shipmentDetTable == null || shipmentDetTable.GetByShpId(value).Length == 0)
 				{
-					smr = GetShipmentDetails();
+					shipmentDetTable = GetShipmentDetails();
 				}
-				GetShipmentDet(shipment_Row, smr.GetByShpId(value));
+				GetShipmentDet(shipment_Row, shipmentDetTable.GetByShpId(value));
 			}
 		}
 	}
@@ -167,7 +167,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			{
 				try
 				{
-					GetShipmentDet(snf, new NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row[] { row });
+					GetShipmentDet(currentShipment, new NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row[] { row });
 				}
 				catch (Exception ex)
 				{
@@ -392,7 +392,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		}
 		if (args.TypeData == TvShipDataType.Carriage)
 		{
-			if (sne == null || sne.CAR_ID.ToInt32(0) != args.CarId)
+			if (currentCarriage == null || currentCarriage.CAR_ID.ToInt32(0) != args.CarId)
 			{
 				if (!SelectCarriage(args.CarId) && form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
 				{
@@ -416,11 +416,11 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		}
 		else if (args.TypeData == TvShipDataType.Shipment)
 		{
-			if (snf == null || snf.SHP_ID.ToInt32(-1) != args.ShpId)
+			if (currentShipment == null || currentShipment.SHP_ID.ToInt32(-1) != args.ShpId)
 			{
 				// When the shipment's carriage is not the current one, switching to the carriage
 				// tab loads it; snm records the carriage id for that pending load.
-				if (form.spTabStrip1.SelectedTab != form.btnLevelCarriage && (sne == null || sne.CAR_ID.ToInt32(0) != args.CarId))
+				if (form.spTabStrip1.SelectedTab != form.btnLevelCarriage && (currentCarriage == null || currentCarriage.CAR_ID.ToInt32(0) != args.CarId))
 				{
 					snm = args.CarId;
 					form.spTabStrip1.SelectedTab = form.btnLevelCarriage;
@@ -476,8 +476,8 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	private void OnShipExplorerNodeSelected(object sender, NodeShipExplorerEventArgs e)
 	{
 		// A new selection is dropped, not queued, while the worker is busy, while the sod thread
-		// is alive, or while spi is set, so two selections are never applied at once.
-		if (!form.bgwTreeSelection.IsBusy && (sod == null || !sod.IsAlive) && !IsAnyFlagSet() && spi == null)
+		// is alive, or while ventilationRowArgs is set, so two selections are never applied at once.
+		if (!form.bgwTreeSelection.IsBusy && (sod == null || !sod.IsAlive) && !IsAnyFlagSet() && ventilationRowArgs == null)
 		{
 			form.bgwTreeSelection.RunWorkerAsync(e);
 		}

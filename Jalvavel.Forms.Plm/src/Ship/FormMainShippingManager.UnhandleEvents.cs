@@ -231,14 +231,14 @@ namespace Jalvavel.Forms.Plm.Ship
                     // sox is set before the window is released, so the flag is already true while
                     // the rest of the cleanup runs.
                     sox = true;
-                    if (snj != null)
+                    if (packagingSearchManager != null)
                     {
                         // The FormClosed handler is detached before Dispose so sqm is no longer
                         // tied to a window being torn down. The field is then nulled so a second
                         // Dispose call skips this block.
-                        snj.FormClosed -= FormSearchFormClosed;
-                        snj.Dispose();
-                        snj = null;
+                        packagingSearchManager.FormClosed -= FormSearchFormClosed;
+                        packagingSearchManager.Dispose();
+                        packagingSearchManager = null;
                     }
 
                     CleanControlView2d();
@@ -287,13 +287,13 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
 
                 var clauses = new List<string>();
-                if (!string.IsNullOrWhiteSpace(smg.Filter))
+                if (!string.IsNullOrWhiteSpace(shippingProjectTable.Filter))
                 {
                     // The existing filter is treated as clauses joined by " AND ". For example, "a
                     // = 1 AND state IN (x)" with a new selection becomes "a = 1 AND state IN (y)".
                     // The other clauses keep their order and the new state clause is appended at
                     // the end.
-                    var clauseItems = smg.Filter.Split(new[] { " AND " }, StringSplitOptions.RemoveEmptyEntries);
+                    var clauseItems = shippingProjectTable.Filter.Split(new[] { " AND " }, StringSplitOptions.RemoveEmptyEntries);
                     clauses = clauseItems.Select(item => item.Trim()).ToList();
                 }
 
@@ -317,21 +317,21 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
 
                 // The project grid and the explorer receive only the state clause, not the
-                // combined filter kept in smg.
+                // combined filter kept in shippingProjectTable.
                 form.dgvProjectFilter.SetAdditionalFilter(clause);
 
                 form.shipExplorer.Filter = clause;
 
-                smg.Filter = string.Join(" AND ", clauses);
-                smg.SetFilteredPropertyList(filteredProperty);
+                shippingProjectTable.Filter = string.Join(" AND ", clauses);
+                shippingProjectTable.SetFilteredPropertyList(filteredProperty);
 
             }
             catch (Exception ex)
             {
-                // On any failure the whole filter on smg is dropped, not just the state part, so
+                // On any failure the whole filter on shippingProjectTable is dropped, not just the state part, so
                 // the view falls back to unfiltered rather than half-applied.
-                smg.RemoveFilter();
-                smg.SetFilteredPropertyList(null);
+                shippingProjectTable.RemoveFilter();
+                shippingProjectTable.SetFilteredPropertyList(null);
                 ElnoRa.MessageBox.Show(ex);
             }
             finally
@@ -361,10 +361,10 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (soa != null)
             {
-                // Loading starts only when smg holds at least one item.
-                if (smg != null && smg.Count > 0)
+                // Loading starts only when shippingProjectTable holds at least one item.
+                if (shippingProjectTable != null && shippingProjectTable.Count > 0)
                 {
-                    soa.StartLoading(smg);
+                    soa.StartLoading(shippingProjectTable);
                 }
             }
         }

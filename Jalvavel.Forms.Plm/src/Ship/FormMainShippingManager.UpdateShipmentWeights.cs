@@ -44,13 +44,13 @@ namespace Jalvavel.Forms.Plm.Ship
         /// <summary>
         /// Recomputes the current shipment's net and gross weight from its detail lines, rolls the
         /// shipment weights up to the current carriage, then saves. Does nothing unless the
-        /// shipment (snf) and the shipment list (smq) are both set.
+        /// shipment (currentShipment) and the shipment list (shipmentTable) are both set.
         /// </summary>
         void UpdateShipmentWeights()
         {
-            if (snf != null)
+            if (currentShipment != null)
             {
-                if (smq != null)
+                if (shipmentTable != null)
                 {
                     // Runs only while the save button is disabled. When it is enabled there are
                     // pending edits, and calling Action_Save here would commit them as a side
@@ -61,43 +61,43 @@ namespace Jalvavel.Forms.Plm.Ship
                         // With no detail lines, Sum would already give 0. The explicit branch
                         // makes the zeroing visible and means a shipment emptied of its lines
                         // never keeps stale weights.
-                        if (smr.Count > 0)
+                        if (shipmentDetTable.Count > 0)
                         {
                             // Net weight is the sum of unit net weight times quantity over all
                             // lines. Example: lines of 2.5 × 4 and 1.2 × 10 give 10 + 12 = 22. The
                             // quantity goes through ToInt32, so a fractional quantity is not kept
                             // as a fraction in the product.
-                            snf.SHP_NET_WGT = smr.Sum((NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row d) => { return d.PDS_NET.ToDouble() * d.SHP_DET_QTY.ToInt32(); });
+                            currentShipment.SHP_NET_WGT = shipmentDetTable.Sum((NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row d) => { return d.PDS_NET.ToDouble() * d.SHP_DET_QTY.ToInt32(); });
                             // Gross weight follows the same rule but uses the PDS column instead
-                            // of PDS_NET. Both sums must run over the same smr list, or net and
+                            // of PDS_NET. Both sums must run over the same shipmentDetTable list, or net and
                             // gross describe different sets of lines.
-                            snf.SHP_GRS_WGT = smr.Sum((NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row d) => { return d.PDS.ToDouble() * d.SHP_DET_QTY.ToInt32(); });
+                            currentShipment.SHP_GRS_WGT = shipmentDetTable.Sum((NormeLin.Plm.Ship.ShipmentDet.ShipmentDet_Row d) => { return d.PDS.ToDouble() * d.SHP_DET_QTY.ToInt32(); });
                         }
                         else
                         {
-                            snf.SHP_NET_WGT = 0;
-                            snf.SHP_GRS_WGT = 0;
+                            currentShipment.SHP_NET_WGT = 0;
+                            currentShipment.SHP_GRS_WGT = 0;
                         }
 
-                        // The carriage roll-up needs a current carriage (sne). Without one, only
+                        // The carriage roll-up needs a current carriage (currentCarriage). Without one, only
                         // the shipment weights are updated before saving.
-                        if (sne != null)
+                        if (currentCarriage != null)
                         {
-                            // When smq is empty the carriage weights are left as they were, not
+                            // When shipmentTable is empty the carriage weights are left as they were, not
                             // reset to zero. This differs from the shipment branch above, which
                             // does zero its weights.
-                            if (smq.Count > 0)
+                            if (shipmentTable.Count > 0)
                             {
                                 // Carriage weights are the sum of the weights already stored on
-                                // each shipment row in smq. The shipment totals above must be
+                                // each shipment row in shipmentTable. The shipment totals above must be
                                 // written first so the current shipment's new value is included.
                                 // Example: shipments of 22 and 30 give a carriage net weight of
                                 // 52.
-                                sne.CAR_NET_WGT = smq.Sum((NormeLin.Plm.Ship.Shipment.Shipment_Row d) => { return d.SHP_NET_WGT.ToDouble(); });
-                                sne.CAR_GRS_WGT = smq.Sum((NormeLin.Plm.Ship.Shipment.Shipment_Row d) => { return d.SHP_GRS_WGT.ToDouble(); });
+                                currentCarriage.CAR_NET_WGT = shipmentTable.Sum((NormeLin.Plm.Ship.Shipment.Shipment_Row d) => { return d.SHP_NET_WGT.ToDouble(); });
+                                currentCarriage.CAR_GRS_WGT = shipmentTable.Sum((NormeLin.Plm.Ship.Shipment.Shipment_Row d) => { return d.SHP_GRS_WGT.ToDouble(); });
                                 // Check runs after both carriage weights are assigned, so it sees
                                 // a consistent net/gross pair.
-                                sne.Check();
+                                currentCarriage.Check();
                             }
                         }
 

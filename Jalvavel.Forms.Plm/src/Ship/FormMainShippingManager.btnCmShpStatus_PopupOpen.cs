@@ -32,12 +32,12 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			bool isLocked = false;
 			List<Shipment_Row> AllRows = ((IEnumerable)Form.dgvShipments.SelectedRow).Cast<DataGridViewRow>().Select((DataGridViewRow row) => row.DataBoundItem as Shipment_Row).ToList();
-			bool flag = AllRows.Count > 0 && snf != null;
+			bool flag = AllRows.Count > 0 && currentShipment != null;
 			if (flag)
 			{
 				// The lock is checked against the current shipment's key only, not against each
 				// selected row.
-				isLocked = Lock_Factory.IsTableLockedForKeyByOther("shipment", $"{snf.SHP_ID}");
+				isLocked = Lock_Factory.IsTableLockedForKeyByOther("shipment", $"{currentShipment.SHP_ID}");
 				flag = !isLocked;
 			}
 			if (flag)
@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				form.btnCmShpStatus.Image = null;
 				// From here on, flag also requires at least one detail line, so an empty shipment
 				// cannot change status.
-				flag = ShipmentDet_Factory.GetCountByShpId(snf.SHP_ID.ToInt32(0)) > 0;
+				flag = ShipmentDet_Factory.GetCountByShpId(currentShipment.SHP_ID.ToInt32(0)) > 0;
 			}
 			else
 			{
@@ -81,7 +81,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				bool flag14 = !string.IsNullOrWhiteSpace(form.spTabStrip1.SelectedTab.SelectedElement) && form.spTabStrip1.SelectedTab != form.btnLevelFilter;
 				if (flag14)
 				{
-					bool flag16 = sne != null && sne.CAR_STA_Int == 0;
+					bool flag16 = currentCarriage != null && currentCarriage.CAR_STA_Int == 0;
 					if (flag16)
 					{
 						RefreshPanelsVisibility();
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Ship
 						BindViewState();
 						// The lock is released only when a status-0 carriage stays current with no
 						// shipment selected, so the carriage lock is not kept after leaving it.
-						bool flag58 = sne != null && sne.CAR_STA_Int == 0 && snf == null && soi.CurrentLock != null;
+						bool flag58 = currentCarriage != null && currentCarriage.CAR_STA_Int == 0 && currentShipment == null && soi.CurrentLock != null;
 						if (flag58)
 						{
 							soi.CancelCurrentLock();
@@ -110,15 +110,15 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				// The refresh is skipped only when opening the composition tab with nothing
 				// selected and no filter, so an empty composition view is not reloaded.
-				bool flag19 = form.spTabStrip1.SelectedTab != form.btnLevelComposition || sne != null || snf != null || sly != MainShippingFilter.AnyFilter;
+				bool flag19 = form.spTabStrip1.SelectedTab != form.btnLevelComposition || currentCarriage != null || currentShipment != null || sly != MainShippingFilter.AnyFilter;
 				if (flag19)
 				{
 					OnLoadData(false);
 				}
 				RefreshPanelsVisibility();
 			}
-			// The control button is shown for shipments only while spk is zero or negative.
-			if (b.NewTab == form.btnLevelShipment && spk <= 0)
+			// The control button is shown for shipments only while filterCarriageId is zero or negative.
+			if (b.NewTab == form.btnLevelShipment && filterCarriageId <= 0)
 			{
 				form.btnControl.Icon = ShippingGeneralRes.ControlShipment;
 				((BaseItem)form.btnControl).Visible = true;
@@ -150,9 +150,9 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			if (slx != form.btnAnyFilter && b.Button == MouseButtons.Right && form.spTabStrip1.SelectedTab != form.btnLevelFilter)
 			{
-				// A right click resets to the "any" filter only when neither sob nor soc holds a
+				// A right click resets to the "any" filter only when neither filterMefId nor filterProjectId holds a
 				// positive id.
-				if (sob < 0 && soc < 0)
+				if (filterMefId < 0 && filterProjectId < 0)
 				{
 					OnFilterButton_Click(form.btnAnyFilter, new EventArgs());
 				}
@@ -245,11 +245,11 @@ namespace Jalvavel.Forms.Plm.Ship
 		private void Manager_LoadingProjects(object sender, LoadingDataAutoEventArgs e)
 		{
 			Project_Table projectTable = null;
-			// A positive soc restricts the list to that single project. Otherwise syq supplies the
+			// A positive filterProjectId restricts the list to that single project. Otherwise syq supplies the
 			// full list.
-			if (soc > 0)
+			if (filterProjectId > 0)
 			{
-				projectTable = Project_Factory.GetById(soc, (ConnectionFlavorBase)null, false, false);
+				projectTable = Project_Factory.GetById(filterProjectId, (ConnectionFlavorBase)null, false, false);
 			}
 			else
 			{
@@ -261,7 +261,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void ModelTray_ProjectsLoadingAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
-			smg = e.DataSource as Project_Table;
+			shippingProjectTable = e.DataSource as Project_Table;
 			sma = false;
 			form.bsProject.ResetCurrentItem();
 			if (spl != null)
@@ -291,7 +291,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			if (soa != null)
 			{
-				soa.StartLoading((IList)smg);
+				soa.StartLoading((IList)shippingProjectTable);
 			}
 		}
 

@@ -73,35 +73,35 @@ namespace Jalvavel.Forms.Plm.Ship {
         private Boolean sme;
         private Boolean smf;
         private Function Details;
-        private Project_Table smg;
-        private Customer_Table smh;
-        private Fabjob_Table smi;
-        private Country_Table smj;
-        private Supplier_Table smk;
-        private Carriage_Table sml;
-        private CarriageShp_Table smm;
-        private CarriageStatus_Table smn;
-        private Vehicle_Table smo;
-        private VehicleClass_Table smp;
-        private Shipment_Table smq;
-        private ShipmentDet_Table smr;
+        private Project_Table shippingProjectTable;
+        private Customer_Table customerTable;
+        private Fabjob_Table fabjobTable;
+        private Country_Table countryTable;
+        private Supplier_Table supplierTable;
+        private Carriage_Table carriageTable;
+        private CarriageShp_Table carriageShpTable;
+        private CarriageStatus_Table carriageStatusTable;
+        private Vehicle_Table vehicleTable;
+        private VehicleClass_Table vehicleClassTable;
+        private Shipment_Table shipmentTable;
+        private ShipmentDet_Table shipmentDetTable;
 
         private Shipment_Table sms;
-        private ShipmentAssemblyView_Table smu;
+        private ShipmentAssemblyView_Table shipmentAssemblyViewTable;
         private ShipmentComponentView_Table smv;
         private ShipmentPartView_Table smw;
         private ShipmentComponentView_Table smx;
         private ShipmentComponentView_Table smy;
-        private NormeLin.Plm.Ship.ShipmentStatus.ShipmentStatus_Table smz;
+        private NormeLin.Plm.Ship.ShipmentStatus.ShipmentStatus_Table selectedShipmentStatusTable;
         private ShipmentComponentView_Table sna;
-        private NormeLin.Plm.Ship.PackageView.PackageView_Table snb;
-        private NormeLin.Plm.Ship.PackageType.PackageType_Table snc;
-        private Carriage_Row sne;
-        private Shipment_Row snf;
-        private ShipmentDet_Row sng;
+        private NormeLin.Plm.Ship.PackageView.PackageView_Table packageViewTable;
+        private NormeLin.Plm.Ship.PackageType.PackageType_Table packageTypeTable;
+        private Carriage_Row currentCarriage;
+        private Shipment_Row currentShipment;
+        private ShipmentDet_Row currentShipmentDet;
         private List<Shipment_Row> snh;
         private List<Shipment_Row> sni;
-        private FormPackagingSearchManager snj;
+        private FormPackagingSearchManager packagingSearchManager;
 
         private bool snk;
         private bool snl;
@@ -122,12 +122,12 @@ namespace Jalvavel.Forms.Plm.Ship {
         private ManualResetEvent sny;
         private ShippingProgressMonitorManager snz;
         private LateLoadingManager soa;
-        private Int32 sob;
-        private Int32 soc;
+        private Int32 filterMefId;
+        private Int32 filterProjectId;
         private Thread sod;
         private DataView soe;
-        private LockRequete sof;
-        private LockRequete sog;
+        private LockRequete carriageLock;
+        private LockRequete shipmentLock;
         private LockManager soh;
         private LockManager soi;
         private LockManager soj;
@@ -136,7 +136,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         Boolean som;
         private String son;
         private Function soo;
-        private CityInfo sop;
+        private CityInfo companyCity;
         private View_Feedback_Man_Table soq;
         private DockPanel sor;
         private Boolean sos;
@@ -146,19 +146,19 @@ namespace Jalvavel.Forms.Plm.Ship {
 
         private Action<Jalvavel.Graphics.GraphicsObject> sow;
         private Boolean sox;
-        private ValvoNia.Cad.Graphics.Options.Representation2DOptions soy;
+        private ValvoNia.Cad.Graphics.Options.Representation2DOptions representationOptions;
         private Boolean soz;
         private Boolean spa;
         private Int32 spb;
         private int spc;
-        private SpDockingExtenderProperties spd;
-        private SpDockingExtenderProperties spe;
-        private SpDockingExtenderProperties spf;
-        private SpDockingExtenderProperties spg;
-        private SpDockingExtenderProperties sph;
-        private VentilationRowClicEventArgs spi;
+        private SpDockingExtenderProperties packagesDockProperties;
+        private SpDockingExtenderProperties assembliesDockProperties;
+        private SpDockingExtenderProperties partsDockProperties;
+        private SpDockingExtenderProperties availableShipmentsDockProperties;
+        private SpDockingExtenderProperties barsDockProperties;
+        private VentilationRowClicEventArgs ventilationRowArgs;
         private string spj;
-        private int spk;
+        private int filterCarriageId;
         private System.Tuple<int, int> spl;
 
 
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         private int spq;
         private int spr;
         private int sps;
-        private Ws_Table spt;
+        private Ws_Table managedAssemblyWsTable;
 
         #endregion ... Variables ...
 
@@ -186,14 +186,14 @@ namespace Jalvavel.Forms.Plm.Ship {
             }
         }
 
-        private Forms.Plm.Stock.Contexts.StockContext spo;
+        private Forms.Plm.Stock.Contexts.StockContext stockContext;
         /// <summary>
         /// The stock context is created on first use and then reused for the life of the form.
         /// </summary>
         private Forms.Plm.Stock.Contexts.StockContext aiip {
             get {
-                if (spo == null) {
-                    spo = new Forms.Plm.Stock.Contexts.StockContext(
+                if (stockContext == null) {
+                    stockContext = new Forms.Plm.Stock.Contexts.StockContext(
                         GetNewBackendApiCallerBaseInfo(),
                         new BackendApiCallerStockMgr(this.PlmContext, ContributorRole.User),
                         this.PlmContext.CpyId,
@@ -201,7 +201,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                     );
                 }
 
-                return spo;
+                return stockContext;
             }
         }
         #endregion ... Getters & Setters ...
@@ -209,8 +209,8 @@ namespace Jalvavel.Forms.Plm.Ship {
         #region ... Constructors ...
         public FormMainShippingManager(Int32 mefId = -1, Int32 carId = -1, System.Tuple<Int32, Int32> shpId = null) : this() {
             // Only positive ids replace the defaults, so -1 or 0 keeps the id unset.
-            this.sob = mefId > 0 ? mefId : this.sob;
-            this.spk = carId > 0 ? carId : this.spk;
+            this.filterMefId = mefId > 0 ? mefId : this.filterMefId;
+            this.filterCarriageId = carId > 0 ? carId : this.filterCarriageId;
             // A null tuple keeps the current spl.
             spl = shpId != null ? shpId : spl;
         }
@@ -219,23 +219,23 @@ namespace Jalvavel.Forms.Plm.Ship {
             // Filters other than Fabjob and CustomerOrder leave both ids unset.
             switch (filter) {
                 case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Fabjob:
-                    this.sob = id;
+                    this.filterMefId = id;
                     break;
                 case ElnoRa.Data.Alridex.Subcontracting.SubcontractingFilter.Project:
-                    this.soc = id;
+                    this.filterProjectId = id;
                     break;
             }
             
         }
 
         public FormMainShippingManager(VentilationRowClicEventArgs ventilationArgs) : this() {
-            this.spi = ventilationArgs;
+            this.ventilationRowArgs = ventilationArgs;
         }
 
         /// <summary>
         /// The id is only kept when it is positive, as in the other constructors.
         /// </summary>
-        public FormMainShippingManager(Int32 mefId = -1) : this() => this.sob = mefId > 0 ? mefId : this.sob;
+        public FormMainShippingManager(Int32 mefId = -1) : this() => this.filterMefId = mefId > 0 ? mefId : this.filterMefId;
         #endregion ... Constructors ...
 
 
@@ -244,7 +244,7 @@ namespace Jalvavel.Forms.Plm.Ship {
 
                 // The filter button is only re-applied when the form was opened for a specific
                 // fabjob or customer order id, so the saved user filter is restored.
-                if (this.sob > 0 || this.soc > 0) {
+                if (this.filterMefId > 0 || this.filterProjectId > 0) {
 
                     // spj must not be null here. An empty name means there is no button to
                     // re-apply.
@@ -323,18 +323,18 @@ namespace Jalvavel.Forms.Plm.Ship {
             SpDatabase.dbcExecBeforeFirstTable.Clear();
             SpDatabase.dbcExecAfterLastTable.Clear();
             if (this.IsDetailGridAllowed()) {
-                if (this.smm != null) {
+                if (this.carriageShpTable != null) {
                     // The view shows deleted rows only, so each row is read through its original
                     // values.
-                    DataView deletedShipments = new DataView(this.smq.GetTable());
+                    DataView deletedShipments = new DataView(this.shipmentTable.GetTable());
                     deletedShipments.RowStateFilter = DataViewRowState.Deleted;
                     if (deletedShipments.Count > 0) {
                         foreach (DataRowView shipmentView in deletedShipments) {
                             // Each deleted shipment is matched to its link row by the pair
                             // (current load id, shipment id); a missing id reads as 0 through
                             // ToInt32(0).
-                            CarriageShp_Row carriageShp = this.smm.FindPrimaryKey(new object[] { this.sne.CAR_ID.ToInt32(0), shipmentView["SHP_ID"].ToInt32(0) });
-                            this.smm.Remove(carriageShp);
+                            CarriageShp_Row carriageShp = this.carriageShpTable.FindPrimaryKey(new object[] { this.currentCarriage.CAR_ID.ToInt32(0), shipmentView["SHP_ID"].ToInt32(0) });
+                            this.carriageShpTable.Remove(carriageShp);
                         }
 
                         // This runs after the link rows are removed and before the shipment
@@ -344,7 +344,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                         // The deleted shipment rows are restored here, so in this mode deleting a
                         // shipment only detaches it from the load and the shipment rows themselves
                         // are never deleted.
-                        this.smq.RejectChanges();
+                        this.shipmentTable.RejectChanges();
                     }
 
                     // The view is disposed here outside a finally block, so an exception in the
@@ -359,20 +359,20 @@ namespace Jalvavel.Forms.Plm.Ship {
                 this.tby();
             }
             else if (this.IsShipmentTabSelected()) {
-                this.AddDeleteCommandsForDeletedShipments(this.smq);
+                this.AddDeleteCommandsForDeletedShipments(this.shipmentTable);
                 this.tby();
             }
             else {
                 // In this mode, with no load selected and a filter other than AnyFilter, only
                 // added shipment lines matter. Load weights are recomputed after the last table is
                 // written, and the load handling below is skipped.
-                if (this.IsStatusAllowed() && sly != MainShippingFilter.AnyFilter && this.sne == null) {
-                    DataView view = new DataView(this.smr.GetTable());
+                if (this.IsStatusAllowed() && sly != MainShippingFilter.AnyFilter && this.currentCarriage == null) {
+                    DataView view = new DataView(this.shipmentDetTable.GetTable());
                     view.RowStateFilter = DataViewRowState.Added;
                     if (view.Count > 0) {
                         // The weights are recomputed from the current shipment row's SHP_ID. A
                         // null id becomes 0.
-                        SpDatabase.dbcExecAfterLastTable.Add(NormeLin.Plm.Ship.Carriage.Carriage_Factory.GetCommandUpdateWeightsByShpId(this.snf.SHP_ID.ToInt32(0)));
+                        SpDatabase.dbcExecAfterLastTable.Add(NormeLin.Plm.Ship.Carriage.Carriage_Factory.GetCommandUpdateWeightsByShpId(this.currentShipment.SHP_ID.ToInt32(0)));
                     }
 
                     view.Dispose();
@@ -380,7 +380,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                 }
 
                 var view2 =
-                    new DataView(this.sml.GetTable());
+                    new DataView(this.carriageTable.GetTable());
                 try {
                     view2.RowStateFilter = DataViewRowState.Deleted;
                     if (view2.Count > 0) {
@@ -453,10 +453,10 @@ namespace Jalvavel.Forms.Plm.Ship {
         private void SpDatabase_BeforeSave(object sender, System.EventArgs e) {
             // The guard mirrors the branch conditions in BeforeSave, so feedback is only refreshed
             // in the branch that can raise the production prompt.
-            if((this.IsDetailGridAllowed() || (this.IsShipmentTabSelected() || (this.IsStatusAllowed() && ((this.sne == null) && (sly != MainShippingFilter.AnyFilter)))))) {
+            if((this.IsDetailGridAllowed() || (this.IsShipmentTabSelected() || (this.IsStatusAllowed() && ((this.currentCarriage == null) && (sly != MainShippingFilter.AnyFilter)))))) {
                 return;
             }
-            var view = new DataView(this.sml.GetTable());
+            var view = new DataView(this.carriageTable.GetTable());
             
             view.RowStateFilter = DataViewRowState.ModifiedCurrent;
             // The same rule as the prompt in BeforeSave applies: exactly one edited load whose
@@ -470,7 +470,7 @@ namespace Jalvavel.Forms.Plm.Ship {
 
                 // The status table's first row supplies EMP_ID, so this table must hold at least
                 // one row here.
-                this.soq = NormeLin.Plm.Ship.Commons.ShippingFeedbackManager.GetUpdatedFeedbackManPceTable(view[0]["CAR_COSACARE_ID"].ToInt32(0), view[0]["CAR_FABID"].ToInt32(0), this.smn[0].EMP_ID, null, Variables.LocalSettings.ProductionFeedbackOptions.CncMode);
+                this.soq = NormeLin.Plm.Ship.Commons.ShippingFeedbackManager.GetUpdatedFeedbackManPceTable(view[0]["CAR_COSACARE_ID"].ToInt32(0), view[0]["CAR_FABID"].ToInt32(0), this.carriageStatusTable[0].EMP_ID, null, Variables.LocalSettings.ProductionFeedbackOptions.CncMode);
                 // A null result leaves no feedback table registered, because the old one was
                 // already removed.
                 if (this.soq != null) {

@@ -32,8 +32,8 @@ namespace Jalvavel.Forms.Plm.Ship
   {
     private void formMain_DataLoadingComplete(object sender, RunWorkerCompletedEventArgs e)
     {
-      if (this.sof != null && this.sof.IsSet)
-        this.sof.Delete();
+      if (this.carriageLock != null && this.carriageLock.IsSet)
+        this.carriageLock.Delete();
       if (this.SuspendBindingNormeLinBase)
         this.SuspendBindingNormeLinBase = false;
       this.SetMode(true);
@@ -43,8 +43,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
     private void formMain_ShipmentsLoadingComplete(object sender, RunWorkerCompletedEventArgs e)
     {
-      if (this.sog != null && this.sog.IsSet)
-        this.sog.Delete();
+      if (this.shipmentLock != null && this.shipmentLock.IsSet)
+        this.shipmentLock.Delete();
       if (this.SuspendBindingNormeLinBase)
         this.SuspendBindingNormeLinBase = false;
       this.SetMode(true);
@@ -69,15 +69,15 @@ namespace Jalvavel.Forms.Plm.Ship
       if (form.dgvCarriages.CurrentRow == null || form.tsBtnSave.Enabled || form.dgvCarriages.EditGrid)
         return;
 
-      // sne becomes whatever row is current, or null if its bound item is not a Carriage_Row,
+      // currentCarriage becomes whatever row is current, or null if its bound item is not a Carriage_Row,
       // before the editor opens.
-      sne = form.dgvCarriages.CurrentRow.DataBoundItem as Carriage_Row;
+      currentCarriage = form.dgvCarriages.CurrentRow.DataBoundItem as Carriage_Row;
       MenuItemCarriageStatusClick();
     }
 
     private void RemoveCarriageRowIfEmpty()
     {
-      this.sne = (Carriage_Row) null;
+      this.currentCarriage = (Carriage_Row) null;
     }
 
     private void MenuItemCarriageStatusClick(int status = -1)
@@ -96,10 +96,10 @@ namespace Jalvavel.Forms.Plm.Ship
         details.bDelete = this.smf && this.form.dgvCarriages.Function.bDelete;
         FormCarriageManager formCarriageManager = new FormCarriageManager();
         formCarriageManager.SetDroits(this.Details);
-        formCarriageManager.CarriageTable = this.sml;
-        formCarriageManager.CarriageRow = this.sne;
-        formCarriageManager.VehicleTable = this.smo;
-        formCarriageManager.VehicleClassTable = this.smp;
+        formCarriageManager.CarriageTable = this.carriageTable;
+        formCarriageManager.CarriageRow = this.currentCarriage;
+        formCarriageManager.VehicleTable = this.vehicleTable;
+        formCarriageManager.VehicleClassTable = this.vehicleClassTable;
         formCarriageManager.FermetureSurAutreSaisie = true;
         // The default of -1 is passed through as the status to apply when the caller gives none.
         formCarriageManager.StatusToApply = status;
@@ -119,10 +119,10 @@ namespace Jalvavel.Forms.Plm.Ship
       
       // Level selections are cleared only when a different, non-null load is chosen; shipments and
       // mode still refresh on every call.
-      if ((object) this.sne != (object) carriageRow) 
+      if ((object) this.currentCarriage != (object) carriageRow) 
       {
-        this.sne = carriageRow;
-        if (this.sne != null)  
+        this.currentCarriage = carriageRow;
+        if (this.currentCarriage != null)  
         {
           form.btnLevelShipment.SelectedElement = string.Empty;
           form.btnLevelComposition.SelectedElement = string.Empty;
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 flag = false;
                 break;
               }
-              carriageRow = this.sne;
+              carriageRow = this.currentCarriage;
               if (carriageRow == null)
               {
                 flag = false;
@@ -187,17 +187,17 @@ namespace Jalvavel.Forms.Plm.Ship
     {
       if (form.dgvShipments.CurrentRow == null || form.tsBtnSave.Enabled || form.dgvShipments.EditGrid)
         return;
-      snf = form.dgvShipments.CurrentRow.DataBoundItem as Shipment_Row;
-      // A positive spk stops the shipment editor from opening, although snf has already been
+      currentShipment = form.dgvShipments.CurrentRow.DataBoundItem as Shipment_Row;
+      // A positive filterCarriageId stops the shipment editor from opening, although currentShipment has already been
       // updated.
-      if (spk > 0)
+      if (filterCarriageId > 0)
         return;
       MenuItemShipClick();
     }
 
     private void RemoveShipmentRowIfEmpty()
     {
-      this.snf = (Shipment_Row) null;
+      this.currentShipment = (Shipment_Row) null;
     }
 
     private void MenuItemShipClick()
@@ -205,8 +205,8 @@ namespace Jalvavel.Forms.Plm.Ship
       this.SuspendBindingNormeLinBase = true;
       int customerOrProjectId = -1;
       int wsId = -1;
-      if (this.snf != null)
-        wsId = this.snf.WS_ID.ToInt32(0);
+      if (this.currentShipment != null)
+        wsId = this.currentShipment.WS_ID.ToInt32(0);
       // wsId starts as the current shipment's WS_ID; the MEF filter always replaces it, and the
       // project filter replaces it only when spb is positive.
       switch (this.sly)
@@ -228,23 +228,23 @@ namespace Jalvavel.Forms.Plm.Ship
       }
       FormShipmentManager formShipmentManager = new FormShipmentManager(customerOrProjectId, this.sly);
       formShipmentManager.SetDroits(this.form.dgvCarriages.Function);
-      formShipmentManager.ShipmentTable = this.smq;
-      formShipmentManager.ShipmentRow = this.snf;
-      formShipmentManager.CarriageRow = this.sne;
-      formShipmentManager.CarriageShpTable = this.smm;
+      formShipmentManager.ShipmentTable = this.shipmentTable;
+      formShipmentManager.ShipmentRow = this.currentShipment;
+      formShipmentManager.CarriageRow = this.currentCarriage;
+      formShipmentManager.CarriageShpTable = this.carriageShpTable;
       formShipmentManager.FermetureSurAutreSaisie = true;
       formShipmentManager.DisableBtnDelete = this.ValidDisableBtnDelete();
       formShipmentManager.WsId = wsId;
       // Entries are null for selected rows not bound to a Shipment_Row.
       List<Shipment_Row> list = ((IEnumerable) base.Form.dgvShipments.SelectedRow).Cast<DataGridViewRow>().Select<DataGridViewRow, Shipment_Row>((Func<DataGridViewRow, Shipment_Row>) (row => row.DataBoundItem as Shipment_Row)).ToList<Shipment_Row>();
-      formShipmentManager.EarliestAllowedDateTimeForStatus = this.GetEarliestDateTimeForStatus(list, this.smz);
+      formShipmentManager.EarliestAllowedDateTimeForStatus = this.GetEarliestDateTimeForStatus(list, this.selectedShipmentStatusTable);
       this.OpenModalManagedForm((ManagedForm) formShipmentManager, false);
     }
 
     private void HandleShipmentSelectionChanged(Shipment_Row shipmentRow)
     {
-      this.snf = shipmentRow;
-      if (this.snf != null)
+      this.currentShipment = shipmentRow;
+      if (this.currentShipment != null)
         this.form.btnLevelComposition.SelectedElement = string.Empty;
       this.RefreshShipmentDetails();
       this.SetMode(true);
@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
     private void HandleShipmentDetailSelectionChanged(ShipmentDet_Row shipmentDetRow)
     {
-      this.sng = shipmentDetRow;
+      this.currentShipmentDet = shipmentDetRow;
       if (shipmentDetRow != null && (object) shipmentDetRow.Table != this.form.bsShipmentDetTable.DataSource)
         this.form.bsShipmentDetTable.DataSource = (object) shipmentDetRow.Table;
       this.SetButtonsShipmentDetail();
@@ -275,28 +275,28 @@ namespace Jalvavel.Forms.Plm.Ship
 
     private void UpdateShipmentWithNewCarriageShipLink(Shipment_Row row)
     {
-        if (row == null || this.smm == null)
+        if (row == null || this.carriageShpTable == null)
             return;
-        // Expects sne to be set; the new link always goes to the current load.
-        int num1 = this.sne.CAR_ID.ToInt32(0);
-        CarriageShp_Row new_row = new CarriageShp_Row(this.smm.GetTable());
+        // Expects currentCarriage to be set; the new link always goes to the current load.
+        int num1 = this.currentCarriage.CAR_ID.ToInt32(0);
+        CarriageShp_Row new_row = new CarriageShp_Row(this.carriageShpTable.GetTable());
         new_row.CAR_ID = num1;
         new_row.SHP_ID = row.SHP_ID.ToInt32(0);
         row.CAR_ID = num1;
-        this.smm.NewRow((Row)new_row);
-        DataRow[] shipmentRows = this.smq.SelectDataRows("SHP_ID = " + row.SHP_ID.ToInt32(0).ToString());
-        // When the shipment is already in smq, only its CAR_ID is updated and the filter is
+        this.carriageShpTable.NewRow((Row)new_row);
+        DataRow[] shipmentRows = this.shipmentTable.SelectDataRows("SHP_ID = " + row.SHP_ID.ToInt32(0).ToString());
+        // When the shipment is already in shipmentTable, only its CAR_ID is updated and the filter is
         // reapplied; otherwise the row is added and kept in snh.
         if (shipmentRows.Length == 1)
         {
           shipmentRows[0]["CAR_ID"] = num1;
-          this.smq.DoFilterAndSort();
+          this.shipmentTable.DoFilterAndSort();
         }
         else
         {
           if (snh == null)
             snh = new List<Shipment_Row>();
-          snh.Add(this.smq.AddRow(row));
+          snh.Add(this.shipmentTable.AddRow(row));
         }
         // Missing weights count as 0, so the load weight is unchanged by them.
         double num2 = row.SHP_GRS_WGT.ToDouble(0);
@@ -306,11 +306,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
     private bool LoadDataWsMag()
     {
-      if (this.spt == null)
-        this.spt = Ws_Factory.GetWsManagedAssembly(CurrentCompany.ID);
-      // The assembly list is fetched once per company and cached in spt; an empty list gives
+      if (this.managedAssemblyWsTable == null)
+        this.managedAssemblyWsTable = Ws_Factory.GetWsManagedAssembly(CurrentCompany.ID);
+      // The assembly list is fetched once per company and cached in managedAssemblyWsTable; an empty list gives
       // false.
-      return this.spt.Count > 0;
+      return this.managedAssemblyWsTable.Count > 0;
     }
   }
 }

@@ -44,15 +44,15 @@ namespace Jalvavel.Forms.Plm.Ship
                 // is present.
                 if (slz != Element.Null && (sly == MainShippingFilter.ProjectFilter || sly == MainShippingFilter.MefFilter || sly == MainShippingFilter.CustomerFilter))
                     kId = slz.ID;
-                else if (snf != null)
-                    kId = snf.COM_ID.ToInt32(0);
+                else if (currentShipment != null)
+                    kId = currentShipment.COM_ID.ToInt32(0);
 
                 if (kId != -1 && Param.DrawingStatus && sly == MainShippingFilter.ProjectFilter)
                     Form.projectMgrStateFilterSelector.SaveLastSelectionUser(Form.Name + "_ProjectMgrStateFilter", false);
 
                 // The parameter order (key, filter, package types, projects, has-key flag) must
                 // match what the packaging manager reads.
-                function.Parameter = new object[] { kId, sly, snc, smg, _KeyId > 0 };
+                function.Parameter = new object[] { kId, sly, packageTypeTable, shippingProjectTable, _KeyId > 0 };
                 snr = SendRibbonDroitManager(function);
                 // Subscribes so that closing the packaging view can be handled by this manager.
                 if (snr != null)
@@ -133,11 +133,11 @@ namespace Jalvavel.Forms.Plm.Ship
         private void btnPlg_Click(object sender, EventArgs e)
         {
             ShowDirectionResult res;
-            if (sne == null)
+            if (currentCarriage == null)
                 return;
 
             // A ShowDirection result not listed here shows no message.
-            switch (res = sne.ShowDirection(sop))
+            switch (res = currentCarriage.ShowDirection(companyCity))
             {
                 case ShowDirectionResult.EmptyCarriage:
                     MessageBox.Show(Traduction.TradWord("Shipping_show_route_empty_carriage"), Form.Titre, SP_Message_Image.Information, System.Windows.Forms.MessageBoxButtons.OK);
@@ -178,9 +178,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Only shipment status values 256 and 1 can be reverted. Any other status does
             // nothing.
-            if (snf.SHP_STA_Int == 256)
+            if (currentShipment.SHP_STA_Int == 256)
                 RevertStatusShipments(PackageStatus.CsmShippingPackageStatusShipOut);
-            else if (snf.SHP_STA_Int == 1)
+            else if (currentShipment.SHP_STA_Int == 1)
                 RevertStatusShipments(PackageStatus.CsmShippingPackageStatusInProgress);
         }
 
@@ -220,10 +220,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 ReloadComposition();
                 return;
             }
-            if (sml == null)
+            if (carriageTable == null)
                 return;
 
-            sml.Filter = ApplyShippingFilters();
+            carriageTable.Filter = ApplyShippingFilters();
 
             LoadCarriage(Form.bsCarriageTable.Current as Carriage_Row);
         }
@@ -236,12 +236,12 @@ namespace Jalvavel.Forms.Plm.Ship
         private void menuItemSend_PopupOpen(object sender, PopupOpenEventArgs e)
         {
             var lock1 = false;
-            var canOpen = sns.bModification && Form.dgvCarriages.SelectedRow.Count == 1 && sne != null;
+            var canOpen = sns.bModification && Form.dgvCarriages.SelectedRow.Count == 1 && currentCarriage != null;
 
 
             if (canOpen)
             {
-                lock1 = Lock_Factory.IsTableLockedForKeyByOther("CARRIAGE", sne.CAR_ID.ToString());
+                lock1 = Lock_Factory.IsTableLockedForKeyByOther("CARRIAGE", currentCarriage.CAR_ID.ToString());
                 canOpen = !lock1;
             }
 
@@ -249,7 +249,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // A carriage with no linked shipment cannot be opened here, even when nothing is
                 // locked.
-                var lisShippingIdAssociate = Shipment_Factory.GetShpIdsByCarId(sne.CAR_ID.ToInt32(0));
+                var lisShippingIdAssociate = Shipment_Factory.GetShpIdsByCarId(currentCarriage.CAR_ID.ToInt32(0));
                 if (lisShippingIdAssociate.Count > 0)
                 {
                     lock1 = Lock_Factory.IsTableLockedForKeyByOther("SHP_ID", lisShippingIdAssociate);
@@ -270,7 +270,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     item.Tooltip = string.Empty;
                 }
 
-                canOpen = !Carriage_Factory.HasEmptyElements(sne.CAR_ID.ToInt32(0));
+                canOpen = !Carriage_Factory.HasEmptyElements(currentCarriage.CAR_ID.ToInt32(0));
             }
             else if (lock1)
             {
@@ -284,18 +284,18 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Each status item depends on the current CAR_STA_Int value. With a value of 2,
             // Pending and Delivered are enabled while Checked and Sent are not.
-            Form.btnCmCarStatusPending.Enabled = canOpen && (sne.CAR_STA_Int == 1 || sne.CAR_STA_Int == 4 || sne.CAR_STA_Int == 2);
-            Form.btnCmCarStatusChecked.Enabled = canOpen && sne.CAR_STA_Int < 1;
-            Form.btnCmCarStatusSent.Enabled = canOpen && sne.CAR_STA_Int < 2;
-            Form.btnCmCarStatusDelivered.Enabled = canOpen && sne.CAR_STA_Int == 2;
-            Form.btnCmCarShowPath.Enabled = canOpen && sop != null && !sop.IsEmpty();
-            Form.btnCmCarCreateMef.Enabled = canOpen && sns != null && sns.bCreation && sne.CAR_STA_Int < 2;
+            Form.btnCmCarStatusPending.Enabled = canOpen && (currentCarriage.CAR_STA_Int == 1 || currentCarriage.CAR_STA_Int == 4 || currentCarriage.CAR_STA_Int == 2);
+            Form.btnCmCarStatusChecked.Enabled = canOpen && currentCarriage.CAR_STA_Int < 1;
+            Form.btnCmCarStatusSent.Enabled = canOpen && currentCarriage.CAR_STA_Int < 2;
+            Form.btnCmCarStatusDelivered.Enabled = canOpen && currentCarriage.CAR_STA_Int == 2;
+            Form.btnCmCarShowPath.Enabled = canOpen && companyCity != null && !companyCity.IsEmpty();
+            Form.btnCmCarCreateMef.Enabled = canOpen && sns != null && sns.bCreation && currentCarriage.CAR_STA_Int < 2;
 
             // Creating a Mef also needs the carriage to have parts that qualify. Associating
             // follows the same result, so both items are enabled or disabled together.
             if (Form.btnCmCarCreateMef.Enabled)
             {
-                _TempView = QueriesFactory.GetCarriagePartsForMefCreation(sne.CAR_ID.ToInt32(0));
+                _TempView = QueriesFactory.GetCarriagePartsForMefCreation(currentCarriage.CAR_ID.ToInt32(0));
                 Form.btnCmCarCreateMef.Enabled = _TempView.Count > 0;
             }
 

@@ -87,17 +87,17 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
             _activeCarriageId = _activeWorkshopCarriageId.Item1;
             InitializeProjectShippingFilter();
         }
-        else if (spi != null)
+        else if (ventilationRowArgs != null)
         {
             _refreshFilterName = _btnActiveFilter.Name;
             Form.icHorizontal.Enabled = false;
             btnAnyFilter_Click(Form.btnAnyFilter, new System.EventArgs());
             Form.spTabStrip1.SelectedTab = Form.btnLevelComposition;
-            if (spi.Level1 != null)
-                _activeComponentId = spi.Level1.ID;
+            if (ventilationRowArgs.Level1 != null)
+                _activeComponentId = ventilationRowArgs.Level1.ID;
 
-            if (spi.Level2 != null)
-                _activeCarriageId = spi.Level2.ID;
+            if (ventilationRowArgs.Level2 != null)
+                _activeCarriageId = ventilationRowArgs.Level2.ID;
         }
             
 
