@@ -32,30 +32,30 @@ namespace ElnoRa
         {
             add
             {
-                // Lock-free subscribe: the combined delegate is published only if aps still holds
+                // Lock-free subscribe: the combined delegate is published only if beforeSuperTooltipShow still holds
                 // the value it was built from. Otherwise the loop retries with the newer value, so
                 // concurrent add and remove calls never lose a handler.
-                BeforeSuperTooltipShowEventHandler beforeSuperTooltipShowEventHandler = aps;
+                BeforeSuperTooltipShowEventHandler beforeSuperTooltipShowEventHandler = beforeSuperTooltipShow;
                 BeforeSuperTooltipShowEventHandler beforeSuperTooltipShowEventHandler2;
                 do
                 {
                     beforeSuperTooltipShowEventHandler2 = beforeSuperTooltipShowEventHandler;
                     BeforeSuperTooltipShowEventHandler value2 = (BeforeSuperTooltipShowEventHandler)Delegate.Combine(beforeSuperTooltipShowEventHandler2, value);
-                    beforeSuperTooltipShowEventHandler = Interlocked.CompareExchange<BeforeSuperTooltipShowEventHandler>(ref aps, value2, beforeSuperTooltipShowEventHandler2);
+                    beforeSuperTooltipShowEventHandler = Interlocked.CompareExchange<BeforeSuperTooltipShowEventHandler>(ref beforeSuperTooltipShow, value2, beforeSuperTooltipShowEventHandler2);
                 }
                 while (beforeSuperTooltipShowEventHandler != beforeSuperTooltipShowEventHandler2);
             }
             remove
             {
                 // Same compare-and-swap retry as the add accessor. Removing a handler that was
-                // never added leaves aps unchanged.
-                BeforeSuperTooltipShowEventHandler beforeSuperTooltipShowEventHandler = aps;
+                // never added leaves beforeSuperTooltipShow unchanged.
+                BeforeSuperTooltipShowEventHandler beforeSuperTooltipShowEventHandler = beforeSuperTooltipShow;
                 BeforeSuperTooltipShowEventHandler beforeSuperTooltipShowEventHandler2;
                 do
                 {
                     beforeSuperTooltipShowEventHandler2 = beforeSuperTooltipShowEventHandler;
                     BeforeSuperTooltipShowEventHandler value2 = (BeforeSuperTooltipShowEventHandler)Delegate.Remove(beforeSuperTooltipShowEventHandler2, value);
-                    beforeSuperTooltipShowEventHandler = Interlocked.CompareExchange<BeforeSuperTooltipShowEventHandler>(ref aps, value2, beforeSuperTooltipShowEventHandler2);
+                    beforeSuperTooltipShowEventHandler = Interlocked.CompareExchange<BeforeSuperTooltipShowEventHandler>(ref beforeSuperTooltipShow, value2, beforeSuperTooltipShowEventHandler2);
                 }
                 while (beforeSuperTooltipShowEventHandler != beforeSuperTooltipShowEventHandler2);
             }
@@ -69,28 +69,28 @@ namespace ElnoRa
             add
             {
                 // Same lock-free compare-and-swap pattern as BeforeSuperTooltipShow, applied to
-                // the apt backing delegate.
-                KeyEventHandler keyEventHandler = apt;
+                // the gridKeyDown backing delegate.
+                KeyEventHandler keyEventHandler = gridKeyDown;
                 KeyEventHandler keyEventHandler2;
                 do
                 {
                     keyEventHandler2 = keyEventHandler;
                     KeyEventHandler value2 = (KeyEventHandler)Delegate.Combine(keyEventHandler2, value);
-                    keyEventHandler = Interlocked.CompareExchange<KeyEventHandler>(ref apt, value2, keyEventHandler2);
+                    keyEventHandler = Interlocked.CompareExchange<KeyEventHandler>(ref gridKeyDown, value2, keyEventHandler2);
                 }
                 while (keyEventHandler != keyEventHandler2);
             }
             remove
             {
-                // Retries until apt is replaced atomically, so a handler added at the same time
+                // Retries until gridKeyDown is replaced atomically, so a handler added at the same time
                 // from another thread is kept.
-                KeyEventHandler keyEventHandler = apt;
+                KeyEventHandler keyEventHandler = gridKeyDown;
                 KeyEventHandler keyEventHandler2;
                 do
                 {
                     keyEventHandler2 = keyEventHandler;
                     KeyEventHandler value2 = (KeyEventHandler)Delegate.Remove(keyEventHandler2, value);
-                    keyEventHandler = Interlocked.CompareExchange<KeyEventHandler>(ref apt, value2, keyEventHandler2);
+                    keyEventHandler = Interlocked.CompareExchange<KeyEventHandler>(ref gridKeyDown, value2, keyEventHandler2);
                 }
                 while (keyEventHandler != keyEventHandler2);
             }

@@ -370,8 +370,8 @@ namespace ElnoRa
         {
             if (thread == null)
                 throw new ArgumentNullException("SP_DataGridView.OnCancelThreadLoading");
-            if (anq != null)
-                anq(this, new CancelThreadLoadingEventArgs(thread));
+            if (cancelThreadLoading != null)
+                cancelThreadLoading(this, new CancelThreadLoadingEventArgs(thread));
         }
 
         ///<summary>Méthode pour liberer les ressources</summary>
@@ -496,8 +496,8 @@ namespace ElnoRa
         }
         protected virtual void OnGridKeyDown(KeyEventArgs e)
         {
-            if (apt != null)
-                apt(this, e);
+            if (gridKeyDown != null)
+                gridKeyDown(this, e);
         }
 
         protected virtual void OnShowToolBarChanged()

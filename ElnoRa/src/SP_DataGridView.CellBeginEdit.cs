@@ -25,7 +25,7 @@ namespace ElnoRa
             {
                 // Read the backing field once before the loop; every later pass reuses the value
                 // CompareExchange returned, so the field is never re-read between attempts.
-                DataGridViewCellCancelEventHandler current = aos;
+                DataGridViewCellCancelEventHandler current = cellBeginEdit;
                 DataGridViewCellCancelEventHandler previous;
                 do
                 {
@@ -33,13 +33,13 @@ namespace ElnoRa
                     // Delegates are immutable, so Combine builds a new list. CompareExchange
                     // stores it only if the field still holds the snapshot; otherwise it returns
                     // the newer list and the loop retries on that.
-                    current = Interlocked.CompareExchange(ref aos, (DataGridViewCellCancelEventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref cellBeginEdit, (DataGridViewCellCancelEventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                DataGridViewCellCancelEventHandler current = aos;
+                DataGridViewCellCancelEventHandler current = cellBeginEdit;
                 DataGridViewCellCancelEventHandler previous;
                 do
                 {
@@ -47,7 +47,7 @@ namespace ElnoRa
                     // Delegate.Remove returns the same list when the handler is not subscribed,
                     // and null when it removes the last handler, which leaves the event with no
                     // subscribers.
-                    current = Interlocked.CompareExchange(ref aos, (DataGridViewCellCancelEventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref cellBeginEdit, (DataGridViewCellCancelEventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -62,23 +62,23 @@ namespace ElnoRa
             {
                 // Same lock-free subscription pattern as CellBeginEdit, applied to the end-of-edit
                 // handler field.
-                DataGridViewCellEventHandler current = aot;
+                DataGridViewCellEventHandler current = cellEndEdit;
                 DataGridViewCellEventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref aot, (DataGridViewCellEventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref cellEndEdit, (DataGridViewCellEventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                DataGridViewCellEventHandler current = aot;
+                DataGridViewCellEventHandler current = cellEndEdit;
                 DataGridViewCellEventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref aot, (DataGridViewCellEventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref cellEndEdit, (DataGridViewCellEventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -93,23 +93,23 @@ namespace ElnoRa
             {
                 // Same lock-free subscription pattern as CellBeginEdit, applied to the
                 // content-click handler field.
-                DataGridViewCellEventHandler current = aou;
+                DataGridViewCellEventHandler current = cellContentClick;
                 DataGridViewCellEventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref aou, (DataGridViewCellEventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref cellContentClick, (DataGridViewCellEventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                DataGridViewCellEventHandler current = aou;
+                DataGridViewCellEventHandler current = cellContentClick;
                 DataGridViewCellEventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref aou, (DataGridViewCellEventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref cellContentClick, (DataGridViewCellEventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -129,12 +129,12 @@ namespace ElnoRa
             add
             {
                 // Same lock-free subscription pattern, applied to the rows-added handler field.
-                DataGridViewRowsAddedEventHandler current = aov;
+                DataGridViewRowsAddedEventHandler current = rowsAdded;
                 DataGridViewRowsAddedEventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref aov, (DataGridViewRowsAddedEventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref rowsAdded, (DataGridViewRowsAddedEventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -142,12 +142,12 @@ namespace ElnoRa
             // pass because the swap succeeds.
             remove
             {
-                DataGridViewRowsAddedEventHandler current = aov;
+                DataGridViewRowsAddedEventHandler current = rowsAdded;
                 DataGridViewRowsAddedEventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref aov, (DataGridViewRowsAddedEventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref rowsAdded, (DataGridViewRowsAddedEventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
@@ -163,23 +163,23 @@ namespace ElnoRa
             add
             {
                 // Same lock-free subscription pattern, applied to the rows-removed handler field.
-                DataGridViewRowsRemovedEventHandler current = aow;
+                DataGridViewRowsRemovedEventHandler current = rowsRemoved;
                 DataGridViewRowsRemovedEventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref aow, (DataGridViewRowsRemovedEventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref rowsRemoved, (DataGridViewRowsRemovedEventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                DataGridViewRowsRemovedEventHandler current = aow;
+                DataGridViewRowsRemovedEventHandler current = rowsRemoved;
                 DataGridViewRowsRemovedEventHandler previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref aow, (DataGridViewRowsRemovedEventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref rowsRemoved, (DataGridViewRowsRemovedEventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (!ReferenceEquals(current, previous));
             }

@@ -37,7 +37,7 @@ namespace ElnoRa
 
                 // The loop starts from a plain read of the field; a stale value here only costs
                 // one extra iteration, because the compare-and-swap catches it.
-                handler = anx;
+                handler = clickBtnFind;
                 do
                 {
                     c = handler;
@@ -48,7 +48,7 @@ namespace ElnoRa
                     // CompareExchange writes the new list only if the backing field still holds c;
                     // otherwise it returns the newer value and the loop retries with it, so a
                     // concurrent add or remove is never lost.
-                    handler = Interlocked.CompareExchange(ref anx, b, c);
+                    handler = Interlocked.CompareExchange(ref clickBtnFind, b, c);
                 } while (handler != c);
             }
             // Removal follows the same retry pattern as add, so an add and a remove racing on the
@@ -58,7 +58,7 @@ namespace ElnoRa
                 BtnFindClickEventHandler handler;
                 BtnFindClickEventHandler c;
 
-                handler = anx;
+                handler = clickBtnFind;
                 do
                 {
                     c = handler;
@@ -66,7 +66,7 @@ namespace ElnoRa
                     // twice stays subscribed once. Removing an absent handler returns c unchanged,
                     // and removing the only one yields null.
                     var b = (BtnFindClickEventHandler) Delegate.Remove(c, value);
-                    handler = Interlocked.CompareExchange(ref anx, b, c);
+                    handler = Interlocked.CompareExchange(ref clickBtnFind, b, c);
                 } while (handler != c);
             }
         }
@@ -89,12 +89,12 @@ namespace ElnoRa
                 DataGridViewKeyPressEnterEventHandler handler;
                 DataGridViewKeyPressEnterEventHandler c;
 
-                handler = anu;
+                handler = dataGridViewKeyPressEnter;
                 do
                 {
                     c = handler;
                     var b = (DataGridViewKeyPressEnterEventHandler) Delegate.Combine(c, value);
-                    handler = Interlocked.CompareExchange(ref anu, b, c);
+                    handler = Interlocked.CompareExchange(ref dataGridViewKeyPressEnter, b, c);
                 } while (handler != c);
             }
             remove
@@ -102,13 +102,13 @@ namespace ElnoRa
                 DataGridViewKeyPressEnterEventHandler handler;
                 DataGridViewKeyPressEnterEventHandler c;
 
-                handler = anu;
+                handler = dataGridViewKeyPressEnter;
                 do
                 {
                     c = handler;
                     DataGridViewKeyPressEnterEventHandler b = (DataGridViewKeyPressEnterEventHandler)
                         Delegate.Remove(c, value);
-                    handler = Interlocked.CompareExchange(ref anu, b, c);
+                    handler = Interlocked.CompareExchange(ref dataGridViewKeyPressEnter, b, c);
                 } while (handler != c);
             }
         }
@@ -130,12 +130,12 @@ namespace ElnoRa
                 DataGridViewKeyPressEnterEventHandler handler;
                 DataGridViewKeyPressEnterEventHandler c;
 
-                handler = anv;
+                handler = dataGridViewKeyPressDelete;
                 do
                 {
                     c = handler;
                     var b = (DataGridViewKeyPressEnterEventHandler) Delegate.Combine(c, value);
-                    handler = Interlocked.CompareExchange(ref anv, b, c);
+                    handler = Interlocked.CompareExchange(ref dataGridViewKeyPressDelete, b, c);
                 } while (handler != c);
             }
             remove
@@ -143,13 +143,13 @@ namespace ElnoRa
                 DataGridViewKeyPressEnterEventHandler handler;
                 DataGridViewKeyPressEnterEventHandler c;
 
-                handler = anv;
+                handler = dataGridViewKeyPressDelete;
                 do
                 {
                     c = handler;
                     DataGridViewKeyPressEnterEventHandler b = (DataGridViewKeyPressEnterEventHandler)
                         Delegate.Remove(c, value);
-                    handler = Interlocked.CompareExchange(ref anv, b, c);
+                    handler = Interlocked.CompareExchange(ref dataGridViewKeyPressDelete, b, c);
                 } while (handler != c);
             }
         }
@@ -171,12 +171,12 @@ namespace ElnoRa
                 DataGridViewCellValidatingEventHandler handler;
                 DataGridViewCellValidatingEventHandler c;
 
-                handler = anw;
+                handler = cellValidating;
                 do
                 {
                     c = handler;
                     var b = (DataGridViewCellValidatingEventHandler) Delegate.Combine(c, value);
-                    handler = Interlocked.CompareExchange(ref anw, b, c);
+                    handler = Interlocked.CompareExchange(ref cellValidating, b, c);
                 } while (handler != c);
             }
             remove
@@ -184,13 +184,13 @@ namespace ElnoRa
                 DataGridViewCellValidatingEventHandler handler;
                 DataGridViewCellValidatingEventHandler c;
 
-                handler = anw;
+                handler = cellValidating;
                 do
                 {
                     c = handler;
                     DataGridViewCellValidatingEventHandler b = (DataGridViewCellValidatingEventHandler)
                         Delegate.Remove(c, value);
-                    handler = Interlocked.CompareExchange(ref anw, b, c);
+                    handler = Interlocked.CompareExchange(ref cellValidating, b, c);
                 } while (handler != c);
             }
         }
@@ -211,12 +211,12 @@ namespace ElnoRa
                 EventHandler handler;
                 EventHandler c;
 
-                handler = ant;
+                handler = sorted;
                 do
                 {
                     c = handler;
                     var b = (EventHandler) Delegate.Combine(c, value);
-                    handler = Interlocked.CompareExchange(ref ant, b, c);
+                    handler = Interlocked.CompareExchange(ref sorted, b, c);
                 } while (handler != c);
             }
             remove
@@ -224,12 +224,12 @@ namespace ElnoRa
                 EventHandler handler;
                 EventHandler c;
 
-                handler = ant;
+                handler = sorted;
                 do
                 {
                     c = handler;
                     var b = (EventHandler) Delegate.Remove(c, value);
-                    handler = Interlocked.CompareExchange(ref ant, b, c);
+                    handler = Interlocked.CompareExchange(ref sorted, b, c);
                 } while (handler != c);
             }
         }

@@ -24,12 +24,12 @@ namespace ElnoRa
         [Description("Se produit lorsque la propriété CurrentRow est modifiée.")]
         public event EventHandler CurrentRowChanged
         {
-            // Handlers are kept in aod rather than on an inner grid, so they fire only where this
-            // control invokes aod. Adding the same handler twice makes it run twice per change.
-            add { aod += value; }
+            // Handlers are kept in currentRowChanged rather than on an inner grid, so they fire only where this
+            // control invokes currentRowChanged. Adding the same handler twice makes it run twice per change.
+            add { currentRowChanged += value; }
             // Removing drops the most recently added matching handler. Removing a handler that was
-            // never added leaves aod unchanged and throws nothing.
-            remove { aod -= value; }
+            // never added leaves currentRowChanged unchanged and throws nothing.
+            remove { currentRowChanged -= value; }
         }
 
         /// <summary>
@@ -40,9 +40,9 @@ namespace ElnoRa
         [Description("Se produit lorsque la propriété CurrentCell est modifiée.")]
         public event EventHandler CurrentCellChanged
         {
-            // Uses the same add and remove rules as CurrentRowChanged, stored in aoe.
-            add { aoe += value; }
-            remove { aoe -= value; }
+            // Uses the same add and remove rules as CurrentRowChanged, stored in currentCellChanged.
+            add { currentCellChanged += value; }
+            remove { currentCellChanged -= value; }
         }
 
         /// <summary>
@@ -53,10 +53,10 @@ namespace ElnoRa
         [Description("Se produit lorsque la cellule doit être dessinée")]
         public event DataGridViewCellPaintingEventHandler CellPainting
         {
-            // Painting handlers stored in aof can run for every visible cell on each repaint, so
+            // Painting handlers stored in cellPainting can run for every visible cell on each repaint, so
             // slow work here slows drawing.
-            add { aof += value; }
-            remove { aof -= value; }
+            add { cellPainting += value; }
+            remove { cellPainting -= value; }
         }
 
         /// <summary>
@@ -67,10 +67,10 @@ namespace ElnoRa
         [Description("Se produit lorsqu'un contrôle permettant de modifier une cellule s'affiche")]
         public event DataGridViewEditingControlShowingEventHandler EditingControlShowing
         {
-            // Handlers stored in aog follow the same duplicate and removal rules as the events
+            // Handlers stored in editingControlShowing follow the same duplicate and removal rules as the events
             // above.
-            add { aog += value; }
-            remove { aog -= value; }
+            add { editingControlShowing += value; }
+            remove { editingControlShowing -= value; }
         }
 
         /// <summary>
@@ -81,9 +81,9 @@ namespace ElnoRa
         [Description("Se produit lorsque la sélection actuelle change")]
         public event DataGridViewSelectionChangedEventHandler SelectionChanged
         {
-            // Uses the same rules, stored in aoh.
-            add { aoh += value; }
-            remove { aoh -= value; }
+            // Uses the same rules, stored in selectionChanged.
+            add { selectionChanged += value; }
+            remove { selectionChanged -= value; }
         }
     }
 }

@@ -20,7 +20,7 @@ namespace ElnoRa
     		add {
     			// Snapshot of the current invocation list. Delegates are immutable, so the list is
     			// rebuilt and swapped in whole rather than edited in place.
-    			System.Windows.Forms.DragEventHandler dragEventHandler = this.apc;
+    			System.Windows.Forms.DragEventHandler dragEventHandler = this.dragOver;
     			// Retries until no other thread has swapped the field during one pass, so two
     			// concurrent subscriptions can never overwrite each other and lose a handler.
     			for(; ;) {
@@ -31,7 +31,7 @@ namespace ElnoRa
     				// Publishes the combined list only if the field still holds the snapshot taken
     				// before Combine. Otherwise another thread changed it in between, and the
     				// returned current value becomes the new snapshot for the next try.
-    				dragEventHandler = System.Threading.Interlocked.CompareExchange<System.Windows.Forms.DragEventHandler>(ref this.apc, value2, dragEventHandler2);
+    				dragEventHandler = System.Threading.Interlocked.CompareExchange<System.Windows.Forms.DragEventHandler>(ref this.dragOver, value2, dragEventHandler2);
     				// Reference equality is the test because CompareExchange returns the value it
     				// found. It matches the snapshot only when the swap took effect.
     				if(object.ReferenceEquals(dragEventHandler, dragEventHandler2))
@@ -39,7 +39,7 @@ namespace ElnoRa
     			}
     		}
     		remove {
-    			System.Windows.Forms.DragEventHandler dragEventHandler2 = this.apc;
+    			System.Windows.Forms.DragEventHandler dragEventHandler2 = this.dragOver;
     			for(; ;) {
     				System.Windows.Forms.DragEventHandler dragEventHandler3 = dragEventHandler2;
     				// Remove drops the last matching occurrence only. If a handler was added
@@ -49,7 +49,7 @@ namespace ElnoRa
     				System.Windows.Forms.DragEventHandler value2 = (System.Windows.Forms.DragEventHandler)System.Delegate.Remove(dragEventHandler3, value);
     				// Same compare-and-retry rule as subscription, so a concurrent add is never
     				// discarded by a removal built from an older list.
-    				dragEventHandler2 = System.Threading.Interlocked.CompareExchange<System.Windows.Forms.DragEventHandler>(ref this.apc, value2, dragEventHandler3);
+    				dragEventHandler2 = System.Threading.Interlocked.CompareExchange<System.Windows.Forms.DragEventHandler>(ref this.dragOver, value2, dragEventHandler3);
     				if(object.ReferenceEquals(dragEventHandler2, dragEventHandler3))
     					break;
     			}
@@ -63,21 +63,21 @@ namespace ElnoRa
     	[Description("Se produit lorsqu'un objet est déplacé dans les limites d'un contrôle")]
     	public event System.Windows.Forms.DragEventHandler DragEnter {
     		add {
-    			System.Windows.Forms.DragEventHandler dragEventHandler = this.apd;
+    			System.Windows.Forms.DragEventHandler dragEventHandler = this.dragEnter;
     			for(; ;) {
     				System.Windows.Forms.DragEventHandler dragEventHandler2 = dragEventHandler;
     				System.Windows.Forms.DragEventHandler value2 = (System.Windows.Forms.DragEventHandler)System.Delegate.Combine(dragEventHandler2, value);
-    				dragEventHandler = System.Threading.Interlocked.CompareExchange<System.Windows.Forms.DragEventHandler>(ref this.apd, value2, dragEventHandler2);
+    				dragEventHandler = System.Threading.Interlocked.CompareExchange<System.Windows.Forms.DragEventHandler>(ref this.dragEnter, value2, dragEventHandler2);
     				if(object.ReferenceEquals(dragEventHandler, dragEventHandler2))
     					break;
     			}
     		}
     		remove {
-    			System.Windows.Forms.DragEventHandler dragEventHandler2 = this.apd;
+    			System.Windows.Forms.DragEventHandler dragEventHandler2 = this.dragEnter;
     			for(; ;) {
     				System.Windows.Forms.DragEventHandler dragEventHandler3 = dragEventHandler2;
     				System.Windows.Forms.DragEventHandler value2 = (System.Windows.Forms.DragEventHandler)System.Delegate.Remove(dragEventHandler3, value);
-    				dragEventHandler2 = System.Threading.Interlocked.CompareExchange<System.Windows.Forms.DragEventHandler>(ref this.apd, value2, dragEventHandler3);
+    				dragEventHandler2 = System.Threading.Interlocked.CompareExchange<System.Windows.Forms.DragEventHandler>(ref this.dragEnter, value2, dragEventHandler3);
     				if(object.ReferenceEquals(dragEventHandler2, dragEventHandler3))
     					break;
     			}
@@ -92,21 +92,21 @@ namespace ElnoRa
     	[Description("Se produit lorsqu'on veut débuter un dragdrop")]
     	public event DataGridViewDragStartEventHandler DataGridViewDragStart {
     		add {
-    			DataGridViewDragStartEventHandler dataGridViewDragStartEventHandler = this.ape;
+    			DataGridViewDragStartEventHandler dataGridViewDragStartEventHandler = this.dataGridViewDragStart;
     			for(; ;) {
     				DataGridViewDragStartEventHandler dataGridViewDragStartEventHandler2 = dataGridViewDragStartEventHandler;
     				DataGridViewDragStartEventHandler value2 = (DataGridViewDragStartEventHandler)System.Delegate.Combine(dataGridViewDragStartEventHandler2, value);
-    				dataGridViewDragStartEventHandler = System.Threading.Interlocked.CompareExchange<DataGridViewDragStartEventHandler>(ref this.ape, value2, dataGridViewDragStartEventHandler2);
+    				dataGridViewDragStartEventHandler = System.Threading.Interlocked.CompareExchange<DataGridViewDragStartEventHandler>(ref this.dataGridViewDragStart, value2, dataGridViewDragStartEventHandler2);
     				if(object.ReferenceEquals(dataGridViewDragStartEventHandler, dataGridViewDragStartEventHandler2))
     					break;
     			}
     		}
     		remove {
-    			DataGridViewDragStartEventHandler dataGridViewDragStartEventHandler2 = this.ape;
+    			DataGridViewDragStartEventHandler dataGridViewDragStartEventHandler2 = this.dataGridViewDragStart;
     			for(; ;) {
     				DataGridViewDragStartEventHandler dataGridViewDragStartEventHandler3 = dataGridViewDragStartEventHandler2;
     				DataGridViewDragStartEventHandler value2 = (DataGridViewDragStartEventHandler)System.Delegate.Remove(dataGridViewDragStartEventHandler3, value);
-    				dataGridViewDragStartEventHandler2 = System.Threading.Interlocked.CompareExchange<DataGridViewDragStartEventHandler>(ref this.ape, value2, dataGridViewDragStartEventHandler3);
+    				dataGridViewDragStartEventHandler2 = System.Threading.Interlocked.CompareExchange<DataGridViewDragStartEventHandler>(ref this.dataGridViewDragStart, value2, dataGridViewDragStartEventHandler3);
     				if(object.ReferenceEquals(dataGridViewDragStartEventHandler2, dataGridViewDragStartEventHandler3))
     					break;
     			}
@@ -121,21 +121,21 @@ namespace ElnoRa
     	[Description("Evenement déclenché en fin de suppression des Rows selectionnes")]
     	public event NormeLinGridViewEndRemovedEventHandler EndRowsRemoved {
     		add {
-    			NormeLinGridViewEndRemovedEventHandler normeLinGridViewEndRemovedEventHandler = this.apf;
+    			NormeLinGridViewEndRemovedEventHandler normeLinGridViewEndRemovedEventHandler = this.endRowsRemoved;
     			for(; ;) {
     				NormeLinGridViewEndRemovedEventHandler normeLinGridViewEndRemovedEventHandler2 = normeLinGridViewEndRemovedEventHandler;
     				NormeLinGridViewEndRemovedEventHandler value2 = (NormeLinGridViewEndRemovedEventHandler)System.Delegate.Combine(normeLinGridViewEndRemovedEventHandler2, value);
-    				normeLinGridViewEndRemovedEventHandler = System.Threading.Interlocked.CompareExchange<NormeLinGridViewEndRemovedEventHandler>(ref this.apf, value2, normeLinGridViewEndRemovedEventHandler2);
+    				normeLinGridViewEndRemovedEventHandler = System.Threading.Interlocked.CompareExchange<NormeLinGridViewEndRemovedEventHandler>(ref this.endRowsRemoved, value2, normeLinGridViewEndRemovedEventHandler2);
     				if(object.ReferenceEquals(normeLinGridViewEndRemovedEventHandler, normeLinGridViewEndRemovedEventHandler2))
     					break;
     			}
     		}
     		remove {
-    			NormeLinGridViewEndRemovedEventHandler normeLinGridViewEndRemovedEventHandler2 = this.apf;
+    			NormeLinGridViewEndRemovedEventHandler normeLinGridViewEndRemovedEventHandler2 = this.endRowsRemoved;
     			for(; ;) {
     				NormeLinGridViewEndRemovedEventHandler normeLinGridViewEndRemovedEventHandler3 = normeLinGridViewEndRemovedEventHandler2;
     				NormeLinGridViewEndRemovedEventHandler value2 = (NormeLinGridViewEndRemovedEventHandler)System.Delegate.Remove(normeLinGridViewEndRemovedEventHandler3, value);
-    				normeLinGridViewEndRemovedEventHandler2 = System.Threading.Interlocked.CompareExchange<NormeLinGridViewEndRemovedEventHandler>(ref this.apf, value2, normeLinGridViewEndRemovedEventHandler3);
+    				normeLinGridViewEndRemovedEventHandler2 = System.Threading.Interlocked.CompareExchange<NormeLinGridViewEndRemovedEventHandler>(ref this.endRowsRemoved, value2, normeLinGridViewEndRemovedEventHandler3);
     				if(object.ReferenceEquals(normeLinGridViewEndRemovedEventHandler2, normeLinGridViewEndRemovedEventHandler3))
     					break;
     			}
@@ -149,21 +149,21 @@ namespace ElnoRa
     	[Description("Evenement déclenché lorsqu'on clic sur un row")]
     	public event NormeLinGridViewClicEventHandler DataGridViewClic {
     		add {
-    			NormeLinGridViewClicEventHandler normeLinGridViewClicEventHandler = this.apg;
+    			NormeLinGridViewClicEventHandler normeLinGridViewClicEventHandler = this.dataGridViewClic;
     			for(; ;) {
     				NormeLinGridViewClicEventHandler normeLinGridViewClicEventHandler2 = normeLinGridViewClicEventHandler;
     				NormeLinGridViewClicEventHandler value2 = (NormeLinGridViewClicEventHandler)System.Delegate.Combine(normeLinGridViewClicEventHandler2, value);
-    				normeLinGridViewClicEventHandler = System.Threading.Interlocked.CompareExchange<NormeLinGridViewClicEventHandler>(ref this.apg, value2, normeLinGridViewClicEventHandler2);
+    				normeLinGridViewClicEventHandler = System.Threading.Interlocked.CompareExchange<NormeLinGridViewClicEventHandler>(ref this.dataGridViewClic, value2, normeLinGridViewClicEventHandler2);
     				if(object.ReferenceEquals(normeLinGridViewClicEventHandler, normeLinGridViewClicEventHandler2))
     					break;
     			}
     		}
     		remove {
-    			NormeLinGridViewClicEventHandler normeLinGridViewClicEventHandler2 = this.apg;
+    			NormeLinGridViewClicEventHandler normeLinGridViewClicEventHandler2 = this.dataGridViewClic;
     			for(; ;) {
     				NormeLinGridViewClicEventHandler normeLinGridViewClicEventHandler3 = normeLinGridViewClicEventHandler2;
     				NormeLinGridViewClicEventHandler value2 = (NormeLinGridViewClicEventHandler)System.Delegate.Remove(normeLinGridViewClicEventHandler3, value);
-    				normeLinGridViewClicEventHandler2 = System.Threading.Interlocked.CompareExchange<NormeLinGridViewClicEventHandler>(ref this.apg, value2, normeLinGridViewClicEventHandler3);
+    				normeLinGridViewClicEventHandler2 = System.Threading.Interlocked.CompareExchange<NormeLinGridViewClicEventHandler>(ref this.dataGridViewClic, value2, normeLinGridViewClicEventHandler3);
     				if(object.ReferenceEquals(normeLinGridViewClicEventHandler2, normeLinGridViewClicEventHandler3))
     					break;
     			}

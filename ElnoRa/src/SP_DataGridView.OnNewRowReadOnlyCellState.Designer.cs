@@ -28,9 +28,9 @@ namespace ElnoRa
 
         protected virtual void OnNewRowReadOnlyCellState(NewRowReadOnlyCellStateEventArgs e)
         {
-            if (app != null)
+            if (newRowReadOnlyCellState != null)
             {
-                app(this, e);
+                newRowReadOnlyCellState(this, e);
             }
         }
 
@@ -55,9 +55,9 @@ namespace ElnoRa
             }
             if (canDelete)
             {
-                if (anr != null)
+                if (userDeletingRow != null)
                 {
-                    anr(sender, e);
+                    userDeletingRow(sender, e);
                 }
             }
             else
@@ -71,9 +71,9 @@ namespace ElnoRa
 
         protected virtual void OnSelectionChanged(object sender, System.EventArgs e)
         {
-            if (aoh != null)
+            if (selectionChanged != null)
             {
-                aoh(sender, e);
+                selectionChanged(sender, e);
             }
         }
 
@@ -82,9 +82,9 @@ namespace ElnoRa
         #region Event OnRowsRemoved
         protected virtual void OnRowsRemoved(object sender, System.Windows.Forms.DataGridViewRowsRemovedEventArgs e)
         {
-            if (aow != null)
+            if (rowsRemoved != null)
             {
-                aow(sender, e);
+                rowsRemoved(sender, e);
             }
         }
         #endregion
@@ -93,9 +93,9 @@ namespace ElnoRa
 
         protected virtual void OnNewRowNeeded(object sender, System.Windows.Forms.DataGridViewRowEventArgs e)
         {
-            if (ans != null)
+            if (newRowNeeded != null)
             {
-                ans(sender, e);
+                newRowNeeded(sender, e);
             }
         }
         #endregion
@@ -104,9 +104,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewDragStart(object sender, System.EventArgs e)
         {
-            if (ape != null)
+            if (dataGridViewDragStart != null)
             {
-                ape(sender, e);
+                dataGridViewDragStart(sender, e);
             }
         }
         #endregion
@@ -115,9 +115,9 @@ namespace ElnoRa
 
         protected virtual void OnSorted(object sender, System.EventArgs e)
         {
-            if (ant != null)
+            if (sorted != null)
             {
-                ant(sender, e);
+                sorted(sender, e);
             }
         }
 
@@ -127,9 +127,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewKeyPressEnter(object sender, System.EventArgs e)
         {
-            if (anu != null)
+            if (dataGridViewKeyPressEnter != null)
             {
-                anu(sender, e);
+                dataGridViewKeyPressEnter(sender, e);
             }
         }
 
@@ -139,9 +139,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewKeyPressDelete(object sender, System.EventArgs e)
         {
-            if (anv != null)
+            if (dataGridViewKeyPressDelete != null)
             {
-                anv(sender, e);
+                dataGridViewKeyPressDelete(sender, e);
             }
         }
 
@@ -151,9 +151,9 @@ namespace ElnoRa
 
         protected virtual void OnCellValidating(object sender, System.Windows.Forms.DataGridViewCellValidatingEventArgs e)
         {
-            if (anw != null)
+            if (cellValidating != null)
             {
-                anw(sender, e);
+                cellValidating(sender, e);
             }
         }
 
@@ -178,9 +178,9 @@ namespace ElnoRa
                     AllowUserToDeleteRows = true;
             }
             GenerateFilterMenu();
-            if (aod != null)
+            if (currentRowChanged != null)
             {
-                aod(this, new EventArgs());
+                currentRowChanged(this, new EventArgs());
             }
         }
 
@@ -190,9 +190,9 @@ namespace ElnoRa
 
         protected virtual void OnCurrentCellChanged()
         {
-            if (aoe != null)
+            if (currentCellChanged != null)
             {
-                aoe(this, new EventArgs());
+                currentCellChanged(this, new EventArgs());
             }
         }
 
@@ -202,9 +202,9 @@ namespace ElnoRa
 
         protected virtual void OnCellPainting(System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
         {
-            if (aof != null)
+            if (cellPainting != null)
             {
-                aof(this, e);
+                cellPainting(this, e);
             }
         }
 
@@ -214,9 +214,9 @@ namespace ElnoRa
 
         protected virtual void OnClickBtnFind()
         {
-            if (anx != null)
+            if (clickBtnFind != null)
             {
-                anx(this, new EventArgs());
+                clickBtnFind(this, new EventArgs());
             }
         }
 
@@ -337,9 +337,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewEditingControlShowing(System.Windows.Forms.DataGridViewEditingControlShowingEventArgs e)
         {
-            if (aog != null)
+            if (editingControlShowing != null)
             {
-                aog(this, e);
+                editingControlShowing(this, e);
             }
         }
 
@@ -520,9 +520,9 @@ namespace ElnoRa
 
         protected virtual void OnCellBeginEdit(System.Windows.Forms.DataGridViewCellCancelEventArgs e)
         {
-            if (aos != null)
+            if (cellBeginEdit != null)
             {
-                aos(this, e);
+                cellBeginEdit(this, e);
             }
         }
 
@@ -532,9 +532,9 @@ namespace ElnoRa
 
         protected virtual void OnCellEndEdit(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (aot != null)
+            if (cellEndEdit != null)
             {
-                aot(this, e);
+                cellEndEdit(this, e);
             }
         }
 
@@ -542,9 +542,9 @@ namespace ElnoRa
 
         private void OnRowStateChanged(System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (aou != null)
+            if (cellContentClick != null)
             {
-                aou(this, e);
+                cellContentClick(this, e);
             }
         }
 
@@ -556,9 +556,9 @@ namespace ElnoRa
 
         protected virtual void OnRowsAdded(System.Windows.Forms.DataGridViewRowsAddedEventArgs e)
         {
-            if (aov != null)
+            if (rowsAdded != null)
             {
-                aov(this, e);
+                rowsAdded(this, e);
             }
         }
 
@@ -628,9 +628,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewDragOver(System.Windows.Forms.DragEventArgs e)
         {
-            if (apc != null)
+            if (dragOver != null)
             {
-                apc(this, e);
+                dragOver(this, e);
             }
         }
 
@@ -640,9 +640,9 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewDragEnter(System.Windows.Forms.DragEventArgs e)
         {
-            if (apd != null)
+            if (dragEnter != null)
             {
-                apd(this, e);
+                dragEnter(this, e);
             }
         }
 
@@ -652,8 +652,8 @@ namespace ElnoRa
 
         protected virtual void OnEndRowsRemoved()
         {
-            if (apf != null)
-                apf(this, new NormeLinGridViewEndRemovedEventArgs(removedRowsCount));
+            if (endRowsRemoved != null)
+                endRowsRemoved(this, new NormeLinGridViewEndRemovedEventArgs(removedRowsCount));
         }
 
         #endregion
@@ -662,8 +662,8 @@ namespace ElnoRa
 
         protected virtual void OnDataGridViewClic(DataGridViewRow RowClic, DataGridViewColumn ColumnClic, DataGridViewHitTestType Type)
         {
-            if (apg != null)
-                apg(this, new NormeLinGridViewClicEventArgs(RowClic, ColumnClic, Type));
+            if (dataGridViewClic != null)
+                dataGridViewClic(this, new NormeLinGridViewClicEventArgs(RowClic, ColumnClic, Type));
         }
 
         #endregion
@@ -694,20 +694,20 @@ namespace ElnoRa
 
         public void OnProcessStarting()
         {
-            if (apm != null)
-                apm(this, new EventArgs());
+            if (processStarting != null)
+                processStarting(this, new EventArgs());
         }
 
         public void OnProcessEnding()
         {
-            if (apn != null)
-                apn(this, new EventArgs());
+            if (processEnding != null)
+                processEnding(this, new EventArgs());
         }
 
         public void OnBeforeDelete(System.ComponentModel.CancelEventArgs args)
         {
-            if (apq != null)
-                apq(this, args);
+            if (beforeDelete != null)
+                beforeDelete(this, args);
         }
         #endregion // IProcess events
 
@@ -715,8 +715,8 @@ namespace ElnoRa
 
         private void OnSortMainChanged()
         {
-            if (apr != null)
-                apr(this, new EventArgs());
+            if (filterChanged != null)
+                filterChanged(this, new EventArgs());
         }
         #endregion
         #endregion

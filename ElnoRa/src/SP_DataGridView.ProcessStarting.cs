@@ -21,13 +21,13 @@ namespace ElnoRa
             // it, so no concurrent subscription is lost.
             add
             {
-                EventHandler current = apm, previous;
+                EventHandler current = processStarting, previous;
                 do
                 {
                     previous = current;
                     // Delegates are immutable, so Combine returns a new invocation list. Existing
                     // lists handed to readers never change underneath them.
-                    current = Interlocked.CompareExchange(ref apm, (EventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref processStarting, (EventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (current != previous);
             }
@@ -35,14 +35,14 @@ namespace ElnoRa
             // leaves the list unchanged, so the exchange succeeds on the first pass.
             remove
             {
-                EventHandler current = apm, previous;
+                EventHandler current = processStarting, previous;
                 do
                 {
                     previous = current;
                     // Delegate.Remove drops only the last occurrence of the handler, so a handler
                     // subscribed twice must be removed twice. Removing the last handler yields
                     // null, which resets the field to its unsubscribed state.
-                    current = Interlocked.CompareExchange(ref apm, (EventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref processStarting, (EventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (current != previous);
             }
@@ -53,21 +53,21 @@ namespace ElnoRa
         {
             add
             {
-                EventHandler current = apn, previous;
+                EventHandler current = processEnding, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref apn, (EventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref processEnding, (EventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (current != previous);
             }
             remove
             {
-                EventHandler current = apn, previous;
+                EventHandler current = processEnding, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref apn, (EventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref processEnding, (EventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (current != previous);
             }
@@ -78,21 +78,21 @@ namespace ElnoRa
         {
             add
             {
-                EventHandler current = apo, previous;
+                EventHandler current = processEnded, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref apo, (EventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref processEnded, (EventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (current != previous);
             }
             remove
             {
-                EventHandler current = apo, previous;
+                EventHandler current = processEnded, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref apo, (EventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref processEnded, (EventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (current != previous);
             }
@@ -107,21 +107,21 @@ namespace ElnoRa
         {
             add
             {
-                NewRowReadOnlyCellStateEventHandler current = app, previous;
+                NewRowReadOnlyCellStateEventHandler current = newRowReadOnlyCellState, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref app, (NewRowReadOnlyCellStateEventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref newRowReadOnlyCellState, (NewRowReadOnlyCellStateEventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (current != previous);
             }
             remove
             {
-                NewRowReadOnlyCellStateEventHandler current = app, previous;
+                NewRowReadOnlyCellStateEventHandler current = newRowReadOnlyCellState, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref app, (NewRowReadOnlyCellStateEventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref newRowReadOnlyCellState, (NewRowReadOnlyCellStateEventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (current != previous);
             }
@@ -136,21 +136,21 @@ namespace ElnoRa
         {
             add
             {
-                System.ComponentModel.CancelEventHandler current = apq, previous;
+                System.ComponentModel.CancelEventHandler current = beforeDelete, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref apq, (System.ComponentModel.CancelEventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref beforeDelete, (System.ComponentModel.CancelEventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (current != previous);
             }
             remove
             {
-                System.ComponentModel.CancelEventHandler current = apq, previous;
+                System.ComponentModel.CancelEventHandler current = beforeDelete, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref apq, (System.ComponentModel.CancelEventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref beforeDelete, (System.ComponentModel.CancelEventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (current != previous);
             }
@@ -161,21 +161,21 @@ namespace ElnoRa
         {
             add
             {
-                EventHandler current = apr, previous;
+                EventHandler current = filterChanged, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref apr, (EventHandler)Delegate.Combine(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref filterChanged, (EventHandler)Delegate.Combine(previous, value), previous);
                 }
                 while (current != previous);
             }
             remove
             {
-                EventHandler current = apr, previous;
+                EventHandler current = filterChanged, previous;
                 do
                 {
                     previous = current;
-                    current = Interlocked.CompareExchange(ref apr, (EventHandler)Delegate.Remove(previous, value), previous);
+                    current = Interlocked.CompareExchange(ref filterChanged, (EventHandler)Delegate.Remove(previous, value), previous);
                 }
                 while (current != previous);
             }

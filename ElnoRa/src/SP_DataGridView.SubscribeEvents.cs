@@ -211,13 +211,13 @@ namespace ElnoRa
         }
 
         /// <summary>
-        /// Any handler in aof runs first, for every cell and header. The search icon is then drawn
+        /// Any handler in cellPainting runs first, for every cell and header. The search icon is then drawn
         /// on top of the default header painting.
         /// </summary>
         private void DataGridViewX_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (aof != null)
-                aof.Invoke(this, e);
+            if (cellPainting != null)
+                cellPainting.Invoke(this, e);
 
             // A row index of -1 means a column header cell, and only the search column's header
             // gets the icon.

@@ -166,67 +166,67 @@ namespace ElnoRa
 		/// exactly one invocation list per event (the field-like events of the other pieces hold
 		/// their own).
 		/// </summary>
-		private CancelThreadLoadingEventHandler anq;
+		private CancelThreadLoadingEventHandler cancelThreadLoading;
 
-		private DataGridViewRowCancelEventHandler anr;
+		private DataGridViewRowCancelEventHandler userDeletingRow;
 
-		private DataGridViewRowEventHandler ans;
+		private DataGridViewRowEventHandler newRowNeeded;
 
-		private EventHandler ant;
+		private EventHandler sorted;
 
-		private DataGridViewKeyPressEnterEventHandler anu;
+		private DataGridViewKeyPressEnterEventHandler dataGridViewKeyPressEnter;
 
-		private DataGridViewKeyPressEnterEventHandler anv;
+		private DataGridViewKeyPressEnterEventHandler dataGridViewKeyPressDelete;
 
-		private DataGridViewCellValidatingEventHandler anw;
+		private DataGridViewCellValidatingEventHandler cellValidating;
 
-		private BtnFindClickEventHandler anx;
+		private BtnFindClickEventHandler clickBtnFind;
 
-		private EventHandler aod;
+		private EventHandler currentRowChanged;
 
-		private EventHandler aoe;
+		private EventHandler currentCellChanged;
 
-		private DataGridViewCellPaintingEventHandler aof;
+		private DataGridViewCellPaintingEventHandler cellPainting;
 
-		private DataGridViewEditingControlShowingEventHandler aog;
+		private DataGridViewEditingControlShowingEventHandler editingControlShowing;
 
-		private DataGridViewSelectionChangedEventHandler aoh;
+		private DataGridViewSelectionChangedEventHandler selectionChanged;
 
-		private DataGridViewCellCancelEventHandler aos;
+		private DataGridViewCellCancelEventHandler cellBeginEdit;
 
-		private DataGridViewCellEventHandler aot;
+		private DataGridViewCellEventHandler cellEndEdit;
 
-		private DataGridViewCellEventHandler aou;
+		private DataGridViewCellEventHandler cellContentClick;
 
-		private DataGridViewRowsAddedEventHandler aov;
+		private DataGridViewRowsAddedEventHandler rowsAdded;
 
-		private DataGridViewRowsRemovedEventHandler aow;
+		private DataGridViewRowsRemovedEventHandler rowsRemoved;
 
-		private DragEventHandler apc;
+		private DragEventHandler dragOver;
 
-		private DragEventHandler apd;
+		private DragEventHandler dragEnter;
 
-		private DataGridViewDragStartEventHandler ape;
+		private DataGridViewDragStartEventHandler dataGridViewDragStart;
 
-		private NormeLinGridViewEndRemovedEventHandler apf;
+		private NormeLinGridViewEndRemovedEventHandler endRowsRemoved;
 
-		private NormeLinGridViewClicEventHandler apg;
+		private NormeLinGridViewClicEventHandler dataGridViewClic;
 
-		private EventHandler apm;
+		private EventHandler processStarting;
 
-		private EventHandler apn;
+		private EventHandler processEnding;
 
-		private EventHandler apo;
+		private EventHandler processEnded;
 
-		private NewRowReadOnlyCellStateEventHandler app;
+		private NewRowReadOnlyCellStateEventHandler newRowReadOnlyCellState;
 
-		private CancelEventHandler apq;
+		private CancelEventHandler beforeDelete;
 
-		private EventHandler apr;
+		private EventHandler filterChanged;
 
-		private BeforeSuperTooltipShowEventHandler aps;
+		private BeforeSuperTooltipShowEventHandler beforeSuperTooltipShow;
 
-		private KeyEventHandler apt;
+		private KeyEventHandler gridKeyDown;
 
 		/// <summary>
 		/// loadingThread (the loading thread) sits alongside the backgroundWorker BackgroundWorker, so loading state can
@@ -317,20 +317,20 @@ namespace ElnoRa
 		[Description("Se produit lorsque un thread de chargement est annulé (LoadingDataAuto).")]
 		public event CancelThreadLoadingEventHandler CancelThreadLoading
 		{
-			// The explicit accessors store subscribers in the private anq field,
+			// The explicit accessors store subscribers in the private cancelThreadLoading field,
 			// so code raising this event reads that field, which is null while no handler is
 			// attached.
 			add
 			{
 				// Combining is a plain read-modify-write of the field, with no lock or interlocked
 				// exchange as a field-like event would use.
-				anq += value;
+				cancelThreadLoading += value;
 			}
 			remove
 			{
 				// Removing a handler that was never added leaves the field unchanged. Removing the
 				// last one sets it back to null.
-				anq -= value;
+				cancelThreadLoading -= value;
 			}
 		}
 
@@ -339,15 +339,15 @@ namespace ElnoRa
 		[Description("Se produit lorsque l'utilisateur supprime une ligne du DataGridView")]
 		public event DataGridViewRowCancelEventHandler UserDeletingRow
 		{
-			// Handlers accumulate in anr. The cancel-style event args let a subscriber
+			// Handlers accumulate in userDeletingRow. The cancel-style event args let a subscriber
 			// set Cancel to stop a row deletion.
 			add
 			{
-				anr += value;
+				userDeletingRow += value;
 			}
 			remove
 			{
-				anr -= value;
+				userDeletingRow -= value;
 			}
 		}
 
@@ -356,15 +356,15 @@ namespace ElnoRa
 		[Description("Se produit lorsque la propriété VirtualMode du DataGridView est true et que l'utilisateur accède à la nouvelle ligne en bas du DataGridView")]
 		public event DataGridViewRowEventHandler NewRowNeeded
 		{
-			// Subscribers are kept in ans. As with the other events here, the delegate is
+			// Subscribers are kept in newRowNeeded. As with the other events here, the delegate is
 			// null until the first handler is attached.
 			add
 			{
-				ans += value;
+				newRowNeeded += value;
 			}
 			remove
 			{
-				ans -= value;
+				newRowNeeded -= value;
 			}
 		}
 	}

@@ -253,8 +253,8 @@ namespace ElnoRa {
         }
 
         private void dataGridView_BeforeSuperTooltipShow(object a, ICellSupperToolTip b) {
-            if (aps != null) {
-                aps(this, b);
+            if (beforeSuperTooltipShow != null) {
+                beforeSuperTooltipShow(this, b);
             }
         }
 
@@ -277,7 +277,7 @@ namespace ElnoRa {
         }
 
         /// <summary>
-        /// Acts only after ShowWaitCursor has set waitCursorShown, so the wait cursor is reset and apo raised once per
+        /// Acts only after ShowWaitCursor has set waitCursorShown, so the wait cursor is reset and processEnded raised once per
         /// pair.
         /// </summary>
         private void EndWaitCursor(object a, EventArgs b) {
@@ -289,8 +289,8 @@ namespace ElnoRa {
 
             this.Cursor = Cursors.Default;
 
-            if (apo != null) {
-                apo(this, new EventArgs());
+            if (processEnded != null) {
+                processEnded(this, new EventArgs());
             }
         }
 

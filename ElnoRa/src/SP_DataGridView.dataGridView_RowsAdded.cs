@@ -183,7 +183,7 @@ namespace ElnoRa
 								}
 							}
 						}
-						else if (app != null)
+						else if (newRowReadOnlyCellState != null)
 						{
 							NewRowReadOnlyCellStateEventArgs newRowReadOnlyCellStateEventArgs = new NewRowReadOnlyCellStateEventArgs(Columns[e.ColumnIndex].DataPropertyName);
 							OnNewRowReadOnlyCellState(newRowReadOnlyCellStateEventArgs);
