@@ -98,8 +98,8 @@ namespace Jalvavel.Forms.Data
 
                             // Each extra binding source discards its pending edit after the view
                             // model is reverted, so bound controls show the reverted values.
-                            if (this.yt != null && this.yt.Count > 0)
-                                foreach (var bs in this.yt)
+                            if (this.bindingSources != null && this.bindingSources.Count > 0)
+                                foreach (var bs in this.bindingSources)
                                     bs.CancelEdit();
 
                             this.AfterCancel();
@@ -117,8 +117,8 @@ namespace Jalvavel.Forms.Data
                     this.Enable_BtnCancel(false);
 
                     // After a cancel the screen returns to existing mode only when it is not in
-                    // creation mode and yk is set; a cancelled creation stays in creation mode.
-                    this.SwitchToExistingMode(!this.CreationMode && this.yk);
+                    // creation mode and deletionAllowed is set; a cancelled creation stays in creation mode.
+                    this.SwitchToExistingMode(!this.CreationMode && this.deletionAllowed);
 
                     if (this.Form != null)
                         this.Form.errorProviderForm.ClearError();
@@ -238,15 +238,15 @@ namespace Jalvavel.Forms.Data
                                     try
                                     {
 
-                                        // yr stays true for the whole save and is reset in the
+                                        // saving stays true for the whole save and is reset in the
                                         // finally block, even if the save throws.
-                                        this.yr = true;
+                                        this.saving = true;
 
                                         // supprimer le binding
-                                        if (this.yt != null && this.yt.Count > 0)
-                                            if (this.yu)
+                                        if (this.bindingSources != null && this.bindingSources.Count > 0)
+                                            if (this.suspendBindingWhileSaving)
                                             {
-                                                foreach (var bindingSource in this.yt)
+                                                foreach (var bindingSource in this.bindingSources)
                                                     bindingSource.SuspendBinding();
                                             }
 
@@ -272,14 +272,14 @@ namespace Jalvavel.Forms.Data
                                     }
                                     finally
                                     {
-                                        if (this.yt != null && this.yt.Count > 0)
-                                            foreach (var bindingSource in this.yt)
+                                        if (this.bindingSources != null && this.bindingSources.Count > 0)
+                                            foreach (var bindingSource in this.bindingSources)
                                             {
                                                 if (bindingSource.IsBindingSuspended)
                                                     bindingSource.ResumeBinding();
                                                 bindingSource.EndEdit();
                                             }
-                                        this.yr = false;
+                                        this.saving = false;
 
                                     }
                                     Task<bool> task = null;
@@ -487,8 +487,8 @@ namespace Jalvavel.Forms.Data
             {
                 if (this.Form.Validate())
                 {
-                    // ys flags the save as part of a next-input cycle; BeforeClose resets it.
-                    this.ys = true;
+                    // savingForNextInput flags the save as part of a next-input cycle; BeforeClose resets it.
+                    this.savingForNextInput = true;
 
                     Action_Save();
                     // hasSaved is cleared so that after the reset a later cancel is treated as
@@ -528,7 +528,7 @@ namespace Jalvavel.Forms.Data
 
         protected virtual void BeforeClose(CancelEventArgs e)
         {
-            ys = false;
+            savingForNextInput = false;
         }
 
         protected void Action_Print()
@@ -578,15 +578,15 @@ namespace Jalvavel.Forms.Data
             Enable_BtnPrint(false);
             this.Dockable_BarCancel(false);
             this.Dockable_BarSave(false);
-            this.Dockable_BarNew(this.yi);
+            this.Dockable_BarNew(this.creationAllowed);
 
-            // Read-only state is undone here so the next entry starts editable, including the yo
+            // Read-only state is undone here so the next entry starts editable, including the readOnlyManager
             // control and the lock icon.
             if (this.isReadOnly)
             {
                 this.isReadOnly = false;
                 this.SetControlsEditable(true);
-                this.yo.ReadOnly = false;
+                this.readOnlyManager.ReadOnly = false;
                 this.Form.pbLock.Visible = false;
             }
 

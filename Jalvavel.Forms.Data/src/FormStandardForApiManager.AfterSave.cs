@@ -91,10 +91,10 @@ namespace Jalvavel.Forms.Data
         {
             // The list is built only once and reused for the life of the manager; controls added
             // to the form later are not scanned.
-            if (this.yt == null)
+            if (this.bindingSources == null)
             {
                 // The view model binding source always comes first in the list.
-                this.yt = new List<BindingSource>() { this.Form.bsViewModel };
+                this.bindingSources = new List<BindingSource>() { this.Form.bsViewModel };
 
                 foreach (Control ctrl in this.Form.Controls)
                 {
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Data
         {
             bool createBSNotFound = true;
 
-            foreach (BindingSource userControlBindingSource in this.yt)
+            foreach (BindingSource userControlBindingSource in this.bindingSources)
             {
                 if (userControlBindingSource == bs)
                 {
@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Data
 
             if (createBSNotFound)
             {
-                this.yt.Add(bs);
+                this.bindingSources.Add(bs);
             }
         }
 
@@ -206,12 +206,12 @@ namespace Jalvavel.Forms.Data
         {
             // The user row is loaded once and cached; later changes to the user record are not
             // seen by this manager.
-            if (this.zq == null)
+            if (this.currentUserRow == null)
             {
-                this.zq = Users_Factory.GetById(CurrentUser.ID).GetFirst();
+                this.currentUserRow = Users_Factory.GetById(CurrentUser.ID).GetFirst();
             }
 
-            return this.zq;
+            return this.currentUserRow;
         }
 
         protected override string GetUserPassword()
@@ -225,7 +225,7 @@ namespace Jalvavel.Forms.Data
                 // A user with a non-blank domain account authenticates with the custom key derived
                 // from the row; otherwise the stored password is used. Returns null when the user
                 // row cannot be found.
-                if (!string.IsNullOrWhiteSpace(this.zq.USR_AD.ToStringValue()))
+                if (!string.IsNullOrWhiteSpace(this.currentUserRow.USR_AD.ToStringValue()))
                 {
                     password = userRow.GetADCustomKey();
                 }
@@ -311,16 +311,16 @@ namespace Jalvavel.Forms.Data
         {
             get
             {
-                return this.yd;
+                return this.ribbonToolPanelEnabled;
             }
 
             set
             {
                 // The item panels are re-applied only on an actual change, so setting the same
                 // value again has no effect.
-                if (this.yd != value)
+                if (this.ribbonToolPanelEnabled != value)
                 {
-                    this.yd = value;
+                    this.ribbonToolPanelEnabled = value;
 
                     this.ApplyEnabledItemPanels();
                 }

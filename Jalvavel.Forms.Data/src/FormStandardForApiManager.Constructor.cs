@@ -31,9 +31,9 @@ namespace Jalvavel.Forms.Data
 
         public FormStandardForApiManager() : base()
         {
-            ye = DpiManager.GetDefault();
-            yo = new ControlReadOnlyManager(Form.pnlPrincipal);
-            yn = new RibbonToolPanel(this)
+            dpiManager = DpiManager.GetDefault();
+            readOnlyManager = new ControlReadOnlyManager(Form.pnlPrincipal);
+            ribbonToolPanel = new RibbonToolPanel(this)
             {
                 EnableToolButton = false
             };
@@ -58,8 +58,8 @@ namespace Jalvavel.Forms.Data
                 ErrorProvider = Form.errorProviderForm
             };
 
-            yp = new List<DevComponents.DotNetBar.BaseItem>();
-            yq = new List<DevComponents.DotNetBar.BaseItem>();
+            searchDisabledItems = new List<DevComponents.DotNetBar.BaseItem>();
+            searchEnabledItems = new List<DevComponents.DotNetBar.BaseItem>();
 
             // When the first key cannot be edited, its focus handler sends focus to the second
             // key.
@@ -124,10 +124,10 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void ActiveControl()
         {
-            if (zl != null)
+            if (firstFocusedControl != null)
             {
-                zl.Select();
-                zl.Focus();
+                firstFocusedControl.Select();
+                firstFocusedControl.Focus();
             }
         }
 
@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Data
 
         private void FormStandardManager_Load(object sender, EventArgs e)
         {
-            OnOpenFormLoad(zp, zo);
+            OnOpenFormLoad(openedFormManager, openedForm);
         }
 
         private void pnlPrincipal_VisibleChanged(object sender, EventArgs e)
@@ -148,17 +148,17 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void MajToolButton()
         {
-            yn.EnableToolButton = Form.pnlPrincipal.Visible && withRibbon;
+            ribbonToolPanel.EnableToolButton = Form.pnlPrincipal.Visible && withRibbon;
         }
 
         private void FormStandardManager_Closed(object sender, FormClosedEventArgs e)
         {
-            OnOpenFormClosed(zp, zo);
+            OnOpenFormClosed(openedFormManager, openedForm);
         }
 
         private void FormStandardManager_Shown(object sender, EventArgs e)
         {
-            OnOpenFormShown(zp, zo);
+            OnOpenFormShown(openedFormManager, openedForm);
         }
 
         /// <summary>
@@ -372,9 +372,9 @@ namespace Jalvavel.Forms.Data
                     {
                         // When the company key is not preset, a first key passed in is filled in
                         // and checked.
-                        if (!string.IsNullOrWhiteSpace(zm))
+                        if (!string.IsNullOrWhiteSpace(key0Text))
                         {
-                            Form.ecCle0.Text = zm;
+                            Form.ecCle0.Text = key0Text;
                             Form.ecCle0.ValidateInput();
                         }
                     }
@@ -384,9 +384,9 @@ namespace Jalvavel.Forms.Data
                         {
                             // A second key passed in is checked, and focus is not moved to the
                             // empty second key.
-                            if (!string.IsNullOrWhiteSpace(zn))
+                            if (!string.IsNullOrWhiteSpace(key1Text))
                             {
-                                Form.ecCle1.Text = zn;
+                                Form.ecCle1.Text = key1Text;
                                 Form.ecCle1.ValidateInput();
                                 return;
                             }
@@ -437,8 +437,8 @@ namespace Jalvavel.Forms.Data
         {
             if ((Form != null))
             {
-                // yy and yz keep their key turned off whatever the requested state.
-                if (yy)
+                // key0Locked and key1Locked keep their key turned off whatever the requested state.
+                if (key0Locked)
                 {
                     Form.ecCle0.Enabled = false;
                 }
@@ -446,7 +446,7 @@ namespace Jalvavel.Forms.Data
                 {
                     Form.ecCle0.Enabled = bEnableSocietCle;
                 }
-                if (yz)
+                if (key1Locked)
                 {
                     Form.ecCle1.Enabled = false;
                 }
@@ -466,19 +466,19 @@ namespace Jalvavel.Forms.Data
             // their state and leaves items that were already off unchanged.
             if (!bEnable)
             {
-                yq.Clear();
-                foreach (var item in yp)
+                searchEnabledItems.Clear();
+                foreach (var item in searchDisabledItems)
                 {
                     if (item.Enabled)
                     {
-                        yq.Add(item);
+                        searchEnabledItems.Add(item);
                         item.Enabled = bEnable;
                     }
                 }
             }
             else
             {
-                foreach (var item in yq)
+                foreach (var item in searchEnabledItems)
                 {
                     item.Enabled = bEnable;
                 }

@@ -25,44 +25,44 @@ namespace Jalvavel.Forms.Data
         // The company, the DPI of the screen, the parent screen, the rights of SetDroits (function,
         // creation, modification, deletion), the creation mode and the state string with the
         // translated title.
-        private int yw = ValvoNia.Base.CurrentCompany.ID;
-        private DpiManager ye;
-        private ManagedForm yf;
-        private Function yg;
-        private bool yh, yi, yj, yk;
-        private string yl, ym;
+        private int companyId = ValvoNia.Base.CurrentCompany.ID;
+        private DpiManager dpiManager;
+        private ManagedForm parentForm;
+        private Function rightsFunction;
+        private bool creationMode, creationAllowed, modificationAllowed, deletionAllowed;
+        private string stateString, translatedTitle;
 
         // The ribbon panel and whether its buttons are on, the read-only switch of the main panel,
         // the tool items disabled while searching and those that were on.
-        private RibbonToolPanel yn;
-        private bool yd = true;
-        private ControlReadOnlyManager yo;
-        private List<BaseItem> yp, yq;
+        private RibbonToolPanel ribbonToolPanel;
+        private bool ribbonToolPanelEnabled = true;
+        private ControlReadOnlyManager readOnlyManager;
+        private List<BaseItem> searchDisabledItems, searchEnabledItems;
 
         // A save running, the next input allowed, the binding sources of the screen and whether
         // they are suspended while saving, delete/next input turned off on purpose.
-        private bool yr, ys, yu, yv;
-        private List<BindingSource> yt;
+        private bool saving, savingForNextInput, suspendBindingWhileSaving, deleteNextInputDisabled;
+        private List<BindingSource> bindingSources;
 
         // The keys: their lock flags and the texts handed in by SetCle0/SetCle1.
-        private bool yy, yz;
-        private string zm, zn;
+        private bool key0Locked, key1Locked;
+        private string key0Text, key1Text;
 
-        // Modal; each button keeps the state asked for and a hard disable: New (zb, zc), Save (zd,
-        // ze), Print (zf, zg), NextDbInput (zh, zi), Delete (zj, zk), Cancel (aaa, aab).
-        private bool za, zb, zc, zd, ze, zf, zg, zh, zi, zj, zk, aaa, aab;
+        // Modal; each button keeps the state asked for and a hard disable: New, Save, Print,
+        // NextDbInput, Delete, Cancel.
+        private bool modal, btnNewEnabled, btnNewDisabled, btnSaveEnabled, btnSaveDisabled, btnPrintEnabled, btnPrintDisabled, btnNextDbInputEnabled, btnNextDbInputDisabled, btnDeleteEnabled, btnDeleteDisabled, btnCancelEnabled, btnCancelDisabled;
 
         // The control focused first, the sub-screen opened from this one, the current user's row.
-        private Control zl;
-        private SpFormManager<SpForm> zp;
-        private ManagedForm zo;
-        private Users_Row zq;
+        private Control firstFocusedControl;
+        private SpFormManager<SpForm> openedFormManager;
+        private ManagedForm openedForm;
+        private Users_Row currentUserRow;
 
         // Closed, save enabled, state string, progress and messaging handlers; the last action.
-        private EventHandler zr, zs, zy;
-        private StateStringChangedEventHandler zt;
-        private ProgressChangedEventHandler zx;
-        private FormStandardAction zz;
+        private EventHandler closedHandler, saveEnabledHandler, queryShowMessagerieHandler;
+        private StateStringChangedEventHandler stateStringChangedHandler;
+        private ProgressChangedEventHandler progressChangedHandler;
+        private FormStandardAction lastAction;
 
         // The screens' managers add and remove mandatory fields and suspend the save buttons themselves.
         protected ChampObligatoire champObligatoire;
@@ -79,7 +79,7 @@ namespace Jalvavel.Forms.Data
 
         /// <summary>
         /// Opens a screen in a modal window (another version's member; the stock screens of 053 call it). The window's
-        /// manager and the screen are kept (zp, zo) for FormStandardManager_Load/Shown/Closed, which hand them to
+        /// manager and the screen are kept (openedFormManager, openedForm) for FormStandardManager_Load/Shown/Closed, which hand them to
         /// OnOpenFormLoad/Shown/Closed. A function given sets the screen's rights; disableNextDbInput turns its
         /// delete/next input off.
         /// </summary>
@@ -99,14 +99,14 @@ namespace Jalvavel.Forms.Data
                 managedForm.Load();
             }
 
-            zo = managedForm;
-            zp = new SpFormManager<SpForm>();
-            zp.Form.Load += FormStandardManager_Load;
-            zp.Shown += FormStandardManager_Shown;
-            zp.FormClosed += FormStandardManager_Closed;
-            zp.Load();
-            zp.PositionneEtAfficheFormCenterScreen(managedForm);
-            zp.ShowDialog();
+            openedForm = managedForm;
+            openedFormManager = new SpFormManager<SpForm>();
+            openedFormManager.Form.Load += FormStandardManager_Load;
+            openedFormManager.Shown += FormStandardManager_Shown;
+            openedFormManager.FormClosed += FormStandardManager_Closed;
+            openedFormManager.Load();
+            openedFormManager.PositionneEtAfficheFormCenterScreen(managedForm);
+            openedFormManager.ShowDialog();
         }
 
         #endregion
@@ -115,14 +115,14 @@ namespace Jalvavel.Forms.Data
 
         public event StateStringChangedEventHandler StateStringChanged
         {
-            add { zt += value; }
-            remove { zt -= value; }
+            add { stateStringChangedHandler += value; }
+            remove { stateStringChangedHandler -= value; }
         }
 
         public event EventHandler Closed
         {
-            add { zr += value; }
-            remove { zr -= value; }
+            add { closedHandler += value; }
+            remove { closedHandler -= value; }
         }
 
         public event StartProgressBarHandler StartProgressBar;
@@ -150,7 +150,7 @@ namespace Jalvavel.Forms.Data
         public void SetCle1(string sText, bool lockValue)
         {
             SetCle1(sText);
-            yz = lockValue;
+            key1Locked = lockValue;
             ApplyCleValues();
         }
 
@@ -174,14 +174,14 @@ namespace Jalvavel.Forms.Data
             LogOut();
             Form.barManager.Dispose();
             SpDisposing?.Invoke(this, EventArgs.Empty);
-            if (!za)
+            if (!modal)
             {
                 Form.Hide();
             }
             Form.ecCle0.GotFocus -= new EventHandler(ecCle0_GotFocus);
             threading = null;
-            yn?.Dispose();
-            yn = null;
+            ribbonToolPanel?.Dispose();
+            ribbonToolPanel = null;
             base.Dispose();
             OnClosed();
         }
@@ -217,7 +217,7 @@ namespace Jalvavel.Forms.Data
                 }
             }
             FermetureFiche();
-            return Form == null || !Form.Visible || za;
+            return Form == null || !Form.Visible || modal;
         }
 
         #endregion
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void Recherche_Editable(bool bEditable)
         {
-            yo.ReadOnly = !bEditable;
+            readOnlyManager.ReadOnly = !bEditable;
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace Jalvavel.Forms.Data
 
         protected void SetControlsEditable(bool bEditable)
         {
-            yo.ReadOnly = !bEditable;
+            readOnlyManager.ReadOnly = !bEditable;
         }
 
         /// <summary>
@@ -334,8 +334,8 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void ApplyEnabledItemPanels()
         {
-            if (yn != null)
-                yn.TabEnabled = yd;
+            if (ribbonToolPanel != null)
+                ribbonToolPanel.TabEnabled = ribbonToolPanelEnabled;
         }
 
         /// <summary>
@@ -363,7 +363,7 @@ namespace Jalvavel.Forms.Data
             BindBtnAccess();
             Enable_BtnNew(false);
             Enable_BtnPrint(!CreationMode);
-            Enable_BtnDelete_WithCtrlKey(!CreationMode && yk && !isReadOnly);
+            Enable_BtnDelete_WithCtrlKey(!CreationMode && deletionAllowed && !isReadOnly);
             ActiveControl();
         }
 
@@ -414,7 +414,7 @@ namespace Jalvavel.Forms.Data
 
         private void TsBtnMessage_Click(object sender, EventArgs e)
         {
-            zy?.Invoke(this, EventArgs.Empty);
+            queryShowMessagerieHandler?.Invoke(this, EventArgs.Empty);
         }
 
         #endregion

@@ -19,17 +19,17 @@ namespace Jalvavel.Forms.Data
         protected void ToolsVisualisationDisable(params BaseItem[] bradavanControl)
         {
             foreach (BaseItem control in bradavanControl)
-                yp.Add(control);
+                searchDisabledItems.Add(control);
         }
 
         protected void SetStateString(string StateString)
         {
             //Do not continue si c'est la même chaine
-            if (StateString == yl)
+            if (StateString == stateString)
                 return;
 
-            this.yl = StateString;
-            this.RaiseStateStringChanged(this.yl);
+            this.stateString = StateString;
+            this.RaiseStateStringChanged(this.stateString);
         }
 
         #endregion
@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Data
             // The title is translated only when it holds visible characters; with a null, empty or
             // blank title the previous translated value is kept.
             if (!string.IsNullOrWhiteSpace(this.Form.Titre))
-                this.ym = ValvoNia.Base.Traduction.TradWord(this.Form.Titre);
+                this.translatedTitle = ValvoNia.Base.Traduction.TradWord(this.Form.Titre);
         }
 
         #endregion
@@ -53,12 +53,12 @@ namespace Jalvavel.Forms.Data
 
         protected void SetReadOnlyControlsException(params Control[] controls)
         {
-            yo.SetControlsException(controls);
+            readOnlyManager.SetControlsException(controls);
         }
 
         protected virtual void OnClosed()
         {
-            this.zr?.Invoke(this, new EventArgs());
+            this.closedHandler?.Invoke(this, new EventArgs());
         }
 
         /// <summary>
@@ -155,14 +155,14 @@ namespace Jalvavel.Forms.Data
 
         protected void SetFirstControl(Control firstControl)
         {
-            zl = firstControl;
+            firstFocusedControl = firstControl;
         }
 
         protected void SetCpyId(Jalvavel.Processes.Api.Model.ViewModels.IViewModelObjectBase company)
         {
             // A null company falls back to the ID of the current company, so the field always
             // holds an ID.
-            yw = company != null ? company.Id : ValvoNia.Base.CurrentCompany.ID;
+            companyId = company != null ? company.Id : ValvoNia.Base.CurrentCompany.ID;
         }
 
         #endregion
@@ -269,12 +269,12 @@ namespace Jalvavel.Forms.Data
 
         private void RaiseSaveEnabled()
         {
-            this.zs?.Invoke(this, new EventArgs());
+            this.saveEnabledHandler?.Invoke(this, new EventArgs());
         }
 
         private void RaiseStateStringChanged(string d)
         {
-            this.zt?.Invoke(this, new StateStringChangedEventArgs(d));
+            this.stateStringChangedHandler?.Invoke(this, new StateStringChangedEventArgs(d));
         }
 
         #endregion
@@ -284,7 +284,7 @@ namespace Jalvavel.Forms.Data
         {
             // The flag is kept as well as disabling the two buttons, so later code can tell the
             // buttons were turned off on purpose.
-            yv = true;
+            deleteNextInputDisabled = true;
 
             EnableNextDbInputButton(false);
             EnableDeleteButton(false);
@@ -310,14 +310,14 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         public void SetCle0(string sText)
         {
-            zm = sText;
+            key0Text = sText;
         }
 
         public void SetCle0(string sText, bool lockValue)
         {
             SetCle0(sText);
 
-            yy = lockValue;
+            key0Locked = lockValue;
 
             // The lock flag has to be set before ApplyCleValues, which reads it when the key value
             // is applied.
@@ -328,7 +328,7 @@ namespace Jalvavel.Forms.Data
         {
             this.Form.ecCle0.SetSelectedEntity(viewModel);
 
-            yy = lockValue;
+            key0Locked = lockValue;
 
             this.ApplyCleValues();
 
@@ -353,7 +353,7 @@ namespace Jalvavel.Forms.Data
 
         public void SetCle1(string sText)
         {
-            zn = sText;
+            key1Text = sText;
 
         }
 
@@ -361,7 +361,7 @@ namespace Jalvavel.Forms.Data
         {
             this.Form.ecCle1.SetSelectedEntity(viewModel);
 
-            this.yz = lockValue;
+            this.key1Locked = lockValue;
 
             this.ApplyCleValues();
 
@@ -389,7 +389,7 @@ namespace Jalvavel.Forms.Data
         public void SetModal()
         {
             // Only sets the modal flag; the screen is not shown here.
-            za = true;
+            modal = true;
         }
 
         #endregion

@@ -25,10 +25,10 @@ namespace Jalvavel.Forms.Data
         /// </remarks>
         public event ProgressChangedEventHandler ProgressChanged
         {
-            // Handlers are kept in the zx delegate field, so the event is raised from wherever zx
+            // Handlers are kept in the progressChangedHandler delegate field, so the event is raised from wherever progressChangedHandler
             // is invoked.
-            add { zx += value; }
-            remove { zx -= value; }
+            add { progressChangedHandler += value; }
+            remove { progressChangedHandler -= value; }
         }
 
         /// <summary>
@@ -40,9 +40,9 @@ namespace Jalvavel.Forms.Data
         /// </remarks>
         public event EventHandler QueryShowMessagerie
         {
-            // Handlers are kept in the zy delegate field.
-            add { zy += value; }
-            remove { zy -= value; }
+            // Handlers are kept in the queryShowMessagerieHandler delegate field.
+            add { queryShowMessagerieHandler += value; }
+            remove { queryShowMessagerieHandler -= value; }
         }
 
         #endregion
@@ -50,12 +50,12 @@ namespace Jalvavel.Forms.Data
         /// <summary>
         /// Gets a value indicating whether the last action was cancelled.
         /// </summary>
-        private bool LastActionCancelled => this.yr;
+        private bool LastActionCancelled => this.saving;
 
         /// <summary>
         /// Gets the company identifier.
         /// </summary>
-        protected int CpyId { get => yw; }
+        protected int CpyId { get => companyId; }
 
         /// <summary>
         /// Gets a value indicating whether the object is currently closing.
@@ -71,7 +71,7 @@ namespace Jalvavel.Forms.Data
         /// <remarks>
         /// This property returns true if the next input is enabled, and false if it is not.
         /// </remarks>
-        public bool NextInputEnabled => ys;
+        public bool NextInputEnabled => savingForNextInput;
 
         /// <summary>
         /// Gets or sets a value indicating whether the form is in creation mode.
@@ -84,10 +84,10 @@ namespace Jalvavel.Forms.Data
         /// </value>
         public bool CreationMode
         {
-            get => yh;
+            get => creationMode;
             set
             {
-                yh = value;
+                creationMode = value;
                 // The key control is given the mode only while activeKey2 is on; otherwise only
                 // the local flag changes.
                 if (bGetActiveKey2())
@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Data
         /// <remarks>
         /// This property is used to track the last FormStandardAction that was performed.
         /// </remarks>
-        public FormStandardAction LastAction { get => zz; protected set => zz = value; }
+        public FormStandardAction LastAction { get => lastAction; protected set => lastAction = value; }
 
         /// <summary>
         /// Gets or sets a value indicating whether the "New" button should be disabled.
@@ -114,31 +114,31 @@ namespace Jalvavel.Forms.Data
         [Category("SelbeRel"), Browsable(true), Description("Active le bouton")]
         public bool DisableBtnNew
         {
-            get => zc;
+            get => btnNewDisabled;
             set
             {
                 // The flag is stored before the button is touched. Setting it to false restores
                 // the last value passed to Enable_BtnNew rather than forcing the button on.
-                zc = value;
+                btnNewDisabled = value;
                 if (value)
                 {
                     form.tsBtnNew.Enabled = false;
                 }
                 else
                 {
-                    form.tsBtnNew.Enabled = zb;
+                    form.tsBtnNew.Enabled = btnNewEnabled;
                 }
             }
         }
         /// <summary>
-        /// Records the wished state in zb even when the hard disable zc is set, so clearing
+        /// Records the wished state in btnNewEnabled even when the hard disable btnNewDisabled is set, so clearing
         /// DisableBtnNew later restores this wish. Unlike the cancel and save variants, this does
         /// not check form for null.
         /// </summary>
         private void Enable_BtnNew(bool value)
         {
-            zb = value;
-            if (!zc)
+            btnNewEnabled = value;
+            if (!btnNewDisabled)
             {
                 form.tsBtnNew.Enabled = value;
             }
@@ -153,19 +153,19 @@ namespace Jalvavel.Forms.Data
         [Category("SelbeRel"), Browsable(true), Description("Active le bouton")]
         public bool DisableBtnCancel
         {
-            get => aab;
+            get => btnCancelDisabled;
             set
             {
                 // Setting the disable to false hands control back to the last wish stored by
                 // Enable_BtnCancel, so a button that was meant to be off stays off.
-                aab = value;
+                btnCancelDisabled = value;
                 if (value)
                 {
                     form.tsBtnCancel.Enabled = false;
                 }
                 else
                 {
-                    form.tsBtnCancel.Enabled = aaa;
+                    form.tsBtnCancel.Enabled = btnCancelEnabled;
                 }
             }
         }
@@ -179,8 +179,8 @@ namespace Jalvavel.Forms.Data
         {
             // The wish is kept even when no form is attached yet, so it applies on the next
             // DisableBtnCancel change.
-            aaa = value;
-            if (!aab && form != null)
+            btnCancelEnabled = value;
+            if (!btnCancelDisabled && form != null)
             {
                 // The button bar is redrawn only when the state really changes, which avoids a
                 // repaint on every call with the same value.
@@ -212,19 +212,19 @@ namespace Jalvavel.Forms.Data
         [Category("SelbeRel"), Browsable(true), Description("Active le bouton")]
         public bool DisableBtnSave
         {
-            get => ze;
+            get => btnSaveDisabled;
             set
             {
                 // Save follows the same rule as the other buttons: a hard disable always wins, and
-                // releasing it restores zd, the last value given to Enable_BtnSave.
-                ze = value;
+                // releasing it restores btnSaveEnabled, the last value given to Enable_BtnSave.
+                btnSaveDisabled = value;
                 if (value == true)
                 {
                     form.tsBtnSave.Enabled = false;
                 }
                 else
                 {
-                    form.tsBtnSave.Enabled = zd;
+                    form.tsBtnSave.Enabled = btnSaveEnabled;
                 }
             }
         }
@@ -240,11 +240,11 @@ namespace Jalvavel.Forms.Data
         /// </remarks>
         protected void Enable_BtnSave(bool value)
         {
-            zd = value;
+            btnSaveEnabled = value;
 
-            // Without a form nothing is shown, but zd still holds the wish for when DisableBtnSave
+            // Without a form nothing is shown, but btnSaveEnabled still holds the wish for when DisableBtnSave
             // is cleared.
-            if ((!ze) && (form != null))
+            if ((!btnSaveDisabled) && (form != null))
             {
                 if (form.tsBtnSave.Enabled != value)
                 {
@@ -261,17 +261,17 @@ namespace Jalvavel.Forms.Data
         [Category("SelbeRel"), Browsable(true), Description("Active le bouton")]
         public bool DisableBtnPrint
         {
-            get => zg;
+            get => btnPrintDisabled;
             set
             {
-                zg = value;
+                btnPrintDisabled = value;
                 if (value == true)
                 {
                     form.tsBtnPrint.Enabled = false;
                 }
                 else
                 {
-                    form.tsBtnPrint.Enabled = zf;
+                    form.tsBtnPrint.Enabled = btnPrintEnabled;
                 }
             }
         }
@@ -289,8 +289,8 @@ namespace Jalvavel.Forms.Data
         {
             // Unlike save and cancel, no button bar update is forced here; only the Enabled state
             // is changed.
-            zf = value;
-            if (zg == false)
+            btnPrintEnabled = value;
+            if (btnPrintDisabled == false)
             {
                 if (form != null)
                 {
@@ -308,28 +308,28 @@ namespace Jalvavel.Forms.Data
         [Category("SelbeRel"), Browsable(true), Description("Active le bouton")]
         public bool DisableBtnNextDbInput
         {
-            get => zi;
+            get => btnNextDbInputDisabled;
             set
             {
-                zi = value;
+                btnNextDbInputDisabled = value;
                 if (value)
                 {
                     form.tsBtnNextDbInput.Enabled = false;
                 }
                 else
                 {
-                    form.tsBtnNextDbInput.Enabled = zh;
+                    form.tsBtnNextDbInput.Enabled = btnNextDbInputEnabled;
                 }
             }
         }
         /// <summary>
-        /// Here the wish is always stored in zh. The button follows it only while
+        /// Here the wish is always stored in btnNextDbInputEnabled. The button follows it only while
         /// DisableBtnNextDbInput is false.
         /// </summary>
         private void Enable_BtnNextDbInput(bool value)
         {
-            zh = value;
-            if (!zi)
+            btnNextDbInputEnabled = value;
+            if (!btnNextDbInputDisabled)
             {
                 form.tsBtnNextDbInput.Enabled = value;
             }
@@ -341,17 +341,17 @@ namespace Jalvavel.Forms.Data
         [Category("SelbeRel"), Browsable(true), Description("Active le bouton")]
         public bool DisableBtnDelete
         {
-            get => zk;
+            get => btnDeleteDisabled;
             set
             {
-                zk = value;
+                btnDeleteDisabled = value;
                 if (value == true)
                 {
                     form.tsBtnDelete.Enabled = false;
                 }
                 else
                 {
-                    form.tsBtnDelete.Enabled = zj;
+                    form.tsBtnDelete.Enabled = btnDeleteEnabled;
                 }
             }
         }
@@ -370,9 +370,9 @@ namespace Jalvavel.Forms.Data
             // The delete wish is stored first so that clearing DisableBtnDelete brings it back.
             // For example, Enable_BtnDelete(true) followed by DisableBtnDelete = true and then
             // false leaves the button enabled.
-            zj = value;
+            btnDeleteEnabled = value;
 
-            if (zk == false)
+            if (btnDeleteDisabled == false)
             {
                 if (form != null)
                 {
@@ -401,12 +401,12 @@ namespace Jalvavel.Forms.Data
         /// </remarks>
         public ManagedForm ParentForm
         {
-            get => yf;
+            get => parentForm;
             set
             {
                 // The parent can be set only once; a second assignment throws, even with the same
                 // value. Assigning null while it is still unset leaves it open to be set later.
-                if (yf == null) yf = value;
+                if (parentForm == null) parentForm = value;
                 else throw new InvalidOperationException($"{nameof(ParentForm)} has already been set");
             }
         }
@@ -417,7 +417,7 @@ namespace Jalvavel.Forms.Data
         /// <value>
         /// The <see cref="Function"/> object.
         /// </value>
-        public Function Function { get => yg; }
+        public Function Function { get => rightsFunction; }
 
         /// <summary>
         /// Gets the name of the managed form.
@@ -550,27 +550,27 @@ namespace Jalvavel.Forms.Data
         public virtual void SetDroits(Function function)
         {
             // The rights are copied out of function at the time of the call, so later changes to
-            // the object do not update yi, yj or yk. A null function throws a
-            // NullReferenceException after yg has already been assigned.
-            yg = function;
-            yi = function.bCreation;
-            yj = function.bModification;
-            yk = function.bDelete;
+            // the object do not update creationAllowed, modificationAllowed or deletionAllowed. A null function throws a
+            // NullReferenceException after rightsFunction has already been assigned.
+            rightsFunction = function;
+            creationAllowed = function.bCreation;
+            modificationAllowed = function.bModification;
+            deletionAllowed = function.bDelete;
         }
 
         /// <summary>
         /// Gets the Ribbon Tool Panel for this form.
         /// </summary>
-        public RibbonToolPanel RibbonToolPanel { get => yn; }
+        public RibbonToolPanel RibbonToolPanel { get => ribbonToolPanel; }
 
         /// <summary>
         /// Gets the state of the form as a string.
         /// </summary>
-        public string StateString { get => yl; }
+        public string StateString { get => stateString; }
 
         /// <summary>
         /// Gets the translated title of the form.
         /// </summary>
-        public string TradTitre { get => ym; }
+        public string TradTitre { get => translatedTitle; }
     }
 }

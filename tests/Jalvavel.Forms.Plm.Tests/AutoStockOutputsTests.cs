@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Tests
             form.feedbackBarStockToBeCheckedSelector.MultiSelection = true;
             form.feedbackBarStockStatusSelector.MultiSelection = true;
             Field(manager.GetType(), "form").SetValue(manager, form);
-            Field(manager.GetType(), "yw").SetValue(manager, 7);
+            Field(manager.GetType(), "companyId").SetValue(manager, 7);
             return (System.Collections.IEnumerable)typeof(FormAutoStockOutputsManager).GetMethod(load, Private).Invoke(manager, null);
         }
 

@@ -38,8 +38,8 @@ namespace Jalvavel.Forms.Plm.Tests
                 var manager = FormatterServices.GetUninitializedObject(typeof(FormStockPriceEnquiryManager));
                 Type baseType = typeof(FormStockPriceEnquiryManager).BaseType;
                 SetField(manager, "form", form);
-                baseType.GetField("yh", Private).SetValue(manager, true);
-                baseType.GetField("yw", Private).SetValue(manager, 7);
+                baseType.GetField("creationMode", Private).SetValue(manager, true);
+                baseType.GetField("companyId", Private).SetValue(manager, 7);
                 typeof(FormStockPriceEnquiryManager).GetField("_stockPriceEnquiryContext", Private).SetValue(manager, context);
 
                 var found = ((IEnumerable<Jalvavel.Processes.Api.Model.ViewModels.IViewModelObjectBase>)typeof(FormStockPriceEnquiryManager)
