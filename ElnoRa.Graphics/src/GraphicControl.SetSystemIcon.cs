@@ -202,7 +202,7 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
         }
     }
     /// <summary>
-    /// The viewports are refreshed before ht is raised, so handlers see the redrawn state and the
+    /// The viewports are refreshed before viewportOptionsChanged is raised, so handlers see the redrawn state and the
     /// event args built from the active viewport.
     /// </summary>
     public void SetModelingDeformed(bool showDeformed)
@@ -217,12 +217,12 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
             else if (activeViewport.DisplayType == DisplayType.Display2D)
                 options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowDeformedSolids = showDeformed;
             RefreshViewports(true, true);
-            if (ht is not null)
-                ht(this, activeViewport.GetEventArgs());
+            if (viewportOptionsChanged is not null)
+                viewportOptionsChanged(this, activeViewport.GetEventArgs());
         }
     }
     /// <summary>
-    /// Same order as SetModelingDeformed: refresh first, then raise ht.
+    /// Same order as SetModelingDeformed: refresh first, then raise viewportOptionsChanged.
     /// </summary>
     public void SetModelingMachined(bool showMachined)
     {
@@ -236,8 +236,8 @@ public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphi
             else if (activeViewport.DisplayType == DisplayType.Display2D)
                 options.ViewportOptions.OptionsEyeshot.OptionsEyeshot2D.ModelingOptions.ShowMachinedSolids = showMachined;
             RefreshViewports(true, true);
-            if (ht is not null)
-                ht(this, activeViewport.GetEventArgs());
+            if (viewportOptionsChanged is not null)
+                viewportOptionsChanged(this, activeViewport.GetEventArgs());
         }
     }
     /// <summary>

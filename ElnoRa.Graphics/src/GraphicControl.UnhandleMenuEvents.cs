@@ -282,7 +282,7 @@ namespace ElnoRa.Graphics {
         protected virtual void ViewportKeyDownHandler(object sender, ViewportKeyEventArgs e) {
             this.HandleShortcutKey(e.KeyEventArgs.KeyCode);
             // order is important ONLY for local handler
-            ia?.Invoke(this, e);
+            viewportKeyDown?.Invoke(this, e);
             base.OnKeyDown(e.KeyEventArgs);
         }
 
@@ -291,12 +291,12 @@ namespace ElnoRa.Graphics {
         /// event.
         /// </summary>
         protected virtual void ViewportKeyUpHandler(object sender, ViewportKeyEventArgs e) {
-            ib?.Invoke(this, e);
+            viewportKeyUp?.Invoke(this, e);
             base.OnKeyUp(e.KeyEventArgs);
         }
 
         protected virtual void ViewportKeyPressHandler(object sender, ViewportKeyPressEventArgs e) {
-            ic?.Invoke(this, e);
+            viewportKeyPress?.Invoke(this, e);
             base.OnKeyPress(e.KeyPressEventArgs);
         }
 

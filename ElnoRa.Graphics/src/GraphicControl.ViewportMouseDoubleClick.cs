@@ -25,28 +25,28 @@ namespace ElnoRa.Graphics
             add
             {
                 ViewportMouseEventHandler handler;
-                ViewportMouseEventHandler comparand = this.hz;
+                ViewportMouseEventHandler comparand = this.viewportMouseDoubleClick;
                 do
                 {
                     handler = comparand;
                     ViewportMouseEventHandler updated = (ViewportMouseEventHandler)Delegate.Combine(handler, value);
                     // CompareExchange returns the value the field held. If another thread changed
                     // it in between, the loop retries using that newer value as the base.
-                    comparand = System.Threading.Interlocked.CompareExchange<ViewportMouseEventHandler>(ref this.hz, updated, handler);
+                    comparand = System.Threading.Interlocked.CompareExchange<ViewportMouseEventHandler>(ref this.viewportMouseDoubleClick, updated, handler);
                 }
                 while (comparand != handler);
             }
             remove
             {
                 ViewportMouseEventHandler handler;
-                ViewportMouseEventHandler comparand = this.hz;
+                ViewportMouseEventHandler comparand = this.viewportMouseDoubleClick;
                 do
                 {
                     handler = comparand;
                     // Removing a handler that was never added leaves the delegate unchanged, so
                     // the loop ends after one pass.
                     ViewportMouseEventHandler updated = (ViewportMouseEventHandler)Delegate.Remove(handler, value);
-                    comparand = System.Threading.Interlocked.CompareExchange<ViewportMouseEventHandler>(ref this.hz, updated, handler);
+                    comparand = System.Threading.Interlocked.CompareExchange<ViewportMouseEventHandler>(ref this.viewportMouseDoubleClick, updated, handler);
                 }
                 while (comparand != handler);
             }
@@ -57,24 +57,24 @@ namespace ElnoRa.Graphics
             add
             {
                 ViewportKeyEventHandler handler;
-                ViewportKeyEventHandler comparand = this.ia;
+                ViewportKeyEventHandler comparand = this.viewportKeyDown;
                 do
                 {
                     handler = comparand;
                     ViewportKeyEventHandler updated = (ViewportKeyEventHandler)Delegate.Combine(handler, value);
-                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyEventHandler>(ref this.ia, updated, handler);
+                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyEventHandler>(ref this.viewportKeyDown, updated, handler);
                 }
                 while (comparand != handler);
             }
             remove
             {
                 ViewportKeyEventHandler handler;
-                ViewportKeyEventHandler comparand = this.ia;
+                ViewportKeyEventHandler comparand = this.viewportKeyDown;
                 do
                 {
                     handler = comparand;
                     ViewportKeyEventHandler updated = (ViewportKeyEventHandler)Delegate.Remove(handler, value);
-                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyEventHandler>(ref this.ia, updated, handler);
+                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyEventHandler>(ref this.viewportKeyDown, updated, handler);
                 }
                 while (comparand != handler);
             }
@@ -85,24 +85,24 @@ namespace ElnoRa.Graphics
             add
             {
                 ViewportKeyEventHandler handler;
-                ViewportKeyEventHandler comparand = this.ib;
+                ViewportKeyEventHandler comparand = this.viewportKeyUp;
                 do
                 {
                     handler = comparand;
                     ViewportKeyEventHandler updated = (ViewportKeyEventHandler)Delegate.Combine(handler, value);
-                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyEventHandler>(ref this.ib, updated, handler);
+                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyEventHandler>(ref this.viewportKeyUp, updated, handler);
                 }
                 while (comparand != handler);
             }
             remove
             {
                 ViewportKeyEventHandler handler;
-                ViewportKeyEventHandler comparand = this.ib;
+                ViewportKeyEventHandler comparand = this.viewportKeyUp;
                 do
                 {
                     handler = comparand;
                     ViewportKeyEventHandler updated = (ViewportKeyEventHandler)Delegate.Remove(handler, value);
-                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyEventHandler>(ref this.ib, updated, handler);
+                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyEventHandler>(ref this.viewportKeyUp, updated, handler);
                 }
                 while (comparand != handler);
             }
@@ -113,24 +113,24 @@ namespace ElnoRa.Graphics
             add
             {
                 ViewportKeyPressEventHandler handler;
-                ViewportKeyPressEventHandler comparand = this.ic;
+                ViewportKeyPressEventHandler comparand = this.viewportKeyPress;
                 do
                 {
                     handler = comparand;
                     ViewportKeyPressEventHandler updated = (ViewportKeyPressEventHandler)Delegate.Combine(handler, value);
-                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyPressEventHandler>(ref this.ic, updated, handler);
+                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyPressEventHandler>(ref this.viewportKeyPress, updated, handler);
                 }
                 while (comparand != handler);
             }
             remove
             {
                 ViewportKeyPressEventHandler handler;
-                ViewportKeyPressEventHandler comparand = this.ic;
+                ViewportKeyPressEventHandler comparand = this.viewportKeyPress;
                 do
                 {
                     handler = comparand;
                     ViewportKeyPressEventHandler updated = (ViewportKeyPressEventHandler)Delegate.Remove(handler, value);
-                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyPressEventHandler>(ref this.ic, updated, handler);
+                    comparand = System.Threading.Interlocked.CompareExchange<ViewportKeyPressEventHandler>(ref this.viewportKeyPress, updated, handler);
                 }
                 while (comparand != handler);
             }

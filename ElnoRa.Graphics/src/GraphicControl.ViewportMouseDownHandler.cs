@@ -19,7 +19,7 @@ namespace ElnoRa.Graphics
         #region Mouse down event handling
 
         /// <summary>
-        /// Routes a viewport mouse-down to the per-button hook first, then invokes hu, then raises
+        /// Routes a viewport mouse-down to the per-button hook first, then invokes viewportMouseDown, then raises
         /// the control's own MouseDown. Subclasses see the press before outside code does. Buttons
         /// other than left, middle and right (for example XButton1) skip the hooks but still go
         /// through the last two steps.
@@ -39,8 +39,8 @@ namespace ElnoRa.Graphics
                     ViewportRightMouseDownHandler(sender, e);
                     break;
             }
-            if (hu != null)
-                hu(this, e);
+            if (viewportMouseDown != null)
+                viewportMouseDown(this, e);
             // The viewport's MouseEventArgs is passed on unchanged, so its coordinates are
             // relative to the viewport and not to this control.
             base.OnMouseDown(e.MouseEventArgs);
@@ -62,7 +62,7 @@ namespace ElnoRa.Graphics
         #endregion
         #region Mouse Up event handling and propagation
         /// <summary>
-        /// Same order as mouse-down: per-button hook, then hv, then the control's MouseUp event.
+        /// Same order as mouse-down: per-button hook, then viewportMouseUp, then the control's MouseUp event.
         /// </summary>
         protected virtual void ViewportMouseUpHandler(Object sender, ViewportMouseEventArgs e)
         {
@@ -79,8 +79,8 @@ namespace ElnoRa.Graphics
                     ViewportRightMouseUpHandler(sender, e);
                     break;
             }
-            if (hv != null)
-                hv(this, e);
+            if (viewportMouseUp != null)
+                viewportMouseUp(this, e);
             base.OnMouseUp(e.MouseEventArgs);
         }
         protected virtual void ViewportLeftMouseUpHandler(Object sender, ViewportMouseEventArgs e)
@@ -102,7 +102,7 @@ namespace ElnoRa.Graphics
         /// <summary>
         /// During a move, Button holds the pressed button, so a drag calls the matching hook. A
         /// plain move with no button, or a chord of several buttons, matches no case and only
-        /// reaches hw and MouseMove.
+        /// reaches viewportMouseMove and MouseMove.
         /// </summary>
         protected virtual void ViewportMouseMoveHandler(Object sender, ViewportMouseEventArgs e)
         {
@@ -119,8 +119,8 @@ namespace ElnoRa.Graphics
                     ViewportRightMouseMoveHandler(sender, e);
                     break;
             }
-            if (hw != null)
-                hw(this, e);
+            if (viewportMouseMove != null)
+                viewportMouseMove(this, e);
             base.OnMouseMove(e.MouseEventArgs);
         }
         protected virtual void ViewportLeftMouseMoveHandler(Object sender, ViewportMouseEventArgs e)
@@ -138,35 +138,35 @@ namespace ElnoRa.Graphics
         #endregion
         #region Mouse wheel event handling and propagation
         /// <summary>
-        /// The wheel has no per-button split. It goes only to hx and then to the control's
+        /// The wheel has no per-button split. It goes only to viewportMouseWheel and then to the control's
         /// MouseWheel event.
         /// </summary>
         protected virtual void ViewportMouseWheelHandler(Object sender, ViewportMouseEventArgs e)
         {
-            if (hx != null)
-                hx(this, e);
+            if (viewportMouseWheel != null)
+                viewportMouseWheel(this, e);
             base.OnMouseWheel(e.MouseEventArgs);
         }
         #endregion
         #region Mouse click event handling and propagation
         /// <summary>
-        /// Clicks go only to hy and then to MouseClick. There are no per-button hooks for clicks.
+        /// Clicks go only to viewportMouseClick and then to MouseClick. There are no per-button hooks for clicks.
         /// </summary>
         protected virtual void ViewportMouseClickHandler(Object sender, ViewportMouseEventArgs e)
         {
-            if (hy != null)
-                hy(this, e);
+            if (viewportMouseClick != null)
+                viewportMouseClick(this, e);
             base.OnMouseClick(e.MouseEventArgs);
         }
         #endregion
         #region Mouse Double click event handling and propagation
         /// <summary>
-        /// Double clicks go only to hz and then to DoubleClick.
+        /// Double clicks go only to viewportMouseDoubleClick and then to DoubleClick.
         /// </summary>
         protected virtual void ViewportMouseDoubleClickHandler(Object sender, ViewportMouseEventArgs e)
         {
-            if (hz != null)
-                hz(this, e);
+            if (viewportMouseDoubleClick != null)
+                viewportMouseDoubleClick(this, e);
             // Control.OnDoubleClick takes plain EventArgs. The MouseEventArgs passes as its base
             // type, so handlers must cast back to read the button or position.
             base.OnDoubleClick(e.MouseEventArgs);

@@ -8,10 +8,10 @@ namespace ElnoRa.Graphics
     public abstract partial class GraphicControl : Control, ICustomTradItem, IGraphicEvents
     {
         // The fields behind the events below, whose add and remove accessors swap them lock-free.
-        private ViewportEventHandler ht;
-        private ViewportMouseEventHandler hu, hv, hw, hx, hy, hz;
-        private ViewportKeyEventHandler ia, ib;
-        private ViewportKeyPressEventHandler ic;
+        private ViewportEventHandler viewportOptionsChanged;
+        private ViewportMouseEventHandler viewportMouseDown, viewportMouseUp, viewportMouseMove, viewportMouseWheel, viewportMouseClick, viewportMouseDoubleClick;
+        private ViewportKeyEventHandler viewportKeyDown, viewportKeyUp;
+        private ViewportKeyPressEventHandler viewportKeyPress;
 
         /// <summary>
         /// Custom accessors keep the delegate list in a private field so subscribing and
@@ -24,7 +24,7 @@ namespace ElnoRa.Graphics
             {
                 // Start from a snapshot of the field; the loop retries from whatever value another
                 // thread has written meanwhile.
-                ViewportEventHandler current = ht;
+                ViewportEventHandler current = viewportOptionsChanged;
                 ViewportEventHandler previous;
                 do
                 {
@@ -36,13 +36,13 @@ namespace ElnoRa.Graphics
                     // The new list is stored only if the field still holds the snapshot; otherwise
                     // the returned current value seeds the next attempt, so concurrent
                     // subscriptions are never lost.
-                    current = Interlocked.CompareExchange(ref ht, combined, previous);
+                    current = Interlocked.CompareExchange(ref viewportOptionsChanged, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                ViewportEventHandler current = ht;
+                ViewportEventHandler current = viewportOptionsChanged;
                 ViewportEventHandler previous;
                 do
                 {
@@ -53,7 +53,7 @@ namespace ElnoRa.Graphics
                     ViewportEventHandler reduced = (ViewportEventHandler)Delegate.Remove(previous, value);
                     // Same compare-and-swap as in add: on failure the retry recomputes the removal
                     // against the newer list.
-                    current = Interlocked.CompareExchange(ref ht, reduced, previous);
+                    current = Interlocked.CompareExchange(ref viewportOptionsChanged, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -65,26 +65,26 @@ namespace ElnoRa.Graphics
             {
                 // Same lock-free add as ViewportOptionsChanged, on its own field, so each mouse
                 // event keeps an independent subscriber list.
-                ViewportMouseEventHandler current = hu;
+                ViewportMouseEventHandler current = viewportMouseDown;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler combined = (ViewportMouseEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref hu, combined, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseDown, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
                 // Lock-free remove; when the last handler goes the field becomes null.
-                ViewportMouseEventHandler current = hu;
+                ViewportMouseEventHandler current = viewportMouseDown;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler reduced = (ViewportMouseEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref hu, reduced, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseDown, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -96,25 +96,25 @@ namespace ElnoRa.Graphics
             {
                 // Press and release lists are separate fields, so a handler subscribed to one is
                 // never invoked for the other.
-                ViewportMouseEventHandler current = hv;
+                ViewportMouseEventHandler current = viewportMouseUp;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler combined = (ViewportMouseEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref hv, combined, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseUp, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                ViewportMouseEventHandler current = hv;
+                ViewportMouseEventHandler current = viewportMouseUp;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler reduced = (ViewportMouseEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref hv, reduced, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseUp, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -126,25 +126,25 @@ namespace ElnoRa.Graphics
             {
                 // Move may fire often, and because each change swaps in a fresh list, raising it
                 // never blocks on a subscription in progress.
-                ViewportMouseEventHandler current = hw;
+                ViewportMouseEventHandler current = viewportMouseMove;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler combined = (ViewportMouseEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref hw, combined, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseMove, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                ViewportMouseEventHandler current = hw;
+                ViewportMouseEventHandler current = viewportMouseMove;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler reduced = (ViewportMouseEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref hw, reduced, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseMove, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -155,25 +155,25 @@ namespace ElnoRa.Graphics
             add
             {
                 // Same compare-and-swap add as the other events.
-                ViewportMouseEventHandler current = hx;
+                ViewportMouseEventHandler current = viewportMouseWheel;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler combined = (ViewportMouseEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref hx, combined, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseWheel, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                ViewportMouseEventHandler current = hx;
+                ViewportMouseEventHandler current = viewportMouseWheel;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler reduced = (ViewportMouseEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref hx, reduced, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseWheel, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
@@ -184,25 +184,25 @@ namespace ElnoRa.Graphics
             add
             {
                 // Same compare-and-swap add, on the click event's own field.
-                ViewportMouseEventHandler current = hy;
+                ViewportMouseEventHandler current = viewportMouseClick;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler combined = (ViewportMouseEventHandler)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref hy, combined, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseClick, combined, previous);
                 }
                 while ((object)current != (object)previous);
             }
             remove
             {
-                ViewportMouseEventHandler current = hy;
+                ViewportMouseEventHandler current = viewportMouseClick;
                 ViewportMouseEventHandler previous;
                 do
                 {
                     previous = current;
                     ViewportMouseEventHandler reduced = (ViewportMouseEventHandler)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref hy, reduced, previous);
+                    current = Interlocked.CompareExchange(ref viewportMouseClick, reduced, previous);
                 }
                 while ((object)current != (object)previous);
             }
