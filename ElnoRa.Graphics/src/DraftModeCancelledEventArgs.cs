@@ -11,14 +11,14 @@ namespace ElnoRa.Graphics
         /// Set only by the constructors, so the cancelled mode cannot change after the event is
         /// raised.
         /// </summary>
-        private DraftMode fm;
+        private DraftMode cancelledDraftMode;
 
 		/// <summary>
 		/// Gets the currently cancelled draft mode.
 		/// </summary>
         public DraftMode DraftMode
         {
-            get { return fm; }
+            get { return cancelledDraftMode; }
         }
 		/// <summary>
 		/// Constructs a new <see cref="DraftModeCancelledEventArgs"/> class.
@@ -26,7 +26,7 @@ namespace ElnoRa.Graphics
         public DraftModeCancelledEventArgs()
         {
             // Without a mode given, subscribers see DraftMode.None.
-            fm = DraftMode.None;
+            cancelledDraftMode = DraftMode.None;
         }
 		/// <summary>
 		/// Constructs a new <see cref="DraftModeCancelledEventArgs"/> class with the specified <see cref="DraftMode"/>.
@@ -34,7 +34,7 @@ namespace ElnoRa.Graphics
 		/// <param name="draftMode"></param>
         public DraftModeCancelledEventArgs(DraftMode draftMode)
         {
-            fm = draftMode;
+            cancelledDraftMode = draftMode;
         }
     }
 }

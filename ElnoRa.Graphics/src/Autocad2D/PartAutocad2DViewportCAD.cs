@@ -17,7 +17,7 @@ namespace ElnoRa.Graphics.Autocad2D
     [DesignTimeVisible(false)]
     public sealed partial class PartAutocad2DViewportCAD : ViewportAutocad2D, IGraphicAutocad2DModeler
     {
-        private List<Core.Cad.Geometry.Geometry3D.Point3D> bse;
+        private List<Core.Cad.Geometry.Geometry3D.Point3D> openedCrossPoints;
         public PartAutocad2DViewportCAD(GraphicManager manager, string name = "") : base(manager, name)
         {
         }
@@ -266,7 +266,7 @@ namespace ElnoRa.Graphics.Autocad2D
         /// </summary>
         public void DrawOpenedCross(List<Core.Cad.Geometry.Geometry3D.Point3D> points)
         {
-            bse = points;
+            openedCrossPoints = points;
         }
 
         protected override void Dispose(bool disposing)
@@ -290,9 +290,9 @@ namespace ElnoRa.Graphics.Autocad2D
         {
             base.DrawOverlay(myParams);
 
-            if (bse != null)
+            if (openedCrossPoints != null)
             {
-                foreach (var p in bse)
+                foreach (var p in openedCrossPoints)
                 {
                     var pt = WorldToScreen(new Point3D(p.X, p.Y, p.Z));
                     // Screen coordinates are truncated to whole pixels, and each cross is drawn

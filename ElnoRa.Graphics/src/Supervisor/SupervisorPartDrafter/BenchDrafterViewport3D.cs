@@ -33,12 +33,12 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
         /// Rounded BoxMax.X of the last bench entity read. It bounds the bar supports placed after
         /// the last conveyor.
         /// </summary>
-        private double bia;
+        private double benchMaxX;
         /// <summary>
         /// Rounded BoxMax.Y of the last bench entity read. The conveyor and bar block placements
         /// use it as the Y extent.
         /// </summary>
-        private double bib;
+        private double benchMaxY;
         
         public BenchPreviewWorkUnitSolid3D WorkUnit => (BenchPreviewWorkUnitSolid3D)workUnit;
 
@@ -374,12 +374,12 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                             if (allBenchTransformations.ContainsKey(key))
                                                 entity.TransformBy(new Transformation(allBenchTransformations[key].ToArray()));
                                             // The bench entity stays hidden and only gives the
-                                            // layout extents. With several bench entities, bia and
-                                            // bib end up holding the values of the last one.
+                                            // layout extents. With several bench entities, benchMaxX and
+                                            // benchMaxY end up holding the values of the last one.
                                             entity.Visible = false;
                                             Entities.Add(entity, entity.Color);
-                                            bia = Math.Round(entity.BoxMax.X, 0);
-                                            bib = Math.Round(entity.BoxMax.Y, 0);
+                                            benchMaxX = Math.Round(entity.BoxMax.X, 0);
+                                            benchMaxY = Math.Round(entity.BoxMax.Y, 0);
                                             // Two invisible points pad the scene box by offset on
                                             // each side. For a bench spanning 0..9000 in Y,
                                             // Entities.BoxMax.Y becomes 10000, and the overlay's
@@ -427,8 +427,8 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                     transfo = new Translation(new Vector3D(-167, 0, 0)) * transfo;
                                     transfo = new Rotation(Math.PI / 2, Vector3D.AxisZ) * transfo;
                                     transfo = new Rotation(Math.PI / 2, Vector3D.AxisY) * transfo;
-                                    // The end block sits 692 past bib along Y.
-                                    transfo = new Translation(new Vector3D(x, bib + 692, 0)) * transfo;
+                                    // The end block sits 692 past benchMaxY along Y.
+                                    transfo = new Translation(new Vector3D(x, benchMaxY + 692, 0)) * transfo;
                                     blockRef.TransformBy(transfo);
                                     Entities.Add(blockRef);
                                 }
@@ -439,13 +439,13 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                 foreach (var convoyor in allConvoyorFoot)
                                 {
                                     // Foot blocks start at 3867 (1187 + 2680) and repeat every
-                                    // 2680 while below bib, each set back by 250. For bib 9000
-                                    // they land at Y 3617 and 6297. When bib is 3867 or less, no
+                                    // 2680 while below benchMaxY, each set back by 250. For benchMaxY 9000
+                                    // they land at Y 3617 and 6297. When benchMaxY is 3867 or less, no
                                     // foot block is placed.
                                     var y = 1187d;
                                     var y2 = 2680 + y;
                                     var x = convoyor.BoxMax.X - 75d;
-                                    for (; y2 < bib; y2 += 2680)
+                                    for (; y2 < benchMaxY; y2 += 2680)
                                     {
                                         var blockRef = new BlockReference("CONVOYEUR");
                                         Transformation transfo = new Identity();
@@ -463,10 +463,10 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                 Blocks.Add(WorkUnit.ConvoyorPart);
                                 foreach (var convoyor in allConvoyorFoot)
                                 {
-                                    // Part blocks run down from bib in steps of 100 while above
-                                    // 1026. For bib 3000, nbr is 30 and blocks go at 3000, 2900 …
+                                    // Part blocks run down from benchMaxY in steps of 100 while above
+                                    // 1026. For benchMaxY 3000, nbr is 30 and blocks go at 3000, 2900 …
                                     // 1100, so 20 are placed and the remaining passes do nothing.
-                                    double sizeY = bib;
+                                    double sizeY = benchMaxY;
                                     var nbr = sizeY / 100d;
                                     double x = convoyor.BoxMax.X - 75d;
                                     for (var i = 0; i < nbr; i++)
@@ -505,7 +505,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                         transfo = new Translation(new Vector3D(1120, 0, 0)) * transfo;
                                         transfo = new Rotation(Math.PI / 2, Vector3D.AxisX) * transfo;
                                         transfo = new Rotation(Math.PI / 2, Vector3D.AxisZ) * transfo;
-                                        transfo = new Translation(new Vector3D(x, bib - 1360, 0)) * transfo;
+                                        transfo = new Translation(new Vector3D(x, benchMaxY - 1360, 0)) * transfo;
                                         blockRef.TransformBy(transfo);
                                         Entities.Add(blockRef);
                                     }
@@ -514,7 +514,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                 {
                                     // Between conveyors, the bars start 360 past the rounded
                                     // BoxMax.X. A bar is placed only if more than 1560 remains
-                                    // before the next conveyor, or before bia after the last one.
+                                    // before the next conveyor, or before benchMaxX after the last one.
                                     x = Math.Round(allConvoyorFoot[i].BoxMax.X, 0) + 250 + 110;
                                     if (i + 1 != allConvoyorFoot.Count)
                                     {
@@ -527,7 +527,7 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                                 transfo = new Translation(new Vector3D(1120, 0, 0)) * transfo;
                                                 transfo = new Rotation(Math.PI / 2, Vector3D.AxisX) * transfo;
                                                 transfo = new Rotation(Math.PI / 2, Vector3D.AxisZ) * transfo;
-                                                transfo = new Translation(new Vector3D(x, bib - 1360, 0)) * transfo;
+                                                transfo = new Translation(new Vector3D(x, benchMaxY - 1360, 0)) * transfo;
                                                 blockRef.TransformBy(transfo);
                                                 Entities.Add(blockRef);
                                             }
@@ -535,16 +535,16 @@ namespace ElnoRa.Graphics.Supervisor.SupervisorPartDrafter
                                     }
                                     else
                                     {
-                                        for (; x < bia; x += 1560)
+                                        for (; x < benchMaxX; x += 1560)
                                         {
-                                            if (bia - x > 1560)
+                                            if (benchMaxX - x > 1560)
                                             {
                                                 var blockRef = new BlockReference("FIN_BARRE");
                                                 Transformation transfo = new Identity();
                                                 transfo = new Translation(new Vector3D(1120, 0, 0)) * transfo;
                                                 transfo = new Rotation(Math.PI / 2, Vector3D.AxisX) * transfo;
                                                 transfo = new Rotation(Math.PI / 2, Vector3D.AxisZ) * transfo;
-                                                transfo = new Translation(new Vector3D(x, bib - 1360, 0)) * transfo;
+                                                transfo = new Translation(new Vector3D(x, benchMaxY - 1360, 0)) * transfo;
                                                 blockRef.TransformBy(transfo);
                                                 Entities.Add(blockRef);
                                             }
