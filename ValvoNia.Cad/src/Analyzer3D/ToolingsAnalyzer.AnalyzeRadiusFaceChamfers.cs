@@ -61,13 +61,13 @@ namespace ValvoNia.Cad.Analyzer3D
 								global::System.Collections.Generic.List<global::System.Tuple<global::ValvoNia.Cad.Cam3D.Toolings.PartChamfer, global::devDept.Eyeshot.Entities.ICurve>> collection;
 								if (orientedTrimLoops[i] is global::devDept.Eyeshot.Entities.CompositeCurve)
 								{
-									collection = fud(brep, partProfileItem, item2.Face, orientedTrimLoops[i] as global::devDept.Eyeshot.Entities.CompositeCurve, thickness, 0.001);
+									collection = ClassifyContourChamfers(brep, partProfileItem, item2.Face, orientedTrimLoops[i] as global::devDept.Eyeshot.Entities.CompositeCurve, thickness, 0.001);
 								}
 								else
 								{
 									// A single trim curve is wrapped in a CompositeCurve so that
-									// fud always gets a composite loop.
-									collection = fud(brep, partProfileItem, item2.Face, new global::devDept.Eyeshot.Entities.CompositeCurve(orientedTrimLoops[i]), thickness, 0.001);
+									// ClassifyContourChamfers always gets a composite loop.
+									collection = ClassifyContourChamfers(brep, partProfileItem, item2.Face, new global::devDept.Eyeshot.Entities.CompositeCurve(orientedTrimLoops[i]), thickness, 0.001);
 								}
 								item2.Chamfers.Add(collection.Select(c => c.Item1).ToList());
 							}
@@ -84,11 +84,11 @@ namespace ValvoNia.Cad.Analyzer3D
 									{
 										// Cylindrical faces use a tolerance of 1E-06, much tighter
 										// than the 0.001 used for the side faces.
-										collection2 = fud(brep, partProfileItem, item3.Face, orientedTrimLoops[j] as global::devDept.Eyeshot.Entities.CompositeCurve, thickness, 1E-06);
+										collection2 = ClassifyContourChamfers(brep, partProfileItem, item3.Face, orientedTrimLoops[j] as global::devDept.Eyeshot.Entities.CompositeCurve, thickness, 1E-06);
 									}
 									else
 									{
-										collection2 = fud(brep, partProfileItem, item3.Face, new global::devDept.Eyeshot.Entities.CompositeCurve(orientedTrimLoops[j]), thickness, 1E-06);
+										collection2 = ClassifyContourChamfers(brep, partProfileItem, item3.Face, new global::devDept.Eyeshot.Entities.CompositeCurve(orientedTrimLoops[j]), thickness, 1E-06);
 									}
 									item3.Chamfers.Add(collection2.Select(c => c.Item1).ToList());
 								}

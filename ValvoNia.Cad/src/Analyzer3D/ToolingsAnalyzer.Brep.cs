@@ -16,7 +16,7 @@ namespace ValvoNia.Cad.Analyzer3D
 		/// per contour curve, in contour order. Each entry starts as an Unknown chamfer paired with
 		/// a clone of the contour curve, and later steps replace only the last entry.
 		/// </summary>
-		List<Tuple<PartChamfer , ICurve>> fud(Brep brep , PartProfileItem profileItem , Brep.Face face , CompositeCurve contour , double thickness , double tolerance = 0.000001)
+		List<Tuple<PartChamfer , ICurve>> ClassifyContourChamfers(Brep brep , PartProfileItem profileItem , Brep.Face face , CompositeCurve contour , double thickness , double tolerance = 0.000001)
 		{
 			List<Tuple<PartChamfer , ICurve>> result = new() { };
 			for ( int index = 0 ; index < contour.CurveList.Count ; index++ )

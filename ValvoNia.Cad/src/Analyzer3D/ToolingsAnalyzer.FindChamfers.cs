@@ -156,7 +156,7 @@ namespace ValvoNia.Cad.Analyzer3D
                                             }
                                         }
                                         //پخ های این وجه
-                                        var lcham = fud(brp, pp, fce, cvt, th, analyzerOptions.Precision);
+                                        var lcham = ClassifyContourChamfers(brp, pp, fce, cvt, th, analyzerOptions.Precision);
                                         // By default the outline is the trim loop's own curve
                                         // list. Only plates rebuild it from the chamfer curves.
                                         var lcu = new List<ICurve>(cvt.CurveList);
