@@ -115,7 +115,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3
 			// the analysis steps see no entries for them.
 			if (options.ImportProducts)
 			{
-				ark(null);
+				CollectProducts(null);
 			}
 			if (options.ImportWelds)
 			{

@@ -32,7 +32,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
         /// element's own aggregation relations and does not descend into the children it finds.
         /// Nothing runs unless the model has a project.
         /// </summary>
-        private void ark(IfcElement element = null) {
+        private void CollectProducts(IfcElement element = null) {
             bool labelStartsWith(IfcLabel? label, string prefix) {
                 // An empty or missing label never matches. The label is upper-cased before the
                 // prefix test, so prefixes must be written in upper case to match at all.
@@ -46,7 +46,7 @@ namespace ValvoNia.Cad.Ifc.Ifc2x3 {
                 try {
                     if (element == null) {
                         foreach (IfcElement collEle in assemblies.Values) {
-                            ark(collEle);
+                            CollectProducts(collEle);
                         }
                     } else if (element != null) {
                         if (element.IsDecomposedBy != null) {
