@@ -92,13 +92,13 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// Stage counter for Scanf: 0 to 4 selects which record line comes next, and 5 means every
         /// stage has been filled.
         /// </summary>
-        private int gat { get => nbShp; set => nbShp= value; }
+        private int scanStage { get => nbShp; set => nbShp= value; }
         #endregion
         public CamShape()
         {
             reference = Origine.NULL; h = 0.0; b = 0.0; c = 0.0; a = 0.0; e = 0.0; r = 0.0; h1 = 0.0; b1 = 0.0; c1 = 0.0; a1 = 0.0; e1 = 0.0; r1 = 0.0; r2 = 0.0; length = 0.0; width = 0.0;
             thickness = 0.0; dx1 = 0.0; dx2 = 0.0; ex = 0.0; ey = 0.0; tr = 0.0; prc = 0.0; prc1 = 0.0; tr1 = 0.0; unit = Unite.Null;sect = 0.0;
-            gat = 0; nivBas = 0; NbFace = 0; category = Profile_Category.Null;
+            scanStage = 0; nivBas = 0; NbFace = 0; category = Profile_Category.Null;
         }
         #region Read-Write-Display
 
@@ -110,7 +110,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         {
             string[] buf;
 
-            switch (gat)
+            switch (scanStage)
             {
                 case 0:
                     buf = CCam.space_separation(buffer, 3, true);
@@ -176,7 +176,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             // arrive in order: category/reference/unit, main dimensions, secondary dimensions,
             // length/width/thickness block, then eccentricities and section. Calls past the fifth
             // still advance the counter but match no case and leave the fields unchanged.
-            gat++;
+            scanStage++;
         }
         public override void Printf(ref string buffer)
         {
@@ -222,7 +222,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         /// </summary>
         public bool isEmpty()
         {
-            return gat == 0;
+            return scanStage == 0;
         }
         /// <summary>
         /// Returns the object to its constructor state, including the stage counter, so the next
@@ -232,7 +232,7 @@ namespace ValvoNia.Cad.Cam.Blocs
         {
             reference = Origine.NULL; h = 0.0; b = 0.0; c = 0.0; a = 0.0; e = 0.0; r = 0.0; h1 = 0.0; b1 = 0.0; c1 = 0.0; a1 = 0.0; e1 = 0.0; r1 = 0.0; r2 = 0.0; length = 0.0; width = 0.0;
             thickness = 0.0; dx1 = 0.0; dx2 = 0.0; ex = 0.0; ey = 0.0; tr = 0.0; prc = 0.0; prc1 = 0.0; tr1 = 0.0; unit = Unite.Null; category = Profile_Category.Null;
-            gat = 0; NbFace = 0; nivBas = 0; sect = 0;
+            scanStage = 0; NbFace = 0; nivBas = 0; sect = 0;
         }
         /// <summary>
         /// Sets every field in one call and marks all five stages as read, so a later Scanf call
@@ -248,7 +248,7 @@ namespace ValvoNia.Cad.Cam.Blocs
             Ex = ex; Ey = ey; Tr = tr; Tr1 = tr1; Prc = prc; Prc1 = prc1;
             Geo = geo; Img = img;
             Length = length; Width = width; Thickness = thickness; Sect = sect;
-            gat = 5;
+            scanStage = 5;
             // Recomputes the face count a second time after all assignments. The result is the
             // same as the one the Category setter already produced.
             fun_NbFace();

@@ -89,7 +89,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
 
         public static int BackWeb { get; set; }
 
-        private static int gau { get; set; }
+        private static int robot { get; set; }
 
         private static int gav { get; set; }
 
@@ -268,7 +268,7 @@ namespace ValvoNia.Cad.Cam.VMacroC
             }
 
             notch_flat = Convert.ToInt32(flag3);
-            gau = Convert.ToInt32(Param.MacroTelsazo && Param.MacroRobot);
+            robot = Convert.ToInt32(Param.MacroTelsazo && Param.MacroRobot);
             cut_analysis = Convert.ToInt32(Param.ContourAnalysis && Param.CutAnalysis);
             macro_analysis = Convert.ToInt32(Param.ContourAnalysis && Param.MacroAnalysis);
             bool flag4;
@@ -335,9 +335,9 @@ namespace ValvoNia.Cad.Cam.VMacroC
                 longueur = iniFile.GetInt("macro", "longueur", 0);
             }
 
-            // gau is set only when MacroTelsazo and MacroRobot are both on. Oxy and plasma also need
+            // robot is set only when MacroTelsazo and MacroRobot are both on. Oxy and plasma also need
             // MacroFenlavan off; otherwise both are forced to 0.
-            if (gau != 0)
+            if (robot != 0)
             {
                 oxy = Convert.ToInt32(Param.MacroTelsazo && Param.MacroRobot && !Param.MacroFenlavan && Param.MacroOxy);
                 plasma = Convert.ToInt32(Param.MacroTelsazo && Param.MacroRobot && !Param.MacroFenlavan && Param.MacroPlasma);
