@@ -81,10 +81,10 @@ namespace Jalvavel.Forms.Plm.Tests
             using (var server = new BackEnd(path => path.StartsWith("/api/sp/backend/stock/certificate?") ? certificate : path.StartsWith("/api/sp/backend/conf/parameters") ? "[]" : null, requests))
             {
                 var manager = FormatterServices.GetUninitializedObject(typeof(FormStockCertificateManager));
-                typeof(FormStockCertificateManager).GetField("mpk", Private).SetValue(manager, new StockCertificateContext(server.StockContext()));
-                typeof(FormStockCertificateManager).GetField("mpj", Private).SetValue(manager, new CertificateViewModel(false, new CertificateDto { Id = 5 }));
+                typeof(FormStockCertificateManager).GetField("certificateContext", Private).SetValue(manager, new StockCertificateContext(server.StockContext()));
+                typeof(FormStockCertificateManager).GetField("currentCertificate", Private).SetValue(manager, new CertificateViewModel(false, new CertificateDto { Id = 5 }));
 
-                var list = ((IEnumerable)typeof(FormStockCertificateManager).GetMethod("mqr", Private).Invoke(manager, null)).Cast<TrackingViewModel>();
+                var list = ((IEnumerable)typeof(FormStockCertificateManager).GetMethod("GetTrackings", Private).Invoke(manager, null)).Cast<TrackingViewModel>();
 
                 Assert.Equal(new[] { "T1", "T2" }, list.Select(t => t.Number));
                 Assert.Contains(requests, r => r.StartsWith("GET /api/sp/backend/stock/certificate?certificateId=5"));

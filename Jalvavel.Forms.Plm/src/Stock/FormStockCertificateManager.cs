@@ -30,18 +30,18 @@ namespace Jalvavel.Forms.Plm.Stock
     {
         #region Private fields
 
-        private CertificateViewModel mpj;
-        private StockCertificateContext mpk;
+        private CertificateViewModel currentCertificate;
+        private StockCertificateContext certificateContext;
 
-        private bool mpl;
-        private bool mpm;
-        private bool mpn;
-        private ManualResetEvent mpo;
-        private ManualResetEvent mpp;
-        private ICertificateDto mpq;
-        private Exception mpr;
-        private TransactionScope mps;
-        private byte[] mpt;
+        private bool trackingsLoaded;
+        private bool documentsLoaded;
+        private bool documentsChanged;
+        private ManualResetEvent certificateSavedEvent;
+        private ManualResetEvent documentsSavedEvent;
+        private ICertificateDto savedCertificate;
+        private Exception documentSaveError;
+        private TransactionScope transactionScope;
+        private byte[] transactionToken;
 
         #endregion Private fields
 
@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         internal FormStockCertificateManager(StockCertificateContext stockCertificateContext) : this()
         {
-            mpk = stockCertificateContext;
+            certificateContext = stockCertificateContext;
 
             // Define a cle1
             string cle1 = string.Empty;
@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             try
             {
-                suppliers = SupplierViewModelList.ToViewModelObjectList(mpk.StockMgrApiCaller.GetSuppliersList(CpyId));
+                suppliers = SupplierViewModelList.ToViewModelObjectList(certificateContext.StockMgrApiCaller.GetSuppliersList(CpyId));
             }
             catch (Processes.Base.BackendApi.ApiException x)
             {
@@ -132,7 +132,7 @@ namespace Jalvavel.Forms.Plm.Stock
             try
             {
                 // Enum id 87 is the enum whose values fill the certificate type selector.
-                enumValues = EnumValueViewModelList.ToViewModelObjectList(mpk.BaseInfoApiCaller.GetEnumValuesByEnumIds(new HashSet<int> { 87 }));
+                enumValues = EnumValueViewModelList.ToViewModelObjectList(certificateContext.BaseInfoApiCaller.GetEnumValuesByEnumIds(new HashSet<int> { 87 }));
             }
             catch (Processes.Base.BackendApi.ApiException x)
             {
@@ -153,7 +153,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             try
             {
-                countries = CountryViewModelList.ToViewModelObjectList(mpk.BaseInfoApiCaller.GetCountries());
+                countries = CountryViewModelList.ToViewModelObjectList(certificateContext.BaseInfoApiCaller.GetCountries());
             }
             catch (Processes.Base.BackendApi.ApiException x)
             {
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void dgvTrackings_LoadingDataAuto(object sender, LoadingDataAutoEventArgs e)
         {
-            var trackingList = mqr();
+            var trackingList = GetTrackings();
             e.DataSource = trackingList;
         }
 
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 if (selectedTracking is not null)
                 {
                     // The tracking opens in edit-only mode, with creation and deletion disabled.
-                    using (var f = new FormStockTrackingManager(new Contexts.StockTrackingContext(mpk) { Tracking = selectedTracking.ModelObject }))
+                    using (var f = new FormStockTrackingManager(new Contexts.StockTrackingContext(certificateContext) { Tracking = selectedTracking.ModelObject }))
                     {
                         // Set rights
                         f.SetDroits(new ValvoNia.Base.Function { bCreation = false, bModification = true, bDelete = false });
@@ -234,17 +234,17 @@ namespace Jalvavel.Forms.Plm.Stock
                 Key1 = documentListControl.DocumentOriginKey1
             };
 
-            e.Documents = mpk.BaseInfoApiCaller.GetDocuments(mpk.CompanyId, new List<DocLinkDto>() { docLink });
+            e.Documents = certificateContext.BaseInfoApiCaller.GetDocuments(certificateContext.CompanyId, new List<DocLinkDto>() { docLink });
         }
 
         private void documentListControl1_DownloadDocumentRequired(object sender, int docId, string filePath)
         {
-            mpk.BaseInfoApiCaller.DownloadDocument(docId, filePath); //we don't need return
+            certificateContext.BaseInfoApiCaller.DownloadDocument(docId, filePath); //we don't need return
         }
 
         private void documentListControl1_UploadDocumentRequired(object sender, int docId, FileParameter fileParameter)
         {
-            mpk.BaseInfoApiCaller.UploadDocument(docId, fileParameter, mpt);
+            certificateContext.BaseInfoApiCaller.UploadDocument(docId, fileParameter, transactionToken);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 case ListChangedType.ItemAdded:
                 case ListChangedType.ItemChanged:
                 case ListChangedType.ItemDeleted:
-                    mpn = true;
+                    documentsChanged = true;
                     EnableSaveButtons();
                     break;
             }
@@ -280,9 +280,9 @@ namespace Jalvavel.Forms.Plm.Stock
             switch (e.WorkKind)
             {
                 case WorkKind.Save:
-                    mpr = e.Error;
-                    if (mpp != null)
-                        mpp.Set();
+                    documentSaveError = e.Error;
+                    if (documentsSavedEvent != null)
+                        documentsSavedEvent.Set();
                     break;
             }
         }
@@ -290,14 +290,14 @@ namespace Jalvavel.Forms.Plm.Stock
         /// <summary>
         /// Called when the document control starts saving. It waits up to 60 seconds for DoSaveCertificate to
         /// finish the certificate save, then hands back the documents returned by it. If the save
-        /// failed or timed out, mpq is null and no documents are passed on.
+        /// failed or timed out, savedCertificate is null and no documents are passed on.
         /// </summary>
         private void documentListControl1_SavingDocumentsRequired(object sender, DocumentListEventArgs e)
         {
-            if (mpo != null)
+            if (certificateSavedEvent != null)
             {
-                WaitHandle.WaitAny(new[] { mpo }, 60000);
-                e.Documents = mpq?.Documents;
+                WaitHandle.WaitAny(new[] { certificateSavedEvent }, 60000);
+                e.Documents = savedCertificate?.Documents;
             }
         }
 
@@ -327,19 +327,19 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void BuildTrackingColumns()
         {
-            BuildStockColumns.Trackings(Form.dgvTrackings, mpk.IsProductManagementEnabled);
+            BuildStockColumns.Trackings(Form.dgvTrackings, certificateContext.IsProductManagementEnabled);
         }
 
         private void AttachCertificateEvents()
         {
-            if (mpj != null)
-                mpj.PropertyChanged += Certificate_PropertyChanged;
+            if (currentCertificate != null)
+                currentCertificate.PropertyChanged += Certificate_PropertyChanged;
         }
 
         private void DetachCertificateEvents()
         {
-            if (mpj != null)
-                mpj.PropertyChanged -= Certificate_PropertyChanged;
+            if (currentCertificate != null)
+                currentCertificate.PropertyChanged -= Certificate_PropertyChanged;
         }
 
         /// <summary>
@@ -352,39 +352,39 @@ namespace Jalvavel.Forms.Plm.Stock
         }
 
         /// <summary>
-        /// The trackings load only on the first visit to their tab. mpl keeps later tab switches
+        /// The trackings load only on the first visit to their tab. trackingsLoaded keeps later tab switches
         /// from reloading them.
         /// </summary>
         private void LoadTrackingsOnce()
         {
-            if (!mpl)
+            if (!trackingsLoaded)
             {
                 Form.dgvTrackings.LoadDataAuto();
-                mpl = true;
+                trackingsLoaded = true;
             }
         }
 
-        private ISortableBindingList mqr()
+        private ISortableBindingList GetTrackings()
         {
             // Get trackings
-            return TrackingViewModelList.ToViewModelObjectList(mpk.StockMgrApiCaller.GetCertificate(mpj.Id
+            return TrackingViewModelList.ToViewModelObjectList(certificateContext.StockMgrApiCaller.GetCertificate(currentCertificate.Id
                 , CertificateExpandMode.Trackings
                 , TrackingExpandMode.None
                 , null
-                , null)?.Trackings?.OfType<ITrackingDto>(), mpk.IsValuationEnabled);
+                , null)?.Trackings?.OfType<ITrackingDto>(), certificateContext.IsValuationEnabled);
 
         }
 
         /// <summary>
-        /// The documents load only once, on the first visit to their tab. AfterCancel resets mpm to
+        /// The documents load only once, on the first visit to their tab. AfterCancel resets documentsLoaded to
         /// force a reload.
         /// </summary>
         private void LoadDocumentsOnce()
         {
-            if (!mpm)
+            if (!documentsLoaded)
             {
                 Form.documentListControl1.StartLoadDocuments();
-                mpm = true;
+                documentsLoaded = true;
             }
         }
 
@@ -398,40 +398,40 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.BeforeSave(e);
 
-            mpt = null;
-            mpr = null;
+            transactionToken = null;
+            documentSaveError = null;
 
             // Drops any scope left from an earlier save that never completed, so the new scope is
             // not nested inside a stale ambient transaction.
-            if (mps != null)
+            if (transactionScope != null)
             {
-                mps.Dispose();
-                mps = null;
+                transactionScope.Dispose();
+                transactionScope = null;
             }
 
-            if (mpn)
+            if (documentsChanged)
             {
                 // The document control is only loaded on its own tab. Switching to it ensures the
                 // control is live before StartSaveDocuments runs.
                 if (Form.tsGeneral.SelectedTab != Form.tiDocuments)
                     Form.tsGeneral.SelectedTab = Form.tiDocuments;
 
-                mpo?.Dispose();
-                mpo = new ManualResetEvent(false);
+                certificateSavedEvent?.Dispose();
+                certificateSavedEvent = new ManualResetEvent(false);
 
                 var options = new TransactionOptions();
                 options.IsolationLevel = IsolationLevel.Serializable;
                 options.Timeout = TimeSpan.FromMinutes(2);
 
-                mps = new TransactionScope(TransactionScopeOption.Required, options);
+                transactionScope = new TransactionScope(TransactionScopeOption.Required, options);
 
-                mpp?.Dispose();
-                mpp = new ManualResetEvent(false);
+                documentsSavedEvent?.Dispose();
+                documentsSavedEvent = new ManualResetEvent(false);
 
-                // The token is only taken when a scope is actually ambient. If mpt stays null,
+                // The token is only taken when a scope is actually ambient. If transactionToken stays null,
                 // both SaveCertificate and UploadDocument are called with no transaction to join.
                 if (Transaction.Current != null)
-                    mpt = TransactionInterop.GetTransmitterPropagationToken(Transaction.Current);
+                    transactionToken = TransactionInterop.GetTransmitterPropagationToken(Transaction.Current);
 
                 Form.documentListControl1.StartSaveDocuments();
             }
@@ -445,10 +445,10 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.AfterCancel();
 
-            if (mpm && mpn)
+            if (documentsLoaded && documentsChanged)
             {
-                mpn = false;
-                mpm = false;
+                documentsChanged = false;
+                documentsLoaded = false;
                 LoadDocumentsOnce();
             }
         }
@@ -462,17 +462,17 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.AfterSave(saveResult);
 
-            if (saveResult != null && mpn)
-                mpn = false;
+            if (saveResult != null && documentsChanged)
+                documentsChanged = false;
 
-            mpt = null;
+            transactionToken = null;
         }
 
         protected override void DoDelete(CancelEventArgs e)
         {
             base.DoDelete(e);
 
-            e.Cancel = !mpk.StockMgrApiCaller.DeleteCertificate(mpj.Id);
+            e.Cancel = !certificateContext.StockMgrApiCaller.DeleteCertificate(currentCertificate.Id);
         }
 
         protected override Func<SaveResult> GetSaveFunction()
@@ -488,7 +488,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             System.Threading.Tasks.Task<bool> task = null;
 
-            if (mpp != null)
+            if (documentsSavedEvent != null)
                 task = new System.Threading.Tasks.Task<bool>(WaitForDocumentsSaved);
 
             return task;
@@ -497,12 +497,12 @@ namespace Jalvavel.Forms.Plm.Stock
         protected override IEnumerable<IViewModelObjectBase> OnEcCle1EntitiesListRequired()
         {
             ICertificateDto cert = null;
-            if (!this.CreationMode && mpk != null && mpk.Certificate != null)
-                cert = mpk.Certificate;
+            if (!this.CreationMode && certificateContext != null && certificateContext.Certificate != null)
+                cert = certificateContext.Certificate;
 
             if (cert != null)
             {
-                return CertificateViewModelList.ToViewModelObjectList(new List<ICertificateDto>() { cert }, mpk.IsValuationEnabled);
+                return CertificateViewModelList.ToViewModelObjectList(new List<ICertificateDto>() { cert }, certificateContext.IsValuationEnabled);
             }
 
             return new CertificateViewModelList(false);
@@ -555,9 +555,9 @@ namespace Jalvavel.Forms.Plm.Stock
             base.New(entity1, newEntityName);
 
             SetCpyId(entity1);
-            mpj = new CertificateViewModel(mpk.IsValuationEnabled);
-            mpj.CompanyId = CpyId;
-            mpj.Number = newEntityName;
+            currentCertificate = new CertificateViewModel(certificateContext.IsValuationEnabled);
+            currentCertificate.CompanyId = CpyId;
+            currentCertificate.Number = newEntityName;
         }
 
         /// <summary>
@@ -572,20 +572,20 @@ namespace Jalvavel.Forms.Plm.Stock
 
             ICertificateDto certif = null;
 
-            if (mpk != null && mpk.Certificate != null)
-                certif = mpk.Certificate;
+            if (certificateContext != null && certificateContext.Certificate != null)
+                certif = certificateContext.Certificate;
 
             if (certif != null)
-                mpj = new CertificateViewModel(mpk.IsValuationEnabled, certif);
+                currentCertificate = new CertificateViewModel(certificateContext.IsValuationEnabled, certif);
             else
                 throw new ArgumentOutOfRangeException("certificate");
 
-            if (mpj == null)
+            if (currentCertificate == null)
                 throw new ArgumentNullException("viewModelCertificate");
 
             // Links the document control to this certificate id. New certificates never reach this
             // line, so their document key is never set here.
-            Form.documentListControl1.DocumentOriginKey1 = mpj.Id;
+            Form.documentListControl1.DocumentOriginKey1 = currentCertificate.Id;
 
             RefreshSupplierEnabled();
 
@@ -613,7 +613,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             base.AfterOpenAndNew();
 
-            Form.tiDocuments.Visible = mpk.EdmEnabled;
+            Form.tiDocuments.Visible = certificateContext.EdmEnabled;
             RefreshSupplierEnabled();
             AttachCertificateEvents();
         }
@@ -622,7 +622,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             ClearDataBindings();
 
-            Form.bsViewModel.DataSource = mpj;
+            Form.bsViewModel.DataSource = currentCertificate;
             AddViewModelDataBinding(Form.tbxNumber, "Text", nameof(CertificateViewModel.Number));
             AddViewModelDataBinding(Form.stbcSupplier, "SelectedEntity", nameof(CertificateViewModel.Supplier));
             AddViewModelDataBinding(Form.dtiControlDate, "Value", nameof(CertificateViewModel.ControlDateTime));
@@ -641,12 +641,12 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         private SaveResult DoSaveCertificate()
         {
-            var ct = mpj.ModelObject as CertificateDto;
+            var ct = currentCertificate.ModelObject as CertificateDto;
 
             SaveResult saveResult = null;
 
-            mpq = null;
-            if (mpn)
+            savedCertificate = null;
+            if (documentsChanged)
             {
                 ct.OnlyAddDocuments = false;
                 var svm = Form.documentListControl1.GetDocumentViewModelList();
@@ -661,15 +661,15 @@ namespace Jalvavel.Forms.Plm.Stock
 
             try
             {
-                mpq = mpk.StockMgrApiCaller.SaveCertificate(ct, mpt);
+                savedCertificate = certificateContext.StockMgrApiCaller.SaveCertificate(ct, transactionToken);
                 saveResult = new SaveResult(ct, ct.Id);
             }
             catch (Exception ex)
             {
-                if (mps != null)
+                if (transactionScope != null)
                 {
-                    mps.Dispose();
-                    mps = null;
+                    transactionScope.Dispose();
+                    transactionScope = null;
                 }
 
                 Form.documentListControl1.CleanBgw();
@@ -680,8 +680,8 @@ namespace Jalvavel.Forms.Plm.Stock
             // Releases documentListControl1_SavingDocumentsRequired, which is blocked waiting for the saved certificate, so the document
             // control can take the server's document list. This must happen on both success and
             // failure, or documentListControl1_SavingDocumentsRequired would sit until its 60 second timeout.
-            if (mpo != null && mpn)
-                mpo.Set();
+            if (certificateSavedEvent != null && documentsChanged)
+                certificateSavedEvent.Set();
 
             return saveResult;
         }
@@ -694,12 +694,12 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         private bool WaitForDocumentsSaved()
         {
-            if (WaitHandle.WaitAny(new[] { mpp }, 600000) == WaitHandle.WaitTimeout)
-                mpr = new TimeoutException();
+            if (WaitHandle.WaitAny(new[] { documentsSavedEvent }, 600000) == WaitHandle.WaitTimeout)
+                documentSaveError = new TimeoutException();
 
             InvokeMethod((System.Windows.Forms.MethodInvoker)CompleteTransactionScope);
 
-            return mpr == null;
+            return documentSaveError == null;
         }
 
         /// <summary>
@@ -708,12 +708,12 @@ namespace Jalvavel.Forms.Plm.Stock
         /// </summary>
         private void CompleteTransactionScope()
         {
-            if (mps != null)
+            if (transactionScope != null)
             {
-                using (mps)
+                using (transactionScope)
                 {
-                    if (mpr == null)
-                        mps.Complete();
+                    if (documentSaveError == null)
+                        transactionScope.Complete();
                 }
             }
         }
