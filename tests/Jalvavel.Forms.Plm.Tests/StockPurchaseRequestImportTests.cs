@@ -27,15 +27,15 @@ namespace Jalvavel.Forms.Plm.Tests
             var changed = new PurchaseRequestDetailViewModel(new PurchaseRequestDetailDto { Id = 2, ProductionChange = PurchaseRequestDetailProductionChange.Changed }, ValvoNia.Base.Enums.Unite.Mm);
             var inner = new SP_DataGridViewX { BindingContext = new BindingContext(), DataSource = new[] { unchanged, changed } };
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
-            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             var form = (FormStockPurchaseRequestImport)FormatterServices.GetUninitializedObject(typeof(FormStockPurchaseRequestImport));
             form.dgvPrqDetails = grid;
             var selection = new PurchaseRequestDetailViewModelList(-1, null, ValvoNia.Base.Enums.Unite.Mm);
             var manager = (FormStockPurchaseRequestImportManager)FormatterServices.GetUninitializedObject(typeof(FormStockPurchaseRequestImportManager));
-            typeof(FormStockPurchaseRequestImportManager).GetField("onl", Private).SetValue(manager, selection);
+            typeof(FormStockPurchaseRequestImportManager).GetField("selectedDetails", Private).SetValue(manager, selection);
             SetInherited(manager, "form", form);
             SetInherited(manager, "suspendEnableSaveButtons", true);
-            MethodInfo lineTicked = typeof(FormStockPurchaseRequestImportManager).GetMethod("ony", Private);
+            MethodInfo lineTicked = typeof(FormStockPurchaseRequestImportManager).GetMethod("UpdateSelectionForDetailLine", Private);
 
             unchanged.Selected = true;
             changed.Selected = true;

@@ -24,16 +24,16 @@ namespace Jalvavel.Forms.Plm.Stock
     /// </summary>
     public class FormStockPurchaseRequestImportManager : FormStandardForApiManager<FormStockPurchaseRequestImport>
     {
-        private readonly StockContext oni;
+        private readonly StockContext importStockContext;
 
-        private PurchaseRequestViewModelList onj;
-        private PurchaseRequestDetailViewModelList onk;
-        private readonly PurchaseRequestDetailViewModelList onl;
-        private Dictionary<int, PurchaseRequestDetailViewModelList> onm;
-        private bool onn;
+        private PurchaseRequestViewModelList purchaseRequests;
+        private PurchaseRequestDetailViewModelList purchaseRequestDetails;
+        private readonly PurchaseRequestDetailViewModelList selectedDetails;
+        private Dictionary<int, PurchaseRequestDetailViewModelList> cachedPurchaseRequestDetails;
+        private bool importDone;
 
-        private ZalneBex.Stock.ImportOrderDetailsResponse ono;
-        private ZalneBex.Stock.IImportPriceEnquiryDetailsResponse onp;
+        private ZalneBex.Stock.ImportOrderDetailsResponse importOrderDetailsResponse;
+        private ZalneBex.Stock.IImportPriceEnquiryDetailsResponse importPriceEnquiryDetailsResponse;
 
         internal FormStockPurchaseRequestImportManager(StockContext stockContext)
         {
@@ -44,7 +44,7 @@ namespace Jalvavel.Forms.Plm.Stock
             if (!(stockContext is StockOrderContext) && !(stockContext is StockPriceEnquiryContext))
                 throw new NotSupportedException();
 
-            oni = stockContext;
+            importStockContext = stockContext;
 
             BuildColumns();
 
@@ -65,20 +65,20 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // This list holds the lines ticked for import across all requests. It only allows
             // deleting, and its indexing is turned off.
-            onl = new PurchaseRequestDetailViewModelList(-1, new Core.Base.Function { bCreation = false, bDelete = true, bModification = false }, oni.DisplayUnit) { AllowIndexing = false };
-            Form.bsSelection.DataSource = onl;
+            selectedDetails = new PurchaseRequestDetailViewModelList(-1, new Core.Base.Function { bCreation = false, bDelete = true, bModification = false }, importStockContext.DisplayUnit) { AllowIndexing = false };
+            Form.bsSelection.DataSource = selectedDetails;
         }
 
         protected virtual void BuildColumns()
         {
             // dgvPrq
-            BuildStockColumns.PurchaseRequests(Form.dgvPrq, oni.StockLevelManagement);
+            BuildStockColumns.PurchaseRequests(Form.dgvPrq, importStockContext.StockLevelManagement);
 
             // dgvPrqDetails
-            BuildStockColumns.PurchaseRequestDetailsForImport(Form.dgvPrqDetails, oni.IsProductManagementEnabled, false, Form.ilCheckBoxImages, oni.DisplayUnit);
+            BuildStockColumns.PurchaseRequestDetailsForImport(Form.dgvPrqDetails, importStockContext.IsProductManagementEnabled, false, Form.ilCheckBoxImages, importStockContext.DisplayUnit);
 
             // dgvSelection
-            BuildStockColumns.PurchaseRequestDetailsImportSelection(Form.dgvSelection, oni.IsProductManagementEnabled, true, oni.DisplayUnit);
+            BuildStockColumns.PurchaseRequestDetailsImportSelection(Form.dgvSelection, importStockContext.IsProductManagementEnabled, true, importStockContext.DisplayUnit);
         }
 
         private bool IsAnyGridLoading()
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 int contractId = Form.stbcContract.SelectedEntity?.Id > 0 ? Form.stbcContract.SelectedEntity.Id : -1;
                 int projectId = Form.stbcProject.SelectedEntity?.Id > 0 ? Form.stbcProject.SelectedEntity.Id : -1;
 
-                result = PurchaseRequestViewModelList.ToViewModelObjectList(oni.StockMgrApiCaller.GetPurchaseRequestsList(CpyId, contractId, projectId, -1, Form.stockPurchaseRequestsStatusSelector.Value, ZalneBex.Enums.Stock.PurchaseRequestProductionChangeFilter.None,
+                result = PurchaseRequestViewModelList.ToViewModelObjectList(importStockContext.StockMgrApiCaller.GetPurchaseRequestsList(CpyId, contractId, projectId, -1, Form.stockPurchaseRequestsStatusSelector.Value, ZalneBex.Enums.Stock.PurchaseRequestProductionChangeFilter.None,
                     ZalneBex.Enums.Stock.PurchaseRequestExpandMode.Supplier | ZalneBex.Enums.Stock.PurchaseRequestExpandMode.ProjectManager | ZalneBex.Enums.Stock.PurchaseRequestExpandMode.EmployeePurchaser, ZalneBex.Enums.Stock.PurchaseRequestDetailExpandMode.None,
                     ZalneBex.Enums.Stock.ImportStatus.None, ZalneBex.Enums.Stock.StockArticleExpandMode.None, ZalneBex.Enums.Base.ProductExpandMode.None), true);
             }
@@ -122,28 +122,28 @@ namespace Jalvavel.Forms.Plm.Stock
             PurchaseRequestDetailViewModelList result = null;
 
             // The detail lists are cached per purchase request id, so switching between requests
-            // shows the same view-model instances. Ticks and the rows held in onl stay consistent
+            // shows the same view-model instances. Ticks and the rows held in selectedDetails stay consistent
             // across switches.
-            onm?.TryGetValue(purId, out result);
+            cachedPurchaseRequestDetails?.TryGetValue(purId, out result);
 
             if (result is null)
             {
-                var purchaseRequestDto = oni.StockMgrApiCaller.GetPurchaseRequest(purId, ZalneBex.Enums.Stock.PurchaseRequestExpandMode.Details,
+                var purchaseRequestDto = importStockContext.StockMgrApiCaller.GetPurchaseRequest(purId, ZalneBex.Enums.Stock.PurchaseRequestExpandMode.Details,
                      ZalneBex.Enums.Stock.PurchaseRequestDetailExpandMode.StockArticle,
                      ZalneBex.Enums.Stock.ImportStatus.None, ZalneBex.Enums.Stock.StockArticleExpandMode.StockLevel, ZalneBex.Enums.Base.ProductExpandMode.None);
 
                 // When the back end returns no request, result stays null and nothing is cached,
                 // so the next visit to that request queries again.
                 if (purchaseRequestDto != null)
-                    result = PurchaseRequestDetailViewModelList.ToViewModelObjectList(purchaseRequestDto.Id, purchaseRequestDto.Details, null, oni.DisplayUnit);
+                    result = PurchaseRequestDetailViewModelList.ToViewModelObjectList(purchaseRequestDto.Id, purchaseRequestDto.Details, null, importStockContext.DisplayUnit);
 
                 if (result != null)
                 {
                     // The cache is created on first use. UnselectAllCachedDetails and AfterSave treat a null cache as
                     // having nothing to unselect.
-                    onm ??= new Dictionary<int, PurchaseRequestDetailViewModelList>();
+                    cachedPurchaseRequestDetails ??= new Dictionary<int, PurchaseRequestDetailViewModelList>();
 
-                    onm[purId] = result;
+                    cachedPurchaseRequestDetails[purId] = result;
                 }
             }
 
@@ -154,7 +154,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // An empty list is the fallback when there is no current request or the fetch fails,
             // so the details grid never receives null.
-            PurchaseRequestDetailViewModelList result = new PurchaseRequestDetailViewModelList(-1, null, oni.DisplayUnit);
+            PurchaseRequestDetailViewModelList result = new PurchaseRequestDetailViewModelList(-1, null, importStockContext.DisplayUnit);
 
             if (Form.bsPurchaseRequest.Current != null)
             {
@@ -183,7 +183,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // The ribbon tab and the selection toolbar stay enabled only while neither grid is
             // loading and no import has succeeded yet.
-            bool enabled = !IsAnyGridLoading() && !onn;
+            bool enabled = !IsAnyGridLoading() && !importDone;
 
             Form.InvokeMethod((MethodInvoker)delegate
             {
@@ -210,7 +210,7 @@ namespace Jalvavel.Forms.Plm.Stock
         /// index is the changed row in the details grid, so the row it names is the one that raised
         /// the change.
         /// </summary>
-        private void ony(int index)
+        private void UpdateSelectionForDetailLine(int index)
         {
             if (Form.dgvPrqDetails.Rows[index] != null)
             {
@@ -222,15 +222,15 @@ namespace Jalvavel.Forms.Plm.Stock
                         // blocked line raises ListChanged again with Selected false, so the line
                         // goes through the Remove branch instead of being added.
                         if (row.ProductionChange == ZalneBex.Enums.Stock.PurchaseRequestDetailProductionChange.NoChanges)
-                            onl.Add(row);
+                            selectedDetails.Add(row);
                         else
                             row.Selected = false;
                     }
                     else
-                        onl.Remove(row);
+                        selectedDetails.Remove(row);
 
                     // Save is available only while at least one line is selected.
-                    if (onl.Count > 0)
+                    if (selectedDetails.Count > 0)
                         EnableSaveButtons();
                     else
                         DisableSaveButtons();
@@ -240,9 +240,9 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void UnselectAllCachedDetails()
         {
-            if (onm?.Count > 0)
+            if (cachedPurchaseRequestDetails?.Count > 0)
             {
-                foreach (var pairPurIdPurDetails in onm)
+                foreach (var pairPurIdPurDetails in cachedPurchaseRequestDetails)
                     pairPurIdPurDetails.Value.UnselectAll();
             }
         }
@@ -251,7 +251,7 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // Every line in the selection is marked Done, and the bound grid is refreshed so the
             // new status shows without a reload.
-            foreach(var purDet in onl)
+            foreach(var purDet in selectedDetails)
                 purDet.ImportStatus = ZalneBex.Enums.Stock.ImportStatus.Imported;
 
             Form.bsPurchaseRequestDetails.ResetBindings(false);
@@ -284,7 +284,7 @@ namespace Jalvavel.Forms.Plm.Stock
             if (args.Error != null)
                 ElnoRa.Data.MessageBox.Show(args.Error);
             else
-                onj = args.DataSource as PurchaseRequestViewModelList;
+                purchaseRequests = args.DataSource as PurchaseRequestViewModelList;
 
             if (Form.bsPurchaseRequest.DataSource != null)
             {
@@ -304,8 +304,8 @@ namespace Jalvavel.Forms.Plm.Stock
             // The handler is detached from the old detail list before the reload. Otherwise ticks
             // on a list that is no longer shown could still change the selection. dgvPrqDetails_LoadDataAutoCompleted attaches it
             // to the new list.
-            if (onk != null)
-                onk.ListChanged -= PurchaseRequestDetails_ListChanged;
+            if (purchaseRequestDetails != null)
+                purchaseRequestDetails.ListChanged -= PurchaseRequestDetails_ListChanged;
 
             RefreshControlsEnabled();
         }
@@ -322,13 +322,13 @@ namespace Jalvavel.Forms.Plm.Stock
             if (args.Error != null)
                 ElnoRa.Data.MessageBox.Show(args.Error);
             else
-                onk = args.DataSource as PurchaseRequestDetailViewModelList;
+                purchaseRequestDetails = args.DataSource as PurchaseRequestDetailViewModelList;
 
             if (Form.bsPurchaseRequestDetails.DataSource != null)
                 Form.bsPurchaseRequestDetails.ResetCurrentItem();
 
-            if (onk != null)
-                onk.ListChanged += PurchaseRequestDetails_ListChanged;
+            if (purchaseRequestDetails != null)
+                purchaseRequestDetails.ListChanged += PurchaseRequestDetails_ListChanged;
 
             RefreshControlsEnabled();
         }
@@ -337,14 +337,14 @@ namespace Jalvavel.Forms.Plm.Stock
         {
             // Once an import has succeeded, the form is locked. Tick changes made after that,
             // including the resets from UnselectAllCachedDetails, must not add or remove lines in the selection list.
-            if (onn) return;
+            if (importDone) return;
 
             if (args.ListChangedType == ListChangedType.ItemChanged)
             {
                 // Only changes to Selected affect the selection. Edits to other properties and
                 // list resets are ignored.
                 if (args.PropertyDescriptor.Name == Core.Data.PropertyNameExtractor.Extract<PurchaseRequestDetailViewModel>(p => p.Selected))
-                    ony(args.NewIndex);
+                    UpdateSelectionForDetailLine(args.NewIndex);
             }
         }
 
@@ -355,20 +355,20 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void btnInvert_Click(object sender, EventArgs args)
         {
-            if (onk != null)
-                onk.InvertAll();
+            if (purchaseRequestDetails != null)
+                purchaseRequestDetails.InvertAll();
         }
 
         private void btnUnSelect_Click(object sender, EventArgs args)
         {
-            if (onk != null)
-                onk.UnselectAll();
+            if (purchaseRequestDetails != null)
+                purchaseRequestDetails.UnselectAll();
         }
 
         private void btnSelect_Click(object sender, EventArgs args)
         {
-            if (onk != null)
-                onk.SelectAll();
+            if (purchaseRequestDetails != null)
+                purchaseRequestDetails.SelectAll();
         }
 
         private void stockPurchaseRequestsStatusSelector_ValueChanged(object sender, EventArgs args)
@@ -379,14 +379,14 @@ namespace Jalvavel.Forms.Plm.Stock
         private void stbcEmployee_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             // The employee list is requested with the Locked employee filter.
-            var employees = oni.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, ZalneBex.Enums.ProjectManager.EmployeeFilter.Locked);
+            var employees = importStockContext.StockMgrApiCaller.GetEmployeesList(CpyId, null, null, ZalneBex.Enums.ProjectManager.EmployeeFilter.Locked);
 
             args.Entities = Stock.ViewModels.EmployeeViewModelList.ToViewModelObjectList(employees, false);
         }
 
         private void stbcContract_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
-            var contracts = oni.StockMgrApiCaller.GetContractsList(CpyId, ZalneBex.Enums.ProjectManager.ContractExpandMode.None);
+            var contracts = importStockContext.StockMgrApiCaller.GetContractsList(CpyId, ZalneBex.Enums.ProjectManager.ContractExpandMode.None);
 
             args.Entities = ContractViewModelList.ToViewModelObjectList(contracts, false);
         }
@@ -394,7 +394,7 @@ namespace Jalvavel.Forms.Plm.Stock
         private void stbcProject_EntitiesListRequired(object sender, ElnoRa.SelectTextBox.EntitiesListRequiredEventArgs args)
         {
             // Only projects with the Working status are offered.
-            var projects = oni.StockMgrApiCaller.GetProjectsList(CpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.AnyActive);
+            var projects = importStockContext.StockMgrApiCaller.GetProjectsList(CpyId, ZalneBex.Enums.ProjectManager.ProjectStatusFilter.AnyActive);
 
             args.Entities = ProjectViewModelList.ToViewModelObjectList(projects, false);
         }
@@ -427,7 +427,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
         protected override IEnumerable<Processes.Api.Model.ViewModels.IViewModelObjectBase> OnEcCle1EntitiesListRequired()
         {
-            if (oni is StockOrderContext stockOrderContext)
+            if (importStockContext is StockOrderContext stockOrderContext)
             {
                 Form.lblCle1.Text = Traduction.TradWord("Commande");
 
@@ -436,7 +436,7 @@ namespace Jalvavel.Forms.Plm.Stock
                 // The key list holds only the target document of this context.
                 return OrderViewModelList.ToViewModelObjectList(new List<ZalneBex.Stock.IOrderDto> { order }, false);
             }
-            else if (oni is StockPriceEnquiryContext stockPriceEnquiryContext)
+            else if (importStockContext is StockPriceEnquiryContext stockPriceEnquiryContext)
             {
                 Form.lblCle1.Text = Traduction.TradWord("Demande de prix");
 
@@ -455,7 +455,7 @@ namespace Jalvavel.Forms.Plm.Stock
             var contractVM = default(ContractViewModel);
             var projectVM = default(ProjectViewModel);
 
-            if (oni is StockOrderContext stockOrderContext)
+            if (importStockContext is StockOrderContext stockOrderContext)
             {
                 if (stockOrderContext.Order is not null)
                 {
@@ -468,7 +468,7 @@ namespace Jalvavel.Forms.Plm.Stock
                         projectVM = new ProjectViewModel(stockOrderContext.Order.Project);
                 }
             }
-            else if (oni is StockPriceEnquiryContext stockPriceEnquiryContext)
+            else if (importStockContext is StockPriceEnquiryContext stockPriceEnquiryContext)
             {
                 if (stockPriceEnquiryContext.PriceEnquiry is not null)
                 {
@@ -482,7 +482,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
             // Only the filter that matches the stock-level management mode stays visible. The
             // default contract or project from the document is preselected in it.
-            switch (oni.StockLevelManagement)
+            switch (importStockContext.StockLevelManagement)
             {
                 case Core.Base.Enums.StockLevelManagement.Contract:
                     Form.lblProject.Visible = false;
@@ -508,8 +508,8 @@ namespace Jalvavel.Forms.Plm.Stock
             }
 
             // The default employee is preselected when the context provides one.
-            if (oni.DefaultEmployee is not null)
-                Form.stbcEmployee.SelectedEntity = new EmployeeViewModel(oni.DefaultEmployee);
+            if (importStockContext.DefaultEmployee is not null)
+                Form.stbcEmployee.SelectedEntity = new EmployeeViewModel(importStockContext.DefaultEmployee);
 
             // The first load runs after the filters are set, so it already uses the document's
             // contract or project.
@@ -521,18 +521,18 @@ namespace Jalvavel.Forms.Plm.Stock
             int[] purDetIds = null;
 
             // purDetIds stays null when nothing is ticked.
-            if (onl?.Count > 0)
-                purDetIds = (from purDet in onl select purDet.Id).ToArray();
+            if (selectedDetails?.Count > 0)
+                purDetIds = (from purDet in selectedDetails select purDet.Id).ToArray();
 
             try
             {
-                if (oni is StockOrderContext stockOrderContext)
+                if (importStockContext is StockOrderContext stockOrderContext)
                 {
-                    ono = oni.StockMgrApiCaller.ImportOrderDetails(oni.CompanyId, stockOrderContext.Order.Id, stockOrderContext.Order.SupplierId, Form.stbcEmployee.SelectedEntity?.Id, purDetIds);
+                    importOrderDetailsResponse = importStockContext.StockMgrApiCaller.ImportOrderDetails(importStockContext.CompanyId, stockOrderContext.Order.Id, stockOrderContext.Order.SupplierId, Form.stbcEmployee.SelectedEntity?.Id, purDetIds);
                 }
-                else if (oni is StockPriceEnquiryContext stockPriceEnquiryContext)
+                else if (importStockContext is StockPriceEnquiryContext stockPriceEnquiryContext)
                 {
-                    onp = oni.StockMgrApiCaller.ImportPriceEnquiryDetailsFromPurchaseRequestDetails(stockPriceEnquiryContext.PriceEnquiry.Id, Form.stbcEmployee.SelectedEntity?.Id, purDetIds.ToHashSet());
+                    importPriceEnquiryDetailsResponse = importStockContext.StockMgrApiCaller.ImportPriceEnquiryDetailsFromPurchaseRequestDetails(stockPriceEnquiryContext.PriceEnquiry.Id, Form.stbcEmployee.SelectedEntity?.Id, purDetIds.ToHashSet());
                 }
             }
             catch (Exception ex)
@@ -550,9 +550,9 @@ namespace Jalvavel.Forms.Plm.Stock
             // The form is locked only when the back end reports at least one created order line.
             // Ticks are then cleared in every cached list and the imported lines are shown as
             // Done.
-            if (ono != null)
+            if (importOrderDetailsResponse != null)
             {
-                if ((ono.OrderDetailDtoList?.Count ?? 0) > 0)
+                if ((importOrderDetailsResponse.OrderDetailDtoList?.Count ?? 0) > 0)
                 {
                     Form.dgvPrqDetails.Function = Core.Base.Function.ReadOnlyFunction();
 
@@ -564,7 +564,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                     Form.toolBarSelect.Enabled = false;
 
-                    onn = true;
+                    importDone = true;
 
                     UnselectAllCachedDetails();
 
@@ -573,21 +573,21 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 // If the back end cleared any purchase requests, the request list is reloaded so
                 // they drop out of the filter.
-                if ((ono.ClearedPurchaseRequest?.Length ?? 0) > 0)
+                if ((importOrderDetailsResponse.ClearedPurchaseRequest?.Length ?? 0) > 0)
                     ReloadPurchaseRequests();
             }
 
-            if (onp != null)
+            if (importPriceEnquiryDetailsResponse != null)
             {
                 // The price-enquiry import locks the form under the same rule as the order import:
                 // at least one created detail is required.
-                if ((onp.PriceEnquiryDetailDtoList?.Count ?? 0) > 0)
+                if ((importPriceEnquiryDetailsResponse.PriceEnquiryDetailDtoList?.Count ?? 0) > 0)
                 {
                     Form.dgvPrqDetails.Function = Core.Base.Function.ReadOnlyFunction();
 
                     Form.dgvSelection.Function = Core.Base.Function.ReadOnlyFunction();
 
-                    onn = true;
+                    importDone = true;
 
                     UnselectAllCachedDetails();
 
@@ -602,7 +602,7 @@ namespace Jalvavel.Forms.Plm.Stock
 
                 // If any purchase requests were cleared by the price-enquiry import, the request
                 // list is reloaded in the same way.
-                if ((onp.ClearedPurchaseRequest?.Length ?? 0) > 0)
+                if ((importPriceEnquiryDetailsResponse.ClearedPurchaseRequest?.Length ?? 0) > 0)
                     ReloadPurchaseRequests();
             }
         }
@@ -612,8 +612,8 @@ namespace Jalvavel.Forms.Plm.Stock
             base.DoCancel();
 
             // On cancel, the selection is emptied and every cached list is unticked, so the grids
-            // and onl agree again.
-            onl.Clear();
+            // and selectedDetails agree again.
+            selectedDetails.Clear();
             UnselectAllCachedDetails();
         }
 
