@@ -26,11 +26,11 @@ namespace ElnoRa.Graphics.WorkUnits
             {
                 #region First Step
 
-                // If RefreshProgressBar returns false, or ko is null or empty, the whole first
-                // step is skipped, including the kr, ks, kt, kp and kq checks nested inside it.
-                if (RefreshProgressBar() && ko != null && ko.Count > 0)
+                // If RefreshProgressBar returns false, or profileSolids is null or empty, the whole first
+                // step is skipped, including the bottomCutSolids, bottomCutPreviews, outlineCutSolids, outlineSolids and outlinePreviews checks nested inside it.
+                if (RefreshProgressBar() && profileSolids != null && profileSolids.Count > 0)
                 {
-                    foreach (SolidData solidData in ko.Values)
+                    foreach (SolidData solidData in profileSolids.Values)
                     {
                         if (solidData != null)
                         {
@@ -39,7 +39,7 @@ namespace ElnoRa.Graphics.WorkUnits
                             // null test.
                             if (solidData.Solid == null) return false;
 
-                            // Entries in ko may be either extruded or swept; every other kind
+                            // Entries in profileSolids may be either extruded or swept; every other kind
                             // fails.
                             if (!(solidData.Solid is g.ExtrudedSolid))
                                 if (!(solidData.Solid is g.SweptSolid)) return false;
@@ -49,14 +49,14 @@ namespace ElnoRa.Graphics.WorkUnits
                             // accepted solids the bar has been set to 1, 2 and then 3.
                             pgbTotal++; InitializeProgressBar(pgbTotal); RefreshProgressBar();
                         }
-                        // Cancellation is polled after each ko entry, including null ones, so a
+                        // Cancellation is polled after each profileSolids entry, including null ones, so a
                         // cancel takes effect between entries rather than only at the end.
                         if (IsCanceled()) return false;
                     }
 
-                    if (kr != null && kr.Count > 0)
+                    if (bottomCutSolids != null && bottomCutSolids.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in kr.Values)
+                        foreach (SolidCollectionData solidCollectionData in bottomCutSolids.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -68,7 +68,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // dereferenced with no null test, so a null SolidData here
                                         // throws instead of returning false.
                                         if (solidData.Solid == null) return false;
-                                        // kr accepts extruded solids only.
+                                        // bottomCutSolids accepts extruded solids only.
                                         if (!(solidData.Solid is g.ExtrudedSolid)) return false;
 
                                         pgbTotal++; InitializeProgressBar(pgbTotal); RefreshProgressBar();
@@ -83,9 +83,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
                     if (IsCanceled()) return false;
 
-                    if (ks != null && ks.Count > 0)
+                    if (bottomCutPreviews != null && bottomCutPreviews.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in ks.Values)
+                        foreach (SolidCollectionData solidCollectionData in bottomCutPreviews.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -94,7 +94,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     foreach (SolidData solidData in solidCollectionData.Solids)
                                     {
                                         if (solidData.Solid == null) return false;
-                                        // ks accepts extruded solids only.
+                                        // bottomCutPreviews accepts extruded solids only.
                                         if (!(solidData.Solid is g.ExtrudedSolid)) return false;
 
                                         pgbTotal++;
@@ -109,9 +109,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
                     if (IsCanceled()) return false;
 
-                    if (kt != null && kt.Count > 0)
+                    if (outlineCutSolids != null && outlineCutSolids.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in kt.Values)
+                        foreach (SolidCollectionData solidCollectionData in outlineCutSolids.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -120,7 +120,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     foreach (SolidData solidData in solidCollectionData.Solids)
                                     {
                                         if (solidData.Solid == null) return false;
-                                        // kt accepts swept or extruded solids.
+                                        // outlineCutSolids accepts swept or extruded solids.
                                         if (!(solidData.Solid is g.SweptSolid)) 
                                             if (!(solidData.Solid is g.ExtrudedSolid)) return false;
 
@@ -134,9 +134,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
                     if (IsCanceled()) return false;
 
-                    if (kp != null && kp.Count > 0)
+                    if (outlineSolids != null && outlineSolids.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in kp.Values)
+                        foreach (SolidCollectionData solidCollectionData in outlineSolids.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -145,7 +145,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     foreach (SolidData solidData in solidCollectionData.Solids)
                                     {
                                         if (solidData.Solid == null) return false;
-                                        // kp accepts extruded solids only.
+                                        // outlineSolids accepts extruded solids only.
                                         if (!(solidData.Solid is g.ExtrudedSolid)) return false;
 
                                         pgbTotal++; InitializeProgressBar(pgbTotal); RefreshProgressBar();
@@ -158,9 +158,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
                     if (IsCanceled()) return false;
 
-                    if (kq != null && kq.Count > 0)
+                    if (outlinePreviews != null && outlinePreviews.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in kq.Values)
+                        foreach (SolidCollectionData solidCollectionData in outlinePreviews.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -169,7 +169,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     foreach (SolidData solidData in solidCollectionData.Solids)
                                     {
                                         if (solidData.Solid == null) return false;
-                                        // kq accepts extruded or planar solids.
+                                        // outlinePreviews accepts extruded or planar solids.
                                         if (!(solidData.Solid is g.ExtrudedSolid))
                                             if(!(solidData.Solid is g.PlanarSolid)) return false;
 
@@ -202,9 +202,9 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     #region Displayed Solids
 
-                    if (kv != null && kv.Count > 0)
+                    if (inlineCutSolids != null && inlineCutSolids.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in kv.Values)
+                        foreach (SolidCollectionData solidCollectionData in inlineCutSolids.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -214,11 +214,11 @@ namespace ElnoRa.Graphics.WorkUnits
                                     {
                                         if (solidData.Solid == null) return false;
 
-                                        // The accepted kinds for kv depend on the display options
+                                        // The accepted kinds for inlineCutSolids depend on the display options
                                         // read for each solid. In Sketch mode, or in Real mode
-                                        // with ShowRealHolesSolids set, kv accepts extruded, cone,
+                                        // with ShowRealHolesSolids set, inlineCutSolids accepts extruded, cone,
                                         // spring or planar solids. In Real mode without that
-                                        // option, kv accepts planar solids only.
+                                        // option, inlineCutSolids accepts planar solids only.
                                         if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Sketch
                                             ||
                                             (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Real
@@ -240,9 +240,9 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
                     }
 
-                    if (ku != null && ku.Count > 0)
+                    if (outlineCutPreviews != null && outlineCutPreviews.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in ku.Values)
+                        foreach (SolidCollectionData solidCollectionData in outlineCutPreviews.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -252,9 +252,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                     {
                                         if (solidData.Solid == null) return false;
 
-                                        // ku follows the same rule, keyed on
+                                        // outlineCutPreviews follows the same rule, keyed on
                                         // ShowRealScribingsSolids. A solid-producing setting
-                                        // requires swept solids; otherwise ku requires planar
+                                        // requires swept solids; otherwise outlineCutPreviews requires planar
                                         // solids.
                                         if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Sketch
                                             ||
@@ -277,9 +277,9 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
                     }
 
-                    if (kw != null && kw.Count > 0)
+                    if (inlineCutPreviews != null && inlineCutPreviews.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in kw.Values)
+                        foreach (SolidCollectionData solidCollectionData in inlineCutPreviews.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -289,9 +289,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                     {
                                         if (solidData.Solid == null) return false;
 
-                                        // kw follows the same rule, keyed on
+                                        // inlineCutPreviews follows the same rule, keyed on
                                         // ShowRealPocketingsSolids. A solid-producing setting
-                                        // requires extruded solids; otherwise kw requires planar
+                                        // requires extruded solids; otherwise inlineCutPreviews requires planar
                                         // solids.
                                         if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Sketch
                                             ||
@@ -313,9 +313,9 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
                     }
 
-                    if (kx != null && kx.Count > 0)
+                    if (holeSolids != null && holeSolids.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in kx.Values)
+                        foreach (SolidCollectionData solidCollectionData in holeSolids.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -324,7 +324,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     foreach (SolidData solidData in solidCollectionData.Solids)
                                     {
                                         if (solidData.Solid == null) return false;
-                                        // kx accepts planar solids only, whatever the display
+                                        // holeSolids accepts planar solids only, whatever the display
                                         // options are.
                                         if (!(solidData.Solid is g.PlanarSolid)) return false;
 
@@ -336,9 +336,9 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
                     }
 
-                    if (ky != null && ky.Count > 0)
+                    if (holePreviews != null && holePreviews.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in ky.Values)
+                        foreach (SolidCollectionData solidCollectionData in holePreviews.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -347,7 +347,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     foreach (SolidData solidData in solidCollectionData.Solids)
                                     {
                                         if (solidData.Solid == null) return false;
-                                        // ky accepts planar solids only.
+                                        // holePreviews accepts planar solids only.
                                         if (!(solidData.Solid is g.PlanarSolid)) return false;
 
                                         pgbTotal++; InitializeProgressBar(pgbTotal); RefreshProgressBar();
@@ -358,9 +358,9 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
                     }
 
-                    if (kz != null && kz.Count > 0)
+                    if (millingSolids != null && millingSolids.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in kz.Values)
+                        foreach (SolidCollectionData solidCollectionData in millingSolids.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -369,7 +369,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     foreach (SolidData solidData in solidCollectionData.Solids)
                                     {
                                         if (solidData.Solid == null) return false;
-                                        // kz accepts text solids only.
+                                        // millingSolids accepts text solids only.
                                         if (!(solidData.Solid is g.TextSolid)) return false;
 
                                         pgbTotal++; InitializeProgressBar(pgbTotal); RefreshProgressBar();
@@ -380,9 +380,9 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
                     }
 
-                    if (la != null && la.Count > 0)
+                    if (millingPreviews != null && millingPreviews.Count > 0)
                     {
-                        foreach (SolidCollectionData solidCollectionData in la.Values)
+                        foreach (SolidCollectionData solidCollectionData in millingPreviews.Values)
                         {
                             if (solidCollectionData != null)
                             {
@@ -391,7 +391,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     foreach (SolidData solidData in solidCollectionData.Solids)
                                     {
                                         if (solidData.Solid == null) return false;
-                                        // la accepts planar solids only.
+                                        // millingPreviews accepts planar solids only.
                                         if (!(solidData.Solid is g.PlanarSolid)) return false;
 
                                         pgbTotal++; InitializeProgressBar(pgbTotal); RefreshProgressBar();
@@ -406,13 +406,13 @@ namespace ElnoRa.Graphics.WorkUnits
 
                     #region Undisplayed Solids
 
-                    // lb is a single collection rather than a map of collections. Its solids must
+                    // assemblySolids is a single collection rather than a map of collections. Its solids must
                     // all be swept, and there is no cancel check inside this loop.
-                    if (lb != null)
+                    if (assemblySolids != null)
                     {
-                        if (lb.Solids != null && lb.Solids.Count > 0)
+                        if (assemblySolids.Solids != null && assemblySolids.Solids.Count > 0)
                         {
-                            foreach (SolidData solidData in lb.Solids)
+                            foreach (SolidData solidData in assemblySolids.Solids)
                             {
                                 if (solidData.Solid == null) return false;
                                 if (!(solidData.Solid is g.SweptSolid)) return false;

@@ -24,24 +24,24 @@ namespace ElnoRa.Graphics.WorkUnits
         private void CreateInlineSolid()
         {
             // Runs only when there is at least one entry and the progress bar accepts a refresh;
-            // otherwise lg keeps its previous value rather than being reset to an empty
+            // otherwise inlines keeps its previous value rather than being reset to an empty
             // dictionary.
-            if (ks != null && ks.Count > 0 &&
+            if (bottomCutPreviews != null && bottomCutPreviews.Count > 0 &&
                 RefreshProgressBar())
             {
                 // A fresh dictionary is built on every call, so entities from a previous run are
-                // dropped. Every key of ks gets an entry, even when its collection is empty.
-                lg = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
-                foreach (var identifier in ks.Keys)
+                // dropped. Every key of bottomCutPreviews gets an entry, even when its collection is empty.
+                inlines = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
+                foreach (var identifier in bottomCutPreviews.Keys)
                 {
-                    if (!lg.ContainsKey(identifier))
+                    if (!inlines.ContainsKey(identifier))
                     {
-                        lg.Add(identifier, new List<devDept.Eyeshot.Entities.Entity>());
+                        inlines.Add(identifier, new List<devDept.Eyeshot.Entities.Entity>());
                     }
 
-                    // A null or empty collection still leaves an empty list in lg for this
+                    // A null or empty collection still leaves an empty list in inlines for this
                     // identifier.
-                    var solidCollection = ks[identifier];
+                    var solidCollection = bottomCutPreviews[identifier];
                     if (solidCollection != null && solidCollection.Solids != null && solidCollection.Solids.Count > 0)
                     {
                         SetProgressBarText(Traduction.TradWord("Génération des liaisons"));
@@ -68,17 +68,17 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 var solid = inlineSolid;
 
-                                                lg[identifier].Add(solid);
+                                                inlines[identifier].Add(solid);
 
                                                 // Subtracts each joining solid from the object's
-                                                // solid in lc as soon as it is produced. When the
-                                                // removal yields null, lc keeps its previous solid
-                                                // and the loop carries on. The lookup throws if lc
+                                                // solid in parts as soon as it is produced. When the
+                                                // removal yields null, parts keeps its previous solid
+                                                // and the loop carries on. The lookup throws if parts
                                                 // has no entry for this identifier.
-                                                var inlineTemp = EyeshotHelper.GetSolidByRemove(lc[identifier], solid, false);
+                                                var inlineTemp = EyeshotHelper.GetSolidByRemove(parts[identifier], solid, false);
                                                 if (inlineTemp != null)
                                                 {
-                                                    lc[identifier] = inlineTemp;
+                                                    parts[identifier] = inlineTemp;
                                                 }
 
                                                 // The entity is added to the viewport through
@@ -93,8 +93,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     }));
 
                                                 // Cancellation is checked after each generated
-                                                // solid, so a cancel can leave lc partly subtracted
-                                                // and lg partly filled.
+                                                // solid, so a cancel can leave parts partly subtracted
+                                                // and inlines partly filled.
                                                 if (IsCanceled())
                                                     return;
                                             }
@@ -118,22 +118,22 @@ namespace ElnoRa.Graphics.WorkUnits
         /// </summary>
         private void CreateCutSolid()
         {
-            // Same guard as the joining pass: with no cut solids, ld is left untouched instead of
+            // Same guard as the joining pass: with no cut solids, cuts is left untouched instead of
             // being reset.
-            if (kp != null && kp.Count > 0 &&
+            if (outlineSolids != null && outlineSolids.Count > 0 &&
                 RefreshProgressBar())
             {
-                // Rebuilt on each call, with one list per identifier of kp even when nothing is
+                // Rebuilt on each call, with one list per identifier of outlineSolids even when nothing is
                 // generated for it.
-                ld = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
-                foreach (var identifier in kp.Keys)
+                cuts = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
+                foreach (var identifier in outlineSolids.Keys)
                 {
-                    if (!ld.ContainsKey(identifier))
-                        ld.Add(identifier, new List<devDept.Eyeshot.Entities.Entity>());
+                    if (!cuts.ContainsKey(identifier))
+                        cuts.Add(identifier, new List<devDept.Eyeshot.Entities.Entity>());
 
-                    // A null or empty collection still leaves an empty list in ld for this
+                    // A null or empty collection still leaves an empty list in cuts for this
                     // identifier.
-                    var solidCollection = kp[identifier];
+                    var solidCollection = outlineSolids[identifier];
                     if (solidCollection != null && solidCollection.Solids != null && solidCollection.Solids.Count > 0)
                     {
                         SetProgressBarText(Traduction.TradWord("Découpe des objets de dessin"));
@@ -155,7 +155,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 var mySolid = cutSolid;
 
-                                                ld[identifier].Add(mySolid);
+                                                cuts[identifier].Add(mySolid);
 
                                                 // Color.Empty means no colour was set, so the entity
                                                 // keeps its default colour method.
@@ -173,14 +173,14 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 // ShowColors on, the helper can take the cut's
                                                 // colour into the result. Changing this order would
                                                 // lose that colour.
-                                                var solidTemp = EyeshotHelper.GetSolidByRemove(lc[identifier], mySolid, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+                                                var solidTemp = EyeshotHelper.GetSolidByRemove(parts[identifier], mySolid, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
                                                 if (solidTemp != null)
                                                 {
-                                                    lc[identifier] = solidTemp;
+                                                    parts[identifier] = solidTemp;
                                                 }
 
                                                 // Cut solids are shown only with ShowBreaks on, but
-                                                // they are always subtracted from lc.
+                                                // they are always subtracted from parts.
                                                 if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowBreaks)
                                                     multiThreading.InvokeMethod(new MethodInvoker(() =>
                                                     {
@@ -207,18 +207,18 @@ namespace ElnoRa.Graphics.WorkUnits
         /// </summary>
         private void CreateMacroSolid()
         {
-            // With no macro entries, le is left as it was.
-            if (kq != null && kq.Count > 0 &&
+            // With no macro entries, macros is left as it was.
+            if (outlinePreviews != null && outlinePreviews.Count > 0 &&
                 RefreshProgressBar())
             {
-                // Reset on each call, with one list per identifier in kq.
-                le = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
-                foreach (var identifier in kq.Keys)
+                // Reset on each call, with one list per identifier in outlinePreviews.
+                macros = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
+                foreach (var identifier in outlinePreviews.Keys)
                 {
-                    if (!le.ContainsKey(identifier))
-                        le.Add(identifier, new List<devDept.Eyeshot.Entities.Entity>());
+                    if (!macros.ContainsKey(identifier))
+                        macros.Add(identifier, new List<devDept.Eyeshot.Entities.Entity>());
 
-                    var solidCollection = kq[identifier];
+                    var solidCollection = outlinePreviews[identifier];
                     if (solidCollection != null && solidCollection.Solids != null && solidCollection.Solids.Count > 0)
                     {
                         // This pass reuses the cut pass's progress text, so the user sees the same
@@ -244,7 +244,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         {
                                             foreach (var macroSolid in solids)
                                             {
-                                                le[identifier].Add(macroSolid);
+                                                macros[identifier].Add(macroSolid);
 
                                                 if (solidData.ElementData.Color != Color.Empty)
                                                 {
@@ -257,15 +257,15 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 }
 
                                                 // The macro solid is removed from the object's solid
-                                                // in lc with the same null handling as the cuts: a
+                                                // in parts with the same null handling as the cuts: a
                                                 // null result keeps the previous solid.
-                                                var solid = EyeshotHelper.GetSolidByRemove(lc[identifier],
+                                                var solid = EyeshotHelper.GetSolidByRemove(parts[identifier],
                                                     macroSolid,
                                                     Viewport.Manager.Options.ViewportOptions.OptionsEyeshot
                                                         .OptionsEyeshot3D.ShowColors);
                                                 if (solid != null)
                                                 {
-                                                    lc[identifier] = solid;
+                                                    parts[identifier] = solid;
                                                 }
 
                                                 // Display depends on ShowMacros; the subtraction
@@ -285,7 +285,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     {
                                         // PlanarSolid macros give entities that are only recorded,
                                         // coloured and displayed. They are never subtracted from
-                                        // lc.
+                                        // parts.
                                         var cutEntities = ((PlanarSolid)eyeshotSolid).GetEntities3D(Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance);
 
                                         if (cutEntities != null && cutEntities.Count > 0)
@@ -294,7 +294,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 var macroSolid = cutEntity;
 
-                                                le[identifier].Add(macroSolid);
+                                                macros[identifier].Add(macroSolid);
 
                                                 if (solidData.ElementData.Color != Color.Empty)
                                                 {

@@ -24,9 +24,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void GenerateMillingSolids()
         {
-            // Nothing to build when there is no milling data; lk is then left as it was, not
+            // Nothing to build when there is no milling data; millings is then left as it was, not
             // cleared.
-            if (kw == null || kw.Count <= 0)
+            if (inlineCutPreviews == null || inlineCutPreviews.Count <= 0)
             {
                 return;
             }
@@ -36,18 +36,18 @@ namespace ElnoRa.Graphics.WorkUnits
                 return;
             }
 
-            // lk is rebuilt from empty on every run, so entities from an earlier preview never
-            // carry over; each key of kw gets a list even when its data is null or empty.
-            lk = new Dictionary<int, List<Entity>>();
+            // millings is rebuilt from empty on every run, so entities from an earlier preview never
+            // carry over; each key of inlineCutPreviews gets a list even when its data is null or empty.
+            millings = new Dictionary<int, List<Entity>>();
 
-            foreach (int layerIndex in kw.Keys)
+            foreach (int layerIndex in inlineCutPreviews.Keys)
             {
-                if (!lk.ContainsKey(layerIndex))
+                if (!millings.ContainsKey(layerIndex))
                 {
-                    lk.Add(layerIndex, new List<Entity>());
+                    millings.Add(layerIndex, new List<Entity>());
                 }
 
-                SolidCollectionData solidCollectionData = kw[layerIndex];
+                SolidCollectionData solidCollectionData = inlineCutPreviews[layerIndex];
 
                 if (solidCollectionData == null)
                 {
@@ -132,11 +132,11 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // list read by the display is only changed on the
                                             // thread InvokeMethod targets, not on the worker
                                             // building entities.
-                                            multiThreading.InvokeMethod(new MethodInvoker(delegate { lk[layerIndex].Add(millingSolid); }));
+                                            multiThreading.InvokeMethod(new MethodInvoker(delegate { millings[layerIndex].Add(millingSolid); }));
                                         }
 
                                         // Cancellation is checked once per generated entity and
-                                        // returns at once, leaving lk partly filled with whatever
+                                        // returns at once, leaving millings partly filled with whatever
                                         // was added so far.
                                         if (IsCanceled())
                                         {
@@ -178,25 +178,25 @@ namespace ElnoRa.Graphics.WorkUnits
                                             }
 
                                             // Each extruded milling is subtracted from the layer's
-                                            // current base solid in lc, so later millings cut from
+                                            // current base solid in parts, so later millings cut from
                                             // the already cut result; the order of Solids
                                             // therefore decides the sequence of cuts. If the
                                             // subtraction returns null, the previous base solid is
                                             // kept.
                                             devDept.Eyeshot.Entities.Solid subtractSolid =
                                               EyeshotHelper.GetSolidByRemove(
-                                                lc[layerIndex],
+                                                parts[layerIndex],
                                                 millingSolid,
                                                 Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D
                                                   .ShowColors);
 
                                             if (subtractSolid != null)
                                             {
-                                                // lc[layerIndex] is read before this write, so a
-                                                // layer index present in kw but missing from lc
+                                                // parts[layerIndex] is read before this write, so a
+                                                // layer index present in inlineCutPreviews but missing from parts
                                                 // makes the indexer throw when an extruded solid
                                                 // reaches this point.
-                                                lc[layerIndex] = subtractSolid;
+                                                parts[layerIndex] = subtractSolid;
                                             }
 
                                             // The pocket itself is only added for display when
@@ -211,7 +211,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 multiThreading.InvokeMethod(new MethodInvoker(delegate
                                                 {
-                                                    lk[layerIndex]
+                                                    millings[layerIndex]
                                                       .Add(millingSolid);
                                                 }));
                                             }
@@ -240,7 +240,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void GenerateLeadCutSolids()
         {
-            if (kx == null || kx.Count <= 0)
+            if (holeSolids == null || holeSolids.Count <= 0)
             {
                 return;
             }
@@ -250,17 +250,17 @@ namespace ElnoRa.Graphics.WorkUnits
                 return;
             }
 
-            // ll is rebuilt from empty each run, with an entry for every key of kx.
-            ll = new Dictionary<int, List<Entity>>();
+            // leadcuts is rebuilt from empty each run, with an entry for every key of holeSolids.
+            leadcuts = new Dictionary<int, List<Entity>>();
 
-            foreach (int layerIndex in kx.Keys)
+            foreach (int layerIndex in holeSolids.Keys)
             {
-                if (!ll.ContainsKey(layerIndex))
+                if (!leadcuts.ContainsKey(layerIndex))
                 {
-                    ll.Add(layerIndex, new List<Entity>());
+                    leadcuts.Add(layerIndex, new List<Entity>());
                 }
 
-                SolidCollectionData solidCollectionData = kx[layerIndex];
+                SolidCollectionData solidCollectionData = holeSolids[layerIndex];
 
                 if (solidCollectionData == null)
                 {
@@ -282,7 +282,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 foreach (SolidData solidData in solidCollectionData.Solids)
                 {
                     // Only HeadSaw elements are turned into lead-cut entities; other subtypes in
-                    // kx are skipped but still count toward progress.
+                    // holeSolids are skipped but still count toward progress.
                     if (solidData.Solid != null && solidData.ElementData != null &&
                         solidData.ElementData.Subtype == ElementSubtype.HeadSaw)
                     {
@@ -333,9 +333,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                             }
 
                                             // The add runs through multiThreading like the milling
-                                            // adds, so ll changes on the thread InvokeMethod
+                                            // adds, so leadcuts changes on the thread InvokeMethod
                                             // targets.
-                                            multiThreading.InvokeMethod(new MethodInvoker(delegate { ll[layerIndex].Add(millingSolid); }));
+                                            multiThreading.InvokeMethod(new MethodInvoker(delegate { leadcuts[layerIndex].Add(millingSolid); }));
                                         }
 
                                         if (IsCanceled())

@@ -18,7 +18,7 @@ namespace ElnoRa.Graphics.WorkUnits
 	{
 		private void InitFolds3D()
 		{
-			if (la == null || la.Count <= 0)
+			if (millingPreviews == null || millingPreviews.Count <= 0)
 			{
 				return;
 			}
@@ -27,16 +27,16 @@ namespace ElnoRa.Graphics.WorkUnits
 				return;
 			}
 			// The map is rebuilt on every call, so entities from a previous run are dropped.
-			lo = new Dictionary<int, List<Entity>>();
-			foreach (int totalHashCode in la.Keys)
+			folds = new Dictionary<int, List<Entity>>();
+			foreach (int totalHashCode in millingPreviews.Keys)
 			{
 				// Every hash gets an entry, even one with no solids, so later lookups by hash
 				// never miss.
-				if (!lo.ContainsKey(totalHashCode))
+				if (!folds.ContainsKey(totalHashCode))
 				{
-					lo.Add(totalHashCode, new List<Entity>());
+					folds.Add(totalHashCode, new List<Entity>());
 				}
-				SolidCollectionData solidCollectionData = la[totalHashCode];
+				SolidCollectionData solidCollectionData = millingPreviews[totalHashCode];
 				if (solidCollectionData == null || solidCollectionData.Solids == null || solidCollectionData.Solids.Count <= 0)
 				{
 					continue;
@@ -60,7 +60,7 @@ namespace ElnoRa.Graphics.WorkUnits
 								foreach (Entity item in entities3D)
 								{
 									Entity fold = item;
-									lo[totalHashCode].Add(fold);
+									folds[totalHashCode].Add(fold);
 									// Color.Empty means no element colour, so the entity keeps its
 									// default colour method.
 									if (solid.ElementData.Color != Color.Empty)
@@ -108,7 +108,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
 		private void InitWelds3D()
 		{
-			if (lb == null || lb.Solids == null || lb.Solids.Count <= 0)
+			if (assemblySolids == null || assemblySolids.Solids == null || assemblySolids.Solids.Count <= 0)
 			{
 				return;
 			}
@@ -118,8 +118,8 @@ namespace ElnoRa.Graphics.WorkUnits
 				return;
 			}
 			// The list is rebuilt on every call. Only swept solids contribute entities.
-			lp = new List<Entity>();
-			foreach (SolidData current in lb.Solids)
+			welds = new List<Entity>();
+			foreach (SolidData current in assemblySolids.Solids)
 			{
 				if (current.Solid != null && current.ElementData != null)
 				{
@@ -132,7 +132,7 @@ namespace ElnoRa.Graphics.WorkUnits
 							foreach (devDept.Eyeshot.Entities.Solid current2 in solids3D)
 							{
 								devDept.Eyeshot.Entities.Solid weld = current2;
-								lp.Add(weld);
+								welds.Add(weld);
 								if (current.ElementData.Color != Color.Empty)
 								{
 									weld.ColorMethod = colorMethodType.byEntity;
@@ -163,13 +163,13 @@ namespace ElnoRa.Graphics.WorkUnits
 
 		private void RefreshSolidsDisplay()
 		{
-			if (viewport == null || lc == null || lc.Count <= 0)
+			if (viewport == null || parts == null || parts.Count <= 0)
 			{
 				return;
 			}
-			foreach (int totalHashCode in lc.Keys)
+			foreach (int totalHashCode in parts.Keys)
 			{
-				devDept.Eyeshot.Entities.Solid part = lc[totalHashCode];
+				devDept.Eyeshot.Entities.Solid part = parts[totalHashCode];
 				if (part != null)
 				{
 					multiThreading.InvokeMethod((MethodInvoker)delegate

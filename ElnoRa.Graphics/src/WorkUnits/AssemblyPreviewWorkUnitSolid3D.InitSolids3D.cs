@@ -29,26 +29,26 @@ namespace ElnoRa.Graphics.WorkUnits
 	public sealed partial class AssemblyPreviewWorkUnitSolid3D : PreviewWorkUnit3D
 	{
 		/// <summary>
-		/// Builds the 3D chamfer shapes of each part from kt, colours them, stores them in lh under
-		/// the part key and cuts the swept ones out of lc[key]. Only SweptSolid data produces
+		/// Builds the 3D chamfer shapes of each part from outlineCutSolids, colours them, stores them in chamfers under
+		/// the part key and cuts the swept ones out of parts[key]. Only SweptSolid data produces
 		/// shapes; other solid types are ignored.
 		/// </summary>
 		private void InitSolids3D()
 		{
-			if (kt != null && kt.Count > 0)
+			if (outlineCutSolids != null && outlineCutSolids.Count > 0)
 			{
 				if (RefreshProgressBar())
 				{
 					// A new dictionary replaces any earlier one on each call, so chamfers from a
 					// previous build are dropped.
-					lh = new Dictionary<int, List<Entity>>();
+					chamfers = new Dictionary<int, List<Entity>>();
 
-					foreach (int key in kt.Keys)
+					foreach (int key in outlineCutSolids.Keys)
 					{
-						if (!lh.ContainsKey(key))
-							lh.Add(key, new List<Entity>());
+						if (!chamfers.ContainsKey(key))
+							chamfers.Add(key, new List<Entity>());
 
-						SolidCollectionData solidCollectionData = kt[key];
+						SolidCollectionData solidCollectionData = outlineCutSolids[key];
 
 						if (solidCollectionData != null)
 						{
@@ -90,8 +90,8 @@ namespace ElnoRa.Graphics.WorkUnits
 																var chamfer = entity;
 
 																// The list keeps a reference to the entity, so the
-																// colour set just below also shows in lh[key].
-																lh[key].Add(chamfer);
+																// colour set just below also shows in chamfers[key].
+																chamfers[key].Add(chamfer);
 
 																// With Color.Empty the entity keeps its default
 																// colour method and colour.
@@ -110,16 +110,16 @@ namespace ElnoRa.Graphics.WorkUnits
 
 																#region Remove chanfrein from solid3d.
 
-																// Each cut starts from the current lc[key], so
+																// Each cut starts from the current parts[key], so
 																// successive cuts on the same key build on each
 																// other. When the removal returns null the previous
-																// solid is kept and that cut is dropped. lc must
-																// already hold every key of kt, or the indexer
+																// solid is kept and that cut is dropped. parts must
+																// already hold every key of outlineCutSolids, or the indexer
 																// throws.
-																Solid solidWithoutChamfer = EyeshotHelper.GetSolidByRemove(lc[key], chamfer, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+																Solid solidWithoutChamfer = EyeshotHelper.GetSolidByRemove(parts[key], chamfer, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
 
 																if (solidWithoutChamfer != null)
-																	lc[key] = solidWithoutChamfer;
+																	parts[key] = solidWithoutChamfer;
 																#endregion
 
 																#region Add to viewport
@@ -132,8 +132,8 @@ namespace ElnoRa.Graphics.WorkUnits
 																}
 																#endregion
 
-																// Cancelling here leaves lc[key] with only the cuts
-																// made so far, and lh holds only the chamfers
+																// Cancelling here leaves parts[key] with only the cuts
+																// made so far, and chamfers holds only the chamfers
 																// reached.
 																if (IsCanceled())
 																	return;
@@ -159,24 +159,24 @@ namespace ElnoRa.Graphics.WorkUnits
 		}
 
 		/// <summary>
-		/// Builds the 3D scribing shapes of each part from ku and stores them in li. Planar
-		/// scribings are only drawn, while swept scribings are also cut out of lc[key].
+		/// Builds the 3D scribing shapes of each part from outlineCutPreviews and stores them in scribings. Planar
+		/// scribings are only drawn, while swept scribings are also cut out of parts[key].
 		/// </summary>
 		private void InitScribings3D()
 		{
-			if (ku != null && ku.Count > 0)
+			if (outlineCutPreviews != null && outlineCutPreviews.Count > 0)
 			{
 				if (RefreshProgressBar())
 				{
 					// Recreated on each call, so scribings from an earlier build are dropped.
-					li = new Dictionary<int, List<Entity>>();
+					scribings = new Dictionary<int, List<Entity>>();
 
-					foreach (int key in ku.Keys)
+					foreach (int key in outlineCutPreviews.Keys)
 					{
-						if (!li.ContainsKey(key))
-							li.Add(key, new List<Entity>());
+						if (!scribings.ContainsKey(key))
+							scribings.Add(key, new List<Entity>());
 
-						SolidCollectionData solidCollectionData = ku[key];
+						SolidCollectionData solidCollectionData = outlineCutPreviews[key];
 
 						if (solidCollectionData != null)
 						{
@@ -202,7 +202,7 @@ namespace ElnoRa.Graphics.WorkUnits
 													PrimitiveSolid solid = solidData.Solid as PrimitiveSolid;
 
 													// Planar entities are not removed from the part's
-													// solid; only the swept branch below cuts into lc.
+													// solid; only the swept branch below cuts into parts.
 													if (solid is PlanarSolid)
 													{
 														List<Entity> entities = ((PlanarSolid)solid).GetEntities3D(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance, null);
@@ -216,7 +216,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
 																var scribing = entity;
 
-																li[key].Add(scribing);
+																scribings[key].Add(scribing);
 
 																if (solidData.ElementData.Color != Color.Empty)
 																{
@@ -269,7 +269,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
 																var scribing = entity;
 
-																li[key].Add(scribing);
+																scribings[key].Add(scribing);
 
 																if (solidData.ElementData.Color != Color.Empty)
 																{
@@ -290,12 +290,12 @@ namespace ElnoRa.Graphics.WorkUnits
 
 																#region Remove scribing from solid3d.
 
-																// As for chamfers, a null result leaves lc[key] as
-																// it was, and a missing key in lc throws.
-																Solid solidWithoutScribing = EyeshotHelper.GetSolidByRemove(lc[key], scribing, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+																// As for chamfers, a null result leaves parts[key] as
+																// it was, and a missing key in parts throws.
+																Solid solidWithoutScribing = EyeshotHelper.GetSolidByRemove(parts[key], scribing, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
 
 																if (solidWithoutScribing != null)
-																	lc[key] = solidWithoutScribing;
+																	parts[key] = solidWithoutScribing;
 
 																#endregion Remove scribing from solid3d.
 

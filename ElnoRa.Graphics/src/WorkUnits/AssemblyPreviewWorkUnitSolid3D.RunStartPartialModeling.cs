@@ -13,7 +13,7 @@ namespace ElnoRa.Graphics.WorkUnits
     {
         /// <summary>
         /// Runs the first half of modeling. The order matters because machinings read the solids in
-        /// lc that CreateSolids fills. Each step is skipped once the user cancels. RefreshSolidsDisplay runs here
+        /// parts that CreateSolids fills. Each step is skipped once the user cancels. RefreshSolidsDisplay runs here
         /// only in the first partial step. In Full and PartialLastStep modes it runs at the end
         /// instead.
         /// </summary>
@@ -51,7 +51,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         /// <summary>
         /// Runs the second half of modeling. It does nothing if the progress bar refresh fails or
-        /// no solids were created, since every later step uses lc. ClearViewportEntities is invoked only on the last
+        /// no solids were created, since every later step uses parts. ClearViewportEntities is invoked only on the last
         /// partial step, before the remaining steps run.
         /// </summary>
         protected override void RunEndPartialModeling()
@@ -60,7 +60,7 @@ namespace ElnoRa.Graphics.WorkUnits
             {
                 return;
             }
-            if ((this.viewport == null) || (this.lc == null))
+            if ((this.viewport == null) || (this.parts == null))
             {
                 return;
             }
@@ -104,27 +104,27 @@ namespace ElnoRa.Graphics.WorkUnits
         }
 
         /// <summary>
-        /// Builds one Eyeshot solid per entry of ko into lc under the same key. Every key gets an
+        /// Builds one Eyeshot solid per entry of profileSolids into parts under the same key. Every key gets an
         /// entry, null when the data is incomplete or generates nothing, so later lookups by key do
         /// not throw. Only the first generated solid is kept.
         /// </summary>
         private void CreateSolids()
         {
-            if ((this.ko != null) && (this.ko.Count > 0))
+            if ((this.profileSolids != null) && (this.profileSolids.Count > 0))
             {
                 if (!this.RefreshProgressBar())
                 {
                     return;
                 }
-                // lc is rebuilt on each run, so solids from a previous run are dropped.
-                this.lc = new Dictionary<int, devDept.Eyeshot.Entities.Solid>();
-                foreach (int key in this.ko.Keys)
+                // parts is rebuilt on each run, so solids from a previous run are dropped.
+                this.parts = new Dictionary<int, devDept.Eyeshot.Entities.Solid>();
+                foreach (int key in this.profileSolids.Keys)
                 {
-                    if (!this.lc.ContainsKey(key))
+                    if (!this.parts.ContainsKey(key))
                     {
-                        this.lc.Add(key, null);
+                        this.parts.Add(key, null);
                     }
-                    SolidData data = this.ko[key];
+                    SolidData data = this.profileSolids[key];
                     if ((data != null) && (data.Solid != null) && (data.ElementData != null))
                     {
                         PrimitiveSolid solid = data.Solid;
@@ -133,20 +133,20 @@ namespace ElnoRa.Graphics.WorkUnits
                             List<devDept.Eyeshot.Entities.Solid> extrudedSolids = ((ExtrudedSolid)solid).GetSolids3D(this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance, null);
                             if ((extrudedSolids != null) && (extrudedSolids.Count > 0))
                             {
-                                this.lc[key] = extrudedSolids[0];
-                                if (this.lc[key] != null)
+                                this.parts[key] = extrudedSolids[0];
+                                if (this.parts[key] != null)
                                 {
                                     // An empty colour keeps the solid's default colour method.
                                     // Only an explicit element colour switches it to byEntity.
                                     if (data.ElementData.Color != System.Drawing.Color.Empty)
                                     {
-                                        ((devDept.Eyeshot.Entities.Entity)this.lc[key]).ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
-                                        ((devDept.Eyeshot.Entities.Entity)this.lc[key]).Color = data.ElementData.Color;
+                                        ((devDept.Eyeshot.Entities.Entity)this.parts[key]).ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
+                                        ((devDept.Eyeshot.Entities.Entity)this.parts[key]).Color = data.ElementData.Color;
                                         // Alpha 0x7f is 127 of 255, roughly half see-through, and
                                         // the RGB of the element colour is kept.
                                         if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                         {
-                                            ((devDept.Eyeshot.Entities.Entity)this.lc[key]).Color = System.Drawing.Color.FromArgb(0x7f, ((devDept.Eyeshot.Entities.Entity)this.lc[key]).Color);
+                                            ((devDept.Eyeshot.Entities.Entity)this.parts[key]).Color = System.Drawing.Color.FromArgb(0x7f, ((devDept.Eyeshot.Entities.Entity)this.parts[key]).Color);
                                         }
                                     }
                                 }
@@ -161,16 +161,16 @@ namespace ElnoRa.Graphics.WorkUnits
                             List<devDept.Eyeshot.Entities.Solid> sweptSolids = ((SweptSolid)solid).GetSolids3D(this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance, null);
                             if ((sweptSolids != null) && (sweptSolids.Count > 0))
                             {
-                                this.lc[key] = sweptSolids[0];
-                                if (this.lc[key] != null)
+                                this.parts[key] = sweptSolids[0];
+                                if (this.parts[key] != null)
                                 {
                                     if (data.ElementData.Color != System.Drawing.Color.Empty)
                                     {
-                                        ((devDept.Eyeshot.Entities.Entity)this.lc[key]).ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
-                                        ((devDept.Eyeshot.Entities.Entity)this.lc[key]).Color = data.ElementData.Color;
+                                        ((devDept.Eyeshot.Entities.Entity)this.parts[key]).ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
+                                        ((devDept.Eyeshot.Entities.Entity)this.parts[key]).Color = data.ElementData.Color;
                                         if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                                         {
-                                            ((devDept.Eyeshot.Entities.Entity)this.lc[key]).Color = System.Drawing.Color.FromArgb(0x7f, ((devDept.Eyeshot.Entities.Entity)this.lc[key]).Color);
+                                            ((devDept.Eyeshot.Entities.Entity)this.parts[key]).Color = System.Drawing.Color.FromArgb(0x7f, ((devDept.Eyeshot.Entities.Entity)this.parts[key]).Color);
                                         }
                                     }
                                 }
@@ -194,12 +194,12 @@ namespace ElnoRa.Graphics.WorkUnits
         /// <summary>
         /// Turns each element's machinings into cutting results. An Area subtype intersects the
         /// element solid with the outline and queues the result. A Planar subtype either replaces
-        /// the solid with the outline or, when km[key] is set, subtracts against the queued
-        /// intersection. Expects lc to be filled by CreateSolids first for every key in kr.
+        /// the solid with the outline or, when partFlags[key] is set, subtracts against the queued
+        /// intersection. Expects parts to be filled by CreateSolids first for every key in bottomCutSolids.
         /// </summary>
         private void ProcessMachinings()
         {
-            if ((this.kr != null) && (this.kr.Count > 0))
+            if ((this.bottomCutSolids != null) && (this.bottomCutSolids.Count > 0))
             {
                 if (!this.RefreshProgressBar())
                 {
@@ -207,14 +207,14 @@ namespace ElnoRa.Graphics.WorkUnits
                 }
                 // Holds the Planar outlines applied per element. Its count per key drives the
                 // pairing with Area intersections.
-                this.lf = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
-                foreach (int key in this.kr.Keys)
+                this.outlines = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
+                foreach (int key in this.bottomCutSolids.Keys)
                 {
-                    if (!this.lf.ContainsKey(key))
+                    if (!this.outlines.ContainsKey(key))
                     {
-                        this.lf.Add(key, new List<devDept.Eyeshot.Entities.Entity>());
+                        this.outlines.Add(key, new List<devDept.Eyeshot.Entities.Entity>());
                     }
-                    SolidCollectionData data = this.kr[key];
+                    SolidCollectionData data = this.bottomCutSolids[key];
                     if ((data != null) && (data.Solids != null) && (data.Solids.Count > 0))
                     {
                         base.SetProgressBarText(ValvoNia.Base.Traduction.TradWord("Traitement des enlèvements"));
@@ -242,14 +242,14 @@ namespace ElnoRa.Graphics.WorkUnits
                                             devDept.Eyeshot.Entities.Solid v = null;
                                             if (machiningData.ElementData.Subtype == ElementSubtype.Area)
                                             {
-                                                // lc[key] may be null here if the element had no
+                                                // parts[key] may be null here if the element had no
                                                 // usable solid, and it is passed on as is.
-                                                v = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByIntersection(this.lc[key], outline, false);
+                                                v = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByIntersection(this.parts[key], outline, false);
                                                 intersections.Add(v);
                                             }
                                             else if (machiningData.ElementData.Subtype == ElementSubtype.Planar)
                                             {
-                                                if (!this.km[key])
+                                                if (!this.partFlags[key])
                                                 {
                                                     v = outline;
                                                 }
@@ -262,34 +262,34 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     // and so on. If there are more Planar outlines than
                                                     // intersections, v stays null and the solid is left
                                                     // unchanged.
-                                                    int index = this.lf[key].Count;
+                                                    int index = this.outlines[key].Count;
                                                     if (index < intersections.Count)
                                                     {
                                                         devDept.Eyeshot.Entities.Solid intersection = intersections[index];
-                                                        v = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemoveDifference(this.lc[key], intersection, outline, false);
+                                                        v = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemoveDifference(this.parts[key], intersection, outline, false);
                                                     }
                                                 }
                                                 // The outline is recorded even when no solid was
                                                 // produced, so the pairing index above still
                                                 // advances once per Planar outline.
-                                                this.lf[key].Add(outline);
+                                                this.outlines[key].Add(outline);
                                             }
                                             if (v != null)
                                             {
-                                                // When km[key] is set, an Area result is only kept
+                                                // When partFlags[key] is set, an Area result is only kept
                                                 // as an intersection for later subtraction and does
                                                 // not replace the element solid. Every other
                                                 // non-null result becomes the new element solid. It
                                                 // inherits the original colour and colour method so
                                                 // the preview stays consistent.
-                                                if (!this.km[key] || (machiningData.ElementData.Subtype != ElementSubtype.Area))
+                                                if (!this.partFlags[key] || (machiningData.ElementData.Subtype != ElementSubtype.Area))
                                                 {
-                                                    if (this.lc[key] != null)
+                                                    if (this.parts[key] != null)
                                                     {
-                                                        v.Color = ((devDept.Eyeshot.Entities.Entity)this.lc[key]).Color;
-                                                        v.ColorMethod = ((devDept.Eyeshot.Entities.Entity)this.lc[key]).ColorMethod;
+                                                        v.Color = ((devDept.Eyeshot.Entities.Entity)this.parts[key]).Color;
+                                                        v.ColorMethod = ((devDept.Eyeshot.Entities.Entity)this.parts[key]).ColorMethod;
                                                     }
-                                                    this.lc[key] = v;
+                                                    this.parts[key] = v;
                                                 }
                                                 if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowOutlines)
                                                 {

@@ -17,24 +17,24 @@ namespace ElnoRa.Graphics.WorkUnits
     {
         private void ToolpathsSolidCall3D()
         {
-            if (ky != null && ky.Count > 0)
+            if (holePreviews != null && holePreviews.Count > 0)
             {
                 if (RefreshProgressBar())
                 {
-                    // lm is rebuilt on each call, so entries from a previous run are dropped even
+                    // toolpaths is rebuilt on each call, so entries from a previous run are dropped even
                     // when the viewport still shows their entities.
-                    lm = new Dictionary<int, List<Entity>>();
+                    toolpaths = new Dictionary<int, List<Entity>>();
 
-                    foreach (int level in ky.Keys)
+                    foreach (int level in holePreviews.Keys)
                     {
                         // Every level gets an entry, even one whose collection is null or empty,
                         // so later lookups by level find an empty list.
-                        if (!lm.ContainsKey(level))
+                        if (!toolpaths.ContainsKey(level))
                         {
-                            lm.Add(level, new List<Entity>());
+                            toolpaths.Add(level, new List<Entity>());
                         }
 
-                        SolidCollectionData? collectionData = ky[level];
+                        SolidCollectionData? collectionData = holePreviews[level];
 
                         if (collectionData != null)
                         {
@@ -96,7 +96,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                 }
                                                             }
 
-                                                            lm[level].Add(toolpath);
+                                                            toolpaths[level].Add(toolpath);
 
                                                             // A local function captures this iteration's
                                                             // toolpath. The foreach variable is fresh on each
@@ -113,7 +113,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             multiThreading.InvokeMethod(AddTo);
 
                                                             // Cancelling returns at once. Entities already added
-                                                            // to the viewport and to lm stay there, so the
+                                                            // to the viewport and to toolpaths stay there, so the
                                                             // preview can be partial.
                                                             if (IsCanceled()) return;
                                                         }
@@ -137,21 +137,21 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void MarkingsSolidCall3D()
         {
-            if (kz != null && kz.Count > 0)
+            if (millingSolids != null && millingSolids.Count > 0)
             {
                 if (RefreshProgressBar())
                 {
-                    // ln is recreated on every call, the same way as lm.
+                    // ln is recreated on every call, the same way as toolpaths.
                     ln = new Dictionary<int, List<Entity>>();
 
-                    foreach (int level in kz.Keys)
+                    foreach (int level in millingSolids.Keys)
                     {
                         if (!ln.ContainsKey(level))
                         {
                             ln.Add(level, new List<Entity>());
                         }
 
-                        SolidCollectionData? collectionData = kz[level];
+                        SolidCollectionData? collectionData = millingSolids[level];
 
                         if (collectionData != null)
                         {
@@ -232,19 +232,19 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                 }
 
                                                                 // Each real marking solid is subtracted from the
-                                                                // level's solid in lc, one marking at a time, so
+                                                                // level's solid in parts, one marking at a time, so
                                                                 // later markings cut into the result of earlier
                                                                 // ones. A null result leaves the previous solid in
                                                                 // place rather than clearing it. The ShowColors flag
                                                                 // is passed through to the subtraction helper.
-                                                                Solid? solidByRemove = EyeshotHelper.GetSolidByRemove(lc[level],
+                                                                Solid? solidByRemove = EyeshotHelper.GetSolidByRemove(parts[level],
                                                                     markings, Viewport.Manager.Options
                                                                         .ViewportOptions.OptionsEyeshot.OptionsEyeshot3D
                                                                         .ShowColors);
 
                                                                 if (solidByRemove != null)
                                                                 {
-                                                                    lc[level] = solidByRemove;
+                                                                    parts[level] = solidByRemove;
                                                                 }
 
                                                                 if (Viewport.Manager.Options.ViewportOptions.OptionsEyeshot
@@ -259,7 +259,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                         .OptionsEyeshot3D.ModelingOptions
                                                                         .ShowRealMarkingsSolids)))
                                                                 {
-                                                                    // Subtraction into lc happens whatever the
+                                                                    // Subtraction into parts happens whatever the
                                                                     // ShowMarkings setting is. This condition only
                                                                     // controls whether the marking solid itself also
                                                                     // becomes visible in the viewport. AddNewSolid is a

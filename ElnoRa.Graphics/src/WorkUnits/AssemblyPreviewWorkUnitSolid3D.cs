@@ -68,36 +68,8 @@ namespace ElnoRa.Graphics.WorkUnits
 		private Dictionary<int, List<Entity>>						folds = null;
 		private List<Entity>										welds = null;
 
-		// The other pieces name these fields as the obfuscated build did, numbered in declaration order
-		// (km = partFlags ... lp = welds; the types the pieces give them match one for one).
-		private Dictionary<int, bool> km { get { return partFlags; } set { partFlags = value; } }
-		private Dictionary<int, SolidData> ko { get { return profileSolids; } set { profileSolids = value; } }
-		private Dictionary<int, SolidCollectionData> kp { get { return outlineSolids; } set { outlineSolids = value; } }
-		private Dictionary<int, SolidCollectionData> kq { get { return outlinePreviews; } set { outlinePreviews = value; } }
-		private Dictionary<int, SolidCollectionData> kr { get { return bottomCutSolids; } set { bottomCutSolids = value; } }
-		private Dictionary<int, SolidCollectionData> ks { get { return bottomCutPreviews; } set { bottomCutPreviews = value; } }
-		private Dictionary<int, SolidCollectionData> kt { get { return outlineCutSolids; } set { outlineCutSolids = value; } }
-		private Dictionary<int, SolidCollectionData> ku { get { return outlineCutPreviews; } set { outlineCutPreviews = value; } }
-		private Dictionary<int, SolidCollectionData> kv { get { return inlineCutSolids; } set { inlineCutSolids = value; } }
-		private Dictionary<int, SolidCollectionData> kw { get { return inlineCutPreviews; } set { inlineCutPreviews = value; } }
-		private Dictionary<int, SolidCollectionData> kx { get { return holeSolids; } set { holeSolids = value; } }
-		private Dictionary<int, SolidCollectionData> ky { get { return holePreviews; } set { holePreviews = value; } }
-		private Dictionary<int, SolidCollectionData> kz { get { return millingSolids; } set { millingSolids = value; } }
-		private Dictionary<int, SolidCollectionData> la { get { return millingPreviews; } set { millingPreviews = value; } }
-		private SolidCollectionData lb { get { return assemblySolids; } set { assemblySolids = value; } }
-		private Dictionary<int, Solid> lc { get { return parts; } set { parts = value; } }
-		private Dictionary<int, List<Entity>> ld { get { return cuts; } set { cuts = value; } }
-		private Dictionary<int, List<Entity>> le { get { return macros; } set { macros = value; } }
-		private Dictionary<int, List<Entity>> lf { get { return outlines; } set { outlines = value; } }
-		private Dictionary<int, List<Entity>> lg { get { return inlines; } set { inlines = value; } }
-		private Dictionary<int, List<Entity>> lh { get { return chamfers; } set { chamfers = value; } }
-		private Dictionary<int, List<Entity>> li { get { return scribings; } set { scribings = value; } }
-		private Dictionary<int, List<Entity>> lk { get { return millings; } set { millings = value; } }
-		private Dictionary<int, List<Entity>> ll { get { return leadcuts; } set { leadcuts = value; } }
-		private Dictionary<int, List<Entity>> lm { get { return toolpaths; } set { toolpaths = value; } }
+		// The other pieces name this field as the obfuscated build did (ln = markings).
 		private Dictionary<int, List<Entity>> ln { get { return markings; } set { markings = value; } }
-		private Dictionary<int, List<Entity>> lo { get { return folds; } set { folds = value; } }
-		private List<Entity> lp { get { return welds; } set { welds = value; } }
 		
 		#endregion
 
