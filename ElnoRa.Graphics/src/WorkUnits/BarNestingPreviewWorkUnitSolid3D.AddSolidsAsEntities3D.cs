@@ -20,32 +20,32 @@ namespace ElnoRa.Graphics.WorkUnits
             {
                 if (idx > -1)
                 {
-                    if (this.abr.ContainsKey(idx) && this.abr[idx] != null)
+                    if (this._parts.ContainsKey(idx) && this._parts[idx] != null)
                     {
-                        if (this.aau != null)
+                        if (this._isoMarkingCollections != null)
                         {
-                            if (this.aau.ContainsKey(idx))
+                            if (this._isoMarkingCollections.ContainsKey(idx))
                             {
-                                SolidCollectionData solidCollectionData = this.aau[idx];
+                                SolidCollectionData solidCollectionData = this._isoMarkingCollections[idx];
                                 if (solidCollectionData != null)
                                 {
-                                    if (this.abu == null)
+                                    if (this._toolpaths == null)
                                     {
-                                        this.abu = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
+                                        this._toolpaths = new Dictionary<int, List<devDept.Eyeshot.Entities.Entity>>();
                                     }
                                     // The entity list for an index is created only once, so a
                                     // second call for the same index skips all the work. If it is
                                     // cancelled partway, the index still counts as done and keeps
                                     // a partial list.
-                                    if (!this.abu.ContainsKey(idx))
+                                    if (!this._toolpaths.ContainsKey(idx))
                                     {
-                                        this.abu.Add(idx, new List<devDept.Eyeshot.Entities.Entity>());
+                                        this._toolpaths.Add(idx, new List<devDept.Eyeshot.Entities.Entity>());
                                         // The index is flagged only if the flag dictionary already
                                         // holds it. An index missing from that dictionary still
                                         // gets an entity list, but no solids are processed.
-                                        if (this.abq.ContainsKey(idx))
+                                        if (this._showParts.ContainsKey(idx))
                                         {
-                                            this.abq[idx] = true;
+                                            this._showParts[idx] = true;
                                             foreach (SolidData item in solidCollectionData.Solids)
                                             {
                                                 if (item.Solid != null && item.ElementData != null)
@@ -61,7 +61,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             // solid. Later cuts therefore work on the already
                                                             // reduced shape, so the order of the solids can
                                                             // affect the result.
-                                                            for (int i = 0; i < this.abr[idx].Count; i++)
+                                                            for (int i = 0; i < this._parts[idx].Count; i++)
                                                             {
                                                                 {
                                                                     foreach (devDept.Eyeshot.Entities.Solid item2 in solids3D)
@@ -69,7 +69,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                         // When the subtraction returns null, the bar solid
                                                                         // is left as it was and the loop goes on to the next
                                                                         // cut.
-                                                                        devDept.Eyeshot.Entities.Solid solidByRemove = EyeshotHelper.GetSolidByRemove(this.abr[idx][i], item2, false);
+                                                                        devDept.Eyeshot.Entities.Solid solidByRemove = EyeshotHelper.GetSolidByRemove(this._parts[idx][i], item2, false);
                                                                         if (solidByRemove != null)
                                                                         {
                                                                             // This checks the reduced solid against the matching
@@ -77,14 +77,14 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                             // That list must hold at least as many entries as
                                                                             // the bar list for this index, or the indexer
                                                                             // throws.
-                                                                            devDept.Eyeshot.Entities.Solid[] solidsByRemove = EyeshotHelper.GetSolidsByRemove(this.abp[idx][i], solidByRemove, false);
+                                                                            devDept.Eyeshot.Entities.Solid[] solidsByRemove = EyeshotHelper.GetSolidsByRemove(this._barRemains[idx][i], solidByRemove, false);
                                                                             if (solidsByRemove != null && solidsByRemove.Length != 0)
                                                                             {
-                                                                                this.abr[idx][i] = solidByRemove;
+                                                                                this._parts[idx][i] = solidByRemove;
                                                                             }
                                                                             else
                                                                             {
-                                                                                this.abr[idx][i] = solidByRemove;
+                                                                                this._parts[idx][i] = solidByRemove;
                                                                             }
                                                                         }
                                                                         // Cancellation is checked after every subtraction,
@@ -106,7 +106,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         {
                                                             foreach (devDept.Eyeshot.Entities.Entity item3 in entities3D)
                                                             {
-                                                                this.abu[idx].Add(item3);
+                                                                this._toolpaths[idx].Add(item3);
                                                                 // Entities with no element colour keep the colour
                                                                 // method they came with. Only a set colour switches
                                                                 // them to their own colour.

@@ -24,8 +24,8 @@ namespace ElnoRa.Graphics.WorkUnits
     {
         /// <summary>
         /// Cuts one placed nesting item out of the bar pieces stored for barIndex. Bar pieces in
-        /// abl are replaced in place by what remains after the cut, so calling this twice for the
-        /// same item cuts twice. Any index below zero, or a missing entry at any level of abc,
+        /// _bars are replaced in place by what remains after the cut, so calling this twice for the
+        /// same item cuts twice. Any index below zero, or a missing entry at any level of _nestingItems,
         /// makes the call do nothing.
         /// </summary>
         private void CutNestingItemFromBar(int barIndex, int groupIndex, int itemIndex)
@@ -40,7 +40,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 // Each lookup level is checked before indexing, so a missing bar, group or item
                 // leaves nestingItem null instead of throwing. itemIndex must be strictly below
                 // the group count; an index equal to the count is rejected.
-                if (abc != null && abc.Count > 0) if (abc.ContainsKey(barIndex)) if (abc[barIndex].ContainsKey(groupIndex)) if (abc[barIndex][groupIndex] != null) if (abc[barIndex][groupIndex].Count > 0 && abc[barIndex][groupIndex].Count > itemIndex) nestingItem = abc[barIndex][groupIndex][itemIndex];
+                if (_nestingItems != null && _nestingItems.Count > 0) if (_nestingItems.ContainsKey(barIndex)) if (_nestingItems[barIndex].ContainsKey(groupIndex)) if (_nestingItems[barIndex][groupIndex] != null) if (_nestingItems[barIndex][groupIndex].Count > 0 && _nestingItems[barIndex][groupIndex].Count > itemIndex) nestingItem = _nestingItems[barIndex][groupIndex][itemIndex];
 
                 if (nestingItem != null)
                 {
@@ -52,23 +52,23 @@ namespace ElnoRa.Graphics.WorkUnits
 
                         if (NestingPartId > -1)
                         {
-                            // The part needs an entry in both abr and abp. Only the abp solids are
-                            // used below; the abr check just gates the work.
-                            if (abr.ContainsKey(NestingPartId) && abr[NestingPartId] != null)
+                            // The part needs an entry in both _parts and _barRemains. Only the _barRemains solids are
+                            // used below; the _parts check just gates the work.
+                            if (_parts.ContainsKey(NestingPartId) && _parts[NestingPartId] != null)
                             {
-                                if (abp.ContainsKey(NestingPartId) && abp[NestingPartId] != null)
+                                if (_barRemains.ContainsKey(NestingPartId) && _barRemains[NestingPartId] != null)
                                 {
                                     Matrix itemMatrix = nestingItem.NestingItemMatrix;
 
                                     // A part may consist of several solids, and each one is cut
                                     // from every bar piece in turn, so the bar pieces shrink with
                                     // every solid processed.
-                                    foreach (Solid temp in abp[NestingPartId])
+                                    foreach (Solid temp in _barRemains[NestingPartId])
                                     {
                                         // Two separate clones are made because placedSolid may be
                                         // nudged along X during retries, while referenceSolid
                                         // stays at the item position for the macro branch. The
-                                        // originals in abp are never transformed.
+                                        // originals in _barRemains are never transformed.
                                         Solid placedSolid = (Solid)((Entity)temp).Clone();
                                         Solid referenceSolid = (Solid)((Entity)temp).Clone();
 
@@ -80,32 +80,32 @@ namespace ElnoRa.Graphics.WorkUnits
                                         }
 
                                         // Cancellation is checked once per part solid, before any
-                                        // boolean work, so a cancelled run can leave abl partly
+                                        // boolean work, so a cancelled run can leave _bars partly
                                         // cut.
                                         if (IsCanceled()) return;
 
                                         // Without macros, the part is subtracted from the actual
-                                        // bar pieces and offcuts go to abm. With macros, a
+                                        // bar pieces and offcuts go to _cutScraps. With macros, a
                                         // slightly shrunk copy of each bar piece is used and
-                                        // offcuts go to abn.
+                                        // offcuts go to _macroScraps.
                                         if (!nestingItem.IncludeMacros)
                                         {
                                             if (nestingItem.BarId > -1)
                                             {
-                                                if (abl.ContainsKey(barIndex) && abl[barIndex] != null) for (int j = 0; j < abl[barIndex].Count; ++j) if (abl[barIndex][j] != null)
+                                                if (_bars.ContainsKey(barIndex) && _bars[barIndex] != null) for (int j = 0; j < _bars[barIndex].Count; ++j) if (_bars[barIndex][j] != null)
                                                         {
                                                             // A null result from the intersection, as opposed to
                                                             // an empty array, is treated as a failure of the
-                                                            // whole preview: abm is set to null and the method
+                                                            // whole preview: _cutScraps is set to null and the method
                                                             // returns at once.
-                                                            Solid[] intersection = Solid.Intersection(abl[barIndex][j], placedSolid, 0d);
-                                                            if (intersection == null) { abm = null; return; }
+                                                            Solid[] intersection = Solid.Intersection(_bars[barIndex][j], placedSolid, 0d);
+                                                            if (intersection == null) { _cutScraps = null; return; }
 
                                                             // Bar pieces that the part does not touch are left
                                                             // unchanged.
                                                             if (intersection.Length > 0)
                                                             {
-                                                                Solid[] remainders = EyeshotHelper.GetSolidsByRemove(abl[barIndex][j], placedSolid, false);
+                                                                Solid[] remainders = EyeshotHelper.GetSolidsByRemove(_bars[barIndex][j], placedSolid, false);
                                                                 // If the subtraction yields nothing, the part is
                                                                 // shifted by 0.01 along X and tried again, at most
                                                                 // twice, for a total shift of 0.02. The shift stays
@@ -115,11 +115,11 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                 if (remainders == null || remainders.Length == 0)
                                                                 {
                                                                     ((Entity)placedSolid).TransformBy(new Translation(0.01, 0.0, 0.0));
-                                                                    remainders = EyeshotHelper.GetSolidsByRemove(abl[barIndex][j], placedSolid, false);
+                                                                    remainders = EyeshotHelper.GetSolidsByRemove(_bars[barIndex][j], placedSolid, false);
                                                                     if (remainders == null || remainders.Length == 0)
                                                                     {
                                                                         ((Entity)placedSolid).TransformBy(new Translation(0.01, 0.0, 0.0));
-                                                                        remainders = EyeshotHelper.GetSolidsByRemove(abl[barIndex][j], placedSolid, false);
+                                                                        remainders = EyeshotHelper.GetSolidsByRemove(_bars[barIndex][j], placedSolid, false);
                                                                     }
                                                                 }
                                                                 // If every attempt fails, the bar piece is set to
@@ -169,9 +169,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                     {
                                                                         // With three or more remainders, the piece with the
                                                                         // largest mesh volume is kept as the bar and all the
-                                                                        // others go to abm. If volume computation throws,
+                                                                        // others go to _cutScraps. If volume computation throws,
                                                                         // largestIndex becomes -1. In that case every piece
-                                                                        // goes to abm and the bar piece becomes null.
+                                                                        // goes to _cutScraps and the bar piece becomes null.
                                                                         int largestIndex = -1;
                                                                         double largestVolume = -1.0;
                                                                         try
@@ -200,23 +200,23 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    // This adds directly to abm without the null check
+                                                                                    // This adds directly to _cutScraps without the null check
                                                                                     // used for the offcut below.
-                                                                                    abm.Add(piece);
+                                                                                    _cutScraps.Add(piece);
                                                                                 }
                                                                             }
                                                                         }
                                                                     }
 
-                                                                    if (abm != null) if (offcut != null) abm.Add(offcut);
+                                                                    if (_cutScraps != null) if (offcut != null) _cutScraps.Add(offcut);
 
                                                                     // A null remainingBar marks this bar piece as used
                                                                     // up.
-                                                                    abl[barIndex][j] = remainingBar;
+                                                                    _bars[barIndex][j] = remainingBar;
                                                                 }
                                                                 else
                                                                 {
-                                                                    abl[barIndex][j] = null;
+                                                                    _bars[barIndex][j] = null;
                                                                 }
                                                             }
                                                         }
@@ -225,10 +225,10 @@ namespace ElnoRa.Graphics.WorkUnits
                                             if (IsCanceled()) return;
 
                                             // Extruded features are marked only for parts flagged
-                                            // true in abq.
-                                            if (abq.ContainsKey(NestingPartId) && abq[NestingPartId])
+                                            // true in _showParts.
+                                            if (_showParts.ContainsKey(NestingPartId) && _showParts[NestingPartId])
                                             {
-                                                if (aau != null && aau.ContainsKey(NestingPartId) && aau[NestingPartId] is SolidCollectionData solidCollectionData && solidCollectionData != null)
+                                                if (_isoMarkingCollections != null && _isoMarkingCollections.ContainsKey(NestingPartId) && _isoMarkingCollections[NestingPartId] is SolidCollectionData solidCollectionData && solidCollectionData != null)
                                                 {
                                                     foreach (SolidData solidData in solidCollectionData.Solids)
                                                     {
@@ -269,33 +269,33 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                                                         if (solidByIntersection != null)
                                                                         {
-                                                                            // The overlaps are taken against abo, not abl, so
-                                                                            // they reflect the bar pieces held in abo rather
+                                                                            // The overlaps are taken against _mainBars, not _bars, so
+                                                                            // they reflect the bar pieces held in _mainBars rather
                                                                             // than the pieces just cut.
-                                                                            if (abo.ContainsKey(barIndex) && abo[barIndex] != null)
+                                                                            if (_mainBars.ContainsKey(barIndex) && _mainBars[barIndex] != null)
                                                                             {
-                                                                                for (int barSolidIndex = 0; barSolidIndex < abo[barIndex].Count; barSolidIndex++)
+                                                                                for (int barSolidIndex = 0; barSolidIndex < _mainBars[barIndex].Count; barSolidIndex++)
                                                                                 {
-                                                                                    Solid[] overlaps = Solid.Intersection(abo[barIndex][barSolidIndex], stockSolid, 0d);
+                                                                                    Solid[] overlaps = Solid.Intersection(_mainBars[barIndex][barSolidIndex], stockSolid, 0d);
                                                                                     if (overlaps != null && overlaps.Length != 0)
                                                                                     {
                                                                                         foreach (Solid overlap in overlaps)
                                                                                         {
                                                                                             overlap.ColorMethod = colorMethodType.byEntity;
-                                                                                            abn.Add(overlap);
+                                                                                            _macroScraps.Add(overlap);
                                                                                         }
                                                                                         // When an overlap is found, the -0.01 X shift below
                                                                                         // is skipped for this bar piece.
                                                                                         continue;
                                                                                     }
                                                                                     ((Entity)stockSolid).TransformBy(new Translation(-0.01, 0.0, 0.0));
-                                                                                    Solid[] shiftedOverlaps = Solid.Intersection(abo[barIndex][barSolidIndex], stockSolid, 0d);
+                                                                                    Solid[] shiftedOverlaps = Solid.Intersection(_mainBars[barIndex][barSolidIndex], stockSolid, 0d);
                                                                                     if (shiftedOverlaps != null && shiftedOverlaps.Length != 0)
                                                                                     {
                                                                                         foreach (Solid overlap in shiftedOverlaps)
                                                                                         {
                                                                                             overlap.ColorMethod = colorMethodType.byEntity;
-                                                                                            abn.Add(overlap);
+                                                                                            _macroScraps.Add(overlap);
                                                                                         }
                                                                                     }
                                                                                 }
@@ -323,14 +323,14 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // non-macro retries.
                                             if (nestingItem.BarId > -1)
                                             {
-                                                if (abl.ContainsKey(barIndex) && abl[barIndex] != null)
+                                                if (_bars.ContainsKey(barIndex) && _bars[barIndex] != null)
                                                 {
-                                                    for (int k = 0; k < abl[barIndex].Count; ++k)
+                                                    for (int k = 0; k < _bars[barIndex].Count; ++k)
                                                     {
                                                         // Pieces already consumed are null and are skipped.
-                                                        if (abl[barIndex][k] == null) continue;
+                                                        if (_bars[barIndex][k] == null) continue;
 
-                                                        Solid barCopy = (Solid)((Entity)abl[barIndex][k]).Clone();
+                                                        Solid barCopy = (Solid)((Entity)_bars[barIndex][k]).Clone();
                                                         // Example: a box from X 0 to 200 has its centre at X
                                                         // 100. Scaling by 0.995 about that centre gives X
                                                         // 0.5 to 199.5. The copy then sits just inside the
@@ -423,18 +423,18 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             }
                                                             if (offcut != null)
                                                             {
-                                                                // Macro offcuts are collected in abn, the same list
-                                                                // as the marked overlaps, not in abm.
-                                                                abn.Add(offcut);
+                                                                // Macro offcuts are collected in _macroScraps, the same list
+                                                                // as the marked overlaps, not in _cutScraps.
+                                                                _macroScraps.Add(offcut);
                                                             }
                                                             // The shrunk copy replaces the original bar piece,
                                                             // so repeated macro cuts shrink it further each
                                                             // time.
-                                                            abl[barIndex][k] = remainingBar;
+                                                            _bars[barIndex][k] = remainingBar;
                                                         }
                                                         else
                                                         {
-                                                            abl[barIndex][k] = null;
+                                                            _bars[barIndex][k] = null;
                                                         }
                                                     }
                                                 }

@@ -34,17 +34,17 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     NestingItemData item = null;
 
-                    if (abc != null && abc.Count > 0)
+                    if (_nestingItems != null && _nestingItems.Count > 0)
                     {
-                        if (abc.ContainsKey(barIndex))
+                        if (_nestingItems.ContainsKey(barIndex))
                         {
-                            if (abc[barIndex].ContainsKey(groupIndex))
+                            if (_nestingItems[barIndex].ContainsKey(groupIndex))
                             {
                                 // The count check keeps itemIndex inside the list. An index equal
                                 // to Count leaves item null and the method does nothing.
-                                if (abc[barIndex][groupIndex] != null && abc[barIndex][groupIndex].Count > 0 && abc[barIndex][groupIndex].Count > itemIndex)
+                                if (_nestingItems[barIndex][groupIndex] != null && _nestingItems[barIndex][groupIndex].Count > 0 && _nestingItems[barIndex][groupIndex].Count > itemIndex)
                                 {
-                                    item = abc[barIndex][groupIndex][itemIndex];
+                                    item = _nestingItems[barIndex][groupIndex][itemIndex];
                                 }
                             }
                         }
@@ -59,29 +59,29 @@ namespace ElnoRa.Graphics.WorkUnits
                             Int32 subbarId = item.SubbarId;
                             if (subbarId > -1)
                             {
-                                if (abo.ContainsKey(subbarId))
+                                if (_mainBars.ContainsKey(subbarId))
                                 {
-                                    if (abo[subbarId] != null)
+                                    if (_mainBars[subbarId] != null)
                                     {
-                                        for (Int32 Index = 0; Index < abo[subbarId].Count; Index++)
+                                        for (Int32 Index = 0; Index < _mainBars[subbarId].Count; Index++)
                                         {
                                             // Each virtual solid is cloned so the subtraction
                                             // never alters the stored solid, and the same sub-bar
                                             // can be applied to other bars.
-                                            Solid virtualSolid = (Solid)abo[subbarId][Index].Clone();
+                                            Solid virtualSolid = (Solid)_mainBars[subbarId][Index].Clone();
 
-                                            // Cancelling returns at once and leaves abl[barIndex]
-                                            // partly cut, with some cut-offs already added to abm.
+                                            // Cancelling returns at once and leaves _bars[barIndex]
+                                            // partly cut, with some cut-offs already added to _cutScraps.
                                             if (IsCanceled()) { return; }
 
-                                            if (abl[barIndex] != null)
+                                            if (_bars[barIndex] != null)
                                             {
-                                                for (Int32 Index1 = 0; Index1 < abl[barIndex].Count; Index1++)
+                                                for (Int32 Index1 = 0; Index1 < _bars[barIndex].Count; Index1++)
                                                 {
                                                     // A null or empty result clears the bar slot below,
                                                     // so later virtual solids skip nothing but subtract
                                                     // from null.
-                                                    Solid[] pieces = EyeshotHelper.GetSolidsByRemove(abl[barIndex][Index1], virtualSolid, false);
+                                                    Solid[] pieces = EyeshotHelper.GetSolidsByRemove(_bars[barIndex][Index1], virtualSolid, false);
                                                     if (pieces != null)
                                                     {
                                                         if (pieces.Length > 0)
@@ -122,9 +122,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                     pieces[1].ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
 
                                                                     // With two pieces, the one with the smaller rounded
-                                                                    // left edge becomes the cut-off for abm and the
+                                                                    // left edge becomes the cut-off for _cutScraps and the
                                                                     // other stays on the bar. Equal edges send pieces[1]
-                                                                    // to abm.
+                                                                    // to _cutScraps.
                                                                     if (Math.Round(pieces[0].BoxMin.X, 6) < Math.Round(pieces[1].BoxMin.X, 6))
                                                                     {
                                                                         cutSolid = pieces[0];
@@ -140,19 +140,19 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                                             if (cutSolid != null)
                                                             {
-                                                                abm.Add(cutSolid);
+                                                                _cutScraps.Add(cutSolid);
                                                             }
 
                                                             // The bar slot is overwritten in place. The next
                                                             // virtual solid of the same sub-bar therefore cuts
                                                             // the already trimmed remainder, so the order of
-                                                            // abo[subbarId] decides which pieces become
+                                                            // _mainBars[subbarId] decides which pieces become
                                                             // cut-offs.
-                                                            abl[barIndex][Index1] = remainingSolid;
+                                                            _bars[barIndex][Index1] = remainingSolid;
                                                         }
-                                                        else { abl[barIndex][Index1] = null; }
+                                                        else { _bars[barIndex][Index1] = null; }
                                                     }
-                                                    else { abl[barIndex][Index1] = null; }
+                                                    else { _bars[barIndex][Index1] = null; }
                                                 }
                                             }
 
@@ -182,15 +182,15 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     NestingItemData item = null;
 
-                    if (abc != null && abc.Count > 0)
+                    if (_nestingItems != null && _nestingItems.Count > 0)
                     {
-                        if (abc.ContainsKey(barIndex))
+                        if (_nestingItems.ContainsKey(barIndex))
                         {
-                            if (abc[barIndex].ContainsKey(groupIndex))
+                            if (_nestingItems[barIndex].ContainsKey(groupIndex))
                             {
-                                if (abc[barIndex][groupIndex] != null && abc[barIndex][groupIndex].Count > 0 && abc[barIndex][groupIndex].Count > itemIndex)
+                                if (_nestingItems[barIndex][groupIndex] != null && _nestingItems[barIndex][groupIndex].Count > 0 && _nestingItems[barIndex][groupIndex].Count > itemIndex)
                                 {
-                                    item = abc[barIndex][groupIndex][itemIndex];
+                                    item = _nestingItems[barIndex][groupIndex][itemIndex];
                                 }
                             }
                         }
@@ -201,33 +201,33 @@ namespace ElnoRa.Graphics.WorkUnits
                         Int32 partId = item.PartId;
                         if (partId > -1)
                         {
-                            if (abr.ContainsKey(partId))
+                            if (_parts.ContainsKey(partId))
                             {
-                                if (abr[partId] != null)
+                                if (_parts[partId] != null)
                                 {
                                     Matrix itemMatrix = item.NestingItemMatrix;
 
                                     // The new key is the current number of entries, so keys run 0,
                                     // 1, 2 in the order items are added. The same key is used for
-                                    // aca, acb and abz so the three stay aligned per placed item.
-                                    Int32 itemKey = aca.Keys.Count;
+                                    // _nestingParts, _nestingPartMatrixes and _nestingPartItems so the three stay aligned per placed item.
+                                    Int32 itemKey = _nestingParts.Keys.Count;
 
                                     // The entry is created before any solid is added. If the part
                                     // has no solids or cancelling happens, an empty or partial
                                     // list stays under this key.
-                                    if (!aca.ContainsKey(itemKey)) { aca.Add(itemKey, new List<Solid>()); }
-                                    if (!acb.ContainsKey(itemKey)) { acb.Add(itemKey, itemMatrix); }
-                                    if (!abz.ContainsKey(itemKey)) { abz.Add(itemKey, new Tuple<int, int, int, int>(barIndex, groupIndex, itemIndex, partId)); }
+                                    if (!_nestingParts.ContainsKey(itemKey)) { _nestingParts.Add(itemKey, new List<Solid>()); }
+                                    if (!_nestingPartMatrixes.ContainsKey(itemKey)) { _nestingPartMatrixes.Add(itemKey, itemMatrix); }
+                                    if (!_nestingPartItems.ContainsKey(itemKey)) { _nestingPartItems.Add(itemKey, new Tuple<int, int, int, int>(barIndex, groupIndex, itemIndex, partId)); }
 
-                                    for (Int32 Index = 0; Index < abr[partId].Count; Index++)
+                                    for (Int32 Index = 0; Index < _parts[partId].Count; Index++)
                                     {
                                         // The clone keeps the shared part solid untouched when it
                                         // is moved. Colour method and colour are then copied
                                         // explicitly from the source.
-                                        Solid partSolid = (Solid)abr[partId][Index].Clone();
+                                        Solid partSolid = (Solid)_parts[partId][Index].Clone();
 
-                                        partSolid.ColorMethod = abr[partId][Index].ColorMethod;
-                                        partSolid.Color = abr[partId][Index].Color;
+                                        partSolid.ColorMethod = _parts[partId][Index].ColorMethod;
+                                        partSolid.Color = _parts[partId][Index].Color;
 
                                         if (itemMatrix != null)
                                         {
@@ -257,7 +257,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                         (partSolid.EntityData as GraphicsMetadata).Add(itemMetadata, false);
 
-                                        aca[itemKey].Add(partSolid);
+                                        _nestingParts[itemKey].Add(partSolid);
                                     }
                                 }
                             }
@@ -279,15 +279,15 @@ namespace ElnoRa.Graphics.WorkUnits
 
             if (partId > -1)
             {
-                if (abr.ContainsKey(partId))
+                if (_parts.ContainsKey(partId))
                 {
-                    if (abr[partId] != null)
+                    if (_parts[partId] != null)
                     {
-                        if (aav != null)
+                        if (_macroStockSolidCollectionDatas != null)
                         {
-                            if (aav.ContainsKey(partId))
+                            if (_macroStockSolidCollectionDatas.ContainsKey(partId))
                             {
-                                SolidCollectionData solidCollection = aav[partId];
+                                SolidCollectionData solidCollection = _macroStockSolidCollectionDatas[partId];
 
                                 if (solidCollection != null)
                                 {
@@ -301,17 +301,17 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                         if (RefreshProgressBar())
                                         {
-                                            if (abs == null)
+                                            if (_scribings == null)
                                             {
-                                                abs = new Dictionary<int, List<Entity>>();
+                                                _scribings = new Dictionary<int, List<Entity>>();
                                             }
 
-                                            // Entities are built once per part and cached in abs.
+                                            // Entities are built once per part and cached in _scribings.
                                             // A later call for the same part reuses the list even
                                             // if an earlier run was cancelled part way.
-                                            if (!abs.ContainsKey(partId))
+                                            if (!_scribings.ContainsKey(partId))
                                             {
-                                                abs.Add(partId, new List<Entity>());
+                                                _scribings.Add(partId, new List<Entity>());
 
                                                 foreach (SolidData solidData in solidCollection.Solids)
                                                 {
@@ -332,7 +332,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                 {
                                                                     foreach (Entity entity in entities)
                                                                     {
-                                                                        abs[partId].Add(entity);
+                                                                        _scribings[partId].Add(entity);
 
                                                                         // An empty element colour keeps the entity's own
                                                                         // colour and colour method.

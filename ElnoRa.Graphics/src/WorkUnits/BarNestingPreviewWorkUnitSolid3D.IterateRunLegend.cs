@@ -24,25 +24,25 @@ namespace ElnoRa.Graphics.WorkUnits
         private void IterateRunLegend()
         {
             // The legend is built only when sorted properties exist, yet it is filled from the
-            // graphics items in ack.
-            if(acl!= null)
+            // graphics items in _holesItems.
+            if(_partHolesProperties!= null)
             {
-                if (acl.Count > 0)
+                if (_partHolesProperties.Count > 0)
                 {
                     SetProgressBarText(Traduction.TradWord("Updating Legends"));
                     if (RefreshProgressBar())
                     {
                         // A new list is built every time; entries equal to one already present are
                         // dropped, so the legend holds distinct items only.
-                        acm = new List<GraphicLegendItem> ();
-                        foreach (GraphicsItem item in ack)
+                        _holesGraphicLegendItems = new List<GraphicLegendItem> ();
+                        foreach (GraphicsItem item in _holesItems)
                         {
                             SetProgressBarText(Traduction.TradWord("Updating Legends"));
                             if (RefreshProgressBar())
                             {
                                 GraphicLegendItem legend = new GraphicLegendItem(item.GetLegendData());
-                                if (!acm.Contains(legend))
-                                    acm.Add(legend);
+                                if (!_holesGraphicLegendItems.Contains(legend))
+                                    _holesGraphicLegendItems.Add(legend);
                                 // A false result from the progress bar stops the loop early and
                                 // leaves the legend partly built.
                                 if (!UpdateProgressBar()) return;
@@ -56,15 +56,15 @@ namespace ElnoRa.Graphics.WorkUnits
         }
         private void IterateMakeLegendAndGraphicsItemForRun()
         {
-            // ack is reset on every call, so it is empty when there are no holes or no properties.
-            ack = new List<GraphicsItem>();
-            if (acj != null && acj.Keys.Count > 0)
+            // _holesItems is reset on every call, so it is empty when there are no holes or no properties.
+            _holesItems = new List<GraphicsItem>();
+            if (_partholes != null && _partholes.Keys.Count > 0)
             {
                 List<PartHoleProperties> pros = new List<PartHoleProperties>();
                 List<PartHoleProperties> sortedPros = null;
-                foreach (int id in acj.Keys)
+                foreach (int id in _partholes.Keys)
                 {
-                    foreach (PartHole h in acj[id])
+                    foreach (PartHole h in _partholes[id])
                     {
                         PartHoleProperties p = h.GetProperties();
                         // Holes without properties are left out of the legend.
@@ -115,9 +115,9 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
                     if (sortedPros.Count > 0)
                     {
-                        // acl is set only when at least one property exists; otherwise it keeps
+                        // _partHolesProperties is set only when at least one property exists; otherwise it keeps
                         // its earlier value.
-                        acl = sortedPros;
+                        _partHolesProperties = sortedPros;
                         int j = 0;
                         foreach (PartHoleProperties s in sortedPros)
                         {
@@ -132,7 +132,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 data.Process = s.GetProcess();
                                 data.Label = s.GetLabel();
                                 graphicsItem.GraphicsData = data;
-                                ack.Add(graphicsItem);
+                                _holesItems.Add(graphicsItem);
                                 j++;
                             }
                         }
@@ -144,7 +144,7 @@ namespace ElnoRa.Graphics.WorkUnits
         {
             // The leftover solids are rebuilt from scratch for each run, so solids from the
             // previous run do not remain.
-            abj.Clear();
+            _remains.Clear();
             Cam3D cam = ((BarNestingObject)graphics).MainBar.CAM3D.Cam3D;
             CuttingNesting run = cam.Optimizing.Cuttings.GetItemById(index);
             Profile profile = run != null ? run.GetProfile() : null;
@@ -157,7 +157,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     // The leading leftover runs from the bar origin to the leftmost part start,
                     // rounded to six decimals; e.g. a first part at 12.3 gives a 12.3 long piece
                     // before it.
-                    double min = Math.Round(abo[index].Min(p => p.BoxMin.X), 6);
+                    double min = Math.Round(_mainBars[index].Min(p => p.BoxMin.X), 6);
 
 
                     ProfileItemGraphics runProfileGraphicForRealProfileItem = null;
@@ -191,7 +191,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 foreach (SolidData s in realProGraph.Solids)
                                 {
                                     foreach (Solid item in s.Solid.GetSolids3D(0.5, null))
-                                        abj.Add(item);
+                                        _remains.Add(item);
                                 }
                         }
                         else
@@ -202,14 +202,14 @@ namespace ElnoRa.Graphics.WorkUnits
                                 {
                                     foreach (Solid item in s.Solid.GetSolids3D(0.5, null))
                                     {
-                                        abj.Add(item);
+                                        _remains.Add(item);
                                     }
                                 }
                         }
                     }
                     // The trailing leftover starts at the largest part end; e.g. a stock of 6000
                     // with the last part ending at 5820.4 gives a 179.6 long piece.
-                    double max = Math.Round(abo[index].Max(bar => bar.BoxMax.X), 6);
+                    double max = Math.Round(_mainBars[index].Max(bar => bar.BoxMax.X), 6);
 
                     Cam3D rp = new Cam3D(Cam3DType.Part);
                     rp.BaseData.Profiles.Add(runProfileForRealProfileItem);
@@ -241,7 +241,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // The solid is built from the origin, so it is moved along
                                         // X to sit right after the last part.
                                         item.Translate(Vector3D.AxisX * max);
-                                        abj.Add(item);
+                                        _remains.Add(item);
                                     }
                                 }
                         }
@@ -254,7 +254,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     foreach (Solid item in s.Solid.GetSolids3D(0.5, null))
                                     {
                                         item.Translate(Vector3D.AxisX * max);
-                                        abj.Add(item);
+                                        _remains.Add(item);
                                     }
                                 }
                         }

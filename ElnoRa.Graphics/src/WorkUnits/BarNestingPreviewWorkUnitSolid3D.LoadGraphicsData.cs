@@ -65,9 +65,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                     (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Real &&
                                     viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealProfileSolids == true)
                                     )
-                                    aap = stockGraphics.RealProfileItemSolids == null ? stockGraphics.FastProfileItemSolids : stockGraphics.RealProfileItemSolids;
+                                    _beamStockSolidCollectionData = stockGraphics.RealProfileItemSolids == null ? stockGraphics.FastProfileItemSolids : stockGraphics.RealProfileItemSolids;
                                 else
-                                    aap = stockGraphics.FastProfileItemSolids;
+                                    _beamStockSolidCollectionData = stockGraphics.FastProfileItemSolids;
 
                                 // Cancel is polled between steps so a long load can stop early;
                                 // every poll returns false and leaves whatever fields were already
@@ -79,9 +79,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                 // A null cutting matrix falls back to the 4x4 identity, so later
                                 // consumers never get a null transform.
                                 if (mainStructureObject.CuttingMatrix == null)
-                                    abg = Matrix.Identity(4);
+                                    _barMatrix = Matrix.Identity(4);
                                 else
-                                    abg = mainStructureObject.CuttingMatrix;
+                                    _barMatrix = mainStructureObject.CuttingMatrix;
 
                                 if (IsCanceled())
                                     // ALREADY CANCELED    
@@ -102,8 +102,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // Both dictionaries are created only when a main bar item
                                         // exists. The sub-bar loop below adds to them without
                                         // creating them, so it relies on this having run first.
-                                        aaq = new Dictionary<int, SolidCollectionData>();
-                                        aar = new Dictionary<int, SolidCollectionData>();
+                                        _cornerSolidCollection = new Dictionary<int, SolidCollectionData>();
+                                        _endCutStockSolidCollections = new Dictionary<int, SolidCollectionData>();
 
                                         // Profile solids go into one dictionary and break solids
                                         // into another, both keyed by the same integer from the
@@ -122,8 +122,8 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                         // The key is added only once; a duplicate key from a later
                                         // sub-bar keeps the first entry.
-                                        if (!aaq.ContainsKey(mainBarKeyValue.Item1))
-                                            aaq.Add(mainBarKeyValue.Item1, mainBarSolids);
+                                        if (!_cornerSolidCollection.ContainsKey(mainBarKeyValue.Item1))
+                                            _cornerSolidCollection.Add(mainBarKeyValue.Item1, mainBarSolids);
 
                                         if (IsCanceled())
                                         {
@@ -132,13 +132,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                         }
 
                                         // Always Fast!!!
-                                        if (!aar.ContainsKey(mainBarKeyValue.Item1))
-                                            aar.Add(mainBarKeyValue.Item1, mainBarKeyValue.Item2.BreakSolids);
+                                        if (!_endCutStockSolidCollections.ContainsKey(mainBarKeyValue.Item1))
+                                            _endCutStockSolidCollections.Add(mainBarKeyValue.Item1, mainBarKeyValue.Item2.BreakSolids);
 
                                         // The front and back remains are copied as given, even
                                         // when null.
-                                        abd = mainBarKeyValue.Item2.FrontRemain;
-                                        abe = mainBarKeyValue.Item2.BackRemain;
+                                        _unionData = mainBarKeyValue.Item2.FrontRemain;
+                                        _differenceData = mainBarKeyValue.Item2.BackRemain;
 
                                         if (IsCanceled())
                                         {
@@ -184,8 +184,8 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                                 // When a sub-bar shares the main bar's key, the main
                                                 // bar's solids stay and the sub-bar's are dropped.
-                                                if (!aaq.ContainsKey(subbarKeyValue.Item1))
-                                                    aaq.Add(subbarKeyValue.Item1, subbarSolids);
+                                                if (!_cornerSolidCollection.ContainsKey(subbarKeyValue.Item1))
+                                                    _cornerSolidCollection.Add(subbarKeyValue.Item1, subbarSolids);
 
                                                 if (IsCanceled())
                                                 {
@@ -195,8 +195,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 }
 
                                                 // Always Fast!!!
-                                                if (!aar.ContainsKey(subbarKeyValue.Item1))
-                                                    aar.Add(subbarKeyValue.Item1, subbarKeyValue.Item2.BreakSolids);
+                                                if (!_endCutStockSolidCollections.ContainsKey(subbarKeyValue.Item1))
+                                                    _endCutStockSolidCollections.Add(subbarKeyValue.Item1, subbarKeyValue.Item2.BreakSolids);
 
                                                 if (IsCanceled())
                                                 {
@@ -216,9 +216,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                 // A null stock matrix also becomes the 4x4 identity.
                                 if (mainStructureObject.StockMatrix == null)
-                                    abh = Matrix.Identity(4);
+                                    _stockMatrix = Matrix.Identity(4);
                                 else
-                                    abh = mainStructureObject.StockMatrix;
+                                    _stockMatrix = mainStructureObject.StockMatrix;
 
                                 if (IsCanceled())
                                 {
@@ -232,7 +232,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 if (mainStructureObject.CuttingItems != null)
                                     if (mainStructureObject.CuttingItems.Count > 0)
                                     {
-                                        abb = mainStructureObject.CuttingItems;
+                                        _cuttingItems = mainStructureObject.CuttingItems;
 
                                         if (IsCanceled())
                                         {
@@ -253,9 +253,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // These hold profile, break and macro solids per part key.
                                         // The second step reuses the profile and break
                                         // dictionaries rather than recreating them.
-                                        aas = new Dictionary<int, SolidCollectionData>();
-                                        aat = new Dictionary<int, SolidCollectionData>();
-                                        aau = new Dictionary<int, SolidCollectionData>();
+                                        _endCutSolidCollections = new Dictionary<int, SolidCollectionData>();
+                                        _endCutRemainSolidCollections = new Dictionary<int, SolidCollectionData>();
+                                        _isoMarkingCollections = new Dictionary<int, SolidCollectionData>();
 
                                         Dictionary<int, NestingPartGraphics> parts = mainStructureObject.Parts;
                                         foreach (int key in parts.Keys)
@@ -263,18 +263,18 @@ namespace ElnoRa.Graphics.WorkUnits
                                             // The key is added with null first so the indexer
                                             // below can overwrite it in one place for both
                                             // branches.
-                                            if (!aas.ContainsKey(key))
-                                                aas.Add(key, null);
+                                            if (!_endCutSolidCollections.ContainsKey(key))
+                                                _endCutSolidCollections.Add(key, null);
 
                                             if (
                                                 viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Fast ||
                                                 (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Real &&
                                                 viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealProfileSolids == true)
                                                 )
-                                                aas[key] = parts[key].RealPartProfileSolids == null ? parts[key].FastPartProfileSolids : parts[key].RealPartProfileSolids;
+                                                _endCutSolidCollections[key] = parts[key].RealPartProfileSolids == null ? parts[key].FastPartProfileSolids : parts[key].RealPartProfileSolids;
                                             else
                                                 // Always Fast!!!
-                                                aas[key] = parts[key].FastPartProfileSolids;
+                                                _endCutSolidCollections[key] = parts[key].FastPartProfileSolids;
 
                                             if (IsCanceled())
                                             {
@@ -283,8 +283,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                             }
 
                                             // Always Fast!!!
-                                            if (!aat.ContainsKey(key))
-                                                aat.Add(key, parts[key].BreakSolids);
+                                            if (!_endCutRemainSolidCollections.ContainsKey(key))
+                                                _endCutRemainSolidCollections.Add(key, parts[key].BreakSolids);
 
                                             if (IsCanceled())
                                             {
@@ -293,8 +293,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 return false;
                                             }
 
-                                            if (!aau.ContainsKey(key))
-                                                aau.Add(key, parts[key].MacroSolids);
+                                            if (!_isoMarkingCollections.ContainsKey(key))
+                                                _isoMarkingCollections.Add(key, parts[key].MacroSolids);
 
                                             if (IsCanceled())
                                             {
@@ -314,7 +314,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 if (mainStructureObject.NestingItems != null)
                                     if (mainStructureObject.NestingItems.Count > 0)
                                     {
-                                        abc = mainStructureObject.NestingItems;
+                                        _nestingItems = mainStructureObject.NestingItems;
 
                                         if (IsCanceled())
                                         {
@@ -363,10 +363,10 @@ namespace ElnoRa.Graphics.WorkUnits
                                     (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Real &&
                                     viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealProfileSolids == true)
                                     )
-                                    abf = mainBar.RealEndCutSolid == null ? mainBar.FastEndCutSolid : mainBar.RealEndCutSolid;
+                                    _solidProfilePath = mainBar.RealEndCutSolid == null ? mainBar.FastEndCutSolid : mainBar.RealEndCutSolid;
                                 else
                                     // Always Fast!!!
-                                    abf = mainBar.FastEndCutSolid;
+                                    _solidProfilePath = mainBar.FastEndCutSolid;
 
                                 if (IsCanceled())
                                 {
@@ -388,13 +388,13 @@ namespace ElnoRa.Graphics.WorkUnits
                             if (mainStructureObject.Parts != null)
                                 if (mainStructureObject.Parts.Count > 0)
                                 {
-                                    aaw = new Dictionary<int, SolidCollectionData>();
-                                    aav = new Dictionary<int, SolidCollectionData>();
-                                    aax = new Dictionary<int, SolidCollectionData>();
-                                    aay = new Dictionary<int, SolidCollectionData>();
-                                    aaz = new Dictionary<int, SolidCollectionData>();
-                                    aba = new Dictionary<int, SolidCollectionData>();
-                                    acj = new Dictionary<int, List<PartHole>>();
+                                    _macroSolidCollection = new Dictionary<int, SolidCollectionData>();
+                                    _macroStockSolidCollectionDatas = new Dictionary<int, SolidCollectionData>();
+                                    _machinableSolidCollection = new Dictionary<int, SolidCollectionData>();
+                                    _cutRemainsSolidCollections = new Dictionary<int, SolidCollectionData>();
+                                    _nestingBarCollection = new Dictionary<int, SolidCollectionData>();
+                                    _nestingBarCollections = new Dictionary<int, SolidCollectionData>();
+                                    _partholes = new Dictionary<int, List<PartHole>>();
 
 
                                     // macroIndex counts parts in the order parts.Keys is
@@ -409,18 +409,18 @@ namespace ElnoRa.Graphics.WorkUnits
                                     // break and macro solids.
                                     foreach (int key in parts.Keys)
                                     {
-                                        if (!aas.ContainsKey(key))
-                                            aas.Add(key, null);
+                                        if (!_endCutSolidCollections.ContainsKey(key))
+                                            _endCutSolidCollections.Add(key, null);
 
                                         if (
                                             viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Fast ||
                                             (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Real &&
                                             viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealProfileSolids == true)
                                             )
-                                            aas[key] = parts[key].RealPartProfileSolids == null ? parts[key].FastPartProfileSolids : parts[key].RealPartProfileSolids;
+                                            _endCutSolidCollections[key] = parts[key].RealPartProfileSolids == null ? parts[key].FastPartProfileSolids : parts[key].RealPartProfileSolids;
                                         else
                                             // Always Fast!!!
-                                            aas[key] = parts[key].FastPartProfileSolids;
+                                            _endCutSolidCollections[key] = parts[key].FastPartProfileSolids;
 
                                         if (IsCanceled())
                                         {
@@ -429,8 +429,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                         }
 
                                         // Always Fast!!!
-                                        if (!aat.ContainsKey(key))
-                                            aat.Add(key, parts[key].BreakSolids);
+                                        if (!_endCutRemainSolidCollections.ContainsKey(key))
+                                            _endCutRemainSolidCollections.Add(key, parts[key].BreakSolids);
 
                                         if (IsCanceled())
                                         {
@@ -439,8 +439,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                             return false;
                                         }
 
-                                        if (!aau.ContainsKey(key))
-                                            aau.Add(key, parts[key].MacroSolids);
+                                        if (!_isoMarkingCollections.ContainsKey(key))
+                                            _isoMarkingCollections.Add(key, parts[key].MacroSolids);
 
                                         if (IsCanceled())
                                         {
@@ -454,10 +454,10 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // solids.
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateScribings == true)
                                         {
-                                            if (!aav.ContainsKey(key))
-                                                aav.Add(key, null);
+                                            if (!_macroStockSolidCollectionDatas.ContainsKey(key))
+                                                _macroStockSolidCollectionDatas.Add(key, null);
 
-                                            aav[key] = parts[key].FastScribingSolids;
+                                            _macroStockSolidCollectionDatas[key] = parts[key].FastScribingSolids;
                                         }
 
                                         if (IsCanceled())
@@ -471,18 +471,18 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // of the profile flag.
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateHoles == true)
                                         {
-                                            if (!aaw.ContainsKey(key))
-                                                aaw.Add(key, null);
+                                            if (!_macroSolidCollection.ContainsKey(key))
+                                                _macroSolidCollection.Add(key, null);
 
                                             if (
                                                 viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Fast ||
                                                 (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Real &&
                                                 viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealHolesSolids == true)
                                                 )
-                                                aaw[key] = parts[key].RealHoleSolids == null ? parts[key].FastHoleSolids : parts[key].RealHoleSolids;
+                                                _macroSolidCollection[key] = parts[key].RealHoleSolids == null ? parts[key].FastHoleSolids : parts[key].RealHoleSolids;
                                             else
                                                 // Always Fast!!!
-                                                aaw[key] = parts[key].FastHoleSolids;
+                                                _macroSolidCollection[key] = parts[key].FastHoleSolids;
 
                                             // Hole tooling data is collected only when the part
                                             // has CAM data and its project holds more than
@@ -501,11 +501,11 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         PartToolings toolings = part.GetToolings();
                                                         holes = toolings == null ? null : toolings.Holes;
                                                     }
-                                                    // A null tooling or hole list adds no entry, so acj
+                                                    // A null tooling or hole list adds no entry, so _partholes
                                                     // may have fewer keys than there are parts.
                                                     if (holes != null)
-                                                        if (!acj.ContainsKey(key))
-                                                            acj.Add(key, holes);
+                                                        if (!_partholes.ContainsKey(key))
+                                                            _partholes.Add(key, holes);
                                                 }
                                         }
 
@@ -520,8 +520,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                         // are stored as given.
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateLeadcuts == true)
                                         {
-                                            if (!aay.ContainsKey(key))
-                                                aay.Add(key, parts[key].LeadcutSolids);
+                                            if (!_cutRemainsSolidCollections.ContainsKey(key))
+                                                _cutRemainsSolidCollections.Add(key, parts[key].LeadcutSolids);
                                         }
 
                                         if (IsCanceled())
@@ -533,8 +533,8 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateToolpaths == true)
                                         {
-                                            if (!aaz.ContainsKey(key))
-                                                aaz.Add(key, parts[key].ToolpathSolids);
+                                            if (!_nestingBarCollection.ContainsKey(key))
+                                                _nestingBarCollection.Add(key, parts[key].ToolpathSolids);
                                         }
 
                                         if (IsCanceled())
@@ -546,8 +546,8 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivatePocketings == true)
                                         {
-                                            if (!aax.ContainsKey(key))
-                                                aax.Add(key, null);
+                                            if (!_machinableSolidCollection.ContainsKey(key))
+                                                _machinableSolidCollection.Add(key, null);
 
                                             // Pocketing solids use the ShowRealPocketingsSolids
                                             // flag and the milling solids.
@@ -556,10 +556,10 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Real &&
                                                 viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealPocketingsSolids == true)
                                                 )
-                                                aax[key] = parts[key].RealMillingSolids == null ? parts[key].FastMillingSolids : parts[key].RealMillingSolids;
+                                                _machinableSolidCollection[key] = parts[key].RealMillingSolids == null ? parts[key].FastMillingSolids : parts[key].RealMillingSolids;
                                             else
                                                 // Always Fast!!!
-                                                aax[key] = parts[key].FastMillingSolids;
+                                                _machinableSolidCollection[key] = parts[key].FastMillingSolids;
                                         }
 
                                         if (IsCanceled())
@@ -571,10 +571,10 @@ namespace ElnoRa.Graphics.WorkUnits
 
                                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateMarkings == true)
                                         {
-                                            if (!aba.ContainsKey(key))
-                                                aba.Add(key, null);
+                                            if (!_nestingBarCollections.ContainsKey(key))
+                                                _nestingBarCollections.Add(key, null);
 
-                                            aba[key] = parts[key].FastMarkingSolids;
+                                            _nestingBarCollections[key] = parts[key].FastMarkingSolids;
                                         }
 
                                         if (IsCanceled())

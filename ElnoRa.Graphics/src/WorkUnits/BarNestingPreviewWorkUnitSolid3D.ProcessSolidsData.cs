@@ -16,42 +16,42 @@ namespace ElnoRa.Graphics.WorkUnits
     {
         /// <summary>
         /// Builds the preview solids for one cutting, then for its child cuttings, and moves the
-        /// cutting's blocks into a display list. A negative id or null aas does nothing. Every
+        /// cutting's blocks into a display list. A negative id or null _endCutSolidCollections does nothing. Every
         /// IsCanceled check returns at once and leaves the dictionaries partly filled.
         /// </summary>
         private void ProcessSolidsData(int cuttingId)
         {
-            if (aas != null && cuttingId > -1)
+            if (_endCutSolidCollections != null && cuttingId > -1)
             {
-                if (abo[cuttingId] == null)
+                if (_mainBars[cuttingId] == null)
                     return;
 
                 var include_macros = false;
 
-                if (abp == null)
-                    abp = new Dictionary<int, List<Solid>>();
+                if (_barRemains == null)
+                    _barRemains = new Dictionary<int, List<Solid>>();
 
-                if (abq == null)
-                    abq = new Dictionary<int, bool>();
+                if (_showParts == null)
+                    _showParts = new Dictionary<int, bool>();
 
-                if (abr == null)
-                    abr = new Dictionary<int, List<Solid>>();
+                if (_parts == null)
+                    _parts = new Dictionary<int, List<Solid>>();
 
-                if (aca == null)
-                    aca = new Dictionary<int, List<Solid>>();
+                if (_nestingParts == null)
+                    _nestingParts = new Dictionary<int, List<Solid>>();
 
-                if (acb == null)
-                    acb = new Dictionary<int, Matrix>();
+                if (_nestingPartMatrixes == null)
+                    _nestingPartMatrixes = new Dictionary<int, Matrix>();
 
-                if (abz == null)
-                    abz = new Dictionary<int, Tuple<int, int, int, int>>();
+                if (_nestingPartItems == null)
+                    _nestingPartItems = new Dictionary<int, Tuple<int, int, int, int>>();
 
                 if (IsCanceled()) return;
 
                 Dictionary<int, List<NestingItemData>> nesting_items_by_bars = null;
 
-                if (abc != null && abc.Count > 0 && abc.ContainsKey(cuttingId))
-                    nesting_items_by_bars = abc[cuttingId];
+                if (_nestingItems != null && _nestingItems.Count > 0 && _nestingItems.ContainsKey(cuttingId))
+                    nesting_items_by_bars = _nestingItems[cuttingId];
 
                 if (nesting_items_by_bars != null && nesting_items_by_bars.Count > 0)
                 {
@@ -72,17 +72,17 @@ namespace ElnoRa.Graphics.WorkUnits
                                 if (precastId > -1)
                                 {
                                     // precast bar solids when not exists
-                                    if (!abp.ContainsKey(precastId))
+                                    if (!_barRemains.ContainsKey(precastId))
                                     {
                                         // Reference solids are built only the first time a part id
                                         // is seen. Later nesting items with the same part reuse
-                                        // the entries in abp and abr.
+                                        // the entries in _barRemains and _parts.
                                         CreateClosingReferenceSolids(precastId);
                                         if (IsCanceled()) return;
 
-                                        if (abp.ContainsKey(precastId))
+                                        if (_barRemains.ContainsKey(precastId))
                                         {
-                                            var precastSolids = abp[precastId];
+                                            var precastSolids = _barRemains[precastId];
                                             if (precastSolids != null && precastSolids.Count > 0)
                                             {
                                                 // precast bar solids for closing and remove
@@ -90,30 +90,30 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 if (IsCanceled()) return;
 
                                                 // keep original copy of closing bar instances
-                                                if (!abr.ContainsKey(precastId))
+                                                if (!_parts.ContainsKey(precastId))
                                                 {
                                                     // This copy is taken after the flange geometry has
-                                                    // been cut away, so abr holds the part's solids with
+                                                    // been cut away, so _parts holds the part's solids with
                                                     // flanges removed but before any closings are
                                                     // applied.
-                                                    abr.Add(precastId, new List<Solid>());
-                                                    foreach (var precastSolid in abp[precastId])
-                                                        abr[precastId].Add((Solid)precastSolid.Clone());
+                                                    _parts.Add(precastId, new List<Solid>());
+                                                    foreach (var precastSolid in _barRemains[precastId])
+                                                        _parts[precastId].Add((Solid)precastSolid.Clone());
                                                 }
 
                                                 // add closing status to false
-                                                if (!abq.ContainsKey(precastId))
-                                                    abq.Add(precastId, false);
+                                                if (!_showParts.ContainsKey(precastId))
+                                                    _showParts.Add(precastId, false);
 
-                                                if (abr.ContainsKey(precastId) && abr[precastId] != null)
+                                                if (_parts.ContainsKey(precastId) && _parts[precastId] != null)
                                                 {
-                                                    foreach (var precastSolid in abp[precastId])
+                                                    foreach (var precastSolid in _barRemains[precastId])
                                                     {
                                                         // Every solid of the part takes the colour and
                                                         // colour method of its first solid, so the part
                                                         // shows in one colour.
-                                                        precastSolid.ColorMethod = abp[precastId][0].ColorMethod;
-                                                        precastSolid.Color = abp[precastId][0].Color;
+                                                        precastSolid.ColorMethod = _barRemains[precastId][0].ColorMethod;
+                                                        precastSolid.Color = _barRemains[precastId][0].Color;
 
                                                         if (IsCanceled()) return;
                                                     }
@@ -125,7 +125,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 }
 
                                 // remove cutting blocks from bar solids
-                                if (precastId > -1 && abr.ContainsKey(precastId) && abr[precastId] != null)
+                                if (precastId > -1 && _parts.ContainsKey(precastId) && _parts[precastId] != null)
                                     RemoveClosingsFromBar(cuttingId, barId, i);
                                 else if (precastId == -1) // remove cutting blocks from user beams
                                     RemoveClosingsFromUserBeam(cuttingId, barId, i);
@@ -147,11 +147,11 @@ namespace ElnoRa.Graphics.WorkUnits
                 // Child cuttings run only after this cutting's own bars are done, so a child sees
                 // the bars already cut by its parent. The recursion follows ParentCuttingId links.
                 // The templateId check only stops a cutting from calling itself directly.
-                foreach (var templateId in abb.Keys)
+                foreach (var templateId in _cuttingItems.Keys)
                 {
                     if (templateId != cuttingId)
                     {
-                        var template = abb[templateId];
+                        var template = _cuttingItems[templateId];
 
                         if ((template as CuttingItem).ParentCuttingId > -1 && (template as CuttingItem).ParentCuttingId == cuttingId)
                             ProcessSolidsData(templateId);
@@ -160,23 +160,23 @@ namespace ElnoRa.Graphics.WorkUnits
                     if (IsCanceled()) return;
                 }
 
-                // The blocks go to abn when any nesting item of this cutting includes macros, and
-                // to abm otherwise. The entry is then set to null so a later call does not add the
+                // The blocks go to _macroScraps when any nesting item of this cutting includes macros, and
+                // to _cutScraps otherwise. The entry is then set to null so a later call does not add the
                 // same blocks again. If the target list is null, the blocks stay where they are.
-                if (abl != null && abl.ContainsKey(cuttingId) && abl[cuttingId] != null)
+                if (_bars != null && _bars.ContainsKey(cuttingId) && _bars[cuttingId] != null)
                 {
                     if (!include_macros)
                     {
-                        if (abm != null)
+                        if (_cutScraps != null)
                         {
-                            abm.AddRange(abl[cuttingId].Where(x => x != null));
-                            abl[cuttingId] = null;
+                            _cutScraps.AddRange(_bars[cuttingId].Where(x => x != null));
+                            _bars[cuttingId] = null;
                         }
                     }
-                    else if (abn != null)
+                    else if (_macroScraps != null)
                     {
-                        abn.AddRange(abl[cuttingId].Where(x => x != null));
-                        abl[cuttingId] = null;
+                        _macroScraps.AddRange(_bars[cuttingId].Where(x => x != null));
+                        _bars[cuttingId] = null;
                     }
                 }
             }
@@ -184,13 +184,13 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void CreateClosingReferenceSolids(int precastId)
         {
-            if (precastId > -1 && aas.ContainsKey(precastId) && aas[precastId] != null)
+            if (precastId > -1 && _endCutSolidCollections.ContainsKey(precastId) && _endCutSolidCollections[precastId] != null)
             {
-                var solid_collection_data = aas[precastId];
+                var solid_collection_data = _endCutSolidCollections[precastId];
                 if (solid_collection_data != null)
                 {
-                    if (!abp.ContainsKey(precastId))
-                        abp.Add(precastId, new List<Solid>());
+                    if (!_barRemains.ContainsKey(precastId))
+                        _barRemains.Add(precastId, new List<Solid>());
 
                     // If Solids is null, the comparison is false and the loop does not run.
                     for (var i = 0; i < solid_collection_data.Solids?.Count; i++)
@@ -199,21 +199,21 @@ namespace ElnoRa.Graphics.WorkUnits
 
                         if (solids != null && solids.Count > 0)
                         {
-                            abp[precastId].AddRange(solids);
+                            _barRemains[precastId].AddRange(solids);
 
                             // A false return from the progress update stops building. The solids
-                            // already added stay in abp.
+                            // already added stay in _barRemains.
                             if (!UpdateProgressBar())
                                 return;
 
-                            if (abp[precastId] != null)
+                            if (_barRemains[precastId] != null)
                             {
                                 // The colour is applied to every solid gathered so far for the
                                 // part, not only the ones just added. Color.Empty leaves the
                                 // existing colours unchanged.
                                 if (solid_collection_data.Solids[i].ElementData.Color != System.Drawing.Color.Empty)
                                 {
-                                    foreach (var closingSolid in abp[precastId])
+                                    foreach (var closingSolid in _barRemains[precastId])
                                     {
                                         closingSolid.ColorMethod = colorMethodType.byEntity;
                                         closingSolid.Color = solid_collection_data.Solids[i].ElementData.Color;
@@ -233,11 +233,11 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void CreateClosingSolids(int precastId)
         {
-            if (precastId > -1 && abp.ContainsKey(precastId) && abp[precastId] != null)
+            if (precastId > -1 && _barRemains.ContainsKey(precastId) && _barRemains[precastId] != null)
             {
-                if (aat != null && aat.ContainsKey(precastId))
+                if (_endCutRemainSolidCollections != null && _endCutRemainSolidCollections.ContainsKey(precastId))
                 {
-                    var solid_collection_data = aat[precastId];
+                    var solid_collection_data = _endCutRemainSolidCollections[precastId];
 
                     if (solid_collection_data != null)
                     {
@@ -252,7 +252,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     var solids = (sd.Solid as ExtrudedSolid).GetSolids3D(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance);
                                     if (solids != null && solids.Count > 0)
                                     {
-                                        for (var i = 0; i < abp[precastId].Count; i++)
+                                        for (var i = 0; i < _barRemains[precastId].Count; i++)
                                         {
                                             foreach (var solid in solids)
                                             {
@@ -260,9 +260,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 // result of the previous subtraction. A null result
                                                 // keeps the previous solid, so a failed subtraction
                                                 // leaves that piece uncut.
-                                                var removing_solids = EyeshotHelper.GetSolidByRemove(abp[precastId][i], solid, false);
+                                                var removing_solids = EyeshotHelper.GetSolidByRemove(_barRemains[precastId][i], solid, false);
                                                 if (removing_solids != null)
-                                                    abp[precastId][i] = removing_solids;
+                                                    _barRemains[precastId][i] = removing_solids;
 
                                                 if (IsCanceled()) return;
                                             }

@@ -38,16 +38,16 @@ namespace ElnoRa.Graphics.WorkUnits
                     }
 
                     // searching root
-                    if (abb is null is false)
+                    if (_cuttingItems is null is false)
                     {
                         // Takes the first key in dictionary enumeration order whose cutting has
                         // ParentCuttingId -1. If several roots exist, only that one is loaded.
-                        foreach (int _id in abb.Keys)
+                        foreach (int _id in _cuttingItems.Keys)
                         {
-                            if (abb[_id] is null is false)
+                            if (_cuttingItems[_id] is null is false)
                             {
-                                // The cast throws if an entry in abb is not a CuttingItem.
-                                if (((CuttingItem)abb[_id]).ParentCuttingId is -1)
+                                // The cast throws if an entry in _cuttingItems is not a CuttingItem.
+                                if (((CuttingItem)_cuttingItems[_id]).ParentCuttingId is -1)
                                 {
                                     _cuttingDoneId = _id;
                                     break;
@@ -79,7 +79,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         /// <summary>
         /// Shows the end of a partial preview. It runs adi and adj once, then the six per-cutting
-        /// steps for every key in abr in a fixed order, and adh only after every cutting has been
+        /// steps for every key in _parts in a fixed order, and adh only after every cutting has been
         /// processed without cancellation.
         /// </summary>
         protected override void RunEndPartialModeling()
@@ -88,7 +88,7 @@ namespace ElnoRa.Graphics.WorkUnits
             {
                 if (viewport is null is false)
                 {
-                    if (abi is null is false)
+                    if (_stock is null is false)
                     {
                         // loading items
                         adi();
@@ -103,19 +103,19 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
 
                         // loading items with partial item
-                        if (abr is null is false)
+                        if (_parts is null is false)
                         {
                             // build version
                             List<int> _cuttingId = new List<int>();
-                            // An empty abr returns before adh, so adh runs only when at least one
+                            // An empty _parts returns before adh, so adh runs only when at least one
                             // cutting was processed.
-                            if (abr.Count <= 0)
+                            if (_parts.Count <= 0)
                             {
                                 return;
                             }
                             // The keys are copied into a list first so the loop below does not
-                            // enumerate abr itself while the per-cutting steps run.
-                            foreach (int _id in abr.Keys)
+                            // enumerate _parts itself while the per-cutting steps run.
+                            foreach (int _id in _parts.Keys)
                             {
                                 _cuttingId.Add(_id);
                             }
@@ -166,20 +166,20 @@ namespace ElnoRa.Graphics.WorkUnits
             }
         }
         /// <summary>
-        /// Rebuilds abi from aap.Solids. It keeps only the first solid made from each SolidData,
-        /// placed by abh and coloured by its element data.
+        /// Rebuilds _stock from _beamStockSolidCollectionData.Solids. It keeps only the first solid made from each SolidData,
+        /// placed by _stockMatrix and coloured by its element data.
         /// </summary>
         private void LoadSolidCollectionData()
         {
             Solid _solidf = default;
-            if (aap is null is false)
+            if (_beamStockSolidCollectionData is null is false)
             {
-                if (aap.Solids is null is false)
+                if (_beamStockSolidCollectionData.Solids is null is false)
                 {
-                    // A new list replaces any earlier abi, so running this again does not add the
+                    // A new list replaces any earlier _stock, so running this again does not add the
                     // solids twice.
-                    abi = new List<Solid> { };
-                    foreach (SolidData _sd in aap.Solids)
+                    _stock = new List<Solid> { };
+                    foreach (SolidData _sd in _beamStockSolidCollectionData.Solids)
                     {
                         List<Solid> _solid = _sd.Solid.GetSolids3D(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance);
                         if (_solid is null is false)
@@ -190,12 +190,12 @@ namespace ElnoRa.Graphics.WorkUnits
                                 _solidf = _solid[0];
                                 if (_solidf is null is false)
                                 {
-                                    if (abh is null is false)
+                                    if (_stockMatrix is null is false)
                                     {
-                                        // The transform is built from all values of abh, so abh
+                                        // The transform is built from all values of _stockMatrix, so _stockMatrix
                                         // must hold as many values as Transformation expects for a
                                         // matrix.
-                                        _solidf.TransformBy(new Transformation(abh.ToArray()));
+                                        _solidf.TransformBy(new Transformation(_stockMatrix.ToArray()));
                                     }
                                     if (_sd.ElementData.Color != Color.Empty)
                                     {
@@ -203,7 +203,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         _solidf.Color = _sd.ElementData.Color;
                                         // Without cuttings, every coloured solid is drawn grey,
                                         // which overrides its element colour.
-                                        if (abb is null || abb.Count is 0)
+                                        if (_cuttingItems is null || _cuttingItems.Count is 0)
                                         { 
                                             _solidf.Color = Color.Gray; 
                                         }
@@ -217,7 +217,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         }
                                     }
 
-                                    abi.Add(_solidf);
+                                    _stock.Add(_solidf);
                                 }
                             }
                         }
@@ -229,17 +229,17 @@ namespace ElnoRa.Graphics.WorkUnits
         }
 
         /// <summary>
-        /// Loads the solids of one cutting into abo and gives abl its own clones of them. It then
+        /// Loads the solids of one cutting into _mainBars and gives _bars its own clones of them. It then
         /// recurses into every cutting whose parent is this one, so child cuttings are loaded depth
         /// first.
         /// </summary>
         private void GetPartialStartModelSolidCollection(int cuttingId)
         {
-            if (aaq is null is false && cuttingId > -1)
+            if (_cornerSolidCollection is null is false && cuttingId > -1)
             {
-                if (abo is null is true)
+                if (_mainBars is null is true)
                 {
-                    abo = new Dictionary<int, List<Solid>>();
+                    _mainBars = new Dictionary<int, List<Solid>>();
                 }
                 if (IsCanceled())
                 {
@@ -252,9 +252,9 @@ namespace ElnoRa.Graphics.WorkUnits
                     return;
                 }
 
-                if (abo.ContainsKey(cuttingId) is true)
+                if (_mainBars.ContainsKey(cuttingId) is true)
                 {
-                    if (abo[cuttingId] is null is false)
+                    if (_mainBars[cuttingId] is null is false)
                     {
                         Solid3DSubtract(cuttingId);
                         if (IsCanceled())
@@ -269,8 +269,8 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
 
                         // display transparent begin detailed cutting
-                        CuttingItemData _cuttingBeginDetailed = abb[cuttingId];
-                        // Only the root cutting runs acs and resets abm and abn.
+                        CuttingItemData _cuttingBeginDetailed = _cuttingItems[cuttingId];
+                        // Only the root cutting runs acs and resets _cutScraps and _macroScraps.
                         if (_cuttingBeginDetailed is null is false && ((CuttingItem)_cuttingBeginDetailed).ParentCuttingId is -1)
                         {
                             Solid3DCheckAlert(cuttingId);
@@ -278,27 +278,27 @@ namespace ElnoRa.Graphics.WorkUnits
                             {
                                 return;
                             }
-                            abm = new List<Solid> { };
-                            abn = new List<Solid> { };
+                            _cutScraps = new List<Solid> { };
+                            _macroScraps = new List<Solid> { };
                         }
 
-                        if (abl is null is true)
+                        if (_bars is null is true)
                         {
-                            abl = new Dictionary<int, List<Solid>>();
+                            _bars = new Dictionary<int, List<Solid>>();
                         }
                         // Clones are made only the first time a cutting is seen, so later edits to
-                        // abl do not change the solids in abo.
-                        if (abl.ContainsKey(cuttingId) is false)
+                        // _bars do not change the solids in _mainBars.
+                        if (_bars.ContainsKey(cuttingId) is false)
                         {
-                            abl.Add(cuttingId, new List<Solid> { });
-                            foreach (Solid _solid in abo[cuttingId])
+                            _bars.Add(cuttingId, new List<Solid> { });
+                            foreach (Solid _solid in _mainBars[cuttingId])
                             {
-                                abl[cuttingId].Add(_solid.Clone() as Solid);
+                                _bars[cuttingId].Add(_solid.Clone() as Solid);
                             }
                         }
 
                         // transparent all
-                        foreach (Solid _solid in abl[cuttingId])
+                        foreach (Solid _solid in _bars[cuttingId])
                         {
                             // These assignments write back the values they read and leave the
                             // solid unchanged.
@@ -307,11 +307,11 @@ namespace ElnoRa.Graphics.WorkUnits
                         }
 
                             // solid transparent
-                            foreach (int _id in abb.Keys)
+                            foreach (int _id in _cuttingItems.Keys)
                             {
                                 if (_id != cuttingId)
                                 {
-                                    CuttingItemData _cuttingPartial = abb[_id];
+                                    CuttingItemData _cuttingPartial = _cuttingItems[_id];
                                     // Recursion stops only at cuttings that have no children. If
                                     // the parent links form a cycle, this call never ends.
                                     if (((CuttingItem)_cuttingPartial).ParentCuttingId > -1 && ((CuttingItem)_cuttingPartial).ParentCuttingId == cuttingId)
@@ -330,32 +330,32 @@ namespace ElnoRa.Graphics.WorkUnits
         }
 
         /// <summary>
-        /// Adds the solids of every SolidData for one cutting to abo. Unlike
+        /// Adds the solids of every SolidData for one cutting to _mainBars. Unlike
         /// LoadSolidCollectionData, it keeps all the solids returned, not just the first.
         /// </summary>
         private void PrepareMaterialSolidCollection(int cuttingId)
         {
             if (cuttingId > -1)
             {
-                if (aaq.ContainsKey(cuttingId) is true)
+                if (_cornerSolidCollection.ContainsKey(cuttingId) is true)
                 {
-                    if (aaq[cuttingId] is null is false)
+                    if (_cornerSolidCollection[cuttingId] is null is false)
                     {
-                        if (aaq[cuttingId] is null is false)
+                        if (_cornerSolidCollection[cuttingId] is null is false)
                         {
-                            foreach (SolidData _sd in aaq[cuttingId].Solids)
+                            foreach (SolidData _sd in _cornerSolidCollection[cuttingId].Solids)
                             {
                                 List<Solid> _solid = _sd.Solid.GetSolids3D(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance);
                                 if (_solid is null is false && _solid.Count > 0)
                                 {
-                                    if (abo.ContainsKey(cuttingId) is false)
+                                    if (_mainBars.ContainsKey(cuttingId) is false)
                                     {
                                         // The list is created only when there is at least one
-                                        // solid, so a cutting with none gets no abo entry, and
+                                        // solid, so a cutting with none gets no _mainBars entry, and
                                         // GetPartialStartModelSolidCollection then skips it.
-                                        abo.Add(cuttingId, new List<Solid> { });
+                                        _mainBars.Add(cuttingId, new List<Solid> { });
                                     }
-                                    abo[cuttingId].AddRange(_solid);
+                                    _mainBars[cuttingId].AddRange(_solid);
 
                                     // A false return from the progress update stops processing the
                                     // remaining SolidData. The solids already added are kept, but
@@ -365,7 +365,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                         break;
                                     }
 
-                                    if (abo[cuttingId] is null is false)
+                                    if (_mainBars[cuttingId] is null is false)
                                     {
                                         if (_sd.ElementData.Color != Color.Empty)
                                         {

@@ -35,14 +35,14 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
 
         if(no <= -1)
             return;
-        if(!abo.ContainsKey(no) ||
-           abo[no] == null)
+        if(!_mainBars.ContainsKey(no) ||
+           _mainBars[no] == null)
             return;
-        if(aar == null ||
-           !aar.ContainsKey(no))
+        if(_endCutStockSolidCollections == null ||
+           !_endCutStockSolidCollections.ContainsKey(no))
             return;
 
-        var solidCollectionData = aar[no];
+        var solidCollectionData = _endCutStockSolidCollections[no];
         if(solidCollectionData == null)
             return;
 
@@ -71,9 +71,9 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
                 {
                     // Each item solid is subtracted from every solid in the list, in place. Later
                     // subtractions act on the output of earlier ones.
-                    for(index = 0; index < abo[no].Count; index++)
+                    for(index = 0; index < _mainBars[no].Count; index++)
                     {
-                        solid = abo[no][index];
+                        solid = _mainBars[no][index];
 
                         foreach(var subtractingSolid in subtractingSolid3DList)
                         {
@@ -88,7 +88,7 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
 
                                 // If the subtraction returns null, the previous solid stays at
                                 // this index, so one failed subtraction does not empty the slot.
-                                abo[no][index] = resultSolid;
+                                _mainBars[no][index] = resultSolid;
                                 solid = resultSolid;
                             }
 
@@ -118,11 +118,11 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
 
         if(no <= -1)
             return;
-        if(!abo.ContainsKey(no) ||
-           abo[no] == null)
+        if(!_mainBars.ContainsKey(no) ||
+           _mainBars[no] == null)
             return;
-        if(abo[no] == null || 
-           abo[no].Count <= 0)
+        if(_mainBars[no] == null || 
+           _mainBars[no].Count <= 0)
             return;
 
         #endregion
@@ -133,20 +133,20 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
 
         #region 取り出しソリッドを位置合わせする
 
-        foreach(var resultSolid in abo[no])
+        foreach(var resultSolid in _mainBars[no])
         {
             // The lookup does not depend on the loop variable, so every solid of this cut number
             // shares one cutting matrix.
-            var cuttingItemData = abb[no];
+            var cuttingItemData = _cuttingItems[no];
             if(cuttingItemData == null || 
                cuttingItemData.CuttingItemMatrix == null)
                 continue;
 
-            if(abh != null)
+            if(_stockMatrix != null)
             {
-                // Built again for each solid from the same abh, so every solid gets the same
+                // Built again for each solid from the same _stockMatrix, so every solid gets the same
                 // rotation.
-                transformation3D = new(abh);
+                transformation3D = new(_stockMatrix);
 
                 // The rotation runs before the shift, so the shift uses the rotated box. After the
                 // shift the solid's lowest X is 0, which the cutting matrix then maps to the cut
@@ -155,7 +155,7 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
                 resultSolid.TransformBy(new Translation(-1 * resultSolid.BoxMin.X, 0, 0));
             }
 
-            // Applied even when abh is null, so the solid is then placed without the rotation and
+            // Applied even when _stockMatrix is null, so the solid is then placed without the rotation and
             // the zero-X shift.
             resultSolid.TransformBy(new(cuttingItemData.CuttingItemMatrix.ToArray()));
 
@@ -177,14 +177,14 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
 
         if(no <= -1)
             return;
-        if(!abo.ContainsKey(no) ||
-           abo[no] == null)
+        if(!_mainBars.ContainsKey(no) ||
+           _mainBars[no] == null)
             return;
-        if(abo[no] == null ||
-           abo[no].Count <= 0)
+        if(_mainBars[no] == null ||
+           _mainBars[no].Count <= 0)
             return;
-        if(abi == null ||
-           abi.Count <= 0)
+        if(_stock == null ||
+           _stock.Count <= 0)
             return;
 
         #endregion
@@ -200,13 +200,13 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
 
         // Rebuilt on every call, so overhang pieces from an earlier cut number are never carried
         // over.
-        abj = new();
+        _remains = new();
 
         // 減算元ソリッドリスト
-        foreach(var subtractingSolid in abo[no])
+        foreach(var subtractingSolid in _mainBars[no])
         {
             // 減算対象ソリッド (減算用ソリッドリストの各要素はすべて同じはみ出し用ソリッド)
-            foreach(var subtractedSolid in abi)
+            foreach(var subtractedSolid in _stock)
             {
                 // Only a non-empty intersection leads to a subtraction. An empty array skips this
                 // overhang solid and moves to the next.
@@ -253,7 +253,7 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
 
                         #endregion
 
-                        abj.AddRange(solids);
+                        _remains.AddRange(solids);
 
 
                         #region キャンセル判定
@@ -283,7 +283,7 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
 
         #region はみ出しソリッド重ねて表示する
 
-        foreach(var solid in abj)
+        foreach(var solid in _remains)
         {
             if(solid != null)
             {
@@ -294,7 +294,7 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
                 double alertBoundingBoxX =
                     (Math.Round(solid.BoxMin.X, 6));
 
-                var resultSolids = abo[no];
+                var resultSolids = _mainBars[no];
 
                 #region 該当箇所のリザルトソリッドが取り出されたかどうか判定
 
@@ -303,7 +303,7 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
                 {
                     #region はみ出しアイテム
 
-                    booleanData = abd;
+                    booleanData = _unionData;
 
                     #endregion
                 }
@@ -311,7 +311,7 @@ public partial class BarNestingPreviewWorkUnitSolid3D: PreviewWorkUnit3D
                 {
                     #region 切り出しアイテム
 
-                    booleanData = abe;
+                    booleanData = _differenceData;
 
                     #endregion
                 }

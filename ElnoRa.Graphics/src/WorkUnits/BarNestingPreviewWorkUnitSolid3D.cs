@@ -78,47 +78,6 @@ namespace ElnoRa.Graphics.WorkUnits
         private List<PartHoleProperties> _partHolesProperties;
         private List<GraphicLegendItem> _holesGraphicLegendItems;
 
-        // The other pieces name these fields as the obfuscated build did (fields numbered in declaration order,
-        // aap = _beamStockSolidCollectionData ... acm = _holesGraphicLegendItems; abm..abr follow the types the
-        // pieces give them: two lists, then the bar dictionary, the remains, the show flags and the parts).
-        private SolidCollectionData aap { get { return _beamStockSolidCollectionData; } set { _beamStockSolidCollectionData = value; } }
-        private Dictionary<Int32, SolidCollectionData> aaq { get { return _cornerSolidCollection; } set { _cornerSolidCollection = value; } }
-        private Dictionary<Int32, SolidCollectionData> aar { get { return _endCutStockSolidCollections; } set { _endCutStockSolidCollections = value; } }
-        private Dictionary<Int32, SolidCollectionData> aas { get { return _endCutSolidCollections; } set { _endCutSolidCollections = value; } }
-        private Dictionary<Int32, SolidCollectionData> aat { get { return _endCutRemainSolidCollections; } set { _endCutRemainSolidCollections = value; } }
-        private Dictionary<Int32, SolidCollectionData> aau { get { return _isoMarkingCollections; } set { _isoMarkingCollections = value; } }
-        private Dictionary<Int32, SolidCollectionData> aav { get { return _macroStockSolidCollectionDatas; } set { _macroStockSolidCollectionDatas = value; } }
-        private Dictionary<Int32, SolidCollectionData> aaw { get { return _macroSolidCollection; } set { _macroSolidCollection = value; } }
-        private Dictionary<Int32, SolidCollectionData> aax { get { return _machinableSolidCollection; } set { _machinableSolidCollection = value; } }
-        private Dictionary<Int32, SolidCollectionData> aay { get { return _cutRemainsSolidCollections; } set { _cutRemainsSolidCollections = value; } }
-        private Dictionary<Int32, SolidCollectionData> aaz { get { return _nestingBarCollection; } set { _nestingBarCollection = value; } }
-        private Dictionary<Int32, SolidCollectionData> aba { get { return _nestingBarCollections; } set { _nestingBarCollections = value; } }
-        private Dictionary<Int32, CuttingItemData> abb { get { return _cuttingItems; } set { _cuttingItems = value; } }
-        private Dictionary<Int32, Dictionary<Int32, List<NestingItemData>>> abc { get { return _nestingItems; } set { _nestingItems = value; } }
-        private BooleanData abd { get { return _unionData; } set { _unionData = value; } }
-        private BooleanData abe { get { return _differenceData; } set { _differenceData = value; } }
-        private SolidData abf { get { return _solidProfilePath; } set { _solidProfilePath = value; } }
-        private Matrix abg { get { return _barMatrix; } set { _barMatrix = value; } }
-        private Matrix abh { get { return _stockMatrix; } set { _stockMatrix = value; } }
-        private List<Solid> abi { get { return _stock; } set { _stock = value; } }
-        private List<Solid> abj { get { return _remains; } set { _remains = value; } }
-        private Dictionary<Int32, List<Solid>> abl { get { return _bars; } set { _bars = value; } }
-        private List<Solid> abm { get { return _cutScraps; } set { _cutScraps = value; } }
-        private List<Solid> abn { get { return _macroScraps; } set { _macroScraps = value; } }
-        private Dictionary<Int32, List<Solid>> abo { get { return _mainBars; } set { _mainBars = value; } }
-        private Dictionary<Int32, List<Solid>> abp { get { return _barRemains; } set { _barRemains = value; } }
-        private Dictionary<Int32, Boolean> abq { get { return _showParts; } set { _showParts = value; } }
-        private Dictionary<Int32, List<Solid>> abr { get { return _parts; } set { _parts = value; } }
-        private Dictionary<Int32, List<Entity>> abs { get { return _scribings; } set { _scribings = value; } }
-        private Dictionary<Int32, List<Entity>> abu { get { return _toolpaths; } set { _toolpaths = value; } }
-        private Dictionary<Int32, Tuple<Int32, Int32, Int32, Int32>> abz { get { return _nestingPartItems; } set { _nestingPartItems = value; } }
-        private Dictionary<Int32, List<Solid>> aca { get { return _nestingParts; } set { _nestingParts = value; } }
-        private Dictionary<Int32, Matrix> acb { get { return _nestingPartMatrixes; } set { _nestingPartMatrixes = value; } }
-        private Dictionary<Int32, List<PartHole>> acj { get { return _partholes; } set { _partholes = value; } }
-        private List<GraphicsItem> ack { get { return _holesItems; } set { _holesItems = value; } }
-        private List<PartHoleProperties> acl { get { return _partHolesProperties; } set { _partHolesProperties = value; } }
-        private List<GraphicLegendItem> acm { get { return _holesGraphicLegendItems; } set { _holesGraphicLegendItems = value; } }
-
 
 
         internal List<Solid> Stock
