@@ -26,30 +26,30 @@ namespace ElnoRa.Graphics.WorkUnits
     public sealed partial class NestingPartPreviewWorkUnitSolid3D:PreviewWorkUnitSolid3D
     {
         /// <summary>
-        /// Turns the lead-cut solids of rk into display entities in sa, one progress step per
-        /// solid; returns early on cancel or when the progress bar refuses an update, leaving sa
+        /// Turns the lead-cut solids of leadcutCollection into display entities in leadcuts, one progress step per
+        /// solid; returns early on cancel or when the progress bar refuses an update, leaving leadcuts
         /// partly filled.
         /// </summary>
         private void GetEntitiesLeadCuts()
         {
-            if(this.rk!=null)
+            if(this.leadcutCollection!=null)
             {
-                if(this.rk.Solids!=null&&this.rk.Solids.Count>0)
+                if(this.leadcutCollection.Solids!=null&&this.leadcutCollection.Solids.Count>0)
                 {
                     // Progress text is set and refreshed once before the loop; if the refresh
-                    // fails nothing is built and sa keeps whatever it held before.
+                    // fails nothing is built and leadcuts keeps whatever it held before.
                     this.SetProgressBarText(Traduction.TradWord(eu.bst(3267)));
                     if(this.RefreshProgressBar())
                     {
-                        // sa is replaced, not appended to, so each run starts from an empty list
+                        // leadcuts is replaced, not appended to, so each run starts from an empty list
                         // of lead-cut entities.
-                        this.sa=new List<Entity>();
-                        foreach (SolidData data in this.rk.Solids)
+                        this.leadcuts=new List<Entity>();
+                        foreach (SolidData data in this.leadcutCollection.Solids)
                         {
                             if (data.Solid!=null)
                             {
                                 // Only elements whose subtype is LeadCut are taken; every other
-                                // solid in rk is skipped but still counts as a progress step.
+                                // solid in leadcutCollection is skipped but still counts as a progress step.
                                 if (data.ElementData!=null&&data.ElementData.Subtype==ElementSubtype.LeadcutTooling)
                                 {
                                     // Virtual elements are dropped only when machined solids are
@@ -66,7 +66,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 foreach (Entity entity in entities)
                                                 {
-                                                    this.sa.Add(entity);
+                                                    this.leadcuts.Add(entity);
                                                     // Color.Empty means no colour of its own, so the
                                                     // entity keeps its default colour method.
                                                     if (data.ElementData.Color!=Color.Empty)
@@ -130,21 +130,21 @@ namespace ElnoRa.Graphics.WorkUnits
         }
 
         /// <summary>
-        /// Same as the lead-cut pass but for every solid in rl with element data, whatever its
-        /// subtype, filling sb.
+        /// Same as the lead-cut pass but for every solid in toolpathCollection with element data, whatever its
+        /// subtype, filling toolpaths.
         /// </summary>
         private void GetEntitiesToolPaths()
         {
-            if(this.rl!=null)
+            if(this.toolpathCollection!=null)
             {
-                if(this.rl.Solids!=null&&this.rl.Solids.Count>0)
+                if(this.toolpathCollection.Solids!=null&&this.toolpathCollection.Solids.Count>0)
                 {
                     this.SetProgressBarText(Traduction.TradWord(eu.bst(3159)));
                     if(this.RefreshProgressBar())
                     {
-                        // sb is rebuilt from empty on every run.
-                        this.sb=new List<Entity>();
-                        foreach (SolidData data in this.rl.Solids)
+                        // toolpaths is rebuilt from empty on every run.
+                        this.toolpaths=new List<Entity>();
+                        foreach (SolidData data in this.toolpathCollection.Solids)
                         {
                             if (data.Solid!=null)
                             {
@@ -160,7 +160,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 foreach (Entity entity in entities)
                                                 {
-                                                    this.sb.Add(entity);
+                                                    this.toolpaths.Add(entity);
                                                     if(data.ElementData.Color!=Color.Empty)
                                                     {
                                                         entity.ColorMethod = colorMethodType.byEntity;
@@ -210,21 +210,21 @@ namespace ElnoRa.Graphics.WorkUnits
         }
 
         /// <summary>
-        /// Builds marking entities from the text solids in rm into sc, and in polygon mode, or in
-        /// solid mode with real markings shown, also cuts each marking out of the solids in rr.
+        /// Builds marking entities from the text solids in markingCollection into markings, and in polygon mode, or in
+        /// solid mode with real markings shown, also cuts each marking out of the solids in parts.
         /// </summary>
         private void GetEntitiesMarkings()
         {
-            if(this.rm!=null)
+            if(this.markingCollection!=null)
             {
-                if(this.rm.Solids!=null&&this.rm.Solids.Count>0)
+                if(this.markingCollection.Solids!=null&&this.markingCollection.Solids.Count>0)
                 {
                     this.SetProgressBarText(Traduction.TradWord(eu.bst(3571)));
                     if(this.RefreshProgressBar())
                     {
-                        // sc is rebuilt from empty on every run.
-                        this.sc=new List<Entity>();
-                        foreach (SolidData data in this.rm.Solids)
+                        // markings is rebuilt from empty on every run.
+                        this.markings=new List<Entity>();
+                        foreach (SolidData data in this.markingCollection.Solids)
                         {
                             if (data.Solid!=null)
                             {
@@ -234,7 +234,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     {
                                         PrimitiveSolid solid=data.Solid;
                                         // Only text solids are treated as markings; other solid
-                                        // types in rm are passed over.
+                                        // types in markingCollection are passed over.
                                         if(solid is TextSolid)
                                         {
                                             TextSolid textsolid=(TextSolid)solid;
@@ -262,7 +262,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     {
                                                         foreach (Solid marking in markings)
                                                         {
-                                                            this.sc.Add(marking);
+                                                            this.markings.Add(marking);
                                                             if (data.ElementData.Color!=Color.Empty)
                                                             {
                                                                 marking.ColorMethod = colorMethodType.byEntity;
@@ -279,23 +279,23 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                     marking.Color = Color.LightGray;
                                                                 }
                                                             }
-                                                            // Each marking is subtracted from every solid in rr
+                                                            // Each marking is subtracted from every solid in parts
                                                             // in turn; a null result leaves that solid
                                                             // unchanged, so a failed removal never clears an
                                                             // entry.
-                                                            for (int index=0;index<this.rr.Count;index++)
+                                                            for (int index=0;index<this.parts.Count;index++)
                                                             {
-                                                                Solid solidbyremove=ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(this.rr[index], marking, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+                                                                Solid solidbyremove=ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(this.parts[index], marking, Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
                                                                 if( solidbyremove!=null)
                                                                 {
                                                                     // The new solid replaces the old one in place, so
                                                                     // the next marking is subtracted from the already
                                                                     // cut result.
-                                                                    this.rr[index]=solidbyremove;
+                                                                    this.parts[index]=solidbyremove;
                                                                 }
                                                             }
                                                             // The marking is only drawn when markings are shown;
-                                                            // the subtraction from rr above runs regardless of
+                                                            // the subtraction from parts above runs regardless of
                                                             // this option.
                                                             if(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMarkings&&(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode==SolidsMode.Poligon||(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode==SolidsMode.Solid&&viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealMarkingsSolids)))
                                                             {
@@ -314,13 +314,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                             else
                                             {
                                                     // Other solid modes build entities directly on this
-                                                    // thread without subtracting anything from rr.
+                                                    // thread without subtracting anything from parts.
                                                     List<Entity>entities=((PrimitiveSolid)textsolid).GetEntities3D(viewport.Manager.Options.ViewportOptions.OptionsEyeshot.Tolerance, null);
                                                     if(entities!=null&&entities.Count>0)
                                                     {
                                                         foreach (Entity entity in entities)
                                                         {
-                                                            this.sc.Add(entity);
+                                                            this.markings.Add(entity);
                                                             if (data.ElementData.Color!=Color.Empty)
                                                             {
                                                                 entity.ColorMethod = colorMethodType.byEntity;
@@ -351,7 +351,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     }
                                 }
                             }
-                            // Progress advances once per solid in rm, including skipped ones.
+                            // Progress advances once per solid in markingCollection, including skipped ones.
                             if(!this.UpdateProgressBar())
                             {
                                 return;

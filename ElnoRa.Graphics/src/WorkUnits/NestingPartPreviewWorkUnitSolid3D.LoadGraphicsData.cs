@@ -36,7 +36,7 @@ namespace ElnoRa.Graphics.WorkUnits
             SetProgressBarText(Traduction.TradWord("Creation geometrie..."));
 
             // This first block picks the part profile and the features that depend on the profile
-            // type. The second block reads ra, which is set here, so in split mode
+            // type. The second block reads drawProgramStart, which is set here, so in split mode
             // PartialFirstStep must run before PartialLastStep on the same instance.
             if (mode == ModelingMode.Normal || mode == ModelingMode.PartialFirstStep)
             {
@@ -59,131 +59,131 @@ namespace ElnoRa.Graphics.WorkUnits
                         {
                             // The fallback order is real deformed, fast deformed, real flat, fast
                             // flat. A deformed request can therefore end with a flat profile, and
-                            // ra below records which one was actually found.
+                            // drawProgramStart below records which one was actually found.
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowDeformedSolids)
                             {
-                                rb = partInfo.RealDeformedPartProfileSolids;
-                                if (rb == null)
-                                    rb = partInfo.FastDeformedPartProfileSolids;
-                                if (rb == null)
-                                    rb = partInfo.RealPartProfileSolids;
-                                if (rb == null)
-                                    rb = partInfo.FastPartProfileSolids;
+                                perimeterCollection = partInfo.RealDeformedPartProfileSolids;
+                                if (perimeterCollection == null)
+                                    perimeterCollection = partInfo.FastDeformedPartProfileSolids;
+                                if (perimeterCollection == null)
+                                    perimeterCollection = partInfo.RealPartProfileSolids;
+                                if (perimeterCollection == null)
+                                    perimeterCollection = partInfo.FastPartProfileSolids;
                             }
                             else
                             {
-                                rb = partInfo.RealPartProfileSolids;
-                                if (rb == null)
-                                    rb = partInfo.FastPartProfileSolids;
+                                perimeterCollection = partInfo.RealPartProfileSolids;
+                                if (perimeterCollection == null)
+                                    perimeterCollection = partInfo.FastPartProfileSolids;
                             }
                         }
                         else
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowDeformedSolids)
                             {
-                                rb = partInfo.FastDeformedPartProfileSolids;
-                                if (rb == null)
-                                    rb = partInfo.FastPartProfileSolids;
+                                perimeterCollection = partInfo.FastDeformedPartProfileSolids;
+                                if (perimeterCollection == null)
+                                    perimeterCollection = partInfo.FastPartProfileSolids;
                             }
                             else
                             {
-                                rb = partInfo.FastPartProfileSolids;
+                                perimeterCollection = partInfo.FastPartProfileSolids;
                             }
                         }
 
-                        // ra follows the profile solid actually chosen, not the ShowDeformedSolids
+                        // drawProgramStart follows the profile solid actually chosen, not the ShowDeformedSolids
                         // option. Every later feature picks deformed or flat to match that
-                        // profile. If no profile solid exists, ra keeps whatever value it already
+                        // profile. If no profile solid exists, drawProgramStart keeps whatever value it already
                         // held.
-                        qz = partInfo.GetProfileType();
-                        if (rb != null)
-                            ra = rb.ItemData.Deformation == DeformationState.Deformed;
+                        profileType = partInfo.GetProfileType();
+                        if (perimeterCollection != null)
+                            drawProgramStart = perimeterCollection.ItemData.Deformation == DeformationState.Deformed;
 
                         if (IsCanceled()) return false;
 
                         // Outlines, inlines and chamfers are only loaded for Default profiles.
                         // Breaks and macros are only loaded for Raw profiles. Other profile types
                         // get none of these five.
-                        if (qz == ProfileType.Plate)
+                        if (profileType == ProfileType.Plate)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateOutlines)
                             {
                                 // The deformed outline falls back to the flat one when it is
                                 // missing, so the feature is still shown even if it does not match
                                 // a deformed profile.
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    rd = partInfo.DeformedOutlineSolids;
-                                    if (rd == null)
-                                        rd = partInfo.OutlineSolids;
+                                    outlinesCollection = partInfo.DeformedOutlineSolids;
+                                    if (outlinesCollection == null)
+                                        outlinesCollection = partInfo.OutlineSolids;
                                 }
                                 else
-                                    rd = partInfo.OutlineSolids;
+                                    outlinesCollection = partInfo.OutlineSolids;
                             }
                         }
 
                         if (IsCanceled()) return false;
 
-                        if (qz == ProfileType.Plate)
+                        if (profileType == ProfileType.Plate)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateInlines)
                             {
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    re = partInfo.DeformedInlineSolids;
-                                    if (re == null)
-                                        re = partInfo.InlineSolids;
+                                    inlinesCollection = partInfo.DeformedInlineSolids;
+                                    if (inlinesCollection == null)
+                                        inlinesCollection = partInfo.InlineSolids;
                                 }
                                 else
-                                    re = partInfo.InlineSolids;
+                                    inlinesCollection = partInfo.InlineSolids;
                             }
                         }
 
                         if (IsCanceled()) return false;
-                        if (qz == ProfileType.Plate)
+                        if (profileType == ProfileType.Plate)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateChamfers)
                             {
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    rg = partInfo.DeformedChamferSolids;
-                                    if (rg == null)
-                                        rg = partInfo.ChamferSolids;
+                                    chamfersCollection = partInfo.DeformedChamferSolids;
+                                    if (chamfersCollection == null)
+                                        chamfersCollection = partInfo.ChamferSolids;
                                 }
                                 else
-                                    rg = partInfo.ChamferSolids;
+                                    chamfersCollection = partInfo.ChamferSolids;
                             }
                         }
 
                         if (IsCanceled()) return false;
 
-                        if (qz == ProfileType.Beam)
+                        if (profileType == ProfileType.Beam)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateBreaks)
                             {
                                 // Breaks and macros have a single variant, so the deformation
                                 // state plays no part in choosing them.
-                                rc = partInfo.BreakSolids;
+                                cutsCollection = partInfo.BreakSolids;
                             }
                         }
 
                         if (IsCanceled()) return false;
 
-                        if (qz == ProfileType.Beam)
+                        if (profileType == ProfileType.Beam)
                         {
                             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateMacros)
                             {
-                                rf = partInfo.MacroSolids;
+                                macrosCollection = partInfo.MacroSolids;
                             }
                         }
 
                         if (IsCanceled()) return false;
 
                         // The boundary representation is only taken when complex part management
-                        // is on. Otherwise rq keeps its earlier value.
+                        // is on. Otherwise brep keeps its earlier value.
                         if (Param.ComplexPartManagement)
                         {
-                            rq = partInfo.PartProfileBrep;
+                            brep = partInfo.PartProfileBrep;
                         }
 
                         if (IsCanceled()) return false;
@@ -196,7 +196,7 @@ namespace ElnoRa.Graphics.WorkUnits
             }
 
             // Lead-cuts, toolpaths, folds, scribings, holes, pockets, markings and legends do not
-            // depend on the profile type, only on the options and on ra.
+            // depend on the profile type, only on the options and on drawProgramStart.
             if (mode == ModelingMode.Normal || mode == ModelingMode.PartialLastStep)
             {
                 if (!RefreshProgressBar() && graphics.Type == ObjectType.NestingPart)
@@ -211,21 +211,21 @@ namespace ElnoRa.Graphics.WorkUnits
 
                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateLeadcuts)
                         {
-                            if (ra)
+                            if (drawProgramStart)
                             {
-                                rk = partInfo.DeformedLeadcutSolids;
-                                if (rk == null)
-                                    rk = partInfo.LeadcutSolids;
+                                leadcutCollection = partInfo.DeformedLeadcutSolids;
+                                if (leadcutCollection == null)
+                                    leadcutCollection = partInfo.LeadcutSolids;
                             }
                             else
-                                rk = partInfo.LeadcutSolids;
+                                leadcutCollection = partInfo.LeadcutSolids;
                         }
 
                         if (IsCanceled()) return false;
 
                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateToolpaths)
                         {
-                            rl = partInfo.ToolpathSolids;
+                            toolpathCollection = partInfo.ToolpathSolids;
                         }
 
                         if (IsCanceled()) return false;
@@ -233,9 +233,9 @@ namespace ElnoRa.Graphics.WorkUnits
                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateFolds)
                         {
                             // Fold solids are only loaded for a flat part. With a deformed profile
-                            // rn is left unassigned by this call.
-                            if(!ra)
-                                rn = partInfo.FoldSolids;
+                            // foldCollection is left unassigned by this call.
+                            if(!drawProgramStart)
+                                foldCollection = partInfo.FoldSolids;
                         }
 
                         if (IsCanceled()) return false;
@@ -249,34 +249,34 @@ namespace ElnoRa.Graphics.WorkUnits
                                 // For a deformed part the chain runs real deformed, fast deformed,
                                 // real flat, fast flat. For a flat part it runs real flat, then
                                 // fast flat through the check that follows.
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    rh = partInfo.RealDeformedScribingSolids;
-                                    if (rh == null)
-                                        rh = partInfo.FastDeformedScribingSolids;
-                                    if (rh == null)
-                                        rh = partInfo.RealScribingSolids;
-                                    if (rh == null)
-                                        rh = partInfo.FastScribingSolids;
+                                    scribingsCollection = partInfo.RealDeformedScribingSolids;
+                                    if (scribingsCollection == null)
+                                        scribingsCollection = partInfo.FastDeformedScribingSolids;
+                                    if (scribingsCollection == null)
+                                        scribingsCollection = partInfo.RealScribingSolids;
+                                    if (scribingsCollection == null)
+                                        scribingsCollection = partInfo.FastScribingSolids;
                                 }
                                 else
-                                    rh = partInfo.RealScribingSolids;
+                                    scribingsCollection = partInfo.RealScribingSolids;
 
                                 // This extra check only matters for the flat branch. After the
                                 // deformed chain it is redundant but harmless.
-                                if (rh == null)
-                                    rh = partInfo.FastScribingSolids;
+                                if (scribingsCollection == null)
+                                    scribingsCollection = partInfo.FastScribingSolids;
                             }
                             else
                             {
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    rh = partInfo.FastDeformedScribingSolids;
-                                    if (rh == null)
-                                        rh = partInfo.FastScribingSolids;
+                                    scribingsCollection = partInfo.FastDeformedScribingSolids;
+                                    if (scribingsCollection == null)
+                                        scribingsCollection = partInfo.FastScribingSolids;
                                 }
                                 else
-                                    rh = partInfo.FastScribingSolids;
+                                    scribingsCollection = partInfo.FastScribingSolids;
                             }
                         }
 
@@ -290,34 +290,34 @@ namespace ElnoRa.Graphics.WorkUnits
                                 (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Normal &&
                                  viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealHolesSolids))
                             {
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    ri = partInfo.RealDeformedHoleSolids;
-                                    if (ri == null)
-                                        ri = partInfo.FastDeformedHoleSolids;
-                                    if (ri == null)
-                                        ri = partInfo.RealHoleSolids;
-                                    if (ri == null)
-                                        ri = partInfo.FastHoleSolids;
+                                    holesCollection = partInfo.RealDeformedHoleSolids;
+                                    if (holesCollection == null)
+                                        holesCollection = partInfo.FastDeformedHoleSolids;
+                                    if (holesCollection == null)
+                                        holesCollection = partInfo.RealHoleSolids;
+                                    if (holesCollection == null)
+                                        holesCollection = partInfo.FastHoleSolids;
                                 }
                                 else
-                                    ri = partInfo.RealHoleSolids;
+                                    holesCollection = partInfo.RealHoleSolids;
 
                                 // As with scribings, this gives the flat real hole solids their
                                 // fast fallback.
-                                if (ri == null)
-                                    ri = partInfo.FastHoleSolids;
+                                if (holesCollection == null)
+                                    holesCollection = partInfo.FastHoleSolids;
                             }
                             else
                             {
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    ri = partInfo.FastDeformedHoleSolids;
-                                    if (ri == null)
-                                        ri = partInfo.FastHoleSolids;
+                                    holesCollection = partInfo.FastDeformedHoleSolids;
+                                    if (holesCollection == null)
+                                        holesCollection = partInfo.FastHoleSolids;
                                 }
                                 else
-                                    ri = partInfo.FastHoleSolids;
+                                    holesCollection = partInfo.FastHoleSolids;
                             }
                         }
 
@@ -331,34 +331,34 @@ namespace ElnoRa.Graphics.WorkUnits
                                 (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Normal &&
                                  viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealPocketingsSolids))
                             {
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    rj = partInfo.RealDeformedMillingSolids;
-                                    if (rj == null)
-                                        rj = partInfo.FastDeformedMillingSolids;
-                                    if (rj == null)
-                                        rj = partInfo.RealMillingSolids;
-                                    if (rj == null)
-                                        rj = partInfo.FastMillingSolids;
+                                    millingsCollection = partInfo.RealDeformedMillingSolids;
+                                    if (millingsCollection == null)
+                                        millingsCollection = partInfo.FastDeformedMillingSolids;
+                                    if (millingsCollection == null)
+                                        millingsCollection = partInfo.RealMillingSolids;
+                                    if (millingsCollection == null)
+                                        millingsCollection = partInfo.FastMillingSolids;
                                 }
                                 else
-                                    rj = partInfo.RealMillingSolids;
+                                    millingsCollection = partInfo.RealMillingSolids;
 
                                 // This gives the flat real milling solids their fast fallback.
-                                if (rj == null)
-                                    rj = partInfo.FastMillingSolids;
+                                if (millingsCollection == null)
+                                    millingsCollection = partInfo.FastMillingSolids;
                             }
                             else
                             {
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    rj = partInfo.FastDeformedMillingSolids;
-                                    if (rj == null)
-                                        rj = partInfo.FastMillingSolids;
+                                    millingsCollection = partInfo.FastDeformedMillingSolids;
+                                    if (millingsCollection == null)
+                                        millingsCollection = partInfo.FastMillingSolids;
                                 }
                                 else
                                 {
-                                    rj = partInfo.FastMillingSolids;
+                                    millingsCollection = partInfo.FastMillingSolids;
                                 }
                             }
                         }
@@ -372,33 +372,33 @@ namespace ElnoRa.Graphics.WorkUnits
                                 (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Normal &&
                                  viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealMarkingsSolids))
                             {
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    rm = partInfo.RealDeformedMarkingSolids;
-                                    if (rm == null)
-                                        rm = partInfo.FastDeformedMarkingSolids;
-                                    if (rm == null)
-                                        rm = partInfo.RealMarkingSolids;
-                                    if (rm == null)
-                                        rm = partInfo.FastMarkingSolids;
+                                    markingCollection = partInfo.RealDeformedMarkingSolids;
+                                    if (markingCollection == null)
+                                        markingCollection = partInfo.FastDeformedMarkingSolids;
+                                    if (markingCollection == null)
+                                        markingCollection = partInfo.RealMarkingSolids;
+                                    if (markingCollection == null)
+                                        markingCollection = partInfo.FastMarkingSolids;
                                 }
                                 else
-                                    rm = partInfo.RealMarkingSolids;
+                                    markingCollection = partInfo.RealMarkingSolids;
 
                                 // This gives the flat real marking solids their fast fallback.
-                                if (rm == null)
-                                    rm = partInfo.FastMarkingSolids;
+                                if (markingCollection == null)
+                                    markingCollection = partInfo.FastMarkingSolids;
                             }
                             else
                             {
-                                if (ra)
+                                if (drawProgramStart)
                                 {
-                                    rm = partInfo.FastDeformedMarkingSolids;
-                                    if (rm == null)
-                                        rm = partInfo.FastMarkingSolids;
+                                    markingCollection = partInfo.FastDeformedMarkingSolids;
+                                    if (markingCollection == null)
+                                        markingCollection = partInfo.FastMarkingSolids;
                                 }
                                 else
-                                    rm = partInfo.FastMarkingSolids;
+                                    markingCollection = partInfo.FastMarkingSolids;
                             }
                         }
 
@@ -408,7 +408,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         // they have no deformed variant.
                         if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ActivateHoles)
                         {
-                            ro = partInfo.HoleLegends;
+                            legendsCollection = partInfo.HoleLegends;
                         }
 
                         if (IsCanceled()) return false;

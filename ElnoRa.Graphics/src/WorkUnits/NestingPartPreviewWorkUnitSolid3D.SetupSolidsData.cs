@@ -15,7 +15,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void SetupSolidsData()
         {
-            if (rn is null || rn.Solids is null || (rn.Solids.Count <= 0))
+            if (foldCollection is null || foldCollection.Solids is null || (foldCollection.Solids.Count <= 0))
             {
                 return;
             }
@@ -27,9 +27,9 @@ namespace ElnoRa.Graphics.WorkUnits
                 return;
             }
 
-            sd = new List<Entity>();
+            folds = new List<Entity>();
 
-            foreach (SolidData solidData in rn.Solids)
+            foreach (SolidData solidData in foldCollection.Solids)
             {
                 // Skip a solid without geometry or element data. With ShowMachinedSolids on,
                 // virtual elements are also left out; with it off, every element is shown, virtual
@@ -43,7 +43,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     PrimitiveSolid solid = solidData.Solid;
 
                     // Only planar solids are turned into outline entities; any other solid kind
-                    // adds nothing to sd, but still advances the progress bar.
+                    // adds nothing to folds, but still advances the progress bar.
                     if (solid is PlanarSolid planar)
                     {
                         #region Solid as Outline
@@ -55,7 +55,7 @@ namespace ElnoRa.Graphics.WorkUnits
                         {
                             foreach (Entity body in entities)
                             {
-                                sd.Add(body);
+                                folds.Add(body);
 
                                 // Color.Empty means no colour was assigned, so the entity keeps
                                 // its default colour.
@@ -93,7 +93,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                 {
                                 });
 
-                                // A cancel stops the whole method, so sd keeps only the entities
+                                // A cancel stops the whole method, so folds keeps only the entities
                                 // added so far.
                                 if (IsCanceled())
                                 {
@@ -117,9 +117,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void SetupLegendsData()
         {
-            if ((ro is null)
-                || (ro.Legends is null)
-                || !(ro.Legends.Count > 0))
+            if ((legendsCollection is null)
+                || (legendsCollection.Legends is null)
+                || !(legendsCollection.Legends.Count > 0))
             {
                 return;
             }
@@ -133,13 +133,13 @@ namespace ElnoRa.Graphics.WorkUnits
 
             // A new list is created on each call, so legends from an earlier run are dropped and
             // not merged.
-            se = new List<GraphicLegendItem>();
+            holeLegends = new List<GraphicLegendItem>();
 
-            foreach (LegendData data in ro.Legends)
+            foreach (LegendData data in legendsCollection.Legends)
             {
                 GraphicLegendItem item = new GraphicLegendItem(data);
 
-                se.Add(item);
+                holeLegends.Add(item);
 
                 if (!UpdateProgressBar())
                 {
@@ -151,9 +151,9 @@ namespace ElnoRa.Graphics.WorkUnits
         private void SetupRawPartData()
         {
             if ((viewport is not null)
-                && (rr?.Count > 0))
+                && (parts?.Count > 0))
             {
-                foreach (Solid partSolid in rr)
+                foreach (Solid partSolid in parts)
                 {
                     // The tag and the add happen inside InvokeMethod, so the viewport entity list
                     // is changed through multiThreading rather than directly on the calling
@@ -172,7 +172,7 @@ namespace ElnoRa.Graphics.WorkUnits
 
         private void SetupBrepData()
         {
-            if (rq is null || (rq.Brep is null))
+            if (brep is null || (brep.Brep is null))
             {
                 return;
             }
@@ -182,29 +182,29 @@ namespace ElnoRa.Graphics.WorkUnits
                 return;
             }
 
-            // sf is fully built and coloured here, before AddBrepEntity hands it to the viewport
+            // tagReferenceBrep is fully built and coloured here, before AddBrepEntity hands it to the viewport
             // through InvokeMethod.
-            sf = EyeshotHelper.ToBrep(rq.Brep);
+            tagReferenceBrep = EyeshotHelper.ToBrep(brep.Brep);
 
             // byParent makes the brep use the colour of its parent rather than its own.
-            sf.ColorMethod = colorMethodType.byParent;
+            tagReferenceBrep.ColorMethod = colorMethodType.byParent;
 
-            sf.Color = rq.ElementData.Color;
+            tagReferenceBrep.Color = brep.ElementData.Color;
 
             if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
             {
-                // This overload keeps the RGB of sf.Color and only sets the alpha to 127.
-                sf.Color = Color.FromArgb(127, sf.Color);
+                // This overload keeps the RGB of tagReferenceBrep.Color and only sets the alpha to 127.
+                tagReferenceBrep.Color = Color.FromArgb(127, tagReferenceBrep.Color);
             }
 
             // Each face gets the element colour as well. With transparency on, a face takes the
-            // already semi-transparent sf.Color with alpha set to 127.
-            foreach (Brep.Face face in sf.Faces)
+            // already semi-transparent tagReferenceBrep.Color with alpha set to 127.
+            foreach (Brep.Face face in tagReferenceBrep.Faces)
             {
-                face.Color = rq.ElementData.Color;
+                face.Color = brep.ElementData.Color;
                 if (viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowTransparency)
                 {
-                    face.Color = Color.FromArgb(127, sf.Color);
+                    face.Color = Color.FromArgb(127, tagReferenceBrep.Color);
                 }
             }
 
@@ -226,7 +226,7 @@ namespace ElnoRa.Graphics.WorkUnits
             // If the layer is missing, the brep is built but never shown.
             if (viewport.Layers.Contains(eu.bst(3786)))
             {
-                viewport.Entities.Add(sf, eu.bst(3786));
+                viewport.Entities.Add(tagReferenceBrep, eu.bst(3786));
             }
         }
 

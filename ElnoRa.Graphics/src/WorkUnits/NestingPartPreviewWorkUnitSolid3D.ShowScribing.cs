@@ -13,20 +13,20 @@ namespace ElnoRa.Graphics.WorkUnits
 	public sealed partial class NestingPartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
 	{
 		/// <summary>
-		/// Adds the scribing shapes from rh to the view and cuts swept ones out of the part solids
-		/// in rr; rx is rebuilt on every call that passes the progress check.
+		/// Adds the scribing shapes from scribingsCollection to the view and cuts swept ones out of the part solids
+		/// in parts; scribings is rebuilt on every call that passes the progress check.
 		/// </summary>
 		private void ShowScribing()
 		{
-			if (this.rh != null && this.rh.Solids != null && this.rh.Solids.Count > 0)
+			if (this.scribingsCollection != null && this.scribingsCollection.Solids != null && this.scribingsCollection.Solids.Count > 0)
 			{
 				this.SetProgressBarText(Traduction.TradWord("3673"));
-				// When RefreshProgressBar returns false nothing is done and rx keeps its earlier
+				// When RefreshProgressBar returns false nothing is done and scribings keeps its earlier
 				// contents.
 				if (this.RefreshProgressBar())
 				{
-					this.rx = new List<Entity>();
-					foreach (SolidData solidData in this.rh.Solids)
+					this.scribings = new List<Entity>();
+					foreach (SolidData solidData in this.scribingsCollection.Solids)
 					{
 						// With ShowMachinedSolids on, virtual elements are skipped entirely; with
 						// it off, they are drawn too and styled grey below.
@@ -41,7 +41,7 @@ namespace ElnoRa.Graphics.WorkUnits
 									foreach (Entity entity in entities3D)
 									{
 										Entity scriber = entity;
-										this.rx.Add(scriber);
+										this.scribings.Add(scriber);
 										if (solidData.ElementData.Color != Color.Empty)
 										{
 											scriber.ColorMethod = colorMethodType.byEntity;
@@ -72,7 +72,7 @@ namespace ElnoRa.Graphics.WorkUnits
 											this.viewport.Entities.Add(scriber);
 										}));
 										// Cancellation is checked after every entity, so a
-										// cancelled run can leave rx and the viewport holding only
+										// cancelled run can leave scribings and the viewport holding only
 										// part of one solid's entities.
 										if (base.IsCanceled())
 										{
@@ -89,7 +89,7 @@ namespace ElnoRa.Graphics.WorkUnits
 									foreach (Solid solid2 in solids3D)
 									{
 										Solid extruder = solid2;
-										this.rx.Add(extruder);
+										this.scribings.Add(extruder);
 										if (solidData.ElementData.Color != Color.Empty)
 										{
 											extruder.ColorMethod = colorMethodType.byEntity;
@@ -106,19 +106,19 @@ namespace ElnoRa.Graphics.WorkUnits
 												extruder.Color = Color.LightGray;
 											}
 										}
-										// The extruder is subtracted from every solid in rr even
+										// The extruder is subtracted from every solid in parts even
 										// when it is not added to the view below, so hidden
 										// scribings still carve the part.
-										for (int i = 0; i < this.rr.Count; i++)
+										for (int i = 0; i < this.parts.Count; i++)
 										{
-											// Each cut replaces rr[i] only when GetSolidByRemove
+											// Each cut replaces parts[i] only when GetSolidByRemove
 											// returns a solid; on null the previous solid stays,
 											// so one failed subtraction leaves that part solid
 											// uncut rather than empty.
-											Solid solidByRemove = EyeshotHelper.GetSolidByRemove(this.rr[i], extruder, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+											Solid solidByRemove = EyeshotHelper.GetSolidByRemove(this.parts[i], extruder, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
 											if (solidByRemove != null)
 											{
-												this.rr[i] = solidByRemove;
+												this.parts[i] = solidByRemove;
 											}
 										}
 										// The swept solid is drawn only when scribings are shown
@@ -152,19 +152,19 @@ namespace ElnoRa.Graphics.WorkUnits
 		}
 
 		/// <summary>
-		/// Same flow as ShowScribing for the pocketing shapes in rj, collected in rz; here only
-		/// extruded solids are cut from rr, and drawing follows ShowPocketings and
+		/// Same flow as ShowScribing for the pocketing shapes in millingsCollection, collected in millings; here only
+		/// extruded solids are cut from parts, and drawing follows ShowPocketings and
 		/// ShowRealPocketingsSolids.
 		/// </summary>
 		private void ShowMillings()
 		{
-			if (this.rj != null && this.rj.Solids != null && this.rj.Solids.Count > 0)
+			if (this.millingsCollection != null && this.millingsCollection.Solids != null && this.millingsCollection.Solids.Count > 0)
 			{
 				this.SetProgressBarText(Traduction.TradWord("3672"));
 				if (this.RefreshProgressBar())
 				{
-					this.rz = new List<Entity>();
-					foreach (SolidData solidData in this.rj.Solids)
+					this.millings = new List<Entity>();
+					foreach (SolidData solidData in this.millingsCollection.Solids)
 					{
 						if (solidData.Solid != null && solidData.ElementData != null && (!this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMachinedSolids || (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowMachinedSolids && !solidData.ElementData.IsVirtual)))
 						{
@@ -177,7 +177,7 @@ namespace ElnoRa.Graphics.WorkUnits
 									foreach (Entity entity in entities3D)
 									{
 										Entity millingEnt = entity;
-										this.rz.Add(millingEnt);
+										this.millings.Add(millingEnt);
 										if (solidData.ElementData.Color != Color.Empty)
 										{
 											millingEnt.ColorMethod = colorMethodType.byEntity;
@@ -215,7 +215,7 @@ namespace ElnoRa.Graphics.WorkUnits
 									foreach (Solid solid2 in solids3D)
 									{
 										Solid extruder = solid2;
-										this.rz.Add(extruder);
+										this.millings.Add(extruder);
 										if (solidData.ElementData.Color != Color.Empty)
 										{
 											extruder.ColorMethod = colorMethodType.byEntity;
@@ -229,15 +229,15 @@ namespace ElnoRa.Graphics.WorkUnits
 												extruder.Color = Color.LightGray;
 											}
 										}
-										// Pocketing solids are cut from rr after any scribings
+										// Pocketing solids are cut from parts after any scribings
 										// already removed there, so the part solids accumulate
 										// both kinds of cut.
-										for (int i = 0; i < this.rr.Count; i++)
+										for (int i = 0; i < this.parts.Count; i++)
 										{
-											Solid solidByRemove = EyeshotHelper.GetSolidByRemove(this.rr[i], extruder, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+											Solid solidByRemove = EyeshotHelper.GetSolidByRemove(this.parts[i], extruder, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
 											if (solidByRemove != null)
 											{
-												this.rr[i] = solidByRemove;
+												this.parts[i] = solidByRemove;
 											}
 										}
 										if (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowPocketings && (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Both || (this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.Open3D && this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealPocketingsSolids)))

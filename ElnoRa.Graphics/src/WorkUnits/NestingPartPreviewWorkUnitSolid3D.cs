@@ -60,36 +60,6 @@ namespace ElnoRa.Graphics.WorkUnits
 
     private Brep tagReferenceBrep;
 
-    // The other-version pieces (.LoadGraphicsData to .DisplayHoleOpeningNoLeadInOut and _Solid3D.method) name these fields as below; each forwards to its declaration above.
-    private ProfileType qz { get { return this.profileType; } set { this.profileType = value; } }
-    private bool ra { get { return this.drawProgramStart; } set { this.drawProgramStart = value; } }
-    private SolidCollectionData rb { get { return this.perimeterCollection; } set { this.perimeterCollection = value; } }
-    private SolidCollectionData rc { get { return this.cutsCollection; } set { this.cutsCollection = value; } }
-    private SolidCollectionData rd { get { return this.outlinesCollection; } set { this.outlinesCollection = value; } }
-    private SolidCollectionData re { get { return this.inlinesCollection; } set { this.inlinesCollection = value; } }
-    private SolidCollectionData rf { get { return this.macrosCollection; } set { this.macrosCollection = value; } }
-    private SolidCollectionData rg { get { return this.chamfersCollection; } set { this.chamfersCollection = value; } }
-    private SolidCollectionData rh { get { return this.scribingsCollection; } set { this.scribingsCollection = value; } }
-    private SolidCollectionData ri { get { return this.holesCollection; } set { this.holesCollection = value; } }
-    private SolidCollectionData rj { get { return this.millingsCollection; } set { this.millingsCollection = value; } }
-    private SolidCollectionData rk { get { return this.leadcutCollection; } set { this.leadcutCollection = value; } }
-    private SolidCollectionData rl { get { return this.toolpathCollection; } set { this.toolpathCollection = value; } }
-    private SolidCollectionData rm { get { return this.markingCollection; } set { this.markingCollection = value; } }
-    private SolidCollectionData rn { get { return this.foldCollection; } set { this.foldCollection = value; } }
-    private LegendCollectionData ro { get { return this.legendsCollection; } set { this.legendsCollection = value; } }
-    private BrepData rq { get { return this.brep; } set { this.brep = value; } }
-    private List<Solid> rr { get { return this.parts; } set { this.parts = value; } }
-    private List<Entity> rs { get { return this.cuts; } set { this.cuts = value; } }
-    private List<Entity> rt { get { return this.outlines; } set { this.outlines = value; } }
-    private List<Entity> ru { get { return this.inlines; } set { this.inlines = value; } }
-    private List<Entity> rx { get { return this.scribings; } set { this.scribings = value; } }
-    private List<Entity> rz { get { return this.millings; } set { this.millings = value; } }
-    private List<Entity> sa { get { return this.leadcuts; } set { this.leadcuts = value; } }
-    private List<Entity> sb { get { return this.toolpaths; } set { this.toolpaths = value; } }
-    private List<Entity> sc { get { return this.markings; } set { this.markings = value; } }
-    private List<Entity> sd { get { return this.folds; } set { this.folds = value; } }
-    private List<GraphicLegendItem> se { get { return this.holeLegends; } set { this.holeLegends = value; } }
-    private Brep sf { get { return this.tagReferenceBrep; } set { this.tagReferenceBrep = value; } }
     
     #endregion Private Fields
     

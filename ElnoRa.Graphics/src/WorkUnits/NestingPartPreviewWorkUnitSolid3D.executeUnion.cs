@@ -18,15 +18,15 @@ namespace ElnoRa.Graphics.WorkUnits
     public sealed partial class NestingPartPreviewWorkUnitSolid3D : PreviewWorkUnitSolid3D
     {
         /// <summary>
-        /// Builds rr from the base solids, taking one solid per SolidData. The later steps read
-        /// rr[0] or loop over rr, so this must run first and put at least one solid in rr.
+        /// Builds parts from the base solids, taking one solid per SolidData. The later steps read
+        /// parts[0] or loop over parts, so this must run first and put at least one solid in parts.
         /// </summary>
         private void executeUnion()
         {
-            var flag = (this.rb != null && this.rb.Solids != null && this.rb.Solids.Count > 0);
+            var flag = (this.perimeterCollection != null && this.perimeterCollection.Solids != null && this.perimeterCollection.Solids.Count > 0);
             if (flag)
             {
-                foreach (SolidData solidData in this.rb.Solids)
+                foreach (SolidData solidData in this.perimeterCollection.Solids)
                 {
                     if (solidData.Solid != null)
                     {
@@ -58,14 +58,14 @@ namespace ElnoRa.Graphics.WorkUnits
                                     Solids3D[0].ColorMethod = devDept.Eyeshot.Entities.colorMethodType.byEntity;
                                 }
                             }
-                            // rr is created on first use and never cleared here, so a second run
+                            // parts is created on first use and never cleared here, so a second run
                             // appends to the solids of the first.
-                            bool flag7 = this.rr == null;
+                            bool flag7 = this.parts == null;
                             if (flag7)
                             {
-                                this.rr = new List<Solid>();
+                                this.parts = new List<Solid>();
                             }
-                            this.rr.Add(Solids3D[0]);
+                            this.parts.Add(Solids3D[0]);
                         }
                         // A false result from UpdateProgressBar stops the loop but keeps the
                         // solids already collected.
@@ -79,26 +79,26 @@ namespace ElnoRa.Graphics.WorkUnits
             }
         }
         /// <summary>
-        /// Trims the first merged solid by cutting and building outlines taken from rd. It expects
-        /// rr to hold at least one solid.
+        /// Trims the first merged solid by cutting and building outlines taken from outlinesCollection. It expects
+        /// parts to hold at least one solid.
         /// </summary>
         private void executeCutOut()
         {
-            bool flag = this.rd != null;
+            bool flag = this.outlinesCollection != null;
             if (flag)
             {
-                bool flag2 = this.rd.Solids != null && this.rd.Solids.Count > 0;
+                bool flag2 = this.outlinesCollection.Solids != null && this.outlinesCollection.Solids.Count > 0;
                 if (flag2)
                 {
                     this.SetProgressBarText(Traduction.TradWord("Cutting out objects"));
                     bool flag3 = this.RefreshProgressBar();
                     if (flag3)
                     {
-                        // rt and list are rebuilt on every run, so the building-to-cutting pairing
+                        // outlines and list are rebuilt on every run, so the building-to-cutting pairing
                         // always starts at index zero.
-                        this.rt = new List<Entity>();
+                        this.outlines = new List<Entity>();
                         List<Solid> list = new List<Solid>();
-                        foreach (SolidData d in this.rd.Solids)
+                        foreach (SolidData d in this.outlinesCollection.Solids)
                         {
                             bool flag4 = d.Solid != null;
                             if (flag4)
@@ -138,7 +138,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         // first merged solid. The result is always stored in
                                                         // list, even when it is null, so list indexes stay
                                                         // one-to-one with the cutting items.
-                                                        solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByIntersection(this.rr[0], item, false);
+                                                        solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByIntersection(this.parts[0], item, false);
                                                         list.Add(solid);
                                                     }
                                                     else
@@ -146,10 +146,10 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         bool flag12 = d.ElementData.Subtype == ElementSubtype.Building;
                                                         if (flag12)
                                                         {
-                                                            bool flag13 = !this.ra;
+                                                            bool flag13 = !this.drawProgramStart;
                                                             if (flag13)
                                                             {
-                                                                // When ra is not set, the building outline itself
+                                                                // When drawProgramStart is not set, the building outline itself
                                                                 // becomes the preview solid and no difference is
                                                                 // computed.
                                                                 solid = item;
@@ -159,21 +159,21 @@ namespace ElnoRa.Graphics.WorkUnits
                                                                 bool flag14 = list.Count > 0;
                                                                 if (flag14)
                                                                 {
-                                                                    int count = this.rt.Count;
+                                                                    int count = this.outlines.Count;
                                                                     bool flag15 = count < list.Count;
                                                                     if (flag15)
                                                                     {
                                                                         // The Nth building solid is paired with the Nth
-                                                                        // cutting intersection, because rt.Count counts the
+                                                                        // cutting intersection, because outlines.Count counts the
                                                                         // building solids already handled. This relies on
                                                                         // the cutting elements coming before the building
-                                                                        // elements in rd.Solids. A building solid without a
-                                                                        // matching cutting solid leaves solid null and rr[0]
+                                                                        // elements in outlinesCollection.Solids. A building solid without a
+                                                                        // matching cutting solid leaves solid null and parts[0]
                                                                         // unchanged. Example: with two intersections in list
-                                                                        // and one building solid already in rt, count is 1,
+                                                                        // and one building solid already in outlines, count is 1,
                                                                         // so list[1] is used.
                                                                         Solid inLine = list[count];
-                                                                        solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemoveDifference(this.rr[0], inLine, item, false);
+                                                                        solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemoveDifference(this.parts[0], inLine, item, false);
                                                                     }
                                                                 }
                                                             }
@@ -182,25 +182,25 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             // earlier buildings. It is added even when no
                                                             // difference was produced, which keeps later
                                                             // buildings aligned with their cutting solids.
-                                                            this.rt.Add(item);
+                                                            this.outlines.Add(item);
                                                         }
                                                     }
                                                     bool flag17 = solid != null;
                                                     if (flag17)
                                                     {
-                                                        // When ra is set, cutting intersections are only
+                                                        // When drawProgramStart is set, cutting intersections are only
                                                         // kept in list as inputs for the building step and
                                                         // do not replace the preview solid. Otherwise every
-                                                        // produced solid replaces rr[0].
-                                                        bool flag18 = !this.ra || d.ElementData.Subtype != ElementSubtype.Cutting;
+                                                        // produced solid replaces parts[0].
+                                                        bool flag18 = !this.drawProgramStart || d.ElementData.Subtype != ElementSubtype.Cutting;
                                                         if (flag18)
                                                         {
                                                             // The new solid takes the colour and colour method
                                                             // of the solid it replaces, so trimming does not
                                                             // change how the part looks.
-                                                            solid.Color = this.rr[0].Color;
-                                                            solid.ColorMethod = this.rr[0].ColorMethod;
-                                                            this.rr[0] = solid;
+                                                            solid.Color = this.parts[0].Color;
+                                                            solid.ColorMethod = this.parts[0].ColorMethod;
+                                                            this.parts[0] = solid;
                                                         }
                                                         bool showOutlines = this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowOutlines;
                                                         if (showOutlines)
@@ -237,25 +237,25 @@ namespace ElnoRa.Graphics.WorkUnits
             }
         }
         /// <summary>
-        /// Subtracts each final-cut shape from every solid in rr. It expects rr to be non-null, so
+        /// Subtracts each final-cut shape from every solid in parts. It expects parts to be non-null, so
         /// executeUnion must have run.
         /// </summary>
         private void executeCut()
         {
-            bool flag = this.rc != null;
+            bool flag = this.cutsCollection != null;
             if (flag)
             {
-                bool flag2 = this.rc.Solids != null && this.rc.Solids.Count > 0;
+                bool flag2 = this.cutsCollection.Solids != null && this.cutsCollection.Solids.Count > 0;
                 if (flag2)
                 {
                     this.SetProgressBarText(Traduction.TradWord("Applying the final cut"));
                     bool flag3 = !this.RefreshProgressBar();
                     if (!flag3)
                     {
-                        // rs collects every cut shape, whether or not a subtraction succeeded, so
+                        // cuts collects every cut shape, whether or not a subtraction succeeded, so
                         // the cut shapes can be shown apart from the result.
-                        this.rs = new List<Entity>();
-                        foreach (SolidData d in this.rc.Solids)
+                        this.cuts = new List<Entity>();
+                        foreach (SolidData d in this.cutsCollection.Solids)
                         {
                             bool flag4 = d.Solid != null;
                             if (flag4)
@@ -282,7 +282,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 foreach (Solid item in Solids3D)
                                                 {
-                                                    this.rs.Add(item);
+                                                    this.cuts.Add(item);
                                                     // The colour is applied to the cut shape itself, not
                                                     // to the solids it is removed from.
                                                     bool flag11 = d.ElementData.Color != Color.Empty;
@@ -296,20 +296,20 @@ namespace ElnoRa.Graphics.WorkUnits
                                                             item.Color = Color.FromArgb(127, item.Color);
                                                         }
                                                     }
-                                                    for (int j = 0; j < this.rr.Count; j++)
+                                                    for (int j = 0; j < this.parts.Count; j++)
                                                     {
-                                                        // Each solid in rr is cut in place, so later cut
+                                                        // Each solid in parts is cut in place, so later cut
                                                         // shapes act on the already-cut result. The
                                                         // ShowColors option is passed to the removal so it
                                                         // can take colours into account.
-                                                        Solid solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(this.rr[j], item, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
+                                                        Solid solid = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(this.parts[j], item, this.Viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ShowColors);
                                                         // A null result leaves the previous solid in place,
                                                         // so a failed subtraction never removes a part from
-                                                        // rr.
+                                                        // parts.
                                                         bool flag12 = solid != null;
                                                         if (flag12)
                                                         {
-                                                            this.rr[j] = solid;
+                                                            this.parts[j] = solid;
                                                         }
                                                     }
                                                     bool showBreaks = this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowBreaks;
@@ -320,7 +320,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         }));
                                                     }
                                                     // Checked after each cut shape, so cancelling can
-                                                    // leave rr partly cut.
+                                                    // leave parts partly cut.
                                                     bool flag13 = this.IsCanceled();
                                                     if (flag13)
                                                     {
@@ -343,25 +343,25 @@ namespace ElnoRa.Graphics.WorkUnits
             }
         }
         /// <summary>
-        /// Subtracts inline shapes from every solid in rr, in the same way as the final cut but
+        /// Subtracts inline shapes from every solid in parts, in the same way as the final cut but
         /// without colouring the inline shapes.
         /// </summary>
         private void executeInline()
         {
-            bool flag = this.re != null;
+            bool flag = this.inlinesCollection != null;
             if (flag)
             {
-                bool flag2 = this.re.Solids != null && this.re.Solids.Count > 0;
+                bool flag2 = this.inlinesCollection.Solids != null && this.inlinesCollection.Solids.Count > 0;
                 if (flag2)
                 {
                     this.SetProgressBarText(Traduction.TradWord("Cutting inlines"));
                     bool flag3 = !this.RefreshProgressBar();
                     if (!flag3)
                     {
-                        // ru keeps every inline shape, including those whose subtraction produced
+                        // inlines keeps every inline shape, including those whose subtraction produced
                         // nothing.
-                        this.ru = new List<Entity>();
-                        foreach (SolidData solidData in this.re.Solids)
+                        this.inlines = new List<Entity>();
+                        foreach (SolidData solidData in this.inlinesCollection.Solids)
                         {
                             bool flag4 = solidData.Solid != null;
                             if (flag4)
@@ -389,20 +389,20 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 foreach (Solid item in Solids3D)
                                                 {
                                                     Solid inlineToRemove = item;
-                                                    this.ru.Add(inlineToRemove);
+                                                    this.inlines.Add(inlineToRemove);
                                                     int i = 0;
-                                                    while (i < this.rr.Count)
+                                                    while (i < this.parts.Count)
                                                     {
                                                         // The inline colour flag is always false here,
                                                         // unlike in the final cut, which passes the
                                                         // ShowColors option.
-                                                        Solid value = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(this.rr[i], inlineToRemove, false);
+                                                        Solid value = ValvoNia.Cad.Graphics.EyeshotHelper.GetSolidByRemove(this.parts[i], inlineToRemove, false);
                                                         bool flag12 = value != null;
-                                                        // A null result keeps the current solid, so rr never
+                                                        // A null result keeps the current solid, so parts never
                                                         // gains a null entry from this step.
                                                         if (flag12)
                                                         {
-                                                            this.rr[i] = value;
+                                                            this.parts[i] = value;
                                                         }
                                                         i++;
                                                     }
@@ -414,7 +414,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                         }));
                                                     }
                                                     // Cancelling stops after the current inline shape
-                                                    // has been subtracted from all solids in rr.
+                                                    // has been subtracted from all solids in parts.
                                                     bool flag14 = this.IsCanceled();
                                                     if (flag14)
                                                     {

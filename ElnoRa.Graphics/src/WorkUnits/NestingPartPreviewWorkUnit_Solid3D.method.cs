@@ -30,19 +30,19 @@ namespace ElnoRa.Graphics.WorkUnits
 				if (this.RefreshProgressBar())
 				{
 					#region - Contours -
-					// A null rb skips every first-step check, so holes, scribings, corner holes
+					// A null perimeterCollection skips every first-step check, so holes, scribings, corner holes
 					// and decorations are validated only when a contour exists.
-					if (this.rb != null)
+					if (this.perimeterCollection != null)
 					{
-						// The repeated null test on rb is redundant after the outer check but
+						// The repeated null test on perimeterCollection is redundant after the outer check but
 						// keeps the chain self-contained; Solids[0] is the only contour solid
 						// inspected.
-						if ((this.rb == null) || (this.rb.Solids == null) || (this.rb.Solids.Count == 0) || (this.rb.Solids[0] == null) || (this.rb.Solids[0].Solid == null))
+						if ((this.perimeterCollection == null) || (this.perimeterCollection.Solids == null) || (this.perimeterCollection.Solids.Count == 0) || (this.perimeterCollection.Solids[0] == null) || (this.perimeterCollection.Solids[0].Solid == null))
 						{
 							return false;
 						}
 
-						if ((!(this.rb.Solids[0].Solid is ExtrudedSolid)) && (!(this.rb.Solids[0].Solid is SweptSolid)))
+						if ((!(this.perimeterCollection.Solids[0].Solid is ExtrudedSolid)) && (!(this.perimeterCollection.Solids[0].Solid is SweptSolid)))
 						{
 							return false;
 						}
@@ -61,18 +61,18 @@ namespace ElnoRa.Graphics.WorkUnits
 						// A null or empty collection counts as valid and adds nothing to the
 						// progress total; only a null or wrongly typed solid fails the whole
 						// check.
-						if (this.rd != null)
+						if (this.outlinesCollection != null)
 						{
-							if ((this.rd.Solids != null) && (this.rd.Solids.Count > 0))
+							if ((this.outlinesCollection.Solids != null) && (this.outlinesCollection.Solids.Count > 0))
 							{
-								foreach (SolidData sd in this.rd.Solids)
+								foreach (SolidData folds in this.outlinesCollection.Solids)
 								{
-									if (sd.Solid == null)
+									if (folds.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(sd.Solid is ExtrudedSolid))
+									if (!(folds.Solid is ExtrudedSolid))
 									{
 										return false;
 									}
@@ -90,18 +90,18 @@ namespace ElnoRa.Graphics.WorkUnits
 						#endregion
 
 						#region - Scribings -
-						if (this.re != null)
+						if (this.inlinesCollection != null)
 						{
-							if ((this.re.Solids != null) && (this.re.Solids.Count > 0))
+							if ((this.inlinesCollection.Solids != null) && (this.inlinesCollection.Solids.Count > 0))
 							{
-								foreach (SolidData sd in this.re.Solids)
+								foreach (SolidData folds in this.inlinesCollection.Solids)
 								{
-									if (sd.Solid == null)
+									if (folds.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(sd.Solid is ExtrudedSolid))
+									if (!(folds.Solid is ExtrudedSolid))
 									{
 										return false;
 									}
@@ -119,20 +119,20 @@ namespace ElnoRa.Graphics.WorkUnits
 						#endregion
 
 						#region - Corner holes -
-						if (this.rg != null)
+						if (this.chamfersCollection != null)
 						{
-							if ((this.rg.Solids != null) && (this.rg.Solids.Count > 0))
+							if ((this.chamfersCollection.Solids != null) && (this.chamfersCollection.Solids.Count > 0))
 							{
-								foreach (SolidData sd in this.rg.Solids)
+								foreach (SolidData folds in this.chamfersCollection.Solids)
 								{
-									if (sd.Solid == null)
+									if (folds.Solid == null)
 									{
 										return false;
 									}
 
 									// Corner holes accept only swept or planar solids, unlike
 									// holes and scribings which must be extruded here.
-									if ((!(sd.Solid is SweptSolid)) && (!(sd.Solid is PlanarSolid)))
+									if ((!(folds.Solid is SweptSolid)) && (!(folds.Solid is PlanarSolid)))
 									{
 										return false;
 									}
@@ -150,18 +150,18 @@ namespace ElnoRa.Graphics.WorkUnits
 						#endregion
 
 						#region - Decorations on exterior -
-						if (this.rc != null)
+						if (this.cutsCollection != null)
 						{
-							if ((this.rc.Solids != null) && (this.rc.Solids.Count > 0))
+							if ((this.cutsCollection.Solids != null) && (this.cutsCollection.Solids.Count > 0))
 							{
-								foreach (SolidData sd in this.rc.Solids)
+								foreach (SolidData folds in this.cutsCollection.Solids)
 								{
-									if (sd.Solid == null)
+									if (folds.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(sd.Solid is ExtrudedSolid))
+									if (!(folds.Solid is ExtrudedSolid))
 									{
 										return false;
 									}
@@ -179,18 +179,18 @@ namespace ElnoRa.Graphics.WorkUnits
 						#endregion
 
 						#region - Decorations on interior -
-						if (this.rf != null)
+						if (this.macrosCollection != null)
 						{
-							if ((this.rf.Solids != null) && (this.rf.Solids.Count > 0))
+							if ((this.macrosCollection.Solids != null) && (this.macrosCollection.Solids.Count > 0))
 							{
-								foreach (SolidData sd in this.rf.Solids)
+								foreach (SolidData folds in this.macrosCollection.Solids)
 								{
-									if (sd.Solid == null)
+									if (folds.Solid == null)
 									{
 										return false;
 									}
 
-									if ((!(sd.Solid is ExtrudedSolid)) && (!(sd.Solid is PlanarSolid)) && (!(sd.Solid is SweptSolid)))
+									if ((!(folds.Solid is ExtrudedSolid)) && (!(folds.Solid is PlanarSolid)) && (!(folds.Solid is SweptSolid)))
 									{
 										return false;
 									}
@@ -222,13 +222,13 @@ namespace ElnoRa.Graphics.WorkUnits
 				if (this.RefreshProgressBar())
 				{
 					#region - Holes -
-					if (this.ri != null)
+					if (this.holesCollection != null)
 					{
-						if ((this.ri.Solids != null) && (this.ri.Solids.Count > 0))
+						if ((this.holesCollection.Solids != null) && (this.holesCollection.Solids.Count > 0))
 						{
-							foreach (SolidData sd in this.ri.Solids)
+							foreach (SolidData folds in this.holesCollection.Solids)
 							{
-								if (sd.Solid == null)
+								if (folds.Solid == null)
 								{
 									return false;
 								}
@@ -241,14 +241,14 @@ namespace ElnoRa.Graphics.WorkUnits
 									((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.PartiallyBasedOnLevelOfDetail) &&
 									(this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealHolesSolids)))
 								{
-									if ((!(sd.Solid is ExtrudedSolid)) && (!(sd.Solid is ConeSolid)) && (!(sd.Solid is SpringSolid)) && (!(sd.Solid is PlanarSolid)))
+									if ((!(folds.Solid is ExtrudedSolid)) && (!(folds.Solid is ConeSolid)) && (!(folds.Solid is SpringSolid)) && (!(folds.Solid is PlanarSolid)))
 									{
 										return false;
 									}
 								}
 								else
 								{
-									if (!(sd.Solid is PlanarSolid))
+									if (!(folds.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -267,13 +267,13 @@ namespace ElnoRa.Graphics.WorkUnits
 					#endregion
 
 					#region - Scribings -
-					if (this.rh != null)
+					if (this.scribingsCollection != null)
 					{
-						if ((this.rh.Solids != null) && (this.rh.Solids.Count > 0))
+						if ((this.scribingsCollection.Solids != null) && (this.scribingsCollection.Solids.Count > 0))
 						{
-							foreach (SolidData sd in this.rh.Solids)
+							foreach (SolidData folds in this.scribingsCollection.Solids)
 							{
-								if (sd.Solid == null)
+								if (folds.Solid == null)
 								{
 									return false;
 								}
@@ -284,14 +284,14 @@ namespace ElnoRa.Graphics.WorkUnits
 									((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.PartiallyBasedOnLevelOfDetail) &&
 									(this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealScribingsSolids)))
 								{
-									if (!(sd.Solid is SweptSolid))
+									if (!(folds.Solid is SweptSolid))
 									{
 										return false;
 									}
 								}
 								else
 								{
-									if (!(sd.Solid is PlanarSolid))
+									if (!(folds.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -310,13 +310,13 @@ namespace ElnoRa.Graphics.WorkUnits
 					#endregion
 
 					#region - Pocketings -
-					if (this.rj != null)
+					if (this.millingsCollection != null)
 					{
-						if ((this.rj.Solids != null) && (this.rj.Solids.Count > 0))
+						if ((this.millingsCollection.Solids != null) && (this.millingsCollection.Solids.Count > 0))
 						{
-							foreach (SolidData sd in this.rj.Solids)
+							foreach (SolidData folds in this.millingsCollection.Solids)
 							{
-								if (sd.Solid == null)
+								if (folds.Solid == null)
 								{
 									return false;
 								}
@@ -327,14 +327,14 @@ namespace ElnoRa.Graphics.WorkUnits
 									((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.PartiallyBasedOnLevelOfDetail) &&
 									(this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealPocketingsSolids)))
 								{
-									if (!(sd.Solid is ExtrudedSolid))
+									if (!(folds.Solid is ExtrudedSolid))
 									{
 										return false;
 									}
 								}
 								else
 								{
-									if (!(sd.Solid is PlanarSolid))
+									if (!(folds.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -354,21 +354,21 @@ namespace ElnoRa.Graphics.WorkUnits
 
 					#region - Decorations on exterior -
 					// Last-step decorations are checked only for ProfileType.Third; for other
-					// profiles rk is ignored and no cancel check is made here.
-					if (this.qz == ProfileType.Third)
+					// profiles leadcutCollection is ignored and no cancel check is made here.
+					if (this.profileType == ProfileType.Third)
 					{
-						if (this.rk != null)
+						if (this.leadcutCollection != null)
 						{
-							if ((this.rk.Solids != null) && (this.rk.Solids.Count > 0))
+							if ((this.leadcutCollection.Solids != null) && (this.leadcutCollection.Solids.Count > 0))
 							{
-								foreach (SolidData sd in this.rk.Solids)
+								foreach (SolidData folds in this.leadcutCollection.Solids)
 								{
-									if (sd.Solid == null)
+									if (folds.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(sd.Solid is PlanarSolid))
+									if (!(folds.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -387,20 +387,20 @@ namespace ElnoRa.Graphics.WorkUnits
 					#endregion
 
 					#region - Decorations on interior -
-					if (this.qz == ProfileType.Third)
+					if (this.profileType == ProfileType.Third)
 					{
-						if (this.rl != null)
+						if (this.toolpathCollection != null)
 						{
-							if ((this.rl.Solids != null) && (this.rl.Solids.Count > 0))
+							if ((this.toolpathCollection.Solids != null) && (this.toolpathCollection.Solids.Count > 0))
 							{
-								foreach (SolidData sd in this.rl.Solids)
+								foreach (SolidData folds in this.toolpathCollection.Solids)
 								{
-									if (sd.Solid == null)
+									if (folds.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(sd.Solid is PlanarSolid))
+									if (!(folds.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -421,18 +421,18 @@ namespace ElnoRa.Graphics.WorkUnits
 					#region - Texts on exterior -
 					// Exterior texts must be TextSolid, while interior texts below must be
 					// PlanarSolid.
-					if (this.rm != null)
+					if (this.markingCollection != null)
 					{
-						if ((this.rm.Solids != null) && (this.rm.Solids.Count > 0))
+						if ((this.markingCollection.Solids != null) && (this.markingCollection.Solids.Count > 0))
 						{
-							foreach (SolidData sd in this.rm.Solids)
+							foreach (SolidData folds in this.markingCollection.Solids)
 							{
-								if (sd.Solid == null)
+								if (folds.Solid == null)
 								{
 									return false;
 								}
 
-								if (!(sd.Solid is TextSolid))
+								if (!(folds.Solid is TextSolid))
 								{
 									return false;
 								}
@@ -450,18 +450,18 @@ namespace ElnoRa.Graphics.WorkUnits
 					#endregion
 
 					#region - Texts on interior -
-					if (this.rn != null)
+					if (this.foldCollection != null)
 					{
-						if ((this.rn.Solids != null) && (this.rn.Solids.Count > 0))
+						if ((this.foldCollection.Solids != null) && (this.foldCollection.Solids.Count > 0))
 						{
-							foreach (SolidData sd in this.rn.Solids)
+							foreach (SolidData folds in this.foldCollection.Solids)
 							{
-								if (sd.Solid == null)
+								if (folds.Solid == null)
 								{
 									return false;
 								}
 
-								if (!(sd.Solid is PlanarSolid))
+								if (!(folds.Solid is PlanarSolid))
 								{
 									return false;
 								}
@@ -481,11 +481,11 @@ namespace ElnoRa.Graphics.WorkUnits
 					#region - Legends on exterior -
 					// Legends are checked on their data, not on solids: each needs a non-empty
 					// label and a color other than Color.Empty.
-					if (this.ro != null)
+					if (this.legendsCollection != null)
 					{
-						if ((this.ro.Legends != null) && (this.ro.Legends.Count > 0))
+						if ((this.legendsCollection.Legends != null) && (this.legendsCollection.Legends.Count > 0))
 						{
-							foreach (LegendData ld in this.ro.Legends)
+							foreach (LegendData ld in this.legendsCollection.Legends)
 							{
 								if (string.IsNullOrEmpty(ld.Label))
 								{
@@ -600,8 +600,8 @@ namespace ElnoRa.Graphics.WorkUnits
 				if (this.viewport != null)
 				{
 					#region Pour la fin de la génération partielle
-					// Nothing is generated when rr is null or empty, even in Full mode.
-					if ((this.rr != null) && (this.rr.Count > 0))
+					// Nothing is generated when parts is null or empty, even in Full mode.
+					if ((this.parts != null) && (this.parts.Count > 0))
 					{
 						if (this.Mode == ModelingMode.PartialLastStep)
 						{
