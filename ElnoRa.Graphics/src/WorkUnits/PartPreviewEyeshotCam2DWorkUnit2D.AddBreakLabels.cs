@@ -47,7 +47,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     {
                         // The list is replaced before any break is examined, so labels gathered by
                         // an earlier run are dropped even if no break qualifies.
-                        this.uv = new List<TextOnly>();
+                        this.scribingsLabels = new List<TextOnly>();
                         Font font = new Font(eu.bst(4266), 10f, FontStyle.Bold);
                         using (enumerator = this.part.GetToolings().Breaks.GetEnumerator())
                         {
@@ -191,7 +191,7 @@ namespace ElnoRa.Graphics.WorkUnits
                     if (this.RefreshProgressBar())
                     {
                         // The macro label list is reset on every run, mirroring the break labels.
-                        this.ux = new List<TextOnly>();
+                        this.macros = new List<TextOnly>();
                         Font font = new Font(eu.bst(4307), 10f, FontStyle.Bold);
                         using (enumerator = this.part.GetToolings().Macros.GetEnumerator())
                         {

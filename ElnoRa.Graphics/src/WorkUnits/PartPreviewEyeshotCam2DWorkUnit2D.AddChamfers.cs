@@ -40,7 +40,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 {
                     // The list is replaced on every run, so entries from an earlier pass are not
                     // kept.
-                    uy = new List<devDept.Eyeshot.Control.Labels.Label>();
+                    chamfers = new List<devDept.Eyeshot.Control.Labels.Label>();
 
                     Font fc = new Font("Arial", 8, FontStyle.Bold);
                     // Default symbol; the switch below replaces it per chamfer type and side.
@@ -207,33 +207,33 @@ namespace ElnoRa.Graphics.WorkUnits
         #region AddLegends
         private void AddLegends()
         {
-            // Legends are rebuilt only when there are outlines and vg is non-empty; otherwise the
+            // Legends are rebuilt only when there are outlines and partHoleProperties is non-empty; otherwise the
             // existing working legends are left as they were.
             if (outlines != null && outlines.Count > 0)
             {
-                if (vg != null)
+                if (partHoleProperties != null)
                 {
-                    if (vg.Count > 0)
+                    if (partHoleProperties.Count > 0)
                     {
                         SetProgressBarText(Traduction.TradWord("holes"));
                         if (RefreshProgressBar())
                         {
-                            // Existing working legends are cleared before vi is rebuilt, so each
+                            // Existing working legends are cleared before holesLegends is rebuilt, so each
                             // pass starts from an empty set.
                             ClearWokingLegends();
 
-                            if (vh != null && vh.Legends != null && vh.Legends.Count > 0)
+                            if (holeLegends != null && holeLegends.Legends != null && holeLegends.Legends.Count > 0)
                             {
                                 SetProgressBarText(Traduction.TradWord("holes"));
                                 if (RefreshProgressBar())
                                 {
-                                    // One legend item is created per entry in vh.Legends, in the
+                                    // One legend item is created per entry in holeLegends.Legends, in the
                                     // same order.
-                                    vi = new List<GraphicLegendItem>();
-                                    foreach (Jalvavel.Graphics.GraphicsData.LegendData legend in vh.Legends)
+                                    holesLegends = new List<GraphicLegendItem>();
+                                    foreach (Jalvavel.Graphics.GraphicsData.LegendData legend in holeLegends.Legends)
                                     {
                                         GraphicLegendItem item = new GraphicLegendItem(legend);
-                                        vi.Add(item);
+                                        holesLegends.Add(item);
                                         // A false result means the user cancelled; the remaining
                                         // legends are skipped and the final progress step is not
                                         // reported.
@@ -242,7 +242,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     }
                                 }
                             }
-                            // This last step runs even when vh has no legends, so the progress bar
+                            // This last step runs even when holeLegends has no legends, so the progress bar
                             // still advances once.
                             UpdateProgressBar();
                         }

@@ -127,16 +127,16 @@ namespace ElnoRa.Graphics.WorkUnits
                             }
                             else if (contourType == PartContourType.Cuts)
                             {
-                                if (!uw.Contains(entity))
+                                if (!inlines.Contains(entity))
                                 {
-                                    uw.Add(entity);
+                                    inlines.Add(entity);
                                 }
                             }
                             break;
                         case ToolingType.Hole:
-                            if (!uz.Contains(entity))
+                            if (!holes.Contains(entity))
                             {
-                                uz.Add(entity);
+                                holes.Add(entity);
                             }
                             break;
                         case ToolingType.Leadcut:
@@ -146,9 +146,9 @@ namespace ElnoRa.Graphics.WorkUnits
                             }
                             break;
                         case ToolingType.Others:
-                            if (!vc.Contains(entity))
+                            if (!markings.Contains(entity))
                             {
-                                vc.Add(entity);
+                                markings.Add(entity);
                             }
                             break;
                         case ToolingType.Scribing:
@@ -158,21 +158,21 @@ namespace ElnoRa.Graphics.WorkUnits
                             }
                             break;
                         case ToolingType.Machining:
-                            if (!vd.Contains(entity))
+                            if (!folds.Contains(entity))
                             {
-                                vd.Add(entity);
+                                folds.Add(entity);
                             }
                             break;
                         case ToolingType.Basket:
-                            if (!vb.Contains(entity))
+                            if (!toolpaths.Contains(entity))
                             {
-                                vb.Add(entity);
+                                toolpaths.Add(entity);
                             }
                             break;
                         case ToolingType.Layer:
-                            if (!va.Contains(entity))
+                            if (!millings.Contains(entity))
                             {
-                                va.Add(entity);
+                                millings.Add(entity);
                             }
                             break;
 
@@ -247,35 +247,35 @@ namespace ElnoRa.Graphics.WorkUnits
                             case ToolingType.Serie:
                                 // Serie labels skip the duplicate check, so adding the same label
                                 // twice lists it twice.
-                                uv.Add(entity as TextOnly); break;
+                                scribingsLabels.Add(entity as TextOnly); break;
                             case ToolingType.Level:
-                                if (!ux.Contains(entity))
+                                if (!macros.Contains(entity))
                                 {
                                     // The "as" casts give null when the label is of another type,
                                     // and null is stored in the list. Callers must pass TextOnly
                                     // for these types and LeaderAndText for None.
-                                    ux.Add(entity as TextOnly);
+                                    macros.Add(entity as TextOnly);
                                 }
 
                                 break;
                             case ToolingType.Lock:
-                                if (!uy.Contains(entity))
+                                if (!chamfers.Contains(entity))
                                 {
-                                    uy.Add(entity);
+                                    chamfers.Add(entity);
                                 }
 
                                 break;
                             case ToolingType.None:
-                                if (!vf.Contains(entity))
+                                if (!cotations.Contains(entity))
                                 {
-                                    vf.Add(entity as LeaderAndText);
+                                    cotations.Add(entity as LeaderAndText);
                                 }
 
                                 break;
                             case ToolingType.Machining:
-                                if (!ve.Contains(entity))
+                                if (!foldsAngle.Contains(entity))
                                 {
-                                    ve.Add(entity as TextOnly);
+                                    foldsAngle.Add(entity as TextOnly);
                                 }
 
                                 break;
@@ -394,9 +394,9 @@ namespace ElnoRa.Graphics.WorkUnits
 
                         if (sortProperties != null && sortProperties.Count > 0)
                         {
-                            // vg keeps the same sorted list the legend rows come from, so its
+                            // partHoleProperties keeps the same sorted list the legend rows come from, so its
                             // order matches the legend order.
-                            vg = sortProperties;
+                            partHoleProperties = sortProperties;
                             int index = 0;
 
                             foreach (var prop in sortProperties)

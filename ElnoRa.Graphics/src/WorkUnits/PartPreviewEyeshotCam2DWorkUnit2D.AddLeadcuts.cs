@@ -254,15 +254,15 @@ namespace ElnoRa.Graphics.WorkUnits
 
                 if (RefreshProgressBar())
                 {
-                    // The vd and ve lists are replaced only when there are folds and the progress
+                    // The folds and foldsAngle lists are replaced only when there are folds and the progress
                     // bar refreshes.
-                    this.vd = new List<Entity>();
+                    this.folds = new List<Entity>();
 
                     // This font is regular weight at size 10, unlike the bold size 8 font used for
                     // the lead cut labels.
                     Font font = new Font("Arial", 10);
 
-                    this.ve = new List<TextOnly>();
+                    this.foldsAngle = new List<TextOnly>();
 
                     foreach (PartFold fold in part.GetToolings().Folds)
                     {

@@ -64,7 +64,7 @@ namespace ElnoRa.Graphics.WorkUnits
                 if (RefreshProgressBar())
                 {
                     // Replaced with a new list on each run.
-                    uz = new List<Entity>();
+                    holes = new List<Entity>();
                     AddGeneralBlueKey();
                     Dictionary<PartPlane, List<string>> holesIDList = new Dictionary<PartPlane, List<string>>();
                     Dictionary<PartPlane, List<double>> holesCenterXList = new Dictionary<PartPlane, List<double>>();
@@ -103,7 +103,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             {
                                                 #region Holes
                                                 //Check if the current hole has a color defined
-                                                process_color_index = vg.IndexOf(tooling.GetProperties());
+                                                process_color_index = partHoleProperties.IndexOf(tooling.GetProperties());
                                                 // With no colour index found, cc2D keeps the colour
                                                 // it was created with.
                                                 if (process_color_index > -1)
@@ -199,7 +199,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 if (tooling.Process == PartHoleProcess.MARKING)
                                                     offsetLine = 3.0;
                                                 line1.StartPoint = new Point3D(contour.StartPoint.X - 3, contour.StartPoint.Y - offsetLine);
-                                                process_color_index = vg.IndexOf(tooling.GetProperties());
+                                                process_color_index = partHoleProperties.IndexOf(tooling.GetProperties());
                                                 if (process_color_index > -1)
                                                 {
                                                     line1.Color = line2.Color = tooling.GetProperties().GetHoleColor(process_color_index);

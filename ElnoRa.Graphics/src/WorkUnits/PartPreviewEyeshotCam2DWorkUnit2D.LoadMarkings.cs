@@ -34,7 +34,7 @@ namespace ElnoRa.Graphics.WorkUnits
 	        {
 		        SetProgressBarText(Traduction.TradWord(eu.bst(6106)));
 		        int refreshFailed;
-		        // If the refresh fails, nothing in this group is drawn and vc is not replaced, so
+		        // If the refresh fails, nothing in this group is drawn and markings is not replaced, so
 		        // it keeps whatever it held before.
 		        if ( RefreshProgressBar())
 		        {
@@ -46,9 +46,9 @@ namespace ElnoRa.Graphics.WorkUnits
 		        }
 		        if ( refreshFailed == 0)
 		        {
-			        // vc is only reset when there is at least one marking. An empty or null
+			        // markings is only reset when there is at least one marking. An empty or null
 			        // collection leaves the earlier list untouched.
-			        vc = new List<Entity>();
+			        markings = new List<Entity>();
 			        foreach (PartMarking current in part.GetToolings().Markings)
 			        {
 				        int faceUnknown;
@@ -234,8 +234,8 @@ namespace ElnoRa.Graphics.WorkUnits
 		        }
 		        if ( refreshFailed == 0)
 		        {
-			        // va is only reset when milling data exists and the progress refresh succeeds.
-			        va = new List<Entity>();
+			        // millings is only reset when milling data exists and the progress refresh succeeds.
+			        millings = new List<Entity>();
 			        foreach (PartMilling current in part.GetToolings().Millings)
 			        {
 				        int faceUnknown;
@@ -410,9 +410,9 @@ namespace ElnoRa.Graphics.WorkUnits
 		        }
 		        if ( refreshFailed == 0)
 		        {
-			        // vb is only reset when tool paths exist and the progress refresh succeeds.
+			        // toolpaths is only reset when tool paths exist and the progress refresh succeeds.
 			        // Otherwise the previous list is kept.
-			        vb = new List<Entity>();
+			        toolpaths = new List<Entity>();
 			        foreach (PartToolPath current in part.GetToolings().ToolPaths)
 			        {
 				        int faceUnknown;

@@ -295,7 +295,7 @@ bool flag = this.part.GetToolings().Contours != null;
                 bool flag2 = this.RefreshProgressBar();
                 if (flag2)
                 {
-                    this.uw = new List<Entity>();
+                    this.inlines = new List<Entity>();
                     foreach (PartContour current in this.part.GetToolings().Contours)
                     {
                         bool flag3 = current.Type == PartContourType.Detail;

@@ -79,22 +79,6 @@ namespace ElnoRa.Graphics.WorkUnits
         private ValvoNia.Cad.Cam.CCam cam;
         private ValvoNia.Cad.Cam3D.Cam3D cam3D;
 
-        // The other-version pieces (.RunModeling to .AddEntity) name the private fields as below; each forwards to its declaration above.
-        private List<devDept.Eyeshot.Control.Labels.TextOnly> uv { get { return this.scribingsLabels; } set { this.scribingsLabels = value; } }
-        private List<devDept.Eyeshot.Entities.Entity> uw { get { return this.inlines; } set { this.inlines = value; } }
-        private List<devDept.Eyeshot.Control.Labels.TextOnly> ux { get { return this.macros; } set { this.macros = value; } }
-        private List<devDept.Eyeshot.Control.Labels.Label> uy { get { return this.chamfers; } set { this.chamfers = value; } }
-        private List<devDept.Eyeshot.Entities.Entity> uz { get { return this.holes; } set { this.holes = value; } }
-        private List<devDept.Eyeshot.Entities.Entity> va { get { return this.millings; } set { this.millings = value; } }
-        private List<devDept.Eyeshot.Entities.Entity> vb { get { return this.toolpaths; } set { this.toolpaths = value; } }
-        private List<devDept.Eyeshot.Entities.Entity> vc { get { return this.markings; } set { this.markings = value; } }
-        private List<devDept.Eyeshot.Entities.Entity> vd { get { return this.folds; } set { this.folds = value; } }
-        private List<devDept.Eyeshot.Control.Labels.TextOnly> ve { get { return this.foldsAngle; } set { this.foldsAngle = value; } }
-        private List<devDept.Eyeshot.Control.Labels.LeaderAndText> vf { get { return this.cotations; } set { this.cotations = value; } }
-        private List<ValvoNia.Cad.Cam3D.Toolings.PartHoleProperties> vg { get { return this.partHoleProperties; } set { this.partHoleProperties = value; } }
-        private Jalvavel.Graphics.GraphicsData.LegendCollectionData vh { get { return this.holeLegends; } set { this.holeLegends = value; } }
-        private List<GraphicLegendItem> vi { get { return this.holesLegends; } set { this.holesLegends = value; } }
-
         public PartPreviewEyeshotCam2DWorkUnit2D(ElnoRa.Graphics.Viewports.ViewportEyeshot2D viewport)
             : base(viewport)
         {
