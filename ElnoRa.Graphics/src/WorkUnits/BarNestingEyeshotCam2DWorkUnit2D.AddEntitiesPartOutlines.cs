@@ -35,7 +35,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			Profile m;
 			if (part.GetToolings().Contours != null && part.GetToolings().Contours.Count > 0)
 			{
-				om = false;
+				firstDraw = false;
 
 				SetProgressBarText(ValvoNia.Base.Traduction.TradWord(eu.bst(8767)));
 				if (RefreshProgressBar())
@@ -76,7 +76,7 @@ namespace ElnoRa.Graphics.WorkUnits
 														// not drawn.
 														pointsByPlane[contour.Plane].AddRange(cm.Vertices);
 
-														m = od.GetProfile();
+														m = profileItem.GetProfile();
 														// For tubular formed sections the back-plane outline
 														// is left out of the drawing but still counts in
 														// pointsByPlane.
@@ -259,8 +259,8 @@ namespace ElnoRa.Graphics.WorkUnits
 		private void AddArrowEntities(double length)
 		{
 			MachineType mType = MachineType.Other;
-			// First() throws when oe is empty; the machine type is read from the first entry only.
-			object objValue = this.oe.First().Cam3DMetadata[eu.bst(7484)];
+			// First() throws when barNestings is empty; the machine type is read from the first entry only.
+			object objValue = this.barNestings.First().Cam3DMetadata[eu.bst(7484)];
 			if (objValue != null)
 				Enum.TryParse(objValue.ToStringValue(eu.bst(7447)), out mType);
 

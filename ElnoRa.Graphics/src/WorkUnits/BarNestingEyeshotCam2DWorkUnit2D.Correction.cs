@@ -24,15 +24,15 @@ namespace ElnoRa.Graphics.WorkUnits
         private void Correction()
         {
 
-            if (this.ob != null)
+            if (this.currentCam3D != null)
             {
-                var nestingStock = this.ob.Optimizing.Stocks.GetFirst();
+                var nestingStock = this.currentCam3D.Optimizing.Stocks.GetFirst();
                 if (nestingStock != null)
                 {
                     var stockprofile = nestingStock.GetProfile();
                     if (stockprofile != null)
                     {
-                        foreach (ValvoNia.Cad.Cam3D.Optimizing.NestingPart part in this.ob.Optimizing.Parts)
+                        foreach (ValvoNia.Cad.Cam3D.Optimizing.NestingPart part in this.currentCam3D.Optimizing.Parts)
                         {
                             var cam3dpart = part.GetPart();
                             if (cam3dpart != null)
@@ -70,7 +70,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                             newT_Profile.B = Math.Round(newT_Profile.B, 2);
                                             // The new profile is registered in the base data
                                             // before the part refers to its Id.
-                                            this.ob.BaseData.Profiles.Add(newT_Profile);
+                                            this.currentCam3D.BaseData.Profiles.Add(newT_Profile);
                                             cam3dpart.GetPartProfileItem().ProfileId = newT_Profile.Id;
                                             cam3dpart.CreateContours();
                                         }

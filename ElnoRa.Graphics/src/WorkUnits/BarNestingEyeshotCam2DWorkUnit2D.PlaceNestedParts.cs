@@ -25,11 +25,11 @@ namespace ElnoRa.Graphics.WorkUnits
         {
             NestingPart nestingPart = default;
             Transformation3D rotation = default;
-            if (ob.Optimizing.Parts != null && ob.Optimizing.Parts.Count > 0)
+            if (currentCam3D.Optimizing.Parts != null && currentCam3D.Optimizing.Parts.Count > 0)
             {
-                if (ob.Optimizing.Cuttings.Count > 0)
+                if (currentCam3D.Optimizing.Cuttings.Count > 0)
                 {
-                    using (List<BarNesting>.Enumerator barEnumerator = oe.GetEnumerator())
+                    using (List<BarNesting>.Enumerator barEnumerator = barNestings.GetEnumerator())
                     {
                         while (barEnumerator.MoveNext())
                         {
@@ -46,9 +46,9 @@ namespace ElnoRa.Graphics.WorkUnits
                                     {
                                         if (nestingPart.GetPart() != null)
                                         {
-                                            // The part is looked up by id in a clone of ob, so the
+                                            // The part is looked up by id in a clone of currentCam3D, so the
                                             // transformations applied below act on that copy.
-                                            Part part = (((Cam3DList<ICam3DItem>)ob).Clone() as Cam3D).ProjectStructure.Parts.GetItemById(nestingPart.GetPart().Id);
+                                            Part part = (((Cam3DList<ICam3DItem>)currentCam3D).Clone() as Cam3D).ProjectStructure.Parts.GetItemById(nestingPart.GetPart().Id);
                                             BarNestingItem barItem = (BarNestingItem)item;
                                             // Parts without an origin get the CAM origin first,
                                             // because the origin read next is added again for
@@ -69,11 +69,11 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 // Reset here so that a Flange2 item passes a null
                                                 // rotation to AddEntitiesPartHiddenLines.
                                                 rotation = null;
-                                                // The flange lookup goes through oe[op] with
+                                                // The flange lookup goes through barNestings[op] with
                                                 // itemIndex, so op must still point at the current
                                                 // bar; op is advanced only after all items of the
                                                 // bar are processed.
-                                                if (oe[op].BarNestingItems[itemIndex].Flange == NestingItemFlangePosition.Flange1)
+                                                if (barNestings[op].BarNestingItems[itemIndex].Flange == NestingItemFlangePosition.Flange1)
                                                 {
                                                     oq = 0;
                                                     // Flange1 items are turned by the ZX90 rotation,
@@ -86,7 +86,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     // half its own profile height. For example, a bar
                                                     // height of 200 and a part height of 100 give a Y
                                                     // offset of 150.
-                                                    part.AddTransformation(new Cam3DItemOffset(new Vector3D(0.0, od.GetProfile().GetHeight() - part.GetProfile().GetHeight() / 2.0, 0.0)));
+                                                    part.AddTransformation(new Cam3DItemOffset(new Vector3D(0.0, profileItem.GetProfile().GetHeight() - part.GetProfile().GetHeight() / 2.0, 0.0)));
                                                 }
                                                 else
                                                 {
@@ -113,7 +113,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 // oo advances for every position on a root bar, and
                                                 // on other bars only for Flange2 items when the bar
                                                 // holds more than two items.
-                                                if (bar.IsRootBar || (bar.BarNestingItems.Count > 2 && oe[op].BarNestingItems[itemIndex].Flange == NestingItemFlangePosition.Flange2))
+                                                if (bar.IsRootBar || (bar.BarNestingItems.Count > 2 && barNestings[op].BarNestingItems[itemIndex].Flange == NestingItemFlangePosition.Flange2))
                                                 {
                                                     oo++;
                                                 }
@@ -122,7 +122,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                     }
                                     // itemIndex advances for every item, including those skipped
                                     // for a missing nesting part, so it stays aligned with
-                                    // BarNestingItems of oe[op].
+                                    // BarNestingItems of barNestings[op].
                                     itemIndex++;
                                 }
                             }
@@ -221,7 +221,7 @@ namespace ElnoRa.Graphics.WorkUnits
                                                 {
                                                     bboxByPlane[current.Plane] = geometryPlane.BoundingBox.Clone() as BoundingBox2D;
                                                 }
-                                                Profile profile = od.GetProfile();
+                                                Profile profile = profileItem.GetProfile();
                                                 // On TP profiles the flange contour is left out, and
                                                 // on WkG profiles the web contour is left out; every
                                                 // other plane is drawn.
@@ -233,8 +233,8 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     }
                                                 }
                                                 // The end scrap is always taken from the first bar
-                                                // in oe, not from the bar this part lies on.
-                                                if (oe[0].EndScrap > 0.0)
+                                                // in barNestings, not from the bar this part lies on.
+                                                if (barNestings[0].EndScrap > 0.0)
                                                 {
                                                     Segment3D segment3D = new Segment3D();
                                                     // On Web and WebNot the scrap line spans the profile
@@ -243,13 +243,13 @@ namespace ElnoRa.Graphics.WorkUnits
                                                     // contour's Y, always at X equal to the end scrap.
                                                     if (current.Plane == PartPlane.Web || current.Plane == PartPlane.WebNot)
                                                     {
-                                                        segment3D.StartPoint = new Point3D(oe[0].EndScrap, 0.0 - profile.GetHeight() / 2.0, current.Path3D.StartPoint.Z);
-                                                        segment3D.EndPoint = new Point3D(oe[0].EndScrap, profile.GetHeight() / 2.0, current.Path3D.StartPoint.Z);
+                                                        segment3D.StartPoint = new Point3D(barNestings[0].EndScrap, 0.0 - profile.GetHeight() / 2.0, current.Path3D.StartPoint.Z);
+                                                        segment3D.EndPoint = new Point3D(barNestings[0].EndScrap, profile.GetHeight() / 2.0, current.Path3D.StartPoint.Z);
                                                     }
                                                     else
                                                     {
-                                                        segment3D.StartPoint = new Point3D(oe[0].EndScrap, current.Path3D.StartPoint.Y, 0.0 - profile.GetWidth() / 2.0);
-                                                        segment3D.EndPoint = new Point3D(oe[0].EndScrap, current.Path3D.StartPoint.Y, profile.GetWidth() / 2.0);
+                                                        segment3D.StartPoint = new Point3D(barNestings[0].EndScrap, current.Path3D.StartPoint.Y, 0.0 - profile.GetWidth() / 2.0);
+                                                        segment3D.EndPoint = new Point3D(barNestings[0].EndScrap, current.Path3D.StartPoint.Y, profile.GetWidth() / 2.0);
                                                     }
                                                     // The 3D segment is projected with the same oi and
                                                     // oj as the contour, so the scrap line lies in the

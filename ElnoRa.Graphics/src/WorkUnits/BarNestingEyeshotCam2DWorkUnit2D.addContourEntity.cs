@@ -20,7 +20,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			{
 				// Part metadata is only added outside bar-stock mode, so bar-stock entities carry
 				// none.
-				if (!this.om)
+				if (!this.firstDraw)
 				{
 					ValvoNia.Cad.Graphics.GraphicsMetadata graphicsMetadata = entity.EntityData as ValvoNia.Cad.Graphics.GraphicsMetadata;
 					if (graphicsMetadata == null)
@@ -95,7 +95,7 @@ namespace ElnoRa.Graphics.WorkUnits
 					// Contours are split three ways: undefined contours of a part go to outlines,
 					// inline contours go to inlines, and undefined contours in bar-stock mode go
 					// to the stock list once. Other contour types are not grouped.
-					if (partContourType == PartContourType.NotDefined && !this.om)
+					if (partContourType == PartContourType.NotDefined && !this.firstDraw)
 					{
 						if (global::System.Linq.Enumerable.Contains(outlines.Keys, this.oo))
 						{
@@ -107,7 +107,7 @@ namespace ElnoRa.Graphics.WorkUnits
 							outlines[this.oo].Add(entity);
 						}
 					}
-					else if (partContourType == PartContourType.Inline && !this.om)
+					else if (partContourType == PartContourType.Inline && !this.firstDraw)
 					{
 						if (global::System.Linq.Enumerable.Contains(inlines.Keys, this.oo))
 						{
@@ -119,7 +119,7 @@ namespace ElnoRa.Graphics.WorkUnits
 							inlines[this.oo].Add(entity);
 						}
 					}
-					else if (partContourType == PartContourType.NotDefined && this.om && outlinesBarStock != null && !outlinesBarStock.Contains(entity))
+					else if (partContourType == PartContourType.NotDefined && this.firstDraw && outlinesBarStock != null && !outlinesBarStock.Contains(entity))
 					{
 						outlinesBarStock.Add(entity);
 					}
@@ -241,9 +241,9 @@ namespace ElnoRa.Graphics.WorkUnits
 					label.AnchorPoint.TransformBy(this.planeTransformations[plane]);
 				}
 				// Only outline-cut labels are collected, and each label at most once.
-				if (toolingType == ToolingType.OutlineCut && !global::System.Linq.Enumerable.Contains<global::devDept.Eyeshot.Control.Labels.Label>(oc, label))
+				if (toolingType == ToolingType.OutlineCut && !global::System.Linq.Enumerable.Contains<global::devDept.Eyeshot.Control.Labels.Label>(cotations, label))
 				{
-					oc.Add(label as global::devDept.Eyeshot.Control.Labels.LeaderAndText);
+					cotations.Add(label as global::devDept.Eyeshot.Control.Labels.LeaderAndText);
 				}
 			}
 		}
@@ -268,12 +268,12 @@ namespace ElnoRa.Graphics.WorkUnits
 		/// </summary>
 		private void BuildHoleLegend()
 		{
-			if (ob != null)
+			if (currentCam3D != null)
 			{
-				List<PartHole> holes = ob.Toolings.Parts.Holes;
+				List<PartHole> holes = currentCam3D.Toolings.Parts.Holes;
 				if (holes != null && holes.Count > 0)
 				{
-					of = new List<GraphicsItem>();
+					graphicsItems = new List<GraphicsItem>();
 					List<PartHoleProperties> list = new List<PartHoleProperties>();
 					List<PartHoleProperties> list2 = null;
 					foreach (PartHole hole in holes)
@@ -327,7 +327,7 @@ namespace ElnoRa.Graphics.WorkUnits
 							legendData.Symbol = holeProperties.GetSymbol();
 							GraphicsItem graphicsItem = new GraphicsItem(GraphicsType.Legend);
 							graphicsItem.GraphicsData = legendData;
-							of.Add(graphicsItem);
+							graphicsItems.Add(graphicsItem);
 							num3++;
 						}
 					}
@@ -355,7 +355,7 @@ namespace ElnoRa.Graphics.WorkUnits
 			// Z. Other sections use one half-turn about Y.
 			case SymmetryType.XY:
 				{
-					if (od.GetProfile().Type != SectionType.Double)
+					if (profileItem.GetProfile().Type != SectionType.Double)
 					{
 						part.Rotate(RotationType.Y180, out transformation, true);
 					}

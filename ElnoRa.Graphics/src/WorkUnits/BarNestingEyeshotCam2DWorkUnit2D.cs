@@ -192,15 +192,9 @@ namespace ElnoRa.Graphics.WorkUnits
         SymmetryType symmetry = SymmetryType.None;
         bool stockTransformed;
 
-        // Names the other pieces give these fields (the obfuscated build's, shown by their types and uses;
-        // om is the bar-stock drawing flag that InitializeStock clears once the stock outline is drawn).
-        private Cam3D ob { get { return currentCam3D; } set { currentCam3D = value; } }
-        private List<devDept.Eyeshot.Control.Labels.LeaderAndText> oc { get { return cotations; } set { cotations = value; } }
-        private ProfileItem od { get { return profileItem; } set { profileItem = value; } }
-        private List<BarNesting> oe { get { return barNestings; } set { barNestings = value; } }
-        private List<GraphicsItem> of { get { return graphicsItems; } set { graphicsItems = value; } }
+        // The name the other pieces give this field (the obfuscated build's, shown by its type and uses);
+        // firstDraw is the bar-stock drawing flag that InitializeStock clears once the stock outline is drawn.
         private List<PartHoleProperties> og { get { return holeProperties; } set { holeProperties = value; } }
-        private bool om { get { return firstDraw; } set { firstDraw = value; } }
 
         public BarNestingEyeshotCam2DWorkUnit2D(ViewportEyeshot2D viewport)
             : base(viewport)
