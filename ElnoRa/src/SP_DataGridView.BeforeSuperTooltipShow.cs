@@ -101,7 +101,7 @@ namespace ElnoRa
         [Browsable(false)]
         public int TradContext
         {
-            get { return apx.TradContext; }
+            get { return dataGridView.TradContext; }
             set
             {
                 // Negative contexts are rejected before they reach the inner grid. Zero is
@@ -109,7 +109,7 @@ namespace ElnoRa
                 if (value < 0)
                     throw new ArgumentOutOfRangeException("TradContext must be >= 0");
 
-                apx.TradContext = value;
+                dataGridView.TradContext = value;
             }
         }
 
@@ -178,7 +178,7 @@ namespace ElnoRa
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public DataGridViewColumnCollection Columns
         {
-            get { return apx.Columns; }
+            get { return dataGridView.Columns; }
         }
 
         [Category("SelbeRel")]
@@ -186,7 +186,7 @@ namespace ElnoRa
         [Browsable(true)]
         public DataGridViewRowCollection Rows
         {
-            get { return apx.Rows; }
+            get { return dataGridView.Rows; }
         }
 
         [Category("SelbeRel")]
@@ -194,7 +194,7 @@ namespace ElnoRa
         [Browsable(true)]
         public DataGridViewCellStyle DefaultCellStyle
         {
-            get { return apx.DefaultCellStyle; }
+            get { return dataGridView.DefaultCellStyle; }
             set
             {
                 // The selection text colour is forced to black on every style assigned here, so a
@@ -203,7 +203,7 @@ namespace ElnoRa
                 if (value != null)
                     value.SelectionForeColor = Color.Black;
 
-                apx.DefaultCellStyle = value;
+                dataGridView.DefaultCellStyle = value;
             }
         }
 
@@ -212,8 +212,8 @@ namespace ElnoRa
         [Browsable(true)]
         public Color GridColor
         {
-            get { return apx.GridColor; }
-            set { apx.GridColor = value; }
+            get { return dataGridView.GridColor; }
+            set { dataGridView.GridColor = value; }
         }
 
         [Category("SelbeRel")]
@@ -222,10 +222,10 @@ namespace ElnoRa
         [AttributeProvider(typeof(IListSource))]
         public object DataSource
         {
-            get { return apx.DataSource; }
+            get { return dataGridView.DataSource; }
             set
             {
-                if (apx.DataSource != value)
+                if (dataGridView.DataSource != value)
                 {
                     // This flag stays true only while the data source is being swapped; it is
                     // reset at the end of this block, and an exception thrown in between leaves it
@@ -263,7 +263,7 @@ namespace ElnoRa
                     // its inner DataSource rather than from the binding source itself, so a
                     // wrapped list keeps its filtering, moving and sorting features.
                     bindingSource = value as BindingSource;
-                    apx.DataSource = value;
+                    dataGridView.DataSource = value;
 
                     if (bindingSource != null)
                     {
@@ -346,13 +346,13 @@ namespace ElnoRa
                 // is not updated on these paths.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    if (apx.DataSource != null)
+                    if (dataGridView.DataSource != null)
                     {
-                        if (apx.DataSource is IBindingList)
+                        if (dataGridView.DataSource is IBindingList)
                         {
-                            if (((IBindingList)apx.DataSource).SupportsSorting)
+                            if (((IBindingList)dataGridView.DataSource).SupportsSorting)
                             {
-                                if (apx.Columns.Count > 0)
+                                if (dataGridView.Columns.Count > 0)
                                 {
                                     // The expected format is "Column [ASC|DESC]", split on single
                                     // spaces. For example "Name DESC" sorts the Name column
@@ -385,16 +385,16 @@ namespace ElnoRa
                                                     // which is not the header text. An unknown name
                                                     // yields a null column, and the exception Sort then
                                                     // throws is swallowed by the empty catch below.
-                                                    apx.Sort(apx.Columns[sortData[0].Trim()], ListSortDirection.Ascending);
+                                                    dataGridView.Sort(dataGridView.Columns[sortData[0].Trim()], ListSortDirection.Ascending);
                                                 }
                                                 else if (direction == ListSortDirection.Descending)
                                                 {
-                                                    apx.Sort(apx.Columns[sortData[0].Trim()], ListSortDirection.Descending);
+                                                    dataGridView.Sort(dataGridView.Columns[sortData[0].Trim()], ListSortDirection.Descending);
                                                 }
                                             }
                                             else
                                             {
-                                                apx.Sort(apx.Columns[sortData[0].Trim()], ListSortDirection.Ascending);
+                                                dataGridView.Sort(dataGridView.Columns[sortData[0].Trim()], ListSortDirection.Ascending);
                                             }
 
                                         }
@@ -414,8 +414,8 @@ namespace ElnoRa
         [Browsable(true)]
         public bool ColumnHeaderVisible
         {
-            get { return apx.ColumnHeadersVisible; }
-            set { apx.ColumnHeadersVisible = value; }
+            get { return dataGridView.ColumnHeadersVisible; }
+            set { dataGridView.ColumnHeadersVisible = value; }
         }
 
         [Category("SelbeRel")]
@@ -423,8 +423,8 @@ namespace ElnoRa
         [Browsable(true)]
         public bool RowHeadersVisible
         {
-            get { return apx.RowHeadersVisible; }
-            set { apx.RowHeadersVisible = value; }
+            get { return dataGridView.RowHeadersVisible; }
+            set { dataGridView.RowHeadersVisible = value; }
         }
 
         [Category("SelbeRel")]
@@ -442,7 +442,7 @@ namespace ElnoRa
                     // The logical width is kept in rowHeadersWidth, and the grid receives the value scaled
                     // through dpi.GetX. The getter therefore returns the unscaled number that was
                     // set.
-                    apx.RowHeadersWidth = dpi.GetX(rowHeadersWidth);
+                    dataGridView.RowHeadersWidth = dpi.GetX(rowHeadersWidth);
                 }
             }
         }
@@ -461,7 +461,7 @@ namespace ElnoRa
                     columnHeadersHeight = value;
                     // Same scheme as RowHeadersWidth: columnHeadersHeight holds the logical height and the grid
                     // gets the value scaled through dpi.GetY.
-                    apx.ColumnHeadersHeight = dpi.GetY(columnHeadersHeight);
+                    dataGridView.ColumnHeadersHeight = dpi.GetY(columnHeadersHeight);
                 }
             }
         }
@@ -472,8 +472,8 @@ namespace ElnoRa
         [DefaultValue(DataGridViewColumnHeadersHeightSizeMode.DisableResizing)]
         public DataGridViewColumnHeadersHeightSizeMode ColumnHeadersHeightSizeMode
         {
-            get { return apx.ColumnHeadersHeightSizeMode; }
-            set { apx.ColumnHeadersHeightSizeMode = value; }
+            get { return dataGridView.ColumnHeadersHeightSizeMode; }
+            set { dataGridView.ColumnHeadersHeightSizeMode = value; }
         }
 
         [Category("SelbeRel")]
@@ -481,8 +481,8 @@ namespace ElnoRa
         [Browsable(true)]
         public string DataMember
         {
-            get { return apx.DataMember; }
-            set { apx.DataMember = value; }
+            get { return dataGridView.DataMember; }
+            set { dataGridView.DataMember = value; }
         }
 
         [Category("SelbeRel")]
@@ -499,8 +499,8 @@ namespace ElnoRa
         [Browsable(true)]
         public bool AutoGenerateColumns
         {
-            get { return apx.AutoGenerateColumns; }
-            set { apx.AutoGenerateColumns = value; }
+            get { return dataGridView.AutoGenerateColumns; }
+            set { dataGridView.AutoGenerateColumns = value; }
         }
 
         [Category("SelbeRel")]
@@ -525,23 +525,23 @@ namespace ElnoRa
         [Category("SelbeRel")]
         [Description("Permet d'activer le drop sur le contrôle.")]
         [Browsable(true)]
-        public override bool AllowDrop { get { return apx.AllowDrop; } set { apx.AllowDrop = value; } }
+        public override bool AllowDrop { get { return dataGridView.AllowDrop; } set { dataGridView.AllowDrop = value; } }
 
         [Category("SelbeRel")]
         [Description("Autorise l'utilisateur à redimensionner les lignes.")]
         [Browsable(true)]
-        public bool AllowUserToResizeRows { get { return apx.AllowUserToResizeRows; } set { apx.AllowUserToResizeRows = value; } }
+        public bool AllowUserToResizeRows { get { return dataGridView.AllowUserToResizeRows; } set { dataGridView.AllowUserToResizeRows = value; } }
 
         [Category("SelbeRel")]
         [Description("Autorise l'utilisateur à redimensionner les colonnes.")]
         [Browsable(true)]
-        public bool AllowUserToResizeColumns { get { return apx.AllowUserToResizeColumns; } set { apx.AllowUserToResizeColumns = value; } }
+        public bool AllowUserToResizeColumns { get { return dataGridView.AllowUserToResizeColumns; } set { dataGridView.AllowUserToResizeColumns = value; } }
 
         [Category("SelbeRel")]
         [Description("Autorise l'utilisateur à réordonner les colonnes.")]
         [Browsable(true)]
         [DefaultValue(true)]
-        public bool AllowUserToOrderColumns { get { return apx.AllowUserToOrderColumns; } set { apx.AllowUserToOrderColumns = value; } }
+        public bool AllowUserToOrderColumns { get { return dataGridView.AllowUserToOrderColumns; } set { dataGridView.AllowUserToOrderColumns = value; } }
 
         #endregion
 

@@ -53,14 +53,14 @@ namespace ElnoRa
                 searchColumnIndex = iColumn;
                 // A null column gives -1, which skips the caption update, so the previous caption
                 // stays visible.
-                if (searchColumnIndex >= 0 && apx.Columns.Count > 0)
-                    aqm.Caption = column.HeaderText;
-                aqk.Text = "";
+                if (searchColumnIndex >= 0 && dataGridView.Columns.Count > 0)
+                    tbSearch.Caption = column.HeaderText;
+                searchResultCountItem.Text = "";
 
-                apz.Refresh();
-                aqm.TextBox.Text = "";
+                toolBar.Refresh();
+                tbSearch.TextBox.Text = "";
                 if (searchResults != null) searchResults.Clear();
-                apx.Refresh();
+                dataGridView.Refresh();
             }
             return iColumn;
         }
@@ -69,49 +69,49 @@ namespace ElnoRa
         {
             // A negative colNum passes this test and makes the indexer throw; an index past the
             // last column returns -1 without changing anything.
-            if (apx.Columns.Count > colNum)
+            if (dataGridView.Columns.Count > colNum)
             {
-                return SetColumnRecherche(apx.Columns[colNum]);
+                return SetColumnRecherche(dataGridView.Columns[colNum]);
             }
             return -1;
         }
 
         public Rectangle GetCellDisplayRectangle(int columnIndex, int rowIndex, bool cutOverflow)
         {
-            return apx.GetCellDisplayRectangle(columnIndex, rowIndex, cutOverflow);
+            return dataGridView.GetCellDisplayRectangle(columnIndex, rowIndex, cutOverflow);
         }
 
         public virtual bool BeginEdit(bool bselectAll)
         {
-            return apx.BeginEdit(bselectAll);
+            return dataGridView.BeginEdit(bselectAll);
         }
         public bool EndEdit()
         {
-            return apx.EndEdit();
+            return dataGridView.EndEdit();
         }
         public void SelectAll()
         {
-            apx.SelectAll();
+            dataGridView.SelectAll();
         }
 
         public void BeginInit()
         {
-            ((ISupportInitialize)apx).BeginInit();
+            ((ISupportInitialize)dataGridView).BeginInit();
         }
 
         public void EndInit()
         {
-            ((ISupportInitialize)apx).EndInit();
+            ((ISupportInitialize)dataGridView).EndInit();
         }
 
         public void CancelEdit()
         {
-            apx.CancelEdit();
+            dataGridView.CancelEdit();
         }
 
         public void ClearSelection()
         {
-            apx.ClearSelection();
+            dataGridView.ClearSelection();
         }
 
         public void ClearColumns()
@@ -119,20 +119,20 @@ namespace ElnoRa
             // -2 can never equal an index or the "no column" value -1, so the next
             // SetColumnRecherche call always counts as a change and resets the search.
             searchColumnIndex = -2;
-            apx.Columns.Clear();
+            dataGridView.Columns.Clear();
         }
 
         public void Find(string Chaine)
         {
             // Setting the text and then calling the handler directly runs the search even if the
             // text was already equal to Chaine.
-            aqm.TextBox.Text = Chaine;
+            tbSearch.TextBox.Text = Chaine;
             Search();
         }
 
         public int DisplayedRowCount(bool includePartialRow)
         {
-            return apx.DisplayedRowCount(includePartialRow);
+            return dataGridView.DisplayedRowCount(includePartialRow);
         }
 
         ///<summary>Méthode pour le chargement automatique de données à partir d'une source de données dans le grid View</summary>
@@ -169,7 +169,7 @@ namespace ElnoRa
         public List<DataGridViewRow> HaveRowError()
         {
             List<DataGridViewRow> RowError = null;
-            RowError = SP_DataGridViewX.HaveRowError(apx);
+            RowError = SP_DataGridViewX.HaveRowError(dataGridView);
             return RowError;
         }
 
@@ -179,7 +179,7 @@ namespace ElnoRa
             bool bWriteLog = false;
             // The out flag is the value returned, so the meaning of the result comes from
             // SP_DataGridViewX.HaveRowError.
-            SP_DataGridViewX.HaveRowError(apx, out bWriteLog);
+            SP_DataGridViewX.HaveRowError(dataGridView, out bWriteLog);
             return bWriteLog;
         }
 
@@ -265,9 +265,9 @@ namespace ElnoRa
         {
             // Rows are removed from the last selected entry to the first. Each RemoveAt shrinks
             // SelectedRows, so walking forward would skip entries or run past the end.
-            for (int rowIndex = apx.SelectedRows.Count - 1; rowIndex >= 0; rowIndex--)
+            for (int rowIndex = dataGridView.SelectedRows.Count - 1; rowIndex >= 0; rowIndex--)
             {
-                apx.Rows.RemoveAt(apx.SelectedRows[rowIndex].Index);
+                dataGridView.Rows.RemoveAt(dataGridView.SelectedRows[rowIndex].Index);
             }
         }
 
@@ -309,26 +309,26 @@ namespace ElnoRa
 
         public DataGridView.HitTestInfo HitTest(int x, int y)
         {
-            return apx.HitTest(x, y);
+            return dataGridView.HitTest(x, y);
         }
         ///<summary>
         ///Méthode pour modifier la police de l'affichage de donnée
         ///</summary>
         public void SetFont(Font font)
         {
-            apx.Font = font;
+            dataGridView.Font = font;
         }
 
         public void CommitEdit(DataGridViewDataErrorContexts commit)
         {
             // The context passed by the caller is ignored; Commit is always used.
-            apx.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            dataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         /// <summary>Méthode pour modifier le mode de selection des lignes</summary>
         public void SetSelectionMode(DataGridViewSelectionMode mode)
         {
-            apx.SelectionMode = mode;
+            dataGridView.SelectionMode = mode;
         }
 
         /// <summary>Méthode pour masquer le bouton sort et filtre</summary>
@@ -343,7 +343,7 @@ namespace ElnoRa
         /// <param name="columnIndex">l'index de la colonne a redessiner</param>
         public void InvalidateColumn(int columnIndex)
         {
-            apx.InvalidateColumn(columnIndex);
+            dataGridView.InvalidateColumn(columnIndex);
         }
 
         ///<summary>Définit la liste de tri à utiliser au chargement des données</summary>
@@ -420,11 +420,11 @@ namespace ElnoRa
             ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, string.Format("-Dispose-- disposing = {0}", disposing), "", "");
             if (disposing)
             {
-                if (apz != null)
+                if (toolBar != null)
                 {
                     ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "dgv--OnDispose()-- debut", "", "");
-                    apz.Dispose();
-                    apz = null;
+                    toolBar.Dispose();
+                    toolBar = null;
                 }
                 if (sectRow != null)
                 {
@@ -438,11 +438,11 @@ namespace ElnoRa
                     btnReloadData.Click -= us_reloadData_Click;
                     btnReloadData = null;
                 }
-                if (aqp != null)
+                if (itemExpandAll != null)
                 {
                     ValvoNia.Base.Log.WriteLog(Core.Base.Enums.LogEventType.INFORMATION, "btnPrintTable--OnDispose()-- debut", "", "");
-                    aqp.Click -= ItemExpandAll_Click;
-                    aqp = null;
+                    itemExpandAll.Click -= ItemExpandAll_Click;
+                    itemExpandAll = null;
                 }
                 if (btnSaveGridPos != null)
                 {

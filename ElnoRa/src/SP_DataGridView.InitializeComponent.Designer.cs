@@ -17,222 +17,222 @@ namespace ElnoRa
         /// </summary>
         private void InitializeComponent()
         {
-            this.apv = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SP_DataGridView));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
-            this.apz = new DevComponents.DotNetBar.Bar();
-            this.aqa = new DevComponents.DotNetBar.ItemContainer();
-            this.aqh = new DevComponents.DotNetBar.ButtonItem();
-            this.aqg = new DevComponents.DotNetBar.ButtonItem();
-            this.aqi = new DevComponents.DotNetBar.ButtonItem();
-            this.aqb = new DevComponents.DotNetBar.ItemContainer();
-            this.aqm = new TbSearch();
-            this.aqj = new DevComponents.DotNetBar.ButtonItem();
-            this.aqd = new DevComponents.DotNetBar.ButtonItem();
-            this.aqe = new DevComponents.DotNetBar.ButtonItem();
-            this.aql = new DevComponents.DotNetBar.CheckBoxItem();
-            this.aqk = new DevComponents.DotNetBar.ButtonItem();
-            this.aqo = new DevComponents.DotNetBar.ItemContainer();
-            this.aqp = new DevComponents.DotNetBar.ButtonItem();
-            this.aqq = new DevComponents.DotNetBar.ButtonItem();
-            this.aqs = new DevComponents.DotNetBar.ItemContainer();
-            this.aqt = new DevComponents.DotNetBar.ButtonItem();
-            this.aqc = new DevComponents.DotNetBar.ItemContainer();
+            this.toolBar = new DevComponents.DotNetBar.Bar();
+            this.editItemsContainer = new DevComponents.DotNetBar.ItemContainer();
+            this.butNew = new DevComponents.DotNetBar.ButtonItem();
+            this.barButtonItemEdit = new DevComponents.DotNetBar.ButtonItem();
+            this.butRemove = new DevComponents.DotNetBar.ButtonItem();
+            this.searchItemsContainer = new DevComponents.DotNetBar.ItemContainer();
+            this.tbSearch = new TbSearch();
+            this.butFind = new DevComponents.DotNetBar.ButtonItem();
+            this.butNavigateNextCellResult = new DevComponents.DotNetBar.ButtonItem();
+            this.butNavigateBackCellResult = new DevComponents.DotNetBar.ButtonItem();
+            this.chkCaseSensitive = new DevComponents.DotNetBar.CheckBoxItem();
+            this.searchResultCountItem = new DevComponents.DotNetBar.ButtonItem();
+            this.expandCollapseItemsContainer = new DevComponents.DotNetBar.ItemContainer();
+            this.itemExpandAll = new DevComponents.DotNetBar.ButtonItem();
+            this.itemCollapseAll = new DevComponents.DotNetBar.ButtonItem();
+            this.specialItemsContainer = new DevComponents.DotNetBar.ItemContainer();
+            this.buttonItemSource = new DevComponents.DotNetBar.ButtonItem();
+            this.filterSortItemsContainer = new DevComponents.DotNetBar.ItemContainer();
             this.btnApplyFilter = new BarFilterItem();
             this.btnApplySort = new BarSortItem();
-            this.aqr = new DevComponents.DotNetBar.CheckBoxItem();
+            this.fakeRowCreateButton = new DevComponents.DotNetBar.CheckBoxItem();
             this.aqf = new DevComponents.DotNetBar.ButtonItem();
             this.apy = new DevComponents.DotNetBar.ButtonX();
-            this.apw = new System.Windows.Forms.ImageList(this.apv);
-            this.aqn = new DevComponents.DotNetBar.PanelEx();
-            this.apx = new SP_DataGridViewX();
-            this.aqu = new System.Windows.Forms.SaveFileDialog();
+            this.imgList = new System.Windows.Forms.ImageList(this.components);
+            this.mainPanel = new DevComponents.DotNetBar.PanelEx();
+            this.dataGridView = new SP_DataGridViewX();
+            this.fileDialogSaveExcel = new System.Windows.Forms.SaveFileDialog();
             this.aqv = new DevComponents.DotNetBar.ButtonItem();
-            this.aqw = new DevComponents.DotNetBar.ButtonItem();
-            ((System.ComponentModel.ISupportInitialize)(this.apz)).BeginInit();
-            this.aqn.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.apx)).BeginInit();
+            this.exportToExcelButton = new DevComponents.DotNetBar.ButtonItem();
+            ((System.ComponentModel.ISupportInitialize)(this.toolBar)).BeginInit();
+            this.mainPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
             this.SuspendLayout();
             // 
             // bar13
             // 
-            this.apz.AccessibleDescription = "DotNetBar Bar (bar13)";
-            this.apz.AccessibleName = "DotNetBar Bar";
-            this.apz.AccessibleRole = System.Windows.Forms.AccessibleRole.ToolBar;
-            this.apz.CanHide = true;
-            this.apz.Dock = System.Windows.Forms.DockStyle.Top;
-            this.apz.DockSide = DevComponents.DotNetBar.eDockSide.Document;
-            this.apz.Font = new System.Drawing.Font("Calibri", 9F);
-            this.apz.IsMaximized = false;
-            this.apz.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-            this.aqa,
-            this.aqb,
-            this.aqo,
-            this.aqs,
-            this.aqc,
-            this.aqr,
+            this.toolBar.AccessibleDescription = "DotNetBar Bar (bar13)";
+            this.toolBar.AccessibleName = "DotNetBar Bar";
+            this.toolBar.AccessibleRole = System.Windows.Forms.AccessibleRole.ToolBar;
+            this.toolBar.CanHide = true;
+            this.toolBar.Dock = System.Windows.Forms.DockStyle.Top;
+            this.toolBar.DockSide = DevComponents.DotNetBar.eDockSide.Document;
+            this.toolBar.Font = new System.Drawing.Font("Calibri", 9F);
+            this.toolBar.IsMaximized = false;
+            this.toolBar.Items.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.editItemsContainer,
+            this.searchItemsContainer,
+            this.expandCollapseItemsContainer,
+            this.specialItemsContainer,
+            this.filterSortItemsContainer,
+            this.fakeRowCreateButton,
             this.aqf});
-            this.apz.ItemSpacing = 1;
-            this.apz.Location = new System.Drawing.Point(1, 1);
-            this.apz.Margin = new System.Windows.Forms.Padding(4);
-            this.apz.Name = "bar13";
-            this.apz.RoundCorners = false;
-            this.apz.Size = new System.Drawing.Size(1465, 27);
-            this.apz.Stretch = true;
-            this.apz.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.apz.TabIndex = 0;
-            this.apz.TabStop = false;
+            this.toolBar.ItemSpacing = 1;
+            this.toolBar.Location = new System.Drawing.Point(1, 1);
+            this.toolBar.Margin = new System.Windows.Forms.Padding(4);
+            this.toolBar.Name = "bar13";
+            this.toolBar.RoundCorners = false;
+            this.toolBar.Size = new System.Drawing.Size(1465, 27);
+            this.toolBar.Stretch = true;
+            this.toolBar.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.toolBar.TabIndex = 0;
+            this.toolBar.TabStop = false;
             // 
             // MenuIte1
             // 
-            this.aqa.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqa.BeginGroup = true;
-            this.aqa.HorizontalItemAlignment = DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
-            this.aqa.ItemSpacing = 0;
-            this.aqa.Name = "MenuIte1";
-            this.aqa.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-            this.aqh,
-            this.aqg,
-            this.aqi,
+            this.editItemsContainer.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.editItemsContainer.BeginGroup = true;
+            this.editItemsContainer.HorizontalItemAlignment = DevComponents.DotNetBar.eHorizontalItemsAlignment.Center;
+            this.editItemsContainer.ItemSpacing = 0;
+            this.editItemsContainer.Name = "MenuIte1";
+            this.editItemsContainer.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.butNew,
+            this.barButtonItemEdit,
+            this.butRemove,
             this.aqv,
-            this.aqw});
-            this.aqa.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqa.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.exportToExcelButton});
+            this.editItemsContainer.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.editItemsContainer.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             // 
             // BkCol
             // 
-            this.aqh.AlternateShortCutText = "Ctrl+DownArrow";
-            this.aqh.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.aqh.Icon = ((System.Drawing.Icon)(resources.GetObject("BkCol.Icon")));
-            this.aqh.ImagePaddingHorizontal = 10;
-            this.aqh.Name = "BkCol";
-            this.aqh.Tooltip = "Ouvrir la barre de menus";
+            this.butNew.AlternateShortCutText = "Ctrl+DownArrow";
+            this.butNew.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.butNew.Icon = ((System.Drawing.Icon)(resources.GetObject("BkCol.Icon")));
+            this.butNew.ImagePaddingHorizontal = 10;
+            this.butNew.Name = "BkCol";
+            this.butNew.Tooltip = "Ouvrir la barre de menus";
             // 
             // BkTableControl
             // 
-            this.aqg.AlternateShortCutText = "Ctrl+UpArrow";
-            this.aqg.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.aqg.Icon = ((System.Drawing.Icon)(resources.GetObject("BkTableControl.Icon")));
-            this.aqg.Name = "BkTableControl";
-            this.aqg.Tooltip = "Fermer la barre de menus";
+            this.barButtonItemEdit.AlternateShortCutText = "Ctrl+UpArrow";
+            this.barButtonItemEdit.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.barButtonItemEdit.Icon = ((System.Drawing.Icon)(resources.GetObject("BkTableControl.Icon")));
+            this.barButtonItemEdit.Name = "BkTableControl";
+            this.barButtonItemEdit.Tooltip = "Fermer la barre de menus";
             // 
             // ParamItem
             // 
-            this.aqi.AlternateShortCutText = "";
-            this.aqi.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.aqi.Icon = ((System.Drawing.Icon)(resources.GetObject("Gmtr.Icon")));
-            this.aqi.Name = "ParamItem";
-            this.aqi.Tooltip = "Ouvrir la fenetre de spécification des colonnes visibles";
+            this.butRemove.AlternateShortCutText = "";
+            this.butRemove.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.butRemove.Icon = ((System.Drawing.Icon)(resources.GetObject("Gmtr.Icon")));
+            this.butRemove.Name = "ParamItem";
+            this.butRemove.Tooltip = "Ouvrir la fenetre de spécification des colonnes visibles";
             // 
             // MenuIte2
             // 
-            this.aqb.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqb.BeginGroup = true;
-            this.aqb.Name = "MenuIte2";
-            this.aqb.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-            this.aqm,
-            this.aqj,
-            this.aqd,
-            this.aqe,
-            this.aql,
-            this.aqk});
-            this.aqb.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqb.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqb.VerticalItemAlignment = DevComponents.DotNetBar.eVerticalItemsAlignment.Middle;
+            this.searchItemsContainer.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.searchItemsContainer.BeginGroup = true;
+            this.searchItemsContainer.Name = "MenuIte2";
+            this.searchItemsContainer.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.tbSearch,
+            this.butFind,
+            this.butNavigateNextCellResult,
+            this.butNavigateBackCellResult,
+            this.chkCaseSensitive,
+            this.searchResultCountItem});
+            this.searchItemsContainer.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.searchItemsContainer.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.searchItemsContainer.VerticalItemAlignment = DevComponents.DotNetBar.eVerticalItemsAlignment.Middle;
             // 
             // TbSearch
             // 
-            this.aqm.AlwaysShowCaption = true;
-            this.aqm.BeginGroup = true;
-            this.aqm.Name = "TbSearch";
-            this.aqm.TextBoxWidth = 150;
-            this.aqm.WatermarkColor = System.Drawing.SystemColors.GrayText;
-            this.aqm.WatermarkEnabled = false;
+            this.tbSearch.AlwaysShowCaption = true;
+            this.tbSearch.BeginGroup = true;
+            this.tbSearch.Name = "TbSearch";
+            this.tbSearch.TextBoxWidth = 150;
+            this.tbSearch.WatermarkColor = System.Drawing.SystemColors.GrayText;
+            this.tbSearch.WatermarkEnabled = false;
             // 
             // Fltr
             // 
-            this.aqj.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.aqj.Icon = ((System.Drawing.Icon)(resources.GetObject("Fltr.Icon")));
-            this.aqj.Name = "FilterItem";
-            this.aqj.Tooltip = "Afficher les colonnes permettant de filtrer";
+            this.butFind.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.butFind.Icon = ((System.Drawing.Icon)(resources.GetObject("Fltr.Icon")));
+            this.butFind.Name = "FilterItem";
+            this.butFind.Tooltip = "Afficher les colonnes permettant de filtrer";
             // 
             // Srt
             // 
-            this.aqd.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.aqd.Icon = ((System.Drawing.Icon)(resources.GetObject("Srt.Icon")));
-            this.aqd.Name = "SortItem";
-            this.aqd.Tooltip = "Ouvrir la fenetre de spécification des colonnes sur lesquelles trier";
+            this.butNavigateNextCellResult.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.butNavigateNextCellResult.Icon = ((System.Drawing.Icon)(resources.GetObject("Srt.Icon")));
+            this.butNavigateNextCellResult.Name = "SortItem";
+            this.butNavigateNextCellResult.Tooltip = "Ouvrir la fenetre de spécification des colonnes sur lesquelles trier";
             // 
             // MenuIte4
             // 
-            this.aqe.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.aqe.Icon = ((System.Drawing.Icon)(resources.GetObject("MenuIte4.Icon")));
-            this.aqe.Name = "SelectFiltered";
-            this.aqe.Tooltip = "Sélectionner les éléments du filtre d'abord, puis pointer sur ce bouton pour cocher les éléments correspondants";
+            this.butNavigateBackCellResult.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.butNavigateBackCellResult.Icon = ((System.Drawing.Icon)(resources.GetObject("MenuIte4.Icon")));
+            this.butNavigateBackCellResult.Name = "SelectFiltered";
+            this.butNavigateBackCellResult.Tooltip = "Sélectionner les éléments du filtre d'abord, puis pointer sur ce bouton pour cocher les éléments correspondants";
             // 
             // MenuIte5
             // 
-            this.aql.Name = "SendBackDataToSP3d";
-            this.aql.Text = "Liaison SP3d";
+            this.chkCaseSensitive.Name = "SendBackDataToSP3d";
+            this.chkCaseSensitive.Text = "Liaison SP3d";
             // 
             // stepEditColumns
             // 
-            this.aqk.Name = "stepEditColumns";
+            this.searchResultCountItem.Name = "stepEditColumns";
             // 
             // ExportItems
             // 
-            this.aqo.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqo.BeginGroup = true;
-            this.aqo.Name = "ExportItems";
-            this.aqo.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-            this.aqp,
-            this.aqq});
-            this.aqo.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqo.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.expandCollapseItemsContainer.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.expandCollapseItemsContainer.BeginGroup = true;
+            this.expandCollapseItemsContainer.Name = "ExportItems";
+            this.expandCollapseItemsContainer.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.itemExpandAll,
+            this.itemCollapseAll});
+            this.expandCollapseItemsContainer.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.expandCollapseItemsContainer.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             // 
             // printTableItem
             // 
-            this.aqp.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.aqp.Icon = ((System.Drawing.Icon)(resources.GetObject("printTableItem.Icon")));
-            this.aqp.Name = "printTableItem";
-            this.aqp.Text = "Imprimer";
+            this.itemExpandAll.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.itemExpandAll.Icon = ((System.Drawing.Icon)(resources.GetObject("printTableItem.Icon")));
+            this.itemExpandAll.Name = "printTableItem";
+            this.itemExpandAll.Text = "Imprimer";
             // 
             // copyTableItem
             // 
-            this.aqq.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.aqq.Icon = ((System.Drawing.Icon)(resources.GetObject("copyTableItem.Icon")));
-            this.aqq.Name = "copyTableItem";
-            this.aqq.Text = "";
+            this.itemCollapseAll.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.itemCollapseAll.Icon = ((System.Drawing.Icon)(resources.GetObject("copyTableItem.Icon")));
+            this.itemCollapseAll.Name = "copyTableItem";
+            this.itemCollapseAll.Text = "";
             // 
             // SpecialItems
             // 
-            this.aqs.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqs.BeginGroup = true;
-            this.aqs.Name = "SpecialItems";
-            this.aqs.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
-            this.aqt});
-            this.aqs.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqs.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.specialItemsContainer.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.specialItemsContainer.BeginGroup = true;
+            this.specialItemsContainer.Name = "SpecialItems";
+            this.specialItemsContainer.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.buttonItemSource});
+            this.specialItemsContainer.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.specialItemsContainer.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             // 
             // MenuIte3
             // 
-            this.aqt.Icon = ((System.Drawing.Icon)(resources.GetObject("MenuIte3.Icon")));
-            this.aqt.Name = "DeSelectAll";
-            this.aqt.Tooltip = "Désélectionner tout";
+            this.buttonItemSource.Icon = ((System.Drawing.Icon)(resources.GetObject("MenuIte3.Icon")));
+            this.buttonItemSource.Name = "DeSelectAll";
+            this.buttonItemSource.Tooltip = "Désélectionner tout";
             // 
             // SortItem1
             // 
-            this.aqc.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqc.BeginGroup = true;
-            this.aqc.Name = "SortItem1";
-            this.aqc.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
+            this.filterSortItemsContainer.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.filterSortItemsContainer.BeginGroup = true;
+            this.filterSortItemsContainer.Name = "SortItem1";
+            this.filterSortItemsContainer.SubItems.AddRange(new DevComponents.DotNetBar.BaseItem[] {
             this.btnApplyFilter,
             this.btnApplySort});
-            this.aqc.Text = "";
-            this.aqc.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.aqc.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.filterSortItemsContainer.Text = "";
+            this.filterSortItemsContainer.TitleMouseOverStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+            this.filterSortItemsContainer.TitleStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
             // 
             // btnApplyFilter
             // 
@@ -256,11 +256,11 @@ namespace ElnoRa
             // 
             // fakeRowCreateButton
             // 
-            this.aqr.Checked = true;
-            this.aqr.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.aqr.Name = "fakeRowCreateButton";
-            this.aqr.Text = "Créer une nouvelle ligne";
-            this.aqr.CheckedChanged += new DevComponents.DotNetBar.CheckBoxChangeEventHandler(this.FakeRowCreateButton_CheckedChanged);
+            this.fakeRowCreateButton.Checked = true;
+            this.fakeRowCreateButton.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.fakeRowCreateButton.Name = "fakeRowCreateButton";
+            this.fakeRowCreateButton.Text = "Créer une nouvelle ligne";
+            this.fakeRowCreateButton.CheckedChanged += new DevComponents.DotNetBar.CheckBoxChangeEventHandler(this.FakeRowCreateButton_CheckedChanged);
             // 
             // SwitchFilterItem
             // 
@@ -292,36 +292,36 @@ namespace ElnoRa
             // 
             // imgList
             // 
-            this.apw.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ico1.ImageStream")));
-            this.apw.TransparentColor = System.Drawing.Color.Transparent;
-            this.apw.Images.SetKeyName(0, "icon_disabled.png");
+            this.imgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ico1.ImageStream")));
+            this.imgList.TransparentColor = System.Drawing.Color.Transparent;
+            this.imgList.Images.SetKeyName(0, "icon_disabled.png");
             // 
             // panel1
             // 
-            this.aqn.CanvasColor = System.Drawing.SystemColors.Control;
-            this.aqn.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.aqn.Controls.Add(this.apx);
-            this.aqn.Controls.Add(this.apy);
-            this.aqn.Controls.Add(this.apz);
-            this.aqn.DisabledBackColor = System.Drawing.Color.Empty;
-            this.aqn.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.aqn.Location = new System.Drawing.Point(0, 0);
-            this.aqn.Margin = new System.Windows.Forms.Padding(4);
-            this.aqn.Name = "panel1";
-            this.aqn.Padding = new System.Windows.Forms.Padding(1);
-            this.aqn.Size = new System.Drawing.Size(1467, 491);
-            this.aqn.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.aqn.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
-            this.aqn.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
-            this.aqn.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            this.aqn.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            this.aqn.Style.GradientAngle = 90;
-            this.aqn.TabIndex = 4;
+            this.mainPanel.CanvasColor = System.Drawing.SystemColors.Control;
+            this.mainPanel.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
+            this.mainPanel.Controls.Add(this.dataGridView);
+            this.mainPanel.Controls.Add(this.apy);
+            this.mainPanel.Controls.Add(this.toolBar);
+            this.mainPanel.DisabledBackColor = System.Drawing.Color.Empty;
+            this.mainPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mainPanel.Location = new System.Drawing.Point(0, 0);
+            this.mainPanel.Margin = new System.Windows.Forms.Padding(4);
+            this.mainPanel.Name = "panel1";
+            this.mainPanel.Padding = new System.Windows.Forms.Padding(1);
+            this.mainPanel.Size = new System.Drawing.Size(1467, 491);
+            this.mainPanel.Style.Alignment = System.Drawing.StringAlignment.Center;
+            this.mainPanel.Style.BackColor1.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBackground;
+            this.mainPanel.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
+            this.mainPanel.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
+            this.mainPanel.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
+            this.mainPanel.Style.GradientAngle = 90;
+            this.mainPanel.TabIndex = 4;
             // 
             // sp_dataGridView1
             // 
-            this.apx.BackgroundColor = System.Drawing.Color.FromArgb(255, 255, 255);
-            this.apx.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.dataGridView.BackgroundColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.dataGridView.BorderStyle = System.Windows.Forms.BorderStyle.None;
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Control;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("Calibri", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -329,8 +329,8 @@ namespace ElnoRa
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            this.apx.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
-            this.apx.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            this.dataGridView.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
+            this.dataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.Color.FromArgb(255, 255, 255);
             dataGridViewCellStyle2.Font = new System.Drawing.Font("Calibri", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -338,16 +338,16 @@ namespace ElnoRa
             dataGridViewCellStyle2.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle2.SelectionForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle2.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
-            this.apx.DefaultCellStyle = dataGridViewCellStyle2;
-            this.apx.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.apx.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnKeystroke;
-            this.apx.EnableHeadersVisualStyles = false;
-            this.apx.EnableWaitAnim = false;
-            this.apx.GridColor = System.Drawing.Color.FromArgb(200, 200, 200);
-            this.apx.Location = new System.Drawing.Point(1, 37);
-            this.apx.Margin = new System.Windows.Forms.Padding(4);
-            this.apx.Name = "sp_dataGridView1";
-            this.apx.OverSelection = false;
+            this.dataGridView.DefaultCellStyle = dataGridViewCellStyle2;
+            this.dataGridView.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridView.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnKeystroke;
+            this.dataGridView.EnableHeadersVisualStyles = false;
+            this.dataGridView.EnableWaitAnim = false;
+            this.dataGridView.GridColor = System.Drawing.Color.FromArgb(200, 200, 200);
+            this.dataGridView.Location = new System.Drawing.Point(1, 37);
+            this.dataGridView.Margin = new System.Windows.Forms.Padding(4);
+            this.dataGridView.Name = "sp_dataGridView1";
+            this.dataGridView.OverSelection = false;
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle3.BackColor = System.Drawing.SystemColors.Control;
             dataGridViewCellStyle3.Font = new System.Drawing.Font("Calibri", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -355,15 +355,15 @@ namespace ElnoRa
             dataGridViewCellStyle3.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle3.SelectionForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            this.apx.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
-            this.apx.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.apx.Size = new System.Drawing.Size(1465, 453);
-            this.apx.TabIndex = 1;
-            this.apx.TradContext = 0;
+            this.dataGridView.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
+            this.dataGridView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridView.Size = new System.Drawing.Size(1465, 453);
+            this.dataGridView.TabIndex = 1;
+            this.dataGridView.TradContext = 0;
             // 
             // saveFileDialog1
             // 
-            this.aqu.Filter = "";
+            this.fileDialogSaveExcel.Filter = "";
             // 
             // buttonItem1
             // 
@@ -377,24 +377,24 @@ namespace ElnoRa
             // 
             // exportToExcelButton
             // 
-            this.aqw.AlternateShortCutText = "Ctrl+DownArrow";
-            this.aqw.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
-            this.aqw.Icon = ((System.Drawing.Icon)(resources.GetObject("exportToExcelButton.Icon")));
-            this.aqw.ImagePaddingHorizontal = 10;
-            this.aqw.Name = "exportToExcelButton";
-            this.aqw.Tooltip = "Exporter le contenu de la table vers Excel";
-            this.aqw.Visible = false;
-            this.aqw.Click += new System.EventHandler(this.ExportToExcelButton_Click);
+            this.exportToExcelButton.AlternateShortCutText = "Ctrl+DownArrow";
+            this.exportToExcelButton.ButtonStyle = DevComponents.DotNetBar.eButtonStyle.ImageAndText;
+            this.exportToExcelButton.Icon = ((System.Drawing.Icon)(resources.GetObject("exportToExcelButton.Icon")));
+            this.exportToExcelButton.ImagePaddingHorizontal = 10;
+            this.exportToExcelButton.Name = "exportToExcelButton";
+            this.exportToExcelButton.Tooltip = "Exporter le contenu de la table vers Excel";
+            this.exportToExcelButton.Visible = false;
+            this.exportToExcelButton.Click += new System.EventHandler(this.ExportToExcelButton_Click);
             // 
             // NormeLinGridView_Core
             // 
-            this.Controls.Add(this.aqn);
+            this.Controls.Add(this.mainPanel);
             this.Margin = new System.Windows.Forms.Padding(4);
             this.Name = "NormeLinGridView_Core";
             this.Size = new System.Drawing.Size(1467, 491);
-            ((System.ComponentModel.ISupportInitialize)(this.apz)).EndInit();
-            this.aqn.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.apx)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.toolBar)).EndInit();
+            this.mainPanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).EndInit();
             this.ResumeLayout(false);
 
         }

@@ -57,7 +57,7 @@ namespace ElnoRa
         {
             InitializeComponent();
             dpi = DpiManager.GetDefault();
-            rowTemplate = apx.RowTemplate;
+            rowTemplate = dataGridView.RowTemplate;
             rowTemplateHeight = DefaultRowTemplateHeight;
             rowHeadersWidth = DefaultRowHeaderWidth;
             columnHeadersHeight = DefaultColumnHeadersHeight;
@@ -116,53 +116,53 @@ namespace ElnoRa
 
         public bool ReadOnly
         {
-            get { return apx.ReadOnly; }
-            set { apx.ReadOnly = value; }
+            get { return dataGridView.ReadOnly; }
+            set { dataGridView.ReadOnly = value; }
         }
 
         [Browsable(false)]
         public DataGridViewRow CurrentRow
         {
-            get { return apx.CurrentRow; }
+            get { return dataGridView.CurrentRow; }
         }
 
         [Browsable(false)]
         public DataGridViewCell CurrentCell
         {
-            get { return apx.CurrentCell; }
-            set { apx.CurrentCell = value; }
+            get { return dataGridView.CurrentCell; }
+            set { dataGridView.CurrentCell = value; }
         }
 
         [Browsable(false)]
         public Control EditingControl
         {
-            get { return apx.EditingControl; }
+            get { return dataGridView.EditingControl; }
         }
 
         [Browsable(false)]
         public int FirstDisplayedScrollingRowIndex
         {
-            get { return apx.FirstDisplayedScrollingRowIndex; }
-            set { apx.FirstDisplayedScrollingRowIndex = value; }
+            get { return dataGridView.FirstDisplayedScrollingRowIndex; }
+            set { dataGridView.FirstDisplayedScrollingRowIndex = value; }
         }
 
         [Browsable(false)]
         public DataGridViewSelectedRowCollection SelectedRows
         {
-            get { return apx.SelectedRows; }
+            get { return dataGridView.SelectedRows; }
         }
 
         [Browsable(false)]
         public DataGridViewSelectedRowCollection SelectedRow
         {
-            get { return apx.SelectedRows; }
+            get { return dataGridView.SelectedRows; }
         }
 
         // Another version's name that 112's material-equality screen reads: the inner grid's selected cells.
         [Browsable(false)]
         public DataGridViewSelectedCellCollection SelectedCells
         {
-            get { return apx.SelectedCells; }
+            get { return dataGridView.SelectedCells; }
         }
 
         [Browsable(false)]
@@ -174,8 +174,8 @@ namespace ElnoRa
 
         public bool EnableWaitAnim
         {
-            get { return apx.EnableWaitAnim; }
-            set { apx.EnableWaitAnim = value; }
+            get { return dataGridView.EnableWaitAnim; }
+            set { dataGridView.EnableWaitAnim = value; }
         }
 
         /// <summary>
@@ -189,14 +189,14 @@ namespace ElnoRa
             {
                 multiSelect = value;
                 if (!editMode)
-                    apx.MultiSelect = value;
+                    dataGridView.MultiSelect = value;
             }
         }
 
         public Color BackgroundColor
         {
-            get { return apx.BackgroundColor; }
-            set { apx.BackgroundColor = value; }
+            get { return dataGridView.BackgroundColor; }
+            set { dataGridView.BackgroundColor = value; }
         }
 
         /// <summary>
@@ -208,21 +208,21 @@ namespace ElnoRa
             set
             {
                 allowUserToAddRows = value;
-                apx.AllowUserToAddRows = value && editMode;
+                dataGridView.AllowUserToAddRows = value && editMode;
             }
         }
 
         public bool AllowUserToDeleteRows
         {
-            get { return apx.AllowUserToDeleteRows; }
-            set { apx.AllowUserToDeleteRows = value; }
+            get { return dataGridView.AllowUserToDeleteRows; }
+            set { dataGridView.AllowUserToDeleteRows = value; }
         }
 
         // The inner grid's header visual styles, which 053's plate nesting manager (.UpdateWsAgi) switches off while it edits the cuttings
         public bool EnableHeadersVisualStyles
         {
-            get { return apx.EnableHeadersVisualStyles; }
-            set { apx.EnableHeadersVisualStyles = value; }
+            get { return dataGridView.EnableHeadersVisualStyles; }
+            set { dataGridView.EnableHeadersVisualStyles = value; }
         }
 
         public bool ShowColumnContextMenu
@@ -399,8 +399,8 @@ namespace ElnoRa
                 btnApplyFilter.Visible = showFilter;
             if (btnApplySort != null)
                 btnApplySort.Visible = showSort;
-            if (aqc != null)
-                aqc.Visible = showFilter || showSort;
+            if (filterSortItemsContainer != null)
+                filterSortItemsContainer.Visible = showFilter || showSort;
         }
 
         private void auv()
@@ -506,7 +506,7 @@ namespace ElnoRa
         /// <summary>Whether the grid shows its trailing new-entry row (053's affair screen leaves it out of its row counts).</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public bool HaveNewRow => apx.NewRowIndex >= 0;
+        public bool HaveNewRow => dataGridView.NewRowIndex >= 0;
 
         /// <summary>
         /// The debug-info entry that 053's screens (affair, bar nesting) put in a popup menu for the publisher's own users:

@@ -19,10 +19,10 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 	{
 		if (searchResults != null && searchResults.Count > 0)
 		{
-			apx.ClearSelection();
+			dataGridView.ClearSelection();
 			for (int i = 0; i < searchResults.Count; i++)
 			{
-				apx.Rows[searchResults[i].RowIndex].Selected = true;
+				dataGridView.Rows[searchResults[i].RowIndex].Selected = true;
 			}
 		}
 	}
@@ -65,12 +65,12 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 				ApplyAdvSort();
 				// The grid's own sort option is disabled while advanced sort is on, so the two
 				// sorts cannot be active together.
-				aqr.Enabled = false;
+				fakeRowCreateButton.Enabled = false;
 			}
 			else
 			{
 				sourceBindingListView.RemoveSort();
-				foreach (DataGridViewColumn column in apx.Columns)
+				foreach (DataGridViewColumn column in dataGridView.Columns)
 				{
 					// Turning advanced sort off gives columns back their normal header-click
 					// sorting and clears every sort glyph.
@@ -78,7 +78,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 					column.HeaderCell.SortGlyphDirection = SortOrder.None;
 				}
 				SortString = savedSortString;
-				aqr.Enabled = true;
+				fakeRowCreateButton.Enabled = true;
 			}
 		}
 	}
@@ -102,7 +102,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 		{
 			throw new InvalidOperationException("Unable to set sorting on an unbound DataGridView column.");
 		}
-		foreach (DataGridViewColumn column in apx.Columns)
+		foreach (DataGridViewColumn column in dataGridView.Columns)
 		{
 			// Programmatic mode stops the grid from sorting when a header is clicked, and clearing
 			// the glyphs first leaves only the columns in this sort marked.
@@ -110,7 +110,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 			column.HeaderCell.SortGlyphDirection = SortOrder.None;
 		}
 		List<ListSortDescription> list = new List<ListSortDescription>();
-		if (apx.BindingContext[apx.DataSource, apx.DataMember] is CurrencyManager currencyManager)
+		if (dataGridView.BindingContext[dataGridView.DataSource, dataGridView.DataMember] is CurrencyManager currencyManager)
 		{
 			PropertyDescriptorCollection itemProperties = currencyManager.GetItemProperties();
 			for (int i = 0; i < sortDescriptions.Count; i++)
@@ -152,7 +152,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 
 	private void ItemExpandAll_Click(object? sender, EventArgs e)
 	{
-		foreach (DataGridViewRow row in apx.Rows)
+		foreach (DataGridViewRow row in dataGridView.Rows)
 		{
 			if (row.DataBoundItem != null && row.DataBoundItem is IExpandObject)
 			{
@@ -163,7 +163,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 
 	private void ItemCollapseAll_Click(object? sender, EventArgs e)
 	{
-		foreach (DataGridViewRow row in apx.Rows)
+		foreach (DataGridViewRow row in dataGridView.Rows)
 		{
 			if (row.DataBoundItem != null && row.DataBoundItem is IExpandObject)
 			{
@@ -186,9 +186,9 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 			{
 				throw new Exception("Can't set default filter on result. No bindable result has been returned from LoadDataAuto");
 			}
-			if (apx.DataSource != null)
+			if (dataGridView.DataSource != null)
 			{
-				if (!(apx.DataSource is BindingSource))
+				if (!(dataGridView.DataSource is BindingSource))
 				{
 					throw new Exception("Unsuitable Datasource. Data source can't be a generic List of anything.");
 				}
@@ -221,7 +221,7 @@ public partial class SP_DataGridView : SpUserControl, INotifyPropertyChanged, IS
 		OnLoadDataAutoCompleted(loadDataAutoCompletedEventArgs);
 		if (loadDataAutoCompletedEventArgs.ForceGridFocus && !Focused)
 		{
-			apx.Focus();
+			dataGridView.Focus();
 		}
 		UpdateApplyFilterEnabled();
 	}

@@ -22,16 +22,16 @@ namespace ElnoRa
         /// </summary>
         private void SubscribeEvents()
         {
-            aqh.Click += butNew_Click;
-            aqg.Click += barButtonItemEdit_Click;
-            aqi.Click += butRemove_Click;
-            aqj.Click += butFind_Click;
-            aqd.Click += butNavigateNextCellResult_Click;
-            aqe.Click += butNavigateBackCellResult_Click;
-            aqt.Click += buttonItemSource_Click;
-            aqk.Click += RestoreSelectedCells;
-            aqp.Click += ItemExpandAll_Click;
-            aqq.Click += ItemCollapseAll_Click;
+            butNew.Click += butNew_Click;
+            barButtonItemEdit.Click += barButtonItemEdit_Click;
+            butRemove.Click += butRemove_Click;
+            butFind.Click += butFind_Click;
+            butNavigateNextCellResult.Click += butNavigateNextCellResult_Click;
+            butNavigateBackCellResult.Click += butNavigateBackCellResult_Click;
+            buttonItemSource.Click += buttonItemSource_Click;
+            searchResultCountItem.Click += RestoreSelectedCells;
+            itemExpandAll.Click += ItemExpandAll_Click;
+            itemCollapseAll.Click += ItemCollapseAll_Click;
             btnApplyFilter.PopupClose += ItemApplyFilter_FilterChanged;
             btnApplyFilter.Click += ItemApplyFilter_Click;
             btnApplySort.Click += ItemApplySort_CheckedChanged;
@@ -39,55 +39,55 @@ namespace ElnoRa
             aqf.Click += ButtonItem_AllColumn_Click;
             apy.Click += ButtonItem_NoColumn_Click;
 
-            apx.BeforeDispose += dataGridView_BeforeDispose;
-            apx.DragStart += dataGridView_DragStart;
-            apx.DataSourceChanged += DataGridViewX_DataSourceChanged;
-            apx.CellBeginEdit += dataGridView_CellBeginEdit;
-            apx.CellDoubleClick += Grid_CellMouseDoubleClick;
-            apx.CellEndEdit += dataGridView_DataError;
-            apx.CellEnter += dataGridView_CellEnter;
-            apx.CellFormatting += dataGridView_CellFormatting;
-            apx.CellMouseEnter += AdvancedDataGridView_CellMouseEnter;
-            apx.CellMouseLeave += AdvancedDataGridView_CellMouseLeave;
-            apx.CellMouseDown += dataGridView_CellMouseDown;
-            apx.CellPainting += DataGridViewX_CellPainting;
-            apx.CellParsing += dataGridView_CellParsing;
-            apx.CellValidated += Grid_CellValidated;
-            apx.CellValidating += dataGridView_CellValidating;
-            apx.CellValueChanged += Grid_SearchColumnHeaderCell;
-            apx.CellContentClick += dataGridView_CellHandler;
-            apx.ColumnAdded += dataGridViewX_ColumnAdded;
-            apx.ColumnHeaderMouseClick += DataGridViewX_ColumnHeaderMouseClick;
-            apx.ColumnHeaderCellChanged += dataGridViewX_ColumnHeaderTextChanged;
-            apx.ColumnRemoved += dataGridViewX_ColumnRemoved;
-            apx.ColumnStateChanged += dataGridViewX_ColumnStateChanged;
-            apx.CurrentCellChanged += Grid_CurrentCellChanged;
-            apx.CurrentCellDirtyStateChanged += dataGridView_CurrentCellDirtyStateChanged;
-            apx.EditingControlShowing += advancedDataGridView_DataGridViewEditingControlShowing;
-            apx.NewRowNeeded += dataGridView_NewRowNeeded;
-            apx.RowEnter += dataGridView_RowEnter;
-            apx.RowHeaderMouseDoubleClick += Grid_RowHeaderMouseDoubleClick;
-            apx.RowLeave += dataGridView_RowLeave;
-            apx.RowsAdded += dataGridView_RowsAdded;
-            apx.RowsRemoved += dataGridView_RowsRemoved;
-            apx.SelectionChanged += dataGridView_SelectionChanged;
-            apx.Sorted += dataGridView_Sorted;
-            apx.UserDeletingRow += dataGridView_UserDeletingRow;
-            apx.DragDrop += dataGridView_DragDrop;
-            apx.DragEnter += dataGridView_DragEnter;
-            apx.DragOver += dataGridView_DragOver;
-            apx.KeyDown += dataGridView_KeyDown;
-            apx.KeyPress += dataGridView_KeyPress;
-            apx.MouseClick += dataGridViewX_CellMouseClick;
-            apx.MouseDown += dataGridView_MouseDown;
-            apx.MouseLeave += dataGridView_MouseLeave;
-            apx.MouseMove += dataGridView_MouseMove;
-            apx.MouseUp += dataGridView_MouseUp;
-            apx.BeforeSuperTooltipShow += dataGridView_BeforeSuperTooltipShow;
-            apx.DataError += dataGridViewX_DataError;
+            dataGridView.BeforeDispose += dataGridView_BeforeDispose;
+            dataGridView.DragStart += dataGridView_DragStart;
+            dataGridView.DataSourceChanged += DataGridViewX_DataSourceChanged;
+            dataGridView.CellBeginEdit += dataGridView_CellBeginEdit;
+            dataGridView.CellDoubleClick += Grid_CellMouseDoubleClick;
+            dataGridView.CellEndEdit += dataGridView_DataError;
+            dataGridView.CellEnter += dataGridView_CellEnter;
+            dataGridView.CellFormatting += dataGridView_CellFormatting;
+            dataGridView.CellMouseEnter += AdvancedDataGridView_CellMouseEnter;
+            dataGridView.CellMouseLeave += AdvancedDataGridView_CellMouseLeave;
+            dataGridView.CellMouseDown += dataGridView_CellMouseDown;
+            dataGridView.CellPainting += DataGridViewX_CellPainting;
+            dataGridView.CellParsing += dataGridView_CellParsing;
+            dataGridView.CellValidated += Grid_CellValidated;
+            dataGridView.CellValidating += dataGridView_CellValidating;
+            dataGridView.CellValueChanged += Grid_SearchColumnHeaderCell;
+            dataGridView.CellContentClick += dataGridView_CellHandler;
+            dataGridView.ColumnAdded += dataGridViewX_ColumnAdded;
+            dataGridView.ColumnHeaderMouseClick += DataGridViewX_ColumnHeaderMouseClick;
+            dataGridView.ColumnHeaderCellChanged += dataGridViewX_ColumnHeaderTextChanged;
+            dataGridView.ColumnRemoved += dataGridViewX_ColumnRemoved;
+            dataGridView.ColumnStateChanged += dataGridViewX_ColumnStateChanged;
+            dataGridView.CurrentCellChanged += Grid_CurrentCellChanged;
+            dataGridView.CurrentCellDirtyStateChanged += dataGridView_CurrentCellDirtyStateChanged;
+            dataGridView.EditingControlShowing += advancedDataGridView_DataGridViewEditingControlShowing;
+            dataGridView.NewRowNeeded += dataGridView_NewRowNeeded;
+            dataGridView.RowEnter += dataGridView_RowEnter;
+            dataGridView.RowHeaderMouseDoubleClick += Grid_RowHeaderMouseDoubleClick;
+            dataGridView.RowLeave += dataGridView_RowLeave;
+            dataGridView.RowsAdded += dataGridView_RowsAdded;
+            dataGridView.RowsRemoved += dataGridView_RowsRemoved;
+            dataGridView.SelectionChanged += dataGridView_SelectionChanged;
+            dataGridView.Sorted += dataGridView_Sorted;
+            dataGridView.UserDeletingRow += dataGridView_UserDeletingRow;
+            dataGridView.DragDrop += dataGridView_DragDrop;
+            dataGridView.DragEnter += dataGridView_DragEnter;
+            dataGridView.DragOver += dataGridView_DragOver;
+            dataGridView.KeyDown += dataGridView_KeyDown;
+            dataGridView.KeyPress += dataGridView_KeyPress;
+            dataGridView.MouseClick += dataGridViewX_CellMouseClick;
+            dataGridView.MouseDown += dataGridView_MouseDown;
+            dataGridView.MouseLeave += dataGridView_MouseLeave;
+            dataGridView.MouseMove += dataGridView_MouseMove;
+            dataGridView.MouseUp += dataGridView_MouseUp;
+            dataGridView.BeforeSuperTooltipShow += dataGridView_BeforeSuperTooltipShow;
+            dataGridView.DataError += dataGridViewX_DataError;
 
             Load += SP_DataGridView_Load;
-            aqu.FileOk += FileDialogSaveExcel_FileOk;
+            fileDialogSaveExcel.FileOk += FileDialogSaveExcel_FileOk;
         }
 
         /// <summary>
@@ -96,16 +96,16 @@ namespace ElnoRa
         /// </summary>
         private void UnsubscribeEvents()
         {
-            aqh.Click -= butNew_Click;
-            aqg.Click -= barButtonItemEdit_Click;
-            aqi.Click -= butRemove_Click;
-            aqj.Click -= butFind_Click;
-            aqd.Click -= butNavigateNextCellResult_Click;
-            aqe.Click -= butNavigateBackCellResult_Click;
-            aqt.Click -= buttonItemSource_Click;
-            aqk.Click -= RestoreSelectedCells;
-            aqp.Click -= ItemExpandAll_Click;
-            aqq.Click -= ItemCollapseAll_Click;
+            butNew.Click -= butNew_Click;
+            barButtonItemEdit.Click -= barButtonItemEdit_Click;
+            butRemove.Click -= butRemove_Click;
+            butFind.Click -= butFind_Click;
+            butNavigateNextCellResult.Click -= butNavigateNextCellResult_Click;
+            butNavigateBackCellResult.Click -= butNavigateBackCellResult_Click;
+            buttonItemSource.Click -= buttonItemSource_Click;
+            searchResultCountItem.Click -= RestoreSelectedCells;
+            itemExpandAll.Click -= ItemExpandAll_Click;
+            itemCollapseAll.Click -= ItemCollapseAll_Click;
 
             if (btnApplyFilter != null)
             {
@@ -122,55 +122,55 @@ namespace ElnoRa
             aqf.Click -= ButtonItem_AllColumn_Click;
             apy.Click -= ButtonItem_NoColumn_Click;
 
-            apx.BeforeDispose -= dataGridView_BeforeDispose;
-            apx.DragStart -= dataGridView_DragStart;
-            apx.DataSourceChanged -= DataGridViewX_DataSourceChanged;
-            apx.CellBeginEdit -= dataGridView_CellBeginEdit;
-            apx.CellDoubleClick -= Grid_CellMouseDoubleClick;
-            apx.CellEndEdit -= dataGridView_DataError;
-            apx.CellEnter -= dataGridView_CellEnter;
-            apx.CellMouseEnter -= AdvancedDataGridView_CellMouseEnter;
-            apx.CellMouseLeave -= AdvancedDataGridView_CellMouseLeave;
-            apx.CellFormatting -= dataGridView_CellFormatting;
-            apx.CellMouseDown -= dataGridView_CellMouseDown;
-            apx.CellPainting -= DataGridViewX_CellPainting;
-            apx.CellParsing -= dataGridView_CellParsing;
-            apx.CellValidated -= Grid_CellValidated;
-            apx.CellValidating -= dataGridView_CellValidating;
-            apx.CellValueChanged -= Grid_SearchColumnHeaderCell;
-            apx.CellContentClick -= dataGridView_CellHandler;
-            apx.ColumnAdded -= dataGridViewX_ColumnAdded;
-            apx.ColumnHeaderMouseClick -= DataGridViewX_ColumnHeaderMouseClick;
-            apx.ColumnHeaderCellChanged -= dataGridViewX_ColumnHeaderTextChanged;
-            apx.ColumnRemoved -= dataGridViewX_ColumnRemoved;
-            apx.ColumnStateChanged -= dataGridViewX_ColumnStateChanged;
-            apx.CurrentCellChanged -= Grid_CurrentCellChanged;
-            apx.CurrentCellDirtyStateChanged -= dataGridView_CurrentCellDirtyStateChanged;
-            apx.EditingControlShowing -= advancedDataGridView_DataGridViewEditingControlShowing;
-            apx.NewRowNeeded -= dataGridView_NewRowNeeded;
-            apx.RowEnter -= dataGridView_RowEnter;
-            apx.RowHeaderMouseDoubleClick -= Grid_RowHeaderMouseDoubleClick;
-            apx.RowLeave -= dataGridView_RowLeave;
-            apx.RowsAdded -= dataGridView_RowsAdded;
-            apx.RowsRemoved -= dataGridView_RowsRemoved;
-            apx.SelectionChanged -= dataGridView_SelectionChanged;
-            apx.Sorted -= dataGridView_Sorted;
-            apx.UserDeletingRow -= dataGridView_UserDeletingRow;
-            apx.DragDrop -= dataGridView_DragDrop;
-            apx.DragEnter -= dataGridView_DragEnter;
-            apx.DragOver -= dataGridView_DragOver;
-            apx.KeyDown -= dataGridView_KeyDown;
-            apx.KeyPress -= dataGridView_KeyPress;
-            apx.MouseClick -= dataGridViewX_CellMouseClick;
-            apx.MouseDown -= dataGridView_MouseDown;
-            apx.MouseLeave -= dataGridView_MouseLeave;
-            apx.MouseMove -= dataGridView_MouseMove;
-            apx.MouseUp -= dataGridView_MouseUp;
-            apx.BeforeSuperTooltipShow -= dataGridView_BeforeSuperTooltipShow;
-            apx.DataError -= dataGridViewX_DataError;
+            dataGridView.BeforeDispose -= dataGridView_BeforeDispose;
+            dataGridView.DragStart -= dataGridView_DragStart;
+            dataGridView.DataSourceChanged -= DataGridViewX_DataSourceChanged;
+            dataGridView.CellBeginEdit -= dataGridView_CellBeginEdit;
+            dataGridView.CellDoubleClick -= Grid_CellMouseDoubleClick;
+            dataGridView.CellEndEdit -= dataGridView_DataError;
+            dataGridView.CellEnter -= dataGridView_CellEnter;
+            dataGridView.CellMouseEnter -= AdvancedDataGridView_CellMouseEnter;
+            dataGridView.CellMouseLeave -= AdvancedDataGridView_CellMouseLeave;
+            dataGridView.CellFormatting -= dataGridView_CellFormatting;
+            dataGridView.CellMouseDown -= dataGridView_CellMouseDown;
+            dataGridView.CellPainting -= DataGridViewX_CellPainting;
+            dataGridView.CellParsing -= dataGridView_CellParsing;
+            dataGridView.CellValidated -= Grid_CellValidated;
+            dataGridView.CellValidating -= dataGridView_CellValidating;
+            dataGridView.CellValueChanged -= Grid_SearchColumnHeaderCell;
+            dataGridView.CellContentClick -= dataGridView_CellHandler;
+            dataGridView.ColumnAdded -= dataGridViewX_ColumnAdded;
+            dataGridView.ColumnHeaderMouseClick -= DataGridViewX_ColumnHeaderMouseClick;
+            dataGridView.ColumnHeaderCellChanged -= dataGridViewX_ColumnHeaderTextChanged;
+            dataGridView.ColumnRemoved -= dataGridViewX_ColumnRemoved;
+            dataGridView.ColumnStateChanged -= dataGridViewX_ColumnStateChanged;
+            dataGridView.CurrentCellChanged -= Grid_CurrentCellChanged;
+            dataGridView.CurrentCellDirtyStateChanged -= dataGridView_CurrentCellDirtyStateChanged;
+            dataGridView.EditingControlShowing -= advancedDataGridView_DataGridViewEditingControlShowing;
+            dataGridView.NewRowNeeded -= dataGridView_NewRowNeeded;
+            dataGridView.RowEnter -= dataGridView_RowEnter;
+            dataGridView.RowHeaderMouseDoubleClick -= Grid_RowHeaderMouseDoubleClick;
+            dataGridView.RowLeave -= dataGridView_RowLeave;
+            dataGridView.RowsAdded -= dataGridView_RowsAdded;
+            dataGridView.RowsRemoved -= dataGridView_RowsRemoved;
+            dataGridView.SelectionChanged -= dataGridView_SelectionChanged;
+            dataGridView.Sorted -= dataGridView_Sorted;
+            dataGridView.UserDeletingRow -= dataGridView_UserDeletingRow;
+            dataGridView.DragDrop -= dataGridView_DragDrop;
+            dataGridView.DragEnter -= dataGridView_DragEnter;
+            dataGridView.DragOver -= dataGridView_DragOver;
+            dataGridView.KeyDown -= dataGridView_KeyDown;
+            dataGridView.KeyPress -= dataGridView_KeyPress;
+            dataGridView.MouseClick -= dataGridViewX_CellMouseClick;
+            dataGridView.MouseDown -= dataGridView_MouseDown;
+            dataGridView.MouseLeave -= dataGridView_MouseLeave;
+            dataGridView.MouseMove -= dataGridView_MouseMove;
+            dataGridView.MouseUp -= dataGridView_MouseUp;
+            dataGridView.BeforeSuperTooltipShow -= dataGridView_BeforeSuperTooltipShow;
+            dataGridView.DataError -= dataGridViewX_DataError;
 
             Load -= SP_DataGridView_Load;
-            aqu.FileOk -= FileDialogSaveExcel_FileOk;
+            fileDialogSaveExcel.FileOk -= FileDialogSaveExcel_FileOk;
         }
 
         private void DataGridViewX_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -179,7 +179,7 @@ namespace ElnoRa
             if (e.Button == MouseButtons.Right)
             {
                 //Positionnée au dessus du header
-                SetColumnRecherche(apx.Columns[e.ColumnIndex]);
+                SetColumnRecherche(dataGridView.Columns[e.ColumnIndex]);
                 // Anything held in searchResults is cleared and released after the search column changes.
                 if (searchResults != null)
                 {
@@ -201,7 +201,7 @@ namespace ElnoRa
                             try
                             {
                                 if (e.ColumnIndex > 0)
-                                    MessageBox.Show(apx.Columns[e.ColumnIndex].DataPropertyName, Message.Copy, SP_Message_Image.Info);
+                                    MessageBox.Show(dataGridView.Columns[e.ColumnIndex].DataPropertyName, Message.Copy, SP_Message_Image.Info);
                             }
                             catch { }
                         }
@@ -259,12 +259,12 @@ namespace ElnoRa
         {
             // Guards the column index. A negative IndexColumnRecherche, or one past the new column
             // count, leaves the caption unchanged.
-            if (apx.Columns.Count > IndexColumnRecherche)
+            if (dataGridView.Columns.Count > IndexColumnRecherche)
             {
                 if (IndexColumnRecherche >= 0)
                 {
-                    aqm.Caption = apx.Columns[IndexColumnRecherche].HeaderText;
-                    apz.Invalidate();
+                    tbSearch.Caption = dataGridView.Columns[IndexColumnRecherche].HeaderText;
+                    toolBar.Invalidate();
                 }
             }
             // Property-changed listeners are notified even when the caption is not updated.

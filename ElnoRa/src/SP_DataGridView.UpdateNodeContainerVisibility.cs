@@ -16,22 +16,22 @@ public partial class SP_DataGridView :
 	{
 	#region 折叠代码
 		private void UpdateNodeContainerVisibility() {
-			// aqo is visible only when allowExpandButtons is set and at least one column is a NodeColumn.
+			// expandCollapseItemsContainer is visible only when allowExpandButtons is set and at least one column is a NodeColumn.
 			if (!this.allowExpandButtons)
 			{
-				this.aqo.Visible = false;
+				this.expandCollapseItemsContainer.Visible = false;
 			}
 			else
 			{
-				foreach (DataGridViewColumn column in this.apx.Columns)
+				foreach (DataGridViewColumn column in this.dataGridView.Columns)
 				{
 					if (column is NodeColumn)
 					{
-						this.aqo.Visible = true;
+						this.expandCollapseItemsContainer.Visible = true;
 						return;
 					}
 				}
-				this.aqo.Visible = false;
+				this.expandCollapseItemsContainer.Visible = false;
 			}
 		}
 
@@ -143,7 +143,7 @@ public partial class SP_DataGridView :
 
 		private void SetCanEditGrid(global::System.Boolean value) {
 			this.canEditGrid = value;
-			this.apx.AllowUserToDeleteRows = this.CanDeleteRows();
+			this.dataGridView.AllowUserToDeleteRows = this.CanDeleteRows();
 		}
 
 		private void SetCanDeleteRows(global::System.Boolean value) {
@@ -152,11 +152,11 @@ public partial class SP_DataGridView :
 			// off.
 			if (this.canDeleteRows)
 			{
-				this.aqh.Enabled = this.enableButtonSupprInBar;
+				this.butNew.Enabled = this.enableButtonSupprInBar;
 				this.aln.Enabled = this.enableButtonSupprInBar;
 				return;
 			}
-			this.aqh.Enabled = false;
+			this.butNew.Enabled = false;
 			this.aln.Enabled = false;
 		}
 
@@ -176,66 +176,66 @@ public partial class SP_DataGridView :
 			if (this.CanEditGrid)
 			{
 				this.editMode = value;
-				if (this.aqg.Checked != this.editMode)
+				if (this.barButtonItemEdit.Checked != this.editMode)
 				{
 					// When leaving edit mode on the last row, the current cell moves off that row:
 					// up one row when the grid still shows an add row, or cleared when the grid
 					// has a single row.
-					if (this.apx.CurrentCell != null && !this.editMode)
+					if (this.dataGridView.CurrentCell != null && !this.editMode)
 					{
-						if (this.apx.CurrentCell.RowIndex == this.apx.Rows.Count - 1)
+						if (this.dataGridView.CurrentCell.RowIndex == this.dataGridView.Rows.Count - 1)
 						{
-							if (this.apx.Rows.Count > 1 && this.apx.AllowUserToAddRows)
+							if (this.dataGridView.Rows.Count > 1 && this.dataGridView.AllowUserToAddRows)
 							{
-								this.apx.CurrentCell = this.apx.Rows[this.apx.CurrentCell.RowIndex - 1].Cells[this.apx.CurrentCell.ColumnIndex];
+								this.dataGridView.CurrentCell = this.dataGridView.Rows[this.dataGridView.CurrentCell.RowIndex - 1].Cells[this.dataGridView.CurrentCell.ColumnIndex];
 							}
-							else if (this.apx.Rows.Count == 1)
+							else if (this.dataGridView.Rows.Count == 1)
 							{
-								this.apx.CurrentCell = null;
+								this.dataGridView.CurrentCell = null;
 							}
 						}
 					}
 				}
-				this.aqg.Checked = this.editMode;
+				this.barButtonItemEdit.Checked = this.editMode;
 				// Deleting is offered only outside edit mode, and only when enableButtonSupprInBar and canDeleteRows both allow
 				// it.
-				this.aqh.Enabled = (!this.editMode && this.enableButtonSupprInBar && this.canDeleteRows);
+				this.butNew.Enabled = (!this.editMode && this.enableButtonSupprInBar && this.canDeleteRows);
 				this.editModeMenuItem.Checked = this.editMode;
 				if (this.editMode)
 				{
-					this.apx.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
-					this.apx.MultiSelect = false;
+					this.dataGridView.SelectionMode = DataGridViewSelectionMode.RowHeaderSelect;
+					this.dataGridView.MultiSelect = false;
 				}
 				else
 				{
-					this.apx.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-					this.apx.MultiSelect = this.multiSelect;
+					this.dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+					this.dataGridView.MultiSelect = this.multiSelect;
 				}
-				if (this.apx.CurrentCell != null)
+				if (this.dataGridView.CurrentCell != null)
 				{
 					this.reassigningCurrentCell = true;
-					DataGridViewCell currentCell = this.apx.CurrentCell;
+					DataGridViewCell currentCell = this.dataGridView.CurrentCell;
 					// Reassigning the same cell makes the grid re-apply the new selection mode to
 					// it; reassigningCurrentCell is true only during this swap.
-					this.apx.CurrentCell = null;
-					this.apx.CurrentCell = currentCell;
+					this.dataGridView.CurrentCell = null;
+					this.dataGridView.CurrentCell = currentCell;
 					this.reassigningCurrentCell = false;
 				}
 				// New rows can be typed in only while in edit mode, and never when
 				// AllowUserToAddRows is off.
 				if (this.AllowUserToAddRows)
 				{
-					this.apx.AllowUserToAddRows = this.editMode;
+					this.dataGridView.AllowUserToAddRows = this.editMode;
 				}
 				else
 				{
-					this.apx.AllowUserToAddRows = false;
+					this.dataGridView.AllowUserToAddRows = false;
 				}
 				this.auv();
 				this.OnClickBtnNewInDataBase();
-				this.apx.StyleManagerStyleChanged(eDotNetBarStyle.VS2010);
-				this.apx.DefaultCellStyle.SelectionForeColor = global::System.Drawing.Color.Black;
-				this.apx.Refresh();
+				this.dataGridView.StyleManagerStyleChanged(eDotNetBarStyle.VS2010);
+				this.dataGridView.DefaultCellStyle.SelectionForeColor = global::System.Drawing.Color.Black;
+				this.dataGridView.Refresh();
 			}
 		}
 
@@ -272,7 +272,7 @@ public partial class SP_DataGridView :
 					}
 					// Layout is suspended so the toolbar and its opener swap in one layout pass.
 					base.SuspendLayout();
-					this.apz.Visible = this.showToolBar;
+					this.toolBar.Visible = this.showToolBar;
 					this.apy.Visible = !this.showToolBar;
 					base.ResumeLayout();
 					this.OnShowToolBarChanged();
@@ -281,26 +281,26 @@ public partial class SP_DataGridView :
 		}
 
 		private void Search() {
-			string searchText = this.aqm.TextBox.Text.Trim();
+			string searchText = this.tbSearch.TextBox.Text.Trim();
 			if (!global::System.String.IsNullOrEmpty(searchText))
 			{
-				// Search text and cell text are both upper-cased when aql is unchecked, which
+				// Search text and cell text are both upper-cased when chkCaseSensitive is unchecked, which
 				// makes matching case-insensitive.
-				if (!this.aql.Checked)
+				if (!this.chkCaseSensitive.Checked)
 				{
 					searchText = searchText.ToUpperInvariant();
 				}
 				global::ValvoNia.Base.Tools.SearchPattern searchPattern = global::ValvoNia.Base.Tools.SearchPattern.FromString(searchText);
-				if (searchPattern != null && this.apx.Columns.Count > 0)
+				if (searchPattern != null && this.dataGridView.Columns.Count > 0)
 				{
 					if (this.searchColumnIndex < 0)
 					{
 						// The loop ends as soon as searchColumnIndex becomes non-negative.
-						for (global::System.Int32 columnIndex = 0; columnIndex < this.apx.Columns.Count && this.searchColumnIndex < 0; columnIndex++)
+						for (global::System.Int32 columnIndex = 0; columnIndex < this.dataGridView.Columns.Count && this.searchColumnIndex < 0; columnIndex++)
 						{
-							if (this.apx.Columns[columnIndex].Visible)
+							if (this.dataGridView.Columns[columnIndex].Visible)
 							{
-								this.SetColumnRecherche(this.apx.Columns[columnIndex]);
+								this.SetColumnRecherche(this.dataGridView.Columns[columnIndex]);
 							}
 						}
 					}
@@ -312,27 +312,27 @@ public partial class SP_DataGridView :
 						this.searchResults = null;
 					}
 					this.searchResults = new global::System.Collections.Generic.List<global::System.Windows.Forms.DataGridViewCell>();
-					for (global::System.Int32 i = 0; i < this.apx.Rows.Count; i++)
+					for (global::System.Int32 i = 0; i < this.dataGridView.Rows.Count; i++)
 					{
-						if (this.apx.Rows[i].Cells[this.searchColumnIndex].FormattedValue != global::System.Convert.DBNull)
+						if (this.dataGridView.Rows[i].Cells[this.searchColumnIndex].FormattedValue != global::System.Convert.DBNull)
 						{
-							if (this.apx.Rows[i].Cells[this.IndexColumnRecherche].FormattedValue != null)
+							if (this.dataGridView.Rows[i].Cells[this.IndexColumnRecherche].FormattedValue != null)
 							{
-								global::System.String cellText = this.apx.Rows[i].Cells[this.searchColumnIndex].FormattedValue.ToString().Trim();
-								if (!this.aql.Checked)
+								global::System.String cellText = this.dataGridView.Rows[i].Cells[this.searchColumnIndex].FormattedValue.ToString().Trim();
+								if (!this.chkCaseSensitive.Checked)
 								{
 									cellText = cellText.ToUpperInvariant();
 								}
 								if (searchPattern.Match(cellText))
 								{
-									this.searchResults.Add(this.apx.Rows[i].Cells[this.searchColumnIndex]);
+									this.searchResults.Add(this.dataGridView.Rows[i].Cells[this.searchColumnIndex]);
 								}
 							}
 						}
 					}
 					if (this.searchResults != null)
 					{
-						this.aqk.Text = this.searchResults.Count + " " + global::ValvoNia.Base.Traduction.TradWord("résultats trouvé(s)");
+						this.searchResultCountItem.Text = this.searchResults.Count + " " + global::ValvoNia.Base.Traduction.TradWord("résultats trouvé(s)");
 						if (this.searchResults.Count >= 1)
 						{
 							// An out-of-range result position restarts at the first match, e.g.
@@ -341,20 +341,20 @@ public partial class SP_DataGridView :
 							{
 								this.searchResultIndex = 0;
 							}
-							this.apx.CurrentCell = this.searchResults[this.searchResultIndex];
-							this.apx.Focus();
+							this.dataGridView.CurrentCell = this.searchResults[this.searchResultIndex];
+							this.dataGridView.Focus();
 						}
 						else
 						{
 							// With no match, focus returns to the search box so the user can edit
 							// the text.
-							this.aqm.Focus();
+							this.tbSearch.Focus();
 						}
-						this.apz.Refresh();
+						this.toolBar.Refresh();
 					}
 				}
 			}
-			this.apx.Refresh();
+			this.dataGridView.Refresh();
 		}
 #endregion
   }

@@ -31,7 +31,7 @@ namespace ElnoRa
         {
             int indexrow;
             // When the remove button is disabled, the click does nothing and no events are raised.
-            if (!aqi.Enabled)
+            if (!butRemove.Enabled)
             {
                 return;
             }
@@ -49,7 +49,7 @@ namespace ElnoRa
             DataGridViewRow datarowcurrent = null;
             // Only the first selected row that is not the placeholder new row is kept, because the
             // new row cannot be removed.
-            foreach (DataGridViewRow row in apx.SelectedRows)
+            foreach (DataGridViewRow row in dataGridView.SelectedRows)
             {
                 if (!row.IsNewRow)
                 {
@@ -66,21 +66,21 @@ namespace ElnoRa
             {
                 // The selection is copied before the first non-new row is deselected, and the new
                 // row is left out of the copy because it cannot be removed.
-                dataGridViewRowSelectedForRemove = apx.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToArray();
+                dataGridViewRowSelectedForRemove = dataGridView.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).ToArray();
 
                 datarowcurrent.Selected = false;
 
                 // Removing the row that holds the current cell would force the grid to move the
                 // current cell itself while rows are disappearing. The current cell is therefore
                 // moved first to the row just before the new-row slot.
-                if (apx.CurrentRow == datarowcurrent)
+                if (dataGridView.CurrentRow == datarowcurrent)
                 {
                     // NewRowIndex is -1 when the grid has no new row, which gives -2 here. The
                     // bounds check below then leaves the current cell where it is.
-                    indexrow = apx.NewRowIndex - 1;
-                    if (indexrow >= 0 && indexrow < apx.Rows.Count)
+                    indexrow = dataGridView.NewRowIndex - 1;
+                    if (indexrow >= 0 && indexrow < dataGridView.Rows.Count)
                     {
-                        apx.CurrentCell = apx.Rows[indexrow].Cells[0];
+                        dataGridView.CurrentCell = dataGridView.Rows[indexrow].Cells[0];
                     }
 
                     // This only records that the current cell was moved away, so it can be put on
@@ -91,9 +91,9 @@ namespace ElnoRa
             }
             else
             {
-                dataGridViewRowSelectedForRemove = new DataGridViewRow[apx.SelectedRows.Count];
+                dataGridViewRowSelectedForRemove = new DataGridViewRow[dataGridView.SelectedRows.Count];
 
-                apx.SelectedRows.CopyTo(dataGridViewRowSelectedForRemove, 0);
+                dataGridView.SelectedRows.CopyTo(dataGridViewRowSelectedForRemove, 0);
             }
 
             // Rows are removed from the array snapshot instead of from SelectedRows because each
@@ -104,7 +104,7 @@ namespace ElnoRa
                 // A row can already be gone from the grid by the time it is reached, for example
                 // if a UserDeletingRow handler for an earlier row removed it. The Contains check
                 // keeps Remove from being called on a row the grid no longer owns.
-                if (apx.Rows.Contains(dataGridViewRowSelectedForRemove[rs]))
+                if (dataGridView.Rows.Contains(dataGridViewRowSelectedForRemove[rs]))
                 {
                     // Each row gets its own cancellable event, so a handler can veto single rows
                     // while the rest of the selection is still removed.
@@ -113,7 +113,7 @@ namespace ElnoRa
                     
                     if (!args.Cancel)
                     { 
-                        apx.Rows.Remove(dataGridViewRowSelectedForRemove[rs]);
+                        dataGridView.Rows.Remove(dataGridViewRowSelectedForRemove[rs]);
                     }
                 }
             }
@@ -122,9 +122,9 @@ namespace ElnoRa
             {
                 // After removal the new-row index has shifted down. It is checked again because
                 // the grid may have no new row at all (index -1).
-                if (apx.NewRowIndex >= 0 && apx.NewRowIndex < apx.Rows.Count)
+                if (dataGridView.NewRowIndex >= 0 && dataGridView.NewRowIndex < dataGridView.Rows.Count)
                 { 
-                    apx.CurrentCell = apx.Rows[apx.NewRowIndex].Cells[0];
+                    dataGridView.CurrentCell = dataGridView.Rows[dataGridView.NewRowIndex].Cells[0];
                 }
             }
             OnProcessEnding();
@@ -264,7 +264,7 @@ namespace ElnoRa
             {
                 if (searchResults.Count > 0)
                 {
-                    var intRowIndex = apx.CurrentCell.RowIndex;
+                    var intRowIndex = dataGridView.CurrentCell.RowIndex;
 
                     // This steps forward through the hits until it reaches one on a row after the
                     // current cell's row. Past the last hit it wraps to index 0 and stops
@@ -282,7 +282,7 @@ namespace ElnoRa
                     }
                     while (searchResults[searchResultIndex].RowIndex <= intRowIndex);
 
-                    apx.CurrentCell = searchResults[searchResultIndex];
+                    dataGridView.CurrentCell = searchResults[searchResultIndex];
                 }
             }
         }
@@ -290,12 +290,12 @@ namespace ElnoRa
         private void buttonItemSource_Click(object sender,EventArgs eventArgs)
         {
 
-            Log.WriteLogClickButton(aqt);
+            Log.WriteLogClickButton(buttonItemSource);
             try
             {
                 // ShowDialog raises FileOk before it returns, so an export error is caught in the
                 // FileOk handler. This catch only sees errors from the dialog itself.
-                aqu.ShowDialog();
+                fileDialogSaveExcel.ShowDialog();
             }
             catch (Exception exception)
             {
@@ -309,8 +309,8 @@ namespace ElnoRa
             {
                 // FileDialog.FilterIndex is 1-based while the array is 0-based. Example: choosing
                 // the second filter in the dialog (FilterIndex 2) runs dataGridExports[1].
-                dataGridExports[aqu.FilterIndex - 1]
-                    .Run(apx, aqu.FileName); 
+                dataGridExports[fileDialogSaveExcel.FilterIndex - 1]
+                    .Run(dataGridView, fileDialogSaveExcel.FileName); 
 
             }
             catch (Exception exception)
@@ -327,7 +327,7 @@ namespace ElnoRa
             {
                 if (searchResults.Count > 0)
                 {
-                    var intRowIndex = apx.CurrentCell.RowIndex;
+                    var intRowIndex = dataGridView.CurrentCell.RowIndex;
                     // This steps backward until a hit lies on a row before the current row. The
                     // loop stops as soon as the index reaches 0, even if that hit is not before
                     // the current row.
@@ -349,7 +349,7 @@ namespace ElnoRa
                         searchResultIndex = searchResults.Count - 1;
                     }
 
-                    apx.CurrentCell = searchResults[searchResultIndex];
+                    dataGridView.CurrentCell = searchResults[searchResultIndex];
                 }
             }
         }
@@ -394,7 +394,7 @@ namespace ElnoRa
         {
             // A disabled New button does nothing. The actual row creation is left to the
             // ClickBtnNew handlers.
-            if (!aqh.Enabled)
+            if (!butNew.Enabled)
             {
                 return;
             }
@@ -476,7 +476,7 @@ namespace ElnoRa
             // the item was created.
             if ((sender as ButtonItem) is null == false)
             {
-                ((DataGridView)apx).Columns[((sender as ButtonItem)).Name].Visible = ((sender as ButtonItem)).Checked;
+                ((DataGridView)dataGridView).Columns[((sender as ButtonItem)).Name].Visible = ((sender as ButtonItem)).Checked;
             }
         }
 
@@ -527,7 +527,7 @@ namespace ElnoRa
             {
                 if (e.Column is NodeColumn)
                 {
-                    aqo.Visible = true;
+                    expandCollapseItemsContainer.Visible = true;
                 }
             }
         }
@@ -599,18 +599,18 @@ namespace ElnoRa
         private void dataGridViewX_CellMouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             DataGridViewColumn dataGridViewColumn = null;
-            DataGridView.HitTestInfo hitTestInfo = ((DataGridView)apx).HitTest(e.X, e.Y);
+            DataGridView.HitTestInfo hitTestInfo = ((DataGridView)dataGridView).HitTest(e.X, e.Y);
             DataGridViewRow dataGridViewRow = null;
             // HitTest gives -1 for headers and empty areas. The row or column is then passed as
             // null, and the hit type tells the handler what was clicked.
             if (hitTestInfo.RowIndex >= 0)
             {
-                dataGridViewRow = ((DataGridView)apx).Rows[hitTestInfo.RowIndex];
+                dataGridViewRow = ((DataGridView)dataGridView).Rows[hitTestInfo.RowIndex];
             }
 
             if (hitTestInfo.ColumnIndex >= 0)
             {
-                dataGridViewColumn = ((DataGridView)apx).Columns[hitTestInfo.ColumnIndex];
+                dataGridViewColumn = ((DataGridView)dataGridView).Columns[hitTestInfo.ColumnIndex];
             }
 
             OnDataGridViewClic(dataGridViewRow, dataGridViewColumn, hitTestInfo.Type);

@@ -234,41 +234,41 @@ namespace ElnoRa
 		/// </summary>
 		private Thread loadingThread;
 
-		private IContainer apv;
+		private IContainer components;
 
-		private ImageList apw;
+		private ImageList imgList;
 
 		/// <summary>
-		/// apx is the inner grid that this user control wraps. The toolbar, search box and
+		/// dataGridView is the inner grid that this user control wraps. The toolbar, search box and
 		/// context menus fields below are its surrounding sub-controls.
 		/// </summary>
-		private SP_DataGridViewX apx;
+		private SP_DataGridViewX dataGridView;
 
 		private ButtonX apy;
 
-		private Bar apz;
+		private Bar toolBar;
 
-		private ItemContainer aqa;
+		private ItemContainer editItemsContainer;
 
-		private ItemContainer aqb;
+		private ItemContainer searchItemsContainer;
 
-		private ItemContainer aqc;
+		private ItemContainer filterSortItemsContainer;
 
-		private ButtonItem aqd;
+		private ButtonItem butNavigateNextCellResult;
 
-		private ButtonItem aqe;
+		private ButtonItem butNavigateBackCellResult;
 
 		private ButtonItem aqf;
 
-		private ButtonItem aqg;
+		private ButtonItem barButtonItemEdit;
 
-		private ButtonItem aqh;
+		private ButtonItem butNew;
 
-		private ButtonItem aqi;
+		private ButtonItem butRemove;
 
-		private ButtonItem aqj;
+		private ButtonItem butFind;
 
-		private ButtonItem aqk;
+		private ButtonItem searchResultCountItem;
 
 		/// <summary>
 		/// btnApplyFilter and btnApplySort are public fields, so code outside the control can reach
@@ -278,33 +278,33 @@ namespace ElnoRa
 
 		public BarSortItem btnApplySort;
 
-		private CheckBoxItem aql;
+		private CheckBoxItem chkCaseSensitive;
 
-		private TbSearch aqm;
+		private TbSearch tbSearch;
 
-		private PanelEx aqn;
+		private PanelEx mainPanel;
 
-		private ItemContainer aqo;
+		private ItemContainer expandCollapseItemsContainer;
 
-		private ButtonItem aqp;
+		private ButtonItem itemExpandAll;
 
-		private ButtonItem aqq;
+		private ButtonItem itemCollapseAll;
 
-		private CheckBoxItem aqr;
+		private CheckBoxItem fakeRowCreateButton;
 
-		private ItemContainer aqs;
+		private ItemContainer specialItemsContainer;
 
-		private ButtonItem aqt;
+		private ButtonItem buttonItemSource;
 
-		private SaveFileDialog aqu;
+		private SaveFileDialog fileDialogSaveExcel;
 
 		private ButtonItem aqv;
 
-		private ButtonItem aqw;
+		private ButtonItem exportToExcelButton;
 
 		/// <summary>
 		/// VirtualMode is an auto-property on this control itself. Nothing shown here passes its
-		/// value on to the inner grid apx.
+		/// value on to the inner grid dataGridView.
 		/// </summary>
 		public bool VirtualMode
 		{

@@ -26,21 +26,21 @@ namespace ElnoRa {
                 if (searchResults != null) {
                     searchResults.Clear();
 
-                    aqk.Text = "";
+                    searchResultCountItem.Text = "";
 
-                    aqm.TextBox.Text = "";
+                    tbSearch.TextBox.Text = "";
 
-                    apz.Refresh();
+                    toolBar.Refresh();
 
-                    apx.Refresh();
+                    dataGridView.Refresh();
                 }
 
                 return;
             }
 
             if (b.KeyCode == Keys.F && b.Alt) {
-                if (apx.CurrentCell != null) {
-                    SetColumnRecherche(apx.Columns[apx.CurrentCell.ColumnIndex]);
+                if (dataGridView.CurrentCell != null) {
+                    SetColumnRecherche(dataGridView.Columns[dataGridView.CurrentCell.ColumnIndex]);
                 }
 
                 return;
@@ -61,7 +61,7 @@ namespace ElnoRa {
             }
 
             if (b.KeyCode == Keys.Insert && b.Control) {
-                if (aqg.Enabled) {
+                if (barButtonItemEdit.Enabled) {
                     barButtonItemEdit_Click(this, new EventArgs());
                 }
 
@@ -75,8 +75,8 @@ namespace ElnoRa {
             }
 
             if (b.KeyCode == Keys.Back) {
-                if (!EditGrid && aqm.TextBox.Text.Length > 0) {
-                    aqm.TextBox.Text = aqm.TextBox.Text.Substring(0, aqm.TextBox.Text.Length - 1);
+                if (!EditGrid && tbSearch.TextBox.Text.Length > 0) {
+                    tbSearch.TextBox.Text = tbSearch.TextBox.Text.Substring(0, tbSearch.TextBox.Text.Length - 1);
                 }
 
                 return;
@@ -150,12 +150,12 @@ namespace ElnoRa {
             // "Name DESC"; it stays empty when the grid is unsorted.
             sortString = string.Empty;
 
-            if (apx.SortOrder != SortOrder.None) {
-                sortString = apx.SortedColumn.Name;
+            if (dataGridView.SortOrder != SortOrder.None) {
+                sortString = dataGridView.SortedColumn.Name;
 
-                if (apx.SortOrder == SortOrder.Ascending) {
+                if (dataGridView.SortOrder == SortOrder.Ascending) {
                     sortString += " ASC";
-                } else if (apx.SortOrder == SortOrder.Descending) {
+                } else if (dataGridView.SortOrder == SortOrder.Descending) {
                     sortString += " DESC";
                 }
             }
@@ -204,7 +204,7 @@ namespace ElnoRa {
             // notifications fire and the count restarts at zero.
             removedRowsCount++;
 
-            if (apx.SelectedRows.Count == 0) {
+            if (dataGridView.SelectedRows.Count == 0) {
                 OnProcessEnding();
 
                 OnEndRowsRemoved();
@@ -221,7 +221,7 @@ namespace ElnoRa {
             // A canceled delete of the first selected row raises the process end so that the
             // process started by the Delete key is closed.
             if (b.Row != null && b.Cancel) {
-                if (apx.SelectedRows.Count > 0 && (object)apx.SelectedRows[0] == b.Row) {
+                if (dataGridView.SelectedRows.Count > 0 && (object)dataGridView.SelectedRows[0] == b.Row) {
                     OnProcessEnding();
                 }
             }
@@ -234,7 +234,7 @@ namespace ElnoRa {
         private void dataGridView_KeyPress(object a, KeyPressEventArgs b) {
             if (!EditGrid) {
                 if (!char.IsControl(b.KeyChar)) {
-                    aqm.TextBox.Text += b.KeyChar.ToString();
+                    tbSearch.TextBox.Text += b.KeyChar.ToString();
                 }
             }
         }
@@ -303,7 +303,7 @@ namespace ElnoRa {
 
             waitCursorShown = true;
 
-            MultiThreading.InvokeMethod(apx, new MethodInvoker(avf));
+            MultiThreading.InvokeMethod(dataGridView, new MethodInvoker(avf));
         }
 
         private void dataSource_ProcessStarting(object a, EventArgs b) {
@@ -320,7 +320,7 @@ namespace ElnoRa {
             try {
                 // Any failure while looking up the column is swallowed and leaves the value
                 // unformatted.
-                IFormattedValueSortingColumn formattedValueSortingColumn = apx.Columns[b.ColumnName] as IFormattedValueSortingColumn;
+                IFormattedValueSortingColumn formattedValueSortingColumn = dataGridView.Columns[b.ColumnName] as IFormattedValueSortingColumn;
 
                 if (formattedValueSortingColumn != null && formattedValueSortingColumn.UseFormattedValue) {
                     b.FormattedValue = formattedValueSortingColumn.GetFormattedValue(b.Value);
@@ -333,7 +333,7 @@ namespace ElnoRa {
 
         private void dataSource_FormattedValueSorting(object a, FormattedValuesSortingEventArgs b) {
             try {
-                IFormattedValueSortingColumn formattedValueSortingColumn = apx.Columns[b.ColumnName] as IFormattedValueSortingColumn;
+                IFormattedValueSortingColumn formattedValueSortingColumn = dataGridView.Columns[b.ColumnName] as IFormattedValueSortingColumn;
 
                 if (formattedValueSortingColumn != null) {
                     b.Enabled = formattedValueSortingColumn.UseFormattedValue;
@@ -358,7 +358,7 @@ namespace ElnoRa {
             // The handlers on the previous source are detached before the new one is attached, so
             // no handler is subscribed twice and the old source keeps no reference to this
             // control.
-            BindingSource bindingSource = apx.DataSource as BindingSource;
+            BindingSource bindingSource = dataGridView.DataSource as BindingSource;
 
             if (sourceGridTable != null) {
                 sourceGridTable.PendingChangesChanged -= dataSource_PendingChangesChanged;
@@ -436,7 +436,7 @@ namespace ElnoRa {
         /// sort text sortString, then the saved configuration, and otherwise Search.
         /// </summary>
         private void ApplyCurrentSort() {
-            if (apx.DataSource == null) {
+            if (dataGridView.DataSource == null) {
                 return;
             }
 
@@ -475,7 +475,7 @@ namespace ElnoRa {
                 gridConfig.GetConfig();
             }
 
-            aqr.Enabled = (!btnApplySort.Checked);
+            fakeRowCreateButton.Enabled = (!btnApplySort.Checked);
 
             ApplyCurrentSort();
         }

@@ -35,9 +35,9 @@ namespace ElnoRa
 			// column changes within the same row.
 			if (!reassigningCurrentCell)
 			{
-				if (lastCurrentRow != apx.CurrentRow)
+				if (lastCurrentRow != dataGridView.CurrentRow)
 				{
-					lastCurrentRow = apx.CurrentRow;
+					lastCurrentRow = dataGridView.CurrentRow;
 					OnCurrentRowChanged();
 				}
 				OnCurrentCellChanged();
@@ -110,11 +110,11 @@ namespace ElnoRa
 
 		private void Grid_SearchColumnHeaderCell(object sender, DataGridViewCellEventArgs e)
 		{
-			// Only the header of column searchColumnIndex updates the caption of aqm.
+			// Only the header of column searchColumnIndex updates the caption of tbSearch.
 			if (e.ColumnIndex == searchColumnIndex && e.RowIndex == -1)
 			{
-				aqm.Caption = apx.Columns[e.ColumnIndex].HeaderText;
-				apz.Invalidate();
+				tbSearch.Caption = dataGridView.Columns[e.ColumnIndex].HeaderText;
+				toolBar.Invalidate();
 			}
 		}
 
@@ -198,7 +198,7 @@ namespace ElnoRa
 					Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
 				}
 			}
-			if (apx.ReadOnly || apx.Columns[e.ColumnIndex].ReadOnly || apx.Columns[e.ColumnIndex] is SP_ImageColumn || apx.Rows[e.RowIndex].ReadOnly || apx.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly)
+			if (dataGridView.ReadOnly || dataGridView.Columns[e.ColumnIndex].ReadOnly || dataGridView.Columns[e.ColumnIndex] is SP_ImageColumn || dataGridView.Rows[e.RowIndex].ReadOnly || dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly)
 			{
 				HSLColor hSLColor = new HSLColor(((Office2007Renderer)GlobalManager.Renderer).ColorTable.DataGridView.RowNormalBackground.Start);
 				// Read-only cells are 20 luminosity units lighter than the renderer's normal row
@@ -249,7 +249,7 @@ namespace ElnoRa
 			}
 			// The search highlight is applied last so it overrides read-only or mandatory
 			// colouring for matched cells.
-			if (searchResults != null && searchResults.Contains(apx.Rows[e.RowIndex].Cells[e.ColumnIndex]))
+			if (searchResults != null && searchResults.Contains(dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex]))
 			{
 				e.CellStyle.BackColor = Color.Yellow;
 				normeLinGridViewCellDataState = NormeLinGridViewCellDataState.DataFound;
@@ -286,50 +286,50 @@ namespace ElnoRa
 			// The right-click menu is chosen by hit position: the top-left header corner shows the
 			// column menu, rows and empty grid space show the row menu, and any other spot clears
 			// both so neither menu stays attached.
-			DataGridView.HitTestInfo hitTestInfo = apx.HitTest(e.X, e.Y);
+			DataGridView.HitTestInfo hitTestInfo = dataGridView.HitTest(e.X, e.Y);
 			if (e.Button == MouseButtons.Right && hitTestInfo.ColumnIndex == -1 && hitTestInfo.RowIndex == -1 && hitTestInfo.Type == DataGridViewHitTestType.TopLeftHeader)
 			{
 				if (showColumnContextMenu)
 				{
 					// Only one menu is attached at a time; the other is detached so a stale menu
 					// does not open on the next click.
-					columnsContextMenuBar.SetContextMenuEx(apx, menuColumns);
+					columnsContextMenuBar.SetContextMenuEx(dataGridView, menuColumns);
 				}
 				if (contextMenu != null)
 				{
-					contextMenu.SetContextMenuEx(apx, null);
+					contextMenu.SetContextMenuEx(dataGridView, null);
 				}
 			}
 			else if (e.Button == MouseButtons.Right && (hitTestInfo.RowIndex >= 0 || (hitTestInfo.ColumnIndex == -1 && hitTestInfo.RowIndex == -1 && hitTestInfo.Type != DataGridViewHitTestType.TopLeftHeader)))
 			{
 				if (hitTestInfo.RowIndex >= 0 && hitTestInfo.ColumnIndex != -1)
 				{
-					DataGridViewCell cell = apx.Rows[hitTestInfo.RowIndex].Cells[hitTestInfo.ColumnIndex];
+					DataGridViewCell cell = dataGridView.Rows[hitTestInfo.RowIndex].Cells[hitTestInfo.ColumnIndex];
 					// Right-clicking inside an existing selection keeps it, so the menu acts on
 					// all selected cells; a click outside moves the current cell first.
-					if (!apx.SelectedCells.Contains(cell))
+					if (!dataGridView.SelectedCells.Contains(cell))
 					{
-						apx.CurrentCell = cell;
+						dataGridView.CurrentCell = cell;
 					}
 				}
 				if (contextMenu != null)
 				{
-					contextMenu.SetContextMenuEx(apx, contextMenu.Items[contextMenuItemName]);
+					contextMenu.SetContextMenuEx(dataGridView, contextMenu.Items[contextMenuItemName]);
 				}
 				if (showColumnContextMenu)
 				{
-					columnsContextMenuBar.SetContextMenuEx(apx, null);
+					columnsContextMenuBar.SetContextMenuEx(dataGridView, null);
 				}
 			}
 			else
 			{
 				if (contextMenu != null)
 				{
-					contextMenu.SetContextMenuEx(apx, null);
+					contextMenu.SetContextMenuEx(dataGridView, null);
 				}
 				if (showColumnContextMenu)
 				{
-					columnsContextMenuBar.SetContextMenuEx(apx, null);
+					columnsContextMenuBar.SetContextMenuEx(dataGridView, null);
 				}
 			}
 			OnDataGridViewMouseDown(e);

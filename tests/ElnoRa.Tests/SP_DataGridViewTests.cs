@@ -29,8 +29,8 @@ namespace ElnoRa.Tests
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
             var inner = new SP_DataGridViewX { AllowUserToAddRows = false };
             form.Controls.Add(inner);
-            Set(grid, "apx", inner);
-            Set(grid, "aqc", new ItemContainer());
+            Set(grid, "dataGridView", inner);
+            Set(grid, "filterSortItemsContainer", new ItemContainer());
             Set(grid, "currentFilter", Activator.CreateInstance(typeof(FilterValue), true));
             grid.btnApplyFilter = (BarFilterItem)FormatterServices.GetUninitializedObject(typeof(BarFilterItem));
             grid.btnApplyFilter.Visible = true;
@@ -122,7 +122,7 @@ namespace ElnoRa.Tests
             using (var form = new Form())
             {
                 var grid = NewGrid(form);
-                Set(grid, "aqi", new ButtonItem());
+                Set(grid, "butRemove", new ButtonItem());
                 grid.Columns.Add("A", "A");
                 grid.Rows.Add("x");
                 grid.Rows.Add("y");

@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Tests
         private static SP_DataGridView NewGrid()
         {
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
-            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX());
+            typeof(SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, new SP_DataGridViewX());
             typeof(SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             return grid;
         }

@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm.Tests
             // a built grid bound in a form stops at its filter menu (GenerateFilterMenu, no body): an unbuilt one around its
             // inner grid keeps the test off those bodiless routines.
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
-            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX());
+            typeof(SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, new SP_DataGridViewX());
             typeof(SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             typeof(FormHisto).GetField("dgvData", Private).SetValue(form, grid);
             var manager = (FormEmployeeActivityHistoManager)FormatterServices.GetUninitializedObject(typeof(FormEmployeeActivityHistoManager));

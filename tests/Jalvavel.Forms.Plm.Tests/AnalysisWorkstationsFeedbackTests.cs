@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Tests
         {
             var manager = Screen(out FormWorkstationsFeedback form);
             form.dgvParts = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(form.dgvParts, new ElnoRa.SP_DataGridViewX());
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(form.dgvParts, new ElnoRa.SP_DataGridViewX());
             form.btnNonConformanceCreate = new ButtonItem();
             form.btnNonConformanceDelete = new ButtonItem();
 

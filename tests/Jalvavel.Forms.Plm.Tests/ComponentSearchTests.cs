@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 inner.Rows[0].Selected = true;
             }
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
-            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             var form = (FormComponentSearch)FormatterServices.GetUninitializedObject(typeof(FormComponentSearch));
             typeof(FormComponentSearch).BaseType.GetConstructor(Type.EmptyTypes).Invoke(form, null);
             form.dgvResults = grid;

@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm.Tests
             GC.SuppressFinalize(explorer);
             grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
             GC.SuppressFinalize(grid);
-            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX { BindingContext = new System.Windows.Forms.BindingContext() });
+            typeof(SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, new SP_DataGridViewX { BindingContext = new System.Windows.Forms.BindingContext() });
             import = new ButtonItem();
             delete = new ButtonItem();
             typeof(DorrevikExplorer).GetField("normeLinGridView1", Private).SetValue(explorer, grid);

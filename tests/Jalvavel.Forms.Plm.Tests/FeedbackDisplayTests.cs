@@ -37,7 +37,7 @@ namespace Jalvavel.Forms.Plm.Tests
             var form = (FormFeedbackDisplay)FormatterServices.GetUninitializedObject(typeof(FormFeedbackDisplay));
             form.spdgvxFFR = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
             var inner = new SP_DataGridViewX { AutoGenerateColumns = false, BindingContext = new BindingContext() };
-            SetField(form.spdgvxFFR, "apx", inner);
+            SetField(form.spdgvxFFR, "dataGridView", inner);
             SetField(form.spdgvxFFR, "editMode", true);
             inner.Columns.Add(new DataGridViewTextBoxColumn { Name = "FFR_BAR_MM", DataPropertyName = "FFR_BAR_MM" });
             inner.Columns.Add(new DataGridViewTextBoxColumn { Name = "FFR_PRC_CNT", DataPropertyName = "FFR_PRC_CNT" });

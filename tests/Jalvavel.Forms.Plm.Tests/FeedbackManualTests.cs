@@ -86,7 +86,7 @@ namespace Jalvavel.Forms.Plm.Tests
 
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
             var inner = new SP_DataGridViewX { AutoGenerateColumns = false, BindingContext = new BindingContext() };
-            SetField(grid, "apx", inner);
+            SetField(grid, "dataGridView", inner);
             inner.Columns.Add(new DataGridViewTextBoxColumn { Name = "INPUT_QTY", DataPropertyName = "INPUT_QTY" });
             inner.DataSource = table;
             var manager = NewManager();

@@ -35,7 +35,7 @@ namespace Jalvavel.Forms.Plm.Tests
             foreach (DataGridViewRow row in inner.Rows)
                 row.Selected = true;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
 
             var form = (FormImbrication)FormatterServices.GetUninitializedObject(typeof(FormImbrication));

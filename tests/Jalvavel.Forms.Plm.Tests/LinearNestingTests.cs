@@ -109,7 +109,7 @@ namespace Jalvavel.Forms.Plm.Tests
         {
             FormLinearNestingManager manager = Manager();
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
-            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX());
+            typeof(SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, new SP_DataGridViewX());
             Set(manager, "dgvOptimizeCutting", grid);
             var removing = new ChildRowRemovingEventArgs(null, false);
 

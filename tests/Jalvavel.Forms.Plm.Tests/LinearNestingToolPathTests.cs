@@ -43,7 +43,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.ClearSelection();
             inner.Rows[0].Selected = true;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             var manager = (FormLinearNestingManager)FormatterServices.GetUninitializedObject(typeof(FormLinearNestingManager));
             Type type = manager.GetType();
             while (type.GetField("dgvOptimizeCutting", Private) == null)

@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.Columns.Add(new DataGridViewTextBoxColumn { Name = "BAR" });
             inner.DataSource = new BindingList<OptimizeCutting>(cuttings);
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             var manager = (FormLinearNestingManager)FormatterServices.GetUninitializedObject(typeof(FormLinearNestingManager));
             Type type = manager.GetType();
             while (type.GetField("dgvOptimizeCutting", Private) == null)

@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.Columns.Add(new DataGridViewTextBoxColumn { Name = "LMF_ID", DataPropertyName = "LMF_ID" });
             inner.DataSource = parts;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             var form = (FormFabJob)FormatterServices.GetUninitializedObject(typeof(FormFabJob));
             form.dgvComposition = grid;
@@ -65,7 +65,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.Columns.Add(new DataGridViewTextBoxColumn { Name = "LMF_ID", DataPropertyName = "LMF_ID" });
             inner.DataSource = parts;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             var form = (FormFabJob)FormatterServices.GetUninitializedObject(typeof(FormFabJob));
             form.dgvComposition = grid;

@@ -30,7 +30,7 @@ namespace Jalvavel.Forms.Plm.Tests
             // edit mode at its context-menu entries (created by no piece): an unbuilt one around its inner grid, as
             // ToolStdTests does, keeps the test off those bodiless routines.
             form.dgvPhaseComposer = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            SetField(form.dgvPhaseComposer, "apx", new ElnoRa.SP_DataGridViewX());
+            SetField(form.dgvPhaseComposer, "dataGridView", new ElnoRa.SP_DataGridViewX());
             SetField(form.dgvPhaseComposer, "editMode", true);
             foreach (string name in new[] { "Ouvrages", "Port d'entrée", "Port de sortie", "Véhicules", "ArticleColumn1", "ArticleColumn2" })
                 form.dgvPhaseComposer.Columns.Add(name, name);

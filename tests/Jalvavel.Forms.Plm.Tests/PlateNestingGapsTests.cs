@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.Columns.Add("NEG_SCHEMA_LABEL", "Label");
             inner.Rows.Add("A");
             inner.Rows.Add("B");
-            SetField(form.dgvNestingGaps, "apx", inner);
+            SetField(form.dgvNestingGaps, "dataGridView", inner);
             form.btnReset = new ButtonItem();
             var manager = (FormPlateNestingGapsManager)FormatterServices.GetUninitializedObject(typeof(FormPlateNestingGapsManager));
             SetField(manager, "form", form);

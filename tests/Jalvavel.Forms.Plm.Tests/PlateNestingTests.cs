@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Tests
         {
             const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
-            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, new SP_DataGridViewX());
+            typeof(SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, new SP_DataGridViewX());
             grid.Columns.Add("SHEAR_TIME", "SHEAR_TIME");
             grid.Columns.Add("PAR_COD", "PAR_COD");
             grid.Rows.Add(null, "P1");

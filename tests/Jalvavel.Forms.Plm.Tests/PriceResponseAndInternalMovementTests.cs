@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 // edit mode at its context-menu entries (created by no piece): an unbuilt one around a plain inner grid, as
                 // AnalysisEmployeeHistoTests, keeps the test off those bodiless routines.
                 form.dgvDetails = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-                typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(form.dgvDetails, new ElnoRa.SP_DataGridViewX());
+                typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(form.dgvDetails, new ElnoRa.SP_DataGridViewX());
                 typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(form.dgvDetails, true);
                 var mode = Stock.TradCombos.PriceResponsesAutoSelectModeCollection.GetAll().Single(i => i.Value == (int)PriceResponsesAutoSelectMode.SelectLowestPrice);
                 form.cbAutoSelect.Items.Add(mode);

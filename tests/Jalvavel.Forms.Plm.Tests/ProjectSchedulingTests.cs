@@ -60,7 +60,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.Columns.Add(new DataGridViewTextBoxColumn { Name = "line" });
             inner.DataSource = lines;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             var form = (FormProjectScheduling)FormatterServices.GetUninitializedObject(typeof(FormProjectScheduling));
             form.dgvPlanning = grid;

@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm.Tests
             inner.Columns.Add(new DataGridViewTextBoxColumn { Name = "bar_id", DataPropertyName = "bar_id" });
             inner.DataSource = bundles;
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             var form = (FormWorkloadSequencing)FormatterServices.GetUninitializedObject(typeof(FormWorkloadSequencing));
             form.spdgvBundles = grid;
@@ -68,21 +68,21 @@ namespace Jalvavel.Forms.Plm.Tests
             line.Nodes.Add(saw);
             line.Nodes.Add(drill);
 
-            Invoke(manager, "hdb", line);
+            Invoke(manager, "UpdateParentCheckState", line);
             Assert.Equal(CheckState.Checked, line.CheckState);
 
-            Invoke(manager, "hda", saw.Nodes, CheckState.Unchecked);
+            Invoke(manager, "SetNodesCheckState", saw.Nodes, CheckState.Unchecked);
             saw.CheckState = CheckState.Unchecked;
             Assert.Equal(CheckState.Unchecked, blade.CheckState);
-            Invoke(manager, "hdb", line);
+            Invoke(manager, "UpdateParentCheckState", line);
             Assert.Equal(CheckState.Indeterminate, line.CheckState);
 
             drill.CheckState = CheckState.Unchecked;
-            Invoke(manager, "hdb", line);
+            Invoke(manager, "UpdateParentCheckState", line);
             Assert.Equal(CheckState.Unchecked, line.CheckState);
 
             // A node without children keeps its own state.
-            Invoke(manager, "hdb", drill);
+            Invoke(manager, "UpdateParentCheckState", drill);
             Assert.Equal(CheckState.Unchecked, drill.CheckState);
         }
 

@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm.Tests
             // 038's SP_DataGridView is built, but bound in a form it stops at its filter menu (GenerateFilterMenu, no body): an
             // unbuilt one around its grid keeps the test off the grid's bodiless routines.
             form.dgvProjectFilter = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(form.dgvProjectFilter, new ElnoRa.SP_DataGridViewX());
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(form.dgvProjectFilter, new ElnoRa.SP_DataGridViewX());
             form.shipExplorer = new DbTvShipExplorer();
             form.bgwStateString = new BackgroundWorker();
             var manager = (FormMainShippingManager)FormatterServices.GetUninitializedObject(typeof(FormMainShippingManager));

@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Plm.Tests
             // grid bound in a form stops at its filter menu (GenerateFilterMenu, no body): an unbuilt one around its inner
             // grid, on a form built by its base constructor alone.
             var grid = (SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(SP_DataGridView));
-            typeof(SP_DataGridView).GetField("apx", Private).SetValue(grid, inner);
+            typeof(SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, inner);
             var form = (FormPackagingSearch)FormatterServices.GetUninitializedObject(typeof(FormPackagingSearch));
             typeof(FormPackagingSearch).BaseType.GetConstructor(Type.EmptyTypes).Invoke(form, null);
             form.dgvResults = grid;

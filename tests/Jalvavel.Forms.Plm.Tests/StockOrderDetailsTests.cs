@@ -125,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Tests
             context.Order = new OrderDto { Id = 31, Number = "CO-31", CompanyId = 7, Status = OrderStatusValue.Pending };
             var form = (FormStockOrderDetails)FormatterServices.GetUninitializedObject(typeof(FormStockOrderDetails));
             var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-            typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, new ElnoRa.SP_DataGridViewX());
+            typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, new ElnoRa.SP_DataGridViewX());
             typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
             grid.btnApplyFilter = (ElnoRa.NormeLinGridView.Filters.BarFilterItem)FormatterServices.GetUninitializedObject(typeof(ElnoRa.NormeLinGridView.Filters.BarFilterItem));
             form.dgvDetails = grid;

@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 // WelderApprovalTests, keeps the test off those bodiless routines.
                 var dgv = (ElnoRa.SP_DataGridView)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
                 var hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                typeof(ElnoRa.SP_DataGridView).GetField("apx", hidden).SetValue(dgv, new ElnoRa.SP_DataGridViewX());
+                typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", hidden).SetValue(dgv, new ElnoRa.SP_DataGridViewX());
                 typeof(ElnoRa.SP_DataGridView).GetField("editMode", hidden).SetValue(dgv, true);
                 typeof(ElnoRa.SP_DataGridView).GetField("menuColumns", hidden).SetValue(dgv, new DevComponents.DotNetBar.ButtonItem("menuColumns"));
                 {

@@ -22,7 +22,7 @@ namespace Jalvavel.Forms.Plm.Tests
                 // edit mode at its context-menu entries (created by no piece): an unbuilt one around its inner grid, its edit
                 // flag set, keeps the test off those bodiless routines.
                 var grid = (ElnoRa.SP_DataGridView)FormatterServices.GetUninitializedObject(typeof(ElnoRa.SP_DataGridView));
-                typeof(ElnoRa.SP_DataGridView).GetField("apx", Private).SetValue(grid, new ElnoRa.SP_DataGridViewX());
+                typeof(ElnoRa.SP_DataGridView).GetField("dataGridView", Private).SetValue(grid, new ElnoRa.SP_DataGridViewX());
                 typeof(ElnoRa.SP_DataGridView).GetField("editMode", Private).SetValue(grid, true);
                 grid.AllowUserToAddRows = true;
                 grid.AllowUserToDeleteRows = true;
