@@ -68,21 +68,21 @@ namespace Jalvavel.Forms.Plm.Tests
             line.Nodes.Add(saw);
             line.Nodes.Add(drill);
 
-            Invoke(manager, "UpdateParentCheckState", line);
+            Invoke(manager, "hdb", line);
             Assert.Equal(CheckState.Checked, line.CheckState);
 
-            Invoke(manager, "SetNodesCheckState", saw.Nodes, CheckState.Unchecked);
+            Invoke(manager, "hda", saw.Nodes, CheckState.Unchecked);
             saw.CheckState = CheckState.Unchecked;
             Assert.Equal(CheckState.Unchecked, blade.CheckState);
-            Invoke(manager, "UpdateParentCheckState", line);
+            Invoke(manager, "hdb", line);
             Assert.Equal(CheckState.Indeterminate, line.CheckState);
 
             drill.CheckState = CheckState.Unchecked;
-            Invoke(manager, "UpdateParentCheckState", line);
+            Invoke(manager, "hdb", line);
             Assert.Equal(CheckState.Unchecked, line.CheckState);
 
             // A node without children keeps its own state.
-            Invoke(manager, "UpdateParentCheckState", drill);
+            Invoke(manager, "hdb", drill);
             Assert.Equal(CheckState.Unchecked, drill.CheckState);
         }
 
