@@ -135,7 +135,7 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         protected void Action_Quit()
         {
-            adh = true;
+            closing = true;
 
             // Pending input is validated only when the main panel is visible, before the manager
             // is disposed.
@@ -432,19 +432,19 @@ namespace Jalvavel.Forms.Data
         {
             // History is only recorded while this flag is set; otherwise the call does nothing and
             // the undo/redo buttons keep their state.
-            if (aej)
+            if (undoRedoActivated)
             {
                 if (_changeLog == null)
                     _changeLog = new List<Tuple<object, string, DateTime>>();
 
                 // A position of -1 means nothing has been recorded yet, so there is nothing to
                 // trim.
-                if (aga > -1 && aga != _changeLog.Count - 1)
+                if (historyIndex > -1 && historyIndex != _changeLog.Count - 1)
                 {
                     // Trims every entry after the current position before adding, so a new edit
                     // after an undo discards the redo branch. Example: 5 entries with position 2
                     // leaves entries 0..2, then the new one becomes index 3.
-                    for (int i = _changeLog.Count - 1; i > aga; i--)
+                    for (int i = _changeLog.Count - 1; i > historyIndex; i--)
                         _changeLog.RemoveAt(i);
                 }
 
@@ -452,9 +452,9 @@ namespace Jalvavel.Forms.Data
                 // The position always points at the newest entry after a save; undo is only
                 // offered once there are at least two entries, since index 0 is the starting
                 // state.
-                aga = _changeLog.Count - 1;
+                historyIndex = _changeLog.Count - 1;
 
-                Enable_BtnUndo(aga > 0);
+                Enable_BtnUndo(historyIndex > 0);
                 Enable_BtnRedo(false);
             }
         }

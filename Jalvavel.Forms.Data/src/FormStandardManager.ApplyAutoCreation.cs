@@ -45,14 +45,14 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// Column changes are treated as the sign that the screen's data has arrived. While aec is
-        /// false and aed is false, each change re-enables the form, restores the default cursor and
+        /// Column changes are treated as the sign that the screen's data has arrived. While firstChangeSeen is
+        /// false and loading is false, each change re-enables the form, restores the default cursor and
         /// raises OpeningEnd.
         /// </summary>
         private void OnTableColumnChanged(global::System.Object sender, global::System.Data.DataColumnChangeEventArgs e)
         {
             bool firstIn;
-            if (!(aec))
+            if (!(firstChangeSeen))
             {
                 firstIn = true;
             }
@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Data
             if (firstIn)
             {
                 bool loadIsFinish;
-                if (!(aed))
+                if (!(loading))
                 {
                     loadIsFinish = true;
                 }
@@ -89,13 +89,13 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// Row changes go through the same aec/aed gate as column changes, so either kind of change
+        /// Row changes go through the same firstChangeSeen/loading gate as column changes, so either kind of change
         /// can end the opening phase.
         /// </summary>
         private void OnTableRowChanged(global::System.Object sender, global::System.Data.DataRowChangeEventArgs e)
         {
             bool firstIn;
-            if (!(aec))
+            if (!(firstChangeSeen))
             {
                 firstIn = true;
             }
@@ -106,7 +106,7 @@ namespace Jalvavel.Forms.Data
             if (firstIn)
             {
                 bool loadIsFinish;
-                if (!(aed))
+                if (!(loading))
                 {
                     loadIsFinish = true;
                 }
@@ -159,36 +159,36 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// The toolbar buttons are only enabled while the main panel is visible and adj is true.
+        /// The toolbar buttons are only enabled while the main panel is visible and ribbonToolsAllowed is true.
         /// This runs again whenever the panel visibility changes.
         /// </summary>
         private void RefreshToolButtonState()
         {
-            _ribbonToolPanel.EnableToolButton = base.Form.pnlPrincipal.Visible && adj;
+            _ribbonToolPanel.EnableToolButton = base.Form.pnlPrincipal.Visible && ribbonToolsAllowed;
         }
 
         /// <summary>
-        /// These handlers for the opened sub-screen pass on the stored manager and form (aet, aes),
+        /// These handlers for the opened sub-screen pass on the stored manager and form (openedFormManager, openedForm),
         /// so overrides get the pair that was opened rather than the event sender.
         /// </summary>
         private void OnManagedFormShown(global::System.Object sender, global::System.EventArgs e)
         {
-            OnOpenFormShown(aet,aes);
+            OnOpenFormShown(openedFormManager,openedForm);
         }
 
         private void OnManagedFormClosed(global::System.Object sender, global::System.Windows.Forms.FormClosedEventArgs e)
         {
-            OnOpenFormClosed(aet, aes);
+            OnOpenFormClosed(openedFormManager, openedForm);
         }
 
         private void OnManagedFormLoad(global::System.Object sender, global::System.EventArgs e)
         {
-            OnOpenFormLoad(aet, aes);
+            OnOpenFormLoad(openedFormManager, openedForm);
         }
 
         private void OnManagedFormQueryShowMessagerie(global::System.Object sender, global::System.EventArgs e)
         {
-            OpenManageFormQueryShowMessagerie(aet, aes);
+            OpenManageFormQueryShowMessagerie(openedFormManager, openedForm);
         }
 
         /// <summary>
@@ -420,19 +420,19 @@ namespace Jalvavel.Forms.Data
         {
             if ((enabled) == false)
             {
-                aea.Clear();
-                foreach (var btn in adz)
+                toolItemsTurnedOff.Clear();
+                foreach (var btn in toolItemsToDisable)
                 {
                     if (btn.Enabled == true)
                     {
-                        aea.Add(btn);
+                        toolItemsTurnedOff.Add(btn);
                         btn.Enabled = enabled;
                     }
                 }
             }
             else
             {
-                foreach (var btn in aea)
+                foreach (var btn in toolItemsTurnedOff)
                 {
                     btn.Enabled = enabled;
                 }
@@ -596,12 +596,12 @@ namespace Jalvavel.Forms.Data
         }
 
         /// <summary>
-        /// aey is set when the messaging dialog was requested. On close, message creation is
+        /// messagingRequested is set when the messaging dialog was requested. On close, message creation is
         /// restored on the ribbon manager.
         /// </summary>
         protected virtual void OnOpenFormClosed(SpFormManager<SpForm> formManager, ManagedForm managedForm)
         {
-            if (aey==true)
+            if (messagingRequested==true)
             {
                 if (Form.FormRibbonDroitManager!= null)
                 {
@@ -630,7 +630,7 @@ namespace Jalvavel.Forms.Data
         {
             if (Form.FormRibbonDroitManager!=null)
             {
-                aey = true;
+                messagingRequested = true;
                 SpFormRibbonDroitManager formRibbonDroitManager = Form.FormRibbonDroitManager;
                 if (formRibbonDroitManager == null)
                 {

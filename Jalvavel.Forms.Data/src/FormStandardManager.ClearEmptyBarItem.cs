@@ -189,7 +189,7 @@ namespace Jalvavel.Forms.Data
                             {
                                 ((BaseItem)dock.StateButton).Enabled = false;
                             }
-                            _formFullScreenManager.AddDockPanel(dock, aeu);
+                            _formFullScreenManager.AddDockPanel(dock, restoringDockStates);
                         }
                     }
                 }
@@ -344,7 +344,7 @@ namespace Jalvavel.Forms.Data
             {
                 // The cancel-new step runs only when closing after a save prompt, never from the
                 // nothing-to-save path.
-                if (adq)
+                if (isNewKey)
                 {
                     BeforeCancelNew();
                 }
@@ -382,7 +382,7 @@ namespace Jalvavel.Forms.Data
             OnDisposing();
 
             // A screen set modal through SetModal is not hidden here.
-            if (!adl)
+            if (!modal)
             {
                 Form.Hide();
             }
@@ -421,7 +421,7 @@ namespace Jalvavel.Forms.Data
 
         public void SetModal()
         {
-            adl = true;
+            modal = true;
         }
 
         public void SetError(Control ctrl, string sMessage, bool trad = true)

@@ -18,15 +18,15 @@ namespace Jalvavel.Forms.Data
                 #region A la creation de la Form
                 protected void ClearHistory(Tuple<object, string, DateTime> newPosition)
                 {
-                        // When aej is false, every history method does nothing, returns null or
+                        // When undoRedoActivated is false, every history method does nothing, returns null or
                         // returns false, and the list and index are never read.
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return;
 
                         // The history is reset to an empty list with index -1 before the optional
                         // starting entry is saved, so that entry becomes the first one.
                         _changeLog = new System.Collections.Generic.List<Tuple<object, string, DateTime>>();
-                        aga = -1;
+                        historyIndex = -1;
 
                         if (newPosition != null)
                                 SaveHistory(newPosition.Item1, newPosition.Item2);
@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Data
 
                 protected Tuple<object, string, DateTime> GetHistoryAtPosition(int position)
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return null;
 
                         if (_changeLog != null && _changeLog.Count > 0)
@@ -56,31 +56,31 @@ namespace Jalvavel.Forms.Data
 
                 protected Tuple<object, string, DateTime> GetCurrentHistoryPosition()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return null;
 
-                        if (aga > -1)
-                                return GetHistoryAtPosition(aga);
+                        if (historyIndex > -1)
+                                return GetHistoryAtPosition(historyIndex);
 
                         return null;
                 }
 
                 protected void MoveToPreviousHistoryPosition()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return;
 
                         if (_changeLog != null && _changeLog.Count > 0)
                         {
                                 // The index stops at 0. With count 3 and index 1, one call moves
                                 // to 0 and a second call leaves it at 0.
-                                if (aga > 0)
-                                        aga--;
+                                if (historyIndex > 0)
+                                        historyIndex--;
                         }
 
                         // Undo stays on only while an earlier entry still exists, which means the
                         // index is above 0.
-                        if (aga > 0)
+                        if (historyIndex > 0)
                                 Enable_BtnUndo(true);
                         else
                                 Enable_BtnUndo(false);
@@ -93,13 +93,13 @@ namespace Jalvavel.Forms.Data
 
                 protected Tuple<object, string, DateTime> GetPreviousHistoryPosition()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return null;
 
                         if (_changeLog != null && _changeLog.Count > 0)
                         {
-                                if (aga > 0)
-                                        return GetHistoryAtPosition(aga - 1);
+                                if (historyIndex > 0)
+                                        return GetHistoryAtPosition(historyIndex - 1);
                         }
 
                         return null;
@@ -108,30 +108,30 @@ namespace Jalvavel.Forms.Data
 
                 protected void MoveToNextHistoryPosition()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return;
 
                         // The index only moves forward from a valid position. While it is -1, the
                         // history is treated as not started and the index is left unchanged.
-                        if (aga > -1)
+                        if (historyIndex > -1)
                         {
                                 if (_changeLog != null && _changeLog.Count > 0)
                                 {
                                         // The index is capped at the last entry. With count 3 and
                                         // index 1, one call moves to 2 and further calls stay at
                                         // 2.
-                                        if (aga < _changeLog.Count - 1)
-                                                aga++;
+                                        if (historyIndex < _changeLog.Count - 1)
+                                                historyIndex++;
                                 }
                         }
 
                         Enable_BtnUndo(true);
 
-                        if (_changeLog != null && _changeLog.Count > 0 && aga > -1)
+                        if (_changeLog != null && _changeLog.Count > 0 && historyIndex > -1)
                         {
                                 // Redo stays on only while an entry remains after the index. At
                                 // the last entry, or with an empty list, it is turned off.
-                                if (aga < _changeLog.Count - 1)
+                                if (historyIndex < _changeLog.Count - 1)
                                         Enable_BtnRedo(true);
                                 else
                                         Enable_BtnRedo(false);
@@ -143,13 +143,13 @@ namespace Jalvavel.Forms.Data
 
                 protected Tuple<object, string, DateTime> GetNextHistoryPosition()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return null;
 
-                        if (aga > -1 && _changeLog != null && _changeLog.Count > 0)
+                        if (historyIndex > -1 && _changeLog != null && _changeLog.Count > 0)
                         {
-                                if (aga < _changeLog.Count - 1)
-                                        return GetHistoryAtPosition(aga + 1);
+                                if (historyIndex < _changeLog.Count - 1)
+                                        return GetHistoryAtPosition(historyIndex + 1);
                         }
 
                         return null;
@@ -158,25 +158,25 @@ namespace Jalvavel.Forms.Data
 
                 protected void MoveToFirstHistoryPosition()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return;
 
                         // Jumping to the first entry also requires the index to be valid already,
                         // so an unstarted history stays at -1.
-                        if (aga > -1)
+                        if (historyIndex > -1)
                         {
                                 if (_changeLog != null && _changeLog.Count > 0)
                                 {
-                                        aga = 0;
+                                        historyIndex = 0;
                                 }
                         }
 
                         // Undo is always off at the first entry, since nothing comes before it.
                         Enable_BtnUndo(false);
 
-                        if (_changeLog != null && _changeLog.Count > 0 && aga > -1)
+                        if (_changeLog != null && _changeLog.Count > 0 && historyIndex > -1)
                         {
-                                if (aga < _changeLog.Count - 1)
+                                if (historyIndex < _changeLog.Count - 1)
                                         Enable_BtnRedo(true);
                                 else
                                         Enable_BtnRedo(false);
@@ -187,10 +187,10 @@ namespace Jalvavel.Forms.Data
 
                 protected Tuple<object, string, DateTime> GetFirstHistoryPosition()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return null;
 
-                        if (aga > -1 && _changeLog != null && _changeLog.Count > 0)
+                        if (historyIndex > -1 && _changeLog != null && _changeLog.Count > 0)
                                 return GetHistoryAtPosition(0);
 
                         return null;
@@ -198,21 +198,21 @@ namespace Jalvavel.Forms.Data
 
                 protected void MoveToLastHistoryPosition()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return;
 
-                        if (aga > -1)
+                        if (historyIndex > -1)
                         {
                                 if (_changeLog != null && _changeLog.Count > 0)
-                                        aga = _changeLog.Count - 1;
+                                        historyIndex = _changeLog.Count - 1;
                         }
 
-                        if (_changeLog != null && _changeLog.Count > 0 && aga > -1)
+                        if (_changeLog != null && _changeLog.Count > 0 && historyIndex > -1)
                         {
                                 // After jumping to the end, undo depends on whether more than one
                                 // entry exists. With a single entry the index is 0 and undo stays
                                 // off.
-                                if (aga > 0)
+                                if (historyIndex > 0)
                                         Enable_BtnUndo(true);
                                 else
                                         Enable_BtnUndo(false);
@@ -226,10 +226,10 @@ namespace Jalvavel.Forms.Data
 
                 protected Tuple<object, string, DateTime> GetLastHistoryPosition()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return null;
 
-                        if (aga > -1 && _changeLog != null && _changeLog.Count > 0)
+                        if (historyIndex > -1 && _changeLog != null && _changeLog.Count > 0)
                                 return GetHistoryAtPosition(_changeLog.Count - 1);
 
                         return null;
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Data
 
                 protected bool HasHistory()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return false;
 
                         // A single entry is only the starting point, so at least two are needed
@@ -251,12 +251,12 @@ namespace Jalvavel.Forms.Data
 
                 protected bool IsLastHistory()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return false;
 
                         // With an empty list and index -1, Count - 1 is also -1, so this returns
                         // true.
-                        if (_changeLog != null && aga == _changeLog.Count - 1)
+                        if (_changeLog != null && historyIndex == _changeLog.Count - 1)
                                 return true;
 
                         return false;
@@ -264,11 +264,11 @@ namespace Jalvavel.Forms.Data
 
                 protected bool IsFirstHistory()
                 {
-                        if (!aej)
+                        if (!undoRedoActivated)
                                 return false;
 
                         // This is true only at index 0, not when the history is unstarted (-1).
-                        if (aga == 0)
+                        if (historyIndex == 0)
                                 return true;
 
                         return false;
@@ -298,7 +298,7 @@ namespace Jalvavel.Forms.Data
                 protected void ToolsVisualisationDisable(params DevComponents.DotNetBar.BaseItem[] bradavanControl)
                 {
                         foreach (DevComponents.DotNetBar.BaseItem item in bradavanControl)
-                                adz.Add(item);
+                                toolItemsToDisable.Add(item);
                 }
 
                 protected void ResetChampsObligatoire()
@@ -417,10 +417,10 @@ namespace Jalvavel.Forms.Data
 
                 private void AvoidMultipleClickTools()
                 {
-                        // A lock is requested only when none is held yet (adx is Verrou.No),
-                        // LockStandard is set and adq is false, so repeated clicks do not stack
+                        // A lock is requested only when none is held yet (recordLockState is Verrou.No),
+                        // LockStandard is set and isNewKey is false, so repeated clicks do not stack
                         // locks.
-                        if (this.adx == Verrou.No && LockStandard != null && !adq)
+                        if (this.recordLockState == Verrou.No && LockStandard != null && !isNewKey)
                         {
                                 // When m_creation, m_modification and m_delete are all false, only a View lock is taken.
                                 // If any of them is true, a lock through the other overloads is
@@ -432,24 +432,24 @@ namespace Jalvavel.Forms.Data
                                         // receives the lock handle.
                                         if (this.LockStandard.Key == null)
                                         {
-                                                this.adx = LockFonction.AddVerrou(ValvoNia.Base.Enums.LockType.View, this.LockStandard.ProgramName, this.LockStandard.TableName);
+                                                this.recordLockState = LockFonction.AddVerrou(ValvoNia.Base.Enums.LockType.View, this.LockStandard.ProgramName, this.LockStandard.TableName);
                                         }
                                         else
                                         {
-                                                this.adx = LockFonction.AddVerrou(ValvoNia.Base.Enums.LockType.View, this.LockStandard.ProgramName, this.LockStandard.TableName, this.LockStandard.Key, out this.m_Lock);
+                                                this.recordLockState = LockFonction.AddVerrou(ValvoNia.Base.Enums.LockType.View, this.LockStandard.ProgramName, this.LockStandard.TableName, this.LockStandard.Key, out this.m_Lock);
                                         }
                                 }
                                 else
                                 {
                                         if (this.LockStandard.Key == null)
                                         {
-                                                this.adx = LockFonction.AddVerrou(this.LockStandard.ProgramName, this.LockStandard.TableName, out this.m_Lock);
+                                                this.recordLockState = LockFonction.AddVerrou(this.LockStandard.ProgramName, this.LockStandard.TableName, out this.m_Lock);
                                         }
                                         else
                                         {
                                                 // The keyed Shared lock passes CanIgnore, which
                                                 // decides whether this lock may be ignored.
-                                                this.adx = LockFonction.AddVerrou(ValvoNia.Base.Enums.LockType.Shared, this.LockStandard.ProgramName, this.LockStandard.TableName, this.LockStandard.Key, this.LockStandard.CanIgnore, out this.m_Lock, null, null, null);
+                                                this.recordLockState = LockFonction.AddVerrou(ValvoNia.Base.Enums.LockType.Shared, this.LockStandard.ProgramName, this.LockStandard.TableName, this.LockStandard.Key, this.LockStandard.CanIgnore, out this.m_Lock, null, null, null);
                                         }
                                 }
                         }

@@ -26,18 +26,18 @@ namespace Jalvavel.Forms.Data
         {
             get
             {
-                return afy;
+                return btnNextDbInputDisabled;
             }
             set
             {
-                afy = value;
+                btnNextDbInputDisabled = value;
 
                 // The disable flag takes precedence: while it is set the button stays off whatever
                 // was last requested through SetEnableBtnNextDbInput.
                 if (value) // si on active DisableBtnNextDbInput
                     Form.tsBtnNextDbInput.Enabled = false; // on désactive le bouton peut importe la valeur mémorisée
                 else
-                    Form.tsBtnNextDbInput.Enabled = afx; // sinon on affecte cer temp
+                    Form.tsBtnNextDbInput.Enabled = btnNextDbInputEnabled; // sinon on affecte cer temp
             }
         }
 
@@ -47,8 +47,8 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void SetEnableBtnNextDbInput(bool value) // mise à jour de la variable de conf du bouton DbInsert
         {
-            afx = value;
-            if (!afy)
+            btnNextDbInputEnabled = value;
+            if (!btnNextDbInputDisabled)
                 Form.tsBtnNextDbInput.Enabled = value;
         }
 
@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Data
                 {
                     // This flag stays set only while the full-screen states are being restored,
                     // and it is cleared after the loop.
-                    aeu = true;
+                    restoringDockStates = true;
 
                     Tuple<Control, SpDockingExtenderProperties>[] Contents = Form.DockingExtender.GetControlsProperties();
                     if (Contents != null)
@@ -129,7 +129,7 @@ namespace Jalvavel.Forms.Data
                         _formFullScreenManager.GetBarManager().ParentForm.ResumeLayout();
                     }
 
-                    aeu = false;
+                    restoringDockStates = false;
                 }
 
                 ClearEmptyBarItem();

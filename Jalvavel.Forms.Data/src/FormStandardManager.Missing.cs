@@ -20,18 +20,18 @@ namespace Jalvavel.Forms.Data
     {
         #region Fields
 
-        // Each button keeps the state asked for (afj, afl, ...) and a hard disable (afk, afm, ...):
+        // Each button keeps the state asked for (btnNewEnabled, btnSaveEnabled, ...) and a hard disable (btnNewDisabled, btnSaveDisabled, ...):
         // New, Save, Cancel, Undo, Redo, Delete, Print, NextDbInput.
-        private bool afj, afk, afl, afm, afn, afo, afp, afq, afr, afs, aft, afu, afv, afw, afx, afy;
+        private bool btnNewEnabled, btnNewDisabled, btnSaveEnabled, btnSaveDisabled, btnCancelEnabled, btnCancelDisabled, btnUndoEnabled, btnUndoDisabled, btnRedoEnabled, btnRedoDisabled, btnDeleteEnabled, btnDeleteDisabled, btnPrintEnabled, btnPrintDisabled, btnNextDbInputEnabled, btnNextDbInputDisabled;
 
         // The two keys: their lock flags, values, key ids, whether the key picked is new, and
         // whether the key boxes are enabled.
         private bool m_LockValue0, m_LockValue1;
         private string m_StrValue0 = "";
         private string m_StrValue1 = "";
-        private string adt, adu;
-        private bool adq;
-        private bool adp;
+        private string key0ReturnValue, key1ReturnValue;
+        private bool isNewKey;
+        private bool keysEnabled;
 
         // The rights of SetDroits and the AutoCreation the key box had when creation was asked.
         private Function m_Function;
@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Data
         // Save: changed rows before the save and rows written so far, the last percentage
         // reported, the threshold above which the save runs on the worker (50, the example that
         // Action_Save gives), and its flags.
-        private int m_iModificationSave, m_iModification, aeq;
+        private int m_iModificationSave, m_iModification, lastSaveProgress;
         private int m_iModificationBulk = 50;
         private bool m_threadSaveEnabled;
         private bool bSave, bSaveForNextInput;
@@ -88,15 +88,15 @@ namespace Jalvavel.Forms.Data
         }
 
         // History (undo/redo): whether it is kept, and the current position (-1: nothing kept).
-        private bool aej;
-        private int aga = -1;
+        private bool undoRedoActivated;
+        private int historyIndex = -1;
 
         // Whether the screen keeps a history for undo/redo (the flag the history methods test); 053's drafter turns it
         // on, its project viewer off (written from those callers).
         protected bool ActivateUndoRedo
         {
-            get => aej;
-            set => aej = value;
+            get => undoRedoActivated;
+            set => undoRedoActivated = value;
         }
 
         // Whether the New and Delete buttons are offered: false keeps them off (DisableBtnNew/DisableBtnDelete), as
@@ -114,12 +114,12 @@ namespace Jalvavel.Forms.Data
         // Closing requested, modal, the docking of a panel being restored to full screen, the
         // messaging dialog asked for, the ribbon tools button allowed (as FormStandardForApiManager's
         // withRibbon), the first data change seen and the load running.
-        private bool adh, adl, aeu, aey, ady;
-        private bool adj = true;
-        private bool aec, aed;
+        private bool closing, modal, restoringDockStates, messagingRequested, ady;
+        private bool ribbonToolsAllowed = true;
+        private bool firstChangeSeen, loading;
 
         // The lock of the current record.
-        private Verrou adx;
+        private Verrou recordLockState;
 
         /// <summary>
         /// The lock taken on the record being modified (the read-only test reads it; 196's FormEditionManager too; 053's FormContractManager sets it).
@@ -129,15 +129,15 @@ namespace Jalvavel.Forms.Data
         /// <summary>
         /// True once closing is asked (Action_Quit), as FormStandardForApiManager's IsClosing (053's FormContractManager reads it).
         /// </summary>
-        protected bool IsClosing => adh;
+        protected bool IsClosing => closing;
 
         // The tool buttons disabled while a record is modified, and those that were enabled.
-        private List<BaseItem> adz = new List<BaseItem>();
-        private List<BaseItem> aea = new List<BaseItem>();
+        private List<BaseItem> toolItemsToDisable = new List<BaseItem>();
+        private List<BaseItem> toolItemsTurnedOff = new List<BaseItem>();
 
         // The sub-screen opened from this one (OpenModalManagedForm).
-        private SpFormManager<SpForm> aet;
-        private ManagedForm aes;
+        private SpFormManager<SpForm> openedFormManager;
+        private ManagedForm openedForm;
 
         #endregion
 
@@ -351,20 +351,20 @@ namespace Jalvavel.Forms.Data
         /// </summary>
         private void OpenOrCreateRecord()
         {
-            if (adq)
+            if (isNewKey)
             {
                 SetEnCreation();
                 if (!Form.m_ActiveKey2)
                     New(m_StrValue0);
                 else
-                    New(adt, m_StrValue1);
+                    New(key0ReturnValue, m_StrValue1);
             }
             else
             {
                 if (!Form.m_ActiveKey2)
-                    Open(adt);
+                    Open(key0ReturnValue);
                 else
-                    Open(adt, adu);
+                    Open(key0ReturnValue, key1ReturnValue);
             }
         }
 
@@ -438,7 +438,7 @@ namespace Jalvavel.Forms.Data
 
         /// <summary>
         /// Opens a screen in a modal window, as FormStandardForApiManager's OpenModalManagedForm does. The window's
-        /// manager and the screen are kept (aet, aes) for OnManagedFormLoad/Shown/Closed and the screen's messaging
+        /// manager and the screen are kept (openedFormManager, openedForm) for OnManagedFormLoad/Shown/Closed and the screen's messaging
         /// request, which hand them to OnOpenFormLoad/Shown/Closed and OpenManageFormQueryShowMessagerie. A function
         /// given sets the screen's rights; suspendBinding suspends this screen's bindings (SuspendBindingNormeLinBase)
         /// while the sub-screen is open and resumes them once it is closed.
@@ -469,11 +469,11 @@ namespace Jalvavel.Forms.Data
                 managedForm.Load();
             }
 
-            aes = managedForm;
-            aet = new SpFormManager<SpForm>();
-            aet.Form.Load += OnManagedFormLoad;
-            aet.Shown += OnManagedFormShown;
-            aet.FormClosed += OnManagedFormClosed;
+            openedForm = managedForm;
+            openedFormManager = new SpFormManager<SpForm>();
+            openedFormManager.Form.Load += OnManagedFormLoad;
+            openedFormManager.Shown += OnManagedFormShown;
+            openedFormManager.FormClosed += OnManagedFormClosed;
             managedForm.QueryShowMessagerie += OnManagedFormQueryShowMessagerie;
             if (suspendBinding)
             {
@@ -481,14 +481,14 @@ namespace Jalvavel.Forms.Data
             }
             try
             {
-                aet.Load();
-                aet.PositionneEtAfficheFormCenterScreen(managedForm);
+                openedFormManager.Load();
+                openedFormManager.PositionneEtAfficheFormCenterScreen(managedForm);
                 if (title != null)
                 {
-                    aet.TradTitle = false;
-                    aet.Form.Text = title;
+                    openedFormManager.TradTitle = false;
+                    openedFormManager.Form.Text = title;
                 }
-                aet.ShowDialog();
+                openedFormManager.ShowDialog();
             }
             finally
             {

@@ -92,9 +92,9 @@ namespace Jalvavel.Forms.Data
     {
       // Returns early when the value is unchanged, so the key controls are only touched on a real
       // change.
-      if (this.adp == enabled)
+      if (this.keysEnabled == enabled)
         return;
-      this.adp = enabled;
+      this.keysEnabled = enabled;
       this.RefreshKeysEnabled();
     }
 
@@ -102,31 +102,31 @@ namespace Jalvavel.Forms.Data
     {
       if (this.Form == null)
         return;
-      // The per-key flags m_LockValue0 and m_LockValue1 win over adp: when set, that key stays disabled whatever
+      // The per-key flags m_LockValue0 and m_LockValue1 win over keysEnabled: when set, that key stays disabled whatever
       // SetKeysEnabled last asked for.
       if (this.m_LockValue0)
         ((FormStandard) this.Form).ecCle0.Enabled = false;
       else
-        ((FormStandard) this.Form).ecCle0.Enabled = this.adp;
+        ((FormStandard) this.Form).ecCle0.Enabled = this.keysEnabled;
       if (this.m_LockValue1)
         ((FormStandard) this.Form).ecCle1.Enabled = false;
       else
-        ((FormStandard) this.Form).ecCle1.Enabled = this.adp;
+        ((FormStandard) this.Form).ecCle1.Enabled = this.keysEnabled;
     }
 
     public void ecCle0_KeySelected(object sender, KeySelectedEventArgs e)
     {
       this.m_StrValue0 = e.ValeurRetour;
-      this.adt = e.ValeurRetourCle;
-      this.adq = e.IsNewKey;
+      this.key0ReturnValue = e.ValeurRetourCle;
+      this.isNewKey = e.IsNewKey;
       this.ApplyKeySelection();
     }
 
     public void ecCle1_KeySelected(object sender, KeySelectedEventArgs e)
     {
       this.m_StrValue1 = e.ValeurRetour;
-      this.adu = e.ValeurRetourCle;
-      this.adq = e.IsNewKey;
+      this.key1ReturnValue = e.ValeurRetourCle;
+      this.isNewKey = e.IsNewKey;
       this.ApplyKeySelection();
     }
 
@@ -238,10 +238,10 @@ namespace Jalvavel.Forms.Data
       }
       // Progress is only reported when the whole percentage changes, which limits cross-thread
       // calls to at most about 101 per save.
-      if (num == this.aeq)
+      if (num == this.lastSaveProgress)
         return;
-      this.aeq = num;
-      ((System.ComponentModel.BackgroundWorker) ((FormStandard) this.Form).bgwfSave).ReportProgress(this.aeq);
+      this.lastSaveProgress = num;
+      ((System.ComponentModel.BackgroundWorker) ((FormStandard) this.Form).bgwfSave).ReportProgress(this.lastSaveProgress);
     }
 
     /// <summary>
@@ -258,14 +258,14 @@ namespace Jalvavel.Forms.Data
       // Each Disable* property is an override on top of the state requested by the code. While it
       // is true the button stays off. When it is cleared, the button goes back to the last
       // requested value that was kept in the matching field.
-      get => this.afk;
+      get => this.btnNewDisabled;
       set
       {
-        this.afk = value;
+        this.btnNewDisabled = value;
         if (value)
           ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnNew).Enabled = false;
         else
-          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnNew).Enabled = this.afj;
+          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnNew).Enabled = this.btnNewEnabled;
       }
     }
 
@@ -275,8 +275,8 @@ namespace Jalvavel.Forms.Data
     /// </summary>
     private void SetBtnNewEnabled(bool enabled)
     {
-      this.afj = enabled;
-      if (this.afk)
+      this.btnNewEnabled = enabled;
+      if (this.btnNewDisabled)
         return;
       ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnNew).Enabled = enabled;
     }
@@ -286,23 +286,23 @@ namespace Jalvavel.Forms.Data
     [Description("Active le bouton")]
     public bool DisableBtnSave
     {
-      get => this.afm;
+      get => this.btnSaveDisabled;
       set
       {
-        this.afm = value;
+        this.btnSaveDisabled = value;
         if (value)
           ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnSave).Enabled = false;
         else
-          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnSave).Enabled = this.afl;
+          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnSave).Enabled = this.btnSaveEnabled;
       }
     }
 
     protected void Enable_BtnSave(bool Val)
     {
-      this.afl = Val;
+      this.btnSaveEnabled = Val;
       // Skips the repaint when the state is unchanged. The requested value is still recorded
       // first, so DisableBtnSave can restore it.
-      if (this.afm || this.form == null || ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnSave).Enabled == Val)
+      if (this.btnSaveDisabled || this.form == null || ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnSave).Enabled == Val)
         return;
       ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnSave).Enabled = Val;
       ((Control) ((FormStandard) this.Form).tsButtonBar).Update();
@@ -313,21 +313,21 @@ namespace Jalvavel.Forms.Data
     [Description("Active le bouton")]
     public bool DisableBtnCancel
     {
-      get => this.afo;
+      get => this.btnCancelDisabled;
       set
       {
-        this.afo = value;
+        this.btnCancelDisabled = value;
         if (value)
           ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnCancel).Enabled = false;
         else
-          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnCancel).Enabled = this.afn;
+          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnCancel).Enabled = this.btnCancelEnabled;
       }
     }
 
     protected void Enable_BtnCancel(bool Val)
     {
-      this.afn = Val;
-      if (this.afo || this.form == null || ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnCancel).Enabled == Val)
+      this.btnCancelEnabled = Val;
+      if (this.btnCancelDisabled || this.form == null || ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnCancel).Enabled == Val)
         return;
       ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnCancel).Enabled = Val;
       ((Control) ((FormStandard) this.Form).tsButtonBar).Update();
@@ -338,21 +338,21 @@ namespace Jalvavel.Forms.Data
     [Description("Active le bouton")]
     public bool DisableBtnUndo
     {
-      get => this.afq;
+      get => this.btnUndoDisabled;
       set
       {
-        this.afq = value;
+        this.btnUndoDisabled = value;
         if (value)
           ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnUndo).Enabled = false;
         else
-          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnUndo).Enabled = this.afp;
+          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnUndo).Enabled = this.btnUndoEnabled;
       }
     }
 
     protected void Enable_BtnUndo(bool Val)
     {
-      this.afp = Val;
-      if (this.afq || this.form == null || ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnUndo).Enabled == Val)
+      this.btnUndoEnabled = Val;
+      if (this.btnUndoDisabled || this.form == null || ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnUndo).Enabled == Val)
         return;
       ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnUndo).Enabled = Val;
       ((Control) ((FormStandard) this.Form).tsButtonBar).Update();
@@ -363,21 +363,21 @@ namespace Jalvavel.Forms.Data
     [Description("Active le bouton")]
     public bool DisableBtnRedo
     {
-      get => this.afs;
+      get => this.btnRedoDisabled;
       set
       {
-        this.afs = value;
+        this.btnRedoDisabled = value;
         if (value)
           ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnRedo).Enabled = false;
         else
-          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnRedo).Enabled = this.afr;
+          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnRedo).Enabled = this.btnRedoEnabled;
       }
     }
 
     protected void Enable_BtnRedo(bool Val)
     {
-      this.afr = Val;
-      if (this.afs || this.form == null || ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnRedo).Enabled == Val)
+      this.btnRedoEnabled = Val;
+      if (this.btnRedoDisabled || this.form == null || ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnRedo).Enabled == Val)
         return;
       ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnRedo).Enabled = Val;
       ((Control) ((FormStandard) this.Form).tsButtonBar).Update();
@@ -388,14 +388,14 @@ namespace Jalvavel.Forms.Data
     [Description("Active le bouton")]
     public bool DisableBtnDelete
     {
-      get => this.afu;
+      get => this.btnDeleteDisabled;
       set
       {
-        this.afu = value;
+        this.btnDeleteDisabled = value;
         if (value)
           ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnDelete).Enabled = false;
         else
-          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnDelete).Enabled = this.aft;
+          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnDelete).Enabled = this.btnDeleteEnabled;
       }
     }
 
@@ -404,8 +404,8 @@ namespace Jalvavel.Forms.Data
     /// </summary>
     private void SetBtnDeleteEnabled(bool enabled)
     {
-      this.aft = enabled;
-      if (!this.afu && this.form != null)
+      this.btnDeleteEnabled = enabled;
+      if (!this.btnDeleteDisabled && this.form != null)
         ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnDelete).Enabled = enabled;
     }
 
@@ -414,14 +414,14 @@ namespace Jalvavel.Forms.Data
     [Description("Active le bouton")]
     public bool DisableBtnPrint
     {
-      get => this.afw;
+      get => this.btnPrintDisabled;
       set
       {
-        this.afw = value;
+        this.btnPrintDisabled = value;
         if (value)
           ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnPrint).Enabled = false;
         else
-          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnPrint).Enabled = this.afv;
+          ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnPrint).Enabled = this.btnPrintEnabled;
       }
     }
 
@@ -431,8 +431,8 @@ namespace Jalvavel.Forms.Data
     /// </summary>
     protected void Enable_BtnPrint(bool Val)
     {
-      this.afv = Val;
-      if (this.afw)
+      this.btnPrintEnabled = Val;
+      if (this.btnPrintDisabled)
         return;
       ((DevComponents.DotNetBar.BaseItem) ((FormStandard) this.Form).tsBtnPrint).Enabled = Val;
     }

@@ -71,7 +71,7 @@ namespace Jalvavel.Forms.Data.Tests
             Base("_controlReadOnlyManager").SetValue(manager, new ControlReadOnlyManager(form.pnlPrincipal));
             Base("m_iModificationBulk").SetValue(manager, 50);
             Base("threadLoadingEnabled").SetValue(manager, false);
-            Base("adp").SetValue(manager, true);
+            Base("keysEnabled").SetValue(manager, true);
             manager.SetDroits(new Function { bCreation = true, bModification = true, bDelete = true });
             return (manager, form);
         }

@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Tests
             MethodInfo open = type.GetMethod("OpenModalFunction", Private);
             open.Invoke(manager, new object[] { function, true });
 
-            var screen = (SubScreen)type.GetField("aes", Private).GetValue(manager);
+            var screen = (SubScreen)type.GetField("openedForm", Private).GetValue(manager);
             Assert.Same(manager, screen.ParentForm);
             Assert.True(screen.Rights.bModification);
             Assert.True(screen.SuspendedWhileOpen);

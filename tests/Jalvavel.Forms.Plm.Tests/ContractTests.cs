@@ -16,9 +16,9 @@ namespace Jalvavel.Forms.Plm.Tests
         {
             var manager = (FormContractManager)FormatterServices.GetUninitializedObject(typeof(FormContractManager));
             System.Type type = typeof(FormContractManager);
-            while (type.GetField("adh", Private) == null)
+            while (type.GetField("closing", Private) == null)
                 type = type.BaseType;
-            type.GetField("adh", Private).SetValue(manager, true);
+            type.GetField("closing", Private).SetValue(manager, true);
             var e = new CancelEventArgs();
 
             typeof(FormContractManager).GetMethod("ClcCle0CreateNewData", Private).Invoke(manager, new object[] { null, e });
