@@ -22,8 +22,8 @@ namespace ElnoRa.Graphics.Tests
             {
                 var viewport = new AssemblyPreviewViewportSolid3D(new AssemblyPreviewManager(control));
                 var unit = new AssemblyPreviewWorkUnitSolid3D(viewport);
-                Set(unit, "kz", new Dictionary<int, SolidCollectionData> { { 1, new SolidCollectionData() } });
-                Set(unit, "ku", new Dictionary<int, SolidCollectionData> { { 2, new SolidCollectionData() } });
+                Set(unit, "millingSolids", new Dictionary<int, SolidCollectionData> { { 1, new SolidCollectionData() } });
+                Set(unit, "outlineCutPreviews", new Dictionary<int, SolidCollectionData> { { 2, new SolidCollectionData() } });
 
                 typeof(AssemblyPreviewWorkUnitSolid3D).GetMethod("MarkingsSolidCall3D", Private).Invoke(unit, null);
 
@@ -34,7 +34,7 @@ namespace ElnoRa.Graphics.Tests
 
         private static void Set(object unit, string name, object value)
         {
-            typeof(AssemblyPreviewWorkUnitSolid3D).GetProperty(name, Private).SetValue(unit, value);
+            typeof(AssemblyPreviewWorkUnitSolid3D).GetField(name, Private).SetValue(unit, value);
         }
     }
 }
