@@ -31,7 +31,7 @@ namespace ElnoRa
         #region Fields
         DpiManager dpiManager = DpiManager.GetDefault();
         private string mAbout;
-        private string mOll;
+        private string mOriginalMessage;
         private bool mMessageAutoScroll = false;
         private bool mButtonRetryVisible = true;
         private bool mCheckboxApplyToAllVisible = false;
@@ -100,7 +100,7 @@ namespace ElnoRa
 
 
         /// <summary>
-        /// This is the base constructor that every other constructor chains to. mOll keeps the
+        /// This is the base constructor that every other constructor chains to. mOriginalMessage keeps the
         /// original message so the details toggle can restore it.
         /// </summary>
         private MessageBox(String pMsg, String pTitle)
@@ -112,7 +112,7 @@ namespace ElnoRa
             mMessageAutoScroll = false;
             mAbout = "";
             Text = pTitle;
-            mOll = pMsg;
+            mOriginalMessage = pMsg;
             TitleText = pTitle;
             label1.Text = pMsg;
             mApplyToAll = false;
@@ -242,13 +242,13 @@ namespace ElnoRa
             }
             else
             {
-                if (mOll.Length > 50000)
+                if (mOriginalMessage.Length > 50000)
                 {
-                    label1.Text = StringFunctions.SP_Substring(mOll, 0, 50000) + "...";
+                    label1.Text = StringFunctions.SP_Substring(mOriginalMessage, 0, 50000) + "...";
                 }
                 else
                 {
-                    label1.Text = mOll;
+                    label1.Text = mOriginalMessage;
                 }
                 MessageAutoScroll = false;
 
