@@ -95,14 +95,14 @@ namespace ElnoRa.Graphics.Viewports
                     this.selectionByBoxCancelled?.Invoke(this, new EventArgs());
                 }
 
-                // The cancel event reports the old mode, so it must be raised before aqk is
+                // The cancel event reports the old mode, so it must be raised before draftMode is
                 // overwritten. Switching from NONE raises nothing.
-                if (this.aqk != DraftMode.NONE)
+                if (this.draftMode != DraftMode.NONE)
                 {
-                    this.DraftModeCancelled?.Invoke(this, new DraftModeCancelledEventArgs(this.aqk));
+                    this.DraftModeCancelled?.Invoke(this, new DraftModeCancelledEventArgs(this.draftMode));
                 }
 
-                this.aqk = draftMode;
+                this.draftMode = draftMode;
 
                 if (draftMode != DraftMode.NONE)
                 {

@@ -35,7 +35,7 @@ namespace ElnoRa.Graphics.Viewports
             // open is cancelled.
             if ((!ars) &&
                     (ActivateSelection) &&
-                    (aqk == DraftMode.None) &&
+                    (draftMode == DraftMode.None) &&
                     (_selectedEntity != null) &&
                     (_selectedEntity.LayerName != "Cibles")
                     )

@@ -180,7 +180,7 @@ namespace ElnoRa.Graphics.Viewports
                 }
                 // Any active drafting mode is ended first, so drafting and dimensioning are never
                 // active at the same time.
-                if (ActivateDraft && aqk != DraftMode.None)
+                if (ActivateDraft && draftMode != DraftMode.None)
                 {
                     ((IGraphicDraft)this).EnableDraft(DraftMode.None);
                 }

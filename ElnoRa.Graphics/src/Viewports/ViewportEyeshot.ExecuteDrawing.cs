@@ -20,7 +20,7 @@ public abstract partial class ViewportEyeshot :
     private void ExecuteDrawing()
     {
         bool res = false;
-        switch (aqk)
+        switch (draftMode)
         {
             case DraftMode.Line:
                 res = RecalculateCompositeCurveClose();
@@ -137,7 +137,7 @@ public abstract partial class ViewportEyeshot :
         _draftCurve = null;
 
         // Rotate is a one-shot command: draft mode turns off after a single rotation.
-        if (aqk == DraftMode.Rotate)
+        if (draftMode == DraftMode.Rotate)
             ((IGraphicDraft)this).EnableDraft(DraftMode.None);
     }
 

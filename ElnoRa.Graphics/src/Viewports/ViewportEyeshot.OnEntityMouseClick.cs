@@ -204,7 +204,7 @@ namespace ElnoRa.Graphics.Viewports
                   if (dimensioningAction != DimensioningAction.None)
                     this.DimensioningAction = DimensioningAction.None;
                 if (this.ActivateDraft)
-                  if (this.aqk != DraftMode.None)
+                  if (this.draftMode != DraftMode.None)
                     ((IGraphicDraft)this).EnableDraft(DraftMode.None);
                 selectionByBoxEnabled = true;
                 // This numeric value is cast to the library's action enum and applied as it
@@ -283,7 +283,7 @@ namespace ElnoRa.Graphics.Viewports
         {
             if (this.ActivateSelection && _selectedEntity != null)
             {
-                if (aqk == DraftMode.None || aqk == DraftMode.Offset || aqk == DraftMode.Perpendicular)
+                if (draftMode == DraftMode.None || draftMode == DraftMode.Offset || draftMode == DraftMode.Perpendicular)
                 {
                     this.RenderContext.SetLineSize(2f, true, false);
                     this.RenderContext.SetColorWireframe(Color.Red, false);

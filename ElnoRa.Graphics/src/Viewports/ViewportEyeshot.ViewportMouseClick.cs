@@ -87,7 +87,7 @@ namespace ElnoRa.Graphics.Viewports
             // is added.
             CreateContextMenu();
             this._modelEntities = new BindingEntityList();
-            this.aqk = DraftMode.None;
+            this.draftMode = DraftMode.None;
             this._assistedPoints = new BindingList<Point3D>();
             this._drafts = new List<Tuple<DraftView, Entity>>();
             // This array always holds exactly two points.

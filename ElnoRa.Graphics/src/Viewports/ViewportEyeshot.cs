@@ -226,8 +226,6 @@ namespace ElnoRa.Graphics.Viewports
         private Dictionary<Guid, BlockReference> _dimensioningBlocks;
         private CompositeCurve _draftCurve;
 
-        // The pieces of other versions read the fields above under their obfuscated names (same order, same types).
-        private DraftMode aqk { get => draftMode; set => draftMode = value; }
         // The same fields under the names that the other pieces (Events, 18, 27) give them.
         private Entity entityUnderMouseLocation { get => _selectedEntity; set => _selectedEntity = value; }
         private Entity clickedEntityOnSelectionBorder { get => _selectedEntity; set => _selectedEntity = value; }

@@ -126,7 +126,7 @@ private devDept.Eyeshot.Entities.CompositeCurve CreateIndentCurve() {
 }
 
 private bool UpdateCornerCurve() {
-    switch (aqk) {
+    switch (draftMode) {
         case DraftMode.CornerAngle:
             _draftCurve = auz();
             break;
