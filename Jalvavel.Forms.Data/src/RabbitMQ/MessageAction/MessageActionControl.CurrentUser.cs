@@ -35,11 +35,11 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			get
 			{
-				return this.axp;
+				return this.brokerUnreachable;
 			}
 			private set
 			{
-				this.axp = value;
+				this.brokerUnreachable = value;
 			}
 		}
 
@@ -47,11 +47,11 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			get
 			{
-				return this.axo;
+				return this.errorMessage;
 			}
 			private set
 			{
-				this.axo = value;
+				this.errorMessage = value;
 			}
 		}
 
@@ -105,10 +105,10 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		public MessageActionControl()
 		{
 			this.azr();
-			this.awz = -1;
+			this.messageGroupPid = -1;
 			this._UserId = -1;
 			this._EmployeeId = -1;
-			this.axa = null;
+			this.replyRoute = null;
 			this.AttachEvents();
 			this.InitializeColumns();
 			this.sbpiDepartement.Visible = false;
@@ -267,19 +267,19 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			// The caller's list is held directly, so later sends with keepHistory append to it.
 			this._MessagesV2 = messageContents;
 			this.SelectMessageTypeRow(mtpId);
-			this.awz = mgpPid;
-			this.axa = routeReply;
+			this.messageGroupPid = mgpPid;
+			this.replyRoute = routeReply;
 			bool hasRouteReply = !string.IsNullOrEmpty(routeReply);
 			if (hasRouteReply)
 			{
 				// The reply route fills the group type and item name through the out fields;
 				// without one they are reset to None and null.
-				this.SendMessage(routeReply, out this._Sender, out this.axh);
+				this.SendMessage(routeReply, out this._Sender, out this.replyItemName);
 			}
 			else
 			{
 				this._Sender = MessageTypeEx.Undef;
-				this.axh = null;
+				this.replyItemName = null;
 			}
 			this.Message = string.Empty;
 			bool noMessage = string.IsNullOrEmpty(message);
@@ -303,9 +303,9 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		{
 			this.ClearConversations(-1);
 			this.SelectMessageTypeRow(mtpId);
-			this.awz = mgpPid;
+			this.messageGroupPid = mgpPid;
 			this._Sender = groupItemType;
-			this.axh = itemName;
+			this.replyItemName = itemName;
 			this.Message = message;
 			this.axu.Height = (int)Math.Round(this.axr.Height * 0.2, 0).ToInt32(80);
 			this.MyMessageControl.Focus();
@@ -330,7 +330,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			{
 				text = baseItem.Text;
 			}
-			this.axh = text;
+			this.replyItemName = text;
 			this._MessagesV2 = msgAction._MessagesV2;
 			this.MyMessageControl.SetExchanges(this.CurrentUser, this._MessagesV2);
 			this.MyMessageControl.Focus();
@@ -365,13 +365,13 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 			this._CurrentUserName = plmUserName;
 			this.currentEmployeeName = employeeName;
 			this.currentEmployeeId = employeeId;
-			this.awo = plmPassWord;
+			this.plmPassword = plmPassWord;
 		}
 
 		public void ClearValues()
 		{
-			this.awz = -1;
-			this.axa = null;
+			this.messageGroupPid = -1;
+			this.replyRoute = null;
 			this._UserId = -1;
 			this._EmployeeId = -1;
 			this._DragDropInfo = null;
@@ -404,7 +404,7 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
 		public void TradHeaders()
 		{
 			this.imageColumn1.ToolTipText = Traduction.TradWord("Photo");
-			this.axj.HeaderText = Traduction.TradWord("Description");
+			this.descriptionColumn.HeaderText = Traduction.TradWord("Description");
 		}
 
 		private void AttachEvents()

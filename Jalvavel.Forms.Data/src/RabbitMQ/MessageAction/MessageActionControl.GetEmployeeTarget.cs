@@ -282,12 +282,12 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
                 }
             }
 
-            // axa is always added last, and only once, whatever item was passed.
-            if (!string.IsNullOrEmpty(axa))
+            // replyRoute is always added last, and only once, whatever item was passed.
+            if (!string.IsNullOrEmpty(replyRoute))
             {
-                if (!routingKeys.Contains(axa))
+                if (!routingKeys.Contains(replyRoute))
                 {
-                    routingKeys.Add(axa);
+                    routingKeys.Add(replyRoute);
                 }
             }
             return routingKeys;

@@ -20,17 +20,17 @@ namespace Jalvavel.Forms.Data.RabbitMQ.MessageAction
     public partial class MessageActionControl : SpUserControl
     {
         // Backing fields of BrokerUnreachable and ErrorMessage.
-        private bool axp;
-        private string axo;
+        private bool brokerUnreachable;
+        private string errorMessage;
         // Group id given by the caller (mgpPid) and reply route of the message answered (routeReply).
-        private int awz;
-        private string axa;
+        private int messageGroupPid;
+        private string replyRoute;
         // Name of the item that the reply route names (itemName); its type is _Sender.
-        private string axh;
+        private string replyItemName;
         // PLM password given to SetLogin.
-        private string awo;
+        private string plmPassword;
         // The "Description" column of the type grid (InitializeColumns).
-        private DataGridViewTextBoxColumn axj;
+        private DataGridViewTextBoxColumn descriptionColumn;
         // Designer fields of azr: the reference panel and the panel sized from it.
         private DevComponents.DotNetBar.PanelEx axr;
         private DevComponents.DotNetBar.PanelEx axu;

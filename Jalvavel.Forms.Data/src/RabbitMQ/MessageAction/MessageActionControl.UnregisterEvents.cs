@@ -39,9 +39,9 @@ public partial class MessageActionControl : SpUserControl {
     imageColumn1.Frozen = true;
     imageColumn1.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
     dgvTypes.Columns.Add((DataGridViewColumn)imageColumn1);
-    axj = SP_DataGridViewColumn.AddTextBoxColumn(global::ck.bhx(54020), global::ck.bhx(54044));
-    axj.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-    dgvTypes.Columns.Add(axj);
+    descriptionColumn = SP_DataGridViewColumn.AddTextBoxColumn(global::ck.bhx(54020), global::ck.bhx(54044));
+    descriptionColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+    dgvTypes.Columns.Add(descriptionColumn);
     TradHeaders();
   }
 
