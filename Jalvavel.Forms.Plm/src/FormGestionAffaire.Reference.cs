@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm
 
         ValvoNia.Base.Function Jalvavel.Processes.Plm.PartAction.IPartActionContext.FunctionProjectComposer
         {
-            get { return this.csf; }
+            get { return this.projectComposerFunction; }
         }
 
         ValvoNia.Base.Function Jalvavel.Processes.Plm.PartAction.IPartActionContext.FunctionPart
@@ -53,7 +53,7 @@ namespace Jalvavel.Forms.Plm
 
         ValvoNia.Base.Function Jalvavel.Processes.Plm.AssemblyAction.IAssemblyActionContext.FunctionProjectComposer
         {
-            get { return this.csf; }
+            get { return this.projectComposerFunction; }
         }
 
         public ValvoNia.Base.Function FunctionAssembly
@@ -99,10 +99,10 @@ namespace Jalvavel.Forms.Plm
                 if (this.form.dgvContract.btnApplyFilter.Checked)
                     commercialFilter = this.form.dgvContract.btnApplyFilter.Filter.Value;
 
-                this.form.bsContractTable.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(ValvoNia.Base.Param.FilterSeparator, cty, commercialFilter);
-                // cty is also given to the grid separately, so its own filter UI keeps the base
+                this.form.bsContractTable.Filter = ValvoNia.Base.Tools.StringFunctions.JoinIgnoreNull(ValvoNia.Base.Param.FilterSeparator, projectStatusFilter, commercialFilter);
+                // projectStatusFilter is also given to the grid separately, so its own filter UI keeps the base
                 // condition.
-                this.form.dgvContract.SetAdditionalFilter(this.cty);
+                this.form.dgvContract.SetAdditionalFilter(this.projectStatusFilter);
             }
         }
 

@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm
 			// Shared cleanup for every level runs after the per-level switch, so the hooks are
 			// already detached before the pending edits and locks are cleared.
 			drawingLookupTable = null;
-			crb.Clear();
+			editLockIds.Clear();
 			lockManager.Clear();
 			RefreshTrees();
 			Form.Focus();
@@ -234,7 +234,7 @@ namespace Jalvavel.Forms.Plm
 
 					if (Form.dgvContract.CurrentRow != null)
 					{
-						cqs = Form.dgvContract.CurrentRow.Index;
+						savedRowIndex = Form.dgvContract.CurrentRow.Index;
 					}
 					break;
 
@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm
 
 					if (Form.dgvProject.CurrentRow != null)
 					{
-						cqs = Form.dgvProject.CurrentRow.Index;
+						savedRowIndex = Form.dgvProject.CurrentRow.Index;
 					}
 
 					break;
@@ -251,7 +251,7 @@ namespace Jalvavel.Forms.Plm
 
 					if (Form.dgvDrawing.CurrentRow != null)
 					{
-						cqs = Form.dgvDrawing.CurrentRow.Index;
+						savedRowIndex = Form.dgvDrawing.CurrentRow.Index;
 					}
 
 					break;
@@ -260,7 +260,7 @@ namespace Jalvavel.Forms.Plm
 
 					if (Form.dgvAssembly.CurrentRow != null)
 					{
-						cqs = Form.dgvAssembly.CurrentRow.Index;
+						savedRowIndex = Form.dgvAssembly.CurrentRow.Index;
 					}
 					break;
 
@@ -278,7 +278,7 @@ namespace Jalvavel.Forms.Plm
 							}
 						}
 
-						cqs = Form.dgvPart.CurrentRow.Index;
+						savedRowIndex = Form.dgvPart.CurrentRow.Index;
 					}
 					break;
 			}
@@ -296,11 +296,11 @@ namespace Jalvavel.Forms.Plm
 				case ValvoNia.Base.Enums.Level.Contract:
 
 					Form.bsContractTable.ResetBindings(false);
-					if (Form.dgvContract.Rows.Count > cqs && cqs > 0)
+					if (Form.dgvContract.Rows.Count > savedRowIndex && savedRowIndex > 0)
 					{
-						Form.dgvContract.CurrentCell = Form.dgvContract.Rows[cqs].Cells["csInfoContract"];
+						Form.dgvContract.CurrentCell = Form.dgvContract.Rows[savedRowIndex].Cells["csInfoContract"];
 					}
-					else if (Form.dgvContract.Rows.Count <= cqs && Form.dgvContract.Rows.Count > 0)
+					else if (Form.dgvContract.Rows.Count <= savedRowIndex && Form.dgvContract.Rows.Count > 0)
 					{
 						Form.dgvContract.CurrentCell = Form.dgvContract.Rows[Form.dgvContract.Rows.Count - 1].Cells["csInfoContract"];
 					}
@@ -309,11 +309,11 @@ namespace Jalvavel.Forms.Plm
 				case ValvoNia.Base.Enums.Level.Project:
 
 					Form.bsProjectTable.ResetBindings(false);
-					if (Form.dgvProject.Rows.Count > cqs && cqs > 0)
+					if (Form.dgvProject.Rows.Count > savedRowIndex && savedRowIndex > 0)
 					{
-						Form.dgvProject.CurrentCell = Form.dgvProject.Rows[cqs].Cells["csInfoProject"];
+						Form.dgvProject.CurrentCell = Form.dgvProject.Rows[savedRowIndex].Cells["csInfoProject"];
 					}
-					else if (Form.dgvProject.Rows.Count <= cqs && Form.dgvProject.Rows.Count > 0)
+					else if (Form.dgvProject.Rows.Count <= savedRowIndex && Form.dgvProject.Rows.Count > 0)
 					{
 						Form.dgvProject.CurrentCell = Form.dgvProject.Rows[Form.dgvProject.Rows.Count - 1].Cells["csInfoProject"];
 					}
@@ -323,11 +323,11 @@ namespace Jalvavel.Forms.Plm
 
 				case ValvoNia.Base.Enums.Level.Drawing:
 					Form.bsDrawingTable.ResetBindings(false);
-					if (Form.dgvDrawing.Rows.Count > cqs && cqs > 0)
+					if (Form.dgvDrawing.Rows.Count > savedRowIndex && savedRowIndex > 0)
 					{
-						Form.dgvDrawing.CurrentCell = Form.dgvDrawing.Rows[cqs].Cells["csInfoDrawing"];
+						Form.dgvDrawing.CurrentCell = Form.dgvDrawing.Rows[savedRowIndex].Cells["csInfoDrawing"];
 					}
-					else if (Form.dgvDrawing.Rows.Count <= cqs && Form.dgvDrawing.Rows.Count > 0)
+					else if (Form.dgvDrawing.Rows.Count <= savedRowIndex && Form.dgvDrawing.Rows.Count > 0)
 					{
 						Form.dgvDrawing.CurrentCell = Form.dgvDrawing.Rows[Form.dgvDrawing.Rows.Count - 1].Cells["csInfoDrawing"];
 					}
@@ -337,22 +337,22 @@ namespace Jalvavel.Forms.Plm
 				case ValvoNia.Base.Enums.Level.Assembly:
 					// Unlike the contract, project and drawing levels, assembly and part do not
 					// reset their binding source before the selection is restored.
-					if (Form.dgvAssembly.Rows.Count > cqs && cqs > 0)
+					if (Form.dgvAssembly.Rows.Count > savedRowIndex && savedRowIndex > 0)
 					{
-						Form.dgvAssembly.CurrentCell = Form.dgvAssembly.Rows[cqs].Cells["csInfoAssemblyFirst"];
+						Form.dgvAssembly.CurrentCell = Form.dgvAssembly.Rows[savedRowIndex].Cells["csInfoAssemblyFirst"];
 					}
-					else if (Form.dgvAssembly.Rows.Count <= cqs && Form.dgvAssembly.Rows.Count > 0)
+					else if (Form.dgvAssembly.Rows.Count <= savedRowIndex && Form.dgvAssembly.Rows.Count > 0)
 					{
 						Form.dgvAssembly.CurrentCell = Form.dgvAssembly.Rows[Form.dgvAssembly.Rows.Count - 1].Cells["csInfoAssemblyFirst"];
 					}
 					break;
 
 				case ValvoNia.Base.Enums.Level.Part:
-					if (Form.dgvPart.Rows.Count > cqs && cqs >= 0)
+					if (Form.dgvPart.Rows.Count > savedRowIndex && savedRowIndex >= 0)
 					{
-						Form.dgvPart.CurrentCell = Form.dgvPart.Rows[cqs].Cells["csInfoPartFirst"];
+						Form.dgvPart.CurrentCell = Form.dgvPart.Rows[savedRowIndex].Cells["csInfoPartFirst"];
 					}
-					else if (Form.dgvPart.Rows.Count <= cqs && Form.dgvPart.Rows.Count > 0)
+					else if (Form.dgvPart.Rows.Count <= savedRowIndex && Form.dgvPart.Rows.Count > 0)
 					{
 						Form.dgvPart.CurrentCell = Form.dgvPart.Rows[Form.dgvPart.Rows.Count - 1].Cells["csInfoPartFirst"];
 					}
@@ -392,7 +392,7 @@ namespace Jalvavel.Forms.Plm
 			}
 
 			selectedProjects = null;
-			crb.Clear();
+			editLockIds.Clear();
 			lockManager.Clear();
 			partTable = null;
 			pendingStatuses = null;
@@ -481,20 +481,20 @@ namespace Jalvavel.Forms.Plm
 			csk = true;
 			if (Param.bPhase)
 			{
-				cse = CurrentUser.GetFunctionByType(typeof(FormPhaseComposerManager));
-				if (cse != null)
+				phaseComposerFunction = CurrentUser.GetFunctionByType(typeof(FormPhaseComposerManager));
+				if (phaseComposerFunction != null)
 				{
 					// The phase composer right is kept only when it allows creation; otherwise it
 					// is cleared to null.
-					if (!cse.bCreation)
+					if (!phaseComposerFunction.bCreation)
 					{
-						cse = null;
+						phaseComposerFunction = null;
 					}
 				}
 			}
 			// The project builder is shown only when every required function right exists and
 			// grants modification or creation.
-			Form.btnProjectBuilder.Visible = csf != null && projectFunction != null && drawingFunction != null &&
+			Form.btnProjectBuilder.Visible = projectComposerFunction != null && projectFunction != null && drawingFunction != null &&
 									  assemblyFunction != null && partFunction != null && projectFunction.bModification &&
 									  drawingFunction.bCreation && assemblyFunction.bCreation && partFunction.bCreation;
 
@@ -503,7 +503,7 @@ namespace Jalvavel.Forms.Plm
 
 			if (ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager))
 			{
-				csg = CurrentUser.GetFunctionByType(typeof(Forms.Plm.Production.FormSendToProductionManager));
+				sendToProductionFunction = CurrentUser.GetFunctionByType(typeof(Forms.Plm.Production.FormSendToProductionManager));
 			}
 
 			InitializeSelection();

@@ -154,8 +154,8 @@ namespace Jalvavel.Forms.Plm
                         // The machining settings are copied onto the assembly table before the
                         // templated assemblies are loaded.
                         LoadToolingFlags();
-                        assemblyViewTable.GetAssemblyTable().UsinageStandard = ctr;
-                        assemblyViewTable.GetAssemblyTable().UsinageAssemblage = ctu;
+                        assemblyViewTable.GetAssemblyTable().UsinageStandard = hasStandardToolings;
+                        assemblyViewTable.GetAssemblyTable().UsinageAssemblage = laserCuttingToolingId;
                         if (pendingAssemblies == null || pendingAssemblies.Count == 0) break;
                         var nameAssyTemp = pendingAssemblies.First().ProjectName;
                         var assysId = pendingAssemblies.Select(ent => ent.AssemblyId).ToHashSet();

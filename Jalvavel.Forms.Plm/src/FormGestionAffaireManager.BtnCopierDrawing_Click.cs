@@ -38,7 +38,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !this.Form.dgvDrawing.EditGrid)
                         {
-                            FrmDrawingCopie d = new FrmDrawingCopie(this.cph);
+                            FrmDrawingCopie d = new FrmDrawingCopie(this.drawingWithoutName);
                             d.SelectElement(this.GetElementsContractData(true, null));
                             if (d.ShowDialog() == DialogResult.OK)
                             {
@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm
                     {
                         if (this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !this.Form.dgvAssembly.EditGrid)
                         {
-                            FrmAssemblyCopie d = new FrmAssemblyCopie(this.cph);
+                            FrmAssemblyCopie d = new FrmAssemblyCopie(this.drawingWithoutName);
                             d.SelectElement(this.GetElementsContractData(true, null));
                             if (d.ShowDialog() == DialogResult.OK)
                             {
@@ -156,7 +156,7 @@ namespace Jalvavel.Forms.Plm
                                 // element is removed, the rows are rebuilt and it is re-added,
                                 // then binding resumes. An exception in between leaves the binding
                                 // suspended.
-                                this.cqg = Element.Null;
+                                this.openedFormElement = Element.Null;
                                 this.SuspendBindingNormeLinBase = true;
                                 this.partViewTable.RemoveFromDataBase();
                                 this.OuvrirEditionPiece();

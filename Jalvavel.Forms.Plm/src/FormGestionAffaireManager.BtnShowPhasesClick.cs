@@ -281,10 +281,10 @@ namespace Jalvavel.Forms.Plm
                     // Machining options are loaded after the builder opens and before its four
                     // machining lists are assigned from them.
                     LoadCadMachiningOptions();
-                    m_FirstItem.UsinageStandard = ctr;
-                    m_FirstItem.UsinageTraitement = cts;
-                    m_FirstItem.UsinageFinition = ctt;
-                    m_FirstItem.UsinageAssemblage = ctu;
+                    m_FirstItem.UsinageStandard = hasStandardToolings;
+                    m_FirstItem.UsinageTraitement = hasTreatmentToolings;
+                    m_FirstItem.UsinageFinition = hasPaintingToolings;
+                    m_FirstItem.UsinageAssemblage = laserCuttingToolingId;
                 }
             }
         }

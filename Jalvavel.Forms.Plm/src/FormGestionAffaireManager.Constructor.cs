@@ -71,15 +71,15 @@ namespace Jalvavel.Forms.Plm
             assemblyFunction = CurrentUser.GetFunctionByType(typeof(FormAssemblyManager));
             partFunction = CurrentUser.GetFunctionByType(typeof(FormPartManager));
             // Composer rights are only looked up in debug mode or when the part manager module is
-            // absent. Otherwise csf keeps its default value, so code reading it must handle that
+            // absent. Otherwise projectComposerFunction keeps its default value, so code reading it must handle that
             // case.
             if (Variables.IsModeDebug || !ModuleManager.Manager.HaveModule(Features.PartManager)) {
-                csf = CurrentUser.GetFunctionByType(typeof(FormProjectComposerManager));
+                projectComposerFunction = CurrentUser.GetFunctionByType(typeof(FormProjectComposerManager));
             }
             #endregion
 
-            csd = CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Drafter.FormDrafterManager));
-            csc = CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Dimensioning.FormDimensioningManager));
+            drafterFunction = CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Drafter.FormDrafterManager));
+            dimensioningFunction = CurrentUser.GetFunctionByType(typeof(Jalvavel.Forms.Plm.Dimensioning.FormDimensioningManager));
             #endregion
 
             // Modes 0 and 2 both select ProjectManager. Only mode 2 sets the project title, and
@@ -333,7 +333,7 @@ namespace Jalvavel.Forms.Plm
             this.drawingElement = new Element();
             this.assemblyElement = new Element();
             this.partElement = new Element();
-            this.cqb = new Element();
+            this.currentProductElement = new Element();
             this.contractFilterElement = new Element();
             this.projectFilterElement = new Element();
             this.drawingFilterElement = new Element();

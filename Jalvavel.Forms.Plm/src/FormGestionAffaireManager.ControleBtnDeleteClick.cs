@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm
                     // message.
                     if (assemblyElement != null)
                     {
-                        cqg = Element.Null;
+                        openedFormElement = Element.Null;
                         var function = new Function();
                         // Binding is suspended and partViewTable is taken out of its current database before
                         // the build dialog gets it, so the dialog works on a detached partViewTable.

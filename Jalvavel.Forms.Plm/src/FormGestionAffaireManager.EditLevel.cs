@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm
 				base.SuspendBindingNormeLinBase = true;
 				// The ID is copied into editedElement because later tests must see whether the
 				// edit started on a new item (-1), even after the selection has changed.
-				cqg = new Element(element.Name, ProjectGuid.Null, element.ID);
+				openedFormElement = new Element(element.Name, ProjectGuid.Null, element.ID);
 				switch (level)
 				{
 					case Level.Contract:
@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm
 							{
 								// The screen only moves to the next tab after a creation, not
 								// after editing an existing contract.
-								if (Param.NextTab && cqg.ID == -1)
+								if (Param.NextTab && openedFormElement.ID == -1)
 								{
 									NextTabFromContract(this, new EventArgs());
 								}
@@ -100,7 +100,7 @@ namespace Jalvavel.Forms.Plm
 							// order: normal, model, standard. Only the standard one limits the
 							// editor to standard projects. If none allows creation, the editor is
 							// not opened.
-							if (cqg.ID == -1)
+							if (openedFormElement.ID == -1)
 							{
 								// The customer of the selected contract is preset on the new
 								// project. It is -1 when the contract row cannot be found.
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm
 								// is expected to hold a drawing and an assembly both named "_".
 								// Both are selected so the user lands on the part level. Any
 								// failure here leaves the selection as ChangeProject set it.
-								if (cqg.ID == -1 && projectFunction != null && projectFunction.bCreation && Param.CreateDefaultPlan)
+								if (openedFormElement.ID == -1 && projectFunction != null && projectFunction.bCreation && Param.CreateDefaultPlan)
 								{
 									try
 									{
@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm
 							}
 							if (formProjectManager.SelectedProject != num)
 							{
-								if (Param.NextTab && cqg.ID == -1)
+								if (Param.NextTab && openedFormElement.ID == -1)
 								{
 									NextTabFromProject(this, new EventArgs());
 								}
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm
 							UpdateDrawingButtons();
 							if (formDrawingManager.SelectedDrawing != num)
 							{
-								if (Param.NextTab && cqg.ID == -1)
+								if (Param.NextTab && openedFormElement.ID == -1)
 								{
 									NextTabFromDrawing(this, new EventArgs());
 								}
@@ -329,7 +329,7 @@ namespace Jalvavel.Forms.Plm
 						{
 							// A new assembly needs a selected drawing with a name. An existing one
 							// with an empty name is never opened.
-							if ((drawingElement.ID == -1 || string.IsNullOrEmpty(drawingElement.Name)) && cqg.ID == -1)
+							if ((drawingElement.ID == -1 || string.IsNullOrEmpty(drawingElement.Name)) && openedFormElement.ID == -1)
 							{
 								break;
 							}
@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm
 							}
 							// Several selected rows on an existing assembly open the group editor.
 							// Product assemblies are left out of the group.
-							if (base.Form.dgvAssembly.SelectedRow.Count > 1 && cqg.ID != -1)
+							if (base.Form.dgvAssembly.SelectedRow.Count > 1 && openedFormElement.ID != -1)
 							{
 								var kvpList = new SortableBindingList<AssemblyView_Row>();
 								for (int i = 0; i < base.Form.dgvAssembly.SelectedRow.Count; i++)
@@ -435,7 +435,7 @@ namespace Jalvavel.Forms.Plm
 								}
 								if (f1.SelectedAssembly != iadNbr)
 								{
-									if (Param.NextTab && cqg.ID == -1)
+									if (Param.NextTab && openedFormElement.ID == -1)
 									{
 										NextTabFromAssembly(this, new EventArgs());
 									}
@@ -479,16 +479,16 @@ namespace Jalvavel.Forms.Plm
 						}
 					case Level.Part:
 						{
-							if (assemblyElement.ID == -1 && cqg.ID == -1)
+							if (assemblyElement.ID == -1 && openedFormElement.ID == -1)
 							{
 								break;
 							}
 							// The part view table is detached for the whole part branch and only
 							// attached again, with RefreshParts, after whichever editor was used.
 							partViewTable.RemoveFromDataBase();
-							if (base.Form.dgvPart.SelectedRow.Count > 1 && cqg.ID != -1)
+							if (base.Form.dgvPart.SelectedRow.Count > 1 && openedFormElement.ID != -1)
 							{
-								if (cqg.ID != -1)
+								if (openedFormElement.ID != -1)
 								{
 									// Before the group editor opens, the current row is refreshed.
 									// Sub-assembly rows reload their part row, and other rows are
@@ -554,7 +554,7 @@ namespace Jalvavel.Forms.Plm
 								// Product parts open the special editor only for an existing
 								// element, when asked to through openProductPart. A product
 								// assembly row always opens it.
-								bool canOpenSpecialPartsAssociatedToParentAssemblyAndNotDuplicatedInDrawing = cqg.ID >= 0;
+								bool canOpenSpecialPartsAssociatedToParentAssemblyAndNotDuplicatedInDrawing = openedFormElement.ID >= 0;
 								bool isAssemblyAndCanBeOpenAsSpecialPart = currentAssemblyView != null && currentAssemblyView.RowIsProductAssembly;
 								bool isProductAndCanBeOpenAsSpecialPart = openProductPart && clickedPartViewRow != null && clickedPartViewRow.RowIsProduct;
 								if (canOpenSpecialPartsAssociatedToParentAssemblyAndNotDuplicatedInDrawing && isProductAndCanBeOpenAsSpecialPart || isAssemblyAndCanBeOpenAsSpecialPart)

@@ -65,19 +65,19 @@ namespace Jalvavel.Forms.Plm
             partViewTable.ListChanged += new ListChangedEventHandler(PartViewTable_ListChanged);
             partViewTable.GetPartTable().OnBeforeDeleteRow += new BeforeDeleteRow(PartTable_OnBeforeDeleteRow);
             LoadToolingFlags();
-            partViewTable.UsinageStandard = ctr;
-            partViewTable.UsinageAssemblage = ctu;
-            partViewTable.GetPartTable().UsinageStandard = ctr;
-            partViewTable.GetPartTable().UsinageTraitement = cts;
-            partViewTable.GetPartTable().UsinageFinition = ctt;
+            partViewTable.UsinageStandard = hasStandardToolings;
+            partViewTable.UsinageAssemblage = laserCuttingToolingId;
+            partViewTable.GetPartTable().UsinageStandard = hasStandardToolings;
+            partViewTable.GetPartTable().UsinageTraitement = hasTreatmentToolings;
+            partViewTable.GetPartTable().UsinageFinition = hasPaintingToolings;
             partViewTable.GetPartTable().DsGrpProfilAuto = dataSet;
             partViewTable.GetPartTable().ToolingTableCod = toolingTable;
             // A part table may have no assembly table, and in that case only the part-level
             // options are applied.
             if (partViewTable.GetAssemblyTable() != null)
             {
-                partViewTable.GetAssemblyTable().UsinageStandard = ctr;
-                partViewTable.GetAssemblyTable().UsinageAssemblage = ctu;
+                partViewTable.GetAssemblyTable().UsinageStandard = hasStandardToolings;
+                partViewTable.GetAssemblyTable().UsinageAssemblage = laserCuttingToolingId;
             }
             // When pre-assembly is enabled, any part row that already has a PRF_PRS value shows it
             // as read-only in the grid.

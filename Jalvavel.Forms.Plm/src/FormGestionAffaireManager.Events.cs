@@ -115,10 +115,10 @@ namespace Jalvavel.Forms.Plm
 						string message = aps.aicm(110237) + preAssemblyLabel + aps.aicm(109623) + levelLabel;
 						FormProcess FrmProcess = new FormProcess(new AffectToolingsProcess()
 						{
-							UsinageStandard = this.ctr,
-							UsinageTraitement = this.cts,
-							UsinageFinition = this.ctt,
-							UsinageAssemblage = this.ctu
+							UsinageStandard = this.hasStandardToolings,
+							UsinageTraitement = this.hasTreatmentToolings,
+							UsinageFinition = this.hasPaintingToolings,
+							UsinageAssemblage = this.laserCuttingToolingId
 						}, false, true, false, false);
 						try
 						{

@@ -263,7 +263,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				// The part slot carries either the linked part id or the part id, depending on the
 				// caller's flag.
-				FromPart = new ContractElement(Level.Part, (showLinkedPartInsteadOfPart ? cqb : partElement));
+				FromPart = new ContractElement(Level.Part, (showLinkedPartInsteadOfPart ? currentProductElement : partElement));
 			}
 			else
 			{
@@ -434,11 +434,11 @@ namespace Jalvavel.Forms.Plm
 			// last, so if a lookup throws, the flag stays unset and the next call tries again.
 			if (!ctq)
 			{
-				ctr = NormeLin.Plm.ToolStd.ToolStd_Factory.HasRow(CurrentCompany.ID);
-				cts = NormeLin.Base.Treatment_Tooling.Treatment_Tooling_Factory.HasRow(CurrentCompany.ID);
-				ctt = NormeLin.Base.Painting_Tooling.Painting_Tooling_Factory.HasRow(CurrentCompany.ID);
+				hasStandardToolings = NormeLin.Plm.ToolStd.ToolStd_Factory.HasRow(CurrentCompany.ID);
+				hasTreatmentToolings = NormeLin.Base.Treatment_Tooling.Treatment_Tooling_Factory.HasRow(CurrentCompany.ID);
+				hasPaintingToolings = NormeLin.Base.Painting_Tooling.Painting_Tooling_Factory.HasRow(CurrentCompany.ID);
 				// Only laser tooling is read here.
-				ctu = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.DecoupeLaser);
+				laserCuttingToolingId = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.DecoupeLaser);
 				ctq = true;
 			}
 		}

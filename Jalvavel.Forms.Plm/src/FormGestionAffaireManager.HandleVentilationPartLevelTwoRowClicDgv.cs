@@ -431,8 +431,8 @@ namespace Jalvavel.Forms.Plm
                 // The fixed filter and the user filter are joined with an empty separator, so the
                 // fixed filter must carry its own connective for the result to parse, and null
                 // parts are skipped.
-                form.bsProjectTable.Filter = StringFunctions.JoinIgnoreNull("", new string[] { cty, filter });
-                form.dgvProject.SetAdditionalFilter(cty);
+                form.bsProjectTable.Filter = StringFunctions.JoinIgnoreNull("", new string[] { projectStatusFilter, filter });
+                form.dgvProject.SetAdditionalFilter(projectStatusFilter);
             }
         }
         /// <summary>

@@ -53,12 +53,12 @@ namespace Jalvavel.Forms.Plm
 				// below is taken.
 				drawingGridLocked = false;
 				// For project types other than BookOfArc, locks are ignored. The grid gets full
-				// create, modify and delete rights only when csf allows modification, and no
+				// create, modify and delete rights only when projectComposerFunction allows modification, and no
 				// rights otherwise.
 				if (currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
 				{
 					Function function = new Function();
-					if (csf != null && csf.bModification)
+					if (projectComposerFunction != null && projectComposerFunction.bModification)
 					{
 						function.bModification = true;
 						function.bDelete = true;
@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm
 				if (currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
 				{
 					Function function2 = new Function();
-					if (csf != null && csf.bModification)
+					if (projectComposerFunction != null && projectComposerFunction.bModification)
 					{
 						function2.bModification = true;
 						function2.bDelete = true;
@@ -131,7 +131,7 @@ namespace Jalvavel.Forms.Plm
 				if (currentProject != null && currentProject.COM_STD.ToEnumType<ProjectTypeStd>() != ProjectTypeStd.BookOfArc)
 				{
 					Function function3 = new Function();
-					if (csf != null && csf.bModification)
+					if (projectComposerFunction != null && projectComposerFunction.bModification)
 					{
 						function3.bModification = true;
 						function3.bDelete = true;

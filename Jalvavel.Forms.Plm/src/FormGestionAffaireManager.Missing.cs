@@ -11,38 +11,38 @@ namespace Jalvavel.Forms.Plm
     public sealed partial class FormGestionAffaireManager
     {
         // Set by the drawing-rights check (a drawing without a name) and handed to the drawing and assembly copy dialogs.
-        private bool cph;
+        private bool drawingWithoutName;
 
         // The selected product's element (its name and part id), set when a product row becomes current.
-        private Element cqb;
+        private Element currentProductElement;
 
         // The guids of the current assembly and part, compared before their elements are set again.
-        private ProjectGuid cqc;
-        private ProjectGuid cqd;
+        private ProjectGuid currentAssemblyGuid;
+        private ProjectGuid currentPartGuid;
 
         // The current part's PRS piece and planning id, compared with the ones of a newly selected part.
-        private PartsOfPRS cqe;
-        private int cqf;
+        private PartsOfPRS currentPartType;
+        private int currentPlanningId;
 
         // The element of the form opened from a grid (its key goes to the managed form); Element.Null when none is open.
-        private Element cqg;
+        private Element openedFormElement;
 
         // The index of the current row of the grid being saved, to select it again after the reload.
-        private int cqs;
+        private int savedRowIndex;
 
         // The ids of the locks taken while rows were edited.
-        private List<int> crb = new List<int>();
+        private List<int> editLockIds = new List<int>();
 
         // The grid code and title of the selection dialog opened from the phase tab.
-        private string crv;
-        private string crw;
+        private string selectionGridCode;
+        private string selectionGridTitle;
 
         // The rights of the dimensioning, drafter, phase composer, project composer and send-to-production screens.
-        private Function csc;
-        private Function csd;
-        private Function cse;
-        private Function csf;
-        private Function csg;
+        private Function dimensioningFunction;
+        private Function drafterFunction;
+        private Function phaseComposerFunction;
+        private Function projectComposerFunction;
+        private Function sendToProductionFunction;
 
         // Cleared while the screen is first shown or a selection is restored and set afterwards; the level reload and the
         // phase preselection wait for them.
@@ -54,18 +54,18 @@ namespace Jalvavel.Forms.Plm
         private bool ctq;
 
         // Whether the company holds standard, treatment and painting toolings, and its assembly tooling id.
-        private bool ctr;
-        private bool cts;
-        private bool ctt;
-        private int ctu;
+        private bool hasStandardToolings;
+        private bool hasTreatmentToolings;
+        private bool hasPaintingToolings;
+        private int laserCuttingToolingId;
 
-        // Locks taken by actions (ctv on "SJS" rows, ctx on the production plan's drawings), released when they end.
-        private LockRequete ctv;
-        private LockRequete ctx;
+        // Locks taken by actions (jobStatusLock on "SJS" rows, productionPlanLock on the production plan's drawings), released when they end.
+        private LockRequete jobStatusLock;
+        private LockRequete productionPlanLock;
         private LockRequete ctz;
 
         // The project-status filter of the project grid (an SQL condition built from the chosen statuses).
-        private string cty;
+        private string projectStatusFilter;
 
         // The types of three state fields the main piece declares (previewState, representationState, refreshState); no
         // piece reads or sets those fields, so the types hold nothing.

@@ -120,10 +120,10 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnAssemblyElementChangedEvent(int id, ProjectGuid guid, string name)
         {
-            if (currentAssemblyView == null || assemblyElement.ID != id || cqc != guid)
+            if (currentAssemblyView == null || assemblyElement.ID != id || currentAssemblyGuid != guid)
             {
-                cqc = guid;
-                assemblyElement.Set(name, cqc, id);
+                currentAssemblyGuid = guid;
+                assemblyElement.Set(name, currentAssemblyGuid, id);
                 // The part and product views depend on the assembly, so they are reset first. With
                 // a part row the part handler would also run, but currentPartView is null whenever currentAssemblyView was
                 // cleared by the drawing handler.
@@ -144,7 +144,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // currentProject is dereferenced here without a null check, so a project must be loaded
                     // before any non-empty assembly id arrives.
-                    SetHierarchy(ValvoNia.Base.Enums.Level.Assembly, name, cqc);
+                    SetHierarchy(ValvoNia.Base.Enums.Level.Assembly, name, currentAssemblyGuid);
 
                     // currentAssemblyView is rebuilt from the store when the grid did not supply it, that is, off
                     // the assembly level or when the grid has no current row.
@@ -168,19 +168,19 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OnPartElementChangedEvent(int id, ValvoNia.Base.ProjectGuid guid, string name, int planningId, NormeLin.Plm.Enums.PartsOfPRS partType = NormeLin.Plm.Enums.PartsOfPRS.Undefined)
         {
-            if (currentPartView == null || partElement.ID != id || cqd != guid || cqf != planningId || cqe != partType)
+            if (currentPartView == null || partElement.ID != id || currentPartGuid != guid || currentPlanningId != planningId || currentPartType != partType)
             {
-                cqf = planningId;
-                cqd = guid;
-                partElement.Set(name, cqd, id);
-                cqe = partType;
+                currentPlanningId = planningId;
+                currentPartGuid = guid;
+                partElement.Set(name, currentPartGuid, id);
+                currentPartType = partType;
                 // currentPartView is refreshed from the part grid only on the part level. On other levels it
                 // keeps whatever the assembly refresh left, which is null.
                 if (currentLevel == ValvoNia.Base.Enums.Level.Part)
                     RefreshSelectedPartRow();
 
                 if (id != -1)
-                    SetHierarchy(ValvoNia.Base.Enums.Level.Part, name, cqd);
+                    SetHierarchy(ValvoNia.Base.Enums.Level.Part, name, currentPartGuid);
                 else
                     SelectByName(ValvoNia.Base.Enums.Level.Part, null);
 
@@ -201,12 +201,12 @@ namespace Jalvavel.Forms.Plm
                     previousPartView = (PartView_Row)Form.dgvProduct.CurrentRow.DataBoundItem;
                     // A missing or non-numeric PCE_ID becomes 0, and the guid is not set in this
                     // branch.
-                    cqb.Set(previousPartView.PRD_NAME.ToString(), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(previousPartView.PCE_ID, 0));
+                    currentProductElement.Set(previousPartView.PRD_NAME.ToString(), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(previousPartView.PCE_ID, 0));
                     return;
                 }
             }
             previousPartView = null;
-            cqb.Set(string.Empty, ProjectGuid.Null, -1);
+            currentProductElement.Set(string.Empty, ProjectGuid.Null, -1);
         }
 
         /// <summary>

@@ -157,10 +157,10 @@ namespace Jalvavel.Forms.Plm
     /// </summary>
     private void ReleaseActionLocks()
     {
-      if (ctx!=null)
+      if (productionPlanLock!=null)
       {
-        ctx.Delete();
-        ctx=null;
+        productionPlanLock.Delete();
+        productionPlanLock=null;
       }
       if (ctz!=null)
       {

@@ -49,32 +49,32 @@ namespace Jalvavel.Forms.Plm
                     switch (currentLevel)
                     {
                         case ValvoNia.Base.Enums.Level.Project:
-                            if (cqg.ID != -1)
+                            if (openedFormElement.ID != -1)
                             {
-                                managedForm.SetCle0(cqg.Name, cqg.ID);
+                                managedForm.SetCle0(openedFormElement.Name, openedFormElement.ID);
                             }
                             break;
                         case ValvoNia.Base.Enums.Level.Contract:
-                            if (cqg.ID != -1)
+                            if (openedFormElement.ID != -1)
                             {
-                                managedForm.SetCle0(cqg.Name, cqg.ID);
+                                managedForm.SetCle0(openedFormElement.Name, openedFormElement.ID);
                             }
                             break;
                         case ValvoNia.Base.Enums.Level.Assembly:
                             managedForm.SetCle0(projectElement.Name, projectElement.ID);
-                            if (cqg.ID != -1)
+                            if (openedFormElement.ID != -1)
                             {
                                 // A selected element with a blank name gets its ID as display
                                 // text, but only when DrawingStatus is set. Otherwise the blank
                                 // name is passed to SetCle1 as it stands.
-                                if (cqg.Name.Trim() == string.Empty)
+                                if (openedFormElement.Name.Trim() == string.Empty)
                                 {
                                     if (ValvoNia.Base.Param.DrawingStatus)
                                     {
-                                        cqg.Set(cqg.ID.ToString(), cqg.ID);
+                                        openedFormElement.Set(openedFormElement.ID.ToString(), openedFormElement.ID);
                                     }
                                 }
-                                managedForm.SetCle1(cqg.Name, cqg.ID);
+                                managedForm.SetCle1(openedFormElement.Name, openedFormElement.ID);
                             }
                             else
                             {
@@ -86,9 +86,9 @@ namespace Jalvavel.Forms.Plm
                             break;
                         case ValvoNia.Base.Enums.Level.AssemblySet:
                             managedForm.SetCle0(projectElement.Name, projectElement.ID);
-                            if (cqg.ID != -1)
+                            if (openedFormElement.ID != -1)
                             {
-                                managedForm.SetCle1(cqg.Name, cqg.ID);
+                                managedForm.SetCle1(openedFormElement.Name, openedFormElement.ID);
                             }
                             else
                             {
@@ -98,9 +98,9 @@ namespace Jalvavel.Forms.Plm
                             break;
                         case ValvoNia.Base.Enums.Level.Part:
                             managedForm.SetCle0(projectElement.Name, projectElement.ID);
-                            if (cqg.ID != -1)
+                            if (openedFormElement.ID != -1)
                             {
-                                managedForm.SetCle1(cqg.Name, cqg.ID);
+                                managedForm.SetCle1(openedFormElement.Name, openedFormElement.ID);
                             }
                             else if (managedForm is FormPartProductManager)
                             {
@@ -120,12 +120,12 @@ namespace Jalvavel.Forms.Plm
                     {
                         case ValvoNia.Base.Enums.Level.Project:
                         case ValvoNia.Base.Enums.Level.Contract:
-                            // This branch tests cqg against null, while the Client0 branch tests
-                            // ID against -1. A null cqg here leaves the first key field empty and
+                            // This branch tests openedFormElement against null, while the Client0 branch tests
+                            // ID against -1. A null openedFormElement here leaves the first key field empty and
                             // focused.
-                            if (cqg != null)
+                            if (openedFormElement != null)
                             {
-                                managedForm.SetCle0(cqg.Name, cqg.ID);
+                                managedForm.SetCle0(openedFormElement.Name, openedFormElement.ID);
                             }
                             else
                             {
@@ -136,9 +136,9 @@ namespace Jalvavel.Forms.Plm
                         case ValvoNia.Base.Enums.Level.Plan:
                         case ValvoNia.Base.Enums.Level.Drawing:
                             managedForm.SetCle0(jobViewElement.Name, jobViewElement.ID);
-                            if (cqg != null)
+                            if (openedFormElement != null)
                             {
-                                managedForm.SetCle1(cqg.Name, cqg.ID);
+                                managedForm.SetCle1(openedFormElement.Name, openedFormElement.ID);
                             }
                             else
                             {
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void OuvrirEditionPiece()
         {
-            if (cqg.ID == -1)
+            if (openedFormElement.ID == -1)
             {
                 bool retour = false;
                 // The product selector is built and fully loaded once, then kept. Later calls only
@@ -211,7 +211,7 @@ namespace Jalvavel.Forms.Plm
             frm.SelectedContract = contractElement.ID;
             frm.SelectedProject = projectElement.ID;
             frm.SelectedAssembly = assemblyElement.ID;
-            frm.SelectedPart = cqb.ID;
+            frm.SelectedPart = currentProductElement.ID;
             frm.SelectedDrawing = drawingElement.ID;
             frm.SetDroits(activeGrid.Function);
 
@@ -243,7 +243,7 @@ namespace Jalvavel.Forms.Plm
 
             // Task editing opens only when the editor ended on a real part that differs from the
             // one selected before.
-            if (frm.SelectedPart != -1 && frm.SelectedPart != cqb.ID)
+            if (frm.SelectedPart != -1 && frm.SelectedPart != currentProductElement.ID)
             {
                 EditerTaches(frm.SelectedPart);
             }
@@ -291,7 +291,7 @@ namespace Jalvavel.Forms.Plm
                 // The current element is cleared and binding is suspended before the part view
                 // table is removed. Nothing is rebound to the old selection while the shipping
                 // screen opens.
-                cqg = Element.Null;
+                openedFormElement = Element.Null;
                 SuspendBindingNormeLinBase = true;
                 if (partViewTable != null)
                 {

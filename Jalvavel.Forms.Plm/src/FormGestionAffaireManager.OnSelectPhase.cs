@@ -108,8 +108,8 @@ namespace Jalvavel.Forms.Plm
                 {
                     case Level.Contract:
                         {
-                            crv = CST_GRD_CODE_PLM_SELECT_CONTRACT;
-                            crw = CST_GRD_CODE_PLM_SELECT_CONTRACT_TITLE;
+                            selectionGridCode = CST_GRD_CODE_PLM_SELECT_CONTRACT;
+                            selectionGridTitle = CST_GRD_CODE_PLM_SELECT_CONTRACT_TITLE;
 
                             lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_CONTRACT_LOCK);
                             Form.bgwLoadPhaseContract.RunWorkerAsync();
@@ -117,8 +117,8 @@ namespace Jalvavel.Forms.Plm
                         }
                     case Level.Project:
                         {
-                            crv = CST_GRD_CODE_PLM_SELECT_PROJECT;
-                            crw = CST_GRD_CODE_PLM_SELECT_PROJECT_TITLE;
+                            selectionGridCode = CST_GRD_CODE_PLM_SELECT_PROJECT;
+                            selectionGridTitle = CST_GRD_CODE_PLM_SELECT_PROJECT_TITLE;
 
                             lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_PROJECT_LOCK);
 
@@ -140,8 +140,8 @@ namespace Jalvavel.Forms.Plm
                         }
                     case Level.Phase:
                         {
-                            crv = CST_GRD_CODE_PLM_SELECT_PHASE;
-                            crw = CST_GRD_CODE_PLM_SELECT_PHASE_TITLE;
+                            selectionGridCode = CST_GRD_CODE_PLM_SELECT_PHASE;
+                            selectionGridTitle = CST_GRD_CODE_PLM_SELECT_PHASE_TITLE;
 
                             lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_PHASE_LOCK);
 
@@ -159,8 +159,8 @@ namespace Jalvavel.Forms.Plm
                         }
                     case Level.Job:
                         {
-                            crv = CST_GRD_CODE_PLM_SELECT_JOB;
-                            crw = CST_GRD_CODE_PLM_SELECT_JOB_TITLE;
+                            selectionGridCode = CST_GRD_CODE_PLM_SELECT_JOB;
+                            selectionGridTitle = CST_GRD_CODE_PLM_SELECT_JOB_TITLE;
 
                             lockManager = new LockManager(Name, CST_CODE_PLM_SELECT_JOB_LOCK);
 
@@ -180,8 +180,8 @@ namespace Jalvavel.Forms.Plm
                         }
                     case Level.JobDet:
                         {
-                            crv = CST_GRD_CODE_PLM_SELECT_JOBDET;
-                            crw = CST_GRD_CODE_PLM_SELECT_JOBDET_TITLE;
+                            selectionGridCode = CST_GRD_CODE_PLM_SELECT_JOBDET;
+                            selectionGridTitle = CST_GRD_CODE_PLM_SELECT_JOBDET_TITLE;
 
                             // The job-detail level uses the same lock code as the job level, and
                             // it also needs a per-job key. Either refusal leaves the detail grid
@@ -277,7 +277,7 @@ namespace Jalvavel.Forms.Plm
                 virtualFilter = Form.dgvPhaseProject.btnApplyFilter.VirtualFilter.SqlValue;
             }
 
-            virtualFilter = StringFunctions.JoinIgnoreNull(CHR_AND, cty, virtualFilter);
+            virtualFilter = StringFunctions.JoinIgnoreNull(CHR_AND, projectStatusFilter, virtualFilter);
 
             Project_Table ProjectResult = null;
 

@@ -106,13 +106,13 @@ namespace Jalvavel.Forms.Plm
 
                 base.SuspendBindingNormeLinBase = true;
                 // The assembly opens only at ASSEMBLY_FATHER level with a positive ID and when
-                // both csc and cymerel are set and cymerel grants modification.
-                if (csc != null && partFunction != null && partFunction.bModification && currentLevel == Level.Part && partElement.ID > 0)
+                // both dimensioningFunction and cymerel are set and cymerel grants modification.
+                if (dimensioningFunction != null && partFunction != null && partFunction.bModification && currentLevel == Level.Part && partElement.ID > 0)
                 {
                     ClearSelectionMetaData();
-                    // Built from csc with creation and deletion turned off, so the assembly window
+                    // Built from dimensioningFunction with creation and deletion turned off, so the assembly window
                     // can only view or edit.
-                    Function function = new Function(csc);
+                    Function function = new Function(dimensioningFunction);
                     function.bCreation = false;
                     function.bModification = partFunction.bModification;
                     function.bDelete = false;

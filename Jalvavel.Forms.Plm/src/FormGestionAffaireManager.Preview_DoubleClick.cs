@@ -391,11 +391,11 @@ namespace Jalvavel.Forms.Plm
                 // are allowed when either of the other two sets grants delete.
                 if (ValvoNia.Base.Extensions.ObjectExtensions.ToEnumType<ValvoNia.Base.Enums.ProjectTypeStd>(row.COM_STD) != ValvoNia.Base.Enums.ProjectTypeStd.Base)
                 {
-                    e.Cancel = this.csf == null || this.csf.bDelete == false;
+                    e.Cancel = this.projectComposerFunction == null || this.projectComposerFunction.bDelete == false;
                 }
                 else
                 {
-                    e.Cancel = (this.projectFunction == null || this.projectFunction.bDelete == false) && (this.csg == null || this.csg.bDelete == false);
+                    e.Cancel = (this.projectFunction == null || this.projectFunction.bDelete == false) && (this.sendToProductionFunction == null || this.sendToProductionFunction.bDelete == false);
                 }
                 // Checked after rights, so the lock check only runs for users who may delete.
                 if (e.Cancel == false)

@@ -352,7 +352,7 @@ namespace Jalvavel.Forms.Plm
 			// grid updates halfway through.
 			if (this.currentLevel == Level.Part && this.topLevel == TopLevel.Assembly && this.searchPending)
 			{
-				this.cqg = Element.Null;
+				this.openedFormElement = Element.Null;
 				base.SuspendBindingNormeLinBase = true;
 				this.partViewTable.RemoveFromDataBase();
 				this.OuvrirEditionPiece();
@@ -371,13 +371,13 @@ namespace Jalvavel.Forms.Plm
 			{
 				filter = this.form.dgvContract.btnApplyFilter.VirtualFilter.SqlValue;
 			}
-			// cty is prefixed to the user's filter. contractFilter keeps this version, without the
+			// projectStatusFilter is prefixed to the user's filter. contractFilter keeps this version, without the
 			// company clause, for the query.
-			filter = StringFunctions.JoinIgnoreNull(global::aps.aicm(314466), new string[] { this.cty, filter });
+			filter = StringFunctions.JoinIgnoreNull(global::aps.aicm(314466), new string[] { this.projectStatusFilter, filter });
 			string contractFilter = filter;
-			if (this.cty != null && this.cty.Length > 0)
+			if (this.projectStatusFilter != null && this.projectStatusFilter.Length > 0)
 			{
-				// The company clause is added only when cty is set, and it goes only into the
+				// The company clause is added only when projectStatusFilter is set, and it goes only into the
 				// VirtualFilter kept on the table, not into the query itself.
 				filter = StringFunctions.JoinIgnoreNull(global::aps.aicm(314466), new string[] { string.Format(global::aps.aicm(314480), CurrentCompany.ID), filter });
 			}

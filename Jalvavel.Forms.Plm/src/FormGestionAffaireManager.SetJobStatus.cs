@@ -42,20 +42,20 @@ namespace Jalvavel.Forms.Plm
         {
             // Any previous lock is released before a new one is taken, so only one set of job
             // locks is held at a time.
-            if (ctv != null)
+            if (jobStatusLock != null)
             {
-                ctv.Delete();
-                ctv = null;
+                jobStatusLock.Delete();
+                jobStatusLock = null;
             }
-            ctv = new LockRequete("SJS",
+            jobStatusLock = new LockRequete("SJS",
                 Rows.Select(dwgRow => dwgRow.JOB_ID.ToInt32(0)), Name);
             // Statuses are written only if every job could be locked; otherwise no row changes and
             // no lock is kept.
-            if (ctv.Add())
+            if (jobStatusLock.Add())
             {
                 foreach (Job_Row profileRow in Rows) { profileRow.JOB_STATUS = processUnitStatus_Id;}
             }
-            else { ctv = null; }
+            else { jobStatusLock = null; }
         }
 
         private void UpdateDrawingsStatusFromProjects(List<Project_Row> projects)
@@ -138,9 +138,9 @@ namespace Jalvavel.Forms.Plm
             Function functionRight = new Function();
             // Each right is granted when either of the two function rights grants it; a null one
             // counts as no right.
-            functionRight.bModification = csf != null && csf.bModification || projectFunction != null && projectFunction.bModification;
-            functionRight.bDelete = csf != null && csf.bDelete || projectFunction != null && projectFunction.bDelete;
-            functionRight.bCreation = csf != null && csf.bCreation || projectFunction != null && projectFunction.bCreation;
+            functionRight.bModification = projectComposerFunction != null && projectComposerFunction.bModification || projectFunction != null && projectFunction.bModification;
+            functionRight.bDelete = projectComposerFunction != null && projectComposerFunction.bDelete || projectFunction != null && projectFunction.bDelete;
+            functionRight.bCreation = projectComposerFunction != null && projectComposerFunction.bCreation || projectFunction != null && projectFunction.bCreation;
             return functionRight;
         }
 

@@ -30,8 +30,8 @@ namespace Jalvavel.Forms.Plm
       this.Form.tabStripGeneral.Enabled = !this.Form.tsBtnSave.Enabled;
       // New assembly rows need a selected drawing that also has a non-empty name.
       this.Form.dgvAssembly.AllowUserToAddRows = drawingSelected && !this.docking && this.drawingElement.Name != "";
-      // New part rows are only offered while cqc equals ProjectGuid.Null.
-      this.Form.dgvPart.AllowUserToAddRows = assemblySelected && !this.docking && this.cqc == ProjectGuid.Null;
+      // New part rows are only offered while currentAssemblyGuid equals ProjectGuid.Null.
+      this.Form.dgvPart.AllowUserToAddRows = assemblySelected && !this.docking && this.currentAssemblyGuid == ProjectGuid.Null;
       this.Form.dgvPhaseJob.AllowUserToAddRows = !this.docking;
       this.Form.dgvPhasePhase.AllowUserToAddRows = !this.docking;
       this.Form.dgvPhaseJobDet.AllowUserToAddRows = !this.docking;
@@ -40,10 +40,10 @@ namespace Jalvavel.Forms.Plm
       // a row that is neither a product nor a custom profile.
       if (partSelected && this.Form.tabStripGeneral.SelectedTab == this.Form.ContratTabItem && !pendingChanges && !this.docking && this.currentLevel == Level.Part && this.currentPartView != null && !this.currentPartView.RowIsProduct && !this.currentPartView.IsCustomProfile)
       {
-        // Non-standard project types are checked against the csf rights, while standard types and
+        // Non-standard project types are checked against the projectComposerFunction rights, while standard types and
         // a null currentProject fall back to the cymerel rights.
         if (this.currentProject != null && ((object) this.currentProject.COM_STD).ToEnumType<ProjectTypeStd>() != ProjectTypeStd.Standard)
-          this.Form.btnDessin.Enabled = this.csf != null && this.csf.bModification;
+          this.Form.btnDessin.Enabled = this.projectComposerFunction != null && this.projectComposerFunction.bModification;
         else
           this.Form.btnDessin.Enabled = this.partFunction != null && this.partFunction.bModification;
       }
@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm
         canSelectElements = false;
       this.Form.btnSelectElements.Enabled = canSelectElements;
       this.Form.btnActualiser.Enabled = !this.Form.tsBtnSave.Enabled;
-      this.Form.btnPhaseBuilder.Enabled = !this.Form.tsBtnSave.Enabled && this.UpPanelRightStatus().ID != -1 && this.cse != null;
+      this.Form.btnPhaseBuilder.Enabled = !this.Form.tsBtnSave.Enabled && this.UpPanelRightStatus().ID != -1 && this.phaseComposerFunction != null;
       this.Form.btnShowPhases.Enabled = this.topLevel != TopLevel.Phase || !this.Form.tsBtnSave.Enabled;
       this.Form.btnImport.Enabled = !this.Form.tsBtnSave.Enabled;
       bool canCopy = false;

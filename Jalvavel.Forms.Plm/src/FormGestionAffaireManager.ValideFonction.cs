@@ -113,12 +113,12 @@ namespace Jalvavel.Forms.Plm
                 // Binding stays suspended while a picker is open and is released once the switch
                 // ends; a return or throw before that would leave it suspended.
                 SuspendBindingNormeLinBase = true;
-                // cqg holds a copy of the parent element for this call; a null parent clears it,
-                // and only a null cqg lets a changed selection move to the next tab.
+                // openedFormElement holds a copy of the parent element for this call; a null parent clears it,
+                // and only a null openedFormElement lets a changed selection move to the next tab.
                 if (pParentElement != null)
-                    cqg = new Element(pParentElement);
+                    openedFormElement = new Element(pParentElement);
                 else
-                    cqg = null;
+                    openedFormElement = null;
                 switch (uLevel)
                 {
                     case Level.Contract:
@@ -138,7 +138,7 @@ namespace Jalvavel.Forms.Plm
                         // phaseViewElement.ID, so it follows what was selected when the picker opened.
                         if (_formContrat.SelectedContract != saveContractID)
                         {
-                            if (Param.NextTab && cqg == null)
+                            if (Param.NextTab && openedFormElement == null)
                                 tpgContractEvent(this, new EventArgs());
                         }
                         break;
@@ -180,7 +180,7 @@ namespace Jalvavel.Forms.Plm
                             SetProject(_formProjet.SelectedProject);
                         if (_formProjet.SelectedProject != _saveProj)
                         {
-                            if (Param.NextTab && cqg == null)
+                            if (Param.NextTab && openedFormElement == null)
                                 tpgProjectEvent(this, new EventArgs());
                         }
                         break;
@@ -213,7 +213,7 @@ namespace Jalvavel.Forms.Plm
                                 SetPhase(_FormPhase.SelectedPhase);
                             if (_FormPhase.SelectedPhase != saveID)
                             {
-                                if (Param.NextTab && cqg == null)
+                                if (Param.NextTab && openedFormElement == null)
                                     tpgPhaseEvent(this, new EventArgs());
                             }
                         }
@@ -246,7 +246,7 @@ namespace Jalvavel.Forms.Plm
                                 SetJob(_FormJob.SelectedJob);
                             if (_FormJob.SelectedJob != saveID)
                             {
-                                if (Param.NextTab && cqg == null)
+                                if (Param.NextTab && openedFormElement == null)
                                     tpgJobEvent(this, new EventArgs());
                             }
                         }
@@ -271,8 +271,8 @@ namespace Jalvavel.Forms.Plm
                             _formJobDet.JobDetTable = jobDetTable;
                             // With a parent element the picker is preselected on that key;
                             // otherwise only the translated title is passed.
-                            if (cqg != null)
-                                _formJobDet.ecCle0_KeySelected(this, new ElnoRa.Data.KeySelectedEventArgs(Traduction.TradWord(Titre), cqg.ID.ToString()));
+                            if (openedFormElement != null)
+                                _formJobDet.ecCle0_KeySelected(this, new ElnoRa.Data.KeySelectedEventArgs(Traduction.TradWord(Titre), openedFormElement.ID.ToString()));
                             else
                                 _formJobDet.ecCle0_KeySelected(this, new KeySelectedEventArgs(Traduction.TradWord(Titre)));
                             OpenModalManagedForm(_formJobDet, true, GetLevelString(uLevel));

@@ -26,7 +26,7 @@ namespace Jalvavel.Forms.Plm
         /// </summary>
         private void bar2ItemResourcesStart(object a, System.EventArgs b)
         {
-            if (this.csf != null)
+            if (this.projectComposerFunction != null)
             {
                 if (!this.Form.tsBtnSave.Enabled)
                 {
@@ -40,7 +40,7 @@ namespace Jalvavel.Forms.Plm
 
                                 // The rights passed to the editor copy creation and modification
                                 // from the current rights, but deletion is always withheld.
-                                var rights = new Function(this.csf);
+                                var rights = new Function(this.projectComposerFunction);
                                 rights.bCreation = this.projectFunction.bCreation;
                                 rights.bModification = this.projectFunction.bModification;
                                 rights.bDelete = false;

@@ -235,9 +235,9 @@ namespace Jalvavel.Forms.Plm
 			// element at the current level openLevel, and the other levels keep the current selection.
 			foreach (DataGridViewRow row in lastGrid.SelectedRow)
 			{
-				// The ID is read from column crv and the name from the formatted value of column
-				// crw.
-				ContractElement selected = new ContractElement(openLevel, Convert.ToInt32(row.Cells[crv].Value), ProjectGuid.Null, row.Cells[crw].FormattedValue.ToString());
+				// The ID is read from column selectionGridCode and the name from the formatted value of column
+				// selectionGridTitle.
+				ContractElement selected = new ContractElement(openLevel, Convert.ToInt32(row.Cells[selectionGridCode].Value), ProjectGuid.Null, row.Cells[selectionGridTitle].FormattedValue.ToString());
 				Level level = openLevel;
 				switch (level)
 				{
@@ -306,8 +306,8 @@ namespace Jalvavel.Forms.Plm
 		}
 
 		/// <summary>
-		/// When the grid filter is unchecked, only cty is applied. The user filter and the virtual
-		/// filter are dropped, and nothing is cleared from cty.
+		/// When the grid filter is unchecked, only projectStatusFilter is applied. The user filter and the virtual
+		/// filter are dropped, and nothing is cleared from projectStatusFilter.
 		/// </summary>
 		private void ApplyContractExplorerFilter()
 		{
@@ -317,11 +317,11 @@ namespace Jalvavel.Forms.Plm
 				string text = string.Empty;
 				if (filterItem.Checked)
 				{
-					text = StringFunctions.JoinIgnoreNull(global::aps.aicm(345611), filterItem.Filter.SqlValue, filterItem.VirtualFilter.SqlValue, cty);
+					text = StringFunctions.JoinIgnoreNull(global::aps.aicm(345611), filterItem.Filter.SqlValue, filterItem.VirtualFilter.SqlValue, projectStatusFilter);
 				}
 				else
 				{
-					text = cty;
+					text = projectStatusFilter;
 				}
 				contractExplorer.Filter = text;
 			}
@@ -370,11 +370,11 @@ namespace Jalvavel.Forms.Plm
 				string text = string.Empty;
 				if (filterItem.Checked)
 				{
-					text = StringFunctions.JoinIgnoreNull(global::aps.aicm(345791), filterItem.Filter.SqlValue, filterItem.VirtualFilter.SqlValue, cty);
+					text = StringFunctions.JoinIgnoreNull(global::aps.aicm(345791), filterItem.Filter.SqlValue, filterItem.VirtualFilter.SqlValue, projectStatusFilter);
 				}
 				else
 				{
-					text = cty;
+					text = projectStatusFilter;
 				}
 				secondaryContractExplorer.Filter = text;
 			}

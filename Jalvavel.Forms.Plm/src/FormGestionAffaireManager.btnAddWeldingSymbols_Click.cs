@@ -121,16 +121,16 @@ namespace Jalvavel.Forms.Plm
         {
             // Any earlier lock this manager holds is released before a new one is requested, so
             // only one LockRequete is active at a time.
-            if (ctx != null)
+            if (productionPlanLock != null)
             {
-                ctx.Delete();
-                ctx = null;
+                productionPlanLock.Delete();
+                productionPlanLock = null;
             }
-            ctx = new LockRequete("Plan_Production", from dwgRow in drawingRows select dwgRow.DWG_ID.ToInt32(0), Name);
-            // If the lock is refused, ctx is cleared and the rows are left untouched.
-            if (!ctx.Add(true))
+            productionPlanLock = new LockRequete("Plan_Production", from dwgRow in drawingRows select dwgRow.DWG_ID.ToInt32(0), Name);
+            // If the lock is refused, productionPlanLock is cleared and the rows are left untouched.
+            if (!productionPlanLock.Add(true))
             {
-                ctx = null;
+                productionPlanLock = null;
                 return;
             }
 
@@ -154,9 +154,9 @@ namespace Jalvavel.Forms.Plm
             // The selector stays disabled while the grids reload. It is not re-enabled in this
             // method.
             Form.ProjectManagerStateFilterSelector.Enabled = false;
-            // cty holds an extra SQL fragment. Without a selection it stays empty, so projects are
+            // projectStatusFilter holds an extra SQL fragment. Without a selection it stays empty, so projects are
             // not filtered by state.
-            cty = "";
+            projectStatusFilter = "";
             if(sender is ProjectManagerStateFilterSelector selector)
             {
                 var projectStatus = selector.GetSelectedValues();
@@ -164,7 +164,7 @@ namespace Jalvavel.Forms.Plm
                 {
                     // With states 1 and 3, for example, this produces "and PROJ_ETAT in (1,3)",
                     // depending on ToStringClause's output.
-                    cty = string.Format("and PROJ_ETAT in (" + projectStatus.ToStringClause() + ")");
+                    projectStatusFilter = string.Format("and PROJ_ETAT in (" + projectStatus.ToStringClause() + ")");
                 }
             }
 
@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm
 
                 SuspendBindingNormeLinBase = true;
 
-                if (csd != null && partFunction != null)
+                if (drafterFunction != null && partFunction != null)
                 {
                     // The drafting window opens only at the Affaire level, with modification
                     // rights and a saved record (ID > 0).
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm
 
             void oMenuPlan()
             {
-                Function newFunction = new ValvoNia.Base.Function(csd);
+                Function newFunction = new ValvoNia.Base.Function(drafterFunction);
                 newFunction.bDelete = false;
                 newFunction.bModification = partFunction.bModification;
                 newFunction.bCreation = false;

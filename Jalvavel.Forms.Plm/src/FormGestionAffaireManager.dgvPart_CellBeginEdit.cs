@@ -92,12 +92,12 @@ namespace Jalvavel.Forms.Plm
                             }
                             else
                             {
-                                // A lock ID already recorded in crb means this row was locked by
+                                // A lock ID already recorded in editLockIds means this row was locked by
                                 // an earlier edit in the session; statusHistoryLoaded flags that case so the lock
                                 // is not counted twice.
-                                if (!this.crb.Contains(this.lockManager.CurrentLock.ID))
+                                if (!this.editLockIds.Contains(this.lockManager.CurrentLock.ID))
                                 {
-                                    this.crb.Add(this.lockManager.CurrentLock.ID);
+                                    this.editLockIds.Add(this.lockManager.CurrentLock.ID);
                                 }
                                 else
                                 {
@@ -287,9 +287,9 @@ namespace Jalvavel.Forms.Plm
                                 e.Cancel = true;
                             else
                             {
-                                if (!this.crb.Contains(this.lockManager.CurrentLock.ID))
+                                if (!this.editLockIds.Contains(this.lockManager.CurrentLock.ID))
                                 {
-                                    this.crb.Add(this.lockManager.CurrentLock.ID);
+                                    this.editLockIds.Add(this.lockManager.CurrentLock.ID);
                                 }
                                 else
                                 {

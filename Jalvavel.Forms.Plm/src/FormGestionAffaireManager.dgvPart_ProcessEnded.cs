@@ -41,10 +41,10 @@ namespace Jalvavel.Forms.Plm
 				else
 				{
 					LoadToolingFlags();
-					partSelection.UsinageStandard = ctr;
-					partSelection.UsinageTraitement = cts;
-					partSelection.UsinageFinition = ctt;
-					partSelection.UsinageAssemblage = ctu;
+					partSelection.UsinageStandard = hasStandardToolings;
+					partSelection.UsinageTraitement = hasTreatmentToolings;
+					partSelection.UsinageFinition = hasPaintingToolings;
+					partSelection.UsinageAssemblage = laserCuttingToolingId;
 				}
 
 				partSelection.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -241,14 +241,14 @@ namespace Jalvavel.Forms.Plm
 		/// </summary>
 		void SelectionPartStartSendToProduction(object a, MefActionEventArgs b)
 		{
-			if (csg != null)
+			if (sendToProductionFunction != null)
 			{
 				ClearSelectionMetaData();
 				// Kept until the production screen is disposed, where NotifyActionEnded is called
 				// once and the field is cleared.
 				pendingSendToProduction = b;
-				csg.Parameter = new object[]{b.MefId };
-				ElnoRa.ManagedForm f = base.SendRibbonDroitManager(csg);
+				sendToProductionFunction.Parameter = new object[]{b.MefId };
+				ElnoRa.ManagedForm f = base.SendRibbonDroitManager(sendToProductionFunction);
 				if (f != null)
 				{
 					f.Disposed += new System.EventHandler(SendToProductionFormDisposed);

@@ -96,7 +96,7 @@ namespace Jalvavel.Forms.Plm
 		#region Projets
 
 		/// <summary>
-		/// Runs on a worker thread; it builds the SQL filter from the fixed filter cty plus the
+		/// Runs on a worker thread; it builds the SQL filter from the fixed filter projectStatusFilter plus the
 		/// grid's virtual filter, only when Apply Filter is checked, and keeps it on the table for
 		/// later reloads.
 		/// </summary>
@@ -107,7 +107,7 @@ namespace Jalvavel.Forms.Plm
 			{
 				vrfWhere = Form.dgvProject.btnApplyFilter.VirtualFilter.SqlValue;
 			}
-			vrfWhere = StringFunctions.JoinIgnoreNull(" AND ", new string[] { cty, vrfWhere });
+			vrfWhere = StringFunctions.JoinIgnoreNull(" AND ", new string[] { projectStatusFilter, vrfWhere });
 			Project_Table table = null;
 			// The contract ID -1 is passed when the list is not restricted by contract or when the
 			// selected contract has the ID -1, so projects are loaded without a contract
@@ -324,8 +324,8 @@ namespace Jalvavel.Forms.Plm
 					assemblyViewTable = e.Result as AssemblyView_Table;
 					// The machining settings are pushed onto the assembly table before binding, so
 					// rows shown in the grid already carry them.
-					assemblyViewTable.GetAssemblyTable().UsinageStandard = ctr;
-					assemblyViewTable.GetAssemblyTable().UsinageAssemblage = ctu;
+					assemblyViewTable.GetAssemblyTable().UsinageStandard = hasStandardToolings;
+					assemblyViewTable.GetAssemblyTable().UsinageAssemblage = laserCuttingToolingId;
 					assemblyViewTable.ListChanged += this.asmTable_ListChanged;
 					assemblyViewTable.GetKeyDwgTable().OnBeforeDeleteRow += this.kdwTable_OnBeforeDeleteRow;
 					partViewTable = null;
@@ -393,7 +393,7 @@ namespace Jalvavel.Forms.Plm
 				projectElement.ID,
 				drawingElement.ID,
 				assemblyElement.ID,
-				cqc,
+				currentAssemblyGuid,
 				partViewDefaults,
 				this.Form.btnShowPhases.Checked,
 				this.Form.btnNestingQuantity.Checked,

@@ -33,9 +33,9 @@ namespace Jalvavel.Forms.Plm
                 _ = jobDetViewElement.ID;
                 _ = toolingElement.ID;
                 _ = statusViewElement.ID;
-                // cph is reset on every call so a value computed for an earlier drawing or
+                // drawingWithoutName is reset on every call so a value computed for an earlier drawing or
                 // assembly button cannot leak into another button's result.
-                cph = false;
+                drawingWithoutName = false;
 
                 if (item == base.Form.btnEditerContract)
                 {
@@ -107,25 +107,25 @@ namespace Jalvavel.Forms.Plm
                 else if (item == base.Form.btnCopierDrawing || item == base.Form.btnDrawingTools || item == base.Form.btnDrawingRefresh3D || item == base.Form.btnDrawingStatus || item == base.Form.btnDrawingDraw)
                 {
                     // With product management on, a drawing that has a positive ID but an empty
-                    // name still counts as valid through cph; without that option an unnamed
+                    // name still counts as valid through drawingWithoutName; without that option an unnamed
                     // drawing disables these actions.
                     if (ValvoNia.Base.Param.GestionProduit)
-                        cph = drawingElement.Name == "" && drawingElement.ID > 0;
+                        drawingWithoutName = drawingElement.Name == "" && drawingElement.ID > 0;
 
-                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !docking && !base.Form.tsBtnSave.Enabled && (drawingElement.Name != "" || cph);
+                    return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !docking && !base.Form.tsBtnSave.Enabled && (drawingElement.Name != "" || drawingWithoutName);
                 }
                 else if (item == base.Form.btnDrawingContourAnalysis)
                 {
                     // Contour analysis, unlike the other drawing actions, always needs a non-empty
-                    // name; the cph exception does not apply.
+                    // name; the drawingWithoutName exception does not apply.
                     return base.Form.dgvDrawing.Function != null && base.Form.dgvDrawing.Function.bCreation && hasDrawing && !docking && !base.Form.tsBtnSave.Enabled && drawingElement.Name != "" && (ValvoNia.Base.Variables.IsModeDebugTech ? true : ValvoNia.Base.Param.ContourAnalysis);
                 }
                 else if (item == base.Form.btnCopierAssembly || item == base.Form.btnAssemblyTools || item == base.Form.btnAssemblyRefresh3D || item == base.Form.btnAssemblyDraw)
                 {
                     if (ValvoNia.Base.Param.GestionProduit)
-                        cph = assemblyElement.Name == "" && assemblyElement.ID > 0;
+                        drawingWithoutName = assemblyElement.Name == "" && assemblyElement.ID > 0;
 
-                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !docking && !base.Form.tsBtnSave.Enabled && (assemblyElement.Name != "" || cph);
+                    return base.Form.dgvAssembly.Function != null && base.Form.dgvAssembly.Function.bCreation && hasAssembly && !docking && !base.Form.tsBtnSave.Enabled && (assemblyElement.Name != "" || drawingWithoutName);
                 }
                 else if (item == base.Form.btnAssemblyContourAnalysis)
                 {
