@@ -68,21 +68,21 @@ namespace Jalvavel.Forms.Plm.Tests
             line.Nodes.Add(saw);
             line.Nodes.Add(drill);
 
-            Invoke(manager, "hdb", line);
+            Invoke(manager, "UpdateParentCheckState", line);
             Assert.Equal(CheckState.Checked, line.CheckState);
 
-            Invoke(manager, "hda", saw.Nodes, CheckState.Unchecked);
+            Invoke(manager, "SetNodesCheckState", saw.Nodes, CheckState.Unchecked);
             saw.CheckState = CheckState.Unchecked;
             Assert.Equal(CheckState.Unchecked, blade.CheckState);
-            Invoke(manager, "hdb", line);
+            Invoke(manager, "UpdateParentCheckState", line);
             Assert.Equal(CheckState.Indeterminate, line.CheckState);
 
             drill.CheckState = CheckState.Unchecked;
-            Invoke(manager, "hdb", line);
+            Invoke(manager, "UpdateParentCheckState", line);
             Assert.Equal(CheckState.Unchecked, line.CheckState);
 
             // A node without children keeps its own state.
-            Invoke(manager, "hdb", drill);
+            Invoke(manager, "UpdateParentCheckState", drill);
             Assert.Equal(CheckState.Unchecked, drill.CheckState);
         }
 

@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 Form.biBundleSequence.Enabled = true;
                 // The "sequence all" entry is only offered when some workstation has a summed time
                 // above its summed unit time.
-                Form.biBundleSequenceAll.Visible = hcm.WorkstationTimes.Any(wt => wt.WsSumTimes > wt.WsSumUnitTimes);
+                Form.biBundleSequenceAll.Visible = bundleSelection.WorkstationTimes.Any(wt => wt.WsSumTimes > wt.WsSumUnitTimes);
                 Form.biBundleSequenceAll.Enabled = Form.biBundleSequenceAll.Visible;
                 // Old subitems are unhooked before clearing so a reopened popup does not leave
                 // handlers attached to discarded buttons.
@@ -291,16 +291,16 @@ namespace Jalvavel.Forms.Plm.Sequencing
             // Each binding source is detached before its backing list is replaced and rebound to a
             // new table.
             Form.bsParts.DataSource = null;
-            hbp = Processing_Factory.GetSequenceablePartProcessings(CurrentCompany.ID);
-            Form.bsParts.DataSource = new PartTable(hbp);
+            partProcessings = Processing_Factory.GetSequenceablePartProcessings(CurrentCompany.ID);
+            Form.bsParts.DataSource = new PartTable(partProcessings);
 
             Form.bsBars.DataSource = null;
-            hbo = Processing_Factory.GetSequenceableBarProcessings(CurrentCompany.ID);
-            Form.bsBars.DataSource = new BarTable(hbo);
+            barProcessings = Processing_Factory.GetSequenceableBarProcessings(CurrentCompany.ID);
+            Form.bsBars.DataSource = new BarTable(barProcessings);
 
             Form.bsBundles.DataSource = null;
-            hbn = Processing_Factory.GetSequenceableBundleProcessings(CurrentCompany.ID);
-            Form.bsBundles.DataSource = new BundleTable(hbn);
+            bundleProcessings = Processing_Factory.GetSequenceableBundleProcessings(CurrentCompany.ID);
+            Form.bsBundles.DataSource = new BundleTable(bundleProcessings);
         }
 
         /// <summary>

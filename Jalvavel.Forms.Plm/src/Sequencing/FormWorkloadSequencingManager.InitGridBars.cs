@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
 		}
 		/// <summary>
 		/// Removes a workload row and lowers the weld counter on the first row found with the same
-		/// PCS_ID. The tables are searched in the order hbp, hbo, hbn, and only one row is updated.
+		/// PCS_ID. The tables are searched in the order partProcessings, barProcessings, bundleProcessings, and only one row is updated.
 		/// </summary>
 		private void DeleteWorkloadRow(Workload_Row workload_Row)
 		{
@@ -268,17 +268,17 @@ namespace Jalvavel.Forms.Plm.Sequencing
 			pcsId = workload_Row.PCS_ID.ToInt32(0);
 			this._Workload_Table.Remove(workload_Row);
 			// Field<int> throws on a DBNull PCS_ID, so every row in these tables needs a PCS ID.
-			DataRow datarow_part = hbp.AsEnumerable().Where(o => o.Field<int>("PCS_ID") == pcsId).FirstOrDefault();
+			DataRow datarow_part = partProcessings.AsEnumerable().Where(o => o.Field<int>("PCS_ID") == pcsId).FirstOrDefault();
 			if (datarow_part != null)
 				datarow_part["BUNDLES_NB_WELD"] = datarow_part["BUNDLES_NB_WELD"].ToInt32(0) - 1;
 			else
 			{
-				DataRow datarow_bar = hbo.AsEnumerable().Where(o => o.Field<int>("PCS_ID") == pcsId).FirstOrDefault();
+				DataRow datarow_bar = barProcessings.AsEnumerable().Where(o => o.Field<int>("PCS_ID") == pcsId).FirstOrDefault();
 				if (datarow_bar != null)
 					datarow_bar["BUNDLES_NB_WELD"] = datarow_bar["BUNDLES_NB_WELD"].ToInt32(0) - 1;
 				else
 				{
-					DataRow datarow_pcs = hbn.AsEnumerable().Where(o => o.Field<int>("PCS_ID") == pcsId).FirstOrDefault();
+					DataRow datarow_pcs = bundleProcessings.AsEnumerable().Where(o => o.Field<int>("PCS_ID") == pcsId).FirstOrDefault();
 					if (datarow_pcs != null)
 						datarow_pcs["BUNDLES_NB_WELD"] = datarow_pcs["BUNDLES_NB_WELD"].ToInt32(0) - 1;
 				}

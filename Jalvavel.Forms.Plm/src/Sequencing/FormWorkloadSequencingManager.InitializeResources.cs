@@ -205,13 +205,13 @@ namespace Jalvavel.Forms.Plm.Sequencing
             string filterBundles = "True";
 
             // A resource id of 0 or less means no resource; only a positive id adds the clause.
-            if (this.hbk > 0)
+            if (this.selectedWsId > 0)
             {
                 // The clause is joined with "and" to "True", so only the rows of the selected
                 // resource are kept.
-                filterParts += string.Format(" and wso_rsc = rsc_{0}", this.hbk);
-                filterBars += string.Format(" and wso_rsc = rsc_{0}", this.hbk);
-                filterBundles += string.Format(" and wso_rsc = rsc_{0}", this.hbk);
+                filterParts += string.Format(" and wso_rsc = rsc_{0}", this.selectedWsId);
+                filterBars += string.Format(" and wso_rsc = rsc_{0}", this.selectedWsId);
+                filterBundles += string.Format(" and wso_rsc = rsc_{0}", this.selectedWsId);
 
                 // With a resource picked, these columns are hidden after GridTab_ShowAll made them
                 // visible.
@@ -335,15 +335,15 @@ namespace Jalvavel.Forms.Plm.Sequencing
                 // tiParts, tiBars and tiBundles.
                 if (currentActiveTab == "WorkloadSearch/TIES/Tables/Parts")
                 {
-                    currentSelection = this.hck;
+                    currentSelection = this.partSelection;
                 }
                 else if (currentActiveTab == "WorkloadSearch/TIES/Tables/Bars")
                 {
-                    currentSelection = this.hcl;
+                    currentSelection = this.barSelection;
                 }
                 else if (currentActiveTab == "WorkloadSearch/TIES/Tables/Bundles")
                 {
-                    currentSelection = this.hcm;
+                    currentSelection = this.bundleSelection;
                 }
 
                 // On ajoute le nombre de filtrage sur le button cliqué

@@ -13,15 +13,15 @@ namespace Jalvavel.Forms.Plm.Sequencing
     public partial class FormWorkloadSequencingManager : FormStandardManager<FormWorkloadSequencing>
     {
         // The workstation id of the selected resource node (-1 or 0: none), that Filter narrows the lists to.
-        private int hbk;
+        private int selectedWsId;
         // The sequenceable bundle, bar and part processings that the three lists show.
-        private SP_DataTable hbn;
-        private SP_DataTable hbo;
-        private SP_DataTable hbp;
+        private SP_DataTable bundleProcessings;
+        private SP_DataTable barProcessings;
+        private SP_DataTable partProcessings;
         // The selection totals of the parts, bars and bundles grids.
-        private GridSelectionDescription hck = new GridSelectionDescription();
-        private GridSelectionDescription hcl = new GridSelectionDescription();
-        private GridSelectionDescription hcm = new GridSelectionDescription();
+        private GridSelectionDescription partSelection = new GridSelectionDescription();
+        private GridSelectionDescription barSelection = new GridSelectionDescription();
+        private GridSelectionDescription bundleSelection = new GridSelectionDescription();
         private bool hcv;
         private Dictionary<int, int> _processingMefChkProd;
         private bool hasUnsavedDatas;

@@ -63,7 +63,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
                     // The repeat-until-empty entry is shown only when some workstation has a
                     // summed time greater than its summed unit time. Enabled always mirrors
                     // Visible.
-                    Form.biPartSequenceAll.Visible = hck.WorkstationTimes.Any(wt=>wt.WsSumTimes> wt.WsSumUnitTimes);
+                    Form.biPartSequenceAll.Visible = partSelection.WorkstationTimes.Any(wt=>wt.WsSumTimes> wt.WsSumUnitTimes);
                     Form.biPartSequenceAll.Enabled = Form.biPartSequenceAll.Visible;
                     // Handlers are detached before Clear so the removed items no longer reference
                     // this form. Only the part button's own count is checked, but the 'all' list
@@ -190,7 +190,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
             }
         }
         /// <summary>
-        /// This is the bars counterpart of OnPartSequencePopupOpen, working on spdgvBars and hcl.
+        /// This is the bars counterpart of OnPartSequencePopupOpen, working on spdgvBars and barSelection.
         /// Here the 'all' sub-items depend on Visible rather than Enabled, which hold the same
         /// value.
         /// </summary>
@@ -226,7 +226,7 @@ namespace Jalvavel.Forms.Plm.Sequencing
             switch (GpNumbers.Count>0) {
                 case true:
                     Form.biBarsSequence.Enabled = true;
-                    Form.biBarsSequenceAll.Visible = hcl.WorkstationTimes.Any(wt=>wt.WsSumTimes> wt.WsSumUnitTimes);
+                    Form.biBarsSequenceAll.Visible = barSelection.WorkstationTimes.Any(wt=>wt.WsSumTimes> wt.WsSumUnitTimes);
                     Form.biBarsSequenceAll.Enabled = Form.biBarsSequenceAll.Visible;
                     // Detaches the handlers before clearing, so rebuilt items are not wired twice
                     // to the same click handler.

@@ -132,15 +132,15 @@ namespace Jalvavel.Forms.Plm.Sequencing
             switch (processingType)
             {
                 case ProcessingType.Part:
-                    dataRow = ((System.Data.DataTable)this.hbp).Select(string.Format(global::aps.aicm(111419), pcs_ID)).FirstOrDefault<DataRow>();
+                    dataRow = ((System.Data.DataTable)this.partProcessings).Select(string.Format(global::aps.aicm(111419), pcs_ID)).FirstOrDefault<DataRow>();
                     name = ((dataRow != null) ? (dataRow[global::aps.aicm(111368)].ToString().Trim() + global::aps.aicm(111470) + dataRow[global::aps.aicm(111119)].ToString().Trim() + global::aps.aicm(111127) + dataRow[global::aps.aicm(111130)].ToString().Trim() + global::aps.aicm(111202) + dataRow[global::aps.aicm(111209)].ToString().Trim()) : string.Empty);
                     break;
                 case ProcessingType.Bar:
-                    dataRow = ((System.Data.DataTable)this.hbo).Select(string.Format(global::aps.aicm(111419), pcs_ID)).FirstOrDefault<DataRow>();
+                    dataRow = ((System.Data.DataTable)this.barProcessings).Select(string.Format(global::aps.aicm(111419), pcs_ID)).FirstOrDefault<DataRow>();
                     name = ((dataRow != null) ? (dataRow[global::aps.aicm(111222)].ToString().Trim() + global::aps.aicm(111470) + dataRow[global::aps.aicm(111177)].ToString().Trim() + global::aps.aicm(111127) + dataRow[global::aps.aicm(111130)].ToString().Trim() + global::aps.aicm(111202) + dataRow[global::aps.aicm(111209)].ToString().Trim()) : string.Empty);
                     break;
                 case ProcessingType.Bundle:
-                    dataRow = ((System.Data.DataTable)this.hbn).Select(string.Format(global::aps.aicm(111419), pcs_ID)).FirstOrDefault<DataRow>();
+                    dataRow = ((System.Data.DataTable)this.bundleProcessings).Select(string.Format(global::aps.aicm(111419), pcs_ID)).FirstOrDefault<DataRow>();
                     name = ((dataRow != null) ? (dataRow[global::aps.aicm(111222)].ToString().Trim() + global::aps.aicm(111470) + dataRow[global::aps.aicm(111185)].ToString().Trim()) : string.Empty);
                     break;
             }

@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Plm.Sequencing {
 
         private void sptvResources_AfterNodeSelect(object sender, AdvTreeNodeEventArgs e) {
             // Any node other than a workstation resource clears the current workstation id to -1.
-            hbk = -1;
+            selectedWsId = -1;
             if (e.Node is ResourceNode) {
                 var resNode = (ResourceNode)e.Node;
                 if (resNode.TypeEx == ResourceTypeEx.Workstation) {
@@ -36,7 +36,7 @@ namespace Jalvavel.Forms.Plm.Sequencing {
                         from t in _Ws_Table where t.RSC_ID.ToInt32(0) == resNode.ResourceId select t).FirstOrDefault();
                     // The first row in _Ws_Table whose resource is the node's gives the workstation
                     // id.
-                    hbk = row.WS_ID.ToInt32();
+                    selectedWsId = row.WS_ID.ToInt32();
                     Filter();
                     HandleGridEvents();
                 }
@@ -45,7 +45,7 @@ namespace Jalvavel.Forms.Plm.Sequencing {
 
         private void sptvResources_AfterCheck(object sender, AdvTreeCellEventArgs e) {
             if (e.Action != eTreeAction.Collapse) {
-                // A user click never leaves a cell indeterminate; that state only comes from hdb
+                // A user click never leaves a cell indeterminate; that state only comes from UpdateParentCheckState
                 // summarising mixed children.
                 if (e.Cell.CheckState == CheckState.Indeterminate) {
                     e.Cell.CheckState = CheckState.Unchecked;
@@ -57,12 +57,12 @@ namespace Jalvavel.Forms.Plm.Sequencing {
                 e.Cell.Parent.CheckState = e.Cell.CheckState;
 
                 if (e.Cell.Parent.Nodes != null && e.Cell.Parent.Nodes.Count > 0) {
-                    hda(e.Cell.Parent.Nodes, e.Cell.CheckState);
+                    SetNodesCheckState(e.Cell.Parent.Nodes, e.Cell.CheckState);
                 }
 
                 var ancestor = e.Cell.Parent.Parent;
                 while (ancestor != null) {
-                    hdb(ancestor);
+                    UpdateParentCheckState(ancestor);
                     ancestor = ancestor.Parent;
                 }
 
@@ -71,16 +71,16 @@ namespace Jalvavel.Forms.Plm.Sequencing {
             }
         }
 
-        private void hda(NodeCollection nodes, CheckState checkState) {
+        private void SetNodesCheckState(NodeCollection nodes, CheckState checkState) {
             foreach (Node node in nodes) {
                 node.CheckState = checkState;
                 if (node.Nodes != null && node.Nodes.Count > 0) {
-                    hda(node.Nodes, checkState);
+                    SetNodesCheckState(node.Nodes, checkState);
                 }
             }
         }
 
-        private void hdb(Node parentNode) {
+        private void UpdateParentCheckState(Node parentNode) {
             // A node without children keeps its own state.
             if (parentNode.Nodes != null && parentNode.Nodes.Count > 0) {
                 var somethingIsChecked = false;
@@ -147,7 +147,7 @@ namespace Jalvavel.Forms.Plm.Sequencing {
             // Selection changes are ignored while hcv is set.
             if (hcv == false) {
                 var s = sender as SP_DataGridViewX;
-                CalcSelectionWorkstationTimes(s, hcm);
+                CalcSelectionWorkstationTimes(s, bundleSelection);
             }
         }
 
