@@ -44,20 +44,20 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             #region code
 
             // Creates the chart if it is not
-            if (this.ahgn == null)
+            if (this.runtimeChart == null)
             {
                 // Each chart is created and attached to its control only once. Later calls reuse
                 // it and only replace the title and the points.
-                this.ahgn =
+                this.runtimeChart =
                     new XyChart(null, false, true, false, DateTimeDisplay.Day);
 
-                this.Form.bgwChart2.Chart2.SetChart(this.ahgn, false);
+                this.Form.bgwChart2.Chart2.SetChart(this.runtimeChart, false);
             }
 
             // Displays the points
             var points = new List<DateTimeXyPoint>();
             Console.WriteLine("DisplayTonnagesData");
-            this.ahgn.Title = Traduction.TradWord("Runtime") + String.Format("\n[{0}]", this.data.Name);
+            this.runtimeChart.Title = Traduction.TradWord("Runtime") + String.Format("\n[{0}]", this.data.Name);
             if (tonnagePoints != null && tonnagePoints.Count > 0)
             {
                 foreach (var tonnagePoint in tonnagePoints)
@@ -75,7 +75,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
             // SetPoints is called even when the list is empty, so a period with no data shows an
             // empty series.
-            this.ahgn.SetPoints(string.Format("{0} [{1}]", Traduction.TradWord("Runtime"), "Hours"), points, ChartMeasure.TimeHours);
+            this.runtimeChart.SetPoints(string.Format("{0} [{1}]", Traduction.TradWord("Runtime"), "Hours"), points, ChartMeasure.TimeHours);
             #endregion
         }
 
@@ -88,18 +88,18 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             #region code
 
             // Creates the chart if it is not
-            if (this.ahgo == null)
+            if (this.cycleTimesChart == null)
             {
-                this.ahgo =
+                this.cycleTimesChart =
                     new XyChart(null, true, true, false, DateTimeDisplay.Day);
 
-                this.Form.bgwChart3.Chart2.SetChart(this.ahgo, false);
+                this.Form.bgwChart3.Chart2.SetChart(this.cycleTimesChart, false);
             }
 
             // Displays the points
             var points = new List<StringXyPoint>();
             Console.WriteLine("DisplayCycleTimes");
-            this.ahgo.Title = Traduction.TradWord("CycleTimes") + String.Format("\n[{0}]", this.data.Name);
+            this.cycleTimesChart.Title = Traduction.TradWord("CycleTimes") + String.Format("\n[{0}]", this.data.Name);
             if (detailedTimesPoints != null)
             {
                 // Every component share is divided by RMT1, so the shares are computed only when
@@ -138,7 +138,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                 }
             }
 
-            this.ahgo.SetPoints(string.Empty, points, ChartMeasure.Percent);
+            this.cycleTimesChart.SetPoints(string.Empty, points, ChartMeasure.Percent);
             #endregion
         }
         #endregion XyChart
@@ -151,9 +151,9 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             #region code
 
-            // The results are limited to the current workstation and to the period held in ahgi
-            // and ahgj.
-            return FeedbackRtmCsl_Factory.GetProductionTimesByWsId(this.data.ID, this.ahgi, this.ahgj);
+            // The results are limited to the current workstation and to the period held in periodStart
+            // and periodEnd.
+            return FeedbackRtmCsl_Factory.GetProductionTimesByWsId(this.data.ID, this.periodStart, this.periodEnd);
 
             #endregion
         }
@@ -167,19 +167,19 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
             #region code
 
             // Creates the chart if it is not
-            if (this.ahgp == null)
+            if (this.operativeDegreesChart == null)
             {
-                this.ahgp =
+                this.operativeDegreesChart =
                     new XyChart(null, false, true, false, DateTimeDisplay.Day);
 
-                this.Form.bgwChart4.Chart2.SetChart(this.ahgp, false);
+                this.Form.bgwChart4.Chart2.SetChart(this.operativeDegreesChart, false);
             }
 
             // This chart plots one series per column, so it is cleared before being redrawn.
             // Otherwise series from an earlier period would remain.
-            this.ahgp.Clear();
+            this.operativeDegreesChart.Clear();
             Console.WriteLine("DisplayOperativeDegrees");
-            this.ahgp.Title = Traduction.TradWord("OperativeDegree") + String.Format("\n[{0}]", this.data.Name);
+            this.operativeDegreesChart.Title = Traduction.TradWord("OperativeDegree") + String.Format("\n[{0}]", this.data.Name);
             // Displays the points
             if (operativeDegreePoints != null && operativeDegreePoints.Rows.Count > 0)
             {
@@ -212,7 +212,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                                 points.Add(point);
                             }
                         }
-                        this.ahgp.SetPoints(Traduction.TradWord(dataColumn.ColumnName),
+                        this.operativeDegreesChart.SetPoints(Traduction.TradWord(dataColumn.ColumnName),
                             points, ChartMeasure.TimeHours, true, PointsType.Bar);
                     }
                 }
@@ -230,14 +230,14 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
             Console.WriteLine("DisplayManufacturedUnits");
             // Creates the chart if it is not
-            if (this.ahgq == null)
+            if (this.manufacturedUnitsChart == null)
             {
-                this.ahgq =
+                this.manufacturedUnitsChart =
                     new XyChart(null, false, true, false, DateTimeDisplay.Day);
                 
-                this.Form.bgwChart5.Chart2.SetChart(this.ahgq, false);
+                this.Form.bgwChart5.Chart2.SetChart(this.manufacturedUnitsChart, false);
             }
-            this.ahgq.Title = Traduction.TradWord("ManufacturedUnits");
+            this.manufacturedUnitsChart.Title = Traduction.TradWord("ManufacturedUnits");
             // Displays the points
             var manufacturedUnits = new List<DateTimeXyPoint>();
             if (manufacturedUnitsData != null && manufacturedUnitsData.Count > 0)
@@ -248,7 +248,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                 }
             }
 
-            this.ahgq.SetPoints("", manufacturedUnits);
+            this.manufacturedUnitsChart.SetPoints("", manufacturedUnits);
             #endregion
         }
         /// <summary>
@@ -261,14 +261,14 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 
             Console.WriteLine("DisplayRestarts");
             // Creates the chart if it is not
-            if (this.ahgr == null)
+            if (this.restartsChart == null)
             {
-                this.ahgr =
+                this.restartsChart =
                     new XyChart(null, false, true, false, DateTimeDisplay.Day);
                 
-                this.Form.bgwChart6.Chart2.SetChart(this.ahgr, false);
+                this.Form.bgwChart6.Chart2.SetChart(this.restartsChart, false);
             }
-            this.ahgr.Title = Traduction.TradWord("Restarts");
+            this.restartsChart.Title = Traduction.TradWord("Restarts");
             // Displays the points
             var restarts = new List<DateTimeXyPoint>();
             if (restartsData != null && restartsData.Count > 0)
@@ -279,7 +279,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                 }
             }
 
-            this.ahgr.SetPoints("", restarts);
+            this.restartsChart.SetPoints("", restarts);
             #endregion
         }
 
@@ -287,16 +287,16 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             #region code            
             // Creates the chart if it is not
-            if (this.ahgs == null)
+            if (this.failuresChart == null)
             {
-                this.ahgs =
+                this.failuresChart =
                     new XyChart(null, false, true, false, DateTimeDisplay.Day);
 
-                this.Form.bgwChart7.Chart2.SetChart(this.ahgs, false);
+                this.Form.bgwChart7.Chart2.SetChart(this.failuresChart, false);
             }
 
             Console.WriteLine("DisplayFailures");
-            this.ahgs.Title = Traduction.TradWord("Failures");
+            this.failuresChart.Title = Traduction.TradWord("Failures");
             // Displays the points
             var failures = new List<DateTimeXyPoint>();
             if (failuresData != null && failuresData.Count > 0)
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                 }
             }
 
-            this.ahgs.SetPoints(Traduction.TradWord("Failure"), failures);
+            this.failuresChart.SetPoints(Traduction.TradWord("Failure"), failures);
             #endregion
         }
 

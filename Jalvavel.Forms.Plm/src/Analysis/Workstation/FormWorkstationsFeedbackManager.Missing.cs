@@ -14,8 +14,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
     {
         // The feedback lists the chart workers read: the workstation-time feedbacks (charts 3 and 6), the article
         // feedbacks (charts 5 and 7) and the fabrication feedbacks (chart 1). No piece fills them, so the charts stay empty.
-        private FeedbackFbkCsl_Table ahfr;
-        private FeedbackFbkCsl_Table ahfs;
+        private FeedbackFbkCsl_Table workstationTimeFeedbacks;
+        private FeedbackFbkCsl_Table articleFeedbacks;
         private FeedbackFbkCsl_Table dtFeedback;
         // The parts grid's loaded table, kept in the database set while shown.
         private FeedbackFbkCsl_Table tablePart;
@@ -32,18 +32,18 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         private WaitHandle[] resetEvents;
 
         // The period of the chart load under way, copied from the tool bar when it starts.
-        private DateTime ahgi;
-        private DateTime ahgj;
+        private DateTime periodStart;
+        private DateTime periodEnd;
 
         // The charts, each made once on its worker's chart: tonnage (1), runtime (2), cycle times (3), operative degrees (4),
         // manufactured units (5), restarts (6), failures (7).
-        private XyChart ahgm;
-        private XyChart ahgn;
-        private XyChart ahgo;
-        private XyChart ahgp;
-        private XyChart ahgq;
-        private XyChart ahgr;
-        private XyChart ahgs;
+        private XyChart tonnageChart;
+        private XyChart runtimeChart;
+        private XyChart cycleTimesChart;
+        private XyChart operativeDegreesChart;
+        private XyChart manufacturedUnitsChart;
+        private XyChart restartsChart;
+        private XyChart failuresChart;
 
         // The dock panels of the seven chart panels, found through the docking extender.
         private ElnoRa.DockPanel dockPanel1;

@@ -29,14 +29,14 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 		#region Methods
 		private void QuantityWorker_DoWork(object sender, DoWorkEventArgs e)
 		{
-			// With ahfs null, e.Result stays null.
-			if (ahfs != null)
+			// With articleFeedbacks null, e.Result stays null.
+			if (articleFeedbacks != null)
 			{
 				// A non-zero ahgt value sums FFC_MAR over scrap feedback, and zero sums FFC_PER
 				// over valid feedback; both group by the calendar day of FFC_DAT_FIN.
 				if (toolingTypeProperty.Value != 0)
 				{
-					e.Result = ahfs.Where(fbk =>
+					e.Result = articleFeedbacks.Where(fbk =>
 						fbk.FFC_TYP.ToStringValue() == Res.Feedback_Type_Scrap)
 						.GroupBy(fbk => fbk.FFC_DAT_FIN.ToDateTime(true).Date)
 						.Select(g => new QuantityInfo
@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 				}
 				else
 				{
-					e.Result = ahfs.Where(fbk =>
+					e.Result = articleFeedbacks.Where(fbk =>
 						fbk.FFC_TYP.ToStringValue() == Res.Feedback_Type_Valid)
 						.GroupBy(fbk => fbk.FFC_DAT_FIN.ToDateTime(true).Date)
 						.Select(g => new QuantityInfo
@@ -162,7 +162,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 				// Each wait handle is created only when its chart is licensed and is reused after
 				// that, being reset to non-signalled for the new load; an unlicensed chart keeps a
 				// null handle.
-				if (ahfs != null && ahfs.Count > 0)
+				if (articleFeedbacks != null && articleFeedbacks.Count > 0)
 				{
 					if (eventHandleChart5 == null && IsGraphic5Licensed())
 					{
@@ -177,7 +177,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 				}
 				if (!cleanQuantityOnly)
 				{
-					if (ahfr != null && ahfr.Count > 0)
+					if (workstationTimeFeedbacks != null && workstationTimeFeedbacks.Count > 0)
 					{
 						if (eventHandleChart1 == null && IsGraphic1Licensed())
 						{
@@ -196,16 +196,16 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 						else eventHandleChart6?.Reset();
 					}
 					// Unlike the three handles above, the handle for chart 4 does not depend on
-					// ahfr holding any rows.
+					// workstationTimeFeedbacks holding any rows.
 					if (eventHandleChart4 == null && IsGraphic4Licensed())
 					{
 						eventHandleChart4 = new ManualResetEvent(false);
 					}
 					else eventHandleChart4?.Reset();
 				}
-				ahgi = Form.periodToolBar1.StartDate;
-				ahgj = Form.periodToolBar1.EndDate;
-				// The start and end dates are copied into ahgi and ahgj before the worker starts,
+				periodStart = Form.periodToolBar1.StartDate;
+				periodEnd = Form.periodToolBar1.EndDate;
+				// The start and end dates are copied into periodStart and periodEnd before the worker starts,
 				// so later changes on the toolbar do not alter the period of a load already under
 				// way.
 				Form.bgwLoadGraphs.RunWorkerAsync(cleanQuantityOnly);
@@ -220,14 +220,14 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 		{
 			// The tonnage chart is created once and attached to Chart2 of bgwChart1, then reused
 			// on later calls.
-			if (ahgm == null)
+			if (tonnageChart == null)
 			{
-				ahgm = new XyChart(null, false, true, false);
-				Form.bgwChart1.Chart2.SetChart(ahgm, false);
+				tonnageChart = new XyChart(null, false, true, false);
+				Form.bgwChart1.Chart2.SetChart(tonnageChart, false);
 			}
 			List<DateTimeXyPoint> xyPoints = new List<DateTimeXyPoint>();
 			Console.WriteLine("");
-			ahgm.Title = UnitConverter.GetUnitTitle(MeasurementType.Weight) + string.Format(" {0}", data.Name);
+			tonnageChart.Title = UnitConverter.GetUnitTitle(MeasurementType.Weight) + string.Format(" {0}", data.Name);
 			if (tValid != null && tValid.Count > 0)
 			{
 				foreach (TonnageInfo tonnageInfo in tValid)
@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
 					xyPoints.Add(item2);
 				}
 			}
-			ahgm.SetPoints(string.Empty, xyPoints, ChartMeasure.WeightTonne, false);
+			tonnageChart.SetPoints(string.Empty, xyPoints, ChartMeasure.WeightTonne, false);
 		}
 		#endregion Methods
 	}

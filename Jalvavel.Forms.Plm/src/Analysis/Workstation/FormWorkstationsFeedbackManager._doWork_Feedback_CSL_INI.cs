@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         /// </summary>
         private void _doWork_Feedback_CSL_INI(object sender, DoWorkEventArgs e)
         {
-            if (ahfr != null)
+            if (workstationTimeFeedbacks != null)
             {
                 var total = new DetailedTimes();
 
@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
                     // Every public property of DetailedTimes is summed across the workstation-time
                     // feedbacks, so each property must also exist on the feedback type and convert
                     // to double; adding a property to one side only makes GetValue throw.
-                    property.SetValue(total, ahfr.Where(fbk => fbk.FFC_TYP.ToString() == "TEMPS_ON_WORKSTATION" || fbk.FFC_TYP.ToString() == "TEMPS_ON_WORKSTATION_CORRIGE").Sum(fbk => Convert.ToDouble(property.GetValue(fbk, null))), null);
+                    property.SetValue(total, workstationTimeFeedbacks.Where(fbk => fbk.FFC_TYP.ToString() == "TEMPS_ON_WORKSTATION" || fbk.FFC_TYP.ToString() == "TEMPS_ON_WORKSTATION_CORRIGE").Sum(fbk => Convert.ToDouble(property.GetValue(fbk, null))), null);
                 }
 
                 e.Result = total;
@@ -74,8 +74,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             // Days come from the end date only, so days without any article start produce no entry
             // rather than a zero.
-            if (ahfs != null)
-                e.Result = (from fbk in ahfs.Where(fbk => fbk.FFC_TYP.ToStringValue(null) == "START_ARTICLE")
+            if (articleFeedbacks != null)
+                e.Result = (from fbk in articleFeedbacks.Where(fbk => fbk.FFC_TYP.ToStringValue(null) == "START_ARTICLE")
                             group fbk by fbk.FFC_DAT_FIN.ToDateTime(true).Date into g
                             select new QuantityInfo
                             {
@@ -101,8 +101,8 @@ namespace Jalvavel.Forms.Plm.Analysis.Workstation
         {
             // Unlike the select query above, this one also counts START_ARTICLE_FEEDBACK and reads
             // the other feedback list.
-            if (ahfr != null)
-                e.Result = (from fbk in ahfr.Where(fbk => fbk.FFC_TYP.ToStringValue(null) == "START_ARTICLE" || fbk.FFC_TYP.ToStringValue(null) == "START_ARTICLE_FEEDBACK")
+            if (workstationTimeFeedbacks != null)
+                e.Result = (from fbk in workstationTimeFeedbacks.Where(fbk => fbk.FFC_TYP.ToStringValue(null) == "START_ARTICLE" || fbk.FFC_TYP.ToStringValue(null) == "START_ARTICLE_FEEDBACK")
                             group fbk by fbk.FFC_DAT_FIN.ToDateTime(true).Date into g
                             select new QuantityInfo
                             {
