@@ -44,10 +44,10 @@ namespace Jalvavel.Forms.Data
                     // button stays disabled instead of throwing.
                     btnbase.Enabled = (fctbutton != null && fctbutton.Function.bCreation);
 
-                    // Disabled buttons are collected in anl whenever a case disables one; case 53
+                    // Disabled buttons are collected in disabledRibbonItems whenever a case disables one; case 53
                     // does not add to it.
                     if (!btnbase.Enabled)
-                        anl.Add(btnbase);
+                        disabledRibbonItems.Add(btnbase);
 
                     break;
 
@@ -88,7 +88,7 @@ namespace Jalvavel.Forms.Data
                          || ModuleManager.Manager.HaveModule(Features.PNIImport));
                     if (!ddItem.Enabled) {
                         ddItem.Tooltip = "Vous pouvez importer une Nesting ou un projet";
-                        anl.Add(ddItem);
+                        disabledRibbonItems.Add(ddItem);
                     }
 
                     // Evaluated after the module test, so this setting disables the button even
@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Data
                     {
                         ddItem.Enabled = false;
                         ddItem.Tooltip = "Fonctionnalité désactivée car l'interne / externe a été configuré";
-                        anl.Add(ddItem);
+                        disabledRibbonItems.Add(ddItem);
                     }
 
                     break;
@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Data
                     // hold a Function_Form here, as in cases 17, 18 and 20.
                     ddItem1.Enabled = function2.Function.bCreation;
                     if (!ddItem1.Enabled)
-                        anl.Add(ddItem1);
+                        disabledRibbonItems.Add(ddItem1);
                     break;
                 case 9:
                     var btnException = CreateRibbonButton(root, Row, true);
@@ -165,7 +165,7 @@ namespace Jalvavel.Forms.Data
                     var btnf3d = btnRefresh3d.Tag as Function_Form;
                     btnRefresh3d.Enabled = btnf3d.Function.bCreation;
                     if (!btnRefresh3d.Enabled)
-                        anl.Add(btnRefresh3d);
+                        disabledRibbonItems.Add(btnRefresh3d);
                     // The parameter is set even when the button is disabled for lack of creation
                     // rights.
                     btnf3d.SetParameterFunction(new object[] { 2 });
@@ -176,10 +176,10 @@ namespace Jalvavel.Forms.Data
                     var btnWebServicef3d = btnWebService.Tag as Function_Form;
                     btnWebService.Enabled = btnWebServicef3d.Function.bCreation;
                     // Same rule as the other creation-right cases, written with an early break:
-                    // only a disabled button is added to anl.
+                    // only a disabled button is added to disabledRibbonItems.
                     if (btnWebService.Enabled)
                         break;
-                    anl.Add(btnWebService);
+                    disabledRibbonItems.Add(btnWebService);
                     break;
                 case 19:
                     var btnExcel = (CreateRibbonButton(root, Row, true).Tag as Function_Form);
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Data
                     var btnDxffctr = btnDxf.Tag as Function_Form;
                     btnDxf.Enabled = btnDxffctr.Function.bCreation;
                     if (!btnDxf.Enabled)
-                        anl.Add(btnDxf);
+                        disabledRibbonItems.Add(btnDxf);
                     break;
                 case 21:
                     var function2t = new Function_Form(Row);

@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Data
 
             // With no current screen the title part is empty, and only the application title is
             // shown.
-            ani = (currentManagedForm != null ? currentManagedForm.Titre : string.Empty);
+            currentFormTitle = (currentManagedForm != null ? currentManagedForm.Titre : string.Empty);
             changeApplicationBarName();
         }
         private void changeApplicationBarName()
@@ -181,9 +181,9 @@ namespace Jalvavel.Forms.Data
                 {
                     if (formSuportReloadMenu.ReloadMenu)
                     {
-                        if (ans == false)
+                        if (menuReloadPending == false)
                         {
-                            ans = true;
+                            menuReloadPending = true;
                         }
                     }
                 }
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Data
 
                 // A menu reload requested while other screens were open is deferred until the last
                 // screen closes, because the ribbon menu is only shown again at that point.
-                if (ans)
+                if (menuReloadPending)
                 {
                     // Translations are reloaded for the current user and company before the menu
                     // is rebuilt, so the new menu uses the updated texts.
@@ -317,7 +317,7 @@ namespace Jalvavel.Forms.Data
                     InitTradUser(userId, companyId);
                     CreateMenu();
 
-                    ans = false;
+                    menuReloadPending = false;
                 }
 
                 Form.pnlSpInfo.Resume();

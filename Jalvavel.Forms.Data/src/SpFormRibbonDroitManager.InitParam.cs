@@ -89,7 +89,7 @@ namespace Jalvavel.Forms.Data
             int tabKeyTip = 65;
             RemoveManagedQuickAccessItems();
             bradavanButtonItem.Clear();
-            anl.Clear();
+            disabledRibbonItems.Clear();
             CurrentUser.BradavanUserFunction.Clear();
             base.Form.ribbonControl.SuspendLayout();
             base.Form.ribbonControl.Controls.Clear();

@@ -27,12 +27,12 @@ namespace Jalvavel.Forms.Data
         }
 
         // The window's title before start-up and the title of the current screen, read by the referential warning text.
-        private string anh;
-        private string ani;
+        private string windowTitle;
+        private string currentFormTitle;
         // Set when the menu must be rebuilt on the next return to the main screen.
-        private bool ans;
+        private bool menuReloadPending;
         // The ribbon buttons disabled while the menu is built.
-        private List<BaseItem> anl = new List<BaseItem>();
+        private List<BaseItem> disabledRibbonItems = new List<BaseItem>();
 
         /// <summary>Start-up: the database size warning raised on the UI thread.</summary>
         private sealed class be

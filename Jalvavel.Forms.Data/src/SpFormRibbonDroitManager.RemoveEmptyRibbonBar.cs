@@ -104,11 +104,11 @@ namespace Jalvavel.Forms.Data
                     }
                 }
 
-                // Disabled buttons go into anl and are not recorded as usable functions. Only
+                // Disabled buttons go into disabledRibbonItems and are not recorded as usable functions. Only
                 // enabled protected functions are added to the user's list.
                 if (!buttonItem.Enabled)
                 {
-                    anl.Add(buttonItem);
+                    disabledRibbonItems.Add(buttonItem);
                 }
                 else
                 {

@@ -234,11 +234,11 @@ namespace Jalvavel.Forms.Data
 			if (flag2)
 			{
 				// The form title is stored trimmed, and a null title becomes an empty string.
-				this.anh = base.Form.Text.Trim();
+				this.windowTitle = base.Form.Text.Trim();
 			}
 			else
 			{
-				this.anh = string.Empty;
+				this.windowTitle = string.Empty;
 			}
 			Variables.IsBeta = PackageVersion.IsBeta("");
 			Variables.BetaVersion = PackageVersion.GetBetaVersion("");

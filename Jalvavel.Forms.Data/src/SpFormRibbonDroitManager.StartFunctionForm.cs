@@ -274,8 +274,8 @@ namespace Jalvavel.Forms.Data
                 while (enumerator.MoveNext())
                 {
                     BaseItem current = enumerator.Current;
-                    // Items listed in anl keep their enabled state whatever is passed in.
-                    if (!anl.Contains(current))
+                    // Items listed in disabledRibbonItems keep their enabled state whatever is passed in.
+                    if (!disabledRibbonItems.Contains(current))
                     {
                         current.Enabled = enabled;
                     }

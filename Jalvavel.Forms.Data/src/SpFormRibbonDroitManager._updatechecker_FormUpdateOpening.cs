@@ -328,12 +328,12 @@ namespace Jalvavel.Forms.Data
         str = "<br/><a href=\"R\">" + Traduction.TradWord("Rechercher une mise à jour") + "</a>";
       // The text depends on which of the two values are set. With both empty there is no warning,
       // and an empty string is returned.
-      if (!string.IsNullOrEmpty(this.ani) && !string.IsNullOrEmpty(this.anh))
-        return string.Format("Attention, cette version de SP n'a pas pu accéder à la base de donnée nécessaire au bon fonctionnement de la version du référentiel {0}.<br/>Pour fonctionner correctement, SP va donc démarrer avec le référentiel <font color=\"red\">{1}</font>.<br/>Mettez à jour SP afin d'utiliser une version compatible avec ce référentiel.{2}", (object) this.anh, (object) Traduction.TradWord(this.ani), (object) str);
-      if (string.IsNullOrEmpty(this.ani) && !string.IsNullOrEmpty(this.anh))
-        return string.Format("Attention, cette version de SP n'a pas pu accéder à la base de donnée nécessaire au bon fonctionnement de la version du référentiel {0}.<br/>Pour fonctionner correctement, SP va donc démarrer sans accéder au référentiel qui est actuellement configuré.<br/>La version de SP que vous utilisez dépassera tout chemin incorrect.<br/>Mettez à jour SP afin d'utiliser une version compatible avec ce référentiel.{1}", (object) this.anh, (object) str);
-      if (!string.IsNullOrEmpty(this.ani) && string.IsNullOrEmpty(this.anh))
-        return string.Format("Attention, cette version de SP n'a pas pu accéder à la base de donnée nécessaire au bon fonctionnement de la version du référentiel {0}.<br/>Pour fonctionner correctement, SP va donc démarrer sans accéder au référentiel qui est actuellement configuré.<br/>La version de SP que vous utilisez dépassera tout chemin incorrect.<br/>Mettez à jour SP afin d'utiliser une version compatible avec ce référentiel.{1}", (object) Traduction.TradWord(this.ani), (object) str);
+      if (!string.IsNullOrEmpty(this.currentFormTitle) && !string.IsNullOrEmpty(this.windowTitle))
+        return string.Format("Attention, cette version de SP n'a pas pu accéder à la base de donnée nécessaire au bon fonctionnement de la version du référentiel {0}.<br/>Pour fonctionner correctement, SP va donc démarrer avec le référentiel <font color=\"red\">{1}</font>.<br/>Mettez à jour SP afin d'utiliser une version compatible avec ce référentiel.{2}", (object) this.windowTitle, (object) Traduction.TradWord(this.currentFormTitle), (object) str);
+      if (string.IsNullOrEmpty(this.currentFormTitle) && !string.IsNullOrEmpty(this.windowTitle))
+        return string.Format("Attention, cette version de SP n'a pas pu accéder à la base de donnée nécessaire au bon fonctionnement de la version du référentiel {0}.<br/>Pour fonctionner correctement, SP va donc démarrer sans accéder au référentiel qui est actuellement configuré.<br/>La version de SP que vous utilisez dépassera tout chemin incorrect.<br/>Mettez à jour SP afin d'utiliser une version compatible avec ce référentiel.{1}", (object) this.windowTitle, (object) str);
+      if (!string.IsNullOrEmpty(this.currentFormTitle) && string.IsNullOrEmpty(this.windowTitle))
+        return string.Format("Attention, cette version de SP n'a pas pu accéder à la base de donnée nécessaire au bon fonctionnement de la version du référentiel {0}.<br/>Pour fonctionner correctement, SP va donc démarrer sans accéder au référentiel qui est actuellement configuré.<br/>La version de SP que vous utilisez dépassera tout chemin incorrect.<br/>Mettez à jour SP afin d'utiliser une version compatible avec ce référentiel.{1}", (object) Traduction.TradWord(this.currentFormTitle), (object) str);
       return string.Empty;
     }
 
