@@ -11,7 +11,7 @@ namespace ElnoRa.ToolPath.File
 		Aucun, INTC05 = 5, INTC06 = 6, INTC08 = 8, INTC09 = 9,
 		INTC10 = 10, INTC11 = 11, INTC20 = 20, INTC53 = 53, INTC54 = 54, INTC55 = 55,
 		ESTC01 = 1, ESTC03 = 3, ESTC10 = 10,
-		// Drawn by ToolPathMilling (Ecf); its value follows the ESTCnn = nn rule of the others.
+		// Drawn by ToolPathMilling (DrawEstc04); its value follows the ESTCnn = nn rule of the others.
 		ESTC04 = 4
 	}
 }

@@ -358,8 +358,8 @@ namespace ElnoRa.ToolPath.File
                 pos += b.Length;
             return pos;
         }
-        #region Aif
-        private void Aif(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawIntc05
+        private void DrawIntc05(Graphics g, Pen p, double unit, double zoomFactor)
         {
             g.RotateTransform((float)-ALFA);//angle d'inclinaison
             // This draws a slot C long between the arc centres and DN wide. Two half circles of
@@ -372,8 +372,8 @@ namespace ElnoRa.ToolPath.File
             //end angle
         }
         #endregion
-        #region Otr
-        private void Otr(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawIntc06
+        private void DrawIntc06(Graphics g, Pen p, double unit, double zoomFactor)
         {
             g.RotateTransform((float)-ALFA);//angle d'inclinaison
             // This draws a slot of radius R with C between the arc centres. The straight edges are
@@ -388,20 +388,20 @@ namespace ElnoRa.ToolPath.File
             //end angle
         }
         #endregion
-        #region Bpo
-        private void Bpo(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawIntc08
+        private void DrawIntc08(Graphics g, Pen p, double unit, double zoomFactor)
         {
-            Aif(g, p, unit, zoomFactor);
+            DrawIntc05(g, p, unit, zoomFactor);
         }
         #endregion
-        #region Dpo
-        private void Dpo(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawIntc09
+        private void DrawIntc09(Graphics g, Pen p, double unit, double zoomFactor)
         {
-            Aif(g, p, unit, zoomFactor);
+            DrawIntc05(g, p, unit, zoomFactor);
         }
         #endregion
-        #region Cef
-        private void Cef(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawIntc10
+        private void DrawIntc10(Graphics g, Pen p, double unit, double zoomFactor)
         {
             double beta;
             double h;
@@ -439,10 +439,10 @@ namespace ElnoRa.ToolPath.File
             //end angle
         }
         #endregion
-        #region Cfr
-        private void Cfr(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawIntc11
+        private void DrawIntc11(Graphics g, Pen p, double unit, double zoomFactor)
         {
-            Cef(g, p, unit, zoomFactor);
+            DrawIntc10(g, p, unit, zoomFactor);
         }
         #endregion
         #region Case
@@ -467,8 +467,8 @@ namespace ElnoRa.ToolPath.File
             //end angle
         }
         #endregion
-        #region Dps
-        private void Dps(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawIntc53
+        private void DrawIntc53(Graphics g, Pen p, double unit, double zoomFactor)
         {
             // This skips the circle when its pixel diameter rounds to zero or less. That keeps a
             // zero or negative size out of DrawArc.
@@ -476,20 +476,20 @@ namespace ElnoRa.ToolPath.File
                 g.DrawArc(p, Convert.ToInt32(-A / 2 * unit * zoomFactor), Convert.ToInt32(-A / 2 * unit * zoomFactor), Convert.ToInt32(A * unit * zoomFactor), Convert.ToInt32(A * unit * zoomFactor), 0, 360);
         }
         #endregion
-        #region Dtr
-        private void Dtr(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawIntc54
+        private void DrawIntc54(Graphics g, Pen p, double unit, double zoomFactor)
         {
-            Dps(g, p, unit, zoomFactor);
+            DrawIntc53(g, p, unit, zoomFactor);
         }
         #endregion
-        #region Ekc
-        private void Ekc(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawIntc55
+        private void DrawIntc55(Graphics g, Pen p, double unit, double zoomFactor)
         {
-            Dps(g, p, unit, zoomFactor);
+            DrawIntc53(g, p, unit, zoomFactor);
         }
         #endregion
-        #region Ees
-        private void Ees(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawEstc01
+        private void DrawEstc01(Graphics g, Pen p, double unit, double zoomFactor)
         {
             double beta;
             // A is the line length. A zero length returns before any transform is applied, so
@@ -506,15 +506,15 @@ namespace ElnoRa.ToolPath.File
             g.RotateTransform((float)ALFA);//angle d'inclinaison
         }
         #endregion
-        #region Eif
-        private void Eif(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawEstc03
+        private void DrawEstc03(Graphics g, Pen p, double unit, double zoomFactor)
         {
             if (Convert.ToInt32(A * unit * zoomFactor) > 0)
                 g.DrawArc(p, Convert.ToInt32(-A / 2 * unit * zoomFactor), Convert.ToInt32(-A / 2 * unit * zoomFactor), Convert.ToInt32(A * unit * zoomFactor), Convert.ToInt32(A * unit * zoomFactor), 0, 360);
         }
         #endregion
-        #region Ecf
-        private void Ecf(Graphics g, Pen p, double unit, double zoomFactor)
+        #region DrawEstc04
+        private void DrawEstc04(Graphics g, Pen p, double unit, double zoomFactor)
         {
             double beta;
             if (A == 0)
@@ -552,34 +552,34 @@ namespace ElnoRa.ToolPath.File
                     switch ((ToolPathMacros)Macro)
                     {
                         case ToolPathMacros.INTC05:
-                            Aif(e, p, unit, zoomFactor);
+                            DrawIntc05(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.INTC06:
-                            Otr(e, p, unit, zoomFactor);
+                            DrawIntc06(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.INTC08:
-                            Bpo(e, p, unit, zoomFactor);
+                            DrawIntc08(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.INTC09:
-                            Dpo(e, p, unit, zoomFactor);
+                            DrawIntc09(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.INTC10:
-                            Cef(e, p, unit, zoomFactor);
+                            DrawIntc10(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.INTC11:
-                            Cfr(e, p, unit, zoomFactor);
+                            DrawIntc11(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.INTC20:
                             Case(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.INTC53:
-                            Dps(e, p, unit, zoomFactor);
+                            DrawIntc53(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.INTC54:
-                            Dtr(e, p, unit, zoomFactor);
+                            DrawIntc54(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.INTC55:
-                            Ekc(e, p, unit, zoomFactor);
+                            DrawIntc55(e, p, unit, zoomFactor);
                             break;
                     }
                     break;
@@ -587,13 +587,13 @@ namespace ElnoRa.ToolPath.File
                     switch ((ToolPathMacros)Macro)
                     {
                         case ToolPathMacros.ESTC01:
-                            Ees(e, p, unit, zoomFactor);
+                            DrawEstc01(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.ESTC03:
-                            Eif(e, p, unit, zoomFactor);
+                            DrawEstc03(e, p, unit, zoomFactor);
                             break;
                         case ToolPathMacros.ESTC04:
-                            Ecf(e, p, unit, zoomFactor);
+                            DrawEstc04(e, p, unit, zoomFactor);
                             break;
                     }
                     break;
