@@ -43,7 +43,7 @@ namespace ElnoRa.Data.Tests
             int changes = 0;
             control.DocumentListChanged += (s, e) => changes++;
 
-            Call(control, "bln");
+            Call(control, "LoadDocuments");
 
             var list = control.GetDocumentViewModelList();
             Assert.Equal(new[] { "plan", "certificate" }, list.Select(vm => vm.Name));
@@ -62,7 +62,7 @@ namespace ElnoRa.Data.Tests
             control.DownloadDocumentRequired += (s, id, path) => { askedId = id; askedPath = path; };
             var document = new DocumentViewModel(new DocumentDto { Id = 12, FileName = "cert-12.pdf" });
 
-            var result = (DocumentViewModel)Call(control, "blp", document);
+            var result = (DocumentViewModel)Call(control, "DownloadToTempFile", document);
 
             string expected = Path.Combine(Path.GetTempPath(), "cert-12.pdf");
             Assert.Equal(12, askedId);

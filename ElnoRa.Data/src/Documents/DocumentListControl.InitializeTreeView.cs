@@ -32,9 +32,9 @@ namespace ElnoRa.Data.Documents
             bkv.Enabled = true;
             pbIcon.Visible = isReadOnly;
 
-            // The bjh flag forces the same restrictions as a read-only document, whatever the lock
+            // The viewOnly flag forces the same restrictions as a read-only document, whatever the lock
             // state.
-            if (isReadOnly || bjh)
+            if (isReadOnly || viewOnly)
             {
                 bkj.Enabled = false;
                 bkm.Enabled = false;
@@ -42,7 +42,7 @@ namespace ElnoRa.Data.Documents
                 btnEditFile.Enabled = false;
                 tbDocLabel.ReadOnly = true;
 
-                if (bjh)
+                if (viewOnly)
                 {
                     bkr.Enabled = false;
                     btnOpen.ShowSubItems = false;
@@ -71,12 +71,12 @@ namespace ElnoRa.Data.Documents
         {
             spTreeView.GroupingMembers = "";
             spTreeView.DisplayMembers = "DocFileName;DocDateDoc;DocSize;";
-            bje = ValvoNia.UI.Variables.CategoryElementStyle.Copy();
-            spTreeView.Styles.Add(bje);
-            spTreeView.GroupNodeStyle = bje;
+            groupNodeStyle = ValvoNia.UI.Variables.CategoryElementStyle.Copy();
+            spTreeView.Styles.Add(groupNodeStyle);
+            spTreeView.GroupNodeStyle = groupNodeStyle;
 
             spTreeView.ExpandButtonType = eExpandButtonType.Triangle;
-            bjf = flag;
+            simpleMode = flag;
         }
 
         private void BtnMAJDocSuppr_Click(object sender, EventArgs e)
@@ -141,9 +141,9 @@ namespace ElnoRa.Data.Documents
                 }
 
                 // With no stored path the file is not local yet. The requested action is kept in
-                // bjn so that, once StartDownloadDocument has the file, it can still tell opening
+                // downloadToFile so that, once StartDownloadDocument has the file, it can still tell opening
                 // apart from saving.
-                bjn = download;
+                downloadToFile = download;
                 StartDownloadDocument(viewModel);
             }
         }

@@ -32,20 +32,20 @@ namespace ElnoRa.Data.Documents
 		private LabelX lblStatusCount;
 		private LabelX lblStatus;
 
-		// The state that pieces .2-.btnAdd_Click keep under this assembly's hidden names: the group style (.InitializeTreeView), simple mode (SimpleMode),
+		// The state that pieces .2-.btnAdd_Click keep: the group style (.InitializeTreeView), simple mode (SimpleMode),
 		// view-only (ViewOnly), the load/save/download/download-to-save flags (StartLoad/StartSave/StartDownloadDocument,
 		// DisplayDocument) and the origin keys 2-5 (DocumentOriginKey2..5).
-		private ElementStyle bje;
-		private bool bjf;
-		private bool bjh;
-		private bool bjk;
-		private bool bjl;
-		private bool bjm;
-		private bool bjn;
-		private int? bjy;
-		private string bjz;
-		private string bka;
-		private string bkb;
+		private ElementStyle groupNodeStyle;
+		private bool simpleMode;
+		private bool viewOnly;
+		private bool loadRequested;
+		private bool saveRequested;
+		private bool downloadRequested;
+		private bool downloadToFile;
+		private int? documentOriginKey2;
+		private string documentOriginKey3;
+		private string documentOriginKey4;
+		private string documentOriginKey5;
 
 		// Controls that pieces .2-.btnAdd_Click name by hidden names and that the designer (.InitializeComponent, of another build) does not create: which of
 		// its controls each is, nothing shows. They hold their values and are not placed on the control (the constructor hides

@@ -143,11 +143,11 @@ namespace ElnoRa.Data.Documents
         {
             get
             {
-                return bjy;
+                return documentOriginKey2;
             }
             set
             {
-                bjy = value;
+                documentOriginKey2 = value;
             }
         }
 
@@ -160,11 +160,11 @@ namespace ElnoRa.Data.Documents
         {
             get
             {
-                return bjz;
+                return documentOriginKey3;
             }
             set
             {
-                bjz = value;
+                documentOriginKey3 = value;
             }
         }
 
@@ -177,11 +177,11 @@ namespace ElnoRa.Data.Documents
         {
             get
             {
-                return bka;
+                return documentOriginKey4;
             }
             set
             {
-                bka = value;
+                documentOriginKey4 = value;
             }
         }
 
@@ -194,11 +194,11 @@ namespace ElnoRa.Data.Documents
         {
             get
             {
-                return bkb;
+                return documentOriginKey5;
             }
             set
             {
-                bkb = value;
+                documentOriginKey5 = value;
             }
         }
 
@@ -206,17 +206,17 @@ namespace ElnoRa.Data.Documents
         {
             get
             {
-                return bjf;
+                return simpleMode;
             }
             
             set
             {
                 // The setter acts only when the value actually changes. Detailed mode shows the
                 // details panel expanded, and simple mode collapses it.
-                if (bjf != value.ToBoolean (false))
+                if (simpleMode != value.ToBoolean (false))
                 {
-                    bjf = value;
-                    epnlDetails.Expanded = !bjf;
+                    simpleMode = value;
+                    epnlDetails.Expanded = !simpleMode;
                 }
             }
         }
@@ -225,16 +225,16 @@ namespace ElnoRa.Data.Documents
         {
             get
             {
-                return bjh;
+                return viewOnly;
             }
 
             set
             {
                 // Turning view-only on forces simple mode and hides the details panel. Turning it
                 // off restores both.
-                if (bjh != value)
+                if (viewOnly != value)
                 {
-                    bjh = value;
+                    viewOnly = value;
                     updateUIControlsState (false, -1, 0);
                     SimpleMode = value;
                     epnlDetails.Visible = !value;
@@ -286,7 +286,7 @@ namespace ElnoRa.Data.Documents
             {
                 InitializeFromExternalCondition ();
                 InitializeBindings ();
-                epnlDetails.Expanded = !bjf;
+                epnlDetails.Expanded = !simpleMode;
             }
             // Centres the warning box horizontally, 40 pixels from the top. For example, a width
             // of 600 and a box of 200 give x = 200.
@@ -297,13 +297,13 @@ namespace ElnoRa.Data.Documents
         {
             // The flag is read by GetWorkKind and by StartWork to pick the kind of work and to
             // show progress.
-            bjk = true;
+            loadRequested = true;
             StartWork ();
         }
 
         public void StartSaveDocuments ()
         {
-            bjl = true;
+            saveRequested = true;
             StartWork ();
         }
 
@@ -312,7 +312,7 @@ namespace ElnoRa.Data.Documents
         /// </summary>
         internal void StartDownloadDocument (DocumentViewModel documentViewModel)
         {
-            bjm = true;
+            downloadRequested = true;
             StartWork (documentViewModel);
         }
 
@@ -374,15 +374,15 @@ namespace ElnoRa.Data.Documents
         /// </summary>
         WorkKind GetWorkKind ()
         {
-            if (bjk)
+            if (loadRequested)
             {
                 return WorkKind.Load;
             }
-            if (bjl)
+            if (saveRequested)
             {
                 return WorkKind.Save;
             }
-            if (bjm)
+            if (downloadRequested)
             {
                 return WorkKind.Download;
             }
@@ -428,7 +428,7 @@ namespace ElnoRa.Data.Documents
                 spTreeView.EnableWaitAnim = true;
                 epnlDetails.Enabled = false;
                 // The progress bar is shown only when a load, save or download flag is set.
-                if (bjl || bjm || bjk)
+                if (saveRequested || downloadRequested || loadRequested)
                 {
                     // Value is cleared first so that it stays within range while Maximum is reset.
                     // The bar then runs as a marquee because the total amount of work is not

@@ -30,7 +30,7 @@ namespace ElnoRa.Data.Documents
         private void _backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // Whether saving document(s) on database
-            if (bjl)
+            if (saveRequested)
             {
                 // Several flags may be set together, and the steps then run in this order: save,
                 // then load, then download.
@@ -38,18 +38,18 @@ namespace ElnoRa.Data.Documents
                 SaveDocuments();
             }
             // Whether loading documents from database
-            if (bjk)
+            if (loadRequested)
             {
                 _backgroundWorker.ReportProgress(-1, ValvoNia.Base.Traduction.TradWord(ai.cfe(22202)));
-                bln();
+                LoadDocuments();
             }
             // Whether downloading a single document
-            if (bjm)
+            if (downloadRequested)
             {
                 _backgroundWorker.ReportProgress(-1, ValvoNia.Base.Traduction.TradWord(ai.cfe(22104)));
                 // The download needs a DocumentViewModel as the worker argument; any other
                 // argument is passed on as null.
-                e.Result = blp(e.Argument as DocumentViewModel);
+                e.Result = DownloadToTempFile(e.Argument as DocumentViewModel);
             }
         }
         /// <summary>
@@ -82,7 +82,7 @@ namespace ElnoRa.Data.Documents
             bsDocumentList.ResumeBinding();
             bsDocumentList.ResetBindings(false);
             // Whether documents were loaded
-            if (bjk)
+            if (loadRequested)
             {
                 // InitializeFromExternalCondition has to run after the bindings are resumed, because it may set the list as
                 // the binding source.
@@ -92,13 +92,13 @@ namespace ElnoRa.Data.Documents
                     bmg();
             }
             // Whether a single document was downloaded
-            else if (bjm)
+            else if (downloadRequested)
             {
-                // A null result skips both opening actions; bjn picks between DownloadFile with the path
+                // A null result skips both opening actions; downloadToFile picks between DownloadFile with the path
                 // and OpenFile.
                 var res = e.Result as DocumentViewModel;
                 if (res != null)
-                    if (bjn)
+                    if (downloadToFile)
                         DownloadFile(res, res.FullPath);
                     else OpenFile(res.FullPath);
             }
@@ -108,10 +108,10 @@ namespace ElnoRa.Data.Documents
                 WorkCompletedEvent(this, new WorkCompletedEventArgs { Error = e.Error, WorkKind = GetWorkKind() });
             // All flags are reset after every run, whatever work ran, so the next run starts with
             // none set.
-            bjk = false;
-            bjl = false;
-            bjm = false;
-            bjn = false;
+            loadRequested = false;
+            saveRequested = false;
+            downloadRequested = false;
+            downloadToFile = false;
         }
         /// <summary>
         /// Clean up possible run worker
@@ -128,10 +128,10 @@ namespace ElnoRa.Data.Documents
             _DocumentViewModelList.RaiseListChangedEvents = true;
             bsDocumentList.ResumeBinding();
             bsDocumentList.ResetBindings(false);
-            bjk = false;
-            bjl = false;
-            bjm = false;
-            bjn = false;
+            loadRequested = false;
+            saveRequested = false;
+            downloadRequested = false;
+            downloadToFile = false;
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace ElnoRa.Data.Documents
         /// <summary>
         /// Loads documents
         /// </summary>
-        private void bln()
+        private void LoadDocuments()
         {
             var e = new DocumentListEventArgs();
             if (LoadingDocumentsRequiredEvent != null)
@@ -219,7 +219,7 @@ namespace ElnoRa.Data.Documents
         /// <summary>
         /// Saves a document only
         /// </summary>
-        private DocumentViewModel blp(DocumentViewModel viewModel)
+        private DocumentViewModel DownloadToTempFile(DocumentViewModel viewModel)
         {
             // The temporary file keeps the document file name, so two documents with the same name
             // share one temporary path.
@@ -275,7 +275,7 @@ namespace ElnoRa.Data.Documents
                 // Enables properties editing according to external condition
                 if (_DocumentViewModelList == null) return;
                 bsDocumentList.DataSource = _DocumentViewModelList;
-                InitializeTreeView(bjf);
+                InitializeTreeView(simpleMode);
             }
             else
             {

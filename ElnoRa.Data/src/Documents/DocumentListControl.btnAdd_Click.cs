@@ -200,8 +200,8 @@ namespace ElnoRa.Data.Documents
                 viewModel = (DocumentViewModel) spTreeView.SelectedValue;
             }
 
-            bjf = !e.NewExpandedValue;
-            InitializeTreeView(bjf);
+            simpleMode = !e.NewExpandedValue;
+            InitializeTreeView(simpleMode);
             spTreeView.SelectedIndex = -1;
             if (viewModel != null)
             {
@@ -209,7 +209,7 @@ namespace ElnoRa.Data.Documents
                 {
                     // The flag passed down is the expanded state: when expanded the match needs
                     // number and revision, otherwise number alone.
-                    var target = Find(node, !bjf, viewModel.Number, viewModel.Revision);
+                    var target = Find(node, !simpleMode, viewModel.Number, viewModel.Revision);
                     if (target != null)
                     {
                         spTreeView.SelectedNode = target;
