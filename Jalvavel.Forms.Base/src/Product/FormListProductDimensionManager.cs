@@ -10,27 +10,27 @@ namespace Jalvavel.Forms.Base.Product
 {
     public sealed class FormListProductDimensionManager : FormBaseDialogManager<FormListProductDimension>
     {
-        private double bdd;
-        private double bde;
-        private int bdf;
+        private double length;
+        private double width;
+        private int productId;
 
 
 
         public double PDM_LEN
         {
-            get { return bdd; }
-            set { bdd = value; }
+            get { return length; }
+            set { length = value; }
         }
         public double PDM_WDT
         {
-            get { return bde; }
-            set { bde = value; }
+            get { return width; }
+            set { width = value; }
         }
 
         public int PRD_ID
         {
-            get { return bdf; }
-            set { bdf = value; }
+            get { return productId; }
+            set { productId = value; }
         }
 
         public FormListProductDimensionManager()
