@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Ship.Carriage
     using PackageStatus = ValvoNia.Base.Enums.PackageStatus;
     public static class Carriage_Factory
     {
-        private static DbDataAdapter den;
+        private static DbDataAdapter dataAdapter;
         
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Ship.Carriage
         /// </summary>
         public static Carriage_Table GetAll()
         {
-            return new Carriage_Table(ConnexionManager.PlmMain.GetSPAll("Carriage_All" , ref den));
+            return new Carriage_Table(ConnexionManager.PlmMain.GetSPAll("Carriage_All" , ref dataAdapter));
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace NormeLin.Plm.Ship.Carriage
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new Carriage_Table(cnxObject.GetEmptyDataTable("Carriage_Get_EmptyResult" , ref den));
+            return new Carriage_Table(cnxObject.GetEmptyDataTable("Carriage_Get_EmptyResult" , ref dataAdapter));
         }
 
         /// <summary>
@@ -65,11 +65,11 @@ namespace NormeLin.Plm.Ship.Carriage
                             + Environment.NewLine;
 
                 DbCommand cmd = cnxObject.GetCommand(query);
-                den = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 var carTable = new Carriage_Table(tbl);
                 if (carTable.Any(car => car.CAR_ID.ToInt32(0) == id))
                 {
-                    return new Carriage_Table(cnxObject.GetSPById("Carriage_Get_ById", "Carriage_Get_EmptyById", id, ref den));
+                    return new Carriage_Table(cnxObject.GetSPById("Carriage_Get_ById", "Carriage_Get_EmptyById", id, ref dataAdapter));
                 }
                 else
                 {
@@ -78,7 +78,7 @@ namespace NormeLin.Plm.Ship.Carriage
             }
             else
             {
-                return new Carriage_Table(cnxObject.GetSPById("Carriage_Get_ById", "Carriage_Get_EmptyById", id, ref den));
+                return new Carriage_Table(cnxObject.GetSPById("Carriage_Get_ById", "Carriage_Get_EmptyById", id, ref dataAdapter));
             }
         }
 
@@ -94,7 +94,7 @@ namespace NormeLin.Plm.Ship.Carriage
 
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(query);
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "CAR_IDS", bradavanCarIds);
-            den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
            
             return new Carriage_Table(tbl);
         }
@@ -160,7 +160,7 @@ namespace NormeLin.Plm.Ship.Carriage
                 query = String.Concat(query, "WHERE C.CAR_ID IN (SELECT CAR_ID FROM CARRIAGE_FILTER)" + System.Environment.NewLine);
 
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
-                den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 res = new Carriage_Table(tbl);
             }
             catch (Exception)
@@ -227,7 +227,7 @@ namespace NormeLin.Plm.Ship.Carriage
                     }
                 }
 
-                den = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 return new Carriage_Table(tbl);
             }
             catch (Exception)
@@ -276,7 +276,7 @@ namespace NormeLin.Plm.Ship.Carriage
                     cnxObject.AddParameter(cmd, "@DATE_DEBUT", DbType.DateTime, DateDebut);
                 }
 
-                den = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
                 return new Carriage_Table(tbl);
             }
             catch (Exception)
@@ -297,7 +297,7 @@ namespace NormeLin.Plm.Ship.Carriage
         public static Carriage_Table GetByForecastDateAndCpyId(int cpyId , DateTime dateMin , DateTime datemax)
         {
             var nomSP = "Carriage_Get_ByForecastDateAndCpyId";
-            return new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref den, nomSP , "@CPY_ID" , cpyId , "@FORECAST_DATE_MIN" , dateMin , "@FORECAST_DATE_MAX" , datemax));
+            return new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, nomSP , "@CPY_ID" , cpyId , "@FORECAST_DATE_MIN" , dateMin , "@FORECAST_DATE_MAX" , datemax));
 
         }
         public static Carriage_Table GetByComId(int comId)
@@ -313,7 +313,7 @@ namespace NormeLin.Plm.Ship.Carriage
                 query = String.Concat(query, "WHERE C.CAR_ID IN (SELECT CAR_ID FROM CARRIAGE_FILTER)" + System.Environment.NewLine);
 
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
-                den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 res = new Carriage_Table(tbl);
             }
             catch (Exception)
@@ -337,7 +337,7 @@ namespace NormeLin.Plm.Ship.Carriage
                 query = String.Concat(query, "WHERE C.CAR_ID IN (SELECT CAR_ID FROM CARRIAGE_FILTER)" + System.Environment.NewLine);
 
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
-                den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 res = new Carriage_Table(tbl);
             }
             catch (Exception)
@@ -360,7 +360,7 @@ namespace NormeLin.Plm.Ship.Carriage
                 query = String.Concat(query, "WHERE C.CAR_ID IN (SELECT CAR_ID FROM CARRIAGE_FILTER)" + System.Environment.NewLine);
 
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
-                den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 res = new Carriage_Table(tbl);
             }
             catch (Exception)
@@ -393,7 +393,7 @@ namespace NormeLin.Plm.Ship.Carriage
 
             DbCommand cmd = cnxObject.GetCommand(query);
             cnxObject.AddParameter(cmd, "@CPY_ID", DbType.Int32, cpyId);
-            den = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
             return new Carriage_Table(tbl);
         }
 
@@ -405,7 +405,7 @@ namespace NormeLin.Plm.Ship.Carriage
                 if (shipments.All(shp => shp.WS_ID.ToInt32(0) == 0))
                 {
                     var nomSP = "Carriage_Get_NotSentSubContractorById";
-                    return new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref den, nomSP, "@CAR_ID", carId));
+                    return new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, nomSP, "@CAR_ID", carId));
                 }
                 return null;
             }
@@ -420,7 +420,7 @@ namespace NormeLin.Plm.Ship.Carriage
             try
             {
                 var nomSP = "Carriage_Get_ByCpyIdWithStatus";
-                return new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref den, nomSP, "@CPY_ID", cpyId));
+                return new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, nomSP, "@CPY_ID", cpyId));
             }
             catch (Exception)
             {
@@ -433,7 +433,7 @@ namespace NormeLin.Plm.Ship.Carriage
             try
             {
                 var nomSP = "Carriage_Get_IdNotSent";
-                return new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref den, nomSP, "@CPY_ID", cpyId));
+                return new Carriage_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, nomSP, "@CPY_ID", cpyId));
             }
             catch (Exception)
             {
@@ -484,7 +484,7 @@ namespace NormeLin.Plm.Ship.Carriage
                 "	CS.SHP_ID in (@SHP_IDS) " );
             DbCommand cmd = cnxObject.GetCommand(query);
             cnxObject.AddIntListParameter(cmd, "SHP_IDS", shpIdsHs);
-            den = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
             return new Carriage_Table(tbl);
         }
 
@@ -549,7 +549,7 @@ namespace NormeLin.Plm.Ship.Carriage
                         + "LEFT JOIN SHIPMENT_DETAIL_UNBALANCE shu WITH (NOLOCK) ON shu.SDT_ID = sdet.SDT_ID" + Environment.NewLine;
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
             ConnexionManager.PlmMain.AddParameter(cmd, "@CAR_ID", DbType.Int32, carId);
-            den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
             return tbl;
         }
 
@@ -565,7 +565,7 @@ namespace NormeLin.Plm.Ship.Carriage
 
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@VHC_CLS_ID", System.Data.DbType.Int32, vhcClsMod);
-                den = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 res = new Carriage_Table(tbl);
             }
             catch (Exception)
@@ -599,7 +599,7 @@ namespace NormeLin.Plm.Ship.Carriage
                 {
                     cnxObject.AddIntParameter(cmd, "@COMPANYID", companyId);
                 }
-                den = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl, false);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl, false);
                 return new Carriage_Table(tbl);
             }
             catch (Exception ex)
@@ -635,7 +635,7 @@ namespace NormeLin.Plm.Ship.Carriage
 
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("Carriage_All" , ref den));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("Carriage_All" , ref dataAdapter));
         }
 
         /// <summary>
@@ -1421,7 +1421,7 @@ namespace NormeLin.Plm.Ship.Carriage
         public static void Save(Carriage_Table tblPackage, ConnectionMsSql cnxObject = null)
         {
             if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
-            cnxObject.SaveTable(den, tblPackage);
+            cnxObject.SaveTable(dataAdapter, tblPackage);
         }
     }
 }

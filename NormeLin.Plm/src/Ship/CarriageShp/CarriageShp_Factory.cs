@@ -13,11 +13,11 @@ public static class CarriageShp_Factory
 	/// Shared by every query method: each load overwrites it, so Save writes through the adapter of
 	/// the most recent load, not necessarily the one that produced the table passed in.
 	/// </summary>
-	private static DbDataAdapter deh;
+	private static DbDataAdapter dataAdapter;
 
 	public static CarriageShp_Table GetAll()
 	{
-		return new CarriageShp_Table(ConnexionManager.PlmMain.GetSPAll("SPPCTY0001", ref deh));
+		return new CarriageShp_Table(ConnexionManager.PlmMain.GetSPAll("SPPCTY0001", ref dataAdapter));
 	}
 
 	/// <summary>
@@ -37,7 +37,7 @@ public static class CarriageShp_Factory
 			SQL = SQL + "where SHP.COM_ID = @COM_ID" + Environment.NewLine;
 			cmd = ConnexionManager.PlmMain.GetCommand(SQL);
 			ConnexionManager.PlmMain.AddParameter(cmd, "@COM_ID", DbType.Int32, cpyId);
-			deh = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 			DataSet = new CarriageShp_Table(dt);
 		}
 		catch
@@ -64,7 +64,7 @@ public static class CarriageShp_Factory
 			SQL = SQL + "where CAR_ID = @CAR_ID" + Environment.NewLine;
 			cmd = cnxObject.GetCommand(SQL);
 			cnxObject.AddParameter(cmd, "@CAR_ID", DbType.Int32, carId);
-			deh = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 			DataSet = new CarriageShp_Table(dt);
 		}
 		catch
@@ -89,7 +89,7 @@ public static class CarriageShp_Factory
 			SQL = SQL + "where [COM_ID] = @COM_ID" + Environment.NewLine;
 			cmd = ConnexionManager.PlmMain.GetCommand(SQL);
 			ConnexionManager.PlmMain.AddParameter(cmd, "@COM_ID", DbType.Int32, comId);
-			deh = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 			DataSet = new CarriageShp_Table(dt);
 		}
 		catch
@@ -114,7 +114,7 @@ public static class CarriageShp_Factory
 			SQL = SQL + "ORDER BY CLI_NAME_1" + Environment.NewLine;
 			cmd = ConnexionManager.PlmMain.GetCommand(SQL);
 			ConnexionManager.PlmMain.AddParameter(cmd, "@CLI_ID", DbType.Int32, cliId);
-			deh = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 			DataSet = new CarriageShp_Table(dt);
 		}
 		catch
@@ -137,7 +137,7 @@ public static class CarriageShp_Factory
 			SQL = SQL + "where SUP_ID = @SUP_ID" + Environment.NewLine;
 			cmd = ConnexionManager.PlmMain.GetCommand(SQL);
 			ConnexionManager.PlmMain.AddParameter(cmd, "@SUP_ID", DbType.Int32, supId);
-			deh = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 			DataSet = new CarriageShp_Table(dt);
 		}
 		catch
@@ -168,7 +168,7 @@ public static class CarriageShp_Factory
 			SQL = SQL + "ORDER BY SHP_TYP,SHP_NAM DESC" + Environment.NewLine;
 			cmd = ConnexionManager.PlmMain.GetCommand(SQL);
 			ConnexionManager.PlmMain.AddParameter(cmd, "@MEF_ID", DbType.Int32, mefId);
-			deh = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 			DataSet = new CarriageShp_Table(dt);
 		}
 		catch
@@ -180,7 +180,7 @@ public static class CarriageShp_Factory
 
 	public static void SetAll(SOLVEVAN_Table tbl)
 	{
-		tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("SPPCTY0003", ref deh));
+		tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("SPPCTY0003", ref dataAdapter));
 	}
 
 	public static List<int> GetShpIdsByCarIds(List<int> carIds)
@@ -225,7 +225,7 @@ public static class CarriageShp_Factory
 	/// </summary>
 	public static void Save(CarriageShp_Table tblPackage)
 	{
-		ConnexionManager.PlmMain.SaveTable(deh, tblPackage);
+		ConnexionManager.PlmMain.SaveTable(dataAdapter, tblPackage);
 	}
 
 	/// <summary>

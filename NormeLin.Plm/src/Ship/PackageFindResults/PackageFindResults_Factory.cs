@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Ship.PackageFindResults
 		/// Overwritten by every method below; it holds the adapter of whichever query ran last,
 		/// whatever table the caller still holds.
 		/// </summary>
-		private static System.Data.Common.DbDataAdapter dar;
+		private static System.Data.Common.DbDataAdapter dataAdapter;
 
 		/// <summary>
 		/// Lists packages whose pieces match a name pattern, linking package details through the
@@ -86,7 +86,7 @@ namespace NormeLin.Plm.Ship.PackageFindResults
 				SP_DataTable DT_Tmp = null;
 				// This is the only call that passes false as the third argument; the other
 				// searches use the helper's default.
-				dar = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref DT_Tmp, false);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref DT_Tmp, false);
 				return new PackageFindResults_Table(DT_Tmp);
 			}
 			catch
@@ -147,7 +147,7 @@ namespace NormeLin.Plm.Ship.PackageFindResults
 				ConnexionManager.PlmMain.AddParameter(command, "@NamePattern", DbType.String, likePattern.Replace("%", likeEscapeChar.ToString() + "%"));
 				ConnexionManager.PlmMain.AddParameter(command, "@likeEscapeChar", DbType.String, likeEscapeChar);
 				SP_DataTable DT_Tmp = null;
-				dar = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref DT_Tmp);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref DT_Tmp);
 				return new PackageFindResults_Table(DT_Tmp);
 			}
 			catch
@@ -251,7 +251,7 @@ namespace NormeLin.Plm.Ship.PackageFindResults
 				ConnexionManager.PlmMain.AddParameter(command, "@NamePattern", DbType.String, likePattern.Replace("%", likeEscapeChar.ToString() + "%"));
 				ConnexionManager.PlmMain.AddParameter(command, "@likeEscapeChar", DbType.String, likeEscapeChar);
 				SP_DataTable DT_Tmp = null;
-				dar = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref DT_Tmp);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref DT_Tmp);
 				return new PackageFindResults_Table(DT_Tmp);
 			}
 			catch
@@ -297,7 +297,7 @@ namespace NormeLin.Plm.Ship.PackageFindResults
 			SQ = string.Format(SQ, 4);
 			command = cnxObject.GetCommand(SQ);
 			cnxObject.AddIntParameter(command, "@CPYID", cpyId);
-			dar = cnxObject.GetSPTableEtDataAdapter(command, ref DT_Tmp);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref DT_Tmp);
 			return new PackageFindResults_Table(DT_Tmp);
 		}
 
@@ -311,7 +311,7 @@ namespace NormeLin.Plm.Ship.PackageFindResults
 			{
 				cnxObject = ConnexionManager.PlmMain;
 			}
-			return new PackageFindResults_Table(cnxObject.GetSPById("SP_SHP_PackageFindResults_GetById", "@INID", iIdPackage, ref dar, ""));
+			return new PackageFindResults_Table(cnxObject.GetSPById("SP_SHP_PackageFindResults_GetById", "@INID", iIdPackage, ref dataAdapter, ""));
 		}
 
 		/// <summary>
@@ -340,7 +340,7 @@ namespace NormeLin.Plm.Ship.PackageFindResults
 			SQ += $"WHERE N.N_N_PKG = @PKGID AND [N].N_AGE = {4}" + Environment.NewLine;
 			command = cnxObject.GetCommand(SQ);
 			cnxObject.AddParameter(command, "@PKGID", DbType.Int32, pkgId);
-			dar = cnxObject.GetSPTableEtDataAdapter(command, ref DT_Tmp);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref DT_Tmp);
 			return new PackageFindResults_Table(DT_Tmp);
 		}
 	}

@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
         /// Shared by every read method. Save writes through this adapter, so it applies to
         /// whichever query ran last, including one made for a different table instance.
         /// </summary>
-        private static DbDataAdapter dcv;
+        private static DbDataAdapter dataAdapter;
 
         /// <summary>
         /// Recupere les informations de la table une fois l'operation.
@@ -26,7 +26,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
         /// <returns></returns>
         public static PackageStatus_Table GetAll()
         {
-            return new PackageStatus_Table(ConnexionManager.PlmMain.GetSPAll("PACKAGE_STATUS_GET_ALL", out dcv));
+            return new PackageStatus_Table(ConnexionManager.PlmMain.GetSPAll("PACKAGE_STATUS_GET_ALL", out dataAdapter));
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
 
                 dcdCmd = cnxObject.GetCommand(sqlCmd);
                 cnxObject.AddParameter(dcdCmd, "@pkgId", DbType.Int32, pkgId);
-                dcv = cnxObject.GetSPTableEtDataAdapter(dcdCmd, out stp);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(dcdCmd, out stp);
                 returnValue = new PackageStatus_Table(stp);
             }
             catch
@@ -89,7 +89,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
 
                 dcdCmd = ConnexionManager.PlmMain.GetCommand(sqlCmd);
                 ConnexionManager.PlmMain.AddIntListParameter(dcdCmd, "@pkgIds", pkgIds);
-                dcv = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcdCmd, out stp);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcdCmd, out stp);
                 returnValue = new PackageStatus_Table(stp);
             }
             catch
@@ -120,7 +120,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
 
                 dcdCmd = ConnexionManager.PlmMain.GetCommand(sqlCmd);
                 ConnexionManager.PlmMain.AddParameter(dcdCmd, "@cpyId", DbType.Int32, cpyId);
-                dcv = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcdCmd, out stp);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcdCmd, out stp);
                 returnValue = new PackageStatus_Table(stp);
             }
             catch
@@ -151,7 +151,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
 
                 dcdCmd = ConnexionManager.PlmMain.GetCommand(sqlCmd);
                 ConnexionManager.PlmMain.AddParameter(dcdCmd, "@carId", DbType.Int32, carId);
-                dcv = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcdCmd, out stp);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dcdCmd, out stp);
                 returnValue = new PackageStatus_Table(stp);
             }
             catch
@@ -180,7 +180,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
         public static void SetAll(SOLVEVAN_Table tbl)
         {
             // Reloads the whole table into tbl and replaces the adapter that Save uses.
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("PACKAGE_STATUS_GET_ALL", out dcv));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("PACKAGE_STATUS_GET_ALL", out dataAdapter));
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace NormeLin.Plm.Ship.PackageStatus
         public static void Save(PackageStatus_Table tbl)
         {
             // Saves through the adapter from the most recent read or reload.
-            ConnexionManager.PlmMain.SaveTable(dcv, tbl);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tbl);
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
         /// Shared by all loaders and replaced on each load. Two loads in a row, or loads from
         /// different threads, leave Save with the adapter of the last one.
         /// </summary>
-        private static DbDataAdapter dbo;
+        private static DbDataAdapter dataAdapter;
 
         /// <summary>
         /// Par défaut le filtre est sur l'id de la société
@@ -143,12 +143,12 @@ namespace NormeLin.Plm.Ship.ShipmentDet
 
         public static ShipmentDet_Table GetAll()
         {
-            return new ShipmentDet_Table(ConnexionManager.PlmMain.GetSPAll("P_BlmShipmentDetAll", ref dbo));
+            return new ShipmentDet_Table(ConnexionManager.PlmMain.GetSPAll("P_BlmShipmentDetAll", ref dataAdapter));
         }
 
         public static ShipmentDet_Table GetById(int iIdShipmentDet)
         {
-            return new ShipmentDet_Table(ConnexionManager.PlmMain.GetSPById("P_BlmShipmentDetByID", "@SHP_DET_ID", iIdShipmentDet, ref dbo));
+            return new ShipmentDet_Table(ConnexionManager.PlmMain.GetSPById("P_BlmShipmentDetByID", "@SHP_DET_ID", iIdShipmentDet, ref dataAdapter));
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
             var connectionMsSqlBase = cnxObject as ConnectionMsSqlBase;
             if (connectionMsSqlBase != null)
             {
-                var table = connectionMsSqlBase.GetSPByIds("P_BlmShipmentDetByIDList", "@IdList", shipmentDetIds, ref dbo, "");
+                var table = connectionMsSqlBase.GetSPByIds("P_BlmShipmentDetByIDList", "@IdList", shipmentDetIds, ref dataAdapter, "");
                 return new ShipmentDet_Table(table);
             }
             else throw new ArgumentOutOfRangeException("Method not implemented for this connection!");
@@ -182,7 +182,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
                 var cmd = cnxObject.GetCommand(query);
                 cnxObject.AddParameter(cmd, "@ShpId", System.Data.DbType.Int32, shpId);
                 // The adapter kept here is the one Save will write through later.
-                dbo = cnxObject.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
                 return new ShipmentDet_Table(tbShipmentDet);
             }
             catch
@@ -193,7 +193,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
 
         public static ShipmentDet_Table GetByFreeProduct(int freeProductId)
         {
-            return new ShipmentDet_Table(ConnexionManager.PlmMain.GetSPById("P_BlmShipmentDetByFreeProductId", "@FreeProductId", freeProductId, ref dbo));
+            return new ShipmentDet_Table(ConnexionManager.PlmMain.GetSPById("P_BlmShipmentDetByFreeProductId", "@FreeProductId", freeProductId, ref dataAdapter));
         }
 
 
@@ -238,7 +238,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
                 var cmd = cnxObject.GetCommand(query);
                 cmd.CommandTimeout = QueriesFactory.DefaultCommandTimeout;
                 cnxObject.AddParameter(cmd, "@ShpId", System.Data.DbType.Int32, shpId);
-                dbo = cnxObject.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
 
                 // These delivery columns are made nullable so that rows can be added or edited
                 // locally without a value.
@@ -277,7 +277,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
                 var cmd = ConnexionManager.PlmMain.GetCommand(query);
                 cmd.CommandTimeout = QueriesFactory.DefaultCommandTimeout;
                 ConnexionManager.PlmMain.AddParameter(cmd, "@CarId", System.Data.DbType.Int32, carId);
-                dbo = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
 
                 tbShipmentDet.Columns["ASS_LIV"].AllowDBNull = true;
 
@@ -314,7 +314,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
                 if (mefId < 0)
                     ConnexionManager.PlmMain.AddParameter(cmd, "@CpyId", System.Data.DbType.Int32, cpyId);
 
-                dbo = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
 
                 if (tbShipmentDet.Columns.Contains("MassPerArea"))
                     tbShipmentDet.Columns["MassPerArea"].MaxLength = 60;
@@ -346,7 +346,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
 
                 var cmd = cnxObject.GetCommand(query);
                 cnxObject.AddParameter(cmd, "@CarId", System.Data.DbType.Int32, carId);
-                dbo = cnxObject.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
                 return new ShipmentDet_Table(tbShipmentDet);
             }
             catch
@@ -368,7 +368,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
             query = query + "--Filtre sur l'id du package" + Environment.NewLine;
             var cmd = cnxObject.GetCommand(query);
             cnxObject.AddParameter(cmd, "@PkgId", System.Data.DbType.Int32, pkgId);
-            dbo = cnxObject.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
             return new ShipmentDet_Table(tbShipmentDet);
         }
 
@@ -391,7 +391,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
                         ConnexionManager.PlmMain.AddIdListParameter(cmd, comIds, "@IdList");
                 }
 
-                dbo = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
 
                 return new ShipmentDet_Table(tbShipmentDet);
             }
@@ -415,7 +415,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
 
                 ConnexionManager.PlmMain.AddParameter(cmd, "@CliId", System.Data.DbType.Int32, cliId);
 
-                dbo = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
 
                 return new ShipmentDet_Table(tbShipmentDet);
             }
@@ -439,7 +439,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
                 cmd.CommandTimeout = QueriesFactory.DefaultCommandTimeout;
 
 
-                dbo = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
                 return new ShipmentDet_Table(tbShipmentDet);
             }
             catch
@@ -460,7 +460,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
 
                 cmd = ConnexionManager.PlmMain.GetCommand(query);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@ShpId", System.Data.DbType.Int32, shpId);
-                dbo = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbShipmentDet);
                 return new ShipmentDet_Table(tbShipmentDet);
             }
             catch
@@ -617,7 +617,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
 
                         // The third argument is passed as false to this loader only. It is the
                         // only place here that sets it explicitly.
-                        dbo = connectionMsSqlBase.GetSPTableEtDataAdapter(cmd, out datatable, false);
+                        dataAdapter = connectionMsSqlBase.GetSPTableEtDataAdapter(cmd, out datatable, false);
 
                         var everythingRows = new ShipmentDet_Table(datatable);
 
@@ -638,7 +638,7 @@ namespace NormeLin.Plm.Ship.ShipmentDet
 
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("P_BlmShipmentDetAll", ref dbo));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("P_BlmShipmentDetAll", ref dataAdapter));
         }
 
         /// <summary>
@@ -936,7 +936,7 @@ WHERE		SHP_ID IN ({0})",
         public static void Save(ShipmentDet_Table tbl, ConnectionMsSql cnxObject = default)
         {
             if (cnxObject == default) cnxObject = ConnexionManager.PlmMain;
-            cnxObject.SaveTable(dbo, tbl as SOLVEVAN_Table);
+            cnxObject.SaveTable(dataAdapter, tbl as SOLVEVAN_Table);
         }
 
         public static List<int> GetPkgIdsByCarIds(List<int> carIds)

@@ -15,7 +15,7 @@ namespace NormeLin.Plm.Ship.ShipmentFindResults
     /// </summary>
     public static class ShipmentFindResults_Factory
     {
-        private static System.Data.Common.DbDataAdapter dcu;
+        private static System.Data.Common.DbDataAdapter dataAdapter;
         public static ShipmentFindResults_Table FindByAssNam(int CPY_ID, string likePattern, char likeEscapeChar = '!')
         {
             System.Data.Common.DbCommand cmd;
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.Ship.ShipmentFindResults
             
             // The adapter is kept in the shared static field and replaced on every search, so it
             // only matches the most recent call from any of these four methods.
-            dcu = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
             
             dt = new ShipmentFindResults_Table(spDt);
             
@@ -129,7 +129,7 @@ namespace NormeLin.Plm.Ship.ShipmentFindResults
             
             ConnexionManager.PlmMain.AddParameter(cmd, lm.iwe(704290), System.Data.DbType.String, likeEscapeChar);
             
-            dcu = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
             
             dt = new ShipmentFindResults_Table(spDt);
             
@@ -200,7 +200,7 @@ namespace NormeLin.Plm.Ship.ShipmentFindResults
             
             ConnexionManager.PlmMain.AddParameter(cmd, lm.iwe(740312), System.Data.DbType.String, likeEscapeChar);
             
-            dcu = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
             
             dt = new ShipmentFindResults_Table(spDt);
             
@@ -263,7 +263,7 @@ namespace NormeLin.Plm.Ship.ShipmentFindResults
             
             ConnexionManager.PlmMain.AddParameter(cmd, lm.iwe(742376), System.Data.DbType.String, likeEscapeChar);
             
-            dcu = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spDt);
             
             dt = new ShipmentFindResults_Table(spDt);
             

@@ -18,11 +18,11 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
         /// Shared by every load method and read again by Save, so Save writes back through the
         /// adapter of the most recent load, whichever table that load filled.
         /// </summary>
-        private static DbDataAdapter dcx;
+        private static DbDataAdapter dataAdapter;
 
         public static ShipmentStatus_Table GetAll()
         {
-            return new ShipmentStatus_Table(ConnexionManager.PlmMain.GetSPAll("SHP_SSP_SEL", ref dcx));
+            return new ShipmentStatus_Table(ConnexionManager.PlmMain.GetSPAll("SHP_SSP_SEL", ref dataAdapter));
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
 
                 cnxObject.AddParameter(cmd, "@SHP_ID", DbType.Int32, shpId);
 
-                dcx = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new ShipmentStatus_Table(dt);
             }
             catch
@@ -69,7 +69,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
 
                 ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, cpyId);
 
-                dcx = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
 
                 return new ShipmentStatus_Table(dt);
@@ -104,7 +104,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
 
                 cnxObject.AddIntListParameter(cmd, "@SHP_ID", shpIds);
 
-                dcx = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new ShipmentStatus_Table(dt);
             }
             catch (Exception e)
@@ -132,7 +132,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
 
                 ConnexionManager.PlmMain.AddParameter(cmd, "@CAR_ID", DbType.Int32, carId);
 
-                dcx = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new ShipmentStatus_Table(dt);
             }
@@ -145,7 +145,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
 
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("GETSHP_SSP_EMPTY", ref dcx));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("GETSHP_SSP_EMPTY", ref dataAdapter));
         }
 
         public static void DeleteAll()
@@ -166,7 +166,7 @@ namespace NormeLin.Plm.Ship.ShipmentStatus
                 cnxObject = ConnexionManager.PlmMain;
             // Uses the adapter kept from the latest load, not one tied to tbl; a load of another
             // table in between changes what this saves through.
-            cnxObject.SaveTable(dcx, tbl);
+            cnxObject.SaveTable(dataAdapter, tbl);
         }
 
         public static System.Data.Common.DbCommand GetCommandDeleteByShpIds(List<int> shpIds, ConnectionMsSql cnxObject = null)

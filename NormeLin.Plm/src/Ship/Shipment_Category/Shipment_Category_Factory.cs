@@ -8,23 +8,23 @@ namespace NormeLin.Plm.Ship.Shipment_Category
         /// One adapter is shared by all loaders here and passed by ref to each load. Save writes
         /// through it as left by the latest load.
         /// </summary>
-        private static DbDataAdapter dmt;
+        private static DbDataAdapter dataAdapter;
 
         public static Shipment_Category_Table GetAll()
         {
 
-            return new Shipment_Category_Table(ConnexionManager.PlmMain.GetSPAll("prirobex_sh_sel_shipmentcategoryall", ref dmt));
+            return new Shipment_Category_Table(ConnexionManager.PlmMain.GetSPAll("prirobex_sh_sel_shipmentcategoryall", ref dataAdapter));
         }
 
         public static Shipment_Category_Table GetById(int id)
         {
-            return new Shipment_Category_Table(ConnexionManager.PlmMain.GetSPById("prirobex_sh_sel_shipmentcategorybyid", "SHP_CAT_ID", id, ref dmt, ""));
+            return new Shipment_Category_Table(ConnexionManager.PlmMain.GetSPById("prirobex_sh_sel_shipmentcategorybyid", "SHP_CAT_ID", id, ref dataAdapter, ""));
         }
 
         public static Shipment_Category_Table GetByNam(string name)
         {
             // The parameter name has no @ prefix, unlike the free product loaders.
-            return new Shipment_Category_Table(ConnexionManager.PlmMain.GetSP(ref dmt, "prirobex_sh_sel_shipmentcategorybynam", new object[] { "SHP_CAT_NAM", name }));
+            return new Shipment_Category_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, "prirobex_sh_sel_shipmentcategorybynam", new object[] { "SHP_CAT_NAM", name }));
         }
 
 
@@ -46,7 +46,7 @@ namespace NormeLin.Plm.Ship.Shipment_Category
         /// </summary>
         public static void Save(Shipment_Category_Table table)
         {
-            ConnexionManager.PlmMain.SaveTable(dmt, table);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, table);
 
         }
     }

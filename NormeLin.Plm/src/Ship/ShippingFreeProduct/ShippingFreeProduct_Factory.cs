@@ -8,12 +8,12 @@ namespace NormeLin.Plm.Ship.ShippingFreeProduct
         /// One adapter is shared by every loader in this class and passed by ref to each load. Save
         /// uses the adapter as it stands after the most recent load.
         /// </summary>
-        private static DbDataAdapter dms;
+        private static DbDataAdapter dataAdapter;
        
         public static ShippingFreeProduct_Table GetAll()
         {
            
-            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSPAll("prirobex_sh_lstshippingfreeproductall", ref dms));
+            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSPAll("prirobex_sh_lstshippingfreeproductall", ref dataAdapter));
         }
 
 
@@ -23,19 +23,19 @@ namespace NormeLin.Plm.Ship.ShippingFreeProduct
         public static ShippingFreeProduct_Table GetById(int id)
         {
             string idname = "prirobex_sh_lstshippingfreeproductbyid";
-            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dms, idname, new object[] { "@SFP_ID", id }));
+            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, idname, new object[] { "@SFP_ID", id }));
         }
 
         public static ShippingFreeProduct_Table GetByIdCarriage(int id)
         {
             string idname = "prirobex_sh_lstshippingfreeproductbyidcarriage";
-            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dms, idname, new object[] { "@CAR_ID", id }));
+            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, idname, new object[] { "@CAR_ID", id }));
         }
 
         public static ShippingFreeProduct_Table GetByIdShipment(int id)
         {
             string idname = "prirobex_sh_lstshippingfreeproductbyidshipment";
-            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dms, idname, new object[] { "@SHP_ID", id }));
+            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, idname, new object[] { "@SHP_ID", id }));
         }
 
         /// <summary>
@@ -50,18 +50,18 @@ namespace NormeLin.Plm.Ship.ShippingFreeProduct
             }
             string idname = "prirobex_sh_lstshippingfreeproductbyidpackage";
             // This lookup is keyed by the package number parameter @PKG_NR, not by a package id.
-            return new ShippingFreeProduct_Table(cnxObject.GetSP(ref dms, idname, new object[] { "@PKG_NR", id }));
+            return new ShippingFreeProduct_Table(cnxObject.GetSP(ref dataAdapter, idname, new object[] { "@PKG_NR", id }));
         }
 
         public static ShippingFreeProduct_Table GetByComId(int id)
         {
             string idname = "prirobex_sh_lstshippingfreeproductbycomid";
-            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dms, idname, new object[] { "@COM_ID", id }));
+            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, idname, new object[] { "@COM_ID", id }));
         }
         public static ShippingFreeProduct_Table GetByMefId(int id)
         {
             string idname = "sp_sh_getproductlist";
-            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dms, idname, new object[] { "@MEF_ID", id }));
+            return new ShippingFreeProduct_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, idname, new object[] { "@MEF_ID", id }));
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace NormeLin.Plm.Ship.ShippingFreeProduct
         /// </summary>
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("prirobex_sh_setshippingfreeproductall", ref dms));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("prirobex_sh_setshippingfreeproductall", ref dataAdapter));
         }
 
 
@@ -91,7 +91,7 @@ namespace NormeLin.Plm.Ship.ShippingFreeProduct
 
         public static void Save(ShippingFreeProduct_Table tbl)
         {
-            ConnexionManager.PlmMain.SaveTable(dms, tbl);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tbl);
 
         }
 
