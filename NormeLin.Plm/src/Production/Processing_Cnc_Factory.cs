@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Production
         /// Holds the adapter from the last Get call and is shared across callers. Save depends on
         /// it, so another load between a Get and its Save changes which adapter the save uses.
         /// </summary>
-        private static DbDataAdapter dpr;
+        private static DbDataAdapter dataAdapter;
 
         public static Processing_Cnc_Table GetByPcsId(int pcsId, bool wsData = false, int barPcsId = 0)
         {
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.Production
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@BARPCSID", barPcsId);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@PCSID", pcsId);
 
-            dpr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
 
             return new Processing_Cnc_Table(dt);
         }
@@ -77,7 +77,7 @@ namespace NormeLin.Plm.Production
                 DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
 
                 ConnexionManager.PlmMain.AddIntListParameter(cmd, "@bradavanPcsIds", idList);
-                dpr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out sdt);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out sdt);
                 // PRF_ID is made writable after the load so that callers can assign it on rows
                 // from this query.
                 sdt.Columns["PRF_ID"].ReadOnly = false;
@@ -109,7 +109,7 @@ namespace NormeLin.Plm.Production
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
 
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@WSID", wsId);
-            dpr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
 
             return new Processing_Cnc_Table(dt);
         }
@@ -149,7 +149,7 @@ namespace NormeLin.Plm.Production
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@MEF_ID", mefId);
 
-            dpr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out SP_DataTable dt);
 
             return new Processing_Cnc_Table(dt);
         }
@@ -160,7 +160,7 @@ namespace NormeLin.Plm.Production
             SP_DataTable dt = null;
 
             // Runs the stored procedure and then selects its return code as a separate result. The
-            // adapter is built with the two false flags, and the same dpr field is replaced here
+            // adapter is built with the two false flags, and the same dataAdapter field is replaced here
             // too.
             sqlRequest += @"DECLARE	@return_value int
                             EXEC	@return_value = [dbo].[USP_PROCESSING_CNC_REPORT_BARCODE]
@@ -171,18 +171,18 @@ namespace NormeLin.Plm.Production
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlRequest);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@PCNID", pcnId);
 
-            dpr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false, false);
 
             return dt;
         }
 
         /// <summary>
-        /// Writes through whichever adapter the last load left in dpr. A Save before any load, or
+        /// Writes through whichever adapter the last load left in dataAdapter. A Save before any load, or
         /// after a load of a different shape, uses that adapter as it stands.
         /// </summary>
         public static void Save(Processing_Cnc_Table tblProcessingCnc)
         {
-            ConnexionManager.PlmMain.SaveTable(dpr, tblProcessingCnc);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblProcessingCnc);
         }
 
         public static void InsertProcessingCncFromHandling(int wsId, int pcsId, int barPcsId, string cncData)

@@ -12,7 +12,7 @@ namespace NormeLin.Plm.Production
 
     public static class Processing_Fabdet_Factory
     {
-        private static DbDataAdapter dpt;
+        private static DbDataAdapter dataAdapter;
 
         /// <summary>
         /// Create empty table
@@ -24,7 +24,7 @@ namespace NormeLin.Plm.Production
             string command = "SELECT * from PRODUCTION.FABDET where 1 = 0";
             DbCommand dbCommand = ConnexionManager.Default.GetCommand(command);
             SP_DataTable spTable = null;
-            dpt = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, out spTable);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, out spTable);
             return new Processing_Fabdet_Table(spTable);
         }
 
@@ -80,7 +80,7 @@ namespace NormeLin.Plm.Production
             }
 
             // The returned adapter becomes the one Save uses when FastSvg is off.
-            dpt = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, out dt);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, out dt);
             return new Processing_Fabdet_Table(dt);
         }
 
@@ -114,7 +114,7 @@ namespace NormeLin.Plm.Production
             ConnexionManager.PlmMain.AddIntParameter(dbCommand, "OBJ_TYP", objTyp);
             SP_DataTable dt = null;
             // This assignment makes this query's adapter the one Save uses next.
-            dpt = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, out dt);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, out dt);
             return new Processing_Fabdet_Table(dt);
         }
 
@@ -306,7 +306,7 @@ namespace NormeLin.Plm.Production
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@BDL_ID", DbType.Int32, bdlId);
 
             SP_DataTable dt = null;
-            dpt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dt);
             return new Processing_Fabdet_Table(dt);
         }
 
@@ -376,7 +376,7 @@ namespace NormeLin.Plm.Production
 
             SP_DataTable dt = null;
             // This assignment makes this query's adapter the one Save uses next.
-            dpt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dt);
             return new Processing_Fabdet_Table(dt);
         }
 
@@ -594,16 +594,16 @@ namespace NormeLin.Plm.Production
         public static void Save(Processing_Fabdet_Table tblProcessingFabdet)
         {
             // The fast path writes only rows in Added or Deleted state, as plain SQL on the saving
-            // connection. The other path hands the whole table to the adapter kept in dpt, so it
+            // connection. The other path hands the whole table to the adapter kept in dataAdapter, so it
             // applies every row state that adapter has commands for.
             if (!tblProcessingFabdet.FastSvg)
             {
-                // dpt holds the adapter from the most recent call to GetEmpty, GetByMefId,
+                // dataAdapter holds the adapter from the most recent call to GetEmpty, GetByMefId,
                 // GetByObjIds, GetProcessingFabdetBdlId or GetBySupplierTool. It is a single
                 // static field shared by every table, so the table saved here should be the one
                 // loaded by the last of those calls. The other loaders in this class never assign
                 // it.
-                ConnexionManager.PlmMain.SaveTable(dpt, tblProcessingFabdet);
+                ConnexionManager.PlmMain.SaveTable(dataAdapter, tblProcessingFabdet);
                 return;
             }
 

@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Production
         /// Shared across all Get methods and all callers: Save writes through whichever adapter the
         /// most recent Get call left here.
         /// </summary>
-        private static DbDataAdapter dui;
+        private static DbDataAdapter dataAdapter;
         public static Processing_Src_Table GetByMefId(int mefId, HashSet<System.Tuple<int, int>> processingIds = null)
         {
             SP_DataTable dt = null;
@@ -99,7 +99,7 @@ namespace NormeLin.Plm.Production
                 }
             }
             // Replaces the shared adapter, so a later Save goes through this query.
-            dui = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Processing_Src_Table(dt);
         }
 
@@ -120,7 +120,7 @@ namespace NormeLin.Plm.Production
             DbCommand cmd = ConnexionManager.Default.GetCommand(strSql);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@OBJ_TYPE", objTyp);
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "@TMP_TMO_PARAM_TABLE", objIds);
-            dui = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Processing_Src_Table(dt);
         }
 
@@ -141,7 +141,7 @@ namespace NormeLin.Plm.Production
             #endregion
             strSql += "SELECT [PCS].* FROM [" + PCS_ProcessingSrc.TABLE_NAME + "] as [PCS] where 1=2";
             DbCommand cmd = ConnexionManager.Default.GetCommand(strSql);
-            dui = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Processing_Src_Table(dt);
         }
 
@@ -202,7 +202,7 @@ namespace NormeLin.Plm.Production
             // Default.
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             ConnexionManager.PlmMain.AddParameter(cmd, "@BDL_ID", DbType.Int32, bdlId);
-            dui = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Processing_Src_Table(dt);
         }
         /// <summary>
@@ -212,7 +212,7 @@ namespace NormeLin.Plm.Production
         {
             // Writes through the adapter from the most recent Get call, which may belong to
             // another query if Gets were interleaved.
-            ConnexionManager.PlmMain.SaveTable(dui, tblProcessingSrc);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblProcessingSrc);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Production
         /// writes through it, so a table must be saved before any other load here replaces the
         /// adapter.
         /// </summary>
-        private static DbDataAdapter dwt = null;
+        private static DbDataAdapter dataAdapter = null;
 
         /// <summary>
         /// Entité mise à jour par la Production, suivant les pdePoidsUpdated renvoyés par le SP UpdateProductionStatus...
@@ -170,7 +170,7 @@ namespace NormeLin.Plm.Production
             }
             #endregion
 
-            dwt = ConnexionManager.Default.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(
                 cmd,
                 ref spTable
                 );
@@ -219,7 +219,7 @@ namespace NormeLin.Plm.Production
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@objTyp", objTyp);
             #endregion
 
-            dwt = ConnexionManager.Default.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(
                 cmd,
                 ref spTable
                 );
@@ -253,7 +253,7 @@ namespace NormeLin.Plm.Production
 
             SP_DataTable spTable = null;
             var cmd = ConnexionManager.Default.GetCommand(sql);
-            dwt = ConnexionManager.Default.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(
                 cmd,
                 ref spTable
                 );
@@ -282,7 +282,7 @@ namespace NormeLin.Plm.Production
 
             SP_DataTable spTable = null;
             var cmd = ConnexionManager.Default.GetCommand(sql);
-            dwt = ConnexionManager.Default.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(
                 cmd,
                 ref spTable
                 );
@@ -313,7 +313,7 @@ namespace NormeLin.Plm.Production
 
             SP_DataTable spTable = null;
             var cmd = ConnexionManager.Default.GetCommand(sql);
-            dwt = ConnexionManager.Default.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(
                 cmd,
                 ref spTable
                 );
@@ -441,7 +441,7 @@ FROM PE_MatPrf_SameCompany_ToUpdate
             // @mfcId is bound, but the text built above does not reference it.
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@mfcId", key.EntityId);
 
-            dwt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
                 cmd
                 , ref spTable
                 );
@@ -563,7 +563,7 @@ FROM PE_MatPrf_SameCompany_ToUpdate
 
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "@Tmp_List_Int_n", pdeIdList);
 
-            dwt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
                 cmd
                 , ref spTable
                 );
@@ -599,7 +599,7 @@ AND production_declaration_prod.com_id = " + CurrentCompany.ID.ToString();
 
             SP_DataTable spTable = null;
             var cmd = ConnexionManager.PlmMain.GetCommand(sql);
-            dwt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
                 cmd
                 , ref spTable
                 );
@@ -633,7 +633,7 @@ AND production_declaration_prod.com_id = " + CurrentCompany.ID.ToString();
 
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "@Tmp_List_Int_n", bradavanMef);
 
-            dwt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
                 cmd
                 , ref spTable
                 );
@@ -702,7 +702,7 @@ AND production_declaration_prod.com_id = " + CurrentCompany.ID.ToString();
         /// </summary>
         public static void Save(Production_Entity_Table tblProductionEntity)
         {
-            ConnexionManager.PlmMain.SaveTable(dwt, tblProductionEntity);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblProductionEntity);
         }
 
         /// <summary>
@@ -767,7 +767,7 @@ AND production_declaration_prod.com_id = " + CurrentCompany.ID.ToString();
 
             SP_DataTable spTable = null;
             var cmd = ConnexionManager.Default.GetCommand(sql);
-            dwt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
                 cmd
                 , ref spTable
                 );
@@ -839,7 +839,7 @@ AND production_declaration_prod.com_id = " + CurrentCompany.ID.ToString();
 
             SP_DataTable spTable = null;
             var cmd = ConnexionManager.Default.GetCommand(sql);
-            dwt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
                 cmd
                 , ref spTable
                 );
@@ -925,7 +925,7 @@ AND production_declaration_prod.com_id = " + CurrentCompany.ID.ToString();
 
             SP_DataTable spTable = null;
             var cmd = ConnexionManager.Default.GetCommand(sql);
-            dwt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
                 cmd
                 , ref spTable
                 );
@@ -964,7 +964,7 @@ AND production_declaration_prod.com_id = " + CurrentCompany.ID.ToString();
 
             SP_DataTable spTable = null;
             var cmd = ConnexionManager.Default.GetCommand(sql);
-            dwt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
                 cmd
                 , ref spTable
                 );
