@@ -25,10 +25,10 @@ namespace NormeLin.Plm.Import.Bridador_Contract
 
 	public static class Bridador_Contract_Factory
 	{
-        private static DbDataAdapter gao;
+        private static DbDataAdapter dataAdapter;
         public static Bridador_Contract_Table GetByImportId(int iIdImport)
 		{
-			Bridador_Contract_Table dssBridadorContract = new Bridador_Contract_Table(ConnexionManager.PlmMain.GetSPById("BRIDADOR_CONTRACT_SELECTBY_IMPORT_ID_SP", "BRIDADOR_CNT_ID", iIdImport, out gao));
+			Bridador_Contract_Table dssBridadorContract = new Bridador_Contract_Table(ConnexionManager.PlmMain.GetSPById("BRIDADOR_CONTRACT_SELECTBY_IMPORT_ID_SP", "BRIDADOR_CNT_ID", iIdImport, out dataAdapter));
 			// The in-memory primary key is set to the staging id so rows can be found by
 			// BRIDADOR_CNT_ID.
 			dssBridadorContract.SetPrimaryKey(new string[] { "BRIDADOR_CNT_ID" });
@@ -37,7 +37,7 @@ namespace NormeLin.Plm.Import.Bridador_Contract
 
 		public static void Save(Bridador_Contract_Table tblContract)
 		{
-			ConnexionManager.PlmMain.SaveTable(Bridador_Contract_Factory.gao, tblContract);
+			ConnexionManager.PlmMain.SaveTable(Bridador_Contract_Factory.dataAdapter, tblContract);
 		}
 	}
 

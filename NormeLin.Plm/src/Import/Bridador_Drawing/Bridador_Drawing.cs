@@ -28,10 +28,10 @@ namespace NormeLin.Plm.Import.Bridador_Drawing
 
 	public static class Bridador_Drawing_Factory
 	{
-		private static DbDataAdapter gan;
+		private static DbDataAdapter dataAdapter;
 		public static Bridador_Drawing_Table GetByImportId(int iIdImport)
 		{
-			return new Bridador_Drawing_Table(ConnexionManager.PlmMain.GetSPById("BRIDADOR_DRAWING_SELECTBY_IMPORT_ID_SP", "BRIDADOR_DRA_ID", iIdImport, out gan));
+			return new Bridador_Drawing_Table(ConnexionManager.PlmMain.GetSPById("BRIDADOR_DRAWING_SELECTBY_IMPORT_ID_SP", "BRIDADOR_DRA_ID", iIdImport, out dataAdapter));
 		}
 		/// <summary>
 		/// Builds an empty drawing table with the right schema and stores the adapter that Save
@@ -60,7 +60,7 @@ namespace NormeLin.Plm.Import.Bridador_Drawing
                 // failure rolls it back before rethrowing.
                 ConnexionManager.PlmMain.NewTrans();
 				DbCommand com = ConnexionManager.PlmMain.GetCommand(strSelect);
-				gan = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, out dt);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(com, out dt);
 				tblDwg = new Bridador_Drawing_Table(dt);
                 ConnexionManager.PlmMain.CommiTran();
             }
@@ -76,7 +76,7 @@ namespace NormeLin.Plm.Import.Bridador_Drawing
 		public static void Save(Bridador_Drawing_Table tblDrawing)
 		{
 			// Uses the adapter from whichever of GetByImportId or GetTblEmpty ran last.
-			ConnexionManager.PlmMain.SaveTable(Bridador_Drawing_Factory.gan, tblDrawing);
+			ConnexionManager.PlmMain.SaveTable(Bridador_Drawing_Factory.dataAdapter, tblDrawing);
 		}
 	}
 

@@ -30,15 +30,15 @@ namespace NormeLin.Plm.Import.Bridador_Job
         /// <summary>
         /// Shared static adapter; Save needs GetByImportId to have run first so the adapter is set.
         /// </summary>
-        private static DbDataAdapter gam;
+        private static DbDataAdapter dataAdapter;
         public static Bridador_Job_Table GetByImportId(int iIdImport)
 		{
-			return new Bridador_Job_Table(ConnexionManager.PlmMain.GetSPById("BRIDADOR_JOB_SELECTBY_IMPORT_ID_SP", "BRIDADOR_JOB_ID", iIdImport, out gam));
+			return new Bridador_Job_Table(ConnexionManager.PlmMain.GetSPById("BRIDADOR_JOB_SELECTBY_IMPORT_ID_SP", "BRIDADOR_JOB_ID", iIdImport, out dataAdapter));
 		}
 
 		public static void Save(Bridador_Job_Table tblBridadorJob)
 		{
-            ConnexionManager.PlmMain.SaveTable(Bridador_Job_Factory.gam, tblBridadorJob);
+            ConnexionManager.PlmMain.SaveTable(Bridador_Job_Factory.dataAdapter, tblBridadorJob);
 		}
 	}
 

@@ -32,16 +32,16 @@ namespace NormeLin.Plm.Import.Bridador_JobDet
 		/// One adapter is shared by every caller; Save writes through whichever adapter the last
 		/// GetByImportId stored.
 		/// </summary>
-		private static DbDataAdapter gal;
+		private static DbDataAdapter dataAdapter;
 		public static Bridador_JobDet_Table GetByImportId(int iIdImport)
 		{
 			// BRIDADOR_JDT_ID is the id column handed to the stored procedure along with the
 			// import id.
-			return new Bridador_JobDet_Table(ConnexionManager.PlmMain.GetSPById("BRIDADOR_JOBDET_SELECTBY_IMPORT_ID_SP", "BRIDADOR_JDT_ID", iIdImport, out gal));
+			return new Bridador_JobDet_Table(ConnexionManager.PlmMain.GetSPById("BRIDADOR_JOBDET_SELECTBY_IMPORT_ID_SP", "BRIDADOR_JDT_ID", iIdImport, out dataAdapter));
 		}
 		public static void Save(Bridador_JobDet_Table tblBridadorJobDet)
 		{
-			ConnexionManager.PlmMain.SaveTable(Bridador_JobDet_Factory.gal, tblBridadorJobDet);
+			ConnexionManager.PlmMain.SaveTable(Bridador_JobDet_Factory.dataAdapter, tblBridadorJobDet);
 		}
 	}
 
