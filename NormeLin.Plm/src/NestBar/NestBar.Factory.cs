@@ -30,7 +30,7 @@ namespace NormeLin.Plm.NestBar
 			ConnexionManager.PlmMain.AddIntParameter(command, "DWG_ID", dwgId);
 			ConnexionManager.PlmMain.AddIntParameter(command, "ASS_ID", assId);
 			ConnexionManager.PlmMain.AddIntParameter(command, "PCE_ID", pceId);
-			bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
 				command, out spTable);
 			
 			return spTable;
@@ -63,7 +63,7 @@ namespace NormeLin.Plm.NestBar
 				// The whole id list is bound to the single :PAK_IDS placeholder inside IN(...), so
 				// the SQL text stays the same whatever the list size.
 				ConnexionManager.PlmMain.AddIntListParameter(command, "PAK_IDS", barIds);
-				bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
 					command, out spTable);
 				// Wrapping the raw table gives callers the typed NestBar_Table view of the rows.
 				nBars = new NestBar_Table(spTable);
@@ -97,7 +97,7 @@ namespace NormeLin.Plm.NestBar
 			command = ConnexionManager.PlmMain.GetCommand(sqlString);
 
 			ConnexionManager.PlmMain.AddStringParameter(command, "PAK_GUID", barGuid);
-			bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(
 				command, out spTable);
 			return new NestBar_Table(spTable);
 		}
@@ -109,7 +109,7 @@ namespace NormeLin.Plm.NestBar
 		{
 			if (cnxObject == null)
 				cnxObject = ConnexionManager.Default;
-			return new NestBar_Table(cnxObject.GetEmptyDataTable(NestBarConstants.NAM_TABLE, out bij));
+			return new NestBar_Table(cnxObject.GetEmptyDataTable(NestBarConstants.NAM_TABLE, out dataAdapter));
 		}
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace NormeLin.Plm.NestBar
 		    DbCommand command = ConnexionManager.PlmMain.GetCommand(sqlString);
 		    ConnexionManager.PlmMain.AddParameter(command, "NES_ID", DbType.Int32, nesid);
 		    // This call's return value is discarded, unlike the other queries that store it in
-		    // bij.
+		    // dataAdapter.
 		    ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out dt, false,false);
 			return dt;
         }
@@ -178,7 +178,7 @@ namespace NormeLin.Plm.NestBar
 			SP_DataTable spTable;
 			
 			 // The third argument is false here, while GetBars also passes a fourth.
-			 bij =ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out spTable,false);
+			 dataAdapter =ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out spTable,false);
 			return spTable;
 
         }

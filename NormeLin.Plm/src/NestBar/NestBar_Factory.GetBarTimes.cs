@@ -88,7 +88,7 @@ namespace NormeLin.Plm.NestBar
         public static NestBar_Table GetBarByGuid(string barGuid)
         {
             string sp = "[SPC_NestBar@LoadBybarGuid]";
-            SP_DataTable dt = (SP_DataTable)ConnexionManager.PlmMain.GetSP(ref bij, sp, "bar_guid", barGuid);
+            SP_DataTable dt = (SP_DataTable)ConnexionManager.PlmMain.GetSP(ref dataAdapter, sp, "bar_guid", barGuid);
             return new NestBar_Table(dt);
         }
 
@@ -186,7 +186,7 @@ namespace NormeLin.Plm.NestBar
             SP_DataTable dt = null;
             ConnexionManager.PlmMain.AddParameter(cmd, "@mef_id", DbType.Int32, mefId);
 
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
             // Keyed on bar_guid so callers can look rows up with Rows.Find; duplicate guids in the
             // result would make this assignment throw.
             dt.PrimaryKey = new DataColumn[] { dt.Columns["bar_guid"] };
@@ -236,7 +236,7 @@ namespace NormeLin.Plm.NestBar
             ConnexionManager.PlmMain.AddParameter(cmd, "@bar_ss", DbType.Int32, 2);
             ConnexionManager.PlmMain.AddParameter(cmd, "@mef_id", DbType.Int32, mefId);
             SP_DataTable dt = null;
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
 
             #endregion
             return dt;
@@ -275,7 +275,7 @@ namespace NormeLin.Plm.NestBar
             // result.
             ConnexionManager.PlmMain.AddParameter(cmd, "@bar_ss", DbType.Int32, 2);
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "@bar_nes", nestingIdList);
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
             #endregion
             return dt;
         }

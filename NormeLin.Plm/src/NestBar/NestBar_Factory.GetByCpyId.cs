@@ -40,7 +40,7 @@ namespace NormeLin.Plm.NestBar
             cmd = ConnexionManager.PlmMain.GetCommand(query);
             ConnexionManager.PlmMain.AddParameter(cmd, "?", System.Data.DbType.Int32, cpyId);
 
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
             return new NestBar_Table(t);
         }
 
@@ -97,7 +97,7 @@ namespace NormeLin.Plm.NestBar
             ConnexionManager.PlmMain.AddIntParameter(cmd, "?", objTyp);
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "@IdList", objIds);
 
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
             return new NestBar_Table(t);
         }
 
@@ -192,7 +192,7 @@ namespace NormeLin.Plm.NestBar
             }
 
 
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
             return new NestBar_Table(t);
         }
 
@@ -276,7 +276,7 @@ namespace NormeLin.Plm.NestBar
             ConnexionManager.PlmMain.AddParameter(cmd, "?", System.Data.DbType.Int32, 2);
             SP_DataTable t = null;
 
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
             return new NestBar_Table(t);
         }
 
@@ -306,7 +306,7 @@ namespace NormeLin.Plm.NestBar
             // The enum is passed as its underlying int value to compare with pl106.
             ConnexionManager.PlmMain.AddParameter(cmd, "?", System.Data.DbType.Int32, (int)nestingType);
 
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
             return new NestBar_Table(t);
         }
 
@@ -342,7 +342,7 @@ namespace NormeLin.Plm.NestBar
                 // the server. An empty list yields an empty id table, so no rows match.
                 ConnexionManager.PlmMain.AddTableParameter(cmd, "@ParamTable", partList, "id_list_tbl");
 
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref t);
                 result = new NestBar_Table(t);
 
                 return result;

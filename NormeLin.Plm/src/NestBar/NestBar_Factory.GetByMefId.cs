@@ -33,9 +33,9 @@ namespace NormeLin.Plm.NestBar
 
                 ConnexionManager.PlmMain.AddParameter(cmd, cste_DBP_MefId, System.Data.DbType.Int32, mefId);
 
-                // The adapter is kept in bij so the loaded rows can be written back later. Each
+                // The adapter is kept in dataAdapter so the loaded rows can be written back later. Each
                 // call overwrites the previous one.
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 // Release may be null on rows saved later through the kept adapter, so the column
                 // is opened to nulls before the table is wrapped.
@@ -77,7 +77,7 @@ namespace NormeLin.Plm.NestBar
                 ConnexionManager.PlmMain.AddParameter(cmd, cste_DBP_MefId, System.Data.DbType.Int32, mefId);
                 ConnexionManager.PlmMain.AddParameter(cmd, cste_DBP_BarId, System.Data.DbType.Int32, barId);
 
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 dt.Columns[NestBar_Table.cste_PBN_Release].AllowDBNull = true;
 
@@ -144,7 +144,7 @@ namespace NormeLin.Plm.NestBar
                         .AddIdListParameter(cmd, wsIdHashList, cste_PAM_WsListTableName);
                 }
 
-                bij = ConnexionManager.PlmMain
+                dataAdapter = ConnexionManager.PlmMain
                     .GetSPTableEtDataAdapter(cmd, ref dt);
 
                 dt.Columns[NestBar_Table.cste_PBN_Release].AllowDBNull = true;
@@ -225,7 +225,7 @@ namespace NormeLin.Plm.NestBar
                 ConnexionManager.PlmMain
                     .AddIntListParameter(cmd, cste_PAM_NesIdListTableName, nesIds);
 
-                bij = ConnexionManager.PlmMain
+                dataAdapter = ConnexionManager.PlmMain
                                 .GetSPTableEtDataAdapter(cmd, ref dt);
 
                 dt.Columns[NestBar_Table.cste_PBN_Release].AllowDBNull = true;

@@ -178,7 +178,7 @@ namespace NormeLin.Plm.NestBar
 
                 // dataTable is passed by ref and is filled by this call. The columns edited below
                 // are only valid after it returns.
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(_DbCommand, ref dataTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(_DbCommand, ref dataTable);
 
                 // These columns come from left outer joins and may hold null when the joined row
                 // is missing, so the table must accept null in them.
@@ -263,7 +263,7 @@ namespace NormeLin.Plm.NestBar
 
             _DbCommand = ConnexionManager.PlmMain.GetCommand(_Sql);
 
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(_DbCommand, ref dataTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(_DbCommand, ref dataTable);
 
 
             return new NestBar_Table(dataTable);
@@ -360,7 +360,7 @@ namespace NormeLin.Plm.NestBar
 
                 ConnexionManager.PlmMain.AddIntParameter(_DbCommand, "Mef", mefId);
 
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(_DbCommand, ref dataTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(_DbCommand, ref dataTable);
 
                 myNestBarTable = new NestBar_Table(dataTable);
 
@@ -406,7 +406,7 @@ namespace NormeLin.Plm.NestBar
 
                 _DbCommand = ConnexionManager.PlmMain.GetCommand(_Sql);
 
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(_DbCommand, ref dataTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(_DbCommand, ref dataTable);
 
                 return new NestBar_Table(dataTable);
 

@@ -116,7 +116,7 @@ namespace NormeLin.Plm.NestBar
             DbCommand cmdItm = ConnexionManager.PlmMain.GetCommand(sqlCmd);
             ConnexionManager.PlmMain.AddParameter(cmdItm, "CPY_ID", System.Data.DbType.Int32, cpyId);
             ConnexionManager.PlmMain.AddParameter(cmdItm, "MEF_ID", System.Data.DbType.Int32, mefId);
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmdItm, ref dt, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmdItm, ref dt, false);
             return dt;
         }
         #endregion
@@ -154,7 +154,7 @@ namespace NormeLin.Plm.NestBar
             ConnexionManager.PlmMain.AddParameter(cmd, "BCT_NESTBAR", System.Data.DbType.String, BarcodeType.NestBar.GetDescription());
             ConnexionManager.PlmMain.AddParameter(cmd, "BCT_CHUTE", System.Data.DbType.String, BarcodeType.Chute.GetDescription());
             ConnexionManager.PlmMain.AddParameter(cmd, "BCT_RECUT", System.Data.DbType.String, BarcodeType.Recut.GetDescription());
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
             return dt;
         }
 
@@ -176,7 +176,7 @@ namespace NormeLin.Plm.NestBar
             // The WinCN barcode type parameters are not referenced in this query text.
             ConnexionManager.PlmMain.AddParameter(cmd, "BCT_WINCN_PART", System.Data.DbType.String, BarcodeType.WinCnPart.GetDescription());
             ConnexionManager.PlmMain.AddParameter(cmd, "BCT_WINCN_NESTBAR", System.Data.DbType.String, BarcodeType.WinCnNestBar.GetDescription());
-            bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
             return dt;
         }
 
@@ -200,7 +200,7 @@ namespace NormeLin.Plm.NestBar
 			if (cnxObject == null)
 				cnxObject = NormeLin.ConnexionManager.Default;
 			
-			cnxObject.SaveTable(bij, tblNestBar);
+			cnxObject.SaveTable(dataAdapter, tblNestBar);
 		}
         #endregion
 
@@ -229,7 +229,7 @@ namespace NormeLin.Plm.NestBar
             else
                 throw new ArgumentOutOfRangeException("Parameter list");
 
-            bij = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
             return new NestBar_Table(dt);
         }
         #endregion

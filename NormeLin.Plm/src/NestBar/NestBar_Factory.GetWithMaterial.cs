@@ -248,7 +248,7 @@ namespace NormeLin.Plm.NestBar
 
          // This overload and GetByBundle run the same procedure with the same arguments. Only the
          // returned wrapper differs.
-         return cnxObject.GetSP(ref bij, funcCall, new object[] { "@nesID", nesId, "@ord", ord });
+         return cnxObject.GetSP(ref dataAdapter, funcCall, new object[] { "@nesID", nesId, "@ord", ord });
       }
 
 
@@ -264,7 +264,7 @@ namespace NormeLin.Plm.NestBar
 
          // The raw procedure result is wrapped in a typed NestBar_Table.
          return new NestBar_Table(
-            cnxObject.GetSP(ref bij, funcCall, new object[] { "@nesID", nesId, "@ord", ord })
+            cnxObject.GetSP(ref dataAdapter, funcCall, new object[] { "@nesID", nesId, "@ord", ord })
             );
       }
 
@@ -288,7 +288,7 @@ namespace NormeLin.Plm.NestBar
          // The procedure name is used as the command text.
          cnxObject.AddIntListParameter(cmd, "@nesIds", nesIds);
 
-         bij = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+         dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
          return dt;
       }

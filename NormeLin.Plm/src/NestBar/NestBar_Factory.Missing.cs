@@ -5,7 +5,7 @@ namespace NormeLin.Plm.NestBar
     public static partial class NestBar_Factory
     {
         // The adapter the queries of these pieces keep so the loaded rows can be written back (their comments).
-        private static DbDataAdapter bij;
+        private static DbDataAdapter dataAdapter;
 
         // Parameter names the SQL texts of GetByMefId, GetByMefAndBar and GetByMefAndWs use.
         internal const string cste_DBP_MefId = "@MefId";

@@ -71,7 +71,7 @@ namespace NormeLin.Plm.NestBar
             return new NestBar_Table(
                     ConnexionManager.PlmMain.GetSPAll(
                         NestSPDef.Select,
-                        out bij));
+                        out dataAdapter));
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace NormeLin.Plm.NestBar
                         connection.GetSPById(TypeBarDef.SpNestTypById
                                             , TypeBarDef.SelId
                                             , barId
-                                            , out bij
+                                            , out dataAdapter
                                             , ""));
             }
             SP_DataTable myDataTable = null;
@@ -109,7 +109,7 @@ namespace NormeLin.Plm.NestBar
             rqSql += "	 " + NestColDef.NestId + " = @NstBarId" + Environment.NewLine;
             myDbCommand = connection.GetCommand(rqSql);
             connection.AddIntParameter(myDbCommand, NestSPDef.NestBarId, barId);
-            bij = connection.GetSPTableEtDataAdapter(myDbCommand, out myDataTable);
+            dataAdapter = connection.GetSPTableEtDataAdapter(myDbCommand, out myDataTable);
             return new NestBar_Table(myDataTable);
         }
 
@@ -143,7 +143,7 @@ namespace NormeLin.Plm.NestBar
             myMsConnexion.AddIntListParameter( myDbCommand
                                              , "@NEST_BAR_IDS"
                                              , barIds );
-            bij = cnxObject.GetSPTableEtDataAdapter( myDbCommand, out myDataTable );
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter( myDbCommand, out myDataTable );
             return new NestBar_Table(  myDataTable );
         }
 
@@ -163,7 +163,7 @@ namespace NormeLin.Plm.NestBar
             rqSql += "WHERE " + NestColDef.NestId + " = @NstNesId";
             myDbCommand = connection.GetCommand(rqSql);
             connection.AddIntParameter(myDbCommand, NestSPDef.NestId, nesId);
-            bij = connection.GetSPTableEtDataAdapter(myDbCommand, out myDataTable);
+            dataAdapter = connection.GetSPTableEtDataAdapter(myDbCommand, out myDataTable);
             return new NestBar_Table(myDataTable);
         }
 
@@ -194,7 +194,7 @@ namespace NormeLin.Plm.NestBar
                                             , NestSPDef.NestBarId
                                             , System.Data.DbType.Int32
                                             , barId );
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter( myDbCommand, out myDataTable );
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter( myDbCommand, out myDataTable );
                 return new NestBar_Table( myDataTable );
             }
             catch
@@ -331,7 +331,7 @@ namespace NormeLin.Plm.NestBar
                                             , NestSPDef.ParNestId
                                             , System.Data.DbType.Int32
                                             , nesId );
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter( myDbCommand, out myDataTable );
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter( myDbCommand, out myDataTable );
 
                 // The adapter can return computed columns as read-only or non-nullable. Their
                 // flags are relaxed here so callers can edit the returned table.
@@ -425,7 +425,7 @@ namespace NormeLin.Plm.NestBar
                                             , "@MefId"
                                             , System.Data.DbType.Int32
                                             , mefId );
-                bij = ConnexionManager.PlmMain.GetSPTableEtDataAdapter( myDbCommand, out myDataTable );
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter( myDbCommand, out myDataTable );
                 myDataTable.Columns[NestColNames.OpenKey].ReadOnly = false;
                 myDataTable.Columns[NestColNames.OvalKey].ReadOnly = false;
                 myDataTable.Columns[NestColNames.SolrozoMatId].ReadOnly = false;

@@ -199,7 +199,7 @@ END
                 {
                     ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntIntListParameter(cmd, "processingIds", processingIds);
                 }
-                ffc = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref table);
+                dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref table);
 
                 var dataTable = new Nestdet_Table(table);
                 {

@@ -23,7 +23,7 @@ namespace NormeLin.Plm.Nestdet
             sSql += "FROM NestNest INNER JOIN NestNestdet ON NestNest.Id = NestNestdet.IdNest" + Environment.NewLine;
             sSql += "INNER JOIN NestDet ON NestNest.IdPANSO = NestDet.IdPanSo" + Environment.NewLine;
             sSql += "WHERE NestDet.IdMef=" + mefId;
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sSql, out dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sSql, out dt);
             // The table name is set before StrongTyping runs on the table.
             dt.TableName = "Nestdet";
             StrongTyping(dt);
@@ -69,7 +69,7 @@ namespace NormeLin.Plm.Nestdet
             }
             sSql = sSql + ")";
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sSql, out dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sSql, out dt);
             return new Nestdet_Table(dt);
         }
     }

@@ -32,7 +32,7 @@ namespace NormeLin.Plm.Nestdet
 
             // The adapter fills spTable through the ref argument; it stays null until this call
             // returns.
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (dbcommand, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (dbcommand, ref spTable);
 
             //4.
             return new Nestdet_Table (spTable);
@@ -47,7 +47,7 @@ namespace NormeLin.Plm.Nestdet
             SP_DataTable spTable = null;
 
             //2. Заполним таблацу спискмо записей
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (GetByNesIdSql (iNesId, withEmptyQuantity, initTrimCutInfo), ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (GetByNesIdSql (iNesId, withEmptyQuantity, initTrimCutInfo), ref spTable);
 
             // InitTable runs on the raw table before it is wrapped, so the wrapper sees the
             // prepared columns. GetByMefId and the other mark-file loaders skip this step.
@@ -83,7 +83,7 @@ namespace NormeLin.Plm.Nestdet
             // @nestingId.
             sql += GetNestingSql(withPrfCat);
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (sql, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (sql, ref spTable);
 
             InitTable (spTable);
 
@@ -106,7 +106,7 @@ namespace NormeLin.Plm.Nestdet
             sql += "  set @nesMefId = " + mefId.ToString() + ";" + Environment.NewLine + Environment.NewLine;
             sql += GetByMefIdSql () + Environment.NewLine;
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (sql, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (sql, ref spTable);
             
             //3.
             return new Nestdet_Table (spTable);
@@ -139,7 +139,7 @@ namespace NormeLin.Plm.Nestdet
 
             DbCommand command = ConnexionManager.PlmMain.GetCommand (sql);
                 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (command, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (command, ref spTable);
 
             return new Nestdet_Table (spTable);
         }
@@ -192,7 +192,7 @@ namespace NormeLin.Plm.Nestdet
                 ConnexionManager.PlmMain.AddParameter (command, "@bradavanMef" + i, DbType.String, bradavanMef[i]);
             }
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (command, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (command, ref spTable);
 
             return new Nestdet_Table (spTable);
         }
@@ -262,7 +262,7 @@ namespace NormeLin.Plm.Nestdet
             dbCommand = ConnexionManager.PlmMain.GetCommand (sql);
             ConnexionManager.PlmMain.AddIntListParameter (dbCommand, "@mefIds", mefIds);
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (dbCommand, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (dbCommand, ref spTable);
 
 
             return new Nestdet.Nestdet_Table (spTable);
@@ -300,7 +300,7 @@ namespace NormeLin.Plm.Nestdet
             // the assembled query must refer to @nesMefId.
             ConnexionManager.PlmMain.AddParameter (sqlCommand, "@nesMefId", DbType.Int32, mefId);
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (sqlCommand, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (sqlCommand, ref spTable);
 
 
             // 3. Настраиваем таблицу
@@ -345,7 +345,7 @@ namespace NormeLin.Plm.Nestdet
             sql += "   and tmcBonus = " + nesBon.ToString();
 
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (sql, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (sql, ref spTable);
 
             //3. Возвращаем результат.
             return new Nestdet.Nestdet_Table (spTable);
@@ -397,7 +397,7 @@ namespace NormeLin.Plm.Nestdet
             ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIdListParameter (command, pceIdList, "@bradavanPceIds");
 
             // The table is returned as filled, with no InitTable step and no primary key set.
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (command, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter (command, ref spTable);
 
 
             return new Nestdet.Nestdet_Table (spTable);

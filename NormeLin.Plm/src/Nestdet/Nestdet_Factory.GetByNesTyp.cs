@@ -20,8 +20,8 @@ namespace NormeLin.Plm.Nestdet {
 			DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(text);
 			ConnexionManager.PlmMain.AddParameter(dbCommand, "@NestingType", DbType.Int32, (int)nestingType);
 			SP_DataTable dataTable = null;
-			// Each call overwrites the shared ffc field with the adapter for the latest query.
-			Nestdet_Factory.ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+			// Each call overwrites the shared dataAdapter field with the adapter for the latest query.
+			Nestdet_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
 			return new Nestdet_Table(dataTable);
 		}
 		public static Nestdet_Table GetCatalogByProfileAndMaterial(HashSet<PartSelectionCriteria> bradavanCriteria, NestingType nestingType, int cpyId) {
@@ -63,7 +63,7 @@ namespace NormeLin.Plm.Nestdet {
 			ConnexionManager.PlmMain.AddTableParameter(dbCommand, "@mypArray", bradavanCriteria.ToSqlDataRecordList(), "PartSelectionCriteria");
 			ConnexionManager.PlmMain.AddParameter(dbCommand, "@cpyId", DbType.Int32, cpyId);
 			SP_DataTable dataTable = null;
-			Nestdet_Factory.ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+			Nestdet_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
 			return new Nestdet_Table(dataTable);
 		}
 		public static Nestdet_Table GetNestDetForCleaner(int nesBon) {
@@ -123,7 +123,7 @@ namespace NormeLin.Plm.Nestdet {
 			ConnexionManager.PlmMain.AddIntParameter(dbCommand, "@nesBon", nesBon);
 			ConnexionManager.PlmMain.AddParameter(dbCommand, "@profileThicknessTolerance", DbType.Double, Param.ProfileThicknessTolerance);
 			SP_DataTable dataTable = null;
-			Nestdet_Factory.ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+			Nestdet_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
 			return new Nestdet_Table(dataTable);
 		}
 		/// <summary>
@@ -150,7 +150,7 @@ namespace NormeLin.Plm.Nestdet {
 			DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(text);
 			// The bar ids are sent as one list parameter named @bars.
 			ConnexionManager.PlmMain.AddIntListParameter(dbCommand, "@bars", barIds);
-			Nestdet_Factory.ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
+			Nestdet_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out dataTable);
 			// PrepareEditableColumns runs on the raw table before it is wrapped.
 			Nestdet_Factory.PrepareEditableColumns(dataTable);
 			return new Nestdet_Table(dataTable);
@@ -173,7 +173,7 @@ namespace NormeLin.Plm.Nestdet {
 			// mefId is an int, so only digits and a possible minus sign go into the text.
 			text = text + "Where  NUP = " + mefId + Environment.NewLine;
 			SP_DataTable dataTable = null;
-			Nestdet_Factory.ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(text, out dataTable);
+			Nestdet_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(text, out dataTable);
 			return dataTable;
 		}
 		public static DataTable GetNestdetQtyGUIDForMef(int mefId) {
@@ -192,7 +192,7 @@ namespace NormeLin.Plm.Nestdet {
 			// skips nulls, so the result is a single row, and it is 0 when nothing matches.
 			text += "SELECT COUNT (qprStaIdCod) AS qprStaIdCod FROM cte1 WHERE qprStaIdCod IN (3, 4, 8, 9, 13, 14)";
 			SP_DataTable dataTable = null;
-			Nestdet_Factory.ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(text, out dataTable, false, true);
+			Nestdet_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(text, out dataTable, false, true);
 			return dataTable;
 		}
 	}

@@ -7,22 +7,22 @@ namespace NormeLin.Plm.Nestdet
     public static partial class Nestdet_Factory
     {
         /// <summary>
-        /// Every method stores the adapter state in the shared static ffc field, so the class keeps
+        /// Every method stores the adapter state in the shared static dataAdapter field, so the class keeps
         /// one adapter at a time and concurrent calls overwrite each other's.
         /// </summary>
         public static Nestdet_Table GetEmptyTable()
         {
-            return new Nestdet_Table(ConnexionManager.PlmMain.GetEmptyDataTable(Nestdet_T.TABLE_NAME, ref ffc));
+            return new Nestdet_Table(ConnexionManager.PlmMain.GetEmptyDataTable(Nestdet_T.TABLE_NAME, ref dataAdapter));
         }
 
         public static Nestdet_Table GetAll()
         {
-            return new Nestdet_Table(ConnexionManager.PlmMain.GetSPAll(Nestdet_T.TABLE_NAME, ref ffc));
+            return new Nestdet_Table(ConnexionManager.PlmMain.GetSPAll(Nestdet_T.TABLE_NAME, ref dataAdapter));
         }
 
         public static Nestdet_Table GetById(int iIdNestdet)
         {
-            return new Nestdet_Table(ConnexionManager.PlmMain.GetSPById(Nestdet_T.TABLE_NAME, Nestdet_T.SP_GET_BY_ID, iIdNestdet, ref ffc, ""));
+            return new Nestdet_Table(ConnexionManager.PlmMain.GetSPById(Nestdet_T.TABLE_NAME, Nestdet_T.SP_GET_BY_ID, iIdNestdet, ref dataAdapter, ""));
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace NormeLin.Plm.Nestdet
             // text; the row-validity filter above keeps only rows whose C_ENREGOK is 0.
             sql += "AND (" + (Param.TnestDet) + "." + Nestdet_T.C_FABNESTHEAD + " = " + nedId + ") " + Environment.NewLine;
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sql, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sql, ref dt);
             return new Nestdet_Table(dt);
         }
 
@@ -79,7 +79,7 @@ namespace NormeLin.Plm.Nestdet
 
             cmd = ConnexionManager.PlmMain.GetCommand(strSql);
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "FabNestDetIds", bradavanNedIds);
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             return new Nestdet_Table(dt);
         }
     }

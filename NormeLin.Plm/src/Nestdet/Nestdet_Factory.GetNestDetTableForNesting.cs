@@ -19,7 +19,7 @@ namespace NormeLin.Plm.Nestdet
         {
             SP_DataTable tblBase = null;
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(GetSQNestingDetById(iMef, (int)type, (int)targetType, noPartStock), out tblBase);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(GetSQNestingDetById(iMef, (int)type, (int)targetType, noPartStock), out tblBase);
             //creation des nestingdet table à partir de la table de base de donnnées
             InitRole(tblBase);
             return new Nestdet_Table(tblBase);
@@ -34,7 +34,7 @@ namespace NormeLin.Plm.Nestdet
         {
             SP_DataTable tblBase = null;
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(GetSQNestingDetById(iMef, (int)type, typeimb, nesIdExclude, noPartStock, initTrimCutInfo), out tblBase);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(GetSQNestingDetById(iMef, (int)type, typeimb, nesIdExclude, noPartStock, initTrimCutInfo), out tblBase);
             //creation des nestingdet table à partir de la table de base de donnnées
             InitRole(tblBase);
             return new Nestdet_Table(tblBase);
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.Nestdet
         {
             SP_DataTable tblBase = null;
 
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(GetNestDetTableOtherNestingNotProvisoireStr(iMefId, iNesId, (int)type), out tblBase);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(GetNestDetTableOtherNestingNotProvisoireStr(iMefId, iNesId, (int)type), out tblBase);
             //creation des nestingdet table à partir de la table de base de donnnées
             InitRole(tblBase);
             return new Nestdet_Table(tblBase);
@@ -230,7 +230,7 @@ namespace NormeLin.Plm.Nestdet
             }
             // Rows are grouped by nesting and kept in detail-number order.
             sq += " ORDER BY nestdet.NES_ID,nestdet.NED_NUMBER";
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sq, out tblBase, false, true);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sq, out tblBase, false, true);
             // Deletions on this table are flagged through SetLmfModOnDeleting.
             return new Nestdet_Table(tblBase) { SetLmfModOnDeleting =true};
         }

@@ -554,7 +554,7 @@ namespace NormeLin.Plm.Nestdet
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sqlQuery);
             ConnexionManager.PlmMain.AddStringParameter(cmd, "SESSION_ID", sessionGuid);
             SP_DataTable dataTable = null;
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false, false);
 
             return dataTable;
         }
@@ -593,7 +593,7 @@ namespace NormeLin.Plm.Nestdet
             ConnexionManager.PlmMain.AddStringParameter(cmd, "SESSION_ID", sessionGuid);
             ConnexionManager.PlmMain.AddIntIntListParameter(cmd, "keysId", keysId);
             SP_DataTable dataTable = null;
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable, false, false);
 
             return dataTable;
         }
@@ -694,7 +694,7 @@ namespace NormeLin.Plm.Nestdet
             ConnexionManager.PlmMain.AddIdListParameter(dbCommand, nedIdList, "nedIdList");
 
             SP_DataTable dataTable = null;
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
             Dictionary<int, IRatInfo> dic = new Dictionary<int, IRatInfo>();
 
             // dic.Add throws if the same ned_id comes back twice. DISTINCT only removes rows that
@@ -982,7 +982,7 @@ namespace NormeLin.Plm.Nestdet
             ConnexionManager.PlmMain.AddIntListParameter(dbCommand, "mefIds", mefIds.ToArray());
 
             SP_DataTable dataTable = null;
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dataTable);
 
             return dataTable;
         }
@@ -1028,7 +1028,7 @@ namespace NormeLin.Plm.Nestdet
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "mefIds", mefIds.ToArray());
 
             SP_DataTable dataTable = null;
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
 
             return dataTable;
         }

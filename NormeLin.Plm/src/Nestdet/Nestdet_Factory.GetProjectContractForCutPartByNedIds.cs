@@ -68,10 +68,10 @@ namespace NormeLin.Plm.Nestdet
                 // @CNT_ID is always sent as 0; the rows are selected only by the @ME_F_IDS list.
                 cnxObject.AddIntParameter(cmd, "@CNT_ID", 0);
                 
-                // The data adapter is kept in the static field ffc, and Save later reuses it to
+                // The data adapter is kept in the static field dataAdapter, and Save later reuses it to
                 // write the table. Save therefore depends on this method having run first, and a
                 // later call replaces the adapter for every caller.
-                ffc = cnxObject.GetSPTableEtDataAdapter(cmd, out dataTable);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dataTable);
                 return dataTable;
             }
             return null;
@@ -372,9 +372,9 @@ namespace NormeLin.Plm.Nestdet
         /// </summary>
         public static void Save(Nestdet_Table tblNestdet)
         {
-            // This saves through the adapter left in ffc by the last
+            // This saves through the adapter left in dataAdapter by the last
             // GetProjectContractForCutPartByNedIds call, so its commands must match this table.
-            ConnexionManager.PlmMain.SaveTable(ffc, tblNestdet);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblNestdet);
         }
         // ------------------------------------------
         //                    OUTILS

@@ -49,9 +49,9 @@ namespace NormeLin.Plm.Nestdet
                 if (nestdetRow.JOB_ID != DBNull.Value) qry += "AND       Nestdet_VentilationView.JOB_ID              = " + nestdetRow.JOB_ID.ToString() + Environment.NewLine;
             }
             qry += "ORDER BY      Nestdet_VentilationView.NED_ID " + Environment.NewLine;
-            // rslt is filled through the ref argument; the return value of the call is kept in ffc
+            // rslt is filled through the ref argument; the return value of the call is kept in dataAdapter
             // and not checked here.
-            ffc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(qry, ref rslt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(qry, ref rslt);
             return rslt;
         }
 

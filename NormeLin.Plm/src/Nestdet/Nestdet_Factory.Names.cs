@@ -6,6 +6,6 @@ namespace NormeLin.Plm.Nestdet
     public static partial class Nestdet_Factory
     {
         // The adapter the queries keep and Save writes back through (Nestdet_Factory.GetProjectContractForCutPartByNedIds); its declaration did not come with the commit.
-        internal static DbDataAdapter ffc;
+        internal static DbDataAdapter dataAdapter;
     }
 }

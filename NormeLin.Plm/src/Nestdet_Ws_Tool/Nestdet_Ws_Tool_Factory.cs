@@ -16,14 +16,14 @@ namespace NormeLin.Plm.Nestdet_Ws_Tool {
 		/// query ran last; a Get that throws before reassignment leaves the previous adapter in
 		/// place.
 		/// </summary>
-		private static DbDataAdapter faw;
+		private static DbDataAdapter dataAdapter;
 
 		/// <summary>
 		/// Call only after a Get on the same table; the table's columns must match the adapter from
 		/// that last Get.
 		/// </summary>
 		static public void Save (Nestdet_Ws_Tool_Table table) {
-			ConnexionManager.PlmMain.SaveTable(faw, table);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, table);
 		}
 
 		/// <summary>
@@ -40,7 +40,7 @@ namespace NormeLin.Plm.Nestdet_Ws_Tool {
 				sb.Append(Select());
 
 				cmd = ConnexionManager.PlmMain.GetCommand(sb.ToString());
-				faw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref table);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref table);
 
 				table.TableName = "Nestdet_Ws_Tool";
 				output = new Nestdet_Ws_Tool_Table(table);
@@ -77,7 +77,7 @@ namespace NormeLin.Plm.Nestdet_Ws_Tool {
                 cmd = ConnexionManager.PlmMain.GetCommand(sb.ToString());
 				ConnexionManager.PlmMain.AddParameter(cmd, "NWT_NED_ID", DbType.Int32, nesId);
 				// The adapter is writable here, so rows from this query can be saved.
-				faw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out table);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out table);
 
 				table.TableName = "Nestdet_Ws_Tool";
 				output = new Nestdet_Ws_Tool_Table(table);
@@ -130,7 +130,7 @@ namespace NormeLin.Plm.Nestdet_Ws_Tool {
 
 				cmd = ConnexionManager.PlmMain.GetCommand(sb.ToString());
 				ConnexionManager.PlmMain.AddParameter(cmd, "MEF_ID", DbType.Int32, mefId);
-				faw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out table);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out table);
 
 				table.TableName = "Nestdet_Ws_Tool";
 				output = new Nestdet_Ws_Tool_Table(table);
