@@ -8,7 +8,7 @@ namespace NormeLin.Plm.KeyAss_Item_Rev
     public static class KeyAss_Item_Rev_Factory
     {
         // l'adaptateur associé au recupereteur de table
-        private static DbDataAdapter cic;
+        private static DbDataAdapter dataAdapter;
         /// <summary>
         /// Recupere en BD toutes les lignes de KEYASS_ITEM_REV
         /// </summary>
@@ -17,7 +17,7 @@ namespace NormeLin.Plm.KeyAss_Item_Rev
         {
             // The adapter is stored in the shared static field and later used by Save, so call
             // GetAll or GetEmpty before Save. Each new load replaces the adapter for every table.
-            return new KeyAss_Item_Rev_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("SP_GET_KEYASS_ITEM_REV", ref cic));
+            return new KeyAss_Item_Rev_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("SP_GET_KEYASS_ITEM_REV", ref dataAdapter));
         }
         /// <summary>
         /// Retourne une table vide ayant la meme structure
@@ -26,7 +26,7 @@ namespace NormeLin.Plm.KeyAss_Item_Rev
         public static KeyAss_Item_Rev_Table GetEmpty()
         {
             // Id -1 is passed so the procedure returns no rows, only the column layout.
-            return new KeyAss_Item_Rev_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPById("ID", "SET_KEYASS_ITEM_REV_PART_NULL", -1, ref cic, ""));
+            return new KeyAss_Item_Rev_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPById("ID", "SET_KEYASS_ITEM_REV_PART_NULL", -1, ref dataAdapter, ""));
         }
         /// <summary>
         /// Enregistre la table dans la base de données
@@ -34,7 +34,7 @@ namespace NormeLin.Plm.KeyAss_Item_Rev
         /// <param name="tblKeyAssItemRev"></param>
         public static void Save(KeyAss_Item_Rev_Table tblKeyAssItemRev)
         {
-            ((ConnectionFlavorBase)ConnexionManager.PlmMain).SaveTable(cic, tblKeyAssItemRev);
+            ((ConnectionFlavorBase)ConnexionManager.PlmMain).SaveTable(dataAdapter, tblKeyAssItemRev);
         }
     }
 }

@@ -8,7 +8,7 @@ using NormeLin;
 namespace NormeLin.Plm.KeyAss_Typ {
 
     public static class KeyAss_Typ_Factory {
-        private static DbDataAdapter gad;
+        private static DbDataAdapter dataAdapter;
 
         public static string sQueryInsertNew(KeyAss.KeyAss_Row keyassRow) {
 
@@ -168,7 +168,7 @@ namespace NormeLin.Plm.KeyAss_Typ {
         }
 
         public static KeyAss_Typ_Table GetKeyAssTypEmpty() {
-            return new KeyAss_Typ_Table(ConnexionManager.PlmMain.GetSPById("SPKeyAssTyp_GetById", "", -1, ref gad, ""));
+            return new KeyAss_Typ_Table(ConnexionManager.PlmMain.GetSPById("SPKeyAssTyp_GetById", "", -1, ref dataAdapter, ""));
         }
 
         public static KeyAss_Typ_Table GetByMefId(int mefId) {
@@ -199,14 +199,14 @@ namespace NormeLin.Plm.KeyAss_Typ {
                 ConnexionManager.PlmMain.AddParameter(cmd, "@compid", DbType.Int32, ValvoNia.Base.CurrentCompany.ID);
             }
 
-            gad = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dtKeyAssTyp);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dtKeyAssTyp);
             tblKeyAssTyp = new KeyAss_Typ_Table(dtKeyAssTyp);
             tblKeyAssTyp.SetPrimaryKey(new[] { "ASS_ID", "PCE_ID" });
             return tblKeyAssTyp;
         }
 
         public static void Save(KeyAss_Typ_Table tblKeyAssTyp) {
-            ConnexionManager.PlmMain.SaveTable(gad, tblKeyAssTyp);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblKeyAssTyp);
         }
     }
 }

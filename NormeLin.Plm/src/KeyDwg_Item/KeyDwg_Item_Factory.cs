@@ -29,15 +29,15 @@ namespace NormeLin.Plm.KeyDwg_Item
         /// Every loader below overwrites this shared adapter, and Save writes through whichever
         /// adapter was stored last, so a table should be saved before another table is loaded.
         /// </summary>
-        private static DbDataAdapter cib;
+        private static DbDataAdapter dataAdapter;
 
 
 
         public static KeyDwg_Item_Table GetByAssId(int iIdASS)
         {
-            // The adapter produced by this query is kept in cib so that Save can write the
+            // The adapter produced by this query is kept in dataAdapter so that Save can write the
             // returned table back.
-            return new KeyDwg_Item_Table(ConnexionManager.PlmMain.GetSPById("[sp_GetKeyDwgItem_ListActAssID]", "idAss", iIdASS, ref cib));
+            return new KeyDwg_Item_Table(ConnexionManager.PlmMain.GetSPById("[sp_GetKeyDwgItem_ListActAssID]", "idAss", iIdASS, ref dataAdapter));
         }
 
 
@@ -45,7 +45,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 
         public static KeyDwg_Item_Table GetByDwgId(int iIdDWG)
         {
-            return new KeyDwg_Item_Table(ConnexionManager.PlmMain.GetSPById("[sp_GetByDwgId_ListItems]", "idDwg", iIdDWG, ref cib));
+            return new KeyDwg_Item_Table(ConnexionManager.PlmMain.GetSPById("[sp_GetByDwgId_ListItems]", "idDwg", iIdDWG, ref dataAdapter));
             
         }
 
@@ -84,7 +84,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 
             // The adapter is stored only after the command and its @idCom parameter are fully
             // built.
-            cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
 			}
             return new KeyDwg_Item_Table(spTable);
         }
@@ -114,7 +114,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 				ConnexionManager.PlmMain.AddParameter(cmd, "@IdDWG", DbType.Int32, iIdDWG);
 			}
 
-            cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
 			
             return new KeyDwg_Item_Table(spTable);
         }
@@ -129,14 +129,14 @@ namespace NormeLin.Plm.KeyDwg_Item
 
             ConnexionManager.PlmMain.AddIdListParameter(cmd, assIds, "@assIds");
             
-            cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
             return new KeyDwg_Item_Table(spTable);
         }
 
         public static KeyDwg_Item_Table GetAll()
         {
             
-            return new KeyDwg_Item_Table(ConnexionManager.PlmMain.GetSPAll("[sp_GetAll_KeyDwgItem]", ref cib));
+            return new KeyDwg_Item_Table(ConnexionManager.PlmMain.GetSPAll("[sp_GetAll_KeyDwgItem]", ref dataAdapter));
         }
 
 
@@ -182,7 +182,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 						ConnexionManager.PlmMain.AddParameter(cmd, "@idCom", DbType.Int32, CurrentCompany.ID);
 						ConnexionManager.PlmMain.AddParameter(cmd, "@noImport", DbType.Int32, iNoImport);
 
-				cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable, false, false);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable, false, false);
 				// QTE is unlocked so callers can adjust quantities on the imported rows before
 				// Save writes them back.
 				spTable.Columns["QTE"].ReadOnly = false;
@@ -237,7 +237,7 @@ namespace NormeLin.Plm.KeyDwg_Item
                     ConnexionManager.PlmMain.AddParameter(cmd, "@assId", DbType.Int32, assId);
                 }
 
-                cib = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref spTable);
 
                 return new KeyDwg_Item_Table(spTable);
             }
@@ -307,7 +307,7 @@ namespace NormeLin.Plm.KeyDwg_Item
 				// Command Creation
 				cmd = ConnexionManager.Plm(fromArchive).GetCommand(sCommand);
 
-				cib = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, ref spTable);
+				dataAdapter = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, ref spTable);
 			}
 			
 			return new KeyDwg_Item_Table(spTable);
@@ -364,7 +364,7 @@ namespace NormeLin.Plm.KeyDwg_Item
                 }
             }
             cmd = connection.GetCommand(sCommand);
-            cib = connection.GetSPTableEtDataAdapter(cmd, ref spTable, false, false);
+            dataAdapter = connection.GetSPTableEtDataAdapter(cmd, ref spTable, false, false);
 
             // Rows are copied into a list so the caller gets them without the SP_DataTable
             // wrapper.
@@ -383,7 +383,7 @@ namespace NormeLin.Plm.KeyDwg_Item
         /// </summary>
         public static void Save(KeyDwg_Item_Table tblKeyDwgItem)
         {
-            ConnexionManager.PlmMain.SaveTable(cib, tblKeyDwgItem);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblKeyDwgItem);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace NormeLin.Plm.SubAssembly
         /// Adapter from the most recent load by any method of this class. Save writes through it,
         /// so load and save must pair up with nothing loading in between.
         /// </summary>
-        private static DbDataAdapter adw;
+        private static DbDataAdapter dataAdapter;
 
         #endregion Fields
 
@@ -36,19 +36,19 @@ namespace NormeLin.Plm.SubAssembly
         /// </summary>
         public static SubAssembly_Table GetByPceId(int pceId)
         {
-            return new SubAssembly_Table(ConnexionManager.PlmMain.GetSPById(GammaStoredProcedures.ProductRelation_GetByPceId, GammaStoredProcedures.ProductRelation_UpdatePceId, pceId, ref adw));
+            return new SubAssembly_Table(ConnexionManager.PlmMain.GetSPById(GammaStoredProcedures.ProductRelation_GetByPceId, GammaStoredProcedures.ProductRelation_UpdatePceId, pceId, ref dataAdapter));
         }
         /// <summary>
         /// The argument is passed as the link id here even though it is named pceId.
         /// </summary>
         public static SubAssembly_Table GetByPreId(int pceId)
         {
-            return new SubAssembly_Table(ConnexionManager.PlmMain.GetSPById(GammaStoredProcedures.ProductRelation_GetByPreId, GammaStoredProcedures.ProductRelation_UpdatePreId, pceId, ref adw));
+            return new SubAssembly_Table(ConnexionManager.PlmMain.GetSPById(GammaStoredProcedures.ProductRelation_GetByPreId, GammaStoredProcedures.ProductRelation_UpdatePreId, pceId, ref dataAdapter));
         }
 
         public static SubAssembly_Table GetAll()
         {
-            return new SubAssembly_Table(ConnexionManager.PlmMain.GetSPAll(GammaStoredProcedures.ProductRelation_GetAll, ref adw));
+            return new SubAssembly_Table(ConnexionManager.PlmMain.GetSPAll(GammaStoredProcedures.ProductRelation_GetAll, ref dataAdapter));
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace NormeLin.Plm.SubAssembly
             {
                 // The adapter is kept for Save. The next two lines reopen PCE_ID and ASS_ID for
                 // editing, because they fail if either column is absent from the result.
-                adw = cnxObject.GetSPTableEtDataAdapter(dbCom, ref sTable);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCom, ref sTable);
                 sTable.Columns["PCE_ID"].ReadOnly = false;
                 sTable.Columns["ASS_ID"].ReadOnly = false;
                 return new SubAssembly_Table(sTable);
@@ -187,7 +187,7 @@ namespace NormeLin.Plm.SubAssembly
             sqlData += "INNER JOIN PRODUCT_RELATION_TABLE PRE ON MEF.PCE_ID = PRE.PRE_ID" + Environment.NewLine;
             sqlData += "WHERE MEF.MEF_ID = " + mefId.ToString();
            
-            adw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlData, ref sTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlData, ref sTable);
 
             return new SubAssembly_Table(sTable);
 
@@ -206,7 +206,7 @@ namespace NormeLin.Plm.SubAssembly
             sqlData += "FROM MEF_MARK_TABLE MEF" + Environment.NewLine;
             sqlData += "INNER JOIN PRODUCT_RELATION_TABLE PRE ON MEF.PCE_ID = PRE.PRE_ID" + Environment.NewLine;
             sqlData += "WHERE MEF.MEF_ID = " + mefId.ToString();
-            adw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlData, ref sTable);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlData, ref sTable);
             return new SubAssembly_Table(sTable);
         }
 
@@ -225,7 +225,7 @@ namespace NormeLin.Plm.SubAssembly
             dbCom = ConnexionManager.PlmMain.GetCommand(sql);
             ConnexionManager.PlmMain.AddParameter(dbCom, "iPceId", DbType.Int32, iPceId);
             ConnexionManager.PlmMain.AddParameter(dbCom, "iPreId", DbType.Int32, iPreId);
-            adw = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCom, ref dtb);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCom, ref dtb);
             if (dtb.Rows.Count == 1)
                 return dtb.Rows[0];
             return null;
@@ -238,7 +238,7 @@ namespace NormeLin.Plm.SubAssembly
         /// </summary>
         public static void Save(SubAssembly_Table tblSubAssembly)
         {
-            ConnexionManager.PlmMain.SaveTable(adw, tblSubAssembly);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblSubAssembly);
         }
 
         #endregion Methods

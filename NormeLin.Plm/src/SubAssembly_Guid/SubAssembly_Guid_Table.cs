@@ -187,16 +187,16 @@ namespace NormeLin.Plm.SubAssembly_Guid
         /// most recently, so a table should be saved before another table is loaded through this
         /// factory.
         /// </summary>
-        private static System.Data.Common.DbDataAdapter cxt;
+        private static System.Data.Common.DbDataAdapter dataAdapter;
 
         public static SubAssembly_Guid_Table GetAll()
             {
-            return new SubAssembly_Guid_Table( ConnexionManager.PlmMain.GetSPAll( lm.iwe(707271), ref cxt ) );
+            return new SubAssembly_Guid_Table( ConnexionManager.PlmMain.GetSPAll( lm.iwe(707271), ref dataAdapter ) );
             }
 
         public static SubAssembly_Guid_Table GetEmptyTable()
             {
-            return new SubAssembly_Guid_Table( ConnexionManager.PlmMain.GetEmptyDataTable( lm.iwe(707255), ref cxt ) );
+            return new SubAssembly_Guid_Table( ConnexionManager.PlmMain.GetEmptyDataTable( lm.iwe(707255), ref dataAdapter ) );
             }
 
         /// <summary>
@@ -339,7 +339,7 @@ namespace NormeLin.Plm.SubAssembly_Guid
             System.Data.Common.DbCommand cmd = cnxObject.GetCommand( sqlCommandStr );
 
             // get data from db
-            cxt = cnxObject.GetSPTableEtDataAdapter(cmd, ref dataTable);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dataTable);
 
             // call table constructor
             return new SubAssembly_Guid_Table( dataTable );
@@ -365,7 +365,7 @@ namespace NormeLin.Plm.SubAssembly_Guid
                 ConnexionManager.PlmMain.AddParameter(myCommand, lm.iwe(714799), DbType.Int32, keyDiId);
 
                 SP_DataTable dataTable = null;
-                cxt = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref dataTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCommand, ref dataTable);
                 #endregion
                 return new SubAssembly_Guid_Table(dataTable);
                 }
@@ -382,7 +382,7 @@ namespace NormeLin.Plm.SubAssembly_Guid
         /// </summary>
         public static void Save( SubAssembly_Guid_Table tblKeyAssGuid )
             {
-            ConnexionManager.PlmMain.SaveTable( cxt, tblKeyAssGuid );
+            ConnexionManager.PlmMain.SaveTable( dataAdapter, tblKeyAssGuid );
             }
         }
     #endregion

@@ -18,7 +18,7 @@ namespace NormeLin.Plm.SubAssembly_Item
         /// writes through whichever adapter the last of those calls left, so save a table before
         /// another load replaces it.
         /// </summary>
-        private static DbDataAdapter cxr;
+        private static DbDataAdapter dataAdapter;
 
         /// <summary>
         /// Loads every instance row through the generic SubAssembly_Item procedure and keeps its
@@ -27,7 +27,7 @@ namespace NormeLin.Plm.SubAssembly_Item
         public static SubAssembly_Item_Table GetAll()
         {
             //requete
-            return new SubAssembly_Item_Table(ConnexionManager.PlmMain.GetSPAll("SubAssembly_Item", ref cxr));
+            return new SubAssembly_Item_Table(ConnexionManager.PlmMain.GetSPAll("SubAssembly_Item", ref dataAdapter));
         }
 
         /// <summary>
@@ -190,7 +190,7 @@ namespace NormeLin.Plm.SubAssembly_Item
             // test for null.
             try
             {
-                cxr = cnxObject.GetSPTableEtDataAdapter(cx, ref preAssTable);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cx, ref preAssTable);
                 //creer le tableau
                 myRetour = new SubAssembly_Item_Table(preAssTable);
                 // These are stored exactly as passed, so they may be -1 when that filter was not
@@ -272,7 +272,7 @@ namespace NormeLin.Plm.SubAssembly_Item
         /// </summary>
         public static void Save(SubAssembly_Item_Table table)
         {
-            ConnexionManager.PlmMain.SaveTable(cxr, table);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, table);
         }
 
         #endregion

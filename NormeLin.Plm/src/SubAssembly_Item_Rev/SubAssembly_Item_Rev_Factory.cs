@@ -15,24 +15,24 @@ namespace NormeLin.Plm.SubAssembly_Item_Rev
         /// This adapter is separate from the SubAssembly_Item one. Save uses whichever of GetAll or
         /// GetEmpty ran last.
         /// </summary>
-        private static DbDataAdapter cxr;
+        private static DbDataAdapter dataAdapter;
 
         public static SubAssembly_Item_Rev_Table GetAll()
         {
             //requete
-            return new SubAssembly_Item_Rev_Table(ConnexionManager.PlmMain.GetSPAll("SubAssemblyItemRev", ref cxr));
+            return new SubAssembly_Item_Rev_Table(ConnexionManager.PlmMain.GetSPAll("SubAssemblyItemRev", ref dataAdapter));
         }
 
         public static SubAssembly_Item_Rev_Table GetEmpty()
         {
             // Loading ID -1 gives the table schema with no rows, which relies on no revision row
             // having ID -1.
-            return new SubAssembly_Item_Rev_Table(ConnexionManager.PlmMain.GetSPById("SubAssemblyItemRev", "PREASSI_REV_ID", -1, ref cxr, ""));
+            return new SubAssembly_Item_Rev_Table(ConnexionManager.PlmMain.GetSPById("SubAssemblyItemRev", "PREASSI_REV_ID", -1, ref dataAdapter, ""));
         }
 
         public static void Save(SubAssembly_Item_Rev_Table table)
         {
-            ConnexionManager.PlmMain.SaveTable(cxr, table);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, table);
         }
 
         #endregion Fonction externe requise
