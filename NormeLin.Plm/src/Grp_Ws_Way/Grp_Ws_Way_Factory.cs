@@ -15,7 +15,7 @@ namespace NormeLin.Plm.Grp_Ws_Way
 		/// most recent load left here, so load and save of one table must not interleave with
 		/// another load.
 		/// </summary>
-		private static DbDataAdapter bla;
+		private static DbDataAdapter dataAdapter;
 		/// <summary>
 		/// Returns query text only and runs nothing. The group id is appended as text to the end of
 		/// the last fragment.
@@ -43,7 +43,7 @@ namespace NormeLin.Plm.Grp_Ws_Way
 			cmd = ConnexionManager.PlmMain.GetCommand(queryBuilder);
 			ConnexionManager.PlmMain.AddParameter(cmd, lm.iwe(378418), DbType.Int32, cpyId);
 			// Keeps the adapter for a later Save of the returned table.
-			bla = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 			// Relaxes the null rule on one column so edited rows can leave it empty.
 			dt.Columns[lm.iwe(381126)].AllowDBNull = true;
 			return new Grp_Ws_Way_Table(dt);
@@ -70,7 +70,7 @@ namespace NormeLin.Plm.Grp_Ws_Way
 			dt = null;
 			cmd = ConnexionManager.PlmMain.GetCommand(queryBuilder);
 			ConnexionManager.PlmMain.AddParameter(cmd, lm.iwe(383407), DbType.Int32, mefId);
-			bla = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 			// As in GetByCpyId, one column accepts nulls before the table is wrapped.
 			dt.Columns[lm.iwe(382539)].AllowDBNull = true;
 			return new Grp_Ws_Way_Table(dt);
@@ -90,14 +90,14 @@ namespace NormeLin.Plm.Grp_Ws_Way
 			dt = null;
 			cmd = ConnexionManager.PlmMain.GetCommand(queryBuilder);
 			ConnexionManager.PlmMain.AddParameter(cmd, lm.iwe(387476), DbType.Int32, cpyId);
-			bla = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 			// No column is relaxed here, so the loaded null rules apply unchanged.
 			return new Grp_Ws_Way_Table(dt);
 		}
 		public static Grp_Ws_Way_Table GetByGrpId(int grpId)
 		{
 			// GetSPById also replaces the shared adapter through the ref argument.
-			return new Grp_Ws_Way_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(387248), lm.iwe(387182), grpId, ref bla, ""));
+			return new Grp_Ws_Way_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(387248), lm.iwe(387182), grpId, ref dataAdapter, ""));
 		}
 		/// <summary>
 		/// Lists the cutting stations for one company. The nesting type picks which fixed code list
@@ -136,7 +136,7 @@ namespace NormeLin.Plm.Grp_Ws_Way
 			}
 			queryBuilder += lm.iwe(390038) + Environment.NewLine;
 			// Runs the assembled text directly, with no parameter list.
-			bla = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(queryBuilder, ref dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(queryBuilder, ref dt);
 			// A four-column key lets callers find rows with Rows.Find and makes duplicate key rows
 			// fail.
 			dt.PrimaryKey = new DataColumn[]
@@ -161,7 +161,7 @@ namespace NormeLin.Plm.Grp_Ws_Way
 		/// </summary>
 		public static void Save(Grp_Ws_Way_Table tblGrp_Ws_Way)
 		{
-			ConnexionManager.PlmMain.SaveTable(bla, tblGrp_Ws_Way);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblGrp_Ws_Way);
 		}
 	}
 }

@@ -19,18 +19,18 @@ namespace NormeLin.Plm.WsHoleParamset
 		/// Adapter from the most recent load; Save writes through it, so save a table only after
 		/// loading it and before any other load here.
 		/// </summary>
-		private static DbDataAdapter bbd;
+		private static DbDataAdapter dataAdapter;
 
 		public static WsHoleParamset_Table GetAll()
 		{
 			return new WsHoleParamset_Table(ConnexionManager.PlmMain.GetSPAll("lscWsHoleParamsetGetAll",
-					ref bbd));
+					ref dataAdapter));
 		}
 		
 		public static WsHoleParamset_Table GetById(int iIdWsHoleParamset)
 		{
 			return new WsHoleParamset_Table(ConnexionManager.PlmMain.GetSPById("lscGetWsHoleParamsetbyId", "",
-					iIdWsHoleParamset, ref bbd));
+					iIdWsHoleParamset, ref dataAdapter));
 		}
 
 		/// <summary>
@@ -53,7 +53,7 @@ namespace NormeLin.Plm.WsHoleParamset
 				ConnexionManager.PlmMain.AddParameter(cmd, "@WS_ID", DbType.Int32, wsId);
 
 				// Replaces the shared adapter, so a later Save goes through this query's adapter.
-				bbd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref wsHoleParam);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref wsHoleParam);
 
 				tbl = new WsHoleParamset_Table(wsHoleParam);
 			}
@@ -93,7 +93,7 @@ namespace NormeLin.Plm.WsHoleParamset
 				ConnexionManager.PlmMain.AddParameter(cmd, "@FLAG2", DbType.Int32,
 					(int)ValvoNia.Base.Enums.ToolProperty.Drilling_And_Countersinking);
 
-				bbd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref wsHoleParam);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref wsHoleParam);
 
 				tbl = new WsHoleParamset_Table(wsHoleParam);
 			}
@@ -136,7 +136,7 @@ namespace NormeLin.Plm.WsHoleParamset
 				cmd = ConnexionManager.PlmMain.GetCommand(requete);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", DbType.Int32, cpyId);
 
-				bbd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref wsHoleParam);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref wsHoleParam);
                 tbl = new WsHoleParamset_Table(wsHoleParam);
             }
 			catch (Exception e)
@@ -153,7 +153,7 @@ namespace NormeLin.Plm.WsHoleParamset
 		public static void SetAll(SOLVEVAN_Table tbl)
 		{
 			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("lscGetWsHoleParamsetAll",
-					ref bbd));
+					ref dataAdapter));
 		}
 
 
@@ -173,7 +173,7 @@ namespace NormeLin.Plm.WsHoleParamset
 		/// </summary>
 		public static void Save(WsHoleParamset_Table tblWsHoleParamset)
 		{
-			ConnexionManager.PlmMain.SaveTable(bbd, tblWsHoleParamset);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblWsHoleParamset);
 		}
 
 	}

@@ -7,14 +7,14 @@ namespace NormeLin.Plm.WsLink
 {
     public static class WsLink_Factory
     {
-        private static DbDataAdapter bld;
+        private static DbDataAdapter dataAdapter;
         /// <summary>
         /// The adapter filled by GetByWsId or GetAll is kept in a static field and reused by Save,
         /// so one of them must run before saving.
         /// </summary>
-        public static WsLink_Table GetByWsId(int wsId) { return new WsLink_Table(ConnexionManager.PlmMain.GetSPById(T.WsLink, C.WS_ID, wsId, ref bld)); }
+        public static WsLink_Table GetByWsId(int wsId) { return new WsLink_Table(ConnexionManager.PlmMain.GetSPById(T.WsLink, C.WS_ID, wsId, ref dataAdapter)); }
 
-        public static WsLink_Table GetAll() { return new WsLink_Table(ConnexionManager.PlmMain.GetSPAll(T.WsLink, ref bld)); }
+        public static WsLink_Table GetAll() { return new WsLink_Table(ConnexionManager.PlmMain.GetSPAll(T.WsLink, ref dataAdapter)); }
 
         public static DbDataReader GetSecondaryExportForWorkstations(List<int> wsIdList)
         {
@@ -68,7 +68,7 @@ namespace NormeLin.Plm.WsLink
         /// </summary>
         public static void Save(WsLink_Table tblWsLink)
         {
-            ConnexionManager.PlmMain.SaveTable(bld, tblWsLink);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblWsLink);
         }
         #endregion Save
 

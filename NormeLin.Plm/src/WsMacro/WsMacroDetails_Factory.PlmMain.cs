@@ -7,7 +7,7 @@ using System.Linq;
 namespace NormeLin.Plm.WsMacro
 {
 	/// <summary>
-	/// All methods share the static adapter bph, so Save writes back through whichever query ran
+	/// All methods share the static adapter dataAdapter, so Save writes back through whichever query ran
 	/// last on any thread; load and save the same table in sequence.
 	/// </summary>
 	public static class WsMacroDetails_Factory
@@ -16,8 +16,8 @@ namespace NormeLin.Plm.WsMacro
 		{
 			if (cnxObject == null)
 				cnxObject = ConnexionManager.PlmMain;
-			// Stores the adapter in bph so a later Save can push changes made to this table.
-			return new WsMacroDetails_Table(cnxObject.GetSPAll("sp_WSMACD_GetAll", out bph));
+			// Stores the adapter in dataAdapter so a later Save can push changes made to this table.
+			return new WsMacroDetails_Table(cnxObject.GetSPAll("sp_WSMACD_GetAll", out dataAdapter));
 		}
 
 		public static WsMacroDetails_Table GetAllExtended(int cpyId, ConnectionMsSql cnxObject = null)
@@ -36,7 +36,7 @@ namespace NormeLin.Plm.WsMacro
 			// The query text never references @cpyId, so this parameter does not filter the rows;
 			// every joined detail row is returned whatever company is passed.
 			cnxObject.AddIntParameter(cmd,"@cpyId",cpyId);
-			bph = cnxObject.GetSPTableEtDataAdapter(cmd, out outTable);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out outTable);
 			// A primary key on WSMACD_ID is set by hand because the ad hoc query carries none, and
 			// Find and row merges on the table need one.
 			outTable.PrimaryKey=new DataColumn[]{outTable.Columns["WSMACD_ID"]};
@@ -54,9 +54,9 @@ namespace NormeLin.Plm.WsMacro
 		{
 			if (cnxObject == null)
 				cnxObject = ConnexionManager.PlmMain;
-			// Also replaces bph, so rows added to this empty table are saved with the empty-table
+			// Also replaces dataAdapter, so rows added to this empty table are saved with the empty-table
 			// adapter.
-			return new WsMacroDetails_Table(cnxObject.GetEmptyDataTable("sp_WSMACD_GetEmptyTable", out bph));
+			return new WsMacroDetails_Table(cnxObject.GetEmptyDataTable("sp_WSMACD_GetEmptyTable", out dataAdapter));
 		}
 
 		public static WsMacroDetails_Table GetByWsId(int wsId, ConnectionMsSql cnxObject = null)
@@ -70,7 +70,7 @@ namespace NormeLin.Plm.WsMacro
 			cqs+="WHERE WS_ID=@wsId"+Environment.NewLine;
 			DbCommand cmd = cnxObject.GetCommand(cqs);
 			cnxObject.AddIntParameter(cmd, "@wsId", wsId);
-			bph = cnxObject.GetSPTableEtDataAdapter(cmd, out outTable);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out outTable);
 			outTable.PrimaryKey=new DataColumn[]{outTable.Columns["WSMACD_ID"]};
 			return new WsMacroDetails_Table(outTable);
 		}
@@ -96,7 +96,7 @@ namespace NormeLin.Plm.WsMacro
 			cqs+="WHERE WS_ID=@wsId"+Environment.NewLine;
 			DbCommand cmd = cnxObject.GetCommand(cqs);
 			cnxObject.AddIntParameter(cmd, "@wsId", wsId);
-			bph = cnxObject.GetSPTableEtDataAdapter(cmd, out outTable);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out outTable);
 			outTable.PrimaryKey=new DataColumn[]{outTable.Columns["WSMACD_ID"]};
 			return new WsMacroDetails_Table(outTable);
 		}
@@ -148,7 +148,7 @@ namespace NormeLin.Plm.WsMacro
 			cnxObject.AddIntParameter(cmd, "@cpyId", cpyId);
 			// The false argument is passed here and in GetDefaultWsPerMacfNam but not in the table
 			// loaders; this table is returned raw, not wrapped for saving.
-			bph = cnxObject.GetSPTableEtDataAdapter(cmd, out outTable, false);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out outTable, false);
 			return outTable;
 		}
 
@@ -178,7 +178,7 @@ namespace NormeLin.Plm.WsMacro
 
 			DbCommand command = cnxObject.GetCommand(cqs);
 			cnxObject.AddIntParameter(command, "@cpyId", cpyId);
-			bph = cnxObject.GetSPTableEtDataAdapter(command, out outTable, false);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out outTable, false);
 			return outTable;
 		}
 
@@ -266,11 +266,11 @@ namespace NormeLin.Plm.WsMacro
 		{
 			if (cnxObject == null)
 				cnxObject = ConnexionManager.PlmMain;
-			// Relies on bph set by the last load; calling Save before any load passes a null
+			// Relies on dataAdapter set by the last load; calling Save before any load passes a null
 			// adapter.
-			cnxObject.SaveTable(bph, tbl);
+			cnxObject.SaveTable(dataAdapter, tbl);
 		}
 
-		private static DbDataAdapter bph;
+		private static DbDataAdapter dataAdapter;
 	}
 }

@@ -6,15 +6,15 @@ using System.Data.Common;
 namespace NormeLin.Plm.WsPath
 {
     /// <summary>
-    /// Every loader below replaces the one shared static adapter, aas. Save then writes through
+    /// Every loader below replaces the one shared static adapter, dataAdapter. Save then writes through
     /// whichever adapter was stored last, so a table should be saved before another query runs.
     /// </summary>
     public static class WsPath_Factory
     {
-        private static DbDataAdapter aas;
+        private static DbDataAdapter dataAdapter;
         public static WsPath_Table GetByWspId(int wspId)
         {
-            return new WsPath_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPById("SP_WSP_WS_PATH_GET_BY_WSP_ID", "@WSP_ID", wspId, ref aas, ""));
+            return new WsPath_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPById("SP_WSP_WS_PATH_GET_BY_WSP_ID", "@WSP_ID", wspId, ref dataAdapter, ""));
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace NormeLin.Plm.WsPath
             SP_DataTable dtResult = null;
             DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(text);
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbCommand, "@CPY_ID", DbType.Int32, cpyId);
-            aas = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbCommand, ref dtResult);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbCommand, ref dtResult);
             return new WsPath_Table(dtResult);
         }
         /// <summary>
@@ -78,13 +78,13 @@ namespace NormeLin.Plm.WsPath
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbCommand, "@WS1_ID", DbType.Int32, startWorkstationId);
             }
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbCommand, "@WS2_ID", DbType.Int32, endWorkstationId);
-            aas = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbCommand, ref dtResult);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbCommand, ref dtResult);
             return new WsPath_Table(dtResult);
         }
 
         public static WsPath_Table GetAll()
         {
-            return new WsPath_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("SP_WSP_WS_PATH_GET_ALL", ref aas));
+            return new WsPath_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("SP_WSP_WS_PATH_GET_ALL", ref dataAdapter));
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace NormeLin.Plm.WsPath
             DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(text);
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbCommand, "@CPY_ID", DbType.Int32, cpyId);
             SP_DataTable result = null;
-            aas = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbCommand, ref result);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbCommand, ref result);
             return result;
         }
 
@@ -121,7 +121,7 @@ namespace NormeLin.Plm.WsPath
         /// </summary>
         public static void Save(WsPath_Table tblWsTool)
         {
-            ((ConnectionFlavorBase)ConnexionManager.PlmMain).SaveTable(aas, tblWsTool);
+            ((ConnectionFlavorBase)ConnexionManager.PlmMain).SaveTable(dataAdapter, tblWsTool);
         }
         /// <summary>
         /// Returns true only when no path's WSP_PRM contains a '$'. Any exception while building or

@@ -17,11 +17,11 @@ namespace NormeLin.Plm.WsPlateGap
         /// Shared by all loaders and Save. Loading another set between a load and its Save changes
         /// which adapter the save goes through.
         /// </summary>
-        private static DbDataAdapter blf;
+        private static DbDataAdapter dataAdapter;
 
         public static WsPlateGap_Table GetAll()
         {
-            return new WsPlateGap_Table(ConnexionManager.PlmMain.GetSPAll("dbo.WS_PLATE_GAP", ref blf));
+            return new WsPlateGap_Table(ConnexionManager.PlmMain.GetSPAll("dbo.WS_PLATE_GAP", ref dataAdapter));
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace NormeLin.Plm.WsPlateGap
                     ConnexionManager.PlmMain.AddParameter(cmd, "machineType", DbType.Int32, machineType);
 
                 // The adapter built here from this command is kept for Save.
-                blf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtTbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtTbl);
 
                 // Rendre certaines colonnes modifiables dans le résultat obtenu
                 // Car elles viennent d'une requete 
@@ -186,7 +186,7 @@ namespace NormeLin.Plm.WsPlateGap
                 if (machineType != null)
                     ConnexionManager.PlmMain.AddParameter(cmd, "machineType", DbType.Int32, machineType);
 
-                blf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtResult);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtResult);
                 wsPlateGapWorkStation = new WsPlateGap_Table(dtResult);
             }
             catch (Exception ex)
@@ -259,7 +259,7 @@ namespace NormeLin.Plm.WsPlateGap
                 if (machineType != null)
                     ConnexionManager.PlmMain.AddParameter(cmd, "machineType", DbType.Int32, machineType);
 
-                blf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtResult);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtResult);
                 wsPlateGapTable = new WsPlateGap_Table(dtResult);
             }
             catch (Exception ex)
@@ -292,7 +292,7 @@ namespace NormeLin.Plm.WsPlateGap
         /// </summary>
         public static void Save(WsPlateGap_Table tblWsPlateGap)
         {
-            ConnexionManager.PlmMain.SaveTable(blf, tblWsPlateGap);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblWsPlateGap);
         }
 
     }
