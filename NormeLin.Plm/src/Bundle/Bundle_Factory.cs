@@ -11,7 +11,7 @@ namespace NormeLin.Plm.Bundle
 	{
 		public static Bundle_Table GetById(int BDL_ID)
 		{
-			return new Bundle_Table(ConnexionManager.PlmMain.GetSPById("sp_BDL_Get_BDL_ID", Bundle_Table.Name, BDL_ID, ref Bundle_Factory.ioy, ""));
+			return new Bundle_Table(ConnexionManager.PlmMain.GetSPById("sp_BDL_Get_BDL_ID", Bundle_Table.Name, BDL_ID, ref Bundle_Factory.dataAdapter, ""));
 		}
 
 		public static Bundle_Table GetByNesId(int nesId)
@@ -25,7 +25,7 @@ namespace NormeLin.Plm.Bundle
 				System.Data.Common.DbCommand command = ConnexionManager.PlmMain.GetCommand(text);
 				ConnexionManager.PlmMain.AddParameter(command, "@nesId", DbType.Int32, nesId);
 				SP_DataTable dt = null;
-				Bundle_Factory.ioy = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt);
+				Bundle_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt);
 				result = new Bundle_Table(dt);
 			}
 			catch (Exception ex)
@@ -108,7 +108,7 @@ namespace NormeLin.Plm.Bundle
 				// The parameter is added on both paths, even though the text built above never
 				// refers to @mefId.
 				ConnexionManager.PlmMain.AddParameter(command, "@mefId", DbType.Int32, mefId);
-				Bundle_Factory.ioy = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt);
+				Bundle_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt);
 				result = new Bundle_Table(dt);
 			}
 			catch (Exception ex)
@@ -123,7 +123,7 @@ namespace NormeLin.Plm.Bundle
 
 		public static Bundle_Table GetAll()
 		{
-			return new Bundle_Table(ConnexionManager.PlmMain.GetSPAll("[sp_BDL_Get_All]", ref Bundle_Factory.ioy));
+			return new Bundle_Table(ConnexionManager.PlmMain.GetSPAll("[sp_BDL_Get_All]", ref Bundle_Factory.dataAdapter));
 		}
 
 		public static DataTable GetByPcsId(int pcsId)
@@ -136,7 +136,7 @@ namespace NormeLin.Plm.Bundle
 			// passed as a parameter.
 			commandText = commandText + string.Format("@pcsId={0}", pcsId.ToString()) + Environment.NewLine;
 			command = ConnexionManager.PlmMain.GetCommand(commandText);
-			Bundle_Factory.ioy = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt, false);
+			Bundle_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt, false);
 			// Returns the raw table, not a Bundle_Table, so the typed row accessors are not
 			// available on this result.
 			return dt;
@@ -146,14 +146,14 @@ namespace NormeLin.Plm.Bundle
 		{
 			// This uses the adapter kept from the last load, so load bundles through this factory
 			// before saving them.
-			ConnexionManager.PlmMain.SaveTable(Bundle_Factory.ioy, tblBundle);
+			ConnexionManager.PlmMain.SaveTable(Bundle_Factory.dataAdapter, tblBundle);
 		}
 
 		/// <summary>
 		/// Shared by every load method and by Save. Each load replaces it, so Save writes through
 		/// the adapter of the most recent load, whichever table that was.
 		/// </summary>
-		private static System.Data.Common.DbDataAdapter ioy;
+		private static System.Data.Common.DbDataAdapter dataAdapter;
 	}
 	[DebuggerDisplay("BDL_ID={this.BDL_ID}, BDL_ORD={this.BDL_ORD}, NES_ID={this.NES_ID}")]
 	public class Bundle_Row : Row

@@ -171,7 +171,7 @@ namespace NormeLin.Plm.Drawing
                 using (System.Data.Common.DbCommand cmd = cnxObject.GetCommand(req))
                 {
                     cnxObject.AddIntParameter(cmd, "@comId", comId);
-                    asp = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                    dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
                     return dt;
                 }
             }

@@ -45,7 +45,7 @@ namespace NormeLin.Plm.Drawing
                 DbC = cnx.GetCommand(cs);
                 // Every method overwrites this shared static adapter, so after concurrent calls it
                 // holds whichever query ran last.
-                asp = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
+                dataAdapter = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
 
 				return new Drawing_Table (SPDT);
 			} catch (System.Exception e) {
@@ -69,7 +69,7 @@ namespace NormeLin.Plm.Drawing
 				cnx.AddIntParameter (DbC, "comid", comId);
 				cnx.AddStringParameter (DbC, "draw", drawingName);
 
-				asp = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
+				dataAdapter = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
 
 				return new Drawing_Table (SPDT);
 			} catch (System.Exception e) {
@@ -92,7 +92,7 @@ namespace NormeLin.Plm.Drawing
                 cs += global::lm.iwe(173818);
                 ConnectionFlavorBase cnx = ConnexionManager.PlmMain;
                 DbC = cnx.GetCommand(cs);
-				asp = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
+				dataAdapter = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
 
 				return new Drawing_Table (SPDT);
 			} catch (System.Exception e) {
@@ -127,7 +127,7 @@ namespace NormeLin.Plm.Drawing
                 ConnectionFlavorBase cnx = ConnexionManager.PlmMain;
                 DbC = cnx.GetCommand(cs);
 				cnx.AddParameter (DbC, "comid", DbType.Int32, cpyId);
-                asp = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
+                dataAdapter = cnx.GetSPTableEtDataAdapter(DbC,ref SPDT);
 
 				// Only tables from this method allow priority editing; every other method leaves
 				// CanEditPriorities at its default.
@@ -223,7 +223,7 @@ namespace NormeLin.Plm.Drawing
             cnx.AddStringParameter(DbC, "templateProjectName", templateProjectName);
             ((ConnectionMsSqlBase)cnx).AddStringListParameter(DbC, "newDrawingNames", newDrawingNames);
 
-                asp = cnx.GetSPTableEtDataAdapter(DbC, ref SPDT, false,false);
+                dataAdapter = cnx.GetSPTableEtDataAdapter(DbC, ref SPDT, false,false);
 
 				Item = new Drawing_Table (SPDT);
 				// Rows are keyed by name and project id, so the same new name in one project must
@@ -270,7 +270,7 @@ namespace NormeLin.Plm.Drawing
                             else
                                 throw new System.ArgumentOutOfRangeException(global::lm.iwe(214225));
                         }
-                        asp = cnxObject.GetSPTableEtDataAdapter(dbCom, ref SPDT);
+                        dataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCom, ref SPDT);
                         return new Drawing_Table(SPDT);
                     }
                 }
@@ -307,7 +307,7 @@ namespace NormeLin.Plm.Drawing
                 DbC = cnx.GetCommand(cs);
                 ((ConnectionMsSqlBase)cnx).AddIdListParameter(DbC, comIds, "ids");
 
-                asp = cnx.GetSPTableEtDataAdapter(DbC, ref SPDT);
+                dataAdapter = cnx.GetSPTableEtDataAdapter(DbC, ref SPDT);
 
                 return new Drawing_Table(SPDT);
             }

@@ -33,7 +33,7 @@ namespace NormeLin.Plm.Drawing
             SP_DataTable tab = null;
             ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIdListParameter(cmd, comIds, "commIdList");
 
-            asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tab);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tab);
             return new Drawing_Table(tab);
         }
         /// <summary>
@@ -156,7 +156,7 @@ namespace NormeLin.Plm.Drawing
                 // The parameter is added only when the company filter was put into the query text.
                 if (companyId > 0)
                     cnxObject.AddIntParameter(cmd, "comId", companyId);
-                asp = cnxObject.GetSPTableEtDataAdapter(cmd, ref tab);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tab);
                 return new Drawing_Table(tab);
             }
             catch (Exception ex)
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.Drawing
                 var cmd = cnxObject.GetCommand(q);
                 if (companyId > 0)
                     cnxObject.AddIntParameter(cmd, "comId", companyId);
-                asp = cnxObject.GetSPTableEtDataAdapter(cmd, ref tab);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tab);
                 return new Drawing_Table(tab);
             }
             catch (Exception ex)
@@ -234,7 +234,7 @@ namespace NormeLin.Plm.Drawing
             else
                 throw new ArgumentOutOfRangeException("Changer pour du SQLite");
 
-            asp = cnxObject.GetSPTableEtDataAdapter(cmd, ref t);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref t);
             return t;
         }
 
@@ -295,7 +295,7 @@ namespace NormeLin.Plm.Drawing
                 dbCommand = ConnexionManager.PlmMain.GetCommand(query);
                 // One drawing id is expected; an id with no drawing returns an empty table.
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "DWG_ID", DbType.Int32, dwgId);
-                asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref tab, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref tab, false);
                 return tab;
             }
             catch (Exception ex)
@@ -426,7 +426,7 @@ namespace NormeLin.Plm.Drawing
                 // The same @dwg_id parameter feeds the WHERE clause and every subquery in the
                 // PROV_DANS_GAMME column.
                 ConnexionManager.Default.AddParameter(dbCommand, "dwg_id", DbType.Int32, DWG_ID);
-                asp = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, ref tab, false);
+                dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCommand, ref tab, false);
                 return tab;
             }
             catch (Exception ex)

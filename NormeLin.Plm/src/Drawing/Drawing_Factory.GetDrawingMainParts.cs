@@ -42,7 +42,7 @@ namespace NormeLin.Plm.Drawing
 				ConnexionManager.PlmMain.AddParameter(cmd, "@idDwg", System.Data.DbType.Int32, dwgId);
 
 				SP_DataTable dt = null;
-				asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
 				dt_Res = dt;
 
 			}
@@ -70,7 +70,7 @@ namespace NormeLin.Plm.Drawing
 			SP_DataTable dt = null;
 
 			cmd = ConnexionManager.PlmMain.GetCommand(sRequeteGetByDrawingIdForProjectView(DWG_ID, WithPhaseQuantity));
-			asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
 
 			if (dt != null)
 			{
@@ -105,7 +105,7 @@ namespace NormeLin.Plm.Drawing
 			{
 				cmd = ConnexionManager.PlmMain.GetCommand("select * FROM PLM_DRAWING where DWG_ID=@DWG_ID");
 				ConnexionManager.PlmMain.AddParameter(cmd, "@DWG_ID", System.Data.DbType.Int32, DWG_ID);
-				asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
 				// DWG_ID is matched as the key, so at most one row is expected. Any other count
 				// gives null.
 				if (dt.Rows.Count == 1)
@@ -143,7 +143,7 @@ namespace NormeLin.Plm.Drawing
 				ConnexionManager.PlmMain.AddParameter(cmd, "@DWG_NAM", System.Data.DbType.String, DWG_NAM);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@COM_ID", System.Data.DbType.Int32, COM_ID);
 
-				asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
 				// A name that appears twice in the same project gives null, just like a name that
 				// is missing.
 				if (dt.Rows.Count == 1)

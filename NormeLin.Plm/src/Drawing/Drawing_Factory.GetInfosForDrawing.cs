@@ -149,10 +149,10 @@ namespace NormeLin.Plm.Drawing
         }
         public static void Save(Drawing_Table tblDrawing)
         {
-            // The adapter in asp is the one created by GetPhaseVentilation, so that call must run
+            // The adapter in dataAdapter is the one created by GetPhaseVentilation, so that call must run
             // before Save on the same table.
-            asp.DeleteCommand = GetCommandDeleteDrawing();
-            ((ConnectionFlavorBase)ConnexionManager.PlmMain).SaveTable(asp, tblDrawing);
+            dataAdapter.DeleteCommand = GetCommandDeleteDrawing();
+            ((ConnectionFlavorBase)ConnexionManager.PlmMain).SaveTable(dataAdapter, tblDrawing);
         }
         public static DataTable GetPhaseVentilation(int DWG_ID, bool fromArchive = false)
         {
@@ -165,8 +165,8 @@ namespace NormeLin.Plm.Drawing
             sql = sql + "	union SELECT  DWG_ID, PRODUCTIONPHASE FROM Drawing_Archive where  DWG_ID=" + DWG_ID + "";
             cmd = ((ConnectionFlavorBase)ConnexionManager.Plm(fromArchive)).GetCommand(sql);
 
-            // This stores the adapter in asp, which Save later reuses to write changes back.
-            asp = ((ConnectionFlavorBase)ConnexionManager.Plm(fromArchive)).GetSPTableEtDataAdapter(cmd, out dt);
+            // This stores the adapter in dataAdapter, which Save later reuses to write changes back.
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.Plm(fromArchive)).GetSPTableEtDataAdapter(cmd, out dt);
             return dt;
         }
 

@@ -37,7 +37,7 @@ namespace NormeLin.Plm.Drawing
 
             sqlSelect = ConnexionManager.PlmMain.GetCommand(requete);
             ConnexionManager.PlmMain.AddIntParameter(sqlSelect, "@com", comId);
-            asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp);
             dt = new Drawing_Table(sp);
             dt.SetPrimaryKey(PlmTablesName.Drawing.ID);
             // The ID key column is made writable, nullable and limited to 100 characters so the
@@ -90,7 +90,7 @@ namespace NormeLin.Plm.Drawing
             {
                 ConnexionManager.PlmMain.AddIntListParameter(sqlSelect, "@statusids", bradavanStatusId);
             }
-            asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp);
             return new Drawing_Table(sp);
         }
 
@@ -131,7 +131,7 @@ namespace NormeLin.Plm.Drawing
             requete += Environment.NewLine;
             sqlSelect = ConnexionManager.PlmMain.GetCommand(requete);
             ConnexionManager.PlmMain.AddIntParameter(sqlSelect, "@dwgID", dwgID);
-            asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp);
 
             return new Drawing_Table(sp);
         }
@@ -143,7 +143,7 @@ namespace NormeLin.Plm.Drawing
         {
             if (!comId.HasValue)
                 return GetAll();
-            return new Drawing_Table(ConnexionManager.PlmMain.GetSPById(PlmTablesName.Drawing.GetTableName(false), PlmTablesName.Drawing.ComIds, comId.Value, out asp));
+            return new Drawing_Table(ConnexionManager.PlmMain.GetSPById(PlmTablesName.Drawing.GetTableName(false), PlmTablesName.Drawing.ComIds, comId.Value, out dataAdapter));
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace NormeLin.Plm.Drawing
                 ConnexionManager.PlmMain.AddParameter(safeCommand, "@Rev", DbType.Int32, comId);
 
             ConnexionManager.PlmMain.AddParameter(safeCommand, "@comID", DbType.Int32, comId);
-            asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(safeCommand, out sp);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(safeCommand, out sp);
             dt = new Drawing_Table(sp);
             dt.SetPrimaryKey(PlmTablesName.Drawing.ID);
 
@@ -222,7 +222,7 @@ namespace NormeLin.Plm.Drawing
             SP_DataTable sp = null;
             sqlSelect = ConnexionManager.Plm(fromArchive).GetCommand(sRequeteGetByProjectIdForProjectView(comId, WithPhaseQuantity, withPceChk));
 
-            asp = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(sqlSelect, out sp);
+            dataAdapter = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(sqlSelect, out sp);
 
             // The reception date is made editable only when piece checking is requested.
             if (withPceChk)
@@ -260,7 +260,7 @@ namespace NormeLin.Plm.Drawing
                 ConnexionManager.PlmMain.AddParameter(sqlSelect, "@ano", DbType.Int32, iNoImport);
                 // @curComId is added to the command, but the query text never refers to it.
                 ConnexionManager.PlmMain.AddParameter(sqlSelect, "@curComId", DbType.Int32, CurrentCompany.ID);
-                asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp, false);
                 dt = new Drawing_Table(sp);
             }
             catch
@@ -285,7 +285,7 @@ namespace NormeLin.Plm.Drawing
                 string requete = "SELECT  ID, CompaniesId" + Environment.NewLine;
                 requete += "FROM  " + PlmTablesName.Drawing.GetTableName(false) + Environment.NewLine;
                 sqlSelect = ConnexionManager.PlmMain.GetCommand(requete);
-                asp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlSelect, out sp);
                 dt = new Drawing_Table(sp);
             }
             catch (Exception ex)

@@ -16,7 +16,7 @@ namespace NormeLin.Plm.Drawing
         /// Shared by every Get method below; each call replaces it, so it only ever holds the
         /// adapter of the most recent load.
         /// </summary>
-        private static DbDataAdapter asp;
+        private static DbDataAdapter dataAdapter;
 
         public static string sRequeteDwgForProject(
             string comNam, string prefix, string resultColumnName)
@@ -324,7 +324,7 @@ Don't worry, use this code level to correct your query.");
             return new Drawing_Table(
                         ConnexionManager.PlmMain.GetSPAll(
                             "SP_DRAWING_SELECT_ALL",
-                            ref asp));
+                            ref dataAdapter));
         }
 
         /// <summary>
@@ -339,7 +339,7 @@ Don't worry, use this code level to correct your query.");
                             "SP_DRAWING_SELECT_PER_ID",
                             "DWG_ID",
                             iIdDrawing,
-                            ref asp,
+                            ref dataAdapter,
                             ""
                           )
                       );
@@ -363,7 +363,7 @@ Don't worry, use this code level to correct your query.");
             else
                 throw new ArgumentOutOfRangeException(
                     "Only MS SQL is supported to get DRAWING/PROFILE array.");
-            asp = cnxObject.GetSPTableEtDataAdapter(cmd, out cTab);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out cTab);
             return new Drawing_Table(cTab);
         }
 

@@ -11,21 +11,21 @@ using NormeLin.Plm.Plan.CalendarEventColor;
 namespace NormeLin.Plm.EmployeeActivity
 {
     /// <summary>
-    /// Every read below stores its data adapter in the shared icd field, and Save writes through
+    /// Every read below stores its data adapter in the shared dataAdapter field, and Save writes through
     /// whatever adapter was stored last. A table should therefore be saved before another read from
-    /// this factory replaces icd. Otherwise the save runs through the wrong query's adapter.
+    /// this factory replaces dataAdapter. Otherwise the save runs through the wrong query's adapter.
     /// </summary>
     public static class EmployeeActivity_Factory
     {
-        private static DbDataAdapter icd;
+        private static DbDataAdapter dataAdapter;
         public static EmployeeActivity_Table GetAll()
         {
-            return new EmployeeActivity_Table(ConnexionManager.PlmMain.GetSPAll(EmployeeActivity_Table.TABLE_NAME, ref icd));
+            return new EmployeeActivity_Table(ConnexionManager.PlmMain.GetSPAll(EmployeeActivity_Table.TABLE_NAME, ref dataAdapter));
         }
 
         public static EmployeeActivity_Table GetEmptyTable()
         {
-            return new EmployeeActivity_Table(ConnexionManager.PlmMain.GetEmptyDataTable(EmployeeActivity_Table.TABLE_NAME, ref icd));
+            return new EmployeeActivity_Table(ConnexionManager.PlmMain.GetEmptyDataTable(EmployeeActivity_Table.TABLE_NAME, ref dataAdapter));
         }
 
         public static EmployeeActivity_Table GetById(int idEmployeeActivity, ConnectionFlavorBase cnxObject = null)
@@ -34,7 +34,7 @@ namespace NormeLin.Plm.EmployeeActivity
             {
                 cnxObject = ConnexionManager.PlmMain;
             }
-            return new EmployeeActivity_Table(cnxObject.GetSPById("EMA_SP_SEL_BY_ID", "@EMA_ID", idEmployeeActivity, ref icd));
+            return new EmployeeActivity_Table(cnxObject.GetSPById("EMA_SP_SEL_BY_ID", "@EMA_ID", idEmployeeActivity, ref dataAdapter));
         }
 
         public static EmployeeActivity_Table GetByCpyId(int cpyId)
@@ -50,9 +50,9 @@ namespace NormeLin.Plm.EmployeeActivity
             ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", System.Data.DbType.Int32, cpyId);
 
             SP_DataTable dt = null;
-            // This replaces icd with the adapter for this company query, so a later Save is tied
+            // This replaces dataAdapter with the adapter for this company query, so a later Save is tied
             // to this result set.
-            icd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             return new EmployeeActivity_Table(dt);
         }
 
@@ -99,7 +99,7 @@ namespace NormeLin.Plm.EmployeeActivity
             ConnexionManager.PlmMain.AddParameter(cmd, "@CPY_ID", System.Data.DbType.Int32, cpyId);
             ConnexionManager.PlmMain.AddParameter(cmd, "@EMP_ID", System.Data.DbType.Int32, empId);
             SP_DataTable dt = null;
-            icd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             return new EmployeeActivity_Table(dt);
         }
 
@@ -161,7 +161,7 @@ namespace NormeLin.Plm.EmployeeActivity
             {
                 cnxObject.AddIntParameter(cmd, "@EMA_STATUS", (int)activityStatus);
             }
-            icd = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new EmployeeActivity_Table(dt);
         }
@@ -184,7 +184,7 @@ namespace NormeLin.Plm.EmployeeActivity
             ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "@END_DATE", endDate);
 
             SP_DataTable dt = null;
-            icd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             // The key column is made writable so callers can assign ema_id on rows of this table.
             dt.Columns["ema_id"].ReadOnly = false;
 
@@ -207,7 +207,7 @@ namespace NormeLin.Plm.EmployeeActivity
             ConnexionManager.PlmMain.AddDateTimeParameter(cmd, "@END_DATE", endDate);
 
             SP_DataTable dt = null;
-            icd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
             dt.Columns["ema_id"].ReadOnly = false;
 
             return new EmployeeActivity_Table(dt);
@@ -216,13 +216,13 @@ namespace NormeLin.Plm.EmployeeActivity
 
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("EMA_SP_SEL", ref icd));
+            tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("EMA_SP_SEL", ref dataAdapter));
         }
 
 
         public static void Save(EmployeeActivity_Table tblEmployeeActivity)
         {
-            ConnexionManager.PlmMain.SaveTable(icd, tblEmployeeActivity);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblEmployeeActivity);
         }
 
         /// <summary>
@@ -322,7 +322,7 @@ namespace NormeLin.Plm.EmployeeActivity
                 if (employeeActivityTable == null)
                 {
                     // When no table is passed, the provisional record is loaded through this
-                    // factory. That also points icd at that query's adapter.
+                    // factory. That also points dataAdapter at that query's adapter.
                     employeeActivityTable = EmployeeActivity_Factory.GetLastPresenceProvisionalForEmployee(empId, cnxObject, employeeAttendanceAnalysis);
                 }
                 if (userIdc.ToInt32(0 ) <= 0 && CurrentUser.ID > 0)

@@ -45,11 +45,11 @@ namespace NormeLin.Plm.FabjobStatus
         /// recent GetAll or GetByMefId call produced, so interleaving loads of different tables
         /// changes where a save is sent.
         /// </summary>
-        private static DbDataAdapter enj;
+        private static DbDataAdapter dataAdapter;
 
         public static FabjobStatus_Table GetAll()
         {
-            return new FabjobStatus_Table(ConnexionManager.PlmMain.GetSPAll(EncodedStrings.Get(1111248), ref enj));
+            return new FabjobStatus_Table(ConnexionManager.PlmMain.GetSPAll(EncodedStrings.Get(1111248), ref dataAdapter));
         }
 
 		/// <summary>
@@ -80,7 +80,7 @@ namespace NormeLin.Plm.FabjobStatus
 
             SP_DataTable dt = null;
             // Replaces the shared adapter so a later Save uses the command from this query.
-            enj = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new FabjobStatus_Table(dt);
         }
@@ -100,7 +100,7 @@ namespace NormeLin.Plm.FabjobStatus
         /// </summary>
         public static void Save(FabjobStatus_Table tbl)
         {
-            ConnexionManager.PlmMain.SaveTable(enj, tbl);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tbl);
         }
     }
 }

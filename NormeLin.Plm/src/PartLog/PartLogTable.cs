@@ -97,7 +97,7 @@ namespace NormeLin.Plm.PartLog
         /// saving a table loaded by an earlier call goes through the adapter of the most recent
         /// load.
         /// </summary>
-        static private DbDataAdapter esp;
+        static private DbDataAdapter dataAdapter;
 
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace NormeLin.Plm.PartLog
 
             sOrd = "select * from PART_LOG ";
             cmd = ConnexionManager.PlmMain.GetCommand(sOrd);
-            esp = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
             PartLog_Table oBU = new PartLog_Table(dt);
 
             return oBU;
@@ -133,7 +133,7 @@ namespace NormeLin.Plm.PartLog
             sOrd = "Select * from PART_LOG_V(:PCE_ID)";
             cmd = ConnexionManager.PlmMain.GetCommand(sOrd);
             ConnexionManager.Default.AddIntParameter(cmd, "PCE_ID", pceId);
-            esp = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
             PartLog_Table oBU = new PartLog_Table(dt);
 
             return oBU;
@@ -153,7 +153,7 @@ namespace NormeLin.Plm.PartLog
             sOrd = "Select * from PART_LOG_V2(:COM_ID)";
             cmd = ConnexionManager.PlmMain.GetCommand(sOrd);
             ConnexionManager.Default.AddIntParameter(cmd, "COM_ID", comId);
-            esp = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = ConnexionManager.Plm(false).GetSPTableEtDataAdapter(cmd, ref dt);
             PartLog_Table oBU = new PartLog_Table(dt);
 
             return oBU;
@@ -169,7 +169,7 @@ namespace NormeLin.Plm.PartLog
             if (partLogTable.ConnectionObject != null)
             {
                 partLogTable.ExitDrawingMode();
-                partLogTable.ConnectionObject.SaveTable(esp, partLogTable);
+                partLogTable.ConnectionObject.SaveTable(dataAdapter, partLogTable);
 
             }
             else

@@ -75,7 +75,7 @@ namespace NormeLin.Plm.PartTool
             // The table is passed by ref so the same SP_DataTable is kept together with its data
             // adapter. Changes made to the returned PartTool_Table can then be saved through that
             // adapter.
-            aql = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, ref sql);
+            dataAdapter = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, ref sql);
             return new PartTool_Table(sql);
         }
 
@@ -143,7 +143,7 @@ namespace NormeLin.Plm.PartTool
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@MefId", mefId);
 
             SP_DataTable sql = null;
-            aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
             return new PartTool_Table(sql);
         }
 
@@ -196,7 +196,7 @@ namespace NormeLin.Plm.PartTool
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@NoImport", noImport);
 
             SP_DataTable sql = null;
-            aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
             return new PartTool_Table(sql);
         }
 
@@ -249,7 +249,7 @@ namespace NormeLin.Plm.PartTool
             var cmd = ConnexionManager.PlmMain.GetCommand(cmdText);
             ConnexionManager.PlmMain.AddParameter(cmd, "@ComId", System.Data.DbType.Int32, comId);
             SP_DataTable sql = null;
-            aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
             return new PartTool_Table(sql);
         }
 
@@ -310,7 +310,7 @@ namespace NormeLin.Plm.PartTool
             var cmd = ConnexionManager.PlmMain.GetCommand(cmdText);
             ConnexionManager.PlmMain.AddParameter(cmd, "@DwgId", System.Data.DbType.Int32, dwgId);
             SP_DataTable sql = null;
-            aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
             return new PartTool_Table(sql);
         }
 
@@ -365,7 +365,7 @@ namespace NormeLin.Plm.PartTool
             SP_DataTable sql = null;
             // As in the other loaders, the adapter stays with the table so changes can be written
             // back later.
-            aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref sql);
             return new PartTool_Table(sql);
         }
     }

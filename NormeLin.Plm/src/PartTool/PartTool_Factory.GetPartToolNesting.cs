@@ -12,7 +12,7 @@ namespace NormeLin.Plm.PartTool
         /// Every query below overwrites this shared field with its own adapter, so it only ever
         /// holds the adapter of the most recent call from any thread.
         /// </summary>
-        private static DbDataAdapter aql;
+        private static DbDataAdapter dataAdapter;
 
         /// <summary>
         /// Returns one row per stock row of each child assembly in nesting run nesId, limited to
@@ -31,7 +31,7 @@ namespace NormeLin.Plm.PartTool
                 dbCommand = ConnexionManager.PlmMain.GetCommand(text);
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@NEL_ID", DbType.Int32, nesId);
-                aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
                 return new PartTool_Table(by);
             }
             catch
@@ -59,7 +59,7 @@ namespace NormeLin.Plm.PartTool
                 dbCommand = ConnexionManager.PlmMain.GetCommand(text);
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@MEF_ID", DbType.Int32, mefId);
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
-                aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
                 return new PartTool_Table(by);
             }
             catch
@@ -85,7 +85,7 @@ namespace NormeLin.Plm.PartTool
                 dbCommand = ConnexionManager.PlmMain.GetCommand(text);
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
                 ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIdListParameter(dbCommand, pceIdList, "{0}");
-                aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
                 result = by;
             }
             catch
@@ -113,7 +113,7 @@ namespace NormeLin.Plm.PartTool
             flag = !bTri;
             if (flag)
             {
-                return dbconx.GetSPById("SELECT NEW_PART.PCE_INDICE,0 AS NBR_NST FROM NEW_PART ", " WHERE NEW_PART.PCE_ID = @PCE_ID", iIdPart, ref aql, "");
+                return dbconx.GetSPById("SELECT NEW_PART.PCE_INDICE,0 AS NBR_NST FROM NEW_PART ", " WHERE NEW_PART.PCE_ID = @PCE_ID", iIdPart, ref dataAdapter, "");
             }
             SP_DataTable by = null;
             text = "";
@@ -129,7 +129,7 @@ namespace NormeLin.Plm.PartTool
             text = text + "                                LEFT JOIN PICTURE ON PICTURE.UPD_ID=NEW_PART.UPD_ID\r\n                                WHERE(NEW_PART.PCE_ID = @PCE_ID)\r\n                                " + Environment.NewLine;
             dbCommand = dbconx.GetCommand(text);
             dbconx.AddParameter(dbCommand, "@PCE_ID", DbType.Int32, iIdPart);
-            aql = dbconx.GetSPTableEtDataAdapter(dbCommand, ref by);
+            dataAdapter = dbconx.GetSPTableEtDataAdapter(dbCommand, ref by);
 
             return by;
         }
@@ -149,7 +149,7 @@ namespace NormeLin.Plm.PartTool
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@PCE_ID", DbType.Int32, pceId);
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@TOL_ID", DbType.Int32, tolId);
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@CPY_ID", DbType.Int32, CurrentCompany.ID);
-            aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
             return new PartTool_Table(by);
         }
 
@@ -165,7 +165,7 @@ namespace NormeLin.Plm.PartTool
             text += "                            WHERE(ASSEMBLAGE_DORREVIK_ROW.ASL_ID=@ASL_ID)  AND\r\n                            COM_MACHINE.MAC_NAME <> \'WELD_FAB\' AND\r\n                            ASSEMBLAGE_DORREVIK_ROW.DAOINERTEPS = 0\r\n                            AND ASS_THEORIQUE.INDI_PARENT_ASS = 1\r\n                            ";
             dbCommand = ConnexionManager.PlmMain.GetCommand(text);
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@ASL_ID", DbType.Int32, assId);
-            aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
             return new PartTool_Table(by);
         }
 
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.PartTool
             text += "SELECT DWG_MACHINE.DWM_POID AS POID,\r\n            DWG_MACHINE.DWG_LIST_TILE AS TILELIST,\r\n            DWG_MACHINE.DMA_ID AS DMAID,\r\n            COM_MACHINE.MAC_ID AS PLM_MAC_ID,\r\n            COM_MACHINE.MACHINAGES AS PLM_MACHINAGES,\r\n            COM_MACHINE.SEQ_CADPROD AS CAD_CDGPROD,\r\n            DWG_MACHINE.DWM_POID AS PLM_DWM_PO_ID,\r\n            DWG_MACHINE.DWM_DECOUP AS PLM_DWM_DECOUP,\r\n            null AS PLM_DWM_PLAN,\r\n            0 AS CDR_PLAN,\r\n            -1 AS PA_ID,\r\n            DWG_ENROULEUR.DWE_POID AS DWE_POID,\r\n            DWG_ENROULEUR.ENR_ID AS DWE_ENR_ID\r\n            FROM DWG_NESTING\r\n            LEFT JOIN DWG_MACHINE ON DWG_NESTING.NDW_ID = DWG_MACHINE.NDW_ID\r\n            LEFT JOIN COM_MACHINE ON DWG_MACHINE.MAC_ID = COM_MACHINE.MAC_ID\r\n            LEFT JOIN DWG_ENROULEUR ON DWG_NESTING.NDW_ID = DWG_ENROULEUR.NDW_ID\r\n            WHERE DWG_NESTING.DWG_ID = @DWG_ID AND COM_MACHINE.MAC_NAME=\'CHARGE_DWG\'\r\nORDER BY DMAID\r\n\t\r\n   ";
             dbCommand = ConnexionManager.PlmMain.GetCommand(text);
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@DWG_ID", DbType.Int32, dwgId);
-            aql = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref by);
             return new PartTool_Table(by);
         }
     }

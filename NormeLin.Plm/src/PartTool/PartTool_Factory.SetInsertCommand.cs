@@ -223,8 +223,8 @@ namespace NormeLin.Plm.PartTool
 
         public static void Save(PartTool_Table tblPartTool)
         {
-            // aql is passed through unchanged; tblPartTool holds the rows that SaveTable writes.
-            ConnexionManager.PlmMain.SaveTable(aql, tblPartTool);
+            // dataAdapter is passed through unchanged; tblPartTool holds the rows that SaveTable writes.
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblPartTool);
         }
 
         /// <summary>

@@ -5,16 +5,16 @@ using ValvoNia.Base;
 namespace NormeLin.Plm.Analysis.GadgetFilter
 {
 	/// <summary>
-	/// Every loader stores its data adapter in the shared field isc. Save writes through whichever
+	/// Every loader stores its data adapter in the shared field dataAdapter. Save writes through whichever
 	/// adapter the most recent load left there, so load the same way before saving.
 	/// </summary>
 	public static class GadgetFilter_Factory
 	{
-		private static DbDataAdapter isc;
+		private static DbDataAdapter dataAdapter;
 
 		public static GadgetFilter_Table GetAll()
 		{
-			return new GadgetFilter_Table(ConnexionManager.PlmMain.GetSPAll("PRIROBEX_GADGET_FILTER_Get", ref GadgetFilter_Factory.isc));
+			return new GadgetFilter_Table(ConnexionManager.PlmMain.GetSPAll("PRIROBEX_GADGET_FILTER_Get", ref GadgetFilter_Factory.dataAdapter));
 		}
 
 		/// <summary>
@@ -110,7 +110,7 @@ begin
 {Environment.NewLine}";
 				var cmd = ConnexionManager.PlmMain.GetCommand(req);
 				SP_DataTable tab = null;
-				isc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tab);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tab);
 				return new GadgetFilter_Table(tab);
 			}
 			catch
@@ -121,16 +121,16 @@ begin
 
 		public static GadgetFilter_Table GetByGadgetId(int iIdGadget)
 		{
-			return new GadgetFilter_Table(ConnexionManager.PlmMain.GetSPById("PRIROBEX_GADGET_FILTER_Get_By_Gadget", "@GAD_ID", iIdGadget, ref GadgetFilter_Factory.isc, ""));
+			return new GadgetFilter_Table(ConnexionManager.PlmMain.GetSPById("PRIROBEX_GADGET_FILTER_Get_By_Gadget", "@GAD_ID", iIdGadget, ref GadgetFilter_Factory.dataAdapter, ""));
 		}
 
 		/// <summary>
-		/// Refills the given table in place instead of returning a new one, and replaces isc the
+		/// Refills the given table in place instead of returning a new one, and replaces dataAdapter the
 		/// same way GetAll does.
 		/// </summary>
 		public static void SetAll(SOLVEVAN_Table tbl)
 		{
-			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("PRIROBEX_GADGET_FILTER_Get", ref GadgetFilter_Factory.isc));
+			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("PRIROBEX_GADGET_FILTER_Get", ref GadgetFilter_Factory.dataAdapter));
 		}
 
 		public static void DeleteAll()
@@ -145,7 +145,7 @@ begin
 
 		public static void Save(GadgetFilter_Table tblGadgetFilter)
 		{
-			ConnexionManager.PlmMain.SaveTable(GadgetFilter_Factory.isc, tblGadgetFilter);
+			ConnexionManager.PlmMain.SaveTable(GadgetFilter_Factory.dataAdapter, tblGadgetFilter);
 		}
 		
 	}

@@ -17,14 +17,14 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 		/// Replaced on every Get call. It is the only link between a loaded table and the command
 		/// that Save uses to write it back.
 		/// </summary>
-		private static DbDataAdapter ibl;
+		private static DbDataAdapter dataAdapter;
 
 		/// <summary>
 		/// Obtient toutes les données de la table FEEDBACK_EQUIV_EMPLOYEE
 		/// </summary>
 		public static FeedbackEquivEmployee_Table GetAll()
 		{
-			return new FeedbackEquivEmployee_Table(ConnexionManager.PlmMain.GetSPAll("FBK_SP_SelFeedbackEquivEmployee", ref ibl));
+			return new FeedbackEquivEmployee_Table(ConnexionManager.PlmMain.GetSPAll("FBK_SP_SelFeedbackEquivEmployee", ref dataAdapter));
 		}
 
 		/// <summary>
@@ -34,7 +34,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 		{
 			// Returns a table rather than a single row, so a missing id gives an empty table, not
 			// null.
-			return new FeedbackEquivEmployee_Table(ConnexionManager.PlmMain.GetSPById("FBK_SP_SelFeedbackEquivEmployee_PAR_FEE_ID", "@FEE_ID", iIdFeedbackEquivEmployee, ref ibl));
+			return new FeedbackEquivEmployee_Table(ConnexionManager.PlmMain.GetSPById("FBK_SP_SelFeedbackEquivEmployee_PAR_FEE_ID", "@FEE_ID", iIdFeedbackEquivEmployee, ref dataAdapter));
 		}
 
 		/// <summary>
@@ -61,7 +61,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 				//
 				SP_DataTable tbl = null;
 				// Overwrites the shared adapter, so a later Save targets this query's result.
-				ibl = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
 				//
 				tbl.Columns["FEE_ID"].ReadOnly = false;
 				// The key column is made writable and given a length so callers can set FEE_ID on
@@ -104,7 +104,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 				//
 				SP_DataTable tbl = null;
 				// Overwrites the shared adapter with this joined query, which Save will then use.
-				ibl = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out tbl);
 				//
 				tbl.Columns["FEE_ID"].ReadOnly = false;
 				tbl.Columns["FEE_ID"].MaxLength = 64;
@@ -124,7 +124,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 		public static void SetAll(SOLVEVAN_Table tbl)
 		{
 			// Also replaces the shared adapter, like the Get methods.
-			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("FBK_SP_SelFeedbackEquivEmployee", ref ibl));
+			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("FBK_SP_SelFeedbackEquivEmployee", ref dataAdapter));
 		}
 
 		/// <summary>
@@ -151,7 +151,7 @@ namespace NormeLin.Plm.Feedback.FeedbackEquivEmployee
 		public static void Save(FeedbackEquivEmployee_Table tblFeedbackEquivEmployee)
 		{
 			//
-			ConnexionManager.PlmMain.SaveTable(ibl, tblFeedbackEquivEmployee);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblFeedbackEquivEmployee);
 		}
 	}
 }

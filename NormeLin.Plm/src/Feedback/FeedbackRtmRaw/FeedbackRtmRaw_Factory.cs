@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 namespace NormeLin.Plm.Feedback.FeedbackRtmRaw
 {
     /// <summary>
-    /// All loads store their data adapter in the shared static hyd field, and Save reuses whichever
+    /// All loads store their data adapter in the shared static dataAdapter field, and Save reuses whichever
     /// adapter the most recent load left behind.
     /// </summary>
     public static class FeedbackRtmRaw_Factory
@@ -15,17 +15,17 @@ namespace NormeLin.Plm.Feedback.FeedbackRtmRaw
         /// Shared across every call and every table instance, so loading one set between loading
         /// and saving another changes which adapter Save uses.
         /// </summary>
-        private static DbDataAdapter hyd;
+        private static DbDataAdapter dataAdapter;
 
         public static FeedbackRtmRaw_Table GetAll()
         {
-            return new FeedbackRtmRaw_Table(ConnexionManager.PlmMain.GetSPAll(lm.iwe(2418111), ref hyd));
+            return new FeedbackRtmRaw_Table(ConnexionManager.PlmMain.GetSPAll(lm.iwe(2418111), ref dataAdapter));
         }
 
         public static FeedbackRtmRaw_Table GetById(int iIdFeedbackRtmRaw)
         {
-            // Reassigns hyd by reference, so a later Save goes through this adapter.
-            return new FeedbackRtmRaw_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(2417929), lm.iwe(2418528), iIdFeedbackRtmRaw, ref hyd));
+            // Reassigns dataAdapter by reference, so a later Save goes through this adapter.
+            return new FeedbackRtmRaw_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(2417929), lm.iwe(2418528), iIdFeedbackRtmRaw, ref dataAdapter));
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace NormeLin.Plm.Feedback.FeedbackRtmRaw
 
                 // Overwrites the shared adapter, so a Save after this call uses the adapter tied
                 // to this query.
-                hyd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tableTmp);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tableTmp);
                 #endregion
                 tblRow = new FeedbackRtmRaw_Table(tableTmp);
             }
@@ -72,7 +72,7 @@ namespace NormeLin.Plm.Feedback.FeedbackRtmRaw
 
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            // Fills a caller's table with its own adapter, leaving hyd for later Save calls on
+            // Fills a caller's table with its own adapter, leaving dataAdapter for later Save calls on
             // raw feedback tables.
             DbDataAdapter hydTmp = null;
             tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(lm.iwe(2420008), ref hydTmp));
@@ -90,8 +90,8 @@ namespace NormeLin.Plm.Feedback.FeedbackRtmRaw
         
         public static void Save(FeedbackRtmRaw_Table tblFeedbackRtmRaw)
         {
-            // Needs hyd to be set by an earlier load; the adapter used is whichever load ran last.
-            ConnexionManager.PlmMain.SaveTable(hyd, tblFeedbackRtmRaw);
+            // Needs dataAdapter to be set by an earlier load; the adapter used is whichever load ran last.
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblFeedbackRtmRaw);
         }
 
     }

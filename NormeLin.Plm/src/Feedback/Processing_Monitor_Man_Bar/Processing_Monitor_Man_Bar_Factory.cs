@@ -14,14 +14,14 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar
 		/// <summary>
 		/// Overwritten by GetAll, GetEmptyTable and GetById. Save uses whichever of these ran last.
 		/// </summary>
-		private static DbDataAdapter ibm;
+		private static DbDataAdapter dataAdapter;
 
 		/// <summary>
 		/// Obtient toutes les données de la table PROCESSING_MONITOR_MAN_BAR
 		/// </summary>
 		public static Processing_Monitor_Man_Bar_Table GetAll()
 		{
-			return new Processing_Monitor_Man_Bar_Table(ConnexionManager.PlmMain.GetSPAll("FBK_SP_SelProcessing_Monitor_Man_Bar", ref ibm));
+			return new Processing_Monitor_Man_Bar_Table(ConnexionManager.PlmMain.GetSPAll("FBK_SP_SelProcessing_Monitor_Man_Bar", ref dataAdapter));
 		}
 
 
@@ -32,7 +32,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar
 		{
 			// Loads the schema only, with no rows, and still replaces the shared adapter. This
 			// makes it a valid starting point for inserting new rows.
-			return new Processing_Monitor_Man_Bar_Table(ConnexionManager.PlmMain.GetEmptyDataTable("PROCESSING_MONITOR_MAN_BAR", ref ibm));
+			return new Processing_Monitor_Man_Bar_Table(ConnexionManager.PlmMain.GetEmptyDataTable("PROCESSING_MONITOR_MAN_BAR", ref dataAdapter));
 		}
 		
 		/// <summary>
@@ -41,7 +41,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar
 		public static Processing_Monitor_Man_Bar_Table GetById(Int32 pmbId)
 		{
 			// Returns a table holding zero or one row, never null on a miss.
-			return new Processing_Monitor_Man_Bar_Table(ConnexionManager.PlmMain.GetSPById("FBK_SP_SelProcessing_Monitor_Man_Bar_PAR_IDentifiant", "@PMB_ID", pmbId, ref ibm));
+			return new Processing_Monitor_Man_Bar_Table(ConnexionManager.PlmMain.GetSPById("FBK_SP_SelProcessing_Monitor_Man_Bar_PAR_IDentifiant", "@PMB_ID", pmbId, ref dataAdapter));
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man_Bar
 
 			// The adapter must come from an earlier read in this factory, or the save has no
 			// command mapping to use.
-			cnxObject.SaveTable(ibm, tblProcessing_Monitor_Man_Bar);
+			cnxObject.SaveTable(dataAdapter, tblProcessing_Monitor_Man_Bar);
 		}
 		
 
