@@ -308,10 +308,10 @@ namespace Jalvavel.Forms.Plm.Ship
             string itemType = "";
             string itemCode = "";
 
-            if (slz != Element.Null)
+            if (filterElement != Element.Null)
             {
-                int id = slz.ID;
-                switch (sly)
+                int id = filterElement.ID;
+                switch (selectedFilter)
                 {
                     case MainShippingFilter.ProjectFilter:
                         itemType = aps.aicm(277033);
@@ -375,9 +375,9 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         // For a site shipment a note is only added when a filter other than the
                         // default is active; the MEF filter also shows the shipment's WS_ID.
-                        if (sly != default(MainShippingFilter))
+                        if (selectedFilter != default(MainShippingFilter))
                         {
-                            if (sly == MainShippingFilter.MefFilter)
+                            if (selectedFilter == MainShippingFilter.MefFilter)
                             {
 							    nonBlockingError.Add(aps.aicm(313302) + currentShipment.WS_ID.ToInt32().ToString());
 						    }

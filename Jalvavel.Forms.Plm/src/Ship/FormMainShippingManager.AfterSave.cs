@@ -184,20 +184,20 @@ namespace Jalvavel.Forms.Plm.Ship
                 int idCompany = -1;
                 string companyName = "";
 
-                if (slz != Element.Null)
+                if (filterElement != Element.Null)
                 {
-                    switch (sly)
+                    switch (selectedFilter)
                     {
                         // With a project filter, the filtered element itself supplies the company.
                         case MainShippingFilter.ProjectFilter:
-                            idCompany = slz.ID;
-                            companyName = slz.Name;
+                            idCompany = filterElement.ID;
+                            companyName = filterElement.Name;
                             break;
                         case MainShippingFilter.CustomerFilter:
                             // A customer filter picks a company only when exactly one project
                             // matches. With zero or several matches nothing is set and the
                             // fallback below applies.
-                            var arrProj = Project_Factory.GetByCliId(slz.ID);
+                            var arrProj = Project_Factory.GetByCliId(filterElement.ID);
                             if ((object)arrProj != null && arrProj.Count == 1)
                             {
                                 idCompany = arrProj.GetFirst().COM_ID.ToInt32(0);
@@ -205,9 +205,9 @@ namespace Jalvavel.Forms.Plm.Ship
                             }
                             break;
                         case MainShippingFilter.MefFilter:
-                            if (slz != Element.Null)
+                            if (filterElement != Element.Null)
                             {
-                                var arrProjOfMef = Project_Factory.GetByMefId(slz.ID);
+                                var arrProjOfMef = Project_Factory.GetByMefId(filterElement.ID);
                                 if ((object)arrProjOfMef != null && arrProjOfMef.Count == 1)
                                 {
                                     idCompany = arrProjOfMef.GetFirst().COM_ID.ToInt32(0);
@@ -287,7 +287,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // Without a filter, its id is kept and the bindings are rebuilt.
                     if (idCarriageBefore != idCarriageAfter)
                     {
-                        if (sly != MainShippingFilter.AnyFilter)
+                        if (selectedFilter != MainShippingFilter.AnyFilter)
                         {
                             SetCarriageFilterToListView(idCarriageAfter);
                             if (carriage.StatusToApply > 0)
@@ -326,7 +326,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     int idShipment = shipment.ShipmentRow.SHP_ID.ToInt32(0);
                     // With a filter active, the imported details of this shipment are taken out of
                     // the list view. Without a filter, its id is kept for a full rebind.
-                    if (sly != MainShippingFilter.AnyFilter)
+                    if (selectedFilter != MainShippingFilter.AnyFilter)
                     {
                         DeleteImportedShipmentDetOfCarriageToImportFromListView(idShipment);
                     }

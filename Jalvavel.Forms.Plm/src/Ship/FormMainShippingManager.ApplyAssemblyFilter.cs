@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // form of the text, so the caller can pass an empty string to apply no search text.
             var text = searchFilter ?? form.dgvAssemblies.btnApplyFilter.Filter.SqlValue;
 
-            if (shipmentAssemblyViewTable != null && sly != MainShippingFilter.MefFilter)
+            if (shipmentAssemblyViewTable != null && selectedFilter != MainShippingFilter.MefFilter)
             {
                 // spr is -1 until a count is recorded; it is set only while the filter button is
                 // checked, from the base filter alone, so it reflects the count before any search
@@ -68,7 +68,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
             }
             else
-            if (smv != null && sly == MainShippingFilter.MefFilter)
+            if (smv != null && selectedFilter == MainShippingFilter.MefFilter)
             {
                 if (spr == -1)
                 {
@@ -296,7 +296,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// <returns></returns>
         private BindingSource GetFilterBindingSource(ref string member)
         {
-            switch (sly)
+            switch (selectedFilter)
             {
                 case MainShippingFilter.AnyFilter:
                     // AnyFilter and any unlisted value give no binding source; only AnyFilter also
@@ -374,7 +374,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             SOLVEVAN_Table result = null;
 
-            switch (this.sly)
+            switch (this.selectedFilter)
             {
                 case MainShippingFilter.MefFilter:
                     // With MefFilter, syy decides between the two part tables; Subcontractor
@@ -416,7 +416,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             SOLVEVAN_Table result = null;
 
-            switch (this.sly)
+            switch (this.selectedFilter)
             {
                 // Customer and MEF groupings share sna for selected parts; every other grouping
                 // uses smw.

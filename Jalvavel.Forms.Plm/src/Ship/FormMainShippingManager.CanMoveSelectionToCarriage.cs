@@ -28,7 +28,7 @@ namespace Jalvavel.Forms.Plm.Ship
 {
     public partial class FormMainShippingManager : FormStandardManager<FormMainShipping>
     {
-        private bool swt()
+        private bool CanAddShipments()
         {
             // Shipments may be added only in modification mode, when syv is false, the carriage
             // status is 0 and the grid has rows. None of the selected shipments may be in Progress
@@ -83,14 +83,14 @@ namespace Jalvavel.Forms.Plm.Ship
 
         /// <summary>
         /// Returns true in the syv mode when the carriage status is 0. With no carriage and a
-        /// specific filter, the result depends on slz having a positive ID.
+        /// specific filter, the result depends on filterElement having a positive ID.
         /// </summary>
         private bool swv()
         {
             if (this.IsDetailGridAllowed() && this.currentCarriage.CAR_STA_Int == 0)
                 return true;
-            if (this.currentCarriage == null && this.sly != MainShippingFilter.AnyFilter)
-                return this.slz.ID > 0;
+            if (this.currentCarriage == null && this.selectedFilter != MainShippingFilter.AnyFilter)
+                return this.filterElement.ID > 0;
             return false;
         }
 
@@ -99,7 +99,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// cache is reloaded. The method then returns false so the caller knows the lookup tables
         /// were stale. Null or DBNull IDs never trigger a reload.
         /// </summary>
-        private bool sww(Carriage_Row car)
+        private bool EnsureVehicleTablesCurrent(Carriage_Row car)
         {
             bool ok = true;
 
@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 {
                     // The bars panel appears only for the subcontractor filter. The assembly panel
                     // is hidden when parts exist or the package component view is on.
-                    bool hasBars = (this.sly == MainShippingFilter.Subcontractor) && this.IsParent();
+                    bool hasBars = (this.selectedFilter == MainShippingFilter.Subcontractor) && this.IsParent();
                     bool hasParts = this.IsParent();
                     bool hasAssemblies = this.IsAssemblyMenuSelected()
                         ? (this.GetBindingSource() is ShipmentComponentView_Table table && table.Count > 0)
@@ -204,9 +204,9 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             // Barcode input is enabled only under the subcontractor, any or MEF filter, on the
             // composition tab, and only for a pending or prepared currentShipment.
-            form.btnBarCodeInput.Enabled = this.sly == MainShippingFilter.Subcontractor ||
-                                           this.sly == MainShippingFilter.AnyFilter ||
-                                           this.sly == MainShippingFilter.MefFilter ? 
+            form.btnBarCodeInput.Enabled = this.selectedFilter == MainShippingFilter.Subcontractor ||
+                                           this.selectedFilter == MainShippingFilter.AnyFilter ||
+                                           this.selectedFilter == MainShippingFilter.MefFilter ? 
                                                this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && 
                                                this.currentShipment != null && this.currentShipment.IsPendingOrPrepared()
                                            : false;
@@ -232,7 +232,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (this.currentCarriage != null)
                 {
                     // Binding stays suspended while the carriage is processed, and RestoreAfterMefAssociation or the
-                    // finally block of sxc turns it back on.
+                    // finally block of ShowCreateMefDialog turns it back on.
                     base.SuspendBindingNormeLinBase = true;
 
                     if (carId == -1)
@@ -468,7 +468,7 @@ namespace Jalvavel.Forms.Plm.Ship
             this.SetControlButtonsState(true);
         }
 
-        private void sxc()
+        private void ShowCreateMefDialog()
         {
             try
             {
@@ -498,7 +498,7 @@ namespace Jalvavel.Forms.Plm.Ship
         /// <summary>
         /// Szállítmány lezárási zárak kiadás
         /// </summary>
-        private void sxd()
+        private void CloseSelectedCarriages()
         {
             var ids = GetSelectedCarriageId();
             // The carriage close runs only if the lock on the selected carriages is granted. The
@@ -518,11 +518,11 @@ namespace Jalvavel.Forms.Plm.Ship
         /// <summary>
         /// Küldemények lezárási zárak kiadás
         /// </summary>
-        private void sxe()
+        private void CloseShipments()
         {
-            // The shipment close runs only if the shipment lock for the company ID in slz is
+            // The shipment close runs only if the shipment lock for the company ID in filterElement is
             // granted. sus is detached while ShipmentControl works.
-            this.shipmentLock = new LockRequete(global::aps.aicm(312354), Shipment_Factory.GetLockShipmentsByComIdQuery(this.slz.ID), this.Form.Name);
+            this.shipmentLock = new LockRequete(global::aps.aicm(312354), Shipment_Factory.GetLockShipmentsByComIdQuery(this.filterElement.ID), this.Form.Name);
             if (shipmentLock.Add(true))
             {
                 base.SuspendBindingNormeLinBase = true;

@@ -161,9 +161,9 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             DataView dvData = null;
             int shippingId;
-            if (sly == MainShippingFilter.MefFilter)
+            if (selectedFilter == MainShippingFilter.MefFilter)
             {
-                shippingId = slz.ID;
+                shippingId = filterElement.ID;
                 // A positive _filterMefId takes precedence over the selected filter element.
                 if (this.filterMefId > 0 && shippingId != this.filterMefId)
                     shippingId = this.filterMefId;
@@ -181,11 +181,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 else if (_carriageFilter != null)
                     carId = _carriageFilter.CAR_ID.ToInt32();
                 else
-                    switch (sly)
+                    switch (selectedFilter)
                     {
-                        case MainShippingFilter.CustomerFilter: cliId = slz.ID; break;
+                        case MainShippingFilter.CustomerFilter: cliId = filterElement.ID; break;
                         case MainShippingFilter.ProjectFilter:
-                            comId = slz.ID;
+                            comId = filterElement.ID;
                             // When a positive _filterCustomerId differs from the element id, it
                             // is stored in cliId. The result is still queried by project id.
                             if (this._filterCustomerId > 0 && comId != this._filterCustomerId)
@@ -217,11 +217,11 @@ namespace Jalvavel.Forms.Plm.Ship
             if (this._shippingFilter != null)
                 comId = this._shippingFilter.COM_ID.ToInt32();
             else
-                switch (this.sly)
+                switch (this.selectedFilter)
                 {
-                    case MainShippingFilter.CustomerFilter: cliId = this.slz.ID; break;
+                    case MainShippingFilter.CustomerFilter: cliId = this.filterElement.ID; break;
                     case MainShippingFilter.ProjectFilter:
-                        comId = this.slz.ID;
+                        comId = this.filterElement.ID;
                         break;
                 }
 
@@ -241,9 +241,9 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             DataView dvData = null;
             int shippingId;
-            if (this.sly == MainShippingFilter.MefFilter)
+            if (this.selectedFilter == MainShippingFilter.MefFilter)
             {
-                shippingId = this.slz.ID;
+                shippingId = this.filterElement.ID;
                 if (this.filterMefId > 0 && shippingId != this.filterMefId)
                     shippingId = this.filterMefId;
                 dvData = QueriesFactory.GetPartsDataMonitorByMefId(shippingId);
@@ -255,11 +255,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (this._shippingFilter != null)
                     comId = this._shippingFilter.COM_ID.ToInt32();
                 else
-                    switch (this.sly)
+                    switch (this.selectedFilter)
                     {
                         case MainShippingFilter.CustomerFilter: break;
                         case MainShippingFilter.ProjectFilter:
-                            comId = this.slz.ID;
+                            comId = this.filterElement.ID;
                             // With the project filter, a differing positive _filterCustomerId is
                             // stored in cliId. comId is still checked first, so the parts query
                             // uses the project id whenever comId is above zero.

@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             {
                                 // Missing properties are flagged only on assemblies, and never
                                 // while the MEF filter is active.
-                                if (!AssPriDetail.HasAssPri() && sly != MainShippingFilter.MefFilter)
+                                if (!AssPriDetail.HasAssPri() && selectedFilter != MainShippingFilter.MefFilter)
                                 {
                                     e.CellStyle.BackColor = Color.DarkOrange;
                                     e.CellStyle.SelectionForeColor = Color.OrangeRed;

@@ -147,10 +147,10 @@ namespace Jalvavel.Forms.Plm.Ship
             // A project or customer chosen for the live view takes precedence over the general
             // shipping filter.
             if (_projectLiveId > 0 || _customerLiveId > 0)
-                Form.shipExplorer.LoadTree(slz, _customerLiveId, _projectLiveId, selectedFilters,
+                Form.shipExplorer.LoadTree(filterElement, _customerLiveId, _projectLiveId, selectedFilters,
                     Form.btnShowIncomingCarriage.Checked);
             else
-                Form.shipExplorer.LoadTree(slz, sly, selectedFilters,
+                Form.shipExplorer.LoadTree(filterElement, selectedFilter, selectedFilters,
                     Form.btnShowIncomingCarriage.Checked);
         }
 

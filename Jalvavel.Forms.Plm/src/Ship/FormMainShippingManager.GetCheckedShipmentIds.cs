@@ -49,7 +49,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			bool skipSummary = false;
 			try
 			{
-				switch (sly)
+				switch (selectedFilter)
 				{
 					case MainShippingFilter.AnyFilter:
 						// On the carriage tab, or when syv() holds, only the truck line is shown
@@ -86,21 +86,21 @@ namespace Jalvavel.Forms.Plm.Ship
 						{
 							countText = string.Format("{0} sur {1}", this.form.bsProject.Count, Traduction.TradWord("affaires"));
 						}
-						ComputeProjectWeights(this.slz.ID, ref totalWeight, ref loadedWeight, ref shippedWeight);
+						ComputeProjectWeights(this.filterElement.ID, ref totalWeight, ref loadedWeight, ref shippedWeight);
 						break;
 					case MainShippingFilter.CustomerFilter:
 						if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelFilter)
 						{
 							countText = string.Format("{0} sur {1}", this.form.bsCustomer.Count, Traduction.TradWord("affaires"));
 						}
-						ComputeCustomerWeights(this.slz.ID, ref totalWeight, ref loadedWeight, ref shippedWeight);
+						ComputeCustomerWeights(this.filterElement.ID, ref totalWeight, ref loadedWeight, ref shippedWeight);
 						break;
 					case MainShippingFilter.MefFilter:
 						if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelFilter)
 						{
 							countText = string.Format("{0} sur {1}", this.form.bsFabJobTable.Count, Traduction.TradWord("affaires"));
 						}
-						ComputeMefWeights(this.slz.ID, ref totalWeight, ref loadedWeight, ref shippedWeight);
+						ComputeMefWeights(this.filterElement.ID, ref totalWeight, ref loadedWeight, ref shippedWeight);
 						break;
 				}
 				if (!skipSummary)
@@ -302,7 +302,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			// The assembly progress column is not handled under the batch filter or in the
 			// StandAndAssemblyWithComponent view.
-			if (sly != MainShippingFilter.MefFilter && Param.PackageComponentsView != PackageComponentsView.StandAndAssemblyWithComponent && form.dgvAssemblies.Columns.Contains("SHP_ELE_PRD_GRP_CUR_STR"))
+			if (selectedFilter != MainShippingFilter.MefFilter && Param.PackageComponentsView != PackageComponentsView.StandAndAssemblyWithComponent && form.dgvAssemblies.Columns.Contains("SHP_ELE_PRD_GRP_CUR_STR"))
 			{
 				form.dgvAssemblies.Columns["SHP_ELE_PRD_GRP_CUR_STR"].Visible = form.btnProduction.Checked;
 				if (form.btnProduction.Checked && snz != null)

@@ -67,7 +67,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // In the MEF filter the by-part parts table is searched, keyed by LMF_ID.
                 // Otherwise the components table is searched with FAS_ID and JOB_ID, where -1
                 // stands in when either is empty.
-                if (sly == MainShippingFilter.MefFilter && _tblByPartParts != null)
+                if (selectedFilter == MainShippingFilter.MefFilter && _tblByPartParts != null)
                 {
                     searchTbl = _tblByPartParts;
                     filter = string.Format(
@@ -100,7 +100,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // Assemblies follow the same split. The MEF branch also keys on MEF_ID, and both
                 // branches use -1 for an empty FAS_ID, MEF_ID or JOB_ID.
-                if (sly == MainShippingFilter.MefFilter && _tblByAssemblyParts != null)
+                if (selectedFilter == MainShippingFilter.MefFilter && _tblByAssemblyParts != null)
                 {
                     searchTbl = _tblByAssemblyParts;
                     filter = string.Format(
@@ -160,7 +160,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // Filtering by carriage state applies only with no main filter and the carriage tab
             // shown.
             form.carriageStateFilterSelector.Enabled =
-                sly == MainShippingFilter.AnyFilter
+                selectedFilter == MainShippingFilter.AnyFilter
                 && form.spTabStrip1.SelectedTab == form.btnLevelCarriage;
         }
 
@@ -220,12 +220,12 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             bool allowed = true;
 
-            int prjId = slz.ID;
+            int prjId = filterElement.ID;
 
             // Once a shipment is selected its COM_ID project is checked in place of the current
             // element.
-            if ((sly == MainShippingFilter.AnyFilter ||
-                 sly != default(MainShippingFilter)) &&
+            if ((selectedFilter == MainShippingFilter.AnyFilter ||
+                 selectedFilter != default(MainShippingFilter)) &&
                 currentShipment != null)
             {
                 prjId = currentShipment.COM_ID.ToInt32();

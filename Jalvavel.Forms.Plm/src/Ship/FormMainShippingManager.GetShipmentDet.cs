@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         string            filterPartCmpl = null;
                         // Under the MEF filter, a shipment with a SUP_ID matches the part only by
                         // PCS_ID. Without a SUP_ID it matches by drawing, assembly, piece and LMF.
-                        if(sly == MainShippingFilter.MefFilter && smx != null)
+                        if(selectedFilter == MainShippingFilter.MefFilter && smx != null)
                         {
                             if(shipment != null && shipment.SUP_ID != System.DBNull.Value)
                             {
@@ -142,7 +142,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         // Part processing and bar processing are matched only under the MEF or
                         // subcontractor filters. With any other filter updateRow stays null and
                         // only the weights change.
-                        if(sly == MainShippingFilter.MefFilter || sly == MainShippingFilter.Subcontractor)
+                        if(selectedFilter == MainShippingFilter.MefFilter || selectedFilter == MainShippingFilter.Subcontractor)
                         {
                             if(smx != null)
                             {
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     {
                         ShipmentComponentView_Table tablePartCmpl = null;
                         string            filterPartCmpl = null;
-                        if(sly == MainShippingFilter.MefFilter || sly == MainShippingFilter.Subcontractor)
+                        if(selectedFilter == MainShippingFilter.MefFilter || selectedFilter == MainShippingFilter.Subcontractor)
                         {
                             if(sna != null)
                             {

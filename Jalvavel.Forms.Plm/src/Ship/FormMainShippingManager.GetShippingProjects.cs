@@ -80,22 +80,22 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // With a project, customer or assembly group filter and nothing selected, the
                 // filtered query is returned at once and the list filter below is never applied.
-                if (sly != MainShippingFilter.AnyFilter)
+                if (selectedFilter != MainShippingFilter.AnyFilter)
                 {
                     string q;
                     int cpy_id = -1;
-                    switch (sly)
+                    switch (selectedFilter)
                     {
                         case MainShippingFilter.ProjectFilter:
-                            q = "PRJ_ID=" + slz.ID;
+                            q = "PRJ_ID=" + filterElement.ID;
                             break;
                         case MainShippingFilter.CustomerFilter:
-                            q = "CPY_ID=" + slz.ID;
+                            q = "CPY_ID=" + filterElement.ID;
                             break;
                         case MainShippingFilter.MefFilter:
                             // For the assembly group filter the ID goes to the cpy_id argument and
                             // the query text stays empty.
-                            cpy_id = slz.ID.ToInt32();
+                            cpy_id = filterElement.ID.ToInt32();
                             q = string.Empty;
                             break;
                         default:
@@ -115,16 +115,16 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The list is narrowed further by the same filter kind, using provider project,
                 // customer project or assembly group columns; with AnyFilter the filter is set to
                 // null.
-                switch (sly)
+                switch (selectedFilter)
                 {
                     case MainShippingFilter.ProjectFilter:
-                        addProjectProvQuery = "PRJ_ID_FOU=" + this.slz.ID;
+                        addProjectProvQuery = "PRJ_ID_FOU=" + this.filterElement.ID;
                         break;
                     case MainShippingFilter.CustomerFilter:
-                        addProjectProvQuery = "PRJ_ID_CUS=" + this.slz.ID;
+                        addProjectProvQuery = "PRJ_ID_CUS=" + this.filterElement.ID;
                         break;
                     case MainShippingFilter.MefFilter:
-                        addProjectProvQuery = string.Format("MEF_ID={0}", this.slz.ID);
+                        addProjectProvQuery = string.Format("MEF_ID={0}", this.filterElement.ID);
                         break;
                 }
                 (shipmentDetPrecheck as SortableBindingList<ShipmentDet_Row>).Filter = addProjectProvQuery;
@@ -265,12 +265,12 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // currentShipment is not null here, because IsStatusAllowed has already returned true only with a
             // selected shipment.
-            return IsStatusAllowed() && sly == MainShippingFilter.MefFilter && currentShipment.IsSiteShipment();
+            return IsStatusAllowed() && selectedFilter == MainShippingFilter.MefFilter && currentShipment.IsSiteShipment();
         }
 
         private bool IsSiteExitAllowed()
         {
-            return this.IsStatusAllowed() && this.sly == MainShippingFilter.AnyFilter && this.currentShipment.IsSiteShipment();
+            return this.IsStatusAllowed() && this.selectedFilter == MainShippingFilter.AnyFilter && this.currentShipment.IsSiteShipment();
         }
 
         //Autorise le wagon
@@ -387,12 +387,12 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (shipmentAssemblyViewTable != null)
                 {
                     mgr = new FormShpScanningBarCodeManager(
-                      shippingProjectTable, currentShipment, this.shipmentDetTable, this.shipmentAssemblyViewTable, this.smw, this.packageViewTable, sly == MainShippingFilter.MefFilter ? this.smx : null);
+                      shippingProjectTable, currentShipment, this.shipmentDetTable, this.shipmentAssemblyViewTable, this.smw, this.packageViewTable, selectedFilter == MainShippingFilter.MefFilter ? this.smx : null);
                 }
                 else
                 {
                     mgr = new FormShpScanningBarCodeManager(
-                         shippingProjectTable, currentShipment, this.shipmentDetTable, this.smv, this.smw, this.packageViewTable, sly == MainShippingFilter.MefFilter ? this.smx : null);
+                         shippingProjectTable, currentShipment, this.shipmentDetTable, this.smv, this.smw, this.packageViewTable, selectedFilter == MainShippingFilter.MefFilter ? this.smx : null);
                 }
                 // The handler is always detached in finally, so reopening the dialog never stacks
                 // handlers.

@@ -193,7 +193,7 @@ namespace Jalvavel.Forms.Plm.Ship
             
             Carriage_Table ret = null;
 
-            switch (sly)
+            switch (selectedFilter)
             {
                 case MainShippingFilter.AnyFilter:
                     string states = null;
@@ -229,7 +229,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                     // All non-Any filters read the ID of the same selected object, so it must be
                     // set whenever one of these filters is active.
-                    int prjId = slz.ID;
+                    int prjId = filterElement.ID;
 
                     ret = Carriage_Factory.GetByComId(prjId);
                     carriageShpTable = CarriageShp_Factory.GetByComId(prjId);
@@ -237,14 +237,14 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 case MainShippingFilter.CustomerFilter:
 
-                    int cliId = slz.ID;
+                    int cliId = filterElement.ID;
                     ret = Carriage_Factory.GetByCliId(cliId);
                     carriageShpTable = CarriageShp_Factory.GetByCliId(cliId);
                     break;
 
                 case MainShippingFilter.MefFilter:
 
-                    int mefId = slz.ID;                    
+                    int mefId = filterElement.ID;                    
                     ret = Carriage_Factory.GetByMefId(mefId);
                     carriageShpTable = CarriageShp_Factory.GetByMefId(mefId);
 
@@ -252,7 +252,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 case MainShippingFilter.Subcontractor:
 
-                    int subId = slz.ID;                    
+                    int subId = filterElement.ID;                    
                     ret = Carriage_Factory.GetBySupId(subId);
                     carriageShpTable = CarriageShp_Factory.GetBySupId(subId);
 
@@ -314,7 +314,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             string tempFilter = null;
 
-            switch (sly)
+            switch (selectedFilter)
             {
                 // Without a filter, shipments are only loaded for a known carriage; with no
                 // carriage ret stays null and the grid gets no data.
@@ -337,7 +337,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     break;
 
                 case MainShippingFilter.ProjectFilter:
-                    ret = Shipment_Factory.GetByComIdWithCarId(slz.ID);
+                    ret = Shipment_Factory.GetByComIdWithCarId(filterElement.ID);
 
                     // The filter pieces are joined with AND, e.g. carriage 12 and level 5 give
                     // "[a].[CAR_ID] = 12 AND [b].[Level1] = 5".
@@ -363,7 +363,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 case MainShippingFilter.CustomerFilter:
 
-                    ret = Shipment_Factory.GetByCliIdWithCarId(slz.ID);
+                    ret = Shipment_Factory.GetByCliIdWithCarId(filterElement.ID);
                     if (carriageId > 0)
                         tempFilter = string.Format("[a].[CAR_ID] = {0}", carriageId);
 
@@ -371,7 +371,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 case MainShippingFilter.MefFilter:
 
-                    ret = Shipment_Factory.GetByMefIdWithCarId(slz.ID);
+                    ret = Shipment_Factory.GetByMefIdWithCarId(filterElement.ID);
                     if (carriageId > 0)
                         tempFilter = string.Format("[a].[CAR_ID] = {0}", carriageId);
 
@@ -390,7 +390,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 case MainShippingFilter.Subcontractor:
 
-                    ret = Shipment_Factory.GetBySupIdWithCarId(slz.ID);
+                    ret = Shipment_Factory.GetBySupIdWithCarId(filterElement.ID);
                     if (carriageId > 0)
                         tempFilter = string.Format("[a].[CAR_ID] = {0}", carriageId);
 

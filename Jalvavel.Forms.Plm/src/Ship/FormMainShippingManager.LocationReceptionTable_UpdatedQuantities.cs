@@ -46,7 +46,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (IsAssemblyMenuSelected())
 				return true;
 
-			return Param.PackageComponentsView != PackageComponentsView.Hide || sly == MainShippingFilter.MefFilter;
+			return Param.PackageComponentsView != PackageComponentsView.Hide || selectedFilter == MainShippingFilter.MefFilter;
 		}
 		/// <summary>
 		/// True only with the Missing Elements filter, a selected node, hidden package components,
@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		/// </summary>
 		bool IsAssemblyMenuSelected()
 		{
-			if (sly == MainShippingFilter.MefFilter)
+			if (selectedFilter == MainShippingFilter.MefFilter)
 				if (currentShipment != null)
 					if (Param.PackageComponentsView == PackageComponentsView.Hide)
 					{
@@ -176,7 +176,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 				// Priority runs Any, Mef, Project, Customer, Subcontractor, and falls back to Mef
 				// when none is checked.
-				slx = (Form.btnAnyFilter.Checked ? Form.btnAnyFilter :
+				selectedFilterButton = (Form.btnAnyFilter.Checked ? Form.btnAnyFilter :
 					 Form.btnMefFilter.Checked ? Form.btnMefFilter :
 							Form.btnProjectFilter.Checked ? Form.btnProjectFilter :
 								Form.btnCustomerFilter.Checked ? Form.btnCustomerFilter :
@@ -188,7 +188,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			// change between the two.
 			snp = true;
 
-			// With Any checked, the level tab, tab selection and sly are left as they were.
+			// With Any checked, the level tab, tab selection and selectedFilter are left as they were.
 			if (!Form.btnAnyFilter.Checked)
 			{
 				Form.btnLevelFilter.Visible = true;
@@ -200,7 +200,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					Form.btnLevelFilter.Icon = NestingResources.LISTS_TABS_Project;
 					Form.btnLevelFilter.LevelText = "Project filter";
-					sly = MainShippingFilter.ProjectFilter;
+					selectedFilter = MainShippingFilter.ProjectFilter;
 					Form.tsFilter.SelectedTab = Form.tiProjectFilter;
 				}
 				else
@@ -208,7 +208,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					Form.btnLevelFilter.Icon = NestingResources.customer;
 					Form.btnLevelFilter.LevelText = "Customer filter";
-					sly = MainShippingFilter.CustomerFilter;
+					selectedFilter = MainShippingFilter.CustomerFilter;
 					Form.tsFilter.SelectedTab = Form.tiCustomerFilter;
 				}
 				else
@@ -216,7 +216,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					Form.btnLevelFilter.Icon = NestingResources.Status;
 					Form.btnLevelFilter.LevelText = "Missing Elements filter";
-					sly = MainShippingFilter.MefFilter;
+					selectedFilter = MainShippingFilter.MefFilter;
 					Form.tsFilter.SelectedTab = Form.tiMefFilter;
 				}
 				else
@@ -224,7 +224,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					Form.btnLevelFilter.Icon = Form.btnSubcontractorFilter.Icon;
 					Form.btnLevelFilter.LevelText = "Subcontractor filter";
-					sly = MainShippingFilter.Subcontractor;
+					selectedFilter = MainShippingFilter.Subcontractor;
 					Form.tsFilter.SelectedTab = Form.tiSubcontractorFilter;
 				}
 			}

@@ -423,9 +423,9 @@ namespace Jalvavel.Forms.Plm.Ship
                 ? (this.GetBindingSource() is ShipmentComponentView_Table table && table.Count > 0)
                 : this.UseFilter()));
             availableShipmentsDockProperties.DockPanel.SetVisibility(this.IsShipmentTabSelected() && IsDetailGridAllowed());
-            barsDockProperties.DockPanel.SetVisibility(hasParts && this.sly == MainShippingFilter.Subcontractor);
-            form.btnBarCodeInput.Enabled = (this.sly == MainShippingFilter.Subcontractor || this.sly == MainShippingFilter.AnyFilter
-                || this.sly == MainShippingFilter.MefFilter)
+            barsDockProperties.DockPanel.SetVisibility(hasParts && this.selectedFilter == MainShippingFilter.Subcontractor);
+            form.btnBarCodeInput.Enabled = (this.selectedFilter == MainShippingFilter.Subcontractor || this.selectedFilter == MainShippingFilter.AnyFilter
+                || this.selectedFilter == MainShippingFilter.MefFilter)
                 && this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && this.currentShipment != null && this.currentShipment.IsPendingOrPrepared();
             this.SetCheckButtonsState();
             if (this.form.pnlPreview.Controls.Count == 0)

@@ -33,23 +33,23 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void OnLoadingDataShipment(object sender, LoadingDataAutoEventArgs e)
 		{
-			MainShippingFilter filter = sly;
+			MainShippingFilter filter = selectedFilter;
 			switch (filter)
 			{
 			case MainShippingFilter.AnyFilter:
 				e.DataSource = Shipment_Factory.GetByCpyIdWithCarId(ValvoNia.Base.CurrentCompany.ID);
 				return;
 			case MainShippingFilter.ProjectFilter:
-				e.DataSource = Shipment_Factory.GetByComIdWithCarId(slz.ID);
+				e.DataSource = Shipment_Factory.GetByComIdWithCarId(filterElement.ID);
 				return;
 			case MainShippingFilter.CustomerFilter:
-				e.DataSource = Shipment_Factory.GetByCliIdWithCarId(slz.ID);
+				e.DataSource = Shipment_Factory.GetByCliIdWithCarId(filterElement.ID);
 				return;
 			case MainShippingFilter.MefFilter:
-				e.DataSource = Shipment_Factory.GetByMefIdWithCarId(slz.ID);
+				e.DataSource = Shipment_Factory.GetByMefIdWithCarId(filterElement.ID);
 				return;
 			case MainShippingFilter.Subcontractor:
-				e.DataSource = Shipment_Factory.GetBySupIdWithCarId(slz.ID);
+				e.DataSource = Shipment_Factory.GetBySupIdWithCarId(filterElement.ID);
 				return;
 			default:
 				e.DataSource = null;
@@ -99,25 +99,25 @@ namespace Jalvavel.Forms.Plm.Ship
 			int mefId = -1;
 			int supId = -1;
 			PackageView_Table dataSource = null;
-			MainShippingFilter mainShippingFilter = sly;
+			MainShippingFilter mainShippingFilter = selectedFilter;
 			switch (mainShippingFilter)
 			{
 			case MainShippingFilter.ProjectFilter:
-				cpyId = slz.ID;
+				cpyId = filterElement.ID;
 				break;
 			case MainShippingFilter.CustomerFilter:
-				cliId = slz.ID;
+				cliId = filterElement.ID;
 				break;
 			case MainShippingFilter.MefFilter:
-				mefId = slz.ID;
+				mefId = filterElement.ID;
 				break;
 			case MainShippingFilter.Subcontractor:
-				supId = slz.ID;
+				supId = filterElement.ID;
 				break;
-			// Any other filter falls back to slz.ID as a project id, but a selected shipment in
+			// Any other filter falls back to filterElement.ID as a project id, but a selected shipment in
 			// currentShipment overrides it with that shipment's project.
 			default:
-				cpyId = slz.ID;
+				cpyId = filterElement.ID;
 				if (currentShipment != null)
 				{
 					cpyId = currentShipment.COM_ID.ToInt32(0);
@@ -199,9 +199,9 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Factory.shpTypWgt = WeightType.Net;
 			}
-			if (sly == MainShippingFilter.MefFilter)
+			if (selectedFilter == MainShippingFilter.MefFilter)
 			{
-				mefId = slz.ID;
+				mefId = filterElement.ID;
 				// A positive filterMefId that differs from the filter id takes precedence as the order to
 				// load.
 				if ((filterMefId > 0) && (mefId != filterMefId))
@@ -229,10 +229,10 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 				else
 				{
-					MainShippingFilter mainFilter = sly;
+					MainShippingFilter mainFilter = selectedFilter;
 					if (mainFilter == MainShippingFilter.AnyFilter)
 					{
-						cpyId = slz.ID;
+						cpyId = filterElement.ID;
 						// A positive filterProjectId that differs from the filter id takes precedence as the
 						// project to load.
 						if ((filterProjectId > 0) && (cpyId != filterProjectId))
@@ -242,7 +242,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					}
 					else if (mainFilter == MainShippingFilter.CustomerFilter)
 					{
-						cliId = slz.ID;
+						cliId = filterElement.ID;
 					}
 				}
 				if (cpyId > 0)

@@ -50,13 +50,13 @@ namespace Jalvavel.Forms.Plm.Ship
             // Init 
             var blnShowAllPartToCustomer = false;
             ShipmentComponentView_Table result;
-            switch (sly)
+            switch (selectedFilter)
             {
                 
                 case MainShippingFilter.MefFilter:
                     // A saved filter id (_filterId) overrides the id of the filter element when
                     // the two differ.
-                    var mefId = slz.ID;
+                    var mefId = filterElement.ID;
                     if ((filterMefId > 0) && (mefId != filterMefId)) 
                         mefId = filterMefId;
 
@@ -95,7 +95,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // Locations are always reset here: a positive filter element gives
                     // workshop-to-customer, otherwise locations becomes null and is then passed on
                     // to IsToSubContractor and GetPartsByMefId.
-                    if (slz.ID > 0)
+                    if (filterElement.ID > 0)
                         locations = ShipmentLocations.BuildWorkshopToCustomer();
                     else
                         locations = null;
@@ -119,16 +119,16 @@ namespace Jalvavel.Forms.Plm.Ship
                         // project or customer filter.
                         wsId = (currentShipment.WS_ID.ToInt32());
                     }
-                    else if (sly == MainShippingFilter.ProjectFilter)
+                    else if (selectedFilter == MainShippingFilter.ProjectFilter)
                     {
-                        comId = slz.ID;
+                        comId = filterElement.ID;
                         // A saved project id (_filterIdProject) overrides the filter element id
                         // when the two differ.
                         if ((filterProjectId > 0) && (comId != filterProjectId))
                             comId = filterProjectId;
                     }
-                    else if (sly == MainShippingFilter.CustomerFilter)
-                        cliId = slz.ID;
+                    else if (selectedFilter == MainShippingFilter.CustomerFilter)
+                        cliId = filterElement.ID;
 
 
                     // When neither comId nor cliId is positive, no table is reloaded and the
@@ -168,8 +168,8 @@ namespace Jalvavel.Forms.Plm.Ship
         // Configure grid view and update location progress monitoring
         private void OnLoadDataCompleted(object sender, LoadDataAutoCompletedEventArgs e)
         {
-            Form.dgvParts.Columns["CPS_QTY_SHP"].Visible = (sly == MainShippingFilter.Subcontractor);
-            Form.dgvParts.Columns["SHP_DATE_CUS_PROD"].Visible = ((sly == MainShippingFilter.Subcontractor) || ((sly == MainShippingFilter.ProjectFilter) && (currentShipment != null) && (currentShipment.SUP_ID.ToInt32(-1) > 0)));
+            Form.dgvParts.Columns["CPS_QTY_SHP"].Visible = (selectedFilter == MainShippingFilter.Subcontractor);
+            Form.dgvParts.Columns["SHP_DATE_CUS_PROD"].Visible = ((selectedFilter == MainShippingFilter.Subcontractor) || ((selectedFilter == MainShippingFilter.ProjectFilter) && (currentShipment != null) && (currentShipment.SUP_ID.ToInt32(-1) > 0)));
 
             SOLVEVAN_Table sp = GetPartsDataTable();
             if (sp != null)
@@ -256,12 +256,12 @@ namespace Jalvavel.Forms.Plm.Ship
             ShipmentLocations locations = ShipmentLocations.Default;
             var projectId = -1;
             int mefId;
-            MainShippingFilter level = sly;
+            MainShippingFilter level = selectedFilter;
             ShipmentComponentView_Table result;
             switch (level)
             {
                 case MainShippingFilter.MefFilter:
-                    mefId = slz.ID;
+                    mefId = filterElement.ID;
                     if ((filterMefId > 0) && (mefId != filterMefId)) mefId = filterMefId;
 
                     if (currentShipment != null)
@@ -275,7 +275,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     break;
                 
                 case MainShippingFilter.ProjectFilter:
-                    projectId = slz.ID;
+                    projectId = filterElement.ID;
                     if ((filterProjectId > 0) && (projectId != filterProjectId))
                         projectId = filterProjectId;
                         

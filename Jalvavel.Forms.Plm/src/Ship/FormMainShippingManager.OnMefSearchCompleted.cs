@@ -105,7 +105,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // The project filter is only reapplied when a project is set; the event lets the
                 // caller wait for the filter to finish.
-                if (manager.sly != 0)
+                if (manager.selectedFilter != 0)
                 {
                     if (manager.snu == null)
                     {
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 // Switch company first so the carriage lookup below runs against the right
                 // company.
-                if (owner.manager.slz.ID != owner.args.COM_ID)
+                if (owner.manager.filterElement.ID != owner.args.COM_ID)
                 {
                     owner.manager.SelectShipmentInView(owner.args.COM_ID);
                 }

@@ -154,7 +154,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             // A second click on the filter that is already active returns early, unless one of the
             // listed conditions on filterMefId, filterCarriageId, filterProjectId or spl forces the filter to be rebuilt anyway.
-            if (slx == sender)
+            if (selectedFilterButton == sender)
             {
                 if (!(sender == Form.btnMefFilter && filterMefId > 0))
                 {
@@ -173,7 +173,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // The selected element and every added level are cleared before switching, so no level
             // built for the previous filter survives.
-            slz = Element.Null;
+            filterElement = Element.Null;
             RemoveAllAddedLevels();
 
             if (sender == Form.btnAnyFilter)
@@ -192,7 +192,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 Form.btnLevelFilter.Icon = Form.btnAnyFilter.Icon;
                 Form.tsFilter.SelectedTab = Form.tiAnyFilter;
 
-                sly = MainShippingFilter.AnyFilter;
+                selectedFilter = MainShippingFilter.AnyFilter;
 
                 // When filterCarriageId is positive, the carriage and shipment tools are hidden and the
                 // carriage and composition levels are disabled.
@@ -254,7 +254,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     Form.btnLevelFilter.LevelText = "Filtre projet";
                     Form.btnLevelFilter.Icon = Form.btnProjectFilter.Icon;
                     Form.tsFilter.SelectedTab = Form.tiProjectFilter;
-                    sly = MainShippingFilter.ProjectFilter;
+                    selectedFilter = MainShippingFilter.ProjectFilter;
 
                     // When spl is set, the project filter is locked down: the tools are hidden and
                     // the filter, carriage and shipment levels are disabled.
@@ -290,7 +290,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     Form.btnLevelFilter.LevelText = "Filtre secteur";
                     Form.btnLevelFilter.Icon = Form.btnCustomerFilter.Icon;
                     Form.tsFilter.SelectedTab = Form.tiCustomerFilter;
-                    sly = MainShippingFilter.CustomerFilter;
+                    selectedFilter = MainShippingFilter.CustomerFilter;
                 }
                 else if (sender == Form.btnMefFilter)
                 {
@@ -303,7 +303,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     Form.btnLevelFilter.LevelText = "Filtre méthode";
                     Form.btnLevelFilter.Icon = Form.btnMefFilter.Icon;
                     Form.tsFilter.SelectedTab = Form.tiMefFilter;
-                    sly = MainShippingFilter.MefFilter;
+                    selectedFilter = MainShippingFilter.MefFilter;
                 }
                 else if (sender == Form.btnSubcontractorFilter)
                 {
@@ -316,7 +316,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     Form.btnLevelFilter.LevelText = "Filtre Sous-Traitant";
                     Form.btnLevelFilter.Icon = Form.btnSubcontractorFilter.Icon;
                     Form.tsFilter.SelectedTab = Form.tiSubcontractorFilter;
-                    sly = MainShippingFilter.Subcontractor;
+                    selectedFilter = MainShippingFilter.Subcontractor;
                 }
 
                 // The level starts with no selected element and is shown again, since the any
@@ -337,8 +337,8 @@ namespace Jalvavel.Forms.Plm.Ship
             RefreshOngletTitle();
             Form.spTabStrip1.Refresh();
             // The filter is remembered so that the early return at the top can recognise a
-            // repeated click; the cast leaves slx null when the sender is not a ButtonItem.
-            slx = sender as ButtonItem;
+            // repeated click; the cast leaves selectedFilterButton null when the sender is not a ButtonItem.
+            selectedFilterButton = sender as ButtonItem;
 
             SetFilterActive();
         }

@@ -61,7 +61,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             string assemblyFilter = null;
                             // In MEF filter mode the assembly row is matched by MEF_ID, otherwise
                             // by JOB_ID. A missing FAS_ID or JOB_ID becomes -1 in the filter.
-                            if (sly == MainShippingFilter.MefFilter && null != smv)
+                            if (selectedFilter == MainShippingFilter.MefFilter && null != smv)
                             {
                                 assemblyFilter = string.Format("DWG_ID={0} AND ASS_ID={1} AND ASS_FAS_ID={2} AND MEF_ID={3}", ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.DWG_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.ASS_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.FAS_ID, -1), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.MEF_ID, -1));
                             }
@@ -118,7 +118,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Table partTable = null;
                             string partFilter = null;
-                            if (sly == MainShippingFilter.MefFilter && null != smx)
+                            if (selectedFilter == MainShippingFilter.MefFilter && null != smx)
                             {
                                 partTable = smx;
                                 partFilter = string.Format("DWG_ID={0} AND ASS_ID= {1} AND PCE_ID={2} AND LMF_ID={3}", ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.DWG_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.ASS_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.PCE_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(detRow.LMF_ID, 0));
@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Ship
                             // Processing and bar lines only locate a view row under the
                             // Subcontractor filter. In any other mode scvRow stays null and no
                             // view quantity changes.
-                            if (sly == MainShippingFilter.Subcontractor)
+                            if (selectedFilter == MainShippingFilter.Subcontractor)
                             {
                                 if (null != smx)
                                 {
@@ -169,7 +169,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         {
                             NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Table barTable = null;
                             string barFilter = null;
-                            if (sly == MainShippingFilter.Subcontractor)
+                            if (selectedFilter == MainShippingFilter.Subcontractor)
                             {
                                 if (null != sna)
                                 {
@@ -287,7 +287,7 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 NormeLin.Plm.Ship.ShipmentComponentView.ShipmentComponentView_Table partTable = null;
                 string partFilter = null;
-                if (sly == MainShippingFilter.MefFilter && null != smx)
+                if (selectedFilter == MainShippingFilter.MefFilter && null != smx)
                 {
                     partTable = smx;
                     partFilter = string.Format("DWG_ID={0} AND ASS_ID= {1} AND PCE_ID={2} AND LMF_ID={3}", ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row.DWG_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row.ASS_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row.PCE_ID, 0), ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(row.LMF_ID, 0));

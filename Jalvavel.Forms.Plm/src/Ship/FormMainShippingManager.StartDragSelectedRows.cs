@@ -182,21 +182,21 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		// The filter is cloned before it changes so the reloads run only when the selected element
 		// differs; reselecting the same row does nothing.
-		Element element = slz.Clone();
+		Element element = filterElement.Clone();
 		int value = -1;
 		// An id of -1 means no usable row, and the filter is then cleared to an empty name.
 		if (form.bsCustomer.Current is NormeLin.Base.Customer.Customer_Row customer_Row && (value = customer_Row.CLI_ID.ToInt32(-1)) != -1)
 		{
 			string text = customer_Row.CLI_NAM.ToString();
-			slz.Set(text, value);
+			filterElement.Set(text, value);
 			form.btnLevelFilter.SelectedElement = text;
 		}
 		else
 		{
-			slz.Set("", value);
+			filterElement.Set("", value);
 			form.btnLevelFilter.SelectedElement = "";
 		}
-		if (element != slz)
+		if (element != filterElement)
 		{
 			BgwStateString_work();
 			// A customer or project change also clears the shipment and composition tab captions;
@@ -214,20 +214,20 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 		// While sma is set, project changes are ignored, so the filter is left as it was.
 		if (!sma)
 		{
-			Element element = slz.Clone();
+			Element element = filterElement.Clone();
 			int value = -1;
 			if (form.bsProject.Current is NormeLin.Base.Project.Project_Row project_Row && (value = project_Row.COM_ID.ToInt32(-1)) != -1)
 			{
 				string text = project_Row.COM_NAM.ToString();
-				slz.Set(text, value);
+				filterElement.Set(text, value);
 				form.btnLevelFilter.SelectedElement = text;
 			}
 			else
 			{
-				slz.Set("", value);
+				filterElement.Set("", value);
 				form.btnLevelFilter.SelectedElement = "";
 			}
-			if (element != slz)
+			if (element != filterElement)
 			{
 				BgwStateString_work();
 				form.btnLevelShipment.SelectedElement = "";
@@ -243,20 +243,20 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		if (!sma)
 		{
-			Element element = slz.Clone();
+			Element element = filterElement.Clone();
 			int value = -1;
 			if (form.bsFabJobTable.Current is NormeLin.Plm.Fabjob.Fabjob_Row fabjob_Row && (value = fabjob_Row.MEF_ID.ToInt32(-1)) != -1)
 			{
 				string text = fabjob_Row.MEF_NAM.ToString();
-				slz.Set(text, value);
+				filterElement.Set(text, value);
 				form.btnLevelFilter.SelectedElement = text;
 			}
 			else
 			{
-				slz.Set("", value);
+				filterElement.Set("", value);
 				form.btnLevelFilter.SelectedElement = "";
 			}
-			if (element != slz)
+			if (element != filterElement)
 			{
 				BgwStateString_work();
 				GetCarriageTable();
@@ -270,20 +270,20 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		if (!sma)
 		{
-			Element element = slz.Clone();
+			Element element = filterElement.Clone();
 			int value = -1;
 			if (form.bsSubcontractorTable.Current is NormeLin.Base.Supplier.Supplier_Row supplier_Row && (value = supplier_Row.SUP_ID.ToInt32(-1)) != -1)
 			{
 				string text = supplier_Row.SUP_NAM.ToString();
-				slz.Set(text, value);
+				filterElement.Set(text, value);
 				form.btnLevelFilter.SelectedElement = text;
 			}
 			else
 			{
-				slz.Set("", value);
+				filterElement.Set("", value);
 				form.btnLevelFilter.SelectedElement = "";
 			}
-			if (element != slz)
+			if (element != filterElement)
 			{
 				BgwStateString_work();
 				GetCarriageTable();
@@ -378,14 +378,14 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	private WaitHandle[] ApplyTreeSelection(NodeShipExplorerEventArgs args)
 	{
 		bool filterChanged = false;
-		bool hasFilter = sly != MainShippingFilter.AnyFilter;
+		bool hasFilter = selectedFilter != MainShippingFilter.AnyFilter;
 		// Site and subcontractor ids are reset on every selection, so a value from an earlier node
 		// never carries over into a later load.
 		spb = 0;
 		spc = 0;
 		// The filter is reapplied only when one is active and the node belongs to a different
 		// filter id; filterChanged lets the composition tab reload below.
-		if (hasFilter && slz.ID != args.FilterId)
+		if (hasFilter && filterElement.ID != args.FilterId)
 		{
 			SelectShipmentInView(args.FilterId);
 			filterChanged = true;

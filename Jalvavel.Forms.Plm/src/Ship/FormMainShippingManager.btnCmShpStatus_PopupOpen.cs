@@ -76,7 +76,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			bool carriageReleased = false;
 			// Under the customer or MEF filter, leaving the filter tab while a carriage with
 			// status 0 is current takes this path. It replaces the generic refresh below.
-			if (sly == MainShippingFilter.CustomerFilter || sly == MainShippingFilter.MefFilter)
+			if (selectedFilter == MainShippingFilter.CustomerFilter || selectedFilter == MainShippingFilter.MefFilter)
 			{
 				bool flag14 = !string.IsNullOrWhiteSpace(form.spTabStrip1.SelectedTab.SelectedElement) && form.spTabStrip1.SelectedTab != form.btnLevelFilter;
 				if (flag14)
@@ -110,7 +110,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				// The refresh is skipped only when opening the composition tab with nothing
 				// selected and no filter, so an empty composition view is not reloaded.
-				bool flag19 = form.spTabStrip1.SelectedTab != form.btnLevelComposition || currentCarriage != null || currentShipment != null || sly != MainShippingFilter.AnyFilter;
+				bool flag19 = form.spTabStrip1.SelectedTab != form.btnLevelComposition || currentCarriage != null || currentShipment != null || selectedFilter != MainShippingFilter.AnyFilter;
 				if (flag19)
 				{
 					OnLoadData(false);
@@ -148,7 +148,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void FilterGrid_MouseDown(object sender, MouseEventArgs b)
 		{
-			if (slx != form.btnAnyFilter && b.Button == MouseButtons.Right && form.spTabStrip1.SelectedTab != form.btnLevelFilter)
+			if (selectedFilterButton != form.btnAnyFilter && b.Button == MouseButtons.Right && form.spTabStrip1.SelectedTab != form.btnLevelFilter)
 			{
 				// A right click resets to the "any" filter only when neither filterMefId nor filterProjectId holds a
 				// positive id.
@@ -161,7 +161,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void CarriageGrid_MouseDown(object sender, MouseEventArgs b)
 		{
-			if (slx != form.btnAnyFilter)
+			if (selectedFilterButton != form.btnAnyFilter)
 			{
 				if (b.Button == MouseButtons.Right && form.spTabStrip1.SelectedTab != form.btnLevelCarriage)
 				{
@@ -201,7 +201,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				ResetTables();
 				if (Param.DrawingStatus)
 				{
-					bool flag2 = sly == MainShippingFilter.AnyFilter;
+					bool flag2 = selectedFilter == MainShippingFilter.AnyFilter;
 					if (flag2)
 					{
 						FilterProjectsBySelectedState();

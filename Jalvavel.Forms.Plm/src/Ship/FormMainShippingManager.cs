@@ -63,9 +63,9 @@ namespace Jalvavel.Forms.Plm.Ship {
         #region ... Variables ...
         private Element slv;
         private UnitConverter slw;
-        private ButtonItem slx;
-        private MainShippingFilter sly;
-        private Element slz;
+        private ButtonItem selectedFilterButton;
+        private MainShippingFilter selectedFilter;
+        private Element filterElement;
         private Boolean sma;
         private Boolean smb;
         private Boolean smc;
@@ -366,7 +366,7 @@ namespace Jalvavel.Forms.Plm.Ship {
                 // In this mode, with no load selected and a filter other than AnyFilter, only
                 // added shipment lines matter. Load weights are recomputed after the last table is
                 // written, and the load handling below is skipped.
-                if (this.IsStatusAllowed() && sly != MainShippingFilter.AnyFilter && this.currentCarriage == null) {
+                if (this.IsStatusAllowed() && selectedFilter != MainShippingFilter.AnyFilter && this.currentCarriage == null) {
                     DataView view = new DataView(this.shipmentDetTable.GetTable());
                     view.RowStateFilter = DataViewRowState.Added;
                     if (view.Count > 0) {
@@ -453,7 +453,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         private void SpDatabase_BeforeSave(object sender, System.EventArgs e) {
             // The guard mirrors the branch conditions in BeforeSave, so feedback is only refreshed
             // in the branch that can raise the production prompt.
-            if((this.IsDetailGridAllowed() || (this.IsShipmentTabSelected() || (this.IsStatusAllowed() && ((this.currentCarriage == null) && (sly != MainShippingFilter.AnyFilter)))))) {
+            if((this.IsDetailGridAllowed() || (this.IsShipmentTabSelected() || (this.IsStatusAllowed() && ((this.currentCarriage == null) && (selectedFilter != MainShippingFilter.AnyFilter)))))) {
                 return;
             }
             var view = new DataView(this.carriageTable.GetTable());

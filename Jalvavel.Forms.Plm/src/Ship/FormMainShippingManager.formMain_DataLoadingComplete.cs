@@ -209,13 +209,13 @@ namespace Jalvavel.Forms.Plm.Ship
         wsId = this.currentShipment.WS_ID.ToInt32(0);
       // wsId starts as the current shipment's WS_ID; the MEF filter always replaces it, and the
       // project filter replaces it only when spb is positive.
-      switch (this.sly)
+      switch (this.selectedFilter)
       {
         case MainShippingFilter.CustomerFilter:
-          customerOrProjectId = this.slz.ID;
+          customerOrProjectId = this.filterElement.ID;
           break;
         case MainShippingFilter.MefFilter:
-          customerOrProjectId = this.slz.ID;
+          customerOrProjectId = this.filterElement.ID;
           wsId = this.GetMefWsId();
           break;
         case MainShippingFilter.ProjectFilter:
@@ -223,10 +223,10 @@ namespace Jalvavel.Forms.Plm.Ship
             wsId = this.spb;
           break;
         case MainShippingFilter.Subcontractor:
-          customerOrProjectId = this.slz.ID;
+          customerOrProjectId = this.filterElement.ID;
           break;
       }
-      FormShipmentManager formShipmentManager = new FormShipmentManager(customerOrProjectId, this.sly);
+      FormShipmentManager formShipmentManager = new FormShipmentManager(customerOrProjectId, this.selectedFilter);
       formShipmentManager.SetDroits(this.form.dgvCarriages.Function);
       formShipmentManager.ShipmentTable = this.shipmentTable;
       formShipmentManager.ShipmentRow = this.currentShipment;

@@ -42,17 +42,17 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The key comes from the selected element under the project, Mef or customer
                 // filters, otherwise from the selected shipment's COM_ID. It stays -1 when neither
                 // is present.
-                if (slz != Element.Null && (sly == MainShippingFilter.ProjectFilter || sly == MainShippingFilter.MefFilter || sly == MainShippingFilter.CustomerFilter))
-                    kId = slz.ID;
+                if (filterElement != Element.Null && (selectedFilter == MainShippingFilter.ProjectFilter || selectedFilter == MainShippingFilter.MefFilter || selectedFilter == MainShippingFilter.CustomerFilter))
+                    kId = filterElement.ID;
                 else if (currentShipment != null)
                     kId = currentShipment.COM_ID.ToInt32(0);
 
-                if (kId != -1 && Param.DrawingStatus && sly == MainShippingFilter.ProjectFilter)
+                if (kId != -1 && Param.DrawingStatus && selectedFilter == MainShippingFilter.ProjectFilter)
                     Form.projectMgrStateFilterSelector.SaveLastSelectionUser(Form.Name + "_ProjectMgrStateFilter", false);
 
                 // The parameter order (key, filter, package types, projects, has-key flag) must
                 // match what the packaging manager reads.
-                function.Parameter = new object[] { kId, sly, packageTypeTable, shippingProjectTable, _KeyId > 0 };
+                function.Parameter = new object[] { kId, selectedFilter, packageTypeTable, shippingProjectTable, _KeyId > 0 };
                 snr = SendRibbonDroitManager(function);
                 // Subscribes so that closing the packaging view can be handled by this manager.
                 if (snr != null)
@@ -213,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // With no main filter, only the composition is reloaded, after reapplying the filters
             // if opening reported errors. The carriage table filter is left unchanged.
-            if (sly == MainShippingFilter.AnyFilter)
+            if (selectedFilter == MainShippingFilter.AnyFilter)
             {
                 if (_HasOpeningErrors)
                     ApplyFilter();
