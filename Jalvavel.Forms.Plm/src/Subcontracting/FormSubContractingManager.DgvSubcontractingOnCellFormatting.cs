@@ -50,7 +50,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         private void LateLoadingManager_BeginLoadAuto(object a, BeginLoadDataAutoEventArgs b)
         {
             // Reset before reloading so the carriage flag only reflects the load that follows.
-            lmg = false;
+            hasCarriageData = false;
             // Detach from the old table so its change events stop reaching this screen once a new
             // table replaces it.
             if (mSubcontractingPartTable != null)
@@ -166,7 +166,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     // with nothing selected the user gets a warning instead.
                     if (values.Count() > 0)
                     {
-                        lmb = SendRibbonDroitManager(new Function()
+                        shippingForm = SendRibbonDroitManager(new Function()
                         {
                             // The main shipping screen, found by its full name (it is not in this build yet).
                             TypeFunction = Type.GetType("Jalvavel.Forms.Plm.Ship.FormMainShippingManager"),
@@ -178,11 +178,11 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                             }
                         });
 
-                        if (lmb != null)
+                        if (shippingForm != null)
                         {
                             // The handler re-enables the filter menu when the shipping screen is
                             // disposed.
-                            lmb.SpDisposing += NormalizeFilterMenu;
+                            shippingForm.SpDisposing += NormalizeFilterMenu;
                         }
                     }
                     else
@@ -206,7 +206,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         private void NormalizeFilterMenu(object a, EventArgs b)
         {
             // Unsubscribe first so the handler never runs twice for the same screen.
-            lmb.SpDisposing -= NormalizeFilterMenu;
+            shippingForm.SpDisposing -= NormalizeFilterMenu;
 
             (Form.subcontractingFilterSelector).Enabled = true;
             (Form.subcontractingFilterSelector).SubItems[0].Enabled = true;
@@ -246,13 +246,13 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 }
             }
 
-            // No query is made when there are no child rows, leaving lmg false and no carriage
+            // No query is made when there are no child rows, leaving hasCarriageData false and no carriage
             // data added.
             if (processingIds.Count > 0)
             {
                 DataView carriageData = Carriage_Factory.GetInformationsShipSubContracting(processingIds, (ConnectionMsSql)e.Connection);
-                // lmg records whether any carriage rows came back.
-                this.lmg = carriageData != null && carriageData.Count > 0;
+                // hasCarriageData records whether any carriage rows came back.
+                this.hasCarriageData = carriageData != null && carriageData.Count > 0;
                 
                 lateLoadingManager_LateLoadingDataRequired(e, carriageData);
             }        
@@ -281,16 +281,16 @@ namespace Jalvavel.Forms.Plm.Subcontracting
             // whether to roll back the process tables afterwards.
             if (mProcessingTable != null && mProcessingTable.PendingChanges)
             {
-                llx = true;
+                hadPendingChanges = true;
             }
-            else llx = false;
+            else hadPendingChanges = false;
         }
         
         protected override void Cancel()
         {
             base.Cancel();
             
-            if(llx) CancelTablesProxy();
+            if(hadPendingChanges) CancelTablesProxy();
         }
         
         protected override void AfterSave()

@@ -16,19 +16,19 @@ namespace Jalvavel.Forms.Plm.Subcontracting
         private int _cpyId;
 
         // The names of the selected filter rows, appended to the status text.
-        private List<string> llj;
+        private List<string> selectedFilterNames;
 
         // The main shipping screen opened from the shipping button, watched until it is disposed.
-        private ManagedForm lmb;
+        private ManagedForm shippingForm;
 
         // The company's subcontractors with their toolings, read once on the first assignment.
-        private Supplier_Table llr;
+        private Supplier_Table subcontractorTable;
 
         // Set before a cancel when the processing tables held pending changes, so Cancel discards them afterwards.
-        private bool llx;
+        private bool hadPendingChanges;
 
         // Whether the late loading brought back carriage data for the shown parts.
-        private bool lmg;
+        private bool hasCarriageData;
 
         // Whether the Note grouping is offered; no piece sets it.
         private bool _isForByCai;

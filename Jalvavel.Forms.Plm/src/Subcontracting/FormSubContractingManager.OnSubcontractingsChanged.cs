@@ -69,12 +69,12 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                 // OnSubcontractingFilterChanged sets only for the BO, Projects and Operations
                 // filters.
                 st = string.Format("{0} Éléments affichés avec le filtre {1}", form.bsFilter.Count, st);
-                if (llj != null && llj.Count > 0)
+                if (selectedFilterNames != null && selectedFilterNames.Count > 0)
                 {
-                    st += string.Format(Traduction.TradWord(", salariés sans sous-traitance associée : {0}.", ", Labor without any subcontracting:{0}.", ", Trabajadores sin subcontratación. :{0}."), llj.Count);
+                    st += string.Format(Traduction.TradWord(", salariés sans sous-traitance associée : {0}.", ", Labor without any subcontracting:{0}.", ", Trabajadores sin subcontratación. :{0}."), selectedFilterNames.Count);
                     // The names are appended straight after the translated label, so the label's
                     // trailing period sits before the first name.
-                    st += string.Join(", ", llj);
+                    st += string.Join(", ", selectedFilterNames);
                 }
             }
 

@@ -117,16 +117,16 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                         {
                             var todId = ObjectExtensions.ToInt32(item.TOL_ID, 0);
                             // The subcontractor/tooling list is loaded on first need and cached in
-                            // llr, then reused for every later assignment.
-                            if (llr == null)
+                            // subcontractorTable, then reused for every later assignment.
+                            if (subcontractorTable == null)
                             {
-                                llr = Supplier_Factory.GetSubcontractorsWithTooling(_cpyId);
+                                subcontractorTable = Supplier_Factory.GetSubcontractorsWithTooling(_cpyId);
                             }
-                            // A part takes the chosen supplier only when llr holds the (supplier,
+                            // A part takes the chosen supplier only when subcontractorTable holds the (supplier,
                             // tooling) pair. Parts whose tooling that supplier lacks keep their
                             // current SUP_ID. supId is -1 when the dialog gives no supplier, so no
                             // pair matches then.
-                            if (supId != 0 && llr?.Count > 0 && llr.FindPrimaryKey(supId, todId) != null)
+                            if (supId != 0 && subcontractorTable?.Count > 0 && subcontractorTable.FindPrimaryKey(supId, todId) != null)
                             {
                                 item.SUP_ID = supId;
                                 nbSubAssigned++;
@@ -181,7 +181,7 @@ namespace Jalvavel.Forms.Plm.Subcontracting
                     if (filterId != -1)
                     {
                         Form.btnLevelFilter.SelectedElement = currentFilter.DisplayName;
-                        llj = new List<string>() { currentFilter.DisplayName };
+                        selectedFilterNames = new List<string>() { currentFilter.DisplayName };
                         mSelectedElement.Set(currentFilter.DisplayName, filterId);
                     }
                     else
