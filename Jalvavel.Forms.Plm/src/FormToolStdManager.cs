@@ -20,9 +20,9 @@ namespace Jalvavel.Forms.Plm
     {
         #region  private
 
-        private ToolStd_Table eco;
+        private ToolStd_Table toolStdTable;
 
-        private int ecp = 0;
+        private int selectedToolStdId = 0;
         #endregion
         #region builders
         
@@ -116,7 +116,7 @@ namespace Jalvavel.Forms.Plm
         {
             // -1 marks a new entry; EditStd then opens the editor with key "0" instead of an
             // existing Id.
-            ecp = -1;
+            selectedToolStdId = -1;
             this.EditStd();
         }
 
@@ -126,7 +126,7 @@ namespace Jalvavel.Forms.Plm
             {
                 // A header click gives a row index of -1 and is ignored; otherwise the Id is read
                 // from the first column.
-                ecp = Convert.ToInt32(this.Form.dgvToolStd.Rows[e.RowIndex].Cells[0].Value);
+                selectedToolStdId = Convert.ToInt32(this.Form.dgvToolStd.Rows[e.RowIndex].Cells[0].Value);
                 EditStd();
             }
         }
@@ -168,7 +168,7 @@ namespace Jalvavel.Forms.Plm
         {
             if (Form.dgvToolStd.CurrentRow != null)
             {
-                ecp = Convert.ToInt32(Form.dgvToolStd.CurrentRow.Cells[0].Value);
+                selectedToolStdId = Convert.ToInt32(Form.dgvToolStd.CurrentRow.Cells[0].Value);
                 this.EditStd();
             }
         }
@@ -199,10 +199,10 @@ namespace Jalvavel.Forms.Plm
                 // The editor works on the company picked in ecCle0, the same one RefreshGrid
                 // loads.
                 frm.IdCompany = Convert.ToInt32(Form.ecCle0.ValeurCle);
-                if (ecp == -1)
+                if (selectedToolStdId == -1)
                     frm.ecCle0_KeySelected(this, new ElnoRa.Data.KeySelectedEventArgs("0"));
                 else
-                    frm.ecCle0_KeySelected(this, new ElnoRa.Data.KeySelectedEventArgs(Traduction.TradWord(Titre), ecp.ToString()));
+                    frm.ecCle0_KeySelected(this, new ElnoRa.Data.KeySelectedEventArgs(Traduction.TradWord(Titre), selectedToolStdId.ToString()));
 
                 // Runs modally, so the grid is reloaded only after the editor closes, showing
                 // whatever it saved.
@@ -224,10 +224,10 @@ namespace Jalvavel.Forms.Plm
             // selected in ecCle0.
             this.Form.toolStdTableBindingSource.DataSource = typeof(ToolStd_Row);
             this.SpDatabase.Clear();
-            this.eco = ToolStd_Factory.GetAllToolStdDetailleForCompany(Convert.ToInt32(Form.ecCle0.ValeurCle));
+            this.toolStdTable = ToolStd_Factory.GetAllToolStdDetailleForCompany(Convert.ToInt32(Form.ecCle0.ValeurCle));
 
-            this.SpDatabase.Add(this.eco);
-            this.Form.toolStdTableBindingSource.DataSource = this.eco;
+            this.SpDatabase.Add(this.toolStdTable);
+            this.Form.toolStdTableBindingSource.DataSource = this.toolStdTable;
 
             // The Id column stays in the grid because the edit handlers read the key from
             // Cells[0]; it is only hidden here, after binding.
