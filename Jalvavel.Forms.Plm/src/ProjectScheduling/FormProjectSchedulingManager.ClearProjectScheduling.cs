@@ -265,10 +265,10 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling {
             // first load the view is applied through twg rather than through this assignment.
             _dataGridViewContext.Synthesis = form.btnSynthesis.Checked;
 
-            // tuc is a one-time flag, so the summary view is switched on and applied only during
+            // reapplySynthesis is a one-time flag, so the summary view is switched on and applied only during
             // the first data load.
-            if(tuc) {
-                tuc = false;
+            if(reapplySynthesis) {
+                reapplySynthesis = false;
                 form.btnSynthesis.Checked = true;
                 OnSynthesisChanged(null, new EventArgs());
             }

@@ -46,9 +46,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                             OBJ_ID = rowScope.dataRow[global::aps.aicm(266012)].ToInt32(0),
                             FDB_TYP_ID = rowScope.dataRow[global::aps.aicm(266092)].ToInt32(0)
                         };
-                        // A new entity is kept only when ttw has a matching row. Otherwise it is
+                        // A new entity is kept only when projectNamesTable has a matching row. Otherwise it is
                         // discarded, and the week values assigned to it below are lost.
-                        if (ttw.AsEnumerable().Any(entityScope.uay))
+                        if (projectNamesTable.AsEnumerable().Any(entityScope.uay))
                         {
                             entities.Add(entityScope.scheduledEntitiesRow);
                         }

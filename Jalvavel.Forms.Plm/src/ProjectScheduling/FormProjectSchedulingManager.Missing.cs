@@ -15,15 +15,15 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         private int _filterFeedbackTypeId = -1;
         private string _filterPropertyValue = "";
         /// <summary>Set when the synthesis is switched on while the alarm filter was: the end of the reload switches it back on.</summary>
-        private bool tuc;
+        private bool reapplySynthesis;
         /// <summary>Height of the spacer rows and width of the margin column, in pixels (chosen: no piece gives it).</summary>
         private int _verticalSpacing = 10;
         /// <summary>Checked before the context menu offers its week items; no piece sets it, so it stays null.</summary>
         private object ttu;
         /// <summary>The line whose editor the double-click opens (read back when the editor shows).</summary>
-        private ManagedFormData tul;
+        private ManagedFormData editedLineData;
         /// <summary>The names of the projects and their drawings, phases and jobs by PRJ_ID that the editor's keys are read from; no piece fills it.</summary>
-        private System.Data.DataTable ttw;
+        private System.Data.DataTable projectNamesTable;
 
         private static Exception Missing(string name) =>
             new NotImplementedException("FormProjectSchedulingManager." + name + ": in no piece of the commit");

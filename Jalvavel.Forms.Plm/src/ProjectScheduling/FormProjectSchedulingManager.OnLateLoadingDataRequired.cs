@@ -45,12 +45,12 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             this._dataGridViewContext.Synthesis = this.Form.btnSynthesis.Checked;
 
             // Resynchronize
-            if (this.tuc is true)
+            if (this.reapplySynthesis is true)
             {
                 // Recycle the synthesis flag
-                this.tuc = false;
+                this.reapplySynthesis = false;
                 // Setting Checked back to true and calling OnSynthesisChanged restores the
-                // synthesis view that was cleared while the alarm filter was being rebuilt; tuc is
+                // synthesis view that was cleared while the alarm filter was being rebuilt; reapplySynthesis is
                 // reset first so that this call does not loop back into here.
                 this.Form.btnSynthesis.Checked = true;
                 this.OnSynthesisChanged(null, new EventArgs());
@@ -395,9 +395,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
             if (k is true)
             {
                 // When the alarm filter was active, the grid is rebuilt through tvq instead of
-                // being refrozen here; when synthesis is on, tuc asks OnLateLoadingFinished to
+                // being refrozen here; when synthesis is on, reapplySynthesis asks OnLateLoadingFinished to
                 // reapply it once loading ends, and the saved position is restored afterwards.
-                this.tuc = this.Form.btnSynthesis.Checked;
+                this.reapplySynthesis = this.Form.btnSynthesis.Checked;
                 this.tvq(sender, new EventArgs());
                 this.Form_BindingStarting(y);
                 return;

@@ -83,9 +83,9 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 PlanProjectType pptType;
                 // The wait cursor is set back to the arrow at the end of OnOpenFormShown.
                 Form.dgvPlanning.Cursor = Cursors.WaitCursor;
-                // OnOpenFormShown reads tul while the editor opens, so tul must be assigned before
+                // OnOpenFormShown reads editedLineData while the editor opens, so editedLineData must be assigned before
                 // any OpenModalManagedForm call below.
-                tul = new ManagedFormData
+                editedLineData = new ManagedFormData
                 {
                     Id = row.ID.ToInt32(0),
                     PlanProjectType = row.PlanProjectType
@@ -182,7 +182,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                 {
                     if (managedForm is FormProjectManager) 
                     {
-                        ManagedFormData mfdMain = tul;
+                        ManagedFormData mfdMain = editedLineData;
                         if (mfdMain != null && mfdMain.PlanProjectType == PlanProjectType.Project)
                         {
                             // A project row yields a single entry, so only key 0 is set here.
@@ -191,15 +191,15 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                             // technical debug mode.
                             if (Variables.IsModeDebugTech)
                             {
-                                formManager.SetTitleExtension(string.Format("{0}", tul.Id));
+                                formManager.SetTitleExtension(string.Format("{0}", editedLineData.Id));
                             }
                         }
                     }
                     else if (listOfFormData.Count == 2
                         && (
-                                (managedForm is FormDrawingManager && (tul?.PlanProjectType == PlanProjectType.Drawing))
-                                || (managedForm is FormPhaseManager && (tul?.PlanProjectType == PlanProjectType.Phase))
-                                || (managedForm is FormJobManager && (tul?.PlanProjectType == PlanProjectType.Job))
+                                (managedForm is FormDrawingManager && (editedLineData?.PlanProjectType == PlanProjectType.Drawing))
+                                || (managedForm is FormPhaseManager && (editedLineData?.PlanProjectType == PlanProjectType.Phase))
+                                || (managedForm is FormJobManager && (editedLineData?.PlanProjectType == PlanProjectType.Job))
                             )
                     )
                     {
@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
                         managedForm.SetCle0(mfd.Name, mfd.Id);
                         if (Variables.IsModeDebugTech)
                         {
-                            formManager.SetTitleExtension(string.Format("{0}", tul.Id));
+                            formManager.SetTitleExtension(string.Format("{0}", editedLineData.Id));
                         }
                         ManagedFormData mfdComp = listOfFormData[1];
                         managedForm.SetCle1(mfdComp.Name, mfdComp.Id);
@@ -222,21 +222,21 @@ namespace Jalvavel.Forms.Plm.ProjectScheduling
         private List<ManagedFormData> GetData()
         {
             List<ManagedFormData> result = new List<ManagedFormData>();
-            if (ttw?.Rows?.Count > 0)
+            if (projectNamesTable?.Rows?.Count > 0)
             {
-                // The row is matched against tul.Id on the id column of tul's plan type (PRJ_ID,
-                // PDR_ID, PPH_ID or JOB_ID). If ttw is null or empty, or nothing matches, the list
+                // The row is matched against editedLineData.Id on the id column of editedLineData's plan type (PRJ_ID,
+                // PDR_ID, PPH_ID or JOB_ID). If projectNamesTable is null or empty, or nothing matches, the list
                 // comes back empty and no keys are preset. A DBNull id reads as 0.
-                string idCol = tul?.PlanProjectType == PlanProjectType.Project ? "PRJ_ID"
-                    : tul?.PlanProjectType == PlanProjectType.Drawing ? "PDR_ID"
-                    : tul?.PlanProjectType == PlanProjectType.Phase ? "PPH_ID"
+                string idCol = editedLineData?.PlanProjectType == PlanProjectType.Project ? "PRJ_ID"
+                    : editedLineData?.PlanProjectType == PlanProjectType.Drawing ? "PDR_ID"
+                    : editedLineData?.PlanProjectType == PlanProjectType.Phase ? "PPH_ID"
                     : "JOB_ID";
-                DataRow row = ttw.AsEnumerable().FirstOrDefault(x => x[idCol].ToInt32(0) == tul.Id);
+                DataRow row = projectNamesTable.AsEnumerable().FirstOrDefault(x => x[idCol].ToInt32(0) == editedLineData.Id);
                 if (row != null)
                 {
                     // Entry order is relied on by OnOpenFormShown: index 0 is always the project,
                     // and index 1, when present, is the child object.
-                    switch (tul?.PlanProjectType)
+                    switch (editedLineData?.PlanProjectType)
                     {
                         case PlanProjectType.Project:
                             result.Add(
