@@ -29,11 +29,11 @@ namespace Jalvavel.Forms.Plm.Nesting
             {
             foreach (OptimizeCuttingViewRow row in ocViewRows)
             {
-                // Material data is rebuilt and reloaded into the nester for every plate. abkp
+                // Material data is rebuilt and reloaded into the nester for every plate. agiTransferRunning
                 // stays true while a transfer is in progress and is cleared after AgiGenerate, so
                 // Generate skips its work during this time unless closeForm is set.
                 List<MaterialData> listMaterial = NestingExtensions.GetMaterialData(nestdetTable, nestingRow.NES_BON.ToInt32(0), WspgTable, bradavanMaterialEquality, null);
-                abkp = true;
+                agiTransferRunning = true;
                 LoadNesterMaterials(listMaterial);
 
                 // The list was already filtered on BAR_NEED_RECALC == 4, so this check only
@@ -93,7 +93,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
                     List<string> generationMessages = UpdateWsAgi(agiTransfer.SrcWsId, agiTransfer.SrcWsName, agiTransfer.DstWsId, agiTransfer.DstWsName,
                         agiTransfer.ListPlateId, false, listMaterial, -1);
-                    abkp = false;
+                    agiTransferRunning = false;
 
                     if (generationMessages != null && generationMessages.Count > 0)
                     {
@@ -113,7 +113,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             finally
             {
-                abkp = false;
+                agiTransferRunning = false;
             }
 
             //Show warning message
@@ -193,9 +193,9 @@ namespace Jalvavel.Forms.Plm.Nesting
         /// </summary>
         private void Generate(string[] nestdetUids, FileCreationMode _mode, bool update_plate_nesting = false, bool bMustLoad = false, bool closeForm = false)
         {
-            // While an AGI transfer is running (abkp), generation is skipped unless the form is
+            // While an AGI transfer is running (agiTransferRunning), generation is skipped unless the form is
             // closing.
-            if (abkp && closeForm == false)
+            if (agiTransferRunning && closeForm == false)
                 return;
 
             try

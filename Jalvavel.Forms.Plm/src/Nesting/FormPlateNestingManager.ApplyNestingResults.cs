@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			if (fromAgiFiles)
 			{
 				currentNestingPreviewPanel.UpdateTvOutils();
-				if (abkv != null && abkv.Count > 0)
+				if (autoNestingOffcuts != null && autoNestingOffcuts.Count > 0)
 				{
 					// On V10, rows with a negative NST_ID are saved before denesting, so denesting
 					// does not run against rows that have not been saved yet.
@@ -60,12 +60,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 					{
 						Action_Save();
 					}
-					Log.WriteLog(LogEventType.Message, global::aps.aicm(432248) + abkv.Count, "", "");
+					Log.WriteLog(LogEventType.Message, global::aps.aicm(432248) + autoNestingOffcuts.Count, "", "");
 					foreach (MaterialData material in materials)
 					{
-						// Denesting runs once for each material's root name, with the same abkv
+						// Denesting runs once for each material's root name, with the same autoNestingOffcuts
 						// set and nestBarTable.
-						UpdateAgiFile(false, abkv, nestBarTable, applyDenesting: true, material.GetRootName());
+						UpdateAgiFile(false, autoNestingOffcuts, nestBarTable, applyDenesting: true, material.GetRootName());
 					}
 				}
 				else

@@ -18,15 +18,15 @@ namespace Jalvavel.Forms.Plm.Nesting
     {
         // Fields that pieces of another version set and read and no piece declares; their types are those of their uses.
         // The optimisation's result messages (.RunAutoPlateNesting, .WaitForNestingAndAutoFlagAlertEnd add to it; shown then cleared).
-        private string abkt = string.Empty;
+        private string optimisationMessages = string.Empty;
         // The offcuts of the automatic nesting (.RunAutoPlateNesting takes the nester's SolrozoOffcutList; .WaitForNestingAndAutoFlagAlertEnd adds to it).
-        private List<string> abkv;
+        private List<string> autoNestingOffcuts;
         // Set while the nester runs (.RunAutoPlateNesting) and read by .PrepareMetAgi.
-        private bool abkn;
+        private bool nesterRunning;
         // Set while an AGI transfer runs (.AGIProcess, .UpdateMaterialDataIndexes).
-        private bool abkp;
+        private bool agiTransferRunning;
         // The material equivalence table of the export link, loaded once (.WaitForNestingAndAutoFlagAlertEnd's GetMaterialEquivTable).
-        private System.Data.DataTable abkm;
+        private System.Data.DataTable materialEquivTable;
         // The production-item tree and its dock panel (.OnNestdetAdded/.CreateDockControls create and dock it).
         private SpTreeView treeViewProductionItem;
         private DockPanel treeViewProductionItemDockPanel;

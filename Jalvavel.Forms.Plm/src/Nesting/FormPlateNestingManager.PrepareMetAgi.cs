@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 					UpdateNestingsFromAgi( materialData, savedAgiIsNewer );
 					RefreshNestingDisplay();
 
-					if (	abkn
+					if (	nesterRunning
 						&&	materialData.PlateNestings != null
 						&&	materialData.PlateNestings.Count > 0 )
 					{

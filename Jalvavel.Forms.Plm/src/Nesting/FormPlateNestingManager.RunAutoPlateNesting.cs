@@ -42,7 +42,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 					formProcess.RunWorkerAsync();
 					// The offcut list is read from the nesting object before that object is
 					// disposed below.
-					abkv = state.autoPlateNesting.SolrozoOffcutList;
+					autoNestingOffcuts = state.autoPlateNesting.SolrozoOffcutList;
 				}
 				finally
 				{
@@ -80,7 +80,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			{
 				text = materialData.GetFileBaseName();
 				nesterApplicationProxy.Obj.MaterialData = materialData;
-				abkt = string.Empty;
+				optimisationMessages = string.Empty;
 				nesterApplicationProxy.Error += AddDebugMessage;
 			}
 			else
@@ -105,7 +105,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			{
 				ActcutManager.WaitRunSolrozoProcess(text.DoubleQuotes(), true, nesterApplicationProxy);
 			}
-			abkn = false;
+			nesterRunning = false;
 			if (ActcutManager.DetectedVersion == ActcutVersion.Solrozo12)
 			{
 				// The handler is detached after the run so that repeated calls do not stack
@@ -116,7 +116,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			// unchanged.
 			if (!nestingInfosListComparer.IsEqual(text) || force)
 			{
-				abkn = true;
+				nesterRunning = true;
 				AgiApplicationProxy agiApplicationProxy = new AgiApplicationProxy(ActcutManager.GetAgiApplicationInstance(materialData.WsName));
 				try
 				{
@@ -195,10 +195,10 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			}
 			// Messages gathered during the run are shown once and then cleared so they are not
 			// shown again.
-			if (abkt != string.Empty)
+			if (optimisationMessages != string.Empty)
 			{
-				MessageBox.Show(abkt, Traduction.TradWord("Résultat de l'optimisation"));
-				abkt = string.Empty;
+				MessageBox.Show(optimisationMessages, Traduction.TradWord("Résultat de l'optimisation"));
+				optimisationMessages = string.Empty;
 			}
 		}
 		catch (OperationCanceledException ex)
@@ -248,7 +248,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 	private void AutoManualNesting(MaterialData materialData, bool force = false)
 	{
 		Log.WriteLog(LogEventType.Information, "Action_AutoManualNesting", "");
-		abkn = false;
+		nesterRunning = false;
 		try
 		{
 			PathFinderApplicationProxy pathFinderApplicationProxy = new PathFinderApplicationProxy(ActcutManager.GetPathFinderApplicationInstance(materialData.WsName));
@@ -257,14 +257,14 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			bool flag = false;
 			if (ActcutManager.DetectedVersion == ActcutVersion.Solrozo12)
 			{
-				abkv = new List<string>();
+				autoNestingOffcuts = new List<string>();
 				// On Solrozo12 both flags are set, so the change check at the next comparison is
 				// always passed and a save always happens.
 				forceSave = force = true;
 				// On Solrozo12 the engine receives the selected bar Guids instead of a nest file
 				// path.
 				text = GetSelectedBarGuids(materialData);
-				abkt = string.Empty;
+				optimisationMessages = string.Empty;
 				pathFinderApplicationProxy.Error += ShowDebug;
 				pathFinderApplicationProxy.SolrozoMessage += TestMachineLoadingStatus;
 			}
@@ -290,7 +290,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			}
 			if (!nestingInfosListComparer.IsEqual(text) || force)
 			{
-				abkn = true;
+				nesterRunning = true;
 				if (UpdateStage(materialData, NestingStage.DefinePieces, -1) || forceSave)
 				{
 					Action_Save();
@@ -306,10 +306,10 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 			{
 				this.agiFiManager.RestoreBackup(materialData);
 			}
-			if (abkt != string.Empty)
+			if (optimisationMessages != string.Empty)
 			{
-				MessageBox.Show(abkt, Traduction.TradWord("Résultat de l'optimisation"));
-				abkt = string.Empty;
+				MessageBox.Show(optimisationMessages, Traduction.TradWord("Résultat de l'optimisation"));
+				optimisationMessages = string.Empty;
 			}
 			aboe();
 			if (flag)
@@ -318,7 +318,7 @@ public partial class FormPlateNestingManager : FormNestingManager<FormPlateNesti
 				if (materialData.PlateNestings.Any((PlateNesting pn) => pn.Stage == NestingStage.DefinePieces))
 				{
 					Log.WriteLog(LogEventType.Information, "Action_AutoManualNesting, generate NestBar : " + materialData.PlateNestings.Count, "");
-					UpdateAgiFile(false, abkv, nestBarTable, true, materialData.GetRootName());
+					UpdateAgiFile(false, autoNestingOffcuts, nestBarTable, true, materialData.GetRootName());
 				}
 			}
 		}

@@ -19,7 +19,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 xidTagValue = NormeLin.Plm.Nesting.Nesting_Factory.GetXidTagValue(this.nestingRow, aps.aicm(445579));
                 if (!string.IsNullOrEmpty(xidTagValue))
                 {
-                    if (this.abkp)
+                    if (this.agiTransferRunning)
                     {
                         foreach (var mat in materials)
                         {
@@ -54,7 +54,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         {
                             //at this point the md is or element or an element for referencing other inside the same module, now we should filter to find a precise material data inside the module
                             //by thickness
-                            if (!this.abkp)
+                            if (!this.agiTransferRunning)
                             {
                                 matches = matches.Where(nestMd => nestMd.Thickness == md.Thickness).ToList();
                             }
@@ -158,7 +158,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                         // if it ends up with a number.
                         materials.Add(newMd);
                     }
-                    if (!this.abkp)
+                    if (!this.agiTransferRunning)
                     {
 
                         // In this mode, reference merging runs after the saved entries are

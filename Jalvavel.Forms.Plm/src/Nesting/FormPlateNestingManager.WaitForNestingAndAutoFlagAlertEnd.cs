@@ -155,9 +155,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private System.Data.DataTable GetMaterialEquivTable()
         {
-            // The table is loaded once and cached in abkm; a null result is not cached, so the
+            // The table is loaded once and cached in materialEquivTable; a null result is not cached, so the
             // load is retried on the next call.
-            if (abkm == null)
+            if (materialEquivTable == null)
             {
                 var link = (Link_Row)Link_Factory.GetById(lnkIdExport).GetFirst();
                 if (link != null)
@@ -183,14 +183,14 @@ namespace Jalvavel.Forms.Plm.Nesting
                                 {
                                     SpDbParameterCollection parameters = null;
                                     // The table is requested with an empty name and no parameters.
-                                    abkm = getDatable.GetTable("", parameters);
+                                    materialEquivTable = getDatable.GetTable("", parameters);
                                 }
                             }
                         }
                     }
                 }
             }
-            return abkm;
+            return materialEquivTable;
         }
 
         private void CopyFilesFromCn2ToLocalPathPlm()
@@ -393,7 +393,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 
         private void AddDebugMessage(string message)
         {
-            abkt += Environment.NewLine + message;
+            optimisationMessages += Environment.NewLine + message;
 
             Console.WriteLine(message);
         }
@@ -408,7 +408,7 @@ namespace Jalvavel.Forms.Plm.Nesting
             // Only messages with the "ML_STATUS|" prefix are kept, stored without the prefix.
             if (v.StartsWith("ML_STATUS|"))
             {
-                abkv.Add(v.Replace("ML_STATUS|", ""));
+                autoNestingOffcuts.Add(v.Replace("ML_STATUS|", ""));
             }
         }
 
