@@ -13,13 +13,13 @@ namespace NormeLin.Base.Customer
 {
 	/// <summary>
 	/// Static data access for CLIENT_TRANSPORTEUR rows; several loaders store their data adapter in
-	/// qc so that Save can write changes back through it.
+	/// dataAdapter so that Save can write changes back through it.
 	/// </summary>
 	public static class Customer_Factory
 	{
 		public static Customer_Table GetAll()
 		{
-			return new Customer_Table(ConnexionManager.PlmMain.GetSPAll("CLIENT_TRANSPORTEUR", ref Customer_Factory.qc));
+			return new Customer_Table(ConnexionManager.PlmMain.GetSPAll("CLIENT_TRANSPORTEUR", ref Customer_Factory.dataAdapter));
 		}
 
 		public static Customer_Table GetAllWithFirstAddress(int cliId = -1, bool withCityName = false)
@@ -69,7 +69,7 @@ namespace NormeLin.Base.Customer
 				text = text + "CLI.CLI_ID = " + cliId.ToString() + Environment.NewLine;
 			}
 			SP_DataTable sp_DataTable = null;
-			Customer_Factory.qc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(text, ref sp_DataTable);
+			Customer_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(text, ref sp_DataTable);
 			// CLI_ID is made the primary key so the table can be searched by id; a customer with
 			// several address links keeps only its first row.
 			HashSet<object> cliIds = new HashSet<object>();
@@ -200,7 +200,7 @@ namespace NormeLin.Base.Customer
 			text = text + "1=1" + Environment.NewLine;
 			text = text + mefFilter + Environment.NewLine;
 			SP_DataTable normeLinTable = null;
-			// The adapter is not stored in qc, so Save afterwards uses the adapter left by an
+			// The adapter is not stored in dataAdapter, so Save afterwards uses the adapter left by an
 			// earlier loader.
 			DbCommand cmd = ConnexionManager.PlmMain.GetCommand(text);
 			ConnexionManager.PlmMain.AddParameter(cmd, "@CpyId", DbType.Int32, cpyId);
@@ -210,7 +210,7 @@ namespace NormeLin.Base.Customer
 
 		public static Customer_Table GetById(int iIdCustomer)
 		{
-			return new Customer_Table(ConnexionManager.PlmMain.GetSPById("CLIENT_TRANSPORTEUR", "CLI_ID", iIdCustomer, ref Customer_Factory.qc, ""));
+			return new Customer_Table(ConnexionManager.PlmMain.GetSPById("CLIENT_TRANSPORTEUR", "CLI_ID", iIdCustomer, ref Customer_Factory.dataAdapter, ""));
 		}
 
 		/// <summary>
@@ -226,7 +226,7 @@ namespace NormeLin.Base.Customer
 				DbCommand cmd = ConnexionManager.PlmMain.GetCommand(text);
 				ConnexionManager.PlmMain.AddParameter(cmd, "CLI_NAM", DbType.String, CLI_NAM);
 				SP_DataTable normeLinTable = null;
-				Customer_Factory.qc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
+				Customer_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
 				result = new Customer_Table(normeLinTable);
 			}
 			catch
@@ -249,7 +249,7 @@ namespace NormeLin.Base.Customer
 				DbCommand cmd = ConnexionManager.PlmMain.GetCommand(text);
 				ConnexionManager.PlmMain.AddParameter(cmd, "CPY_ID", DbType.Int32, cpyId);
 				SP_DataTable normeLinTable = null;
-				Customer_Factory.qc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
+				Customer_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
 				result = new Customer_Table(normeLinTable);
 			}
 			catch
@@ -272,7 +272,7 @@ namespace NormeLin.Base.Customer
 				DbCommand cmd = ConnexionManager.PlmMain.GetCommand(text);
 				ConnexionManager.PlmMain.AddParameter(cmd, "CLI_COM_ID", DbType.Int32, comId);
 				SP_DataTable normeLinTable = null;
-				Customer_Factory.qc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
+				Customer_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
 				result = new Customer_Table(normeLinTable);
 			}
 			catch
@@ -296,7 +296,7 @@ namespace NormeLin.Base.Customer
 				DbCommand cmd = ConnexionManager.PlmMain.GetCommand(text);
 				((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(cmd, "CLI_IDS", bradavanComIds);
 				SP_DataTable normeLinTable = null;
-				Customer_Factory.qc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
+				Customer_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
 				result = new Customer_Table(normeLinTable);
 			}
 			catch
@@ -320,7 +320,7 @@ namespace NormeLin.Base.Customer
 				DbCommand cmd = ConnexionManager.PlmMain.GetCommand(text);
 				((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(cmd, "CLI_COM_IDS", bradavanComIds);
 				SP_DataTable normeLinTable = null;
-				Customer_Factory.qc = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
+				Customer_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref normeLinTable);
 				result = new Customer_Table(normeLinTable);
 			}
 			catch
@@ -363,9 +363,9 @@ namespace NormeLin.Base.Customer
 
 		public static void Save(Customer_Table tblCustomer)
 		{
-			// Writes through the adapter held in qc; if no loader has assigned it yet, the adapter
+			// Writes through the adapter held in dataAdapter; if no loader has assigned it yet, the adapter
 			// passed is null.
-			ConnexionManager.PlmMain.SaveTable(Customer_Factory.qc, tblCustomer);
+			ConnexionManager.PlmMain.SaveTable(Customer_Factory.dataAdapter, tblCustomer);
 		}
 
 		/// <summary>
@@ -373,6 +373,6 @@ namespace NormeLin.Base.Customer
 		/// whichever adapter was stored last, not necessarily the one that filled the table being
 		/// saved.
 		/// </summary>
-		private static DbDataAdapter qc;
+		private static DbDataAdapter dataAdapter;
 	}
 }

@@ -18,11 +18,11 @@ namespace NormeLin.Base.Customer_Address
         /// Holds the adapter from the most recent GetAll or GetByCliId; Save writes through it, so
         /// load before saving, and a later load replaces the one an earlier table came from.
         /// </summary>
-        private static DbDataAdapter vv;
+        private static DbDataAdapter dataAdapter;
 
         public static Customer_Address_Table GetAll()
         {
-            return new Customer_Address_Table(ConnexionManager.PlmMain.GetSPAll(global::ed.azm(239733), ref vv));
+            return new Customer_Address_Table(ConnexionManager.PlmMain.GetSPAll(global::ed.azm(239733), ref dataAdapter));
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace NormeLin.Base.Customer_Address
             // The customer id goes in as an Int32 parameter, never spliced into the query text.
             cmd = cnxObject.GetCommand(sSql);
             cnxObject.AddParameter(cmd, global::ed.azm(245315), DbType.Int32, cliId);
-            vv = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new Customer_Address_Table(dt);
         }
@@ -71,7 +71,7 @@ namespace NormeLin.Base.Customer_Address
         /// </summary>
         public static void Save(Customer_Address_Table tblCustomerAddress)
         {
-            ConnexionManager.PlmMain.SaveTable(vv, tblCustomerAddress);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblCustomerAddress);
         }
     }
 }

@@ -44,7 +44,7 @@ namespace NormeLin.Base.Dashboard_Usergroup
     {
         #region Fields (1) 
 
-        private static System.Data.Common.DbDataAdapter re;
+        private static System.Data.Common.DbDataAdapter dataAdapter;
 
         #endregion Fields 
 
@@ -53,19 +53,19 @@ namespace NormeLin.Base.Dashboard_Usergroup
         public static Dashboard_Usergroup_Table GetAll()
         {
             // Passing the adapter by reference makes this load the one Save will write through.
-            return (new Dashboard_Usergroup_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(171112), ref re)));
+            return (new Dashboard_Usergroup_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(171112), ref dataAdapter)));
         }
         public static Dashboard_Usergroup_Table GetByUgrId(int iIdDashboard_Usergroup)
         {
             // The parameter is named for the link table, yet this query filters on the value
             // passed as a user group id.
-            return (new Dashboard_Usergroup_Table(ConnexionManager.PlmMain.GetSPById(ed.azm(171098), ed.azm(171054), iIdDashboard_Usergroup, ref re, "")));
+            return (new Dashboard_Usergroup_Table(ConnexionManager.PlmMain.GetSPById(ed.azm(171098), ed.azm(171054), iIdDashboard_Usergroup, ref dataAdapter, "")));
         }
         public static Dashboard_Usergroup_Table GetByDshId(int iIdDashboard_Usergroup)
         {
             // Same shape as GetByUgrId with a different filter column; it also replaces the shared
             // adapter.
-            return (new Dashboard_Usergroup_Table(ConnexionManager.PlmMain.GetSPById(ed.azm(171057), ed.azm(171013), iIdDashboard_Usergroup, ref re, "")));
+            return (new Dashboard_Usergroup_Table(ConnexionManager.PlmMain.GetSPById(ed.azm(171057), ed.azm(171013), iIdDashboard_Usergroup, ref dataAdapter, "")));
         }
         public static void SetAll(SOLVEVAN_Table tbl)
         {
@@ -86,7 +86,7 @@ namespace NormeLin.Base.Dashboard_Usergroup
         {
             // Saves through the adapter of the latest load in this factory; with no prior load it
             // is null.
-            ConnexionManager.PlmMain.SaveTable(re, tblDashboard_Usergroup);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblDashboard_Usergroup);
         }
         /// <summary>
         /// Returns a plain DataTable for display; its adapter is not kept, so this result is not

@@ -21,7 +21,7 @@ namespace NormeLin.Base.DeliveryDetailProject
         /// the most recent load or empty-table call left here, so loading and saving must go
         /// through the same connection in that order.
         /// </summary>
-        private static DbDataAdapter abc;
+        private static DbDataAdapter dataAdapter;
 
         /// <summary>Récupère une instance de DeliveryDetailProject_Table, complète avec toutes les valeurs de la table DELIVERY_DET_PROJECT.</summary>
 		public static DeliveryDetailProject_Table GetAll(ConnectionFlavorBase cnxObject = null)
@@ -31,7 +31,7 @@ namespace NormeLin.Base.DeliveryDetailProject
             if (cnxObject == null)
                 cnxObject = NormeLin.ConnexionManager.Default;
             
-            return new DeliveryDetailProject_Table(cnxObject.GetSPAll("SP_DELIVERY_DET_PROJECT_GET_ALL", ref abc));
+            return new DeliveryDetailProject_Table(cnxObject.GetSPAll("SP_DELIVERY_DET_PROJECT_GET_ALL", ref dataAdapter));
         }
 
         /// <summary>Récupère une instance de DeliveryDetailProject_Table sans lignes</summary>
@@ -40,7 +40,7 @@ namespace NormeLin.Base.DeliveryDetailProject
             if (cnxObject == null)
                 cnxObject = NormeLin.ConnexionManager.Default;
 
-            return new DeliveryDetailProject_Table(cnxObject.GetEmptyDataTable("DELIVERY_DET_PROJECT", ref abc));
+            return new DeliveryDetailProject_Table(cnxObject.GetEmptyDataTable("DELIVERY_DET_PROJECT", ref dataAdapter));
         }
 
 
@@ -60,7 +60,7 @@ namespace NormeLin.Base.DeliveryDetailProject
                 cnxObject.AddIntParameter(dbCmd, "@DLV_ID", dlvId);
                 // Keeps the adapter from this load so that a later Save can write back the changes
                 // made to these rows.
-                abc = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref sp_dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref sp_dt);
 
                 return new DeliveryDetailProject_Table(sp_dt);
             }
@@ -96,7 +96,7 @@ namespace NormeLin.Base.DeliveryDetailProject
 
                 cnxMs.AddIntListParameter(dbCmd, "@DLD_IDs", dldIds);
                 
-                abc = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref sp_dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref sp_dt);
 
                 return new DeliveryDetailProject_Table(sp_dt);
             }
@@ -137,7 +137,7 @@ namespace NormeLin.Base.DeliveryDetailProject
 			
             // Uses the shared adapter, so it fails or writes through the wrong adapter when no
             // load has run before it or when another table was loaded since.
-            cnxObject.SaveTable(abc, tblDeliveryDetailProject);
+            cnxObject.SaveTable(dataAdapter, tblDeliveryDetailProject);
         }
 
         /// <summary>Libère les lignes liées à l'imbrication passée en argument.</summary>

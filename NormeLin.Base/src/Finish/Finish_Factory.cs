@@ -15,14 +15,14 @@ namespace NormeLin.Base.Finish
 		/// <summary>
 		/// Shared by all Finish reads; Save always uses the adapter from the most recent read.
 		/// </summary>
-		private static DbDataAdapter qb;
+		private static DbDataAdapter dataAdapter;
 		///<summary>
 		///Renvoi la liste de tous les objets de la table.
 		///</summary>
 		public static Finish_Table GetAll()
 		{
 			return new Finish_Table(
-				ConnexionManager.PlmMain.GetSPAll("SP_F__FINISH_GET_ALL", ref qb));
+				ConnexionManager.PlmMain.GetSPAll("SP_F__FINISH_GET_ALL", ref dataAdapter));
 		}
 
 		///<summary>
@@ -30,7 +30,7 @@ namespace NormeLin.Base.Finish
 		///</summary>
 		public static Finish_Table GetById(int iIdFinish)
 		{
-			return new Finish_Table(ConnexionManager.PlmMain.GetSPById("SP_D__FINISH_GET_BY_ID", "IdFinish", iIdFinish, ref qb, ""));
+			return new Finish_Table(ConnexionManager.PlmMain.GetSPById("SP_D__FINISH_GET_BY_ID", "IdFinish", iIdFinish, ref dataAdapter, ""));
 		}
 
 		///<summary>
@@ -52,7 +52,7 @@ namespace NormeLin.Base.Finish
 				ConnexionManager.PlmMain.AddParameter(cmd, "FIN_NAMParam", DbType.String, FIN_NAM);
 
 				// execution de la requete
-				qb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
 				// Construction du resultat
 				tbFinish = new Finish_Table(tbl);
@@ -89,8 +89,8 @@ namespace NormeLin.Base.Finish
 		///<param name="tblFinish">Objet table de type Finish_Table à sauvegarder</param>
 		public static void Save(Finish_Table tblFinish)
 		{
-			// Fails to save as expected unless a read set qb first in this process.
-			ConnexionManager.PlmMain.SaveTable(qb, tblFinish);
+			// Fails to save as expected unless a read set dataAdapter first in this process.
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblFinish);
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace NormeLin.Base.Funct_Fam
 		/// whichever adapter was set last, so a load from another query between load and save
 		/// changes what Save uses.
 		/// </summary>
-		private static DbDataAdapter qa;
+		private static DbDataAdapter dataAdapter;
 
 		///<summary>
 		///Renvoi la liste de tous les objets de la table.
@@ -32,7 +32,7 @@ namespace NormeLin.Base.Funct_Fam
 			{
 				cnxObject = ConnexionManager.Default;
 			}
-			return new Funct_Fam_Table(cnxObject.GetSPAll("SP_F_FUNCT_FAM_GET_ALL", ref qa));
+			return new Funct_Fam_Table(cnxObject.GetSPAll("SP_F_FUNCT_FAM_GET_ALL", ref dataAdapter));
 		}
 
 		///<summary>
@@ -40,7 +40,7 @@ namespace NormeLin.Base.Funct_Fam
 		///</summary>
 		public static Funct_Fam_Table GetById(int iIdFunctFam)
 		{
-			return new Funct_Fam_Table(ConnexionManager.PlmMain.GetSPById("SP_D_FUNCT_FAM_GET_BY_ID", "IdFunctFam", iIdFunctFam, ref qa, ""));
+			return new Funct_Fam_Table(ConnexionManager.PlmMain.GetSPById("SP_D_FUNCT_FAM_GET_BY_ID", "IdFunctFam", iIdFunctFam, ref dataAdapter, ""));
 		}
 
 		public static Funct_Fam_Table GetByIds(HashSet<int> functFamIds, ConnectionFlavorBase cnxObject = null)
@@ -54,7 +54,7 @@ namespace NormeLin.Base.Funct_Fam
 			switch (cnxObject)
 			{
 				case ConnectionMsSqlBase mySql:
-					return new Funct_Fam_Table(mySql.GetSPByIds("SP_D_FUNCT_FAM_GET_BY_IDS", "functFamIds", functFamIds, ref qa, ""));
+					return new Funct_Fam_Table(mySql.GetSPByIds("SP_D_FUNCT_FAM_GET_BY_IDS", "functFamIds", functFamIds, ref dataAdapter, ""));
 				default:
 					throw new ArgumentOutOfRangeException("Type de connection incompatible..");
 			}
@@ -84,7 +84,7 @@ namespace NormeLin.Base.Funct_Fam
 
 				cmd = ConnexionManager.PlmMain.GetCommand(request);
 				ConnexionManager.PlmMain.AddParameter(cmd, "Id", DbType.Int32, iIdFunctFam);
-				qa = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
 				// Construction du resultat
 				functFamTable = new Funct_Fam_Table(tbl);
@@ -111,7 +111,7 @@ namespace NormeLin.Base.Funct_Fam
 				string request = Resources.FUNCT_FAM_GET_ALL_SORTED + Environment.NewLine;
 
 				cmd = ConnexionManager.PlmMain.GetCommand(request);
-				qa = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
 
 				// Construction du resultat
 				functFamTable = new Funct_Fam_Table(tbl);
@@ -153,7 +153,7 @@ namespace NormeLin.Base.Funct_Fam
 			request += "WHERE FAM_SYS > 0";
 
 			DbCommand cmd = cnxObject.GetCommand(request);
-			qa = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref tbl);
 
 			// Construction du resultat
 			return new Funct_Fam_Table(tbl);
@@ -183,7 +183,7 @@ namespace NormeLin.Base.Funct_Fam
 		{
 			// Uses the adapter left by the last read, so the table must come from a read made in
 			// this factory.
-			ConnexionManager.PlmMain.SaveTable(qa, tblFunctFam);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblFunctFam);
 		}
 
 		public static int FamilleSystemeBoulon()

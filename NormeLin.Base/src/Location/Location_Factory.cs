@@ -21,7 +21,7 @@ namespace NormeLin.Base.Location
         /// Shared across all callers and threads; a load made between fetching a table and calling
         /// Save replaces the adapter Save will use.
         /// </summary>
-        private static DbDataAdapter tl;
+        private static DbDataAdapter dataAdapter;
         #endregion
         #region String Request
 
@@ -80,19 +80,19 @@ namespace NormeLin.Base.Location
 
         public static Location_Table GetAll()
         {
-            return new Location_Table(ConnexionManager.PlmMain.GetSPAll("Location", ref Location_Factory.tl));
+            return new Location_Table(ConnexionManager.PlmMain.GetSPAll("Location", ref Location_Factory.dataAdapter));
         }
         public static Location_Table GetById(int idLocation)
         {
             // The parameter name is passed without "@" here, while GetForStorage passes
             // "@idStorage"; both forms are handed to GetSPById as written.
             return new Location_Table(ConnexionManager.PlmMain.GetSPById("[Location].[SP_Location_GetById]",
-                "idLocation", idLocation, ref tl));
+                "idLocation", idLocation, ref dataAdapter));
         }
         public static Location_Table GetForStorage(int idStorage)
         {
             return new Location_Table(ConnexionManager.PlmMain.GetSPById("[Location].[SP_Location_GetForStorage]",
-                "@idStorage", idStorage, ref tl));
+                "@idStorage", idStorage, ref dataAdapter));
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace NormeLin.Base.Location
 
             cmd = ConnexionManager.PlmMain.GetCommand(requete);
             // Keeps the adapter built for this joined query so Save can write back through it.
-            Location_Factory.tl = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtb);
+            Location_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtb);
 
             return new Location_Table(dtb);
         }
@@ -132,7 +132,7 @@ namespace NormeLin.Base.Location
             System.Data.Common.DbCommand cmd = ConnexionManager.PlmMain.GetCommand(requete);
 
             SP_DataTable dtb = null;
-            Location_Factory.tl = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtb);
+            Location_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtb);
 
             Location_Table t = new Location_Table(dtb);
             // A primary key on LOC_ID lets rows be found by id and matched on save.
@@ -145,7 +145,7 @@ namespace NormeLin.Base.Location
 
         public static Location_Table GetForCurrentCompany()
         {
-            return new Location_Table(ConnexionManager.PlmMain.GetSP(ref Location_Factory.tl, GetRequesForCurrentCompany()));
+            return new Location_Table(ConnexionManager.PlmMain.GetSP(ref Location_Factory.dataAdapter, GetRequesForCurrentCompany()));
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace NormeLin.Base.Location
                 }
             }
 
-            tl = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtb);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtb);
 
             return new Location_Table(dtb);
         }
@@ -220,7 +220,7 @@ namespace NormeLin.Base.Location
 
             cmd = cnxObject.GetCommand(requete);
             cnxObject.AddIntParameter(cmd, "CPY_ID", cpyId);
-            tl = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtb);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtb);
 
             return new Location_Table(dtb);
         }
@@ -270,7 +270,7 @@ namespace NormeLin.Base.Location
                     }
                     // Errors are logged and swallowed; a null or empty set, or any failure,
                     // returns null, so callers must check for null.
-                    tl = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtb, false);
+                    dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtb, false);
                     return new Location_Table(dtb);
                 }
             }
@@ -332,7 +332,7 @@ namespace NormeLin.Base.Location
 
 
 
-                    tl = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtb);
+                    dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dtb);
                     return new Location_Table(dtb);
                 }
             }
@@ -350,7 +350,7 @@ namespace NormeLin.Base.Location
                 cnxObject = ConnexionManager.Default;
             }
 
-            return new Location_Table(cnxObject.GetEmptyDataTable("Location", ref tl));
+            return new Location_Table(cnxObject.GetEmptyDataTable("Location", ref dataAdapter));
         }
 
         public static DbCommand GetCommandForStrIdList(int strId)
@@ -414,7 +414,7 @@ namespace NormeLin.Base.Location
         {
             // Saves with the adapter left by the last load on this class, whichever query built
             // it.
-            ConnexionManager.PlmMain.SaveTable(tl, tblLocation);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblLocation);
         }
 
     }

@@ -59,7 +59,7 @@ namespace NormeLin.Base.Painting_Strict
         /// <summary>
         /// Fournisseur de données spécifique pour cette table.
         /// </summary>
-        private static System.Data.Common.DbDataAdapter rd;
+        private static System.Data.Common.DbDataAdapter dataAdapter;
         #endregion Fields 
 
         #region Methods (3) 
@@ -84,7 +84,7 @@ namespace NormeLin.Base.Painting_Strict
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(186620), DbType.String, PNS_NAM);
                 // The adapter produced by this query replaces the shared one, so a later Save goes
                 // through the adapter of the most recent load, whichever method made it.
-                rd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 t = new Painting_Strict_Table(tbl);
             }
             catch
@@ -104,7 +104,7 @@ namespace NormeLin.Base.Painting_Strict
         {
             // Passes the shared adapter by reference so this load also becomes the one Save will
             // use.
-            return new Painting_Strict_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(186565), ref rd));
+            return new Painting_Strict_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(186565), ref dataAdapter));
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace NormeLin.Base.Painting_Strict
         {
             // Writes the table through whichever adapter the last GetByNam or GetAll stored;
             // calling it before any load passes a null adapter.
-            ConnexionManager.PlmMain.SaveTable(rd, tblPainting_Strict);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblPainting_Strict);
         }
         #endregion Methods 
     }

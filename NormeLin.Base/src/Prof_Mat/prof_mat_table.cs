@@ -71,7 +71,7 @@ namespace NormeLin.Base.Prof_Mat
         /// <summary>
         /// Fournisseur de données spécifique pour cette table.
         /// </summary>
-        private static System.Data.Common.DbDataAdapter rf;
+        private static System.Data.Common.DbDataAdapter dataAdapter;
         #endregion Fields 
 
         #region Methods (5) 
@@ -79,13 +79,13 @@ namespace NormeLin.Base.Prof_Mat
         public static Prof_Mat_Table GetAll()
         {
             // Passing the adapter by reference makes it the one Save will use.
-            return (new Prof_Mat_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(171281), ref rf)));
+            return (new Prof_Mat_Table(ConnexionManager.PlmMain.GetSPAll(ed.azm(171281), ref dataAdapter)));
         }
         public static Prof_Mat_Table GetTblEmpty()
         {
             // Fetches by id -1 to get the column layout with no rows, on the assumption that no
             // record uses that id, and keeps the adapter so new rows can be saved.
-            return (new Prof_Mat_Table(ConnexionManager.PlmMain.GetSPById(ed.azm(171294), ed.azm(170727), -1, ref rf, "")));
+            return (new Prof_Mat_Table(ConnexionManager.PlmMain.GetSPById(ed.azm(171294), ed.azm(170727), -1, ref dataAdapter, "")));
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace NormeLin.Base.Prof_Mat
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(173724), DbType.Int32, matId);
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(173716), DbType.Int32, cpyId);
                 // Replaces the shared adapter, so saves go through whichever query ran last.
-                rf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 t = new Prof_Mat_Table(tbl);
             }
             catch (Exception ex)
@@ -139,7 +139,7 @@ namespace NormeLin.Base.Prof_Mat
                 System.Data.Common.DbCommand cmd = ConnexionManager.PlmMain.GetCommand(sql);
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(173960), DbType.Int32, cpyId);
                 // Same adapter handover as GetById; only the company filter differs.
-                rf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 t = new Prof_Mat_Table(tbl);
             }
             catch (Exception ex)
@@ -169,7 +169,7 @@ namespace NormeLin.Base.Prof_Mat
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(173852), DbType.Int32, matId);
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(173284), DbType.Int32, cpyId);
                 // This lookup also becomes the source of the adapter used by Save.
-                rf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 t = new Prof_Mat_Table(tbl);
             }
             catch (Exception ex)
@@ -203,7 +203,7 @@ namespace NormeLin.Base.Prof_Mat
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(172701), DbType.Int32, prfId);
                 ConnexionManager.PlmMain.AddParameter(cmd, ed.azm(172584), DbType.Int32, cpyId);
                 // Loading by profile replaces the adapter used by later saves.
-                rf = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref tbl);
                 t = new Prof_Mat_Table(tbl);
             }
             catch (Exception ex)
@@ -222,7 +222,7 @@ namespace NormeLin.Base.Prof_Mat
         {
             // Writes through the adapter from the most recent load; with no earlier load it is
             // null.
-            ConnexionManager.PlmMain.SaveTable(rf, table);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, table);
         }
         #endregion Methods 
     }

@@ -25,7 +25,7 @@ namespace NormeLin.Base.StockArticle
         /// must therefore follow the read of the same table with no other read of this class in
         /// between, on any thread.
         /// </summary>
-        private static DbDataAdapter ze;
+        private static DbDataAdapter dataAdapter;
 
         /// <summary>
         /// non fictif : les  profilés, produits, articles techniques ont un enregistrement dans la table StockArticle.
@@ -37,7 +37,7 @@ namespace NormeLin.Base.StockArticle
                 cnxObject = ConnexionManager.Default;
             }
 
-            return new StockArticle_Table(cnxObject.GetSPAll("prc_STA_GetAll;1", ref ze));
+            return new StockArticle_Table(cnxObject.GetSPAll("prc_STA_GetAll;1", ref dataAdapter));
         }
 
         public static StockArticle_Table GetById(int idStockArticle, ConnectionFlavorBase cnxObject = null)
@@ -47,7 +47,7 @@ namespace NormeLin.Base.StockArticle
                 cnxObject = ConnexionManager.Default;
             }
 
-            return new StockArticle_Table(cnxObject.GetSPById("prc_STA_GetById;1", "@STA_ID", idStockArticle, ref ze));
+            return new StockArticle_Table(cnxObject.GetSPById("prc_STA_GetById;1", "@STA_ID", idStockArticle, ref dataAdapter));
         }
 
         public static StockArticle_Table GetByIds(HashSet<int> staIds, ConnectionFlavorBase cnxObject = null)
@@ -86,7 +86,7 @@ namespace NormeLin.Base.StockArticle
                     throw new ArgumentOutOfRangeException("StockArticle_Factory.GetByIds : to complete (connectionFlavor)");
                 }
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 if ((dt != null) && dt.Rows.Count > 0)
                 {
@@ -164,7 +164,7 @@ namespace NormeLin.Base.StockArticle
                     cnxObject.AddIntParameter(cmd, "@FunctionalFamilyId", functionalFamilyId);
                 }
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 return new StockArticle_Table(dt);
 
@@ -280,7 +280,7 @@ namespace NormeLin.Base.StockArticle
                 if (idTreatment > 0) cnxObject.AddIntParameter(cmd, "@TreatmentId", idTreatment);
                 if (idPainting > 0) cnxObject.AddIntParameter(cmd, "@PaintingId", idPainting);
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 var result = new StockArticle_Table(dt);
 
@@ -347,7 +347,7 @@ namespace NormeLin.Base.StockArticle
 
                 cnxObject.AddIntParameter(cmd, "@ProductId", idProduct);
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 var result = new StockArticle_Table(dt);
 
@@ -382,7 +382,7 @@ namespace NormeLin.Base.StockArticle
             cnxObject.AddIntParameter(cmd, "@MaterialId", idMaterial);
 
             // No try/catch here, unlike most readers, so database errors reach the caller.
-            ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
 
             return new StockArticle_Table(dt);
         }
@@ -426,7 +426,7 @@ namespace NormeLin.Base.StockArticle
 
                 cnxObject.AddIntParameter(cmd, "@PartId", idPart);
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 var result = new StockArticle_Table(dt);
 
@@ -450,7 +450,7 @@ namespace NormeLin.Base.StockArticle
                 cnxObject = ConnexionManager.Default;
             }
 
-            return new StockArticle_Table(cnxObject.GetEmptyDataTable("prc_STA_GetEmptyTable;1", ref ze));
+            return new StockArticle_Table(cnxObject.GetEmptyDataTable("prc_STA_GetEmptyTable;1", ref dataAdapter));
         }
 
         public static StockArticle_Table GetProfileMaterialCombinationsForStock(ConnectionFlavorBase cnxObject = null)
@@ -465,7 +465,7 @@ namespace NormeLin.Base.StockArticle
 
             DbCommand cmd = cnxObject.GetCommand(executeQuery);
 
-            ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false);
             return new StockArticle_Table(dt);
         }
 
@@ -655,7 +655,7 @@ namespace NormeLin.Base.StockArticle
             // Saves through the adapter left by the latest read in this class, not one tied to
             // tblStockArticle. If another method of this class has run since the table was loaded,
             // the wrong adapter is used.
-            cnxObject.SaveTable(ze, tblStockArticle);
+            cnxObject.SaveTable(dataAdapter, tblStockArticle);
         }
 
         public static void New(int? idProfile, int? idMaterial, int? idTreatment, int? idPainting,
@@ -1034,7 +1034,7 @@ namespace NormeLin.Base.StockArticle
                 cnxObject.AddIntParameter(cmd, "@PartId", catalogPartId);
 
                 SP_DataTable dt = null;
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 int? unitId = null;
                 Unit_Row unit = null;
@@ -1078,7 +1078,7 @@ namespace NormeLin.Base.StockArticle
 
                 cnxObject.AddIntParameter(cmd, "@STA_ID", stockArticleId);
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 if (dt != null)
                 {
@@ -1140,7 +1140,7 @@ namespace NormeLin.Base.StockArticle
                     throw new ArgumentOutOfRangeException("StockArticle_Factory.Save : to complete (connectionFlavor)");
                 }
 
-                ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
                 if (dt != null && dt.Rows?.Count > 0)
                 {
@@ -1191,7 +1191,7 @@ namespace NormeLin.Base.StockArticle
                 throw new ArgumentOutOfRangeException("StockArticle_Factory.GetProfileCategoriesByStockArticles : to complete (connectionFlavor)");
             }
 
-            ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
 
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -1248,7 +1248,7 @@ namespace NormeLin.Base.StockArticle
             cnxObject.AddIntParameter(cmd, "@STA_ID", stockArticleId);
             cnxObject.AddIntParameter(cmd, "@CPY_ID", companyId);
 
-            ze = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
 
             if (dt != null)
             {

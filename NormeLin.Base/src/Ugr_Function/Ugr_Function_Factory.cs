@@ -14,16 +14,16 @@ namespace NormeLin.Base.Ugr_Function
     /// The adapter is replaced by every query here, and Save uses the last one. Save a table before
     /// running another query with this factory.
     /// </summary>
-    private static DbDataAdapter gg;
+    private static DbDataAdapter dataAdapter;
 
     public static Ugr_Function_Table GetByGrpId(int iIdGrp)
     {
-      return new Ugr_Function_Table(ConnexionManager.PlmMain.GetSPById("Sp_Ugr_Function_By_Grp_Id", nameof (iIdGrp), iIdGrp, ref gg));
+      return new Ugr_Function_Table(ConnexionManager.PlmMain.GetSPById("Sp_Ugr_Function_By_Grp_Id", nameof (iIdGrp), iIdGrp, ref dataAdapter));
     }
 
     public static void Save(Ugr_Function_Table tblUgrFunctionTable)
     {
-      ConnexionManager.PlmMain.SaveTable(gg, (SOLVEVAN_Table) tblUgrFunctionTable);
+      ConnexionManager.PlmMain.SaveTable(dataAdapter, (SOLVEVAN_Table) tblUgrFunctionTable);
     }
 
     /// <summary>
@@ -89,7 +89,7 @@ namespace NormeLin.Base.Ugr_Function
       // non-empty.
       if (moduleFunctionIds != null && moduleFunctionIds.Count > 0)
         mSqLcnx.AddIdListParameter(command, moduleFunctionIds, "fmfIds");
-      Ugr_Function_Factory.gg = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
+      Ugr_Function_Factory.dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
       return new Ugr_Function_Table(dt);
     }
 
@@ -146,7 +146,7 @@ namespace NormeLin.Base.Ugr_Function
         throw new ArgumentOutOfRangeException("SqlCnx expected");
       if (moduleFunctionIds != null && moduleFunctionIds.Count > 0)
         mSqLcnx.AddIdListParameter(command, moduleFunctionIds, "fmfIds");
-      Ugr_Function_Factory.gg = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
+      Ugr_Function_Factory.dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
       return new Ugr_Function_Table(dt);
     }
   }

@@ -57,20 +57,20 @@ namespace NormeLin.Base.Unit
     /// One adapter is shared by every load method here, and Save uses whichever one loaded last.
     /// Save a table before loading another one with this factory.
     /// </summary>
-    private static System.Data.Common.DbDataAdapter gf;
+    private static System.Data.Common.DbDataAdapter dataAdapter;
 
     public static Unit_Table GetAll(ConnectionFlavorBase cnxObject = null)
     {
       if (cnxObject == null)
         cnxObject = ConnexionManager.Default;
-      return new Unit_Table(cnxObject.GetSPAll("Sp_All_Units", ref gf));
+      return new Unit_Table(cnxObject.GetSPAll("Sp_All_Units", ref dataAdapter));
     }
 
     public static Unit_Table GetById(int iIdUnit, ConnectionFlavorBase cnxObject = null)
     {
       if (cnxObject == null)
         cnxObject = ConnexionManager.Default;
-      return new Unit_Table(cnxObject.GetSPById("Sp_Units_By_Id", nameof (iIdUnit), iIdUnit, ref gf));
+      return new Unit_Table(cnxObject.GetSPById("Sp_Units_By_Id", nameof (iIdUnit), iIdUnit, ref dataAdapter));
     }
 
     /// <summary>
@@ -89,7 +89,7 @@ namespace NormeLin.Base.Unit
         Sql = Sql + "WHERE UNI_SYS = 0" + Environment.NewLine;
         Sql += "ORDER BY UNI_CODE" + Environment.NewLine;
         System.Data.Common.DbCommand command = cnxObject.GetCommand(Sql);
-        gf = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
+        dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
         return new Unit_Table(dt);
       }
       catch
@@ -108,7 +108,7 @@ namespace NormeLin.Base.Unit
       // throws before a query is sent.
       if (!(cnxObject is ConnectionMsSqlBase mSqLcnx))
         throw new ArgumentOutOfRangeException("SqlCnx expected");
-      return new Unit_Table(mSqLcnx.GetSPByIds("Sp_Units_By_Ids", "iIdUnitList", unitIds, ref gf, "iIdUnitList"));
+      return new Unit_Table(mSqLcnx.GetSPByIds("Sp_Units_By_Ids", "iIdUnitList", unitIds, ref dataAdapter, "iIdUnitList"));
     }
 
     /// <summary>
@@ -124,7 +124,7 @@ namespace NormeLin.Base.Unit
 
     public static void Save(Unit_Table tblUnit)
     {
-      ConnexionManager.PlmMain.SaveTable(Unit_Factory.gf, (SOLVEVAN_Table) tblUnit);
+      ConnexionManager.PlmMain.SaveTable(Unit_Factory.dataAdapter, (SOLVEVAN_Table) tblUnit);
     }
   }
 }

@@ -13,7 +13,7 @@ namespace NormeLin.Base.Users
     public static class Users_Factory
     {
         public static string TBSTBUserVisibleQuery => "TBSTBUser where is_visible = 1";
-        private static DbDataAdapter fp;
+        private static DbDataAdapter dataAdapter;
         #region CRUD Methodes
 
         public static Users_Table GetById( int usrId, ConnectionFlavorBase cnxObject = null )
@@ -22,7 +22,7 @@ namespace NormeLin.Base.Users
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new Users_Table( cnxObject.GetSPById( "TBSTBUser", "usr_id", usrId, ref fp, "" ) );
+            return new Users_Table( cnxObject.GetSPById( "TBSTBUser", "usr_id", usrId, ref dataAdapter, "" ) );
         }
 
         public static Users_Table GetAll( ConnectionFlavorBase cnxObject = null )
@@ -31,7 +31,7 @@ namespace NormeLin.Base.Users
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new Users_Table( cnxObject.GetSPAll( "TBSTBUser", ref fp ) );
+            return new Users_Table( cnxObject.GetSPAll( "TBSTBUser", ref dataAdapter ) );
 
         }
 
@@ -48,7 +48,7 @@ namespace NormeLin.Base.Users
                                                 + " where usr_nam=@usrNAM" );
 
             cnxObject.AddParameter( cmdSelectById, "@usrNAM", DbType.String, usrNam );
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblUsers );
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblUsers );
             return new Users_Table( tblUsers );
         }
 
@@ -64,7 +64,7 @@ namespace NormeLin.Base.Users
             cmdSelectById = cnxObject.GetCommand("select * from" + " TBSTBUser" + " where usr_login=@login" 
                                                   );
             cnxObject.AddParameter( cmdSelectById, "@login", DbType.String, loginName );
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblUsers );
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblUsers );
             return new Users_Table( tblUsers );
         }
 
@@ -102,7 +102,7 @@ namespace NormeLin.Base.Users
             cmdText += " FROM TBSTBUSER where is_visible = 1";
 
             cmdselect = cnxObject.GetCommand( cmdText );
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdselect, ref tblUsers );
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter( cmdselect, ref tblUsers );
             return new Users_Table( tblUsers );
 
 
@@ -133,7 +133,7 @@ namespace NormeLin.Base.Users
             cnxObject.AddIntParameter( cmdSelectById, "@companyId", companyId );
             cnxObject.AddIntParameter( cmdSelectById, "@userId", userId );
 
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblUsers, false );
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblUsers, false );
 
             return new Users_Table( tblUsers );
 
@@ -164,7 +164,7 @@ namespace NormeLin.Base.Users
             cnxObject.AddIntParameter( cmdSelectById, "@companyId", companyId );
             cnxObject.AddIntParameter( cmdSelectById, "@employeeId", employeeId );
 
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblEmployee, false );
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter( cmdSelectById, ref tblEmployee, false );
 
             return new Users_Table( tblEmployee );
         }
@@ -195,7 +195,7 @@ namespace NormeLin.Base.Users
             cmdText += " FROM TBSUDOMAIN                " + Environment.NewLine;
 
             cmdselect = cnxObject.GetCommand( cmdText );
-            fp = cnxObject.GetSPTableEtDataAdapter( cmdselect, ref tblUserDomain );
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter( cmdselect, ref tblUserDomain );
             return tblUserDomain;
 
         }
@@ -224,7 +224,7 @@ namespace NormeLin.Base.Users
             {
                 cnxObject = ConnexionManager.Default;
             }
-            cnxObject.SaveTable( fp, tblUsers );
+            cnxObject.SaveTable( dataAdapter, tblUsers );
         }
         #endregion
         public static bool TestLog( string sLogin, ConnectionFlavorBase cnxObject = null )
