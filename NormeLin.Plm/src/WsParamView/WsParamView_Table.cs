@@ -22,43 +22,43 @@ namespace NormeLin.Plm.WsParamView
     {
         internal WsParamView_Table(Ws_Row wsRow, WSPARAM_Table wsParamTable, SP_DataTable wsParamListDataTable, SP_DataTable wsParamTypDataTable, SP_DataTable wsParamEnumDataTable)
         {
-            axs = wsRow;
-            axs.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Ws_Row_PropertyChanged);
+            workstationRow = wsRow;
+            workstationRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(Ws_Row_PropertyChanged);
             
-            axj = new DataSet();
-            axk = wsParamTable;
-            axl = axk.GetTable();
-            axk.AfterCancel += new System.EventHandler(WsParamLs_AfterCancel);
+            dataSet = new DataSet();
+            paramTable = wsParamTable;
+            paramDataTable = paramTable.GetTable();
+            paramTable.AfterCancel += new System.EventHandler(WsParamLs_AfterCancel);
             
-            axj.Tables.Add(axl);
-            axm = wsParamListDataTable;
-            axj.Tables.Add(axm);
-            axn = wsParamTypDataTable;
-            axj.Tables.Add(axn);
-            axo = wsParamEnumDataTable;
-            axj.Tables.Add(axo);
+            dataSet.Tables.Add(paramDataTable);
+            paramListDataTable = wsParamListDataTable;
+            dataSet.Tables.Add(paramListDataTable);
+            paramTypDataTable = wsParamTypDataTable;
+            dataSet.Tables.Add(paramTypDataTable);
+            paramEnumDataTable = wsParamEnumDataTable;
+            dataSet.Tables.Add(paramEnumDataTable);
 
             // Both relations are keyed on WPL_ID of the parameter list; BuildParameters and
             // FillBsParameters call GetParentRow on them, so a type or parameter row whose WPL_ID
             // is absent from the list yields a null parent row.
-            axp = new DataRelation("DtrWsParamLIstWsParamTyp", axm.Columns["WPL_ID"], axn.Columns["WPL_ID"]);
-            axj.Relations.Add(axp);
-            axq = new DataRelation("DtrWsParamLIstWsParam", axm.Columns["WPL_ID"], axl.Columns["WPL_ID"]);
-            axj.Relations.Add(axq);
+            paramListParamTypRelation = new DataRelation("DtrWsParamLIstWsParamTyp", paramListDataTable.Columns["WPL_ID"], paramTypDataTable.Columns["WPL_ID"]);
+            dataSet.Relations.Add(paramListParamTypRelation);
+            paramListParamRelation = new DataRelation("DtrWsParamLIstWsParam", paramListDataTable.Columns["WPL_ID"], paramDataTable.Columns["WPL_ID"]);
+            dataSet.Relations.Add(paramListParamRelation);
 
-            // Runs only after the relations exist, since filling walks axq to find each row's list
+            // Runs only after the relations exist, since filling walks paramListParamRelation to find each row's list
             // entry.
             this.FillBsParameters();
         }
 
         public Ws_Row WsRow
         {
-            get { return axs; }
+            get { return workstationRow; }
         }
 
         public WSPARAM_Table WsParamTable
         {
-            get { return axk; }
+            get { return paramTable; }
         }
         public int LnkIdExport
         {
@@ -67,17 +67,17 @@ namespace NormeLin.Plm.WsParamView
             {
                 // -1 marks "not read yet"; the setting is fetched once and cached, so later
                 // changes to it are not seen by this instance.
-                if (this.axt == -1)
+                if (this.lnkIdExport == -1)
                 {
-                    this.axt = NormeLin.Base.Param.Param_Factory.ValeurParam(ValvoNia.Base.CurrentCompany.ID, "PLM_LNKID_EXPORT", 0, null, null).ToInt32();
+                    this.lnkIdExport = NormeLin.Base.Param.Param_Factory.ValeurParam(ValvoNia.Base.CurrentCompany.ID, "PLM_LNKID_EXPORT", 0, null, null).ToInt32();
                     // A positive link id is forced to 0 when PLM_LNKID_EXPORT_OFF equals 1, so
                     // callers treat 0 as "export link disabled".
-                    if (this.axt > 0 && NormeLin.Base.Param.Param_Factory.ValeurParam("PLM_LNKID_EXPORT_OFF", 0).ToInt32() == 1)
+                    if (this.lnkIdExport > 0 && NormeLin.Base.Param.Param_Factory.ValeurParam("PLM_LNKID_EXPORT_OFF", 0).ToInt32() == 1)
                     {
-                        this.axt = 0;
+                        this.lnkIdExport = 0;
                     }
                 }
-                return this.axt;
+                return this.lnkIdExport;
             }
         }
         public int WplIdCncUni
@@ -87,21 +87,21 @@ namespace NormeLin.Plm.WsParamView
             {
                 // Stays -1 when no list row has WPL_DSG 'CNC_UNI'; the lookup is then retried on
                 // every read.
-                if (this.axu == -1)
+                if (this.wplIdCncUni == -1)
                 {
-                    if (this.axm != null)
+                    if (this.paramListDataTable != null)
                     {
-                        DataRow[] drx = this.axm.Select("WPL_DSG='CNC_UNI'");
+                        DataRow[] drx = this.paramListDataTable.Select("WPL_DSG='CNC_UNI'");
                         if (drx != null)
                         {
                             if (drx.Length > 0)
                             {
-                                this.axu = drx[0]["WPL_ID"].ToInt32();
+                                this.wplIdCncUni = drx[0]["WPL_ID"].ToInt32();
                             }
                         }
                     }
                 }
-                return this.axu;
+                return this.wplIdCncUni;
             }
         }
 
@@ -109,41 +109,41 @@ namespace NormeLin.Plm.WsParamView
 
         internal SP_DataTable WsParamDataTable
         {
-            get { return axl; }
+            get { return paramDataTable; }
         }
 
         internal SP_DataTable WsParamListDataTable
         {
-            get { return axm; }
+            get { return paramListDataTable; }
         }
 
         internal SP_DataTable WsParamTypDataTable
         {
-            get { return axn; }
+            get { return paramTypDataTable; }
         }
 
         internal SP_DataTable WsParamEnumDataTable
         {
-            get { return axo; }
+            get { return paramEnumDataTable; }
         }
 
         internal DataRelation WsParamLIstWsParamTypWplId
         {
-            get { return axp; }
+            get { return paramListParamTypRelation; }
         }
 
         internal DataRelation WsParamLIstWsParamWplId
         {
-            get { return axq; }
+            get { return paramListParamRelation; }
         }
         #endregion Get Properties
 
         #region Public Property
 
-        private WorkstationTypeCollection axr = WorkstationTypeCollection.GetAll();
+        private WorkstationTypeCollection workstationTypes = WorkstationTypeCollection.GetAll();
         public event System.EventHandler BuildOnWstypChanged = null;
-        private int axt = -1;
-        private int axu = -1;
+        private int lnkIdExport = -1;
+        private int wplIdCncUni = -1;
         #endregion Public Property
 
         #region Public Function
@@ -164,7 +164,7 @@ namespace NormeLin.Plm.WsParamView
             {
                 // During a cancel the parameters are not rebuilt, because the cancel restores
                 // them; the view is still refilled and listeners still notified.
-                if (axs.Table.Database == null || (axs.Table.Database != null && axs.Table.Database.Canceling == false))
+                if (workstationRow.Table.Database == null || (workstationRow.Table.Database != null && workstationRow.Table.Database.Canceling == false))
                 {
                     BuildParameters();
                 }
@@ -177,9 +177,9 @@ namespace NormeLin.Plm.WsParamView
             {
                 // Keeps the WS_ID of every existing parameter row in step with the workstation's
                 // new id.
-                for(int i = 0; i < axk.Count; i++)
+                for(int i = 0; i < paramTable.Count; i++)
                 {
-                    axk[i].WS_ID = axs.WS_ID;
+                    paramTable[i].WS_ID = workstationRow.WS_ID;
                 }
             }
         }
@@ -201,46 +201,46 @@ namespace NormeLin.Plm.WsParamView
         {
             // Pending edits are discarded first, so rows added by an earlier type change are
             // dropped before the set for the current type is built.
-            axk.RejectChanges();
-            int wsId = Convert.ToInt32(axs.WS_ID);
+            paramTable.RejectChanges();
+            int wsId = Convert.ToInt32(workstationRow.WS_ID);
             int wplId;
             string wplDsg;
             string wpmN;
             // Walks backwards because rows are removed while iterating; a row stays only if the
             // type table pairs its WPL_ID with the current WS_TYP.
-            for (int i = axk.Count - 1; i >= 0; i--)
+            for (int i = paramTable.Count - 1; i >= 0; i--)
             {
-                DataRow[] dsr = axn.Select("WS_TYP = " + Convert.ToInt32(axs.WS_TYP) + " AND WPL_ID = " + Convert.ToInt32(axk[i].WPL_ID));
+                DataRow[] dsr = paramTypDataTable.Select("WS_TYP = " + Convert.ToInt32(workstationRow.WS_TYP) + " AND WPL_ID = " + Convert.ToInt32(paramTable[i].WPL_ID));
                 if (dsr == null || dsr.Length == 0)
                 {
-                    axk.Remove(axk[i]);
+                    paramTable.Remove(paramTable[i]);
                 }
             }
-            DataRow[] drs = axn.Select("WS_TYP = " + axs.WS_TYP.ToString());
+            DataRow[] drs = paramTypDataTable.Select("WS_TYP = " + workstationRow.WS_TYP.ToString());
             
             if (drs != null)
             {
                 foreach (DataRow dr in drs)
                 {
-                    DataRow drx = dr.GetParentRow( axp );
+                    DataRow drx = dr.GetParentRow( paramListParamTypRelation );
                     wplId = Convert.ToInt32(dr["WPL_ID"]);
                     wplDsg = drx["WPL_DSG"].ToString().Trim();
                     wpmN = drx["WPL_INP"].ToTrim();
                     // Rows already present keep their keys but have their default values written
                     // again; missing ones are created for this workstation and parameter.
-                    WSPARAM_Row wspm = axk.FindPrimaryKey(wsId, wplId);
+                    WSPARAM_Row wspm = paramTable.FindPrimaryKey(wsId, wplId);
 
                     if (wspm != null)
                     {
-                        WriteWsParameteur(wspm, wplDsg, drx["WPL_VALN"], axs.WS_TYPint, wpmN);
+                        WriteWsParameteur(wspm, wplDsg, drx["WPL_VALN"], workstationRow.WS_TYPint, wpmN);
                         continue;
                     }
                     
-                    WSPARAM_Row wsp= new WSPARAM_Row(this.axl);
-                    WriteWsParameteur(wsp, wplDsg, drx["WPL_VALN"], axs.WS_TYPint, wpmN);
+                    WSPARAM_Row wsp= new WSPARAM_Row(this.paramDataTable);
+                    WriteWsParameteur(wsp, wplDsg, drx["WPL_VALN"], workstationRow.WS_TYPint, wpmN);
                     wsp.WS_ID = wsId;
                     wsp.WPL_ID = wplId;
-                    axk.NewRow(wsp);
+                    paramTable.NewRow(wsp);
                 }
             }
         }
@@ -343,15 +343,15 @@ namespace NormeLin.Plm.WsParamView
             // Rebuilds the whole view from the table, so view rows are never kept across a
             // rebuild.
             this.Clear();
-            for (int i = 0; i < axk.Count; i++)
+            for (int i = 0; i < paramTable.Count; i++)
             {
-                DataRow dr = axk[i].DataRow.GetParentRow(axq);
+                DataRow dr = paramTable[i].DataRow.GetParentRow(paramListParamRelation);
                 
                 // Only parameters with no WPL_INP are shown; those with an input designation stay
                 // in the table but are hidden.
                 if (dr["WPL_INP"] == DBNull.Value || dr["WPL_INP"] == null)
                 {
-                    WsParamView_Row wspr = new WsParamView_Row(this, axk[i], dr);
+                    WsParamView_Row wspr = new WsParamView_Row(this, paramTable[i], dr);
                     this.Add(wspr);
                     continue;
                 }
@@ -361,7 +361,7 @@ namespace NormeLin.Plm.WsParamView
             // overriding whatever default or user value it held.
             if (this.LnkIdExport > 0 && this.WplIdCncUni > 0)
             {
-                System.Data.DataRow[] drs = this.axk.SelectDataRows("WPL_ID = " + this.WplIdCncUni.ToString());
+                System.Data.DataRow[] drs = this.paramTable.SelectDataRows("WPL_ID = " + this.WplIdCncUni.ToString());
                 for (int i = 0; i < drs.Length; i++)
                 {
                     WSPARAM_Row wsParExport = drs[i].ToSpRow<WSPARAM_Row>();
@@ -380,34 +380,34 @@ namespace NormeLin.Plm.WsParamView
         /// </summary>
         public void Dispose() 
         {
-            if (this.axj != null)
+            if (this.dataSet != null)
             {
-                this.axj.Dispose();
-                this.axj = null;
+                this.dataSet.Dispose();
+                this.dataSet = null;
             }
 
-            if (this.axs != null)
+            if (this.workstationRow != null)
             {
-                this.axs.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(Ws_Row_PropertyChanged);
+                this.workstationRow.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(Ws_Row_PropertyChanged);
             }
-            if (this.axk != null)
+            if (this.paramTable != null)
             {
-                this.axk.AfterCancel -= new System.EventHandler(WsParamLs_AfterCancel);
+                this.paramTable.AfterCancel -= new System.EventHandler(WsParamLs_AfterCancel);
             }
-            this.axk = null;
-            if (this.axl != null)
+            this.paramTable = null;
+            if (this.paramDataTable != null)
             {
-                this.axl = null;
-            }
-
-            if (this.axp != null)
-            {
-                this.axp = null;
+                this.paramDataTable = null;
             }
 
-            this.axm = null;
-            this.axn = null;
-            this.axo = null;
+            if (this.paramListParamTypRelation != null)
+            {
+                this.paramListParamTypRelation = null;
+            }
+
+            this.paramListDataTable = null;
+            this.paramTypDataTable = null;
+            this.paramEnumDataTable = null;
         }
 
         public WsParamView_Row FindByNam(string nam)
@@ -428,15 +428,15 @@ namespace NormeLin.Plm.WsParamView
 
         #region PrivateVar
 
-        private DataSet axj;
-        private WSPARAM_Table axk;
-        private SP_DataTable axl;
-        private SP_DataTable axm;
-        private SP_DataTable axn;
-        private SP_DataTable axo;
-        private DataRelation axp;
-        private DataRelation axq;
-        private Ws_Row axs;
+        private DataSet dataSet;
+        private WSPARAM_Table paramTable;
+        private SP_DataTable paramDataTable;
+        private SP_DataTable paramListDataTable;
+        private SP_DataTable paramTypDataTable;
+        private SP_DataTable paramEnumDataTable;
+        private DataRelation paramListParamTypRelation;
+        private DataRelation paramListParamRelation;
+        private Ws_Row workstationRow;
 
         #endregion PrivateVar
     }
