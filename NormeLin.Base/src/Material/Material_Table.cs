@@ -16,8 +16,8 @@ namespace NormeLin.Base.Material
 {
     public class Material_Table : NormeLin.Table<NormeLin.Base.Material.Material_Row>
     {
-        private NormeLin.Base.Matprofupd.Matprofupd_Table pm;
-        private NormeLin.Base.Company.Company_Table pn;
+        private NormeLin.Base.Matprofupd.Matprofupd_Table matprofUpdTable;
+        private NormeLin.Base.Company.Company_Table companies;
 
         #region Description of table
         /// <summary>Description of table</summary>
@@ -48,8 +48,8 @@ namespace NormeLin.Base.Material
         /// <summary>property matprofupdtable</summary>
         public NormeLin.Base.Matprofupd.Matprofupd_Table MatprofUpdTable 
         {
-            get { return pm; }
-            set { pm = value; }
+            get { return matprofUpdTable; }
+            set { matprofUpdTable = value; }
         }
 
         /// <summary>Constructor</summary>
@@ -110,9 +110,9 @@ namespace NormeLin.Base.Material
 
                             // The company list is read once and kept for later saves of this
                             // table.
-                            if (pn == null)
-                                pn = Company.Company_Factory.GetAll(null);
-                            foreach (NormeLin.Base.Company.Company_Row company in pn)
+                            if (companies == null)
+                                companies = Company.Company_Factory.GetAll(null);
+                            foreach (NormeLin.Base.Company.Company_Row company in companies)
                             {
                                 // A company that already has a pending update for this material is
                                 // skipped, so no duplicate profile update rows are made.
