@@ -16,8 +16,8 @@ namespace NormeLin.Base.Providers
     /// </summary>
     public abstract class ProviderBase : IDisposable
     {        
-        private IConnectionProvider acq;
-        public IConnectionProvider ConnectionProvider { get { return acq; } set { acq = value; } }
+        private IConnectionProvider connectionProvider;
+        public IConnectionProvider ConnectionProvider { get { return connectionProvider; } set { connectionProvider = value; } }
         protected Jalvavel.Logic.Objects.IDbParams dbParams;
         protected ParametredConnectionMsSql Connection { get { return this.ConnectionProvider.Connection; } }
         public ProviderBase(IDbParams dbParams)
