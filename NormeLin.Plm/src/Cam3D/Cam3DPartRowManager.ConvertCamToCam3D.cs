@@ -42,27 +42,27 @@ namespace NormeLin.Plm.Cam3D
 
         #region Misc
         /// <summary>
-        /// Converts the machine CAM data held in imb into a 3D model. Nothing happens when imb is
+        /// Converts the machine CAM data held in partCam into a 3D model. Nothing happens when partCam is
         /// null or its type is not PartMachine.
         /// </summary>
         private void ConvertCamToCam3D(bool toOwnCam3D = true)
         {
-            if (imb != null && imb.type == CamEntitee.PartMachine)
+            if (partCam != null && partCam.type == CamEntitee.PartMachine)
             {
                 // By default the result is written into the inherited cam3D model. The ref
                 // argument lets the converter replace that instance, not only fill it in.
                 if (toOwnCam3D)
                 {
                     // The return keeps the second, overload-only conversion below from also
-                    // running on the same imb.
-                    CamConverter.ToCam3D(ref base.cam3D, imb);
+                    // running on the same partCam.
+                    CamConverter.ToCam3D(ref base.cam3D, partCam);
 
                     return;
                 }
 
                 // When toOwnCam3D is false, this converter overload takes no target, so the
                 // inherited cam3D model is left untouched.
-                CamConverter.ToCam3D(imb);
+                CamConverter.ToCam3D(partCam);
             }
         }
 

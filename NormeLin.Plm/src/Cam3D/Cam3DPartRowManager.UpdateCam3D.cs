@@ -48,7 +48,7 @@ namespace NormeLin.Plm.Cam3D
                             }
                         }                       
                         // Load must run before the new Cam3D is created, since the steps below
-                        // read the loaded machining data such as imb and CamString.
+                        // read the loaded machining data such as partCam and CamString.
                         Load();
                         cam3D = new ValvoNia.Cad.Cam3D.Cam3D(ValvoNia.Cad.Cam3D.Cam3DType.Cam);
                         ValvoNia.Cad.Cam3D.ProjectStructure.Part part;
@@ -57,11 +57,11 @@ namespace NormeLin.Plm.Cam3D
 
                         if (Context.IsMinimumLevel(Cam3DUpdateLevel.AddInformations))
                         {
-                            if(!(imb is null))
+                            if(!(partCam is null))
                             {
                                 // The CAM string is attached only for PLAN entities; other types
                                 // skip it even at the AddInformations level.
-                                if(imb.type == CamEntitee.PLAN)                    
+                                if(partCam.type == CamEntitee.PLAN)                    
                                 {
                                     part.SetCam(CamString);                                    
                                 }

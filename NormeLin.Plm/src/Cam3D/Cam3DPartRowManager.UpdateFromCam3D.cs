@@ -55,14 +55,14 @@ namespace NormeLin.Plm.Cam3D
 							PartRow.PCE_WDT = ppi.Width;
 						}
 
-						// imb holds the conversion result. The cam string is pushed back into the
+						// partCam holds the conversion result. The cam string is pushed back into the
 						// part only when the result is a Line entity.
-						imb = CamConverter.ToCam(cam3D);
-						if (imb != null && imb.type == CamEntitee.Line)
+						partCam = CamConverter.ToCam(cam3D);
+						if (partCam != null && partCam.type == CamEntitee.Line)
 						{
 							firstPart.SetCam(CamString);
 						}
-						// PCE_CAM is written even when imb is null or not a line. It then holds
+						// PCE_CAM is written even when partCam is null or not a line. It then holds
 						// whatever Cam currently returns.
 						PartBaseRow.PCE_CAM = CamHelper.GetCamBytes(Cam);
 						if (cam3D != null && Param.Display3DUseBReps)

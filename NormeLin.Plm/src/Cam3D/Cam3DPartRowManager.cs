@@ -46,7 +46,7 @@ namespace NormeLin.Plm.Cam3D
     public sealed partial class Cam3DPartRowManager : Cam3DRowManager
     {
 
-        private CCam imb;
+        private CCam partCam;
 
         #region Properties
 
@@ -117,12 +117,12 @@ namespace NormeLin.Plm.Cam3D
                 // Reading Cam on an unloaded manager forces the context level to ClosedForm and
                 // loads; this side effect changes the level seen by later loads on the same
                 // context.
-                if (this.imb == null)
+                if (this.partCam == null)
                 {
                     Context.Level = Cam3DUpdateLevel.ClosedForm;
                     Load();
                 }
-                return this.imb;
+                return this.partCam;
             }
             set
             {
@@ -132,8 +132,8 @@ namespace NormeLin.Plm.Cam3D
                 // program is a no-op and derived state survives; a different program replaces the
                 // field and clears cached results.
                 string s_1 = string.Empty;
-                if (this.imb != null)
-                    this.imb.Ecrire(ref s_1);
+                if (this.partCam != null)
+                    this.partCam.Ecrire(ref s_1);
 
                 string s_2 = string.Empty;
                 if (value != null)
@@ -143,9 +143,9 @@ namespace NormeLin.Plm.Cam3D
                 {
                     // Both sides null already give equal empty strings, so this guard only matters
                     // if serialization of a non-null program yields an empty string.
-                    if (this.imb != null || value != null)
+                    if (this.partCam != null || value != null)
                     {
-                        this.imb = value;
+                        this.partCam = value;
                         Clear();
                         return;
                     }
@@ -160,16 +160,16 @@ namespace NormeLin.Plm.Cam3D
             get
             {
                 string s = string.Empty;
-                if (this.imb == null)
+                if (this.partCam == null)
                 {
                     // Same lazy load as Cam: reading the text raises the context level to
                     // ClosedForm before loading.
                     Context.Level = Cam3DUpdateLevel.ClosedForm;
                     Load();
                 }
-                if (this.imb != null)
+                if (this.partCam != null)
                 {
-                    this.imb.Ecrire(ref s);
+                    this.partCam.Ecrire(ref s);
                     return s;
                 }
                 return s;
@@ -196,16 +196,16 @@ namespace NormeLin.Plm.Cam3D
 
                 // An empty program stands in for null so the comparison below always has something
                 // to serialize; null or empty input therefore compares against an empty program.
-                if (this.imb == null)
-                    this.imb = new CCam();
-                this.imb.Ecrire(ref s);
+                if (this.partCam == null)
+                    this.partCam = new CCam();
+                this.partCam.Ecrire(ref s);
 
-                if (this.imb.ToStringWithoutInputBloc() != dim2)
+                if (this.partCam.ToStringWithoutInputBloc() != dim2)
                 {
-                    this.imb = new CCam();
+                    this.partCam = new CCam();
                     // An empty string leaves a fresh empty program rather than parsing nothing.
                     if (dim != string.Empty)
-                        this.imb.Lire(dim);
+                        this.partCam.Lire(dim);
                     Clear();
                     return;
                 }
@@ -410,7 +410,7 @@ namespace NormeLin.Plm.Cam3D
         protected override void OnDispose()
         {
             // Drops the program before the base disposes so a later read of Cam would reload it.
-            this.imb = null;
+            this.partCam = null;
             base.OnDispose();
         }
 
