@@ -11,21 +11,21 @@ namespace NormeLin.Plm.CamBuild
 		/// Identifier of the nesting this builder targets; every nest_par_liasse and nest_bar
 		/// filter in the generated SQL uses it.
 		/// </summary>
-		private int idl;
+		private int nestingId;
 		/// <summary>
 		/// Linked nesting id; 0 means no link, so queries fall back to the main nesting id.
 		/// </summary>
-		private int idm;
+		private int linkedNestingId;
 
 		public int NesId
 		{
 			get
 			{
-				return idl;
+				return nestingId;
 			}
 			set
 			{
-				idl = value;
+				nestingId = value;
 			}
 		}
 
@@ -35,16 +35,16 @@ namespace NormeLin.Plm.CamBuild
 		/// </summary>
 		public CamBuilderNesting(int nesId, int barId=0, bool useGuidName=false) : base(useGuidName)
 		{
-			idl = nesId;
+			nestingId = nesId;
 			// Decided once at construction; changing NesId afterwards does not refresh Sousbar.
 			Sousbar = IsSousBarre();
 			bar = true;
-            idm = barId;
+            linkedNestingId = barId;
 		}
 
 		protected override string GetMefIdTable()
 		{
-			return string.Format("nesting_id = {0}", idl);
+			return string.Format("nesting_id = {0}", nestingId);
 		}
 
         protected override string GetDataExportPart()
@@ -58,15 +58,15 @@ namespace NormeLin.Plm.CamBuild
 
             // Without a linked nesting the nesting table joins on the main id; with one, it joins
             // on the linked id and excludes rows whose nest_par_liasse nesting equals it.
-            if (idm == 0)
+            if (linkedNestingId == 0)
             {
                 s +=
-                     "join nesting nst on nst.nesting_id = " + idl.ToString() + Environment.NewLine;
+                     "join nesting nst on nst.nesting_id = " + nestingId.ToString() + Environment.NewLine;
             }
             else
             {
                 s +=
-                    "join nesting nst on nst.nesting_id = " + idm.ToString() + " and nst.nesting_id <> nl.nesting_id" + Environment.NewLine;
+                    "join nesting nst on nst.nesting_id = " + linkedNestingId.ToString() + " and nst.nesting_id <> nl.nesting_id" + Environment.NewLine;
             }
 
             // The af_nomenclature join is always added, since the mt_fabricat_edp join below
@@ -79,7 +79,7 @@ namespace NormeLin.Plm.CamBuild
                 s +=
                   "join nest_bar nb on" + Environment.NewLine;
                 s +=
-                  "  nb.nesting_id = " + idl.ToString() + Environment.NewLine;
+                  "  nb.nesting_id = " + nestingId.ToString() + Environment.NewLine;
 
             }
 
@@ -94,7 +94,7 @@ namespace NormeLin.Plm.CamBuild
         protected override string GetConditionPart()
 		{
 			return "  , nest_par_liasse nl" + Environment.NewLine +
-					"  where nl.nesting_id = " + idl.ToString() + Environment.NewLine;
+					"  where nl.nesting_id = " + nestingId.ToString() + Environment.NewLine;
 		}
 
         protected override string GetConditionPartFiels()
@@ -104,7 +104,7 @@ namespace NormeLin.Plm.CamBuild
 
         protected override string GetConditionBarre()
 		{
-			return "and nb.nesting_id = " + idl.ToString() + Environment.NewLine;
+			return "and nb.nesting_id = " + nestingId.ToString() + Environment.NewLine;
 		}
 
         protected override string GetConditionSousBarreTooling()
@@ -122,19 +122,19 @@ namespace NormeLin.Plm.CamBuild
 				s =
 					"   , nesting nst " + Environment.NewLine;
                 s +=
-                    "   where nst.nesting_id = " + idl.ToString() + Environment.NewLine;
+                    "   where nst.nesting_id = " + nestingId.ToString() + Environment.NewLine;
                 s +=
-                    "   and exists (select 1 from nest_bar nb where nb.nesting_id = " + idl.ToString() + ")" + Environment.NewLine;
+                    "   and exists (select 1 from nest_bar nb where nb.nesting_id = " + nestingId.ToString() + ")" + Environment.NewLine;
 			}
 			else
 			{
                 s = base.GetNestingBarre();
               
                 // A linked nesting narrows the base bar query to that nesting.
-                if (idm > 0)
+                if (linkedNestingId > 0)
                 {
                     s +=
-                   "   and nst.nesting_id = " + idm.ToString() + Environment.NewLine;
+                   "   and nst.nesting_id = " + linkedNestingId.ToString() + Environment.NewLine;
                 }
             }
             return s;
@@ -148,16 +148,16 @@ namespace NormeLin.Plm.CamBuild
 
             // barid is the main nesting id unless a linked nesting was given, e.g. 0 and 57 give
             // barid 57, while 0 and 0 give the main id.
-            if (idm == 0)
+            if (linkedNestingId == 0)
             {
 
                 s +=
-                      "  , barid = " + idl.ToString() + Environment.NewLine;
+                      "  , barid = " + nestingId.ToString() + Environment.NewLine;
             }
             else
             {
                 s +=
-                   "  , " + idm.ToString() + " as barid" + Environment.NewLine;
+                   "  , " + linkedNestingId.ToString() + " as barid" + Environment.NewLine;
             }
             if (Sousbar)
             {
@@ -182,7 +182,7 @@ namespace NormeLin.Plm.CamBuild
                    "  , nb.brut_id" + Environment.NewLine;
                 // The bar columns are cast to numeric(10,4), giving four decimals.
                 s +=
-                   "  , nesid = " + idl.ToString() + Environment.NewLine;
+                   "  , nesid = " + nestingId.ToString() + Environment.NewLine;
             }
 
             return s;
