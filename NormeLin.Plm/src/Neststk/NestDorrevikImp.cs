@@ -54,7 +54,7 @@ namespace NormeLin.Plm.Neststk
 		public object OTHER_CPY_ID;
 		public object OTHER_CPY_NAM;
 
-		private List<PlateContour> bgc;
+		private List<PlateContour> contours;
 
 		/// <summary>
 		/// These fields default to DBNull rather than null, so they already read as database nulls
@@ -128,11 +128,11 @@ namespace NormeLin.Plm.Neststk
         {
             get
             {
-                return bgc;
+                return contours;
             }
             set
             {
-                bgc = value;
+                contours = value;
             }
         }
 

@@ -12,7 +12,7 @@ namespace NormeLin.Plm.WsLink
 {
     public class WsLink_Row : Row, IReadOnlyPropertyObject
     {
-        private Link_Row ble;
+        private Link_Row linkRow;
         public object WS_ID
         {
             get
@@ -72,22 +72,22 @@ namespace NormeLin.Plm.WsLink
                 // or LNK_ID is -1, the default set by SetDefaultValue.
                 if (wsl_tbl == null || wsl_tbl.LinkTable == null || CompareFunctions.NullOrDbNull(LNK_ID) || LNK_ID.ToInt32(-1) == -1)
                 {
-                    ble = null;
+                    linkRow = null;
                     return DBNull.Value;
                 }
 
                 // The looked-up link row is cached and searched for again only when LNK_ID no
                 // longer matches it.
-                if (ble == null || ble.LNK_ID.ToInt32(-1) != LNK_ID.ToInt32(-1))
+                if (linkRow == null || linkRow.LNK_ID.ToInt32(-1) != LNK_ID.ToInt32(-1))
                 {
-                    ble= wsl_tbl.LinkTable.FindPrimaryKey(LNK_ID);
+                    linkRow= wsl_tbl.LinkTable.FindPrimaryKey(LNK_ID);
                 }
                     
-                // If FindPrimaryKey finds no row for LNK_ID, ble is null here and DBNull
+                // If FindPrimaryKey finds no row for LNK_ID, linkRow is null here and DBNull
                 // comes back.
-                if (ble == null)
+                if (linkRow == null)
                     return DBNull.Value;
-                return ble.LNK_DIR;
+                return linkRow.LNK_DIR;
             }
            
         }

@@ -68,15 +68,15 @@ namespace NormeLin.Plm.Plan.Task
         /// </summary>
         public object TSK_DURATION { get { return this["TSK_DURATION"]; } set { this["TSK_DURATION"] = Math.Round(value.ToDouble(0), 3); } }
         public object TSK_SLACK { get { return this["TSK_SLACK"]; } set { this["TSK_SLACK"] = value; } }
-        private static DateTime eql = new DateTime(1, 1, 1);
+        private static DateTime unsetDate = new DateTime(1, 1, 1);
         /// <summary>
         /// Any date at or before 1/1/0001 is stored as DBNull, so an unset date never reaches the
         /// column as a real value.
         /// </summary>
-        public object TSK_EARLY_START { get { return this["TSK_EARLY_START"]; } set { if (value.ToDateTime(true) <= eql) value = DBNull.Value; this["TSK_EARLY_START"] = value; } }
-        public object TSK_LATE_START { get { return this["TSK_LATE_START"]; } set { if (value.ToDateTime(true) <= eql) value = DBNull.Value; this["TSK_LATE_START"] = value; } }
-        public object TSK_EARLY_FINISH { get { return this["TSK_EARLY_FINISH"]; } set { if (value.ToDateTime(true) <= eql) value = DBNull.Value; this["TSK_EARLY_FINISH"] = value; } }
-        public object TSK_LATE_FINISH { get { return this["TSK_LATE_FINISH"]; } set { if (value.ToDateTime(true) <= eql) value = DBNull.Value; this["TSK_LATE_FINISH"] = value; } }
+        public object TSK_EARLY_START { get { return this["TSK_EARLY_START"]; } set { if (value.ToDateTime(true) <= unsetDate) value = DBNull.Value; this["TSK_EARLY_START"] = value; } }
+        public object TSK_LATE_START { get { return this["TSK_LATE_START"]; } set { if (value.ToDateTime(true) <= unsetDate) value = DBNull.Value; this["TSK_LATE_START"] = value; } }
+        public object TSK_EARLY_FINISH { get { return this["TSK_EARLY_FINISH"]; } set { if (value.ToDateTime(true) <= unsetDate) value = DBNull.Value; this["TSK_EARLY_FINISH"] = value; } }
+        public object TSK_LATE_FINISH { get { return this["TSK_LATE_FINISH"]; } set { if (value.ToDateTime(true) <= unsetDate) value = DBNull.Value; this["TSK_LATE_FINISH"] = value; } }
         public object TSK_ORD
         {
             get { return this["TSK_ORD"]; }
