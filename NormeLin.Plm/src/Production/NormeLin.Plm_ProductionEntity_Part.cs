@@ -299,16 +299,16 @@ namespace NormeLin.Plm.Production
         }
         /// <summary>
         /// Detects whether any processing step of this entity runs on a workstation with WS_CON
-        /// equal to 1. While checking, dzt is refilled with the SUP_IDs from that step's tooling.
+        /// equal to 1. While checking, subContractIds is refilled with the SUP_IDs from that step's tooling.
         /// </summary>
         public override bool SubContractWay()
         {
             bool retVal = false;
             if (Param.SubContracting && processProductionData.SupplierTable.Count > 0)
             {
-                // dzt is reset on each call, so the supplier set holds only the result of the
+                // subContractIds is reset on each call, so the supplier set holds only the result of the
                 // latest check.
-                dzt = new HashSet<int>();
+                subContractIds = new HashSet<int>();
                 List<int> ids = new List<int>(); 
                 DataRow[] rowsPrefWay = processProductionData.ProcessingTable.SelectDataRows("PDE_ID = " + this.PDE_ID);
                 for (int i = 0; i < rowsPrefWay.Length; i++)
@@ -324,7 +324,7 @@ namespace NormeLin.Plm.Production
                                 "PRC_ID = " + row["WS_ID1"]);
                         foreach (var dataRow in tooling)
                         {
-                            dzt.Add(dataRow["SUP_ID"].ToInt32(0));
+                            subContractIds.Add(dataRow["SUP_ID"].ToInt32(0));
                         }
                     }
                 }
@@ -349,7 +349,7 @@ namespace NormeLin.Plm.Production
                                         "PRC_ID = " + processing_Row["WS_ID1"]);
                                 foreach (var dataRow in tooling)
                                 {
-                                    dzt.Add(dataRow["SUP_ID"].ToInt32(0));
+                                    subContractIds.Add(dataRow["SUP_ID"].ToInt32(0));
                                 }
                             }
                         }

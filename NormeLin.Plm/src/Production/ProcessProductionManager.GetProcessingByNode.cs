@@ -71,7 +71,7 @@ namespace NormeLin.Plm.Production
             if (bradavanRow != null && bradavanRow.Length != 0)
             {
                 var rows = bradavanRow[0].ToSpRow<Processing_Row>();
-                // The export data is loaded before the flag is cleared. The step id goes into duo
+                // The export data is loaded before the flag is cleared. The step id goes into exportClearedProcessingIds
                 // so ClearDataExport can drop it later, and the entity loses its export flag too.
                 if (rows.PCS_EXP.ToInt32() == 1)
                 {
@@ -79,7 +79,7 @@ namespace NormeLin.Plm.Production
                     //ko thể xuất khẩu hoặc nhập khẩu được nữa
                     rows.PCS_EXP = 0;
                     rows.PCS_EXP_DATE = System.DBNull.Value;
-                    duo.Add(rows.PCS_ID.ToInt32());
+                    exportClearedProcessingIds.Add(rows.PCS_ID.ToInt32());
                     entity.PDE_EXP = 0;
                 }
                 // This branch runs unless both markTools and subContract are set. Marking tools
@@ -154,7 +154,7 @@ namespace NormeLin.Plm.Production
         public void ClearDataExport()
         {
             processProductionData.ClearDataExport();
-            duo.Clear();
+            exportClearedProcessingIds.Clear();
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace NormeLin.Plm.Production
 
         // The other version's names for the events this class raises, and the step ids the export collects.
         private NestbarUpdateHandler NestbarUpdated => NestbarUpdate;
-        private readonly List<int> duo = new List<int>();
+        private readonly List<int> exportClearedProcessingIds = new List<int>();
 
         private void dwayNoLongerActive(ProductionEntity productionEntity, int way, int tolId, int wscutId)
         {

@@ -90,11 +90,11 @@ namespace NormeLin.Plm.Production
         // Fields whose declarations came in no piece; their uses pin the types: the route keys LoadWayWs has
         // expanded, the subcontracted set SubContractWay fills and ProcessSubContractTooling reads, and the
         // tools AddToolingSubContract records for the parent.
-        private List<string> dzs = new List<string>();
+        private List<string> loadedWayKeys = new List<string>();
         // The WPC_PROC value of the cutting steps of a way (chosen: nothing in the tree gives it).
         private const int WPC_PROC_CUT = 1;
-        private HashSet<int> dzt;
-        private List<int> dzv = new List<int>();
+        private HashSet<int> subContractIds;
+        private List<int> parentSubContractToolIds = new List<int>();
 
         private void CreateWayValid(int way)
         {

@@ -156,9 +156,9 @@ namespace NormeLin.Plm.Production
         public override void AddToolingSubContract(int tolId, bool addparent = false)
         {
             base.AddToolingSubContract(tolId, false);
-            // The base call never gets addparent. The id is added to dzv only when asked for and
-            // not already there, so dzv keeps no duplicates.
-            if (addparent && dzv.IndexOf(tolId) < 0) dzv.Add(tolId);
+            // The base call never gets addparent. The id is added to parentSubContractToolIds only when asked for and
+            // not already there, so parentSubContractToolIds keeps no duplicates.
+            if (addparent && parentSubContractToolIds.IndexOf(tolId) < 0) parentSubContractToolIds.Add(tolId);
         }
 
         public override void CheckWsIdSec(List<int> bradavanWsDest, int way)

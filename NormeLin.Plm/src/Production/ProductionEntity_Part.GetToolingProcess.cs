@@ -260,8 +260,8 @@ namespace NormeLin.Plm.Production
         }
 
         /// <summary>
-        /// Removes subcontracted tools from bradavanUsiPde. Every tool in dzt is removed, and tools in
-        /// bradavanSubContractTool are removed unless dzv holds them. The remaining tools are then
+        /// Removes subcontracted tools from bradavanUsiPde. Every tool in subContractIds is removed, and tools in
+        /// bradavanSubContractTool are removed unless parentSubContractToolIds holds them. The remaining tools are then
         /// planned on one workstation of the part's group.
         /// </summary>
         public override void ProcessSubContractTooling(List<int> bradavanUsiPde, int qty, int mefId)
@@ -269,14 +269,14 @@ namespace NormeLin.Plm.Production
             if (BradavanToolSubContract != null && BradavanToolSubContract.Count > 0
                 || BradavanSubContractTool.Count > 0)
             {
-                if (dzt != null)
+                if (subContractIds != null)
                 {
-                    foreach (int tolId in dzt)
+                    foreach (int tolId in subContractIds)
                         bradavanUsiPde.Remove(tolId);
                 }
                 foreach (int tolId in bradavanSubContractTool)
                 {
-                    if (dzv.IndexOf(tolId) < 0)
+                    if (parentSubContractToolIds.IndexOf(tolId) < 0)
                         bradavanUsiPde.Remove(tolId);
                 }
                 Nestdet_Row nestdetRow = RowAttached as Nestdet_Row;
@@ -288,14 +288,14 @@ namespace NormeLin.Plm.Production
                     {
                         // Rows come in descending NGWW_ID order and the break only leaves the
                         // inner loop. The last match therefore wins, which is the row with the
-                        // lowest NGWW_ID whose workstation has a dzt tool.
+                        // lowest NGWW_ID whose workstation has a subContractIds tool.
                         int wsId = -1;
                         for (int i = 0; i < rows.Length; i++)
                         {
                             DataRow row = rows[i];
-                            if (dzt == null)
+                            if (subContractIds == null)
                                 break;
-                            foreach (int tolId in dzt)
+                            foreach (int tolId in subContractIds)
                             {
                                 if (processProductionData.WstoolTable.FindPrimaryKey(row["WS_ID"].ToInt32(), tolId) != null)
                                 {
@@ -313,9 +313,9 @@ namespace NormeLin.Plm.Production
                         if (SelectWayValidRowsForWs(wsId.ToString(), true).Length > 0)
                         {
                             AddProcess(null, qty, bradavanUsiPde, wsId, -1, mefId);
-                            if (dzt != null)
+                            if (subContractIds != null)
                             {
-                                foreach (int tolId in dzt)
+                                foreach (int tolId in subContractIds)
                                 {
                                     // Only cut tools can move the part to a cut workstation.
                                     if (processProductionData.BradavanToolingCut.IndexOf(tolId) < 0)

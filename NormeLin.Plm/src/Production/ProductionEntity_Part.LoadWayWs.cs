@@ -12,14 +12,14 @@ namespace NormeLin.Plm.Production {
     public partial class ProductionEntity_Part : ProductionEntity {
 
         /// <summary>
-        /// Skips any id string already recorded in dzs, so the same route key is never expanded
+        /// Skips any id string already recorded in loadedWayKeys, so the same route key is never expanded
         /// twice. A oneWay call does not record its key, so it can be expanded again later.
         /// </summary>
         protected override void LoadWayWs(string wsId, bool oneWay=false) {
-            if (dzs.IndexOf(wsId) < 0) {
+            if (loadedWayKeys.IndexOf(wsId) < 0) {
                 Nestdet_Row nestdetRow = (Nestdet_Row)GetRowAttached();
                 if(!oneWay)
-                    dzs.Add(wsId);
+                    loadedWayKeys.Add(wsId);
                 List<int> wsIdList = new List<int>();
                 // The id may be a '£'-separated list, for example "12£7£3" gives [12, 7, 3]. A '£'
                 // at index 0 ends the loop early, and the rest of the string is then parsed as one
