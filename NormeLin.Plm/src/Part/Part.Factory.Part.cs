@@ -227,8 +227,8 @@ namespace NormeLin.Plm.Part
         /// </summary>
         public static void SetLevelId(int DWG_ID, int ASS_ID)
         {
-            evc = ASS_ID;
-            evd = DWG_ID;
+            assemblyId = ASS_ID;
+            drawingId = DWG_ID;
             evb.DeleteCommand = evh();
         }
 

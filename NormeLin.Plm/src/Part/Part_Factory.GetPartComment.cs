@@ -119,9 +119,9 @@ namespace NormeLin.Plm.Part
                 command, "@original_Com_ID", DbType.Int32, 
                 "Com_ID", DataRowVersion.Original);
             ConnexionManager.Default.AddParameter(
-                command, "@AS_ID", DbType.Int32, evc);
+                command, "@AS_ID", DbType.Int32, assemblyId);
             ConnexionManager.Default.AddParameter(
-                command, "@AssId", DbType.Int32, evd);
+                command, "@AssId", DbType.Int32, drawingId);
             ConnexionManager.Default.AddBooleanParameter(
                 command, "@bHasRevision", Param.GestionRevision);
             ConnexionManager.Default.AddParameter(

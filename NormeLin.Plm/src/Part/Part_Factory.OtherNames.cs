@@ -7,14 +7,14 @@ namespace NormeLin.Plm.Part
 {
     /// <summary>
     /// Members that other-version pieces of Part_Factory name and no piece holds: the assembly and drawing ids SetLevelId keeps for
-    /// the update command (evc, evd), and the builders of the delete, part-view delete and tooling-code queries, the MEF part
+    /// the update command (assemblyId, drawingId), and the builders of the delete, part-view delete and tooling-code queries, the MEF part
     /// select, the id-list IN clause and a query tail (evh, evi, evg, DataRequestSelectMEF, SP_SqlExtender.IN, evf). The builders' bodies did not
     /// come with the commit and nothing in the tree shows them: each one throws NotSupportedException when reached.
     /// </summary>
     public static partial class Part_Factory
     {
-        private static int evc;
-        private static int evd;
+        private static int assemblyId;
+        private static int drawingId;
 
         private static DbCommand evh()
         {
