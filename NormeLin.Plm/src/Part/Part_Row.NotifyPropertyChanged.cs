@@ -101,11 +101,11 @@ namespace NormeLin.Plm.Part
         {
          get
             {
-             return this.exh;
+             return this.bradavanUsi;
             }
          set
             {
-             this.exh = value;
+             this.bradavanUsi = value;
             }
         }
 
@@ -116,12 +116,12 @@ namespace NormeLin.Plm.Part
         {
          get
             {
-             return this.exi;
+             return this.bradavanUsiNotMachine;
             }
             
          set
             {
-             this.exi = value;
+             this.bradavanUsiNotMachine = value;
             }
         }
 
@@ -132,12 +132,12 @@ namespace NormeLin.Plm.Part
         {
          get
             {
-             return this.exj;
+             return this.grpProfilForced;
             }
             
          set
             {
-             this.exj = value;
+             this.grpProfilForced = value;
             }
         }
 
@@ -196,11 +196,11 @@ namespace NormeLin.Plm.Part
         {
             get
             {
-                return this.eyb;
+                return this.previousStandardProductName;
             }
             set
             {
-                this.eyb = value;
+                this.previousStandardProductName = value;
             }
         }
 

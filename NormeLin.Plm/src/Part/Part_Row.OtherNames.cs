@@ -22,10 +22,10 @@ namespace NormeLin.Plm.Part
         public const string cFLD_COM_NB_REV = CommProp.TOT_NB_REV.Name;
 
         // Backing fields of BradavanUsi, BradavanUsiNotMachine, GrpProfilForced and PreviousStandardProductName (Part_Row.NotifyPropertyChanged).
-        private List<int> exh;
-        private List<int> exi;
-        private bool exj;
-        private string eyb;
+        private List<int> bradavanUsi;
+        private List<int> bradavanUsiNotMachine;
+        private bool grpProfilForced;
+        private string previousStandardProductName;
 
         private Profile_Row Prf => ProfileRow();
         private Profile_Row GetProfil() => ProfileRow();
