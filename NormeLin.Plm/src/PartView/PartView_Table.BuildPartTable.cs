@@ -63,9 +63,9 @@ namespace NormeLin.Plm.PartView {
                 DataTable keyAssItemTable = null;
 
                 // Filtre désélection
-                if (!String.IsNullOrEmpty(akf))
+                if (!String.IsNullOrEmpty(_filter))
                 {
-                    var isValue = GetBlockStringFilter(akf, GlobalFilter.PartIsProduit);
+                    var isValue = GetBlockStringFilter(_filter, GlobalFilter.PartIsProduit);
 
                     if (isValue.Item1 != null)
                     {
@@ -139,14 +139,14 @@ namespace NormeLin.Plm.PartView {
                         PartView_Row row=new PartView_Row(this, partRow, keyAssRow, partItemRows,false);
                         
                         // Mise à jour du type de majoration
-                        row.ProjectProductsMajorationType = aji;
+                        row.ProjectProductsMajorationType = _projectProductsMajorationType;
                             
                         // Vérification si les enfants n'ont pas les mêmes quantitées que le parent
                         if(!row.RowIsProduct && itemNb != keyAssRow.KEYR_QTY.ToInt32(0))
                             row.SetItemQuantityError();
 
                         // En mode édition, la gestion de MasterPart n'est pas la même.
-                        if (ajt)
+                        if (_canBuildAssemblyGuid)
                         {
                             // Sélection de la pièce maitre
                             if (row.PCE_ID.ToString() == ajk.ASS_PRI.ToString())
@@ -349,8 +349,8 @@ namespace NormeLin.Plm.PartView {
             bool noAssemblyName = ajk != null && (ajk.ASS_NAM == DBNull.Value || ajk.ASS_NAM == null ||
                   ajk.ASS_NAM.ToString().Trim() == "");
 
-            // New rows are allowed only when ajr is set, ajt is on and ajp is ProjectGuid.Null.
-            if (ajr != null && ajt && ajp == ProjectGuid.Null)
+            // New rows are allowed only when ajr is set, _canBuildAssemblyGuid is on and _selectedAssGuid is ProjectGuid.Null.
+            if (ajr != null && _canBuildAssemblyGuid && _selectedAssGuid == ProjectGuid.Null)
                 AllowNew = !noAssemblyName;
             else 
                 AllowNew = false;

@@ -189,20 +189,20 @@ namespace NormeLin.Plm.PartView
 
         internal int GetComId()
         {
-            return ajm;
+            return _comId;
         }
         internal int GetDwgId()
         {
-            return ajn;
+            return _dwgId;
         }
         internal int GetAssId()
         {
-            return ajo;
+            return _assId;
         }
 
         internal ProjectGuid GetAssGuId()
         {
-            return ajp;
+            return _selectedAssGuid;
         }
         #endregion
 
@@ -212,13 +212,13 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return akf;
+                return _filter;
             }
             set
             {
                 // The filter is reapplied only when the value actually changes. Setting the same
                 // string again does nothing.
-                if (akf != value)
+                if (_filter != value)
                 {
                     // Notifications are off while the filter rebuilds the list, so bound views do
                     // not react to each intermediate change. They are switched back on afterwards
@@ -226,7 +226,7 @@ namespace NormeLin.Plm.PartView
                     this.RaiseListChangedEvents = false;
 
                     // Save the filter, regardless of whether filtering is supported
-                    akf = value;
+                    _filter = value;
 
                     ApplyFilter();
 

@@ -258,9 +258,9 @@ namespace NormeLin.Plm.PartView
             //Relation KeyAssItem=>Part
             database.AddDependency(aiw.KeyAssItemTable, new string[] { "idPart" }, aiw.PartTable, new string[] { "idPart" });
             //Relation KeyAssItem=>KeyAss
-            if (ajt)
+            if (_canBuildAssemblyGuid)
             {
-                // With ajt set, items are tied to their KeyAss row by both component and part.
+                // With _canBuildAssemblyGuid set, items are tied to their KeyAss row by both component and part.
                 // Otherwise the relation uses idPart alone.
                 database.AddDependency(aiw.KeyAssItemTable, new string[] { "idComposant", "idPart" }, aiw.KeyAssTable, new string[] { "idComposant", "idPart" }, "KeyAssItem_KeyAss");
             }

@@ -29,19 +29,19 @@ namespace NormeLin.Plm.PartView
         /// The markup type defaults to ComNbRev and is replaced by the project's own setting only
         /// when product management is on and the project row exists.
         /// </summary>
-        private ProjectProductsMajorationType aji = ProjectProductsMajorationType.ComNbRev; //comNbPasse / comNbRev
-        private int ajs = -1; // mis en cache du numéro de rev de la com car appel multiple
-        private int aka = -1;  // quantités par assemblage / spécifique pour les usinages qui ne doivent pas se répéter
+        private ProjectProductsMajorationType _projectProductsMajorationType = ProjectProductsMajorationType.ComNbRev; //comNbPasse / comNbRev
+        private int _comNbRev = -1; // mis en cache du numéro de rev de la com car appel multiple
+        private int _usinageAssemblage = -1;  // quantités par assemblage / spécifique pour les usinages qui ne doivent pas se répéter
 
-        private List<int> akb = new List<int>(); // liste des numéro d'assemblages déjà
+        private List<int> _bradavanAssemblyUsi = new List<int>(); // liste des numéro d'assemblages déjà
 
         // traités / spécifique pour les usinages qui ne doivent pas se répéter
 
-        private string akf = string.Empty;
+        private string _filter = string.Empty;
         // Names of another version's pieces: the constructor's ids and switches, and forwarders to this version's fields, events and methods.
-        private int ajm, ajn, ajo, ajq;
-        private ProjectGuid ajp;
-        private bool ajt, aju, ajv, ajx, ajy, ajz, akc;
+        private int _comId, _dwgId, _assId, _pceId;
+        private ProjectGuid _selectedAssGuid;
+        private bool _canBuildAssemblyGuid, _withPhaseQuantity, _withItemQuantity, _renamePartMode, _disableRenamePartModeChecking, _usinageStandard, _fromArchive;
         private void Fc_ProfileFlatStdPlatRequired(object a, ValvoNia.Cad.Cam.ProfileFlatStdPlatRequiredEventArgs b) => Profile_Required(a, b);
         private void FlatStdConverter_ProfileFlatStdPlatRequired(object a, ValvoNia.Cad.Cam.ProfileFlatStdPlatRequiredEventArgs b) => Profile_Required(a, b);
         private void PartView_Table_NeedUpdateSelection(object sender, NeedSelectionUpdateEventArgs e) => nestbar_NestbarCleared(sender, e);
@@ -104,29 +104,29 @@ namespace NormeLin.Plm.PartView
             myConnectionFlavor = cnxObject;
             aiw = partViewTableSource;
             ajg = PartTool_Factory.GetByPceId(-1, false, fromArchive);
-            ajm = comId;
-            ajn = dwgId;
-            ajo = assId;
-            ajp = selectedAssGuid;
-            ajq = pceId;
+            _comId = comId;
+            _dwgId = dwgId;
+            _assId = assId;
+            _selectedAssGuid = selectedAssGuid;
+            _pceId = pceId;
             ajh = new ProductList(this);
-            aju = withPhaseQuantity;
-            ajv = withItemQuantity;
+            _withPhaseQuantity = withPhaseQuantity;
+            _withItemQuantity = withItemQuantity;
             ajr = defaultValues;
-            akc = fromArchive;
+            _fromArchive = fromArchive;
             // Assembly identifiers can only be built when a project and an assembly are known and
             // no assembly guid was passed in; BuildGuidForAssembly throws when this flag is false.
-            ajt = ajm > 0 && ajo > 0 && selectedAssGuid == ProjectGuid.Null;
+            _canBuildAssemblyGuid = _comId > 0 && _assId > 0 && selectedAssGuid == ProjectGuid.Null;
             AddToDatabase(dataBase);
 
             // lecture du paramètre de majoration pour appel rapide
             if (Param.GestionProduit)
             {
-                Project_Row comRow = Project_Factory.GetById(ajm).FirstOrDefault();
+                Project_Row comRow = Project_Factory.GetById(_comId).FirstOrDefault();
                 if (comRow != null)
                 {
                     // Read once here so later calls do not query the project again.
-                    aji = comRow.COM_MAJO_TYP.ToEnumType<ProjectProductsMajorationType>();
+                    _projectProductsMajorationType = comRow.COM_MAJO_TYP.ToEnumType<ProjectProductsMajorationType>();
                 }
             }
             //---------------------------------------------
@@ -139,21 +139,21 @@ namespace NormeLin.Plm.PartView
             myConnectionFlavor = partViewTable.myConnectionFlavor;
             aiw = partViewTable.aiw;
             // Part tools are loaded again for the copy instead of sharing the source's list.
-            ajg = PartTool_Factory.GetByPceId(-1, false, partViewTable.akc);
+            ajg = PartTool_Factory.GetByPceId(-1, false, partViewTable._fromArchive);
 
-            ajm = partViewTable.ajm;
-            ajn = partViewTable.ajn;
-            ajo = partViewTable.ajo;
-            ajp = partViewTable.ajp;
-            ajq = partViewTable.ajq;
-            aju = partViewTable.aju;
-            ajv = partViewTable.ajv;
+            _comId = partViewTable._comId;
+            _dwgId = partViewTable._dwgId;
+            _assId = partViewTable._assId;
+            _selectedAssGuid = partViewTable._selectedAssGuid;
+            _pceId = partViewTable._pceId;
+            _withPhaseQuantity = partViewTable._withPhaseQuantity;
+            _withItemQuantity = partViewTable._withItemQuantity;
             ajr = partViewTable.ajr;
-            akc = partViewTable.akc;
+            _fromArchive = partViewTable._fromArchive;
             // The copy recomputes this flag from the copied ids rather than reading it from the
             // source, and it does not call AddToDatabase, so the copy starts detached from any
             // database.
-            ajt = ajm > 0 && ajo > 0 && ajp == ProjectGuid.Null;
+            _canBuildAssemblyGuid = _comId > 0 && _assId > 0 && _selectedAssGuid == ProjectGuid.Null;
         }
 
         #endregion Constructors
@@ -231,7 +231,7 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return aju;
+                return _withPhaseQuantity;
             }
         }
 
@@ -239,7 +239,7 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return ajv;
+                return _withItemQuantity;
             }
         }
 
@@ -247,15 +247,15 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return ajx;
+                return _renamePartMode;
             }
             internal set
             {
                 // The compare only avoids rewriting the same value; there is no side effect on
                 // change.
-                if (ajx != value)
+                if (_renamePartMode != value)
                 {
-                    ajx = value;
+                    _renamePartMode = value;
                 }
             }
         }
@@ -264,11 +264,11 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return ajy;
+                return _disableRenamePartModeChecking;
             }
             set
             {
-                ajy = value;
+                _disableRenamePartModeChecking = value;
             }
         }
 
@@ -296,11 +296,11 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                if (ajs == -1)
+                if (_comNbRev == -1)
                 {
-                    ajs = Project_Factory.NumeroRevisionActuel(ajm);
+                    _comNbRev = Project_Factory.NumeroRevisionActuel(_comId);
                 }
-                return ajs;
+                return _comNbRev;
             }
         }
 
@@ -312,11 +312,11 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return ajz;
+                return _usinageStandard;
             }
             set
             {
-                ajz = value;
+                _usinageStandard = value;
             }
         }
 
@@ -327,11 +327,11 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return aka;
+                return _usinageAssemblage;
             }
             set
             {
-                aka = value;
+                _usinageAssemblage = value;
             }
         }
 
@@ -343,7 +343,7 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return akb;
+                return _bradavanAssemblyUsi;
             }
         }
 
@@ -379,15 +379,15 @@ namespace NormeLin.Plm.PartView
             // a project.
             if (Param.GestionGuid)
             {
-                if (ajt)
+                if (_canBuildAssemblyGuid)
                 {
-                    NormeLin.Plm.Assembly.Assembly_Factory.BuildGuidAssembly(ajo, withInternalGuid);
+                    NormeLin.Plm.Assembly.Assembly_Factory.BuildGuidAssembly(_assId, withInternalGuid);
 
                     // Key/guid rows are fetched only when none are present yet, so repeated calls
                     // do not add them twice.
                     if (GetKeyDwgGuidTable().Count == 0)
                     {
-                        KeyDwg_Guid_Table pieceGuidTable = KeyDwg_Guid_Factory.GetForPartView(ajm, ajn, ajo, ajq, ajp, akc, myConnectionFlavor);
+                        KeyDwg_Guid_Table pieceGuidTable = KeyDwg_Guid_Factory.GetForPartView(_comId, _dwgId, _assId, _pceId, _selectedAssGuid, _fromArchive, myConnectionFlavor);
                         aiw.KeyDwgGuidTable.AddRowFromTable(pieceGuidTable);
                     }
                 }

@@ -162,9 +162,9 @@ namespace NormeLin.Plm.PartView
         /// <param name="index"></param>
         protected override void RemoveItem(int index)
         {
-            // Removal only runs when ajp equals ProjectGuid.Null; for any other value the call
+            // Removal only runs when _selectedAssGuid equals ProjectGuid.Null; for any other value the call
             // does nothing and the row stays in the list.
-            if (ajp == ProjectGuid.Null)
+            if (_selectedAssGuid == ProjectGuid.Null)
             {
                 bool reassigneMasterPart = false;
                 // Protection en cas de réentrance de l'évenement

@@ -220,7 +220,7 @@ namespace NormeLin.Plm.PartView
 
         private void prodDbReferance_EndSaveChanges(object sender, EventArgs e)
         {
-            ajx = false;
+            _renamePartMode = false;
 
             ClearPartToolToRows();
         }
@@ -242,7 +242,7 @@ namespace NormeLin.Plm.PartView
             if (Param.bPreAssemblage)
                 aiw.SubAssemblyTable.ResetBindings();
 
-            ajx = false;
+            _renamePartMode = false;
 
             ClearPartToolToRows();
         }
@@ -268,7 +268,7 @@ namespace NormeLin.Plm.PartView
         {
             List<int> bradavanId = new List<int>();
 
-            akb = new List<int>();
+            _bradavanAssemblyUsi = new List<int>();
 
             bool haveNesting = ModuleManager.Manager.HaveModule(Features.AnyNesting) ||
                                ModuleManager.Manager.HaveModule(Features.ProductionManager);
@@ -372,14 +372,14 @@ namespace NormeLin.Plm.PartView
                 // Ids of deleted and added key-assembly rows are gathered without duplicates, from
                 // the Original version for deleted rows and the Current version for added rows, so
                 // the next group of KeyAss can be iterated.
-                if (ajz || aka > 0)
+                if (_usinageStandard || _usinageAssemblage > 0)
                 {
                     foreach (DataRow dr in rows)
                     {
-                        if (akb.IndexOf(Convert.ToInt32(dr[KeyAss_Table._KeyAss_PCE_ID,
+                        if (_bradavanAssemblyUsi.IndexOf(Convert.ToInt32(dr[KeyAss_Table._KeyAss_PCE_ID,
                             DataRowVersion.Original])) < 0)
                         {
-                            akb.Add(Convert.ToInt32(dr[KeyAss_Table._KeyAss_PCE_ID,
+                            _bradavanAssemblyUsi.Add(Convert.ToInt32(dr[KeyAss_Table._KeyAss_PCE_ID,
                                 DataRowVersion.Original]));
                         }
                     }
@@ -390,10 +390,10 @@ namespace NormeLin.Plm.PartView
                     {
                         var row = rows[i];
 
-                        if (akb.IndexOf(Convert.ToInt32(row[KeyAss_Table._KeyAss_PCE_ID,
+                        if (_bradavanAssemblyUsi.IndexOf(Convert.ToInt32(row[KeyAss_Table._KeyAss_PCE_ID,
                             DataRowVersion.Current])) < 0)
                         {
-                            akb.Add(Convert.ToInt32(row[KeyAss_Table._KeyAss_PCE_ID,
+                            _bradavanAssemblyUsi.Add(Convert.ToInt32(row[KeyAss_Table._KeyAss_PCE_ID,
                                 DataRowVersion.Current]));
                         }
                     }
@@ -421,10 +421,10 @@ namespace NormeLin.Plm.PartView
             // this commit are already applied when the purge runs.
             if (repository != null && count > 0)
             {
-                repository.dbcExecAfterLastTable.Add(Part_Factory.DeletePartUnUsed(ajm));
+                repository.dbcExecAfterLastTable.Add(Part_Factory.DeletePartUnUsed(_comId));
                 if (Param.bPreAssemblage)
                 {
-                    repository.dbcExecAfterLastTable.Add(Part_Factory.DeletePartToolSubAssembly(ajm));
+                    repository.dbcExecAfterLastTable.Add(Part_Factory.DeletePartToolSubAssembly(_comId));
                 }
             }
 
