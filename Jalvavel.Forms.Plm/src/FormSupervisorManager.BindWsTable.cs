@@ -103,7 +103,7 @@ namespace Jalvavel.Forms.Plm
                 Form.tabStripEntity.SelectedTab = Form.tiPart;
         }
 
-        private void bhs()
+        private void ResetProductionWorkflowBinding()
         {
             Form.tvProductionWorkflow.ResetBinding();
         }

@@ -311,9 +311,9 @@ namespace Jalvavel.Forms.Plm
             Form.sgBookmark.PrimaryGrid.Rows.Add(grRExternalSetUp);
             #endregion Add Grid Row
 
-            // The rows were cleared before being added, so grIdn_ListingProgramExecution, added eighth, gets index 7. bci is
+            // The rows were cleared before being added, so grIdn_ListingProgramExecution, added eighth, gets index 7. lockFileRowIndex is
             // only valid after this sequence.
-            bci = grIdn_ListingProgramExecution.Index;
+            lockFileRowIndex = grIdn_ListingProgramExecution.Index;
         }
         #endregion Private method
     }

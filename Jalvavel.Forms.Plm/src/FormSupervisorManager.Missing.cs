@@ -23,7 +23,7 @@ namespace Jalvavel.Forms.Plm
     public sealed partial class FormSupervisorManager
     {
         /// <summary>The index of the bookmark grid's row whose cells hold the lock file paths (set when the rows are built).</summary>
-        private int bci = -1;
+        private int lockFileRowIndex = -1;
 
         /// <summary>The refresh pass stops between workstations once cancelled; nothing in the pieces cancels it.</summary>
         private CancellationToken refreshCancellationToken;

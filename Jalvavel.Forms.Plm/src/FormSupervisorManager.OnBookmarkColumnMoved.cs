@@ -105,9 +105,9 @@ namespace Jalvavel.Forms.Plm
             Form.btnUnlock.Enabled = true;
             {
                 lockFilePath = e.GridCell.Tag as string;
-                // The menu is offered only on the row held in bci; right-clicks on other rows
+                // The menu is offered only on the row held in lockFileRowIndex; right-clicks on other rows
                 // return here.
-                if (e.GridCell.RowIndex != bci)
+                if (e.GridCell.RowIndex != lockFileRowIndex)
                 {
                     return;
                 }

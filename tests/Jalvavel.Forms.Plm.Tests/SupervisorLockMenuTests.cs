@@ -39,7 +39,7 @@ namespace Jalvavel.Forms.Plm.Tests
             form.cmBtnBookmark.PopupOpen += (s, e) => { popups++; e.Cancel = true; };
             var manager = (FormSupervisorManager)FormatterServices.GetUninitializedObject(typeof(FormSupervisorManager));
             Set(manager, "form", form);
-            Set(manager, "bci", 1);
+            Set(manager, "lockFileRowIndex", 1);
 
             var panel = new GridPanel();
             var infoRow = new GridRow();
