@@ -48,7 +48,7 @@ namespace Jalvavel.Forms.Plm.Tests
             typeof(FormShpPlanningManager).GetField("shipmentCategoryTable", Private).SetValue(manager, new Shipment_Category_Table(dt));
             typeof(FormShpPlanningManager).GetField("shipmentRowIndexes", Private).SetValue(manager, colours);
 
-            typeof(FormShpPlanningManager).GetMethod("qze", Private).Invoke(manager, null);
+            typeof(FormShpPlanningManager).GetMethod("FillCategoryTokens", Private).Invoke(manager, null);
 
             Assert.Equal(3, form.tokenEditor1.Tokens.Count);
             Assert.Equal(3, form.tokenEditor1.SelectedTokens.Count);

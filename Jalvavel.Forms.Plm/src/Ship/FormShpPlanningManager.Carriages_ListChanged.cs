@@ -379,7 +379,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 // them.
                 shipmentCategoryTable.Sort(prop, ListSortDirection.Ascending);
 
-                qze();
+                FillCategoryTokens();
 
             }
             // If the id is still absent after the reload, the dictionary indexer throws

@@ -44,11 +44,11 @@ namespace Jalvavel.Forms.Plm.Ship
 			Form.btnVehicle.FontBold = false;
 			Form.btnCategory.FontBold = true;
 			Form.btnGroup.Text = Traduction.TradWord("Groupes");
-			qze();
+			FillCategoryTokens();
 			RefreshTask();
 		}
 
-		private void qze()
+		private void FillCategoryTokens()
 		{
 			Form.tokenEditor1.Tokens.Clear();
 			Form.tokenEditor1.SelectedTokens.Clear();
