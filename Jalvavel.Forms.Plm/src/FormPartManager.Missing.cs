@@ -25,10 +25,10 @@ namespace Jalvavel.Forms.Plm
         private bool PartToolCopied;
 
         /// <summary>Set when LoadBlueprint created a default blueprint for the part; AfterSave clears it.</summary>
-        private bool fcb;
+        private bool defaultBlueprintCreated;
 
         /// <summary>Set by a double-click on the preview, before the manager quits; OpenDrawing answers it.</summary>
-        private bool fbp;
+        private bool openDrawingRequested;
 
         /// <summary>
         /// Refills the tabs from the rebound row after a cancel: the same fillers AfterOpenAndNew runs (profile, sub-assembly,

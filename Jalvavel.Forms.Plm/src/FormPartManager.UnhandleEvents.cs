@@ -137,7 +137,7 @@ namespace Jalvavel.Forms.Plm {
       if (Param.BlueprintManagement) {
         // The flag set when a default blueprint was created for the part is cleared once saving is
         // done.
-        fcb = false;
+        defaultBlueprintCreated = false;
         if (blueprintManager != null) {
           Form.blueprintEditor.Init(blueprintManager, BlueprintEditor.OperationMode.SingleManagedPart, this.partviewRow.PCE_ID.ToInt32(0));
         }
@@ -240,7 +240,7 @@ namespace Jalvavel.Forms.Plm {
       // A part with no blueprint id gets a default blueprint before the editor opens, and the flag
       // records that it was created here.
       if (this.partviewRow.BPR_ID.IsNullOrDbNull()) {
-        fcb = true;
+        defaultBlueprintCreated = true;
         this.blueprintManager.NewDefaultBlueprintForPart(this.partviewRow.PCE_ID.ToInt32(0));
       }
       Form.blueprintEditor.Init(blueprintManager, BlueprintEditor.OperationMode.SingleManagedPart, this.partviewRow.PCE_ID.ToInt32(0));

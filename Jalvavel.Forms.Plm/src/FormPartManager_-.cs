@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm
 		{
 			if (partviewTableEnter != null)
 			{
-				fbp = true;
+				openDrawingRequested = true;
 				selectedPart = Convert.ToInt32(partviewRow.PCE_ID);
 				base.Action_Quit();
 			}
@@ -266,7 +266,7 @@ namespace Jalvavel.Forms.Plm
 
 		public bool OpenDrawing()
 		{
-			return fbp;
+			return openDrawingRequested;
 		}
 
 		private void ShowFicheDebit(object sender, EventArgs e)

@@ -26,10 +26,10 @@ namespace Jalvavel.Forms.Plm.Analysis
         private static string Decode64(string value) => throw new NotSupportedException("hidden text: its decoder is in no part");
 
         /// <summary>Set when the review tab must load again (a refresh); LoadAnalysisBilanAsync clears it.</summary>
-        private bool afvk;
+        private bool reviewReloadNeeded;
 
         /// <summary>Whether the part rows show their check box (the builders' showPartCheck); no piece sets it.</summary>
-        private bool afuw;
+        private bool showPartCheck;
 
         /// <summary>Cleared before the filter grid reloads; no piece reads them.</summary>
         private object afuz, afuy;

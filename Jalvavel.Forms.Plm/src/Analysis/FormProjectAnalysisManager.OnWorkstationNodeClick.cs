@@ -255,9 +255,9 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             BuildProjectAnalysisColumns.Assemblies(base.Form.dgvAssemblies);
             // _projectAnalysisFilter is nullable, so when no filter is set, the lot flag is false.
-            BuildProjectAnalysisColumns.Part(base.Form.dgvParts, afuw, false, _projectAnalysisFilter == ProjectAnalysisFilter.PartLot);
+            BuildProjectAnalysisColumns.Part(base.Form.dgvParts, showPartCheck, false, _projectAnalysisFilter == ProjectAnalysisFilter.PartLot);
             BuildProjectAnalysisColumns.Operations(base.Form.dgvOperations);
-            BuildProjectAnalysisColumns.Analysis(base.Form.projectBarAnalysisControl1.DgvBars, afuw);
+            BuildProjectAnalysisColumns.Analysis(base.Form.projectBarAnalysisControl1.DgvBars, showPartCheck);
             BuildProjectAnalysisColumns.Feedback(base.Form.projectBarAnalysisControl1.DgvManBars);
             BuildWorkstationsFbkColumns.WorkstationsBarsFeedback(base.Form.projectBarAnalysisControl1.DgvFfcBars, false);
             base.Form.projectBarAnalysisControl1.LoadManualConfig();
@@ -300,11 +300,11 @@ namespace Jalvavel.Forms.Plm.Analysis
 
         private void OnRefreshRequested(object sender, EventArgs e)
         {
-            // A refresh only happens while saving is enabled. afvk is set first so the refresh can
+            // A refresh only happens while saving is enabled. reviewReloadNeeded is set first so the refresh can
             // tell that it was requested.
             if (base.Form.tsBtnSave.Enabled)
             {
-                afvk = true;
+                reviewReloadNeeded = true;
                 RefreshMe();
             }
         }

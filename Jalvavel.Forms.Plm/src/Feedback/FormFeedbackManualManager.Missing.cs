@@ -17,7 +17,7 @@ namespace Jalvavel.Forms.Plm.Feedback
         }
 
         /// <summary>Set while the nesting grid loads (.UnhandleEvents's begin/complete handlers), so its selection changes are ignored.</summary>
-        private bool aeop;
+        private bool nestingGridLoading;
 
         /// <summary>.btnImportPartNesting_Click's one automatic load of a missing tab table on a tab change.</summary>
         private bool _isFF;

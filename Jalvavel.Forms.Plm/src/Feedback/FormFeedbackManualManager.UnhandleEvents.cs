@@ -192,7 +192,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
 		private void OnNestingBeginLoadDataAuto(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			this.aeop = true;
+			this.nestingGridLoading = true;
 			this.UpdateEnableControlContext();
 		}
 
@@ -241,7 +241,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 				// The flag is set in OnNestingBeginLoadDataAuto and cleared here. While it is set,
 				// OnNestingSelectionChanged ignores the selection changes caused by the grid
 				// reloading.
-				this.aeop = false;
+				this.nestingGridLoading = false;
 
 				this._dbsFeedbackNesting = e.DataSource as View_Feedback_Man_Table;
 				if(this._dbsFeedbackNesting != null)
@@ -346,7 +346,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 		/// </summary>
 		private void OnNestingSelectionChanged(object sender, EventArgs e)
 		{
-			if(this.aeop)
+			if(this.nestingGridLoading)
 				return;
 			if(this.UpdatePendingExists())
 				return;

@@ -273,16 +273,16 @@ namespace Jalvavel.Forms.Plm.Nesting
                         {
                             if (this.optimizeCuttingViewTable.CanUseNestDorrevikRow( destrow.NestDorrevikRow))
                             {
-                                // aafp is true only for the span of the modal DoDragDrop call,
+                                // draggingPart is true only for the span of the modal DoDragDrop call,
                                 // which blocks until the drop ends.
-                                this.aafp = true;
+                                this.draggingPart = true;
                                 currentNestingPreviewPanel.DropState = Jalvavel.Forms.Plm.Nesting.DropState.StockElement;
                                 ShowCurrentNestingBar();
                                 // DoDragDrop does not return until the drop or cancel. The flag
                                 // reset and focus change afterwards therefore always run after the
                                 // drag is finished.
                                 treeViewStock.DataGridView.DoDragDrop( destrow.NestDorrevikRow, DragDropEffects.Copy);
-                                this.aafp = false;
+                                this.draggingPart = false;
                                 ShowDockContainerItem(config_CurrentNestingInfoDockPanel).Focus();
                             }
                         }

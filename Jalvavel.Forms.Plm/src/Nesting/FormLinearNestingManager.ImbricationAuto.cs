@@ -403,7 +403,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                 {
                     // The preview is deactivated when this flag is set, when nothing is selected,
                     // or when the dock panel is hidden.
-                    if (this.aafp == false)
+                    if (this.draggingPart == false)
                     {
                         try
                         {

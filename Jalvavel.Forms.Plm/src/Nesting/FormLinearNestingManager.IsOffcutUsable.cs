@@ -203,7 +203,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
         }
 
         // The preview is refreshed only when its dock panels are the active ones.
-        if (!aafp)
+        if (!draggingPart)
         {
             if (activeDock == config_TreeViewImbricationControlDockPanel || activeDock == config_CurrentNestingInfoDockPanel)
             {

@@ -74,7 +74,7 @@ namespace Jalvavel.Forms.Plm.Nesting
                     (e.PropertyDescriptor.DisplayName == "Material" ||
                     e.PropertyDescriptor.DisplayName == "Thickness"))
                 {
-                    if (aafp || isLoading) return;
+                    if (draggingPart || isLoading) return;
                     if (activeDock == config_TreeViewStockControlDockPanel)
                     {
                         Log.WriteLog(LogEventType.Info, "TreeViewStockControl changed!", "", "");

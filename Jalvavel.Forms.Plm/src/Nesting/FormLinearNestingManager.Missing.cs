@@ -11,7 +11,7 @@ namespace Jalvavel.Forms.Plm.Nesting
     public partial class FormLinearNestingManager
     {
         // True only while the modal drag started from the part grid runs (.DoPathFinderTube); .IsOffcutUsable/.ImbricationAuto/.LoadBundleNestingItemsTable skip their refresh meanwhile.
-        private bool aafp;
+        private bool draggingPart;
 
         // Routines the pieces call whose work no piece shows.
         private void RefreshNestingState() { throw new NotImplementedException("the nesting state's refresh is in no piece"); }

@@ -34,7 +34,7 @@ namespace Jalvavel.Forms.Plm.Analysis.Employee
         private bool ahsw;
 
         /// <summary>Whether the view being left was the month view (OnBeforeCalendarViewChange).</summary>
-        private bool ahsz;
+        private bool leavingMonthView;
 
         /// <summary>The time dispatch screen opened from this one, while it is open.</summary>
         private ManagedForm _ribbonHistoManager;

@@ -275,10 +275,10 @@ public sealed partial class FormEmployeesFeedbackManager : FormStandardManager<F
     private void OnBeforeCalendarViewChange(object sender, EventArgs e)
     {
         // Records whether the view being left was Month.
-        ahsz = false;
+        leavingMonthView = false;
         if (Form.cvSchedule.SelectedView == eCalendarView.Month)
         {
-            ahsz = true;
+            leavingMonthView = true;
         }
     }
 
