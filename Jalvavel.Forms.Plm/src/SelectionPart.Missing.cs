@@ -12,14 +12,14 @@ namespace Jalvavel.Forms.Plm
 {
     public partial class SelectionPart
     {
-        private EventHandler fok;
-        private EventHandler fol;
-        private EventHandler fom;
-        private ElnoRa.NormeLinGridViewClicEventHandler fon;
-        private MefActionEventHandler foo;
-        private SelectionActionEventHandler fop;
-        private MefActionEventHandler foq;
-        private ProgressChangedEventHandler fos;
+        private EventHandler selectReinitialized;
+        private EventHandler selectStart;
+        private EventHandler selectEnd;
+        private ElnoRa.NormeLinGridViewClicEventHandler dataGridViewClic;
+        private MefActionEventHandler startOptimizeCutting;
+        private SelectionActionEventHandler startEdition;
+        private MefActionEventHandler startSendToProduction;
+        private ProgressChangedEventHandler progressChanged;
 
         /// <summary>Set by UpdateSelection(UpdateData[]) when the call carried updates.</summary>
         private bool hasUpdateData;

@@ -28,9 +28,9 @@ namespace Jalvavel.Forms.Plm
         {
             // With no handler or a MefId of zero or less, the action is ended at once so the
             // caller is not left waiting.
-            if (foo != null && e.MefId > 0)
+            if (startOptimizeCutting != null && e.MefId > 0)
             {
-                foo(this, e);
+                startOptimizeCutting(this, e);
             }
             else
             {

@@ -39,48 +39,48 @@ namespace Jalvavel.Forms.Plm
         {
             // Every event of this control stores its handlers in its own field through these
             // atomic helpers, so subscribing from any thread is allowed.
-            add { AddHandlerAtomic(ref fok, value); }
-            remove { RemoveHandlerAtomic(ref fok, value); }
+            add { AddHandlerAtomic(ref selectReinitialized, value); }
+            remove { RemoveHandlerAtomic(ref selectReinitialized, value); }
         }
         /// <summary>
         /// debut de selection
         /// </summary>
         public event EventHandler SelectStart
         {
-            add { AddHandlerAtomic(ref fol, value); }
-            remove { RemoveHandlerAtomic(ref fol, value); }
+            add { AddHandlerAtomic(ref selectStart, value); }
+            remove { RemoveHandlerAtomic(ref selectStart, value); }
         }
         /// <summary>
         /// fin de selection
         /// </summary>
         public event EventHandler SelectEnd
         {
-            add { AddHandlerAtomic(ref fom, value); }
-            remove { RemoveHandlerAtomic(ref fom, value); }
+            add { AddHandlerAtomic(ref selectEnd, value); }
+            remove { RemoveHandlerAtomic(ref selectEnd, value); }
         }
         /// <summary>
         /// clic dans la grid pour compatibilité
         /// </summary>
         public event NormeLinGridViewClicEventHandler DataGridViewClic
         {
-            add { AddHandlerAtomic(ref fon, value); }
-            remove { RemoveHandlerAtomic(ref fon, value); }
+            add { AddHandlerAtomic(ref dataGridViewClic, value); }
+            remove { RemoveHandlerAtomic(ref dataGridViewClic, value); }
         }
         /// <summary>
         /// lance evenement qui peut etre intercepté par l'agregation ac mefcomposition exantion
         /// </summary>
         public event MefActionEventHandler StartOptimizeCutting
         {
-            add { AddHandlerAtomic(ref foo, value); }
-            remove { RemoveHandlerAtomic(ref foo, value); }
+            add { AddHandlerAtomic(ref startOptimizeCutting, value); }
+            remove { RemoveHandlerAtomic(ref startOptimizeCutting, value); }
         }
         /// <summary>
         /// démarre l'action d'édition sur l'élément selectionné
         /// </summary>
         public event SelectionActionEventHandler StartEdition
         {
-            add { AddHandlerAtomic(ref fop, value); }
-            remove { RemoveHandlerAtomic(ref fop, value); }
+            add { AddHandlerAtomic(ref startEdition, value); }
+            remove { RemoveHandlerAtomic(ref startEdition, value); }
         }
 
         /// <summary>

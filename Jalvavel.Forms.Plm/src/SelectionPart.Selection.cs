@@ -177,8 +177,8 @@ namespace Jalvavel.Forms.Plm
 		}
 		protected virtual void OnSelectReinitialized()
 		{
-			if (this.fok != null)
-				this.fok(this, new System.EventArgs());
+			if (this.selectReinitialized != null)
+				this.selectReinitialized(this, new System.EventArgs());
 		}
 		protected virtual void OnStartBuildCam()
 		{
@@ -195,13 +195,13 @@ namespace Jalvavel.Forms.Plm
 		}
 		protected virtual void OnSelectStart()
 		{
-			if (this.fol != null)
-				this.fol(this, new System.EventArgs());
+			if (this.selectStart != null)
+				this.selectStart(this, new System.EventArgs());
 		}
 		protected virtual void OnSelectEnd()
 		{
-			if (this.fom != null)
-				this.fom(this, new System.EventArgs());
+			if (this.selectEnd != null)
+				this.selectEnd(this, new System.EventArgs());
 		}
 		protected virtual void OnCurrentRowChanged(NormeLin.Plm.Select_Part.Select_Part_Row SelectPartRow)
 		{
@@ -210,20 +210,20 @@ namespace Jalvavel.Forms.Plm
 		}	
 		protected virtual void OnNormeLinGridViewClic(ElnoRa.NormeLinGridViewClicEventArgs e)
 		{
-			if (this.fon != null)
-				this.fon(this, e);
+			if (this.dataGridViewClic != null)
+				this.dataGridViewClic(this, e);
 		}
 		protected virtual void OnProgressChanged(System.ComponentModel.ProgressChangedEventArgs e)
 		{
-			if (this.fos != null)
-				this.fos(this, e);
+			if (this.progressChanged != null)
+				this.progressChanged(this, e);
 		}
 		protected virtual void OnStartEdition(SelectionActionEventArgs e)
 		{
 			// Without a handler or with an id of zero or less, the action is ended at once so the
 			// caller is not left waiting.
-			if (this.fop != null && e.SlcId > 0)
-				this.fop(this, e);
+			if (this.startEdition != null && e.SlcId > 0)
+				this.startEdition(this, e);
 			else
 				e.NotifyActionEnded();
 		}
@@ -231,8 +231,8 @@ namespace Jalvavel.Forms.Plm
 		{
 			// Same rule as edition: a missing handler or an id of zero or less ends the action
 			// immediately.
-			if (this.foq != null && e.MefId > 0)
-				this.foq(this, e);
+			if (this.startSendToProduction != null && e.MefId > 0)
+				this.startSendToProduction(this, e);
 			else
 				e.NotifyActionEnded();
 		}

@@ -23,14 +23,14 @@ namespace Jalvavel.Forms.Plm
 	{
 		public event MefActionEventHandler StartSendToProduction
 		{
-			add { foq += value; }
-			remove { foq -= value; }
+			add { startSendToProduction += value; }
+			remove { startSendToProduction -= value; }
 		}
 
 		public event ProgressChangedEventHandler ProgressChanged
 		{
-			add { fos += value; }
-			remove { fos -= value; }
+			add { progressChanged += value; }
+			remove { progressChanged -= value; }
 		}
 
 		private Select_Part_Table lastTableResult = new Select_Part_Table();

@@ -36,15 +36,15 @@ namespace Jalvavel.Forms.Plm.Nesting
 				// Reset needs a stock GUID and a used quantity of zero.
 				canReset=(row!=null&&(row.NST_GUID.ToStringValue(null)!=null)&&row.NST_USED_QTY.ToInt32(0)==0);
 				isSingleUnused=(row!=null&&row.NST_USED_QTY.ToInt32(0)==0);
-				// Exploding needs more than one bar and the row's own CanExplode check. The yse
+				// Exploding needs more than one bar and the row's own CanExplode check. The explodeButtonEnabledValueRequired
 				// handler then has the final say, and without a handler the action stays disabled.
 				canExplode=(row!=null&&row.NST_QTY.ToInt32(0)>1&&row.CanExplode());
 				if(canExplode)
 				{
-					if(yse!=null)
+					if(explodeButtonEnabledValueRequired!=null)
 					{
 						ExplodeButtonEnabledValueRequiredEventArgs explodeArgs = new ExplodeButtonEnabledValueRequiredEventArgs(row.NestDorrevikRow.NST_ID.ToInt32(0));
-						yse(this, explodeArgs);
+						explodeButtonEnabledValueRequired(this, explodeArgs);
 						canExplode=explodeArgs.Enabled;
 					}
 					else
@@ -92,11 +92,11 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		void OnSecondActionClick(object sender, EventArgs e)
 		{
-			ysd?.Invoke(sender, e);
+			explodeButtonClick?.Invoke(sender, e);
 		}
 		void OnThirdActionClick(object sender, EventArgs e)
 		{
-			ysf?.Invoke(sender, e);
+			rotationChute90Click?.Invoke(sender, e);
 		}
 		void OnSetPriority(object sender, EventArgs e)
 		{

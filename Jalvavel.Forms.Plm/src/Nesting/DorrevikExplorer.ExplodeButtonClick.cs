@@ -39,18 +39,18 @@ namespace Jalvavel.Forms.Plm.Nesting
   {
     public event EventHandler ExplodeButtonClick
     {
-      add { ysd += value; }
-      remove { ysd -= value; }
+      add { explodeButtonClick += value; }
+      remove { explodeButtonClick -= value; }
     }
     public event ExplodeButtonEnabledValueRequiredEventHandler ExplodeButtonEnabledValueRequired
     {
-      add { yse += value; }
-      remove { yse -= value; }
+      add { explodeButtonEnabledValueRequired += value; }
+      remove { explodeButtonEnabledValueRequired -= value; }
     }
     public event EventHandler RotationChute90Click
     {
-      add { ysf += value; }
-      remove { ysf -= value; }
+      add { rotationChute90Click += value; }
+      remove { rotationChute90Click -= value; }
     }
     
     public Project_Table ProjectTable

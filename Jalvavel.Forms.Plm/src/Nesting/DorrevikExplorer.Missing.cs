@@ -1,5 +1,5 @@
 // Members of the stock explorer DorrevikExplorer that its pieces use and no piece declares; written from its
-// callers: the backing delegates of the three events .ExplodeButtonClick declares with add/remove (ysd/yse/ysf, as .ExplodeButtonClick and .ContextMenu_PopupOpen name
+// callers: the backing delegates of the three events .ExplodeButtonClick declares with add/remove (explodeButtonClick/explodeButtonEnabledValueRequired/rotationChute90Click, as .ExplodeButtonClick and .ContextMenu_PopupOpen name
 // them), the context menu's handlers the designer (.InitializeComponent) hooks, the restore of the previous display the
 // constructor calls, and the release Dispose (.OnBsStockAddingNew) calls first.
 using System;
@@ -8,9 +8,9 @@ namespace Jalvavel.Forms.Plm.Nesting
 {
     public partial class DorrevikExplorer
     {
-        private EventHandler ysd;
-        private ExplodeButtonEnabledValueRequiredEventHandler yse;
-        private EventHandler ysf;
+        private EventHandler explodeButtonClick;
+        private ExplodeButtonEnabledValueRequiredEventHandler explodeButtonEnabledValueRequired;
+        private EventHandler rotationChute90Click;
 
         // No piece shows which display is restored, so the explorer stops here when it is created.
         private void SetToPrevDisp()
