@@ -41,10 +41,10 @@ namespace Jalvavel.Forms.Plm.Analysis
             // their data is fetched when they are searched while selected.
             if (Form.stcInfos.SelectedTab == Form.stiBilan)
             {
-                // The summary reloads only while afvk is set. LoadAnalysisBilanAsync clears it, so
+                // The summary reloads only while reviewReloadNeeded is set. LoadAnalysisBilanAsync clears it, so
                 // repeated searches do not restart the summary load until something sets the flag
                 // again.
-                if (afvk)
+                if (reviewReloadNeeded)
                 {
                     Form.bilanAnalysisControl1.Initialize();
                     LoadAnalysisBilanAsync();
@@ -230,7 +230,7 @@ namespace Jalvavel.Forms.Plm.Analysis
             {
                 if (result.Data != null)
                 {
-                    List<ProjectEntityNode> nodes = PartToolingMonitorTreeHelper.CreatePartToolingNodes(result.Data, this.afuw);
+                    List<ProjectEntityNode> nodes = PartToolingMonitorTreeHelper.CreatePartToolingNodes(result.Data, this.showPartCheck);
                     Form.tvPartToolingMonitor.Nodes.AddRange(nodes.ToArray());
                     // Every new root is fully expanded after the whole range is added.
                     nodes.ForEach(n => n.ExpandAll());
@@ -300,7 +300,7 @@ namespace Jalvavel.Forms.Plm.Analysis
         {
             // The flag is cleared before the load starts, so a search arriving during the load
             // does not start a second one.
-            this.afvk = false;
+            this.reviewReloadNeeded = false;
             Form.bilanAnalysisControl1.StartLoad(new BilanAnalysisLoaderArgs() { CpyId = _prjId , AnalysisFilterObject = this._analysisFilterObj });
         }
 
