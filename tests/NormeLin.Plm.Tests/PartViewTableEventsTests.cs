@@ -16,7 +16,7 @@ namespace NormeLin.Plm.Tests
             var table = (PartView_Table)FormatterServices.GetUninitializedObject(typeof(PartView_Table));
             typeof(SortableBindingList<PartView_Row>).GetConstructor(Type.EmptyTypes).Invoke(table, null);
             Type sourceType = typeof(PartView_Table).Assembly.GetType("NormeLin.Plm.PartView.PartView_Table_Source");
-            typeof(PartView_Table).GetField("aiw", BindingFlags.Instance | BindingFlags.NonPublic)
+            typeof(PartView_Table).GetField("_partViewTableSource", BindingFlags.Instance | BindingFlags.NonPublic)
                 .SetValue(table, Activator.CreateInstance(sourceType, true));
             return table;
         }

@@ -30,10 +30,10 @@ namespace NormeLin.Plm.PartView {
             try 
 			{
                 #region Materiau
-                ajd = null;
+                _materialTable = null;
                 #endregion
                 #region Profile
-                aje = null;
+                _profileTable = null;
                 #endregion
 
                 BeginProcess();
@@ -41,7 +41,7 @@ namespace NormeLin.Plm.PartView {
 
                 #region Table des familles
                 // The key must be set before the loop, because FindPrimaryKey depends on it.
-                aiw.PartTable.SetPrimaryKey(new string[]{ aiw.Alias.Part.PCE_ID});
+                _partViewTableSource.PartTable.SetPrimaryKey(new string[]{ _partViewTableSource.Alias.Part.PCE_ID});
                 #endregion
 
                 #region Sous Ensemble
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.PartView {
 
                 #endregion
                 #region Products
-                ajh.Clear();
+                _products.Clear();
                 #endregion
 
                 AddingNew();
@@ -69,44 +69,44 @@ namespace NormeLin.Plm.PartView {
 
                     if (isValue.Item1 != null)
                     {
-                        using (var dataView = new DataView(aiw.PartTable.GetDataTable()))
+                        using (var dataView = new DataView(_partViewTableSource.PartTable.GetDataTable()))
                         {
                             dataView.RowFilter = isValue.Item1;
 
                             subAssemblyTable = dataView.ToTable();
                             // The primary key is needed for the Rows.Find calls used to filter
                             // sub-assembly rows.
-                            subAssemblyTable.PrimaryKey = new[] { subAssemblyTable.Columns[aiw.Alias.SubAssembly.PCE_ID] };
+                            subAssemblyTable.PrimaryKey = new[] { subAssemblyTable.Columns[_partViewTableSource.Alias.SubAssembly.PCE_ID] };
                         }
                     }
 
                     if (isValue.Item2 != null)
                     {
-                        using (var dataView = new DataView(aiw.KeyAssTable.GetDataTable()))
+                        using (var dataView = new DataView(_partViewTableSource.KeyAssTable.GetDataTable()))
                         {
                             dataView.RowFilter = isValue.Item2;
 
                             keyAssItemTable = dataView.ToTable();
                             // The key is (ASS_ID, PCE_ID), the same order used by the Find call
                             // further down.
-                            keyAssItemTable.PrimaryKey = new[] { keyAssItemTable.Columns[aiw.Alias.Common.ASS_ID] ,
-                                                                 keyAssItemTable.Columns[aiw.Alias.Common.PCE_ID] };
+                            keyAssItemTable.PrimaryKey = new[] { keyAssItemTable.Columns[_partViewTableSource.Alias.Common.ASS_ID] ,
+                                                                 keyAssItemTable.Columns[_partViewTableSource.Alias.Common.PCE_ID] };
                         }
                     }
                 }
 
                 // Parcours des articles              
-                for(int i=0; i<aiw.KeyAssTable.Count; i++)
+                for(int i=0; i<_partViewTableSource.KeyAssTable.Count; i++)
                 {
-                    KeyAss_Row keyAssRow = aiw.KeyAssTable[i];
+                    KeyAss_Row keyAssRow = _partViewTableSource.KeyAssTable[i];
 
                     // The key set on PartTable is PCE_ID. The cast to int makes the lookup value
                     // match the key type.
-                    Part_Row partRow = aiw.PartTable.FindPrimaryKey(new object[] { (int)keyAssRow.PCE_ID });
+                    Part_Row partRow = _partViewTableSource.PartTable.FindPrimaryKey(new object[] { (int)keyAssRow.PCE_ID });
 
                     if(partRow != null)
                     {
-                        KeyAss_Item_Row[] keyAssItemRows = keyAssRow.GetChildRows<KeyAss_Item_Row>(aiw.Relation.KeyAss_KeyAssItem) ; 
+                        KeyAss_Item_Row[] keyAssItemRows = keyAssRow.GetChildRows<KeyAss_Item_Row>(_partViewTableSource.Relation.KeyAss_KeyAssItem) ; 
 
                         // Calculé sur le nombre réelle d'article du produit
                         int itemNb = 0;
@@ -118,13 +118,13 @@ namespace NormeLin.Plm.PartView {
                             // An item with no quantity counts as 1. The total is compared with
                             // KEYR_QTY to flag mismatched quantities on rows that are not
                             // products.
-                            itemNb += keyAssItemRow[aiw.Alias.KeyAssItem.KAI_QUANTITY].ToInt32(1);
+                            itemNb += keyAssItemRow[_partViewTableSource.Alias.KeyAssItem.KAI_QUANTITY].ToInt32(1);
 
                             PartItemRow aRow = new PartItemRow(keyAssItemRow);
 
                             if (Param.GestionGuid)
                             {
-                                KeyAss_Guid_Row[] keyAssGuidRows = keyAssItemRow.GetChildRows<KeyAss_Guid_Row>(aiw.Relation.KeyAssItem_KeyAssGuid);
+                                KeyAss_Guid_Row[] keyAssGuidRows = keyAssItemRow.GetChildRows<KeyAss_Guid_Row>(_partViewTableSource.Relation.KeyAssItem_KeyAssGuid);
 
                                 foreach (KeyAss_Guid_Row keyAssGuidRow in keyAssGuidRows)
                                 {
@@ -149,16 +149,16 @@ namespace NormeLin.Plm.PartView {
                         if (_canBuildAssemblyGuid)
                         {
                             // Sélection de la pièce maitre
-                            if (row.PCE_ID.ToString() == ajk.ASS_PRI.ToString())
+                            if (row.PCE_ID.ToString() == _assemblyRow.ASS_PRI.ToString())
                             {
                                 row.MasterPart = MasterPartState.Yes;
 
-                                // If several rows match ASS_PRI, the last one becomes ajj.
-                                ajj = row;
+                                // If several rows match ASS_PRI, the last one becomes _masterPart.
+                                _masterPart = row;
                             }
                         }
                         else
-                            row.MasterPart = keyAssRow[aiw.Alias.KeyAss.KEYR_BOO_MASTER].ToEnumType<MasterPartState>(MasterPartState.No);
+                            row.MasterPart = keyAssRow[_partViewTableSource.Alias.KeyAss.KEYR_BOO_MASTER].ToEnumType<MasterPartState>(MasterPartState.No);
 
                         // Table ne contenant pas les sous ensembles si les articles de fabrication
                         if (row.RowIsProduct)
@@ -250,10 +250,10 @@ namespace NormeLin.Plm.PartView {
 		{
             #region Articles de fabrication
 
-            PartView_Row existingProduct = ajh.Where(product => IsSameProduct(product, row)).FirstOrDefault();
+            PartView_Row existingProduct = _products.Where(product => IsSameProduct(product, row)).FirstOrDefault();
 
             // A product already collected is merged into the existing entry only when GetAssId()
-            // is zero or less. Otherwise every occurrence is added to ajh as its own product, even
+            // is zero or less. Otherwise every occurrence is added to _products as its own product, even
             // when IsSameProduct matches.
             if (existingProduct != null && GetAssId() <= 0)
             {
@@ -261,14 +261,14 @@ namespace NormeLin.Plm.PartView {
                 return;
             }
 
-            ajh.Add(row);
+            _products.Add(row);
 			
 			// true marks the row as the first entry for this product. Merges into an existing
 			// product pass false.
 			row.SetProductFieldsCalculated(row, true);
 
             // Récupération du sous ensemble à partir de l'item
-            DataRow subAssemblyProductRow = aiw.ProductInfos.Rows.Find(row.PCE_ID.ToInt32(0));
+            DataRow subAssemblyProductRow = _partViewTableSource.ProductInfos.Rows.Find(row.PCE_ID.ToInt32(0));
 
             if (subAssemblyProductRow != null)
             {
@@ -346,11 +346,11 @@ namespace NormeLin.Plm.PartView {
         {
             // A null, DBNull, empty or blank assembly name all count as missing and block adding
             // new rows.
-            bool noAssemblyName = ajk != null && (ajk.ASS_NAM == DBNull.Value || ajk.ASS_NAM == null ||
-                  ajk.ASS_NAM.ToString().Trim() == "");
+            bool noAssemblyName = _assemblyRow != null && (_assemblyRow.ASS_NAM == DBNull.Value || _assemblyRow.ASS_NAM == null ||
+                  _assemblyRow.ASS_NAM.ToString().Trim() == "");
 
-            // New rows are allowed only when ajr is set, _canBuildAssemblyGuid is on and _selectedAssGuid is ProjectGuid.Null.
-            if (ajr != null && _canBuildAssemblyGuid && _selectedAssGuid == ProjectGuid.Null)
+            // New rows are allowed only when _defaultValues is set, _canBuildAssemblyGuid is on and _selectedAssGuid is ProjectGuid.Null.
+            if (_defaultValues != null && _canBuildAssemblyGuid && _selectedAssGuid == ProjectGuid.Null)
                 AllowNew = !noAssemblyName;
             else 
                 AllowNew = false;
@@ -371,7 +371,7 @@ namespace NormeLin.Plm.PartView {
 		/// <param name="row">Record de la pièce brut vers le PartView_Table</param>
 		private PartView_Row NewRow(PartView_Row row, string name)
 		{
-            Part_Row pr = new Part_Row(aiw.PartTable.GetTable());
+            Part_Row pr = new Part_Row(_partViewTableSource.PartTable.GetTable());
 
             // Reprise des données préliminaires
             pr.MAT_ID = row.MAT_ID;
@@ -386,15 +386,15 @@ namespace NormeLin.Plm.PartView {
 
             pr.PNT_ID = row.PNT_ID;
             pr.PCE_NAM = name;
-            pr[aiw.Alias.Part.COM_STD] = row.GetPartRow().COM_STD; 
+            pr[_partViewTableSource.Alias.Part.COM_STD] = row.GetPartRow().COM_STD; 
             pr.MAT_NAM = row.MAT_NAM;
     
             pr.COM_ID = row.GetPartRow().COM_ID;
             
-            aiw.PartTable.NewRow(pr);
+            _partViewTableSource.PartTable.NewRow(pr);
            
             // Nouveau sous ensemble
-            SubAssembly_Row sr = new SubAssembly_Row(aiw.SubAssemblyTable.GetTable());
+            SubAssembly_Row sr = new SubAssembly_Row(_partViewTableSource.SubAssemblyTable.GetTable());
             sr.PRE_ID = row.PCE_ID;
 
             // Reprise des données préliminaires
@@ -412,7 +412,7 @@ namespace NormeLin.Plm.PartView {
             // been added to PartTable.
             sr.PCE_ID = pr.PCE_ID;
 
-            aiw.SubAssemblyTable.NewRow(sr);
+            _partViewTableSource.SubAssemblyTable.NewRow(sr);
             
             // Ligne de base
 

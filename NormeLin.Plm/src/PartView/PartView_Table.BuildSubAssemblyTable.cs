@@ -42,7 +42,7 @@ namespace NormeLin.Plm.PartView
 
 
 
-                if (aiw.SubAssemblyTable != null) // Si on a bien une source SubAssemblyTable
+                if (_partViewTableSource.SubAssemblyTable != null) // Si on a bien une source SubAssemblyTable
                 {
                     partViewRow.Expand = ATT.SEPARATOR; // On ajoute l'attribut expand
 
@@ -58,7 +58,7 @@ namespace NormeLin.Plm.PartView
 
                     for (int i = 0; i < subAss.Length; i++)
                     {
-                        Part_Row partRow = aiw.PartTable.FindPrimaryKey(subAss[i].PCE_ID);
+                        Part_Row partRow = _partViewTableSource.PartTable.FindPrimaryKey(subAss[i].PCE_ID);
                         
                         SubAssembly_Item_Row[] subAssItems = subAss[i].GetChildRows<SubAssembly_Item_Row>("FK_SUB_ASSEMBLY_ITEM_PCE_ID");
 
@@ -246,14 +246,14 @@ namespace NormeLin.Plm.PartView
             // Each table is subscribed only when present. Every call adds another subscription, so
             // each call should be matched by one DeleteNeedUpdate. The part table uses its own
             // handler, and the other three share one.
-            if (aiw.KeyAssTable != null)
-                aiw.KeyAssTable.NeedUpdateSelection += PartView_Table_NeedUpdateSelection;
-            if (aiw.PartTable != null)
-                aiw.PartTable.NeedUpdateSelection += PartTable_NeedUpdateSelection;
-            if (aiw.SubAssemblyTable != null)
-                aiw.SubAssemblyTable.NeedUpdateSelection += PartView_Table_NeedUpdateSelection;
-            if (aiw.AssemblyTable != null)
-                aiw.AssemblyTable.NeedUpdateSelection += PartView_Table_NeedUpdateSelection;
+            if (_partViewTableSource.KeyAssTable != null)
+                _partViewTableSource.KeyAssTable.NeedUpdateSelection += PartView_Table_NeedUpdateSelection;
+            if (_partViewTableSource.PartTable != null)
+                _partViewTableSource.PartTable.NeedUpdateSelection += PartTable_NeedUpdateSelection;
+            if (_partViewTableSource.SubAssemblyTable != null)
+                _partViewTableSource.SubAssemblyTable.NeedUpdateSelection += PartView_Table_NeedUpdateSelection;
+            if (_partViewTableSource.AssemblyTable != null)
+                _partViewTableSource.AssemblyTable.NeedUpdateSelection += PartView_Table_NeedUpdateSelection;
         }
         /// <summary>
         /// Retire les events lors d'un changement de selection
@@ -262,14 +262,14 @@ namespace NormeLin.Plm.PartView
         {
             // This mirrors AddNeedUpdate handler for handler, so it removes exactly what that
             // method added.
-            if (aiw.KeyAssTable != null)
-                aiw.KeyAssTable.NeedUpdateSelection -= PartView_Table_NeedUpdateSelection;
-            if (aiw.PartTable != null)
-                aiw.PartTable.NeedUpdateSelection -= PartTable_NeedUpdateSelection;
-            if (aiw.SubAssemblyTable != null)
-                aiw.SubAssemblyTable.NeedUpdateSelection -= PartView_Table_NeedUpdateSelection;
-            if (aiw.AssemblyTable != null)
-                aiw.AssemblyTable.NeedUpdateSelection -= PartView_Table_NeedUpdateSelection;
+            if (_partViewTableSource.KeyAssTable != null)
+                _partViewTableSource.KeyAssTable.NeedUpdateSelection -= PartView_Table_NeedUpdateSelection;
+            if (_partViewTableSource.PartTable != null)
+                _partViewTableSource.PartTable.NeedUpdateSelection -= PartTable_NeedUpdateSelection;
+            if (_partViewTableSource.SubAssemblyTable != null)
+                _partViewTableSource.SubAssemblyTable.NeedUpdateSelection -= PartView_Table_NeedUpdateSelection;
+            if (_partViewTableSource.AssemblyTable != null)
+                _partViewTableSource.AssemblyTable.NeedUpdateSelection -= PartView_Table_NeedUpdateSelection;
 
         }
 
@@ -278,7 +278,7 @@ namespace NormeLin.Plm.PartView
         /// </summary>
         public PartView_DefaultValues GetDefaultValues()
         {
-            return ajr;
+            return _defaultValues;
         }
 
         /// <summary>
@@ -300,18 +300,18 @@ namespace NormeLin.Plm.PartView
         public PartView_Row NewRow(string PCE_NAM, int index, bool forceProductMode = false)
         {
             PartView_Row rtn = null;
-            ajl = new PartView_Row(this, forceProductMode);
+            _newRow = new PartView_Row(this, forceProductMode);
 
             try
             {
-                // Product-mode rows are kept in ajh and never in this list, so they are not shown
+                // Product-mode rows are kept in _products and never in this list, so they are not shown
                 // or filtered with the parts.
                 if (forceProductMode)
-                    ajh.Add(ajl);
+                    _products.Add(_newRow);
                 else if (index == -1 || index == this.Count)
-                    this.Add(ajl);
+                    this.Add(_newRow);
                 else
-                    this.Insert(index, ajl);
+                    this.Insert(index, _newRow);
 
 
                 int? nam = null;
@@ -322,34 +322,34 @@ namespace NormeLin.Plm.PartView
 
                 // Product rows get the aVrac name, and their displayed name comes from the product
                 // id. Part names are trimmed.
-                ajl.PCE_NAM = nam != null ? DB_PartDataTable._PartRow.Names.aVrac : PCE_NAM.Trim();
+                _newRow.PCE_NAM = nam != null ? DB_PartDataTable._PartRow.Names.aVrac : PCE_NAM.Trim();
                 if (nam != null)
                 {
-                    ajl.PCE_NAM_NO_TEST = ajl.GetProductPartName((int)nam);
-                    ajl.PRD_ID = nam;
+                    _newRow.PCE_NAM_NO_TEST = _newRow.GetProductPartName((int)nam);
+                    _newRow.PRD_ID = nam;
                 }
                 // A row that turns out to be virtual is taken back out and null is returned, so
                 // callers must check for null.
-                if (!ajl.RowIsVirtuelle)
+                if (!_newRow.RowIsVirtuelle)
                 {
-                    rtn = ajl;
+                    rtn = _newRow;
                 }
                 else
                 {
                     if (forceProductMode)
-                        ajh.Remove(ajl);
+                        _products.Remove(_newRow);
                     else
-                        this.Remove(ajl);
-                    ajl = null;
+                        this.Remove(_newRow);
+                    _newRow = null;
                 }
             }
             catch (Exception)
             {
                 if (forceProductMode)
-                    ajh.Remove(ajl);
+                    _products.Remove(_newRow);
                 else
-                    this.Remove(ajl);
-                ajl = null;
+                    this.Remove(_newRow);
+                _newRow = null;
                 rtn = null;
             }
 
@@ -397,10 +397,10 @@ namespace NormeLin.Plm.PartView
 
                     // Product-mode rows are searched after the visible list whatever
                     // withSubassembly says. null means the id was found in neither.
-                    for (i = 0; i < ajh.Count; i++)
+                    for (i = 0; i < _products.Count; i++)
                     {
-                        if ((int)ajh[i].PCE_ID == PCE_ID)
-                            return ajh[i];
+                        if ((int)_products[i].PCE_ID == PCE_ID)
+                            return _products[i];
                     }
 
                     break;

@@ -111,77 +111,77 @@ namespace NormeLin.Plm.PartView
         public void RemoveFromDataBase()
         {
             if (myDatabase == null) throw new InvalidOperationException();
-            if (!myDatabase.IsDisposed) myDatabase.Remove(aiw.PartTable);
+            if (!myDatabase.IsDisposed) myDatabase.Remove(_partViewTableSource.PartTable);
             if (Param.GestionRevision)
             {
                 if (!myDatabase.IsDisposed)
                 {
-                    myDatabase.Remove(aix);
-                    myDatabase.Remove(ajb);
+                    myDatabase.Remove(_partRevTable);
+                    myDatabase.Remove(_partToolRevTable);
                 }
             }
             if (Param.bPreAssemblage)
             {
                 if (!myDatabase.IsDisposed)
-                    myDatabase.Remove(aiw.SubAssemblyTable);
+                    myDatabase.Remove(_partViewTableSource.SubAssemblyTable);
                 if (Param.GestionRevision)
                 {
                     if (!myDatabase.IsDisposed)
-                        myDatabase.Remove(aiz);
+                        myDatabase.Remove(_subAssemblyRevTable);
                     // Cleared even when the database is already disposed, so the sub-assembly
                     // table holds no revision table from this attachment.
-                    aiw.SubAssemblyTable.SubAssemblyRevTable = null;
+                    _partViewTableSource.SubAssemblyTable.SubAssemblyRevTable = null;
                 }
             }
-            if (aiw.KeyAssTable != null)
+            if (_partViewTableSource.KeyAssTable != null)
             {
                 if (!myDatabase.IsDisposed)
-                    myDatabase.Remove(aiw.KeyAssTable);
+                    myDatabase.Remove(_partViewTableSource.KeyAssTable);
                 if (Param.GestionRevision)
                 {
                     if (!myDatabase.IsDisposed)
-                        myDatabase.Remove(aiy);
-                    aiw.KeyAssTable.KeyAssRevTable = null;
+                        myDatabase.Remove(_keyAssRevTable);
+                    _partViewTableSource.KeyAssTable.KeyAssRevTable = null;
                 }
             }
-            if (aiw.KeyAssItemTable != null)
+            if (_partViewTableSource.KeyAssItemTable != null)
             {
                 if (!myDatabase.IsDisposed)
-                    myDatabase.Remove(aiw.KeyAssItemTable);
+                    myDatabase.Remove(_partViewTableSource.KeyAssItemTable);
             }
             if (Param.GestionGuid)
             {
                 if (!myDatabase.IsDisposed)
                 {
-                    myDatabase.Remove(aiw.KeyAssGuidTable);
-                    myDatabase.Remove(aiw.KeyDwgGuidTable);
+                    myDatabase.Remove(_partViewTableSource.KeyAssGuidTable);
+                    myDatabase.Remove(_partViewTableSource.KeyDwgGuidTable);
                     // The sub-assembly GUID table is registered only when both GUID handling and
                     // pre-assembly are on, so removal checks both flags too.
                     if (Param.bPreAssemblage)
-                        myDatabase.Remove(aiw.SubAssemblyGuidTable);
+                        myDatabase.Remove(_partViewTableSource.SubAssemblyGuidTable);
                 }
                
             }
             if (Param.bPreAssemblage)
             {
                 if (!myDatabase.IsDisposed)
-                    myDatabase.Remove(aiw.SubAssemblyItemTable);
+                    myDatabase.Remove(_partViewTableSource.SubAssemblyItemTable);
             }
-            if (aiw.AssemblyTable != null)
+            if (_partViewTableSource.AssemblyTable != null)
             {
                 if (!myDatabase.IsDisposed)
-                    myDatabase.Remove(aiw.AssemblyTable);
+                    myDatabase.Remove(_partViewTableSource.AssemblyTable);
                 if (Param.GestionRevision)
                 {
                     if (!myDatabase.IsDisposed)
-                        myDatabase.Remove(aja);
-                    aiw.AssemblyTable.AssemblyRevTable = null;
+                        myDatabase.Remove(_assemblyRevTable);
+                    _partViewTableSource.AssemblyTable.AssemblyRevTable = null;
                 }
             }
-            if (ajg != null)
+            if (_partToolTable != null)
             {
                 if(!myDatabase.IsDisposed)
-                myDatabase.Remove(ajg);
+                myDatabase.Remove(_partToolTable);
             }
             // Leaves data-set mode and drops queued after-last-table actions, undoing the mode
             // that AddToDatabase switched on.
@@ -216,129 +216,129 @@ namespace NormeLin.Plm.PartView
               "Vous ne pouvez pas changer la base de données côté PartView");
 
             //Table Part
-            database.Add(aiw.PartTable);
+            database.Add(_partViewTableSource.PartTable);
             //Table Part_Rev
             if (Param.GestionRevision)
             {
                 // A new, empty revision table is created on each attachment and linked to its
                 // parent table before it is added.
-                aix = Part_Rev_Factory.GetPartRevEmpty();
-                aiw.PartTable.PartRevTable = aix;
+                _partRevTable = Part_Rev_Factory.GetPartRevEmpty();
+                _partViewTableSource.PartTable.PartRevTable = _partRevTable;
 
                 //Ajout à la base
-                database.Add(aix);
+                database.Add(_partRevTable);
             }
             //Table PartLog
             if (Param.GestionLogPiece)
             {
-                ajc = PartLog_Factory.GetEmpty();
-                aiw.PartTable.PartLogTable = ajc;
-                database.Add(ajc);
+                _partLogTable = PartLog_Factory.GetEmpty();
+                _partViewTableSource.PartTable.PartLogTable = _partLogTable;
+                database.Add(_partLogTable);
                 //Relation PartLog=>Part
-                database.AddDependency(ajc, new string[] { "idPart" }, aiw.PartTable, new[] { "idPart" }, "PartLog_Part");
+                database.AddDependency(_partLogTable, new string[] { "idPart" }, _partViewTableSource.PartTable, new[] { "idPart" }, "PartLog_Part");
             }
 
             //Table KeyAss
-            database.Add(aiw.KeyAssTable);
+            database.Add(_partViewTableSource.KeyAssTable);
             //Relation KeyAss=>Part
-            database.AddDependency(aiw.KeyAssTable, new string[] { "idPart" }, aiw.PartTable, new string[] { "idPart" });
+            database.AddDependency(_partViewTableSource.KeyAssTable, new string[] { "idPart" }, _partViewTableSource.PartTable, new string[] { "idPart" });
             // The KeyAss revision table exists only when revision management is on;
             // RemoveFromDataBase relies on the same flag to remove it.
             if (Param.GestionRevision)
             {
                 // Création de la table des revisions de KeyAss
-                aiy = KeyAss_Rev_Factory.GetKeyAssRevEmpty();
+                _keyAssRevTable = KeyAss_Rev_Factory.GetKeyAssRevEmpty();
                 //Table KeyAssRevTable référencée par la table KeyAss
-                aiw.KeyAssTable.KeyAssRevTable = aiy;
+                _partViewTableSource.KeyAssTable.KeyAssRevTable = _keyAssRevTable;
                 //Ajout à la base de données de la table des revisions de KeyAss
-                database.Add(aiy);
+                database.Add(_keyAssRevTable);
             }
             //Table KeyAssItem
-            database.Add(aiw.KeyAssItemTable);
+            database.Add(_partViewTableSource.KeyAssItemTable);
             //Relation KeyAssItem=>Part
-            database.AddDependency(aiw.KeyAssItemTable, new string[] { "idPart" }, aiw.PartTable, new string[] { "idPart" });
+            database.AddDependency(_partViewTableSource.KeyAssItemTable, new string[] { "idPart" }, _partViewTableSource.PartTable, new string[] { "idPart" });
             //Relation KeyAssItem=>KeyAss
             if (_canBuildAssemblyGuid)
             {
                 // With _canBuildAssemblyGuid set, items are tied to their KeyAss row by both component and part.
                 // Otherwise the relation uses idPart alone.
-                database.AddDependency(aiw.KeyAssItemTable, new string[] { "idComposant", "idPart" }, aiw.KeyAssTable, new string[] { "idComposant", "idPart" }, "KeyAssItem_KeyAss");
+                database.AddDependency(_partViewTableSource.KeyAssItemTable, new string[] { "idComposant", "idPart" }, _partViewTableSource.KeyAssTable, new string[] { "idComposant", "idPart" }, "KeyAssItem_KeyAss");
             }
             else
             {
-                database.AddDependency(aiw.KeyAssItemTable, new string[] { "idPart" }, aiw.KeyAssTable, new string[] { "idPart" }, "KeyAssItem_KeyAss");
+                database.AddDependency(_partViewTableSource.KeyAssItemTable, new string[] { "idPart" }, _partViewTableSource.KeyAssTable, new string[] { "idPart" }, "KeyAssItem_KeyAss");
             }
 
             if (Param.GestionGuid)
             {
-                database.Add(aiw.KeyDwgGuidTable);
-                database.Add(aiw.KeyAssGuidTable);
+                database.Add(_partViewTableSource.KeyDwgGuidTable);
+                database.Add(_partViewTableSource.KeyAssGuidTable);
                 //Relatiom KeyAssGuidTable => KeyAssItem
-                database.AddDependency(aiw.KeyAssGuidTable, new[] { "PDGuid" }, aiw.KeyAssItemTable, new[] { "PDGuid" }, "KeyAssGuid_KeyAssItem");
-                database.AddDependency( aiw.KeyAssGuidTable, new[] { "DWGGuid" },  aiw.KeyDwgGuidTable, new[] { "DWGGuid" }, "KeyAssGuid_KeyDwgGuid");
+                database.AddDependency(_partViewTableSource.KeyAssGuidTable, new[] { "PDGuid" }, _partViewTableSource.KeyAssItemTable, new[] { "PDGuid" }, "KeyAssGuid_KeyAssItem");
+                database.AddDependency( _partViewTableSource.KeyAssGuidTable, new[] { "DWGGuid" },  _partViewTableSource.KeyDwgGuidTable, new[] { "DWGGuid" }, "KeyAssGuid_KeyDwgGuid");
             }
             if (Param.bPreAssemblage)
             {
-                database.Add(aiw.SubAssemblyTable);
+                database.Add(_partViewTableSource.SubAssemblyTable);
                 // SubAssembly refers to Part twice: once through the father part and once through
                 // its own part.
-                database.AddDependency(aiw.SubAssemblyTable, new string[] { "fatherIdPart" }, aiw.PartTable, new string[] { "idPart" }, "SubAssembly_FatherPart");
-                database.AddDependency(aiw.SubAssemblyTable, new string[] { "idPart" }, aiw.PartTable, new string[] { "idPart" });
+                database.AddDependency(_partViewTableSource.SubAssemblyTable, new string[] { "fatherIdPart" }, _partViewTableSource.PartTable, new string[] { "idPart" }, "SubAssembly_FatherPart");
+                database.AddDependency(_partViewTableSource.SubAssemblyTable, new string[] { "idPart" }, _partViewTableSource.PartTable, new string[] { "idPart" });
                 if (Param.GestionRevision)
                 {
                     // Creation de la SubAssemblyRevTable
-                    aiz = SubAssembly_Rev_Factory.GetSubAssemblyRevEmpty();
+                    _subAssemblyRevTable = SubAssembly_Rev_Factory.GetSubAssemblyRevEmpty();
                     //Référence dans SubAssemblyTable
-                    aiw.SubAssemblyTable.SubAssemblyRevTable = aiz;
+                    _partViewTableSource.SubAssemblyTable.SubAssemblyRevTable = _subAssemblyRevTable;
                     //Ajout de SubAssemblyRevTable à la base de données
-                    database.Add(aiz);
+                    database.Add(_subAssemblyRevTable);
 
                 }
-                database.Add(aiw.SubAssemblyItemTable);
+                database.Add(_partViewTableSource.SubAssemblyItemTable);
                 //Relation SubAssemblyItem=>SubAssembly
-                database.AddDependency(aiw.SubAssemblyItemTable, new string[] { "fatherIdPart", "idPart", "NumOper" }, aiw.SubAssemblyTable, new string[] { "fatherIdPart", "idPart", "NumOper" }, "SubAssemblyItem_SubAssembly");
+                database.AddDependency(_partViewTableSource.SubAssemblyItemTable, new string[] { "fatherIdPart", "idPart", "NumOper" }, _partViewTableSource.SubAssemblyTable, new string[] { "fatherIdPart", "idPart", "NumOper" }, "SubAssemblyItem_SubAssembly");
                 if (Param.GestionGuid)
                 {
-                    database.Add(aiw.SubAssemblyGuidTable);
-                    database.AddDependency(aiw.SubAssemblyGuidTable, new[] { "SubAssemblyNumOper" }, aiw.SubAssemblyItemTable, new[] { "SubAssemblyNumOper" }, "SubAssemblyGuid_SubAssemblyItem");
+                    database.Add(_partViewTableSource.SubAssemblyGuidTable);
+                    database.AddDependency(_partViewTableSource.SubAssemblyGuidTable, new[] { "SubAssemblyNumOper" }, _partViewTableSource.SubAssemblyItemTable, new[] { "SubAssemblyNumOper" }, "SubAssemblyGuid_SubAssemblyItem");
 
                     //Relation SubAssemblyGuidTable => KeyAssGuidTable
-                    database.AddDependency(aiw.SubAssemblyGuidTable, new[] { "DWGGuid", "PDGuid" }, this.aiw.KeyAssGuidTable, new[] { "DWGGuid", "PDGuid" }, "SubAssemblyGuid_KeyAssGuid");
+                    database.AddDependency(_partViewTableSource.SubAssemblyGuidTable, new[] { "DWGGuid", "PDGuid" }, this._partViewTableSource.KeyAssGuidTable, new[] { "DWGGuid", "PDGuid" }, "SubAssemblyGuid_KeyAssGuid");
                 }
             }
 
-            if (aiw.AssemblyTable != null)
+            if (_partViewTableSource.AssemblyTable != null)
             {
                 // Premier assemblage de la table
-                ajk = aiw.AssemblyTable.GetFirst();
+                _assemblyRow = _partViewTableSource.AssemblyTable.GetFirst();
                 // Only the first assembly row is watched for property changes.
-                ajk.PropertyChanged += _AssemblyRow_PropertyChanged;
+                _assemblyRow.PropertyChanged += _AssemblyRow_PropertyChanged;
                 if (Param.GestionRevision)
                 {
-                    database.Add(aiw.AssemblyTable);
-                    database.AddDependency(aiw.AssemblyTable, new string[] { "idPart" }, aiw.PartTable, new string[] { "idPart" });
+                    database.Add(_partViewTableSource.AssemblyTable);
+                    database.AddDependency(_partViewTableSource.AssemblyTable, new string[] { "idPart" }, _partViewTableSource.PartTable, new string[] { "idPart" });
                     // Creation de la AssemblyARevTable
-                    aja = Assembly_Rev_Factory.GetAssemblyRevEmpty();
+                    _assemblyRevTable = Assembly_Rev_Factory.GetAssemblyRevEmpty();
                     //Référence dans AssemblyTable
-                    aiw.AssemblyTable.AssemblyRevTable = aja;
+                    _partViewTableSource.AssemblyTable.AssemblyRevTable = _assemblyRevTable;
                     //Ajout de AssemblyRevTable à la base de données
-                    database.Add(aja);
+                    database.Add(_assemblyRevTable);
                 }
                 else
                 {
-                    database.Add(aiw.AssemblyTable);
-                    database.AddDependency(aiw.AssemblyTable, new string[] { "idPart" }, aiw.PartTable, new string[] { "idPart" });
+                    database.Add(_partViewTableSource.AssemblyTable);
+                    database.AddDependency(_partViewTableSource.AssemblyTable, new string[] { "idPart" }, _partViewTableSource.PartTable, new string[] { "idPart" });
                 }
             }
-            // ajg is added here without a null check, while RemoveFromDataBase checks it for null.
-            database.Add(ajg);
-            database.AddDependency(ajg, new string[] { "idPart" }, aiw.PartTable, new string[] { "idPart" });
+            // _partToolTable is added here without a null check, while RemoveFromDataBase checks it for null.
+            database.Add(_partToolTable);
+            database.AddDependency(_partToolTable, new string[] { "idPart" }, _partViewTableSource.PartTable, new string[] { "idPart" });
             if (Param.GestionRevision)
             {
-                ajb = PartTool_Rev_Factory.GetPartToolRevEmpty();
+                _partToolRevTable = PartTool_Rev_Factory.GetPartToolRevEmpty();
                 //Référence dans table Part_Tool_Table
-                ajg.ParttoolRevTable = ajb;
-                database.Add(ajb);
+                _partToolTable.ParttoolRevTable = _partToolRevTable;
+                database.Add(_partToolRevTable);
 
             }
 

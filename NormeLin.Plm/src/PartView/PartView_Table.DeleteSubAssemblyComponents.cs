@@ -100,7 +100,7 @@ namespace NormeLin.Plm.PartView
 
         public void ClearMetaData()
         {
-            aiw.PartTable.ClearMetaData();
+            _partViewTableSource.PartTable.ClearMetaData();
         }
        
 

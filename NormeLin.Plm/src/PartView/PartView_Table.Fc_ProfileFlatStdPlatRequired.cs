@@ -102,17 +102,17 @@ namespace NormeLin.Plm.PartView
                               ConnectionFlavorBase cnxObject)
         {
             myConnectionFlavor = cnxObject;
-            aiw = partViewTableSource;
-            ajg = PartTool_Factory.GetByPceId(-1, false, fromArchive);
+            _partViewTableSource = partViewTableSource;
+            _partToolTable = PartTool_Factory.GetByPceId(-1, false, fromArchive);
             _comId = comId;
             _dwgId = dwgId;
             _assId = assId;
             _selectedAssGuid = selectedAssGuid;
             _pceId = pceId;
-            ajh = new ProductList(this);
+            _products = new ProductList(this);
             _withPhaseQuantity = withPhaseQuantity;
             _withItemQuantity = withItemQuantity;
-            ajr = defaultValues;
+            _defaultValues = defaultValues;
             _fromArchive = fromArchive;
             // Assembly identifiers can only be built when a project and an assembly are known and
             // no assembly guid was passed in; BuildGuidForAssembly throws when this flag is false.
@@ -137,9 +137,9 @@ namespace NormeLin.Plm.PartView
         internal PartView_Table(PartView_Table partViewTable)
         {
             myConnectionFlavor = partViewTable.myConnectionFlavor;
-            aiw = partViewTable.aiw;
+            _partViewTableSource = partViewTable._partViewTableSource;
             // Part tools are loaded again for the copy instead of sharing the source's list.
-            ajg = PartTool_Factory.GetByPceId(-1, false, partViewTable._fromArchive);
+            _partToolTable = PartTool_Factory.GetByPceId(-1, false, partViewTable._fromArchive);
 
             _comId = partViewTable._comId;
             _dwgId = partViewTable._dwgId;
@@ -148,7 +148,7 @@ namespace NormeLin.Plm.PartView
             _pceId = partViewTable._pceId;
             _withPhaseQuantity = partViewTable._withPhaseQuantity;
             _withItemQuantity = partViewTable._withItemQuantity;
-            ajr = partViewTable.ajr;
+            _defaultValues = partViewTable._defaultValues;
             _fromArchive = partViewTable._fromArchive;
             // The copy recomputes this flag from the copied ids rather than reading it from the
             // source, and it does not call AddToDatabase, so the copy starts detached from any
@@ -164,11 +164,11 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return ajr;
+                return _defaultValues;
             }
             set
             {
-                ajr = value;
+                _defaultValues = value;
                 AddingNew();
             }
         }
@@ -177,7 +177,7 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return ajj;
+                return _masterPart;
             }
             set
             {
@@ -190,7 +190,7 @@ namespace NormeLin.Plm.PartView
                     // is silently ignored, with no event.
                     if (!value.RowIsPartOfSubAssembly)
                     {
-                        PartView_Row oldMasterPart = ajj;
+                        PartView_Row oldMasterPart = _masterPart;
                         if (oldMasterPart is object)
                         {
                             if (oldMasterPart != value)
@@ -205,22 +205,22 @@ namespace NormeLin.Plm.PartView
 
                         // Listeners can cancel the change; then neither the master nor ASS_PRI is
                         // touched.
-                        MasterPartChangingEventArgs args = new MasterPartChangingEventArgs(ajj, part, false);
+                        MasterPartChangingEventArgs args = new MasterPartChangingEventArgs(_masterPart, part, false);
                         OnMasterPartChanging(args);
                         if (!args.Cancel)
                         {
                             if (part != null)
                             {
-                                ajj = part;
-                                ajk.ASS_PRI = part.GetPartRow().PCE_ID;
+                                _masterPart = part;
+                                _assemblyRow.ASS_PRI = part.GetPartRow().PCE_ID;
                             }
                             else
                             {
-                                ajj = null;
-                                ajk.ASS_PRI = DBNull.Value;
+                                _masterPart = null;
+                                _assemblyRow.ASS_PRI = DBNull.Value;
                             }
                             // Marks the choice as manual, including when the master was cleared.
-                            ajk.ASS_MAN = 1;
+                            _assemblyRow.ASS_MAN = 1;
                         }
                     }
                 }
@@ -276,7 +276,7 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return ajd;
+                return _materialTable;
             }
         }
 
@@ -284,7 +284,7 @@ namespace NormeLin.Plm.PartView
         {
             get
             {
-                return aje;
+                return _profileTable;
             }
         }
 
@@ -388,7 +388,7 @@ namespace NormeLin.Plm.PartView
                     if (GetKeyDwgGuidTable().Count == 0)
                     {
                         KeyDwg_Guid_Table pieceGuidTable = KeyDwg_Guid_Factory.GetForPartView(_comId, _dwgId, _assId, _pceId, _selectedAssGuid, _fromArchive, myConnectionFlavor);
-                        aiw.KeyDwgGuidTable.AddRowFromTable(pieceGuidTable);
+                        _partViewTableSource.KeyDwgGuidTable.AddRowFromTable(pieceGuidTable);
                     }
                 }
                 else
@@ -408,29 +408,29 @@ namespace NormeLin.Plm.PartView
         /// </summary>
         internal NormeLin.Base.Material.Material_Table GetMaterialTable()
         {
-            if (ajd is null)
+            if (_materialTable is null)
             {
-                ajd = Material_Factory.GetAll();
+                _materialTable = Material_Factory.GetAll();
             }
-            return ajd;
+            return _materialTable;
         }
 
         internal NormeLin.Base.Profile.Profile_Table GetProfileTable()
         {
-            if (aje is null)
+            if (_profileTable is null)
             {
-                aje = Profile_Factory.GetAll();
+                _profileTable = Profile_Factory.GetAll();
             }
-            return aje;
+            return _profileTable;
         }
 
         internal NormeLin.Base.Tooling.Tooling_Table GetToolingTable()
         {
-            if (ajf is null)
+            if (_toolingTable is null)
             {
-                ajf = Tooling_Factory.GetAll();
+                _toolingTable = Tooling_Factory.GetAll();
             }
-            return ajf;
+            return _toolingTable;
         }
 
         #endregion Methods SOLVEVAN_Table
@@ -441,21 +441,21 @@ namespace NormeLin.Plm.PartView
         /// </summary>
         internal void SetMasterPartAuto(SOLVEVAN_MasterPartRow Part)
         {
-            if (ajk is object)
+            if (_assemblyRow is object)
             {
                 // Without the production module, assemblies are never treated as in production, so
                 // the master may always change.
                 bool production = true;
                 if (Core.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager))
                 {
-                    production = !NormeLin.Plm.Assembly.Assembly_Factory.IsAssemblyInProduction(ajk.ASS_ID.ToInt32());
+                    production = !NormeLin.Plm.Assembly.Assembly_Factory.IsAssemblyInProduction(_assemblyRow.ASS_ID.ToInt32());
                 }
 
                 if (production)
                 {
                     // With no master yet, the choice is made from all top-level rows instead of
                     // from the single changed part.
-                    if (ajj is null)
+                    if (_masterPart is null)
                     {
                         SOLVEVAN_MasterPartRow z;
 
@@ -470,28 +470,28 @@ namespace NormeLin.Plm.PartView
 
                         // Only rows outside sub-assemblies are candidates; null becomes "no
                         // master".
-                        z = ajk.SetMasterPartAuto(null, li, GetProfileTable(), GetMaterialTable());
+                        z = _assemblyRow.SetMasterPartAuto(null, li, GetProfileTable(), GetMaterialTable());
                         if (z is null)
                         {
-                            ajj = null;
+                            _masterPart = null;
                         }
                         else
                         {
                             // The returned object may be a wrapper, so the underlying row is
                             // recovered before it is stored.
-                            ajj = (PartView_Row)z.GetBaseObject();
+                            _masterPart = (PartView_Row)z.GetBaseObject();
                         }
                     }
                     else
                     {
-                        SOLVEVAN_MasterPartRow z = ajk.SetMasterPartAuto(ajj, Part, GetProfileTable(), GetMaterialTable());
+                        SOLVEVAN_MasterPartRow z = _assemblyRow.SetMasterPartAuto(_masterPart, Part, GetProfileTable(), GetMaterialTable());
                         if (z is null)
                         {
-                            ajj = null;
+                            _masterPart = null;
                         }
                         else
                         {
-                            ajj = (PartView_Row)z.GetBaseObject();
+                            _masterPart = (PartView_Row)z.GetBaseObject();
                         }
                     }
                 }
@@ -505,12 +505,12 @@ namespace NormeLin.Plm.PartView
         internal void SetMasterPartAuto()
         {
             // ne change rien si on est en mode production
-            if (ajk is object)
+            if (_assemblyRow is object)
             {
                 bool production = true;
                 if (Core.Base.Module.ModuleManager.Manager.HaveModule(Features.ProductionManager))
                 {
-                    production = !NormeLin.Plm.Assembly.Assembly_Factory.IsAssemblyInProduction(ajk.ASS_ID.ToInt32());
+                    production = !NormeLin.Plm.Assembly.Assembly_Factory.IsAssemblyInProduction(_assemblyRow.ASS_ID.ToInt32());
                 }
 
                 if (production)
@@ -534,15 +534,15 @@ namespace NormeLin.Plm.PartView
                         }
                     }
 
-                    SOLVEVAN_MasterPartRow t = ajk.SetMasterPartAuto(ajj, li, GetProfileTable(), GetMaterialTable());
+                    SOLVEVAN_MasterPartRow t = _assemblyRow.SetMasterPartAuto(_masterPart, li, GetProfileTable(), GetMaterialTable());
                     if (t is null)
                     {
-                        ajj = null;
+                        _masterPart = null;
                     }
                     else
                     {
                         // As above, the row is taken from behind a possible quantity wrapper.
-                        ajj = (PartView_Row)t.GetBaseObject();
+                        _masterPart = (PartView_Row)t.GetBaseObject();
                     }
                 }
             }

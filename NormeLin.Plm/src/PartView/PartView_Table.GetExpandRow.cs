@@ -71,26 +71,26 @@ namespace NormeLin.Plm.PartView
         /// <returns></returns>
         public Part_Table GetPartTable()
         {
-            return aiw.PartTable;
+            return _partViewTableSource.PartTable;
         }
 
         #region Key
         // Retourner les Key
         public KeyAss_Table GetKeyAssTable()
         {
-            return aiw.KeyAssTable;
+            return _partViewTableSource.KeyAssTable;
         }
         public KeyAss_Item_Table GetKeyAssItemTable()
         {
-            return aiw.KeyAssItemTable;
+            return _partViewTableSource.KeyAssItemTable;
         }
         public KeyAss_Guid_Table GetKeyAssGuidTable()
         {
-            return aiw.KeyAssGuidTable;
+            return _partViewTableSource.KeyAssGuidTable;
         }
         public KeyDwg_Guid_Table GetKeyDwgGuidTable()
         {
-            return aiw.KeyDwgGuidTable;
+            return _partViewTableSource.KeyDwgGuidTable;
         }
         #endregion
 
@@ -101,24 +101,24 @@ namespace NormeLin.Plm.PartView
         /// <returns></returns>
         public Assembly_Row GetAssemblyRow()
         {
-            return ajk;
+            return _assemblyRow;
         }
         public Assembly_Table GetAssemblyTable()
         {
-            return aiw.AssemblyTable;
+            return _partViewTableSource.AssemblyTable;
         }
         public SubAssembly_Table GetSubAssemblyTable()
         {
-            return aiw.SubAssemblyTable;
+            return _partViewTableSource.SubAssemblyTable;
         }
 
         public SubAssembly_Item_Table GetSubAssemblyItemTable()
         {
-            return aiw.SubAssemblyItemTable;
+            return _partViewTableSource.SubAssemblyItemTable;
         }
         public SubAssembly_Guid_Table GetSubAssemblyGuidTable()
         {
-            return aiw.SubAssemblyGuidTable;
+            return _partViewTableSource.SubAssemblyGuidTable;
         }
 
         #endregion
@@ -129,7 +129,7 @@ namespace NormeLin.Plm.PartView
         /// </summary>
         public PartTool_Table GetParttoolTable()
         {
-            return ajg;
+            return _partToolTable;
         }
 
         #endregion
@@ -145,12 +145,12 @@ namespace NormeLin.Plm.PartView
         /// <param name="e"></param>
         protected override void OnAddingNew(AddingNewEventArgs e)
         {
-            // The new row is built with false as its second argument and is kept in ajl, then
+            // The new row is built with false as its second argument and is kept in _newRow, then
             // given back through e.NewObject after the base handler runs, so that it replaces
             // anything a subscriber may have set.
-            ajl = new PartView_Row(this, false);
+            _newRow = new PartView_Row(this, false);
             base.OnAddingNew(e);
-            e.NewObject = this.ajl;
+            e.NewObject = this._newRow;
         }
 
         #endregion
@@ -199,7 +199,7 @@ namespace NormeLin.Plm.PartView
                     else                                        // Sinon on est sur un part à part
                     {
                         // on supprime le KEY
-                        aiw.KeyAssTable.Remove(this[index].GetKeyAssRow());
+                        _partViewTableSource.KeyAssTable.Remove(this[index].GetKeyAssRow());
 
                         foreach (PartItemRow item in this[index].GetItemCollection())
                         {
@@ -207,30 +207,30 @@ namespace NormeLin.Plm.PartView
                             // row itself is always removed.
                             if (Param.GestionGuid)
                             foreach (KeyAss_Guid_Row guid in item.GuidList)
-                                aiw.KeyAssGuidTable.Remove(guid);
-                            aiw.KeyAssItemTable.Remove(item.Item);
+                                _partViewTableSource.KeyAssGuidTable.Remove(guid);
+                            _partViewTableSource.KeyAssItemTable.Remove(item.Item);
                         }
 
                         // The part row is deleted only when no sub-assembly refers to this PCE_ID
                         // as either a piece or a parent; otherwise it stays in PartTable. With no
                         // sub-assembly table there is nothing to check, so it is always deleted.
-                        if(aiw.SubAssemblyTable != null)
+                        if(_partViewTableSource.SubAssemblyTable != null)
                         {
-                            if(aiw.SubAssemblyTable.FindPceID(this[index].PCE_ID.ToInt32()) == null)
+                            if(_partViewTableSource.SubAssemblyTable.FindPceID(this[index].PCE_ID.ToInt32()) == null)
                             {
-                                if(aiw.SubAssemblyTable.FindPreID(this[index].PCE_ID.ToInt32()) == null)
+                                if(_partViewTableSource.SubAssemblyTable.FindPreID(this[index].PCE_ID.ToInt32()) == null)
                                 {
                                     // SkipSaving is set before the part row is removed from
                                     // PartTable.
                                     this[index].GetPartRow().SkipSaving = true;
-                                    aiw.PartTable.Remove(this[index].GetPartRow());
+                                    _partViewTableSource.PartTable.Remove(this[index].GetPartRow());
                                 }
                             }
                         }
                         else
                         {
                             this[index].GetPartRow().SkipSaving = true;
-                            aiw.PartTable.Remove(this[index].GetPartRow());
+                            _partViewTableSource.PartTable.Remove(this[index].GetPartRow());
                         }
                         // Marking the row virtual before Dispose and base.RemoveItem sends any
                         // re-entrant removal of the same row to the short branch above.

@@ -235,12 +235,12 @@ namespace NormeLin.Plm.PartView
             // nesting.
             BuildNesting();
 
-            aiw.PartTable.ResetBindings();
-            aiw.KeyAssTable.ResetBindings();
+            _partViewTableSource.PartTable.ResetBindings();
+            _partViewTableSource.KeyAssTable.ResetBindings();
 
             // The sub-assembly table is refreshed only when pre-assembly is enabled.
             if (Param.bPreAssemblage)
-                aiw.SubAssemblyTable.ResetBindings();
+                _partViewTableSource.SubAssemblyTable.ResetBindings();
 
             _renamePartMode = false;
 
@@ -398,8 +398,8 @@ namespace NormeLin.Plm.PartView
                         }
                     }
 
-                    if (aiw.AssemblyTable != null)
-                        aiw.AssemblyTable.PartViewTable = this;
+                    if (_partViewTableSource.AssemblyTable != null)
+                        _partViewTableSource.AssemblyTable.PartViewTable = this;
                 }
             }
 

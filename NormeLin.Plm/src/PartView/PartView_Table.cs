@@ -49,27 +49,27 @@ namespace NormeLin.Plm.PartView
         /// The related tables start as null and are only usable once assigned. Code that reads them
         /// must not assume they exist.
         /// </summary>
-        PartView_Table_Source aiw = null;
-        Part_Rev_Table aix = null;
-        KeyAss_Rev_Table aiy = null;
-        SubAssembly_Rev_Table aiz = null;
-        Assembly_Rev_Table aja = null;
-        PartTool_Rev_Table ajb = null;
-        PartLog_Table ajc = null;
-        Material_Table ajd = null;
-        Profile_Table aje = null;
-        Tooling_Table ajf = null;
-        PartTool_Table ajg = null;
+        PartView_Table_Source _partViewTableSource = null;
+        Part_Rev_Table _partRevTable = null;
+        KeyAss_Rev_Table _keyAssRevTable = null;
+        SubAssembly_Rev_Table _subAssemblyRevTable = null;
+        Assembly_Rev_Table _assemblyRevTable = null;
+        PartTool_Rev_Table _partToolRevTable = null;
+        PartLog_Table _partLogTable = null;
+        Material_Table _materialTable = null;
+        Profile_Table _profileTable = null;
+        Tooling_Table _toolingTable = null;
+        PartTool_Table _partToolTable = null;
         /// <summary>
         /// Created together with the table so that Products returns an instance before anything has
         /// been loaded.
         /// </summary>
-        ProductList ajh = new ProductList(null);
+        ProductList _products = new ProductList(null);
         public ProductList Products
         {
             get
             {
-                return ajh;
+                return _products;
             }
         }
 
@@ -77,9 +77,9 @@ namespace NormeLin.Plm.PartView
         /// The current row and the master row start as null. A null master row means no master part
         /// has been set yet.
         /// </summary>
-        PartView_Row ajl = null;
-        NormeLin.Plm.Assembly.Assembly_Row ajk = null;
-        PartView_Row ajj = null;
+        PartView_Row _newRow = null;
+        NormeLin.Plm.Assembly.Assembly_Row _assemblyRow = null;
+        PartView_Row _masterPart = null;
         /// <summary>
         /// The numeric context values start at zero until assigned, so zero also stands for "not
         /// set".
@@ -94,7 +94,7 @@ namespace NormeLin.Plm.PartView
         /// Each table gets its own default values object, so changing defaults on one table does
         /// not affect another.
         /// </summary>
-        PartView_DefaultValues ajr = new PartView_DefaultValues(-1, -1, -1, -1, default(ValvoNia.Base.Enums.Unite));
+        PartView_DefaultValues _defaultValues = new PartView_DefaultValues(-1, -1, -1, -1, default(ValvoNia.Base.Enums.Unite));
 
         /// <summary> 
         /// Entscheidet ob die Stueckzahl unterschiedlich sein darf, oder eine
