@@ -18,16 +18,16 @@ namespace NormeLin.Plm.Report.Report_Production_Tooling
         /// Shared by all callers; holds the adapter from the most recent load and is the one Save
         /// uses.
         /// </summary>
-        static DbDataAdapter dng;
+        static DbDataAdapter dataAdapter;
             
         public static Report_Production_Tooling_Table GetAll()
         {
-            return new Report_Production_Tooling_Table(ConnexionManager.PlmMain.GetSPAll($"REP_PRODUCTION_TOOLING_GetAll", ref dng));
+            return new Report_Production_Tooling_Table(ConnexionManager.PlmMain.GetSPAll($"REP_PRODUCTION_TOOLING_GetAll", ref dataAdapter));
         }
         public static Report_Production_Tooling_Table GetTblEmpty()
         {
             // Looks up the id -1 to get the table's column layout, expecting no matching row.
-            return new Report_Production_Tooling_Table(ConnexionManager.PlmMain.GetSPById($"REP_PRODUCTION_TOOLING_GetById", $"EMPTY", -1, ref dng, ""));
+            return new Report_Production_Tooling_Table(ConnexionManager.PlmMain.GetSPById($"REP_PRODUCTION_TOOLING_GetById", $"EMPTY", -1, ref dataAdapter, ""));
         }
         public static Report_Production_Tooling_Table GetForGuid(string guid, ConnectionFlavorBase cnxObject = null)
         {
@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Report.Report_Production_Tooling
 
                 dbCmd = cnxObject.GetCommand(queryToolingProduct.ToString());
                 cnxObject.AddParameter(dbCmd, "p1", DbType.String, guid);
-                dng = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(dbCmd, ref dt);
                 Report_Production_Tooling_Table table = new Report_Production_Tooling_Table(dt);
                 // The key is set after loading so rows can be found and updated by GUID.
                 table.SetPrimaryKey($"GUID");
@@ -97,7 +97,7 @@ namespace NormeLin.Plm.Report.Report_Production_Tooling
             // 300 seconds, because each row runs eight counting subqueries.
             dg.CommandTimeout = 300;
             ConnexionManager.PlmMain.AddParameter(dg, "PRJ_ID", DbType.String, queryProject);
-            dng = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dg, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dg, ref dt);
             return dt;
         }
 
@@ -136,7 +136,7 @@ namespace NormeLin.Plm.Report.Report_Production_Tooling
             DbCommand dg = ConnexionManager.PlmMain.GetCommand(queryToolingProduct);
             dg.CommandTimeout = 300;
             ConnexionManager.PlmMain.AddParameter(dg, "PRJ_ID", DbType.String, queryProject);
-            dng = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dg, ref tabletoolingProduct);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dg, ref tabletoolingProduct);
             // If a part has more than one status row, NED_ID repeats and setting this key fails.
             tabletoolingProduct.PrimaryKey = new DataColumn[] { tabletoolingProduct.Columns["NED_ID"] };
             return tabletoolingProduct;
@@ -190,7 +190,7 @@ namespace NormeLin.Plm.Report.Report_Production_Tooling
             ConnexionManager.PlmMain.AddParameter(dg, "COP_ID", DbType.Int32, Core.Base.CurrentCompany.ID);
 
             // The extra false argument differs from the other loads in this class.
-            dng = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dg, ref tabletoolingPartWorkstation, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dg, ref tabletoolingPartWorkstation, false);
 
             return tabletoolingPartWorkstation;
         }
@@ -200,6 +200,6 @@ namespace NormeLin.Plm.Report.Report_Production_Tooling
         /// after loading the table being saved.
         /// </summary>
         public  static void Save(Report_Production_Tooling_Table table)
-            => ConnexionManager.PlmMain.SaveTable(dng, table);
+            => ConnexionManager.PlmMain.SaveTable(dataAdapter, table);
 	}
 }

@@ -13,7 +13,7 @@ namespace NormeLin.Plm.Ship.PackageComponentView
     /// </summary>
     public static class PackageComponentView_Factory
     {
-        static DbDataAdapter daf;
+        static DbDataAdapter dataAdapter;
         /// <summary>
         /// The weight type is shared by every caller. Changing it affects all later queries that
         /// read it, not only the caller's own.
@@ -130,7 +130,7 @@ namespace NormeLin.Plm.Ship.PackageComponentView
 
                 // The adapter is kept in the shared static field. Each call overwrites the one
                 // kept by the previous call, from any method of this class.
-                daf = cnxObject.GetSPTableEtDataAdapter(com, ref table);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(com, ref table);
                 // The weight columns are made writable so the packaging screens can edit weights
                 // in the returned table.
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_ShpTotal].ReadOnly = false;
@@ -243,7 +243,7 @@ namespace NormeLin.Plm.Ship.PackageComponentView
             // The weight type comes from the argument here, while GetAssembliesByComId always uses
             // the static shpTypWgt.
             cnxObject.AddIntParameter(com, DataBaseNames.Property.COLUMN_NAME_ShpTypWgt, (int)wgtTyp);
-            daf = cnxObject.GetSPTableEtDataAdapter(com, ref table);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(com, ref table);
             table.Columns[DataBaseNames.Property.COLUMN_NAME_ShpTotal].ReadOnly = false;
             table.Columns[DataBaseNames.Property.COLUMN_NAME_ComWgtString].ReadOnly = false;
             return new PackageAssemblyView_Table(table);
@@ -311,7 +311,7 @@ namespace NormeLin.Plm.Ship.PackageComponentView
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddIntParameter(com, DataBaseNames.Property.COLUMN_NAME_ShpTypWgt, (int)shpTypWgt);
 
 
-            daf = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(com, ref table);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(com, ref table);
             table.Columns[DataBaseNames.Property.COLUMN_NAME_ShpTotal].ReadOnly = false;
             table.Columns[DataBaseNames.Property.COLUMN_NAME_ComWgtString].ReadOnly = false;
 
@@ -381,7 +381,7 @@ namespace NormeLin.Plm.Ship.PackageComponentView
                 var com = cnxObject.GetCommand(sqlCommand);
 
                 ((ConnectionFlavorBase)cnxObject).AddParameter(com, DataBaseNames.Property.PARAM_COLUMN_NAME_ComId, DbType.Int32, comId);
-                daf = cnxObject.GetSPTableEtDataAdapter(com, ref table);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(com, ref table);
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_ShpTotal].ReadOnly = false;
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_PceWgtString].ReadOnly = false;
 
@@ -476,7 +476,7 @@ namespace NormeLin.Plm.Ship.PackageComponentView
                 ((ConnectionFlavorBase)cnxObject).AddParameter(com, DataBaseNames.Property.PARAM_COLUMN_NAME_ComId, DbType.Int32, comId);
                 // The two extra false arguments change how this table is filled, compared with the
                 // other methods.
-                daf = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(com, ref table, false, false);
+                dataAdapter = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(com, ref table, false, false);
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_ShpTotal].ReadOnly = false;
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_PceWgtString].ReadOnly = false;
 
@@ -555,7 +555,7 @@ namespace NormeLin.Plm.Ship.PackageComponentView
 
                 var com = ConnexionManager.PlmMain.GetCommand(sqlCommand);
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(com, DataBaseNames.Property.PARAM_COLUMN_NAME_MefId, DbType.Int32, mefId);
-                daf = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(com, ref table);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(com, ref table);
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_ShpTotal].ReadOnly = false;
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_MefWgtString].ReadOnly = false;
                 return new PackageComponentView_Table(table);
@@ -628,7 +628,7 @@ namespace NormeLin.Plm.Ship.PackageComponentView
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(com, DataBaseNames.Property.PARAM_COLUMN_NAME_MefId, DbType.Int32, mefId);
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(com, DataBaseNames.Property.COLUMN_NAME_WsId, DbType.Int32, ValvoNia.Base.WorkstationType.WsType.Site);
 
-                daf = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(com, ref table);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(com, ref table);
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_ShpTotal].ReadOnly = false;
                 table.Columns[DataBaseNames.Property.COLUMN_NAME_MefWgtString].ReadOnly = false;
                 return new PackageComponentView_Table(table);

@@ -8,19 +8,19 @@ namespace NormeLin.Plm.Ship.PackageType
 	static public class PackageType_Factory
 	{
 		#region Variables
-		static DbDataAdapter cxv;
+		static DbDataAdapter dataAdapter;
 		#endregion
 
 		#region Methodes de classe
 		static public PackageType_Table GetAll(ConnectionMsSql cnxObject = null)
         {
 			if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
-            return new PackageType_Table(cnxObject.GetSPAll("spPackageTypeSelectAll", ref cxv));
+            return new PackageType_Table(cnxObject.GetSPAll("spPackageTypeSelectAll", ref dataAdapter));
 		}
 
 		static public PackageType_Table GetById(int iIdPackageType)
 		{
-							return new PackageType_Table(ConnexionManager.PlmMain.GetSPById("spPackageTypeSelectById", "PLM_SHIP_PACKAGE_TYPE", iIdPackageType, ref cxv, ""));
+							return new PackageType_Table(ConnexionManager.PlmMain.GetSPById("spPackageTypeSelectById", "PLM_SHIP_PACKAGE_TYPE", iIdPackageType, ref dataAdapter, ""));
 					}
 
 
@@ -45,7 +45,7 @@ namespace NormeLin.Plm.Ship.PackageType
 
                 cmd = cnxObject.GetCommand(txt);
                 cnxObject.AddParameter(cmd, "@C1", DbType.Int32, cpyId);
-                cxv = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, ref dt);
                 
                 return new PackageType_Table(dt);
             }
@@ -67,7 +67,7 @@ namespace NormeLin.Plm.Ship.PackageType
 
 		static public void SetAll(SOLVEVAN_Table tbl)
 		{
-			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("spPackageTypeSelectAll", ref cxv));
+			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("spPackageTypeSelectAll", ref dataAdapter));
 		}
 
 		static public void DeleteAll()
@@ -82,7 +82,7 @@ namespace NormeLin.Plm.Ship.PackageType
 
 		static public void Save(PackageType_Table tblPackageType)
 		{
-			ConnexionManager.PlmMain.SaveTable(cxv, tblPackageType);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblPackageType);
 		}
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace NormeLin.Plm.Ship.Shipment
 		/// whichever adapter was set last, so a table must be saved before any other table is
 		/// loaded through this class.
 		/// </summary>
-		static DbDataAdapter dba;
+		static DbDataAdapter dataAdapter;
 
         public static Shipment_Table GetAll(ConnectionMsSql cnxObject = null)
 		{
@@ -34,7 +34,7 @@ namespace NormeLin.Plm.Ship.Shipment
 			{
 				cnxObject = ConnexionManager.PlmMain;
 			}
-			return new Shipment_Table(cnxObject.GetSPAll("plm.Shipment_SP_Sel_All", ref dba));
+			return new Shipment_Table(cnxObject.GetSPAll("plm.Shipment_SP_Sel_All", ref dataAdapter));
 		}
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace NormeLin.Plm.Ship.Shipment
             {
                 cnxObject = ConnexionManager.Default;
             }
-            return new Shipment_Table(cnxObject.GetEmptyDataTable("plm.Shipment_SP_Sel_Empty", ref dba));
+            return new Shipment_Table(cnxObject.GetEmptyDataTable("plm.Shipment_SP_Sel_Empty", ref dataAdapter));
         }
         public static Shipment_Table GetById(int iIdShipment, bool excludeSubcontracting = false, ConnectionMsSql cnxObject = null)
         {
@@ -56,7 +56,7 @@ namespace NormeLin.Plm.Ship.Shipment
             {
                 cnxObject = ConnexionManager.PlmMain;
             }
-            Shipment_Table result = new Shipment_Table(cnxObject.GetSPById("plm.Shipment_SP_Sel", "SHP_ID", iIdShipment, ref dba));
+            Shipment_Table result = new Shipment_Table(cnxObject.GetSPById("plm.Shipment_SP_Sel", "SHP_ID", iIdShipment, ref dataAdapter));
 
             // Only the first row is checked, because lookup by SHP_ID yields at most one shipment.
             if (excludeSubcontracting)
@@ -98,7 +98,7 @@ namespace NormeLin.Plm.Ship.Shipment
             cnx.AddStringParameter(command, "@SHP_NAM", shipmentName);
 
             // The adapter is kept in the shared field so that Save can later write through it.
-            dba = cnx.GetSPTableEtDataAdapter(command, out tbl);
+            dataAdapter = cnx.GetSPTableEtDataAdapter(command, out tbl);
             return new Shipment_Table(tbl);
         }
         public static Shipment_Table GetByIds(List<int> bradavanShpId, ConnectionMsSql cnxObject = null)
@@ -119,7 +119,7 @@ namespace NormeLin.Plm.Ship.Shipment
             DbCommand command = ConnexionManager.PlmMain.GetCommand(commandText);
             ConnexionManager.PlmMain.AddIntListParameter(command, "@Ids", bradavanShpId);
 
-            dba = cnxObject.GetSPTableEtDataAdapter(command, out tbl);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out tbl);
             return new Shipment_Table(tbl);
 
         }
@@ -164,7 +164,7 @@ namespace NormeLin.Plm.Ship.Shipment
 			// them by position depends on that order.
 			DbCommand command = ((ConnectionFlavorBase)cnxObject).GetCommand(commandText);
              ((ConnectionFlavorBase)cnxObject).AddParameter(command, "@SHP_ID", DbType.Int32, idShipment);
-			dba = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
+			dataAdapter = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
 			return new Shipment_Table(tbl);
 		}
 
@@ -200,7 +200,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
                 DbCommand command = ((ConnectionFlavorBase)cnxObject).GetCommand(commandText);
                 ((ConnectionFlavorBase)cnxObject).AddParameter(command, "@SHP_RSP_ID", DbType.Int32, comId);
-                dba = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
+                dataAdapter = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
                 return new Shipment_Table(tbl);
             }
             catch
@@ -227,7 +227,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
             DbCommand command = ((ConnectionFlavorBase)cnxObject).GetCommand(commandText);
             ((ConnectionMsSqlBase)cnxObject).AddIntListParameter(command, "@PKG_IDS", pkgIdsHs);
-            dba = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
+            dataAdapter = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
             return new Shipment_Table(tbl);
         }
         /// <summary>
@@ -260,7 +260,7 @@ namespace NormeLin.Plm.Ship.Shipment
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@CLI_ID", DbType.Int32, cliId);
 
                 SP_DataTable tbl = null;
-                dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
                 return new Shipment_Table(tbl);
             }
             catch
@@ -284,7 +284,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
 				DbCommand command = ((ConnectionFlavorBase)cnxObject).GetCommand(commandText);
 				((ConnectionFlavorBase)cnxObject).AddParameter(command, "@SHP_CPY_ID", DbType.Int32, (object)cpyId);
-				dba = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
+				dataAdapter = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
 				return new Shipment_Table(tbl);
 			}
 			catch
@@ -311,7 +311,7 @@ namespace NormeLin.Plm.Ship.Shipment
                 DbCommand command = ((ConnectionFlavorBase)cnxObject).GetCommand(commandText);
                 ((ConnectionFlavorBase)cnxObject).AddIntParameter(command, "@SHP_RSP_ID", comId);
                 ((ConnectionFlavorBase)cnxObject).AddIntParameter(command, "@SHP_CPY_ID", cpyId);
-                dba = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
+                dataAdapter = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
                 return new Shipment_Table(tbl);
             }
             catch
@@ -362,7 +362,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
 			DbCommand command = ((ConnectionFlavorBase)cnxObject).GetCommand(commandText);
 			((ConnectionFlavorBase)cnxObject).AddParameter(command, "@SHP_CPY_ID", DbType.Int32, (object)cpyId);
-			dba = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
+			dataAdapter = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
 			return new Shipment_Table(tbl);
 		}
 		public static Shipment_Table GetByEmpId(int empId)
@@ -387,7 +387,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
 				DbCommand command = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(commandText);
 				((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@SHP_EMP_ID", DbType.Int32, (object)empId);
-				dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
+				dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
 				return new Shipment_Table(tbl);
 			}
 			catch
@@ -475,7 +475,7 @@ namespace NormeLin.Plm.Ship.Shipment
 				// After the fill, CAR_ID is made nullable and writable so callers can set or clear
 				// a carriage in memory. SHP_ID becomes the key so rows can be found with Find and
 				// updated by the adapter.
-				dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
+				dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
 				((DataTable)tbl).Columns["CAR_ID"].AllowDBNull = true;
 				((DataTable)tbl).Columns["CAR_ID"].ReadOnly = false;
 				((DataTable)tbl).PrimaryKey = new DataColumn[1]
@@ -527,7 +527,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
                 DbCommand command = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(commandText);
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@SUP_ID", DbType.Int32, supId);
-                dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
                 ((DataTable)tbl).Columns["CAR_ID"].AllowDBNull = true;
                 ((DataTable)tbl).Columns["CAR_ID"].ReadOnly = false;
                 ((DataTable)tbl).PrimaryKey = new DataColumn[1]
@@ -582,7 +582,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
 				DbCommand command = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(commandText);
 				((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@CPY_ID", DbType.Int32, (object)cpyId);
-				dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
+				dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
 				((DataTable)tbl).Columns["CAR_ID"].AllowDBNull = true;
 				((DataTable)tbl).Columns["CAR_ID"].ReadOnly = false;
 				((DataTable)tbl).PrimaryKey = new DataColumn[1]
@@ -625,7 +625,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
 				DbCommand command = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(commandText);
 				((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@COM_ID", DbType.Int32, (object)comId);
-				dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
+				dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
 				((DataTable)tbl).Columns["CAR_ID"].AllowDBNull = true;
 				((DataTable)tbl).Columns["CAR_ID"].ReadOnly = false;
 				((DataTable)tbl).PrimaryKey = new DataColumn[1]
@@ -669,7 +669,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
 				DbCommand command = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(commandText);
 				((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@MEF_ID", DbType.Int32, mefId);
-				dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
+				dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
 				((DataTable)tbl).Columns["CAR_ID"].AllowDBNull = true;
 				((DataTable)tbl).Columns["CAR_ID"].ReadOnly = false;
 				((DataTable)tbl).PrimaryKey = new DataColumn[1]
@@ -725,7 +725,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
 				DbCommand command = ((ConnectionFlavorBase)cnxObject).GetCommand(commandText);
 				((ConnectionFlavorBase)cnxObject).AddParameter(command, "@SHP_CPY_ID", DbType.Int32, (object)cpyId);
-				dba = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
+				dataAdapter = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
 				return new Shipment_Table(tbl);
 			}
 			catch
@@ -760,7 +760,7 @@ namespace NormeLin.Plm.Ship.Shipment
                 commandText = commandText + Environment.NewLine;
                 DbCommand command = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(commandText);               
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@CPY_ID", DbType.Int32, (object)cpyId);
-                dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
                 ((DataTable)tbl).Columns["CAR_ID"].AllowDBNull = true;
                 ((DataTable)tbl).Columns["CAR_ID"].ReadOnly = false;
                 ((DataTable)tbl).PrimaryKey = new DataColumn[1]
@@ -840,7 +840,7 @@ namespace NormeLin.Plm.Ship.Shipment
 				((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@SHP_CTY_ID", DbType.Int32, (object)ctyId);
 				((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@SHP_CPY_ID", DbType.Int32, (object)cpyId);
 				((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(command, "@SHP_ADR_CIT", DbType.String, (object)adrCit);
-				dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
+				dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(command, out tbl);
 				return new Shipment_Table(tbl);
 			}
 			catch
@@ -855,7 +855,7 @@ namespace NormeLin.Plm.Ship.Shipment
 				string commandText = "plm.Shipment_SP_Sel_IdNotSent";
                 // Parameters go in as alternating name and value pairs, so the array has even
                 // length.
-                return new Shipment_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSP(out dba, commandText, new object[2]
+                return new Shipment_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSP(out dataAdapter, commandText, new object[2]
 				{
 					"@SHP_CPY_ID",
 					cpyId
@@ -961,7 +961,7 @@ namespace NormeLin.Plm.Ship.Shipment
 
 				// The same key and CAR_ID adjustments as the other carriage loaders, so rows from
 				// either variant behave alike once in memory.
-				dba = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
+				dataAdapter = ((ConnectionFlavorBase)cnxObject).GetSPTableEtDataAdapter(command, out tbl);
 				((DataTable)tbl).Columns["CAR_ID"].AllowDBNull = true;
 				((DataTable)tbl).Columns["CAR_ID"].ReadOnly = false;
 				((DataTable)tbl).PrimaryKey = new DataColumn[1]
@@ -1019,7 +1019,7 @@ namespace NormeLin.Plm.Ship.Shipment
 					cnxObject.AddIntParameter(command, "@companyId", companyId);
 				}
 
-				dba = cnxObject.GetSPTableEtDataAdapter(command, out tbl, false);
+				dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out tbl, false);
 
 				return new Shipment_Table(tbl);
 			}
@@ -1284,7 +1284,7 @@ namespace NormeLin.Plm.Ship.Shipment
         /// </summary>
         public static void SetAll(SOLVEVAN_Table tbl)
 		{
-			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("plm.Shipment_SP_Sel_All", ref dba));
+			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("plm.Shipment_SP_Sel_All", ref dataAdapter));
 		}
 
 		public static Supplier_Table GetAllSrcDestSubContractor()
@@ -1521,7 +1521,7 @@ namespace NormeLin.Plm.Ship.Shipment
 			{
 				cnxObject = ConnexionManager.PlmMain;
 			}
-			((ConnectionFlavorBase)cnxObject).SaveTable(dba, (SOLVEVAN_Table)tblShipment);
+			((ConnectionFlavorBase)cnxObject).SaveTable(dataAdapter, (SOLVEVAN_Table)tblShipment);
 		}
 		/// <summary>
 		/// Get shipment Data to display in treeview.
@@ -1562,7 +1562,7 @@ namespace NormeLin.Plm.Ship.Shipment
             }
 			commandText += "ORDER BY  SHP_ID"; 
 			// The returned table also becomes the source of the shared adapter used by Save.
-			dba = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(commandText, out tbl);
+			dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(commandText, out tbl);
 			return tbl;
 		}
 

@@ -10,7 +10,7 @@ namespace NormeLin.Plm.Ship.VehicleClass
 		/// One adapter shared by every call; each load replaces it, so Save writes through
 		/// whichever adapter loaded last.
 		/// </summary>
-		static DbDataAdapter cxu;
+		static DbDataAdapter dataAdapter;
 		#endregion
 
 		#region Methodes de classe
@@ -18,19 +18,19 @@ namespace NormeLin.Plm.Ship.VehicleClass
         {
 			// A null connection falls back to the main PLM connection.
 			if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
-            return new VehicleClass_Table(cnxObject.GetSPAll("spVehicleClassSelectAll", ref cxu));
+            return new VehicleClass_Table(cnxObject.GetSPAll("spVehicleClassSelectAll", ref dataAdapter));
 		}
 
 		static public VehicleClass_Table GetById(int iIdVehicleClass)
 		{
 							// GetById always uses the main connection, unlike GetAll.
-							return new VehicleClass_Table(ConnexionManager.PlmMain.GetSPById("spVehicleClassSelectById", "PLM_SHIP_VEHICLE_CLASS", iIdVehicleClass, ref cxu, ""));
+							return new VehicleClass_Table(ConnexionManager.PlmMain.GetSPById("spVehicleClassSelectById", "PLM_SHIP_VEHICLE_CLASS", iIdVehicleClass, ref dataAdapter, ""));
 					}
 
 
 		static public void SetAll(SOLVEVAN_Table tbl)
 		{
-			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("spVehicleClassSelectAll", ref cxu));
+			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll("spVehicleClassSelectAll", ref dataAdapter));
 		}
 
 		static public void DeleteAll()
@@ -48,7 +48,7 @@ namespace NormeLin.Plm.Ship.VehicleClass
 		/// </summary>
 		static public void Save(VehicleClass_Table tblVehicleClass)
 		{
-			ConnexionManager.PlmMain.SaveTable(cxu, tblVehicleClass);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblVehicleClass);
 		}
 		#endregion
 	}
