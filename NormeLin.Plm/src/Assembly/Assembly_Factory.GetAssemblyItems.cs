@@ -114,7 +114,7 @@ namespace NormeLin.Plm.Assembly
             // text.
             cmd = ConnexionManager.Default.GetCommand(Sql);
             ConnexionManager.Default.AddParameter(cmd, "@pass", DbType.Int32, ASS_ID);
-            cfr = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out Result);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out Result);
             return Result;
         }
 
@@ -198,7 +198,7 @@ namespace NormeLin.Plm.Assembly
 
             cmd = ConnexionManager.Default.GetCommand(Sql);
             ConnexionManager.Default.AddParameter(cmd, "@pass", DbType.Int32, ASS_ID);            
-            cfr = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out Result);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out Result);
             return Result;
         }
         #endregion
@@ -373,7 +373,7 @@ namespace NormeLin.Plm.Assembly
                 SP_DataTable resultSpTable = null;
                 cmd = ConnexionManager.PlmMain.GetCommand(Sql);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@assId", DbType.Int32, assId);
-                cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out resultSpTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out resultSpTable);
                 resultTable = resultSpTable;
             }
             catch
@@ -446,7 +446,7 @@ namespace NormeLin.Plm.Assembly
                 SP_DataTable resultSpTable = null;
                 cmd = ConnexionManager.PlmMain.GetCommand(Sql);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@assId", DbType.Int32, assId);
-                cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out resultSpTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out resultSpTable);
                 resultTable = resultSpTable;
             }
             catch
@@ -497,7 +497,7 @@ namespace NormeLin.Plm.Assembly
                 ConnexionManager.PlmMain.AddParameter(myCmd, "@CompanyId", System.Data.DbType.Int32, ValvoNia.Base.CurrentCompany.ID);
                 // The meaning of the two false flags is not visible here. Keep them unless the
                 // data adapter's contract is checked.
-                cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCmd, out var resultspTable,false,false );
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(myCmd, out var resultspTable,false,false );
                 resultTable = resultspTable;
 
                 return resultTable;

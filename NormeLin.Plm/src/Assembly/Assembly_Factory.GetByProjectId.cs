@@ -54,7 +54,7 @@ namespace NormeLin.Plm.Assembly
 
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@paramComId", DbType.Int32, comId);
 
-            cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out spt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out spt);
             att = new Assembly_Table(spt);
             // ID is made the primary key so callers can use Rows.Find; the DISTINCT above keeps
             // the IDs from the D5-free join unique.
@@ -86,7 +86,7 @@ namespace NormeLin.Plm.Assembly
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@paramAssNam", DbType.String, ASS_NAM);
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@paramComId", DbType.Int32, COM_ID);
 
-            cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out spt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out spt);
             return new Assembly_Table(spt);
         }
 
@@ -127,7 +127,7 @@ namespace NormeLin.Plm.Assembly
             // @paramId narrows the result to the assembly group that iIdAssembly belongs to.
             DbCommand dbCommand = ConnexionManager.Plm(fromArchive).GetCommand(sCmd);
             ConnexionManager.Plm(fromArchive).AddParameter(dbCommand, "@paramId", DbType.Int32, iIdAssembly);
-            cfr = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(dbCommand, out spt);
+            dataAdapter = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(dbCommand, out spt);
             return new Assembly_Table(spt);
         }
 
@@ -216,7 +216,7 @@ namespace NormeLin.Plm.Assembly
             sCmd += "  where AssembliesLinks.FK_DrawingId = @paramDrawingId" + Environment.NewLine;
             DbCommand dbCommand = ConnexionManager.PlmMain.GetCommand(sCmd);
             ConnexionManager.PlmMain.AddParameter(dbCommand, "@paramDrawingId", DbType.Int32, DWG_ID);
-            cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out spt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out spt);
             return new Assembly_Table(spt);
         }
 
@@ -240,8 +240,8 @@ namespace NormeLin.Plm.Assembly
             sCmd += @"WHERE [FK_MEF_ID] = @paramMefID  ) AS QUANTITATIF_DETAIL_2" + Environment.NewLine;
             sCmd += @"ON ASSEMBLIES.ID = QUANTITATIF_DETAIL_2.FK_ASSEMBLY_ID";
 
-            // GetSP binds mefId to @paramMefID itself; cfr receives the call status.
-            return new Assembly_Table(ConnexionManager.PlmMain.GetSP(ref cfr, sCmd, "@paramMefID", mefId));
+            // GetSP binds mefId to @paramMefID itself; dataAdapter receives the call status.
+            return new Assembly_Table(ConnexionManager.PlmMain.GetSP(ref dataAdapter, sCmd, "@paramMefID", mefId));
 
         }
 
@@ -284,7 +284,7 @@ namespace NormeLin.Plm.Assembly
                 ConnexionManager.PlmMain.AddParameter(dbCommand, "@paramCompanyID", DbType.Int32, CurrentCompany.ID);
                 // The two false flags are passed through to the data adapter call unchanged from
                 // its defaults elsewhere in this file.
-                cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out spt, false, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, out spt, false, false);
                 att = new Assembly_Table(spt);
 
             }

@@ -207,9 +207,9 @@ namespace NormeLin.Plm.Assembly
         {
             // The delete command is rebuilt on each save before SaveTable, so rows deleted in
             // tblAssembly use the current command.
-            cfr.DeleteCommand = GetDeleteCommandOfAdapter();
+            dataAdapter.DeleteCommand = GetDeleteCommandOfAdapter();
 
-            ConnexionManager.PlmMain.SaveTable(cfr, tblAssembly);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblAssembly);
         }       
 
         public static void SetLevelId(int DWG_ID)

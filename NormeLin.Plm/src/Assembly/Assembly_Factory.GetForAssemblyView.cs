@@ -456,7 +456,7 @@ namespace NormeLin.Plm.Assembly
                 try
                 {
                     command = ConnexionManager.Plm(fromArchive).GetCommand(sql);
-                    cfr = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(command, ref table);
+                    dataAdapter = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(command, ref table);
                     i = 0;
                     if (withPceChk)
                     {
@@ -594,7 +594,7 @@ Order by Ws_Vp_Status.id",
                 {
                     ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIdListParameter(command, wsIds, "wsIds");
                 }
-                cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
                 return new Assembly_Table(table);
             }
             catch
@@ -653,7 +653,7 @@ WHERE
                 command = ConnexionManager.PlmMain.GetCommand(sql);
                 ConnexionManager.PlmMain.AddParameter(command, "pCurrentID", DbType.Int32, slcId);
 
-                cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
 
                 return new Assembly_Table(table);
             }
@@ -692,7 +692,7 @@ from Pl_assembly,spm_profil,Pl_part,Pl_Group " + System.Environment.NewLine;
                 sql += " ORDER BY Pl_part.order" + System.Environment.NewLine;
 
                 command = ConnexionManager.PlmMain.GetCommand(sql);
-                cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
                 return new Assembly_Table(table);
             }
             catch

@@ -45,7 +45,7 @@ namespace NormeLin.Plm.Assembly
 	            ConnexionManager.PlmMain.AddTableParameter(cmd, "@AssemblyList", assList, "Id_Array_Table");
 
                 // Récupération des données.
-	            cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out _linesReaded);
+	            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out _linesReaded);
 
                 // Renvoie du résultat.
                 return new Assembly_Table(_linesReaded);
@@ -86,7 +86,7 @@ namespace NormeLin.Plm.Assembly
                 // A HashSet cannot hold duplicates, so each component id is sent once.
                 ConnexionManager.PlmMain.AddIntListParameter(cmd, "@ids_array_table", bradavanComIds);
                 // Récupération des données.
-                cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out _linesReaded);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out _linesReaded);
 
                 // Renvoie du résultat.
                 return new Assembly_Table(_linesReaded);
@@ -126,7 +126,7 @@ namespace NormeLin.Plm.Assembly
             if (!(cnxObject is ConnectionMsSqlBase)) throw new ArgumentOutOfRangeException(LocalizeMsgBox.Db_IncorrectCnx);
             ((ConnectionMsSqlBase)cnxObject).AddIdListParameter(cmd, assIds, LocalizeMsgBox.Db_Id_Array_Table);
 
-            cfr = cnxObject.GetSPTableEtDataAdapter(cmd, out _linesReaded);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out _linesReaded);
             // Retourne les données.
             return new Assembly_Table(_linesReaded);
         }
@@ -165,7 +165,7 @@ namespace NormeLin.Plm.Assembly
             ConnexionManager.PlmMain.AddParameter(cmd, "@dwg_id", DbType.Int32, dwgId);
             ConnexionManager.PlmMain.AddParameter(cmd, "@ass_id", DbType.Int32, assId);
             ConnexionManager.PlmMain.AddParameter(cmd, "@pce_id", DbType.Int32, pceId);
-            cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out _linesReaded);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out _linesReaded);
 
 
 
@@ -284,7 +284,7 @@ namespace NormeLin.Plm.Assembly
             // The names arrive as a string list and are compared with CTS_COM_ID in the join.
             ConnexionManager.PlmMain.AddStringListParameter(cmd, "@NewAssemblies", newAssemblyNames);
 
-            cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out _linesReaded, false,false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out _linesReaded, false,false);
             // Renvoie du résultat.
             Assembly_Table result = new Assembly_Table(_linesReaded);
             // The key is NEW_NAME plus CSM_CPY_ID. Two rows with the same pair make this call
@@ -360,7 +360,7 @@ namespace NormeLin.Plm.Assembly
             {
                 ((ConnectionMsSqlBase)cnxObject).AddIdListParameter(cmd, assIds, LocalizeMsgBox.Db_Id_Array_Table);
             }
-            cfr = cnxObject.GetSPTableEtDataAdapter(cmd, out _linesReaded);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out _linesReaded);
 
             // Setting a primary key on ASSEMBLY_ID throws if the result holds the same assembly
             // twice, for example when several PrdMgmt rows join to one assembly.

@@ -52,9 +52,9 @@ namespace NormeLin.Plm.Assembly
 
                 ConnexionManager.PlmMain.AddParameter(cmd, "@DwgId", DbType.Int32, dwgId);
                 // The table is filled through the shared adapter helper and its return value is
-                // stored in the static cfr field, which every method here overwrites, so
+                // stored in the static dataAdapter field, which every method here overwrites, so
                 // concurrent calls share it.
-                Assembly_Factory.cfr = ConnexionManager.Plm().GetSPTableEtDataAdapter(cmd, ref sTable);
+                Assembly_Factory.dataAdapter = ConnexionManager.Plm().GetSPTableEtDataAdapter(cmd, ref sTable);
                 return sTable;
             }
             catch (Exception exc)
@@ -129,7 +129,7 @@ namespace NormeLin.Plm.Assembly
             {
                 DbCommand cmd = ConnexionManager.Plm().GetCommand(sSql);
                 ConnexionManager.PlmMain.AddParameter(cmd, "@AssId", DbType.Int32, assId);
-                Assembly_Factory.cfr = ConnexionManager.Plm().GetSPTableEtDataAdapter(cmd, ref sTable);
+                Assembly_Factory.dataAdapter = ConnexionManager.Plm().GetSPTableEtDataAdapter(cmd, ref sTable);
                 return sTable;
             }
             catch (Exception exc)
@@ -167,7 +167,7 @@ namespace NormeLin.Plm.Assembly
                 // connection.
                 cmd = ConnexionManager.Default.GetCommand(query);
                 ConnexionManager.PlmMain.AddTableParameter(cmd, "@PartList", partList, "dbo.IDTableType");
-                cfr = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
                 return dt;
             }
             catch (Exception ex)
@@ -203,7 +203,7 @@ namespace NormeLin.Plm.Assembly
             {
                 DbCommand cmd = connection.GetCommand(query);
                 connection.AddIntListParameter(cmd, "@IdList", assIds);
-                cfr = connection.GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = connection.GetSPTableEtDataAdapter(cmd, ref dt);
                 return dt;
             }
             catch (Exception exc)

@@ -20,7 +20,7 @@ namespace NormeLin.Plm.Assembly
         /// own command, so the last table loaded decides which adapter any later update goes
         /// through.
         /// </summary>
-        static DbDataAdapter cfr;
+        static DbDataAdapter dataAdapter;
         // The drawing id that GetForAssemblyView and SetLevelId keep for the sub-bar check command.
         static int cfs;
         /// <summary>
@@ -386,17 +386,17 @@ GO" + Environment.NewLine +
         /// </summary>
         public static Assembly_Table GetById(int iIdAssembly, bool fromArchive = false)
         {
-            return new Assembly_Table(ConnexionManager.Plm(fromArchive).GetSPById("TAS_ASSEMBLY_ASS_SPASS", "ASS_ID", iIdAssembly, ref cfr));
+            return new Assembly_Table(ConnexionManager.Plm(fromArchive).GetSPById("TAS_ASSEMBLY_ASS_SPASS", "ASS_ID", iIdAssembly, ref dataAdapter));
         }
 
         public static Assembly_Table GetAll()
         {
-            return new Assembly_Table(ConnexionManager.PlmMain.GetSPAll("TAS_ASSEMBLY_ASS_SPAS", ref cfr));
+            return new Assembly_Table(ConnexionManager.PlmMain.GetSPAll("TAS_ASSEMBLY_ASS_SPAS", ref dataAdapter));
         }
 
         public static Assembly_Table GetByProjectId(int comId)
         {
-            return new Assembly_Table(ConnexionManager.PlmMain.GetSPById( "TAS_ASSEMBLY_ASS_SPAS", "COM_ID", comId, ref cfr));
+            return new Assembly_Table(ConnexionManager.PlmMain.GetSPById( "TAS_ASSEMBLY_ASS_SPAS", "COM_ID", comId, ref dataAdapter));
         }
 
         public static Assembly_Table GetForProjectComposer(int comId)
@@ -437,7 +437,7 @@ GO" + Environment.NewLine +
 
                 // The adapter built for this command becomes the shared one, so later updates use
                 // this SELECT.
-                cfr = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref table);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref table);
                 result = new Assembly_Table(table);
 
                 // The key is set before the columns are opened up, so the table stays keyed even

@@ -86,7 +86,7 @@ namespace NormeLin.Plm.Assembly
                 cnxObject.AddIntListParameter(command, lm.iwe(693390), assIds);
                 // The false argument differs from the other methods here, which use the
                 // two-argument overload.
-                cfr = cnxObject.GetSPTableEtDataAdapter(command, ref table, false);
+                dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref table, false);
                 result = table;
             }
             catch(System.Exception ex)
@@ -160,7 +160,7 @@ namespace NormeLin.Plm.Assembly
             // Runs on ConnexionManager.Default, not on the PLM connection used by the composition
             // query.
             System.Data.Common.DbCommand command = ConnexionManager.Default.GetCommand(sql);
-            cfr = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref table);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref table);
             return table;
         }
 
@@ -201,7 +201,7 @@ namespace NormeLin.Plm.Assembly
             sql = string.Concat(sql, lm.iwe(701481), System.Environment.NewLine);
             sql = string.Concat(sql, lm.iwe(701567), System.Environment.NewLine);
             command = ConnexionManager.Default.GetCommand(sql);
-            cfr = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref table);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref table);
             return table;
         }
 
@@ -305,7 +305,7 @@ namespace NormeLin.Plm.Assembly
                 // command itself came from Plm(false). comId is bound as Int32 under the name
                 // returned for 743993, which must match the query text.
                 NormeLin.ConnexionManager.PlmMain.AddParameter(command, lm.iwe(743993), System.Data.DbType.Int32, comId);
-                cfr = NormeLin.ConnexionManager.Plm(false).GetSPTableEtDataAdapter(command, ref table);
+                dataAdapter = NormeLin.ConnexionManager.Plm(false).GetSPTableEtDataAdapter(command, ref table);
                 result = table;
             }
             catch(System.Exception ex)

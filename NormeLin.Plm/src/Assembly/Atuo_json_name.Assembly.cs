@@ -58,7 +58,7 @@ namespace NormeLin.Plm.Assembly
             str += "vnt.VNT_ASSID=" + ASS_ID.ToString() + System.Environment.NewLine;
             DT = null;
             cmd = ConnexionManager.Default.GetCommand(str);
-            cfr = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref DT, false);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref DT, false);
             return DT;
         }
         public static System.Data.DataTable GetProject(System.Int32 ASS_ID)
@@ -87,7 +87,7 @@ namespace NormeLin.Plm.Assembly
             str += "WHERE ASS_ID=" + ASS_ID.ToString() + System.Environment.NewLine;
             DT = null;
             cmd = ConnexionManager.Default.GetCommand(str);
-            cfr = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref DT, false);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref DT, false);
             return DT;
         }
         public static System.Data.DataTable GetVentilation(System.Int32 ASS_ID, System.Boolean fromArchive = false)
@@ -130,7 +130,7 @@ namespace NormeLin.Plm.Assembly
             // fromArchive selects which PLM connection is used. The same connection must build the
             // command and fill the table.
             cmd = ((ConnectionFlavorBase)ConnexionManager.Plm(fromArchive)).GetCommand(str);
-            cfr = ((ConnectionFlavorBase)ConnexionManager.Plm(fromArchive)).GetSPTableEtDataAdapter(cmd, ref DT);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.Plm(fromArchive)).GetSPTableEtDataAdapter(cmd, ref DT);
             return DT;
         }
         public static System.Data.DataTable GetPhaseVentilation(System.Int32 DWG_ID, System.Int32 ASS_ID, System.Boolean fromArchive = false)
@@ -192,7 +192,7 @@ namespace NormeLin.Plm.Assembly
             str += "vnt.VNT_SECT desc ";
             DT = null;
             cmd = ((ConnectionFlavorBase)ConnexionManager.Plm(fromArchive)).GetCommand(str);
-            cfr = ((ConnectionFlavorBase)ConnexionManager.Plm(fromArchive)).GetSPTableEtDataAdapter(cmd, ref DT);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.Plm(fromArchive)).GetSPTableEtDataAdapter(cmd, ref DT);
             return DT;
         }
         public static System.Data.DataTable GetProjectItems(System.Int32 ASS_ID)
@@ -239,7 +239,7 @@ namespace NormeLin.Plm.Assembly
             DT = null;
             cmd = ConnexionManager.Default.GetCommand(str);
             ConnexionManager.Default.AddParameter(cmd, "@PROJECT", System.Data.DbType.Int32, ASS_ID);
-            cfr = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref DT, false);
+            dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref DT, false);
             return DT;
         }
     }

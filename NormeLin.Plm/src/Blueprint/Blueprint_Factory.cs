@@ -13,16 +13,16 @@ namespace NormeLin.Plm.Blueprint
         /// One adapter shared by every query in this class: each query replaces it, and Save uses
         /// whichever query ran last, so fetch the table to save immediately before saving it.
         /// </summary>
-        static DbDataAdapter ipq;
+        static DbDataAdapter dataAdapter;
         public static Blueprint_Table GetAll()
         {
-            SP_DataTable dt =  ConnexionManager.PlmMain.GetSPAll(lm.iwe(1932736), ref ipq);
+            SP_DataTable dt =  ConnexionManager.PlmMain.GetSPAll(lm.iwe(1932736), ref dataAdapter);
             return new Blueprint_Table(dt);
         }
 
         public static Blueprint_Table GetById(int id)
         {
-            SP_DataTable dt =  ConnexionManager.PlmMain.GetSPById(lm.iwe(1932754), lm.iwe(1932708), id, ref ipq);
+            SP_DataTable dt =  ConnexionManager.PlmMain.GetSPById(lm.iwe(1932754), lm.iwe(1932708), id, ref dataAdapter);
             return new Blueprint_Table(dt);
         }
 
@@ -40,7 +40,7 @@ namespace NormeLin.Plm.Blueprint
                 dbCommand = ConnexionManager.PlmMain.GetCommand(sCommand);
 
                 ConnexionManager.PlmMain.AddIntParameter(dbCommand, lm.iwe(1932637), someParam);
-                ipq = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt);
 
                 return new Blueprint_Table(dt);
             }
@@ -116,7 +116,7 @@ namespace NormeLin.Plm.Blueprint
 
 
             SP_DataTable dt = null;
-            ipq = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt);
             return new Blueprint_Table(dt);
         }
 
@@ -130,7 +130,7 @@ namespace NormeLin.Plm.Blueprint
             ConnexionManager.PlmMain.AddIntParameter(dbCommand, lm.iwe(1902378), ttlId);
 
             SP_DataTable dt = null;
-            ipq = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbCommand, ref dt);
             return new Blueprint_Table(dt);
 
         }
@@ -144,7 +144,7 @@ namespace NormeLin.Plm.Blueprint
             SP_DataTable dt = null;
             DbCommand command = ConnexionManager.PlmMain.GetCommand(sCommand);
             ConnexionManager.PlmMain.AddIntListParameter(command, lm.iwe(1902985), bradavanComIds);
-            ipq = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt, true, true);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dt, true, true);
             return new Blueprint_Table(dt);
         }
         public static void DeleteAll()
@@ -162,7 +162,7 @@ namespace NormeLin.Plm.Blueprint
         /// </summary>
         public static void Save(Blueprint_Table table)
         {
-            ConnexionManager.PlmMain.SaveTable(ipq, table);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, table);
         }
 
         #endregion Méthodes d'instances

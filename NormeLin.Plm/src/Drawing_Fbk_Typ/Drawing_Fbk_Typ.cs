@@ -21,7 +21,7 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
         /// Shared by every load method: each query replaces it, so Save always writes through the
         /// adapter of the most recent load, whichever table is passed.
         /// </summary>
-        static DbDataAdapter ici;
+        static DbDataAdapter dataAdapter;
 
         #endregion
 
@@ -31,7 +31,7 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
         /// The adapter from this call also becomes the one Save uses.
         /// </summary>
         public static Drawing_Fbk_Typ_Table GetAll() {
-            return new Drawing_Fbk_Typ_Table(ConnexionManager.PlmMain.GetSPAll("T_DRAWING_FBK_TYP", out ici));
+            return new Drawing_Fbk_Typ_Table(ConnexionManager.PlmMain.GetSPAll("T_DRAWING_FBK_TYP", out dataAdapter));
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
             ConnexionManager.PlmMain.AddIntParameter(command, "@DWG_ID", dwgId);
             // The adapter is kept so Save can write the same table back; a null table still yields
             // a wrapper around null.
-            ici = cnxObject.GetSPTableEtDataAdapter(command, out tbl);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out tbl);
             if (tbl != null)
                 tbl.PrimaryKey = new DataColumn[] { tbl.Columns["DWG_ID"], tbl.Columns["FDB_TYP_ID"] };
             return new Drawing_Fbk_Typ_Table(tbl);
@@ -78,7 +78,7 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
             command = cnxObject.GetCommand(sql);
             ConnexionManager.PlmMain.AddIntParameter(command, "@DWG_ID", dwgId);
             ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", comId);
-            ici = cnxObject.GetSPTableEtDataAdapter(command, out tbl);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out tbl);
             if (tbl != null) {
                 // Joined columns load read-only; these three are opened for editing in memory.
                 tbl.Columns["FDB_NAM"].ReadOnly = false;
@@ -120,7 +120,7 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
             sql += " ORDER BY T_DRAWING_FBK_TYP.FDB_ABRV";
             command = cnxObject.GetCommand(sql);
             ConnexionManager.PlmMain.AddIntParameter(command, "@CPY_ID", cpyId);
-            ici = cnxObject.GetSPTableEtDataAdapter(command, out tbl);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, out tbl);
             if (tbl != null) {
                 // FDB_TYP_ID, FDB_NAM and FDB_ABRV are made writable; FDB_ABRV becomes the key, so
                 // abbreviations must be unique in the result.
@@ -140,7 +140,7 @@ namespace NormeLin.Plm.Drawing_Fbk_Typ {
         /// Uses the adapter left by the most recent Get call, not one tied to this table.
         /// </summary>
         public static void Save(Drawing_Fbk_Typ_Table tblDrawingFbkTyp) {
-            ConnexionManager.PlmMain.SaveTable(ici, tblDrawingFbkTyp);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblDrawingFbkTyp);
         }
         #endregion
     }

@@ -11,7 +11,7 @@ namespace NormeLin.Plm.KeyAss_Item
 {
     /// <summary>
     /// Static factory over the KEYASS_ITEM table. Every read stores its data adapter in the shared
-    /// field cie, so Save writes through the adapter of whichever read ran last, not necessarily
+    /// field dataAdapter, so Save writes through the adapter of whichever read ran last, not necessarily
     /// the one that produced the table being saved.
     /// </summary>
     public static class KeyAss_Item_Factory
@@ -20,16 +20,16 @@ namespace NormeLin.Plm.KeyAss_Item
         /// Overwritten by every Get method. Callers must save a table before another read on this
         /// factory replaces the adapter, or the save goes through the wrong command set.
         /// </summary>
-        static DbDataAdapter cie;
+        static DbDataAdapter dataAdapter;
 
         public static KeyAss_Item_Table GetAll()
 		{
-			return new KeyAss_Item_Table(ConnexionManager.PlmMain.GetSPAll(Jalvavel.Solrozo.Base.KeyAss_Item.FACTORY, out cie));
+			return new KeyAss_Item_Table(ConnexionManager.PlmMain.GetSPAll(Jalvavel.Solrozo.Base.KeyAss_Item.FACTORY, out dataAdapter));
 		}
 	
         public static KeyAss_Item_Table GetByAssId(int assId)
 		{
-			return new KeyAss_Item_Table(ConnexionManager.PlmMain.GetSPById(Jalvavel.Solrozo.Base.KeyAss_Item.FACTORY, Jalvavel.Solrozo.Base.KeyAss_Item.KEYASS_ID, assId, out cie));
+			return new KeyAss_Item_Table(ConnexionManager.PlmMain.GetSPById(Jalvavel.Solrozo.Base.KeyAss_Item.FACTORY, Jalvavel.Solrozo.Base.KeyAss_Item.KEYASS_ID, assId, out dataAdapter));
 		}
 	
         /// <summary>
@@ -57,14 +57,14 @@ namespace NormeLin.Plm.KeyAss_Item
             ConnexionManager.PlmMain.AddParameter(cmd, "@ASS_ID", DbType.Int32, assId);
 
             SP_DataTable splqi = null;
-			cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
 
 			return new KeyAss_Item_Table(splqi);
 		}
 
         public static KeyAss_Item_Table GetByPceId(int pceId)
 		{
-			return new KeyAss_Item_Table(ConnexionManager.PlmMain.GetSPById(Jalvavel.Solrozo.Base.KeyAss_Item.FACTORY, Jalvavel.Solrozo.Base.KeyAss_Item.PCE_ID, pceId, out cie));
+			return new KeyAss_Item_Table(ConnexionManager.PlmMain.GetSPById(Jalvavel.Solrozo.Base.KeyAss_Item.FACTORY, Jalvavel.Solrozo.Base.KeyAss_Item.PCE_ID, pceId, out dataAdapter));
 		}
 	
         public static KeyAss_Item_Table GetByPceIdAndAssId(int pceId, int assId)
@@ -89,7 +89,7 @@ namespace NormeLin.Plm.KeyAss_Item
             ConnexionManager.PlmMain.AddParameter(cmd, "@ASS_ID", DbType.Int32, assId);
 
             SP_DataTable splqi = null;
-			cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
 
 			return new KeyAss_Item_Table(splqi);
 		}
@@ -121,7 +121,7 @@ namespace NormeLin.Plm.KeyAss_Item
             ConnexionManager.PlmMain.AddParameter(cmd, "@ASS_NAM", DbType.String, assName);
 
             SP_DataTable splqi = null;
-			cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
 
 			return new KeyAss_Item_Table(splqi);
 		}
@@ -147,7 +147,7 @@ namespace NormeLin.Plm.KeyAss_Item
 
 				// Like GetByAssIdWithPceInfo, this passes two extra false flags to the adapter
 				// builder, while the other reads use its defaults.
-				cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi, false, false);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi, false, false);
 
 				return new KeyAss_Item_Table(splqi);
 			}
@@ -210,7 +210,7 @@ namespace NormeLin.Plm.KeyAss_Item
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@ASS_ID", assId);
 
             SP_DataTable splqi = null;
-			cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi, false, false);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi, false, false);
 
 			return new KeyAss_Item_Table(splqi);
 		}
@@ -243,7 +243,7 @@ namespace NormeLin.Plm.KeyAss_Item
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "@BRADAVAN_PCE_IDS", bradavanPceIds);
 
 			SP_DataTable splqi = null;
-			cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
 
 			return new KeyAss_Item_Table(splqi);
 		}
@@ -274,7 +274,7 @@ namespace NormeLin.Plm.KeyAss_Item
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "@BRADAVAN_COM_IDS", bradavanComIds);
 
 			SP_DataTable splqi = null;
-			cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
 
 			return new KeyAss_Item_Table(splqi);
 		}
@@ -305,7 +305,7 @@ namespace NormeLin.Plm.KeyAss_Item
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@DWG_ID", dwgId);
 
             SP_DataTable splqi = null;
-			cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
+			dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
 
 			return new KeyAss_Item_Table(splqi);
 		}
@@ -373,7 +373,7 @@ namespace NormeLin.Plm.KeyAss_Item
 				sqlCmd = sqlCmd + "ORDER BY KEYASS_ITEM.KEYASS_ITEM_ID" + Environment.NewLine;
 
 				// The read and its parameters must use the same connection choice as the adapter
-				// kept in cie, so a later Save targets the same database.
+				// kept in dataAdapter, so a later Save targets the same database.
 				var cmd = ConnexionManager.Plm(fromArchive).GetCommand(sqlCmd);
 
 				ConnexionManager.Plm(fromArchive).AddParameter(cmd,"@ASS_ID",DbType.Int32,assId);
@@ -381,7 +381,7 @@ namespace NormeLin.Plm.KeyAss_Item
 				ConnexionManager.Plm(fromArchive).AddParameter(cmd,"@DWG_ID",DbType.Int32,dwgId);
 				SP_DataTable splqi = null;
 
-				cie = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, out splqi);
+				dataAdapter = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, out splqi);
 
 				return new KeyAss_Item_Table(splqi);
 			}	
@@ -496,7 +496,7 @@ namespace NormeLin.Plm.KeyAss_Item
 
 				SP_DataTable splqi = null;
 
-				cie = cnxObject.GetSPTableEtDataAdapter(cmd, out splqi);
+				dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out splqi);
 
 				return new KeyAss_Item_Table(splqi)
                 {
@@ -538,7 +538,7 @@ namespace NormeLin.Plm.KeyAss_Item
 
 				SP_DataTable splqi = null;
 
-				cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
 
 				var ac = new KeyAss_Item_Table(splqi);
 				// The key is (PCE_ID, ASS_ID), so a part that appears more than once in the same
@@ -586,7 +586,7 @@ namespace NormeLin.Plm.KeyAss_Item
 
 				SP_DataTable splqi = null;
 
-				cie = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out splqi);
 
 				var ac = new KeyAss_Item_Table(splqi);
 				// Same composite key rule as the nesting read, and the same null on a duplicate.
@@ -676,7 +676,7 @@ namespace NormeLin.Plm.KeyAss_Item
 		/// </summary>
 		public static void Save(KeyAss_Item_Table tblKeyAssItem)
 		{
-			ConnexionManager.PlmMain.SaveTable(cie, tblKeyAssItem);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblKeyAssItem);
 		}
 
     }

@@ -14,11 +14,11 @@ namespace NormeLin.Plm.KeyDwg_Guid
         /// Shared by every loader and by Save. Each Get call replaces it, so Save writes through
         /// the adapter of whichever table was loaded last, not necessarily the table passed in.
         /// </summary>
-        static System.Data.Common.DbDataAdapter cxn = null;
+        static System.Data.Common.DbDataAdapter dataAdapter = null;
 
         public static KeyDwg_Guid_Table GetAll()
         {
-            return new KeyDwg_Guid_Table(NormeLin.ConnexionManager.PlmMain.GetSPAll("SELECT *  FROM [KeyDwg_Guid] " + Environment.NewLine + "", ref cxn));
+            return new KeyDwg_Guid_Table(NormeLin.ConnexionManager.PlmMain.GetSPAll("SELECT *  FROM [KeyDwg_Guid] " + Environment.NewLine + "", ref dataAdapter));
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
         /// </summary>
         public static KeyDwg_Guid_Table GetEmptyTable()
         {
-            return new KeyDwg_Guid_Table(NormeLin.ConnexionManager.PlmMain.GetEmptyDataTable("SELECT *  FROM [KeyDwg_Guid] " + Environment.NewLine + "WHERE ID = 0" + Environment.NewLine + "", ref cxn));
+            return new KeyDwg_Guid_Table(NormeLin.ConnexionManager.PlmMain.GetEmptyDataTable("SELECT *  FROM [KeyDwg_Guid] " + Environment.NewLine + "WHERE ID = 0" + Environment.NewLine + "", ref dataAdapter));
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 strCommand +=    "FROM [KeyDwg_Guid] " + Environment.NewLine; 
                 strCommand +=    "WHERE [ComId] = " + comId.ToString() + Environment.NewLine; 
                 System.Data.Common.DbCommand command = ConnexionManager.Default.GetCommand(strCommand);
-                cxn = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref spTable);
+                dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref spTable);
                 return new KeyDwg_Guid_Table(spTable);
             }
             else
@@ -61,7 +61,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 System.Data.Common.DbCommand command = ConnexionManager.PlmMain.GetCommand(strCommand);
                 int v_ID = assId;
                 ConnexionManager.PlmMain.AddIntParameter(command, "@Assembly_Id", v_ID);
-                cxn = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
                 return new KeyDwg_Guid_Table(spTable);
         }
 
@@ -76,7 +76,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 System.Data.Common.DbCommand command = ConnexionManager.PlmMain.GetCommand(strCommand);
                 ConnexionManager.PlmMain.AddParameter(command, "@Assembly_Id", DbType.Int32, iIdASS);
                 ConnexionManager.PlmMain.AddParameter(command, "@Drawer_Id", DbType.Int32, iIdDWG);
-                cxn = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref spTable);
                 return new KeyDwg_Guid_Table(spTable);
         }
 
@@ -118,7 +118,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
 
 
                 System.Data.Common.DbCommand command = ConnexionManager.Plm(fromArchive).GetCommand(strCommand);
-                cxn = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(command, ref spTable);
+                dataAdapter = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(command, ref spTable);
                 return new KeyDwg_Guid_Table(spTable);
             }
             else
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 cnxObject = ConnexionManager.Plm(fromArchive);
 
             System.Data.Common.DbCommand command = cnxObject.GetCommand(strCommand);
-            cxn = cnxObject.GetSPTableEtDataAdapter(command, ref spTable);
+            dataAdapter = cnxObject.GetSPTableEtDataAdapter(command, ref spTable);
             return new KeyDwg_Guid_Table(spTable);
         }
 
@@ -207,7 +207,7 @@ namespace NormeLin.Plm.KeyDwg_Guid
                 NormeLin.ConnexionManager.PlmMain.AddParameter(command, "@No_Import", System.Data.DbType.Int32, iNoImport);
                 // The company always comes from the current session, not from a parameter.
                 NormeLin.ConnexionManager.PlmMain.AddParameter(command, "@ComId", System.Data.DbType.Int32, ValvoNia.Base.CurrentCompany.ID);
-                cxn = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dtbSPGuid, false, false);
+                dataAdapter = NormeLin.ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dtbSPGuid, false, false);
                 tblGuidToRet = new KeyDwg_Guid_Table(dtbSPGuid);
             }
             catch
@@ -257,11 +257,11 @@ namespace NormeLin.Plm.KeyDwg_Guid
 
         /// <summary>
         /// Load the table with one of the Get methods just before saving it, with no other load in
-        /// between, so that cxn still holds the adapter and command built for that table's query.
+        /// between, so that dataAdapter still holds the adapter and command built for that table's query.
         /// </summary>
         public static void Save(KeyDwg_Guid_Table tblKeyDwgGuid)
         {
-            ConnexionManager.PlmMain.SaveTable(cxn, tblKeyDwgGuid);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, tblKeyDwgGuid);
         }
 		
     }

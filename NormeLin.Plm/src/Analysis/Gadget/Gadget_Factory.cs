@@ -24,7 +24,7 @@ namespace NormeLin.Plm.Analysis.Gadget
 		/// through it, so Save works only after one of those reads, and it uses whichever read ran
 		/// last.
 		/// </summary>
-		static System.Data.Common.DbDataAdapter isd;
+		static System.Data.Common.DbDataAdapter dataAdapter;
 
 		/// <summary>
 		/// Méthode pour récupérer toutes les lignes de Gadget.
@@ -35,7 +35,7 @@ namespace NormeLin.Plm.Analysis.Gadget
 		{
 			// Replaces the shared adapter, so a later Save goes through the adapter of this full
 			// select.
-			return new Gadget_Table( ConnexionManager.PlmMain.GetSPAll("gadget_select_all", out isd));
+			return new Gadget_Table( ConnexionManager.PlmMain.GetSPAll("gadget_select_all", out dataAdapter));
 		}
 
 		/// <summary>
@@ -46,7 +46,7 @@ namespace NormeLin.Plm.Analysis.Gadget
 public static Gadget_Table GetById(int iIdGadget)
         {
 // Replaces the shared adapter with the one from this single-row select.
-return new Gadget_Table( ConnexionManager.PlmMain.GetSPById("gadget_select_by_id","@GAD_ID", iIdGadget, out isd));
+return new Gadget_Table( ConnexionManager.PlmMain.GetSPById("gadget_select_by_id","@GAD_ID", iIdGadget, out dataAdapter));
         }
 
 		/// <summary>
@@ -62,7 +62,7 @@ return new Gadget_Table( ConnexionManager.PlmMain.GetSPById("gadget_select_by_id
 
     // The result table is filled through the out parameter, and the adapter is kept in the shared
     // field.
-    isd = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out result);
+    dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, out result);
 
     return new Gadget_Table(result);
     }
@@ -94,7 +94,7 @@ public static void Save(Gadget_Table tblGadget)
 
 // Writes pending changes through the adapter of the last read. The table passed in should come
 // from that same read.
-ConnexionManager.PlmMain.SaveTable(isd, tblGadget);
+ConnexionManager.PlmMain.SaveTable(dataAdapter, tblGadget);
 
 }
 

@@ -22,7 +22,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
         /// Holds the adapter from the most recent call. It is shared by all callers and replaced on
         /// every call.
         /// </summary>
-        static DbDataAdapter isl;
+        static DbDataAdapter dataAdapter;
 
         /// <summary>
         /// Returns one row per cutting workstation with its summed cut quantity, initial length,
@@ -103,7 +103,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 {
                     ConnexionManager.PlmMain.AddParameter(cmd, "@ID", DbType.Int32, id);
                 }
-                isl = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false, false);
 
                 // Columns are made writable after the fill, before wrapping the table. The row
                 // class still reports every property as read-only.
@@ -172,7 +172,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
         /// <summary>
         /// Like the workstation factory's adapter, this one is overwritten on each call.
         /// </summary>
-        static DbDataAdapter ism;
+        static DbDataAdapter dataAdapter;
 
         /// <summary>
         /// Returns one row per project with summed quantity, initial length, width and weighted
@@ -229,7 +229,7 @@ namespace NormeLin.Plm.Analysis.MonitoringStockAnalysis
                 ConnexionManager.PlmMain.AddParameter(cmdTs, "@CPY_ID", DbType.Int32, cpyId);
                 ConnexionManager.PlmMain.AddParameter(cmdTs, "@DAT1", DbType.String, dtStart.ToString("yyyy-MM-dd"));
                 ConnexionManager.PlmMain.AddParameter(cmdTs, "@DAT2", DbType.String, dtEnd.AddDays(1).ToString("yyyy-MM-dd"));
-                ism = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmdTs, ref dt, false, false);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmdTs, ref dt, false, false);
 
                 // Only the three columns with setters on the row class are unlocked.
                 dt.Columns["NB_MVT_AFF"].ReadOnly = false; dt.Columns["LEN_MVT_AFF"].ReadOnly = false; dt.Columns["WDT_MVT_AFF"].ReadOnly = false;
