@@ -15,22 +15,22 @@ using ValvoNia.Base.ProgressMonitor;
 namespace NormeLin.Plm.FabjobPi
 {
 	/// <summary>
-	/// Data access for FPI rows. Every read stores its adapter in the shared static cce, and Save
+	/// Data access for FPI rows. Every read stores its adapter in the shared static dataAdapter, and Save
 	/// writes through whichever adapter was stored last, so a table should be saved before another
 	/// read replaces it.
 	/// </summary>
 	public static class FabjobPi_Factory
 	{
-		static System.Data.Common.DbDataAdapter cce;
+		static System.Data.Common.DbDataAdapter dataAdapter;
 
 		public static FabjobPi_Table GetAll()
 		{
-			return new FabjobPi_Table(ConnexionManager.PlmMain.GetSPAll(Sps.FabJobPi__FabJobPi_List, out cce));
+			return new FabjobPi_Table(ConnexionManager.PlmMain.GetSPAll(Sps.FabJobPi__FabJobPi_List, out dataAdapter));
 		}
 
 		public static FabjobPi_Table GetById(int fpiId)
 		{
-			return new FabjobPi_Table(ConnexionManager.PlmMain.GetSPById(Sps.FabJobPi__FabJobPi_GetById, FabjobPi_Table.Description.Fields.FJP_ID, fpiId, out cce));
+			return new FabjobPi_Table(ConnexionManager.PlmMain.GetSPById(Sps.FabJobPi__FabJobPi_GetById, FabjobPi_Table.Description.Fields.FJP_ID, fpiId, out dataAdapter));
 		}
 
 		public static FabjobPi_Table GetByMefId(int MefId)
@@ -49,7 +49,7 @@ namespace NormeLin.Plm.FabjobPi
 
 				// Replaces the shared adapter used by Save; any failure here or above yields null
 				// rather than an exception.
-				cce = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ds);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ds);
 				tbl = new FabjobPi_Table(ds);
 			}
 			catch
@@ -95,7 +95,7 @@ namespace NormeLin.Plm.FabjobPi
 				cmd = ConnexionManager.PlmMain.GetCommand(sqlcmd);
 				ConnexionManager.PlmMain.AddParameter(cmd, "@MEF_ID", DbType.Int32, mefId);
 
-				cce = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ds);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ds);
 				tbl = new FabjobPi_Table(ds);
 			}
 			catch
@@ -122,7 +122,7 @@ namespace NormeLin.Plm.FabjobPi
 				cmd = ConnexionManager.PlmMain.GetCommand(sqlcmd);
 				ConnexionManager.PlmMain.AddIntListParameter(cmd, "@WhereMefIds", mefIds);
 
-				cce = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ds);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ds);
 				tbl = new FabjobPi_Table(ds);
 			}
 			catch
@@ -135,7 +135,7 @@ namespace NormeLin.Plm.FabjobPi
 
 		public static void SetAll(SOLVEVAN_Table tbl)
 		{
-			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(Sps.FabJobPi__FabJobPi_SetAll, out cce));
+			tbl.SetTable(ConnexionManager.PlmMain.GetSPAll(Sps.FabJobPi__FabJobPi_SetAll, out dataAdapter));
 		}
 
 		public static void DeleteAll()
@@ -154,7 +154,7 @@ namespace NormeLin.Plm.FabjobPi
 		/// </summary>
 		public static void Save(FabjobPi_Table tblFabjonPi)
 		{
-			ConnexionManager.PlmMain.SaveTable(cce, tblFabjonPi);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblFabjonPi);
 		}
 	}
 

@@ -23,7 +23,7 @@ namespace NormeLin.Plm.GrpFabPrefix
         /// Shared by every load method; Save writes through whichever adapter was set by the most
         /// recent load, so load and save the same table in sequence.
         /// </summary>
-        static DbDataAdapter dpq;
+        static DbDataAdapter dataAdapter;
 
         #region RequeteGetGrpPrefix
         /// <summary>
@@ -54,7 +54,7 @@ namespace NormeLin.Plm.GrpFabPrefix
 
         public static GrpFabPrefix_Table GetById(int iIdFabPrefix)
         {
-            return new GrpFabPrefix_Table(ConnexionManager.PlmMain.GetSPById("SelectProd_Grp_Def_Prefix", "PROD_GRP_DEF_PREFIX", iIdFabPrefix, ref dpq, ""));
+            return new GrpFabPrefix_Table(ConnexionManager.PlmMain.GetSPById("SelectProd_Grp_Def_Prefix", "PROD_GRP_DEF_PREFIX", iIdFabPrefix, ref dataAdapter, ""));
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace NormeLin.Plm.GrpFabPrefix
         {
             // The stored procedure result is re-sorted here, so callers always get rows ordered by
             // GDP_POSITION ascending, whatever order the database returned.
-            GrpFabPrefix_Table grp = new GrpFabPrefix_Table(ConnexionManager.PlmMain.GetSPById("SelectProd_Grp_Def_Prefix_ForProdGrp", "PROD_GRP_DEF_PREFIX_GRP", iIdGrpFabPrefix, ref dpq, ""));
+            GrpFabPrefix_Table grp = new GrpFabPrefix_Table(ConnexionManager.PlmMain.GetSPById("SelectProd_Grp_Def_Prefix_ForProdGrp", "PROD_GRP_DEF_PREFIX_GRP", iIdGrpFabPrefix, ref dataAdapter, ""));
             PropertyDescriptor prop = TypeDescriptor.GetProperties(typeof(GrpFabPrefix_Row))["GDP_POSITION"];
             grp.Sort(prop, ListSortDirection.Ascending);
             return grp;
@@ -76,7 +76,7 @@ namespace NormeLin.Plm.GrpFabPrefix
         {
             SP_DataTable dtt = null;
             // Replaces the shared adapter, so a later Save targets the table loaded here.
-            GrpFabPrefix_Factory.dpq = ConnexionManager.PlmMain.GetSPTableEtDataAdapter("SelectProd_Grp_Def_PrefixAll", ref dtt);
+            GrpFabPrefix_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter("SelectProd_Grp_Def_PrefixAll", ref dtt);
             return new GrpFabPrefix_Table(dtt);
 
         }
@@ -86,14 +86,14 @@ namespace NormeLin.Plm.GrpFabPrefix
             DbCommand sqlCom = ConnexionManager.PlmMain.GetCommand(RequeteGetGrpPrefixeForCompany(iIdCompany));
             SP_DataTable dtt = null;
             // The adapter built from this ad hoc query also becomes the shared one used by Save.
-            GrpFabPrefix_Factory.dpq = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCom, ref dtt);
+            GrpFabPrefix_Factory.dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(sqlCom, ref dtt);
 
             return dtt;
         }
 
         public static void Save(GrpFabPrefix_Table tblGrpPrefix)
         {
-            ConnexionManager.PlmMain.SaveTable(GrpFabPrefix_Factory.dpq, tblGrpPrefix);
+            ConnexionManager.PlmMain.SaveTable(GrpFabPrefix_Factory.dataAdapter, tblGrpPrefix);
         }
 
         /// <summary>

@@ -12,13 +12,13 @@ namespace NormeLin.Plm.Nesting_Gap
 {
     /// <summary>
     /// Static factory for Nesting_Gap rows; every load stores its data adapter in the shared field
-    /// enh, which Save later reuses.
+    /// dataAdapter, which Save later reuses.
     /// </summary>
     public static class Nesting_Gap_Factory
     {
         #region members
         // ReSharper disable once InconsistentNaming
-        static System.Data.Common.DbDataAdapter enh;
+        static System.Data.Common.DbDataAdapter dataAdapter;
         #endregion members
 
         #region crud commands
@@ -27,11 +27,11 @@ namespace NormeLin.Plm.Nesting_Gap
             //---------------------------------------------------------------
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            return new Nesting_Gap_Table(cnxObject.GetSPAll("SP_GET_ALL_Nesting_Gap", ref enh));
+            return new Nesting_Gap_Table(cnxObject.GetSPAll("SP_GET_ALL_Nesting_Gap", ref dataAdapter));
         }
         public static Nesting_Gap_Table GetById(int nesId)
         {
-            return new Nesting_Gap_Table(ConnexionManager.PlmMain.GetSPById("SP_GET_Nesting_Gap_BY_ID", "@nesId", nesId, ref enh));
+            return new Nesting_Gap_Table(ConnexionManager.PlmMain.GetSPById("SP_GET_Nesting_Gap_BY_ID", "@nesId", nesId, ref dataAdapter));
         }
         public static Nesting_Gap_Table GetByNesBon(int nesBon)
         {
@@ -50,7 +50,7 @@ namespace NormeLin.Plm.Nesting_Gap
                 ConnexionManager.PlmMain.AddIntParameter(command, "@statutNest", -1);
 
                 SP_DataTable table = null;
-                enh = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table);
                 // Marks the nesInt columns writable when the query returns them, so callers can
                 // edit those values on the loaded table.
                 ReadOnlyToFalse(table);
@@ -79,7 +79,7 @@ namespace NormeLin.Plm.Nesting_Gap
                 var command = ConnexionManager.Default.GetCommand(sqlCommand);
 
                 SP_DataTable table = null;
-                enh = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref table, false, false);
+                dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref table, false, false);
                 return new Nesting_Gap_Table(table);
             }
             catch (Exception e) { Log.WriteLog(e, "", "",false); return null; }
@@ -122,7 +122,7 @@ namespace NormeLin.Plm.Nesting_Gap
 
             var command = ConnexionManager.PlmMain.GetCommand(sqlCommand);
             SP_DataTable table = null;
-            enh = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table, false);
+            dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref table, false);
             return new Nesting_Gap_Table(table);
         }
         private static void ReadOnlyToFalse(SP_DataTable table)
@@ -155,10 +155,10 @@ namespace NormeLin.Plm.Nesting_Gap
             //---------------------------------------------------------------
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            // Save writes through whichever adapter the most recent load left in enh, so the table
+            // Save writes through whichever adapter the most recent load left in dataAdapter, so the table
             // passed in should come from the latest load; a load of another shape in between
             // changes the adapter used.
-            cnxObject.SaveTable(enh, tblNesting_Gap);
+            cnxObject.SaveTable(dataAdapter, tblNesting_Gap);
         }
         #endregion crud commands
 

@@ -49,12 +49,12 @@ namespace NormeLin.Plm.PartContour
 		/// Shared by all reads. Save uses whatever adapter the latest Get call stored, so loading
 		/// and saving must happen in pairs.
 		/// </summary>
-		static System.Data.Common.DbDataAdapter cce;
+		static System.Data.Common.DbDataAdapter dataAdapter;
 
 
 		public static void Save(PartContour_Table ctrTable)
 		{
-			ConnexionManager.PlmMain.SaveTable(cce, ctrTable);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, ctrTable);
 		}
 
 		public static int NbRows()
@@ -88,18 +88,18 @@ namespace NormeLin.Plm.PartContour
 
 		public static PartContour_Table GetEmptyTable()
 		{
-			return new PartContour_Table(ConnexionManager.PlmMain.GetEmptyDataTable(PartContour_Table.Name, out cce));
+			return new PartContour_Table(ConnexionManager.PlmMain.GetEmptyDataTable(PartContour_Table.Name, out dataAdapter));
 		}
 
 		public static PartContour_Table GetAll()
 		{
-			return new PartContour_Table(ConnexionManager.PlmMain.GetSPAll(Sps.Data__PartContour_GetAll, out cce));
+			return new PartContour_Table(ConnexionManager.PlmMain.GetSPAll(Sps.Data__PartContour_GetAll, out dataAdapter));
 		}
 
 		public static PartContour_Table GetById(int pceId)
 		{
 			// The procedure name is passed where other factories pass the table name.
-			return new PartContour_Table(ConnexionManager.PlmMain.GetSPById(Sps.Data_PartContour_Get_ById, "dbo.TM__SP_PartContour_GetById", pceId, out cce));
+			return new PartContour_Table(ConnexionManager.PlmMain.GetSPById(Sps.Data_PartContour_Get_ById, "dbo.TM__SP_PartContour_GetById", pceId, out dataAdapter));
 		}
 
 		/// <summary>
@@ -122,7 +122,7 @@ namespace NormeLin.Plm.PartContour
 				// must match that type's columns.
 				ConnexionManager.PlmMain.AddTableParameter(cmd, "@PartIds", partList, "dbo.PartId");
 
-				cce = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ds);
+				dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out ds);
 				tbl = new PartContour_Table(ds);
 			}
 			catch (Exception ex)

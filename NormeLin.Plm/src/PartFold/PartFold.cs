@@ -35,7 +35,7 @@ namespace NormeLin.Plm.PartFold
     }
 
     /// <summary>
-    /// Loads, counts, deletes and saves PART_FOLD rows; the shared adapter cch is set by each
+    /// Loads, counts, deletes and saves PART_FOLD rows; the shared adapter dataAdapter is set by each
     /// loader and used by Save.
     /// </summary>
     public static class PartFold_Factory
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.PartFold
         /// Adapter from the last load; Save uses it, so a table should be saved after its own load
         /// and before another loader replaces it.
         /// </summary>
-        static DbDataAdapter cch;
+        static DbDataAdapter dataAdapter;
 
         /// <summary>
         /// Saves through the adapter from the most recent load, not necessarily the one that filled
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.PartFold
         /// </summary>
         public static void Save(PartFold_Table fldTable)
         {
-            ConnexionManager.PlmMain.SaveTable(cch, fldTable);
+            ConnexionManager.PlmMain.SaveTable(dataAdapter, fldTable);
         }
 
         public static int NbRows()
@@ -84,17 +84,17 @@ namespace NormeLin.Plm.PartFold
 
         public static PartFold_Table GetEmptyTable()
         {
-            return new PartFold_Table(ConnexionManager.PlmMain.GetEmptyDataTable(PartFold_Table.Name, out cch));
+            return new PartFold_Table(ConnexionManager.PlmMain.GetEmptyDataTable(PartFold_Table.Name, out dataAdapter));
         }
 
         public static PartFold_Table GetAll()
         {
-            return new PartFold_Table(ConnexionManager.PlmMain.GetSPAll("[PART].[PART_FOLD_GET_ALL]", out cch));   
+            return new PartFold_Table(ConnexionManager.PlmMain.GetSPAll("[PART].[PART_FOLD_GET_ALL]", out dataAdapter));   
         }
         
         public static PartFold_Table GetById(int pceId)
         {
-            return new PartFold_Table(ConnexionManager.PlmMain.GetSPById("[PART].[PART_FOLD_GET_BY_ID]", "@PCE_ID", pceId, out cch, ""));   
+            return new PartFold_Table(ConnexionManager.PlmMain.GetSPById("[PART].[PART_FOLD_GET_BY_ID]", "@PCE_ID", pceId, out dataAdapter, ""));   
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace NormeLin.Plm.PartFold
                 cmd = ConnexionManager.PlmMain.GetCommand(cd);
                 ConnexionManager.PlmMain.AddTableParameter(cmd, "@partList", partList, "[PARCELAS_LIST]");
                 // Keeps this query's adapter so a later Save writes back through it.
-                cch = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+                dataAdapter = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
             }
             catch {
                 throw;

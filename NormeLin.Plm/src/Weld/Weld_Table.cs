@@ -41,12 +41,12 @@ namespace NormeLin.Plm.Weld
 		/// Overwritten by every GetWeldEmpty or GetWeldByPrsId call; saving an earlier table after
 		/// a later load uses the later adapter.
 		/// </summary>
-		static DbDataAdapter dae;
+		static DbDataAdapter dataAdapter;
 		/// <summary>
 		/// Passing -1 as the id asks for a table with the weld schema; the adapter it fills becomes
 		/// the one Save will use.
 		/// </summary>
-		public static Weld_Table GetWeldEmpty() {return new Weld_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(608502), lm.iwe(608459), -1, ref dae));}
+		public static Weld_Table GetWeldEmpty() {return new Weld_Table(ConnexionManager.PlmMain.GetSPById(lm.iwe(608502), lm.iwe(608459), -1, ref dataAdapter));}
 		/// <summary>
 		/// Loads all welds of one part, binding prsId as a typed Int32 parameter rather than
 		/// pasting it into the query text.
@@ -69,7 +69,7 @@ namespace NormeLin.Plm.Weld
 			SP_DataTable sp=null;
 			// Fills sp and replaces the shared adapter, so Save afterwards writes back to this
 			// query's source.
-			dae=ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref sp);
+			dataAdapter=ConnexionManager.PlmMain.GetSPTableEtDataAdapter(dbc, ref sp);
 			return new Weld_Table(sp);
 
 		}
@@ -79,7 +79,7 @@ namespace NormeLin.Plm.Weld
 		/// </summary>
 		public static void Save(Weld_Table tblWeld)
 		{
-			ConnexionManager.PlmMain.SaveTable(dae, tblWeld);
+			ConnexionManager.PlmMain.SaveTable(dataAdapter, tblWeld);
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace NormeLin.Plm.WsMacro
 		/// adapter was stored most recently, so save a table before loading another through this
 		/// class.
 		/// </summary>
-		static DbDataAdapter bpg;
+		static DbDataAdapter dataAdapter;
 
 		#endregion
 
@@ -24,7 +24,7 @@ namespace NormeLin.Plm.WsMacro
 		public static WsMacroPosition_Table GetAll(ConnectionMsSql cnxObject = null)
 		{
 			if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
-			return new WsMacroPosition_Table(cnxObject.GetSPAll(lm.iwe(404353), out bpg));
+			return new WsMacroPosition_Table(cnxObject.GetSPAll(lm.iwe(404353), out dataAdapter));
 		}
 
 		#endregion
@@ -48,7 +48,7 @@ namespace NormeLin.Plm.WsMacro
 		public static WsMacroPosition_Table GetEmptyTable(ConnectionMsSql cnxObject = null)
 		{
 			if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
-			return new WsMacroPosition_Table(cnxObject.GetEmptyDataTable(lm.iwe(404306), out bpg));
+			return new WsMacroPosition_Table(cnxObject.GetEmptyDataTable(lm.iwe(404306), out dataAdapter));
 		}
 
 		#endregion
@@ -75,7 +75,7 @@ namespace NormeLin.Plm.WsMacro
 			cnxObject.AddIntParameter(cmd,lm.iwe(404185), wsId);
 			// Replaces the shared adapter, so a later Save writes through the command of this
 			// query.
-			bpg = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
 			return new WsMacroPosition_Table(dt);
 		}
 
@@ -100,7 +100,7 @@ namespace NormeLin.Plm.WsMacro
 			DbCommand cmd = cnxObject.GetCommand(sSql);
 			SP_DataTable dt = null;
 			cnxObject.AddIntParameter(cmd,lm.iwe(404868), cpyId);
-			bpg = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cmd, out dt);
 			return new WsMacroPosition_Table(dt);
 		}
 
@@ -114,7 +114,7 @@ namespace NormeLin.Plm.WsMacro
 		public static void Save(WsMacroPosition_Table tbl, ConnectionMsSql cnxObject = null)
 		{
 			if (cnxObject == null) cnxObject = ConnexionManager.PlmMain;
-			cnxObject.SaveTable(bpg, tbl);
+			cnxObject.SaveTable(dataAdapter, tbl);
 		}
 
 		#endregion

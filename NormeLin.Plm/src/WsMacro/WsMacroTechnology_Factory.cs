@@ -12,16 +12,16 @@ namespace NormeLin.Plm.WsMacro
 		/// Shared by every load method and by Save; only one loaded table per process can be saved
 		/// correctly at a time.
 		/// </summary>
-		static System.Data.Common.DbDataAdapter bpc;
+		static System.Data.Common.DbDataAdapter dataAdapter;
 
 		public static WsMacroTechnology_Table GetAll(ConnectionMsSql cnxObject = null)
 		{
 			if (cnxObject == null)
 				cnxObject = ConnexionManager.PlmMain;
 
-			// The adapter returned here replaces the shared one in bpc, so a later Save writes
+			// The adapter returned here replaces the shared one in dataAdapter, so a later Save writes
 			// back through the adapter of whichever load ran last.
-			return new WsMacroTechnology_Table(cnxObject.GetSPAll(global::lm.iwe(422487), out bpc));
+			return new WsMacroTechnology_Table(cnxObject.GetSPAll(global::lm.iwe(422487), out dataAdapter));
 		}
 
 		public static void DeleteAll(ConnectionMsSql cnxObject = null)
@@ -37,7 +37,7 @@ namespace NormeLin.Plm.WsMacro
 			if (cnxObject == null)
 				cnxObject = ConnexionManager.PlmMain;
 
-			return new WsMacroTechnology_Table(cnxObject.GetEmptyDataTable(global::lm.iwe(422415), out bpc));
+			return new WsMacroTechnology_Table(cnxObject.GetEmptyDataTable(global::lm.iwe(422415), out dataAdapter));
 		}
 
 		public static WsMacroTechnology_Table GetByWsId(int wsId, ConnectionMsSql cnxObject = null) 
@@ -53,7 +53,7 @@ namespace NormeLin.Plm.WsMacro
 			// The command comes from the passed connection, or from PlmMain when none is passed.
 			System.Data.Common.DbCommand cm = cnxObject.GetCommand(set);
 			cnxObject.AddIntParameter(cm, global::lm.iwe(423426), wsId);
-			bpc = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
 
 			return new WsMacroTechnology_Table(spd); 
 		}
@@ -73,7 +73,7 @@ namespace NormeLin.Plm.WsMacro
 				global::lm.iwe(393309) + Environment.NewLine;
 			System.Data.Common.DbCommand cm = cnxObject.GetCommand(slct);
 			cnxObject.AddIntParameter(cm, global::lm.iwe(393903), cpyId);
-			bpc = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
 
 			return new WsMacroTechnology_Table(spd);
 		}
@@ -116,7 +116,7 @@ namespace NormeLin.Plm.WsMacro
 			else
 				throw new ArgumentOutOfRangeException(global::lm.iwe(400988));
 
-			bpc = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
 			return new WsMacroTechnology_Table(spd);
 		}
 
@@ -139,7 +139,7 @@ namespace NormeLin.Plm.WsMacro
 			else if (cpyId > 0)
 				cnxObject.AddIntParameter(cm, global::lm.iwe(402737), cpyId);
 
-			bpc = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
+			dataAdapter = cnxObject.GetSPTableEtDataAdapter(cm, out spd);
 			// The two-column key lets callers find rows by pair; a duplicate pair in the result
 			// makes setting the key throw.
 			spd.PrimaryKey = new System.Data.DataColumn[]
@@ -158,7 +158,7 @@ namespace NormeLin.Plm.WsMacro
 			if (cnxObject == null)
 				cnxObject = ConnexionManager.PlmMain;
 
-			cnxObject.SaveTable(bpc, tbl);
+			cnxObject.SaveTable(dataAdapter, tbl);
 		}
 
 	}

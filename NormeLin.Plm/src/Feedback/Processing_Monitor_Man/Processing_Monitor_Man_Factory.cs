@@ -19,7 +19,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man
 						/// applies changes with the adapter of the most recent read, so the table
 						/// being saved must come from that read.
 						/// </summary>
-						static DbDataAdapter hwd;
+						static DbDataAdapter dataAdapter;
 				
 		
 						/// <summary>
@@ -30,8 +30,8 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man
 			GetAll()
 		{
 			// Reads the whole VE_Processing_Monitor_Man view through a stored procedure. The
-			// adapter kept in hwd then belongs to this result.
-			return new Processing_Monitor_Man_Table(ConnexionManager.PlmMain.GetSPAll("GetAll_VE_Processing_Monitor_Man", ref hwd));
+			// adapter kept in dataAdapter then belongs to this result.
+			return new Processing_Monitor_Man_Table(ConnexionManager.PlmMain.GetSPAll("GetAll_VE_Processing_Monitor_Man", ref dataAdapter));
 		}
 		
 				
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man
 		{
 			// Returns a table rather than a single row. When no row has this id, the table is
 			// empty.
-			return new Processing_Monitor_Man_Table(ConnexionManager.PlmMain.GetSPById("GetById_Processing_Monitor_Man", "Param__ID", pmmId, ref hwd));
+			return new Processing_Monitor_Man_Table(ConnexionManager.PlmMain.GetSPById("GetById_Processing_Monitor_Man", "Param__ID", pmmId, ref dataAdapter));
 		}
 
 				/// <summary>
@@ -55,7 +55,7 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man
 		{
 			// The stored procedure receives the id under the name "PscID", whatever the C#
 			// argument is called.
-			return new Processing_Monitor_Man_Table(ConnexionManager.PlmMain.GetSPById("GetByPscIdP_Processing_Monitor_Man", "PscID", pcsId, ref hwd));
+			return new Processing_Monitor_Man_Table(ConnexionManager.PlmMain.GetSPById("GetByPscIdP_Processing_Monitor_Man", "PscID", pcsId, ref dataAdapter));
 		}		
 		
 				
@@ -118,7 +118,7 @@ query.Append(System.Environment.NewLine);
 			SP_DataTable tbl = null;
 			// A single parameter serves both occurrences of @mefId in the text.
 			ConnexionManager.Default.AddParameter(cmd, "@mefId", DbType.Int32, mefId);
-			hwd = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
+			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
 			// The table is renamed to T_Feedback after loading. Code that looks the table up by
 			// name sees this name, not the name of the view.
 			tbl.TableName = "T_Feedback";
@@ -160,7 +160,7 @@ query.Append(System.Environment.NewLine);
 			// The list is bound through the PlmMain helper, while the command and the read use
 			// Default.
 			ConnexionManager.PlmMain.AddIntListParameter(cmd, "@Ids", objIds);
-			hwd = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
+			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
 			tbl.TableName = "T_Feedback";
 
 			return new Processing_Monitor_Man_Table(tbl);
@@ -250,10 +250,10 @@ query.Append(System.Environment.NewLine);
 		public static void Save(Processing_Monitor_Man_Table tblProcessing_Monitor_Man, ConnectionFlavorBase cnxObject = null)
 		{
 			// Without a connection the default one is used. The adapter is still the one kept in
-			// hwd, so the read and the save should go through the same connection.
+			// dataAdapter, so the read and the save should go through the same connection.
 			if (cnxObject == null)
 				cnxObject = ConnexionManager.Default;
-				cnxObject.SaveTable(hwd, tblProcessing_Monitor_Man);
+				cnxObject.SaveTable(dataAdapter, tblProcessing_Monitor_Man);
 		}
 
 		/// <summary>
@@ -497,7 +497,7 @@ query.Append(System.Environment.NewLine);
 			ConnexionManager.Default.AddParameter(cmd, "@wsId", DbType.Int32, wsId);
 			ConnexionManager.Default.AddParameter(cmd, "@EmpId", DbType.Int32, empId);
 			
-			hwd = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
+			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
 			
 			return tbl;
 		}
@@ -636,7 +636,7 @@ query.Append(System.Environment.NewLine);
 			ConnexionManager.Default.AddParameter(cmd, "@wsId", DbType.Int32, wsId);
 			ConnexionManager.Default.AddParameter(cmd, "@EmpId", DbType.Int32, empId);
 			
-			hwd = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
+			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
 			return tbl;
 		}
 
@@ -711,7 +711,7 @@ query.Append(System.Environment.NewLine);
 			ConnexionManager.Default.AddParameter(cmd, "@wsId", DbType.Int32, wsId);
 			ConnexionManager.Default.AddParameter(cmd, "@EmpId", DbType.Int32, empId);
 			
-			hwd = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
+			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
 			return tbl;
 		}
 		
@@ -756,7 +756,7 @@ query.Append(System.Environment.NewLine);
 
 			// The id list goes into @pcsId, which the IN clause above uses.
 			ConnexionManager.PlmMain.AddIntListParameter(cmd, "@pcsId", pcsIdList);
-			hwd = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
+			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
 			return tbl;
 		}
 
@@ -771,7 +771,7 @@ query.Append(System.Environment.NewLine);
 			DbCommand cmd = ConnexionManager.Default.GetCommand(query);
 
 			ConnexionManager.PlmMain.AddIntListParameter(cmd, "@pcsId", pcsIdList);
-			hwd = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl, false, false);
+			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl, false, false);
 			return tbl;
 		}
 
@@ -882,10 +882,10 @@ query.Append(System.Environment.NewLine);
 			ConnexionManager.Default.AddParameter(cmdRowCount, "@wsId", DbType.Int32, wsId);
 			ConnexionManager.Default.AddParameter(cmdRowCount, "@EmpId", DbType.Int32, empId);
 			tbl = null;
-			// hwd is cleared first, so a failed read does not leave the adapter of an earlier
+			// dataAdapter is cleared first, so a failed read does not leave the adapter of an earlier
 			// query in place for Save.
-			hwd = null;
-			hwd = ConnexionManager.Default.GetSPTableEtDataAdapter(cmdRowCount, ref tbl, false, true);
+			dataAdapter = null;
+			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmdRowCount, ref tbl, false, true);
 			return new Processing_Monitor_Man_Table(tbl);
 
 		}

@@ -15,7 +15,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
         /// Load the table you mean to save immediately before saving it, with no other load from
         /// this class in between.
         /// </summary>
-        static DbDataAdapter cad;
+        static DbDataAdapter dataAdapter;
 
         // the table name that its own SQL reads (FROM PLM.ResourceCompanySchedule)
         internal const string table = "PLM.ResourceCompanySchedule";
@@ -23,7 +23,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
         public static ResourceCompanySchedule_Table GetAll()
         {
             // This sets the shared adapter so that a later Save writes this full list back.
-            return new ResourceCompanySchedule_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("PLM.spResourceCompanySchedule_Select", ref cad));
+            return new ResourceCompanySchedule_Table(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("PLM.spResourceCompanySchedule_Select", ref dataAdapter));
         }
 
         public static ResourceCompanySchedule_Table GetByRscId(Int32 RscId)
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
                 SP_DataTable dt = null;
                 cmd = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sqlCm);
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "@RscId", DbType.Int32, RscId);
-                cad = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
                 tbl = new ResourceCompanySchedule_Table(dt);
                 return tbl;
             }
@@ -75,7 +75,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
                 SP_DataTable dt = null;
                 cmd = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sqlCm);
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "@CpyId", DbType.Int32, CpyId);
-                cad = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
                 tbl = new ResourceCompanySchedule_Table(dt);
                 return tbl;
             }
@@ -101,7 +101,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
                 SP_DataTable dt = null;
                 cmd = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sqlCm);
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "@ScdId", DbType.Int32, ScdId);
-                cad = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
                 tbl = new ResourceCompanySchedule_Table(dt);
                 return tbl;
 
@@ -131,7 +131,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
                 cmd = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sqlCm);
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "@CpyId", DbType.Int32, CpyId);
                 ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cmd, "@RscId", DbType.Int32, RscId);
-                cad = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
+                dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
                 tbl = new ResourceCompanySchedule_Table(dt);
                 return tbl;
 
@@ -149,7 +149,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
         /// </summary>
         public static void SetAll(SOLVEVAN_Table tbl)
         {
-            tbl.SetTable(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("PLM.spResourceCompanySchedule_Select", ref cad));
+            tbl.SetTable(((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPAll("PLM.spResourceCompanySchedule_Select", ref dataAdapter));
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
         /// </summary>
         public static void Save(ResourceCompanySchedule_Table tblResourceCompanySchedule)
         {
-            ((ConnectionFlavorBase)ConnexionManager.PlmMain).SaveTable(cad, tblResourceCompanySchedule);
+            ((ConnectionFlavorBase)ConnexionManager.PlmMain).SaveTable(dataAdapter, tblResourceCompanySchedule);
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "@type", DbType.Int32, (int)type);
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "@cpyId", DbType.Int32, cpyId);
             SP_DataTable dt = null;
-            cad = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref dt);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref dt);
             return dt;
         }
 
@@ -252,7 +252,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
             DbCommand dbc = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(sqlCm);
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "@cpyId", DbType.Int32, cpyId);
             SP_DataTable dt = null;
-            cad = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref dt);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref dt);
             return dt;
         }
 
@@ -271,7 +271,7 @@ namespace NormeLin.Plm.WorkResource.ResourceCompanySchedule
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "@rscId", DbType.Int32, rscId);
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(dbc, "@cpyId", DbType.Int32, cpyId);
             SP_DataTable dt = null;
-            cad = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref dt);
+            dataAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(dbc, ref dt);
             return dt;
         }
     }
