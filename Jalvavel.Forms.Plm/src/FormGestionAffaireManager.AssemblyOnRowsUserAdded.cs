@@ -59,11 +59,11 @@ namespace Jalvavel.Forms.Plm
                             if (Form.dgvAssembly.Columns[e.ColumnIndex].Name == DbSearchTextBoxColumn.COLUMN_QUANTITE) {
                                 if (Form.btnShowPhases.Checked && dataGridViewTagAssemblyRow.LAN_QTY_CMP != DBNull.Value) {
                                     if (dataGridViewTagAssemblyRow.LAN_QTY_CMP.ToString() == ActionMerge.COMPARE_ADD) {
-                                        e.CellStyle.ForeColor = cpa;
+                                        e.CellStyle.ForeColor = compareAddColor;
                                     } else if (dataGridViewTagAssemblyRow.LAN_QTY_CMP.ToString() == ActionMerge.COMPARE_DELETE) {
-                                        e.CellStyle.ForeColor = coy;
+                                        e.CellStyle.ForeColor = compareDeleteColor;
                                     } else if (dataGridViewTagAssemblyRow.LAN_QTY_CMP.ToString() == ActionMerge.COMPARE_EDIT) {
-                                        e.CellStyle.ForeColor = coz;
+                                        e.CellStyle.ForeColor = compareEditColor;
                                     }
                                     // Bold is applied whenever a compare value exists, even one
                                     // that matches none of the three codes, so the colour then
@@ -313,11 +313,11 @@ namespace Jalvavel.Forms.Plm
                 if (Form.dgvPart.Columns[e.ColumnIndex].Name == DbSearchTextBoxColumn.COLUMN_QUANTITE) {
                     if (Form.btnShowPhases.Checked && dataGridViewTagPartRow.LAN_QTY_CMP != DBNull.Value) {
                         if (dataGridViewTagPartRow.LAN_QTY_CMP.ToString() == ActionMerge.COMPARE_ADD) {
-                            e.CellStyle.ForeColor = cpa;
+                            e.CellStyle.ForeColor = compareAddColor;
                         } else if (dataGridViewTagPartRow.LAN_QTY_CMP.ToString() == ActionMerge.COMPARE_DELETE) {
-                            e.CellStyle.ForeColor = coy;
+                            e.CellStyle.ForeColor = compareDeleteColor;
                         } else if (dataGridViewTagPartRow.LAN_QTY_CMP.ToString() == ActionMerge.COMPARE_EDIT) {
-                            e.CellStyle.ForeColor = coz;
+                            e.CellStyle.ForeColor = compareEditColor;
                         }
                         e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
                     }
@@ -327,13 +327,13 @@ namespace Jalvavel.Forms.Plm
                     // a colour for a quantity conflict.
                     if (Form.btnNestingQuantity.Checked && dataGridViewTagPartRow.ITM_QTY_CMP != DBNull.Value) {
                         if (dataGridViewTagPartRow.ITM_QTY_CMP.ToString() == ActionMerge.COMPARE_ADD) {
-                            e.CellStyle.ForeColor = cpa;
+                            e.CellStyle.ForeColor = compareAddColor;
                         } else if (dataGridViewTagPartRow.ITM_QTY_CMP.ToString() == ActionMerge.COMPARE_DELETE) {
-                            e.CellStyle.ForeColor = coy;
+                            e.CellStyle.ForeColor = compareDeleteColor;
                         } else if (dataGridViewTagPartRow.ITM_QTY_CMP.ToString() == ActionMerge.COMPARE_EDIT) {
-                            e.CellStyle.ForeColor = coz;
+                            e.CellStyle.ForeColor = compareEditColor;
                         } else if (dataGridViewTagPartRow.ITM_QTY_CMP.ToString() == ActionMerge.COMPARE_QTY_CONFLICT) {
-                            e.CellStyle.ForeColor = cpb;
+                            e.CellStyle.ForeColor = compareQtyConflictColor;
                         }
                         e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
                     }

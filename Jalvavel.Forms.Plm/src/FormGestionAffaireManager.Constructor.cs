@@ -235,9 +235,9 @@ namespace Jalvavel.Forms.Plm
             this.preview = null;
             this.cadPreview = null;
 
-            this.cst = new ct(this.SetPreviewGraphics);
+            this.setPreviewGraphicsHandler = new ct(this.SetPreviewGraphics);
 
-            this.csw = new cu(this.SetCadPreviewDataSource);
+            this.setCadPreviewDataSourceHandler = new cu(this.SetCadPreviewDataSource);
 
             // The five main grids share one filter handler for both the check change and the popup
             // close. The project phase grid uses separate handlers for each. The other phase grids

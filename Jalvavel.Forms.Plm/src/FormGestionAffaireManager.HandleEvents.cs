@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm
 			// btnShowSelection listens to CheckedChanged here and to Click further down with btnShowSelection_Click.
 			// A single user click can raise both events, so neither handler may undo the work of
 			// the other.
-			base.Form.btnShowSelection.CheckedChanged += new EventHandler(this.dsa);
+			base.Form.btnShowSelection.CheckedChanged += new EventHandler(this.btnShowSelection_CheckedChanged);
             base.Form.btnProjectGoToContract.Click += new EventHandler(this.btnProjectGoToContract_Click);
 			base.Form.btnProjectTransmittals.Click += new EventHandler(this.btnProjectTransmittals_Click);
 			// The four probing-assign buttons share one handler, as do most
@@ -73,7 +73,7 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnPartAutoProcessing.Click += new EventHandler(this.tsBtnAutoProcess_Click);
 			base.Form.btnProjectArcM.Click += new EventHandler(this.OnbtnArchiving);
 			base.Form.btnGrpProfilsProject.Click += new EventHandler(this.bar2ItemCheckCurrentProjectProfil);
-			base.Form.btnAssemblyWelding.Click += new EventHandler(this.czs);
+			base.Form.btnAssemblyWelding.Click += new EventHandler(this.btnAssemblyWelding_Click);
 			base.Form.btnAdditionalsInformations.CheckedChanged += new EventHandler(this.btnAdditionalsInformations_CheckedChanged);
 			base.Form.btnAdditionalsInformations.Click += new EventHandler(this.bar1Item1AdditionalInformations);
 			base.Form.btnProjectAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
@@ -86,15 +86,15 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnPhasePhaseAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
 			base.Form.btnPhaseJobAnalysis.Click += new EventHandler(this.btnAnalysis_Click);
 			base.Form.btnProjectSubcontracting.Click += new EventHandler(this.btnSubcontracting_Click);
-			base.Form.btnProjectShipping.Click += new EventHandler(this.czk);
+			base.Form.btnProjectShipping.Click += new EventHandler(this.btnProjectShipping_Click);
 			base.Form.ProjectManagerStateFilterSelector.ValueChanged += new EventHandler(this.ProjectManagerStateFilterSelector_SelectedIndexChanged);
 			base.Form.btnProjectPreview.Click += new EventHandler(this.btnRibbonProjectManagerProphile_Click);
 			base.Form.btnDrawingPreview.Click += new EventHandler(this.OpenProjectViewer_Click);
 			base.Form.btnAssemblyAssCatAssign.Click += new EventHandler(this.Button_Assign_Category_Without_Optimisation_NC_Click);
 			base.Form.btnProjectAssCatAssign.Click += new EventHandler(this.Button_Assign_Category_Without_Optimisation_NC_Click);
 			base.Form.btnDrawingAssCatAssign.Click += new EventHandler(this.Button_Assign_Category_Without_Optimisation_NC_Click);
-			base.Form.btnPartCreatePRS.Click += new EventHandler(this.czl);
-			base.Form.btnPartEditPRS.Click += new EventHandler(this.czm);
+			base.Form.btnPartCreatePRS.Click += new EventHandler(this.btnPartCreatePRS_Click);
+			base.Form.btnPartEditPRS.Click += new EventHandler(this.btnPartEditPRS_Click);
 			base.Form.btnProjectAffectToolingsByShortcode.Click += new EventHandler(this.OnAffectToolingsByShortCodeClick);
 			base.Form.btnDrawingAffectToolingsByShortcode.Click += new EventHandler(this.OnAffectToolingsByShortCodeClick);
 			base.Form.btnAssemblyAffectToolingsByShortcode.Click += new EventHandler(this.OnAffectToolingsByShortCodeClick);
@@ -114,10 +114,10 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnProjectAddScribing.Click += new EventHandler(this.OnbtnAddScribingCommon);
 			base.Form.btnProjectDeleteWeldingSymbols.Click += new EventHandler(this.OnRemoveWeldingSymbols);
 			base.Form.btnCutToLength.Click += new EventHandler(this.btnCutToLength_Click);
-			base.Form.btnValidateAssembly.Click += new EventHandler(this.cyd);
+			base.Form.btnValidateAssembly.Click += new EventHandler(this.btnValidateAssembly_Click);
 			base.Form.btnProjectDeleteScribing.Click += new EventHandler(this.OnbtnRemoveScribingCommon);
 			base.Form.btnPartRotate270.Click += new EventHandler(this.btnTransformationIconButton_Click);
-			base.Form.btnFixPart.Click += new EventHandler(this.cyb);
+			base.Form.btnFixPart.Click += new EventHandler(this.btnFixPart_Click);
 			base.Form.btnProjectAddWeldingSymbols.Click += new EventHandler(this.btnAddWeldingSymbols_Click);
 			base.Form.btnAngleConvert.Click += new EventHandler(this.btnConvertAngle_Click);
 			base.Form.btnPlateOffcutConvert.Click += new EventHandler(this.btnConvertPlateOffcut_Click);
@@ -126,14 +126,14 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnFindComponent.Click += new EventHandler(this.OnComponentSearch);
 			base.Form.btnRotationPossibilities.Click += new EventHandler(this.btnRotationPossibilities_Click);
 			base.Form.btnProjectDeleteMark.Click += new EventHandler(this.btnRemoveAutoMark_Click);
-			base.Form.btnValidatePart.Click += new EventHandler(this.cye);
+			base.Form.btnValidatePart.Click += new EventHandler(this.btnValidatePart_Click);
 			// The check buttons of the project, drawing and assembly levels raise a custom
 			// CheckParts event rather than Click. The part-level button, btnCheckPart, uses a
 			// plain Click.
 			base.Form.btnCheckProject.CheckParts += new CheckPartsEventHandler(this.OnCheckPart);
 			base.Form.btnCheckDrawing.CheckParts += new CheckPartsEventHandler(this.OnCheckDrawing);
 			base.Form.btnCheckAssembly.CheckParts += new CheckPartsEventHandler(this.OnCheckAssembly);
-			base.Form.btnCheckPart.Click += new EventHandler(this.cyc);
+			base.Form.btnCheckPart.Click += new EventHandler(this.btnCheckPart_Click);
 			base.Form.btnProjectAddScribingToEdge.Click += new EventHandler(this.Button_Edge_Scribing_Click);
 			base.Form.btnBarInTwo.Click += new EventHandler(this.btnBarInTwo_Click);
 			base.Form.btnPartProcessTooling.Click += new EventHandler(this.event_editTooling);
@@ -145,7 +145,7 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnAssemblyCheckAngles.Click += new EventHandler(this.AnglesCheckingEvent);
 			base.Form.btnDrawingCheckAngles.Click += new EventHandler(this.AnglesCheckingEvent);
 			base.Form.btnProjectCheckAngles.Click += new EventHandler(this.AnglesCheckingEvent);
-			base.Form.btnPartStartSimulation.Click += new EventHandler(this.czv);
+			base.Form.btnPartStartSimulation.Click += new EventHandler(this.btnPartStartSimulation_Click);
 			base.Form.btnProjectDrilling.Click += new EventHandler(this.OnChangeDrillingClick);
 			base.Form.btnDrawingDrilling.Click += new EventHandler(this.OnChangeDrillingClick);
 			base.Form.btnAssemblyDrilling.Click += new EventHandler(this.OnChangeDrillingClick);
@@ -156,8 +156,8 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnPartChamfer.Click += new EventHandler(this.OnChangeChamferClick);
 			base.Form.btnProjectCutting.Click += new EventHandler(this.OnChangeCuttingClick);
 			base.Form.btnDrawingCutting.Click += new EventHandler(this.OnChangeCuttingClick);
-			base.Form.btnFlatStdConvert.Click += new EventHandler(this.cxq);
-			base.Form.btnPlateConvert.Click += new EventHandler(this.cxs);
+			base.Form.btnFlatStdConvert.Click += new EventHandler(this.btnFlatStdConvert_Click);
+			base.Form.btnPlateConvert.Click += new EventHandler(this.btnPlateConvert_Click);
 			base.Form.btnPartFlipX.Click += new EventHandler(this.btnTransformationIconButton_Click);
 			base.Form.btnPartFlipY.Click += new EventHandler(this.btnTransformationIconButton_Click);
 			base.Form.btnPartFlipZ.Click += new EventHandler(this.btnTransformationIconButton_Click);
@@ -200,8 +200,8 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnBuildPartGuid.Click += new EventHandler(this.btnBuildPartGuid_Click_1);
 			base.Form.btnDeletePartGuid.Click += new EventHandler(this.btnSupprimer_Click);
 			base.Form.btnAssemblyExportCam3D.Click += new EventHandler(this.btnAssemblyExportCam3D_Click);
-			base.Form.btnPartDefaultExportCam3D.Click += new EventHandler(this.cwm);
-			base.Form.btnPartCncExportCam3D.Click += new EventHandler(this.cwn);
+			base.Form.btnPartDefaultExportCam3D.Click += new EventHandler(this.btnPartDefaultExportCam3D_Click);
+			base.Form.btnPartCncExportCam3D.Click += new EventHandler(this.btnPartCncExportCam3D_Click);
 			base.Form.btnPartCam3DCopy.Click += new EventHandler(this.btnPartCam3DCopy_Click);
 			base.Form.btnPartExportDDX.Click += new EventHandler(this.btnPartExportDDX_Click);
 			base.Form.btnPartExportGxf.Click += new EventHandler(this.btnPartExportGxf_Click);
@@ -221,7 +221,7 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnPartDrafterDessin.Click += new EventHandler(this.BtnPartDrafterDessin_Click);
 			base.Form.btnCopierPart.Click += new EventHandler(this.BtnCopierPart_Click);
 			base.Form.btnMasterPart.Click += new EventHandler(this.BtnMasterPart_Click);
-			base.Form.btnDeleteSubAssemblyComponents.Click += new EventHandler(this.cxk);
+			base.Form.btnDeleteSubAssemblyComponents.Click += new EventHandler(this.btnDeleteSubAssemblyComponents_Click);
 			base.Form.btnContract.Click += new EventHandler(this.OnLevelButton1Click);
 			base.Form.btnContract.MouseDown += new MouseEventHandler(this.OnProjectResetMouseClick);
 			base.Form.btnProject.Click += new EventHandler(this.OnLevelButton2Click);
@@ -280,9 +280,9 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnPreviewPartsShowMachined.Click += new EventHandler(this.btnPreviewPartsShowMachined_Click);
 			// btnNestingQuantity, btnArcdProjects and btnShowPhases each have separate
 			// CheckedChanged and Click handlers. Both can fire for the same user action.
-			base.Form.btnNestingQuantity.CheckedChanged += new EventHandler(this.dsb);
+			base.Form.btnNestingQuantity.CheckedChanged += new EventHandler(this.btnNestingQuantity_CheckedChanged);
 			base.Form.btnNestingQuantity.Click += new EventHandler(this.BtnNestingQuantityClick);
-			base.Form.btnArcdProjects.CheckedChanged += new EventHandler(this.dsc);
+			base.Form.btnArcdProjects.CheckedChanged += new EventHandler(this.btnArcdProjects_CheckedChanged);
 			base.Form.btnArcdProjects.Click += new EventHandler(this.BtnArcdProjectsClick);
 			base.Form.btnShowPhases.CheckedChanged += new EventHandler(this.BtnShowPhases_CheckedChanged);
 			base.Form.btnShowPhases.Click += new EventHandler(this.BtnShowPhasesClick);
@@ -297,12 +297,12 @@ namespace Jalvavel.Forms.Plm
 			base.Form.btnDrawingMacro.Click += new EventHandler(this.eventPhaseMacro);
 			base.Form.btnAssemblyMacro.Click += new EventHandler(this.eventPhaseMacro);
 			base.Form.btnPartMacro.Click += new EventHandler(this.eventPhaseMacro);
-			base.Form.btnProjectProduction.Click += new EventHandler(this.czh);
-			base.Form.btnDrawingProduction.Click += new EventHandler(this.czo);
-			base.Form.btnAssemblyProduction.Click += new EventHandler(this.czp);
-			base.Form.btnPartProduction.Click += new EventHandler(this.czq);
-			base.Form.btnProductionPartDetails.Click += new EventHandler(this.czr);
-			base.Form.btnPartProductionTooling.Click += new EventHandler(this.czt);
+			base.Form.btnProjectProduction.Click += new EventHandler(this.btnProjectProduction_Click);
+			base.Form.btnDrawingProduction.Click += new EventHandler(this.btnDrawingProduction_Click);
+			base.Form.btnAssemblyProduction.Click += new EventHandler(this.btnAssemblyProduction_Click);
+			base.Form.btnPartProduction.Click += new EventHandler(this.btnPartProduction_Click);
+			base.Form.btnProductionPartDetails.Click += new EventHandler(this.btnProductionPartDetails_Click);
+			base.Form.btnPartProductionTooling.Click += new EventHandler(this.btnPartProductionTooling_Click);
 			base.Form.btnAssemblyAddErectionMark.Click += new EventHandler(this.AddErectionMarksClick);
 			base.Form.btnAssemblyDeleteErectionMark.Click += new EventHandler(this.RemoveErectionMarksClick);
 			base.Form.btnDrawingAddErectionMark.Click += new EventHandler(this.AddErectionMarksClick);

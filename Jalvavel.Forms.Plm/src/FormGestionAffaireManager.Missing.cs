@@ -94,17 +94,17 @@ namespace Jalvavel.Forms.Plm
 
         // The fore colours of the compare states (added, deleted, changed, quantity conflict) and of the drawings'
         // priority status (almost done, on time, late); no piece sets them.
-        private System.Drawing.Color coy, coz, cpa, cpb;
+        private System.Drawing.Color compareDeleteColor, compareEditColor, compareAddColor, compareQtyConflictColor;
         private System.Drawing.Color _AlmostDoneColor, _OkColor, _NokColor;
 
         // The preview refresh that the selection changes invoke on the preview controls, and the two setters the preview
         // loads hand their geometry to (SetPreviewGraphics, SetCadPreviewDataSource).
         private delegate void cs();
-        private cs csy;
+        private cs prViewSelectionHandler;
         private delegate void ct(Jalvavel.Graphics.GraphicsObject a);
-        private ct cst;
+        private ct setPreviewGraphicsHandler;
         private delegate void cu(ValvoNia.Cad.Graphics.GraphicsData a);
-        private cu csw;
+        private cu setCadPreviewDataSourceHandler;
 
         // The analysis buttons' handler (wired in .HandleEvents, unwired in .UnhandleEvents): no piece shows it.
         private void btnAnalysis_Click(object sender, EventArgs e)
@@ -112,31 +112,31 @@ namespace Jalvavel.Forms.Plm
             throw new NotImplementedException("the analysis buttons' handler: no piece shows it");
         }
 
-        // The handlers .HandleEvents wires to these buttons (Click; CheckedChanged for the three toggles dsa..dsc) and .UnhandleEvents unwires:
+        // The handlers .HandleEvents wires to these buttons (Click; CheckedChanged for the three toggles btnShowSelection_CheckedChanged..btnArcdProjects_CheckedChanged) and .UnhandleEvents unwires:
         // no piece shows their work, so each throws.
-        private void cwm(object sender, EventArgs e) => throw new NotImplementedException("btnPartDefaultExportCam3D's handler: no piece shows it");
-        private void cwn(object sender, EventArgs e) => throw new NotImplementedException("btnPartCncExportCam3D's handler: no piece shows it");
-        private void cxk(object sender, EventArgs e) => throw new NotImplementedException("btnDeleteSubAssemblyComponents's handler: no piece shows it");
-        private void cxq(object sender, EventArgs e) => throw new NotImplementedException("btnFlatStdConvert's handler: no piece shows it");
-        private void cxs(object sender, EventArgs e) => throw new NotImplementedException("btnPlateConvert's handler: no piece shows it");
-        private void cyb(object sender, EventArgs e) => throw new NotImplementedException("btnFixPart's handler: no piece shows it");
-        private void cyc(object sender, EventArgs e) => throw new NotImplementedException("btnCheckPart's handler: no piece shows it");
-        private void cyd(object sender, EventArgs e) => throw new NotImplementedException("btnValidateAssembly's handler: no piece shows it");
-        private void cye(object sender, EventArgs e) => throw new NotImplementedException("btnValidatePart's handler: no piece shows it");
-        private void czh(object sender, EventArgs e) => throw new NotImplementedException("btnProjectProduction's handler: no piece shows it");
-        private void czk(object sender, EventArgs e) => throw new NotImplementedException("btnProjectShipping's handler: no piece shows it");
-        private void czl(object sender, EventArgs e) => throw new NotImplementedException("btnPartCreatePRS's handler: no piece shows it");
-        private void czm(object sender, EventArgs e) => throw new NotImplementedException("btnPartEditPRS's handler: no piece shows it");
-        private void czo(object sender, EventArgs e) => throw new NotImplementedException("btnDrawingProduction's handler: no piece shows it");
-        private void czp(object sender, EventArgs e) => throw new NotImplementedException("btnAssemblyProduction's handler: no piece shows it");
-        private void czq(object sender, EventArgs e) => throw new NotImplementedException("btnPartProduction's handler: no piece shows it");
-        private void czr(object sender, EventArgs e) => throw new NotImplementedException("btnProductionPartDetails's handler: no piece shows it");
-        private void czs(object sender, EventArgs e) => throw new NotImplementedException("btnAssemblyWelding's handler: no piece shows it");
-        private void czt(object sender, EventArgs e) => throw new NotImplementedException("btnPartProductionTooling's handler: no piece shows it");
-        private void czv(object sender, EventArgs e) => throw new NotImplementedException("btnPartStartSimulation's handler: no piece shows it");
-        private void dsa(object sender, EventArgs e) => throw new NotImplementedException("btnShowSelection's handler: no piece shows it");
-        private void dsb(object sender, EventArgs e) => throw new NotImplementedException("btnNestingQuantity's handler: no piece shows it");
-        private void dsc(object sender, EventArgs e) => throw new NotImplementedException("btnArcdProjects's handler: no piece shows it");
+        private void btnPartDefaultExportCam3D_Click(object sender, EventArgs e) => throw new NotImplementedException("btnPartDefaultExportCam3D's handler: no piece shows it");
+        private void btnPartCncExportCam3D_Click(object sender, EventArgs e) => throw new NotImplementedException("btnPartCncExportCam3D's handler: no piece shows it");
+        private void btnDeleteSubAssemblyComponents_Click(object sender, EventArgs e) => throw new NotImplementedException("btnDeleteSubAssemblyComponents's handler: no piece shows it");
+        private void btnFlatStdConvert_Click(object sender, EventArgs e) => throw new NotImplementedException("btnFlatStdConvert's handler: no piece shows it");
+        private void btnPlateConvert_Click(object sender, EventArgs e) => throw new NotImplementedException("btnPlateConvert's handler: no piece shows it");
+        private void btnFixPart_Click(object sender, EventArgs e) => throw new NotImplementedException("btnFixPart's handler: no piece shows it");
+        private void btnCheckPart_Click(object sender, EventArgs e) => throw new NotImplementedException("btnCheckPart's handler: no piece shows it");
+        private void btnValidateAssembly_Click(object sender, EventArgs e) => throw new NotImplementedException("btnValidateAssembly's handler: no piece shows it");
+        private void btnValidatePart_Click(object sender, EventArgs e) => throw new NotImplementedException("btnValidatePart's handler: no piece shows it");
+        private void btnProjectProduction_Click(object sender, EventArgs e) => throw new NotImplementedException("btnProjectProduction's handler: no piece shows it");
+        private void btnProjectShipping_Click(object sender, EventArgs e) => throw new NotImplementedException("btnProjectShipping's handler: no piece shows it");
+        private void btnPartCreatePRS_Click(object sender, EventArgs e) => throw new NotImplementedException("btnPartCreatePRS's handler: no piece shows it");
+        private void btnPartEditPRS_Click(object sender, EventArgs e) => throw new NotImplementedException("btnPartEditPRS's handler: no piece shows it");
+        private void btnDrawingProduction_Click(object sender, EventArgs e) => throw new NotImplementedException("btnDrawingProduction's handler: no piece shows it");
+        private void btnAssemblyProduction_Click(object sender, EventArgs e) => throw new NotImplementedException("btnAssemblyProduction's handler: no piece shows it");
+        private void btnPartProduction_Click(object sender, EventArgs e) => throw new NotImplementedException("btnPartProduction's handler: no piece shows it");
+        private void btnProductionPartDetails_Click(object sender, EventArgs e) => throw new NotImplementedException("btnProductionPartDetails's handler: no piece shows it");
+        private void btnAssemblyWelding_Click(object sender, EventArgs e) => throw new NotImplementedException("btnAssemblyWelding's handler: no piece shows it");
+        private void btnPartProductionTooling_Click(object sender, EventArgs e) => throw new NotImplementedException("btnPartProductionTooling's handler: no piece shows it");
+        private void btnPartStartSimulation_Click(object sender, EventArgs e) => throw new NotImplementedException("btnPartStartSimulation's handler: no piece shows it");
+        private void btnShowSelection_CheckedChanged(object sender, EventArgs e) => throw new NotImplementedException("btnShowSelection's handler: no piece shows it");
+        private void btnNestingQuantity_CheckedChanged(object sender, EventArgs e) => throw new NotImplementedException("btnNestingQuantity's handler: no piece shows it");
+        private void btnArcdProjects_CheckedChanged(object sender, EventArgs e) => throw new NotImplementedException("btnArcdProjects's handler: no piece shows it");
 
         // The sub-tables the late loader registers its views under (by name, e.Data.Add(SubTables.x.ToString(), view)).
         private enum SubTables { part_documents, part_defects, additionalsinformations_products }

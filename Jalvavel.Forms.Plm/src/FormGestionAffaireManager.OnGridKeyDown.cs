@@ -186,7 +186,7 @@ namespace Jalvavel.Forms.Plm
             OnCheckAssembly(this, new CheckPartsEventArgs(CheckPartFilter.eSchematic));
             break;
           case Level.Part:
-            cyc(this, new EventArgs());
+            btnCheckPart_Click(this, new EventArgs());
             break;
         }
       }

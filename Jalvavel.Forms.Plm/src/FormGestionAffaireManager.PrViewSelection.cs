@@ -329,7 +329,7 @@ namespace Jalvavel.Forms.Plm
                         // If explorerVisible is set, geometry is not handed to the viewer, but the step above
                         // still runs.
                         if (!explorerVisible)
-                            preview.Invoke(cst, go);
+                            preview.Invoke(setPreviewGraphicsHandler, go);
                     }
                     else
                     {
@@ -381,7 +381,7 @@ namespace Jalvavel.Forms.Plm
                         multiThreading.InvokeMethod(dtd);
                         multiThreading = null;
                         if (!explorerVisible)
-                            cadPreview.Invoke(csw, gd);
+                            cadPreview.Invoke(setCadPreviewDataSourceHandler, gd);
                     }
                     else
                     {
@@ -442,7 +442,7 @@ namespace Jalvavel.Forms.Plm
                         multiThreading.InvokeMethod(dsz);
                         multiThreading = null;
                         if (!explorerVisible)
-                            preview.Invoke(cst, gd);
+                            preview.Invoke(setPreviewGraphicsHandler, gd);
                     }
                     else
                     {

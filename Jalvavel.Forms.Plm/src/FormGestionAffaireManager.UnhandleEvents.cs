@@ -31,8 +31,8 @@ namespace Jalvavel.Forms.Plm
             base.UnhandleEvents();
 
             ((BaseItem)base.Form.btnAssemblyExportCam3D).Click -= new EventHandler(btnAssemblyExportCam3D_Click);
-            ((BaseItem)base.Form.btnPartDefaultExportCam3D).Click -= new EventHandler(cwm);
-            ((BaseItem)base.Form.btnPartCncExportCam3D).Click -= new EventHandler(cwn);
+            ((BaseItem)base.Form.btnPartDefaultExportCam3D).Click -= new EventHandler(btnPartDefaultExportCam3D_Click);
+            ((BaseItem)base.Form.btnPartCncExportCam3D).Click -= new EventHandler(btnPartCncExportCam3D_Click);
             ((BaseItem)base.Form.btnPartExportDDX).Click -= new EventHandler(btnPartExportDDX_Click);
             ((BaseItem)base.Form.btnPartExportGxf).Click -= new EventHandler(btnPartExportGxf_Click);
             ((BaseItem)base.Form.btnPartCam3DCopy).Click -= new EventHandler(btnPartCam3DCopy_Click);
@@ -64,7 +64,7 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnPartDrafterDessin).Click -= new EventHandler(BtnPartDrafterDessin_Click);
             ((BaseItem)base.Form.btnCopierPart).Click -= new EventHandler(BtnCopierPart_Click);
             ((BaseItem)base.Form.btnMasterPart).Click -= new EventHandler(BtnMasterPart_Click);
-            ((BaseItem)base.Form.btnDeleteSubAssemblyComponents).Click -= new EventHandler(cxk);
+            ((BaseItem)base.Form.btnDeleteSubAssemblyComponents).Click -= new EventHandler(btnDeleteSubAssemblyComponents_Click);
             // The part, shipping part and product shipping ventilation buttons all share
             // OnPartVentilationRowClic, so it is removed from each of them in turn.
             base.Form.btnVentilationPart.VentilationRowClic -= new VentilationRowClicEventHandler(HandleVentilationPartLevelTwoRowClicDgv);
@@ -116,7 +116,7 @@ namespace Jalvavel.Forms.Plm
             // CheckedChanged and Click are separate events on the same button. Each one was
             // attached on its own, so each must be removed on its own; removing Click leaves
             // CheckedChanged still calling this manager.
-            base.Form.btnShowSelection.CheckedChanged -= new EventHandler(dsa);
+            base.Form.btnShowSelection.CheckedChanged -= new EventHandler(btnShowSelection_CheckedChanged);
             ((BaseItem)base.Form.btnShowSelection).Click -= new EventHandler(btnShowSelection_Click);
             ((BaseItem)base.Form.btnShowPreview).Click -= new EventHandler(btnShowPreview_Click);
             ((BaseItem)base.Form.btnEdition).Click -= new EventHandler(BtnEditionClick);
@@ -129,10 +129,10 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnNestingQuantity).Click -= new EventHandler(BtnNestingQuantityClick);
             // Like the selection button, the nesting quantity button has both a Click handler and
             // a CheckedChanged handler to detach.
-            base.Form.btnNestingQuantity.CheckedChanged -= new EventHandler(dsb);
+            base.Form.btnNestingQuantity.CheckedChanged -= new EventHandler(btnNestingQuantity_CheckedChanged);
             // The archived projects toggle has both CheckedChanged and Click handlers, and both
             // must be removed.
-            base.Form.btnArcdProjects.CheckedChanged -= new EventHandler(dsc);
+            base.Form.btnArcdProjects.CheckedChanged -= new EventHandler(btnArcdProjects_CheckedChanged);
             ((BaseItem)base.Form.btnArcdProjects).Click -= new EventHandler(BtnArcdProjectsClick);
             // The phases toggle has both CheckedChanged and Click handlers, and both are removed.
             base.Form.btnShowPhases.CheckedChanged -= new EventHandler(BtnShowPhases_CheckedChanged);
@@ -156,8 +156,8 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnBuildPartGuidAssembly).Click -= new EventHandler(btnBuildPartGuid_Click);
             ((BaseItem)base.Form.btnBuildPartGuid).Click -= new EventHandler(btnBuildPartGuid_Click_1);
             ((BaseItem)base.Form.btnDeletePartGuid).Click -= new EventHandler(btnSupprimer_Click);
-            ((BaseItem)base.Form.btnFlatStdConvert).Click -= new EventHandler(cxq);
-            ((BaseItem)base.Form.btnPlateConvert).Click -= new EventHandler(cxs);
+            ((BaseItem)base.Form.btnFlatStdConvert).Click -= new EventHandler(btnFlatStdConvert_Click);
+            ((BaseItem)base.Form.btnPlateConvert).Click -= new EventHandler(btnPlateConvert_Click);
             ((BaseItem)base.Form.btnPartFlipX).Click -= new EventHandler(btnTransformationIconButton_Click);
 
             ((BaseItem)base.Form.btnPartFlipY).Click -= new EventHandler(btnTransformationIconButton_Click);
@@ -176,10 +176,10 @@ namespace Jalvavel.Forms.Plm
             base.Form.btnCheckDrawing.CheckParts -= new CheckPartsEventHandler(OnCheckDrawing);
             // Assembly level CheckParts handler.
             base.Form.btnCheckAssembly.CheckParts -= new CheckPartsEventHandler(OnCheckAssembly);
-            ((BaseItem)base.Form.btnCheckPart).Click -= new EventHandler(cyc);
-            ((BaseItem)base.Form.btnFixPart).Click -= new EventHandler(cyb);
-            ((BaseItem)base.Form.btnValidatePart).Click -= new EventHandler(cye);
-            ((BaseItem)base.Form.btnValidateAssembly).Click -= new EventHandler(cyd);
+            ((BaseItem)base.Form.btnCheckPart).Click -= new EventHandler(btnCheckPart_Click);
+            ((BaseItem)base.Form.btnFixPart).Click -= new EventHandler(btnFixPart_Click);
+            ((BaseItem)base.Form.btnValidatePart).Click -= new EventHandler(btnValidatePart_Click);
+            ((BaseItem)base.Form.btnValidateAssembly).Click -= new EventHandler(btnValidateAssembly_Click);
             ((BaseItem)base.Form.btnFindComponent).Click -= new EventHandler(OnComponentSearch);
             ((BaseItem)base.Form.btnCutToLength).Click -= new EventHandler(btnCutToLength_Click);
             ((BaseItem)base.Form.btnBarInTwo).Click -= new EventHandler(btnBarInTwo_Click);
@@ -290,7 +290,7 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnDrawingProcessTooling).Click -= new EventHandler(event_editTooling);
             ((BaseItem)base.Form.btnAssemblyProcessTooling).Click -= new EventHandler(event_editTooling);
             ((BaseItem)base.Form.btnPartProcessTooling).Click -= new EventHandler(event_editTooling);
-            ((BaseItem)base.Form.btnPartStartSimulation).Click -= new EventHandler(czv);
+            ((BaseItem)base.Form.btnPartStartSimulation).Click -= new EventHandler(btnPartStartSimulation_Click);
 
             ((BaseItem)base.Form.btnProjectDrilling).Click -= new EventHandler(OnChangeDrillingClick);
             ((BaseItem)base.Form.btnDrawingDrilling).Click -= new EventHandler(OnChangeDrillingClick);
@@ -308,13 +308,13 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnDrawingMacro).Click -= new EventHandler(eventPhaseMacro);
             ((BaseItem)base.Form.btnAssemblyMacro).Click -= new EventHandler(eventPhaseMacro);
             ((BaseItem)base.Form.btnPartMacro).Click -= new EventHandler(eventPhaseMacro);
-            ((BaseItem)base.Form.btnProjectProduction).Click -= new EventHandler(czh);
-            ((BaseItem)base.Form.btnDrawingProduction).Click -= new EventHandler(czo);
-            ((BaseItem)base.Form.btnAssemblyProduction).Click -= new EventHandler(czp);
+            ((BaseItem)base.Form.btnProjectProduction).Click -= new EventHandler(btnProjectProduction_Click);
+            ((BaseItem)base.Form.btnDrawingProduction).Click -= new EventHandler(btnDrawingProduction_Click);
+            ((BaseItem)base.Form.btnAssemblyProduction).Click -= new EventHandler(btnAssemblyProduction_Click);
 
-            ((BaseItem)base.Form.btnPartProduction).Click -= new EventHandler(czq);
-            ((BaseItem)base.Form.btnProductionPartDetails).Click -= new EventHandler(czr);
-            ((BaseItem)base.Form.btnPartProductionTooling).Click -= new EventHandler(czt);
+            ((BaseItem)base.Form.btnPartProduction).Click -= new EventHandler(btnPartProduction_Click);
+            ((BaseItem)base.Form.btnProductionPartDetails).Click -= new EventHandler(btnProductionPartDetails_Click);
+            ((BaseItem)base.Form.btnPartProductionTooling).Click -= new EventHandler(btnPartProductionTooling_Click);
             ((BaseItem)base.Form.btnAssemblyAddErectionMark).Click -= new EventHandler(AddErectionMarksClick);
             ((BaseItem)base.Form.btnAssemblyDeleteErectionMark).Click -= new EventHandler(RemoveErectionMarksClick);
             ((BaseItem)base.Form.btnDrawingAddErectionMark).Click -= new EventHandler(AddErectionMarksClick);
@@ -339,7 +339,7 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnPartAutoProcessing).Click -= new EventHandler(tsBtnAutoProcess_Click);
             ((BaseItem)base.Form.btnProjectArcM).Click -= new EventHandler(OnbtnArchiving);
             ((BaseItem)base.Form.btnGrpProfilsProject).Click -= new EventHandler(bar2ItemCheckCurrentProjectProfil);
-            ((BaseItem)base.Form.btnAssemblyWelding).Click -= new EventHandler(czs);
+            ((BaseItem)base.Form.btnAssemblyWelding).Click -= new EventHandler(btnAssemblyWelding_Click);
             // The additional informations toggle has both CheckedChanged and Click handlers
             // attached.
             base.Form.btnAdditionalsInformations.CheckedChanged -= new EventHandler(btnAdditionalsInformations_CheckedChanged);
@@ -355,15 +355,15 @@ namespace Jalvavel.Forms.Plm
             ((BaseItem)base.Form.btnPhaseJobAnalysis).Click -= new EventHandler(btnAnalysis_Click);
 
             ((BaseItem)base.Form.btnProjectSubcontracting).Click -= new EventHandler(btnSubcontracting_Click);
-            ((BaseItem)base.Form.btnProjectShipping).Click -= new EventHandler(czk);
+            ((BaseItem)base.Form.btnProjectShipping).Click -= new EventHandler(btnProjectShipping_Click);
             ((EnumSelectorItem<DrawingStatus>)base.Form.ProjectManagerStateFilterSelector).ValueChanged -= new EventHandler(ProjectManagerStateFilterSelector_SelectedIndexChanged);
             ((BaseItem)base.Form.btnProjectPreview).Click -= new EventHandler(btnRibbonProjectManagerProphile_Click);
             ((BaseItem)base.Form.btnDrawingPreview).Click -= new EventHandler(OpenProjectViewer_Click);
             ((BaseItem)base.Form.btnAssemblyAssCatAssign).Click -= new EventHandler(Button_Assign_Category_Without_Optimisation_NC_Click);
             ((BaseItem)base.Form.btnProjectAssCatAssign).Click -= new EventHandler(Button_Assign_Category_Without_Optimisation_NC_Click);
             ((BaseItem)base.Form.btnDrawingAssCatAssign).Click -= new EventHandler(Button_Assign_Category_Without_Optimisation_NC_Click);
-            ((BaseItem)base.Form.btnPartCreatePRS).Click -= new EventHandler(czl);
-            ((BaseItem)base.Form.btnPartEditPRS).Click -= new EventHandler(czm);
+            ((BaseItem)base.Form.btnPartCreatePRS).Click -= new EventHandler(btnPartCreatePRS_Click);
+            ((BaseItem)base.Form.btnPartEditPRS).Click -= new EventHandler(btnPartEditPRS_Click);
             ((BaseItem)base.Form.btnProjectAffectToolingsByShortcode).Click -= new EventHandler(OnAffectToolingsByShortCodeClick);
             ((BaseItem)base.Form.btnDrawingAffectToolingsByShortcode).Click -= new EventHandler(OnAffectToolingsByShortCodeClick);
             ((BaseItem)base.Form.btnAssemblyAffectToolingsByShortcode).Click -= new EventHandler(OnAffectToolingsByShortCodeClick);

@@ -52,7 +52,7 @@ namespace Jalvavel.Forms.Plm {
                         multiThreading = null;
                         // While cso is true the model is loaded but not pushed to the viewer.
                         if ((explorerVisible == false)) {
-                            cadPreview.Invoke(cst, new object[] { b });
+                            cadPreview.Invoke(setPreviewGraphicsHandler, new object[] { b });
                         }
                     }
                     else {
@@ -209,7 +209,7 @@ namespace Jalvavel.Forms.Plm {
             this.refreshTimer = new System.Timers.Timer(200);
             this.refreshTimer.AutoReset = false;
             this.refreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
-            this.csy = new cs(PrViewSelection);
+            this.prViewSelectionHandler = new cs(PrViewSelection);
             this.preview = new ElnoRa.Graphics.Preview.PreviewControl();
             this.preview.Options.LoadFromLocalSettings(global::aps.aicm(153737), true, true, true);
             this.preview.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.Dimensioning = false;
@@ -247,7 +247,7 @@ namespace Jalvavel.Forms.Plm {
             this.refreshTimer = new System.Timers.Timer(200);
             this.refreshTimer.AutoReset = false;
             this.refreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.PreviewTimer_Elapsed);
-            this.csy = new cs(PrViewSelection);
+            this.prViewSelectionHandler = new cs(PrViewSelection);
             this.cadPreview = new ValvoNia.UI.Cad.Preview.PreviewControl(global::aps.aicm(157540));
             // Graphics options are loaded under the control's own name, so each named viewer keeps
             // separate settings.
@@ -278,11 +278,11 @@ namespace Jalvavel.Forms.Plm {
                         // AutoReset is false, so this Stop only matters if the timer was restarted
                         // after it fired; the callback below runs once per elapsed interval.
                         this.refreshTimer.Stop();
-                        if (((this.csy != null) 
+                        if (((this.prViewSelectionHandler != null) 
                                     && (this.refreshTimer != null))) {
                             // Elapsed fires on a thread-pool thread, so the callback is marshalled
                             // to the viewer's UI thread through Invoke rather than run here.
-                            this.cadPreview.Invoke(this.csy);
+                            this.cadPreview.Invoke(this.prViewSelectionHandler);
                         }
 
                     }
@@ -292,9 +292,9 @@ namespace Jalvavel.Forms.Plm {
                     if (((this.preview != null) 
                                 && (this.refreshTimer != null))) {
                         this.refreshTimer.Stop();
-                        if (((this.csy != null) 
+                        if (((this.prViewSelectionHandler != null) 
                                     && (this.refreshTimer != null))) {
-                            this.preview.Invoke(this.csy);
+                            this.preview.Invoke(this.prViewSelectionHandler);
                         }
 
                     }
