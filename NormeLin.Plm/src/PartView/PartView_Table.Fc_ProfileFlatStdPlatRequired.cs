@@ -57,21 +57,21 @@ namespace NormeLin.Plm.PartView
         {
             add
             {
-                NeedSelectionUpdateHandler current = akm;
+                NeedSelectionUpdateHandler current = needUpdateSelectionHandler;
                 NeedSelectionUpdateHandler previous;
                 do
                 {
                     previous = current;
                     NeedSelectionUpdateHandler combined = (NeedSelectionUpdateHandler)Delegate.Combine(previous, value);
-                    // Lock-free add: the combined delegate is stored only if akm still holds the
+                    // Lock-free add: the combined delegate is stored only if needUpdateSelectionHandler still holds the
                     // value that was read; if another thread changed it in between, the loop
                     // retries with the new value, so no concurrent subscription is lost.
-                    current = System.Threading.Interlocked.CompareExchange(ref akm, combined, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref needUpdateSelectionHandler, combined, previous);
                 } while (!ReferenceEquals(current, previous));
             }
             remove
             {
-                NeedSelectionUpdateHandler current = akm;
+                NeedSelectionUpdateHandler current = needUpdateSelectionHandler;
                 NeedSelectionUpdateHandler previous;
                 do
                 {
@@ -79,7 +79,7 @@ namespace NormeLin.Plm.PartView
                     NeedSelectionUpdateHandler reduced = (NeedSelectionUpdateHandler)Delegate.Remove(previous, value);
                     // Same compare-and-swap retry as in add, so a concurrent add or remove is
                     // never overwritten by a stale delegate list.
-                    current = System.Threading.Interlocked.CompareExchange(ref akm, reduced, previous);
+                    current = System.Threading.Interlocked.CompareExchange(ref needUpdateSelectionHandler, reduced, previous);
                 } while (!ReferenceEquals(current, previous));
             }
         }

@@ -335,8 +335,8 @@ namespace NormeLin.Plm.PartView
         }
         protected virtual void OnNeedUpdateSelection(NeedSelectionUpdateEventArgs e)
         {
-            if (akm != null)
-                akm(this, e);
+            if (needUpdateSelectionHandler != null)
+                needUpdateSelectionHandler(this, e);
         }
         #region Function
         /// <summary>

@@ -144,7 +144,7 @@ namespace NormeLin.Plm.PartView
 
         private void buildNestbars(object sender, NeedSelectionUpdateEventArgs e)
         {
-            if (akm != null)
+            if (needUpdateSelectionHandler != null)
             {
                 // Only entries that do not need export are refreshed, and each one with the
                 // current values of its part row. Entries whose part is not found are left

@@ -122,7 +122,7 @@ namespace NormeLin.Plm.PartView
         bool myFlag4 = false;
         PartPbManager myPartPbManager = null;
         ConnectionFlavorBase myConnectionFlavor = null;
-        NeedSelectionUpdateHandler akm = null;
+        NeedSelectionUpdateHandler needUpdateSelectionHandler = null;
 
         /// <summary>
         /// Stays null until a caller sets it.
