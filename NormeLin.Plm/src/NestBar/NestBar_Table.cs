@@ -129,7 +129,7 @@ namespace NormeLin.Plm.NestBar
 
         #region Revision
 
-        NestBar_Rev.NestBar_Rev_Table bic;
+        NestBar_Rev.NestBar_Rev_Table nestBarRevTable;
 
         /// <summary>
         /// When revision tracking is on, each modified or deleted bar whose BAR_REV is behind the
@@ -169,19 +169,19 @@ namespace NormeLin.Plm.NestBar
                             // The revision table is created once, on first need, and reused by
                             // later saves of this instance. Adding it to Database lets it be saved
                             // along with this table.
-                            if (bic == null)
+                            if (nestBarRevTable == null)
                             {
-                                bic = NestBar_Rev.NestBar_Rev_Factory.GetNestBarRevEmpty();
+                                nestBarRevTable = NestBar_Rev.NestBar_Rev_Factory.GetNestBarRevEmpty();
                                 if (Database != null)
-                                    Database.Add(bic);
+                                    Database.Add(nestBarRevTable);
                             }
                             // The archive row is built from the current values before BAR_REV is
                             // raised. Raising BAR_REV first would store the new revision as the
                             // start of the range.
-                            var rtc = new NestBar_Rev.NestBar_Rev_Row(bic.GetTable(), this[i].DataRow);
+                            var rtc = new NestBar_Rev.NestBar_Rev_Row(nestBarRevTable.GetTable(), this[i].DataRow);
                             rtc.BAR_REV_DEB = this[i].BAR_REV;
                             rtc.BAR_REV_FIN = rev - 1;
-                            bic.NewRow(rtc);
+                            nestBarRevTable.NewRow(rtc);
                             // The live row moves to the target revision, so the archived range
                             // ends just below it at rev - 1.
                             this[i].BAR_REV = rev;
@@ -206,17 +206,17 @@ namespace NormeLin.Plm.NestBar
                     // away.
                     if (drs[i][Description.Fields.BAR_REV, System.Data.DataRowVersion.Original].ToInt32(0) < rev)
                     {
-                        if (bic == null)
+                        if (nestBarRevTable == null)
                         {
-                            bic = NestBar_Rev.NestBar_Rev_Factory.GetNestBarRevEmpty();
+                            nestBarRevTable = NestBar_Rev.NestBar_Rev_Factory.GetNestBarRevEmpty();
                             if (Database != null)
-                                Database.Add(bic);
+                                Database.Add(nestBarRevTable);
                         }
-                        var rtc = new NestBar_Rev.NestBar_Rev_Row(bic.GetTable(), drs[i]);
+                        var rtc = new NestBar_Rev.NestBar_Rev_Row(nestBarRevTable.GetTable(), drs[i]);
                         rtc.BAR_REV_DEB = drs[i][Description.Fields.BAR_REV, System.Data.DataRowVersion.Original];
                         rtc.BAR_REV_FIN = rev - 1;
 
-                        bic.NewRow(rtc);
+                        nestBarRevTable.NewRow(rtc);
                     }
                 }
             }
