@@ -13,20 +13,20 @@ namespace NormeLin.Plm.Feedback
     /// </summary>
     public class FeedbackHDetailRow : FeedbackHBaseRow, IExpandChildObject, IDataErrorInfo
     {
-        FeedbackHMasterRow hbx;
+        FeedbackHMasterRow parentRow;
 
         /// <summary>
         /// Parent master row
         /// </summary>
-        public FeedbackHMasterRow Parent { get { return hbx; } }
+        public FeedbackHMasterRow Parent { get { return parentRow; } }
 
         public FeedbackHDetailRow(FeedbackFbkRaw_Row ffrSource, FeedbackHMasterRow parent)
             : base(ffrSource, FbkRowSource.Raw, FbkRowType.Part, parent.MasterTable, parent.Fixable)
-        { hbx = parent; }
+        { parentRow = parent; }
 
         public FeedbackHDetailRow(FeedbackFbkCsl_Row ffcSource, FeedbackHMasterRow parent)
             : base(ffcSource, FbkRowSource.Consolidated, FbkRowType.Part, parent.MasterTable, parent.Fixable)
-        { hbx = parent; }
+        { parentRow = parent; }
 
         #region IExpandRow Members
 
@@ -108,12 +108,12 @@ namespace NormeLin.Plm.Feedback
 	/// </summary>
 	public class FeedbackHDetailTable : SortableBindingList<FeedbackHDetailRow>
 	{
-        FeedbackHMasterTable hby;
+        FeedbackHMasterTable _masterTable;
 
 		internal FeedbackHDetailTable(FeedbackHMasterTable masterTable)
 		{
 			if (masterTable == null) throw new ArgumentNullException();
-			hby = masterTable;
+			_masterTable = masterTable;
 		}
 
         internal void BaseClear() { base.ClearItems(); }
