@@ -419,7 +419,7 @@ namespace NormeLin.Plm.LinearAuto
                             }
                         }
                         bar.Items.Add(item);
-                        bar.SetTrusquinsDiametre(item, bar.ckg);
+                        bar.SetTrusquinsDiametre(item, bar._wsAuto);
                     }
                     bars.Add(bar);
                 }
@@ -600,9 +600,9 @@ namespace NormeLin.Plm.LinearAuto
 
         private double ComputeRemainingLength()
         {
-            // When cko is set, the remaining length is _totalScrap less the scrap of every repeated bar.
+            // When _completed is set, the remaining length is _totalScrap less the scrap of every repeated bar.
             // For example, with _totalScrap 6000, scrap 200 and BAR_QTY 3, it is 5400.
-            if (cko)
+            if (_completed)
                 return _totalScrap - this.Scrap * BAR_QTY;
 
             var arbo = this.Arbo;

@@ -11,7 +11,7 @@ namespace NormeLin.Plm.LinearAuto;
 public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingProfile, INotifyPropertyChanged, IDisposable, ICacheObject
 {
 	/// <summary>
-	/// Returns true only when the bar holds more items than on entry; on false, ckc and a secondary
+	/// Returns true only when the bar holds more items than on entry; on false, _barQty and a secondary
 	/// workstation set here are restored so the call leaves no trace on them.
 	/// </summary>
 	public bool AddPartAuto(PartAuto partAuto, LinearAuto linearAuto, bool lastPart, Func<PartAuto, double, double, double?> getCutLength)
@@ -42,29 +42,29 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 		}
 		// Item count on entry; every later "did the bar grow" test compares against it.
 		int count = _items.Count;
-		if (!lastPart && !linearAuto.LinearParameter.CutParts && count == 0 && (WsAuto.CncPacket || linearAuto.LinearParameter.ResultPriority[0] == 3) && ckc == 1 && (linearAuto.LinearParameter.AuthorizedTime > 0 || linearAuto.LinearParameter.ResultPriority[0] == 3) && Completed && (((linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && _profileAuto.Solutions.Count == 0) && partAuto.RemainingQty > 1) || (!partAuto.HaveCutAngle && partAuto.RemainingQty > 1 && linearAuto.DtPartOKForPacket.Select("PCE_ID=" + (partAuto.NestdetRow.PCE_ID?.ToString()) + " And WS_ID = " + WsAuto.WsID).Length != 0)))
+		if (!lastPart && !linearAuto.LinearParameter.CutParts && count == 0 && (WsAuto.CncPacket || linearAuto.LinearParameter.ResultPriority[0] == 3) && _barQty == 1 && (linearAuto.LinearParameter.AuthorizedTime > 0 || linearAuto.LinearParameter.ResultPriority[0] == 3) && Completed && (((linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && _profileAuto.Solutions.Count == 0) && partAuto.RemainingQty > 1) || (!partAuto.HaveCutAngle && partAuto.RemainingQty > 1 && linearAuto.DtPartOKForPacket.Select("PCE_ID=" + (partAuto.NestdetRow.PCE_ID?.ToString()) + " And WS_ID = " + WsAuto.WsID).Length != 0)))
 		{
-			int previousCutCount = ckc;
+			int previousCutCount = _barQty;
 			packetCutCount = previousCutCount;
-			// ckc becomes the piece quantity, capped at one more than the stock bars left; stock
-			// QtyUse moves by the difference so it keeps matching ckc.
-			ckc = ((partAuto.RemainingQty <= NestDorrevikAuto.RemainingQty) ? partAuto.RemainingQty : (NestDorrevikAuto.RemainingQty + 1));
-			NestDorrevikAuto.QtyUse += ckc - previousCutCount;
+			// _barQty becomes the piece quantity, capped at one more than the stock bars left; stock
+			// QtyUse moves by the difference so it keeps matching _barQty.
+			_barQty = ((partAuto.RemainingQty <= NestDorrevikAuto.RemainingQty) ? partAuto.RemainingQty : (NestDorrevikAuto.RemainingQty + 1));
+			NestDorrevikAuto.QtyUse += _barQty - previousCutCount;
 			if (WsAuto.CncPacket)
 			{
 				_flag2 = true;
 			}
 		}
 		LinearNestingItemAuto endItem = null;
-		// Each placement consumes ckc pieces, so with fewer than ckc pieces left nothing is placed
-		// unless ckc is lowered below.
-		bool continueAdding = partAuto.RemainingQty >= ckc;
+		// Each placement consumes _barQty pieces, so with fewer than _barQty pieces left nothing is placed
+		// unless _barQty is lowered below.
+		bool continueAdding = partAuto.RemainingQty >= _barQty;
 		if (!continueAdding && partAuto.RemainingQty > 1 && (WsAuto.CncPacket || linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && _profileAuto.Solutions.Count == 0) && (linearAuto.LinearParameter.AuthorizedTime > 0 || linearAuto.LinearParameter.ResultPriority[0] == 3 || linearAuto.LinearParameter.ManualChoice && _profileAuto.Solutions.Count == 0) && Completed && NestDorrevikAuto.Type != NestDorrevikAuto_Type.Barre_Manuelle)
 		{
-			// The old ckc is kept so that on success stock and other pieces' quantities can be
-			// moved by the change, and on failure ckc is put back.
-			savedCutCount = ckc;
-			ckc = partAuto.RemainingQty;
+			// The old _barQty is kept so that on success stock and other pieces' quantities can be
+			// moved by the change, and on failure _barQty is put back.
+			savedCutCount = _barQty;
+			_barQty = partAuto.RemainingQty;
 			continueAdding = true;
 		}
 		if (_items.Count > 0)
@@ -84,7 +84,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 		}
 		// Every branch either places one item and keeps going, or sets continueAdding to false, so
 		// the loop ends once the bar is full or the piece runs out.
-		while (continueAdding && partAuto.RemainingQty >= ckc)
+		while (continueAdding && partAuto.RemainingQty >= _barQty)
 		{
 			if (_items.Count == 0)
 			{
@@ -113,8 +113,8 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 							partAuto.NestdetRow.RefreshAutorisation();
 							firstItem.UpdateRet();
 						}
-						partAuto.QtyUse += ckc;
-						SetTrusquinsDiametre(firstItem, ckg);
+						partAuto.QtyUse += _barQty;
+						SetTrusquinsDiametre(firstItem, _wsAuto);
 						endItem = firstItem;
 						if (firstItem is CutLinearNestingItemAuto)
 						{
@@ -131,7 +131,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 					{
 						// On Station3 the item is put back with breaks ignored on the cut side so
 						// that its length and the remainder are measured for the cut.
-						if (ckg.WsType == WorkstationType.WsType.Station3)
+						if (_wsAuto.WsType == WorkstationType.WsType.Station3)
 						{
 							_items.Remove(firstItem);
 							firstItem.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
@@ -183,7 +183,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 							isSmallPartInBarMin = ((SmallPartLocation == SmallPartIndex.MinBarIndex) ? true : false);
 							if (linearAuto.LinearParameter.CutParts && !partAuto.IsT())
 							{
-								if (ckg.WsType == WorkstationType.WsType.Station3)
+								if (_wsAuto.WsType == WorkstationType.WsType.Station3)
 								{
 									_items.Remove(endItem);
 									endItem.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
@@ -235,7 +235,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 								isSmallPartInBarMin = ((SmallPartLocation == SmallPartIndex.MinBarIndex) ? true : false);
 								if (linearAuto.LinearParameter.CutParts && !partAuto.IsT() && !(endItemNext is CutLinearNestingItemAuto))
 								{
-									if (ckg.WsType == WorkstationType.WsType.Station3)
+									if (_wsAuto.WsType == WorkstationType.WsType.Station3)
 									{
 										_items.Remove(endItemNext);
 										endItemNext.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
@@ -268,7 +268,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 									endItemNext.Flange = Flange.Left;
 								}
 							}
-							SetTrusquinsDiametre(endItemNext, ckg);
+							SetTrusquinsDiametre(endItemNext, _wsAuto);
 							endItem = endItemNext;
 							if (endItemNext is CutLinearNestingItemAuto)
 							{
@@ -278,7 +278,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 					}
 					if (continueAdding)
 					{
-						partAuto.QtyUse += ckc;
+						partAuto.QtyUse += _barQty;
 					}
 				}
 				else
@@ -374,7 +374,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						{
 							cut.RetState = defaultRet.Value;
 						}
-						if (ckg.WsType == WorkstationType.WsType.Station3)
+						if (_wsAuto.WsType == WorkstationType.WsType.Station3)
 						{
 							_items.Remove(cut);
 							cut.SetIgnoreBreak(isSmallPartInBarMin, !isSmallPartInBarMin);
@@ -411,10 +411,10 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 						endItem.RetState = partRetTest;
 					}
 					cut.RetState = partRetNext;
-					partAuto.QtyUse += ckc;
+					partAuto.QtyUse += _barQty;
 					if (endItem.PartAuto != cut.PartAuto)
 					{
-						SetTrusquinsDiametre(cut, ckg);
+						SetTrusquinsDiametre(cut, _wsAuto);
 					}
 					endItem = cut;
 					if (cut is CutLinearNestingItemAuto)
@@ -425,7 +425,7 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 			}
 		}
 		// When _parent asks for less and matches this bar, the last added item at the small-part end
-		// is dropped, and its quantity times ckc goes back to the piece.
+		// is dropped, and its quantity times _barQty goes back to the piece.
 		if (_parent != null && _parent.DecreaseQty && _items.Count > count && SameBar(_parent))
 		{
 			int itemIndex = 0;
@@ -440,21 +440,21 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 			}
 			int removedQty = _items[itemIndex].Quantity;
 			_items.RemoveAt(itemIndex);
-			partAuto.QtyUse -= removedQty * ckc;
+			partAuto.QtyUse -= removedQty * _barQty;
 		}
 		if (_items.Count > count)
 		{
 			if (savedCutCount > 0)
 			{
-				// The change in ckc also applies to stock and to the other pieces already on the
+				// The change in _barQty also applies to stock and to the other pieces already on the
 				// bar, scaled by each item's quantity; partAuto's own QtyUse already used the new
-				// ckc.
-				NestDorrevikAuto.QtyUse += ckc - savedCutCount;
+				// _barQty.
+				NestDorrevikAuto.QtyUse += _barQty - savedCutCount;
 				foreach (LinearNestingItemAuto item in _items)
 				{
 					if (item.PartAuto != partAuto)
 					{
-						item.PartAuto.QtyUse += (ckc - savedCutCount) * item.Quantity;
+						item.PartAuto.QtyUse += (_barQty - savedCutCount) * item.Quantity;
 					}
 				}
 			}
@@ -462,12 +462,12 @@ public partial class LinearNestingBarAuto : ILinearNestingBar, ILinearNestingPro
 		}
 		if (savedCutCount > 0)
 		{
-			ckc = savedCutCount;
+			_barQty = savedCutCount;
 		}
 		if (packetCutCount > 0)
 		{
-			NestDorrevikAuto.QtyUse -= ckc - packetCutCount;
-			ckc = packetCutCount;
+			NestDorrevikAuto.QtyUse -= _barQty - packetCutCount;
+			_barQty = packetCutCount;
 		}
 		if (handleSingleWsFirstItem)
 		{

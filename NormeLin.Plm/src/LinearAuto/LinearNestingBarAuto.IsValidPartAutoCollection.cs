@@ -35,7 +35,7 @@ namespace NormeLin.Plm.LinearAuto
             {
                 // Parts on one bar must share the workstation already fixed for the bar. The check
                 // compares object references, not ids.
-                if (partAutoCollection.WsAuto != ckg)
+                if (partAutoCollection.WsAuto != _wsAuto)
                 {
                     return false;
                 }
@@ -132,9 +132,9 @@ namespace NormeLin.Plm.LinearAuto
 
                 // When the laser workstation does not allow mixed technologies, a part with
                 // oxy-cutting macros and a part with plasma macros cannot share a bar.
-                if (ckg.WsType == WorkstationType.WsType.Laser)
+                if (_wsAuto.WsType == WorkstationType.WsType.Laser)
                 {
-                    if (ckg.MixTechno == false)
+                    if (_wsAuto.MixTechno == false)
                     {
                         for (int i = 0; i < _items.Count; i++)
                         {
@@ -159,7 +159,7 @@ namespace NormeLin.Plm.LinearAuto
                 // On a boring station with R90, whether primary or secondary, the way two
                 // neighbouring parts are broken has to match, but only when the bar's angles are
                 // unequal.
-                if ((ckg.WsType == WorkstationType.WsType.Boring && ckg.CNC_R90 == true) || (WsAutoSec != null && WsAutoSec.WsType == WorkstationType.WsType.Boring && WsAutoSec.CNC_R90 == true))
+                if ((_wsAuto.WsType == WorkstationType.WsType.Boring && _wsAuto.CNC_R90 == true) || (WsAutoSec != null && WsAutoSec.WsType == WorkstationType.WsType.Boring && WsAutoSec.CNC_R90 == true))
                 {
                     if (_nestDorrevikAuto.IsEqualAngle() == false)
                     {
@@ -465,7 +465,7 @@ namespace NormeLin.Plm.LinearAuto
                 if (WsAutoInternalList.CNC_NOTCH.ToInt32(0) == 2 && WsAutoInternalList.WsType == WorkstationType.WsType.Line)
                 {
                     //tool with no empty hole
-                    if (partAuto.BradavanNotchTool(ckg.WsID).IsValid() == false)
+                    if (partAuto.BradavanNotchTool(_wsAuto.WsID).IsValid() == false)
                     {
                         if (checkNotch == false)
                         {
@@ -478,7 +478,7 @@ namespace NormeLin.Plm.LinearAuto
                     }
 
                     //test if there is an extra hole on the tools
-                    if (NotchToolList.Union(partAuto.BradavanNotchTool(ckg.WsID), BradavanNotchTool).IsValid() == false)
+                    if (NotchToolList.Union(partAuto.BradavanNotchTool(_wsAuto.WsID), BradavanNotchTool).IsValid() == false)
                     {
                         return false;
                     }
@@ -580,7 +580,7 @@ namespace NormeLin.Plm.LinearAuto
                     {
                         foreach (SetupWorkstation oSetupWs in partAuto.NestdetRow.GetSetupWs(WsAutoInternalList.CNC_NOTCH_ANGLE_CUTTING))
                         {
-                            if (ckg.SetupPossibleWs.IndexOf(oSetupWs) >= 0)
+                            if (_wsAuto.SetupPossibleWs.IndexOf(oSetupWs) >= 0)
                             {
                                 return false;
                             }
@@ -590,7 +590,7 @@ namespace NormeLin.Plm.LinearAuto
 
                 // When packets are maximised, a part with a cut angle and a straight-cut part
                 // cannot share a bar.
-                if (linearAuto.LinearParameter.MaximisePacket == true && ckg.CncPacket == true && (_items[0].PartAuto.HaveCutAngle != partAuto.HaveCutAngle))
+                if (linearAuto.LinearParameter.MaximisePacket == true && _wsAuto.CncPacket == true && (_items[0].PartAuto.HaveCutAngle != partAuto.HaveCutAngle))
                 {
                     return false;
                 }

@@ -23,29 +23,29 @@ namespace NormeLin.Plm.LinearAuto
 
             // Passing null instead of a sample target means the check only validates and records
             // nothing.
-            if (!checkValidPartAuto2(dpImmute.BradavanBackWebDiameters(ckg.WsID),
+            if (!checkValidPartAuto2(dpImmute.BradavanBackWebDiameters(_wsAuto.WsID),
                  (isPopulateSample ? holeTools4 : null),
-                 ckg.TRU_MAX_AME_ARRIERE))
+                 _wsAuto.TRU_MAX_AME_ARRIERE))
                 return false;
 
-            if (!checkValidPartAuto2(dpImmute.BradavanBottomFlangeDiameters(ckg.WsID),
+            if (!checkValidPartAuto2(dpImmute.BradavanBottomFlangeDiameters(_wsAuto.WsID),
                 (isPopulateSample ? holeTools3 : null),
-                ckg.TRU_MAX_AILE_INF))
+                _wsAuto.TRU_MAX_AILE_INF))
                 return false;
 
             // When inverted, the top flange holes are checked against the web limit and the web
             // holes against the top flange limit, as if the part were flipped.
-            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanTopFlangeDiameters(ckg.WsID) :
-                dpImmute.BradavanWebDiameters(ckg.WsID),
+            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanTopFlangeDiameters(_wsAuto.WsID) :
+                dpImmute.BradavanWebDiameters(_wsAuto.WsID),
                 (isPopulateSample ? holeTools1 : null),
                 WsAutoInternalList.TRU_MAX_AME))
                 return false;
 
 
-            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanWebDiameters(ckg.WsID) :
-                dpImmute.BradavanTopFlangeDiameters(ckg.WsID),
+            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanWebDiameters(_wsAuto.WsID) :
+                dpImmute.BradavanTopFlangeDiameters(_wsAuto.WsID),
                 (isPopulateSample ? holeTools2 : null),
-                ckg.TRU_MAX_AILE_SUP))
+                _wsAuto.TRU_MAX_AILE_SUP))
                 return false;
 
             // everything seems fine..
@@ -63,29 +63,29 @@ namespace NormeLin.Plm.LinearAuto
             if (dpImmute == null)
                 throw new ArgumentNullException("DataPartImmutable can't be null !");
 
-            if (!checkValidPartAuto2(dpImmute.BradavanBackWebDiameters(ckg.WsID),
+            if (!checkValidPartAuto2(dpImmute.BradavanBackWebDiameters(_wsAuto.WsID),
                  (isPopulateSample ? holeTools4 : null),
-                 ckg.DIA_MAX_AME_ARRIERE))
+                 _wsAuto.DIA_MAX_AME_ARRIERE))
                 return false;
 
-            if (!checkValidPartAuto2(dpImmute.BradavanBottomFlangeDiameters(ckg.WsID),
+            if (!checkValidPartAuto2(dpImmute.BradavanBottomFlangeDiameters(_wsAuto.WsID),
                 (isPopulateSample ? holeTools3 : null),
-                ckg.DIA_MAX_AILE_INF))
+                _wsAuto.DIA_MAX_AILE_INF))
                 return false;
 
             // The web limit is read from WsAutoInternalList, while the other faces read theirs
-            // from ckg.
-            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanTopFlangeDiameters(ckg.WsID) :
-                dpImmute.BradavanWebDiameters(ckg.WsID),
+            // from _wsAuto.
+            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanTopFlangeDiameters(_wsAuto.WsID) :
+                dpImmute.BradavanWebDiameters(_wsAuto.WsID),
                 (isPopulateSample ? holeTools1 : null),
                 WsAutoInternalList.DIA_MAX_AME))
                 return false;
 
 
-            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanWebDiameters(ckg.WsID) :
-                dpImmute.BradavanTopFlangeDiameters(ckg.WsID),
+            if (!checkValidPartAuto2(inverted ? dpImmute.BradavanWebDiameters(_wsAuto.WsID) :
+                dpImmute.BradavanTopFlangeDiameters(_wsAuto.WsID),
                 (isPopulateSample ? holeTools2 : null),
-                ckg.DIA_MAX_AILE_SUP))
+                _wsAuto.DIA_MAX_AILE_SUP))
                 return false;
 
             // everything seems fine..

@@ -31,7 +31,7 @@ namespace NormeLin.Plm.LinearAuto
                     _linearNestingParameters.AlveolBeamDefinition = _items[0].AlveolBeamDefinition;
                 }
 
-                if (ckg.CNC_R90 || ckh?.CNC_R90 == true)
+                if (_wsAuto.CNC_R90 || _wsAutoSec?.CNC_R90 == true)
                 {
                     // _r90 holds the rotation state: 0 means not yet decided, 1 means rotation
                     // applies, 2 means rotation is ruled out for the whole bar. Once it is 2,
@@ -43,12 +43,12 @@ namespace NormeLin.Plm.LinearAuto
 
                         if (barre != null)
                         {
-                            UpdateR90Flag(barre, ckh != null && ckh.CNC_R90);
+                            UpdateR90Flag(barre, _wsAutoSec != null && _wsAutoSec.CNC_R90);
                             _linearNestingParameters.R90 = _r90 == 1;
 
-                            if (ckh != null)
+                            if (_wsAutoSec != null)
                             {
-                                if (ckh.CNC_R90)
+                                if (_wsAutoSec.CNC_R90)
                                 {
                                     _items.Parameters.R90 = _r90 == 1;
                                 }
@@ -96,7 +96,7 @@ namespace NormeLin.Plm.LinearAuto
             }
             else if (e.ListChangedType == ListChangedType.ItemDeleted)
             {
-                if (ckg.CNC_R90 || ckh?.CNC_R90 == true)
+                if (_wsAuto.CNC_R90 || _wsAutoSec?.CNC_R90 == true)
                 {
                     // Removing a part can lift a blocking state, so the flag is rebuilt from all
                     // remaining parts rather than updated from the removed one.
@@ -105,7 +105,7 @@ namespace NormeLin.Plm.LinearAuto
                         RecomputeR90Flag();
                         _linearNestingParameters.R90 = _r90 == 1;
 
-                        if (ckh != null && ckh.CNC_R90)
+                        if (_wsAutoSec != null && _wsAutoSec.CNC_R90)
                         {
                             _items.Parameters.R90 = _r90 == 1;
                         }
@@ -289,7 +289,7 @@ namespace NormeLin.Plm.LinearAuto
             for (int i = 0; i < _items.Count; i++)
             {
                 var item = _items[i];
-                UpdateR90Flag(item, ckh != null && ckh.CNC_R90);
+                UpdateR90Flag(item, _wsAutoSec != null && _wsAutoSec.CNC_R90);
 
                 if (_r90 == 2)
                 {
@@ -307,7 +307,7 @@ namespace NormeLin.Plm.LinearAuto
             // the part's break tooling.
             if (_profileAuto.ProfileRow.PRF_CAT.ToProfileCategory().IsAngle())
             {
-                if (ckg.CNC_ANGLE_FLANGE_CUT)
+                if (_wsAuto.CNC_ANGLE_FLANGE_CUT)
                 {
                     _r90 = 1;
                     return;
@@ -418,7 +418,7 @@ namespace NormeLin.Plm.LinearAuto
             // Bars match only with the same workstation, the same item count, the same stock and,
             // position by position, the same part row, rotation state, quantity and flange; the
             // order of items matters.
-            if (ckg != other.WsAuto)
+            if (_wsAuto != other.WsAuto)
             {
                 return false;
             }

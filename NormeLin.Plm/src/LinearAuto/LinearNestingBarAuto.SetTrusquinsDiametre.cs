@@ -193,8 +193,8 @@ namespace NormeLin.Plm.LinearAuto
             #region NOT USE CUTTING PART
             string sLengthType = string.Empty;
 
-            // cko selects the unit label shown before the bar length.
-            if (!cko)
+            // _completed selects the unit label shown before the bar length.
+            if (!_completed)
                 sLengthType = " mm";
             else
                 sLengthType = " wep";
@@ -232,7 +232,7 @@ namespace NormeLin.Plm.LinearAuto
             // The parent's key is folded in only when CncPacket is set. This makes the call
             // recursive up the chain, and without a parent an empty string is used. Otherwise,
             // bars with equal content and levels hash the same whatever their parent.
-            if (ckg.CncPacket)
+            if (_wsAuto.CncPacket)
             {
                 if (_parent != null)
                     k.Parent = _parent.GetKeyHash();

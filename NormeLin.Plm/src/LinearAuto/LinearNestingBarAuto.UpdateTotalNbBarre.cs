@@ -196,10 +196,10 @@ namespace NormeLin.Plm.LinearAuto
 
       public LinearNestingBarAuto DupliqueBar()
       {
-         var copy = new LinearNestingBarAuto(this._profileAuto, this.Parent, this.NestDorrevikAuto, this.ckg, this.ckh);
+         var copy = new LinearNestingBarAuto(this._profileAuto, this.Parent, this.NestDorrevikAuto, this._wsAuto, this._wsAutoSec);
 
-         copy.Completed = this.cko;
-         copy.ckc = this.ckc;
+         copy.Completed = this._completed;
+         copy._barQty = this._barQty;
          copy.LevelCollection = this._levelCollection;
          copy.LevelPartAuto = this._levelPartAuto;
          copy.IsOKPacket = this._flag2;
@@ -281,7 +281,7 @@ namespace NormeLin.Plm.LinearAuto
 
                if (canIncrease)
                {
-                  ++this.ckc;
+                  ++this._barQty;
                   ++this._nestDorrevikAuto.QtyUse;
                   canIncrease = this._nestDorrevikAuto.NotCompleted && this.BAR_QTY < this.maxQty;
                }

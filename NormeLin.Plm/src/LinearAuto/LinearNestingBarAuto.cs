@@ -41,14 +41,11 @@ namespace NormeLin.Plm.LinearAuto
         private bool _flag4;
         private CacheManager _cacheManager;
         private PropertyChangedEventHandler _propertyChanged;
-        // the other pieces name these fields under other names
-        private WsAuto ckg { get => _wsAuto; set => _wsAuto = value; }
-        private WsAuto ckh { get => _wsAutoSec; set => _wsAutoSec = value; }
         // Bar quantity, completed flag and dispose-parent flag: no field of the decompiled pieces holds them. A new bar counts
-        // one bar (AddPartAuto tests ckc == 1 on an empty bar).
-        private int ckc = 1;
-        private bool cko;
-        private bool ckt;
+        // one bar (AddPartAuto tests _barQty == 1 on an empty bar).
+        private int _barQty = 1;
+        private bool _completed;
+        private bool _disposeParent;
         #endregion
         public Guid Id => guid;
         public Core.Base.Enums.WksCuttingTechno TechnoBar { get => _technoBar ; }
@@ -163,7 +160,7 @@ namespace NormeLin.Plm.LinearAuto
         public LinearNestingBarAuto Parent { get => _parent; set => _parent = value; }
         public NestDorrevikAuto NestDorrevikAuto { get => _nestDorrevikAuto; set => _nestDorrevikAuto = value; }
 
-        public int BAR_QTY { get => ckc; set => ckc = value; }
+        public int BAR_QTY { get => _barQty; set => _barQty = value; }
 
         public Nestdet.NotchToolList BradavanNotchTool => notchTools;
 
@@ -177,7 +174,7 @@ namespace NormeLin.Plm.LinearAuto
 
         public bool BarValid => checkNotch;
 
-        public bool Completed { get => cko; set => cko = value; }
+        public bool Completed { get => _completed; set => _completed = value; }
 
         public int LevelCollection { get => _levelCollection; set => _levelCollection = value; }
 
@@ -325,8 +322,8 @@ namespace NormeLin.Plm.LinearAuto
 
         public bool DisposeParent
         {
-            get => ckt;
-            set => ckt = value;
+            get => _disposeParent;
+            set => _disposeParent = value;
         }
 
         private WsAuto _wsAuto;
