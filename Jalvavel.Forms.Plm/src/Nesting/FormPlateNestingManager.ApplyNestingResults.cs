@@ -182,20 +182,20 @@ namespace Jalvavel.Forms.Plm.Nesting
 			base.HandleEvents();
 			base.Form.btnManageOffcuts.Click += btnOffCutsManager_Click;
 			base.Form.btnToolPath.Click += btToolPath_Click;
-			base.Form.btnPalletization.Click += abll;
+			base.Form.btnPalletization.Click += btnPalletization_Click;
 			base.Form.btnPlateOffcutsManager.Click += btnFolderManaging_Click;
-			base.Form.btnUpdateReport.Click += ablp;
+			base.Form.btnUpdateReport.Click += btnUpdateReport_Click;
 			base.Form.btnPartDrafter.Click += OnOpenIniFile;
-			base.Form.btnDocViewerPrintAll.Click += abmf;
+			base.Form.btnDocViewerPrintAll.Click += btnDocViewerPrintAll_Click;
 			base.Form.btnRegenerateDpr.Click += DgvPartRowActionDrafterAddSelectedRowButton;
-			base.Form.btnStandardGaps.Click += abml;
-			base.Form.btnNestingDrafter.Click += ablo;
-			base.Form.btnDocViewer.Click += abme;
+			base.Form.btnStandardGaps.Click += btnStandardGaps_Click;
+			base.Form.btnNestingDrafter.Click += btnNestingDrafter_Click;
+			base.Form.btnDocViewer.Click += btnDocViewer_Click;
 			base.Form.btnOpenIniFolder.Click += DgvPartRowActionOpenTreatmentRowButton;
 			base.Form.bgwfLoad.RunWorkerCompleted += WorkQueue_RunWorkerCompleted;
 			base.Form.btnImportOffcuts.Click += tsBtnUseOffCut_Click;
 			base.Form.btnOpenDprFolder.Click += gDrdDetailEdit_Click;
-			base.Form.btnPathFinder.Click += abmc;
+			base.Form.btnPathFinder.Click += btnPathFinder_Click;
 		}
 
 		/// <summary>
@@ -206,18 +206,18 @@ namespace Jalvavel.Forms.Plm.Nesting
 		{
 			base.UnhandleEvents();
 			base.Form.btnManageOffcuts.Click -= btnOffCutsManager_Click;
-			base.Form.btnDocViewer.Click -= abme;
-			base.Form.btnStandardGaps.Click -= abml;
+			base.Form.btnDocViewer.Click -= btnDocViewer_Click;
+			base.Form.btnStandardGaps.Click -= btnStandardGaps_Click;
 			base.Form.btnToolPath.Click -= btToolPath_Click;
 			base.Form.btnRegenerateDpr.Click -= DgvPartRowActionDrafterAddSelectedRowButton;
-			base.Form.btnNestingDrafter.Click -= ablo;
-			base.Form.btnUpdateReport.Click -= ablp;
+			base.Form.btnNestingDrafter.Click -= btnNestingDrafter_Click;
+			base.Form.btnUpdateReport.Click -= btnUpdateReport_Click;
 			base.Form.btnImportOffcuts.Click -= tsBtnUseOffCut_Click;
 			base.Form.bgwfLoad.RunWorkerCompleted -= WorkQueue_RunWorkerCompleted;
-			base.Form.btnPathFinder.Click -= abmc;
+			base.Form.btnPathFinder.Click -= btnPathFinder_Click;
 			base.Form.btnPlateOffcutsManager.Click -= btnFolderManaging_Click;
-			base.Form.btnPalletization.Click -= abll;
-			base.Form.btnDocViewerPrintAll.Click -= abmf;
+			base.Form.btnPalletization.Click -= btnPalletization_Click;
+			base.Form.btnDocViewerPrintAll.Click -= btnDocViewerPrintAll_Click;
 			base.Form.btnPartDrafter.Click -= OnOpenIniFile;
 		}
 

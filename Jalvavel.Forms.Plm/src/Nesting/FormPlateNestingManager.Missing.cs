@@ -199,13 +199,13 @@ namespace Jalvavel.Forms.Plm.Nesting
         // The handlers attached to the buttons' Click (.ApplyNestingResults: palletization, nesting drafter, report update, path finder, document
         // viewer, print all, standard gaps), to the nester buttons (.OnBeforeDeleteOptimizeCutting, .Others), to the offcut screen's SpDisposing and to the
         // production-item tree's VisibleChanged (.CreateDockControls).
-        private void abll(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        private void ablo(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        private void ablp(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        private void abmc(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        private void abme(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        private void abmf(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
-        private void abml(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void btnPalletization_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void btnNestingDrafter_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void btnUpdateReport_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void btnPathFinder_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void btnDocViewer_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void btnDocViewerPrintAll_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
+        private void btnStandardGaps_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void Bi_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void bti_Click(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
         private void FPlateOffcutsManager_SpDisposing(object sender, System.EventArgs e) => throw new System.NotImplementedException("the plate nesting manager's routine of another version: its work is in no piece");
