@@ -98,7 +98,7 @@ namespace Jalvavel.Forms.Plm.Nesting
         private List<MaterialData> GetExistingMaterialData(ValvoNia.Base.Tools.UnitConverter unitConverter) { throw new NotImplementedException("the existing tube material data is in no piece"); }
         private void AddJsonFromPart(List<MaterialData> result, ValvoNia.Base.Tools.UnitConverter unitConverter, string rootDir, int plateIndex, int key, NormeLin.Plm.Part.Part_Table parts, MaterialData materialData, ref int stockIndex, bool updateTableStocks) { throw new NotImplementedException("the parts' tube data files are in no piece"); }
         private void UpdateTableStocks(IEnumerable<MaterialData> materialDatas) { throw new NotImplementedException("the tube stock update is in no piece"); }
-        private string aaic(OptimizeCutting optimizeCutting) { throw new NotImplementedException("the part grid's filter for a cutting is in no piece"); }
+        private string GetPartGridFilter(OptimizeCutting optimizeCutting) { throw new NotImplementedException("the part grid's filter for a cutting is in no piece"); }
         private void AddTubeOperation(List<MaterialData> materialDatas, Dictionary<MaterialData, List<Tuple<int, string>>> amperageCheck) { throw new NotImplementedException("the tube operations' addition is in no piece"); }
         // Members whose types their uses fix (chosen where said) and whose work no piece shows.
         // The nesting grids' builds the constructors run (by bar, by part): every open stops there.

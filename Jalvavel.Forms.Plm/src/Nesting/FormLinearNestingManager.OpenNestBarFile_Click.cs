@@ -190,7 +190,7 @@ public partial class FormLinearNestingManager : FormNestingManager<FormLinearNes
         }
         // The filter built for the selected cutting is reused, pointed at the filled column
         // instead of the original one.
-        string filterString = this.aaic( this.selectedOptimizeCutting ).Replace( aps.aicm( 397744 ), columnName );
+        string filterString = this.GetPartGridFilter( this.selectedOptimizeCutting ).Replace( aps.aicm( 397744 ), columnName );
         this.dgvPart.SetFilterString( filterString, null, false );
          
     }

@@ -167,10 +167,10 @@ namespace Jalvavel.Forms.Plm.Nesting
         protected virtual bool IsTubeCuttingEnabled() { throw new NotImplementedException("the tube cutting test is in no piece"); }
         // .NestdetTable_DeleteRow: the stock refresh that the stock list's and the refresh events' handlers run (obfuscated name of another build; its
         // worker's end is StockRefreshWorker_RunWorkerCompleted (_1)); no piece holds its body.
-        private void abaf() { throw new NotImplementedException("the stock refresh is in no piece"); }
+        private void RefreshStock() { throw new NotImplementedException("the stock refresh is in no piece"); }
         // .RunStockImport: the test, after a reload with the PLM stock, that lets the stock tables be re-read when flag13 is set (obfuscated
         // name of another build); no piece holds its body.
-        private bool abam() { throw new NotImplementedException("the stock reload test is in no piece"); }
+        private bool IsStockReloadNeeded() { throw new NotImplementedException("the stock reload test is in no piece"); }
         // .OnCmbSelectBarWorkstationSelectedIndexChanged: the group value's follow-up.
         private void OnCmbPartValueChanged(object sender, EventArgs e) { throw new NotImplementedException("the group value's follow-up is in no piece"); }
         // .OnbtnApplyFilterChanged: the cut-to-length worker.

@@ -107,12 +107,12 @@ namespace Jalvavel.Forms.Plm.Nesting
 
 		private void OnStockRefresh(object sender, EventArgs e)
 		{
-			this.abaf();
+			this.RefreshStock();
 		}
 
 		private void OnStockRefreshChanged(object sender, EventArgs e)
 		{
-			this.abaf();
+			this.RefreshStock();
 		}
 
 		private void OnStockListChanged(object sender, ListChangedEventArgs e)
@@ -120,7 +120,7 @@ namespace Jalvavel.Forms.Plm.Nesting
 			// Item edits are ignored; only adds, deletes and resets alter the set of stock rows.
 			if ((e.ListChangedType == ListChangedType.ItemAdded) || (e.ListChangedType == ListChangedType.ItemDeleted) || (e.ListChangedType == ListChangedType.Reset))
 			{
-				this.abaf();
+				this.RefreshStock();
 			}
 		}
 

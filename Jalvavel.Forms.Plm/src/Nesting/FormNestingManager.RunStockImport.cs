@@ -75,9 +75,9 @@ namespace Jalvavel.Forms.Plm.Nesting
             }
             if (isPlmStock)
             {
-                if (abam())
+                if (IsStockReloadNeeded())
                 {
-                    // InitializeStock runs only when abam succeeds and flag13 is set.
+                    // InitializeStock runs only when IsStockReloadNeeded succeeds and flag13 is set.
                     if (flag13)
                         InitializeStock();
                 }
