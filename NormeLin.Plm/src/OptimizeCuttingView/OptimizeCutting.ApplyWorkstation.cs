@@ -55,10 +55,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
         this.CheckCommon(false);
         // Read before the suspension starts, so a call made while already suspended skips the
         // nomenclature, price and length recompute at the end.
-        bool notSuspended = !this.gdl.IsSuspend;
-        var suspend = this.gdl.StartSuspend();
-        this.gfw = this.wsRow.WS_BRAND.ToEnumType<Enums.WorkstationBrand>(Enums.WorkstationBrand.Undefined);
-        this.gfx = this.wsRow.WS_TYP_CNC.ToEnumType<Enums.WorkstationCnc>(Enums.WorkstationCnc.Undefined);
+        bool notSuspended = !this.suspendManager.IsSuspend;
+        var suspend = this.suspendManager.StartSuspend();
+        this.workstationBrand = this.wsRow.WS_BRAND.ToEnumType<Enums.WorkstationBrand>(Enums.WorkstationBrand.Undefined);
+        this.workstationCnc = this.wsRow.WS_TYP_CNC.ToEnumType<Enums.WorkstationCnc>(Enums.WorkstationCnc.Undefined);
         this.flag18 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.ChangementOutil, WsParamType.Numeric).ToBoolean();
         // Only the tool-change case on a CNC with an Equerre profile sets BAR_R90 to 1. Otherwise
         // it is only cleared, for sawing type YES or a robot, and is left unchanged in every other
@@ -88,7 +88,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         if (!this.IsCutToLength)
         {
           // && binds tighter than ||, so this means a robot, or an Esab XBlade CNC.
-          if (this.wsType == WsType.Robot || this.wsType == WsType.CommandeNumerique && this.gfx == Enums.WorkstationCnc.XBlade && this.gfw == Enums.WorkstationBrand.Esab)
+          if (this.wsType == WsType.Robot || this.wsType == WsType.CommandeNumerique && this.workstationCnc == Enums.WorkstationCnc.XBlade && this.workstationBrand == Enums.WorkstationBrand.Esab)
             this.gcp.BAR_ALLOW_BOTH_CUT = Enums.WSPARAM.WsNbNoValue;
           else
             this.gcp.BAR_ALLOW_BOTH_CUT = Enums.WSPARAM.YES;
@@ -152,9 +152,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
             this.gcp.BAR_ANG_MAX = this.gcp.BAR_ANG_MIN.ToDouble();
             this.gcp.BAR_ANG_MIN = num;
           }
-          // ggb is cleared on every call and refilled only in notch mode 3, so other modes leave
+          // notchSetupWorkstations is cleared on every call and refilled only in notch mode 3, so other modes leave
           // it empty.
-          this.ggb.Clear();
+          this.notchSetupWorkstations.Clear();
           this.doubleValue07 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(), Enums.WSPARAM.MIN_SETUP_TIME_WORKSTATION, WsParamType.Numeric).ToDouble();
           this.gcp.BAR_NOTCH = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.WITHOUT_TOOL_CHANGE, WsParamType.Numeric);
           this.gcp.BAR_SAWING_MACRO = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.CutMacro, WsParamType.Numeric);
@@ -181,7 +181,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // A comma-separated list. Each entry is converted to an int and cast to
             // SetupWorkstation.
             foreach (string str in this.optimizeCuttingViewTable.WsParamTable.GetParameterValue(this.NestBarRow.WS_ID.ToInt32(), Enums.WSPARAM.RestrainingMaterial, WsParamType.Multi).ToString().Split(','))
-              this.ggb.Add((ValvoNia.Base.Enums.SetupWorkstation) str.ToInt32());
+              this.notchSetupWorkstations.Add((ValvoNia.Base.Enums.SetupWorkstation) str.ToInt32());
             this.doubleValue08 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.MinSetupTimeManualSettingOfRetaining, WsParamType.Numeric).ToDouble();
             this.doubleValue09 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.DeleteDistanceParToBar, WsParamType.Numeric).ToDouble();
             this.doubleValue10 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(wsId, Enums.WSPARAM.OffsetAxeY, WsParamType.Numeric).ToDouble();
@@ -235,7 +235,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         }
         // Runs while still suspended, after the retaining settings above are loaded.
         this.ComputeRetainingTime();
-        this.gdl.ResetSuspend(suspend);
+        this.suspendManager.ResetSuspend(suspend);
         if (notSuspended)
         {
           if (this.optimizeCuttingViewTable.CheckBar)

@@ -279,9 +279,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
             set
             {
-                // The value is stored only in the matching gde mode and when rotation is not
+                // The value is stored only in the matching r90Value mode and when rotation is not
                 // forced; otherwise the assignment is silently ignored.
-                if (gde.ToString().Trim() == "NCST_2SIDE_2.LNest.False.Horizontal.199014")
+                if (r90Value.ToString().Trim() == "NCST_2SIDE_2.LNest.False.Horizontal.199014")
                 {
                     if (R90Forced == false)
                     {
@@ -294,7 +294,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return jbk.ToBoolean(false) && jbl;
+                return allowR90Value.ToBoolean(false) && jbl;
             }
         }
         public bool R90Forced
@@ -708,10 +708,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                     {
                                         if (gcp.BAR_FORC_PRM.ToInt32(0) == 0)
                                         {
-                                            // The write happens inside a suspend scope on gdl, and
+                                            // The write happens inside a suspend scope on suspendManager, and
                                             // the length is recomputed after it with
                                             // ComputeLength.
-                                            using (gdl.StartSuspend())
+                                            using (suspendManager.StartSuspend())
                                             {
                                                 gcp.BAR_SP = doubleValue19;
                                             }
@@ -723,7 +723,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                             if (GetActiveRemain() < 0)
                                             {
                                                 packetOk = false;
-                                                using (gdl.StartSuspend())
+                                                using (suspendManager.StartSuspend())
                                                 {
                                                     gcp.BAR_SP = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "NCST_2SIDE_2.LNest.False.Horizontal.198798", WsParamType.Numeric);
                                                 }
@@ -784,7 +784,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         }
         public bool CncPacketRect
         {
-            get { return ggn; }
+            get { return cncPacketRect; }
         }
         public NestBarCheckState CheckState
         {

@@ -24,23 +24,23 @@ namespace NormeLin.Plm.OptimizeCuttingView
 {
     public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, NormeLin.Plm.LinearNesting.ILinearNestingBar, SOLVEVAN_Cam3DRowItem, SOLVEVAN_Cam3DManagerItem
     {
-        private object gde = Resources.iwe(1329093);
-        private SuspendManager gdl = new SuspendManager();
+        private object r90Value = Resources.iwe(1329093);
+        private SuspendManager suspendManager = new SuspendManager();
         private double gej = 99999;
         private NormeLin.Plm.Nestdet.HoleToolList geo = new NormeLin.Plm.Nestdet.HoleToolList();
         private NormeLin.Plm.Nestdet.HoleToolList gep = new NormeLin.Plm.Nestdet.HoleToolList();
         private NormeLin.Plm.Nestdet.HoleToolList geq = new NormeLin.Plm.Nestdet.HoleToolList();
         private NormeLin.Plm.Nestdet.HoleToolList ger = new NormeLin.Plm.Nestdet.HoleToolList();
         private List<int> ges = new List<int> { };
-        private ValvoNia.Base.Enums.SmallPartPosition gex = ValvoNia.Base.Enums.SmallPartPosition.Waste;
-        private NormeLin.Plm.Enums.WorkstationBrand gfw = NormeLin.Plm.Enums.WorkstationBrand.Undefined;
-        private NormeLin.Plm.Enums.WorkstationCnc gfx = NormeLin.Plm.Enums.WorkstationCnc.Undefined;
-        private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> ggb = new System.Collections.Generic.List<Core.Base.Enums.SetupWorkstation>();
+        private ValvoNia.Base.Enums.SmallPartPosition smallPartPosition = ValvoNia.Base.Enums.SmallPartPosition.Waste;
+        private NormeLin.Plm.Enums.WorkstationBrand workstationBrand = NormeLin.Plm.Enums.WorkstationBrand.Undefined;
+        private NormeLin.Plm.Enums.WorkstationCnc workstationCnc = NormeLin.Plm.Enums.WorkstationCnc.Undefined;
+        private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> notchSetupWorkstations = new System.Collections.Generic.List<Core.Base.Enums.SetupWorkstation>();
         private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> ggc = new System.Collections.Generic.List<Core.Base.Enums.SetupWorkstation>();
         private NormeLin.Plm.Nestdet.NotchToolList ggh = new NormeLin.Plm.Nestdet.NotchToolList();
-        private HashSet<CncHoleTechnologies> ggi = new HashSet<CncHoleTechnologies>();
-        private bool ggn = true;
-        private object ggv = DBNull.Value;
+        private HashSet<CncHoleTechnologies> cncHoleTechnologies = new HashSet<CncHoleTechnologies>();
+        private bool cncPacketRect = true;
+        private object tolCodList = DBNull.Value;
         private double ggz = 20;
         private double gha = 500;
         private double ghb = 20;
@@ -102,7 +102,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             this.gcl = parentOptimizeCutting;
             // init basic stuff
 
-            this.gdl.IsSuspend = suspendComputing;
+            this.suspendManager.IsSuspend = suspendComputing;
             this.SetNestBarRow(nestBarRow);
 
             // Linear nesting is set up when the table asks for it, or when the table leaves the
@@ -160,10 +160,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // create manager
                 this.gdc = new LinearNestingManager<OptimizeCuttingItem>(this, linearNestingParameters, this.IsCutToLength || cutToLength, false);
                 // The same parameter table is checked again after the manager is created. When it
-                // is missing, jbk takes the resource default instead.
+                // is missing, allowR90Value takes the resource default instead.
                 if (this.OptimizeCuttingViewTable.WsParamTable != null)
                 {
-                    this.jbk = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333387), WSPARAM.WsParamType.Numeric).ToInt32(0);
+                    this.allowR90Value = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333387), WSPARAM.WsParamType.Numeric).ToInt32(0);
                     this.flag18 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333379), WSPARAM.WsParamType.Numeric).ToBoolean(false);
                     // When the flag18 flag is read as true for a category C profile, BAR_R90 on the
                     // bar row is forced to 1.
@@ -171,7 +171,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         this.gcp.BAR_R90 = 1;
                 }
                 else
-                    this.jbk = Resources.iwe(1329093);
+                    this.allowR90Value = Resources.iwe(1329093);
                 // подписка события
                 linearNestingParameters.PropertyChanged += this.LinearNestingParameters_PropertyChanged;
                 this.ComputeUsableAndScrapLength();

@@ -33,7 +33,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				BAR_SAWING_MACRO.ToInt32(0) > 0) && HaveNotch())
 				|| ( LinearNestingParameters != null && (LinearNestingParameters.AlveolBeamDefinition != null || LinearNestingParameters.CommonCut))))
 				{
-				var tmp = gdl.IsSuspend;
+				var tmp = suspendManager.IsSuspend;
 				var changed = false;
 				// Iterates a snapshot because AddPart inserts into gcv during the loop; the index
 				// is re-read each pass since earlier inserts shift positions.
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					var idx = gcv.IndexOf(item);
 					if (item.Quantity > 1)
 					{
-						gdl.IsSuspend = false;
+						suspendManager.IsSuspend = false;
 						var qt = item.Quantity;
 						item.SetQtyUnitaire(gcp.BAR_QTY.ToInt32(0));
 						// A piece of quantity 3 becomes one unit piece plus two added copies at
@@ -64,7 +64,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					ComputeLength(false, false);
 					// Restores the suspend state saved before the loop; when nothing was split, it
 					// is left as the loop found it.
-					gdl.IsSuspend = tmp;
+					suspendManager.IsSuspend = tmp;
 					SetBarLocation();
 				}
 			}

@@ -64,7 +64,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // It is reset before rebuilding, so an empty or unmatched code list leaves DBNull.
                 // When the tooling table is null or empty, the previous value is kept.
-                ggv = DBNull.Value;
+                tolCodList = DBNull.Value;
 
                 List<string> list = new List<string>();
 
@@ -97,9 +97,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         // The first match replaces DBNull with an empty string, so no leading
                         // separator is written. Listed codes B, A with table codes A, B, C give "A
                         // - B". If nothing matches, the value stays DBNull.
-                        if (ggv != DBNull.Value) ggv = ggv + " - ";
-                        else ggv = string.Empty;
-                        ggv = ggv + row.TOL_COD.ToString().Trim();
+                        if (tolCodList != DBNull.Value) tolCodList = tolCodList + " - ";
+                        else tolCodList = string.Empty;
+                        tolCodList = tolCodList + row.TOL_COD.ToString().Trim();
                     }
                 }
             }

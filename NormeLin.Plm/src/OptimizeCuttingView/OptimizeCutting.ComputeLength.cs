@@ -32,7 +32,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// <summary>Computes the length of the remnant use in mm.</summary>
         public void ComputeLength(bool forceComputeBeamResult = false, bool supendGroupMacroChecking=false)
         {
-            if ((bool)gdl) return;
+            if ((bool)suspendManager) return;
 
             if (isDisposed || isDisposing)
                 return;
@@ -62,9 +62,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 var gmm = new GroupMacroManager(ChildRows, 0d, LinearNestingParameters.R90, UManagement);
 
                 List<GroupMacroList> gml = null;
-                // Suspending gdl while grouping keeps the check at the top of this method from
+                // Suspending suspendManager while grouping keeps the check at the top of this method from
                 // letting a nested call recompute the bar before grouping ends.
-                using (var r = gdl.StartSuspend())
+                using (var r = suspendManager.StartSuspend())
                     gml = gmm.Compute(2500d, IsGroupMacroCandidate, GroupMacroType.MacroInside);
 
                 // Any group with an error raises the flag, but grouping still goes on with the

@@ -78,7 +78,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
     void RecheckBar()
     {
       // Nothing is recalculated while the object is being disposed or already disposed.
-      if (gdl.IsSuspend || isDisposing || isDisposed)
+      if (suspendManager.IsSuspend || isDisposing || isDisposed)
         return;
 
       gcp.BAR_ID.ToInt32(0);

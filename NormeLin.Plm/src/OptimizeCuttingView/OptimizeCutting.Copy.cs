@@ -87,7 +87,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
         /// <para>Verifica l'ordine di presentazione degli item in noCutList e aggiorna il campo ITM_ORD.</para>
         /// </summary>
         public void UpdateChildRowOrder(bool suspendPrimaryKey = true) {
-            if (this.gdl == false) { // IsLoading
+            if (this.suspendManager == false) { // IsLoading
                 if (isDisposing == false) {
                     if (isDisposed == false) {
                         if (DeleteBaseRowOnDispose == true) {

@@ -49,12 +49,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
                 this.ComputeLength(false, false);
                 TestAndClearCheckState();
-                // When gdl is set, a child update is in progress and drill and tooling updates are
+                // When suspendManager is set, a child update is in progress and drill and tooling updates are
                 // left for that step.
                 if (e.PropertyDescriptor.Name == "SDI")
                 {
                     // if in parent check for update - not done if child is in update step
-                    if (!(bool)gdl)
+                    if (!(bool)suspendManager)
                     {
                         UpdateNestBarDrill();
                         UpdateNestbarTool();
@@ -121,7 +121,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 OnPropertyChanged("OTHER_DATA");
                 TestAndClearCheckState();
                 // if resume reguired must be set before  resume and before instance param creation.
-                using (var suspended = gdl.StartSuspend())
+                using (var suspended = suspendManager.StartSuspend())
                 {
                     if (e.ListChangedType == ListChangedType.ItemAdded)
                     {
@@ -352,7 +352,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 // Suspension is lifted for this call so that the child status
                                 // updates it triggers run at once. Any exception from the status
                                 // update is ignored.
-                                using (var re = gdl.TempResetSuspend())
+                                using (var re = suspendManager.TempResetSuspend())
                                 {
                                     try
                                     {

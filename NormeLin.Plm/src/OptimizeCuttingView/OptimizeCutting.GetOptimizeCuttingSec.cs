@@ -383,13 +383,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		}
 
 		/// <summary>
-		/// Allowed only when jbk is set and no item has a web break at either end without a flange
+		/// Allowed only when allowR90Value is set and no item has a web break at either end without a flange
 		/// break at either end. For example, a front web break with no back break blocks the
 		/// update, while a web break with a flange break at the other end does not.
 		/// </summary>
 		public bool CanUpdateR90()
 		{
-			bool flag = jbk.ToBoolean();
+			bool flag = allowR90Value.ToBoolean();
             if (flag)
 		    {
                 foreach (OptimizeCuttingItem optimizeCuttingItem in gcv)

@@ -124,7 +124,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             // Changes are made inside a suspend block so that clearing every notch is applied as
             // one batch.
-            using (gdl.StartSuspend())
+            using (suspendManager.StartSuspend())
             {
                 gcp.BAR_SLN = 0;
                 gcp.BAR_SLN_AUTO = 0;
@@ -157,7 +157,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // Row order is renumbered only when at least one part was split.
             if (isSlnMax)
             {
-                using (gdl.StartSuspend())
+                using (suspendManager.StartSuspend())
                 {
                     UpdateChildRowOrder(true);
                 }
@@ -182,7 +182,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // The bar length is recomputed only after a split, once all the deltas are set.
             if (isSlnMax)
             {
-                using (gdl.StartSuspend())
+                using (suspendManager.StartSuspend())
                 {
                     ComputeLength(true, false);
                 }

@@ -43,7 +43,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		{
 			if (!IsCutToLength)
 			{
-				using (gdl.StartSuspend())
+				using (suspendManager.StartSuspend())
 					gcp.BAR_RIB_MAX = gcr.GetMaxScrapValue(NestDorrevikRow.NST_LEN.ToDouble());
 			}
 		}

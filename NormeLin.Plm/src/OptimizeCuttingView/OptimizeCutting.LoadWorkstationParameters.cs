@@ -91,9 +91,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 this.CncPacketWidth = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1377427), NormeLin.Plm.WSPARAM.WsParamType.Numeric), 99999d);
                 this.CncPacketHeight = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1377387), NormeLin.Plm.WSPARAM.WsParamType.Numeric), 99999d);
                 this.flag23 = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1377379), NormeLin.Plm.WSPARAM.WsParamType.Numeric), false);
-                this.ggn = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1377396), NormeLin.Plm.WSPARAM.WsParamType.Numeric), false);
+                this.cncPacketRect = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1377396), NormeLin.Plm.WSPARAM.WsParamType.Numeric), false);
                 this.doubleValue19 = ValvoNia.Base.Extensions.ObjectExtensions.ToDouble(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1379101), NormeLin.Plm.WSPARAM.WsParamType.Numeric), 99999d);
-                // ComputeBarsPerPacket runs only after CncPacketWidth, CncPacketHeight, flag23, ggn and doubleValue19 are
+                // ComputeBarsPerPacket runs only after CncPacketWidth, CncPacketHeight, flag23, cncPacketRect and doubleValue19 are
                 // assigned. Moving it above them would make it see the previous values.
                 this.ComputeBarsPerPacket();
             }
@@ -138,7 +138,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             // The stored integer is cast to SmallPartPosition as is. 0 is used when the value is
             // missing.
-            this.gex = (SmallPartPosition)ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.optimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1388448), NormeLin.Plm.WSPARAM.WsParamType.Numeric), 0);
+            this.smallPartPosition = (SmallPartPosition)ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.optimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1388448), NormeLin.Plm.WSPARAM.WsParamType.Numeric), 0);
             this.flag12 = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1388908), NormeLin.Plm.WSPARAM.WsParamType.Numeric), false);
             this.flag24 = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1388806), NormeLin.Plm.WSPARAM.WsParamType.Numeric), false);
             this.flag26 = ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1388798), NormeLin.Plm.WSPARAM.WsParamType.Numeric), false);
@@ -151,7 +151,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             this.TimeCalcEnable = this.flag26 || this.flag27;
             // The list is cleared before the switch is tested. When the switch is off, the row
             // ends with no allowed hole technologies instead of keeping those of an earlier load.
-            this.ggi.Clear();
+            this.cncHoleTechnologies.Clear();
             if (ValvoNia.Base.Extensions.ObjectExtensions.ToBoolean(this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcp.WS_ID, 0), lm.iwe(1388687), NormeLin.Plm.WSPARAM.WsParamType.Numeric), false))
             {
                 // This list is keyed by NestBarRow.WS_ID, while every other lookup here uses
@@ -169,7 +169,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     string str = values[id];
                     if (str != string.Empty)
                     {
-                        this.ggi.Add((Enums.CncHoleTechnologies)ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(str, 0));
+                        this.cncHoleTechnologies.Add((Enums.CncHoleTechnologies)ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(str, 0));
                     }
                 }
             }

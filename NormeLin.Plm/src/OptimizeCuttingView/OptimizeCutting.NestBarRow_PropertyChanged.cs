@@ -38,9 +38,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         if (this.linearNestingParameters != null)
         {
           this.linearNestingParameters.UManagement = this.gcp.BAR_U_MGT.ToEnumType<UManagement>(ValvoNia.Base.Enums.UManagement.Centre);
-          // gdl is cast to bool, so it must hold a boolean. Unless it is set, any edit to a
+          // suspendManager is cast to bool, so it must hold a boolean. Unless it is set, any edit to a
           // nesting parameter sets BAR_FORC_PRM to 1. Most cases below follow the same pattern.
-          if (!(bool) this.gdl)
+          if (!(bool) this.suspendManager)
             this.BAR_FORC_PRM = (object) 1;
         }
       }
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           // rebuilt before the force flag is raised.
           this.UpdateKerfList();
           this.InitBarAngles(this.gcp.WS_ID.ToInt32(0));
-          if (!(bool) this.gdl)
+          if (!(bool) this.suspendManager)
             this.BAR_FORC_PRM = (object) 1;
         }
       }
@@ -83,7 +83,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.Sc = this.gcp.BAR_SC.ToDouble(0.0);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -91,7 +91,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.Sl = this.gcp.BAR_SL.ToDouble(0.0);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -99,7 +99,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.Sp = this.gcp.BAR_SP.ToDouble(0.0);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -107,7 +107,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.Srs = this.gcp.BAR_SRS.ToDouble(0.0);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -115,7 +115,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.Tec = (LinearNestingTec) this.gcp.BAR_TEC.ToEnumType(typeof (LinearNestingTec), (object) LinearNestingTec.SwiftWithOptimization);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -123,7 +123,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.R90 = this.gcp.BAR_R90.ToBoolean(false);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -131,7 +131,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.Asl = this.gcp.BAR_ASL.ToBoolean(false);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -178,7 +178,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.SlNotch = this.gcp.BAR_SLN.ToDouble(0.0);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -186,7 +186,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.MaximumScrapValue = this.gcp.BAR_RIB_MAX.ToDouble(0.0);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -194,7 +194,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.AllowBothCut = this.gcp.BAR_ALLOW_BOTH_CUT.ToBoolean(false);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -202,7 +202,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           if (this.linearNestingParameters == null)
             break;
           this.linearNestingParameters.DistMacroMilling = this.gcp.BAR_DMINSTZ.ToDouble(0.0);
-          if ((bool) this.gdl)
+          if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
           break;
@@ -300,7 +300,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         if (this.gcr != null && this.gcs != null && this.NestDorrevikRow != null)
           length = this.gcr.GetWeight(this.NestDorrevikRow.NST_LEN.ToDouble(0.0), 0.0, this.gcs.MAT_DENS.ToDouble(0.0));
         if (this.gcr != null)
-          this.intList = this.gcr.GetNbBarOnPacket(this.CncPacketWidth, this.CncPacketHeight, this.barUnit, this.flag23, this.ggn, length, this.doubleValue05);
+          this.intList = this.gcr.GetNbBarOnPacket(this.CncPacketWidth, this.CncPacketHeight, this.barUnit, this.flag23, this.cncPacketRect, length, this.doubleValue05);
       }
       else
       {

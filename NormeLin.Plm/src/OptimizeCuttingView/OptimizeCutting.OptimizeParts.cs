@@ -31,7 +31,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 {
                     u = NestBarRow.BAR_U_MGT.ToEnumType<UManagement>(default(UManagement));
                 }
-                SmallPartIndex smallPartIndex = LinearNestingBarAuto.GetSmallPartIndex(gex, machineType, gcr.GetCategory(), u);
+                SmallPartIndex smallPartIndex = LinearNestingBarAuto.GetSmallPartIndex(smallPartPosition, machineType, gcr.GetCategory(), u);
                 for (int pcpt = 0; pcpt < gcv.Count; pcpt++)
                 {
                     Nestdet_Row d = gcv[pcpt].NestDetRow;

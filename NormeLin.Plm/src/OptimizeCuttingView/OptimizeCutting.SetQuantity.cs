@@ -206,7 +206,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					RefreshOriginalProfileFrom();
 				}
 				
-				ggb.Clear();
+				notchSetupWorkstations.Clear();
 				if(gcv != null)
 				{
 					// Items can be removed but not added through the binding list.
@@ -233,9 +233,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					{
 						int wsId;
 						
-						// Change notifications from gdl are suspended while the production family
+						// Change notifications from suspendManager are suspended while the production family
 						// is updated.
-						using(var suspendChange = gdl.StartSuspend())
+						using(var suspendChange = suspendManager.StartSuspend())
 						{
 							UpdateProdFamily(gcp.WS_ID);
 						}
@@ -338,7 +338,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						{
 							string workShopCode = workShops[idWS];
 
-							ggb.Add((SetupWorkstation)workShopCode.ToInt32(0));
+							notchSetupWorkstations.Add((SetupWorkstation)workShopCode.ToInt32(0));
 						}
 						
 						RefreshOriginalProfileFrom();

@@ -103,7 +103,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public void UpdateNestBarDrill()
         {
-            if ((bool)gdl)
+            if ((bool)suspendManager)
             {
                 return;
             }
@@ -148,7 +148,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         public void UpdateNestbarTool()
         {
-            if ((bool)gdl)
+            if ((bool)suspendManager)
             {
                 return;
             }

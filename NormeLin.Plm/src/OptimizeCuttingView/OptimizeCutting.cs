@@ -98,7 +98,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         private void OptimizeCuttingSawingCalcul(int notch, int sawingMacro) => SplitPartsAndSetDelta(notch, sawingMacro);
         // fields that one piece sets and reads under its own name
         private int sawingType;
-        private object jbk;
+        private object allowR90Value;
         private EventHandler computed;
         private EventHandler nestbarDrillChanged = delegate { };
         private EventHandler nestbarToolChanged = delegate { };
@@ -464,23 +464,23 @@ namespace NormeLin.Plm.OptimizeCuttingView
         }
         public override object TOL_COD_LIST
         {
-            get { return ggv; }
+            get { return tolCodList; }
         }
 
         private object R90Value
         {
             get
             {
-                return gde;
+                return r90Value;
             }
             set
             {
-                if (gde != value)
+                if (r90Value != value)
                 {
-                    gde = value;
+                    r90Value = value;
                     // An empty or blank value clears BAR_R90 as well, but only once the
                     // workstation parameter table is loaded.
-                    if (gde.ToString().Trim() == "")
+                    if (r90Value.ToString().Trim() == "")
                     {
                         if (this.optimizeCuttingViewTable.WsParamTable != null)
                         {
@@ -595,8 +595,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         }
         public bool SuspendComputing
         {
-            get { return gdl.IsSuspend; }
-            set { gdl.IsSuspend = value; }
+            get { return suspendManager.IsSuspend; }
+            set { suspendManager.IsSuspend = value; }
         }
 
         public bool SuspendNestBarRowChanged

@@ -73,7 +73,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		{
 
 			// Skipped while the layout is suspended, and when HaveT() is non-zero.
-			if (gcq != null && !gdl.IsSuspend && HaveT() == 0)
+			if (gcq != null && !suspendManager.IsSuspend && HaveT() == 0)
 			{
 				TrimCutMode trimCutMode = ObjectExtensions.ToEnumType<TrimCutMode>(gcp.BAR_TRIMCUT_MODE);
 
@@ -114,7 +114,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		/// </summary>
 		public void CheckTrimCutState(double? minLength, int firstWs, int secondWs)
 		{
-			if (gcq != null && !gdl.IsSuspend)
+			if (gcq != null && !suspendManager.IsSuspend)
 			{
 				TrimCutMode trimCutMode = TrimCutMode.Auto;
 

@@ -43,8 +43,8 @@ using Core = ValvoNia;
         private NormeLin.Plm.Nestdet.HoleToolList workstationFlangeTopHoleTools { get => geq; set => geq = value; }
         private NormeLin.Plm.Nestdet.HoleToolList workstationFlangeBottomHoleTools { get => ger; set => ger = value; }
         private NormeLin.Plm.Nestdet.NotchToolList workstationRequiredNotchTools { get => ggh; set => ggh = value; }
-        private System.Collections.Generic.HashSet<CncHoleTechnologies> workstationMachinesHolesTechnology { get => ggi; set => ggi = value; }
-        private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> workstationSectorRow { get => ggb; set => ggb = value; }
+        private System.Collections.Generic.HashSet<CncHoleTechnologies> workstationMachinesHolesTechnology { get => cncHoleTechnologies; set => cncHoleTechnologies = value; }
+        private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> workstationSectorRow { get => notchSetupWorkstations; set => notchSetupWorkstations = value; }
         private System.Collections.Generic.List<ValvoNia.Base.Enums.SetupWorkstation> workstationSetupWorkstation_OffByProfileInfosRow { get => ggc; set => ggc = value; }
         private WksCuttingTechno workstationMarkingTechnology { get => cuttingTechno; set => cuttingTechno = value; }
         private bool workstationCheckMaxMarking { get => flag11; set => flag11 = value; }
@@ -55,7 +55,7 @@ using Core = ValvoNia;
         private System.Data.DataView workstationValid => dataView02;
         private ValvoNia.Base.WorkstationType.WsType _workstationType => GetWsType();
         private ValvoNia.Base.WorkstationType.WsType GetWorkstationType() => GetWsType();
-        private SuspendManager suspendTracker => gdl;
+        private SuspendManager suspendTracker => suspendManager;
         private LinearNestingList<OptimizeCuttingItem> workstationBarList => gcv; // the bar's pieces, that RecheckBar checks one by one
         private NormeLin.Base.Profile.Profile_Row workstationPartProfileType => gcr;
         // the settings that LoadWorkstationParameters reads as flag09, doubleValue04, doubleValue05, gel and no other piece reads, in the order
