@@ -9,21 +9,21 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             public event AlarmRowChangeEventHandler AlarmRowDeleting {
                 add {
-                    AlarmRowChangeEventHandler current = this.hru;
+                    AlarmRowChangeEventHandler current = this.alarmRowDeleting;
                     AlarmRowChangeEventHandler previous;
                     do {
                         previous = current;
                         AlarmRowChangeEventHandler combined = ((AlarmRowChangeEventHandler)(global::System.Delegate.Combine(previous, value)));
-                        current = global::System.Threading.Interlocked.CompareExchange<AlarmRowChangeEventHandler>(ref this.hru, combined, previous);
+                        current = global::System.Threading.Interlocked.CompareExchange<AlarmRowChangeEventHandler>(ref this.alarmRowDeleting, combined, previous);
                     } while (((object)(current)) != ((object)(previous)));
                 }
                 remove {
-                    AlarmRowChangeEventHandler current = this.hru;
+                    AlarmRowChangeEventHandler current = this.alarmRowDeleting;
                     AlarmRowChangeEventHandler previous;
                     do {
                         previous = current;
                         AlarmRowChangeEventHandler reduced = ((AlarmRowChangeEventHandler)(global::System.Delegate.Remove(previous, value)));
-                        current = global::System.Threading.Interlocked.CompareExchange<AlarmRowChangeEventHandler>(ref this.hru, reduced, previous);
+                        current = global::System.Threading.Interlocked.CompareExchange<AlarmRowChangeEventHandler>(ref this.alarmRowDeleting, reduced, previous);
                     } while (((object)(current)) != ((object)(previous)));
                 }
             }
@@ -31,21 +31,21 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             public event AlarmRowChangeEventHandler AlarmRowDeleted {
                 add {
-                    AlarmRowChangeEventHandler current = this.hrv;
+                    AlarmRowChangeEventHandler current = this.alarmRowDeleted;
                     AlarmRowChangeEventHandler previous;
                     do {
                         previous = current;
                         AlarmRowChangeEventHandler combined = ((AlarmRowChangeEventHandler)(global::System.Delegate.Combine(previous, value)));
-                        current = global::System.Threading.Interlocked.CompareExchange<AlarmRowChangeEventHandler>(ref this.hrv, combined, previous);
+                        current = global::System.Threading.Interlocked.CompareExchange<AlarmRowChangeEventHandler>(ref this.alarmRowDeleted, combined, previous);
                     } while (((object)(current)) != ((object)(previous)));
                 }
                 remove {
-                    AlarmRowChangeEventHandler current = this.hrv;
+                    AlarmRowChangeEventHandler current = this.alarmRowDeleted;
                     AlarmRowChangeEventHandler previous;
                     do {
                         previous = current;
                         AlarmRowChangeEventHandler reduced = ((AlarmRowChangeEventHandler)(global::System.Delegate.Remove(previous, value)));
-                        current = global::System.Threading.Interlocked.CompareExchange<AlarmRowChangeEventHandler>(ref this.hrv, reduced, previous);
+                        current = global::System.Threading.Interlocked.CompareExchange<AlarmRowChangeEventHandler>(ref this.alarmRowDeleted, reduced, previous);
                     } while (((object)(current)) != ((object)(previous)));
                 }
             }
@@ -222,8 +222,8 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.hrt != null)) {
-                    this.hrt(this, new AlarmRowChangeEvent(((AlarmRow)(e.Row)), e.Action));
+                if ((this.alarmRowChanged != null)) {
+                    this.alarmRowChanged(this, new AlarmRowChangeEvent(((AlarmRow)(e.Row)), e.Action));
                 }
             }
             
@@ -231,8 +231,8 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.hrs != null)) {
-                    this.hrs(this, new AlarmRowChangeEvent(((AlarmRow)(e.Row)), e.Action));
+                if ((this.alarmRowChanging != null)) {
+                    this.alarmRowChanging(this, new AlarmRowChangeEvent(((AlarmRow)(e.Row)), e.Action));
                 }
             }
             
@@ -240,8 +240,8 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.hrv != null)) {
-                    this.hrv(this, new AlarmRowChangeEvent(((AlarmRow)(e.Row)), e.Action));
+                if ((this.alarmRowDeleted != null)) {
+                    this.alarmRowDeleted(this, new AlarmRowChangeEvent(((AlarmRow)(e.Row)), e.Action));
                 }
             }
             
@@ -249,8 +249,8 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.hru != null)) {
-                    this.hru(this, new AlarmRowChangeEvent(((AlarmRow)(e.Row)), e.Action));
+                if ((this.alarmRowDeleting != null)) {
+                    this.alarmRowDeleting(this, new AlarmRowChangeEvent(((AlarmRow)(e.Row)), e.Action));
                 }
             }
         }

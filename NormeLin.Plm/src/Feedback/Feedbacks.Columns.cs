@@ -311,10 +311,10 @@ namespace NormeLin.Plm.Feedback {
             private global::System.Data.DataColumn hme;
             private global::System.Data.DataColumn hmf;
 
-            private RTMRowChangeEventHandler hmg;
-            private RTMRowChangeEventHandler hmh;
-            private RTMRowChangeEventHandler hmi;
-            private RTMRowChangeEventHandler hmj;
+            private RTMRowChangeEventHandler rtmRowChanging;
+            private RTMRowChangeEventHandler rtmRowChanged;
+            private RTMRowChangeEventHandler rtmRowDeleting;
+            private RTMRowChangeEventHandler rtmRowDeleted;
 
             // Column order of AddRTMRow: FRR_ID, WS_ID, FRR_PRC_CNT, FRR_WS_MM, CPY_ID, ...
             public global::System.Data.DataColumn WS_IDColumn { get { return this.hkn; } }
@@ -342,10 +342,10 @@ namespace NormeLin.Plm.Feedback {
             private global::System.Data.DataColumn hrq;
             private global::System.Data.DataColumn hrr;
 
-            private AlarmRowChangeEventHandler hrs;
-            private AlarmRowChangeEventHandler hrt;
-            private AlarmRowChangeEventHandler hru;
-            private AlarmRowChangeEventHandler hrv;
+            private AlarmRowChangeEventHandler alarmRowChanging;
+            private AlarmRowChangeEventHandler alarmRowChanged;
+            private AlarmRowChangeEventHandler alarmRowDeleting;
+            private AlarmRowChangeEventHandler alarmRowDeleted;
 
             // Column order of AddAlarmRow: FAR_ID, WS_ID, FAR_PRC_CNT, FAR_WS_MM, CPY_ID, ...
             public global::System.Data.DataColumn WS_IDColumn { get { return this.hrb; } }

@@ -158,68 +158,68 @@ namespace NormeLin.Plm.Feedback {
 
         public partial class FeedbackRow {
             public int CPY_ID {
-                get { return ((int)(this[this.hrx.CPY_IDColumn])); }
-                set { this[this.hrx.CPY_IDColumn] = value; }
+                get { return ((int)(this[this.tableFeedback.CPY_IDColumn])); }
+                set { this[this.tableFeedback.CPY_IDColumn] = value; }
             }
 
             public int dat {
-                get { return ((int)(this[this.hrx.datColumn])); }
-                set { this[this.hrx.datColumn] = value; }
+                get { return ((int)(this[this.tableFeedback.datColumn])); }
+                set { this[this.tableFeedback.datColumn] = value; }
             }
 
             public int tim {
-                get { return ((int)(this[this.hrx.timColumn])); }
-                set { this[this.hrx.timColumn] = value; }
+                get { return ((int)(this[this.tableFeedback.timColumn])); }
+                set { this[this.tableFeedback.timColumn] = value; }
             }
 
             public string cnc {
-                get { return ((string)(this[this.hrx.cncColumn])); }
-                set { this[this.hrx.cncColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.cncColumn])); }
+                set { this[this.tableFeedback.cncColumn] = value; }
             }
 
             public string dwg {
-                get { return ((string)(this[this.hrx.dwgColumn])); }
-                set { this[this.hrx.dwgColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.dwgColumn])); }
+                set { this[this.tableFeedback.dwgColumn] = value; }
             }
 
             public string com {
-                get { return ((string)(this[this.hrx.comColumn])); }
-                set { this[this.hrx.comColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.comColumn])); }
+                set { this[this.tableFeedback.comColumn] = value; }
             }
 
             public string rp {
-                get { return ((string)(this[this.hrx.rpColumn])); }
-                set { this[this.hrx.rpColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.rpColumn])); }
+                set { this[this.tableFeedback.rpColumn] = value; }
             }
 
             public string rs {
-                get { return ((string)(this[this.hrx.rsColumn])); }
-                set { this[this.hrx.rsColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.rsColumn])); }
+                set { this[this.tableFeedback.rsColumn] = value; }
             }
 
             public string prf {
-                get { return ((string)(this[this.hrx.prfColumn])); }
-                set { this[this.hrx.prfColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.prfColumn])); }
+                set { this[this.tableFeedback.prfColumn] = value; }
             }
 
             public string mef {
-                get { return ((string)(this[this.hrx.mefColumn])); }
-                set { this[this.hrx.mefColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.mefColumn])); }
+                set { this[this.tableFeedback.mefColumn] = value; }
             }
 
             public string cl {
-                get { return ((string)(this[this.hrx.clColumn])); }
-                set { this[this.hrx.clColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.clColumn])); }
+                set { this[this.tableFeedback.clColumn] = value; }
             }
 
             public string nest {
-                get { return ((string)(this[this.hrx.nestColumn])); }
-                set { this[this.hrx.nestColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.nestColumn])); }
+                set { this[this.tableFeedback.nestColumn] = value; }
             }
 
             public string typ {
-                get { return ((string)(this[this.hrx.typColumn])); }
-                set { this[this.hrx.typColumn] = value; }
+                get { return ((string)(this[this.tableFeedback.typColumn])); }
+                set { this[this.tableFeedback.typColumn] = value; }
             }
         }
 

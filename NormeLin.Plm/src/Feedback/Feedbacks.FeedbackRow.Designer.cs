@@ -9,7 +9,7 @@ namespace NormeLin.Plm.Feedback {
 				[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 				get {
 					try {
-						return ((double)(this[this.hrx.rcm2Column]));
+						return ((double)(this[this.tableFeedback.rcm2Column]));
 					}
 					catch (InvalidCastException ex) {
 						throw new StrongTypingException(global::lm.iwe(1726674), ex);
@@ -18,7 +18,7 @@ namespace NormeLin.Plm.Feedback {
 				[System.Diagnostics.DebuggerNonUserCode]
 				[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 				set {
-					this[this.hrx.rcm2Column] = value;
+					this[this.tableFeedback.rcm2Column] = value;
 				}
 			}
 			public double rcm3 {
@@ -26,7 +26,7 @@ namespace NormeLin.Plm.Feedback {
 				[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 				get {
 					try {
-						return ((double)(this[this.hrx.rcm3Column]));
+						return ((double)(this[this.tableFeedback.rcm3Column]));
 					}
 					catch (InvalidCastException ex) {
 						throw new StrongTypingException(global::lm.iwe(1726621), ex);
@@ -35,7 +35,7 @@ namespace NormeLin.Plm.Feedback {
 				[System.Diagnostics.DebuggerNonUserCode]
 				[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 				set {
-					this[this.hrx.rcm3Column] = value;
+					this[this.tableFeedback.rcm3Column] = value;
 				}
 			}
 			public double rcm4 {
@@ -43,7 +43,7 @@ namespace NormeLin.Plm.Feedback {
 				[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 				get {
 					try {
-						return ((double)(this[this.hrx.rcm4Column]));
+						return ((double)(this[this.tableFeedback.rcm4Column]));
 					}
 					catch (InvalidCastException ex) {
 						throw new StrongTypingException(global::lm.iwe(1726506), ex);
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.Feedback {
 				[System.Diagnostics.DebuggerNonUserCode]
 				[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 				set {
-					this[this.hrx.rcm4Column] = value;
+					this[this.tableFeedback.rcm4Column] = value;
 				}
 			}
 			public double rcm5 {
@@ -60,7 +60,7 @@ namespace NormeLin.Plm.Feedback {
 				[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 				get {
 					try {
-						return ((double)(this[this.hrx.rcm5Column]));
+						return ((double)(this[this.tableFeedback.rcm5Column]));
 					}
 					catch (InvalidCastException ex) {
 						throw new StrongTypingException(global::lm.iwe(1726485), ex);
@@ -69,523 +69,523 @@ namespace NormeLin.Plm.Feedback {
 				[System.Diagnostics.DebuggerNonUserCode]
 				[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 				set {
-					this[this.hrx.rcm5Column] = value;
+					this[this.tableFeedback.rcm5Column] = value;
 				}
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsCOM_IDNull() {
-				return this.IsNull(this.hrx.COM_IDColumn);
+				return this.IsNull(this.tableFeedback.COM_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetCOM_IDNull() {
-				this[this.hrx.COM_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.COM_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsDWG_IDNull() {
-				return this.IsNull(this.hrx.DWG_IDColumn);
+				return this.IsNull(this.tableFeedback.DWG_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetDWG_IDNull() {
-				this[this.hrx.DWG_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.DWG_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsASS_IDNull() {
-				return this.IsNull(this.hrx.ASS_IDColumn);
+				return this.IsNull(this.tableFeedback.ASS_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetASS_IDNull() {
-				this[this.hrx.ASS_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.ASS_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsPCE_IDNull() {
-				return this.IsNull(this.hrx.PCE_IDColumn);
+				return this.IsNull(this.tableFeedback.PCE_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetPCE_IDNull() {
-				this[this.hrx.PCE_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.PCE_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsPRF_IDNull() {
-				return this.IsNull(this.hrx.PRF_IDColumn);
+				return this.IsNull(this.tableFeedback.PRF_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetPRF_IDNull() {
-				this[this.hrx.PRF_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.PRF_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsMAT_IDNull() {
-				return this.IsNull(this.hrx.MAT_IDColumn);
+				return this.IsNull(this.tableFeedback.MAT_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetMAT_IDNull() {
-				this[this.hrx.MAT_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.MAT_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsTRT_IDNull() {
-				return this.IsNull(this.hrx.TRT_IDColumn);
+				return this.IsNull(this.tableFeedback.TRT_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetTRT_IDNull() {
-				this[this.hrx.TRT_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.TRT_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsWS_IDNull() {
-				return this.IsNull(this.hrx.WS_IDColumn);
+				return this.IsNull(this.tableFeedback.WS_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetWS_IDNull() {
-				this[this.hrx.WS_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.WS_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsMEF_IDNull() {
-				return this.IsNull(this.hrx.MEF_IDColumn);
+				return this.IsNull(this.tableFeedback.MEF_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetMEF_IDNull() {
-				this[this.hrx.MEF_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.MEF_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsNES_IDNull() {
-				return this.IsNull(this.hrx.NES_IDColumn);
+				return this.IsNull(this.tableFeedback.NES_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetNES_IDNull() {
-				this[this.hrx.NES_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.NES_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsBAR_IDNull() {
-				return this.IsNull(this.hrx.BAR_IDColumn);
+				return this.IsNull(this.tableFeedback.BAR_IDColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetBAR_IDNull() {
-				this[this.hrx.BAR_IDColumn] = Convert.DBNull;
+				this[this.tableFeedback.BAR_IDColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsopeNull() {
-				return this.IsNull(this.hrx.opeColumn);
+				return this.IsNull(this.tableFeedback.opeColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetopeNull() {
-				this[this.hrx.opeColumn] = Convert.DBNull;
+				this[this.tableFeedback.opeColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IstypNull() {
-				return this.IsNull(this.hrx.typColumn);
+				return this.IsNull(this.tableFeedback.typColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SettypNull() {
-				this[this.hrx.typColumn] = Convert.DBNull;
+				this[this.tableFeedback.typColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt1Null() {
-				return this.IsNull(this.hrx.rmt1Column);
+				return this.IsNull(this.tableFeedback.rmt1Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt1Null() {
-				this[this.hrx.rmt1Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt1Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt2Null() {
-				return this.IsNull(this.hrx.rmt2Column);
+				return this.IsNull(this.tableFeedback.rmt2Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt2Null() {
-				this[this.hrx.rmt2Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt2Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt3Null() {
-				return this.IsNull(this.hrx.rmt3Column);
+				return this.IsNull(this.tableFeedback.rmt3Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt3Null() {
-				this[this.hrx.rmt3Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt3Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt4Null() {
-				return this.IsNull(this.hrx.rmt4Column);
+				return this.IsNull(this.tableFeedback.rmt4Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt4Null() {
-				this[this.hrx.rmt4Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt4Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt5Null() {
-				return this.IsNull(this.hrx.rmt5Column);
+				return this.IsNull(this.tableFeedback.rmt5Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt5Null() {
-				this[this.hrx.rmt5Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt5Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt6Null() {
-				return this.IsNull(this.hrx.rmt6Column);
+				return this.IsNull(this.tableFeedback.rmt6Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt6Null() {
-				this[this.hrx.rmt6Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt6Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt7Null() {
-				return this.IsNull(this.hrx.rmt7Column);
+				return this.IsNull(this.tableFeedback.rmt7Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt7Null() {
-				this[this.hrx.rmt7Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt7Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt8Null() {
-				return this.IsNull(this.hrx.rmt8Column);
+				return this.IsNull(this.tableFeedback.rmt8Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt8Null() {
-				this[this.hrx.rmt8Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt8Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt9Null() {
-				return this.IsNull(this.hrx.rmt9Column);
+				return this.IsNull(this.tableFeedback.rmt9Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt9Null() {
-				this[this.hrx.rmt9Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt9Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt10Null() {
-				return this.IsNull(this.hrx.rmt10Column);
+				return this.IsNull(this.tableFeedback.rmt10Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt10Null() {
-				this[this.hrx.rmt10Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt10Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt11Null() {
-				return this.IsNull(this.hrx.rmt11Column);
+				return this.IsNull(this.tableFeedback.rmt11Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt11Null() {
-				this[this.hrx.rmt11Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt11Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool Isrmt12Null() {
-				return this.IsNull(this.hrx.rmt12Column);
+				return this.IsNull(this.tableFeedback.rmt12Column);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void Setrmt12Null() {
-				this[this.hrx.rmt12Column] = Convert.DBNull;
+				this[this.tableFeedback.rmt12Column] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IscomNull() {
-				return this.IsNull(this.hrx.comColumn);
+				return this.IsNull(this.tableFeedback.comColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetcomNull() {
-				this[this.hrx.comColumn] = Convert.DBNull;
+				this[this.tableFeedback.comColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsdwgNull() {
-				return this.IsNull(this.hrx.dwgColumn);
+				return this.IsNull(this.tableFeedback.dwgColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetdwgNull() {
-				this[this.hrx.dwgColumn] = Convert.DBNull;
+				this[this.tableFeedback.dwgColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsrpNull() {
-				return this.IsNull(this.hrx.rpColumn);
+				return this.IsNull(this.tableFeedback.rpColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetrpNull() {
-				this[this.hrx.rpColumn] = Convert.DBNull;
+				this[this.tableFeedback.rpColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsrsNull() {
-				return this.IsNull(this.hrx.rsColumn);
+				return this.IsNull(this.tableFeedback.rsColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetrsNull() {
-				this[this.hrx.rsColumn] = Convert.DBNull;
+				this[this.tableFeedback.rsColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsprfNull() {
-				return this.IsNull(this.hrx.prfColumn);
+				return this.IsNull(this.tableFeedback.prfColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetprfNull() {
-				this[this.hrx.prfColumn] = Convert.DBNull;
+				this[this.tableFeedback.prfColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsmatNull() {
-				return this.IsNull(this.hrx.matColumn);
+				return this.IsNull(this.tableFeedback.matColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetmatNull() {
-				this[this.hrx.matColumn] = Convert.DBNull;
+				this[this.tableFeedback.matColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IstrtNull() {
-				return this.IsNull(this.hrx.trtColumn);
+				return this.IsNull(this.tableFeedback.trtColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SettrtNull() {
-				this[this.hrx.trtColumn] = Convert.DBNull;
+				this[this.tableFeedback.trtColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IscatNull() {
-				return this.IsNull(this.hrx.catColumn);
+				return this.IsNull(this.tableFeedback.catColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetcatNull() {
-				this[this.hrx.catColumn] = Convert.DBNull;
+				this[this.tableFeedback.catColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IslenNull() {
-				return this.IsNull(this.hrx.lenColumn);
+				return this.IsNull(this.tableFeedback.lenColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetlenNull() {
-				this[this.hrx.lenColumn] = Convert.DBNull;
+				this[this.tableFeedback.lenColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IswdtNull() {
-				return this.IsNull(this.hrx.wdtColumn);
+				return this.IsNull(this.tableFeedback.wdtColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetwdtNull() {
-				this[this.hrx.wdtColumn] = Convert.DBNull;
+				this[this.tableFeedback.wdtColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsthkNull() {
-				return this.IsNull(this.hrx.thkColumn);
+				return this.IsNull(this.tableFeedback.thkColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetthkNull() {
-				this[this.hrx.thkColumn] = Convert.DBNull;
+				this[this.tableFeedback.thkColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IscncNull() {
-				return this.IsNull(this.hrx.cncColumn);
+				return this.IsNull(this.tableFeedback.cncColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetcncNull() {
-				this[this.hrx.cncColumn] = Convert.DBNull;
+				this[this.tableFeedback.cncColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsmefNull() {
-				return this.IsNull(this.hrx.mefColumn);
+				return this.IsNull(this.tableFeedback.mefColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetmefNull() {
-				this[this.hrx.mefColumn] = Convert.DBNull;
+				this[this.tableFeedback.mefColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsperNull() {
-				return this.IsNull(this.hrx.perColumn);
+				return this.IsNull(this.tableFeedback.perColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetperNull() {
-				this[this.hrx.perColumn] = Convert.DBNull;
+				this[this.tableFeedback.perColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IspunNull() {
-				return this.IsNull(this.hrx.punColumn);
+				return this.IsNull(this.tableFeedback.punColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetpunNull() {
-				this[this.hrx.punColumn] = Convert.DBNull;
+				this[this.tableFeedback.punColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsmarNull() {
-				return this.IsNull(this.hrx.marColumn);
+				return this.IsNull(this.tableFeedback.marColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetmarNull() {
-				this[this.hrx.marColumn] = Convert.DBNull;
+				this[this.tableFeedback.marColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IscutNull() {
-				return this.IsNull(this.hrx.cutColumn);
+				return this.IsNull(this.tableFeedback.cutColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetcutNull() {
-				this[this.hrx.cutColumn] = Convert.DBNull;
+				this[this.tableFeedback.cutColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsgruNull() {
-				return this.IsNull(this.hrx.gruColumn);
+				return this.IsNull(this.tableFeedback.gruColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetgruNull() {
-				this[this.hrx.gruColumn] = Convert.DBNull;
+				this[this.tableFeedback.gruColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IspliNull() {
-				return this.IsNull(this.hrx.pliColumn);
+				return this.IsNull(this.tableFeedback.pliColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetpliNull() {
-				this[this.hrx.pliColumn] = Convert.DBNull;
+				this[this.tableFeedback.pliColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IschfNull() {
-				return this.IsNull(this.hrx.chfColumn);
+				return this.IsNull(this.tableFeedback.chfColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetchfNull() {
-				this[this.hrx.chfColumn] = Convert.DBNull;
+				this[this.tableFeedback.chfColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IschuNull() {
-				return this.IsNull(this.hrx.chuColumn);
+				return this.IsNull(this.tableFeedback.chuColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetchuNull() {
-				this[this.hrx.chuColumn] = Convert.DBNull;
+				this[this.tableFeedback.chuColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsnbpNull() {
-				return this.IsNull(this.hrx.nbpColumn);
+				return this.IsNull(this.tableFeedback.nbpColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetnbpNull() {
-				this[this.hrx.nbpColumn] = Convert.DBNull;
+				this[this.tableFeedback.nbpColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsbonNull() {
-				return this.IsNull(this.hrx.bonColumn);
+				return this.IsNull(this.tableFeedback.bonColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetbonNull() {
-				this[this.hrx.bonColumn] = Convert.DBNull;
+				this[this.tableFeedback.bonColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IspdsNull() {
-				return this.IsNull(this.hrx.pdsColumn);
+				return this.IsNull(this.tableFeedback.pdsColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetpdsNull() {
-				this[this.hrx.pdsColumn] = Convert.DBNull;
+				this[this.tableFeedback.pdsColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IssrfNull() {
-				return this.IsNull(this.hrx.srfColumn);
+				return this.IsNull(this.tableFeedback.srfColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetsrfNull() {
-				this[this.hrx.srfColumn] = Convert.DBNull;
+				this[this.tableFeedback.srfColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsgrpNull() {
-				return this.IsNull(this.hrx.grpColumn);
+				return this.IsNull(this.tableFeedback.grpColumn);
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public void SetgrpNull() {
-				this[this.hrx.grpColumn] = Convert.DBNull;
+				this[this.tableFeedback.grpColumn] = Convert.DBNull;
 			}
 			[System.Diagnostics.DebuggerNonUserCode]
 			[System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
 			public bool IsdesNull() {
-				return this.IsNull(this.hrx.desColumn);
+				return this.IsNull(this.tableFeedback.desColumn);
 			}
 		}
 	}

@@ -14,25 +14,25 @@ namespace NormeLin.Plm.Feedback {
             public event RTMRowChangeEventHandler RTMRowChanged {
                 add {
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler handler;
-                    handler = this.hmh;
+                    handler = this.rtmRowChanged;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler prev;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler obj;
                     do {
                         prev = handler;
                         obj = ((global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler)(global::System.Delegate.Combine(prev, value)));
-                        handler = System.Threading.Interlocked.CompareExchange(ref this.hmh, obj, prev);
+                        handler = System.Threading.Interlocked.CompareExchange(ref this.rtmRowChanged, obj, prev);
                     }
                     while ((handler != prev));
                 }
                 remove {
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler handler;
-                    handler = this.hmh;
+                    handler = this.rtmRowChanged;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler prev;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler obj;
                     do {
                         prev = handler;
                         obj = ((global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler)(global::System.Delegate.Remove(prev, value)));
-                        handler = System.Threading.Interlocked.CompareExchange(ref this.hmh, obj, prev);
+                        handler = System.Threading.Interlocked.CompareExchange(ref this.rtmRowChanged, obj, prev);
                     }
                     while ((handler != prev));
                 }
@@ -42,25 +42,25 @@ namespace NormeLin.Plm.Feedback {
             public event RTMRowChangeEventHandler RTMRowDeleting {
                 add {
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler handler;
-                    handler = this.hmi;
+                    handler = this.rtmRowDeleting;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler prev;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler obj;
                     do {
                         prev = handler;
                         obj = ((global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler)(global::System.Delegate.Combine(prev, value)));
-                        handler = System.Threading.Interlocked.CompareExchange(ref this.hmi, obj, prev);
+                        handler = System.Threading.Interlocked.CompareExchange(ref this.rtmRowDeleting, obj, prev);
                     }
                     while ((handler != prev));
                 }
                 remove {
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler handler;
-                    handler = this.hmi;
+                    handler = this.rtmRowDeleting;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler prev;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler obj;
                     do {
                         prev = handler;
                         obj = ((global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler)(global::System.Delegate.Remove(prev, value)));
-                        handler = System.Threading.Interlocked.CompareExchange(ref this.hmi, obj, prev);
+                        handler = System.Threading.Interlocked.CompareExchange(ref this.rtmRowDeleting, obj, prev);
                     }
                     while ((handler != prev));
                 }
@@ -70,25 +70,25 @@ namespace NormeLin.Plm.Feedback {
             public event RTMRowChangeEventHandler RTMRowDeleted {
                 add {
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler handler;
-                    handler = this.hmj;
+                    handler = this.rtmRowDeleted;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler prev;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler obj;
                     do {
                         prev = handler;
                         obj = ((global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler)(global::System.Delegate.Combine(prev, value)));
-                        handler = System.Threading.Interlocked.CompareExchange(ref this.hmj, obj, prev);
+                        handler = System.Threading.Interlocked.CompareExchange(ref this.rtmRowDeleted, obj, prev);
                     }
                     while ((handler != prev));
                 }
                 remove {
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler handler;
-                    handler = this.hmj;
+                    handler = this.rtmRowDeleted;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler prev;
                     global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler obj;
                     do {
                         prev = handler;
                         obj = ((global::NormeLin.Plm.Feedback.Feedbacks.RTMRowChangeEventHandler)(global::System.Delegate.Remove(prev, value)));
-                        handler = System.Threading.Interlocked.CompareExchange(ref this.hmj, obj, prev);
+                        handler = System.Threading.Interlocked.CompareExchange(ref this.rtmRowDeleted, obj, prev);
                     }
                     while ((handler != prev));
                 }

@@ -186,8 +186,8 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.hmh != null)) {
-                    this.hmh(this, new RTMRowChangeEvent(((RTMRow)(e.Row)), e.Action));
+                if ((this.rtmRowChanged != null)) {
+                    this.rtmRowChanged(this, new RTMRowChangeEvent(((RTMRow)(e.Row)), e.Action));
                 }
             }
 
@@ -195,8 +195,8 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.hmg != null)) {
-                    this.hmg(this, new RTMRowChangeEvent(((RTMRow)(e.Row)), e.Action));
+                if ((this.rtmRowChanging != null)) {
+                    this.rtmRowChanging(this, new RTMRowChangeEvent(((RTMRow)(e.Row)), e.Action));
                 }
             }
 
@@ -204,8 +204,8 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.hmj != null)) {
-                    this.hmj(this, new RTMRowChangeEvent(((RTMRow)(e.Row)), e.Action));
+                if ((this.rtmRowDeleted != null)) {
+                    this.rtmRowDeleted(this, new RTMRowChangeEvent(((RTMRow)(e.Row)), e.Action));
                 }
             }
 
@@ -213,8 +213,8 @@ namespace NormeLin.Plm.Feedback {
             [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.hmi != null)) {
-                    this.hmi(this, new RTMRowChangeEvent(((RTMRow)(e.Row)), e.Action));
+                if ((this.rtmRowDeleting != null)) {
+                    this.rtmRowDeleting(this, new RTMRowChangeEvent(((RTMRow)(e.Row)), e.Action));
                 }
             }
 

@@ -33,10 +33,10 @@ namespace NormeLin.Plm.Feedback {
 
         /// <summary>The constructor and table field of the Feedback row, whose properties read their columns through the table.</summary>
         public partial class FeedbackRow {
-            private FeedbackDataTable hrx;
+            private FeedbackDataTable tableFeedback;
 
             internal FeedbackRow(global::System.Data.DataRowBuilder rb) : base(rb) {
-                this.hrx = ((FeedbackDataTable)(this.Table));
+                this.tableFeedback = ((FeedbackDataTable)(this.Table));
             }
         }
 
