@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm.Feedback
     {
         /// <summary>
         /// Records a user correction for the kind held in fbkConsolKind. Each kind except Bar adds one
-        /// equivalence row to its own table. The stored name is adwy when it is non-empty,
+        /// equivalence row to its own table. The stored name is unmatchedValue when it is non-empty,
         /// otherwise item, while the _LIB column always receives item. Drawing, Assembly and Part
         /// rows are keyed by comId. All other kinds are keyed by CurrentCompany.ID, and comId is
         /// ignored for them.
@@ -48,9 +48,9 @@ namespace Jalvavel.Forms.Plm.Feedback
                     // An id of zero or less means no target was chosen, so the link column is
                     // stored as DBNull rather than as an invalid key.
                     row.COM_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    // adwy must not be null here, because .Length is read on it. An empty adwy
+                    // unmatchedValue must not be null here, because .Length is read on it. An empty unmatchedValue
                     // falls back to item, so the name is never empty unless item is.
-                    row.FEC_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row.FEC_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row.FEC_LIB = item;
                     row.FEC_CHOSEN = Approved ? 1 : 0;
                     row.FEC_STA = 0x63;
@@ -65,17 +65,17 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivProjectTable.NewRow(row);
                     if (!Approved)
                     {
-                        // Unapproved rows go through FillPossibleMatches with adwx and the translated
+                        // Unapproved rows go through FillPossibleMatches with equivalenceColumn and the translated
                         // reason text. Approved rows skip it and go straight to removing the name
                         // from the mismatch lists.
-                        this.FillPossibleMatches(new DataRow[] { row.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
                         // The same name that was written to FEC_NAM is removed, so the row and the
                         // mismatch list stay keyed alike. No comId is passed, so the default of -1
                         // applies.
-                        this.update_MissmatchList((this.adwy.Length > 0) ? this.adwy : item);
+                        this.update_MissmatchList((this.unmatchedValue.Length > 0) ? this.unmatchedValue : item);
                     }
                     break;
 
@@ -86,7 +86,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     // those lists match on the pair of comId and name.
                     row2.COM_ID = comId;
                     row2.DWG_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    row2.FED_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row2.FED_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row2.FED_LIB = item;
                     row2.FED_CHOSEN = Approved ? 1 : 0;
                     row2.FED_STA = 0x63;
@@ -96,11 +96,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivDrawingTable.NewRow(row2);
                     if (!Approved)
                     {
-                        this.FillPossibleMatches(new DataRow[] { row2.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row2.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
-                        string str = (this.adwy.Length > 0) ? this.adwy : item;
+                        string str = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                         // comId is passed on so that only the entry for this project is cleared.
                         // The same drawing name under another comId stays listed as a mismatch.
                         this.update_MissmatchList(str, comId);
@@ -111,7 +111,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row3 = new FeedbackEquivAssembly_Row((DataTable) this.equivAssemblyTable.GetTable());
                     row3.COM_ID = comId;
                     row3.ASS_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    row3.FEA_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row3.FEA_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row3.FEA_LIB = item;
                     row3.FEA_CHOSEN = Approved ? 1 : 0;
                     row3.FEA_STA = 0x63;
@@ -121,11 +121,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivAssemblyTable.NewRow(row3);
                     if (!Approved)
                     {
-                        this.FillPossibleMatches(new DataRow[] { row3.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row3.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
-                        this.update_MissmatchList((this.adwy.Length > 0) ? this.adwy : item, comId);
+                        this.update_MissmatchList((this.unmatchedValue.Length > 0) ? this.unmatchedValue : item, comId);
                     }
                     break;
 
@@ -133,7 +133,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row4 = new FeedbackEquivPart_Row((DataTable) this.equivPartTable.GetTable());
                     row4.COM_ID = comId;
                     row4.PCE_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    row4.FEP_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row4.FEP_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row4.FEP_LIB = item;
                     row4.FEP_CHOSEN = Approved ? 1 : 0;
                     row4.FEP_STA = 0x63;
@@ -143,11 +143,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivPartTable.NewRow(row4);
                     if (!Approved)
                     {
-                        this.FillPossibleMatches(new DataRow[] { row4.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row4.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
-                        this.update_MissmatchList((this.adwy.Length > 0) ? this.adwy : item, comId);
+                        this.update_MissmatchList((this.unmatchedValue.Length > 0) ? this.unmatchedValue : item, comId);
                     }
                     break;
 
@@ -155,7 +155,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row5 = new FeedbackEquivProfile_Row((DataTable) this.equivProfileTable.GetTable());
                     row5.CPY_ID = CurrentCompany.ID;
                     row5.PRF_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    row5.FEP_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row5.FEP_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row5.FEP_LIB = item;
                     row5.FEP_CHOSEN = Approved ? 1 : 0;
                     row5.FEP_STA = 0x63;
@@ -165,12 +165,12 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivProfileTable.NewRow(row5);
                     if (!Approved)
                     {
-                        this.FillPossibleMatches(new DataRow[] { row5.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row5.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                         // This break only ends the switch early. It behaves the same as the
                         // if/else form used by the other kinds.
                         break;
                     }
-                    this.update_MissmatchList((this.adwy.Length > 0) ? this.adwy : item);
+                    this.update_MissmatchList((this.unmatchedValue.Length > 0) ? this.unmatchedValue : item);
                     break;
 
                 case FbkConsolKind.Material:
@@ -178,7 +178,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     FeedbackEquivMaterial_Row row6 = new FeedbackEquivMaterial_Row((DataTable) this.equivMaterialTable.GetTable());
                     row6.CPY_ID = CurrentCompany.ID;
                     row6.MAT_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    row6.FEM_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row6.FEM_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row6.FEM_LIB = item;
                     row6.FEM_CHOSEN = Approved ? 1 : 0;
                     row6.FEM_STA = 0x63;
@@ -188,11 +188,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivMaterialTable.NewRow(row6);
                     if (!Approved)
                     {
-                        this.FillPossibleMatches(new DataRow[] { row6.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row6.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
-                        string str2 = (this.adwy.Length > 0) ? this.adwy : item;
+                        string str2 = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                         this.update_MissmatchList(str2);
                     }
                     // return and break are equivalent here, because nothing follows the switch.
@@ -202,7 +202,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row7 = new FeedbackEquivWorkstation_Row((DataTable) this.equivWorkstationTable.GetTable());
                     row7.CPY_ID = CurrentCompany.ID;
                     row7.WS_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    row7.FEW_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row7.FEW_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row7.FEW_LIB = item;
                     row7.FEW_CHOSEN = Approved ? 1 : 0;
                     row7.FEW_STA = 0x63;
@@ -212,11 +212,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivWorkstationTable.NewRow(row7);
                     if (!Approved)
                     {
-                        this.FillPossibleMatches(new DataRow[] { row7.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row7.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
-                        string str3 = (this.adwy.Length > 0) ? this.adwy : item;
+                        string str3 = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                         this.update_MissmatchList(str3);
                     }
                     return;
@@ -225,7 +225,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row8 = new FeedbackEquivTreatment_Row((DataTable) this.equivTreatmentTable.GetTable());
                     row8.CPY_ID = CurrentCompany.ID;
                     row8.TRT_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    row8.FET_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row8.FET_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row8.FET_LIB = item;
                     row8.FET_CHOSEN = Approved ? 1 : 0;
                     row8.FET_STA = 0x63;
@@ -235,11 +235,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivTreatmentTable.NewRow(row8);
                     if (!Approved)
                     {
-                        this.FillPossibleMatches(new DataRow[] { row8.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row8.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
-                        string str4 = (this.adwy.Length > 0) ? this.adwy : item;
+                        string str4 = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                         this.update_MissmatchList(str4);
                     }
                     return;
@@ -248,7 +248,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row9 = new FeedbackEquivMef_Row((DataTable) this.equivMefTable.GetTable());
                     row9.CPY_ID = CurrentCompany.ID;
                     row9.MEF_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    row9.FEM_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row9.FEM_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row9.FEM_LIB = item;
                     row9.FEM_CHOSEN = Approved ? 1 : 0;
                     row9.FEM_STA = 0x63;
@@ -258,11 +258,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivMefTable.NewRow(row9);
                     if (!Approved)
                     {
-                        this.FillPossibleMatches(new DataRow[] { row9.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row9.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
-                        string str5 = (this.adwy.Length > 0) ? this.adwy : item;
+                        string str5 = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                         this.update_MissmatchList(str5);
                     }
                     return;
@@ -284,7 +284,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                             enumerator.Current.FFR_BAR_MM = 0;
                         }
                     }
-                    string str6 = (this.adwy.Length > 0) ? this.adwy : item;
+                    string str6 = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     // Bar removes by name only, with no comId, just like the company-scoped kinds.
                     this.update_MissmatchList(str6);
                     return;
@@ -293,7 +293,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                     row10 = new FeedbackEquivEmployee_Row((DataTable) this.equivEmployeeTable.GetTable());
                     row10.CPY_ID = CurrentCompany.ID;
                     row10.EMP_ID = (id > 0) ? ((object) id) : DBNull.Value;
-                    row10.FEE_NAM = (this.adwy.Length > 0) ? this.adwy : item;
+                    row10.FEE_NAM = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                     row10.FEE_LIB = item;
                     row10.FEE_CHOSEN = Approved ? 1 : 0;
                     row10.FEE_STA = 0x63;
@@ -303,11 +303,11 @@ namespace Jalvavel.Forms.Plm.Feedback
                     this.equivEmployeeTable.NewRow(row10);
                     if (!Approved)
                     {
-                        this.FillPossibleMatches(new DataRow[] { row10.DataRow }, this.adwx, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
+                        this.FillPossibleMatches(new DataRow[] { row10.DataRow }, this.equivalenceColumn, Traduction.TradWord("Donnée corrigée par l'utilisateur"));
                     }
                     else
                     {
-                        string str7 = (this.adwy.Length > 0) ? this.adwy : item;
+                        string str7 = (this.unmatchedValue.Length > 0) ? this.unmatchedValue : item;
                         this.update_MissmatchList(str7);
                     }
                     break;

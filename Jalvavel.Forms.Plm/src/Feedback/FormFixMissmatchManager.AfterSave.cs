@@ -297,10 +297,10 @@ if (row!=null)
 int check=e.Item.Checked ? 1:0;
 // The row is written only when the value really changed, so setting Checked from code does not
 // mark the row as edited again.
-if (row[string.Format("Checked_{0}", adwx)].ToInt32(0)!=check)
+if (row[string.Format("Checked_{0}", equivalenceColumn)].ToInt32(0)!=check)
 {
 
-row[string.Format("Checked_{0}", adwx)]=check;
+row[string.Format("Checked_{0}", equivalenceColumn)]=check;
 
 if (e.Item.Checked)
 {
@@ -384,10 +384,10 @@ mCalendar.Name="mCalendar";
 DataRow row=(sender as PopupItem).Tag as DataRow;
 
 // A null feedback date leaves the calendar with no selection.
-if (row[string.Format("DateFeedback_{0}", adwx)] != DBNull.Value)
+if (row[string.Format("DateFeedback_{0}", equivalenceColumn)] != DBNull.Value)
 {
 
-mCalendar.SelectedDate=Convert.ToDateTime(row[string.Format("DateFeedback_{0}", adwx)]);
+mCalendar.SelectedDate=Convert.ToDateTime(row[string.Format("DateFeedback_{0}", equivalenceColumn)]);
 
 }
 

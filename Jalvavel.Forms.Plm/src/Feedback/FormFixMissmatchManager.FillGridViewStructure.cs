@@ -123,7 +123,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             Form.dgvFbkMan.EditGrid = false;
             Form.dgvFbkMan.MultiSelect = true;
 
-            adyf = true;
+            controlsInitialized = true;
         }
 
         /// <summary>

@@ -33,8 +33,8 @@ namespace Jalvavel.Forms.Plm.Feedback
         }
         private bool FilterByNest(FeedbackFbkRaw_Row r)
         {
-            // Compares by text, so the nest value must format exactly as adwy holds it.
-            return r.FFR_NEST.ToString() == this.adwy;
+            // Compares by text, so the nest value must format exactly as unmatchedValue holds it.
+            return r.FFR_NEST.ToString() == this.unmatchedValue;
         }
     }
 }

@@ -206,70 +206,70 @@ namespace Jalvavel.Forms.Plm.Feedback
             // The selection state is reset and ResetMatching is called first, so a kind with no table or
             // column leaves nothing from the previous item on screen.
             this.spTable = null;
-            this.adwz = tpaFctId;
-            this.adwx = "";
-            this.adwy = myMatch;
+            this.unmatchedGroupId = tpaFctId;
+            this.equivalenceColumn = "";
+            this.unmatchedValue = myMatch;
             this.ResetMatching();
             base.Form.lvePossibleMatch.Columns[0].Text = string.Format(ValvoNia.Base.Traduction.TradWord("Correspondances possibles pour : {0}"), myMatch);
 
             // Each consolidation kind maps to its equivalence table and the code column used as
             // the prefix of every column read in FillPossibleMatches. Kinds not listed leave spTable
-            // null and adwx empty.
+            // null and equivalenceColumn empty.
             switch (this.fbkConsolKind)
             {
                 case FbkConsolKind.Project:
                     this.spTable = this.equivProjectTable;
-                    this.adwx = "PRJ_CODE";
+                    this.equivalenceColumn = "PRJ_CODE";
                     break;
 
                 case FbkConsolKind.Drawing:
                     this.spTable = this.equivDrawingTable;
-                    this.adwx = "DRW_CODE";
+                    this.equivalenceColumn = "DRW_CODE";
                     break;
 
                 case FbkConsolKind.Assembly:
                     this.spTable = this.equivAssemblyTable;
-                    this.adwx = "ASM_CODE";
+                    this.equivalenceColumn = "ASM_CODE";
                     break;
 
                 case FbkConsolKind.Part:
                     this.spTable = this.equivPartTable;
-                    this.adwx = "EPR_CODE";
+                    this.equivalenceColumn = "EPR_CODE";
                     break;
 
                 case FbkConsolKind.Workstation:
                     this.spTable = this.equivWorkstationTable;
-                    this.adwx = "WKC_CODE";
+                    this.equivalenceColumn = "WKC_CODE";
                     break;
 
                 case FbkConsolKind.Profile:
                     this.spTable = this.equivProfileTable;
-                    this.adwx = "EPR_CODE";
+                    this.equivalenceColumn = "EPR_CODE";
                     break;
 
                 case FbkConsolKind.Material:
                     this.spTable = this.equivMaterialTable;
-                    this.adwx = "EMA_CODE";
+                    this.equivalenceColumn = "EMA_CODE";
                     break;
 
                 case FbkConsolKind.Treatment:
                     this.spTable = this.equivTreatmentTable;
-                    this.adwx = "TTR_CODE";
+                    this.equivalenceColumn = "TTR_CODE";
                     break;
 
                 case FbkConsolKind.Employee:
                     this.spTable = this.equivEmployeeTable;
-                    this.adwx = "EMP_CODE";
+                    this.equivalenceColumn = "EMP_CODE";
                     break;
                 case FbkConsolKind.Mef:
                     this.spTable = this.equivMefTable;
-                    this.adwx = "EMA_CODE";
+                    this.equivalenceColumn = "EMA_CODE";
                     break;
             }
 
             // Without both a table and a column name, the filter expression below cannot be built,
             // so the screen is reset instead.
-            if ((this.spTable != null) && (this.adwx != ""))
+            if ((this.spTable != null) && (this.equivalenceColumn != ""))
             {
                 // Single quotes are doubled because the value is embedded in a quoted filter
                 // expression. For example, O'Neil becomes O''Neil. A null match stays null and is
@@ -280,27 +280,27 @@ namespace Jalvavel.Forms.Plm.Feedback
                 // FCT_ID set to the current company's id.
                 if (tpaFctId > 0)
                 {
-                    src = this.spTable.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND CPY_ID= {tpaFctId}");
+                    src = this.spTable.SelectDataRows($"{this.equivalenceColumn} = '{escapedMatch}' AND CPY_ID= {tpaFctId}");
                 }
                 else
                 {
-                    src = this.spTable.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND FCT_ID= {ValvoNia.Base.CurrentCompany.ID}");
+                    src = this.spTable.SelectDataRows($"{this.equivalenceColumn} = '{escapedMatch}' AND FCT_ID= {ValvoNia.Base.CurrentCompany.ID}");
                 }
                 // The overall result set goes into its own group. Rows returned here can also
                 // appear again in the "today" group below.
-                this.FillPossibleMatches(src, this.adwx, ValvoNia.Base.Traduction.TradWord("Correspondances (Equivalence) trouvées"));
+                this.FillPossibleMatches(src, this.equivalenceColumn, ValvoNia.Base.Traduction.TradWord("Correspondances (Equivalence) trouvées"));
 
                 if (tpaFctId > 0)
                 {
                     // The current date and time is formatted into the filter as text, so which
                     // rows match depends on how CRO_DATE compares with that string.
-                    src = this.spTable.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND CRO_DATE = '{System.DateTime.Now}' AND CPY_ID= {tpaFctId}");
+                    src = this.spTable.SelectDataRows($"{this.equivalenceColumn} = '{escapedMatch}' AND CRO_DATE = '{System.DateTime.Now}' AND CPY_ID= {tpaFctId}");
                 }
                 else
                 {
-                    src = this.spTable.SelectDataRows($"{this.adwx} = '{escapedMatch}' AND CRO_DATE = '{System.DateTime.Now}' AND FCT_ID= {ValvoNia.Base.CurrentCompany.ID}");
+                    src = this.spTable.SelectDataRows($"{this.equivalenceColumn} = '{escapedMatch}' AND CRO_DATE = '{System.DateTime.Now}' AND FCT_ID= {ValvoNia.Base.CurrentCompany.ID}");
                 }
-                this.FillPossibleMatches(src, this.adwx, ValvoNia.Base.Traduction.TradWord("Correspondances du jour"));
+                this.FillPossibleMatches(src, this.equivalenceColumn, ValvoNia.Base.Traduction.TradWord("Correspondances du jour"));
 
                 // The list and its action buttons are enabled only after both groups are filled,
                 // even when both result sets are empty.

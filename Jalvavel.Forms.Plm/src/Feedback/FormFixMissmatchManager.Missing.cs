@@ -1,5 +1,5 @@
-// FormFixMissmatchManager: the members its pieces name and no piece declares, written from their callers. The obfuscated
-// fields adwx..adyf keep the names the pieces read (they fall where no readable piece holds a field); routines whose work
+// FormFixMissmatchManager: the members its pieces name and no piece declares, written from their callers. The
+// fields equivalenceColumn..controlsInitialized keep the names the pieces read (they fall where no readable piece holds a field); routines whose work
 // no piece shows are declared and throw.
 using System;
 using System.Collections.Generic;
@@ -12,14 +12,14 @@ namespace Jalvavel.Forms.Plm.Feedback
     public partial class FormFixMissmatchManager
     {
         // the equivalence column the possible matches are looked up by (PRJ_CODE, DRW_CODE, ...), set by ShowMatches
-        private string adwx = "";
+        private string equivalenceColumn = "";
         // the unmatched value being corrected, and its group id (the tpaFctId/comId ShowMatches and Add receive)
-        private string adwy = "";
-        private int adwz = -1;
+        private string unmatchedValue = "";
+        private int unmatchedGroupId = -1;
         // the step LoadMissmatch was called with
-        private int adxa;
+        private int currentStep;
         // set once InitializeControls has set up the manual feedback grid
-        private bool adyf;
+        private bool controlsInitialized;
         // UpdateOnly's value; the raw grid's load flags
         private bool _updateOnly;
         private bool _isLoading;

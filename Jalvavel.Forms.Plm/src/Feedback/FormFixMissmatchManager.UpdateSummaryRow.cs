@@ -268,7 +268,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 		{
 			// A target of -1 is passed together with the true flag for a plain removal of this
 			// entry from the current workstation.
-			Add(-1, selectedItem.Text, adwz, true);
+			Add(-1, selectedItem.Text, unmatchedGroupId, true);
 			// The selection is cleared before the item is removed, so the list is never left with
 			// a removed item still selected.
 			selectedItem.ListView.SelectedIndices.Clear();

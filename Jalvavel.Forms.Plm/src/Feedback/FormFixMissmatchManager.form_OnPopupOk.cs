@@ -24,7 +24,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
             // A selected date of 01/01/1880 is treated as "no date" and stored as DBNull, so that
             // date works as the clear value.
-            row[$"CoherentData_{adwx}"] = calendar.SelectedDate.Date == Convert.ToDateTime("01/01/1880") ? DBNull.Value : (object)calendar.SelectedDate;
+            row[$"CoherentData_{equivalenceColumn}"] = calendar.SelectedDate.Date == Convert.ToDateTime("01/01/1880") ? DBNull.Value : (object)calendar.SelectedDate;
 
             // Only the list item whose Tag is this same DataRow gets its icon refreshed. Image 0
             // marks a row with no coherent date and image 1 marks a row that has one.
@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Feedback
                 if (itemg.Tag as DataRow != row)
                     continue;
 
-                if (row[$"CoherentData_{adwx}"] == DBNull.Value)
+                if (row[$"CoherentData_{equivalenceColumn}"] == DBNull.Value)
                     form.lvePossibleMatch.SetSubItemImage(itemg, itemg.SubItems[1], 0);
                 else
                     form.lvePossibleMatch.SetSubItemImage(itemg, itemg.SubItems[1], 1);
@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Feedback
             // saved.
             if (form.dbstbMulti.ValeurCleInt != null && form.dbstbMulti.ValeurCleInt.ToInt32(-1) != -1)
             {
-                Add(form.dbstbMulti.ValeurCleInt.ToInt32(0), form.dbstbMulti.Text, adwz, false);
+                Add(form.dbstbMulti.ValeurCleInt.ToInt32(0), form.dbstbMulti.Text, unmatchedGroupId, false);
                 // The key is reset after saving so that the next value change does not save the
                 // same link again.
                 form.dbstbMulti.ValeurCleInt = null;
@@ -66,10 +66,10 @@ namespace Jalvavel.Forms.Plm.Feedback
                 // out of lveUnmatched; if an item stays, the loop never stops.
                 while (form.lveUnmatched.Items.Count > 0)
                 {
-                    // adwy and adwz hold the current value and its group id for
+                    // unmatchedValue and unmatchedGroupId hold the current value and its group id for
                     // OnBtnAddMatchClick. Items with no group get -1.
-                    adwy = form.lveUnmatched.Items[0].Text.Trim();
-                    adwz = form.lveUnmatched.Items[0].Group != null ? (int)form.lveUnmatched.Items[0].Group.Tag : -1;
+                    unmatchedValue = form.lveUnmatched.Items[0].Text.Trim();
+                    unmatchedGroupId = form.lveUnmatched.Items[0].Group != null ? (int)form.lveUnmatched.Items[0].Group.Tag : -1;
 
                     OnBtnAddMatchClick(form.lveUnmatched.Items[0]);
                 }
@@ -203,7 +203,7 @@ namespace Jalvavel.Forms.Plm.Feedback
 
             // The kind and step are stored for the handlers that run later on this screen.
             this.fbkConsolKind = fbkConsolKind;
-            adxa = step;
+            currentStep = step;
 
             // Plain string values cannot be matched here, so the match controls are turned off and
             // only the project panel is left on.
