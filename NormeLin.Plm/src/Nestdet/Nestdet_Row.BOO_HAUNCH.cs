@@ -135,28 +135,28 @@ namespace NormeLin.Plm.Nestdet
             {
                 // The macro counters use a negative value as the "not yet computed" marker;
                 // SetInfosCamMacro fills them on first access.
-                if (fgb < 0)
+                if (nbMacroOxycoupage < 0)
                     SetInfosCamMacro();
 
-                return fgb;
+                return nbMacroOxycoupage;
             }
         }
         public int NbMacroPlasma
         {
             get
             {
-                if (fgc < 0)
+                if (nbMacroPlasma < 0)
                     SetInfosCamMacro();
-                return fgc;
+                return nbMacroPlasma;
             }
         }
         public int NbMacroIndetermine
         {
             get
             {
-                if (fgd < 0)
+                if (nbMacroIndetermine < 0)
                     SetInfosCamMacro();
-                return fgd;
+                return nbMacroIndetermine;
             }
         }
         public int NbMacroFraisage
@@ -180,7 +180,7 @@ namespace NormeLin.Plm.Nestdet
         /// <summary>
         /// Retourne true si ce nestdet est un nestdet valid. Ce type de nestdet compte automatiquement dans les résultats d'optimisation
         /// </summary>
-        public bool IsValid { get { return fgg; } }
+        public bool IsValid { get { return isValid; } }
 
 
         #region Calcul section
@@ -811,14 +811,14 @@ namespace NormeLin.Plm.Nestdet
             {
                 // -1 means no override has been set; the profile id then comes from PRF_ID, itself
                 // -1 when PRF_ID cannot be converted.
-                if (fgm != -1)
-                    return fgm;
+                if (standardFlatProfileId != -1)
+                    return standardFlatProfileId;
                 return PRF_ID.ToInt32(-1);
             }
             set
             {
                 // Setting -1 clears the override and restores the PRF_ID fallback.
-                fgm = value;
+                standardFlatProfileId = value;
             }
         }
         #endregion // Properties

@@ -27,22 +27,22 @@ namespace NormeLin.Plm.Nestdet
     {
         /// <summary>
         /// Works out the cut angles and break toolings at both ends of the part and stores them in
-        /// cachedValue2/cachedValue3 (front) and cachedValue4/cachedValue5 (back), then ffy/ffz. ffw is cleared at the end.
+        /// cachedValue2/cachedValue3 (front) and cachedValue4/cachedValue5 (back), then breakTooling1/breakTooling2. breakStale is cleared at the end.
         /// </summary>
         private void CalculateBreak()
         {
-            // For these three profile categories nothing is computed. ffw is still cleared so the
+            // For these three profile categories nothing is computed. breakStale is still cleared so the
             // work is not tried again.
             if ( PRF_CAT.ToString() == global::lm.iwe( 2055146 ) || PRF_CAT.ToString() == global::lm.iwe( 2055155 ) || PRF_CAT.ToString() == global::lm.iwe( 2055682 ) )
             {
-                ffw = false;
+                breakStale = false;
                 return;
             }
             // Only the first part of the fully updated Cam3D project is used.
             var part = GetManager().GetCam3D( Cam3DUpdateLevel.Complete ).ProjectStructure.Parts.GetFirst();
             if ( part == null )
             {
-                // Without a part the method returns early and ffw keeps its current value.
+                // Without a part the method returns early and breakStale keeps its current value.
                 return;
             }
 
@@ -53,8 +53,8 @@ namespace NormeLin.Plm.Nestdet
             {
                 // The break notch for each end is read from the workstation setup before any
                 // angles are applied.
-                ffy = GetLinearNestingBreakNotch( WS_ID.ToInt32(), PartMacroPosition.Front, part );
-                ffz = GetLinearNestingBreakNotch( WS_ID.ToInt32(), PartMacroPosition.Back, part );
+                breakTooling1 = GetLinearNestingBreakNotch( WS_ID.ToInt32(), PartMacroPosition.Front, part );
+                breakTooling2 = GetLinearNestingBreakNotch( WS_ID.ToInt32(), PartMacroPosition.Back, part );
 
                 var wsParam = ( ( Nestdet_Table )Table ).WsParamTable.FindPrimaryKey( WS_ID.ToInt32(), global::lm.iwe( 2104274 ) );
                 // An end is flagged only when this workstation parameter is positive and a
@@ -130,10 +130,10 @@ namespace NormeLin.Plm.Nestdet
                                 cachedValue3 = -cachedValue5;
                                 cachedValue5 = -swap;
                             }
-                            ffy.WebAngle = cachedValue3;
-                            ffy.FlangeAngle = cachedValue2;
-                            ffz.FlangeAngle = cachedValue4;
-                            ffz.WebAngle = cachedValue5;
+                            breakTooling1.WebAngle = cachedValue3;
+                            breakTooling1.FlangeAngle = cachedValue2;
+                            breakTooling2.FlangeAngle = cachedValue4;
+                            breakTooling2.WebAngle = cachedValue5;
                         }
                     }
                 }
@@ -147,17 +147,17 @@ namespace NormeLin.Plm.Nestdet
 
             // A break tooling of type Description or MacroMilling from the workstation is kept as
             // it is. Any other type is rebuilt from the computed angles.
-            if ( ffy.Type != PartBreakType.Description && ffy.Type != PartBreakType.MacroMilling )
+            if ( breakTooling1.Type != PartBreakType.Description && breakTooling1.Type != PartBreakType.MacroMilling )
             {
-                ffy = new LinearNestingBreakTooling( cachedValue2, cachedValue3, partMacro != null, boo1, sMacroname );
+                breakTooling1 = new LinearNestingBreakTooling( cachedValue2, cachedValue3, partMacro != null, boo1, sMacroname );
             }
 
-            if ( ffz.Type != PartBreakType.Description && ffz.Type != PartBreakType.MacroMilling )
+            if ( breakTooling2.Type != PartBreakType.Description && breakTooling2.Type != PartBreakType.MacroMilling )
             {
-                ffz = new LinearNestingBreakTooling( cachedValue4, cachedValue5, partMacro != null, boo2, sMacroname );
+                breakTooling2 = new LinearNestingBreakTooling( cachedValue4, cachedValue5, partMacro != null, boo2, sMacroname );
             }
 
-            ffw = false;
+            breakStale = false;
         }
 
         /// <summary>

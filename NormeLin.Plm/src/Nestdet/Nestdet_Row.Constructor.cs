@@ -276,28 +276,28 @@ namespace NormeLin.Plm.Nestdet
                 // Copying a new part turns break calculation back on and drops the cached
                 // TrusquinsDiameterManager entries, because they were built from the previous
                 // part.
-                this.ffw = true;
-                this.ffx.Clear();
+                this.breakStale = true;
+                this.diameterManagersByWs.Clear();
                 this.GetManager().PartManager = partViewRow.GetPartRow().GetManager(false);
             }
         }
 
         public int NedIdProvisoire
         {
-            get { return fgp; }
-            set { fgp = value; }
+            get { return nedIdProvisoire; }
+            set { nedIdProvisoire = value; }
         }
-        private bool ffw = true;
-        private Dictionary<int, TrusquinsDiameterManager> ffx = new Dictionary<int, TrusquinsDiameterManager>();
-        private int fgb = -1;
-        private int fgc = -1;
-        private int fgd = -1;
-        private int fge = -1;
-        private bool fgg = true;
-        private int fgm = -1;
-        private Dictionary<ItemAutorisatioArgs, ItemAutorisation> fgo = new Dictionary<ItemAutorisatioArgs, ItemAutorisation>();
-        private int fgp = -1;
-        private string fgq = "";
+        private bool breakStale = true;
+        private Dictionary<int, TrusquinsDiameterManager> diameterManagersByWs = new Dictionary<int, TrusquinsDiameterManager>();
+        private int nbMacroOxycoupage = -1;
+        private int nbMacroPlasma = -1;
+        private int nbMacroIndetermine = -1;
+        private int nbMacroMill = -1;
+        private bool isValid = true;
+        private int standardFlatProfileId = -1;
+        private Dictionary<ItemAutorisatioArgs, ItemAutorisation> itemAutorisations = new Dictionary<ItemAutorisatioArgs, ItemAutorisation>();
+        private int nedIdProvisoire = -1;
+        private string masterOrFinished = "";
 
         public MillingMacroNestingInfo MillingMacroNestingInfo
         {
@@ -336,7 +336,7 @@ namespace NormeLin.Plm.Nestdet
         public void DisableBreakCalc() 
         {
             // Stays off only until the next UpdateByPart, which turns it back on.
-            ffw = false;
+            breakStale = false;
         }
         public object PRF_NAM_ORI
         {

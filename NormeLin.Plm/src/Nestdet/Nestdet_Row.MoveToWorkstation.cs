@@ -110,19 +110,19 @@ namespace NormeLin.Plm.Nestdet {
             MacroType type;
             try {
                 // The hole, rath, end and mill counters are reset before counting.
-                this.fgd = this.fgc = this.fgb = 0;
-                this.fge = 0;
+                this.nbMacroIndetermine = this.nbMacroPlasma = this.nbMacroOxycoupage = 0;
+                this.nbMacroMill = 0;
                 this.cachedCondition = false;
                 for (int j = 0; j < this.GetManager().Cam.Macro.Count; j++) {
                     type = this.GetManager().Cam.Macro[j].type;
                     if (type == MacroType.itUsiHole)
-                        this.fgd++;
+                        this.nbMacroIndetermine++;
                     else if (type == MacroType.itUsiEnd)
-                        this.fgb++;
+                        this.nbMacroOxycoupage++;
                     else if (type == MacroType.itUsiRath)
-                        this.fgc++;
+                        this.nbMacroPlasma++;
                     else if (type == MacroType.itUsiMill)
-                        this.fge++;
+                        this.nbMacroMill++;
                 }
 
                 for (int i = 0; i < this.GetManager().Cam.Notch.Count; i++) {
@@ -132,7 +132,7 @@ namespace NormeLin.Plm.Nestdet {
                         this.cachedCondition = true;
                 }
             } catch {
-                this.fgg = false;
+                this.isValid = false;
             }
         }
     }

@@ -258,19 +258,19 @@ namespace NormeLin.Plm.Nestdet
 
         #region IRatInfoInput
         /// <summary>
-        /// Diameter managers are built once per workstation and cached in ffx, so later calls for
+        /// Diameter managers are built once per workstation and cached in diameterManagersByWs, so later calls for
         /// the same wsId reuse the same manager and see no change in the workstation parameters.
         /// </summary>
         private TrusquinsDiameterManager _GetDiamManager(int wsId)
         {
-            if (this.ffx.ContainsKey(wsId))
-                return this.ffx[wsId];
+            if (this.diameterManagersByWs.ContainsKey(wsId))
+                return this.diameterManagersByWs[wsId];
             else
             {
                 // The CAM 3D model is requested at the TrusquinDiameterManager update level, and
                 // the hole-tool parameters for this workstation are read at that time.
                 var _dm = new TrusquinsDiameterManager(this.GetManager().GetCam3D(Cam3DUpdateLevel.TrusquinDiameterManager), this.GetHoleToolParam(wsId));
-                this.ffx.Add(wsId, _dm);
+                this.diameterManagersByWs.Add(wsId, _dm);
                 return _dm;
             }
         }
@@ -363,7 +363,7 @@ namespace NormeLin.Plm.Nestdet
         /// <summary>
         /// ACT01: passage d'unn calcul du MASTER_OR_FINISHED dans Nestdet => pour ne pas avoir a re détermnié lors des rebuilds
         /// </summary>
-        public string MASTER_OR_FINISHED { get => fgq; set => fgq = value; }
+        public string MASTER_OR_FINISHED { get => masterOrFinished; set => masterOrFinished = value; }
 
         /// <summary>
         /// MaxQty is 0 when QTY is missing or cannot be converted.
@@ -402,34 +402,34 @@ namespace NormeLin.Plm.Nestdet
         #region Compute angle
 
         /// <summary>
-        /// ffw marks the break values as stale. Every angle and break getter refreshes them first,
+        /// breakStale marks the break values as stale. Every angle and break getter refreshes them first,
         /// so the values returned come from a single RefreshBreak.
         /// </summary>
-        public double FrontFlangeAngle { get { if (this.ffw) this.RefreshBreak(); return this.cachedValue2; } }
+        public double FrontFlangeAngle { get { if (this.breakStale) this.RefreshBreak(); return this.cachedValue2; } }
 
-        public double FrontWebAngle { get { if (this.ffw) this.RefreshBreak(); return this.cachedValue3; } }
+        public double FrontWebAngle { get { if (this.breakStale) this.RefreshBreak(); return this.cachedValue3; } }
 
-        public double BackFlangeAngle { get { if (this.ffw) this.RefreshBreak(); return this.cachedValue4; } }
+        public double BackFlangeAngle { get { if (this.breakStale) this.RefreshBreak(); return this.cachedValue4; } }
 
-        public double BackWebAngle { get { if (this.ffw) this.RefreshBreak(); return this.cachedValue5; } }
+        public double BackWebAngle { get { if (this.breakStale) this.RefreshBreak(); return this.cachedValue5; } }
 
-        public LinearNestingBreakTooling FrontBreak { get { if (this.ffw) this.RefreshBreak(); return this.ffy; } }
+        public LinearNestingBreakTooling FrontBreak { get { if (this.breakStale) this.RefreshBreak(); return this.breakTooling1; } }
 
-        public LinearNestingBreakTooling BackBreak { get { if (this.ffw) this.RefreshBreak(); return this.ffz; } }
+        public LinearNestingBreakTooling BackBreak { get { if (this.breakStale) this.RefreshBreak(); return this.breakTooling2; } }
 
         public CuttingValue FrontCutting
         {
             get
             {
-                if (this.ffw)
+                if (this.breakStale)
                     this.RefreshBreak();
 
                 // A new CuttingValue is built on each read, so changing the returned object does
-                // not alter ffy.
+                // not alter breakTooling1.
                 return new CuttingValue
                 {
-                    WebAngle = ffy.WebAngle,
-                    FlangeAngle = ffy.FlangeAngle
+                    WebAngle = breakTooling1.WebAngle,
+                    FlangeAngle = breakTooling1.FlangeAngle
                 };
             }
         }
@@ -438,15 +438,15 @@ namespace NormeLin.Plm.Nestdet
         {
             get
             {
-                if (this.ffw)
+                if (this.breakStale)
                     this.RefreshBreak();
 
-                // Like FrontCutting, this copies the angles from ffz into a new object on each
+                // Like FrontCutting, this copies the angles from breakTooling2 into a new object on each
                 // read.
                 return new CuttingValue
                 {
-                    WebAngle = ffz.WebAngle,
-                    FlangeAngle = ffz.FlangeAngle
+                    WebAngle = breakTooling2.WebAngle,
+                    FlangeAngle = breakTooling2.FlangeAngle
                 };
             }
         }

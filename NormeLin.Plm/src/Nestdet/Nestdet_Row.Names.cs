@@ -18,9 +18,6 @@ namespace NormeLin.Plm.Nestdet {
     using PartMacro = ValvoNia.Cad.Cam3D.Toolings.PartMacro;
     // The other-version names the later pieces of this class call its fields by; each forwards to the field of Nestdet_Row.cs it stands for (their order, types and uses match).
     public partial class Nestdet_Row {
-        private ref LinearNestingBreakTooling ffy => ref breakTooling1;
-        private ref LinearNestingBreakTooling ffz => ref breakTooling2;
-
         // Columns that piece 2 names through nameof(Nestdet_Row.X); each is the column of its own name.
         internal const string NAM = "NAM";
         internal const string NED_BDN_ID = "NED_BDN_ID";

@@ -278,15 +278,15 @@ namespace NormeLin.Plm.Nestdet
 			ItemAutorisatioArgs keyArgs = new ItemAutorisatioArgs(r90, uManagement, nestingType, forceR90Enabled);
 			// Results are cached per option set. isPniOrigin is not part of the key, so the first
 			// call's value wins.
-			if (fgo.ContainsKey(keyArgs))
-				return fgo[keyArgs];
+			if (itemAutorisations.ContainsKey(keyArgs))
+				return itemAutorisations[keyArgs];
 
 			ItemAutorisationNestdet nestdetAutorisationData = new ItemAutorisationNestdet(this, WS_ID.ToInt32(0));
 			var itemData = new ItemAutorisation((ItemAutorisationPartData)nestdetAutorisationData, WS_ID.ToInt32(0), keyArgs, isPniOrigin: isPniOrigin);
 			try
 			{
 				itemData.Refresh();
-				fgo.Add(keyArgs, itemData);
+				itemAutorisations.Add(keyArgs, itemData);
 				autorisation = itemData;
 			}
 			catch (Exception ex)

@@ -104,7 +104,7 @@ namespace NormeLin.Plm.Nestdet
         public void RefreshAutorisation()
         {
             // Entries with a null value are skipped rather than refreshed.
-            foreach (var pair in fgo)
+            foreach (var pair in itemAutorisations)
             {
                 if (pair.Value != null)
                     pair.Value.Refresh();
@@ -153,7 +153,7 @@ namespace NormeLin.Plm.Nestdet
 
         public void ResetInfos()
         {
-            ffx.Clear();
+            diameterManagersByWs.Clear();
         }
 
         public object GetSymX([CanBeNull] bool r90 = false, UManagement? uManagement = null)

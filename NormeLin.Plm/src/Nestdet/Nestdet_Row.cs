@@ -79,7 +79,7 @@ namespace NormeLin.Plm.Nestdet {
             get { return this[global::lm.iwe(1940737)]; }
             set {
                 this[global::lm.iwe(1940743)] = value;
-                ffw = true;
+                breakStale = true;
                 this[global::lm.iwe(1940765)] = -1;
                 wsStateFlag = false;
 
