@@ -206,8 +206,8 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private Control InitPreviewShp2D()
         {
-            this.sot = new PreviewControl();
-            this.sot.Options.LoadFromLocalSettings(CurrentCompany.LocalSettingsSendPos, true, true, true);
+            this.previewShp2D = new PreviewControl();
+            this.previewShp2D.Options.LoadFromLocalSettings(CurrentCompany.LocalSettingsSendPos, true, true, true);
             Preview2DOptions preview2DOptions = Preview2DOptions.Deserialize(CurrentCompany.Preview2DOptions);
             if (preview2DOptions != null)
             {
@@ -218,22 +218,22 @@ namespace Jalvavel.Forms.Plm.Ship
                 this.representationOptions = new ValvoNia.Cad.Graphics.Options.Representation2DOptions(RepresentationMode.Colored);
             }
             
-            this.sot.Initialize();
-            this.sot.AddManager(ManagerType.Graphics);
-            this.sot.AddManager(ManagerType.Anotation);
-            this.sot.CreateViewports(ViewportType.Twos, ManagerType.Graphics);
+            this.previewShp2D.Initialize();
+            this.previewShp2D.AddManager(ManagerType.Graphics);
+            this.previewShp2D.AddManager(ManagerType.Anotation);
+            this.previewShp2D.CreateViewports(ViewportType.Twos, ManagerType.Graphics);
             // The setting decides whether the graphics manager gets a centered viewport or a
             // single one.
             if (Param.PreviewEyeshot2D)
             {
-                this.sot.CreateViewports(ViewportType.Center, ManagerType.Graphics);
+                this.previewShp2D.CreateViewports(ViewportType.Center, ManagerType.Graphics);
             }
             else
             {
-                this.sot.CreateViewports(ViewportType.OneViewport, ManagerType.Graphics);
+                this.previewShp2D.CreateViewports(ViewportType.OneViewport, ManagerType.Graphics);
             }
-            this.sot.CreateViewports(ViewportType.Pdf, ManagerType.Anotation);
-            return this.sot;
+            this.previewShp2D.CreateViewports(ViewportType.Pdf, ManagerType.Anotation);
+            return this.previewShp2D;
         }
         
         /// <summary>
@@ -242,11 +242,11 @@ namespace Jalvavel.Forms.Plm.Ship
         /// </summary>
         private void CleanControlView2d()
         {
-            if (this.sot != null)
+            if (this.previewShp2D != null)
             {
-                this.sot.Options.SaveToLocalSettings(CurrentCompany.LocalSettingsSendPos, true, true, true);
-                this.sot.Dispose();
-                this.sot = null;
+                this.previewShp2D.Options.SaveToLocalSettings(CurrentCompany.LocalSettingsSendPos, true, true, true);
+                this.previewShp2D.Dispose();
+                this.previewShp2D = null;
             }
         }
         
@@ -258,7 +258,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             try
             {
-                this.sot.Graphics = gph;
+                this.previewShp2D.Graphics = gph;
             }
             catch
             {
@@ -283,11 +283,11 @@ namespace Jalvavel.Forms.Plm.Ship
                         gph = ((NormeLin.Plm.Part.Part_Base_Row)((NormeLin.Plm.Part.Part_Row)data)).Graphics;
                         // The representation options follow the part's profile section, read as a
                         // rectangle section.
-                        this.sot.Options.RepresentationOptions = this.representationOptions.GetByProfil(((NormeLin.Plm.Part.Part_Row)data).PRF_CAT.ToProfileSection(SectionType.Rectangular));
+                        this.previewShp2D.Options.RepresentationOptions = this.representationOptions.GetByProfil(((NormeLin.Plm.Part.Part_Row)data).PRF_CAT.ToProfileSection(SectionType.Rectangular));
                     }
                 }
 
-                if (this.sot != null)
+                if (this.previewShp2D != null)
                 {
                     if (gph != null)
                     {
@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         if (!this.sox)
                         {
                             // The graphics are assigned on the preview control's own thread.
-                            this.sot.Invoke(this.sow, new object[] { gph });
+                            this.previewShp2D.Invoke(this.sow, new object[] { gph });
                         }
                     }
                     else
@@ -309,7 +309,7 @@ namespace Jalvavel.Forms.Plm.Ship
             catch
             {
                 // On any failure the preview is cleared, as long as the control still exists.
-                if (this.sot != null)
+                if (this.previewShp2D != null)
                 {
                     this.checkTitleBestPart(false);
                 }

@@ -281,7 +281,7 @@ namespace Jalvavel.Forms.Plm.Ship
         private void progMonManager_MonitorRefreshStarted(object arg0, IList arg1)
         {
             // Production stays disabled while the monitor refresh is still running.
-            this.form.btnProduction.Enabled = !snz.IsInProgress();
+            this.form.btnProduction.Enabled = !progressMonitorManager.IsInProgress();
         }
 
         /// <summary>

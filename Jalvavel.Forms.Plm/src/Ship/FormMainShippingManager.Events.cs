@@ -199,10 +199,10 @@ namespace Jalvavel.Forms.Plm.Ship
                     prjs.Add((Project_Row)Form.dgvProjectFilter.CurrentRow.DataBoundItem);
             }
 
-            if (snz != null)
+            if (progressMonitorManager != null)
             {
                 if (prjs.Count > 0)
-                    snz.SetProgress(prjs);
+                    progressMonitorManager.SetProgress(prjs);
             }
         }
 

@@ -47,11 +47,11 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				this.Form.bsShipmentTable.ResetCurrentItem();
 			}
-			if (this.soa != null)
+			if (this.lateLoadingManager != null)
 			{
 				// Loading state tracking starts only after the shipment table has been registered
 				// and the view status restored.
-				this.soa.StartLoading((IList)this.shipmentTable);
+				this.lateLoadingManager.StartLoading((IList)this.shipmentTable);
 			}
 			// sma is true only while a load is running. It is set at load start and cleared here
 			// and at the end of the detail load.
@@ -208,9 +208,9 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				SpDatabase.Add(this.shipmentDetTable);
 				((Table<ShipmentDet_Row>)this.shipmentDetTable).OnBeforeDeleteRow += this.ShipmentDetTable_OnBeforeDeleteRow;
-				if (this.Form.btnProduction.Checked && this.snz != null)
+				if (this.Form.btnProduction.Checked && this.progressMonitorManager != null)
 				{
-					this.snz.SetProgress((IList)this.shipmentDetTable);
+					this.progressMonitorManager.SetProgress((IList)this.shipmentDetTable);
 				}
 			}
 			// Quantities are recalculated here only when no detail table was loaded.

@@ -66,7 +66,7 @@ namespace Jalvavel.Forms.Plm.Ship
 							{
 								carriageName = currentCarriage.CAR_NAM.ToString();
 								carriageWeight = currentCarriage.CAR_NET_WGT.ToDouble(0.0);
-								summaryText = string.Format("{0} : {1} ({2:0.#kg})", this.slw.sLibUnit(), Traduction.TradWord("Camion") + string.Format(" {0}", carriageName), this.slw.SetVal(carriageWeight));
+								summaryText = string.Format("{0} : {1} ({2:0.#kg})", this.unitConverter.sLibUnit(), Traduction.TradWord("Camion") + string.Format(" {0}", carriageName), this.unitConverter.SetVal(carriageWeight));
 							}
 						}
 						else if (this.form.spTabStrip1.SelectedTab == this.form.btnLevelComposition && currentShipment != null)
@@ -119,28 +119,28 @@ namespace Jalvavel.Forms.Plm.Ship
 					{
 						summaryText = string.Format("{0} : {1} / {2} / {3} / {4} ({5} / {6} / {7} / {8})", new object[]
 						{
-							this.slw.sLibUnit(),
+							this.unitConverter.sLibUnit(),
 							Traduction.TradWord("Volume"),
 							Traduction.TradWord("Camion"),
 							Traduction.TradWord("Poids net"),
 							Traduction.TradWord("Volume misé"),
-							this.slw.SetVal(totalWeight),
-							this.slw.SetVal(loadedWeight),
-							this.slw.SetVal(shippedWeight),
-							this.slw.SetVal(remainingWeight)
+							this.unitConverter.SetVal(totalWeight),
+							this.unitConverter.SetVal(loadedWeight),
+							this.unitConverter.SetVal(shippedWeight),
+							this.unitConverter.SetVal(remainingWeight)
 						});
 					}
 					else
 					{
 						summaryText = string.Format("{0} : {1} / {2} ({3} / {4}) : {5} ({6})", new object[]
 						{
-							this.slw.sLibUnit(),
+							this.unitConverter.sLibUnit(),
 							Traduction.TradWord("Volume"),
 							Traduction.TradWord("Poids net"),
 							Traduction.TradWord("Volume misé"),
-							this.slw.SetVal(totalWeight),
-							this.slw.SetVal(shippedWeight),
-							this.slw.SetVal(remainingWeight)
+							this.unitConverter.SetVal(totalWeight),
+							this.unitConverter.SetVal(shippedWeight),
+							this.unitConverter.SetVal(remainingWeight)
 						});
 					}
 				}
@@ -278,11 +278,11 @@ namespace Jalvavel.Forms.Plm.Ship
 		private void RefreshCompositionProgress()
 		{
 			// The composition progress column follows the Production button. Progress is only
-			// pushed when that button is checked and snz exists.
+			// pushed when that button is checked and progressMonitorManager exists.
 			form.dgvComposition.Columns["SHP_PRD_GRP_CUR_STR"].Visible = form.btnProduction.Checked;
-			if (form.btnProduction.Checked && snz != null)
+			if (form.btnProduction.Checked && progressMonitorManager != null)
 			{
-				snz.SetProgress(shipmentDetTable);
+				progressMonitorManager.SetProgress(shipmentDetTable);
 			}
 			RefreshProgressColumns();
 		}
@@ -294,10 +294,10 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (Param.PackageComponentsView != PackageComponentsView.NoComp && form.dgvParts.Columns.Contains("SHP_PRT_PRD_GRP_CUR_STR"))
 			{
 				form.dgvParts.Columns["SHP_PRT_PRD_GRP_CUR_STR"].Visible = form.btnProduction.Checked;
-				if (form.btnProduction.Checked && snz != null)
+				if (form.btnProduction.Checked && progressMonitorManager != null)
 				{
 					IList list = (IList)GetBindingSource();
-					snz.SetProgress(list);
+					progressMonitorManager.SetProgress(list);
 				}
 			}
 			// The assembly progress column is not handled under the batch filter or in the
@@ -305,9 +305,9 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (selectedFilter != MainShippingFilter.MefFilter && Param.PackageComponentsView != PackageComponentsView.StandAndAssemblyWithComponent && form.dgvAssemblies.Columns.Contains("SHP_ELE_PRD_GRP_CUR_STR"))
 			{
 				form.dgvAssemblies.Columns["SHP_ELE_PRD_GRP_CUR_STR"].Visible = form.btnProduction.Checked;
-				if (form.btnProduction.Checked && snz != null)
+				if (form.btnProduction.Checked && progressMonitorManager != null)
 				{
-					snz.SetProgress(shipmentAssemblyViewTable);
+					progressMonitorManager.SetProgress(shipmentAssemblyViewTable);
 				}
 			}
 		}

@@ -309,15 +309,15 @@ namespace Jalvavel.Forms.Plm.Ship
             // Handlers are reset before the thread is started, so the worker runs with the reset
             // event wiring.
             this.ResetHandleEvents();
-            // Only one packaging thread is started while sod is set; later calls in that time
+            // Only one packaging thread is started while mainLoaderThread is set; later calls in that time
             // create the worker object but never run it.
-            if(this.sod == null)
+            if(this.mainLoaderThread == null)
             {
-                sod = new Thread(() => _.ApplySearchResult())
+                mainLoaderThread = new Thread(() => _.ApplySearchResult())
                                 {
                                     Priority     = ThreadPriority.Normal
                                 };
-                sod.Start();
+                mainLoaderThread.Start();
             }
         }
 

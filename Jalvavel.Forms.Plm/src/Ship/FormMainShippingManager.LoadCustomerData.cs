@@ -28,8 +28,8 @@ namespace Jalvavel.Forms.Plm.Ship
             customerTable = e.DataSource as Customer_Table;
 
             // if it is a project progression we update the bar
-            if (snz != null)
-                snz.SetProgress(customerTable);
+            if (progressMonitorManager != null)
+                progressMonitorManager.SetProgress(customerTable);
 
             // Clearing the busy flag before Display lets the screen leave its loading state once
             // this table is in.
@@ -44,8 +44,8 @@ namespace Jalvavel.Forms.Plm.Ship
             fabjobTable = b.DataSource as Fabjob_Table;
 
             // if it is a project
-            if (snz != null)
-                snz.SetProgress(fabjobTable);
+            if (progressMonitorManager != null)
+                progressMonitorManager.SetProgress(fabjobTable);
 
             sma = false;
 
@@ -84,8 +84,8 @@ namespace Jalvavel.Forms.Plm.Ship
             supplierTable = b.DataSource as Supplier_Table;
 
             // if it is a project
-            if (snz != null)
-                snz.SetProgress(supplierTable);
+            if (progressMonitorManager != null)
+                progressMonitorManager.SetProgress(supplierTable);
 
             sma = false;
 
@@ -146,8 +146,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // When a dependent loader is attached it receives the freshly loaded carriages and
             // takes over refreshing, otherwise the grid is redrawn here.
-            if (soa != null)
-                soa.StartLoading(carriageTable);
+            if (lateLoadingManager != null)
+                lateLoadingManager.StartLoading(carriageTable);
             else
                 form.dgvCarriages.Refresh();
 

@@ -87,14 +87,14 @@ namespace Jalvavel.Forms.Plm.Ship
 			if (Form.spTabStrip1.SelectedTab == Form.btnLevelComposition)
 			{
 				// Weight is the sum of net weight times quantity, e.g. 12.5 × 4 + 3.0 × 2 = 56.0,
-				// shown in the unit from slw.
+				// shown in the unit from unitConverter.
 				double totalWeight = 0;
 				// A null or empty list shows a weight of 0.
 				if (shipmentDetTable != null)
 					if (shipmentDetTable.Count > 0)
 						totalWeight = shipmentDetTable.Sum(d => d.PDS_NET.ToDouble(0.0) * d.SHP_DET_QTY.ToInt32(0));
 
-				Form.lbActualWeight.Text = slw.SetVal((double)totalWeight) + " " + slw.sLibUnit();
+				Form.lbActualWeight.Text = unitConverter.SetVal((double)totalWeight) + " " + unitConverter.sLibUnit();
 				return;
 			}
 			Form.lbActualWeight.Text = string.Empty;

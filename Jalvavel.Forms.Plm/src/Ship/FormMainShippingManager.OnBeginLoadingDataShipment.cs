@@ -69,9 +69,9 @@ namespace Jalvavel.Forms.Plm.Ship
 				ComposeTexts(ref filter);
 				sms.Filter = filter;
 			}
-			if (soa != null)
+			if (lateLoadingManager != null)
 			{
-				soa.StartLoading(sms);
+				lateLoadingManager.StartLoading(sms);
 			}
 			// The busy flag is cleared only after deferred loading of the new table has been
 			// started.
@@ -274,9 +274,9 @@ namespace Jalvavel.Forms.Plm.Ship
 				// button is checked.
 				if (form.btnProduction.Checked)
 				{
-					if (snz != null)
+					if (progressMonitorManager != null)
 					{
-						snz.SetProgress(shipmentAssemblyViewTable);
+						progressMonitorManager.SetProgress(shipmentAssemblyViewTable);
 					}
 				}
 			}

@@ -194,11 +194,11 @@ namespace Jalvavel.Forms.Plm.Ship
                 sp.Filter = filter;
 
                 // Update location progress
-                if (Form.btnProduction.Checked && (snz != null))
+                if (Form.btnProduction.Checked && (progressMonitorManager != null))
                 {
                     // SetProgress receives null if the table does not implement IList.
                     IList list = sp as IList;
-                    snz.SetProgress(list);
+                    progressMonitorManager.SetProgress(list);
                 }
             }
 
@@ -327,10 +327,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 sp.Filter = filter;
 
                 // Update location progress
-                if (Form.btnProduction.Checked && (snz != null))
+                if (Form.btnProduction.Checked && (progressMonitorManager != null))
                 {
                     IList list = sp as IList;
-                    snz.SetProgress(list);
+                    progressMonitorManager.SetProgress(list);
                 }
             }
 

@@ -55,12 +55,12 @@ namespace Jalvavel.Forms.Plm.Ship
                                         bDelete = true,
                                         bModification = true
                                     };
-                // snr stays null when the planning screen is not opened, so the disposing handler
+                // functionForm stays null when the planning screen is not opened, so the disposing handler
                 // is attached only when a screen was actually returned.
-                snr = SendRibbonDroitManager(function);
-                if (snr != null)
+                functionForm = SendRibbonDroitManager(function);
+                if (functionForm != null)
                 {
-                    snr.SpDisposing += OnShippingPlanning_SpDisposing;
+                    functionForm.SpDisposing += OnShippingPlanning_SpDisposing;
                 }
             }
         }

@@ -473,9 +473,9 @@ namespace Jalvavel.Forms.Plm.Ship
             {
                 try
                 {
-                    if (snz != null && autoCompleteRequest == true)
+                    if (progressMonitorManager != null && autoCompleteRequest == true)
                     {
-                        snz.SetProgress(shippingProjectTable);
+                        progressMonitorManager.SetProgress(shippingProjectTable);
                     }
                 }
                 catch

@@ -475,9 +475,9 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 
 	private void OnShipExplorerNodeSelected(object sender, NodeShipExplorerEventArgs e)
 	{
-		// A new selection is dropped, not queued, while the worker is busy, while the sod thread
+		// A new selection is dropped, not queued, while the worker is busy, while the mainLoaderThread thread
 		// is alive, or while ventilationRowArgs is set, so two selections are never applied at once.
-		if (!form.bgwTreeSelection.IsBusy && (sod == null || !sod.IsAlive) && !IsAnyFlagSet() && ventilationRowArgs == null)
+		if (!form.bgwTreeSelection.IsBusy && (mainLoaderThread == null || !mainLoaderThread.IsAlive) && !IsAnyFlagSet() && ventilationRowArgs == null)
 		{
 			form.bgwTreeSelection.RunWorkerAsync(e);
 		}

@@ -148,10 +148,10 @@ namespace Jalvavel.Forms.Plm.Ship
             form.shipExplorer.EndLoad -= OnOptionUnchecked;
             form.spTabStrip1.SelectedTabChanged -= spTabStrip1_SelectedTabChanged;
             form.spTabStrip1.SelectedTabChanging -= spTabStrip1_SelectedTabChanging;
-            snz.DataReqired -= DataReqiredEventsHandler;
-            snz.ProgressCompleted -= progMonManager_MonitorRefreshStarted;
-            soa.DataRequired -= DataLoadingEventsHandler;
-            soa.EndLoad -= DataLoadedEvents;
+            progressMonitorManager.DataReqired -= DataReqiredEventsHandler;
+            progressMonitorManager.ProgressCompleted -= progMonManager_MonitorRefreshStarted;
+            lateLoadingManager.DataRequired -= DataLoadingEventsHandler;
+            lateLoadingManager.EndLoad -= DataLoadedEvents;
             Form.btnShowIncomingCarriage.CheckedChanged -= btnShowIncomingCarriage_CheckedChanged;
             Form.projectMgrStateFilterSelector.ValueChanged -= OnProjectStateFilter_Changed;
             form.bsProject.CurrentItemChanged -= OnProjectChanged;
@@ -354,17 +354,17 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // SetProgress is skipped when the grid shows no projects, so it never receives an
             // empty list.
-            if (snz != null && prj.Count > 0)
+            if (progressMonitorManager != null && prj.Count > 0)
             {
-                snz.SetProgress(prj);
+                progressMonitorManager.SetProgress(prj);
             }
 
-            if (soa != null)
+            if (lateLoadingManager != null)
             {
                 // Loading starts only when shippingProjectTable holds at least one item.
                 if (shippingProjectTable != null && shippingProjectTable.Count > 0)
                 {
-                    soa.StartLoading(shippingProjectTable);
+                    lateLoadingManager.StartLoading(shippingProjectTable);
                 }
             }
         }

@@ -307,12 +307,12 @@ namespace Jalvavel.Forms.Plm.Ship
             Form.shipExplorer.SelectionChanged += new NodeShipExplorerEventHandler(OnShipExplorerNodeSelected);
             // Double-clicking a node in the ship explorer does the same thing as selecting it.
             Form.shipExplorer.NodeDoubleClick += new NodeShipExplorerEventHandler(OnShipExplorerNodeSelected);
-            // snz and soa are fields whose loaders request data through these events.
-            snz.DataReqired += new ElnoRa.Data.Alridex.DataReqiredEventHandler(DataReqiredEventsHandler);
-            snz.ProgressCompleted += new ProgressCompleted(progMonManager_MonitorRefreshStarted);
+            // progressMonitorManager and lateLoadingManager are fields whose loaders request data through these events.
+            progressMonitorManager.DataReqired += new ElnoRa.Data.Alridex.DataReqiredEventHandler(DataReqiredEventsHandler);
+            progressMonitorManager.ProgressCompleted += new ProgressCompleted(progMonManager_MonitorRefreshStarted);
             Form.shipExplorer.EndLoad += new EventHandler(OnOptionUnchecked);
-            soa.DataRequired += new ElnoRa.Data.Alridex.LateLoadingDataRequiredEventHandler(DataLoadingEventsHandler);
-            soa.EndLoad += new ElnoRa.Data.Alridex.LateLoadingDataRequiredEventHandler(DataLoadedEvents);
+            lateLoadingManager.DataRequired += new ElnoRa.Data.Alridex.LateLoadingDataRequiredEventHandler(DataLoadingEventsHandler);
+            lateLoadingManager.EndLoad += new ElnoRa.Data.Alridex.LateLoadingDataRequiredEventHandler(DataLoadedEvents);
             Form.btnShowIncomingCarriage.CheckedChanged += new EventHandler(btnShowIncomingCarriage_CheckedChanged);
             Form.barManager.ActiveDockContainerChanged += spTabStrip1_ActiveDockContainerChanged;
             Form.spTabStrip1.SelectedTabChanged += new ElnoRa.Data.SelectedTabChangedEventHandler(spTabStrip1_SelectedTabChanged);

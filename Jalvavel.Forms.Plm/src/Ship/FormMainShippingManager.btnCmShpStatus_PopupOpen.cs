@@ -85,7 +85,7 @@ namespace Jalvavel.Forms.Plm.Ship
 					if (flag16)
 					{
 						RefreshPanelsVisibility();
-						bool flag47 = soa != null && form.spTabStrip1.SelectedTab != form.btnLevelCarriage;
+						bool flag47 = lateLoadingManager != null && form.spTabStrip1.SelectedTab != form.btnLevelCarriage;
 						if (flag47)
 						{
 							bool flag56 = IsShipmentTabSelected();
@@ -193,9 +193,9 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void Form_Closed(object sender, EventArgs e)
 		{
-			// The refresh depends on which linked window closed. Unsubscribing and clearing snr
+			// The refresh depends on which linked window closed. Unsubscribing and clearing functionForm
 			// afterwards keeps a disposed window from raising this handler again.
-			bool flag = snr?.GetType().FullName == "Jalvavel.Forms.Plm.Ship.FormMainPackagingManager";
+			bool flag = functionForm?.GetType().FullName == "Jalvavel.Forms.Plm.Ship.FormMainPackagingManager";
 			if (flag)
 			{
 				ResetTables();
@@ -211,22 +211,22 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			else
 			{
-				bool flag3 = snr is FormPlanShippingManager;
+				bool flag3 = functionForm is FormPlanShippingManager;
 				if (flag3)
 				{
 					OnLoadData(true);
 				}
 				else
 				{
-					bool flag4 = snr is FormShpPlanningManager;
+					bool flag4 = functionForm is FormShpPlanningManager;
 					if (flag4)
 					{
 						OnLoadData(true);
 					}
 				}
 			}
-			snr.SpDisposing -= new EventHandler(Form_Closed);
-			snr = null;
+			functionForm.SpDisposing -= new EventHandler(Form_Closed);
+			functionForm = null;
 		}
 
 		private void Manager_BeginLoadingProjects(object sender, BeginLoadDataAutoEventArgs e)
@@ -269,7 +269,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				SelectShipmentInView(spl.Item2);
 			}
 			BindViewState();
-			RefreshProgress(snz.IsInProgress());
+			RefreshProgress(progressMonitorManager.IsInProgress());
 			base.Form.dgvProjectFilter.AllowUserToDeleteRows = false;
 			if (snu != null)
 			{
@@ -285,13 +285,13 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			// Progress is set only when there are project rows, so an empty grid leaves the
 			// progress state unchanged.
-			if (snz != null && list.Count > 0)
+			if (progressMonitorManager != null && list.Count > 0)
 			{
-				snz.SetProgress((IList)list);
+				progressMonitorManager.SetProgress((IList)list);
 			}
-			if (soa != null)
+			if (lateLoadingManager != null)
 			{
-				soa.StartLoading((IList)shippingProjectTable);
+				lateLoadingManager.StartLoading((IList)shippingProjectTable);
 			}
 		}
 

@@ -32,7 +32,7 @@ namespace Jalvavel.Forms.Plm.Ship
     {
         private void checkTitleBestPart(bool bestPart = false)
         {
-            if (sot != null)
+            if (previewShp2D != null)
             {
                 // A new MultiThreading helper is built for each call in a local variable,
                 // so no helper is shared between calls or threads.
@@ -51,7 +51,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 if (obj is Assembly_Row assemblyRow)
                     graphicsObject = assemblyRow.Graphics;
 
-                if (sot != null)
+                if (previewShp2D != null)
                 {
                     if (graphicsObject != null)
                     {
@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         // viewer's own control because the viewer belongs to the UI thread and
                         // this method runs on a worker thread.
                         if (!sox)
-                            ((Control)sot).Invoke(sow, new object[] { graphicsObject });
+                            ((Control)previewShp2D).Invoke(sow, new object[] { graphicsObject });
                     }
                     else
                         checkTitleBestPart(false);
@@ -70,7 +70,7 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             catch
             {
-                if (sot != null)
+                if (previewShp2D != null)
                 {
                     checkTitleBestPart(false);
                 }
@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm.Ship
             // The active control is remembered before any preview work starts.
             sou = ((ContainerControl)form).ActiveControl;
 
-            if (sot != null)
+            if (previewShp2D != null)
             {
                 if (form.pnlPreview.Visible)
                 {
@@ -143,7 +143,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             if (form.dgvParts.IsProcessing == false)
             {
-                if (form.pnlPreview.Visible && sot != null)
+                if (form.pnlPreview.Visible && previewShp2D != null)
                 {
                     Thread threadEdit = new Thread(loadPartPreview);
 
@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Ship
         {
             if (form.dgvAssemblies.IsProcessing == false)
             {
-                if (form.pnlPreview.Visible && sot != null)
+                if (form.pnlPreview.Visible && previewShp2D != null)
                 {
                     Thread threadEdit = new Thread(loadAssemblyPreview);
                     Assembly_Row asRow = Assembly_Factory.GetById(id, false).FirstOrDefault();
@@ -272,17 +272,17 @@ namespace Jalvavel.Forms.Plm.Ship
 
         private void savePreviewConfiguration()
         {
-            if (sot != null)
+            if (previewShp2D != null)
             {
                 // The title is reset before the viewer's settings are read.
                 checkTitleBestPart(false);
-                string configuration = sot.GetConfiguration();
+                string configuration = previewShp2D.GetConfiguration();
                 SpConfiguration.SetAttribute(SpLibraryMainAttributes.glPreviewConfiguration, configuration, true);
             }
         }
         private void loadPreviewConfigration()
         {
-            if (sot != null)
+            if (previewShp2D != null)
             {
                 // An empty or null stored configuration is skipped, and the viewer keeps its
                 // current settings.
@@ -294,7 +294,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     // opening.
                     try
                     {
-                        sot.LoadConfiguration(configuration);
+                        previewShp2D.LoadConfiguration(configuration);
                         Log.WriteLog(LogEventType.Source, Strings.ResourceManager.GetString(Strings.Variabletype), Strings.ResourceManager.GetString(NormeLin.Plm.Compatibility.Messages.LoadingConfigurationFile), "");
                     }
                     catch { }

@@ -62,7 +62,7 @@ namespace Jalvavel.Forms.Plm.Ship {
 
         #region ... Variables ...
         private Element slv;
-        private UnitConverter slw;
+        private UnitConverter unitConverter;
         private ButtonItem selectedFilterButton;
         private MainShippingFilter selectedFilter;
         private Element filterElement;
@@ -112,7 +112,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         private bool snp;
         private bool snq;
 
-        private ManagedForm snr;
+        private ManagedForm functionForm;
         private Function sns;
         private ManualResetEvent snt;
         private ManualResetEvent snu;
@@ -120,11 +120,11 @@ namespace Jalvavel.Forms.Plm.Ship {
         private ManualResetEvent snw;
         private ManualResetEvent snx;
         private ManualResetEvent sny;
-        private ShippingProgressMonitorManager snz;
-        private LateLoadingManager soa;
+        private ShippingProgressMonitorManager progressMonitorManager;
+        private LateLoadingManager lateLoadingManager;
         private Int32 filterMefId;
         private Int32 filterProjectId;
-        private Thread sod;
+        private Thread mainLoaderThread;
         private DataView soe;
         private LockRequete carriageLock;
         private LockRequete shipmentLock;
@@ -140,7 +140,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         private View_Feedback_Man_Table soq;
         private DockPanel sor;
         private Boolean sos;
-        private PreviewControl sot;
+        private PreviewControl previewShp2D;
         private Control sou;
         private MultiThreading sov;
 
@@ -280,12 +280,12 @@ namespace Jalvavel.Forms.Plm.Ship {
                 if (this.form.shipExplorer.IsLoading) {
                     this.form.shipExplorer.CancelLoading();
                 }
-                if (this.snz != null) {
-                    this.snz.Dispose();
+                if (this.progressMonitorManager != null) {
+                    this.progressMonitorManager.Dispose();
                 }
 
-                if (this.soa != null) {
-                    this.soa.Dispose();
+                if (this.lateLoadingManager != null) {
+                    this.lateLoadingManager.Dispose();
                 }
 
                 if (this.sor != null) {

@@ -265,12 +265,12 @@ namespace Jalvavel.Forms.Plm.Ship
       this.snw = (ManualResetEvent) null;
       this.snu = (ManualResetEvent) null;
       this.snv = (ManualResetEvent) null;
-      Thread threadMainLoader = this.sod;
+      Thread threadMainLoader = this.mainLoaderThread;
       // Cancels the running command on the loader thread through the connection; the thread itself
       // is not aborted.
       if (threadMainLoader != null && threadMainLoader.IsAlive)
         ((ConnectionFlavorBase) ConnexionManager.PlmMain).CancelThreadCommand(threadMainLoader);
-      this.sod = (Thread) null;
+      this.mainLoaderThread = (Thread) null;
     }
 
     private void UpdateShipmentWithNewCarriageShipLink(Shipment_Row row)

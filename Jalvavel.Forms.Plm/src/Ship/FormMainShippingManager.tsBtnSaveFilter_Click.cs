@@ -53,10 +53,10 @@ namespace Jalvavel.Forms.Plm.Ship
                 // The parameter order (key, filter, package types, projects, has-key flag) must
                 // match what the packaging manager reads.
                 function.Parameter = new object[] { kId, selectedFilter, packageTypeTable, shippingProjectTable, _KeyId > 0 };
-                snr = SendRibbonDroitManager(function);
+                functionForm = SendRibbonDroitManager(function);
                 // Subscribes so that closing the packaging view can be handled by this manager.
-                if (snr != null)
-                    snr.SpDisposing += _FormRibbonDroitManager_SpDisposing;
+                if (functionForm != null)
+                    functionForm.SpDisposing += _FormRibbonDroitManager_SpDisposing;
 
             }
         }
