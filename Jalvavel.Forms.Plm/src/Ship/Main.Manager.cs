@@ -164,17 +164,17 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 
     void ComponentPreview_ActivateZoom()
     {
-        sot.Activate(ManagerType.Zoom, true);
+        previewShp2D.Activate(ManagerType.Zoom, true);
     }
 
     void ComponentPreview_Deactivate()
     {
-        sot.Deactivate();
+        previewShp2D.Deactivate();
     }
 
     void ComponentPreview_ActivatePan()
     {
-        sot.Activate(ManagerType.Pan, true);
+        previewShp2D.Activate(ManagerType.Pan, true);
     }
 
     void ResetGestionProduitImpact()

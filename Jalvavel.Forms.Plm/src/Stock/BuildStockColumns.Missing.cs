@@ -25,11 +25,11 @@ namespace Jalvavel.Forms.Plm.Stock
             return GetDisplayUnit(displayUnit);
         }
 
-        // The internal movement screen's (FormStockInternalMovementManager) column keys under hidden names, written from
-        // its callers: mcg, the cell whose double-click reopens a row's bookings, is the destination booked quantity; mci, the
+        // The internal movement screen's (FormStockInternalMovementManager) column keys, written from
+        // its callers: DestinationBookedQuantityColumnName, the cell whose double-click reopens a row's bookings, is the destination booked quantity; DestinationQuantityColumnName, the
         // edit that resets OnlyMoveNonbooked and checks the bookings again ("a new quantity"), is the moved quantity.
-        internal const string mcg = nameof(ViewModels.StockInternalMovementViewModel.DestinationBookedQuantity);
-        internal const string mci = nameof(ViewModels.StockInternalMovementViewModel.DestinationQuantity);
+        internal const string DestinationBookedQuantityColumnName = nameof(ViewModels.StockInternalMovementViewModel.DestinationBookedQuantity);
+        internal const string DestinationQuantityColumnName = nameof(ViewModels.StockInternalMovementViewModel.DestinationQuantity);
 
         // The price enquiry lines builder's (PriceEnquiryDetails, moved from .GetPriceEnquiriesFunction) column names and formats of another version,
         // in no part and with no id to hand on: each read throws, so the lines grid stops at run there (as LibSpLng's texts).

@@ -107,9 +107,9 @@ namespace Jalvavel.Forms.Plm.Stock
 
         private void OnInternalMovementsCellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // The bookings are reopened for editing only when the mcg cell is double-clicked while
+            // The bookings are reopened for editing only when the DestinationBookedQuantityColumnName cell is double-clicked while
             // the grid is in edit mode.
-            if (-1 < e.RowIndex && -1 < e.ColumnIndex && Form.dgvInternalMovements.EditingControl != null && Form.dgvInternalMovements.Columns[e.ColumnIndex].DataPropertyName == BuildStockColumns.mcg)
+            if (-1 < e.RowIndex && -1 < e.ColumnIndex && Form.dgvInternalMovements.EditingControl != null && Form.dgvInternalMovements.Columns[e.ColumnIndex].DataPropertyName == BuildStockColumns.DestinationBookedQuantityColumnName)
             {
                 EditBookings(Form.dgvInternalMovements.Rows[e.RowIndex].DataBoundItem as StockInternalMovementViewModel, true);
             }
@@ -197,9 +197,9 @@ namespace Jalvavel.Forms.Plm.Stock
         private void OnMovementsListChanged(object sender, ListChangedEventArgs e)
         {
             StockInternalMovementViewModel viewModel;
-            // Only an edit of the mci column triggers the booking check; a new quantity resets
+            // Only an edit of the DestinationQuantityColumnName column triggers the booking check; a new quantity resets
             // OnlyMoveNonbooked so EditBookings can decide it again.
-            if (e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor.Name == BuildStockColumns.mci)
+            if (e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor.Name == BuildStockColumns.DestinationQuantityColumnName)
             {
                 viewModel = _movements[e.NewIndex];
                 viewModel.OnlyMoveNonbooked = false;
