@@ -242,8 +242,8 @@ namespace NormeLin.Plm.PartView
 					if (value != System.DBNull.Value && value != null)
 					{
 						_partRow.PCE_LEN = value;
-						ane.Length = ConversionFunctions.ZeroSiNull(PCE_LEN);
-						ane.NotifyPropertyChanged("PCE_LEN", ConversionFunctions.ZeroSiNull(PCE_LEN));
+						_partCuttingMacro.Length = ConversionFunctions.ZeroSiNull(PCE_LEN);
+						_partCuttingMacro.NotifyPropertyChanged("PCE_LEN", ConversionFunctions.ZeroSiNull(PCE_LEN));
 					}
 					else
 					{

@@ -68,7 +68,7 @@ namespace NormeLin.Plm.PartView
 					{
 						return true;
 					}
-					return amr != null && amr.RowIsPRS && RowIsPartOfSubAssembly && !amr.ano;
+					return amr != null && amr.RowIsPRS && RowIsPartOfSubAssembly && !amr._canEditSubPartPRSQty;
 				case 605956202u:
 					return amv || PartViewTable.GetAssGuId() != ProjectGuid.Null || PartViewTable.GetAssId() == -1 || amx;
 				case 3889190145u:
@@ -295,19 +295,19 @@ namespace NormeLin.Plm.PartView
 			// The problem text is built once and cached; ResetProblemText clears it so the next
 			// call rebuilds it. Text is built only when PCE_CHK exceeds 1 or PCE_ERR_IMP exceeds
 			// 0, otherwise null is returned and nothing is cached.
-			if (this.anb == null && this.aml != null)
+			if (this._problemText == null && this.aml != null)
 			{
 				if (ObjectExtensions.ToInt32(this._partRow.PCE_CHK, 0) > 1 || ObjectExtensions.ToInt32(this._partRow.PCE_ERR_IMP, 0) > 0)
 				{
-					this.anb = this.aml.GetProblemText(this);
+					this._problemText = this.aml.GetProblemText(this);
 				}
 			}
-			return this.anb;
+			return this._problemText;
 		}
 
 		public void ResetProblemText()
 		{
-			this.anb = null;
+			this._problemText = null;
 		}
 
 		public bool BuildSplittedProfileSubAssembly(double[] cuts, SubAssemblyOptions options, bool openNewSubassembly, string cmt1, bool fromEnd = false)

@@ -24,8 +24,8 @@ namespace NormeLin.Plm.PartView
   {
     public Dictionary<string, bool> Loaded
     {
-      get => anq;
-      set => anq = value;
+      get => _loaded;
+      set => _loaded = value;
     }
 
     #region "METHOD"
@@ -116,7 +116,7 @@ namespace NormeLin.Plm.PartView
       set { if (amv) return; if (_partRow != null) { _partRow.BPR_ID = value; OnPropertyChanged(ColumnIdents.BPR_ID); } }
     }
 
-    public PartCuttingMacro PartCuttingMacro => ane;
+    public PartCuttingMacro PartCuttingMacro => _partCuttingMacro;
 
     /// <summary>
     /// When amo is present, its SPCE_TYP wins over _keyAssRow's KPCE_TYP. The setter follows the same
@@ -267,20 +267,20 @@ namespace NormeLin.Plm.PartView
 
     public bool CanDeleteSubassemblyPart
     {
-      get => anr;
-      set => anr = value;
+      get => _canDeleteSubassemblyPart;
+      set => _canDeleteSubassemblyPart = value;
     }
 
     public bool CanEditSubPartPRSQty
     {
-      get => ano;
-      set => ano = value;
+      get => _canEditSubPartPRSQty;
+      set => _canEditSubPartPRSQty = value;
     }
 
     public ProjectProductsMajorationType ProjectProductsMajorationType
     {
-      get => anl;
-      set => anl = value;
+      get => _projectProductsMajorationType;
+      set => _projectProductsMajorationType = value;
     }
     #endregion
 

@@ -100,11 +100,11 @@ namespace NormeLin.Plm.PartView
 
         #endregion Busquedas
 
-        private NormeLin.Plm.Part.PartCuttingMacro ane = new NormeLin.Plm.Part.PartCuttingMacro();
+        private NormeLin.Plm.Part.PartCuttingMacro _partCuttingMacro = new NormeLin.Plm.Part.PartCuttingMacro();
 
-        private ProjectProductsMajorationType anl = ProjectProductsMajorationType.Default;
+        private ProjectProductsMajorationType _projectProductsMajorationType = ProjectProductsMajorationType.Default;
 
-        private List<int> anp = new List<int>();
+        private List<int> _productGroupPceIds = new List<int>();
 
         #endregion Property Public
 

@@ -83,7 +83,7 @@ namespace NormeLin.Plm.PartView {
                 // 100 * 12.5 = 5.0 extra pieces.
                 double _qtyMajo = KEYR_QTY.ToInt32(0) / 100d * _PCE_MAJO.ToDouble(0);
                 double _increase = 0;
-                switch (anl) {
+                switch (_projectProductsMajorationType) {
                     case ProjectProductsMajorationType.Excess:
                         _increase = Math.Ceiling(_qtyMajo);
                         break;
@@ -121,9 +121,9 @@ namespace NormeLin.Plm.PartView {
                     // rule of the surcharge type.
                     return PRD_QTY_MAJO_GROUPED.ToInt32(0);
                 } else                     
-                    _prdValue = (anh * (1 + _value / 100));
+                    _prdValue = (_productQtySum * (1 + _value / 100));
 
-                switch (anl) {
+                switch (_projectProductsMajorationType) {
                     case ProjectProductsMajorationType.Excess:
                         return (int)Math.Ceiling(_prdValue);
 
@@ -158,7 +158,7 @@ namespace NormeLin.Plm.PartView {
                     // A product only counts as grouped when the assembly id is negative and the
                     // grouped list holds entries.
                     if (!(PartViewTable.GetAssId() >= 0)) {
-                        return anp.Count > 0;
+                        return _productGroupPceIds.Count > 0;
                     }
                     else {
                         return false;
@@ -170,7 +170,7 @@ namespace NormeLin.Plm.PartView {
             }
         }
 
-        public bool IsNAValuePceMajo { get { return anm; } }
+        public bool IsNAValuePceMajo { get { return _isNAValueProductMajo; } }
 
         public object PCE_MAJO {
             get {
@@ -205,13 +205,13 @@ namespace NormeLin.Plm.PartView {
         }
   
         public object IsNAValueProductMajo {
-            get { return anm; }
-            set { anm = value.ToBoolean(false); }
+            get { return _isNAValueProductMajo; }
+            set { _isNAValueProductMajo = value.ToBoolean(false); }
         }
       
         public object COMPUTED_MAJO {
             get {
-                if (!anm) {
+                if (!_isNAValueProductMajo) {
                     string s = "";
                     // Shown with one or two decimals, so 12.5 renders as "12.5 %" and 0 as "0.0
                     // %".

@@ -28,13 +28,13 @@ namespace NormeLin.Plm.PartView {
         internal void SetProductFieldsCalculated(PartView_Row row, bool init)
         {
             if (init) {
-                anh = 0;
+                _productQtySum = 0;
                 ani = 0;
-                anp.Clear();
+                _productGroupPceIds.Clear();
             }
             // An unreadable or null KEYR_QTY counts as 0, so it never raises here.
-            anh += row.KEYR_QTY.ToInt32(0);
-            anp.Add(row.PCE_ID.ToInt32(0));
+            _productQtySum += row.KEYR_QTY.ToInt32(0);
+            _productGroupPceIds.Add(row.PCE_ID.ToInt32(0));
         }
 
         /// <summary>
@@ -251,6 +251,6 @@ namespace NormeLin.Plm.PartView {
         }
 
         public PartsOfPRS PRE_PLANE { get => _partsOfPRS; internal set => _partsOfPRS = value; }
-        public int PRE_ORD { get => ant; internal set => ant = value; }
+        public int PRE_ORD { get => _preOrd; internal set => _preOrd = value; }
     }
 }

@@ -77,11 +77,11 @@ namespace NormeLin.Plm.PartView
         private double ani { get => _prdMajoGrouped; set => _prdMajoGrouped = value; }
         // fields that only the other-version pieces name: item quantity error logged, part tools read, problem text,
         // profile flags, product quantity sum, surcharge cache, PRS switches, loaded columns, PRE_ORD
-        private bool amx, ana, anf, ang, anj, anm, ano, anr;
-        private string anb;
-        private int anh, ant;
+        private bool amx, ana, anf, ang, anj, _isNAValueProductMajo, _canEditSubPartPRSQty, _canDeleteSubassemblyPart;
+        private string _problemText;
+        private int _productQtySum, _preOrd;
         private object ank;
-        private Dictionary<string, bool> anq;
+        private Dictionary<string, bool> _loaded;
         // names of another version's PartView_Row piece (quantities): the key-assembly quantity column, the item lists,
         // the routines that add or remove items, the part ids of a product group, the production quantity
         private const string m_Column_KEYR_QTY = "KEYR_QTY";
@@ -89,7 +89,7 @@ namespace NormeLin.Plm.PartView
         private List<PartItemRow> m_ParentPartItemCollection => _partItemRows;
         private void DecreaseIncreaseAllSubAssemblyItems(int count) => AddOrInsertItemInSubAssemblyGuid(count);
         private void DecreaseIncreaseAllPartItems(int count) => UpdateItemCount(count);
-        private List<int> m_PceIdListForProductGroup => anp;
+        private List<int> m_PceIdListForProductGroup => _productGroupPceIds;
         private int PriductionQuantity;
         private object CreationModificationDate(GetDateType dateType) => GetLatestDate(dateType);
         private void SetExpanded(bool pIsExpand) => ExpandRow(pIsExpand);
