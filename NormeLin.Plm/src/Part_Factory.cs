@@ -49,7 +49,7 @@ namespace NormeLin.Plm
          lm.iwe(2320411));
 
 
-       evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(Cmd, out dt);
+       _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(Cmd, out dt);
 
         return dt;
       }
@@ -102,7 +102,7 @@ namespace NormeLin.Plm
 
 
 
-        evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, out rVal);
+        _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, out rVal);
 
         return rVal;
       }
@@ -189,7 +189,7 @@ namespace NormeLin.Plm
         // PCE_ID is bound as an Int32 parameter, not placed in the query text.
         ConnexionManager.Default.AddParameter(Cmd, lm.iwe(2325971), DbType.Int32, PCE_ID);
 
-        evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, out rVal);
+        _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, out rVal);
 
         return rVal;
       }
@@ -271,7 +271,7 @@ namespace NormeLin.Plm
          partList,
          lm.iwe(2301986));
 
-        evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(Cmd, out rVal);
+        _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(Cmd, out rVal);
 
         return rVal;
       }
@@ -304,7 +304,7 @@ namespace NormeLin.Plm
         ConnexionManager.PlmMain.AddIntListParameter(Cmd, lm.iwe(2303042), pceIds);
 
         // The two trailing false arguments change how this call behaves compared with the other
-        // fetches in this file, and its result is not kept in evb.
+        // fetches in this file, and its result is not kept in _da.
         ConnexionManager.PlmMain.GetSPTableEtDataAdapter(Cmd, out rVal, false, false);
 
         // The primary key is set on the column named by lm.iwe(2302982), so every returned row

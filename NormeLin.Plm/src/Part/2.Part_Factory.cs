@@ -29,7 +29,7 @@ namespace NormeLin.Plm.Part
             // The name pairs are sent as one list parameter of string pairs. The HashSet
             // guarantees there are no duplicate pairs.
             ConnexionManager.PlmMain.AddGenericListParameter(lCmd, "HC_NewPartNames", from x in newPartNames select new TabGenericStringString(x.Item1, x.Item2));
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(lCmd, ref lDT, false, false);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(lCmd, ref lDT, false, false);
             var lPartTable = new Part_Table(lDT);
             // Rows are keyed on Wstr plus the part name. Two rows sharing both values cannot be
             // loaded into the table.

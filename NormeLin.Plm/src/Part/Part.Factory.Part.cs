@@ -198,22 +198,22 @@ namespace NormeLin.Plm.Part
 
         /// <summary>
         /// The delete command is created lazily and only for SqlConnection; other connection types
-        /// save with whatever delete command evb already holds. A table with no connection object
+        /// save with whatever delete command _da already holds. A table with no connection object
         /// throws.
         /// </summary>
         public static void Save(Part_Table tblPart)
         {
             if (tblPart.ConnectionObject is object)
             {
-                if (evb.DeleteCommand is null)
+                if (_da.DeleteCommand is null)
                 {
                     if (tblPart.ConnectionObject.ConnectionType == typeof(SqlConnection))
                     {
-                        evb.DeleteCommand = evh();
+                        _da.DeleteCommand = evh();
                     }
                 }
 
-                tblPart.ConnectionObject.SaveTable(evb, tblPart);
+                tblPart.ConnectionObject.SaveTable(_da, tblPart);
             }
             else
             {
@@ -229,12 +229,12 @@ namespace NormeLin.Plm.Part
         {
             assemblyId = ASS_ID;
             drawingId = DWG_ID;
-            evb.DeleteCommand = evh();
+            _da.DeleteCommand = evh();
         }
 
         public static void SetPartViewCommand()
         {
-            evb.DeleteCommand = evi();
+            _da.DeleteCommand = evi();
         }
 
         #region ExistAssemblyPart

@@ -329,7 +329,7 @@ namespace NormeLin.Plm.Part
                 // The MEF id is sent as a typed Int32 parameter.
                 ConnexionManager.Default.AddParameter(cmd, "@mef_ID", System.Data.DbType.Int32, mefId);
 
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result, false, false);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref result, false, false);
                 result.PrimaryKey = new DataColumn[] { result.Columns["STAT_ID"] };
                 return AutoMarkPartStatList.GetFromDataTable(result, false);
             }

@@ -138,7 +138,7 @@ namespace NormeLin.Plm.Part
             // The part id is passed as a parameter, so no caller value is concatenated into the
             // SQL.
             cnxObject.AddIntParameter(command, "PceId", pceId);
-            evb = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
+            _da = cnxObject.GetSPTableEtDataAdapter(command, ref dt);
             return new Part_Table(dt);
         }
 
@@ -269,7 +269,7 @@ namespace NormeLin.Plm.Part
             // The import number is bound as a parameter named IMP_ANONE instead of being written
             // into the SQL text.
             ConnexionManager.Default.AddParameter(command, "IMP_ANONE", DbType.Int32, noImport);
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref dt);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref dt);
             return new Part_Table(dt);
         
         }
@@ -374,7 +374,7 @@ namespace NormeLin.Plm.Part
 
             // The project id is bound as the ComId parameter.
             ConnexionManager.Default.AddParameter(command, "ComId", DbType.Int32, comId);
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref dt);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref dt);
             return new Part_Table(dt);
 
         }

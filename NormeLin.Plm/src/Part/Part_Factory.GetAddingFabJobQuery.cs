@@ -386,7 +386,7 @@ namespace NormeLin.Plm.Part
             {
                 ConnexionManager.PlmMain.AddIntListParameter(Cmd, "@ID", ids);
             }
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, ref dtErrors);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, ref dtErrors);
             return dtErrors;
         }
 
@@ -408,7 +408,7 @@ namespace NormeLin.Plm.Part
                                        , tableContrat, PCE_ID, PCE_ID, conditionContrat);
             dtVentilation = null;
             Cmd = ConnexionManager.Default.GetCommand(Sql);
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, ref dtVentilation, false);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, ref dtVentilation, false);
             return dtVentilation;
         }
 
@@ -451,7 +451,7 @@ namespace NormeLin.Plm.Part
             }
             dtProject = null;
             Cmd = ConnexionManager.Default.GetCommand(Sql);
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, ref dtProject, false);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Cmd, ref dtProject, false);
             return dtProject;
         }
     }

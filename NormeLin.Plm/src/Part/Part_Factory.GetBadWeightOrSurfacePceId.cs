@@ -35,7 +35,7 @@ OR p.TypeQp IN (30,900))
 order by g.pce.value(N'@id', N'int')", cpyId, 20, 60);
       var cmd = ConnexionManager.Default.GetCommand(sql);
       SP_DataTable dataTable = null;
-      evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dataTable);
+      _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dataTable);
       var res = new List<List<int>>();
       var corres = new List<int>();
       // The counter starts at 1 and is incremented after the check, so a batch is closed as soon
@@ -86,7 +86,7 @@ WHERE pce.CpyId = {0} AND pce.PceId in (select * from @pceIds)", cpyId);
       // list size does not change the SQL text.
       ConnexionManager.PlmMain.AddIntListParameter(cmd, "pceIds", pceIds);
       SP_DataTable dataTable = null;
-      evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
+      _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
       return new Part_Table(dataTable);
     }
     #endregion
@@ -154,7 +154,7 @@ left outer join AluNeutralBar as nb on nb.AluNbRef=ref.ComName" + Environment.Ne
       var cmd = connection.GetCommand(sql);
       connection.AddIntListParameter(cmd, "pceIds", pceIds);
       SP_DataTable dataTable = null;
-      evb = connection.GetSPTableEtDataAdapter(cmd, ref dataTable);
+      _da = connection.GetSPTableEtDataAdapter(cmd, ref dataTable);
       return new Part_Table(dataTable);
     }
     /// <summary>
@@ -191,7 +191,7 @@ left outer join AluNeutralBar as nb on nb.AluNbRef=ref.ComName" + Environment.Ne
       var cmd = ConnexionManager.PlmMain.GetCommand(sql);
       ConnexionManager.PlmMain.AddIntListParameter(cmd, "pdeIds", pdeIdList);
       SP_DataTable dataTable = null;
-      evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
+      _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
       var part = new Part_Table(dataTable);
       // PceId is made the key, so a part that appears twice in the result, for example through
       // several neutral bar matches, would clash with the key.
@@ -218,7 +218,7 @@ left outer join AluNeutralBar as nb on nb.AluNbRef=ref.ComName" + Environment.Ne
       sql += "WHERE ord.ordre = 1 AND (cmp.Ged3DAssChecking = 0 OR LEN(ord.GedDefinition) = 15)" + Environment.NewLine;
       var cmd = ConnexionManager.PlmMain.GetCommand(sql);
       SP_DataTable dataTable = null;
-      evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
+      _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
       return new Part_Table(dataTable);
     }
 
@@ -289,7 +289,7 @@ where pce.PceId in (select * from @pceIdsChanged)";
       var cmd = ConnexionManager.PlmMain.GetCommand(sql);
       ConnexionManager.PlmMain.AddIntListParameter(cmd, "pceIdsChanged", pceIdsChanged);
       SP_DataTable dataTable = null;
-      // Unlike the other queries, this one does not keep the adapter result in evb.
+      // Unlike the other queries, this one does not keep the adapter result in _da.
       ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dataTable);
       return dataTable;
     }

@@ -250,9 +250,9 @@ namespace NormeLin.Plm.Part
                 if (hasPhdId)
                     ((ConnectionMsSqlBase)connection).AddIdListParameter(cmdCount, idFieldWithIds[PCE_PHD_ID], "@TableTemp1");
             }
-            // The result is stored in the shared field evb. dtBarcodePart is filled through ref
+            // The result is stored in the shared field _da. dtBarcodePart is filled through ref
             // and stays null if the adapter does not create it.
-            evb = connection.GetSPTableEtDataAdapter(cmdCount, ref dtBarcodePart, false, false);
+            _da = connection.GetSPTableEtDataAdapter(cmdCount, ref dtBarcodePart, false, false);
             return dtBarcodePart;
         }
 

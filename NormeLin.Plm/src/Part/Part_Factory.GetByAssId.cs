@@ -83,7 +83,7 @@ namespace NormeLin.Plm.Part
             // Parameters are bound by name. The name must match the @PARAM_SDP placeholder used in
             // every fragment above.
             ConnexionManager.Default.AddParameter(lSqlCmd, "PARAM_SDP", DbType.Int32, assId);
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
 
             return new Part_Table(lrecTb);
         }
@@ -157,7 +157,7 @@ namespace NormeLin.Plm.Part
 
             System.Data.Common.DbCommand lSqlCmd = ConnexionManager.Default.GetCommand(lstrSQLCommand);
             ConnexionManager.Default.AddParameter(lSqlCmd, "PARAM_DWG", DbType.Int32, dwgId);
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
 
             return new Part_Table(lrecTb);
         }
@@ -184,7 +184,7 @@ namespace NormeLin.Plm.Part
             System.Data.Common.DbCommand lSqlCmd = cnxObject.GetCommand(lstrSQLCommand);
             cnxObject.AddStringParameter(lSqlCmd, "PARAM_NAM", pceName);
             cnxObject.AddIntParameter(lSqlCmd, "PARAM_COM", comId);
-            evb = cnxObject.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
+            _da = cnxObject.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
 
             return new Part_Table(lrecTb);
         }
@@ -206,7 +206,7 @@ namespace NormeLin.Plm.Part
             System.Data.Common.DbCommand lSqlCmd = cnxObject.GetCommand(lstrSQLCommand);
             cnxObject.AddStringParameter(lSqlCmd, "PARAM_COM", comName);
             cnxObject.AddStringParameter(lSqlCmd, "PARAM_NAM", pceName);
-            evb = cnxObject.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
+            _da = cnxObject.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
 
             return new Part_Table(lrecTb);
         }
@@ -231,7 +231,7 @@ namespace NormeLin.Plm.Part
             System.Data.Common.DbCommand lSqlCmd = cnxObject.GetCommand(lstrSQLCommand);
             cnxObject.AddParameter(lSqlCmd, "PARAM_NAM", DbType.String, pceNam);
             cnxObject.AddParameter(lSqlCmd, "PARAM_COM", DbType.String, comNam);
-            evb = cnxObject.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
+            _da = cnxObject.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
 
             return new Part_Table(lrecTb);
         }
@@ -266,7 +266,7 @@ namespace NormeLin.Plm.Part
 
             System.Data.Common.DbCommand lSqlCmd = ConnexionManager.Default.GetCommand(lstrSQLCommand);
             ConnexionManager.Default.AddParameter(lSqlCmd, "PARAM_CPY_ID", DbType.Int32, cpyId);
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(lSqlCmd, ref lrecTb);
 
             return new Part_Table(lrecTb);
         }

@@ -39,9 +39,9 @@ namespace NormeLin.Plm.Part
 
                 ConnexionManager.PlmMain.AddIntListParameter(x, "@BradavanPcp_Com_Id", bradavanComIds);
 
-                // The adapter fills l4 through the ref argument; evb is a shared field of the
+                // The adapter fills l4 through the ref argument; _da is a shared field of the
                 // partial class, so each call overwrites it.
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
                 return new Part_Table(l4);
             }
             catch
@@ -144,7 +144,7 @@ namespace NormeLin.Plm.Part
                 // the list is never bound.
                 ConnexionManager.PlmMain.AddIntListParameter(x, "@BradavanPcp_Dwg_Id", bradavanDwgIds);
 
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
                 Table = new Part_Table(l4);
 
                 return Table;
@@ -270,7 +270,7 @@ namespace NormeLin.Plm.Part
                 x = ConnexionManager.PlmMain.GetCommand(l11);
                 // The name must match the @bradavanAss_id placeholder in the exec text.
                 ConnexionManager.PlmMain.AddIntListParameter(x, "@bradavanAss_id", bradavanAssIds);
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
                 Table = new Part_Table(l4);
 
                 return Table;
@@ -299,7 +299,7 @@ namespace NormeLin.Plm.Part
                 l11 = "Get_Part_For_ComIds_With_ComNam";
                 x = ConnexionManager.PlmMain.GetCommand(l11);
                 ConnexionManager.PlmMain.AddIntListParameter(x, "@BradavanPcp_Com_Id", bradavanComIds);
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
                 Table = new Part_Table(l4);
 
                 return Table;
@@ -332,7 +332,7 @@ namespace NormeLin.Plm.Part
                 ConnexionManager.PlmMain.AddIntParameter(x, "@KeyDiId", keydiId);
                 ConnexionManager.PlmMain.AddIntParameter(x, "@empId", empId);
                 ConnexionManager.PlmMain.AddIntParameter(x, "@Cpy_Id", cpyId);
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
                 Table = new Part_Table(l4);
 
                 return Table;
@@ -366,7 +366,7 @@ namespace NormeLin.Plm.Part
                 // that type's column layout.
                 ConnexionManager.PlmMain.AddTableParameter(x, "@p_Parts", partList, "Part_List");
 
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(x, ref l4);
                 Table = new Part_Table(l4);
 
                 return Table;

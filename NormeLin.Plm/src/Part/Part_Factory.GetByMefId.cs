@@ -165,7 +165,7 @@ namespace NormeLin.Plm.Part {
 			DbCommand com = ConnexionManager.Default.GetCommand(req);
 			ConnexionManager.Default.AddParameter(com, "@PRV_MEF1_ID", DbType.Int32, mefId);
 
-			evb = ConnexionManager.Default.GetSPTableEtDataAdapter(com, ref sp_dtTbl);
+			_da = ConnexionManager.Default.GetSPTableEtDataAdapter(com, ref sp_dtTbl);
 
 			Part_Table oTable = new Part_Table(sp_dtTbl);
 
@@ -210,7 +210,7 @@ namespace NormeLin.Plm.Part {
 
 				ConnexionManager.Default.AddParameter(com, "@PRV_MEF1_ID", DbType.Int32, mefId);
 
-				evb = ConnexionManager.Default.GetSPTableEtDataAdapter(com, ref sp_dtTbl, true);
+				_da = ConnexionManager.Default.GetSPTableEtDataAdapter(com, ref sp_dtTbl, true);
 
 				Part_Table oTable = new Part_Table(sp_dtTbl);
 				// Setting PRT_ID as the primary key lets callers look rows up by id. The same id
@@ -306,7 +306,7 @@ namespace NormeLin.Plm.Part {
 				ConnexionManager.Default.AddParameter(com, "@PRV_MEF1_ID", DbType.Int32, iNoImport);
 				// This parameter has an empty name, so the query text never refers to it.
 				ConnexionManager.Default.AddParameter(com, "", DbType.Int32, CurrentCompany.ID);
-				evb = ConnexionManager.Default.GetSPTableEtDataAdapter(com, ref sp_dtTbl, false,false);
+				_da = ConnexionManager.Default.GetSPTableEtDataAdapter(com, ref sp_dtTbl, false,false);
 
 				return new Part_Table(sp_dtTbl);
 			} catch {
@@ -341,7 +341,7 @@ namespace NormeLin.Plm.Part {
 				}
 			}
 
-			evb = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref sp_dtTbl);
+			_da = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref sp_dtTbl);
 
 			return new Part_Table(sp_dtTbl);
 			}catch(Exception ex) {
@@ -364,7 +364,7 @@ namespace NormeLin.Plm.Part {
 					ConnexionManager.Default.AddStringParameter (dbCom, "@COM_NAM", comNam);
 				}
 
-				evb=ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref sp_dtTbl);
+				_da=ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref sp_dtTbl);
 
 				Part_Table oTable=new Part_Table(sp_dtTbl);
 				oTable.SetPrimaryKey(new string[]{ Prt_El.prt_id_col});
@@ -383,7 +383,7 @@ namespace NormeLin.Plm.Part {
 			try {
 				System.Data.Common.DbCommand dbCom =ConnexionManager.Default.GetCommand(requete);
 				SP_DataTable sp_dtTbl = null;
-				evb = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref sp_dtTbl);
+				_da = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref sp_dtTbl);
 				return new Part_Table(sp_dtTbl);
 			} catch { throw; }
 		}
@@ -396,7 +396,7 @@ namespace NormeLin.Plm.Part {
 			System.Data.Common.DbCommand dbCom = dbCom = ConnexionManager.Default.GetCommand(requete);
 			SP_DataTable sp_dtTbl = null;
 			System.Collections.Generic.HashSet<int> hashSet = new System.Collections.Generic.HashSet<int>();
-			evb = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref sp_dtTbl);
+			_da = ConnexionManager.Default.GetSPTableEtDataAdapter(dbCom, ref sp_dtTbl);
 			foreach (System.Data.DataRow dr in sp_dtTbl.Rows) {
 				hashSet.Add(dr[Prt_El.prt_id_col].ToInt32(0));
 			}

@@ -33,7 +33,7 @@ namespace NormeLin.Plm.Part
             ConnexionManager.PlmMain.AddIntParameter(cmd, "MEF_ID", mefId);
 
             SP_DataTable dtAll;
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dtAll);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dtAll);
 
             listId = new List<int>();
             strCommande = "";
@@ -279,7 +279,7 @@ namespace NormeLin.Plm.Part
 
          // fromArchive selects which database connection runs the whole batch.
          DbCommand cmd = ConnexionManager.Plm(fromArchive).GetCommand(strCommande);
-         evb = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, out dt);
+         _da = ConnexionManager.Plm(fromArchive).GetSPTableEtDataAdapter(cmd, out dt);
 
          return dt;
       }
@@ -307,7 +307,7 @@ namespace NormeLin.Plm.Part
             DbCommand cmd = ConnexionManager.PlmMain.GetCommand(strCommande);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "ASB_ID", assId);
             
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt, false);
             // An empty result returns null rather than an empty table.
             if (dt == null || dt.Rows.Count == 0) return null;
             // The primary key uses a column named CP_ID, which the select list above does not
@@ -344,7 +344,7 @@ namespace NormeLin.Plm.Part
                         
             DbCommand cmd = ConnexionManager.Default.GetCommand(strCommande);
 
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
             // Returns null when no table was produced; an empty result still returns the table.
             if (dt == null) return null;
             

@@ -42,7 +42,7 @@ namespace NormeLin.Plm.Part
                 // The row ids go in as one table-valued parameter of type "ints". Ids with no
                 // matching row simply produce no part.
                 ConnexionManager.PlmMain.AddTableParameter(cmd, "_rowIds", partList, "ints");
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
 
                 ret = new Part_Table(dt);
 
@@ -73,7 +73,7 @@ namespace NormeLin.Plm.Part
                 // The nesting is read in the scope of the current company.
                 ConnexionManager.Default.AddIntParameter(cmd, "_companyId", Core.Base.CurrentCompany.ID);
                 ConnexionManager.Default.AddIntParameter(cmd, "_nesId", nesId);
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
 
                 ret = new Part_Table(dt);
                 
@@ -109,7 +109,7 @@ namespace NormeLin.Plm.Part
                 // names.
                 ConnexionManager.Default.AddIntParameter(cmd, "@_companyId", Core.Base.CurrentCompany.ID);
                 ConnexionManager.Default.AddIntParameter(cmd, "@mefId", mefId);
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
 
                 ret = new Part_Table(dt);
                 
@@ -137,7 +137,7 @@ namespace NormeLin.Plm.Part
             ConnexionManager.Default.AddParameter(cmd, "_slcId", DbType.Int32, slcId);
             
             SP_DataTable dt = null;
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
 
             return new Part_Table(dt);
         }
@@ -160,7 +160,7 @@ namespace NormeLin.Plm.Part
             ConnexionManager.Default.AddParameter(cmd, "_nesId", DbType.Int32, nesId);
 
             SP_DataTable dt = null;
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, out dt);
 
             return new Part_Table(dt);
         }
@@ -208,7 +208,7 @@ namespace NormeLin.Plm.Part
                     ConnexionManager.PlmMain.AddIntParameter(cmd, "@_subContractorId", subContractor);
                 }
                 ConnexionManager.PlmMain.AddIntParameter(cmd, "_mefId", mefId);
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
             }
             catch
             {
@@ -248,7 +248,7 @@ namespace NormeLin.Plm.Part
                     ConnexionManager.PlmMain.AddParameter(cmd, "_subContractorId", DbType.Int32, subContractor);
                 }
 
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
             }
             catch
             {

@@ -19,7 +19,6 @@ namespace NormeLin.Plm.Part
         /// adapter of the latest call, across all callers.
         /// </summary>
         static DbDataAdapter _da;
-        static DbDataAdapter evb { get => _da; set => _da = value; } // the other pieces name _da evb
         static public DataTable GetHoleRefForParts(HashSet<Int32> pceIdList, Boolean byParts = false)
         {
             if (pceIdList == null) throw new ArgumentNullException("pceIdList");

@@ -48,10 +48,10 @@ namespace NormeLin.Plm.Part
                 // at execution.
                 ConnexionManager.Default.AddIntParameter(b, global::lm.iwe(2327939), bridadorId);
                 ConnexionManager.Default.AddIntParameter(b, global::lm.iwe(2327947), cpyId);
-                // evb is assigned as a side effect of every query in this class and is shared
+                // _da is assigned as a side effect of every query in this class and is shared
                 // static state; the table itself comes back through the ref argument, which stays
                 // null if the adapter does not fill it.
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(b, ref sP_DataTable);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(b, ref sP_DataTable);
                 result = sP_DataTable;
             }
             catch
@@ -89,7 +89,7 @@ namespace NormeLin.Plm.Part
                 text = text + global::lm.iwe(2327702) + Environment.NewLine;
                 b = ConnexionManager.PlmMain.GetCommand(text);
                 ConnexionManager.PlmMain.AddTableParameter(b, global::lm.iwe(2327681), partList, global::lm.iwe(2327686));
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(b, ref sP_DataTable);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(b, ref sP_DataTable);
                 result = sP_DataTable;
             }
             catch
@@ -124,7 +124,7 @@ namespace NormeLin.Plm.Part
                 text = text + global::lm.iwe(2328451) + Environment.NewLine;
                 b = ConnexionManager.PlmMain.GetCommand(text);
                 ConnexionManager.PlmMain.AddTableParameter(b, global::lm.iwe(2328430), assemblyList, global::lm.iwe(2328419));
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(b, ref sP_DataTable);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(b, ref sP_DataTable);
                 result = sP_DataTable;
             }
             catch
@@ -160,7 +160,7 @@ namespace NormeLin.Plm.Part
                 text = text + global::lm.iwe(2332031) + Environment.NewLine;
                 b = ConnexionManager.PlmMain.GetCommand(text);
                 ConnexionManager.PlmMain.AddTableParameter(b, global::lm.iwe(2332032), drawingList, global::lm.iwe(2332055));
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(b, ref sP_DataTable);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(b, ref sP_DataTable);
                 result = sP_DataTable;
             }
             catch
@@ -194,7 +194,7 @@ namespace NormeLin.Plm.Part
                 text = text + global::lm.iwe(2331719) + Environment.NewLine;
                 b = ConnexionManager.PlmMain.GetCommand(text);
                 ConnexionManager.PlmMain.AddTableParameter(b, global::lm.iwe(2331762), projectList, global::lm.iwe(2331767));
-                evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(b, ref sP_DataTable);
+                _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(b, ref sP_DataTable);
                 result = sP_DataTable;
             }
             catch
@@ -230,7 +230,7 @@ namespace NormeLin.Plm.Part
                 // which keep whatever default GetCommand sets; lowering it may make large
                 // databases fail before the result set returns.
                 b.CommandTimeout = 200;
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(b, ref sP_DataTable);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(b, ref sP_DataTable);
                 result = sP_DataTable;
             }
             catch
@@ -309,14 +309,14 @@ namespace NormeLin.Plm.Part
             text = text + global::lm.iwe(2332364) + Environment.NewLine;
             text = text + global::lm.iwe(2332942) + Environment.NewLine;
             b = ConnexionManager.Default.GetCommand(text);
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(b, ref sP_DataTable);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(b, ref sP_DataTable);
             return sP_DataTable;
         }
 
         public static DataTable GetPartToolRevisionError()
         {
             // The whole command comes from one stored string and is passed to GetSPSchemaParam
-            // with false as its last argument; evb is updated by reference as in the other
+            // with false as its last argument; _da is updated by reference as in the other
             // methods.
             string commandText = global::lm.iwe(2335468);
             return ConnexionManager.PlmMain.GetSPSchemaParam(ref _da, commandText, false);

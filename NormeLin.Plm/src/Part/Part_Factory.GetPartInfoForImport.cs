@@ -69,7 +69,7 @@ namespace NormeLin.Plm.Part
             ConnexionManager.PlmMain.AddStringParameter(cmd, "@comNam", comNam);
 
             SP_DataTable dta = null;
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
             // Setting the primary key throws if a pceId appears on more than one row, for example
             // a part linked to several drawings or nest rows.
             dta.PrimaryKey = new[] { dta.Columns["pceId"] };
@@ -99,7 +99,7 @@ namespace NormeLin.Plm.Part
             ConnexionManager.PlmMain.AddStringParameter(cmd, "@comNam", comNam);
 
             SP_DataTable dta = null;
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
             // The key includes the quantity, so the same part with two different active quantities
             // can still load.
             dta.PrimaryKey = new[] { dta.Columns["pceId"], dta.Columns["pce2NesQty"] };
@@ -274,7 +274,7 @@ namespace NormeLin.Plm.Part
 
             var cmd = ConnexionManager.PlmMain.GetCommand(query);
             SP_DataTable dta = null;
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
             // The key is set on ppceId, so the column must be present in T.* and must be unique.
             dta.PrimaryKey = new[] { dta.Columns["ppceId"] };
             return dta;
@@ -315,7 +315,7 @@ namespace NormeLin.Plm.Part
             ConnexionManager.PlmMain.AddIntListParameter(cmd, "@pceIds", bradavanPceIds);
 
             SP_DataTable dta = null;
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
             dta.PrimaryKey = new[] { dta.Columns["pceId"] };
             return dta;
         }
@@ -336,7 +336,7 @@ namespace NormeLin.Plm.Part
 
             SP_DataTable dta = null;
 
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta);
 
             return dta;
         }
@@ -355,7 +355,7 @@ namespace NormeLin.Plm.Part
             cmd.CommandTimeout = 300;
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@cpyId", cpyId);
 
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta, false, false);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dta, false, false);
             // The column is made writable so callers can change the part ventilation value in the
             // returned table.
             dta.Columns["cpyBomPrtInf"].ReadOnly = false;

@@ -74,7 +74,7 @@ namespace NormeLin.Plm.Part
                 // command's default timeout.
                 cmd.CommandTimeout = 300;
                 SP_DataTable dt = null;
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new Part_Table(dt);
             }
             catch
@@ -133,7 +133,7 @@ namespace NormeLin.Plm.Part
                 ConnexionManager.Default.AddParameter(cmd, "@Lndid", DbType.Int32, bridadorId);
 
                 SP_DataTable dt = null;
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new Part_Table(dt);
             }
             catch
@@ -176,7 +176,7 @@ namespace NormeLin.Plm.Part
                 DbCommand cmd = ConnexionManager.Default.GetCommand(request);
                 ConnexionManager.Default.AddParameter(cmd, "@IdCompany", DbType.Int32, iIdCompany);
                 SP_DataTable dt = null;
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new Part_Table(dt);
             }
             catch
@@ -231,7 +231,7 @@ namespace NormeLin.Plm.Part
             DbCommand cmd = ConnexionManager.Default.GetCommand(request);
                 ConnexionManager.Default.AddParameter(cmd, "@IdCompany", DbType.Int32, iIdCompany);
                 SP_DataTable dt = null;
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new Part_Table(dt);
             }
             catch
@@ -271,7 +271,7 @@ namespace NormeLin.Plm.Part
                 DbCommand cmd = ConnexionManager.Default.GetCommand(request);
                 ConnexionManager.Default.AddParameter(cmd, "@IdCompany", DbType.Int32, iIdCompany);
                 SP_DataTable dt = null;
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new Part_Table(dt);
             }
             catch
@@ -311,7 +311,7 @@ namespace NormeLin.Plm.Part
                 DbCommand cmd = ConnexionManager.Default.GetCommand(request);
                 ConnexionManager.Default.AddParameter(cmd, "@IdCompany", DbType.Int32, iIdCompany);
                 SP_DataTable dt = null;
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref dt);
                 return new Part_Table(dt);
             }
             catch
@@ -369,7 +369,7 @@ namespace NormeLin.Plm.Part
 
             SP_DataTable dt = null;
 
-            evb = ((ConnectionFlavorBase)NormeLin.ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
+            _da = ((ConnectionFlavorBase)NormeLin.ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
 
             return new Part_Table(dt);
         }
@@ -405,7 +405,7 @@ namespace NormeLin.Plm.Part
                 ((ConnectionMsSqlBase)NormeLin.ConnexionManager.PlmMain).AddTableParameter(cmd, "@MyPlIndice", partList, "MyPlIndice");
 
                 SP_DataTable dt = null;
-                evb = ((ConnectionFlavorBase)NormeLin.ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
+                _da = ((ConnectionFlavorBase)NormeLin.ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cmd, ref dt);
                 return new Part_Table(dt);
             }
             catch

@@ -43,7 +43,7 @@ namespace NormeLin.Plm.Part
 
             // The two false flags are passed only in this query; the other reads use the helper's
             // defaults.
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd2, ref table, false, false);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd2, ref table, false, false);
 
             return new Part_Table(table);
         }
@@ -66,7 +66,7 @@ namespace NormeLin.Plm.Part
             // name is the second string of each pair, read as idStand.
             ConnexionManager.PlmMain.AddGenericListParameter(cmd2, "@partList", partList);
             ConnexionManager.PlmMain.AddIntParameter(cmd2, "@cpyId", cpyId);
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
 
             return new Part_Table(table);
         }
@@ -144,7 +144,7 @@ inner join plElement as t5 on t4.bridadorId = t5.eltBridadorId and t5.eltId = el
             // matched per call.
             ConnexionManager.PlmMain.AddParameter(cmd2, "@type", System.Data.DbType.Int32, toolingType);
 
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
             return new Part_Table(table);
         }
 
@@ -163,7 +163,7 @@ inner join plElement as t5 on t4.bridadorId = t5.eltBridadorId and t5.eltId = el
             cmd += "and prsId = @prsId";
             cmd2 = ConnexionManager.PlmMain.GetCommand(cmd);
             ConnexionManager.PlmMain.AddIntParameter(cmd2, "@prsId", prsId);
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
 
             return new Part_Table(table);
         }
@@ -178,7 +178,7 @@ inner join plElement as t5 on t4.bridadorId = t5.eltBridadorId and t5.eltId = el
             // into one distinct row.
             cmd = "select distinct rtrim(prsSteel) as prsSteel, rtrim(prsSpec) as prsSpec from ncPartRaw";
             cmd2 = ConnexionManager.PlmMain.GetCommand(cmd);
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
 
             return new Part_Table(table);
         }
@@ -264,7 +264,7 @@ level == Level.ASSEMBLY4 ? "and t1.asmLevel in (0,2,3) and t1.asmId = @currAssId
             if (selectedIds != null && selectedIds.Count() > 0)
                 ConnexionManager.PlmMain.AddIntListParameter(cmd2, "@selectedIdsTreeId", selectedIds);
 
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd2, ref table);
             return new Part_Table(table);
         }
 
@@ -290,7 +290,7 @@ prsLSPrgId,prsLength,prsTransformation,prsValo,prsStiffenerId,prsEclId,prsShapeT
                 cmd = ConnexionManager.Default.GetCommand(comd);
                 ConnexionManager.Default.AddParameter(cmd, "@bridadorId", System.Data.DbType.Int32, bridadorId);
 
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tb);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tb);
             }
             catch
             {

@@ -244,7 +244,7 @@ namespace NormeLin.Plm.Part
         // @DwgId is bound only for a positive drawing id, matching the drawing-only SQL above.
         if (dwgId > 0)
           dorlafen.AddIntParameter(command, "@DwgId", dwgId);
-        evb = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref result);
+        _da = ConnexionManager.Default.GetSPTableEtDataAdapter(command, ref result);
       }
       else
       {

@@ -259,7 +259,7 @@ select * from plm_piece_ventilation";
                 if (pceIds == null && dwgId > 0) conn.AddIntParameter(comm, nameof(dwgId), dwgId);
                 // The command runs on ConnexionManager.Default, not on conn. tbl stays null until
                 // this call fills it through the ref argument.
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(comm, ref tbl);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(comm, ref tbl);
             }
             else throw new ArgumentException(lm.ErrDesc_WhenExpecting_WasButIs(lm.VarOrDesc(nameof(connectionFlavorBase), !(connectionFlavorBase == null), lm.DescOf_AutoDefault), lm.TypeEqlEtc(lm.TypeOf(conn)), ""));
 

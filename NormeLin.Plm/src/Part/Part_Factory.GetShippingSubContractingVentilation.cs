@@ -499,7 +499,7 @@ and scb_muc_id = 57" + Environment.NewLine;
             DbCommand Command;
             SP_DataTable _resultSP = null;
             Command = ConnexionManager.Default.GetCommand(query);
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP);
             return _resultSP;
         }
 
@@ -514,7 +514,7 @@ and scb_muc_id = 57" + Environment.NewLine;
             string sqlQuery = sRequeteGetNbAssemblyForSubAssembly(Bradavan);
             Command = ConnexionManager.Default.GetCommand(sqlQuery);
 
-            evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP);
+            _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP);
             return _resultSP;
         }
 
@@ -549,7 +549,7 @@ and scb_muc_id = 57" + Environment.NewLine;
                     ConnexionManager.Default.AddParameter(Command, "pfi_pds_id", DbType.Int32, (Int32)status);
                 }
 
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP, false, false);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP, false, false);
                 return _resultSP;
             }
             return null;
@@ -566,7 +566,7 @@ and scb_muc_id = 57" + Environment.NewLine;
             {
                 SP_DataTable _resultSP = null;
                 Command = ConnexionManager.Default.GetCommand(sqlQuery.ToString().Trim());
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP, false, false);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP, false, false);
                 return _resultSP;
             }
             return null;
@@ -604,7 +604,7 @@ and scb_muc_id = 57" + Environment.NewLine;
                 if (DateFin != DateTime.MaxValue)    ConnexionManager.Default.AddParameter(Command, "cop_ending_date", DbType.DateTime, DateFin);
                 if (status != DrawingStatus.AllStatus)     ConnexionManager.Default.AddParameter(Command, "pfi_pds_id", DbType.Int32, (Int32)status);
 
-                evb = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP, true, false);
+                _da = ConnexionManager.Default.GetSPTableEtDataAdapter(Command, out _resultSP, true, false);
                 return _resultSP;
             }
             return null;

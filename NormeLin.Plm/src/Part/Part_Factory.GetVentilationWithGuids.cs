@@ -25,7 +25,7 @@ namespace NormeLin.Plm.Part
             dataTable = null;
 
             ConnexionManager.PlmMain.AddIntParameter(command, "ID_SHIPCOMPANY", cpyId);
-            evb = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable, false, false);
+            _da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(command, ref dataTable, false, false);
             // ADG_ID is made writable so callers can edit that column in the returned table.
             dataTable.Columns["ADG_ID"].ReadOnly = false;
             return dataTable;
@@ -59,7 +59,7 @@ namespace NormeLin.Plm.Part
             // list matches no rows.
             connection.AddIntListParameter(command, "IdList", pceIds);
 
-            evb = connection.GetSPTableEtDataAdapter(command, ref dataTable);
+            _da = connection.GetSPTableEtDataAdapter(command, ref dataTable);
             return dataTable;
         }
         #endregion
@@ -248,7 +248,7 @@ ISNULL(SP_GUID_DATA.GUID," + Environment.NewLine + "SP_PART.ID_GGUID)" : "") + @
             // reads with SELECT *.
             connection.AddIntListParameter(command, "CopyGuid2", idList);
 
-            evb = connection.GetSPTableEtDataAdapter(command, ref dataTable, false, false);
+            _da = connection.GetSPTableEtDataAdapter(command, ref dataTable, false, false);
             // Keying on ID_PART lets callers look rows up with Rows.Find; if the joins return one
             // part twice, setting the key throws.
             dataTable.PrimaryKey = new DataColumn[] { dataTable.Columns["ID_PART"] };
@@ -286,7 +286,7 @@ WHERE
             // @pceId is used four times in the WHERE clause, but one parameter binding serves
             // every use.
             connection.AddIntParameter(command, "pceId", pceId);
-            evb = connection.GetSPTableEtDataAdapter(command, ref dataTable, false, false);
+            _da = connection.GetSPTableEtDataAdapter(command, ref dataTable, false, false);
             return dataTable;
         }
 

@@ -44,7 +44,7 @@ namespace NormeLin.Plm.Part
             sql += " AND ASS_ID IN(SELECT assIdList FROM @AssIdList);";
             cmd.CommandText = sql;
 
-            evb = connection.GetSPTableEtDataAdapter(cmd, ref tbl);
+            _da = connection.GetSPTableEtDataAdapter(cmd, ref tbl);
 
             // Any matching row means at least one part of the given assemblies is in use. An empty
             // list finds no rows and returns false.
@@ -181,7 +181,7 @@ namespace NormeLin.Plm.Part
             // @DWG_ID is bound even when dwgId is 0 or less and the query does not use it.
             connection.AddIntParameter(cmd, "@DWG_ID", dwgId);
 
-            evb = connection.GetSPTableEtDataAdapter(cmd, ref tbl, false, false);
+            _da = connection.GetSPTableEtDataAdapter(cmd, ref tbl, false, false);
 
             return tbl;
         }

@@ -105,7 +105,7 @@ namespace NormeLin.Plm.Part
             if (!string.IsNullOrWhiteSpace(sSQL))
             {
                 DbDataAdapter drd = ConnexionManager.Default.GetSPTableEtDataAdapter(out dbCommand, out dtRes, sSQL);
-                evb = drd;
+                _da = drd;
                 dbCommand.CommandTimeout = 2 * 60;
                 // The list is passed as a structured parameter named @pceInfoData.
                 ConnexionManager.PlmMain.AddIntIntIntFloatListParameter(dbCommand, "@pceInfoData", bradavanPceInfos);
