@@ -257,9 +257,9 @@ namespace Jalvavel.Forms.Plm.Ship
             }
             else
             {
-                if (sno != null)
+                if (currentDetRow != null)
                 {
-                    ShipHelper.OnOpenFormShown(sno, formManager, managedForm); 
+                    ShipHelper.OnOpenFormShown(currentDetRow, formManager, managedForm); 
                 }
             }
         }
@@ -300,7 +300,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         }
                         else
                         {
-                            snm = idCarriageAfter;
+                            pendingCarriageId = idCarriageAfter;
                             hasBeenAChangeInCarriageOrShipmentOrShipmentDet = true;
                         }
                     }
@@ -332,7 +332,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     }
                     else
                     {
-                        snn = idShipment;
+                        pendingShipmentId = idShipment;
                         hasBeenAChangeInCarriageOrShipmentOrShipmentDet = true;
                     }
                 }

@@ -149,7 +149,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 }
                 this.sok.Clear();
             }
-            this.sol.Clear();
+            this.editLockIds.Clear();
         }
 
         /// <summary>

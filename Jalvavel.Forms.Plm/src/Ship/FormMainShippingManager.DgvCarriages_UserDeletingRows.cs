@@ -30,19 +30,19 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			// Deleting stays allowed only while at least one carriage is selected and none of them
 			// has status 2 or 4.
-			smf = form.dgvCarriages.SelectedRow.Count > 0;
+			hasSelectedCarriages = form.dgvCarriages.SelectedRow.Count > 0;
 			foreach (System.Windows.Forms.DataGridViewRow row in form.dgvCarriages.SelectedRow)
 			{
 				if (row.DataBoundItem != null && row.DataBoundItem is NormeLin.Plm.Ship.Carriage.Carriage_Row carriage)
 				{
 					if (carriage.CAR_STA_Int == 4 || carriage.CAR_STA_Int == 2)
 					{
-						smf = false;
+						hasSelectedCarriages = false;
 						break;
 					}
 				}
 			}
-			form.dgvCarriages.AllowUserToDeleteRows = smf;
+			form.dgvCarriages.AllowUserToDeleteRows = hasSelectedCarriages;
 		}
 
 		private void DetRows_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
@@ -171,11 +171,11 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 				else
 				{
-					// sol holds every lock ID taken by this manager; som marks that the lock was
+					// editLockIds holds every lock ID taken by this manager; som marks that the lock was
 					// already held from an earlier edit, so CellEndEdit must not release it.
-					if (!sol.Contains(soh.CurrentLock.ID))
+					if (!editLockIds.Contains(soh.CurrentLock.ID))
 					{
-						sol.Add(soh.CurrentLock.ID);
+						editLockIds.Add(soh.CurrentLock.ID);
 					}
 					else
 					{
@@ -208,9 +208,9 @@ namespace Jalvavel.Forms.Plm.Ship
 				{
 					e.Cancel = true;
 				}
-				else if (!sol.Contains(soh.CurrentLock.ID))
+				else if (!editLockIds.Contains(soh.CurrentLock.ID))
 				{
-					sol.Add(soh.CurrentLock.ID);
+					editLockIds.Add(soh.CurrentLock.ID);
 				}
 				else
 				{

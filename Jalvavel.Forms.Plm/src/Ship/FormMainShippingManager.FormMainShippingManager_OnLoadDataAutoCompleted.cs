@@ -36,12 +36,12 @@ namespace Jalvavel.Forms.Plm.Ship
 				((Table<Shipment_Row>)this.shipmentTable).RowDataColumnChange += this.ShipmentTable_RowDataColumnChange;
 			}
 			this.LoadViewStatus();
-			// snn is a pending shipment to select after load. It is cleared to -1 so later reloads
+			// pendingShipmentId is a pending shipment to select after load. It is cleared to -1 so later reloads
 			// do not jump back to it.
-			if (this.snn > 0)
+			if (this.pendingShipmentId > 0)
 			{
-				this.SelectShipmentRow(this.snn);
-				this.snn = -1;
+				this.SelectShipmentRow(this.pendingShipmentId);
+				this.pendingShipmentId = -1;
 			}
 			else
 			{

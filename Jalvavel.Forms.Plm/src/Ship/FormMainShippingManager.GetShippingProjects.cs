@@ -355,7 +355,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     return;
                 }
 
-                this.sno = dgv.CurrentRow.DataBoundItem as IDetRow;
+                this.currentDetRow = dgv.CurrentRow.DataBoundItem as IDetRow;
                 var ship_id = 0;
                 // The shipment taken from currentShipmentDet comes before the selected shipment row; 0 is used
                 // when neither is set.
@@ -364,7 +364,7 @@ namespace Jalvavel.Forms.Plm.Ship
                 else if (currentShipment != null)
                     ship_id = currentShipment.SHP_ID.ToInt32();
                 //cela signifit que l'on est en z2 det et que on veut modifier le compo ou on te renvoit mais no save manager ouvert sur C
-                ShipHelper.OpenDetRowForm(this.sno, OpenModalManagedForm, ship_id, this.CheckCompositionTableState(), false);
+                ShipHelper.OpenDetRowForm(this.currentDetRow, OpenModalManagedForm, ship_id, this.CheckCompositionTableState(), false);
             }
         }
 

@@ -137,11 +137,11 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // A pending carriage shipment id takes priority over the last-shipment navigation
             // above; it is reset to -1 afterwards so it is applied only once per load.
-            if (snm > 0)
+            if (pendingCarriageId > 0)
             {
                 // then navigate to the current carriage Shipment
-                NavigateToCurrentCarriageShipment(snm);
-                snm = -1;
+                NavigateToCurrentCarriageShipment(pendingCarriageId);
+                pendingCarriageId = -1;
             }
 
             // When a dependent loader is attached it receives the freshly loaded carriages and

@@ -403,7 +403,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         lock_.Delete();
                 this.sok.Clear();
             }
-            this.sol.Clear();
+            this.editLockIds.Clear();
         }
 
         // The five panels' visibility from the mode, the selected tab and the content, the bar-code button, and the preview

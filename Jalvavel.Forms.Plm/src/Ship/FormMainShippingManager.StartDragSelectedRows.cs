@@ -341,7 +341,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		NodeShipExplorerEventArgs nodeShipExplorerEventArgs = e.Result as NodeShipExplorerEventArgs;
 		// A shipment node either loads that shipment on the shipment tab right away or stores its
-		// id in snn and switches tabs, leaving the load to the tab change.
+		// id in pendingShipmentId and switches tabs, leaving the load to the tab change.
 		if (nodeShipExplorerEventArgs.TypeData == TvShipDataType.Shipment)
 		{
 			if (form.spTabStrip1.SelectedTab == form.btnLevelShipment)
@@ -350,7 +350,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			}
 			else
 			{
-				snn = nodeShipExplorerEventArgs.ShpId;
+				pendingShipmentId = nodeShipExplorerEventArgs.ShpId;
 				form.spTabStrip1.SelectedTab = form.btnLevelShipment;
 			}
 		}
@@ -373,7 +373,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 
 	/// <summary>
 	/// Runs on the UI thread. Returns handles only when a shipment node needs its carriage loaded
-	/// first (snm &gt; 0); every other path returns null, so the worker does not wait.
+	/// first (pendingCarriageId &gt; 0); every other path returns null, so the worker does not wait.
 	/// </summary>
 	private WaitHandle[] ApplyTreeSelection(NodeShipExplorerEventArgs args)
 	{
@@ -419,18 +419,18 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 			if (currentShipment == null || currentShipment.SHP_ID.ToInt32(-1) != args.ShpId)
 			{
 				// When the shipment's carriage is not the current one, switching to the carriage
-				// tab loads it; snm records the carriage id for that pending load.
+				// tab loads it; pendingCarriageId records the carriage id for that pending load.
 				if (form.spTabStrip1.SelectedTab != form.btnLevelCarriage && (currentCarriage == null || currentCarriage.CAR_ID.ToInt32(0) != args.CarId))
 				{
-					snm = args.CarId;
+					pendingCarriageId = args.CarId;
 					form.spTabStrip1.SelectedTab = form.btnLevelCarriage;
 				}
 				else if (!SelectCarriage(args.CarId))
 				{
-					snm = args.CarId;
+					pendingCarriageId = args.CarId;
 					OnLoadData();
 				}
-				if (snm > 0)
+				if (pendingCarriageId > 0)
 				{
 					if (snt == null)
 					{

@@ -71,7 +71,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         private Boolean smc;
         private Boolean smd;
         private Boolean sme;
-        private Boolean smf;
+        private Boolean hasSelectedCarriages;
         private Function Details;
         private Project_Table shippingProjectTable;
         private Customer_Table customerTable;
@@ -106,9 +106,9 @@ namespace Jalvavel.Forms.Plm.Ship {
         private bool snk;
         private bool snl;
 
-        private int snm;
-        private int snn;
-        private IDetRow sno;
+        private int pendingCarriageId;
+        private int pendingShipmentId;
+        private IDetRow currentDetRow;
         private bool snp;
         private bool snq;
 
@@ -132,7 +132,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         private LockManager soi;
         private LockManager soj;
         private List<LockRequete> sok;
-        private List<Int32> sol;
+        private List<Int32> editLockIds;
         Boolean som;
         private String son;
         private Function soo;

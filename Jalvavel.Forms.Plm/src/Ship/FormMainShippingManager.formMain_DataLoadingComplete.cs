@@ -92,8 +92,8 @@ namespace Jalvavel.Forms.Plm.Ship
         if (this.Details == null)
           this.Details = new Function(this.form.dgvCarriages.Function);
         Function details = this.Details;
-        // Delete is allowed only when smf is set and the grid's own rights also allow deletion.
-        details.bDelete = this.smf && this.form.dgvCarriages.Function.bDelete;
+        // Delete is allowed only when hasSelectedCarriages is set and the grid's own rights also allow deletion.
+        details.bDelete = this.hasSelectedCarriages && this.form.dgvCarriages.Function.bDelete;
         FormCarriageManager formCarriageManager = new FormCarriageManager();
         formCarriageManager.SetDroits(this.Details);
         formCarriageManager.CarriageTable = this.carriageTable;
