@@ -34,9 +34,9 @@ namespace NormeLin.Plm.PartView
                 return;
             
             if (pIsExpand)
-                aml.Expand(this);
+                _partViewTable.Expand(this);
             else
-                aml.Collapse(this);
+                _partViewTable.Collapse(this);
 
             // The stored state follows the last request, whether or not the table had anything to
             // show.
@@ -53,19 +53,19 @@ namespace NormeLin.Plm.PartView
 
                 for (int i = 0; i < pCount; i++)
                 {
-                    SubAssembly_Item_Row sar = new SubAssembly_Item_Row(aml.GetSubAssemblyItemTable().GetTable());
+                    SubAssembly_Item_Row sar = new SubAssembly_Item_Row(_partViewTable.GetSubAssemblyItemTable().GetTable());
 
-                    sar.PRE_ID = amo.PRE_ID;
+                    sar.PRE_ID = _subAssemblyRow.PRE_ID;
                     if (Param.GestionRevision)
                     {
-                        sar.PREASSI_REV = aml.ComNbRev;
-                        sar.ComNbRev = aml.ComNbRev;
+                        sar.PREASSI_REV = _partViewTable.ComNbRev;
+                        sar.ComNbRev = _partViewTable.ComNbRev;
                     }
 
-                    sar.PRE_PLANE = amo.PRE_PLANE;
-                    sar.PCE_ID = amo.PCE_ID;
+                    sar.PRE_PLANE = _subAssemblyRow.PRE_PLANE;
+                    sar.PCE_ID = _subAssemblyRow.PCE_ID;
 
-                    aml.GetSubAssemblyItemTable().NewRow(sar);
+                    _partViewTable.GetSubAssemblyItemTable().NewRow(sar);
 
                     //Garde coté grille
                     SubAssemblyItemRow sair = new SubAssemblyItemRow(sar);
@@ -99,7 +99,7 @@ namespace NormeLin.Plm.PartView
                     if (_subAssemblyItemRows.Count > 0)
                     {
                         SubAssemblyItemRow sar = _subAssemblyItemRows[_subAssemblyItemRows.Count - 1];
-                        aml.GetSubAssemblyItemTable().Remove(sar.Item);
+                        _partViewTable.GetSubAssemblyItemTable().Remove(sar.Item);
 
                         if (Param.GestionGuid)
                             if (HaveGuid)
@@ -109,8 +109,8 @@ namespace NormeLin.Plm.PartView
                                 // item that is gone.
                                 foreach (SubAssembly_Guid_Row sagr in sar.GuidList)
                                 {
-                                    aml.GetSubAssemblyGuidTable().Remove(sagr);
-                                    amy.Remove(sagr);
+                                    _partViewTable.GetSubAssemblyGuidTable().Remove(sagr);
+                                    _guidList.Remove(sagr);
                                 }
                             }
                         // The grid entry is removed last, after its table rows, because sar still
@@ -134,46 +134,46 @@ namespace NormeLin.Plm.PartView
             {
                 if (HaveGuid)
                 {
-                    // One link row is created per GUID of amr, so a new item gets as many links as
-                    // amr holds.
-                    if (amr.amy != null)
+                    // One link row is created per GUID of _parentRow, so a new item gets as many links as
+                    // _parentRow holds.
+                    if (_parentRow._guidList != null)
                     {
                         
-                        foreach (KeyAss_Guid_Row odgr in amr.amy)
+                        foreach (KeyAss_Guid_Row odgr in _parentRow._guidList)
                         {
                             SubAssembly_Guid_Row sagr = null;
                            
-                            sagr = new SubAssembly_Guid_Row(aml.GetSubAssemblyGuidTable().GetTable());
+                            sagr = new SubAssembly_Guid_Row(_partViewTable.GetSubAssemblyGuidTable().GetTable());
                             sagr.PREASSI_ID = pSimpleItemListRow.Item.PREASSI_ID;
                             sagr.KEYDI_ID = odgr.KEYDI_ID;
                             sagr.KEYRI_ID = odgr.KEYRI_ID;
                             if (Param.GestionRevision)
                             {
-                                sagr.PREASSG_REV = aml.ComNbRev;
-                                sagr.ComNbRev = aml.ComNbRev;
+                                sagr.PREASSG_REV = _partViewTable.ComNbRev;
+                                sagr.ComNbRev = _partViewTable.ComNbRev;
                             }
                             if (HaveInternalGuid)
                                 sagr.PREASSG_GUID_INT = ProjectGuid.Null.ToString();
-                            aml.GetSubAssemblyGuidTable().NewRow(sagr);
+                            _partViewTable.GetSubAssemblyGuidTable().NewRow(sagr);
 
-                            amy.Add(sagr);
+                            _guidList.Add(sagr);
                             pSimpleItemListRow.GuidList.Add(sagr);
                         }
                         return;
                     }
                 }
             }
-            // Reached when GUID management is off, the row has no GUID or amr has no GUID list;
+            // Reached when GUID management is off, the row has no GUID or _parentRow has no GUID list;
             // callers are expected to check these first.
             throw new InvalidOperationException();
         }
 
         private void AttachPartViewTable(PartView_Table pTable)
         {
-            aml = pTable;
+            _partViewTable = pTable;
             // Without an assembly row, changes to the assembly are not followed by this line.
-            if (aml.GetAssemblyRow() != null)
-                aml.GetAssemblyRow().PropertyChanged += new PropertyChangedEventHandler(OnAssemblyPropertyChanged);
+            if (_partViewTable.GetAssemblyRow() != null)
+                _partViewTable.GetAssemblyRow().PropertyChanged += new PropertyChangedEventHandler(OnAssemblyPropertyChanged);
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace NormeLin.Plm.PartView
             int index;
             Profile_Row prRow;
 
-            _partRow = new Part_Row(aml.GetPartTable().GetTable());
+            _partRow = new Part_Row(_partViewTable.GetPartTable().GetTable());
             _partRow.PCE_NAM = _change_pce_nam_value;
 
             PartView_Row parentRow = null;
@@ -196,24 +196,24 @@ namespace NormeLin.Plm.PartView
             if (RowIsPartOfSubAssembly)
             {
                 // A GUID-bearing parent marks the part with GUID flag 2.
-                if (amr.HaveGuid)
+                if (_parentRow.HaveGuid)
                     _partRow.PCE_BOO_GUID = 2;
 
                 // Under a parent that is not PRS, the part inherits painting, treatment, profile,
-                // material and type, ids and display names, from amr.
+                // material and type, ids and display names, from _parentRow.
                 if (!ParentRow.RowIsPRS)
                 {
-                    _partRow.PNT_ID = amr.PNT_ID;
-                    _partRow[Part_Table.PNT_NOM] = amr.GetPartRow()[Part_Table.PNT_NOM];
-                    _partRow.TRT_ID = amr.TRT_ID;
-                    _partRow[Part_Table.TRT_NOM] = amr.GetPartRow()[Part_Table.TRT_NOM];
-                    _partRow.PRF_ID = amr.PRF_ID;
-                    _partRow[Part_Table.PRF_NAM] = amr.GetPartRow()[Part_Table.PRF_NAM];
-                    _partRow[Part_Table.PRF_CAT] = amr.GetPartRow()[Part_Table.PRF_CAT];
-                    _partRow.MAT_ID = amr.MAT_ID;
-                    _partRow[Part_Table.MAT_NOM] = amr.GetPartRow()[Part_Table.MAT_NOM];
-                    _partRow.PCE_TYP_ID = amr.PCE_TYP_ID;
-                    _partRow[Part_Table.PCE_TYP_NAM] = amr.GetPartRow()[Part_Table.PCE_TYP_NAM];
+                    _partRow.PNT_ID = _parentRow.PNT_ID;
+                    _partRow[Part_Table.PNT_NOM] = _parentRow.GetPartRow()[Part_Table.PNT_NOM];
+                    _partRow.TRT_ID = _parentRow.TRT_ID;
+                    _partRow[Part_Table.TRT_NOM] = _parentRow.GetPartRow()[Part_Table.TRT_NOM];
+                    _partRow.PRF_ID = _parentRow.PRF_ID;
+                    _partRow[Part_Table.PRF_NAM] = _parentRow.GetPartRow()[Part_Table.PRF_NAM];
+                    _partRow[Part_Table.PRF_CAT] = _parentRow.GetPartRow()[Part_Table.PRF_CAT];
+                    _partRow.MAT_ID = _parentRow.MAT_ID;
+                    _partRow[Part_Table.MAT_NOM] = _parentRow.GetPartRow()[Part_Table.MAT_NOM];
+                    _partRow.PCE_TYP_ID = _parentRow.PCE_TYP_ID;
+                    _partRow[Part_Table.PCE_TYP_NAM] = _parentRow.GetPartRow()[Part_Table.PCE_TYP_NAM];
                 }
                 else
                 {
@@ -232,14 +232,14 @@ namespace NormeLin.Plm.PartView
 
             else
             {
-                if (aml.Count > 0)
+                if (_partViewTable.Count > 0)
                 {
-                    index = aml.IndexOf(this) - 1;
+                    index = _partViewTable.IndexOf(this) - 1;
                     // The line just above this one in the table supplies the values, unless this
                     // row is PRS or is the first line.
-                    if (!RowIsPRS && index < aml.Count && index >= 0)
+                    if (!RowIsPRS && index < _partViewTable.Count && index >= 0)
                     {
-                        parentRow = aml[index];
+                        parentRow = _partViewTable[index];
 
                         // A virtual line above does not count as a source, so the project defaults
                         // are used instead.
@@ -253,7 +253,7 @@ namespace NormeLin.Plm.PartView
                 {
                     // A default id of -1 means none: profile and material are cleared to DBNull,
                     // while painting and treatment are left untouched.
-                    if (aml.GetDefaultValues().PrfId == -1)
+                    if (_partViewTable.GetDefaultValues().PrfId == -1)
                     {
                         _partRow.PRF_ID = DBNull.Value;
                         _partRow[Part_Table.PRF_NAM] = DBNull.Value;
@@ -262,7 +262,7 @@ namespace NormeLin.Plm.PartView
                     }
                     else
                     {
-                        _partRow.PRF_ID = aml.GetDefaultValues().PrfId;
+                        _partRow.PRF_ID = _partViewTable.GetDefaultValues().PrfId;
                         // Any other default id must match an existing record, because GetFirst is
                         // read without a null check.
                         prRow = (Profile_Factory.GetById((Int32) _partRow.PRF_ID)).GetFirst();
@@ -272,27 +272,27 @@ namespace NormeLin.Plm.PartView
                         _partRow[Part_Table.PRF_CAT] = prRow.PRF_CAT;
                     }
 
-                    if (aml.GetDefaultValues().MatId == -1)
+                    if (_partViewTable.GetDefaultValues().MatId == -1)
                     {
                         _partRow.MAT_ID = DBNull.Value;
                         _partRow[Part_Table.MAT_NOM] = DBNull.Value;
                     }
                     else
                     {
-                        _partRow.MAT_ID = aml.GetDefaultValues().MatId;
+                        _partRow.MAT_ID = _partViewTable.GetDefaultValues().MatId;
                         _partRow[Part_Table.MAT_NOM] = Material_Factory.GetById((Int32) _partRow.MAT_ID).
                             GetFirst().MAT_NAM;
                     }
 
-                    if (aml.GetDefaultValues().PntId != -1)
+                    if (_partViewTable.GetDefaultValues().PntId != -1)
                     {
-                        _partRow.PNT_ID = aml.GetDefaultValues().PntId;
+                        _partRow.PNT_ID = _partViewTable.GetDefaultValues().PntId;
                         _partRow[Part_Table.PNT_NOM] = Painting_Factory.GetById((Int32) _partRow.PNT_ID).GetFirst().PNT_NOM;
                     }
 
-                    if (aml.GetDefaultValues().TrtId != -1)
+                    if (_partViewTable.GetDefaultValues().TrtId != -1)
                     {
-                        _partRow.TRT_ID = aml.GetDefaultValues().TrtId;
+                        _partRow.TRT_ID = _partViewTable.GetDefaultValues().TrtId;
                         _partRow[Part_Table.TRT_NOM] = Treatment_Factory.GetById((Int32) _partRow.TRT_ID).GetFirst().TRT_NOM;
                     }
                 }
@@ -304,12 +304,12 @@ namespace NormeLin.Plm.PartView
 
             #endregion Cas Standard
 
-            _partRow.PCE_UNI = (int)aml.GetDefaultValues().PceUni;
+            _partRow.PCE_UNI = (int)_partViewTable.GetDefaultValues().PceUni;
 
-            _partRow.COM_ID = aml.GetComId();
+            _partRow.COM_ID = _partViewTable.GetComId();
             // Project name and standard are filled only when the project is found; COM_ID is set
             // in any case.
-            projectRow = Project_Factory.GetById(aml.GetComId(), null, false, false).GetFirst();
+            projectRow = Project_Factory.GetById(_partViewTable.GetComId(), null, false, false).GetFirst();
 
             if (projectRow != null)
             {
@@ -319,13 +319,13 @@ namespace NormeLin.Plm.PartView
 
             if (Param.GestionRevision)
             {
-                _partRow.PCE_REV = aml.ComNbRev;
-                _partRow.ComNbRev = aml.ComNbRev;                
+                _partRow.PCE_REV = _partViewTable.ComNbRev;
+                _partRow.ComNbRev = _partViewTable.ComNbRev;                
             }
 
             // The row is added to the part table before CommitPartRow, so GUID initialisation runs
             // on a row that already belongs to the table.
-            aml.GetPartTable().NewRow(_partRow);
+            _partViewTable.GetPartTable().NewRow(_partRow);
             CommitPartRow(_partRow, pCreateGui);
 
             // Weight is flagged for recalculation after commit, once profile and material are
@@ -375,7 +375,7 @@ namespace NormeLin.Plm.PartView
 
             // Every row with a GUID gets a new, empty GUID list here, replacing any earlier one.
             if (HaveGuid)
-                amy = new GuidList();
+                _guidList = new GuidList();
         }
         #endregion Private Methods
     }

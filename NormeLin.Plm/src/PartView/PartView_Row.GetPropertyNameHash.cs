@@ -68,7 +68,7 @@ namespace NormeLin.Plm.PartView
 					{
 						return true;
 					}
-					return amr != null && amr.RowIsPRS && RowIsPartOfSubAssembly && !amr._canEditSubPartPRSQty;
+					return _parentRow != null && _parentRow.RowIsPRS && RowIsPartOfSubAssembly && !_parentRow._canEditSubPartPRSQty;
 				case 605956202u:
 					return amv || PartViewTable.GetAssGuId() != ProjectGuid.Null || PartViewTable.GetAssId() == -1 || amx;
 				case 3889190145u:
@@ -78,7 +78,7 @@ namespace NormeLin.Plm.PartView
 					{
 						return true;
 					}
-					return amr != null && amr.ang;
+					return _parentRow != null && _parentRow.ang;
 				case 2500702917u:
 					return amv || RowIsProduct || ang;
 				case 3193095419u:
@@ -128,7 +128,7 @@ namespace NormeLin.Plm.PartView
 							// least one dimension; the next case needs at least two.
 							return ObjectExtensions.ToInt32(_partRow.FAM_DIM_COUNT, 0) < 1;
 						}
-						if (!amv && !ObjectExtensions.IsNullOrDbNull(PRF_NAM) && category != Profile_Category.None && category != Profile_Category.Unknown && !IsReadOnlyPRS && (amr == null || !amr.ang))
+						if (!amv && !ObjectExtensions.IsNullOrDbNull(PRF_NAM) && category != Profile_Category.None && category != Profile_Category.Unknown && !IsReadOnlyPRS && (_parentRow == null || !_parentRow.ang))
 						{
 							// Plates, sheets and folded sheets with a CAM value lock this field,
 							// because the dimension then comes from the CAM data.
@@ -144,7 +144,7 @@ namespace NormeLin.Plm.PartView
 						{
 							return ObjectExtensions.ToInt32(_partRow.FAM_DIM_COUNT, 0) < 2;
 						}
-						if (!amv && PRF_NAM != DBNull.Value && PRF_NAM != null && !IsReadOnlyPRS && (amr == null || !amr.ang))
+						if (!amv && PRF_NAM != DBNull.Value && PRF_NAM != null && !IsReadOnlyPRS && (_parentRow == null || !_parentRow.ang))
 						{
 							if (category == Profile_Category.Plate || category == Profile_Category.SHEET || category == Profile_Category.FoldedSheet)
 							{
@@ -183,7 +183,7 @@ namespace NormeLin.Plm.PartView
 		{
 			// A sub-assembly part may be deleted only if its parent allows it; this assumes the
 			// parent row is set whenever the row belongs to a sub-assembly.
-			return !RowIsPartOfSubAssembly || this.amr.CanDeleteSubassemblyPart;
+			return !RowIsPartOfSubAssembly || this._parentRow.CanDeleteSubassemblyPart;
 		}
 
 		public void Dispose()
@@ -195,27 +195,27 @@ namespace NormeLin.Plm.PartView
 				this._partRow.PropertyChanged -= new PropertyChangedEventHandler(this.OnPartPropertyChanged);
 				this._partRow = null;
 			}
-			if (this.amo != null)
+			if (this._subAssemblyRow != null)
 			{
-				this.amo.PropertyChanged -= new PropertyChangedEventHandler(this.OnRelatedRowPropertyChanged);
-				this.amo = null;
+				this._subAssemblyRow.PropertyChanged -= new PropertyChangedEventHandler(this.OnRelatedRowPropertyChanged);
+				this._subAssemblyRow = null;
 			}
 			// The assembly row is unsubscribed but the reference is kept, unlike the other related
 			// rows.
-			if (this.aml != null && this.aml.GetAssemblyRow() != null)
+			if (this._partViewTable != null && this._partViewTable.GetAssemblyRow() != null)
 			{
-				this.aml.GetAssemblyRow().PropertyChanged -= new PropertyChangedEventHandler(this.OnAssemblyPropertyChanged);
+				this._partViewTable.GetAssemblyRow().PropertyChanged -= new PropertyChangedEventHandler(this.OnAssemblyPropertyChanged);
 			}
 			if (this._keyAssRow != null)
 			{
 				this._keyAssRow.PropertyChanged -= new PropertyChangedEventHandler(this.OnKeyAssPropertyChanged);
 				this._keyAssRow = null;
 			}
-			this.amr = null;
-			if (this.amq != null)
+			this._parentRow = null;
+			if (this._subAssemblyRowCollection != null)
 			{
-				this.amq.Clear();
-				this.amq = null;
+				this._subAssemblyRowCollection.Clear();
+				this._subAssemblyRowCollection = null;
 			}
 		}
 
@@ -236,7 +236,7 @@ namespace NormeLin.Plm.PartView
 
 		public NormeLin.Plm.PartView.PartView_Row GetRowPere()
 		{
-			return this.amr;
+			return this._parentRow;
 		}
 
 		public NormeLin.Plm.Part.Part_Row GetPartRow()
@@ -261,7 +261,7 @@ namespace NormeLin.Plm.PartView
 
 		public NormeLin.Plm.SubAssembly.SubAssembly_Row GetSubAssemblyRow()
 		{
-			return this.amo;
+			return this._subAssemblyRow;
 		}
 
 		public bool IsInvalidPart()
@@ -295,11 +295,11 @@ namespace NormeLin.Plm.PartView
 			// The problem text is built once and cached; ResetProblemText clears it so the next
 			// call rebuilds it. Text is built only when PCE_CHK exceeds 1 or PCE_ERR_IMP exceeds
 			// 0, otherwise null is returned and nothing is cached.
-			if (this._problemText == null && this.aml != null)
+			if (this._problemText == null && this._partViewTable != null)
 			{
 				if (ObjectExtensions.ToInt32(this._partRow.PCE_CHK, 0) > 1 || ObjectExtensions.ToInt32(this._partRow.PCE_ERR_IMP, 0) > 0)
 				{
-					this._problemText = this.aml.GetProblemText(this);
+					this._problemText = this._partViewTable.GetProblemText(this);
 				}
 			}
 			return this._problemText;

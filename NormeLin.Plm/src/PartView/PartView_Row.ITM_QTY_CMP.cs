@@ -47,14 +47,14 @@ namespace NormeLin.Plm.PartView
                     keyAssRow = _keyAssRow;
                   }
                   else {
-                    if (((amr == null || amr._keyAssRow == null) || ((amo ?? null) == null || (amr._keyAssRow == null ||
-                                                                                        amr._keyAssRow[global::lm.iwe(62244)] ==
+                    if (((_parentRow == null || _parentRow._keyAssRow == null) || ((_subAssemblyRow ?? null) == null || (_parentRow._keyAssRow == null ||
+                                                                                        _parentRow._keyAssRow[global::lm.iwe(62244)] ==
                                                                                         DBNull.Value))))
                       return DBNull.Value;
-                    keyAssRow = amr._keyAssRow;
+                    keyAssRow = _parentRow._keyAssRow;
                     // PREASS_QTE falls back to 1, so a missing subassembly quantity never zeroes
                     // the required count.
-                    factor = amo.PREASS_QTE.ToInt32(1);
+                    factor = _subAssemblyRow.PREASS_QTE.ToInt32(1);
                   }
                   int itemQuantity = Convert.ToInt32(_partRow[global::lm.iwe(61791)].ToString());
 
@@ -108,10 +108,10 @@ namespace NormeLin.Plm.PartView
                         keyAssRow = _keyAssRow;
                       }
                       else {
-                        if (((amr == null || amr._keyAssRow == null) || ((amo ?? null) == null)))
+                        if (((_parentRow == null || _parentRow._keyAssRow == null) || ((_subAssemblyRow ?? null) == null)))
                           return DBNull.Value;
-                        keyAssRow = amr._keyAssRow;
-                        factor = amo.PREASS_QTE.ToInt32(1);
+                        keyAssRow = _parentRow._keyAssRow;
+                        factor = _subAssemblyRow.PREASS_QTE.ToInt32(1);
                       }
                       // A stored quantity of -1 skips the arithmetic and is shown as fixed text
                       // instead.

@@ -34,20 +34,20 @@ namespace NormeLin.Plm.PartView
                 Part_Row row2 = new Part_Row(this.CopyToPartDataRow(partDataRow));
                 if (Param.GestionRevision)
                 {
-                    row2.PCE_REV = this.aml.ComNbRev;
-                    row2.ComNbRev = this.aml.ComNbRev;
+                    row2.PCE_REV = this._partViewTable.ComNbRev;
+                    row2.ComNbRev = this._partViewTable.ComNbRev;
                 }
-                NormeLin.Base.Project.Project_Row row3 = Project_Factory.GetById(this.aml.GetComId(), null, false, false).GetFirst();
+                NormeLin.Base.Project.Project_Row row3 = Project_Factory.GetById(this._partViewTable.GetComId(), null, false, false).GetFirst();
                 if ((row3 != null))
                 {
                     row2.COM_NAM = row3.COM_NAM;
                     row2.COM_STD = row3.COM_STD;
                 }
-                this.aml.GetPartTable().NewRowExistant(row2);
+                this._partViewTable.GetPartTable().NewRowExistant(row2);
                 // The row is accepted straight after insertion so it counts as unchanged, already
                 // stored data rather than a pending insert on the next save.
                 row2.DataRow.AcceptChanges();
-                this.aoj(row2, option);
+                this.CommitPartRow(row2, option);
                 // A null guidRows list means the part has no child rows to expand, so the method
                 // ends after the part itself is attached.
                 if ((guidRows == null))
@@ -56,34 +56,34 @@ namespace NormeLin.Plm.PartView
                 }
                 // The flag is read before being cleared so the caller's DataSet setting is put
                 // back once the loop ends, even if a row in between throws.
-                bool enforceConstraints = ((System.Data.DataTable)this.aml.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints;
-                ((System.Data.DataTable)this.aml.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints = false;
+                bool enforceConstraints = ((System.Data.DataTable)this._partViewTable.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints;
+                ((System.Data.DataTable)this._partViewTable.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints = false;
                 try
                 {
                 // Constraints stay off while item rows are bulk-added, because those rows can
                 // refer to sub-assembly rows that the loop below has not created yet.
-                this.aml.GetSubAssemblyItemTable().AddRowFromTable(subAssemblyItemTable, false, null);
+                this._partViewTable.GetSubAssemblyItemTable().AddRowFromTable(subAssemblyItemTable, false, null);
                 this.SubAssemblyRowCollection = new SubAssemblyRowCollection(this);
                 for (int num = 0; num < guidRows.Count; num++)
                 {
                     // A child part already held in memory is reused, so a part shared by several
                     // sub-assemblies gets only one row.
-                    NormeLin.Plm.Part.Part_Row row = this.aml.GetPartTable().FindPrimaryKey(new object[] { Convert.ToInt32(guidRows[num][GetOtherDecodeString(151065)]) });
+                    NormeLin.Plm.Part.Part_Row row = this._partViewTable.GetPartTable().FindPrimaryKey(new object[] { Convert.ToInt32(guidRows[num][GetOtherDecodeString(151065)]) });
                     if ((row == null))
                     {
                         row = new Part_Row(this.CopyToPartDataRow(guidRows[num]));
-                        row.ComNbRev = this.aml.ComNbRev;
-                        this.aml.GetPartTable().NewRowExistant(row);
+                        row.ComNbRev = this._partViewTable.ComNbRev;
+                        this._partViewTable.GetPartTable().NewRowExistant(row);
                         row.DataRow.AcceptChanges();
                     }
                     // -1 is the fallback when an id is missing, so Find then looks up an id that
                     // matches no row and a new link row is created below.
-                    NormeLin.Plm.SubAssembly.SubAssembly_Row row5 = this.aml.GetSubAssemblyTable().Find(this._partRow.PCE_ID.ToInt32(-1), row.PCE_ID.ToInt32(-1));
+                    NormeLin.Plm.SubAssembly.SubAssembly_Row row5 = this._partViewTable.GetSubAssemblyTable().Find(this._partRow.PCE_ID.ToInt32(-1), row.PCE_ID.ToInt32(-1));
                     if ((row5 == null))
                     {
                         row5 = new SubAssembly_Row(this.NewSubAssemblyDataRow(Convert.ToInt32(this._partRow.PCE_ID), Convert.ToInt32(row.PCE_ID), Convert.ToInt32(guidRows[num][GetOtherDecodeString(151063)]), Convert.ToInt32(guidRows[num][GetOtherDecodeString(152034)])));
-                        row5.ComNbRev = this.aml.ComNbRev;
-                        this.aml.GetSubAssemblyTable().NewRowExistant(row5);
+                        row5.ComNbRev = this._partViewTable.ComNbRev;
+                        this._partViewTable.GetSubAssemblyTable().NewRowExistant(row5);
                         row5.DataRow.AcceptChanges();
                     }
                     NormeLin.Plm.SubAssembly_Item.SubAssembly_Item_Row[] rowArray2 = row5.GetChildRows<NormeLin.Plm.SubAssembly_Item.SubAssembly_Item_Row>(GetOtherDecodeString(152060));
@@ -95,12 +95,12 @@ namespace NormeLin.Plm.PartView
                     }
                     // Each child view row is created with this row as its parent and with the item
                     // rows of its sub-assembly link.
-                    this.SubAssemblyRowCollection.Add(new PartView_Row(this.aml, this, row, row5, list, false));
+                    this.SubAssemblyRowCollection.Add(new PartView_Row(this._partViewTable, this, row, row5, list, false));
                 }
                 }
                 finally
                 {
-                    ((System.Data.DataTable)this.aml.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints = enforceConstraints;
+                    ((System.Data.DataTable)this._partViewTable.GetSubAssemblyItemTable().GetTable()).DataSet.EnforceConstraints = enforceConstraints;
                 }
             }
             
@@ -115,7 +115,7 @@ namespace NormeLin.Plm.PartView
                     NormeLin.Plm.SubAssembly.SubAssembly_Row row = new NormeLin.Plm.SubAssembly.SubAssembly_Row(this.PartViewTable.GetSubAssemblyTable().GetTable());
                     row.PRE_PLANE = this.PRE_PLANE;
                     row.PCE_ID = this._partRow.PCE_ID;
-                    row.PRE_ID = this.amr.PCE_ID;
+                    row.PRE_ID = this._parentRow.PCE_ID;
                     if (Param.GestionRevision)
                     {
                         row.PREASS_REV = this.PartViewTable.ComNbRev;
@@ -136,10 +136,10 @@ namespace NormeLin.Plm.PartView
             
             private void AttachSubAssemblyRow(NormeLin.Plm.SubAssembly.SubAssembly_Row subAssemblyRow)
             {
-                this.amo = subAssemblyRow;
+                this._subAssemblyRow = subAssemblyRow;
                 // The handler is added on each attach and never removed here, so attaching the
                 // same row twice makes OnRelatedRowPropertyChanged run twice for each change.
-                this.amo.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnRelatedRowPropertyChanged);
+                this._subAssemblyRow.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnRelatedRowPropertyChanged);
             }
             
             /// <summary>
@@ -148,14 +148,14 @@ namespace NormeLin.Plm.PartView
             /// </summary>
             private void CreateKeyAssRow()
             {
-                NormeLin.Plm.KeyAss.KeyAss_Row row = new NormeLin.Plm.KeyAss.KeyAss_Row(this.aml.GetKeyAssTable().GetTable());
+                NormeLin.Plm.KeyAss.KeyAss_Row row = new NormeLin.Plm.KeyAss.KeyAss_Row(this._partViewTable.GetKeyAssTable().GetTable());
                 row[GetOtherDecodeString(151932)] = this._partRow[GetOtherDecodeString(151932)];
                 row.PCE_ID = this._partRow.PCE_ID;
-                row.ASS_ID = this.aml.GetAssId();
+                row.ASS_ID = this._partViewTable.GetAssId();
                 if (Param.GestionRevision)
                 {
-                    row.KEYR_REV = this.aml.ComNbRev;
-                    row.ComNbRev = this.aml.ComNbRev;
+                    row.KEYR_REV = this._partViewTable.ComNbRev;
+                    row.ComNbRev = this._partViewTable.ComNbRev;
                 }
                 // The column is set only when the row's table has it, because that column is not
                 // present in every schema.
@@ -163,7 +163,7 @@ namespace NormeLin.Plm.PartView
                 {
                     row[GetOtherDecodeString(151924)] = 1;
                 }
-                this.aml.GetKeyAssTable().NewRow(row);
+                this._partViewTable.GetKeyAssTable().NewRow(row);
                 this.AttachKeyAssRow(row);
                 this._partItemRows = new System.Collections.Generic.List<PartItemRow>();
                 // For non-product rows, items are built from KEYR_QTY, and a missing quantity
@@ -189,10 +189,10 @@ namespace NormeLin.Plm.PartView
             {
                 string columnName = "";
                 int i = 0;
-                DataRow row = ((DataTable)this.aml.GetPartTable().GetTable()).NewRow();
-                for (i = 0; (i < ((DataTable)this.aml.GetPartTable().GetTable()).Columns.Count); i = (i + 1))
+                DataRow row = ((DataTable)this._partViewTable.GetPartTable().GetTable()).NewRow();
+                for (i = 0; (i < ((DataTable)this._partViewTable.GetPartTable().GetTable()).Columns.Count); i = (i + 1))
                 {
-                    columnName = ((DataTable)this.aml.GetPartTable().GetTable()).Columns[i].ColumnName;
+                    columnName = ((DataTable)this._partViewTable.GetPartTable().GetTable()).Columns[i].ColumnName;
                     if (source.Table.Columns.Contains(columnName))
                     {
                         row[columnName] = source[columnName];
@@ -203,11 +203,11 @@ namespace NormeLin.Plm.PartView
             
             private System.Data.DataRow NewSubAssemblyDataRow(int parentPartId, int childPartId, int firstExtraValue, int secondExtraValue)
             {
-                System.Data.DataRow row = ((System.Data.DataTable)this.aml.GetSubAssemblyTable().GetTable()).NewRow();
+                System.Data.DataRow row = ((System.Data.DataTable)this._partViewTable.GetSubAssemblyTable().GetTable()).NewRow();
                 row[GetOtherDecodeString(151792)] = parentPartId;
                 row[GetOtherDecodeString(151764)] = childPartId;
                 row[GetOtherDecodeString(151723)] = firstExtraValue;
-                row[GetOtherDecodeString(151742)] = this.aml.ComNbRev;
+                row[GetOtherDecodeString(151742)] = this._partViewTable.ComNbRev;
                 row[GetOtherDecodeString(151689)] = secondExtraValue;
                 return row;
             }
@@ -281,7 +281,7 @@ namespace NormeLin.Plm.PartView
                         System.Data.DataRow byPceNamAndComIdForPartView = default(System.Data.DataRow);
                         System.Collections.Generic.List<System.Data.DataRow> guidWithPceNamList = null;
                         byPceNamAndComIdForPartView = NormeLin.Plm.Part.Part_Factory.GetByPceNamAndComIdForPartView(((string)(this._change_pce_nam_value)), this.PartViewTable.GetComId(), out guidWithPceNamList, true);
-                        partPceNamAndComId = this.aml.GetPartTable().FindName(this.PartViewTable.GetComId(), ((string)(this._change_pce_nam_value)));
+                        partPceNamAndComId = this._partViewTable.GetPartTable().FindName(this.PartViewTable.GetComId(), ((string)(this._change_pce_nam_value)));
                         if ((this.RowIsPartOfSubAssembly == false))
                             {
                                 // If the part is no longer in the database, any stale in-memory
@@ -290,14 +290,14 @@ namespace NormeLin.Plm.PartView
                                     {
                                         if ((partPceNamAndComId != null))
                                         {
-                                            this.aml.GetPartTable().Remove(partPceNamAndComId);
+                                            this._partViewTable.GetPartTable().Remove(partPceNamAndComId);
                                         }
                                         this.CreatePartRow(false);
                                     }
                                 else
                                     if ((partPceNamAndComId != null))
                                 {
-                                    this.aoj(partPceNamAndComId, false);
+                                    this.CommitPartRow(partPceNamAndComId, false);
                                 }
                                 else
                                 {
@@ -311,7 +311,7 @@ namespace NormeLin.Plm.PartView
                                 {
                                     if (this.HaveGuid)
                                         {
-                                            this.aml.BuildGuidForAssembly(this.HaveInternalGuid);
+                                            this._partViewTable.BuildGuidForAssembly(this.HaveInternalGuid);
                                             // After the assembly GUIDs are rebuilt, only items
                                             // that still have an empty GUID list are given GUIDs,
                                             // so existing ones stay as they are.
@@ -319,7 +319,7 @@ namespace NormeLin.Plm.PartView
                                             {
                                                 if ((partItemRow.GuidList.Count == 0))
                                                 {
-                                                    this.aoc(partItemRow, true);
+                                                    this.AddGuidRows(partItemRow, true);
                                                 }
                                                 }
                                             if (Param.bPreAssemblage)
@@ -361,7 +361,7 @@ namespace NormeLin.Plm.PartView
                                 // used as a PRE_ID, which avoids a duplicate link.
                                 if ((this.PartViewTable.GetSubAssemblyTable().FindPreID(Convert.ToInt32(partPceNamAndComId.PCE_ID)) == null))
                                 {
-                                    this.aoj(partPceNamAndComId, false);
+                                    this.CommitPartRow(partPceNamAndComId, false);
                                     this.CreateSubAssemblyRow();
                                 }
                             }
@@ -409,7 +409,7 @@ namespace NormeLin.Plm.PartView
             
             private void SetSubAssemblyRowCollection(SubAssemblyRowCollection collection)
             {
-                this.amq = collection;
+                this._subAssemblyRowCollection = collection;
             }
             
             /// <summary>

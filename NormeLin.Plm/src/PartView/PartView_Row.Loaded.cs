@@ -66,7 +66,7 @@ namespace NormeLin.Plm.PartView
     {
       if (!ana)
       {
-        PartTool_Factory.UpdateParttoolForPart(aml.GetParttoolTable(), PCE_ID.ToInt32(), false);
+        PartTool_Factory.UpdateParttoolForPart(_partViewTable.GetParttoolTable(), PCE_ID.ToInt32(), false);
 
         this.ana = true;
       }
@@ -92,7 +92,7 @@ namespace NormeLin.Plm.PartView
             nextToolRow.PTO_QT2.ToInt32(), nextToolRow.PTO_QT3.ToInt32(),
             nextToolRow.PTO_QT4.ToInt32(), PartViewTable.ComNbRev.ToInt32());
         }
-      GetPartRow().AddParttool(aml.GetParttoolTable(), PartViewTable.ComNbRev.ToInt32());
+      GetPartRow().AddParttool(_partViewTable.GetParttoolTable(), PartViewTable.ComNbRev.ToInt32());
       GetPartTool();
     }
 
@@ -119,14 +119,14 @@ namespace NormeLin.Plm.PartView
     public PartCuttingMacro PartCuttingMacro => _partCuttingMacro;
 
     /// <summary>
-    /// When amo is present, its SPCE_TYP wins over _keyAssRow's KPCE_TYP. The setter follows the same
+    /// When _subAssemblyRow is present, its SPCE_TYP wins over _keyAssRow's KPCE_TYP. The setter follows the same
     /// priority so a read after a write returns the value just written.
     /// </summary>
     public object KPCE_TYP
     {
       get => amv ? DBNull.Value : _partRow != null
-        ? amo != null
-          ? (object)amo.SPCE_TYP.ToInt32()
+        ? _subAssemblyRow != null
+          ? (object)_subAssemblyRow.SPCE_TYP.ToInt32()
           : _keyAssRow != null
             ? (object)_keyAssRow.KPCE_TYP.ToInt32()
             : null
@@ -138,11 +138,11 @@ namespace NormeLin.Plm.PartView
         if (amv) return;
         if (_partRow != null)
         {
-          if (amo != null)
+          if (_subAssemblyRow != null)
           {
             // Null or DBNull is stored as 0 rather than left empty, so the getter's ToInt32 always
             // has a value to convert.
-            amo.SPCE_TYP = !CompareFunctions.NullOrDbNull(value) ? value : 0;
+            _subAssemblyRow.SPCE_TYP = !CompareFunctions.NullOrDbNull(value) ? value : 0;
             OnPropertyChanged(ColumnIdents.KPCE_TYP);
           }
           else if (_keyAssRow != null)
@@ -192,13 +192,13 @@ namespace NormeLin.Plm.PartView
         if (amv) return;
         if (_partRow != null)
         {
-          if (_keyAssRow != null || amo != null)
+          if (_keyAssRow != null || _subAssemblyRow != null)
           {
             Supplier_Row sup = null;
 
             if (value == null || value == DBNull.Value)
             {
-              if (amo != null)
+              if (_subAssemblyRow != null)
               {
                 SubAssemblyRow.SUP_ID = DBNull.Value;
                 SubAssemblyRow[ColumnIdents.SUP_NAM] = DBNull.Value;
@@ -211,7 +211,7 @@ namespace NormeLin.Plm.PartView
             }
             else if ((sup = Supplier_Factory.GetByNam((string)value).GetFirst()) != null)
             {
-              if (amo != null)
+              if (_subAssemblyRow != null)
               {
                 SubAssemblyRow.SUP_ID = sup.SUP_ID;
                 SubAssemblyRow[ColumnIdents.SUP_NAM] = ((string)value).ToUpper();
@@ -224,7 +224,7 @@ namespace NormeLin.Plm.PartView
             }
             else
             {
-              if (amo != null)
+              if (_subAssemblyRow != null)
               {
                 SubAssemblyRow.SUP_ID = DBNull.Value;
                 SubAssemblyRow[ColumnIdents.SUP_NAM] = DBNull.Value;
@@ -255,7 +255,7 @@ namespace NormeLin.Plm.PartView
         : _partRow != null ? (SubAssemblyRow != null) ? SubAssemblyRow.SUP_ID : _keyAssRow?.SUP_ID : null;
       // The read-only check uses the PROD_SUP_ID key, not SUP_ID. That is the key SUP_NAM's setter
       // notifies, so both properties share one lock and one change event.
-      set { if (IsReadOnlyProperty(ColumnIdents.PROD_SUP_ID)) return; if (amv) return; if (_partRow != null) { if (amo != null) amo.SUP_ID = value; else if (_keyAssRow != null) _keyAssRow.SUP_ID = value; OnPropertyChanged(ColumnIdents.PROD_SUP_ID); } }
+      set { if (IsReadOnlyProperty(ColumnIdents.PROD_SUP_ID)) return; if (amv) return; if (_partRow != null) { if (_subAssemblyRow != null) _subAssemblyRow.SUP_ID = value; else if (_keyAssRow != null) _keyAssRow.SUP_ID = value; OnPropertyChanged(ColumnIdents.PROD_SUP_ID); } }
     }
     #endregion
 

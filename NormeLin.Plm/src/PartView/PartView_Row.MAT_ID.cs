@@ -479,10 +479,10 @@ namespace NormeLin.Plm.PartView
             get
             {
                 int num = 0;
-                // With amv set, the row reports aml.ComNbRev and ignores all part revisions.
-                if (this.amv && this.aml != null)
-                    num = this.aml.ComNbRev;
-                else if (Param.GestionRevision && this.aml != null)
+                // With amv set, the row reports _partViewTable.ComNbRev and ignores all part revisions.
+                if (this.amv && this._partViewTable != null)
+                    num = this._partViewTable.ComNbRev;
+                else if (Param.GestionRevision && this._partViewTable != null)
                 {
                     // Starts from the part revision; the sources below only raise it, for example
                     // part 2, profile 3 and a child row at 4 give 4.
@@ -495,20 +495,20 @@ namespace NormeLin.Plm.PartView
                         num = Convert.ToInt32(this._partRow[Part.Part_Row.___Fields.KEYR_CODREV]);
                     if (this._keyAssRow != null && !this._keyAssRow.KEYR_REV.IsNullOrDbNull() && Convert.ToInt32(this._keyAssRow.KEYR_REV) > num)
                         num = Convert.ToInt32(this._keyAssRow.KEYR_REV);
-                    if (this.amq != null)
+                    if (this._subAssemblyRowCollection != null)
                     {
                         // Child rows are read through their own PCE_REV, so the maximum is taken
                         // over the whole subtree below this row.
-                        foreach (PartView_Row partView_Row in (IEnumerable)this.amq)
+                        foreach (PartView_Row partView_Row in (IEnumerable)this._subAssemblyRowCollection)
                         {
                             if (Convert.ToInt32(partView_Row.PCE_REV) > num)
                                 num = Convert.ToInt32(partView_Row.PCE_REV);
                         }
                     }
-                    // The PREASS_REV value of amo is compared last and can raise the result above
+                    // The PREASS_REV value of _subAssemblyRow is compared last and can raise the result above
                     // all child rows.
-                    if (this.amo != null && Convert.ToInt32(amo.PREASS_REV) > num)
-                        num = Convert.ToInt32(this.amo.PREASS_REV);
+                    if (this._subAssemblyRow != null && Convert.ToInt32(_subAssemblyRow.PREASS_REV) > num)
+                        num = Convert.ToInt32(this._subAssemblyRow.PREASS_REV);
                 }
                 return num;
             }

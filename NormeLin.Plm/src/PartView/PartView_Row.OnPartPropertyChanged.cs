@@ -242,13 +242,13 @@ namespace NormeLin.Plm.PartView
 			// main part only when the assembly's main part id equals this part's id. A missing
 			// main part id means No, and the defaults -1 and 0 keep an unreadable value from
 			// matching.
-			if (!_isDisposed && e.PropertyName == lm.iwe(148833) && !ObjectExtensions.IsNullOrDbNull(_partRow) && !ObjectExtensions.IsNullOrDbNull(_partRow.PCE_ID) && aml.GetAssemblyRow() != null)
+			if (!_isDisposed && e.PropertyName == lm.iwe(148833) && !ObjectExtensions.IsNullOrDbNull(_partRow) && !ObjectExtensions.IsNullOrDbNull(_partRow.PCE_ID) && _partViewTable.GetAssemblyRow() != null)
 			{
-				if (ObjectExtensions.IsNullOrDbNull(aml.GetAssemblyRow().ASS_PRI))
+				if (ObjectExtensions.IsNullOrDbNull(_partViewTable.GetAssemblyRow().ASS_PRI))
 				{
 					MasterPart = NormeLin.Plm.Part.MasterPartState.No;
 				}
-				else if (aml.GetAssemblyRow().ASS_PRI.ToInt32(-1) != _partRow.PCE_ID.ToInt32(0))
+				else if (_partViewTable.GetAssemblyRow().ASS_PRI.ToInt32(-1) != _partRow.PCE_ID.ToInt32(0))
 				{
 					MasterPart = NormeLin.Plm.Part.MasterPartState.No;
 				}
@@ -271,15 +271,15 @@ namespace NormeLin.Plm.PartView
 				{
 					// Each new item is tied to this part's assembly and part ids, and gets the
 					// current revision number when revisions are managed.
-					KeyAss_Item_Row keyAss_Item_Row = new KeyAss_Item_Row(aml.GetKeyAssItemTable().GetTable());
+					KeyAss_Item_Row keyAss_Item_Row = new KeyAss_Item_Row(_partViewTable.GetKeyAssItemTable().GetTable());
 					keyAss_Item_Row.ASS_ID = _keyAssRow.ASS_ID;
 					keyAss_Item_Row.PCE_ID = _keyAssRow.PCE_ID;
 					if (ValvoNia.Base.Param.GestionRevision)
 					{
-						keyAss_Item_Row.KEYRI_REV = aml.ComNbRev;
-						keyAss_Item_Row.ComNbRev = aml.ComNbRev;
+						keyAss_Item_Row.KEYRI_REV = _partViewTable.ComNbRev;
+						keyAss_Item_Row.ComNbRev = _partViewTable.ComNbRev;
 					}
-					aml.GetKeyAssItemTable().NewRow(keyAss_Item_Row);
+					_partViewTable.GetKeyAssItemTable().NewRow(keyAss_Item_Row);
 					PartItemRow partItemRow = new PartItemRow(keyAss_Item_Row);
 					// Link rows are only built when identifiers are managed and the part has them,
 					// matching the check in AddGuidRows, which would otherwise throw.
@@ -313,13 +313,13 @@ namespace NormeLin.Plm.PartView
 					PartItemRow partItemRow = _partItemRows[_partItemRows.Count - 1];
 					// Each removed item also drops its drawing identifier link rows, from both the
 					// table and the shared list, so no link points at a removed item.
-					aml.GetKeyAssItemTable().Remove(partItemRow.Item);
+					_partViewTable.GetKeyAssItemTable().Remove(partItemRow.Item);
 					if (ValvoNia.Base.Param.GestionGuid && HaveGuid)
 					{
 						foreach (KeyAss_Guid_Row item in partItemRow.GuidList)
 						{
-							aml.GetKeyAssGuidTable().Remove(item);
-							Collection<IProjectGuidItem> guids = amy;
+							_partViewTable.GetKeyAssGuidTable().Remove(item);
+							Collection<IProjectGuidItem> guids = _guidList;
 							guids.Remove(item);
 						}
 					}
@@ -337,13 +337,13 @@ namespace NormeLin.Plm.PartView
 		{
 			if (ValvoNia.Base.Param.GestionGuid && HaveGuid)
 			{
-				if (aml.GetAssId() <= 0)
+				if (_partViewTable.GetAssId() <= 0)
 				{
 					return;
 				}
-				foreach (NormeLin.Plm.KeyDwg_Guid.KeyDwg_Guid_Row row in aml.GetKeyDwgGuidTable())
+				foreach (NormeLin.Plm.KeyDwg_Guid.KeyDwg_Guid_Row row in _partViewTable.GetKeyDwgGuidTable())
 				{
-					KeyAss_Guid_Row keyAss_Guid_Row = new KeyAss_Guid_Row(aml.GetKeyAssGuidTable().GetTable());
+					KeyAss_Guid_Row keyAss_Guid_Row = new KeyAss_Guid_Row(_partViewTable.GetKeyAssGuidTable().GetTable());
 					keyAss_Guid_Row.KEYDI_ID = row.KEYDI_ID;
 					// The item id is read after the item row has been added to its table, so the
 					// link takes the id that row holds at that point.
@@ -354,15 +354,15 @@ namespace NormeLin.Plm.PartView
 					}
 					if (ValvoNia.Base.Param.GestionRevision)
 					{
-						keyAss_Guid_Row.KEYRG_REV = aml.ComNbRev;
-						keyAss_Guid_Row.ComNbRev = aml.ComNbRev;
+						keyAss_Guid_Row.KEYRG_REV = _partViewTable.ComNbRev;
+						keyAss_Guid_Row.ComNbRev = _partViewTable.ComNbRev;
 					}
-					aml.GetKeyAssGuidTable().NewRow(keyAss_Guid_Row);
+					_partViewTable.GetKeyAssGuidTable().NewRow(keyAss_Guid_Row);
 					// Callers can pass false to fill only the item's own list and leave the shared
 					// list untouched.
 					if (addToGuidList)
 					{
-						Collection<IProjectGuidItem> collection = amy;
+						Collection<IProjectGuidItem> collection = _guidList;
 						collection.Add(keyAss_Guid_Row);
 					}
 					partItemRow.GuidList.Add(keyAss_Guid_Row);

@@ -261,7 +261,7 @@ namespace NormeLin.Plm.PartView
                 // DBNull.Value.
                 if (_partRow == null)
                     return null;
-                if (amr != null)
+                if (_parentRow != null)
                 {
                     // An empty description on a row with a known PRE_PLANE is replaced by a
                     // translated plate name; the translated text is only returned and never

@@ -141,7 +141,7 @@ namespace NormeLin.Plm.PartView
             if (partViewTable == null) { throw new ArgumentNullException(global::lm.iwe(100645)); }
             if (parentRow == null) { throw new ArgumentNullException(global::lm.iwe(100619)); }
 
-            amr = parentRow;
+            _parentRow = parentRow;
             // parentRow is assigned before this check, but _partRow is read before ResetSubAssemblyRowCollection and AttachPartViewTable run.
             if (parentRow.HaveGuid && parentRow.HaveInternalGuid && _partRow != null)
             {

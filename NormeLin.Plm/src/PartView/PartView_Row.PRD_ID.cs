@@ -226,10 +226,10 @@ namespace NormeLin.Plm.PartView {
 
         public object PRD_QTY_MAJO_GROUPED {
             get {
-                return ani;
+                return _prdMajoGrouped;
             }
             set {
-                ani = value.ToDouble(0);
+                _prdMajoGrouped = value.ToDouble(0);
             }
         }
 

@@ -29,7 +29,7 @@ namespace NormeLin.Plm.PartView {
         {
             if (init) {
                 _productQtySum = 0;
-                ani = 0;
+                _prdMajoGrouped = 0;
                 _productGroupPceIds.Clear();
             }
             // An unreadable or null KEYR_QTY counts as 0, so it never raises here.
@@ -70,12 +70,12 @@ namespace NormeLin.Plm.PartView {
 
         internal void AddPartToolSubAssembly(int tolId, int qty, int qt1, int qt2, int qt3, int qt4, int comNbRev)
         {
-            PartTool_Table table = aml.GetParttoolTable();
+            PartTool_Table table = _partViewTable.GetParttoolTable();
             // Skips the insert when a part tool for this part and tooling already exists, so
             // repeated calls add at most one row per pair.
             if (table.SelectDataRows(@"PCE_ID="+PCE_ID +@" AND TOL_ID="+ tolId).Length == 0)
             {
-                PartTool_Row ptrow = new PartTool_Row(aml.GetParttoolTable().GetTable());
+                PartTool_Row ptrow = new PartTool_Row(_partViewTable.GetParttoolTable().GetTable());
                 ptrow.PCE_ID = PCE_ID;
                 ptrow.TOL_ID = tolId;
                 ptrow.PTO_QTY = qty;
@@ -87,7 +87,7 @@ namespace NormeLin.Plm.PartView {
                 // Status 4 is what every row added here gets.
                 ptrow.PTO_STD = 4;
                 // add to partitool
-                aml.GetParttoolTable().NewRow(ptrow);
+                _partViewTable.GetParttoolTable().NewRow(ptrow);
                 // we will update part tools
                 ams.Add(ptrow);
             }
@@ -98,7 +98,7 @@ namespace NormeLin.Plm.PartView {
             bool toolingFound = false;
             // Rows are taken into an array first, so removing them from the table inside the loop
             // does not disturb the iteration.
-            PartTool_Row[] ptrows = aml.GetParttoolTable().Select("PCE_ID=" + PCE_ID);
+            PartTool_Row[] ptrows = _partViewTable.GetParttoolTable().Select("PCE_ID=" + PCE_ID);
             for (int j = 0; j < ptrows.Length; j++) {
                 PartTool_Row ptrow = ptrows[j];
                 // Rows with a null or DBNull tooling are kept and never removed.
@@ -107,7 +107,7 @@ namespace NormeLin.Plm.PartView {
                     Usi usiCor = Tooling_Factory.GetCorrUsinage(ptrow.TOL_ID.ToInt32(-1));
                     if (usiCor == Usi.ManualOperation || usiCor == Usi.Mas_ChampFrt || usiCor == Usi.Product_Marking || usiCor == Usi.Normal)
                     {
-                        ((System.Collections.ObjectModel.Collection<PartTool_Row>)aml.GetParttoolTable()).Remove(ptrow);
+                        ((System.Collections.ObjectModel.Collection<PartTool_Row>)_partViewTable.GetParttoolTable()).Remove(ptrow);
                         if (!ams.Contains(ptrow))
                             ams.Add(ptrow);
                         // True when at least one matching tool row was removed, even if others
@@ -127,10 +127,10 @@ namespace NormeLin.Plm.PartView {
             {
                 amx = true;
                 // The message names the parent part as well when the row has one.
-                if (amr == null)
+                if (_parentRow == null)
                     Log.WriteLog(LogEventType.Error, "Impossible de Lire PCE_QTE .. pour :" + PCE_ID, "4653C0C6-C3C5-480F-BA26-42B15E0B6373", "");
                 else
-                    Log.WriteLog(LogEventType.Error, "Impossible de Lire PCE_QTE .. pour(parent) :" + amr.PCE_ID + "fils: " + PCE_ID, "4653C0C6-C3C5-480F-BA26-42B15E0B6373", "");
+                    Log.WriteLog(LogEventType.Error, "Impossible de Lire PCE_QTE .. pour(parent) :" + _parentRow.PCE_ID + "fils: " + PCE_ID, "4653C0C6-C3C5-480F-BA26-42B15E0B6373", "");
                 this.OnPropertyChanged("ERR_ALMQTE");
             }
         }
@@ -151,11 +151,11 @@ namespace NormeLin.Plm.PartView {
 
         System.ComponentModel.IBindingList ValvoNia.Base.Collections.IExpandParentObject.ChildRowBindingList
         {
-            get { return amq; }
+            get { return _subAssemblyRowCollection; }
         }
         IExpandParentObject<IExpandChildObject> IExpandChildObject.ParentRow
         {
-            get { return (IExpandParentObject<IExpandChildObject>)amr; }
+            get { return (IExpandParentObject<IExpandChildObject>)_parentRow; }
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace NormeLin.Plm.PartView {
                 _partToolRows = new List<PartTool_Row>();
             _partToolRows.Clear();
 
-            var tab = aml.GetParttoolTable();
+            var tab = _partViewTable.GetParttoolTable();
             var snt = tab.Select(@"PCE_ID=" + PCE_ID);
             for (int j = 0; j < snt.Length; j++)
             {
@@ -231,7 +231,7 @@ namespace NormeLin.Plm.PartView {
             
             List < PartTool_Row > ptlist = new List<PartTool_Row>();
 
-            var tab = aml.GetToolingTable();
+            var tab = _partViewTable.GetToolingTable();
             // Refreshes the part tool list before it is read below.
             UpdateParttool(true);
 

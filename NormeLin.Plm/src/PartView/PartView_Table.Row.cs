@@ -63,18 +63,12 @@ namespace NormeLin.Plm.PartView
         private int _progress;
         // the other pieces name these fields under other names
         private Part_Row m_Part_Row { get => _partRow; set => _partRow = value; }
-        private PartView_Table aml { get => _partViewTable; set => _partViewTable = value; }
         private PartView_Table m_PartViewTable { get => _partViewTable; set => _partViewTable = value; }
         private KeyAss_Row m_KeyAss_Row { get => _keyAssRow; set => _keyAssRow = value; }
-        private NormeLin.Plm.SubAssembly.SubAssembly_Row amo { get => _subAssemblyRow; set => _subAssemblyRow = value; }
         private NormeLin.Plm.SubAssembly.SubAssembly_Row m_Subass_Row { get => _subAssemblyRow; set => _subAssemblyRow = value; }
-        private PartView_Row amr { get => _parentRow; set => _parentRow = value; }
         private PartView_Row m_ParentRow { get => _parentRow; set => _parentRow = value; }
-        private SubAssemblyRowCollection amq { get => _subAssemblyRowCollection; set => _subAssemblyRowCollection = value; }
         private object _change_pce_nam_value;
         private bool m_RowIsPart { get => amv; set => amv = value; }
-        private GuidList amy { get => _guidList; set => _guidList = value; }
-        private double ani { get => _prdMajoGrouped; set => _prdMajoGrouped = value; }
         // fields that only the other-version pieces name: item quantity error logged, part tools read, problem text,
         // profile flags, product quantity sum, surcharge cache, PRS switches, loaded columns, PRE_ORD
         private bool amx, ana, anf, ang, anj, _isNAValueProductMajo, _canEditSubPartPRSQty, _canDeleteSubassemblyPart;
@@ -100,8 +94,6 @@ namespace NormeLin.Plm.PartView
         private static readonly PartViewColumnName PCE_QTY = new PartViewColumnName("PCE_QTY");
         // the hidden-string lookup by the name another version's piece calls it
         private static string GetOtherDecodeString(int id) => lm.iwe(id);
-        private void aoc(PartItemRow partItemRow, bool addToGuidList = true) => AddGuidRows(partItemRow, addToGuidList);
-        private void aoj(Part_Row prow, bool pCreateGui = false) => CommitPartRow(prow, pCreateGui);
 
 #region
         public event PropertyChangedEventHandler PropertyChanged;
