@@ -53,9 +53,9 @@ namespace Jalvavel.Forms.Plm.Ship
 				// and the view status restored.
 				this.lateLoadingManager.StartLoading((IList)this.shipmentTable);
 			}
-			// sma is true only while a load is running. It is set at load start and cleared here
+			// dataLoading is true only while a load is running. It is set at load start and cleared here
 			// and at the end of the detail load.
-			this.sma = false;
+			this.dataLoading = false;
 			this.SetSortIndexes();
 			if (this.snv != null)
 			{
@@ -187,7 +187,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				// code waiting on it blocks during the reload.
 				this.snw.Reset();
 			}
-			this.sma = true;
+			this.dataLoading = true;
 			if (this.shipmentDetTable != null)
 			{
 				((Table<ShipmentDet_Row>)this.shipmentDetTable).OnBeforeDeleteRow -= this.ShipmentDetTable_OnBeforeDeleteRow;
@@ -255,7 +255,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			// Grid status is saved before the loading flag is cleared and waiters are released.
 			this.SaveGridStatus();
-			this.sma = false;
+			this.dataLoading = false;
 			this.SetSortIndexes();
 			if (this.snw != null)
 			{

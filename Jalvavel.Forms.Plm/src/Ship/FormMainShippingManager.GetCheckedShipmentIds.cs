@@ -247,10 +247,10 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private bool IsAnyFlagSet()
 		{
-			// True when any of smb, smc, smd or sma is set.
-			if (!smb && !smc && !smd)
+			// True when any of packagesLoading, shipmentComponentsLoading, smd or dataLoading is set.
+			if (!packagesLoading && !shipmentComponentsLoading && !smd)
 			{
-				return sma;
+				return dataLoading;
 			}
 			return true;
 		}

@@ -33,7 +33,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             // Clearing the busy flag before Display lets the screen leave its loading state once
             // this table is in.
-            sma = false;
+            dataLoading = false;
 
             Display();
 
@@ -47,7 +47,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (progressMonitorManager != null)
                 progressMonitorManager.SetProgress(fabjobTable);
 
-            sma = false;
+            dataLoading = false;
 
             // Reset so bound controls pick up the newly loaded table for the current item.
             form.bsFabJobTable.ResetCurrentItem();
@@ -58,7 +58,7 @@ namespace Jalvavel.Forms.Plm.Ship
         }
         private void BeginLoadingFabjobData(object a, BeginLoadDataAutoEventArgs b)
         {
-            sma = true;
+            dataLoading = true;
 
             Display();
         }
@@ -87,7 +87,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (progressMonitorManager != null)
                 progressMonitorManager.SetProgress(supplierTable);
 
-            sma = false;
+            dataLoading = false;
 
             form.bsSubcontractorTable.ResetCurrentItem();
 
@@ -97,7 +97,7 @@ namespace Jalvavel.Forms.Plm.Ship
         }
         private void BeginLoadingSubcontractor(object a, BeginLoadDataAutoEventArgs b)
         {
-            sma = true;
+            dataLoading = true;
 
             Display();
         }
@@ -153,7 +153,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
             TryNavigateToLastCarriage();
 
-            sma = false;
+            dataLoading = false;
 
             Display();
 
@@ -170,7 +170,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (snt != null)
                 snt.Reset();
 
-            sma = true;
+            dataLoading = true;
 
             // desactivate the binding data source event to the carriage shipment
             if (carriageTable != null)
@@ -273,7 +273,7 @@ namespace Jalvavel.Forms.Plm.Ship
             if (snv != null)
                 snv.Reset();
 
-            sma = true;
+            dataLoading = true;
 
             // Detach handlers and unregister the previous shipment table before reloading,
             // mirroring the carriage reload, so events from the stale table do not fire.

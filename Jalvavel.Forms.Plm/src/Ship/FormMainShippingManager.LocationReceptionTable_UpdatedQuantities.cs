@@ -285,7 +285,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			// The toolbar is usable only when no flag is pending and Save is disabled, meaning
 			// there are no unsaved edits.
-			bool enabled = !smb && !smc && !smd && !sme && !sma && !Form.tsBtnSave.Enabled && !soz;
+			bool enabled = !packagesLoading && !shipmentComponentsLoading && !smd && !sme && !dataLoading && !Form.tsBtnSave.Enabled && !optionChecked;
 
 			// The project state selector is editable only on the filter level with the project
 			// filter tab selected.

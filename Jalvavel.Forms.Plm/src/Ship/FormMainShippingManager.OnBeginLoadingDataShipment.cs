@@ -19,9 +19,9 @@ namespace Jalvavel.Forms.Plm.Ship
 	{
 		private void OnBeginLoadingDataShipment(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			// sma marks a load in progress; taq refreshes the screen state from it, so the flag is
+			// dataLoading marks a load in progress; taq refreshes the screen state from it, so the flag is
 			// set before taq runs.
-			sma = true;
+			dataLoading = true;
 			if (sms != null)
 			{
 				// The previous shipment table is unregistered before the reload so that it is not
@@ -75,15 +75,15 @@ namespace Jalvavel.Forms.Plm.Ship
 			}
 			// The busy flag is cleared only after deferred loading of the new table has been
 			// started.
-			sma = false;
+			dataLoading = false;
 			BindViewState();
 			UpdateCarriagesFormTitle();
 		}
 
 		private void OnBeginLoadingDataPackage(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			sma = true;
-			smb = true;
+			dataLoading = true;
+			packagesLoading = true;
 			spq = -1;
 			if (packageViewTable != null)
 			{
@@ -168,8 +168,8 @@ namespace Jalvavel.Forms.Plm.Ship
 				}
 				packageViewTable.Filter = filter;
 			}
-			sma = false;
-			smb = false;
+			dataLoading = false;
+			packagesLoading = false;
 			BindViewState();
 			LoadDataComposition();
 			UpdatePackagesFormTitle();
@@ -177,8 +177,8 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void OnBeginLoadingDataSCV(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			sma = true;
-			smc = true;
+			dataLoading = true;
+			shipmentComponentsLoading = true;
 			spr = -1;
 			BindViewState();
 		}
@@ -293,8 +293,8 @@ namespace Jalvavel.Forms.Plm.Ship
 					ApplyAssemblyFilter(e.Filter.Value);
 				}
 			}
-			sma = false;
-			smc = false;
+			dataLoading = false;
+			shipmentComponentsLoading = false;
 			BindViewState();
 			LoadDataComposition();
 			UpdateComponentFormTitle();
@@ -312,7 +312,7 @@ namespace Jalvavel.Forms.Plm.Ship
 			{
 				SpDatabase.Remove(monitorTable);
 			}
-			sma = true;
+			dataLoading = true;
 			smd = true;
 			BindViewState();
 		}

@@ -211,8 +211,8 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 
 	private void OnProjectChanged(object sender, EventArgs e)
 	{
-		// While sma is set, project changes are ignored, so the filter is left as it was.
-		if (!sma)
+		// While dataLoading is set, project changes are ignored, so the filter is left as it was.
+		if (!dataLoading)
 		{
 			Element element = filterElement.Clone();
 			int value = -1;
@@ -241,7 +241,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 
 	private void OnFabJobChanged(object sender, EventArgs e)
 	{
-		if (!sma)
+		if (!dataLoading)
 		{
 			Element element = filterElement.Clone();
 			int value = -1;
@@ -268,7 +268,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 
 	private void OnSubcontractorChanged(object sender, EventArgs e)
 	{
-		if (!sma)
+		if (!dataLoading)
 		{
 			Element element = filterElement.Clone();
 			int value = -1;
@@ -485,13 +485,13 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 
 	private void OnOptionChecked(object sender, EventArgs e)
 	{
-		soz = true;
+		optionChecked = true;
 		RefreshShippingToolStripButton();
 	}
 
 	private void OnOptionUnchecked(object sender, EventArgs e)
 	{
-		soz = false;
+		optionChecked = false;
 		RefreshShippingToolStripButton();
 	}
 

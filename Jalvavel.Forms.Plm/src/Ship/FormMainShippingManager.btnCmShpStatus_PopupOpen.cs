@@ -238,7 +238,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				// until the project list is ready.
 				snu.Reset();
 			}
-			sma = true;
+			dataLoading = true;
 			BindViewState();
 		}
 
@@ -262,7 +262,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		private void ModelTray_ProjectsLoadingAutoCompleted(object sender, LoadDataAutoCompletedEventArgs e)
 		{
 			shippingProjectTable = e.DataSource as Project_Table;
-			sma = false;
+			dataLoading = false;
 			form.bsProject.ResetCurrentItem();
 			if (spl != null)
 			{
@@ -297,7 +297,7 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void Manager_BeginLoadingCustomersFilter(object sender, BeginLoadDataAutoEventArgs e)
 		{
-			sma = true;
+			dataLoading = true;
 			BindViewState();
 		}
 

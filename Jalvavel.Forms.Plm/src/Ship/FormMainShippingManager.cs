@@ -66,9 +66,9 @@ namespace Jalvavel.Forms.Plm.Ship {
         private ButtonItem selectedFilterButton;
         private MainShippingFilter selectedFilter;
         private Element filterElement;
-        private Boolean sma;
-        private Boolean smb;
-        private Boolean smc;
+        private Boolean dataLoading;
+        private Boolean packagesLoading;
+        private Boolean shipmentComponentsLoading;
         private Boolean smd;
         private Boolean sme;
         private Boolean hasSelectedCarriages;
@@ -147,7 +147,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         private Action<Jalvavel.Graphics.GraphicsObject> sow;
         private Boolean sox;
         private ValvoNia.Cad.Graphics.Options.Representation2DOptions representationOptions;
-        private Boolean soz;
+        private Boolean optionChecked;
         private Boolean spa;
         private Int32 spb;
         private int spc;
