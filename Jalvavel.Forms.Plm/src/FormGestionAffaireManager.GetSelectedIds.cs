@@ -432,14 +432,14 @@ namespace Jalvavel.Forms.Plm
 		{
 			// The tooling lookups hit the database once per manager instance. The flag is set
 			// last, so if a lookup throws, the flag stays unset and the next call tries again.
-			if (!ctq)
+			if (!toolingsLoaded)
 			{
 				hasStandardToolings = NormeLin.Plm.ToolStd.ToolStd_Factory.HasRow(CurrentCompany.ID);
 				hasTreatmentToolings = NormeLin.Base.Treatment_Tooling.Treatment_Tooling_Factory.HasRow(CurrentCompany.ID);
 				hasPaintingToolings = NormeLin.Base.Painting_Tooling.Painting_Tooling_Factory.HasRow(CurrentCompany.ID);
 				// Only laser tooling is read here.
 				laserCuttingToolingId = NormeLin.Base.Tooling.Tooling_Factory.GetToolingForCorrespondance(CurrentCompany.ID, Usinage.DecoupeLaser);
-				ctq = true;
+				toolingsLoaded = true;
 			}
 		}
 

@@ -50,8 +50,8 @@ namespace Jalvavel.Forms.Plm
         private bool csl;
 
         // One-shot request flags of the selection panel and of the first tooling load.
-        private bool ctp;
-        private bool ctq;
+        private bool selectionPanelOpenedByDrag;
+        private bool toolingsLoaded;
 
         // Whether the company holds standard, treatment and painting toolings, and its assembly tooling id.
         private bool hasStandardToolings;

@@ -205,11 +205,11 @@ namespace Jalvavel.Forms.Plm
 			}
 			base.EnableForm();
 			base.OnEndProgressBar();
-			// ctp is a one-shot request, reset after dev(false) runs.
-			if (ctp)
+			// selectionPanelOpenedByDrag is a one-shot request, reset after dev(false) runs.
+			if (selectionPanelOpenedByDrag)
 			{
 				ShowEdition(false);
-				ctp = false;
+				selectionPanelOpenedByDrag = false;
 			}
 		}
 

@@ -146,10 +146,10 @@ namespace Jalvavel.Forms.Plm {
 
         private void ShowSelectionPanel() {
             if (this.Form.btnShowSelection.Enabled) {
-                // Opening the panel is recorded in ctp only when it was closed, so later code can
+                // Opening the panel is recorded in selectionPanelOpenedByDrag only when it was closed, so later code can
                 // tell the panel was opened by the drag.
                 if ((this.Form.btnShowSelection.Checked == false)) {
-                    ctp = true;
+                    selectionPanelOpenedByDrag = true;
                     this.ShowEdition(true);
                 }
                 DevComponents.DotNetBar.Bar a = this.GetBarManager().GetItemBar(this.historyDockPanel.DockItem);
