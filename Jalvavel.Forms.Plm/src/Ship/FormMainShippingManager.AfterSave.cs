@@ -75,9 +75,9 @@ namespace Jalvavel.Forms.Plm.Ship
             snh = null;
             ClearImportState();
             // -1 marks "no pending selection" for these three values.
-            spr = -1;
-            sps = -1;
-            spq = -1;
+            unfilteredAssemblyCount = -1;
+            unfilteredPartCount = -1;
+            unfilteredPackageCount = -1;
             SetCarriageToImport(null);
             ClearManualSelection();
             if (Param.PackageManagement) RefreshPackages();

@@ -36,15 +36,15 @@ namespace Jalvavel.Forms.Plm.Ship
 
             if (shipmentAssemblyViewTable != null && selectedFilter != MainShippingFilter.MefFilter)
             {
-                // spr is -1 until a count is recorded; it is set only while the filter button is
+                // unfilteredAssemblyCount is -1 until a count is recorded; it is set only while the filter button is
                 // checked, from the base filter alone, so it reflects the count before any search
                 // text.
-                if (spr == -1)
+                if (unfilteredAssemblyCount == -1)
                 {
                     if (form.dgvAssemblies.btnApplyFilter.Checked)
                     {
                         shipmentAssemblyViewTable.Filter = filter;
-                        spr = shipmentAssemblyViewTable.Count;
+                        unfilteredAssemblyCount = shipmentAssemblyViewTable.Count;
                     }
                 }
 
@@ -70,12 +70,12 @@ namespace Jalvavel.Forms.Plm.Ship
             else
             if (smv != null && selectedFilter == MainShippingFilter.MefFilter)
             {
-                if (spr == -1)
+                if (unfilteredAssemblyCount == -1)
                 {
                     if (form.dgvAssemblies.btnApplyFilter.Checked)
                     {
                         smv.Filter = filter;
-                        spr = smv.Count;
+                        unfilteredAssemblyCount = smv.Count;
                     }
                 }
 
@@ -115,14 +115,14 @@ namespace Jalvavel.Forms.Plm.Ship
 
                 var searchFilter = form.dgvParts.btnApplyFilter.Filter.Value;
                 // Only the first checked pass records the count: the base filter alone is applied
-                // first, so sps holds the count before the search text is added.
-                if (sps == -1 && form.dgvParts.btnApplyFilter.Checked)
+                // first, so unfilteredPartCount holds the count before the search text is added.
+                if (unfilteredPartCount == -1 && form.dgvParts.btnApplyFilter.Checked)
                 {
                     tableItem.Filter = filter;
                     var right = tableItem as ShipmentComponentView_Table;
                     if (right != null)
                     {
-                        sps = right.Count;
+                        unfilteredPartCount = right.Count;
                     }
                     if (string.IsNullOrEmpty(searchFilter) == false)
                     {

@@ -97,9 +97,9 @@ namespace Jalvavel.Forms.Plm.Ship
             // been posted.
             Form.Invoke(new Action(ReloadView));
 
-            spq = -1;
-            sps = -1;
-            spr = -1;
+            unfilteredPackageCount = -1;
+            unfilteredPartCount = -1;
+            unfilteredAssemblyCount = -1;
         }
 
         void DgvShipmentUserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)

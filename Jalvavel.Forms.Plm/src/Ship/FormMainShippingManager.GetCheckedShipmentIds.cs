@@ -235,13 +235,13 @@ namespace Jalvavel.Forms.Plm.Ship
 
 		private void AttachTreeDockPanel()
 		{
-			sor = null;
+			treeDockPanel = null;
 			SpDockingExtenderProperties dockProperties = form.spDockingExtender.GetSpDockProperties(form.pnlTree);
-			if (dockProperties != null && sor == null)
+			if (dockProperties != null && treeDockPanel == null)
 			{
-				sor = dockProperties.DockPanel;
+				treeDockPanel = dockProperties.DockPanel;
 				// The handler is attached each time this runs, so repeated calls add it again.
-				sor.VisibilityChanged += OnExplorerPanelVisibleChanged;
+				treeDockPanel.VisibilityChanged += OnExplorerPanelVisibleChanged;
 			}
 		}
 

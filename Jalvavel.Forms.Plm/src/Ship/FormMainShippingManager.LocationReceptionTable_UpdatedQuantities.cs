@@ -107,12 +107,12 @@ namespace Jalvavel.Forms.Plm.Ship
 				if (assembliesDockProperties.DockPanel.Visible)
 				{
 					// Without the filter the title shows only the count; with it the title shows
-					// "count / spr".
+					// "count / unfilteredAssemblyCount".
 					if (!Form.dgvAssemblies.btnApplyFilter.Checked)
 						assembliesDockProperties.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Elements"), Form.bsAssemblies.Count);
 					else
 						if (Form.dgvAssemblies.btnApplyFilter.Checked)
-							assembliesDockProperties.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Elements"), Form.bsAssemblies.Count, spr);
+							assembliesDockProperties.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Elements"), Form.bsAssemblies.Count, unfilteredAssemblyCount);
 				}
 		}
 
@@ -125,7 +125,7 @@ namespace Jalvavel.Forms.Plm.Ship
 						partsDockProperties.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Components"), Form.bsParts.Count);
 					else
 						if (Form.dgvParts.btnApplyFilter.Checked)
-							partsDockProperties.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Components"), Form.bsParts.Count, sps);
+							partsDockProperties.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Components"), Form.bsParts.Count, unfilteredPartCount);
 				}
 		}
 
@@ -147,7 +147,7 @@ namespace Jalvavel.Forms.Plm.Ship
 						packagesDockProperties.DockPanel.Text = string.Format("{0} ({1})", Traduction.TradWord("Packages"), Form.bsPackageViewTable.Count);
 					else
 						if (Form.dgvPackages.btnApplyFilter.Checked)
-							packagesDockProperties.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Packages"), Form.bsPackageViewTable.Count, spq);
+							packagesDockProperties.DockPanel.Text = string.Format("{0} ({1} / {2})", Traduction.TradWord("Packages"), Form.bsPackageViewTable.Count, unfilteredPackageCount);
 				}
 		}
 

@@ -84,7 +84,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			dataLoading = true;
 			packagesLoading = true;
-			spq = -1;
+			unfilteredPackageCount = -1;
 			if (packageViewTable != null)
 			{
 				SpDatabase.Remove(packageViewTable);
@@ -153,11 +153,11 @@ namespace Jalvavel.Forms.Plm.Ship
 				SpDatabase.Add(packageViewTable);
 				string filter = GetShipmentFilter();
 				packageViewTable.Filter = filter;
-				// spq is set only when it still holds -1, which the begin-loading handler restores
+				// unfilteredPackageCount is set only when it still holds -1, which the begin-loading handler restores
 				// before each package load.
-				if (spq == -1)
+				if (unfilteredPackageCount == -1)
 				{
-					spq = packageViewTable.Count;
+					unfilteredPackageCount = packageViewTable.Count;
 				}
 				// The filter from the load arguments is appended to the base filter only when it
 				// is non-empty, so the table is filtered twice: first by the base filter alone,
@@ -179,7 +179,7 @@ namespace Jalvavel.Forms.Plm.Ship
 		{
 			dataLoading = true;
 			shipmentComponentsLoading = true;
-			spr = -1;
+			unfilteredAssemblyCount = -1;
 			BindViewState();
 		}
 
@@ -307,7 +307,7 @@ namespace Jalvavel.Forms.Plm.Ship
 				snx.Reset();
 			}
 			SOLVEVAN_Table monitorTable = GetBindingSource();
-			sps = -1;
+			unfilteredPartCount = -1;
 			if (monitorTable != null)
 			{
 				SpDatabase.Remove(monitorTable);

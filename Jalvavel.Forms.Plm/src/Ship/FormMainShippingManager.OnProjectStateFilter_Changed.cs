@@ -213,7 +213,7 @@ namespace Jalvavel.Forms.Plm.Ship
                     Form.btnLevelCarriage.Enabled = false;
                     Form.btnLevelComposition.Enabled = false;
 
-                    sor.SetVisibility(false);
+                    treeDockPanel.SetVisibility(false);
                 }
 
                 ChangeFilter();
@@ -276,7 +276,7 @@ namespace Jalvavel.Forms.Plm.Ship
                         Form.btnLevelCarriage.Enabled = false;
                         Form.btnLevelShipment.Enabled = false;
 
-                        sor.SetVisibility(false);
+                        treeDockPanel.SetVisibility(false);
                     }
                 }
                 else if (sender == Form.btnCustomerFilter)

@@ -499,7 +499,7 @@ public partial class FormMainShippingManager : FormStandardManager<FormMainShipp
 	{
 		// Loading starts only when the panel is shown and no load is running; hiding the panel
 		// cancels a running load.
-		if (sor.Visible)
+		if (treeDockPanel.Visible)
 		{
 			if (!form.shipExplorer.IsLoading)
 			{

@@ -138,7 +138,7 @@ namespace Jalvavel.Forms.Plm.Ship {
         private Function soo;
         private CityInfo companyCity;
         private View_Feedback_Man_Table soq;
-        private DockPanel sor;
+        private DockPanel treeDockPanel;
         private Boolean sos;
         private PreviewControl previewShp2D;
         private Control sou;
@@ -166,9 +166,9 @@ namespace Jalvavel.Forms.Plm.Ship {
         private readonly bool spn = false;
 
         private HashSet<int> spp;
-        private int spq;
-        private int spr;
-        private int sps;
+        private int unfilteredPackageCount;
+        private int unfilteredAssemblyCount;
+        private int unfilteredPartCount;
         private Ws_Table managedAssemblyWsTable;
 
         #endregion ... Variables ...
@@ -288,10 +288,10 @@ namespace Jalvavel.Forms.Plm.Ship {
                     this.lateLoadingManager.Dispose();
                 }
 
-                if (this.sor != null) {
+                if (this.treeDockPanel != null) {
                     // The handler is detached so the dock panel no longer keeps a reference to
                     // this manager after close.
-                    this.sor.VisibilityChanged -= this.OnExplorerPanelVisibleChanged;
+                    this.treeDockPanel.VisibilityChanged -= this.OnExplorerPanelVisibleChanged;
                 }
 
 
