@@ -22,16 +22,16 @@ namespace NormeLin.Plm.OptimizeCuttingView
         public OptimizeCuttingItem[] AddRangePart(Nestdet_Row[] nestDetRowList, int index = -1, Flange flange = Flange.Web, int qty = -1, bool isPartSet = false)
         {
             // A cut-to-length bar that already holds items accepts no more.
-            if (IsCutToLength && gcv.Count > 0)
+            if (IsCutToLength && childRows.Count > 0)
                 throw new InvalidOperationException();
             // The default index appends at the end of the web or flange list chosen by the flange
             // argument.
             if (index == -1)
             {
                 if (flange == Flange.Web)
-                    index = gcw.Count;
+                    index = childRowsAileSup.Count;
                 else
-                    index = gcx.Count;
+                    index = childRowsAileInf.Count;
             }
 
             // The primary key is removed while rows are added and restored in the finally block,
@@ -54,9 +54,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         {
                             var newNestItemRow = new NestItem_Row(OptimizeCuttingViewTable.NestItemTable.GetTable());
                             newNestItemRow.NED_PRIORITY = nestDetRowList[i].NED_PRIORITY;
-                            newNestItemRow.BAR_ID = gcp.BAR_ID;
+                            newNestItemRow.BAR_ID = nestBarRow.BAR_ID;
                             newNestItemRow.NED_ID = nestDetRowList[i].NED_ID;
-                            newNestItemRow.ITM_ORD = gcv.Count + 1;
+                            newNestItemRow.ITM_ORD = childRows.Count + 1;
                             newNestItemRow.PCE_REV = nestDetRowList[i].PCE_REV;
                             if (optimizeCuttingViewTable.NestingRow != null)
                                 newNestItemRow.ITM_REV = optimizeCuttingViewTable.NestingRow.NES_NB_REV;
@@ -136,16 +136,16 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                             var indexItem = index + i;
                             if (optimizeCuttingItem.Flange == Flange.Web)
-                                gcw.Insert(index + i, optimizeCuttingItem);
+                                childRowsAileSup.Insert(index + i, optimizeCuttingItem);
                             else
                             {
-                                gcx.Insert(index + i, optimizeCuttingItem);
+                                childRowsAileInf.Insert(index + i, optimizeCuttingItem);
                                 // Flange items sit after all web items in the combined list, so
                                 // their position there is offset by the web count.
-                                indexItem = gcw.Count + index + i;
+                                indexItem = childRowsAileSup.Count + index + i;
                             }
 
-                            gcv.Insert(indexItem, optimizeCuttingItem);
+                            childRows.Insert(indexItem, optimizeCuttingItem);
                             list[i] = optimizeCuttingItem;
                             if (flag21 == false)
                                 nestDetRowList[i].QTY_USE = nestDetRowList[i].QTY_USE.ToInt32(0) + (f > 0 ? (f * BAR_QTY.ToInt32(0)) : BAR_QTY.ToInt32(0));
@@ -182,10 +182,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
             if (IsCutToLength)
             {
                 var maxValue = BAR_QTY.ToInt32(0);
-                if (gcv.Count > 0)
+                if (childRows.Count > 0)
                 {
-                    var remainQty = gcv[0].NestDetRow.NED_QTY.ToInt32(0) - gcv[0].NestDetRow.QTY_USE.ToInt32(0);
-                    var itmQty = gcv[0].BAR_QTY.ToInt32(0);
+                    var remainQty = childRows[0].NestDetRow.NED_QTY.ToInt32(0) - childRows[0].NestDetRow.QTY_USE.ToInt32(0);
+                    var itmQty = childRows[0].BAR_QTY.ToInt32(0);
 
                     // Cut-to-length looks only at the first item. For example, BAR_QTY 2, 7
                     // remaining and item BAR_QTY 3 give 2 + floor(7/3) = 4.
@@ -202,19 +202,19 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 result = barQty + maxValue;
                 var calculValues = new Dictionary<Nestdet_Row, int>();
                 var i = 0;
-                if (gcv.Count > 0)
+                if (childRows.Count > 0)
                 {
                     // Item quantities are summed per nest detail row, because several items can
                     // draw on the same row.
                     do
                     {
-                        if (calculValues.ContainsKey(gcv[i].NestDetRow))
-                            calculValues[gcv[i].NestDetRow] = calculValues[gcv[i].NestDetRow] + gcv[i].BAR_QTY.ToInt32(0);
+                        if (calculValues.ContainsKey(childRows[i].NestDetRow))
+                            calculValues[childRows[i].NestDetRow] = calculValues[childRows[i].NestDetRow] + childRows[i].BAR_QTY.ToInt32(0);
                         else
-                            calculValues.Add(gcv[i].NestDetRow, gcv[i].BAR_QTY.ToInt32(0));
+                            calculValues.Add(childRows[i].NestDetRow, childRows[i].BAR_QTY.ToInt32(0));
 
                         i++;
-                    } while (i < gcv.Count);
+                    } while (i < childRows.Count);
 
                     foreach (var item in calculValues)
                     {

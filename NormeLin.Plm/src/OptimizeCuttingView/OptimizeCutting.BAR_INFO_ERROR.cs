@@ -97,11 +97,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     if (superTooltipInfo == null)
                     {
                         superTooltipInfo = new SuperTooltipInfo();
-                        superTooltipInfo.HeaderText = gcp.BAR_CHK.ToString();
+                        superTooltipInfo.HeaderText = nestBarRow.BAR_CHK.ToString();
                         superTooltipInfo.BodyText = string.Empty;
                         NestBar_Pb_Grugeage_Row[] grugeageRows =
                             OptimizeCuttingViewTable.NestBarPbGrugeageTable.Select(
-                                string.Format("NCST_2SIDE_2.LNest.False.Horizontal.199046", gcp.BAR_ID));
+                                string.Format("NCST_2SIDE_2.LNest.False.Horizontal.199046", nestBarRow.BAR_ID));
                         int indexerPb_Grugeage = 0;
                         while (indexerPb_Grugeage < grugeageRows.Length)
                         {
@@ -149,7 +149,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gcp.BAR_EXPORT.ToBoolean(true))
+                if (nestBarRow.BAR_EXPORT.ToBoolean(true))
                 {
                     return 0;
                 }
@@ -158,98 +158,98 @@ namespace NormeLin.Plm.OptimizeCuttingView
         }
         public override object ROW_ID
         {
-            get { return gcp.BAR_ID; }
+            get { return nestBarRow.BAR_ID; }
         }
         public object BAR_THK
         {
-            get { return gcp.BAR_THK; }
+            get { return nestBarRow.BAR_THK; }
         }
         public object BAR_NOTCH
         {
-            get { return gcp.BAR_NOTCH; }
+            get { return nestBarRow.BAR_NOTCH; }
         }
         public object BAR_SAWING_MACRO
         {
             get
             {
-                return gcp.BAR_SAWING_MACRO;
+                return nestBarRow.BAR_SAWING_MACRO;
             }
         }
         public object BAR_SC
         {
             get
             {
-                return gcp.BAR_SC;
+                return nestBarRow.BAR_SC;
             }
             set
             {
-                gcp.BAR_SC = value;
+                nestBarRow.BAR_SC = value;
             }
         }
         public object BAR_SL
         {
             get
             {
-                return gcp.BAR_SL;
+                return nestBarRow.BAR_SL;
             }
             set
             {
-                gcp.BAR_SL = value;
+                nestBarRow.BAR_SL = value;
             }
         }
         public object BAR_SRS
         {
             get
             {
-                return gcp.BAR_SRS;
+                return nestBarRow.BAR_SRS;
             }
             set
             {
-                gcp.BAR_SRS = value;
+                nestBarRow.BAR_SRS = value;
             }
         }
         public object BAR_SP
         {
             get
             {
-                return gcp.BAR_SP;
+                return nestBarRow.BAR_SP;
             }
             set
             {
-                gcp.BAR_SP = value;
+                nestBarRow.BAR_SP = value;
             }
         }
         public object BAR_ASL
         {
             get
             {
-                return gcp.BAR_ASL;
+                return nestBarRow.BAR_ASL;
             }
             set
             {
-                gcp.BAR_ASL = value;
+                nestBarRow.BAR_ASL = value;
             }
         }
         public object BAR_TEC
         {
             get
             {
-                return gcp.BAR_TEC;
+                return nestBarRow.BAR_TEC;
             }
             set
             {
-                gcp.BAR_TEC = value;
+                nestBarRow.BAR_TEC = value;
             }
         }
         public object BAR_PRC
         {
             get
             {
-                return gcp.BAR_PRC;
+                return nestBarRow.BAR_PRC;
             }
             set
             {
-                gcp.BAR_PRC = value;
+                nestBarRow.BAR_PRC = value;
             }
         }
         public override object BDN_ID
@@ -268,9 +268,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (!CompareFunctions.NullOrDbNull(gcp.BAR_R90))
+                if (!CompareFunctions.NullOrDbNull(nestBarRow.BAR_R90))
                 {
-                    if (gcp.BAR_R90.ToString().Trim() != "NCST_2SIDE_2.LNest.False.Horizontal.198903")
+                    if (nestBarRow.BAR_R90.ToString().Trim() != "NCST_2SIDE_2.LNest.False.Horizontal.198903")
                     {
                         return "NCST_2SIDE_2.LNest.False.Horizontal.198964";
                     }
@@ -285,7 +285,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 {
                     if (R90Forced == false)
                     {
-                        gcp.BAR_R90 = value.ToInt32(0);
+                        nestBarRow.BAR_R90 = value.ToInt32(0);
                     }
                 }
             }
@@ -310,7 +310,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                return gcp.BAR_RIB_MAX;
+                return nestBarRow.BAR_RIB_MAX;
             }
         }
 
@@ -345,11 +345,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
             get
             {
                 BarState returnValue = BarState.Normal;
-                if (gcp != null)
+                if (nestBarRow != null)
                 {
-                    // The state is read as an int from a named column of gcp, with 0 when it
-                    // cannot be converted. It is Normal when gcp is null.
-                    returnValue = (BarState)gcp["NCST_2SIDE_2.LNest.False.Horizontal.198868"].ToInt32(0);
+                    // The state is read as an int from a named column of nestBarRow, with 0 when it
+                    // cannot be converted. It is Normal when nestBarRow is null.
+                    returnValue = (BarState)nestBarRow["NCST_2SIDE_2.LNest.False.Horizontal.198868"].ToInt32(0);
                 }
                 return returnValue;
             }
@@ -390,9 +390,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gcr != null)
+                if (profileRow != null)
                 {
-                    return gcr.PRF_NAM;
+                    return profileRow.PRF_NAM;
                 }
                 return DBNull.Value;
             }
@@ -401,9 +401,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gcs != null)
+                if (materialRow != null)
                 {
-                    return gcs.MAT_NAM;
+                    return materialRow.MAT_NAM;
                 }
                 return DBNull.Value;
             }
@@ -412,23 +412,23 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gct != null)
+                if (treatmentRow != null)
                 {
-                    return gct.TRT_NOM;
+                    return treatmentRow.TRT_NOM;
                 }
                 return DBNull.Value;
             }
         }
         /// <summary>
-        /// CNC values read as 0 when gcp is null or the field cannot be converted.
+        /// CNC values read as 0 when nestBarRow is null or the field cannot be converted.
         /// </summary>
         public double CNC_SP
         {
             get
             {
-                if (gcp != null)
+                if (nestBarRow != null)
                 {
-                    return gcp.BAR_SP.ToDouble(0.0);
+                    return nestBarRow.BAR_SP.ToDouble(0.0);
                 }
                 return 0;
             }
@@ -437,9 +437,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gcp != null)
+                if (nestBarRow != null)
                 {
-                    return gcp.BAR_RUB.ToDouble(0.0);
+                    return nestBarRow.BAR_RUB.ToDouble(0.0);
                 }
                 return 0;
             }
@@ -448,9 +448,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gcp != null)
+                if (nestBarRow != null)
                 {
-                    return gcp.BAR_SBUT.ToDouble(0.0);
+                    return nestBarRow.BAR_SBUT.ToDouble(0.0);
                 }
                 return 0;
             }
@@ -459,9 +459,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gcp != null)
+                if (nestBarRow != null)
                 {
-                    return gcp.BAR_LUR.ToDouble(0.0);
+                    return nestBarRow.BAR_LUR.ToDouble(0.0);
                 }
                 return 0;
             }
@@ -470,9 +470,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gcp != null)
+                if (nestBarRow != null)
                 {
-                    return gcp.BAR_DMINSTZ.ToDouble(0.0);
+                    return nestBarRow.BAR_DMINSTZ.ToDouble(0.0);
                 }
                 return 0;
             }
@@ -481,9 +481,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (gcp != null)
+                if (nestBarRow != null)
                 {
-                    return gcp.BAR_SUPN.ToInt32(0);
+                    return nestBarRow.BAR_SUPN.ToInt32(0);
                 }
                 return 0;
             }
@@ -620,23 +620,23 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                // Unlike the CNC_NOTCH getters, there is no null check on gcp here.
-                return gcp.BAR_DMINSTZ.ToDouble(0.0);
+                // Unlike the CNC_NOTCH getters, there is no null check on nestBarRow here.
+                return nestBarRow.BAR_DMINSTZ.ToDouble(0.0);
             }
             set
             {
-                gcp.BAR_DMINSTZ = value;
+                nestBarRow.BAR_DMINSTZ = value;
             }
         }
         public object BAR_LOC
         {
             get
             {
-                return gcp.BAR_LOC;
+                return nestBarRow.BAR_LOC;
             }
             set
             {
-                gcp.BAR_LOC = value;
+                nestBarRow.BAR_LOC = value;
             }
         }
         /// <summary>
@@ -653,9 +653,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 var packet = 0;
                 if (flag22)
                 {
-                    if (gcr != null)
+                    if (profileRow != null)
                     {
-                        if (gcp.BAR_CTL.ToInt32(0) != 1)
+                        if (nestBarRow.BAR_CTL.ToInt32(0) != 1)
                         {
                             if (intList.Count > 0)
                             {
@@ -663,7 +663,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 var linearLig = default(LinearNestingBreakTooling);
                                 // Any single failing piece disqualifies the whole bar, so the loop
                                 // breaks at the first failure.
-                                foreach (OptimizeCuttingItem lig in gcv)
+                                foreach (OptimizeCuttingItem lig in childRows)
                                 {
                                     // When DtPartOKForPacket is null this check is skipped and
                                     // pieces are not filtered by it.
@@ -700,20 +700,20 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                         }
                                     }
                                 }
-                                if (packetOk && gcv.Count > 0)
+                                if (packetOk && childRows.Count > 0)
                                 {
                                     // The packet saw parameter doubleValue19 replaces BAR_SP only when it is
                                     // above 0.01 and BAR_SP is not forced (BAR_FORC_PRM is 0).
                                     if (doubleValue19 > 0.01)
                                     {
-                                        if (gcp.BAR_FORC_PRM.ToInt32(0) == 0)
+                                        if (nestBarRow.BAR_FORC_PRM.ToInt32(0) == 0)
                                         {
                                             // The write happens inside a suspend scope on suspendManager, and
                                             // the length is recomputed after it with
                                             // ComputeLength.
                                             using (suspendManager.StartSuspend())
                                             {
-                                                gcp.BAR_SP = doubleValue19;
+                                                nestBarRow.BAR_SP = doubleValue19;
                                             }
                                             ComputeLength(false, false);
                                             // If the packet setting leaves a negative remain, the
@@ -725,7 +725,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                                 packetOk = false;
                                                 using (suspendManager.StartSuspend())
                                                 {
-                                                    gcp.BAR_SP = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "NCST_2SIDE_2.LNest.False.Horizontal.198798", WsParamType.Numeric);
+                                                    nestBarRow.BAR_SP = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "NCST_2SIDE_2.LNest.False.Horizontal.198798", WsParamType.Numeric);
                                                 }
                                                 ComputeLength(false, false);
                                             }

@@ -30,11 +30,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public object BDL_WDT
         {
-            get => gcu?.BDL_WDT;
+            get => bundleRow?.BDL_WDT;
             set
             {
-                if (gcu == null) return;
-                gcu.BDL_WDT = value;
+                if (bundleRow == null) return;
+                bundleRow.BDL_WDT = value;
                 OnPropertyChanged(nameof(BDL_WDT));
             }
         }
@@ -44,11 +44,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public object BDL_HEI
         {
-            get => gcu?.BDL_HEI;
+            get => bundleRow?.BDL_HEI;
             set
             {
-                if (gcu == null) return;
-                gcu.BDL_HEI = value;
+                if (bundleRow == null) return;
+                bundleRow.BDL_HEI = value;
                 OnPropertyChanged(nameof(BDL_HEI));
             }
         }
@@ -58,11 +58,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public object BDL_QTY_WDT
         {
-            get => gcu?.BDL_QTY_WDT;
+            get => bundleRow?.BDL_QTY_WDT;
             set
             {
-                if (gcu == null) return;
-                gcu.BDL_QTY_WDT = value;
+                if (bundleRow == null) return;
+                bundleRow.BDL_QTY_WDT = value;
                 OnPropertyChanged(nameof(BDL_QTY_WDT));
             }
         }
@@ -72,11 +72,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public object BDL_QTY_HEI
         {
-            get => gcu?.BDL_QTY_HEI;
+            get => bundleRow?.BDL_QTY_HEI;
             set
             {
-                if (gcu == null) return;
-                gcu.BDL_QTY_HEI = value;
+                if (bundleRow == null) return;
+                bundleRow.BDL_QTY_HEI = value;
                 OnPropertyChanged(nameof(BDL_QTY_HEI));
             }
         }
@@ -91,7 +91,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // Child rows share the monitor list of their parent row so both show the same
                 // feedback.
                 if (ParentOptimizeCutting != null)
-                    return gcl.processingMonitorView;
+                    return parentOptimizeCutting.processingMonitorView;
                 return processingMonitorView;
             }
         }
@@ -114,8 +114,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // Cut-to-length applies only to top-level rows whose control code is 1 or 3; child
                 // rows always report false.
-                if (gcp != null)
-                    return (ParentOptimizeCutting == null) && (gcp.BAR_CTL.ToInt32(0) == 1 || gcp.BAR_CTL.ToInt32(0) == 3);
+                if (nestBarRow != null)
+                    return (ParentOptimizeCutting == null) && (nestBarRow.BAR_CTL.ToInt32(0) == 1 || nestBarRow.BAR_CTL.ToInt32(0) == 3);
                 return false;
             }
         }
@@ -147,7 +147,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 {
                     // The sign of the raw scrap chooses the text: a negative stored scrap reports
                     // a negative loss, otherwise the active remain went negative through waste.
-                    if (gcp.BAR_CHU.ToDouble(0) < 0)
+                    if (nestBarRow.BAR_CHU.ToDouble(0) < 0)
                         return TradWord("ERR_PERTE_NEG");
                     return TradWord("ERR_PERTE_POS");
                 }
@@ -155,7 +155,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 if (flag29)
                     return TradWord("TOC_SYNC_ER");
 
-                if (gcp.BAR_NO_VALID.ToInt32(0) == 1)
+                if (nestBarRow.BAR_NO_VALID.ToInt32(0) == 1)
                 {
                     if (objectValue01 != null)
                         return objectValue01.ToString();
@@ -182,7 +182,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // Active remain is the recut remnant computed from the stored scrap minus the total
             // waste of the row; with scrap 120 and total waste 150 the result is -30, which
             // triggers the errors.
-            return linearNestingParameters.GetActiveRemain(gcp.BAR_CHU.ToDouble(0)) - BAR_TOTAL_WASTE.ToDouble(0); 
+            return linearNestingParameters.GetActiveRemain(nestBarRow.BAR_CHU.ToDouble(0)) - BAR_TOTAL_WASTE.ToDouble(0); 
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         if (GetActiveRemain() < 0)
                         {
-                            if (gcp.BAR_CHU.ToDouble(0) < 0)
+                            if (nestBarRow.BAR_CHU.ToDouble(0) < 0)
                                 return TradWord("ERR_RES_NEG");
 
                             return TradWord("ERR_PERTE_OPT");
@@ -232,9 +232,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // The value is resolved once per row and cached; a missing workstation leaves the
                 // cache empty so the property reads false until a station is set.
-                if (nullableFlag == null && gcp.WS_ID != DBNull.Value)
+                if (nullableFlag == null && nestBarRow.WS_ID != DBNull.Value)
                 {
-                    object obj = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "TYPE_COUPE_INDEXE", WsParamType.Numeric);
+                    object obj = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "TYPE_COUPE_INDEXE", WsParamType.Numeric);
                     // The first parameter decides alone when it yields a number, even if that
                     // number is not 1; the second parameter is consulted only when the first is
                     // absent or not numeric.
@@ -244,7 +244,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     }
                     else
                     {
-                        obj = optimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "TYPE_COUPE_INDEXE_2", WsParamType.Numeric);
+                        obj = optimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "TYPE_COUPE_INDEXE_2", WsParamType.Numeric);
                         if (obj != null && obj is double && (double)obj == 1)
                         {
                             nullableFlag = new bool?(true);
@@ -268,11 +268,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // ISO 3D cutting requires both 3D cutting on the station and an ISO value on the
                 // bar.
-                return Is3DCutting == true && gcp.BAR_ISO != DBNull.Value;
+                return Is3DCutting == true && nestBarRow.BAR_ISO != DBNull.Value;
             }
         }
 
-        public override object NST_CTL => gcp.BAR_CTL.ToInt32(0);
+        public override object NST_CTL => nestBarRow.BAR_CTL.ToInt32(0);
 
         /// <summary>
         /// Propriété expand pour la nomenclature arborescente
@@ -283,7 +283,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // An empty or missing child list shows no expander at all; otherwise the state
                 // flag picks the icon.
-                if (gcv != null && gcv.Count > 0)
+                if (childRows != null && childRows.Count > 0)
                 {
                     if (flag01)
                         return "expander";
@@ -295,9 +295,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // Only a real change between the two expander states triggers an expand or
                 // collapse, so setting the current state again does nothing.
-                if (gcv != null
+                if (childRows != null
                 && value != null
-                && this.gcv.Count > 0
+                && this.childRows.Count > 0
                 && value != DBNull.Value)
                 {
                     string str1 = "";
@@ -327,8 +327,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (CompareFunctions.NullOrDbNull(gcp.BAR_IDT) == false)
-                    return gcp.BAR_IDT.ToInt32(0);
+                if (CompareFunctions.NullOrDbNull(nestBarRow.BAR_IDT) == false)
+                    return nestBarRow.BAR_IDT.ToInt32(0);
                 // An empty string instead of DBNull is returned so the grid shows a blank cell.
                 return "";
             }
@@ -338,14 +338,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                if (!CompareFunctions.NullOrDbNull(gcp.BAR_IDT))
+                if (!CompareFunctions.NullOrDbNull(nestBarRow.BAR_IDT))
                 {
                     // Order bundles display the bar id suffixed with the order, for example bar 12
                     // on order 7 shows "12-7".
-                    if (gcu != null)
-                        if (!gcu.BDL_ORD.IsNullOrDbNull() && gcu.BDL_TYP.ToEnumType<BundleType>() == BundleType.ORDER)
-                            return string.Format("{0}-{1}", gcp.BAR_IDT.ToInt32(0), gcu.BDL_ORD);
-                    return gcp.BAR_IDT.ToInt32(0);
+                    if (bundleRow != null)
+                        if (!bundleRow.BDL_ORD.IsNullOrDbNull() && bundleRow.BDL_TYP.ToEnumType<BundleType>() == BundleType.ORDER)
+                            return string.Format("{0}-{1}", nestBarRow.BAR_IDT.ToInt32(0), bundleRow.BDL_ORD);
+                    return nestBarRow.BAR_IDT.ToInt32(0);
                 }
                 return "";
             }
@@ -360,11 +360,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // For control code 4 the profile comes from the first nested piece when there is
                 // one, falling back to the stock profile.
-                if (gcp != null && gcp.BAR_CTL.ToInt32(0) == 4 )
+                if (nestBarRow != null && nestBarRow.BAR_CTL.ToInt32(0) == 4 )
                 {
-                    if (gcv != null && gcv.Count > 0)
+                    if (childRows != null && childRows.Count > 0)
                     {
-                        return gcv.ElementAt(0).NestDetRow.PRF_ID;
+                        return childRows.ElementAt(0).NestDetRow.PRF_ID;
                     }
                 }
                 return NestDorrevikRow.PRF_ID;
@@ -384,7 +384,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         int? profilEqualityByNum = optimizeCuttingViewTable.ProfileEqualityTable.FindEquality(NestDorrevikRow.PRF_ID.ToInt32(0));
 
-                        if (!optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit.Equals(gcr.PRF_UNI.ToEnumType<Unite>()) && profilEqualityByNum.HasValue)
+                        if (!optimizeCuttingViewTable.NestDorrevikTable.DisplayUnit.Equals(profileRow.PRF_UNI.ToEnumType<Unite>()) && profilEqualityByNum.HasValue)
                         {
                             secondProfileRow = optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(profilEqualityByNum.Value);
                         }
@@ -425,13 +425,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public override object WS_ID
         {
-            get { return gcp.WS_ID; }
+            get { return nestBarRow.WS_ID; }
             set
             {
                 // The update runs when the null state changes or the numeric id differs, so a null
                 // and a zero id are still treated as different.
-                if (CompareFunctions.NullOrDbNull(gcp.WS_ID) != CompareFunctions.NullOrDbNull(value)
-                || gcp.WS_ID.ToInt32(0) != value.ToInt32(0))
+                if (CompareFunctions.NullOrDbNull(nestBarRow.WS_ID) != CompareFunctions.NullOrDbNull(value)
+                || nestBarRow.WS_ID.ToInt32(0) != value.ToInt32(0))
                 {
                     ApplyWorkstation(value);
                 }
@@ -483,12 +483,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public override object BAR_QTY
         {
-            get { return gcp.BAR_QTY; }
+            get { return nestBarRow.BAR_QTY; }
             set
             {
                 // Quantity is compared as integers, so values that convert to the same integer
                 // cause no update.
-                if (gcp.BAR_QTY.ToInt32(0) != value.ToInt32(0))
+                if (nestBarRow.BAR_QTY.ToInt32(0) != value.ToInt32(0))
                 {
                     SetQuantity(value.ToInt32(0));
                 }
@@ -529,9 +529,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // In recut mode, or incremental mode where this bar is itself a recut, the recut
                 // scrap replaces the stored scrap.
                 if (optimizeCuttingViewTable.NestingType == NestingType.RECUT
-                || (optimizeCuttingViewTable.NestingType == NestingType.INCREMENTAL && GetNestingType(gcp) == NestingType.RECUT))
+                || (optimizeCuttingViewTable.NestingType == NestingType.INCREMENTAL && GetNestingType(nestBarRow) == NestingType.RECUT))
                     return doubleValue01;
-                return gcp.BAR_CHU;
+                return nestBarRow.BAR_CHU;
             }
         }
 
@@ -579,10 +579,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public override object BAR_RMQ
         {
-            get { return gcp.BAR_RMQ; }
+            get { return nestBarRow.BAR_RMQ; }
             set
             {
-                gcp.BAR_RMQ = value;
+                nestBarRow.BAR_RMQ = value;
             }
         }
 
@@ -654,8 +654,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public override object BAR_GUID
         {
-            get { return gcp.BAR_GUID; }
-            set { gcp.BAR_GUID = value; }
+            get { return nestBarRow.BAR_GUID; }
+            set { nestBarRow.BAR_GUID = value; }
         }
 
         /// <summary>
@@ -663,8 +663,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public override object BAR_STAGE
         {
-            get { return gcp.BAR_STAGE; }
-            set { gcp.BAR_STAGE = value; }
+            get { return nestBarRow.BAR_STAGE; }
+            set { nestBarRow.BAR_STAGE = value; }
         }
 
         /// <summary>
@@ -672,8 +672,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public override object BAR_FRONT_WASTE
         {
-            get { return gcp.BAR_FRONT_WASTE; }
-            set { gcp.BAR_FRONT_WASTE = value; }
+            get { return nestBarRow.BAR_FRONT_WASTE; }
+            set { nestBarRow.BAR_FRONT_WASTE = value; }
         }
 
         /// <summary>
@@ -681,8 +681,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public override object BAR_TOTAL_WASTE
         {
-            get { return gcp.BAR_TOTAL_WASTE; }
-            set { gcp.BAR_TOTAL_WASTE = value; }
+            get { return nestBarRow.BAR_TOTAL_WASTE; }
+            set { nestBarRow.BAR_TOTAL_WASTE = value; }
         }
 
         /// <summary>
@@ -690,8 +690,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public override object BAR_LENGTH_USED
         {
-            get { return gcp.BAR_LENGTH_USED; }
-            set { gcp.BAR_LENGTH_USED = value; }
+            get { return nestBarRow.BAR_LENGTH_USED; }
+            set { nestBarRow.BAR_LENGTH_USED = value; }
         }
 
         /// <summary>
@@ -701,7 +701,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             // A locally set value overrides the stored one; setting it never writes back to the
             // bar row.
-            get { return objectValue02 ?? gcp.BAR_NEED_RECALC; }
+            get { return objectValue02 ?? nestBarRow.BAR_NEED_RECALC; }
             set { objectValue02 = value; }
         }
 
@@ -714,13 +714,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 // Any positive priority is shown as 1, while the setter stores the given value
                 // unchanged.
-                if (gcp.BAR_FORC_PRM.ToInt32(0) > 0)
+                if (nestBarRow.BAR_FORC_PRM.ToInt32(0) > 0)
                     return 1;
                 return 0;
             }
             set
             {
-                gcp.BAR_FORC_PRM = value;
+                nestBarRow.BAR_FORC_PRM = value;
             }
         }
 

@@ -30,7 +30,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     case SousBarreTyp.Macro:
                     {
                         nestBar.BAR_STATE = 0;
-                        part.BuildCamForTToI_Macro(subBar.GetPartManagerMacro(), gcr,
+                        part.BuildCamForTToI_Macro(subBar.GetPartManagerMacro(), profileRow,
                             optimizeCuttingViewTable.PartToolTable, 0, camFromManager, ggz, gha, ghb, ghc);
                         return;
                     }
@@ -38,7 +38,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         nestBar.BAR_STATE = 1;
                         subBar.GetPartManagerLeadCut(out var firstManagers, out var secondManagers);
-                        part.BuildCamForTToI_LeadCut(firstManagers, secondManagers, linearNestingParameters.Sl, gcr,
+                        part.BuildCamForTToI_LeadCut(firstManagers, secondManagers, linearNestingParameters.Sl, profileRow,
                             optimizeCuttingViewTable.PartToolTable, 0, ggz, gha, ghb, ghc, ghd, camFromManager);
                         return;
                     }
@@ -77,7 +77,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             camBreak.cut[0, 1] = frontAngle;
                         else
                             camBreak.cut[0, 1] = backAngle;
-                        part.BuildCamForTToI_Haunch(managers, gcr,
+                        part.BuildCamForTToI_Haunch(managers, profileRow,
                             optimizeCuttingViewTable.PartToolTable, 0, camBreak, camFromManager, flag13);
                         return;
                     }
@@ -93,14 +93,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 {
                     nestBar.BAR_STATE = 0;
                     part.BuildCamForGroupMacroMacro(subBar.GroupMacro,
-                        gcr, optimizeCuttingViewTable.PartToolTable, 0, camFromManager);
+                        profileRow, optimizeCuttingViewTable.PartToolTable, 0, camFromManager);
                 }
             }
         }
 
         /// <summary>
         /// Returns the single haunch sub-bar, creating and registering it the first time. It is
-        /// created only when sousBarreObjects is empty, gcv has items and gcx is null or empty. Otherwise it
+        /// created only when sousBarreObjects is empty, childRows has items and childRowsAileInf is null or empty. Otherwise it
         /// returns null, or the sub-bar already stored at sousBarreObjects[0].
         /// </summary>
         private SousBar GetOrCreateHaunchSubBar(out bool created)
@@ -110,11 +110,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             if (sousBarreObjects.Count == 0)
             {
-                if (((Collection<OptimizeCuttingItem>)gcv).Count > 0)
+                if (((Collection<OptimizeCuttingItem>)childRows).Count > 0)
                 {
-                    if (gcx == null || ((Collection<OptimizeCuttingItem>)gcx).Count == 0)
+                    if (childRowsAileInf == null || ((Collection<OptimizeCuttingItem>)childRowsAileInf).Count == 0)
                     {
-                        subBar = new SousBar(BarState.Haunch, gcr, linearNestingParameters);
+                        subBar = new SousBar(BarState.Haunch, profileRow, linearNestingParameters);
                         var barIndex = 0;
                         subBar.Ord = AssignNestBarRow(subBar, ref barIndex, out created);
 
@@ -146,10 +146,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             if (subBar != null)
             {
-                // Items are rebuilt from gcv on every call, so a sub-bar that is reused always
-                // matches the current gcv content.
+                // Items are rebuilt from childRows on every call, so a sub-bar that is reused always
+                // matches the current childRows content.
                 subBar.Items.Clear();
-                foreach (OptimizeCuttingItem item in gcv)
+                foreach (OptimizeCuttingItem item in childRows)
                 {
                     subBar.Items.Add(item);
                 }
@@ -164,19 +164,19 @@ namespace NormeLin.Plm.OptimizeCuttingView
         }
 
         /// <summary>
-        /// Splits the items into lead-cut sub-bars. Each T item in gcw is paired with its matching
-        /// trim end cut in gcx, walking gdc from firstTrim onward. trimOffset only moves forward,
+        /// Splits the items into lead-cut sub-bars. Each T item in childRowsAileSup is paired with its matching
+        /// trim end cut in childRowsAileInf, walking linearNestingManager from firstTrim onward. trimOffset only moves forward,
         /// so each trim item is taken once and in order.
         /// </summary>
         private void SplitLeadCutSubBars()
         {
             var barIndex = 0; //verif ord de reconstitution
             var firstTrim = -1; //index du premier trim end cut dans optimizeItemCollection
-            if (((Collection<OptimizeCuttingItem>)gcx).Count > 0)
+            if (((Collection<OptimizeCuttingItem>)childRowsAileInf).Count > 0)
             {
                 // firstTrim stays -1 when there are no trim items, and the pairing tests then
                 // skip pairing.
-                firstTrim = gdc.GetFirstItem(((Collection<OptimizeCuttingItem>)gcx)[0], Flange.Sup);
+                firstTrim = linearNestingManager.GetFirstItem(((Collection<OptimizeCuttingItem>)childRowsAileInf)[0], Flange.Sup);
             }
 
             var trimOffset = 0; //offset sur la liste des groups trim end cut
@@ -184,18 +184,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             SousBar subBar = null;
             var ord = 0;
-            foreach (OptimizeCuttingItem item in gcw)
+            foreach (OptimizeCuttingItem item in childRowsAileSup)
             {
                 if (item.NestDetRow.IsT())
                 {
-                    var itemIndex = gdc.GetFirstItem(item);
+                    var itemIndex = linearNestingManager.GetFirstItem(item);
                     if (item.NestDetRow.MacroHaunch == null)
                     {
                         switch (splitT)
                         {
                             case SplitT.Regular:
                             {
-                                subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
+                                subBar = new SousBar(BarState.LeadCut, profileRow, linearNestingParameters);
                                 subBar.Ord = AssignNestBarRow(subBar, ref barIndex);
                                 // When no stored order is available, the sub-bar gets the next
                                 // negative number: -1, -2 and so on. A stored order n sets the
@@ -213,15 +213,15 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                                 sousBarreObjects.Add(subBar);
                                 subBar.Items.Add(item);
-                                if (firstTrim >= 0 && firstTrim + trimOffset < gdc.Count)
+                                if (firstTrim >= 0 && firstTrim + trimOffset < linearNestingManager.Count)
                                 {
                                     // A trim item joins this sub-bar only when it sits at exactly
                                     // the same linear location as the T item.
-                                    if (gdc[firstTrim + trimOffset].LinearLocation
-                                        == gdc[itemIndex].LinearLocation)
+                                    if (linearNestingManager[firstTrim + trimOffset].LinearLocation
+                                        == linearNestingManager[itemIndex].LinearLocation)
                                     {
                                         //prend le pendant aussi
-                                        subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                                        subBar.Items.Add(((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset]);
                                         trimOffset++;
                                     }
                                 }
@@ -240,16 +240,16 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 // item begins past the last trim's end plus BAR_SL, or when the
                                 // next trim starts within 0.01 of this item.
                                 if (subBar == null || firstTrim < 0 ||
-                                    (firstTrim + trimOffset == gdc.Count
-                                     && gdc[itemIndex].LinearLocation >=
-                                     gdc[firstTrim + trimOffset - 1].LinearLocation
-                                     + ((Collection<OptimizeCuttingItem>)gcv)[firstTrim + trimOffset - 1].Length
-                                     + gcp.BAR_SL.ToDouble(0)
-                                     || firstTrim + trimOffset < gdc.Count && firstTrim >= 0
+                                    (firstTrim + trimOffset == linearNestingManager.Count
+                                     && linearNestingManager[itemIndex].LinearLocation >=
+                                     linearNestingManager[firstTrim + trimOffset - 1].LinearLocation
+                                     + ((Collection<OptimizeCuttingItem>)childRows)[firstTrim + trimOffset - 1].Length
+                                     + nestBarRow.BAR_SL.ToDouble(0)
+                                     || firstTrim + trimOffset < linearNestingManager.Count && firstTrim >= 0
                                      && Math.Abs(
-                                         gdc[firstTrim + trimOffset].LinearLocation - gdc[itemIndex].LinearLocation) < 0.01))
+                                         linearNestingManager[firstTrim + trimOffset].LinearLocation - linearNestingManager[itemIndex].LinearLocation) < 0.01))
                                 {
-                                    subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
+                                    subBar = new SousBar(BarState.LeadCut, profileRow, linearNestingParameters);
                                     subBar.Ord = AssignNestBarRow(subBar, ref barIndex, out rowCreated);
                                     if (subBar.Ord == 0)
                                     {
@@ -268,11 +268,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 subBar.Items.Add(item);
                                 // This takes every remaining trim that starts before this item
                                 // ends, so one half sub-bar can hold several trims.
-                                while (firstTrim >= 0 && firstTrim + trimOffset < gdc.Count
-                                       && gdc[firstTrim + trimOffset].LinearLocation < gdc[itemIndex].LinearLocation + item.Length)
+                                while (firstTrim >= 0 && firstTrim + trimOffset < linearNestingManager.Count
+                                       && linearNestingManager[firstTrim + trimOffset].LinearLocation < linearNestingManager[itemIndex].LinearLocation + item.Length)
                                 {
                                     //prend le pendant de la quille de coupe
-                                    subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                                    subBar.Items.Add(((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset]);
                                     trimOffset++;
                                 }
 
@@ -289,7 +289,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     }
 
                     var created = false;
-                    subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
+                    subBar = new SousBar(BarState.LeadCut, profileRow, linearNestingParameters);
                     subBar.Ord = AssignNestBarRow(subBar, ref barIndex, out created);
                     if (subBar.Ord == 0)
                     {
@@ -306,23 +306,23 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     subBar.BackBreak = item.BackBreak;
                     subBar.FrontBreak = item.FrontBreak;
                     //prend le pendant de la quille de coupe
-                    if (firstTrim >= 0 && firstTrim + trimOffset < gdc.Count)
+                    if (firstTrim >= 0 && firstTrim + trimOffset < linearNestingManager.Count)
                     {
                         // The positions are compared after subtracting DeltaLocationX from each. A
                         // difference under 0.01 counts as the same place.
-                        if (Math.Abs(gdc[firstTrim + trimOffset].LinearLocation
-                                     - gdc[firstTrim + trimOffset].DeltaLocationX
-                                     - (gdc[itemIndex].LinearLocation
-                                        - gdc[itemIndex].DeltaLocationX)) < 0.01)
+                        if (Math.Abs(linearNestingManager[firstTrim + trimOffset].LinearLocation
+                                     - linearNestingManager[firstTrim + trimOffset].DeltaLocationX
+                                     - (linearNestingManager[itemIndex].LinearLocation
+                                        - linearNestingManager[itemIndex].DeltaLocationX)) < 0.01)
                         {
-                            subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                            subBar.Items.Add(((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset]);
                             // Each end that is not machined takes the trim's opposite break. The
                             // trim's front faces this bar's back, and the trim's back faces this
                             // bar's front.
                             if (subBar.BackBreak.Type == PartBreakType.NotMachined)
-                                subBar.BackBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].FrontBreak;
+                                subBar.BackBreak = ((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset].FrontBreak;
                             if (subBar.FrontBreak.Type == PartBreakType.NotMachined)
-                                subBar.FrontBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].BackBreak;
+                                subBar.FrontBreak = ((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset].BackBreak;
 
                             trimOffset++;
                         }
@@ -336,7 +336,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     // An item that is not a T gets its own sub-bar, and never takes a row from
                     // sousBarreItems. subBar is reset afterwards so that a following Half split cannot add
                     // items to it.
-                    subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
+                    subBar = new SousBar(BarState.LeadCut, profileRow, linearNestingParameters);
                     ord--;
                     subBar.Ord = ord;
                     sousBarreObjects.Add(subBar);
@@ -347,20 +347,20 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
 
             //reste trim end cut s'il y en a non positionnée dans item.
-            while (firstTrim >= 0 && firstTrim + trimOffset < gdc.Count)
+            while (firstTrim >= 0 && firstTrim + trimOffset < linearNestingManager.Count)
             {
-                if (((Collection<OptimizeCuttingItem>)gcx)[trimOffset].NestDetRow.MacroHaunch == null)
+                if (((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset].NestDetRow.MacroHaunch == null)
                 {
                     switch (splitT)
                     {
                         case SplitT.Regular:
                         {
-                            subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
+                            subBar = new SousBar(BarState.LeadCut, profileRow, linearNestingParameters);
                             AssignNestBarRow(subBar, ref barIndex);
                             ord--;
                             subBar.Ord = ord;
                             sousBarreObjects.Add(subBar);
-                            subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                            subBar.Items.Add(((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset]);
                             trimOffset++;
                             AddSousBarItem(subBar);
                             break;
@@ -370,14 +370,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             var isNew = false;
                             var rowCreated = false;
                             // In Half mode, a trim starts a new sub-bar when there is no current
-                            // subBar, or past the end of the last gcw item plus Sl. Otherwise it
+                            // subBar, or past the end of the last childRowsAileSup item plus Sl. Otherwise it
                             // joins the current subBar.
-                            if (subBar == null || firstTrim > 0 && gdc[firstTrim + trimOffset].LinearLocation >=
-                                gdc[firstTrim - 1].LinearLocation
-                                + ((Collection<OptimizeCuttingItem>)gcw)[((Collection<OptimizeCuttingItem>)gcw).Count - 1].Length
+                            if (subBar == null || firstTrim > 0 && linearNestingManager[firstTrim + trimOffset].LinearLocation >=
+                                linearNestingManager[firstTrim - 1].LinearLocation
+                                + ((Collection<OptimizeCuttingItem>)childRowsAileSup)[((Collection<OptimizeCuttingItem>)childRowsAileSup).Count - 1].Length
                                 + linearNestingParameters.Sl)
                             {
-                                subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
+                                subBar = new SousBar(BarState.LeadCut, profileRow, linearNestingParameters);
                                 AssignNestBarRow(subBar, ref barIndex, out rowCreated);
                                 ord--;
                                 subBar.Ord = ord;
@@ -385,7 +385,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 isNew = true;
                             }
 
-                            subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                            subBar.Items.Add(((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset]);
                             trimOffset++;
                             if (isNew && subBar.Ord < 0 && rowCreated)
                                 AddSousBarItem(subBar);
@@ -399,14 +399,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
                 else
                 {
-                    subBar = new SousBar(BarState.LeadCut, gcr, linearNestingParameters);
+                    subBar = new SousBar(BarState.LeadCut, profileRow, linearNestingParameters);
                     AssignNestBarRow(subBar, ref barIndex);
                     ord--;
                     subBar.Ord = ord;
-                    subBar.BackBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].FrontBreak;
-                    subBar.FrontBreak = ((Collection<OptimizeCuttingItem>)gcx)[trimOffset].BackBreak;
+                    subBar.BackBreak = ((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset].FrontBreak;
+                    subBar.FrontBreak = ((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset].BackBreak;
                     sousBarreObjects.Add(subBar);
-                    subBar.Items.Add(((Collection<OptimizeCuttingItem>)gcx)[trimOffset]);
+                    subBar.Items.Add(((Collection<OptimizeCuttingItem>)childRowsAileInf)[trimOffset]);
                     AddSousBarItem(subBar);
                     trimOffset++;
                 }
@@ -417,7 +417,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             var items = new List<ILinearNestingItem>();
             foreach (ILinearNestingItem bar in sousBarreObjects)
                 items.Add(bar);
-            gcv.CalcNestdetBreakCollection(items);
+            childRows.CalcNestdetBreakCollection(items);
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         // barIndex carries across groups, so each group with more than one item
                         // tries to reuse the next entry of sousBarreItems.
-                        subBar = new SousBar(BarState.GroupMacro, gcr, linearNestingParameters, group);
+                        subBar = new SousBar(BarState.GroupMacro, profileRow, linearNestingParameters, group);
                         subBar.Ord = AssignNestBarRow(subBar, ref barIndex);
                         if (subBar.Ord == 0)
                         {
@@ -463,7 +463,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     else if (group.Count == 1)
                     {
                         var item = (OptimizeCuttingItem)group[0];
-                        subBar = new SousBar(BarState.GroupMacro, gcr, linearNestingParameters, group);
+                        subBar = new SousBar(BarState.GroupMacro, profileRow, linearNestingParameters, group);
                         ord--;
                         subBar.Ord = ord;
                         sousBarreObjects.Add(subBar);
@@ -478,7 +478,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             var items = new List<ILinearNestingItem>();
             foreach (ILinearNestingItem bar in sousBarreObjects)
                 items.Add(bar);
-            gcv.CalcNestdetBreakCollection(items);
+            childRows.CalcNestdetBreakCollection(items);
         }
 
         public NestBar_Row GetTrimCutSubBar()
@@ -528,14 +528,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     newBar.BAR_CTL = 1;
                 }
 
-                newBar.NES_ID = gcp.NES_ID;
+                newBar.NES_ID = nestBarRow.NES_ID;
                 if (optimizeCuttingViewTable.NestingRow != null)
                 {
                     newBar.BAR_REV = this.OptimizeCuttingViewTable.NestingRow.NES_NB_REV;
                 }
                 else
                 {
-                    var nesting = optimizeCuttingViewTable.NestingTable.FindPrimaryKey(gcp.NES_ID);
+                    var nesting = optimizeCuttingViewTable.NestingTable.FindPrimaryKey(nestBarRow.NES_ID);
                     if (nesting != null)
                     {
                         newBar.BAR_REV = nesting.NES_NB_REV;

@@ -51,15 +51,15 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             get
             {
-                // Trim-cut mode can be chosen only when this bar has a gcq and HaveT() is false,
+                // Trim-cut mode can be chosen only when this bar has a nestDorrevikRow and HaveT() is false,
                 // and at least one nested part has a secondary workstation that differs from its
                 // main WS_ID. A null or DBNull WS_ID_SEC does not count.
-                if ((this.gcq != null) && (this.HaveT() == PartBarState.No))
+                if ((this.nestDorrevikRow != null) && (this.HaveT() == PartBarState.No))
                 {
-                    for (int i = 0; i < gcv.Count; i++)
+                    for (int i = 0; i < childRows.Count; i++)
                     {
-                        if (gcv[i].NestDetRow.WS_ID_SEC.IsNullOrDbNull() == false &&
-                            gcv[i].NestDetRow.WS_ID_SEC.ToInt32(0) != gcv[i].NestDetRow.WS_ID.ToInt32(0))
+                        if (childRows[i].NestDetRow.WS_ID_SEC.IsNullOrDbNull() == false &&
+                            childRows[i].NestDetRow.WS_ID_SEC.ToInt32(0) != childRows[i].NestDetRow.WS_ID.ToInt32(0))
                             return true;
                     }
                     return false;
@@ -99,58 +99,58 @@ namespace NormeLin.Plm.OptimizeCuttingView
         public OptimizeCutting(OptimizeCuttingViewTable optimizeCuttingViewTable, NormeLin.Plm.NestBar.NestBar_Row nestBarRow, bool barIsInHandling, OptimizeCutting parentOptimizeCutting = null, bool suspendComputing = false, bool cutToLength = false)
             : base(optimizeCuttingViewTable)
         {
-            this.gcl = parentOptimizeCutting;
+            this.parentOptimizeCutting = parentOptimizeCutting;
             // init basic stuff
 
             this.suspendManager.IsSuspend = suspendComputing;
             this.SetNestBarRow(nestBarRow);
 
             // Linear nesting is set up when the table asks for it, or when the table leaves the
-            // type undefined and GetNestingType reports Linear for this bar's row. Otherwise linearNestingParameters and gdc are
+            // type undefined and GetNestingType reports Linear for this bar's row. Otherwise linearNestingParameters and linearNestingManager are
             // not created here.
             if ((this.optimizeCuttingViewTable.NestingType == NestingType.Linear)
                 || ((this.optimizeCuttingViewTable.NestingType == NestingType.Undefined)
-                    && (this.GetNestingType(this.gcp) == NestingType.Linear)))
+                    && (this.GetNestingType(this.nestBarRow) == NestingType.Linear)))
             {
                 // linearNesting
 
-                this.linearNestingParameters = this.gcp.GetLinearNestingParameters();
+                this.linearNestingParameters = this.nestBarRow.GetLinearNestingParameters();
                 // Without a workstation parameter table, the parameters stay as
                 // GetLinearNestingParameters returned them. Every value read below is keyed on the
                 // bar's WS_ID, and a missing or unparsable value falls back to the default given
                 // to its conversion.
                 if (this.OptimizeCuttingViewTable.WsParamTable != null)
                 {
-                    this.linearNestingParameters.SplitT = (SplitT)this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1329000), WSPARAM.WsParamType.Numeric).ToInt32(0);
+                    this.linearNestingParameters.SplitT = (SplitT)this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1329000), WSPARAM.WsParamType.Numeric).ToInt32(0);
                     this.splitT = this.linearNestingParameters.SplitT;
-                    this.linearNestingParameters.MinCutAngleOxy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331376), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.linearNestingParameters.MaxCutAngleOxy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330032), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.linearNestingParameters.MinCutAnglePlasma = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331560), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.linearNestingParameters.MaxCutAnglePlasma = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331556), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.linearNestingParameters.MaxCutLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1329989), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.linearNestingParameters.CommonCut = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330060), WSPARAM.WsParamType.Numeric).ToBoolean(false);
-                    this.linearNestingParameters.CommonCutWidth = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330709), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.linearNestingParameters.CommonCutAlways = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330091), WSPARAM.WsParamType.Numeric).ToBoolean(false);
-                    this.linearNestingParameters.SawingMacroPincherSide = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331706), WSPARAM.WsParamType.Numeric).ToBoolean(false);
-                    this.linearNestingParameters.MillingMacroLengthGroup = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330070), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                    this.linearNestingParameters.MachineType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331440), WSPARAM.WsParamType.Numeric).ToEnumType<MachineType>(MachineType.AxisX);
-                    this.CanChangeTechno = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1330075), WSPARAM.WsParamType.Numeric).ToEnumType<WksCuttingTechno>(WksCuttingTechno.Saw) == WksCuttingTechno.Plasma;
-                    this.linearNestingParameters.CheckUnloadLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331340), WSPARAM.WsParamType.Numeric).ToBoolean(false);
-                    this.linearNestingParameters.CheckUnloadLengthValue = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331568), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MinCutAngleOxy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1331376), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MaxCutAngleOxy = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1330032), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MinCutAnglePlasma = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1331560), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MaxCutAnglePlasma = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1331556), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MaxCutLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1329989), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.CommonCut = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1330060), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.CommonCutWidth = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1330709), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.CommonCutAlways = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1330091), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.SawingMacroPincherSide = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1331706), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.MillingMacroLengthGroup = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1330070), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                    this.linearNestingParameters.MachineType = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1331440), WSPARAM.WsParamType.Numeric).ToEnumType<MachineType>(MachineType.AxisX);
+                    this.CanChangeTechno = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1330075), WSPARAM.WsParamType.Numeric).ToEnumType<WksCuttingTechno>(WksCuttingTechno.Saw) == WksCuttingTechno.Plasma;
+                    this.linearNestingParameters.CheckUnloadLength = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1331340), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.CheckUnloadLengthValue = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1331568), WSPARAM.WsParamType.Numeric).ToDouble(0);
                     // Only the setting that matches the sawing macro type is read: a band-saw flag
                     // for 1, a numeric value for 2, and nothing for other values.
                     int sawingMacro = this.linearNestingParameters.SawingMacro;
                     if (sawingMacro == 1)
-                        this.linearNestingParameters.SawingMacroBandSaw = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1331304), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                        this.linearNestingParameters.SawingMacroBandSaw = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1331304), WSPARAM.WsParamType.Numeric).ToBoolean(false);
                     else if (sawingMacro == 2)
-                        this.linearNestingParameters.ValueSawingMacro = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1332229), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                        this.linearNestingParameters.ValueSawingMacro = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1332229), WSPARAM.WsParamType.Numeric).ToDouble(0);
 
-                    this.linearNestingParameters.CncSirio = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333228), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.linearNestingParameters.CncSirio = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1333228), WSPARAM.WsParamType.Numeric).ToBoolean(false);
                     // The two extra values are read only when the CncSirio flag is set.
                     if (this.linearNestingParameters.CncSirio == true)
                     {
-                        this.linearNestingParameters.Gen1349 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333222), WSPARAM.WsParamType.Numeric).ToDouble(0);
-                        this.linearNestingParameters.Gen1350 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1332998), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                        this.linearNestingParameters.Gen1349 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1333222), WSPARAM.WsParamType.Numeric).ToDouble(0);
+                        this.linearNestingParameters.Gen1350 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1332998), WSPARAM.WsParamType.Numeric).ToDouble(0);
                     }
                 }
                 // The brand must be set before the manager is built, because the manager receives
@@ -158,17 +158,17 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 if (wsRow != null)
                     this.linearNestingParameters.Brand = wsRow.WS_BRAND.ToEnumType<WorkstationBrand>(WorkstationBrand.Undefined);
                 // create manager
-                this.gdc = new LinearNestingManager<OptimizeCuttingItem>(this, linearNestingParameters, this.IsCutToLength || cutToLength, false);
+                this.linearNestingManager = new LinearNestingManager<OptimizeCuttingItem>(this, linearNestingParameters, this.IsCutToLength || cutToLength, false);
                 // The same parameter table is checked again after the manager is created. When it
                 // is missing, allowR90Value takes the resource default instead.
                 if (this.OptimizeCuttingViewTable.WsParamTable != null)
                 {
-                    this.allowR90Value = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333387), WSPARAM.WsParamType.Numeric).ToInt32(0);
-                    this.flag18 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), Resources.iwe(1333379), WSPARAM.WsParamType.Numeric).ToBoolean(false);
+                    this.allowR90Value = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1333387), WSPARAM.WsParamType.Numeric).ToInt32(0);
+                    this.flag18 = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), Resources.iwe(1333379), WSPARAM.WsParamType.Numeric).ToBoolean(false);
                     // When the flag18 flag is read as true for a category C profile, BAR_R90 on the
                     // bar row is forced to 1.
                     if ((this.flag18 == true) && ((this.ProfileCategorie == Profile_Category.C) || (this.ProfileCategorie == Profile_Category.C)))
-                        this.gcp.BAR_R90 = 1;
+                        this.nestBarRow.BAR_R90 = 1;
                 }
                 else
                     this.allowR90Value = Resources.iwe(1329093);
@@ -178,8 +178,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
 
             // These collections are created for every bar, whatever the nesting type.
-            this.gcx = new SortableBindingList<OptimizeCuttingItem>();
-            this.gcw = new SortableBindingList<OptimizeCuttingItem>();
+            this.childRowsAileInf = new SortableBindingList<OptimizeCuttingItem>();
+            this.childRowsAileSup = new SortableBindingList<OptimizeCuttingItem>();
             this.sousBarreItems = new List<NestItem.NestItem_Row>();
             this.sousBarreObjects = new List<SousBar> { };
             this.flag31 = barIsInHandling;
@@ -240,7 +240,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 optimizeCutting.BAR_U_MGT = NestBarRow.BAR_U_MGT;
                 // Each part on this bar is added again to the new bar, keeping its return state
                 // and quantity, so every copy carries the same nesting.
-                foreach (OptimizeCuttingItem optimizeCuttingItem in gcv)
+                foreach (OptimizeCuttingItem optimizeCuttingItem in childRows)
                 {
                     OptimizeCuttingItem newOptimizeCuttingItem = optimizeCutting.AddPart(optimizeCuttingItem.NestDetRow, -1, Flange.NotDefined, -1, false);
                     newOptimizeCuttingItem.ITM_RET = (int)optimizeCuttingItem.RetState;

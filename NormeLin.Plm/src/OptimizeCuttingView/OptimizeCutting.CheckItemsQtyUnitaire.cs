@@ -35,18 +35,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				{
 				var tmp = suspendManager.IsSuspend;
 				var changed = false;
-				// Iterates a snapshot because AddPart inserts into gcv during the loop; the index
+				// Iterates a snapshot because AddPart inserts into childRows during the loop; the index
 				// is re-read each pass since earlier inserts shift positions.
-				var items = gcv.ToArray();
+				var items = childRows.ToArray();
 				for (int i = 0; i < items.Length; i++)
 				{
 					var item = items[i];
-					var idx = gcv.IndexOf(item);
+					var idx = childRows.IndexOf(item);
 					if (item.Quantity > 1)
 					{
 						suspendManager.IsSuspend = false;
 						var qt = item.Quantity;
-						item.SetQtyUnitaire(gcp.BAR_QTY.ToInt32(0));
+						item.SetQtyUnitaire(nestBarRow.BAR_QTY.ToInt32(0));
 						// A piece of quantity 3 becomes one unit piece plus two added copies at
 						// its old index.
 						for (int c = 2; c <= qt; c++)
@@ -85,7 +85,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
 		private void init(bool forceRefresh = false)
 		{
-			wsRow = OptimizeCuttingViewTable.WsTable.FindPrimaryKey(gcp.WS_ID.ToInt32(0));
+			wsRow = OptimizeCuttingViewTable.WsTable.FindPrimaryKey(nestBarRow.WS_ID.ToInt32(0));
 
 			if (forceRefresh == false)
 			{
@@ -101,8 +101,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			{
 				dataView01 = new DataView(OptimizeCuttingViewTable.WsCutParamsetTable.GetTable());
 				dataView02 = new DataView(OptimizeCuttingViewTable.WsHoleParamsetTable.GetTable());
-				dataView01.RowFilter = lm.iwe(1396395) + gcp.WS_ID;
-				dataView02.RowFilter = lm.iwe(1396395) + gcp.WS_ID;
+				dataView01.RowFilter = lm.iwe(1396395) + nestBarRow.WS_ID;
+				dataView02.RowFilter = lm.iwe(1396395) + nestBarRow.WS_ID;
 				wsType = (ValvoNia.Base.WorkstationType.WsType)wsRow.WS_TYP.ToInt32(0);
 			}
 			else {
@@ -114,8 +114,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
 		public void ReInitWsParams()
 		{
-			ApplyWorkstation(gcp.WS_ID);
-			gcp.BAR_FORC_PRM = 0;
+			ApplyWorkstation(nestBarRow.WS_ID);
+			nestBarRow.BAR_FORC_PRM = 0;
 		}
 	}
 }

@@ -52,8 +52,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
 
                 this.superTooltipInfo = null;
-                this.ghj = null;
-                this.ghk = null;
+                this.nestBarPbSuiviRows = null;
+                this.nestBarPbGrugeageRows = null;
                 this.NestBarRow.BAR_CHK = (int)NestBarCheckState.UnChecked; 
             }
             else throw new InvalidOperationException("Aucun message a effacé");
@@ -68,7 +68,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                 List<string> list = new List<string>();
 
-                foreach (OptimizeCuttingItem profile in gcv)
+                foreach (OptimizeCuttingItem profile in childRows)
                 {
                     if (profile.TOL_COD_LIST == DBNull.Value) continue;
 
@@ -262,13 +262,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
         public void InitSousBarre () 
         {
 
-            // Nothing happens when gcv is null or when the bar is neither EMPTY nor FREE.
-            if (gcv != null)
+            // Nothing happens when childRows is null or when the bar is neither EMPTY nor FREE.
+            if (childRows != null)
             {
                 if (BAR_STATE == BarState.EMPTY || BAR_STATE == BarState.FREE)
                 {
                     // The length is computed before the sub-bars are built for either state.
-                    gdc.ComputeLength(); 
+                    linearNestingManager.ComputeLength(); 
 
                     if (BAR_STATE == BarState.EMPTY)
                         SplitLeadCutSubBars();

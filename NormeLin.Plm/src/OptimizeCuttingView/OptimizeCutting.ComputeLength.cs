@@ -39,12 +39,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             // Only cut-to-length nesting is handled: either the table itself is cut-to-length, or
             // it has no nesting type and the bar row resolves to cut-to-length.
-            if (!(optimizeCuttingViewTable.NestingType == NestingType.CuttingToLength || (optimizeCuttingViewTable.NestingType == NestingType.None && GetNestingType(gcp) == NestingType.CuttingToLength)))
+            if (!(optimizeCuttingViewTable.NestingType == NestingType.CuttingToLength || (optimizeCuttingViewTable.NestingType == NestingType.None && GetNestingType(nestBarRow) == NestingType.CuttingToLength)))
                 return;// nothing to do bar is associated to a profile or is not nested
 
             // A bar in stage 2 that already has a BAR_ISO value is not recomputed, but listeners
             // are still told it is computed so the view stays in step.
-            if (gcp?.BAR_STAGE.ToInt32(0) == 2 && gcp?.BAR_ISO != DBNull.Value)
+            if (nestBarRow?.BAR_STAGE.ToInt32(0) == 2 && nestBarRow?.BAR_ISO != DBNull.Value)
             {
                 OnComputed();
                 return;
@@ -76,12 +76,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 if (BAR_STATE == BarState.NotChanged || BAR_STATE == BarState.GroupMacro)
                     if (gml.Any(item => item.Count > 1))
                     {
-                        gcp.BAR_STATE = (int)BarState.GroupMacro;
+                        nestBarRow.BAR_STATE = (int)BarState.GroupMacro;
                         groupMacroLists = gml;
                     }
                     else
                     {
-                        gcp.BAR_STATE = (int)BarState.NotChanged;
+                        nestBarRow.BAR_STATE = (int)BarState.NotChanged;
                         groupMacroLists = null;
                     }
                 else
@@ -120,23 +120,23 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                 // The nesting length must be computed before BAR_CHU is read, because both scrap
                 // lengths come from it.
-                gdc.ComputeLength();
+                linearNestingManager.ComputeLength();
 
                 // For a nested bar that is not cut to length, the remnant is the front or back
                 // scrap, chosen by the creation technique. Any other technique throws.
-                if (!IsCutToLength && !gcp.NST_ID.IsNullOrDbNull())
+                if (!IsCutToLength && !nestBarRow.NST_ID.IsNullOrDbNull())
                     if (linearNestingParameters.Tec == LinearNestingTec.CreationFrontLost)
-                        gcp.BAR_CHU = gdc.FrontScrapLength;
+                        nestBarRow.BAR_CHU = linearNestingManager.FrontScrapLength;
                     else if (linearNestingParameters.Tec == LinearNestingTec.CreationBackLost)
-                        gcp.BAR_CHU = gdc.BackScrapLength;
+                        nestBarRow.BAR_CHU = linearNestingManager.BackScrapLength;
                     else
                         throw new InvalidOperationException();
                 else
                 {
                     // A cut-to-length bar or a bar that is not nested keeps no remnant and no rib
                     // limit.
-                    gcp.BAR_CHU = 0;
-                    gcp.BAR_RIB_MAX = 0;
+                    nestBarRow.BAR_CHU = 0;
+                    nestBarRow.BAR_RIB_MAX = 0;
                 }
                 SetRib();
 
@@ -234,18 +234,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             br.Remnant = BAR_CHU.ToDouble(0);
             br.Scrap = BAR_RIB.ToDouble(0);
-            br.RemnantInvalid = gdc.RemnantInvalidlength;
+            br.RemnantInvalid = linearNestingManager.RemnantInvalidlength;
 
-            if (gcv != null && gcv.Count > 0)
+            if (childRows != null && childRows.Count > 0)
             {
-                br.Length = gcv.Length;
+                br.Length = childRows.Length;
                 LinearNestedRemainItem lnrif = null, lnrib = null; // lnrif = linear nested remain item front, lnrib = linear nested remain item back
 
                 // Only remain breaks are kept. Index 0 is the front one; any later remain replaces
                 // the back one, so the last one wins.
-                for (int i = 0; i < gdc.GetBreakItemCount(); i++)
+                for (int i = 0; i < linearNestingManager.GetBreakItemCount(); i++)
                 {
-                    var lnb = gdc.GetBreakItem(i);
+                    var lnb = linearNestingManager.GetBreakItem(i);
                     if (lnb != null && lnb.Type == LinearNestedBreakType.Remain)
                         if (i == 0)
                             lnrif = (LinearNestedRemainItem)lnb;
@@ -271,19 +271,19 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 {
                     #region Breaks
 
-                    if (gdc.NestingList != null)
+                    if (linearNestingManager.NestingList != null)
                     {
-                        br.FrontBreak = new LinearNesting.Result.Break(gdc.NestingList.FrontBreak.FlangeAngle, gdc.NestingList.FrontBreak.WebAngle);
-                        br.BackBreak = new LinearNesting.Result.Break(gdc.NestingList.BackBreak.FlangeAngle, gdc.NestingList.BackBreak.WebAngle);
+                        br.FrontBreak = new LinearNesting.Result.Break(linearNestingManager.NestingList.FrontBreak.FlangeAngle, linearNestingManager.NestingList.FrontBreak.WebAngle);
+                        br.BackBreak = new LinearNesting.Result.Break(linearNestingManager.NestingList.BackBreak.FlangeAngle, linearNestingManager.NestingList.BackBreak.WebAngle);
                     }
 
                     #endregion
 
                     #region Nested Item
 
-                    for (int i = 0; i < gdc.Count; i++)
+                    for (int i = 0; i < linearNestingManager.Count; i++)
                     {
-                        var ln = gdc[i];
+                        var ln = linearNestingManager[i];
                         var oci = (OptimizeCuttingItem)ln.Item;
 
                         if (i == 0)
@@ -319,12 +319,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         br2.FrontBreak = new LinearNesting.Result.Break(osb.FrontBreak.FlangeAngle, osb.FrontBreak.WebAngle);
                         br2.BackBreak = new LinearNesting.Result.Break(osb.BackBreak.FlangeAngle, osb.BackBreak.WebAngle);
 
-                        var t = osb.GetLinearLocation(gdc);
+                        var t = osb.GetLinearLocation(linearNestingManager);
 
                         Dictionary<OptimizeCuttingItem, LinearNestedItem[]> dico = new Dictionary<OptimizeCuttingItem, LinearNestedItem[]>();
                         foreach (var oci in osb.Items)
                         {
-                            var lnis = gdc.GetItems(oci);
+                            var lnis = linearNestingManager.GetItems(oci);
                             dico.Add(oci, lnis);
                         }
                         foreach (KeyValuePair<OptimizeCuttingItem, LinearNestedItem[]> kvp in dico)
@@ -394,7 +394,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         {
                             for (int n = 1; n < osb.Items[0].Quantity; n++)
                             {
-                                t = osb.GetLinearLocation(gdc, n);
+                                t = osb.GetLinearLocation(linearNestingManager, n);
                                 var pi2 = new PartBeamItem();
                                 pi2.LinearLocation = t - br.LinearLocation;
                                 pi2.PartType = PartType.NestItem;
@@ -420,7 +420,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             // The result is written even when no nested items exist, so stale item locations are
             // replaced.
-            gcp.SetNestingResult(br);
+            nestBarRow.SetNestingResult(br);
 
             // The cached remnantInvalid value is reset after the new result is stored.
             remnantInvalid = null;

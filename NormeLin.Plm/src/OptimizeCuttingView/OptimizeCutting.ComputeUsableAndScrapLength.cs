@@ -23,7 +23,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
       if (!IsCutToLength)
       {
-        var barLength = gcp.BAR_CHU.ToDouble(0);
+        var barLength = nestBarRow.BAR_CHU.ToDouble(0);
 
         var remainderLength = 0d;
 
@@ -81,12 +81,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
       if (suspendManager.IsSuspend || isDisposing || isDisposed)
         return;
 
-      gcp.BAR_ID.ToInt32(0);
+      nestBarRow.BAR_ID.ToInt32(0);
 
 
       if (optimizeCuttingViewTable.WsTable != null)
       {
-        if (gcv != null)
+        if (childRows != null)
         {
           if (!BAR_FORC_PRM.ToBoolean(false))
             UpdateCuttingTechno();
@@ -99,7 +99,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
       {
         // The bar starts valid and all per-piece check state is cleared before every piece is
         // re-checked; the bar is marked invalid only if an error remains afterwards.
-        gcp.BAR_NO_VALID = 0;
+        nestBarRow.BAR_NO_VALID = 0;
 
         objectValue01 = null;
         ggc.Clear();
@@ -119,12 +119,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         intValue11 = 0;
 
-        if (gcv != null)
-          foreach (var item in gcv)
+        if (childRows != null)
+          foreach (var item in childRows)
             CheckPartsValidity(item);
 
         if (Error != null)
-          gcp.BAR_NO_VALID = 1;
+          nestBarRow.BAR_NO_VALID = 1;
       }
 
     }

@@ -39,7 +39,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
             duplicateNesting.NestBarRow.BAR_NO_VALID = this.NestBarRow.BAR_NO_VALID;
             duplicateNesting.BAR_R90 = this.BAR_R90;
             duplicateNesting.BAR_RMQ = this.BAR_RMQ;
-            foreach (OptimizeCuttingItem item in this.gcv) {
+            foreach (OptimizeCuttingItem item in this.childRows) {
                 // Pieces go through AddPart, so each detail row gets its own copy of the nesting
                 // parameters. The flange, state and quantity passed here are placeholders and are
                 // overwritten from the source item just below.
@@ -69,8 +69,8 @@ namespace NormeLin.Plm.OptimizeCuttingView {
             if(IsCutToLength == false) {
                 //Nested bar
                 duplicateNesting.UpdateMacroSettings();
-                if ((this.gcp.BAR_SAWING_MACRO.ToInt32(0) > 0 && this.CanUseSawingMacro() == true) || (this.linearNestingParameters != null && this.linearNestingParameters.CommonCut == true)) {
-                    duplicateNesting.ComputeAndSetMacroLength(this.gcp.BAR_NOTCH.ToInt32(0), this.gcp.BAR_SAWING_MACRO.ToInt32(0));
+                if ((this.nestBarRow.BAR_SAWING_MACRO.ToInt32(0) > 0 && this.CanUseSawingMacro() == true) || (this.linearNestingParameters != null && this.linearNestingParameters.CommonCut == true)) {
+                    duplicateNesting.ComputeAndSetMacroLength(this.nestBarRow.BAR_NOTCH.ToInt32(0), this.nestBarRow.BAR_SAWING_MACRO.ToInt32(0));
                 }
             }
             // Passing false lets the caller postpone the length and drill computation, for example
@@ -100,7 +100,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
                                 this.OptimizeCuttingViewTable.NestItemTable.GetTable().PrimaryKey = null;
                             }
                             try {
-                                if (this.gcv != null && this.gcv.Count > 0) {
+                                if (this.childRows != null && this.childRows.Count > 0) {
                                     int labelIndex = 0;
 
                                     // Items are numbered 1, 2, 3 in list order. The first item
@@ -109,16 +109,16 @@ namespace NormeLin.Plm.OptimizeCuttingView {
                                     // None, DX gives 1, 2, 1, 2.
                                     bool computeLabel = true;
                                     int index = 0;
-                                    while (index < this.gcv.Count) {
+                                    while (index < this.childRows.Count) {
                                         if (computeLabel == true) {
-                                            if (this.gcv[index].Flange == Flange.None) {
+                                            if (this.childRows[index].Flange == Flange.None) {
                                                 computeLabel = false;
                                                 labelIndex = 0;
                                             }
                                         }
 
                                         labelIndex++;
-                                        this.gcv[index].ITM_ORD = labelIndex;
+                                        this.childRows[index].ITM_ORD = labelIndex;
                                         index++;
                                     }
                                     //Require for sort and ordering rows to grid 
@@ -183,8 +183,8 @@ namespace NormeLin.Plm.OptimizeCuttingView {
         /// <returns></returns>
         public bool HaveNotch() {
             bool result = false;
-            if (this.gcv != null) {
-                foreach (OptimizeCuttingItem item in this.gcv) {
+            if (this.childRows != null) {
+                foreach (OptimizeCuttingItem item in this.childRows) {
                     // Values below 0.001 are treated as no notch. Any item with a manual or
                     // automatic notch of 0.001 or more makes the result true at once. Otherwise
                     // the item's front and back breaks are checked for Description or MacroMilling
@@ -208,7 +208,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
         /// </summary>
         /// <returns></returns>
         public bool HaveEstx155() {
-            foreach (OptimizeCuttingItem item in this.gcv) {
+            foreach (OptimizeCuttingItem item in this.childRows) {
                 // The search stops at the first item whose front or back break is an EstX155
                 // macro; an empty list gives false.
                 if (Estx155Manager.IsMacroEstX155(item.FrontBreak) || Estx155Manager.IsMacroEstX155(item.BackBreak)) {

@@ -90,23 +90,23 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // Break tooling deltas are recomputed only when notching mode is 2 or 3, when a
                 // sawing macro is set, or when linear nesting has an alveol beam definition or
                 // common cut. The same test guards the add and delete branches.
-                if (!(gcp.BAR_NOTCH.ToInt32(0) != 3 && gcp.BAR_NOTCH.ToInt32(0) != 2 && gcp.BAR_SAWING_MACRO.ToInt32(0) <= 0)
+                if (!(nestBarRow.BAR_NOTCH.ToInt32(0) != 3 && nestBarRow.BAR_NOTCH.ToInt32(0) != 2 && nestBarRow.BAR_SAWING_MACRO.ToInt32(0) <= 0)
                     || (this.LinearNestingParameters != null && (LinearNestingParameters.AlveolBeamDefinition != null || LinearNestingParameters.CommonCut)))
                 {
                     ILinearNestingItem prev = null;
                     ILinearNestingItem next = null;
                     // e.NewIndex is the changed part. Its neighbours are null at either end of the
                     // bar, so SetDelta receives null for a missing previous or next part.
-                    OptimizeCuttingItem currentChild = gcv[e.NewIndex];
+                    OptimizeCuttingItem currentChild = childRows[e.NewIndex];
                     OptimizeCuttingItem item2 = null;
-                    if (e.NewIndex < gcv.Count - 1)
-                        item2 = gcv[e.NewIndex + 1];
+                    if (e.NewIndex < childRows.Count - 1)
+                        item2 = childRows[e.NewIndex + 1];
                     next = item2;
                     if (e.NewIndex > 0)
                     {
-                        prev = gcv[e.NewIndex - 1];
+                        prev = childRows[e.NewIndex - 1];
                     }
-                    LinearNestingBreakTooling.SetDelta(this, next, currentChild, prev, linearNestingParameters, gcp.BAR_SAWING_MACRO.ToInt32(0), gcp.BAR_NOTCH.ToInt32(0), true);
+                    LinearNestingBreakTooling.SetDelta(this, next, currentChild, prev, linearNestingParameters, nestBarRow.BAR_SAWING_MACRO.ToInt32(0), nestBarRow.BAR_NOTCH.ToInt32(0), true);
                     if (e.PropertyDescriptor.Name == "FlangeThickness")
                     {
                         // A flange thickness change alters the deltas just computed, so the length
@@ -125,14 +125,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 {
                     if (e.ListChangedType == ListChangedType.ItemAdded)
                     {
-                        if (gcp.BAR_STATE.ToEnumType<Core.Base.Enums.BarState>() == Core.Base.Enums.BarState.ToBeLaunched)
+                        if (nestBarRow.BAR_STATE.ToEnumType<Core.Base.Enums.BarState>() == Core.Base.Enums.BarState.ToBeLaunched)
                         {
                             // A bar still to be launched goes into production as soon as an active
                             // part is nested on an active stock row.
-                            if (NestDorrevikRow.IsI() && gcv.AddedItem.NestDetRow.IsT())
-                            gcp.BAR_STATE = (int)Core.Base.Enums.BarState.CuttingInProduction;
+                            if (NestDorrevikRow.IsI() && childRows.AddedItem.NestDetRow.IsT())
+                            nestBarRow.BAR_STATE = (int)Core.Base.Enums.BarState.CuttingInProduction;
                         }
-                        if (gcv.AddedItem.Flange == Core.Base.Enums.Flange.Sup)
+                        if (childRows.AddedItem.Flange == Core.Base.Enums.Flange.Sup)
                         {
                             OnPropertyChanged("ParentNestRow");
                         }
@@ -140,24 +140,24 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         {
                             // get the index
                             int idx = optimizeCuttingViewTable.IndexOf(this) + 1 + e.NewIndex;
-                            optimizeCuttingViewTable.Insert(idx, gcv.AddedItem);
+                            optimizeCuttingViewTable.Insert(idx, childRows.AddedItem);
                         }
 
                         // The first part on the bar sets the bar's workstation, R90 orientation,
                         // technique and U management. Later parts can only force U management to
                         // flange up or web up.
-                        if (gcv.Count == 1)
+                        if (childRows.Count == 1)
                         {
-                            WS_ID = gcv[0].NestDetRow.WS_ID;
+                            WS_ID = childRows[0].NestDetRow.WS_ID;
 
                             if(AllowR90)
-                            if (gcv.AddedItem.FrontBreak.Type == PartBreakType.FlangeBreak || gcv.AddedItem.BackBreak.Type == PartBreakType.FlangeBreak)
+                            if (childRows.AddedItem.FrontBreak.Type == PartBreakType.FlangeBreak || childRows.AddedItem.BackBreak.Type == PartBreakType.FlangeBreak)
                             {
                                 this.BAR_R90 = 1;
 
                             }
 
-                            if (gcv.AddedItem.NestDetRow.HaveNotchNdif09)
+                            if (childRows.AddedItem.NestDetRow.HaveNotchNdif09)
                             {
                                 // A part with this notch type sets technique 1 and a 180 value for
                                 // BAR_SP on the bar.
@@ -168,7 +168,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             // U management only if profil is U
                             if (IsUProfile)
                             {
-                                var tes = gcv[0].NestDetRow.UManagementAutorisation(BAR_R90.ToBoolean(false));
+                                var tes = childRows[0].NestDetRow.UManagementAutorisation(BAR_R90.ToBoolean(false));
                                 if (tes.HasValue)
                                 {
                                     if (tes.Value == UManagementAutorisation.Both)
@@ -176,28 +176,28 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                         // Both and any other authorisation fall back to the
                                         // workstation's NSR_U_MGT parameter. No authorisation at
                                         // all clears U management to DBNull.
-                                        gcp.BAR_U_MGT = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(WS_ID.ToInt32(0), "NSR_U_MGT", WsParamType.Numeric);
+                                        nestBarRow.BAR_U_MGT = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(WS_ID.ToInt32(0), "NSR_U_MGT", WsParamType.Numeric);
                                     }
                                     else if (tes.Value == UManagementAutorisation.FlangeUp)
                                     {
-                                        gcp.BAR_U_MGT = 1;
+                                        nestBarRow.BAR_U_MGT = 1;
                                     }
                                     else if (tes.Value == UManagementAutorisation.WebUp)
                                     {
-                                        gcp.BAR_U_MGT = 0;
+                                        nestBarRow.BAR_U_MGT = 0;
                                     }
                                     else
                                     {
-                                        gcp.BAR_U_MGT = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(WS_ID.ToInt32(0), "NSR_U_MGT", WsParamType.Numeric);
+                                        nestBarRow.BAR_U_MGT = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(WS_ID.ToInt32(0), "NSR_U_MGT", WsParamType.Numeric);
                                     }
                                 }
                                 else
                                 {
-                                    gcp.BAR_U_MGT = DBNull.Value;
+                                    nestBarRow.BAR_U_MGT = DBNull.Value;
                                 }
                             }
                             else
-                                gcp.BAR_U_MGT = DBNull.Value;
+                                nestBarRow.BAR_U_MGT = DBNull.Value;
                             OnPropertyChanged("WS_ID");
 
                             if (ValvoNia.Base.Param.MebRegroupPainting)
@@ -213,7 +213,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             isTechnoAuto = wsRow != null && wsRow.WS_TYPint == 5 && cuttingTechno == Core.Base.Enums.WksCuttingTechno.Auto;
                             if (this.linearNestingParameters != null)
                             {
-                                this.linearNestingParameters.AlveolBeamDefinition = gcv[0].NestDetRow.AlveolBeamDefinition;
+                                this.linearNestingParameters.AlveolBeamDefinition = childRows[0].NestDetRow.AlveolBeamDefinition;
                             }
                         }
                         else // not first part now choose
@@ -223,16 +223,16 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                 // Here the authorisation comes from the newly added part at
                                 // e.NewIndex, not from the first part. Both and other values leave
                                 // the current setting as it is.
-                                var tes = gcv[e.NewIndex].NestDetRow.UManagementAutorisation(BAR_R90.ToBoolean(false));
+                                var tes = childRows[e.NewIndex].NestDetRow.UManagementAutorisation(BAR_R90.ToBoolean(false));
                                 if (tes.HasValue)
                                 {
                                     if (tes.Value == UManagementAutorisation.FlangeUp)
                                     {
-                                        gcp.BAR_U_MGT = 1;
+                                        nestBarRow.BAR_U_MGT = 1;
                                     }
                                     else if (tes.Value == UManagementAutorisation.WebUp)
                                     {
-                                        gcp.BAR_U_MGT = 0;
+                                        nestBarRow.BAR_U_MGT = 0;
                                     }
                                 }
                             }
@@ -249,10 +249,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         // if bar not simplified
                         if (optimizeCuttingViewTable.CheckBar && WS_ID != DBNull.Value)
                         {
-                            UpdateNbBarWithFreeParts(gcv.AddedItem);
+                            UpdateNbBarWithFreeParts(childRows.AddedItem);
                             this.UpdateNestBarDrill();
                         }
-                        if (!(gcp.BAR_NOTCH.ToInt32(0) != 3 && gcp.BAR_NOTCH.ToInt32(0) != 2 && gcp.BAR_SAWING_MACRO.ToInt32(0) <= 0)
+                        if (!(nestBarRow.BAR_NOTCH.ToInt32(0) != 3 && nestBarRow.BAR_NOTCH.ToInt32(0) != 2 && nestBarRow.BAR_SAWING_MACRO.ToInt32(0) <= 0)
                             || (this.LinearNestingParameters != null && (LinearNestingParameters.AlveolBeamDefinition != null || LinearNestingParameters.CommonCut)))
                         {
                             ILinearNestingItem prev = null;
@@ -261,13 +261,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
                             OptimizeCuttingItem item1 = null;
                             OptimizeCuttingItem item2 = null;
                             if (e.NewIndex > 0)
-                                item1 = gcv[e.NewIndex - 1];
-                            if (e.NewIndex < gcv.Count-1)
-                                item2 = gcv[e.NewIndex + 1];
+                                item1 = childRows[e.NewIndex - 1];
+                            if (e.NewIndex < childRows.Count-1)
+                                item2 = childRows[e.NewIndex + 1];
                             next = item2;
                             prev = item1;
-                            currentInChildren = gcv.AddedItem;
-                            LinearNestingBreakTooling.SetDelta(this, next, currentInChildren, prev, linearNestingParameters, gcp.BAR_SAWING_MACRO.ToInt32(0), gcp.BAR_NOTCH.ToInt32(0), true);
+                            currentInChildren = childRows.AddedItem;
+                            LinearNestingBreakTooling.SetDelta(this, next, currentInChildren, prev, linearNestingParameters, nestBarRow.BAR_SAWING_MACRO.ToInt32(0), nestBarRow.BAR_NOTCH.ToInt32(0), true);
                         }
                     }
                     else if (e.ListChangedType == ListChangedType.ItemDeleted)
@@ -279,11 +279,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                             if (ChildRows.RemovedItem.Flange == Core.Base.Enums.Flange.Web)
                             {
-                                gcw.Remove(ChildRows.RemovedItem);
+                                childRowsAileSup.Remove(ChildRows.RemovedItem);
                             }
                             else
                             {
-                                gcx.Remove(ChildRows.RemovedItem);
+                                childRowsAileInf.Remove(ChildRows.RemovedItem);
                                 OnPropertyChanged("ParentNestRow");
                             }
 
@@ -299,18 +299,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
                                             // The loop stops at the first remaining active part. A
                                             // bar with no active parts left goes back to
                                             // ToBeLaunched.
-                                            for (int i = 0; i < gcv.Count && !anyPartActive; i++)
+                                            for (int i = 0; i < childRows.Count && !anyPartActive; i++)
                                             {
-                                                anyPartActive = gcv[i].NestDetRow.IsT();
+                                                anyPartActive = childRows[i].NestDetRow.IsT();
                                             }
                                             // if not active item in prod or cova
                                             if (!anyPartActive)
                                             {
-                                                gcp.BAR_STATE = (int)Core.Base.Enums.BarState.ToBeLaunched;
+                                                nestBarRow.BAR_STATE = (int)Core.Base.Enums.BarState.ToBeLaunched;
                                             }
                                             else
                                             {
-                                                gcp.BAR_STATE = (int)Core.Base.Enums.BarState.CuttingInProduction;
+                                                nestBarRow.BAR_STATE = (int)Core.Base.Enums.BarState.CuttingInProduction;
                                             }
                                         }
                                     }
@@ -323,25 +323,25 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         }
 
                         // if empty bar clear ws
-                        if (!isDisposing && !isDisposed && gcv.Count == 0)
+                        if (!isDisposing && !isDisposed && childRows.Count == 0)
                         {
                             this.WS_ID = DBNull.Value;
                             OnPropertyChanged("WS_ID");
                         }
                         else
                         {
-                            if (!(gcp.BAR_NOTCH.ToInt32(0) != 3 && gcp.BAR_NOTCH.ToInt32(0) != 2 && gcp.BAR_SAWING_MACRO.ToInt32(0) <= 0)
+                            if (!(nestBarRow.BAR_NOTCH.ToInt32(0) != 3 && nestBarRow.BAR_NOTCH.ToInt32(0) != 2 && nestBarRow.BAR_SAWING_MACRO.ToInt32(0) <= 0)
                                 || (this.LinearNestingParameters != null && (LinearNestingParameters.AlveolBeamDefinition != null || LinearNestingParameters.CommonCut)))
                             {
                                 // Automatic notching is recomputed only when parts remain.
-                                if (gcv.Count > 0)
+                                if (childRows.Count > 0)
                                 {
                                     UpdateNotchAuto();
                                 }
                             }
-                            if (AllowR90 && gcv.Count > 0)
+                            if (AllowR90 && childRows.Count > 0)
                             {
-                                if (this.gcv[0].NestDetRow.FrontBreak.Type == PartBreakType.FlangeBreak || this.gcv[0].NestDetRow.BackBreak.Type == PartBreakType.FlangeBreak)
+                                if (this.childRows[0].NestDetRow.FrontBreak.Type == PartBreakType.FlangeBreak || this.childRows[0].NestDetRow.BackBreak.Type == PartBreakType.FlangeBreak)
                                 {
                                     this.BAR_R90 = 1;
                                 }
@@ -366,7 +366,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         }
 
                         if(flag22)
-                        if (gcv.Count > 0 && NbBarPacket > 0)
+                        if (childRows.Count > 0 && NbBarPacket > 0)
                         {
                             if(BAR_QTY.ToInt32(0) > NbBarPacket)
                                 BAR_QTY = NbBarPacket;
@@ -376,7 +376,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         // With the automatic technique, the bar process comes from the workstation
                         // each time a part is added or removed.
-                        this.gcp.BAR_PRC = (int)this.gdc.GetTechnoBar(cuttingTechno);
+                        this.nestBarRow.BAR_PRC = (int)this.linearNestingManager.GetTechnoBar(cuttingTechno);
                     }
                     UpdateNumDraw();
                     UpdateBarData();

@@ -124,7 +124,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	            return;
 	        }
 	        NestItem_Row nestItem_Row = new NestItem_Row(this.OptimizeCuttingViewTable.NestItemTable.GetTable());
-	        nestItem_Row.BAR_ID = gcp.BAR_ID;
+	        nestItem_Row.BAR_ID = nestBarRow.BAR_ID;
 	        nestItem_Row.ITM_ORD = (object)sousBar.Ord;
 	        if (optimizeCuttingViewTable.NestingRow != null)
 	        {
@@ -132,7 +132,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	        }
 	        else
 	        {
-	            Nesting_Row nesting_Row = optimizeCuttingViewTable.NestingTable.FindPrimaryKey(gcp.NES_ID);
+	            Nesting_Row nesting_Row = optimizeCuttingViewTable.NestingTable.FindPrimaryKey(nestBarRow.NES_ID);
 	            if (nesting_Row != null)
 	            {
 	                nestItem_Row.ITM_REV = nesting_Row.NES_NB_REV;
@@ -165,7 +165,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	            if (sousBar.NestBarRow != null)
 	            {
 	                DataRow[] array =
-	                    optimizeCuttingViewTable.NestItemTable.SelectDataRows("BAR_ID=" + gcp.BAR_ID +
+	                    optimizeCuttingViewTable.NestItemTable.SelectDataRows("BAR_ID=" + nestBarRow.BAR_ID +
 	                                                                          " AND BAR_IDS=" +
 	                                                                          sousBar.NestBarRow.BAR_ID);
 	                for (int i = 0; i < array.Length; i++)
@@ -190,7 +190,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	                    {
 	                        if (sousBar2.Items[j].NestItemRow != null)
 	                        {
-	                            sousBar2.Items[j].NestItemRow.BAR_ID = gcp.BAR_ID;
+	                            sousBar2.Items[j].NestItemRow.BAR_ID = nestBarRow.BAR_ID;
 	                        }
 	                    }
 	                    optimizeCuttingViewTable.NestBarTable.Remove(sousBar2.NestBarRow);
@@ -239,7 +239,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	        if (cncMillingMacroChecking != MillingMacoChecking.Undefined)
 	        {
 	            List<Part> list = new List<Part>();
-	            foreach (OptimizeCuttingItem optimizeCuttingItem in gcv)
+	            foreach (OptimizeCuttingItem optimizeCuttingItem in childRows)
 	            {
 	                if (optimizeCuttingItem.GetManager() != null)
 	                {
@@ -278,7 +278,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	            // others the hole-face flag stays false.
 	            if (ItemAutorisation.IsValidHoleFaceProfileCategory(ProfileCategorie))
 	            {
-	                foreach (OptimizeCuttingItem optimizeCuttingItem2 in gcv)
+	                foreach (OptimizeCuttingItem optimizeCuttingItem2 in childRows)
 	                {
 	                    Dictionary<ItemAutorisation.ToolingFace, int> dictionary2 = null;
 		                // Tubes count holes per face from the 3D part; other profiles only record
@@ -351,7 +351,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public bool HaveNotchNdif09()
         {
-            foreach (OptimizeCuttingItem optimizeCuttingItem in gcv)
+            foreach (OptimizeCuttingItem optimizeCuttingItem in childRows)
             {
                 if (optimizeCuttingItem.NestDetRow.HaveNotchNdif09)
                 {
@@ -373,11 +373,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
             if (value)
             {
-                gcp.BAR_EXPORT = 0;
+                nestBarRow.BAR_EXPORT = 0;
             }
             else
             {
-                gcp.BAR_EXPORT = 1;
+                nestBarRow.BAR_EXPORT = 1;
             }
             OnPropertyChanged("BarLock");
 		}
@@ -392,7 +392,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			bool flag = allowR90Value.ToBoolean();
             if (flag)
 		    {
-                foreach (OptimizeCuttingItem optimizeCuttingItem in gcv)
+                foreach (OptimizeCuttingItem optimizeCuttingItem in childRows)
 		        {
 				    LinearNestingBreakTooling frontBreak = optimizeCuttingItem.NestDetRow.FrontBreak;
 				    LinearNestingBreakTooling backBreak = optimizeCuttingItem.NestDetRow.BackBreak;

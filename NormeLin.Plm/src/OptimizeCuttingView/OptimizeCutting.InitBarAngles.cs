@@ -34,41 +34,41 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // cutting technique is never consulted for them.
             if (wsType != WsType.Cad)
             {
-                gcp.BAR_ANG_MIN = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "SDC_ANGMIN", WsParamType.Numeric);
-                gcp.BAR_ANG_MAX = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "SDC_ANGMAX", WsParamType.Numeric);
+                nestBarRow.BAR_ANG_MIN = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "SDC_ANGMIN", WsParamType.Numeric);
+                nestBarRow.BAR_ANG_MAX = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "SDC_ANGMAX", WsParamType.Numeric);
 
                 return;
             }
             // A missing or unparsable BAR_PRC becomes 0. A technique not listed below leaves
             // BAR_ANG_MIN and BAR_ANG_MAX unchanged.
-            switch ((WksCuttingTechno)gcp.BAR_PRC.ToInt32(0))
+            switch ((WksCuttingTechno)nestBarRow.BAR_PRC.ToInt32(0))
             {
                 // Standard keeps the wider of the plasma and precision ranges. With plasma 30..150
                 // and precision 20..140, the bar ends up with 20..150.
                 case WksCuttingTechno.Standard:
-                    gcp.BAR_ANG_MIN = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PLASMA_AMIN", WsParamType.Numeric).ToDouble();
-                    gcp.BAR_ANG_MAX = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PLASMA_AMAX", WsParamType.Numeric).ToDouble();
+                    nestBarRow.BAR_ANG_MIN = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PLASMA_AMIN", WsParamType.Numeric).ToDouble();
+                    nestBarRow.BAR_ANG_MAX = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PLASMA_AMAX", WsParamType.Numeric).ToDouble();
 
                     angle = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PREC_AMIN", WsParamType.Numeric).ToDouble();
-                    if (angle < gcp.BAR_ANG_MIN.ToDouble())
+                    if (angle < nestBarRow.BAR_ANG_MIN.ToDouble())
                     {
-                        gcp.BAR_ANG_MIN = angle;
+                        nestBarRow.BAR_ANG_MIN = angle;
                     }
 
                     angle = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PREC_AMAX", WsParamType.Numeric).ToDouble();
-                    if (angle > gcp.BAR_ANG_MAX.ToDouble())
+                    if (angle > nestBarRow.BAR_ANG_MAX.ToDouble())
                     {
-                        gcp.BAR_ANG_MAX = angle;
+                        nestBarRow.BAR_ANG_MAX = angle;
                     }
                     break;
                 case WksCuttingTechno.Precision:
-                    gcp.BAR_ANG_MIN = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PREC_AMIN", WsParamType.Numeric).ToDouble();
-                    gcp.BAR_ANG_MAX = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PREC_AMAX", WsParamType.Numeric).ToDouble();
+                    nestBarRow.BAR_ANG_MIN = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PREC_AMIN", WsParamType.Numeric).ToDouble();
+                    nestBarRow.BAR_ANG_MAX = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PREC_AMAX", WsParamType.Numeric).ToDouble();
 
                     break;
                 case WksCuttingTechno.Plasma:
-                    gcp.BAR_ANG_MIN = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PLASMA_AMIN", WsParamType.Numeric).ToDouble();
-                    gcp.BAR_ANG_MAX = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PLASMA_AMAX", WsParamType.Numeric).ToDouble();
+                    nestBarRow.BAR_ANG_MIN = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PLASMA_AMIN", WsParamType.Numeric).ToDouble();
+                    nestBarRow.BAR_ANG_MAX = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(workstationId, "WKS_CUT_PLASMA_AMAX", WsParamType.Numeric).ToDouble();
                     break;
             }
         }
@@ -83,9 +83,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         bool HasDescriptionBreak()
         {
             bool flag = false;
-            for (int i = 0; i < gcv.Count; i++)
+            for (int i = 0; i < childRows.Count; i++)
             {
-                if (gcv[i].FrontBreak.Type == PartBreakType.Description || gcv[i].BackBreak.Type == PartBreakType.Description)
+                if (childRows[i].FrontBreak.Type == PartBreakType.Description || childRows[i].BackBreak.Type == PartBreakType.Description)
                 {
                     flag = true;
                     break;
@@ -96,25 +96,25 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
         void ResetRetWithoutSymmetry()
         {
-            for (int i = 0; i < gcv.Count; ++i)
+            for (int i = 0; i < childRows.Count; ++i)
             {
                 // Breaks are rebuilt from the nest detail before the rotation state is checked.
-                gcv[i].ReInitBreakWithNestdet();
-                switch (gcv[i].RetState)
+                childRows[i].ReInitBreakWithNestdet();
+                switch (childRows[i].RetState)
                 {
                     // The rotation flag is cleared when the part has no symmetry for its rotation
                     // state. A missing symmetry value counts as 0, so it also clears the flag.
                     case PartRetState.OnlyXSize:
-                        if (gcv[i].SymX.ToInt32(0) == 0)
-                            gcv[i].NestItemRow.ITM_RET = 0;
+                        if (childRows[i].SymX.ToInt32(0) == 0)
+                            childRows[i].NestItemRow.ITM_RET = 0;
                         break;
                     case PartRetState.OnlyYSize:
-                        if (gcv[i].SymY.ToInt32(0) == 0)
-                            gcv[i].NestItemRow.ITM_RET = 0;
+                        if (childRows[i].SymY.ToInt32(0) == 0)
+                            childRows[i].NestItemRow.ITM_RET = 0;
                         break;
                     case PartRetState.XAndYSize:
-                        if (gcv[i].SymXY.ToInt32(0) == 0)
-                            gcv[i].NestItemRow.ITM_RET = 0;
+                        if (childRows[i].SymXY.ToInt32(0) == 0)
+                            childRows[i].NestItemRow.ITM_RET = 0;
                         break;
                 }
             }
@@ -126,12 +126,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
             // one batch.
             using (suspendManager.StartSuspend())
             {
-                gcp.BAR_SLN = 0;
-                gcp.BAR_SLN_AUTO = 0;
-                for (int i = 0; i < gcv.Count; ++i)
+                nestBarRow.BAR_SLN = 0;
+                nestBarRow.BAR_SLN_AUTO = 0;
+                for (int i = 0; i < childRows.Count; ++i)
                 {
-                    gcv[i].ItemNotch = 0.0;
-                    gcv[i].ItemNotchAuto = 0.0;
+                    childRows[i].ItemNotch = 0.0;
+                    childRows[i].ItemNotchAuto = 0.0;
                 }
             }
         }
@@ -141,9 +141,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
             bool isSlnMax = false;
             // Walks backwards because AddPart inserts at j + 1, so the parts not yet visited keep
             // their indexes.
-            for (int j = gcv.Count - 1; j >= 0; --j)
+            for (int j = childRows.Count - 1; j >= 0; --j)
             {
-                var item = gcv[j];
+                var item = childRows[j];
                 // A part with quantity 3 ends as the original with quantity 1 plus two single
                 // copies inserted right after it.
                 while (item.BAR_QTY.ToInt32(0) > 1)
@@ -164,18 +164,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
 
             // With no parts, no offsets are set and the length is not recomputed here.
-            if ((gcv.Count > 0))
+            if ((childRows.Count > 0))
             {
                 // The last part is given only its previous part, if any, as a neighbour.
-                LinearNestingBreakTooling.SetDelta(this, null, gcv[gcv.Count - 1], gcv.Count > 1 ? gcv[gcv.Count - 2] : null, linearNestingParameters, secondValue, firstValue, true);
-                if (gcv.Count > 1)
+                LinearNestingBreakTooling.SetDelta(this, null, childRows[childRows.Count - 1], childRows.Count > 1 ? childRows[childRows.Count - 2] : null, linearNestingParameters, secondValue, firstValue, true);
+                if (childRows.Count > 1)
                 {
-                    // The first part is given only gcv[1] as a neighbour. The loop below covers
+                    // The first part is given only childRows[1] as a neighbour. The loop below covers
                     // every inner part with both of its neighbours.
-                    LinearNestingBreakTooling.SetDelta(this, gcv[1], gcv[0], null, linearNestingParameters, secondValue, firstValue, true);
-                    for (int i = 1; i < gcv.Count - 1; ++i)
+                    LinearNestingBreakTooling.SetDelta(this, childRows[1], childRows[0], null, linearNestingParameters, secondValue, firstValue, true);
+                    for (int i = 1; i < childRows.Count - 1; ++i)
                     {
-                        LinearNestingBreakTooling.SetDelta(this, gcv[i + 1], gcv[i], gcv[i - 1], linearNestingParameters, secondValue, firstValue, true);
+                        LinearNestingBreakTooling.SetDelta(this, childRows[i + 1], childRows[i], childRows[i - 1], linearNestingParameters, secondValue, firstValue, true);
                     }
                 }
             }

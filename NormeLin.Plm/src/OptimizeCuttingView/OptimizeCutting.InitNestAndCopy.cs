@@ -47,27 +47,27 @@ namespace NormeLin.Plm.OptimizeCuttingView {
 						if (this.NbBarPacket > 0) {
 							// One bar is packed only when the existing bundle has type 1;
 							// otherwise at least two bars are needed.
-							if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.BAR_QTY, 0) > 1 || (this.gcu != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcu.BDL_TYP, 0) == 1)) {
+							if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.BAR_QTY, 0) > 1 || (this.bundleRow != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.bundleRow.BDL_TYP, 0) == 1)) {
 								if (ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.BAR_QTY, 0) <= this.NbBarPacket) {
 									// With packet generation off, this returns without releasing
 									// an existing bundle.
 									if (!this.optimizeCuttingViewTable.GeneratePacket) {
 										return;
 									}
-									this.gcp.BAR_CTL = 2;
+									this.nestBarRow.BAR_CTL = 2;
 									// An existing bundle is reused; only type 2 bundles are
 									// created here.
-									if (this.gcu == null) {
+									if (this.bundleRow == null) {
 										Bundle_Row newBundle = new Bundle_Row((System.Data.DataTable)this.optimizeCuttingViewTable.BundleTable.GetTable());
-										newBundle.NES_ID = this.gcp.NES_ID;
+										newBundle.NES_ID = this.nestBarRow.NES_ID;
 										// The order follows the current bundle count, e.g. 3
 										// bundles give order 4.
 										newBundle.BDL_ORD = ((System.Collections.ObjectModel.Collection<Bundle_Row>)this.optimizeCuttingViewTable.BundleTable).Count + 1;
 										newBundle.BDL_TYP = 2;
 										this.optimizeCuttingViewTable.BundleTable.NewRow(newBundle);
-										this.gcp.BDL_ID = newBundle.BDL_ID;
-										this.gcp.LOT_ORD = 1;
-										this.gcu = newBundle;
+										this.nestBarRow.BDL_ID = newBundle.BDL_ID;
+										this.nestBarRow.LOT_ORD = 1;
+										this.bundleRow = newBundle;
 									}
 									// A bar count missing from the allowed list keeps the bundle
 									// but marks the row invalid; the message is translated once
@@ -76,7 +76,7 @@ namespace NormeLin.Plm.OptimizeCuttingView {
 										if (this.objectValue01 == null) {
 											this.objectValue01 = ValvoNia.Base.Traduction.TradWord(global::lm.iwe(1316463));
 										}
-										this.gcp.BAR_NO_VALID = 1;
+										this.nestBarRow.BAR_NO_VALID = 1;
 									} else {
 										// Lot order is reset only once the invalid message has
 										// been loaded.
@@ -91,16 +91,16 @@ namespace NormeLin.Plm.OptimizeCuttingView {
 						}
 						if (!this.IsCutToLength) {
 							// Only type 2 bundles are released; a type 1 bundle stays attached.
-							if (this.gcu != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcu.BDL_TYP, 0) == 2) {
-								Bundle_Row oldBundle = this.gcu;
+							if (this.bundleRow != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.bundleRow.BDL_TYP, 0) == 2) {
+								Bundle_Row oldBundle = this.bundleRow;
 								// The row's links are cleared before the bundle is removed, so it
 								// never points at a removed bundle.
-								this.gcp.BDL_ID = DBNull.Value;
-								this.gcp.LOT_ORD = DBNull.Value;
+								this.nestBarRow.BDL_ID = DBNull.Value;
+								this.nestBarRow.LOT_ORD = DBNull.Value;
 								((System.Collections.ObjectModel.Collection<Bundle_Row>)this.optimizeCuttingViewTable.BundleTable).Remove(oldBundle);
-								this.gcu = null;
+								this.bundleRow = null;
 							}
-							this.gcp.BAR_CTL = 0;
+							this.nestBarRow.BAR_CTL = 0;
 						}
 					}
 				}
@@ -108,26 +108,26 @@ namespace NormeLin.Plm.OptimizeCuttingView {
 		}
 
 		private void BuildBdlGeoInfo() {
-			if (this.gcu != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.gcu.BDL_TYP, 0) > 0) {
+			if (this.bundleRow != null && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(this.bundleRow.BDL_TYP, 0) > 0) {
 				int barCount = 0;
 				// The packet size uses the bar quantity summed over every nest bar in the bundle,
 				// not just this row.
-				NestBar_Row[] bars = this.optimizeCuttingViewTable.NestBarTable.Select(global::lm.iwe(1317119) + this.gcu.BDL_ID);
+				NestBar_Row[] bars = this.optimizeCuttingViewTable.NestBarTable.Select(global::lm.iwe(1317119) + this.bundleRow.BDL_ID);
 				for (int i = 0; i < bars.Length; i++) {
 					barCount += ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(bars[i][global::lm.iwe(1317057)], 0);
 				}
-				if (this.gcr != null) {
+				if (this.profileRow != null) {
 					double width = 0.0;
 					double height = 0.0;
 					int qtyHeight = 0;
 					int qtyWidth = 0;
-					this.gcr.GetWidthHeightPacket(barCount, this.CncPacketWidth, this.CncPacketHeight, this.flag23, out width, out height, out qtyWidth, out qtyHeight);
+					this.profileRow.GetWidthHeightPacket(barCount, this.CncPacketWidth, this.CncPacketHeight, this.flag23, out width, out height, out qtyWidth, out qtyHeight);
 					this.BDL_WDT = width;
 					this.BDL_HEI = height;
 					this.BDL_QTY_WDT = qtyWidth;
 					this.BDL_QTY_HEI = qtyHeight;
 					// Computed dimensions replace manual ones, so the manual flag is cleared.
-					this.gcu.BDL_DIM_MAN = 0;
+					this.bundleRow.BDL_DIM_MAN = 0;
 				}
 			}
 		}

@@ -44,7 +44,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			if (!IsCutToLength)
 			{
 				using (suspendManager.StartSuspend())
-					gcp.BAR_RIB_MAX = gcr.GetMaxScrapValue(NestDorrevikRow.NST_LEN.ToDouble());
+					nestBarRow.BAR_RIB_MAX = profileRow.GetMaxScrapValue(NestDorrevikRow.NST_LEN.ToDouble());
 			}
 		}
 
@@ -54,7 +54,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			{
 				return 0;
 			}
-			return gcp.BAR_RIB_MAX.ToDouble();
+			return nestBarRow.BAR_RIB_MAX.ToDouble();
 		}
 
 		public double GetProfileRibMax()
@@ -65,7 +65,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			}
 			// A child bar takes its maximum scrap from its parent's settings, so all bars of one
 			// parent share the same rule.
-			return ((ParentOptimizeCutting == null) ? gcr : ParentOptimizeCutting.gcr).GetMaxScrapValue(NestDorrevikRow.NST_LEN.ToDouble(0));
+			return ((ParentOptimizeCutting == null) ? profileRow : ParentOptimizeCutting.profileRow).GetMaxScrapValue(NestDorrevikRow.NST_LEN.ToDouble(0));
 		}
 
 		public void SetStockItem(Neststk_Row newNestDorrevikRow)
@@ -83,10 +83,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			// The switch only happens when the new stock item has enough free bars for the whole
 			// quantity, e.g. 10 in stock, 6 used and 4 bars fits, 5 bars does not; otherwise the
 			// call returns with nothing changed.
-			if (newNestDorrevikRow.NST_QTY.ToInt32() - newNestDorrevikRow.NST_USED_QTY.ToInt32() >= gcp.BAR_QTY.ToInt32())
+			if (newNestDorrevikRow.NST_QTY.ToInt32() - newNestDorrevikRow.NST_USED_QTY.ToInt32() >= nestBarRow.BAR_QTY.ToInt32())
 			{
 				Neststk_Row nestDorrevikRow = NestDorrevikRow;
-				var oldNstId = gcp.NST_ID;
+				var oldNstId = nestBarRow.NST_ID;
 				var oldUsedQty = nestDorrevikRow.NST_USED_QTY;
 				var newUsedQty = newNestDorrevikRow.NST_USED_QTY;
 				PlateOffcut_Row plateOffcut_Row = null;
@@ -95,11 +95,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				{
 					// The stock id is set before the length is recomputed, because ComputeLength
 					// works from the newly chosen stock item.
-					gcp.NST_ID = newNestDorrevikRow.NST_ID;
+					nestBarRow.NST_ID = newNestDorrevikRow.NST_ID;
 					SetNestDorrevikRow(newNestDorrevikRow);
 					// Give the old stock item back the whole bar quantity this bar was using, so
 					// its used count no longer includes this bar.
-					nestDorrevikRow.NST_USED_QTY = nestDorrevikRow.NST_USED_QTY.ToInt32() - gcp.BAR_QTY.ToInt32();
+					nestDorrevikRow.NST_USED_QTY = nestDorrevikRow.NST_USED_QTY.ToInt32() - nestBarRow.BAR_QTY.ToInt32();
 					// When the old stock item is an offcut, its offcut row must be released by the
 					// same quantity, or the offcut stays booked after the bar leaves it.
 					if (optimizeCuttingViewTable.PlateOffcutTable != null && nestDorrevikRow.PLO_ID != DBNull.Value)
@@ -107,7 +107,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						plateOffcut_Row = optimizeCuttingViewTable.PlateOffcutTable.FindPrimaryKey(nestDorrevikRow.PLO_ID.ToInt32());
 						if (plateOffcut_Row != null)
 						{
-							plateOffcut_Row.PLO_USED_QTY = plateOffcut_Row.PLO_USED_QTY.ToInt32() - gcp.BAR_QTY.ToInt32();
+							plateOffcut_Row.PLO_USED_QTY = plateOffcut_Row.PLO_USED_QTY.ToInt32() - nestBarRow.BAR_QTY.ToInt32();
 							// Available quantity is clamped at zero, so an offcut already booked
 							// past its stock shows 0 rather than a negative count, e.g. 5 in stock
 							// and 7 used gives 0.
@@ -116,13 +116,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					}
 					// Book the full bar quantity on the new stock item, the mirror of the release
 					// above, so total usage across both items is unchanged.
-					newNestDorrevikRow.NST_USED_QTY = newNestDorrevikRow.NST_USED_QTY.ToInt32() + gcp.BAR_QTY.ToInt32();
+					newNestDorrevikRow.NST_USED_QTY = newNestDorrevikRow.NST_USED_QTY.ToInt32() + nestBarRow.BAR_QTY.ToInt32();
 					if (newNestDorrevikRow.PLO_ID != DBNull.Value && optimizeCuttingViewTable.PlateOffcutTable != null)
 					{
 						plateOffcut_Row2 = optimizeCuttingViewTable.PlateOffcutTable.FindPrimaryKey(newNestDorrevikRow.PLO_ID.ToInt32());
 						if (plateOffcut_Row2 != null)
 						{
-							plateOffcut_Row2.PLO_USED_QTY = plateOffcut_Row2.PLO_USED_QTY.ToInt32() + gcp.BAR_QTY.ToInt32();
+							plateOffcut_Row2.PLO_USED_QTY = plateOffcut_Row2.PLO_USED_QTY.ToInt32() + nestBarRow.BAR_QTY.ToInt32();
 							plateOffcut_Row2.AVAILABLE_QTY = Math.Max(0, plateOffcut_Row2.PLO_QTY.ToInt32() - plateOffcut_Row2.PLO_USED_QTY.ToInt32());
 						}
 					}
@@ -131,18 +131,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				}
 				catch
 				{
-					gcp.NST_ID = oldNstId;
+					nestBarRow.NST_ID = oldNstId;
 					SetNestDorrevikRow(nestDorrevikRow);
 					nestDorrevikRow.NST_USED_QTY = oldUsedQty;
 					newNestDorrevikRow.NST_USED_QTY = newUsedQty;
 					if (plateOffcut_Row != null)
 					{
-						plateOffcut_Row.PLO_USED_QTY = plateOffcut_Row.PLO_USED_QTY.ToInt32() + gcp.BAR_QTY.ToInt32();
+						plateOffcut_Row.PLO_USED_QTY = plateOffcut_Row.PLO_USED_QTY.ToInt32() + nestBarRow.BAR_QTY.ToInt32();
 						plateOffcut_Row.AVAILABLE_QTY = Math.Max(0, plateOffcut_Row.PLO_QTY.ToInt32() - plateOffcut_Row.PLO_USED_QTY.ToInt32());
 					}
 					if (plateOffcut_Row2 != null)
 					{
-						plateOffcut_Row2.PLO_USED_QTY = plateOffcut_Row2.PLO_USED_QTY.ToInt32() - gcp.BAR_QTY.ToInt32();
+						plateOffcut_Row2.PLO_USED_QTY = plateOffcut_Row2.PLO_USED_QTY.ToInt32() - nestBarRow.BAR_QTY.ToInt32();
 						plateOffcut_Row2.AVAILABLE_QTY = Math.Max(0, plateOffcut_Row2.PLO_QTY.ToInt32() - plateOffcut_Row2.PLO_USED_QTY.ToInt32());
 					}
 					throw;
@@ -186,7 +186,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			if (NestDorrevikRow.IsI() && (splitT != SplitT.No || flag12))
 			{
 				bool hasT = false;
-				foreach (OptimizeCuttingItem item in gcv)
+				foreach (OptimizeCuttingItem item in childRows)
 				{
 					if (item.NestDetRow.IsT())
 					{
@@ -246,7 +246,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					}
 					if (isNew)
 					{
-						DataRow[] nestItemRows = optimizeCuttingViewTable.NestItemTable.SelectDataRows($"BAR_ID = {gcp.BAR_ID}" + $" and BAR_IDS = {item.NestBarRow.BAR_ID}");
+						DataRow[] nestItemRows = optimizeCuttingViewTable.NestItemTable.SelectDataRows($"BAR_ID = {nestBarRow.BAR_ID}" + $" and BAR_IDS = {item.NestBarRow.BAR_ID}");
 						if (nestItemRows != null && nestItemRows.Length != 0)
 						{
 							NestItem_Row newRow = nestItemRows[0].ToSpRow<NestItem_Row>();

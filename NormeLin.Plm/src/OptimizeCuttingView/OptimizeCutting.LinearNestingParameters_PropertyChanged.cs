@@ -33,7 +33,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 	public partial class OptimizeCutting : OptimizeCuttingViewRow, IExpandParentObject<OptimizeCuttingItem>, ILinearNestingBar, INotifyPropertyChanged
 	{
 		/// <summary>
-		/// Copies a changed setting from linearNestingParameters onto the bar record gcp. Boolean settings are stored
+		/// Copies a changed setting from linearNestingParameters onto the bar record nestBarRow. Boolean settings are stored
 		/// as "1" or "0", and TEC and U_MGT are cast to int.
 		/// </summary>
 		private void LinearNestingParameters_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -41,58 +41,58 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			switch (e.PropertyName)
 			{
 				case "BAR_SC":
-					gcp.BAR_SC = linearNestingParameters.Sc;
+					nestBarRow.BAR_SC = linearNestingParameters.Sc;
 					break;
 				case "BAR_SL":
-					gcp.BAR_SL = linearNestingParameters.Sl;
+					nestBarRow.BAR_SL = linearNestingParameters.Sl;
 					break;
 				case "BAR_SP":
-					gcp.BAR_SP = linearNestingParameters.Sp;
+					nestBarRow.BAR_SP = linearNestingParameters.Sp;
 					break;
 				case "BAR_SRS":
-					gcp.BAR_SRS = linearNestingParameters.Srs;
+					nestBarRow.BAR_SRS = linearNestingParameters.Srs;
 					break;
 				case "BAR_TEC":
-					gcp.BAR_TEC = (int)linearNestingParameters.Tec;
+					nestBarRow.BAR_TEC = (int)linearNestingParameters.Tec;
 					break;
 				case "BAR_R90":
-					gcp.BAR_R90 = linearNestingParameters.R90 ? "1" : "0";
+					nestBarRow.BAR_R90 = linearNestingParameters.R90 ? "1" : "0";
 					break;
 				case "BAR_ASL":
-					gcp.BAR_ASL = linearNestingParameters.Asl ? "1" : "0";
+					nestBarRow.BAR_ASL = linearNestingParameters.Asl ? "1" : "0";
 					break;
 				case "BAR_CHK_ANG":
-					gcp.BAR_CHK_ANG = linearNestingParameters.CheckCutAngles ? "1" : "0";
+					nestBarRow.BAR_CHK_ANG = linearNestingParameters.CheckCutAngles ? "1" : "0";
 					break;
 				case "BAR_ANG_MIN":
-					gcp.BAR_ANG_MIN = linearNestingParameters.MinCutAngle;
+					nestBarRow.BAR_ANG_MIN = linearNestingParameters.MinCutAngle;
 					break;
 				case "BAR_ANG_MAX":
-					gcp.BAR_ANG_MAX = linearNestingParameters.MaxCutAngle;
+					nestBarRow.BAR_ANG_MAX = linearNestingParameters.MaxCutAngle;
 					break;
 				case "BAR_NOTCH":
-					gcp.BAR_NOTCH = linearNestingParameters.GestionNotch;
+					nestBarRow.BAR_NOTCH = linearNestingParameters.GestionNotch;
 					break;
 				case "BAR_SAWING_MACRO":
-					gcp.BAR_SAWING_MACRO = linearNestingParameters.SawingMacro;
+					nestBarRow.BAR_SAWING_MACRO = linearNestingParameters.SawingMacro;
 					break;
 				case "BAR_SLN":
-					gcp.BAR_SLN = linearNestingParameters.SlNotch;
+					nestBarRow.BAR_SLN = linearNestingParameters.SlNotch;
 					break;
 				case "BAR_SLN_AUTO":
-					gcp.BAR_SLN_AUTO = linearNestingParameters.SlNotchAuto;
+					nestBarRow.BAR_SLN_AUTO = linearNestingParameters.SlNotchAuto;
 					break;
 				case "BAR_RIB_MAX":
-					gcp.BAR_RIB_MAX = linearNestingParameters.MaximumScrapValue;
+					nestBarRow.BAR_RIB_MAX = linearNestingParameters.MaximumScrapValue;
 					break;
 				case "BAR_ALLOW_BOTH_CUT":
-					gcp.BAR_ALLOW_BOTH_CUT = linearNestingParameters.AllowBothCut ? "1" : "0";
+					nestBarRow.BAR_ALLOW_BOTH_CUT = linearNestingParameters.AllowBothCut ? "1" : "0";
 					break;
 				case "BAR_DMINSTZ":
-					gcp.BAR_DMINSTZ = linearNestingParameters.DistMacroMilling;
+					nestBarRow.BAR_DMINSTZ = linearNestingParameters.DistMacroMilling;
 					break;
 				case "BAR_U_MGT":
-					gcp.BAR_U_MGT = (int)linearNestingParameters.UManagement;
+					nestBarRow.BAR_U_MGT = (int)linearNestingParameters.UManagement;
 					break;
 			}
 
@@ -105,8 +105,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				// BAR_SAWING_MACRO is above 0, or linear nesting parameters have an alveol beam
 				// definition or common cut. A missing or unreadable value counts as 0, and the bar
 				// must also hold at least one item.
-				if (!(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(gcp.BAR_NOTCH, 0) != 3 && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(gcp.BAR_NOTCH, 0) != 2 && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(gcp.BAR_SAWING_MACRO, 0) <= 0 && (LinearNestingParameters == null || LinearNestingParameters.AlveolBeamDefinition == null && !LinearNestingParameters.CommonCut)))
-					if (gcv.Count > 0)
+				if (!(ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_NOTCH, 0) != 3 && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_NOTCH, 0) != 2 && ValvoNia.Base.Extensions.ObjectExtensions.ToInt32(nestBarRow.BAR_SAWING_MACRO, 0) <= 0 && (LinearNestingParameters == null || LinearNestingParameters.AlveolBeamDefinition == null && !LinearNestingParameters.CommonCut)))
+					if (childRows.Count > 0)
 						this.UpdateNotchAuto();
 
 				ComputeLength(false, false);
@@ -137,31 +137,31 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		private void SetNestBarRow(NestBar_Row nestBarRow)
 		{
 			// Rebinding the same row does nothing, so the handler is never attached twice.
-			if (gcp != nestBarRow)
+			if (this.nestBarRow != nestBarRow)
 			{
-				if (gcp != null)
-					gcp.PropertyChanged -= NestBarRow_PropertyChanged;
+				if (this.nestBarRow != null)
+					this.nestBarRow.PropertyChanged -= NestBarRow_PropertyChanged;
 
-				gcp = nestBarRow;
+				this.nestBarRow = nestBarRow;
 				Neststk_Row nestDorrevikRow = null;
-				if (gcp != null)
-					nestDorrevikRow = GetStockRow(gcp);
+				if (this.nestBarRow != null)
+					nestDorrevikRow = GetStockRow(this.nestBarRow);
 
 
 				// Only a top-level bar reloads stock data.
 				if (ParentOptimizeCutting == null)
 					SetNestDorrevikRow(nestDorrevikRow);
 
-				if (gcp != null)
+				if (this.nestBarRow != null)
 				{
-					gcp.PropertyChanged += NestBarRow_PropertyChanged;
-					if (gcp.BDL_ID != DBNull.Value)
-						gcu = optimizeCuttingViewTable.BundleTable.FindPrimaryKey(nestBarRow.BDL_ID);
+					this.nestBarRow.PropertyChanged += NestBarRow_PropertyChanged;
+					if (this.nestBarRow.BDL_ID != DBNull.Value)
+						bundleRow = optimizeCuttingViewTable.BundleTable.FindPrimaryKey(nestBarRow.BDL_ID);
 					else
-						gcu = null;
+						bundleRow = null;
 				}
 				else
-					gcu = null;
+					bundleRow = null;
 			}
 		}
 
@@ -185,8 +185,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				{
 					// With no previous stock row, only a newly added bar counts as having a
 					// different profile, so defaults are loaded only for new bars.
-					if (gcp != null)
-						hasDifferentProfile = gcp.State == DataRowState.Added;
+					if (nestBarRow != null)
+						hasDifferentProfile = nestBarRow.State == DataRowState.Added;
 				}
 
 				NestDorrevikRow = nestDorrevikRow;
@@ -200,41 +200,41 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
 				if (NestDorrevikRow != null)
 				{
-					gcr = optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(NestDorrevikRow.PRF_ID);
-					Cam3dProfile = (ValvoNia.Cad.Cam3D.BaseData.Profile)gcr.ToCam3D();
+					profileRow = optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(NestDorrevikRow.PRF_ID);
+					Cam3dProfile = (ValvoNia.Cad.Cam3D.BaseData.Profile)profileRow.ToCam3D();
 				}
 
 				if (NestDorrevikRow != null && NestDorrevikRow.MAT_ID != DBNull.Value)
 				{
-					gcs = optimizeCuttingViewTable.MaterialTable.FindPrimaryKey(NestDorrevikRow.MAT_ID);
-					gdb = (ValvoNia.Cad.Cam3D.BaseData.Material)gcs.ToCam3D();
+					materialRow = optimizeCuttingViewTable.MaterialTable.FindPrimaryKey(NestDorrevikRow.MAT_ID);
+					cam3dMaterial = (ValvoNia.Cad.Cam3D.BaseData.Material)materialRow.ToCam3D();
 				}
 				else
 				{
-					gcs = null;
-					gdb = null;
+					materialRow = null;
+					cam3dMaterial = null;
 				}
 
 				if (NestDorrevikRow != null && NestDorrevikRow.TRT_ID != DBNull.Value)
-					gct = optimizeCuttingViewTable.TreatmentTable.FindPrimaryKey(NestDorrevikRow.TRT_ID);
-				else gct = null;
+					treatmentRow = optimizeCuttingViewTable.TreatmentTable.FindPrimaryKey(NestDorrevikRow.TRT_ID);
+				else treatmentRow = null;
 
-				if (gcp != null)
+				if (nestBarRow != null)
 				{
 					if (hasDifferentProfile)
 					{
 						// For cut-to-length bars, or when the parameter table is empty, wsParamProfileRow keeps
 						// its previous value and may still be applied below.
 						if (!IsCutToLength && optimizeCuttingViewTable.WsParamProfileTable != null && optimizeCuttingViewTable.WsParamProfileTable.Count > 0)
-							wsParamProfileRow = optimizeCuttingViewTable.WsParamProfileTable.GetWsParamProfileRowForProfileRow(gcr, gcp.WS_ID.ToInt32(-1));
+							wsParamProfileRow = optimizeCuttingViewTable.WsParamProfileTable.GetWsParamProfileRowForProfileRow(profileRow, nestBarRow.WS_ID.ToInt32(-1));
 
 						if (wsParamProfileRow != null)
 						{
-							gcp.BAR_SL = wsParamProfileRow.WSPR_SL.ToDouble(0);
-							gcp.BAR_SP = wsParamProfileRow.WSPR_SP.ToDouble(0);
-							gcp.BAR_SRS = wsParamProfileRow.WSPR_SRS.ToDouble(0);
-							gcp.BAR_SC = wsParamProfileRow.WSPR_SC.ToDouble(0);
-							gcp.BAR_TEC = wsParamProfileRow.WSPR_TEC.ToDouble(0);
+							nestBarRow.BAR_SL = wsParamProfileRow.WSPR_SL.ToDouble(0);
+							nestBarRow.BAR_SP = wsParamProfileRow.WSPR_SP.ToDouble(0);
+							nestBarRow.BAR_SRS = wsParamProfileRow.WSPR_SRS.ToDouble(0);
+							nestBarRow.BAR_SC = wsParamProfileRow.WSPR_SC.ToDouble(0);
+							nestBarRow.BAR_TEC = wsParamProfileRow.WSPR_TEC.ToDouble(0);
 						}
 					}
 

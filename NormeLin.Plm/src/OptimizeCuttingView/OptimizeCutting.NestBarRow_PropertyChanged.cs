@@ -37,7 +37,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
       {
         if (this.linearNestingParameters != null)
         {
-          this.linearNestingParameters.UManagement = this.gcp.BAR_U_MGT.ToEnumType<UManagement>(ValvoNia.Base.Enums.UManagement.Centre);
+          this.linearNestingParameters.UManagement = this.nestBarRow.BAR_U_MGT.ToEnumType<UManagement>(ValvoNia.Base.Enums.UManagement.Centre);
           // suspendManager is cast to bool, so it must hold a boolean. Unless it is set, any edit to a
           // nesting parameter sets BAR_FORC_PRM to 1. Most cases below follow the same pattern.
           if (!(bool) this.suspendManager)
@@ -51,7 +51,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
           // The kerf list and the workstation parameters depend on the notch mode, so both are
           // rebuilt before the force flag is raised.
           this.UpdateKerfList();
-          this.InitBarAngles(this.gcp.WS_ID.ToInt32(0));
+          this.InitBarAngles(this.nestBarRow.WS_ID.ToInt32(0));
           if (!(bool) this.suspendManager)
             this.BAR_FORC_PRM = (object) 1;
         }
@@ -72,9 +72,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
         // Parameters are reloaded from the workstation only when the force flag is cleared to 0. A
         // value of 1, set by the cases below, keeps the values edited by hand.
         case "BAR_FORC_PRM":
-          if (this.gcp.BAR_FORC_PRM.ToInt32(0) != 0)
+          if (this.nestBarRow.BAR_FORC_PRM.ToInt32(0) != 0)
             break;
-          this.ApplyWorkstation(this.gcp.WS_ID);
+          this.ApplyWorkstation(this.nestBarRow.WS_ID);
           break;
         case "WS_ID":
           this.init(false);
@@ -82,7 +82,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "SC":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.Sc = this.gcp.BAR_SC.ToDouble(0.0);
+          this.linearNestingParameters.Sc = this.nestBarRow.BAR_SC.ToDouble(0.0);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -90,7 +90,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "SL":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.Sl = this.gcp.BAR_SL.ToDouble(0.0);
+          this.linearNestingParameters.Sl = this.nestBarRow.BAR_SL.ToDouble(0.0);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -98,7 +98,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "SP":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.Sp = this.gcp.BAR_SP.ToDouble(0.0);
+          this.linearNestingParameters.Sp = this.nestBarRow.BAR_SP.ToDouble(0.0);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -106,7 +106,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "SRS":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.Srs = this.gcp.BAR_SRS.ToDouble(0.0);
+          this.linearNestingParameters.Srs = this.nestBarRow.BAR_SRS.ToDouble(0.0);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -114,7 +114,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "TEC":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.Tec = (LinearNestingTec) this.gcp.BAR_TEC.ToEnumType(typeof (LinearNestingTec), (object) LinearNestingTec.SwiftWithOptimization);
+          this.linearNestingParameters.Tec = (LinearNestingTec) this.nestBarRow.BAR_TEC.ToEnumType(typeof (LinearNestingTec), (object) LinearNestingTec.SwiftWithOptimization);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -122,7 +122,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "R90":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.R90 = this.gcp.BAR_R90.ToBoolean(false);
+          this.linearNestingParameters.R90 = this.nestBarRow.BAR_R90.ToBoolean(false);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -130,7 +130,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "ASL":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.Asl = this.gcp.BAR_ASL.ToBoolean(false);
+          this.linearNestingParameters.Asl = this.nestBarRow.BAR_ASL.ToBoolean(false);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -139,37 +139,37 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "CHK_ANG":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.CheckCutAngles = this.gcp.BAR_CHK_ANG.ToBoolean(false);
+          this.linearNestingParameters.CheckCutAngles = this.nestBarRow.BAR_CHK_ANG.ToBoolean(false);
           break;
         case "ANG_MIN":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.MinCutAngle = this.gcp.BAR_ANG_MIN.ToDouble(0.0);
+          this.linearNestingParameters.MinCutAngle = this.nestBarRow.BAR_ANG_MIN.ToDouble(0.0);
           break;
         case "ANG_MAX":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.MaxCutAngle = this.gcp.BAR_ANG_MAX.ToDouble(0.0);
+          this.linearNestingParameters.MaxCutAngle = this.nestBarRow.BAR_ANG_MAX.ToDouble(0.0);
           break;
         case "GESTION_NOTCH":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.GestionNotch = this.gcp.BAR_NOTCH.ToInt32(0);
+          this.linearNestingParameters.GestionNotch = this.nestBarRow.BAR_NOTCH.ToInt32(0);
           break;
         case "SAWING_MACRO":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.SawingMacro = this.gcp.BAR_SAWING_MACRO.ToInt32(0);
+          this.linearNestingParameters.SawingMacro = this.nestBarRow.BAR_SAWING_MACRO.ToInt32(0);
           // 1 reads the ENGINE parameter of the current workstation as the band-saw flag. 2 reads
           // DECALAGE as the macro offset. Any other value only stores the macro number. The nested
           // switch returns, so it never reaches code after the outer switch.
           switch (this.linearNestingParameters.SawingMacro)
           {
             case 1:
-              this.linearNestingParameters.SawingMacroBandSaw = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), "ENGINE", WsParamType.Numeric).ToBoolean(false);
+              this.linearNestingParameters.SawingMacroBandSaw = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), "ENGINE", WsParamType.Numeric).ToBoolean(false);
               return;
             case 2:
-              this.linearNestingParameters.ValueSawingMacro = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.gcp.WS_ID.ToInt32(0), "DECALAGE", WsParamType.Numeric).ToDouble(0.0);
+              this.linearNestingParameters.ValueSawingMacro = this.OptimizeCuttingViewTable.WsParamTable.GetParameterValue(this.nestBarRow.WS_ID.ToInt32(0), "DECALAGE", WsParamType.Numeric).ToDouble(0.0);
               return;
             default:
               return;
@@ -177,7 +177,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "SLN":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.SlNotch = this.gcp.BAR_SLN.ToDouble(0.0);
+          this.linearNestingParameters.SlNotch = this.nestBarRow.BAR_SLN.ToDouble(0.0);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -185,7 +185,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "RIB_MAX":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.MaximumScrapValue = this.gcp.BAR_RIB_MAX.ToDouble(0.0);
+          this.linearNestingParameters.MaximumScrapValue = this.nestBarRow.BAR_RIB_MAX.ToDouble(0.0);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -193,7 +193,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "ALLOW_BOTH_CUT":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.AllowBothCut = this.gcp.BAR_ALLOW_BOTH_CUT.ToBoolean(false);
+          this.linearNestingParameters.AllowBothCut = this.nestBarRow.BAR_ALLOW_BOTH_CUT.ToBoolean(false);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -201,7 +201,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "DMINSTZ":
           if (this.linearNestingParameters == null)
             break;
-          this.linearNestingParameters.DistMacroMilling = this.gcp.BAR_DMINSTZ.ToDouble(0.0);
+          this.linearNestingParameters.DistMacroMilling = this.nestBarRow.BAR_DMINSTZ.ToDouble(0.0);
           if ((bool) this.suspendManager)
             break;
           this.BAR_FORC_PRM = (object) 1;
@@ -209,20 +209,20 @@ namespace NormeLin.Plm.OptimizeCuttingView
         case "BDL_ID":
           // The bundle row is not looked up again while the database is saving. With no database
           // at all, the lookup always runs.
-          if ((object) this.gcp.Table.Database != null && ((object) this.gcp.Table.Database == null || this.gcp.Table.Database.SaveInProcess))
+          if ((object) this.nestBarRow.Table.Database != null && ((object) this.nestBarRow.Table.Database == null || this.nestBarRow.Table.Database.SaveInProcess))
             break;
           // DBNull clears the cached bundle instead of looking up a null key.
-          this.gcu = this.gcp.BDL_ID == DBNull.Value ? (Bundle_Row) null : this.optimizeCuttingViewTable.BundleTable.FindPrimaryKey(this.gcp.BDL_ID);
+          this.bundleRow = this.nestBarRow.BDL_ID == DBNull.Value ? (Bundle_Row) null : this.optimizeCuttingViewTable.BundleTable.FindPrimaryKey(this.nestBarRow.BDL_ID);
           break;
         case "BAR_U_MGT":
           this.UpdateManager();
           break;
         case "FORCE_MIN_LEN":
           this.RefreshKerf();
-          // A change to the forced minimum length invalidates gcm's stored length and any earlier
+          // A change to the forced minimum length invalidates kerf's stored length and any earlier
           // check result. The check state is reset only if a check was run.
-          if (this.gcm != null)
-            this.gcm.ResetMinosseSl();
+          if (this.kerf != null)
+            this.kerf.ResetMinosseSl();
           if (this.CheckState == NestBarCheckState.UnChecked)
             break;
           this.ClearCheckState();
@@ -238,11 +238,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
     {
       if (e.PropertyName == "PRF_ID")
       {
-        this.gcr = this.optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(this.NestDorrevikRow.PRF_ID);
+        this.profileRow = this.optimizeCuttingViewTable.ProfileTable.FindPrimaryKey(this.NestDorrevikRow.PRF_ID);
         // The category is copied from the profile row when one is found.
-        if (this.gcr != null)
-          this.NestDorrevikRow.PRF_CAT = this.gcr.PRF_CAT;
-        this.Cam3dProfile = this.gcr == null ? (ValvoNia.Cad.Cam3D.BaseData.Profile) null : (ValvoNia.Cad.Cam3D.BaseData.Profile) this.gcr.ToCam3D();
+        if (this.profileRow != null)
+          this.NestDorrevikRow.PRF_CAT = this.profileRow.PRF_CAT;
+        this.Cam3dProfile = this.profileRow == null ? (ValvoNia.Cad.Cam3D.BaseData.Profile) null : (ValvoNia.Cad.Cam3D.BaseData.Profile) this.profileRow.ToCam3D();
         this.OnPropertyChanged("CurrentIconName");
         this.OnPropertyChanged("METALNAME");
         this.OnPropertyChanged("PRF_ID");
@@ -254,20 +254,20 @@ namespace NormeLin.Plm.OptimizeCuttingView
       {
         if (this.NestDorrevikRow.MAT_ID != DBNull.Value)
         {
-          this.gcs = this.optimizeCuttingViewTable.MaterialTable.FindPrimaryKey(this.NestDorrevikRow.MAT_ID);
-          this.gdb = (Material) this.gcs.ToCam3D();
+          this.materialRow = this.optimizeCuttingViewTable.MaterialTable.FindPrimaryKey(this.NestDorrevikRow.MAT_ID);
+          this.cam3dMaterial = (Material) this.materialRow.ToCam3D();
         }
         else
         {
-          this.gcs = (Material_Row) null;
-          this.gdb = (Material) null;
+          this.materialRow = (Material_Row) null;
+          this.cam3dMaterial = (Material) null;
         }
         this.ComputeBarsPerPacket();
         this.OnPropertyChanged("MAT_ID");
       }
       else if (e.PropertyName == "TRT_ID")
       {
-        this.gct = this.NestDorrevikRow.TRT_ID == DBNull.Value ? (Treatment_Row) null : this.optimizeCuttingViewTable.TreatmentTable.FindPrimaryKey(this.NestDorrevikRow.TRT_ID);
+        this.treatmentRow = this.NestDorrevikRow.TRT_ID == DBNull.Value ? (Treatment_Row) null : this.optimizeCuttingViewTable.TreatmentTable.FindPrimaryKey(this.NestDorrevikRow.TRT_ID);
         this.OnPropertyChanged("TRT_ID");
       }
       else if (e.PropertyName == "NST_LEN")
@@ -297,10 +297,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
       if (this.flag22)
       {
         double length = 0.0;
-        if (this.gcr != null && this.gcs != null && this.NestDorrevikRow != null)
-          length = this.gcr.GetWeight(this.NestDorrevikRow.NST_LEN.ToDouble(0.0), 0.0, this.gcs.MAT_DENS.ToDouble(0.0));
-        if (this.gcr != null)
-          this.intList = this.gcr.GetNbBarOnPacket(this.CncPacketWidth, this.CncPacketHeight, this.barUnit, this.flag23, this.cncPacketRect, length, this.doubleValue05);
+        if (this.profileRow != null && this.materialRow != null && this.NestDorrevikRow != null)
+          length = this.profileRow.GetWeight(this.NestDorrevikRow.NST_LEN.ToDouble(0.0), 0.0, this.materialRow.MAT_DENS.ToDouble(0.0));
+        if (this.profileRow != null)
+          this.intList = this.profileRow.GetNbBarOnPacket(this.CncPacketWidth, this.CncPacketHeight, this.barUnit, this.flag23, this.cncPacketRect, length, this.doubleValue05);
       }
       else
       {

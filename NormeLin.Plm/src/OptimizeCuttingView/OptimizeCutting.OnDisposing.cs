@@ -39,7 +39,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             ClearTrimCut(null);
 
-            if (gcv != null)
+            if (childRows != null)
             {
                 // A blank Expand value is set to "-1" before the items are released.
                 if (Expand.ToString().Trim() == "")
@@ -52,17 +52,17 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             base.OnDisposing();
 
-            if (gcv != null)
+            if (childRows != null)
             {
                 // Items are removed one by one from the end, so indexes stay valid as the list
                 // shrinks. The list-changed handler is still attached during these removals.
-                for (int i = gcv.Count - 1; i >= 0; i--)
-                    gcv.Remove(gcv[i]);
-                gcv.ListChanged -= OnListChanged;
+                for (int i = childRows.Count - 1; i >= 0; i--)
+                    childRows.Remove(childRows[i]);
+                childRows.ListChanged -= OnListChanged;
 
-                gcv.Clear();
-                gcv.Dispose();
-                gcv = null;
+                childRows.Clear();
+                childRows.Dispose();
+                childRows = null;
             }
 
             if (!flag21)
@@ -73,7 +73,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         // Gives back the bars this row consumed. The stock row's used quantity
                         // drops by BAR_QTY, so 10 used minus 3 bars leaves 7.
-                        NestDorrevikRow.NST_USED_QTY = NestDorrevikRow.NST_USED_QTY.ToInt32() - gcp.BAR_QTY.ToInt32();
+                        NestDorrevikRow.NST_USED_QTY = NestDorrevikRow.NST_USED_QTY.ToInt32() - nestBarRow.BAR_QTY.ToInt32();
 
                         if (NestDorrevikRow.PLO_ID != DBNull.Value && optimizeCuttingViewTable.PlateOffcutTable != null)
                         {
@@ -82,7 +82,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
                             if (plateoffcut_row != null)
                             {
-                                plateoffcut_row.PLO_USED_QTY = plateoffcut_row.PLO_USED_QTY.ToInt32() - gcp.BAR_QTY.ToInt32();
+                                plateoffcut_row.PLO_USED_QTY = plateoffcut_row.PLO_USED_QTY.ToInt32() - nestBarRow.BAR_QTY.ToInt32();
                                 // Available quantity is clamped at zero. Stock 5 with 7 still used
                                 // gives 0, not -2.
                                 plateoffcut_row.AVAILABLE_QTY = Math.Max(0, plateoffcut_row.PLO_QTY.ToInt32() - plateoffcut_row.PLO_USED_QTY.ToInt32());
@@ -135,19 +135,19 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
             }
 
-            if (gcp != null)
+            if (nestBarRow != null)
             {
                 // The handler is detached before the row is removed, so this row gets no further
                 // change notifications from it.
-                gcp.PropertyChanged -= NestBarRow_PropertyChanged;
+                nestBarRow.PropertyChanged -= NestBarRow_PropertyChanged;
 
                 if (DeleteBaseRowOnDispose)
                 {
                     // Membership is checked before Remove, since the row cannot be found
                     // afterwards. Bar numbering is touched only when the row was really in the
                     // table.
-                    bool isExist = optimizeCuttingViewTable.NestBarTable.IndexOf(gcp) >= 0;
-                    optimizeCuttingViewTable.NestBarTable.Remove(gcp);
+                    bool isExist = optimizeCuttingViewTable.NestBarTable.IndexOf(nestBarRow) >= 0;
+                    optimizeCuttingViewTable.NestBarTable.Remove(nestBarRow);
 
                     if (isExist)
                     {
@@ -163,7 +163,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     }
 
                 }
-                gcp = null;
+                nestBarRow = null;
             }
 
             if (NestDorrevikRow != null)
@@ -186,10 +186,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
             flag01 = false;
 
-            if (gdc != null)
+            if (linearNestingManager != null)
             {
-                gdc.Dispose();
-                gdc = null;
+                linearNestingManager.Dispose();
+                linearNestingManager = null;
             }
 
             if (linearNestingParameters != null)
@@ -279,15 +279,15 @@ namespace NormeLin.Plm.OptimizeCuttingView
         }
 
         public Cam3DItemType Type { get { return Cam3DItemType.NestBar; } }
-        public Row Row { get { return gcp; } }
-        public SOLVEVAN_Table Table { get { return gcp == null ? null : gcp.Table; } }
+        public Row Row { get { return nestBarRow; } }
+        public SOLVEVAN_Table Table { get { return nestBarRow == null ? null : nestBarRow.Table; } }
         public SOLVEVAN_Cam3DTableItem ItemTable { get { return optimizeCuttingViewTable; } }
         public bool GroupMillingParts { get { return doubleValue07 > 0; } }
 
         public void NotifyCam3DPropertyChanged()
         {
-            if (gcp != null)
-                gcp.NotifyCam3DPropertyChanged();
+            if (nestBarRow != null)
+                nestBarRow.NotifyCam3DPropertyChanged();
         }
 
         public void NotifyCam3DManagerUpdated()
@@ -333,7 +333,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             string message = null;
 
-            if (!gcp.BAR_IMP_STATE.IsNullOrDbNull())
+            if (!nestBarRow.BAR_IMP_STATE.IsNullOrDbNull())
             {
                 message = "Notification - " + Traduction.TradWord("Attention, il n'y a plus de barre de réglages possible");
             }

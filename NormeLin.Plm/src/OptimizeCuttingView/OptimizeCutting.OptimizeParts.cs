@@ -24,28 +24,28 @@ namespace NormeLin.Plm.OptimizeCuttingView
         void OptimizeParts()
         {
             ProfilePartAutoCollection list = new ProfilePartAutoCollection();
-            if (gcv != null && gcv.Count > 0)
+            if (childRows != null && childRows.Count > 0)
             {
                 UManagement? u = null;
-                if (gcr.GetCategory().IsC())
+                if (profileRow.GetCategory().IsC())
                 {
                     u = NestBarRow.BAR_U_MGT.ToEnumType<UManagement>(default(UManagement));
                 }
-                SmallPartIndex smallPartIndex = LinearNestingBarAuto.GetSmallPartIndex(smallPartPosition, machineType, gcr.GetCategory(), u);
-                for (int pcpt = 0; pcpt < gcv.Count; pcpt++)
+                SmallPartIndex smallPartIndex = LinearNestingBarAuto.GetSmallPartIndex(smallPartPosition, machineType, profileRow.GetCategory(), u);
+                for (int pcpt = 0; pcpt < childRows.Count; pcpt++)
                 {
-                    Nestdet_Row d = gcv[pcpt].NestDetRow;
+                    Nestdet_Row d = childRows[pcpt].NestDetRow;
                     PartAuto ppu = list.FindPartAuto(d);
                     if (ppu != null)
                     {
-                        ppu.Quantity += gcv[pcpt].Quantity;
+                        ppu.Quantity += childRows[pcpt].Quantity;
                     }
                     else
                     {
-                        PartAuto p = new PartAuto(gcv[pcpt].NestDetRow);
+                        PartAuto p = new PartAuto(childRows[pcpt].NestDetRow);
 
                         bool added = false;
-                        p.Quantity = gcv[pcpt].Quantity;
+                        p.Quantity = childRows[pcpt].Quantity;
                         for (int i = 0; i < list.Count; i++)
                         {
                             // A part joins an existing group when its break toolings match the
@@ -72,7 +72,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 }
                 list.SortByLength();
                 OptimizeCuttingItem firstItem = null;
-                foreach (OptimizeCuttingItem o in gcv)
+                foreach (OptimizeCuttingItem o in childRows)
                 {
                     if (o.NestDetRow == list[0][0].NestdetRow)
                     {
@@ -83,18 +83,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
                 // This walks backwards because ChildRows.Remove shifts the later indices. Only the
                 // row of the first part after sorting is kept, and its quantity is counted as
                 // already used so that the placing loop does not add it twice.
-                for (int i = gcv.Count - 1; i >= 0; i--)
+                for (int i = childRows.Count - 1; i >= 0; i--)
                 {
-                    if (gcv[i] == firstItem)
+                    if (childRows[i] == firstItem)
                     {
-                        list[0][0].QtyUse += gcv[i].Quantity;
+                        list[0][0].QtyUse += childRows[i].Quantity;
                     }
                     else
                     {
                         ChildRows.Remove(ChildRows[i]);
                     }
                 }
-                OptimizeCuttingItem last = gcv[0];
+                OptimizeCuttingItem last = childRows[0];
                 PartAuto lastpp = list[0][0];
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -103,14 +103,14 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     {
                         PartAuto pp = Sublist[j];
 
-                        bool pp_is_T = pp.NestdetRow.IsT() && !gcr.IsT();
+                        bool pp_is_T = pp.NestdetRow.IsT() && !profileRow.IsT();
                         // Each pass places one unit of pp. QtyUse goes up by one at the end of the
                         // pass, so the loop runs Quantity minus QtyUse times.
                         while ((pp.Quantity - pp.QtyUse) > 0)
                         {
                             // An empty bar cannot be placed relative to a previous part, so the
                             // first part is added with no orientation search.
-                            if (gcv.Count == 0)
+                            if (childRows.Count == 0)
                             {
                                 AddPart(pp.NestdetRow, -1, Flange.BarToPut, -1);
                                 if(u != null) BAR_U_MGT = (int)u.Value;
@@ -285,9 +285,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         // only N is notched, the order becomes A=1, B=2, N=3.
                         int pos = 1;
                         List<OptimizeCuttingItem> hl2 = new List<OptimizeCuttingItem>();
-                        for (int i = 0; i < gcv.Count; i++)
+                        for (int i = 0; i < childRows.Count; i++)
                         {
-                            OptimizeCuttingItem hh = gcv[i];
+                            OptimizeCuttingItem hh = childRows[i];
                             if (hh.NestDetRow.HaveNotchNdif09)
                             {
                                 hl2.Add(hh);
@@ -334,26 +334,26 @@ namespace NormeLin.Plm.OptimizeCuttingView
                     if (!isDisposing && !isDisposed && DeleteBaseRowOnDispose)
                     {
                         KerfList ListKerf = null;
-                        if (wsRow != null && gcv != null)
+                        if (wsRow != null && childRows != null)
                         {
                             double max_sig;
                             bool ok;
                             if (wsRow.WS_TYP.ToInt32(0) == (int)WorkspaceType.Laser)
                             {
-                                max_sig = gcv.GetMaxCutThickness();
+                                max_sig = childRows.GetMaxCutThickness();
                                 // A maximum cut thickness of 0 skips the kerf lookup, so the list
                                 // falls back to the single default kerf below.
                                 if (max_sig != 0)
                                 {
                                     ok = false;
-                                    WksCuttingTechno wct = (WksCuttingTechno)gcp.BAR_PRC.ToInt32(0);
+                                    WksCuttingTechno wct = (WksCuttingTechno)nestBarRow.BAR_PRC.ToInt32(0);
                                     if (wct == WksCuttingTechno.LaserPlasma)
                                     {
                                         // With laser/plasma technology, the plasma kerf path is
                                         // used only when at least one part has a plasma macro.
-                                        for (int i = 0; i < gcv.Count; i++)
+                                        for (int i = 0; i < childRows.Count; i++)
                                         {
-                                            if (gcv[i].NbMacroPlasma > 0)
+                                            if (childRows[i].NbMacroPlasma > 0)
                                             {
                                                 ok = true;
                                                 break;
@@ -441,7 +441,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
                         // For laser or plasma, the kerf that matches the bar amperage is
                         // preferred. When there is no match, or for any other case, the kerf with
                         // the largest Sl is used.
-                        if (gcp.BAR_PRC.ToEnumType<WksCuttingTechno>(default(WksCuttingTechno)) == WksCuttingTechno.Laser || gcp.BAR_PRC.ToEnumType<WksCuttingTechno>(default(WksCuttingTechno)) == WksCuttingTechno.Plasma)
+                        if (nestBarRow.BAR_PRC.ToEnumType<WksCuttingTechno>(default(WksCuttingTechno)) == WksCuttingTechno.Laser || nestBarRow.BAR_PRC.ToEnumType<WksCuttingTechno>(default(WksCuttingTechno)) == WksCuttingTechno.Plasma)
                         {
                             var s = KerfList.GetByAmperage(NestBarRow.BAR_AMP.ToInt32(-1));
                             if (s != null)
@@ -464,17 +464,17 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             // The old kerf has its Minosse Sl reset and is unsubscribed, so its later changes no
             // longer write BAR_SL.
-            if (gcm != null)
+            if (this.kerf != null)
             {
-                gcm.ResetMinosseSl();
-                gcm.SlChanged -= Kerf_SlChanged;
+                this.kerf.ResetMinosseSl();
+                this.kerf.SlChanged -= Kerf_SlChanged;
             }
-            gcm = kerf;
-            if (gcm != null)
+            this.kerf = kerf;
+            if (this.kerf != null)
             {
                 // BAR_SL is copied now and then kept in sync through SlChanged.
-                gcp.BAR_SL = gcm.Sl;
-                gcm.SlChanged += Kerf_SlChanged;
+                nestBarRow.BAR_SL = this.kerf.Sl;
+                this.kerf.SlChanged += Kerf_SlChanged;
             }
         }
 
@@ -482,13 +482,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
         {
             if (wsRow != null && wsRow.WS_TYPint == (int)WorkspaceType.Laser)
             {
-                gcp.BAR_PRC = (int)gdc.GetTechnoBar(cuttingTechno);
+                nestBarRow.BAR_PRC = (int)linearNestingManager.GetTechnoBar(cuttingTechno);
             }
         }
 
         void Kerf_SlChanged(object sender, EventArgs e)
         {
-            gcp.BAR_SL = gcm.Sl;
+            nestBarRow.BAR_SL = kerf.Sl;
         }
 
         void RefreshKerf()

@@ -24,7 +24,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		{
 			// Captured before any write so the final comparison can tell whether anything actually
 			// changed.
-			int oldBQty = gcp.BAR_QTY.ToInt32(0);
+			int oldBQty = nestBarRow.BAR_QTY.ToInt32(0);
 			
 			if(this.isDisposed) throw(new ObjectDisposedException(Traduction.TradWord(1347579)));
 			if(quantity <= 0) throw(new ArgumentOutOfRangeException());
@@ -36,13 +36,13 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				if(quantity <= GetMaxNestingQuantity())
 				{
 					NestDorrevikRow.NST_QTY = quantity;
-					gcp.BAR_QTY = quantity;
+					nestBarRow.BAR_QTY = quantity;
 					NestDorrevikRow.NST_USED_QTY = quantity;
 					
 					// Only the first item is adjusted here. The delta is negative when the
 					// quantity goes down.
-					gcv[0].UpdateQtyGUID(quantity - oldBQty);
-					gcv[0].NestDetRow.QTY_USE = gcv[0].NestDetRow.QTY_USE.ToInt32(0) + (quantity - oldBQty);
+					childRows[0].UpdateQtyGUID(quantity - oldBQty);
+					childRows[0].NestDetRow.QTY_USE = childRows[0].NestDetRow.QTY_USE.ToInt32(0) + (quantity - oldBQty);
 				}
 			}
 			else
@@ -52,7 +52,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				if(quantity < BAR_QTY.ToInt32(0) || quantity <= GetMaxNestingQuantity())
 				{
 					bool isIncrease = true;
-					int[] addQties = new int[gcv.Count];
+					int[] addQties = new int[childRows.Count];
 					int addItemQty = -1;
 					// Stock bars still free. This can be negative if the used count exceeds the
 					// stock count.
@@ -66,10 +66,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
 							int idIQty;
 							// Every item is checked before anything is written, so a shortage on
 							// any part leaves all counters untouched.
-							for(idIQty = 0; idIQty < gcv.Count; idIQty++)
+							for(idIQty = 0; idIQty < childRows.Count; idIQty++)
 							{
-								int res = gcv[idIQty].NestDetRow.NED_QTY.ToInt32(0) - gcv[idIQty].NestDetRow.QTY_USE.ToInt32(0);
-								int itemQty = gcv[idIQty].NestItemRow.ITM_QTY.ToInt32(0) * addItemQty;
+								int res = childRows[idIQty].NestDetRow.NED_QTY.ToInt32(0) - childRows[idIQty].NestDetRow.QTY_USE.ToInt32(0);
+								int itemQty = childRows[idIQty].NestItemRow.ITM_QTY.ToInt32(0) * addItemQty;
 								// Free parts on this detail are fewer than this bar needs, so the
 								// whole increase is refused and listeners are told to reread QTY.
 								if(res < itemQty)
@@ -94,10 +94,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						// below must not run.
 						isIncrease = false;
 						addReduceQty = oldBQty - quantity;
-						for(idItemQty = 0; idItemQty < gcv.Count; idItemQty++)
+						for(idItemQty = 0; idItemQty < childRows.Count; idItemQty++)
 						{
-							gcv[idItemQty].NestDetRow.QTY_USE = gcv[idItemQty].NestDetRow.QTY_USE.ToInt32(0) - gcv[idItemQty].NestItemRow.ITM_QTY.ToInt32(0) * addReduceQty;
-							gcv[idItemQty].UpdateQtyGUID(-(gcv[idItemQty].NestItemRow.ITM_QTY.ToInt32(0) * addReduceQty));
+							childRows[idItemQty].NestDetRow.QTY_USE = childRows[idItemQty].NestDetRow.QTY_USE.ToInt32(0) - childRows[idItemQty].NestItemRow.ITM_QTY.ToInt32(0) * addReduceQty;
+							childRows[idItemQty].UpdateQtyGUID(-(childRows[idItemQty].NestItemRow.ITM_QTY.ToInt32(0) * addReduceQty));
 						}
 						// Returns the freed bars to the stock row and to its offcut, if any.
 						NestDorrevikRow.NST_USED_QTY = NestDorrevikRow.NST_USED_QTY.ToInt32(0) - addReduceQty;
@@ -115,7 +115,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
 								}
 							}
 						}
-						gcp.BAR_QTY = gcp.BAR_QTY.ToInt32(0) - addReduceQty;
+						nestBarRow.BAR_QTY = nestBarRow.BAR_QTY.ToInt32(0) - addReduceQty;
 					}
 					else
 					{
@@ -128,11 +128,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					if(isIncrease)
 					{
 						int idItemQty;
-						for(idItemQty = 0; idItemQty < gcv.Count; idItemQty++)
+						for(idItemQty = 0; idItemQty < childRows.Count; idItemQty++)
 						{
-							gcv[idItemQty].NestDetRow.QTY_USE = gcv[idItemQty].NestDetRow.QTY_USE.ToInt32(0) + addQties[idItemQty];
+							childRows[idItemQty].NestDetRow.QTY_USE = childRows[idItemQty].NestDetRow.QTY_USE.ToInt32(0) + addQties[idItemQty];
 
-							gcv[idItemQty].UpdateQtyGUID(addQties[idItemQty]);
+							childRows[idItemQty].UpdateQtyGUID(addQties[idItemQty]);
 						}
 						
 						NestDorrevikRow.NST_USED_QTY = NestDorrevikRow.NST_USED_QTY.ToInt32(0) + addItemQty;
@@ -148,17 +148,17 @@ namespace NormeLin.Plm.OptimizeCuttingView
 								}
 							}
 						}
-						gcp.BAR_QTY = gcp.BAR_QTY.ToInt32(0) + addItemQty;
+						nestBarRow.BAR_QTY = nestBarRow.BAR_QTY.ToInt32(0) + addItemQty;
 					}
 				}
 			}
 			
 			// Follow-up checks run only if the count really moved. A refused increase falls
 			// through here without them.
-			if(gcp.BAR_QTY.ToInt32(0) != oldBQty)
+			if(nestBarRow.BAR_QTY.ToInt32(0) != oldBQty)
 			{
 				CheckProductionEnabled();
-				if(gcp.BAR_CTL.ToInt32(0) == (int)BarState.Created)
+				if(nestBarRow.BAR_CTL.ToInt32(0) == (int)BarState.Created)
 				{
 					CheckTrimCutSubBarState();
 				}
@@ -173,49 +173,49 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		/// </summary>
 		private void SetNestBarLinearNestingList(LinearNestingList<OptimizeCuttingItem> nbLnkBradavan)
 		{
-			if(gcv != nbLnkBradavan)
+			if(childRows != nbLnkBradavan)
 			{
 				// Unsubscribe from the old list before replacing it, so the old list no longer
 				// raises OnListChanged on this row.
-				if(gcv != null)
-					gcv.ListChanged -= new ListChangedEventHandler(OnListChanged);
+				if(childRows != null)
+					childRows.ListChanged -= new ListChangedEventHandler(OnListChanged);
 				
-				gcv = nbLnkBradavan;
-				gcx.Clear();
-				gcw.Clear();
+				childRows = nbLnkBradavan;
+				childRowsAileInf.Clear();
+				childRowsAileSup.Clear();
 				
-				if(gcv != null)
+				if(childRows != null)
 				{
-					foreach(OptimizeCuttingItem nbLnkItemDet in gcv)
+					foreach(OptimizeCuttingItem nbLnkItemDet in childRows)
 					{
 						if(nbLnkItemDet.Flange == Flange.Web)
-							gcw.Add(nbLnkItemDet);
+							childRowsAileSup.Add(nbLnkItemDet);
 						else
-							gcx.Add(nbLnkItemDet);
+							childRowsAileInf.Add(nbLnkItemDet);
 					}
 				}
 				// The castellated beam path applies when the table is castellated, or when it
 				// needs checking and this bar resolves to castellated.
-				if(optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.Alveolee || (optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.AlveolBeamCheckingNeeded && GetNestingType(gcp) == ValvoNia.Base.Enums.NestingType.Alveolee))
+				if(optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.Alveolee || (optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.AlveolBeamCheckingNeeded && GetNestingType(nestBarRow) == ValvoNia.Base.Enums.NestingType.Alveolee))
 				{
-					if(gcv != null && gcv.Count > 0 && linearNestingParameters != null)
-						linearNestingParameters.AlveolBeamDefinition = gcv[0].AlveolBeamDefinition;
-					gdc.NestingList = gcv;
-					if(gcv != null)
+					if(childRows != null && childRows.Count > 0 && linearNestingParameters != null)
+						linearNestingParameters.AlveolBeamDefinition = childRows[0].AlveolBeamDefinition;
+					linearNestingManager.NestingList = childRows;
+					if(childRows != null)
 						CheckItemsQtyUnitaire();
 					RefreshOriginalProfileFrom();
 				}
 				
 				notchSetupWorkstations.Clear();
-				if(gcv != null)
+				if(childRows != null)
 				{
 					// Items can be removed but not added through the binding list.
-					gcv.AllowNew = false;
-					gcv.AllowRemove = true;
-					gcv.ListChanged += new ListChangedEventHandler(OnListChanged);
+					childRows.AllowNew = false;
+					childRows.AllowRemove = true;
+					childRows.ListChanged += new ListChangedEventHandler(OnListChanged);
 				}
 					
-				if(BAR_STATE == BarState.Created && gcp.NST_ID.IsNullOrDbNull() == false)
+				if(BAR_STATE == BarState.Created && nestBarRow.NST_ID.IsNullOrDbNull() == false)
 				{
 					bool resRub = false;
 					CheckRub(out resRub);
@@ -224,12 +224,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
 					GetOptimizeCuttingTrimCutSubBar();
 				}
 				CheckQuantityBar();
-				if(optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.Alveolee || (optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.AlveolBeamCheckingNeeded && GetNestingType(gcp) == ValvoNia.Base.Enums.NestingType.Alveolee))
+				if(optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.Alveolee || (optimizeCuttingViewTable.NestingType == ValvoNia.Base.Enums.NestingType.AlveolBeamCheckingNeeded && GetNestingType(nestBarRow) == ValvoNia.Base.Enums.NestingType.Alveolee))
 				{
 					// BAR_NEED_RECALC holds a mode: 1 means a full sawing recalculation, 2 means a
 					// tempo update only. Any positive value also runs the common steps below and
 					// is reset to 0 at the end.
-					if(gcp.BAR_NEED_RECALC.ToInt32(0) > 0)
+					if(nestBarRow.BAR_NEED_RECALC.ToInt32(0) > 0)
 					{
 						int wsId;
 						
@@ -237,10 +237,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						// is updated.
 						using(var suspendChange = suspendManager.StartSuspend())
 						{
-							UpdateProdFamily(gcp.WS_ID);
+							UpdateProdFamily(nestBarRow.WS_ID);
 						}
 
-						wsId = gcp.BAR_NEED_RECALC.ToInt32(0);
+						wsId = nestBarRow.BAR_NEED_RECALC.ToInt32(0);
 						if(wsId == 1)
 						{
 							bool sawingNeeded = true;
@@ -250,9 +250,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 							// common cut.
 							if(LinearNestingParameters == null || LinearNestingParameters.AlveolBeamDefinition == null)
 							{
-								if(gcp.BAR_NOTCH.ToInt32(0) != (int)NestBarNotch.Slot && gcp.BAR_NOTCH.ToInt32(0) != (int)NestBarNotch.CutAndWork)
+								if(nestBarRow.BAR_NOTCH.ToInt32(0) != (int)NestBarNotch.Slot && nestBarRow.BAR_NOTCH.ToInt32(0) != (int)NestBarNotch.CutAndWork)
 								{
-									if(gcp.BAR_SAWING_MACRO.ToInt32(0) <= 0 || !IsSawingToCheck())
+									if(nestBarRow.BAR_SAWING_MACRO.ToInt32(0) <= 0 || !IsSawingToCheck())
 									{
 										if(linearNestingParameters == null || linearNestingParameters.CommonCut == false)
 										{
@@ -265,21 +265,21 @@ namespace NormeLin.Plm.OptimizeCuttingView
 							if(sawingNeeded)
 							{
 								RefreshOriginalProfileFrom();
-								OptimizeCuttingSawingCalcul(gcp.BAR_NOTCH.ToInt32(0), gcp.BAR_SAWING_MACRO.ToInt32(0));
+								OptimizeCuttingSawingCalcul(nestBarRow.BAR_NOTCH.ToInt32(0), nestBarRow.BAR_SAWING_MACRO.ToInt32(0));
 							}
 
 							// The state is reset to 0 unless the bar's single item is in state 2
 							// and its parent detail is in state 3.
-							if(gcp.BAR_CTL.ToInt32(0) == 3)
+							if(nestBarRow.BAR_CTL.ToInt32(0) == 3)
 							{
-								DataRow[] currDorrevik = optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows("NEST_SOUS_BAR = 1 AND NST_ID = " + gcp.NST_ID);
+								DataRow[] currDorrevik = optimizeCuttingViewTable.NestDorrevikTable.SelectDataRows("NEST_SOUS_BAR = 1 AND NST_ID = " + nestBarRow.NST_ID);
 
 								if(currDorrevik.Length > 0)
 								{
 									currDorrevik[0]["NEST_SOUS_BAR"] = 0;
 								}
 
-								DataRow[] barrow = optimizeCuttingViewTable.NestItemTable.SelectDataRows("BAR_ID = " + gcp.BAR_ID);
+								DataRow[] barrow = optimizeCuttingViewTable.NestItemTable.SelectDataRows("BAR_ID = " + nestBarRow.BAR_ID);
 
 								if(barrow.Length			== 1 && 
 								   barrow[0]["BAR_CTL"].ToInt32(0)	== 2)
@@ -289,11 +289,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 									if(paretns.Length > 0 &&
 										paretns[0]["NED_CTL"].ToInt32(0) != 3)
 									{
-										this.gcp.BAR_CTL = 0;
+										this.nestBarRow.BAR_CTL = 0;
 									}
 								}
 								else
-									this.gcp.BAR_CTL = 0;
+									this.nestBarRow.BAR_CTL = 0;
 							}
 						}
 						else if(wsId == 2)
@@ -312,24 +312,24 @@ namespace NormeLin.Plm.OptimizeCuttingView
 						// A remaining error marks the bar invalid, even though the recalculation
 						// flag is cleared.
 						if(Error != null)
-							gcp.BAR_NO_VALID = 1;
-						gcp.BAR_NEED_RECALC = 0;
+							nestBarRow.BAR_NO_VALID = 1;
+						nestBarRow.BAR_NEED_RECALC = 0;
 					}
-					else if(gcp.BAR_NOTCH.ToInt32(0) == (int)NestBarNotch.Slot)
+					else if(nestBarRow.BAR_NOTCH.ToInt32(0) == (int)NestBarNotch.Slot)
 					{
-						doubleValue08 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_DIME_MOTIF_CARRE", WsParamType.Numeric).ToDouble(0d);
-						doubleValue16 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_MIN_X", WsParamType.Numeric).ToDouble(0d);
-						flag14 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_DECOUPEE", WsParamType.Numeric).ToBoolean(false);
-						flag16 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RANG_STOCK", WsParamType.Numeric).ToBoolean(false);
-						doubleValue09 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERTE_STOCK", WsParamType.Numeric).ToDouble(0d);
-						flag15 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RET_AU_FORMAT", WsParamType.Numeric).ToBoolean(false);
-						doubleValue13 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_RET_X", WsParamType.Numeric).ToDouble(0d);
-						doubleValue10 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NX_MIN", WsParamType.Numeric).ToDouble(0d);
-						doubleValue15 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_NX_MAX", WsParamType.Numeric).ToDouble(0d);
-						doubleValue14 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_X_MIN", WsParamType.Numeric).ToDouble(0d);
-						flag17 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_NEST_DEC", WsParamType.Numeric).ToBoolean(false);
-						doubleValue12 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MIN_X", WsParamType.Numeric).ToDouble(0d);
-						doubleValue11 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(gcp.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MAX_X", WsParamType.Numeric).ToDouble(0d);
+						doubleValue08 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_DIME_MOTIF_CARRE", WsParamType.Numeric).ToDouble(0d);
+						doubleValue16 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_MIN_X", WsParamType.Numeric).ToDouble(0d);
+						flag14 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_DECOUPEE", WsParamType.Numeric).ToBoolean(false);
+						flag16 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_RANG_STOCK", WsParamType.Numeric).ToBoolean(false);
+						doubleValue09 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_PERTE_STOCK", WsParamType.Numeric).ToDouble(0d);
+						flag15 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_RET_AU_FORMAT", WsParamType.Numeric).ToBoolean(false);
+						doubleValue13 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_RET_X", WsParamType.Numeric).ToDouble(0d);
+						doubleValue10 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_NX_MIN", WsParamType.Numeric).ToDouble(0d);
+						doubleValue15 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_NEST_NX_MAX", WsParamType.Numeric).ToDouble(0d);
+						doubleValue14 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_NEST_X_MIN", WsParamType.Numeric).ToDouble(0d);
+						flag17 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_NEST_DEC", WsParamType.Numeric).ToBoolean(false);
+						doubleValue12 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MIN_X", WsParamType.Numeric).ToDouble(0d);
+						doubleValue11 = OptimizeCuttingViewTable.WsParamTable.GetParameterValue(nestBarRow.WS_ID.ToInt32(0), "WS_PLAQ_PERE_DEC_MAX_X", WsParamType.Numeric).ToDouble(0d);
 						
 						// A comma-separated list of workstation codes. An entry that does not
 						// parse becomes 0.

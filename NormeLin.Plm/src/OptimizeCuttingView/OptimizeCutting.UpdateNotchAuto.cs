@@ -22,15 +22,15 @@ namespace NormeLin.Plm.OptimizeCuttingView
         /// </summary>
         public void UpdateNotchAuto()
         {
-            bool notchRequested = gcp.BAR_NOTCH.ToInt32(0) == 3
-                || gcp.BAR_NOTCH.ToInt32(0) == 2
-                || gcp.BAR_SAWING_MACRO.ToInt32(0) > 0;
+            bool notchRequested = nestBarRow.BAR_NOTCH.ToInt32(0) == 3
+                || nestBarRow.BAR_NOTCH.ToInt32(0) == 2
+                || nestBarRow.BAR_SAWING_MACRO.ToInt32(0) > 0;
             if ((notchRequested && HasDescriptionBreak()) || (linearNestingParameters != null && linearNestingParameters.CommonCut))
             {
                 // RecheckBar() runs before SplitPartsAndSetDelta() is given the notch mode and the sawing macro, and a
                 // missing or unparseable value counts as 0.
                 RecheckBar();
-                SplitPartsAndSetDelta(gcp.BAR_NOTCH.ToInt32(0), gcp.BAR_SAWING_MACRO.ToInt32(0));
+                SplitPartsAndSetDelta(nestBarRow.BAR_NOTCH.ToInt32(0), nestBarRow.BAR_SAWING_MACRO.ToInt32(0));
             }
         }
 
@@ -44,7 +44,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             {
                 return optimizeCuttingViewTable.NestingType;
             }
-            return GetNestingType(gcp);
+            return GetNestingType(nestBarRow);
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
             using (DataTable cam3DSpecicalOperationTable = dataView02.ToTable())
             {
-                foreach (OptimizeCuttingItem item in gcv)
+                foreach (OptimizeCuttingItem item in childRows)
                 {
                     foreach (HoleTool hole in item.BradavanWebDiametersAfterPartSymmetry(wsId))
                     {
@@ -121,12 +121,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
             }
             // The bar's old tool rows are removed first, so the rebuild replaces them rather than
             // adding to them.
-            optimizeCuttingViewTable.NestbarToolTable.RemoveBar(gcp.BAR_ID.ToInt32(0));
+            optimizeCuttingViewTable.NestbarToolTable.RemoveBar(nestBarRow.BAR_ID.ToInt32(0));
             foreach (HoleTool current in GetHoleTools())
             {
                 NestBar_Tool_Row nestBar_Tool_Row = new NestBar_Tool_Row((DataTable)optimizeCuttingViewTable.NestbarToolTable.GetTable());
                 nestBar_Tool_Row.BAT_TYP = current.ToolType;
-                nestBar_Tool_Row.BAR_ID = gcp.BAR_ID;
+                nestBar_Tool_Row.BAR_ID = nestBarRow.BAR_ID;
                 nestBar_Tool_Row.BAT_GEO = (int)current.Geometry;
                 nestBar_Tool_Row.BAT_DIA = current.Diameter;
                 // Length and width are written only when positive, so zero or missing values leave

@@ -70,24 +70,7 @@ namespace NormeLin.Plm.OptimizeCuttingView
         private NormeLin.Plm.LinearNesting.LinearNestingManager<OptimizeCuttingItem> linearNestingManager; // LinearNestingManager
         private LinearNestingParameters linearNestingParameters; // LinearNestingManager parametres.
         // the other pieces name these fields under other names
-        private NormeLin.Plm.NestBar.NestBar_Row gcp { get => nestBarRow; set => nestBarRow = value; }
-        private LinearNestingList<OptimizeCuttingItem> gcv { get => childRows; set => childRows = value; }
-        private OptimizeCutting gcl { get => parentOptimizeCutting; set => parentOptimizeCutting = value; }
-        private NormeLin.Plm.WsCutParamset.Kerf gcm { get => kerf; set => kerf = value; }
-        private NormeLin.Base.Profile.Profile_Row gcr { get => profileRow; set => profileRow = value; }
-        private NormeLin.Base.Material.Material_Row gcs { get => materialRow; set => materialRow = value; }
-        private NormeLin.Base.Treatment.Treatment_Row gct { get => treatmentRow; set => treatmentRow = value; }
-        private NormeLin.Plm.Bundle.Bundle_Row gcu { get => bundleRow; set => bundleRow = value; }
-        private SortableBindingList<OptimizeCuttingItem> gcw { get => childRowsAileSup; set => childRowsAileSup = value; }
-        private SortableBindingList<OptimizeCuttingItem> gcx { get => childRowsAileInf; set => childRowsAileInf = value; }
-        private ValvoNia.Cad.Cam3D.BaseData.Material gdb { get => cam3dMaterial; set => cam3dMaterial = value; }
-        private NormeLin.Plm.LinearNesting.LinearNestingManager<OptimizeCuttingItem> gdc { get => linearNestingManager; set => linearNestingManager = value; }
         private NormeLin.Plm.NestBar.NestBar_Row barRow { get => nestBarRow; set => nestBarRow = value; }
-        private NormeLin.Plm.WsCutParamset.KerfList gcn { get => kerfList; set => kerfList = value; }
-        private NormeLin.Plm.Neststk.Neststk_Row gcq { get => nestDorrevikRow; set => nestDorrevikRow = value; }
-        private List<NestBar_Pb_Suivi_Row> ghj { get => nestBarPbSuiviRows; set => nestBarPbSuiviRows = value; }
-        private List<NestBar_Pb_Grugeage_Row> ghk { get => nestBarPbGrugeageRows; set => nestBarPbGrugeageRows = value; }
-        private bool ghm { get => suspendNestBarRowChanged; set => suspendNestBarRowChanged = value; }
         // the other pieces call these methods under other names
         private void OnListChanged(object sender, ListChangedEventArgs e) => ChildRows_ListChanged(sender, e);
         // the notch/sawing-macro guard and step that UpdateNotchAuto runs as HasDescriptionBreak()/SplitPartsAndSetDelta(), under the names of other pieces

@@ -28,27 +28,27 @@ namespace NormeLin.Plm.OptimizeCuttingView
 			double? minErrorLength = null;
 			NormeLin.Plm.Enums.WorkstationSecMode woSecMode;
 
-			for (int i = 0; i < gcv.Count; i++)
+			for (int i = 0; i < childRows.Count; i++)
 			{
 				double errorLength;
 
-				if (!ObjectExtensions.IsNullOrDbNull(gcv[i].NestDetRow.WS_ID_SEC) &&
-					ObjectExtensions.ToInt32(gcv[i].NestDetRow.WS_ID_SEC, 0) != ObjectExtensions.ToInt32(gcv[i].NestDetRow.WS_ID, 0))
+				if (!ObjectExtensions.IsNullOrDbNull(childRows[i].NestDetRow.WS_ID_SEC) &&
+					ObjectExtensions.ToInt32(childRows[i].NestDetRow.WS_ID_SEC, 0) != ObjectExtensions.ToInt32(childRows[i].NestDetRow.WS_ID, 0))
 				{
-					num1 = ObjectExtensions.ToInt32Nullable(gcv[i].NestDetRow.WS_ID);
+					num1 = ObjectExtensions.ToInt32Nullable(childRows[i].NestDetRow.WS_ID);
 
 					if (trimCutMode == TrimCutMode.Disable && ObjectExtensions.ToInt32(WS_ID, 0) != num1)
 					{
 						return null;
 					}
 
-					wsIdByFirstCp = ObjectExtensions.ToInt32Nullable(gcv[i].NestDetRow.WS_ID_SEC);
+					wsIdByFirstCp = ObjectExtensions.ToInt32Nullable(childRows[i].NestDetRow.WS_ID_SEC);
 
-					woSecMode = ObjectExtensions.ToEnumType<WorkstationSecMode>(gcv[i].NestDetRow.NED_WS_SEC_MODE);
+					woSecMode = ObjectExtensions.ToEnumType<WorkstationSecMode>(childRows[i].NestDetRow.NED_WS_SEC_MODE);
 
 					if (woSecMode == WorkstationSecMode.Error)
 					{
-						errorLength = ObjectExtensions.ToDouble(gcv[i].NestDetRow.NED_WS_SEC_LEN, 0);
+						errorLength = ObjectExtensions.ToDouble(childRows[i].NestDetRow.NED_WS_SEC_LEN, 0);
 						// The first Error-mode length seeds the minimum so the comparison below
 						// has a value; with lengths 1200, 800 and 950 the result is 800.
 						if (minErrorLength == null) {
@@ -73,31 +73,31 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		{
 
 			// Skipped while the layout is suspended, and when HaveT() is non-zero.
-			if (gcq != null && !suspendManager.IsSuspend && HaveT() == 0)
+			if (nestDorrevikRow != null && !suspendManager.IsSuspend && HaveT() == 0)
 			{
-				TrimCutMode trimCutMode = ObjectExtensions.ToEnumType<TrimCutMode>(gcp.BAR_TRIMCUT_MODE);
+				TrimCutMode trimCutMode = ObjectExtensions.ToEnumType<TrimCutMode>(nestBarRow.BAR_TRIMCUT_MODE);
 
 				IvMinErrorLength minErrorLengthResult = getMinErrorLength(trimCutMode);
 				if (minErrorLengthResult != null)
 				{
 					// The bar's stored workstations win over the computed ones; they are filled in
 					// only when WS_ID_MAIN is empty.
-					if (ObjectExtensions.IsNullOrDbNull(gcp.WS_ID_MAIN) &&
+					if (ObjectExtensions.IsNullOrDbNull(nestBarRow.WS_ID_MAIN) &&
 						minErrorLengthResult.WsIdTrimCut.HasValue)
 					{
-						gcp.WS_ID_MAIN = minErrorLengthResult.WsIdTrimCut.Value;
-						if (ObjectExtensions.IsNullOrDbNull(gcp.WS_ID_SEC) &&
+						nestBarRow.WS_ID_MAIN = minErrorLengthResult.WsIdTrimCut.Value;
+						if (ObjectExtensions.IsNullOrDbNull(nestBarRow.WS_ID_SEC) &&
 							minErrorLengthResult.WsIdSec.HasValue)
 						{
-							gcp.WS_ID_SEC = minErrorLengthResult.WsIdSec.Value;
+							nestBarRow.WS_ID_SEC = minErrorLengthResult.WsIdSec.Value;
 						}
 					}
 					else
 					{
 						//Update with minErrorLengthResult ! For old nestbar with trimcut
 						minErrorLengthResult = new IvMinErrorLength(
-							ObjectExtensions.ToInt32Nullable(gcp.WS_ID_MAIN),
-							ObjectExtensions.ToInt32Nullable(gcp.WS_ID_SEC),
+							ObjectExtensions.ToInt32Nullable(nestBarRow.WS_ID_MAIN),
+							ObjectExtensions.ToInt32Nullable(nestBarRow.WS_ID_SEC),
 							minErrorLengthResult.MinErrorLength,
 							minErrorLengthResult.Ondemand);
 					}
@@ -114,18 +114,18 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		/// </summary>
 		public void CheckTrimCutState(double? minLength, int firstWs, int secondWs)
 		{
-			if (gcq != null && !suspendManager.IsSuspend)
+			if (nestDorrevikRow != null && !suspendManager.IsSuspend)
 			{
 				TrimCutMode trimCutMode = TrimCutMode.Auto;
 
-				if (gcp != null)
+				if (nestBarRow != null)
 				{
-					trimCutMode = ObjectExtensions.ToEnumType<TrimCutMode>(gcp.BAR_TRIMCUT_MODE);
+					trimCutMode = ObjectExtensions.ToEnumType<TrimCutMode>(nestBarRow.BAR_TRIMCUT_MODE);
 				}
 
-				// gcp is dereferenced even when the null check above left the mode at Auto.
-				gcp.WS_ID_MAIN = firstWs;
-				gcp.WS_ID_SEC = secondWs;
+				// nestBarRow is dereferenced even when the null check above left the mode at Auto.
+				nestBarRow.WS_ID_MAIN = firstWs;
+				nestBarRow.WS_ID_SEC = secondWs;
 
 				IvMinErrorLength newMinErrorLengthResult = new IvMinErrorLength(firstWs, secondWs, minLength, true);
 
@@ -140,12 +140,12 @@ namespace NormeLin.Plm.OptimizeCuttingView
 				return;
 			}
 
-			if (ObjectExtensions.IsNullOrDbNull(gcp.WS_ID_MAIN) && minErrorLengthResult.WsIdTrimCut.HasValue)
+			if (ObjectExtensions.IsNullOrDbNull(nestBarRow.WS_ID_MAIN) && minErrorLengthResult.WsIdTrimCut.HasValue)
 			{
-				gcp.WS_ID_MAIN = minErrorLengthResult.WsIdTrimCut.Value;
-				if (ObjectExtensions.IsNullOrDbNull(gcp.WS_ID_SEC) && minErrorLengthResult.WsIdSec.HasValue)
+				nestBarRow.WS_ID_MAIN = minErrorLengthResult.WsIdTrimCut.Value;
+				if (ObjectExtensions.IsNullOrDbNull(nestBarRow.WS_ID_SEC) && minErrorLengthResult.WsIdSec.HasValue)
 				{
-					gcp.WS_ID_SEC = minErrorLengthResult.WsIdSec.Value;
+					nestBarRow.WS_ID_SEC = minErrorLengthResult.WsIdSec.Value;
 				}
 			}
 
@@ -180,9 +180,9 @@ namespace NormeLin.Plm.OptimizeCuttingView
 
 					var barParam = new TrimCutBarParam()
 					{
-						ScrapLength = gdc.ScrapLength,
-						LengthAcc = gdc.LengthAcc,
-						PartCount = gcv.Sum(part => part.Quantity),
+						ScrapLength = linearNestingManager.ScrapLength,
+						LengthAcc = linearNestingManager.LengthAcc,
+						PartCount = childRows.Sum(part => part.Quantity),
 						NeedFlangeCut = NeedFlangeCut(this),
 						Toolings = tryGetMissingToolings()
 					};
@@ -286,8 +286,8 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		{
 			var toolings = new HashSet<int>();
 
-			if(gcv != null) {
-				foreach (var i in gcv)
+			if(childRows != null) {
+				foreach (var i in childRows)
 				{
 					// Indexes Parttool by part id, using 0 when PCE_ID is empty; UnionWith throws
 					// if the lookup yields null.
@@ -311,11 +311,11 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		/// </summary>
 		private void removeTrimCut(bool bRefreshTrimCutLength)
 		{
-			if (gcp.BAR_STATE.ToEnumType<BarState>() == BarState.OnlyTrimCut)
+			if (nestBarRow.BAR_STATE.ToEnumType<BarState>() == BarState.OnlyTrimCut)
 			{
 				setTmpWsSecId(null);
 
-				gcp.BAR_STATE = (int)BarState.Normal;
+				nestBarRow.BAR_STATE = (int)BarState.Normal;
 
 				if (bRefreshTrimCutLength)
 				{
@@ -336,10 +336,10 @@ namespace NormeLin.Plm.OptimizeCuttingView
 		/// </summary>
 		private void addTrimCut(int wsId, bool bRefreshTrimCutLength)
 		{
-			if (gcp.BAR_STATE.ToEnumType<BarState>() == BarState.Normal)
+			if (nestBarRow.BAR_STATE.ToEnumType<BarState>() == BarState.Normal)
 			{
 				setTmpWsSecId(wsId);
-				gcp.BAR_STATE = (int)BarState.OnlyTrimCut;
+				nestBarRow.BAR_STATE = (int)BarState.OnlyTrimCut;
 
 				if (bRefreshTrimCutLength)
 				{

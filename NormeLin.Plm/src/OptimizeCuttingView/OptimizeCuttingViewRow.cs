@@ -56,8 +56,8 @@ using Core = ValvoNia;
         private ValvoNia.Base.WorkstationType.WsType _workstationType => GetWsType();
         private ValvoNia.Base.WorkstationType.WsType GetWorkstationType() => GetWsType();
         private SuspendManager suspendTracker => suspendManager;
-        private LinearNestingList<OptimizeCuttingItem> workstationBarList => gcv; // the bar's pieces, that RecheckBar checks one by one
-        private NormeLin.Base.Profile.Profile_Row workstationPartProfileType => gcr;
+        private LinearNestingList<OptimizeCuttingItem> workstationBarList => childRows; // the bar's pieces, that RecheckBar checks one by one
+        private NormeLin.Base.Profile.Profile_Row workstationPartProfileType => profileRow;
         // the settings that LoadWorkstationParameters reads as flag09, doubleValue04, doubleValue05, gel and no other piece reads, in the order
         // this check reads them; doubleValue05 is also GetNbBarOnPacket's weightCnc ("Poids max"), 99999 = no limit
         private bool SupportedSectionEnable => flag09;
