@@ -94,7 +94,7 @@ namespace NormeLin.Plm.PartView
 
         #region Busquedas
 
-        private List<PartTool_Row> ams = new List<PartTool_Row>();
+        private List<PartTool_Row> _updatedPartTools = new List<PartTool_Row>();
 
         private bool amv = true;
 

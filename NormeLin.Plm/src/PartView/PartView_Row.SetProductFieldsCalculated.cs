@@ -89,7 +89,7 @@ namespace NormeLin.Plm.PartView {
                 // add to partitool
                 _partViewTable.GetParttoolTable().NewRow(ptrow);
                 // we will update part tools
-                ams.Add(ptrow);
+                _updatedPartTools.Add(ptrow);
             }
         }
 
@@ -108,8 +108,8 @@ namespace NormeLin.Plm.PartView {
                     if (usiCor == Usi.ManualOperation || usiCor == Usi.Mas_ChampFrt || usiCor == Usi.Product_Marking || usiCor == Usi.Normal)
                     {
                         ((System.Collections.ObjectModel.Collection<PartTool_Row>)_partViewTable.GetParttoolTable()).Remove(ptrow);
-                        if (!ams.Contains(ptrow))
-                            ams.Add(ptrow);
+                        if (!_updatedPartTools.Contains(ptrow))
+                            _updatedPartTools.Add(ptrow);
                         // True when at least one matching tool row was removed, even if others
                         // were left.
                         toolingFound = true;
@@ -136,7 +136,7 @@ namespace NormeLin.Plm.PartView {
         }
 
         internal void ClearPartToolList() {
-            ams.Clear();
+            _updatedPartTools.Clear();
         }
 
         

@@ -315,7 +315,7 @@ namespace NormeLin.Plm.PartView
 
 
 
-        public List<PartTool_Row> PartToolList { get => ams; set => ams = value; }
+        public List<PartTool_Row> PartToolList { get => _updatedPartTools; set => _updatedPartTools = value; }
 
         public bool RowIsSubAssembly
         {
