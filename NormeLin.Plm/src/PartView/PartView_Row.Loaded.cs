@@ -64,11 +64,11 @@ namespace NormeLin.Plm.PartView
     /// </summary>
     public void UpdateParttool(bool autoAdd = true)
     {
-      if (!ana)
+      if (!_partToolsRead)
       {
         PartTool_Factory.UpdateParttoolForPart(_partViewTable.GetParttoolTable(), PCE_ID.ToInt32(), false);
 
-        this.ana = true;
+        this._partToolsRead = true;
       }
 
       if (autoAdd)
@@ -98,7 +98,7 @@ namespace NormeLin.Plm.PartView
 
     public void ReinitReadParttool()
     {
-      ana = false;
+      _partToolsRead = false;
     }
 
 

@@ -178,16 +178,16 @@ namespace NormeLin.Plm.PartView {
                 // PRD_MAJO_GROUPED.
                 if (amv || _partRow == null || IsGroupedProduct) return DBNull.Value;
                 // An empty stored surcharge falls back to a looked-up value, which is computed
-                // once and cached in ank until the setter clears anj.
+                // once and cached in _cachedMajoration until the setter clears _majorationCached.
                 if (_partRow.PCE_MAJO.IsNullOrDbNull()) {
                     Int32 comId = PartViewTable.GetComId();
                     int dwgId = PartViewTable.GetDwgId();
                     int assId = PartViewTable.GetAssId();
-                    if (!anj) {
-                        ank = GetMajoration(comId, dwgId, assId);
-                        anj = true;
+                    if (!_majorationCached) {
+                        _cachedMajoration = GetMajoration(comId, dwgId, assId);
+                        _majorationCached = true;
                     }
-                    return ank;
+                    return _cachedMajoration;
                 }
                 return _partRow.PCE_MAJO;
             }
@@ -197,7 +197,7 @@ namespace NormeLin.Plm.PartView {
                 _partRow.PCE_MAJO = value;
                 // Clearing the cache flag makes the next read look the fallback value up again in
                 // case the stored value is emptied later.
-                anj = false;
+                _majorationCached = false;
                 OnPropertyChanged(FactColPart._PCE_MAJO);
                 OnPropertyChanged("COMPUTED_MAJO"); 
                 OnPropertyChanged("PRD_QTY_MAJO_GROUPED");

@@ -71,10 +71,10 @@ namespace NormeLin.Plm.PartView
         private bool m_RowIsPart { get => amv; set => amv = value; }
         // fields that only the other-version pieces name: item quantity error logged, part tools read, problem text,
         // profile flags, product quantity sum, surcharge cache, PRS switches, loaded columns, PRE_ORD
-        private bool amx, ana, anf, ang, anj, _isNAValueProductMajo, _canEditSubPartPRSQty, _canDeleteSubassemblyPart;
+        private bool amx, _partToolsRead, anf, ang, _majorationCached, _isNAValueProductMajo, _canEditSubPartPRSQty, _canDeleteSubassemblyPart;
         private string _problemText;
         private int _productQtySum, _preOrd;
-        private object ank;
+        private object _cachedMajoration;
         private Dictionary<string, bool> _loaded;
         // names of another version's PartView_Row piece (quantities): the key-assembly quantity column, the item lists,
         // the routines that add or remove items, the part ids of a product group, the production quantity
