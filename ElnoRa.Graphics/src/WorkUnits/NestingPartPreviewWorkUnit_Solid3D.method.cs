@@ -65,14 +65,14 @@ namespace ElnoRa.Graphics.WorkUnits
 						{
 							if ((this.outlinesCollection.Solids != null) && (this.outlinesCollection.Solids.Count > 0))
 							{
-								foreach (SolidData folds in this.outlinesCollection.Solids)
+								foreach (SolidData sd in this.outlinesCollection.Solids)
 								{
-									if (folds.Solid == null)
+									if (sd.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(folds.Solid is ExtrudedSolid))
+									if (!(sd.Solid is ExtrudedSolid))
 									{
 										return false;
 									}
@@ -94,14 +94,14 @@ namespace ElnoRa.Graphics.WorkUnits
 						{
 							if ((this.inlinesCollection.Solids != null) && (this.inlinesCollection.Solids.Count > 0))
 							{
-								foreach (SolidData folds in this.inlinesCollection.Solids)
+								foreach (SolidData sd in this.inlinesCollection.Solids)
 								{
-									if (folds.Solid == null)
+									if (sd.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(folds.Solid is ExtrudedSolid))
+									if (!(sd.Solid is ExtrudedSolid))
 									{
 										return false;
 									}
@@ -123,16 +123,16 @@ namespace ElnoRa.Graphics.WorkUnits
 						{
 							if ((this.chamfersCollection.Solids != null) && (this.chamfersCollection.Solids.Count > 0))
 							{
-								foreach (SolidData folds in this.chamfersCollection.Solids)
+								foreach (SolidData sd in this.chamfersCollection.Solids)
 								{
-									if (folds.Solid == null)
+									if (sd.Solid == null)
 									{
 										return false;
 									}
 
 									// Corner holes accept only swept or planar solids, unlike
 									// holes and scribings which must be extruded here.
-									if ((!(folds.Solid is SweptSolid)) && (!(folds.Solid is PlanarSolid)))
+									if ((!(sd.Solid is SweptSolid)) && (!(sd.Solid is PlanarSolid)))
 									{
 										return false;
 									}
@@ -154,14 +154,14 @@ namespace ElnoRa.Graphics.WorkUnits
 						{
 							if ((this.cutsCollection.Solids != null) && (this.cutsCollection.Solids.Count > 0))
 							{
-								foreach (SolidData folds in this.cutsCollection.Solids)
+								foreach (SolidData sd in this.cutsCollection.Solids)
 								{
-									if (folds.Solid == null)
+									if (sd.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(folds.Solid is ExtrudedSolid))
+									if (!(sd.Solid is ExtrudedSolid))
 									{
 										return false;
 									}
@@ -183,14 +183,14 @@ namespace ElnoRa.Graphics.WorkUnits
 						{
 							if ((this.macrosCollection.Solids != null) && (this.macrosCollection.Solids.Count > 0))
 							{
-								foreach (SolidData folds in this.macrosCollection.Solids)
+								foreach (SolidData sd in this.macrosCollection.Solids)
 								{
-									if (folds.Solid == null)
+									if (sd.Solid == null)
 									{
 										return false;
 									}
 
-									if ((!(folds.Solid is ExtrudedSolid)) && (!(folds.Solid is PlanarSolid)) && (!(folds.Solid is SweptSolid)))
+									if ((!(sd.Solid is ExtrudedSolid)) && (!(sd.Solid is PlanarSolid)) && (!(sd.Solid is SweptSolid)))
 									{
 										return false;
 									}
@@ -226,9 +226,9 @@ namespace ElnoRa.Graphics.WorkUnits
 					{
 						if ((this.holesCollection.Solids != null) && (this.holesCollection.Solids.Count > 0))
 						{
-							foreach (SolidData folds in this.holesCollection.Solids)
+							foreach (SolidData sd in this.holesCollection.Solids)
 							{
-								if (folds.Solid == null)
+								if (sd.Solid == null)
 								{
 									return false;
 								}
@@ -241,14 +241,14 @@ namespace ElnoRa.Graphics.WorkUnits
 									((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.PartiallyBasedOnLevelOfDetail) &&
 									(this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealHolesSolids)))
 								{
-									if ((!(folds.Solid is ExtrudedSolid)) && (!(folds.Solid is ConeSolid)) && (!(folds.Solid is SpringSolid)) && (!(folds.Solid is PlanarSolid)))
+									if ((!(sd.Solid is ExtrudedSolid)) && (!(sd.Solid is ConeSolid)) && (!(sd.Solid is SpringSolid)) && (!(sd.Solid is PlanarSolid)))
 									{
 										return false;
 									}
 								}
 								else
 								{
-									if (!(folds.Solid is PlanarSolid))
+									if (!(sd.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -271,9 +271,9 @@ namespace ElnoRa.Graphics.WorkUnits
 					{
 						if ((this.scribingsCollection.Solids != null) && (this.scribingsCollection.Solids.Count > 0))
 						{
-							foreach (SolidData folds in this.scribingsCollection.Solids)
+							foreach (SolidData sd in this.scribingsCollection.Solids)
 							{
-								if (folds.Solid == null)
+								if (sd.Solid == null)
 								{
 									return false;
 								}
@@ -284,14 +284,14 @@ namespace ElnoRa.Graphics.WorkUnits
 									((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.PartiallyBasedOnLevelOfDetail) &&
 									(this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealScribingsSolids)))
 								{
-									if (!(folds.Solid is SweptSolid))
+									if (!(sd.Solid is SweptSolid))
 									{
 										return false;
 									}
 								}
 								else
 								{
-									if (!(folds.Solid is PlanarSolid))
+									if (!(sd.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -314,9 +314,9 @@ namespace ElnoRa.Graphics.WorkUnits
 					{
 						if ((this.millingsCollection.Solids != null) && (this.millingsCollection.Solids.Count > 0))
 						{
-							foreach (SolidData folds in this.millingsCollection.Solids)
+							foreach (SolidData sd in this.millingsCollection.Solids)
 							{
-								if (folds.Solid == null)
+								if (sd.Solid == null)
 								{
 									return false;
 								}
@@ -327,14 +327,14 @@ namespace ElnoRa.Graphics.WorkUnits
 									((this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.SolidsMode == SolidsMode.PartiallyBasedOnLevelOfDetail) &&
 									(this.viewport.Manager.Options.ViewportOptions.OptionsEyeshot.OptionsEyeshot3D.ModelingOptions.ShowRealPocketingsSolids)))
 								{
-									if (!(folds.Solid is ExtrudedSolid))
+									if (!(sd.Solid is ExtrudedSolid))
 									{
 										return false;
 									}
 								}
 								else
 								{
-									if (!(folds.Solid is PlanarSolid))
+									if (!(sd.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -361,14 +361,14 @@ namespace ElnoRa.Graphics.WorkUnits
 						{
 							if ((this.leadcutCollection.Solids != null) && (this.leadcutCollection.Solids.Count > 0))
 							{
-								foreach (SolidData folds in this.leadcutCollection.Solids)
+								foreach (SolidData sd in this.leadcutCollection.Solids)
 								{
-									if (folds.Solid == null)
+									if (sd.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(folds.Solid is PlanarSolid))
+									if (!(sd.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -393,14 +393,14 @@ namespace ElnoRa.Graphics.WorkUnits
 						{
 							if ((this.toolpathCollection.Solids != null) && (this.toolpathCollection.Solids.Count > 0))
 							{
-								foreach (SolidData folds in this.toolpathCollection.Solids)
+								foreach (SolidData sd in this.toolpathCollection.Solids)
 								{
-									if (folds.Solid == null)
+									if (sd.Solid == null)
 									{
 										return false;
 									}
 
-									if (!(folds.Solid is PlanarSolid))
+									if (!(sd.Solid is PlanarSolid))
 									{
 										return false;
 									}
@@ -425,14 +425,14 @@ namespace ElnoRa.Graphics.WorkUnits
 					{
 						if ((this.markingCollection.Solids != null) && (this.markingCollection.Solids.Count > 0))
 						{
-							foreach (SolidData folds in this.markingCollection.Solids)
+							foreach (SolidData sd in this.markingCollection.Solids)
 							{
-								if (folds.Solid == null)
+								if (sd.Solid == null)
 								{
 									return false;
 								}
 
-								if (!(folds.Solid is TextSolid))
+								if (!(sd.Solid is TextSolid))
 								{
 									return false;
 								}
@@ -454,14 +454,14 @@ namespace ElnoRa.Graphics.WorkUnits
 					{
 						if ((this.foldCollection.Solids != null) && (this.foldCollection.Solids.Count > 0))
 						{
-							foreach (SolidData folds in this.foldCollection.Solids)
+							foreach (SolidData sd in this.foldCollection.Solids)
 							{
-								if (folds.Solid == null)
+								if (sd.Solid == null)
 								{
 									return false;
 								}
 
-								if (!(folds.Solid is PlanarSolid))
+								if (!(sd.Solid is PlanarSolid))
 								{
 									return false;
 								}
