@@ -99,7 +99,8 @@ namespace NormeLin.Services.DataBase.Suppliers
                                            contactAdditionalProperties,
                                            supplierToolingExpandLinks,
                                            supplierCompanyExpandLinks,
-                                           cancellationToken);
+                                           cancellationToken,
+                                           supplierType: supplierType);
         }
     }
 }
