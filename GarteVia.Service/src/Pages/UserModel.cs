@@ -332,7 +332,7 @@ public class UserModel : BaseModel
         }
     }
 
-    public IActionResult OnGetDelete()
+    public IActionResult OnPostDelete()
     {
         _logger.LogTrace(FormShowEvent);
 
