@@ -139,7 +139,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Security
                     {
                         if (subAction.Equals("TO19") || subAction.Equals("VERSION") || subAction.Equals("to19"))
                         {
-                            return true;
+                            // Without a session the token's own age is checked, against the token period of the sign-in check.
+                            return SecurityManager.IsTokenValidAndNotExpired(token, badge, value, computerName, Convert.ToInt32(NormeLin.Base.Param.Param_Factory.ValeurParam(ValvoNia.Plm.Secure.Constants.FEEDBACKMOBILE_PARAM.TOKEN_PERIOD, 20)), product) == null;
                         }
                     }
 
