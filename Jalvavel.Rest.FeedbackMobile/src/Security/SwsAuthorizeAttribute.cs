@@ -133,7 +133,8 @@ namespace Jalvavel.Rest.FeedbackMobile.Security
                     {
                         if (subAction.Equals("service") || subAction.Equals("Authentication"))
                         {
-                            return true;
+                            // Without a session the token's own age is checked, against the token period of the sign-in check.
+                            return SecurityManager.IsTokenValidAndNotExpired(token, badge, value, computerName, Convert.ToInt32(NormeLin.Base.Param.Param_Factory.ValeurParam(ValvoNia.Plm.Secure.Constants.FEEDBACKMOBILE_PARAM.TOKEN_PERIOD, 20)), product) == null;
                         }
                     }
 
