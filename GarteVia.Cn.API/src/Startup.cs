@@ -26,6 +26,7 @@ using Jalvavel.Logic.Services.WorkUnit;
 using Swashbuckle.Application;
 using Swashbuckle.Swagger;
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net.Http.Formatting;
 using System.Reflection;
@@ -93,14 +94,14 @@ namespace GarteVia.Cn.API
         private static string spAudience => "https://auth-audience.example";
 
         /// <summary>
-        /// Key for use though Melbevan authentication.
+        /// Key for use though Melbevan authentication: the MelbevanSigningKey application setting, else the built-in one.
         /// </summary>
-        private static byte[] melbevanKey = Encoding.ASCII.GetBytes("PARTNER_SIGNING_KEY_PLACEHOLDER");
+        private static byte[] melbevanKey = Encoding.ASCII.GetBytes(ConfigurationManager.AppSettings["MelbevanSigningKey"] ?? "PARTNER_SIGNING_KEY_PLACEHOLDER");
 
         /// <summary>
-        /// Key for use though Sp authentication.
+        /// Key for use though Sp authentication: the SpSigningKey application setting, else the built-in one.
         /// </summary>
-        private static byte[] spKey => Encoding.ASCII.GetBytes("SIGNING_KEY_PLACEHOLDER_AT_LEAST_32_BYTES_LONG");
+        private static byte[] spKey => Encoding.ASCII.GetBytes(ConfigurationManager.AppSettings["SpSigningKey"] ?? "SIGNING_KEY_PLACEHOLDER_AT_LEAST_32_BYTES_LONG");
 
         /// <summary>
         /// Expiration time span for each brand new access token.
