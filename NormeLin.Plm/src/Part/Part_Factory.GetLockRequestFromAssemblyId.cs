@@ -201,23 +201,23 @@ namespace NormeLin.Plm.Part
             var request = string.Empty;
             request += "SELECT DISTINCT * FROM" + Environment.NewLine;
             request += "(" + Environment.NewLine;
-            request += "SELECT PCEFULLDESCRIPTION AS DESCRIPTION FROM PART" + Environment.NewLine;
+            request += "SELECT PCEFULLDESCRIPTION AS {0} FROM PART" + Environment.NewLine;
             request += @"WHERE PCELOCKEDAREF = 0" + Environment.NewLine;
             request += @"AND PCELOCKEDASSEMBLYREFERENCE = 0" + Environment.NewLine;
             request += @"AND PCECPY = {1}" + Environment.NewLine;
             if (!string.IsNullOrWhiteSpace(prefix))
             {
-                request += @"AND PCEREFERENCE LIKE {2} + '%'" + Environment.NewLine;
+                request += @"AND PCEREFERENCE LIKE '{2}' + '%'" + Environment.NewLine;
             }
 
             request += @"UNION" + Environment.NewLine;
-            request += "SELECT ASSFULLDESCRIPTION AS DESCRIPTION FROM ASSEMBLY" + Environment.NewLine;
+            request += "SELECT ASSFULLDESCRIPTION AS {0} FROM ASSEMBLY" + Environment.NewLine;
             request += @"WHERE ASSLOCKEDAREF = 0" + Environment.NewLine;
             request += @"AND ASSLOCKEDITERATIONREFERENCE = 0" + Environment.NewLine;
             request += @"AND ASSCPY = {1}" + Environment.NewLine;
             if (!string.IsNullOrWhiteSpace(prefix))
             {
-                request += @"AND ASSREFERENCE LIKE {2} + '%'" + Environment.NewLine;
+                request += @"AND ASSREFERENCE LIKE '{2}' + '%'" + Environment.NewLine;
             }
             request += @") " + Environment.NewLine;
             request += @"AS SEL" + Environment.NewLine;
@@ -228,7 +228,7 @@ namespace NormeLin.Plm.Part
             }
             else
             {
-                return string.Format(request, resultColumnName, cpyId, prefix);
+                return string.Format(request, resultColumnName, cpyId, prefix.Replace("'", "''"));
             }
 
 
