@@ -9,6 +9,7 @@ namespace Jalvavel.Graphics.GraphicsData
     using System.IO;
     using System.IO.Compression;
     using System.Linq;
+    using System.Runtime.Serialization;
     using System.Runtime.Serialization.Formatters.Binary;
 
     /// <summary>
@@ -160,7 +161,7 @@ namespace Jalvavel.Graphics.GraphicsData
 
                         using (GZipStream gzip = new(memory, System.IO.Compression.CompressionMode.Decompress))
 
-                        result = new BinaryFormatter() { Binder = new GraphicDataDeserializationBinder() }.Deserialize(gzip);
+                        result = new BinaryFormatter() { Binder = new LegendDataBinder() }.Deserialize(gzip);
                     }
 
                     if (result is not null)
@@ -174,6 +175,31 @@ namespace Jalvavel.Graphics.GraphicsData
             }
 
             return default;
+        }
+
+        /// <summary>
+        /// Binder that resolves only the types that <see cref="SerializeMethod"/> writes into legend bytes.
+        /// </summary>
+        private sealed class LegendDataBinder : SerializationBinder
+        {
+            private static readonly Type[] legendTypes =
+            {
+                typeof(LegendCollectionData), typeof(List<LegendData>), typeof(LegendData), typeof(LegendData[]), typeof(GraphicsDataType),
+                typeof(Metadata.ItemData), typeof(ObjectType), typeof(EntityType), typeof(PrecisionType), typeof(DeformationState),
+                typeof(Color), typeof(LegendSymbol),
+            };
+
+            /// <inheritdoc cref="SerializationBinder"/>
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type result = new GraphicDataDeserializationBinder().BindToType(assemblyName, typeName) ?? System.Type.GetType(typeName + ", " + assemblyName);
+                if (Array.IndexOf(legendTypes, result) < 0)
+                {
+                    throw new SerializationException("Legend data cannot hold " + typeName + ".");
+                }
+
+                return result;
+            }
         }
         #endregion
 
