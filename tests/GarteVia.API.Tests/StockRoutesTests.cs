@@ -60,6 +60,18 @@ namespace GarteVia.API.Tests
         }
 
         [Fact]
+        public void PriceResponsesAreAutoSelectedOnlyUnderTheModificationRight()
+        {
+            // PriceEnquiryController: the automatic selection changes which price responses (170) are selected; a read-only
+            // right is refused, a modification right passes the filter.
+            var readOnly = Host.Send("POST", "/api/sp/backend/stock/priceresponses/autoselect", "{}", Bearer(), ("Content-Type", "application/json"), RightsOn(170, true, false, false, false));
+            Assert.Equal(403, readOnly.Status);
+
+            var modify = Host.Send("POST", "/api/sp/backend/stock/priceresponses/autoselect", "{}", Bearer(), ("Content-Type", "application/json"), RightsOn(170, true, false, true, false));
+            Assert.NotEqual(403, modify.Status);
+        }
+
+        [Fact]
         public void OrdersAreListedUnderTheirFunctionsRight()
         {
             // OrderController: a read-only right on the orders (171) passes the list, which finds none without

@@ -742,7 +742,7 @@ namespace GarteVia.API.Controllers.Stock
         /// <returns>IHttpActionResult bool</returns>
         /// <GroupedApiResponse tags="Stock" />
         [Route("priceresponses/autoselect")]
-        [ContributorAuthorize(ModuleFunctionKeys.PriceResponse, true, false, false, false)]
+        [ContributorAuthorize(ModuleFunctionKeys.PriceResponse, false, false, true, false)]
         [HttpPost][Authorize]
         [SwaggerResponse(HttpStatusCode.OK, Type = typeof(string))]
         [SwaggerResponse(HttpStatusCode.NoContent, Type = typeof(string))]
