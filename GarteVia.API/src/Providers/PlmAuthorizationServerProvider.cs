@@ -133,7 +133,7 @@ namespace GarteVia.API.Providers
 
                         Log.WriteLog(LogEventType.Information, "User: " + userName + " attempting to log in", this.GetType().Name, string.Empty);
 
-                        IValidatedUser validatedUser = userRepository.ValidateEmployeeCredentials(userName);
+                        IValidatedUser validatedUser = userRepository.ValidateUserCredentials(userName, userPassword);
 
                         if (!validatedUser.Valid)
                         {
