@@ -265,9 +265,9 @@ namespace Jalvavel.Forms.Plm.Stock
             {
                 using FormStockPurchaseRequestImportManager figm = new FormStockPurchaseRequestImportManager(_context);
 
-                // The import form always gets full create, modify and delete rights here, whatever
-                // the rights of the current function.
-                figm.SetDroits(new Function { bCreation = true, bModification = true, bDelete = true });
+                // The import form gets the rights of the current function; without one, it gets
+                // full create, modify and delete rights.
+                figm.SetDroits(this._context.CurrentFunction ?? new Function { bCreation = true, bModification = true, bDelete = true });
                 figm.CreationMode = false;
                 figm.DisableBtnNextDbInput = true;
                 figm.Load();
