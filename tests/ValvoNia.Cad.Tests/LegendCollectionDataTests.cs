@@ -32,8 +32,10 @@ namespace ValvoNia.Cad.Tests
             Assert.Equal("drill", legend.Process);
         }
 
-        [Fact]
-        public void HoleLegends_BytesOfAnotherType_AreNotBuilt()
+        [Theory]
+        [InlineData(GraphicsType.HoleLegends)]
+        [InlineData(GraphicsType.HoleLegend)]
+        public void HoleLegends_BytesOfAnotherType_AreNotBuilt(GraphicsType type)
         {
             byte[] bytes;
             using (var memory = new MemoryStream())
@@ -46,7 +48,7 @@ namespace ValvoNia.Cad.Tests
             }
             BuiltRecorder.Built = false;
 
-            LegendCollectionData read = new GraphicsItem(GraphicsType.HoleLegends) { BinaryData = bytes }.GetLegendCollectionData();
+            object read = new GraphicsItem(type) { BinaryData = bytes }.GetGraphicsData();
 
             Assert.Null(read);
             Assert.False(BuiltRecorder.Built);

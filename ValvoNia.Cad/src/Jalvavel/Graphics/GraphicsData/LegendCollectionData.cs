@@ -178,9 +178,9 @@ namespace Jalvavel.Graphics.GraphicsData
         }
 
         /// <summary>
-        /// Binder that resolves only the types that <see cref="SerializeMethod"/> writes into legend bytes.
+        /// Binder that resolves only the types that legend bytes hold, of a legend collection or of a single legend.
         /// </summary>
-        private sealed class LegendDataBinder : SerializationBinder
+        internal sealed class LegendDataBinder : SerializationBinder
         {
             private static readonly Type[] legendTypes =
             {

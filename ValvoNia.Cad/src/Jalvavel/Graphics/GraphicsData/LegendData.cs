@@ -263,7 +263,7 @@ namespace Jalvavel.Graphics.GraphicsData
 
                         using (GZipStream gzip = new(memory, System.IO.Compression.CompressionMode.Decompress))
 
-                        result = new BinaryFormatter() { Binder = new GraphicDataDeserializationBinder() }.Deserialize(gzip);
+                        result = new BinaryFormatter() { Binder = new LegendCollectionData.LegendDataBinder() }.Deserialize(gzip);
                     }
 
                     if (result is not null)
