@@ -9,6 +9,8 @@ using System.Web.Http;
 using System.Web.Http.Controllers;
 using GarteVia.API.Filters;
 using Microsoft.Owin;
+using Microsoft.Owin.Security;
+using Microsoft.Owin.Security.OAuth;
 using ZalneBex.Enums.Base;
 using ZalneBex.Rights;
 using Xunit;
@@ -77,6 +79,19 @@ namespace GarteVia.API.Tests
             var noToken = ActionContext(HttpMethod.Get, "Get", readOnly, signedIn: false);
             new ContributorAuthorizeAttribute(key).OnAuthorization(noToken);
             Assert.Equal(HttpStatusCode.Forbidden, noToken.Response?.StatusCode);
+        }
+
+        [Fact]
+        public void DbParamsReadTheDatabaseServerThatTheBearerProviderAdds()
+        {
+            var owin = new OwinContext(new Dictionary<string, object> { ["owin.RequestPath"] = "/api/stock" });
+            var ticket = new AuthenticationTicket(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "anna") }, "Bearer"), null);
+            var localParams = new Jalvavel.Logic.Objects.LocalParams { SqlServerName = "sqlhost", SqlDatabase = "plm", SqlUser = "priro", SqlPassword = "priro" };
+            new GarteVia.API.Providers.PlmBearerAuthenticationProvider(localParams, "/api", "/api/token")
+                .ValidateIdentity(new OAuthValidateIdentityContext(owin, new OAuthBearerAuthenticationOptions(), ticket));
+            owin.Authentication.User = new ClaimsPrincipal(ticket.Identity);
+
+            Assert.Equal("sqlhost", GarteVia.API.Helper.Extensions.ExtractDbParams(owin).DbServer);
         }
 
         [Fact]
