@@ -27,7 +27,7 @@ namespace GarteVia.Cn.API.Helper
 
             var dbParams = new DbParams
             {
-                DbServer = userClaims.FirstOrDefault(c => c.Type == "DbServer")?.Value,
+                DbServer = userClaims.FirstOrDefault(c => c.Type == "SqlServerName")?.Value,
                 DbDatabase = userClaims.FirstOrDefault(c => c.Type == "SqlDatabase")?.Value,
                 DbUser = userClaims.FirstOrDefault(c => c.Type == "SqlUser")?.Value,
                 DbPassword = userClaims.FirstOrDefault(c => c.Type == "SqlPassword")?.Value,
