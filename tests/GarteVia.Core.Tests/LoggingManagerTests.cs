@@ -13,5 +13,14 @@ namespace GarteViaCoreTests
 
             Assert.Contains(config.AllTargets, t => t is ColoredConsoleTarget);
         }
+
+        [Fact]
+        public void The_logging_configuration_without_options_writes_under_the_program_name()
+        {
+            var config = LoggingManager.GetLoggingConfiguration();
+
+            var file = Assert.IsType<FileTarget>(config.FindTargetByName("generalFileTarget"));
+            Assert.Contains(System.AppDomain.CurrentDomain.FriendlyName + "_console.log", file.FileName.ToString());
+        }
     }
 }

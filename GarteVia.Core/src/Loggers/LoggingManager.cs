@@ -8,7 +8,7 @@ public static class LoggingManager
 {
     public static LoggingConfiguration GetLoggingConfiguration(LoggingOptions? options = null)
     {
-        options ??= new LoggingOptions();
+        options ??= new LoggingOptions { ApplicationName = AppDomain.CurrentDomain.FriendlyName };
 
         var config = new LoggingConfiguration();
         // NLog's own diagnostics go next to the application logs, under
