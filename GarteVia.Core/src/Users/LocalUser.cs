@@ -43,4 +43,14 @@ public sealed class LocalUser : AuthenticatedUser
     public LocalUser(AuthenticatedUser user) : base(user)
     {
     }
+
+    /// <summary>
+    /// Copies the local user with its local account and domain. LdapDetails is shared by reference
+    /// rather than copied.
+    /// </summary>
+    /// <returns>A new instance of <see cref="LocalUser"/> that is a copy of the current instance.</returns>
+    public override object Clone()
+    {
+        return new LocalUser(this) { LocalAccount = this.LocalAccount, Domain = this.Domain, LdapDetails = this.LdapDetails };
+    }
 }
