@@ -162,9 +162,8 @@ public class AuthenticatedUser : User, ICloneable
     public override object Clone()
     {
         // Clone overrides a base member, so cloning through a User reference still returns an
-        // AuthenticatedUser with roles, session and tokens. LocalUser does not override it, so
-        // cloning a LocalUser gives a plain AuthenticatedUser and drops LocalAccount, Domain and
-        // LdapDetails.
+        // AuthenticatedUser with roles, session and tokens. LocalUser overrides it in turn, so
+        // cloning a LocalUser keeps LocalAccount, Domain and LdapDetails.
         return new AuthenticatedUser(this);
     }
 }
