@@ -68,6 +68,17 @@ namespace QuavoRio.Tests
         }
 
         [Fact]
+        public void SymmetricalCU_TakesItsReturnWidthAndRadius()
+        {
+            C3_Profile profile = Assert.IsType<C3_Profile>(Convert(ProfileItem.ProfileItemTypeEnum.PROFILE_CU, ProfileItem.ProfileItemSubTypeEnum.PROFILE_CU_SYMMETRICAL,
+                ("HEIGHT_H", 200), ("WIDTH_C1", 15), ("DEPTH_R", 3)));
+
+            Assert.Equal(200, profile.H);
+            Assert.Equal(15, profile.C1);
+            Assert.Equal(3, profile.R);
+        }
+
+        [Fact]
         public void MaterialMissingFromTheCatalog_IsLeftUnknown()
         {
             Beam beam = new Beam(new Point(0, 0, 0), new Point(1000, 0, 0));

@@ -281,10 +281,10 @@ namespace QuavoRio.ExportCAM3D
                                         partA = curPara.Value;
                                         break;
                                     case "WIDTH_C1":
-                                        parR = curPara.Value;
+                                        parC1 = curPara.Value;
                                         break;
                                     case "DEPTH_R":
-                                        parC1 = curPara.Value;
+                                        parR = curPara.Value;
                                         break;
                                     default:
                                         break;
