@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using QuavoRio.Api;
 using QuavoRio.Api.Model;
 using QuavoRio.ExportCAM3D;
@@ -47,6 +51,32 @@ namespace QuavoRio.Tests
             Assert.Equal(1, options.ExportDSTVParts);
             options.DstvExportType = (int)DstvExportType.PartsWIthCNCData;
             Assert.Equal(0, options.ExportDSTVParts);
+        }
+
+        [Fact]
+        public void CamXmlProject_LinksEachPhaseAddress()
+        {
+            new Tekla.Structures.Model.Model().GetProjectInfo().Address = "1 Main Street";
+            IApi api = TeklaHelper.GetApiManager(null, ValvoNia.Cad.Tekla.TeklaVersion.Tekla2026, true);
+            api.ConnectToCurrentModel();
+            // Its application reads its name through a hidden string, so only the settings the project reads are given.
+            var application = (ExportCAM3DApplication)FormatterServices.GetUninitializedObject(typeof(ExportCAM3DApplication));
+            var settings = new ExportCAM3DSettings();
+            settings.UserOptions.FileExportType = (int)FileExportType.CAMXML;
+            typeof(QuavoRio.Application.TeklaApplication).GetField("settings", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(application, settings);
+            var export = new QuavoRio.ExportCAM3D.ExportCAM3D(application);
+            typeof(TeklaStructures).GetField("api", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(export, api);
+            var phases = new Dictionary<int, ValvoNia.Cad.Cam3D.Cam3D>();
+            for (int phase = 1; phase <= 2; phase++)
+            {
+                phases[phase] = new ValvoNia.Cad.Cam3D.Cam3D();
+                phases[phase].BaseData.Addresses.Add(new ValvoNia.Cad.Cam3D.BaseData.Address { Id = 10 * phase });
+            }
+            export.PhasesCam3D = phases;
+
+            var project = new QuavoRio.ExportCAM3D.Export.ProjectStructure.Project(export).GetProject();
+
+            Assert.Equal(new[] { 10, 20 }, project.Addresses.Select(address => address.AddressId));
         }
 
         [Fact]

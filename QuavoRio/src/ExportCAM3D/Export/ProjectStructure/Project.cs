@@ -121,9 +121,8 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
             else 
             {
                 
-                // An entry is added for every phase that has addresses. Each one sets only
-                // Addresses[0], so the last matching phase's address id wins and any later entries
-                // keep default values.
+                // An entry is added for every phase that has addresses, each linked to the first
+                // address of its phase.
                 foreach (int id in ExportCAM3D.PhasesCam3D.Keys) 
                 {
                     //Export the your project address only if it has been defined
@@ -131,9 +130,9 @@ namespace QuavoRio.ExportCAM3D.Export.ProjectStructure
                     {
                         project.Addresses.Add(new Core.Cad.Cam3D.ProjectStructure.ProjectAddress());
 
-                        project.Addresses[0].Name = "Address 1";
-                        project.Addresses[0].AddressId = ExportCAM3D.PhasesCam3D[id].BaseData.Addresses[0].Id;
-                        project.Addresses[0].Description = "Default address";
+                        project.Addresses[project.Addresses.Count - 1].Name = "Address 1";
+                        project.Addresses[project.Addresses.Count - 1].AddressId = ExportCAM3D.PhasesCam3D[id].BaseData.Addresses[0].Id;
+                        project.Addresses[project.Addresses.Count - 1].Description = "Default address";
                     }
                 }
             }
