@@ -234,9 +234,11 @@ internal sealed class FormExportXMLManager : FormMainManager<FormExportXML>
 				Application.Settings.UserOptions.Language = "SP";
 				break;
 			case Langue.ITALIEN:
-				Application.Settings.UserOptions.Language = "PO";
+				Application.Settings.UserOptions.Language = "IT";
 				break;
 			case Langue.PORTUGAIS:
+				Application.Settings.UserOptions.Language = "PO";
+				break;
 			case Langue.ANGLAIS:
 			case Langue.CHINOIS:
 			case Langue.JAPONAIS:
