@@ -37,10 +37,10 @@ namespace Jalvavel.Solrozo.Base.Applications
                 {
                     CheckAgiFile _checkFileObj = new CheckAgiFile();
                     // Only the nesting work file of type agi is checked.
-                    string[] checkFiles = { RemoteTool.GetItemFile(@"agi", "work") };   // @"C:\Solrozo\Work\Nesting.agi"
-                    // The backup switch is removed and the remaining arguments are passed on, with
-                    // a limit of 30000 ms, that is 30 seconds.
-                    _checkFileObj.DoCheckFile(checkFiles, arguments.Replace(@"/backup", ""), 30000);
+                    string checkFile = RemoteTool.GetItemFile(@"agi", "work");   // @"C:\Solrozo\Work\Nesting.agi"
+                    // Waits while another instance of this nesting program runs and the work file is
+                    // still read-only, with a limit of 30000 ms, that is 30 seconds.
+                    _checkFileObj.DoCheckFile(new[] { System.IO.Path.GetFileNameWithoutExtension(ExeName) }, checkFile, 30000);
                 }
             }
         }
