@@ -1,5 +1,7 @@
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using Jalvavel.Processes.Api.Link;
 using Jalvavel.Processes.Api.Model.Link;
 using ValvoNia.Base.Enums;
@@ -53,6 +55,31 @@ namespace Jalvavel.Interfaces.Plugins.Tests
                 combo.SelectedItem = GarraNixImportFileFormat.CSV;
 
                 Assert.Equal(GarraNixImportFileFormat.CSV, options.Format);
+            }
+        }
+
+        [Fact]
+        public void The_job_export_writes_its_file_with_a_semicolon_when_the_separator_is_cleared()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var export = (JobExport.Export)FormatterServices.GetUninitializedObject(typeof(JobExport.Export));
+                export.SetOptions(new JobExport.ExportOptions { CSVSeparator = "" });
+                typeof(JobExport.Export).GetField("exportFolderPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(export, folder);
+                var workBook = new SmartXLS.WorkBook();
+                workBook.setText(1, 0, "BAR");
+                workBook.setText(1, 1, "R1");
+
+                typeof(JobExport.Export).GetMethod("SaveWorkBook", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(export, new object[] { workBook, 42 });
+
+                string file = Assert.Single(Directory.GetFiles(folder, "Fab42_*.ddt"));
+                Assert.Contains("BAR;R1", File.ReadAllLines(file));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }

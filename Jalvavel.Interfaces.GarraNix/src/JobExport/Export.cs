@@ -191,9 +191,9 @@ namespace Jalvavel.Interfaces.GarraNix.JobExport
 					break;
 			}
 
-			// char.Parse throws unless the separator is exactly one character, so an empty
-			// separator fails the export here.
-			wb.WriteCSV(filePath, char.Parse(options.CSVSeparator), false);
+			// A cleared separator writes the default ';'; otherwise char.Parse throws unless the
+			// separator is exactly one character.
+			wb.WriteCSV(filePath, string.IsNullOrEmpty(options.CSVSeparator) ? ';' : char.Parse(options.CSVSeparator), false);
 		}
 
 		public DialogResult ShowDialogOptions()
