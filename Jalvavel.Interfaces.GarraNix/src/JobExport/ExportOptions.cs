@@ -20,7 +20,7 @@ namespace Jalvavel.Interfaces.GarraNix.JobExport
 		public GarraNixImportFileFormat Format { get => format; set => format = value; }
 
 		/// <summary>
-		/// Must stay one character, because SaveWorkBook parses it with char.Parse.
+		/// One character, because SaveWorkBook parses it with char.Parse; left empty, ';' is written.
 		/// </summary>
 		string csvSeparator = ";";
 		public string CSVSeparator { get => csvSeparator; set => csvSeparator = value; }
