@@ -83,7 +83,7 @@ public interface IStorageThresholdHttpService
   /// <param name="query">The stock article</param>
   /// <param name="cancellationToken">Cancellation token</param>
   /// <returns>
-  ///     <see cref="StorageThresholdDto" />
+  ///     <see cref="GetByStockArticleIdsResponseDto" />
   /// </returns>
-  Task<Result<StorageThresholdDto>> GetByStockArticleIds(GetByStockArticleIdsQueryDto query, CancellationToken cancellationToken = default);
+  Task<Result<GetByStockArticleIdsResponseDto>> GetByStockArticleIds(GetByStockArticleIdsQueryDto query, CancellationToken cancellationToken = default);
 }

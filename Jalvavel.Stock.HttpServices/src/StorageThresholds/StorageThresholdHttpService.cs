@@ -46,13 +46,13 @@ public class StorageThresholdHttpService : StockHttpService, IStorageThresholdHt
         return response;
     }
 
-    public async Task<Result<StorageThresholdDto>> GetByStockArticleIds(GetByStockArticleIdsQueryDto query,
+    public async Task<Result<GetByStockArticleIdsResponseDto>> GetByStockArticleIds(GetByStockArticleIdsQueryDto query,
         CancellationToken cancellationToken)
     {
         // The route segment is the company id, not an article id; the article ids travel only in
         // the query object passed alongside it.
         var response =
-            await CallEndpoint<GetByStockArticleIdsQueryDto, StorageThresholdDto>(HttpMethodType.Get,
+            await CallEndpoint<GetByStockArticleIdsQueryDto, GetByStockArticleIdsResponseDto>(HttpMethodType.Get,
                 $"GetStorageThresholdByStockArticleIds/{query.CompanyId}", query, cancellationToken);
 
         return response;
