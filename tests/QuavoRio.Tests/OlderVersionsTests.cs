@@ -32,5 +32,19 @@ namespace QuavoRio.Tests
             IOperation operation = (IOperation)api.CreateNewInstance(typeof(IOperation), null);
             Assert.True(operation.IsNumberingUpToDate(beam));
         }
+
+        [Fact]
+        public void Cast2023OfAnEdgeWrapper_WrapsTheEdgeInTheVersionsEdge()
+        {
+            Beam beam = new Beam(new Point(0, 0, 0), new Point(1000, 0, 0));
+            beam.Profile.ProfileString = "PL20*200";
+            Assert.True(beam.Insert());
+            Tekla.Structures.Solid.EdgeEnumerator edges = beam.GetSolid().GetEdgeEnumerator();
+            Assert.True(edges.MoveNext());
+
+            object cast = new QuavoRio.V2023.TeklaApi2023().Cast(new QuavoRio.V2023.Solid.TEdge(edges.Current));
+            Assert.IsType<QuavoRio.V2023.Solid.TEdge>(cast);
+            Assert.Same(edges.Current, ((ITekla)cast).Obj);
+        }
     }
 }

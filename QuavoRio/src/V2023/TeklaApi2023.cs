@@ -289,7 +289,7 @@ namespace QuavoRio.V2023
 
         /// <summary>
         /// Unwraps an ITekla wrapper to its native Tekla.Structures.Solid object and wraps that
-        /// again in the matching "I"-prefixed type under this adapter's namespace.
+        /// again in the matching "T"-prefixed type under this adapter's namespace.
         /// </summary>
         public override object Cast(object objectFrom)
         {
@@ -316,12 +316,11 @@ namespace QuavoRio.V2023
                         // interfaceTypeName empty and produces no wrapper.
                         if (exportedType.FullName.Contains("Tekla.Structures.Solid."))
                         {
-                            interfaceTypeName = "I" + exportedType.Name;
+                            interfaceTypeName = "T" + exportedType.Name;
                             interfaceTypeNamespace = exportedType.FullName;
-                            // For Tekla.Structures.Solid.Edge this removes the whole prefix and
-                            // ".Edge" is not found, so the namespace stays "Edge" and the lookup
-                            // becomes ns + ".Edge.IEdge".
-                            interfaceTypeNamespace = interfaceTypeNamespace.Replace("Tekla.Structures.Solid.", string.Empty);
+                            // Tekla.Structures.Solid.Edge leaves the namespace "Solid", so the
+                            // lookup becomes ns + ".Solid.TEdge".
+                            interfaceTypeNamespace = interfaceTypeNamespace.Replace("Tekla.Structures.", string.Empty);
                             interfaceTypeNamespace = interfaceTypeNamespace.Replace("." + exportedType.Name, string.Empty);
                         };
                     };
