@@ -46,5 +46,15 @@ namespace QuavoRio.Tests
             Assert.IsType<QuavoRio.V2023.Solid.TEdge>(cast);
             Assert.Same(edges.Current, ((ITekla)cast).Obj);
         }
+
+        [Fact]
+        public void Cast2020OfABeamWrapper_WrapsTheBeamInTheVersionsBeam()
+        {
+            Beam beam = new Beam(new Point(0, 0, 0), new Point(1000, 0, 0));
+
+            object cast = new QuavoRio.V2020.TeklaApi2020().Cast(new QuavoRio.V2020.Model.TBeam((object)beam));
+            Assert.IsType<QuavoRio.V2020.Model.TBeam>(cast);
+            Assert.Same(beam, ((ITekla)cast).Obj);
+        }
     }
 }

@@ -306,7 +306,7 @@ namespace QuavoRio.V2020
                             objectName = "T" + type.Name;
                             objectSpace = type.FullName;
 
-                            objectSpace = objectSpace.Replace("Tekla.Structures", string.Empty);
+                            objectSpace = objectSpace.Replace("Tekla.Structures.", string.Empty);
 
                             if (objectSpace.Contains("." + type.Name))
                                 objectSpace = objectSpace.Replace("." + type.Name, string.Empty);
