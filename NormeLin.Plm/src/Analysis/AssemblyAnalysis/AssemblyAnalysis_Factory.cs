@@ -331,9 +331,9 @@ namespace NormeLin.Plm.Analysis.AssemblyAnalysis
         }
 
         /// <summary>
-        /// Returns part quantity rows, aliased as ID, Pce_Qty and Ass_Qty, with the joins chosen by
-        /// filter level. A multi-id clause sits in the join chain, and a single-id clause is
-        /// appended at the end.
+        /// Returns part quantity rows, aliased as Pce_ID, Pce_Qty, Ass_Qty, Drawing_ID and Ass_ID,
+        /// with the joins chosen by filter level. A multi-id clause sits in the join chain, and a
+        /// single-id clause is appended at the end.
         /// </summary>
         private static System.Data.Common.DbCommand GetPceInfoCommand(AnalysisFilterObject a)
         {
@@ -341,9 +341,11 @@ namespace NormeLin.Plm.Analysis.AssemblyAnalysis
             
             if (a.Level == ProjectAnalysisFilter.Fabjob)
             {
-                query = @"select PCE_ID as ID, assPce_Qty as Pce_Qty, pce.Pce_Qty as Ass_Qty" + Environment.NewLine +
+                query = @"select pce.PCE_ID as Pce_ID, assPce_Qty as Pce_Qty, pce.Pce_Qty as Ass_Qty, nest.DRAWING_ID as Drawing_ID, nest.ASS_ID as Ass_ID" + Environment.NewLine +
                 @"from T_ASSEMBLYPCE_ASP" + Environment.NewLine +
                 @"join T_PARTSMERGED_PCE pce on pce.PCE_ID = assPce_Par_ID" + Environment.NewLine +
+                @"join T_ASSEMBLY_ASS nest on nest.ASS_FAS_PROJECT = assPce_Pro_ID" + Environment.NewLine +
+                @"and nest.ASS_FAS_DRAWINGINDEX = assPce_DwgIndex and nest.ASS_FAS_ASSINDEX = assPce_AssIndex" + Environment.NewLine +
                 @"join @getInC y on y.Id = assPce_Fab_ID";
             }
             else if (a.Level == ProjectAnalysisFilter.Phase)
@@ -356,7 +358,7 @@ namespace NormeLin.Plm.Analysis.AssemblyAnalysis
                 else
                     clause2 = BilanAnalysisFactory.BuildClause(a) + Environment.NewLine;
 
-                query = @"select assPce_Par_ID as ID, assPce_Qty as Pce_Qty, pce.Pce_Qty as Ass_Qty" + Environment.NewLine +
+                query = @"select assPce_Par_ID as Pce_ID, assPce_Qty as Pce_Qty, pce.Pce_Qty as Ass_Qty, nest.DRAWING_ID as Drawing_ID, nest.ASS_ID as Ass_ID" + Environment.NewLine +
                 "from T_PARTSMERGED_PCE pce" + Environment.NewLine +
                 "join T_ASSEMBLY_ASS nest on nest.ASS_FAS_PROJECT = pce.PCE_PRO_ID" + Environment.NewLine +
                 "join T_ASSEMBLYPCE_ASP on assPce_Pro_ID = nest.ASS_FAS_PROJECT and assPce_DwgIndex = nest.ASS_FAS_DRAWINGINDEX" + Environment.NewLine +
@@ -374,7 +376,7 @@ namespace NormeLin.Plm.Analysis.AssemblyAnalysis
                 else
                     clause2 = BilanAnalysisFactory.BuildClause(a) + Environment.NewLine;
 
-                query = @"select assPce_Par_ID as ID, assPce_Qty as Pce_Qty, pce.Pce_Qty as Ass_Qty" + Environment.NewLine +
+                query = @"select assPce_Par_ID as Pce_ID, assPce_Qty as Pce_Qty, pce.Pce_Qty as Ass_Qty, nest.DRAWING_ID as Drawing_ID, nest.ASS_ID as Ass_ID" + Environment.NewLine +
                 @"from T_PARTSMERGED_PCE pce
                 join T_ASSEMBLY_ASS nest on nest.ASS_FAS_PROJECT = pce.PCE_PRO_ID
                 join T_ASSEMBLYPCE_ASP on assPce_Pro_ID = nest.ASS_FAS_PROJECT and assPce_DwgIndex = nest.ASS_FAS_DRAWINGINDEX
@@ -389,7 +391,7 @@ namespace NormeLin.Plm.Analysis.AssemblyAnalysis
                 if (a.IsMultiple()) clause = BilanAnalysisFactory.BuildClause(a) + Environment.NewLine;
                 else clause2 = BilanAnalysisFactory.BuildClause(a) + Environment.NewLine;
 
-                query = @"select assPce_Par_ID as ID, assPce_Qty as Pce_Qty, pce.Pce_Qty as Ass_Qty" + Environment.NewLine +
+                query = @"select assPce_Par_ID as Pce_ID, assPce_Qty as Pce_Qty, pce.Pce_Qty as Ass_Qty, nest.DRAWING_ID as Drawing_ID, nest.ASS_ID as Ass_ID" + Environment.NewLine +
                 "from T_PARTSMERGED_PCE pce" + Environment.NewLine +
                 "join T_ASSEMBLY_ASS nest on nest.ASS_FAS_PROJECT = pce.PCE_PRO_ID" + Environment.NewLine + clause +
                 "join T_ASSEMBLYPCE_ASP on assPce_Pro_ID = nest.ASS_FAS_PROJECT and assPce_DwgIndex = nest.ASS_FAS_DRAWINGINDEX" + Environment.NewLine +
