@@ -120,11 +120,13 @@ group by mef_id, mef_reference, aplgen_id,trp_id
 	 and cptetudet_id = (select max(cptetudet_id) from view_plm_cptetudet where cptetudet_mef_ref = mef_reference and cptetudet_aplgen_id = aplgen_id)
 	Group BY mef_id
 )
-select mef_id, fdbtyp_id,SUM(estimatedTime) as estimatedTime, SUM(productionTime)  as productionTime
+select mefcost.mef_id, mefcost.aplgen_id, fdbtyp_id,CAST(SUM(estimatedTime) AS FLOAT) as estimatedProductionTime, CAST(SUM(productionTime) AS FLOAT)  as productionTime
+    ,ISNULL(CAST(SUM(productionTime) AS FLOAT) * 100 / NULLIF(SUM(estimatedTime), 0), 0) as estimatedProductionTimePercent
+    ,CAST(SUM(estimatedTime) - SUM(productionTime) AS FLOAT) as remainingEstimatedProductionTime
  from mefcost
     INNER JOIN timedet_cte td ON td.mef_id=mefcost.mef_id
     INNER JOIN timeval_cte tc ON tc.mef_id=mefcost.mef_id
-    GROUP BY  mefcost.mef_id, fdbtyp_id";
+    GROUP BY  mefcost.mef_id, mefcost.aplgen_id, fdbtyp_id";
             // Only @cpyid is bound as a parameter. Every other filter value is written directly
             // into the query text.
             DbCommand cmd = (ConnexionManager.PlmMain as ConnectionFlavorBase).GetCommand(query);
@@ -142,8 +144,8 @@ select mef_id, fdbtyp_id,SUM(estimatedTime) as estimatedTime, SUM(productionTime
                     timeBilanData tmbDat;
                     while (rd.Read())
                     {
-                        // The dictionary key is aplgen_id read from the row, not the grouping key
-                        // of the query.
+                        // The dictionary key is aplgen_id read from the row, only one part of the
+                        // query's grouping key.
                         int aplgenId = (int)rd["aplgen_id"];
                         tmbDat = new timeBilanData();
                         tmbDat.FdbTypId = (int)rd["fdbtyp_id"];
