@@ -1,5 +1,8 @@
 using System;
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Jalvavel.Interfaces.Stock.BranoLia;
 using Jalvavel.Interfaces.Stock.BranoLia.Export;
 using Jalvavel.Interfaces.Stock.BranoLia.ImportStockInfo;
@@ -61,6 +64,20 @@ namespace Jalvavel.Interfaces.Plugins.Tests
             Assert.Equal(3, options.IdImport);
             Assert.Equal(41, options.FeedBackFbkCslId);
             Assert.Throws<ArgumentOutOfRangeException>(() => again.SetOptions(new ImportStockInfoOptions()));
+        }
+
+        // The stock export's options screen: its picker names the import link that the run reads back (Link_Factory.GetById),
+        // and is bound to the options' IdImport through the search box's key.
+        [Fact]
+        public void The_export_options_screen_opens_with_its_link_picker_bound_to_the_import_link()
+        {
+            using (var form = new FormExportOptions())
+            {
+                var picker = (ElnoRa.Data.DBSearchTextBox)typeof(FormExportOptions).GetField("dbLinkImport", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Binding binding = Assert.Single(picker.DataBindings.Cast<Binding>());
+                Assert.Equal("ValeurCleInt", binding.PropertyName);
+                Assert.Equal("IdImport", binding.BindingMemberInfo.BindingField);
+            }
         }
     }
 }

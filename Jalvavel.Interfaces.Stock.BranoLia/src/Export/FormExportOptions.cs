@@ -19,8 +19,8 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Export
         private LabelX labelX1;
         internal BindingSource bsOptions;
         /// <summary>
-        /// Its LinkId is bound to IdImport with OnPropertyChanged, so each pick writes straight
-        /// into the options object.
+        /// Its key (ValeurCleInt) is bound to IdImport with OnPropertyChanged, so each pick writes
+        /// straight into the options object.
         /// </summary>
         internal ElnoRa.Data.DBSearchTextBox dbLinkImport;
 		internal ValvoNia.UI.SpDateTimeInput dtRemonte;
@@ -155,10 +155,10 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Export
             this.dbLinkImport.AllowManualBackColor = false;
             this.dbLinkImport.AutoCreation = false;
             this.dbLinkImport.bConfirmeCreation = true;
-            this.dbLinkImport.Champ = "LNK_TERKEY";
+            this.dbLinkImport.Champ = "LNK_NAM";
             this.dbLinkImport.ChampCle = "LNK_ID";
             this.dbLinkImport.ChampDefaultSort = null;
-            this.dbLinkImport.DataBindings.Add(new System.Windows.Forms.Binding("LinkId", this.bsOptions, "IdImport", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.dbLinkImport.DataBindings.Add(new System.Windows.Forms.Binding("ValeurCleInt", this.bsOptions, "IdImport", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.dbLinkImport.ForbiddenChar = null;
             this.dbLinkImport.HasEmptyRow = false;
             this.dbLinkImport.Location = new System.Drawing.Point(178, 27);
@@ -173,7 +173,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Export
             this.dbLinkImport.SelectionStart = 0;
             this.dbLinkImport.Size = new System.Drawing.Size(251, 20);
             this.dbLinkImport.TabIndex = 1;
-            this.dbLinkImport.Table = "FOURNISSEUR";
+            this.dbLinkImport.Table = "ECC_lnk";
             this.dbLinkImport.Titre = null;
             // 
             // bsOptions
