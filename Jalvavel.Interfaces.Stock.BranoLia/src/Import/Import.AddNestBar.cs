@@ -43,8 +43,6 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                 return;
             if (neststkRow.LNK_ID == DBNull.Value && !TestPlanning(neststkRow))
                 return;
-            if (stockBarRow != null)
-                return;
 
             int newtruss = -1;
             List<DataRow> newrow = new List<DataRow>();
@@ -77,9 +75,13 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         newtruss = row3["CLE_NUM"].ToInt32();
                 }
             }
-            // The record is created only now, after every guard has passed. A null result means
-            // nothing is exported for this bar.
-            stockBarRow = existeData(neststkRow, stockBarTable, createFlag, newtruss);
+            // The record is created only now, after every guard has passed, unless one was passed
+            // in (it carries the product code the user picked) and is added as is. A null result
+            // means nothing is exported for this bar.
+            if (stockBarRow == null)
+                stockBarRow = existeData(neststkRow, stockBarTable, createFlag, newtruss);
+            else
+                stockBarTable.NewRow(stockBarRow);
             if (stockBarRow == null)
                 return;
 
@@ -227,12 +229,12 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
             {
                 if ((neststkRow.NST_TYP).ToInt32() != 0 && (neststkRow.NST_TYP).ToInt32() != 1 && (neststkRow.NST_TYP).ToInt32() != 4 && (nestBarRow.BAR_STAGE).ToInt32() == 3)
                 {
+                    // The offcut table is loaded on first use and stored in parameters, so later
+                    // bars reuse it.
+                    if (parameters.PlateOffCutTable == null)
+                        parameters.PlateOffCutTable = PlateOffcut_Factory.GetForNestingAndAvailableOffcuts(CurrentCompany.ID, nestingRow.NES_ID.ToInt32(), true, "");
                     if (neststkRow.PLO_ID != DBNull.Value)
                     {
-                        // The offcut table is loaded on first use and stored in parameters, so
-                        // later bars reuse it.
-                        if (parameters.PlateOffCutTable == null)
-                            parameters.PlateOffCutTable = PlateOffcut_Factory.GetForNestingAndAvailableOffcuts(CurrentCompany.ID, nestingRow.NES_ID.ToInt32(), true, "");
                         PlateOffcut_Row plateOffcutRow = parameters.PlateOffCutTable.FindPrimaryKey(neststkRow.PLO_ID);
                         if (plateOffcutRow != null)
                             weightLqOri = plateOffcutRow.PLO_PDS.ToDouble(0.0);
@@ -247,9 +249,10 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                     }
                     DataRow[] rows1 = parameters.PlateOffCutTable.SelectDataRows("BAR_ID=" + (nestBarRow.BAR_ID).ToString());
                     // When useOffcutTable is false, this branch runs even if there are several
-                    // offcut rows or none, and it reads rows1[0]. In that case the bar keeps only
-                    // the first offcut, and the weight after cutting subtracts only that offcut.
-                    if (rows1.Length == 1 || !useOffcutTable)
+                    // offcut rows, and it reads rows1[0]. In that case the bar keeps only the first
+                    // offcut, and the weight after cutting subtracts only that offcut; a bar with no
+                    // offcut row gets no offcut data.
+                    if (rows1.Length == 1 || !useOffcutTable && rows1.Length > 0)
                     {
                         stockBarRow.REFCHUTE = rows1[0]["PLO_IDM"].ToString().Trim() + "_R";
                         stockBarRow.LONGUEUR_CHUTE = rows1[0]["PLO_LEN"];
@@ -257,7 +260,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                         stockBarRow.POIDS_CHUTE = rows1[0]["PLO_PDS"];
                         weightLqFat = stockBarRow.POIDS_CHUTE.ToDouble(0.0);
                     }
-                    else if (getBarreChuteTable(nestingRow.NES_BON.ToInt32()) != null)
+                    else if (useOffcutTable && getBarreChuteTable(nestingRow.NES_BON.ToInt32()) != null)
                     {
                         List<string> stringList = new List<string>();
                         for (int index = 0; index < rows1.Length; ++index)
