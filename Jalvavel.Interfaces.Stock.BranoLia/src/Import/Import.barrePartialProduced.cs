@@ -137,7 +137,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                     {
                         // _listMultiProduit holds the cases where several product codes are possible. The UI
                         // closure sets cleProduits, and the matching bars are then processed
-                        // again.
+                        // again with a row carrying the picked code (none when nothing was picked).
                         foreach (MultiProduit multiProduit in _listMultiProduit)
                         {
                             y closure = new y();
@@ -156,7 +156,7 @@ namespace Jalvavel.Interfaces.Stock.BranoLia.Import
                                         {
                                             CLEPRODUITS = closure.cleProduits
                                         };
-                                        AddNestBar(nestBar3, nst_bon, fabjob, null, items, pcsTable, _parameters, false, lots, barAlreadyProduced, contours, barreChuteAvailable, tChutePartialProduced);
+                                        AddNestBar(nestBar3, nst_bon, fabjob, closure.cleProduits != string.Empty ? stockBarRow : null, items, pcsTable, _parameters, false, lots, barAlreadyProduced, contours, barreChuteAvailable, tChutePartialProduced);
                                     }
                                 }
                             }
