@@ -13,7 +13,7 @@ namespace NormeLin.Plm.Analysis.ProjectBarAnalysis
         SortableBindingList<ProjectBarAnalysisSubItem> childRows = null;
         /// <summary>
         /// Only bars with at least one part (NB_FFC_BAR above zero) can expand. The getter returns
-        /// "1" when collapsed, "0" when expanded, and DBNull otherwise.
+        /// "1" when expanded, "0" when collapsed, and DBNull otherwise.
         /// </summary>
         public override object Expand
         {
@@ -23,11 +23,11 @@ namespace NormeLin.Plm.Analysis.ProjectBarAnalysis
                 {
                     if (isExpanded)
                     {
-                        return "0";
+                        return "1";
                     }
                     else
                     {
-                        return "1";
+                        return "0";
                     }
                 }
                 else
