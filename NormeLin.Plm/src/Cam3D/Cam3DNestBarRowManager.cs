@@ -889,7 +889,7 @@ namespace NormeLin.Plm.Cam3D
                                                         if (hasSubbars)
                                                         {
                                                             DataRow[] resNestBars = Context.GetTable(Cam3DUpdateContextSource.Table_NestItem).Select(
-                                                                string.Format("BAR_IDS={0}", ObjectExtensions.ToInt32(rowStumpBar.BAR_ID, 0))
+                                                                string.Format("BAR_ID={0}", ObjectExtensions.ToInt32(rowStumpBar.BAR_ID, 0))
                                                                 , "BAR_IDT ASC");
                                                             if (resNestBars != null)
                                                             {
