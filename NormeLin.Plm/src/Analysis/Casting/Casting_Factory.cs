@@ -271,6 +271,7 @@ namespace NormeLin.Plm.Analysis.Casting
             q += " group by Casting.Casting_Id, Casting, CastingDesc, CastingInfo, casting.Qty, QteNow, Unit, UnitLib, CastingWtX, CastingWt1, CastingWt2, CastingWt3, CastingPceWt, CastingLength, CastingWidth, CastingHeight, CastingDia, CastingLoc, Critical, Job_Id, isenstock, Dorrevik_Id, \"QteTheor\"" + System.Environment.NewLine;
             var cnxStock = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetCommand(q);
             ((ConnectionMsSqlBase)ConnexionManager.PlmMain).AddIntListParameter(cnxStock, "@itemIds", itemIds);
+            ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddIntParameter(cnxStock, "@itmId", itemIds[0]);
             ((ConnectionFlavorBase)ConnexionManager.PlmMain).AddParameter(cnxStock, "@TradIndefini", DbType.String, TradIndefini ?? string.Empty);
             CastingAdapter = ((ConnectionFlavorBase)ConnexionManager.PlmMain).GetSPTableEtDataAdapter(cnxStock, ref CastTab);
             // Same composite key and writable columns as GetByCpyId, so tables from either loader
