@@ -132,7 +132,7 @@ namespace NormeLin.Plm.Analysis.PartFilter
                 if (assId > 0 && dwgId > 0)
                 {
                     query += "\r\n and ass.ass_id = @ASS_ID" +
-                    "\r\n and spe.pce_id in (@vals)";
+                    "\r\n and spe.pce_id in (select * from @vals)";
                 }
                 else if (assId > 0 )
                 {
@@ -142,7 +142,7 @@ namespace NormeLin.Plm.Analysis.PartFilter
                 {
                     // When there is no assembly, the part id list always applies, even if the
                     // drawing or company is set.
-                    query += "\r\n and spe.pce_id in (@vals)";
+                    query += "\r\n and spe.pce_id in (select * from @vals)";
                 }
                 query += "\r\n ORDER BY com_nam,dwg.dwg_nam, ass_nam, COALESCE(pce.pce_nam, spls.spl_nam)";
 
