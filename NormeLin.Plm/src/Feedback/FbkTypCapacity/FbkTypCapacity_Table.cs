@@ -18,10 +18,10 @@ namespace NormeLin.Plm.Feedback.FbkTypCapacity
         {
             nomTable = "FBK_TYP_CAPACITY";
             sChampId = "FDB_TYP_ID";
-            base.CreateStandardColumn(new string[] { "FDB_TYP_ID", "FBP_YEAR", "FBP_WEEK", "FBD_DUR" });
+            base.CreateStandardColumn(new string[] { "FDB_TYP_ID", "FBT_YEAR", "FBT_WEEK", "FBT_DUR" });
             // The duration is part of the key, so changing it produces a different key, and one
             // week can hold several rows that differ only in duration.
-            base.CreateKey(new string[] { "FDB_TYP_ID", "FBP_YEAR", "FBP_WEEK", "FBD_DUR" });
+            base.CreateKey(new string[] { "FDB_TYP_ID", "FBT_YEAR", "FBT_WEEK", "FBT_DUR" });
             base.CreateColumn(new string[] { "FDB_TYP_ID" });
         }
         protected override void GoFactorySave()
