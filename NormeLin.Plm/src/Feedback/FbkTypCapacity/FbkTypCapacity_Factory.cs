@@ -19,7 +19,7 @@ namespace NormeLin.Plm.Feedback.FbkTypCapacity
 
         public static FbkTypCapacity_Table GetById(int id)
         {
-            return new FbkTypCapacity_Table(ConnexionManager.PlmMain.GetSPById("FBK_TYP_CAPACITY", "CPM_ID", id, ref _da));
+            return new FbkTypCapacity_Table(ConnexionManager.PlmMain.GetSPById("FBK_TYP_CAPACITY", "FDB_TYP_ID", id, ref _da));
         }
 
         public static FbkTypCapacity_Table GetByCpyId(int cpyId)
@@ -28,9 +28,9 @@ namespace NormeLin.Plm.Feedback.FbkTypCapacity
             // duration.
             string command = @"SELECT
                                      A.FDB_TYP_ID,
-	                                 A.FBP_YEAR,
-	                                 A.FBP_WEEK,
-	                                 A.FBD_DUR,
+	                                 A.FBT_YEAR,
+	                                 A.FBT_WEEK,
+	                                 A.FBT_DUR,
 	                                 A.Cpy_Id,
 	                                 A.Css_Id,
 	                                 A.OBJ_ID,
@@ -42,7 +42,7 @@ namespace NormeLin.Plm.Feedback.FbkTypCapacity
                                 WHERE 
 	                                 A.CPY_ID = @CPY_ID
                                 ORDER BY
-	                                FDB_TYP_ID, FBP_YEAR, FBP_WEEK, FBD_DUR";
+	                                FDB_TYP_ID, FBT_YEAR, FBT_WEEK, FBT_DUR";
             DbCommand storedProcedure = ConnexionManager.PlmMain.GetCommand(command);
             SP_DataTable dt = null;
             ConnexionManager.PlmMain.AddIntParameter(storedProcedure, "CPY_ID", cpyId);
@@ -63,11 +63,11 @@ namespace NormeLin.Plm.Feedback.FbkTypCapacity
                                FROM
 	                               FBK_TYP_CAPACITY
                                WHERE
-	                               FBP_YEAR = @FBP_YEAR AND FBP_WEEK = @FBP_WEEK";
+	                               FBT_YEAR = @FBT_YEAR AND FBT_WEEK = @FBT_WEEK";
             DbCommand storedProcedure = cnxObject.GetCommand(command);
             SP_DataTable dt = null;
-            cnxObject.AddIntParameter(storedProcedure, "FBP_YEAR", year);
-            cnxObject.AddIntParameter(storedProcedure, "FBP_WEEK", week);
+            cnxObject.AddIntParameter(storedProcedure, "FBT_YEAR", year);
+            cnxObject.AddIntParameter(storedProcedure, "FBT_WEEK", week);
             // The adapter may come from the caller's connection, but Save always runs on PlmMain
             // with whatever adapter was stored here.
             _da = cnxObject.GetSPTableEtDataAdapter(storedProcedure, ref dt);
