@@ -233,6 +233,13 @@ namespace NormeLin.Plm.Feedback.FeedbackAlrCsl
                 ((ConnectionMsSqlBase)cnxObject).AddIdListParameter(iCommand, workstationIds, "PROD_WS_ID");
             cnxObject.AddParameter(iCommand, "NCUT_CuttingTime_DateTime_D_LastUpdate", DbType.DateTime, startDate);
             cnxObject.AddParameter(iCommand, "CUT_END", DbType.DateTime, endDate);
+            cnxObject.AddParameter(iCommand, "CUT_START", DbType.DateTime, startDate);
+            cnxObject.AddParameter(iCommand, "CUT_START1", DbType.DateTime, startDate);
+            cnxObject.AddParameter(iCommand, "CUT_END1", DbType.DateTime, endDate);
+            cnxObject.AddParameter(iCommand, "CUT_START2", DbType.DateTime, startDate);
+            cnxObject.AddParameter(iCommand, "CUT_END2", DbType.DateTime, endDate);
+            cnxObject.AddParameter(iCommand, "Error_Color", DbType.Int32, 1);
+            cnxObject.AddParameter(iCommand, "Message_Color", DbType.Int32, 0);
             // The final false is passed through to GetSPTableEtDataAdapter, unlike the reads that
             // use the default. This method also does not catch exceptions, so query errors reach
             // the caller.
