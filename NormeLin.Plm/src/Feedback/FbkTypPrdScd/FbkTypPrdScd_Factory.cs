@@ -55,7 +55,7 @@ namespace NormeLin.Plm.Feedback.FbkTypPrdScd
         {
             if (cnxObject == null)
                 cnxObject = ConnexionManager.Default;
-            return new FbkTypPrdScd_Table(cnxObject.GetSPById(FbkTypPrdScd_Table.Description.Name,"FBK_TYP_ID", fbkTypId, ref MyApdapter));
+            return new FbkTypPrdScd_Table(cnxObject.GetSPById(FbkTypPrdScd_Table.Description.Name, FbkTypPrdScd_Table.Description.Fields.FDB_TYP_ID, fbkTypId, ref MyApdapter));
         }
 
         /// <summary>
