@@ -91,11 +91,11 @@ namespace NormeLin.Plm.MetaDataParamView
 				}
 				else if (a == "enum")
 				{
-					text = "bool";
+					text = "int";
 				}
 				else if (a == "string")
 				{
-					text = "double";
+					text = "string";
 				}
 				return text;
 			}
