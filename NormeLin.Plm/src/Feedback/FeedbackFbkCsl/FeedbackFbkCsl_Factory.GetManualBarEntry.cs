@@ -107,8 +107,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             string groupSort = null;
             string groupColumnJoin = null;
             string period = null;
-            // This value is placed between single quotes inside the NOT IN lists, so it must
-            // already be in SQL list form.
+            // A comma-separated list of numbers, placed as it is inside the NOT IN lists.
             string machiTypeS = WorkstationType.GetEnumMachineTypeBar();
 
             if (loadWaitingTime)
@@ -117,7 +116,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
                 // clipping. The machine-type exclusions in the main query are not applied to these
                 // rows.
                 period = "\r\nUNION ALL"
-                    + "\r\nSELECT mbrCptId AS machCPTId,mbrMachineState AS MachineState,mbrFabId AS Fab_Id,"
+                    + "\r\nSELECT mbrCptId AS machCPTId,mbrWsId AS Ws_Id,mbrMachineState AS MachineState,mbrFabId AS Fab_Id,"
                     + "\r\nCASE WHEN mbrNStart < @DTST OR mbrNStart IS NULL THEN @DTST ELSE mbrNStart END AS StartDate,"
                     + "\r\nCASE WHEN mbrNEnd > @DTEND OR mbrNEnd IS NULL THEN @DTEND ELSE mbrNEnd END AS EndDate"
                     + "\r\nFROM chosenWorkshopBarEntry AS machBarEntry"
@@ -128,7 +127,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // filter starts as null, and concatenating null gives an empty string. The query
             // always ends in "WHERE 1 = 1", so every filter line can begin with AND.
             if (wsId > 0)
-                filter = filter + "AND t.machCPTId = @IWS" + Environment.NewLine;
+                filter = filter + "AND t.Ws_Id = @IWS" + Environment.NewLine;
 
             if (itemId > 0)
             {
@@ -156,14 +155,14 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // MachineState.
             return "SELECT machCPTId,MachineState,SUM(duration) AS [" + Traduction.TradWord("Affectation") + "]" + groupSort
             + "\r\nFROM (SELECT t.machCPTId,t.MachineState,DATEDIFF(MINUTE,t.StartDate,t.EndDate) AS duration" + groupColumnJoin
-            + "\r\nFROM (SELECT mbrCptId AS machCPTId,mbrMachineState AS MachineState,mbrFabId AS Fab_Id,"
+            + "\r\nFROM (SELECT mbrCptId AS machCPTId,mbrWsId AS Ws_Id,mbrMachineState AS MachineState,mbrFabId AS Fab_Id,"
             + "\r\nCASE WHEN mbrNStart < @DTST OR mbrNStart IS NULL THEN @DTST ELSE mbrNStart END AS StartDate,"
             + "\r\nCASE WHEN mbrNEnd > @DTEND OR mbrNEnd IS NULL THEN @DTEND ELSE mbrNEnd END AS EndDate"
             + "\r\nFROM machineBarEntryWithJob AS machBarEntry"
             + "\r\nWHERE mbrNStart < @DTEND AND mbrNEnd > @DTST"
             + "\r\nAND mbrCptId = @ICP"
-            + "\r\nAND mbrMachineState NOT IN ('" + machiTypeS + "')"
-            + "\r\nAND mbrMachType NOT IN ('" + machiTypeS + "')"
+            + "\r\nAND mbrMachineState NOT IN (" + machiTypeS + ")"
+            + "\r\nAND mbrMachType NOT IN (" + machiTypeS + ")"
             + period
             + ") AS t"
             + "\r\nLEFT JOIN fabrication ON fabrication.fabId = t.Fab_Id"
@@ -222,7 +221,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             query += "WHERE machBarEntry.mbrCptId = @ICP" + Environment.NewLine;
             // A row passes if its state is not one of the listed types, or if its machine type is
             // one of them.
-            query += "AND (machBarEntry.mbrMachineState NOT IN ('" + machiTypeS + "') OR machBarEntry.mbrMachType IN ('" + machiTypeS + "')" + wsCondition + ") ";
+            query += "AND (machBarEntry.mbrMachineState NOT IN (" + machiTypeS + ") OR machBarEntry.mbrMachType IN (" + machiTypeS + ")" + wsCondition + ") ";
 
             // Clipping happens only when both bounds are real. With MinValue or MaxValue, every
             // entry is returned unclipped and the date parameters are never added. The two AND
