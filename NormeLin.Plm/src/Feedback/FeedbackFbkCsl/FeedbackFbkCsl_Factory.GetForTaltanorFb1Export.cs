@@ -116,7 +116,7 @@ namespace NormeLin.Plm.Feedback.FeedbackFbkCsl
             // = 5980.
             query.AppendLine("ELSE (CASE WHEN BarPlan.s64914036:BPL_RECUT=1 THEN Barplan.s64914036:BPL_LEN-FFC_OFS_BAR_SU - IsNull(");
             query.AppendLine("(SELECT Sum(Ofs2.s64917010:OFS_LEN) ");
-            query.AppendLine("FROM BarPlan Bar2 JOIN Offcut Ofs2 ON Bar2.s64914036:BPL_OFS_ID = Ofs2.s64917010:OFS_ID ");
+            query.AppendLine("FROM BarPlan Bar2 JOIN Offcut Ofs2 ON Bar2.s64914036:BPL_OFS_U = Ofs2.s64917010:OFS_ID ");
             query.AppendLine("WHERE (Bar2.s64914036:BPL_ID=FFC_BAR_ID_G) AND (Ofs2.s64917010:OFS_BAC_DEL<>97 ) AND ");
             // Offcuts are summed only for the current company and never count the bar's own
             // offcut; IsNull turns "no offcuts" into 0.
