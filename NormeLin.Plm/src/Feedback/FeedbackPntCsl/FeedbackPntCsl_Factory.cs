@@ -3,21 +3,19 @@ using NormeLin;
 namespace NormeLin.Plm.Feedback.FeedbackPntCsl
 {
     /// <summary>
-    /// Static, so every caller shares the single data adapter kept in m_da; loads and saves from
-    /// different threads or screens all go through it.
+    /// Static, so every caller shares the data adapter kept in m_da; a table is saved through the
+    /// adapter that filled it, and m_da serves only a table that carries none.
     /// </summary>
     public static class FeedbackPntCsl_Factory
     {
 		/// <summary>
-		/// Each load replaces this adapter, and Save always uses the one from the latest load.
-		/// Between loading a table and saving it, run no other load from this factory, or Save goes
-		/// through the adapter of a different query.
+		/// Each load replaces this adapter. Save uses it only for a table that carries no adapter
+		/// of its own.
 		/// </summary>
 		private static System.Data.Common.DbDataAdapter m_da;
 
 		/// <summary>
-		/// Loads every feedback row with no filter. It also sets m_da, so a following Save writes
-		/// through the select-all adapter.
+		/// Loads every feedback row with no filter. It also sets m_da.
 		/// </summary>
 		public static FeedbackPntCsl_Table GetAll()
 		{
@@ -78,8 +76,7 @@ namespace NormeLin.Plm.Feedback.FeedbackPntCsl
 				ConnexionManager.PlmMain.AddParameter(cmd, "@cnc", System.Data.DbType.String, cnc);
 				
 				SP_DataTable dt = null;
-				// Replaces m_da with the adapter for this filtered query, which makes it the
-				// adapter a later Save uses.
+				// Replaces m_da with the adapter for this filtered query; the table keeps it too.
 				m_da = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt);
 				return new FeedbackPntCsl_Table(dt);
 			}
@@ -156,9 +153,9 @@ namespace NormeLin.Plm.Feedback.FeedbackPntCsl
 
 		public static void Save(FeedbackPntCsl_Table tblFeedbackPntCsl)
 		{
-			// Writes pending inserts, updates and deletes of the table through m_da, so the table
-			// must come from the most recent load.
-			ConnexionManager.PlmMain.SaveTable(m_da, tblFeedbackPntCsl);
+			// Writes pending inserts, updates and deletes of the table through the adapter that
+			// filled it, or through m_da when the table carries none.
+			ConnexionManager.PlmMain.SaveTable(tblFeedbackPntCsl.DbDataAdapter ?? m_da, tblFeedbackPntCsl);
 		}
     }
  }
