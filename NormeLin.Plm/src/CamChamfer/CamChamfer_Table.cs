@@ -22,18 +22,18 @@ namespace NormeLin.Plm.CamChamfer
       this.nomTable = SP_TableNames.CAM_CHAMFER;
       sChampId = "CHAMFERID";
 
-      CreateColumn("CDR_BLOCKNAME"
-       , "CDR_MACRO"
-       , "CDR_CHANNEL"
-       , "CDR_ORDER_NO"
-       , "CDR_PART_NO"
-       , "CDR_QUANTITY"
-       , "CDR_GROUP_ORDER"
-       , "CDR_PART_READY"
-       , "CDR_PART_POSIT"
-       , "CDR_PARTBLOCKNAME"
-       , "CDR_PART_FLIP"
-       , "CDR_COLOUR");
+      CreateColumn("CDR_TYPE"
+       , "CDR_SIDE"
+       , "CDR_ANGLE"
+       , "CDR_ANGLE2"
+       , "CDR_HEELWIDTH"
+       , "CDR_HEELHEIGHT"
+       , "CDR_HEELPOSITION"
+       , "CDR_RADIUS"
+       , "CDR_REDUCANGLE1"
+       , "CDR_REDUCANGLE2"
+       , "CDR_REDUCHEIGHT1"
+       , "CDR_REDUCHEIGHT2");
       //lets create key for ID
       base.CreateKey("CHAMFERID");
     }
