@@ -138,7 +138,7 @@ namespace NormeLin.Plm.Fabjob
             cmd += "LEFT JOIN MSTK_SUPPLIER_VIEW fstk_ltyp ON fstk_ltyp.mstkId= MSTK.MSTK_ID " + Environment.NewLine;
             cmd += "LEFT JOIN MSTK_SUPPLIER_VIEW fstk_lot ON fstk_lot.mstkId = MSTK.MSTK_ID " + Environment.NewLine;
 
-			cmd += "WHERE ( ";
+			cmd += "WHERE MEF.MEF_ID IN (SELECT * FROM @MefIdList) AND ( ";
 
             // Second-hand mode is tested first and wins over the margin and phase flags. Only one
             // of the four availability conditions is ever added.
@@ -179,6 +179,7 @@ namespace NormeLin.Plm.Fabjob
 				// stand without any availability condition.
 				cmd += "1 = 1 "	 + Environment.NewLine;
             }
+			cmd += ") " + Environment.NewLine;
 
 			// On ajoute les conditions supllémentaire seulement si on utilise les hands restants
 			if (bReservFiltre == true)
