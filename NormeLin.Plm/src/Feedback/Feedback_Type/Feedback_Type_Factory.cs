@@ -6,8 +6,8 @@ using System.Data;
 using System.Data.Common;
 namespace NormeLin.Plm.Feedback.Feedback_Type {
  /// <summary>
- /// Every load stores its data adapter in one shared static field, so Save always writes through
- /// the adapter of the most recent load in the process, whatever table it is given.
+ /// Every load stores its data adapter in one shared static field; Save writes a loaded table
+ /// through the adapter that loaded it, and uses that field only for a table no load filled.
  /// </summary>
  public static class Feedback_Type_Factory {
   static DbDataAdapter dataAdapter;
@@ -97,10 +97,11 @@ namespace NormeLin.Plm.Feedback.Feedback_Type {
    return ConnexionManager.PlmMain.GetRowCount(lm.iwe(1554967));
   }
   /// <summary>
-  /// Saves through the adapter from the last load, so load this table last before saving it.
+  /// Saves through the adapter that loaded this table, or the one from the last load when no load
+  /// filled it.
   /// </summary>
   public static void Save(Feedback_Type_Table tblFeedback_Type) {
-   ConnexionManager.PlmMain.SaveTable(dataAdapter, tblFeedback_Type);
+   ConnexionManager.PlmMain.SaveTable(tblFeedback_Type.DbDataAdapter ?? dataAdapter, tblFeedback_Type);
   }
   /// <summary>
   /// The caller runs and disposes the returned command; the company id is its only parameter.
