@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using NormeLin.Plm.Feedback.Feedback_Type;
+using NormeLin.Plm.Feedback.Processing_Monitor_Man;
 using Xunit;
 
 namespace NormeLin.Plm.Tests
@@ -49,5 +50,16 @@ namespace NormeLin.Plm.Tests
             Assert.Single(adapter.Written);
         }
 
+        [Fact]
+        public void A_manual_monitor_table_is_saved_through_the_adapter_that_loaded_it()
+        {
+            var adapter = new RecordingAdapter();
+            var table = new Processing_Monitor_Man_Table(Loaded("VIEW_PROCESSING_MONITORING_MANUAL", "PARENT_ID", adapter));
+            table[0]["NAM"] = "B";
+
+            Processing_Monitor_Man_Factory.Save(table);
+
+            Assert.Single(adapter.Written);
+        }
     }
 }

@@ -15,9 +15,8 @@ namespace NormeLin.Plm.Feedback.Processing_Monitor_Man
 		{
 						/// <summary>
 						/// Shared by every method in this class: each read replaces it with the
-						/// adapter of its own query, and Save writes through it. Save therefore
-						/// applies changes with the adapter of the most recent read, so the table
-						/// being saved must come from that read.
+						/// adapter of its own query. Save writes a read table through the adapter
+						/// that read it, and through this one only a table that no read filled.
 						/// </summary>
 						static DbDataAdapter dataAdapter;
 				
@@ -249,11 +248,11 @@ query.Append(System.Environment.NewLine);
 		/// </summary>
 		public static void Save(Processing_Monitor_Man_Table tblProcessing_Monitor_Man, ConnectionFlavorBase cnxObject = null)
 		{
-			// Without a connection the default one is used. The adapter is still the one kept in
-			// dataAdapter, so the read and the save should go through the same connection.
+			// Without a connection the default one is used. The adapter is the one that read the
+			// table, so the read and the save should go through the same connection.
 			if (cnxObject == null)
 				cnxObject = ConnexionManager.Default;
-				cnxObject.SaveTable(dataAdapter, tblProcessing_Monitor_Man);
+				cnxObject.SaveTable(tblProcessing_Monitor_Man.DbDataAdapter ?? dataAdapter, tblProcessing_Monitor_Man);
 		}
 
 		/// <summary>
@@ -493,9 +492,11 @@ query.Append(System.Environment.NewLine);
 			query = query + @"ORDER BY pmmDateTimeIN DESC ";
 			
 			DbCommand cmd = ConnexionManager.Default.GetCommand(query);
-			// Both parameters are added by name, so their order does not matter.
+			// The parameters are added by name, so their order does not matter. The labelled parts
+			// are those of three processes, the third one ended.
 			ConnexionManager.Default.AddParameter(cmd, "@wsId", DbType.Int32, wsId);
 			ConnexionManager.Default.AddParameter(cmd, "@EmpId", DbType.Int32, empId);
+			ConnexionManager.Default.AddParameter(cmd, "@NbProc", DbType.Int32, 3);
 			
 			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
 			
@@ -635,6 +636,7 @@ query.Append(System.Environment.NewLine);
 			DbCommand cmd = ConnexionManager.Default.GetCommand(query);
 			ConnexionManager.Default.AddParameter(cmd, "@wsId", DbType.Int32, wsId);
 			ConnexionManager.Default.AddParameter(cmd, "@EmpId", DbType.Int32, empId);
+			ConnexionManager.Default.AddParameter(cmd, "@NbProc", DbType.Int32, 3);
 			
 			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
 			return tbl;
@@ -710,6 +712,7 @@ query.Append(System.Environment.NewLine);
 			DbCommand cmd = ConnexionManager.Default.GetCommand(query);
 			ConnexionManager.Default.AddParameter(cmd, "@wsId", DbType.Int32, wsId);
 			ConnexionManager.Default.AddParameter(cmd, "@EmpId", DbType.Int32, empId);
+			ConnexionManager.Default.AddParameter(cmd, "@NbProc", DbType.Int32, 3);
 			
 			dataAdapter = ConnexionManager.Default.GetSPTableEtDataAdapter(cmd, ref tbl);
 			return tbl;
