@@ -23,9 +23,8 @@ namespace NormeLin.Plm.Feedback.LinkFabdetMonitor
         #region Variables
 
         /// <summary>
-        /// Shared adapter for the whole class: each Get call replaces it, and Save uses whichever
-        /// adapter was loaded last. Save a table before loading another one, or it goes through the
-        /// wrong adapter.
+        /// Shared adapter for the whole class: each Get call replaces it. Save uses the adapter that
+        /// loaded the table, and this one only for a table that no Get call loaded.
         /// </summary>
         static DbDataAdapter m_Dad;
 
@@ -61,15 +60,15 @@ namespace NormeLin.Plm.Feedback.LinkFabdetMonitor
             cmd = ConnexionManager.PlmMain.GetCommand(str);
             ConnexionManager.PlmMain.AddIntParameter(cmd, "@P_INT_MEF_ID", mefId);
 
-            // Replaces the shared adapter, so a later Save works against this query.
+            // Replaces the shared adapter; the table keeps this adapter too, and its Save uses it.
             m_Dad = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, out dt);
 
             return new LinkFabdetMonitor_Table(dt);
         }
 
         /// <summary>
-        /// Writes the exported quantity to NEST_MATRIX and the failed quantity to LINK_MATRIX in a
-        /// single command batch. Returns false instead of throwing when the database call fails,
+        /// Writes the exported and the failed quantity to the link's row for the monitor in
+        /// LINK_FABDET_MONITOR. Returns false instead of throwing when the database call fails,
         /// but argument checks still throw.
         /// </summary>
         public static bool SetExportedQuantity(int lnkId, int lmmId, int lnmQty, int lnmErrorQty)
@@ -86,16 +85,12 @@ namespace NormeLin.Plm.Feedback.LinkFabdetMonitor
 
             String strReq = null;
             // On prépare la requète
-            strReq = strReq + "UPDATE NEST_MATRIX " + Environment.NewLine;
+            strReq = strReq + "UPDATE LINK_FABDET_MONITOR " + Environment.NewLine;
             strReq = strReq + "SET " + Environment.NewLine;
-            strReq = strReq + "NMX_QTY = @P_INT_NMX_QTY " + Environment.NewLine;
+            strReq = strReq + "LNM_QTY = @P_INT_LNM_QTY, " + Environment.NewLine;
+            strReq = strReq + "LNM_ERROR_QTY = @P_INT_LNM_ERROR_QTY " + Environment.NewLine;
             strReq = strReq + "WHERE " + Environment.NewLine;
-            strReq = strReq + "NMX_ID = @P_INT_NMX_ID;" + Environment.NewLine;
-            strReq = strReq + "UPDATE LINK_MATRIX " + Environment.NewLine;
-            strReq = strReq + "SET " + Environment.NewLine;
-            strReq = strReq + "LMM_SELF_FAILED_QTY = @P_INT_LMM_SELF_FAILED_QTY " + Environment.NewLine;
-            strReq = strReq + "WHERE " + Environment.NewLine;
-            strReq = strReq + "LMM_ID = @P_INT_LMM_ID" + Environment.NewLine;
+            strReq = strReq + "LNK_ID = @P_INT_LNK_ID AND LMM_ID = @P_INT_LMM_ID" + Environment.NewLine;
             DbCommand cmd;
 
             bool retour;
@@ -103,12 +98,10 @@ namespace NormeLin.Plm.Feedback.LinkFabdetMonitor
             {
                 cmd = ConnexionManager.PlmMain.GetCommand(strReq);
                 // On Ajoute les paramètres associés à la requête
-                ConnexionManager.PlmMain.AddIntParameter(cmd, "@P_INT_NMX_ID", lnkId);
+                ConnexionManager.PlmMain.AddIntParameter(cmd, "@P_INT_LNK_ID", lnkId);
                 ConnexionManager.PlmMain.AddIntParameter(cmd, "@P_INT_LMM_ID", lmmId);
-                ConnexionManager.PlmMain.AddIntParameter(cmd, "@P_INT_NMX_QTY", lnmQty);
-                ConnexionManager.PlmMain.AddIntParameter(cmd, "@P_INT_LMM_SELF_FAILED_QTY", lnmErrorQty);
-                // Both UPDATE statements run in one command, so they are sent to the database
-                // together.
+                ConnexionManager.PlmMain.AddIntParameter(cmd, "@P_INT_LNM_QTY", lnmQty);
+                ConnexionManager.PlmMain.AddIntParameter(cmd, "@P_INT_LNM_ERROR_QTY", lnmErrorQty);
                 ConnexionManager.PlmMain.ExecDbCommandNonQuery(cmd, false);
                 retour = true;
             }
@@ -132,12 +125,12 @@ namespace NormeLin.Plm.Feedback.LinkFabdetMonitor
         }
 
         /// <summary>
-        /// Saves through the adapter from the most recent Get call, whichever table that call
-        /// loaded.
+        /// Saves through the adapter that loaded the table, or the one from the most recent Get
+        /// call when no Get call loaded it.
         /// </summary>
         public static void Save(LinkFabdetMonitor_Table tblLinkFabdetMonitor)
         {
-            ConnexionManager.PlmMain.SaveTable(m_Dad, tblLinkFabdetMonitor);
+            ConnexionManager.PlmMain.SaveTable(tblLinkFabdetMonitor.DbDataAdapter ?? m_Dad, tblLinkFabdetMonitor);
         }
         #endregion
     }
