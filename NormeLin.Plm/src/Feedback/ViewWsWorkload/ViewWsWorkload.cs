@@ -308,6 +308,8 @@ namespace NormeLin.Plm.Feedback.ViewWsWorkload {
             // Whether the scheduling module is present drives every @PRO_FOL_AVA branch in the
             // query.
             ConnexionManager.PlmMain.AddBooleanParameter(cmd, "@PRO_FOL_AVA", ValvoNia.Base.Module.ModuleManager.Manager.HaveModule(ValvoNia.Base.Features.ProductionScheduling));
+            // The local CNC mode, as the cnc workstation filter above reads it.
+            ConnexionManager.PlmMain.AddBooleanParameter(cmd, "@CNC", ValvoNia.Base.Variables.LocalSettings.ProductionFeedbackOptions.CncMode);
 
 
             SP_DataTable sqlTable = null;
