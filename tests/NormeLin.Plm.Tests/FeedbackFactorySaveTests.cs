@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using NormeLin.Plm.Feedback.FeedbackPntCsl;
 using NormeLin.Plm.Feedback.Feedback_Type;
 using NormeLin.Plm.Feedback.Processing_Monitor_Man;
 using Xunit;
@@ -58,6 +59,18 @@ namespace NormeLin.Plm.Tests
             table[0]["NAM"] = "B";
 
             Processing_Monitor_Man_Factory.Save(table);
+
+            Assert.Single(adapter.Written);
+        }
+
+        [Fact]
+        public void A_point_consolidation_table_is_saved_through_the_adapter_that_loaded_it()
+        {
+            var adapter = new RecordingAdapter();
+            var table = new FeedbackPntCsl_Table(Loaded("WIP_FEEDBACK_PNT_CSL", "FGC_ID", adapter));
+            table[0]["NAM"] = "B";
+
+            FeedbackPntCsl_Factory.Save(table);
 
             Assert.Single(adapter.Written);
         }
