@@ -724,7 +724,7 @@ namespace NormeLin.Plm.Production
                                     Processing_Row pcsProd = processProductionData.ProcessingTable.SelectFirst(string.Format("TPL_ROW_ID = {0} AND ACT_WS_ID = {1}", pde.PDE_ID, wayQty.BradavanInt[wayQtyInt]));
                                     if (pcsProd != null)
                                     {
-                                        Processing_Tooling_Row[] toolInfosProd = processProductionData.ProcessingToolingTable.Select(string.Format("PDE_ID = {0}", pcsProd.PCS_ID));
+                                        Processing_Tooling_Row[] toolInfosProd = processProductionData.ProcessingToolingTable.Select(string.Format("PCS_ID = {0}", pcsProd.PCS_ID));
                                         if (toolInfosProd != null)
                                             foreach (Processing_Tooling_Row tolInfo in toolInfosProd)
                                                 tolInfo.PCT_ACT = 1;
