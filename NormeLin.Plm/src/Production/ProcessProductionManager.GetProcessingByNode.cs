@@ -272,7 +272,7 @@ namespace NormeLin.Plm.Production
                 for (int i = 0; i < rows.Length; i += 1)
                 {
                     var srcRow = rows[i];
-                    processRow = processProductionData.ProcessingTable.FindPrimaryKey(new object[] { srcRow[Processings.PCS_ID] });
+                    processRow = processProductionData.ProcessingTable.FindPrimaryKey(new object[] { srcRow[Processing_Src_Table.cPCS_ID_SRC] });
                     foreach (var item in GetActiveToolsWithSources(processRow))
                     {
                         if (tools.IndexOf(item) < 0)
