@@ -8,12 +8,12 @@ namespace NormeLin.Plm.Nesting_Revision
 
         protected override void SetDescription()
         {
-            // The table has no single id field; rows are keyed by BAR_ID together with BASKEY_ID.
+            // The table has no single id field; rows are keyed by NES_ID together with NRV_NUM.
             nomTable = "Nesting_Revision";
             sChampId = "";
-            CreateColumn(new string[] { "USE_ID", "NEDR_ACTION" });
-            CreateKey(new string[] { "BAR_ID", "BASKEY_ID" });
-            CreateStandardColumn(new string[] { "CDATE", "MDATE", "PERS_ID", "NEDR_NOTES" });
+            CreateColumn(new string[] { "NRV_DAT", "NRV_DES" });
+            CreateKey(new string[] { "NES_ID", "NRV_NUM" });
+            CreateStandardColumn(new string[] { });
             return;
         }
 
