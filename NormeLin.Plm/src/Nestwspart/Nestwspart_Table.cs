@@ -34,8 +34,8 @@ namespace NormeLin.Plm.Nestwspart
     }
 
     /// <summary>
-    /// One static adapter is shared by every load; Save uses whichever adapter the most recent Get
-    /// call stored.
+    /// One static adapter is shared by every load; Save writes a loaded table through the adapter
+    /// that loaded it, and uses that field only for a table no load filled.
     /// </summary>
     public static class Nestwspart_Factory  
     {
@@ -78,8 +78,8 @@ namespace NormeLin.Plm.Nestwspart
 
             var cmd = ConnexionManager.PlmMain.GetCommand( requete);
 
-            // This replaces the shared adapter, so a table from GetByNesId must be saved before
-            // this runs, or it saves through this query's adapter.
+            // This replaces the shared adapter; a table from GetByNesId still saves through its
+            // own.
             adp = ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dt, false);
                         
             // Composite key of nest, workshop and piece; a second row with the same three values
@@ -89,12 +89,12 @@ namespace NormeLin.Plm.Nestwspart
             return new Nestwspart_Table( dt);
         }
         /// <summary>
-        /// Writes pending changes through the adapter from the last Get call; calling it before any
-        /// Get passes a null adapter.
+        /// Writes pending changes through the adapter that loaded this table, or the one from the
+        /// last Get call when no load filled it; before any Get that is a null adapter.
         /// </summary>
         public static void Save(Nestwspart_Table tblNestwspart)
         {
-            ConnexionManager.PlmMain.SaveTable(adp, tblNestwspart);
+            ConnexionManager.PlmMain.SaveTable(tblNestwspart.DbDataAdapter ?? adp, tblNestwspart);
         }
     }
 
