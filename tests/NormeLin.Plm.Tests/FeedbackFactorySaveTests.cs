@@ -5,6 +5,7 @@ using System.Data.Common;
 using NormeLin.Plm.Feedback.FeedbackPntCsl;
 using NormeLin.Plm.Feedback.Feedback_Type;
 using NormeLin.Plm.Feedback.Processing_Monitor_Man;
+using NormeLin.Plm.Part_Rev;
 using Xunit;
 
 namespace NormeLin.Plm.Tests
@@ -71,6 +72,18 @@ namespace NormeLin.Plm.Tests
             table[0]["NAM"] = "B";
 
             FeedbackPntCsl_Factory.Save(table);
+
+            Assert.Single(adapter.Written);
+        }
+
+        [Fact]
+        public void A_part_revision_table_is_saved_through_the_adapter_that_loaded_it()
+        {
+            var adapter = new RecordingAdapter();
+            var table = new Part_Rev_Table(Loaded("PCE_REV", "PCE_REV_ID", adapter));
+            table[0]["NAM"] = "B";
+
+            Part_Rev_Factory.Save(table);
 
             Assert.Single(adapter.Written);
         }

@@ -3,8 +3,8 @@ using System;
 namespace NormeLin.Plm.Part_Rev
 {
     /// <summary>
-    /// Every query here keeps one shared adapter, and Save writes through whichever adapter the
-    /// last query stored.
+    /// Every query here keeps one shared adapter; Save writes a loaded table through the adapter
+    /// that loaded it, and uses the shared one only for a table no load filled.
     /// </summary>
     public static class Part_Rev_Factory
     {
@@ -54,15 +54,15 @@ namespace NormeLin.Plm.Part_Rev
 
             cmd = ConnexionManager.PlmMain.GetCommand(sSql);
             ConnexionManager.PlmMain.AddParameter(cmd, "@PCE_ID", System.Data.DbType.Int32, iPceId);
-            // This path does not touch m_AdapterPartRevision, so a table from here can only be
-            // saved through an adapter set by an earlier query.
+            // This path does not touch m_AdapterPartRevision; a table from here saves through
+            // the adapter that filled it.
             ConnexionManager.PlmMain.GetSPTableEtDataAdapter(cmd, ref dtTryout);
             return new Part_Rev_Table(dtTryout);
         }
 
         public static void Save(NormeLin.Plm.Part_Rev.Part_Rev_Table tblPartRev)
         {
-            ConnexionManager.PlmMain.SaveTable(m_AdapterPartRevision, tblPartRev);
+            ConnexionManager.PlmMain.SaveTable(tblPartRev.DbDataAdapter ?? m_AdapterPartRevision, tblPartRev);
         }
     }
 }
