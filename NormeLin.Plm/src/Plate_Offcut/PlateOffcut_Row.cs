@@ -140,7 +140,7 @@ namespace NormeLin.Plm.Plate_Offcut
         {
             get
             {
-                if (this["IS_SCRAP"].ToInt32(0) == 0)
+                if (this["IS_SCRAP"].ToInt32(0) != 0)
                 {
                     return Traduction.TradWord("WORD_YES");
                 }
@@ -496,7 +496,7 @@ namespace NormeLin.Plm.Plate_Offcut
                 PLO_LEN = profileItem.Length;
                 PLO_WDT = profileItem.Width;
             }
-            PLO_REUSABLE = remain.IsScrap;
+            PLO_REUSABLE = !remain.IsScrap;
 
             // A missing face clears the stored geometry instead of leaving the old one.
             if (remain.Face != null)
