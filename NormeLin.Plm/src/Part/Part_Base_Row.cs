@@ -547,10 +547,10 @@ namespace NormeLin.Plm.Part
                 {
                     // Each weight becomes 0 when it is missing or cannot be converted, so callers
                     // always receive a number.
-                    case Core.Base.Enums.WeightType.FromCustom: pds = Core.Base.Tools.ConversionFunctions.ZeroSiNull(this.PCE_PDS.ToDouble(0)); break;
+                    case Core.Base.Enums.WeightType.FromCustom: pds = Core.Base.Tools.ConversionFunctions.ZeroSiNull(this.PCE_PDS_CUST.ToDouble(0)); break;
                     case Core.Base.Enums.WeightType.FromRaw: pds = Core.Base.Tools.ConversionFunctions.ZeroSiNull(this.PCE_PDS_BRUT.ToDouble(0)); break;
                     case Core.Base.Enums.WeightType.FromCAD: pds = Core.Base.Tools.ConversionFunctions.ZeroSiNull(this.PCE_PDS_CAD.ToDouble(0)); break;
-                    case Core.Base.Enums.WeightType.FromSettings: pds = Core.Base.Tools.ConversionFunctions.ZeroSiNull(this.PCE_PDS_CUST.ToDouble(0)); break;
+                    case Core.Base.Enums.WeightType.FromSettings: pds = Core.Base.Tools.ConversionFunctions.ZeroSiNull(this.PCE_PDS.ToDouble(0)); break;
                 }
             }
             catch { return 0; }
