@@ -3,6 +3,7 @@ using lmcl = System.Collections;
 using lmcg = System.Collections.Generic;
 using lmco = System.Collections.ObjectModel;
 using System.Data;
+using ValvoNia.Base.Extensions;
 
 namespace NormeLin.Plm.NestBar_Tool
 {
@@ -179,9 +180,21 @@ namespace NormeLin.Plm.NestBar_Tool
         }
 
         /// <summary>
-        /// Number of nestbar parts grouped under this tool.
+        /// Number of nestbar parts grouped under this tool: the GroupedQty column that the load
+        /// by feeder id computes, until a value is set on the row; 0 when neither is there.
         /// </summary>
-        public int GroupedQty { get; set; } = 0;
+        public int GroupedQty
+        {
+            get
+            {
+                return _groupedQty ?? this["GroupedQty"].ToInt32(0);
+            }
+            set
+            {
+                _groupedQty = value;
+            }
+        }
+        private int? _groupedQty;
 
         #endregion
 
