@@ -356,9 +356,7 @@ LEFT OUTER JOIN [NES_NestBar]  AS NES ON NES.ID = NST.NEST_BAR_ID
 LEFT OUTER JOIN MEA_MATERIAL_ENTETE mea ON mea.ID = NES.MEA_ID
 LEFT OUTER JOIN ManufacturingOrder mef ON mea.MEF_ID = mef.ID 
 left outer join ManufacturingProcess prc on mea.PRF_ID = prc.ID";
-                // This line has no leading newline or space, so the text begins right after
-                // "prc.ID" on the previous line.
-                sqlCmd += "WHERE (prc.prf_NbBarsPerCut = 1) AND NST.NEST_BAR_SCRAP_TYPE IS NULL" + Environment.NewLine;
+                sqlCmd += Environment.NewLine + "WHERE (prc.prf_NbBarsPerCut = 1) AND NST.NEST_BAR_SCRAP_TYPE IS NULL" + Environment.NewLine;
                 sqlCmd += String.Format("AND isnull(mef.ID,0) = {0})", mefId.Value) + Environment.NewLine;
             }
 
