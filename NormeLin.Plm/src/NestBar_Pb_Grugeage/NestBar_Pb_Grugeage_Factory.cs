@@ -27,8 +27,8 @@ namespace NormeLin.Plm.NestBar_Pb_Grugeage
             lSQLCommand = lSQLCommand + "SELECT * " + System.Environment.NewLine;
             lSQLCommand = lSQLCommand + "FROM NestBar_Pb_Grugeage" + System.Environment.NewLine;
             // The single positional marker is bound by position, not by the parameter name added
-            // below. The bar_id column is matched against the value passed as nesId.
-            lSQLCommand = lSQLCommand + "WHERE bar_id = ?" + System.Environment.NewLine;
+            // below. The problems of every bar of the nest are selected through NESTBAR.
+            lSQLCommand = lSQLCommand + "WHERE bar_id IN (SELECT bar_id FROM NESTBAR WHERE nes_id = ?)" + System.Environment.NewLine;
             // Rows come back ordered by bpg_ORD, so callers see the problems in their stored
             // order.
             lSQLCommand = lSQLCommand + "ORDER BY bpg_ORD" + System.Environment.NewLine;
