@@ -25,5 +25,20 @@ namespace NormeLin.Plm.Tests
 
             Assert.Equal("Champs [PRF_ID] manquant" + Environment.NewLine + "Champs [MAT_ID] manquant", row.Error);
         }
+
+        // A part with no profile (PRF_ID 0) has no profile size to show, and no profile is looked up.
+        [Fact]
+        public void A_part_with_profile_id_zero_has_no_profile_size()
+        {
+            var table = new DataTable("PART");
+            table.Columns.Add("PRF_ID", typeof(int));
+            table.Columns.Add("PRF_A", typeof(double));
+            DataRow dataRow = table.Rows.Add(0, DBNull.Value);
+            var row = (PartView_Row)FormatterServices.GetUninitializedObject(typeof(PartView_Row));
+            typeof(PartView_Row).GetField("_partRow", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(row, new Part_Row(dataRow));
+
+            Assert.Equal(DBNull.Value, row.PRF_A);
+        }
     }
 }

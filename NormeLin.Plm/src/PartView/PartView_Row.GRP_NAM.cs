@@ -128,8 +128,8 @@ namespace NormeLin.Plm.PartView
 				if (_partRow != null && _partRow["PRF_A"] != null && _partRow["PRF_A"] != System.DBNull.Value) return _partRow["PRF_A"];
 				if (_partRow != null && _partRow.PRF_ID != System.DBNull.Value)
 				{
-					_partRow["PRF_A"] = ((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)_partRow.PRF_ID))).GetFirst().PRF_A;
 					if ((Int32)_partRow.PRF_ID <= 0) return System.DBNull.Value;
+					_partRow["PRF_A"] = ((NormeLin.Base.Profile.Profile_Table)(NormeLin.Base.Profile.Profile_Factory.GetById((Int32)_partRow.PRF_ID))).GetFirst().PRF_A;
 					return _partRow["PRF_A"];
 				}
 				return System.DBNull.Value;
