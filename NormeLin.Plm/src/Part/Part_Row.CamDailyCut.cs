@@ -44,14 +44,11 @@ namespace NormeLin.Plm.Part {
 					Outline.Y = -GetEncCatRow().PRF_H.ToDouble(0);
 					Outline.X = length - Outline.X;
 					Outline.niv = Niveau.Recto;
-					// Only verso and web outlines are added; outlines on other faces are not
-					// copied.
-					camDalCut.Outline.Add(Outline);
 				} else if (Outline.niv == Niveau.Ame) {
 					Outline.Y = -GetEncCatRow().PRF_H.ToDouble(0) - item.Y;
 					Outline.X = length - Outline.X;
-					camDalCut.Outline.Add(Outline);
 				}
+				camDalCut.Outline.Add(Outline);
 			}
 		}
 
