@@ -20,8 +20,8 @@ namespace NormeLin.Plm.PartMacro
         protected override void SetDescription()
         {
             this.nomTable = Name;
-            this.CreateColumn("PCE_ID","PBT_ORD", "MRK_TEXT", "MRK_PLANE", "MRK_X");
-            this.CreateStandardColumn("MRK_ANGLE", "MRK_DEPTH", "MRK_HEIGHT","MRK_X");
+            this.CreateColumn("MAC_NAME", "MAC_TYPE", "MAC_PROCESS", "MAC_PARAM", "MAC_STATUS");
+            this.CreateStandardColumn();
             // PCE_ID together with PBT_ORD identifies a row, so two macros of one part need
             // different orders.
             this.CreateKey("PCE_ID", "PBT_ORD");
