@@ -31,7 +31,7 @@ namespace NormeLin.Plm.PartMarking
 
         protected override void SetDescription()
         {
-            nomTable = "Part markings";
+            nomTable = Name;
 
             CreateColumn(
                 "MRK_X",
@@ -42,14 +42,15 @@ namespace NormeLin.Plm.PartMarking
                 "MRK_KZ",
                 "MRK_X_EPTH",
                 "MRK_Y_EPTH",
-                "MRK_Z_EPTH","MRK_REF","MRK_PLANE","MRK_STATUS");
-
-            CreateStandardColumn(
+                "MRK_Z_EPTH","MRK_REF","MRK_PLANE","MRK_STATUS",
+                "MRK_TEXT","MRK_ANGLE","MRK_DEPTH","MRK_HEIGHT","MRK_QUALITY",
                  "MRK_STRING",
                  "MRK_TYPE",
                  "MRK_PROCESS",
                  "MRK_DTA"
                  );
+
+            CreateStandardColumn();
 
             // The key is declared last here, while the scribing table declares it first. Both use
             // (PCE_ID, PBT_ORD) as the key.
