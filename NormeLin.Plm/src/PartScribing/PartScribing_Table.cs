@@ -39,19 +39,19 @@ namespace NormeLin.Plm.PartScribing
 
         protected override void SetDescription()
         {
-            nomTable = "Part markings";
+            nomTable = Name;
 
             CreateKey(
                 "PCE_ID",
                 "PBT_ORD");
 
-            CreateStandardColumn(
+            CreateStandardColumn();
+
+            CreateColumn(
                 "SCR_GEO",
                 "SCR_PLANE",
                 "SCR_STATUS",
-                "SCR_REF");
-
-            CreateColumn(
+                "SCR_REF",
                 "SCR_DEPTH",
                 "SCR_PROCESS",
                 "SCR_TYPE",
